@@ -1,0 +1,1 @@
+using _3S.ElreVia.Core;

@@ -1,0 +1,9 @@
+using _3S.ElreVia.Controls.Controls;
+
+namespace AEConfiguration
+{
+	/// <summary>
+	/// Handler for events that pass a connected symbol.
+	/// </summary>
+	public delegate void ConnectedSymbolHandler(object sender, ConnectedSymbolArgs args);
+}

@@ -1,0 +1,17 @@
+using System.Resources;
+using System.Windows.Forms;
+using _3S.ElreVia;
+using _3S.ElreVia.Controls;
+using _3S.ElreVia.Controls.Controls;
+
+namespace AEConfiguration
+{
+	/// <summary>
+	/// Lets a tree node report whether its children are loaded and load them when asked.
+	/// </summary>
+	public interface IBrowableTreeNode
+	{
+		bool	IsFilled { get; }
+		void	Browse();
+	}
+}

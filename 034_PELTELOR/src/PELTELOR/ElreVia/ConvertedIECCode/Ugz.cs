@@ -1,0 +1,6 @@
+namespace PELTELOR.ElreVia.ConvertedIECCode
+{
+  public class Ugz
+  {
+  }
+}

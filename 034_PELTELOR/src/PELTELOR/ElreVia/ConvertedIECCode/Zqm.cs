@@ -1,0 +1,14 @@
+namespace PELTELOR.ElreVia.ConvertedIECCode
+{
+  /// <summary>
+  /// Codes 0 to 4; bhi, bhj, hr and ht use other values elsewhere.
+  /// </summary>
+  public class Zqm
+  {
+    public const short Zqn = 0;
+    public const short bhi = 1;
+    public const short bhj = 2;
+    public const short hr = 3;
+    public const short ht = 4;
+  }
+}

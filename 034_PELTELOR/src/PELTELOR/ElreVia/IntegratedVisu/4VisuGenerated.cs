@@ -1,0 +1,241 @@
+namespace PELTELOR.ElreVia.IntegratedVisu
+{
+	using System;
+	using System.Collections.Generic;
+
+	using PELTELOR.ElreVia;
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.VisuInterfaceExtensions;
+	using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
+	namespace __Generated
+	{
+		namespace visufplot
+		{
+
+			public class Dio : PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IUDINTEnumerator, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IUDINTEnumerable
+			{
+				/// <summary>
+				/// -1 means before the first element; MoveNext advances it before checking, so the
+				/// first call lands on 0.
+				/// </summary>
+				public int _DICURRINDEX;
+				private List<long> _vector;
+
+
+				public Dio(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+					this._vector = new List<long>();
+					this._DICURRINDEX = -1;			
+				}
+
+				public object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+					Dio result = new Dio(GlobalContext);
+					result.__MOVE(this, GlobalContext);
+					return result;
+				}
+
+				public void __MOVE(object source, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+					Dio _from = (Dio)source;
+					this._vector.Clear();
+					// Copies the elements and the cursor position, so a copy taken mid-iteration
+					// continues from the same element.
+					this._vector.AddRange(_from._vector);
+					this._DICURRINDEX = _from._DICURRINDEX;
+				}
+
+				public int dhy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   // Capacity is the allocated size of the list and is at least Count.
+				   return this._vector.Capacity;
+				}
+
+				public int dhz(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   return _vector.Count;
+				}
+
+				public void Clear(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+					_vector.Clear();
+				}
+
+				/// <summary>
+				/// Returns this same instance after rewinding it, so two enumerations share one
+				/// cursor and restart each other.
+				/// </summary>
+				public IUDINTEnumerator GetEnumerator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   { Reset(GlobalContext); return this; }
+				}
+
+				public void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   { this._DICURRINDEX = -1; return; }
+				}
+
+				public bool MoveNext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   { this._DICURRINDEX++; return this.prvIsValidIndex(GlobalContext); }
+				}
+
+				public long GetUDINT(long index, LongWrapper indexWrapper, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+					long __RETVAL = 0;
+					// A negative index is not rejected here and reaches the list indexer; an index
+					// at or past Count returns 0 instead of throwing.
+					if (index < _vector.Count)
+					{
+						__RETVAL = _vector[(int)index];
+					}
+					return __RETVAL;
+				}
+
+				public long dip(LongWrapper value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+					_vector.Add(value.value);
+					return 0;
+				}
+
+				public long GetCurrent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				{
+				   // Reading before MoveNext or after the end yields 0, which cannot be told apart
+				   // from a stored 0.
+				   long __RETVAL = ((long) ( default(long) ) );
+				   if (prvIsValidIndex(GlobalContext)) 
+				   {
+				       __RETVAL = GetUDINT(this._DICURRINDEX, null, GlobalContext);
+				   }
+				   return __RETVAL; }
+				}
+
+				private bool prvIsValidIndex(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   // The cursor is valid only from 0 to Count - 1, so -1 after Reset and any index
+				   // past the end both read as invalid; an empty list never yields a valid cursor.
+				   return 0 <= this._DICURRINDEX && !(this._DICURRINDEX > this.dhz(GlobalContext) - 1);
+				}
+
+				/// <summary>
+				/// Writes in place when index is below Count, otherwise appends at the end, so an
+				/// index of 10 on a list of 3 lands at position 3, not 10.
+				/// </summary>
+				public void diq(long index, LongWrapper value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   { if (this._vector.Count > index) { this._vector[(int)index] = value.value; return; } else { this.dip(value, GlobalContext); return; } }
+				}
+			}
+
+			public class Dir : PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagramEnumerator, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagramEnumerable
+			{
+				public int _DICURRINDEX;
+				private List<IPlotDiagram> _vector;
+
+
+				public Dir(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+					this._vector = new List<IPlotDiagram>();
+					this._DICURRINDEX = -1;			
+				}
+
+				public object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+					Dir result = new Dir(GlobalContext);
+					result.__MOVE(this, GlobalContext);
+					return result;
+				}
+
+				public void __MOVE(object source, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+					Dir _from = (Dir)source;
+					this._vector.Clear();
+					// Only the references are copied, so the copy and the source share the same
+					// diagram objects.
+					this._vector.AddRange(_from._vector);
+					this._DICURRINDEX = _from._DICURRINDEX;
+				}
+
+				public int dhy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   return this._vector.Capacity;
+				}
+
+				public int dhz(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   return _vector.Count;
+				}
+
+				public void Clear(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+					_vector.Clear();
+				}
+
+				public IPlotDiagramEnumerator GetEnumerator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   { Reset(GlobalContext); return this; }
+				}
+
+				public void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   { this._DICURRINDEX = -1; return; }
+				}
+
+				public bool MoveNext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   { this._DICURRINDEX++; return this.prvIsValidIndex(GlobalContext); }
+				}
+
+				public IPlotDiagram div(long index, LongWrapper indexWrapper, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+					IPlotDiagram __RETVAL = null;
+					// An index at or past Count returns a new Dis rather than null, so callers
+					// always receive a diagram; that Dis is not stored in the list.
+					if (index < _vector.Count)
+					{
+						__RETVAL = _vector[(int)index];
+					}
+					else
+					{
+						__RETVAL = new Dis(GlobalContext);
+					}
+					return __RETVAL;
+				}
+
+				public long dit(IPlotDiagram value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+					_vector.Add(value);
+					return 0;
+				}
+
+				public IPlotDiagram GetCurrent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				{
+				   // Outside a valid cursor this returns null, unlike indexed reading, which
+				   // returns a new Dis.
+				   IPlotDiagram __RETVAL = ((IPlotDiagram) null);
+				   if (prvIsValidIndex(GlobalContext)) 
+				   {
+				       __RETVAL = div(this._DICURRINDEX, null, GlobalContext);
+				   }
+				   return __RETVAL; }
+				}
+
+				private bool prvIsValidIndex(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   return 0 <= this._DICURRINDEX && !(this._DICURRINDEX > this.dhz(GlobalContext) - 1);
+				}
+
+				/// <summary>
+				/// Same set-or-append rule as the value list: an index past the end appends, and
+				/// the stored position is Count, not index.
+				/// </summary>
+				public void diu(long index, IPlotDiagram value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				{
+				   { if (this._vector.Count > index) { this._vector[(int)index] = value; return; } else { this.dit(value, GlobalContext); return; } }
+				}
+			}
+		}
+	}
+}

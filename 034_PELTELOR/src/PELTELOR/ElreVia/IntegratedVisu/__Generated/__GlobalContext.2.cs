@@ -1,0 +1,648 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+    using System;
+    using PELTELOR.ElreVia.ConvertedIECCode;
+    using PELTELOR.ElreVia.VisuGenerated;
+    using PELTELOR.ElreVia.VisuInterfaceExtensions;
+    using PELTELOR.ElreVia.VisuInterfaceExtensions.Trace;
+    using PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
+    using System.Windows.Forms;
+
+
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+
+    public partial class __GlobalContext : IGlobalContext3
+    {
+        public partial class __Visuelembase
+        {
+            /// <summary>Fits the given size into the element rectangle while keeping its aspect ratio and centers it</summary>
+            /// <param name="clientData">The client data of the element; nothing is done unless its aspect flag is set</param>
+            /// <param name="size">The size whose aspect ratio is kept</param>
+            /// <param name="rect">The rectangle of the element; receives the fitted rectangle</param>
+            /// <param name="fitHeight">Set if the size was fitted to the height (otherwise to the width)</param>
+            /// <param name="correction">Set to -1 if the fitted rectangle had to be moved by one pixel</param>
+            /// <param name="GlobalContext">Handle to global context</param>
+            /// <returns>Always false</returns>
+            public   bool ComputeAspectFit(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue size, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rect, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fitHeight, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper correction, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                size = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)size.__getDeepCopy(GlobalContext));
+                bool result=default(bool);
+                float rectRatio=default(float);
+                float sizeRatio=default(float);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D center=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D scaled=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle fitted=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+                short width=default(short);
+                short height=default(short);
+                short minX=default(short);
+                short maxX=default(short);
+                short minY=default(short);
+                short maxY=default(short);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue originalSize=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+                
+                // Without the boy flag, rect, fitHeight and correction are left as passed in.
+                if ((!clientData.boy)) {
+                    return result;
+                }
+                
+                // A zero size height would divide by zero in the ratio and scaling below.
+                if (((rect.vo.vg == 0) 
+                            | (size.vg == 0))) {
+                    return result;
+                }
+                originalSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(size.__getDeepCopy(GlobalContext)));
+                // Corners are inclusive: vn.vf 10 and vo.vf 109 give width 100.
+                width = ((short)(((rect.vo.vf - rect.vn.vf) + 1)));
+                height = ((short)(((rect.vo.vg - rect.vn.vg) + 1)));
+                rectRatio = (((float)width) * 1.0f / ((float)height));
+                sizeRatio = (((float)size.vf) * 1.0f / ((float)size.vg));
+                // A size narrower than the rectangle is limited by height. Example: rect 200x100
+                // (ratio 2) and size 40x40 (ratio 1) give scaled 100x100 and fitHeight true.
+                if ((sizeRatio < rectRatio)) {
+                    scaled.Y = height;
+                    scaled.X = (((float)scaled.Y) * ((float)size.vf)) / ((float)size.vg);
+                    fitHeight.value = true;
+                }
+                else {
+                    // Equal ratios also take this branch. Example: rect 100x200 and size 40x20
+                    // give scaled 100x50.
+                    scaled.X = width;
+                    scaled.Y = (((float)scaled.X) * ((float)size.vg)) / ((float)size.vf);
+                    fitHeight.value = false;
+                }
+                // The centre and all fitted coordinates are measured from 0, not from rect.vn.
+                // Integer division drops half a pixel on odd sizes: width 101 gives 50.
+                center.X = (width / 2);
+                center.Y = (height / 2);
+                fitted.vn.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)center.X) - (((float)scaled.X) * 0.5f)));
+                // When fitted to width the scaled width spans the whole rectangle, so the left
+                // edge is pinned to 0; with width 101 the formula would give 50 - 50.5 = -0.5
+                // before conversion.
+                if ((!fitHeight.value
+                            & !(fitted.vn.vf == 0))) {
+                    fitted.vn.vf = 0;
+                }
+                fitted.vn.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)center.Y) - (((float)scaled.Y) * 0.5f)));
+                // Same pinning for the top edge when fitted to height.
+                if ((fitHeight.value
+                            & !(fitted.vn.vg == 0))) {
+                    fitted.vn.vg = 0;
+                }
+                // Example: left 0 and scaled.X 100 give right 100.
+                fitted.vo.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)fitted.vn.vf) + ((float)scaled.X)));
+                fitted.vo.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)fitted.vn.vg) + ((float)scaled.Y)));
+                // Min and max keep the spans positive even if a negative size component put the
+                // corners in reverse order.
+                minX = System.Math.Min(fitted.vo.vf, fitted.vn.vf);
+                maxX = System.Math.Max(fitted.vo.vf, fitted.vn.vf);
+                minY = System.Math.Min(fitted.vo.vg, fitted.vn.vg);
+                maxY = System.Math.Max(fitted.vo.vg, fitted.vn.vg);
+                // Rounding can leave the scaled side short against the fitted side. Per unit of
+                // originalSize, width 100 for vf 3 is 33.3 while height 66 for vg 2 is 33.0, so
+                // the height grows by one pixel to 67.
+                if ((!fitHeight.value
+                            & ((((float)maxX) - ((float)minX)) / ((float)originalSize.vf)) > ((((float)maxY) - ((float)minY)) / ((float)originalSize.vg)))) {
+                    // The top edge moves up only while above 0, so it never goes negative;
+                    // correction is set to -1 only then, otherwise the bottom edge grows and
+                    // correction keeps the value it came in with.
+                    if ((fitted.vn.vg > 0)) {
+                        fitted.vn.vg = ((short)((fitted.vn.vg - 1)));
+                        correction.value = -1;
+                    }
+                    else {
+                        fitted.vo.vg = ((short)((fitted.vo.vg + 1)));
+                    }
+                }
+                // Mirror of the check above for the width; here equal per-unit spans also widen
+                // the rectangle by one pixel.
+                if ((fitHeight.value
+                            & ((((float)maxX) - ((float)minX)) / ((float)originalSize.vf)) <= ((((float)maxY) - ((float)minY)) / ((float)originalSize.vg)))) {
+                    if ((fitted.vn.vf > 0)) {
+                        fitted.vn.vf = ((short)((fitted.vn.vf - 1)));
+                        correction.value = -1;
+                    }
+                    else {
+                        fitted.vo.vf = ((short)((fitted.vo.vf + 1)));
+                    }
+                }
+                // The result is written into rect; the return value carries no information.
+                rect.__MOVE(fitted, GlobalContext);
+                return result;
+            }
+            
+            /// <summary>Gets the layout handler of a visual element. Nothing is returned if the
+            /// element or its client data is not set
+            /// </summary>
+            /// <param name="element">The visual element to check</param>
+            /// <param name="handler">Receives the layout handler</param>
+            /// <param name="GlobalContext">Handle to global context</param>
+            /// <returns>True if the element has a layout handler</returns>
+            public   bool TryGetElement(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper handler, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                __GlobalContext context=(__GlobalContext)GlobalContext;
+                bool result=default(bool);
+                
+                // Returns false without writing handler when element equals Constants.yd.
+                if (((object)element == context.Visuelembase.Constants.yd)) {
+                    return result;
+                }
+                
+                if (((object)element.GetClientData(GlobalContext) == context.Visuelembase.Constants.yd)) {
+                    return result;
+                }
+                // The as cast yields null for elements that do not implement ILayoutHandler;
+                // handler.value is then set to null and false is returned.
+                handler.value = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler)((element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler));
+                result = !(handler.value == null);
+                return result;
+            }
+            /// <summary>
+            /// Passes the element at clientData.agk.afe.afo[0] to its layout handler through acc.
+            /// Always returns 0.
+            /// </summary>
+            public   long RefreshElementAt(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                __GlobalContext context=(__GlobalContext)GlobalContext;
+                long result=default(long);
+                short count=default(short);
+                PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements=null;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler handler=null;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex index=default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex);
+                
+                // Nothing is done while adm reports abf.
+                if ((context.Visuelembase.Actions.aac.adm(GlobalContext) != context.Visuelembase.Codes.abf)) {
+                    {
+                        // GetElementArray reports the element count through the wrapper; count is
+                        // read back from it, not taken from the array length.
+                        PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper countWrapper=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(count);
+                        PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elementArray=visu.GetElementArray(countWrapper, GlobalContext);
+                        count = countWrapper.value;
+                        elements=elementArray;
+                    }
+                    index = clientData.agk.afe;
+                    // Indexes outside 0..count-1 are skipped instead of being read from the array.
+                    if (((index.afo[0] >= 0) 
+                                & (index.afo[0] < count))) {
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper wrapper=new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
+                        bool found=context.Visuelembase.TryGetElement(elements[((int)index.afo[0])], wrapper, GlobalContext);
+                        handler=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler)wrapper.value;
+                        // handler is used only when TryGetElement found one.
+                        if (found) {
+                            handler.acc(index, context.Visuelembase.Actions.aac.adt(GlobalContext), context.Visuelembase.Actions.aac.adk(GlobalContext), context.Visuelembase.Actions.aac.adi(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), 0L, GlobalContext);
+                        }
+                    }
+                }
+                return result;
+            }
+            
+            /// <summary>Scales the given size to fill the element rectangle while keeping its aspect ratio and centers it</summary>
+            /// <param name="clientData">The client data of the element; nothing is done unless its aspect flag is set</param>
+            /// <param name="size">The size whose aspect ratio is kept</param>
+            /// <param name="rect">The rectangle of the element; receives the scaled rectangle</param>
+            /// <param name="fitHeight">Set if the size was fitted to the height (otherwise to the width)</param>
+            /// <param name="GlobalContext">Handle to global context</param>
+            /// <returns>Always false</returns>
+            public   bool ComputeAspectFill(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue size, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rect, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fitHeight, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                size = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)size.__getDeepCopy(GlobalContext));
+                bool result=default(bool);
+                float rectRatio=default(float);
+                float sizeRatio=default(float);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue center=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle fitted=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+                
+                if ((!clientData.boy)) {
+                    return result;
+                }
+                
+                if (((rect.vo.vg == 0) 
+                            | (size.vg == 0))) {
+                    return result;
+                }
+                // Here the rectangle size is rect.vo itself; rect.vn is not used, unlike
+                // ComputeAspectFit.
+                rectRatio = (((float)rect.vo.vf) * 1.0f / ((float)rect.vo.vg));
+                sizeRatio = (((float)size.vf) * 1.0f / ((float)size.vg));
+                // Example: rect 200x100 (ratio 2) and size 400x100 (ratio 4) give width 200,
+                // height 50 and fitHeight false.
+                if ((sizeRatio > rectRatio)) {
+                    size.vf = rect.vo.vf;
+                    size.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)size.vf) / sizeRatio));
+                    fitHeight.value = false;
+                }
+                else {
+                    // Equal ratios also land here. Example: rect 200x100 and size 100x100 give
+                    // 100x100 and fitHeight true.
+                    size.vg = rect.vo.vg;
+                    size.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)size.vg) * sizeRatio));
+                    fitHeight.value = true;
+                }
+                center.vf = ((short)((rect.vo.vf / 2)));
+                center.vg = ((short)((rect.vo.vg / 2)));
+                // Example for a 200x100 rectangle and size 200x50: centre (100,50), top-left
+                // (0,25), bottom-right (200,75). The short casts wrap values past 32767.
+                fitted.vn.vf = ((short)((center.vf - (size.vf / 2))));
+                fitted.vn.vg = ((short)((center.vg - (size.vg / 2))));
+                fitted.vo.vf = ((short)((fitted.vn.vf + size.vf)));
+                fitted.vo.vg = ((short)((fitted.vn.vg + size.vg)));
+                rect.__MOVE(fitted, GlobalContext);
+                return result;
+            }
+            
+            /// <summary>Checks whether the view box is moved or scaled</summary>
+            /// <param name="viewBox">The view box</param>
+            /// <param name="GlobalContext">Handle to global context</param>
+            /// <returns>True if the view box has an offset or a scale other than 1</returns>
+            public   bool IsTransformed(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect viewBox, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                viewBox = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect)viewBox.__getDeepCopy(GlobalContext));
+                bool result=default(bool);
+                // Only a zero offset on both axes together with a scale of exactly 1 counts as
+                // untransformed; a scale such as 1.0000001 already returns true.
+                if (((viewBox.bjq.vf == 0)
+                            & ((viewBox.bjq.vg == 0)
+                            & ((Convert.ToDouble(viewBox.bjv) == 1)))))  {
+                    result = false;
+                }
+                else {
+                    result = true;
+                }
+                return result;
+            }
+            /// <summary>
+            /// Resizes rect to the visualisation size when resizing is requested, then applies the
+            /// view box through a LayoutState2 if it is transformed. Always returns false.
+            /// </summary>
+            public   bool ApplyLayoutCore(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, bool resize, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                __GlobalContext context=(__GlobalContext)GlobalContext;
+                rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)rect.__getDeepCopy(GlobalContext));
+                bool result=default(bool);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2 layoutState=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock info=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock(GlobalContext);
+                long infoValue=default(long);
+                
+                // Both clientData.agn and resize must be set for the size step.
+                if ((clientData.agn
+                            & resize)) {
+                    info.arm(false, false, GlobalContext);
+                    info.afl = context.Visuelembase.States.clz;
+                    // infoValue is set only when ElementInfo returns States.zf; otherwise it stays
+                    // 0, which selects ComputeAspectFill and rk below.
+                    if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.States.zf)) {
+                        // The mask keeps the value in 0..4294967295, so each !(infoValue < 1)
+                        // below means infoValue is not 0.
+                        infoValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DWORD(info.aff) & 4294967295L;
+                    }
+                    if (clientData.boy) {
+                        if (!(infoValue < 1)) {
+                    PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fitHeight=new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
+                    PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper correction=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
+                            // fitHeight and correction are not read afterwards.
+                            context.Visuelembase.ComputeAspectFit(clientData, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, fitHeight, correction, GlobalContext);
+                        }
+                        else {
+                    PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper filledHeight=new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
+                            context.Visuelembase.ComputeAspectFill(clientData, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, filledHeight, GlobalContext);
+                        }
+                    }
+                    else {
+                        // Without the boy flag and with infoValue not 0, the bottom-right corner
+                        // grows by one on each axis, e.g. vo (99,49) becomes (100,50).
+                        if (!(infoValue < 1)) {
+                            rect.vo.vf = ((short)((rect.vo.vf + 1)));
+                            rect.vo.vg = ((short)((rect.vo.vg + 1)));
+                        }
+                    }
+                    if (!(infoValue < 1)) {
+                        clientData.agg.ahg.cli((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                    }
+                    else {
+                        clientData.agg.ahg.rk((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                    }
+                }
+                // An untransformed view box ends the method here.
+                if (!context.Visuelembase.IsTransformed(clientData.agg.bkc.egs, GlobalContext)) {
+                    return result;
+                }
+                layoutState.ght = clientData.agg.bkc.egs;
+                layoutState.ghu = rect;
+                layoutState.alb(GlobalContext);
+                // egs and rect are read back only after alb has run on layoutState.
+                clientData.agg.bkc.egs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect)layoutState.ght.__getDeepCopy(GlobalContext));
+                rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)layoutState.ghu.__getDeepCopy(GlobalContext));
+                // This call always uses rk with the boy argument true, whichever of cli or rk ran
+                // above.
+                clientData.agg.ahg.rk(layoutState.size, layoutState.rd, true, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                return result;
+            }
+            /// <summary>
+            /// Runs ApplyLayoutCore on clientData.ago.
+            /// </summary>
+            public   bool ApplyLayout(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, bool resize, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                __GlobalContext context=(__GlobalContext)GlobalContext;
+                bool result=default(bool);
+                result = context.Visuelembase.ApplyLayoutCore(visu, clientData, resize, clientData.ago, GlobalContext);
+                return result;
+            }
+            /// <summary>
+            /// Same steps as ApplyLayoutCore, with clh in place of cli and sn in place of rk.
+            /// </summary>
+            public   bool ApplyLayoutAltCore(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, bool resize, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                __GlobalContext context=(__GlobalContext)GlobalContext;
+                rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)rect.__getDeepCopy(GlobalContext));
+                bool result=default(bool);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2 layoutState=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock info=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock(GlobalContext);
+                long infoValue=default(long);
+                
+                if ((clientData.agn
+                            & resize)) {
+                    info.arm(false, false, GlobalContext);
+                    info.afl = context.Visuelembase.States.clz;
+                    if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.States.zf)) {
+                        infoValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DWORD(info.aff) & 4294967295L;
+                    }
+                    if (clientData.boy) {
+                        if (!(infoValue < 1)) {
+                    PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fitHeight=new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
+                    PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper correction=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
+                            context.Visuelembase.ComputeAspectFit(clientData, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, fitHeight, correction, GlobalContext);
+                        }
+                        else {
+                    PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper filledHeight=new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
+                            context.Visuelembase.ComputeAspectFill(clientData, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, filledHeight, GlobalContext);
+                        }
+                    }
+                    else {
+                        if (!(infoValue < 1)) {
+                            rect.vo.vf = ((short)((rect.vo.vf + 1)));
+                            rect.vo.vg = ((short)((rect.vo.vg + 1)));
+                        }
+                    }
+                    if (!(infoValue < 1)) {
+                        clientData.agg.ahg.clh((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                    }
+                    else {
+                        clientData.agg.ahg.sn((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                    }
+                }
+                if (!context.Visuelembase.IsTransformed(clientData.agg.bkc.egs, GlobalContext)) {
+                    return result;
+                }
+                layoutState.ght = clientData.agg.bkc.egs;
+                layoutState.ghu = rect;
+                layoutState.alb(GlobalContext);
+                clientData.agg.bkc.egs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect)layoutState.ght.__getDeepCopy(GlobalContext));
+                rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)layoutState.ghu.__getDeepCopy(GlobalContext));
+                clientData.agg.ahg.sn(layoutState.size, layoutState.rd, true, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                return result;
+            }
+            /// <summary>
+            /// Runs ApplyLayoutAltCore on clientData.ago.
+            /// </summary>
+            public   bool ApplyLayoutAlt(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, bool resize, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                __GlobalContext context=(__GlobalContext)GlobalContext;
+                bool result=default(bool);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2 layoutState=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2(GlobalContext);
+                result = context.Visuelembase.ApplyLayoutAltCore(visu, clientData, resize, clientData.ago, GlobalContext);
+                return result;
+            }
+            /// <summary>
+            /// Clears the mask bits and every bit above the low eight, so the result is always
+            /// 0..255. Example: value 499 with mask 1 gives 498, then 242 after masking with 255.
+            /// Always returns false.
+            /// </summary>
+            public   bool ClearWrapperBits(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper value, short mask, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                bool result=default(bool);
+                value.value = ((short)(((short)(((short)(value.value & ~mask)) 
+                            & 255))));
+                return result;
+            }
+            /// <summary>
+            /// Always requests resizing; the result of ApplyLayout is discarded.
+            /// </summary>
+            public   bool RequestLayout(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                __GlobalContext context=(__GlobalContext)GlobalContext;
+                bool result=default(bool);
+                context.Visuelembase.ApplyLayout(visu, clientData, true, GlobalContext);
+                return result;
+            }
+            /// <summary>
+            /// Packs vf into the upper and vg into the lower 16 bits. Example: 640 and 480 give
+            /// 41943520 (0x028001E0).
+            /// </summary>
+            public   long PackSizeToDword(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                size = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)size.__getDeepCopy(GlobalContext));
+                long result=default(long);
+                
+                result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(size.vf) & 4294967295L;
+                // The shift and mask keep only the low 16 bits of what INT_TO_DWORD returns for
+                // vf, so any higher bits are lost.
+                result = ((result << 16) & 4294967295L);
+                result = ((long)(((long)(result | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_WORD(size.vg))))) & 4294967295L;
+                return result;
+            }
+            /// <summary>
+            /// akj, akh and akg are always simple; akm and akn are simple only with afg 0 and aff
+            /// outside 112..141; every other kind is not.
+            /// </summary>
+            public   bool IsSimpleKind(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                __GlobalContext context=(__GlobalContext)GlobalContext;
+                bool result=default(bool);
+                
+                if (((elementEvent.ajk == context.Cmpvisuhandler.Fd.akj) 
+                            | ((elementEvent.ajk == context.Cmpvisuhandler.Fd.akh) 
+                            | (elementEvent.ajk == context.Cmpvisuhandler.Fd.akg)))) {
+                    result = true;
+                    return result;
+                }
+                
+                if (((elementEvent.ajk == context.Cmpvisuhandler.Fd.akn) 
+                            | (elementEvent.ajk == context.Cmpvisuhandler.Fd.akm))) {
+                    result = ((elementEvent.afg == 0)
+                                & !((elementEvent.aff >= 112)
+                                & (elementEvent.aff <= 141)));
+                    return result;
+                }
+                return result;
+            }
+            /// <summary>
+            /// True only when every bit of Fd.bkr is set in ajk.
+            /// </summary>
+            public   bool HasAllFlags(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                __GlobalContext context=(__GlobalContext)GlobalContext;
+                bool result=default(bool);
+                result = ((elementEvent.ajk & context.Cmpvisuhandler.Fd.bkr) == context.Cmpvisuhandler.Fd.bkr);
+                return result;
+            }
+            /// <summary>
+            /// Always returns 0.
+            /// </summary>
+            public   long GetEmptyValue(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                long result=default(long);
+                return result;
+            }
+            /// <summary>
+            /// When changeArgs.ehq is set, bhy runs between giv.git and giv.giy, in that order.
+            /// Returns what fmq reports.
+            /// </summary>
+            public   bool RefreshAndRoute(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs changeArgs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                __GlobalContext context=(__GlobalContext)GlobalContext;
+                bool result=default(bool);
+                if (changeArgs.ehq) {
+                    context.Visuelembase.DebugFlags.giv.git(clientData, GlobalContext);
+                    clientData.cb.bhy(GlobalContext);
+                    context.Visuelembase.DebugFlags.giv.giy(clientData, GlobalContext);
+                }
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent routedEvent=elementEvent;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 routedData=clientData;
+                bool handled=context.Visuelembase.DebugFlags.flx.fmq(routedEvent, routedData, GlobalContext);
+                if (handled) {
+                    result = true;
+                    return result;
+                }
+                return result;
+            }
+            /// <summary>
+            /// False whenever HasAllFlags fails; otherwise compares value with aff read as DINT.
+            /// </summary>
+            public   bool MatchesDintValue(System.Int32 value, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                __GlobalContext context=(__GlobalContext)GlobalContext;
+                bool result=default(bool);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent checkedEvent=elementEvent;
+                bool flagsSet=context.Visuelembase.HasAllFlags(checkedEvent, GlobalContext);
+                if (flagsSet) {
+                    result = (value == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(elementEvent.aff));
+                }
+                return result;
+            }
+            
+            /// <summary>
+            /// Maps key events to navigation calls on aac. Returns true only when a branch below
+            /// handled the event or acu consumed it.
+            /// </summary>
+            public   bool HandleKeyInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent keyEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                __GlobalContext context=(__GlobalContext)GlobalContext;
+                bool result=default(bool);
+                bool handled=default(bool);
+                bool tabPressed=default(bool);
+                bool modifierRemoved=default(bool);
+                
+                // Only akm and akn events are considered; anything else returns false with nothing
+                // changed.
+                if (((keyEvent.ajk != context.Cmpvisuhandler.Fd.akm) 
+                            & (keyEvent.ajk != context.Cmpvisuhandler.Fd.akn))) {
+                    return result;
+                }
+                // acu gets the event first; when it returns true the method stops before gje is
+                // told and before cub or the modifier bits are touched.
+                if (context.Visuelembase.DebugFlags.flx.acu((keyEvent.ajk == context.Cmpvisuhandler.Fd.akn), keyEvent.aff, keyEvent.afg, clientData, GlobalContext)) {
+                    result = true;
+                    return result;
+                }
+                // gje sees the event before yh is stripped, with the modifiers as delivered.
+                if (((object)context.Visuelembase.DebugFlags.gjd != context.Visuelembase.Constants.yd)) {
+                    context.Visuelembase.DebugFlags.gjd.gje(keyEvent, clientData, GlobalContext);
+                }
+                // Returns false when afe.afq differs from Constants.yd and afe.afw is set; no keys
+                // are processed then.
+                if ((((object)clientData.agk.afe.afq != context.Visuelembase.Constants.yd) 
+                            & clientData.agk.afe.afw)) {
+                    return result;
+                }
+                
+                // For any adm result other than abh or abi the event goes to ado and is reported
+                // as not handled.
+                if (((context.Visuelembase.Actions.aac.adm(GlobalContext) != context.Visuelembase.Codes.abh) 
+                            & (context.Visuelembase.Actions.aac.adm(GlobalContext) != context.Visuelembase.Codes.abi))) {
+                    context.Visuelembase.Actions.aac.ado(clientData, GlobalContext);
+                    return result;
+                }
+                // When code 9 arrives with any yh bit in afg, those bits are cleared so the checks
+                // below see the event without yh; modifierRemoved then makes the code-9 calls pass
+                // cwf instead of aaw. No path below returns before the bits are put back at the
+                // end.
+                if ((((keyEvent.afg & context.Visuelembase.Constants.yh) != 0) 
+                            & (keyEvent.aff == 9))) {
+                    modifierRemoved = true;
+                    keyEvent.afg = (keyEvent.afg & ~context.Visuelembase.Constants.yh);
+                }
+                // Only an akm event with code 9 and afg 0 (after yh was stripped) sets agk.cub;
+                // the akm branch below does not act on code 9 itself.
+                if (((keyEvent.ajk == context.Cmpvisuhandler.Fd.akm)
+                            && ((keyEvent.afg == 0)) && ((keyEvent.aff == 9))))  {
+                    clientData.agk.cub = true;
+                }
+                // Read after the set above, and cub is kept in clientData across calls, so an akn
+                // code-9 event reaches ads only if an akm code-9 event came before it.
+                tabPressed = clientData.agk.cub;
+                if ((keyEvent.ajk == context.Cmpvisuhandler.Fd.akn)) {
+                    if ((keyEvent.afg == 0)) {
+                        handled = true;
+                        if ((keyEvent.aff == 9)) {
+                            if (tabPressed) {
+                                context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aam, (modifierRemoved ? context.Visuelembase.Codes.cwf : context.Visuelembase.Codes.aaw), GlobalContext);
+                            }
+                            // cub is cleared on every akn code-9 event with afg 0, whether or not
+                            // ads ran, so each akn needs its own preceding akm.
+                            clientData.agk.cub = false;
+                        }
+                        else if ((keyEvent.aff == 37)) {
+                            context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aaq, context.Visuelembase.Codes.aaw, GlobalContext);
+                        }
+                        else if ((keyEvent.aff == 38)) {
+                            context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aar, context.Visuelembase.Codes.aaw, GlobalContext);
+                        }
+                        else if ((keyEvent.aff == 39)) {
+                            context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aas, context.Visuelembase.Codes.aaw, GlobalContext);
+                        }
+                        else if ((keyEvent.aff == 40)) {
+                            context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aat, context.Visuelembase.Codes.aaw, GlobalContext);
+                        }
+                        else if ((keyEvent.aff == 36)) {
+                            context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aao, context.Visuelembase.Codes.aaw, GlobalContext);
+                        }
+                        else if ((keyEvent.aff == 35)) {
+                            context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aap, context.Visuelembase.Codes.aaw, GlobalContext);
+                        }
+                        else if ((keyEvent.aff == 13)) {
+                            context.Visuelembase.Actions.aac.adp(clientData, keyEvent, GlobalContext);
+                            if (clientData.agk.afc.exj(GlobalContext)) {
+                                context.Visuelembase.gas(clientData, GlobalContext);
+                            }
+                        }
+                        else {
+                            // Codes not listed above leave the event unhandled even with afg 0, so
+                            // false is returned.
+                            handled = false;
+                        }
+                    }
+                    else {
+                        // afg must equal yf exactly after yh was stripped, so yf together with yh
+                        // matches but yf with any other bit does not. This path neither checks nor
+                        // clears cub.
+                        if ((keyEvent.afg == context.Visuelembase.Constants.yf)
+                                    && ((keyEvent.aff == 9)))  {
+                            context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aan, (modifierRemoved ? context.Visuelembase.Codes.cwf : context.Visuelembase.Codes.aaw), GlobalContext);
+                            handled = true;
+                        }
+                    }
+                }
+                else {
+                    // Code 13 with afg 0 is handled on akm as well as akn, so for one akm and one
+                    // akn event adp and the exj check run twice.
+                    if (((keyEvent.aff == 13)
+                                && ((keyEvent.afg) == 0))) {
+                        context.Visuelembase.Actions.aac.adp(clientData, keyEvent, GlobalContext);
+                        if (clientData.agk.afc.exj(GlobalContext)) {
+                            context.Visuelembase.gas(clientData, GlobalContext);
+                        }
+                        handled = true;
+                    }
+                }
+                // Puts the yh bits back so the caller's keyEvent keeps its modifiers after the
+                // checks above saw them cleared.
+                if (modifierRemoved) {
+                    keyEvent.afg = (keyEvent.afg | context.Visuelembase.Constants.yh);
+                }
+                result = handled;
+                return result;
+            }
+        }
+    }
+}

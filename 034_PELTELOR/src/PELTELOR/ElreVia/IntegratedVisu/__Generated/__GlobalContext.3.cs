@@ -1,0 +1,658 @@
+using System;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	
+	public partial class __GlobalContext : IGlobalContext3, IGlobalContext2, IVisuGlobalContextProxy8, IVisuGlobalContextProxy7, IVisuGlobalContextProxy6, IVisuGlobalContextProxy5, IVisuGlobalContextProxy4, IVisuGlobalContextProxy3, IVisuGlobalContextProxy2, IVisuGlobalContextProxy, IVisuGlobalContextAccess6, IVisuGlobalContextAccess5, IVisuGlobalContextAccess4, IVisuGlobalContextAccess3, IVisuGlobalContextAccess2, IVisuGlobalContextAccess, IGlobalContext, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuGlobalContextTraceAccess, PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IVisuGlobalContextAlarmTableAccess2, PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IVisuGlobalContextAlarmTableAccess3
+	{
+		
+		#region IEC - CFC-Implementation:VisuElement_Base
+		public partial class __Visuelembase
+		{
+
+			public __IecString GetEditboxInputString(__Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			{
+#pragma warning disable 219
+				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
+#pragma warning restore 219
+				__IecString Visu_ElementEditResult = new __IecString(255);
+				__Generated.visuelembase.LayoutState tWSTRING_InputResult = new __Generated.visuelembase.LayoutState(GlobalContext);
+				
+				// When agc equals yd, the empty 255-character result is returned without reading
+				// the event.
+				if (elementEvent.agc == ctxt.Visuelembase.Constants.yd)
+				{
+					return Visu_ElementEditResult;
+				}
+				__Generated.cmpvisuhandler.ElementEvent eventRef = elementEvent;
+				long __PointerTemp0 = ctxt.Visuelembase.eiv(eventRef, GlobalContext);
+				// The third argument is 1 here and 0 in GetEditboxInputWString; apart from dev
+				// versus czh, this is the only difference between the two methods.
+				tWSTRING_InputResult.Initialize(elementEvent.agc, (long) __PointerTemp0, (short) 1, GlobalContext);
+				BoolWrapper bHandleInputReturn = new BoolWrapper(false);
+				tWSTRING_InputResult.dev(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
+				return Visu_ElementEditResult;
+			}
+			
+
+			public __IecString GetEditboxInputWString(__Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			{
+#pragma warning disable 219
+				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
+#pragma warning restore 219
+				__IecString Visu_ElementEditResult = new __IecString(255);
+				__Generated.visuelembase.LayoutState tWSTRING_InputResult = new __Generated.visuelembase.LayoutState(GlobalContext);
+				short i = (short) (0);
+				
+				if (elementEvent.agc == ctxt.Visuelembase.Constants.yd)
+				{
+					return Visu_ElementEditResult;
+				}
+				__Generated.cmpvisuhandler.ElementEvent eventRef = elementEvent;
+				long __PointerTemp1 = ctxt.Visuelembase.eiv(eventRef, GlobalContext);
+				tWSTRING_InputResult.Initialize(elementEvent.agc, (long) __PointerTemp1, (short) 0, GlobalContext);
+				BoolWrapper bHandleInputReturn = new BoolWrapper(false);
+				tWSTRING_InputResult.czh(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
+				return Visu_ElementEditResult;
+			}
+			
+
+			/// <summary>
+			/// Acts only on ako events and writes the edit box result into the element according to
+			/// aff. The return value is always false.
+			/// </summary>
+			public bool HandleEditboxResult(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			{
+#pragma warning disable 219
+				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
+#pragma warning restore 219
+				bool Visu_HandleEditboxResult = false;
+				short VisuErrorReturn = (short) (0);
+				__Generated.cmpvisuhandler.ElementHandle iResultHandle = new __Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+				
+				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.ako))
+				{
+					return Visu_HandleEditboxResult;
+				}
+				
+				// edit box returns here
+				if (clientData.agk.afc.eol(GlobalContext))
+				{
+					// The handle is read before the aff branches, so the final tf call receives it
+					// even for an unknown aff value.
+					iResultHandle = clientData.agk.afc.cdw(GlobalContext);
+					if (elementEvent.aff == 1)
+					{
+						VisuErrorReturn = clientData.agk.afc.WriteInputString(ctxt.Visuelembase.GetEditboxInputString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
+						// nr receives the error code on success as well as on failure.
+						clientData.cb.nr(VisuErrorReturn, GlobalContext);
+						// On success the client data is stored before the input is reset. On any
+						// other code the code goes to eyf and the input stays open.
+						if (VisuErrorReturn == ctxt.Visuelembase.Constants.yo)
+						{
+							clientData.agk.afc.SetClientData(clientData, GlobalContext);
+							clientData.agk.afc.ResetInput(GlobalContext);
+						}
+						else
+						{
+							clientData.agk.afc.eyf(VisuErrorReturn, GlobalContext);
+						}
+					}
+					else if (elementEvent.aff == 2)
+					{
+						clientData.agk.afc.ResetInput(GlobalContext);
+					}
+					else if (elementEvent.aff == 3)
+					{
+						VisuErrorReturn = clientData.agk.afc.eza(ctxt.Visuelembase.GetEditboxInputWString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
+						clientData.cb.nr(VisuErrorReturn, GlobalContext);
+						if (VisuErrorReturn == ctxt.Visuelembase.Constants.yo)
+						{
+							clientData.agk.afc.ResetInput(GlobalContext);
+						}
+						else
+						{
+							clientData.agk.afc.eyf(VisuErrorReturn, GlobalContext);
+						}
+					}
+					else
+					{
+						ctxt.Visuelembase.Gb(new __IecString(143, "Visu_HandleEditboxResult: Event Editboxresult sent with an unknown input result, known are commit (return), commitw (return WSTRING) and escape"), ctxt.Cmplog.Ecw.ecz, GlobalContext);
+					}
+					// see sended events
+					clientData.agg.bx.tf(iResultHandle, GlobalContext);
+				}
+				else
+				{
+					ctxt.Visuelembase.Gb(new __IecString(98, "Visu_HandleEditboxResult: Event Editboxresult sent but no open Editbox is available, so do nothing"), ctxt.Cmplog.Ecw.ecy, GlobalContext);
+				}
+				return Visu_HandleEditboxResult;
+			}
+			
+
+			/// <summary>
+			/// Acts only on akq events. The open dialog in afd receives the whole event; if none is
+			/// open, the event is only logged.
+			/// </summary>
+			public bool HandleFileDialogResult(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			{
+#pragma warning disable 219
+				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
+#pragma warning restore 219
+				bool Visu_HandleEditboxResult = false;
+				
+				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akq))
+				{
+					return Visu_HandleEditboxResult;
+				}
+				
+				if (clientData.agk.afd.fdl(GlobalContext))
+				{
+					// the destination of the dialog can evaluate the whole event structure
+					clientData.agk.afd.fdk(elementEvent, GlobalContext);
+				}
+				else
+				{
+					ctxt.Visuelembase.Gb(new __IecString(101, "Visu_HandleEditboxResult: Event FileDlgResult sent but no open FileDialog is available, so do nothing"), ctxt.Cmplog.Ecw.ecy, GlobalContext);
+				}
+				return Visu_HandleEditboxResult;
+			}
+			
+
+			/// <summary>
+			/// Acts only on akr events. It updates the client's window flags and bounds, delivers
+			/// them through fdr, marks the client with byte flag 2 and reports the size change. The
+			/// return value is always false.
+			/// </summary>
+			public bool HandleClientSizeEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			{
+#pragma warning disable 219
+				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
+#pragma warning restore 219
+				bool Visu_HandleEditboxResult = false;
+				bool windowPosordered = false;
+				bool callbackComplete = false;
+				short activeScreenCounter = (short) (0);
+				IClientManager4 meUpWin = null;
+				
+				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akr))
+				{
+					return Visu_HandleEditboxResult;
+				}
+				
+				// ahn == 4 selects screen counter 0 and the dictionary-based path below. Any other
+				// value selects counter 1 and the flags carried in aff.
+				if (clientData.agg.ahn == 4)
+				{
+					activeScreenCounter = (short) (0);
+				}
+				else
+				{
+					activeScreenCounter = (short) (1);
+				}
+				// When the diy bit is set in afg, the position is delivered from bec and the
+				// method returns early. The byte flag, the tf call and ClientSizeChanged are then
+				// skipped.
+				if ((elementEvent.afg & ctxt.Visuelembase.DictionaryAccess.diy) > 0)
+				{
+					ctxt.Visuelembase.fdr(elementEvent, activeScreenCounter, clientData.bec, GlobalContext);
+					return Visu_HandleEditboxResult;
+				}
+				
+				if (clientData.agg.ahn == 4)
+				{
+					clientData.agn = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhg.GetString(), false, GlobalContext);
+					clientData.cjk = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhh.GetString(), false, GlobalContext);
+					clientData.boy = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.div.GetString(), false, GlobalContext);
+					
+					//check position and size
+					windowPosordered = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhi.GetString(), false, GlobalContext);
+					// If dhi is set, the current ago is delivered unchanged. Otherwise ago is
+					// reset from the dictionary sizes and fdr is not called.
+					if (windowPosordered)
+					{
+						callbackComplete = true;
+					}
+					else
+					{
+						clientData.ago.vn.vf = (short) (0);
+						clientData.ago.vn.vg = (short) (0);
+						// If the dictionary lacks the entry, the width falls back to 1024, so
+						// vo.vf becomes 1023. Together with vn at (0,0), vo holds the far corner,
+						// one less than the size.
+						clientData.ago.vo.vf = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Actions.bz.GetDintValue(ctxt.Visuelembase.DictionaryAccess.dhj.GetString(), 1024, GlobalContext)) - 1);
+						// The height falls back to 768, so vo.vg becomes 767.
+						clientData.ago.vo.vg = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Actions.bz.GetDintValue(ctxt.Visuelembase.DictionaryAccess.dhk.GetString(), 768, GlobalContext)) - 1);
+					}
+				}
+				else
+				{
+					callbackComplete = true;
+					// agn is true for any nonzero aff. For example, aff = 6 gives agn, boy and cjk
+					// all true, while aff = 1 gives agn true and boy and cjk false.
+					clientData.agn = __ConversionFunctions.DWORD_TO_BOOL(elementEvent.aff);
+					clientData.boy = (elementEvent.aff & 2) > 0;
+					clientData.cjk = (elementEvent.aff & 4) > 0;
+				}
+				
+				// deliver the new position+size back to the instance of visu element window base
+				if (callbackComplete)
+				{
+					ctxt.Visuelembase.fdr(elementEvent, activeScreenCounter, clientData.ago, GlobalContext);
+				}
+				
+				// Visu_FctSetByteFlag writes through the wrapper, so agl must be copied in before
+				// the call and assigned back after it.
+				ShortWrapper VisuErrorReturn = new ShortWrapper();
+				VisuErrorReturn.value = clientData.agl;
+				ctxt.Visuelembase.Visu_FctSetByteFlag(VisuErrorReturn, 2, GlobalContext);
+				clientData.agl = VisuErrorReturn.value;
+				
+				clientData.agg.bx.tf(clientData.ago, GlobalContext);
+				
+				//inform Measured size for window clients changed
+				IClientManager5 rmUpWin = ctxt.Visuelembase.Actions.aae;
+				meUpWin = rmUpWin;
+				// ClientSizeChanged is reported only when a client manager is available from aae.
+				if (meUpWin != null)
+				{
+					meUpWin.ClientSizeChanged((IVisuStructClientData) clientData, GlobalContext);
+				}
+				return Visu_HandleEditboxResult;
+			}
+			
+
+			public bool HandleSetFocusEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			{
+				bool Visu_HandleEditboxResult = false;
+				
+				return Visu_HandleEditboxResult;
+			}
+			
+
+			public bool HandleKillFocusEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			{
+				bool Visu_HandleEditboxResult = false;
+				
+				return Visu_HandleEditboxResult;
+			}
+			
+
+			public void HandleMouseEnterEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			{
+			}
+			
+
+			public void HandleMouseLeaveEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			{
+			}
+			
+
+			public void HandleMouseMoveEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			{
+			}
+			
+
+			public void HandleKeyEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			{
+			}
+			
+
+			public bool NotifyInputEvent(__Generated.cmpvisuhandler.ElementEvent elementEvent, __Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
+			{
+				
+				bool Visu_NormalizeEvent = false;
+				__Generated.cmpvisuhandler.ElementEvent returnEvent = elementEvent;
+				clientData.agk.bni.fea(returnEvent, GlobalContext);
+				
+				
+				return Visu_NormalizeEvent;
+			}
+			
+
+			/// <summary>
+			/// Lets the element found by the member link handle the event, saving the instance data
+			/// beforehand and restoring it afterwards.
+			/// </summary>
+			public bool DispatchEventToElement(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, BoolWrapper handled, IGlobalContext GlobalContext)
+			{
+#pragma warning disable 219
+				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
+#pragma warning restore 219
+				bool performCopy = false;
+				__Generated.visuelembase.ElementBaseDrzHandler savedData = new __Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
+				__Generated.visuelembase.ElementBaseDrzHandler evVisuDebugGuardTemp = null;
+				IVisualElementIEC meClient = null;
+				__Generated.visuelembase.IResourceProvider mhClient = null;
+				__Generated.visuelembase.Ebk dTemp = new __Generated.visuelembase.Ebk(GlobalContext);
+				__Generated.visuelembase.Ebk tTemp = new __Generated.visuelembase.Ebk(GlobalContext);
+				__Generated.cmpvisuhandler.ElementEvent eventRef = elementEvent;
+				__GenericWrapper rSrcClient = new __GenericWrapper();
+				__GenericWrapper rTrgMemberClient = new __GenericWrapper();
+				bool tmpVisu_FindClientTypeMemberLink = clientData.agk.bnh.bmc(eventRef, rSrcClient, rTrgMemberClient, GlobalContext);
+				// Both casts run before the success check, so they also run on whatever bmc left
+				// in the wrappers when it returned false.
+				meClient = (IVisualElementIEC) rSrcClient.value;
+				mhClient = (__Generated.visuelembase.IResourceProvider) rTrgMemberClient.value;
+				
+				// The non-short-circuit & means ffb is evaluated even when the member link lookup
+				// failed; the block runs only when both are true.
+				if ((ctxt.Visuelembase.ffb(elementEvent, GlobalContext)) & tmpVisu_FindClientTypeMemberLink)
+				{
+					//clone the actual data into the client specific data information
+					savedData = clientData.agg.ahg.ss(mhClient.fep(GlobalContext), GlobalContext);
+					
+					//set the ButtonFlag for ActionPerformed
+					elementEvent.afg = ((elementEvent.afg | ctxt.Visuelembase.Constants.ctp) & (long) (UInt32.MaxValue));
+					
+					//let the instance of the IVisualElement perform the event
+					handled.value = meClient.HandleInput(elementEvent, GlobalContext);
+					
+					dTemp = (__Generated.visuelembase.Ebk) tTemp.__getDeepCopy(GlobalContext);
+					clientData.agk.bxw = dTemp;
+					
+					//copy the content back to the instance data (with new actual values)
+					clientData.agg.ahg.ss(savedData, GlobalContext);
+					
+					if (ctxt.Visuelembase.ffc(elementEvent, GlobalContext))
+					{
+						__Generated.cmpvisuhandler.ElementEvent returnEvent = elementEvent;
+						clientData.agk.bnh.blr(returnEvent, GlobalContext);
+					}
+					performCopy = true;
+				}
+				// This is true only when the element handled the event here. Otherwise
+				// handled.value is left as the caller passed it.
+				return performCopy;
+			}
+			
+
+			public bool TryHandleAsEditor(__Generated.visuelembase.ElementFilter parent, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			{
+#pragma warning disable 219
+				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
+#pragma warning restore 219
+				bool Visu_HandleEventFromChild = false;
+				__Generated.visuelembase.ElementCursor rpVkVisuchild = null;
+				__Generated.visuelembase.Ctt visublas = null;
+				
+				// A parent that is not a Ctt, or that has no cpy child, yields false.
+				visublas = (object) parent as __Generated.visuelembase.Ctt;
+				if (!((object) visublas == ctxt.Visuelembase.Constants.yd))
+				{
+					rpVkVisuchild = ((__Generated.visuelembase.Cpq) visublas).cpy(GlobalContext);
+					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants.yd))
+					{
+						Visu_HandleEventFromChild = visublas.bbl(elementEvent, GlobalContext);
+					}
+				}
+				return Visu_HandleEventFromChild;
+			}
+			
+
+			public bool ClearEventCache(__Generated.visuelembase.Ebk eventCache, IGlobalContext GlobalContext)
+			{
+				bool Visu_ImageHandleInput = false;
+				short i = (short) (0);
+				return Visu_ImageHandleInput;
+			}
+			
+
+			public bool SetElementIdArray(__Generated.visuelembase.ClientData2 clientData, IVisualisationIEC visualisation, IGlobalContext GlobalContext)
+			{
+				bool tmpRetVal = false;
+				short i = (short) (0);
+				ShortWrapper aIdsTrgarr_Length = new ShortWrapper((short) (0));
+				short[] aIdsTrgarr = visualisation.GetElementIdArray(aIdsTrgarr_Length, GlobalContext);
+				i = aIdsTrgarr_Length.value;
+				
+				// The array and its reported length are stored together. ebm is taken from the
+				// wrapper, not from aIdsTrgarr.Length.
+				clientData.agk.bxw.ebl = aIdsTrgarr;
+				clientData.agk.bxw.ebm = i;
+				return tmpRetVal;
+			}
+			
+
+			public bool CheckEditableInput(__Generated.visuelembase.ElementFilter parent, IGlobalContext GlobalContext)
+			{
+#pragma warning disable 219
+				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
+#pragma warning restore 219
+				bool Visu_ExecuteUserActions = false;
+				__Generated.visuelembase.ElementCursor rpVkVisuchild = null;
+				__Generated.visuelembase.Ctt visublas = null;
+				
+				// A parent that is not a Ctt, or that has no cpy child, yields false.
+				visublas = (object) parent as __Generated.visuelembase.Ctt;
+				if (!((object) visublas == ctxt.Visuelembase.Constants.yd))
+				{
+					rpVkVisuchild = ((__Generated.visuelembase.Cpq) visublas).cpy(GlobalContext);
+					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants.yd))
+					{
+						Visu_ExecuteUserActions = ((__Generated.visuelembase.Cpq) visublas).cpz(rpVkVisuchild, GlobalContext);
+					}
+				}
+				return Visu_ExecuteUserActions;
+			}
+			
+
+			/// <summary>
+			/// Routes a client event either to a dedicated handler or, for standard input, through
+			/// element dispatch, the dialogs and finally the element itself.
+			/// </summary>
+			public bool ProcessEvent(IVisualElementIEC element, __Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, long flags, bool isHandleInput, IGlobalContext GlobalContext)
+			{
+#pragma warning disable 219
+				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
+#pragma warning restore 219
+				bool Visu_HandleInput = false;
+				__Generated.visuelembase.CommandBuffer cstThisVisuHeader = null;
+				bool resultModified = false;
+				bool continueChildSend = false;
+				__Generated.visuelembase.ElementBaseDrzHandler fVisuDebugGuardTemp = new __Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
+				__Generated.visuelembase.ElementFilter meVisuparent = null;
+				__Generated.visuelembase.Cpq rpVkVisuchild = null;
+				IVisualisationIEC miImg = null;
+				short activeScreenCounter = (short) (0);
+				short idx = (short) (0);
+				bool isImg = false;
+				bool elementIsvisible = false;
+				bool notDispatched = false;
+				long VisuRetCode = (long) (0);
+				bool resSelectStackFlag = false;
+				
+				cstThisVisuHeader = clientData.cb;
+				
+				// qp points at cb while the event is processed and is set back to null at the end
+				// of the normal path.
+				clientData.qp = cstThisVisuHeader;
+				
+				
+				// aof goes to btr.gce only outside HandleInput. With isHandleInput set, an aof
+				// event falls through to the standard branch.
+				if ((elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.aof) & !isHandleInput)
+				{
+					ctxt.Visuelembase.Actions.btr.gce(clientData, elementEvent, GlobalContext);
+					return Visu_HandleInput;
+				}
+				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.ako)
+				{
+					// edit box was left, the user input is now part of the structure
+					ctxt.Visuelembase.HandleEditboxResult(clientData, elementEvent, GlobalContext);
+					resultModified = true;
+				}
+				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akq)
+				{
+					// a file selection dialog was used and an open or save result is in the event structure
+					ctxt.Visuelembase.HandleFileDialogResult(clientData, elementEvent, GlobalContext);
+					resultModified = true;
+				}
+				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akr)
+				{
+					// the client reports a changed window position or size
+					ctxt.Visuelembase.HandleClientSizeEvent(clientData, elementEvent, GlobalContext);
+					resultModified = true;
+				}
+				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chf)
+				{
+					ctxt.Visuelembase.HandleSetFocusEvent(clientData, elementEvent, GlobalContext);
+					resultModified = true;
+				}
+				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chg)
+				{
+					ctxt.Visuelembase.HandleKillFocusEvent(clientData, elementEvent, GlobalContext);
+					resultModified = true;
+				}
+				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chh)
+				{
+					ctxt.Visuelembase.HandleMouseEnterEvent(clientData, elementEvent, GlobalContext);
+					resultModified = true;
+				}
+				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chi)
+				{
+					ctxt.Visuelembase.HandleMouseLeaveEvent(clientData, elementEvent, GlobalContext);
+					resultModified = true;
+				}
+				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chj)
+				{
+					ctxt.Visuelembase.HandleMouseMoveEvent(clientData, elementEvent, GlobalContext);
+					resultModified = true;
+				}
+				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.clx)
+				{
+					ctxt.Visuelembase.HandleKeyEvent(clientData, elementEvent, GlobalContext);
+					resultModified = true;
+				}
+				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akh & clientData.agk.cuf)
+				{
+					// the createmode-flag was set for this instance of the visu element;
+					// after the first HandleInput, the missing initialization reset is done
+					clientData.agk.cuf = false;
+				}
+				else
+				{
+					// a standard event like kbd, mause or window event was sent from a client
+					if (ctxt.Visuelembase.DebugFlags.fmu)
+					{
+						clientData.agk.aey.eou(elementEvent, GlobalContext);
+					}
+					
+					// eeo gates both NotifyInputEvent here and the fec call on bni below, so an
+					// event passes through fea and, if still unhandled, through fec.
+					if (ctxt.Visuelembase.eeo(elementEvent, GlobalContext))
+					{
+						ctxt.Visuelembase.NotifyInputEvent(elementEvent, clientData, GlobalContext);
+					}
+					
+					BoolWrapper firstHandled = new BoolWrapper(resultModified);
+					ctxt.Visuelembase.DispatchEventToElement(clientData, elementEvent, firstHandled, GlobalContext);
+					resultModified = firstHandled.value;
+					BoolWrapper secondHandled = new BoolWrapper(resultModified);
+					bool dispatched = ctxt.Visuelembase.DispatchEventToElement(clientData, elementEvent, secondHandled, GlobalContext);
+					resultModified = secondHandled.value;
+					// Only the return value of the second DispatchEventToElement call decides
+					// whether the fallback chain below runs.
+					notDispatched = !dispatched;
+					
+					if (notDispatched)
+					{
+						meVisuparent = ((__Generated.visuelembase.IVisualisationSelector) ctxt.Visuelembase.Actions.aab).GetDialogs(GlobalContext);
+						if (!resultModified & (elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akg))
+						{
+							// first try: send event for actual edited value with callback
+							resultModified = ctxt.Visuelembase.TryHandleAsEditor(meVisuparent, elementEvent, GlobalContext);
+						}
+						if (!resultModified)
+						{
+							//second try: send event for actual edited value with polling
+							resultModified = meVisuparent.HandleInput(elementEvent, GlobalContext);
+						}
+						
+						// The element's own HandleInput is tried only outside HandleInput and only
+						// after both dialog attempts failed. The element id array is refreshed
+						// first so the element works on current ids.
+						if (!resultModified & !isHandleInput)
+						{
+							// the event is still unhandled: update the element ids and let the element handle it
+							ctxt.Visuelembase.ClearEventCache(clientData.agk.bxw, GlobalContext);
+							miImg = element as IVisualisationIEC;
+							if (miImg != null)
+							{
+								ctxt.Visuelembase.SetElementIdArray(clientData, miImg, GlobalContext);
+							}
+							
+							resultModified = element.HandleInput(elementEvent, GlobalContext);
+						}
+						
+						if (!resultModified & ctxt.Visuelembase.eeo(elementEvent, GlobalContext))
+						{
+							__Generated.cmpvisuhandler.ElementEvent returnEvent = elementEvent;
+							clientData.agk.bni.fec(returnEvent, GlobalContext);
+						}
+					}
+					// This runs for every event in the standard branch, whether or not it was
+					// dispatched.
+					element.SetClientData(clientData, GlobalContext);
+					
+					if (clientData.agk.afc.exj(GlobalContext))
+					{
+						// gas runs only when exj reports true and the diz bit is clear in flags.
+						if ((flags & ctxt.Visuelembase.DictionaryAccess.diz) == 0)
+						{
+							ctxt.Visuelembase.gas(clientData, GlobalContext);
+						}
+					}
+				}
+				
+				
+				// This runs for every branch except the early aof return. ajm is marked for
+				// sending when edi is false.
+				if (!ctxt.Visuelembase.edi(elementEvent.ajm, GlobalContext))
+				{
+					clientData.agg.enl.enr = true;
+					clientData.agg.bx.tf(elementEvent.ajm, GlobalContext);
+				}
+				
+				clientData.qp = null;
+				
+				// Outside HandleInput the method always returns false, whatever resultModified
+				// holds.
+				if (isHandleInput)
+				{
+					// only in HandleInput: set return value
+					Visu_HandleInput = resultModified;
+				}
+				// When the event was dispatched, meVisuparent is still null here and is passed as
+				// such.
+				if (!resultModified & (elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akg))
+				{
+					// second try: when event was not resolved, send callback event for edited value again
+					resultModified = ctxt.Visuelembase.CheckEditableInput(meVisuparent, GlobalContext);
+				}
+				return Visu_HandleInput;
+			}
+			
+
+			public bool IsHandledByIv(__Generated.visuelembase.ElementFilter parent, IGlobalContext GlobalContext)
+			{
+				bool Visu_IsOpenedAsWindow = false;
+				__Generated.visuelembase.Iv rpVkVisuimage = null;
+				
+				// A parent that is not an Iv yields false.
+				if ((rpVkVisuimage = (object) parent as __Generated.visuelembase.Iv) != null)
+				{
+					Visu_IsOpenedAsWindow = rpVkVisuimage.bmx(GlobalContext);
+				}
+				else
+				{
+					Visu_IsOpenedAsWindow = false;
+				}
+				return Visu_IsOpenedAsWindow;
+			}
+		}
+		#endregion
+	}
+}

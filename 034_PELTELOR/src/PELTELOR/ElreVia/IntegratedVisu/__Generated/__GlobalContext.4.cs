@@ -1,0 +1,586 @@
+#pragma warning disable 109
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.VisuInterfaceExtensions;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.Chart;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.DesignerToolbox;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.Filebrowser;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.Media;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.SoVi.SoloDesigner;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.Trace;
+using System;
+using System.Diagnostics;
+
+public partial class __GlobalContext 
+		:
+		PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext3,
+		PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext2,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy8,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy7,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy6,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy5,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy4,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy3,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy2,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess6,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess5,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess4,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess3,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess2,
+		PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess,
+		PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext,
+		PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuGlobalContextTraceAccess,
+		PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IVisuGlobalContextAlarmTableAccess2,
+		PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IVisuGlobalContextAlarmTableAccess3
+					{
+					public partial class __Visufplot
+					{
+									/// <summary>
+									/// Returns pqt minus pqs, or 0 when ptj reports true for the
+									/// range. The range is deep-copied first, so the caller's
+									/// object is never changed.
+									/// </summary>
+									public   float pth(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange pti, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;pti = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange)pti.__getDeepCopy(GlobalContext);
+					float Mpi_R32_CalcDistance = 0;
+
+					if (__globalContext.Visufplot.ptj(pti, GlobalContext))
+					{
+						  Mpi_R32_CalcDistance = (( float) 0);
+					}
+					else
+					{
+						Mpi_R32_CalcDistance = (( float) ( (pti).pqt  - (pti).pqs ));}
+
+
+										return Mpi_R32_CalcDistance;
+									}
+									/// <summary>
+									/// Overlap test for axis ranges, with pqs as the lower and pqt
+									/// as the upper bound, both inclusive. [0,10] and [10,20]
+									/// overlap, while [0,10] and [11,20] do not.
+									/// </summary>
+									public   bool ptk(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange ptc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange ptd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										ptc = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange)ptc.__getDeepCopy(GlobalContext);ptd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange)ptd.__getDeepCopy(GlobalContext);
+					bool Mpi_BOOL_Tmp = false;
+
+					Mpi_BOOL_Tmp = ( ( (ptd).pqt >= (ptc).pqs )  & ( (ptd).pqs <= (ptc).pqt ) );
+					return Mpi_BOOL_Tmp;
+
+									}
+									/// <summary>
+									/// Returns pyl from the config's offset, converted from REAL to
+									/// INT; GetConfig must return a PlotAxisConfig, as in qsp.
+									/// </summary>
+									public   short pzp(global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pus, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+
+					short Mpi_INT = ((System.Int16)(0));
+
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig slope_type = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset config = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset(GlobalContext);slope_type = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)pus.GetConfig(GlobalContext));config = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset)(slope_type).pyj.__getDeepCopy(GlobalContext);Mpi_INT = ((System.Int16)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((config).pyl)))));
+return Mpi_INT;
+
+									}
+									/// <summary>
+									/// Dot product, so (1,2) and (3,4) give 11.
+									/// </summary>
+									public   float qiw(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper pin, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper pio, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										pin = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)pin.__getDeepCopy(GlobalContext);pio = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)pio.__getDeepCopy(GlobalContext);
+					float Mpi_REAL = 0;
+
+					Mpi_REAL = ( ( ( (pin).phm ) * ((pio).phm) )  + ( ( (pin).phn ) * ((pio).phn) ) );
+
+
+					return Mpi_REAL;
+									}
+									/// <summary>
+									/// Division by a float never throws: qjd 0 yields infinities,
+									/// or NaN for a component that is also 0.
+									/// </summary>
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper qjc(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper plq, float qjd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										plq = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)plq.__getDeepCopy(GlobalContext);
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper(GlobalContext);
+
+					Mpi_Vec2D.phm = ( ( (plq).phm ) /  qjd);
+					Mpi_Vec2D.phn = ( ( (plq).phn ) /  qjd);
+					return Mpi_Vec2D;
+									}
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper qje(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper plq, float gsx, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										plq = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)plq.__getDeepCopy(GlobalContext);
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper(GlobalContext);
+
+					Mpi_Vec2D.phm = ( ( (plq).phm ) *  gsx);
+					Mpi_Vec2D.phn = ( ( (plq).phn ) *  gsx);
+					return Mpi_Vec2D;
+									}
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper qjf(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper pia, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										pia = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)pia.__getDeepCopy(GlobalContext);
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper(GlobalContext);
+
+					Mpi_Vec2D.phm = ( - ( (pia).phm ) );
+					Mpi_Vec2D.phn = ( - ( (pia).phn ) );
+					return Mpi_Vec2D;
+									}
+									/// <summary>
+									/// Builds a rotation by qjh radians, passing cos, -sin, sin,
+									/// cos to Initialize. For qjh = π/2 these are close to 0, -1,
+									/// 1, 0, but the computed cos is not exactly 0.
+									/// </summary>
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.RotationMatrix qjg(float qjh, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.RotationMatrix Mpi_Mat2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.RotationMatrix(GlobalContext);
+					float x;
+					float y;
+
+					x = ( (float) System.Math.Cos((double) (qjh)));
+					y = ( (float) System.Math.Sin((double) (qjh)));
+					Mpi_Mat2D.Initialize(x, - ( y ), y, x, GlobalContext);
+					return Mpi_Mat2D;
+									}
+									/// <summary>
+									/// Same as qje with the arguments swapped.
+									/// </summary>
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper qjr(float gsx, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper plq, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;plq = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)plq.__getDeepCopy(GlobalContext);
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper(GlobalContext);
+
+					Mpi_Vec2D = __globalContext.Visufplot.qje(plq, gsx, GlobalContext);
+					return Mpi_Vec2D;
+									}
+									/// <summary>
+									/// Divides pia by the value pni returns for it; a zero value
+									/// gives infinite or NaN components, as in qjc.
+									/// </summary>
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper qjt(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper pia, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;pia = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)pia.__getDeepCopy(GlobalContext);
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper(GlobalContext);
+
+					float len;
+
+					len = ( (float) __globalContext.Visufplot.pni(pia, GlobalContext) );
+					Mpi_Vec2D = __globalContext.Visufplot.qjc(pia, len, GlobalContext);
+					return Mpi_Vec2D;
+									}
+									/// <summary>
+									/// Rounds toward negative infinity, so 2.7 gives 2 and -2.5
+									/// gives -3.
+									/// </summary>
+									public   double qqk(double djj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										double __Result = 0;
+
+					double tmp;
+
+					tmp = ( (double) System.Math.Floor((double) (djj)));
+					__Result = tmp;
+					return __Result;
+									}
+									/// <summary>
+									/// Returns the larger of the width measured by qly and pyz
+									/// converted to an integer, so pyz acts as a minimum. A
+									/// measured 37 with pyz 40.0 gives 40, and a measured 55 gives
+									/// 55. Measuring happens only when pze is set; otherwise the
+									/// result is converted pyz, or 0 if that is negative.
+									/// </summary>
+									public   short qsp(global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pus, global::PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer pxb, short[] pxc, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+
+					short Mpi_INT = ((System.Int16)(0));
+
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig axis_config = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString str = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(1, "X");global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString txt = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(1, "X");
+
+					short value = 0;
+					short current_compo = 0;
+					bool set_default = false;
+
+
+					// GetConfig must return a PlotAxisConfig, otherwise the cast through object
+					// throws InvalidCastException.
+					axis_config = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)(pus.GetConfig(GlobalContext));
+					if ((axis_config).pze)
+					{
+						value = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((axis_config).pyw.pyz)));
+						set_default = true;
+						global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper compoWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
+						global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper secondWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
+						__globalContext.Visuelembase.qly(pxb, pxc, txt.value, set_default, 0, (axis_config).pyw.pyy.GetString(), value, ((axis_config).pyw).pza, 32767, compoWrapper, secondWrapper, GlobalContext);
+						current_compo = compoWrapper.value;
+					}
+
+
+					// Both operands are short values, so narrowing their Int32 maximum back to
+					// short cannot change it.
+					Mpi_INT = ((System.Int16)(System.Math.Max(((System.Int32)(current_compo)), ((System.Int32)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((axis_config).pyw.pyz)))))))) ;
+					return Mpi_INT;
+									}
+									public   void rhx(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DrawRequest rhy, global::PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer pxb, short[] pxc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										rhy.qum(pxb, pxc, ana, GlobalContext);
+									}
+									/// <summary>
+									/// Builds the marker range, with ril at long.MaxValue and rim
+									/// at long.MinValue. Under riw's reading this range is
+									/// inverted, and rnb is the check that recognises it.
+									/// </summary>
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange riv(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange Mpi_PhysicalValueRange = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange(GlobalContext);
+					long max_val;
+					long min_val;
+
+					min_val = ( (long) long.MinValue );
+					max_val = ( (long) long.MaxValue );
+					Mpi_PhysicalValueRange.ril = ( (long) max_val );
+					Mpi_PhysicalValueRange.rim = ( (long) min_val );
+					return Mpi_PhysicalValueRange;
+									}
+									/// <summary>
+									/// Overlap test that takes ril as the start and rim as the end,
+									/// with both bounds inclusive, so [0,10] and [10,20] overlap.
+									/// The range from riv overlaps only a range whose ril is
+									/// long.MinValue and rim is long.MaxValue.
+									/// </summary>
+									public   bool riw(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange ptc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange ptd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										ptc = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange)ptc.__getDeepCopy(GlobalContext);ptd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange)ptd.__getDeepCopy(GlobalContext);
+					bool Mpi_BOOL_Tmp = false;
+
+					Mpi_BOOL_Tmp = ( ( (ptd).rim >= (ptc).ril )  & ( (ptd).ril <= (ptc).rim ) );
+					return Mpi_BOOL_Tmp;
+
+									}
+									public   long VisuFctConvertDateToHighRes(global::PELTELOR.ElreVia.VisuGenerated.ISysTimeDate3 dfn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;return (__globalContext.__theglobalvisualizationinstance__.VisuFctConvertDateToHighRes(dfn));
+									}
+									public   long VisuFctConvertHighResToDate(long rix, global::PELTELOR.ElreVia.VisuGenerated.ISysTimeDate dfn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;return (__globalContext.__theglobalvisualizationinstance__.VisuFctConvertHighResToDate(rix, dfn));
+									}
+									/// <summary>
+									/// True only when both fields hold the values set by riv; a
+									/// range with just one of them does not count.
+									/// </summary>
+									public   bool rnb(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange pti, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										pti = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange)pti.__getDeepCopy(GlobalContext);
+					bool Mpi_BOOL_Tmp = false;
+					long max_val;
+					long min_val;
+
+					min_val = ( (long) long.MinValue );
+					max_val = ( (long) long.MaxValue );
+					Mpi_BOOL_Tmp = ( ( max_val == (pti).ril )  & ( min_val == (pti).rim ) );
+
+					return Mpi_BOOL_Tmp;
+									}
+									public   long VisuFctConvertHighResToUtc(long rix, global::PELTELOR.ElreVia.VisuGenerated.ISysTimeDate dfn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;return (__globalContext.__theglobalvisualizationinstance__.VisuFctConvertHighResToUtc(rix, dfn));
+									}
+									/// <summary>
+									/// Inclusive extent between vn.vf and vo.vf, so 10 and 19 give
+									/// 10. Abs makes the corner order irrelevant, and the
+									/// subtraction is done in Int32.
+									/// </summary>
+									public   short xfo(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)rd.__getDeepCopy(GlobalContext);
+					short __Result = 0;
+
+					__Result = ( (short) (( (short)System.Math.Abs(((System.Int32)(( (rd).vo ).vf )) - ((System.Int32)(( (rd).vn ).vf )))) + 1) );
+					return __Result;
+									}
+									/// <summary>
+									/// Same as xfo but on vg.
+									/// </summary>
+									public   short xfp(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)rd.__getDeepCopy(GlobalContext);
+					short __Result = 0;
+
+					__Result = ( (short) (( (short)System.Math.Abs(((System.Int32)(( (rd).vo ).vg )) - ((System.Int32)(( (rd).vn ).vg )))) + 1) );
+					return __Result;
+									}
+									public   void xia(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable og, short vi, short xhj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+
+					short dd;
+					short parity = 0;
+
+
+					if ( ( ( ( ( ( vi < 0 )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
+					{
+						return /* lOutlineWidth muss positiv sein */;
+					}
+
+					if ( ( ( ( ( ( xhj == 5 )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
+					{
+						vi = ( (short) 0 );
+					}
+					// vi is not negative here, so the low bit is its parity; parity becomes 1 for
+					// every even vi, including 0.
+					if ( ( ( global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(vi) & 1 ) == 0 ) )
+					{
+						parity = ( (short) 1 );
+					}
+					// dd is half of vi rounded up, since vi is not negative here: 3 gives 2, 4
+					// gives 2.
+					dd = ( (short) ((vi % 2 == 0) ? vi / 2 : ((vi + vi % 2) / 2)) );
+					// Skipped when og is the same object as Constants.yd. og is not deep-copied,
+					// so the caller's table is changed in place. apr gains dd on vf and vg, and
+					// apt loses dd plus parity on both. aps loses dd plus parity on vf and gains
+					// dd on vg, and apu gains dd on vf and loses dd plus parity on vg. For
+					// example, vi 3 gives dd 2 and parity 0; vi 4 gives dd 2 and parity 1, so the
+					// edges that lose move by 3. Even vi 0, which xhj 5 also forces, still moves
+					// those edges by 1.
+					if ( ( ( ( (((object)og ) != (__globalContext.Visuelembase.Constants.yd)) )  ? 0x0001 : 0x0000 )   ) == 0x0001 )
+					{
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].vf = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].vf) + dd ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].vg = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].vg) + dd ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].vf = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].vf) - dd )  - parity ) ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].vg = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].vg) + dd ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].vf = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].vf) - dd )  - parity ) ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].vg = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].vg) - dd )  - parity ) ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].vf = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].vf) + dd ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].vg = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].vg) - dd )  - parity ) ) );
+					}
+									}
+									/// <summary>
+									/// Lightens the colour when xie is false and darkens it when
+									/// xie is true, by 0x40 per channel. Each channel stays masked
+									/// at its own byte position, so the step and the limits are
+									/// scaled to that position. The top byte of xid is kept and the
+									/// result is cut to 32 bits. For example, 0xFF808080 lightens
+									/// to 0xFFC0C0C0 and darkens to 0xFF404040.
+									/// </summary>
+									public   long xic(long xid, bool xie, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+
+					long __Result = ((System.Int64)(0));
+					int blue;
+					int green;
+					int red;
+					red = ( (int) (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(( ( xid ) & ( (16711680 ) )  )) ) );
+					green = ( (int) (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(( ( xid ) & ( (65280 ) )  )) ) );
+					blue = ( (int) (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(( ( xid ) & ( (255 ) )  )) ) );
+					if ( ( ( ( ( ( ! xie ) )  ? 0x0001 : 0x0000 )   ) == 0x0001) )
+					{
+						red = ( (int) ( ( ( red ) +  4194304 ) ) );
+						green = ( (int) ( ( ( green ) +  16384 ) ) );
+						blue = ( (int) ( ( ( blue ) +  64 ) ) );
+						// The cap is applied before the channels are combined, so a channel cannot
+						// carry into the next byte. Red 0xC0 plus 0x40 would be 0x1000000 at its
+						// position and is held at 0xFF0000 instead.
+						if ( ( ( ( ( red ) > (16711680) )  ? 0x0001 : 0x0000 )   ) == 0x0001)
+						{
+							red = ( (int) 16711680 );
+						}
+						if ( ( ( ( ( green ) > (65280) )  ? 0x0001 : 0x0000 )   ) == 0x0001)
+						{
+							green = ( (int) 65280 );
+						}
+						if ( ( ( ( ( blue ) > (255) )  ? 0x0001 : 0x0000 )   ) == 0x0001)
+						{
+							blue = ( (int) 255 );
+						}
+					}
+					else
+					{
+						red = ( (int) ( ( ( red ) -  4194304 ) ) );
+						green = ( (int) ( ( ( green ) -  16384 ) ) );
+						blue = ( (int) ( ( ( blue ) -  64 ) ) );
+						// The subtraction can go negative, and any result at or below 0x02 is
+						// replaced by 0x02. A darkened channel is therefore never below 2; for
+						// example, 0x30 becomes 0x02.
+						if ( ( ( ( ( red ) <= (131072) )  ? 0x0001 : 0x0000 )   ) == 0x0001)
+						{
+							red = ( (int) 131072 );
+						}
+						if ( ( ( ( ( green ) <= (512) )  ? 0x0001 : 0x0000 )   ) == 0x0001)
+						{
+							green = ( (int) 512 );
+						}
+						if ( ( ( ( ( blue ) <= (2) )  ? 0x0001 : 0x0000 )   ) == 0x0001)
+						{
+							blue = ( (int) 2 );
+						}
+					}
+					__Result = ( (long) ( ( ( ( ( ( xid )  & ( 4278190080 ) )    |  global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(red) )  |  global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(green) )  |  global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(blue) ) & (0xFFFFFFFFL)) );
+					return __Result;
+									}
+									/// <summary>
+									/// Draws one line from bjp to iz through the host's xfe entry.
+									/// It returns false without drawing when xfe gives
+									/// Constants.yd; otherwise it returns what qx returns.
+									/// </summary>
+									public   bool xig(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue bjp, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue iz, long ane, short vi, short pmg, int xii, int xij, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;bjp = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)bjp.__getDeepCopy(GlobalContext);iz = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)iz.__getDeepCopy(GlobalContext);
+					bool Mpi_BOOL = false;
+
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[] points;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow g;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams lineParams;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams fillParams;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
+					points = ( global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new int[] {2}, GlobalContext) );
+					points[0] = new cmpvisuhandler. PointValue(GlobalContext);
+					points[1] = new cmpvisuhandler. PointValue(GlobalContext);
+					g = new visuelembase. ValueRow(GlobalContext);
+					lineParams = new visuelembase. DrawStyleParams(GlobalContext);
+					fillParams = new visuelembase. ColorParams(GlobalContext);
+					points[0] = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(bjp).__getDeepCopy(GlobalContext);
+					points[1] = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(iz).__getDeepCopy(GlobalContext);
+					(g).Entries = points;
+					(g).Flags = ( (short) 2 );
+					(fillParams).agp = ((System.UInt32)((((System.UInt32)(((System.UInt32)(ane)) & ((System.UInt32)(0xFFFFFFFF))))))) ;
+					(fillParams).qv = ((System.UInt32)(((System.UInt32)((fillParams).agp)) & ((System.UInt32)(0xFFFFFFFF))))  ;
+					(lineParams).vi = ((System.Int16)(vi)) ;
+					(lineParams).agw = ((System.UInt32)(0)) ;
+					(lineParams).agx = ((System.UInt32)(((System.Int16)(pmg)) & ((System.UInt32)(0xFFFFFFFF))))  ;
+					(lineParams).bed = ((System.Int32)(xii)) ;
+					(lineParams).bee = ((System.Int32)(xij)) ;
+					// ane was cut to its low 32 bits and used for both agp and qv. pmg was stored
+					// as its 32-bit pattern, so -1 becomes 0xFFFFFFFF.
+					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
+					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants.yd )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
+					{
+						Mpi_BOOL = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qx((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow)(g), 1, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams)(fillParams), ((System.Boolean)(xhd)), false, (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
+					}
+
+					return Mpi_BOOL;
+									}
+									/// <summary>
+									/// Same as xig with both xii and xij set to 0.
+									/// </summary>
+									public   bool xif(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue bjp, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue iz, long ane, short vi, short pmg, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;bjp = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)bjp.__getDeepCopy(GlobalContext);iz = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)iz.__getDeepCopy(GlobalContext);
+					bool Mpi_BOOL = false;
+
+
+					Mpi_BOOL = (bool)(__globalContext.Visufplot.xig(xhc, bjp, iz, ane, vi, pmg, ((System.Int32)(0)), ((System.Int32)(0)), xhd, GlobalContext));
+					return Mpi_BOOL;
+									}
+									/// <summary>
+									/// Draws xil in the rectangle given by xhv's two corners, using
+									/// a freshly constructed fontParams. True only means that xfe
+									/// gave an entry other than Constants.yd and that ry was
+									/// called; it says nothing about what ry did.
+									/// </summary>
+									public   bool xik(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString xil, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle xhv, long xhy, long qw, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;xhv = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)xhv.__getDeepCopy(GlobalContext);
+					bool Mpi_BOOL;
+
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayRequest fontParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayRequest(GlobalContext);;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable(GlobalContext);;
+					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
+					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants.yd )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
+					{
+						(__globalContext.Visuelembase).Cq(xhv.vn, xhv.vo, rect, GlobalContext);
+						((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).ry((xhc.GetNamespace(GlobalContext)), ((__IecString)(xil)), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(rect), xhy, fontParams, 0L, qw, xhd, (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext);
+						Mpi_BOOL = true;
+					}
+					else
+					{
+						Mpi_BOOL = false;
+					}
+
+
+					return Mpi_BOOL;
+									}
+									public   bool xsi(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rd, short cbt, long xsl, long xsm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.GradientSettings qas, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)rd.__getDeepCopy(GlobalContext);
+					bool Mpi_BOOL = false;
+
+
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable pWindowRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams fillParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams lineParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams(GlobalContext);
+					short cxTriangle;
+					short cyTriangle;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+					bool ret = false;
+					cxTriangle = ( (short) (__globalContext.Visufplot.xfp(rd, GlobalContext)) );
+					cyTriangle = ( (short) (__globalContext.Visufplot.xfo(rd, GlobalContext)) );
+					// cxTriangle comes from xfp, the vg span, and cyTriangle from xfo, the vf
+					// span. A vg span of 1 means vn and vo share one vg row. In that case only a
+					// width-1 line from vn to vo along vf is drawn in colour xsl. The result of
+					// xif is not kept, so this branch always returns false.
+					if ( ( ( ( ( ( cxTriangle == 1 )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
+					{
+						topLeft.vf = ((System.Int16)((rd.vn).vf)) ;
+						topLeft.vg = ((System.Int16)((rd.vn).vg)) ;
+						bottomRight.vf = ((System.Int16)((rd.vo).vf)) ;
+						bottomRight.vg = ((System.Int16)((topLeft).vg)) ;
+						(__globalContext.Visufplot).xif(xhc, topLeft, bottomRight, xsl, ((System.Int16)(1)), ((System.Int16)(0)), xhd, GlobalContext);
+					}
+					else
+					{
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).vf = ((System.Int16)(((rd.vn).vf))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).vg = ((System.Int16)(((rd.vn).vg))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vf = ((System.Int16)(( ( ((rd.vn).vf))   + cyTriangle ) )) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vg = ((System.Int16)(( ( ((rd.vn).vg))   + cxTriangle ) )) ;
+						// Here apt holds vn plus each span, which is one past vo when vo is the
+						// larger corner. For example, vn (10,20) and vo (19,29) give spans of 10
+						// and 10, so apt is (20,30). A solid fill (cbt 1) pulls apt back to
+						// (19,29), while the gradient keeps the extra unit. The spans are always
+						// added to vn, so the rectangle grows from vn toward larger values even
+						// when vo is the smaller corner. aps and apu are then built as the two
+						// remaining corners from apr and apt.
+						if ( ( ( ( ( ( cbt == 1 )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
+						{
+							(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vf = ((System.Int16)(( ((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vf)   -  1 ) )) ;
+							(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vg = ((System.Int16)(( ((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vg)   -  1 ) )) ;
+						}
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.aps)]).vf = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vf))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.aps)]).vg = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).vg))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apu)]).vf = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).vf))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apu)]).vg = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vg))) ;
+						paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
+						if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants.yd )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
+						{
+							// Only cbt 1, a solid fill with colours xsl and xsm, and cbt 2, a
+							// gradient taken from qas, draw anything. Any other cbt, or a host
+							// whose xfe gives Constants.yd, returns false.
+							switch (cbt) {
+							case 1:
+								(lineParams).agw = ((System.UInt32)(0)) ;
+								(lineParams).agx = ((System.UInt32)(0)) ;
+								(fillParams).agp = ((System.UInt32)(((System.UInt32)(((System.UInt32)(xsl)) & ((System.UInt32)(0xFFFFFFFF))))))  ;
+								(fillParams).qv = ((System.UInt32)(((System.UInt32)(((System.UInt32)(xsm)) & ((System.UInt32)(0xFFFFFFFF))))))  ;
+								ret = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qj((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams)(fillParams), ((System.Boolean)(xhd)), (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
+								break;
+							case 2:
+								(lineParams).agw = ((System.UInt32)(0)) ;
+								(lineParams).agx = ((System.UInt32)(5)) ;
+								ret = ( (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).atz((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (qas).asp, (qas).eac, (qas).wr, (qas).ws, (qas).pkf, ((System.Boolean)(xhd)), ((System.Boolean)(true)), (qas).asc, (qas).asd, (qas).pkg, (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext) ) );
+								break;
+							default:
+								break;
+							}
+						}
+					}
+
+					Mpi_BOOL = ret;
+					return Mpi_BOOL;
+									}
+					}}}

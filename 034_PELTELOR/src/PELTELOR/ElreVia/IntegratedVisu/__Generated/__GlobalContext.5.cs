@@ -1,0 +1,388 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
+	public partial class __GlobalContext {
+		public partial class __Visufplot {
+			public bool DrawPolyline(visufplot.ElementHost host, cmpvisuhandler.PointValue[] points, short pointCount, long color, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var ctx = (__GlobalContext)GlobalContext;
+				var result = false;
+				var row = new visuelembase.ValueRow(GlobalContext);
+				var style = new visuelembase.DrawStyleParams(GlobalContext);
+				var colors = new visuelembase.ColorParams(GlobalContext);
+				visuelembase.ElementBase element = null;
+				// One more entry than the 1024-point cap. Every entry is pre-filled, so slots past
+				// pointCount hold fresh points rather than null.
+				cmpvisuhandler.PointValue[] copies = __Predefined.__ArrayCopy.__CREATE_0(new[] { 1025 }, GlobalContext);
+				int index;
+				for (index = 0; index < 1025; index++) {
+					copies[index] = new cmpvisuhandler.PointValue(GlobalContext);
+				}
+				short pointIndex = 0;
+				var drawn = false;
+				short maxPoints = 1024;
+				drawn = false;
+				// Extra points are dropped after logging. Only the first pointCount entries of
+				// points are read, so the caller's array must hold at least that many.
+				if (pointCount > maxPoints) {
+					// The length argument matches the text, 46 characters, and must change with
+					// it.
+					ctx.Visuelembase.Gb(new __Predefined.__IecString(46, "VisuFctDrawPolyline: Too many points specified"), 4, GlobalContext);
+					pointCount = maxPoints;
+				}
+				pointIndex = 0;
+				// With a pointCount of zero or below, nothing is copied and that count is still
+				// passed on as row.Flags.
+				while (!(pointIndex > pointCount - 1)) {
+					copies[pointIndex] = (cmpvisuhandler.PointValue)points[pointIndex].__getDeepCopy(GlobalContext);
+					pointIndex++;
+				}
+				row.Entries = copies;
+				row.Flags = pointCount;
+				// Keeps only the low 32 bits, and the same colour is written to both colour
+				// fields.
+				colors.agp = color & 4294967295L;
+				colors.qv = colors.agp & 4294967295L;
+				style.vi = 1;
+				style.agw = 0;
+				style.agx = 0;
+				element = host.xfe(GlobalContext);
+				// When xfe returns the yd constant, nothing is drawn and the method returns false.
+				if (!(element == ctx.Visuelembase.Constants.yd)) {
+					drawn = element.qx(row, 0, style, colors, drawFlag, false, host.xfa(GlobalContext), host.xfc(GlobalContext), GlobalContext);
+				}
+				result = drawn;
+				return result;
+			}
+			public bool DrawSquareMarker(visufplot.ElementHost host, cmpvisuhandler.PointValue center, short size, long color, short lineWidth, short lineStyle, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var ctx = (__GlobalContext)GlobalContext;
+				// Deep copy, so the caller's point is never changed by this method.
+				center = (cmpvisuhandler.PointValue)center.__getDeepCopy(GlobalContext);
+				var result = false;
+				visuelembase.ElementBase element = null;
+				var style = new visuelembase.DrawStyleParams(GlobalContext);
+				var colors = new visuelembase.ColorParams(GlobalContext);
+				var slots = new visuelembase.SlotTable(GlobalContext);
+				var drawn = false;
+				var offset = new cmpvisuhandler.PointValue(GlobalContext);
+				// A size of zero or below draws nothing and returns false.
+				if (size > 0) {
+					element = host.xfe(GlobalContext);
+					if (!(element == ctx.Visuelembase.Constants.yd)) {
+						var position = (cmpvisuhandler.PointValue)center;
+						element.azu(position, GlobalContext);
+						offset.vf = size;
+						offset.vg = 0;
+						size = offset.vf;
+						// Corners are center ± size in the order apr, aps, apt, apu, so the side
+						// is 2 * size. For example, center (100,50) and size 3 give (97,47),
+						// (103,47), (103,53), (97,53). The short casts wrap when a corner passes
+						// ±32767.
+						slots.Slots[ctx.Visuelembase.Constants.apr].vf = (short)(center.vf - size);
+						slots.Slots[ctx.Visuelembase.Constants.apr].vg = (short)(center.vg - size);
+						slots.Slots[ctx.Visuelembase.Constants.aps].vf = (short)(center.vf + size);
+						slots.Slots[ctx.Visuelembase.Constants.aps].vg = (short)(center.vg - size);
+						slots.Slots[ctx.Visuelembase.Constants.apt].vf = (short)(center.vf + size);
+						slots.Slots[ctx.Visuelembase.Constants.apt].vg = (short)(center.vg + size);
+						slots.Slots[ctx.Visuelembase.Constants.apu].vf = (short)(center.vf - size);
+						slots.Slots[ctx.Visuelembase.Constants.apu].vg = (short)(center.vg + size);
+						colors.agp = color & 4294967295L;
+						colors.qv = colors.agp & 4294967295L;
+						style.agx = lineStyle & 4294967295L;
+						style.vi = lineWidth;
+						style.agw = 1;
+						drawn = element.bop(slots, 2, style, colors, drawFlag, host.xfa(GlobalContext), host.xfc(GlobalContext), false, GlobalContext);
+					}
+				}
+				result = drawn;
+				return result;
+			}
+			public bool DrawPixel(visufplot.ElementHost host, cmpvisuhandler.PointValue point, long color, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var ctx = (__GlobalContext)GlobalContext;
+				point = (cmpvisuhandler.PointValue)point.__getDeepCopy(GlobalContext);
+				var result = false;
+				visuelembase.ElementBase element = null;
+				var style = new visuelembase.DrawStyleParams(GlobalContext);
+				var colors = new visuelembase.ColorParams(GlobalContext);
+				var slots = new visuelembase.SlotTable(GlobalContext);
+				// Builds a square from the point to point + 1 on both axes. For example, (10,20)
+				// gives (10,20), (11,20), (11,21), (10,21).
+				slots.Slots[ctx.Visuelembase.Constants.apr] = (cmpvisuhandler.PointValue)point.__getDeepCopy(GlobalContext);
+				slots.Slots[ctx.Visuelembase.Constants.aps].vf = (short)(point.vf + 1);
+				slots.Slots[ctx.Visuelembase.Constants.aps].vg = point.vg;
+				slots.Slots[ctx.Visuelembase.Constants.apt].vf = (short)(point.vf + 1);
+				slots.Slots[ctx.Visuelembase.Constants.apt].vg = (short)(point.vg + 1);
+				slots.Slots[ctx.Visuelembase.Constants.apu].vf = point.vf;
+				slots.Slots[ctx.Visuelembase.Constants.apu].vg = (short)(point.vg + 1);
+				colors.agp = color & 4294967295L;
+				colors.qv = colors.agp & 4294967295L;
+				style.agx = 5;
+				style.vi = 1;
+				style.agw = 0;
+				element = host.xfe(GlobalContext);
+				if (!(element == ctx.Visuelembase.Constants.yd)) {
+					result = element.qj(slots, 0, style, colors, drawFlag, host.xfa(GlobalContext), host.xfc(GlobalContext), GlobalContext);
+				} else {
+					result = false;
+				}
+				return result;
+			}
+			public void FillRectBounds(visuelembase.Rect rect, visuelembase.SlotTable slots, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var ctx = (__GlobalContext)GlobalContext;
+				rect = (visuelembase.Rect)rect.__getDeepCopy(GlobalContext);
+				var bottomRight = new cmpvisuhandler.PointValue(GlobalContext);
+				var topLeft = new cmpvisuhandler.PointValue(GlobalContext);
+				topLeft.vf = rect.Left;
+				topLeft.vg = rect.Top;
+				// The right and bottom edges are inclusive. For example, Left 10 and Width 4 give
+				// a right edge of 13. A width or height of 0 puts that edge one before the start.
+				bottomRight.vf = (short)(rect.Left + rect.Width - 1);
+				bottomRight.vg = (short)(rect.Top + rect.Height - 1);
+				ctx.Visuelembase.Cq(topLeft, bottomRight, slots, GlobalContext);
+			}
+			public bool DrawPolygon(visufplot.ElementHost host, cmpvisuhandler.PointValue[] points, short pointCount, long color, short lineWidth, short lineStyle, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var ctx = (__GlobalContext)GlobalContext;
+				var result = false;
+				var row = new visuelembase.ValueRow(GlobalContext);
+				var style = new visuelembase.DrawStyleParams(GlobalContext);
+				var colors = new visuelembase.ColorParams(GlobalContext);
+				visuelembase.ElementBase element = null;
+				cmpvisuhandler.PointValue[] copies = __Predefined.__ArrayCopy.__CREATE_0(new[] { 1025 }, GlobalContext);
+				int index;
+				for (index = 0; index < 1025; index++) {
+					copies[index] = new cmpvisuhandler.PointValue(GlobalContext);
+				}
+				short pointIndex = 0;
+				var drawn = false;
+				short maxPoints = 1024;
+				drawn = false;
+				if (pointCount > maxPoints) {
+					// The length argument matches the text, 45 characters, and must change with
+					// it.
+					ctx.Visuelembase.Gb(new __Predefined.__IecString(45, "VisuFctDrawPolygon: Too many points specified"), 4, GlobalContext);
+					pointCount = maxPoints;
+				}
+				pointIndex = 0;
+				while (!(pointIndex > pointCount - 1)) {
+					copies[pointIndex] = (cmpvisuhandler.PointValue)points[pointIndex].__getDeepCopy(GlobalContext);
+					pointIndex++;
+				}
+				row.Entries = copies;
+				row.Flags = pointCount;
+				colors.agp = color & 4294967295L;
+				colors.qv = colors.agp & 4294967295L;
+				style.vi = lineWidth;
+				style.agw = 1;
+				style.agx = lineStyle & 4294967295L;
+				element = host.xfe(GlobalContext);
+				if (!(element == ctx.Visuelembase.Constants.yd)) {
+					drawn = element.qx(row, 0, style, colors, drawFlag, false, host.xfa(GlobalContext), host.xfc(GlobalContext), GlobalContext);
+				}
+				result = drawn;
+				return result;
+			}
+			public bool AreRectPointsEqual(visuelembase.SlotTable first, visuelembase.SlotTable second, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var result = false;
+				short index = 0;
+				var equal = true;
+				index = 0;
+				// Compares slots 0 to 3 by raw index and stops at the first differing coordinate.
+				while (!(index > 3)) {
+					if (!(first.Slots[index].vf == second.Slots[index].vf) | !(first.Slots[index].vg == second.Slots[index].vg)) {
+						equal = false;
+						break;
+					}
+					index++;
+				}
+				result = equal;
+				return result;
+			}
+			public bool IsRectPointsEmpty(visuelembase.SlotTable slots, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var result = false;
+				short index = 0;
+				var empty = true;
+				index = 0;
+				// True only when all four slots have both coordinates equal to zero.
+				while (!(index > 3)) {
+					if (!(slots.Slots[index].vf == 0) | !(slots.Slots[index].vg == 0)) {
+						empty = false;
+						break;
+					}
+					index++;
+				}
+				result = empty;
+				return result;
+			}
+		}
+		public partial class __Visuelemtrace {
+			public visuelemtrace.PlotAxisHelper PlotAxisHelper;
+			public visuelemtrace.TraceRangeHelper TraceRangeHelper;
+			public visuelemtrace.TraceColorHelper TraceColorHelper;
+			public bool HasExtraYAxes(VisuInterfaceExtensions.FPlot.IPlotDiagram diagram, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var result = false;
+				VisuInterfaceExtensions.FPlot.IPlotDiagram3 diagram3 = null;
+				// A diagram that does not implement IPlotDiagram3 is reported as having no extra
+				// axes.
+				if ((diagram3 = diagram as VisuInterfaceExtensions.FPlot.IPlotDiagram3) != null) {
+					result = diagram3.HasAdditionalYAxes(GlobalContext);
+				}
+				return result;
+			}
+			public void DrawAdditionalYAxes(VisuInterfaceExtensions.FPlot.IPlotDiagram diagram, visuelemtrace.MultiYAxisScaler scaler, visufplot.AxisRange range, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var ctx = (__GlobalContext)GlobalContext;
+				// The deep copy means ComputeAxisRange works on a private range, never the
+				// caller's.
+				range = (visufplot.AxisRange)range.__getDeepCopy(GlobalContext);
+				VisuInterfaceExtensions.FPlot.IPlotAxisEnumerator axes = null;
+				VisuInterfaceExtensions.FPlot.IPlotAxis axis = null;
+				VisuInterfaceExtensions.Trace.IAxisSettings settings = null;
+				VisuInterfaceExtensions.FPlot.IPlotEnumerator plots = null;
+				VisuInterfaceExtensions.FPlot.IPlotDiagram3 diagram3 = null;
+				VisuInterfaceExtensions.FPlot.IPlotAxisHasPlotData axisWithData = null;
+				if ((diagram3 = diagram as VisuInterfaceExtensions.FPlot.IPlotDiagram3) != null) {
+					axes = diagram3.GetAdditionalYAxes(GlobalContext);
+					axes.Reset(GlobalContext);
+					while (axes.MoveNext(GlobalContext)) {
+						axis = axes.GetCurrent(GlobalContext);
+						// Axes without plot data, or without settings found by the scaler, are
+						// skipped.
+						if ((axisWithData = axis as VisuInterfaceExtensions.FPlot.IPlotAxisHasPlotData) != null) {
+							plots = axisWithData.GetPlotEnumerator(GlobalContext);
+							settings = scaler.FindAxisSettings(axis, GlobalContext);
+							if (!(settings == ctx.Visuelembase.Constants.yd)) {
+								scaler.ComputeAxisRange(axis, settings, plots, range, true, GlobalContext);
+							}
+						}
+					}
+				}
+			}
+			public bool HasYAxis(VisuInterfaceExtensions.FPlot.IPlot plot, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var ctx = (__GlobalContext)GlobalContext;
+				var result = false;
+				VisuInterfaceExtensions.FPlot.IPlot3 plot3 = null;
+				VisuInterfaceExtensions.Trace.IAdditionalYAxis yAxis = null;
+				// A plot that does not implement IPlot3 counts as having no Y axis.
+				if ((plot3 = plot as VisuInterfaceExtensions.FPlot.IPlot3) != null) {
+					yAxis = plot3.GetYAxis(GlobalContext);
+					result = !(yAxis == ctx.Visuelembase.Constants.yd);
+				}
+				return result;
+			}
+			public visufplot.AxisRange GetCombinedTimeRange(int timeSpan, VisuInterfaceExtensions.Trace.IVisuTracePlotData[] plotData, short plotCount, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var ctx = (__GlobalContext)GlobalContext;
+				var result = new visufplot.AxisRange(GlobalContext);
+				var combined = new visufplot.AxisRange(GlobalContext);
+				var current = new visufplot.AxisRange(GlobalContext);
+				short index = 0;
+				// Starts from pta and merges each plot's time range with ptb. With a plotCount of
+				// zero, the pta range is returned as is. plotData must hold at least plotCount
+				// entries.
+				combined = ctx.Visufplot.pta(GlobalContext);
+				index = 0;
+				while (!(index > plotCount - 1)) {
+					current = (visufplot.AxisRange)(object)plotData[index].GetTimeRange(timeSpan, GlobalContext);
+					combined = ctx.Visufplot.ptb(combined, current, GlobalContext);
+					index++;
+				}
+				result = (visufplot.AxisRange)combined.__getDeepCopy(GlobalContext);
+				return result;
+			}
+			public void ScaleAxisRange(VisuInterfaceExtensions.Trace.IAxisSettings sourceAxis, VisuInterfaceExtensions.Trace.IAxisSettings targetAxis, long timeSpan, VisuInterfaceExtensions.Trace.IVisuTracePlotData[] plotData, short plotCount, VisuInterfaceExtensions.FPlot.IVisuFbFPlot fPlot, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var ctx = (__GlobalContext)GlobalContext;
+				var range = new visufplot.AxisRange(GlobalContext);
+				var axisRange = 0f;
+				var start = 0f;
+				var visibleShare = 0.975f;
+				if (sourceAxis.GetMode(GlobalContext) == 0) {
+					range = ctx.Visuelemtrace.GetCombinedTimeRange(__Predefined.__ConversionFunctions.UDINT_TO_DINT(timeSpan), plotData, plotCount, GlobalContext);
+					// Mode 0 keeps the combined data range unless pth reports 0, in which case the
+					// axis's own min and max are used.
+					if (0f == ctx.Visufplot.pth(range, GlobalContext)) {
+						range.pqs = sourceAxis.GetMinVal(GlobalContext);
+						range.pqt = sourceAxis.GetMaxVal(GlobalContext);
+					}
+				} else if (sourceAxis.GetMode(GlobalContext) == 1) {
+					// Mode 1 passes -1 as the time span instead of the caller's timeSpan.
+					range = ctx.Visuelemtrace.GetCombinedTimeRange(-1, plotData, plotCount, GlobalContext);
+					axisRange = sourceAxis.GetRange(GlobalContext);
+					// Falls back to a fixed 0..range window when pth reports 0 for the combined
+					// data, or when the data max has not yet reached the configured range.
+					if (0f == ctx.Visufplot.pth(range, GlobalContext) | range.pqt < axisRange) {
+						range.pqs = 0;
+						range.pqt = sourceAxis.GetRange(GlobalContext);
+					} else {
+						// The window ends at the newest data value and spans 97.5% of the
+						// configured range. For example, a max of 1000 and a range of 200 give min
+						// 805, and SetRange below then stores 195 rather than 200.
+						start = range.pqt - axisRange * visibleShare;
+						range.pqs = start;
+					}
+				} else if (sourceAxis.GetMode(GlobalContext) == 2) {
+					range.pqs = sourceAxis.GetMinVal(GlobalContext);
+					range.pqt = sourceAxis.GetMaxVal(GlobalContext);
+				}
+				// Raises max to at least min, so the range written to the target axis is never
+				// negative. A mode other than 0, 1 or 2 writes the freshly constructed AxisRange
+				// unchanged.
+				range.pqt = (float)(System.Math.Max(range.pqs, range.pqt));
+				targetAxis.SetMinVal(range.pqs, GlobalContext);
+				targetAxis.SetMaxVal(range.pqt, GlobalContext);
+				targetAxis.SetRange(range.pqt - range.pqs, GlobalContext);
+				fPlot.ScaleAxes(GlobalContext);
+			}
+			public void ApplyWarningSettings(VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, visufplot.WarningSettings maxWarning, visufplot.WarningSettings minWarning, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var ctx = (__GlobalContext)GlobalContext;
+				// Either warning argument may be the yd constant, and that one is left untouched.
+				if (!(maxWarning == ctx.Visuelembase.Constants.yd)) {
+					maxWarning.pju = variable.IsActivateMaxWarning(GlobalContext);
+					maxWarning.iqx = variable.GetMaxWarningArea(GlobalContext);
+					maxWarning.pjg = __Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMaxColor(GlobalContext)) & 4294967295L;
+				}
+				if (!(minWarning == ctx.Visuelembase.Constants.yd)) {
+					minWarning.pju = variable.IsActivateMinWarning(GlobalContext);
+					minWarning.iqx = variable.GetMinWarningArea(GlobalContext);
+					minWarning.pjg = __Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMinColor(GlobalContext)) & 4294967295L;
+				}
+			}
+			public long ToAlphaBits(short transparency, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var result = 0L;
+				var bits = 0L;
+				bits = __Predefined.__ConversionFunctions.INT_TO_DWORD(transparency) & 4294967295L;
+				// Moves the low 8 bits of transparency into the top byte and clears the rest. For
+				// example, 128 gives 0x80000000, and 300 (0x12C) keeps only 0x2C, giving
+				// 0x2C000000.
+				bits = __Predefined.__Rotate.rol(bits, 24, 32) & 4278190080L & 4294967295L;
+				result = bits & 4294967295L;
+				return result;
+			}
+			public void ApplyGradientSettings(visufplot.GradientSettings gradient, VisuInterfaceExtensions.Trace.IVisuStructTraceGradientColor2 colorSettings, ConvertedIECCode.IGlobalContext GlobalContext) {
+				var ctx = (__GlobalContext)GlobalContext;
+				var color = 0L;
+				// Masks to the low 24 bits, so any top byte from the settings is replaced by the
+				// alpha from ToAlphaBits.
+				color = __Predefined.__ConversionFunctions.DINT_TO_DWORD(colorSettings.GetColor1(GlobalContext)) & 16777215L & 4294967295L;
+				gradient.asp.agp = (color | ctx.Visuelemtrace.ToAlphaBits(colorSettings.GetTranspColor1(GlobalContext), GlobalContext)) & 4294967295L;
+				gradient.asp.qv = gradient.asp.agp & 4294967295L;
+				color = __Predefined.__ConversionFunctions.DINT_TO_DWORD(colorSettings.GetColor2(GlobalContext)) & 16777215L & 4294967295L;
+				gradient.eac = (color | ctx.Visuelemtrace.ToAlphaBits(colorSettings.GetTranspColor2(GlobalContext), GlobalContext)) & 4294967295L;
+				gradient.wr = colorSettings.GetAngle(GlobalContext);
+				gradient.ws.vf = colorSettings.GetCenterX(GlobalContext);
+				gradient.ws.vg = colorSettings.GetCenterY(GlobalContext);
+				// A gradient type other than 0, 1 or 2 leaves pkf at whatever value it already
+				// held.
+				if (colorSettings.GetGradientType(GlobalContext) == 0) {
+					gradient.pkf = 0;
+				} else if (colorSettings.GetGradientType(GlobalContext) == 1) {
+					gradient.pkf = 1;
+				} else if (colorSettings.GetGradientType(GlobalContext) == 2) {
+					gradient.pkf = 2;
+				}
+				gradient.asc = 0;
+				// asc is 1 only when the two-colour option is off.
+				if (!colorSettings.GetUseTwoColors(GlobalContext)) {
+					gradient.asc = 1;
+				}
+				gradient.asd = colorSettings.GetBrightness(GlobalContext);
+				color = colorSettings.GetColorBrightness(GlobalContext) & 16777215 & 4294967295;
+				gradient.pkg = (color | ctx.Visuelemtrace.ToAlphaBits(ctx.Visufplot.ahd.rbv, GlobalContext)) & 4294967295L;
+			}
+		}
+	}
+}

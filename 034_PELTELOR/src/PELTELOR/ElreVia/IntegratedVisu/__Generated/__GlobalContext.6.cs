@@ -1,0 +1,409 @@
+using System;
+using System.Diagnostics;
+using PELTELOR.ElreVia.VisuInterfaceExtensions;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.Trace;
+using PELTELOR.ElreVia.VisuGenerated;
+
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.ConvertedIECCode;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+    public partial class __GlobalContext : PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext3, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy8, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy7, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy6, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy5, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy4, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy3, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy2, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextProxy, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess7, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess6, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess5, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess4, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess3, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess2, PELTELOR.ElreVia.VisuGenerated.IVisuGlobalContextAccess, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext2, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuGlobalContextTraceAccess
+    {
+        #region VISU_FILTER_CLASSES
+        public partial class __Visufplot
+        {
+            public bool DrawPointMarker(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuPaintContext paintContext, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center, short halfSize, long fillColor, short version, short lineColor, bool fill, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                __GlobalContext l = (__GlobalContext)(GlobalContext);
+                // Works on a deep copy so the caller's point is never changed here.
+                center = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)center.__getDeepCopy(GlobalContext);
+                bool result = false;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement element = null;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(l);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(l);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots corners = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(l);
+                bool rendered = false;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(l);
+                // A halfSize of zero or less draws nothing and returns false.
+                if (halfSize > 0) {
+                    element = paintContext.GetPen(l);
+                    // A pen equal to Constants2.yd is treated as no pen, and nothing is drawn.
+                    if (!((object)element == l.Visuelembase.Constants2.yd)) {
+                        element.SetPoint(center, l);
+                        size.X = halfSize;
+                        size.Y = 0;
+                        halfSize = size.X;
+                        // Builds the square's four corners clockwise from top-left in screen
+                        // coordinates. Values are cast to short, so a center near the short limit
+                        // wraps. Example: center (10,10) with halfSize 3 gives (7,7), (13,7),
+                        // (13,13), (7,13).
+                        corners.Items[(int)l.Visuelembase.Constants2.apr].X = (short)(center.X - halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.apr].Y = (short)(center.Y - halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.aps].X = (short)(center.X + halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.aps].Y = (short)(center.Y - halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.apt].X = (short)(center.X + halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.apt].Y = (short)(center.Y + halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.apu].X = (short)(center.X - halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.apu].Y = (short)(center.Y + halfSize);
+                        colors.SecondaryColor = fillColor & 4294967295L;
+                        // Primary and secondary colors are both the fill color, so filled markers
+                        // use one solid color.
+                        colors.PrimaryColor = colors.SecondaryColor & 4294967295L;
+                        look.ValueB = lineColor & 4294967295L;
+                        look.Version = version;
+                        look.ValueA = 1L;
+                        rendered = element.RenderFlagged(corners, 2, look, colors, fill, paintContext.GetSurface(l), paintContext.GetBrush(l), false, l);
+                    }
+                }
+                // Returns false whenever drawing was skipped; otherwise it returns what
+                // RenderFlagged reported.
+                result = rendered;
+                return result;
+            }
+            public bool CornersEqual(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                bool result;
+                short i = 0;
+                bool _bequal = true;
+                // Compares exactly four slots (0..3) and stops at the first differing corner. Both
+                // sets must hold at least four items.
+                for (i = 0; !((i > 3)); i++) {
+                    if ((first.Items[i].X != second.Items[i].X) || (first.Items[i].Y != second.Items[i].Y)) {
+                        _bequal = false;
+                        break;
+                    }
+                }
+                result = _bequal;
+                return result;
+            }
+            public bool CornersEmpty(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                bool result;
+                short i = 0;
+                bool _bequal = true;
+                // All four corners at (0,0) count as empty. The loop stops at the first nonzero
+                // coordinate.
+                for (i = 0; !((i > 3)); i++) {
+                    if ((slots.Items[i].X != 0) || (slots.Items[i].Y != 0)) {
+                        _bequal = false;
+                        break;
+                    }
+                }
+                result = _bequal;
+                return result;
+            }
+        }
+        #endregion VISU_FILTER_CLASSES
+
+        #region VISU_SIMPLE_ELEMENT_CLASSES
+        public partial class __Visuelemtrace
+        {
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.ValueCodeTable ValueCodeTable;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSlotLimits TraceSlotLimits;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TimeoutSettings TimeoutSettings;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.SizeSettings SizeSettings;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.NullState __Tos__NullState;
+            public bool HasAdditionalYAxes(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagram diagram, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                bool result;
+                PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagram3 diagram3 = null;
+                // Diagrams that do not implement IPlotDiagram3 are treated as having no additional
+                // Y axes.
+                if (((diagram3 = (diagram as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagram3)) != null)) {
+                    result = diagram3.HasAdditionalYAxes(GlobalContext);
+                } else {
+                    result = false;
+                }
+                return result;
+            }
+            public void PlotAdditionalYAxes(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagram diagram, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.MultiYAxisScaler scaler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                __GlobalContext l = (__GlobalContext)(GlobalContext);
+                // The range is deep-copied, so the scaler gets a private copy of the caller's
+                // interval.
+                range = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval)range.__getDeepCopy(GlobalContext);
+                PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxisEnumerator axisEnumerator = null;
+                PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis axis = null;
+                PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAxisSettings settings = null;
+                PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotEnumerator plotEnumerator = null;
+                PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagram3 diagram3 = null;
+                PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxisHasPlotData plotAccess = null;
+                if (((diagram3 = (diagram as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagram3)) != null)) {
+                    axisEnumerator = diagram3.GetAdditionalYAxes(l);
+                    axisEnumerator.Reset(l);
+                    while (axisEnumerator.MoveNext(l)) {
+                        axis = axisEnumerator.GetCurrent(l);
+                        // Axes without plot data, or with no settings found in the scaler, are
+                        // skipped without being scaled.
+                        if (((plotAccess = (axis as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxisHasPlotData)) != null)) {
+                            plotEnumerator = plotAccess.GetPlotEnumerator(l);
+                            settings = scaler.FindAxisSettings(axis, l);
+                            if (!((object)settings == l.Visuelembase.Constants2.yd)) {
+                                scaler.ComputeAxisRange(axis, settings, plotEnumerator, range, true, l);
+                            }
+                        }
+                    }
+                }
+            }
+            public bool HasYAxis(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot plot, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                __GlobalContext l = (__GlobalContext)(GlobalContext);
+                bool result;
+                PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot3 plot3 = null;
+                PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxis axis = null;
+                if (((plot3 = (plot as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot3)) != null)) {
+                    axis = plot3.GetYAxis(l);
+                    // A Y axis equal to Constants2.yd counts as absent. Plots without IPlot3 never
+                    // have one.
+                    result = !((object)axis == l.Visuelembase.Constants2.yd);
+                } else {
+                    result = false;
+                }
+                return result;
+            }
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval CollectTimeRange(int position, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuTracePlotData[] data, short count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                __GlobalContext l = (__GlobalContext)(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval RETVAL = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(l);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(l);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval drange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(l);
+                short i = 0;
+                range = l.Visufplot.rrb(l);
+                // Loops over the first count entries; count 0 returns the starting interval from
+                // rrb unchanged. data must hold at least count entries.
+                for (i = 0; !((i > count - 1)); i++) {
+                    drange = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval)(object)data[i].GetTimeRange(position, l);
+                    range = l.Visufplot.rrc(range, drange, l);
+                }
+                // Returns a deep copy so the caller does not share the interval object that was
+                // accumulated here.
+                RETVAL = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval)range.__getDeepCopy(l);
+                return RETVAL;
+            }
+            public void ScaleAxis(PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAxisSettings axisSource, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAxisSettings axisTarget, long position, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuTracePlotData[] data, short count, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuFbFPlot fplot, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                __GlobalContext l = (__GlobalContext)(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval localrange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(l);
+                float fRange = (float)(0.0f);
+                float fTmp = (float)(0.0f);
+                float ResCutOff = (float)(0.975f);
+                // Mode 0 scales to the data at the given position, mode 1 is a time window of
+                // fixed length, and mode 2 uses the configured fixed bounds. Any other mode leaves
+                // the freshly built interval as is.
+                if (((uint)axisSource.GetMode(l)) == 0u) {
+                    // The position is a UDINT converted to DINT here; mode 1 instead passes -1 as
+                    // the position.
+                    localrange = l.Visuelemtrace.CollectTimeRange(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_DINT(position), data, count, l);
+                    // An empty time span from the collected data means no usable data, so the axis
+                    // falls back to its configured minimum and maximum.
+                    if (((float)0.0f) == l.Visufplot.rrh(localrange, l)) {
+                        localrange.Start = (float)axisSource.GetMinVal(l);
+                        localrange.row = (float)axisSource.GetMaxVal(l);
+                    }
+                } else if (((uint)axisSource.GetMode(l)) == 1u) {
+                    localrange = l.Visuelemtrace.CollectTimeRange(-1, data, count, l);
+                    fRange = (float)((float)axisSource.GetRange(l));
+                    // Falls back to a fixed window from 0 to the configured range when there is no
+                    // data span yet, or the data has not yet reached one full range.
+                    if (((((float)0.0f) == l.Visufplot.rrh(localrange, l)) || (localrange.row < fRange))) {
+                        localrange.Start = 0f;
+                        localrange.row = (float)axisSource.GetRange(l);
+                    } else {
+                        // Sliding window: the start is placed 97.5% of the configured range before
+                        // the newest time, so the visible span ends at the latest sample. Example:
+                        // latest time 100, range 40 gives start 100 - 39 = 61.
+                        fTmp = (float)(localrange.row - (fRange * ResCutOff));
+                        localrange.Start = (float)fTmp;
+                    }
+                } else if (((uint)axisSource.GetMode(l)) == 2u) {
+                    localrange.Start = (float)axisSource.GetMinVal(l);
+                    localrange.row = (float)axisSource.GetMaxVal(l);
+                }
+                // Clamps max to be at least min so the range written below is never negative; with
+                // min 10 and max 4, max becomes 10 and the range 0.
+                localrange.row = (float)System.Math.Max((float)localrange.Start, (float)localrange.row);
+                axisTarget.SetMinVal((float)localrange.Start, l);
+                axisTarget.SetMaxVal((float)localrange.row, l);
+                axisTarget.SetRange((float)(localrange.row - localrange.Start), l);
+                // The target axis must be fully set before the plot rescales, since scaling reads
+                // min, max and range.
+                fplot.ScaleAxes(l);
+            }
+            public void ApplyWarningBounds(PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBound maxBound, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBound minBound, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                __GlobalContext l = (__GlobalContext)(GlobalContext);
+                // Either bound may be Constants2.yd, and that bound is then left untouched.
+                if (!((object)maxBound == l.Visuelembase.Constants2.yd)) {
+                    maxBound.Valid = variable.IsActivateMaxWarning(l);
+                    maxBound.Value = (float)variable.GetMaxWarningArea(l);
+                    // The DINT color is reinterpreted as a 32-bit DWORD and kept to 32 bits.
+                    maxBound.Stamp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMaxColor(l)) & 4294967295L;
+                }
+                if (!((object)minBound == l.Visuelembase.Constants2.yd)) {
+                    minBound.Valid = variable.IsActivateMinWarning(l);
+                    minBound.Value = (float)variable.GetMinWarningArea(l);
+                    minBound.Stamp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMinColor(l)) & 4294967295L;
+                }
+            }
+            public long TransparencyToAlpha(short transparencyInput, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                long RETVAL = 0L;
+                long transparency = 0L;
+                transparency = (long)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(transparencyInput)) & 4294967295L));
+                // Shifts the 0..255 transparency into the top byte only: rotating left by 24 in 32
+                // bits moves bits 0..7 to 24..31, and the 0xFF000000 mask drops every other bit,
+                // so input 128 (0x80) gives 0x80000000 and input 0x1FF gives 0xFF000000.
+                transparency = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Rotate.rol(transparency, 24, 32) & 4278190080L & 4294967295L;
+                RETVAL = transparency & 4294967295L;
+                return RETVAL;
+            }
+            public void ConvertGradient(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.GradientColor target, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuStructTraceGradientColor2 source, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                __GlobalContext l = (__GlobalContext)(GlobalContext);
+                long rgbTmp = 0L;
+                // Keeps only the 24 RGB bits, so the alpha byte from TransparencyToAlpha cannot
+                // collide with bits of the source color.
+                rgbTmp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(source.GetColor1(l)) & 16777215L & 4294967295L;
+                target.Source.SecondaryColor = (rgbTmp | l.Visuelemtrace.TransparencyToAlpha(source.GetTranspColor1(l), l)) & 4294967295L;
+                target.Source.PrimaryColor = target.Source.SecondaryColor & 4294967295L;
+                rgbTmp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(source.GetColor2(l)) & 16777215L & 4294967295L;
+                target.StartColor = (rgbTmp | l.Visuelemtrace.TransparencyToAlpha(source.GetTranspColor2(l), l)) & 4294967295L;
+                target.Steps = source.GetAngle(l);
+                target.Handler.X = source.GetCenterX(l);
+                target.Handler.Y = source.GetCenterY(l);
+                // Gradient types outside 0..2 leave Offset at its prior value.
+                if (source.GetGradientType(l) == 0) {
+                    target.Offset = 0;
+                } else if (source.GetGradientType(l) == 1) {
+                    target.Offset = 1;
+                } else if (source.GetGradientType(l) == 2) {
+                    target.Offset = 2;
+                }
+                target.Angle = 0;
+                // Angle is 0 when two colors are used and 1 otherwise; the name does not describe
+                // this flag.
+                if (!source.GetUseTwoColors(l)) {
+                    target.Angle = 1;
+                }
+                target.Direction = source.GetBrightness(l);
+                rgbTmp = source.GetColorBrightness(l) & 16777215L & 4294967295L;
+                // The brightness color always gets the default ahd.tba transparency rather than
+                // one from the source.
+                target.EndColor = (rgbTmp | l.Visuelemtrace.TransparencyToAlpha(l.Visufplot.ahd.tba, l)) & 4294967295L;
+            }
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig CreatePlotConfig(PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                __GlobalContext l = (__GlobalContext)(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig tStruct = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig(l);
+                PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable5 intf_obj_2 = null;
+                PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable7 intf_obj_3 = null;
+                PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable8 trace_3_1 = null;
+                short transparency = l.Visufplot.ahd.tba;
+                PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuStructTraceGradientColor o = null;
+                PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuStructTraceGradientColor2 intf = null;
+                // The lower bound is passed as maxBound and the upper bound as minBound. The
+                // argument order decides which warning fills which field.
+                l.Visuelemtrace.ApplyWarningBounds(variable, tStruct.LowerBound, tStruct.UpperBound, l);
+                // Maps each graph type to a Mode and a RendererIndex. Types 3, 6 and 7, and any
+                // above 17, match no branch and keep the defaults of the new PlotConfig.
+                if (variable.GetGraphType(l) == 0) {
+                    tStruct.Mode = 0;
+                    tStruct.RendererIndex = 0;
+                } else if (variable.GetGraphType(l) == 1) {
+                    tStruct.Mode = 1;
+                    tStruct.RendererIndex = 1;
+                } else if (variable.GetGraphType(l) == 2) {
+                    tStruct.Mode = 0;
+                    tStruct.RendererIndex = 2;
+                } else if (variable.GetGraphType(l) == 4) {
+                    tStruct.Mode = 2;
+                    tStruct.RendererIndex = 1;
+                } else if (variable.GetGraphType(l) == 5) {
+                    tStruct.Mode = 0;
+                    tStruct.RendererIndex = 1;
+                } else if (variable.GetGraphType(l) == 8) {
+                    tStruct.Mode = 1;
+                    tStruct.RendererIndex = 0;
+                } else if (variable.GetGraphType(l) == 9) {
+                    tStruct.Mode = 2;
+                    tStruct.RendererIndex = 0;
+                } else if (variable.GetGraphType(l) == 10) {
+                    tStruct.Mode = 1;
+                    tStruct.RendererIndex = 2;
+                } else if (variable.GetGraphType(l) == 11) {
+                    tStruct.Mode = 2;
+                    tStruct.RendererIndex = 2;
+                } else if (variable.GetGraphType(l) == 12) {
+                    tStruct.Mode = 0;
+                    tStruct.RendererIndex = 3;
+                } else if (variable.GetGraphType(l) == 13) {
+                    tStruct.Mode = 0;
+                    tStruct.RendererIndex = 4;
+                } else if (variable.GetGraphType(l) == 14) {
+                    tStruct.Mode = 1;
+                    tStruct.RendererIndex = 3;
+                } else if (variable.GetGraphType(l) == 15) {
+                    tStruct.Mode = 2;
+                    tStruct.RendererIndex = 3;
+                } else if (variable.GetGraphType(l) == 16) {
+                    tStruct.Mode = 1;
+                    tStruct.RendererIndex = 4;
+                } else if (variable.GetGraphType(l) == 17) {
+                    tStruct.Mode = 2;
+                    tStruct.RendererIndex = 4;
+                }
+                tStruct.PenConfig.rhj = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetGraphColor(l)) & 4294967295L;
+                tStruct.PenConfig.rhk = 0;
+                if (((intf_obj_2 = (variable as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable5)) != null)) {
+                    tStruct.PenConfig.rhk = intf_obj_2.GetLineStyle(l);
+                    // Only the low byte of the line width is kept, so 300 becomes 44.
+                    tStruct.Scale = (short)(intf_obj_2.GetLineWidth(l) & 255);
+                }
+                if (((intf_obj_3 = (variable as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable7)) != null)) {
+                    tStruct.LineWidth = intf_obj_3.GetCurveType(l);
+                    tStruct.Count = intf_obj_3.GetCurveFillingType(l);
+                    tStruct.Timestamp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(intf_obj_3.GetCurveFillingColor(l)) & 16777215L & 4294967295L;
+                    transparency = intf_obj_3.GetCurveFillingAlpha(l);
+                    // The gradient is read only for filling type 2, and only from variables that
+                    // also implement ITraceMgrVariable8 and return the
+                    // IVisuStructTraceGradientColor2 form.
+                    if (tStruct.Count == 2) {
+                        if (((trace_3_1 = (variable as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable8)) != null)) {
+                            o = trace_3_1.GetCurveFillingGradient2(l);
+                            if (((intf = (o as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuStructTraceGradientColor2)) != null)) {
+                                l.Visuelemtrace.ConvertGradient(tStruct.GradientColor, intf, l);
+                            }
+                        }
+                    }
+                }
+                // When the filling color equals the ahd.tad value, the curve's line color (without
+                // its alpha byte) is used as the filling color instead.
+                if (tStruct.Timestamp == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(l.Visufplot.ahd.tad)) {
+                    tStruct.Timestamp = tStruct.PenConfig.rhj & 16777215L & 4294967295L;
+                }
+                // The alpha is ORed in last, after the color may have been replaced, so the
+                // filling color always carries the chosen transparency. It is the default ahd.tba
+                // unless a ITraceMgrVariable7 supplied its own.
+                tStruct.Timestamp = (tStruct.Timestamp | l.Visuelemtrace.TransparencyToAlpha(transparency, l)) & 4294967295L;
+                return tStruct;
+            }
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits CreateAxisLimits(long minimumColor, float padding, bool logarithmic, long maximumColor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits res = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits(GlobalContext);
+                res.Minimum.rhj = minimumColor & 4294967295L;
+                res.Minimum.rhk = 0;
+                res.Padding = (float)padding;
+                res.IsLogarithmic = logarithmic;
+                res.Maximum.rhj = maximumColor & 4294967295L;
+                // rhk is 0 for the minimum and 1 for the maximum, marking which end each entry
+                // describes.
+                res.Maximum.rhk = 1;
+                return res;
+            }
+        }
+        #endregion VISU_SIMPLE_ELEMENT_CLASSES
+    }
+}

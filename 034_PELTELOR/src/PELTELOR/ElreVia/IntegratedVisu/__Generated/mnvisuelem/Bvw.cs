@@ -1,0 +1,1402 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
+    using PELTELOR.ElreVia.ConvertedIECCode;
+    using System;
+    
+    
+    public partial class Bvw : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
+        
+        public Bvw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
+                base(GlobalContext) {
+            // The error number and text are set here and not in __init, so arm and __init leave an
+            // error state in place.
+            this.bxp = 0;
+            // the initial values of the element structure. 
+            this.bxq = "???";
+            // the initial values of all elements in that structure. 
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            // referenced visualisation elements are instantiated, but not initialized. This is done explicitly. 
+            this.arm(false, false, GlobalContext);
+        }
+        
+        /// <summary>
+        /// __init restores the field defaults after the base; the animation instances start as null
+        /// and are created only by CreateAnimationInstances.
+        /// </summary>
+        public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            base.__init(GlobalContext);
+            // the initial values of the element structure. 
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            this.bwa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            this.bwb = 0;
+            this.bwc = false;
+            this.bwd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            this.bwe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            this.bwf = ((short)(0));
+            this.bwg = ((short)(0));
+            this.bwh = ((short)(0));
+            this.bwi = ((short)(0));
+            this.bwj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
+            this.bwk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+            this.bwl = 0;
+            // bwm refers to this element itself and __MOVE copies that reference, so a copy points
+            // back at the source element.
+            this.bwm = this;
+            this.bwn = ((short)(0));
+            this.bwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            // all elements are programmed non persistent 
+            this.bwq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            // all elements are programmed non persistent 
+            this.bwr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            // all elements are programmed non persistent 
+            this.bbw = false;
+            this.bbx = 0;
+            this.afi = ((short)(0));
+            this.bws = null;
+            this.bwt = null;
+            this.bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bwv(GlobalContext);
+            this.bxa = null;
+            this.bxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
+            this.bxe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bxf(GlobalContext);
+            this.bxg = null;
+            this.bxh = __Cntxt0_1.Visuelembase.Ct.zk;
+            this.bxi = null;
+            this.bxj = 0;
+            this.bxk = null;
+            this.bxl = null;
+            this.bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+        }
+        
+        /// <summary>
+        /// Nested structures are deep-copied by __MOVE, while references to animation instances and
+        /// to other elements are shared with the source.
+        /// </summary>
+        public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bvw __deepCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bvw(GlobalContext);
+            // references to other elements are not copied, only referenced 
+            __deepCopy.__MOVE(this, GlobalContext);
+            return __deepCopy;
+        }
+        
+        public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bvw typed = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bvw)(obj));
+            this.ami = typed.ami;
+            this.amj = typed.amj;
+            this.amk = typed.amk;
+            this.aml = typed.aml;
+            this.amm = typed.amm;
+            this.amn = typed.amn;
+            this.amo = typed.amo;
+            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(typed.amg.__getDeepCopy(GlobalContext)));
+            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(typed.amh.__getDeepCopy(GlobalContext)));
+            this.bwa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(typed.bwa.__getDeepCopy(GlobalContext)));
+            this.bwb = typed.bwb;
+            this.bwc = typed.bwc;
+            this.bwd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(typed.bwd.__getDeepCopy(GlobalContext)));
+            this.bwe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(typed.bwe.__getDeepCopy(GlobalContext)));
+            this.bwf = typed.bwf;
+            this.bwg = typed.bwg;
+            this.bwh = typed.bwh;
+            this.bwi = typed.bwi;
+            this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(typed.bwj.__getDeepCopy(GlobalContext)));
+            this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(typed.bwk.__getDeepCopy(GlobalContext)));
+            this.bwl = typed.bwl;
+            this.bwm = typed.bwm;
+            this.bwn = typed.bwn;
+            // use __MOVE for arrays and other to keep Counter 
+            this.bwp.__MOVE(typed.bwp);
+            // use __MOVE for arrays and other to keep Counter 
+            this.bwq.__MOVE(typed.bwq);
+            // use __MOVE for arrays and other to keep Counter 
+            this.bwr.__MOVE(typed.bwr);
+            this.bbw = typed.bbw;
+            this.bbx = typed.bbx;
+            this.afi = typed.afi;
+            this.bws = typed.bws;
+            this.bwt = typed.bwt;
+            this.bwu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bwv)(typed.bwu.__getDeepCopy(GlobalContext)));
+            this.bxa = typed.bxa;
+            this.bxb = typed.bxb;
+            this.bxc = typed.bxc;
+            this.bxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex)(typed.bxd.__getDeepCopy(GlobalContext)));
+            this.bxe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bxf)(typed.bxe.__getDeepCopy(GlobalContext)));
+            this.bxg = typed.bxg;
+            this.bxh = typed.bxh;
+            this.bxi = typed.bxi;
+            this.bxj = typed.bxj;
+            this.bxk = typed.bxk;
+            this.bxl = typed.bxl;
+            this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(typed.bxm.__getDeepCopy(GlobalContext)));
+        }
+        
+        /// <summary>
+        /// Each value is applied only if its id is present; a missing id leaves the field
+        /// unchanged.
+        /// </summary>
+        public virtual void SetValuesGeneric(System.Collections.Hashtable values) {
+            object assID = null;
+            object assValue = null;
+            try {
+                // String => PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString 
+                assID = ((object)(4135680465L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                }
+                assID = ((object)(2940024244L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                }
+                assID = ((object)(865817804L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                }
+                assID = ((object)(3848356177L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bbw = ((bool)(assValue));
+                }
+                assID = ((object)(2338788730L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bbx = System.Convert.ToInt64(assValue);
+                }
+                assID = ((object)(3549563837L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.afi = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(1349409551L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    // This sets a field on bws, which is null until CreateAnimationInstances has
+                    // run with the same id, so that method must be called first.
+                    this.bws.de = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(1069974600L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwt.de = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(4194070890L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwu.bwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                }
+                assID = ((object)(2799158664L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwu.bwq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                }
+                assID = ((object)(3790586823L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwu.bwr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                }
+                assID = ((object)(2559626776L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwu.bbw = ((bool)(assValue));
+                }
+                assID = ((object)(4067812188L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwu.bbx = System.Convert.ToInt64(assValue);
+                }
+                assID = ((object)(2402163889L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwu.afi = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(3029774285L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwu.bww.vf = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(3281100635L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwu.bww.vg = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(533377199L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwu.bww.uc = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(409384666L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwu.bww.ud = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(3721117644L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwu.bww.ahw = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(1998300399L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bwu.bwx = ((bool)(assValue));
+                }
+                assID = ((object)(1647042231L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxa.cz = ((bool)(assValue));
+                }
+                assID = ((object)(823443203L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(assValue)));
+                }
+                assID = ((object)(3438453433L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxc = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(assValue)));
+                }
+                assID = ((object)(390574330L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxd.np = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(assValue)));
+                }
+                assID = ((object)(571893170L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxd.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(assValue)));
+                }
+                assID = ((object)(3942669083L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxe.ahz = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(2411094409L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxe.aia = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(1103103096L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxe.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                }
+                assID = ((object)(4095817398L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxe.rg.ahb = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(3165126395L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxe.rg.agl = System.Convert.ToInt64(assValue);
+                }
+                assID = ((object)(894824206L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxe.rg.ahc = System.Convert.ToInt64(assValue);
+                }
+                assID = ((object)(3522492328L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxe.rg.ahd = System.Convert.ToInt64(assValue);
+                }
+                assID = ((object)(2477733581L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    // Setting either text source also links the property group back to this
+                    // element and clears ff.
+                    this.bxg.ez = ((string)(assValue));
+                    // Property group (String, WStringLocal) 
+                    this.bxg.ea = this;
+                    this.bxg.ff = false;
+                }
+                assID = ((object)(2477733598L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxg.blk = ((string)(assValue));
+                }
+                assID = ((object)(4168582468L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxg.fa = ((string)(assValue));
+                    // Property group (String, WStringLocal) 
+                    this.bxg.ea = this;
+                    this.bxg.ff = false;
+                }
+                assID = ((object)(4168582485L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxg.bll = ((string)(assValue));
+                }
+                assID = ((object)(2589246937L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)).eu = System.Convert.ToInt32(assValue);
+                }
+                assID = ((object)(2114174855L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxh.agq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                }
+                assID = ((object)(3774423699L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxh.agr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                }
+                assID = ((object)(1759708742L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxh.ags = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                }
+                assID = ((object)(1965383614L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxh.agt = System.Convert.ToInt32(assValue);
+                }
+                assID = ((object)(3913753950L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxi.el.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                }
+                assID = ((object)(2073431371L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxi.el.ahb = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(1845689383L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxi.el.agl = System.Convert.ToInt64(assValue);
+                }
+                assID = ((object)(4141274772L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxi.el.ahc = System.Convert.ToInt64(assValue);
+                }
+                assID = ((object)(55702900L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxi.el.ahd = System.Convert.ToInt64(assValue);
+                }
+                assID = ((object)(3718999670L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxi.nb = System.Convert.ToInt64(assValue);
+                }
+                assID = ((object)(518523764L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxi.em = System.Convert.ToInt32(assValue);
+                }
+                assID = ((object)(2253104259L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxj = System.Convert.ToInt64(assValue);
+                }
+                assID = ((object)(2831247615L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff)(assValue));
+                }
+                assID = ((object)(2880254039L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxl.ei.ue = ((bool)(assValue));
+                }
+                assID = ((object)(2496894244L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxl.ei.agy = ((bool)(assValue));
+                }
+                assID = ((object)(1992176533L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxl.ej = System.Convert.ToInt32(assValue);
+                }
+                assID = ((object)(1649127785L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.amg.vf = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(357335551L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.amg.vg = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(2422045748L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.amg.uc = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(2134141914L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.amg.ud = System.Convert.ToInt16(assValue);
+                }
+                assID = ((object)(3719097617L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.amg.ahw = System.Convert.ToInt16(assValue);
+                }
+                // This later id also assigns bxk, so when both ids are present this value wins.
+                assID = ((object)(9223372036854775793L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    assValue = values[assID];
+                    this.bxk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff)(assValue));
+                }
+            }
+            catch (System.Exception e) {
+                System.Console.WriteLine((("Invalid assignment: id = " 
+                                + (assID + (", value = " + assValue)))));
+                System.Console.WriteLine(e.StackTrace);
+            }
+        }
+        
+        /// <summary>
+        /// Creates each animation instance once when any id that uses it is present; an existing
+        /// instance is kept.
+        /// </summary>
+        public virtual void CreateAnimationInstances(System.Collections.Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            object assID = null;
+            try {
+                assID = ((object)(1349409551L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bws == null)) {
+                        this.bws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac(GlobalContext);
+                    }
+                }
+                assID = ((object)(1069974600L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bwt == null)) {
+                        this.bwt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac(GlobalContext);
+                    }
+                }
+                assID = ((object)(1647042231L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxa == null)) {
+                        this.bxa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aa(GlobalContext);
+                    }
+                }
+                assID = ((object)(2477733581L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxg == null)) {
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    }
+                }
+                assID = ((object)(3079812980L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxg == null)) {
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    }
+                }
+                assID = ((object)(4168582468L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxg == null)) {
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    }
+                }
+                assID = ((object)(356777407L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxg == null)) {
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    }
+                }
+                assID = ((object)(2029024410L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxg == null)) {
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    }
+                }
+                assID = ((object)(1154294896L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxg == null)) {
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    }
+                }
+                assID = ((object)(2589246937L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxg == null)) {
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    }
+                }
+                assID = ((object)(2114174855L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxh == null)) {
+                        this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                    }
+                }
+                assID = ((object)(3774423699L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxh == null)) {
+                        this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                    }
+                }
+                assID = ((object)(1759708742L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxh == null)) {
+                        this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                    }
+                }
+                assID = ((object)(1965383614L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxh == null)) {
+                        this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                    }
+                }
+                assID = ((object)(3913753950L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxi == null)) {
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                    }
+                }
+                assID = ((object)(2073431371L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxi == null)) {
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                    }
+                }
+                assID = ((object)(1845689383L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxi == null)) {
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                    }
+                }
+                assID = ((object)(4141274772L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxi == null)) {
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                    }
+                }
+                assID = ((object)(55702900L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxi == null)) {
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                    }
+                }
+                assID = ((object)(3718999670L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxi == null)) {
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                    }
+                }
+                assID = ((object)(518523764L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxi == null)) {
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                    }
+                }
+                assID = ((object)(2880254039L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxl == null)) {
+                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                    }
+                }
+                assID = ((object)(2496894244L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxl == null)) {
+                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                    }
+                }
+                assID = ((object)(1992176533L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    if ((this.bxl == null)) {
+                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                    }
+                }
+            }
+            catch (System.Exception e) {
+                System.Console.WriteLine(e.StackTrace);
+            }
+        }
+        
+        /// <summary>
+        /// Unlike CreateAnimationInstances, this always replaces bxh with a new instance,
+        /// discarding any values set earlier.
+        /// </summary>
+        public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            object assID = null;
+            try {
+                assID = ((object)(2114174855L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                }
+                assID = ((object)(3774423699L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                }
+                assID = ((object)(1759708742L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                }
+                assID = ((object)(1965383614L));
+                if (((bool)((values.ContainsKey(assID) == false)))) {
+                }
+                else {
+                    this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                }
+            }
+            catch (System.Exception e) {
+                System.Console.WriteLine(e.StackTrace);
+            }
+        }
+        
+        public void SetErrorState(long dwError) {
+            this.bxp = dwError;
+        }
+        
+        public void SetErrorText(string stError) {
+            this.bxq = stError;
+        }
+        
+        /// <summary>
+        /// Calling arm resets every field through __init and always returns false.
+        /// </summary>
+        public override bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            this.__init(GlobalContext);
+            bool Result = false;
+            return Result;
+        }
+        
+        public override long cs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            long result = 0;
+            long Checksum1 = 0;
+            // The checksum starts from the pressed flag and the animation frame, so a press or a
+            // frame step alone changes the static state and triggers a repaint.
+            result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(this.bwc) & 4294967295), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(this.bwf), GlobalContext) & 4294967295);
+            // Each optional animation instance adds to the checksum only when it was created; a
+            // null instance contributes nothing.
+            if ((this.bws != __Cntxt0_1.Visuelembase.E.yd)) {
+                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bws.cs(GlobalContext), GlobalContext) & 4294967295);
+            }
+            if ((this.bwt != __Cntxt0_1.Visuelembase.E.yd)) {
+                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bwt.cs(GlobalContext), GlobalContext) & 4294967295);
+            }
+            if ((this.bxl != __Cntxt0_1.Visuelembase.E.yd)) {
+                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxl.cs(GlobalContext), GlobalContext) & 4294967295);
+            }
+            if ((this.bxi != __Cntxt0_1.Visuelembase.E.yd)) {
+                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxi.cs(GlobalContext), GlobalContext) & 4294967295);
+            }
+            if ((this.bxg != __Cntxt0_1.Visuelembase.E.yd)) {
+                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)).cs(GlobalContext), GlobalContext) & 4294967295);
+            }
+            // The text property group and its formatting are reduced to one value before being
+            // folded in, so a changed text or language causes a redraw.
+            Checksum1 = (__Cntxt0_1.Visuelembase.Bn(this.bxh, this.bwj, GlobalContext) & 4294967295);
+            result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, Checksum1, GlobalContext) & 4294967295);
+            if ((this.bxa != __Cntxt0_1.Visuelembase.E.yd)) {
+                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxa.cs(GlobalContext), GlobalContext) & 4294967295);
+            }
+            // The error state is folded in last and without the 32-bit mask that every other step
+            // applies.
+            result = __Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxp, GlobalContext);
+            return result;
+        }
+        
+        /// <summary>
+        /// The add and ade arguments are deep-copied on entry, so changes inside do not reach the
+        /// caller.
+        /// </summary>
+        public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            add = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(add.__getDeepCopy(GlobalContext)));
+            // structure passed by value, inout assignment 
+            ade = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(ade.__getDeepCopy(GlobalContext)));
+            // structure passed by value, inout assignment 
+            bool result = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em NotVisibleArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em CalcNotVisArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            // Nothing is drawn when bxm.ue is set.
+            if ((this.bxm.ue == false)) {
+                this.byk(this.amg, NotVisibleArea, GlobalContext);
+                CalcNotVisArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(NotVisibleArea.__getDeepCopy(GlobalContext)));
+                __Cntxt0_1.Visuelembase.Bt(NotVisibleArea, ade.vi, GlobalContext);
+                // The copy of the element area is grown by adf on every side.
+                __Cntxt0_1.Visuelembase.Bi(CalcNotVisArea, adf, adf, adf, adf, GlobalContext);
+                if ((this.ami.agg.ahg.rb(NotVisibleArea, this.ami, GlobalContext) == true)) {
+                    this.ami.agg.ahg.qj(CalcNotVisArea, this.bwl, ade, add, true, this.ami, this.ami.cb, GlobalContext);
+                    // Text is painted only when ade.agw is not 1 and the element text is
+                    // non-empty.
+                    if ((ade.agw != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))) {
+                        if ((__Cntxt0_1.Visuelembase.Bs(this.bwj.np, GlobalContext) > 0)) {
+                            if ((this.bxg != __Cntxt0_1.Visuelembase.E.yd)) {
+                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak AnPropertyGroup = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg));
+                                AnPropertyGroup.ev = this.bwj;
+                                AnPropertyGroup.ew = __Cntxt0_1.Visuelembase.Ct.zt;
+                                AnPropertyGroup.ex = (__Cntxt0_1.Visuelembase.E.ye & 4294967295);
+                                AnPropertyGroup.alb(GlobalContext);
+                                // The group result is copied back so later calls see the converted
+                                // text.
+                                this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(AnPropertyGroup.ev.__getDeepCopy(GlobalContext)));
+                            }
+                            this.ami.agg.ahg.rz(NotVisibleArea, this.bwk.rg, this.bwj.np, __Cntxt0_1.Visuelembase.Ct.zm, ((long)((this.bwk.ahz | this.bwk.aia))), true, this.ami, this.ami.cb, GlobalContext);
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+        
+        /// <summary>
+        /// The implicit handler is called only when it exists, amn is a valid index, and bxm.ue or
+        /// bxm.agy is false.
+        /// </summary>
+        public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool result = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff handlerInstance = this.bxk;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V Ptin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            // Check, if implicit inputs available 
+            if (((this.bxm.ue == false) 
+                        || (this.bxm.agy == false))) {
+                if ((this.bxk != __Cntxt0_1.Visuelembase.E.yd)) {
+                    if ((this.amn >= 0)) {
+                        result = handlerInstance.alg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), this.ami, this, this.amn, GlobalContext);
+                    }
+                }
+            }
+            this.bwd = __Cntxt0_1.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
+            Ptin = this.ami.agg.ahg.sy(this.bwd, GlobalContext);
+            // Convert absolute position into relative position within the 
+            // element 
+            Ptin.vf = ((short)((Ptin.vf - this.amg.vf)));
+            Ptin.vg = ((short)((Ptin.vg - this.amg.vg)));
+            this.bwd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(Ptin.__getDeepCopy(GlobalContext)));
+            // Check, if Point (PtIn) is within the visualisation element 
+            if (((this.bwd.vf >= 0) 
+                        && ((this.bwd.vf <= this.amg.uc) 
+                        && ((this.bwd.vg >= 0) 
+                        && (this.bwd.vg <= this.amg.ud))))) {
+                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __Cntxt0_1.Cmpvisuhandler.Fd.akg)) {
+                    this.bwc = true;
+                }
+                else {
+                    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __Cntxt0_1.Cmpvisuhandler.Fd.akh)) {
+                        this.bwc = false;
+                    }
+                }
+            }
+            else {
+                // A release outside the element still clears the pressed state, so the button does
+                // not stay pressed after dragging out.
+                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __Cntxt0_1.Cmpvisuhandler.Fd.akh)) {
+                    this.bwc = false;
+                }
+            }
+            return result;
+        }
+        
+        public override bool GetUpdateRects(short acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool result = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S Offscreen = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em CalcURect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe MoveRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe RectWithHandScroll = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            bool scrHandEvent = false;
+            long wStaticState = 0;
+            short msElapsedTime = ((short)(0));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectTemp;
+            bool rectret;
+            // When amj is true the element has no dynamic parts and never requests a redraw here.
+            if ((this.amj == false)) {
+                // Elements not drawn into buffer acb return early with no update area.
+                if ((__Cntxt0_1.Visuelembase.ald(((int)(acb)), __Cntxt0_1.Visuelembase.Ct.bw, GlobalContext) == false)) {
+                    return result;
+                }
+                if ((((this.bws != __Cntxt0_1.Visuelembase.E.yd) 
+                            && (this.bwt != __Cntxt0_1.Visuelembase.E.yd)) 
+                            == true)) {
+                    // check, if changing of display is necessary 
+                    msElapsedTime = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TIME_TO_INT(((long)(global::System.Environment.TickCount)));
+                    // get timebase (ms) 
+                    this.bwg = ((short)((this.bwg 
+                                    + (msElapsedTime - this.bwh))));
+                    // add elapsed time since last call 
+                    this.bwh = msElapsedTime;
+                    // save last timestamp 
+                    this.bwg = ((short)((this.bwg + 1)));
+                    // The frame counter bwg gains elapsed milliseconds plus one per call, so it
+                    // still advances by one when the tick delta is zero; once it reaches bws.de it
+                    // resets and the frame index moves on.
+                    if ((this.bwg < this.bws.de)) {
+                        // When the truncated tick value is exactly zero and the period has not
+                        // elapsed, the frame index is still stepped here, so this path can advance
+                        // bwf without resetting bwg.
+                        if ((msElapsedTime == 0)) {
+                            this.bwf = ((short)((this.bwf + 1)));
+                        }
+                    }
+                    else {
+                        this.bwg = ((short)(0));
+                        // change to the next frame 
+                        if ((this.bwf < this.bwt.de)) {
+                            this.bwf = ((short)((this.bwf + 1)));
+                        }
+                        else {
+                            this.bwf = ((short)(0));
+                        }
+                    }
+                }
+                else {
+                    // Without both animation instances there is no frame timing, so the element
+                    // always paints frame 0.
+                    this.bwf = ((short)(0));
+                }
+                // The checksum of the current state is compared with the value stored for this
+                // offscreen buffer; only a change causes an invalidation, so every field that
+                // affects painting must feed into cs.
+                wStaticState = (this.cs(GlobalContext) & 4294967295);
+                Offscreen = this.ami.ca.cc[((int)(acb))];
+                // The stored checksum is updated only after the new rectangle has been
+                // invalidated, so a failure in between leaves the old value and the area is
+                // redrawn on the next call.
+                if ((wStaticState != Offscreen.agu)) {
+                    if ((this.ami.agg.ahg.rt(RectWithHandScroll, GlobalContext) == true)) {
+                        scrHandEvent = true;
+                    }
+                    this.byk(this.amg, CalcURect, GlobalContext);
+                    MoveRect = __Cntxt0_1.Visuelembase.Cg(this.ami.agg.ahg.re(CalcURect, GlobalContext), GlobalContext);
+                    __Cntxt0_1.Visuelembase.Bu(MoveRect, this.bwa.vi, GlobalContext);
+                    if ((scrHandEvent == true)) {
+                        // Check, if Hand or scroll action occurred 
+                        MoveRect = __Cntxt0_1.Visuelembase.Cd(MoveRect, RectWithHandScroll, GlobalContext);
+                    }
+                    this.ami.agg.bx.tf(MoveRect, GlobalContext);
+                    Offscreen.agu = (wStaticState & 4294967295);
+                    if ((Offscreen.ce != __Cntxt0_1.Visuelembase.E.yd)) {
+                        // Area of element, which was visible at last call 
+                        rectTemp = Offscreen.ce;
+                        // If the old visible area is not covered by the new one, it is invalidated
+                        // too, so that pixels the element left behind are repainted.
+                        rectret = __Cntxt0_1.Visuelembase.Ca(rectTemp, MoveRect, GlobalContext);
+                        if ((rectret == false)) {
+                            this.ami.agg.bx.tf(Offscreen.ce, GlobalContext);
+                        }
+                        // The rectangle is copied rather than referenced, because MoveRect is a
+                        // local that is reused on the next call.
+                        Offscreen.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(MoveRect.__getDeepCopy(GlobalContext)));
+                    }
+                }
+            }
+            return result;
+        }
+        
+        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            short result = ((short)(0));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff handlerInstance = this.bxk;
+            bool visibleToChild = false;
+            if (((handlerInstance != __Cntxt0_1.Visuelembase.E.yd) 
+                        && (this.amn >= 0))) {
+                visibleToChild = (handlerInstance.GetElementInfo(this.ami, this, this.amn, GlobalContext) == __Cntxt0_1.Visuinputs.Fg.ali);
+            }
+            // The wrapper lets Bl update amn, which is written back after the call.
+            PELTELOR.ElreVia.ConvertedIECCode.IntWrapper currentInstance = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo Hull1 = this.amg;
+            result = __Cntxt0_1.Visuelembase.Bl(nd, this.bxm.ue, this.bxm.agy, (((this.bxk != __Cntxt0_1.Visuelembase.E.yd) 
+                            && (visibleToChild == false)) == true), currentInstance, Hull1, GlobalContext);
+            this.amn = currentInstance.value;
+            return result;
+        }
+        
+        public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool result = false;
+            PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator _MnElement = null;
+            // Font, flags and texts are copied from the configured sources on every call, before
+            // the dynamic instances may override them.
+            this.bwk.rg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)(this.bxe.rg.__getDeepCopy(GlobalContext)));
+            this.bwk.ahz = this.bxe.ahz;
+            this.bwk.aia = this.bxe.aia;
+            this.bwj.np = this.bxd.np;
+            this.bwj.agz = this.bxd.agz;
+            if ((this.amj == false)) {
+                if ((this.bxl != __Cntxt0_1.Visuelembase.E.yd)) {
+                    this.bxl.ek = this.bxm;
+                    this.bxl.alb(GlobalContext);
+                    // The state group result replaces bxm, which drives visibility and input for
+                    // the rest of the cycle.
+                    this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.bxl.ek.__getDeepCopy(GlobalContext)));
+                }
+                if ((this.bxm.ue == false)) {
+                    // Get translator, equivalent to visuelement namespace or structure namespace 
+                    _MnElement = this.amm.GetTranslator(GlobalContext);
+                    // Language texts are fetched only while bxm.ue is false.
+                    _MnElement.GetLanguageText(this.bwj, this.bxh, this.amm.GetNamespace(GlobalContext), this.bxb, this.bxc, GlobalContext);
+                    if ((this.bxi != __Cntxt0_1.Visuelembase.E.yd)) {
+                        this.bxi.en = this.bwk;
+                        this.bxi.alb(GlobalContext);
+                        this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(this.bxi.en.__getDeepCopy(GlobalContext)));
+                    }
+                }
+            }
+            return result;
+        }
+        
+        public override char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            char[] result = null;
+            result = this.bwj.np;
+            return result;
+        }
+        
+        public virtual bool acy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool result = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff handlerInstance = this.bxk;
+            // The element is an input target only when both state flags are false and a handler
+            // exists; with no valid index, result is true.
+            if (((this.bxm.ue == false)
+                        && ((this.bxm.agy == false)
+                        && (this.bxk != __Cntxt0_1.Visuelembase.E.yd)))) {
+                if (((handlerInstance != __Cntxt0_1.Visuelembase.E.yd) 
+                            && (this.amn >= 0))) {
+                    result = (handlerInstance.GetElementInfo(this.ami, this, this.amn, GlobalContext) 
+                                != __Cntxt0_1.Visuinputs.Fg.ali);
+                }
+                else {
+                    result = true;
+                }
+            }
+            return result;
+        }
+        
+        public override bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool result = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg Idi = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em CalcURect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em NotVisibleArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf VpiCurrent = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej SurrVisElOf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(GlobalContext);
+            long PaintMode = 0;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ShowText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            bool bHasTextBalloon = true;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe balloonRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V Size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            short lbI = ((short)(0));
+            // ShowText holds the text that is painted 
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em AnyUpdateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo lArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString OutputString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg TxtPG;
+            char[] ElementText;
+            // Nothing is drawn while bxm.ue is set.
+            if ((this.bxm.ue == false)) {
+                VpiCurrent = this.ami.cb;
+                this.byk(this.amg, CalcURect, GlobalContext);
+                if ((__Cntxt0_1.Visuelembase.Cf(nb, this.amj, GlobalContext) == true)) {
+                    if ((this.ami.agg.ahg.rb(CalcURect, this.ami, GlobalContext) == false)) {
+                        return result;
+                    }
+                    // Visible 
+                    NotVisibleArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(CalcURect.__getDeepCopy(GlobalContext)));
+                    balloonRect = __Cntxt0_1.Visuelembase.Cg(NotVisibleArea, GlobalContext);
+                    Size.vf = ((short)((CalcURect.ahu[((int)(1))].vf - CalcURect.ahu[((int)(0))].vf)));
+                    Size.vg = ((short)((CalcURect.ahu[((int)(1))].vg - CalcURect.ahu[((int)(0))].vg)));
+                    // Every path past this call reaches sn at the end, except the early return
+                    // just above it, which comes before rk.
+                    this.ami.agg.ahg.rk(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
+                    // set paint mode by text orientation 
+                    if ((this.afi == 0)) {
+                        PaintMode = (__Cntxt0_1.Visuelembase.E.xx & 4294967295);
+                        // paint in 0 degree 
+                    }
+                    if ((this.afi == 1)) {
+                        PaintMode = (__Cntxt0_1.Visuelembase.E.xy & 4294967295);
+                        // paint in 90 degree 
+                    }
+                    if ((this.afi == 2)) {
+                        PaintMode = ((__Cntxt0_1.Visuelembase.E.xz | __Cntxt0_1.Visuelembase.E.yb) 
+                                    & 4294967295);
+                        // paint in 180 degree 
+                        this.bwi = ((short)((0 
+                                        - (this.bwf * this.amg.uc))));
+                        NotVisibleArea.ahu[((int)(0))].vf = ((short)((CalcURect.ahu[((int)(0))].vf + this.bwi)));
+                    }
+                    if ((this.bbw == true)) {
+                        PaintMode = ((PaintMode | __Cntxt0_1.Visuelembase.E.yc) 
+                                    & 4294967295);
+                        // paint balloon text 
+                    }
+                    ShowText.__MOVE(this.bwp);
+                    Idi = this.ami.agg.ahg;
+                    if ((Idi.rb(CalcURect, this.ami, GlobalContext) == true)) {
+                        // choose the text for the current state 
+                        if ((this.bwc == true)) {
+                            if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwq) > 0)) {
+                                ShowText.__MOVE(this.bwq);
+                            }
+                        }
+                        else {
+                            if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwp) > 0)) {
+                                ShowText.__MOVE(this.bwp);
+                            }
+                            else {
+                                ShowText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit0);
+                            }
+                        }
+                        // State agy overrides the pressed and released texts.
+                        if ((this.bxm.agy == true)) {
+                            if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwr) > 0)) {
+                                ShowText.__MOVE(this.bwr);
+                            }
+                            else {
+                                ShowText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit1);
+                            }
+                        }
+                        // When bxa exists it overrides all of the above, choosing bwq when cz is
+                        // set.
+                        if ((this.bxa != __Cntxt0_1.Visuelembase.E.yd)) {
+                            if ((this.bxa.cz == true)) {
+                                ShowText.__MOVE(this.bwq);
+                            }
+                            else {
+                                ShowText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit2);
+                            }
+                        }
+                        this.ami.agg.ahg.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), ShowText, NotVisibleArea, PaintMode, SurrVisElOf, 0L, this.bbx, true, this.ami, VpiCurrent, GlobalContext);
+                        // text of the inset item 
+                        ShowText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
+                        if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwu.bwp) > 0)) {
+                            ShowText.__MOVE(this.bwu.bwp);
+                        }
+                        if (((this.bwc == true) 
+                                    && (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwu.bwq) > 0))) {
+                            ShowText.__MOVE(this.bwu.bwq);
+                        }
+                        if ((this.bxa != __Cntxt0_1.Visuelembase.E.yd)) {
+                            if (((this.bxa.cz == true) 
+                                        && (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwu.bwq) > 0))) {
+                                ShowText.__MOVE(this.bwu.bwq);
+                            }
+                        }
+                        if (((this.bxm.agy == true) 
+                                    && (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwu.bwr) > 0))) {
+                            ShowText.__MOVE(this.bwu.bwr);
+                        }
+                        if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(ShowText) > 0)) {
+                            // set the inset data on the element area 
+                            lArea.vf = ((short)((this.amg.vf + this.bwu.bww.vf)));
+                            lArea.vg = ((short)((this.amg.vg + this.bwu.bww.vg)));
+                            lArea.ud = this.bwu.bww.ud;
+                            lArea.uc = this.bwu.bww.uc;
+                            // The inset is moved one pixel right and down when the shown text
+                            // equals the pressed text.
+                            if ((ShowText.Equals(this.bwq) == true)) {
+                                lArea.vf = ((short)((lArea.vf + 1)));
+                                lArea.vg = ((short)((lArea.vg + 1)));
+                            }
+                            // set paint mode by text orientation 
+                            if ((this.bwu.afi == 0)) {
+                                PaintMode = (__Cntxt0_1.Visuelembase.E.xx & 4294967295);
+                                // paint in 0 degree 
+                            }
+                            if ((this.bwu.afi == 1)) {
+                                PaintMode = (__Cntxt0_1.Visuelembase.E.xy & 4294967295);
+                                // paint in 90 degree 
+                            }
+                            if ((this.bwu.afi == 2)) {
+                                PaintMode = (__Cntxt0_1.Visuelembase.E.xz & 4294967295);
+                                // paint in 180 degree 
+                            }
+                            if ((this.bwu.bbw == true)) {
+                                PaintMode = ((PaintMode | __Cntxt0_1.Visuelembase.E.yc) 
+                                            & 4294967295);
+                                // paint balloon text 
+                            }
+                            this.byk(lArea, AnyUpdateRect, GlobalContext);
+                            this.ami.agg.ahg.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), ShowText, AnyUpdateRect, PaintMode, SurrVisElOf, 0L, this.bwu.bbx, true, this.ami, VpiCurrent, GlobalContext);
+                        }
+                        if ((__Cntxt0_1.Visuelembase.Bs(this.bwj.np, GlobalContext) > 0)) {
+                            TxtPG = this.bwj;
+                            ElementText = __Cntxt0_1.Visuelembase.Bo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)), TxtPG, GlobalContext);
+                            // With agy set, the font colour comes from bxj.
+                            if ((this.bxm.agy == true)) {
+                                this.bwk.rg.ahd = (this.bxj & 4294967295);
+                            }
+                            Idi.rz(NotVisibleArea, this.bwk.rg, ElementText, __Cntxt0_1.Visuelembase.Ct.zm, ((long)((this.bwk.ahz 
+                                                | this.bwk.aia))), true, this.ami, VpiCurrent, GlobalContext);
+                        }
+                    }
+                    this.bwn = ((short)((this.bwn + 1)));
+                    // debug output of the paint counter 
+                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__Cntxt0_1.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.Cby.cbx) {
+                        this.bwk.rg.ahd = (__Cntxt0_1.Visuelembase.E.aqa & 4294967295);
+                        OutputString.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.bwn));
+                        Idi.rz(NotVisibleArea, this.bwk.rg, OutputString.value, __Cntxt0_1.Visuelembase.Ct.zm, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
+                                            | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.ami, VpiCurrent, GlobalContext);
+                    }
+                    this.ami.agg.ahg.sn(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
+                }
+            }
+            return result;
+        }
+        
+        public override bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool result = false;
+            // Any of the text, tooltip, state or multiple-use instances makes the element dynamic;
+            // amj is true only when none of them exists.
+            if ((((((this.bxg != __Cntxt0_1.Visuelembase.E.yd) 
+                            || (this.bxi != __Cntxt0_1.Visuelembase.E.yd)) 
+                            || (this.bxl != __Cntxt0_1.Visuelembase.E.yd)) 
+                            || (this.bxh != __Cntxt0_1.Visuelembase.E.yd)) 
+                            == true)) {
+                this.amj = false;
+            }
+            else {
+                this.amj = true;
+            }
+            return result;
+        }
+        
+        public override bool GetTextProperties(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont rg, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper adw, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            bool result = false;
+            // use __MOVE for arrays and other to keep Counter 
+            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)(rg)).__MOVE(this.bwk.rg, GlobalContext);
+            adw.value = ((this.bwk.ahz | this.bwk.aia) & 4294967295);
+            return result;
+        }
+        
+        public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        }
+        
+        public override char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            char[] result = null;
+            result = __Cntxt0_1.Visuelembase.Bm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)), this.bwj.agz, GlobalContext);
+            // an error text overrides the tooltip 
+            if ((this.bxp != 0)) {
+                result = __Cntxt0_1.Visuelembase.Visu_FctGetErrorTextConverted(this.bxp, GlobalContext);
+            }
+            return result;
+        }
+        
+        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(qk.__getDeepCopy(GlobalContext)));
+            // structure passed by value, inout assignment 
+            bool result = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V p1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V p2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            p2.vf = qk.vf;
+            p2.vg = qk.vg;
+            // The corner is inclusive: x = 10 and width 20 give a right edge of 29.
+            p1.vf = ((short)(((qk.vf + qk.uc) 
+                            - 1)));
+            p1.vg = ((short)(((qk.vg + qk.ud) 
+                            - 1)));
+            __Cntxt0_1.Visuelembase.Cq(p2, p1, bdu, GlobalContext);
+            return result;
+        }
+        
+        public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            long result = 0;
+            bool NotVisibleTest = false;
+            result = (__Cntxt0_1.Visuelembase.Cv.aaz & 4294967295);
+            if ((acf == __Cntxt0_1.Visuelembase.Cv.aau)) {
+                if ((ach[((int)(adc))] == adb)) {
+                    NotVisibleTest = true;
+                }
+            }
+            else {
+                if ((acf == __Cntxt0_1.Visuelembase.Cv.aav)) {
+                    if ((aci == this.amo)) {
+                        if ((this.acy(GlobalContext) == true)) {
+                            NotVisibleTest = true;
+                        }
+                    }
+                }
+                else {
+                    if ((__Cntxt0_1.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext) == false)) {
+                        if ((this.acy(GlobalContext) == true)) {
+                            NotVisibleTest = true;
+                        }
+                    }
+                }
+            }
+            // A hit is reported only when the element is an input target and the test for mode acf
+            // passed.
+            if ((this.acy(GlobalContext) && NotVisibleTest)) {
+                uy.afq = this;
+                result = (__Cntxt0_1.Visuelembase.Bq(this.ami, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext) & 4294967295);
+            }
+            return result;
+        }
+    }
+}

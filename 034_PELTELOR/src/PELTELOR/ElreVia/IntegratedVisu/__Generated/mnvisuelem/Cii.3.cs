@@ -1,0 +1,530 @@
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
+{
+    public partial class Cii : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, global::PELTELOR.ElreVia.VisuGenerated.IGenericAccess
+    {
+        public virtual bool coa(short byr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            bool result = default(bool);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bar = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe leftLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rightLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            float slotWidth;
+            short barHeight;
+            float barWidth;
+            float gap;
+            short index;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polyline = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm fillStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V offset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            long widthPercent;
+            short lastIndex;
+            short scaled;
+            short swap;
+            lineStyle.agw = 1;
+            // Returns early when the element has a bound reference that is not the shared default
+            // instance and that reference's ue flag is set.
+            if ((object)ckw.cky.cel[((int)(byr))].bxl != (object)__GlobalContext.Visuelembase.E.yd && ckw.cky.cel[((int)(byr))].bxl.ei.ue) return result;
+            // Nothing is drawn when either count is zero or negative; this also keeps the slot
+            // division below away from zero.
+            if (cnt(byr, GlobalContext) <= 0 | cnv(byr, GlobalContext) <= 0) return result;
+            if (!ckw.cky.cel[((int)(byr))].cln) return result;
+            lineStyle.vi = ckw.cky.cel[((int)(byr))].rq;
+            lineStyle.agx = ((long)(ckw.cky.cel[((int)(byr))].cjk & 0xffffffff));
+            colors.agp = ((long)(ckw.cky.cel[((int)(byr))].ane & 0xffffffff));
+            colors.qv = ((long)(ckw.cky.cel[((int)(byr))].qv & 0xffffffff));
+            lastIndex = cnt(byr, GlobalContext);
+            if (ckw.cky.cel[((int)(byr))].cld == 0 | ckw.cky.cel[((int)(byr))].cld == 1 | ckw.cky.cel[((int)(byr))].cld == 2 | ckw.cky.cel[((int)(byr))].cld == 3)
+            {
+                // Bar styles 0 to 3 loop from 0 to count minus 1, so lastIndex is reduced once
+                // here before use as an inclusive bound.
+                lastIndex = (short)(lastIndex - 1);
+                if (ckw.cky.cel[((int)(byr))].cld == 3) widthPercent = 100; else widthPercent = ((long)(ckw.cky.cel[((int)(byr))].clm & 0xffffffff));
+                // Slot width is the usable axis width minus 2, split evenly over the value count;
+                // e.g. cip = 202 and 10 values give 20 per slot.
+                slotWidth = (float)((cip - 2) / (float)(cnv(byr, GlobalContext)));
+                // The width percentage scales the bar inside its slot; with a 20 slot and 50
+                // percent the bar is 10 wide. Style 3 always uses the full slot.
+                barWidth = (float)(slotWidth * widthPercent / 100d);
+                // Keeps a bar at least one unit wide while the slot has room, so narrow bars do
+                // not vanish after rounding.
+                if (barWidth < 1 & slotWidth > 1) barWidth = 1;
+                gap = (float)(slotWidth - barWidth);
+                // The leftover gap is widened by its share per point; e.g. gap 10 over 10 points
+                // becomes 11.
+                gap = (float)(gap + (gap / cnt(byr, GlobalContext)));
+                for (index = 0; index <= lastIndex; index++)
+                {
+                    bar.vn.vf = (short)((cir[(int)(index)].vf - __ConversionFunctions.REAL_TO_INT((float)(barWidth / 2))));
+                    bar.vo.vf = (short)((cir[(int)(index)].vf + __ConversionFunctions.REAL_TO_INT((float)(barWidth / 2))));
+                    bar.vn.vg = cir[(int)(index)].vg;
+                    if (ckw.cky.cel[((int)(byr))].cld == 0 | ckw.cky.cel[((int)(byr))].cld == 1)
+                    {
+                        // Styles 0 and 1 scale a value between cje and cjd onto the plot height
+                        // and measure it up from the bottom edge cis + ciq.
+                        scaled = cmh(ciq, (float)(cje), (float)(cjd), 0f, GlobalContext);
+                        bar.vo.vg = (short)((ciq + cis) - scaled);
+                    }
+                    else
+                    {
+                        if (ckw.cky.cel[((int)(byr))].cld == 2 | ckw.cky.cel[((int)(byr))].cld == 3)
+                        {
+                            // Styles 2 and 3 draw a thin bar around the point: its height is one
+                            // sixtieth of the plot height, rounded by adding 0.5. E.g. a height of
+                            // 300 gives 5.5, which rounds to 5 or 6.
+                            bar.vo.vg = __ConversionFunctions.REAL_TO_INT((float)((bar.vn.vg + (0.01666666666666666666666666666667 * (ciq - cis) + 0.5))));
+                            barHeight = (short)(global::System.Math.Abs(bar.vo.vg - bar.vn.vg));
+                            // Centres the thin bar on the point by moving both edges up by half
+                            // its height. The extra minus one keeps the lower edge one unit short.
+                            bar.vo.vg = (short)((bar.vo.vg - (barHeight / 2)) - 1);
+                            bar.vn.vg = (short)(bar.vn.vg - (barHeight / 2));
+                            if (ckw.cky.cel[((int)(byr))].cld == 3)
+                            {
+                                // Style 3 links each bar to its neighbour by a vertical strip one
+                                // unit wide. The first point has no left link and the last has no
+                                // right link.
+                                if (index > 0)
+                                {
+                                    leftLink.vn.vf = bar.vn.vf;
+                                    leftLink.vo.vf = (short)(bar.vn.vf + 1);
+                                    leftLink.vn.vg = bar.vn.vg;
+                                    leftLink.vo.vg = cir[(int)((index - 1))].vg;
+                                    leftLink.vo.vg = __ConversionFunctions.REAL_TO_INT((float)((leftLink.vo.vg + (0.01666666666666666666666666666667 * (ciq - cis) + 0.5))));
+                                    leftLink.vo.vg = (short)((leftLink.vo.vg - (barHeight / 2)) - 1);
+                                    // The strip corners are swapped so the top is always smaller;
+                                    // the rectangle is built from ordered corners.
+                                    if (leftLink.vn.vg > leftLink.vo.vg)
+                                    {
+                                        swap = leftLink.vo.vg;
+                                        leftLink.vo.vg = leftLink.vn.vg;
+                                        leftLink.vn.vg = swap;
+                                    }
+                                }
+                                if (index < lastIndex)
+                                {
+                                    rightLink.vn.vf = bar.vo.vf;
+                                    rightLink.vo.vf = (short)(bar.vo.vf + 1);
+                                    rightLink.vn.vg = bar.vn.vg;
+                                    rightLink.vo.vg = cir[(int)((index + 1))].vg;
+                                    rightLink.vo.vg = __ConversionFunctions.REAL_TO_INT((float)((rightLink.vo.vg + (0.01666666666666666666666666666667 * (ciq - cis) + 0.5))));
+                                    rightLink.vo.vg = (short)((rightLink.vo.vg - (barHeight / 2)) - 1);
+                                    if (rightLink.vn.vg > rightLink.vo.vg)
+                                    {
+                                        swap = rightLink.vo.vg;
+                                        rightLink.vo.vg = rightLink.vn.vg;
+                                        rightLink.vn.vg = swap;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    // If rounding gives a bar of zero width, even indices widen it by one to the
+                    // left, so adjacent values do not merge.
+                    if (global::System.Math.Abs(bar.vn.vf - bar.vo.vf) < 1)
+                    {
+                        if (index % 2 == 0) bar.vn.vf = (short)(bar.vn.vf - 1);
+                    }
+                    // Only a rectangle of positive height is drawn. Bars at or below their base
+                    // are skipped.
+                    if (bar.vo.vg > bar.vn.vg)
+                    {
+                        __GlobalContext.Visuelembase.Cq(bar.vn, bar.vo, rect, GlobalContext);
+                        if (ckw.cky.cel[((int)(byr))].cld == 1)
+                        {
+                            ami.agg.ahg.qj(rect, 1, lineStyle, colors, true, ami, qp, GlobalContext);
+                        }
+                        else
+                        {
+                            if (ckw.cky.cel[((int)(byr))].cld == 3)
+                            {
+                                // The left link is drawn before the bar and the right link after
+                                // it. The same rect object is reused, so each Cq call must come
+                                // before its draw call.
+                                __GlobalContext.Visuelembase.Cq(leftLink.vn, leftLink.vo, rect, GlobalContext);
+                                ami.agg.ahg.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, ami, qp, GlobalContext);
+                            }
+                            __GlobalContext.Visuelembase.Cq(bar.vn, bar.vo, rect, GlobalContext);
+                            ami.agg.ahg.qj(rect, 0, lineStyle, colors, true, ami, qp, GlobalContext);
+                            if (ckw.cky.cel[((int)(byr))].cld == 3)
+                            {
+                                __GlobalContext.Visuelembase.Cq(rightLink.vn, rightLink.vo, rect, GlobalContext);
+                                ami.agg.ahg.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, ami, qp, GlobalContext);
+                            }
+                        }
+                    }
+                }
+            }
+            else
+            {
+                if (ckw.cky.cel[((int)(byr))].cld == 4 | ckw.cky.cel[((int)(byr))].cld == 5)
+                {
+                    // Line styles 4 and 5 draw the whole point buffer as one polyline of cnt
+                    // points.
+                    polyline.fl = cnt(byr, GlobalContext);
+                    polyline.ahv = cir;
+                    ami.agg.ahg.qx(polyline, 1, lineStyle, colors, true, false, ami, qp, GlobalContext);
+                }
+                else
+                {
+                    if (ckw.cky.cel[((int)(byr))].cld == 6)
+                    {
+                        lastIndex = (short)(cnt(byr, GlobalContext) - 1);
+                        for (index = 0; index <= lastIndex; index++)
+                        {
+                            widthPercent = ((long)(ckw.cky.cel[((int)(byr))].clm & 0xffffffff));
+                            // Style 6 draws a square point. Here clm is a side length in units,
+                            // not a percentage; e.g. 6 gives a 6 by 6 square centred on the point.
+                            bar.vn.vf = (short)(cir[(int)(index)].vf - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
+                            bar.vo.vf = (short)(cir[(int)(index)].vf + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
+                            bar.vn.vg = (short)(cir[(int)(index)].vg - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
+                            bar.vo.vg = (short)(cir[(int)(index)].vg + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
+                            __GlobalContext.Visuelembase.Cq(bar.vn, bar.vo, rect, GlobalContext);
+                            ami.agg.ahg.qj(rect, 2, lineStyle, colors, true, ami, qp, GlobalContext);
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+        /// <summary>
+        /// Recomputes the plot area and the divisions of both axes from the element bounds. Run it
+        /// before drawing series or ticks, since they read cis, ciq, cit and cip.
+        /// </summary>
+        public virtual bool cob(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            bool result = default(bool);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V lowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V upperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            if ((object)ckb.ckd != (object)__GlobalContext.Visuelembase.E.yd) ciu = ckb.ckd.de;
+            if ((object)ckb.cke != (object)__GlobalContext.Visuelembase.E.yd) civ = ckb.cke.de;
+            upperLeft.vf = amg.vf;
+            upperLeft.vg = amg.vg;
+            lowerRight.vf = (short)(amg.vf + amg.uc);
+            lowerRight.vg = (short)(amg.vg + amg.ud);
+            __GlobalContext.Visuelembase.Cq(upperLeft, lowerRight, amh, GlobalContext);
+            // Mode 0 uses the full height. Mode 2 reserves cjb at one edge, mode 1 offsets by cjb,
+            // and mode 3 reserves cjb at both edges. Any other value leaves cis and ciq unchanged.
+            if (cjn.cjx == 0)
+            {
+                cis = amg.vg;
+                ciq = amg.ud;
+            }
+            else
+            {
+                if (cjn.cjx == 2)
+                {
+                    cis = amg.vg;
+                    ciq = (short)(amg.ud - cjb);
+                }
+                else
+                {
+                    if (cjn.cjx == 1)
+                    {
+                        cis = (short)(amg.vg + cjb);
+                        ciq = (short)(amg.ud - cjb);
+                    }
+                    else
+                    {
+                        if (cjn.cjx == 3)
+                        {
+                            cis = (short)(amg.vg + cjb);
+                            ciq = (short)(amg.ud - (2 * cjb));
+                        }
+                    }
+                }
+            }
+            // Same layout rule for the horizontal extent, using cja for the reserved width.
+            if (ckb.cjx == 0)
+            {
+                cit = amg.vf;
+                cip = amg.uc;
+            }
+            else
+            {
+                if (ckb.cjx == 1)
+                {
+                    cit = (short)(amg.vf + cja);
+                    cip = (short)(amg.uc - cja);
+                }
+                else
+                {
+                    if (ckb.cjx == 2)
+                    {
+                        cit = amg.vf;
+                        cip = (short)(amg.uc - cja);
+                    }
+                    else
+                    {
+                        if (ckb.cjx == 3)
+                        {
+                            cit = (short)(amg.vf + cja);
+                            cip = (short)(amg.uc - (2 * cja));
+                        }
+                    }
+                }
+            }
+            // A step of zero is replaced by 1 and written back, so the divisions below never
+            // divide by zero.
+            if (ckb.ckf == 0) ckb.ckf = 1f;
+            if (ckb.cjr == 0)
+            {
+                // Mode 0 treats ckf as the step size: range 0..100 with step 20 gives 6 marks and
+                // an interval of 20. Mode 1 treats ckf as the number of intervals.
+                cij = (short)((__ConversionFunctions.REAL_TO_INT((float)((civ - ciu) / ckb.ckf)) + 1));
+                // At least two marks are kept, so cij - 1 is never zero in the interval division.
+                if ((cij - 1) == 0) cij = 2;
+                cil = (float)((civ - ciu) / (cij - 1));
+                if (ckb.ckg != 0)
+                {
+                    // Sub-division count is step divided by minor step; e.g. 20 / 5 gives 4. A
+                    // minor step of zero turns the sub-division off.
+                    cik = __ConversionFunctions.REAL_TO_INT((float)(ckb.ckf / ckb.ckg));
+                }
+                else
+                {
+                    cik = 0;
+                }
+            }
+            else
+            {
+                if (ckb.cjr == 1)
+                {
+                    cij = (short)((__ConversionFunctions.REAL_TO_INT((float)(ckb.ckf)) + 1));
+                    if ((cij - 1) == 0) cij = 2;
+                    cil = (float)((civ - ciu) / (cij - 1));
+                    if (ckb.ckg != 0)
+                    {
+                        cik = __ConversionFunctions.REAL_TO_INT((float)(ckb.ckg));
+                    }
+                    else
+                    {
+                        cik = 0;
+                    }
+                }
+            }
+            // When Ct.zl is set, the horizontal range comes from the linked sources if they are
+            // bound. Otherwise it runs from 0 to the value count of series 0.
+            if (__GlobalContext.Visuelembase.Ct.zl)
+            {
+                if ((object)cjn.cjp != (object)__GlobalContext.Visuelembase.E.yd) ciw = cjn.cjp.de;
+                if ((object)cjn.cjq != (object)__GlobalContext.Visuelembase.E.yd) cix = cjn.cjq.de;
+            }
+            else
+            {
+                ciw = 0;
+                cix = cnv(0, GlobalContext);
+            }
+            // Same guard as for the other axis: a zero step is forced to 1 and stored.
+            if (cjn.cjv == 0) cjn.cjv = 1;
+            if (cjn.cjr == 0)
+            {
+                // Integer division here; range 0..10 with step 3 gives 4 marks and an interval of
+                // 3, dropping the remainder.
+                cim = (short)(((cix - ciw) / cjn.cjv) + 1);
+                if ((cim - 1) == 0) cim = 2;
+                cio = (cix - ciw) / (cim - 1);
+                if (cjn.cjw != 0)
+                {
+                    cin = (short)(cjn.cjv / cjn.cjw);
+                }
+                else
+                {
+                    cin = 0;
+                }
+            }
+            else
+            {
+                if (cjn.cjr == 1)
+                {
+                    cim = (short)((cjn.cjv + 1));
+                    if ((cim - 1) == 0) cim = 2;
+                    cio = (cix - ciw) / (cim - 1);
+                    if (cjn.cjw != 0)
+                    {
+                        cin = cjn.cjw;
+                    }
+                    else
+                    {
+                        cin = 0;
+                    }
+                }
+            }
+            return result;
+        }
+        /// <summary>
+        /// Draws minor tick marks between two major marks starting at cmr, spaced cmq apart. Ticks
+        /// 1 to cin - 1 are drawn, so cin of 0 or 1 draws none.
+        /// </summary>
+        public virtual bool coc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, short cmr, float cmq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            bool result = default(bool);
+            short tickLength;
+            short tick;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En line = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            colors.agp = ((long)(cjn.ane & 0xffffffff));
+            colors.qv = ((long)(cjn.ane & 0xffffffff));
+            lineStyle.agw = 1;
+            lineStyle.agx = 0;
+            lineStyle.vi = cns(GlobalContext);
+            // Tick length is one percent of the plot height, rounded.
+            tickLength = __ConversionFunctions.REAL_TO_INT((float)((0.01 * ciq)));
+            for (tick = 1; tick <= (cin - 1); tick++)
+            {
+                // cir is the shared point buffer that series drawing also uses. This call
+                // overwrites its first two entries.
+                cir[0].vf = __ConversionFunctions.REAL_TO_INT((float)((cmr + (tick * cmq)) + 0.5f));
+                cir[0].vg = (short)((cis - tickLength));
+                cir[1].vf = __ConversionFunctions.REAL_TO_INT((float)((cmr + (tick * cmq)) + 0.5f));
+                cir[1].vg = cis;
+                // Ticks past the right edge cit + cip are skipped.
+                if (cir[1].vf <= cip + cit)
+                {
+                    line.fl = 2;
+                    line.ahv = cir;
+                    // Mode 1 or 3 puts ticks on the top edge, pointing outward; mode 2 or 3 puts
+                    // them on the bottom edge.
+                    if (cjn.cjx == 1 | cjn.cjx == 3)
+                    {
+                        ami.agg.ahg.qx(line, 0, lineStyle, colors, true, false, ami, qp, GlobalContext);
+                    }
+                    // line still refers to cir, so rewriting the points moves the same two-point
+                    // line to the bottom edge.
+                    cir[0].vf = __ConversionFunctions.REAL_TO_INT((float)((cmr + (tick * cmq)) + 0.5f));
+                    cir[0].vg = (short)((cis + ciq));
+                    cir[1].vf = __ConversionFunctions.REAL_TO_INT((float)((cmr + (tick * cmq)) + 0.5f));
+                    cir[1].vg = (short)((cis + ciq + tickLength));
+                    if (cjn.cjx == 2 | cjn.cjx == 3)
+                    {
+                        ami.agg.ahg.qx(line, 0, lineStyle, colors, true, false, ami, qp, GlobalContext);
+                    }
+                }
+            }
+            return result;
+        }
+        public virtual bool cgw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            bool result = default(bool);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(GetSurroundingRect(GlobalContext)));
+            result = ami.agg.bx.ant(rect, ccr, ccr, GlobalContext);
+            return result;
+        }
+        /// <summary>
+        /// Works on a deep copy, so the caller's qk is not changed. The lower-right corner is
+        /// inclusive, hence the minus one; e.g. x 10 with width 5 ends at 14.
+        /// </summary>
+        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            // Reassigning the parameter replaces only the local reference with the copy.
+            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(qk.__getDeepCopy(GlobalContext)));
+            bool result = default(bool);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V lowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V upperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            upperLeft.vf = qk.vf;
+            upperLeft.vg = qk.vg;
+            lowerRight.vf = (short)((qk.vf + qk.uc) - 1);
+            lowerRight.vg = (short)((qk.vg + qk.ud) - 1);
+            __GlobalContext.Visuelembase.Cq(upperLeft, lowerRight, bdu, GlobalContext);
+            return result;
+        }
+        /// <summary>
+        /// Picks a series colour. cki overrides everything with cda, and cok takes ckj.ckl next.
+        /// Indices 0 to 9 map to their own colour, and any other index returns the default.
+        /// </summary>
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn cod(short mm, bool cok, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn color = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn);
+            if (cki)
+            {
+                color = cda;
+            }
+            else
+            {
+                if (cok)
+                {
+                    color = ckj.ckl;
+                }
+                else
+                {
+                    if (mm == 0f)
+                    {
+                        color = ckj.ckm;
+                    }
+                    else
+                    {
+                        if (mm == 1f)
+                        {
+                            color = ckj.ckn;
+                        }
+                        else
+                        {
+                            if (mm == 2f)
+                            {
+                                color = ckj.cko;
+                            }
+                            else
+                            {
+                                if (mm == 3f)
+                                {
+                                    color = ckj.ckp;
+                                }
+                                else
+                                {
+                                    if (mm == 4f)
+                                    {
+                                        color = ckj.ckq;
+                                    }
+                                    else
+                                    {
+                                        if (mm == 5f)
+                                        {
+                                            color = ckj.ckr;
+                                        }
+                                        else
+                                        {
+                                            if (mm == 6f)
+                                            {
+                                                color = ckj.cks;
+                                            }
+                                            else
+                                            {
+                                                if (mm == 7f)
+                                                {
+                                                    color = ckj.ckt;
+                                                }
+                                                else
+                                                {
+                                                    if (mm == 8f)
+                                                    {
+                                                        color = ckj.cku;
+                                                    }
+                                                    else
+                                                    {
+                                                        if (mm == 9f)
+                                                        {
+                                                            color = ckj.ckv;
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return color;
+        }
+    }
+}

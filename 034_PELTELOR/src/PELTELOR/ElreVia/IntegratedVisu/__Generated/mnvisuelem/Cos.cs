@@ -1,0 +1,609 @@
+using System;
+using PELTELOR.ElreVia.ConvertedIECCode;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
+{
+	public class Cos : __Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
+	{
+		/// <summary>
+		/// Calling arm runs __init, so every field gets its default value as soon as the object is
+		/// built.
+		/// </summary>
+		public Cos(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
+		{
+			// Starts with no error code and a placeholder text until SetErrorState or SetErrorText
+			// is called.
+			this.bxp = 0;
+			this.bxq = (string)"???";
+			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
+			
+			this.arm( false, false, GlobalContext);
+		}
+		public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			base.__init(GlobalContext);
+			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
+			
+			// Default size is 100 by 100 and the element starts unpressed.
+			this.cou = 100;
+			this.cov = 100;
+			this.bwc = false;
+			this.cow = new __Generated.mnvisuelem.Cox(GlobalContext);
+			this.cqx = 0;
+			this.cqy = 4;
+			this.cqz = null;
+			// Five entries are created and filled at once, so indexing cra[0] in HandleInput never
+			// meets a missing array entry.
+			this.cra = __Generated.__Predefined.__ArrayCopyMnVisuElements.__CREATE_3(new int[1]{5}, GlobalContext);
+			this.cra[0] = new __Generated.mnvisuelem.Crn(GlobalContext);
+			this.cra[1] = new __Generated.mnvisuelem.Crn(GlobalContext);
+			this.cra[2] = new __Generated.mnvisuelem.Crn(GlobalContext);
+			this.cra[3] = new __Generated.mnvisuelem.Crn(GlobalContext);
+			this.cra[4] = new __Generated.mnvisuelem.Crn(GlobalContext);
+			this.crb = new __Generated.mnvisuelem.Crc(GlobalContext);
+			this.crh = new __Generated.mnvisuelem.Cri(GlobalContext);
+			this.crl = new __Generated.mnvisuelem.Crm(GlobalContext);
+			// Both stay null until CreateAnimationInstances or SetValuesGeneric assigns them;
+			// HandleInput compares them against a global reference before use.
+			this.bxl = null;
+			this.bxk = null;
+			this.bxm = new __Generated.visuelembase.Ef(GlobalContext);
+		}
+		/// <summary>
+		/// Builds a fresh element, which runs __init, then overwrites its fields from this one
+		/// through __MOVE.
+		/// </summary>
+		public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
+			
+			__Generated.mnvisuelem.Cos __getDeepCopyvar = (__Generated.mnvisuelem.Cos)new __Generated.mnvisuelem.Cos(GlobalContext);
+			__getDeepCopyvar.__MOVE(this, GlobalContext);
+			return __getDeepCopyvar;
+		}
+		/// <summary>
+		/// Nested structures are deep-copied while plain values and the references cqz, bxl and bxk
+		/// are shared with the source. The source's nested objects must not be null, or the copy
+		/// fails.
+		/// </summary>
+		public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__Generated.mnvisuelem.Cos __obj = (__Generated.mnvisuelem.Cos)obj;
+			this.ami = __obj.ami;
+			this.amj = __obj.amj;
+			this.amk = __obj.amk;
+			this.aml = __obj.aml;
+			this.amm = __obj.amm;
+			this.amn = __obj.amn;
+			this.amo = __obj.amo;
+			this.amg = (__Generated.visuelembase.Eo)__obj.amg.__getDeepCopy(GlobalContext);
+			this.amh = (__Generated.visuelembase.Em)__obj.amh.__getDeepCopy(GlobalContext);
+			this.cou = __obj.cou;
+			this.cov = __obj.cov;
+			this.bwc = __obj.bwc;
+			this.cow = (__Generated.mnvisuelem.Cox)__obj.cow.__getDeepCopy(GlobalContext);
+			this.cqx = __obj.cqx;
+			this.cqy = __obj.cqy;
+			this.cqz = __obj.cqz;
+			__Generated.__Predefined.__ArrayCopyMnVisuElements.__MOVE(__obj.cra, this.cra, GlobalContext);
+			this.crb = (__Generated.mnvisuelem.Crc)__obj.crb.__getDeepCopy(GlobalContext);
+			this.crh = (__Generated.mnvisuelem.Cri)__obj.crh.__getDeepCopy(GlobalContext);
+			this.crl = (__Generated.mnvisuelem.Crm)__obj.crl.__getDeepCopy(GlobalContext);
+			this.bxl = __obj.bxl;
+			this.bxk = __obj.bxk;
+			this.bxm = (__Generated.visuelembase.Ef)__obj.bxm.__getDeepCopy(GlobalContext);
+		}
+		/// <summary>
+		/// Applies values keyed by numeric id. Several entries write into objects that
+		/// CreateAnimationInstances must create first; if one is still null the exception ends the
+		/// whole method, so ids after it in this order are not applied. Errors are only written to
+		/// the console.
+		/// </summary>
+		public virtual void SetValuesGeneric(System.Collections.Hashtable values)
+		{
+            object id = null;
+            object value = null;
+            try {
+                id = 538494455L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.cqz.dy = (string) value;
+                    this.cqz.ea = this;
+                }
+                id = 635394591L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.cra = (__Generated.mnvisuelem.Crn[]) value;
+                }
+                id = 672344888L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.crb.crd = System.Convert.ToInt16(value);
+                }
+                id = 3741097972L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.crb.cre.dy = (string) value;
+                    this.crb.cre.ea = this;
+                }
+                id = 1319216364L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.crb.crf.dy = (string) value;
+                    this.crb.crf.ea = this;
+                }
+                id = 2717061645L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.crb.crg.dy = (string) value;
+                    this.crb.crg.ea = this;
+                }
+                id = 468862362L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.crh.cre.dy = (string) value;
+                    this.crh.cre.ea = this;
+                }
+                id = 4089968616L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.crh.crj.dy = (string) value;
+                    this.crh.crj.ea = this;
+                }
+                id = 837650621L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.crh.crk.dy = (string) value;
+                    this.crh.crk.ea = this;
+                }
+                id = 3118825096L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.crl.cre.dy = (string) value;
+                    this.crl.cre.ea = this;
+                }
+                id = 2880254039L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.bxl.ei.ue = (bool) value;
+                }
+                id = 2496894244L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.bxl.ei.agy = (bool) value;
+                }
+                id = 1992176533L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.bxl.ej = System.Convert.ToInt32(value);
+                }
+                id = 2831247615L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.bxk = (__Generated.visuinputs.Ff) value;
+                }
+                id = 1649127785L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.amg.vf = System.Convert.ToInt16(value);
+                }
+                id = 357335551L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.amg.vg = System.Convert.ToInt16(value);
+                }
+                id = 2422045748L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.amg.uc = System.Convert.ToInt16(value);
+                }
+                id = 2134141914L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.amg.ud = System.Convert.ToInt16(value);
+                }
+                id = 3719097617L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.amg.ahw = System.Convert.ToInt16(value);
+                }
+                // This id assigns the same field as the earlier handler id; being later, its value
+                // wins when both are present.
+                id = 9223372036854775793L;
+                if (values.ContainsKey(id))
+                {
+                    value = values[id];
+                    this.bxk = (__Generated.visuinputs.Ff) value;
+                }
+            } catch (System.Exception ex) {
+                System.Console.WriteLine("Invalid assignment: id = " + id + ", value = " + value);
+                System.Console.WriteLine(ex.StackTrace);
+            }
+		}
+		
+		/// <summary>
+		/// Creates each target object only when one of its ids is present and it is still null, so
+		/// repeated calls keep existing instances. Two ids map to each target.
+		/// </summary>
+		public virtual void CreateAnimationInstances(System.Collections.Hashtable values, IGlobalContext GlobalContext)
+		{
+            object id = null;
+            try {
+                id = 538494455L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.cqz == null)
+                    {
+                        this.cqz = new __Generated.visuelembase.Af(GlobalContext);
+                    }
+                }
+                id = 1282985519L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.cqz == null)
+                    {
+                        this.cqz = new __Generated.visuelembase.Af(GlobalContext);
+                    }
+                }
+                id = 3741097972L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crb.cre == null)
+                    {
+                        this.crb.cre = new __Generated.visuelembase.Fj(GlobalContext);
+                    }
+                }
+                id = 3561732708L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crb.cre == null)
+                    {
+                        this.crb.cre = new __Generated.visuelembase.Fj(GlobalContext);
+                    }
+                }
+                id = 1319216364L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crb.crf == null)
+                    {
+                        this.crb.crf = new __Generated.visuelembase.Af(GlobalContext);
+                    }
+                }
+                id = 3911416684L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crb.crf == null)
+                    {
+                        this.crb.crf = new __Generated.visuelembase.Af(GlobalContext);
+                    }
+                }
+                id = 2717061645L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crb.crg == null)
+                    {
+                        this.crb.crg = new __Generated.visuelembase.Af(GlobalContext);
+                    }
+                }
+                id = 1917882808L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crb.crg == null)
+                    {
+                        this.crb.crg = new __Generated.visuelembase.Af(GlobalContext);
+                    }
+                }
+                id = 468862362L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crh.cre == null)
+                    {
+                        this.crh.cre = new __Generated.visuelembase.Fj(GlobalContext);
+                    }
+                }
+                id = 289759242L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crh.cre == null)
+                    {
+                        this.crh.cre = new __Generated.visuelembase.Fj(GlobalContext);
+                    }
+                }
+                id = 4089968616L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crh.crj == null)
+                    {
+                        this.crh.crj = new __Generated.visuelembase.Af(GlobalContext);
+                    }
+                }
+                id = 3626637959L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crh.crj == null)
+                    {
+                        this.crh.crj = new __Generated.visuelembase.Af(GlobalContext);
+                    }
+                }
+                id = 837650621L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crh.crk == null)
+                    {
+                        this.crh.crk = new __Generated.visuelembase.Af(GlobalContext);
+                    }
+                }
+                id = 3616775180L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crh.crk == null)
+                    {
+                        this.crh.crk = new __Generated.visuelembase.Af(GlobalContext);
+                    }
+                }
+                id = 3118825096L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crl.cre == null)
+                    {
+                        this.crl.cre = new __Generated.visuelembase.Fj(GlobalContext);
+                    }
+                }
+                id = 3008518936L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.crl.cre == null)
+                    {
+                        this.crl.cre = new __Generated.visuelembase.Fj(GlobalContext);
+                    }
+                }
+                id = 2880254039L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.bxl == null)
+                    {
+                        this.bxl = new __Generated.visuelembase.Ai(GlobalContext);
+                    }
+                }
+                id = 2496894244L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.bxl == null)
+                    {
+                        this.bxl = new __Generated.visuelembase.Ai(GlobalContext);
+                    }
+                }
+                id = 1992176533L;
+                if (values.ContainsKey(id))
+                {
+                    if (this.bxl == null)
+                    {
+                        this.bxl = new __Generated.visuelembase.Ai(GlobalContext);
+                    }
+                }
+            } catch (System.Exception ex) {
+                System.Console.WriteLine(ex.StackTrace);
+            }
+        }
+        
+		/// <summary>
+		/// Nothing is created here; the method only exists for the generic access interface.
+		/// </summary>
+		public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, IGlobalContext GlobalContext)
+		{
+            object id = null;
+            try {
+            } catch (System.Exception ex) {
+                System.Console.WriteLine(ex.StackTrace);
+            }
+        }
+        
+        public void SetErrorState(long dwError)
+		{
+			this.bxp = dwError;
+		}
+		public void SetErrorText(string stError)
+		{
+			this.bxq = stError;
+		}
+		/// <summary>
+		/// Both flags are ignored; the call only re-runs __init, resetting all fields, and always
+		/// returns false.
+		/// </summary>
+		public override Boolean arm(Boolean bwz, Boolean baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			this.__init(GlobalContext);
+			Boolean arm_ret = (bool)false;
+			return arm_ret;
+		}
+		public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		}
+		public override Boolean amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			Boolean amw_ret = (bool)false;
+			return amw_ret;
+		}
+		/// <summary>
+		/// Returns true once the event passes the disabled and hidden checks, unless the forwarded
+		/// handler decides otherwise.
+		/// </summary>
+		public override Boolean HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
+			
+			Boolean HandleInput_ret = (bool)false;
+			__Generated.visuinputs.Ff inputHandler = this.bxk;
+			__Generated.cmpvisuhandler.V screenPoint = new __Generated.cmpvisuhandler.V(GlobalContext);
+			__Generated.cmpvisuhandler.V eventPoint = new __Generated.cmpvisuhandler.V(GlobalContext);
+			System.Int16 posX = (short)0;
+			System.Int16 posY = (short)0;
+			__Generated.visuelembase.Iz[] items = __Generated.__Predefined.__ArrayCopyMnVisuElements.__CREATE_4(new int[1]{5}, GlobalContext);
+			items[0] = new __Generated.visuelembase.Iz(GlobalContext);
+			items[1] = new __Generated.visuelembase.Iz(GlobalContext);
+			items[2] = new __Generated.visuelembase.Iz(GlobalContext);
+			items[3] = new __Generated.visuelembase.Iz(GlobalContext);
+			items[4] = new __Generated.visuelembase.Iz(GlobalContext);
+			System.Int16 index = (short)0;
+			System.Boolean found = (bool)false;
+			// Refreshes the state record through the attached state object: it is handed the
+			// current copy, updated by alb, and a deep copy is kept, so the element never shares
+			// the record with that object.
+			if (!((object) this.bxl == (object) __globalcontext.Visuelembase.E.yd))
+			{
+				this.bxl.ek = this.bxm;
+				this.bxl.alb(GlobalContext);
+				this.bxm = (__Generated.visuelembase.Ef)this.bxl.ek.__getDeepCopy(GlobalContext);
+			}
+			// Both disabled and hidden states cause an early exit with false, after state is
+			// refreshed but before any press or position handling, so the event is left for other
+			// elements.
+			if ((this.bxm.ue || this.bxm.agy)) return HandleInput_ret;
+			// A release event clears the pressed flag and resets the bound pressed variable to 0
+			// before any area check, so releasing outside the element still ends the press.
+			if ((((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.Fd.akh))
+			{
+				bwc = (bool)false;
+				if (!((object) this.cqz == (object) __globalcontext.Visuelembase.E.yd))
+				{
+					((__Generated.visuelembase.Ae)this.cqz).SetValue(((float)0), GlobalContext);
+				}
+			}
+			eventPoint = __globalcontext.Visuelembase.Bv(((__Generated.cmpvisuhandler.Fc)vk), GlobalContext);
+			// From here the event counts as handled even when the point lies outside the area,
+			// unless the input handler returns otherwise.
+			HandleInput_ret = (bool)true;
+			screenPoint = this.ami.agg.ahg.sy(eventPoint, GlobalContext);
+			eventPoint.vf = ((System.Int16)(screenPoint.vf - ((System.Int16)amg.vf)));
+			eventPoint.vg = ((System.Int16)(screenPoint.vg - ((System.Int16)amg.vg)));
+			// The area check runs on coordinates relative to the element's top-left corner,
+			// inclusive at both ends, so a width of 100 accepts relative x from 0 to 100. The &
+			// operators evaluate every operand, which here only costs extra comparisons.
+			if (((eventPoint.vf >= 0) & eventPoint.vf <= amg.uc) & ((int)eventPoint.vg >= 0) & eventPoint.vg <= amg.ud)
+			{
+				if (!((object) this.bxk == (object) __globalcontext.Visuelembase.E.yd))
+				{
+					// Input is only forwarded when the element has a non-negative id; a negative
+					// value skips the handler but still lets the pressed and position logic run.
+					if ((this.amn >= 0))
+					{
+						HandleInput_ret = (bool)inputHandler.alg(((__Generated.cmpvisuhandler.Fc)vk), this.ami, this, ((long)this.amn), GlobalContext);
+					}
+				}
+				// Pressing sets the pressed flag only when the point lies inside the area, so a
+				// press started outside never activates the element.
+				if ((((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.Fd.akg))
+				{
+					bwc = (bool)true;
+					if (!((object) this.cqz == (object) __globalcontext.Visuelembase.E.yd))
+					{
+						((__Generated.visuelembase.Ae)this.cqz).SetValue(((float)1), GlobalContext);
+					}
+				}
+				// Position is reported while pressed, including on the event that sets the pressed
+				// flag; the release event never updates it, so the last values before release stay
+				// visible.
+				if (!(((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.Fd.akh) & bwc)
+				{
+					if (!((object) this.cra[0].cro == (object) __globalcontext.Visuelembase.E.yd))
+					{
+						((__Generated.visuelembase.Ae)this.cra[0].cro).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.vf / (float)this.amg.uc * 100.0f)), GlobalContext);
+					}
+					if (!((object) this.cra[0].crp == (object) __globalcontext.Visuelembase.E.yd))
+					{
+						((__Generated.visuelembase.Ae)this.cra[0].crp).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.vg / (float)this.amg.ud * 100.0f)), GlobalContext);
+					}
+				}
+			}
+			return HandleInput_ret;
+		}
+		public virtual Boolean byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
+			
+			// The rectangle is deep-copied first so the caller's object is never changed through
+			// this method.
+			qk = (__Generated.visuelembase.Eo)qk.__getDeepCopy(GlobalContext);
+			Boolean byk_ret = (bool)false;
+			__Generated.cmpvisuhandler.V topLeft = new __Generated.cmpvisuhandler.V(GlobalContext);
+			__Generated.cmpvisuhandler.V bottomRight = new __Generated.cmpvisuhandler.V(GlobalContext);
+			topLeft.vf = ((System.Int16)qk.vf);
+			topLeft.vg = ((System.Int16)qk.vg);
+			// The bottom-right corner is inclusive, so one is subtracted: x 10 with width 50 gives
+			// a right edge of 59. Sums beyond the Int16 range wrap.
+			bottomRight.vf = ((System.Int16)((System.Int16)(qk.vf + qk.uc) - 1));
+			bottomRight.vg = ((System.Int16)((System.Int16)(qk.vg + qk.ud) - 1));
+			 __globalcontext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
+			return byk_ret;
+		}
+		public virtual Boolean bkh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Id bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			Boolean bkh_ret = (bool)false;
+			__Generated.cmpvisuhandler.Fe bounds = new __Generated.cmpvisuhandler.Fe(GlobalContext);
+			bounds.vn.vf = (short)amg.vf;
+			bounds.vn.vg = (short)amg.vg;
+			// Unlike byk, these bounds use position plus size without subtracting one, so x 10
+			// with width 50 ends at 60.
+			bounds.vo.vf = (short)(amg.vf + amg.uc);
+			bounds.vo.vg = (short)(amg.vg + amg.ud);
+			// Reports the element bounds to bki with the fixed value 16 as the first argument.
+			bki.bjy(16, bounds, GlobalContext);
+			return bkh_ret;
+		}
+		/// <summary>
+		/// Draws the frame as a rectangle with a single-width line using the global frame and fill
+		/// colours. Always returns false.
+		/// </summary>
+		public override Boolean amv(System.Int64 nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
+			
+			Boolean amv_ret = (bool)false;
+			__Generated.visuelembase.Ea colors = new __Generated.visuelembase.Ea(GlobalContext);
+			__Generated.visuelembase.Ed lineStyle = new __Generated.visuelembase.Ed(GlobalContext);
+			__Generated.visuelembase.Em area = new __Generated.visuelembase.Em(GlobalContext);
+			__Generated.cmpvisuhandler.V[] points = __Generated.__Predefined.__ArrayCopyMnVisuElements.__CREATE_0(new int[1]{41}, GlobalContext);
+			for (int pointIndex = 0; pointIndex < 41; pointIndex++)
+			{
+				points[pointIndex] = new __Generated.cmpvisuhandler.V(GlobalContext);
+			}
+			__Generated.visuelembase.En polygon = new __Generated.visuelembase.En(GlobalContext);
+			System.Int64 counter = (long)0;
+			__Generated.__Predefined.__IecString text = new __Generated.__Predefined.__IecString();
+			__Generated.visuelembase.Eh style = new __Generated.visuelembase.Eh(GlobalContext);
+			lineStyle.agw = (long)1;
+			lineStyle.agx = (long)1;
+			lineStyle.vi = (int)1;
+			// The colour values are masked to their low 32 bits.
+			colors.agp = __globalcontext.Visuelembase.E.apw & 4294967295L;
+			colors.qv = __globalcontext.Visuelembase.E.apv & 4294967295L;
+			 byk(amg, area, GlobalContext);
+			// Drawing is skipped entirely while this global flag is set; the area is still
+			// computed so byk always runs.
+			if (!(__globalcontext.Visuelembase.Ct.zl))
+			{
+				 ami.agg.ahg.qj(area, (short)0, lineStyle, colors, (bool)true, ami, ami.cb, GlobalContext);
+			}
+			return amv_ret;
+		}
+	}
+}

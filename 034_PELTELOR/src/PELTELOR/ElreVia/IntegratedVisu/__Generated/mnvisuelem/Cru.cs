@@ -1,0 +1,1193 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
+    using PELTELOR.ElreVia.ConvertedIECCode;
+    using PELTELOR.ElreVia.VisuGenerated;
+
+    /// <summary>
+    /// Slider element. It draws a track, a filled part up to the thumb and a thumb, or a caption in
+    /// their place. Mouse drags become a 0..100 value written to the linked value object, and
+    /// changed state is reported as areas to redraw.
+    /// </summary>
+    public class Cru : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
+
+        /// <summary>
+        /// arm runs __init, so a new instance is fully set up before the copy or property loading
+        /// that follows.
+        /// </summary>
+        public Cru(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
+                base(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))) {
+            this.bxp = 0;
+            this.bxq = "???";
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            this.arm(false, false, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+        }
+        /// <summary>
+        /// Resets every field to its start value: range 0..100, value 0, not dragging, and no
+        /// linked value object.
+        /// </summary>
+        public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            base.__init(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            this.bwc = false;
+            this.crv = 0;
+            this.crw = 0;
+            this.crx = 100;
+            this.cry = false;
+            this.crz = 0;
+            this.csa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.csb = false;
+            this.csc = null;
+            this.csd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("");
+            this.bbw = false;
+            this.bbx = 0;
+            this.afi = 0;
+            this.bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bwv(GlobalContext);
+            this.cse = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csf(GlobalContext);
+            this.csg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csh(GlobalContext);
+            this.csi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csj(GlobalContext);
+            this.bxl = null;
+            this.bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+        }
+        public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cru tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cru(GlobalContext);
+            tmp.__MOVE(this, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            return tmp;
+        }
+        /// <summary>
+        /// Copies state from another Cru. Geometry, brushes and sub-objects are deep-copied, so
+        /// later changes do not leak between the two. csc, bxl and amn..amo are plain references,
+        /// so both instances share them.
+        /// </summary>
+        public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cru left = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cru)(obj));
+            this.ami = left.ami;
+            this.amj = left.amj;
+            this.amk = left.amk;
+            this.aml = left.aml;
+            this.amm = left.amm;
+            this.amn = left.amn;
+            this.amo = left.amo;
+            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(left.amg.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(left.amh.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.bwc = left.bwc;
+            this.crv = left.crv;
+            this.crw = left.crw;
+            this.crx = left.crx;
+            this.cry = left.cry;
+            this.crz = left.crz;
+            this.csa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(left.csa.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.csb = left.csb;
+            this.csc = left.csc;
+            // csd is filled in place rather than replaced, so this instance keeps its own string
+            // object.
+            this.csd.__MOVE(left.csd);
+            this.bbw = left.bbw;
+            this.bbx = left.bbx;
+            this.afi = left.afi;
+            this.bwu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bwv)(left.bwu.__getDeepCopy(GlobalContext)));
+            this.cse = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csf)(left.cse.__getDeepCopy(GlobalContext)));
+            this.csg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csh)(left.csg.__getDeepCopy(GlobalContext)));
+            this.csi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csj)(left.csi.__getDeepCopy(GlobalContext)));
+            this.bxl = left.bxl;
+            this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(left.bxm.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+        }
+
+
+        /// <summary>
+        /// Applies configured properties by numeric key. Keys must be boxed long values, because
+        /// the Hashtable compares boxed types and an int key of the same number never matches. The
+        /// first failing cast stops the rest. Values already assigned stay, and the failure is only
+        /// written to the console.
+        /// </summary>
+        public virtual void SetValuesGeneric(System.Collections.Hashtable values) {
+            object selector = null;
+            object temp = null;
+            try {
+                selector = ((long)(4277160728));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csb = ((bool)(temp));
+                }
+                // csc must already exist here. CreateAnimationInstances creates it for this same
+                // key and must run first.
+                selector = ((long)(3612310745));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csc.dy = ((string)(temp));
+                    this.csc.ea = this;
+                }
+                selector = ((long)(2069280537));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csd = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(temp))));
+                }
+                selector = ((long)(3848356177));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bbw = ((bool)(temp));
+                }
+                selector = ((long)(2338788730));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bbx = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(3549563837));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.afi = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(4194070890));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bwu.bwp = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(temp))));
+                }
+                selector = ((long)(2799158664));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bwu.bwq = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(temp))));
+                }
+                selector = ((long)(3790586823));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bwu.bwr = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(temp))));
+                }
+                selector = ((long)(2559626776));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bwu.bbw = ((bool)(temp));
+                }
+                selector = ((long)(4067812188));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bwu.bbx = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(2402163889));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bwu.afi = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(3029774285));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bwu.bww.vf = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(3281100635));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bwu.bww.vg = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(533377199));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bwu.bww.uc = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(409384666));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bwu.bww.ud = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(3721117644));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bwu.bww.ahw = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(1998300399));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bwu.bwx = ((bool)(temp));
+                }
+                selector = ((long)(839703847));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.rq = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(2276569765));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.cjk = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(1725540042));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.qv = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(3541742805));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.ane = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(191388576));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.ceo = ((bool)(temp));
+                }
+                selector = ((long)(3111556966));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.cep.bei = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(545244892));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.cep.bej = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(1907939082));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.cep.ahw = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(3710507235));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.cep.bek = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(2855200885));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.cep.bel = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(1435698791));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.cep.bem = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(163817571));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.cep.ben = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(2483098548));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.cep.beo = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(1793216664));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.cse.cep.bep = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(905751002));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.rq = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(2151794264));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.cjk = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(2782058527));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.qv = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(1640217655));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.ane = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(1083897290));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.ceo = ((bool)(temp));
+                }
+                selector = ((long)(2828494869));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.cep.bei = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(832453039));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.cep.bej = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(2437740753));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.cep.ahw = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(338958746));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.cep.bek = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(1664297228));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.cep.bel = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(3458007822));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.cep.bem = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(1027014554));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.cep.ben = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(2126957172));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.cep.beo = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(4050408945));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csg.cep.bep = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(4162122163));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.rq = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(1302961713));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.cjk = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(2440161723));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.qv = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(492451684));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.ane = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(3677337790));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.ceo = ((bool)(temp));
+                }
+                selector = ((long)(187782050));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.cep.bei = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(2453144088));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.cep.bej = ((long)(System.Convert.ToInt64(temp)));
+                }
+                selector = ((long)(2339847091));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.cep.ahw = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(1100126606));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.cep.bek = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(915777816));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.cep.bel = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(319776338));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.cep.bem = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(1597435936));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.cep.ben = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(1642028827));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.cep.beo = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(746467501));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.csi.cep.bep = ((long)(System.Convert.ToInt64(temp)));
+                }
+                // These three keys write into bxl, which CreateAnimationInstances creates for the
+                // same keys.
+                selector = ((long)(2880254039));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bxl.ei.ue = ((bool)(temp));
+                }
+                selector = ((long)(2496894244));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bxl.ei.agy = ((bool)(temp));
+                }
+                selector = ((long)(1992176533));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.bxl.ej = ((int)(System.Convert.ToInt32(temp)));
+                }
+                selector = ((long)(1649127785));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.amg.vf = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(357335551));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.amg.vg = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(2422045748));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.amg.uc = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(2134141914));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.amg.ud = ((short)(System.Convert.ToInt16(temp)));
+                }
+                selector = ((long)(3719097617));
+                if (values.ContainsKey(selector)) {
+                    temp = values[selector];
+                    this.amg.ahw = ((short)(System.Convert.ToInt16(temp)));
+                }
+            }
+            catch (System.Exception e) {
+                System.Console.WriteLine(("Invalid assignment: id = " + (selector + (", value = " + temp))));
+                System.Console.WriteLine(e.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Creates the optional value object csc and bxl only when their keys appear in the table.
+        /// Without those keys they stay null, and code that checks for yd treats csc as not linked.
+        /// </summary>
+        public virtual void CreateAnimationInstances(System.Collections.Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            object selector = null;
+            try {
+                selector = ((long)(3612310745));
+                if (values.ContainsKey(selector)) {
+                    if (null == this.csc) {
+                        this.csc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    }
+                }
+                selector = ((long)(1627197717));
+                if (values.ContainsKey(selector)) {
+                    if (null == this.csc) {
+                        this.csc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    }
+                }
+                selector = ((long)(2880254039));
+                if (values.ContainsKey(selector)) {
+                    if (null == this.bxl) {
+                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    }
+                }
+                selector = ((long)(2496894244));
+                if (values.ContainsKey(selector)) {
+                    if (null == this.bxl) {
+                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    }
+                }
+                selector = ((long)(1992176533));
+                if (values.ContainsKey(selector)) {
+                    if (null == this.bxl) {
+                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    }
+                }
+            }
+            catch (System.Exception e) {
+                System.Console.WriteLine(e.StackTrace);
+            }
+        }
+
+        public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            object selector = null;
+            try {
+            }
+            catch (System.Exception e) {
+                System.Console.WriteLine(e.StackTrace);
+            }
+        }
+
+        public void SetErrorState(long dwError) {
+            this.bxp = dwError;
+        }
+
+        public void SetErrorText(string stError) {
+            this.bxq = stError;
+        }
+
+        public override bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            this.__init(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            bool arm = false;
+            return arm;
+        }
+
+        /// <summary>
+        /// Checksum of everything that affects the picture: the drag flag, crv, the linked value's
+        /// own checksum and the error state bxp. It is masked to 32 bits at each step. It also
+        /// copies the linked value into crv when they differ, so a value changed from outside moves
+        /// the thumb.
+        /// </summary>
+        public override long cs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            long cs = 0;
+            long crcValue = 0;
+            cs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(this.bwc) & 4294967295));
+            cs = ((__dummyGlobalContext.Visuelembase.VisuFctAddChecksum(cs, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(this.crv), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))
+                        & 4294967295));
+            // Without a linked value object, crv keeps whatever the last drag or amv set.
+            if ((this.csc != __dummyGlobalContext.Visuelembase.E.yd)) {
+                cs = ((__dummyGlobalContext.Visuelembase.VisuFctAddChecksum(cs, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).cs(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))
+                            , ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))
+                            & 4294967295));
+                if ((this.crv != ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).GetValue(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))))) {
+                    // The linked value is rounded to an integer before it is stored, so fractions
+                    // below one unit do not change the checksum.
+                    this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).GetValue(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))))))));
+                }
+            }
+            cs = __dummyGlobalContext.Visuelembase.VisuFctAddChecksum(cs, this.bxp, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            return cs;
+        }
+
+        /// <summary>
+        /// Stores a custom colour, masked to 32 bits, and marks it as set. From then on cte draws
+        /// the inner edge in it instead of the colour from the brush.
+        /// </summary>
+        public virtual bool csk(long li, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            bool ebInvalidate = false;
+            this.cry = true;
+            this.crz = (li & 4294967295);
+            return ebInvalidate;
+        }
+
+        public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        }
+
+        public override bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool amv = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em tmpRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long brushColor = 0;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh paint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo recThumb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm thumbProps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            short thumbPos = 0;
+            short thumbSize = 0;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En lockedParentRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cso rectManagement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cso(GlobalContext);
+            short thumbSide = 0;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString smallArrowString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            long txtColor = 0;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej BrushStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            bool DrawLine = true;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe alignRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V pStructSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            short TransparentColor = 0;
+            // Nothing at all is drawn while bxm.ue is set. This return must stay ahead of the rk
+            // call below.
+            if (this.bxm.ue) {
+                return amv;
+            }
+            // When Ct.zl is not set, the thumb is shown at the midpoint of the 0..100 range and
+            // the real value is ignored.
+            if ((!__dummyGlobalContext.Visuelembase.Ct.zl)) {
+                this.crv = ((short)(50));
+            }
+            tmpBrush.agw = ((long)(1));
+            tmpBrush.agx = ((long)(1));
+            tmpBrush.vi = ((short)(1));
+            recTest.agp = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
+            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apv));
+            this.byk(this.amg, tmpRect, GlobalContext);
+            alignRect = __dummyGlobalContext.Visuelembase.Cg(this.amh, GlobalContext);
+            // The two corner points of tmpRect give the element's pixel size, which is passed to
+            // rk here and to sn at the end. These two calls bracket all drawing in between, so
+            // every early return has to come before rk.
+            pStructSize.vf = ((short)((tmpRect.ahu[((short)(1))].vf - tmpRect.ahu[((short)(0))].vf)));
+            pStructSize.vg = ((short)((tmpRect.ahu[((short)(1))].vg - tmpRect.ahu[((short)(0))].vg)));
+            this.ami.agg.ahg.rk(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.cb, GlobalContext);
+            // uc <= ud means the element is at least as tall as it is wide, so it runs vertically.
+            // The short side is then the thumb size, and the long side minus the thumb is the
+            // travel. Example: uc = 20, ud = 200, crv = 50 gives cmh(180, 0, 100, 50) = 90, plus
+            // 10, so thumbPos = 100.
+            if ((this.amg.uc <= this.amg.ud)) {
+                thumbSide = this.amg.uc;
+                thumbPos = ((short)((this.cmh(((short)((this.amg.ud - thumbSide))), this.crw, this.crx, this.crv, GlobalContext) 
+                                + (thumbSide / 2))));
+            }
+            else {
+                thumbSide = this.amg.ud;
+                thumbPos = ((short)((this.cmh(((short)((this.amg.uc - thumbSide))), this.crw, this.crx, this.crv, GlobalContext) 
+                                + (thumbSide / 2))));
+            }
+            // Keeps the thumb centre at least half a thumb from each end, so the thumb never
+            // sticks out of the element. With ud = 200 and thumbSide = 20, thumbPos always stays
+            // within 10..190.
+            if ((this.amg.uc <= this.amg.ud)) {
+                if ((thumbPos > (this.amg.ud - (thumbSide / 2)))) {
+                    thumbPos = ((short)((this.amg.ud - (thumbSide / 2))));
+                }
+            }
+            else {
+                if ((thumbPos > (this.amg.uc - (thumbSide / 2)))) {
+                    thumbPos = ((short)((this.amg.uc - (thumbSide / 2))));
+                }
+            }
+            if ((thumbPos < (thumbSide / 2))) {
+                thumbPos = ((short)((thumbSide / 2)));
+            }
+            // A non-empty caption replaces the track and the filled part. The thumb or arrow is
+            // still drawn after it.
+            if ((__Predefined.__IecString.__LEN(this.csd) > 0)) {
+                // afi selects the text alignment flag: 0, 1 and 2 each take a different flag from
+                // E. Any other value leaves txtColor at 0 apart from the bbw flag below.
+                if ((this.afi == 0)) {
+                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.E.xx | __dummyGlobalContext.Visuelembase.E.bba) 
+                                    | __dummyGlobalContext.Visuelembase.E.bbd))));
+                }
+                if ((this.afi == 1)) {
+                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.E.xy | __dummyGlobalContext.Visuelembase.E.bba) 
+                                    | __dummyGlobalContext.Visuelembase.E.bbd))));
+                }
+                if ((this.afi == 2)) {
+                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.E.xz | __dummyGlobalContext.Visuelembase.E.yb) 
+                        | __dummyGlobalContext.Visuelembase.E.bba)
+                                    | __dummyGlobalContext.Visuelembase.E.bbd)));
+                }
+                if (this.bbw) {
+                    txtColor = ((long)((txtColor | __dummyGlobalContext.Visuelembase.E.yc)));
+                }
+                this.byk(this.amg, tmpRect, GlobalContext);
+                this.ami.agg.ahg.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), this.csd, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.cb, GlobalContext);
+            }
+            else {
+                // The track is half the short side wide and centred across it. Its length is
+                // shortened by the same amount, so a quarter of the short side stays free at each
+                // end. Example: uc = 20 gives a 10-pixel track starting 5 pixels in.
+                recThumb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(this.amg.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                if ((this.amg.uc <= this.amg.ud)) {
+                    recThumb.uc = ((short)((this.amg.uc / 2)));
+                    recThumb.vf = ((short)((recThumb.vf + (recThumb.uc / 2))));
+                    recThumb.ud = ((short)((recThumb.ud - recThumb.uc)));
+                    recThumb.vg = ((short)((recThumb.vg + (recThumb.uc / 2))));
+                    // Corner size for ctf. With a 10-pixel track this is (10 - 2) / 2 = 4.
+                    thumbSize = ((short)(((recThumb.uc - 2) / 2)));
+                }
+                else {
+                    recThumb.ud = ((short)((this.amg.ud / 2)));
+                    recThumb.vg = ((short)((recThumb.vg + (recThumb.ud / 2))));
+                    recThumb.uc = ((short)((recThumb.uc - recThumb.ud)));
+                    recThumb.vf = ((short)((recThumb.vf + (recThumb.ud / 2))));
+                    thumbSize = ((short)(((recThumb.ud - 2) / 2)));
+                }
+                this.byk(recThumb, tmpRect, GlobalContext);
+                tmpBrush.agw = ((long)(this.cse.cjk));
+                tmpBrush.agx = ((long)(0));
+                tmpBrush.vi = ((short)(this.cse.rq));
+                recTest.agp = ((long)(this.cse.ane));
+                recTest.qv = ((long)(this.cse.qv));
+                thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.cse.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                tPoint.vf = thumbProps.bek;
+                tPoint.vg = thumbProps.bel;
+                this.byk(recThumb, tmpRect, GlobalContext);
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__dummyGlobalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.ctf(recThumb, thumbSize, thumbSize, thumbSize, thumbSize, recTest, tmpBrush, this.cse.ceo, thumbProps, tPoint, this.ami, GlobalContext);
+                // The filled part runs from the track start to a quarter thumb past the thumb
+                // centre. It is left out when the thumb sits within a quarter thumb of the start,
+                // so no zero or negative length is drawn.
+                if ((thumbPos > (thumbSide / 4))) {
+                    recThumb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(this.amg.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    if ((this.amg.uc <= this.amg.ud)) {
+                        recThumb.uc = ((short)((this.amg.uc / 2)));
+                        recThumb.vf = ((short)((recThumb.vf + (recThumb.uc / 2))));
+                        recThumb.ud = ((short)((thumbPos + (thumbSide / 4))));
+                        recThumb.vg = ((short)((recThumb.vg + (recThumb.uc / 2))));
+                    }
+                    else {
+                        recThumb.ud = ((short)((this.amg.ud / 2)));
+                        recThumb.vg = ((short)((recThumb.vg + (recThumb.ud / 2))));
+                        recThumb.uc = ((short)((thumbPos + (thumbSide / 4))));
+                        recThumb.vf = ((short)((recThumb.vf + (recThumb.ud / 2))));
+                    }
+                    this.byk(recThumb, tmpRect, GlobalContext);
+                    tmpBrush.agw = ((long)(this.csg.cjk));
+                    tmpBrush.agx = ((long)(0));
+                    tmpBrush.vi = ((short)(this.csg.rq));
+                    recTest.agp = ((long)(this.csg.ane));
+                    recTest.qv = ((long)(this.csg.qv));
+                    thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.csg.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    tPoint.vf = thumbProps.bek;
+                    tPoint.vg = thumbProps.bel;
+                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__dummyGlobalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.ctf(recThumb, thumbSize, thumbSize, thumbSize, thumbSize, recTest, tmpBrush, this.csg.ceo, thumbProps, tPoint, this.ami, GlobalContext);
+                }
+            }
+            // With an arrow text set, a text is drawn at the thumb instead of a box. The later
+            // checks win: bwr while bxm.agy is set beats bwq during a drag, which beats bwp. An
+            // empty variant falls back to the one before it.
+            if ((__Predefined.__IecString.__LEN(this.bwu.bwp) > 0)) {
+                smallArrowString.__MOVE(__GlobalContextMnVisuElements.__lit3);
+                if ((__Predefined.__IecString.__LEN(this.bwu.bwp) > 0)) {
+                    smallArrowString.__MOVE(this.bwu.bwp);
+                }
+                if (((this.bwc == true) && (__Predefined.__IecString.__LEN(this.bwu.bwq) > 0))) {
+                    smallArrowString.__MOVE(this.bwu.bwq);
+                }
+                if (((this.bxm.agy == true) && (__Predefined.__IecString.__LEN(this.bwu.bwr) > 0))) {
+                    smallArrowString.__MOVE(this.bwu.bwr);
+                }
+                if ((__Predefined.__IecString.__LEN(smallArrowString) > 0)) {
+                    if ((this.bwu.afi == 0)) {
+                        txtColor = ((long)(__dummyGlobalContext.Visuelembase.E.xx));
+                    }
+                    if ((this.bwu.afi == 1)) {
+                        txtColor = ((long)(__dummyGlobalContext.Visuelembase.E.xy));
+                    }
+                    if ((this.bwu.afi == 2)) {
+                        txtColor = ((long)((__dummyGlobalContext.Visuelembase.E.xz | __dummyGlobalContext.Visuelembase.E.yb)));
+                    }
+                    if (this.bwu.bbw) {
+                        txtColor = ((long)((txtColor | __dummyGlobalContext.Visuelembase.E.yc)));
+                    }
+                    // csa is kept on the instance because HandleInput hit-tests against it.
+                    // Drawing and input therefore share this box.
+                    this.csa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(this.amg.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    if ((this.amg.uc <= this.amg.ud)) {
+                        this.csa.ud = ((short)(this.bwu.bww.ud));
+                        this.csa.uc = ((short)(this.bwu.bww.uc));
+                        // The arrow box sits at the thumb centre minus its own length, plus the
+                        // offsets in bww, and is centred across the element on the other axis.
+                        this.csa.vg = ((short)((((this.csa.vg + thumbPos) 
+                                       - this.csa.ud) 
+                                       + this.bwu.bww.vg)));
+                        this.csa.vf = ((short)((this.amg.vf + (this.amg.uc / 2))));
+                        this.csa.vf = ((short)((this.csa.vf + this.bwu.bww.vf)));
+                    }
+                    else {
+                        this.csa.ud = ((short)(this.bwu.bww.ud));
+                        this.csa.uc = ((short)(this.bwu.bww.uc));
+                        this.csa.vf = ((short)((((this.csa.vf + thumbPos) 
+                                       - this.csa.uc) 
+                                       + this.bwu.bww.vf)));
+                        this.csa.vg = ((short)((this.amg.vg + (this.amg.ud / 2))));
+                        this.csa.vg = ((short)((this.csa.vg + this.bwu.bww.vg)));
+                    }
+                    this.byk(this.csa, tmpRect, GlobalContext);
+                    this.ami.agg.ahg.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), smallArrowString, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.cb, GlobalContext);
+                }
+            }
+            else {
+                // Without arrow text, the thumb is a square of the short side centred on thumbPos.
+                this.csa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(this.amg.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                if ((this.amg.uc <= this.amg.ud)) {
+                    this.csa.ud = thumbSide;
+                    this.csa.uc = thumbSide;
+                    this.csa.vg = ((short)((((this.csa.vg + thumbPos) - (thumbSide / 2)))));
+                }
+                else {
+                    this.csa.ud = thumbSide;
+                    this.csa.uc = thumbSide;
+                    this.csa.vf = ((short)((((this.csa.vf + thumbPos) - (thumbSide / 2)))));
+                }
+                this.byk(this.csa, tmpRect, GlobalContext);
+                tmpBrush.agw = ((long)(this.csi.cjk));
+                tmpBrush.agx = ((long)(0));
+                tmpBrush.vi = ((short)(this.csi.rq));
+                recTest.agp = ((long)(this.csi.ane));
+                recTest.qv = ((long)(this.csi.qv));
+                thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.csi.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                tPoint.vf = thumbProps.bek;
+                tPoint.vg = thumbProps.bel;
+                // While a drag runs, the two colours bei and bej are swapped, so the grabbed thumb
+                // looks different. The swap only touches the copy in thumbProps, not csi.
+                if (this.csi.ceo) {
+                    recTest.agp = ((long)(thumbProps.bei));
+                    if (this.bwc) {
+                        brushColor = ((long)(thumbProps.bej));
+                        thumbProps.bej = ((long)(thumbProps.bei));
+                        thumbProps.bei = ((long)(brushColor));
+                        recTest.agp = ((long)(brushColor));
+                    }
+                    this.ami.agg.ahg.atz(tmpRect, 2, tmpBrush, recTest, thumbProps.bej, thumbProps.ahw, tPoint, thumbProps.bem, true, true, thumbProps.ben, thumbProps.beo, thumbProps.bep, this.ami, this.ami.cb, GlobalContext);
+                }
+                else {
+                    this.ami.agg.ahg.qj(tmpRect, 2, tmpBrush, recTest, true, this.ami, this.ami.cb, GlobalContext);
+                }
+            }
+            this.ami.agg.ahg.sn(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.cb, GlobalContext);
+            return amv;
+        }
+
+        /// <summary>
+        /// Scales coj, taken between coh and coi, onto 0..ey. Example: ey = 180, coh = 0, coi =
+        /// 100, coj = 25 gives 45. If coi is not above coh, it returns ey unchanged and never
+        /// divides. A coj outside the range gives a result outside 0..ey, which amv then clamps.
+        /// </summary>
+        public virtual short cmh(short ey, float coh, float coi, float coj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            short cmh = 0;
+            cmh = ey;
+            if (((coi - coh) > 0)) {
+                // The multiply happens before the divide, in float, so a whole-number product is
+                // not cut off early.
+                cmh = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((((coj - coh) 
+                                * ey) / (coi - coh))))));
+            }
+            return cmh;
+        }
+
+        /// <summary>
+        /// Draws four shaded edge lines, each shortened by ctq at both ends. ctr chooses vertical
+        /// or horizontal pairs. qk is copied first, so the caller's rectangle keeps its corners.
+        /// </summary>
+        public virtual bool ctb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em qk, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            bool ctb = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr rectCross = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em tmpRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf + 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg + 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg + 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf - 0)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf - 0)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg - 0)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg - 0)));
+            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(qo.agg.ahg.re(qk, GlobalContext)));
+            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apy));
+            if (ctr) {
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + ctq)));
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - ctq)));
+                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))], recTest, tmpBrush, apg, qo, GlobalContext);
+            }
+            else {
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + ctq)));
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - ctq)));
+                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))], recTest, tmpBrush, apg, qo, GlobalContext);
+            }
+            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
+            if (ctr) {
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + ctq)));
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - ctq)));
+                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
+            }
+            else {
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf + ctq)));
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - ctq)));
+                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
+            }
+            // Moves each corner one pixel inward before the second, inner pair of lines.
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf + 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + 1)));
+            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(qo.agg.ahg.re(qk, GlobalContext)));
+            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apx));
+            if (ctr) {
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + ctq)));
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - ctq)));
+                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
+            }
+            else {
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf + ctq)));
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - ctq)));
+                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
+            }
+            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apz));
+            if (ctr) {
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + ctq)));
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - ctq)));
+                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))], recTest, tmpBrush, apg, qo, GlobalContext);
+            }
+            else {
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + ctq)));
+                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - ctq)));
+                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))], recTest, tmpBrush, apg, qo, GlobalContext);
+            }
+            return ctb;
+        }
+
+        /// <summary>
+        /// Reports redraw areas for cache slot acb, but only when the checksum differs from the
+        /// stored one. An unchanged element adds nothing.
+        /// </summary>
+        public override bool GetUpdateRects(short acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool GetUpdateRects = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S tmpCache = null;
+            long newChecksum = 0;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe uRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tR;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tempCacheRect;
+            // Stops before touching the cache when ald rejects the slot index.
+            if(!__dummyGlobalContext.Visuelembase.ald(((short)(acb)), __dummyGlobalContext.Visuelembase.Ct.bw, GlobalContext)) {
+                return GetUpdateRects;
+            }
+            newChecksum = ((this.cs(GlobalContext) & 4294967295));
+            // This cache slot belongs to this element. It holds the last checksum in agu and the
+            // last drawn area in ce.
+            tmpCache = this.ami.ca.cc[((short)(acb))];
+            if ((newChecksum != tmpCache.agu)) {
+                uRect.vn.vg = this.amg.vg;
+                uRect.vn.vf = this.amg.vf;
+                // The corners are built from position and size, then converted by sw into the
+                // coordinates that the tf call on bx expects.
+                uRect.vo.vg = ((short)((this.amg.vg + this.amg.ud)));
+                uRect.vo.vf = ((short)((this.amg.vf + this.amg.uc)));
+                uRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.ami.agg.ahg.sw(uRect, GlobalContext)));
+                this.ami.agg.bx.tf(uRect, GlobalContext);
+                // The checksum is stored only after the area is queued, so a changed state is
+                // reported once per change.
+                tmpCache.agu = ((long)(newChecksum));
+                if ((tmpCache.ce != __dummyGlobalContext.Visuelembase.E.yd)) {
+                    tR = tmpCache.ce;
+                    tempCacheRect = uRect;
+                    // The old area is queued as well unless Ca reports a relation between the old
+                    // and new areas. This covers the case where the element moved away from where
+                    // it was last drawn.
+                    if (!__dummyGlobalContext.Visuelembase.Ca(tR, tempCacheRect, GlobalContext)) {
+                        this.ami.agg.bx.tf(tmpCache.ce, GlobalContext);
+                    }
+                    tmpCache.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(uRect.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                }
+            }
+            return GetUpdateRects;
+        }
+
+        public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            bool amw = false;
+            return amw;
+        }
+
+        /// <summary>
+        /// Handles mouse events. The event type akh ends a drag, and akg starts one when it hits
+        /// the thumb (when csb is set) or the whole element. While bwc is set, positions outside
+        /// the element still move the value, so a drag can continue past the ends.
+        /// </summary>
+        public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool HandleInput = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V MousePoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            // The drag flag is cleared before any position work, so the event that ends the drag
+            // never writes a value.
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __dummyGlobalContext.Cmpvisuhandler.Fd.akh) {
+                this.bwc = false;
+            }
+            // Input is skipped only when both ue and agy of bxm are set. Either flag alone still
+            // lets input through.
+            if (this.bxm.ue == false || this.bxm.agy == false) {
+                tPoint = __dummyGlobalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
+                MousePoint = this.ami.agg.ahg.sy(tPoint, GlobalContext);
+                // The mouse position is made relative to the element's top-left corner. Everything
+                // below compares it with the element size, not with screen coordinates.
+                tPoint.vf = ((short)(MousePoint.vf - this.amg.vf));
+                tPoint.vg = ((short)(MousePoint.vg - this.amg.vg));
+                if ((this.amg.uc <= this.amg.ud)) {
+                    // Vertical case. The horizontal bounds of the element gate the event unless a
+                    // drag is already running, and the vertical offset sets the value.
+                    if ((((tPoint.vf >= 0) 
+                                && (tPoint.vf <= this.amg.uc)) 
+                                || (this.bwc == true))) {
+                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __dummyGlobalContext.Cmpvisuhandler.Fd.akg) {
+                            if (this.csb) {
+                                // This hit test uses csa, which the last amv call filled in with
+                                // the thumb's or arrow's on-screen box. Input that arrives before
+                                // any drawing tests against csa as __init left it.
+                                if (((MousePoint.vf >= this.csa.vf) 
+                                            && (MousePoint.vf <= (this.csa.vf + this.csa.uc)) 
+                                            && (MousePoint.vg >= this.csa.vg) 
+                                            && (MousePoint.vg <= (this.csa.vg + this.csa.ud)))) {
+                                    this.bwc = true;
+                                }
+                            }
+                            else {
+                                if (((MousePoint.vf >= this.amg.vf) 
+                                            && (MousePoint.vf <= (this.amg.vf + this.amg.uc)) 
+                                            && (MousePoint.vg >= this.amg.vg) 
+                                            && (MousePoint.vg <= (this.amg.vg + this.amg.ud)))) {
+                                    this.bwc = true;
+                                }
+                            }
+                        }
+                        if ((this.bwc == true)) {
+                            if ((this.csc != __dummyGlobalContext.Visuelembase.E.yd)) {
+                                // Converts the offset into a percentage of the element height.
+                                // Example: ud = 200 and vg = 50 gives 25. Offsets beyond either
+                                // end are written as 0 or 100.
+                                if ((tPoint.vg >= 0) 
+                                            && (tPoint.vg <= this.amg.ud)) {
+                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.vg) / (float)(this.amg.ud)) 
+                                                    * (float)(100))))), GlobalContext);
+                                }
+                                else {
+                                    if ((tPoint.vg <= 0)) {
+                                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(0) / (float)(this.amg.ud)) 
+                                                    * (float)(100))))), GlobalContext);
+                                    }
+                                    else {
+                                        if ((tPoint.vg >= this.amg.ud)) {
+                                            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(this.amg.ud) / (float)(this.amg.ud)) 
+                                                    * (float)(100))))), GlobalContext);
+                                        }
+                                    }
+                                }
+                            }
+                            // crv is updated right away, so the thumb follows the mouse even when
+                            // no value object is linked. The next cs call then changes the
+                            // checksum and triggers a redraw.
+                            this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.vg) / (float)(this.amg.ud)) 
+                                    * (float)(100)))));
+                        }
+                    }
+                }
+                else {
+                    // Horizontal case. This mirrors the vertical branch with the axes swapped, and
+                    // the value comes from the x offset over the width uc.
+                    if ((((tPoint.vg >= 0) 
+                                && (tPoint.vg <= this.amg.ud)) 
+                                || (this.bwc == true))) {
+                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __dummyGlobalContext.Cmpvisuhandler.Fd.akg) {
+                            if (this.csb) {
+                                if (((MousePoint.vf >= this.csa.vf) 
+                                            && (MousePoint.vf <= (this.csa.vf + this.csa.uc)) 
+                                            && (MousePoint.vg >= this.csa.vg) 
+                                            && (MousePoint.vg <= (this.csa.vg + this.csa.ud)))) {
+                                    this.bwc = true;
+                                }
+                            }
+                            else {
+                                if (((MousePoint.vf >= this.amg.vf) 
+                                            && (MousePoint.vf <= (this.amg.vf + this.amg.uc)) 
+                                            && (MousePoint.vg >= this.amg.vg) 
+                                            && (MousePoint.vg <= (this.amg.vg + this.amg.ud)))) {
+                                    this.bwc = true;
+                                }
+                            }
+                        }
+                        if ((this.bwc == true)) {
+                            if ((this.csc != __dummyGlobalContext.Visuelembase.E.yd)) {
+                                if ((tPoint.vf >= 0) 
+                                            && (tPoint.vf <= this.amg.uc)) {
+                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.vf) / (float)(this.amg.uc)) 
+                                                    * (float)(100))))), GlobalContext);
+                                }
+                                else {
+                                    if ((tPoint.vf <= 0)) {
+                                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(0) / (float)(this.amg.uc)) 
+                                                    * (float)(100))))), GlobalContext);
+                                    }
+                                    else {
+                                        if ((tPoint.vf >= this.amg.uc)) {
+                                            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(this.amg.uc) / (float)(this.amg.uc)) 
+                                                    * (float)(100))))), GlobalContext);
+                                        }
+                                    }
+                                }
+                            }
+                            this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.vf) / (float)(this.amg.uc)) 
+                                    * (float)(100)))));
+                        }
+                    }
+                }
+            }
+            return HandleInput;
+        }
+
+        /// <summary>
+        /// Moves og by cts and chd and grows width and height by the same amount ctt. It changes
+        /// the object it is given.
+        /// </summary>
+        public virtual bool ctc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo og, short cts, short chd, short ctt, short ahb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            bool ctc = false;
+            og.vf = ((short)((og.vf + cts)));
+            og.vg = ((short)((og.vg + chd)));
+            og.uc = ((short)((og.uc + ctt)));
+            og.ud = ((short)((og.ud + ctt)));
+            return ctc;
+        }
+
+        /// <summary>
+        /// Draws an edge pair around qk. It works on a copy, so the caller's rectangle stays
+        /// unchanged. Corners are moved by one pixel so adjacent lines do not overlap, and ctr
+        /// chooses the vertical line form (csv) or the horizontal one (csw).
+        /// </summary>
+        public virtual bool cte(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em qk, long tw, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            bool cte = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr rectCross = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            tmpBrush.lg = ((long)(tw));
+            tmpBrush.alb(GlobalContext);
+            if (this.cry) {
+                recTest.agp = ((long)(this.crz));
+            }
+            else {
+                recTest.agp = ((long)(tmpBrush.li));
+            }
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf + 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg + 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg + 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf - 0)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf - 0)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg - 0)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg - 0)));
+            if (ctr) {
+                rectCross.csv(apg, qo, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg, ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg + 1))), __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
+            }
+            else {
+                rectCross.csw(apg, qo, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf, __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
+            }
+            if (ctr) {
+                rectCross.csv(apg, qo, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
+            }
+            else {
+                rectCross.csw(apg, qo, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
+            }
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - 1)));
+            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + 1)));
+            if (ctr) {
+                rectCross.csv(apg, qo, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg, recTest.agp, GlobalContext);
+            }
+            else {
+                rectCross.csw(apg, qo, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf, ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1))), recTest.agp, GlobalContext);
+            }
+            return cte;
+        }
+
+        /// <summary>
+        /// Turns position and size into inclusive corner points. Example: vf = 10 and uc = 20 give
+        /// x from 10 to 29. A size of 0 gives a second corner one pixel before the first.
+        /// </summary>
+        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            bool byk = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V diff = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V orgin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            orgin.vf = qk.vf;
+            orgin.vg = qk.vg;
+            diff.vf = ((short)(((qk.vf + qk.uc) 
+                            - 1)));
+            diff.vg = ((short)(((qk.vg + qk.ud) 
+                            - 1)));
+            __dummyGlobalContext.Visuelembase.Cq(orgin, diff, bdu, GlobalContext);
+            return byk;
+        }
+    }
+}

@@ -1,0 +1,807 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
+
+
+
+/// <summary>
+/// Maschinen-Instrument mit Zusatzdraufblendungen
+/// </summary>
+public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
+{
+    
+
+    /// <summary>
+    /// The error code and error text are set before arm, and arm runs __init. __init does not touch
+    /// bxp or bxq, so they keep these starting values.
+    /// </summary>
+    public Cvr(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
+    {
+        bxp = 0;
+        bxq = "???";
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+        arm(false, false, GlobalContext);
+    }
+
+    /// <summary>
+    /// cep's bei and bej start from the E defaults, cut to 32 bits. The animation sources start
+    /// null and are created only in CreateAnimationInstances.
+    /// </summary>
+    public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        base.__init(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+        bwj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
+        bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+        bwk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+        cvs = null;
+        cvt = null;
+        cdd = 0;
+        cvu = 1;
+        cvv = 0;
+        cvw = ____global__context.Visuelembase.E.apx;
+        cvx = 0;
+        cvy = ____global__context.Visuelembase.E.aqb;
+        ceo = true;
+        cep =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
+        cep.bei = ____global__context.Visuelembase.E.aqb & (4294967295);
+        cep.bej = ____global__context.Visuelembase.E.apw & (4294967295);
+        bxd =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
+        bxg = null;
+        cuj =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+        bxl = null;
+    }
+
+    /// <summary>
+    /// The new instance is fully initialised by its constructor before __MOVE overwrites its fields
+    /// from this one.
+    /// </summary>
+    public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cvr new__instance = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cvr(GlobalContext);
+        new__instance.__MOVE(this, GlobalContext);
+        return new__instance;
+    }
+
+    /// <summary>
+    /// cvs, cvt, bxg and bxl are copied by reference, so the copy shares those animation objects
+    /// with the source. The other object members are deep-copied.
+    /// </summary>
+    public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cvr other__instance = (PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cvr)obj;
+        this.ami = other__instance.ami;
+        this.amj = other__instance.amj;
+        this.amk = other__instance.amk;
+        this.aml = other__instance.aml;
+        this.amm = other__instance.amm;
+        this.amn = other__instance.amn;
+        this.amo = other__instance.amo;
+        this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)other__instance.amg.__getDeepCopy(GlobalContext);
+        this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)other__instance.amh.__getDeepCopy(GlobalContext);
+        this.bwj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)other__instance.bwj.__getDeepCopy(GlobalContext);
+        this.bxm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)other__instance.bxm.__getDeepCopy(GlobalContext);
+        this.bwk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)other__instance.bwk.__getDeepCopy(GlobalContext);
+        this.cvs = other__instance.cvs;
+        this.cvt = other__instance.cvt;
+        this.cdd = other__instance.cdd;
+        this.cvu = other__instance.cvu;
+        this.cvv = other__instance.cvv;
+        this.cvw = other__instance.cvw;
+        this.cvx = other__instance.cvx;
+        this.cvy = other__instance.cvy;
+        this.ceo = other__instance.ceo;
+        this.cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)other__instance.cep.__getDeepCopy(GlobalContext);
+        this.bxb = other__instance.bxb;
+        this.bxc = other__instance.bxc;
+        this.bxd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex)other__instance.bxd.__getDeepCopy(GlobalContext);
+        this.bxg = other__instance.bxg;
+        this.cuj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)other__instance.cuj.__getDeepCopy(GlobalContext);
+        this.bxl = other__instance.bxl;
+    }
+
+    /// <summary>
+    /// Keys are looked up as boxed long values, so a Hashtable filled with int keys matches
+    /// nothing. Any failed conversion, or a write to a member still null, stops the remaining
+    /// assignments. The id and value are then written to the console and nothing is thrown.
+    /// </summary>
+    public virtual void SetValuesGeneric(System.Collections.Hashtable values)
+    {
+        object id = null;
+        object val = null;
+        try
+        {
+            id = 1858836464L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                // cvs, cvt, bxg and bxl stay null until CreateAnimationInstances has run with the
+                // same keys. It must therefore be called before this method.
+                this.cvs.de = System.Convert.ToInt16(val);
+            }
+            id = 633827310L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cvt.de = System.Convert.ToInt16(val);
+            }
+            id = 1623234005L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cdd = System.Convert.ToInt16(val);
+            }
+            id = 1271694089L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cvu = System.Convert.ToInt16(val);
+            }
+            id = 4268878987L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cvv = System.Convert.ToInt16(val);
+            }
+            id = 3128322907L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cvw = System.Convert.ToInt64(val);
+            }
+            id = 1279982673L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cvx = System.Convert.ToInt16(val);
+            }
+            id = 3429235417L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cvy = System.Convert.ToInt64(val);
+            }
+            id = 1375557818L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.ceo = (bool)val;
+            }
+            id = 1353889518L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cep.bei = System.Convert.ToInt64(val);
+            }
+            id = 3384534868L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cep.bej = System.Convert.ToInt64(val);
+            }
+            id = 3594283532L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cep.ahw = System.Convert.ToInt16(val);
+            }
+            id = 1050875856L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cep.bek = System.Convert.ToInt16(val);
+            }
+            id = 1235494726L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cep.bel = System.Convert.ToInt16(val);
+            }
+            id = 3583066966L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cep.bem = System.Convert.ToInt16(val);
+            }
+            id = 1486727708L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cep.ben = System.Convert.ToInt16(val);
+            }
+            id = 4079216929L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cep.beo = System.Convert.ToInt16(val);
+            }
+            id = 3940554153L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cep.bep = System.Convert.ToInt64(val);
+            }
+            id = 823443203L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.bxb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+            }
+            id = 3438453433L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.bxc = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+            }
+            id = 390574330L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.bxd.np = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+            }
+            id = 571893170L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.bxd.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+            }
+            id = 2477733581L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                // Setting either substitution text also points bxg back at this element and clears
+                // ff.
+                this.bxg.ez = (string)val;
+                this.bxg.ea = this;
+                this.bxg.ff = false;
+            }
+            id = 2477733598L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.bxg.blk = (string)val;
+            }
+            id = 4168582468L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.bxg.fa = (string)val;
+                this.bxg.ea = this;
+                this.bxg.ff = false;
+            }
+            id = 4168582485L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.bxg.bll = (string)val;
+            }
+            id = 2589246937L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).eu = System.Convert.ToInt32(val);
+            }
+            id = 4127561890L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cuj.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)val);
+            }
+            id = 1984918409L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cuj.ahb = System.Convert.ToInt16(val);
+            }
+            id = 3658875053L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cuj.agl = System.Convert.ToInt64(val);
+            }
+            id = 2209459318L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cuj.ahc = System.Convert.ToInt64(val);
+            }
+            id = 3074755070L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.cuj.ahd = System.Convert.ToInt64(val);
+            }
+            id = 2880254039L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.bxl.ei.ue = (bool)val;
+            }
+            id = 2496894244L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.bxl.ei.agy = (bool)val;
+            }
+            id = 1992176533L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.bxl.ej = System.Convert.ToInt32(val);
+            }
+            id = 1649127785L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.amg.vf = System.Convert.ToInt16(val);
+            }
+            id = 357335551L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.amg.vg = System.Convert.ToInt16(val);
+            }
+            id = 2422045748L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.amg.uc = System.Convert.ToInt16(val);
+            }
+            id = 2134141914L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.amg.ud = System.Convert.ToInt16(val);
+            }
+            id = 3719097617L;
+            if (values.ContainsKey(id))
+            {
+                val = values[id];
+                this.amg.ahw = System.Convert.ToInt16(val);
+            }
+        }
+        catch (System.Exception ex)
+        {
+            System.Console.WriteLine(string.Concat(new object[]{
+                                                   "Invalid assignment: id = ", 
+                                                   id, 
+                                                   ", value = ", 
+                                                   val
+            }));
+            System.Console.WriteLine(ex.StackTrace);
+        }
+    }
+
+    /// <summary>
+    /// Each creation runs only while the member is null. Repeated calls keep existing instances and
+    /// the values already assigned to them.
+    /// </summary>
+    public virtual void CreateAnimationInstances(System.Collections.Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        object id = null;
+        try
+        {
+            id = 1858836464L;
+            if (values.ContainsKey(id))
+            {
+                if (null == this.cvs)
+                {
+                    cvs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac(GlobalContext);
+                }
+            }
+            id = 633827310L;
+            if (values.ContainsKey(id))
+            {
+                if (null == this.cvt)
+                {
+                    cvt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac(GlobalContext);
+                }
+            }
+            id = 2477733581L;
+            if (values.ContainsKey(id))
+            {
+                if (null == this.bxg)
+                {
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                }
+            }
+            // Several keys here create bxg even though SetValuesGeneric does not assign them. Any
+            // one of them is enough to make the text substitution step run.
+            id = 3079812980L;
+            if (values.ContainsKey(id))
+            {
+                if (null == this.bxg)
+                {
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                }
+            }
+            id = 4168582468L;
+            if (values.ContainsKey(id))
+            {
+                if (null == this.bxg)
+                {
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                }
+            }
+            id = 356777407L;
+            if (values.ContainsKey(id))
+            {
+                if (null == this.bxg)
+                {
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                }
+            }
+            id = 2029024410L;
+            if (values.ContainsKey(id))
+            {
+                if (null == this.bxg)
+                {
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                }
+            }
+            id = 1154294896L;
+            if (values.ContainsKey(id))
+            {
+                if (null == this.bxg)
+                {
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                }
+            }
+            id = 2589246937L;
+            if (values.ContainsKey(id))
+            {
+                if (null == this.bxg)
+                {
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                }
+            }
+            id = 2880254039L;
+            if (values.ContainsKey(id))
+            {
+                if (null == this.bxl)
+                {
+                    bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                }
+            }
+            id = 2496894244L;
+            if (values.ContainsKey(id))
+            {
+                if (null == this.bxl)
+                {
+                    bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                }
+            }
+            id = 1992176533L;
+            if (values.ContainsKey(id))
+            {
+                if (null == this.bxl)
+                {
+                    bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                }
+            }
+        }
+        catch (System.Exception ex)
+        {
+            System.Console.WriteLine(ex.StackTrace);
+        }
+    }
+
+    public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        object id = null;
+        try
+        {
+        }
+        catch (System.Exception ex)
+        {
+            System.Console.WriteLine(ex.StackTrace);
+        }
+    }
+    
+    /// <param name="dwError">ErrorCode</param>
+    public void SetErrorState(long dwError)
+    {
+        this.bxp = dwError;
+    }
+    
+    /// <param name="stError">Errortext for element</param>
+    public void SetErrorText(string stError)
+    {
+        this.bxq = stError;
+    }
+    
+    public override bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        __init(GlobalContext);
+        bool ArmContains = false;
+        return ArmContains;
+    }
+    
+    /// <summary>
+    /// The checksum covers only the angle sources, bxl, the substitution object and the error code.
+    /// A change to any other field alone does not trigger a redraw through GetUpdateRects.
+    /// </summary>
+    public override long cs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+        long AnimCs;
+        long ret = 0;
+        ret = 0;
+        // Each animation source is included only when it differs from E.yd. In this class those
+        // members start null and are created on demand.
+        if (this.cvs!=____global__context.Visuelembase.E.yd)
+        {
+             ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, cvs.cs(GlobalContext), GlobalContext) & (4294967295);
+        }
+        if (this.cvt!=____global__context.Visuelembase.E.yd)
+        {
+             ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, cvt.cs(GlobalContext), GlobalContext) & (4294967295);
+        }
+        if (this.bxl!=____global__context.Visuelembase.E.yd)
+        {
+             ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, bxl.cs(GlobalContext), GlobalContext) & (4294967295);
+        }
+        if (this.bxg!=____global__context.Visuelembase.E.yd)
+        {
+             ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).cs(GlobalContext), GlobalContext) & (4294967295);
+        }
+        // The error code is added last and without the 32-bit mask.
+        ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, this.bxp, GlobalContext);
+        return ret;
+    }
+
+    public override bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+        bool AnimBlink;
+        bool bStateForeColor;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea stFadingColor =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed stGradientInfo =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em stFillColorInfo =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V stRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+        short wRad;
+        char[] TempString;
+        long dwTempID;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo stTempRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+        // While bxm.ue is set, nothing is drawn. Otherwise the method still returns false at the
+        // end, so this element never asks to blink.
+        if ( bxm.ue == true )
+        {
+            AnimBlink = false;
+            return AnimBlink;
+        }
+        // Gradient and fading colour values are cut to their low 32 bits before they are handed to
+        // the drawing calls.
+        stGradientInfo.agw = (cvx & (4294967295));
+        stGradientInfo.agx = (cvv & (4294967295));
+        stGradientInfo.vi = cvu;
+        stFadingColor.agp = (cvy & (4294967295));
+        stFadingColor.qv = (cvw & (4294967295));
+        this.byk(amg, stFillColorInfo, GlobalContext);
+        // The radius is cdd percent of half the shorter side. For example, uc=200, ud=100 and
+        // cdd=50 give min(50,100)=50, and 50*50/100=25. The product is worked out in int before
+        // the cast to short, so it is truncated only at the end.
+        wRad = (short)(cdd * System.Math.Min((short)(amg.ud / 2), (short)(amg.uc / 2)) / 100);
+        // When Ct.zl is false, the live angles are ignored and a fixed segment starting at 45 with
+        // sweep 180 is drawn. When it is true, both cvs and cvt must exist or no ring is drawn.
+        if (____global__context.Visuelembase.Ct.zl == true)
+        {
+            // This uses the non-short-circuit &. Both comparisons are only reference checks, so
+            // evaluating both has no side effects.
+            if((this.cvs!=____global__context.Visuelembase.E.yd) & (this.cvt!=____global__context.Visuelembase.E.yd))
+            {
+                if (cvt.de != 0)
+                {
+                    // Sweeps of 1 to 359 draw a single ring segment. A sweep of 0 draws no ring.
+                    // 360 or more takes the full-ring path below.
+                    if (cvt.de < 360)
+                    {
+                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(amg, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(amg.ud / 2), (System.Int16)(amg.uc / 2))), (System.Int16)cvs.de, (System.Int16)cvt.de, stFadingColor, stGradientInfo, ceo, cep, stRect, ami, GlobalContext);
+                    }
+                    else
+                    {
+                        //nur Ausschnitt-Bogen
+                        stGradientInfo.agx = 5;
+                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(amg, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(amg.ud / 2), (System.Int16)(amg.uc / 2))), (System.Int16)cvs.de, (System.Int16)cvt.de, stFadingColor, stGradientInfo, ceo, cep, stRect, ami, GlobalContext);
+                        // agx is set back to cvv, and agw is forced to 1, so the two filled
+                        // circles below get their own gradient settings rather than the value 5
+                        // used for the arc call above.
+                        stGradientInfo.agx = (cvv & (4294967295));
+                        stGradientInfo.agw = 1;
+                        stTempRect.ahw = 0;
+                        // This builds a square as wide as the shorter side, centred in the
+                        // element. For example, vf=10, vg=20, uc=200, ud=100 give side 100,
+                        // vf=10+100-50=60 and vg=20+50-50=20.
+                        stTempRect.ud = (System.Int16)((System.Int16)(System.Math.Min((System.Int16)(amg.ud / 2), (System.Int16)(amg.uc / 2))) * 2);
+                        stTempRect.uc = stTempRect.ud;
+                        stTempRect.vf = (System.Int16)(amg.vf + amg.uc / 2 - (System.Int16)(System.Math.Min((System.Int16)(amg.ud / 2), (System.Int16)(amg.uc / 2))));
+                        stTempRect.vg = (System.Int16)(amg.vg + amg.ud / 2 - (System.Int16)(System.Math.Min((System.Int16)(amg.ud / 2), (System.Int16)(amg.uc / 2))));
+                        // This overwrites stFillColorInfo with the square's corners. The later byk
+                        // call on amg restores the element bounds for the text.
+                        this.byk(stTempRect, stFillColorInfo, GlobalContext);
+                        this.ami.agg.ahg.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.ami, this.ami.cb, GlobalContext);
+                        stTempRect.ahw = 0;
+                        // The second circle uses the square of side 2*wRad around the same centre,
+                        // for example 50 for wRad=25. It is drawn after the outer one, so it
+                        // paints over the middle of it.
+                        stTempRect.ud = (System.Int16)(wRad * 2);
+                        stTempRect.uc = stTempRect.ud;
+                        stTempRect.vf = (System.Int16)(amg.vf + amg.uc / 2 - wRad);
+                        stTempRect.vg = (System.Int16)(amg.vg + amg.ud / 2 - wRad);
+                        this.byk(stTempRect, stFillColorInfo, GlobalContext);
+                        this.ami.agg.ahg.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.ami, this.ami.cb, GlobalContext);
+                    }
+                }
+            }
+        }
+        else
+        {
+            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(amg, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(amg.ud / 2), (System.Int16)(amg.uc / 2))), (System.Int16)45, (System.Int16)180, stFadingColor, stGradientInfo, ceo, cep, stRect, ami, GlobalContext);
+        }
+            
+        // This must run again before the text is drawn. The full-ring path leaves stFillColorInfo
+        // holding the inner circle's square, and the text needs the whole element rectangle.
+        this.byk(amg, stFillColorInfo, GlobalContext);
+        // The text and tooltip fields are copied from bxd on every draw, so any substitution below
+        // starts from the unsubstituted source text.
+        bwj.np = bxd.np;
+        bwj.agz = bxd.agz;
+        //Text
+        if (____global__context.Visuelembase.Bs(bwj.np, GlobalContext) > 0)
+        {
+            //Text mit Parametersubstitution
+            if (this.bxg!=____global__context.Visuelembase.E.yd)
+            {
+                // The substitution object receives bwj together with a scratch string and id. bwj
+                // is then replaced by a deep copy of its result, so bwj does not stay shared with
+                // bxg.
+                TempString = ____global__context.Visuelembase.Ct.zt;
+                dwTempID = ____global__context.Visuelembase.E.ye & (4294967295);
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ev = bwj;
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ew = TempString;
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex = dwTempID;
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).alb(GlobalContext);
+                TempString = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ew;
+                dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex;
+                bwj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ev.__getDeepCopy(GlobalContext);
+                TempString = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ew;
+                dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex;
+            }
+            // Flags 1 and 4 are combined into one DWORD for the text call.
+            this.ami.agg.ahg.rz(stFillColorInfo, cuj, bwj.np, ____global__context.Visuelembase.Ct.zm, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.ami, this.ami.cb, GlobalContext);
+        }
+        AnimBlink = false;
+        return AnimBlink;
+    }
+    
+    /// <summary>
+    /// Input is never handled, so events pass on to other elements.
+    /// </summary>
+    public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        bool HandleInput;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V stTempRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V stWindowRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+        HandleInput = false;
+        return HandleInput;
+    }
+
+    public override bool GetUpdateRects(System.Int16 acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+        bool GetUpdateRects = false;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S abUpdateRects;
+        long nb;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString sTempString =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe stUpdateRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe TempOREqualVar16;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe TempOREqualVar17;
+        bool TempOREqualVar18;
+        
+        // Screens that ald rejects report nothing and keep their stored checksum unchanged.
+        if (!____global__context.Visuelembase.ald((System.Int32)(acb), ____global__context.Visuelembase.Ct.bw, GlobalContext))
+        {
+            GetUpdateRects = false;
+            return GetUpdateRects;
+        }
+        // The checksum is cut to 32 bits so it can be compared with the stored agu, which is also
+        // kept masked.
+        nb = this.cs(GlobalContext) & (4294967295);
+        abUpdateRects = this.ami.ca.cc[(System.Int32)(acb)];
+        // A changed checksum invalidates the full element bounds. An unchanged checksum
+        // invalidates nothing, even if the geometry moved.
+        if (nb != abUpdateRects.agu)
+        {
+            stUpdateRect.vn.vg = amg.vg;
+            stUpdateRect.vn.vf = amg.vf;
+            // The bottom-right corner is vf+uc, vg+ud. For example, vf=10, uc=200 gives 210, one
+            // past the last pixel that byk would use.
+            stUpdateRect.vo.vg = (System.Int16)(amg.vg + amg.ud);
+            stUpdateRect.vo.vf = (System.Int16)(amg.vf + amg.uc);
+            stUpdateRect = this.ami.agg.ahg.sw(stUpdateRect, GlobalContext);
+            this.ami.agg.bx.tf(stUpdateRect, GlobalContext);
+            abUpdateRects.agu = nb & (4294967295);
+            // The last reported rectangle is only replaced when one is already stored. If Ca
+            // reports that the old rectangle differs from the new one, the old area is invalidated
+            // too, so no stale pixels remain where the gauge was.
+            if ( abUpdateRects.ce !=____global__context.Visuelembase.E.yd )
+            {
+                TempOREqualVar16 = abUpdateRects.ce;
+                TempOREqualVar17 = stUpdateRect;
+                TempOREqualVar18 = ____global__context.Visuelembase.Ca(TempOREqualVar16, TempOREqualVar17, GlobalContext);
+                if (!(TempOREqualVar18 == true))
+                {
+                    this.ami.agg.bx.tf(abUpdateRects.ce, GlobalContext);
+                }
+                // A deep copy is stored, so later changes to stUpdateRect do not alter what is
+                // kept for the next comparison.
+                abUpdateRects.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)stUpdateRect.__getDeepCopy(GlobalContext);
+            }
+        }
+        // The result is always false. Invalidation happens only through the tf calls.
+        return GetUpdateRects;
+    }
+    
+    public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        bool ModifyText = false;
+        PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator Translator = null;
+        // Only the source text and tooltip fields are refreshed. No translation is applied, and
+        // the result is always false.
+        bwj.np = bxd.np;
+        bwj.agz = bxd.agz;
+        return ModifyText;
+    }
+
+    public override System.Char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        System.Char[] GetText = null;
+        GetText = bwj.np;
+        return GetText;
+    }
+
+    public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+    }
+    
+
+    /// <summary>
+    /// gets tooltip for element.
+    /// </summary>
+    /// <returns>new tooltip</returns>
+    public override System.Char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+        System.Char[] GetTooltip = null;
+        // The substituted tooltip is computed first. A nonzero error code then replaces it with
+        // the converted error text.
+        GetTooltip = ____global__context.Visuelembase.Bm((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg, bwj.agz, GlobalContext);
+        if (bxp!=0)
+        {
+            GetTooltip = ____global__context.Visuelembase.Visu_FctGetErrorTextConverted(bxp, GlobalContext);
+        }
+        return GetTooltip;
+    }
+
+    /// <summary>
+    /// This converts a position and size into inclusive corner points. For example, vf=10, uc=200
+    /// gives the far x 10+199=209. qk is deep-copied first, so the caller's rectangle is never
+    /// modified. The result is always false.
+    /// </summary>
+    public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    {
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+        qk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)qk.__getDeepCopy(GlobalContext);
+        bool VisuAlgRectInfoToVEFillColorInfo = false;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V stRect1 =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V stRect2 =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+        stRect1.vf = qk.vf;
+        stRect1.vg = qk.vg;
+        stRect2.vf = (System.Int16)(qk.vf + (qk.uc - 1));
+        stRect2.vg = (System.Int16)(qk.vg + (qk.ud - 1));
+        ____global__context.Visuelembase.Cq(stRect1, stRect2, bdu, GlobalContext);
+        return VisuAlgRectInfoToVEFillColorInfo;
+    }
+    
+}
+
+}

@@ -1,0 +1,1044 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
+{
+    using System;
+    using System.Linq;
+
+    using PELTELOR.ElreVia.VisuGenerated;
+    using PELTELOR.ElreVia.ConvertedIECCode;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+    
+    public partial class Cwa : 
+        global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, 
+        global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
+    {
+        
+        /// <summary>
+        /// The constructor resets all state through arm, which calls __init. A new instance
+        /// therefore starts with cxa = 60 percent travel and text alignment 1.
+        /// </summary>
+        public Cwa(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
+                base(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))
+        {
+            this.bxp = 0;
+            this.bxq = "???";
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            this.arm(false, false, ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+        }
+
+        public override void __init(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            base.__init(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            this.bwa = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.bwb = 0;
+            this.bwc = false;
+            this.bwd = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwb = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwc = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwd = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.bwe = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.bwi = 0;
+            this.bwl = 0;
+            this.ccr = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.byi = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwe = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwf = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwg = 0;
+            this.cwh = 0;
+            this.cwi = 0;
+            this.cwj = 0;
+            this.cwk = 0;
+            this.cwl = 0;
+            this.cwm = 0;
+            this.cwn = 0;
+            this.cwo = 0;
+            this.cwp = 0;
+            this.cwq = 0;
+            this.cwr = 0;
+            this.cws = 0;
+            this.cwt = 0;
+            this.cwu = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwv = 0;
+            this.csd = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            this.bbw = false;
+            this.bbx = 0;
+            this.afi = 1;
+            this.cww = null;
+            this.cwx = null;
+            this.cwy = null;
+            this.cwz = null;
+            this.cxa = 60;
+            this.cxb = false;
+            this.bwu = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cxc(GlobalContext);
+            this.bxl = null;
+            this.bxm = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+        }
+        public override object __getDeepCopy(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cwa result = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cwa(GlobalContext);
+            result.__MOVE(this, ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            return result;
+        }
+        /// <summary>
+        /// Child structures are deep copied, while binding references (cww..cwz, bxl) are shared
+        /// with the source.
+        /// </summary>
+        public override void __MOVE(object obj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cwa from = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cwa)(obj));
+            this.ami = from.ami;
+            this.amj = from.amj;
+            this.amk = from.amk;
+            this.aml = from.aml;
+            this.amm = from.amm;
+            this.amn = from.amn;
+            this.amo = from.amo;
+            this.amg = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.amg.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.amh = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(from.amh.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.bwa = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(from.bwa.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.bwb = from.bwb;
+            this.bwc = from.bwc;
+            this.bwd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(from.bwd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwb = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(from.cwb.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwc = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(from.cwc.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(from.cwd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.bwe = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(from.bwe.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.bwi = from.bwi;
+            this.bwl = from.bwl;
+            this.ccr = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(from.ccr.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.byi = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.byi.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwe = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.cwe.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwf = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(from.cwf.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwg = from.cwg;
+            this.cwh = from.cwh;
+            this.cwi = from.cwi;
+            this.cwj = from.cwj;
+            this.cwk = from.cwk;
+            this.cwl = from.cwl;
+            this.cwm = from.cwm;
+            this.cwn = from.cwn;
+            this.cwo = from.cwo;
+            this.cwp = from.cwp;
+            this.cwq = from.cwq;
+            this.cwr = from.cwr;
+            this.cws = from.cws;
+            this.cwt = from.cwt;
+            this.cwu = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.cwu.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwv = from.cwv;
+            this.csd.__MOVE(from.csd);
+            this.bbw = from.bbw;
+            this.bbx = from.bbx;
+            this.afi = from.afi;
+            this.cww = from.cww;
+            this.cwx = from.cwx;
+            this.cwy = from.cwy;
+            this.cwz = from.cwz;
+            this.cxa = from.cxa;
+            this.cxb = from.cxb;
+            this.bwu = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cxc)(from.bwu.__getDeepCopy(GlobalContext)));
+            this.bxl = from.bxl;
+            this.bxm = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(from.bxm.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+        }
+        
+        
+        /// <summary>
+        /// Properties are applied by numeric id. A bad cast stops the remaining assignments and
+        /// only logs the offending id. The binding fields (cww..cwz, bxl) must already exist
+        /// through CreateAnimationInstances, otherwise the assignment throws.
+        /// </summary>
+        public virtual void SetValuesGeneric(System.Collections.Hashtable values) {
+			object id = null;
+			object value = null;
+            try {
+id = 2069280537L;
+if(values.ContainsKey(id)) {
+value = values[id];
+csd = new __IecString((string)value);
+} 
+id = 3848356177L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bbw = (Boolean)value;
+} 
+id = 2338788730L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bbx = Convert.ToInt64(value);
+} 
+id = 3549563837L;
+if(values.ContainsKey(id)) {
+value = values[id];
+afi = Convert.ToInt16(value);
+} 
+id = 1302249441L;
+if(values.ContainsKey(id)) {
+value = values[id];
+cww.dy = (String)value;
+cww.ea = this;
+} 
+id = 2731280640L;
+if(values.ContainsKey(id)) {
+value = values[id];
+cwx.dy = (String)value;
+cwx.ea = this;
+} 
+id = 1595636334L;
+if(values.ContainsKey(id)) {
+value = values[id];
+cwy.dy = (String)value;
+cwy.ea = this;
+} 
+id = 2462588401L;
+if(values.ContainsKey(id)) {
+value = values[id];
+cwz.dy = (String)value;
+cwz.ea = this;
+} 
+id = 3220870396L;
+if(values.ContainsKey(id)) {
+value = values[id];
+cxa = Convert.ToInt16(value);
+} 
+id = 1195696686L;
+if(values.ContainsKey(id)) {
+value = values[id];
+cxb = (Boolean)value;
+} 
+id = 4194070890L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bwu.bwp = new __IecString((string)value);
+} 
+id = 2799158664L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bwu.bwq = new __IecString((string)value);
+} 
+id = 3790586823L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bwu.bwr = new __IecString((string)value);
+} 
+id = 2559626776L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bwu.bbw = (Boolean)value;
+} 
+id = 4067812188L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bwu.bbx = Convert.ToInt64(value);
+} 
+id = 2402163889L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bwu.afi = Convert.ToInt16(value);
+} 
+id = 3029774285L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bwu.bww.vf = Convert.ToInt16(value);
+} 
+id = 3281100635L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bwu.bww.vg = Convert.ToInt16(value);
+} 
+id = 533377199L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bwu.bww.uc = Convert.ToInt16(value);
+} 
+id = 409384666L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bwu.bww.ud = Convert.ToInt16(value);
+} 
+id = 3721117644L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bwu.bww.ahw = Convert.ToInt16(value);
+} 
+id = 2880254039L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bxl.ei.ue = (Boolean)value;
+} 
+id = 2496894244L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bxl.ei.agy = (Boolean)value;
+} 
+id = 1992176533L;
+if(values.ContainsKey(id)) {
+value = values[id];
+bxl.ej = Convert.ToInt32(value);
+} 
+id = 1649127785L;
+if(values.ContainsKey(id)) {
+value = values[id];
+amg.vf = Convert.ToInt16(value);
+} 
+id = 357335551L;
+if(values.ContainsKey(id)) {
+value = values[id];
+amg.vg = Convert.ToInt16(value);
+} 
+id = 2422045748L;
+if(values.ContainsKey(id)) {
+value = values[id];
+amg.uc = Convert.ToInt16(value);
+} 
+id = 2134141914L;
+if(values.ContainsKey(id)) {
+value = values[id];
+amg.ud = Convert.ToInt16(value);
+} 
+id = 3719097617L;
+if(values.ContainsKey(id)) {
+value = values[id];
+amg.ahw = Convert.ToInt16(value);
+} 
+            } catch(Exception e) {
+                Console.WriteLine("Invalid assignment: id = " + id + ", value = " + value);
+                Console.WriteLine( e.StackTrace );
+            }
+		}
+        
+        /// <summary>
+        /// Each binding object is created only once, when either of its two ids is present. Later
+        /// calls keep the existing instance.
+        /// </summary>
+        public virtual void CreateAnimationInstances( System.Collections.Hashtable values, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			object id = null;
+            try {
+id = 1302249441L;
+if(values.ContainsKey(id)) {
+if(null == cww)
+cww = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+};
+id = 2461113901L;
+if(values.ContainsKey(id)) {
+if(null == cww)
+cww = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+};
+id = 2731280640L;
+if(values.ContainsKey(id)) {
+if(null == cwx)
+cwx = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+};
+id = 163738873L;
+if(values.ContainsKey(id)) {
+if(null == cwx)
+cwx = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+};
+id = 1595636334L;
+if(values.ContainsKey(id)) {
+if(null == cwy)
+cwy = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+};
+id = 2141064930L;
+if(values.ContainsKey(id)) {
+if(null == cwy)
+cwy = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+};
+id = 2462588401L;
+if(values.ContainsKey(id)) {
+if(null == cwz)
+cwz = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+};
+id = 2074235891L;
+if(values.ContainsKey(id)) {
+if(null == cwz)
+cwz = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+};
+id = 2880254039L;
+if(values.ContainsKey(id)) {
+if(null == bxl)
+bxl = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+};
+id = 2496894244L;
+if(values.ContainsKey(id)) {
+if(null == bxl)
+bxl = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+};
+id = 1992176533L;
+if(values.ContainsKey(id)) {
+if(null == bxl)
+bxl = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+};
+            } catch(Exception e) {                
+                Console.WriteLine(e.StackTrace);
+            }
+		}
+        
+        public virtual void CreateMultipleUsageInstances( System.Collections.Hashtable values, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			object id = null;
+            try {
+            } catch(Exception e) {                
+                Console.WriteLine(e.StackTrace);
+            }
+		}
+        
+public void SetErrorState(System.Int64 dwError)
+{
+    this.bxp = dwError;
+}
+public void SetErrorText(string stError)
+{
+    this.bxq = stError;
+}
+
+        public override bool arm(bool bwz, bool baj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            this.__init(GlobalContext);
+            bool arm = false;
+            return arm;
+        }
+
+        public override System.Int64 cs(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            System.Int64 cs = 0;
+            System.Int64 vid = 0;
+            int i = 0;
+            // Redraw checksum: the pressed flag seeds the checksum and the frame counter cwk is
+            // always mixed in. The checksum is masked to 32 bits after each step, so it stays
+            // within the UDINT range.
+            vid = ((System.Int64)(__ConversionFunctions.BOOL_TO_UDINT(this.bwc))) & 0xFFFFFFFF;
+            vid =
+            cGlobalContext.Visuelembase.VisuFctAddChecksum(
+            vid, 
+            __ConversionFunctions.DINT_TO_UDINT(this.cwk), 
+            (GlobalContext)) & 0xFFFFFFFF;
+            // The pointer offset only counts while a drag is active. Pointer moves while nothing
+            // is pressed therefore leave the checksum unchanged and cause no redraw.
+            if(this.bwc) {
+                vid =
+                cGlobalContext.Visuelembase.VisuFctAddChecksum(
+                vid, 
+                __ConversionFunctions.INT_TO_UDINT(this.bwd.vf), 
+                (GlobalContext)) & 0xFFFFFFFF;
+                vid =
+                cGlobalContext.Visuelembase.VisuFctAddChecksum(
+                vid, 
+                __ConversionFunctions.INT_TO_UDINT(this.bwd.vg), 
+                (GlobalContext)) & 0xFFFFFFFF;
+            }
+            // bxl is compared by reference with the shared E.yd instance, not with null. Its own
+            // checksum is only folded in when it is a distinct object.
+            if((object)this.bxl != (object)cGlobalContext.Visuelembase.E.yd)
+                vid =
+                cGlobalContext.Visuelembase.VisuFctAddChecksum(
+                vid, 
+                this.bxl.cs((GlobalContext)), 
+                (GlobalContext)) & 0xFFFFFFFF;
+            // The error state goes in last and without the 32-bit mask. SetErrorState alone can
+            // therefore change the returned value and force a redraw.
+            vid =
+            cGlobalContext.Visuelembase.VisuFctAddChecksum(
+            vid, 
+            this.bxp, 
+            (GlobalContext));
+            return vid;
+        }
+
+        /// <summary>
+        /// Point-in-rectangle test with inclusive edges, so a point on the right or bottom border
+        /// counts as inside. The arguments are deep copies, so the caller's objects are never
+        /// changed.
+        /// </summary>
+        public virtual bool cxe(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo rd, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V crq, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            rd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(rd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            crq = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(crq.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            bool cxe = false;
+            System.Int16 vf0 = 0;
+            System.Int16 vf01 = 0;
+            System.Int16 vf10 = 0;
+            System.Int16 vf11 = 0;
+            if(((((crq.vf >= rd.vf) 
+                        && (crq.vf <= (rd.vf + rd.uc))) 
+                        && (crq.vg >= rd.vg)) 
+                        && (crq.vg <= (rd.vg + rd.ud)))) {
+                cxe = true;
+            }
+            else {
+                cxe = false;
+            }
+            return cxe;
+        }
+
+        public override bool amv(System.Int64 nb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool amv = false;
+            char[] buffer;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em geometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg handler = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em elementGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em drawGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf paintContext = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej textInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            System.Int64 vidFlags = 0;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            System.Boolean equal = true;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            System.Int16 i = 0;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em textGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo handleRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            System.Int16 x = 0;
+            System.Int16 y = 0;
+            System.Int32 count = 0;
+            bool cond = this.bxm.ue;
+            if(!cond) {
+                paintContext = this.ami.cb;
+                this.byk(this.amg, elementGeometry, GlobalContext);
+                cond = !(cGlobalContext.Visuelembase.Cf(nb, this.amj, (GlobalContext)));
+                if(!cond) {
+                    cond = (this.ami.agg.ahg.rb(elementGeometry, this.ami, (GlobalContext)));
+                    if(!cond) {
+                        return amv;
+                    }
+                    // The handle travel radius cwv comes from the shorter side of the frame,
+                    // scaled by cxa/2 percent. cxa/2 is integer division, so an odd cxa loses its
+                    // half. Example: a frame of 200 x 120 with cxa = 60 gives 120 / 100 * 30 = 36
+                    // px.
+                    cond = (this.amg.uc <= this.amg.ud);
+                    if(!cond) {
+                        this.cwv = __ConversionFunctions.REAL_TO_INT(((float)(this.amg.ud / 100f 
+                                        * (this.cxa / 2))));
+                    }
+                    else {
+                        this.cwv = __ConversionFunctions.REAL_TO_INT(((float)(this.amg.uc / 100f 
+                                        * (this.cxa / 2))));
+                    }
+                    // cwm collects the milliseconds added in GetUpdateRects. Once it reaches 1000,
+                    // the paint count of that second (cwl + 1) is latched into cwk and the counter
+                    // restarts. For example, 30 paints inside one second give cwk = 30, and cwk
+                    // then feeds the redraw checksum.
+                    cond = (this.cwm < 1000);
+                    if(!cond) {
+                        this.cwm = 0;
+                        this.cwk = (this.cwl + 1);
+                        this.cwl = 0;
+                    }
+                    else {
+                        this.cwl++;
+                    }
+                    // drawGeometry is a deep copy, so the Cg call and the frame paint cannot
+                    // change elementGeometry. elementGeometry is reused for the clip test and
+                    // later overwritten with the handle circle.
+                    drawGeometry = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(elementGeometry.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    rect = cGlobalContext.Visuelembase.Cg(drawGeometry, ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    size.vf = ((short)((elementGeometry.ahu[1].vf - elementGeometry.ahu[0].vf)));
+                    size.vg = ((short)((elementGeometry.ahu[1].vg - elementGeometry.ahu[0].vg)));
+                    // afi chooses the alignment flags for the frame caption. The values 0, 1 and 2
+                    // map to the three E flag sets. Any other value leaves vidFlags at 0 before
+                    // the common flags are ORed in.
+                    cond = (this.afi == 0);
+                    if(cond) {
+                        vidFlags = ((System.Int64)(cGlobalContext.Visuelembase.E.xx)) & 0xFFFFFFFF;
+                    }
+                    cond = (this.afi == 1);
+                    if(cond) {
+                        vidFlags = ((System.Int64)(cGlobalContext.Visuelembase.E.xy)) & 0xFFFFFFFF;
+                    }
+                    cond = (this.afi == 2);
+                    if(cond) {
+                        vidFlags = ((System.Int64)((cGlobalContext.Visuelembase.E.xz | cGlobalContext.Visuelembase.E.yb))) & 0xFFFFFFFF;
+                    }
+                    cond = this.bbw;
+                    if(cond) {
+                        vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.E.yc))) & 0xFFFFFFFF;
+                    }
+                    vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.E.bbd | cGlobalContext.Visuelembase.E.bba)))) & 0xFFFFFFFF;
+                    handler = this.ami.agg.ahg;
+                    cond = (handler.rb(elementGeometry, this.ami, (GlobalContext)));
+                    if(cond) {
+                        // The caption falls back to a literal when csd is empty. A zero-length csd
+                        // therefore still draws text.
+                        cond = (__IecString.__LEN(this.csd) > 0);
+                        if(cond) {
+                            text.__MOVE(this.csd);
+                        }
+                        else {
+                            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit25);
+                        }
+                        this.ami.agg.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, drawGeometry, vidFlags, textInfo, 0, this.bbx, true, this.ami, paintContext, GlobalContext);
+                        text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
+                        // Handle text is chosen in order of priority: the normal text, then the
+                        // pressed text when dragging (bwc), then the text from bxm.agy. A later
+                        // condition overwrites an earlier choice.
+                        cond = (__IecString.__LEN(this.bwu.bwp) > 0);
+                        if(cond) {
+                            text.__MOVE(this.bwu.bwp);
+                        }
+                        else {
+                            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit26);
+                        }
+                        cond = this.bwc;
+                        if(cond) {
+                            cond = (__IecString.__LEN(this.bwu.bwq) > 0);
+                            if(cond) {
+                                text.__MOVE(this.bwu.bwq);
+                            }
+                            else {
+                                text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit27);
+                            }
+                        }
+                        cond = this.bxm.agy;
+                        if(cond) {
+                            cond = (__IecString.__LEN(this.bwu.bwr) > 0);
+                            if(cond) {
+                                text.__MOVE(this.bwu.bwr);
+                            }
+                            else {
+                                text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit28);
+                            }
+                        }
+                        // The resting handle position is only recomputed when no drag is in
+                        // progress. During a drag cwe keeps the last centred position, and the
+                        // drag offset cwd is added to it instead.
+                        cond = this.bwc;
+                        if(!cond) {
+                            this.cwe.vf = ((short)((this.amg.vf + ((this.amg.uc - this.bwu.bww.uc) / 2))));
+                            this.cwe.vg = ((short)((this.amg.vg + ((this.amg.ud - this.bwu.bww.ud) / 2))));
+                        }
+                        this.cwg = this.cwe.vf;
+                        this.cwh = this.cwe.vg;
+                        this.cwe.ud = this.bwu.bww.ud;
+                        this.cwe.uc = this.bwu.bww.uc;
+                        // byi is the hit rectangle of the drawn handle: the centred rest position
+                        // shifted by the current drag offset cwd. HandleInput tests presses
+                        // against byi, so byi has to be updated on every paint.
+                        this.byi.vf = ((short)((this.cwe.vf + this.cwd.vf)));
+                        this.byi.vg = ((short)((this.cwe.vg + this.cwd.vg)));
+                        this.byi.ud = this.cwe.ud;
+                        this.byi.uc = this.cwe.uc;
+                        // A handle with text is drawn as text in its own alignment (bwu.afi). A
+                        // handle with empty text is drawn as a plain frame instead, unless Ct.zl
+                        // suppresses drawing.
+                        cond = (__IecString.__LEN(text) > 0);
+                        if(cond) {
+                            cond = (this.bwu.afi == 0);
+                            if(cond) {
+                                vidFlags = ((System.Int64)(cGlobalContext.Visuelembase.E.xx)) & 0xFFFFFFFF;
+                            }
+                            cond = (this.bwu.afi == 1);
+                            if(cond) {
+                                vidFlags = ((System.Int64)(cGlobalContext.Visuelembase.E.xy)) & 0xFFFFFFFF;
+                            }
+                            cond = (this.bwu.afi == 2);
+                            if(cond) {
+                                vidFlags = ((System.Int64)((cGlobalContext.Visuelembase.E.xz | cGlobalContext.Visuelembase.E.yb))) & 0xFFFFFFFF;
+                            }
+                            cond = this.bwu.bbw;
+                            if(cond) {
+                                vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.E.yc))) & 0xFFFFFFFF;
+                            }
+                            vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.E.bbd | cGlobalContext.Visuelembase.E.bba)))) & 0xFFFFFFFF;
+                            this.cwo = this.byi.vf;
+                            this.cwp = this.byi.vg;
+                            this.cwr = this.byi.uc;
+                            this.cwq = this.byi.ud;
+                            this.byk(this.byi, textGeometry, GlobalContext);
+                            this.ami.agg.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, textGeometry, vidFlags, textInfo, 0, this.bwu.bbx, true, this.ami, paintContext, GlobalContext);
+                        }
+                        else {
+                            cond = cGlobalContext.Visuelembase.Ct.zl;
+                            if(!cond) {
+                                lineStyle.agw = 1L;
+                                lineStyle.agx = 1L;
+                                lineStyle.vi = 1;
+                                colors.agp = cGlobalContext.Visuelembase.E.apw & 0xFFFFFFFF;
+                                colors.qv = cGlobalContext.Visuelembase.E.apy & 0xFFFFFFFF;
+                                this.byk(this.byi, textGeometry, GlobalContext);
+                                this.ami.agg.ahg.qj(textGeometry, ((short)(0)), lineStyle, colors, true, this.ami, paintContext, GlobalContext);
+                            }
+                        }
+                    }
+                    // cwf is the centre of the resting handle, and cwu is the square of side 2*cwv
+                    // around it that shows the travel limit. Example: a centre at (100, 60) with
+                    // cwv = 36 gives a square from (64, 24) with side 72.
+                    this.cwf.vf = ((short)((this.cwe.vf + (this.cwe.uc / 2))));
+                    this.cwf.vg = ((short)((this.cwe.vg + (this.cwe.ud / 2))));
+                    this.cwu.vf = ((short)((this.cwf.vf - this.cwv)));
+                    this.cwu.vg = ((short)((this.cwf.vg - this.cwv)));
+                    this.cwu.uc = ((short)((2 * this.cwv)));
+                    this.cwu.ud = ((short)((2 * this.cwv)));
+                    this.byk(this.cwu, elementGeometry, GlobalContext);
+                    cond = cGlobalContext.Visuelembase.Ct.zl;
+                    if(!cond) {
+                        lineStyle.agw = 1L;
+                        lineStyle.agx = 1L;
+                        lineStyle.vi = 1;
+                        colors.agp = cGlobalContext.Visuelembase.E.apw & 0xFFFFFFFF;
+                        colors.qv = cGlobalContext.Visuelembase.E.aqa & 0xFFFFFFFF;
+                        // Shape argument 2 draws the travel limit, while the handle frame above
+                        // uses shape 0. Both draws use the same one-pixel line style.
+                        this.ami.agg.ahg.qj(elementGeometry, ((short)(2)), lineStyle, colors, true, this.ami, paintContext, GlobalContext);
+                    }
+                }
+            }
+            return amv;
+        }
+
+        public override bool GetUpdateRects(System.Int16 acb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool result = false;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S state = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em geometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe newRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe oldRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            System.Boolean equal = false;
+            System.Int64 flags = 0;
+            int time = 0;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe previousRect;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe currentRect;
+            System.Boolean same;
+            System.Boolean cond = this.amj;
+            if(!cond) {
+                cond = (cGlobalContext.Visuelembase.ald(acb, cGlobalContext.Visuelembase.Ct.bw, (GlobalContext)));
+                if(!cond) {
+                    return result;
+                }
+                // The elapsed ticks since the last call feed the per-second paint counter used in
+                // amv. This relies on the subtraction (time - cwn) taking TickCount wrap correctly
+                // in 32-bit arithmetic.
+                time = __ConversionFunctions.TIME_TO_DINT(System.Environment.TickCount);
+                this.cwm = (this.cwm + (time - this.cwn));
+                this.cwn = time;
+                flags = ((System.Int64)(this.cs((GlobalContext)))) & 0xFFFFFFFF;
+                state = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S)(this.ami.ca.cc[((System.Int32)(acb))]));
+                // Invalidation happens only when the checksum differs from the one stored for this
+                // client slot. That comparison is what limits redraws to real state changes.
+                cond = (flags == state.agu);
+                if(!cond) {
+                    this.ccr.vn.vg = this.amg.vg;
+                    this.ccr.vn.vf = this.amg.vf;
+                    this.ccr.vo.vg = ((short)((this.amg.vg + this.amg.ud)));
+                    this.ccr.vo.vf = ((short)((this.amg.vf + this.amg.uc)));
+                    // The whole element rectangle is invalidated. If the previous rectangle stored
+                    // for the slot is a different one, it is invalidated as well, so that no stale
+                    // pixels remain after a move. The stored rectangle is then replaced by a deep
+                    // copy, which keeps later changes to ccr from altering it.
+                    this.ccr = this.ami.agg.ahg.sw(this.ccr, GlobalContext);
+                    this.ami.agg.bx.tf(this.ccr, GlobalContext);
+                    state.agu = flags & 0xFFFFFFFF;
+                    cond = ((object)state.ce == (object)cGlobalContext.Visuelembase.E.yd);
+                    if(!cond) {
+                        previousRect = state.ce;
+                        currentRect = this.ccr;
+                        same = cGlobalContext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
+                        cond = same;
+                        // Unequal rectangles: the old area must also be repainted.
+                        if(!cond) {
+                            this.ami.agg.bx.tf(state.ce, GlobalContext);
+                        }
+                        state.ce = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.ccr.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    }
+                }
+            }
+            return result;
+        }
+
+        public override bool amw(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool amw = false;
+            bool cond = this.amj;
+            if(!cond) {
+                // bxl is the optional state binding. The E.yd sentinel means none is configured.
+                // When one exists, it updates bxm, which is copied back, so that input gating
+                // works on its own copy.
+                cond = ((object)this.bxl == (object)cGlobalContext.Visuelembase.E.yd);
+                if(!cond) {
+                    this.bxl.ek = this.bxm;
+                    this.bxl.alb(GlobalContext);
+                    this.bxm = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.bxl.ek.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                }
+            }
+            return amw;
+        }
+
+        public override bool HandleInput(global::PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            bool HandleInput = false;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V position = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V center = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V reference = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em enmGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            System.Int16 magnitude = 0;
+            System.Single xPercent = 0;
+            System.Single yPercent = 0;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo handleRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            // A control that is invisible (ue) or locked (agy) ignores all input and keeps its
+            // outputs unchanged.
+            System.Boolean check = !((this.bxm.ue || this.bxm.agy));
+            if(!check) {
+                return HandleInput;
+            }
+            this.bwd = cGlobalContext.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
+            position = this.ami.agg.ahg.sy(this.bwd, GlobalContext);
+            // The pointer is converted into coordinates relative to the top-left corner of the
+            // element before any of the tests below.
+            this.bwd.vf = ((short)((position.vf - this.amg.vf)));
+            this.bwd.vg = ((short)((position.vg - this.amg.vg)));
+            // Release (akh) always springs back: the drag ends and x, y and distance are reported
+            // as 0. The angle is written from cwi, which has just been reset to 0.
+            check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.Fd.akh);
+            if(check) {
+                this.bwc = false;
+                this.cwd.vf = 0;
+                this.cwd.vg = 0;
+                this.cwi = 0;
+                check = ((object)this.cww == (object)cGlobalContext.Visuelembase.E.yd);
+                if(!check) {
+                    magnitude = 0;
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cww)).SetValue(((float)(magnitude)), GlobalContext);
+                }
+                check = ((object)this.cwx == (object)cGlobalContext.Visuelembase.E.yd);
+                if(!check) {
+                    magnitude = 0;
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwx)).SetValue(((float)(magnitude)), GlobalContext);
+                }
+                check = ((object)this.cwz == (object)cGlobalContext.Visuelembase.E.yd);
+                if(!check) {
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwz)).SetValue(((float)(this.cwi)), GlobalContext);
+                }
+                check = ((object)this.cwy == (object)cGlobalContext.Visuelembase.E.yd);
+                if(!check) {
+                    magnitude = 0;
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwy)).SetValue(((float)(magnitude)), GlobalContext);
+                }
+            }
+            else {
+                check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.Fd.akg);
+                if(check) {
+                    // A press only starts a drag when it lands inside the handle rectangle byi
+                    // from the last paint. Presses elsewhere are ignored. cwc stores the grab
+                    // point so that the handle keeps its offset under the pointer.
+                    check = (this.cxe(this.byi, position, GlobalContext));
+                    if(check) {
+                        this.bwc = true;
+                        this.cwc = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(this.bwd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    }
+                }
+                else {
+                    // Moves only count while a drag started by a hit on the handle is active.
+                    check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.Fd.akj && this.bwc);
+                    if(check) {
+                        // The travel square cwu is shifted by the grab offset relative to the
+                        // element centre. The pointer is then tested against that square, which is
+                        // the same as testing the handle position against the original limit.
+                        handleRect.vf = ((short)((this.cwu.vf - (this.cwc.vf - (this.amg.uc / 2)))));
+                        handleRect.vg = ((short)((this.cwu.vg - (this.cwc.vg - (this.amg.ud / 2)))));
+                        handleRect.uc = ((short)(this.cwu.uc));
+                        handleRect.ud = ((short)(this.cwu.ud));
+                        this.byk(handleRect, enmGeometry, GlobalContext);
+                        this.cwb.vf = ((short)((position.vf - (this.cwc.vf - (this.amg.uc / 2)))));
+                        this.cwb.vg = ((short)((position.vg - (this.cwc.vg - (this.amg.ud / 2)))));
+                        check = (cGlobalContext.Visuelembase.Gw(this.cwb, enmGeometry, GlobalContext));
+                        if(check) {
+                            this.cws++;
+                            // Inside the limit, the offset simply follows the pointer. The angle
+                            // is measured from the centre of the resting handle.
+                            this.cwd.vf = ((short)((this.bwd.vf - this.cwc.vf)));
+                            this.cwd.vg = ((short)((this.bwd.vg - this.cwc.vg)));
+                            center.vf = ((short)((this.cwg + (this.bwu.bww.uc / 2))));
+                            center.vg = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
+                            this.cwi = this.cxp(center.vf, center.vg, position.vf, position.vg, GlobalContext);
+                        }
+                        else {
+                            this.cwt++;
+                            // Outside the limit, the cxb setting decides the behaviour. When set,
+                            // leaving the area releases the handle and resets the offset. When not
+                            // set, the handle is pinned to the rim at the pointer angle: a point
+                            // cwv to the right of the centre is rotated by cwi through Co and then
+                            // made relative to the centre of the element.
+                            check = this.cxb;
+                            if(check) {
+                                this.bwc = false;
+                                this.cwd.vf = 0;
+                                this.cwd.vg = 0;
+                                this.cwi = 0;
+                            }
+                            else {
+                                center.vf = ((short)((this.cwg + (this.bwu.bww.uc / 2))));
+                                center.vg = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
+                                this.cwi = this.cxp(center.vf, center.vg, position.vf, position.vg, GlobalContext);
+                                reference.vf = ((short)(((this.cwg + (this.bwu.bww.uc / 2)) 
+                                                + this.cwv)));
+                                reference.vg = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
+                                this.cwd = cGlobalContext.Visuelembase.Co(reference, center, this.cwi, GlobalContext);
+                                this.cwd.vf = ((short)((this.cwd.vf - this.amg.vf - (this.amg.uc / 2))));
+                                this.cwd.vg = ((short)((this.cwd.vg - this.amg.vg - (this.amg.ud / 2))));
+                            }
+                        }
+                        // The percentages are scaled by the travel radius, so a deflection of cwv
+                        // px gives 100. Example: cwv = 36 and an offset of 18 give 50. A cwv of 0
+                        // would make this a division by zero in float, giving infinity or NaN.
+                        xPercent = ((float)((((float)(100) / this.cwv) * this.cwd.vf)));
+                        check = ((object)this.cww == (object)cGlobalContext.Visuelembase.E.yd);
+                        if(!check) {
+                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cww)).SetValue(((float)(xPercent)), GlobalContext);
+                        }
+                        yPercent = ((float)((((float)(100) / this.cwv) * this.cwd.vg)));
+                        check = ((object)this.cwx == (object)cGlobalContext.Visuelembase.E.yd);
+                        if(!check) {
+                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwx)).SetValue(((float)(yPercent)), GlobalContext);
+                        }
+                        check = ((object)this.cwz == (object)cGlobalContext.Visuelembase.E.yd);
+                        if(!check) {
+                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwz)).SetValue(((float)(this.cwi)), GlobalContext);
+                        }
+                        check = ((object)this.cwy == (object)cGlobalContext.Visuelembase.E.yd);
+                        if(!check) {
+                            // The distance is the Euclidean norm of the two percentages, clamped
+                            // to 0..100. Any value from 99 upward is reported as 100, so 99 itself
+                            // is never output.
+                            magnitude = __ConversionFunctions.LREAL_TO_INT(((double)(((float)(System.Math.Sqrt(((double)(((xPercent * xPercent) 
+                                                        + (yPercent * yPercent))))))))));
+                            check = (magnitude >= 0);
+                            if(!check) {
+                                magnitude = 0;
+                            }
+                            check = (magnitude < 99);
+                            if(!check) {
+                                magnitude = 100;
+                            }
+                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwy)).SetValue(((float)(magnitude)), GlobalContext);
+                        }
+                    }
+                }
+            }
+            return HandleInput;
+        }
+
+        /// <summary>
+        /// This returns the angle in whole degrees, in the range 0..360, from the first point to
+        /// the second in screen coordinates. Because y grows downward, 90 means straight down.
+        /// Example: dx = 0 and dy = 10 give 90, and dx = -5 and dy = 0 give 180.
+        /// </summary>
+        public virtual short cxp(System.Int16 cxu, System.Int16 cxv, System.Int16 cxw, System.Int16 cxx, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            System.Int16 result = 0;
+            System.Single dx = 0;
+            System.Single dy = 0;
+            System.Single angle = 0;
+            System.Single pi = ((float)(3.1415927));
+            dx = ((float)((cxw - cxu)));
+            dy = ((float)((cxx - cxv)));
+            angle = ((float)(0));
+            // The axis cases are handled separately so that Atan never divides by zero. A zero
+            // vector reports 0.
+            bool re = (dx == 0);
+            if(re) {
+                re = (dy == 0);
+                if(re) {
+                    angle = ((float)(0));
+                }
+                else {
+                    re = (dy > 0);
+                    if(re) {
+                        angle = ((float)((pi / 2)));
+                    }
+                    else {
+                        angle = ((float)(((pi * 3) / 2)));
+                    }
+                }
+            }
+            else {
+                re = (dy == 0);
+                if(re) {
+                    re = (dx > 0);
+                    if(re) {
+                        angle = ((float)(0));
+                    }
+                    else {
+                        angle = ((float)(pi));
+                    }
+                }
+                else {
+                    // Atan only covers -90..90 degrees. Adding pi for negative dx, and 2*pi for
+                    // positive dx with negative dy, maps the result into 0..2*pi. Example: dx = 10
+                    // and dy = -10 give -pi/4 + 2*pi, which rounds to 315.
+                    re = (dx < 0);
+                    if(re) {
+                        angle = ((float)((((float)(System.Math.Atan(((double)((dy / dx)))))) 
+                                        + pi)));
+                    }
+                    else {
+                        re = (dy < 0);
+                        if(re) {
+                            angle = ((float)((((float)(System.Math.Atan(((double)((dy / dx)))))) 
+                                            + ((2 * pi)))));
+                        }
+                        else {
+                            angle = ((float)(((float)(System.Math.Atan(((double)((dy / dx))))))));
+                        }
+                    }
+                }
+            }
+            // Rounding can turn an angle just below 2*pi into 360 rather than 0.
+            result = __ConversionFunctions.REAL_TO_INT(((float)(((angle * 180) 
+                            / pi))));
+            return result;
+        }
+
+        public override bool SetStaticState(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            bool SetStaticState = false;
+            this.amj = false;
+            return SetStaticState;
+        }
+
+        public override void alb(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+        }
+
+        public override System.Int16 ElementInfo(global::PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo nd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            System.Int16 ElementInfo = 0;
+            bool ff = false;
+            global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper wrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(amn);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo geometry = this.amg;
+            System.Int16 info = cGlobalContext.Visuelembase.Bl(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)), this.bxm.ue, this.bxm.agy, false, wrapper, geometry, GlobalContext);
+            this.amn = wrapper.value;
+            ElementInfo = info;
+            return ElementInfo;
+        }
+
+        /// <summary>
+        /// This converts an x/y/width/height rectangle into inclusive corners, so the right edge is
+        /// x + w - 1. Example: x = 10 with w = 20 gives a right edge of 29. The argument is deep
+        /// copied first, so the caller's rectangle stays unchanged.
+        /// </summary>
+        public virtual bool byk(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            qk = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(qk.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));;
+            bool byk = false;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            topLeft.vf = ((short)(qk.vf));
+            topLeft.vg = ((short)(qk.vg));
+            bottomRight.vf = ((short)(((qk.vf + qk.uc) 
+                            - 1)));
+            bottomRight.vg = ((short)(((qk.vg + qk.ud) 
+                            - 1)));
+            cGlobalContext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
+            return byk;
+        }
+    }
+}

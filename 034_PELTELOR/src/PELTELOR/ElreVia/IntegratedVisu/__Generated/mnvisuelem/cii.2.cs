@@ -1,0 +1,420 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
+    public partial class Cii : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, global::PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
+        public override bool amv(long timestamp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            bool result = false;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf canvas = null;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rectangle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            short index = 0;
+            short offset = 0;
+            short pointCount = 0;
+            bool active = true;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe newArea = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe oldArea = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            short option = 0;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            short redrawMode = 2;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn dataSource = null;
+            if (bxm.ue) {
+                return result;
+            }
+            if (context.Visuelembase.Cf(timestamp, amj, GlobalContext)) {
+                // Nothing is drawn when cnv reports no points for index 0, the value index still
+                // holds at this point.
+                if (!(cnv(index, GlobalContext) > 0)) {
+                    return result;
+                }
+                canvas = ami.cb;
+                byk(amg, rectangle, GlobalContext);
+                // A redraw happens either when cgw requests one or when rb reports that the
+                // current rectangle needs painting.
+                if (cgw(GlobalContext) | ami.agg.ahg.rb(rectangle, ami, GlobalContext)) {
+                    offset = 0;
+                    for (index = 0; index <= ckw.cky.cem - 1; index++) {
+                        if (ckw.cky.cel[index].cld == 0 | ckw.cky.cel[index].cld == 1 | ckw.cky.cel[index].cld == 2) {
+                            pointCount = cnv(index, GlobalContext);
+                            // The margin is half of one sample step, so samples are centred in
+                            // their slots. For example, with cip = 102 and 10 points, (102 - 2) /
+                            // 10 = 10 and the margin is 5. Only the last channel whose cld is 0, 1
+                            // or 2 decides the value.
+                            offset = (short)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(cip - 2) / (float)pointCount) / 2);
+                        }
+                    }
+                    cja = cdf.cdu;
+                    cjb = cdf.cdv;
+                    cob(GlobalContext);
+                    // The area from the previous frame is taken before amh is replaced below, so
+                    // both the old and new regions are known.
+                    oldArea = context.Visuelembase.Cg(amh, GlobalContext);
+                    size.vf = (short)(rectangle.ahu[1].vf - rectangle.ahu[0].vf);
+                    size.vg = (short)(rectangle.ahu[1].vg - rectangle.ahu[0].vg);
+                    cnz(canvas, GlobalContext);
+                    // When cjm is false, the scale is drawn before the curves so the curves paint
+                    // over it. When cjm is true, it is drawn after them at the end.
+                    if (!cjm) {
+                        cof(canvas, GlobalContext);
+                        cnk(canvas, offset, GlobalContext);
+                    }
+                    bounds.vf = cit;
+                    bounds.vg = cis;
+                    bounds.uc = cip;
+                    bounds.ud = ciq;
+                    byk(bounds, rectangle, GlobalContext);
+                    // The rectangle is deep-copied into amh so that the next pass compares against
+                    // this frame's plot area; sharing the instance would let later changes to
+                    // rectangle alter the stored area.
+                    amh = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)rectangle.__getDeepCopy(GlobalContext);
+                    newArea = context.Visuelembase.Cg(amh, GlobalContext);
+                    size.vf = (short)(rectangle.ahu[1].vf - rectangle.ahu[0].vf);
+                    size.vg = (short)(rectangle.ahu[1].vg - rectangle.ahu[0].vg);
+                    // rk and sn bracket all curve drawing with the same size, area and flags, so
+                    // they must stay paired around both channel loops.
+                    ami.agg.ahg.rk(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
+                    // The first pass calls cmg for every channel, and the second pass calls coa
+                    // and cnu. Every channel finishes its first-pass drawing before any channel
+                    // starts the second pass.
+                    for (index = 0; index <= ckw.cky.cem - 1; index++) {
+                        dataSource = cod(index, false, GlobalContext);
+                        // yd acts as the "no data source" marker. For a channel without a source,
+                        // cjc is reset to 0 so a value from the previous channel does not carry
+                        // over.
+                        if ((object)dataSource != (object)context.Visuelembase.E.yd) {
+                            cjc = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(dataSource.bfe);
+                        } else {
+                            cjc = 0;
+                        }
+                        // cnn rebuilds cir for this channel. It must run again in each pass
+                        // because cir is shared by all channels.
+                        cnn(index, offset, GlobalContext);
+                        cmg(index, canvas, GlobalContext);
+                    }
+                    for (index = 0; index <= ckw.cky.cem - 1; index++) {
+                        dataSource = cod(index, false, GlobalContext);
+                        if ((object)dataSource != (object)context.Visuelembase.E.yd) {
+                            cjc = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(dataSource.bfe);
+                        } else {
+                            cjc = 0;
+                        }
+                        cnn(index, offset, GlobalContext);
+                        coa(index, canvas, GlobalContext);
+                        cnu(index, canvas, GlobalContext);
+                    }
+                    ami.agg.ahg.sn(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
+                    if (cjm) {
+                        cof(canvas, GlobalContext);
+                        cnk(canvas, offset, GlobalContext);
+                    }
+                    cff(canvas, GlobalContext);
+                    if (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(object)context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.Cby.cbx) {
+                        cgx(canvas, GlobalContext);
+                    }
+                }
+            }
+            return result;
+        }
+        public virtual bool cmo(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf canvas, short centerY, float tickSpacing, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            bool result = false;
+            short tickLength = 0;
+            short tick = 0;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polyline = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            colors.agp = ckb.ane & 4294967295L;
+            colors.qv = ckb.ane & 4294967295L;
+            lineStyle.agw = 1L;
+            lineStyle.agx = 0L;
+            lineStyle.vi = cns(GlobalContext);
+            // Tick length is 1% of the plot width, rounded. For example, cip = 250 gives 3 pixels.
+            tickLength = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(0.01 * cip));
+            // Ticks run from 1 to cik - 1, so the two ends of the scale get no short tick.
+            for (tick = 1; tick <= cik - 1; tick++) {
+                cir[0].vf = (short)(cit - tickLength);
+                // The 0.5 is added before REAL_TO_INT so the tick y position rounds to the nearest
+                // pixel.
+                cir[0].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
+                cir[1].vf = cit;
+                cir[1].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
+                polyline.fl = 2;
+                polyline.ahv = cir;
+                // cjx picks the sides that get ticks: 1 means the left side, 2 the right side, and
+                // 3 both sides.
+                if (ckb.cjx == 1 | ckb.cjx == 3) {
+                    ami.agg.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                }
+                cir[0].vf = (short)(cit + cip);
+                cir[0].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
+                cir[1].vf = (short)(cit + cip + tickLength);
+                cir[1].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
+                if (ckb.cjx == 2 | ckb.cjx == 3) {
+                    ami.agg.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                }
+            }
+            return result;
+        }
+        public virtual bool cnk(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf canvas, short margin, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            bool result = false;
+            float spacing = 0f;
+            float subSpacing = 0f;
+            short x = 0;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString label = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString wideLabel = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            bool useWideLabel = false;
+            short tickIndex = 0;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polyline = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
+            float value = 0f;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            short lastTick = 0;
+            short tickLength = 0;
+            short usableWidth = 0;
+            short valueType = 0;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString wideValue = null;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn dataSource = null;
+            colors.agp = cjn.ane & 4294967295L;
+            colors.qv = cjn.ane & 4294967295L;
+            lineStyle.agw = 1L;
+            lineStyle.agx = cjn.cjk & 4294967295L;
+            lineStyle.vi = cjn.vi;
+            lastTick = (short)(cim - 1);
+            for (tickIndex = 0; tickIndex <= lastTick; tickIndex++) {
+                // Both side margins are removed from the width; the + 1 counts the end pixel of
+                // the plot.
+                usableWidth = (short)(cip + 1 - margin - margin);
+                // usableWidth / (cim - 1) is integer division, so the fraction is lost before the
+                // float cast. For example, 101 / 4 gives a spacing of 25.
+                spacing = (float)(usableWidth / (cim - 1));
+                if (cin != 0) {
+                    subSpacing = (float)(spacing / cin);
+                } else {
+                    subSpacing = 0f;
+                }
+                // With cjr equal to 0, cjv is a fixed value step per tick. With cjr equal to 1,
+                // cjv is the number of steps dividing the range from ciw to cix.
+                if (cjn.cjr == 0) {
+                    value = ciw + tickIndex * cjn.cjv;
+                } else if (cjn.cjr == 1) {
+                    value = ciw + tickIndex * ((cix - ciw) / cjn.cjv);
+                }
+                x = (short)(cmh(cip, ciw, cix, value, GlobalContext) + cit + margin);
+                tickLength = (short)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(0.01 * ciq)) * 2);
+                // Ticks whose x falls past the right edge of the plot are skipped entirely,
+                // including their label.
+                if (x <= cit + cip) {
+                    cir[0].vf = x;
+                    cir[0].vg = (short)(cis - tickLength);
+                    cir[1].vf = x;
+                    cir[1].vg = cis;
+                    polyline.fl = 2;
+                    polyline.ahv = cir;
+                    if (cjn.cjx == 1 | cjn.cjx == 3) {
+                        ami.agg.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                    }
+                    cir[0].vf = x;
+                    cir[0].vg = (short)(cis + ciq);
+                    cir[1].vf = x;
+                    cir[1].vg = (short)(cis + ciq + tickLength);
+                    if (cjn.cjx == 2 | cjn.cjx == 3) {
+                        ami.agg.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                    }
+                    // A full-height grid line is drawn at each tick unless the line style cjk
+                    // equals 5.
+                    if (cjn.cjk != 5) {
+                        cir[0].vf = x;
+                        cir[0].vg = cis;
+                        cir[1].vf = x;
+                        cir[1].vg = (short)(cis + ciq);
+                        ami.agg.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                    }
+                    if (cja > 0) {
+                        dataSource = cod(0, true, GlobalContext);
+                        // A data-source label is used only when a source exists and the tick value
+                        // is below cjg. Otherwise the plain number is printed.
+                        if ((object)dataSource != (object)context.Visuelembase.E.yd & global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DWORD(value) < cjg) {
+                            if (context.Visuelembase.Ct.zl) {
+                                if ((object)dataSource != (object)context.Visuelembase.E.yd) {
+                                    global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper typeWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
+                                    global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper statusWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
+                                    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = dataSource.GetValueAsString(dataSource.bfb, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(value), typeWrapper, statusWrapper, GlobalContext);
+                                    valueType = typeWrapper.value;
+                                    label.__MOVE(text);
+                                    // Type 17 marks a wide-string value. It is fetched again as a
+                                    // raw value so the wide text is not lost through the narrow
+                                    // string.
+                                    if (valueType == 17) {
+                                        global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wideTypeWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
+                                        global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper wideStatusWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
+                                        object rawValue = dataSource.GetValue(dataSource.bfb, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(value), wideTypeWrapper, wideStatusWrapper, GlobalContext);
+                                        valueType = wideTypeWrapper.value;
+                                        wideValue = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)rawValue;
+                                        wideLabel.__MOVE(wideValue);
+                                    } else {
+                                        wideLabel.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.STRING_TO_WSTRING(label));
+                                    }
+                                } else {
+                                    label.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
+                                    wideLabel.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
+                                }
+                            } else {
+                                // Without Ct.zl, the label is read from ciz at the rounded tick
+                                // value, so that value must be a valid ciz index.
+                                label.__MOVE(ciz[global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(value)]);
+                                wideLabel.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.STRING_TO_WSTRING(label));
+                            }
+                        } else {
+                            label.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_STRING(value));
+                            wideLabel.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_STRING(value));
+                        }
+                        useWideLabel = false;
+                        if ((object)dataSource != (object)context.Visuelembase.E.yd) {
+                            useWideLabel = valueType == 17;
+                        }
+                        if (useWideLabel) {
+                            cnr(canvas, x, wideLabel.value, true, GlobalContext);
+                        } else {
+                            cnr(canvas, x, label.value, false, GlobalContext);
+                        }
+                        // Subticks are drawn only between ticks, so the last tick gets none.
+                        if (tickIndex != cim - 1) {
+                            if (ckb.cjr == 0) {
+                                // When cjr is 0 and the step cjv equals cjw, no subticks are
+                                // drawn.
+                                if (cjn.cjv != cjn.cjw) {
+                                    coc(canvas, x, subSpacing, GlobalContext);
+                                }
+                            } else if (ckb.cjr == 1) {
+                                coc(canvas, x, subSpacing, GlobalContext);
+                            }
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+        public virtual bool cnn(short channelIndex, short margin, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            bool result = false;
+            float step = 0f;
+            float xPosition = 0f;
+            short pointIndex = 0;
+            float sampleValue = 0f;
+            short lastPoint = 0;
+            short yOffset = 0;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn dataSource = null;
+            short channel = 0;
+            if ((object)ckw.cky.cel[channelIndex].bxl != (object)context.Visuelembase.E.yd) {
+                if (ckw.cky.cel[channelIndex].bxl.ei.ue) {
+                    return result;
+                }
+            }
+            if (cnt(channelIndex, GlobalContext) <= 0 | cnv(channel, GlobalContext) <= 0) {
+                return result;
+            }
+            dataSource = cod(channelIndex, false, GlobalContext);
+            channel = channelIndex;
+            if (context.Visuelembase.Ct.zl) {
+                // When Ct.zl is set, the first and last samples sit on the plot edges, so N
+                // samples span N - 1 gaps. For example, a width of 200 with 5 samples gives a step
+                // of 50.
+                step = (float)cip / (float)(cnv(channel, GlobalContext) - 1);
+            } else {
+                // Otherwise the width is split into N equal steps, so with a width of 200 and 5
+                // samples the step is 40.
+                step = (float)cip / (float)cnv(channel, GlobalContext);
+            }
+            // The step is clamped to at least one pixel, so when there are more samples than
+            // pixels the curve runs past the plot width instead of stacking points on one column.
+            if (step < 1d) {
+                step = 1f;
+            }
+            if ((object)ckb.cke != (object)context.Visuelembase.E.yd) {
+                cjd = (float)ckb.cke.de;
+            } else {
+                cjd = (float)civ;
+            }
+            if ((object)ckb.ckd != (object)context.Visuelembase.E.yd) {
+                cje = (float)ckb.ckd.de;
+            } else {
+                cjd = (float)civ;
+            }
+            lastPoint = cnt(channelIndex, GlobalContext);
+            xPosition = cit + margin;
+            // Without cki, channel is set to -1, so bgp below is called with channel + 1 = 0
+            // instead of the channel's own number.
+            if (!cki) {
+                channel = -1;
+            }
+            // The loop runs from 0 through lastPoint inclusive, so lastPoint + 1 entries of cir
+            // are written; cir must hold at least cnt(channelIndex) + 1 points.
+            for (pointIndex = 0; pointIndex <= lastPoint; pointIndex++) {
+                if (context.Visuelembase.Ct.zl) {
+                    if ((object)cjn.cjp != (object)context.Visuelembase.E.yd) {
+                        if ((object)dataSource != (object)context.Visuelembase.E.yd) {
+                            // When cjn.cjp is set, its value shifts the sample index, so point 0
+                            // reads sample cjp.de.
+                            sampleValue = dataSource.bgp(channel + 1, pointIndex + cjn.cjp.de, new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0), new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false), GlobalContext);
+                        } else {
+                            sampleValue = 0f;
+                        }
+                    } else {
+                        if ((object)dataSource != (object)context.Visuelembase.E.yd) {
+                            sampleValue = dataSource.bgp(channel + 1, (int)pointIndex, new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0), new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false), GlobalContext);
+                        } else {
+                            sampleValue = 0f;
+                        }
+                    }
+                } else {
+                    // Without Ct.zl, samples come from ciy, each reduced by (cnt - 1) *
+                    // channelIndex. For example, with cnt = 11, channel 2 subtracts 20.
+                    sampleValue = (float)(ciy[pointIndex] - (cnt(channelIndex, GlobalContext) - 1) * channelIndex);
+                }
+                cir[pointIndex].vf = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(xPosition);
+                if (pointIndex == 0) {
+                    // The first point is moved one pixel right so the curve does not start on the
+                    // left edge of the plot.
+                    cir[pointIndex].vf = (short)(cir[pointIndex].vf + 1);
+                }
+                // cmh maps the sample between cje and cjd onto the plot height ciq. The result is
+                // subtracted from the bottom edge (cis + ciq) because screen y grows downward.
+                yOffset = cmh(ciq, cje, cjd, sampleValue, GlobalContext);
+                cir[pointIndex].vg = (short)(ciq + cis - yOffset);
+                xPosition = xPosition + step;
+            }
+            return result;
+        }
+        public virtual bool cno(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf canvas, short centerY, char[] text, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            bool result = false;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe area = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rectangle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            short gap = 0;
+            if ((object)text != (object)context.Visuelembase.E.yd) {
+                // The gap between a label and the plot is twice the tick length plus 2 pixels, so
+                // the text clears the ticks.
+                gap = (short)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(0.01 * cip)) * 2 + 2);
+                if (ckb.cjx == 1 | ckb.cjx == 3) {
+                    area.vn.vf = 0;
+                    // The label box has height cjb and is centred on the tick.
+                    area.vn.vg = (short)(centerY - cjb / 2);
+                    // The left label spans from x = 0 to just before the plot, and the alignment
+                    // flags 2|4 are passed. The right label uses 0|4.
+                    area.vo.vf = (short)(cit - gap);
+                    area.vo.vg = (short)(centerY + cjb / 2);
+                    context.Visuelembase.Cq(area.vn, area.vo, rectangle, GlobalContext);
+                    ami.agg.ahg.rz(rectangle, ckb.rg, text, context.Visuelembase.Ct.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, ami, canvas, GlobalContext);
+                }
+                if (ckb.cjx == 2 | ckb.cjx == 3) {
+                    area.vn.vf = (short)(cit + cip + gap);
+                    area.vn.vg = (short)(centerY - cjb / 2);
+                    // The right label box is cja wide, measured from the plot's right edge.
+                    area.vo.vf = (short)(cit + cip + cja);
+                    area.vo.vg = (short)(centerY + cjb / 2);
+                    context.Visuelembase.Cq(area.vn, area.vo, rectangle, GlobalContext);
+                    ami.agg.ahg.rz(rectangle, ckb.rg, text, context.Visuelembase.Ct.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, ami, canvas, GlobalContext);
+                }
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+	/// <summary>
+	/// Element base contract; most members map a 16-bit value or a V to a value of the same type.
+	/// </summary>
+	public interface Dpo
+	{
+		void azu(V sz, IGlobalContext GlobalContext);
+		Em dpp(Em dpq, IGlobalContext GlobalContext);
+		short cgd(short cge, IGlobalContext GlobalContext);
+		bool su(En qs, IGlobalContext GlobalContext);
+		/// <summary>
+		/// sy and cox share one signature, so callers choose between them by name only.
+		/// </summary>
+		V sy(V sz, IGlobalContext GlobalContext);
+		V cox(V sz, IGlobalContext GlobalContext);
+		short auv(short uc, IGlobalContext GlobalContext);
+		short cgf(short ud, IGlobalContext GlobalContext);
+		/// <summary>
+		/// Takes an Em and returns nothing, unlike dpp, which returns one.
+		/// </summary>
+		void dpr(Em rd, IGlobalContext GlobalContext);
+		short auo(short aup, IGlobalContext GlobalContext);
+		short bzj(short uc, IGlobalContext GlobalContext);
+		short auu(short ud, IGlobalContext GlobalContext);
+	}
+}

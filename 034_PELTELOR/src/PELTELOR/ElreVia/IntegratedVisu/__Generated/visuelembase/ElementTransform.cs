@@ -1,0 +1,124 @@
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+ /// <summary>
+ /// Applies the state's scaling, rotation and offset to a set of points in a fixed order.
+ /// </summary>
+ public class ElementTransform 
+ { 
+ public ElementState Effect;
+
+ public ElementTransform(IGlobalContext GlobalContext)
+ {
+  __GlobalContext context = (__GlobalContext)GlobalContext;
+  this.Initialize(false, false, GlobalContext); 
+ }
+
+ public virtual void __init(IGlobalContext GlobalContext) {
+  __GlobalContext context = (__GlobalContext)GlobalContext;
+  Effect = new ElementState(GlobalContext);
+ }
+
+ public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+  __GlobalContext context = (__GlobalContext)GlobalContext;
+  ElementTransform retValue = new ElementTransform(GlobalContext);
+  retValue.__MOVE(this, GlobalContext);
+  return retValue;
+ }
+
+ public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+  ElementTransform __srcObj = (ElementTransform)obj;
+  // Deep copy so the transformed copy does not share its state with the source.
+  Effect = (ElementState)__srcObj.Effect.__getDeepCopy(GlobalContext);
+ }
+
+ public virtual long __checksum() {
+  long checksum;
+  // GetHashCode is per instance, so two equal transforms give different checksums; the value only
+  // detects change within one object.
+  checksum = this.GetHashCode();
+  checksum = checksum + __Rotate.ror(Effect.__checksum(), 2, 32);
+  checksum = __Rotate.ror(checksum, 3, 32);
+  return checksum;
+ }
+
+ public virtual bool Initialize(bool initFlag, bool copyFlag, IGlobalContext GlobalContext) {
+  this.__init(GlobalContext);
+  bool retValue = false;
+  return retValue;
+ }
+
+ public virtual void Refresh(IGlobalContext GlobalContext) {
+ }
+
+ public virtual bool Validate(bool copyFlag, IGlobalContext GlobalContext) {
+  bool retValue = false;
+  return retValue;
+ }
+
+ public virtual long GetChecksum(IGlobalContext GlobalContext) {
+  return this.__checksum();
+ }
+
+ /// <summary>
+ /// Points are changed in place; count must not exceed the array length. Order is scaling about
+ /// origin, then moving the shape so its center follows the rotation, then rotating each point and
+ /// adding the offset.
+ /// </summary>
+ public virtual bool TransformPoints(short count, VisuPoint[] points, VisuPoint origin, IGlobalContext GlobalContext) { 
+  __GlobalContext context = (__GlobalContext)GlobalContext;
+  bool retValue = false;
+  VisuPoint offset = new VisuPoint(GlobalContext);
+  VisuPoint center = new VisuPoint(GlobalContext);
+  short index = (short)0;
+   if( (! (Effect.ahs == context.Visuelembase.Dri.duj))) { 
+  index = (short)0; 
+  for(; ! (index > (short)((short)(count - ((short)1)))); index = (short) (index + ((short)1))) { 
+  points[(int)index] = context.Visuelembase.Cp(points[(int)index], origin, Effect.ahs, GlobalContext);
+  } 
+  } 
+  if( (((int)Effect.ahr) != 0)) { 
+  // The center is rotated about origin and each point is shifted by the difference, so the shape
+  // moves as a whole without turning.
+  center = context.Visuelembase.ijl(context.Visuelembase.Dar(points, count, GlobalContext), GlobalContext);
+  offset = context.Visuelembase.Co(center, origin, Effect.ahr, GlobalContext);
+  offset = context.Visuelembase.jgg(offset, center, GlobalContext);
+  index = (short)0; 
+  for(; ! (index > (short)((short)(count - ((short)1)))); index = (short) (index + ((short)1))) { 
+  points[(int)index] = context.Visuelembase.Bsx(offset, points[(int)index], GlobalContext);
+  } 
+  } 
+  if( (Effect.ahq.X != 0) | (Effect.ahq.Y != 0) | (((int)Effect.aht) != 0)) { 
+  index = (short)0; 
+  for(; ! (index > (short)((short)(count - ((short)1)))); index = (short) (index + ((short)1))) { 
+  if( (((int)Effect.aht) != 0)) { 
+  points[(int)index] = context.Visuelembase.Co(points[(int)index], origin, Effect.aht, GlobalContext);
+  } 
+  points[(int)index] = context.Visuelembase.Bsx(Effect.ahq, points[(int)index], GlobalContext);
+  } 
+  } 
+  return retValue;
+ }
+
+ /// <summary>
+ /// Returns a zero point when there is no rotation, not the input point.
+ /// </summary>
+ public virtual VisuPoint ComposeTransform(VisuPoint origin, VisuPoint point, IGlobalContext GlobalContext) { 
+  __GlobalContext context = (__GlobalContext)GlobalContext;
+  origin = (VisuPoint)origin.__getDeepCopy(GlobalContext);
+  point = (VisuPoint)point.__getDeepCopy(GlobalContext);
+  VisuPoint retValue = new VisuPoint(GlobalContext);
+  if( (((int)Effect.aht) != 0)) { 
+  retValue = context.Visuelembase.Co(point, origin, Effect.aht, GlobalContext);
+  } 
+  return retValue;
+ }
+
+}
+
+}

@@ -1,0 +1,621 @@
+using System;
+using System.Text;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using System.Windows.Forms;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+public class Fbc
+{
+	public IVisualisationIEC fbd;
+	public Dz evh;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc fbe;
+	public bool fbf;
+	public bool fbg;
+	public bool fbh;
+	public Fbc(IGlobalContext GlobalContext)
+	{
+		// Calling arm runs __init, so every field starts null or false.
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		arm(false, false, GlobalContext);
+	}
+	public virtual void __init(IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		this.fbd = null;
+		this.evh = null;
+		this.fbe = null;
+		this.fbf = false;
+		this.fbg = false;
+		this.fbh = false;
+	}
+	public virtual Object __getDeepCopy(IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		Fbc r = new Fbc(GlobalContext);
+		r.__MOVE(this, GlobalContext);
+		return r;
+	}
+	public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
+	{
+		Fbc a = (Fbc)obj;
+		this.fbd = a.fbd;
+		this.evh = a.evh;
+		this.fbe = a.fbe;
+		this.fbf = a.fbf;
+		this.fbg = a.fbg;
+		this.fbh = a.fbh;
+	}
+	public virtual Boolean arm(Boolean bInitRetains, Boolean bInCopyCode, IGlobalContext GlobalContext)
+	{
+		__init(GlobalContext);
+		Boolean Visu_FctElementInit = new Boolean();
+		return Visu_FctElementInit;
+	}
+	public virtual void fbi(Cx path, Boolean saveContext, IGlobalContext GlobalContext)
+	{
+		if (saveContext) {
+			so(GlobalContext);
+		}
+		// agf is cleared before the element and its path update. The element's own Update is
+		// skipped while fbh is set.
+		this.evh.agi.agf = 0;
+		if (!this.fbh) {
+			((IVisualElementIEC)fbd).Update(GlobalContext);
+		}
+		path.Update(GlobalContext);
+		if (saveContext) {
+			sm(GlobalContext);
+		}
+	}
+	/// <summary>
+	/// Stores the references as given, without copying; fbh is left unchanged.
+	/// </summary>
+	public virtual void dxu(IVisualisationIEC visu, Dz clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventCrit, Boolean repaintMode, Boolean writeTraceMarks, IGlobalContext GlobalContext)
+	{
+		this.fbd = visu;
+		this.evh = clientData;
+		this.fbe = eventCrit;
+		this.fbf = repaintMode;
+		this.fbg = writeTraceMarks;
+	}
+	public virtual Boolean fbj(Cx path, IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		Boolean VisuElement_SetClientData = new Boolean();
+		Int16 i = 0;
+		((IVisualElementIEC)fbd).SetClientData((IVisuStructClientData)this.evh, GlobalContext);
+		// A dum other than yd is called with the current awf and ahn, then receives the result
+		// through dus, before the path gets the client data.
+		if (!((Object)__oevctx.Visuinterfaces.Duh.dum == __oevctx.Visuelembase.E.yd)) {
+			i = this.evh.agg.ahn;
+			this.evh.agg.awf = __oevctx.Visuinterfaces.Duh.dum.duo(this.evh.agg.awf, i, GlobalContext);
+			__oevctx.Visuinterfaces.Duh.dum.dus(this.evh.agg.awf, GlobalContext);
+		}
+		path.SetClientData(this.evh, GlobalContext);
+		return VisuElement_SetClientData;
+	}
+	public virtual void alb(IGlobalContext GlobalContext)
+	{
+	}
+	public virtual Boolean bea(Cx path, IGlobalContext GlobalContext)
+	{
+		Boolean VisuElement_Reset = new Boolean();
+		path.bea(GlobalContext);
+		return VisuElement_Reset;
+	}
+	public virtual void fbl(Cx path, IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		Iv r = null;
+		// Bitwise & evaluates dmf even when the setting ctl is 0; both must hold. A path that
+		// implements Iv and answers true to bmx handles bmw itself, so the client-level bmw is
+		// skipped.
+		if (!(__oevctx.Visuelembase.Ct.bz.GetDintValue(__oevctx.Visuelembase.Cog.ctl.GetString(), 0, GlobalContext) == 0) & evh.agg.dli.dmf(GlobalContext)) {
+			if ((r = (Object)path as Iv) != null) {
+				if (r.bmx(GlobalContext)) {
+					r.bmw(GlobalContext);
+					return;
+				}
+			}
+			this.evh.agg.dli.bmw(this.evh, fbd, GlobalContext);
+		}
+	}
+	public virtual Boolean p(IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		Boolean VisuElement_CheckVisibility = new Boolean();
+		if (!evh.cb.p(GlobalContext)) {
+			return VisuElement_CheckVisibility;
+		}
+		// For ahn == 4 with no event criterion, dks must also report visible.
+		if ((Object)fbe == __oevctx.Visuelembase.E.yd & this.evh.agg.ahn == 4) {
+			if (!evh.agg.dks.p(GlobalContext)) {
+				return VisuElement_CheckVisibility;
+			}
+		}
+		VisuElement_CheckVisibility = true;
+		return VisuElement_CheckVisibility;
+	}
+	public virtual void fbo(IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		Int64 paintFlags = new Int64();
+		Int32 piLmType = new Int32();
+		// Paint options are sent only when flag bit 8 is set; the bit then goes through ezg and
+		// its value is written back to agl.
+		if (__oevctx.Visuelembase.fau(this.evh.agl, 8, GlobalContext)) {
+			ShortWrapper __vl_flags = new ShortWrapper();
+			__vl_flags.value = this.evh.agl;
+			__oevctx.Visuelembase.ezg(__vl_flags, 8, GlobalContext);
+			this.evh.agl = __vl_flags.value;
+			paintFlags = 0;
+			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czx) & 0xffffffff;
+			piLmType = __oevctx.Visuelembase.Ct.bz.GetDintValue(__oevctx.Visuelembase.Cog.ctm.GetString(), 0, GlobalContext);
+			// Bit 0 of the DINT setting ctm adds czy to the paint flags; each OR is masked to 32
+			// bits.
+			if ((__Predefined.__ConversionFunctions.DINT_TO_UDINT(piLmType) & 1) != 0) {
+				paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czy) & 0xffffffff;
+			}
+			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czz | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__daa) & 0xffffffff;
+			evh.cb.bhz(paintFlags, GlobalContext);
+			// Values cho and chp are scaled by 100 before REAL_TO_DWORD. Example: 1.25 is sent as
+			// 125.
+			evh.cb.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dai, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Ct.cho * 100d)), GlobalContext);
+			evh.cb.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__daj, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Ct.chp * 100d)), GlobalContext);
+			evh.cb.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dak, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Ct.chq), GlobalContext);
+			evh.agg.dli.bkg(GlobalContext);
+		}
+	}
+	public virtual void fbr(Cx path, Int64 param, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventCrit, IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		Dhj touchInfo = new Dhj(GlobalContext);
+		Int16 nIdxEvent = new Int16();
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc mouseCrit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+		Boolean allPressed = true;
+		touchInfo.ahn = this.evh.agg.ahn;
+		touchInfo.cvz = eventCrit;
+		// alb may replace the criterion, so eventCrit is read back from touchInfo afterwards.
+		touchInfo.alb(GlobalContext);
+		eventCrit = touchInfo.cvz;
+		if (touchInfo.dib) {
+			nIdxEvent = 0;
+			// The loop runs from 0 to bmz - 1; when bmz is 0 neither loop body runs and allPressed
+			// stays true, so bmg is still called.
+			for (; !(nIdxEvent > touchInfo.dhk.dhw.bmz - 1); nIdxEvent++) {
+				if (!(touchInfo.dhk.dhw.dhv[(int)(nIdxEvent)].ei == 1)) {
+					allPressed = false;
+					break;
+				}
+			}
+			// bmg is called only when every touch event has state 1.
+			if (allPressed) {
+				this.evh.agk.bni.bmg(GlobalContext);
+			}
+			nIdxEvent = 0;
+			for (; !(nIdxEvent > touchInfo.dhk.dhw.bmz - 1); nIdxEvent++) {
+				Iz touchEvent = touchInfo.dhk.dhw.dhv[(int)(nIdxEvent)];
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc convertedCrit = fcc(touchEvent, GlobalContext);
+				mouseCrit = convertedCrit;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc currentCrit = mouseCrit;
+				fcb(path, param, currentCrit, GlobalContext);
+			}
+		} else {
+			// Reaching here means alb did not set dib; the message is logged and no events are
+			// converted.
+			__oevctx.Visuelembase.Gb(new __Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __oevctx.Cmplog.Cwn.cwq, GlobalContext);
+		}
+	}
+	public virtual Boolean fbt(IGlobalContext GlobalContext)
+	{
+		Boolean VisuElement_DoupdateRects = new Boolean();
+		this.fbh = false;
+		return VisuElement_DoupdateRects;
+	}
+	public virtual void so(IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		__oevctx.Visuelembase.fcr(fbd, evh, GlobalContext);
+	}
+	public virtual Boolean fbv(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventCrit, Cx path, Int64 param, IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		Boolean result = new Boolean();
+		Boolean bGoodEvent = new Boolean();
+		__oevctx.Visuelembase.fdg(eventCrit, GlobalContext);
+		// bnq and bnr criteria are split into per-touch mouse events by fbr; every other criterion
+		// goes straight to fcb. dwj runs in both cases.
+		if (eventCrit.ajk == __oevctx.Cmpvisuhandler.Fd.bnq | eventCrit.ajk == __oevctx.Cmpvisuhandler.Fd.bnr) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = eventCrit;
+			fbr(path, param, oEvCrit1, GlobalContext);
+			bGoodEvent = true;
+		}
+		if (!bGoodEvent) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = eventCrit;
+			fcb(path, param, oEvCrit1, GlobalContext);
+		}
+		__oevctx.Visuelembase.Dfi.dwi.dwj(GlobalContext);
+		return result;
+	}
+	public virtual Boolean fbx(Cx path, Int64 param, IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		Boolean VisuElement_FindEventCrit1 = new Boolean();
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1out = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+		Dz piUpperElem = null;
+		fbv(fbe, path, param, GlobalContext);
+		// For akg or akh, and again for akm, dwg fills a fresh criterion, which is handled here
+		// only when it has the expected follow-up type and this element's client data.
+		if (fbe.ajk == __oevctx.Cmpvisuhandler.Fd.akg | fbe.ajk == __oevctx.Cmpvisuhandler.Fd.akh) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = oEvCrit1out;
+			ShortWrapper nUpperElemIndex = new ShortWrapper((Int16)(0));
+			Dz upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
+			piUpperElem = upperElem;
+			if (oEvCrit1out.ajk == __oevctx.Cmpvisuhandler.Fd.akj & (Object)piUpperElem == (Object)this.evh) {
+				fbv(oEvCrit1out, path, param, GlobalContext);
+			}
+		}
+		if (__oevctx.Cmpvisuhandler.Fd.akm == fbe.ajk) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = oEvCrit1out;
+			ShortWrapper nUpperElemIndex = new ShortWrapper((Int16)(0));
+			Dz upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
+			piUpperElem = upperElem;
+			if (__oevctx.Cmpvisuhandler.Fd.awh == oEvCrit1out.ajk & (Object)piUpperElem == (Object)this.evh) {
+				fbv(oEvCrit1out, path, param, GlobalContext);
+			}
+		}
+		return VisuElement_FindEventCrit1;
+	}
+	public virtual void fby(Boolean option, IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		__oevctx.Visuelembase.fcs(fbd, evh, option, GlobalContext);
+	}
+	public virtual void fcb(Cx path, Int64 param, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventCrit, IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc FEvCritDblClk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+		// -32768 is the Int16 minimum, set in both coordinates of cState before fdx reads it.
+		cState.vf = -32768;
+		cState.vg = -32768;
+		evh.agg.dqh.dqk = false;
+		__oevctx.Visuelembase.fdk(fbd, evh, eventCrit, path, param, GlobalContext);
+		// fdv runs only when adm reports abg or abi.
+		if (__oevctx.Visuelembase.Ct.aac.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abg | __oevctx.Visuelembase.Ct.aac.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abi) {
+			__oevctx.Visuelembase.fdv(evh, eventCrit, GlobalContext);
+		}
+		// A bpm event gets a second dispatch: a deep copy with position fdx(cState) and type akh,
+		// so the original criterion keeps its fields for dkn.
+		if (eventCrit.ajk == __oevctx.Cmpvisuhandler.Fd.bpm) {
+			FEvCritDblClk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)eventCrit.__getDeepCopy(GlobalContext);
+			FEvCritDblClk.aff = __oevctx.Visuelembase.fdx(cState, GlobalContext) & 0xffffffff;
+			FEvCritDblClk.ajk = __oevctx.Cmpvisuhandler.Fd.akh & 0xffffffff;
+			__oevctx.Visuelembase.fdk(fbd, evh, FEvCritDblClk, path, param, GlobalContext);
+		}
+		evh.agg.dke.dkn(eventCrit, GlobalContext);
+	}
+	public virtual void sm(IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		__oevctx.Visuelembase.fdy(fbd, evh, GlobalContext);
+	}
+	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc fcc(Iz touchEvent, IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc EvCrit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+		// States 1, 2 and 3 map to akg, akj and akh. Any other state leaves ajk at the value from
+		// the constructor while the other fields are still filled.
+		if (touchEvent.ei == 1) {
+			EvCrit.ajk = __oevctx.Cmpvisuhandler.Fd.akg & 0xffffffff;
+		} else {
+			if (touchEvent.ei == 2) {
+				EvCrit.ajk = __oevctx.Cmpvisuhandler.Fd.akj & 0xffffffff;
+			} else {
+				if (touchEvent.ei == 3) {
+					EvCrit.ajk = __oevctx.Cmpvisuhandler.Fd.akh & 0xffffffff;
+				}
+			}
+		}
+		EvCrit.ajl = true;
+		EvCrit.aff = __oevctx.Visuelembase.fdx(touchEvent.bnm, GlobalContext) & 0xffffffff;
+		EvCrit.afg = touchEvent.bid & 0xffffffff;
+		// The touch id goes into the upper 16 bits with bmq in the lower ones, and bmr is added
+		// when bnl is set; the result is masked to 32 bits.
+		EvCrit.afg = (EvCrit.afg << 16 | __oevctx.Visuelembase.E.bmq) & 0xffffffff;
+		if (touchEvent.bnl) {
+			EvCrit.afg = (EvCrit.afg | __oevctx.Visuelembase.E.bmr) & 0xffffffff;
+		}
+		return EvCrit;
+	}
+	public virtual void fcd(Boolean option, IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		__oevctx.Visuelembase.fdz(fbd, evh, option, GlobalContext);
+	}
+	public virtual Boolean fk(IGlobalContext GlobalContext)
+	{
+		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
+		Boolean VisuElement_Paint = new Boolean();
+		Boolean bSkipBackGround = false;
+		IVisualisationIEC vElem = null;
+		Cx PiPth = null;
+		Cia piHdlTchPth = null;
+		Int16 i = 0;
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe eStruct = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+		Ed upperRect = new Ed(GlobalContext);
+		Boolean isPercent = false;
+		Boolean bStatusLineChange = false;
+		Int64 lastChecksum = new Int64();
+		Boolean mustRepaintStatusLine = false;
+		Ea BckCol = new Ea(GlobalContext);
+		Ed frameStyle = new Ed(GlobalContext);
+		Em UpperRectArr = new Em(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe visuRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+		Int64 currentTick = new Int64();
+		this.evh.agg.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
+		PiPth = ((Dk)__oevctx.Visuelembase.Ct.aab).aeg(GlobalContext);
+		// Flag bit 4 in agl blocks painting entirely; p must also report the element visible.
+		if (!__oevctx.Visuelembase.fau(this.evh.agl, 4, GlobalContext)) {
+			if (p(GlobalContext)) {
+				evh.agg.bx.SetClientData(evh, GlobalContext);
+				// When fenvavel reports true, the call ends after cdr and t (and dkz for ahn == 4), and
+				// returns false without updating or painting.
+				if (evh.cb.fenvavel(GlobalContext)) {
+					evh.cb.cdr(GlobalContext);
+					evh.cb.t(GlobalContext);
+					if (evh.agg.ahn == 4) {
+						evh.agg.dks.dkz(GlobalContext);
+					}
+					return VisuElement_Paint;
+				}
+				fby(evh.cjk, GlobalContext);
+				fbj(PiPth, GlobalContext);
+				fcd(evh.cjk, GlobalContext);
+				evh.cb.Reset(GlobalContext);
+				// Per-visu setup (bbn, fea, bkc reset, the name passed to azs, bkg) runs only when
+				// fbd differs from the visu stored in ahp; ahp is updated right after, so it runs
+				// once per change.
+				if (!((Object)fbd == (Object)evh.agg.ahp)) {
+					__oevctx.Visuelembase.Ct.aqh.bbn(evh, GlobalContext);
+					__oevctx.Visuelembase.fea(evh, fbd, GlobalContext);
+					evh.agg.bkc.Reset(GlobalContext);
+					evh.agg.ahg.azs(new __Predefined.__IecString(fbd.GetName(true, GlobalContext)), evh.cb, GlobalContext);
+					evh.agg.dli.bkg(GlobalContext);
+				}
+				evh.agg.ahp = fbd;
+				// aoj mirrors fbf. Each change of repaint mode calls Addinfinite on bx once before
+				// the new mode is stored.
+				if (!(fbf == evh.aoj)) {
+					evh.agg.bx.Addinfinite(GlobalContext);
+					evh.aoj = fbf;
+				}
+				if (!((Object)fbe == __oevctx.Visuelembase.E.yd)) {
+					fbx(PiPth, 0, GlobalContext);
+				}
+				if (evh.agk.afc.eqg(GlobalContext)) {
+					__oevctx.Visuelembase.fas(evh, evh.agg.dkr, GlobalContext);
+				}
+				__oevctx.Visuelembase.feb(evh, GlobalContext);
+				bStatusLineChange = evh.agg.bkc.dmo(GlobalContext);
+				// Either flag bit 2 or a status-line change leads to the byte-flag call and eyx;
+				// bkg is called only for a real status-line change.
+				if (__oevctx.Visuelembase.fau(evh.agl, 2, GlobalContext) | bStatusLineChange) {
+					ShortWrapper __vl_flags = new ShortWrapper();
+					__vl_flags.value = evh.agl;
+					__oevctx.Visuelembase.Visu_FctSetByteFlag(__vl_flags, 2, GlobalContext);
+					evh.agl = __vl_flags.value;
+					__oevctx.Visuelembase.eyx(evh, GlobalContext);
+					if (bStatusLineChange) {
+						evh.agg.dli.bkg(GlobalContext);
+					}
+				}
+				fbo(GlobalContext);
+				so(GlobalContext);
+				if ((piHdlTchPth = (Object)PiPth as Cia) != null) {
+					piHdlTchPth.cib(evh, GlobalContext);
+				}
+				fbt(GlobalContext);
+				// fbt clears fbh just before, so the element's own Update runs inside fbi on this
+				// call. fbi is passed false because so was already called by the caller.
+				fbi(PiPth, false, GlobalContext);
+				evh.agg.dqh.dql = false;
+				if (!fbh) {
+					((IVisualElementIEC)fbd).GetUpdateRects(0, GlobalContext);
+				}
+				fbl(PiPth, GlobalContext);
+				// sm closes the context that so opened; the later so/sm pair does the same around
+				// the paint steps.
+				sm(GlobalContext);
+				fby(evh.cjk, GlobalContext);
+				PiPth.GetUpdateRects(__Predefined.__ConversionFunctions.DINT_TO_INT(__oevctx.Visuelembase.Ct.zu), GlobalContext);
+				fcd(evh.cjk, GlobalContext);
+				evh.agg.dqh.dql = false;
+				if (fbg) {
+					evh.agg.ahg.sc(__oevctx.Visuelembase.Cog.crd, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.cb, GlobalContext);
+				}
+				so(GlobalContext);
+				if (evh.agk.afe.afu) {
+					upperRect = (Ed)__oevctx.Visuelembase.Ct.aac.adk(GlobalContext).__getDeepCopy(GlobalContext);
+					// The inset is the frame value vi plus one, grown by the magnitude of a
+					// negative adi. Example: vi = 2 and adi = -3 give i = 6, and both rectangles
+					// are shrunk by -6 on every side.
+					i = (Int16)(upperRect.vi + 1);
+					if (__oevctx.Visuelembase.Ct.aac.adi(GlobalContext) < 0) {
+						i -= __oevctx.Visuelembase.Ct.aac.adi(GlobalContext);
+					}
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)evh.agk.afe.afs.__getDeepCopy(GlobalContext);
+					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
+					evh.agg.bx.tf(eStruct, GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)evh.agk.afe.aft.__getDeepCopy(GlobalContext);
+					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
+					evh.agg.bx.tf(eStruct, GlobalContext);
+					// afu is cleared only after both rectangles have been passed to tf, so each
+					// request is handled once.
+					evh.agk.afe.afu = false;
+				}
+				bSkipBackGround = false;
+				// When awg is set, the background paint is skipped unless an event criterion is
+				// present whose ajk equals awi; that case clears awg and calls Addinfinite on bx.
+				if (evh.agg.awg) {
+					if ((Object)fbe == __oevctx.Visuelembase.E.yd) {
+						bSkipBackGround = true;
+					} else {
+						if (!(fbe.ajk == __oevctx.Cmpvisuhandler.Fd.awi)) {
+							bSkipBackGround = true;
+						} else {
+							evh.agg.awg = false;
+							evh.agg.bx.Addinfinite(GlobalContext);
+						}
+					}
+				}
+				evh.agg.ahg.aut(0, GlobalContext);
+				if (!fbh) {
+					((IVisualElementIEC)fbd).Paint(4, GlobalContext);
+				}
+				// Paint(4) goes to the element first, unless fbh is set, and then to the path; the
+				// background phase follows after that.
+				PiPth.Paint(4, GlobalContext);
+				// A positive aus result sets awg, which skips the background steps in this call
+				// and keeps them skipped on later calls until the awi event above arrives.
+				if (evh.agg.ahg.aus(evh.cb, GlobalContext) > 0) {
+					evh.agg.awg = true;
+					bSkipBackGround = true;
+				}
+				if (!bSkipBackGround) {
+					// cpa is masked to 32 bits so the comparison below matches the 32-bit value
+					// stored in the Int64.
+					lastChecksum = evh.cb.r(GlobalContext).cpa & 0xffffffff;
+					if (!fbh) {
+						((IVisualElementIEC)fbd).Paint(65536, GlobalContext);
+					}
+					// The background fill runs only when boy is set and the Paint(65536) call
+					// changed the cpa value sampled just before it; if that paint left cpa
+					// unchanged, no fill is drawn.
+					if (evh.boy & !(evh.cb.r(GlobalContext).cpa == lastChecksum)) {
+						BckCol.qv = __oevctx.Visuelembase.Ct.aqf.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
+						BckCol.agp = __oevctx.Visuelembase.Ct.aqf.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
+						frameStyle.vi = 0;
+						frameStyle.agw = 0;
+						frameStyle.agx = 0;
+						visuRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)evh.ago.__getDeepCopy(GlobalContext);
+						BoolWrapper isPerc = new BoolWrapper(false);
+						__oevctx.Visuelembase.fcz(evh, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(Object)fbd.GetSize(GlobalContext), visuRect, isPerc, GlobalContext);
+						isPercent = isPerc.value;
+						// In percent mode the extra pixel goes to vf and vg is cleared; otherwise
+						// vg gets it and vf is cleared. Example: vf = 99 in percent mode becomes
+						// 100.
+						if (isPercent) {
+							visuRect.vo.vg = 0;
+							visuRect.vo.vf = (Int16)(visuRect.vo.vf + 1);
+						} else {
+							visuRect.vo.vf = 0;
+							visuRect.vo.vg = (Int16)(visuRect.vo.vg + 1);
+						}
+						__oevctx.Visuelembase.Cq(visuRect.vo, evh.ago.vo, UpperRectArr, GlobalContext);
+						// The -10 arguments are applied to the rectangle array Cq just filled,
+						// before it is handed to bop as the fill area.
+						__oevctx.Visuelembase.Bi(UpperRectArr, 0, 0, -10, -10, GlobalContext);
+						// sr(1) before the fill and sr(0) after it bracket the background draw;
+						// both calls must stay paired around bop.
+						evh.agg.ahg.sr(1, evh, GlobalContext);
+						evh.agg.ahg.bop(UpperRectArr, 0, frameStyle, BckCol, true, evh, evh.cb, false, GlobalContext);
+						evh.agg.ahg.sr(0, evh, GlobalContext);
+					}
+					__oevctx.Visuelembase.Ct.btr.ezv(evh, GlobalContext);
+					if (!(evh.agk.aez == evh.agk.afa)) {
+						IntWrapper zoomValue = new IntWrapper();
+						zoomValue.value = evh.agk.aez;
+						evh.cb.nt(zoomValue, GlobalContext);
+						evh.agk.aez = (Int16)zoomValue.value;
+						evh.agk.afa = evh.agk.aez;
+					}
+					evh.cb.pi(evh.agg.bx, GlobalContext);
+					evh.agg.dqh.dql = false;
+					if (!fbh) {
+						((IVisualElementIEC)fbd).Paint(3, GlobalContext);
+					}
+					mustRepaintStatusLine = false;
+					if (__oevctx.Visuelembase.Ct.aqh.bbq(evh, GlobalContext)) {
+						mustRepaintStatusLine = true;
+					}
+					if (!((Object)evh.agk.afe.afr == __oevctx.Visuelembase.E.yd) & (Object)evh.agk.afe.afr == (Object)fbd) {
+						__oevctx.Visuelembase.ewt(fbd, evh, GlobalContext);
+					}
+				}
+				sm(GlobalContext);
+				if (!bSkipBackGround) {
+					fby(evh.cjk, GlobalContext);
+					evh.agg.dqh.dql = false;
+					// The child path is painted in two passes (458760, then 11) with dql cleared
+					// before each; ru runs between them.
+					PiPth.Paint(458760, GlobalContext);
+					evh.agg.ahg.ru(GlobalContext);
+					evh.agg.dqh.dql = false;
+					PiPth.Paint(11, GlobalContext);
+					PiPth.acc(GlobalContext);
+					fcd(evh.cjk, GlobalContext);
+					__oevctx.Visuelembase.fcs(fbd, evh, mustRepaintStatusLine, GlobalContext);
+					__oevctx.Visuelembase.Ct.aqh.bbo(3, evh, GlobalContext);
+					__oevctx.Visuelembase.fdz(fbd, evh, mustRepaintStatusLine, GlobalContext);
+					if (fbg) {
+						evh.agg.ahg.sc(__oevctx.Visuelembase.Cog.cre, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.cb, GlobalContext);
+					}
+					evh.agk.aey.els(evh.agk, evh.agg.bx, evh.cb, GlobalContext);
+				}
+				// Three-state sequence on cdd: 1 calls bzc and moves to 2 with a timestamp; 2
+				// waits until more than 10000 ms have passed, then clears cdd, dkc and dkd and
+				// calls bze(0). Any other value leaves the sequence idle.
+				if (evh.agg.cdd == 1) {
+					evh.agg.ahg.bzc(evh.cb, GlobalContext);
+					evh.agg.cdd = 2;
+					evh.agg.dkd = System.Environment.TickCount;
+				} else {
+					if (evh.agg.cdd == 2) {
+						currentTick = System.Environment.TickCount;
+						// Environment.TickCount is a 32-bit millisecond counter that wraps; Abs on
+						// the Int64 difference keeps a wrap from stalling the state, at the cost
+						// of one early reset when the wrap itself exceeds 10000 ms.
+						if (System.Math.Abs(currentTick - evh.agg.dkd) > 10000) {
+							evh.agg.cdd = 0;
+							evh.agg.dkc = 0;
+							evh.agg.dkd = 0;
+							evh.agg.ahg.bze(0, GlobalContext);
+						}
+					}
+				}
+				evh.cb.t(GlobalContext);
+				if (evh.agg.ahn == 4) {
+					evh.agg.dks.dkz(GlobalContext);
+				}
+				evh.agg.ahh = System.Environment.TickCount;
+				evh.agg.bx.Reset(GlobalContext);
+				if (!bSkipBackGround) {
+					vElem = ((Dk)__oevctx.Visuelembase.Ct.aab).GetCurrentVisu(evh, GlobalContext);
+					if ((Object)fbd == (Object)vElem) {
+						// Flag bits 1 and 2 go through ezg only after a full paint, and only when
+						// this element is the current visu of the client.
+						ShortWrapper flags1 = new ShortWrapper();
+						flags1.value = evh.agl;
+						__oevctx.Visuelembase.ezg(flags1, 1, GlobalContext);
+						evh.agl = flags1.value;
+						ShortWrapper flags2 = new ShortWrapper();
+						flags2.value = evh.agl;
+						__oevctx.Visuelembase.ezg(flags2, 2, GlobalContext);
+						evh.agl = flags2.value;
+					}
+				}
+				VisuElement_Paint = true;
+				// bea resets the path after every completed paint, and fk returns true only on
+				// this path.
+				bea(PiPth, GlobalContext);
+			}
+		}
+		return VisuElement_Paint;
+	}
+};
+}

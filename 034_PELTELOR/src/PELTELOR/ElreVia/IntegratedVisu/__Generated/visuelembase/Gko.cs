@@ -1,0 +1,954 @@
+using System;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+	public  class Gko
+	{
+		public  PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC gkp; // Visualisation
+
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz euo; // VisualisationInfo
+
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gkq; // MouseInputEvent*
+
+		public  bool gkr; // BOOL*
+
+		public  bool gks; // BOOL*
+		public Gko(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			arm( false, false, GlobalContext);
+		}
+		
+		#region Methods
+
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			gkp = null;
+			euo = null;
+			gkq = null;
+			gkr = false;
+			gks = false;
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			var __result = new Gko(GlobalContext);
+			__result.__MOVE(this,GlobalContext);
+			return __result;
+		}
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			var srccast = (Gko)obj;
+			gkp = srccast.gkp;
+			euo = srccast.euo;
+			gkq = srccast.gkq;
+			gkr = srccast.gkr;
+			gks = srccast.gks;
+		}
+
+		/// <summary>
+		/// arm(dbd : BOOL; baj : BOOL) : BOOL;   //  Initialize a object before using it.
+		/// </summary>
+		/// <param name="dbd">[BOOL]</param>
+		/// <param name="baj">[BOOL]</param>
+		public virtual bool arm(bool dbd, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			__init(GlobalContext);
+			bool result = false;
+			return result;
+		}
+		
+		/// <summary>
+		/// gku(gmh : BOOL) : BOOL;
+		/// </summary>
+		/// <param name="gmh">[BOOL]</param>
+		public virtual bool gku(bool gmh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool result = false;
+			
+			euo.agg.bx.ckx( false, GlobalContext);
+			return result;
+		}
+		
+		/// <summary>
+		/// gkv(gmi : Visualisation; gmj : Cx; nb : DWORD; crq : DINT) : BOOL;     //  Paint the Visualisation and its IVisualElements
+		/// </summary>
+		/// <param name="gmi">[PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC]</param>
+		/// <param name="gmj">[PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx]</param>
+		/// <param name="nb">[DWORD]</param>
+		/// <param name="crq">[DINT]</param>
+		public virtual bool gkv(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC gmi, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx gmj, long nb, int crq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			bool result = false;
+			
+			// The clip/offset value is stored before painting so both paints in this call see the
+			// same crq.
+			euo.ca.crq = crq;
+			
+			// A null visualisation skips only its own paint, so one call can paint just the
+			// visualisation or just the element, as fk does with two separate calls.
+			if (!(gmi == global.Visuelembase.E.yd))
+			{
+				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gmi).Paint( nb, GlobalContext);
+			}
+			
+			if (!(gmj == global.Visuelembase.E.yd))
+			{
+				gmj.Paint( nb, GlobalContext);
+			}
+			return result;
+		}
+		
+		/// <summary>
+		/// gkw(epk : Cx) : BOOL;
+		/// </summary>
+		/// <param name="epk">[PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx]</param>
+		public virtual bool gkw(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			bool result = false;
+			short clientKind = 0;
+			
+			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gkp).SetClientData( (PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)euo, GlobalContext);
+			
+			// The client kind is merged into awf only when an Ffc.ffh handler is installed;
+			// without one awf stays unchanged.
+			if (!(global.Visuinterfaces.Ffc.ffh == global.Visuelembase.E.yd))
+			{
+				clientKind = euo.agg.ahn;
+				euo.agg.awf = global.Visuinterfaces.Ffc.ffh.ffj( euo.agg.awf, clientKind, GlobalContext);
+				global.Visuinterfaces.Ffc.ffh.ffn( euo.agg.awf, GlobalContext);
+			}
+			
+			epk.SetClientData( euo, GlobalContext);
+			
+			return result;
+		}
+		
+		/// <summary>
+		/// p() : BOOL;
+		/// </summary>
+		public virtual bool p(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			bool result = false;
+			
+			if (!euo.cb.p(GlobalContext))
+			{
+				return result;
+			}
+			else
+			{
+				// Client kind 4 with no pending mouse event needs the extra dvk readiness check as
+				// well; any other kind is ready once cb.p succeeds.
+				if (gkq == global.Visuelembase.E.yd & euo.agg.ahn == 4)
+				{
+					if (!euo.agg.dvk.p(GlobalContext))
+					{
+						return result;
+					}
+				}
+			}
+			
+			result = true;
+			return result;
+		}
+		
+		/// <summary>
+		/// gky(gmk : Cx)
+		/// </summary>
+		/// <param name="gmk">[PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx]</param>
+		public virtual void gky(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx gmk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			Cpq target = null;
+			Cql pending = null;
+			
+			// Runs only when the configured option read through Ct.bz is non-zero and dwf reports
+			// work pending; otherwise nothing is forwarded.
+			if (!(global.Visuelembase.Ct.bz.GetDintValue( global.Visuelembase.Cyv.deb.GetString(), 0, GlobalContext) == 0) & euo.agg.dwf.dxc(GlobalContext))
+			{
+				if ((target = gmk as Cpq) != null)
+				{
+					pending = target.cpy(GlobalContext);
+					
+					// If the element handles it itself (bmx true or a pending item exists) it gets
+					// bmw and the shared dwf.bmw is skipped.
+					if (((Iv)target).bmx(GlobalContext) | !(pending == global.Visuelembase.E.yd))
+					{
+						((Iv)target).bmw( GlobalContext);
+						return;
+					}
+				}
+				
+				euo.agg.dwf.bmw( euo, gkp, GlobalContext);
+			}
+		}
+		
+		/// <summary>
+		/// fk() : BOOL;
+		/// </summary>
+		public virtual bool fk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			bool result = false;
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC currentVisu = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx element = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cia infoReceiver = null;
+			short frameOffset = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe frameRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed frameStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+			bool paintSkipped = false;
+			bool refreshFlag = false;
+			long previousCounter = 0;
+			bool horizontal = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fillColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed borderStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em clearArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe clearRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			long now = 0;
+			long paintFlags = 0;
+			bool flagSetBefore = false;
+			long extraFlags = 0;
+			short offset = 0;
+			euo.agg.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Gko__fkm, GlobalContext);
+			element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Ct.aab).aeg( GlobalContext);
+			
+			// Flag bit 4 in agl suppresses the whole cycle and the result stays false.
+			if (!global.Visuelembase.fje( euo.agl, 4, GlobalContext))
+			{
+				if (p(GlobalContext))
+				{
+					// A non-zero retry count means earlier cycles failed p(); it is logged once
+					// and reset to 0 so the next recovery is counted afresh.
+					if (euo.agg.dvk.dvz(GlobalContext) != 0)
+					{
+						global.Visuelembase.Gd( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 35, "VisuFctExecuteVisu: Recovery after "), __ConversionFunctions.UINT_TO_STRING(euo.agg.dvk.dvz(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 20, " additional retries."), global.Cmplog.Dto.dtq, GlobalContext);
+						euo.agg.dvk.dvy( 0, GlobalContext);
+					}
+					
+					euo.agg.bx.SetClientData( euo, GlobalContext);
+					
+					// When cb reports fenvavel, the cycle ends early after cdr and t; kind 4 clients
+					// still get dvs so their retry state advances.
+					if (euo.cb.fenvavel(GlobalContext))
+					{
+						euo.cb.cdr(GlobalContext);
+						euo.cb.t(GlobalContext);
+						
+						if (euo.agg.ahn == 4)
+						{
+							euo.agg.dvk.dvs(GlobalContext);
+						}
+						
+						return result;
+					}
+					
+					euo.agk.cro = null;
+					euo.cb.Reset(GlobalContext);
+					glw( euo.cjk, GlobalContext);
+					gkw( element, GlobalContext);
+					gmd( euo.cjk, GlobalContext);
+					euo.cuc.dta(GlobalContext);
+					
+					// Reference comparison: the per-visualisation setup (aqh.bbn, gmm, bkc reset,
+					// name sent to ahg) runs only when the shown visualisation changed since the
+					// last cycle; ahp is updated right after.
+					if (!((object)gkp == (object)euo.agg.ahp))
+					{
+						global.Visuelembase.Ct.aqh.bbn( euo, GlobalContext);
+						
+						global.Visuelembase.gmm( euo, gkp, GlobalContext);
+						
+						euo.agg.bkc.Reset(GlobalContext);
+						
+						euo.agg.ahg.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gkp.GetName( true, GlobalContext)), euo.cb, GlobalContext);
+						euo.agg.dwf.bkg(GlobalContext);
+					}
+					
+					euo.agg.ahp = gkp;
+					
+					// A change of gkr against the stored aoj forces Addinfinite once and then
+					// records the new value, so the call is not repeated each cycle.
+					if (!(gkr == euo.aoj))
+					{
+						euo.agg.bx.Addinfinite(GlobalContext);
+						euo.aoj = gkr;
+					}
+					
+					if (!(gkq == global.Visuelembase.E.yd))
+					{
+						glx( element, 0, GlobalContext);
+					}
+					
+					global.Visuelembase.gmo( euo, GlobalContext);
+					gmc(GlobalContext);
+					// The flag-2 state is captured before updates so a change to set during this
+					// cycle can be detected later.
+					bool flagState = glz(GlobalContext);
+					flagSetBefore = flagState;
+					euo.agg.ahg.qe.Clear(GlobalContext);
+					so(GlobalContext);
+					
+					if ((infoReceiver = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cia) != null)
+					{
+						infoReceiver.cib( euo, GlobalContext);
+					}
+					
+					gku( false, GlobalContext);
+					gme( element, false, GlobalContext);
+					euo.agg.edx.eeb = false;
+					
+					if (!euo.agg.bx.ckw(GlobalContext))
+					{
+						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gkp).GetUpdateRects( (short)0, GlobalContext);
+					}
+					gky( element, GlobalContext);
+					sm(GlobalContext);
+					
+					glw( euo.cjk, GlobalContext);
+					element.GetUpdateRects( __ConversionFunctions.DINT_TO_INT(global.Visuelembase.Ct.zu), GlobalContext);
+					gmd( euo.cjk, GlobalContext);
+					// Only a flag-2 transition from clear to set during this cycle, while bx.ckw
+					// holds, triggers the extra gku(true) and full glm update.
+					if (!flagSetBefore & glz(GlobalContext) & euo.agg.bx.ckw(GlobalContext))
+					{
+						gku( true, GlobalContext);
+						glm(GlobalContext);
+					}
+					
+					euo.agg.edx.eeb = false;
+					
+					if (gks)
+					{
+						euo.agg.ahg.sc( global.Visuelembase.Cyv.dbt, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), euo.cb, GlobalContext);
+					}
+					
+					so(GlobalContext);
+					
+					// The two frame rectangles are grown by the frame width plus one, and by the
+					// extra amount when adi is negative; e.g. vi 2 and adi -3 give an offset of 6
+					// on every side.
+					if (euo.agk.afe.afu)
+					{
+						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)global.Visuelembase.Ct.aac.adk( GlobalContext).__getDeepCopy(GlobalContext);
+						frameOffset = (short)(frameStyle.vi + 1);
+						
+						if (global.Visuelembase.Ct.aac.adi( GlobalContext) < 0)
+						{
+							frameOffset -= global.Visuelembase.Ct.aac.adi( GlobalContext);
+						}
+						
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)euo.agk.afe.afs.__getDeepCopy(GlobalContext);
+						// Negative inset values enlarge the rectangle before it is added to bx;
+						// afu is cleared so this is done once per request.
+						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
+						euo.agg.bx.tf( frameRect, GlobalContext);
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)euo.agk.afe.aft.__getDeepCopy(GlobalContext);
+						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
+						euo.agg.bx.tf( frameRect, GlobalContext);
+						euo.agk.afe.afu = false;
+					}
+					
+					paintSkipped = false;
+					
+					// While awg is set, painting waits until a pending mouse event of kind awi
+					// arrives; that event clears awg and painting resumes.
+					if (euo.agg.awg)
+					{
+						if (gkq == global.Visuelembase.E.yd)
+						{
+							paintSkipped = true;
+						}
+						else
+						{
+							if (!(gkq.ajk == global.Cmpvisuhandler.Fd.awi))
+							{
+								paintSkipped = true;
+							}
+							else
+							{
+								euo.agg.awg = false;
+							}
+						}
+					}
+					else
+					{
+						euo.agg.ahg.aut( 0, GlobalContext);
+						gkv( gkp, null, 4, 0, GlobalContext);
+						gkv( null, element, 4, global.Visuelembase.Ct.zu, GlobalContext);
+						
+						// A positive aus result after the trial paints means painting must be
+						// deferred; awg is set so later cycles wait as above.
+						if (euo.agg.ahg.aus( euo.cb, GlobalContext) > 0)
+						{
+							euo.agg.awg = true;
+							paintSkipped = true;
+						}
+					}
+					
+					if (!paintSkipped)
+					{
+						// The counter is masked to 32 bits so it compares with the DWORD
+						// conversion used below.
+						previousCounter = __ConversionFunctions.DINT_TO_DWORD(euo.cb.pt(GlobalContext)) & 4294967295;
+						
+						if (!euo.agg.bx.ckw(GlobalContext))
+						{
+							refreshFlag = euo.agg.bkc.dxm(GlobalContext);
+							
+							// Flag 2 is set here, before gmv and glt, so glz reports it for the
+							// rest of this cycle.
+							if (glz(GlobalContext) | refreshFlag)
+							{
+							ShortWrapper flags = new ShortWrapper();
+							flags.value = euo.agl;
+								global.Visuelembase.Visu_FctSetByteFlag( flags, 2, GlobalContext);
+							euo.agl = flags.value;
+
+								global.Visuelembase.gmv( euo, GlobalContext);
+								glt(GlobalContext);
+								
+								if (refreshFlag)
+								{
+									euo.agg.dwf.bkg(GlobalContext);
+								}
+							}
+							
+							gkv( gkp, null, 65536, 0, GlobalContext);
+						}
+						
+						// The background is cleared only if the counter moved during painting and
+						// bx holds update rectangles.
+						if (euo.boy & !(__ConversionFunctions.DINT_TO_DWORD(euo.cb.pt(GlobalContext)) == previousCounter) & euo.agg.bx.GetCount(GlobalContext) > 0)
+						{
+							fillColors.qv = global.Visuelembase.Ct.aqf.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
+							fillColors.agp = global.Visuelembase.Ct.aqf.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
+							borderStyle.vi = 0;
+							borderStyle.agw = 0;
+							borderStyle.agx = 0;
+							clearRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)euo.ago.__getDeepCopy(GlobalContext);
+							BoolWrapper horizontalWrapper = new BoolWrapper(false);
+							ShortWrapper offsetWrapper = new ShortWrapper((short)0);
+							global.Visuelembase.gmy( euo, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(object)gkp.GetSize( GlobalContext), clearRect, horizontalWrapper, offsetWrapper, GlobalContext);
+							horizontal = horizontalWrapper.value;
+							offset = offsetWrapper.value;
+							// gmy decides the direction; the rectangle is moved along that axis by
+							// offset and its other coordinate is reset to 0.
+							if (horizontal)
+							{
+								clearRect.vo.vg = 0;
+								clearRect.vo.vf = (short)(clearRect.vo.vf + offset);
+							}
+							else
+							{
+								clearRect.vo.vf = 0;
+								clearRect.vo.vg = (short)(clearRect.vo.vg + offset);
+							}
+							
+							global.Visuelembase.Cq( clearRect.vo, euo.ago.vo, clearArea, GlobalContext);
+							// The cleared area is shrunk by 10 on the right and bottom via Bi.
+							global.Visuelembase.Bi( clearArea, 0, 0, -10, -10, GlobalContext);
+							// sr(1) and sr(0) bracket the fill so the clear is drawn in that mode
+							// only.
+							euo.agg.ahg.sr( 1, euo, GlobalContext);
+							euo.agg.ahg.bop( clearArea, 0, borderStyle, fillColors, true, euo, euo.cb, false, GlobalContext);
+							euo.agg.ahg.sr( 0, euo, GlobalContext);
+						}
+						
+						global.Visuelembase.Ct.btr.gni( euo, GlobalContext);
+						
+						// The index is passed to nt only when it changed since the last cycle, and
+						// afa records the value sent.
+						if (!(euo.agk.aez == euo.agk.afa))
+						{
+						IntWrapper indexWrapper = new IntWrapper();
+						indexWrapper.value = euo.agk.aez;
+							euo.cb.nt( indexWrapper, GlobalContext);
+						euo.agk.aez = (short)indexWrapper.value;
+
+							euo.agk.afa = euo.agk.aez;
+						}
+						
+						euo.cb.pi(euo.agg.bx, GlobalContext);
+						euo.agg.edx.eeb = false;
+						
+						if (!euo.agg.bx.ckw(GlobalContext))
+						{
+							gkv( gkp, null, 3 | extraFlags, 0, GlobalContext);
+						}
+						
+						refreshFlag = false;
+						
+						if (global.Visuelembase.Ct.aqh.bbq( euo, GlobalContext))
+						{
+							refreshFlag = true;
+						}
+						
+						if (!((object)euo.agk.afe.afr == global.Visuelembase.E.yd) & (object)euo.agk.afe.afr == (object)gkp)
+						{
+							global.Visuelembase.gns( gkp, euo, GlobalContext);
+						}
+					}
+					
+					sm(GlobalContext);
+					
+					if (!paintSkipped)
+					{
+						glw( euo.cjk, GlobalContext);
+						euo.agg.edx.eeb = false;
+						// Element painting is done in two passes with different flag sets; ru runs
+						// between them and eeb is cleared before each.
+						paintFlags = 458760;
+						paintFlags = (paintFlags | extraFlags) & 4294967295;
+						
+						gkv( null, element, paintFlags, global.Visuelembase.Ct.zu, GlobalContext);
+						euo.agg.ahg.ru(GlobalContext);
+						euo.agg.edx.eeb = false;
+						
+						paintFlags = (11 | extraFlags) & 4294967295;
+						
+						gkv( null, element, paintFlags, global.Visuelembase.Ct.zu, GlobalContext);
+						element.acc(GlobalContext);
+						gmd( euo.cjk, GlobalContext);
+						global.Visuelembase.gnt( gkp, euo, refreshFlag, GlobalContext);
+						global.Visuelembase.Ct.aqh.bbo( 3 | extraFlags, euo, GlobalContext);
+						global.Visuelembase.goc( gkp, euo, refreshFlag, GlobalContext);
+						
+						if (gks)
+						{
+							euo.agg.ahg.sc( global.Visuelembase.Cyv.dbu, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), euo.cb, GlobalContext);
+						}
+						
+						if (global.Visuelembase.Dgi.fcb)
+						{
+							euo.agk.aey.efe(GlobalContext);
+						}
+					}
+					
+					// cdd moves from 1 to 2 with a start tick; after more than 10000 ms in state 2
+					// it is reset to 0 and bze(0) is sent. Math.Abs tolerates TickCount wrapping
+					// to negative.
+					if (euo.agg.cdd == 1)
+					{
+						euo.agg.ahg.bzc( euo.cb, GlobalContext);
+						euo.agg.cdd = 2;
+						euo.agg.dut = System.Environment.TickCount;
+					}
+					else
+					{
+						if (euo.agg.cdd == 2)
+						{
+							now = System.Environment.TickCount;
+							
+							if (System.Math.Abs(now - euo.agg.dut) > 10000)
+							{
+								euo.agg.cdd = 0;
+								euo.agg.dus = 0;
+								euo.agg.dut = 0;
+								euo.agg.ahg.bze( 0, GlobalContext);
+							}
+						}
+					}
+					
+					euo.cb.t(GlobalContext);
+					
+					if (euo.agg.ahn == 4)
+					{
+						euo.agg.dvk.dvs(GlobalContext);
+					}
+					
+					euo.agg.ahh = System.Environment.TickCount;
+					
+					// bx is reset only after a real paint; when painting was skipped the collected
+					// rectangles are kept for the next cycle.
+					if (!paintSkipped)
+					{
+						euo.agg.bx.Reset(GlobalContext);
+					}
+					
+					if (!paintSkipped)
+					{
+						euo.agg.by.dup(GlobalContext);
+						currentVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Ct.aab).GetCurrentVisu( euo, GlobalContext);
+						
+						// Flags 1 and 2 are cleared only when gkp is still the current
+						// visualisation, so a switch keeps them pending.
+						if ((object)gkp == (object)currentVisu)
+						{
+						ShortWrapper flags = new ShortWrapper();
+						flags.value = euo.agl;
+							global.Visuelembase.goe( flags, 1, GlobalContext);
+						euo.agl = flags.value;
+
+						ShortWrapper flags2 = new ShortWrapper();
+						flags2.value = euo.agl;
+							global.Visuelembase.goe( flags2, 2, GlobalContext);
+						euo.agl = flags2.value;
+						}
+					}
+					
+					result = true;
+					bea(element, GlobalContext);
+				}
+				else
+				{
+					// A failed readiness check lets a kind 4 client note the retry through dvv.
+					if (euo.agg.ahn == 4)
+					{
+						euo.agg.dvk.dvv(GlobalContext);
+					}
+				}
+			}
+			
+			return result;
+		}
+		#endregion
+
+		/// <summary>
+		/// Binds the instance to its visualisation, info, pending mouse event and two options; fk
+		/// expects this to have been called, since it dereferences euo and gkp.
+		/// </summary>
+		public virtual void fkv(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC gcb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, bool gkk, bool gki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			gkp = gcb;
+			euo = abs;
+			gkq = vk;
+			gkr = gkk;
+			gks = gki;
+		}
+
+		public virtual void glm(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			so(GlobalContext);
+			
+			gme(null, false, GlobalContext);
+			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gkp).GetUpdateRects((short)0, GlobalContext);
+			
+			sm(GlobalContext);
+		}
+
+		public virtual void glr(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dxt touchExtractor = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dxt(GlobalContext);
+			short index = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc mouseEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			bool allDown = true;
+			touchExtractor.ahn = euo.agg.ahn;
+			touchExtractor.dyl = bls;
+			touchExtractor.alb(GlobalContext);
+			bls = touchExtractor.dyl;
+			
+			// Reached only when the event holds touch data; otherwise an error is logged and
+			// nothing is handled.
+			if (touchExtractor.dyi)
+			{
+				index = 0;
+				
+				// First pass checks whether every touch point has state 1; only then is bni.bmg
+				// called.
+				while (index <= touchExtractor.dxl.dyd.bmz - 1)
+				{
+					if (!(touchExtractor.dxl.dyd.dyc[index].ei == 1))
+					{
+						allDown = false;
+						break;
+					}
+					index++;
+				}
+				
+				if (allDown)
+				{
+					euo.agk.bni.bmg(GlobalContext);
+				}
+				
+				index = 0;
+				
+				// Each touch point becomes its own mouse event and is handled in list order.
+				while (index <= touchExtractor.dxl.dyd.bmz - 1)
+				{
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz touchPoint = touchExtractor.dxl.dyd.dyc[index];
+				LongWrapper extraData = new LongWrapper(0L);
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc convertedEvent = gly( touchPoint, extraData, GlobalContext);
+
+					mouseEvent = convertedEvent;
+					
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventToHandle = mouseEvent;
+					glv( epk, gmn, eventToHandle, GlobalContext);
+					index++;
+				}
+			}
+			else
+			{
+				global.Visuelembase.Gb( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), global.Cmplog.Dto.dtr, GlobalContext);
+			}
+		}
+
+		public virtual void so(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			global.Visuelembase.gog(gkp, euo, GlobalContext);
+		}
+
+		public virtual void glt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			int options = 0;
+			
+			// Flag 16 makes this one-time: the option bit 2 is sent to the client only on the
+			// first call.
+			if (!global.Visuelembase.fje( euo.agl, 16, GlobalContext))
+			{
+			ShortWrapper flags = new ShortWrapper();
+			flags.value = euo.agl;
+				global.Visuelembase.Visu_FctSetByteFlag( flags, 16, GlobalContext);
+			euo.agl = flags.value;
+
+				options = global.Visuelembase.Ct.bz.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
+				
+				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 2) != 0)
+				{
+					euo.cb.cfr( global.Visuelembase.__Bf__dlc, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
+				}
+			}
+		}
+
+		public virtual void glv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc followUpEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V invalidPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			invalidPoint.vf = -32768;
+			invalidPoint.vg = -32768;
+			euo.agg.edx.eea = false;
+			global.Visuelembase.gol( gkp, euo, bls, epk, gmn, GlobalContext);
+			
+			if (global.Visuelembase.Ct.aac.adm( GlobalContext) == global.Visuelembase.Cv.abg | global.Visuelembase.Ct.aac.adm( GlobalContext) == global.Visuelembase.Cv.abi)
+			{
+				global.Visuelembase.gqh( euo, bls, GlobalContext);
+			}
+			
+			// An event of kind bpm is followed by a copy of kind akh at the point (-32768,
+			// -32768), so the press is closed at a point outside any element.
+			if (bls.ajk == global.Cmpvisuhandler.Fd.bpm)
+			{
+				followUpEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)bls.__getDeepCopy(GlobalContext);
+				followUpEvent.aff = global.Visuelembase.gqj( invalidPoint, GlobalContext) & 4294967295;
+				followUpEvent.ajk = global.Cmpvisuhandler.Fd.akh & 4294967295;
+				global.Visuelembase.gol( gkp, euo, followUpEvent, epk, gmn, GlobalContext);
+			}
+			
+			euo.agg.duu.dvf( bls, GlobalContext);
+		}
+
+		public virtual void glw(bool gml, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			global.Visuelembase.gnt(gkp, euo, gml, GlobalContext);
+		}
+		public virtual bool bea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool result = false;
+			epk.bea(GlobalContext);
+			return result;
+		}
+
+		public virtual bool glx(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			bool result = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fgx queuedEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fgx(GlobalContext);
+			gmg( gkq, epk, gmn, GlobalContext);
+			
+			// After an akg or akh event, a queued akj event for this same info object is handled
+			// right away; after akm, a queued awh event.
+			if (gkq.ajk == global.Cmpvisuhandler.Fd.akg | gkq.ajk == global.Cmpvisuhandler.Fd.akh)
+			{
+				if (queuedEvent.fgz(GlobalContext))
+				{
+					if (queuedEvent.vk.ajk == global.Cmpvisuhandler.Fd.akj & (object)queuedEvent.qo == (object)euo)
+					{
+						gmg( queuedEvent.vk, epk, gmn, GlobalContext);
+					}
+				}
+			}
+			
+			if (global.Cmpvisuhandler.Fd.akm == gkq.ajk)
+			{
+				if (queuedEvent.fgz(GlobalContext))
+				{
+					if (global.Cmpvisuhandler.Fd.awh == queuedEvent.vk.ajk & (object)queuedEvent.qo == (object)euo)
+					{
+						gmg( queuedEvent.vk, epk, gmn, GlobalContext);
+					}
+				}
+			}
+			
+			return result;
+		}
+
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gly(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz gof, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper cud, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			
+			// States 1, 2 and 3 map to akg, akj and akh; any other state leaves the event kind at
+			// its default.
+			if (gof.ei == 1)
+			{
+				result.ajk = global.Cmpvisuhandler.Fd.akg & 4294967295;
+			}
+			else
+			{
+				if (gof.ei == 2)
+				{
+					result.ajk = global.Cmpvisuhandler.Fd.akj & 4294967295;
+				}
+				else
+				{
+					if (gof.ei == 3)
+					{
+						result.ajk = global.Cmpvisuhandler.Fd.akh & 4294967295;
+					}
+				}
+			}
+			
+			result.ajl = true;
+			result.aff = global.Visuelembase.gqj( gof.bnm, GlobalContext) & 4294967295;
+			result.afg = gof.bid & 4294967295;
+			// The id is moved to the upper 16 bits with bmq in the lower part; e.g. id 3 gives
+			// 0x30000 | bmq, masked to 32 bits.
+			result.afg = (result.afg << 16 | global.Visuelembase.E.bmq) & 4294967295;
+			
+			if (gof.bnl)
+			{
+				result.afg = (result.afg | global.Visuelembase.E.bmr) & 4294967295;
+			}
+			
+			return result;
+		}
+
+		public virtual bool glz(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			bool result = false;
+			bool flagSet = false;
+			
+			flagSet = global.Visuelembase.fje( euo.agl, 2, GlobalContext);
+			
+			result = flagSet;
+			return result;
+		}
+
+		public virtual void sm(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			global.Visuelembase.gqk(gkp, euo, GlobalContext);
+		}
+		public virtual void gmc(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			long capabilities = 0;
+			int options = 0;
+			
+			// Runs once per set of flag 8, which is cleared first; capabilities always include
+			// dko, dkq and dkr, plus dkp when option bit 1 is set.
+			if (global.Visuelembase.fje( euo.agl, 8, GlobalContext))
+			{
+			ShortWrapper flags = new ShortWrapper();
+			flags.value = euo.agl;
+				global.Visuelembase.goe( flags, 8, GlobalContext);
+			euo.agl = flags.value;
+
+				capabilities = 0;
+				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dko) & 4294967295;
+				options = global.Visuelembase.Ct.bz.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
+				
+				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 1) != 0)
+				{
+					capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkp) & 4294967295;
+				}
+				
+				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkq | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkr) & 4294967295;
+				euo.cb.bhz( capabilities, GlobalContext);
+				// The two values are sent scaled by 100 as DWORD; e.g. 1.5 is sent as 150.
+				euo.cb.cfr( global.Visuelembase.__Bf__dkz, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Ct.cho * 100d)), GlobalContext);
+				euo.cb.cfr( global.Visuelembase.__Bf__dla, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Ct.chp * 100d)), GlobalContext);
+				euo.cb.cfr( global.Visuelembase.__Bf__dlb, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Ct.chq), GlobalContext);
+				euo.agg.dwf.bkg(GlobalContext);
+			}
+		}
+
+		public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		}
+
+		public virtual void gmd(bool gml, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			global.Visuelembase.goc(gkp, euo, gml, GlobalContext);
+		}
+
+		public virtual void gme(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx gmu, bool cou, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			// cou wraps the updates in so/sm; callers that already did so pass false.
+			if (cou)
+			{
+				so(GlobalContext);
+			}
+			
+			euo.agi.agf = 0;
+			
+			if (!euo.agg.bx.ckw(GlobalContext))
+			{
+				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gkp).Update( GlobalContext);
+			}
+			
+			if (!(gmu == global.Visuelembase.E.yd))
+			{
+				gmu.Update( GlobalContext);
+			}
+			
+			if (cou)
+			{
+				sm(GlobalContext);
+			}
+		}
+
+		public virtual bool gmg(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		__GlobalContext global = (__GlobalContext)GlobalContext;
+			bool result = false;
+			bool handled = false;
+			
+			global.Visuelembase.gql(vk, GlobalContext);
+			
+			// Touch events of kind bnq or bnr are split into mouse events; every other event is
+			// handled directly.
+			if (vk.ajk == global.Cmpvisuhandler.Fd.bnq | vk.ajk == global.Cmpvisuhandler.Fd.bnr)
+			{
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc touchEvent = vk;
+				glr( epk, gmn, touchEvent, GlobalContext);
+				handled = true;
+			}
+			
+			if (!handled)
+			{
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc mouseEvent = vk;
+				glv( epk, gmn, mouseEvent, GlobalContext);
+			}
+			global.Visuelembase.Dgi.fhc.fhg(GlobalContext);
+			return result;
+		}
+	}
+}

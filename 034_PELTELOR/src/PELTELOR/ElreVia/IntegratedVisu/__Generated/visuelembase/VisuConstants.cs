@@ -1,0 +1,374 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+    
+    
+    /// <summary>
+    /// Holds the shared numeric, mask, colour and code constants as instance fields, all assigned
+    /// once in the constructor. They are plain public fields, so any holder can overwrite them and
+    /// every reader sees the change.
+    /// </summary>
+    public class VisuConstants {
+        
+        public int BitOne;
+        
+        public int BitTwo;
+        
+        public int BitFour;
+        
+        public int BitEight;
+        
+        public int BitSixteen;
+        
+        public int BitThirtyTwo;
+        
+        public int ModeNone;
+        
+        public int ModeOne;
+        
+        public int ZeroValue;
+        
+        public int FiveValue;
+        
+        public short ShortZero;
+        
+        public short ShortOne;
+        
+        public short ShortTwo;
+        
+        public long LongBitOne;
+        
+        public long LongBitTwo;
+        
+        public long LongBitFour;
+        
+        public long LongBitEight;
+        
+        public long LongBitSixteen;
+        
+        public long LongBitThirtyTwo;
+        
+        /// <summary>
+        /// LongBitOne through LongBit4096 form a single-bit series, each value double the one
+        /// before, so any two of them can be OR-ed together without overlap.
+        /// </summary>
+        public long LongBitSixtyFour;
+        
+        public long LongBit128;
+        
+        public long LongBit256;
+        
+        public long LongBit512;
+        
+        public long LongBit1024;
+        
+        public long LongBit2048;
+        
+        public long LongBit4096;
+        
+        public int OptionOne;
+        
+        public int OptionTwo;
+        
+        /// <summary>
+        /// MaskSixteen through Mask8192 repeat the single-bit pattern from 16 upward, with Mask8192
+        /// one step beyond the LongBit series.
+        /// </summary>
+        public long MaskSixteen;
+        
+        public long MaskThirtyTwo;
+        
+        public long MaskSixtyFour;
+        
+        public long Mask128;
+        
+        public long Mask256;
+        
+        public long Mask512;
+        
+        public long Mask1024;
+        
+        public long Mask2048;
+        
+        public long Mask4096;
+        
+        public long Mask8192;
+        
+        public long NoneLong;
+        
+        public long OneLong;
+        
+        public long TwoLong;
+        
+        public long FourLong;
+        
+        /// <summary>
+        /// Never assigned in the constructor, so it stays null. Other code compares against it as
+        /// its null sentinel.
+        /// </summary>
+        public object NullObject;
+        
+        public int DefaultTimeout;
+        
+        public long DefaultOne;
+        
+        public long DefaultTwo;
+        
+        public long DefaultFour;
+        
+        /// <summary>
+        /// ShortMinValue and ShortMaxValue equal the limits of a 16-bit signed short. Value65536 is
+        /// the count of distinct 16-bit values, one more than the unsigned maximum.
+        /// </summary>
+        public short ShortMinValue;
+        
+        public short ShortMaxValue;
+        
+        public long Value65536;
+        
+        public long DefaultOneAlt;
+        
+        public long DefaultFourAlt;
+        
+        public long StateOne;
+        
+        public long StateTwo;
+        
+        public short ShortNone;
+        
+        public short ShortOne2;
+        
+        public short ShortTwo2;
+        
+        public short KeyCode52;
+        
+        public short KeyCode53;
+        
+        public short CodeA11001;
+        
+        public short CodeB11000;
+        
+        public short ColorBlack;
+        
+        public short ColorOne;
+        
+        public short ColorTwo;
+        
+        public short ColorThree;
+        
+        /// <summary>
+        /// The ARGB values are held in long because values such as 4294967295 exceed int.MaxValue.
+        /// Storing them in int would need an unchecked conversion, and the high bits would turn
+        /// into a negative number.
+        /// </summary>
+        public long ColorArgbRed;
+        
+        public long ColorWhite;
+        
+        public long ColorArgbSilver;
+        
+        public long ColorArgbGray;
+        
+        public long ColorArgbDarkGray;
+        
+        public long ColorArgbMagenta;
+        
+        public long ColorArgbBlue;
+        
+        public long ColorArgbGreen;
+        
+        public int ThresholdValue;
+        
+        public long WidthUnit;
+        
+        public long StepOne;
+        
+        public long StepTwo;
+        
+        public long StepFour;
+        
+        public long StepEight;
+        
+        public short ShortFive;
+        
+        public short ShortTen;
+        
+        public long MaxUnsigned;
+        
+        public long FlagOne;
+        
+        public long FlagTwo;
+        
+        public long FlagOneAlt;
+        
+        public long FlagTwoAlt;
+        
+        public long FlagFourAlt;
+        
+        public long Thirteen;
+        
+        public long CountOne;
+        
+        public short ShortFiveAlt;
+        
+        public long IndexOne;
+        
+        public long IndexSix;
+        
+        public long IndexSeven;
+        
+        public long LargeFlag524288;
+        
+        public long Code521;
+        
+        public long Code528;
+        
+        public long Code529;
+        
+        public long Code530;
+        
+        public long Code531;
+        
+        public long Code532;
+        
+        public long Code533;
+        
+        public long Code534;
+        
+        public long Code535;
+        
+        public long Code536;
+        
+        public long Code537;
+        
+        public long Code538;
+        
+        public long Code539;
+        
+        public long Code540;
+        
+        public short ShortOneDefault;
+        
+        public VisuConstants(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            this.BitOne = 1;
+            this.BitTwo = 2;
+            this.BitFour = 4;
+            this.BitEight = 8;
+            this.BitSixteen = 16;
+            this.BitThirtyTwo = 32;
+            this.ModeNone = 0;
+            this.ModeOne = 1;
+            this.ZeroValue = 0;
+            this.FiveValue = 5;
+            this.ShortZero = 0;
+            this.ShortOne = 1;
+            this.ShortTwo = 2;
+            this.LongBitOne = 1;
+            this.LongBitTwo = 2;
+            this.LongBitFour = 4;
+            this.LongBitEight = 8;
+            this.LongBitSixteen = 16;
+            this.LongBitThirtyTwo = 32;
+            this.LongBitSixtyFour = 64;
+            this.LongBit128 = 128;
+            this.LongBit256 = 256;
+            this.LongBit512 = 512;
+            this.LongBit1024 = 1024;
+            this.LongBit2048 = 2048;
+            this.LongBit4096 = 4096;
+            this.OptionOne = 1;
+            this.OptionTwo = 2;
+            this.MaskSixteen = 16;
+            this.MaskThirtyTwo = 32;
+            this.MaskSixtyFour = 64;
+            this.Mask128 = 128;
+            this.Mask256 = 256;
+            this.Mask512 = 512;
+            this.Mask1024 = 1024;
+            this.Mask2048 = 2048;
+            this.Mask4096 = 4096;
+            this.Mask8192 = 8192;
+            this.NoneLong = 0;
+            this.OneLong = 1;
+            this.TwoLong = 2;
+            this.FourLong = 4;
+            this.DefaultTimeout = 2500;
+            this.DefaultOne = 1;
+            this.DefaultTwo = 2;
+            this.DefaultFour = 4;
+            this.ShortMinValue = -32768;
+            this.ShortMaxValue = 32767;
+            this.Value65536 = 65536;
+            this.DefaultOneAlt = 1;
+            this.DefaultFourAlt = 4;
+            this.StateOne = 1;
+            this.StateTwo = 2;
+            this.ShortNone = 0;
+            this.ShortOne2 = 1;
+            this.ShortTwo2 = 2;
+            this.KeyCode52 = 52;
+            this.KeyCode53 = 53;
+            this.CodeA11001 = 11001;
+            this.CodeB11000 = 11000;
+            this.ColorBlack = 0;
+            this.ColorOne = 1;
+            this.ColorTwo = 2;
+            this.ColorThree = 3;
+            this.ColorArgbRed = 4278190080;
+            this.ColorWhite = 4294967295;
+            this.ColorArgbSilver = 4292137160;
+            this.ColorArgbGray = 4286611584;
+            this.ColorArgbDarkGray = 4282400832;
+            this.ColorArgbMagenta = 4294901760;
+            this.ColorArgbBlue = 4278190335;
+            this.ColorArgbGreen = 4278255360;
+            // 32768 is one above ShortMaxValue, so it cannot be stored in a short. That is why
+            // this field is an int.
+            this.ThresholdValue = 32768;
+            this.WidthUnit = 256;
+            this.StepOne = 1;
+            this.StepTwo = 2;
+            this.StepFour = 4;
+            this.StepEight = 8;
+            this.ShortFive = 5;
+            this.ShortTen = 10;
+            // Equals 2^32 - 1, the largest unsigned 32-bit value. It has the same number as
+            // ColorWhite.
+            this.MaxUnsigned = 4294967295;
+            this.FlagOne = 1;
+            this.FlagTwo = 2;
+            this.FlagOneAlt = 1;
+            this.FlagTwoAlt = 2;
+            this.FlagFourAlt = 4;
+            this.Thirteen = 13;
+            this.CountOne = 1;
+            this.ShortFiveAlt = 5;
+            this.IndexOne = 1;
+            this.IndexSix = 6;
+            this.IndexSeven = 7;
+            this.LargeFlag524288 = 524288;
+            this.Code521 = 521;
+            this.Code528 = 528;
+            this.Code529 = 529;
+            this.Code530 = 530;
+            this.Code531 = 531;
+            this.Code532 = 532;
+            this.Code533 = 533;
+            this.Code534 = 534;
+            this.Code535 = 535;
+            this.Code536 = 536;
+            this.Code537 = 537;
+            this.Code538 = 538;
+            this.Code539 = 539;
+            this.Code540 = 540;
+            this.ShortOneDefault = 1;
+        }
+        
+        /// <summary>
+        /// Performs only the context cast and assigns nothing; all values are already set in the
+        /// constructor.
+        /// </summary>
+        public void __Init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
+        }
+    }
+}

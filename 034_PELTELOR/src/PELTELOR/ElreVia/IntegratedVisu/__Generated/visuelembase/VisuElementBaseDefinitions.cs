@@ -1,0 +1,945 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+#region DUTs
+
+
+#region enumerations
+
+/// <summary>
+/// Each constant is a single bit, so they can be combined with |. The highest, bit 14, keeps the
+/// combined value a positive short.
+/// </summary>
+public class StyleFlags
+{
+	public const short None = 0;
+	public const short Flag1 = 1;
+	public const short Flag2 = 2;
+	public const short Flag4 = 4;
+	public const short Flag8 = 8;
+	public const short Flag16 = 16;
+	public const short Flag32 = 32;
+	public const short Flag64 = 64;
+	public const short Flag128 = 128;
+	public const short Flag256 = 256;
+	public const short Flag512 = 512;
+	public const short Flag1024 = 1024;
+	public const short Flag2048 = 2048;
+	public const short Flag4096 = 4096;
+	public const short Flag8192 = 8192;
+	public const short Flag16384 = 16384;
+}
+public class StatusCodes
+{
+	public const short None = 0;
+	public const short Enabled = 1;
+	public const short Disabled = 2;
+}
+
+#endregion
+
+#region structs
+public class BoxedValue
+{
+	public object content;
+	public Payload value;
+	public BoxedValue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ResetToDefaults(false, false, GlobalContext);
+	}
+	
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		content = null;
+		value = new Payload(GlobalContext);
+	}
+	
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		BoxedValue __returnvalue = new BoxedValue(GlobalContext);
+		__returnvalue.__MOVE(this, GlobalContext);
+		return __returnvalue;
+	}
+	
+	public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		BoxedValue obj_t = (BoxedValue)obj;
+		// content is shared by reference, while value gets its own deep copy.
+		this.content = obj_t.content;
+		this.value = (Payload)obj_t.value.__getDeepCopy(GlobalContext);
+	}
+	
+	/// <summary>
+	/// reInit and coldReInit are ignored; every reset reruns __init in full and returns false.
+	/// </summary>
+	public virtual bool ResetToDefaults(bool reInit, bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		__init(GlobalContext);
+		return result;
+	}
+}
+public class CellTable
+{
+	public CellItem[] Cells;
+	public int Mode;
+	public short Priority;
+	public short Limit;
+	public long Timestamp;
+	public ItemCollection Items;
+	public CellTable(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ResetToDefaults(false, false, GlobalContext);
+	}
+	
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		CellTable __this = this;
+		int __count;
+		int[] __ARRAYELEMCOUNT = new int[1];
+		__ARRAYELEMCOUNT[0] = 10;
+		__this.Cells = __Generated.__Predefined.__ArrayCopy.__CREATE_7(__ARRAYELEMCOUNT, GlobalContext);
+		// Fills all ten entries, so Cells never holds a null entry after __init.
+		for (__count = 0; __count <= 9; __count++)
+		{
+			Cells[__count] = new CellItem(GlobalContext);
+		}
+		Mode = 1;
+		Priority = 0;
+		// Limit starts equal to the ten allocated cells.
+		Limit = 10;
+		__this.Timestamp = 0L;
+		__this.Items = new ItemCollection(GlobalContext);
+	}
+	
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		CellTable __returnvalue = new CellTable(GlobalContext);
+		__returnvalue.__MOVE(this, GlobalContext);
+		return __returnvalue;
+	}
+	
+	public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		CellTable obj_t = (CellTable)obj;
+		// Copies into this instance's own Cells array, which the constructor has already allocated
+		// with ten filled entries before __getDeepCopy calls this.
+		__Generated.__Predefined.__ArrayCopy.__MOVE(obj_t.Cells, this.Cells, GlobalContext);
+		this.Mode = obj_t.Mode;
+		this.Priority = obj_t.Priority;
+		this.Limit = obj_t.Limit;
+		this.Timestamp = obj_t.Timestamp;
+		this.Items = (ItemCollection)obj_t.Items.__getDeepCopy(GlobalContext);
+	}
+	
+	public virtual void ResetToDefaults(bool reInit, bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__init(GlobalContext);
+	}
+	
+	public virtual bool SetPriority(short priority, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		Priority = priority;
+		return result;
+	}
+	
+	public virtual short GetPriority(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		short result = 0;
+		short __tmpvalue = 0;
+		__tmpvalue = Priority;
+		result = __tmpvalue;
+		return result;
+	}
+	
+	public virtual int GetNextSlot(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		int result = 0;
+		int __tmpvalue = 0;
+		// The next slot wraps at 16 bits. For example, a largest slot of 65535 gives (65535 + 1) &
+		// 65535 = 0, and an empty Items collection gives 0 + 1 = 1.
+		__tmpvalue = (GetMaxSlot(GlobalContext) + 1) & 65535;
+		result = __tmpvalue;
+		return result;
+	}
+	
+	public virtual bool CheckPending(bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		return result;
+	}
+	
+	public virtual void OnIdle(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+	}
+	
+	public virtual int GetMaxSlot(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		int result = 0;
+		int i = 0;
+		result = 0;
+		i = 0;
+		// The condition !(i > count - 1) is the same as i < count, so an empty Items collection
+		// skips the loop and the result stays 0.
+		for (; !(i > Items.czq(GlobalContext) - 1); i++)
+		{
+			// Each step keeps the running maximum masked to 16 bits, so the result is always in
+			// 0..65535.
+			result = System.Math.Max(result, Items.cyi(i, GlobalContext).egs.Slot) & 65535;
+		}
+		return result;
+	}
+}
+public class ElementState2
+{
+	public PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC Dialog;
+	public long Revision;
+	public bool IsLocked;
+	public __Generated.cmpvisuhandler.ElementHandle Handler;
+	public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC Element;
+	public VisualOwner Owner;
+	public long Ticks;
+	public object Tag;
+	public bool IsVisible;
+	public int Slot;
+	public ElementIndex Style;
+	public long Offset;
+	public int Depth;
+	public int Order;
+	public ElementState2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ResetToDefaults(false, false, GlobalContext);
+	}
+	
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		Dialog = null;
+		Revision = 0L;
+		IsLocked = false;
+		Handler = new __Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+		Element = null;
+		Owner = null;
+		Ticks = 0L;
+		Tag = null;
+		IsVisible = false;
+		Slot = 0;
+		Style = new ElementIndex(GlobalContext);
+		Offset = 0L;
+		Depth = 0;
+		Order = 0;
+	}
+	
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ElementState2 __returnvalue = new ElementState2(GlobalContext);
+		__returnvalue.__MOVE(this, GlobalContext);
+		return __returnvalue;
+	}
+	
+	public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		// Dialog, Element, Owner and Tag are shared with the source. Handler and Style are
+		// deep-copied, so changing them on the copy leaves the source unchanged.
+		ElementState2 obj_t = (ElementState2)obj;
+		this.Dialog = (PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC)obj_t.Dialog;
+		this.Revision = obj_t.Revision;
+		this.IsLocked = obj_t.IsLocked;
+		this.Handler = (__Generated.cmpvisuhandler.ElementHandle)obj_t.Handler.__getDeepCopy(GlobalContext);
+		this.Element = (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)obj_t.Element;
+		this.Owner = (VisualOwner)obj_t.Owner;
+		this.Ticks = obj_t.Ticks;
+		this.Tag = (object)obj_t.Tag;
+		this.IsVisible = obj_t.IsVisible;
+		this.Slot = obj_t.Slot;
+		this.Style = (ElementIndex)obj_t.Style.__getDeepCopy(GlobalContext);
+		this.Offset = obj_t.Offset;
+		this.Depth = obj_t.Depth;
+		this.Order = obj_t.Order;
+	}
+	
+	public virtual bool ResetToDefaults(bool reInit, bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		__init(GlobalContext);
+		return result;
+	}
+}
+public class SlotTable
+{
+	public __Generated.cmpvisuhandler.PointValue[] Slots;
+	public SlotTable(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ResetToDefaults(false, false, GlobalContext);
+	}
+	
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		SlotTable __this = this;
+		int[] __ARRAYELEMCOUNT = new int[1];
+		__ARRAYELEMCOUNT[0] = 4;
+		__this.Slots = __Generated.__Predefined.__ArrayCopy.__CREATE_0(__ARRAYELEMCOUNT, GlobalContext);
+		Slots[0] = new __Generated.cmpvisuhandler.PointValue(GlobalContext);
+		Slots[1] = new __Generated.cmpvisuhandler.PointValue(GlobalContext);
+		Slots[2] = new __Generated.cmpvisuhandler.PointValue(GlobalContext);
+		Slots[3] = new __Generated.cmpvisuhandler.PointValue(GlobalContext);
+	}
+	
+	
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		// Constructs a fresh table with four new slots, and then __MOVE copies the source slots
+		// into it.
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		SlotTable __returnvalue = new SlotTable(GlobalContext);
+		__returnvalue.__MOVE(this, GlobalContext);
+		return __returnvalue;
+	}
+	
+	public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		SlotTable obj_t = (SlotTable)obj;
+		__Generated.__Predefined.__ArrayCopy.__MOVE(obj_t.Slots, this.Slots, GlobalContext);
+	}
+	
+	/// <summary>
+	/// Indexes Slots[0] to Slots[3] directly, so all four entries must be non-null; __init
+	/// guarantees this.
+	/// </summary>
+	public virtual long __checksum()
+	{
+		long __checksum_value;
+		__checksum_value = 0;
+		// Each slot checksum is rotated right by 2 within 32 bits and added, then the running
+		// total is rotated right by 3. Because of that, swapping two slots changes the result, so
+		// slot order is part of the checksum.
+		__checksum_value += __Generated.__Predefined.__Rotate.ror(Slots[0].__checksum(), 2, 32);
+		__checksum_value = __Generated.__Predefined.__Rotate.ror(__checksum_value, 3, 32);
+		__checksum_value += __Generated.__Predefined.__Rotate.ror(Slots[1].__checksum(), 2, 32);
+		__checksum_value = __Generated.__Predefined.__Rotate.ror(__checksum_value, 3, 32);
+		__checksum_value += __Generated.__Predefined.__Rotate.ror(Slots[2].__checksum(), 2, 32);
+		__checksum_value = __Generated.__Predefined.__Rotate.ror(__checksum_value, 3, 32);
+		__checksum_value += __Generated.__Predefined.__Rotate.ror(Slots[3].__checksum(), 2, 32);
+		__checksum_value = __Generated.__Predefined.__Rotate.ror(__checksum_value, 3, 32);
+		return __checksum_value;
+	}
+	
+	public virtual bool ResetToDefaults(bool reInit, bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		__init(GlobalContext);
+		return result;
+	}
+}
+public class OutputInfoList : VisuGenerated.IVisuStructDialogOutputInfoList
+{
+	public OutputInfo[] OutputInfos;
+	public long WriteOutputFlags;
+	public OutputInfoList(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ResetToDefaults(false, false, GlobalContext);
+	}
+	
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		OutputInfos = null;
+		WriteOutputFlags = 0L;
+	}
+	
+	
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		OutputInfoList __returnvalue = new OutputInfoList(GlobalContext);
+		__returnvalue.__MOVE(this, GlobalContext);
+		return __returnvalue;
+	}
+	
+	public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		OutputInfoList obj_t = (OutputInfoList)obj;
+		// Only the array reference is copied, so the copy and the source share the same OutputInfo
+		// elements.
+		this.OutputInfos = (OutputInfo[])obj_t.OutputInfos;
+		this.WriteOutputFlags = obj_t.WriteOutputFlags;
+	}
+	
+	public virtual bool ResetToDefaults(bool reInit, bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		__init(GlobalContext);
+		return result;
+	}
+	
+	/// <summary>
+	/// The array cast succeeds only if the array's runtime type is OutputInfo[] or a subtype.
+	/// Otherwise it throws InvalidCastException. A null argument passes through as null.
+	/// </summary>
+	public void Set_arrinfo(PELTELOR.ElreVia.VisuGenerated.IVisuStructDialogOutputInfo[] arrinfo)
+	{
+		this.OutputInfos = (OutputInfo[])arrinfo;
+	}
+	
+	public PELTELOR.ElreVia.VisuGenerated.IVisuStructDialogOutputInfo[] Get_arrinfo()
+	{
+		return (PELTELOR.ElreVia.VisuGenerated.IVisuStructDialogOutputInfo[])this.OutputInfos;
+	}
+	
+	public void Set_dwwriteoutputflags(long dwwriteoutputflags)
+	{
+		this.WriteOutputFlags = dwwriteoutputflags;
+	}
+	
+	public long Get_dwwriteoutputflags()
+	{
+		return this.WriteOutputFlags;
+	}
+}
+public class OutputInfo : VisuGenerated.IVisuStructDialogOutputInfo
+{
+	public object PieceValue;
+	public OutputInfo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ResetToDefaults(false, false, GlobalContext);
+	}
+	
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		PieceValue = null;
+	}
+	
+	
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		OutputInfo __returnvalue = new OutputInfo(GlobalContext);
+		__returnvalue.__MOVE(this, GlobalContext);
+		return __returnvalue;
+	}
+	
+	public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		OutputInfo obj_t = (OutputInfo)obj;
+		this.PieceValue = (object)obj_t.PieceValue;
+	}
+	
+	public virtual bool ResetToDefaults(bool reInit, bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		__init(GlobalContext);
+		return result;
+	}
+	
+	public object Get_piecvalue()
+	{
+		return (object)this.PieceValue;
+	}
+}
+public class ValueRow
+{
+	public __Generated.cmpvisuhandler.PointValue[] Entries;
+	public short Flags;
+	public ValueRow(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ResetToDefaults(false, false, GlobalContext);
+	}
+	
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		Entries = null;
+		Flags = 0;
+	}
+	
+	
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ValueRow __returnvalue = new ValueRow(GlobalContext);
+		__returnvalue.__MOVE(this, GlobalContext);
+		return __returnvalue;
+	}
+	
+	public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		ValueRow obj_t = (ValueRow)obj;
+		// Entries is shared by reference with the source, not copied element by element.
+		this.Entries = (__Generated.cmpvisuhandler.PointValue[])obj_t.Entries;
+		this.Flags = obj_t.Flags;
+	}
+	
+	public virtual bool ResetToDefaults(bool reInit, bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		__init(GlobalContext);
+		return result;
+	}
+}
+public class HandlerRecord
+{
+	public __Generated.cmpvisuhandler.ElementHandle Handler;
+	public bool IsEnabled;
+	public bool IsHidden;
+	public long Deadline;
+	public bool IsDirty;
+	public HandlerRecord(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ResetToDefaults(false, false, GlobalContext);
+	}
+	
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		Handler = new __Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+		IsEnabled = false;
+		IsHidden = false;
+		Deadline = 0L;
+		IsDirty = false;
+	}
+	
+	
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		HandlerRecord __returnvalue = new HandlerRecord(GlobalContext);
+		__returnvalue.__MOVE(this, GlobalContext);
+		return __returnvalue;
+	}
+	
+	public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		HandlerRecord obj_t = (HandlerRecord)obj;
+		// The handle is deep-copied so that the copy and the source never share one handle.
+		this.Handler = (__Generated.cmpvisuhandler.ElementHandle)obj_t.Handler.__getDeepCopy(GlobalContext);
+		this.IsEnabled = obj_t.IsEnabled;
+		this.IsHidden = obj_t.IsHidden;
+		this.Deadline = obj_t.Deadline;
+		this.IsDirty = obj_t.IsDirty;
+	}
+	
+	public virtual bool ResetToDefaults(bool reInit, bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		__init(GlobalContext);
+		return result;
+	}
+}
+public class LayoutRecord
+{
+	public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC Element;
+	public ElementBaseDrzHandler Layout;
+	public long Duration;
+	public bool IsActive;
+	public LayoutRecord(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ResetToDefaults(false, false, GlobalContext);
+	}
+	
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		Element = null;
+		Layout = new ElementBaseDrzHandler(GlobalContext);
+		Duration = 0L;
+		IsActive = false;
+	}
+	
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		LayoutRecord __returnvalue = new LayoutRecord(GlobalContext);
+		__returnvalue.__MOVE(this, GlobalContext);
+		return __returnvalue;
+	}
+	
+	public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		LayoutRecord obj_t = (LayoutRecord)obj;
+		this.Element = (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)obj_t.Element;
+		// Layout is deep-copied, while Element stays shared with the source.
+		this.Layout = (ElementBaseDrzHandler)obj_t.Layout.__getDeepCopy(GlobalContext);
+		this.Duration = obj_t.Duration;
+		this.IsActive = obj_t.IsActive;
+	}
+	
+	public virtual bool ResetToDefaults(bool reInit, bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		__init(GlobalContext);
+		return result;
+	}
+	
+}
+
+public class Rect
+{
+	public short Left;
+	public short Top;
+	public short Width;
+	public short Height;
+	public short Rotation;
+	public Rect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ResetToDefaults(false, false, GlobalContext);
+	}
+	
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		Left = 0;
+		Top = 0;
+		Width = 0;
+		Height = 0;
+		Rotation = 0;
+	}
+	/// <summary>
+	/// Skips __init. Fields still start at 0 by language default, and __getDeepCopy overwrites all
+	/// five anyway.
+	/// </summary>
+	public Rect() {}
+	
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		// Uses the parameterless constructor, so a copy does not depend on GlobalContext being a
+		// __GlobalContext.
+		Rect __returnvalue = new Rect();
+		__returnvalue.__MOVE(this, GlobalContext);
+		return __returnvalue;
+	}
+	
+	public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		Rect obj_t = (Rect)obj;
+		this.Left = obj_t.Left;
+		this.Top = obj_t.Top;
+		this.Width = obj_t.Width;
+		this.Height = obj_t.Height;
+		this.Rotation = obj_t.Rotation;
+	}
+	
+	public virtual bool ResetToDefaults(bool reInit, bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		__init(GlobalContext);
+		return result;
+	}
+}
+public class TooltipController
+{
+	public ClientData2 ClientData;
+	public bool IsPending;
+	public bool EditActive;
+	public __Generated.cmpvisuhandler.ElementHandle CurrentHandler;
+	public __Generated.cmpvisuhandler.PointValue TextValue;
+	public long Timestamp;
+	public TooltipController(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ResetToDefaults(false, false, GlobalContext);
+	}
+	
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		ClientData = null;
+		IsPending = false;
+		EditActive = false;
+		CurrentHandler = new __Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+		TextValue = new __Generated.cmpvisuhandler.PointValue(GlobalContext);
+		Timestamp = 0L;
+	}
+	
+	
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		TooltipController __returnvalue = new TooltipController(GlobalContext);
+		__returnvalue.__MOVE(this, GlobalContext);
+		return __returnvalue;
+	}
+	
+	public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		// ClientData is shared with the source, while both value fields get their own deep copies.
+		TooltipController obj_t = (TooltipController)obj;
+		this.ClientData = (ClientData2)obj_t.ClientData;
+		this.IsPending = obj_t.IsPending;
+		this.EditActive = obj_t.EditActive;
+		this.CurrentHandler = (__Generated.cmpvisuhandler.ElementHandle)obj_t.CurrentHandler.__getDeepCopy(GlobalContext);
+		this.TextValue = (__Generated.cmpvisuhandler.PointValue)obj_t.TextValue.__getDeepCopy(GlobalContext);
+		this.Timestamp = obj_t.Timestamp;
+	}
+	
+	public virtual bool ResetToDefaults(bool reInit, bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		__init(GlobalContext);
+		return result;
+	}
+	
+	/// <summary>
+	/// IsPending is set before eow runs, so the next Flush sends CurrentHandler whatever eow does.
+	/// </summary>
+	public virtual bool Reset(AnimationState animationState, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		bool result = false;
+		IsPending = true;
+		animationState.bni.eow(GlobalContext);
+		return result;
+	}
+	
+	public virtual bool DrawTooltip(AnimationState animationState, CommandBuffer buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		char[] __tooltip;
+		long __lengthtext = 0L;
+		bool __force = true;
+		__lengthtext = 0L;
+		__tooltip = animationState.bni.fdq.GetTooltip(GlobalContext);
+		// | does not short-circuit, so tk is still called on every draw. Since __force is true,
+		// its result never decides whether the text is written.
+		if (__force | ClientData.agg.bx.tk(CurrentHandler, GlobalContext))
+		{
+			buffer.nn(TextValue,
+			          __tooltip,
+			          __lengthtext,
+			          GlobalContext);
+		}
+		return result;
+	}
+	
+	public virtual bool UpdateSnapshot(__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		__Generated.cmpvisuhandler.ElementHandle __tmpmessage = new __Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+		short __fastnumber = 0;
+		__fastnumber = GetStateCode(GlobalContext);
+		((__GlobalContext)GlobalContext).Visuelembase.fdr(elementEvent, __fastnumber, __tmpmessage, GlobalContext);
+		// Order matters: Flush runs before CurrentHandler is replaced, so the forced tf call goes
+		// to the previous handle. The handle filled in by fdr only becomes current afterwards.
+		Flush(true,
+		      GlobalContext);
+		CurrentHandler = (__Generated.cmpvisuhandler.ElementHandle)__tmpmessage.__getDeepCopy(GlobalContext);
+		return result;
+	}
+	
+	public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+	}
+	
+	public virtual bool IsEditActive(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		result = EditActive;
+		return result;
+	}
+	
+	public virtual bool IsTimedOut(long startTicks, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		bool result = false;
+		// Environment.TickCount counts milliseconds, and the test is strictly greater than. For
+		// example, with start 1000, now 1600 and fdv 500, 600 > 500 gives true, while exactly 500
+		// elapsed gives false.
+		result = System.Environment.TickCount - startTicks > __globalcontext.Visuelembase.Dkk.fdv;
+		return result;
+	}
+	
+	public virtual long ReadCounter(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper counter, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		long result = 0L;
+		return result;
+	}
+	
+	public virtual short GetStateCode(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		short result = 0;
+		// ahn equal to 4 gives state code 0; any other value gives 1.
+		if (ClientData.agg.ahn == 4)
+		{
+			result = 0;
+		}
+		else
+		{
+			result = 1;
+		}
+		return result;
+	}
+	
+	/// <summary>
+	/// Must be called before UpdateTooltip, Flush, GetStateCode or DrawTooltip. __init leaves
+	/// ClientData null, and those methods dereference it.
+	/// </summary>
+	public virtual void Initialize(ClientData2 ClientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		this.ClientData = ClientData;
+	}
+	
+	/// <summary>
+	/// Does not draw anything itself. It marks the controller as pending, so the next Flush sends
+	/// CurrentHandler even without force, and it ends edit mode so the next timeout starts a new
+	/// tooltip instead of redrawing.
+	/// </summary>
+	public virtual bool Cancel(CommandBuffer buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		IsPending = true;
+		EditActive = false;
+		return result;
+	}
+	
+	/// <summary>
+	/// tf is sent when forced or when something is pending, and the pending mark is cleared in
+	/// either case. A second unforced Flush therefore sends nothing.
+	/// </summary>
+	public virtual bool Flush(bool force, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		if   (
+		      false
+		      || force
+		      || IsPending
+		     )
+		{
+			ClientData.agg.bx.tf(CurrentHandler, GlobalContext);
+		}
+		if   (
+		      IsPending
+		     )
+		{
+			IsPending = false;
+		}
+		return result;
+	}
+	
+	public virtual bool IsOtherElement(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		bool result = false;
+		// The object cast makes this a reference comparison, so any user-defined == on the element
+		// type is not used.
+		result = !((object)element == __globalcontext.Visuelembase.E.yd);
+		return result;
+	}
+	
+	public virtual bool BeginTooltip(AnimationState animationState, CommandBuffer buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		bool result = false;
+		char[] __tooltip;
+		long __lengthtext = 0L;
+		__lengthtext = 1L;
+		// EditActive is set first, so later timeouts go to DrawTooltip rather than starting the
+		// tooltip again.
+		EditActive = true;
+		// Deep copy, so later changes to fdw in the animation state do not alter the stored
+		// TextValue.
+		TextValue = (__Generated.cmpvisuhandler.PointValue)animationState.bni.fdw.__getDeepCopy(GlobalContext);
+		__tooltip = animationState.bni.fdq.GetTooltip(GlobalContext);
+		// Begins with length 1, while DrawTooltip redraws with length 0.
+		buffer.nn(TextValue,
+		          __tooltip,
+		          __lengthtext,
+		          GlobalContext);
+		return result;
+	}
+	
+	public virtual bool HandleInput(__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		bool result = false;
+		// && binds tighter than ||, and the leading false adds nothing. A snapshot is taken only
+		// when ajk equals akp and agc is not E.yd.
+		if   (
+		      false
+		      || elementEvent.ajk == __globalcontext.Cmpvisuhandler.Fd.akp
+		      && !(elementEvent.agc == __globalcontext.Visuelembase.E.yd)
+		     )
+		{
+			UpdateSnapshot(elementEvent, GlobalContext);
+		}
+		else
+		{
+			// Other events flush without force, so tf is sent only if a Reset or Cancel left
+			// IsPending set.
+			if (__globalcontext.Visuelembase.eeo(elementEvent, GlobalContext))
+			{
+				Flush(false,
+				      GlobalContext);
+			}
+		}
+		return result;
+	}
+	
+	/// <summary>
+	/// Runs on each update. A tooltip is shown or redrawn only when the pointer is over an element
+	/// other than E.yd, the hover time has run out, and Bs reports more than zero for that
+	/// element's tooltip text. In every other case an active tooltip is cancelled, and an inactive
+	/// one is left as it is.
+	/// </summary>
+	public virtual bool UpdateTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
+		bool result = false;
+		if   (
+		      IsOtherElement(ClientData.agk.bni.fdq,
+		                     GlobalContext)
+		      && IsTimedOut(ClientData.agk.bni.fdx,
+		                    GlobalContext)
+		     )
+		{
+			if (__globalcontext.Visuelembase.Bs(ClientData.agk.bni.fdq.GetTooltip(GlobalContext),
+			                                    GlobalContext) > 0)
+			{
+				if (EditActive)
+				{
+					AnimationState __temp2 = ClientData.agk;
+					CommandBuffer __temp3 = ClientData.cb;
+					DrawTooltip(__temp2,
+					            __temp3,
+					            GlobalContext);
+				}
+				else
+				{
+					AnimationState __temp4 = ClientData.agk;
+					CommandBuffer __temp5 = ClientData.cb;
+					BeginTooltip(__temp4,
+					             __temp5,
+					             GlobalContext);
+				}
+			}
+		}
+		else
+		{
+			if (EditActive)
+			{
+				CommandBuffer __temp6 = ClientData.cb;
+				Cancel(__temp6,
+				       GlobalContext);
+			}
+		}
+		return result;
+	}
+}
+#endregion
+#endregion
+}

@@ -1,0 +1,1010 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+	public class DragHandler
+	{		public short StateCode;
+		public ElementCounters Layout;
+		public ChildSlots ReferenceArea;
+		public ChildSlots VerticalStartArea;
+		public ChildSlots VerticalEndArea;
+		public ChildSlots HorizontalStartArea;
+		public ChildSlots HorizontalEndArea;
+		public bool IsLocked;
+		public float MoveThreshold;
+		public DragState State;
+		public DragHandler(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			// Reset calls __init, which leaves State null. A caller must assign State before
+			// HandleInput, ResetFlags or SnapToEdges, all of which dereference it.
+			Reset(false,false,GlobalContext);
+		}
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			
+			StateCode=((short)0);
+			Layout=null;
+			ReferenceArea=null;
+			VerticalStartArea=null;
+			VerticalEndArea=null;
+			HorizontalStartArea=null;
+			HorizontalEndArea=null;
+			IsLocked=false;
+			MoveThreshold=((float)0);
+			State=null;
+		}
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			DragHandler __deepCopy=new DragHandler(GlobalContext);
+			__deepCopy.__MOVE(this,GlobalContext);
+			return __deepCopy;
+		}
+		/// <summary>
+		/// Copies references for the areas, the layout and State, so a deep copy shares its
+		/// DragState with its source.
+		/// </summary>
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			DragHandler __source=(DragHandler)obj;
+			
+			StateCode=__source.StateCode;
+			Layout=__source.Layout;
+			ReferenceArea=__source.ReferenceArea;
+			VerticalStartArea=__source.VerticalStartArea;
+			VerticalEndArea=__source.VerticalEndArea;
+			HorizontalStartArea=__source.HorizontalStartArea;
+			HorizontalEndArea=__source.HorizontalEndArea;
+			IsLocked=__source.IsLocked;
+			MoveThreshold=((float)__source.MoveThreshold);
+			State=__source.State;
+		}
+		
+		public virtual bool Reset(bool initRetains,bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__init(GlobalContext);
+			
+			/* Init body for FB 'DragHandler' */
+			bool DragHandler=false;
+			
+			return DragHandler;
+		}
+		/// <summary>
+		/// Builds a repaint checksum from the press, drag and hit flags, the last event source and,
+		/// during a drag, the pointer coordinate on the scroll axis. It returns 0 when State equals
+		/// E.yd.
+		/// </summary>
+		public virtual long ComputeChecksum(ChildSlots area, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			
+			/* VAR */
+			long @value=0L;
+			/* END_VAR */
+			
+			if(!(State == __globalContext.Visuelembase.E.yd))
+			{
+				// Each flag adds one of two different constants, so a flip in any flag changes the
+				// sum even when the flags around it keep their values.
+				@value=__globalContext.Visuelembase.VisuFctAddChecksum(@value,(State.IsPressed?(long)(3410968):(long)(41096)) ,GlobalContext)&4294967295L;
+				@value=__globalContext.Visuelembase.VisuFctAddChecksum(@value,(State.DragActive?(long)(31415926):(long)(54321)) ,GlobalContext)&4294967295L;
+				@value=__globalContext.Visuelembase.VisuFctAddChecksum(@value,(State.HitTarget?(long)(25623):(long)(73937)) ,GlobalContext)&4294967295L;
+				// Each term is masked with 4294967295L (0xFFFFFFFF) so the running value stays
+				// within 32 bits, as an unsigned DWORD would, before it is added to the next term.
+				@value=__globalContext.Visuelembase.VisuFctAddChecksum(@value,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_UDINT( State.Checksum)) ,GlobalContext)&4294967295L;
+				if(State.DragActive & State.IsPressed)
+				{
+					// The pointer coordinate is added only while a drag is active, the button is
+					// pressed and the position lies inside the area. A move outside the area then
+					// leaves the checksum unchanged.
+					if(__globalContext.Visuelembase.Cl(State.Position,area,GlobalContext))
+					{
+						// Layout.Row 0 puts X into the checksum and any other row puts Y, so only
+						// motion along the scroll axis changes the value.
+						if(Layout.Row == 0)
+						{
+							@value=__globalContext.Visuelembase.VisuFctAddChecksum(@value,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT( State.Position.X)) ,GlobalContext)&4294967295L;
+						}
+						else
+						{
+							@value=__globalContext.Visuelembase.VisuFctAddChecksum(@value,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT( State.Position.Y)) ,GlobalContext)&4294967295L;
+						}
+					}
+				}
+			}
+			return @value;
+		}
+		
+		public virtual bool Update(float threshold, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool Update=false;
+			MoveThreshold=((float)threshold);
+			return Update;
+		}
+		/// <summary>
+		/// Clears the move and release flags. It does not clear the edge-hit flags, which
+		/// ResetEdgeHits handles.
+		/// </summary>
+		public virtual void ResetFlags(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			State.MovedForward=false;
+			State.MovedBackward=false;
+			State.ReleasedWhileMoved=false;
+			State.ReleasedAfterDrag=false;
+			State.PendingRelease=false;
+		}
+		public virtual void HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent inputEvent,ChildSlots area,ClientData2 clientData,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element,bool forwardEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			
+			if(inputEvent.Source == __globalContext.Cmpvisuhandler.Fd.akg)
+			{
+				if(forwardEvent)
+				{
+					if(__globalContext.Visuelembase.jhq(inputEvent,GlobalContext))
+					{
+						global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent pressEvent;
+						pressEvent=inputEvent;
+						clientData.InputData.bnh.blv(element, pressEvent ,GlobalContext);
+					}
+				}
+				// IsPressed is set before ResetFlags, and HitTarget is computed only after the
+				// flags are cleared, so no flag from the last gesture survives into this press.
+				State.IsPressed=true;
+				ResetFlags(GlobalContext);
+				State.HitTarget=__globalContext.Visuelembase.Cl(State.Position,area,GlobalContext);
+				if(State.HitTarget)
+				{
+					// In horizontal mode the offset is taken from Y and otherwise from X, measured
+					// from the apr corner. For example, Position.Y 130 with corner Y 100 gives
+					// DragOffset 30.
+					if(IsHorizontal(GlobalContext))
+					{
+						State.DragOffset=((short)(State.Position.Y - area.Items[__globalContext.Visuelembase.E.apr].Y));
+					}
+					else
+					{
+						State.DragOffset=((short)(State.Position.X - area.Items[__globalContext.Visuelembase.E.apr].X));
+					}
+				}
+				else
+				{
+					State.DragActive=false;
+					// Only one axis is tested for edge hits, start before end. The end area is
+					// checked only when the start area misses, so at most one edge flag is set per
+					// press.
+					if(IsHorizontal(GlobalContext))
+					{
+						State.HorizontalStartHit=__globalContext.Visuelembase.Cl(State.Position,HorizontalStartArea,GlobalContext);
+						if(!State.HorizontalStartHit)
+						{
+							State.HorizontalEndHit=__globalContext.Visuelembase.Cl(State.Position,HorizontalEndArea,GlobalContext);
+						}
+					}
+					else
+					{
+						State.VerticalStartHit=__globalContext.Visuelembase.Cl(State.Position,VerticalStartArea,GlobalContext);
+						if(!State.VerticalStartHit)
+						{
+							State.VerticalEndHit=__globalContext.Visuelembase.Cl(State.Position,VerticalEndArea,GlobalContext);
+						}
+					}
+					// Edge flags from the other axis are not cleared here. A hit left over from an
+					// earlier press can therefore block snapping until ResetEdgeHits runs.
+					if(!(State.HorizontalStartHit | State.HorizontalEndHit | State.VerticalStartHit | State.VerticalEndHit))
+					{
+						// When the element is locked, no snap happens. The press is recorded as
+						// PendingRelease, and the release then centres the offset.
+						if(!IsLocked)
+						{
+							SnapToEdges(area,GlobalContext);
+						}
+						else
+						{
+							State.PendingRelease=true;
+						}
+					}
+					// IsDropPending is cleared only on a press outside the area.
+					State.IsDropPending=false;
+				}
+			}
+			else if(inputEvent.Source == __globalContext.Cmpvisuhandler.Fd.akh)
+			{
+				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent releaseEvent;
+				releaseEvent=inputEvent;
+				// blt is always called on release, even when forwardEvent is false. The state is
+				// cleared only when forwardEvent is set and blt returns true.
+				bool released=clientData.InputData.bnh.blt(element, releaseEvent ,GlobalContext);
+				if((forwardEvent && released))
+				{
+					State.IsPressed=false;
+					State.HitTarget=false;
+					State.DragActive=false;
+					if(State.MovedForward | State.MovedBackward)
+					{
+						State.ReleasedWhileMoved=true;
+					}
+					// A press outside the area on a locked element ends here. The offset becomes
+					// half the area size on the axis. For example, corners 100 and 300 give
+					// (int)(0.5*200) = 100.
+					if(State.PendingRelease)
+					{
+						State.PendingRelease=false;
+						State.ReleasedAfterDrag=true;
+						if(IsHorizontal(GlobalContext))
+						{
+							State.DragOffset=((short)global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)( 0.5f * (area.Items[__globalContext.Visuelembase.E.apu].Y - area.Items[__globalContext.Visuelembase.E.apr].Y))));
+						}
+						else
+						{
+							State.DragOffset=((short)global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)( 0.5f * (area.Items[__globalContext.Visuelembase.E.aps].X - area.Items[__globalContext.Visuelembase.E.apr].X))));
+						}
+					}
+				}
+			}
+			else if(inputEvent.Source == __globalContext.Cmpvisuhandler.Fd.akj & State.HitTarget)
+			{
+				ResetFlags(GlobalContext);
+				State.DragActive=true;
+				// DragActive was set on the line above, so this test always passes.
+				if(State.DragActive)
+				{
+					if(IsHorizontal(GlobalContext))
+					{
+						// In horizontal mode the Y coordinate is stored in StartX, and in vertical
+						// mode X is stored in StartY. These pairings are the reverse of the axis
+						// names.
+						State.StartX=State.Position.Y;
+					}
+					else
+					{
+						State.StartY=State.Position.X;
+					}
+				}
+			}
+			// This runs after every branch, including events that match none of them, so Checksum
+			// always holds the source of the latest event, masked to 32 bits.
+			State.Checksum=inputEvent.Source & 4294967295L;
+		}
+		/// <summary>
+		/// True only while pressed after a snap has set a move flag.
+		/// </summary>
+		public virtual bool IsActive(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			
+			bool IsActive=false;
+			bool @value=false;
+			if(!(State == __globalContext.Visuelembase.E.yd))
+			{
+				@value=(HasMoved(GlobalContext) & State.IsPressed);
+			}
+			IsActive=@value;
+			return IsActive;
+		}
+		public virtual bool HasMoved(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			
+			bool HasMoved=false;
+			bool @value=false;
+			if(!(State == __globalContext.Visuelembase.E.yd))
+			{
+				@value=(State.MovedForward | State.MovedBackward);
+			}
+			HasMoved=@value;
+			return HasMoved;
+		}
+		
+		public virtual bool Initialize(ElementCounters layout,ChildSlots referenceArea,ChildSlots verticalStartArea,ChildSlots verticalEndArea,ChildSlots horizontalStartArea,ChildSlots horizontalEndArea,bool isLocked, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool Initialize=false;
+			Layout=layout;
+			ReferenceArea=referenceArea;
+			VerticalStartArea=verticalStartArea;
+			VerticalEndArea=verticalEndArea;
+			HorizontalStartArea=horizontalStartArea;
+			HorizontalEndArea=horizontalEndArea;
+			IsLocked=isLocked;
+			return Initialize;
+		}
+		public virtual void ResetDragState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			State.HitTarget=false;
+			State.DragActive=false;
+			State.IsPressed=false;
+			State.Checksum=((long)0);
+		}
+		public virtual short GetStateCode(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{/* VAR */
+			short code=((short)0);
+			/* END_VAR */
+			
+			short GetStateCode=((short)0);
+			code=((short)StateCode);
+			GetStateCode=((short)code);
+			return GetStateCode;
+		}
+		
+		public virtual void ResetEdgeHits(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			State.VerticalEndHit=false;
+			State.VerticalStartHit=false;
+			State.HorizontalStartHit=false;
+			State.HorizontalEndHit=false;
+		}
+		
+		/// <summary>
+		/// Sets StateCode by fixed priority: edge hits 1 to 4, an active drag 5, a release after a
+		/// move 6, a release of a locked press 7, and 0 otherwise. It returns true for any code
+		/// other than 0.
+		/// </summary>
+		public virtual bool UpdateStateCode(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			
+			bool UpdateStateCode=false;
+			bool @value=false;
+			if(!(State == __globalContext.Visuelembase.E.yd))
+			{
+				if(State.HorizontalStartHit)
+				{
+					StateCode=((short)1);
+				}
+				else if(State.HorizontalEndHit)
+				{
+					StateCode=((short)2);
+				}
+				else if(State.VerticalStartHit)
+				{
+					StateCode=((short)3);
+				}
+				else if(State.VerticalEndHit)
+				{
+					StateCode=((short)4);
+				}
+				else if(State.DragActive)
+				{
+					StateCode=((short)5);
+				}
+				else if(State.ReleasedWhileMoved)
+				{
+					StateCode=((short)6);
+				}
+				else if(State.ReleasedAfterDrag)
+				{
+					StateCode=((short)7);
+				}
+				else
+				{
+					StateCode=((short)0);
+				}
+				@value=!(0 == StateCode);
+			}
+			UpdateStateCode=@value;
+			return UpdateStateCode;
+		}
+		
+		public virtual void Tick(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		}
+		
+		/// <summary>
+		/// Horizontal means Layout.Row 1 only. ComputeChecksum tests Row 0, so a row other than 0
+		/// or 1 counts as non-horizontal in both places yet picks Y in the checksum.
+		/// </summary>
+		public virtual bool IsHorizontal(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool IsHorizontal=false;
+			IsHorizontal=(Layout.Row == 1);
+			return IsHorizontal;
+		}
+		/// <summary>
+		/// Snaps the ReferenceArea copy to the edge of area that the pointer is beyond. It does
+		/// nothing when MoveThreshold is 0, the pointer lies outside ReferenceArea, or the element
+		/// is locked.
+		/// </summary>
+		public virtual void SnapToEdges(ChildSlots area,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			
+			ResetFlags(GlobalContext);
+			if(!(MoveThreshold == 0f) & __globalContext.Visuelembase.Cl(State.Position,ReferenceArea,GlobalContext) & !IsLocked)
+			{
+				// The snapshot is a deep copy, so writing to its corners never changes
+				// ReferenceArea.
+				State.Snapshot=(ChildSlots) ReferenceArea.__getDeepCopy(GlobalContext);
+				// Layout.Row 0 snaps along X and chooses its direction with Layout.Column. Other
+				// rows snap along Y and choose their direction with Layout.Layer. A value of 0
+				// reverses which side counts as forward.
+				if(Layout.Row == 0)
+				{
+					if(Layout.Column == 0)
+					{
+						// Left of the apr corner, the aps and apt X values collapse onto apr.X.
+						// Right of aps, apr and apu collapse onto aps.X. A pointer between the two
+						// corners sets no flag.
+						if(State.Position.X < area.Items[__globalContext.Visuelembase.E.apr].X)
+						{
+							State.MovedBackward=true;
+							State.Snapshot.Items[__globalContext.Visuelembase.E.aps].X=((short)area.Items[__globalContext.Visuelembase.E.apr].X);
+							State.Snapshot.Items[__globalContext.Visuelembase.E.apt].X=((short)area.Items[__globalContext.Visuelembase.E.apr].X);
+						}
+						else if(area.Items[__globalContext.Visuelembase.E.aps].X < State.Position.X)
+						{
+							State.MovedForward=true;
+							State.Snapshot.Items[__globalContext.Visuelembase.E.apr].X=((short)area.Items[__globalContext.Visuelembase.E.aps].X);
+							State.Snapshot.Items[__globalContext.Visuelembase.E.apu].X=((short)area.Items[__globalContext.Visuelembase.E.aps].X);
+						}
+					}
+					else
+					{
+						if(State.Position.X < area.Items[__globalContext.Visuelembase.E.apr].X)
+						{
+							State.MovedForward=true;
+							State.Snapshot.Items[__globalContext.Visuelembase.E.aps].X=((short)area.Items[__globalContext.Visuelembase.E.apr].X);
+							State.Snapshot.Items[__globalContext.Visuelembase.E.apt].X=((short)area.Items[__globalContext.Visuelembase.E.apr].X);
+						}
+						else if(area.Items[__globalContext.Visuelembase.E.aps].X < State.Position.X)
+						{
+							State.MovedBackward=true;
+							State.Snapshot.Items[__globalContext.Visuelembase.E.apr].X=((short)area.Items[__globalContext.Visuelembase.E.aps].X);
+							State.Snapshot.Items[__globalContext.Visuelembase.E.apu].X=((short)area.Items[__globalContext.Visuelembase.E.aps].X);
+						}
+					}
+				}
+				else
+				{
+					if(Layout.Layer == 0)
+					{
+						// On the Y axis, apu serves as the far corner. Above apr.Y, apu and apt
+						// collapse onto apr.Y. Below apu.Y, apr and aps collapse onto apu.Y.
+						if(State.Position.Y < area.Items[__globalContext.Visuelembase.E.apr].Y)
+						{
+							State.MovedBackward=true;
+							State.Snapshot.Items[__globalContext.Visuelembase.E.apu].Y=((short)area.Items[__globalContext.Visuelembase.E.apr].Y);
+							State.Snapshot.Items[__globalContext.Visuelembase.E.apt].Y=((short)area.Items[__globalContext.Visuelembase.E.apr].Y);
+						}
+						else if(area.Items[__globalContext.Visuelembase.E.apu].Y < State.Position.Y)
+						{
+							State.MovedForward=true;
+							State.Snapshot.Items[__globalContext.Visuelembase.E.apr].Y=((short)area.Items[__globalContext.Visuelembase.E.apu].Y);
+							State.Snapshot.Items[__globalContext.Visuelembase.E.aps].Y=((short)area.Items[__globalContext.Visuelembase.E.apu].Y);
+						}
+					}
+					else
+					{
+						if(State.Position.Y < area.Items[__globalContext.Visuelembase.E.apr].Y)
+						{
+							State.MovedForward=true;
+							State.Snapshot.Items[__globalContext.Visuelembase.E.apu].Y=((short)area.Items[__globalContext.Visuelembase.E.apr].Y);
+							State.Snapshot.Items[__globalContext.Visuelembase.E.apt].Y=((short)area.Items[__globalContext.Visuelembase.E.apr].Y);
+						}
+						else if(area.Items[__globalContext.Visuelembase.E.apu].Y < State.Position.Y)
+						{
+							State.MovedBackward=true;
+							State.Snapshot.Items[__globalContext.Visuelembase.E.apr].Y=((short)area.Items[__globalContext.Visuelembase.E.apu].Y);
+							State.Snapshot.Items[__globalContext.Visuelembase.E.aps].Y=((short)area.Items[__globalContext.Visuelembase.E.apu].Y);
+						}
+					}
+				}
+			}
+		}
+	}/* END_TYPE*/
+	
+	public class DragState
+	{		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Position;
+		public bool VerticalEndHit;
+		public bool VerticalStartHit;
+		public bool HorizontalStartHit;
+		public bool HorizontalEndHit;
+		public bool IsDropPending;
+		public ChildSlots Snapshot;
+		public bool MovedForward;
+		public bool MovedBackward;
+		public bool PendingRelease;
+		public bool ReleasedWhileMoved;
+		public bool ReleasedAfterDrag;
+		public bool DragActive;
+		public bool HitTarget;
+		public short StartY;
+		public short StartX;
+		public bool IsPressed;
+		public short DragOffset;
+		public long Checksum;
+		public short PrevX;
+		public short PrevY;
+		public long Stamp;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Bounds;
+		public short MinOffset;
+		public short MaxOffset;
+		public float Scale;
+		public DragState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			Reset(false,false,GlobalContext);
+		}
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			
+			Position=new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			VerticalEndHit=false;
+			VerticalStartHit=false;
+			HorizontalStartHit=false;
+			HorizontalEndHit=false;
+			IsDropPending=false;
+			Snapshot=new ChildSlots(GlobalContext);
+			MovedForward=false;
+			MovedBackward=false;
+			PendingRelease=false;
+			ReleasedWhileMoved=false;
+			ReleasedAfterDrag=false;
+			DragActive=false;
+			HitTarget=false;
+			StartY=((short)0);
+			StartX=((short)0);
+			IsPressed=false;
+			DragOffset=((short)0);
+			Checksum=((long)0);
+			PrevX=((short)0);
+			PrevY=((short)0);
+			Stamp=((long)0);
+			Bounds=new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			MinOffset=((short)0);
+			MaxOffset=((short)0);
+			Scale=((float)0);
+		}
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			DragState __deepCopy=new DragState(GlobalContext);
+			__deepCopy.__MOVE(this,GlobalContext);
+			return __deepCopy;
+		}
+		/// <summary>
+		/// Position, Snapshot and Bounds are deep-copied. All other fields are values.
+		/// </summary>
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			DragState __source=(DragState)obj;
+			
+			Position=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__source.Position.__getDeepCopy(GlobalContext);
+			VerticalEndHit=__source.VerticalEndHit;
+			VerticalStartHit=__source.VerticalStartHit;
+			HorizontalStartHit=__source.HorizontalStartHit;
+			HorizontalEndHit=__source.HorizontalEndHit;
+			IsDropPending=__source.IsDropPending;
+			Snapshot=(ChildSlots)__source.Snapshot.__getDeepCopy(GlobalContext);
+			MovedForward=__source.MovedForward;
+			MovedBackward=__source.MovedBackward;
+			PendingRelease=__source.PendingRelease;
+			ReleasedWhileMoved=__source.ReleasedWhileMoved;
+			ReleasedAfterDrag=__source.ReleasedAfterDrag;
+			DragActive=__source.DragActive;
+			HitTarget=__source.HitTarget;
+			StartY=((short)__source.StartY);
+			StartX=((short)__source.StartX);
+			IsPressed=__source.IsPressed;
+			DragOffset=((short)__source.DragOffset);
+			Checksum=((long)__source.Checksum);
+			PrevX=((short)__source.PrevX);
+			PrevY=((short)__source.PrevY);
+			Stamp=((long)__source.Stamp);
+			Bounds=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)__source.Bounds.__getDeepCopy(GlobalContext);
+			MinOffset=((short)__source.MinOffset);
+			MaxOffset=((short)__source.MaxOffset);
+			Scale=((float)__source.Scale);
+		}
+		
+		public virtual bool Reset(bool initRetains,bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__init(GlobalContext);
+			
+			/* Init body for FB 'DragState' */
+			bool DragState=false;
+			
+			return DragState;
+		}
+	}/* END_TYPE*/
+	
+	public class ElementLayer2 : IPaintable, IHandleResolver
+	{		public short Level;
+		public short Index;
+		public short OffsetX;
+		public short OffsetY;
+		public ClientData2 ClientData;
+		public int ClientDataHandle;
+		public ElementState5 Data;
+		public bool IsDirty;
+		public long Timestamp;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Region;
+		public ElementLayer2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			Reset(false,false,GlobalContext);
+		}
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			
+			Level=((short)0);
+			Index=((short)0);
+			OffsetX=((short)0);
+			OffsetY=((short)0);
+			ClientData=null;
+			ClientDataHandle=((int)-1);
+			Data=new ElementState5(GlobalContext);
+			IsDirty=false;
+			Timestamp=((long)0);
+			Region=new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+		}
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			ElementLayer2 __deepCopy=new ElementLayer2(GlobalContext);
+			__deepCopy.__MOVE(this,GlobalContext);
+			return __deepCopy;
+		}
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			ElementLayer2 __source=(ElementLayer2)obj;
+			
+			Level=((short)__source.Level);
+			Index=((short)__source.Index);
+			OffsetX=((short)__source.OffsetX);
+			OffsetY=((short)__source.OffsetY);
+			ClientData=__source.ClientData;
+			ClientDataHandle=((int)__source.ClientDataHandle);
+			// Data is shared by reference, while Region is deep-copied.
+			Data=__source.Data;
+			IsDirty=__source.IsDirty;
+			Timestamp=((long)__source.Timestamp);
+			Region=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)__source.Region.__getDeepCopy(GlobalContext);
+		}
+		
+		public virtual bool Reset(bool initRetains,bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__init(GlobalContext);
+			
+			/* Init body for FB 'ElementLayer2' */
+			bool ElementLayer2=false;
+			
+			return ElementLayer2;
+		}
+		public virtual short GetPositionX(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			short GetPositionX=((short)0);
+			short @value=((short)0);
+			@value=((short)Data.Bounds.vf);
+			GetPositionX=((short)@value);
+			return GetPositionX;
+		}
+		public virtual short GetSourceY(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			short GetSourceY=((short)0);
+			short @value=((short)0);
+			@value=((short)Data.Bounds.ud);
+			GetSourceY=((short)@value);
+			return GetSourceY;
+		}
+		public virtual long ComputeChecksum(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			long ComputeChecksum=((long)0);
+			return ComputeChecksum;
+		}
+		public virtual bool SetOffsetY(short offsetY, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool SetOffsetY=false;
+			OffsetY=((short)offsetY);
+			return SetOffsetY;
+		}
+		public virtual bool SetLevel(short level, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool SetLevel=false;
+			Level=((short)level);
+			return SetLevel;
+		}
+		public virtual bool SetSourceX(short sourceX, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool SetSourceX=false;
+			Data.Bounds.uc=((short)sourceX);
+			return SetSourceX;
+		}
+		public virtual short GetLevel(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			short GetLevel=((short)0);
+			short @value=((short)0);
+			@value=((short)Level);
+			GetLevel=((short)@value);
+			return GetLevel;
+		}
+		/// <summary>
+		/// Repaints only when the computed checksum differs from the stored one. ComputeChecksum
+		/// always returns 0, so a paint happens only after Data.Checksum has been set to a value
+		/// other than 0.
+		/// </summary>
+		public virtual void Paint(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			/* VAR */
+			long @value=0L;
+			short screenLeft=((short)0);
+			short screenTop=((short)0);
+			short outerSourceLeft=((short)0);
+			short outerSourceTop=((short)0);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			/* END_VAR */
+			
+			@value=(ComputeChecksum(GlobalContext) & 4294967295L);
+			if(Data.Checksum != @value)
+			{
+				screenLeft=((short)Data.Bounds.uc);
+				// A value of -1 marks an unset coordinate. It is passed on to cvi without
+				// conversion and without OffsetX or OffsetY.
+				if(screenLeft != ((short)-1))
+				{
+					screenLeft=((short)ClientData.GlobalData.ahg.auv(screenLeft, GlobalContext));
+					screenLeft=((short)(screenLeft + OffsetX));
+				}
+				screenTop=((short)Data.Bounds.ud);
+				if(screenTop != ((short)-1))
+				{
+					screenTop=((short)ClientData.GlobalData.ahg.auu(screenTop, GlobalContext));
+					screenTop=((short)(screenTop + OffsetY));
+				}
+				// The checksum is stored before cvi is called, so if the paint call fails no retry
+				// follows until the checksum is cleared again.
+				Data.Checksum=(@value & 4294967295L);
+				outerSourceLeft=((short)ClientData.GlobalData.ahg.auv(Data.Bounds.vf, GlobalContext));
+				outerSourceTop=((short)ClientData.GlobalData.ahg.auu(Data.Bounds.vg, GlobalContext));
+				// Without a resolved region, clipRect stays a new rectangle and the source is not
+				// shifted. The clip passed is then built from that rectangle's initial corners.
+				if(IsResolved(GlobalContext))
+				{
+					clipRect=(GetBounds(GlobalContext));
+					// The outer source is made relative to the top-left corner of the clip. For
+					// example, a source of 250 with a clip at 200 gives 50.
+					outerSourceLeft=((short)(outerSourceLeft-clipRect.TopLeft.X ));
+					outerSourceTop=((short)(outerSourceTop-clipRect.TopLeft.Y ));
+				}
+				// The width and height are the corner differences, cast to short. For example, X
+				// from 200 to 450 gives a width of 250.
+				ClientData.PaintBuffer.cvi(outerSourceLeft,outerSourceTop,screenLeft,screenTop,Data.Bounds.kjm,Data.Bounds.kjn,Index,clipRect.TopLeft.X ,clipRect.TopLeft.Y ,((short)(clipRect.BottomRight.X - clipRect.TopLeft.X)),((short)(clipRect.BottomRight.Y - clipRect.TopLeft.Y)), GlobalContext);
+			}
+		}
+		
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetBounds(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{/* VAR */
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectAbs=new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			ChildSlots corners=new ChildSlots(GlobalContext);
+			/* END_VAR */
+			
+			corners=(ChildSlots) __globalContext.Visuelembase.Cgp(Region, GlobalContext);
+			corners=(ChildSlots) ClientData.GlobalData.ahg.re(corners, GlobalContext);
+			rectAbs.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+			rectAbs.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+			return rectAbs;
+		}
+		public virtual short GetSourceX(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			short GetSourceX=((short)0);
+			short @value=((short)0);
+			@value=((short)Data.Bounds.uc);
+			GetSourceX=((short)@value);
+			return GetSourceX;
+		}
+		public virtual short GetOffsetX(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			short GetOffsetX=((short)0);
+			short @value=((short)0);
+			@value=((short)OffsetX);
+			GetOffsetX=((short)@value);
+			return GetOffsetX;
+		}
+		public virtual bool SetClientData(ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{/* VAR */
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			/* END_VAR */
+			
+			bool SetClientData=false;
+			ClientData=clientData;
+			// A handle of -1 means no client data is registered, and the arm call is skipped.
+			if(ClientDataHandle != ((int)-1))
+			{
+				// E.yd is compared by reference as a sentinel, and arm runs only when Data is not
+				// the sentinel and ila is not set.
+				if((Data != __globalContext.Visuelembase.E.yd && !Data.Bounds.ila))
+				{
+					Data.Bounds.arm(true, false,GlobalContext);
+				}
+			}
+			return SetClientData;
+		}
+		
+		public virtual void Tick(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		}
+		
+		public virtual bool IsVisible(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool IsVisible=false;
+			bool @value=false;
+			@value=((bool)Data.Bounds.kjn);
+			IsVisible=((bool)@value);
+			return IsVisible;
+		}
+		/// <summary>
+		/// The flag is stored in Data.IsDirty. Clearing it also resets Data.Checksum to 0.
+		/// </summary>
+		public virtual bool __setInitialized(bool initialized, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool __setInitialized=false;
+			Data.IsDirty=((bool)initialized);
+			if(!initialized)
+			{
+				Data.Checksum=((long)0);
+			}
+			return __setInitialized;
+		}
+		
+		/// <summary>
+		/// Sets IsDirty on the layer itself, which IsResolved reads. This flag is separate from
+		/// Data.IsDirty.
+		/// </summary>
+		public virtual bool SetResolved(bool resolved, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool SetResolved=false;
+			IsDirty=((bool)resolved);
+			return SetResolved;
+		}
+		public virtual bool IsResolved(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool IsResolved=false;
+			bool @value=false;
+			@value=((bool)IsDirty);
+			IsResolved=((bool)@value);
+			return IsResolved;
+		}
+		public virtual bool SetOffsetX(short offsetX, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool SetOffsetX=false;
+			OffsetX=((short)offsetX);
+			return SetOffsetX;
+		}
+		public virtual bool SetSourceY(short sourceY, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool SetSourceY=false;
+			Data.Bounds.ud=((short)sourceY);
+			return SetSourceY;
+		}
+		public virtual long GetTimestamp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			long GetTimestamp=((long)0);
+			GetTimestamp=((long)Timestamp);
+			return GetTimestamp;
+		}
+		
+		public virtual bool Initialize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{/* VAR */
+			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
+			/* END_VAR */
+			
+			bool Initialize=false;
+			if(__globalContext.Visuelembase.Ct.zl)
+			{
+				// The handle is set to 0 directly, so the check on the next line never sees -1 and
+				// the log entry below is never written.
+				if(ClientDataHandle == ((int)-1))
+				{
+					ClientDataHandle=((int)0);
+					if(ClientDataHandle == ((int)-1))
+					{
+						__globalContext.Visuelembase.Gb( new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(69,"Visu.VisuElemLayer.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.Evw.ewa, GlobalContext);
+					}
+				}
+			}
+			return Initialize;
+		}
+		
+		public virtual bool SetVisible(bool visible, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool SetVisible=false;
+			Data.Bounds.kjn=((bool)visible);
+			return SetVisible;
+		}
+		public virtual bool SetEnabled(bool enabled, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool SetEnabled=false;
+			Data.Bounds.kjm=((bool)enabled);
+			return SetEnabled;
+		}
+		public virtual bool SetPositionX(short positionX, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool SetPositionX=false;
+			Data.Bounds.vf=((short)positionX);
+			return SetPositionX;
+		}
+		public virtual bool SetPositionY(short positionY, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool SetPositionY=false;
+			Data.Bounds.vg=((short)positionY);
+			return SetPositionY;
+		}
+		public virtual bool IsPaintPending(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool IsPaintPending=false;
+			bool @value=false;
+			@value=((bool)Data.IsDirty);
+			IsPaintPending=((bool)@value);
+			return IsPaintPending;
+		}
+		/// <summary>
+		/// Returns a separate copy of Region, so the caller may change it freely.
+		/// </summary>
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetResolvedHandle(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{/* VAR */
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lrUpdateObj=new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectRelToParentClipRect=new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			/* END_VAR */
+			
+			rectRelToParentClipRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) Region.__getDeepCopy(GlobalContext);
+			lrUpdateObj=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) rectRelToParentClipRect.__getDeepCopy(GlobalContext);
+			return lrUpdateObj;
+		}
+		public virtual bool IsEnabled(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool IsEnabled=false;
+			bool @value=false;
+			@value=((bool)Data.Bounds.kjm);
+			IsEnabled=((bool)@value);
+			return IsEnabled;
+		}
+		public virtual bool SetIndex(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			bool SetIndex=false;
+			Index=((short)index);
+			return SetIndex;
+		}
+		public virtual short GetOffsetY(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			short GetOffsetY=((short)0);
+			short @value=((short)0);
+			@value=((short)OffsetY);
+			GetOffsetY=((short)@value);
+			return GetOffsetY;
+		}
+		public virtual short GetPositionY(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			short GetPositionY=((short)0);
+			short @value=((short)0);
+			@value=((short)Data.Bounds.vg);
+			GetPositionY=((short)@value);
+			return GetPositionY;
+		}
+		public virtual short GetIndex(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			short GetIndex=((short)0);
+			short @value=((short)0);
+			@value=((short)Index);
+			GetIndex=((short)@value);
+			return GetIndex;
+		}
+		/// <summary>
+		/// The argument is copied before it is stored, so later changes by the caller do not reach
+		/// Region.
+		/// </summary>
+		public virtual bool ResolveHandle(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			rect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
+			
+			bool ResolveHandle=false;
+			Region=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
+			return ResolveHandle;
+		}
+		
+		
+	}/* END_TYPE*/
+	
+}

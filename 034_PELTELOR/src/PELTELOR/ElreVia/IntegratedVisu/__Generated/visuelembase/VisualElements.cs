@@ -1,0 +1,724 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.basics;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+	using PELTELOR.ElreVia.VisuGenerated;
+	/// <summary>
+	/// Shared screen state; the constructor leaves every field at its default, so nothing but the
+	/// simple fields holds a value until __Init has run.
+	/// </summary>
+	public class VisuState
+	{
+		public TextStyle Texts;
+		public DynamicTexts Resources;
+		public TextHolder Symbols;
+		public bool IsRunning;
+		public bool IsPaused;
+		public bool IsDirty;
+		public short ErrorCode;
+		public __IecString GlobalTextListName;
+		public __IecString SystemName;
+		public char[] ScratchBuffer;
+		public __IecString TempString;
+		public __IecString ResultString;
+		public char[] SourceBuffer;
+		public char[] TargetBuffer;
+		public char[] StackBuffer;
+		public short CurrentIndex;
+		public int Counter;
+		public int Phase;
+		public int Mode;
+		public int Flags;
+		public float SmoothingFactor;
+		public LanguageTextTranslator Frames;
+		public VisualElement3 Items;
+		public short LastKey;
+		public short LastButton;
+		public VisuManager Component;
+		public IVisuManagerHandler Port;
+		public IElementTable ItemHolder;
+		public IVisuSettingsMgr SettingsManager;
+		public VisuClientManager Clients;
+		public IClientManager6 ClientManager;
+		public ElementRenderer Drawer;
+		public IVisualizationStyle Style;
+		public ElementLink Styler;
+		public IVisualHandler StyleFallback;
+		public IVisuEventHandler ThemeRef;
+		public IVisualisationConnector Source;
+		public ItemPool Pump;
+		public IInitializable Handle;
+		public string LanguageCode;
+		public __IecString DefaultText;
+		public __IecString Title;
+		public __IecString Caption;
+		public __IecString Tooltip;
+		public NativeControlManager Log;
+		public long TimeoutMs;
+		public bool IsRecording;
+		public float Gain;
+		public float Threshold;
+		public bool IsEnabled;
+		public float Scale;
+		public int Port2;
+		public bool IsConnected;
+		public bool IsVisible;
+		public short Layer;
+		public long IntervalMs;
+		public bool IsLocked;
+		public bool IsActive;
+		public int BufferSize;
+		public bool IsFocused;
+
+		public VisuState(IGlobalContext GlobalContext) {
+		}
+		public void __Init(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			Texts = new TextStyle(GlobalContext);
+			Resources = new DynamicTexts(GlobalContext);
+			Symbols = new TextHolder(GlobalContext);
+			IsRunning = true;
+			IsPaused = false;
+			GlobalTextListName = new __IecString("GlobalTextList");
+			SystemName = new __IecString("System");
+			TempString = new __IecString(1, "");
+			ResultString = new __IecString(1, "");
+			// Sized 500 + 1, presumably one slot beyond the 500 characters for a terminator; the
+			// target buffer follows the same pattern with 2500 + 1.
+			SourceBuffer = (new int[] { 500 + 1 }).__CREATE_29(GlobalContext);
+			TargetBuffer = (new int[] { 2500 + 1 }).__CREATE_29(GlobalContext);
+			// -1 means no current index.
+			CurrentIndex = (short) -1;
+			Counter = (int) 0;
+			Phase = (int) 0;
+			Mode = (int) 1;
+			Flags = (int) 0;
+			SmoothingFactor = 0.95f;
+			Frames = new LanguageTextTranslator(GlobalContext);
+			Items = new VisualElement3(GlobalContext);
+			Component = new VisuManager(GlobalContext);
+			// Port, ItemHolder, ClientManager and StyleFallback are interface views of the objects
+			// created just above, so each pair must be reassigned together or the two fields point
+			// at different instances.
+			Port = Component;
+			ItemHolder = Items;
+			SettingsManager = null;
+			Clients = new VisuClientManager(GlobalContext);
+			ClientManager = Clients;
+			Drawer = new ElementRenderer(GlobalContext);
+			// Style and ThemeRef come from objects shared through the global context, not new
+			// instances, so changes made through them are seen by every screen.
+			Style = @__cGlobalContext.Visuelembase.Ear.irh;
+			Styler = new ElementLink(GlobalContext);
+			StyleFallback = Styler;
+			ThemeRef = @__cGlobalContext.Visuelembase.Ear.gqb;
+			Source = null;
+			Pump = new ItemPool(GlobalContext);
+			Handle = null;
+			LanguageCode = "";
+			DefaultText = new __IecString("");
+			Title = new __IecString("");
+			Caption = new __IecString("");
+			Tooltip = new __IecString("");
+			Log = new NativeControlManager(GlobalContext);
+			TimeoutMs = 1000;
+			IsRecording = false;
+			Gain = 1f;
+			Threshold = 0.1f;
+			IsEnabled = false;
+			Scale = 1.5f;
+			Port2 = (int) 2099;
+			IsConnected = false;
+			IsVisible = false;
+			Layer = (short) 1;
+			IntervalMs = 2000;
+			IsActive = true;
+			BufferSize = 100;
+		}
+	}
+
+	/// <summary>
+	/// Status codes for a connection or dialog result. NoneCode and CancelCode are both -1, and
+	/// ErrorCode and TimeoutCode are both -2, so these pairs cannot be told apart by value.
+	/// </summary>
+	public class ConnectionStates
+	{
+		public short MaxItems;
+		public short PageSize;
+		public short NoneCode;
+		public short ErrorCode;
+		public short OkCode;
+		public short CancelCode;
+		public short TimeoutCode;
+		public short AbortCode;
+
+		public ConnectionStates(IGlobalContext GlobalContext) {
+			MaxItems = (short) 200;
+			PageSize = (short) 20;
+			NoneCode = (short) -1;
+			ErrorCode = (short) -2;
+			OkCode = (short) 0;
+			CancelCode = (short) -1;
+			TimeoutCode = (short) -2;
+			AbortCode = (short) -3;
+		}
+		public void __Init(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+		}
+	}
+
+	/// <summary>
+	/// Integer value with a committed copy; the checksum covers both fields, so a change made after
+	/// the last Commit changes the checksum.
+	/// </summary>
+	public class VariableBase
+	{
+		public long Value;
+		public long CommittedValue;
+
+		public VariableBase(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Instance Constructor
+			Reset(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Only Value is cleared; CommittedValue keeps whatever it held, which is its default 0
+			// on a new object.
+			Value = 0;
+		} // __init
+
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Create new instance
+			VariableBase @__tmp = new VariableBase(GlobalContext);
+			// Copy old values
+			@__tmp.__MOVE(this, GlobalContext);
+			return @__tmp;
+		} // __getDeepCopy
+
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			VariableBase @__cobj = (VariableBase) obj;
+			Value = @__cobj.Value;
+			CommittedValue = @__cobj.CommittedValue;
+		} // __MOVE
+
+		public virtual long __checksum() {
+			// Seeded with the object hash, so equal values in two instances give different
+			// checksums; checksums only compare states of one object over time.
+			long crc = GetHashCode();
+			// Each field is rotated by 2 within 32 bits before it is added, and the sum by 3
+			// after, so the order of the fields affects the result.
+			crc += ((long) Value).ror(2, 32);
+			crc = crc.ror(3, 32);
+			crc += ((long) CommittedValue).ror(2, 32);
+			crc = crc.ror(3, 32);
+			return crc;
+		}
+		public virtual bool Reset(bool reinitialize, bool isCopy, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool _RETVAL = false;
+			return _RETVAL;
+		}
+		public virtual void Commit(IGlobalContext GlobalContext) {
+			CommittedValue = Value;
+		}
+		public virtual long ComputeChecksum(IGlobalContext GlobalContext) {
+			return __checksum();
+		} // ComputeChecksum
+	} // CLASS: VariableBase
+
+	/// <summary>
+	/// Variable whose checksum comes from an online handle, registered on first use, not from the
+	/// stored fields.
+	/// </summary>
+	public class OnlineVariable: VariableBase
+	{
+		public IVisuOnlineVariable OnlineHandle;
+		public string VariableName;
+		public IVisualElementIEC Element;
+		public OnlineVariable(IGlobalContext GlobalContext) : base(GlobalContext)
+		{
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Instance Constructor
+			Reset(false, false, GlobalContext);
+		}
+		public override void __init(IGlobalContext GlobalContext) {
+			base.__init(GlobalContext);
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			OnlineHandle = null;
+			VariableName = "";
+			Element = null;
+		} // __init
+
+		public override object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Create new instance
+			OnlineVariable @__tmp = new OnlineVariable(GlobalContext);
+			// Copy old values
+			@__tmp.__MOVE(this, GlobalContext);
+			return @__tmp;
+		} // __getDeepCopy
+
+		public override void __MOVE(object obj, IGlobalContext GlobalContext) {
+			OnlineVariable @__cobj = (OnlineVariable) obj;
+			Value = @__cobj.Value;
+			CommittedValue = @__cobj.CommittedValue;
+			OnlineHandle = @__cobj.OnlineHandle;
+			VariableName = @__cobj.VariableName;
+			Element = @__cobj.Element;
+		} // __MOVE
+
+		public override bool Reset(bool reinitialize, bool isCopy, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool _RETVAL = false;
+			return _RETVAL;
+		}
+		/// <summary>
+		/// Left empty, so CommittedValue is never updated for online variables.
+		/// </summary>
+		public override void Commit(IGlobalContext GlobalContext) {
+		}
+		public virtual void EnsureRegistered(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Registers only while the handle still equals the context's yd value; after that the
+			// stored handle is reused.
+			if (OnlineHandle == @__cGlobalContext.Visuelembase.E.yd) {
+				OnlineHandle = @__cGlobalContext.Visuelembase.Gvb.gvu.RegisterVariable(Element, VariableName, GlobalContext);
+				OnlineHandle.Resume(GlobalContext);
+			}
+		}
+		public override long ComputeChecksum(IGlobalContext GlobalContext) {
+			long checksum = (long) 0;
+			EnsureRegistered(GlobalContext);
+			// Masked to the low 32 bits, so the result is never negative.
+			checksum = OnlineHandle.GetChecksum(GlobalContext) & 4294967295;
+			return checksum;
+		} // ComputeChecksum
+	} // CLASS: OnlineVariable
+
+	/// <summary>
+	/// Value holder whose checksum and GetValue both return 0 here; subclasses supply the real
+	/// behaviour.
+	/// </summary>
+	public class ValueBase2
+	{
+		public long Value;
+
+		public ValueBase2(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Instance Constructor
+			Reset(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			Value = 0;
+		} // __init
+
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Create new instance
+			ValueBase2 @__tmp = new ValueBase2(GlobalContext);
+			// Copy old values
+			@__tmp.__MOVE(this, GlobalContext);
+			return @__tmp;
+		} // __getDeepCopy
+
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			ValueBase2 @__cobj = (ValueBase2) obj;
+			Value = @__cobj.Value;
+		} // __MOVE
+
+		public virtual long __checksum() {
+			long crc = GetHashCode();
+			crc += ((long) Value).ror(2, 32);
+			crc = crc.ror(3, 32);
+			return crc;
+		}
+		public virtual bool Reset(bool reinitialize, bool isCopy, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool _RETVAL = false;
+			return _RETVAL;
+		}
+		public virtual void Commit(IGlobalContext GlobalContext) {
+		}
+		public virtual bool TrySetValue(long value, ClientData2 clientData, short index, IGlobalContext GlobalContext) {
+			bool _RETVAL = false;
+
+			// The result is always false whatever SetValue does; clientData and index are ignored.
+			SetValue( value,  GlobalContext);
+			return _RETVAL;
+		}
+		public virtual void SetValue(long value, IGlobalContext GlobalContext) {
+		} // SetValue
+
+		public virtual long ComputeChecksum(IGlobalContext GlobalContext) {
+			long checksum = 0L;
+			short nTyp = 0;
+			return checksum;
+		} // ComputeChecksum
+
+// Get value
+		public virtual long GetValue(IGlobalContext GlobalContext) {
+			long GetValue = 0;
+			return GetValue;
+		} // GetValue
+
+	} // CLASS: ValueBase2
+
+	/// <summary>
+	/// Numeric status, mode, level and phase constants. NoIndex -1 marks the absence of an index.
+	/// </summary>
+	public class StatusValues
+	{
+		public long StatusOne;
+		public long StatusTwo;
+		public long StatusThree;
+		public long StatusFour;
+		public long StatusFive;
+		public long StatusSix;
+		public long StatusSeven;
+		public long StatusEight;
+		public long StatusNine;
+		public long StatusSixteen;
+		public long ModeOne;
+		public long ModeTwo;
+		public long ModeThree;
+		public long LevelZero;
+		public long LevelOne;
+		public long LevelTwo;
+		public long LevelThree;
+		public long LevelFour;
+		public long LevelFive;
+		public long LevelSix;
+		public long PhaseZero;
+		public long PhaseOne;
+		public long PhaseTwo;
+		public long PhaseThree;
+		public short NoIndex;
+		public short MaxIndex;
+		public long StateZero;
+		public long StateOne;
+		public long StateTwo;
+		public long StateDefault;
+		public short MaxShort;
+
+		public StatusValues(IGlobalContext GlobalContext) {
+			StatusOne = (long) 1;
+			StatusTwo = (long) 2;
+			StatusThree = (long) 3;
+			StatusFour = (long) 4;
+			StatusFive = (long) 5;
+			StatusSix = (long) 6;
+			StatusSeven = (long) 7;
+			StatusEight = (long) 8;
+			StatusNine = (long) 9;
+			StatusSixteen = (long) 16;
+			ModeOne = (long) 1;
+			ModeTwo = (long) 2;
+			ModeThree = (long) 3;
+			LevelZero = (long) 0;
+			LevelOne = (long) 1;
+			LevelTwo = (long) 2;
+			LevelThree = (long) 3;
+			LevelFour = (long) 4;
+			LevelFive = (long) 5;
+			LevelSix = (long) 6;
+			PhaseZero = (long) 0;
+			PhaseOne = (long) 1;
+			PhaseTwo = (long) 2;
+			PhaseThree = (long) 3;
+			NoIndex = (short) -1;
+			// 19 as the highest index matches PageSize 20 in ConnectionStates when counting from
+			// 0.
+			MaxIndex = (short) 19;
+			StateZero = (long) 0;
+			StateOne = (long) 1;
+			StateTwo = (long) 2;
+			// The default state is 1, equal to StateOne.
+			StateDefault = (long) 1;
+			MaxShort = (short) 32767;
+		}
+		public void __Init(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+		}
+	}
+	public class AlignmentModes
+	{
+		public const short AlignLeft = 0;
+		public const short AlignCenter = 1;
+		public const short AlignRight = 2;
+		public const short AlignJustify = 3;
+	}
+
+	public class ScrollModes
+	{
+		public const short ScrollNone = 0;
+		public const short ScrollHorizontal = 1;
+		public const short ScrollVertical = 2;
+	}
+
+	public class ToggleStates
+	{
+		public const short Off = 0;
+		public const short On = 1;
+	}
+
+	/// <summary>
+	/// IsOpen is never set here and stays false until a caller sets it.
+	/// </summary>
+	public class DialogState
+	{
+		public bool IsOpen;
+
+		public DialogState(IGlobalContext GlobalContext) {
+		}
+		public void __Init(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+		}
+	}
+	/// <summary>
+	/// Float counterpart of VariableBase.
+	/// </summary>
+	public class FloatValueBase
+	{
+		public float Value;
+		public float CommittedValue;
+
+		public FloatValueBase(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Instance Constructor
+			Reset(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			Value = 0f;
+		} // __init
+
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Create new instance
+			FloatValueBase @__tmp = new FloatValueBase(GlobalContext);
+			// Copy old values
+			@__tmp.__MOVE(this, GlobalContext);
+			return @__tmp;
+		} // __getDeepCopy
+
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			FloatValueBase @__cobj = (FloatValueBase) obj;
+			Value = (float) @__cobj.Value;
+			CommittedValue = (float) @__cobj.CommittedValue;
+		} // __MOVE
+
+		public virtual long __checksum() {
+			long crc = GetHashCode();
+			// Casting to long drops the fraction, so values that differ only after the point, such
+			// as 1.2 and 1.7, give the same checksum.
+			crc += ((long) Value).ror(2, 32);
+			crc = crc.ror(3, 32);
+			crc += ((long) CommittedValue).ror(2, 32);
+			crc = crc.ror(3, 32);
+			return crc;
+		}
+		public virtual bool Reset(bool reinitialize, bool isCopy, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool _RETVAL = false;
+			return _RETVAL;
+		}
+		public virtual void Commit(IGlobalContext GlobalContext) {
+			CommittedValue = (float) Value;
+		}
+		public virtual long ComputeChecksum(IGlobalContext GlobalContext) {
+			return __checksum();
+		} // ComputeChecksum
+	} // CLASS: FloatValueBase
+
+
+	/// <summary>
+	/// Holds a dialog position. Automatic positioning from client data applies only until
+	/// SetPosition is called, and never for dialogs.
+	/// </summary>
+	public class DialogHandler: IIndexRangeProvider
+	{
+		public short PosX;
+		public short PosY;
+		public bool IsAutoPosition;
+		public bool IsDialog;
+		public DialogHandler(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Instance Constructor
+			Reset(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			PosX = (short) 0;
+			PosY = (short) 0;
+			IsAutoPosition = true;
+			IsDialog = false;
+		} // __init
+
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Create new instance
+			DialogHandler @__tmp = new DialogHandler(GlobalContext);
+			// Copy old values
+			@__tmp.__MOVE(this, GlobalContext);
+			return @__tmp;
+		} // __getDeepCopy
+
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			DialogHandler @__cobj = (DialogHandler) obj;
+			PosX = @__cobj.PosX;
+			PosY = @__cobj.PosY;
+			IsAutoPosition = @__cobj.IsAutoPosition;
+			IsDialog = @__cobj.IsDialog;
+		} // __MOVE
+
+		public virtual bool Reset(bool reinitialize, bool isCopy, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool _RETVAL = false;
+			return _RETVAL;
+		}
+		public virtual 
+		bool Initialize(IVisualisationIEC visualisation, IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			bool _RETVAL = false;
+			IVisualisationDialogIEC dialog = null;
+			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
+			// Only dialog visualisations are marked as dialogs and take their position from gwx;
+			// otherwise the stored position is left unchanged.
+			if ((dialog = visualisation as IVisualisationDialogIEC) != null) {
+				IsDialog = true;
+				point = @__cGlobalContext.Visuelembase.gwx( visualisation,  false,  false,  GlobalContext);
+				PosX = point.X;
+				PosY = point.Y;
+			}
+			return _RETVAL;
+		}
+		public virtual 
+		bool SetPosition(short x, short y, IGlobalContext GlobalContext) {
+			bool _RETVAL = false;
+			PosX = x;
+			PosY = y;
+			// Turns off auto positioning, so later client data no longer moves the window.
+			IsAutoPosition = false;
+			return _RETVAL;
+		}
+		public virtual 
+		short GetPosY(IGlobalContext GlobalContext) {
+			short _RETVAL = 0;
+			short result = 0;
+			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
+			result = PosY;
+			_RETVAL = result;
+			return _RETVAL;
+		}
+		public virtual void Cleanup(IGlobalContext GlobalContext) {
+		}
+		public virtual 
+		short GetPosX(IGlobalContext GlobalContext) {
+			short _RETVAL = 0;
+			short result = 0;
+			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
+			result = PosX;
+			_RETVAL = result;
+			return _RETVAL;
+		}
+		public virtual 
+		bool SetClientData(ClientData2 clientData, IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			bool _RETVAL = false;
+			// All three conditions are required: client data differing from yd, auto positioning
+			// still on, and not a dialog.
+			if ((clientData != @__cGlobalContext.Visuelembase.E.yd) && (IsAutoPosition) && (!IsDialog)) {
+				PosX = clientData.PrimaryStore.vo.X;
+				PosY = clientData.PrimaryStore.vo.Y;
+			}
+			return _RETVAL;
+		}
+	} // CLASS: DialogHandler
+
+
+	/// <summary>
+	/// Reads the position from the held visualisation on every call; nothing is cached.
+	/// </summary>
+	public class VisualisationHolder: IIndexRangeProvider
+	{
+		public IVisualisationIEC Visualisation;
+		public VisualisationHolder(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Instance Constructor
+			Reset(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			Visualisation = null;
+		} // __init
+
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			// Create new instance
+			VisualisationHolder @__tmp = new VisualisationHolder(GlobalContext);
+			// Copy old values
+			@__tmp.__MOVE(this, GlobalContext);
+			return @__tmp;
+		} // __getDeepCopy
+
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			VisualisationHolder @__cobj = (VisualisationHolder) obj;
+			Visualisation = @__cobj.Visualisation;
+		} // __MOVE
+
+		public virtual bool Reset(bool reinitialize, bool isCopy, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool _RETVAL = false;
+			return _RETVAL;
+		}
+		public virtual 
+		bool Initialize(IVisualisationIEC visualisation, IGlobalContext GlobalContext) {
+			bool _RETVAL = false;
+			Visualisation = visualisation;
+			return _RETVAL;
+		}
+		public virtual 
+		short GetPosY(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			short _RETVAL = 0;
+			short result = 0;
+			short coordinate = 0;
+			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
+			// With no visualisation (equal to yd) the method returns 0 without calling gwx.
+			if (Visualisation == @__cGlobalContext.Visuelembase.E.yd) {
+				coordinate = (short) 0;
+				return _RETVAL;
+			}
+			point = @__cGlobalContext.Visuelembase.gwx( Visualisation,  false,  false,  GlobalContext);
+			coordinate = point.Y;
+			result = coordinate;
+			_RETVAL = result;
+			return _RETVAL;
+		}
+		public virtual void Cleanup(IGlobalContext GlobalContext) {
+		}
+		public virtual 
+		short GetPosX(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+			short _RETVAL = 0;
+			short result = 0;
+			short coordinate = 0;
+			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
+			if (Visualisation == @__cGlobalContext.Visuelembase.E.yd) {
+				coordinate = (short) 0;
+				return _RETVAL;
+			}
+			point = @__cGlobalContext.Visuelembase.gwx( Visualisation,  false,  false,  GlobalContext);
+			coordinate = point.X;
+			result = coordinate;
+			_RETVAL = result;
+			return _RETVAL;
+		}
+	} // CLASS: VisualisationHolder
+
+}

@@ -1,0 +1,629 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+    using PELTELOR.ElreVia.ConvertedIECCode;
+    using PELTELOR.ElreVia.VisuGenerated;
+    using System;
+    /// <summary>
+    /// The constructor sets each counter to its own slot number, so Slot5 is 5 and Generic holds 6.
+    /// No field holds 13; Slot14 follows Slot12.
+    /// </summary>
+    public class ElementCounters
+    {
+        public long Slot0;
+        public long Slot1;
+        public long Slot2;
+        public long Slot3;
+        public long Slot4;
+        public long Slot5;
+        public long Generic;
+        public long Slot7;
+        public long Slot8;
+        public long Slot9;
+        public long Slot10;
+        public long Slot11;
+        public long Slot12;
+        public long Slot14;
+
+        /// <summary>
+        /// Like the other constructors in this file, it needs a context that is a __GlobalContext.
+        /// Any other IGlobalContext implementation makes the casts here or in __Init throw
+        /// InvalidCastException.
+        /// </summary>
+        public ElementCounters(IGlobalContext GlobalContext)
+        {
+            Slot0 = (long)(0);
+            Slot1 = (long)(1);
+            Slot2 = (long)(2);
+            Slot3 = (long)(3);
+            Slot4 = (long)(4);
+            Slot5 = (long)(5);
+            Generic = (long)(6);
+            Slot7 = (long)(7);
+            Slot8 = (long)(8);
+            Slot9 = (long)(9);
+            Slot10 = (long)(10);
+            Slot11 = (long)(11);
+            Slot12 = (long)(12);
+            Slot14 = (long)(14);
+        }
+
+        /// <summary>
+        /// Leaves every counter as the constructor set it; calling it again does not restore the
+        /// initial numbers.
+        /// </summary>
+        public void __Init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+        }
+    }
+    public class ValueElement2
+    {
+        public long Value;
+        public long LastValue;
+
+        public ValueElement2(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            this.Reset(false, false, GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            Value = (long)(0);
+            LastValue = (long)(0);
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            // The constructor already resets both fields to 0, so __MOVE only has to overwrite
+            // them with this instance's values.
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueElement2 __copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueElement2(GlobalContext);
+            __copy.__MOVE(this, GlobalContext);
+            return __copy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueElement2 asnParameter = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueElement2)obj;
+            Value = asnParameter.Value;
+            LastValue = asnParameter.LastValue;
+
+        }
+
+        /// <summary>
+        /// Both flags are ignored, and the result is always false. Any override that wants them
+        /// must handle them itself.
+        /// </summary>
+        public virtual bool Reset(bool firstFlag, bool secondFlag, IGlobalContext GlobalContext)
+        {
+            this.__init(GlobalContext);
+            bool rtrn = false;
+            return rtrn;
+        }
+
+        public virtual void Detach(IGlobalContext GlobalContext)
+        {
+
+        }
+
+        public virtual void SetValue(object value, IGlobalContext GlobalContext)
+        {
+            Payload payload = new Payload(GlobalContext);
+            short i = 0;
+        }
+
+        /// <summary>
+        /// Always returns false whatever SetValue does, so the result cannot serve as a success
+        /// test.
+        /// </summary>
+        public virtual bool TrySetValue(object value, ClientData2 clientData, short index, IGlobalContext GlobalContext)
+        {
+            bool rtrn = false;
+            this.SetValue(value, GlobalContext);
+            return rtrn;
+        }
+
+        public virtual long ComputeSize(IGlobalContext GlobalContext)
+        {
+            long rtrn = 0;
+            short i = 0;
+            BoxedValue boxed = new BoxedValue(GlobalContext);
+            return rtrn;
+        }
+
+        public virtual object GetValue(IGlobalContext GlobalContext)
+        {
+            object rtrn = (object)(null);
+            long i = 0;
+            return rtrn;
+        }
+
+        public virtual bool MatchesElement(IVisualElementIEC element, IGlobalContext GlobalContext)
+        {
+            bool rtrn = false;
+            return rtrn;
+        }
+    }
+    /// <summary>
+    /// Holds at most one helper of each kind. Every Set method returns whether a link was present
+    /// before and then replaces it, and each forwarding method does nothing when its link matches
+    /// E.yd.
+    /// </summary>
+    public class ElementLinks
+        : IElementVisitor
+    {
+        public IValueUpdater FirstLink;
+        public IRangeChecker SecondLink;
+        public IEventSubscriber ParentLink;
+        public IElementRefresher ChildLink;
+        public IMoveHandler SiblingLink;
+        public Bun Container;
+        public Cbv Owner;
+
+        public ElementLinks(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            this.Reset(false, false, GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            FirstLink = (IValueUpdater)(null);
+            SecondLink = (IRangeChecker)(null);
+            ParentLink = (IEventSubscriber)(null);
+            ChildLink = (IElementRefresher)(null);
+            SiblingLink = (IMoveHandler)(null);
+            Container = (Bun)(null);
+            Owner = (Cbv)(null);
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            // The constructor resets all links first, so every field left over after __MOVE comes
+            // from this instance.
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLinks __copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLinks(GlobalContext);
+            __copy.__MOVE(this, GlobalContext);
+            return __copy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            // The cast throws InvalidCastException when obj is not an ElementLinks. Only
+            // references are copied, so a copy made by __getDeepCopy shares every helper,
+            // container and owner with its source.
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLinks asnParameter = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLinks)obj;
+            FirstLink = asnParameter.FirstLink;
+            SecondLink = asnParameter.SecondLink;
+            ParentLink = asnParameter.ParentLink;
+            ChildLink = asnParameter.ChildLink;
+            SiblingLink = asnParameter.SiblingLink;
+            Container = asnParameter.Container;
+            Owner = asnParameter.Owner;
+
+        }
+
+        public virtual bool Reset(bool firstFlag, bool secondFlag, IGlobalContext GlobalContext)
+        {
+            this.__init(GlobalContext);
+            bool rtrn = false;
+            return rtrn;
+        }
+
+        public virtual bool DispatchEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            // Events are routed only when a parent subscriber is attached. Without one, every
+            // event kind returns false, the same as an unhandled kind.
+            if (object.ReferenceEquals(this.ParentLink, __globalContext.Visuelembase.E.yd) == false)
+            {
+                // The event kind is matched by equality against three values from
+                // Cmpvisuhandler.Fd. Any other kind falls through and returns false without
+                // resolving a position.
+                if (elementEvent.ajk == __globalContext.Cmpvisuhandler.Fd.akj)
+                {
+                    // The position is resolved inside each branch, so ResolveValue runs only for a
+                    // recognised kind and clientData is read only then.
+                    rtrn = this.ParentLink.aod(this.ResolveValue(elementEvent, clientData, GlobalContext), clientData, GlobalContext);
+                }
+                else
+                {
+                    // This branch and the next both call aoa and differ only in the first
+                    // argument, false here and true there, so swapping the branches flips that
+                    // flag.
+                    if (elementEvent.ajk == __globalContext.Cmpvisuhandler.Fd.akg)
+                    {
+                        rtrn = this.ParentLink.aoa(false, 0, this.ResolveValue(elementEvent, clientData, GlobalContext), clientData, GlobalContext);
+                    }
+                    else
+                    {
+                        if (elementEvent.ajk == __globalContext.Cmpvisuhandler.Fd.akh)
+                        {
+                            rtrn = this.ParentLink.aoa(true, 0, this.ResolveValue(elementEvent, clientData, GlobalContext), clientData, GlobalContext);
+                        }
+                    }
+                }
+            }
+            return rtrn;
+        }
+
+        public virtual bool SetContainer(Bun container, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            // True means a container was already attached before this call. The check compares by
+            // reference with __globalContext.Visuelembase.E.yd, not with null, so a field that
+            // __init left at null counts as attached unless E.yd is itself null.
+            rtrn = !(object.ReferenceEquals(this.Container, __globalContext.Visuelembase.E.yd));
+            // The new container always replaces the old one, even when the return value is true,
+            // so callers that must not overwrite should test the result of an earlier call rather
+            // than rely on this one.
+            this.Container = container;
+            return rtrn;
+        }
+
+        public virtual bool RefreshContainer(ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            if (object.ReferenceEquals(this.Container, __globalContext.Visuelembase.E.yd) == false)
+            {
+                rtrn = this.Container.bus(clientData, GlobalContext);
+            }
+            return rtrn;
+        }
+
+        public virtual bool SetSibling(IMoveHandler handler, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            rtrn = !(object.ReferenceEquals(this.SiblingLink, __globalContext.Visuelembase.E.yd));
+            this.SiblingLink = handler;
+            return rtrn;
+        }
+
+        public virtual void ForwardToFirst(ShortWrapper value, short first, short second, ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            if (object.ReferenceEquals(this.FirstLink, __globalContext.Visuelembase.E.yd) == false)
+            {
+                // The helper gets a fresh wrapper, not the caller's, and the result is copied back
+                // afterwards. This makes the parameter in/out, and a null value is allowed: the
+                // helper still runs but its output is dropped.
+                ShortWrapper input = new ShortWrapper();
+                if (object.ReferenceEquals(value, (object)null) == false)
+                {
+                    input.value = value.value;
+                }
+                this.FirstLink.ack(input, first, second, clientData, GlobalContext);
+                // The copy back happens only after ack returns. If ack throws, the caller's value
+                // stays unchanged.
+                if (object.ReferenceEquals(value, (object)null) == false)
+                {
+                    value.value = input.value;
+                }
+            }
+        }
+
+        public virtual bool ForwardToSecond(bool flag, long first, long second, ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            if (object.ReferenceEquals(this.SecondLink, __globalContext.Visuelembase.E.yd) == false)
+            {
+                rtrn = this.SecondLink.acu(flag, first, second, clientData, GlobalContext);
+            }
+            return rtrn;
+        }
+
+        public virtual bool SetFirstLink(IValueUpdater link, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            rtrn = !(object.ReferenceEquals(this.FirstLink, __globalContext.Visuelembase.E.yd));
+            this.FirstLink = link;
+            return rtrn;
+        }
+
+        public virtual PointValue ResolveValue(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            PointValue rtrn = new PointValue(GlobalContext);
+            PointValue position = new PointValue(GlobalContext);
+            LayoutState layout = new LayoutState(GlobalContext);
+            long offset = 0;
+            short index = 0;
+            // The event position comes from Bv and is then mapped through clientData.agg.ahg.sy. A
+            // null clientData, or a null agg or ahg, throws a NullReferenceException here.
+            position = __globalContext.Visuelembase.Bv(elementEvent, GlobalContext);
+            rtrn = clientData.agg.ahg.sy(position, GlobalContext);
+            return rtrn;
+        }
+
+        public virtual bool ProcessContainer(ClientData2 clientData, bool primary, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            if (object.ReferenceEquals(this.Container, __globalContext.Visuelembase.E.yd) == false)
+            {
+                // primary selects buo and false selects bur. Both return false when no container
+                // is attached.
+                if (primary)
+                {
+                    rtrn = this.Container.buo(clientData, GlobalContext);
+                }
+                else
+                {
+                    rtrn = this.Container.bur(clientData, GlobalContext);
+                }
+            }
+            return rtrn;
+        }
+
+        public virtual bool ProcessLocked(long value, ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            if (object.ReferenceEquals(this.Container, __globalContext.Visuelembase.E.yd) == false)
+            {
+                rtrn = this.Container.bup(value, clientData, GlobalContext);
+            }
+            return rtrn;
+        }
+
+        public virtual bool CheckEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            bool rtrn = false;
+            ChangeArgs changeArgs = new ChangeArgs(GlobalContext);
+            Iw target = (Iw)(null);
+            Cca source = (Cca)(null);
+            return rtrn;
+        }
+
+        public virtual bool HasSibling(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            bool hasSibling = false;
+            // Uses the same E.yd comparison as SetSibling, so it reports true exactly when
+            // SetSibling would.
+            hasSibling = !(object.ReferenceEquals(this.SiblingLink, __globalContext.Visuelembase.E.yd));
+            rtrn = hasSibling;
+            return rtrn;
+        }
+
+        public virtual bool SetParentLink(IEventSubscriber link, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            rtrn = !(object.ReferenceEquals(this.ParentLink, __globalContext.Visuelembase.E.yd));
+            this.ParentLink = link;
+            return rtrn;
+        }
+
+        public virtual bool SetOwner(Cbv owner, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            rtrn = !(object.ReferenceEquals(this.Owner, __globalContext.Visuelembase.E.yd));
+            this.Owner = owner;
+            return rtrn;
+        }
+
+        public virtual bool SetChildLink(IElementRefresher link, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            rtrn = !(object.ReferenceEquals(this.ChildLink, __globalContext.Visuelembase.E.yd));
+            this.ChildLink = link;
+            return rtrn;
+        }
+
+        public virtual void Detach(IGlobalContext GlobalContext)
+        {
+
+        }
+
+        public virtual bool ForwardToOwner(int code, long first, long second, ShortWrapper result, long extra, ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            // Without an owner, nothing is forwarded, result is left untouched and false is
+            // returned.
+            if (object.ReferenceEquals(this.Owner, __globalContext.Visuelembase.E.yd) == false)
+            {
+                // Same in/out copy as in ForwardToFirst. A null result is allowed, and cbw's
+                // output is then discarded while its success flag is still returned.
+                ShortWrapper asnParam = new ShortWrapper();
+                if (object.ReferenceEquals(result, (object)null) == false)
+                {
+                    asnParam.value = result.value;
+                }
+                System.Boolean success = this.Owner.cbw(code, first, second, asnParam, extra, clientData, GlobalContext);
+                if (object.ReferenceEquals(result, (object)null) == false)
+                {
+                    result.value = asnParam.value;
+                }
+                rtrn = success;
+            }
+            return rtrn;
+        }
+
+        public virtual bool SetSecondLink(IRangeChecker link, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool rtrn = false;
+            rtrn = !(object.ReferenceEquals(this.SecondLink, __globalContext.Visuelembase.E.yd));
+            this.SecondLink = link;
+            return rtrn;
+        }
+
+        public virtual void NotifyChild(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            if (object.ReferenceEquals(this.ChildLink, __globalContext.Visuelembase.E.yd) == false)
+            {
+                this.ChildLink.bkj(elementEvent, clientData, GlobalContext);
+            }
+        }
+    }
+    public class VisualElementData
+        : IReferenceResolver
+    {
+        public VisualElementData(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            this.Reset(false, false, GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementData __copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementData(GlobalContext);
+            __copy.__MOVE(this, GlobalContext);
+            return __copy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementData asnParameter = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementData)obj;
+
+        }
+
+        public virtual bool Reset(bool firstFlag, bool secondFlag, IGlobalContext GlobalContext)
+        {
+            this.__init(GlobalContext);
+            bool rtrn = false;
+            return rtrn;
+        }
+
+        public virtual void Detach(IGlobalContext GlobalContext)
+        {
+
+        }
+
+        public virtual bool IsActive(IGlobalContext GlobalContext)
+        {
+            bool rtrn = false;
+            return rtrn;
+        }
+
+        public virtual void Attach(ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+
+        }
+
+        public virtual short[] BuildBuffer(IntWrapper requestedLength, IntWrapper actualLength, IGlobalContext GlobalContext)
+        {
+            short[] rtrn = (short[])(null);
+            short[] buffer = (short[])(null);
+            int newLen = (int)(0);
+            int maxLength = (int)(0);
+            int i = (int)(0);
+            return rtrn;
+        }
+
+        public virtual ClientData2 ResolveTarget(IValueHolder holder, IGlobalContext GlobalContext)
+        {
+            return (ClientData2)(null);
+        }
+
+        public virtual bool Matches(ClientData2 clientData, IValueHolder holder, IGlobalContext GlobalContext)
+        {
+            return false;
+        }
+
+        public virtual void Fill(short[] buffer, int count, IGlobalContext GlobalContext)
+        {
+            int index = (int)(0);
+        }
+    }
+    public class HandlerState
+    {
+        /// <summary>
+        /// Reset and the constructor always replace this with a new ElementHandle, so it is
+        /// non-null after construction.
+        /// </summary>
+        public ElementHandle Handler;
+        public short FirstValue;
+        public short SecondValue;
+        public short ThirdValue;
+        public short FourthValue;
+
+        public HandlerState(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            this.Reset(false, false, GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            // Each reset creates a new handle instead of clearing the old one, so references taken
+            // to the previous Handler keep the old object.
+            Handler = new ElementHandle(GlobalContext);
+            FirstValue = (short)(0);
+            SecondValue = (short)(0);
+            ThirdValue = (short)(0);
+            FourthValue = (short)(0);
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.HandlerState __copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.HandlerState(GlobalContext);
+            __copy.__MOVE(this, GlobalContext);
+            return __copy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.HandlerState asnParameter = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.HandlerState)obj;
+            // Unlike the links in ElementLinks, the handle is deep-copied, so changes through one
+            // HandlerState's Handler do not reach its copy. asnParameter.Handler must not be null.
+            Handler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)asnParameter.Handler.__getDeepCopy(GlobalContext);
+            FirstValue = asnParameter.FirstValue;
+            SecondValue = asnParameter.SecondValue;
+            ThirdValue = asnParameter.ThirdValue;
+            FourthValue = asnParameter.FourthValue;
+
+        }
+
+        public virtual bool Reset(bool firstFlag, bool secondFlag, IGlobalContext GlobalContext)
+        {
+            this.__init(GlobalContext);
+            bool rtrn = false;
+            return rtrn;
+        }
+    }
+    /// <summary>
+    /// Each flag is a distinct power of two, so flags combine with bitwise OR and are tested with
+    /// AND. For example, Visible | Enabled gives 3, and 3 &amp; Locked gives 0. All six fit within
+    /// a short, up to 63.
+    /// </summary>
+    public class ElementFlags
+    {
+        public const short None = 0;
+        public const short Visible = 1;
+        public const short Enabled = 2;
+        public const short Selected = 4;
+        public const short Focused = 8;
+        public const short Locked = 16;
+        public const short Hidden = 32;
+
+        public ElementFlags()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,876 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+
+   public class Mpq : PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, Cql
+      {
+         public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] mpu;
+         public short[] mpv;
+         public Cqm mpw;
+         public Dz mpx;
+         public Mpz mpy;
+         public int mqe;
+         public bool mqj;
+         public Doz mqk;
+         public Mpq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            this.arm(((bool) false), ((bool) false), GlobalContext);
+         }
+         /// <summary>
+         /// mqe starts at -1, which mqp treats as not yet set. mpu and mpv have one slot each,
+         /// filled when a mask is set.
+         /// </summary>
+         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            this.mpu = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_35(new int[]{((int) (short) 1)}, GlobalContext);
+            this.mpv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_2(new int[]{((int) (short) 1)}, GlobalContext);
+            this.mpv[((int) (short) 0)] = ((short) 0);
+            this.mpw = ((Cqm) null);
+            this.mpx = ((Dz) null);
+            this.mpy = new Mpz(GlobalContext);
+            this.mqe = ((int) (-1));
+            this.mqj = ((bool) false);
+            this.mqk = new Doz(GlobalContext);
+         }
+         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Mpq __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Mpq(GlobalContext);
+            __result.__MOVE(this, GlobalContext);
+            return ((object) __result);
+         }
+         /// <summary>
+         /// mpw, mpx and mpy are copied by reference, so a copy shares the paint state and the
+         /// client with the source. Only mqk is deep-copied.
+         /// </summary>
+         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            Mpq f = (Mpq) obj;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(f.mpu, this.mpu, GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(f.mpv, this.mpv, GlobalContext);
+            this.mpw = f.mpw;
+            this.mpx = f.mpx;
+            this.mpy = f.mpy;
+            this.mqe = f.mqe;
+            this.mqj = f.mqj;
+            this.mqk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) f.mqk.__getDeepCopy(GlobalContext));
+         }
+         public virtual bool arm(bool dbh, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            this.__init(GlobalContext);
+            bool __result = false;
+            return __result;
+         }
+         /// <summary>
+         /// Calls cqp on the mask with the dialog view active, then restores the previous client
+         /// view. The result is always false.
+         /// </summary>
+         public virtual bool GetUpdateRects(short acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = this.mpx.agg.ahg.ss(this.mpy.moq, GlobalContext);
+            this.mpw.cqp(acb, GlobalContext);
+            this.mpx.agg.ahg.ss(_prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0, GlobalContext);
+            return __result;
+         }
+         /// <summary>
+         /// Forwards to the mask when it is a Ctz, and returns Cv.aaz otherwise. Either way the
+         /// result is masked to 32 bits, so it stays within 0..4294967295.
+         /// </summary>
+         public virtual long ctu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            long __result = ((long) 0);
+            if ((object) this.mpw is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctz)
+            {
+               __result = ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctz) this.mpw).ctu(qo, ux, uy, acf, acg, ach, aci, ada, adb, adc, GlobalContext)) & 4294967295L);
+            }
+            else
+            {
+               __result = ((__globalContext.Visuelembase.Cv.aaz) & 4294967295L);
+            }
+            return __result;
+         }
+         /// <summary>
+         /// Always returns false. The point is copied first, so the caller's point is left
+         /// unchanged.
+         /// </summary>
+         public virtual bool ContainsPoint(PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            sz = ((PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint) (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) sz)).__getDeepCopy(GlobalContext)));
+            bool __result = false;
+            return __result;
+         }
+         /// <summary>
+         /// Keeps the mask in mpw for painting and input. It also places the mask in the single
+         /// slot that GetElementArray reports, or null when mqo is not an IVisualElementIEC.
+         /// </summary>
+         public virtual bool mqn(Cqm mqo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            this.mpw = mqo;
+            this.mpu[((int) (short) 0)] = mqo as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC;
+            return __result;
+         }
+         public virtual bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            return __result;
+         }
+         public virtual bool Update(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            return __result;
+         }
+         public virtual bool mqp(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            bool __result = false;
+            if (((((int) this.mqe) == ((int) (-1))) & ((bool) __globalContext.Visuelembase.Ct.zl)))
+            {
+               this.mqe = ((int) (short) 0);
+               if (((int) this.mqe) == ((int) (-1)))
+               {
+                  __globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(81, "Visu.VisuFbPaintAfterAllDialog.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.Dtr.dtv, GlobalContext);
+               }
+            }
+            return __result;
+         }
+         public virtual int GetDialogInterfaceSize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            int __result = ((int) (short) 0);
+            return __result;
+         }
+         /// <summary>
+         /// GetID and mqx are inverses: GetID adds 1 and mqx subtracts 1. For example, 4 maps to 5
+         /// and back to 4. Both use short arithmetic, so 32767 wraps around.
+         /// </summary>
+         public virtual short GetID(short byd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            short __result = ((short) 0);
+            __result = (((short) (byd + ((short) 1))));
+            return __result;
+         }
+         /// <summary>
+         /// Returns a copy, so callers cannot change the saved view.
+         /// </summary>
+         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz mqq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            __result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) this.mqk.__getDeepCopy(GlobalContext));
+            return __result;
+         }
+         public virtual bool SetResult(short aeb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            return __result;
+         }
+         public virtual short mqr(short gab, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gac, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            short __result = ((short) 0);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc _prj_visuelembase_Mpq_2_mqr_tmpVar__1 = gac;
+            short _prj_visuelembase_Mpq_2_mqr_tempres_0 = __globalContext.Visuelembase.gad(gab, _prj_visuelembase_Mpq_2_mqr_tmpVar__1, GlobalContext);
+            __result = ((short) _prj_visuelembase_Mpq_2_mqr_tempres_0);
+            return __result;
+         }
+         /// <summary>
+         /// Calls cqs on the mask and then clears the open and painted flags, so Paint draws
+         /// nothing until the next mqu.
+         /// </summary>
+         public virtual bool cpz(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            this.mpw.cqs(GlobalContext);
+            this.mrg(GlobalContext);
+            return __result;
+         }
+         public virtual PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator GetTranslator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator __result = null;
+            return __result;
+         }
+         /// <summary>
+         /// Opens the dialog. The steps are order dependent. Mask and client data (mpx) must be
+         /// stored before mpx is read at the rw call and in GetSize. The dialog view moq must be
+         /// set before GetSize, which scales by it. mqc is raised before cpt so that Paint can run
+         /// during it. The dialog view is moved to the position in mqa only after cpt has filled
+         /// mqa in.
+         /// </summary>
+         public virtual bool mqu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rd, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ana, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrh, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz mqy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fud fxk, bool mri, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrj, bool mrk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            // mqy is deep-copied on entry and again when stored in moq, so later changes to the
+            // caller's Doz do not move the dialog.
+            mqy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) mqy.__getDeepCopy(GlobalContext));
+            bool __result = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V _prj_visuelembase_Mpq_2_mqu_clientsize_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq _prj_visuelembase_Mpq_2_mqu_paintview_0 = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx _prj_visuelembase_Mpq_2_mqu_currentview_0 = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm _prj_visuelembase_Mpq_2_mqu_mask_1 = null;
+            _prj_visuelembase_Mpq_2_mqu_mask_1 = mrh as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm;
+            this.mpw = _prj_visuelembase_Mpq_2_mqu_mask_1;
+            this.mpu[((int) (short) 0)] = _prj_visuelembase_Mpq_2_mqu_mask_1 as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC;
+            _prj_visuelembase_Mpq_2_mqu_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Ct.aab).aeg(GlobalContext);
+            _prj_visuelembase_Mpq_2_mqu_paintview_0 = _prj_visuelembase_Mpq_2_mqu_currentview_0 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq;
+            this.SetClientData(ana, GlobalContext);
+            if (((bool) mrk))
+            {
+               if (((object) this.mpy != (object) __globalContext.Visuelembase.E.yd))
+               {
+                  this.mpy.mqd = ((bool) true);
+               }
+            }
+            this.mpy.moq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) mqy.__getDeepCopy(GlobalContext));
+            // This saves the client view as it is at opening time. mqq hands out copies of it.
+            this.mqk = this.mpx.agg.ahg.rw(GlobalContext);
+            // A non-null mrj replaces the mask as the element reported by GetElementArray. mpw
+            // still holds the mask for painting and input.
+            if (((object) mrj != (object) __globalContext.Visuelembase.E.yd))
+            {
+               this.mpu[((int) (short) 0)] = mrj;
+            }
+            _prj_visuelembase_Mpq_2_mqu_clientsize_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) this.GetSize(GlobalContext));
+            _prj_visuelembase_Mpq_2_mqu_paintview_0.cpr(this, GlobalContext);
+            this.mpy.mqc = ((bool) true);
+            // This call needs paintview to be a Cpq. The current view from aeg is cast with "as",
+            // so any other type reaches here as null.
+            _prj_visuelembase_Mpq_2_mqu_paintview_0.cpt(rd, _prj_visuelembase_Mpq_2_mqu_clientsize_0, mrh, this, ana, this.mpy.mqa, fxk, mqy, GlobalContext);
+            this.mpy.moq.dqh(this.mpy.mqa.vf, this.mpy.mqa.vg, GlobalContext);
+            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx) _prj_visuelembase_Mpq_2_mqu_paintview_0).bjk(this, ana, ((bool) false), rd, null, this.fyv(fxk, GlobalContext), GlobalContext);
+            return __result;
+         }
+         /// <summary>
+         /// Closes the dialog, undoing mqu in reverse order. It calls bmv, then unregisters from
+         /// the paint view with cpr(null), then clears the open and painted flags through mrg so
+         /// that Paint stops drawing.
+         /// </summary>
+         public virtual bool mqv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ana, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            bool __result = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq _prj_visuelembase_Mpq_2_mqv_paintview_0 = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx _prj_visuelembase_Mpq_2_mqv_currentview_0 = null;
+            _prj_visuelembase_Mpq_2_mqv_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Ct.aab).aeg(GlobalContext);
+            _prj_visuelembase_Mpq_2_mqv_paintview_0 = _prj_visuelembase_Mpq_2_mqv_currentview_0 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq;
+            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iu) _prj_visuelembase_Mpq_2_mqv_paintview_0).bmv(this, ana, ((long) 0), GlobalContext);
+            _prj_visuelembase_Mpq_2_mqv_paintview_0.cpr(null, GlobalContext);
+            this.mrg(GlobalContext);
+            return __result;
+         }
+         /// <summary>
+         /// Stores the client by reference. It is cast directly to Dz, so any other
+         /// IVisuStructClientData fails here.
+         /// </summary>
+         public virtual bool SetClientData(PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            this.mpx = ((Dz) (object) qo);
+            return __result;
+         }
+         /// <summary>
+         /// Applies moq to the view of client abs and returns the view it replaced. The caller is
+         /// responsible for restoring it.
+         /// </summary>
+         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz ctv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            __result = abs.agg.ahg.ss(this.mpy.moq, GlobalContext);
+            return __result;
+         }
+         public virtual object GetInstance(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            object __result = null;
+            return __result;
+         }
+         public virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData GetClientData(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData __result = null;
+            return __result;
+         }
+         /// <summary>
+         /// Draws the dialog only while it is open (mqc). The first paint after opening also resets
+         /// the paint context, zeroes the client view origin, and clears the area behind the dialog
+         /// if mqd asks for it. That origin is then put back from the saved view. The dialog view
+         /// moq is active during drawing, and the previous view is restored on every path after the
+         /// mqc check.
+         /// </summary>
+         public virtual bool Paint(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            bool __result = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_Paint_Doz_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_Paint_oldview_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctz _prj_visuelembase_Mpq_2_Paint_mask_2 = null;
+            if (!this.mpy.mqc)
+            {
+               return __result;
+            }
+            _prj_visuelembase_Mpq_2_Paint_Doz_0 = this.mpx.agg.ahg.ss(this.mpy.moq, GlobalContext);
+            if (!this.mpy.mqb)
+            {
+               // mqb is set before the work, so a later Paint skips this block until mrg clears
+               // mqb when the dialog closes.
+               this.mpy.mqb = ((bool) true);
+               PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf _prj_visuelembase_Mpq_2_Paint_paintdc_0 = this.mpx.cb;
+               this.mpx.agk.aey.efd(_prj_visuelembase_Mpq_2_Paint_paintdc_0, GlobalContext);
+               this.mpx.agk.bni.Reset(GlobalContext);
+               _prj_visuelembase_Mpq_2_Paint_oldview_0 = this.mpx.agg.ahg.rw(GlobalContext);
+               // The origin is zeroed so the clearing below covers the whole client area rather
+               // than a shifted part of it. The shift is restored from oldview once the clearing
+               // is done.
+               this.mpx.agg.ahg.qe.dqh(((float) 0), ((float) 0), GlobalContext);
+               if (((bool) this.mpy.mqd))
+               {
+                  if ((_prj_visuelembase_Mpq_2_Paint_mask_2 = this.mpw as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctz) == null)
+                  {
+                     // This clear runs only when the mask is not a Ctz.
+                     __globalContext.Visuelembase.gbd(this.mpx.agk.afe, 0, GlobalContext);
+                  }
+                  __globalContext.Visuelembase.Ct.aac.ads(this.mpx, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
+                  // Clearing mqd makes the background repaint happen once per request. It runs
+                  // again only after mqu sets mqd, and mqu only does that when mrk is true.
+                  this.mpy.mqd = ((bool) false);
+               }
+               this.mpx.agg.ahg.qe.dqh(((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.dpb), ((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.dpc), GlobalContext);
+            }
+            if (((bool) this.mqj))
+            {
+            }
+            else
+            {
+               __result = this.mpw.cqn(nb, GlobalContext);
+            }
+            this.mpx.agg.ahg.ss(_prj_visuelembase_Mpq_2_Paint_Doz_0, GlobalContext);
+            return __result;
+         }
+         /// <summary>
+         /// The dialog always reports exactly one child. mpu has length 1 (from __init), and ady is
+         /// set to 1 to match.
+         /// </summary>
+         public virtual PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] GetElementArray(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper ady, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __result = null;
+            ady.value = ((short) 1);
+            __result = this.mpu;
+            return __result;
+         }
+         public virtual bool SetVisuFlagsInternal(long nb, long adx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            return __result;
+         }
+         public virtual char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            char[] __result = null;
+            return __result;
+         }
+         public virtual char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            char[] __result = null;
+            return __result;
+         }
+         public virtual bool GetTextProperties(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont rg, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper adw, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            return __result;
+         }
+         public virtual bool Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            return __result;
+         }
+         public virtual bool arn(bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            return __result;
+         }
+         /// <summary>
+         /// The bounds come straight from the mask, so mpw must be set (through mqn or mqu) before
+         /// this is called.
+         /// </summary>
+         public virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            __result = this.mpw.cqq(GlobalContext);
+            return __result;
+         }
+         public virtual short mqx(short bid, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            short __result = ((short) 0);
+            __result = (((short) (bid - ((short) 1))));
+            return __result;
+         }
+         public virtual string GetNamespace(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            string __result = "";
+            return __result;
+         }
+         public virtual short GetResult(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            short __result = ((short) 0);
+            return __result;
+         }
+         public virtual string GetName(bool adz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            string __result = "";
+            return __result;
+         }
+         /// <summary>
+         /// Returns the size of the mask in client coordinates, measured under a view built from
+         /// the dialog view moq relative to the current client view qe. The scale is moq over qe on
+         /// each axis. The offset is moq's origin minus qe's origin divided by that scale. For
+         /// example, moq.dpd = 200 and qe.dpd = 100 give scaleX = 2, and moq.dpb = 50 with qe.dpb =
+         /// 20 give left = 50 - 20 / 2 = 40. The client view is restored before returning, so
+         /// callers see no change.
+         /// </summary>
+         public virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint GetSize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_GetSize_oldview_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_GetSize_tmpView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            float _prj_visuelembase_Mpq_2_GetSize_maskLeft_0 = ((float) 0);
+            float _prj_visuelembase_Mpq_2_GetSize_maskTop_0 = ((float) 0);
+            float _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0 = ((float) 0);
+            float _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0 = ((float) 0);
+            _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0 = ((float) (this.mpy.moq.dpd / this.mpx.agg.ahg.qe.dpd));
+            _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0 = ((float) (this.mpy.moq.dpe / this.mpx.agg.ahg.qe.dpe));
+            _prj_visuelembase_Mpq_2_GetSize_maskLeft_0 = ((float)(this.mpy.moq.dpb - (this.mpx.agg.ahg.qe.dpb / _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0)));
+            _prj_visuelembase_Mpq_2_GetSize_maskTop_0 = ((float)(this.mpy.moq.dpc - (this.mpx.agg.ahg.qe.dpc / _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0)));
+            _prj_visuelembase_Mpq_2_GetSize_tmpView_0.dqi(((float) _prj_visuelembase_Mpq_2_GetSize_maskLeft_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskTop_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0), ((float) 1), ((float) 1), GlobalContext);
+            // ss installs the given view and returns the one it replaced. Keeping that return
+            // value is what allows the restore two lines down.
+            _prj_visuelembase_Mpq_2_GetSize_oldview_0 = this.mpx.agg.ahg.ss(_prj_visuelembase_Mpq_2_GetSize_tmpView_0, GlobalContext);
+            __result = this.mpx.agg.ahg.bzf(this.mpw.cqr(GlobalContext), GlobalContext);
+            this.mpx.agg.ahg.ss(_prj_visuelembase_Mpq_2_GetSize_oldview_0, GlobalContext);
+            return __result;
+         }
+         public virtual bool SetDialogInterface(PELTELOR.ElreVia.VisuGenerated.IDialogInterface aea, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            return __result;
+         }
+         public virtual bool Destruct(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            return __result;
+         }
+         /// <summary>
+         /// Builds the display flag word from the fixed base 11264 plus options in mrl. fue = 0
+         /// adds 4096 and fue = 1 adds 16384. fuh = 0 adds 262144 and fuh = 2 adds 524288. Any
+         /// other value adds nothing. For example, fue = 0 and fuh = 2 give 11264 | 4096 | 524288 =
+         /// 539648. Each step masks to 32 bits, and the shift by 0 leaves the value unchanged.
+         /// </summary>
+         public virtual long fyv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fud mrl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            long __result = ((long) 0);
+            __result = ((long) 11264);
+            if (((int) mrl.fue) == ((int) 0))
+            {
+               __result = ((((((__result | ((long) 4096))))) & 4294967295L) << 0);
+            }
+            else
+            {
+               if (((int) mrl.fue) == ((int) 1))
+               {
+                  __result = ((((((__result | ((long) 16384))))) & 4294967295L) << 0);
+               }
+            }
+            if (((int) mrl.fuh) == ((int) 0))
+            {
+               __result = ((((((__result | ((long) 262144))))) & 4294967295L) << 0);
+            }
+            else
+            {
+               if (((int) mrl.fuh) == ((int) 2))
+               {
+                  __result = ((((((__result | ((long) 524288))))) & 4294967295L) << 0);
+               }
+            }
+            return __result;
+         }
+         public virtual bool GetDialogInterface(PELTELOR.ElreVia.VisuGenerated.IDialogInterface aea, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            return __result;
+         }
+         public virtual bool mrb(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gac, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            bool __result = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc _prj_visuelembase_Mpq_2_mrb_tmpVar__1 = gac;
+            bool _prj_visuelembase_Mpq_2_mrb_tempres_0 = __globalContext.Visuelembase.jgd(_prj_visuelembase_Mpq_2_mrb_tmpVar__1, GlobalContext);
+            __result = _prj_visuelembase_Mpq_2_mrb_tempres_0;
+            return __result;
+         }
+         /// <summary>
+         /// Runs cqu only for a Cqt mask, under the dialog view. The client view is restored
+         /// afterward.
+         /// </summary>
+         public virtual void bmw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_bmw_oldView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            if ((object) this.mpw is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqt)
+            {
+               _prj_visuelembase_Mpq_2_bmw_oldView_0 = this.mpx.agg.ahg.ss(this.mpy.moq, GlobalContext);
+               ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqt) this.mpw).cqu(this.mpx.agg.dwi, GlobalContext);
+               this.mpx.agg.ahg.ss(_prj_visuelembase_Mpq_2_bmw_oldView_0, GlobalContext);
+            }
+         }
+         public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+         }
+         /// <summary>
+         /// Passes the event to the mask under the dialog view unless mqj is set, and restores the
+         /// client view afterward. The event is cast to Fc, so it must be one.
+         /// </summary>
+         public virtual bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            bool __result = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_HandleInput_Doz_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            _prj_visuelembase_Mpq_2_HandleInput_Doz_0 = this.mpx.agg.ahg.ss(this.mpy.moq, GlobalContext);
+            if (((bool) this.mqj))
+            {
+            }
+            else
+            {
+               __result = this.mpw.cqo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk), GlobalContext);
+            }
+            this.mpx.agg.ahg.ss(_prj_visuelembase_Mpq_2_HandleInput_Doz_0, GlobalContext);
+            return __result;
+         }
+         /// <summary>
+         /// Marks the dialog as closed and not yet painted, so the next open repaints the
+         /// background. It is skipped when mpy matches E.yd.
+         /// </summary>
+         public virtual bool mrg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            bool __result = false;
+            if ((object) this.mpy != (object) __globalContext.Visuelembase.E.yd)
+            {
+               this.mpy.mqc = ((bool) false);
+               this.mpy.mqb = ((bool) false);
+            }
+            return __result;
+         }
+         public virtual short ElementInfo(PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            short __result = ((short) 0);
+            return __result;
+         }
+         /// <summary>
+         /// This reports one ID, matching the single element in GetElementArray. The ID is 0, set
+         /// in __init.
+         /// </summary>
+         public virtual short[] GetElementIdArray(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper ady, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            short[] __result = null;
+            ady.value = ((short) 1);
+            __result = this.mpv;
+            return __result;
+         }
+      }
+
+
+   /// <summary>
+   /// Per-dialog paint state kept by Mpq. moq is the view applied while the dialog is painted or
+   /// handles input, and mqa is the size filled in when the dialog opens. mqc is set while the
+   /// dialog is open. mqb marks that the one-time background step in Mpq.Paint has run. mqd asks
+   /// that step to also clear and repaint the area behind the dialog.
+   /// </summary>
+   public class Mpz
+      {
+         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz moq;
+         public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V mqa;
+         public bool mqb;
+         public bool mqc;
+         public bool mqd;
+         public Mpz(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            this.arm(((bool) false), ((bool) false), GlobalContext);
+         }
+         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            this.moq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            this.mqa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            this.mqb = ((bool) false);
+            this.mqc = ((bool) false);
+            this.mqd = ((bool) false);
+         }
+         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Mpz __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Mpz(GlobalContext);
+            __result.__MOVE(this, GlobalContext);
+            return ((object) __result);
+         }
+         /// <summary>
+         /// moq and mqa are deep-copied, so a copied state does not move when the source's view
+         /// changes.
+         /// </summary>
+         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            Mpz f = (Mpz) obj;
+            this.moq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) f.moq.__getDeepCopy(GlobalContext));
+            this.mqa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) f.mqa.__getDeepCopy(GlobalContext));
+            this.mqb = f.mqb;
+            this.mqc = f.mqc;
+            this.mqd = f.mqd;
+         }
+         public virtual bool arm(bool dbh, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            this.__init(GlobalContext);
+            bool __result = false;
+            return __result;
+         }
+      }
+
+
+   public class Mzy : Mzv, Gsn
+      {
+         public Nad[] nab;
+         public short nac;
+         public Mzy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            this.arm(((bool) false), ((bool) false), GlobalContext);
+         }
+         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            this.nab = null;
+            this.nac = ((short) 0);
+         }
+         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Mzy __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Mzy(GlobalContext);
+            __result.__MOVE(this, GlobalContext);
+            return ((object) __result);
+         }
+         /// <summary>
+         /// nab is copied as a reference. Both objects share the same array of entries.
+         /// </summary>
+         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            Mzy f = (Mzy) obj;
+            this.nab = f.nab;
+            this.nac = f.nac;
+         }
+         /// <summary>
+         /// Each construction registers this instance as Dgm.gsm. A newer Mzy replaces an older one
+         /// there.
+         /// </summary>
+         public virtual void arm(bool dbh, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            this.__init(GlobalContext);
+            __globalContext.Visuelembase.Dgm.gsm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Mzy) this);
+         }
+         public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+         }
+         /// <summary>
+         /// Always returns null. The name is copied first, so the caller's string is never
+         /// modified.
+         /// </summary>
+         public virtual int[] GetUsedTextids(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString gso, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            gso = gso.__getDeepCopy();
+            int[] __result = null;
+            __result = null;
+            return __result;
+         }
+         public virtual long[] GetUsedLINTTextids(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString gso, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            gso = gso.__getDeepCopy();
+            long[] __result = null;
+            __result = null;
+            return __result;
+         }
+         /// <summary>
+         /// Always returns 0 entries.
+         /// </summary>
+         public virtual short GetNumberOfEntriesOfTextlist(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString gso, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            gso = gso.__getDeepCopy();
+            short __result = ((short) 0);
+            __result = ((short) 0);
+            return __result;
+         }
+      }
+
+
+   public class Nad
+      {
+         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString nae;
+         public short nac;
+         public long[] naf;
+         public Nad(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            this.arm(((bool) false), ((bool) false), GlobalContext);
+         }
+         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            this.nae = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            this.nac = ((short) 0);
+            this.naf = null;
+         }
+         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Nad __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Nad(GlobalContext);
+            __result.__MOVE(this, GlobalContext);
+            return ((object) __result);
+         }
+         /// <summary>
+         /// nae is copied by value, but naf is shared, so both Nad objects then refer to the same
+         /// array.
+         /// </summary>
+         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            Nad f = (Nad) obj;
+            this.nae.__MOVE(f.nae);
+            this.nac = f.nac;
+            this.naf = f.naf;
+         }
+         public virtual bool arm(bool dbh, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            this.__init(GlobalContext);
+            bool __result = false;
+            return __result;
+         }
+      }
+
+
+   public class Uzt
+      {
+         public short uzu;
+         public Uzt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            this.arm(((bool) false), ((bool) false), GlobalContext);
+         }
+         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            this.uzu = ((short) 0);
+         }
+         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Uzt __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Uzt(GlobalContext);
+            __result.__MOVE(this, GlobalContext);
+            return ((object) __result);
+         }
+         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            Uzt f = (Uzt) obj;
+            this.uzu = f.uzu;
+         }
+         public virtual bool arm(bool dbh, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            this.__init(GlobalContext);
+            bool __result = false;
+            return __result;
+         }
+         /// <summary>
+         /// Appends uq characters from gvg, starting at index uzy, into gvh at offset uzz.value,
+         /// then writes a 0 terminator. It only runs when both arrays are set, uq is positive, and
+         /// the text plus terminator fits within the capacity uzu. Otherwise it returns with
+         /// nothing written and uzz unchanged. The result is always false. For example, with uzu =
+         /// 10, uzz = 3 and uq = 5: 3 + 5 + 1 = 9 fits, dest[3..7] receive the text, dest[8] gets
+         /// 0, and uzz becomes 8.
+         /// </summary>
+         public virtual bool uzv(char[] gvg, char[] gvh, short uq, short uzy, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper uzz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            bool __result = false;
+            char[] _prj_visuelembase_Uzt_2_uzv_src_0;
+            char[] _prj_visuelembase_Uzt_2_uzv_dest_0;
+            short _prj_visuelembase_Uzt_2_uzv_i_0 = 0;
+            if ((object) gvg == (object) __globalContext.Visuelembase.E.yd | (object) gvh == (object) __globalContext.Visuelembase.E.yd)
+            {
+               return __result;
+            }
+            else if (!(uq > ((short) 0)))
+            {
+               return __result;
+            }
+            else if (((int)(uzz.value + uq + ((short) 1))) > ((int) this.uzu))
+            {
+               return __result;
+            }
+            _prj_visuelembase_Uzt_2_uzv_src_0 = gvg;
+            _prj_visuelembase_Uzt_2_uzv_dest_0 = gvh;
+            // The loop stops once the index passes uq - 1, so it copies exactly uq characters. On
+            // exit the index equals uq, and the terminator goes right after the copied text.
+            for(_prj_visuelembase_Uzt_2_uzv_i_0 = ((short) 0);!(_prj_visuelembase_Uzt_2_uzv_i_0 > (short)(uq - ((short) 1)));_prj_visuelembase_Uzt_2_uzv_i_0++)
+            {
+               _prj_visuelembase_Uzt_2_uzv_dest_0[uzz.value + _prj_visuelembase_Uzt_2_uzv_i_0] = ((char)_prj_visuelembase_Uzt_2_uzv_src_0[uzy + _prj_visuelembase_Uzt_2_uzv_i_0]);
+            }
+            _prj_visuelembase_Uzt_2_uzv_dest_0[uzz.value + _prj_visuelembase_Uzt_2_uzv_i_0] = ((char)((char) 0));
+            // The offset moves forward by uq only, not uq + 1. The next append therefore starts on
+            // the terminator just written and overwrites it, which keeps the buffer one continuous
+            // terminated string.
+            uzz.value = (short)(uzz.value + uq);
+            return __result;
+         }
+         public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+         }
+         /// <summary>
+         /// Sets the capacity that uzv checks against. It comes from Ct.btq when Ct.btp is set, and
+         /// from E.ye otherwise. Call this before uzv, because until then uzu is 0 and every append
+         /// is rejected.
+         /// </summary>
+         public virtual void uzw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            if (!((object) __globalContext.Visuelembase.Ct.btp == (object) __globalContext.Visuelembase.E.yd))
+            {
+               this.uzu = __globalContext.Visuelembase.Ct.btq;
+            }
+            else
+            {
+               this.uzu = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_INT(__globalContext.Visuelembase.E.ye);
+            }
+         }
+         /// <summary>
+         /// Appends the text of gvg to gvh at offset uzz.value. When emg returns a non-empty result
+         /// (Bs greater than 0), that result is copied with its own length. Otherwise the raw value
+         /// is copied using the length from dos. Both paths go through uzv, so its capacity check
+         /// applies and an over-long text leaves the buffer unchanged.
+         /// </summary>
+         public virtual bool uzx(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString gvg, char[] gvh, short uzy, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper uzz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         {
+            __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
+            bool __result = false;
+            char[] _prj_visuelembase_Uzt_2_uzx_src_0;
+            short _prj_visuelembase_Uzt_2_uzx_cnt_0 = 0;
+            short _prj_visuelembase_Uzt_2_uzx_remainingcnt_0 = 0;
+            _prj_visuelembase_Uzt_2_uzx_cnt_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Stringutils.dos(gvg.value, GlobalContext));
+            _prj_visuelembase_Uzt_2_uzx_src_0 = __globalContext.Visuelembase.emg(__globalContext.Visuelembase.Ct.zp.value, gvg.value, GlobalContext);
+            _prj_visuelembase_Uzt_2_uzx_remainingcnt_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Bs(_prj_visuelembase_Uzt_2_uzx_src_0, GlobalContext));
+            if (_prj_visuelembase_Uzt_2_uzx_remainingcnt_0 > ((short) 0))
+            {
+               this.uzv(_prj_visuelembase_Uzt_2_uzx_src_0, gvh, _prj_visuelembase_Uzt_2_uzx_remainingcnt_0, 0, uzz, GlobalContext);
+            }
+            else
+            {
+               this.uzv(gvg.value, gvh, _prj_visuelembase_Uzt_2_uzx_cnt_0, 0, uzz, GlobalContext);
+            }
+            return __result;
+         }
+      }
+
+}

@@ -1,0 +1,2161 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
+	using System;
+	
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.VisuGenerated;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+	
+	
+	public class Fty : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cia, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cec, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bug, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx, PELTELOR.ElreVia.VisuGenerated.IDialogManagerBase, PELTELOR.ElreVia.VisuGenerated.IDialogManagerSupportsCallingElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Buk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cic {
+		
+		public PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC[] fno;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cve fur;
+		
+		public long[] fus;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cuq fut;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz csd;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ecb fuu;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fuv;
+		
+		public PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC fuw;
+		
+		public bool fux;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvf[] fuy;
+		
+		public int fuz;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg[] fva;
+		
+		public long fvc;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql fvd;
+		
+		public short fve;
+		
+		public Fty(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			this.arm(false, false, GlobalContext);
+		}
+		
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			this.fno = __Predefined.__ArrayCopy.__CREATE_18(new int[] {
+						21}, GlobalContext);
+			this.fur = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cve(GlobalContext);
+			this.fus = __Predefined.__ArrayCopy.__CREATE_9(new int[] {
+						21}, GlobalContext);
+			this.fut = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cuq(GlobalContext);
+			this.csd = null;
+			this.fuu = null;
+			this.fuv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			this.fuw = null;
+			this.fux = false;
+			this.fuy = __Predefined.__ArrayCopy.__CREATE_19(new int[] {
+						21}, GlobalContext);
+			int i;
+			for (i = 0; (i < 21); i = (i + 1)) {
+				this.fuy[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvf(GlobalContext);
+			}
+			this.fuz = -1;
+			this.fva = __Predefined.__ArrayCopy.__CREATE_20(new int[] {
+						21}, GlobalContext);
+			for (i = 0; (i < 21); i = (i + 1)) {
+				this.fva[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg(GlobalContext);
+			}
+			this.fvc = 0;
+			this.fvd = null;
+			this.fve = ((short)(0));
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fty __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fty(GlobalContext);
+			__result.__MOVE(this, GlobalContext);
+			return __result;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fty __casted = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fty)(obj));
+			__Predefined.__ArrayCopy.__MOVE(__casted.fno, this.fno, GlobalContext);
+			this.fur = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cve)(__casted.fur.__getDeepCopy(GlobalContext)));
+			__Predefined.__ArrayCopy.__MOVE(__casted.fus, this.fus, GlobalContext);
+			this.fut = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cuq)(__casted.fut.__getDeepCopy(GlobalContext)));
+			this.csd = __casted.csd;
+			this.fuu = __casted.fuu;
+			this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(__casted.fuv.__getDeepCopy(GlobalContext)));
+			this.fuw = __casted.fuw;
+			this.fux = __casted.fux;
+			this.fuy = __casted.fuy;
+			this.fuz = __casted.fuz;
+			__Predefined.__ArrayCopy.__MOVE(__casted.fva, this.fva, GlobalContext);
+			this.fvc = __casted.fvc;
+			this.fvd = __casted.fvd;
+			this.fve = __casted.fve;
+		}
+		
+		public virtual void arm(bool dbd, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			this.__init(GlobalContext);
+		}
+		
+		/// <summary>
+		/// Paints every open dialog, bottom first. Only the topmost entry sets eeb, so only the top
+		/// dialog draws with that flag. After a Dn pass, bit 1 of ecl is cleared.
+		/// </summary>
+		public virtual bool Paint(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf wz = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui xa = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
+			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] xb = null;
+			short xc = ((short)(0));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			wz = this.csd.cb;
+			mk = 0;
+			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+				xa = this.fuu.ecg.cuk(mk, GlobalContext);
+				if ((xa.dxl.abv != __global.Visuelembase.E.yd)) {
+					if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+						this.csd.agg.edx.eeb = true;
+					}
+					this.fxo(nb, xa, GlobalContext);
+					if (__global.Visuelembase.Dn(nb, GlobalContext)) {
+						xa.dxl.ecl = ((xa.dxl.ecl & ((long)(-2))) & 4294967295);
+					}
+					// A dialog with flag bit 4 is painted a second time through afc.enw the first
+					// time only, as eci records. The display transform is swapped out around that
+					// call and then restored when rw reports dry and the client is not both scaled
+					// and agn.
+					if (((xa.dxl.agl & ((long)(4))) != ((long)(0)))) {
+						if ((xa.dxl.eci == false)) {
+							xa.dxl.eci = true;
+							lt.afl = __global.Visuelembase.Cs.bjc;
+							if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(xa.dxl.abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext) == __global.Visuelembase.Cs.zf) {
+								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
+								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp2 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(xa.dxl.abv)).GetElementArray(tmp1, GlobalContext);
+								xc = tmp1.value;
+								xb = tmp2;
+								fvm = this.csd.agg.ahg.rw(GlobalContext);
+								if ((fvm.dry(GlobalContext) && ((this.csd.agn && this.csd.cjk) == false))) {
+									this.csd.agg.ahg.ss(fvi, GlobalContext);
+								}
+								this.fvu(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
+								this.csd.agk.afc.enw(xb[lt.aff], this.csd, xa.dxl.abv, GlobalContext);
+								this.fzd(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
+								if ((fvm.dry(GlobalContext) && ((this.csd.agn && this.csd.cjk) == false))) {
+									this.csd.agg.ahg.ss(fvm, GlobalContext);
+								}
+							}
+						}
+					}
+					if (((xa.dxl.agl & ((long)(4))) != ((long)(0)))) {
+						this.csd.agk.afc.erm(GlobalContext);
+					}
+				}
+				mk = ((int)((mk + 1)));
+			}
+			ux = true;
+			return ux;
+		}
+		
+		public virtual void buh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Btt bui, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			short fzz = ((short)(0));
+			short awj = ((short)(0));
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC[] aca = __Predefined.__ArrayCopy.__CREATE_21(new int[] {
+						20}, GlobalContext);
+			short ey = ((short)(20));
+			do {
+				fzz = this.buj(aca, ey, awj, GlobalContext);
+				if ((fzz > 0)) {
+					bui.fk(aca, fzz, GlobalContext);
+					awj = ((short)((awj + fzz)));
+				}
+			}
+			while ((fzz > 0));
+		}
+		
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql cpy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql ctv = null;
+			ctv = this.fvd;
+			return ctv;
+		}
+		
+		/// <summary>
+		/// Sets up the drawing context for one dialog before it is painted or given input, and fzd
+		/// must follow each call to undo it. Bit 65536 of wa is passed through as the last flag. A
+		/// dialog whose Cs.clz info reports at least 1 uses cli instead of rk.
+		/// </summary>
+		public virtual bool fvu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe mv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V nc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			bool mw = false;
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC cll = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fwc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			bool fwd = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt oo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
+			mw = true;
+			nc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
+			fwd = ((wa & ((long)(65536))) != ((long)(0)));
+			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.fuv.__getDeepCopy(GlobalContext)));
+			if ((this.csd.agn && this.csd.cjk)) {
+				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Ct.aab)).GetCurrentVisu(this.csd, GlobalContext);
+				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(cll.GetSize(GlobalContext)));
+				fwc.vn.vf = ((short)(0));
+				fwc.vn.vg = ((short)(0));
+				fwc.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(fwb.__getDeepCopy(GlobalContext)));
+			}
+			if (__global.Visuelembase.dub(og, GlobalContext)) {
+				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp0 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
+				tmp0.value = mw;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp1 = this.fxk(fwc, nc, tmp0, agl, GlobalContext);
+				mw = tmp0.value;
+				mv = tmp1;
+			}
+			else {
+				if ((this.csd.agn && this.csd.cjk)) {
+					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp2 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
+					tmp2.value = mw;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp3 = __global.Visuelembase.fzx(fwc, nc, tmp2, GlobalContext);
+					mw = tmp2.value;
+					mv = tmp3;
+					this.fzc(mv, og, mv.vo, GlobalContext);
+				}
+				else {
+					this.fzc(mv, og, nc, GlobalContext);
+				}
+			}
+			oo.arm(false, false, GlobalContext);
+			oo.afl = __global.Visuelembase.Cs.clz;
+			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
+						&& (oo.aff >= ((long)(1))))) {
+				this.csd.agg.ahg.cli(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
+			}
+			else {
+				this.csd.agg.ahg.rk(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
+			}
+			return ux;
+		}
+		
+		public virtual bool cpz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql cqa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			cqa.cpz(GlobalContext);
+			ux = true;
+			return ux;
+		}
+		
+		public virtual int fvv(int fzz, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gaa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			int ux = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc qo = gaa;
+			short wn = __global.Visuelembase.gab(__ConversionFunctions.WORD_TO_INT(fzz), qo, GlobalContext);
+			ux = ((int)((__ConversionFunctions.INT_TO_WORD(wn) & 65535)));
+			return ux;
+		}
+		
+		public virtual bool cid(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue bum, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cif cie, object chz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			short ls = ((short)(0));
+			ls = this.fyi(bcx, abs, bou, og, abx, bov, GlobalContext);
+			if ((0 <= ls)) {
+				ux = true;
+				this.fva[ls].fvk = cie;
+				this.fva[ls].bow = bow;
+				this.fva[ls].bum = bum;
+				this.fva[ls].chz = chz;
+			}
+			return ux;
+		}
+		
+		public virtual bool OpenDialog4(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, bool bou, PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle og, PELTELOR.ElreVia.VisuGenerated.IVisuStructDialogOutputInfoList abx, long bov, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			short ls = ((short)(0));
+			ls = this.fyi(bcx, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), bou, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), bov, GlobalContext);
+			if ((0 <= ls)) {
+				ux = true;
+				this.fva[ls].bow = bow;
+				this.fva[ls].bum = null;
+				this.fva[ls].fvk = null;
+				this.fva[ls].chz = null;
+			}
+			return ux;
+		}
+		
+		public virtual bool bul(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue bum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			short ls = ((short)(0));
+			ls = this.fyi(bcx, abs, bou, og, abx, bov, GlobalContext);
+			if ((0 <= ls)) {
+				ux = true;
+				this.fva[ls].bum = bum;
+				this.fva[ls].bow = null;
+				this.fva[ls].fvk = null;
+				this.fva[ls].chz = null;
+			}
+			return ux;
+		}
+		
+		public virtual bool OpenDialog2(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, bool abw, PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle og, PELTELOR.ElreVia.VisuGenerated.IVisuStructDialogOutputInfoList abx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			ux = this.bjk(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), 0, GlobalContext);
+			return ux;
+		}
+		
+		public virtual bool bjk(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			short ls = ((short)(0));
+			ls = this.fyi(abv, abs, abw, og, abx, bjl, GlobalContext);
+			if ((0 <= ls)) {
+				ux = true;
+				this.fva[ls].bum = null;
+				this.fva[ls].bow = null;
+				this.fva[ls].fvk = null;
+				this.fva[ls].chz = null;
+			}
+			return ux;
+		}
+		
+		public virtual bool fvw(bool gaf, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dsk, long cct, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			int mk = 0;
+			return ux;
+		}
+		
+		public virtual bool fvx(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gah, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			ux = ((gah.agl & ((long)(64))) != ((long)(0)));
+			return ux;
+		}
+		
+		/// <summary>
+		/// Binds the manager to a client. The client's own rectangle bec is used as the reference
+		/// area when it has a positive width, otherwise ago is used. Queued requests are then
+		/// applied and every open dialog is rebound to the client.
+		/// </summary>
+		public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fwl = null;
+			this.csd = qo;
+			this.fuu = this.csd.agg.eca;
+			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
+				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(qo.bec.__getDeepCopy(GlobalContext)));
+			}
+			else {
+				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(qo.ago.__getDeepCopy(GlobalContext)));
+			}
+			this.fuw = qo.agg.ahp;
+			this.fzb(GlobalContext);
+			mk = 0;
+			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+				fwl = this.fuu.ecg.cuk(mk, GlobalContext);
+				if ((fwl.dxl.abv != __global.Visuelembase.E.yd)) {
+					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fwl.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
+				}
+				mk = ((int)((mk + 1)));
+			}
+			ux = true;
+			return ux;
+		}
+		
+		public virtual bool cib(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fbg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V mm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fwg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			long ssx = 0;
+			this.csd.agg.edx.eea = false;
+			qo.agg.edx.eed = false;
+			return ux;
+		}
+		
+		public virtual bool bmx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
+			mk = 0;
+			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+				fbf = this.fuu.ecg.cuk(mk, GlobalContext);
+				if (fbf.dxl.abw) {
+					ux = true;
+					return ux;
+				}
+				mk = ((int)((mk + 1)));
+			}
+			return ux;
+		}
+		
+		public virtual bool fwb(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, short aeb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			return ux;
+		}
+		
+		/// <summary>
+		/// Starting at index fwo, finds a registered dialog instance with the same name whose open
+		/// state equals efc. When every instance is already open and a closed one was wanted, it
+		/// logs that the maximum is reached and returns null.
+		/// </summary>
+		public virtual PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC fwe(short fwo, bool efc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC ux = null;
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC mv = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fwf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+			bool fwm = false;
+			mv = this.fye(fwo, GlobalContext);
+			fwm = (efc == this.fxf(mv, GlobalContext));
+			if (fwm) {
+				ux = mv;
+				return ux;
+			}
+			fwp.__MOVE(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(mv)).GetName(true, GlobalContext));
+			fwf.__MOVE(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(mv)).GetName(true, GlobalContext));
+			while (((fwo < (this.fur.cvs(GlobalContext) - 1)) 
+						&& (fwm == false))) {
+				fwo = ((short)((fwo + 1)));
+				mv = this.fye(fwo, GlobalContext);
+				fwp.__MOVE(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(mv)).GetName(true, GlobalContext));
+				fwm = (efc == this.fxf(mv, GlobalContext));
+				if (((__global.Visuelembase.fot(fwp, fwf, GlobalContext) == 0) 
+							&& (fwm == true))) {
+					ux = mv;
+					return ux;
+				}
+			}
+			if ((efc == false)) {
+				__global.Visuelembase.Gb(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("Visu_FbDialogManager: Maximum number of instances of \'", fwf), "\' are already open."), __global.Cmplog.Dto.dtr, GlobalContext);
+			}
+			return ux;
+		}
+		
+		/// <summary>
+		/// Hit-tests a point against the open dialogs from the top down. fvd can claim the hit
+		/// first. A modal dialog ends the search and reports Cv.abc when it misses, so dialogs
+		/// below it are never reached. With no hit anywhere the result is Cv.aaz.
+		/// </summary>
+		public virtual long ace(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			long result = 0;
+			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] fwh = null;
+			short[] fwq = null;
+			short fwj = ((short)(0));
+			int mk = 0;
+			bool nnm = false;
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC fbx = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctt weo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql xob = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow xof = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			bool xom = false;
+			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			while ((mk >= 0)) {
+				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(qo)), GlobalContext);
+				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+				ux = qo.agk.afe;
+				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp4 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
+				PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp5 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetElementArray(tmp4, GlobalContext);
+				fwj = tmp4.value;
+				fwh = tmp5;
+				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp6 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
+				short[] tmp7 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetElementIdArray(tmp6, GlobalContext);
+				fwj = tmp6.value;
+				fwq = tmp7;
+				if ((this.fvd != __global.Visuelembase.E.yd)) {
+					result = (this.fvd.ctu(qo, ux, uy, acf, acg, ach, aci, ux.afo[((int)(ux.afv))], ux.afp[((int)(ux.afv))], ux.afv, GlobalContext) & 4294967295);
+					if (((result == __global.Visuelembase.Cv.abd) 
+								|| (result == __global.Visuelembase.Cv.aay))) {
+						result = ((__global.Visuelembase.Cv.aay & 4294967295));
+						nnm = true;
+						this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+						return result;
+					}
+				}
+				if (((xob = (seo.dxl.abv as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null)) {
+					xof = xob.ctv(qo, GlobalContext);
+					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Cv.abj, __global.Visuelembase.Cv.abj, ((int)((0))), GlobalContext) & 4294967295);
+					qo.agg.ahg.ss(xof, GlobalContext);
+					xom = true;
+				}
+				else {
+					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Cv.abj, __global.Visuelembase.Cv.abj, ((int)((0))), GlobalContext) & 4294967295);
+				}
+				if ((result == __global.Visuelembase.Cv.aay)) {
+					uy.afr = seo.dxl.abv;
+					nnm = true;
+				}
+				if (((result != __global.Visuelembase.Cv.aaz) 
+							|| (xom == false))) {
+					this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+				}
+				else {
+					xof.Clear(GlobalContext);
+					qo.agg.ahg.ss(xof, GlobalContext);
+				}
+				if (seo.dxl.abw) {
+					if ((nnm == false)) {
+						result = ((__global.Visuelembase.Cv.abc & 4294967295));
+					}
+					return result;
+				}
+				if (nnm) {
+					return result;
+				}
+				mk = ((int)((mk - 1)));
+			}
+			result = ((__global.Visuelembase.Cv.aaz & 4294967295));
+			return result;
+		}
+		
+		public virtual void fwk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		}
+		
+		/// <summary>
+		/// Counter that wraps from 15 back to 0.
+		/// </summary>
+		public virtual bool fwl(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			this.fve = ((short)((((this.fve + 1)) 
+						% 16)));
+			return ux;
+		}
+		
+		public virtual void bea(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			this.fyq(false, GlobalContext);
+		}
+		
+		/// <summary>
+		/// Horizontal alignment with the element ctl: 0 left, 1 centred, 2 right. For example, ctl
+		/// 100..300 with a width of 80 centres at 200-40 = 160.
+		/// </summary>
+		public virtual bool fwm(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fyv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz fxm, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ctl, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cpw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			if ((fxm.fud == ((short)(0)))) {
+				fyv.vn.vf = ((short)(ctl.vn.vf));
+				fyv.vo.vf = ((short)((ctl.vn.vf + fxm.uc)));
+			}
+			else {
+				if ((fxm.fud == ((short)(1)))) {
+					fyv.vn.vf = ((short)((ctl.vn.vf + ((short)(((ctl.vo.vf - ctl.vn.vf) 
+											/ 2))))));
+					fyv.vn.vf = ((short)((fyv.vn.vf - (fxm.uc / 2))));
+					fyv.vo.vf = ((short)((ctl.vn.vf + fxm.uc)));
+				}
+				else {
+					if ((fxm.fud == ((short)(2)))) {
+						fyv.vn.vf = ((short)((ctl.vo.vf - fxm.uc)));
+						fyv.vo.vf = ((short)(ctl.vo.vf));
+					}
+				}
+			}
+			cpw.vf = ((short)(fyv.vn.vf));
+			return ux;
+		}
+		
+		/// <summary>
+		/// First flushes the areas recorded in fuy, grown by 10 pixels on each side. For example,
+		/// 100,100–200,150 becomes 90,90–210,160. Then each open dialog reports its update areas,
+		/// with acb advanced by that dialog's element count.
+		/// </summary>
+		public virtual bool GetUpdateRects(short acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
+			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tuu = null;
+			short tfo = ((short)(0));
+			int mk = 0;
+			bool tef = false;
+			tef = this.csd.agg.edx.eeb;
+			this.csd.agg.edx.eeb = true;
+			mk = 0;
+			while ((mk <= __global.Visuelembase.Gbr.gbq)) {
+				if (this.fuy[mk].bin) {
+					this.fuy[mk].rd.vn.vf = ((short)((this.fuy[mk].rd.vn.vf - ((short)(10)))));
+					this.fuy[mk].rd.vn.vg = ((short)((this.fuy[mk].rd.vn.vg - ((short)(10)))));
+					this.fuy[mk].rd.vo.vf = ((short)((this.fuy[mk].rd.vo.vf + ((short)(10)))));
+					this.fuy[mk].rd.vo.vg = ((short)((this.fuy[mk].rd.vo.vg + ((short)(10)))));
+					this.csd.agg.bx.tf(this.fuy[mk].rd, GlobalContext);
+					this.fuy[mk].bin = false;
+				}
+				mk = ((int)((mk + 1)));
+			}
+			this.csd.agg.edx.eeb = tef;
+			mk = 0;
+			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+				fbf = this.fuu.ecg.cuk(mk, GlobalContext);
+				if ((fbf.dxl.abv != __global.Visuelembase.E.yd)) {
+					this.fvu(null, fbf.dxl.abv, fbf.dxl.rd, fbf.dxl.agl, ((long)(0)), GlobalContext);
+					if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+						this.csd.agg.edx.eeb = true;
+					}
+					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp0 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
+					PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp1 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.dxl.abv)).GetElementArray(tmp0, GlobalContext);
+					tfo = tmp0.value;
+					tuu = tmp1;
+					if (((fbf.dxl.ecl & ((long)(1))) != ((long)(0)))) {
+						__global.Visuelembase.gbz(acb, ((short)((acb + tfo))), this.csd, GlobalContext);
+					}
+					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fbf.dxl.abv)).GetUpdateRects(acb, GlobalContext);
+					this.fzd(null, fbf.dxl.abv, fbf.dxl.rd, fbf.dxl.agl, ((long)(0)), GlobalContext);
+					acb = ((short)((acb + tfo)));
+				}
+				mk = ((int)((mk + 1)));
+			}
+			ux = true;
+			return ux;
+		}
+		
+		public virtual PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC cee(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aby, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			aby = aby.__getDeepCopy();
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC ux = null;
+			short tvf = ((short)(0));
+			tvf = this.fzs(aby, GlobalContext);
+			if (((tvf >= 0) 
+						&& (tvf < this.fur.cvs(GlobalContext)))) {
+				ux = this.fwe(tvf, false, GlobalContext);
+			}
+			return ux;
+		}
+		
+		public virtual bool acc(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC rd = null;
+			mk = 0;
+			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				rd = seo.dxl.abv;
+				if ((seo.dxl.abv != __global.Visuelembase.E.yd)) {
+					if ((this.csd.agk.afe.afr == rd)) {
+						this.fvu(this.csd.cb, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+						__global.Visuelembase.gca(seo.dxl.abv, this.csd, GlobalContext);
+						this.fzd(this.csd.cb, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+					}
+				}
+				mk = ((int)((mk + 1)));
+			}
+			ux = true;
+			return ux;
+		}
+		
+		public virtual void bcw(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		}
+		
+		public virtual void fwr(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gcc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
+			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.fuw)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(gcc)), GlobalContext);
+			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			while ((mk >= 0)) {
+				fbf = this.fuu.ecg.cuk(mk, GlobalContext);
+				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fbf.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(gcc)), GlobalContext);
+				mk = ((int)((mk - 1)));
+			}
+		}
+		
+		public virtual bool fws(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			return ux;
+		}
+		
+		public virtual void fwt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc dyl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gcd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			dyl.__aff = gcd;
+			dyl.ajk = ((__global.Cmpvisuhandler.Fd.aks & 4294967295));
+		}
+		
+		/// <summary>
+		/// Processes the queued close requests for the current client. For each one it searches the
+		/// open list from the top down, restores the dialog interface, notifies the caller, marks
+		/// the old area for repaint and removes the entry.
+		/// </summary>
+		public virtual bool fxa(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			short ls = ((short)(0));
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe wij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe vcs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ich = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC seo = null;
+			long ssx = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
+			long wwy = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fmi xqk = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx qqq = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
+			ls = ((short)(0));
+			// The slot loop stops at Gbr.gbq - 1, while fva holds 21 entries. This matches fyi,
+			// bmv and fzo, so every request loop covers the same range.
+			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
+				if ((this.fva[ls].bin == true)) {
+					if ((__global.Visuelembase.Ct.aad.czb(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
+						this.fva[ls].bin = false;
+						ls = ((short)((ls + 1)));
+						continue;
+					}
+				}
+				if ((((this.fva[ls].bin == true) 
+							&& (this.fva[ls].abs == this.csd)) 
+							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
+					this.csd.agk.aez = ((short)(1));
+					if ((this.fva[ls].fvi == false)) {
+						mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+						while ((mk >= 0)) {
+							fbf = this.fuu.ecg.cuk(mk, GlobalContext);
+							// fys matches a close slot against this open entry. The match succeeds
+							// when the slot is for the same client, or when bit 64 is set, for any
+							// client.
+							if (this.fys(this.csd, this.fva[ls], fbf.dxl.abv, GlobalContext)) {
+								this.csd.agk.bni.Reset(GlobalContext);
+								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dp btz = this.csd.agk;
+								this.csd.agk.aey.Reset(btz, GlobalContext);
+								if ((fbf.dxl.abw || ((qca = (fbf.dxl.abv as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null))) {
+									this.csd.agg.dwf.bkg(GlobalContext);
+								}
+								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp4 = this.fva[ls];
+								bool tmp5 = this.fvx(tmp4, GlobalContext);
+								if (tmp5) {
+									// A broadcast close (bit 64) is skipped for a client whose ecf
+									// has already reached the slot's stamp. Any other close frees
+									// its slot as soon as it is matched.
+									if ((this.csd.agg.eca.ecf >= this.fva[ls].ecf)) {
+										mk = ((int)((mk - 1)));
+										continue;
+									}
+								}
+								else {
+									this.fva[ls].bin = false;
+								}
+								this.csd.agg.edx.eed = true;
+								this.csd.agg.eca.ecf = ((this.fva[ls].ecf & 4294967295));
+								// Closing the modal dialog named "FileOpenSave" clears fux and
+								// runs the fgq command. fzb runs the same command while fux stays
+								// set.
+								if ((this.fva[ls].abw && ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext).Equals("FileOpenSave"))) {
+									this.fux = false;
+									wwy = (__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
+								}
+								this.csd.agk.afe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du)(fbf.dxl.eck.__getDeepCopy(GlobalContext)));
+								this.csd.agk.afe.afu = true;
+								seo = fbf.dxl.abv;
+								ssx = ((fbf.dxl.agl & 4294967295));
+								vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(fbf.dxl.rd.__getDeepCopy(GlobalContext)));
+								gai = this.GetClientInterface(seo, this.csd, GlobalContext);
+								this.fwb(seo, gai, fbf.ede, seo.GetResult(GlobalContext), GlobalContext);
+								this.fva[ls].bow = fbf.dxl.bow;
+								this.fva[ls].bum = fbf.dxl.bum;
+								this.fva[ls].chz = fbf.dxl.chz;
+								// With no bum callback, the close is sent as a synthetic Fd.aks
+								// event through fwr to the root visualisation and to every open
+								// dialog. Otherwise the callback is invoked, using chy when it is
+								// a Chx and chz is set.
+								if ((this.fva[ls].bum == __global.Visuelembase.E.yd)) {
+									PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc tmp6 = stx;
+									PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp7 = this.fva[ls];
+									this.fwt(tmp6, tmp7, GlobalContext);
+									this.fwr(stx, GlobalContext);
+								}
+								else {
+									if ((((qqq = (this.fva[ls].bum as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx)) != null) 
+												&& (this.fva[ls].chz != __global.Visuelembase.E.yd))) {
+										qqq.chy(this.fva[ls].abv, this.fva[ls].abs, this.fva[ls].chz, GlobalContext);
+									}
+									else {
+										this.fva[ls].bum.buf(this.fva[ls].abv, this.fva[ls].abs, GlobalContext);
+									}
+								}
+								// Reading the dialog interface back (fyq(false)) comes before the
+								// entry is removed from the list, while the dialog can still be
+								// found.
+								this.fyq(false, GlobalContext);
+								ich = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.dxl.abv)).GetSize(GlobalContext)));
+								wij = this.fxr(ich, vcs, ssx, (this.csd.cjk & this.csd.agn), GlobalContext);
+								this.fym(fbf.dxl.abv, vcs, wij, fbf.dxl.agl, GlobalContext);
+								// The entry is removed only after its area has been queued for
+								// repaint. The break afterwards is needed because the list indices
+								// have shifted.
+								this.fuu.ecg.cul(mk, GlobalContext);
+								((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
+								__global.Visuelembase.gci(seo, false, true, GlobalContext);
+								break;
+							}
+							mk = ((int)((mk - 1)));
+						}
+					}
+				}
+				ls = ((short)((ls + 1)));
+			}
+			return ux;
+		}
+		
+		public virtual bool fxb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			return ux;
+		}
+		
+		public virtual bool fxf(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cun fxg = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cup ssc = null;
+			PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper bou = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
+			bool vk = this.cef(this.csd, abv, bou, GlobalContext);
+			ux = vk;
+			return ux;
+		}
+		
+		/// <summary>
+		/// Computes the rectangle for a dialog placed without an explicit position. The result
+		/// depends on three cases: a configuration switch that pins the dialog at 0,0 with its own
+		/// size; bit 2 of the flags, which defers to gcm; or centring within fyt with proportional
+		/// shrinking when the dialog is larger.
+		/// </summary>
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fxk(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fyt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bzg, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fzw, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			fyt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(fyt.__getDeepCopy(GlobalContext)));
+			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(bzg.__getDeepCopy(GlobalContext)));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			float fxn = ((float)(1));
+			bool fxo = false;
+			bool fxp = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			if (__global.Visuelembase.Ct.bz.GetBoolValue(__global.Visuelembase.Cyv.ddy.GetString(), __global.Visuelembase.Cyv.dek, GlobalContext)) {
+				fxm.vn.vf = ((short)(0));
+				fxm.vn.vg = ((short)(0));
+				fxm.vo.vf = ((short)((bzg.vf - 1)));
+				fxm.vo.vg = ((short)((bzg.vg - 1)));
+				ux = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(fxm.__getDeepCopy(GlobalContext)));
+				return ux;
+			}
+			if (((bjl & __ConversionFunctions.INT_TO_DWORD(2)) != ((long)(0)))) {
+				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp8 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
+				if ((null != fzw)) {
+					tmp8.value = fzw.value;
+				}
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp9 = __global.Visuelembase.gcm(this.csd.agk.afc.erl(GlobalContext), this.fuv, bzg, tmp8, GlobalContext);
+				if ((null != fzw)) {
+					fzw.value = tmp8.value;
+				}
+				ux = tmp9;
+			}
+			else {
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp10 = fyt;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tmp11 = __global.Visuelembase.eba(tmp10, GlobalContext);
+				fyr = tmp11;
+				// Centring example: an area 800 wide and a dialog 400 wide give a left edge of
+				// (800-400)/2 = 200 plus the area's own left edge.
+				if ((fyr.vf >= bzg.vf)) {
+					fxm.vn.vf = ((short)(((((short)(((fyr.vf - bzg.vf) 
+											/ 2)))) + fyt.vn.vf)));
+					fxm.vo.vf = ((short)((fxm.vn.vf + ((short)((bzg.vf - 1))))));
+				}
+				else {
+					fxm.vn.vf = ((short)(fyt.vn.vf));
+					fxm.vo.vf = ((short)(fyt.vo.vf));
+					// The caller's flag is cleared whenever the dialog has to be shrunk to fit.
+					if ((fzw != __global.Visuelembase.E.yd)) {
+						fzw.value = false;
+					}
+					fxo = true;
+				}
+				if ((fyr.vg >= bzg.vg)) {
+					fxm.vn.vg = ((short)(((((short)(((fyr.vg - bzg.vg) 
+											/ 2)))) + fyt.vn.vg)));
+					fxm.vo.vg = ((short)((fxm.vn.vg + ((short)((bzg.vg - 1))))));
+				}
+				else {
+					fxm.vn.vg = ((short)(fyt.vn.vg));
+					fxm.vo.vg = ((short)(fyt.vo.vg));
+					// When only the height is too large, the width is scaled by the same ratio.
+					// For example, an area 300 high and a dialog 600 high give a ratio of 0.5, so
+					// a dialog 400 wide becomes 200 wide, centred horizontally.
+					if ((fxo == false)) {
+						fxn = ((float)((((fyr.vg * ((float)(1)))) 
+										/ bzg.vg)));
+						bzg.vf = __ConversionFunctions.REAL_TO_INT(((float)(((bzg.vf * fxn)))));
+						fxm.vn.vf = ((short)(((((short)(((fyr.vf - bzg.vf) 
+												/ 2)))) + fyt.vn.vf)));
+						fxm.vo.vf = ((short)((fxm.vn.vf + bzg.vf)));
+					}
+					if ((fzw != __global.Visuelembase.E.yd)) {
+						fzw.value = false;
+					}
+					fxp = true;
+				}
+				// The reverse case. When only the width overflows, the height is scaled by fyr.vf
+				// / bzg.vf, and the dialog is then centred vertically.
+				if (((fxp == false) 
+							&& (fxo == true))) {
+					fxn = ((float)((((fyr.vf * ((float)(1)))) 
+									/ bzg.vf)));
+					bzg.vg = __ConversionFunctions.REAL_TO_INT(((float)(((bzg.vg * fxn)))));
+					fxm.vn.vg = ((short)(((((short)(((fyr.vg - bzg.vg) 
+											/ 2)))) + fyt.vn.vg)));
+					fxm.vo.vg = ((short)((fxm.vn.vg + bzg.vg)));
+				}
+				ux = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(fxm.__getDeepCopy(GlobalContext)));
+			}
+			return ux;
+		}
+		
+		public virtual void fxo(long nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fvl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool fxr = true;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em fxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			this.fvu(this.csd.cb, fvl.dxl.abv, fvl.dxl.rd, fvl.dxl.agl, nb, GlobalContext);
+			if (((nb & ((long)(65536))) == ((long)(65536)))) {
+				fxr = false;
+				fxt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
+				fxt.vf = ((short)((fvl.dxl.rd.vn.vf + fxt.vf)));
+				fxt.vg = ((short)((fvl.dxl.rd.vn.vg + fxt.vg)));
+				__global.Visuelembase.Cq(fvl.dxl.rd.vn, fxt, fxs, GlobalContext);
+				if (this.csd.agg.ahg.rb(fxs, this.csd, GlobalContext)) {
+					fxr = true;
+				}
+			}
+			if ((fxr == true)) {
+				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.dxl.abv)).Paint(nb, GlobalContext);
+			}
+			this.fzd(this.csd.cb, fvl.dxl.abv, fvl.dxl.rd, fvl.dxl.agl, nb, GlobalContext);
+		}
+		
+		public virtual bool fxp(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			short ls = ((short)(0));
+			ls = ((short)(0));
+			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
+				if ((this.fva[ls].bin == true)) {
+					if ((this.fva[ls].fvi == false)) {
+						if ((this.fva[ls].abs == abs)) {
+							if ((this.fva[ls].abv == abv)) {
+								ux = true;
+								return ux;
+							}
+						}
+					}
+				}
+				ls = ((short)((ls + 1)));
+			}
+			return ux;
+		}
+		
+		/// <summary>
+		/// Computes and returns a copy of a dialog's on-screen rectangle. A zero rectangle (per
+		/// dub) is laid out by fxk; otherwise the given top-left corner is kept and the dialog's
+		/// size is added, scaled through fzx when the client uses scaling. With scaling on (agn),
+		/// the result is also passed to sx.
+		/// </summary>
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fxr(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bzg, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ach, long agl, bool agn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(bzg.__getDeepCopy(GlobalContext)));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			bool fxo = false;
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC cll = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fwc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fxu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			fxo = true;
+			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.fuv.__getDeepCopy(GlobalContext)));
+			if (agn) {
+				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Ct.aab)).GetCurrentVisu(this.csd, GlobalContext);
+				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(cll.GetSize(GlobalContext)));
+				fwc.vn.vf = ((short)(0));
+				fwc.vn.vg = ((short)(0));
+				fwc.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(fwb.__getDeepCopy(GlobalContext)));
+			}
+			if (__global.Visuelembase.dub(ach, GlobalContext)) {
+				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp0 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
+				tmp0.value = fxo;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp1 = this.fxk(fwc, bzg, tmp0, agl, GlobalContext);
+				fxo = tmp0.value;
+				ux = tmp1;
+			}
+			else {
+				if (agn) {
+					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp2 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
+					tmp2.value = fxo;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp3 = __global.Visuelembase.fzx(fwc, bzg, tmp2, GlobalContext);
+					fxo = tmp2.value;
+					ux = tmp3;
+					this.fzc(ux, ach, ux.vo, GlobalContext);
+				}
+				else {
+					this.fzc(ux, ach, bzg, GlobalContext);
+				}
+			}
+			if (agn) {
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp4 = ux;
+				this.csd.agg.ahg.sx(tmp4, GlobalContext);
+			}
+			fxu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(ux.__getDeepCopy(GlobalContext)));
+			return fxu;
+		}
+		
+		public virtual bool Initialize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			int mk = 0;
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC fbx = null;
+			this.fuz = 0;
+			return ux;
+		}
+		
+		public virtual bool bmu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs = null;
+			long ssx = ((long)(0));
+			short ls = ((short)(0));
+			short btl = ((short)(0));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString vqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fir = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+			((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).BeginIteration(GlobalContext);
+			abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
+			while ((abs != __global.Visuelembase.E.yd)) {
+				if ((ssx == ((long)(0)))) {
+					ssx = ((abs.agg.eca.ecf & 4294967295));
+				}
+				else {
+					ssx = ((global::System.Math.Min(ssx, abs.agg.eca.ecf) & 4294967295));
+				}
+				abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
+			}
+			return ux;
+		}
+		
+		/// <summary>
+		/// Routes an input event from the topmost dialog downwards. A dialog with flag bit 4
+		/// absorbs it immediately. A modal dialog stops propagation, but reports it as unhandled
+		/// for the Fd.awi and Fd.akp event types.
+		/// </summary>
+		public virtual bool fyd(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fyc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow beq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw(GlobalContext);
+			bool tef = false;
+			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			while ((mk >= 0)) {
+				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				if (((seo.dxl.agl & ((long)(4))) != ((long)(0)))) {
+					ux = true;
+					return ux;
+				}
+				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
+				fyc = this.csd.agg.ahg.rw(GlobalContext);
+				tef = fyc.dry(GlobalContext);
+				if ((tef && (this.csd.cjk == false))) {
+					this.csd.agg.ahg.ss(beq, GlobalContext);
+				}
+				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+				__global.Visuelembase.gcp(this.csd.agk.bxw, GlobalContext);
+				this.fvw(true, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
+				ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
+				this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
+				this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+				if ((tef && (this.csd.cjk == false))) {
+					this.csd.agg.ahg.ss(fyc, GlobalContext);
+				}
+				if (seo.dxl.abw) {
+					ux = true;
+					if ((vk.ajk == __global.Cmpvisuhandler.Fd.awi)) {
+						ux = false;
+					}
+					if ((vk.ajk == __global.Cmpvisuhandler.Fd.akp)) {
+						ux = false;
+					}
+					return ux;
+				}
+				if (ux) {
+					return ux;
+				}
+				mk = ((int)((mk - 1)));
+			}
+			return ux;
+		}
+		
+		public virtual PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC fye(int ls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC ux = null;
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC ji = null;
+			ji = this.fur.GetVisualization(ls, GlobalContext);
+			if ((ji != __global.Visuelembase.E.yd)) {
+				ux = ji as PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC;
+			}
+			return ux;
+		}
+		
+		/// <summary>
+		/// Claims the first free request slot for an open request and returns its index, or -1 when
+		/// all slots up to Gbr.gbq - 1 are taken. The slot is marked as an open request (fvi true)
+		/// and stamped with the current fvc value and the client's cza value, so a later pass can
+		/// drop it if the client has changed.
+		/// </summary>
+		public virtual short fyi(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			short ux = 0;
+			short ls = 0;
+			int mk = 0;
+			long fqz = 0;
+			long fql = 0;
+			bool tt = false;
+			ls = ((short)(0));
+			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
+				if ((this.fva[ls].bin == false)) {
+					this.fva[ls].abv = bcx;
+					this.fva[ls].abs = abs;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz fut = abs;
+					long wyq = __global.Visuelembase.Ct.aad.cza(fut, GlobalContext);
+					fql = ((wyq & 4294967295));
+					this.fva[ls].fvh = ((fql & 4294967295));
+					if ((og != __global.Visuelembase.E.yd)) {
+						this.fva[ls].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(og.__getDeepCopy(GlobalContext)));
+					}
+					else {
+						this.fva[ls].rd.vn.vf = ((short)(0));
+						this.fva[ls].rd.vn.vg = ((short)(0));
+						this.fva[ls].rd.vo.vf = ((short)(0));
+						this.fva[ls].rd.vo.vg = ((short)(0));
+					}
+					this.fva[ls].abw = bou;
+					this.fva[ls].fvi = true;
+					this.fva[ls].bin = true;
+					this.fva[ls].abx = abx;
+					// Bit 64 is cleared from the caller's flags, so an open request never carries
+					// the bit that bmv sets for close requests and fvx reports.
+					bov = ((bov & ((long)(-65))));
+					this.fva[ls].agl = ((bov & 4294967295));
+					this.fva[ls].ecf = ((this.fvc & 4294967295));
+					ux = ls;
+					// With no fvd set, the client is flagged through aac.ado so that it processes
+					// the queued request.
+					if ((this.fvd == __global.Visuelembase.E.yd)) {
+						__global.Visuelembase.Ct.aac.ado(abs, GlobalContext);
+					}
+					return ux;
+				}
+				ls = ((short)((ls + 1)));
+			}
+			ux = -1;
+			return ux;
+		}
+		
+		public virtual void fyj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fyn, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			fyn.dqf(((float)(0)), ((float)(0)), GlobalContext);
+			fvn.__MOVE(this.csd.agg.ahg.rw(GlobalContext), GlobalContext);
+			if (this.csd.cjk) {
+				fyn.dqd(((float)(fvn.dpa)), ((float)(fvn.dpb)), GlobalContext);
+			}
+			else {
+				fyn.dqd(((float)(1)), ((float)(1)), GlobalContext);
+			}
+		}
+		
+		/// <summary>
+		/// Records the dialog's old surrounding rectangle, shrunk by one pixel, and its new
+		/// rectangle csz in the free fuy slots so that GetUpdateRects repaints both. The old area
+		/// is skipped when Ia reports it against csz. When no slot is free the area is dropped.
+		/// </summary>
+		public virtual bool fym(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rj, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe csz, long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			rj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(rj.__getDeepCopy(GlobalContext)));
+			csz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(csz.__getDeepCopy(GlobalContext)));
+			bool ux = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe at = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			int mk = 0;
+			at = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).GetSurroundingRect(GlobalContext)));
+			this.fvu(this.csd.cb, abv, rj, nb, ((long)(0)), GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp12 = at;
+			this.csd.agg.ahg.sx(tmp12, GlobalContext);
+			this.fzd(this.csd.cb, abv, rj, nb, ((long)(0)), GlobalContext);
+			at.vo.vf = ((short)((at.vo.vf - ((short)(1)))));
+			at.vo.vg = ((short)((at.vo.vg - ((short)(1)))));
+			if ((__global.Visuelembase.Ia(at, csz, GlobalContext) == false)) {
+				mk = 0;
+				while ((mk <= __global.Visuelembase.Gbr.gbq)) {
+					if ((this.fuy[mk].bin == false)) {
+						this.fuy[mk].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(at.__getDeepCopy(GlobalContext)));
+						this.fuy[mk].bin = true;
+						break;
+					}
+					mk = ((int)((mk + 1)));
+				}
+			}
+			mk = 0;
+			while ((mk <= __global.Visuelembase.Gbr.gbq)) {
+				if ((this.fuy[mk].bin == false)) {
+					this.fuy[mk].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(csz.__getDeepCopy(GlobalContext)));
+					this.fuy[mk].bin = true;
+					break;
+				}
+				mk = ((int)((mk + 1)));
+			}
+			return ux;
+		}
+		
+		/// <summary>
+		/// Delivers an event only to the dialog whose ecj id equals the value from fvv. The display
+		/// transform is reset to a 1:1 scale around HandleInput and restored afterwards.
+		/// </summary>
+		public virtual bool fyp(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw(GlobalContext);
+			int rph = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc qxm = vk;
+			int tmp0 = this.fvv(this.fuu.edq(GlobalContext), qxm, GlobalContext);
+			rph = ((tmp0 & 65535));
+			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			while ((mk >= 0)) {
+				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				if ((seo.dxl.ecj == rph)) {
+					if (((seo.dxl.agl & ((long)(4))) != ((long)(0)))) {
+						ux = true;
+						return ux;
+					}
+					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
+					__global.Visuelembase.gcp(this.csd.agk.bxw, GlobalContext);
+					this.fvw(true, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
+					fom = this.csd.agg.ahg.rw(GlobalContext);
+					fsn.dqe(((float)(0)), ((float)(0)), ((float)(fom.dpa)), ((float)(fom.dpb)), ((float)(1)), ((float)(1)), GlobalContext);
+					this.csd.agg.ahg.ss(fsn, GlobalContext);
+					this.csd.cb.cnm(seo.dxl.ecj, GlobalContext);
+					ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
+					this.csd.cb.cny(seo.dxl.ecj, GlobalContext);
+					this.csd.agg.ahg.ss(fom, GlobalContext);
+					this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
+					if (seo.dxl.abw) {
+						ux = true;
+						if ((vk.ajk == __global.Cmpvisuhandler.Fd.awi)) {
+							ux = false;
+						}
+						return ux;
+					}
+					return ux;
+				}
+				qca = this.cpy(GlobalContext);
+				if (((qca != __global.Visuelembase.E.yd) 
+							&& (vk.ajk == __global.Cmpvisuhandler.Fd.akg))) {
+					this.cpz(qca, GlobalContext);
+					ux = true;
+					return ux;
+				}
+				mk = ((int)((mk - 1)));
+			}
+			return ux;
+		}
+		
+		public virtual bool bjm(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Epl bjn, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
+			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
+			lt.afl = __global.Visuelembase.Cs.bje;
+			if ((abv != __global.Visuelembase.E.yd)) {
+				lt.__aff = bjn;
+				gai = this.GetClientInterface(abv, this.csd, GlobalContext);
+				if ((gai != __global.Visuelembase.E.yd)) {
+					abv.SetDialogInterface(gai, GlobalContext);
+				}
+				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext);
+			}
+			return ux;
+		}
+		
+		public virtual bool CloseDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			ux = this.bmv(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), 0, GlobalContext);
+			return ux;
+		}
+		
+		/// <summary>
+		/// Walks every open dialog and binds it to the current client. It then pushes the client's
+		/// dialog interface into the dialog when the argument is true, or pulls it out when false.
+		/// Dialogs without an interface are skipped.
+		/// </summary>
+		public virtual bool fyq(bool bin, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv = null;
+			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			mk = 0;
+			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				if ((seo.dxl.abv != __global.Visuelembase.E.yd)) {
+					abv = seo.dxl.abv;
+					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
+					gai = this.GetClientInterface(abv, this.csd, GlobalContext);
+					if ((gai != __global.Visuelembase.E.yd)) {
+						if (bin) {
+							abv.SetDialogInterface(gai, GlobalContext);
+						}
+						else {
+							abv.GetDialogInterface(gai, GlobalContext);
+						}
+					}
+				}
+				mk = ((int)((mk + 1)));
+			}
+			ux = true;
+			return ux;
+		}
+		
+		public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		}
+		
+		/// <summary>
+		/// Reports whether a point lies outside the topmost modal dialog, in which case the result
+		/// is false. With no modal dialog it always returns true.
+		/// </summary>
+		public virtual bool acd(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe vcs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V nem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			while ((mk >= 0)) {
+				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				if ((seo.dxl.abw == true)) {
+					ps = __global.Visuelembase.Bv(vk, GlobalContext);
+					nem = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetSize(GlobalContext)));
+					vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(seo.dxl.rd.__getDeepCopy(GlobalContext)));
+					if (__global.Visuelembase.dub(vcs, GlobalContext)) {
+						fws = this.fxk(this.fuv, nem, null, seo.dxl.agl, GlobalContext);
+					}
+					else {
+						this.fzc(fws, vcs, nem, GlobalContext);
+					}
+					if (__global.Visuelembase.Cj(ps, fws, GlobalContext)) {
+						ux = false;
+					}
+					else {
+						ux = true;
+					}
+					return ux;
+				}
+				mk = ((int)((mk - 1)));
+			}
+			ux = true;
+			return ux;
+		}
+		
+		/// <summary>
+		/// Returns true when the dialog is open for the client or queued to open for it, and writes
+		/// its modal flag to bou. An open entry is found before a pending request.
+		/// </summary>
+		public virtual bool cef(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper bou, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ecb gbt = null;
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			if ((qo == __global.Visuelembase.E.yd)) {
+				ux = false;
+				return ux;
+			}
+			gbt = qo.agg.eca;
+			mk = 0;
+			while ((mk <= (gbt.ecg.cvs(GlobalContext) - 1))) {
+				seo = gbt.ecg.cuk(mk, GlobalContext);
+				if (((seo != __global.Visuelembase.E.yd) 
+							&& (seo.dxl.abv == abv))) {
+					ux = true;
+					bou.value = seo.dxl.abw;
+					return ux;
+				}
+				mk = ((int)((mk + 1)));
+			}
+			mk = 0;
+			while ((mk <= (__global.Visuelembase.Gbr.gbq - 1))) {
+				if (this.fva[mk].bin) {
+					if (this.fva[mk].fvi) {
+						if (((this.fva[mk].abs == qo) 
+									&& (this.fva[mk].abv == abv))) {
+							ux = true;
+							bou.value = this.fva[mk].abw;
+							return ux;
+						}
+					}
+				}
+				mk = ((int)((mk + 1)));
+			}
+			return ux;
+		}
+		
+		/// <summary>
+		/// Matches a close slot against an open dialog. Open requests never match. A bit-64 slot
+		/// matches the same dialog for any client.
+		/// </summary>
+		public virtual bool fys(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gch, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			if (gch.fvi) {
+				return ux;
+			}
+			ux = true;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp2 = gch;
+			bool tmp3 = this.fvx(tmp2, GlobalContext);
+			if ((tmp3 && (bcx == gch.abv))) {
+				return ux;
+			}
+			if (((gch.abs == qo) 
+						&& (bcx == gch.abv))) {
+				return ux;
+			}
+			ux = false;
+			return ux;
+		}
+		
+		/// <summary>
+		/// Places a dialog next to element bow, above it (fua 0), below it (fua 1), or below with a
+		/// fallback to above (fua 2). fwm then sets the horizontal alignment. The result is written
+		/// to cpu, and its top-left corner to cpw.
+		/// </summary>
+		public virtual bool cpt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe cpu, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cpv, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cpw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow cts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fbg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fbh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			bool fbi = false;
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC cll = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fwc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			float sof = ((float)(0));
+			float btv = ((float)(0));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ymx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz(GlobalContext);
+			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
+				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(qo.bec.__getDeepCopy(GlobalContext)));
+			}
+			else {
+				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(qo.ago.__getDeepCopy(GlobalContext)));
+			}
+			fbh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(bow.GetSurroundingRect(GlobalContext)));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tmp18 = fbh.vn;
+			cts.azu(tmp18, GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tmp19 = fbh.vo;
+			cts.azu(tmp19, GlobalContext);
+			ymx = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz)(ctr.__getDeepCopy(GlobalContext)));
+			ymx.ud = cts.auu(ymx.ud, GlobalContext);
+			ymx.uc = cts.auv(ymx.uc, GlobalContext);
+			if ((ctr.fua == ((short)(2)))) {
+				cpw.vf = ((short)(fbh.vn.vf));
+				this.fwm(fwc, ymx, fbh, cpw, GlobalContext);
+				if (((fbh.vo.vg + ymx.ud) < fbg.vo.vg)) {
+					fwc.vn.vg = ((short)(fbh.vo.vg));
+					fwc.vo.vg = ((short)((fbh.vo.vg + ymx.ud)));
+					cpw.vg = ((short)(fbh.vo.vg));
+				}
+				else {
+					fwc.vn.vg = ((short)((fbh.vn.vg - ymx.ud)));
+					fwc.vo.vg = ((short)(fbh.vn.vg));
+					cpw.vg = ((short)((fbh.vn.vg - ymx.ud)));
+				}
+			}
+			else {
+				if ((ctr.fua == ((short)(0)))) {
+					fwc.vn.vg = ((short)((fbh.vn.vg - ymx.ud)));
+					fwc.vo.vg = ((short)(fbh.vn.vg));
+					cpw.vg = ((short)((fbh.vn.vg - ymx.ud)));
+					this.fwm(fwc, ymx, fbh, cpw, GlobalContext);
+				}
+				else {
+					if ((ctr.fua == ((short)(1)))) {
+						fwc.vn.vg = ((short)(fbh.vo.vg));
+						fwc.vo.vg = ((short)((fbh.vo.vg + ymx.ud)));
+						cpw.vg = ((short)(fbh.vo.vg));
+						this.fwm(fwc, ymx, fbh, cpw, GlobalContext);
+					}
+				}
+			}
+			cpu.__MOVE(fwc, GlobalContext);
+			return ux;
+		}
+		
+		/// <summary>
+		/// Per-client refresh. Pending opens are applied before pending closes, so an open and a
+		/// close queued in the same cycle both take effect in that order. Nothing is processed
+		/// until fuw has been set by SetClientData.
+		/// </summary>
+		public virtual bool fzb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			short ls = ((short)(0));
+			int mk = 0;
+			int rcg = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe csz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe hmi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fgh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fyi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC hak = null;
+			long ssx = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
+			long wwy = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fmi xqk = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx qqq = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fom2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
+			this.fws(GlobalContext);
+			if (this.fux) {
+				__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext);
+			}
+			if ((this.fuw != __global.Visuelembase.E.yd)) {
+				this.fzu(GlobalContext);
+				this.fyq(true, GlobalContext);
+				this.fxa(GlobalContext);
+			}
+			return ux;
+		}
+		
+		public virtual PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC GetDialog(string aby, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC ux = null;
+			short tvf = ((short)(0));
+			tvf = this.fzs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(aby), GlobalContext);
+			if (((tvf >= 0) 
+						&& (tvf < this.fur.cvs(GlobalContext)))) {
+				ux = this.fye(tvf, GlobalContext);
+			}
+			return ux;
+		}
+		
+		public virtual bool fzc(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fzy, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe om, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bzg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(bzg.__getDeepCopy(GlobalContext)));
+			bool ux = false;
+			fzy.vn.vf = ((short)(om.vn.vf));
+			fzy.vn.vg = ((short)(om.vn.vg));
+			fzy.vo.vf = ((short)((om.vn.vf + bzg.vf)));
+			fzy.vo.vg = ((short)((om.vn.vg + bzg.vg)));
+			return ux;
+		}
+		
+		public virtual bool bct(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
+			if ((qo != this.csd)) {
+				return ux;
+			}
+			mk = 0;
+			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				if ((seo.dxl.abv != __global.Visuelembase.E.yd)) {
+					this.CloseDialog(seo.dxl.abv, qo, GlobalContext);
+				}
+				mk = ((int)((mk + 1)));
+			}
+			return ux;
+		}
+		
+		/// <summary>
+		/// Mirror of fvu. The rectangle is computed the same way, so that clh or sn undo exactly
+		/// what cli or rk set up.
+		/// </summary>
+		public virtual bool fzd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			bool fwm = false;
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC cll = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fxc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fxq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			bool fxr = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt oo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
+			fwm = true;
+			fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
+			fxr = ((wa & ((long)(65536))) != ((long)(0)));
+			fxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.fuv.__getDeepCopy(GlobalContext)));
+			if ((this.csd.agn && this.csd.cjk)) {
+				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Ct.aab)).GetCurrentVisu(this.csd, GlobalContext);
+				fxc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(cll.GetSize(GlobalContext)));
+				fxd.vn.vf = ((short)(0));
+				fxd.vn.vg = ((short)(0));
+				fxd.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(fxc.__getDeepCopy(GlobalContext)));
+			}
+			if (__global.Visuelembase.dub(og, GlobalContext)) {
+				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp0 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
+				tmp0.value = fwm;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp1 = this.fxk(fxd, fwb, tmp0, agl, GlobalContext);
+				fwm = tmp0.value;
+				fws = tmp1;
+			}
+			else {
+				if ((this.csd.agn && this.csd.cjk)) {
+					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp2 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
+					tmp2.value = fwm;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp3 = __global.Visuelembase.fzx(fxd, fwb, tmp2, GlobalContext);
+					fwm = tmp2.value;
+					fws = tmp3;
+					this.fzc(fws, og, fws.vo, GlobalContext);
+				}
+				else {
+					this.fzc(fws, og, fwb, GlobalContext);
+				}
+			}
+			oo.arm(false, false, GlobalContext);
+			oo.afl = __global.Visuelembase.Cs.clz;
+			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
+						&& (oo.aff >= ((long)(1))))) {
+				this.csd.agg.ahg.clh(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
+			}
+			else {
+				this.csd.agg.ahg.sn(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
+			}
+			return ux;
+		}
+		
+		public virtual PELTELOR.ElreVia.VisuGenerated.IDialogInterface GetClientInterface(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			PELTELOR.ElreVia.VisuGenerated.IDialogInterface ux = null;
+			int mk = 0;
+			int bh = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fma = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fnk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+			if (((abv.GetDialogInterfaceSize(GlobalContext) == 0) 
+						|| ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs) == __global.Visuelembase.E.yd))) {
+				ux = null;
+				return ux;
+			}
+			return ux;
+		}
+		
+		public virtual bool bbl(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
+			int mk = 0;
+			int bh = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			if ((this.fvd != __global.Visuelembase.E.yd)) {
+				seo = this.fvd as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC;
+				if ((seo != __global.Visuelembase.E.yd)) {
+					ux = seo.HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
+				}
+			}
+			return ux;
+		}
+		
+		public virtual bool arn(bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			return ux;
+		}
+		
+		/// <summary>
+		/// Queues a close request for a dialog that cef reports as open or as already queued to
+		/// open for this client. It returns false if the dialog is unknown, if an identical close
+		/// is already pending, or if no slot is free.
+		/// </summary>
+		public virtual bool bmv(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			short ls = ((short)(0));
+			long ssx = ((long)(0));
+			PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper bou = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
+			bool vk = this.cef(abs, abv, bou, GlobalContext);
+			if ((vk == false)) {
+				return ux;
+			}
+			// fzo runs first so that an open and a close for the same dialog and client cancel
+			// each other before the duplicate check and before a new slot is taken.
+			this.fzo(GlobalContext);
+			if (this.fxp(abv, abs, GlobalContext)) {
+				return ux;
+			}
+			ls = ((short)(0));
+			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
+				if ((this.fva[ls].bin == false)) {
+					this.fva[ls].abv = abv;
+					this.fva[ls].abs = abs;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz fut = abs;
+					long wyq = __global.Visuelembase.Ct.aad.cza(fut, GlobalContext);
+					ssx = ((wyq & 4294967295));
+					this.fva[ls].fvh = ((ssx & 4294967295));
+					this.fva[ls].fvi = false;
+					this.fva[ls].bin = true;
+					// Only bit 64 of the caller's flags survives on a close request. This is the
+					// reverse of fyi, which clears that bit.
+					bjl = ((bjl & ((long)(64))));
+					this.fva[ls].agl = ((bjl & 4294967295));
+					this.fva[ls].ecf = ((this.fvc & 4294967295));
+					ux = true;
+					__global.Visuelembase.Ct.aac.ado(abs, GlobalContext);
+					return ux;
+				}
+				ls = ((short)((ls + 1)));
+			}
+			ux = false;
+			return ux;
+		}
+		
+		public virtual PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC ced(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aby, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			aby = aby.__getDeepCopy();
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC ux = null;
+			short tvf = ((short)(0));
+			tvf = this.fzs(aby, GlobalContext);
+			if (((tvf >= 0) 
+						&& (tvf < this.fur.cvs(GlobalContext)))) {
+				ux = this.fwe(tvf, true, GlobalContext);
+			}
+			return ux;
+		}
+		
+		public virtual bool Update(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			mk = 0;
+			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				if ((seo.dxl.abv != __global.Visuelembase.E.yd)) {
+					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).Update(GlobalContext);
+				}
+				mk = ((int)((mk + 1)));
+			}
+			ux = true;
+			return ux;
+		}
+		
+		public virtual bool cpr(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql cps, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			this.fvd = cps;
+			return ux;
+		}
+		
+		public virtual PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bmw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC ux = null;
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			mk = 0;
+			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+				if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+					this.csd.agg.dwf.bmw(this.csd, seo.dxl.abv, GlobalContext);
+				}
+				this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+				mk = ((int)((mk + 1)));
+			}
+			return ux;
+		}
+		
+		/// <summary>
+		/// Paints one dialog with the client-specific scale from fyj. For a dialog that is not
+		/// flagged with bit 4 or crg, bit 65536 draws a shadow through cnn, with the size clamped
+		/// to at least 0 and the colour used only when enabled. Bit 2 adds bit 16 and sets crg, so
+		/// this happens only once per dialog.
+		/// </summary>
+		public virtual void fzk(long nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fvl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fzr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			bool fqm = false;
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC fzg = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fzs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fzh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			long oqx = 0;
+			short ls = 0;
+			bool tef = false;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fya = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow tuo = fsn;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow afr = fya;
+			this.fyj(tuo, afr, GlobalContext);
+			this.csd.agg.ahg.ss(fsn, GlobalContext);
+			this.csd.cb.cnm(fvl.dxl.ecj, GlobalContext);
+			if (((nb & ((long)(4))) == ((long)(0))) & !fvl.dxl.crg) {
+				if (((nb & ((long)(65536))) != ((long)(0)))) {
+					nb = (((nb | ((long)(131072)))) & 4294967295);
+					fzs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
+					fzr = this.fxr(fzs, fvl.dxl.rd, fvl.dxl.agl, (this.csd.cjk && this.csd.agn), GlobalContext);
+					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Ct.bz.GetDintValue(__global.Visuelembase.Cyv.dfc.GetString(), 200, GlobalContext))))));
+					tef = __global.Visuelembase.Ct.bz.GetBoolValue(__global.Visuelembase.Cyv.dfb.GetString(), true, GlobalContext);
+					if (tef) {
+						oqx = ((__global.Visuelembase.Ct.aqf.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
+					}
+					fzh = this.csd.agg.ahg.bzf(fzs, GlobalContext);
+					this.csd.cb.cnn(fzr.vn.vf, fzr.vn.vg, fzh.vf, fzh.vg, ls, oqx, GlobalContext);
+				}
+				if (((nb & ((long)(2))) != ((long)(0)))) {
+					nb = (((nb | ((long)(16)))) & 4294967295);
+					fvl.dxl.crg = true;
+				}
+			}
+			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.dxl.abv)).Paint(nb, GlobalContext);
+			this.csd.cb.cny(fvl.dxl.ecj, GlobalContext);
+			this.csd.agg.ahg.ss(fya, GlobalContext);
+		}
+		
+		/// <summary>
+		/// Cancels pairs of queued requests that undo each other. When one slot is an open and
+		/// another is a close (fvi differs) for the same dialog and client, both slots are freed.
+		/// Slots with bit 64 set are skipped on both sides.
+		/// </summary>
+		public virtual void fzo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			short ls = ((short)(0));
+			short kdt = ((short)(0));
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gch = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg yyk = null;
+			ls = ((short)(0));
+			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg ecd = this.fva[ls];
+				bool tmp23 = this.fvx(ecd, GlobalContext);
+				if ((this.fva[ls].bin && (tmp23 == false))) {
+					gch = this.fva[ls];
+					kdt = ((short)(0));
+					while ((kdt <= (__global.Visuelembase.Gbr.gbq - 1))) {
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg rol = this.fva[kdt];
+						bool tmp24 = this.fvx(rol, GlobalContext);
+						if (((this.fva[kdt].bin && (ls != kdt)) 
+									&& (tmp24 == false))) {
+							yyk = this.fva[kdt];
+							if ((gch.fvi ^ yyk.fvi)) {
+								if (((gch.abv == yyk.abv) 
+											&& (gch.abs == yyk.abs))) {
+									gch.bin = false;
+									yyk.bin = false;
+								}
+							}
+						}
+						kdt = ((short)((kdt + 1)));
+					}
+				}
+				ls = ((short)((ls + 1)));
+			}
+		}
+		
+		public virtual short UnregisterDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			short ux = 0;
+			ux = __global.Visuelembase.Gbr.gbw;
+			if ((this.fur.cvf(abv, GlobalContext) == __global.Cmperrors2interfaces.Fou.fov)) {
+				ux = __global.Visuelembase.Gbr.gbx;
+			}
+			return ux;
+		}
+		
+		public virtual short abz(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC[] aca, short ey, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			short ux = 0;
+			int mk = 0;
+			if (((aca == __global.Visuelembase.E.yd) 
+						|| (ey == 0))) {
+				ux = 0;
+				return ux;
+			}
+			mk = 0;
+			while ((mk <= (this.fur.cvs(GlobalContext) - 1))) {
+				if ((ux >= ey)) {
+					break;
+				}
+				aca[ux] = this.fye(mk, GlobalContext);
+				ux = ((short)((ux + 1)));
+				mk = ((int)((mk + 1)));
+			}
+			return ux;
+		}
+		
+		public virtual short cpx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			short ux = 0;
+			ux = this.fve;
+			return ux;
+		}
+		
+		/// <summary>
+		/// Looks up a dialog's index by name. An exact match on the full name is tried first, then
+		/// a match on the short name against giq of the query, then any short name containing the
+		/// query (giu &gt; 0). It returns -1 when nothing matches.
+		/// </summary>
+		public virtual short fzs(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString eru, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			eru = eru.__getDeepCopy();
+			short ux = ((short)(0));
+			int mk = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fti = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fre = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ssw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
+			short acl = ((short)(-1));
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC qgu = null;
+			mk = 0;
+			while ((mk <= __ConversionFunctions.DINT_TO_INT((this.fur.cvs(GlobalContext) - 1)))) {
+				qgu = this.fye(mk, GlobalContext);
+				fti.__MOVE(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(qgu)).GetName(true, GlobalContext));
+				if ((__global.Visuelembase.fot(fti, eru, GlobalContext) == 0)) {
+					ux = ((short)(mk));
+					return ux;
+				}
+				if ((acl == ((short)(-1)))) {
+					ssw.__MOVE(__global.Visuelembase.giq(eru, GlobalContext));
+					fre.__MOVE(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(qgu)).GetName(false, GlobalContext));
+					if ((__global.Visuelembase.fot(fre, ssw, GlobalContext) == 0)) {
+						acl = ((short)(mk));
+					}
+				}
+				mk = ((int)((mk + 1)));
+			}
+			if ((acl == ((short)(-1)))) {
+				mk = 0;
+				while ((mk <= __ConversionFunctions.DINT_TO_INT((this.fur.cvs(GlobalContext) - 1)))) {
+					qgu = this.fye(mk, GlobalContext);
+					fti.__MOVE(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(qgu)).GetName(false, GlobalContext));
+					if ((__global.Stringutils.giu(eru, fti, 0, GlobalContext) > ((short)(0)))) {
+						ux = ((short)(mk));
+						return ux;
+					}
+					mk = ((int)((mk + 1)));
+				}
+			}
+			if ((acl != ((short)(-1)))) {
+				ux = acl;
+			}
+			else {
+				ux = ((short)(-1));
+			}
+			return ux;
+		}
+		
+		public virtual bool bcu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			short ls = ((short)(0));
+			return ux;
+		}
+		
+		public virtual bool HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			ux = this.fyd(vk, GlobalContext);
+			return ux;
+		}
+		
+		/// <summary>
+		/// Copies up to ey registered dialogs, starting at index awj, into aca and returns how many
+		/// were copied. buh calls it repeatedly in blocks of 20 until it returns 0.
+		/// </summary>
+		public virtual short buj(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC[] aca, short ey, short awj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			short ux = 0;
+			int mk = 0;
+			if (((aca == __global.Visuelembase.E.yd) 
+						|| (ey == 0))) {
+				ux = 0;
+				return ux;
+			}
+			mk = awj;
+			while ((mk <= (this.fur.cvs(GlobalContext) - 1))) {
+				if (((mk - awj) < ey)) {
+					aca[mk - awj] = this.fye(mk, GlobalContext);
+					ux = ((short)((ux + 1)));
+				}
+				else {
+					break;
+				}
+				mk = ((int)((mk + 1)));
+			}
+			return ux;
+		}
+		
+		public virtual short acj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			short ux = 0;
+			short ls = ((short)(0));
+			ux = __ConversionFunctions.DINT_TO_INT(this.fur.cvs(GlobalContext));
+			return ux;
+		}
+		
+		public virtual short RegisterDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			short ux = 0;
+			short ls = 0;
+			if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
+				__global.Visuelembase.Fes.fgt = true;
+			}
+			if ((this.fur.cvg(abv, GlobalContext) == __global.Cmperrors2interfaces.Fou.fov)) {
+				ux = __global.Visuelembase.Gbr.gbx;
+				return ux;
+			}
+			ux = __global.Visuelembase.Gbr.gbv;
+			return ux;
+		}
+		
+		public virtual bool OpenDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, bool abw, PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle og, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			ux = this.OpenDialog2(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(og)), null, GlobalContext);
+			return ux;
+		}
+		
+		/// <summary>
+		/// Processes the queued open requests for the current client. Each one is turned into an
+		/// entry in the open-dialog list, sized, placed and marked for repaint. Slots whose client
+		/// no longer passes czb with the stored fvh are freed without being processed.
+		/// </summary>
+		public virtual bool fzu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
+			bool ux = false;
+			short ls = ((short)(0));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe csz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fgh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fyi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC hak = null;
+			long ssx = 0;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui(GlobalContext);
+			ls = ((short)(0));
+			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
+				if ((this.fva[ls].bin == true)) {
+					if ((__global.Visuelembase.Ct.aad.czb(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
+						this.fva[ls].bin = false;
+						ls = ((short)((ls + 1)));
+						continue;
+					}
+				}
+				// A slot is handled when it belongs to this client or when it has bit 64 set,
+				// whatever client it belongs to.
+				if ((((this.fva[ls].bin == true) 
+							&& (this.fva[ls].abs == this.csd)) 
+							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
+					this.csd.agk.aez = ((short)(1));
+					if ((this.fva[ls].fvi == true)) {
+						this.csd.agk.bni.Reset(GlobalContext);
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dp btz = this.csd.agk;
+						this.csd.agk.aey.Reset(btz, GlobalContext);
+						this.csd.agg.dwf.bkg(GlobalContext);
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp3 = this.fva[ls];
+						bool tmp4 = this.fvx(tmp3, GlobalContext);
+						// A bit-64 slot stays queued for other clients. It is skipped here if this
+						// client's ecf has already reached the slot's stamp, which keeps one
+						// request from being applied twice to the same client.
+						if (tmp4) {
+							if ((this.csd.agg.eca.ecf >= this.fva[ls].ecf)) {
+								ls = ((short)((ls + 1)));
+								continue;
+							}
+						}
+						else {
+							this.fva[ls].bin = false;
+						}
+						this.csd.agg.edx.eed = true;
+						this.csd.agg.eca.ecf = ((this.fva[ls].ecf & 4294967295));
+						if ((this.fva[ls].fvk != __global.Visuelembase.E.yd)) {
+							this.fva[ls].fvk.cht(1, this.fva[ls].abs, GlobalContext);
+							this.fva[ls].fvk.cig(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext)), GlobalContext);
+						}
+						fgh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.fva[ls].rd.__getDeepCopy(GlobalContext)));
+						seo.dxl.bow = this.fva[ls].bow;
+						seo.dxl.bum = this.fva[ls].bum;
+						seo.dxl.chz = this.fva[ls].chz;
+						hak = this.fva[ls].abv;
+						seo.dxl.abv = this.fva[ls].abv;
+						seo.dxl.rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(fgh.__getDeepCopy(GlobalContext)));
+						seo.ede = this.fva[ls].abx;
+						seo.dxl.ecf = ((this.fva[ls].ecf & 4294967295));
+						seo.dxl.abw = this.fva[ls].abw;
+						seo.dxl.ecj = ((this.fva[ls].ecj & 65535));
+						seo.dxl.eck = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du)(this.csd.agk.afe.__getDeepCopy(GlobalContext)));
+						if (this.fva[ls].abw) {
+							ssx = ((this.fva[ls].agl & 4294967295));
+							seo.dxl.agl = ((this.fva[ls].agl & 4294967295));
+							if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
+								this.fux = true;
+							}
+						}
+						else {
+							ssx = 0;
+						}
+						// Bit 1 of ecl marks the new entry as needing a full redraw. Paint clears
+						// it once the entry has been drawn, and GetUpdateRects checks it first.
+						seo.dxl.ecl = (((seo.dxl.ecl | ((long)(1)))) & 4294967295);
+						this.fuu.ecg.cuj(seo, GlobalContext);
+						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(hak)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
+						fyi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(hak)).GetSize(GlobalContext)));
+						// Only a modal dialog passes its flags on to placement. A modeless one
+						// uses 0, so the bit-2 placement path in fxk is never taken for it.
+						csz = this.fxr(fyi, fgh, ssx, (this.csd.cjk && this.csd.agn), GlobalContext);
+						this.fym(hak, fgh, csz, ssx, GlobalContext);
+						__global.Visuelembase.gci(hak, true, true, GlobalContext);
+					}
+				}
+				ls = ((short)((ls + 1)));
+			}
+			return ux;
+		}
+		
+		/// <summary>
+		/// Translates the bits of bov into the flag bits of fyf. Bit 4 is always set, and the other
+		/// bits are OR-ed on top, never cleared.
+		/// </summary>
+		public virtual bool fzv(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper bov, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper fyf, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bool ux = false;
+			fyf.value = (((fyf.value | ((long)(4)))) & 4294967295);
+			if (((bov.value & ((long)(4096))) != ((long)(0)))) {
+				fyf.value = (((fyf.value | ((long)(16)))) & 4294967295);
+			}
+			if (((bov.value & ((long)(8192))) != ((long)(0)))) {
+				fyf.value = (((fyf.value | ((long)(32)))) & 4294967295);
+			}
+			if (((bov.value & ((long)(2048))) != ((long)(0)))) {
+				fyf.value = (((fyf.value | ((long)(128)))) & 4294967295);
+			}
+			if (((bov.value & ((long)(16384))) != ((long)(0)))) {
+				fyf.value = (((fyf.value | ((long)(64)))) & 4294967295);
+			}
+			if (((bov.value & ((long)(131072))) != ((long)(0)))) {
+				fyf.value = (((fyf.value | ((long)(512)))) & 4294967295);
+			}
+			if (((bov.value & ((long)(262144))) != ((long)(0)))) {
+				fyf.value = (((fyf.value | ((long)(1024)))) & 4294967295);
+			}
+			if (((bov.value & ((long)(524288))) != ((long)(0)))) {
+				fyf.value = (((fyf.value | ((long)(2048)))) & 4294967295);
+			}
+			if (((bov.value & ((long)(32768))) != ((long)(0)))) {
+				fyf.value = (((fyf.value | ((long)(256)))) & 4294967295);
+			}
+			return ux;
+		}
+	}
+}

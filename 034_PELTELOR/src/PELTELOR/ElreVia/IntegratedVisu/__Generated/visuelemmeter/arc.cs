@@ -1,0 +1,362 @@
+#pragma warning disable 109
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
+{
+	using System;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElems;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+	using PELTELOR.ElreVia.ConvertedIECCode;
+
+	/// <summary>
+	/// Tracks the bounding box of every point passed through khi: jnf and jng hold the smallest and
+	/// largest vf, jnh and gdq the smallest and largest vg. khg gives the width and khe the height.
+	/// </summary>
+	public class Arc : Cz, Cy, Ln
+	{
+		public virtual void __init(IGlobalContext GlobalContext)
+		{
+			__GlobalContext glctx = (__GlobalContext)GlobalContext;
+			// The constructor sets all bounds to zero, so a box built here starts as the single
+			// point (0,0). Call Initialize before collecting points to get an empty box instead.
+			jnf = (short)0;
+			jng = (short)0;
+			jnh = (short)0;
+			gdq = (short)0;
+			khd = false;
+		}
+		
+		/// <summary>
+		/// The copy is made through the constructor and then overwritten by __MOVE. It ends up with
+		/// the same bounds and flag but shares no state with this instance.
+		/// </summary>
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			__GlobalContext glctx = (__GlobalContext)GlobalContext;
+			visuelemmeter.Arc copyInstance = new visuelemmeter.Arc(GlobalContext);
+			copyInstance.__MOVE(this, GlobalContext);
+			return copyInstance;
+		}
+
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+		{
+			visuelemmeter.Arc derivedInstance = (visuelemmeter.Arc)obj;
+			this.jnf = derivedInstance.jnf;
+			this.jng = derivedInstance.jng;
+			this.jnh = derivedInstance.jnh;
+			this.gdq = derivedInstance.gdq;
+			this.khd = derivedInstance.khd;
+		}
+		
+		public virtual bool arm(bool bug, bool baj, IGlobalContext GlobalContext)
+		{
+			this.__init(GlobalContext);
+			bool FBInit = false;
+			return FBInit;
+		}
+
+		public Arc(IGlobalContext GlobalContext)
+		{
+			__GlobalContext glctx = (__GlobalContext)GlobalContext;
+			this.arm(false, false, GlobalContext);
+		}
+
+		public virtual bool rz(visuelembase.Em qk, visuelembase.Eh rg, char[] np, bool rh, long nb, bool qn, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		{
+			// Parameters are deep-copied on entry, so the caller's objects are never changed. Only
+			// the four corner points of qk add to the bounds.
+			qk = (visuelembase.Em)qk.__getDeepCopy(GlobalContext);
+			rg = (visuelembase.Eh)rg.__getDeepCopy(GlobalContext);
+			bool DrawText = false;
+			this.khh(qk, GlobalContext);
+			return DrawText;
+		}
+
+		public virtual float khe(IGlobalContext GlobalContext)
+		{
+			float ReqXYToPercent = (float)0.0;
+			// Both values are widened to int before subtracting. Without that, gdq 32767 minus jnh
+			// -32768 would overflow a short; as int it gives 65535.
+			ReqXYToPercent = (float)((float)((int)this.gdq-(int)this.jnh));
+			return ReqXYToPercent;
+		}
+
+		public virtual bool sq(visuelembase.Eh nk, visuelembase.Bf ew, IGlobalContext GlobalContext)
+		{
+			bool EvalDynProperties = false;
+			return EvalDynProperties;
+		}
+
+		public virtual bool qj(visuelembase.Em qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, bool qn, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		{
+			qk = (visuelembase.Em)qk.__getDeepCopy(GlobalContext);
+			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
+			on = (visuelembase.Ea)on.__getDeepCopy(GlobalContext);
+			bool DrawCurve = false;
+			this.khh(qk, GlobalContext);
+			return DrawCurve;
+		}
+
+		public virtual void khf(visuelembase.En qs, IGlobalContext GlobalContext)
+		{
+			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
+			short Index = 0;
+			Index = (short)0;
+			// The loop reads only the first fl points of ahv. When fl is zero or negative the body
+			// never runs and the bounds stay as they were.
+			for (; (Index <= (qs.fl-(short)1)); Index++)
+			{
+				this.khi(qs.ahv[(int)Index], GlobalContext);
+			}
+		}
+
+		public virtual bool ri(bool oj, bool ok, short ol, visuelembase.Em rj, bool qn, visuelembase.Dz qo, visuelembase.Bf qp, visuelembase.Ds on, IGlobalContext GlobalContext)
+		{
+			rj = (visuelembase.Em)rj.__getDeepCopy(GlobalContext);
+			bool VisuElemInit = false;
+			this.khh(rj, GlobalContext);
+			return VisuElemInit;
+		}
+
+		public virtual bool sr(short pr, visuelembase.Dz qo, IGlobalContext GlobalContext)
+		{
+			bool Additional = false;
+			return Additional;
+		}
+
+		public virtual bool sj(__Predefined.__IecString mw, __Predefined.__IecString mx, short my, __Predefined.__IecString[] mz, bool na, long nb, long nc, ShortWrapper nd, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		{
+			mw = mw.__getDeepCopy();
+			mx = mx.__getDeepCopy();
+			bool CheckMessageBoxUsage = false;
+			return CheckMessageBoxUsage;
+		}
+
+		public virtual bool qx(visuelembase.En qs, short ot, visuelembase.Ed qm, visuelembase.Ea on, bool qn, bool qy, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		{
+			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
+			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
+			on = (visuelembase.Ea)on.__getDeepCopy(GlobalContext);
+			bool DrawPolygon = false;
+			this.khf(qs, GlobalContext);
+			return DrawPolygon;
+		}
+
+		public virtual object sf(long sg, IGlobalContext GlobalContext)
+		{
+			object GetAdditionalStructure = null;
+			return GetAdditionalStructure;
+		}
+
+
+		public virtual visuelembase.Mh rw(IGlobalContext GlobalContext)
+		{
+			visuelembase.Mh GetPlaceholder = new visuelembase.Mh(GlobalContext);
+			return GetPlaceholder;
+		}
+
+		public virtual bool cp(visuelembase.Ed pm, visuelembase.Ea pn, visuelembase.Bf ew, IGlobalContext GlobalContext)
+		{
+			bool DrawCurve = false;
+			return DrawCurve;
+		}
+
+		public virtual bool DrawPolygon(visuelembase.En qs, short ot, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		{
+			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
+			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
+			on = (visuelembase.Ea)on.__getDeepCopy(GlobalContext);
+			bool DrawPolygon = false;
+			this.khf(qs, GlobalContext);
+			return DrawPolygon;
+		}
+
+		public virtual bool se(__Predefined.__IecString pa, __Predefined.__IecString pb, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		{
+			bool DrawLocale = false;
+			return DrawLocale;
+		}
+
+		public virtual bool su(visuelembase.En sv, IGlobalContext GlobalContext)
+		{
+			sv = (visuelembase.En)sv.__getDeepCopy(GlobalContext);
+			bool SetPolygonPointsCount = false;
+			return SetPolygonPointsCount;
+		}
+
+		public virtual bool DrawText(visuelembase.Em qk, visuelembase.Eh rg, char[] np, bool rh, long nb, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		{
+			qk = (visuelembase.Em)qk.__getDeepCopy(GlobalContext);
+			rg = (visuelembase.Eh)rg.__getDeepCopy(GlobalContext);
+			bool DrawText = false;
+			this.khh(qk, GlobalContext);
+			return DrawText;
+		}
+
+		public virtual bool rb(visuelembase.Em qk, visuelembase.Dz qo, IGlobalContext GlobalContext)
+		{
+			qk = (visuelembase.Em)qk.__getDeepCopy(GlobalContext);
+			bool DynPropertiesUsed = false;
+			// Always reports true, whatever qk holds.
+			DynPropertiesUsed= true;
+			return DynPropertiesUsed;
+		}
+
+		public virtual bool so(cmpvisuhandler.V rl, cmpvisuhandler.Fe rm, bool rn, bool ro, bool rp, visuelembase.Bf rr, IGlobalContext GlobalContext)
+		{
+			rl = (cmpvisuhandler.V)rl.__getDeepCopy(GlobalContext);
+			rm = (cmpvisuhandler.Fe)rm.__getDeepCopy(GlobalContext);
+			bool StylePointsInit = false;
+			return StylePointsInit;
+		}
+
+		public virtual void Initialize(IGlobalContext GlobalContext)
+		{
+			// The minimums start at the short maximum and the maximums at the short minimum. The
+			// first point passed to khi therefore replaces all four bounds, and no starting value
+			// can win a comparison against real data.
+			this.jnf = (short)32767;
+			this.jng = (short)-32768;
+			this.jnh = (short)32767;
+			this.gdq = (short)-32768;
+			this.khd = false;
+		}
+
+		public virtual float khg(IGlobalContext GlobalContext)
+		{
+			float ReqXYToAngle = (float)0.0;
+			// Same int widening and empty-box rule as khe, applied to vf. jng -32768 minus jnf
+			// 32767 gives -65535.
+			ReqXYToAngle = (float)((float)((int)this.jng-(int)this.jnf));
+			return ReqXYToAngle;
+		}
+
+		public virtual bool rv(visuelembase.Em qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		{
+			qk = (visuelembase.Em)qk.__getDeepCopy(GlobalContext);
+			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
+			on = (visuelembase.Ea)on.__getDeepCopy(GlobalContext);
+			bool ShowArc = false;
+			this.khh(qk, GlobalContext);
+			return ShowArc;
+		}
+
+		public virtual bool khh(visuelembase.Em qk, IGlobalContext GlobalContext)
+		{
+			qk = (visuelembase.Em)qk.__getDeepCopy(GlobalContext);
+			bool ShowPointsArrayBounds = false;
+			short Cnt = 0;
+			Cnt = (short)0;
+			// Exactly indices 0 to 3 of ahu are visited, so qk is taken to hold four points.
+			for (; (Cnt <= (short)3); Cnt++)
+			{
+				this.khi(qk.ahu[(int)Cnt], GlobalContext);
+			}
+			return ShowPointsArrayBounds;
+		}
+
+		public virtual visuelembase.Em re(visuelembase.Em rd, IGlobalContext GlobalContext)
+		{
+			rd = (visuelembase.Em)rd.__getDeepCopy(GlobalContext);
+			visuelembase.Em result;
+			result = new visuelembase.Em(GlobalContext);
+			return result;
+		}
+
+		public virtual bool khi(cmpvisuhandler.V azv, IGlobalContext GlobalContext)
+		{
+			azv = (cmpvisuhandler.V)azv.__getDeepCopy(GlobalContext);
+			bool ShowPointBounds = false;
+			// The two vf tests are separate ifs, not if/else. On the first point after Initialize
+			// both the maximum and the minimum must take the same value; an else would leave one
+			// bound unset.
+			if ((azv.vf>this.jng))
+			{
+				this.jng = azv.vf;
+			}
+			if ((azv.vf<this.jnf))
+			{
+				this.jnf = azv.vf;
+			}
+			// Same rule for vg: gdq is the maximum and jnh the minimum.
+			if ((azv.vg>this.gdq))
+			{
+				this.gdq = azv.vg;
+			}
+			if ((azv.vg<this.jnh))
+			{
+				this.jnh = azv.vg;
+			}
+			return ShowPointBounds;
+		}
+
+		public virtual bool sp(visuelembase.Ed pm, visuelembase.Ea pn, visuelembase.Bf ew, IGlobalContext GlobalContext)
+		{
+			bool EvalCurveProperties = false;
+			return EvalCurveProperties;
+		}
+
+		public virtual void alb(IGlobalContext GlobalContext)
+		{
+		}
+
+		public virtual bool sm(cmpvisuhandler.V rl, cmpvisuhandler.Fe rm, bool rn, bool ro, bool rp, visuelembase.Bf rr, IGlobalContext GlobalContext)
+		{
+			rl = (cmpvisuhandler.V)rl.__getDeepCopy(GlobalContext);
+			rm = (cmpvisuhandler.Fe)rm.__getDeepCopy(GlobalContext);
+			bool SetPoint = false;
+			return SetPoint;
+		}
+
+
+		public virtual bool rt(cmpvisuhandler.Fe og, IGlobalContext GlobalContext)
+		{
+			bool SetColor = false;
+			return SetColor;
+		}
+
+
+		public virtual bool sh(visuelembase.En qs, visuelembase.Dz qo, short si, IGlobalContext GlobalContext)
+		{
+			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
+			bool DynPathUsed = false;
+			// Always reports true.
+			DynPathUsed= true;
+			return DynPathUsed;
+		}
+
+		public virtual visuelembase.Mh ss(visuelembase.Mh st, IGlobalContext GlobalContext)
+		{
+			st = (visuelembase.Mh)st.__getDeepCopy(GlobalContext);
+			visuelembase.Mh result;
+			result = new visuelembase.Mh(GlobalContext);
+			return result;
+		}
+
+		public virtual bool sk(__Predefined.__IecString mw, __Predefined.__IecString mx, short my, __Predefined.__IecString[] mz, bool na, long nb, visuelembase.No sl, long nc, ShortWrapper nd, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		{
+			mw = mw.__getDeepCopy();
+			mx = mx.__getDeepCopy();
+			sl = (visuelembase.No)sl.__getDeepCopy(GlobalContext);
+			bool CheckMessageBoxUsage = false;
+			return CheckMessageBoxUsage;
+		}
+
+		public virtual cmpvisuhandler.V sy(cmpvisuhandler.V sz, IGlobalContext GlobalContext)
+		{
+			sz = (cmpvisuhandler.V)sz.__getDeepCopy(GlobalContext);
+			cmpvisuhandler.V result;
+			result = new cmpvisuhandler.V(GlobalContext);
+			return result;
+		}
+
+		public short jnf;
+		public short jng;
+		public short jnh;
+		public short gdq;
+		public bool khd;
+	}
+}
+#pragma warning restore 109

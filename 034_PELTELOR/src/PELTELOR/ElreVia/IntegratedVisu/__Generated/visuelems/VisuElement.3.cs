@@ -1,0 +1,40 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
+{ 
+	partial class VisuElement
+	{
+		#region implicit methods: 
+        public virtual bool ApplyActions(bool/*Actions.SetVisible*/ setVisible,
+                                    bool/*Actions.Blocked*/ blocked, 
+		  global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			// The flags are not read; every call resets both linked elements to null and returns
+			// false.
+			__init(GlobalContext);
+			bool result = false;
+			return result;
+		}
+ 		#endregion
+		public virtual void __init(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			firstElement = null;
+			secondElement = null;
+		}
+		public virtual object __getDeepCopy(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			// The new element is built first, which nulls its links, then __MOVE overwrites them
+			// from this one.
+			var currentFB = new  VisuElement(GlobalContext);
+			currentFB.__MOVE(this, GlobalContext);
+			return currentFB;
+		}
+		public virtual void __MOVE(object obj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			// Throws InvalidCastException for an object that is not a VisuElement.
+			var currentObject = (VisuElement)obj;
+			// Only the references are copied, so the copy and the source share the same linked
+			// base elements.
+			firstElement = currentObject.firstElement;
+			secondElement = currentObject.secondElement;
+		}
+	}
+}

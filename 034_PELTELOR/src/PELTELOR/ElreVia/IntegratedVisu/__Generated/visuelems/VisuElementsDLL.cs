@@ -1,0 +1,27 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
+{
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.datasourcesinterfaces;
+
+	public partial class VisuElement
+	{
+		#pragma warning disable 1591 // Disable compiler warning about missing XML comment
+		/// <summary>
+		/// Both links are null after construction or __init until set by __MOVE or by callers.
+		/// </summary>
+		public Af firstElement;
+		public Af secondElement;
+		#pragma warning restore 1591
+	}
+
+	public partial class IntVisuElemDataSourceBinding
+	{
+		#pragma warning disable 1591 // Disable compiler warning about missing XML comment
+		/// <summary>
+		/// Set to null by __Init; holders must be bound before the interfaces are used.
+		/// </summary>
+		public Hjt dataSource;
+		public Hjy dataSourceAccess;
+		#pragma warning restore 1591
+	}
+}

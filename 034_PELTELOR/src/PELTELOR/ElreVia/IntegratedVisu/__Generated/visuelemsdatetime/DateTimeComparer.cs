@@ -1,0 +1,101 @@
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime;
+using PELTELOR.ElreVia.IntegratedVisu;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
+{
+	/// <summary>
+	/// Stateless helper; every method reads only the snapshot passed in, so the copy and reset
+	/// methods have nothing to transfer.
+	/// </summary>
+	public class DateTimeComparer
+	{
+		public DateTimeComparer(IGlobalContext GlobalContext)
+		{
+			__GlobalContext gtx = (__GlobalContext)GlobalContext;
+			Reset(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext)
+		{
+			__GlobalContext gtx = (__GlobalContext)GlobalContext;
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			__GlobalContext gtx = (__GlobalContext)GlobalContext;
+			DateTimeComparer result = new DateTimeComparer(GlobalContext);
+			result.__MOVE(this, GlobalContext);
+			return result;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+		{
+			DateTimeComparer src = (DateTimeComparer)obj;
+		}
+		public virtual bool Reset(bool initRetains, bool inCopyCode, IGlobalContext GlobalContext)
+		{
+			__init(GlobalContext);
+			bool __result = false;
+			return __result;
+		}
+		/// <summary>
+		/// True when thv differs from either yet or yev; it is false only when all three are equal.
+		/// </summary>
+		public virtual bool HasUnequalBounds(RangeSnapshot value, IGlobalContext GlobalContext)
+		{
+			bool __result = false;
+			__result = (value.thv != value.yet || value.thv != value.yev);
+			return __result;
+		}
+		public virtual bool IsAfterStart(RangeSnapshot value, IGlobalContext GlobalContext)
+		{
+			bool __result = false;
+			__result = (value.yeu > value.thu);
+			return __result;
+		}
+		public virtual void Refresh(IGlobalContext GlobalContext)
+		{
+		}
+		/// <summary>
+		/// Strict comparison, so equal values count as not before the end.
+		/// </summary>
+		public virtual bool IsBeforeEnd(RangeSnapshot value, IGlobalContext GlobalContext)
+		{
+			bool __result = false;
+			__result = (value.thv < value.yet);
+			return __result;
+		}
+		public virtual bool IsBeforeStart(RangeSnapshot value, IGlobalContext GlobalContext)
+		{
+			bool __result = false;
+			__result = (value.yev < value.thv);
+			return __result;
+		}
+		/// <summary>
+		/// Strict comparison; thu equal to yes gives false.
+		/// </summary>
+		public virtual bool IsAfterEnd(RangeSnapshot value, IGlobalContext GlobalContext)
+		{
+			bool __result = false;
+			__result = (value.thu > value.yes);
+			return __result;
+		}
+		public virtual bool HasUnequalLower(RangeSnapshot value, IGlobalContext GlobalContext)
+		{
+			bool __result = false;
+			__result = (value.thu != value.yes || value.thu != value.yeu);
+			return __result;
+		}
+		/// <summary>
+		/// Mixes fields: thu is checked against yes and thv against yet, so a difference in either
+		/// pair gives true.
+		/// </summary>
+		public virtual bool HasUnequalMixed(RangeSnapshot value, IGlobalContext GlobalContext)
+		{
+			bool __result = false;
+			__result = (value.thu != value.yes || value.thv != value.yet);
+			return __result;
+		}
+	}
+}

@@ -1,0 +1,2007 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
+{
+	/// <summary>
+	/// Only SetValuesGeneric is shown for this element. It writes straight into nested members of
+	/// Animator, HoverStyle, Range, Frame, Animation and Position, so those objects must already
+	/// exist when it is called. If one is null, every entry aimed at it throws inside its own block
+	/// and is dropped without a log line.
+	/// </summary>
+	public class DateTimeElement6 : visuelembase.PositionedVisualElement, visuelembase.IVisibilityHandler, visuelembase.IElementLayoutHandler, visuelembase.IDialogLayoutHandler, visuelembase.IModelProvider, visuelembase.IShortProvider, visuelembase.IElementLayout, visuelembase.IReadyState, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
+	{
+		/// <summary>
+		/// Applies each recognised entry of values to this element, in the fixed order below. A key
+		/// missing from the table leaves its target untouched, and keys not listed here are
+		/// ignored, so a caller can pass any subset. Only the two InputHandler keys write the same
+		/// target; every other target has exactly one key. Keys are compared as boxed Int64.
+		/// Hashtable matches on the boxed object's Equals, so an entry stored under an Int32 key
+		/// with the same number is not found by the lookup for the long literal.
+		/// </summary>
+		public virtual void SetValuesGeneric(System.Collections.Hashtable values)
+		{
+			// _Key and _Value live outside the per-entry blocks so the outer handler can report
+			// them. _Value keeps whatever was read last, which can belong to an earlier key than
+			// the one held in _Key when the handler runs.
+			object _Key = null;
+			object _Value = null;
+			// These hold TryParse results, one per target width: short, long and int. They are
+			// reused across entries, but each is consumed right after a successful parse, so no
+			// earlier result leaks into a later field.
+			short _Value0;
+			long _Value1;
+			int _Value2;
+			// This is the outer guard. Every read, cast and assignment has its own try, so this
+			// handler runs only when a lookup itself throws, for example when values is null. The
+			// first lookup then fails, and the log shows the first key with no value.
+			try {
+				// Every key is a long literal, even when it fits in an int. Dropping the L suffix
+				// would box an Int32, and the lookup would never match.
+				_Key = 2234502574L;
+				if (values.ContainsKey(_Key)) {
+					// Each entry gets its own try so that a bad value, a failed cast or a null
+					// intermediate object is dropped alone and the following entries are still
+					// applied. These per-entry failures are not logged.
+					try {
+						_Value = values[_Key];
+						// dy is assigned before ea. If the value is not a string, the cast throws
+						// first and both are left as they were. A null value passes the cast and
+						// is stored as null.
+						Animator.dy = (string)_Value;
+						// ea is pointed back at this element only when this entry is present and
+						// its cast succeeded. Without the entry, ea keeps whatever it held before.
+						Animator.ea = this;
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1880513200L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						// A string entry is wrapped in a new __IecString on every call. A
+						// non-string value, such as a number, fails the cast and leaves
+						// FormatString unchanged; nothing is converted through ToString.
+						FormatString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3735554986L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						// This rule applies to every Int16 target. A string must parse as Int16
+						// under the current culture, with an optional sign and surrounding spaces
+						// but no decimal point or group separator. "40000", "12.0" or "1,000"
+						// fail, and the field is left as it was, because the else branch only
+						// handles non-strings.
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							ElementId = _Value0;
+						} else {
+							// Non-string values go through Convert.ToInt16. A double is rounded to
+							// the nearest integer with ties to even, so 2.5 gives 2 and 3.5 gives
+							// 4. true gives 1. Null gives 0, so a null entry resets the field
+							// instead of being skipped. Anything outside -32768..32767 throws
+							// OverflowException and is dropped.
+							if (!(_Value is string)) {
+								ElementId = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1731216164L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						// The zei, zek and zel blocks write the same member names on separate
+						// objects, and each key reaches exactly one of them. The string, short,
+						// long and bool rules are the same as for the first entries of each kind.
+						HoverStyle.zei.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 177722925L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zei.rg.ahb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zei.rg.ahb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3730576227L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						// This rule applies to every Int64 target. A string must parse within
+						// -9223372036854775808..9223372036854775807. Through Convert.ToInt64, a
+						// double such as 1.5 rounds to 2, null gives 0, and a ulong above
+						// Int64.MaxValue throws and is dropped.
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.zei.rg.agl = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zei.rg.agl = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1383469858L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.zei.rg.ahc = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zei.rg.ahc = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3004111408L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.zei.rg.ahd = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zei.rg.ahd = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2611851742L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						// This rule applies to every bool target. Only a boxed bool is applied.
+						// The string "true", the number 1 and null are skipped without error,
+						// unlike the numeric entries, where null writes 0.
+						if (_Value is bool) {
+							HoverStyle.zei.yta = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 11321028L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zei.ytb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zei.ytb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 519767091L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.zei.qdh = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zei.qdh = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1713727220L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							HoverStyle.zei.yti = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2230943117L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zei.ytj = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zei.ytj = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1806816271L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.zei.qv = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zei.qv = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2269228033L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zei.ytk = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zei.ytk = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3316372963L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zei.ytl = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zei.ytl = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 4036870651L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zei.vi = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zei.vi = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2215672668L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						HoverStyle.zek.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3312680557L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zek.rg.ahb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zek.rg.ahb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2153892437L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.zek.rg.agl = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zek.rg.agl = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 610645530L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.zek.rg.ahc = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zek.rg.ahc = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3979526918L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.zek.rg.ahd = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zek.rg.ahd = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3860532466L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							HoverStyle.zek.yta = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2098856936L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zek.ytb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zek.ytb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2451234074L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.zek.qdh = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zek.qdh = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 941146050L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							HoverStyle.zek.yti = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3670320315L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zek.ytj = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zek.ytj = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 497185079L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.zek.qv = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zek.qv = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 912404878L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zek.ytk = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zek.ytk = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3088935119L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zek.ytl = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zek.ytl = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2929727693L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zek.vi = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zek.vi = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				// zel receives only the flag, short and long members here. Unlike zei and zek, it
+				// has no rg string or range entries, so its rg keeps its current contents.
+				_Key = 2958631238L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							HoverStyle.zel.yta = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 727199324L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.zel.ytb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zel.ytb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1466743953L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.zel.qdh = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.zel.qdh = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3365997970L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							// mqf uses its own member names (baq, zeo, mqb, ysx). The same member
+							// names appear under Range.yst.ysv, but these are separate objects
+							// with separate keys.
+							HoverStyle.mqf.baq = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3261334667L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							HoverStyle.mqf.zeo = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.mqf.zeo = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3872970482L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.mqf.mqb = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.mqf.mqb = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 444359139L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							HoverStyle.mqf.ysx = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								HoverStyle.mqf.ysx = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1327115062L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							// Level is a direct member of the element, set under the Int16 rule.
+							// An unparsable string leaves the previous level in place.
+							Level = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Level = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3146657282L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						// The Range entries run in nested groups: yst, then yte with ytg, yto,
+						// ytp, ytq, ytu and yua. Each key writes one member of one group, so
+						// filling one group never touches another.
+						Range.yst.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 4199191634L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yst.rg.ahb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yst.rg.ahb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 210577651L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yst.rg.agl = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yst.rg.agl = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2453447373L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yst.rg.ahc = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yst.rg.ahc = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1641947552L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yst.rg.ahd = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yst.rg.ahd = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1043453293L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yst.ysv.mqb = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yst.ysv.mqb = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1129062720L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yst.ysv.ysx = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yst.ysv.ysx = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1391030489L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							// ysy takes agp where the hover blocks take qdh. The same shape recurs
+							// under Range.yte.yua.
+							Range.yst.ysy.yta = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3387457475L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yst.ysy.ytb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yst.ysy.ytb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3222059259L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yst.ysy.agp = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yst.ysy.agp = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1863992317L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yst.ysy.qv = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yst.ysy.qv = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3718275822L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						Range.yte.ytg.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2011906855L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytg.rg.ahb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytg.rg.ahb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2773985516L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytg.rg.agl = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytg.rg.agl = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3000927913L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytg.rg.ahc = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytg.rg.ahc = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3355746751L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytg.rg.ahd = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytg.rg.ahd = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2734035162L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Range.yte.ytg.yta = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 972496832L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytg.ytb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytg.ytb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3678825234L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytg.qdh = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytg.qdh = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 489610619L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Range.yte.ytg.yti = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 4294100482L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytg.ytj = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytg.ytj = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2333688196L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytg.qv = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytg.qv = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3746786018L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytg.ytk = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytg.ytk = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 4243616999L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytg.ytl = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytg.ytl = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2341894772L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytg.vi = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytg.vi = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3580579922L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						Range.yte.yto.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 4149017560L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.yto.rg.ahb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yto.rg.ahb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1737006201L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.yto.rg.agl = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yto.rg.agl = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2673659548L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.yto.rg.ahc = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yto.rg.ahc = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 182162730L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.yto.rg.ahd = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yto.rg.ahd = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3141537933L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Range.yte.yto.yta = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 541138839L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.yto.ytb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yto.ytb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 784120119L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.yto.qdh = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yto.qdh = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3757173230L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Range.yte.yto.yti = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1026421399L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.yto.ytj = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yto.ytj = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2795178417L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.yto.qv = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yto.qv = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 90524788L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.yto.ytk = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yto.ytk = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3846599856L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.yto.ytl = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yto.ytl = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1229541089L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.yto.vi = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yto.vi = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1584345819L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						Range.yte.ytp.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3199292330L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytp.rg.ahb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytp.rg.ahb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 4083655583L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytp.rg.agl = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytp.rg.agl = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 555623204L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytp.rg.ahc = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytp.rg.ahc = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2654251724L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytp.rg.ahd = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytp.rg.ahd = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 51319430L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Range.yte.ytp.yta = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2551061916L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytp.ytb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytp.ytb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 591837599L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytp.qdh = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytp.qdh = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1260312072L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Range.yte.ytp.yti = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2848116081L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytp.ytj = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytp.ytj = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 416932873L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytp.qv = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytp.qv = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 4156704835L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytp.ytk = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytp.ytk = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1560901307L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytp.ytl = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytp.ytl = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3718672647L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytp.vi = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytp.vi = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1331422853L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							// ytq has two extra members, yts and ytt, that the other yte groups
+							// lack. They are set before its rg members, but no entry reads
+							// another, so this order carries no dependency.
+							Range.yte.ytq.yts = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3562727839L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytq.ytt = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytq.ytt = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 195009093L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						Range.yte.ytq.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2306771476L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytq.rg.ahb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytq.rg.ahb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3833982324L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytq.rg.agl = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytq.rg.agl = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 233861750L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytq.rg.ahc = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytq.rg.ahc = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2312561703L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytq.rg.ahd = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytq.rg.ahd = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2284145438L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Range.yte.ytq.yta = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 321143812L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytq.ytb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytq.ytb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2288638967L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytq.qdh = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytq.qdh = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1560058083L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Range.yte.ytq.yti = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3189801882L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytq.ytj = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytq.ytj = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 876066139L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytq.qv = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytq.qv = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1663253017L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytq.ytk = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytq.ytk = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3592630051L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytq.ytl = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytq.ytl = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3393470444L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytq.vi = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytq.vi = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1498543341L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						Range.yte.ytu.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1168810596L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytu.rg.ahb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.rg.ahb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1020922048L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytu.rg.agl = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.rg.agl = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1564071778L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytu.rg.ahc = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.rg.ahc = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1367933331L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytu.rg.ahd = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.rg.ahd = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2730652250L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Range.yte.ytu.yta = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 969112896L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytu.ytb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.ytb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1132065561L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytu.qdh = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.qdh = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2225306967L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Range.yte.ytu.yti = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1719625262L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytu.ytj = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.ytj = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1694371919L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytu.qv = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.qv = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3945917154L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytu.ytk = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.ytk = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 4240709223L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytu.ytl = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.ytl = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 303815256L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytu.vi = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.vi = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3239382866L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							// ytu has four extra members (ytw, ytx, yty, ytz), and yty is Int64
+							// while the other three follow the bool and Int16 rules.
+							Range.yte.ytu.ytw = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1511260232L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytu.ytx = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.ytx = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 743103304L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.ytu.yty = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.yty = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3614653491L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.ytu.ytz = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.ytu.ytz = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3551212894L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Range.yte.yua.yta = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1219115588L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Range.yte.yua.ytb = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yua.ytb = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2563800933L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.yua.agp = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yua.agp = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2029330809L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
+							Range.yte.yua.qv = _Value1;
+						} else {
+							if (!(_Value is string)) {
+								Range.yte.yua.qv = System.Convert.ToInt64(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1951672887L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							// InitPhase is set under the Int16 rule. Null writes 0, and an
+							// unparsable string keeps the current phase.
+							InitPhase = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								InitPhase = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3217699464L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							// Frame and Position both have members named uc and ud, but they are
+							// separate objects with separate keys; a value meant for one never
+							// reaches the other.
+							Frame.ffh = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Frame.ffh = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1433538379L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Frame.ffk = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Frame.ffk = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 454680353L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Frame.uc = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Frame.uc = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 308464530L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Frame.ud = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Frame.ud = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2880254039L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							// The four Animation.ei flags accept only boxed bools. A missing or
+							// non-bool entry leaves that flag as it was, independent of the other
+							// three.
+							Animation.ei.ue = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2496894244L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Animation.ei.agy = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2032199554L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Animation.ei.jek = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 684573748L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if (_Value is bool) {
+							Animation.ei.jel = (bool)_Value;
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1992176533L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						// Animation.ej is the only Int32 target. A string must parse within
+						// -2147483648..2147483647, and a long such as 3000000000 overflows
+						// Convert.ToInt32 and is dropped.
+						if ((_Value is string) && System.Int32.TryParse((string)_Value, out _Value2)) {
+							Animation.ej = _Value2;
+						} else {
+							if (!(_Value is string)) {
+								Animation.ej = System.Convert.ToInt32(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2831247615L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						// This is a reference cast, not a conversion. Null passes and clears the
+						// handler. An object of any other type throws InvalidCastException, and
+						// the previous handler stays.
+						InputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)_Value;
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 1649127785L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							// The five Position members all follow the Int16 rule. Since each is
+							// written independently, a table that sets only some of them leaves
+							// the rest at their old values.
+							Position.vf = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Position.vf = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 357335551L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Position.vg = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Position.vg = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2422045748L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Position.uc = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Position.uc = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 2134141914L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Position.ud = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Position.ud = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				_Key = 3719097617L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
+							Position.ahw = _Value0;
+						} else {
+							if (!(_Value is string)) {
+								Position.ahw = System.Convert.ToInt16(_Value);
+							}
+						}
+					} catch (System.Exception _Ex) {
+					}
+				}
+				// This entry is read after key 2831247615 and also writes InputHandler, so when
+				// both are present this one wins. The literal is Int64.MaxValue minus 14, the only
+				// key above 2^32 here. It still has to be stored as a boxed long to be found.
+				_Key = 9223372036854775793L;
+				if (values.ContainsKey(_Key)) {
+					try {
+						_Value = values[_Key];
+						InputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)_Value;
+					} catch (System.Exception _Ex) {
+					}
+				}
+			} catch (System.Exception _Ex) {
+				// String concatenation renders a null _Value as nothing, so the line ends right
+				// after "value = " when no entry had been read yet or the last value was null.
+				System.Console.WriteLine((((("Invalid assignment: id = " + _Key) + ", value = ") + _Value) + ""));
+				// Only the stack trace is printed. The exception's type and message are not, so
+				// the log line above is the only hint to what failed.
+				System.Console.WriteLine(_Ex.StackTrace);
+			}
+		}
+	}
+}

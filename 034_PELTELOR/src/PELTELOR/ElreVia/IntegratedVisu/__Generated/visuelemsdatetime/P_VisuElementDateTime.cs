@@ -1,0 +1,490 @@
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
+{
+	/// <summary>
+	/// Holds one flag that defaults to false. It supports reset and a value copy.
+	/// </summary>
+	public class Roi
+	{
+		public bool hrj;
+		public Roi(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			// The cast throws InvalidCastException if the context is not a __GlobalContext, even
+			// though the local is not used afterwards. A null context passes the cast.
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			// The constructor delegates to arm, so a new object starts with the same defaults as a
+			// reset.
+			this.arm(false, false, GlobalContext);
+		}
+		
+		/// <summary>
+		/// This constructor leaves hrj at the CLR default of false, which matches the value that
+		/// __init sets.
+		/// </summary>
+		public Roi()
+		{
+		}
+		
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.hrj = false;
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			// The parameterless constructor skips __init, but this is safe here because __MOVE
+			// overwrites hrj, the only field.
+			Roi __tmp = new Roi();
+			__tmp.__MOVE(this, GlobalContext);
+			return __tmp;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			// A source of another type throws InvalidCastException. A null source fails on the
+			// field read below.
+			Roi __CPYSRC = (Roi) obj;
+			this.hrj = __CPYSRC.hrj;
+		}
+		
+		/// <summary>
+		/// cqm and baj are not read. The method always reinitialises and always returns false.
+		/// </summary>
+		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			this.__init(GlobalContext);
+			bool ret = false;
+			return ret;
+		}
+	}
+	
+	/// <summary>
+	/// The deep copy of this type is deep only for rol. rom is carried over by reference.
+	/// </summary>
+	public class Rok
+	{
+		public bool rol;
+		public Bpw rom;
+		public Rok(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.arm(false, false, GlobalContext);
+		}
+		
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.rol = true;
+			this.rom = null;
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			// Building through the constructor first runs __init and sets rol to true and rom to
+			// null. __MOVE then overwrites both fields.
+			Rok __tmp = new Rok(GlobalContext);
+			__tmp.__MOVE(this, GlobalContext);
+			return __tmp;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			Rok __CPYSRC = (Rok) obj;
+			this.rol = __CPYSRC.rol;
+			// Only the reference is copied, so the copy and the source share the same Bpw
+			// instance, or both hold null.
+			this.rom = __CPYSRC.rom;
+		}
+		
+		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			this.__init(GlobalContext);
+			bool ret = false;
+			return ret;
+		}
+	}
+	
+	/// <summary>
+	/// Option codes 0 and 1.
+	/// </summary>
+	public class Roo
+	{
+		public const short Rop = 0;
+		public const short Roq = 1;
+		public Roo()
+		{
+		}
+	}
+	     
+	/// <summary>
+	/// Top-level settings object for the element. It owns one instance each of Rot, Roy, Rpd, Rpi,
+	/// Rpn and Ily.
+	/// </summary>
+	public class Ros
+	{
+		public Rot hzb;
+		public Roy rox;
+		public Rpd rpc;
+		public Rpi rph;
+		public Rpn rpm;
+		public Ily ikr;
+		public Ros(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.arm(false, false, GlobalContext);
+		}
+		
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.hzb = new Rot(GlobalContext);
+			this.rox = new Roy(GlobalContext);
+			this.rpc = new Rpd(GlobalContext);
+			this.rph = new Rpi(GlobalContext);
+			this.rpm = new Rpn(GlobalContext);
+			this.ikr = new Ily(GlobalContext);
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			Ros __tmp = new Ros(GlobalContext);
+			__tmp.__MOVE(this, GlobalContext);
+			return __tmp;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			Ros __CPYSRC = (Ros) obj;
+			// Each child is rebuilt through its own __getDeepCopy, so the copy never shares a Rot,
+			// Roy, Rpd, Rpi, Rpn or Ily with the source. A null child in the source throws here,
+			// so copy only objects that were built through the constructor.
+			this.hzb = (Rot) __CPYSRC.hzb.__getDeepCopy(GlobalContext);
+			this.rox = (Roy) __CPYSRC.rox.__getDeepCopy(GlobalContext);
+			this.rpc = (Rpd) __CPYSRC.rpc.__getDeepCopy(GlobalContext);
+			this.rph = (Rpi) __CPYSRC.rph.__getDeepCopy(GlobalContext);
+			this.rpm = (Rpn) __CPYSRC.rpm.__getDeepCopy(GlobalContext);
+			this.ikr = (Ily) __CPYSRC.ikr.__getDeepCopy(GlobalContext);
+		}
+		
+		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			// A second call to arm resets this element. It replaces all six child objects with
+			// fresh defaults, so any code still holding the old children keeps stale objects.
+			this.__init(GlobalContext);
+			bool ret = false;
+			return ret;
+		}
+	}
+	
+	/// <summary>
+	/// Combines a string that starts empty with a Rov whose string starts as "&lt;default&gt;".
+	/// </summary>
+	public class Rot
+	{
+		public __IecString hzd;
+		public Rov rou;
+		public Rot(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.arm(false, false, GlobalContext);
+		}
+		
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.hzd = new __IecString("");
+			this.rou = new Rov(GlobalContext);
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			Rot __tmp = new Rot(GlobalContext);
+			__tmp.__MOVE(this, GlobalContext);
+			return __tmp;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			Rot __CPYSRC = (Rot) obj;
+			// The copy goes into this object's existing string, so hzd must already be non-null.
+			// Every constructor that takes a context ensures this through __init.
+			this.hzd.__MOVE(__CPYSRC.hzd);
+			this.rou = (Rov) __CPYSRC.rou.__getDeepCopy(GlobalContext);
+		}
+		
+		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			this.__init(GlobalContext);
+			bool ret = false;
+			return ret;
+		}
+	}
+	
+	public class Rov
+	{
+		public __IecString hzd;
+		public long hzm;
+		public bool row;
+		public long hpp;
+		public Rov(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.arm(false, false, GlobalContext);
+		}
+		
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.hzd = new __IecString("<default>");
+			// 4278190080 is above int.MaxValue (2147483647), which is why these fields are long
+			// and not int.
+			this.hzm = 4278190080;
+			this.row = false;
+			// 4283453520 is also above the int range and needs a long.
+			this.hpp = 4283453520;
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			Rov __tmp = new Rov(GlobalContext);
+			__tmp.__MOVE(this, GlobalContext);
+			return __tmp;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			Rov __CPYSRC = (Rov) obj;
+			// As in Rot, this writes into the existing hzd instead of sharing the source's string
+			// object.
+			this.hzd.__MOVE(__CPYSRC.hzd);
+			this.hzm = __CPYSRC.hzm;
+			this.row = __CPYSRC.row;
+			this.hpp = __CPYSRC.hpp;
+		}
+		
+		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			this.__init(GlobalContext);
+			bool ret = false;
+			return ret;
+		}
+	}
+	
+	public class Roy
+	{
+		public short roz;
+		public long rpa;
+		public long rpb;
+		public long nxq;
+		public Roy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.arm(false, false, GlobalContext);
+		}
+		
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			// Default of 4. The other three fields start at 0.
+			this.roz = (short) (4);
+			this.rpa = 0;
+			this.rpb = 0;
+			this.nxq = 0;
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			Roy __tmp = new Roy(GlobalContext);
+			__tmp.__MOVE(this, GlobalContext);
+			return __tmp;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			Roy __CPYSRC = (Roy) obj;
+			this.roz = __CPYSRC.roz;
+			this.rpa = __CPYSRC.rpa;
+			this.rpb = __CPYSRC.rpb;
+			this.nxq = __CPYSRC.nxq;
+		}
+		
+		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			this.__init(GlobalContext);
+			bool ret = false;
+			return ret;
+		}
+	}
+	
+	public class Rpd
+	{
+		public short rpe;
+		public long ane;
+		public short vi;
+		public bool hrb;
+		public Rpd(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.arm(false, false, GlobalContext);
+		}
+		
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			// Defaults are rpe 2, vi 1 and hrb false.
+			this.rpe = (short) (2);
+			this.ane = 4278190080;
+			this.vi = (short) (1);
+			this.hrb = false;
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			Rpd __tmp = new Rpd(GlobalContext);
+			__tmp.__MOVE(this, GlobalContext);
+			return __tmp;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			Rpd __CPYSRC = (Rpd) obj;
+			this.rpe = __CPYSRC.rpe;
+			this.ane = __CPYSRC.ane;
+			this.vi = __CPYSRC.vi;
+			this.hrb = __CPYSRC.hrb;
+		}
+		
+		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			this.__init(GlobalContext);
+			bool ret = false;
+			return ret;
+		}
+	}
+	
+	/// <summary>
+	/// Option codes 0 to 3. gt has the value 0 here and in Rpk.
+	/// </summary>
+	public class Rpf
+	{
+		public const short gt = 0;
+		public const short Kmb = 1;
+		public const short Rpg = 2;
+		public const short Ida = 3;
+		public Rpf()
+		{
+		}
+	}
+	
+	public class Rpi
+	{
+		public short rpj;
+		public Eh rpl;
+		public Rpi(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.arm(false, false, GlobalContext);
+		}
+		
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			// The default of 0 equals Rpk.gt, if rpj takes its values from Rpk.
+			this.rpj = (short) (0);
+			this.rpl = new Eh(GlobalContext);
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			Rpi __tmp = new Rpi(GlobalContext);
+			__tmp.__MOVE(this, GlobalContext);
+			return __tmp;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			Rpi __CPYSRC = (Rpi) obj;
+			this.rpj = __CPYSRC.rpj;
+			// Eh is copied through its own __getDeepCopy, so the copy does not share it with the
+			// source.
+			this.rpl = (Eh) __CPYSRC.rpl.__getDeepCopy(GlobalContext);
+		}
+		
+		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			this.__init(GlobalContext);
+			bool ret = false;
+			return ret;
+		}
+	}
+	
+	/// <summary>
+	/// Option codes 0 to 2.
+	/// </summary>
+	public class Rpk
+	{
+		public const short gt = 0;
+		public const short Nla = 1;
+		public const short cda = 2;
+		public Rpk()
+		{
+		}
+	}
+	
+	public class Rpn
+	{
+		public long ane;
+		public Rpn(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.arm(false, false, GlobalContext);
+		}
+		
+		/// <summary>
+		/// This constructor leaves ane at 0, which is the same value that __init assigns.
+		/// </summary>
+		public Rpn()
+		{
+		}
+		
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			this.ane = 0;
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __Global = (__GlobalContext) GlobalContext;
+			// As in Roi, the bare constructor is enough because __MOVE assigns ane, the only
+			// field.
+			Rpn __tmp = new Rpn();
+			__tmp.__MOVE(this, GlobalContext);
+			return __tmp;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			Rpn __CPYSRC = (Rpn) obj;
+			this.ane = __CPYSRC.ane;
+		}
+		
+		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			this.__init(GlobalContext);
+			bool ret = false;
+			return ret;
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using PELTELOR.ElreVia.ConvertedIECCode;
+using System_Drawing = global::System.Drawing;
+using System_Windows_Forms = global::System.Windows.Forms;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
+/// <summary>
+/// Year-width element state: three sub-records built fresh by __init, and sxh, which starts at 0.
+/// </summary>
+public class Sxg //yearwidth
+  {
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg; //  VAR recentInfoStruct: Eh;  END_VAR 
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed qm; //  VAR recentLocalStruct: Ed;  END_VAR 
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea ahd; //  VAR cmpaabtn: Ea;  END_VAR 
+  public short sxh; //  VAR number: INT := 0;  END_VAR 
+  public Sxg(IGlobalContext GlobalContext)
+  { __GlobalContext f = (__GlobalContext) GlobalContext; arm(false, false, GlobalContext); }
+  public virtual void __init(IGlobalContext GlobalContext)
+      {
+    __GlobalContext f = (__GlobalContext)GlobalContext;
+    rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+    qm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+    ahd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+    sxh = 0;
+    }
+  public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+      {
+    __GlobalContext f = (__GlobalContext)GlobalContext;
+    Sxg newInstance = new Sxg(GlobalContext);newInstance.__MOVE(this,GlobalContext);return newInstance;
+    }
+  /// <summary>
+  /// Each sub-record is cloned, so the copy and the source share no references.
+  /// </summary>
+  public virtual void __MOVE(object obj,IGlobalContext GlobalContext)
+    {
+    Sxg source = (Sxg) obj;
+    rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)source.rg.__getDeepCopy(GlobalContext);
+    qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)source.qm.__getDeepCopy(GlobalContext);
+    ahd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)source.ahd.__getDeepCopy(GlobalContext);
+    sxh = source.sxh;
+    }
+  public virtual bool arm(bool crs,bool baj, IGlobalContext GlobalContext)
+    {
+    this.__init (GlobalContext);
+      bool RETVAL = default(bool);
+
+      return RETVAL;
+    }
+  }
+}

@@ -1,0 +1,527 @@
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
+{
+    /// <summary>
+    /// A month and day pair with a neutral default of 1 and 1, which is always a valid date.
+    /// </summary>
+    public class MonthDay
+    {
+        public int Month;
+        public int Day;
+
+        public MonthDay(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            InitInstance(false, false, GlobalContext);
+        }
+
+        /// <summary>
+        /// This constructor leaves both fields at 0, which is not a valid date; it is meant only
+        /// for copying, where the move sets both fields afterwards.
+        /// </summary>
+        public MonthDay()
+        {
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            Month = 1;
+            Day = 1;
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            MonthDay copy;
+            copy = new MonthDay();
+            copy.__MOVE(this, GlobalContext);
+            return copy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            MonthDay source;
+            source = (MonthDay) obj;
+            Month = source.Month;
+            Day = source.Day;
+        }
+
+        public virtual bool InitInstance(bool initRetains, bool inCopyCode, IGlobalContext GlobalContext)
+        {
+            __init(GlobalContext);
+            bool result;
+            return result = false;
+        }
+    }
+
+    public class ToggleKind
+    {
+        public const short None = 0;
+        public const short Toggle = 1;
+
+        public ToggleKind()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Holds the area, style and font for one indexed part of an element; all three objects are
+    /// owned and deep-copied.
+    /// </summary>
+    public class FramedArea
+    {
+        public Eh Area;
+        public Ed Style;
+        public Ea Font;
+        public short Index;
+
+        public FramedArea(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            InitInstance(false, false, GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            Area = new Eh(GlobalContext);
+            Style = new Ed(GlobalContext);
+            Font = new Ea(GlobalContext);
+            Index = 0;
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            FramedArea copy;
+            copy = new FramedArea(GlobalContext);
+            copy.__MOVE(this, GlobalContext);
+            return copy;
+        }
+
+        /// <summary>
+        /// Style and Font are copied along with the area, so changing the copy's appearance never
+        /// affects the source.
+        /// </summary>
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            FramedArea source;
+            source = (FramedArea) obj;
+            Area = (Eh) source.Area.__getDeepCopy(GlobalContext);
+            Style = (Ed) source.Style.__getDeepCopy(GlobalContext);
+            Font = (Ea) source.Font.__getDeepCopy(GlobalContext);
+            Index = source.Index;
+        }
+
+        public virtual bool InitInstance(bool initRetains, bool inCopyCode, IGlobalContext GlobalContext)
+        {
+            __init(GlobalContext);
+            bool result;
+            return result = false;
+        }
+    }
+
+    /// <summary>
+    /// Numbers for the parts of an element. They are not in field order: the third button is 0 and
+    /// the first button is 5, so use the names and never assume a sequence.
+    /// </summary>
+    public class ElementPart
+    {
+        public const short ThirdButton = 0;
+        public const short ToggleButton = 1;
+        public const short Value = 2;
+        public const short Label = 3;
+        public const short Frame = 4;
+        public const short FirstButton = 5;
+
+        public ElementPart()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Holds the same press and repeat fields as ButtonState and resets to the same defaults, with
+    /// Step starting at 1.
+    /// </summary>
+    public class SpinButtonState
+    {
+        public Eh Area;
+        public bool Active;
+        public short Phase;
+        public long StartTime;
+        public bool Repeating;
+        public short RepeatPhase;
+        public long RepeatTime;
+        public short OffsetX;
+        public short OffsetY;
+        public short Step;
+
+        public SpinButtonState(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            InitInstance(false, false, GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            Area = new Eh(GlobalContext);
+            Active = false;
+            Phase = 0;
+            StartTime = 0L;
+            Repeating = false;
+            RepeatPhase = 0;
+            RepeatTime = 0L;
+            OffsetX = 0;
+            OffsetY = 0;
+            Step = 1;
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            SpinButtonState copy;
+            copy = new SpinButtonState(GlobalContext);
+            copy.__MOVE(this, GlobalContext);
+            return copy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            SpinButtonState source;
+            source = (SpinButtonState) obj;
+            Area = (Eh) source.Area.__getDeepCopy(GlobalContext);
+            Active = source.Active;
+            Phase = source.Phase;
+            StartTime = source.StartTime;
+            Repeating = source.Repeating;
+            RepeatPhase = source.RepeatPhase;
+            RepeatTime = source.RepeatTime;
+            OffsetX = source.OffsetX;
+            OffsetY = source.OffsetY;
+            Step = source.Step;
+        }
+
+        public virtual bool InitInstance(bool initRetains, bool inCopyCode, IGlobalContext GlobalContext)
+        {
+            __init(GlobalContext);
+            bool result;
+            return result = false;
+        }
+    }
+
+    /// <summary>
+    /// Holds only the press fields, with no area and no repeat state.
+    /// </summary>
+    public class PressState
+    {
+        public bool Active;
+        public short Phase;
+        public long StartTime;
+
+        public PressState(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            InitInstance(false, false, GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            Active = false;
+            Phase = 0;
+            StartTime = 0L;
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            PressState copy;
+            copy = new PressState(GlobalContext);
+            copy.__MOVE(this, GlobalContext);
+            return copy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            PressState source;
+            source = (PressState) obj;
+            Active = source.Active;
+            Phase = source.Phase;
+            StartTime = source.StartTime;
+        }
+
+        public virtual bool InitInstance(bool initRetains, bool inCopyCode, IGlobalContext GlobalContext)
+        {
+            __init(GlobalContext);
+            bool result;
+            return result = false;
+        }
+    }
+
+    /// <summary>
+    /// State for a clock display, holding the date and time values, the text shown and the objects
+    /// it owns for the clock, the handler and the element.
+    /// </summary>
+    public class ClockDisplayState
+    {
+        public short Mode;
+        public Ggb Clock;
+        public int Date;
+        public int Time;
+        public short LastSecond;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Text;
+        public long LastUpdate;
+        public Fe Handler;
+        public Ddw DisplayElement;
+
+        public ClockDisplayState(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            InitInstance(false, false, GlobalContext);
+        }
+
+        /// <summary>
+        /// LastSecond starts at -1, which no real second can equal, so the first second read always
+        /// counts as a change.
+        /// </summary>
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            Mode = 0;
+            Clock = new Ggb(GlobalContext);
+            Date = 0;
+            Time = 0;
+            LastSecond = -1;
+            Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            LastUpdate = 0L;
+            Handler = new Fe(GlobalContext);
+            DisplayElement = new Ddw(GlobalContext);
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            ClockDisplayState copy;
+            copy = new ClockDisplayState(GlobalContext);
+            copy.__MOVE(this, GlobalContext);
+            return copy;
+        }
+
+        /// <summary>
+        /// Text is moved into this record's own string and never shares the source string; the
+        /// three objects are deep-copied.
+        /// </summary>
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            ClockDisplayState source;
+            source = (ClockDisplayState) obj;
+            Mode = source.Mode;
+            Clock = (Ggb) source.Clock.__getDeepCopy(GlobalContext);
+            Date = source.Date;
+            Time = source.Time;
+            LastSecond = source.LastSecond;
+            Text.__MOVE(source.Text);
+            LastUpdate = source.LastUpdate;
+            Handler = (Fe) source.Handler.__getDeepCopy(GlobalContext);
+            DisplayElement = (Ddw) source.DisplayElement.__getDeepCopy(GlobalContext);
+        }
+
+        public virtual bool InitInstance(bool initRetains, bool inCopyCode, IGlobalContext GlobalContext)
+        {
+            __init(GlobalContext);
+            bool result;
+            return result = false;
+        }
+    }
+
+    /// <summary>
+    /// Grid defaults are 1 row, 2 columns and 200 by 200.
+    /// </summary>
+    public class GridLayout
+    {
+        public short Rows;
+        public short Columns;
+        public short Width;
+        public short Height;
+
+        public GridLayout(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            InitInstance(false, false, GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            Rows = 1;
+            Columns = 2;
+            Width = 200;
+            Height = 200;
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            GridLayout copy;
+            copy = new GridLayout(GlobalContext);
+            copy.__MOVE(this, GlobalContext);
+            return copy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            GridLayout source;
+            source = (GridLayout) obj;
+            Rows = source.Rows;
+            Columns = source.Columns;
+            Width = source.Width;
+            Height = source.Height;
+        }
+
+        public virtual bool InitInstance(bool initRetains, bool inCopyCode, IGlobalContext GlobalContext)
+        {
+            __init(GlobalContext);
+            bool result;
+            return result = false;
+        }
+    }
+
+    public class Orientation
+    {
+        public const short Horizontal = 0;
+        public const short Vertical = 1;
+
+        public Orientation()
+        {
+        }
+    }
+
+    public class TextAlignment
+    {
+        public const short Left = 0;
+        public const short Center = 1;
+        public const short Right = 2;
+
+        public TextAlignment()
+        {
+        }
+    }
+
+    public class TextEntry
+    {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Text;
+        public short Index;
+        public short Length;
+
+        public TextEntry(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            InitInstance(false, false, GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            Index = 0;
+            Length = 0;
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+            TextEntry copy;
+            copy = new TextEntry(GlobalContext);
+            copy.__MOVE(this, GlobalContext);
+            return copy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            TextEntry source;
+            source = (TextEntry) obj;
+            Text.__MOVE(source.Text);
+            Index = source.Index;
+            Length = source.Length;
+        }
+
+        public virtual bool InitInstance(bool initRetains, bool inCopyCode, IGlobalContext GlobalContext)
+        {
+            __init(GlobalContext);
+            bool result;
+            return result = false;
+        }
+    }
+
+    public class HighlightKind
+    {
+        public const short Off = 0;
+        public const short On = 1;
+        public const short Blinking = 2;
+
+        public HighlightKind()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Each flag is a distinct power of two (1, 2, 4, 8, 16, 32), so they can be combined. For
+    /// example, year, month and day together give 1 + 2 + 4 = 7.
+    /// </summary>
+    public class StyleFlags
+    {
+        public short ShowYear;
+        public short ShowMonth;
+        public short ShowDay;
+        public short ShowHour;
+        public short ShowMinute;
+        public short ShowSecond;
+
+        /// <summary>
+        /// The flags are set here in the constructor, because __Init does not set them.
+        /// </summary>
+        public StyleFlags(IGlobalContext GlobalContext)
+        {
+            ShowYear = 1;
+            ShowMonth = 2;
+            ShowDay = 4;
+            ShowHour = 8;
+            ShowMinute = 16;
+            ShowSecond = 32;
+        }
+
+        public void __Init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globalPackage;
+            __globalPackage = (__GlobalContext) GlobalContext;
+        }
+    }
+}

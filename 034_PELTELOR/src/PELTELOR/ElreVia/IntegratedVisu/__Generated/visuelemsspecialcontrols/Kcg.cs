@@ -1,0 +1,209 @@
+#pragma warning disable 109
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
+    using PELTELOR.ElreVia.VisuGenerated;
+    using PELTELOR.ElreVia.ConvertedIECCode;
+
+    /// <summary>
+    /// A switch control whose caption depends on the state of kco. The caption is drawn inside the
+    /// bounds given by amg.
+    /// </summary>
+    public class Kcg: visuelembase.Fo {
+        public __Predefined.__IecString izm;
+        public __Predefined.__IecString kch;
+        public __Predefined.__IecString kci;
+        public __Predefined.__IecString kcj;
+        public Kcg(IGlobalContext GlobalContext): base(GlobalContext) {
+            arm(false, false, GlobalContext);
+        }
+        public override void __init(IGlobalContext GlobalContext) {
+            base.__init(GlobalContext);
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            izm = new __Predefined.__IecString();
+            kch = new __Predefined.__IecString();
+            kci = new __Predefined.__IecString();
+            kcj = new __Predefined.__IecString();
+        }
+        public override object __getDeepCopy(IGlobalContext GlobalContext) {
+            Kcg copy = new Kcg(GlobalContext);
+            copy.__MOVE(this, GlobalContext);
+            return copy;
+        }
+        /// <summary>
+        /// ami through amo are assigned directly, amg and amh are deep-copied, and the four
+        /// captions are copied into this object's own strings. obj must be a Kcg.
+        /// </summary>
+        public override void __MOVE(object obj, IGlobalContext GlobalContext) {
+            Kcg orig = (Kcg)obj;
+            ami = orig.ami;
+            amj = orig.amj;
+            amk = orig.amk;
+            aml = orig.aml;
+            amm = orig.amm;
+            amn = orig.amn;
+            amo = orig.amo;
+            amg = (visuelembase.Eo)(orig.amg.__getDeepCopy(GlobalContext));
+            amh = (visuelembase.Em)(orig.amh.__getDeepCopy(GlobalContext));
+            izm.__MOVE((__Predefined.__IecString)(orig.izm));
+            kch.__MOVE((__Predefined.__IecString)(orig.kch));
+            kci.__MOVE((__Predefined.__IecString)(orig.kci));
+            kcj.__MOVE((__Predefined.__IecString)(orig.kcj));
+        }
+        public override bool arm(bool cyt, bool baj, IGlobalContext GlobalContext) {
+            __init(GlobalContext);
+            bool __functionValue;
+            __functionValue = false;
+            return __functionValue;
+        }
+        /// <summary>
+        /// Always returns false.
+        /// </summary>
+        public virtual bool arn(bool baj, IGlobalContext GlobalContext) {
+            bool __functionValue;
+            __functionValue = false;
+            return __functionValue;
+        }
+        public override bool amv(long nb, IGlobalContext GlobalContext) {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool __functionValue;
+            __functionValue = false;
+            visuelembase.Bg renderer = default(visuelembase.Bg);
+            visuelembase.Em bounds = new visuelembase.Em(GlobalContext);
+            visuelembase.Bf client = default(visuelembase.Bf);
+            visuelembase.Ej textFormat = new visuelembase.Ej(GlobalContext);
+            long textFlags = (long)0;
+            __Predefined.__IecString textNamespace = default(__Predefined.__IecString);
+            client = ami.cb;
+            // Converts amg into inclusive corner points before drawing.
+            jfb(amg, bounds, GlobalContext);
+            renderer = ami.agg.ahg;
+            textFormat.vi = (short)1;
+            textFormat.agx = (long)0;
+            // kco returns default here, so the caption is set only where an override supplies kco.
+            // kch is used when on and kci when off.
+            if (!((object)kco(GlobalContext) == __globalContext.Visuelembase.E.yd)) {
+                if (kco(GlobalContext).GetValue(GlobalContext)) {
+                    izm.__MOVE((__Predefined.__IecString)(kch));
+                } else {
+                    izm.__MOVE((__Predefined.__IecString)(kci));
+                }
+                // kcj replaces the caption only when kcs is 0, kcn is true and kcj is not empty.
+                // With this class's defaults it never does.
+                if (((kcs(GlobalContext) == (short)0)  & kcn(GlobalContext)) ) {
+                    if (__globalContext.Stringutils.dlt(kcj.value, GlobalContext) > 0) {
+                        izm.__MOVE((__Predefined.__IecString)(kcj));
+                    }
+                }
+            }
+            // The flags always include E.yc, whatever kcu returns, which is 0 here.
+            textFlags = (long)(kcm(kcu(GlobalContext), GlobalContext) & (long)4294967295L /*UDINT_2_ULINT_STDOP*/);
+            textNamespace = __globalContext.Visuelemsspecialcontrols.Jic.jif;
+            // jgc returns false here, so by default the namespace comes from amm, not Jic.jif.
+            if (!(jgc(GlobalContext))) {
+                textNamespace = new __Predefined.__IecString(amm.GetNamespace(GlobalContext));
+            }
+            renderer.ry(textNamespace, izm, bounds, textFlags, textFormat, (long)0, jtr(GlobalContext), (bool)true, ami, client, GlobalContext);
+            return __functionValue;
+        }
+        public virtual long kcm(long oa, IGlobalContext GlobalContext) {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            long __functionValue = (long)0;
+            // Adds E.yc and keeps the result within 32 bits.
+            __functionValue = (long)((oa | __globalContext.Visuelembase.E.yc) & (long)4294967295L);
+            return __functionValue;
+        }
+        public virtual bool kcn(IGlobalContext GlobalContext) {
+            bool __functionValue = (bool)false;
+            return __functionValue;
+        }
+        public virtual visuelembase.Fi kco(IGlobalContext GlobalContext) {
+            visuelembase.Fi __functionValue = default(visuelembase.Fi);
+            return __functionValue;
+        }
+        public virtual bool jgc(IGlobalContext GlobalContext) {
+            bool __functionValue = (bool)false;
+            return __functionValue;
+        }
+        public virtual short kcs(IGlobalContext GlobalContext) {
+            short __functionValue = (short)0;
+            return __functionValue;
+        }
+        public virtual __Predefined.__IecString jdh(IGlobalContext GlobalContext) {
+            __Predefined.__IecString __functionValue = new __Predefined.__IecString();
+            __Predefined.__IecString result = new __Predefined.__IecString();
+            __functionValue.__MOVE((__Predefined.__IecString)(result));
+            return __functionValue;
+        }
+        /// <summary>
+        /// afi selects the base: 2 gives xz, 1 gives xy and any other value gives xx. bby 1 or 2
+        /// adds bba or bbb, and bbz 4 or 8 adds bbd or bbe. Other values add nothing. The result
+        /// stays within 32 bits.
+        /// </summary>
+        public virtual long kct(Kcw kcv, IGlobalContext GlobalContext) {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            long __functionValue = (long)0;
+            if ((kcv.afi == 2)) {
+                __functionValue = (long)(__globalContext.Visuelembase.E.xz & (long)4294967295L);
+            } else if ((kcv.afi == 1)) {
+                __functionValue = (long)(__globalContext.Visuelembase.E.xy & (long)4294967295L);
+            } else {
+                __functionValue = (long)(__globalContext.Visuelembase.E.xx & (long)4294967295L);
+            }
+            if ((kcv.bby == 1)) {
+                __functionValue = (long)((__functionValue | __globalContext.Visuelembase.E.bba) & (long)4294967295L);
+            } else if ((kcv.bby == 2)) {
+                __functionValue = (long)((__functionValue | __globalContext.Visuelembase.E.bbb) & (long)4294967295L);
+            }
+            if ((kcv.bbz == 4)) {
+                __functionValue = (long)((__functionValue | __globalContext.Visuelembase.E.bbd) & (long)4294967295L);
+            } else if ((kcv.bbz == 8)) {
+                __functionValue = (long)((__functionValue | __globalContext.Visuelembase.E.bbe) & (long)4294967295L);
+            }
+            return __functionValue;
+        }
+        public override bool SetClientData(PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData qo, IGlobalContext GlobalContext) {
+            bool __functionValue;
+            __functionValue = false;
+            // qo must be a Dz, or the cast throws.
+            ami = (visuelembase.Dz)qo;
+            return __functionValue;
+        }
+        public override void alb(IGlobalContext GlobalContext) {
+        }
+        public virtual long jtr(IGlobalContext GlobalContext) {
+            long __functionValue = (long)0;
+            long value = (long)0;
+            __functionValue = (long)(value & (long)4294967295L);
+            return __functionValue;
+        }
+        public virtual long kcu(IGlobalContext GlobalContext) {
+            long __functionValue = (long)0;
+            long value = (long)0;
+            __functionValue = (long)(value & (long)4294967295L);
+            return __functionValue;
+        }
+        public override bool aov(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, IGlobalContext GlobalContext) {
+            bool __functionValue;
+            __functionValue = false;
+            return __functionValue;
+        }
+        /// <summary>
+        /// The bottom-right corner is inclusive, e.g. vf 10 and uc 200 give 209. With a width of 0
+        /// it falls one left of topLeft. The sum is done in int and then narrowed to short.
+        /// </summary>
+        public virtual bool jfb(visuelembase.Eo qk, visuelembase.Em bdu, IGlobalContext GlobalContext) {
+            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+            bool __functionValue;
+            __functionValue = false;
+            cmpvisuhandler.V bottomRight = new cmpvisuhandler.V(GlobalContext);
+            cmpvisuhandler.V topLeft = new cmpvisuhandler.V(GlobalContext);
+            // The copy means the caller's bounds object is never altered here.
+            qk = (visuelembase.Eo)(qk.__getDeepCopy(GlobalContext));
+            topLeft.vf = qk.vf;
+            topLeft.vg = qk.vg;
+            bottomRight.vf = (short)(((int)(qk.vf) + (int)(qk.uc)) - (int)1);
+            bottomRight.vg = (short)(((int)(qk.vg) + (int)(qk.ud)) - (int)1);
+            __globalContext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
+            return __functionValue;
+        }
+    }
+}

@@ -1,0 +1,1465 @@
+using System;
+using System.Collections;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
+{
+    public class Ilp : Ilq, Ix, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess, IDynamicArrayElementGetterProvider
+    {
+        public IVisualElementIEC[] jev;
+        public Jez jey;
+        public bool jjy;
+        public bool jjz;
+        public short jka;
+        public char[] fnx;
+        public char[] fny;
+        public Ex fnz;
+        public Ey foa;
+        public Eb fog;
+        public Aj foh;
+        public Ijh jkb;
+        public Jkd jkc;
+        protected long fpo = 0L;
+        protected string fpp = "???";
+
+        public Ilp(IGlobalContext GlobalContext) : base( GlobalContext)
+        {
+            arm(false, false, GlobalContext);
+        }
+
+        public override void __init(IGlobalContext GlobalContext)
+        {
+            base.__init(GlobalContext);
+            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
+            jev = __ArrayCopy.__CREATE_31(new int[] { 2 }, GlobalContext);
+            jey = new Jez(GlobalContext);
+            jjy = false;
+            jjz = false;
+            jka = 40;
+            fnz = new Ex(GlobalContext);
+            foa = context.Visuelembase.Ct.zj;
+            fog = context.Visuelembase.Ct.zk;
+            foh = null;
+            jkb = new Ijh(GlobalContext);
+            jkc = new Jkd(GlobalContext);
+        }
+
+        public override object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            Ilp copy = new Ilp(GlobalContext);
+            copy.__MOVE(this, GlobalContext);
+            return copy;
+        }
+
+        /// <summary>
+        /// Reference-type settings are deep-copied, while scalars, char arrays and shared setting
+        /// objects such as foa and fog are copied by reference.
+        /// </summary>
+        public override void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            Ilp source = (Ilp)obj;
+            bwu = (Eg)source.bwu.__getDeepCopy(GlobalContext);
+            fnj = (Ef)source.fnj.__getDeepCopy(GlobalContext);
+            ami = source.ami;
+            ilr = (Ea)source.ilr.__getDeepCopy(GlobalContext);
+            ils = (Gt)source.ils.__getDeepCopy(GlobalContext);
+            ilt = (Gt)source.ilt.__getDeepCopy(GlobalContext);
+            ilu = source.ilu;
+            ilv = source.ilv;
+            ilw = source.ilw;
+            ilx = source.ilx;
+            ily = source.ily;
+            ilz = (Ag)source.ilz.__getDeepCopy(GlobalContext);
+            ima = (Ag)source.ima.__getDeepCopy(GlobalContext);
+            imb = (Ag)source.imb.__getDeepCopy(GlobalContext);
+            imc = (Ag)source.imc.__getDeepCopy(GlobalContext);
+            imd = source.imd;
+            ime = (Em)source.ime.__getDeepCopy(GlobalContext);
+            imf = (Em)source.imf.__getDeepCopy(GlobalContext);
+            bff = (Img)source.bff.__getDeepCopy(GlobalContext);
+            fxr = source.fxr;
+            fzh = source.fzh;
+            iou = (Ilg)source.iou.__getDeepCopy(GlobalContext);
+            iov = source.iov;
+            iow = (Cwp)source.iow.__getDeepCopy(GlobalContext);
+            iox = source.iox;
+            ioy = source.ioy;
+            gee = (Em)source.gee.__getDeepCopy(GlobalContext);
+            ioz = source.ioz;
+            ipa = source.ipa;
+            ipb = source.ipb;
+            ipc = source.ipc;
+            ipd = (Ipe)source.ipd.__getDeepCopy(GlobalContext);
+            iqe = source.iqe;
+            iqf = source.iqf;
+            iqg = source.iqg;
+            iqh = source.iqh;
+            iqi = (Ey)source.iqi.__getDeepCopy(GlobalContext);
+            iqj = source.iqj;
+            iqk = source.iqk;
+            iql = source.iql;
+            hbq = source.hbq;
+            iqm = source.iqm;
+            iqn = source.iqn;
+            iqo = source.iqo;
+            iqp = source.iqp;
+            iqc = source.iqc;
+            iqq = source.iqq;
+            iqr = source.iqr;
+            iqs = (Iqt)source.iqs.__getDeepCopy(GlobalContext);
+            amj = source.amj;
+            amm = source.amm;
+            amn = source.amn;
+            amo = source.amo;
+            iqu = source.iqu;
+            irw = source.irw;
+            irx = source.irx;
+            iry = source.iry;
+            irz = source.irz;
+            isa = source.isa;
+            amg = (Eo)source.amg.__getDeepCopy(GlobalContext);
+            bae = (Et)source.bae.__getDeepCopy(GlobalContext);
+            fnw = (Eu)source.fnw.__getDeepCopy(GlobalContext);
+            fof = source.fof;
+            foi = source.foi;
+            foj = source.foj;
+            fok = source.fok;
+            fol = source.fol;
+            isb = source.isb;
+            iog = source.iog;
+            isc = source.isc;
+            amh = (Em)source.amh.__getDeepCopy(GlobalContext);
+            fpm = (Ey)source.fpm.__getDeepCopy(GlobalContext);
+            flo = (Ea)source.flo.__getDeepCopy(GlobalContext);
+            fln = (Ed)source.fln.__getDeepCopy(GlobalContext);
+            fpn = (Ef)source.fpn.__getDeepCopy(GlobalContext);
+            isd = source.isd;
+            __ArrayCopy.__MOVE(source.jev, jev, GlobalContext);
+            jey = (Jez)source.jey.__getDeepCopy(GlobalContext);
+            jjy = source.jjy;
+            jjz = source.jjz;
+            jka = source.jka;
+            fnx = source.fnx;
+            fny = source.fny;
+            fnz = (Ex)source.fnz.__getDeepCopy(GlobalContext);
+            foa = source.foa;
+            fog = source.fog;
+            foh = source.foh;
+            jkb = (Ijh)source.jkb.__getDeepCopy(GlobalContext);
+            jkc = (Jkd)source.jkc.__getDeepCopy(GlobalContext);
+        }
+
+        /// <summary>
+        /// Only the key "columns.column" (any letter case) is served; a bad index is logged and
+        /// null is returned.
+        /// </summary>
+        public IGenericSetterProvider GetDynamicArrayElementGeneric(string key, int iIndex)
+        {
+            IGenericSetterProvider provider = null;
+            try
+            {
+                string lowerKey = key.ToLowerInvariant();
+                if (lowerKey.Equals("columns.column"))
+                {
+                    provider = jey.jfa[iIndex];
+                }
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine("Index out of range: " + key + "[" + iIndex + "]");
+                Console.WriteLine(exception.StackTrace);
+            }
+            return provider;
+        }
+
+        /// <summary>
+        /// Stores the id in key before the lookup so the catch block in SetValuesGeneric can report
+        /// the id that failed.
+        /// </summary>
+        private static bool TryRead(Hashtable values, long id, ref object key, ref object value)
+        {
+            key = id;
+            if (!values.ContainsKey(key))
+                return false;
+            value = values[key];
+            return true;
+        }
+
+        private static bool ContainsAny(Hashtable values, params long[] ids)
+        {
+            foreach (long id in ids)
+            {
+                if (values.ContainsKey(id))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Each present id is cast or converted; any bad value stops the remaining assignments and
+        /// is only logged with its id and value.
+        /// </summary>
+        public virtual void SetValuesGeneric(Hashtable values)
+        {
+            object key = null;
+            object value = null;
+            try
+            {
+                if (TryRead(values, 2702530833L, ref key, ref value))
+                    jey.jfa = (Jfb[])value;
+                if (TryRead(values, 1217457711L, ref key, ref value))
+                    jey.gud = Convert.ToInt16(value);
+                if (TryRead(values, 3866084034L, ref key, ref value))
+                    jjy = (bool)value;
+                if (TryRead(values, 538318008L, ref key, ref value))
+                    jjz = (bool)value;
+                if (TryRead(values, 1055805281L, ref key, ref value))
+                    jka = Convert.ToInt16(value);
+                if (TryRead(values, 823443203L, ref key, ref value))
+                    fnx = __IecString.__toCharArray((string)value);
+                if (TryRead(values, 3438453433L, ref key, ref value))
+                    fny = __IecString.__toCharArray((string)value);
+                if (TryRead(values, 390574330L, ref key, ref value))
+                    fnz.np = __IecString.__toCharArray((string)value);
+                if (TryRead(values, 571893170L, ref key, ref value))
+                    fnz.agz = __IecString.__toCharArray((string)value);
+                if (TryRead(values, 2340015797L, ref key, ref value))
+                    foa.ahz = Convert.ToInt16(value);
+                if (TryRead(values, 2565699834L, ref key, ref value))
+                    foa.aia = Convert.ToInt16(value);
+                if (TryRead(values, 4134387352L, ref key, ref value))
+                    foa.bvc = Convert.ToInt16(value);
+                if (TryRead(values, 1603690730L, ref key, ref value))
+                    foa.rg.aha = new __IecString((string)value);
+                if (TryRead(values, 4253639993L, ref key, ref value))
+                    foa.rg.ahb = Convert.ToInt16(value);
+                if (TryRead(values, 2729990903L, ref key, ref value))
+                    foa.rg.agl = Convert.ToInt64(value);
+                if (TryRead(values, 1213979116L, ref key, ref value))
+                    foa.rg.ahc = Convert.ToInt64(value);
+                if (TryRead(values, 3488306084L, ref key, ref value))
+                    foa.rg.ahd = Convert.ToInt64(value);
+                if (TryRead(values, 2114174855L, ref key, ref value))
+                    fog.agq = new __IecString((string)value);
+                if (TryRead(values, 3774423699L, ref key, ref value))
+                    fog.agr = new __IecString((string)value);
+                if (TryRead(values, 1759708742L, ref key, ref value))
+                    fog.ags = new __IecString((string)value);
+                if (TryRead(values, 1965383614L, ref key, ref value))
+                    fog.agt = Convert.ToInt32(value);
+                if (TryRead(values, 3913753950L, ref key, ref value))
+                    foh.el.aha = new __IecString((string)value);
+                if (TryRead(values, 2073431371L, ref key, ref value))
+                    foh.el.ahb = Convert.ToInt16(value);
+                if (TryRead(values, 1845689383L, ref key, ref value))
+                    foh.el.agl = Convert.ToInt64(value);
+                if (TryRead(values, 4141274772L, ref key, ref value))
+                    foh.el.ahc = Convert.ToInt64(value);
+                if (TryRead(values, 55702900L, ref key, ref value))
+                    foh.el.ahd = Convert.ToInt64(value);
+                if (TryRead(values, 3718999670L, ref key, ref value))
+                    foh.nb = Convert.ToInt64(value);
+                if (TryRead(values, 518523764L, ref key, ref value))
+                    foh.em = Convert.ToInt32(value);
+                if (TryRead(values, 1176519758L, ref key, ref value))
+                    jkb.ijj = Convert.ToInt64(value);
+                if (TryRead(values, 1905889384L, ref key, ref value))
+                    jkb.ijk = Convert.ToInt64(value);
+                if (TryRead(values, 1041310536L, ref key, ref value))
+                    jkb.ijl = Convert.ToInt16(value);
+                if (TryRead(values, 113939054L, ref key, ref value))
+                    jkb.ijs = (bool)value;
+                // Setting any of these handler names also binds jkb back to this element.
+                if (TryRead(values, 1420305297L, ref key, ref value))
+                {
+                    jkb.ilb = (string)value;
+                    jkb.ea = this;
+                }
+                if (TryRead(values, 1137915858L, ref key, ref value))
+                {
+                    jkb.ilc = (string)value;
+                    jkb.ea = this;
+                }
+                if (TryRead(values, 4052804203L, ref key, ref value))
+                {
+                    jkb.ild = (string)value;
+                    jkb.ea = this;
+                }
+                if (TryRead(values, 1822360349L, ref key, ref value))
+                {
+                    jkb.ile = (string)value;
+                    jkb.ea = this;
+                }
+                if (TryRead(values, 1032896603L, ref key, ref value))
+                    jkc.jiv = (__Generated.visuelems.Gqi[])value;
+                if (TryRead(values, 135702470L, ref key, ref value))
+                    jkc.jiw = Convert.ToInt16(value);
+                if (TryRead(values, 2444347858L, ref key, ref value))
+                    jkc.jir = Convert.ToInt16(value);
+                if (TryRead(values, 3195096111L, ref key, ref value))
+                    jkc.jkp = (__IecString[])value;
+                if (TryRead(values, 1531342056L, ref key, ref value))
+                    jkc.jkq = (__IecString[])value;
+                if (TryRead(values, 2217004565L, ref key, ref value))
+                    jkc.jgx = Convert.ToInt64(value);
+                if (TryRead(values, 72808681L, ref key, ref value))
+                    irw = (IComplexElementCall)value;
+                if (TryRead(values, 1128707560L, ref key, ref value))
+                {
+                    irx.dy = (string)value;
+                    irx.ea = this;
+                }
+                if (TryRead(values, 1890135627L, ref key, ref value))
+                    iry = Convert.ToInt16(value);
+                if (TryRead(values, 3649724534L, ref key, ref value))
+                    irz = Convert.ToInt16(value);
+                if (TryRead(values, 1970058906L, ref key, ref value))
+                    isa = Convert.ToInt16(value);
+                if (TryRead(values, 1649127785L, ref key, ref value))
+                    amg.vf = Convert.ToInt16(value);
+                if (TryRead(values, 357335551L, ref key, ref value))
+                    amg.vg = Convert.ToInt16(value);
+                if (TryRead(values, 2422045748L, ref key, ref value))
+                    amg.uc = Convert.ToInt16(value);
+                if (TryRead(values, 2134141914L, ref key, ref value))
+                    amg.ud = Convert.ToInt16(value);
+                if (TryRead(values, 3719097617L, ref key, ref value))
+                    amg.ahw = Convert.ToInt16(value);
+                if (TryRead(values, 494569607L, ref key, ref value))
+                    bae.agv.qv = Convert.ToInt64(value);
+                if (TryRead(values, 2812299069L, ref key, ref value))
+                    bae.agv.agp = Convert.ToInt64(value);
+                if (TryRead(values, 135947015L, ref key, ref value))
+                    bae.cv.qv = Convert.ToInt64(value);
+                if (TryRead(values, 493260384L, ref key, ref value))
+                    bae.cv.agp = Convert.ToInt64(value);
+                if (TryRead(values, 2678395525L, ref key, ref value))
+                    fnw.vi = Convert.ToInt16(value);
+                if (TryRead(values, 1782330054L, ref key, ref value))
+                    fnw.agw = Convert.ToInt16(value);
+                if (TryRead(values, 2827249010L, ref key, ref value))
+                    fnw.agx = Convert.ToInt16(value);
+                // Setting a handler name binds fof to this element and clears ff.
+                if (TryRead(values, 2477733581L, ref key, ref value))
+                {
+                    fof.ez = (string)value;
+                    fof.ea = this;
+                    fof.ff = false;
+                }
+                if (TryRead(values, 2477733598L, ref key, ref value))
+                    fof.blk = (string)value;
+                if (TryRead(values, 4168582468L, ref key, ref value))
+                {
+                    fof.fa = (string)value;
+                    fof.ea = this;
+                    fof.ff = false;
+                }
+                if (TryRead(values, 4168582485L, ref key, ref value))
+                    fof.bll = (string)value;
+                if (TryRead(values, 2589246937L, ref key, ref value))
+                    fof.eu = Convert.ToInt32(value);
+                if (TryRead(values, 2852968045L, ref key, ref value))
+                {
+                    fof.bwv = (string)value;
+                    fof.ea = this;
+                    fof.ff = false;
+                }
+                if (TryRead(values, 1999528970L, ref key, ref value))
+                    foi.ct = (bool)value;
+                if (TryRead(values, 3450524324L, ref key, ref value))
+                    foi.cu.agv.qv = Convert.ToInt64(value);
+                if (TryRead(values, 401380312L, ref key, ref value))
+                    foi.cu.agv.agp = Convert.ToInt64(value);
+                if (TryRead(values, 3092690914L, ref key, ref value))
+                    foi.cu.cv.qv = Convert.ToInt64(value);
+                if (TryRead(values, 2167032090L, ref key, ref value))
+                    foi.cu.cv.agp = Convert.ToInt64(value);
+                if (TryRead(values, 2801311658L, ref key, ref value))
+                    foi.cw = Convert.ToInt32(value);
+                if (TryRead(values, 1271844420L, ref key, ref value))
+                    foj.db.vi = Convert.ToInt16(value);
+                if (TryRead(values, 2257300284L, ref key, ref value))
+                    foj.db.agw = Convert.ToInt64(value);
+                if (TryRead(values, 4110469609L, ref key, ref value))
+                    foj.db.agx = Convert.ToInt64(value);
+                // These ids are read but assigned nowhere, and still count toward creating foj.
+                TryRead(values, 1417691004L, ref key, ref value);
+                TryRead(values, 1395034673L, ref key, ref value);
+                if (TryRead(values, 1357845152L, ref key, ref value))
+                    foj.db.bef = Convert.ToInt16(value);
+                if (TryRead(values, 3812933378L, ref key, ref value))
+                    foj.dc = Convert.ToInt32(value);
+                if (TryRead(values, 2880254039L, ref key, ref value))
+                    fok.ei.ue = (bool)value;
+                if (TryRead(values, 2496894244L, ref key, ref value))
+                    fok.ei.agy = (bool)value;
+                if (TryRead(values, 1992176533L, ref key, ref value))
+                    fok.ej = Convert.ToInt32(value);
+                if (TryRead(values, 2831247615L, ref key, ref value))
+                    fol = (__Generated.visuinputs.Ff)value;
+                if (TryRead(values, 1636615684L, ref key, ref value))
+                    isb = Convert.ToInt16(value);
+                if (TryRead(values, 953738271L, ref key, ref value))
+                    iog = Convert.ToInt16(value);
+                if (TryRead(values, 1484488602L, ref key, ref value))
+                    isc = Convert.ToInt16(value);
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine("Invalid assignment: id = " + key + ", value = " + value);
+                Console.WriteLine(exception.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Animation objects are created only when at least one of their setting ids is present and
+        /// the object is still null, so SetValuesGeneric can write their fields without a null
+        /// dereference.
+        /// </summary>
+        public virtual void CreateAnimationInstances(Hashtable values, IGlobalContext GlobalContext)
+        {
+            try
+            {
+                if (ContainsAny(values, 2114174855L, 3774423699L, 1759708742L, 1965383614L) && null == fog)
+                    fog = new Eb(GlobalContext);
+                if (ContainsAny(values, 3913753950L, 2073431371L, 1845689383L, 4141274772L, 55702900L, 3718999670L, 518523764L) && null == foh)
+                    foh = new Aj(GlobalContext);
+                if (ContainsAny(values, 1128707560L, 3976549694L) && null == irx)
+                    irx = new Af(GlobalContext);
+                if (ContainsAny(values, 2477733581L, 3079812980L, 4168582468L, 356777407L, 2029024410L, 1154294896L, 2589246937L, 2852968045L) && null == fof)
+                    fof = new Al(GlobalContext);
+                if (ContainsAny(values, 1999528970L, 3450524324L, 401380312L, 3092690914L, 2167032090L, 2801311658L) && null == foi)
+                    foi = new Z(GlobalContext);
+                if (ContainsAny(values, 1271844420L, 2257300284L, 4110469609L, 1417691004L, 1395034673L, 1357845152L, 3812933378L) && null == foj)
+                    foj = new Ad(GlobalContext);
+                if (ContainsAny(values, 2880254039L, 2496894244L, 1992176533L) && null == fok)
+                    fok = new Ai(GlobalContext);
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine(exception.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// These two groups are replaced with new objects even when they already exist, because by
+        /// default they refer to shared instances from context.Visuelembase.Ct.
+        /// </summary>
+        public virtual void CreateMultipleUsageInstances(Hashtable values, IGlobalContext GlobalContext)
+        {
+            try
+            {
+                foreach (long id in new long[] { 2340015797L, 2565699834L, 4134387352L, 1603690730L, 4253639993L, 2729990903L, 1213979116L, 3488306084L })
+                {
+                    if (values.ContainsKey(id))
+                        foa = new Ey(GlobalContext);
+                }
+                foreach (long id in new long[] { 2114174855L, 3774423699L, 1759708742L, 1965383614L })
+                {
+                    if (values.ContainsKey(id))
+                        fog = new Eb(GlobalContext);
+                }
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine(exception.StackTrace);
+            }
+        }
+
+        public void SetErrorState(long dwError)
+        {
+            fpo = dwError;
+        }
+
+        public void SetErrorText(string stError)
+        {
+            fpp = stError;
+        }
+
+        public override bool arm(bool ckh, bool baj, IGlobalContext GlobalContext)
+        {
+            __init(GlobalContext);
+            return false;
+        }
+
+        public override short izv(IGlobalContext GlobalContext)
+        {
+            return jca(GlobalContext);
+        }
+
+        public override bool iyu(short iuo, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].IsVisible(GlobalContext);
+        }
+
+        public override bool jcg(short iuo, IGlobalContext GlobalContext)
+        {
+            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
+            return !(jey.jfa[iuo].jiv == context.Visuelembase.E.yd);
+        }
+
+        public override bool iwl(Ea on, IGlobalContext GlobalContext)
+        {
+            on = (Ea)on.__getDeepCopy(GlobalContext);
+            jkc.jfy(on, GlobalContext);
+            return true;
+        }
+
+        /// <summary>
+        /// Keeps only the low 32 bits of the stored value.
+        /// </summary>
+        public override long ivr(IGlobalContext GlobalContext)
+        {
+            return jkb.ijk & 4294967295L;
+        }
+
+        public override bool izj(short iuo, short imk, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, IGlobalContext GlobalContext)
+        {
+            sz = (__Generated.cmpvisuhandler.V)sz.__getDeepCopy(GlobalContext);
+            return jey.jfa[iuo].ContainsPoint(imk, sz, GlobalContext);
+        }
+
+        public override bool iwm(Dz qo, IGlobalContext GlobalContext)
+        {
+            return jkc.SetClientData(qo, GlobalContext);
+        }
+
+        public override bool ixw(short iuo, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jim;
+        }
+
+        public override bool izt(short jdn, IGlobalContext GlobalContext)
+        {
+            __Generated.cmpvisuhandler.V point = new __Generated.cmpvisuhandler.V(GlobalContext);
+            point.vg = jdn;
+            jkc.jgd(point, GlobalContext);
+            return true;
+        }
+
+        public override bool isg(IGlobalContext GlobalContext)
+        {
+            return true;
+        }
+
+        public override __IecString ivq(short iuo, IGlobalContext GlobalContext)
+        {
+            __IecString text = new __IecString();
+            text.__MOVE(jey.jfa[iuo].jii);
+            return text;
+        }
+
+        public override bool ium(bool ikn, IGlobalContext GlobalContext)
+        {
+            jkb.SetClientData(ami, GlobalContext);
+            jkb.ikc(ikn, GlobalContext);
+            return true;
+        }
+
+        public override bool iti(short itq, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, IGlobalContext GlobalContext)
+        {
+            sz = (__Generated.cmpvisuhandler.V)sz.__getDeepCopy(GlobalContext);
+            return jkc.jiv[itq].ContainsPoint(sz, GlobalContext);
+        }
+
+        public override bool ixt(IGlobalContext GlobalContext)
+        {
+            return jjy;
+        }
+
+        public override bool iwk(IGlobalContext GlobalContext)
+        {
+            return jjz;
+        }
+
+        public override bool isn(IGlobalContext GlobalContext)
+        {
+            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
+            if ((object)fxr != context.Visuelembase.E.yd && fxr.fwv)
+            {
+                Bf buffers = ami.cb;
+                // Frees all four buffers set up by ixz, in the same order both in ami.cb and in
+                // ami.cdc.
+                for (short index = 0; index <= 3; index++)
+                {
+                    buffers.byf(fxr.ior[index].byd, GlobalContext);
+                    ami.cdc.dcq(fxr.ior[index].byd, GlobalContext);
+                }
+                // The element's area is invalidated through both ami.agg.ahg and ami.agg.bx so the
+                // next paint draws without the buffers.
+                __Generated.cmpvisuhandler.Fe area = ixg(GlobalContext);
+                ami.agg.ahg.sx(area, GlobalContext);
+                ami.agg.bx.tf(area, GlobalContext);
+                jlc(GlobalContext);
+                // Clearing fwv sends izb and jci back to ipb and lets ixz build the buffers again.
+                fxr.fwv = false;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// While scroll buffers are active, the value set by ixz in fxr.ioo is returned; otherwise
+        /// the plain field ipb is.
+        /// </summary>
+        public override short jci(IGlobalContext GlobalContext)
+        {
+            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
+            if ((object)fxr != context.Visuelembase.E.yd && fxr.fwv)
+                return fxr.ioo;
+            return ipb;
+        }
+
+        public virtual void jky(short jjw, IGlobalContext GlobalContext)
+        {
+            if (ixt(GlobalContext))
+            {
+                jkc.jja(jjw, GlobalContext);
+            }
+            for (short column = 0; column < jey.gud; column++)
+            {
+                jey.jfa[column].jja(jjw, GlobalContext);
+            }
+        }
+
+        public override bool jcb(bool ikr, IGlobalContext GlobalContext)
+        {
+            jkb.SetClientData(ami, GlobalContext);
+            jkb.ikg(ikr, GlobalContext);
+            return true;
+        }
+
+        public virtual bool jkz(IGlobalContext GlobalContext)
+        {
+            return jkc.jgk(GlobalContext);
+        }
+
+        public virtual Aj jla(IGlobalContext GlobalContext)
+        {
+            return foh;
+        }
+
+        /// <summary>
+        /// A column counts as active if its template reacts to input flags, has an input
+        /// configuration on its first cell, or uses a colour other than 4278190080 in either colour
+        /// slot.
+        /// </summary>
+        public override bool jaw(short iuo, IGlobalContext GlobalContext)
+        {
+            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
+            bool result = false;
+            Jfb column = jey.jfa[iuo];
+            if (column.jio)
+            {
+                int flags;
+                if ((object)column.jiq.foj != context.Visuelembase.E.yd)
+                {
+                    // Only the low 16 bits of the flag word are compared against the flag masks.
+                    flags = column.jiq.foj.dc & 65535;
+                    result = (flags & context.Visuelembase.Cih.clp) != 0 || (flags & context.Visuelembase.Cih.cln) != 0;
+                }
+                if ((object)column.jiq.foi != context.Visuelembase.E.yd && !result)
+                {
+                    flags = column.jiq.foi.cw & 65535;
+                    result = (flags & context.Visuelembase.Cih.clk) != 0 || (flags & context.Visuelembase.Cih.cli) != 0;
+                }
+                if ((object)column.jiv[0].fok != context.Visuelembase.E.yd && !result)
+                {
+                    result = true;
+                }
+                if (!result)
+                {
+                    result = 4278190080L != column.jiq.bae.agv.qv || 4278190080L != column.jiq.bae.cv.qv;
+                }
+            }
+            return result;
+        }
+
+        public override bool ivt(short iuo, short imk, IGlobalContext GlobalContext)
+        {
+            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
+            return (object)jey.jfa[iuo].jiv[imk].fok != context.Visuelembase.E.yd;
+        }
+
+        public override bool ivh(IGlobalContext GlobalContext)
+        {
+            return jkb.ijs;
+        }
+
+        public override bool iuw(short iqv, IGlobalContext GlobalContext)
+        {
+            jey.gud = iqv;
+            return false;
+        }
+
+        public override short jca(IGlobalContext GlobalContext)
+        {
+            return jkb.ikh(GlobalContext);
+        }
+
+        public override bool ixh(bool baq, IGlobalContext GlobalContext)
+        {
+            jkc.SetVisible(baq, GlobalContext);
+            return true;
+        }
+
+        public override bool isl(short ikm, IGlobalContext GlobalContext)
+        {
+            jkb.SetClientData(ami, GlobalContext);
+            jkb.ika(ikm, GlobalContext);
+            return true;
+        }
+
+        public override bool iuy(short jdh, short jcx, long wa, IGlobalContext GlobalContext)
+        {
+            return jkc.jhd(jdh, jcx, wa, GlobalContext);
+        }
+
+        public override bool itf(short iuo, bool jcu, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].jim = jcu;
+            return false;
+        }
+
+        public override long jbh(IGlobalContext GlobalContext)
+        {
+            return jkb.ijj & 4294967295L;
+        }
+
+        public override bool iya(short iuo, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].Update(GlobalContext);
+            return true;
+        }
+
+        public override bool iyq(IGlobalContext GlobalContext)
+        {
+            return jkb.ikj(GlobalContext);
+        }
+
+        public override char[] iwj(short iuo, short imk, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jju(imk, GlobalContext);
+        }
+
+        public override bool arn(bool baj, IGlobalContext GlobalContext)
+        {
+            return false;
+        }
+
+        public override short jbf(IGlobalContext GlobalContext)
+        {
+            return jkb.ijl;
+        }
+
+        public override __Generated.cmpvisuhandler.Fe jcf(IGlobalContext GlobalContext)
+        {
+            return jkc.jhf(GlobalContext);
+        }
+
+        public override bool jbo(IGlobalContext GlobalContext)
+        {
+            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
+            return !(jkc.jiv == context.Visuelembase.E.yd);
+        }
+
+        public override short ixi(IGlobalContext GlobalContext)
+        {
+            return jkc.jfz(GlobalContext);
+        }
+
+        public override bool izf(short iuo, long nb, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].Paint(nb, GlobalContext);
+        }
+
+        public override bool iuj(long nb, IGlobalContext GlobalContext)
+        {
+            return jkc.jgm(nb, GlobalContext);
+        }
+
+        public override bool iwo(short iuo, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jio;
+        }
+
+        public override bool izs(short jcx, IGlobalContext GlobalContext)
+        {
+            jkc.jgo(jcx, GlobalContext);
+            return true;
+        }
+
+        public override short itg(IGlobalContext GlobalContext)
+        {
+            return jey.gud;
+        }
+
+        public override bool iyb(short iuo, short jcy, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].jfx(jcy, GlobalContext);
+            return true;
+        }
+
+        public override void itj(short iuo, Dz qo, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].SetClientData(qo, GlobalContext);
+        }
+
+        public override short jce(short iuo, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jin;
+        }
+
+        public override bool jas(short iuo, Ilg jep, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].jgc(jep, GlobalContext);
+            return true;
+        }
+
+        /// <summary>
+        /// Appends the visible scrollbars to jev from Count onward and moves Count past them; jev
+        /// holds 2 entries, so Count must be 0 when both are present.
+        /// </summary>
+        public virtual IVisualElementIEC[] bng(ShortWrapper Count, IGlobalContext GlobalContext)
+        {
+            if (ilx)
+            {
+                jev[Count.value] = ilt;
+                Count.value = (short)(Count.value + 1);
+            }
+            if (ily)
+            {
+                jev[Count.value] = ils;
+                Count.value = (short)(Count.value + 1);
+            }
+            return jev;
+        }
+
+        public override bool jaz(short uc, IGlobalContext GlobalContext)
+        {
+            return jkc.jkt(uc, GlobalContext);
+        }
+
+        public override bool jbc(short itp, IGlobalContext GlobalContext)
+        {
+            jkc.jir = itp;
+            return true;
+        }
+
+        public override bool isf(short jcs, IGlobalContext GlobalContext)
+        {
+            jkc.jge(jcs, GlobalContext);
+            return true;
+        }
+
+        public override __Generated.visuelems.Gqi iyr(IGlobalContext GlobalContext)
+        {
+            return jkc.jga(GlobalContext);
+        }
+
+        public override bool iyh(short iuo, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jip;
+        }
+
+        public override bool jcd(short jcy, IGlobalContext GlobalContext)
+        {
+            jkc.jfx(jcy, GlobalContext);
+            return true;
+        }
+
+        public override bool jbn(short itz, IGlobalContext GlobalContext)
+        {
+            jkc.jiw = itz;
+            return true;
+        }
+
+        public override bool ivp(short iuo, short jdl, short jdm, IGlobalContext GlobalContext)
+        {
+            __Generated.cmpvisuhandler.V point = new __Generated.cmpvisuhandler.V(GlobalContext);
+            point.vf = jdl;
+            point.vg = jdm;
+            return jey.jfa[iuo].jgd(point, GlobalContext);
+        }
+
+        public override short jbp(IGlobalContext GlobalContext)
+        {
+            return jkc.jiw;
+        }
+
+        public override short iwn(short iuo, short jdc, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].jir = jdc;
+            return 0;
+        }
+
+        public override short ize(short iuo, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jir;
+        }
+
+        public override bool iyf(Em gyv, IGlobalContext GlobalContext)
+        {
+            gyv = (Em)gyv.__getDeepCopy(GlobalContext);
+            jkc.jgs(gyv, GlobalContext);
+            return true;
+        }
+
+        public override bool jbr(short iuo, bool jcv, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].jgr(jcv, GlobalContext);
+            return true;
+        }
+
+        public override bool iyk(short iuo, Ea on, IGlobalContext GlobalContext)
+        {
+            on = (Ea)on.__getDeepCopy(GlobalContext);
+            jey.jfa[iuo].jfy(on, GlobalContext);
+            return true;
+        }
+
+        public override bool iub(short iuo, Em gyv, IGlobalContext GlobalContext)
+        {
+            gyv = (Em)gyv.__getDeepCopy(GlobalContext);
+            return jey.jfa[iuo].jgs(gyv, GlobalContext);
+        }
+
+        public override bool jag(short ivu, IGlobalContext GlobalContext)
+        {
+            jkc.jgb(ivu, GlobalContext);
+            return true;
+        }
+
+        public override bool jbt(short ikp, IGlobalContext GlobalContext)
+        {
+            jkb.SetClientData(ami, GlobalContext);
+            jkb.ike(ikp, GlobalContext);
+            return true;
+        }
+
+        public override void alb(IGlobalContext GlobalContext)
+        {
+        }
+
+        public override bool iyp(IGlobalContext GlobalContext)
+        {
+            return true;
+        }
+
+        public virtual void jlc(IGlobalContext GlobalContext)
+        {
+            if (ixt(GlobalContext))
+            {
+                jkc.jjf(GlobalContext);
+            }
+            for (short column = 0; column < jey.gud; column++)
+            {
+                jey.jfa[column].jjf(GlobalContext);
+            }
+        }
+
+        public virtual Eb jld(IGlobalContext GlobalContext)
+        {
+            return fog;
+        }
+
+        public override bool iuk(long nb, IGlobalContext GlobalContext)
+        {
+            return jkc.Paint(nb, GlobalContext);
+        }
+
+        public override short iwy(IGlobalContext GlobalContext)
+        {
+            return jka;
+        }
+
+        public override bool ito(bool jcv, IGlobalContext GlobalContext)
+        {
+            jkc.jgr(jcv, GlobalContext);
+            return true;
+        }
+
+        public override long iyl(short iuo, short imk, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].cs(imk, GlobalContext) & 4294967295L;
+        }
+
+        public override bool jby(Em jet, short jdh, short jcx, IGlobalContext GlobalContext)
+        {
+            jet = (Em)jet.__getDeepCopy(GlobalContext);
+            return false;
+        }
+
+        public override bool iww(IGlobalContext GlobalContext)
+        {
+            jkc.Update(GlobalContext);
+            return true;
+        }
+
+        public override bool ixz(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V glc, IGlobalContext GlobalContext)
+        {
+            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
+            glc = (__Generated.cmpvisuhandler.V)glc.__getDeepCopy(GlobalContext);
+            bool result = false;
+            __Generated.cmpvisuhandler.V available = new __Generated.cmpvisuhandler.V(GlobalContext);
+            __Generated.cmpvisuhandler.V offset = new __Generated.cmpvisuhandler.V(GlobalContext);
+            __Generated.cmpvisuhandler.V limit = new __Generated.cmpvisuhandler.V(GlobalContext);
+            __Generated.cmpvisuhandler.V size = new __Generated.cmpvisuhandler.V(GlobalContext);
+            // The buffers are prepared only once per scroll session: fwv marks them as set up, and
+            // isn releases them and clears the flag again.
+            if ((object)fxr != context.Visuelembase.E.yd && !fxr.fwv)
+            {
+                // Both flags are set before any size is computed, so jci and izb read and write
+                // fxr.ioo instead of ipb from this point on.
+                fxr.geb = true;
+                fxr.fwv = true;
+                available.vf = (short)(ami.ago.vo.vf - ami.ago.vn.vf + 1);
+                available.vg = (short)(ami.ago.vo.vg - ami.ago.vn.vg + 1);
+                __Generated.cmpvisuhandler.V extent = itn(GlobalContext);
+                Em frame = ami.agg.ahg.re(amh, GlobalContext);
+                __Generated.cmpvisuhandler.V origin = ami.agg.ahg.sy(context.Visuelembase.Cbj(glc, frame.ahu[0], GlobalContext), GlobalContext);
+                short scrollX = __ConversionFunctions.DINT_TO_INT(fxr.ioi);
+                short scrollY = __ConversionFunctions.DINT_TO_INT(fxr.ioj);
+                short totalWidth = __ConversionFunctions.REAL_TO_INT((float)ilt.bab);
+                short totalHeight = __ConversionFunctions.REAL_TO_INT((float)ils.bab);
+                origin.vf = (short)(origin.vf + scrollX);
+                origin.vg = (short)(origin.vg + scrollY);
+                // Offset is how far the scroll position reaches past the room left after the
+                // requested size, never below zero; e.g. scrollX 50, available 200, glc.vf 180
+                // gives max(0, 50 - 20) = 30.
+                offset.vf = Math.Max((short)0, (short)(scrollX - (available.vf - glc.vf)));
+                offset.vg = Math.Max((short)0, (short)(scrollY - (available.vg - glc.vg)));
+                // Limit clamps the requested extent plus scroll to the total content size, so the
+                // buffer never covers space beyond the last column or row.
+                limit.vf = Math.Min(totalWidth, (short)(glc.vf + scrollX));
+                limit.vg = Math.Min(totalHeight, (short)(glc.vg + scrollY));
+                // Buffer width is the element extent minus the offset and minus whatever part of
+                // the content lies beyond the limit; e.g. extent 400, offset 30, total 500, limit
+                // 230 gives 400 - 30 - 270 = 100.
+                size.vf = (short)(extent.vf - offset.vf - (totalWidth - limit.vf));
+                size.vg = (short)(extent.vg - offset.vg - (totalHeight - limit.vg));
+                // With a row header the width grows by its width, and with a column header the
+                // height grows by one row height (irz), so the header strips fit inside the main
+                // buffer.
+                if (ixt(GlobalContext))
+                {
+                    size.vf = (short)(size.vf + ixi(GlobalContext));
+                }
+                if (iwk(GlobalContext))
+                {
+                    size.vg = (short)(size.vg + irz);
+                }
+                iyz(offset.vf, offset.vg, GlobalContext);
+                // The visible row count is the element's own height plus the clamped scroll span,
+                // divided by the row height irz; a zero irz would make this division throw.
+                iwq((short)((amh.ahu[(int)context.Visuelembase.E.apt].vg - amh.ahu[(int)context.Visuelembase.E.apr].vg + limit.vg - offset.vg) / irz), GlobalContext);
+                // The last visible column index is set before the column buffers are built,
+                // because izb stores it in fxr.ioo only while fwv is true.
+                izb((short)(izh(jac(GlobalContext), size.vf, GlobalContext) - 1), GlobalContext);
+                // The draw origin moves back by the element's top-left corner and the offset, and
+                // forward by the scroll and the header sizes from ith and izu.
+                fxr.iop.vf = (short)(-amh.ahu[(int)context.Visuelembase.E.apr].vf + scrollX - offset.vf + ith(GlobalContext));
+                fxr.iop.vg = (short)(-amh.ahu[(int)context.Visuelembase.E.apr].vg + scrollY - offset.vg + izu(GlobalContext));
+                fxr.ioq.ahu[(int)context.Visuelembase.E.apr].vf = 0;
+                fxr.ioq.ahu[(int)context.Visuelembase.E.apr].vg = 0;
+                fxr.ioq.ahu[(int)context.Visuelembase.E.aps].vf = size.vf;
+                fxr.ioq.ahu[(int)context.Visuelembase.E.aps].vg = 0;
+                fxr.ioq.ahu[(int)context.Visuelembase.E.apt] = (__Generated.cmpvisuhandler.V)size.__getDeepCopy(GlobalContext);
+                fxr.ioq.ahu[(int)context.Visuelembase.E.apu].vf = 0;
+                fxr.ioq.ahu[(int)context.Visuelembase.E.apu].vg = size.vg;
+                // Buffer 0 holds the scrolled body, buffer 1 the column header strip, buffer 2 the
+                // row header strip and buffer 3 the fixed corner; bym and byn mark which axis each
+                // one stays fixed on.
+                fxr.ior[0].size.vf = size.vf;
+                fxr.ior[0].size.vg = size.vg;
+                fxr.ior[0].bjq.vf = (short)(scrollX - offset.vf);
+                fxr.ior[0].bjq.vg = (short)(scrollY - offset.vg);
+                fxr.ior[0].bym = false;
+                fxr.ior[0].byn = false;
+                fxr.ior[1].size.vf = size.vf;
+                // Header strips are one row height (irz) or header width (ixi) plus 3, leaving
+                // room for the frame lines.
+                fxr.ior[1].size.vg = (short)(irz + 3);
+                fxr.ior[1].bjq.vf = (short)(scrollX - offset.vf);
+                fxr.ior[1].bjq.vg = 0;
+                fxr.ior[1].bym = false;
+                fxr.ior[1].byn = true;
+                fxr.ior[2].size.vf = (short)(ixi(GlobalContext) + 3);
+                fxr.ior[2].size.vg = size.vg;
+                fxr.ior[2].bjq.vf = 0;
+                fxr.ior[2].bjq.vg = (short)(scrollY - offset.vg);
+                fxr.ior[2].bym = true;
+                fxr.ior[2].byn = false;
+                fxr.ior[3].size.vf = (short)(ixi(GlobalContext) + 3);
+                fxr.ior[3].size.vg = (short)(irz + 3);
+                fxr.ior[3].bjq.vf = 0;
+                fxr.ior[3].bjq.vg = 0;
+                fxr.ior[3].bym = true;
+                fxr.ior[3].byn = true;
+                // Each buffer gets a new handle from ami.cdc before ami.cb sizes it; isn releases
+                // these same four handles, so the count of 4 has to match in both places.
+                for (short index = 0; index <= 3; index++)
+                {
+                    fxr.ior[index].byd = ami.cdc.dcp(GlobalContext);
+                    ami.cb.byc(fxr.ior[index].byd, fxr.ior[index].size.vf, fxr.ior[index].size.vg, 1L, GlobalContext);
+                }
+                // Columns are told how many rows fit in the buffer height, e.g. 240 / 20 = 12.
+                jky((short)(size.vg / irz), GlobalContext);
+                jlo(iux(GlobalContext), GlobalContext);
+                result = true;
+            }
+            return result;
+        }
+
+        public override bool iyg(long nb, IGlobalContext GlobalContext)
+        {
+            return jkc.jgq(nb, GlobalContext);
+        }
+
+        public override short jbj(IGlobalContext GlobalContext)
+        {
+            return jkb.iki(GlobalContext);
+        }
+
+        public override bool ixo(short iuo, short ivu, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].jgb(ivu, GlobalContext);
+            return true;
+        }
+
+        public override bool jam(short iuo, long nb, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jgm(nb, GlobalContext);
+        }
+
+        public override bool jbx(short iuo, short imk, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jjl(imk, GlobalContext);
+        }
+
+        public override bool iua(bool ity, IGlobalContext GlobalContext)
+        {
+            return jkc.jgl(ity, GlobalContext);
+        }
+
+        /// <summary>
+        /// amj is true only when none of the six animation objects has been created, meaning the
+        /// element is static.
+        /// </summary>
+        public override bool SetStaticState(IGlobalContext GlobalContext)
+        {
+            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
+            amj = (object)foi == context.Visuelembase.E.yd
+                && (object)foj == context.Visuelembase.E.yd
+                && (object)fok == context.Visuelembase.E.yd
+                && (object)fof == context.Visuelembase.E.yd
+                && (object)foh == context.Visuelembase.E.yd
+                && (object)fog == context.Visuelembase.E.yd;
+            ils.SetStaticState(GlobalContext);
+            bool hasElementCall = (object)irw != context.Visuelembase.E.yd;
+            short rowCount = 0;
+            // Without a complex element call every column gets the body row height irz and the row
+            // count from itx; with one, only jgl is told about it.
+            if (!hasElementCall)
+            {
+                ShortWrapper count = new ShortWrapper((short)0);
+                itx(count, GlobalContext);
+                rowCount = count.value;
+            }
+            if (!(jey.jfa == context.Visuelembase.E.yd))
+            {
+                // This loops up to ilu, not up to jey.gud as jky and jlc do.
+                for (short column = 0; column < ilu; column++)
+                {
+                    jey.jfa[column].jgl(hasElementCall, GlobalContext);
+                    if (!hasElementCall)
+                    {
+                        jey.jfa[column].jfx(irz, GlobalContext);
+                        jey.jfa[column].jiw = rowCount;
+                    }
+                }
+            }
+            return false;
+        }
+
+        public override bool iyc(short iuo, bool ity, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].jgl(ity, GlobalContext);
+            return true;
+        }
+
+        public override bool itu(short iuo, short jcx, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].jgo(jcx, GlobalContext);
+            return true;
+        }
+
+        public override bool jcr(IGlobalContext GlobalContext)
+        {
+            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
+            return !(jey.jfa == context.Visuelembase.E.yd);
+        }
+
+        public override bool jbe(short iuo, short jcz, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].jiw = jcz;
+            return true;
+        }
+
+        public virtual void jlj(IGlobalContext GlobalContext)
+        {
+        }
+
+        public override __Generated.cmpvisuhandler.Fe ixe(short iuo, short imk, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jhg(imk, GlobalContext);
+        }
+
+        public override bool ixu(Ey gyy, IGlobalContext GlobalContext)
+        {
+            gyy = (Ey)gyy.__getDeepCopy(GlobalContext);
+            jkc.jfw(gyy, GlobalContext);
+            return true;
+        }
+
+        public override bool ixv(short iuo, short jeb, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].jgt(jeb, GlobalContext);
+            return true;
+        }
+
+        public override short izw(short iuo, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jiw;
+        }
+
+        public override short izq(IGlobalContext GlobalContext)
+        {
+            return jbj(GlobalContext);
+        }
+
+        public override __Generated.visuelems.Gqi izl(short iuo, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jga(GlobalContext);
+        }
+
+        public override void ixy(short iuo, IVisualisationIEC adv, long jec, long jed, long jee, long jef, bool jeg, bool jeh, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].Initialize(adv, jec, jed, jee, jef, jeg, jeh, GlobalContext);
+        }
+
+        /// <summary>
+        /// Writes to whichever store jci currently reads from, so a value set during a scroll
+        /// session does not overwrite ipb.
+        /// </summary>
+        public override bool izb(short ird, IGlobalContext GlobalContext)
+        {
+            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
+            if ((object)fxr != context.Visuelembase.E.yd && fxr.fwv)
+            {
+                fxr.ioo = ird;
+            }
+            else
+            {
+                ipb = ird;
+            }
+            return false;
+        }
+
+        public override bool jbd(IVisualisationIEC adv, long jec, long jed, long jee, long jef, bool jeg, bool jeh, IGlobalContext GlobalContext)
+        {
+            return jkc.Initialize(adv, jec, jed, jee, jef, jeg, jeh, GlobalContext);
+        }
+
+        /// <summary>
+        /// Replaces column fsi with a deep copy of column fsg, so later changes to one do not
+        /// affect the other.
+        /// </summary>
+        public override void ixs(short fsi, short fsg, IGlobalContext GlobalContext)
+        {
+            jey.jfa[fsi] = (Jfb)jey.jfa[fsg].__getDeepCopy(GlobalContext);
+        }
+
+        /// <summary>
+        /// Returns null for a row index outside 0 to the column's cell count.
+        /// </summary>
+        public override IVisualElementIEC jan(short iuo, short imk, IGlobalContext GlobalContext)
+        {
+            if (0 <= imk & imk < jey.jfa[iuo].jjv(GlobalContext))
+            {
+                return jey.jfa[iuo].jje(imk, GlobalContext);
+            }
+            return null;
+        }
+
+        public override __Generated.cmpvisuhandler.Fe izo(short iuo, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jhf(GlobalContext);
+        }
+
+        public override bool jao(short iuo, short vf, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jgp(vf, GlobalContext);
+        }
+
+        public override bool jbm(IGlobalContext GlobalContext)
+        {
+            return jkb.ikb(GlobalContext);
+        }
+
+        public override short iwx(short iuo, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jiy;
+        }
+
+        public override bool iue(short iuo, Ey gyy, Ey iqi, IGlobalContext GlobalContext)
+        {
+            gyy = (Ey)gyy.__getDeepCopy(GlobalContext);
+            iqi = (Ey)iqi.__getDeepCopy(GlobalContext);
+            jey.jfa[iuo].jfw(gyy, GlobalContext);
+            jey.jfa[iuo].jhb(iqi, GlobalContext);
+            return true;
+        }
+
+        public override bool jav(Ed jdo, IGlobalContext GlobalContext)
+        {
+            jdo = (Ed)jdo.__getDeepCopy(GlobalContext);
+            jkc.jgg(jdo, GlobalContext);
+            return true;
+        }
+
+        public override bool iys(short iuo, short jcs, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].jge(jcs, GlobalContext);
+            return true;
+        }
+
+        public override bool izx(short iuo, Ed jdo, IGlobalContext GlobalContext)
+        {
+            jdo = (Ed)jdo.__getDeepCopy(GlobalContext);
+            jey.jfa[iuo].jgg(jdo, GlobalContext);
+            return true;
+        }
+
+        /// <summary>
+        /// Height uses the row count of column 0 only, so at least one column must exist.
+        /// </summary>
+        public virtual __Generated.cmpvisuhandler.V jlk(IGlobalContext GlobalContext)
+        {
+            __Generated.cmpvisuhandler.V size = new __Generated.cmpvisuhandler.V(GlobalContext);
+            for (short column = 0; column < iyn(GlobalContext); column++)
+            {
+                size.vf = (short)(size.vf + izd(column, GlobalContext));
+            }
+            size.vg = (short)(irz * ize(0, GlobalContext));
+            return size;
+        }
+
+        public override bool jbb(short iuo, bool jer, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].jgn(jer, GlobalContext);
+            return true;
+        }
+
+        public override bool jch(short iuo, long nb, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jgq(nb, GlobalContext);
+        }
+
+        /// <summary>
+        /// Only events the base class leaves unhandled and that are of kind aks are searched for a
+        /// matching cell; the result still reports the base class outcome.
+        /// </summary>
+        public override bool HandleInput(IVisuStructEvent vk, IGlobalContext GlobalContext)
+        {
+            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
+            __Generated.cmpvisuhandler.Fc inputEvent = (__Generated.cmpvisuhandler.Fc)(object)vk;
+            bool handled = base.HandleInput(inputEvent, GlobalContext);
+            if (!handled && inputEvent.ajk == context.Cmpvisuhandler.Fd.aks)
+            {
+                Dzh eventData = (Dzh)inputEvent.__aff;
+                if ((object)eventData != context.Visuelembase.E.yd)
+                {
+                    IVisualElementIEC target = eventData.bow;
+                    if ((object)target != context.Visuelembase.E.yd)
+                    {
+                        short columnCount = jey.gud;
+                        short column = 0;
+                        short row = 0;
+                        bool found = false;
+                        // Linear search over every column and row, comparing cell references by
+                        // identity; it stops at the first match, so column and row then name the
+                        // hit cell.
+                        while (!found && column < columnCount)
+                        {
+                            short rowCount = jey.jfa[column].jiw;
+                            row = 0;
+                            while (!found && row < rowCount)
+                            {
+                                IVisualElementIEC cell = jey.jfa[column].jje(row, GlobalContext);
+                                found = (object)cell == (object)target;
+                                if (!found)
+                                {
+                                    row++;
+                                }
+                            }
+                            if (!found)
+                            {
+                                column++;
+                            }
+                        }
+                        // The click is passed on as column and row indices in bff; irw must be set
+                        // whenever a cell is found, because it is called without a check.
+                        if (found)
+                        {
+                            bff.imh = context.Visuelemswincontrols.Ims.imv;
+                            bff.imj = column;
+                            bff.imk = row;
+                            bff.imi = context.Visuelemswincontrols.Ims.inb;
+                            irw.ElementCall((IVisualElementIEC)this, amm, (object)bff, GlobalContext);
+                        }
+                    }
+                }
+            }
+            return handled;
+        }
+
+        public virtual void jlo(short iuh, IGlobalContext GlobalContext)
+        {
+        }
+
+        public override Jdw ixr(short iuo, IGlobalContext GlobalContext)
+        {
+            return (Jdw)jey.jfa[iuo].jik.__getDeepCopy(GlobalContext);
+        }
+
+        public override short izd(short iuo, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jfz(GlobalContext);
+        }
+
+        public override bool izn(short jel, IGlobalContext GlobalContext)
+        {
+            return jkc.jku(jel, GlobalContext);
+        }
+
+        public override Ey iyv(IGlobalContext GlobalContext)
+        {
+            return foa;
+        }
+
+        public override bool jaf(short iuo, IGlobalContext GlobalContext)
+        {
+            return jey.jfa[iuo].jij;
+        }
+
+        public override bool jbz(short iuo, bool baq, IGlobalContext GlobalContext)
+        {
+            jey.jfa[iuo].SetVisible(baq, GlobalContext);
+            return true;
+        }
+
+    }
+}

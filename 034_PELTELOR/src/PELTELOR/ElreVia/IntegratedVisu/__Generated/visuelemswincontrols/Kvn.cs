@@ -1,0 +1,95 @@
+#pragma warning disable 162, 219, 414
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
+{
+  using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+  using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+  using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+  using PELTELOR.ElreVia.VisuGenerated;
+  using PELTELOR.ElreVia.ConvertedIECCode;
+  public partial class Kvn : IVisualElementIEC3, IVisualElementIEC, IVisualElementIEC2, Df, Hl, Ie, Hoi, Hqh, Cqb, IVariableOwner
+  {
+    public virtual __IecString bgi(__IecString bgj, short lfm, IGlobalContext GlobalContext)
+    {
+      bgj = (__IecString) bgj.__getDeepCopy();
+      __IecString result = new __IecString();
+      __IecString prefix = new __IecString();
+      __IecString suffix = new __IecString();
+      prefix.__MOVE(__GlobalContext.__lit60);
+      suffix.__MOVE(__IecString.__CONCAT(__ConversionFunctions.INT_TO_STRING((short)(lfm + this.ldo)), "]"));
+      result.__MOVE(this.bge(bgj, prefix, suffix, GlobalContext));
+      return result;
+    }
+    /// <summary>
+    /// Sizes up to four regions in hvc.kzg from lqu. Region 0 is always set, 1 only when liq holds,
+    /// 2 only when lkt holds, and 3 only when both hold.
+    /// </summary>
+    public virtual void lta(cmpvisuhandler.V lqu, IGlobalContext GlobalContext)
+    {
+      // lqu is deep-copied first, so the caller's value is never changed here.
+      lqu = (V) lqu.__getDeepCopy(GlobalContext);
+      V origin = new V(GlobalContext);
+      V extent = new V(GlobalContext);
+      Em baseRect = new Em(GlobalContext);
+      Em targetRect = new Em(GlobalContext);
+      short offsetX = 0;
+      short offsetY = 0;
+      origin = this.lqc(true, GlobalContext);
+      extent = this.lre(true, GlobalContext);
+      baseRect = this.ami.agg.ahg.re(this.hvc.kzf, GlobalContext);
+      targetRect = this.ami.agg.ahg.re(this.kwe, GlobalContext);
+      // The offsets are the top-left corner of kwe's rectangle minus that of hvc.kzf's. For
+      // example, 130 - 100 gives 30.
+      offsetX  = (short) (targetRect.ahu[(int) 0].vf - baseRect.ahu[(int) 0].vf);
+      offsetY  = (short) (targetRect.ahu[(int) 0].vg - baseRect.ahu[(int) 0].vg);
+      // Sizes count both end points. For example, an origin of 10 and an end of 49 give 49 - 10 +
+      // 1 = 40. The cast to short wraps silently if the difference is out of range.
+      this.hvc.kzg[(int) 0].size.vf = (short) (this.ami.agg.ahg.auv(lqu.vf, GlobalContext) - origin.vf + 1);
+      this.hvc.kzg[(int) 0].size.vg = (short) (this.ami.agg.ahg.auu(lqu.vg, GlobalContext) - origin.vg + 1);
+      this.hvc.kzg[(int) 0].bjq.vf = offsetX;
+      this.hvc.kzg[(int) 0].bjq.vg = offsetY;
+      this.hvc.kzg[(int) 0].bym = false;
+      this.hvc.kzg[(int) 0].byn = false;
+      if (this.liq(GlobalContext))
+      {
+        this.hvc.kzg[(int) 1].size.vf = (short) (this.ami.agg.ahg.auv(lqu.vf, GlobalContext) - origin.vf + 1);
+        this.hvc.kzg[(int) 1].size.vg = (short) (extent.vg - origin.vg + 1);
+        this.hvc.kzg[(int) 1].bjq.vf = offsetX;
+        // Region 1 takes the horizontal offset only. Its vertical offset is pinned at 0.
+        this.hvc.kzg[(int) 1].bjq.vg = 0;
+        this.hvc.kzg[(int) 1].bym = false;
+        this.hvc.kzg[(int) 1].byn = true;
+      }
+      if (this.lkt(GlobalContext))
+      {
+        this.hvc.kzg[(int) 2].size.vf = (short) (extent.vf - origin.vf + 1);
+        this.hvc.kzg[(int) 2].size.vg = (short) (this.ami.agg.ahg.auu(lqu.vg, GlobalContext) - origin.vg + 1);
+        // Region 2 mirrors region 1. Its horizontal offset is pinned at 0 and it keeps the
+        // vertical offset.
+        this.hvc.kzg[(int) 2].bjq.vf = 0;
+        this.hvc.kzg[(int) 2].bjq.vg = offsetY;
+        this.hvc.kzg[(int) 2].bym = true;
+        this.hvc.kzg[(int) 2].byn = false;
+      }
+      // A non-short-circuit AND, so liq and lkt are both called again.
+      if (this.liq(GlobalContext) & this.lkt(GlobalContext))
+      {
+        this.hvc.kzg[(int) 3].size.vf = (short) (extent.vf - origin.vf + 1);
+        this.hvc.kzg[(int) 3].size.vg = (short) (extent.vg - origin.vg + 1);
+        this.hvc.kzg[(int) 3].bjq.vf = 0;
+        this.hvc.kzg[(int) 3].bjq.vg = 0;
+        this.hvc.kzg[(int) 3].bym = true;
+        this.hvc.kzg[(int) 3].byn = true;
+      }
+    }
+    /// <summary>
+    /// Always returns false.
+    /// </summary>
+    public virtual bool ltb(IGlobalContext GlobalContext)
+    {
+      bool result = false;
+      bool value = false;
+      result = value;
+      return result;
+    }
+  }
+}

@@ -1,0 +1,25 @@
+using PELTELOR.ElreVia.ConvertedIECCode;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
+{
+	/// <summary>FB::Ltv::visu_ele_vwincontrols:1</summary>
+	public interface Ltv : Ltx
+	{
+		/// <summary>GETTER::FB::Ltv::WinControl(keep signature)</summary>
+		Llz lvf(IGlobalContext GlobalContext);
+		/// <summary>GETTER::FB::Ltv::IsFocusable(keep signature)</summary>
+		bool lvg(IGlobalContext GlobalContext);
+		/// <summary>GETTER::FB::Ltv::Size(keep signature)</summary>
+		Fe lvh(IGlobalContext GlobalContext);
+		/// <summary>METHOD::FB::Ltv::ContainsPoint</summary>
+		bool ContainsPoint(short kwk, V sz, IGlobalContext GlobalContext);
+		/// <summary>GETTER::FB::Ltv::Pos(keep signature)</summary>
+		Fe lvi(IGlobalContext GlobalContext);
+		/// <summary>GETTER::FB::Ltv::AbsolutePosition(keep signature)</summary>
+		Fe lvj(IGlobalContext GlobalContext);
+	}
+
+}

@@ -1,0 +1,3400 @@
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
+using VisuHandler = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using BOOL = System.Boolean;
+using IECBOOL = System.Boolean;
+using IECINT = System.Int16;
+using IECDINT = System.Int32;
+using IECDWORD = System.Int64;
+using IECLONGINT = System.Int64;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
+{
+public class Mcg : Mch, IVisualElementIECGenericAccess
+{
+	public Eg bwu;
+	public IECLONGINT how;
+	public Df kqi;
+	public BOOL mgb;
+	public IECINT mgc;
+	public IECINT mgd;
+	public IECINT mge;
+	public IECINT heq;
+	public Gt mgf;
+	public BOOL mgg;
+	public IECINT mgh;
+	public IECINT mgi;
+	public Ag mgj;
+	public Ag mgk;
+	public Mgm mgl;
+	public IECDINT mgr;
+	public IECINT mgs;
+	public BOOL mgt;
+	public IECLONGINT[] mgu;
+	public IECDINT mgv;
+	public IECINT mgw;
+	public __IecString mgx;
+	public IECINT mgy;
+	public IECINT mgz;
+	public IECINT mha;
+	public IECINT mhb;
+	public IECLONGINT mhc;
+	public IECLONGINT mhd;
+	public IECLONGINT mhe;
+	public IECINT mhf;
+	public IECINT mhg;
+	public IECINT mhh;
+	public Dna knu;
+	public BOOL mhi;
+	public Dna mhj;
+	public Af jag;
+	public Eb gwa;
+	public Hc mhp;
+	public IECINT mhq;
+	public Mhs mhr;
+	public char[] gvs;
+	public Mhy mhx;
+	public Lyi lmi;
+	protected IECLONGINT gxs = 0;
+	protected string gxt = "???";
+	public Mcg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		arm(false, false, GlobalContext);
+	}
+	public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		base.__init(GlobalContext);
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		bwu = new Eg(GlobalContext);
+		how = 0;
+		kqi = this;
+		mgb = (BOOL)false;
+		mgc = (IECINT)0;
+		mgd = (IECINT)0;
+		mge = (IECINT)0;
+		heq = (IECINT)0;
+		mgf = new Gt(GlobalContext);
+		mgg = (BOOL)false;
+		mgh = (IECINT)0;
+		mgi = (IECINT)0;
+		mgj = new Ag(GlobalContext);
+		mgk = new Ag(GlobalContext);
+		mgl = new Mgm(GlobalContext);
+		mgr = (IECDINT)(-1);
+		mgs = (IECINT)1;
+		mgt = (BOOL)true;
+		mgu = null;
+		mgv = (IECDINT)0;
+		mgw = (IECINT)0;
+		mgx = new __IecString();
+		mgy = (IECINT)0;
+		mgz = (IECINT)0;
+		mha = (IECINT)0;
+		mhb = (IECINT)0;
+		mhc = (IECLONGINT)0;
+		mhd = (IECLONGINT)0;
+		mhe = (IECLONGINT)0;
+		mhf = (IECINT)3;
+		mhg = (IECINT)0;
+		mhh = (IECINT)0;
+		knu = new Dna(GlobalContext);
+		mhi = (BOOL)false;
+		mhj = new Dna(GlobalContext);
+		jag = null;
+		gwa = g.Visuelembase.Ct.zk;
+		mhp = g.Visuelembase.Ct.bbg;
+		mhq = (IECINT)20;
+		mhr = new Mhs(GlobalContext);
+		mhx = new Mhy(GlobalContext);
+		lmi = new Lyi(GlobalContext);
+	}
+	public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		Mcg res = new Mcg(GlobalContext);
+		res.__MOVE(this, GlobalContext);
+		return res;
+	}
+	public override void __MOVE(Object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		Mcg vn = (Mcg)obj;
+		ami = vn.ami;
+		amj = (IECBOOL)vn.amj;
+		amk = (IECBOOL)vn.amk;
+		aml = vn.aml;
+		amm = vn.amm;
+		amn = vn.amn;
+		amo = vn.amo;
+		amg = (Eo)vn.amg.__getDeepCopy(GlobalContext);
+		amh = (Em)vn.amh.__getDeepCopy(GlobalContext);
+		mci = (Eo)vn.mci.__getDeepCopy(GlobalContext);
+		mcj = (Eo)vn.mcj.__getDeepCopy(GlobalContext);
+		mck = (BOOL)vn.mck;
+		izm.__MOVE(vn.izm);
+		hox = (Ds)vn.hox.__getDeepCopy(GlobalContext);
+		hkw = (Ef)vn.hkw.__getDeepCopy(GlobalContext);
+		lyf = (Eh)vn.lyf.__getDeepCopy(GlobalContext);
+		ipx.__MOVE(vn.ipx);
+		kkh = vn.kkh;
+		mcl = (Ea)vn.mcl.__getDeepCopy(GlobalContext);
+		kca = vn.kca;
+		hll = vn.hll;
+		kcb = (Hbc)vn.kcb.__getDeepCopy(GlobalContext);
+		gwf = vn.gwf;
+		mae = vn.mae;
+		mdc = vn.mdc;
+		mdd = vn.mdd;
+		mde = (Ed)vn.mde.__getDeepCopy(GlobalContext);
+		mdf = (Ea)vn.mdf.__getDeepCopy(GlobalContext);
+		mdg = vn.mdg;
+		mdh = vn.mdh;
+		mdi = (Ey)vn.mdi.__getDeepCopy(GlobalContext);
+		mdj = vn.mdj;
+		mdk = vn.mdk;
+		mdl = vn.mdl;
+		mdm = vn.mdm;
+		mdn = vn.mdn;
+		mdo = vn.mdo;
+		lmb = vn.lmb;
+		mdp = (Mdq)vn.mdp.__getDeepCopy(GlobalContext);
+		gvn = (VisuHandler.V)vn.gvn.__getDeepCopy(GlobalContext);
+		gvt = (Ex)vn.gvt.__getDeepCopy(GlobalContext);
+		gvv = vn.gvv;
+		gwe = vn.gwe;
+		lyl = (BOOL)vn.lyl;
+		gxq = (Ey)vn.gxq.__getDeepCopy(GlobalContext);
+		gxr = (Ef)vn.gxr.__getDeepCopy(GlobalContext);
+		bwu = (Eg)vn.bwu.__getDeepCopy(GlobalContext);
+		how = (IECLONGINT)vn.how;
+		kqi = vn.kqi;
+		mgb = (BOOL)vn.mgb;
+		mgc = (IECINT)vn.mgc;
+		mgd = (IECINT)vn.mgd;
+		mge = (IECINT)vn.mge;
+		heq = (IECINT)vn.heq;
+		mgf = (Gt)vn.mgf.__getDeepCopy(GlobalContext);
+		mgg = (BOOL)vn.mgg;
+		mgh = (IECINT)vn.mgh;
+		mgi = (IECINT)vn.mgi;
+		mgj = (Ag)vn.mgj.__getDeepCopy(GlobalContext);
+		mgk = (Ag)vn.mgk.__getDeepCopy(GlobalContext);
+		mgl = vn.mgl;
+		mgr = (IECDINT)vn.mgr;
+		mgs = (IECINT)vn.mgs;
+		mgt = (BOOL)vn.mgt;
+		mgu = vn.mgu;
+		mgv = (IECDINT)vn.mgv;
+		mgw = (IECINT)vn.mgw;
+		mgx.__MOVE(vn.mgx);
+		mgy = (IECINT)vn.mgy;
+		mgz = (IECINT)vn.mgz;
+		mha = (IECINT)vn.mha;
+		mhb = (IECINT)vn.mhb;
+		mhc = (IECLONGINT)vn.mhc;
+		mhd = (IECLONGINT)vn.mhd;
+		mhe = (IECLONGINT)vn.mhe;
+		mhf = (IECINT)vn.mhf;
+		mhg = (IECINT)vn.mhg;
+		mhh = (IECINT)vn.mhh;
+		knu = (Dna)vn.knu.__getDeepCopy(GlobalContext);
+		mhi = (BOOL)vn.mhi;
+		mhj = (Dna)vn.mhj.__getDeepCopy(GlobalContext);
+		jag = vn.jag;
+		gwa = vn.gwa;
+		mhp = vn.mhp;
+		mhq = (IECINT)vn.mhq;
+		mhr = (Mhs)vn.mhr.__getDeepCopy(GlobalContext);
+		gvs = vn.gvs;
+		mhx = (Mhy)vn.mhx.__getDeepCopy(GlobalContext);
+		lmi = (Lyi)vn.lmi.__getDeepCopy(GlobalContext);
+	}
+	public virtual void SetValuesGeneric(Hashtable values)
+	{
+		Object id = null;
+		Object val = null;
+		try
+		{
+			// Each id sets one property when it is present. The first failed cast or conversion
+			// stops the rest, and its id and value are written to the console.
+			id = (IECDWORD)397264524;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				// The animation object is created beforehand in CreateAnimationInstances. This
+				// only fills it in.
+				jag.dy = (string)val;
+				jag.ea = this;
+			}
+			id = (IECDWORD)2114174855;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gwa.agq = new __IecString((string)val);
+			}
+			id = (IECDWORD)3774423699;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gwa.agr = new __IecString((string)val);
+			}
+			id = (IECDWORD)1759708742;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gwa.ags = new __IecString((string)val);
+			}
+			id = (IECDWORD)1965383614;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gwa.agt = Convert.ToInt32(val);
+			}
+			id = (IECDWORD)1601986498;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhp.bca = new __IecString((string)val);
+			}
+			id = (IECDWORD)715398917;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhq = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)210202613;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhr.mht = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)1795088690;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhr.mhv = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)707399976;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhr.lmb = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)3929720075;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhr.mgc = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)565784572;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhr.mgd = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)1182657236;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhr.mge = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)2168378147;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhr.mhw = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)3438453433;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gvs = __IecString.__toCharArray((string)val);
+			}
+			id = (IECDWORD)4063738070;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhx.jyu = (IECBOOL)(bool)val;
+			}
+			id = (IECDWORD)1007499258;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhx.awj = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)1791101126;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhx.awk = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)1158228618;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				mhx.mhz = (IECBOOL)(bool)val;
+			}
+			id = (IECDWORD)686910351;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				lmi.lyj = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)2028009121;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				lmi.lyk.ahz = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)3191134607;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				lmi.lyk.aia = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)3218484809;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				lmi.lyk.bvc = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)2919971128;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				lmi.lyk.rg.aha = new __IecString((string)val);
+			}
+			id = (IECDWORD)1546705513;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				lmi.lyk.rg.ahb = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)3398726742;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				lmi.lyk.rg.agl = Convert.ToInt64(val);
+			}
+			id = (IECDWORD)596717991;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				lmi.lyk.rg.ahc = Convert.ToInt64(val);
+			}
+			id = (IECDWORD)2814868741;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				lmi.lyk.rg.ahd = Convert.ToInt64(val);
+			}
+			id = (IECDWORD)550940142;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gvn.vf = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)1473355128;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gvn.vg = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)390574330;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gvt.np = __IecString.__toCharArray((string)val);
+			}
+			id = (IECDWORD)571893170;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gvt.agz = __IecString.__toCharArray((string)val);
+			}
+			id = (IECDWORD)3560616238;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gvv.fj.ahq.vf = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)2738717112;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gvv.fj.ahq.vg = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)2277200375;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gvv.fj.ahr = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)1097714728;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gvv.fj.ahs = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)2858320360;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gvv.fj.aht = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)2880254039;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gwe.ei.ue = (IECBOOL)(bool)val;
+			}
+			id = (IECDWORD)2496894244;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gwe.ei.agy = (IECBOOL)(bool)val;
+			}
+			id = (IECDWORD)1992176533;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				gwe.ej = Convert.ToInt32(val);
+			}
+			id = (IECDWORD)4010712728;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				lyl = (BOOL)(bool)val;
+			}
+			id = (IECDWORD)1649127785;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				amg.vf = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)357335551;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				amg.vg = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)2422045748;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				amg.uc = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)2134141914;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				amg.ud = Convert.ToInt16(val);
+			}
+			id = (IECDWORD)3719097617;
+			if (values.ContainsKey(id))
+			{
+				val = values[id];
+				amg.ahw = Convert.ToInt16(val);
+			}
+		}
+		catch (Exception exc)
+		{
+			Console.WriteLine("Invalid assignment: id = " + id + ", value = " + val);
+			Console.WriteLine(exc.StackTrace);
+		}
+	}
+	public virtual void CreateAnimationInstances(Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		Object id = null;
+		try
+		{
+			id = (IECDWORD)397264524;
+			if (values.ContainsKey(id))
+			{
+				if (null == jag)
+					jag = new Af(GlobalContext);
+			}
+			id = (IECDWORD)2203921616;
+			if (values.ContainsKey(id))
+			{
+				if (null == jag)
+					jag = new Af(GlobalContext);
+			}
+			id = (IECDWORD)2114174855;
+			if (values.ContainsKey(id))
+			{
+				if (null == gwa)
+					gwa = new Eb(GlobalContext);
+			}
+			id = (IECDWORD)3774423699;
+			if (values.ContainsKey(id))
+			{
+				if (null == gwa)
+					gwa = new Eb(GlobalContext);
+			}
+			id = (IECDWORD)1759708742;
+			if (values.ContainsKey(id))
+			{
+				if (null == gwa)
+					gwa = new Eb(GlobalContext);
+			}
+			id = (IECDWORD)1965383614;
+			if (values.ContainsKey(id))
+			{
+				if (null == gwa)
+					gwa = new Eb(GlobalContext);
+			}
+			id = (IECDWORD)1601986498;
+			if (values.ContainsKey(id))
+			{
+				if (null == mhp)
+					mhp = new Hc(GlobalContext);
+			}
+			id = (IECDWORD)3560616238;
+			if (values.ContainsKey(id))
+			{
+				if (null == gvv)
+					gvv = new Am(GlobalContext);
+			}
+			id = (IECDWORD)2738717112;
+			if (values.ContainsKey(id))
+			{
+				if (null == gvv)
+					gvv = new Am(GlobalContext);
+			}
+			id = (IECDWORD)2277200375;
+			if (values.ContainsKey(id))
+			{
+				if (null == gvv)
+					gvv = new Am(GlobalContext);
+			}
+			id = (IECDWORD)1097714728;
+			if (values.ContainsKey(id))
+			{
+				if (null == gvv)
+					gvv = new Am(GlobalContext);
+			}
+			id = (IECDWORD)2858320360;
+			if (values.ContainsKey(id))
+			{
+				if (null == gvv)
+					gvv = new Am(GlobalContext);
+			}
+			id = (IECDWORD)2880254039;
+			if (values.ContainsKey(id))
+			{
+				if (null == gwe)
+					gwe = new Ai(GlobalContext);
+			}
+			id = (IECDWORD)2496894244;
+			if (values.ContainsKey(id))
+			{
+				if (null == gwe)
+					gwe = new Ai(GlobalContext);
+			}
+			id = (IECDWORD)1992176533;
+			if (values.ContainsKey(id))
+			{
+				if (null == gwe)
+					gwe = new Ai(GlobalContext);
+			}
+		}
+		catch (Exception exc)
+		{
+			Console.WriteLine(exc.StackTrace);
+		}
+	}
+	public virtual void CreateMultipleUsageInstances(Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		Object id = null;
+		try
+		{
+			id = (IECDWORD)2114174855;
+			if (values.ContainsKey(id))
+			{
+				// Shared objects are replaced with new instances on purpose, so copies do not
+				// share these settings.
+				gwa = new Eb(GlobalContext);
+			}
+			id = (IECDWORD)3774423699;
+			if (values.ContainsKey(id))
+			{
+				gwa = new Eb(GlobalContext);
+			}
+			id = (IECDWORD)1759708742;
+			if (values.ContainsKey(id))
+			{
+				gwa = new Eb(GlobalContext);
+			}
+			id = (IECDWORD)1965383614;
+			if (values.ContainsKey(id))
+			{
+				gwa = new Eb(GlobalContext);
+			}
+			id = (IECDWORD)1601986498;
+			if (values.ContainsKey(id))
+			{
+				mhp = new Hc(GlobalContext);
+			}
+		}
+		catch (Exception exc)
+		{
+			Console.WriteLine(exc.StackTrace);
+		}
+	}
+	public void SetErrorState(IECLONGINT dwError)
+	{
+		gxs = dwError;
+	}
+	public void SetErrorText(string stError)
+	{
+		gxt = stError;
+	}
+	public override BOOL arm(BOOL cyt, BOOL baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__init(GlobalContext);
+		BOOL rslt = false;
+		return rslt;
+	}
+	public double GetValueAsDouble(string stVariable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		double rslt = 0;
+		return rslt;
+	}
+	public BOOL GetValueAsBoolean(string stVariable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		BOOL rslt = false;
+		return rslt;
+	}
+	public string GetValueAsString(string stVariable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		string rslt = null;
+		return rslt;
+	}
+	public void WriteValueAsDouble(string stVariable, double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+	}
+	public void WriteValueAsBoolean(string stVariable, BOOL value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+	}
+	public void WriteValueAsString(string stVariable, string value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+	}
+	public virtual void mif(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		// A change of either limit forces the first row and the scroll offset to reset, and closes
+		// the list.
+		if (!(mgy == mhx.awj) | !(mgz == mhx.awk))
+		{
+			mgl.mgo = (BOOL)true;
+			mkl(GlobalContext);
+			mkt(GlobalContext);
+			mgl.mcr.mcw = (IECINT)0;
+		}
+		mgy = (IECINT)mhx.awj;
+		mgz = (IECINT)mhx.awk;
+	}
+	public virtual void mij(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		IECINT i_iUpperLimitValueIndex = (IECINT)0;
+		IECINT i_iLowerLimitValueIndex = (IECINT)0;
+		IECINT i_iCandidate = (IECINT)0;
+		IECINT i_iLastCandidate = (IECINT)0;
+		IECBOOL bFoundBottom = (IECBOOL)false;
+		i_iCandidate = (IECINT)0;
+		// mgw is the count of list entries, so the last valid index is mgw - 1.
+		i_iLowerLimitValueIndex = (IECINT)(mgw - 1);
+		mhb = (IECINT)0;
+		if (!(mgu == g.Visuelembase.E.yd))
+		{
+			i_iLastCandidate = (IECINT)i_iCandidate;
+			while (!(i_iLastCandidate > i_iLowerLimitValueIndex))
+			{
+				if (!bFoundBottom)
+				{
+					// The first entry that is not below the lower limit awj marks the bottom index
+					// mgh. Later entries are only counted.
+					if (!(mgu[i_iLastCandidate] < mhx.awj))
+					{
+						mgh = (IECINT)i_iLastCandidate;
+						bFoundBottom = (IECBOOL)true;
+					}
+				}
+				if (bFoundBottom)
+				{
+					// After the bottom is found, mhb counts every entry up to awk, and mgi keeps
+					// the last entry in range. This assumes mgu is sorted ascending.
+					if (!(mgu[i_iLastCandidate] > mhx.awk))
+					{
+						mhb = (IECINT)((IECINT)mhb + (IECINT)1);
+						i_iCandidate = (IECINT)i_iLastCandidate;
+					}
+					mgi = (IECINT)i_iCandidate;
+				}
+				i_iLastCandidate = (IECINT)(i_iLastCandidate + (IECINT)1);
+			}
+		}
+		else
+		{
+			// When there is no value list, the count follows from the range itself: mgh 2 and mgi
+			// 7 give 6 rows.
+			mhb = (IECINT)((IECINT)((IECINT)mgi - (IECINT)mgh) + (IECINT)1);
+			bFoundBottom = (IECBOOL)true;
+		}
+		// If no entry reaches the lower limit, the range and the visible row count are both
+		// cleared, so nothing is drawn from stale indices.
+		if (!bFoundBottom)
+		{
+			mgh = (IECINT)0;
+			mgi = (IECINT)0;
+			mhb = (IECINT)0;
+			mdo = (IECINT)0;
+		}
+		mif(GlobalContext);
+	}
+	public override IECLONGINT cs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		IECLONGINT res = 0;
+		IECLONGINT chk = 0;
+		// All checksum parts are masked to 32 bits. The open state and the scroll bar state are
+		// included, so each of them triggers a repaint.
+		res = (IECDWORD)((IECLONGINT)base.cs(GlobalContext) & 4294967295L);
+		chk = (IECDWORD)((IECLONGINT)g.Visuelembase.Bn(gwa, bwu, GlobalContext) & 4294967295L);
+		res = (IECDWORD)((IECLONGINT)g.Visuelembase.VisuFctAddChecksum(res, chk, GlobalContext) & 4294967295L);
+		if (hll.mcn)
+		{
+			res = (IECDWORD)((IECLONGINT)g.Visuelembase.VisuFctAddChecksum(res, 1, GlobalContext) & 4294967295L);
+		}
+		if (mgg)
+		{
+			if (!mgf.gxr.ue)
+			{
+				res = (IECDWORD)((IECLONGINT)g.Visuelembase.VisuFctAddChecksum(res, (IECLONGINT)mgf.cs(GlobalContext), GlobalContext) & 4294967295L);
+			}
+		}
+		res = (IECLONGINT)g.Visuelembase.VisuFctAddChecksum(res, gxs, GlobalContext);
+		return res;
+	}
+	public virtual void mik(Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		if (!(qp == g.Visuelembase.E.yd) & !(hll == g.Visuelembase.E.yd) && hll.mcr.mct)
+		{
+			ami.agg.ahg.ss(mhj, GlobalContext);
+			qp.byh(hll.mcr.huv, GlobalContext);
+			if (hll.mcr.mcu)
+			{
+				ami.agg.bx.bzw(GlobalContext);
+				hll.mcr.mcu = (BOOL)false;
+			}
+		}
+	}
+	public override IECLONGINT mfj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		IECLONGINT rslt = 0;
+		IECLONGINT b1 = 0;
+		b1 = (IECLONGINT)(mhe & 4294967295L);
+		rslt = (IECDWORD)(b1 & 4294967295L);
+		return rslt;
+	}
+	public override BOOL SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL rslt = false;
+		// The element counts as static only when no text, value or state animation is bound.
+		if (!(jag == g.Visuelembase.E.yd) | !(gwa == g.Visuelembase.E.yd) | !(gwe == g.Visuelembase.E.yd))
+		{
+			amj = (IECBOOL)false;
+		}
+		else
+		{
+			amj = (IECBOOL)true;
+		}
+		mgf.SetStaticState(GlobalContext);
+		return rslt;
+	}
+	public virtual BOOL mil(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL rslt = false;
+		// Opening sets the open flag, the click-consume flag and the element id. The layer is
+		// built only when the scroll bar is shown.
+		hll.mcn = (IECBOOL)true;
+		hll.kby = (IECBOOL)true;
+		hll.mcq = ami.agg.ahg.rw(GlobalContext);
+		mdp.mef(og, ami, this, hll.mcq, GlobalContext);
+		mfw(GlobalContext);
+		if (mfv(GlobalContext))
+		{
+			if (mgg)
+			{
+				hll.mcr.huv = -1;
+				hvb(GlobalContext);
+				hll.mcr.mcu = (BOOL)true;
+			}
+		}
+		if (!(ami == g.Visuelembase.E.yd))
+		{
+			hll.mco = (BOOL)mfg(ami, (IECINT)(mdo * lmb), hll.mcq, GlobalContext);
+			if (mgg)
+			{
+				// When the direction flips between opening and closing, the scroll bar is moved
+				// again.
+				if (!mck & hll.mco | mck & !hll.mco)
+				{
+					mgf.amg.vg = (IECINT)((IECINT)1);
+					mgf.hpj(GlobalContext);
+					mck = hll.mco;
+				}
+			}
+		}
+		rslt = (IECBOOL)true;
+		return rslt;
+	}
+	public virtual IECLONGINT min(ShortWrapper hpt, BoolWrapper mja, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		IECLONGINT rslt = 0;
+		IECLONGINT vi = g.Visuelembase.Cv.aay;
+		Em i_recArea = new Em(GlobalContext);
+		IECINT i_iLowerLimitValueIndex = (IECINT)0;
+		if (!hll.mco)
+		{
+			i_iLowerLimitValueIndex = (IECINT)(mhb - 1);
+			// This moves keyboard focus down in a downward list: the row index grows while it is
+			// on screen, and past the last row the list scrolls through mhh.
+			if (hpt.value >= 0 & hpt.value < mdo)
+			{
+				if (hll.mcn)
+				{
+					hpt.value = (IECINT)(hpt.value + 1);
+					if (mhh == 0)
+					{
+						if (mkf(GlobalContext))
+						{
+							mhh = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.azx.GetValue(GlobalContext));
+						}
+					}
+					mhh = (IECINT)(mhh + 1);
+					vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+				}
+				else
+				{
+					vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+					hpt.value = (IECINT)0;
+					mhh = (IECINT)0;
+				}
+			}
+			else
+			{
+				if (hpt.value >= mdo & mhh <= i_iLowerLimitValueIndex + 1)
+				{
+					if (!hll.mcn)
+					{
+						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						hpt.value = (IECINT)0;
+						mhh = (IECINT)0;
+					}
+					if (mhh > i_iLowerLimitValueIndex)
+					{
+						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						mhh = (IECINT)0;
+					}
+					else
+					{
+						if (hll.mcn)
+						{
+							if (!(mhh > i_iLowerLimitValueIndex))
+							{
+								mhh = (IECINT)(mhh + 1);
+								if (mkf(GlobalContext))
+								{
+									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), ami, 0, GlobalContext);
+								}
+								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+							}
+							else
+							{
+								vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+								hpt.value = (IECINT)0;
+								mhh = (IECINT)0;
+							}
+						}
+					}
+				}
+			}
+		}
+		else
+		{
+			// In an upward list, the first step down from the box jumps to the lowest visible row.
+			if (hpt.value == 0 & mhh == 0)
+			{
+				if (hll.mcn)
+				{
+					hpt.value = (IECINT)mdo;
+					if (mhh == 0)
+					{
+						if (mkf(GlobalContext))
+						{
+							mhh = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.azx.GetValue(GlobalContext));
+							mhh = (IECINT)(mhh + (IECINT)mdo);
+						}
+						else
+						{
+							mhh = (IECINT)(((IECINT)(mgl.mgn + mdo)) + (IECINT)1);
+						}
+					}
+					vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+				}
+				else
+				{
+					vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+					hpt.value = (IECINT)0;
+					mhh = (IECINT)0;
+				}
+			}
+			else
+			{
+				if (mhh > 1)
+				{
+					if (hll.mcn)
+					{
+						if (!(hpt.value < 2))
+						{
+							hpt.value = (IECINT)(hpt.value - 1);
+							if (mhh == 0)
+							{
+								if (mkf(GlobalContext))
+								{
+									mhh = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.azx.GetValue(GlobalContext));
+								}
+							}
+							mhh = (IECINT)(mhh - 1);
+							vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+						}
+						else
+						{
+							if (hpt.value == 1 & mhh > 1)
+							{
+								mhh = (IECINT)(mhh - 1);
+								if (mkf(GlobalContext))
+								{
+									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), ami, 0, GlobalContext);
+								}
+								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+							}
+							else
+							{
+								if (mhh == 1)
+								{
+									vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+									hpt.value = (IECINT)0;
+									mhh = (IECINT)0;
+								}
+								else
+								{
+									if (hpt.value == 0)
+									{
+										vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+										mhh = (IECINT)0;
+									}
+								}
+							}
+						}
+					}
+					else
+					{
+						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						mhh = (IECINT)0;
+						hpt.value = (IECINT)0;
+					}
+				}
+				else
+				{
+					if (mhh == 1)
+					{
+						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						mhh = (IECINT)0;
+						hpt.value = (IECINT)0;
+					}
+				}
+			}
+		}
+		rslt = (IECDWORD)(vi & 4294967295L);
+		return rslt;
+	}
+	public override BOOL amv(IECLONGINT nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL res = false;
+		IECLONGINT tRet = 0;
+		char[] sTxtActual;
+		BOOL bDraw = (IECBOOL)false;
+		IECLONGINT l_Save = 0;
+		Em i_rClipRegion = new Em(GlobalContext);
+		Bf i_hmDrawDC = null;
+		Eo i_recArea = new Eo(GlobalContext);
+		IECINT i_xCurrent = (IECINT)0;
+		Eo i_rCaptRect = new Eo(GlobalContext);
+		Ej i_localBrushBackground = new Ej(GlobalContext);
+		Eo i_rCaptBorder = new Eo(GlobalContext);
+		__IecString i_pTxt = new __IecString();
+		__IecString i_sTxtContent = new __IecString();
+		__IecString i_sTxtDefault = new __IecString("- - -");
+		__IecString pTxt1 = null;
+		__IecString pTxt2 = null;
+		IECBOOL bPainted = (IECBOOL)false;
+		IECBOOL bCurrentValueValid = (IECBOOL)false;
+		Dna local_fmm_elmid = new Dna(GlobalContext);
+		IECLONGINT l_BackupBackgndColor = 0;
+		VisuHandler.V fOffsetLocal = new VisuHandler.V(GlobalContext);
+		IECBOOL vb = (IECBOOL)true;
+		i_hmDrawDC = ami.cb;
+		i_rClipRegion = (Em)amh.__getDeepCopy(GlobalContext);
+		local_fmm_elmid = ami.agg.ahg.rw(GlobalContext);
+		fOffsetLocal.vf = (IECINT)mci.uc;
+		fOffsetLocal.vg = (IECINT)mci.ud;
+		ami.agg.ahg.azu(fOffsetLocal, GlobalContext);
+		if (hll.mcp)
+		{
+			// The popup state is reset only when the element origin has moved by more than one
+			// pixel since the last paint.
+			if (!miz(fOffsetLocal, GlobalContext))
+			{
+				mgl.mgq = (VisuHandler.V)fOffsetLocal.__getDeepCopy(GlobalContext);
+				hll.mcq = (Dna)local_fmm_elmid.__getDeepCopy(GlobalContext);
+				mkt(GlobalContext);
+			}
+		}
+		else
+		{
+			if (!(ami == g.Visuelembase.E.yd))
+			{
+				hll.mco = (BOOL)mfg(ami, (IECINT)(mdo * lmb), hll.mcq, GlobalContext);
+				mgf.amg.vg = (IECINT)((IECINT)1);
+				mgf.hpj(GlobalContext);
+				mck = hll.mco;
+				mgl.mgq = (VisuHandler.V)fOffsetLocal.__getDeepCopy(GlobalContext);
+				hll.mcq = (Dna)local_fmm_elmid.__getDeepCopy(GlobalContext);
+				hll.mcp = (IECBOOL)true;
+			}
+		}
+		g.Visuelembase.Hj(mci, i_rClipRegion, GlobalContext);
+		tRet = (IECDWORD)((IECLONGINT)(tRet | g.Visuelembase.E.xy) & 4294967295L);
+		i_recArea = (Eo)mci.__getDeepCopy(GlobalContext);
+		// The button square is placed at the right edge: x moves by width - height and the width
+		// becomes the height.
+		i_recArea.vf = (IECINT)(i_recArea.vf + i_recArea.uc - i_recArea.ud);
+		i_recArea.uc = (IECINT)i_recArea.ud;
+		mft(i_rClipRegion, i_recArea, GlobalContext);
+		axf(i_recArea, GlobalContext);
+		i_rCaptRect = (Eo)mci.__getDeepCopy(GlobalContext);
+		i_rCaptRect.ud = (IECINT)mgc;
+		i_rCaptRect.uc = (IECINT)mgd;
+		i_rCaptRect.vf = (IECINT)(i_rCaptRect.vf + mge);
+		// The caption is centred vertically in the box: the y offset is (box height / 2) -
+		// (caption height / 2).
+		i_rCaptRect.vg = (IECINT)(i_rCaptRect.vg + ((IECINT)((IECINT)mci.ud / (IECINT)2) - (IECINT)((IECINT)i_rCaptRect.ud / (IECINT)2)));
+		bPainted = (IECBOOL)true;
+		i_rCaptBorder = (Eo)mci.__getDeepCopy(GlobalContext);
+		if (mgb)
+		{
+			// With a caption, the text starts after the caption width, mge and 4 pixels of
+			// padding. The 8 pixels taken from the width cover padding on both sides.
+			i_rCaptBorder.vf = (IECINT)((i_rCaptBorder.vf + i_rCaptRect.uc) + mge + 4);
+			i_rCaptBorder.uc = (IECINT)((i_rCaptBorder.uc - i_rCaptRect.uc - mge - i_recArea.uc) - 8);
+		}
+		else
+		{
+			i_rCaptBorder.vf = (IECINT)(i_rCaptBorder.vf + mge);
+			i_rCaptBorder.uc = (IECINT)(i_rCaptBorder.uc - i_recArea.uc - mge - 4);
+		}
+		sTxtActual = bwu.np;
+		if (!(jag == g.Visuelembase.E.yd) & g.Visuelembase.Ct.zl)
+		{
+			bCurrentValueValid = (IECBOOL)(!(sTxtActual == g.Visuelembase.E.yd));
+			LongWrapper l_rdwTextKey = new LongWrapper(l_Save);
+			BoolWrapper bValid = new BoolWrapper(bDraw);
+			BoolWrapper bBreakForNullT = new BoolWrapper(bCurrentValueValid);
+			IECBOOL retValid;
+			// mjk reports whether the current value lies outside the range. In that case the text
+			// is swapped for the placeholder literal.
+			retValid = (IECBOOL)mjk(l_rdwTextKey, bValid, bBreakForNullT, GlobalContext);
+			l_Save = (IECDWORD)l_rdwTextKey.value;
+			bDraw = (IECBOOL)bValid.value;
+			bCurrentValueValid = (IECBOOL)bBreakForNullT.value;
+			if (retValid)
+			{
+				if (bDraw)
+				{
+					bPainted = (IECBOOL)false;
+					if (!g.Visuelembase.Ct.zm)
+					{
+						i_pTxt.__MOVE(__GlobalContext.__lit64);
+						sTxtActual = i_pTxt.value;
+					}
+					else
+					{
+						i_sTxtContent.__MOVE(__GlobalContext.__lit64);
+						sTxtActual = i_sTxtContent.value;
+					}
+				}
+			}
+			else
+			{
+				// If the translator returned no text, the raw integer value is shown in its place.
+				if (sTxtActual == g.Visuelembase.E.yd)
+				{
+					if (!g.Visuelembase.Ct.zm)
+					{
+						i_pTxt.__MOVE(__ConversionFunctions.INT_TO_STRING(__ConversionFunctions.REAL_TO_INT((float)jag.GetValue(GlobalContext))));
+						sTxtActual = i_pTxt.value;
+					}
+					else
+					{
+						i_sTxtContent.__MOVE(__ConversionFunctions.INT_TO_STRING(__ConversionFunctions.REAL_TO_INT((float)jag.GetValue(GlobalContext))));
+						sTxtActual = i_sTxtContent.value;
+					}
+				}
+			}
+			g.Visuelembase.Hj(i_rCaptBorder, i_rClipRegion, GlobalContext);
+			ami.agg.ahg.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Ct.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+			if (bPainted && mgb)
+			{
+				if (__IecString.__LEN(izm) > 0)
+				{
+					g.Visuelembase.Hj(i_rCaptRect, i_rClipRegion, GlobalContext);
+					ami.agg.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), izm, i_rClipRegion, tRet, i_localBrushBackground, 0, 0, (BOOL)true, ami, i_hmDrawDC, GlobalContext);
+				}
+			}
+		}
+		return res;
+	}
+	public override BOOL cmc(IECLONGINT nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		BOOL rslt = false;
+		IECLONGINT tRet = 0;
+		Em local_fmm_elmid = new Em(GlobalContext);
+		local_fmm_elmid = (Em)amh.__getDeepCopy(GlobalContext);
+		rslt = (IECBOOL)ami.agg.ahg.rb(local_fmm_elmid, ami, GlobalContext);
+		return rslt;
+	}
+	public virtual IECLONGINT miy(ShortWrapper hpt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe frc, BoolWrapper mja, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		IECLONGINT rslt = 0;
+		IECLONGINT vi = g.Visuelembase.Cv.aay;
+		Em i_recArea = new Em(GlobalContext);
+		IECINT i_iLowerLimitValueIndex = (IECINT)0;
+		if (!hll.mco)
+		{
+			if (mhh > 0)
+			{
+				if (hll.mcn)
+				{
+					if (hpt.value > 1)
+					{
+						hpt.value = (IECINT)(hpt.value - 1);
+						if (mhh == 0)
+						{
+							if (mkf(GlobalContext))
+							{
+								mhh = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.azx.GetValue(GlobalContext));
+							}
+						}
+						mhh = (IECINT)(mhh - 1);
+					}
+					else
+					{
+						// At the top row, a further step up scrolls the list by one instead of
+						// moving focus.
+						if (hpt.value == 1 & mhh > 1)
+						{
+							mhh = (IECINT)(mhh - 1);
+							if (mkf(GlobalContext))
+							{
+								mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), ami, 0, GlobalContext);
+							}
+							mja.value = true;
+							vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+						}
+						else
+						{
+							// When the absolute position reaches 1, focus goes back to the box and
+							// the frame is set to the box rectangle.
+							if (mhh == 1)
+							{
+								hpt.value = (IECINT)0;
+								mae = (IECINT)0;
+								mhh = (IECINT)0;
+								g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
+								frc.__MOVE(g.Visuelembase.Cg(i_recArea, GlobalContext), GlobalContext);
+								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+							}
+							else
+							{
+								if (hpt.value == 0)
+								{
+									vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+									mhh = (IECINT)0;
+								}
+							}
+						}
+					}
+				}
+				else
+				{
+					vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+					mhh = (IECINT)0;
+				}
+			}
+			else
+			{
+				vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+				mhh = (IECINT)0;
+			}
+		}
+		else
+		{
+			i_iLowerLimitValueIndex = (IECINT)(mhb - 1);
+			if (hpt.value == 0)
+			{
+				vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+				hpt.value = (IECINT)0;
+				mhh = (IECINT)0;
+			}
+			else
+			{
+				if (hpt.value > 0 & hpt.value < mdo)
+				{
+					if (hll.mcn)
+					{
+						hpt.value = (IECINT)(hpt.value + 1);
+						if (mhh == 0)
+						{
+							if (mkf(GlobalContext))
+							{
+								mhh = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.azx.GetValue(GlobalContext));
+							}
+						}
+						mhh = (IECINT)(mhh + 1);
+						vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+					}
+					else
+					{
+						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						hpt.value = (IECINT)0;
+						mhh = (IECINT)0;
+					}
+				}
+				else
+				{
+					if (hpt.value >= mdo & mhh <= i_iLowerLimitValueIndex + 1)
+					{
+						if (!hll.mcn)
+						{
+							vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+							hpt.value = (IECINT)0;
+							mhh = (IECINT)0;
+						}
+						// Past the last range row, focus wraps back to the box.
+						if (mhh > i_iLowerLimitValueIndex)
+						{
+							hpt.value = (IECINT)0;
+							mae = (IECINT)0;
+							mhh = (IECINT)0;
+							g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
+							frc.__MOVE(g.Visuelembase.Cg(i_recArea, GlobalContext), GlobalContext);
+							vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+						}
+						else
+						{
+							if (hll.mcn)
+							{
+								if (!(mhh > i_iLowerLimitValueIndex + 1))
+								{
+									mhh = (IECINT)(mhh + 1);
+									if (mkf(GlobalContext))
+									{
+										mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), ami, 0, GlobalContext);
+									}
+									vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+								}
+								else
+								{
+									vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+									hpt.value = (IECINT)0;
+									mhh = (IECINT)0;
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+		rslt = (IECDWORD)(vi & 4294967295L);
+		return rslt;
+	}
+	public virtual IECBOOL miz(VisuHandler.V mli, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		IECBOOL bRet = (IECBOOL)false;
+		// This accepts the stored origin if each axis moved by at most one pixel, so rounding
+		// jitter does not count as a move.
+		bRet = (IECBOOL)(mgl.mgq.vf == mli.vf);
+		bRet &= (IECBOOL)(mgl.mgq.vg == mli.vg);
+		if (bRet)
+		{
+			return bRet;
+		}
+		else
+		{
+			bRet = (IECBOOL)(mgl.mgq.vf + 1 == mli.vf);
+			bRet &= (IECBOOL)(mgl.mgq.vg == mli.vg);
+			if (bRet)
+			{
+				return bRet;
+			}
+			else
+			{
+				bRet = (IECBOOL)(mgl.mgq.vf == mli.vf);
+				bRet &= (IECBOOL)(mgl.mgq.vg + 1 == mli.vg);
+				if (bRet)
+				{
+					return bRet;
+				}
+				else
+				{
+					bRet = (IECBOOL)(mgl.mgq.vf + 1 == mli.vf);
+					bRet &= (IECBOOL)(mgl.mgq.vg + 1 == mli.vg);
+					if (bRet)
+					{
+						return bRet;
+					}
+					else
+					{
+						bRet = (IECBOOL)(mgl.mgq.vf - 1 == mli.vf);
+						bRet &= (IECBOOL)(mgl.mgq.vg == mli.vg);
+						if (bRet)
+						{
+							return bRet;
+						}
+						else
+						{
+							bRet = (IECBOOL)(mgl.mgq.vf == mli.vf);
+							bRet &= (IECBOOL)(mgl.mgq.vg - 1 == mli.vg);
+							if (bRet)
+							{
+								return bRet;
+							}
+							else
+							{
+								bRet = (IECBOOL)(mgl.mgq.vf - 1 == mli.vf);
+								bRet &= (IECBOOL)(mgl.mgq.vg - 1 == mli.vg);
+								if (bRet)
+								{
+									return bRet;
+								}
+								else
+									return bRet;
+							}
+						}
+					}
+				}
+			}
+		}
+	}
+	public override IECLONGINT ads(Dz qo, Du ux, Du uy, IECLONGINT w_Event, IECLONGINT w_Index, IECINT w_InputEvent, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		IECLONGINT rslt = 0;
+		IECINT i_iIndex = (IECINT)0;
+		Em i_recArea = new Em(GlobalContext);
+		VisuHandler.Fe i_rcFr = new VisuHandler.Fe(GlobalContext);
+		IECLONGINT tRet = g.Visuelembase.Cv.aay;
+		Eo i_Surround = new Eo(GlobalContext);
+		IECBOOL dummy = (IECBOOL)false;
+		if (acy(GlobalContext))
+		{
+			if (g.Visuelembase.Bp(ux, uy, w_InputEvent, w_WDG, w_WdgIndex, GlobalContext))
+			{
+				i_iIndex = (IECINT)mae;
+				if (w_Event == g.Visuelembase.Cv.aam)
+				{
+					ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
+					BoolWrapper dummyBool = new BoolWrapper(dummy);
+					rslt = (IECDWORD)(min(dummyShort, dummyBool, GlobalContext) & 4294967295L);
+					i_iIndex = (IECINT)dummyShort.value;
+					dummy = (IECBOOL)dummyBool.value;
+					tRet = (IECDWORD)(rslt & 4294967295L);
+				}
+				else
+				{
+					if (w_Event == g.Visuelembase.Cv.aan)
+					{
+						ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
+						VisuHandler.Fe dummyRect = i_rcFr;
+						BoolWrapper dummyBool = new BoolWrapper(dummy);
+						rslt = (IECDWORD)(miy(dummyShort, dummyRect, dummyBool, GlobalContext) & 4294967295L);
+						i_iIndex = (IECINT)dummyShort.value;
+						dummy = (IECBOOL)dummyBool.value;
+						tRet = (IECDWORD)(rslt & 4294967295L);
+					}
+					else
+					{
+						if (w_Event == g.Visuelembase.Cv.aat)
+						{
+							if (hll.mco)
+							{
+								ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
+								VisuHandler.Fe dummyRect = i_rcFr;
+								BoolWrapper dummyBool = new BoolWrapper(dummy);
+								rslt = (IECDWORD)(miy(dummyShort, dummyRect, dummyBool, GlobalContext) & 4294967295L);
+								i_iIndex = (IECINT)dummyShort.value;
+								dummy = (IECBOOL)dummyBool.value;
+								tRet = (IECDWORD)(rslt & 4294967295L);
+							}
+							else
+							{
+								ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
+								BoolWrapper dummyBool = new BoolWrapper(dummy);
+								rslt = (IECDWORD)(min(dummyShort, dummyBool, GlobalContext) & 4294967295L);
+								i_iIndex = (IECINT)dummyShort.value;
+								dummy = (IECBOOL)dummyBool.value;
+								tRet = (IECDWORD)(rslt & 4294967295L);
+							}
+						}
+						else
+						{
+							if (w_Event == g.Visuelembase.Cv.aar)
+							{
+								if (hll.mco)
+								{
+									ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
+									BoolWrapper dummyBool = new BoolWrapper(dummy);
+									rslt = (IECDWORD)(min(dummyShort, dummyBool, GlobalContext) & 4294967295L);
+									i_iIndex = (IECINT)dummyShort.value;
+									dummy = (IECBOOL)dummyBool.value;
+									tRet = (IECDWORD)(rslt & 4294967295L);
+								}
+								else
+								{
+									ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
+									VisuHandler.Fe dummyRect = i_rcFr;
+									BoolWrapper dummyBool = new BoolWrapper(dummy);
+									rslt = (IECDWORD)(miy(dummyShort, dummyRect, dummyBool, GlobalContext) & 4294967295L);
+									i_iIndex = (IECINT)dummyShort.value;
+									dummy = (IECBOOL)dummyBool.value;
+									tRet = (IECDWORD)(rslt & 4294967295L);
+								}
+							}
+							else
+							{
+								tRet = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+							}
+						}
+					}
+				}
+			}
+			else
+			{
+				mae = (IECINT)0;
+				mhh = (IECINT)mgl.mgn;
+				i_iIndex = (IECINT)mae;
+				g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
+				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+				g.Visuelembase.Bq(ami, uy, (VisuHandler.Fe)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
+				uy.afq = this;
+				return rslt;
+			}
+		}
+		else
+		{
+			tRet = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+		}
+		// Focus stays on the element only when the navigation handler kept it (aay) or moved it
+		// (abd). Any other result drops focus and closes the list.
+		if (tRet == g.Visuelembase.Cv.aay | tRet == g.Visuelembase.Cv.abd)
+		{
+			if (i_iIndex > 0)
+			{
+				// dummy is set when the list scrolled under the cursor. The focus frame then
+				// returns to the first row.
+				if (dummy)
+				{
+					i_Surround = mkz(1, GlobalContext);
+					dummy = (IECBOOL)false;
+				}
+				else
+				{
+					i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
+				}
+				g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
+				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+			}
+			g.Visuelembase.Bq(ami, uy, (VisuHandler.Fe)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
+			uy.afq = this;
+			g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+			mae = (IECINT)i_iIndex;
+		}
+		else
+		{
+			mae = (IECINT)(-1);
+			cqs(GlobalContext);
+		}
+		rslt = (IECDWORD)(tRet & 4294967295L);
+		return rslt;
+	}
+	public virtual void mjb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		if (mhf == 1)
+		{
+			mij(GlobalContext);
+		}
+		else
+		{
+			if (mhf == 2)
+			{
+				mki(GlobalContext);
+			}
+			else
+			{
+				if (mhf == 3)
+				{
+					mla(GlobalContext);
+				}
+				else
+				{
+					if (mhf == 4)
+					{
+						mku(GlobalContext);
+					}
+				}
+			}
+		}
+	}
+	public virtual void mjj(Bf qp, Em amq, Eo mko, Eo lyn, Eo joq, Ed anc, Ea and, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		amq = (Em)amq.__getDeepCopy(GlobalContext);
+		mko = (Eo)mko.__getDeepCopy(GlobalContext);
+		lyn = (Eo)lyn.__getDeepCopy(GlobalContext);
+		joq = (Eo)joq.__getDeepCopy(GlobalContext);
+		anc = (Ed)anc.__getDeepCopy(GlobalContext);
+		IECINT i = (IECINT)0;
+		IECLONGINT toffset = 0;
+		float i_iActVal = 0f;
+		Eo i_rcFr = new Eo(GlobalContext);
+		IECBOOL bDraw = (IECBOOL)false;
+		Eg l_txt = new Eg(GlobalContext);
+		IVisuTextTranslator iTt = null;
+		char[] nxt;
+		__IecString i_pTxt = new __IecString();
+		__IecString i_sTxtDefault = new __IecString();
+		__IecString tl = new __IecString();
+		IECLONGINT l_Save = 0;
+		Ej localbrush = new Ej(GlobalContext);
+		Eh i_recordStringFont = new Eh(GlobalContext);
+		IECLONGINT l_BackupBackgndColor = 0;
+		IECBOOL bOddRow = (IECBOOL)false;
+		IECBOOL bSelected = (IECBOOL)false;
+		qp = (Bf)ami.cb;
+		l_Save = (IECDWORD)((IECLONGINT)(l_Save | g.Visuelembase.E.xy) & 4294967295L);
+		i_recordStringFont = (Eh)gxq.rg.__getDeepCopy(GlobalContext);
+		l_BackupBackgndColor = (IECDWORD)(i_recordStringFont.ahd & 4294967295L);
+		mkx(qp, GlobalContext);
+		if (!(hll == g.Visuelembase.E.yd))
+		{
+			// All row rectangles move up by mcx, so a capped scroll offset still keeps rows
+			// aligned.
+			mko.vg = (IECINT)((IECINT)mko.vg - (IECINT)hll.mcr.mcx);
+			lyn.vg = (IECINT)((IECINT)lyn.vg - (IECINT)hll.mcr.mcx);
+			joq.vg = (IECINT)((IECINT)joq.vg - (IECINT)hll.mcr.mcx);
+		}
+		i = (IECINT)__getFirstVisibleRow(GlobalContext);
+		while (!(i > mks(GlobalContext)))
+		{
+			if (mhx.mhz & !(mgu == g.Visuelembase.E.yd))
+			{
+				toffset = mgu[i];
+			}
+			if (kkh == 8 | kkh == 9 | kkh == 10)
+			{
+				if (hll.mcr.mct)
+				{
+					// While the layer is open, odd and even shading comes from the row index, so
+					// it stays stable while scrolling. Otherwise it simply alternates.
+					bOddRow = (IECBOOL)(i % 2 == 0);
+				}
+				else
+				{
+					bOddRow = (IECBOOL)(!bOddRow);
+				}
+				if (bOddRow)
+				{
+					and.agp = (IECDWORD)(mhc & 4294967295L);
+					and.qv = (IECDWORD)(mhc & 4294967295L);
+				}
+				else
+				{
+					and.agp = (IECDWORD)(mhd & 4294967295L);
+					and.qv = (IECDWORD)(mhd & 4294967295L);
+				}
+				g.Visuelembase.Hj(mko, amq, GlobalContext);
+				ami.agg.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
+			}
+			if (!(jag == g.Visuelembase.E.yd))
+			{
+				bSelected = (IECBOOL)false;
+				if (mhx.mhz & !(mgu == g.Visuelembase.E.yd))
+				{
+					// In list mode the selection is found by comparing the list value with the
+					// variable. Without a list, the row index itself is the value.
+					if (toffset == jag.cen(GlobalContext))
+					{
+						bSelected = (IECBOOL)true;
+					}
+				}
+				else
+				{
+					i_iActVal = (float)i;
+					if (i_iActVal == jag.GetValue(GlobalContext))
+					{
+						bSelected = (IECBOOL)true;
+					}
+				}
+				if (bSelected)
+				{
+					if (kkh == 8)
+					{
+						i_rcFr = (Eo)lyn.__getDeepCopy(GlobalContext);
+						i_rcFr.vf = (IECINT)0;
+						i_rcFr.uc = (IECINT)5;
+						i_rcFr.ud = (IECINT)((IECINT)i_rcFr.ud + (IECINT)1);
+						and.agp = (IECDWORD)(mhe & 4294967295L);
+						and.qv = (IECDWORD)(mhe & 4294967295L);
+						bDraw = (IECBOOL)true;
+						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
+						ami.agg.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
+					}
+					else
+					{
+						i_rcFr = (Eo)mko.__getDeepCopy(GlobalContext);
+						if (!(kkh == 9 | kkh == 10))
+						{
+							i_rcFr = (Eo)lyn.__getDeepCopy(GlobalContext);
+							i_rcFr.vg = (IECINT)((IECINT)i_rcFr.vg - (IECINT)1);
+							i_rcFr.vf = (IECINT)((IECINT)joq.vf - (IECINT)2);
+							i_rcFr.ud = (IECINT)((IECINT)i_rcFr.ud + (IECINT)1);
+							if (mgb)
+							{
+								i_rcFr.uc = (IECINT)((IECINT)i_rcFr.uc + (IECINT)((IECINT)joq.uc + 4));
+							}
+						}
+						and.agp = (IECDWORD)(mhe & 4294967295L);
+						and.qv = (IECDWORD)(mhe & 4294967295L);
+						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
+						ami.agg.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
+					}
+				}
+			}
+			if (mhx.mhz & !(mgu == g.Visuelembase.E.yd))
+			{
+				gwa.agr.__MOVE(__ConversionFunctions.LINT_TO_STRING(toffset));
+			}
+			else
+			{
+				gwa.agr.__MOVE(__ConversionFunctions.INT_TO_STRING(((IECINT)i)));
+			}
+			l_txt.np = null;
+			iTt = amm.GetTranslator(GlobalContext);
+			iTt.GetLanguageText(l_txt, gwa, amm.GetNamespace(GlobalContext), null, null, GlobalContext);
+			nxt = l_txt.np;
+			// When no translation exists, the row shows its index. In list mode such rows are
+			// skipped, and then the row rectangles do not advance.
+			if (nxt == g.Visuelembase.E.yd & !mhx.mhz)
+			{
+				if (!g.Visuelembase.Ct.zm)
+				{
+					i_pTxt.__MOVE(__ConversionFunctions.DINT_TO_STRING(((IECINT)i)));
+					nxt = i_pTxt.value;
+				}
+				else
+				{
+					i_sTxtDefault.__MOVE(__ConversionFunctions.DINT_TO_STRING(((IECINT)i)));
+					nxt = i_sTxtDefault.value;
+				}
+			}
+			else
+			{
+				if (nxt == g.Visuelembase.E.yd & mhx.mhz)
+				{
+					nxt = null;
+				}
+			}
+			if (!(nxt == g.Visuelembase.E.yd))
+			{
+				if (mgb)
+				{
+					tl.__MOVE(__IecString.__CONCAT(mhp.bca, "."));
+					if (mhx.mhz & !(mgu == g.Visuelembase.E.yd))
+					{
+						tl.__MOVE(__IecString.__CONCAT(tl, __ConversionFunctions.LINT_TO_STRING(toffset)));
+					}
+					else
+					{
+						tl.__MOVE(__IecString.__CONCAT(tl, __ConversionFunctions.INT_TO_STRING(((IECINT)i))));
+					}
+					g.Visuelembase.Hj(joq, amq, GlobalContext);
+					ami.agg.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), tl, amq, l_Save, localbrush, 0, 0, (IECBOOL)true, ami, qp, GlobalContext);
+				}
+				g.Visuelembase.Hj(lyn, amq, GlobalContext);
+				if (bDraw)
+				{
+					// The selected row gets the selection colour, and the stored colour is put
+					// back afterwards so later rows keep theirs.
+					i_recordStringFont.ahd = (IECDWORD)(mhe & 4294967295L);
+				}
+				ami.agg.ahg.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Ct.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, qp, GlobalContext);
+				if (bDraw)
+				{
+					i_recordStringFont.ahd = (IECDWORD)(l_BackupBackgndColor & 4294967295L);
+					bDraw = (IECBOOL)false;
+				}
+				// The rows advance only after a row is drawn, so skipped entries leave no gaps.
+				joq.vg = (IECINT)((IECINT)joq.vg + (IECINT)lmb);
+				lyn.vg = (IECINT)joq.vg;
+				mko.vg = (IECINT)joq.vg;
+			}
+			i = (IECINT)(i + (IECINT)1);
+		}
+		mik(qp, GlobalContext);
+	}
+	public virtual IECBOOL mjk(LongWrapper miv, BoolWrapper miu, BoolWrapper mio, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		IECBOOL retVal = (IECBOOL)false;
+		if (!gwa.agq.Equals(g.Visuelemswincontrols.Klm.kln))
+		{
+			if (mhf == 1)
+			{
+				if (!(mgu == g.Visuelembase.E.yd))
+				{
+					miv.value = (IECLONGINT)jag.cen(GlobalContext);
+					if ((miv.value < mhx.awj | miv.value > mhx.awk) | !mio.value)
+					{
+						miu.value = (IECBOOL)true;
+					}
+				}
+				else
+				{
+					miu.value = (IECBOOL)true;
+				}
+			}
+			else
+			{
+				if (mhf == 2)
+				{
+					if (!mio.value)
+					{
+						miu.value = (IECBOOL)true;
+					}
+				}
+				else
+				{
+					if (mhf == 3)
+					{
+						if (jag.GetValue(GlobalContext) < mhx.awj | jag.GetValue(GlobalContext) > mhx.awk)
+						{
+							miu.value = (IECBOOL)true;
+						}
+					}
+					else
+					{
+						if (mhf == 4)
+						{
+							if (!(mgu == g.Visuelembase.E.yd))
+							{
+								// The mgh < mgw and mgi < mgw checks keep the index into mgu
+								// within bounds.
+								if ((mgh < mgw && jag.GetValue(GlobalContext) < mgu[mgh]) | (mgi < mgw && jag.GetValue(GlobalContext) > mgu[mgi]))
+								{
+									miu.value = (IECBOOL)true;
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+		else
+		{
+			// In this branch the limits are compared with the value itself.
+			if (jag.GetValue(GlobalContext) < mgh | jag.GetValue(GlobalContext) > mgi)
+			{
+				miu.value = (IECBOOL)true;
+			}
+		}
+		retVal = (IECBOOL)miu.value;
+		return retVal;
+	}
+	public virtual IECBOOL mjl(Eo mlb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		IECBOOL bRet = (IECBOOL)false;
+		mlb.vf = (IECINT)((IECINT)((IECINT)((IECINT)mci.uc - (IECINT)((IECINT)heq - (IECINT)4)) - (IECINT)2));
+		mlb.uc = (IECINT)((IECINT)((IECINT)heq - (IECINT)4));
+		if (!(kkh == 8))
+		{
+			mlb.ud = (IECINT)((IECINT)((IECINT)((IECINT)mcj.ud - (IECINT)mci.ud) - (IECINT)3));
+			mlb.vg = (IECINT)((IECINT)1);
+		}
+		else
+		{
+			mlb.vf = (IECINT)((IECINT)((IECINT)((IECINT)mci.uc - (IECINT)((IECINT)heq - (IECINT)4)) - (IECINT)1));
+			mlb.ud = (IECINT)((IECINT)((IECINT)((IECINT)mcj.ud - (IECINT)mci.ud) - (IECINT)3));
+			mlb.vg = (IECINT)((IECINT)1);
+			// When the list opens downward, the scroll bar sits one pixel higher.
+			if (!hll.mco)
+			{
+				mlb.vg = (IECINT)((IECINT)mlb.vg - (IECINT)1);
+			}
+		}
+		mgf.amg = (Eo)mlb.__getDeepCopy(GlobalContext);
+		mgf.bae.afx = (IECDWORD)((IECLONGINT)how & 4294967295L);
+		return bRet;
+	}
+	public virtual IECBOOL hvb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		IECBOOL bRet = (IECBOOL)false;
+		IECINT targetCount = (IECINT)0;
+		IECINT iRows = (IECINT)0;
+		IECINT iMaxAbove = (IECINT)0;
+		IECINT iMaxBelow = (IECINT)0;
+		IECINT iScrollAbove = (IECINT)0;
+		IECINT iScrollBelow = (IECINT)0;
+		IECINT iOffsetTop = (IECINT)0;
+		IECINT iOffsetBottom = (IECINT)0;
+		IECINT iMinValue = (IECINT)0;
+		IECINT iLastVisibleRow = (IECINT)0;
+		if (!(hll == g.Visuelembase.E.yd) && !hll.mcr.mct)
+		{
+			// -1 means no layer handle exists yet. A handle is requested only in that case, so a
+			// live layer is never requested again.
+			if (hll.mcr.huv == -1)
+			{
+				hll.mcr.huv = ami.cdc.dqi(GlobalContext);
+			}
+			iLastVisibleRow = (IECINT)mks(GlobalContext);
+			targetCount = (IECINT)(ami.ago.vo.vg - ami.ago.vn.vg);
+			iRows = (IECINT)ami.agg.ahg.auu(lmb, GlobalContext);
+			iMinValue = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.baa);
+			if (g.Visuelembase.Ct.chq)
+			{
+				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Ct.cho) * mke(GlobalContext) * iRows + targetCount - ami.agg.ahg.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
+				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Ct.cho) * mke(GlobalContext) * iRows + ami.agg.ahg.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
+			}
+			else
+			{
+				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)(1.0 + g.Visuelembase.Ct.cho)) * mke(GlobalContext) * iRows);
+				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)(1.0 + g.Visuelembase.Ct.cho)) * mke(GlobalContext) * iRows);
+			}
+			// This is the pixel distance that can still be scrolled above the first row: (mgn -
+			// iMinValue) rows of lmb pixels plus the partial offset mcw.
+			iScrollAbove = (IECINT)ami.agg.ahg.auu((IECINT)((mgl.mgn - iMinValue) * lmb + hll.mcr.mcw), GlobalContext);
+			// This is the pixel distance that can still be scrolled below the last visible row. It
+			// falls by the partial-row offset mcw.
+			iScrollBelow = (IECINT)ami.agg.ahg.auu((IECINT)((mke(GlobalContext) - (iLastVisibleRow - iMinValue + 1)) * lmb - hll.mcr.mcw), GlobalContext);
+			if (iScrollAbove < iMaxAbove)
+			{
+				iOffsetTop = (IECINT)iScrollAbove;
+				hll.mcr.mcx = (IECINT)0;
+			}
+			else
+			{
+				iOffsetTop = (IECINT)iMaxAbove;
+				// Once the scroll offset is capped at iMaxAbove, mcx holds the pixel remainder
+				// that keeps rows aligned. With lmb 21, a converted offset of 50 and mcw 0, it is
+				// (21 - 50 % 21) % 21 = 13.
+				hll.mcr.mcx = (IECINT)((lmb - (ami.agg.ahg.cgf(iOffsetTop, GlobalContext) - hll.mcr.mcw) % lmb) % lmb);
+			}
+			iOffsetBottom = Math.Min(iScrollBelow, iMaxBelow);
+			hll.mcr.mcv.vf = 0;
+			hll.mcr.mcv.vg = (IECINT)iOffsetTop;
+			// The first visible row is clamped so it never falls below the range start: with mgn
+			// 10, iOffsetTop 60, mcw 0 and iRows 20, it is max(iMinValue, 10 - (60 + 20) / 20) =
+			// 6.
+			hll.mcr.lhy = Math.Max(iMinValue, (IECINT)(mgl.mgn - (iOffsetTop - ami.agg.ahg.auu(hll.mcr.mcw, GlobalContext) + iRows) / iRows));
+			// The last visible row never passes the last row of the range, iMinValue + mke - 1.
+			hll.mcr.mcy = Math.Min((IECINT)(iMinValue + mke(GlobalContext) - 1), (IECINT)(iLastVisibleRow + (iOffsetBottom + iRows) / iRows));
+			hll.mcr.mcv.uc = (IECINT)ami.agg.ahg.auv(mci.uc, GlobalContext);
+			hll.mcr.mcv.ud = (IECINT)(iOffsetBottom + iOffsetTop + (iLastVisibleRow - mgl.mgn + 1) * iRows);
+			ami.cb.byc(hll.mcr.huv, hll.mcr.mcv.uc, hll.mcr.mcv.ud, 1, GlobalContext);
+			// The list counts as open only when the layer call has left a valid handle.
+			if (!(hll.mcr.huv == -1))
+			{
+				hll.mcr.mct = (IECBOOL)true;
+				bRet = (IECBOOL)true;
+			}
+		}
+		return bRet;
+	}
+	public virtual void mkb(IECINT mlk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		IECINT bar = (IECINT)0;
+		IECINT rows = (IECINT)0;
+		if (!(hll == g.Visuelembase.E.yd))
+		{
+			// mcw is kept in the range 0..lmb-1 and whole rows go into mgn. With lmb 21, mcw 5 and
+			// mlk -10, bar is -5 and rows is 0. Since C# % keeps the sign, mcw becomes -5, and the
+			// fix-up below makes it 16 and lowers mgn by one.
+			bar = (IECINT)((IECINT)hll.mcr.mcw + (IECINT)mlk);
+			rows = (IECINT)(bar / (IECINT)lmb);
+			mgl.mgn = (IECINT)((IECINT)mgl.mgn + (IECINT)rows);
+			hll.mcr.mcw = (IECINT)(bar % lmb);
+			if (hll.mcr.mcw < 0)
+			{
+				hll.mcr.mcw = (IECINT)((IECINT)hll.mcr.mcw + (IECINT)lmb);
+				mgl.mgn = (IECINT)((IECINT)mgl.mgn - 1);
+			}
+		}
+	}
+	public override BOOL SetClientData(IVisuStructClientData qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL res = false;
+		base.SetClientData((Dz)qo, GlobalContext);
+		// Client data binds hll to mgl. mgp keeps the first-time reset flag hdo from being raised
+		// more than once.
+		if (!(mgr == -1) | !g.Visuelembase.Ct.zl)
+		{
+			hll = mgl;
+			if (!mgl.mgp)
+			{
+				mgl.hdo = (IECBOOL)true;
+				mgl.mgp = (IECBOOL)true;
+			}
+		}
+		if (mgg)
+		{
+			if (!(mgr == -1))
+			{
+				mgj.SetVariable("m_iindexcurrentfirstrow", mgl, GlobalContext);
+			}
+			mgf.SetClientData((Dz)qo, GlobalContext);
+		}
+		return res;
+	}
+	public virtual void mkc(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		mhx.mhz = (IECBOOL)false;
+		mhx.jyu = (IECBOOL)false;
+		mgh = (IECINT)mhx.awj;
+		mgi = (IECINT)mhx.awk;
+		mhb = (IECINT)((IECINT)((IECINT)mgi - (IECINT)mgh) + (IECINT)1);
+		mif(GlobalContext);
+	}
+	public virtual BOOL mkd(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL bRet = (IECBOOL)false;
+		if (!(hll == g.Visuelembase.E.yd))
+		{
+			hll.mcr.mct = (IECBOOL)false;
+			ami.cb.byf(hll.mcr.huv, GlobalContext);
+			// hvb runs twice. The first call rebuilds the layer, because mct was just cleared. The
+			// second call finds mct already set and returns false, so mcu always ends up false
+			// here.
+			bRet = (IECBOOL)hvb(GlobalContext);
+			hll.mcr.mcu = (IECBOOL)hvb(GlobalContext);
+		}
+		return bRet;
+	}
+	public override BOOL cqp(IECINT w_Dx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL res = false;
+		VisuHandler.Fe i_rcFromWindowRoot = new VisuHandler.Fe(GlobalContext);
+		VisuHandler.Fe i_rcActual = new VisuHandler.Fe(GlobalContext);
+		BOOL callUpdateScreen = (IECBOOL)false;
+		IECLONGINT checksum = 0;
+		checksum = (IECDWORD)((IECLONGINT)mkv(GlobalContext) & 4294967295L);
+		// The area is repainted when the checksum changes, when a reset is pending, or when the
+		// list was just closed (mhi).
+		if (!(checksum == hll.mda) | mfh(GlobalContext) | mhi)
+		{
+			mhi = (IECBOOL)false;
+			hll.mda = (IECDWORD)(checksum & 4294967295L);
+			if (ami.agg.ahg.rt(i_rcActual, GlobalContext))
+			{
+				callUpdateScreen = (IECBOOL)true;
+			}
+			i_rcFromWindowRoot = cqq(GlobalContext);
+			ami.agg.ahg.sx(i_rcFromWindowRoot, GlobalContext);
+			if (callUpdateScreen & !hll.mcn)
+			{
+				i_rcFromWindowRoot = g.Visuelembase.Cd(i_rcFromWindowRoot, i_rcActual, GlobalContext);
+			}
+			ami.agg.bx.tf(i_rcFromWindowRoot, GlobalContext);
+			if (!(hll == g.Visuelembase.E.yd))
+			{
+				// If the new frame does not cover the old one, the old frame is invalidated as
+				// well, so no stale popup pixels stay on screen.
+				if (!g.Visuelembase.Ca(hll.mdb, i_rcFromWindowRoot, GlobalContext))
+				{
+					ami.agg.bx.tf(hll.mdb, GlobalContext);
+				}
+				hll.mdb = (VisuHandler.Fe)(i_rcFromWindowRoot.__getDeepCopy(GlobalContext));
+			}
+		}
+		return res;
+	}
+	public virtual IECINT mke(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		IECINT rslt = 0;
+		IECINT b1 = 0;
+		b1 = (IECINT)mhb;
+		rslt = (IECINT)b1;
+		return rslt;
+	}
+	public virtual BOOL mkf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		BOOL rslt = false;
+		BOOL b1 = false;
+		b1 = (IECBOOL)(mgg && !mfv(GlobalContext));
+		rslt = (IECBOOL)b1;
+		return rslt;
+	}
+	public override BOOL mfh(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		BOOL res = false;
+		if (mgl.mgo)
+		{
+			mgl.mgo = (BOOL)false;
+			res = (IECBOOL)true;
+		}
+		return res;
+	}
+	public virtual BOOL mkg(IECLONGINT nb, Em amq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		amq = (Em)amq.__getDeepCopy(GlobalContext);
+		BOOL res = false;
+		IECLONGINT tRet = 0;
+		res = (IECBOOL)ami.agg.ahg.rb(amq, ami, GlobalContext);
+		// Clipping is skipped while a layer rebuild is pending (mcu), so that the full list gets
+		// painted.
+		res |= hll.mcr.mcu;
+		return res;
+	}
+	public virtual void mkh(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		mgw = (IECINT)g.Visuelembase.mll(mgx, GlobalContext);
+		mgu = g.Visuelembase.mlo(mgx, GlobalContext);
+		// The two flags select the range mode that mjb, mkl, mjk and amw branch on: 1 means list
+		// and limits, 2 means list only, 3 means limits only, 4 means neither.
+		if (mhx.jyu & mhx.mhz)
+		{
+			mhf = (IECINT)1;
+		}
+		else
+		{
+			if (!mhx.jyu & mhx.mhz)
+			{
+				mhf = (IECINT)2;
+			}
+			else
+			{
+				if (mhx.jyu & !mhx.mhz)
+				{
+					mhf = (IECINT)3;
+				}
+				else
+				{
+					if (!mhx.jyu & !mhx.mhz)
+					{
+						mhf = (IECINT)4;
+					}
+				}
+			}
+		}
+	}
+	public virtual void mki(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		if (!(mgu == g.Visuelembase.E.yd))
+		{
+			mgh = (IECINT)0;
+			mgi = (IECINT)(mgw - 1);
+			mhb = (IECINT)mgw;
+		}
+		else
+		{
+			mgh = (IECINT)0;
+			// Without a value list, the default range 0..100 is used, which is 101 rows.
+			mgi = 100;
+			mhb = 101;
+		}
+	}
+	public virtual VisuHandler.Fe mkj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		VisuHandler.Fe rslt = new VisuHandler.Fe(GlobalContext);
+		rslt = ami.agg.ahg.sw(mkw(GlobalContext), GlobalContext);
+		if (!(kkh == 8))
+		{
+			g.Visuelembase.evb(rslt, 1, 1, 0, 1, GlobalContext);
+		}
+		return rslt;
+	}
+	public override VisuHandler.Fe mfk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		VisuHandler.Fe rslt = new VisuHandler.Fe(GlobalContext);
+		rslt = g.Visuelembase.Cg(amh, GlobalContext);
+		return rslt;
+	}
+	public override char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		char[] rslt = null;
+		rslt = bwu.np;
+		return rslt;
+	}
+	public virtual BOOL huq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL bRet = (IECBOOL)false;
+		if ((hll != g.Visuelembase.E.yd) && hll.mcr.mct && hll.mcr.huv != -1)
+		{
+			ami.cb.byf(hll.mcr.huv, GlobalContext);
+			ami.cdc.dqj(hll.mcr.huv, GlobalContext);
+			// The handle is reset to -1 after it is released, so hvb will request a new one on the
+			// next open.
+			hll.mcr.huv = -1;
+			hll.mcr.mct = (IECBOOL)false;
+		}
+		return bRet;
+	}
+	public virtual BOOL kuc(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL bRet = (IECBOOL)false;
+		Dus i_param = new Dus(GlobalContext);
+		VisuHandler.V i_extendedOffset = new VisuHandler.V(GlobalContext);
+		i_param.ahn = ami.agg.ahn;
+		i_param.dvk = bls;
+		i_param.alb(GlobalContext);
+		bls = (VisuHandler.Fc)i_param.dvk;
+		if (i_param.dvd)
+		{
+			i_extendedOffset = g.Visuelembase.Cal(i_param, ami.agg.ahg.bio(GlobalContext), GlobalContext);
+			// The vertical offset is negated before it is applied, so the list content moves
+			// against the direction of the gesture.
+			i_extendedOffset.vg = (IECINT)(-i_extendedOffset.vg);
+			// The scroll state has to change before mkd rebuilds the layer, because hvb reads mgn
+			// and mcw to size it.
+			mkb(i_extendedOffset.vg, GlobalContext);
+			mkd(GlobalContext);
+			ami.agg.dte.bkg(GlobalContext);
+			bRet = (IECBOOL)true;
+		}
+		return bRet;
+	}
+	public virtual void mkl(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		if (!gwa.agq.Equals(g.Visuelemswincontrols.Klm.kln))
+		{
+			if (mhf == 1)
+			{
+				// The first row is set to the start of the range for each mode. Mode 4 takes the
+				// first list value, and 0 when the list is empty.
+				mgl.mgn = (IECINT)mgh;
+			}
+			else
+			{
+				if (mhf == 2)
+				{
+					mgl.mgn = (IECINT)0;
+				}
+				else
+				{
+					if (mhf == 3)
+					{
+						mgl.mgn = (IECINT)mhx.awj;
+					}
+					else
+					{
+						if (mhf == 4)
+						{
+							if (!(mgu == g.Visuelembase.E.yd) & mgw > 0)
+							{
+								mgl.mgn = (IECINT)__ConversionFunctions.LINT_TO_INT(((IECLONGINT)mgu[0]));
+							}
+							else
+							{
+								mgl.mgn = (IECINT)0;
+							}
+						}
+					}
+				}
+			}
+		}
+		else
+		{
+			mgl.mgn = (IECINT)mhx.awj;
+		}
+	}
+	public override Ae mfp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		Ae rslt = null;
+		Ae b1 = null;
+		b1 = jag;
+		rslt = b1;
+		return rslt;
+	}
+	public override BOOL mfs(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL bRet = false;
+		VisuHandler.V i_offsetTopLeftRelativeVisuRoot = new VisuHandler.V(GlobalContext);
+		Em rcTemp = new Em(GlobalContext);
+		IECINT i_iIndex = (IECINT)0;
+		Eo i_msRect = new Eo(GlobalContext);
+		IVisualElementIEC q_visuelem = null;
+		IECINT selection = (IECINT)0;
+		IECLONGINT l_offsetValue = 0;
+		IECINT i_iRowCount = (IECINT)0;
+		bRet = (IECBOOL)false;
+		if (!gxr.ue & !gxr.agy & hll.mcn)
+		{
+			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv(vk, GlobalContext);
+			i_offsetTopLeftRelativeVisuRoot = ami.agg.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+			if (mkf(GlobalContext))
+			{
+				q_visuelem = mgf;
+				if (ami.agk.bnh.blx(q_visuelem, GlobalContext))
+				{
+					bRet = (IECBOOL)mgf.HandleInput(vk, GlobalContext);
+					return bRet;
+				}
+			}
+			VisuHandler.Fc dummy0;
+			dummy0 = vk;
+			if (g.Visuelembase.gfm(hll.mcr.byj, dummy0, GlobalContext))
+			{
+				VisuHandler.Fc dummy1;
+				dummy1 = vk;
+				if (kuc(dummy1, GlobalContext))
+				{
+					bRet = (IECBOOL)true;
+					return bRet;
+				}
+			}
+			if (vk.ajk == g.Cmpvisuhandler.Fd.bvf | vk.ajk == g.Cmpvisuhandler.Fd.bvg)
+			{
+				bRet = (IECBOOL)true;
+			}
+			if (!bRet)
+			{
+				if (vk.ajk == g.Cmpvisuhandler.Fd.akg)
+				{
+					// A click on the scroll bar is excluded from row selection.
+					if (!(jag == g.Visuelembase.E.yd) & !(mkf(GlobalContext) & g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, mgf.amh, GlobalContext)))
+					{
+						i_msRect = (Eo)mci.__getDeepCopy(GlobalContext);
+						i_msRect.vf = (IECINT)0;
+						i_msRect.vg = (IECINT)0;
+						i_msRect.ud = (IECINT)lmb;
+						if (mkf(GlobalContext))
+						{
+							i_msRect.uc = (IECINT)((IECINT)i_msRect.uc - (IECINT)((IECINT)mci.ud - (IECINT)4));
+						}
+						if (!(hll == g.Visuelembase.E.yd))
+						{
+							i_msRect.vg = (IECINT)((IECINT)i_msRect.vg - (IECINT)hll.mcr.mcw);
+							if (hll.mcr.mcw != 0)
+							{
+								// A partly scrolled first row (mcw != 0) makes one extra row
+								// visible for hit testing.
+								i_iRowCount = (IECINT)((IECINT)mdo + 1);
+							}
+							else
+							{
+								i_iRowCount = (IECINT)mdo;
+							}
+						}
+						i_iIndex = (IECINT)0;
+						while (!(i_iIndex > i_iRowCount - 1))
+						{
+							g.Visuelembase.Hj(i_msRect, rcTemp, GlobalContext);
+							// The hit row index is the first visible row plus the offset: with mgn
+							// 4 and i_iIndex 2, selection is 6.
+							selection = (IECINT)((IECINT)i_iIndex + (IECINT)mgl.mgn);
+							if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, rcTemp, GlobalContext))
+							{
+								mfo(GlobalContext);
+								if (mhx.mhz & !(mgu == g.Visuelembase.E.yd))
+								{
+									// In list mode the written value is the list entry at the row
+									// index, not the row index itself.
+									l_offsetValue = mgu[selection];
+									jag.ceo(l_offsetValue, ami, 0, GlobalContext);
+								}
+								else
+								{
+									jag.bvl((float)selection, ami, 0, GlobalContext);
+								}
+								bRet = (IECBOOL)true;
+								mae = (IECINT)0;
+								mhg = (IECINT)(-1);
+								g.Visuelembase.Hj(mci, rcTemp, GlobalContext);
+								ami.agg.ahg.rc(rcTemp, GlobalContext);
+								ami.agk.afe.aft = g.Visuelembase.Cg(rcTemp, GlobalContext);
+								break;
+							}
+							else
+							{
+								i_msRect.vg = (IECINT)((IECINT)i_msRect.vg + (IECINT)i_msRect.ud);
+							}
+							i_iIndex = (IECINT)((IECINT)i_iIndex + (IECINT)1);
+						}
+						// A click anywhere in the open list closes it, whether a row was hit or
+						// not.
+						bRet = (IECBOOL)mkt(GlobalContext);
+					}
+				}
+				else
+				{
+					if (vk.ajk == g.Cmpvisuhandler.Fd.akh)
+					{
+						// kby swallows the matching mouse-up after an open or close, so it does
+						// not reach other handlers.
+						if (hll.kby)
+						{
+							bRet = (IECBOOL)true;
+							hll.kby = (IECBOOL)false;
+						}
+					}
+				}
+			}
+			if (mkf(GlobalContext) & !bRet)
+			{
+				bRet = (IECBOOL)mgf.HandleInput(vk, GlobalContext);
+			}
+		}
+		return bRet;
+	}
+	public virtual IECINT mks(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		IECINT rslt = 0;
+		IECINT b1 = 0;
+		if ((hll != g.Visuelembase.E.yd) && hll.mcr.mct)
+		{
+			b1 = (IECINT)hll.mcr.mcy;
+		}
+		else
+		{
+			// Without an open layer, the last row is the first row plus mdo - 1.
+			b1 = (IECINT)((IECINT)((IECINT)mgl.mgn + (IECINT)mdo) - (IECINT)1);
+		}
+		rslt = (IECINT)b1;
+		return rslt;
+	}
+	public virtual BOOL mkt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		BOOL bRet = (IECBOOL)false;
+		if (hll.mcn)
+		{
+			cqs(GlobalContext);
+			bRet = (IECBOOL)true;
+		}
+		return bRet;
+	}
+	public override IECLONGINT adq(Dz qo, Du ux, Du uy, IECINT[] w_pDData, IECINT w_Event, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		IECLONGINT rslt = 0;
+		IECINT i_iIndex = (IECINT)0;
+		VisuHandler.Fe i_rcFr = new VisuHandler.Fe(GlobalContext);
+		Em i_recArea = new Em(GlobalContext);
+		Eo i_Surround = new Eo(GlobalContext);
+		if (w_pDData[w_WdgIndex] == w_WDG)
+		{
+			if (acy(GlobalContext))
+			{
+				i_iIndex = (IECINT)w_pDData[w_WdgIndex + 1];
+				// Indices 0..mdo+1 are accepted. 0 is the box itself, and every other index is a
+				// row, at rectangle index - 1.
+				if (i_iIndex >= 0 & i_iIndex <= mdo + 1)
+				{
+					uy.afq = this;
+					rslt = (IECDWORD)(g.Visuelembase.Bq(ami, uy, (VisuHandler.Fe)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
+					if (i_iIndex == 0)
+					{
+						g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
+						i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+						g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+						mae = (IECINT)i_iIndex;
+						rslt = (IECDWORD)(g.Visuelembase.Cv.aay & 4294967295L);
+					}
+					else
+					{
+						if (i_iIndex > 0 & hll.mcn)
+						{
+							i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
+							g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
+							i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+							g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+							mae = (IECINT)i_iIndex;
+							mhg = (IECINT)i_iIndex;
+							mhg = (IECINT)(mhg - 1);
+							rslt = (IECDWORD)(g.Visuelembase.Cv.aay & 4294967295L);
+						}
+					}
+				}
+				else
+				{
+					if (i_iIndex > 0 & i_iIndex <= mgi)
+					{
+						i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
+						g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
+						i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+						g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+						mae = (IECINT)i_iIndex;
+						mhg = (IECINT)i_iIndex;
+						mhg = (IECINT)(mhg - 1);
+						rslt = (IECDWORD)(g.Visuelembase.Cv.aay & 4294967295L);
+					}
+				}
+			}
+			else
+			{
+				rslt = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+			}
+		}
+		else
+		{
+			rslt = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+		}
+		return rslt;
+	}
+	public override BOOL arn(BOOL baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL res = false;
+		if (!(mgr == -1))
+		{
+			// The registered client slot is released once and mgr is reset to 0.
+			g.Visuelembase.Ct.aqj.ml(mgr, GlobalContext);
+			mgr = (IECINT)0;
+		}
+		return res;
+	}
+	public virtual void mku(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		if (!(mgu == g.Visuelembase.E.yd))
+		{
+			mgh = (IECINT)0;
+			mgi = (IECINT)(mgw - 1);
+			// Rows span the numeric range from the first value to the last one, not the number of
+			// entries. With values {3, 5, 9}, mhb is 9 - 3 + 1 = 7.
+			mhb = (IECINT)((IECINT)(__ConversionFunctions.LINT_TO_INT(mgu[mgi]) - __ConversionFunctions.LINT_TO_INT(mgu[0])) + (IECINT)1);
+		}
+		else
+		{
+			mgh = (IECINT)0;
+			mgi = 100;
+			mhb = 101;
+		}
+	}
+	public virtual IECLONGINT mkv(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		IECLONGINT res = 0;
+		IECLONGINT chk = 0;
+		chk = (IECDWORD)((IECLONGINT)g.Visuelembase.Bn(gwa, bwu, GlobalContext) & 4294967295L);
+		res = (IECDWORD)((IECLONGINT)g.Visuelembase.VisuFctAddChecksum(res, chk, GlobalContext) & 4294967295L);
+		if (hll.mcn)
+		{
+			res = (IECDWORD)((IECLONGINT)g.Visuelembase.VisuFctAddChecksum(res, 1, GlobalContext) & 4294967295L);
+		}
+		if (mgg)
+		{
+			if (!mgf.gxr.ue)
+			{
+				res = (IECDWORD)((IECLONGINT)g.Visuelembase.VisuFctAddChecksum(res, (IECLONGINT)mgf.cs(GlobalContext), GlobalContext) & 4294967295L);
+			}
+		}
+		return res;
+	}
+	public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+	}
+	public virtual VisuHandler.Fe mkw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		VisuHandler.Fe rslt = new VisuHandler.Fe(GlobalContext);
+		VisuHandler.Fe tRcSelectionList = new VisuHandler.Fe(GlobalContext);
+		if (!hll.mco)
+		{
+			tRcSelectionList.vn.vf = (IECINT)mci.vf;
+			tRcSelectionList.vn.vg = (IECINT)((IECINT)mci.vg + (IECINT)mci.ud);
+			tRcSelectionList.vo.vf = (IECINT)((IECINT)((IECINT)mci.vf + (IECINT)mci.uc) - (IECINT)1);
+			tRcSelectionList.vo.vg = (IECINT)((IECINT)tRcSelectionList.vn.vg + (IECINT)((IECINT)mdo * (IECINT)lmb));
+		}
+		else
+		{
+			tRcSelectionList.vn.vf = (IECINT)mci.vf;
+			// Upward lists reserve mdo * lmb pixels above the box. Downward lists reserve them
+			// below it.
+			tRcSelectionList.vn.vg = (IECINT)((IECINT)mci.vg - (IECINT)((IECINT)mdo * (IECINT)lmb));
+			tRcSelectionList.vo.vf = (IECINT)((IECINT)((IECINT)mci.vf + (IECINT)mci.uc) - (IECINT)1);
+			tRcSelectionList.vo.vg = (IECINT)mci.vg;
+		}
+		rslt = (VisuHandler.Fe)(tRcSelectionList.__getDeepCopy(GlobalContext));
+		return rslt;
+	}
+	public virtual void mkx(Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		Dna fmm_elmid = new Dna(GlobalContext);
+		if (!(qp == g.Visuelembase.E.yd) & !(hll == g.Visuelembase.E.yd) && hll.mcr.mct)
+		{
+			fmm_elmid.dnt((float)0, (float)0, (float)hll.mcq.dne, (float)hll.mcq.dnf, (float)hll.mcq.dng, (float)hll.mcq.dnh, GlobalContext);
+			mhj = ami.agg.ahg.ss(fmm_elmid, GlobalContext);
+			qp.byi(hll.mcr.byj, 0, hll.mcr.huv, (IECBOOL)true, (IECBOOL)false, hll.mcr.mcv.vf, hll.mcr.mcv.vg, GlobalContext);
+			qp.byg(hll.mcr.huv, GlobalContext);
+			if (hll.mcr.mcu)
+			{
+				ami.agg.bx.bzv(GlobalContext);
+			}
+		}
+	}
+	public override BOOL cqs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		BOOL res = false;
+		mdp.meg(ami, GlobalContext);
+		hll.mcn = (IECBOOL)false;
+		mhh = (IECINT)0;
+		hll.kby = (IECBOOL)true;
+		// The checksum is stored at the moment of closing, so it does not trigger again. mhi
+		// forces a single repaint.
+		hll.mda = (IECDWORD)((IECLONGINT)mkv(GlobalContext) & 4294967295L);
+		mhi = (IECBOOL)true;
+		if (mfv(GlobalContext))
+		{
+			ami.agg.dte.bkg(GlobalContext);
+			huq(GlobalContext);
+		}
+		return res;
+	}
+	public virtual Eo mkz(IECINT mm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		Eo rslt = new Eo(GlobalContext);
+		Eo targetRect = new Eo(GlobalContext);
+		Bf i_hmDrawDC = null;
+		Eo i_recArea = new Eo(GlobalContext);
+		Em i_rClipRegion = new Em(GlobalContext);
+		Eo rcTemp = new Eo(GlobalContext);
+		IECINT i_iIndex = (IECINT)0;
+		Eo r_actualClipRect = new Eo(GlobalContext);
+		if (!hll.mco)
+		{
+			if (mm > mdo)
+			{
+				targetRect = (Eo)mci.__getDeepCopy(GlobalContext);
+			}
+			else
+			{
+				r_actualClipRect = (Eo)mci.__getDeepCopy(GlobalContext);
+				// The rows begin 2 pixels under the box. Row mm lies mm row heights further down,
+				// so with vg 10, ud 21, row height 21 and mm 3, vg is 10 + 21 + 2 + 63 = 96.
+				r_actualClipRect.vg = (IECINT)((IECINT)((IECINT)r_actualClipRect.vg + (IECINT)mci.ud) + (IECINT)2);
+				r_actualClipRect.vf = (IECINT)((IECINT)r_actualClipRect.vf + (IECINT)mge);
+				r_actualClipRect.uc = (IECINT)((IECINT)((IECINT)((IECINT)((IECINT)mci.uc - (IECINT)mgd) - (IECINT)mge) - (IECINT)2));
+				targetRect = (Eo)r_actualClipRect.__getDeepCopy(GlobalContext);
+				targetRect.vg = (IECINT)(targetRect.vg + (IECINT)((IECINT)mm * (IECINT)targetRect.ud));
+			}
+		}
+		else
+		{
+			if (mm > mdo)
+			{
+				targetRect = (Eo)mci.__getDeepCopy(GlobalContext);
+			}
+			else
+			{
+				r_actualClipRect = (Eo)mci.__getDeepCopy(GlobalContext);
+				// In an upward list, the rows begin mdo row heights above the box.
+				r_actualClipRect.vg = (IECINT)((IECINT)r_actualClipRect.vg - (IECINT)((IECINT)mdo * (IECINT)lmb));
+				r_actualClipRect.vf = (IECINT)((IECINT)r_actualClipRect.vf + (IECINT)mge);
+				r_actualClipRect.uc = (IECINT)((IECINT)((IECINT)((IECINT)((IECINT)mci.uc - (IECINT)mgd) - (IECINT)mge) - (IECINT)2));
+				targetRect = (Eo)r_actualClipRect.__getDeepCopy(GlobalContext);
+				targetRect.vg = (IECINT)(targetRect.vg + (IECINT)((IECINT)mm * (IECINT)targetRect.ud));
+			}
+		}
+		rslt = (Eo)(targetRect.__getDeepCopy(GlobalContext));
+		return rslt;
+	}
+	public override BOOL HandleInput(IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL bRet = false;
+		VisuHandler.V i_offsetTopLeftRelativeVisuRoot = new VisuHandler.V(GlobalContext);
+		Em i_r2 = new Em(GlobalContext);
+		Em i_sizeSurrounding = new Em(GlobalContext);
+		Ff p_visuelem = gwf;
+		VisuHandler.Fe rFrame = new VisuHandler.Fe(GlobalContext);
+		bRet = (IECBOOL)false;
+		if (!gxr.ue & !gxr.agy)
+		{
+			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv((VisuHandler.Fc)vk, GlobalContext);
+			if (((VisuHandler.Fc)vk).ajk == g.Cmpvisuhandler.Fd.akg)
+			{
+				i_offsetTopLeftRelativeVisuRoot = ami.agg.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
+				g.Visuelembase.Hj(mcj, i_sizeSurrounding, GlobalContext);
+				rFrame = cqq(GlobalContext);
+				if (!hll.mcn)
+				{
+					if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
+					{
+						bRet = (IECBOOL)mil(rFrame, GlobalContext);
+					}
+				}
+				else
+				{
+					// While the list is open, a click on the box or outside the full area closes
+					// it.
+					if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext) || !g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_sizeSurrounding, GlobalContext))
+					{
+						bRet = (IECBOOL)mkt(GlobalContext);
+					}
+				}
+			}
+			else
+			{
+				if (((VisuHandler.Fc)vk).ajk == g.Cmpvisuhandler.Fd.akh)
+				{
+					if (hll.kby)
+					{
+						bRet = (IECBOOL)true;
+						hll.kby = (IECBOOL)false;
+					}
+				}
+			}
+			if (!bRet)
+			{
+				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
+				i_offsetTopLeftRelativeVisuRoot = ami.agg.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+				if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
+				{
+					if (!(gwf == g.Visuelembase.E.yd))
+					{
+						if (!(amn < 0))
+						{
+							p_visuelem.alg((VisuHandler.Fc)vk, ami, this, amn, GlobalContext);
+						}
+					}
+				}
+			}
+		}
+		return bRet;
+	}
+	public virtual void mla(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		IECINT i = (IECINT)0;
+		IECINT upperlimit = (IECINT)0;
+		IECINT someValue = (IECINT)0;
+		IECBOOL bFiniteWhile = (IECBOOL)false;
+		IECINT n = (IECINT)0;
+		i = (IECINT)0;
+		upperlimit = (IECINT)(mgw - 1);
+		mgh = (IECINT)mhx.awj;
+		mgi = (IECINT)mhx.awk;
+		mhb = (IECINT)((IECINT)((IECINT)mgi - (IECINT)mgh) + (IECINT)1);
+		mif(GlobalContext);
+	}
+	public override BOOL amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL rslt = false;
+		IVisuTextTranslator iTt = null;
+		Eo r_actualClipRect = new Eo(GlobalContext);
+		__IecString sLel = null;
+		__IecString l_pText = null;
+		IECLONGINT l_CBackground = 4292137160L;
+		__IecString str_NamespaceLang = new __IecString(255);
+		__IecString l_pStringIdent = null;
+		IECINT i_iIndex = (IECINT)0;
+		VisuHandler.V i_ptTopLeft = new VisuHandler.V(GlobalContext);
+		VisuHandler.V i_ptBottomRight = new VisuHandler.V(GlobalContext);
+		sLel = (__IecString)ipx;
+		gxr = (Ef)hkw.__getDeepCopy(GlobalContext);
+		if (mhr.mht == 1)
+		{
+			mdo = (IECINT)mhr.mhv;
+		}
+		else
+		{
+			mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fze.GetString(), 10, null, GlobalContext));
+		}
+		if (!amj)
+		{
+			if (!(gwe == g.Visuelembase.E.yd))
+			{
+				gwe.ek = gxr;
+				gwe.alb(GlobalContext);
+				gxr = (Ef)gwe.ek.__getDeepCopy(GlobalContext);
+			}
+			if (g.Visuelembase.Ct.zl & !(jag == g.Visuelembase.E.yd))
+			{
+				if (mhx.mhz & !(mgu == g.Visuelembase.E.yd))
+				{
+					gwa.agr.__MOVE(__ConversionFunctions.LINT_TO_STRING(jag.cen(GlobalContext)));
+				}
+				else
+				{
+					gwa.agr.__MOVE(__ConversionFunctions.INT_TO_STRING(__ConversionFunctions.REAL_TO_INT((float)jag.GetValue(GlobalContext))));
+				}
+				if (__IecString.__LEN(mhp.bca) > 0)
+				{
+					l_pStringIdent = mhp.bca;
+					izm.__MOVE(__IecString.__CONCAT(l_pStringIdent, "."));
+					izm.__MOVE(__IecString.__CONCAT(izm, __ConversionFunctions.INT_TO_STRING(__ConversionFunctions.REAL_TO_INT((float)jag.GetValue(GlobalContext)))));
+					mgb = (IECBOOL)true;
+				}
+				else
+				{
+					mgb = (IECBOOL)false;
+				}
+			}
+			if (!gxr.ue)
+			{
+				// The text list identifier is rebuilt only when it changes, and it gets the
+				// namespace prefix, for example "ns." + id. This also sets hdo so the first row
+				// and the scroll bar are reset.
+				if (!mgx.Equals(gwa.agq))
+				{
+					mgx.__MOVE(gwa.agq);
+					mgl.hdo = (IECBOOL)true;
+					if (!(amm.GetNamespace(GlobalContext) == g.Visuelembase.E.yd))
+					{
+						str_NamespaceLang.__MOVE(amm.GetNamespace(GlobalContext));
+						if (!str_NamespaceLang.Equals(""))
+						{
+							str_NamespaceLang.__MOVE(__IecString.__CONCAT(str_NamespaceLang, "."));
+							mgx.__MOVE(__IecString.__CONCAT(str_NamespaceLang, mgx));
+						}
+					}
+				}
+				bwu.np = null;
+				iTt = amm.GetTranslator(GlobalContext);
+				iTt.GetLanguageText(bwu, gwa, amm.GetNamespace(GlobalContext), null, null, GlobalContext);
+			}
+			else
+			{
+				if (hll.mcn)
+				{
+					cqs(GlobalContext);
+				}
+			}
+			amk = (IECBOOL)(!gxr.ue);
+		}
+		if (!gwa.agq.Equals(g.Visuelemswincontrols.Klm.kln))
+		{
+			mkh(GlobalContext);
+			mjb(GlobalContext);
+		}
+		else
+		{
+			mkc(GlobalContext);
+		}
+		if (mhb < 0)
+		{
+			mhb = (IECINT)0;
+		}
+		// A reversed range or a negative row count hides the list by setting mdo to 0.
+		if (mgi < mgh | mdo < 0)
+		{
+			mdo = (IECINT)0;
+		}
+		// The drop-down never shows more rows than the range holds.
+		if (mdo > mhb)
+		{
+			mdo = (IECINT)mhb;
+		}
+		// A scroll bar is needed only when some rows are hidden. With 0 rows or all rows visible,
+		// mgg is false.
+		if (mdo == 0 | mdo >= mhb)
+		{
+			mgg = (IECBOOL)false;
+		}
+		else
+		{
+			mgg = (IECBOOL)true;
+		}
+		mcj = (Eo)amg.__getDeepCopy(GlobalContext);
+		// The full height is the box height plus mdo rows of lmb pixels plus 2 for the border.
+		// With ud 21, mdo 5 and lmb 21, that is 128.
+		mcj.ud = (IECINT)((IECINT)((IECINT)mci.ud + (IECINT)((IECINT)mdo * (IECINT)lmb)) + (IECINT)2);
+		if (hll.mco)
+		{
+			mcj.vg = mfu(mcj.ud, mci.ud, GlobalContext);
+		}
+		if (ami.agg.aho < g.Cmpvisuhandler.Fd.ala)
+		{
+			mcj.uc = (IECINT)((IECINT)mcj.uc - (IECINT)1);
+			mcj.ud = (IECINT)((IECINT)mcj.ud - 1);
+		}
+		i_ptTopLeft.vf = (IECINT)amg.vf;
+		i_ptTopLeft.vg = (IECINT)amg.vg;
+		i_ptBottomRight.vf = (IECINT)(amg.vf + amg.uc);
+		i_ptBottomRight.vg = (IECINT)(amg.vg + amg.ud);
+		g.Visuelembase.Cq(i_ptTopLeft, i_ptBottomRight, amh, GlobalContext);
+		if (mgl.hdo)
+		{
+			mkl(GlobalContext);
+			mjl(r_actualClipRect, GlobalContext);
+			mgf.Initialize(amm, GlobalContext);
+			mgl.hdo = (IECBOOL)false;
+		}
+		if (mgg)
+		{
+			// The scroll bar geometry is rebuilt only when the visible row count changes. mha
+			// remembers the last count.
+			if (!(mha == mdo))
+			{
+				mjl(r_actualClipRect, GlobalContext);
+				mgf.Initialize(amm, GlobalContext);
+			}
+			mha = (IECINT)mdo;
+			if (!gwa.agq.Equals(g.Visuelemswincontrols.Klm.kln))
+			{
+				if (mhf == 1)
+				{
+					mgf.baa = (float)mgh;
+					// The scroll bar maximum is the first row index that still fills a full page:
+					// with mhb 20, mdo 5 and mgh 0, the maximum is 15.
+					mgf.bab = (float)((IECINT)((IECINT)mhb - (IECINT)mdo) + (IECINT)mgh);
+				}
+				else
+				{
+					if (mhf == 2)
+					{
+						mgf.baa = 0f;
+						mgf.bab = (float)((IECINT)((IECINT)mhb - (IECINT)mdo) + (IECINT)mgh);
+					}
+					else
+					{
+						if (mhf == 3)
+						{
+							mgf.baa = (float)mgh;
+							if (!(mgu == g.Visuelembase.E.yd) & mgi < mgw)
+							{
+								mgf.bab = (float)((IECINT)((IECINT)((IECINT)__ConversionFunctions.LINT_TO_INT(mgu[mgi]) + (IECINT)1) - (IECINT)mdo));
+							}
+							else
+							{
+								mgf.bab = (float)((IECINT)((IECINT)mhb - (IECINT)mdo) + (IECINT)mgh);
+							}
+						}
+						else
+						{
+							if (mhf == 4)
+							{
+								if (!(mgu == g.Visuelembase.E.yd) & mgi < mgw & mgw > 0)
+								{
+									mgf.baa = (float)__ConversionFunctions.LINT_TO_INT(mgu[0]);
+									mgf.bab = (float)((IECINT)((IECINT)((IECINT)__ConversionFunctions.LINT_TO_INT(mgu[mgi]) + (IECINT)1) - (IECINT)mdo));
+								}
+								else
+								{
+									mgf.baa = 0f;
+									mgf.bab = (float)((IECINT)((IECINT)mhb - (IECINT)mdo) + (IECINT)mgh);
+								}
+							}
+						}
+					}
+				}
+			}
+			else
+			{
+				mgf.baa = (float)mgh;
+				mgf.bab = (IECINT)((IECINT)((IECINT)mgi + (IECINT)1) - (IECINT)mdo);
+			}
+			// This is an XOR of mck and mco. The scroll bar is re-laid out only when the drop-down
+			// direction flips, and mck then records the new direction.
+			if (!mck & hll.mco | mck & !hll.mco)
+			{
+				mgf.amg.vg = (IECINT)((IECINT)1);
+				mgf.hpj(GlobalContext);
+				mck = hll.mco;
+			}
+			mgf.gwe = gwe;
+			mgf.Update(GlobalContext);
+		}
+		return rslt;
+	}
+	public override BOOL cqn(IECLONGINT nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL res = false;
+		Bf i_hmDrawDC = null;
+		Eo i_recArea = new Eo(GlobalContext);
+		Em i_rClipRegion = new Em(GlobalContext);
+		Em i_rDisabledClipRegion = new Em(GlobalContext);
+		Ed fmm_arcid = new Ed(GlobalContext);
+		Ea fmm_andelmapid = new Ea(GlobalContext);
+		Eo i_rCaptRect = new Eo(GlobalContext);
+		Eo i_rRowRect = new Eo(GlobalContext);
+		__IecString sSelectionText = null;
+		__IecString wert = null;
+		Eo i_rTextRect = new Eo(GlobalContext);
+		En localParameterArea = new En(GlobalContext);
+		VisuHandler.V[] argt_rect;
+		Em argt_rc;
+		Ed argt_arcid;
+		IECINT argt_dwindex;
+		Eo argt_recArea;
+		IECBOOL argt_bFill;
+		IECINT argt_w_HiIndex;
+		Ea argt_andid;
+		Ea argt_and;
+		argt_rect = new VisuHandler.V[2];
+		argt_rect[0] = new VisuHandler.V(GlobalContext);
+		argt_rect[1] = new VisuHandler.V(GlobalContext);
+		argt_rc = new Em(GlobalContext);
+		argt_arcid = new Ed(GlobalContext);
+		argt_dwindex = 0;
+		argt_recArea = new Eo(GlobalContext);
+		argt_bFill = (IECBOOL)false;
+		argt_w_HiIndex = 0;
+		argt_andid = new Ea(GlobalContext);
+		i_rClipRegion = g.Visuelembase.Cgp(cqq(GlobalContext), GlobalContext);
+		i_rDisabledClipRegion = (Em)(i_rClipRegion.__getDeepCopy(GlobalContext));
+		g.Visuelembase.Bi(i_rClipRegion, 0, 0, 1, 1, GlobalContext);
+		if ((nb & 2L) != 0)
+		{
+			// The list is drawn only while it is open, visible, and in the clip region.
+			if (hll.mcn & amk & mkg(nb, i_rDisabledClipRegion, GlobalContext))
+			{
+				i_recArea = g.Visuelembase.Cpi(i_rClipRegion, GlobalContext);
+				i_hmDrawDC = ami.cb;
+				i_rCaptRect = (Eo)(mci.__getDeepCopy(GlobalContext));
+				fmm_arcid.agx = 5;
+				if (!(kkh == 8))
+				{
+					ami.agg.ahg.qj(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, ami, i_hmDrawDC, GlobalContext);
+				}
+				fmm_arcid.agx = 0;
+				i_rCaptRect.vg = (IECINT)1;
+				i_rCaptRect.vf = mge;
+				i_rCaptRect.uc = mgd;
+				i_rCaptRect.ud = mgc;
+				i_rTextRect = (Eo)(i_rCaptRect.__getDeepCopy(GlobalContext));
+				i_rTextRect.ud = lmb;
+				i_rRowRect = (Eo)(mci.__getDeepCopy(GlobalContext));
+				i_rRowRect.uc = (IECINT)((IECINT)i_rRowRect.uc - (IECINT)1);
+				i_rRowRect.vg = (IECINT)1;
+				i_rRowRect.vf = (IECINT)0;
+				i_rRowRect.ud = lmb;
+				if (mgb)
+				{
+					i_rTextRect.vf = (IECINT)((IECINT)i_rCaptRect.vf + (IECINT)4 + (IECINT)i_rCaptRect.uc);
+					if (mgg)
+					{
+						i_rTextRect.uc = (IECINT)((IECINT)mci.uc - (IECINT)i_rCaptRect.uc - (IECINT)mgf.amg.uc - (IECINT)mge - (IECINT)8);
+					}
+					else
+					{
+						i_rTextRect.uc = (IECINT)((IECINT)mci.uc - (IECINT)i_rCaptRect.uc - (IECINT)mge - (IECINT)8);
+					}
+				}
+				else
+				{
+					i_rTextRect.vf = (IECINT)i_rCaptRect.vf;
+					if (mkf(GlobalContext))
+					{
+						i_rTextRect.uc = (IECINT)((IECINT)mci.uc - (IECINT)mgf.amg.uc - (IECINT)mge - (IECINT)8);
+					}
+					else
+					{
+						i_rTextRect.uc = (IECINT)((IECINT)mci.uc - (IECINT)mge - (IECINT)8);
+					}
+				}
+				if (!(kkh == 8))
+				{
+					if (kkh == 1)
+					{
+						fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)mcl.qv & 4294967295L);
+					}
+					else
+					{
+						if (kkh == 10)
+						{
+							fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)mdj & 4294967295L);
+						}
+						else
+						{
+							fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)4291019979L);
+						}
+					}
+					argt_andid = (Ea)fmm_andelmapid.__getDeepCopy(GlobalContext);
+					if (!(kkh == 10) & !(kkh == 9))
+					{
+						argt_rect[0].vf = (IECINT)(i_recArea.vf + i_recArea.uc);
+						argt_rect[0].vg = (IECINT)(i_recArea.vg + 8);
+						argt_rect[1].vf = (IECINT)(i_recArea.vf + i_recArea.uc);
+						argt_rect[1].vg = (IECINT)(i_recArea.vg + i_recArea.ud - 1);
+						fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)4287662983L);
+						localParameterArea.fl = 2;
+						localParameterArea.ahv = argt_rect;
+						ami.agg.ahg.su(localParameterArea, GlobalContext);
+						ami.agg.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+						argt_rect[0].vf = (IECINT)(i_recArea.vf + 8);
+						argt_rect[0].vg = (IECINT)(i_recArea.vg + i_recArea.ud);
+						argt_rect[1].vf = (IECINT)(i_recArea.vf + i_recArea.uc - 1);
+						argt_rect[1].vg = (IECINT)(i_recArea.vg + i_recArea.ud);
+						ami.agg.ahg.su(localParameterArea, GlobalContext);
+						ami.agg.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+					}
+					fmm_arcid.agw = 0;
+				}
+				else
+				{
+					i_rRowRect.ud = (IECINT)((IECINT)i_rRowRect.ud + (IECINT)1);
+					i_rRowRect.uc = (IECINT)((IECINT)i_rRowRect.uc + (IECINT)1);
+				}
+				argt_and = fmm_andelmapid;
+				mjj(i_hmDrawDC, i_rClipRegion, i_rRowRect, i_rTextRect, i_rCaptRect, fmm_arcid, argt_and, GlobalContext);
+				fmm_arcid.agw = 1;
+				g.Visuelembase.Bi(i_rClipRegion, -1, 0, 0, 0, GlobalContext);
+				if (!(kkh == 8))
+				{
+					ami.agg.ahg.coj(i_rClipRegion, 0, fmm_arcid, argt_andid, (IECBOOL)true, ami, i_hmDrawDC, (IECBOOL)true, 0, 0, GlobalContext);
+				}
+				if (mkf(GlobalContext))
+				{
+					mgf.Paint(nb, GlobalContext);
+				}
+				if (mdc)
+				{
+					argt_dwindex = (IECINT)mae;
+					if (argt_dwindex > 0 & hll.mcn)
+					{
+						argt_recArea = mkz((IECINT)(argt_dwindex - 1), GlobalContext);
+						g.Visuelembase.Hj(argt_recArea, i_rClipRegion, GlobalContext);
+					}
+					else
+					{
+						g.Visuelembase.Hj(mci, i_rClipRegion, GlobalContext);
+					}
+					argt_rc = (Em)(i_rClipRegion.__getDeepCopy(GlobalContext));
+					g.Visuelembase.Bt(i_rClipRegion, mde.vi, GlobalContext);
+					// The focus frame is inset by mdd on all sides before it is drawn, and it is
+					// drawn only once per request, because mdc is cleared.
+					g.Visuelembase.Bi(argt_rc, mdd, mdd, mdd, mdd, GlobalContext);
+					if (ami.agg.ahg.rb(i_rClipRegion, ami, GlobalContext))
+					{
+						ami.agg.ahg.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, ami, ami.cb, GlobalContext);
+					}
+					mdc = (IECBOOL)false;
+				}
+			}
+		}
+		return res;
+	}
+	public override BOOL cqu(Id bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL res = false;
+		Ceg fbInputDrawhandle = bki as Ceg;
+		Dtg i_prop = new Dtg(GlobalContext);
+		VisuHandler.V i_offset = new VisuHandler.V(GlobalContext);
+		VisuHandler.Fe i_rcFr = new VisuHandler.Fe(GlobalContext);
+		Dna fmm_elmid = new Dna(GlobalContext);
+		if (hll.mcn & mgg & !(hll == g.Visuelembase.E.yd))
+		{
+			if (g.Visuelembase.lhl(this, GlobalContext))
+			{
+				// When the element is excluded, the handle is set to -1 so the layer is not used.
+				hll.mcr.byj = -1;
+				return res;
+			}
+			if (fbInputDrawhandle != null)
+			{
+				fmm_elmid = ami.agg.ahg.ss(hll.mcq, GlobalContext);
+				i_rcFr = ami.agg.ahg.sw(mkw(GlobalContext), GlobalContext);
+				ami.agg.ahg.ss(fmm_elmid, GlobalContext);
+				if (!(kkh == 8))
+				{
+					g.Visuelembase.evb(i_rcFr, 1, 1, 0, 1, GlobalContext);
+				}
+				hll.mcr.byj = fbInputDrawhandle.cce((IECLONGINT)1, i_rcFr, (IECBOOL)false, GlobalContext);
+				if (hll.mcr.byj == -1)
+				{
+					return res;
+				}
+				fbInputDrawhandle.ceh(i_rcFr, (IECBOOL)false, GlobalContext);
+				// The layer content is shifted up by the scroll offset, converted to device units.
+				i_prop.bjq.vg = (IECINT)(-ami.agg.ahg.cgf(hll.mcr.mcv.vg, GlobalContext));
+				i_prop.bjv = 1f;
+				i_offset.vf = (IECINT)ami.agg.ahg.bzj(hll.mcr.mcv.uc, GlobalContext);
+				i_offset.vg = (IECINT)ami.agg.ahg.cgf(hll.mcr.mcv.ud, GlobalContext);
+				bki.bjz(mkw(GlobalContext), i_offset, i_prop, GlobalContext);
+				if (hll.mcr.mct)
+				{
+					fbInputDrawhandle.ccd(0, hll.mcr.huv, (IECBOOL)true, (IECBOOL)false, hll.mcr.mcv.vf, hll.mcr.mcv.vg, GlobalContext);
+				}
+			}
+		}
+		return res;
+	}
+	public override BOOL aov(IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		BOOL rslt = false;
+		IECLONGINT l_DispRetVal = 4292137160;
+		__IecString sSelectionText = null;
+		__IecString sWert = null;
+		Eh i_recordStringFont = new Eh(GlobalContext);
+		IECBOOL bUseStyleFont = (IECBOOL)false;
+		IECINT i_iIndex = (IECINT)0;
+		rslt = false;
+		if ((kca) & !(amg.ud == (IECINT)0) & !(amg.uc == (IECINT)0))
+		{
+			amm = adv;
+			sSelectionText = ipx;
+			kkh = g.Visuelembase.Gi(GlobalContext);
+			bUseStyleFont = (IECBOOL)true;
+			if (lyl)
+			{
+				if (lmi.lyj == (IECINT)1)
+				{
+					gxq = (Ey)lmi.lyk.__getDeepCopy(GlobalContext);
+					bUseStyleFont = (IECBOOL)false;
+				}
+			}
+			if (bUseStyleFont)
+			{
+				gxq.rg = (Eh)g.Visuelembase.Ct.aqf.GetFont(g.Visuelembase.Fvn.fvo.GetString(), lyf, null, GlobalContext);
+				sSelectionText = ipx;
+				ipx.__MOVE(__GlobalContext.__lit53);
+				sWert = new __IecString(g.Visuelembase.Ct.aqf.GetString(g.Visuelembase.Fvn.fys.GetString(), sSelectionText.GetString(), null, GlobalContext));
+				if (sWert.Equals("LEFT"))
+				{
+					gxq.ahz = (IECINT)0;
+				}
+				else
+				{
+					if (sWert.Equals("RIGHT"))
+					{
+						gxq.ahz = (IECINT)2;
+					}
+					else
+					{
+						gxq.ahz = (IECINT)1;
+					}
+				}
+				ipx.__MOVE(__GlobalContext.__lit63);
+				sWert = new __IecString(g.Visuelembase.Ct.aqf.GetString(g.Visuelembase.Fvn.fyt.GetString(), sSelectionText.GetString(), null, GlobalContext));
+				if (sWert.Equals("TOP"))
+				{
+					gxq.aia = (IECINT)0;
+				}
+				else
+				{
+					if (sWert.Equals("BOTTOM"))
+					{
+						gxq.aia = (IECINT)8;
+					}
+					else
+					{
+						gxq.aia = (IECINT)4;
+					}
+				}
+			}
+			mdi = (Ey)gxq.__getDeepCopy(GlobalContext);
+			if (kkh == 8)
+			{
+				mdi.rg.ahd = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fvr.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
+			}
+			mcl.agp = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
+			mcl.qv = (IECDWORD)((IECLONGINT)mcl.agp & 4294967295L);
+			how = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fvt.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
+			if (kkh == 8)
+			{
+				mdg = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwn.GetString(), (IECLONGINT)4283453520L, null, GlobalContext) & 4294967295L);
+				hox.tw = (IECDWORD)((IECLONGINT)mdg & 4294967295L);
+				mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+				mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4290690750L, null, GlobalContext) & 4294967295L);
+				mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
+				mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+			}
+			else
+			{
+				if (kkh == 9)
+				{
+					hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
+					hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxc.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+					mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
+					mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+					mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
+					mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
+					mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4283256141L, null, GlobalContext) & 4294967295L);
+				}
+				else
+				{
+					if (kkh == 10)
+					{
+						hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
+						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxc.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+						mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
+						mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
+						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
+						mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4289967027L, null, GlobalContext) & 4294967295L);
+						mdl = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxf.GetString(), (IECLONGINT)4286085240L, null, GlobalContext) & 4294967295L);
+						mdm = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxe.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
+						mdn = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxd.GetString(), (IECLONGINT)4278221311L, null, GlobalContext) & 4294967295L);
+					}
+					else
+					{
+						hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
+						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Fq(how, 158, GlobalContext) & 4294967295L);
+						hox.afj = (IECDWORD)((IECLONGINT)g.Visuelembase.Fq(how, 98, GlobalContext) & 4294967295L);
+						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4292927712L, null, GlobalContext) & 4294967295L);
+						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4292137160L, null, GlobalContext) & 4294967295L);
+						mdk = (IECDWORD)4278190080L;
+					}
+				}
+			}
+			if (mhr.mht == 1)
+			{
+				mdo = (IECINT)mhr.mhv;
+			}
+			else
+			{
+				mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fze.GetString(), 10, null, GlobalContext));
+			}
+			if (mhx.jyu)
+			{
+				// A reversed limit pair is fixed by raising the upper limit to the lower one.
+				if ((IECINT)mhx.awk < (IECINT)mhx.awj)
+				{
+					mhx.awk = mhx.awj;
+				}
+				mgh = mhx.awj;
+				mgi = mhx.awk;
+			}
+			else
+			{
+				mgh = (IECINT)0;
+				mgi = 100;
+			}
+			if (!lyl)
+			{
+				// The configured sizes get one extra pixel, probably for a separator line.
+				lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzb.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fza.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzc.GetString(), 10, null, GlobalContext));
+				mci.ud = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+			}
+			else
+			{
+				if (mhr.lmb == -1)
+				{
+					lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				}
+				else
+				{
+					lmb = (IECINT)((IECINT)mhr.lmb + (IECINT)1);
+				}
+				if (mhr.mgd == -1)
+				{
+					mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzb.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				}
+				else
+				{
+					mgd = (IECINT)((IECINT)mhr.mgd + (IECINT)1);
+				}
+				if (mhr.mgc == -1)
+				{
+					mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fza.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				}
+				else
+				{
+					mgc = (IECINT)((IECINT)mhr.mgc + (IECINT)1);
+				}
+				if (mhr.mge == -1)
+				{
+					mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzc.GetString(), 10, null, GlobalContext));
+				}
+				else
+				{
+					mge = (IECINT)mhr.mge;
+				}
+			}
+			mgg = (IECBOOL)true;
+			ipx.__MOVE(__GlobalContext.__lit52);
+			sWert = new __IecString(g.Visuelembase.Ct.aqf.GetString(g.Visuelembase.Fvn.fzf.GetString(), sSelectionText.GetString(), null, GlobalContext));
+			mgf.hpc((IECBOOL)true, GlobalContext);
+			mgf.azx = mgj;
+			mgj.beu((IECBOOL)true, GlobalContext);
+			mgj.dg = (IECDWORD)((IECLONGINT)__ConversionFunctions.INT_TO_DWORD(1) & 4294967295L);
+			mgk.SetVariable("m_ipagesize", this, GlobalContext);
+			mgk.beu((IECBOOL)true, GlobalContext);
+			mgk.dg = (IECDWORD)((IECLONGINT)__ConversionFunctions.INT_TO_DWORD(1) & 4294967295L);
+			mgf.bac = mgk;
+			mci = (Eo)amg.__getDeepCopy(GlobalContext);
+			heq = (IECINT)mhr.mhw;
+			mgf.bad.bbs = 1;
+			mgf.bad.bbu = 0;
+			mgf.Initialize(amm, GlobalContext);
+			amj = (IECBOOL)false;
+			kca = (IECBOOL)false;
+			mdp.mec(this, GlobalContext);
+			mdp.Initialize(adv, GlobalContext);
+		}
+		// Setting mgr to 0 means the check below never fails as long as there is no registration.
+		if (mgr == -1 & g.Visuelembase.Ct.zl)
+		{
+			mgr = (IECDINT)0;
+			if (mgr == -1)
+			{
+				g.Visuelembase.Gb(new __IecString(77, "Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"), g.Cmplog.Dsq.dsu, GlobalContext);
+			}
+		}
+		return rslt;
+	}
+	public virtual IECINT __getFirstVisibleRow(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	{
+		__GlobalContext g = (__GlobalContext)GlobalContext;
+		IECINT rslt = 0;
+		IECINT b1 = 0;
+		if ((hll != g.Visuelembase.E.yd) && hll.mcr.mct)
+		{
+			// While the layer is open, its first row follows hvb's clamped range.
+			b1 = (IECINT)hll.mcr.lhy;
+		}
+		else
+		{
+			b1 = (IECINT)mgl.mgn;
+		}
+		rslt = (IECINT)b1;
+		return rslt;
+	}
+}
+}

@@ -1,0 +1,2105 @@
+using PELTELOR.ElreVia.__Plc;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.ConvertedIECCode;
+
+using System;
+using System.Collections;
+using System.Text;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsexecute;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsmenus;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemstrends;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxylib;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
+{
+ using System;
+ using System.Resources;
+ using System.Collections;
+ using PELTELOR.ElreVia.VisuGenerated;
+ using PELTELOR.ElreVia.ConvertedIECCode;
+ public class Ngi:Mnf,IVisualElementIEC2,Cqb,Hpk,Hnl,Idr
+ {
+  
+  public long ngj;
+  public bool ngk;
+  public Ngm ngl;
+  public bool nhg;
+  public short nhh;
+  public short nhi;
+  public short mtb;
+  public short nhj;
+  public Du nhk;
+  public short nhl;
+  public long nhm;
+  public Nho nhn;
+  public int nhq;
+  public Af jko;
+  public __IecString mde;
+  public IComplexElementCall lcj;
+  public Ngr lwe;
+  public Af lck;
+  public short lcl;
+  public short lcm;
+  public short mur;
+  public short lcn;
+  public char[] hem;
+  public Nhr lxg;
+  public short lco;
+  public short kxp;
+  protected long hgn = 0;
+  protected string hgo = "???";
+  public Ngi(IGlobalContext GlobalContext) : base(GlobalContext) 
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   arm(false,false,GlobalContext);
+  }
+  
+  public override void __init (IGlobalContext GlobalContext) 
+  {
+   base.__init(GlobalContext);
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   ngj = 0;
+   ngk = false;
+   ngl = new Ngm(GlobalContext);
+   nhg = false;
+   nhh = 0;
+   nhi = 0;
+   mtb = 0;
+   nhj = -1;
+   nhk = null;
+   nhl = 0;
+   nhm = 0;
+   nhn = new Nho(GlobalContext);
+   nhq = -1;
+   jko = null;
+   mde = new __IecString();
+   lcj = (IComplexElementCall)null;
+   lwe = new Ngr(GlobalContext);
+   lck = null;
+   lcl = 0;
+   lcm = 20;
+   mur = 5;
+   lcn = 20;
+   lxg = new Nhr(GlobalContext);
+   lco = 0;
+   kxp = 0;
+  }
+  
+  public override Object __getDeepCopy (IGlobalContext GlobalContext) 
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   Ngi __d = new Ngi(GlobalContext);
+   __d.__MOVE(this, GlobalContext);
+   return __d;
+
+  }
+  
+  /// <summary>
+  /// Fields of value-like types are deep-copied, while jko, lck, lcj, nhk, nhn and hem are shared
+  /// by reference. A copy therefore shares nhn's open and selection state with its source.
+  /// </summary>
+  public override void __MOVE (Object obj, IGlobalContext GlobalContext) 
+  {
+   Ngi __s = (Ngi)obj;
+   ami = __s.ami;
+   amj = __s.amj;
+   amk = __s.amk;
+   aml = __s.aml;
+   amm = __s.amm;
+   amn = __s.amn;
+   amo = __s.amo;
+   amg = (Eo)__s.amg.__getDeepCopy(GlobalContext);
+   amh = (Em)__s.amh.__getDeepCopy(GlobalContext);
+   mng = (Eo)__s.mng.__getDeepCopy(GlobalContext);
+   mnh = (Eo)__s.mnh.__getDeepCopy(GlobalContext);
+   mni = __s.mni;
+   jju.__MOVE(__s.jju);
+   hxq = (Ds)__s.hxq.__getDeepCopy(GlobalContext);
+   htr = (Ef)__s.htr.__getDeepCopy(GlobalContext);
+   mjd = (Eh)__s.mjd.__getDeepCopy(GlobalContext);
+   jah.__MOVE(__s.jah);
+   kur = __s.kur;
+   mnj = (Ea)__s.mnj.__getDeepCopy(GlobalContext);
+   kml = __s.kml;
+   hug = __s.hug;
+   kmm = (Hjw)__s.kmm.__getDeepCopy(GlobalContext);
+   hez = __s.hez;
+   mlc = __s.mlc;
+   moc = __s.moc;
+   mod = __s.mod;
+   moe = (Ed)__s.moe.__getDeepCopy(GlobalContext);
+   mof = (Ea)__s.mof.__getDeepCopy(GlobalContext);
+   mog = __s.mog;
+   moh = __s.moh;
+   moi = (Ey)__s.moi.__getDeepCopy(GlobalContext);
+   moj = __s.moj;
+   mok = __s.mok;
+   mol = __s.mol;
+   mom = __s.mom;
+   mon = __s.mon;
+   moo = __s.moo;
+   lwz = __s.lwz;
+   mop = (Moq)__s.mop.__getDeepCopy(GlobalContext);
+   mqo = (Ftp)__s.mqo.__getDeepCopy(GlobalContext);
+   heh = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)__s.heh.__getDeepCopy(GlobalContext);
+   hen = (Ex)__s.hen.__getDeepCopy(GlobalContext);
+   hep = __s.hep;
+   hey = __s.hey;
+   mjj = __s.mjj;
+   hgl = (Ey)__s.hgl.__getDeepCopy(GlobalContext);
+   hgm = (Ef)__s.hgm.__getDeepCopy(GlobalContext);
+   ngj = __s.ngj;
+   ngk = __s.ngk;
+   ngl = (Ngm)__s.ngl.__getDeepCopy(GlobalContext);
+   nhg = __s.nhg;
+   nhh = __s.nhh;
+   nhi = __s.nhi;
+   mtb = __s.mtb;
+   nhj = __s.nhj;
+   nhk = __s.nhk;
+   nhl = __s.nhl;
+   nhm = __s.nhm;
+   // nhn is copied by reference here, although __init gives every instance its own Nho.
+   nhn = __s.nhn;
+   nhq = __s.nhq;
+   jko = __s.jko;
+   mde.__MOVE(__s.mde);
+   lcj = __s.lcj;
+   lwe = (Ngr)__s.lwe.__getDeepCopy(GlobalContext);
+   lck = __s.lck;
+   lcl = __s.lcl;
+   lcm = __s.lcm;
+   mur = __s.mur;
+   lcn = __s.lcn;
+   hem = __s.hem;
+   lxg = (Nhr)__s.lxg.__getDeepCopy(GlobalContext);
+   lco = __s.lco;
+   kxp = __s.kxp;
+
+  }
+  
+  
+  
+  
+  
+  /// <summary>
+  /// Only the key "columns.column" is recognised, in any letter case. Any other key returns null,
+  /// and an index outside lwe.lwg is logged and also returns null.
+  /// </summary>
+  public IGenericSetterProvider GetDynamicArrayElementGeneric(string key, int iIndex)
+  {
+   IGenericSetterProvider result = null;
+   
+   try
+   {
+    String realKey = key.ToLowerInvariant ();
+    
+    if (realKey.Equals("columns.column"))
+    {
+     result = lwe.lwg[iIndex];
+    }
+   } catch (System.Exception e){
+    System.Console.WriteLine("Index out of range: " + key + "[" + iIndex + "]");
+    System.Console.WriteLine(e.StackTrace);
+   }
+   
+   return result;
+  }
+  
+  
+  
+  public virtual void SetValuesGeneric(System.Collections.Hashtable values)
+  {
+   
+   Object key=null;
+   Object value=null;
+   
+   
+   try
+   {
+    
+    
+    key = 397264524L; // Initialize.error[0].message
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     // jko and lck stay null until CreateAnimationInstances has created them. Calling this method
+     // first with these keys throws inside the try, and the remaining keys are not applied.
+     jko.dy = (String)value;
+     jko.ea = this;
+    }
+    
+    
+    
+    
+    key = 3867015221L; // Initialize.contentpresentation
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     mde = new __IecString((String)value);
+    }
+    
+    
+    
+    
+    
+    key = 72808681L; // complexcall
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lcj = (IComplexElementCall)value;
+    }
+    
+    
+    
+    key = 2702530833L; // m_tcolumns.column
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     // The column array is stored by reference, not copied; aov later deep-copies lwe into ngl, so
+     // changes made after initialisation do not reach the drawn list.
+     lwe.lwg = (Ngs[])value;
+    }
+    key = 1217457711L; // m_tcolumns.columncount
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lwe.jbu = Convert.ToInt16(value);
+    }
+    
+    
+    key = 1128707560L; // Create.inputviserror
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lck.dy = (String)value;
+     lck.ea = this;
+    }
+    
+    
+    
+    key = 1890135627L; // Create.m_nscrollbardistance
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lcl = Convert.ToInt16(value);
+    }
+    key = 3649724534L; // Create.m_nscrollbarwidth
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lcm = Convert.ToInt16(value);
+    }
+    key = 1943969894L; // Create.m_nscrollrows
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     mur = Convert.ToInt16(value);
+    }
+    key = 1970058906L; // Create.m_ncolumntitleheight
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lcn = Convert.ToInt16(value);
+    }
+    
+    key = 3438453433L; // m_sidentifier
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     hem = __IecString.__toCharArray((String)value);
+    }
+    
+    
+    
+    
+    
+    
+    
+    
+    key = 686910351L; // Paint.styleoption
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lxg.mjh = Convert.ToInt16(value);
+    }
+    key = 2028009121L; // Paint.initialalpha
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lxg.mji.ahz = Convert.ToInt16(value);
+    }
+    key = 3191134607L; // Paint.fixedalpha
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lxg.mji.aia = Convert.ToInt16(value);
+    }
+    key = 3218484809L; // Paint.value
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lxg.mji.bvc = Convert.ToInt16(value);
+    }
+    key = 2919971128L; // Paint.valuestring
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lxg.mji.rg.aha = new __IecString((String)value);
+    }
+    key = 1546705513L; // Paint.valuestringencoding
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lxg.mji.rg.ahb = Convert.ToInt16(value);
+    }
+    key = 3398726742L; // Paint.foregroundcolor
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lxg.mji.rg.agl = Convert.ToInt64(value);;
+    }
+    key = 596717991L; // Paint.backgroundcolor
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lxg.mji.rg.ahc = Convert.ToInt64(value);;
+    }
+    key = 2814868741L; // Paint.selectionforegroundcolor
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lxg.mji.rg.ahd = Convert.ToInt64(value);;
+    }
+    
+    
+    key = 1636615684L; // Render.m_xscrolloffset
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     lco = Convert.ToInt16(value);
+    }
+    key = 953738271L; // Render.m_ifirstvisiblerow
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     kxp = Convert.ToInt16(value);
+    }
+    
+    
+    key = 550940142L; // MouseDown.point.x
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     heh.vf = Convert.ToInt16(value);
+    }
+    key = 1473355128L; // MouseDown.point.y
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     heh.vg = Convert.ToInt16(value);
+    }
+    
+    key = 390574330L; // MouseDown.m_sidentifier
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     hen.np = __IecString.__toCharArray((String)value);
+    }
+    key = 571893170L; // MouseDown.keydown
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     hen.agz = __IecString.__toCharArray((String)value);
+    }
+    
+    key = 3560616238L; // MouseEvent.point.x
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     hep.fj.ahq.vf = Convert.ToInt16(value);
+    }
+    key = 2738717112L; // MouseEvent.point.y
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     hep.fj.ahq.vg = Convert.ToInt16(value);
+    }
+    key = 2277200375L; // MouseEvent.message
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     hep.fj.ahr = Convert.ToInt16(value);
+    }
+    key = 1097714728L; // MouseEvent.button
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     hep.fj.ahs = Convert.ToInt16(value);
+    }
+    key = 2858320360L; // MouseEvent.flags
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     hep.fj.aht = Convert.ToInt16(value);
+    }
+    
+    
+    key = 2880254039L; // KeyEvent.modifier.shift
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     hey.ei.ue = (bool)value;
+    }
+    key = 2496894244L; // KeyEvent.modifier.control
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     hey.ei.agy = (bool)value;
+    }
+    key = 1992176533L; // KeyEvent.keycode
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     hey.ej = Convert.ToInt32(value);
+    }
+    
+    key = 4010712728L; // Startup.initdesired
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     mjj = (bool)value;
+    }
+    
+    
+    key = 1649127785L; // Update.m_nctrlx
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     amg.vf = Convert.ToInt16(value);
+    }
+    key = 357335551L; // Update.m_nctrly
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     amg.vg = Convert.ToInt16(value);
+    }
+    key = 2422045748L; // Update.m_nctrlw
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     amg.uc = Convert.ToInt16(value);
+    }
+    key = 2134141914L; // Update.m_nctrlh
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     amg.ud = Convert.ToInt16(value);
+    }
+    key = 3719097617L; // Update.m_nbordersize
+    if (values.ContainsKey (key)) {
+     value = values [key];
+     amg.ahw = Convert.ToInt16(value);
+    }
+   } catch (System.Exception e){
+    System.Console.WriteLine("Invalid assignment: id = " + key + ", value = " + value);
+    System.Console.WriteLine(e.StackTrace);
+   }
+  }
+  
+  
+  /// <summary>
+  /// CreateAnimationInstances creates jko, lck, hep and hey only when a matching key is present,
+  /// and never replaces an object that already exists. It must run before SetValuesGeneric writes
+  /// into those objects.
+  /// </summary>
+  public virtual void CreateAnimationInstances(System.Collections.Hashtable values, IGlobalContext GlobalContext)
+  {
+   
+   Object key=null;
+   
+   try
+   {
+    key = 397264524L; // Initialize.error[0].message
+    if (values.ContainsKey (key)) {
+     
+     if(null == jko) {
+      jko = new Af(GlobalContext);
+     }
+    }
+    key = 2203921616L; // Update.error[0].message
+    if (values.ContainsKey (key)) {
+     
+     if(null == jko) {
+      jko = new Af(GlobalContext);
+     }
+    }
+    key = 1128707560L; // Create.inputviserror
+    if (values.ContainsKey (key)) {
+     
+     if(null == lck) {
+      lck = new Af(GlobalContext);
+     }
+    }
+    key = 3976549694L; // Render.inputviserror
+    if (values.ContainsKey (key)) {
+     
+     if(null == lck) {
+      lck = new Af(GlobalContext);
+     }
+    }
+    key = 3560616238L; // MouseEvent.point.x
+    if (values.ContainsKey (key)) {
+     
+     if(null == hep) {
+      hep = new Am(GlobalContext);
+     }
+    }
+    key = 2738717112L; // MouseEvent.point.y
+    if (values.ContainsKey (key)) {
+     
+     if(null == hep) {
+      hep = new Am(GlobalContext);
+     }
+    }
+    key = 2277200375L; // MouseEvent.message
+    if (values.ContainsKey (key)) {
+     
+     if(null == hep) {
+      hep = new Am(GlobalContext);
+     }
+    }
+    key = 1097714728L; // MouseEvent.button
+    if (values.ContainsKey (key)) {
+     
+     if(null == hep) {
+      hep = new Am(GlobalContext);
+     }
+    }
+    key = 2858320360L; // MouseEvent.flags
+    if (values.ContainsKey (key)) {
+     
+     if(null == hep) {
+      hep = new Am(GlobalContext);
+     }
+    }
+    
+    key = 2880254039L; // KeyEvent.modifier.shift
+    if (values.ContainsKey (key)) {
+     
+     if(null == hey) {
+      hey = new Ai(GlobalContext);
+     }
+    }
+    key = 2496894244L; // KeyEvent.modifier.control
+    if (values.ContainsKey (key)) {
+     
+     if(null == hey) {
+      hey = new Ai(GlobalContext);
+     }
+    }
+    key = 1992176533L; // KeyEvent.keycode
+    if (values.ContainsKey (key)) {
+     
+     if(null == hey) {
+      hey = new Ai(GlobalContext);
+     }
+    }
+   } catch (System.Exception e){
+    System.Console.WriteLine(e.StackTrace);
+   }
+  }
+  
+  
+  public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, IGlobalContext GlobalContext)
+  {
+   
+   Object key=null;
+   
+   try
+   {
+    
+   } catch (System.Exception e){
+    System.Console.WriteLine(e.StackTrace);
+   }
+  }
+  
+  public void SetErrorState(long dwError) 
+  {
+   hgn = dwError;
+  }
+  
+  public void SetErrorText(string stError) 
+  {
+   hgo = stError;
+  }
+  public override bool arm (bool dbb,bool baj, IGlobalContext GlobalContext)
+  {
+   __init(GlobalContext);
+   bool arm = false;
+   return arm;
+  }
+  
+  public double GetValueAsDouble (string stVariable, IGlobalContext GlobalContext)
+  {
+   double GetValueAsDouble = 0.0;
+   if (stVariable.Equals("m_ifirstvisiblerow")){
+    GetValueAsDouble = kxp;
+   }
+   return GetValueAsDouble;
+  }
+  public bool GetValueAsBoolean (string stVariable, IGlobalContext GlobalContext)
+  {
+   bool GetValueAsBoolean = false;
+   return GetValueAsBoolean;
+  }
+  public string GetValueAsString (string stVariable, IGlobalContext GlobalContext)
+  {
+   string GetValueAsString = null;
+   return GetValueAsString;
+  }
+  public void WriteValueAsDouble (string stVariable, double value, IGlobalContext GlobalContext)
+  {
+   if (stVariable.Equals("m_ifirstvisiblerow")){
+    kxp = (short)value;
+   }
+  }
+  public void WriteValueAsBoolean (string stVariable, bool value, IGlobalContext GlobalContext)
+  {
+  }
+  public void WriteValueAsString (string stVariable, string value, IGlobalContext GlobalContext)
+  {
+  }
+  public override bool GetUpdateRects (short acb, IGlobalContext GlobalContext)
+  {
+   bool GetUpdateRects = false;
+   base.GetUpdateRects(acb,GlobalContext);
+   return GetUpdateRects;
+  }
+  /// <summary>
+  /// cs builds a checksum from the base checksum, the input error object, the open flag and the
+  /// selected row's text or error object. Every step masks the result to 32 bits, except the final
+  /// addition of hgn.
+  /// </summary>
+  public override long cs (IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   long cs = 0;
+   long columnChecksum = 0;
+   short column = 0;
+   short row = 0;
+   cs = base.cs(GlobalContext)&  0xFFFFFFFF;
+   if(!object.ReferenceEquals(lck,__GlobVarAccess.Visuelembase.E.yd)) {
+    cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,lck.cs(GlobalContext),GlobalContext)&  0xFFFFFFFF;
+   }
+   if(hug.mnl) {
+    cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,1,GlobalContext)&  0xFFFFFFFF;
+   }
+   if(!object.ReferenceEquals(ngl.lcj,__GlobVarAccess.Visuelembase.E.yd)) {
+    cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,ngl.ngu(GlobalContext),GlobalContext)&  0xFFFFFFFF;
+    // The single & operator evaluates both sides. nhi == 0 means the list has not been opened yet
+    // (HandleInput and mry set it to 1); only then is the per-column text of row 0 folded into the
+    // checksum.
+    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd) &  nhi == 0) {
+     if(jko.bpq(GlobalContext)) {
+      // column is still 0 here, so this check uses the first column's row 0 before the loop walks
+      // every visible column.
+      if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.E.yd)) {
+       if(ngl.lwe.lwg[column].lyw[0].het.bpq(GlobalContext)) {
+        row = 0;
+        // For example, with jbu = 3 the loop runs for columns 0, 1 and 2, and only columns whose
+        // lys flag is set contribute.
+        for (column=0; !(column>ngl.lwe.jbu-1); column++) {
+         if(ngl.lwe.lwg[column].lys) {
+          if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[row].het,__GlobVarAccess.Visuelembase.E.yd)) {
+           columnChecksum = ngl.lwe.lwg[column].lyw[row].het.cs(GlobalContext)&  0xFFFFFFFF;
+           cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,columnChecksum,GlobalContext)&  0xFFFFFFFF;
+          }
+         }
+        }
+       }
+      }
+     }
+     else  {
+      cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,jko.cs(GlobalContext),GlobalContext)&  0xFFFFFFFF;
+     }
+    }
+   }
+   // This final step is not masked, so an error code wider than 32 bits can make the result exceed
+   // 0xFFFFFFFF.
+   cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,hgn,GlobalContext);
+   return cs;
+  }
+  /// <summary>
+  /// ContainsPoint tests the whole rectangle amh while the list is open, and only the collapsed
+  /// field mng otherwise. Both are transformed by ami.agg.ahg.re before the test.
+  /// </summary>
+  public override bool ContainsPoint (IVisuStructPoint sz, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   // The point is deep-copied first so that the caller's object is never changed.
+   sz = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)sz).__getDeepCopy(GlobalContext);
+   bool ContainsPoint = false;
+   Em visibleRect = new Em(GlobalContext);
+   Em bounds = new Em(GlobalContext);
+   if(nhn.mnl) {
+    visibleRect = ami.agg.ahg.re(amh,GlobalContext);
+   }
+   else  {
+    __GlobVarAccess.Visuelembase.Hj(mng,bounds,GlobalContext);
+    visibleRect = ami.agg.ahg.re(bounds,GlobalContext);
+   }
+   ContainsPoint = __GlobVarAccess.Visuelembase.Cl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)sz,visibleRect,GlobalContext);
+   return ContainsPoint;
+  }
+  public virtual void nhu (short ldd, short kvk, IGlobalContext GlobalContext)
+  {
+   Kvg listItem = new Kvg(GlobalContext);
+  }
+  /// <summary>
+  /// The element is static only when it has neither an input variable (jko) nor a key-event object
+  /// (hey). The nested list is always refreshed as well.
+  /// </summary>
+  public override bool SetStaticState (IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   bool SetStaticState = false;
+   if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd) ||!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.E.yd)) {
+    amj = false;
+   }
+   else  {
+    amj = true;
+   }
+   ngl.SetStaticState(GlobalContext);
+   return SetStaticState;
+  }
+  /// <summary>
+  /// aov runs its full setup only once: kml is cleared at the end of the block. It also needs a
+  /// non-null visualisation and a non-zero width and height (amg.uc, amg.ud).
+  /// </summary>
+  public override bool aov (IVisualisationIEC adv, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   bool aov = false;
+   // The default colour is in ARGB form, with the alpha byte set to 0xFF.
+   long defaultColor = 0XFFD4D0C8U;
+   __IecString baseName = null;
+   __IecString localizedName = null;
+   short column = 0;
+   short visibleColumns = 0;
+   Eh font = new Eh(GlobalContext);
+   int defaultRows = 0;
+   // The single & operators evaluate every operand, so amg is read even when adv is null.
+   if(kml&  !object.ReferenceEquals(adv,__GlobVarAccess.Visuelembase.E.yd) &  amg.ud!=0 &  amg.uc!=0) {
+    amm = adv;
+    baseName = jah;
+    kur = __GlobVarAccess.Visuelembase.Gi(GlobalContext);
+    if(lxg.mjh==1) {
+     hgl = (Ey)lxg.mji.__getDeepCopy(GlobalContext);
+    }
+    else  {
+     hgl.rg = (Eh)__GlobVarAccess.Visuelembase.Ct.aqf.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
+    }
+    moi = (Ey)hgl.__getDeepCopy(GlobalContext);
+    // kur selects a theme style. Values 8, 9 and 10 each load their own named colour set, and any
+    // other value derives highlight shades from hxq.tw through Fq with the factors 158 and 98.
+    if(kur==8) {
+     moi.rg.ahd = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcm.GetString(),0xFFFFFFFF,null,GlobalContext)&  0xFFFFFFFF;
+    }
+    mnj.agp = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
+    mnj.qv = mnj.agp &  0xFFFFFFFF;
+    if(kur==8) {
+     ngj = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcy.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
+     mog = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdq.GetString(),0XFF505050U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.tw = mog &  0xFFFFFFFF;
+     mok = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
+    }
+    else  if(kur==9) {
+     ngj = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdt.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.tw = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.lh = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdx.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
+     moj = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
+     mok = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.afj = hxq.lh &  0xFFFFFFFF;
+    }
+    else  if(kur==10) {
+     ngj = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdt.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.tw = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.lh = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdx.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
+     moj = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
+     mok = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
+     mol = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gea.GetString(),0XFF787878U,null,GlobalContext)&  0xFFFFFFFF;
+     mom = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdz.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
+     mon = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdy.GetString(),0XFF0079FFU,null,GlobalContext)&  0xFFFFFFFF;
+    }
+    else  {
+     hxq.tw = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.lh = __GlobVarAccess.Visuelembase.Fq(hxq.tw,158,GlobalContext)&  0xFFFFFFFF;
+     hxq.afj = __GlobVarAccess.Visuelembase.Fq(hxq.tw,98,GlobalContext)&  0xFFFFFFFF;
+     moj = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFD4D0C8U,null,GlobalContext)&  0xFFFFFFFF;
+     mok = 0xFF000000&  0xFFFFFFFF;
+    }
+    // baseName was captured from jah before jah is overwritten here, so the localised name is
+    // looked up with the old identifier.
+    jah.__MOVE(__GlobalContext.__lit52);
+    localizedName = new __IecString(__GlobVarAccess.Visuelembase.Ct.aqf.GetString(__GlobVarAccess.Visuelembase.Gci.gga.GetString(),baseName.GetString(),null,GlobalContext));
+    // The row height used for the popup equals the scroll bar width lcm.
+    lwz = lcm;
+    if(mjj) {
+     // A row count of -1 means "use the theme", which falls back to 5 rows when the theme has no
+     // value. Any other value of mur is used directly.
+     if(mur == -1) {
+      defaultRows = 5;
+      moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Ct.aqf.GetDINT(__GlobVarAccess.Visuelembase.Gci.gfz.GetString(),defaultRows,null,GlobalContext));
+     }
+     else  {
+      moo = mur;
+     }
+    }
+    mng = (Eo)amg.__getDeepCopy(GlobalContext);
+    // Without mjj, the collapsed field height comes from the theme, defaulting to 30, plus 1
+    // pixel, e.g. 31.
+    if(!mjj) {
+     mng.ud = (short)(__ConversionFunctions.DINT_TO_INT(__GlobVarAccess.Visuelembase.Ct.aqf.GetDINT(__GlobVarAccess.Visuelembase.Gci.ggc.GetString(),30,null,GlobalContext))+1);
+    }
+    ngl.SetOwner(amo,GlobalContext);
+    ngl.lmz(hgl,GlobalContext);
+    ngl.amg = (Eo)amg.__getDeepCopy(GlobalContext);
+    ngl.amg.vg=(short)(0);
+    ngl.amg.vf=(short)(0);
+    // The list's rectangle is the control's rectangle moved to the origin and made 1 pixel
+    // narrower.
+    ngl.amg.uc=(short)(ngl.amg.uc - 1);
+    if(!mjj) {
+     // Without mjj, the list gets the height that remains below the field: for example, ud = 200
+     // and mng.ud = 31 give 168.
+     ngl.amg.ud=(short)(ngl.amg.ud - mng.ud - 1);
+    }
+    else  {
+     // With mjj, the list height is rows times row height plus 2. For example, 5 rows of 20 pixels
+     // give 102, and mnh becomes the control's rectangle grown by 103 to hold the popup.
+     ngl.amg.ud=(short)(lwz*moo + 2);
+     mnh = (Eo)amg.__getDeepCopy(GlobalContext);
+     mnh.ud=(short)(mnh.ud + ngl.amg.ud + 1);
+    }
+    ngl.lcj = lcj;
+    // ngl works on its own copy of the columns, so its later reduction of jbu does not change lwe.
+    ngl.lwe = (Ngr)lwe.__getDeepCopy(GlobalContext);
+    ngl.jko = jko;
+    ngl.hem = hem;
+    ngl.hen = (Ex)hen.__getDeepCopy(GlobalContext);
+    ngl.lcn = lcn;
+    ngl.lcm = lcm;
+    ngl.lck = lck;
+    ngl.lco = lco;
+    
+    BoolWrapper VAR_nhg_c = new BoolWrapper();
+		VAR_nhg_c.value = nhg;
+    ngl.ngx(VAR_nhg_c,GlobalContext);
+		nhg = VAR_nhg_c.value;
+    
+    
+    ShortWrapper VAR_nhh_c = new ShortWrapper();
+		VAR_nhh_c.value = nhh;
+    ngl.ngy(VAR_nhh_c,GlobalContext);
+		nhh = VAR_nhh_c.value;
+    // Only columns whose lys flag is set are counted, and ngl's column count is then set to that
+    // number. The loop that follows still reads lwg[0..jbu-1], so this count is correct only if
+    // the visible columns are the first ones in the array.
+    visibleColumns = 0;
+    for (column=0; !(column>ngl.lwe.jbu-1); column++) {
+     if(ngl.lwe.lwg[column].lys) {
+      visibleColumns++;
+     }
+    }
+    ngl.lwe.jbu=visibleColumns;
+    ngl.Initialize(adv,GlobalContext);
+    amj = false;
+    kml = false;
+    mop.mpp(adv,this,GlobalContext);
+   }
+   // When Ct.zl is set, the nested list is reinitialised on every call, and the selection flag and
+   // index are synchronised again through ngx/ngy.
+   if(__GlobVarAccess.Visuelembase.Ct.zl) {
+    ngl.Initialize(adv,GlobalContext);
+    
+    BoolWrapper VAR_nhg_c = new BoolWrapper();
+		VAR_nhg_c.value = nhg;
+    ngl.ngx(VAR_nhg_c,GlobalContext);
+		nhg = VAR_nhg_c.value;
+    
+    
+    ShortWrapper VAR_nhh_c = new ShortWrapper();
+		VAR_nhh_c.value = nhh;
+    ngl.ngy(VAR_nhh_c,GlobalContext);
+		nhh = VAR_nhh_c.value;
+    
+    
+    ngl.ngz(mde,GlobalContext);
+   }
+   // nhq == -1 marks that client data has not been registered. Setting it to 0 here means the
+   // following failure check can never report an error.
+   if(nhq == -1 &  __GlobVarAccess.Visuelembase.Ct.zl) {
+    nhq = 0;
+    if(nhq ==  -1) {
+     __GlobVarAccess.Visuelembase.Gb(new __IecString(77,"Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"),__GlobVarAccess.Cmplog.Dtq.dtu,GlobalContext);
+    }
+   }
+   return aov;
+  }
+  /// <summary>
+  /// mxr moves the focus one row down while the list is open (hys becomes 2). On the last row of
+  /// data it releases focus: the result is aaz, hys is -1 and nhj is -1.
+  /// </summary>
+  public virtual long mxr (ShortWrapper hys, ShortWrapper kvk, ShortWrapper due, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   long mxr = 0;
+   long result = __GlobVarAccess.Visuelembase.Cv.aay;
+   short column = 0;
+   if(hys.value>=0 &  hys.value<=2) {
+    if(nhn.mnl) {
+     hys.value = 2;
+     kvk.value = nhj;
+     due.value = 0;
+     // When ngl.ljl holds, reaching the last visible row scrolls by one (kxp++) and reports the
+     // scroll through due, instead of moving the row index.
+     if(ngl.ljl(GlobalContext)) {
+      // column is always 0 here, so the row count lyu of the first column decides where the end
+      // is. kvk + kxp is the absolute row, for example 3 + 7 = 10 when lyu is 11.
+      if(kvk.value+ngl.kxp == ngl.lwe.lwg[column].lyu-1) {
+       result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+       hys.value = -1;
+       nhj = -1;
+      }
+      else  if(kvk.value == ngl.lgu(GlobalContext)-1) {
+       kxp++;
+       due.value = 1;
+       result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+      }
+      else  {
+       kvk.value = (short)(kvk.value + 1);
+       result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+      }
+     }
+     else  {
+      if(kvk.value+ngl.kxp == ngl.lwe.lwg[column].lyu-1) {
+       result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+       hys.value = -1;
+       nhj = -1;
+      }
+      else  {
+       kvk.value = (short)(kvk.value + 1);
+       result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+      }
+     }
+    }
+    else  {
+     result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+     hys.value = -1;
+    }
+   }
+   mxr = result&  0xFFFFFFFF;
+   return mxr;
+  }
+  /// <summary>
+  /// amv draws the collapsed field: the drop button, then the selected row's text or image in each
+  /// visible column, or "No selection" when no row is selected. Outside Ct.zl mode it draws
+  /// placeholder column captions instead.
+  /// </summary>
+  public override bool amv (long nb, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   bool amv = false;
+   char[] rawText;
+   long imageColor = 0;
+   Em rect = new Em(GlobalContext);
+   Bf clip = null;
+   Eo buttonRect = new Eo(GlobalContext);
+   short spareIndex = 0;
+   Ej textProps = new Ej(GlobalContext);
+   Eo columnRect = new Eo(GlobalContext);
+   __IecString spareText1 = null;
+   __IecString spareText2 = null;
+   Ey fontStyle = new Ey(GlobalContext);
+   short selectedIndex = 0;
+   short relativeIndex = 0;
+   short columnWidth = 0;
+   short remainingWidth = 0;
+   short column = 0;
+   char[] text;
+   __IecString columnCaption = new __IecString("Column");
+   __IecString noSelection = new __IecString("No selection");
+   __IecString noSelectionText = new __IecString("No selection");
+   Eg elementTexts = new Eg(GlobalContext);
+   Ak spareHandle = null;
+   long imageFlags = __GlobVarAccess.Visuelembase.E.yb;
+   Ej imageTextProps = new Ej(GlobalContext);
+   Em imageRect = new Em(GlobalContext);
+   short centerX = 0;
+   short edge = 0;
+   Eg imageTexts = new Eg(GlobalContext);
+   __IecString spareFormat = new __IecString(2,"%s");
+   __IecString format = new __IecString(2,"%s");
+   bool hasSelection = true;
+   bool drawSelection = false;
+   Eb dynamicTexts = new Eb(GlobalContext);
+   IVisuTextTranslator translator = null;
+   clip = ami.cb;
+   rect = (Em)amh.__getDeepCopy(GlobalContext);
+   nhn.mnq = ami.agg.ahg.rw(GlobalContext);
+   // Whether the popup opens upward is decided only once, through nhn.mno, on the first paint that
+   // has an ami.
+   if(!nhn.mno) {
+    if(!object.ReferenceEquals(ami,__GlobVarAccess.Visuelembase.E.yd)) {
+     nhn.mnm = mrm(ami,ngl.amg.ud,nhn.mnq,GlobalContext);
+     mni = nhn.mnm;
+     if(nhn.mnm) {
+      ngl.amg.vg=(short)(0);
+      ngl.lqc(GlobalContext);
+      mnh.vg=ngl.amg.vg;
+     }
+     nhn.mno = true;
+    }
+   }
+   __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+   imageFlags = imageFlags|__GlobVarAccess.Visuelembase.E.xy;
+   buttonRect = (Eo)mng.__getDeepCopy(GlobalContext);
+   // The button is a square of the field height at the right edge. For example, vf = 10, uc = 100
+   // and ud = 20 give a button from x = 90 that is 20 wide.
+   buttonRect.vf=(short)(buttonRect.vf + buttonRect.uc - buttonRect.ud);
+   buttonRect.uc=buttonRect.ud;
+   mrz(rect,buttonRect,GlobalContext);
+   axf(buttonRect,GlobalContext);
+   columnRect = (Eo)mng.__getDeepCopy(GlobalContext);
+   if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd) &  __GlobVarAccess.Visuelembase.Ct.zl) {
+    nii(GlobalContext);
+    if(!ngl.lmn(GlobalContext)) {
+     hasSelection = false;
+     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+     elementTexts.np=noSelectionText.value;
+     ami.agg.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+    }
+    if(hasSelection) {
+     // drawSelection is reset straight away; the checks below alone decide whether the value is
+     // drawn.
+     drawSelection = true;
+     drawSelection = false;
+     if(nhi == 0) {
+      if(jko.bpq(GlobalContext)) {
+       if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.E.yd)) {
+        if(ngl.lwe.lwg[column].lyw[0].het.bpq(GlobalContext)) {
+         drawSelection = true;
+        }
+       }
+      }
+     }
+     else  {
+      drawSelection = true;
+     }
+     if(drawSelection) {
+      selectedIndex = __ConversionFunctions.REAL_TO_INT((float)jko.GetValue(GlobalContext));
+      relativeIndex = selectedIndex;
+      // Kvw.kws marks "no selection", and then nothing is drawn in the columns.
+      if(!(selectedIndex==__GlobVarAccess.Visuelemswincontrols.Kvw.kws)) {
+       relativeIndex = nin(relativeIndex,GlobalContext);
+       // The text area excludes the button: the field width minus the field height.
+       remainingWidth = (short)(columnRect.uc - mng.ud);
+       column = 0;
+       for (; !(column>ngl.lwe.jbu-1); column++) {
+        if(ngl.lwe.lwg[column].lys) {
+         // The column's left edge advances by the previous column's width before the new width is
+         // read, so the first column starts at vf.
+         columnRect.vf=(short)(columnRect.vf + columnWidth);
+         columnWidth = ngl.lwe.lwg[column].ltz(GlobalContext);
+         // Once the width is used up, the loop ends by setting column to jbu.
+         if(remainingWidth<0) {
+          column = ngl.lwe.jbu;
+         }
+         else  {
+          remainingWidth = (short)(remainingWidth - columnWidth);
+          fontStyle.ahz = ngl.lwe.lwg[column].mbu;
+          columnRect.uc = columnWidth;
+          // The last column is clipped to the width that remains. For example, a remaining width
+          // of 30 and a column of 50 give a remainder of -20, so the column is drawn 30 wide.
+          if(remainingWidth<0) {
+           columnRect.uc=(short)(columnRect.uc + remainingWidth);
+          }
+          __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
+          elementTexts.np = format.value;
+          elementTexts.np = ngl.lwe.lwg[column].lyw[0].GetText(GlobalContext);
+          if(!object.ReferenceEquals(elementTexts.np,__GlobVarAccess.Visuelembase.E.yd)) {
+           if(__GlobVarAccess.Visuelembase.Bs(elementTexts.np,GlobalContext)>0) {
+            ngl.lwe.lwg[column].lyw[0].het.ckz(mde,GlobalContext);
+            Eg VAR_tmp_52;
+            VAR_tmp_52 = elementTexts;
+            char[] formatted = __GlobVarAccess.Visuelembase.Caa(ngl.lwe.lwg[column].lyw[0].het,amm,VAR_tmp_52,GlobalContext);
+            text = formatted;
+            text = ngl.lpo(selectedIndex,column,text,GlobalContext);
+            elementTexts.np = text;
+            // When contentpresentation is set, the cell text is translated again with that text
+            // list and the selected index as its keys.
+            if(!mde.Equals("")) {
+             dynamicTexts.agq.__MOVE(mde);
+             dynamicTexts.agr.__MOVE(__ConversionFunctions.INT_TO_STRING(selectedIndex));
+             translator = amm.GetTranslator(GlobalContext);
+             translator.GetLanguageText(elementTexts,dynamicTexts,amm.GetNamespace(GlobalContext),null,null,GlobalContext);
+             text = elementTexts.np;
+            }
+            ami.agg.ahg.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+           }
+          }
+          if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.E.yd)) {
+           text = __GlobVarAccess.Visuelembase.Ct.zt;
+           imageColor = __GlobVarAccess.Visuelembase.E.ye&  0xFFFFFFFF;
+           imageTextProps.agx = 5;
+           if(ngl.lwe.lwg[column].lyq.bbw) {
+            imageFlags = imageFlags|__GlobVarAccess.Visuelembase.E.yc;
+           }
+           imageRect = (Em)rect.__getDeepCopy(GlobalContext);
+           if(ngl.lwe.lwg[column].lyq.lvk==1) {
+            // An image with lvk == 1 is centred and limited to one row height (lwz) wide, within
+            // the cell. For example, a cell from 0 to 100 with lwz = 20 gives 40 to 60.
+            centerX=(short)(imageRect.ahu[__GlobVarAccess.Visuelembase.E.apr].vf + (imageRect.ahu[__GlobVarAccess.Visuelembase.E.aps].vf - imageRect.ahu[__GlobVarAccess.Visuelembase.E.apr].vf)/2);
+            edge = System.Math.Max((short)(centerX - lwz/2),imageRect.ahu[__GlobVarAccess.Visuelembase.E.apr].vf);
+            imageRect.ahu[__GlobVarAccess.Visuelembase.E.apr].vf = edge;
+            imageRect.ahu[__GlobVarAccess.Visuelembase.E.apu].vf = edge;
+            edge = System.Math.Min((short)(centerX + lwz/2),imageRect.ahu[__GlobVarAccess.Visuelembase.E.aps].vf);
+            imageRect.ahu[__GlobVarAccess.Visuelembase.E.aps].vf = edge;
+            imageRect.ahu[__GlobVarAccess.Visuelembase.E.apt].vf = edge;
+            imageFlags = imageFlags|__GlobVarAccess.Visuelembase.E.xx;
+           }
+           else  {
+            imageFlags = imageFlags|__GlobVarAccess.Visuelembase.E.xy;
+           }
+           imageTexts.np = format.value;
+           ngl.lwe.lwg[column].lyw[0].het.ev = imageTexts;
+           ngl.lwe.lwg[column].lyw[0].het.ew = text;
+           ngl.lwe.lwg[column].lyw[0].het.ex = imageColor;
+           ngl.lwe.lwg[column].lyw[0].het.alb(GlobalContext);
+           text = ngl.lwe.lwg[column].lyw[0].het.ew;
+           imageColor = ngl.lwe.lwg[column].lyw[0].het.ex;
+           imageTexts = (Eg)ngl.lwe.lwg[column].lyw[0].het.ev.__getDeepCopy(GlobalContext);
+           text = ngl.lwe.lwg[column].lyw[0].het.ew;
+           imageColor = ngl.lwe.lwg[column].lyw[0].het.ex;
+           text = imageTexts.np;
+           text = ngl.lpo(selectedIndex,column,text,GlobalContext);
+           ami.agg.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)),new __IecString(text),imageRect,imageFlags,imageTextProps,0,ngl.lwe.lwg[column].lyq.bbx,true,ami,ami.cb,GlobalContext);
+          }
+         }
+        }
+       }
+      }
+     }
+    }
+   }
+   if(!nhn.mnl) {
+    if(!__GlobVarAccess.Visuelembase.Ct.zl) {
+     if(ngl.lwe.jbu>0) {
+      columnRect = (Eo)mng.__getDeepCopy(GlobalContext);
+      remainingWidth = columnRect.uc;
+      column = 0;
+      for (; !(column>ngl.lwe.jbu-1); column++) {
+       columnRect.vf=(short)(columnRect.vf + columnWidth);
+       columnWidth = ngl.lwe.lwg[column].ltz(GlobalContext);
+       if(remainingWidth<0) {
+        column = ngl.lwe.jbu;
+       }
+       else  {
+        remainingWidth = (short)(remainingWidth - columnWidth);
+        fontStyle.ahz = ngl.lwe.lwg[column].mbu;
+        columnRect.uc = columnWidth;
+        if(remainingWidth<0) {
+         columnRect.uc=(short)(columnRect.uc + remainingWidth);
+        }
+        __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
+        elementTexts.np = columnCaption.value;
+        ami.agg.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+       }
+      }
+     }
+    }
+   }
+   return amv;
+  }
+  public virtual Fe myi (IGlobalContext GlobalContext)
+  {
+   Fe myi = new Fe(GlobalContext);
+   return myi;
+  }
+  /// <summary>
+  /// mye moves the focus one row up. At row 0 it scrolls up when the list is scrolled, or otherwise
+  /// returns the focus to the field (hys becomes 0) and puts the field's rectangle into fxs.
+  /// </summary>
+  public virtual long mye (ShortWrapper hys, ShortWrapper kvk, Fe fxs, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   long mye = 0;
+   long result = __GlobVarAccess.Visuelembase.Cv.aay;
+   Em rect = new Em(GlobalContext);
+   if(hys.value>=0 &  hys.value<=2) {
+    if(nhn.mnl) {
+     if(!(hys.value<1)) {
+      hys.value = 2;
+      kvk.value = nhj;
+      if(ngl.ljl(GlobalContext)) {
+       if(kvk.value==0 &  ngl.kxp>0) {
+        kxp--;
+        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+       }
+       else  if(kvk.value==0 &  ngl.kxp==0) {
+        hys.value = 0;
+        __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+        global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe VAR_ltk_49 = fxs;
+        VAR_ltk_49.__MOVE(__GlobVarAccess.Visuelembase.Cg(rect,GlobalContext),GlobalContext);
+        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+       }
+       else  if(kvk.value>0) {
+        kvk.value = (short)(kvk.value - 1);
+        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+       }
+      }
+      else  {
+       if(kvk.value==0 &  ngl.kxp==0) {
+        hys.value = 0;
+        __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+        global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe VAR_ltl_50 = fxs;
+        VAR_ltl_50.__MOVE(__GlobVarAccess.Visuelembase.Cg(rect,GlobalContext),GlobalContext);
+        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+       }
+       else  if(kvk.value>0) {
+        kvk.value = (short)(kvk.value - 1);
+        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+       }
+      }
+     }
+     else  {
+      // With the list closed, moving up from the field clears the element focus (mlc = -1) and
+      // releases it.
+      if(hys.value == 0) {
+       mlc = -1;
+       hys.value = -1;
+       result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+      }
+     }
+    }
+    else  {
+     result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+     hys.value = -1;
+    }
+   }
+   mye = result&  0xFFFFFFFF;
+   return mye;
+  }
+  /// <summary>
+  /// ads moves the keyboard focus. The aam and aat directions go down through mxr, aan goes up
+  /// through mye, and aar goes up or down depending on whether the popup opens upward (nhn.mnm).
+  /// Results other than aay and abd make the element give up focus and close the popup.
+  /// </summary>
+  public override long ads (Dz qo, Du ux, Du uy, long acf, long acg, short ada, short adb, short adc, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   long ads = 0;
+   short focusState = 0;
+   Em rect = new Em(GlobalContext);
+   Fe focusRect = new Fe(GlobalContext);
+   long result = __GlobVarAccess.Visuelembase.Cv.aay;
+   Eo bounds = new Eo(GlobalContext);
+   short spare = 0;
+   short row = 0;
+   short scrolled = 0;
+   if(acy(GlobalContext)) {
+    if(__GlobVarAccess.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext)) {
+     focusState = mlc;
+     if(acf == __GlobVarAccess.Visuelembase.Cv.aam) {
+      ShortWrapper VAR_hys_53 = new ShortWrapper(focusState);
+		ShortWrapper VAR_kvk_54 = new ShortWrapper(row);
+		ShortWrapper VAR_due_55 = new ShortWrapper(scrolled);
+		long VAR_res_56 = mxr(VAR_hys_53,VAR_kvk_54,VAR_due_55,GlobalContext);
+		focusState = VAR_hys_53.value;
+		row = VAR_kvk_54.value;
+		scrolled = VAR_due_55.value;
+		result = VAR_res_56;
+     }
+     else  if(acf == __GlobVarAccess.Visuelembase.Cv.aan) {
+      ShortWrapper VAR_hys_57 = new ShortWrapper(focusState);
+		ShortWrapper VAR_kvk_58 = new ShortWrapper(row);
+		  global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe VAR_tmp_59;
+		VAR_tmp_59 = focusRect;
+		long VAR_res_60 = mye(VAR_hys_57,VAR_kvk_58,VAR_tmp_59,GlobalContext);
+		focusState = VAR_hys_57.value;
+		row = VAR_kvk_58.value;
+		result = VAR_res_60;
+     }
+     else  if(acf == __GlobVarAccess.Visuelembase.Cv.aar) {
+      // Coming from the field, aar goes down into the list only when the popup opens upward;
+      // otherwise it leaves the element.
+      if(focusState==0) {
+       if(!nhn.mnm) {
+        result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+        focusState = -1;
+        nhj = -1;
+       }
+       else  {
+        ShortWrapper VAR_hys_61 = new ShortWrapper(focusState);
+		ShortWrapper VAR_kvk_62 = new ShortWrapper(row);
+		ShortWrapper VAR_due_63 = new ShortWrapper(scrolled);
+		long VAR_res_64 = mxr(VAR_hys_61,VAR_kvk_62,VAR_due_63,GlobalContext);
+		focusState = VAR_hys_61.value;
+		row = VAR_kvk_62.value;
+		scrolled = VAR_due_63.value;
+		result = VAR_res_64;
+       }
+      }
+      else  {
+       ShortWrapper VAR_hys_65 = new ShortWrapper(focusState);
+		ShortWrapper VAR_kvk_66 = new ShortWrapper(row);
+		  global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe VAR_tmp_67;
+		VAR_tmp_67 = focusRect;
+		long VAR_res_68 = mye(VAR_hys_65,VAR_kvk_66,VAR_tmp_67,GlobalContext);
+		focusState = VAR_hys_65.value;
+		row = VAR_kvk_66.value;
+		result = VAR_res_68;
+      }
+     }
+     else  if(acf == __GlobVarAccess.Visuelembase.Cv.aat) {
+      if(focusState==0) {
+       if(!nhn.mnm) {
+        ShortWrapper VAR_hys_69 = new ShortWrapper(focusState);
+		ShortWrapper VAR_kvk_70 = new ShortWrapper(row);
+		ShortWrapper VAR_due_71 = new ShortWrapper(scrolled);
+		long VAR_res_72 = mxr(VAR_hys_69,VAR_kvk_70,VAR_due_71,GlobalContext);
+		focusState = VAR_hys_69.value;
+		row = VAR_kvk_70.value;
+		scrolled = VAR_due_71.value;
+		result = VAR_res_72;
+       }
+       else  {
+        result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+        focusState = -1;
+        nhj = -1;
+       }
+      }
+      else  {
+       ShortWrapper VAR_hys_73 = new ShortWrapper(focusState);
+		ShortWrapper VAR_kvk_74 = new ShortWrapper(row);
+		ShortWrapper VAR_due_75 = new ShortWrapper(scrolled);
+		long VAR_res_76 = mxr(VAR_hys_73,VAR_kvk_74,VAR_due_75,GlobalContext);
+		focusState = VAR_hys_73.value;
+		row = VAR_kvk_74.value;
+		scrolled = VAR_due_75.value;
+		result = VAR_res_76;
+      }
+     }
+     else  {
+      result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+     }
+    }
+    else  {
+     mlc = 0;
+     focusState = mlc;
+     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+	 focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+    }
+   }
+   else  {
+    result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+    focusState = -1;
+   }
+   if(result==__GlobVarAccess.Visuelembase.Cv.aay |  result==__GlobVarAccess.Visuelembase.Cv.abd) {
+    if(focusState>1) {
+     if(acf == __GlobVarAccess.Visuelembase.Cv.aam |  acf == __GlobVarAccess.Visuelembase.Cv.aat) {
+      // A downward move passes row plus scrolled to the list, so that after a scroll the list
+      // moves focus to the row that just came into view.
+      ngl.nhd(qo,ux,uy,__GlobVarAccess.Visuelembase.Cv.aat,acg,ada,adb,adc,(short)(row +( short)scrolled),GlobalContext);
+     }
+     else  if(acf == __GlobVarAccess.Visuelembase.Cv.aan |  acf == __GlobVarAccess.Visuelembase.Cv.aar) {
+      ngl.nhd(qo,ux,uy,__GlobVarAccess.Visuelembase.Cv.aar,acg,ada,adb,adc,row,GlobalContext);
+     }
+     rect = nij(row,GlobalContext);
+     focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+     nhj = row;
+    }
+    __GlobVarAccess.Visuelembase.Bq(ami,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
+    uy.afq = this;
+    __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+    mlc = focusState;
+   }
+   else  {
+    mlc = -1;
+    nhn.mnl = false;
+    mop.mpv(ami,GlobalContext);
+    nhj = -1;
+   }
+   ads = result&  0xFFFFFFFF;
+   return ads;
+  }
+  /// <summary>
+  /// cqn paints the open popup list. It loads the list's contents only once per opening (nhn.nhp),
+  /// synchronises the selection, and draws the focus frame when moc requests it.
+  /// </summary>
+  public override bool cqn (long nb, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   bool cqn = false;
+   Bf clip = null;
+   Eo bounds = new Eo(GlobalContext);
+   Em rect = new Em(GlobalContext);
+   Ed fill = new Ed(GlobalContext);
+   Ea colors = new Ea(GlobalContext);
+   __IecString text1 = null;
+   __IecString text2 = null;
+   Eo innerRect = new Eo(GlobalContext);
+   char[] chars;
+   short index = 0;
+   Eo outerRect = new Eo(GlobalContext);
+   En line = new En(GlobalContext);
+   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[] points;
+   __IecString text3;
+   Eg texts;
+   long flags;
+   Ej textProps;
+   IVisuTextTranslator translator;
+   __IecString text4;
+   Em focusRect = new Em(GlobalContext);
+   Ed focusFill = new Ed(GlobalContext);
+   short focusState = 0;
+   Eo focusBounds = new Eo(GlobalContext);
+   short row;
+   short extraHeight;
+   bool drawFocus;
+   bool flag;
+   Dou dou;
+   short spare;
+   int[] dims;
+   dims = new int[1];
+   dims[0] = 2;
+   points = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(dims,GlobalContext);
+   points[0] = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+   points[1] = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+   text3 = new __IecString();
+   texts = new Eg(GlobalContext);
+   flags = 0;
+   textProps = new Ej(GlobalContext);
+   translator = null;
+   text4 = new __IecString();
+   focusRect = new Em(GlobalContext);
+   focusFill = new Ed(GlobalContext);
+   focusState = 0;
+   focusBounds = new Eo(GlobalContext);
+   row = 0;
+   extraHeight = 0;
+   drawFocus = false;
+   flag = false;
+   dou = new Dou(GlobalContext);
+   spare = 0;
+   if(nhn.mnl &  amk) {
+    if(!nhn.nhp) {
+     nhn.nhp = true;
+     ngl.lsb(GlobalContext);
+    }
+    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd)) {
+     ngl.liw(__ConversionFunctions.REAL_TO_INT((float)jko.GetValue(GlobalContext)),GlobalContext);
+     // ngk is set when the popup opens and is used only once here, then cleared.
+     ngl.loe(ngk,GlobalContext);
+     ngk = false;
+    }
+    ami.ca.crq = __GlobVarAccess.Visuelembase.Ct.cpp;
+    ngl.Paint(nb,GlobalContext);
+    if(moc) {
+     focusState = mlc;
+     if(focusState>0 &  nhn.mnl) {
+      row = nhj;
+      rect = nij(row,GlobalContext);
+      if(ngl.ljl(GlobalContext)) {
+       // A scrolling list adds the header height plus 2 to the bottom of the focus frame.
+       extraHeight=(short)(lcn + 2);
+      }
+      drawFocus = true;
+     }
+     else  if(focusState==0) {
+      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+      drawFocus = true;
+     }
+     if(drawFocus) {
+      focusRect = (Em)rect.__getDeepCopy(GlobalContext);
+      __GlobVarAccess.Visuelembase.Bt(rect,moe.vi,GlobalContext);
+      __GlobVarAccess.Visuelembase.Bi(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
+      if(ami.agg.ahg.rb(rect,ami,GlobalContext)) {
+       ami.agg.ahg.qj(focusRect,0,moe,mof,true,ami,ami.cb,GlobalContext);
+      }
+     }
+     moc = false;
+    }
+   }
+   return cqn;
+  }
+  public override bool mrg (IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   bool mrg = false;
+   bool open = false;
+   if(!object.ReferenceEquals(nhn,__GlobVarAccess.Visuelembase.E.yd)) {
+    open = nhn.mnl;
+   }
+   else  {
+    open = false;
+   }
+   mrg = open;
+   return mrg;
+  }
+  public override bool cmc (long nb, IGlobalContext GlobalContext)
+  {
+   bool cmc = false;
+   long flags = 0;
+   Em rect = new Em(GlobalContext);
+   rect = (Em)amh.__getDeepCopy(GlobalContext);
+   cmc = ami.agg.ahg.rb(rect,ami,GlobalContext);
+   return cmc;
+  }
+  /// <summary>
+  /// cqp sets a new redraw area only when the popup checksum (mwe) has changed since the last call,
+  /// and stores the new value in hug.moa.
+  /// </summary>
+  public override bool cqp (short acb, IGlobalContext GlobalContext)
+  {
+   bool cqp = false;
+   Fe rect = new Fe(GlobalContext);
+   long checksum = 0;
+   checksum = mwe(GlobalContext)&  0xFFFFFFFF;
+   if(!(checksum==hug.moa)) {
+    hug.moa = checksum&  0xFFFFFFFF;
+    rect = cqq(GlobalContext);
+    Fe VAR_tmp_77 = rect;
+    ami.agg.ahg.sx(VAR_tmp_77,GlobalContext);
+    ami.agg.bx.tf(rect,GlobalContext);
+   }
+   if(nhn.mnl) {
+    ngl.GetUpdateRects(acb,GlobalContext);
+   }
+   return cqp;
+  }
+  public virtual void cqc (Cqe cqd, IGlobalContext GlobalContext)
+  {
+   ngl.cqc(cqd,GlobalContext);
+  }
+  public override Fe mrp (IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   Fe mrp = new Fe(GlobalContext);
+   mrp = __GlobVarAccess.Visuelembase.Cg(amh,GlobalContext);
+   return mrp;
+  }
+  /// <summary>
+  /// nii reports the selection as present only when the value of jko lies in the visible window
+  /// [lco, lco + lmo(0)). For example, with lco = 5 and 10 rows, values 5 through 14 count.
+  /// </summary>
+  public virtual bool nii (IGlobalContext GlobalContext)
+  {
+   bool nii = false;
+   short selected = 0;
+   selected = __ConversionFunctions.REAL_TO_INT((float)jko.GetValue(GlobalContext));
+   if(selected>=ngl.lco &  selected<ngl.lco + ngl.lmo(0,GlobalContext)) {
+    nii = true;
+    nhg = true;
+    ngl.ngv(nhg,GlobalContext);
+    nhh = selected;
+    ngl.nhb(nhh,GlobalContext);
+   }
+   else  {
+    nhg = false;
+    ngl.ngv(nhg,GlobalContext);
+   }
+   return nii;
+  }
+  public virtual bool ids (long nb, IGlobalContext GlobalContext)
+  {
+   bool ids = false;
+   ids = false;
+   return ids;
+  }
+  /// <summary>
+  /// nij takes the rectangle of row kvk in the first column and sets its horizontal extent from the
+  /// list's rectangle, so the focus covers the whole row. kvk must be a valid index into that
+  /// column's cells.
+  /// </summary>
+  public virtual Em nij (short kvk, IGlobalContext GlobalContext)
+  {
+   Em nij = new Em(GlobalContext);
+   Em rect = new Em(GlobalContext);
+   Hcy[] cells = null;
+   cells = ngl.lwe.lwg[0].lza(GlobalContext);
+   rect = (Em)cells[kvk].amh.__getDeepCopy(GlobalContext);
+   rect.ahu[1].vf = ngl.amh.ahu[1].vf;
+   rect.ahu[2].vf = rect.ahu[1].vf;
+   nij = (Em)rect.__getDeepCopy(GlobalContext);
+   return nij;
+  }
+  public override Ae mrv (IGlobalContext GlobalContext)
+  {
+   Ae mrv = null;
+   Ae result = null;
+   result = jko;
+   mrv = result;
+   return mrv;
+  }
+  public virtual int GetAdditionalClientDataSize (IGlobalContext GlobalContext)
+  {
+   int GetAdditionalClientDataSize = 0;
+   GetAdditionalClientDataSize = ngl.GetAdditionalClientDataSize(GlobalContext);
+   return GetAdditionalClientDataSize;
+  }
+  /// <summary>
+  /// nik is true when the stored direction mni still matches the current nhn.mnm, that is, when the
+  /// popup has not flipped between opening up and down.
+  /// </summary>
+  public virtual bool nik (IGlobalContext GlobalContext)
+  {
+   bool nik = false;
+   nik = mni&  nhn.mnm | !mni&  !nhn.mnm;
+   return nik;
+  }
+  public virtual void hnm (short baw, short bax, IGlobalContext GlobalContext)
+  {
+   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+   ngl.hnm(baw,bax,GlobalContext);
+  }
+  public virtual Hng hnf (IGlobalContext GlobalContext)
+  {
+   Hng hnf = null;
+   hnf = ngl.hnf(GlobalContext);
+   return hnf;
+  }
+  /// <summary>
+  /// mry handles input while the popup is open. A child control (kup, kut) that has input gets the
+  /// event first. A mouse-down that picks a row writes it to jko and closes the popup; a mouse-down
+  /// on no row keeps it open.
+  /// </summary>
+  public override bool mry (Fc vk, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   bool mry = false;
+   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+   Em rect = new Em(GlobalContext);
+   Eo bounds = new Eo(GlobalContext);
+   Ff inputHandler = hez;
+   short selected = 0;
+   bool flag = false;
+   IVisualElementIEC firstChild = null;
+   IVisualElementIEC secondChild = null;
+   bool childActive = false;
+   mry = false;
+   if(!hgm.ue &  !hgm.agy &  hug.mnl) {
+    point=__GlobVarAccess.Visuelembase.Bv(vk,GlobalContext);
+    firstChild = ngl.kup;
+    secondChild = ngl.kut;
+    if(ami.agk.bnh.blx(firstChild,GlobalContext)) {
+     mry = ngl.kup.HandleInput(vk,GlobalContext);
+     return mry;
+    }
+    if(ami.agk.bnh.blx(secondChild,GlobalContext)) {
+     mry = ngl.kut.HandleInput(vk,GlobalContext);
+     return mry;
+    }
+    if(!mry) {
+     if(vk.ajk == __GlobVarAccess.Cmpvisuhandler.Fd.akg) {
+      point = ami.agg.ahg.sy(point,GlobalContext);
+      if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd)) {
+       ngl.HandleInput(vk,GlobalContext);
+       if(ami.agk.bnh.blx(firstChild,GlobalContext) |ami.agk.bnh.blx(secondChild,GlobalContext)) {
+        childActive = true;
+       }
+       nhg = ngl.lmn(GlobalContext);
+       if(nhg &  !childActive) {
+        selected = ngl.lmk(GlobalContext);
+        if(!(selected==__GlobVarAccess.Visuelemswincontrols.Kvw.kws)) {
+         mrs(GlobalContext);
+         jko.bvl(selected,ami,0,GlobalContext);
+         nhn.mnl = false;
+         nhn.nhp = false;
+         nhh = selected;
+         nhn.kmj = true;
+         __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em VAR_tmp_78 = rect;
+         ami.agg.ahg.rc(VAR_tmp_78,GlobalContext);
+         ami.agk.afe.aft = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+        }
+       }
+       if(!ngl.lmn(GlobalContext)) {
+        nhn.mnl = true;
+        if(nhi == 0) {
+         nhi = 1;
+        }
+       }
+       if(!nhn.mnl) {
+        mlc = 0;
+        nhj = -1;
+       }
+       if(!nhn.mnl) {
+        mop.mpv(ami,GlobalContext);
+       }
+       mry = true;
+      }
+     }
+     else  if(vk.ajk == __GlobVarAccess.Cmpvisuhandler.Fd.akh) {
+      ngl.HandleInput(vk,GlobalContext);
+      if(nhn.kmj) {
+       mry = true;
+       nhn.kmj = false;
+      }
+     }
+     else  {
+      if(nhn.mnl &  !object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd) &  ngl.ljl(GlobalContext) &  !mry) {
+       mry = ngl.HandleInput(vk,GlobalContext);
+      }
+     }
+    }
+    // Operator precedence makes this (open && bvf) | bvg, so a bvg event is claimed even while the
+    // list is closed.
+    if(nhn.mnl &&  vk.ajk==__GlobVarAccess.Cmpvisuhandler.Fd.bvf|vk.ajk==__GlobVarAccess.Cmpvisuhandler.Fd.bvg) {
+     mry = true;
+    }
+   }
+   return mry;
+  }
+  public override short aou (Dt nd, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   short aou = 0;
+   int spare = 0;
+   aou = __GlobVarAccess.Visuelembase.Cs.zi;
+   if(__GlobVarAccess.Visuelembase.Cs.yu == nd.afl) {
+    __GlobVarAccess.Visuelembase.Cpj(1,GlobalContext);
+   }
+   base.aou(nd,GlobalContext);
+   return aou;
+  }
+  public virtual void hpl (Hnv hpm, IGlobalContext GlobalContext)
+  {
+   ngl.hpl(hpm,GlobalContext);
+  }
+  /// <summary>
+  /// adq restores the focus recorded in ach: focusState 0 focuses the field, and 1 or 2 focus the
+  /// selected list row. It gives up when the stored element index does not match adb.
+  /// </summary>
+  public override long adq (Dz qo, Du ux, Du uy, short[] ach, short ada, short adb, short adc, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   long adq = 0;
+   short focusState = 0;
+   Fe focusRect = new Fe(GlobalContext);
+   Em rect = new Em(GlobalContext);
+   Eo bounds = new Eo(GlobalContext);
+   short spare = 0;
+   short selected = 0;
+   if(ach[adc]==adb) {
+    if(acy(GlobalContext)) {
+     focusState = ach[adc+1];
+     if(focusState>=0 &  focusState<=2) {
+      uy.afq = this;
+      adq = __GlobVarAccess.Visuelembase.Bq(ami,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
+      if(focusState==0) {
+       __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+       focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+       __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+       mlc = focusState;
+       adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
+      }
+      else  if(focusState>0 &  nhn.mnl) {
+       ngl.adq(qo,ux,uy,ach,ada,adb,adc,GlobalContext);
+       selected = ngl.lmk(GlobalContext);
+       rect = nij(selected,GlobalContext);
+       focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+       __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+       mlc = focusState;
+       adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
+      }
+     }
+     else  if(focusState>0 &  focusState<=2) {
+      ngl.adq(qo,ux,uy,ach,ada,adb,adc,GlobalContext);
+      selected = ngl.lmk(GlobalContext);
+      rect = nij(selected,GlobalContext);
+      focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+      __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+      mlc = focusState;
+      adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
+     }
+    }
+    else  {
+     adq = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+    }
+   }
+   else  {
+    adq = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+   }
+   return adq;
+  }
+  /// <summary>
+  /// Registered client data is released once and nhq reset to 0, so a second call does nothing.
+  /// </summary>
+  public override bool arn (bool baj, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   bool arn = false;
+   if(!(nhq == -1)) {
+    __GlobVarAccess.Visuelembase.Ct.aqj.ml(nhq,GlobalContext);
+    nhq = 0;
+   }
+   return arn;
+  }
+  public virtual long mwe (IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   long mwe = 0;
+   if(hug.mnl) {
+    mwe = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(mwe,1,GlobalContext)&  0xFFFFFFFF;
+    mwe = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(mwe,ngl.cs(GlobalContext),GlobalContext)&  0xFFFFFFFF;
+   }
+   return mwe;
+  }
+  public override bool cty (IVisualisationIEC adv, IGlobalContext GlobalContext)
+  {
+   bool cty = false;
+   ngl.Initialize(adv,GlobalContext);
+   return cty;
+  }
+  public virtual Fe myf (IGlobalContext GlobalContext)
+  {
+   Fe myf = new Fe(GlobalContext);
+   Fe empty = new Fe(GlobalContext);
+   myf = (Fe)empty.__getDeepCopy(GlobalContext);
+   return myf;
+  }
+  /// <summary>
+  /// nin turns an absolute index into one relative to the list offset lco. For example, index 12
+  /// with lco = 5 gives 7; with lco = 0 the index is unchanged.
+  /// </summary>
+  public virtual short nin (short kvk, IGlobalContext GlobalContext)
+  {
+   short nin = 0;
+   nin = kvk;
+   if(ngl.lco>0) {
+    nin = (short)(kvk - ngl.lco);
+   }
+   if(ngl.lco<0) {
+    nin = (short)(kvk - ngl.lco);
+   }
+   return nin;
+  }
+  public override void alb (IGlobalContext GlobalContext)
+  {
+  }
+  public override bool cqs (IGlobalContext GlobalContext)
+  {
+   bool cqs = false;
+   mop.mpv(ami,GlobalContext);
+   hug.mnl = false;
+   hug.kmj = true;
+   nhn.nhp = false;
+   if(msb(GlobalContext)) {
+    ami.agg.dwc.bkg(GlobalContext);
+   }
+   return cqs;
+  }
+  /// <summary>
+  /// HandleInput handles the collapsed field. A mouse-down inside the field opens the popup; a
+  /// mouse-down while the popup is open closes it. Unhandled events inside the field go to the
+  /// input handler hez when amn is 0 or greater.
+  /// </summary>
+  public override bool HandleInput (IVisuStructEvent vk, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   bool HandleInput = false;
+   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+   Em rect = new Em(GlobalContext);
+   Em innerRect = new Em(GlobalContext);
+   Eo bounds = new Eo(GlobalContext);
+   Ff inputHandler = hez;
+   short selected = 0;
+   bool flag = false;
+   IVisualElementIEC firstChild = null;
+   IVisualElementIEC secondChild = null;
+   bool childActive = false;
+   Em outerRect = new Em(GlobalContext);
+   Fe popupRect = new Fe(GlobalContext);
+   bool topLevel = false;
+   HandleInput = false;
+   if(!hgm.ue &  !hgm.agy) {
+    point=__GlobVarAccess.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk),GlobalContext);
+    point = ami.agg.ahg.sy(point,GlobalContext);
+    __GlobVarAccess.Visuelembase.Hj(mng,outerRect,GlobalContext);
+    __GlobVarAccess.Visuelembase.Hj(mng,innerRect,GlobalContext);
+    __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+    if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobVarAccess.Cmpvisuhandler.Fd.akg) {
+     if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext) &  !nhn.mnl) {
+      nhn.mnl = true;
+      mrw(GlobalContext);
+      popupRect = cqq(GlobalContext);
+      mrb(GlobalContext);
+      __GlobVarAccess.Visuelembase.eym(popupRect,-1,0,0,0,GlobalContext);
+      if(msb(GlobalContext)) {
+       topLevel = true;
+      }
+      mop.mpt(popupRect,ami,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).afg&__GlobVarAccess.Visuelembase.E.ctq)==0),GlobalContext);
+      HandleInput = true;
+      nhn.kmj = true;
+      ngk = true;
+      // nhi becomes 1 on the first opening, which stops cs and amw from reading row 0's text
+      // through the first column.
+      if(nhi == 0) {
+       nhi = 1;
+      }
+     }
+     else  if(nhn.mnl) {
+      nhn.mnl = false;
+      nhn.nhp = false;
+      HandleInput = true;
+      mop.mpv(ami,GlobalContext);
+      HandleInput = true;
+     }
+    }
+    else  if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobVarAccess.Cmpvisuhandler.Fd.akh) {
+     if(nhn.kmj) {
+      HandleInput = true;
+      nhn.kmj = false;
+     }
+    }
+    else  {
+     
+    }
+    if(!HandleInput) {
+     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+     point = ami.agg.ahg.sy(point,GlobalContext);
+     if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext)) {
+      if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.E.yd)) {
+       if(!(amn < 0)) {
+        inputHandler.alg(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk),ami,this,amn,GlobalContext);
+       }
+      }
+     }
+    }
+   }
+   return HandleInput;
+  }
+  public override long msc (IGlobalContext GlobalContext)
+  {
+   long msc = 0;
+   long color = 0;
+   color = ngj&  0xFFFFFFFF;
+   msc = color &  0xFFFFFFFF;
+   return msc;
+  }
+  /// <summary>
+  /// amw updates every cycle. It reloads the font and row count when mjj is set, rebuilds amh from
+  /// amg, and applies key-event state. On one client type (ahn == 8) it recomputes the popup
+  /// direction and moves the list when that direction has changed.
+  /// </summary>
+  public override bool amw (IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   bool amw = false;
+   __IecString baseName = null;
+   __IecString localizedName = null;
+   IVisuTextTranslator translator = null;
+   Eo bounds = new Eo(GlobalContext);
+   long defaultColor = 0XFFD4D0C8U;
+   short spare1 = 0;
+   short spare2 = 0;
+   int defaultRows = 0;
+   short selected = 0;
+   short column = 0;
+   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+   baseName = jah;
+   hgm = (Ef)htr.__getDeepCopy(GlobalContext);
+   if(mjj) {
+    if(lxg.mjh==1) {
+     hgl = (Ey)lxg.mji.__getDeepCopy(GlobalContext);
+    }
+    else  {
+     hgl.rg = (Eh)__GlobVarAccess.Visuelembase.Ct.aqf.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
+    }
+    if(mur == -1) {
+     defaultRows = 5;
+     moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Ct.aqf.GetDINT(__GlobVarAccess.Visuelembase.Gci.gfz.GetString(),defaultRows,null,GlobalContext));
+    }
+    else  {
+     moo = mur;
+    }
+   }
+   // Older client types use an inclusive bottom-right corner, 1 pixel inside, while newer ones use
+   // the exclusive edge.
+   if(ami.agg.aho<__GlobVarAccess.Cmpvisuhandler.Fd.ala) {
+    bottomRight.vf = (short)(amg.vf + amg.uc - 1);
+    bottomRight.vg = (short)(amg.vg + amg.ud - 1);
+   }
+   else  {
+    bottomRight.vf = (short)(amg.vf + amg.uc);
+    bottomRight.vg = (short)(amg.vg + amg.ud);
+   }
+   topLeft.vf = amg.vf;
+   topLeft.vg = amg.vg;
+   __GlobVarAccess.Visuelembase.Cq(topLeft,bottomRight,amh,GlobalContext);
+   if(!amj) {
+    if(!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.E.yd)) {
+     hey.ek = hgm;
+     hey.alb(GlobalContext);
+     hgm = (Ef)hey.ek.__getDeepCopy(GlobalContext);
+    }
+    amk = !hgm.ue;
+   }
+   if(!object.ReferenceEquals(ami,__GlobVarAccess.Visuelembase.E.yd) &&  ami.agg.ahn==8) {
+    nhn.mnm = mrm(ami,ngl.amg.ud,nhn.mnq,GlobalContext);
+    if(!nik(GlobalContext)) {
+     if(nhn.mnm) {
+      mnh.vg = ngl.amg.vg;
+     }
+     else  {
+      mnh.vg = mng.vg;
+     }
+     ngl.lqc(GlobalContext);
+     mni = nhn.mnm;
+    }
+   }
+   ngl.Update(GlobalContext);
+   
+   BoolWrapper VAR_nhg_c = new BoolWrapper();
+   VAR_nhg_c.value = nhg;
+   ngl.ngx(VAR_nhg_c,GlobalContext);
+   nhg = VAR_nhg_c.value;
+
+   ShortWrapper VAR_nhh_c = new ShortWrapper();
+   VAR_nhh_c.value = nhh;
+   ngl.ngy(VAR_nhh_c,GlobalContext);
+   nhh = VAR_nhh_c.value;
+   
+   if(nhi == 0) {
+    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd) &&  jko.bpq(GlobalContext)) {
+     if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.E.yd)) {
+      if(ngl.lwe.lwg[column].lyw[0].het.bpq(GlobalContext)) {
+       selected = __ConversionFunctions.REAL_TO_INT((float)jko.GetValue(GlobalContext));
+       // When the selected index is beyond the visible row count moo, the text of each column is
+       // prepared once so that a not-yet-opened list can show it.
+       if(selected>moo) {
+        column = 0;
+        for (; !(column>ngl.lwe.jbu-1); column++) {
+         ngl.lpo(selected,column,null,GlobalContext);
+        }
+       }
+      }
+     }
+    }
+   }
+   return amw;
+  }
+  public override bool cqu (Id bki, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   bool cqu = false;
+   if(!object.ReferenceEquals(nhn,__GlobVarAccess.Visuelembase.E.yd) &&  nhn.mnl) {
+    ngl.lfc(bki,GlobalContext);
+   }
+   return cqu;
+  }
+  public override bool SetClientData (IVisuStructClientData qo, IGlobalContext GlobalContext)
+  {
+   __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
+   bool SetClientData = false;
+   Eo popupPos = new Eo(GlobalContext);
+   base.SetClientData((Dz)qo,GlobalContext);
+   // hug refers to nhn once client data is registered, or outside Ct.zl mode. Until then, open and
+   // checksum state are read from the separate object.
+   if(!(nhq == -1) | !__GlobVarAccess.Visuelembase.Ct.zl) {
+    hug = nhn;
+   }
+   if(!nik(GlobalContext)) {
+    if(nhn.mnm) {
+     // When the popup opens upward it is placed directly above the field; otherwise it is placed
+     // directly below, at mng.vg + mng.ud.
+     popupPos.vg=(short)(mng.vg - ngl.amg.ud);
+    }
+    else  {
+     popupPos.vg=(short)(mng.vg + mng.ud);
+    }
+    ngl.lra(popupPos.vg,GlobalContext);
+   }
+   ngl.llv(mrg(GlobalContext),GlobalContext);
+   
+   {
+      visuelembase.Dz VAR_tmp_107 = (visuelembase.Dz)qo;
+		ngl.SetClientData(VAR_tmp_107,GlobalContext);
+      
+  }
+   return SetClientData;
+  }
+  
+ }
+ 
+}

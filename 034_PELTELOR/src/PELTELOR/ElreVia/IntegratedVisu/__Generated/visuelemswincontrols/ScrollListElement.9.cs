@@ -1,0 +1,937 @@
+using System;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
+using PELTELOR.ElreVia.VisuGenerated;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
+{
+	public partial class ScrollListElement : StatefulVisualElement, IVisualElementIEC2, IElementLayoutHandler, IElementCheck, IItemHandler, IElementHost, IItemsAcceptor, ISubscriber, IAlarmScrollable, IVariableOwner
+	{
+	    #region "__methods"
+	    /// <summary>
+	    /// Lays out the visible columns left to right, clipping them at the right edge, and then
+	    /// pushes per-column frames, bounds and state to the children. It always returns false.
+	    /// </summary>
+	    public virtual bool UpdateLayout(IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        bool result = false;
+	        short left = 0, right = 0, height = 0;
+	        ChildSlots frame = new ChildSlots(GlobalContext);
+	        short index = 0, itemHeight = 0;
+	        bool visible = false;
+	        short count = 0;
+	        FilledColorScheme colors = new FilledColorScheme(GlobalContext);
+	        ChildSlots bounds = new ChildSlots(GlobalContext);
+	        ChildSlots textBounds = new ChildSlots(GlobalContext);
+	        ChildSlots itemBounds = new ChildSlots(GlobalContext);
+	        frame = (ChildSlots)((ChildSlots)CloneDefaultBounds(GlobalContext).__getDeepCopy(GlobalContext));
+	        bounds = (ChildSlots)((ChildSlots)CloneDefaultBounds(GlobalContext).__getDeepCopy(GlobalContext));
+	        left = frame.Items[(int)context.Visuelembase.E.apr].X;
+	        right = bounds.Items[(int)context.Visuelembase.E.apt].X;
+	        // Content height is the frame top plus the page index times the row height
+	        // (ColumnCount2), minus the page origin. For example, top 10, page 2, row height 20
+	        // and origin 5 give 45.
+	        height = (short)(frame.Items[(int)context.Visuelembase.E.apr].Y + GetPageIndex(GlobalContext) * ColumnCount2 - GetPageOriginY(GlobalContext));
+	        if (HasSelection(GlobalContext))
+	        {
+	            height += ColumnCount2;
+	        }
+	
+	        // The content is never shorter than the bottom edge of the default bounds.
+	        height = System.Math.Max(height, bounds.Items[(int)context.Visuelembase.E.apt].Y);
+	        if (HasScrollBar(GlobalContext))
+	        {
+	            frame.Items[(int)context.Visuelembase.E.apr].X = left;
+	            frame.Items[(int)context.Visuelembase.E.apu].X = left;
+	            if (IsSelectable(GlobalContext))
+	            {
+	                // The scroll offset shifts every column to the right, making room for the
+	                // leading strip.
+	                left += GetScrollOffset(GlobalContext);
+	            }
+	
+	            frame.Items[(int)context.Visuelembase.E.aps].X = left;
+	            frame.Items[(int)context.Visuelembase.E.apt].X = left;
+	            if (IsSelectable(GlobalContext))
+	            {
+	                textBounds = (ChildSlots)((ChildSlots)bounds.__getDeepCopy(GlobalContext));
+	                textBounds.Items[(int)context.Visuelembase.E.apr].X = ClipRect.Items[(int)context.Visuelembase.E.apr].X;
+	                textBounds.Items[(int)context.Visuelembase.E.apu].X = ClipRect.Items[(int)context.Visuelembase.E.apu].X;
+	                textBounds.Items[(int)context.Visuelembase.E.aps].X = (short)(textBounds.Items[(int)context.Visuelembase.E.apr].X + GetScrollOffset(GlobalContext));
+	                textBounds.Items[(int)context.Visuelembase.E.apt].X = (short)(textBounds.Items[(int)context.Visuelembase.E.apu].X + GetScrollOffset(GlobalContext));
+	                itemBounds = (ChildSlots)((ChildSlots)ClipRect.__getDeepCopy(GlobalContext));
+	                itemBounds.Items[(int)context.Visuelembase.E.aps].X = (short)(itemBounds.Items[(int)context.Visuelembase.E.apr].X + GetScrollOffset(GlobalContext));
+	                itemBounds.Items[(int)context.Visuelembase.E.apt].X = (short)(itemBounds.Items[(int)context.Visuelembase.E.apr].X + GetScrollOffset(GlobalContext));
+	                // The item strip is one row tall (ColumnCount2), measured from the clip top.
+	                itemBounds.Items[(int)context.Visuelembase.E.apu].Y = (short)(itemBounds.Items[(int)context.Visuelembase.E.apr].Y + ColumnCount2);
+	                itemBounds.Items[(int)context.Visuelembase.E.apt].Y = (short)(itemBounds.Items[(int)context.Visuelembase.E.apr].Y + ColumnCount2);
+	                SetTextBounds(textBounds, GlobalContext);
+	                CloneItem(itemBounds, GlobalContext);
+	                IsFocusable(GetPageOriginY(GlobalContext), GlobalContext);
+	                SetEnabledFlag(HasSelection(GlobalContext), GlobalContext);
+	                CanScrollBack(ColumnCount2, GlobalContext);
+	                SetContentHeight(height, GlobalContext);
+	                CanAdvance(HasScrollBar(GlobalContext), GlobalContext);
+	                TryApplyState(BackgroundBrush, GlobalContext);
+	                CanRemoveItem(Indicator, GlobalContext);
+	                CanAcceptDrop(CachedParams, GlobalContext);
+	                CanHandleKey(GetPageIndex(GlobalContext), GlobalContext);
+	                IsReadOnly(GetFirstVisibleRow(GlobalContext), GlobalContext);
+	                IsSelectable2(GlobalContext);
+	            }
+	
+	        }
+	
+	        colors = (FilledColorScheme)((FilledColorScheme)BackgroundRect.__getDeepCopy(GlobalContext));
+	        colors.SecondaryColor = BytesSkipped & 0xFFFFFFFFL;
+	        count = GetItemCount2(GlobalContext);
+	        index = 0;
+	        // Columns before the first visible one are un-highlighted. When the first visible
+	        // column is -1 this loop runs zero times.
+	        while ((!(index > GetFirstVisibleColumn(GlobalContext) - 1)))
+	        {
+	            SetHighlight(index, false, GlobalContext);
+	            index++;
+	        }
+	
+	        index = GetFirstVisibleColumn(GlobalContext);
+	        while ((index < count))
+	        {
+	            if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)))
+	            {
+	                // Visibility is decided from the column's start position, before its width is
+	                // added. With a cursor present, the leading offset is taken off first, so a
+	                // column that starts past the right edge before that adjustment can still
+	                // count as visible.
+	                visible = (left - GetLeadingOffset(GlobalContext)) < right;
+	            }
+	            else
+	            {
+	                visible = left < right;
+	            }
+	
+	            SetHighlight(index, visible, GlobalContext);
+	            frame.Items[(int)context.Visuelembase.E.apr].X = left;
+	            frame.Items[(int)context.Visuelembase.E.apu].X = left;
+	            if (CanScrollTo(index, GlobalContext))
+	            {
+	                itemHeight = GetItemHeight(index, GlobalContext);
+	                // GetItemHeight supplies the column's horizontal extent here, so left becomes
+	                // this column's right edge.
+	                left += itemHeight;
+	                // Unless Ct.zl is set, the running edge is clamped to the bounds' right X, so
+	                // later columns collapse to zero width at the edge.
+	                if (left > bounds.Items[(int)context.Visuelembase.E.aps].X & !context.Visuelembase.Ct.zl)
+	                {
+	                    left = bounds.Items[(int)context.Visuelembase.E.aps].X;
+	                }
+	
+	            }
+	            else
+	            {
+	                if (!(Object.ReferenceEquals(CallHandler, context.Visuelembase.E.yd)))
+	                {
+	                    // A column that cannot be scrolled to adds no width. Raising count extends
+	                    // the loop by one, so the number of columns handled does not shrink.
+	                    count += 1;
+	                }
+	
+	            }
+	
+	            frame.Items[(int)context.Visuelembase.E.aps].X = left;
+	            frame.Items[(int)context.Visuelembase.E.apt].X = left;
+	            // Each column gets a one-row strip at the clip top, copied from its frame so the
+	            // frame itself is left unchanged.
+	            itemBounds = (ChildSlots)((ChildSlots)frame.__getDeepCopy(GlobalContext));
+	            itemBounds.Items[(int)context.Visuelembase.E.apr].Y = ClipRect.Items[(int)context.Visuelembase.E.apr].Y;
+	            itemBounds.Items[(int)context.Visuelembase.E.aps].Y = ClipRect.Items[(int)context.Visuelembase.E.apr].Y;
+	            itemBounds.Items[(int)context.Visuelembase.E.apu].Y = (short)(itemBounds.Items[(int)context.Visuelembase.E.apr].Y + ColumnCount2);
+	            itemBounds.Items[(int)context.Visuelembase.E.apt].Y = (short)(itemBounds.Items[(int)context.Visuelembase.E.apr].Y + ColumnCount2);
+	            // Only visible columns receive snapshots, bounds and state. HasLabel below runs
+	            // for every column.
+	            if (visible)
+	            {
+	                SetFrameSnapshot(index, frame, GlobalContext);
+	                ReplaceBounds(index, itemBounds, GlobalContext);
+	                SetCursorPosition(index, GetLeadingOffset(GlobalContext), GetPageOriginY(GlobalContext), GlobalContext);
+	                CanSelectRow2(index, HasSelection(GlobalContext), GlobalContext);
+	                CanStartDrag(index, colors, GlobalContext);
+	                SetSelectionPending(index, ColumnCount2, GlobalContext);
+	                IsCellVisible(index, height, GlobalContext);
+	                ValidateCell(index, BackgroundBrush, GlobalContext);
+	                CloneStates(index, CachedParams, ElementData, GlobalContext);
+	                CanStartDrag(index, GetPageIndex(GlobalContext), GlobalContext);
+	                IsRangeValid(index, GetFirstVisibleRow(GlobalContext), GlobalContext);
+	                if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)) && Cursor.nlr)
+	                {
+	                    // The element call is dispatched only when the cursor exists and nlr is
+	                    // set.
+	                    DispatchElementCall(index, GetFirstVisibleRow(GlobalContext), GlobalContext);
+	                }
+	
+	            }
+	
+	            HasLabel(index, GlobalContext);
+	            index++;
+	        }
+	
+	        ProcessVisibleRows(GlobalContext);
+	        return result;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// Hands the cell's rectangle and flags to the shared bx drawer. The index is not used.
+	    /// </summary>
+	    public virtual void DrawCellBackground(ElementBase7 cell, short index, IGlobalContext GlobalContext)
+	    {
+	        Data.GlobalData.bx.cdu(cell.Rectangle, cell.Flags, GlobalContext);
+	        return;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// Returns -1 when Cursor is E.yd. Otherwise nlr chooses between the two cursor fields nlu
+	    /// and nlk.
+	    /// </summary>
+	    public virtual short GetFirstVisibleColumn(IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        short result = 0;
+	        short column = 0;
+	        column = -1;
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)))
+	        {
+	            if (Cursor.nlr)
+	            {
+	                column = Cursor.nlu;
+	            }
+	            else
+	            {
+	                column = Cursor.nlk;
+	            }
+	
+	        }
+	
+	        result = column;
+	        return result;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// Runs only when both anchors are not -1. The item array is built once, guarded by crg,
+	    /// and is then passed to DragSource on every call.
+	    /// </summary>
+	    public virtual void PublishItems(IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        short index = 0, count = 0;
+	        IScalarAccessor[] accessors = null;
+	        ValueRecord2[] records = null;
+	        if (!((AnchorRow == -1)) && !((AnchorColumn == -1)))
+	        {
+	            if (!(SelectionState.crg))
+	            {
+	                SelectionState.crg = true;
+	                SelectionState.jre = accessors;
+	                CallArgs.njb = context.Visuelemswincontrols.Njq.nkb;
+	                // The handler call sets CallArgs.ibg, which is read back as the item count.
+	                CallHandler.ElementCall((IVisualElementIEC)this, Visualisation, CallArgs, GlobalContext);
+	                count = __ConversionFunctions.DWORD_TO_INT(CallArgs.ibg);
+	                // Slot 0 always holds ContextMenu, and records fill from slot 1, so nml is
+	                // count + 1. For example, 3 records give 4 items.
+	                SelectionState.jre[0] = ContextMenu;
+	                if (!((AnchorPage == -1)))
+	                {
+	                    index = 0;
+	                    while ((!(index > count - 1)))
+	                    {
+	                        records[index].ResetState(false, false, GlobalContext);
+	                        index++;
+	                    }
+	
+	                    index = 0;
+	                    while ((!(index > count - 1)))
+	                    {
+	                        SelectionState.jre[index + 1] = records[index];
+	                        index++;
+	                    }
+	
+	                }
+	
+	                SelectionState.nml = (short)(count + 1);
+	            }
+	
+	            DragSource.SetItems(SelectionState.jre, SelectionState.nml, GlobalContext);
+	        }
+	
+	        return;
+	    }
+	    
+	    
+	    public virtual bool HasSelection(IGlobalContext GlobalContext)
+	    {
+	        bool result = false;
+	        bool selected = false;
+	        result = selected;
+	        return result;
+	    }
+	    
+	    
+	    public virtual void Refresh(IGlobalContext GlobalContext)
+	    {
+	        return;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// Tracks press and release positions in LastState, replays the stored point on an akl
+	    /// event, and either forwards the event or handles capture itself. It always returns false.
+	    /// </summary>
+	    public virtual bool HandleMouseEvent(VisuEvent evt, VisuPoint point, VisuPoint mappedPoint, IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        bool result = false;
+	        ChildSlots bounds = new ChildSlots(GlobalContext);
+	        IVisualElementIEC content = null, endColumn = null;
+	        bool specialRelease = false;
+	        VisuEvent eventCopy = new VisuEvent(GlobalContext);
+	        if (evt.Source == context.Cmpvisuhandler.Fd.akg)
+	        {
+	            // The akg position is remembered so that a later akl event can be replayed at it.
+	            LastState.nnk = point.X;
+	            LastState.nnl = point.Y;
+	        }
+	        else if (evt.Source == context.Cmpvisuhandler.Fd.akj)
+	        {
+	            // On akj the stored point is kept only if the state is nkh and the point is
+	            // unchanged. Otherwise it is reset to (0,0).
+	            if (!((LastState.nnj == context.Visuelemswincontrols.Njq.nkh) & (LastState.nnk == point.X) & (LastState.nnl == point.Y)))
+	            {
+	                LastState.nnk = 0;
+	                LastState.nnl = 0;
+	            }
+	
+	        }
+	
+	        // This is captured before the source is rewritten below, because afterwards akl can no
+	        // longer be recognised.
+	        specialRelease = (evt.Source == context.Cmpvisuhandler.Fd.akl) & (evt.Flags == context.Visuelembase.Dri.dvn);
+	        if (evt.Source == context.Cmpvisuhandler.Fd.akl)
+	        {
+	            point.X = LastState.nnk;
+	            point.Y = LastState.nnl;
+	            mappedPoint.__MOVE(Data.GlobalData.ChartMath.sy(point, GlobalContext), GlobalContext);
+	            // The copy carries the rewritten akh source, so the caller's event object keeps
+	            // its akl source.
+	            eventCopy = (VisuEvent)((VisuEvent)evt.__getDeepCopy(GlobalContext));
+	            evt = eventCopy;
+	            evt.Source = context.Cmpvisuhandler.Fd.akh & 0xFFFFFFFFL;
+	        }
+	
+	        if (evt.Source == context.Cmpvisuhandler.Fd.akj)
+	        {
+	            LastState.nnm = point.X;
+	            LastState.nnn = point.Y;
+	        }
+	
+	        bounds = (ChildSlots)((ChildSlots)Data.GlobalData.ChartMath.re(Bounds, GlobalContext));
+	        content = ContentElement;
+	        endColumn = EndColumn;
+	        // Both blx checks always run, because | does not short-circuit. If either child
+	        // reports true, the event is forwarded and nothing else is handled here.
+	        if ((Data.InputData.Palette.blx(content, GlobalContext) | Data.InputData.Palette.blx(endColumn, GlobalContext)))
+	        {
+	            VisuEvent forwarded = evt;
+	            Data.InputData.Timers.blr(forwarded, GlobalContext);
+	            return result;
+	        }
+	
+	        if ((context.Visuelembase.exs(evt, GlobalContext) | specialRelease))
+	        {
+	            // A press inside the bounds that is neither akg nor the special release starts
+	            // capture and resets the input bindings.
+	            if ((context.Visuelembase.Cl(point, bounds, GlobalContext) & !(evt.Source == context.Cmpvisuhandler.Fd.akg) & !specialRelease))
+	            {
+	                VisuEvent pressed = evt;
+	                Data.InputData.Timers.bme(this, pressed, GlobalContext);
+	                IsMultiSelect = true;
+	                VisuInputData inputData = Data.InputData;
+	                Data.InputData.Bindings.Reset(inputData, GlobalContext);
+	            }
+	            else
+	            {
+	                // A point of exactly (0,0) counts as "no stored point", since that is the
+	                // reset value above. A release there does not forward the event, but it still
+	                // clears IsMultiSelect.
+	                if ((IsMultiSelect && !((point.X == 0) && (point.Y == 0))))
+	                {
+	                    VisuEvent released = evt;
+	                    Data.InputData.Timers.blr(released, GlobalContext);
+	                    VisuInputData releasedInput = Data.InputData;
+	                    Data.InputData.Bindings.Reset(releasedInput, GlobalContext);
+	                }
+	
+	                IsMultiSelect = false;
+	            }
+	
+	        }
+	
+	        return result;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// Moves the cursor row up by one. At row 0 it scrolls the view one row up instead,
+	    /// returning abd, or returns aaz when already at the top row. A negative row leaves
+	    /// everything unchanged.
+	    /// </summary>
+	    public virtual void MoveUp(short direction, ShortWrapper row, LongWrapper scrollResult, IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        if (((((row.value == 0)) && ((GetFirstVisibleRow(GlobalContext) == 0)))))
+	        {
+	            scrollResult.value = context.Visuelembase.Cv.aaz;
+	        }
+	        else if (((((row.value == 0)) && ((GetFirstVisibleRow(GlobalContext) > 0)))))
+	        {
+	            SetItemHeight((short)(GetFirstVisibleRow(GlobalContext) - 1), GlobalContext);
+	            scrollResult.value = context.Visuelembase.Cv.abd;
+	        }
+	        else if ((row.value > 0))
+	        {
+	            row.value = (short)(row.value - 1);
+	        }
+	
+	        return;
+	    }
+	    
+	    
+	    public virtual bool ApplyBounds(IElementBatch batch, IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        bool result = false;
+	        // When kus accepts this element, the cursor's nlq is reset to -1 and no content is
+	        // attached. The method then returns false.
+	        if (context.Visuelembase.kus(this, GlobalContext))
+	        {
+	            if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)))
+	            {
+	                Cursor.nlq = -1;
+	            }
+	
+	            return result;
+	        }
+	
+	        result = AttachContent(batch, GlobalContext);
+	        return result;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// Computes the largest scroll position and stores it in Cursor.nln. The stored value is
+	    /// lost if Cursor is E.yd. The method always returns false.
+	    /// </summary>
+	    public virtual bool UpdateScrollRange(IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        bool result = false;
+	        int total = 0, available = 0;
+	        short index = 0;
+	        int maxScroll = 0;
+	        short count = 0;
+	        VisuRectangle delta = new VisuRectangle(GlobalContext);
+	        VisuPoint frame = new VisuPoint(GlobalContext);
+	        delta = GetDelta(false, GlobalContext);
+	        frame = CreateFrameBounds(false, GlobalContext);
+	        // Available width is the bounds width minus both deltas and the frame offset. For
+	        // example, a width of 200 with deltas 5 and 5 and a frame of 10 leaves 180.
+	        available = Bounds.Items[(int)context.Visuelembase.E.aps].X - Bounds.Items[(int)context.Visuelembase.E.apr].X - delta.TopLeft.X - delta.BottomRight.X - frame.X;
+	        if (HasScrollBar(GlobalContext))
+	        {
+	            if (IsSelectable(GlobalContext))
+	            {
+	                available -= GetScrollOffset(GlobalContext);
+	            }
+	
+	        }
+	
+	        if (IsScrollable(GlobalContext))
+	        {
+	            count = GetItemCount2(GlobalContext);
+	            maxScroll = 0;
+	            total = 0;
+	            if ((HasElements(GlobalContext) && (count > 0)))
+	            {
+	                index = 0;
+	                while ((!(index > count - 1)))
+	                {
+	                    total += GetItemHeight(index, GlobalContext);
+	                    index++;
+	                }
+	
+	            }
+	
+	            // In scrollable mode the limit is measured in pixels. For example, columns of 30,
+	            // 30 and 30 in 70 available give 20, and content that fits gives 0.
+	            maxScroll = System.Math.Max(0, total - available);
+	        }
+	        else
+	        {
+	            if (HasChildUpdate)
+	            {
+	                available -= LastSelectedIndex;
+	            }
+	
+	            count = GetItemCount2(GlobalContext);
+	            total = 0;
+	            // In this mode the limit is an index. It starts at the last column, so with no
+	            // columns it stays -1.
+	            index = (short)(count - 1);
+	            maxScroll = index;
+	            if ((HasElements(GlobalContext) && (count > 0)))
+	            {
+	                // If the last column alone is wider than the available width, the limit stays
+	                // at the last index.
+	                if (!((GetItemHeight(index, GlobalContext) > available)))
+	                {
+	                    // Walks back from the end to find the earliest column from which the rest
+	                    // still fit. For example, widths of 20, 20 and 20 with 45 available give
+	                    // 1.
+	                    while (((total <= available) && (index >= 0)))
+	                    {
+	                        total += GetItemHeight(index, GlobalContext);
+	                        if (!((total > available)))
+	                        {
+	                            maxScroll = index;
+	                        }
+	
+	                        index--;
+	                    }
+	
+	                }
+	
+	            }
+	
+	        }
+	
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)))
+	        {
+	            Cursor.nln = maxScroll;
+	        }
+	
+	        return result;
+	    }
+	    
+	    
+	    public virtual IVisualElementIEC GetElementInstance(short index, short column, IGlobalContext GlobalContext)
+	    {
+	        IVisualElementIEC result = null;
+	        return result;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// Clears the edit index and releases each handle that is not -1 through ml, setting it to
+	    /// 0 afterwards. It always returns false.
+	    /// </summary>
+	    public virtual bool IsDirty(bool reset, IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        bool result = false;
+	        LastState.noa(reset, GlobalContext);
+	        EditingIndex = -1;
+	        if (!((ClientDataHandle == -1)))
+	        {
+	            context.Visuelembase.Ct.aqj.ml(ClientDataHandle, GlobalContext);
+	            ClientDataHandle = 0;
+	        }
+	
+	        if (!((AnchorPage == -1)))
+	        {
+	            context.Visuelembase.Ct.aqj.ml(AnchorPage, GlobalContext);
+	            AnchorPage = 0;
+	        }
+	
+	        if (!((AnchorColumn == -1)))
+	        {
+	            context.Visuelembase.Ct.aqj.ml(AnchorColumn, GlobalContext);
+	            AnchorColumn = 0;
+	        }
+	
+	        if (!((AnchorRow == -1)))
+	        {
+	            context.Visuelembase.Ct.aqj.ml(AnchorRow, GlobalContext);
+	            AnchorRow = 0;
+	        }
+	
+	        return result;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// Shrinks the bounds by the delta on all sides and moves the top-left by the frame offset.
+	    /// A deep copy is returned.
+	    /// </summary>
+	    public virtual VisuRectangle GetContentBounds(bool scaled, IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        VisuRectangle result = new VisuRectangle(GlobalContext);
+	        VisuRectangle rect = new VisuRectangle(GlobalContext), delta = new VisuRectangle(GlobalContext);
+	        VisuPoint offset = new VisuPoint(GlobalContext);
+	        rect = context.Visuelembase.Cg(Bounds, GlobalContext);
+	        if (scaled)
+	        {
+	            VisuRectangle scaledRect = rect;
+	            Data.GlobalData.ChartMath.sx(scaledRect, GlobalContext);
+	        }
+	
+	        delta = GetDelta(scaled, GlobalContext);
+	        offset = CreateFrameBounds(scaled, GlobalContext);
+	        rect.TopLeft.X = (short)(rect.TopLeft.X + delta.TopLeft.X + offset.X);
+	        rect.TopLeft.Y = (short)(rect.TopLeft.Y + delta.TopLeft.Y + offset.Y);
+	        rect.BottomRight.X = (short)(rect.BottomRight.X - delta.BottomRight.X);
+	        rect.BottomRight.Y = (short)(rect.BottomRight.Y - delta.BottomRight.Y);
+	        result = (VisuRectangle)((VisuRectangle)rect.__getDeepCopy(GlobalContext));
+	        return result;
+	    }
+	    
+	    
+	    public virtual void UpdateCycle(IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        // The cursor is moved before layout, so UpdateLayout sees the new first row and
+	        // column. Layout is skipped while HasUnboundBindings is set.
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)) && !Cursor.nlr)
+	        {
+	            MoveCursor(Cursor.nll, Cursor.nlm, GlobalContext);
+	        }
+	
+	        if (!HasUnboundBindings)
+	        {
+	            UpdateLayout(GlobalContext);
+	        }
+	
+	        return;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// The observer is stored before it is notified, so it can already reach ItemTemplate when
+	    /// NotifyPaintables runs.
+	    /// </summary>
+	    public virtual void Subscribe(IObserver observer, IGlobalContext GlobalContext)
+	    {
+	        ItemTemplate = observer;
+	        ItemTemplate.NotifyPaintables(ItemSlots, 8, GlobalContext);
+	        return;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// Returns -1 when Cursor is E.yd. Otherwise nlr chooses between the cursor fields nlt and
+	    /// nlj.
+	    /// </summary>
+	    public virtual short GetFirstVisibleRow(IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        short result = 0;
+	        short row = 0;
+	        row = -1;
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)))
+	        {
+	            if (Cursor.nlr)
+	            {
+	                row = Cursor.nlt;
+	            }
+	            else
+	            {
+	                row = Cursor.nlj;
+	            }
+	
+	        }
+	
+	        result = row;
+	        return result;
+	    }
+	    
+	    
+	    public virtual VisuRectangle GetItemBounds(short index, IGlobalContext GlobalContext)
+	    {
+	        VisuRectangle result = new VisuRectangle(GlobalContext);
+	        result = (VisuRectangle)((VisuRectangle)GetItemAt(index, GlobalContext).ntm(GlobalContext));
+	        return result;
+	    }
+	    
+	    
+	    public virtual bool ItemContainsPoint(short index, short column, VisuPoint point, IGlobalContext GlobalContext)
+	    {
+	        // The point is copied first, so the caller's point is never changed by ContainsPoint.
+	        point = (VisuPoint)((VisuPoint)point.__getDeepCopy(GlobalContext));
+	        bool result = false;
+	        result = GetItemAt(index, GlobalContext).ContainsPoint(column, point, GlobalContext);
+	        return result;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// After merging changed runs, redraws only what changed, as selected by the spacing mode:
+	    /// 1 redraws single cells, 3 redraws columns, 2 scrolls and 4 does both.
+	    /// </summary>
+	    public virtual void RedrawChanges(IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        ElementBase7 cell = new ElementBase7(GlobalContext);
+	        MergeChangedRuns(GlobalContext);
+	        if ((GetElementSpacing(GlobalContext) == 1))
+	        {
+	            // Cells are redrawn only when the cursor cell moved, using the old cell and then
+	            // the new one. Positions are converted to be relative to the first visible row and
+	            // column.
+	            if ((!((LastState.nno == Cursor.nlg)) || !((LastState.nnp == Cursor.nlf))))
+	            {
+	                if ((LastState.nnq && LastState.nnr))
+	                {
+	                    InsertRow((short)(LastState.nnp - GetFirstVisibleRow(GlobalContext)), (short)(LastState.nno - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+	                }
+	
+	                if ((Cursor.nlh && Cursor.nli))
+	                {
+	                    InsertRow((short)(Cursor.nlf - GetFirstVisibleRow(GlobalContext)), (short)(Cursor.nlg - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+	                }
+	
+	            }
+	
+	        }
+	        else if ((GetElementSpacing(GlobalContext) == 3))
+	        {
+	            InsertChangedColumns(GlobalContext);
+	        }
+	        else if ((GetElementSpacing(GlobalContext) == 2))
+	        {
+	            ScrollToSelection(GlobalContext);
+	        }
+	        else if ((GetElementSpacing(GlobalContext) == 4))
+	        {
+	            InsertChangedColumns(GlobalContext);
+	            ScrollToSelection(GlobalContext);
+	        }
+	
+	        // When the offsets changed, the previous cell and then the current cell are cleared
+	        // with nkp and redrawn.
+	        if ((!((LastState.nms == ColumnOffset)) || !((LastState.nmt == RowOffset))))
+	        {
+	            cell.Rectangle = CreateDrawContext((short)(LastState.nms + LastState.nns), LastState.nmt, GlobalContext);
+	            // The mask keeps only the low 32 bits of the flags.
+	            cell.Flags = GetRowFlags((short)(LastState.nms + LastState.nns), LastState.nmt, GlobalContext) & 0xFFFFFFFFL;
+	            context.Visuelembase.Bu(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
+	            cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
+	            DrawItem(cell, (short)(LastState.nms + GetFirstVisibleColumn(GlobalContext)), LastState.nmt, GlobalContext);
+	            cell.Rectangle = CreateDrawContext((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
+	            cell.Flags = GetRowFlags((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext) & 0xFFFFFFFFL;
+	            context.Visuelembase.Bu(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
+	            cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
+	            DrawItem(cell, (short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
+	        }
+	
+	        return;
+	    }
+	    
+	    
+	    public virtual void InitializeElement(short index, IVisualisationIEC visualisation, long value1, long value2, long value3, long value4, bool option1, bool option2, IGlobalContext GlobalContext)
+	    {
+	        return;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// X is the sum of the column widths plus 1. Y is nme rows of ColumnCount2 plus 1. For
+	    /// example, widths of 40 and 60 with 5 rows of 20 give (101, 101).
+	    /// </summary>
+	    public virtual VisuPoint GetContentSize(IGlobalContext GlobalContext)
+	    {
+	        VisuPoint size = new VisuPoint(GlobalContext);
+	        short index = 0;
+	        index = 0;
+	        while ((!(index > GetItemCount2(GlobalContext) - 1)))
+	        {
+	            size.X = (short)(size.X + GetItemHeight(index, GlobalContext));
+	            index++;
+	        }
+	
+	        size.X = (short)(size.X + 1);
+	        size.Y = (short)(Cursor.nme * ColumnCount2 + 1);
+	        return size;
+	    }
+	    
+	    
+	    public virtual VisuRectangle GetInnerBounds(bool scaled, IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        VisuRectangle result = new VisuRectangle(GlobalContext);
+	        VisuPoint margin = new VisuPoint(GlobalContext);
+	        result = GetContentBounds(scaled, GlobalContext);
+	        // The frame offset is applied again on top of GetContentBounds.
+	        result.TopLeft = context.Visuelembase.Cbj(result.TopLeft, CreateFrameBounds(scaled, GlobalContext), GlobalContext);
+	        margin = CreateDefaultRect(scaled, GlobalContext);
+	        if (HasScrollBar(GlobalContext))
+	        {
+	            if (scaled)
+	            {
+	                // The zero offset is scaled only when scaled coordinates were requested. This
+	                // keeps both results in the same units.
+	                result.TopLeft.X = (short)(result.TopLeft.X + Data.GlobalData.ChartMath.auv(GetZeroOffset(GlobalContext), GlobalContext));
+	            }
+	            else
+	            {
+	                result.TopLeft.X = (short)(result.TopLeft.X + GetZeroOffset(GlobalContext));
+	            }
+	
+	            result.TopLeft.X = (short)(result.TopLeft.X + margin.X);
+	        }
+	
+	        if (HasSelection(GlobalContext))
+	        {
+	            if (scaled)
+	            {
+	                // The header row height is scaled through auu when scaled coordinates are
+	                // requested.
+	                result.TopLeft.Y = (short)(result.TopLeft.Y + Data.GlobalData.ChartMath.auu(ColumnCount2, GlobalContext));
+	            }
+	            else
+	            {
+	                result.TopLeft.Y = (short)(result.TopLeft.Y + ColumnCount2);
+	            }
+	
+	            result.TopLeft.Y = (short)(result.TopLeft.Y + margin.Y);
+	        }
+	
+	        return result;
+	    }
+	    
+	    
+	    public virtual bool RenderElement(short index, long value, IGlobalContext GlobalContext)
+	    {
+	        bool result = false;
+	        return result;
+	    }
+	    
+	    
+	    public virtual bool SetChildIndex(short childIndex, IGlobalContext GlobalContext)
+	    {
+	        __GlobalContext context = (__GlobalContext)GlobalContext;
+	        bool result = false;
+	        // With a cursor in nlr mode the index goes to the cursor. Otherwise it is stored on
+	        // the element.
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)) && Cursor.nlr)
+	        {
+	            Cursor.nlv = childIndex;
+	        }
+	        else
+	        {
+	            ChildIndex = childIndex;
+	        }
+	
+	        return result;
+	    }
+	    
+	    
+	    public virtual bool SetActive(bool active, IGlobalContext GlobalContext)
+	    {
+	        bool result = false;
+	        return result;
+	    }
+	    
+	    
+	    public virtual bool HasHeader(IGlobalContext GlobalContext)
+	    {
+	        bool result = false;
+	        bool hasHeader = false;
+	        result = hasHeader;
+	        return result;
+	    }
+	    
+	    
+	    public virtual bool SetContentHeight(short height, IGlobalContext GlobalContext)
+	    {
+	        bool result = false;
+	        return result;
+	    }
+	    
+	    
+	    public virtual bool SetVisibleRows(short rows, IGlobalContext GlobalContext)
+	    {
+	        bool result = false;
+	        return result;
+	    }
+	    
+	    
+	    public virtual short GetElementSpacing(IGlobalContext GlobalContext)
+	    {
+	        short result = 0;
+	        short spacing = 0;
+	        result = spacing;
+	        return result;
+	    }
+	    
+	    
+	    public virtual void SetElementRenderData(short index, ClientData2 clientData, IGlobalContext GlobalContext)
+	    {
+	        return;
+	    }
+	    
+	    
+	    /// <summary>
+	    /// Redraws the old and new cursor columns only when the column changed. Each is converted
+	    /// to a position relative to the first visible column.
+	    /// </summary>
+	    public virtual void InsertChangedColumns(IGlobalContext GlobalContext)
+	    {
+	        if (!((LastState.nno == Cursor.nlg)))
+	        {
+	            if (LastState.nnq)
+	            {
+	                InsertItem((short)(LastState.nno - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+	            }
+	
+	            if (Cursor.nlh)
+	            {
+	                InsertItem((short)(Cursor.nlg - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+	            }
+	
+	        }
+	
+	        return;
+	    }
+	    
+	    
+	    public virtual bool IsSelectable(IGlobalContext GlobalContext)
+	    {
+	        bool result = false;
+	        bool selectable = false;
+	        result = selectable;
+	        return result;
+	    }
+	    
+	    
+	    public override void Deactivate(IGlobalContext GlobalContext)
+	    {
+	        return;
+	    }
+	    
+	    
+	    public virtual bool HasElements(IGlobalContext GlobalContext)
+	    {
+	        bool result = false;
+	        bool hasElements = false;
+	        result = hasElements;
+	        return result;
+	    }
+
+	    #endregion
+	} // ScrollListElement
+} // __Generated.visuelemswincontrols

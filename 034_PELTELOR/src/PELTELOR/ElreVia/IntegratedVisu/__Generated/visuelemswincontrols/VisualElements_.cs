@@ -1,0 +1,102 @@
+using System;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.InterfaceExtensions;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
+{
+	public class Ngh
+	{
+		public const short Ngi = 0;
+		public const short Ngj = 1;
+	}
+	//TYPE Main_typ
+	public class Ngl
+	{
+		//VAR PUBLIC
+		public Ngn ngm;
+		//END_VAR
+		public Ngl(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			arm(false, false, GlobalContext);
+		}
+		
+		
+		//Code Begin of __init() for Type 'Main_typ' (AsInterfaceExtension)
+		public virtual void __init(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			ngm = new Ngn(GlobalContext);
+			//Code End of __init() for Type 'Main_typ'
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			// The constructor already builds a fresh Ngn through __init; __MOVE then replaces it
+			// with the source's copy.
+			Ngl __result = new Ngl(GlobalContext);
+			__result.__MOVE(this, GlobalContext);
+			return __result;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+		{
+			Ngl src = (Ngl)obj;
+			// Deep-copies the visualization record so the copy and source never share it.
+			this.ngm = (Ngn)src.ngm.__getDeepCopy(GlobalContext);
+		}
+		//END_TYPE
+		public virtual bool arm(bool dff, bool baj, IGlobalContext GlobalContext)
+		{
+			// Sets all fields up; arm always returns false.
+			__init(GlobalContext);
+			bool __arm = false;
+			return __arm;
+		}
+	}
+	//TYPE visu_typ
+	public class Ngn
+	{
+		//VAR
+		public Ngo[] kgt;
+		public short kgx;
+		//END_VAR
+		public Ngn(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			arm(false, false, GlobalContext);
+		}
+		
+		
+		//Code Begin of __init() for Type 'visu_typ' (AsInterfaceExtension)
+		public virtual void __init(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			// The cast throws InvalidCastException unless the shared table is an Ngo array.
+			kgt = (Ngo[])__globalContext.Visuelembase.E.yd;
+			kgx = 0;
+			//Code End of __init() for Type 'visu_typ'
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			Ngn __result = new Ngn(GlobalContext);
+			__result.__MOVE(this, GlobalContext);
+			return __result;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+		{
+			Ngn src = (Ngn)obj;
+			// Only the array reference is copied, so every copy shares the element table held by
+			// the global context; kgx is copied by value.
+			this.kgt = src.kgt;
+			this.kgx = src.kgx;
+		}
+		//END_TYPE
+		public virtual bool arm(bool dff, bool baj, IGlobalContext GlobalContext)
+		{
+			__init(GlobalContext);
+			bool __arm = false;
+			return __arm;
+		}
+	}
+}

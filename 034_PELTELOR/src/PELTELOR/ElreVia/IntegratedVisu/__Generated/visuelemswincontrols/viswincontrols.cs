@@ -1,0 +1,945 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
+    using System;
+    
+    
+    public class WinControlElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase2 {
+        
+        public short ControlType;
+        
+        public long LineColor;
+        
+        public WinControlElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
+                base(GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            this.Activate(false, false, GlobalContext);
+        }
+        
+        public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            base.__init(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            this.ControlType = 0;
+            this.LineColor = 0;
+        }
+        
+        /// <summary>
+        /// The copy is built through the constructor, which resets it first, and then __MOVE
+        /// overwrites its fields with this object's values.
+        /// </summary>
+        public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlElement _Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlElement(GlobalContext);
+            _Result.__MOVE(this, GlobalContext);
+            return _Result;
+        }
+        
+        /// <summary>
+        /// Members whose types have their own deep copy, such as the flag sets, slot sets, records
+        /// and texts, are duplicated. Plain fields, and references like Data, Visualisation, Owner
+        /// and the text fields, are shared with the source. ControlType and LineColor are copied
+        /// last, after all the base-element state.
+        /// </summary>
+        public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlElement _obj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlElement)(obj));
+            this.Data = _obj.Data;
+            this.Visualisation = _obj.Visualisation;
+            this.Owner = _obj.Owner;
+            this.Toggle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(_obj.Toggle.__getDeepCopy(GlobalContext)));
+            this.kbj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(_obj.kbj.__getDeepCopy(GlobalContext)));
+            this.IsStatic = _obj.IsStatic;
+            this.kbk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(_obj.kbk.__getDeepCopy(GlobalContext)));
+            this.ElementIndex = _obj.ElementIndex;
+            this.kbl = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DragHandler)(_obj.kbl.__getDeepCopy(GlobalContext)));
+            this.kby = _obj.kby;
+            this.kdr = _obj.kdr;
+            this.kbv = ((float)(_obj.kbv));
+            this.kds = ((float)(_obj.kds));
+            this.kdt = _obj.kdt;
+            this.kdu = _obj.kdu;
+            this.kdv = _obj.kdv;
+            this.kdw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.kdw.__getDeepCopy(GlobalContext)));
+            this.kdx = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.kdx.__getDeepCopy(GlobalContext)));
+            this.kdy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.kdy.__getDeepCopy(GlobalContext)));
+            this.kdz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.kdz.__getDeepCopy(GlobalContext)));
+            this.kea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.kea.__getDeepCopy(GlobalContext)));
+            this.keb = _obj.keb;
+            this.kec = _obj.kec;
+            this.ked = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.ked.__getDeepCopy(GlobalContext)));
+            this.kee = _obj.kee;
+            this.kef = _obj.kef;
+            this.keg = _obj.keg;
+            this.keh = _obj.keh;
+            this.kei = _obj.kei;
+            this.kej = _obj.kej;
+            this.kek = _obj.kek;
+            this.kel = _obj.kel;
+            this.kem = _obj.kem;
+            this.ken = _obj.ken;
+            this.keo = _obj.keo;
+            this.kep = _obj.kep;
+            this.keq = _obj.keq;
+            this.ker = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRecord2)(_obj.ker.__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(_obj.kes, this.kes, GlobalContext);
+            this.ket = _obj.ket;
+            this.keu = _obj.keu;
+            this.kev = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.kev.__getDeepCopy(GlobalContext)));
+            this.kew = _obj.kew;
+            this.kex = _obj.kex;
+            this.kez = _obj.kez;
+            this.kfa = _obj.kfa;
+            this.kfb = _obj.kfb;
+            this.azx = _obj.azx;
+            this.azy = _obj.azy;
+            this.azz = _obj.azz;
+            this.baa = ((float)(_obj.baa));
+            this.bab = ((float)(_obj.bab));
+            this.bac = _obj.bac;
+            this.kfd = _obj.kfd;
+            this.GeometryData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(_obj.GeometryData.__getDeepCopy(GlobalContext)));
+            this.bad = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCounters)(_obj.bad.__getDeepCopy(GlobalContext)));
+            this.ValueSnapshot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorMasks)(_obj.ValueSnapshot.__getDeepCopy(GlobalContext)));
+            this.Label = _obj.Label;
+            this.HintText = _obj.HintText;
+            this.TextData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)(_obj.TextData.__getDeepCopy(GlobalContext)));
+            this.BoundsInfo = _obj.BoundsInfo;
+            this.EventHandler = _obj.EventHandler;
+            this.ResourceText = _obj.ResourceText;
+            this.RangeInfo = _obj.RangeInfo;
+            this.ValueSet = _obj.ValueSet;
+            this.ChoiceState = _obj.ChoiceState;
+            this.CurrentRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.CurrentRect.__getDeepCopy(GlobalContext)));
+            this.jim = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(_obj.jim.__getDeepCopy(GlobalContext)));
+            this.ElementState = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(_obj.ElementState.__getDeepCopy(GlobalContext)));
+            this.kfe = _obj.kfe;
+            this.kff = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)(_obj.kff.__getDeepCopy(GlobalContext)));
+            this.PlacementInfo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(_obj.PlacementInfo.__getDeepCopy(GlobalContext)));
+            this.dg = _obj.dg;
+            this.ControlType = _obj.ControlType;
+            this.LineColor = _obj.LineColor;
+        }
+        
+        /// <summary>
+        /// Activating always resets the element to its initial values: ControlType 0 and LineColor
+        /// 0. It returns false whatever flags are passed.
+        /// </summary>
+        public override bool Activate(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            this.__init(GlobalContext);
+            bool _Result = false;
+            return _Result;
+        }
+        
+        /// <summary>
+        /// This does nothing and always reports false.
+        /// </summary>
+        public override bool ProcessFlag(bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            bool _Result = false;
+            return _Result;
+        }
+        
+        public override bool Paint(long handle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            bool _Result = false;
+            // A new LineShape is created on every Paint call, even when ControlType is not 8 and
+            // the shape is never used.
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LineShape lineShape = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LineShape(GlobalContext);
+            _Result = base.Paint(handle, GlobalContext);
+            // The line is drawn only when ControlType equals 8, and it is drawn after base.Paint
+            // so that it lands on top of whatever the base element has already painted. For every
+            // other ControlType value, only the base painting happens. The result returned to the
+            // caller comes from base.Paint alone, so drawing the line never changes it.
+            if ((this.ControlType == 8)) {
+                // The line runs at the element's GeometryData.Y. It starts at the X of the
+                // CurrentRect slot selected by apr and ends at the X of the slot selected by aps.
+                // Both indexes are cast to int, and each must fall inside CurrentRect.Items, or
+                // indexing the array throws.
+                lineShape.DrawHorizontalLine(this.Data.GlobalData.ChartMath, this.Data, this.GeometryData.Y, this.CurrentRect.Items[((int)(__Context.Visuelembase.E.apr))].X, this.CurrentRect.Items[((int)(__Context.Visuelembase.E.aps))].X, this.LineColor, GlobalContext);
+            }
+            return _Result;
+        }
+        
+        public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        }
+    }
+    
+    public class TableCallParam : PELTELOR.ElreVia.VisuInterfaceExtensions.ComboBoxArray.IVisuStructElementCallParam, PELTELOR.ElreVia.ConvertedIECCode.IGenericGetterProvider {
+        
+        public short CallType;
+        
+        public short Method;
+        
+        public short Column;
+        
+        public short Row;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint MouseCursor;
+        
+        public short StartRow;
+        
+        public short EndRow;
+        
+        public bool Unregister;
+        
+        public short SelectedRow;
+        
+        public char[] SelectedText;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Cells;
+        
+        public short CellCount;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IRenderHandler RenderHandler;
+        
+        public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC Element;
+        
+        public long Result;
+        
+        /// <summary>
+        /// Construction goes through ResetState, which in turn runs __init, so a new object and a
+        /// reset object start from the same values.
+        /// </summary>
+        public TableCallParam(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            this.ResetState(false, false, GlobalContext);
+        }
+        
+        /// <summary>
+        /// CallType and Method start from the shared constants table, which gives CallType 1 and
+        /// Method 0. Every other number starts at zero and every reference starts at null.
+        /// SelectedText is not assigned here, so it keeps whatever value it already had. On a fresh
+        /// object that value is null.
+        /// </summary>
+        public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            this.CallType = __Context.Visuelemswincontrols.Njq.CallType1;
+            this.Method = __Context.Visuelemswincontrols.Njq.Method0;
+            this.Column = 0;
+            this.Row = 0;
+            this.MouseCursor = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            this.StartRow = 0;
+            this.EndRow = 0;
+            this.Unregister = false;
+            this.SelectedRow = 0;
+            this.Cells = null;
+            this.CellCount = 0;
+            this.RenderHandler = null;
+            this.Element = null;
+            this.Result = 0;
+        }
+        
+        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.TableCallParam _Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.TableCallParam(GlobalContext);
+            _Result.__MOVE(this, GlobalContext);
+            return _Result;
+        }
+        
+        /// <summary>
+        /// MouseCursor is deep-copied. SelectedText, Cells, RenderHandler and Element are copied by
+        /// reference, so the copy and its source share those arrays and objects.
+        /// </summary>
+        public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.TableCallParam _obj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.TableCallParam)(obj));
+            this.CallType = _obj.CallType;
+            this.Method = _obj.Method;
+            this.Column = _obj.Column;
+            this.Row = _obj.Row;
+            this.MouseCursor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(_obj.MouseCursor.__getDeepCopy(GlobalContext)));
+            this.StartRow = _obj.StartRow;
+            this.EndRow = _obj.EndRow;
+            this.Unregister = _obj.Unregister;
+            this.SelectedRow = _obj.SelectedRow;
+            this.SelectedText = _obj.SelectedText;
+            this.Cells = _obj.Cells;
+            this.CellCount = _obj.CellCount;
+            this.RenderHandler = _obj.RenderHandler;
+            this.Element = _obj.Element;
+            this.Result = _obj.Result;
+        }
+        
+        public object GetValueGeneric(string key) {
+            object Result = null;
+            string StrCompareValue;
+            // The key is lowercased with the invariant culture before matching, so "iRow" and
+            // "IROW" both return Row. The compare strings below must therefore stay entirely
+            // lowercase. A null key throws here.
+            StrCompareValue = key.ToLowerInvariant();
+            if (StrCompareValue.Equals("icalltype")) {
+                Result = this.CallType;
+            } else if (StrCompareValue.Equals("imethod")) {
+                Result = this.Method;
+            } else if (StrCompareValue.Equals("icolumn")) {
+                Result = this.Column;
+            } else if (StrCompareValue.Equals("irow")) {
+                Result = this.Row;
+            } else if (StrCompareValue.Equals("ptmousecursor.ix")) {
+                Result = this.MouseCursor.X;
+            } else if (StrCompareValue.Equals("ptmousecursor.iy")) {
+                Result = this.MouseCursor.Y;
+            } else if (StrCompareValue.Equals("istartrow")) {
+                Result = this.StartRow;
+            } else if (StrCompareValue.Equals("iendrow")) {
+                Result = this.EndRow;
+            } else if (StrCompareValue.Equals("bunregister")) {
+                Result = this.Unregister;
+            } else if (StrCompareValue.Equals("iselectedrow")) {
+                Result = this.SelectedRow;
+            } else if (StrCompareValue.Equals("pacells")) {
+                Result = this.Cells;
+            } else if (StrCompareValue.Equals("ncells")) {
+                Result = this.CellCount;
+            } else if (StrCompareValue.Equals("xwresult")) {
+                // A key that matches nothing returns null. The fields Method... wait, correction:
+                // SelectedText, RenderHandler and Element have no key, so asking for them also
+                // returns null. Short values come back boxed as short, and Result comes back boxed
+                // as long.
+                Result = this.Result;
+            }
+            return Result;
+        }
+        
+        public virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            this.__init(GlobalContext);
+            bool _Result = false;
+            return _Result;
+        }
+        
+        /// <summary>
+        /// The array passed in is stored as given, not copied, so later changes made by the caller
+        /// show through this field.
+        /// </summary>
+        public void Set_pstseltext(char[] pstseltext) {
+            this.SelectedText = pstseltext;
+        }
+    }
+    
+    /// <summary>
+    /// This table holds fixed values that the rest of the code reads through the global context.
+    /// The CallType and Method numbers equal their own suffix, for example CallType5 is 5. Code
+    /// that compares against these fields keeps working only as long as those values stay
+    /// unchanged.
+    /// </summary>
+    public class VisuConstants {
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString EmptyText;
+        
+        public short CallType0;
+        
+        public short CallType1;
+        
+        public short CallType2;
+        
+        public short CallType3;
+        
+        public short CallType4;
+        
+        public short CallType5;
+        
+        public short CallType6;
+        
+        public short CallType7;
+        
+        public short CallType8;
+        
+        public short CallType9;
+        
+        public short CallType10;
+        
+        public short CallType11;
+        
+        public short CallType12;
+        
+        public short Method0;
+        
+        public short Method1;
+        
+        public short Method2;
+        
+        public short Method3;
+        
+        public short Method4;
+        
+        public short Method5;
+        
+        public short Method6;
+        
+        public short Method7;
+        
+        public short UnsetValueA;
+        
+        public short UnsetValueB;
+        
+        public short Option3;
+        
+        public short Option4;
+        
+        public short Style0;
+        
+        public short Style1;
+        
+        public short Style2;
+        
+        public short Style3;
+        
+        public int Percent50;
+        
+        public int Percent100;
+        
+        public short SizeA;
+        
+        public short SizeB;
+        
+        public short SizeC;
+        
+        public short SizeD;
+        
+        public short SizeE;
+        
+        public short SizeF;
+        
+        public short SizeG;
+        
+        public short SizeH;
+        
+        public float Factor;
+        
+        public short SizeI;
+        
+        public VisuConstants(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            // EmptyText is built from the empty string once, at construction time, and is never
+            // reset afterwards, because __Init assigns nothing.
+            this.EmptyText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("");
+            this.CallType0 = 0;
+            this.CallType1 = 1;
+            this.CallType2 = 2;
+            this.CallType3 = 3;
+            this.CallType4 = 4;
+            this.CallType5 = 5;
+            this.CallType6 = 6;
+            this.CallType7 = 7;
+            this.CallType8 = 8;
+            this.CallType9 = 9;
+            this.CallType10 = 10;
+            this.CallType11 = 11;
+            this.CallType12 = 12;
+            this.Method0 = 0;
+            this.Method1 = 1;
+            this.Method2 = 2;
+            this.Method3 = 3;
+            this.Method4 = 4;
+            this.Method5 = 5;
+            this.Method6 = 6;
+            this.Method7 = 7;
+            // Both unset markers are -32768, which is short.MinValue, so they cannot collide with
+            // any other short value. TableCellState.Initialize uses them as the starting values of
+            // its two fields.
+            this.UnsetValueA = -32768;
+            this.UnsetValueB = -32768;
+            this.Option3 = 3;
+            this.Option4 = 4;
+            this.Style0 = 0;
+            this.Style1 = 1;
+            this.Style2 = 2;
+            this.Style3 = 3;
+            this.Percent50 = 50;
+            this.Percent100 = 100;
+            this.SizeA = 4;
+            this.SizeB = 5;
+            this.SizeC = 8;
+            this.SizeD = 6;
+            this.SizeE = 15;
+            this.SizeF = 40;
+            this.SizeG = 15;
+            this.SizeH = 4;
+            this.Factor = 3F;
+            this.SizeI = 20;
+        }
+        
+        public void __Init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+        }
+    }
+
+    /// <summary>
+    /// This class holds scroll and cell-layout state for a scrollable control. Only the two scroll
+    /// values can be read or written by key; every other field is reached directly.
+    /// </summary>
+    public class ScrollableVariableOwner : PELTELOR.ElreVia.ConvertedIECCode.IVariableOwner {
+        
+        public short CountA;
+        
+        public short CountB;
+        
+        public bool FlagA;
+        
+        public bool FlagB;
+        
+        public short IndexA;
+        
+        public short IndexB;
+        
+        public int HorizontalScrollValue;
+        
+        public int VerticalScrollValue;
+        
+        public int ExtentA;
+        
+        public int ExtentB;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint PointA;
+        
+        public int ValueC;
+        
+        public bool FlagC;
+        
+        public bool FlagD;
+        
+        public short OffsetA;
+        
+        public short OffsetB;
+        
+        public short OffsetC;
+        
+        public short OffsetD;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint PointB;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement Zoom;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots Slots;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellLayout[] CellLayouts;
+        
+        public long[] Values;
+        
+        public short IndexC;
+        
+        public short IndexD;
+        
+        public bool FlagE;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint PointC;
+        
+        public long DataA;
+        
+        public long DataB;
+        
+        public ScrollableVariableOwner(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            this.ResetState(false, false, GlobalContext);
+        }
+        
+        public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            this.CountA = 0;
+            this.CountB = 0;
+            this.FlagA = false;
+            this.FlagB = false;
+            this.IndexA = 0;
+            this.IndexB = 0;
+            this.HorizontalScrollValue = 0;
+            this.VerticalScrollValue = 0;
+            this.ExtentA = 0;
+            this.ExtentB = 0;
+            this.PointA = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            this.ValueC = 0;
+            this.FlagC = false;
+            this.FlagD = false;
+            this.OffsetA = 0;
+            this.OffsetB = 0;
+            this.OffsetC = 0;
+            this.OffsetD = 0;
+            this.PointB = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            this.Zoom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+            this.Slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            // Exactly five layout slots are created, indexes 0 to 4, and each one is filled with a
+            // fresh CellLayout. Code that indexes CellLayouts must stay within that range.
+            this.CellLayouts = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_39(new int[] {
+                        5}, GlobalContext);
+            this.CellLayouts[0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellLayout(GlobalContext);
+            this.CellLayouts[1] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellLayout(GlobalContext);
+            this.CellLayouts[2] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellLayout(GlobalContext);
+            this.CellLayouts[3] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellLayout(GlobalContext);
+            this.CellLayouts[4] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellLayout(GlobalContext);
+            // Values starts out as null and is never allocated here, so readers of Values must
+            // handle null.
+            this.Values = null;
+            this.IndexC = 0;
+            this.IndexD = 0;
+            this.FlagE = false;
+            this.PointC = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            this.DataA = 0;
+            this.DataB = 0;
+        }
+        
+        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.ScrollableVariableOwner _Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.ScrollableVariableOwner(GlobalContext);
+            _Result.__MOVE(this, GlobalContext);
+            return _Result;
+        }
+        
+        /// <summary>
+        /// PointA, PointB, PointC, Zoom and Slots are deep-copied, so changes to the copy do not
+        /// reach the source through those members.
+        /// </summary>
+        public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.ScrollableVariableOwner _obj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.ScrollableVariableOwner)(obj));
+            this.CountA = _obj.CountA;
+            this.CountB = _obj.CountB;
+            this.FlagA = _obj.FlagA;
+            this.FlagB = _obj.FlagB;
+            this.IndexA = _obj.IndexA;
+            this.IndexB = _obj.IndexB;
+            this.HorizontalScrollValue = _obj.HorizontalScrollValue;
+            this.VerticalScrollValue = _obj.VerticalScrollValue;
+            this.ExtentA = _obj.ExtentA;
+            this.ExtentB = _obj.ExtentB;
+            this.PointA = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(_obj.PointA.__getDeepCopy(GlobalContext)));
+            this.ValueC = _obj.ValueC;
+            this.FlagC = _obj.FlagC;
+            this.FlagD = _obj.FlagD;
+            this.OffsetA = _obj.OffsetA;
+            this.OffsetB = _obj.OffsetB;
+            this.OffsetC = _obj.OffsetC;
+            this.OffsetD = _obj.OffsetD;
+            this.PointB = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(_obj.PointB.__getDeepCopy(GlobalContext)));
+            this.Zoom = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement)(_obj.Zoom.__getDeepCopy(GlobalContext)));
+            this.Slots = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.Slots.__getDeepCopy(GlobalContext)));
+            // The layouts are copied element by element into this object's existing five-slot
+            // array, instead of replacing the array reference. This assumes both arrays already
+            // exist. Values, on the other hand, is copied by reference, so it is shared with the
+            // source.
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(_obj.CellLayouts, this.CellLayouts, GlobalContext);
+            this.Values = _obj.Values;
+            this.IndexC = _obj.IndexC;
+            this.IndexD = _obj.IndexD;
+            this.FlagE = _obj.FlagE;
+            this.PointC = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(_obj.PointC.__getDeepCopy(GlobalContext)));
+            this.DataA = _obj.DataA;
+            this.DataB = _obj.DataB;
+        }
+        
+        public virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            this.__init(GlobalContext);
+            bool _Result = false;
+            return _Result;
+        }
+        
+        public double GetValueAsDouble(string stVariable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            double Result = 0;
+            // Keys are matched exactly and are case-sensitive here, unlike
+            // TableCallParam.GetValueGeneric, which lowercases its key first. A key with any
+            // uppercase letter therefore falls through and reads 0. An unknown key also returns 0,
+            // so a miss looks the same as a real zero scroll value. A null key throws on Equals.
+            if (stVariable.Equals("m_dihorizontalscrollvalue")) {
+                Result = this.HorizontalScrollValue;
+            } else if (stVariable.Equals("m_diverticalscrollvalue")) {
+                Result = this.VerticalScrollValue;
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// No boolean key is recognised, so this always returns false, whatever key is passed.
+        /// </summary>
+        public bool GetValueAsBoolean(string stVariable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            bool Result = false;
+            return Result;
+        }
+        
+        /// <summary>
+        /// No string key is recognised, so this always returns null.
+        /// </summary>
+        public string GetValueAsString(string stVariable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            string Result = null;
+            return Result;
+        }
+        
+        /// <summary>
+        /// The double is cast to int, which truncates toward zero; for example, 12.9 becomes 12 and
+        /// -3.7 becomes -3. A value outside the int range does not throw in an unchecked context,
+        /// but the result it produces is unspecified. An unknown key leaves both scroll values
+        /// unchanged and reports nothing.
+        /// </summary>
+        public void WriteValueAsDouble(string stVariable, double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            if (stVariable.Equals("m_dihorizontalscrollvalue")) {
+                this.HorizontalScrollValue = ((int)(value));
+            } else if (stVariable.Equals("m_diverticalscrollvalue")) {
+                this.VerticalScrollValue = ((int)(value));
+            }
+        }
+        
+        /// <summary>
+        /// Boolean writes are accepted and ignored for every key.
+        /// </summary>
+        public void WriteValueAsBoolean(string stVariable, bool value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        }
+        
+        /// <summary>
+        /// String writes are accepted and ignored for every key.
+        /// </summary>
+        public void WriteValueAsString(string stVariable, string value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        }
+    }
+    
+    /// <summary>
+    /// This class holds one cell's layout: its index, size and position, plus two flags.
+    /// </summary>
+    public class CellLayout {
+        
+        public short Index;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Position;
+        
+        public bool FlagA;
+        
+        public bool FlagB;
+        
+        public CellLayout(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            this.ResetState(false, false, GlobalContext);
+        }
+        
+        public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            // An Index of -1 marks a layout that has not been assigned yet, because it sits below
+            // every valid array index.
+            this.Index = -1;
+            this.size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            this.Position = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            this.FlagA = false;
+            this.FlagB = false;
+        }
+        
+        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellLayout _Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellLayout(GlobalContext);
+            _Result.__MOVE(this, GlobalContext);
+            return _Result;
+        }
+        
+        public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellLayout _obj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellLayout)(obj));
+            this.Index = _obj.Index;
+            this.size = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(_obj.size.__getDeepCopy(GlobalContext)));
+            this.Position = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(_obj.Position.__getDeepCopy(GlobalContext)));
+            this.FlagA = _obj.FlagA;
+            this.FlagB = _obj.FlagB;
+        }
+        
+        public virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            this.__init(GlobalContext);
+            bool _Result = false;
+            return _Result;
+        }
+    }
+
+    /// <summary>
+    /// This class holds a list of scalar accessors along with a count of how many are in use and a
+    /// flag.
+    /// </summary>
+    public class ElementListHolder {
+        
+        public bool IsSet;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IScalarAccessor[] Accessors;
+        
+        public short Count;
+        
+        public ElementListHolder(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            this.ResetState(false, false, GlobalContext);
+        }
+        
+        public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            this.IsSet = false;
+            // Accessors always starts as a one-element array, while Count starts at 0. Count, not
+            // the array length, tells how many accessors are in use.
+            this.Accessors = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_31(new int[] {
+                        1}, GlobalContext);
+            this.Count = 0;
+        }
+        
+        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.ElementListHolder _Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.ElementListHolder(GlobalContext);
+            _Result.__MOVE(this, GlobalContext);
+            return _Result;
+        }
+        
+        public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.ElementListHolder _obj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.ElementListHolder)(obj));
+            this.IsSet = _obj.IsSet;
+            // The accessor array is shared by reference with the source, not duplicated, so a copy
+            // and its original see the same accessors.
+            this.Accessors = _obj.Accessors;
+            this.Count = _obj.Count;
+        }
+        
+        public virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            this.__init(GlobalContext);
+            bool _Result = false;
+            return _Result;
+        }
+    }
+    
+    /// <summary>
+    /// This class holds the per-cell state of a table cell. Index -1 marks a cell that has no
+    /// position yet.
+    /// </summary>
+    public class TableCellState {
+        
+        public short FirstValue;
+        
+        public short SecondValue;
+        
+        public short Method;
+        
+        public short Index;
+        
+        public short ValueA;
+        
+        public short ValueB;
+        
+        public short ValueC;
+        
+        public short ValueD;
+        
+        public short ValueE;
+        
+        public short ValueF;
+        
+        public bool FlagA;
+        
+        public bool FlagB;
+        
+        public short ValueG;
+        
+        public short ValueH;
+        
+        public long[] Data;
+        
+        public long DataA;
+        
+        public long DataB;
+        
+        public short ValueI;
+        
+        public short ValueJ;
+        
+        public bool FlagC;
+        
+        public bool FlagD;
+        
+        public short ValueK;
+        
+        public TableCellState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            this.ResetState(false, false, GlobalContext);
+        }
+        
+        public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            this.FirstValue = 0;
+            this.SecondValue = 0;
+            this.Method = 0;
+            this.Index = -1;
+            this.ValueA = 0;
+            this.ValueB = 0;
+            this.ValueC = 0;
+            this.ValueD = 0;
+            this.ValueE = 0;
+            this.ValueF = 0;
+            this.FlagA = false;
+            this.FlagB = false;
+            this.ValueG = 0;
+            this.ValueH = 0;
+            // Data starts as a one-element array created through the shared array helper.
+            this.Data = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_13(new int[] {
+                        1}, GlobalContext);
+            this.DataA = 0;
+            this.DataB = 0;
+            this.ValueI = 0;
+            this.ValueJ = 0;
+            this.FlagC = false;
+            this.FlagD = false;
+            this.ValueK = 0;
+        }
+        
+        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.TableCellState _Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.TableCellState(GlobalContext);
+            _Result.__MOVE(this, GlobalContext);
+            return _Result;
+        }
+        
+        public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.TableCellState _obj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.TableCellState)(obj));
+            this.FirstValue = _obj.FirstValue;
+            this.SecondValue = _obj.SecondValue;
+            this.Method = _obj.Method;
+            this.Index = _obj.Index;
+            this.ValueA = _obj.ValueA;
+            this.ValueB = _obj.ValueB;
+            this.ValueC = _obj.ValueC;
+            this.ValueD = _obj.ValueD;
+            this.ValueE = _obj.ValueE;
+            this.ValueF = _obj.ValueF;
+            this.FlagA = _obj.FlagA;
+            this.FlagB = _obj.FlagB;
+            this.ValueG = _obj.ValueG;
+            this.ValueH = _obj.ValueH;
+            // Data is copied by reference, so a copy and its source share one array, and a write
+            // through either one is visible in both.
+            this.Data = _obj.Data;
+            this.DataA = _obj.DataA;
+            this.DataB = _obj.DataB;
+            this.ValueI = _obj.ValueI;
+            this.ValueJ = _obj.ValueJ;
+            this.FlagC = _obj.FlagC;
+            this.FlagD = _obj.FlagD;
+            this.ValueK = _obj.ValueK;
+        }
+        
+        public virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            this.__init(GlobalContext);
+            bool _Result = false;
+            return _Result;
+        }
+        
+        /// <summary>
+        /// This sets both values to the unset marker -32768 and Method to 0, while leaving every
+        /// other field as it was. FirstValue takes UnsetValueB and SecondValue takes UnsetValueA;
+        /// both markers hold the same value.
+        /// </summary>
+        public virtual bool Initialize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
+            bool _Result = false;
+            this.FirstValue = __Context.Visuelemswincontrols.Njq.UnsetValueB;
+            this.SecondValue = __Context.Visuelemswincontrols.Njq.UnsetValueA;
+            this.Method = __Context.Visuelemswincontrols.Njq.Method0;
+            return _Result;
+        }
+        
+        /// <summary>
+        /// This always returns false and changes no state.
+        /// </summary>
+        public virtual bool Reinit(bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            bool _Result = false;
+            return _Result;
+        }
+        
+        public virtual void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        }
+        
+        /// <summary>
+        /// The client data passed in is ignored, and the method always returns false.
+        /// </summary>
+        public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            bool _Result = false;
+            return _Result;
+        }
+    }
+}

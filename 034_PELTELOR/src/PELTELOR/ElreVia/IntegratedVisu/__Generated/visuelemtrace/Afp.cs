@@ -1,0 +1,1096 @@
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
+using System;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.Trace;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.VisuGenerated;
+using System.Collections;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
+{
+  
+  /// <summary>
+  /// Trace element: draws the plot with trigger and cursor markers, builds value tooltips, forwards
+  /// load and save requests through hus, and lists trace errors inside its rectangle.
+  /// </summary>
+  public class Afp : IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess, IGenericSetterProvider, IGenericGetterProvider
+  {
+    public Afq eyl;    
+    public Afv hqo;    
+    public Aeu hsr;    
+    public int hss;    
+    public Ef cwe;    
+    public Dz ami;    
+    public Eg cvs;    
+    public IVisualisationIEC amm;    
+    public En dgq;    
+    public int amn;    
+    public long hst;    
+    public long hsu;    
+    public long hsv;    
+    public Act hsw;    
+    public Act hsx;    
+    public __IecString hsy;    
+    public Ff cxc;    
+    public V hta;    
+    public V htb;    
+    public long htc;    
+    public bool htd;    
+    public IErrorContainer hte;    
+    public __IecString htf;    
+    public IComplexElementCall htg;    
+    public Eo amg;    
+    public bool hth;    
+    public bool hti;    
+    public Agp htj;    
+    public Em amh;    
+    public Ey cxy;    
+    public Ef cyb;    
+    
+    public long dir;    
+    public short dis;    
+    public bool diu; 
+    /// <summary>
+    /// Nonzero means an error state. GetTooltip then shows the error text instead of the value
+    /// tooltip, and Paint draws cyd when the high bit of this value is clear.
+    /// </summary>
+    protected long cyc=0;
+    protected String cyd="???";
+
+    public Afp(IGlobalContext GlobalContext)
+    {
+      __GlobalContext __Global = (__GlobalContext)GlobalContext;
+      arm(false, false, GlobalContext); 
+    }
+    
+    public virtual void __init (IGlobalContext GlobalContext)
+    {
+      __GlobalContext __Global = (__GlobalContext) GlobalContext;
+      eyl = new Afq(GlobalContext);
+      hqo = new Afv(GlobalContext);
+      hsr = new Aeu(GlobalContext);
+      hss = 0;
+      cwe = new Ef(GlobalContext);
+      ami = null;
+      cvs = new Eg(GlobalContext);
+      amm = null;
+      dgq = new En(GlobalContext);
+      amn = System.Convert.ToInt32(-1);
+      hst = 0;
+      hsu = 0;
+      hsv = 0;
+      hsw = new Act(GlobalContext);
+      hsx = new Act(GlobalContext);
+      hsy = new __IecString(512);
+      cxc = __Global.Visuinputs.Qj.dbx;
+      hta = new V(GlobalContext);
+      htb = new V(GlobalContext);
+      htc = 0;
+      htd = false;
+      hte = null;
+      htf = new __IecString();
+      htg = null;
+      amg = new Eo(GlobalContext);
+      hth = false;
+      hti = true;
+      htj = new Agp(GlobalContext);
+      amh = new Em(GlobalContext);
+      cxy = new Ey(GlobalContext);
+      cyb = new Ef(GlobalContext);
+      
+      dir = 0;
+      dis = 0;
+      diu = false;
+    }
+    
+    /// <summary>
+    /// The copy gets fresh sub-objects through __MOVE. The references copied directly in __MOVE
+    /// stay shared with the source.
+    /// </summary>
+    public virtual object __getDeepCopy (IGlobalContext GlobalContext)
+    {
+      __GlobalContext __Global = (__GlobalContext) GlobalContext;
+      Afp __deepCopy = new Afp(GlobalContext);
+      __deepCopy.__MOVE(this, GlobalContext);
+      return __deepCopy;
+    }
+    
+    /// <summary>
+    /// Most members are deep-copied. ami, amm, hte, htg and cxc are copied as references, so the
+    /// copy uses the same client data, visualisation, error container, call target and inputs
+    /// element as the source.
+    /// </summary>
+    public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+    {
+      Afp _ = (Afp)obj;
+      
+      this.eyl = (Afq)_.eyl.__getDeepCopy(GlobalContext);
+      this.hqo = (Afv)_.hqo.__getDeepCopy(GlobalContext);
+      this.hsr = (Aeu)_.hsr.__getDeepCopy(GlobalContext);
+      this.hss = _.hss;
+      this.cwe = (Ef)_.cwe.__getDeepCopy(GlobalContext);
+      this.ami = _.ami;
+      this.cvs = (Eg)_.cvs.__getDeepCopy(GlobalContext);
+      this.amm = _.amm;
+      this.dgq = (En)_.dgq.__getDeepCopy(GlobalContext);
+      this.amn = _.amn;
+      this.hst = _.hst;
+      this.hsu = _.hsu;
+      this.hsv = _.hsv;
+      this.hsw = (Act)_.hsw.__getDeepCopy(GlobalContext);
+      this.hsx = (Act)_.hsx.__getDeepCopy(GlobalContext);
+      // The two strings are moved into this element's existing buffers, so hsy keeps the 512
+      // capacity that hvc relies on.
+      this.hsy.__MOVE(_.hsy);
+      this.cxc = _.cxc;
+      this.hta = (V)_.hta.__getDeepCopy(GlobalContext);
+      this.htb = (V)_.htb.__getDeepCopy(GlobalContext);
+      this.htc = _.htc;
+      this.htd = _.htd;
+      this.hte = _.hte;
+      this.htf.__MOVE(_.htf);
+      this.htg = _.htg;
+      this.amg = (Eo)_.amg.__getDeepCopy(GlobalContext);
+      this.hth = _.hth;
+      this.hti = _.hti;
+      this.htj = (Agp)_.htj.__getDeepCopy(GlobalContext);
+      this.amh = (Em)_.amh.__getDeepCopy(GlobalContext);
+      this.cxy = (Ey)_.cxy.__getDeepCopy(GlobalContext);
+      this.cyb = (Ef)_.cyb.__getDeepCopy(GlobalContext);
+      
+      this.dir = _.dir;
+      this.dis = _.dis;
+      this.diu = _.diu;
+    }
+
+    /// <summary>
+    /// Keys are matched case-insensitively. A failed cast or conversion is only written to the
+    /// console, and the field keeps its old value.
+    /// </summary>
+    public void SetValueGeneric(string key, object value)
+    {
+      try
+      {
+        string __key = key.ToLowerInvariant();
+        if (__key.Equals("m_fplot"))
+        {
+          hsr = (Aeu)value;
+        }
+        else if (__key.Equals("m_ntracevarinfos"))
+        {
+          hss = System.Convert.ToInt32(value);
+        }
+        else if (__key.Equals("m_dwtriggertimestamp"))
+        {
+          hsu = System.Convert.ToInt64(value);
+        }
+      }
+      catch (Exception e)
+      {
+        System.Console.WriteLine("Invalid assignment: key = " + key + ", value = " + value);
+        System.Console.WriteLine(e.StackTrace);
+      }
+    }
+
+    /// <summary>
+    /// An unknown key returns null and does not throw.
+    /// </summary>
+    public object GetValueGeneric(string key)
+    {
+      object returnValue = null;
+      string __key = key.ToLowerInvariant();
+      if (__key.Equals("m_fplot"))
+      {
+        returnValue = hsr;
+      }
+      else if (__key.Equals("m_ntracevarinfos"))
+      {
+        returnValue = hss;
+      }
+      else if (__key.Equals("m_dwtriggertimestamp"))
+      {
+        returnValue = hsu;
+      }
+      return returnValue;
+    }
+
+    /// <summary>
+    /// The ids are checked in a fixed order inside one try block. A bad value stops processing of
+    /// all ids after it, and only the console records this.
+    /// </summary>
+    public virtual void SetValuesGeneric(System.Collections.Hashtable values)
+    {
+      object id = null;
+      object rawValue = null;
+      try
+      {
+        id = 3740455951L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          htf = new __IecString((string)rawValue);
+        }
+        id = 4036688549L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          htg = (IComplexElementCall)rawValue;
+        }
+        id = 1649127785L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          amg.vf = System.Convert.ToInt16(rawValue);
+        }
+        id = 357335551L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          amg.vg = System.Convert.ToInt16(rawValue);
+        }
+        id = 2422045748L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          amg.uc = System.Convert.ToInt16(rawValue);
+        }
+        id = 2134141914L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          amg.ud = System.Convert.ToInt16(rawValue);
+        }
+        id = 3719097617L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          amg.ahw = System.Convert.ToInt16(rawValue);
+        }
+        id = 84403240L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          hth = (bool)rawValue;
+        }
+        id = 988118367L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          hti = (bool)rawValue;
+        }
+        id = 3825648158L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          // Each binding also points back to this element through ea, so the bound handler can
+          // reach it.
+          htj.htk.dy = (string)rawValue;
+          htj.htk.ea = this;
+        }
+        id = 866368322L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          htj.htl.dy = (string)rawValue;
+          htj.htl.ea = this;
+        }
+        id = 3851742229L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          htj.htm.dy = (string)rawValue;
+          htj.htm.ea = this;
+        }
+        id = 2132035699L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          htj.htn.gwv.dy = (string)rawValue;
+          htj.htn.gwv.ea = this;
+        }
+        id = 163910951L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          htj.htn.gxb = (string)rawValue;
+          htj.htn.ea = this;
+        }
+        id = 2217859334L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          htj.hto.gxd.dy = (string)rawValue;
+          htj.hto.gxd.ea = this;
+        }
+        id = 1301606187L;
+        if (values.ContainsKey(id))
+        {
+          
+          rawValue = values[id];
+          htj.hto.gxj = (string)rawValue;
+          htj.hto.ea = this;
+        }
+      }
+      catch (Exception e)
+      {
+        System.Console.WriteLine("Invalid assignment: id = " + id + ", value = " + rawValue);
+        System.Console.WriteLine(e.StackTrace);
+      }
+    }
+    
+    /// <summary>
+    /// Two different ids can lead to the same instance, which is why each branch first checks for
+    /// null. The instance is created once and never replaced.
+    /// </summary>
+    public virtual void CreateAnimationInstances(System.Collections.Hashtable values, IGlobalContext GlobalContext)
+    {
+      object id = null;
+      try
+      {
+        id = 3825648158L;
+        if (values.ContainsKey(id))
+        {
+          if (null == htj.htk)
+          {
+            htj.htk = new Fj(GlobalContext);
+          }
+        }
+        id = 4004636558L;
+        if (values.ContainsKey(id))
+        {
+          if (null == htj.htk)
+          {
+            htj.htk = new Fj(GlobalContext);
+          }
+        }
+        id = 866368322L;
+        if (values.ContainsKey(id))
+        {
+          if (null == htj.htl)
+          {
+            htj.htl = new Fj(GlobalContext);
+          }
+        }
+        id = 957652690L;
+        if (values.ContainsKey(id))
+        {
+          if (null == htj.htl)
+          {
+            htj.htl = new Fj(GlobalContext);
+          }
+        }
+        id = 3851742229L;
+        if (values.ContainsKey(id))
+        {
+          if (null == htj.htm)
+          {
+            htj.htm = new Fj(GlobalContext);
+          }
+        }
+        id = 4012099973L;
+        if (values.ContainsKey(id))
+        {
+          if (null == htj.htm)
+          {
+            htj.htm = new Fj(GlobalContext);
+          }
+        }
+        id = 2132035699L;
+        if (values.ContainsKey(id))
+        {
+          if (null == htj.htn.gwv)
+          {
+            htj.htn.gwv = new Fj(GlobalContext);
+          }
+        }
+        id = 1973644771L;
+        if (values.ContainsKey(id))
+        {
+          if (null == htj.htn.gwv)
+          {
+            htj.htn.gwv = new Fj(GlobalContext);
+          }
+        }
+        id = 2217859334L;
+        if (values.ContainsKey(id))
+        {
+          if (null == htj.hto.gxd)
+          {
+            htj.hto.gxd = new Fj(GlobalContext);
+          }
+        }
+        id = 2391211158L;
+        if (values.ContainsKey(id))
+        {
+          if (null == htj.hto.gxd)
+          {
+            htj.hto.gxd = new Fj(GlobalContext);
+          }
+        }
+      }
+      catch (Exception e)
+      {
+        System.Console.WriteLine(e.StackTrace);
+      }
+    }
+    
+    public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, IGlobalContext GlobalContext)
+    {
+      object id = null;
+      try
+      {
+      }
+      catch (Exception e)
+      {
+        System.Console.WriteLine(e.StackTrace);
+      }
+    }
+    public void SetErrorState(long dwError)
+    {
+      cyc=	dwError;
+    }
+
+    public void SetErrorText(string stError)
+    {      
+      cyd=	stError;
+    }
+
+    public virtual bool arm(bool initFlag, bool resetFlag, IGlobalContext GlobalContext)
+    {
+      __init(GlobalContext);
+      bool ret = false;
+      return ret;
+    }
+
+    /// <summary>
+    /// Returns false without calling anything while htg equals the E.yd marker. Callers then treat
+    /// the result as "no data".
+    /// </summary>
+    public virtual bool hus(short command, IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      bool locRetVal = false;
+      __IecString locElmTrcElemName = new __IecString(255);
+      __IecString locCurrentElmName= null;
+      bool locHasSched = false;
+    
+      if (htg != _.Visuelembase.E.yd)
+      {
+        // The command travels in eyl, so every other input the call needs must already be set in
+        // eyl before this line.
+        eyl.eym = command;
+        locRetVal = htg.ElementCall(((IVisualElementIEC)(this)), amm, (Afq)(eyl), GlobalContext);
+      }
+      
+      return locRetVal;
+    }
+
+    /// <summary>
+    /// The counter wraps within 32 bits: 4294967295 + 1 becomes 0. Because it advances on every
+    /// call, each result differs from the previous one in its counter part, which makes
+    /// GetUpdateRects see a change.
+    /// </summary>
+    public virtual long cs(IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      long locRetVal = 0;
+      hst = ((hst + 1)) & 4294967295;
+      locRetVal = (hst) & 4294967295;
+      locRetVal = _.Visuelembase.VisuFctAddChecksum(locRetVal, cyc, GlobalContext);
+      return locRetVal;
+    }
+
+    public virtual bool SetStaticState(IGlobalContext GlobalContext)
+    {
+      bool ret = false;
+      return ret;
+    }
+
+    public virtual bool Update(IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      bool ret = false;
+      IPlotAxis locAxis;
+      Acu locMouseX = new Acu(GlobalContext);
+      float locPos = 0;
+    
+      // hta differs from htb only when HandleInput accepted a new click since the last Update,
+      // because htb is refreshed at the end of each Update.
+      if ((hsu != ((long)(0))) && ((hta).vf != htb.vf))
+      {
+        //  When releasing the left mouse button in the trigger time cursor mode the trigger time cursor
+        //  is set to the correct position and the variable is available.
+        //  This update cycle shows both cursor in the same position but after reloading the visualization
+        //  only the trigger time cursor is shown. This should be the looked  for behavior. Therefore the
+        //  trigger time cursor gets an extra command to show the cursor at the mouse position as long as
+        //  no data is available. This data is available in the update cycle after.
+        if (hth)
+        {
+          //  left side of the current cursor 
+          locAxis = hsr.GetAxisX(GlobalContext);
+          locMouseX.gxr = hta.vf;
+          locPos = (float)locAxis.GlobalToAxis(locMouseX, GlobalContext);
+          // The axis position is converted to a DWORD time value. It is passed to the trigger call
+          // in eyl.hpw and also used as the cursor time in the tooltip.
+          htc = (__ConversionFunctions.REAL_TO_DWORD(locPos)) & 4294967295;
+          hsx.MoveCursor(hta.vf, GlobalContext);
+        }
+      }
+      // From here on, Paint draws the plot.
+      htd = true;
+      if (htg != _.Visuelembase.E.yd)
+      {
+        // eyl.hpw is both the input and the output of this call. The cursor value goes in, and the
+        // trigger timestamp comes back into hsu.
+        eyl.hpw = (htc) & 4294967295;
+        hus(_.Visuelemtrace.Afu.eyv, GlobalContext);
+        hsu = (eyl.hpw) & 4294967295;
+        if (htj.htr(GlobalContext))
+        {
+          hus(_.Visuelemtrace.Afu.hqg, GlobalContext);
+          htj.hts(GlobalContext);
+        }
+        if (htj.htt(GlobalContext))
+        {
+          hus(_.Visuelemtrace.Afu.hqk, GlobalContext);
+          htj.htu(GlobalContext);
+        }
+        if (htj.htq(GlobalContext))
+        {
+          hus(_.Visuelemtrace.Afu.hql, GlobalContext);
+          htj.htp(GlobalContext);
+        }
+        if (htj.htn.gwy(GlobalContext))
+        {
+          // The file name is taken from the input and normalised by huy before the command sends
+          // it.
+          eyl.hqe = htj.htn.gcp(GlobalContext).GetString();
+          huy(GlobalContext);
+          hus(_.Visuelemtrace.Afu.hqm, GlobalContext);
+          htj.htn.gwx(GlobalContext);
+        }
+        if (htj.hto.gxg(GlobalContext))
+        {
+          eyl.hqe = htj.hto.gcp(GlobalContext).GetString();
+          huy(GlobalContext);
+          hus(_.Visuelemtrace.Afu.hqn, GlobalContext);
+          htj.hto.gxf(GlobalContext);
+        }
+      }
+      // Zero means no trigger timestamp. The tooltip is cleared, and the markers are hidden only
+      // if the previous cycle had a timestamp.
+      if (hsu == ((long)(0)))
+      {
+        cvs.agz = null;
+        //  Only hide the trigger cursor when visible. 
+        if (((long)(0)) != hsv)
+        {
+          hsr.hpe(hsw, GlobalContext);
+          if (hth)
+          {
+            hsr.hpe(hsx, GlobalContext);
+          }
+        }
+      }
+      else
+      {
+        // This is the first cycle with a timestamp after none, so the markers are shown once here
+        // and not on every cycle.
+        if (((long)(0)) == hsv)
+        {
+          if (hth)
+          {
+            hsr.hpf(hsx, hta.vf, GlobalContext);
+          }
+          hsr.hpf(hsw, System.Convert.ToInt32(0), GlobalContext);
+          hsr.hph(hsw, GlobalContext);
+        }
+        locAxis = hsr.GetAxisX(GlobalContext);
+        // The timestamp is mapped from axis units to screen x, and the trigger cursor follows it
+        // on every cycle.
+        locMouseX = (Acu)locAxis.AxisToGlobal((float)(hsu), GlobalContext);
+        hsw.MoveCursor(__ConversionFunctions.REAL_TO_DINT(locMouseX.gxr), GlobalContext);
+        //  Cursor Value change
+        if (hta.vf != htb.vf)
+        {
+          ami.agk.aey.Reset(ami.agk, GlobalContext);
+          cvs.agz = hvc(hsu, htc, hth, GlobalContext);
+        }
+        //  New timestamp
+        if (hsv != hsu)
+        {
+          // A changed timestamp rebuilds the tooltip even when the cursor has not moved.
+          cvs.agz = hvc(hsu, htc, hth, GlobalContext);
+        }
+      }
+      // Both snapshots must be taken last. The next Update compares against them to detect a new
+      // timestamp and a cursor move.
+      hsv = (hsu) & 4294967295;
+      htb = (V)hta.__getDeepCopy(GlobalContext);
+      return ret;
+    }
+
+    /// <summary>
+    /// An error state overrides the value tooltip.
+    /// </summary>
+    public virtual char[] GetTooltip(IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      char[] retval = null;
+      if (cvs.agz != _.Visuelembase.E.yd)
+      {
+        retval = cvs.agz;
+      }
+      if (cyc!=0)
+      {
+        retval = _.Visuelembase.Visu_FctGetErrorTextConverted(cyc, GlobalContext);
+      }
+      return retval;
+    }
+
+    public virtual bool Destruct(IGlobalContext GlobalContext)
+    {
+      bool ret = false;
+      return ret;
+    }
+
+    /// <summary>
+    /// Appends "label time" and then one line per traced variable, "name : value", to text.
+    /// textLength carries the running length between calls, and every append passes 512, the size
+    /// of hsy. When hss is 0, only the header line is written. Variables whose name comes back
+    /// empty are skipped.
+    /// </summary>
+    public virtual bool huv(__IecString label, long timestamp, __IecString text, bool isTrigger, LongWrapper textLength, IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      label = label.__getDeepCopy();
+      bool ret = false;
+      long locTempTimeInMs = 0;
+      __IecString locStrValue = new __IecString();
+      __IecString locCurTemp = new __IecString();
+    
+      textLength.value = (long)_.Visuelembase.hvu(text, label, textLength.value, 512, GlobalContext);
+      textLength.value = (long)_.Visuelembase.hvu(text, __ConversionFunctions.TIME_TO_STRING(__ConversionFunctions.DWORD_TO_TIME(timestamp)), textLength.value, 512, GlobalContext);
+      textLength.value = (long)_.Visuelembase.hvu(text, new __IecString(2, "\r\n"), textLength.value, 512, GlobalContext);
+      locTempTimeInMs = 0;
+      for (; locTempTimeInMs <= (hss - 1); locTempTimeInMs++)
+      {
+        locStrValue = hva(locTempTimeInMs, GlobalContext);
+        locCurTemp = hvn(locTempTimeInMs, isTrigger, GlobalContext);
+        if (!locStrValue.Equals(""))
+        {
+          textLength.value = (long)_.Visuelembase.hvu(text, locStrValue, textLength.value, 512, GlobalContext);
+          textLength.value = (long)_.Visuelembase.hvu(text, new __IecString(3, " : "), textLength.value, 512, GlobalContext);
+          textLength.value = (long)_.Visuelembase.hvu(text, locCurTemp, textLength.value, 512, GlobalContext);
+          textLength.value = (long)_.Visuelembase.hvu(text, new __IecString(2, "\r\n"), textLength.value, 512, GlobalContext);
+        }
+      }
+      return ret;
+    }
+
+    public virtual bool SetClientData(IVisuStructClientData clientData, IGlobalContext GlobalContext)
+    {
+      bool ret = false;
+      ami = (Dz)clientData;
+      return ret;
+    }
+
+    public virtual IVisuStructClientData GetClientData(IGlobalContext GlobalContext)
+    {
+      IVisuStructClientData ret = null;
+      ret = ami;
+      return ret;
+    }
+
+    /// <summary>
+    /// Appends ".trace" unless the name already passes the hvz check against ".trace" or
+    /// ".trace.csv". For example, "run1" becomes "run1.trace".
+    /// </summary>
+    public virtual void huy(IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      __IecString locFilterTrc = new __IecString(".trace");
+      __IecString locFilterCsv = new __IecString(".trace.csv");
+    
+      if (((!_.Stringutils.hvz(__IecString.__toCharArray(eyl.hqe), locFilterTrc.value, true, GlobalContext)) && (!_.Stringutils.hvz(__IecString.__toCharArray(eyl.hqe), locFilterCsv.value, true, GlobalContext))))
+      {
+        eyl.hqe = (__IecString.__CONCAT(eyl.hqe, locFilterTrc)).GetString();
+      }
+    }
+
+    /// <summary>
+    /// Returns an empty string when there is no call target or the command fails. huv treats an
+    /// empty result as "skip this variable".
+    /// </summary>
+    public virtual __IecString hva(long varIndex, IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      __IecString retval = new __IecString();
+      __IecString locStrValue = null;		 
+     
+      if (htg != _.Visuelembase.E.yd)
+      {
+        eyl.hpv = (varIndex) & 4294967295;
+        if (hus(_.Visuelemtrace.Afu.hqi, GlobalContext))
+        {
+          locStrValue = new __IecString(eyl.dbq);
+          retval.__MOVE(locStrValue);
+        }
+      }
+      return retval;
+    }
+
+    /// <summary>
+    /// Reuses the shared 512-character buffer hsy and starts writing at length 0. The returned
+    /// array is hsy's own storage, so a later call changes the tooltip that was returned earlier.
+    /// </summary>
+    public virtual char[] hvc (long triggerTimestamp, long cursorTimestamp, bool showCursor, IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      char[] retVal = null;
+      __IecString locToopTip = null;
+      long locTmp = 0;
+    
+      locToopTip = hsy;
+      LongWrapper __locTmp = new LongWrapper(locTmp);
+      huv(new __IecString(10, "Trigger : "), triggerTimestamp, locToopTip, true, __locTmp, GlobalContext);
+      locTmp = __locTmp.value;
+      //  Cursor Value
+      if (showCursor)
+      {
+        // Adds a blank line between the trigger block and the cursor block.
+        locTmp = (long)_.Visuelembase.hvu(locToopTip, new __IecString(2, "\r\n"), locTmp, 512, GlobalContext) & 4294967295;
+        LongWrapper __locTmp0 = new LongWrapper(locTmp);
+        huv(new __IecString(9, "Cursor : "), cursorTimestamp, locToopTip, false, __locTmp0, GlobalContext);
+        locTmp = __locTmp0.value;
+      }
+      retVal = (char[])hsy.value;
+      return retVal;
+    }
+
+    public virtual bool ContainsPoint(IVisuStructPoint point, IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      // The point is copied, so the caller's point is not changed by the check.
+      point = (V)((V)point).__getDeepCopy(GlobalContext);
+      bool ret = false;
+      Em locGeom = new Em(GlobalContext);
+    
+      locGeom = (Em)(ami.agg.ahg.re(amh, GlobalContext));
+
+      ret = _.Visuelembase.Cl((V)point, locGeom, GlobalContext);
+      return ret;
+    }
+
+    public virtual char[] GetText(IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      char[] retval = null;
+      retval = (null);
+      return retval;
+    }
+
+    /// <summary>
+    /// Draws one error line in a stack of lineCount lines, each 20 high, centred vertically in the
+    /// element. For example, with a top y of 100, a bottom y of 200 and 3 lines, (100 - 2*20)/2 =
+    /// 30, so line 0 starts at 130 and line 1 at 150.
+    /// </summary>
+    public virtual bool hvi(__IecString errorText, short lineIndex, short lineCount, IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      bool locRetVal = false;
+      Eh locFText = new Eh(GlobalContext);
+      Em locTextGeom = new Em(GlobalContext);
+      short locGeomH = System.Convert.ToInt16(20);
+      short locOffsetH = System.Convert.ToInt16(0);
+      short locYStart = System.Convert.ToInt16(0);
+    
+      if (!"".Equals(errorText))
+      {
+        locFText.ahd = (_.Visuelembase.E.aqa) & 4294967295;
+        locTextGeom = (Em)(amh.__getDeepCopy(GlobalContext));
+        locOffsetH = (short)((int)(locTextGeom.ahu[(int)_.Visuelembase.E.apu].vg - locTextGeom.ahu[(int)_.Visuelembase.E.apr].vg));
+        locYStart = (short)(locTextGeom.ahu[(int)_.Visuelembase.E.apr].vg + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));
+        locTextGeom.ahu[(int)_.Visuelembase.E.apr].vg = (short)(locYStart + (lineIndex * locGeomH));
+        // The rectangle is collapsed to a single y, so the text is placed by its line position and
+        // not by the element's height.
+        locTextGeom.ahu[(int)_.Visuelembase.E.aps].vg = locTextGeom.ahu[(int)_.Visuelembase.E.apr].vg;
+        ami.agg.ahg.DrawText(locTextGeom, locFText, errorText.value, false, 1, ami, ami.cb, GlobalContext);
+      }
+      return locRetVal;
+    }
+
+    /// <summary>
+    /// Initialises the plot with a copy of the element rectangle, so later changes to amg do not
+    /// move the plot. It also fetches the error container through the init command.
+    /// </summary>
+    public virtual bool Initialize(IVisualisationIEC visualisation, IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      bool ret = false;
+      Ea locBackground = new Ea(GlobalContext);
+      locBackground.qv = 12632256;
+      locBackground.agp = 12632256;
+      short locDatalistIndex = _.Visuelemtrace.Agq.hwk;
+      V locLowerRight = new V(GlobalContext);
+      V locUpperLeft = new V(GlobalContext);
+    
+      amm = visualisation;
+      hsr.fna = (Eo)(amg.__getDeepCopy(GlobalContext));
+      hsr.Initialize(GlobalContext);
+      if (htg != _.Visuelembase.E.yd)
+      {
+        eyl.hqf = hqo;
+        eyl.hpu = _.Visuelembase.Ct.zl;
+        hus(_.Visuelemtrace.Afu.eyx, GlobalContext);
+        hte = eyl.hqd;
+      }
+      cvs.agz = null;
+      cyb = (Ef)(cwe.__getDeepCopy(GlobalContext));
+      
+      locUpperLeft.vf = amg.vf;
+      locUpperLeft.vg = amg.vg;
+      // The rectangle is inclusive: x 10 with width 100 gives a right edge of 109.
+      locLowerRight.vf = (short)((amg.vf + amg.uc) - 1);
+      locLowerRight.vg = (short)((amg.vg + amg.ud) - 1);
+      _.Visuelembase.Cq(locUpperLeft, locLowerRight, amh, GlobalContext);
+      return ret;
+    }
+
+    public virtual bool GetTextProperties(IVisuStructFont font, LongWrapper flags, LongWrapper textParam, IGlobalContext GlobalContext)
+    {
+      bool ret = false;
+      ((Eh)font).__MOVE(cxy.rg, GlobalContext);
+      // The two flag sets are combined and masked to 16 bits.
+      flags.value = (((cxy.ahz) | (cxy.aia)) & 65535);
+      return ret;
+    }
+    
+    /// <summary>
+    /// Lists the errors in the order of the container. The first error is written only if it is not
+    /// empty. After that, GetNextError is read until it returns an empty string, so an empty string
+    /// ends the list. Because lineCount is the reported count, an empty first error leaves one slot
+    /// unused in the centring.
+    /// </summary>
+    public virtual void hvm(IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      short locErrorCount = 0;
+      short locCurrentError = 0;
+      __IecString locError = new __IecString();
+      short locIdx = 0;
+      
+      if (hte != _.Visuelembase.E.yd)
+      {
+        locIdx = 0;
+        locErrorCount = hte.GetErrorCount(GlobalContext);
+        if (0 < locErrorCount)
+        {
+          //  write first
+          locError.__MOVE(hte.GetFirstError(GlobalContext));
+          if (!locError.Equals(""))
+          {
+            hvi(locError, locIdx, locErrorCount, GlobalContext);
+            locIdx++;
+          }
+          //  write rest stating at 2nd error
+          locError.__MOVE(hte.GetNextError(GlobalContext));
+          for (; !locError.Equals(""); )
+          {
+            hvi(locError, locIdx, locErrorCount, GlobalContext);
+            locIdx++;
+            locError.__MOVE(hte.GetNextError(GlobalContext));
+          }
+        }
+      }
+    }
+
+    public virtual IVisuStructSimpleRectangle GetSurroundingRect(IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      IVisuStructSimpleRectangle fe = new Fe(GlobalContext);
+      fe = (Fe)(_.Visuelembase.Cg(amh, GlobalContext));
+      return fe;
+    }
+
+    public virtual __IecString hvn(long varIndex, bool isTrigger, IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      __IecString retval = new __IecString();
+      __IecString locStrValue = null;		 
+ 
+      if (htg != _.Visuelembase.E.yd)
+      {
+        eyl.hpv = (varIndex) & 4294967295;
+        eyl.hpx = isTrigger;
+
+        if (hus(_.Visuelemtrace.Afu.hqj, GlobalContext))
+        {
+          locStrValue = new __IecString(eyl.dbq);
+          retval.__MOVE(locStrValue);
+        }
+      }
+      return retval;
+    }
+
+    public virtual object hvo(__IecString name, IGlobalContext GlobalContext)
+    {
+      object ret = null;
+      return ret;
+    }
+
+    public virtual bool arn(bool resetFlag, IGlobalContext GlobalContext)
+    {
+      bool ret = false;
+      return ret;
+    }
+
+    public virtual bool Paint(long paintParam, IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      bool bVal = false;
+      Em geometry = new Em(GlobalContext);
+      Fe rect = new Fe(GlobalContext);
+      Bf gs = null;
+    
+      // Nothing is drawn while cyb.ue is set or when Cf rejects paintParam. The error text check
+      // below still runs in either case.
+      if ((cyb.ue == false) && _.Visuelembase.Cf(paintParam, false, GlobalContext))
+      {
+        gs = ami.cb;
+        geometry = (Em)(amh.__getDeepCopy(GlobalContext));
+        _.Visuelembase.Bt(geometry, dis, GlobalContext);
+        if (ami.agg.ahg.rb(geometry, ami, GlobalContext))
+        {
+          rect = (Fe)(_.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext));
+          if (htg != _.Visuelembase.E.yd)
+          {
+            // The plot drawing is wrapped in gs.of/gs.ps over the element rectangle, but only when
+            // a call target exists.
+            gs.of(rect, GlobalContext);
+          }
+          if (htd == true)
+          {
+            hsr.hpb(ami.agg.ahg, ami, ami.cb, GlobalContext);
+            hsr.Paint(GlobalContext);
+          }
+          if (htg != _.Visuelembase.E.yd)
+          {
+            gs.ps(rect, GlobalContext);
+          }
+          hvm(GlobalContext);
+        }
+      }
+      // The error text is drawn only for a nonzero cyc with bit 0x80000000 clear.
+      if (cyc != 0 && (cyc & 0x80000000) == 0)
+      {
+        _.Visuelembase.ale(ami, amh, cyd, GlobalContext);
+      }
+      return bVal;
+    }
+
+    public virtual bool HandleInput(IVisuStructEvent inputEvent, IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      bool ret = false;
+      V locRefDiff = new V(GlobalContext);
+      V locDiff = new V(GlobalContext);
+      Ff locInputsElm = cxc;
+      // Handle notifications
+      if (cyb.ue == false)
+      {
+        if (!System.Object.ReferenceEquals(cxc, _.Visuelembase.E.yd))
+        {
+          // A negative amn, which __init sets to -1, means no input index has been assigned yet,
+          // so the inputs element is not called.
+          if (amn>=0) {
+            ret = locInputsElm.alg((Fc)inputEvent, ami, this, amn, GlobalContext);
+          }
+          
+          //  Offset
+          if (((Fc)inputEvent).ajk == _.Cmpvisuhandler.Fd.akj)
+          {
+            // htb is saved before hta changes, so Update sees that the cursor moved. Clicks
+            // outside the element leave hta unchanged.
+            htb = (V)hta.__getDeepCopy(GlobalContext);
+            locRefDiff = _.Visuelembase.Bv((Fc)inputEvent, GlobalContext);
+            locDiff = (V)locRefDiff.__getDeepCopy(GlobalContext);
+            if (ContainsPoint(locDiff, GlobalContext))
+            {
+              hta = (V)locDiff.__getDeepCopy(GlobalContext);
+            }
+          }
+        }
+      }
+      return ret;
+    }
+
+    public virtual void alb(IGlobalContext GlobalContext)
+    {
+    }
+
+    public virtual short ElementInfo(IVisu_StructElementInfo elementInfo, IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      short retval = 0;
+      Eo locDummyEo = new Eo(GlobalContext);
+    
+      // Bl can reassign amn. The value is passed through the wrapper and then written back.
+      IntWrapper __amn = new IntWrapper(amn);
+      Eo __locDummyEo = locDummyEo;
+      retval = _.Visuelembase.Bl((Dt)elementInfo, cyb.ue, cyb.agy, false, __amn, __locDummyEo, GlobalContext);
+      amn = __amn.value;
+      return retval;
+    }
+
+    public virtual bool GetUpdateRects(short elementIndex, IGlobalContext GlobalContext)
+    {
+      __GlobalContext _ = (__GlobalContext)GlobalContext;
+      bool ret = false;
+      S locRec = null;
+      Fe locRect = new Fe(GlobalContext);
+      Fe locUpdateRegion = new Fe(GlobalContext);
+      bool bClipType = false;
+      long locChecksum = 0;
+    
+      locChecksum = cs(GlobalContext) & 4294967295;
+      locRec = ami.ca.cc[elementIndex];
+      // The region is invalidated only when the checksum differs from the one stored for this
+      // element. When a clip region exists, the invalidated area is limited to that region.
+      if (locChecksum != locRec.agu)
+      {
+        if (ami.agg.ahg.rt(locUpdateRegion, GlobalContext))
+        {
+          bClipType = true;
+        }
+        locRect = (Fe)(_.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext));
+        if (bClipType)
+        {
+          locRect = (Fe)(_.Visuelembase.Cd(locRect, locUpdateRegion, GlobalContext));
+        }
+        ami.agg.bx.tf(locRect, GlobalContext);
+        locRec.agu = (locChecksum) & 4294967295;
+      }
+      return ret;
+    }
+  }
+}

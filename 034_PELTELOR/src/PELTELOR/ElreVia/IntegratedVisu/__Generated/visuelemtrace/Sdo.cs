@@ -1,0 +1,103 @@
+#pragma warning disable 109, 168, 219, 162, 0169
+
+using PELTELOR.ElreVia.ConvertedIECCode;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
+{
+using __GlobalContext = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.visuelemtrace_GlobalContext;
+using __IGlobalContext = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.visuelemtrace_IGlobalContext;
+
+/// <summary>
+/// Holds one Ea and two Ed objects. Each instance owns its own children, and the copy methods below
+/// never hand out or take in a shared reference.
+/// </summary>
+public class Sdo {
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea rvb;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed rvc;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed kom;
+	public Sdo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		__GlobalContext __INSTANCE = (__GlobalContext) GlobalContext;
+		// arm runs __init, so all three fields are non-null once construction returns. Initialize
+		// and the getters rely on that.
+		arm(false,false,GlobalContext);
+	}
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		__GlobalContext __INSTANCE = (__GlobalContext) GlobalContext;
+		rvb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+		rvc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+		kom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+	}
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		__GlobalContext __INSTANCE = (__GlobalContext) GlobalContext;
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Sdo __CASTEDOBJECT = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Sdo(GlobalContext);
+		// The children built by the constructor are replaced here by copies of this object's
+		// children.
+		__CASTEDOBJECT.__MOVE(this,GlobalContext);
+		return __CASTEDOBJECT;
+	}
+	public virtual void __MOVE(object obj,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		// obj must be an Sdo with all three fields set; otherwise the cast or a field access
+		// throws.
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Sdo oberObjekt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Sdo) obj;
+		rvb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) oberObjekt.rvb.__getDeepCopy(GlobalContext)
+;
+		rvc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) oberObjekt.rvc.__getDeepCopy(GlobalContext)
+;
+		kom = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) oberObjekt.kom.__getDeepCopy(GlobalContext)
+;
+	}
+	public virtual bool arm(bool dff,bool baj,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		// Running arm again replaces all three children with new objects and discards any values
+		// written by Initialize. It returns false whatever the flags are.
+		__init(GlobalContext);
+		bool res = false;
+		return res;
+	}
+	public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+	}
+	public virtual void Initialize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		__GlobalContext __INSTANCE = (__GlobalContext) GlobalContext;
+		// The mask keeps only the low 32 bits as a non-negative value. A source with all 32 bits
+		// set, such as -1, becomes 4294967295.
+		rvb.agp = (__INSTANCE.Visuelembase.E.apw & 4294967295);
+		rvb.qv = (__INSTANCE.Visuelembase.E.apv & 4294967295);
+		// rvc and kom get the same defaults: vi 1, agw 0, agx 0.
+		rvc.vi = 1;
+		rvc.agw = 0;
+		rvc.agx = 0;
+		kom.vi = 1;
+		kom.agw = 0;
+		kom.agx = 0;
+		return;
+	}
+	/// <summary>
+	/// Returns a copy of kom, so changes made by the caller never reach the stored object. rvf and
+	/// rvg do the same for rvb and rvc.
+	/// </summary>
+	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed sdp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed __RESVAR0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed __RESVAR1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+		__RESVAR1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) kom.__getDeepCopy(GlobalContext)
+;
+		__RESVAR0 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) __RESVAR1.__getDeepCopy(GlobalContext);
+		return __RESVAR0;
+	}
+	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea rvf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea __RESVAR0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea __RESVAR1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+		__RESVAR1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) rvb.__getDeepCopy(GlobalContext)
+;
+		__RESVAR0 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) __RESVAR1.__getDeepCopy(GlobalContext);
+		return __RESVAR0;
+	}
+	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed rvg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed __RESVAR0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed __RESVAR1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+		__RESVAR1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) rvc.__getDeepCopy(GlobalContext)
+;
+		__RESVAR0 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) __RESVAR1.__getDeepCopy(GlobalContext);
+		return __RESVAR0;
+	}
+}
+
+}

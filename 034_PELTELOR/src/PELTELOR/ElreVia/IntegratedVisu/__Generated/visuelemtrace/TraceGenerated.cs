@@ -1,0 +1,210 @@
+using System;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
+{
+    // totally auto generated file. Do not change it.
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+    using PELTELOR.ElreVia.VisuInterfaceExtensions.Trace;
+    using System;
+    using PELTELOR.ElreVia.ConvertedIECCode;
+
+    /// <summary>
+    /// Holds one drawing area (pkv) and two rectangles (pkw, iov). Construction always goes through
+    /// arm, which calls __init, so all three members are non-null after the constructor.
+    /// </summary>
+    public class Ptf
+    {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea pkv;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed pkw;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed iov;
+        public Ptf(IGlobalContext GlobalContext)
+        {
+            var g = ((__GlobalContext)GlobalContext);
+            // arm ignores both flags and always returns false; its only effect here is running
+            // __init.
+            arm(false, false, GlobalContext);
+        }	public virtual void __init(IGlobalContext GlobalContext) {
+               var g = ((__GlobalContext)GlobalContext);
+pkv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+pkw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+iov = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+    }
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			       var g = ((__GlobalContext)GlobalContext);
+Ptf newObj=new Ptf(GlobalContext);
+// The copy is first built with fresh members by its own constructor, then __MOVE replaces each of
+// them with a deep copy of this object's member.
+newObj.__MOVE(this, GlobalContext);
+			return newObj;
+		}
+
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			Ptf __obj = (Ptf)obj;
+// Each member is deep-copied, so the copy and the source never share an Ea or Ed instance. A null
+// member in the source makes this throw.
+pkv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) __obj.pkv.__getDeepCopy(GlobalContext);
+pkw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) __obj.pkw.__getDeepCopy(GlobalContext);
+iov = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) __obj.iov.__getDeepCopy(GlobalContext);
+		}
+
+		public virtual bool arm(bool csv, bool baj, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			var act_ccnw=false;
+			return act_ccnw; 
+		}
+		public virtual void alb(IGlobalContext GlobalContext) {
+		}
+		public virtual void Initialize(IGlobalContext GlobalContext) {
+
+			var g = (__GlobalContext)GlobalContext;
+
+			// The mask keeps only the low 32 bits of the global default. For example,
+			// 0x1_0000_0005 becomes 5.
+			pkv.agp=g.Visuelembase.E.apw & 4294967295L;
+
+
+			pkv.qv=g.Visuelembase.E.apv & 4294967295L;
+
+
+			// Both rectangles get the same start state: vi is 1, agw is 0 and agx is 0.
+			pkw.vi= 1;
+
+			pkw.agw=(long)0;
+
+			pkw.agx=(long)0;
+
+			iov.vi=  1;
+
+			iov.agw=(long)0;
+
+			iov.agx=(long)0;
+
+		}
+		/// <summary>
+		/// Returns a deep copy of iov, so the caller can change the result without touching this
+		/// element. The object built at the start is replaced before it is returned.
+		/// </summary>
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed ptg(IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed factRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed returnVal=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+			returnVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) iov.__getDeepCopy(GlobalContext);
+
+			factRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) returnVal.__getDeepCopy(GlobalContext);
+
+			return factRect;
+		}
+		/// <summary>
+		/// Same pattern as ptg, but for the drawing area pkv.
+		/// </summary>
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea pkz(IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea factRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea returnVal=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+			returnVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) pkv.__getDeepCopy(GlobalContext);
+
+			factRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) returnVal.__getDeepCopy(GlobalContext);
+
+			return factRect;
+		}
+		/// <summary>
+		/// Same pattern as ptg, but for the rectangle pkw.
+		/// </summary>
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed pla(IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed factRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed returnVal=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+			returnVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) pkw.__getDeepCopy(GlobalContext);
+
+			factRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) returnVal.__getDeepCopy(GlobalContext);
+
+			return factRect;
+		}
+}
+	/// <summary>
+	/// Holds trace variables (ptj) with per-entry values (ptk) and flags (ptl). All three arrays
+	/// start as null.
+	/// </summary>
+	public class Pti
+	{
+		public PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable[] ptj;
+		public float[] ptk;
+		public bool[] ptl;
+		public short ptm;
+		public bool ptn;
+		public Pti(IGlobalContext GlobalContext)
+		{
+			var g = ((__GlobalContext)GlobalContext);
+			arm(false, false, GlobalContext);
+		}	public virtual void __init(IGlobalContext GlobalContext) {
+               var g = ((__GlobalContext)GlobalContext);
+ptj = null;
+ptk = null;
+ptl = null;
+ptm=(short)0;
+ptn=false;
+    }
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			       var g = ((__GlobalContext)GlobalContext);
+Pti newObj=new Pti(GlobalContext);
+newObj.__MOVE(this, GlobalContext);
+			return newObj;
+		}
+
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			Pti __obj = (Pti)obj;
+// Only the array references are copied, so the copy and the source share the same arrays. A change
+// to an element is seen through both objects.
+ptj = (PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable[])__obj.ptj;
+ptk = (System.Single[])__obj.ptk;
+ptl = (System.Boolean[])__obj.ptl;
+ptm = __obj.ptm;
+ptn = __obj.ptn;
+		}
+
+		public virtual bool arm(bool csv, bool baj, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			var act_ccnx=false;
+			return act_ccnx; 
+		}
+	}
+	/// <summary>
+	/// Holds two index settings. The constructor that takes a context sets them to 1 and 2, while
+	/// the parameterless one leaves both at 0.
+	/// </summary>
+	public class Ptr
+	{
+		public int pts;
+		public int ptt;
+		public Ptr(IGlobalContext GlobalContext)
+		{
+			var g = ((__GlobalContext)GlobalContext);
+			arm(false, false, GlobalContext);
+		}
+        public Ptr()
+        {
+        }
+      public virtual void __init(IGlobalContext GlobalContext) {
+               var g = ((__GlobalContext)GlobalContext);
+pts=(int)1;
+ptt=(int)2;
+    }
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			       var g = ((__GlobalContext)GlobalContext);
+// Uses the parameterless constructor because __MOVE overwrites both fields anyway.
+Ptr newObj=new Ptr();
+newObj.__MOVE(this, GlobalContext);
+			return newObj;
+		}
+
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			Ptr __obj = (Ptr)obj;
+pts = __obj.pts;
+ptt = __obj.ptt;
+		}
+
+		public virtual bool arm(bool csv, bool baj, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			var act_ccny=false;
+			return act_ccny; 
+		}
+	}
+}

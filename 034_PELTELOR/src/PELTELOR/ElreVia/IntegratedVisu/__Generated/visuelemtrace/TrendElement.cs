@@ -1,0 +1,1624 @@
+using System;
+using System.Collections;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.VisuInterfaceExtensions;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
+using Math = System.Math;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.tracemgr2interfaces;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
+{
+	public class TrendElement:TrendElementBase,ITimeTarget,ITimeRange,ITimeSource,IDataProvider,IElementBinding,IElementBase,IVisualElementIECGenericAccess
+	{
+		public TrendElement(IGlobalContext GlobalContext)
+			:base(GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+			ArmElement(false, false, GlobalContext);
+		}
+		public TraceData TraceData;
+		public ClientInfo ClientInfo;
+		public AxisGeometry AxisGeometry;
+		public ElementBindings ElementBindings;
+		public Rnd TimeAxisFormatter;
+		public RenderState RenderState;
+		public int ClientDataIndex;
+		public ViewRange ViewRange;
+		public ViewRange PreviousViewRange;
+		public long TimeOffset;
+		public bool IsNotifyingCurve;
+		public bool HasPendingScroll;
+		public long PendingScrollStart;
+		public long PendingScrollEnd;
+		public bool HasPendingZoom;
+		public long PendingZoomWidth;
+		public bool PendingZoomFromEnd;
+		public short TimeUnitMode;
+		public TraceManagerState TraceManagerState;
+		public long DefaultWidth;
+		protected long ErrorCode = 0;
+		protected string ErrorText = "???";
+		public ITimeTarget ElementSink;
+		public ITimeSource TimeSource;
+		public short TimeFormatFlags;
+		public __IecString TitleText;
+		public __IecString UnitText;
+		public __IecString FormatText;
+		public IComplexElementCall Trace;
+		public bool HasLiveData;
+		public bool ShowTimeStamps;
+		public char[] ValueBuffer;
+		public TimeSettings TimeSettings;
+		public ChildElements ChildElements;
+		public override void __init(IGlobalContext GlobalContext)
+		{
+			base.__init( GlobalContext);
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+			TraceData = new TraceData(GlobalContext);
+			ClientInfo = new ClientInfo(GlobalContext);
+			AxisGeometry = new AxisGeometry(GlobalContext);
+			ElementBindings = new ElementBindings(GlobalContext);
+			TimeAxisFormatter = new Rnd(GlobalContext);
+			RenderState = new RenderState(GlobalContext);
+			ClientDataIndex = -1;
+			ViewRange = new ViewRange(GlobalContext);
+			PreviousViewRange = new ViewRange(GlobalContext);
+			TimeOffset = 0;
+			IsNotifyingCurve = false;
+			HasPendingScroll = false;
+			PendingScrollStart = 0;
+			PendingScrollEnd = 0;
+			HasPendingZoom = false;
+			PendingZoomWidth = 0;
+			PendingZoomFromEnd = false;
+			TimeUnitMode = 0;
+			TraceManagerState = new TraceManagerState(GlobalContext);
+			// DefaultWidth is the window width used when RefreshTraceRange snaps to the data end.
+			// SetTimeWindow may replace it.
+			DefaultWidth = 10000000;
+			ElementSink = this;
+			TimeSource = this;
+			TimeFormatFlags = 0;
+			TitleText = new __IecString("");
+			UnitText = new __IecString();
+			FormatText = new __IecString();
+			Trace = null;
+			HasLiveData = false;
+			ShowTimeStamps = false;
+			TimeSettings = new TimeSettings(GlobalContext);
+			ChildElements = new ChildElements(GlobalContext);
+		}
+		public override object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+			// The constructor already runs __init through ArmElement. __MOVE then overwrites those
+			// fresh parts.
+			TrendElement tmp = new TrendElement(GlobalContext);
+			tmp.__MOVE(this, GlobalContext);
+			return tmp;
+		}
+		/// <summary>
+		/// RenderState, Trace, ValueBuffer, ElementSink and TimeSource are shared with the source,
+		/// not copied. ElementSink and TimeSource keep whatever the source held, which after __init
+		/// is the source element itself.
+		/// </summary>
+		public override void __MOVE(object obj, IGlobalContext GlobalContext)
+		{
+			TrendElement f = (TrendElement)obj;
+			qvk = (DrawRequest)f.qvk.__getDeepCopy( GlobalContext);
+			qvl = f.qvl;
+			ipi = (visuelembase.ElementHandle)f.ipi.__getDeepCopy( GlobalContext);
+			ami = f.ami;
+			bwu = (ElementState)f.bwu.__getDeepCopy( GlobalContext);
+			amm = f.amm;
+			amn = f.amn;
+			qvm = (Phe)f.qvm.__getDeepCopy( GlobalContext);
+			iae = f.iae;
+			qvn = (PointValue)f.qvn.__getDeepCopy( GlobalContext);
+			qvo = (PointValue)f.qvo.__getDeepCopy( GlobalContext);
+			qvp = f.qvp;
+			qvq = f.qvq;
+			ipx = f.ipx;
+			irq = f.irq;
+			qvv = f.qvv;
+			qvw = f.qvw;
+			lcw = f.lcw;
+			lcx = f.lcx;
+			lcy = f.lcy;
+			qvx = f.qvx;
+			qvy = (Rect)f.qvy.__getDeepCopy( GlobalContext);
+			amg = (Rect)f.amg.__getDeepCopy( GlobalContext);
+			qwa = f.qwa;
+			amh = (SlotTable)f.amh.__getDeepCopy( GlobalContext);
+			TraceData = (TraceData)f.TraceData.__getDeepCopy( GlobalContext);
+			ClientInfo = (ClientInfo)f.ClientInfo.__getDeepCopy( GlobalContext);
+			AxisGeometry = (AxisGeometry)f.AxisGeometry.__getDeepCopy( GlobalContext);
+			ElementBindings = (ElementBindings)f.ElementBindings.__getDeepCopy( GlobalContext);
+			TimeAxisFormatter = (Rnd)f.TimeAxisFormatter.__getDeepCopy( GlobalContext);
+			RenderState = f.RenderState;
+			ClientDataIndex = f.ClientDataIndex;
+			ViewRange = (ViewRange)f.ViewRange.__getDeepCopy( GlobalContext);
+			PreviousViewRange = (ViewRange)f.PreviousViewRange.__getDeepCopy( GlobalContext);
+			TimeOffset = f.TimeOffset;
+			IsNotifyingCurve = f.IsNotifyingCurve;
+			HasPendingScroll = f.HasPendingScroll;
+			PendingScrollStart = f.PendingScrollStart;
+			PendingScrollEnd = f.PendingScrollEnd;
+			HasPendingZoom = f.HasPendingZoom;
+			PendingZoomWidth = f.PendingZoomWidth;
+			PendingZoomFromEnd = f.PendingZoomFromEnd;
+			TimeUnitMode = f.TimeUnitMode;
+			TraceManagerState = (TraceManagerState)f.TraceManagerState.__getDeepCopy( GlobalContext);
+			DefaultWidth = f.DefaultWidth;
+			ElementSink = f.ElementSink;
+			TimeSource = f.TimeSource;
+			TimeFormatFlags = f.TimeFormatFlags;
+			TitleText.__MOVE(f.TitleText);
+			UnitText.__MOVE(f.UnitText);
+			FormatText.__MOVE(f.FormatText);
+			Trace = f.Trace;
+			HasLiveData = f.HasLiveData;
+			ShowTimeStamps = f.ShowTimeStamps;
+			ValueBuffer = f.ValueBuffer;
+			TimeSettings = (TimeSettings)f.TimeSettings.__getDeepCopy( GlobalContext);
+			ChildElements = (ChildElements)f.ChildElements.__getDeepCopy( GlobalContext);return;
+		}
+		public void SetValueGeneric(String key, Object value)
+		{
+			try
+			{
+				// Keys match case-insensitively, and unknown keys are ignored.
+				String m = key.ToLowerInvariant();
+				if (m.Equals("m_fplot")) qvk = (DrawRequest)(value);
+				else if (m.Equals("m_ntracevarinfos")) qvl = System.Convert.ToInt32(value);
+			}
+			catch (System.Exception exception)
+			{
+				System.Console.WriteLine("Invalid assignment: key = " + key + ", value = " + value);
+				System.Console.WriteLine(exception.StackTrace);
+			}
+		}
+		public Object GetValueGeneric(String key)
+		{
+			String key_lc = key.ToLowerInvariant();
+			if (key_lc.Equals("m_fplot")) return qvk;
+			else if (key_lc.Equals("m_ntracevarinfos")) return qvl;
+			// Unknown keys return null.
+			return null;
+		}
+		/// <summary>
+		/// Each key is a fixed numeric id and is applied in this order. A failed cast stops the
+		/// rest, but values assigned before it remain. Numeric values outside the short range throw
+		/// in Convert.ToInt16.
+		/// </summary>
+		public virtual void SetValuesGeneric(Hashtable values)
+		{
+            Object k = null;
+            Object v = null;
+			try
+			{
+                k = (long)1482570235;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    TitleText = new __IecString((String)v);
+                }
+                k = (long)3740455951;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    UnitText = new __IecString((String)v);
+                }
+                k = (long)2833066001;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    FormatText = new __IecString((String)v);
+                }
+                k = (long)4036688549;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    Trace = (IComplexElementCall)v;
+                }
+                k = (long)325780468;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    HasLiveData = (bool)v;
+                }
+                k = (long)1390634011;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    ShowTimeStamps = (bool)v;
+                }
+                k = (long)1134531926;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    ValueBuffer = __IecString.__toCharArray((String)v);
+                }
+                k = (long)4292870773;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    TimeSettings.ryv = System.Convert.ToInt16(v);
+                }
+                k = (long)381367344;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    TimeSettings.rnl = (bool)v;
+                }
+                k = (long)1973930811;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    TimeSettings.rnm = (bool)v;
+                }
+                k = (long)758368661;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    TimeSettings.ryz.rzb = new __IecString((String)v);
+                }
+                k = (long)2423372160;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    TimeSettings.ryz.rzc = new __IecString((String)v);
+                }
+                k = (long)2059293862;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    ChildElements.rzf = new __IecString((String)v);
+                }
+                k = (long)2541140726;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    ChildElements.rzg = new __IecString((String)v);
+                }
+                k = (long)1690078355;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    ChildElements.rzh = new __IecString((String)v);
+                }
+                k = (long)3838792408;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    ChildElements.rzi = (ITrendCurve)v;
+                }
+                k = (long)209788432;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    ChildElements.rzz = (IRangeSource)v;
+                }
+                k = (long)1350601281;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    ChildElements.sae = (ValueElement)v;
+                }
+                k = (long)1649127785;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    amg.Left = System.Convert.ToInt16(v);
+                }
+                k = (long)357335551;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    amg.Top = System.Convert.ToInt16(v);
+                }
+                k = (long)2422045748;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    amg.Width = System.Convert.ToInt16(v);
+                }
+                k = (long)2134141914;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    amg.Height = System.Convert.ToInt16(v);
+                }
+                k = (long)3719097617;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    amg.Rotation = System.Convert.ToInt16(v);
+                }
+                k = (long)84403240;
+                if(values.ContainsKey(k))
+                {
+                    v = values[k];
+                    qwa = (bool)v;
+                }
+			}
+			catch (System.Exception exception)
+			{
+				System.Console.WriteLine("Invalid assignment: id = " + k + ", value = " + v);
+				System.Console.WriteLine(exception.StackTrace);
+			}
+
+		}
+		public virtual void CreateAnimationInstances(Hashtable values, IGlobalContext GlobalContext)
+		{
+			Object v = null;
+			try
+			{
+            }
+            catch(System.Exception e)
+            {
+                System.Console.WriteLine(e.StackTrace);
+            }
+		}
+		public virtual void CreateMultipleUsageInstances(Hashtable values, IGlobalContext GlobalContext)
+		{
+			Object v = null;
+			try
+			{
+            }
+            catch(System.Exception e)
+            {
+                System.Console.WriteLine(e.StackTrace);
+            }
+		}
+		public void SetErrorState(long dwError)
+		{
+			ErrorCode = dwError;
+		}
+		public void SetErrorText(String stError)
+		{
+			ErrorText = stError;
+		}
+		public override bool ArmElement(bool dff, bool baj, IGlobalContext GlobalContext)
+		{
+			__init( GlobalContext);
+			bool result = false;
+
+			return result;
+		}
+		public override bool GetUpdateRects(short acb, IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+			bool result = false;
+			cmpvisuhandler.ElementHandle nd1 = new cmpvisuhandler.ElementHandle(GlobalContext);
+			cmpvisuhandler.ElementHandle nd2 = new cmpvisuhandler.ElementHandle(GlobalContext);
+			bool xRectChanged = false;
+			long lorg;
+			ElementData ce;
+			// The order matters here. mzd must hold the current window before HasStateChanged
+			// compares it with mzm. mzm takes the copy only afterwards, so the next call compares
+			// against this one.
+			RenderState.mzd = (ViewRange)(ViewRange.__getDeepCopy(GlobalContext));
+			// The checksum is kept to 32 bits. It is stored in ce.agu at the end as the reference
+			// for the next call.
+			lorg = ComputeChecksum( GlobalContext) & (0xFFFFFFFF);
+			ce = ami.ca.cc[acb];if ((this.HasStateChanged(lorg, ce.agu, GlobalContext)))
+			{
+				if (ami.agg.ahg.rt(nd2, GlobalContext))
+				{
+					xRectChanged = true;
+				}
+				// The far corner vo is pushed out by one in x and y. If rt reported a rectangle
+				// change, nd2 is merged in through Cd.
+				nd1 = f.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext);
+				nd1.vo.vf = (short)(nd1.vo.vf + 1);
+				nd1.vo.vg = (short)(nd1.vo.vg + 1);
+				if (xRectChanged)
+				{
+					nd1 = f.Visuelembase.Cd(nd1, nd2, GlobalContext);
+				}
+				ami.agg.bx.tf(nd1, GlobalContext);
+			}
+			RenderState.mzm = (ViewRange)(RenderState.mzd.__getDeepCopy(GlobalContext));
+			// The previous cursor and window are recorded only in rup states 8, 4, 2, 6 and 9. In
+			// other states the next comparison still sees the older values.
+			if (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 2 || TraceData.rup == 6 || TraceData.rup == 9)
+			{
+				qvo = (PointValue)(qvn.__getDeepCopy(GlobalContext));
+				PreviousViewRange.rvv = ViewRange.rvv;
+				PreviousViewRange.rvw = ViewRange.rvw;
+				PreviousViewRange.rvz = ViewRange.rvz;
+				PreviousViewRange.rvy = ViewRange.rvy;
+				PreviousViewRange.rwa = ViewRange.rwa;
+			}
+			ce.agu = (lorg) & (0xFFFFFFFF);
+			return result;
+		}
+		public override long ComputeChecksum(IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+			long result = 0;
+
+            long lcrc = 0;
+            long lnext = 0;
+            short i = 0;
+            TraceData u = new TraceData(GlobalContext);
+            __IecString nbuf = null;
+            VisuInterfaceExtensions.Trace.ITraceMgrVariable2 ivx = null;
+            lnext = 0;
+            if(f.Visuelembase.E.yd != Trace)
+            {
+                // The checksum is built only in rup 8, 4 or 9. rah refreshes pwa and qsi first.
+                // Each variable's qzr answer is then folded in as 0 or 1. With pwa 0 the loop does
+                // not run.
+                if (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 9)
+                {
+                    NotifyTraceElement(f.Visuelemtrace.Qzz.rah, GlobalContext);
+                    for (i = 0; !(i > TraceData.pwa - 1); i++)
+                    {
+                        u.lpj = f.Visuelemtrace.Qzz.rak;
+                        if ((ivx = TraceData.qsi[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable2) != null)
+                        {
+                            nbuf = new __IecString(255, ivx.GetVariableName(GlobalContext));
+                        }
+                        u.qyy = nbuf.GetString();
+                        u.qzr = true;
+                        Trace.ElementCall(this, amm, u, GlobalContext);
+                        lnext = __ConversionFunctions.BOOL_TO_UDINT(u.qzr) & (0xFFFFFFFF);
+                        lcrc = f.Visuelembase.VisuFctAddChecksum(lcrc, lnext, GlobalContext) & (0xFFFFFFFF);
+                    }
+                }
+            }
+            // ErrorCode is always folded in, so a change of error code alone counts as a state
+            // change.
+            lcrc = f.Visuelembase.VisuFctAddChecksum(lcrc, ErrorCode, GlobalContext);
+            result = lcrc;
+			return result;
+		}
+		public override VisuGenerated.IStringApproxMeasurer GetStringMeasurer(IGlobalContext GlobalContext)
+		{
+			VisuGenerated.IStringApproxMeasurer result = null;
+			result = TraceData.pxb;
+			return result;
+		}
+		public virtual bool RefreshTraceRange(short sct, short scu, IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+			bool result = false;
+			bool xmodifiedmz = false;
+			bool xmzextended = false;
+			long ldiff = 0;
+			bool xnewtimeline = false;
+			long otick = 0;
+            long lnewy = 0;
+            // When qye reads as 30435, the range is left untouched. Only scu is passed on to scv,
+            // and the result stays false.
+            if (30435 == __ConversionFunctions.UDINT_TO_INT(TraceData.ces.qye))
+            {
+                f.Visuelemtrace.scv(TraceData, scu, GlobalContext);
+                return result;
+            }
+            ViewRange.rvy = TraceData.rtc;
+            ViewRange.rvz = TraceData.rtd;
+            // With ryv 0, the data limits are made relative to TraceData.rul. Example: rul 5,000,
+            // rtc 5,200 and rtd 9,000 give rvy 200 and rvz 4,000. Any other ryv keeps the values
+            // as they are and clears rul.
+            if (0 == TimeSettings.ryv)
+            {
+                TimeOffset = TraceData.rul;
+                ViewRange.rvy = ViewRange.rvy - TimeOffset;
+                ViewRange.rvz = ViewRange.rvz - TimeOffset;
+            }
+            else
+            {
+                TraceData.rul = 0;
+            }
+            if (!(PreviousViewRange.rvz == ViewRange.rvz) || !(PreviousViewRange.rvy == ViewRange.rvy))
+            {
+                xnewtimeline = TraceData.rup == 2;
+                // The window snaps to the data end and takes DefaultWidth. This happens on a new
+                // timeline (rup 2), or when rzi is f.Visuelembase.E.yd and no zoom is pending.
+                // Example: rvz 30,000,000 and DefaultWidth 10,000,000 give rvv 20,000,000 and rvw
+                // 30,000,000.
+                if (xnewtimeline || (f.Visuelembase.E.yd == ChildElements.rzi && !HasPendingZoom))
+                {
+                    ViewRange.rvw = ViewRange.rvz;
+                    ViewRange.rvv = ViewRange.rvw - DefaultWidth;
+                    if (f.Visuelembase.E.yd != ChildElements.rzz && xnewtimeline)
+                    {
+                        lnewy = ViewRange.rvw - ViewRange.rvv;
+                        if (2 == TimeUnitMode)
+                        {
+                            lnewy /= 1000;
+                        }
+                        ChildElements.rzz.sab(lnewy, false, GlobalContext);
+                    }
+                    // Zeroing the previous window makes the next comparisons against
+                    // PreviousViewRange see a changed window, even if the snapped values happen to
+                    // match the old ones.
+                    PreviousViewRange.rvv = 0;
+                    PreviousViewRange.rvw = 0; 
+                    xmodifiedmz = true;
+                }
+                // Follow mode: when the window end sat exactly on the previous data end, both
+                // window ends move by however far the data end advanced. Example: previous rvz
+                // 1,000, rvw 1,000, new rvz 1,250 gives ldiff 250, so rvv and rvw each grow by
+                // 250. A zero or negative ldiff leaves the window where it is.
+                if (PreviousViewRange.rvz == ViewRange.rvw)
+                {
+                    ldiff = ViewRange.rvz - PreviousViewRange.rvz;
+                    if (0 < ldiff)
+                    {
+                        ViewRange.rvv += ldiff;
+                        ViewRange.rvw += ldiff;
+                        xmodifiedmz = true;
+                        xmzextended = true;
+                    }
+                }
+                if(f.Visuelembase.E.yd != ChildElements.rzi)
+                {
+                    // IsNotifyingCurve is true only while rzi is handed the new data and window
+                    // ranges. rto is called only when this pass actually moved the window.
+                    IsNotifyingCurve = true;
+                    ChildElements.rzi.rzo(ViewRange.rvy, ViewRange.rvz, xnewtimeline, GlobalContext);
+                    if (xmodifiedmz)
+                    {
+                        ChildElements.rzi.rto(ViewRange.rvv, ViewRange.rvw, xmzextended, GlobalContext);
+                    }
+                    IsNotifyingCurve = false;
+                }
+                else
+                {
+                    otick = System.Environment.TickCount;
+                    // Throttle. ApplyTraceAction runs only when at least Scy.scz ticks have passed
+                    // since rwb. Example: scz 500, rwb 10,000 and TickCount 10,300 skip this pass.
+                    if (xmodifiedmz && otick - ViewRange.rwb >= f.Visuelemtrace.Scy.scz)
+                    {
+                        ViewRange.rwb = otick;
+                        ApplyTraceAction(7, GlobalContext);
+                    }
+                }
+            }
+            else
+            {
+                if (f.Visuelembase.E.yd == ChildElements.rzi)
+                {
+                    ApplyTraceAction(7, GlobalContext);
+                }
+            }
+            f.Visuelemtrace.scv(TraceData, sct, GlobalContext);
+            // True only when qye is exactly 0 after scv has run.
+            result = 0 == TraceData.ces.qye;
+            return result;
+        }
+        public override bool RefreshIfChanged(IGlobalContext GlobalContext)
+        {
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+			bool result = false;
+			long lorg;
+            // Same snapshot order as GetUpdateRects, but the checksum is stored in ipx.agu.
+            RenderState.mzd = (ViewRange)(ViewRange.__getDeepCopy(GlobalContext));
+            lorg = ComputeChecksum( GlobalContext) & (0xFFFFFFFF);
+			if ((this.HasStateChanged(lorg, ipx.agu, GlobalContext)))
+			{
+				result = true;
+			}
+			RenderState.mzm = (ViewRange)(RenderState.mzd.__getDeepCopy(GlobalContext));
+			if (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 2 || TraceData.rup == 6 || TraceData.rup == 9)
+			{
+				qvo = (PointValue)(qvn.__getDeepCopy(GlobalContext));
+				PreviousViewRange.rvv = ViewRange.rvv;
+				PreviousViewRange.rvw = ViewRange.rvw;
+				PreviousViewRange.rvz = ViewRange.rvz;
+				PreviousViewRange.rvy = ViewRange.rvy;
+				PreviousViewRange.rwa = ViewRange.rwa;
+			}
+			ipx.agu = (lorg) & (0xFFFFFFFF);
+			return result;
+		}
+		public virtual short GetAxisEndPosition(IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+			short result = 0;
+            short lright;
+            cmpvisuhandler.ElementHandle labelRect = new cmpvisuhandler.ElementHandle(GlobalContext);
+            lright = (short)(amg.Left + amg.Width);
+            // The default right end is amg.Left + amg.Width. A bound rvp with bkq 3 takes
+            // precedence over rvq. The left edge uses the same precedence with bkq 2.
+            if (3 == ElementBindings.rvp.bkq && ElementBindings.rvp.bkp)
+            {
+                labelRect = f.Visuelembase.sdb(ChildElements.rzz.rtl(GlobalContext), GlobalContext);
+                lright = labelRect.vo.vf;
+            }
+            else if (3 == ElementBindings.rvq.bkq && ElementBindings.rvq.bkp)
+            {
+                labelRect = f.Visuelembase.sdb(ChildElements.sae.rtl(GlobalContext), GlobalContext);
+                lright = labelRect.vo.vf;
+            }
+            result = lright;
+			return result;
+		}
+		public override bool IsLiveVisible(IGlobalContext GlobalContext)
+		{
+			bool result = false;
+			result = HasLiveData & ViewRange.rwa;
+			return result;
+		}
+		public virtual void ScheduleScroll(long rtp, long rtq, IGlobalContext GlobalContext)
+		{
+			HasPendingScroll = true;
+			PendingScrollStart = rtp;
+			PendingScrollEnd = rtq;
+		}
+		public virtual bool FormatCursorText(__IecString fdm, long rix, __IecString cy, LongWrapper qyh, IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+			// Copying fdm leaves the caller's instance unchanged by anything done through it.
+			fdm = fdm.__getDeepCopy();
+
+			bool result = false;
+			bool flags = false;
+			char[] stext;
+			bool boolVar594 = false;
+			__IecString ibuf = null;
+			__IecString nbuf = null;
+            __IecString wbuf = new __IecString();
+			long otime = 0;
+            bool[] xnew = __ArrayCopy.__CREATE_4(new int[]{8}, GlobalContext);
+            short lact;
+            short i;
+			long usecperpixel;
+			long oldtimeinusec = 1000;
+            long oldut2 = 1000;
+            long oldt2 = 60;
+			long oldt3 = 60;
+            long oldt4 = 24;
+            long oldt5 = 30;
+            long oldut7 = 12;
+            // Band limits: utstep2 1,000,000, utstep3 60,000,000, utstep4 3,600,000,000, utstep5
+            // 86,400,000,000, utstep6 2,592,000,000,000, utstep7 31,104,000,000,000.
+            long utstep2 = oldtimeinusec * oldut2;
+            long utstep3 = utstep2 * oldt2;
+            long utstep4 = utstep3 * oldt3;
+            long utstep5 = utstep4 * oldt4;
+            long utstep6 = utstep5 * oldt5;
+            long utstep7 = utstep6 * oldut7;
+            short full7 = 0;
+            short c2 = 1;
+            short c3 = 2;
+            short c4 = 3;
+            short c5 = 4;
+            short c6 = 5;
+            short c7 = 6;
+            short off = 7;
+			if (!(f.Visuelembase.E.yd == TraceData.rum))
+			{
+				otime = TraceData.rum.GetPacketFlags(GlobalContext);
+				// flags is set only from bit 32 of the packet flags, and only when rum is not
+				// f.Visuelembase.E.yd.
+				flags = !(0 == (otime & (short)32));
+			}
+			// amg.Width must be non-zero, because integer division throws otherwise. Example: a
+			// window of 10,000,000 over 500 pixels gives 20,000.
+			usecperpixel = (ViewRange.rvw - ViewRange.rvv) / amg.Width;
+			TimeAxisFormatter.SetMicroseconds(flags, GlobalContext);
+			// Each band is half open. Values below 1,000 or from utstep7 upward fall through to
+			// lact 0.
+			if (oldtimeinusec <= usecperpixel && 
+                    usecperpixel < utstep2)
+			{
+				lact = c7;
+			}
+			else if (utstep2 <= usecperpixel && 
+                    usecperpixel < utstep3)
+			{
+				lact = c6;
+			}
+			else if (utstep3 <= usecperpixel && 
+                    usecperpixel < utstep4)
+			{
+				lact = c5;
+			}
+			else if (utstep4 <= usecperpixel && 
+                    usecperpixel < utstep5)
+			{
+				lact = c4;
+			}
+			else if (utstep5 <= usecperpixel && 
+                    usecperpixel < utstep6)
+			{
+				lact = c3;
+			}
+			else if (utstep6 <= usecperpixel && 
+                    usecperpixel < utstep7)
+			{
+				lact = c2;
+			}
+			else
+			{
+				lact = full7;
+			}
+			// Every xnew entry from lact down to 0 is set. Example: 20,000 per pixel gives lact 6,
+			// so entries 0 to 6 are set. 240,000 gives lact 5, so entry 6 stays false.
+			i = lact;
+			while(!(i < full7))
+			{
+                xnew[(int)i] = true;
+				i--;
+			}
+			// The last argument is true only at 1,000 or less per pixel with flags set.
+			TimeAxisFormatter.rrx(xnew[(int)full7], xnew[(int)c2], xnew[(int)c3], xnew[(int)c4], xnew[(int)c5], xnew[(int)c6], xnew[(int)c7], (usecperpixel <= oldtimeinusec && flags), GlobalContext);
+            BoolWrapper boolVar597 = new BoolWrapper(false);
+            char[] charArr2 = TimeAxisFormatter.TValueToStr2(rix, 1, 0, boolVar597, GlobalContext);
+            boolVar594 = boolVar597.value;
+            stext = charArr2;
+			if (boolVar594)
+			{
+				ibuf = new __IecString(stext);
+				wbuf.__MOVE(__ConversionFunctions.WSTRING_TO_STRING(ibuf));
+			}
+			else
+			{
+				nbuf = new __IecString(stext);
+				wbuf.__MOVE(nbuf);
+			}
+			qxq(fdm, wbuf, cy, false, TraceData.qyg, qyh, GlobalContext);
+			// Always returns false. The text reaches the caller through cy and qyh.
+			return result;
+		}
+		public virtual SlotTable GetElementDataCopy(short vf, IGlobalContext GlobalContext)
+		{
+			SlotTable result = new SlotTable(GlobalContext);
+			result = (SlotTable)(amh.__getDeepCopy(GlobalContext));
+			return result;
+		}
+		public virtual bool HasStateChanged(long eog, long agu, IGlobalContext GlobalContext)
+		{
+			bool result = false;
+			bool lorgmatch;
+			bool lorgmatch2;
+			lorgmatch = !(RenderState.mzm.rvv == RenderState.mzd.rvv);
+			lorgmatch2 = !(RenderState.mzm.rvw == RenderState.mzd.rvw);
+			// True when any of these differ: the snapshot ends rvv or rvw, the cursor x (only when
+			// qwa), or rdv. It is also true when the stored rwt.qye reads as 30440, or when the
+			// checksum differs from the stored one.
+			if ((lorgmatch || lorgmatch2 || (qwa && !(qvn.vf == qvo.vf)) || !(ViewRange.rdv == PreviousViewRange.rdv) || (30440 == __ConversionFunctions.UDINT_TO_INT(TraceManagerState.rwt.qye)) || !(eog == agu)))
+			{
+				result = true;
+			}
+			return result;
+		}
+        public override VisuGenerated.IComplexElementCall GetTraceCall(IGlobalContext GlobalContext)
+		{
+			VisuGenerated.IComplexElementCall result = null;
+			result = Trace;
+			return result;
+		}
+        public override __IecString GetDisplayName(IGlobalContext GlobalContext)
+		{
+			__IecString result = new __IecString();
+			result.__MOVE(__GlobalContext.TrendBackgroundSecondColorElement);
+			return result;
+		}
+		public virtual BoundsRect CreateBoundsRect(IGlobalContext GlobalContext)
+		{
+			BoundsRect result = new BoundsRect(GlobalContext);
+			result.vn.vf = amg.Left;
+			result.vn.vg = amg.Top;
+			result . vo . vf = ( short )( amg . Left + amg . Width ) ;
+			result . vo . vg = ( short )( amg . Top + amg . Height ) ;
+			return result;
+		}
+        public override void SetCursorPosition(short vf, IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+            if (!(f.Visuelembase.E.yd == Trace))
+            {
+                // qzv must be set before ram is sent. rdv is what HasStateChanged compares against
+                // PreviousViewRange.
+                TraceData.qzv = vf;
+                NotifyTraceElement(f.Visuelemtrace.Qzz.ram, GlobalContext);
+                ViewRange.rdv = vf;
+            }
+		}
+        public override bool SetClientData(VisuGenerated.IVisuStructClientData qo, IGlobalContext GlobalContext)
+		{
+			bool result = false;
+			base.SetClientData( (ClientData2)qo, GlobalContext);
+			return result;
+		}
+		public override __IecString GetVariableText(long qxu, bool qxv, BoolWrapper qxm, IGlobalContext GlobalContext)
+		{
+            __GlobalContext f = (__GlobalContext)GlobalContext;
+
+			__IecString result = new __IecString();
+			__IecString nbuf = null;
+			// qxu must be below qvl. Out of range, or with run equal to f.Visuelembase.E.yd, the
+			// text stays empty and qxm is set to true.
+			if ((!(f.Visuelembase.E.yd == TraceData.run) && (qxu < qvl)))
+			{
+                result.__MOVE(f.Visuelemtrace.sde((float)TraceData.run[qxu], ValueBuffer, GlobalContext));
+				qxm.value = f.Visufplot.Pkz.pov.por((float)(TraceData.run[qxu]), GlobalContext);
+			}
+			else
+			{
+                qxm.value = true;
+			}
+			return result;
+		}
+		public virtual short GetLeftBorderPosition(IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+			short result = 0;
+			short lleft;
+            cmpvisuhandler.ElementHandle labelRect = new cmpvisuhandler.ElementHandle(GlobalContext);
+			lleft = amg.Left;
+			if (2 == ElementBindings.rvp.bkq && ElementBindings.rvp.bkp)
+			{
+				labelRect = f.Visuelembase.sdb(ChildElements.rzz.rtl(GlobalContext), GlobalContext);
+				lleft = labelRect.vn.vf;
+			}
+			else if (2 == ElementBindings.rvq.bkq && ElementBindings.rvq.bkp)
+			{
+				labelRect = f.Visuelembase.sdb(ChildElements.sae.rtl(GlobalContext), GlobalContext);
+				lleft = labelRect.vn.vf;
+			}
+			result = lleft;
+			return result;
+		}
+		public virtual void SetTimeUnitMode(short rtx, IGlobalContext GlobalContext)
+		{
+			TimeUnitMode = rtx;
+		}
+		public override bool Paint(long nb, IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+			bool result = false;
+			// The plot is rebuilt before base.Paint, so base drawing uses the current plot.
+			if (f.Visuelembase.Cxl(nb, GlobalContext) && ipx.qvt)
+			{
+				UpdatePlot( GlobalContext);
+			}
+			base.Paint( nb, GlobalContext);
+			if (f.Visuelembase.Cf(nb, false, GlobalContext))
+			{
+				if (ShowTimeStamps)
+				{
+					DrawTrendPolygon(GlobalContext);
+				}
+			}
+			// Only errors with bit 0x80000000 clear are drawn, and only when bit 2 of nb is set.
+			// Errors with that bit set still count in ComputeChecksum.
+			if ((ErrorCode != 0))
+			{if (0 == (ErrorCode & (0x80000000))) {if ((nb & 2) == 2) {
+				{
+					f.Visuelembase.ale(ami, amh, ErrorText, GlobalContext);
+				}
+			}}}
+			return result;
+		}
+		public virtual bool NotifyTraceElement( short lpj, IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+			bool result = false;
+			if (!(f.Visuelembase.E.yd == Trace))
+			{
+                TraceData.lpj = lpj;
+                result = Trace.ElementCall(this, amm, TraceData, GlobalContext);
+			}
+			return result;
+		}
+		public virtual void RequestZoom(long rtu, bool rtv, IGlobalContext GlobalContext)
+		{
+			HasPendingZoom = true;
+			PendingZoomWidth = rtu;
+			PendingZoomFromEnd = rtv;
+			// With TimeUnitMode 2 the width is scaled up by 1,000. Example: 5,000 becomes
+			// 5,000,000. ApplyTraceAction and RefreshTraceRange divide by 1,000 again when passing
+			// a width to rzz.
+			if (2 == TimeUnitMode)
+			{
+				PendingZoomWidth *= 1000;
+			}
+		}
+		public override bool Update(IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+			bool result = false;
+            IPlotAxis iaPtr;
+            IPlotAxis3 ia3Ptr;
+            PlotDataHelper v = new PlotDataHelper(GlobalContext);
+            long oldensecgap = 0;
+            long oldelen = 0;
+            long ocur = 0;
+            bool xrightbound = false;
+            // qvx is read before base.Update runs, so the decision uses its value from before that
+            // call.
+            xrightbound = qvx;
+            base.Update( GlobalContext);
+            if (xrightbound)
+            {
+                qvk.mrx = (Rect)(qvy.__getDeepCopy(GlobalContext));
+            }
+            qvp = true;
+            if (!(f.Visuelembase.E.yd == Trace))
+            {
+                if (!f.Visuelembase.Ct.zl)
+                {
+                    UpdatePlot(GlobalContext);
+                }
+                // rup is re-read before every test instead of being switched on once. A handler
+                // that changes it lets a later branch run in the same call.
+                if (TraceData.rup == 0)
+                {
+                    UpdateTraceSettings(GlobalContext);
+                    ocur = System.Environment.TickCount;
+                    if (!(ocur - ViewRange.rwb < f.Visuelemtrace.Scy.scz))
+                    {
+                        ViewRange.rwb = ocur;
+                        f.Visuelemtrace.scv(TraceData, 1, GlobalContext);
+                        NotifyTraceElement(f.Visuelemtrace.Qzz.rai, GlobalContext);
+                    }
+                }
+                if (TraceData.rup == 1)
+                {
+                    NotifyTraceElement(f.Visuelemtrace.Qzz.rai, GlobalContext);
+                }
+                if (TraceData.rup == 2)
+                {
+                    if (this.RefreshTraceRange(2, 0, GlobalContext))
+                    {
+                        ApplyTraceAction( 3, GlobalContext);
+                    }
+                }
+                if (TraceData.rup == 3)
+                {
+                    NotifyTraceElement(f.Visuelemtrace.Qzz.lpx, GlobalContext);
+                }
+                if (TraceData.rup == 4)
+                {
+                    RequestTraceRedraw( GlobalContext);
+                }
+                if (TraceData.rup == 9)
+                {
+                    if (HasPendingScroll || HasPendingZoom)
+                    {
+                        // A zoom is applied before a scroll. When both are pending, the scroll's
+                        // explicit endpoints overwrite whatever rvv and rvw SetTimeWindow
+                        // produced. A single ApplyTraceAction(7) then covers both.
+                        if (HasPendingZoom)
+                        {
+                            SetTimeWindow( PendingZoomWidth, PendingZoomFromEnd, GlobalContext);
+                            HasPendingZoom = false;
+                        }
+                        if (HasPendingScroll)
+                        {
+                            ViewRange.rvv = PendingScrollStart;
+                            ViewRange.rvw = PendingScrollEnd;
+                            HasPendingScroll = false;
+                        }
+                        ApplyTraceAction( 7, GlobalContext);
+                    }
+                    else
+                    {
+                        if (f.Visuelembase.E.yd == ChildElements.rzi)
+                        {
+                            f.Visuelemtrace.scv(TraceData, 5, GlobalContext);
+                            NotifyTraceElement(f.Visuelemtrace.Qzz.rai, GlobalContext);
+                        }
+                        else
+                        {
+                            if (ViewRange.rvv == PreviousViewRange.rvv && ViewRange.rvw == PreviousViewRange.rvw)
+                            {
+                                ocur = System.Environment.TickCount;
+                                if (!(ocur - ViewRange.rwb < f.Visuelemtrace.Scy.scz))
+                                {
+                                    ViewRange.rwb = ocur;
+                                    f.Visuelemtrace.scv(TraceData, 5, GlobalContext);
+                                    NotifyTraceElement(f.Visuelemtrace.Qzz.rai, GlobalContext);
+                                }
+                            }
+                            else
+                            {
+                                ApplyTraceAction( 7, GlobalContext);
+                            }
+                        }
+                    }
+                }
+                if (TraceData.rup == 7)
+                {
+                    NotifyTraceElement(f.Visuelemtrace.Qzz.lpx, GlobalContext);
+                }
+                if (TraceData.rup == 5)
+                {
+                    NotifyTraceElement(f.Visuelemtrace.Qzz.rai, GlobalContext);
+                }
+                if (TraceData.rup == 8)
+                {
+                    RequestTraceRedraw( GlobalContext);
+                }
+                if (TraceData.rup == 6)
+                {
+                    this.RefreshTraceRange(9, 9, GlobalContext);
+                }
+            }
+            // rwa is true when the window ends before the data end. Example: rvw 900 and rvz 1,000
+            // give true. IsLiveVisible and the cursor logic below depend on it.
+            ViewRange.rwa = ViewRange.rvw < ViewRange.rvz;
+            if (TraceData.rup == 9)
+            {
+                SyncTraceVisibility(GlobalContext);
+                if (TraceData.rup == 8)
+                {
+                    RequestTraceRedraw( GlobalContext);
+                }
+            }
+            if (qwa)
+            {
+                // The cursor is added or removed only when rwa flips relative to
+                // PreviousViewRange.rwa, not on every pass.
+                if (ViewRange.rwa && !PreviousViewRange.rwa)
+                {
+                    qvk.quq(qvm, amg.Left, GlobalContext);
+                }
+                else if (!ViewRange.rwa && PreviousViewRange.rwa)
+                {
+                    qvk.qun(qvm, GlobalContext);
+                }
+            }
+            if ((!(qvn.vf == qvo.vf) || !(PreviousViewRange.rvv == ViewRange.rvv) || !(PreviousViewRange.rvw == ViewRange.rvw)) && (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 9))
+            {
+                if (qwa && ViewRange.rwa)
+                {
+                    iaPtr = qvk.GetAxisX(GlobalContext);
+                    v.phm = qvn.vf;
+                    // IPlotAxis3 returns the axis value as a long. The fallback goes through
+                    // float, which holds integers exactly only up to 16,777,216.
+                    if ((ia3Ptr = iaPtr as IPlotAxis3) != null)
+                    {
+                        ViewRange.rvx = ia3Ptr.GlobalToAxis2(v, GlobalContext);
+                    }
+                    else
+                    {
+                        ViewRange.rvx = __ConversionFunctions.REAL_TO_LINT((float)iaPtr.GlobalToAxis(v, GlobalContext));
+                    }
+                    qvm.MoveCursor(qvn.vf, GlobalContext);
+                }
+            }
+            if (!(ViewRange.rvw == PreviousViewRange.rvw) && (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 9))
+            {
+                NotifyTraceElement(f.Visuelemtrace.Qzz.rah, GlobalContext);
+                if (f.Visuelembase.E.yd != ChildElements.sae)
+                {
+                    ChildElements.sae.sai(TraceData.qsi, TraceData.ruo, TraceData.pwa, GlobalContext);
+                    UpdateTraceValues(GlobalContext);
+                }
+            }
+            if (!(ViewRange.rvv == PreviousViewRange.rvv) && (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 9))
+            {
+                UpdateTraceValues(GlobalContext);
+            }
+            if (qwa)
+            {
+                if (!(qvn.vf == qvo.vf))
+                {
+                    UpdateTraceValues(GlobalContext);
+                }
+            }
+            if (f.Visuelembase.E.yd != ChildElements.rzi)
+            {
+                ChildElements.rzi.rzk(10 < TraceData.rva, GlobalContext);
+            }
+            // The snapshot of ces taken here is what HasStateChanged tests for 30440 on the next
+            // pass.
+            TraceManagerState.rwt = (TraceQuery)(TraceData.ces.__getDeepCopy(GlobalContext));
+            return result;
+		}
+        public override VisuGenerated.IVisualElementIEC GetVisualElement(IGlobalContext GlobalContext)
+		{
+			VisuGenerated.IVisualElementIEC result = null;
+			result = this;
+			return result;
+		}
+		public override bool Initialize(VisuGenerated.IVisualisationIEC adv, IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+			bool result = false;
+            IPlotAxis iaPtr;
+            PlotDataHelper phl;
+            float drw;
+            ConnectedSeries txa;
+			base.Initialize(adv, GlobalContext);
+			AxisGeometry.Initialize( GlobalContext);
+			// -1 marks an index not yet assigned. ReleaseResources releases the index only when it
+			// is not -1.
+			if (-1 == ClientDataIndex)
+			{
+				ClientDataIndex = 0;
+			}
+			if (!(f.Visuelembase.E.yd == Trace))
+			{
+				// qyz and qyo must be set before lqa is sent, and qyx before raf. qvq then refers
+				// to the same TraceManagerState object.
+				TraceData.qyz = ClientInfo;
+				TraceData.qyo = f.Visuelembase.Ct.zl;
+				NotifyTraceElement(f.Visuelemtrace.Qzz.lqa, GlobalContext);
+				TraceData.qyx = TraceManagerState;
+				qvq = TraceData.qyx;
+				NotifyTraceElement(f.Visuelemtrace.Qzz.raf, GlobalContext);
+				TimeAxisFormatter.SetAbsoluteTimestamps(1 == TimeSettings.ryv, GlobalContext);
+				TimeAxisFormatter.SetDateTimeFormattingOptions(false, TimeSettings.rnm, TimeSettings.ryz.rzb.GetString(), TimeSettings.ryz.rzc.GetString(), GlobalContext);
+				// qzw and qzx are cut to 32 bits before ran is sent.
+				TraceData.qzw = lcx & (0xFFFFFFFF);
+				TraceData.qzx = lcy & (0xFFFFFFFF);
+                NotifyTraceElement(f.Visuelemtrace.Qzz.ran, GlobalContext);
+			}
+			if (qwa && !f.Visuelembase.Ct.zl)
+			{
+				qvk.quq(qvm, amg.Left, GlobalContext);
+                iaPtr = qvk.GetAxisX(GlobalContext);
+                phl = (PlotDataHelper)iaPtr.GetOrigin(GlobalContext);
+                drw = (float)(iaPtr.GetLength(GlobalContext));
+				// The cursor starts at the axis origin plus its length. qvo.vf 0 makes the first
+				// comparison see a cursor move whenever that sum is not 0.
+				qvn.vf = __ConversionFunctions.REAL_TO_INT((float)(phl.phm + drw));
+				qvo.vf = 0;
+				qvm.MoveCursor(qvn.vf, GlobalContext);
+            }
+			qxd( GlobalContext);
+            if (f.Visuelembase.E.yd != ChildElements.rzi)
+			{
+				ChildElements.rzi.rzm(ElementSink, GlobalContext);
+				ChildElements.rzi.rzq(true, GlobalContext);
+				ChildElements.rzi.SetAbsoluteTimestamps(1 == TimeSettings.ryv, GlobalContext);
+				ChildElements.rzi.rzt(ShowTimeStamps, f.Visuelembase.sdh(AxisGeometry.rvk(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.rvl(GlobalContext), GlobalContext), GlobalContext);
+			}
+			if (f.Visuelembase.E.yd != ChildElements.rzz )
+			{
+				ChildElements.rzz.sac(TimeSource, GlobalContext);
+				ChildElements.rzz.rzt(false, f.Visuelembase.sdh(AxisGeometry.rvk(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.rvl(GlobalContext), GlobalContext), GlobalContext);
+			}
+			if (f.Visuelembase.E.yd != ChildElements.sae)
+			{
+				if ((txa = ChildElements.sae as ConnectedSeries) != null)
+				{
+					txa.rqh(ValueBuffer, GlobalContext);
+				}
+			}
+			return result;
+		}
+		public override bool IsErrorToVisualize(long qye, IGlobalContext GlobalContext)
+		{
+			bool result = false;
+			result = !(((30435)) == __ConversionFunctions.UDINT_TO_INT(qye));
+			return result;
+		}
+		public virtual void RequestTraceRedraw(IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+			f.Visuelemtrace.scv( TraceData, 9, GlobalContext);
+		}
+		public override __IecString GetDescription(IGlobalContext GlobalContext)
+		{
+			__IecString result = new __IecString();
+			result.__MOVE(__GlobalContext.TrendBackgroundFirstColorElement);
+			return result;
+		}
+		public virtual void ApplyTraceAction(short sda, IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+			long lActX;
+			long lActEndX;
+			bool same;
+            long lyrange;
+			// TraceData is updated only for a non-empty window (rvv < rvw). Otherwise sda 3 passes
+			// 4 to scv and sda 7 passes 8, and any other sda does nothing.
+			if (ViewRange.rvv < ViewRange.rvw)
+			{
+				TraceData.rtc = ViewRange.rvv;
+				TraceData.rtd = ViewRange.rvw;
+				f.Visuelemtrace.scv(TraceData, sda, GlobalContext);
+				NotifyTraceElement(f.Visuelemtrace.Qzz.lpx, GlobalContext);
+				if (f.Visuelembase.E.yd != ChildElements.rzz)
+				{
+					same = false;
+					if (f.Visuelembase.E.yd != ChildElements.rzi)
+					{
+						lActX = ChildElements.rzi.rzx(GlobalContext);
+						lActEndX = ChildElements.rzi.rzy(GlobalContext);
+						// same is true when rzi already reports exactly this window. It is handed
+						// to sab together with the width. Example: 10,000,000 becomes 10,000 under
+						// TimeUnitMode 2.
+						same = lActX == ViewRange.rvv && lActEndX == ViewRange.rvw;
+					}
+					if (f.Visuelembase.E.yd != ChildElements.rzi && f.Visuelembase.E.yd != ChildElements.rzz)
+					{
+						lyrange = ViewRange.rvw - ViewRange.rvv;
+						if (2 == TimeUnitMode)
+						{
+							lyrange /= 1000;
+						}
+						ChildElements.rzz.sab(lyrange, same, GlobalContext);
+					}
+				}
+			}
+			else
+			{
+				if (3 == sda)
+				{
+					f.Visuelemtrace.scv(TraceData, 4, GlobalContext);
+				}
+				else if (7 == sda)
+				{
+					f.Visuelemtrace.scv(TraceData, 8, GlobalContext);
+				}
+			}
+		}
+		public override bool IsTraceVariableVisible(short qxu, IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+			bool result = false;
+            bool xflag = false;
+            bool xv = false;
+            VisuInterfaceExtensions.Trace.ITraceMgrVariable3 ct = null;
+            if (!(f.Visuelembase.E.yd == TraceData.ruo))
+            {
+                // A variable counts as visible only when its ruo flag is set and, if it implements
+                // ITraceMgrVariable3, IsVisible also agrees. Without ruo the result is false.
+                xflag = TraceData.ruo[qxu];
+            }
+            xv = true;
+            if (!(f.Visuelembase.E.yd == TraceData.qsi))
+            {
+                if ((ct = TraceData.qsi[qxu] as VisuInterfaceExtensions.Trace.ITraceMgrVariable3) != null)
+                {
+                    xv = ct.IsVisible(GlobalContext);
+                }
+            }
+            result = xflag && xv;
+			return result;
+		}
+		public virtual void UpdateTraceValues(IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+			// rix must hold the cursor value before rag is sent.
+			TraceData.rix = ViewRange.rvx;
+			NotifyTraceElement( f.Visuelemtrace.Qzz.rag, GlobalContext);
+			// The animation reset and the cursor text happen only while live data is on and the
+			// window ends before the data end.
+			if (HasLiveData && ViewRange.rwa)
+			{
+				if (f.Visuelembase.E.yd != ami)
+				{
+					AnimationState jg = ami.agk;
+					ami.agk.aey.Reset( jg, GlobalContext);
+				}
+				bwu.agz = BuildCursorChars(ViewRange.rvx, qwa, GlobalContext);
+			}
+			if (f.Visuelembase.E.yd != ChildElements.sae && qwa)
+			{
+				ChildElements.sae.sag(TraceData.run, __ConversionFunctions.UINT_TO_INT(qvl), ViewRange.rwa, GlobalContext);
+			}
+		}
+		public virtual void DrawTrendPolygon(IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+            PointValue[] verts = __ArrayCopy.__CREATE_0(new int[]{6}, GlobalContext);
+            verts[0] = new PointValue(GlobalContext);
+            verts[1] = new PointValue(GlobalContext);
+            verts[2] = new PointValue(GlobalContext);
+            verts[3] = new PointValue(GlobalContext);
+            verts[4] = new PointValue(GlobalContext);
+            verts[5] = new PointValue(GlobalContext);
+            ValueRow mce = new ValueRow(GlobalContext);
+            short w1x;
+            short w2y;
+            short x1x;
+            short w2x;
+            cmpvisuhandler.ElementHandle posRect;
+            cmpvisuhandler.ElementHandle posRect2;
+            // A six-point outline is drawn around the parts when rvo is bound. rvo.bkq 1 or 4
+            // selects which edge the outline starts from. Without rvo the plain amh rectangle is
+            // drawn.
+            if (ElementBindings.rvo.bkp)
+            {
+                posRect = f.Visuelembase.sdb(ChildElements.rzi.rzs(GlobalContext), GlobalContext);
+                mce.Flags = 6;
+                mce.Entries = verts;
+                if (ElementBindings.rvo.bkq == 1)
+                {
+                    verts[0].vf = posRect.vn.vf;
+                    verts[0].vg = amg.Top;
+                    w1x = this.GetLeftBorderPosition(GlobalContext);
+                    verts[1].vf = w1x;
+                    verts[1].vg = verts[0].vg;
+                    if (4 == ElementBindings.rvp.bkq && ElementBindings.rvo.bkp)
+                    {
+                        posRect2 = f.Visuelembase.sdb(ChildElements.rzz.rtl(GlobalContext), GlobalContext);
+                        w2y = posRect2.vo.vg;
+                    }
+                    else
+                    {
+                        w2y = (short)(amg.Top + amg.Height);
+                    }
+                    verts[2].vf = w1x;
+                    verts[2].vg = w2y;
+                    x1x = this.GetAxisEndPosition(GlobalContext);
+                    verts[3].vf = x1x;
+                    verts[3].vg = w2y;
+                    verts[4].vf = x1x;
+                    verts[4].vg = amg.Top;
+                    verts[5].vf = posRect.vo.vf;
+                    verts[5].vg = amg.Top;
+                }
+                else if (ElementBindings.rvo.bkq == 4)
+                {
+                    verts[0].vf = posRect.vn.vf;
+                    verts[0].vg = (short)(amg.Top + amg.Height);
+                    w1x = this.GetLeftBorderPosition(GlobalContext);
+                    verts[1].vf = w1x;
+                    verts[1].vg = verts[0].vg;
+                    if (1 == ElementBindings.rvp.bkq && ElementBindings.rvo.bkp)
+                    {
+                        posRect2 = f.Visuelembase.sdb(ChildElements.rzz.rtl(GlobalContext), GlobalContext);
+                        w2x = posRect2.vn.vg;
+                        if (1 == ElementBindings.rvq.bkq)
+                        {
+                            x1x = f.Visuelembase.sdb(ChildElements.sae.rtl(GlobalContext), GlobalContext).vn.vg;
+                            // The smaller of the two values is used, so both bound parts lie
+                            // inside the outline.
+                            w2x = Math.Min(w2x, x1x);
+                        }
+                    }
+                    else
+                    {
+                        w2x = amg.Top;
+                    }
+                    verts[2].vf = w1x;
+                    verts[2].vg = w2x;
+                    x1x = this.GetAxisEndPosition(GlobalContext);
+                    verts[3].vf = x1x;
+                    verts[3].vg = w2x;
+                    verts[4].vf = x1x;
+                    verts[4].vg = verts[0].vg;
+                    verts[5].vf = posRect.vo.vf;
+                    verts[5].vg = verts[0].vg;
+                }
+                ami.agg.ahg.DrawPolygon(mce, 1, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.cb, GlobalContext);
+            }
+            else
+            {
+                ami.agg.ahg.rv(amh, 0, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.cb, GlobalContext);
+            }
+        }
+        public override __IecString GetTraceText(long qxu, IGlobalContext GlobalContext)
+        {
+            __GlobalContext f = (__GlobalContext)GlobalContext;
+            __IecString nbuf = new __IecString(255);
+            __IecString wbuf = null;
+
+            if (!(f.Visuelembase.E.yd == Trace))
+            {
+                // If the qxz notify fails, the empty 255-character buffer is returned.
+                TraceData.qyp = qxu & (0xFFFFFFFF);
+                if (NotifyTraceElement(f.Visuelemtrace.Qzz.qxz, GlobalContext))
+                {
+                    wbuf = new __IecString(TraceData.bpt);
+                    nbuf.__MOVE(wbuf);
+                }
+            }
+            return nbuf;
+        }
+		public override bool ReleaseResources(bool baj, IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+			bool result = false;
+			if (!baj)
+			{
+				if (!(ClientDataIndex == -1))
+				{
+					// After release the index becomes 0, not -1.
+					f.Visuelembase.Ct.aqj.ml(ClientDataIndex, GlobalContext);
+					ClientDataIndex = 0;
+				}
+			}
+			return result;
+		}
+		public virtual char[] BuildCursorChars(long sdk, bool sdl, IGlobalContext GlobalContext)
+		{
+			char[] result = null;
+            long length = 0;
+			bool cont;
+			short i;
+            bool ok;
+			// The 4096-character buffer is created on first use and reused after that.
+			if (TraceData.qzu == null)
+			{
+				TraceData.qzu = new __IecString(4096);
+			}
+			if (sdl)
+			{
+				cont = false;
+				i = 0;
+				// The scan stops at the first visible variable whose GetVariableText reported
+				// false through qxm.
+				while (!cont && (i < __ConversionFunctions.UINT_TO_INT(qvl)))
+				{
+
+                    if (this.IsTraceVariableVisible(i, GlobalContext))
+                    {
+                        BoolWrapper boolVar601 = new BoolWrapper(false);
+                        this.GetVariableText(__ConversionFunctions.INT_TO_DWORD(i), false, boolVar601, GlobalContext);
+                        ok = boolVar601.value;
+                        cont = !ok;
+                    }
+					i++;
+				}
+				// The cursor text is written only when such a variable was found. Otherwise the
+				// buffer is reset to empty, and SetSelected follows the same outcome. With sdl
+				// false the current buffer is returned unchanged.
+				if (cont)
+				{
+                    LongWrapper len = new LongWrapper(length);
+					this.FormatCursorText(new __IecString(9, "Cursor : "), sdk, TraceData.qzu, len, GlobalContext);
+					length = len.value;
+				}
+				else
+				{
+					TraceData.qzu.__MOVE(new __IecString(4096, ""));
+				}
+				qvm.SetSelected(cont, GlobalContext);
+			}
+			result = TraceData.qzu.value;
+			return result;
+		}
+		public override void ResetElement(IGlobalContext GlobalContext)
+		{
+        }
+		public override void UpdatePlot( IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+			if (f.Visuelembase.E.yd != ami){f.Visufplot.rhx(qvk, TraceData.pxb, qwv(GlobalContext), ami, GlobalContext);}
+		}
+		public virtual void SyncTraceVisibility(IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+            short i;
+            // Separate TraceData instances carry the queries, so the element's own TraceData is
+            // not overwritten.
+            TraceData param = new TraceData(GlobalContext);
+            TraceData param2 = new TraceData(GlobalContext);
+            __IecString nbuf = null;
+            VisuInterfaceExtensions.Trace.ITraceMgrVariable2 ivx = null;
+            VisuInterfaceExtensions.Trace.ITraceMgrVariable6 l2a = null;
+            bool xchanged = false;
+            if (!(f.Visuelembase.E.yd == Trace))
+            {
+                param.lpj = f.Visuelemtrace.Qzz.rah;
+                Trace.ElementCall(this, amm, param, GlobalContext);
+                for (i = 0; !(i > param.pwa - 1); i++)
+                {
+                    param2.lpj = f.Visuelemtrace.Qzz.rak;
+                    if ((ivx = param.qsi[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable2) != null)
+                    {
+                        nbuf = new __IecString(255, ivx.GetVariableName(GlobalContext));
+                    }
+                    param2.qyy = nbuf.GetString();
+                    // qzr is set to true before every query, so each reply starts from true.
+                    param2.qzr = true;
+                    Trace.ElementCall(this, amm, param2, GlobalContext);
+                    // Only ITraceMgrVariable6 entries take the new visibility. ApplyTraceAction(7)
+                    // runs once, and only if at least one of them changed.
+                    if ((l2a = param.qsi[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable6) != null)
+                    {
+                        if (((VisuInterfaceExtensions.Trace.ITraceMgrVariable3)l2a).IsVisible(GlobalContext) != param2.qzr)
+                        {
+                            xchanged = true;
+                        }
+                        l2a.SetVisibility(param2.qzr, GlobalContext);
+                    }
+                }
+                if (xchanged)
+                {
+                    this.ApplyTraceAction(7, GlobalContext);
+                }
+            }
+        }
+		public override short GetDefaultIndex(IGlobalContext GlobalContext)
+		{
+			short result = 0;
+			result = 0;
+			return result;
+		}
+        public override short ElementInfo(VisuGenerated.IVisu_StructElementInfo nd, IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+			short result = 0;
+			bool q;
+			ElementInfoHolder sactrec;
+			result = base.ElementInfo((ElementInfoBlock)nd, GlobalContext);
+			if (((ElementInfoBlock)nd).afl == f.Visuelembase.Cs.yy)
+			{
+				q = ((ElementInfoBlock)nd).aff == 1 || ((ElementInfoBlock)nd).aff == 3;
+				// Only the element-info kind Cs.yy is handled. qzs is true unless aff is 1 or 3.
+				TraceData.qzs = !q ? true : false;
+				NotifyTraceElement(f.Visuelemtrace.Qzz.ral, GlobalContext);
+			}
+			return result;
+		}
+		public virtual void SetTimeWindow(long rtu, bool rtv, IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+			long lactX;
+			long lactEndX;
+			// With rtv the window is taken from rzi's own range. Without it the end stays put and
+			// the start moves back by rtu. Example: rvw 50,000,000 and rtu 10,000,000 give rvv
+			// 40,000,000.
+			if (rtv)
+			{
+				if (f.Visuelembase.E.yd != ChildElements.rzi)
+				{
+					lactX = ChildElements.rzi.rzx(GlobalContext);
+					lactEndX = ChildElements.rzi.rzy(GlobalContext);
+					ViewRange.rvv = lactX;
+					ViewRange.rvw = lactEndX;
+					ChildElements.rzi.rzo(lactX, lactEndX, true, GlobalContext);
+					ChildElements.rzi.rto(lactX, lactEndX, false, GlobalContext);
+				}
+			}
+			else
+			{
+				ViewRange.rvv = ViewRange.rvw - rtu;
+				if (f.Visuelembase.E.yd != ChildElements.rzi)
+				{
+					ChildElements.rzi.rto(ViewRange.rvv, ViewRange.rvw, false, GlobalContext);
+				}
+			}
+			// DefaultWidth changes only when rzi is f.Visuelembase.E.yd. With rtv it becomes the
+			// whole span rvz - rvy, otherwise rtu.
+			if (f.Visuelembase.E.yd == ChildElements.rzi)
+			{
+				if (rtv)
+				{
+					DefaultWidth = ViewRange.rvz - ViewRange.rvy;
+				}
+				else
+				{
+					DefaultWidth = rtu;
+				}
+			}
+		}
+		public virtual void UpdateTraceSettings(IGlobalContext GlobalContext)
+		{
+			__GlobalContext f = (__GlobalContext)GlobalContext;
+
+
+            f.Visuelembase.Hw(ChildElements.rzi, amg, ElementBindings.rvo, 51, GlobalContext);
+            f.Visuelembase.Hw(ChildElements.rzz, amg, ElementBindings.rvp, 244, GlobalContext);
+            f.Visuelembase.Hw(ChildElements.sae, amg, ElementBindings.rvq, 244, GlobalContext);
+        }
+	}
+}

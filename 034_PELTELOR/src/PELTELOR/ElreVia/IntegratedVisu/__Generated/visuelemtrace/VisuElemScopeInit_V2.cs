@@ -1,0 +1,783 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
+	using System;
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+
+	public class Tth {
+// Orginal line VAR
+		public short tti;
+// Orginal line VAR
+		public short ttj;
+// Orginal line VAR
+		public short ttk;
+// Orginal line VAR
+		public short ttl;
+// Orginal line VAR
+		public short ttm;
+// Orginal line VAR
+		public short ttn;
+// Orginal line VAR
+		public short tto;
+// Orginal line VAR
+		public short ttp;
+// Orginal line VAR
+		public Ttr ttq;
+// Orginal line VAR
+		public Ttr ttu;
+// Orginal line VAR
+		public Ttr ttv;
+// Orginal line VAR
+		public bool ttw;
+// Orginal line VAR
+		public bool ttx;
+// Orginal line VAR
+		public bool tty;
+// Orginal line VAR
+		public bool ttz;
+// Orginal line VAR
+		public short tua;
+// Orginal line VAR
+		public short tub;
+// Orginal line VAR
+		public short tuc;
+// Orginal line VAR
+		public short tud;
+// Orginal line VAR
+		public Dz tue;
+// Orginal line VAR
+		public short tuf;
+// Orginal line VAR
+		public short tug;
+// Orginal line VAR
+		public short tuh;
+// Orginal line VAR
+		public short tui;
+// Orginal line VAR
+		public short tuj;
+		public Tth(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			arm(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			tti=0;
+			ttj=0;
+			ttk=0;
+			ttl=0;
+			ttm=0;
+			ttn=0;
+			tto=0;
+			ttp=0;
+			ttq = new Ttr(GlobalContext);
+			ttu = new Ttr(GlobalContext);
+			ttv = new Ttr(GlobalContext);
+			ttw=false;
+			ttx=false;
+			tty=false;
+			ttz=false;
+			tua=0;
+			tub=0;
+			tuc=0;
+			tud=0;
+			tue=null;
+			tuf=0;
+			tug=0;
+			// -1 is the sentinel for "no edge value yet"; tvc checks the four outputs against it.
+			tuh=-1;
+			tui=0;
+			// The minimum span in pixels that an axis must exceed before mode 1 is chosen.
+			tuj=10;
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			Tth __deepCopyObject=new Tth(GlobalContext);
+			__deepCopyObject.__MOVE(this, GlobalContext);
+			return __deepCopyObject;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			Tth __MOVE_TYPE = (Tth)obj;
+			tti=__MOVE_TYPE.tti;
+			ttj=__MOVE_TYPE.ttj;
+			ttk=__MOVE_TYPE.ttk;
+			ttl=__MOVE_TYPE.ttl;
+			ttm=__MOVE_TYPE.ttm;
+			ttn=__MOVE_TYPE.ttn;
+			tto=__MOVE_TYPE.tto;
+			ttp=__MOVE_TYPE.ttp;
+			// The boxes are deep-copied so the copy does not share mutable rectangles; tue is
+			// copied by reference only.
+			ttq=(Ttr)__MOVE_TYPE.ttq.__getDeepCopy(GlobalContext);
+			ttu=(Ttr)__MOVE_TYPE.ttu.__getDeepCopy(GlobalContext);
+			ttv=(Ttr)__MOVE_TYPE.ttv.__getDeepCopy(GlobalContext);
+			ttw=__MOVE_TYPE.ttw;
+			ttx=__MOVE_TYPE.ttx;
+			tty=__MOVE_TYPE.tty;
+			ttz=__MOVE_TYPE.ttz;
+			tua=__MOVE_TYPE.tua;
+			tub=__MOVE_TYPE.tub;
+			tuc=__MOVE_TYPE.tuc;
+			tud=__MOVE_TYPE.tud;
+			tue=__MOVE_TYPE.tue;
+			tuf=__MOVE_TYPE.tuf;
+			tug=__MOVE_TYPE.tug;
+			tuh=__MOVE_TYPE.tuh;
+			tui=__MOVE_TYPE.tui;
+			tuj=__MOVE_TYPE.tuj;
+		}
+		public virtual bool arm(bool dtl, bool baj, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool __CurrentMethod_arm = false;
+			return __CurrentMethod_arm;
+		}
+		public virtual void Reset(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			// Only the holder and the drag state are cleared; the rectangles and counters keep
+			// their values.
+			tue=null;
+			tuf= 0;
+		}
+		public virtual void tul(Dz qo, IGlobalContext GlobalContext) {
+			tue=qo;
+		}
+		public virtual void tum(ShortWrapper Tvi, ShortWrapper tvj, ShortWrapper tvk, ShortWrapper tvl, IGlobalContext GlobalContext) {
+			// The order is min X, min Y, max X, max Y, which differs from the field order tti,
+			// ttj, ttk, ttl.
+			Tvi.value=tti;
+			tvj.value=ttk;
+			tvk.value=ttj;
+			tvl.value=ttl;
+		}
+		public virtual bool tun(short tuk, IGlobalContext GlobalContext) {
+			bool __CurrentMethod_tun=false;
+			tug=tuk;
+			return __CurrentMethod_tun;
+		}
+		public virtual short tuo(IGlobalContext GlobalContext) {
+// Orginal line VAR
+			short counter=0;
+			short __CurrentMethod_tuo = 0;
+			counter=tug;
+			__CurrentMethod_tuo= counter;
+			return __CurrentMethod_tuo;
+		}
+		public virtual short tvc(Dz qo, IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+// Orginal line VAR
+			short drawMode=0;
+// Orginal line VAR
+			short spanX=0;
+// Orginal line VAR
+			short spanY=0;
+// Orginal line VAR
+			bool startXFalling=false;
+// Orginal line VAR
+			bool endXFalling=false;
+// Orginal line VAR
+			bool startYFalling=false;
+// Orginal line VAR
+			bool endYFalling=false;
+// Orginal line VAR
+			short minX=0;
+// Orginal line VAR
+			short maxX=0;
+// Orginal line VAR
+			short minY=0;
+// Orginal line VAR
+			short maxY=0;
+// Orginal line VAR
+			bool flag=false;
+// Orginal line VAR
+			short holdCycles=0;
+			short __CurrentMethod_tvc = 0;
+			holdCycles=tui;
+			// Runs only while a drag is active (tuf nonzero) and the holder is E.yd or the element
+			// qo; otherwise every step is skipped and the result stays 0, meaning no redraw.
+			if( ( (object)tue==__IECGlobalContext.Visuelembase.E.yd || tue==qo )  && tuf!= 0 ) {
+				// The X rectangle is normalized only when the start box (ttq) and the current box
+				// (ttu) are ordered the same way; if one runs forward and the other backward,
+				// tti/ttj and minX/maxX keep their old values and spanX stays 0.
+				if( ttq.tts.bnm.vf<= ttq.ttt.bnm.vf ) {
+					if( ttu.tts.bnm.vf<= ttu.ttt.bnm.vf ) {
+						tti=ttq.tts.bnm.vf;
+						ttj=ttq.ttt.bnm.vf;
+						minX=ttu.tts.bnm.vf;
+						maxX=ttu.ttt.bnm.vf;
+						// Example: current X from 40 to 95 gives spanX 55; the cast to short wraps
+						// when the difference exceeds 32767.
+						spanX=(short)(ttu.ttt.bnm.vf-ttu.tts.bnm.vf);
+					}
+				} else {
+					if( ttq.tts.bnm.vf>= ttq.ttt.bnm.vf ) {
+						if( ttu.tts.bnm.vf>= ttu.ttt.bnm.vf ) {
+							tti=ttq.ttt.bnm.vf;
+							ttj=ttq.tts.bnm.vf;
+							minX=ttu.ttt.bnm.vf;
+							maxX=ttu.tts.bnm.vf;
+							spanX=(short)(ttu.tts.bnm.vf-ttu.ttt.bnm.vf);
+						}
+					}
+				}
+				// Y follows the same rule as X: mixed ordering leaves ttk/ttl and minY/maxY
+				// unchanged and spanY at 0.
+				if( ttq.tts.bnm.vg<= ttq.ttt.bnm.vg ) {
+					if( ttu.tts.bnm.vg<= ttu.ttt.bnm.vg ) {
+						ttk=ttq.tts.bnm.vg;
+						ttl=ttq.ttt.bnm.vg;
+						minY=ttu.tts.bnm.vg;
+						maxY=ttu.ttt.bnm.vg;
+						spanY=(short)(ttu.ttt.bnm.vg-ttu.tts.bnm.vg);
+					}
+				} else {
+					if( ttq.tts.bnm.vg>= ttq.ttt.bnm.vg ) {
+						if( ttu.tts.bnm.vg>= ttu.ttt.bnm.vg ) {
+							ttk=ttq.ttt.bnm.vg;
+							ttl=ttq.tts.bnm.vg;
+							minY=ttu.ttt.bnm.vg;
+							maxY=ttu.tts.bnm.vg;
+							spanY=(short)(ttu.tts.bnm.vg-ttu.ttt.bnm.vg);
+						}
+					}
+				}
+				// Each edge counts as falling when it has not grown since the previous cycle; zero
+				// movement also counts as falling. Example: a start X of 50 against a previous 52
+				// gives -2, so the edge is falling.
+				startXFalling=ttu.tts.bnm.vf-ttv.tts.bnm.vf<=0;
+				endXFalling=ttu.ttt.bnm.vf-ttv.ttt.bnm.vf<=0;
+				startYFalling=ttu.tts.bnm.vg-ttv.tts.bnm.vg<=0;
+				endYFalling=ttu.ttt.bnm.vg-ttv.ttt.bnm.vg<=0;
+				// The previous-cycle snapshot has to be taken after the four comparisons above;
+				// taking it earlier would make every difference 0, and every edge would then read
+				// as falling.
+				ttv=(Ttr)ttu.__getDeepCopy(GlobalContext);
+				// Right after tvg all four outputs hold the sentinel tuh, so the direction flags
+				// are primed from this cycle and the hold counters are cleared. Without this step
+				// the first cycle would register a false direction change.
+				if( ttm==tuh && ttn==tuh && tto==tuh && ttp==tuh ) {
+					ttw=startXFalling;
+					ttx=endXFalling;
+					tty=startYFalling;
+					ttz=endYFalling;
+					tua=0;
+					tub=0;
+					tuc=0;
+					tud=0;
+				}
+				// On a direction change the edge output is held for holdCycles calls before it
+				// follows the drag again; with holdCycles at 0 (tui's initial value) it updates at
+				// once. Example: with tui = 3, ttm stays frozen for three more calls and then
+				// tracks minX.
+				if( ttw!=startXFalling ) {
+					ttw=startXFalling;
+					tua=holdCycles;
+					if( tua<= 0 ) {
+						ttm=minX;
+					}
+				} else {
+					if( tua<= 0 ) {
+						ttm=minX;
+					} else {
+						tua--;
+					}
+				}
+				if( ttx!=endXFalling ) {
+					ttx=endXFalling;
+					tub=holdCycles;
+					if( tub<= 0 ) {
+						ttn=maxX;
+					}
+				} else {
+					if( tub<= 0 ) {
+						ttn=maxX;
+					} else {
+						tub--;
+					}
+				}
+				if( tty!=startYFalling ) {
+					tty=startYFalling;
+					tuc=holdCycles;
+					if( tuc<= 0 ) {
+						tto=minY;
+					}
+				} else {
+					if( tuc<= 0 ) {
+						tto=minY;
+					} else {
+						tuc--;
+					}
+				}
+				if( ttz!=endYFalling ) {
+					ttz=endYFalling;
+					tud=holdCycles;
+					if( tud<= 0 ) {
+						ttp=maxY;
+					}
+				} else {
+					if( tud<= 0 ) {
+						ttp=maxY;
+					} else {
+						tud--;
+					}
+				}
+				// No mode is chosen until all four edges have left the sentinel, so while any edge
+				// is still held the result stays 0.
+				if( ttm!=tuh && ttn!=tuh && tto!=tuh && ttp!=tuh ) {
+					flag=false;
+					// Mode 1 is chosen when one edge of an axis falls and the other rises, meaning
+					// the box is stretching or shrinking, and that axis spans more than tuj
+					// pixels. Example: with tuj = 10, a span of 11 qualifies and a span of 10 does
+					// not.
+					if( startXFalling && ! endXFalling || ! startXFalling && endXFalling ) {
+						if( spanX> tuj ) {
+							flag= true;
+						}
+					}
+					if( startYFalling && ! endYFalling || ! startYFalling && endYFalling ) {
+						if( spanY> tuj ) {
+							flag= true;
+						}
+					}
+					if( flag ) {
+						drawMode= 1;
+					}
+					// Mode 2 applies only when mode 1 was not chosen and both edges of at least
+					// one axis move in the same direction, meaning the box is shifting. If neither
+					// condition holds, the result is 0.
+					if( drawMode!= 1 ) {
+						flag=false;
+						if( startXFalling && endXFalling || ! startXFalling && ! endXFalling ) {
+							flag= true;
+						}
+						if( startYFalling && endYFalling || ! startYFalling && ! endYFalling ) {
+							flag= true;
+						}
+						if( flag ) {
+							drawMode= 2;
+						}
+					}
+				}
+			}
+			__CurrentMethod_tvc= drawMode;
+			return __CurrentMethod_tvc;
+		}
+		public virtual bool tvd(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			bool __CurrentMethod_tvd = false;
+			// True only while the shared holder E.yd owns the selection and no drag is active; a
+			// specific element that holds it gives false.
+			__CurrentMethod_tvd= (object)tue==__IECGlobalContext.Visuelembase.E.yd && tuf== 0;
+			return __CurrentMethod_tvd;
+		}
+		public virtual bool tve(Dz qo, IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			bool __CurrentMethod_tve = false;
+			// Releasing the selection is refused when another element holds it; on success the
+			// drag state returns to idle (0).
+			if( (object)tue==__IECGlobalContext.Visuelembase.E.yd || tue==qo ) {
+				tue=null;
+				tuf= 0;
+				__CurrentMethod_tve= true;
+			} else {
+				__CurrentMethod_tve= false;
+			}
+			return __CurrentMethod_tve;
+		}
+		public virtual bool tvf(Dz qo, Ttr tvm, IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			// The copy keeps later changes by the caller from reaching ttu.
+			tvm = (Ttr)tvm.__getDeepCopy(GlobalContext);
+			bool __CurrentMethod_tvf = false;
+			// Move updates are taken only after tvg has started a drag. State 1 moves to 2 on the
+			// first move, and state 2 stays at 2.
+			if( ( (object)tue==__IECGlobalContext.Visuelembase.E.yd || tue==qo )  && tuf!= 0 ) {
+				if( tuf== 1 ) {
+					tuf= 2;
+				}
+				ttu=(Ttr)tvm.__getDeepCopy(GlobalContext);;
+				// tug counts the accepted moves; tun can preset it and tuo reads it back.
+				tug++;
+				__CurrentMethod_tvf= true;
+			} else {
+				__CurrentMethod_tvf= false;
+			}
+			return __CurrentMethod_tvf;
+		}
+		public virtual void alb(IGlobalContext GlobalContext) {
+		}
+		/// <summary>
+		/// Starts a drag: ttq and ttv both get the start box, so the first tvc call compares
+		/// against the start position. The four outputs are set to the sentinel tuh to re-arm
+		/// priming.
+		/// </summary>
+		public virtual bool tvg(Dz qo, Ttr tvm, IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			tvm = (Ttr)tvm.__getDeepCopy(GlobalContext);
+			bool __CurrentMethod_tvg = false;
+			if( (object)tue==__IECGlobalContext.Visuelembase.E.yd || tue==qo ) {
+				// State 1 means the drag has started but no move has been applied yet.
+				tuf= 1;
+				ttm=tuh;
+				ttn=tuh;
+				tto=tuh;
+				ttp=tuh;
+				ttq=(Ttr)tvm.__getDeepCopy(GlobalContext);;
+				ttv=(Ttr)tvm.__getDeepCopy(GlobalContext);;
+				__CurrentMethod_tvg= true;
+			} else {
+				__CurrentMethod_tvg= false;
+			}
+			return __CurrentMethod_tvg;
+		}
+		public virtual void tvh(ShortWrapper tuv, ShortWrapper tux, ShortWrapper tuw, ShortWrapper tuy, IGlobalContext GlobalContext) {
+			// The order is min X, min Y, max X, max Y, the same order as tum.
+			tuv.value=ttm;
+			tux.value=tto;
+			tuw.value=ttn;
+			tuy.value=ttp;
+		}
+	} // class Tth
+
+	/// <summary>
+	/// A rectangle given as two corner points, tts (start) and ttt (end), using the coordinates vf
+	/// (X) and vg (Y).
+	/// </summary>
+	public class Ttr {
+// Orginal line VAR
+		public Iz tts;
+// Orginal line VAR
+		public Iz ttt;
+		public Ttr(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			arm(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			tts = new Iz(GlobalContext);
+			ttt = new Iz(GlobalContext);
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			Ttr __deepCopyObject=new Ttr(GlobalContext);
+			__deepCopyObject.__MOVE(this, GlobalContext);
+			return __deepCopyObject;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			Ttr __MOVE_TYPE = (Ttr)obj;
+			// The corners are deep-copied, so a Ttr copy never shares its corner objects with the
+			// source.
+			tts=(Iz)__MOVE_TYPE.tts.__getDeepCopy(GlobalContext);
+			ttt=(Iz)__MOVE_TYPE.ttt.__getDeepCopy(GlobalContext);
+		}
+		public virtual bool arm(bool dtl, bool baj, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool __CurrentMethod_arm = false;
+			return __CurrentMethod_arm;
+		}
+	} // class Ttr
+
+	public class Twd {
+// Orginal line VAR
+		public short twe;
+// Orginal line VAR
+		public bool tjr;
+// Orginal line VAR
+		public bool tjs;
+// Orginal line VAR
+		public Twj twi;
+		public Twd(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			arm(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			twe=1;
+			tjr=true;
+			tjs=false;
+			twi = new Twj(GlobalContext);
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			Twd __deepCopyObject=new Twd(GlobalContext);
+			__deepCopyObject.__MOVE(this, GlobalContext);
+			return __deepCopyObject;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			Twd __MOVE_TYPE = (Twd)obj;
+			twe=__MOVE_TYPE.twe;
+			tjr=__MOVE_TYPE.tjr;
+			tjs=__MOVE_TYPE.tjs;
+			twi=(Twj)__MOVE_TYPE.twi.__getDeepCopy(GlobalContext);
+		}
+		public virtual bool arm(bool dtl, bool baj, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool __CurrentMethod_arm = false;
+			return __CurrentMethod_arm;
+		}
+	} // class Twd
+
+	public class Twf {
+		public const short Twg=0;
+		public const short Twh=1;
+	} // class Twf
+
+	public class Twj {
+// Orginal line VAR
+		public __Predefined.__IecString twk;
+// Orginal line VAR
+		public __Predefined.__IecString twl;
+		public Twj(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			arm(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			twk = new __Predefined.__IecString("");
+			twl = new __Predefined.__IecString("");
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			Twj __deepCopyObject=new Twj(GlobalContext);
+			__deepCopyObject.__MOVE(this, GlobalContext);
+			return __deepCopyObject;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			Twj __MOVE_TYPE = (Twj)obj;
+			// The strings are copied into this object's own instances rather than shared.
+			twk.__MOVE(__MOVE_TYPE.twk);
+			twl.__MOVE(__MOVE_TYPE.twl);
+		}
+		public virtual bool arm(bool dtl, bool baj, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool __CurrentMethod_arm = false;
+			return __CurrentMethod_arm;
+		}
+	} // class Twj
+
+	public class Twm {
+// Orginal line VAR
+		public Two twn;
+// Orginal line VAR
+		public Twu twt;
+// Orginal line VAR
+		public Fj twy;
+// Orginal line VAR
+		public Bwm twz;
+// Orginal line VAR
+		public Bwm txc;
+		public Twm(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			arm(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			twn = new Two(GlobalContext);
+			twt = new Twu(GlobalContext);
+			twy=null;
+			twz=null;
+			txc=null;
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			Twm __deepCopyObject=new Twm(GlobalContext);
+			__deepCopyObject.__MOVE(this, GlobalContext);
+			return __deepCopyObject;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			Twm __MOVE_TYPE = (Twm)obj;
+			twn=(Two)__MOVE_TYPE.twn.__getDeepCopy(GlobalContext);
+			twt=(Twu)__MOVE_TYPE.twt.__getDeepCopy(GlobalContext);
+			// The Fj and Bwm links are copied by reference, so copies point to the same elements.
+			twy=__MOVE_TYPE.twy;
+			twz=__MOVE_TYPE.twz;
+			txc=__MOVE_TYPE.txc;
+		}
+		public virtual bool arm(bool dtl, bool baj, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool __CurrentMethod_arm = false;
+			return __CurrentMethod_arm;
+		}
+		public virtual void alb(IGlobalContext GlobalContext) {
+		}
+	} // class Twm
+
+	public class Two {
+// Orginal line VAR
+		public Fj twp;
+// Orginal line VAR
+		public Fj twq;
+// Orginal line VAR
+		public Fj twr;
+// Orginal line VAR
+		public Fj tws;
+		public Two(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			arm(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			twp=null;
+			twq=null;
+			twr=null;
+			tws=null;
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			Two __deepCopyObject=new Two(GlobalContext);
+			__deepCopyObject.__MOVE(this, GlobalContext);
+			return __deepCopyObject;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			Two __MOVE_TYPE = (Two)obj;
+			twp=__MOVE_TYPE.twp;
+			twq=__MOVE_TYPE.twq;
+			twr=__MOVE_TYPE.twr;
+			tws=__MOVE_TYPE.tws;
+		}
+		public virtual bool arm(bool dtl, bool baj, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool __CurrentMethod_arm = false;
+			return __CurrentMethod_arm;
+		}
+		public virtual void alb(IGlobalContext GlobalContext) {
+		}
+	} // class Two
+
+	public class Twu {
+// Orginal line VAR
+		public Fj twv;
+// Orginal line VAR
+		public Fj tww;
+// Orginal line VAR
+		public Fj twx;
+		public Twu(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			arm(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			twv=null;
+			tww=null;
+			twx=null;
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			Twu __deepCopyObject=new Twu(GlobalContext);
+			__deepCopyObject.__MOVE(this, GlobalContext);
+			return __deepCopyObject;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			Twu __MOVE_TYPE = (Twu)obj;
+			twv=__MOVE_TYPE.twv;
+			tww=__MOVE_TYPE.tww;
+			twx=__MOVE_TYPE.twx;
+		}
+		public virtual bool arm(bool dtl, bool baj, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool __CurrentMethod_arm = false;
+			return __CurrentMethod_arm;
+		}
+		public virtual void alb(IGlobalContext GlobalContext) {
+		}
+	} // class Twu
+
+	public class Txe {
+// Orginal line VAR
+		public __Predefined.__IecString txf;
+// Orginal line VAR
+		public __Predefined.__IecString txg;
+// Orginal line VAR
+		public __Predefined.__IecString txh;
+// Orginal line VAR
+		public visuelemsdatetimeinterfaces.Txj txi;
+// Orginal line VAR
+		public visuelemsdatetimeinterfaces.Tya txz;
+// Orginal line VAR
+		public Tyf tye;
+		public Txe(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			arm(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			txf = new __Predefined.__IecString();
+			txg = new __Predefined.__IecString();
+			txh = new __Predefined.__IecString();
+			txi=null;
+			txz=null;
+			tye=null;
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			Txe __deepCopyObject=new Txe(GlobalContext);
+			__deepCopyObject.__MOVE(this, GlobalContext);
+			return __deepCopyObject;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			Txe __MOVE_TYPE = (Txe)obj;
+			txf.__MOVE(__MOVE_TYPE.txf);
+			txg.__MOVE(__MOVE_TYPE.txg);
+			txh.__MOVE(__MOVE_TYPE.txh);
+			txi=__MOVE_TYPE.txi;
+			txz=__MOVE_TYPE.txz;
+			tye=__MOVE_TYPE.tye;
+		}
+		public virtual bool arm(bool dtl, bool baj, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool __CurrentMethod_arm = false;
+			return __CurrentMethod_arm;
+		}
+		public virtual void alb(IGlobalContext GlobalContext) {
+		}
+	} // class Txe
+
+	public class Tyk {
+		public Tyk(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			arm(false, false, GlobalContext);
+		}
+		public virtual void __init(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			Tyk __deepCopyObject=new Tyk(GlobalContext);
+			__deepCopyObject.__MOVE(this, GlobalContext);
+			return __deepCopyObject;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+			Tyk __MOVE_TYPE = (Tyk)obj;
+		}
+		public virtual bool arm(bool dtl, bool baj, IGlobalContext GlobalContext) {
+			__init(GlobalContext);
+			bool __CurrentMethod_arm = false;
+			return __CurrentMethod_arm;
+		}
+		public virtual void alb(IGlobalContext GlobalContext) {
+		}
+	} // class Tyk
+
+	public class Ugz {
+// Orginal line VAR
+		public Int64 uha;
+		public Ugz(IGlobalContext GlobalContext) {
+		}
+		public void __Init(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+			uha=500L;
+		}
+	} // class Ugz
+
+	public class Ujn {
+// Orginal line VAR
+		public short ujm;
+// Orginal line VAR
+		public short ujo;
+		public Ujn(IGlobalContext GlobalContext) {
+			ujm=15;
+			ujo=20;
+		}
+		public void __Init(IGlobalContext GlobalContext) {
+			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
+		}
+	} // class Ujn
+
+} // namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace

@@ -1,0 +1,225 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
+{
+    using PELTELOR.ElreVia.VisuInterfaceExtensions.Trace;
+    using PELTELOR.ElreVia.ConvertedIECCode;
+
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+
+    /// <summary>
+    /// Holds one Ea and two Ed members; qtl, qlb and qlc return copies of them, never the stored
+    /// instances.
+    /// </summary>
+    public class Qtk
+    {
+        public Ea qkx;
+        public Ed qky;
+        public Ed jjt;
+
+        public Qtk(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
+
+            arm(false, false, GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
+            qkx = new Ea(GlobalContext);
+            qky = new Ed(GlobalContext);
+            jjt = new Ed(GlobalContext);
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
+            // The constructor already allocates fresh members through arm and __init; __MOVE then
+            // replaces them with copies of this instance's members.
+            Qtk __deepCopy = new Qtk(GlobalContext);
+            __deepCopy.__MOVE(this, GlobalContext);
+            return __deepCopy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            Qtk __GCRef = (Qtk)obj;
+            // Each member is replaced with its own deep copy, so later changes to the source Qtk
+            // do not reach this instance.
+            qkx = (Ea)__GCRef.qkx.__getDeepCopy(GlobalContext);
+            qky = (Ed)__GCRef.qky.__getDeepCopy(GlobalContext);
+            jjt = (Ed)__GCRef.jjt.__getDeepCopy(GlobalContext);
+        }
+
+        /// <summary>
+        /// Resets every field through __init and always returns false; cyt and baj are not read.
+        /// </summary>
+        public virtual bool arm(bool cyt, bool baj, IGlobalContext GlobalContext)
+        {
+            __init(GlobalContext);
+            bool RETURN_VariableInitialize = false;
+            return RETURN_VariableInitialize;
+        }
+
+        /// <summary>
+        /// Must run after __init, because it writes into the members that __init creates.
+        /// </summary>
+        public virtual void Initialize(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
+            // The 0xFFFFFFFF mask keeps only the low 32 bits of each value read from
+            // Visuelembase.E.
+            qkx.agp = __GCRef.Visuelembase.E.apw & 0xFFFFFFFF;
+            qkx.qv = __GCRef.Visuelembase.E.apv & 0xFFFFFFFF;
+            // qky and jjt receive identical starting values here.
+            qky.vi = 1;
+            qky.agw = 0;
+            qky.agx = 0;
+            jjt.vi = 1;
+            jjt.agw = 0;
+            jjt.agx = 0;
+        }
+
+        public virtual Ed qtl(IGlobalContext GlobalContext)
+        {
+            Ed RETURN_Qtl = new Ed(GlobalContext);
+            Ed __temp1 = new Ed(GlobalContext);
+            // The copy is taken twice, so the caller gets an Ed that does not share state with
+            // jjt.
+            __temp1 = (Ed)jjt.__getDeepCopy(GlobalContext);
+            RETURN_Qtl = (Ed)__temp1.__getDeepCopy(GlobalContext);
+            return RETURN_Qtl;
+        }
+
+        public virtual Ea qlb(IGlobalContext GlobalContext)
+        {
+            Ea RETURN_Qlb = new Ea(GlobalContext);
+            Ea __temp1 = new Ea(GlobalContext);
+            __temp1 = (Ea)qkx.__getDeepCopy(GlobalContext);
+            RETURN_Qlb = (Ea)__temp1.__getDeepCopy(GlobalContext);
+            return RETURN_Qlb;
+        }
+
+        public virtual void alb(IGlobalContext GlobalContext)
+        {
+        }
+
+        public virtual Ed qlc(IGlobalContext GlobalContext)
+        {
+            Ed RETURN_Qlc = new Ed(GlobalContext);
+            Ed __temp1 = new Ed(GlobalContext);
+            __temp1 = (Ed)qky.__getDeepCopy(GlobalContext);
+            RETURN_Qlc = (Ed)__temp1.__getDeepCopy(GlobalContext);
+            return RETURN_Qlc;
+        }
+    }
+
+    /// <summary>
+    /// Holds three parallel arrays plus a short and a flag; all start out null, 0 or false after
+    /// __init.
+    /// </summary>
+    public class Qtn
+    {
+        public ITraceMgrVariable[] qto;
+        public float[] qtp;
+        public bool[] qtq;
+        public short qtr;
+        public bool qts;
+
+        public Qtn(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
+
+            arm(false, false, GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
+            qto = null;
+            qtp = null;
+            qtq = null;
+            qtr = 0;
+            qts = false;
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
+            Qtn __deepCopy = new Qtn(GlobalContext);
+            __deepCopy.__MOVE(this, GlobalContext);
+            return __deepCopy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            // Array fields are copied by reference, so the copy and the source share the same qto,
+            // qtp and qtq arrays; writing an element through either one changes both.
+            Qtn __GCRef = (Qtn)obj;   
+            qto = __GCRef.qto;
+            qtp = __GCRef.qtp;
+            qtq = __GCRef.qtq;
+            qtr = __GCRef.qtr;
+            qts = __GCRef.qts;
+        }
+
+        public virtual bool arm(bool cyt, bool baj, IGlobalContext GlobalContext)
+        {
+            __init(GlobalContext);
+            bool RETURN_VariableInitialize = false;
+            return RETURN_VariableInitialize;
+        }
+    }
+
+    public class Qty
+    {
+        public int qtz;
+        public int qua;
+
+        public Qty(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
+
+            arm(false, false, GlobalContext);
+        }
+
+        /// <summary>
+        /// Creates an instance without running __init; callers must set qtz and qua themselves, as
+        /// __getDeepCopy does through __MOVE.
+        /// </summary>
+        public Qty()
+        {
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
+            // After a reset qtz is always 1 and qua is always 2.
+            qtz = 1;
+            qua = 2;
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
+            // The parameterless constructor skips __init, so qtz and qua hold 0 until __MOVE
+            // overwrites them from the source.
+            Qty __deepCopy = new Qty();
+            __deepCopy.__MOVE(this, GlobalContext);
+            return __deepCopy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            Qty __GCRef = (Qty)obj;
+            qtz = __GCRef.qtz;
+            qua = __GCRef.qua;
+        }
+
+        public virtual bool arm(bool cyt, bool baj, IGlobalContext GlobalContext)
+        {
+            __init(GlobalContext);
+            bool RETURN_VariableInitialize = false;
+            return RETURN_VariableInitialize;
+        }
+    }
+}

@@ -1,0 +1,684 @@
+using System;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
+{
+public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
+{
+	/// <summary>
+	/// Lays out the tick lines and label boxes of every axis 0..tuh and passes them to each label
+	/// element. Nothing is laid out when axis tui exists but has no scale.
+	/// </summary>
+	public virtual void upb ( IGlobalContext GlobalContext )
+	{
+		
+		__GlobalContext globals = (__GlobalContext) GlobalContext;
+		Int16 axisIndex =0;
+		Int16 labelIndex =0;
+		bool verticalAxes =false;
+		Int16 textWidth =0;
+		Int16 textHeight =0;
+		bool rotated =false;
+		Fe labelRect =new Fe (GlobalContext);
+		Int64 drawFlags =0;
+		Int16 rectWidth =0;
+		Int16 rectHeight =0;
+		Int16 widthPadding =0;
+		Int16 heightPadding =0;
+		Ukz labelElement =null;
+		Ucl scale =null;
+		Em labelPolygon =new Em (GlobalContext);
+		Eh labelFont =new Eh (GlobalContext);
+		V swapPoint =new V (GlobalContext);
+		bool hasLabel =false;
+		Ufb axisData =null;
+		Fe limitRect =new Fe (GlobalContext);
+		
+		// Axis tui supplies limitRect, the bound for ticks on the other axes.
+		axisData = (Ufb)tra . GetPntWorkingDataAxis ( tui , GlobalContext );
+		if ( ! ( axisData == globals.Visuelembase.E.yd ) ) 
+		{
+			scale = axisData . uez;
+			if ( scale == globals.Visuelembase.E.yd ) 
+			{
+				return ;
+			}
+			limitRect = scale . udq ( 1 , GlobalContext );
+		}
+		for ( axisIndex = 0 ; ! ( axisIndex > tuh ) ; axisIndex++ ) 
+		{
+			axisData = (Ufb)tra . GetPntWorkingDataAxis ( axisIndex , GlobalContext );
+			if ( ! ( axisData == globals.Visuelembase.E.yd ) ) 
+			{
+				scale = axisData . uez;
+				if ( scale == globals.Visuelembase.E.yd ) 
+				{
+					continue;
+				}
+				// verticalAxes is never cleared inside the loop, so axis tui and every axis after
+				// it take the vertical branch.
+				if ( axisIndex == tui ) 
+				{
+					verticalAxes = true ;
+				}
+				labelIndex = 1;
+				// Labels are numbered 1..uuo and the arrays are zero-based, hence labelIndex - 1.
+				while ( ! (	labelIndex > globals.Visuelemxychart.Jjz . uuo ) ) 
+				{
+					if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . bgs ) 
+					{
+						textWidth = 0;
+						textHeight = 0;
+						rotated = false ;
+						if ( gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . toh > 0 ) 
+						{
+							textWidth = gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . ifj;
+							textHeight = gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . toh;
+							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 90 | axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 270 ) 
+							{
+								rotated = true ;
+								// For labels at 90 or 270 degrees, the measured sizes go through
+								// these ahg calls before the sides are swapped below.
+								textHeight = ami . agg . ahg . auv ( textHeight , GlobalContext );
+								textWidth = ami . agg . ahg . auu ( textWidth , GlobalContext );
+								textHeight = ami . agg . ahg . cgf ( textHeight , GlobalContext );
+								textWidth = ami . agg . ahg . bzj ( textWidth , GlobalContext );
+							}
+						}
+						// tog scales the box beyond the measured text: textWidth 40 with tog 1
+						// gives 80. The sum is narrowed to Int16.
+						rectWidth = (Int16)( textWidth + textWidth * gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . tog );
+						rectHeight = textHeight;
+						widthPadding = 0;
+						heightPadding = 2;
+						// A rotated label is laid out with width and height swapped, and the
+						// 2-pixel padding moves from the height to the width.
+						if ( rotated ) 
+						{
+							rectHeight = (Int16)( textWidth + textWidth * gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . tog );
+							rectWidth = textHeight;
+							widthPadding = 2;
+							heightPadding = 0;
+						}
+						hasLabel = false ;
+						if ( ! ( verticalAxes ) ) 
+						{
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg = scale . ucn ( (Single)axisData . ufc . ufn[ ( labelIndex ) - 1 ] . dx , GlobalContext );
+							// A tick outside the range gets x = -1, which the label step below
+							// treats as "no label". The upper bound is the left edge of limitRect
+							// from axis tui, not the plot area's right edge.
+							if ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg < gxj . tou . vn . vg | gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg > limitRect . vn . vg ) 
+							{
+								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg = (Int16) (-1);
+							}
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vg = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf = gxj . tou . vn . vf;
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf = (Int16)( gxj . tou . vo . vf - 1 );
+							if ( ueh ) 
+							{
+								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + 1 );
+								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - 1 );
+							}
+							if ( gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . toh > 0 ) 
+							{
+								if ( ! ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg == (Int16) (-1) ) ) 
+								{
+									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 0 ) 
+									{
+										// Per-label uff chooses the anchor: 0 centres the box on
+										// the tick, 1 puts it left of the tick and 2 right of it,
+										// with a 4-pixel gap.
+										labelRect . vn . vg = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg - rectWidth / 2 );
+										labelRect . vo . vg = (Int16)( labelRect . vn . vg + rectWidth + widthPadding );
+										if ( axisData . ufc . uff == 2 ) 
+										{
+											labelRect . vn . vf = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf;
+											labelRect . vo . vf = (Int16)( labelRect . vn . vf + rectHeight + heightPadding );
+											// Axis-level uff 2 puts the label at the top of the
+											// tick line and moves the line's start below it. For
+											// example, start 20 and rectHeight 12 give a label
+											// from 20 to 34 (heightPadding 2), and the line then
+											// starts at 36.
+											gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + rectHeight + 4 );
+										}
+										else
+										{
+											// Otherwise the line's end is pulled up by rectHeight
+											// + 4 and the label sits 2 below it. For example, end
+											// 300 and rectHeight 12 end the line at 284, with the
+											// label from 286 to 300.
+											gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - rectHeight - 4 );
+											labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf + 2 );
+											labelRect . vo . vf = (Int16)( labelRect . vn . vf + rectHeight + heightPadding );
+										}
+									}
+									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 1 ) 
+									{
+										labelRect . vn . vg = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg - rectWidth - 4 );
+										labelRect . vo . vg = (Int16)( labelRect . vn . vg + rectWidth + widthPadding );
+										if ( axisData . ufc . uff == 2 ) 
+										{
+											labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + 2 );
+											labelRect . vo . vf = (Int16)( labelRect . vn . vf + textHeight + heightPadding );
+										}
+										else
+										{
+											labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - textHeight - 2 );
+											labelRect . vo . vf = (Int16)( labelRect . vn . vf + textHeight + heightPadding );
+										}
+									}
+									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 2 ) 
+									{
+										labelRect . vo . vg = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg + rectWidth + 4 );
+										labelRect . vn . vg = (Int16)( labelRect . vo . vg - rectWidth - widthPadding );
+										if ( axisData . ufc . uff == 2 ) 
+										{
+											labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + 2 );
+											labelRect . vo . vf = (Int16)( labelRect . vn . vf + textHeight + heightPadding );
+										}
+										else
+										{
+											labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - textHeight - 2 );
+											labelRect . vo . vf = (Int16)( labelRect . vn . vf + textHeight + heightPadding );
+										}
+									}
+									// Keeps the box inside the plot area's right edge by moving it
+									// left. The padding is dropped when it moves.
+									if ( labelRect . vo . vg > gxj . tou . vo . vg ) 
+									{
+										labelRect . vo . vg = gxj . tou . vo . vg;
+										labelRect . vn . vg = (Int16)( labelRect . vo . vg - rectWidth );
+									}
+									if ( labelRect . vn . vg <= gxj . tou . vn . vg ) 
+									{
+										labelRect . vn . vg = gxj . tou . vn . vg;
+										labelRect . vo . vg = (Int16)( labelRect . vo . vg + rectWidth );
+									}
+									hasLabel = true ;
+								}
+							}
+						}
+						else
+						{
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf = scale . ucn ( (Single)axisData . ufc . ufn[ ( labelIndex ) - 1 ] . dx , GlobalContext );
+							if ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf < gxj . tou . vn . vf | gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf > gxj . tou . vo . vf ) 
+							{
+								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf = (Int16) (-1);
+							}
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf;
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg = (Int16)( gxj . tou . vn . vg + 2 );
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vg = gxj . tou . vo . vg;
+							if ( gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . toh > 0 ) 
+							{
+								if ( ! ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf == (Int16) (-1) ) ) 
+								{
+									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 0 ) 
+									{
+										labelRect . vn . vg = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
+										labelRect . vo . vg = (Int16)( labelRect . vn . vg + rectWidth + widthPadding );
+										labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf - rectHeight / 2 );
+										labelRect . vo . vf = (Int16)( labelRect . vn . vf + rectHeight + heightPadding );
+										// On a vertical axis, mode 0 centres the label on the tick
+										// and moves the tick line's start right by rectWidth + 4,
+										// so the line begins past the label.
+										gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg + rectWidth + 4 );
+									}
+									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 3 ) 
+									{
+										labelRect . vn . vg = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
+										labelRect . vo . vg = (Int16)( labelRect . vn . vg + rectWidth + widthPadding );
+										labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf - rectHeight - 4 );
+										labelRect . vo . vf = (Int16)( labelRect . vn . vf + rectHeight + heightPadding );
+									}
+									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 4 ) 
+									{
+										labelRect . vn . vg = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
+										labelRect . vo . vg = (Int16)( labelRect . vn . vg + rectWidth + widthPadding );
+										labelRect . vo . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + rectHeight + 4 );
+										labelRect . vn . vf = (Int16)( labelRect . vo . vf - rectHeight - heightPadding );
+									}
+									if ( labelRect . vo . vf > gxj . tou . vo . vf ) 
+									{
+										labelRect . vo . vf = gxj . tou . vo . vf;
+										labelRect . vn . vf = (Int16)( labelRect . vo . vf - rectWidth );
+									}
+									if ( labelRect . vn . vf <= gxj . tou . vn . vf ) 
+									{
+										labelRect . vn . vf = gxj . tou . vn . vf;
+										labelRect . vo . vf = (Int16)( labelRect . vo . vf + rectWidth );
+									}
+									hasLabel = true ;
+								}
+							}
+						}
+					}
+					if ( hasLabel ) 
+					{
+						labelFont = (Eh)gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . rg . __getDeepCopy ( GlobalContext );
+						// If the label font has an empty aha, a copy of tud[uek] is used instead.
+						// The deep copies give the label element its own font object, separate
+						// from gxj and tud.
+						if ( labelFont . aha . Equals ( "" ) ) 
+						{
+							labelFont = (Eh)tud[ uek ] . __getDeepCopy ( GlobalContext );
+						}
+						// Flags 1 | 4, which is 5.
+						drawFlags = (Int64)( (UInt32)( (UInt32)( __ConversionFunctions . INT_TO_DWORD ( 1 ) ) | (UInt32)( __ConversionFunctions . INT_TO_DWORD ( 4 ) ) ) );
+						// kqv goes to the label element and is read back after alb, so whatever
+						// alb leaves in uli is kept in gxj.
+						axisData . ull[ ( labelIndex ) - 1 ] . ukx . uli = (Int32)gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . kqv;
+						axisData . ull[ ( labelIndex ) - 1 ] . ukx . mad = (Eh)labelFont . __getDeepCopy ( GlobalContext );
+						axisData . ull[ ( labelIndex ) - 1 ] . ukx . uhw = drawFlags;
+						axisData . ull[ ( labelIndex ) - 1 ] . ukx . alb ( GlobalContext );
+						gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . kqv = (Int16)axisData . ull[ ( labelIndex ) - 1 ] . ukx . uli;
+						labelElement = axisData . ull[ ( labelIndex ) - 1 ] . ulj;
+						if ( ! ( labelElement == globals.Visuelembase.E.yd ) ) 
+						{
+							labelElement . SetColor ( 1 , gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqi , GlobalContext );
+							labelElement . SetColor ( 2 , tzf , GlobalContext );
+							labelElement . ulc ( true , GlobalContext );
+							globals . Visuelembase.Cq ( labelRect . vn , labelRect . vo , labelPolygon , GlobalContext );
+							// At 270 degrees each corner takes the next one's point (apu from apt
+							// and so on); 90 degrees shifts them the other way. Any other angle
+							// keeps the order and is drawn at 0.
+							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 270 ) 
+							{
+								swapPoint = (V)labelPolygon . ahu[ globals.Visuelembase.E.apu ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . ahu[ globals.Visuelembase.E.apu ] = (V)labelPolygon . ahu[ globals.Visuelembase.E.apt ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . ahu[ globals.Visuelembase.E.apt ] = (V)labelPolygon . ahu[ globals.Visuelembase.E.aps ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . ahu[ globals.Visuelembase.E.aps ] = (V)labelPolygon . ahu[ globals.Visuelembase.E.apr ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . ahu[ globals.Visuelembase.E.apr ] = (V)swapPoint . __getDeepCopy ( GlobalContext );
+							}
+							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 90 ) 
+							{
+								swapPoint = (V)labelPolygon . ahu[ globals.Visuelembase.E.apu ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . ahu[ globals.Visuelembase.E.apu ] = (V)labelPolygon . ahu[ globals.Visuelembase.E.apr ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . ahu[ globals.Visuelembase.E.apr ] = (V)labelPolygon . ahu[ globals.Visuelembase.E.aps ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . ahu[ globals.Visuelembase.E.aps ] = (V)labelPolygon . ahu[ globals.Visuelembase.E.apt ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . ahu[ globals.Visuelembase.E.apt ] = (V)swapPoint . __getDeepCopy ( GlobalContext );
+							}
+							labelElement . nex ( labelPolygon , GlobalContext );
+							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 90 | axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 270 ) 
+							{
+								labelElement . fwv ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm , GlobalContext );
+							}
+							else
+							{
+								labelElement . fwv ( 0 , GlobalContext );
+							}
+						}
+					}
+					// This runs for every label that has a label element, including ones without a
+					// box, storing its udq result in tpz and setting tqa.
+					if ( ! ( axisData . ull[ ( labelIndex ) - 1 ] . ulj == globals.Visuelembase.E.yd ) ) 
+					{
+						gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tpz = axisData . ull[ ( labelIndex ) - 1 ] . ulj . udq ( GlobalContext );
+						gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqa = true ;
+					}
+					labelIndex++;
+				} // while ( !(	labelIndex > globals.Visuelemxychart.Jjz . uuo ) ) 
+				
+			}
+		} // for axisIndex
+		
+	}
+	/// <summary>
+	/// Accepts any uwq and always returns true.
+	/// </summary>
+	public virtual bool upk ( Int64 uwq , IGlobalContext GlobalContext )
+	{
+		
+		bool result =false;
+		
+		result = true ;
+		return result;
+		
+	}
+	/// <summary>
+	/// Sends jjl to uer as an element call. If it is not handled, Gd reports a text chosen by
+	/// bff.tqt: uwu shows jjl, uwv shows tqv, uwx uses tsc with the default argument, and anything
+	/// else uses tri. Returns false when uer is yd.
+	/// </summary>
+	public virtual bool olz ( Int16 jjl , IGlobalContext GlobalContext )
+	{
+		
+		__GlobalContext globals = (__GlobalContext) GlobalContext;
+		bool result =false;
+		bool handled =false;
+		__IecString argument =new __IecString ();
+		Int16 textId =0;
+		
+		if ( ! ( uer == globals.Visuelembase.E.yd ) ) 
+		{
+			bff . jjl = jjl ;
+			handled = uer . ElementCall ( this , amm , bff , GlobalContext );
+			if ( ! ( handled ) ) 
+			{
+				textId = globals.Visuelemxychart.Trg.tri;
+				argument . __MOVE ( __GlobalContext.__lit120 );
+				if ( bff . tqt == globals.Visuelemxychart.Uws.uwu ) 
+				{
+					textId = globals.Visuelemxychart.Trg.tsb;
+					argument . __MOVE ( __ConversionFunctions . INT_TO_STRING ( bff . jjl ) );
+				}
+				else
+				{
+					if ( bff . tqt == globals.Visuelemxychart.Uws.uwv ) 
+					{
+						textId = globals.Visuelemxychart.Trg.tsc;
+						argument . __MOVE ( __ConversionFunctions . INT_TO_STRING ( bff . tqv ) );
+					}
+					else
+					{
+						if ( bff . tqt == globals.Visuelemxychart.Uws.uwx ) 
+						{
+							textId = globals.Visuelemxychart.Trg.tsc;
+						}
+					}
+				}
+				globals . Visuelembase.Gd ( globals.Visuelemxychart.Uvi . uel , trc . ttc ( textId , false , GlobalContext ) , argument , globals.Visuelemxychart.Uvk . djo , GlobalContext );
+			}
+		}
+		
+		result = handled ;
+		return result;
+		
+	}
+	/// <summary>
+	/// When baj is false, frees gyy and suh unless they hold -1. Listener removal and memory
+	/// release run for both values of baj. Always returns false.
+	/// </summary>
+	public virtual bool arn ( bool baj , IGlobalContext GlobalContext )
+	{
+		
+		__GlobalContext globals = (__GlobalContext) GlobalContext;
+		bool result =false;
+		
+		if ( ! ( baj ) ) 
+		{
+			if ( ! ( gyy == (Int32) (-1) ) ) 
+			{
+				globals . Visuelembase.Ct . aqj . ml ( (Int32)gyy , GlobalContext );
+				gyy = (Int32) (0);
+			}
+			if ( ! ( suh == (Int32) (-1) ) ) 
+			{
+				globals . Visuelembase.Ct . aqj . ml ( (Int32)suh , GlobalContext );
+				suh = (Int32) (0);
+			}
+		}
+		(( (IClientManager2 ) globals.Visuelembase.Ct.aae) ) . RemoveClientManagerListener (kpv , GlobalContext );
+		(( (IClientManager2 ) globals.Visuelembase.Ct.aae) ) . FreeMemoryForVisualElement ( amo , GlobalContext );
+		
+		return result;
+		
+	}
+	/// <summary>
+	/// Decides whether this element takes an input event. Returns aaz unless the event is taken,
+	/// and then the value from Bq.
+	/// </summary>
+	public virtual Int64 acz ( Dz qo , Du ux , Du uy , Int64 acf , Int64 acg , Int16[] ach , IVisualElementIEC aci , Int16 ada , Int16 adb , Int16 adc , IGlobalContext GlobalContext )
+	{
+		
+		__GlobalContext globals = (__GlobalContext) GlobalContext;
+		Int64 result =0;
+		bool handled =false;
+		
+		// Masking with 4294967295 keeps the value in the unsigned 32-bit range inside an Int64.
+		result = (Int64)( (UInt32)( globals.Visuelembase.Cv . aaz ) & 4294967295 );
+		if ( acy ( GlobalContext ) ) 
+		{
+			// aau is taken only when ach[adc] equals adb, and aav only when aci is this element's
+			// amo. Otherwise ksq(false) runs.
+			if ( acf == globals.Visuelembase.Cv . aau ) 
+			{
+				if ( ach[ adc ] == adb ) 
+				{
+					handled = true ;
+				}
+				else
+				{
+					ksq ( false , GlobalContext );
+				}
+			}
+			else
+			{
+				if ( acf == globals.Visuelembase.Cv . aav ) 
+				{
+					if ( aci == amo ) 
+					{
+						handled = true ;
+					}
+					else
+					{
+						ksq ( false , GlobalContext );
+					}
+				}
+				else
+				{
+					// aam and aan are taken when Bp reports false. A miss while gyy holds a handle
+					// sets ton, which makes GetUpdateRects redraw the tom area.
+					if ( acf == globals.Visuelembase.Cv . aam | acf == globals.Visuelembase.Cv . aan ) 
+					{
+						handled = !globals.Visuelembase.Bp ( ux , uy , ada , adb , adc , GlobalContext );
+						if ( ! ( handled ) ) 
+						{
+							if ( ! ( gyy == (Int32) (-1) ) ) 
+							{
+								gxj . ton = true ;
+							}
+						}
+					}
+					else
+					{
+						if ( acf == globals.Visuelembase.Cv . aas | acf == globals.Visuelembase.Cv . aaq | acf == globals.Visuelembase.Cv . aar | acf == globals.Visuelembase.Cv . aat ) 
+						{
+							// While tok is set, these four events are never taken.
+							if ( ! tok ) 
+							{
+								handled = !globals.Visuelembase.Bp ( ux , uy , ada , adb , adc , GlobalContext );
+							}
+						}
+					}
+				}
+			}
+			// A taken event marks uy with this element before Bq runs.
+			if ( handled ) 
+			{
+				uy . afq = this ;
+				uy . afw = true ;
+				lxp = true ;
+				ksq ( true , GlobalContext );
+				result = (Int64)( (UInt32)( globals.Visuelembase.Bq ( ami , uy , (Fe)GetSurroundingRect ( GlobalContext ) , ada , adb , adc , GlobalContext ) ) & 4294967295 );
+			}
+		}
+		
+		return result;
+		
+	}
+	/// <summary>
+	/// Sets tqr of point uvt on curve tqv. tqv must be 0..tuj inclusive and uvt 0..unj-1. Anything
+	/// out of range, or a missing curve, point array or azb, changes nothing.
+	/// </summary>
+	public virtual void upo ( Int16 ecb , Int16 tqv , Int16 uvt , IGlobalContext GlobalContext )
+	{
+		
+		__GlobalContext globals = (__GlobalContext) GlobalContext;
+		Tqq point =null;
+		Ulz curve =null;
+		
+		if ( tqv >= 0 & tqv <= tuj ) 
+		{
+			curve = (Ulz)tra . GetPntWorkingDataCurve ( tqv , GlobalContext );
+			if ( ! ( curve == globals.Visuelembase.E.yd ) ) 
+			{
+				if ( uvt >= 0 & uvt < curve . unj ) 
+				{
+					if ( ! ( gxj . tpa[ tqv ] . tqn == globals.Visuelembase.E.yd ) ) 
+					{
+						point = gxj . tpa[ tqv ] . tqn[ uvt ];
+						if ( ! ( point . azb == globals.Visuelembase.E.yd ) ) 
+						{
+							point . tqr = ecb;
+						}
+					}
+				}
+			}
+		}
+	}
+	/// <summary>
+	/// Always returns false. Its effect is the changes to gxj and the areas passed to tf.
+	/// </summary>
+	public override bool GetUpdateRects ( Int16 acb , IGlobalContext GlobalContext )
+	{
+		
+		__GlobalContext globals = (__GlobalContext) GlobalContext;
+		bool result =false;
+		S state =null;
+		Fe updateRect =new Fe (GlobalContext);
+		Int64 checksum =0;
+		Fe clipRect =new Fe (GlobalContext);
+		Em polygon =new Em (GlobalContext);
+		bool clipped =false;
+		Int16 curveIndex =0;
+		bool curveChanged =false;
+		bool invalidate =false;
+		bool recalculate =false;
+		bool valueChanged =false;
+		Int64 newValue =0;
+		Ulz curve =null;
+		
+		if ( ! ( globals.Visuelembase.ald ( acb , globals.Visuelembase.Ct . bw , GlobalContext ) ) ) 
+		{
+			return result;
+		}
+		if ( gxj == globals.Visuelembase.E.yd ) 
+		{
+			return result;
+		}
+		invalidate = false ;
+		checksum = (Int64)( (UInt32)( cs ( GlobalContext ) ) & 4294967295 );
+		state = ami . ca . cc[ acb ];
+		// A changed checksum, or tol or tox being set, starts a layout check. tol and tox are
+		// cleared only when an area is invalidated below.
+		if ( ! ( checksum == state . agu ) | gxj . tol | gxj . tox ) 
+		{
+			state . agu = (Int64)( (UInt32)( checksum ) & 4294967295 );
+			invalidate = true ;
+			recalculate = true ;
+			polygon = (Em)amh . __getDeepCopy ( GlobalContext );
+			// The value is read from tyr only when tyn is 0 and tyr exists. Otherwise the stored
+			// tow is reused, so it cannot count as a change.
+			if ( tyn == 0 ) 
+			{
+				if ( ! ( tyr == globals.Visuelembase.E.yd ) ) 
+				{
+					newValue = (Int64)( (UInt32)( tyr . GetValueUDINT ( GlobalContext ) ) & 4294967295 );
+				}
+				else
+				{
+					newValue = (Int64)( (UInt32)( gxj . tow ) & 4294967295 );
+				}
+			}
+			else
+			{
+				newValue = (Int64)( (UInt32)( gxj . tow ) & 4294967295 );
+			}
+			if ( ! ( newValue == gxj . tow ) | gxj . tox | gxj . tol ) 
+			{
+				gxj . tow = (Int64)( (UInt32)( newValue ) & 4294967295 );
+				valueChanged = true ;
+				recalculate = false ;
+			}
+			else
+			{
+				curveChanged = false ;
+				curveIndex = 0;
+				while ( ! (	curveIndex > tuj - 1 ) ) 
+				{
+					curve = (Ulz)tra . GetPntWorkingDataCurve ( curveIndex , GlobalContext );
+					if ( ! ( curve == globals.Visuelembase.E.yd ) ) 
+					{
+						// Only visible curves whose tqk differs count as changed, and tqk is
+						// stored as its low 16 bits. Any change redraws just the plot area tou,
+						// passed to Bi with 1 per side, via uqj(false) instead of a full layout.
+						if ( curve . bgs & ! ( curve . ufc . tqk == gxj . tpa[ curveIndex ] . tqk ) ) 
+						{
+							gxj . tpa[ curveIndex ] . tqk = curve . ufc . tqk & 65535;
+							gxj . tpa[ curveIndex ] . tql = true ;
+							curveChanged = true ;
+						}
+					}
+					curveIndex++;
+				} // while ( !(	curveIndex > tuj - 1 ) ) 
+				
+				if ( curveChanged ) 
+				{
+					uqj ( false , GlobalContext );
+					globals . Visuelembase.Cq ( gxj . tou . vn , gxj . tou . vo , polygon , GlobalContext );
+					globals . Visuelembase.Bi ( polygon , 1 , 1 , 1 , 1 , GlobalContext );
+					recalculate = false ;
+				}
+			}
+			// recalculate stays true when the checksum changed but neither the value nor any curve
+			// did, so that case also lays everything out again.
+			if ( ( valueChanged ) | ( recalculate ) ) 
+			{
+				unz ( GlobalContext );
+				ure ( tyv , GlobalContext );
+				ulo ( GlobalContext );
+				upb ( GlobalContext );
+				uqj ( true , GlobalContext );
+				urp ( GlobalContext );
+			}
+			urp ( GlobalContext );
+		}
+		if ( gxj . ton ) 
+		{
+			invalidate = true ;
+			// This replaces the polygon set above, so while ton is set the invalidated area is
+			// tom, passed to Bi with -1 per side.
+			polygon = (Em)gxj . tom . __getDeepCopy ( GlobalContext );
+			globals . Visuelembase.Bi ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
+			gxj . ton = false ;
+		}
+		if ( invalidate ) 
+		{
+			// The update area is clipped only when rt reports a clip rectangle.
+			if ( ami . agg . ahg . rt ( clipRect , GlobalContext ) ) 
+			{
+				clipped = true ;
+			}
+			updateRect = globals . Visuelembase.Cg ( ami . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
+			globals . Visuelembase.Bu ( updateRect , aml , GlobalContext );
+			if ( clipped ) 
+			{
+				updateRect = globals . Visuelembase.Cd ( updateRect , clipRect , GlobalContext );
+			}
+			ami . agg . bx . tf ( updateRect , GlobalContext );
+			gxj . tox = false ;
+			gxj . tol = false ;
+		}
+		// toy adds the tpg area separately, without the clip.
+		if ( gxj . toy ) 
+		{
+			gxj . toy = false ;
+			polygon = (Em)gxj . tpg . __getDeepCopy ( GlobalContext );
+			globals . Visuelembase.Bi ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
+			updateRect = globals . Visuelembase.Cg ( ami . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
+			ami . agg . bx . tf ( updateRect , GlobalContext );
+		}
+		
+		return result;
+		
+	}
+	
+}
+}

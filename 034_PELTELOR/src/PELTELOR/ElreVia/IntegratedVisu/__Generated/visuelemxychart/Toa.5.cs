@@ -1,0 +1,943 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+    using PELTELOR.ElreVia.VisuGenerated;
+    using PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart;
+    using PELTELOR.ElreVia.ConvertedIECCode;
+    using System;
+    using System.Windows.Forms;
+    using PELTELOR.ElreVia.VisuGenerated.VisuFcp;
+    
+    public partial class Toa : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IClientManagerListener, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
+        
+        public virtual bool uso(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            bool Result = default(bool);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axisData = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz curveData = null;
+            int k = default(int);
+            int l = default(int);
+            int m = default(int);
+            int n = default(int);
+            
+            return Result;
+        }
+        
+        /// <summary>
+        /// Applies the stored ranges tpj and tpk of axis vf to its scale, recomputes the scale with
+        /// ucz, and then hands it a transformation built from the scale's own area 0. The scale
+        /// must be recomputed before that area is read.
+        /// </summary>
+        public virtual void usp(short vf, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ttj plotTransformation = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl axis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb workingDataAxis = null;
+            
+            workingDataAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(vf, GlobalContext)));
+            if ((workingDataAxis != _globalContext.Visuelembase.E.yd)) {
+                axis = workingDataAxis.uez;
+                if ((axis != _globalContext.Visuelembase.E.yd)) {
+                    axis.ucp(((short)(0)), gxj.toz[vf].tpj, GlobalContext);
+                    axis.ucp(((short)(1)), gxj.toz[vf].tpk, GlobalContext);
+                    axis.ucz(GlobalContext);
+                    plotTransformation = ttf.ttx(axis.udq(((short)(0)), GlobalContext), GlobalContext);
+                    axis.udn(plotTransformation, GlobalContext);
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Returns the tqr value of enum entry uvt for curve tqv, or 0 whenever the curve index,
+        /// the value index, lyw, the entry table or the entry's azb is missing or out of range.
+        /// </summary>
+        public virtual short usq(short tqv, short uvt, Tob lyw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
+            short Result = default(short);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Tqq enumEntry = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz workingDataCurve = null;
+            short ret = 0;
+            // tqv is accepted up to and including tuj, while uvt must be below the curve's unj.
+            if (((tqv >= 0) 
+                        & (tqv <= tuj))) {
+                workingDataCurve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
+                if (((workingDataCurve != _globalContext.Visuelembase.E.yd) 
+                            && (lyw != _globalContext.Visuelembase.E.yd))) {
+                    if (((uvt >= 0) 
+                                & (uvt < workingDataCurve.unj))) {
+                        if ((lyw.tpa[tqv].tqn != _globalContext.Visuelembase.E.yd)) {
+                            enumEntry = lyw.tpa[tqv].tqn[uvt];
+                            if ((enumEntry.azb != _globalContext.Visuelembase.E.yd)) {
+                                ret = enumEntry.tqr;
+                            }
+                        }
+                    }
+                }
+            }
+            Result = ret;
+            return Result;
+        }
+        
+        /// <summary>
+        /// Resets etq to a freshly built Ufd by moving a default instance into it. A null etq is
+        /// left alone.
+        /// </summary>
+        public virtual void uss(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd etq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd original = new Ufd(GlobalContext);
+            if ((etq != _globalContext.Visuelembase.E.yd)) {
+                etq.__MOVE(original, GlobalContext);
+            }
+        }
+        
+        /// <summary>
+        /// Links curve tqv to the first axis whose name (ufe) matches the curve's axis name (umd)
+        /// using uvz. Both names are handled as 80-character IEC strings. If nothing matches, ung
+        /// keeps its old value.
+        /// </summary>
+        public virtual void ust(short tqv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd curveAxis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uma curveConfiguration = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz workingDataCurve = null;
+            short index = ((short)(-1));
+            bool found = false;
+            PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartDataProviderCurve idp_curve = default(PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartDataProviderCurve);
+            workingDataCurve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
+            if ((workingDataCurve != _globalContext.Visuelembase.E.yd)) {
+                found = false;
+                index = ((short)(0));
+                // Only axes 0 to tuh - 1 are searched here, while the paint loops go up to tuh.
+                for (; (index <= (tuh - 1)); index = ((short)((index + 1)))) {
+                    curveConfiguration = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uma)(tra.GetPntCurve(tqv, GlobalContext)));
+                    curveAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd)(tra.GetPntAxis(index, GlobalContext)));
+                    if (((curveConfiguration != _globalContext.Visuelembase.E.yd) 
+                                & (curveAxis != _globalContext.Visuelembase.E.yd))) {
+                        if ((_globalContext.Visuelemxychart.uvz(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, curveConfiguration.umd), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, curveAxis.ufe), GlobalContext) == 0)) {
+                            found = true;
+                            break;
+                        }
+                    }
+                }
+                if (found) {
+                    // After a break, index still holds the axis that matched, which is why it is
+                    // read after the loop.
+                    workingDataCurve.ung = index;
+                }
+            }
+        }
+        
+        public override bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            bool Result = default(bool);
+            this.amj = false;
+            return Result;
+        }
+
+        /// <summary>
+        /// Draws the whole chart in a fixed order: the frame and title, then the axes with their
+        /// scales, then the usn, uqq and ult layers, then per-axis urj, then usm in one mode, and
+        /// finally uuj. Later layers draw over earlier ones, so this order decides what stays
+        /// visible.
+        /// </summary>
+        public override bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
+            bool Result = default(bool);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea sizeInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed el_col_back = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em innerInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ttj transformation = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V entryOffset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V pntCrsshBackTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            short workingIndex = 0;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe displayAreaRectangles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rechtsOben = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            short itemIndex;
+            bool isChartOnly = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb currentAxis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe prevDisplayAreaRectangles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf clippingRegion = null;
+            this.ttf.obw(this.ami.agg.ahg, this.ami, this.ami.cb, GlobalContext);
+            isChartOnly = ((bool)(false));
+            // When Ct.zl is false, the layout is recomputed with ure, ulo, upb and urq before
+            // painting, and the elements below are told to draw the chart only.
+            if ((_globalContext.Visuelembase.Ct.zl != true)) {
+                this.ure(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.tyv)), GlobalContext);
+                this.ulo(GlobalContext);
+                this.upb(GlobalContext);
+                this.urq(GlobalContext);
+                isChartOnly = ((bool)(true));
+            }
+            // workingIndex is 0, 1 or 2 depending on twg. Any value other than 0 or 1 is handled
+            // like 2. When tzh is empty, the index stays 0.
+            if ((this.tzh.Equals((object)"") != true)) {
+                if ((this.tyu.twg == 1)) {
+                    workingIndex = ((short)(0));
+                }
+                else {
+                    if ((this.tyu.twg == 0)) {
+                        workingIndex = ((short)(1));
+                    }
+                    else {
+                        if ((this.tyu.twg == 2)) {
+                            workingIndex = ((short)(2));
+                        }
+                        else {
+                            workingIndex = ((short)(2));
+                        }
+                    }
+                }
+            }
+            this.ubg.tzt(((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)(this.tzh)), ((short)(workingIndex)), this.tyu.twh, this.gxj.tov, GlobalContext);
+            displayAreaRectangles.vn.vf = this.amh.ahu[_globalContext.Visuelembase.E.apr].vf;
+            displayAreaRectangles.vn.vg = this.amh.ahu[_globalContext.Visuelembase.E.apr].vg;
+            // The display area is inclusive in ahu but exclusive in Fe, hence +1. For example,
+            // corners 10..109 give an area that ends at 110.
+            displayAreaRectangles.vo.vf = ((short)((this.amh.ahu[_globalContext.Visuelembase.E.apt].vf + 1)));
+            displayAreaRectangles.vo.vg = ((short)((this.amh.ahu[_globalContext.Visuelembase.E.apt].vg + 1)));
+            transformation = this.ttf.ttx(displayAreaRectangles, GlobalContext);
+            this.ubg.Paint(transformation, isChartOnly, GlobalContext);
+            clippingRegion = transformation.ttl(GlobalContext);
+            // The previous clip area is saved here and restored at the end of the method. Every
+            // change between these two points must keep both ends, or the clip area will leak into
+            // the next element.
+            if ((clippingRegion != _globalContext.Visuelembase.E.yd)) {
+                prevDisplayAreaRectangles = this.ami.agg.ahg.sw(displayAreaRectangles, GlobalContext);
+                clippingRegion.of(prevDisplayAreaRectangles, GlobalContext);
+            }
+            itemIndex = ((short)(0));
+            // The loop bound is inclusive, so tuh + 1 slots are visited. Null entries are skipped.
+            for (; (itemIndex <= this.tuh); itemIndex = ((short)((itemIndex + 1)))) {
+                currentAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(itemIndex, GlobalContext)));
+                if ((currentAxis != _globalContext.Visuelembase.E.yd)) {
+                    if (currentAxis.bgs) {
+                        displayAreaRectangles = currentAxis.uez.udq(((short)(0)), GlobalContext);
+                        transformation = this.ttf.ttx(displayAreaRectangles, GlobalContext);
+                        currentAxis.uez.Paint(transformation, isChartOnly, GlobalContext);
+                        // The legend of an axis is only painted when ufc.uff is nonzero and the
+                        // axis entry has a measured positive height. Entries that are still -1 or
+                        // 0 are left out.
+                        if ((currentAxis.ufc.uff != 0)) {
+                            if ((gxj.toz[itemIndex].tqb.toh > 0)) {
+                                rechtsOben = currentAxis.ulj.udq(GlobalContext);
+                                transformation = this.ttf.ttw(rechtsOben, GlobalContext);
+                                currentAxis.ulj.Paint(transformation, isChartOnly, GlobalContext);
+                            }
+                        }
+                    }
+                }
+            }
+            // A fresh transformation is built from gxj.tou before each layer, so that no layer
+            // depends on state left behind by the previous one.
+            transformation = this.ttf.ttx(gxj.tou, GlobalContext);
+            this.usn(transformation, isChartOnly, GlobalContext);
+            transformation = this.ttf.ttx(gxj.tou, GlobalContext);
+            this.uqq(transformation, isChartOnly, GlobalContext);
+            transformation = this.ttf.ttx(gxj.tou, GlobalContext);
+            this.ult(transformation, isChartOnly, GlobalContext);
+            itemIndex = ((short)(0));
+            for (; (itemIndex <= this.tuh); itemIndex = ((short)((itemIndex + 1)))) {
+                currentAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(itemIndex, GlobalContext)));
+                if ((currentAxis != _globalContext.Visuelembase.E.yd)) {
+                    if (currentAxis.bgs) {
+                        displayAreaRectangles = currentAxis.uez.udq(((short)(0)), GlobalContext);
+                        transformation = this.ttf.ttx(displayAreaRectangles, GlobalContext);
+                        this.urj(transformation, itemIndex, isChartOnly, GlobalContext);
+                    }
+                }
+            }
+            // usm is only drawn in the mode where Ct.zl is set. In the other mode the layout
+            // methods above run instead.
+            if ((_globalContext.Visuelembase.Ct.zl == true)) {
+                transformation = this.ttf.ttx(gxj.tou, GlobalContext);
+                this.usm(transformation, true, isChartOnly, GlobalContext);
+            }
+            transformation = this.ttf.ttx(gxj.tou, GlobalContext);
+            this.uuj(transformation, isChartOnly, GlobalContext);
+            if ((clippingRegion != _globalContext.Visuelembase.E.yd)) {
+                clippingRegion.ps(prevDisplayAreaRectangles, GlobalContext);
+            }
+            Result = ((bool)(true));
+            return Result;
+        }
+        
+        /// <summary>
+        /// Maps the values 0 to 5 onto themselves. Every other value, including negative ones,
+        /// becomes 0, so callers always get a value in 0..5.
+        /// </summary>
+        public virtual short usu(short Oin, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            short Result = default(short);
+            short Out = 0;
+            if ((Oin == 0)) {
+                Out = ((short)(0));
+            }
+            else {
+                if ((Oin == 1)) {
+                    Out = ((short)(1));
+                }
+                else {
+                    if ((Oin == 2)) {
+                        Out = ((short)(2));
+                    }
+                    else {
+                        if ((Oin == 3)) {
+                            Out = ((short)(3));
+                        }
+                        else {
+                            if ((Oin == 4)) {
+                                Out = ((short)(4));
+                            }
+                            else {
+                                if ((Oin == 5)) {
+                                    Out = ((short)(5));
+                                }
+                                else {
+                                    Out = ((short)(0));
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            Result = ((short)(Out));
+            return Result;
+        }
+        
+        public virtual long usx(short tqv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz uly, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
+            long Result = default(long);
+            long Out = 0L;
+            long csum = default(long);
+            long value = default(long);
+            int start = 0;
+            int end = 0;
+            int i = 0;
+            int bitOffset = 0;
+            csum = ((long)(0));
+            Out = ((long)(0));
+            if ((uly != _globalContext.Visuelembase.E.yd)) {
+                // A curve that is hidden or has the umb flag set always gets checksum 0, so
+                // switching it on or off shows up as changed data.
+                if (((uly.bgs != true) 
+                            || (uly.ufc.umb == true))) {
+                    return Out;
+                }
+                IntWrapper startRef = new IntWrapper();
+                startRef.value = start;
+                IntWrapper endRef = new IntWrapper();
+                endRef.value = end;
+                // utr returns true when the configured window and the buffered data have no index
+                // in common. In that case there is nothing to sum and the checksum stays 0.
+                bool utrResult = utr(tqv, startRef, endRef, GlobalContext);
+                start = startRef.value;
+                end = endRef.value;
+                if (utrResult) {
+                    return Out;
+                }
+                // With an empty range (start after end) the loop would not run anyway, but
+                // returning here keeps the result at exactly 0.
+                if ((start > end)) {
+                    return Out;
+                }
+                // While ubu is nonzero, the curve selected by ubx is skipped with checksum 0, so
+                // changes to that curve are not reported in this state.
+                if ((((ubu != 0) 
+                            && (tqv == ubx)) 
+                            == true)) {
+                    return Out;
+                }
+                csum = ((long)(0));
+                i = start;
+                for (; (i <= end); i = (i + 1)) {
+                    // The loop bounds are inclusive. A window from 5 to 7 therefore reads three
+                    // X/Y pairs, at indices 5, 6 and 7.
+                    bitOffset = (i % 16);
+                    // The unchecked raw-data getters are only reached with start and end taken
+                    // from utr, which clamps them to the buffer borders.
+                    value = ((long)(uly.unh.GetRawDataXUnchecked(i, GlobalContext)));
+                    // Each X and Y sample is rotated right by its index modulo 16 before it is
+                    // added, so the same values in a different order usually give a different sum.
+                    // For example, sample 17 is rotated by 1 bit and sample 16 by 0 bits. The
+                    // additions wrap around in 64 bits instead of failing on overflow.
+                    csum = ((long)((csum + __Rotate.ror(value, bitOffset, 64))));
+                    value = ((long)(uly.unh.GetRawDataYUnchecked(i, GlobalContext)));
+                    csum = ((long)((csum + __Rotate.ror(value, bitOffset, 64))));
+                }
+            }
+            Result = ((long)(csum));
+            return Result;
+        }
+        
+        public override bool Paint(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
+            bool Result = default(bool);
+            short[] cltr = null;
+            short jndx = 0;
+            short indxCurve = 0;
+            short rt = 0;
+            bool nocTrailbuffered = default(bool);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh visuel = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uef curveItem = null;
+            // Buffering and painting are skipped entirely when gjr.ue is set. The redraw check
+            // after this block still runs in that case.
+            if ((this.gjr.ue != true)) {
+                if ((gxj != _globalContext.Visuelembase.E.yd)) {
+                    if ((gxj.odh != true)) {
+                        // When cdd is 0 while kpl is set, the pending kpl state is cleared and
+                        // gxj.tod is dropped before anything is buffered.
+                        if (((ami.agg.cdd == 0) 
+                                    && (bool)(gxj.kpl))) {
+                            gxj.kpl = ((bool)(false));
+                            gxj.tod = null;
+                        }
+                        // While kpl is set, no data is buffered for this frame.
+                        if ((gxj.kpl != true)) {
+                            jndx = 0;
+                            for (; (jndx <= tuh); jndx = ((short)((jndx + 1)))) {
+                                axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(jndx, GlobalContext)));
+                                if ((axis != _globalContext.Visuelembase.E.yd)) {
+                                    // A toh of -1 marks an axis entry whose size has not been
+                                    // measured yet. ulx measures it using the element's font info.
+                                    // If that info has an empty aha, the fallback entry tud[uek]
+                                    // is used instead.
+                                    if ((gxj.toz[jndx].tqb.toh == -1)) {
+                                        visuel = axis.ufc.rg;
+                                        if (visuel.aha.Equals((object)"")) {
+                                            visuel = tud[uek];
+                                        }
+                                        rt = ulx(gxj.toz[jndx].tqb, visuel, GlobalContext);
+                                        // A result of 0 or -2 from ulx stops buffering for every
+                                        // remaining axis in this frame. The entries that are still
+                                        // -1 are retried on the next Paint.
+                                        if (((rt == 0) 
+                                                    || (rt == -2))) {
+                                            break;
+                                        }
+                                        // Setting tox after each successful measurement tells
+                                        // later code that the layout must be recomputed.
+                                        gxj.tox = ((bool)(true));
+                                    }
+                                    nocTrailbuffered = ((bool)(false));
+                                    indxCurve = 1;
+                                    // Curve slots are numbered from 1 to uuo here, but the arrays
+                                    // are zero-based, hence the indexCurve - 1 indexing.
+                                    for (; (indxCurve <= _globalContext.Visuelemxychart.Jjz.uuo); indxCurve = ((short)((indxCurve + 1)))) {
+                                        if (axis.ufc.ufn[(indxCurve - 1)].bgs) {
+                                            if ((gxj.toz[jndx].tqc[indxCurve-1].toh == -1)) {
+                                                visuel = axis.ufc.ufn[(indxCurve - 1)].rg;
+                                                if (visuel.aha.Equals((object)"")) {
+                                                    visuel = tud[uek];
+                                                }
+                                                rt = ulx(gxj.toz[jndx].tqc[indxCurve-1], visuel, GlobalContext);
+                                                if (((rt == 0) 
+                                                            || (rt == -2))) {
+                                                    // When one curve entry fails, the flag also breaks
+                                                    // the outer axis loop, so that the partially
+                                                    // measured state is retried as a whole.
+                                                    nocTrailbuffered = ((bool)(true));
+                                                    break;
+                                                }
+                                                gxj.tox = ((bool)(true));
+                                            }
+                                        }
+                                    }
+                                    if ((nocTrailbuffered == true)) {
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                Result = ((bool)(base.Paint(nb, GlobalContext)));
+            }
+            // The high bit of gjs blocks this extra call even when other bits are set. Bit 1 of nb
+            // must also be set for ale to run.
+            if (((this.gjs != 0) 
+                        && ((this.gjs & 2147483648L) == 0))) {
+                if (((nb & 2) == 2)) {
+                    _globalContext.Visuelembase.ale(ami, amh, gjt, GlobalContext);
+                }
+            }
+            return Result;
+        }
+        
+        public virtual void utd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Tob lyw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            int i = default(int);
+            
+        }
+        
+        public virtual float utl(short tqv, short awm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            float Result = default(float);
+            int start = 0;
+            short k = 0;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl axis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl diagram = null;
+            float iValStart = ((float)(0));
+            float iValEnd = ((float)(0));
+            float m = ((float)(0));
+            float temp = ((float)(0));
+            float aZero = ((float)(0));
+            float dZero = ((float)(0));
+            int stillAvail = 0;
+            int start_data = 0;
+            bool nichtzeigen = default(bool);
+            bool check = default(bool);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz pntWrkData = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb pntWrkAxis = null;
+            bool b = default(bool);
+            return Result;
+        }
+        
+        /// <summary>
+        /// Computes the index range where the curve's configured window (ufc.unb to ufc.unc)
+        /// overlaps both buffer dimensions. The result goes into uwz and uxa, and the method
+        /// returns true when there is no overlap. If the working curve is null, the range is 0..0
+        /// and the result is true.
+        /// </summary>
+        public virtual bool utr(short tqv, PELTELOR.ElreVia.ConvertedIECCode.IntWrapper uwz, PELTELOR.ElreVia.ConvertedIECCode.IntWrapper uxa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
+            bool Result = default(bool);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz pntWrkData = null;
+            int start = 0;
+            int end = 0;
+            int ss = 0;
+            int se = 0;
+            int dss = 0;
+            int dse = 0;
+            int iValMinStart = 0;
+            int iValMaxEnd = 0;
+            int dStart = 0;
+            int dEnd = 0;
+            bool nixCommonTime = default(bool);
+            start = ((int)(0));
+            end = ((int)(0));
+            nixCommonTime = ((bool)(true));
+            pntWrkData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
+            if ((pntWrkData != _globalContext.Visuelembase.E.yd)) {
+                nixCommonTime = ((bool)(false));
+                dss = pntWrkData.unh.GetLowerBorder(((short)(0)), GlobalContext);
+                dse = pntWrkData.unh.GetUpperBorder(((short)(0)), GlobalContext);
+                iValMinStart = pntWrkData.unh.GetLowerBorder(((short)(1)), GlobalContext);
+                iValMaxEnd = pntWrkData.unh.GetUpperBorder(((short)(1)), GlobalContext);
+                ss = pntWrkData.ufc.unb;
+                se = pntWrkData.ufc.unc;
+                // A window of exactly 0..0 means "not configured" and is replaced by the full
+                // range of dimension 0. A real window consisting only of index 0 cannot be
+                // expressed.
+                if (((ss == 0) 
+                            && (se == 0))) {
+                    ss = dss;
+                    se = dse;
+                }
+                // If the window lies completely outside dimension 0, the flag is set. The clamping
+                // below is then skipped and the flag forces the result to be the 0..0 range.
+                if (((ss > dse) 
+                            || (se < dss))) {
+                    nixCommonTime = ((bool)(true));
+                }
+                else {
+                    // Clamping keeps the window inside the buffer. For example, a window of 2..50
+                    // on data 10..40 becomes 10..40.
+                    if ((ss < dss)) {
+                        ss = dss;
+                    }
+                    if ((se > dse)) {
+                        se = dse;
+                    }
+                }
+                // The same window is checked again against dimension 1. The final range is the
+                // intersection of both clamped results.
+                dStart = pntWrkData.ufc.unb;
+                dEnd = pntWrkData.ufc.unc;
+                if (((dStart == 0) 
+                            && (dEnd == 0))) {
+                    dStart = iValMinStart;
+                    dEnd = iValMaxEnd;
+                }
+                if (((dStart > iValMaxEnd) 
+                            || (dEnd < iValMinStart))) {
+                    nixCommonTime = ((bool)(true));
+                }
+                else {
+                    if ((dStart < iValMinStart)) {
+                        dStart = iValMinStart;
+                    }
+                    if ((dEnd > iValMaxEnd)) {
+                        dEnd = iValMaxEnd;
+                    }
+                }
+                if ((nixCommonTime != true)) {
+                    // The max of the two starts and the min of the two ends give the common part.
+                    // For example, 10..40 and 15..60 give 15..40. The values are ints, so the
+                    // round trip through double keeps them exact.
+                    start = ((int)(((int)(System.Math.Max(((double)(ss)), ((double)(dStart)))))));
+                    end = ((int)(((int)(System.Math.Min(((double)(se)), ((double)(dEnd)))))));
+                }
+            }
+            // The out values are always written, so they are 0..0 whenever the method returns
+            // true.
+            uwz.value = start;
+            uxa.value = end;
+            Result = ((bool)(nixCommonTime));
+            return Result;
+        }
+        
+        public virtual long uts(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd acl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            long Result = default(long);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd axis = new Ufd(GlobalContext);
+            long csum = default(long);
+            csum = ((long)(0));
+            Result = ((long)((((long)((csum & 4294967295L))))));
+            return Result;
+        }
+        
+        public virtual void utt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            short[] Out = null;
+            
+        }
+        
+        /// <summary>
+        /// For request bjf, nd.aff receives agy as 0 or 1 and the answer is zf. For request za, the
+        /// answer is 0 only when neither ue nor agy is set, and 1 otherwise. Any other request gets
+        /// zi.
+        /// </summary>
+        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
+            short Result = default(short);
+            Result = ((short)(_globalContext.Visuelembase.Cs.zi));
+            if ((_globalContext.Visuelembase.Cs.bjf == nd.afl)) {
+                nd.aff = ((long)(((long)((__ConversionFunctions.BOOL_TO_DWORD(gjr.agy) & 4294967295L)))));
+                Result = ((short)(_globalContext.Visuelembase.Cs.zf));
+                return Result;
+            }
+            else {
+                if ((_globalContext.Visuelembase.Cs.za == nd.afl)) {
+                    if (((gjr.ue != true) 
+                                && (gjr.agy != true))) {
+                        Result = ((short)(0));
+                    }
+                    else {
+                        Result = ((short)(1));
+                    }
+                    return Result;
+                }
+                else {
+                    return Result;
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Returns the index of the first curve whose umc name equals uuq, or -1 when none matches.
+        /// Only curves 0 to tuj - 1 are searched.
+        /// </summary>
+        public virtual short utu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString uuq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
+            short Result = default(short);
+            short index = 0;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uma cfg = null;
+            short idx = -1;
+            index = ((short)(0));
+            for (; (index <= (tuj - 1)); index = ((short)((index + 1)))) {
+                cfg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uma)(tra.GetPntCurve(index, GlobalContext)));
+                if ((cfg != _globalContext.Visuelembase.E.yd)) {
+                    if ((_globalContext.Visuelemxychart.uvz(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, cfg.umc), uuq, GlobalContext) == 0)) {
+                        idx = ((short)(index));
+                        break;
+                    }
+                }
+            }
+            Result = ((short)(idx));
+            return Result;
+        }
+
+        public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
+            // The caller's add and ade are replaced by deep copies, so nothing below can change
+            // the caller's objects.
+            add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)add.__getDeepCopy(GlobalContext);
+            ade = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
+            bool Result = default(bool);
+            char[] trcs = null;
+            long state = 0L;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em elmInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo occupDinmics = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            if ((gjr.ue != true)) {
+                occupDinmics.vf = this.amh.ahu[0].vf;
+                occupDinmics.vg = this.amh.ahu[0].vg;
+                // The size is computed from inclusive corners. For example, x from 10 to 19 gives
+                // a width of 10.
+                occupDinmics.uc = (short)(((this.amh.ahu[3].vf - this.amh.ahu[0].vf) + 1));
+                occupDinmics.ud = (short)(((this.amh.ahu[3].vg - this.amh.ahu[0].vg) + 1));
+                _globalContext.Visufplot.uyg(occupDinmics, elmInfo, GlobalContext);
+                // gxj.tom holds a copy of the area that is independent of elmInfo, because Bt
+                // changes elmInfo afterwards.
+                this.gxj.tom = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)elmInfo.__getDeepCopy(GlobalContext);
+                _globalContext.Visuelembase.Bt(elmInfo, ade.vi, GlobalContext);
+                _globalContext.Visuelembase.Bi(this.gxj.tom, adf, adf, adf, adf, GlobalContext);
+                // qj only draws when rb accepts the shifted area for this element.
+                if (this.ami.agg.ahg.rb(elmInfo, this.ami, GlobalContext)) {
+                    this.ami.agg.ahg.qj(this.gxj.tom, ((short)(0)), ade, add, true, this.ami, this.ami.cb, GlobalContext);
+                }
+            }
+            return Result;
+        }
+        
+        public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
+            bool Result = default(bool);
+            short[] colorTemp = null;
+            short[][] arr_crs = null;
+            short cursorIndx = 0;
+            bool b = default(bool);
+            bool placed = default(bool);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Toe entry = null;
+            short idxAxis = 0;
+            short deltaHeight = 0;
+            short maxDelta = 0;
+            short value = 0;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString nomText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em el = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em elcrsh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            short i1 = 0;
+            short i2 = 0;
+            short zm = 0;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cpb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff refBarGraph = this.gio;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz pntWDC = null;
+            short z3 = 0;
+            short mode_orau = 1;
+            // The base class sees every event first. The chart logic below then decides whether
+            // the event is consumed.
+            base.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
+            Result = ((bool)(false));
+            zm = z3;
+            if ((gxj != _globalContext.Visuelembase.E.yd)) {
+                // A bve event while kpl is pending finishes the pending Cao exchange. kpm goes
+                // back to -1 and kpl is cleared whether or not Cao succeeded.
+                if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.bve) 
+                            && (bool)(gxj.kpl))) {
+                    b = ((bool)(_globalContext.Visuelembase.Cao(ami, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), gxj.kpm, gxj.toi, gxj.kpp, GlobalContext)));
+                    gxj.kpm = ((short)(-1));
+                    gxj.kpl = ((bool)(false));
+                    if ((gxj.tod != _globalContext.Visuelembase.E.yd)) {
+                        entry = gxj.tod;
+                        if ((bool)(b)) {
+                            entry.ifj = ((short)(gxj.toi[entry.kqy]));
+                            // With no sub-entries (tog <= 0), the height is read straight from toi
+                            // at kqy - 1.
+                            if ((entry.tog <= 0)) {
+                                entry.toh = ((short)(gxj.toi[(entry.kqy - 1)]));
+                            }
+                            else {
+                                idxAxis = ((short)(-1));
+                                // toj holds one-based positions into toi. The height is the
+                                // largest gap between consecutive positions. A position at or
+                                // below 1 counts from toi[0].
+                                for (i1 = 0; (i1 <= (entry.tog-1)); i1 = ((short)((i1 + 1)))) {
+                                    i2 = ((short)(gxj.toj[i1]));
+                                    i2--;
+                                    if ((i2 <= 0)) {
+                                        i2 = 0;
+                                        deltaHeight = ((short)(gxj.toi[i2]));
+                                    }
+                                    else {
+                                        if ((idxAxis == -1)) {
+                                            deltaHeight = ((short)(gxj.toi[i2]));
+                                        }
+                                        else {
+                                            deltaHeight = ((short)((gxj.toi[i2] - gxj.toi[idxAxis])));
+                                        }
+                                    }
+                                    idxAxis = ((short)(i2));
+                                    maxDelta = ((short)(((short)(System.Math.Max(((double)(maxDelta)), ((double)(deltaHeight)))))));
+                                }
+                                // The gap after the last sub-entry, up to kqy - 1, is also
+                                // considered. The larger of this gap and maxDelta becomes the
+                                // height.
+                                deltaHeight = ((short)((gxj.toi[entry.kqy - ((short)(1))] - gxj.toi[idxAxis])));
+                                entry.toh = ((short)(((short)(System.Math.Max(((double)(maxDelta)), ((double)(deltaHeight)))))));
+                            }
+                        }
+                        else {
+                            entry.toh = ((short)(0));
+                            entry.ifj = ((short)(0));
+                        }
+                        // Both values are passed through bzj and cgf before use, even when they
+                        // were reset to 0 after a failed Cao.
+                        entry.toh = ((short)(ami.agg.ahg.bzj(entry.toh, GlobalContext)));
+                        entry.ifj = ((short)(ami.agg.ahg.cgf(entry.ifj, GlobalContext)));
+                        gxj.tox = ((bool)(true));
+                    }
+                }
+            }
+            if (((gjr.ue != true) 
+                        && (gjr.agy != true))) {
+                if (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akg) 
+                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akh)) 
+                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akj)) 
+                            == true)) {
+                    if ((gxj != _globalContext.Visuelembase.E.yd)) {
+                        placed = ((bool)(false));
+                        cpb = _globalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
+                        cpb = ami.agg.ahg.sy(cpb, GlobalContext);
+                        _globalContext.Visuelembase.Cq(gxj.tou.vn, gxj.tou.vo, el, GlobalContext);
+                        // Only a press, release or move inside the chart area gtu is handled as a
+                        // cursor or zoom action. Presses outside this area go to axis and curve
+                        // selection below.
+                        if (_globalContext.Visuelembase.Cl(cpb, el, GlobalContext)) {
+                            // While ubu is set and this element is udx, the point is stored as
+                            // both start and end of the drag, and the event goes to upk.
+                            if (((ubu != 0) 
+                                        && (udx == ami))) {
+                                ubi = ((short)(cpb.vf));
+                                ubj = ((short)(cpb.vg));
+                                ubm = ((short)(ubi));
+                                ubn = ((short)(ubj));
+                                this.upk(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk, GlobalContext);
+                                Result = ((bool)(true));
+                                placed = ((bool)(true));
+                            }
+                            else {
+                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akg)) {
+                                    ksq(true, GlobalContext);
+                                    gxj.kph = ((bool)(true));
+                                    Result = ((bool)(true));
+                                    if ((gxj.tok == true)) {
+                                        if ((tyu.twy != 0)) {
+                                            // With twy set to 1 or txi set to 0, the first cursor
+                                            // (ubi/ubj) moves. Otherwise the second one (ubk/ubl)
+                                            // moves.
+                                            if (((tyu.txi == 0) 
+                                                        || (tyu.twy == 1))) {
+                                                ubi = ((short)(cpb.vf));
+                                                ubj = ((short)(cpb.vg));
+                                            }
+                                            else {
+                                                ubk = ((short)(cpb.vf));
+                                                ubl = ((short)(cpb.vg));
+                                            }
+                                            zm = mode_orau;
+                                            placed = ((bool)(true));
+                                        }
+                                    }
+                                }
+                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akj)) {
+                                    if ((bool)(gxj.kph)) {
+                                        Result = ((bool)(true));
+                                        if ((gxj.tok == true)) {
+                                            if ((tyu.twy != 0)) {
+                                                if (((tyu.txi == 0) 
+                                                            || (tyu.twy == 1))) {
+                                                    ubi = ((short)(cpb.vf));
+                                                    ubj = ((short)(cpb.vg));
+                                                }
+                                                else {
+                                                    ubk = ((short)(cpb.vf));
+                                                    ubl = ((short)(cpb.vg));
+                                                }
+                                                zm = mode_orau;
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        else {
+                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akg)) {
+                                b = ((bool)(false));
+                                // A press outside the plot area selects the first visible curve
+                                // bound to an axis whose tpj box contains the point. The curve
+                                // name is mirrored into ial when that is present.
+                                for (i1 = 0; (i1 <= (tuh - 1)); i1 = ((short)((i1 + 1)))) {
+                                    axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(i1, GlobalContext)));
+                                    if ((axis != _globalContext.Visuelembase.E.yd)) {
+                                        if ((bool)(axis.bgs)) {
+                                            _globalContext.Visuelembase.Cq(gxj.toz[i1].tpj.vn, gxj.toz[i1].tpj.vo, elcrsh, GlobalContext);
+                                            if (_globalContext.Visuelembase.Cl(cpb, elcrsh, GlobalContext)) {
+                                                i2 = 0;
+                                                for (; (i2 <= (tuj - 1)); i2 = ((short)((i2 + 1)))) {
+                                                    pntWDC = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(i2, GlobalContext)));
+                                                    if ((pntWDC != _globalContext.Visuelembase.E.yd)) {
+                                                        if ((pntWDC.ung == i1)) {
+                                                            tyu.txp = pntWDC.ufc.umc;
+                                                            if ((ial != _globalContext.Visuelembase.E.yd)) {
+                                                                ial.txp = tyu.txp;
+                                                            }
+                                                            gxj.kph = ((bool)(true));
+                                                            this.ulq(false, true, GlobalContext);
+                                                            Result = ((bool)(true));
+                                                            b = ((bool)(true));
+                                                            placed = ((bool)(true));
+                                                            break;
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                    if ((bool)(b)) {
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akh)) {
+                            if ((bool)(gxj.kph)) {
+                                gxj.kph = ((bool)(false));
+                                Result = ((bool)(true));
+                            }
+                        }
+                        // An unhandled press makes this element the ubs element and marks the
+                        // layout dirty when it has changed. A handled press makes it the ubs
+                        // element without that mark.
+                        if (((placed != true) 
+                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akg))) {
+                            if ((ubs == _globalContext.Visuelembase.E.yd)) {
+                                ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(ami));
+                            }
+                            else {
+                                if ((ubs != ami)) {
+                                    ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(ami));
+                                    gxj.tox = ((bool)(true));
+                                }
+                            }
+                        }
+                        if (((placed == true) 
+                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akg))) {
+                            ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(ami));
+                        }
+                    }
+                }
+            }
+            // After a cursor move, urp runs and the current cursor positions are copied to
+            // ubm..ubp, so the next move is compared against them.
+            if ((zm == mode_orau)) {
+                if ((gxj != _globalContext.Visuelembase.E.yd)) {
+                    gxj.tol = ((bool)(true));
+                    this.urp(GlobalContext);
+                    ubm = ((short)(ubi));
+                    ubn = ((short)(ubj));
+                    ubo = ((short)(ubk));
+                    ubp = ((short)(ubl));
+                }
+            }
+            // Events the chart did not use are forwarded: to the bar graph gio when one exists and
+            // amn is not negative, and otherwise to Gv.
+            if ((((bool)(Result)) != true)) {
+                if ((gxj != _globalContext.Visuelembase.E.yd)) {
+                    if ((gio != _globalContext.Visuelembase.E.yd)) {
+                        if ((amn >= 0)) {
+                            Result = ((bool)(refBarGraph.alg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), ami, ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), amn, GlobalContext)));
+                        }
+                    }
+                    else {
+                        Result = ((bool)(_globalContext.Visuelembase.Gv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), ami, amo, GlobalContext)));
+                    }
+                }
+            }
+            this.lxp = false;
+            return Result;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
+{
+    using System;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+    using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
+    using PELTELOR.ElreVia.ConvertedIECCode; 
+
+
+    /// <summary>
+    /// Named Int16 constants 0 to 2.
+    /// </summary>
+    public class Adf
+    {
+        public const System.Int16 gt = 0;
+        public const System.Int16 blj = 1;
+        public const System.Int16 Adg = 2;
+        public Adf() 
+        {
+        }
+    }
+}

@@ -1,0 +1,897 @@
+using System;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.Trace;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
+{
+   public class Daz : IPlotAxis2, IPlotAxis, IAdditionalYAxis, IPlotAxisHasPlotData, IPlotAxisHasBackground
+   {
+      public Pza qca;
+      public Pie qcb;
+      public float qcc;
+      public IDisplayDriver plm;
+      public float qcd;
+      public float qce;
+      public Pmq qcf;
+      public Pmq qcg;
+      public Pmq qch;
+      public Pmq qci;
+      public Pmq qcj;
+      public Plz qck;
+      public Qcm qcl;
+      public IPen qcq;
+      public IPen qcr;
+      public IPen qcs;
+      public IPen qct;
+      public IPen qcu;
+      public IBrush qcv;
+      public IFont qcw;
+      public bool qcx;
+      public Daq qcy;
+      public Qda qcz;
+      public Czf qdp;
+      public Dbd qdq;
+      public bool qdr;
+      public bool qds;
+      public long qdt;
+      public long qdu;
+      
+      public Daz(IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         this.arm(false, false, GlobalContext);
+      }
+      
+      public virtual void __init(IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         this.qca = new Pza(GlobalContext);
+         this.qcb = new Pie(GlobalContext);
+         this.qcc = 0f;
+         this.plm = null;
+         this.qcd = 0f;
+         this.qce = 0f;
+         this.qcf = new Pmq(GlobalContext);
+         this.qcg = new Pmq(GlobalContext);
+         this.qch = new Pmq(GlobalContext);
+         this.qci = new Pmq(GlobalContext);
+         this.qcj = new Pmq(GlobalContext);
+         this.qck = new Plz(GlobalContext);
+         this.qcl = new Qcm(GlobalContext);
+         // The interface fields alias the concrete objects created just above, so configuring
+         // through the interface changes these objects.
+         this.qcq = this.qcf;
+         this.qcr = this.qcg;
+         this.qcs = this.qch;
+         this.qct = this.qci;
+         this.qcu = this.qcj;
+         this.qcv = this.qck;
+         this.qcw = this.qcl;
+         this.qcx = false;
+         this.qcy = new Daq(GlobalContext);
+         this.qcz = new Qda(GlobalContext);
+         this.qdp = new Czf(GlobalContext);
+         this.qdq = new Dbd(GlobalContext);
+         this.qdr = true;
+         this.qds = false;
+         this.qdt = 0L;
+         this.qdu = 0L;
+      }
+      
+      public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         Daz copy = new Daz(GlobalContext);
+         copy.__MOVE(this, GlobalContext);
+         return copy;
+      }
+      
+      /// <summary>
+      /// Concrete pens, brush, font and collections are deep-copied, but the interface fields below
+      /// are copied as references. They keep pointing at the source's objects, not at this copy's
+      /// new ones.
+      /// </summary>
+      public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+         Daz source = (Daz)obj;
+         this.qca = (Pza)source.qca.__getDeepCopy(GlobalContext);
+         this.qcb = (Pie)source.qcb.__getDeepCopy(GlobalContext);
+         this.qcc = (float)source.qcc;
+         this.plm = source.plm;
+         this.qcd = (float)source.qcd;
+         this.qce = (float)source.qce;
+         this.qcf = (Pmq)source.qcf.__getDeepCopy(GlobalContext);
+         this.qcg = (Pmq)source.qcg.__getDeepCopy(GlobalContext);
+         this.qch = (Pmq)source.qch.__getDeepCopy(GlobalContext);
+         this.qci = (Pmq)source.qci.__getDeepCopy(GlobalContext);
+         this.qcj = (Pmq)source.qcj.__getDeepCopy(GlobalContext);
+         this.qck = (Plz)source.qck.__getDeepCopy(GlobalContext);
+         this.qcl = (Qcm)source.qcl.__getDeepCopy(GlobalContext);
+         this.qcq = source.qcq;
+         this.qcr = source.qcr;
+         this.qcs = source.qcs;
+         this.qct = source.qct;
+         this.qcu = source.qcu;
+         this.qcv = source.qcv;
+         this.qcw = source.qcw;
+         this.qcx = source.qcx;
+         this.qcy = (Daq)source.qcy.__getDeepCopy(GlobalContext);
+         this.qcz = (Qda)source.qcz.__getDeepCopy(GlobalContext);
+         this.qdp = (Czf)source.qdp.__getDeepCopy(GlobalContext);
+         this.qdq = (Dbd)source.qdq.__getDeepCopy(GlobalContext);
+         this.qdr = source.qdr;
+         this.qds = source.qds;
+         this.qdt = source.qdt;
+         this.qdu = source.qdu;
+      }
+      
+      public virtual bool arm(bool initRetains, bool inCopyCode, IGlobalContext GlobalContext) {
+         this.__init(GlobalContext);
+         bool result = false;
+         return result;
+      }
+      
+      public virtual IFont GetFont(IGlobalContext GlobalContext) {
+         IFont font = null;
+         font = qcw;
+         return font;
+      }
+      
+      /// <summary>
+      /// A range rejected by puc is logged and the previous min and max stay in place.
+      /// </summary>
+      public virtual void SetRange(IVisuStructInterval range, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         range = (Prk)((Prk)range).__getDeepCopy(GlobalContext);
+         if (((bool)(context.Visufplot.puc((Prk)range, GlobalContext)))) {
+            context.Visuelembase.Gb(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), context.Cmplog.Edn.edr, GlobalContext);
+         } else {
+            this.qcd = (float)((Prk)range).prl;
+            this.qce = (float)((Prk)range).prm;
+         }
+      }
+      
+      public virtual float GlobalToAxis(IVisuStructVector point, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         point = (Pie)((Pie)point).__getDeepCopy(GlobalContext);
+         float result = 0f;
+         Pie direction = new Pie(GlobalContext);
+         float distance = 0f;
+         direction = (Pie)qff(GlobalContext);
+         distance = (float)context.Visufplot.qjp(direction, context.Visufplot.pmv((Pie)point, qcb, GlobalContext), GlobalContext);
+         // Linear map from distance along the axis to value: value = min + distance * range /
+         // length. Example: min 0, max 100, length 400 and a point 100 px along the axis give 25.
+         result = (float)((float)((float)GetRange(GlobalContext) / GetLength(GlobalContext)) * distance) + qcd;
+         return result;
+      }
+      
+      public virtual float GetMinVal(IGlobalContext GlobalContext) {
+         float result = 0f;
+         result = (float)qcd;
+         return result;
+      }
+      
+      public virtual float GetMaxVal(IGlobalContext GlobalContext) {
+         float result = 0f;
+         result = (float)qce;
+         return result;
+      }
+      
+      /// <summary>
+      /// Draws one segment in the given colour, and only if it is at least 1 px tall and runs
+      /// upward (start below end). The active axis uses line mode 2, the others mode 1.
+      /// </summary>
+      public virtual void qdz(IDrawContext drawContext, IPen pen, Pie start, Pie end, long color, IGlobalContext GlobalContext) {
+         start = (Pie)start.__getDeepCopy(GlobalContext);
+         end = (Pie)end.__getDeepCopy(GlobalContext);
+         float height = 0f;
+         Pmq segmentPen = new Pmq(GlobalContext);
+         IDrawContext4 drawContext4 = null;
+         short lineMode = 0;
+         height = (float)System.Math.Abs((float)start.pig - (float)end.pig);
+         // Segments shorter than a pixel are dropped.
+         if (height >= 1f) {
+            if (((float)start.pig > (float)end.pig)) {
+               ((Pmq)segmentPen).pjz = (color & 4294967295L);
+               drawContext4 = drawContext as IDrawContext4;
+               if (drawContext4 != null) {
+                  lineMode = ((bool)(this.qdr)) ? ((short)2) : ((short)1);
+                  drawContext4.DrawLine2((IPen)(segmentPen), (IVisuStructVector)(start), (IVisuStructVector)(end), (short)lineMode, GlobalContext);
+               } else {
+                  drawContext.DrawLine((IPen)(segmentPen), (IVisuStructVector)(start), (IVisuStructVector)(end), GlobalContext);
+               }
+            }
+         }
+      }
+      
+      /// <summary>
+      /// Stops at the first visible variable. Variables without ITraceMgrVariable3 count as
+      /// visible, and no variables means false.
+      /// </summary>
+      public virtual bool HasVisibleVariables(IGlobalContext GlobalContext) {
+         bool result = false;
+         ITraceMgrVariableEnumerator enumerator = null;
+         ITraceMgrVariable variable = null;
+         ITraceMgrVariable3 variable3 = null;
+         bool visible = false;
+         if (((long)(0) < (long)qdp.dab(GlobalContext))) {
+            enumerator = (ITraceMgrVariableEnumerator)qdp.GetEnumerator(GlobalContext);
+            enumerator.Reset(GlobalContext);
+            while (enumerator.MoveNext(GlobalContext) && !(visible)) {
+               variable = enumerator.GetCurrent(GlobalContext);
+               variable3 = variable as ITraceMgrVariable3;
+               if (variable3 != null) {
+                  visible = variable3.IsVisible(GlobalContext);
+               } else {
+                  visible = true;
+               }
+            }
+            result = visible;
+         }
+         return result;
+      }
+      
+      /// <summary>
+      /// Returns a copy, so changes by the caller do not reach this axis.
+      /// </summary>
+      public virtual IVisuStructPlotAxisConfig GetConfig(IGlobalContext GlobalContext) {
+         IVisuStructPlotAxisConfig config = new Pza(GlobalContext);
+         config = (Pza)qca.__getDeepCopy(GlobalContext);
+         return config;
+      }
+      
+      public virtual IPen GetMinorTickMarkPen(IGlobalContext GlobalContext) {
+         IPen pen = null;
+         pen = qct;
+         return pen;
+      }
+      
+      /// <summary>
+      /// Fills a triangle at the end point: the tip is the end point itself, and the two corners
+      /// are the arrow vector rotated by +angle and -angle and added to the end point.
+      /// </summary>
+      public virtual void axf(IDrawContext drawContext, IPen pen, Pie start, Pie end, float arrowLength, float arrowAngle, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         start = (Pie)start.__getDeepCopy(GlobalContext);
+         end = (Pie)end.__getDeepCopy(GlobalContext);
+         Pie direction = new Pie(GlobalContext);
+         Pie arrowVector = new Pie(GlobalContext);
+         Qeg rotation = new Qeg(GlobalContext);
+         Qeg counterRotation = new Qeg(GlobalContext);
+         Pie[] points;
+         int[] dimensions = {3};
+         points = __Generated.__Predefined.__ArrayCopy.__CREATE_39(dimensions, GlobalContext);
+         points[0] = new Pie(GlobalContext);
+         points[1] = new Pie(GlobalContext);
+         points[2] = new Pie(GlobalContext);
+         direction = (Pie)context.Visufplot.pmv(end, start, GlobalContext);
+         // The arrow vector is derived from the axis direction and arrowLength.
+         arrowVector = (Pie)context.Visufplot.qjv(context.Visufplot.qjx(context.Visufplot.qjy(direction, GlobalContext), (float)arrowLength, GlobalContext), (float)context.Visufplot.pob(direction, GlobalContext), GlobalContext);
+         rotation = (Qeg)context.Visufplot.qjz((float)arrowAngle, GlobalContext);
+         counterRotation = (Qeg)context.Visufplot.qjz((float)(0.0f - arrowAngle), GlobalContext);
+         points[0] = (Pie)((Pie)end).__getDeepCopy(GlobalContext);
+         points[1] = (Pie)context.Visufplot.pmi(end, rotation.qeh(arrowVector, GlobalContext), GlobalContext);
+         points[2] = (Pie)context.Visufplot.pmi(end, counterRotation.qeh(arrowVector, GlobalContext), GlobalContext);
+         drawContext.FillPolygon(pen.GetBrush(GlobalContext), (IVisuStructVector[])points, 3, GlobalContext);
+      }
+      
+      public virtual void qfe(Qkc visitor, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         float range = 0f;
+         Pzd majorTicks = null;
+         Pzd minorTicks = null;
+         Pie scale = new Pie(GlobalContext);
+         long subdivisions = 0L;
+         float majorDistance = 0f;
+         float firstTick = 0f;
+         int tickCount = 0;
+         Pie tickDirection = new Pie(GlobalContext);
+         float minorDistance = 0f;
+         int minorCount = 0;
+         float tickValue = 0f;
+         int index = 0;
+         Pie tickPos = new Pie(GlobalContext);
+         char[] label;
+         bool labelFlag = false;
+         int trailingCount = 0;
+         float temp = 0f;
+         Qfc tickCollector = null;
+         range = (float)GetRange(GlobalContext);
+         majorTicks = (Pzd)((Pza)qca).pzc;
+         minorTicks = (Pzd)((Pza)qca).pzh;
+         // Nothing is visited when the axis has no length, min is not below max, the base distance
+         // is not positive, or no major tick config is set.
+         if (((float)0.0f == (float)GetLength(GlobalContext) || ((float)range <= (float)0.0f || (((Pza)qca).pzi <= 0f || !((bool)((object)majorTicks != context.Visuelembase.E.yd)))))) {
+         } else {
+            // Scale is the screen vector for one value unit: axis delta divided by range.
+            scale = (Pie)context.Visufplot.qjv((Pie)GetDelta(GlobalContext), (float)range, GlobalContext);
+            subdivisions = (__ConversionFunctions.DINT_TO_UDINT(((Pza)qca).pzm) & 4294967295L);
+            majorDistance = (float)((Pza)qca).pzl;
+            if (!((bool)(qcx))) {
+               LongWrapper subdivisionsOut = new LongWrapper(0L);
+               // Automatic spacing replaces the configured major distance and subdivision count.
+               // These are used only when fixed distance is switched on.
+               float distance = qga((float)range, (float)GetLength(GlobalContext), (Pza)qca, subdivisionsOut, GlobalContext);
+               subdivisions = (long)(subdivisionsOut.value);
+               majorDistance = (float)distance;
+            }
+            // The first major tick is the smallest multiple of the major distance that is not
+            // below min. Example: min 3 and major 2 give ceil(1.5) = 2, so the first tick is 4.
+            temp = (float)((float)qcd / (float)majorDistance);
+            temp = (float)System.Math.Ceiling((double)temp);
+            firstTick = (float)((float)temp * (float)majorDistance);
+            // Count the major ticks that fit up to max. Example: max 11, first tick 4, major 2
+            // give floor(3.5) = 3, so there are 4 ticks (4, 6, 8, 10). The Max with 0 keeps at
+            // least one tick even when the first tick lies past max.
+            temp = (float)(((float)qce - (float)firstTick) / (float)majorDistance);
+            temp = (float)System.Math.Floor((double)temp);
+            tickCount = (int)(1 + System.Math.Max((short)0, __ConversionFunctions.REAL_TO_INT((float)temp)));
+            // Tick marks point perpendicular to the axis: (0,1) for type 0, whose direction is
+            // (1,0), and (-1,0) otherwise, whose direction is (0,-1).
+            if (((int)(((Pza)qca).pzb) == (int)0)) {
+               tickDirection.pif = 0f;
+               tickDirection.pig = 1f;
+            } else {
+               tickDirection.pif = -1f;
+               tickDirection.pig = 0f;
+            }
+            // Subdivisions is at least 2 when computed automatically. In fixed mode it comes
+            // straight from config, and 0 would make minorDistance infinite.
+            minorDistance = (float)((float)((float)majorDistance) / (float)((float)subdivisions));
+            // A tick-collecting visitor gets an extra pass of major tick positions only, bracketed
+            // by its own qkd/qkh pair, before the normal pass.
+            tickCollector = visitor as Qfc;
+            if (tickCollector != null) {
+               visitor.qkd(GlobalContext);
+               tickValue = (float)firstTick;
+               for (index = 0; (int)(index) <= (int)(tickCount - 1); index += 1) {
+                  tickValue = (float)((float)firstTick + (float)((float)((int)(index)) * (float)majorDistance));
+                  tickPos = (Pie)context.Visufplot.pmi(qcb, context.Visufplot.qkk((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
+                  tickCollector.qfd(tickPos, GlobalContext);
+               }
+               visitor.qkh(GlobalContext);
+            }
+            visitor.qkd(GlobalContext);
+            if (!(!((bool)((object)minorTicks != context.Visuelembase.E.yd)))) {
+               // Minor ticks before the first major tick are stepped backwards from it, which is
+               // why the step passed is negated. Example: min 3, first 4, minor 0.5 give floor(2)
+               // = 2 ticks, at 3.5 and 3.
+               temp = (float)((((float)firstTick - (float)qcd) / (float)minorDistance));
+               temp = (float)System.Math.Floor((double)temp);
+               minorCount = (int)(__ConversionFunctions.REAL_TO_DINT((float)temp));
+               visitor.qke((float)firstTick, (float)(0.0f - (float)minorDistance), (int)minorCount, scale, tickDirection, GlobalContext);
+            }
+            // After this loop tickValue holds the last major tick, and the trailing minor ticks
+            // below start from it. If the loop never ran, it stays at firstTick.
+            tickValue = (float)firstTick;
+            for (index = 0; (int)(index) <= (int)(tickCount - 1); index += 1) {
+               tickValue = (float)((float)firstTick + (float)((float)((int)(index)) * (float)majorDistance));
+               tickPos = (Pie)context.Visufplot.pmi(qcb, context.Visufplot.qkk((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
+               if (((bool)(majorTicks.pzf))) {
+                  visitor.qkj(tickPos, GlobalContext);
+               }
+               visitor.qki(tickPos, context.Visufplot.pmi(tickPos, context.Visufplot.qkk((float)majorTicks.pze, tickDirection, GlobalContext), GlobalContext), GlobalContext);
+               // Between two major ticks there are subdivisions - 1 minor ticks. None are drawn
+               // after the last major tick, because the trailing block handles that stretch only
+               // up to max.
+               if (!(!((bool)((object)minorTicks != context.Visuelembase.E.yd))) && (int)(index + 1) != (int)(tickCount)) {
+                  visitor.qke((float)tickValue, (float)minorDistance, (int)(__ConversionFunctions.UDINT_TO_INT(subdivisions - 1L)), scale, tickDirection, GlobalContext);
+               }
+               if (((bool)(((Pza)qca).pzn))) {
+                  BoolWrapper flagOut = new BoolWrapper(false);
+                  char[] text = ((Pza)qca).pzo.TValueToStr((float)tickValue, (float)majorDistance, flagOut, GlobalContext);
+                  labelFlag = (bool)(flagOut.value);
+                  label = (char[])(text);
+                  visitor.qkg((char[])label, (bool)labelFlag, tickPos, tickDirection, context.Visufplot.qkm(scale, GlobalContext), GlobalContext);
+               }
+            }
+            if (!(!((bool)((object)minorTicks != context.Visuelembase.E.yd)))) {
+               // Trailing minor ticks fill from the last major tick to max. Example: last 10, max
+               // 11, minor 0.5 give 2 ticks.
+               temp = (float)((((float)qce - (float)tickValue) / (float)minorDistance));
+               temp = (float)System.Math.Floor((double)temp);
+               trailingCount = (int)(__ConversionFunctions.REAL_TO_DINT((float)temp));
+               visitor.qke((float)tickValue, (float)minorDistance, (int)trailingCount, scale, tickDirection, GlobalContext);
+            }
+            visitor.qkh(GlobalContext);
+         }
+      }
+      
+      public virtual void SetPos(IVisuStructVector position, IGlobalContext GlobalContext) {
+         position = (Pie)((Pie)position).__getDeepCopy(GlobalContext);
+         qcb = (Pie)((Pie)position).__getDeepCopy(GlobalContext);
+      }
+      
+      public virtual IBrush GetLabelBrush(IGlobalContext GlobalContext) {
+         IBrush brush = null;
+         brush = qcv;
+         return brush;
+      }
+      
+      /// <summary>
+      /// Runs the tick pass through the shared label-measuring visitor and returns the size it
+      /// collects in qmm. The visitor's inputs are set first because qfe reads them during the
+      /// pass.
+      /// </summary>
+      public virtual short MeasureAxisLabels(IStringApproxMeasurer measurer, short[] labelSizes, float spacing, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         short result = 0;
+         context.Visufplot.Qkn.qko.qmj = (IStringApproxMeasurer)(measurer);
+         context.Visufplot.Qkn.qko.qmk = (short[])(labelSizes);
+         context.Visufplot.Qkn.qko.qml = (float)spacing;
+         context.Visufplot.Qkn.qko.qmn = (__IecString)(((Pza)qca).pzp.pzr.GetString());
+         context.Visufplot.Qkn.qko.qmo = (short)(__ConversionFunctions.REAL_TO_INT(((Pza)qca).pzp.pzs));
+         context.Visufplot.Qkn.qko.qmp = (long)(((Pza)qca).pzp.pzt & 4294967295L);
+         qfe(context.Visufplot.Qkn.qko, GlobalContext);
+         result = (short)(context.Visufplot.Qkn.qko.qmm);
+         return result;
+      }
+      
+      /// <summary>
+      /// Type 0 runs right (1,0), any other type upward (0,-1) in screen coordinates.
+      /// </summary>
+      public virtual Pie qff(IGlobalContext GlobalContext) {
+         Pie direction = new Pie(GlobalContext);
+         if (((int)(((Pza)qca).pzb) == (int)0)) {
+            direction.pif = 1f;
+            direction.pig = 0f;
+         } else {
+            direction.pif = 0f;
+            direction.pig = -1f;
+         }
+         return direction;
+      }
+      
+      public virtual IPen GetMajorTickMarkGridPen(IGlobalContext GlobalContext) {
+         IPen pen = null;
+         pen = qcs;
+         return pen;
+      }
+      
+      /// <summary>
+      /// Draws ticks and grid through the shared drawing visitor. Background stripes are passed
+      /// only for axis type 1 and switched off for the other type.
+      /// </summary>
+      public virtual void DrawTickMarksAndGrid(IDrawContext drawContext, IPlotDiagramEnumerable diagrams, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         context.Visufplot.Qkn.qmx.qnd = (IDrawContext)(drawContext);
+         context.Visufplot.Qkn.qmx.qaa = (Daz)(this);
+         context.Visufplot.Qkn.qmx.qne = (IPlotDiagramEnumerable)(diagrams);
+         context.Visufplot.Qkn.qmx.qng = (bool)(this.qdr);
+         if (((int)(((Pza)qca).pzb) == (int)1)) {
+            context.Visufplot.Qkn.qmx.qds = (bool)(this.qds);
+            // Colours are kept to 32 bits.
+            context.Visufplot.Qkn.qmx.qdt = (long)(this.qdt & 4294967295L);
+            context.Visufplot.Qkn.qmx.qdu = (long)(this.qdu & 4294967295L);
+         } else {
+            context.Visufplot.Qkn.qmx.qds = false;
+         }
+         qfe(context.Visufplot.Qkn.qmx, GlobalContext);
+      }
+      
+      public virtual IPen GetMinorTickMarkGridPen(IGlobalContext GlobalContext) {
+         IPen pen = null;
+         pen = qcu;
+         return pen;
+      }
+      
+      public virtual void SetUseTickMarkFixedDistance(bool useFixedDistance, IGlobalContext GlobalContext) {
+         qcx = (bool)(useFixedDistance);
+      }
+      
+      public virtual IVisuStructVector AxisToGlobal(float value, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         IVisuStructVector result = new Pie(GlobalContext);
+         Pie delta = new Pie(GlobalContext);
+         delta = (Pie)GetDelta(GlobalContext);
+         // Inverse of GlobalToAxis: start position plus delta scaled by (value - min) / range.
+         result = (Pie)context.Visufplot.pmi(qcb, context.Visufplot.qkk((float)((float)((float)value - (float)qcd) / (float)GetRange(GlobalContext)), delta, GlobalContext), GlobalContext);
+         return result;
+      }
+      
+      public virtual void AddVariable(ITraceMgrVariable variable, IGlobalContext GlobalContext) {
+         this.qdp.czg(variable, GlobalContext);
+      }
+      
+      public virtual float GetRange(IGlobalContext GlobalContext) {
+         float result = 0f;
+         result = (float)((float)qce - (float)qcd);
+         return result;
+      }
+      
+      /// <summary>
+      /// The axis type is fixed: a config with a different pzb is logged and ignored, so nothing
+      /// changes.
+      /// </summary>
+      public virtual void SetConfig(IVisuStructPlotAxisConfig config, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         config = (Pza)((Pza)config).__getDeepCopy(GlobalContext);
+         Pjy penConfig = new Pjy(GlobalContext);
+         if (((int)(((Pza)qca).pzb) == (int)((Pza)config).pzb)) {
+            qca = (Pza)((Pza)config).__getDeepCopy(GlobalContext);
+            // The axis line pen gets the config colour with pka 0. The other pens take the tick
+            // and grid pen configs directly.
+            qcv.SetColor(((Pza)qca).pzu, GlobalContext);
+            ((Pjy)penConfig).pjz = (((Pza)qca).pzu & 4294967295L);
+            ((Pjy)penConfig).pka = 0;
+            qcq.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
+            qcr.ApplyConfig((IVisuStructPenConfig)(((Pza)qca).pzc.pjx), GlobalContext);
+            qcs.ApplyConfig((IVisuStructPenConfig)(((Pza)qca).pzc.pzg), GlobalContext);
+            qct.ApplyConfig((IVisuStructPenConfig)(((Pza)qca).pzh.pjx), GlobalContext);
+            qcu.ApplyConfig((IVisuStructPenConfig)(((Pza)qca).pzh.pzg), GlobalContext);
+            qcl.qco.__MOVE(((Pza)qca).pzp.pzr);
+            qcl.qcp = (float)((Pza)qca).pzp.pzs;
+            qcl.pzt = (long)(((Pza)qca).pzp.pzt & 4294967295L);
+         } else {
+            context.Visuelembase.Gb(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), context.Cmplog.Edn.edr, GlobalContext);
+         }
+      }
+      
+      public virtual IPlotEnumerator GetPlotEnumerator(IGlobalContext GlobalContext) {
+         IPlotEnumerator enumerator = null;
+         enumerator = qdq;
+         return enumerator;
+      }
+      
+      public virtual void SetLength(float length, IGlobalContext GlobalContext) {
+         qcc = (float)length;
+      }
+      
+      public virtual void AddPlot(IPlot plot, IGlobalContext GlobalContext) {
+         qdq.AddPlot(plot, GlobalContext);
+      }
+      
+      public virtual IVisuStructVector GetDelta(IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         IVisuStructVector result = new Pie(GlobalContext);
+         Pie direction = new Pie(GlobalContext);
+         direction = (Pie)qff(GlobalContext);
+         result = (Pie)context.Visufplot.qkk((float)qcc, direction, GlobalContext);
+         return result;
+      }
+      
+      public virtual IVisuStructVector GetPos(IGlobalContext GlobalContext) {
+         IVisuStructVector position = new Pie(GlobalContext);
+         position = (Pie)qcb.__getDeepCopy(GlobalContext);
+         return position;
+      }
+      
+      /// <summary>
+      /// Pens and label brush are reset to a default colour before SetConfig. The range is reset to
+      /// 0..0, so ticks are skipped until SetRange sets min below max.
+      /// </summary>
+      public virtual void Initialize(Pza config, Pie position, float length, IDisplayDriver displayDriver, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         config = (Pza)config.__getDeepCopy(GlobalContext);
+         position = (Pie)position.__getDeepCopy(GlobalContext);
+         Pjy penConfig = new Pjy(GlobalContext);
+         // qca must be set before SetConfig, since SetConfig only accepts a config of the same
+         // type as qca.
+         this.qca = (Pza)config.__getDeepCopy(GlobalContext);
+         this.qcb = (Pie)position.__getDeepCopy(GlobalContext);
+         this.qcc = (float)length;
+         this.plm = (IDisplayDriver)(displayDriver);
+         this.qcd = 0f;
+         this.qce = 0f;
+         ((Pjy)penConfig).pjz = (context.Visuelembase.E.apv & 4294967295L);
+         ((Pjy)penConfig).pka = 0;
+         qcq.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
+         qcr.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
+         qcs.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
+         qct.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
+         qcu.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
+         qcv.SetColor(context.Visuelembase.E.apv, GlobalContext);
+         qcx = false;
+         this.SetConfig((IVisuStructPlotAxisConfig)(config), GlobalContext);
+      }
+      
+      public virtual void SetActiveAxis(bool active, IGlobalContext GlobalContext) {
+         qdr = (bool)(active);
+      }
+      
+      public virtual bool arn(bool inCopyCode, IGlobalContext GlobalContext) {
+         bool result = false;
+         return result;
+      }
+      
+      /// <summary>
+      /// Starts at the zero position with zero length. Position and length are expected from SetPos
+      /// and SetLength later.
+      /// </summary>
+      public virtual void Initialize2(IVisuStructPlotAxisConfig config, IDisplayDriver displayDriver, IGlobalContext GlobalContext) {
+         config = (Pza)((Pza)config).__getDeepCopy(GlobalContext);
+         Pie position = new Pie(GlobalContext);
+         this.Initialize((Pza)config, (Pie)position, 0f, displayDriver, GlobalContext);
+      }
+      
+      public virtual short GetAxisType(IGlobalContext GlobalContext) {
+         short axisType = 0;
+         axisType = (short)qca.pzb;
+         return axisType;
+      }
+      
+      public virtual IVisuStructVector GetOrigin(IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         IVisuStructVector result = new Pie(GlobalContext);
+         float span = 0f;
+         float ratio = 0f;
+         Pie delta = new Pie(GlobalContext);
+         // Origin is the screen point where value 0 falls. Its fraction along the axis is min /
+         // (min - max). Example: min -10, max 30 give 0.25.
+         span = (float)((float)qcd - (float)qce);
+         // For an (almost) empty range the origin falls back to the axis start instead of dividing
+         // by a value near zero.
+         if (((float)((float)System.Math.Abs((float)span)) < (float)0.0000001f)) {
+            ratio = 0f;
+         } else {
+            ratio = (float)((float)qcd / (float)span);
+         }
+         delta = (Pie)GetDelta(GlobalContext);
+         result = (Pie)context.Visufplot.pmi(qcb, context.Visufplot.qjx(delta, (float)ratio, GlobalContext), GlobalContext);
+         return result;
+      }
+      
+      /// <summary>
+      /// Colours are kept to 32 bits.
+      /// </summary>
+      public virtual void SetDrawBackground(bool drawBackground, long backgroundColor, long alternateColor, IGlobalContext GlobalContext) {
+         qds = (bool)(drawBackground);
+         qdt = (long)(backgroundColor & 4294967295L);
+         qdu = (long)(alternateColor & 4294967295L);
+      }
+      
+      public virtual void qfi(IGlobalContext GlobalContext) {
+         qdp.Clear(GlobalContext);
+      }
+      
+      /// <summary>
+      /// Draws the caption only when pzx is set. Type 1 places it 5 px right of the axis end, other
+      /// types 50 px left of and 15 px above the end.
+      /// </summary>
+      public virtual void DrawDescription(IDrawContext drawContext, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         Pie textPos = new Pie(GlobalContext);
+         Pie delta = new Pie(GlobalContext);
+         Pie offset = new Pie(GlobalContext);
+         bool vertical = false;
+         IDrawContext2 drawContext2 = null;
+         IDrawContext4 drawContext4 = null;
+         bool hasDrawContext2 = false;
+         if (((bool)(((Pza)qca).pzx))) {
+            delta = (Pie)GetDelta(GlobalContext);
+            if (((int)GetAxisType(GlobalContext) == (int)1)) {
+               offset.pif = 5f;
+               offset.pig = 0f;
+               textPos = (Pie)context.Visufplot.pmi(context.Visufplot.pmi(qcb, delta, GlobalContext), offset, GlobalContext);
+            } else {
+               offset.pif = 50f;
+               offset.pig = 15f;
+               textPos = (Pie)context.Visufplot.pmv(context.Visufplot.pmi(qcb, delta, GlobalContext), offset, GlobalContext);
+            }
+            drawContext2 = drawContext as IDrawContext2;
+            hasDrawContext2 = (bool)(!((object)(drawContext2) == null));
+            // The horizontal caption pzv is used when pzw is not set, or when the context lacks
+            // IDrawContext2. When both pzv and pzw are set on an IDrawContext2 context, nothing is
+            // drawn.
+            if ((!(((Pza)qca).pzv.Equals("") == true) && (((Pza)qca).pzw == context.Visuelembase.E.yd)) || hasDrawContext2 == false) {
+               drawContext.DrawText((__IecString)(((Pza)qca).pzv.GetString()), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
+            } else {
+               if (((((Pza)qca).pzv.Equals("") == true) && (((Pza)qca).pzw != context.Visuelembase.E.yd) && ((bool)(hasDrawContext2)))) {
+                  vertical = true;
+                  // With variables attached, qjo draws pzw, rotated or line by line. Without
+                  // variables, pzw is drawn in one DrawText2 call.
+                  if ((long)(0) == (long)qdp.dab(GlobalContext)) {
+                     drawContext2.DrawText2(((Pza)qca).pzw, (bool)(vertical), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
+                  } else {
+                     drawContext4 = drawContext as IDrawContext4;
+                     this.qjo(drawContext2, drawContext4, vertical, textPos, GlobalContext);
+                  }
+               }
+            }
+         }
+      }
+      
+      /// <summary>
+      /// Draws the axis line split into one coloured segment per visible variable, at most 20.
+      /// Without variables it draws a single line with the given pen.
+      /// </summary>
+      public virtual void qfs(IDrawContext drawContext, IPen pen, Pie start, Pie end, IGlobalContext GlobalContext) {
+         start = (Pie)start.__getDeepCopy(GlobalContext);
+         end = (Pie)end.__getDeepCopy(GlobalContext);
+         ITraceMgrVariableEnumerator enumerator = null;
+         ITraceMgrVariable variable = null;
+         ITraceMgrVariable3 variable3 = null;
+         bool visible = false;
+         long[] colors;
+         int count, index;
+         float height, segmentLength;
+         int maxColors;
+         int[] dimensions = {20};
+         colors = __Generated.__Predefined.__ArrayCopy.__CREATE_11(dimensions, GlobalContext);
+         // Count starts at 1, so count - 1 is the number of colours collected. When variables
+         // exist but none is visible, no segment is drawn.
+         count = 1;
+         index = 0;
+         height = 0f;
+         segmentLength = 0f;
+         maxColors = 20;
+         if ((long)qdp.dab(GlobalContext) == (long)0) {
+            drawContext.DrawLine((IPen)(pen), (IVisuStructVector)(start), (IVisuStructVector)(end), GlobalContext);
+         } else {
+            enumerator = (ITraceMgrVariableEnumerator)qdp.GetEnumerator(GlobalContext);
+            enumerator.Reset(GlobalContext);
+            while (enumerator.MoveNext(GlobalContext)) {
+               variable = enumerator.GetCurrent(GlobalContext);
+               variable3 = variable as ITraceMgrVariable3;
+               if (variable3 != null) {
+                  visible = variable3.IsVisible(GlobalContext);
+               } else {
+                  visible = true;
+               }
+               if ((bool)(visible)) {
+                  // Only the first 20 visible variables get a segment. Later ones are ignored.
+                  if (!((int)count > (int)(maxColors))) {
+                     colors[count - 1] = (__ConversionFunctions.DINT_TO_DWORD(variable.GetGraphColor(GlobalContext)) & 4294967295L);
+                     count += 1;
+                  } else {
+                     break;
+                  }
+               }
+            }
+            height = (float)System.Math.Abs((float)start.pig - (float)end.pig);
+            // Segments share the height equally and run upward from start, matching the upward
+            // direction of the non-zero axis type. Example: 300 px and 3 colours give 100 px each.
+            segmentLength = (float)(((float)height / (float)((int)(count - 1))));
+            for (index = 1; (int)(index) <= (int)(count - 1); index += 1) {
+               end.pig = (float)((float)((float)start.pig) - (float)segmentLength);
+               qdz(drawContext, (IPen)(pen), (Pie)(start), (Pie)(end), (long)colors[index - 1], GlobalContext);
+               end.pig = (float)((float)((float)end.pig) - (float)segmentLength);
+               start.pig = (float)((float)((float)start.pig) - (float)segmentLength);
+            }
+         }
+      }
+      
+      /// <summary>
+      /// Chooses the major tick spacing and subdivision count so the number of major ticks suits
+      /// the axis length. The spacing starts at the base distance pzi and is scaled up by the
+      /// factors in pzj, then down by the divisors from qcz.
+      /// </summary>
+      public virtual float qga(float range, float length, Pza config, LongWrapper subdivisionsOut, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         config = (Pza)((Pza)config).__getDeepCopy(GlobalContext);
+         float result = 0f;
+         double baseDistance = 0.0;
+         double tickCount = 0.0;
+         double factor = 0.0;
+         double minPixels = 0.0;
+         double divisor = 0.0;
+         IUDINTEnumerator factorEnumerator = null;
+         double maxValue = 0.0;
+         long factorValue = 0L;
+         double steps = 0.0;
+         maxValue = 3.4028234663852886e+38;
+         baseDistance = ((Pza)config).pzi;
+         steps = range / baseDistance;
+         steps = context.Visufplot.qrd(steps, GlobalContext);
+         tickCount = 1.0 + steps;
+         this.qcy.Clear(GlobalContext);
+         factorEnumerator = (IUDINTEnumerator)(((Pza)config).pzj.GetEnumerator(GlobalContext));
+         factorEnumerator.MoveNext(GlobalContext);
+         factor = 1.0f;
+         // Type 0 needs 150 px per major tick and the other type 50 px. The target count is length
+         // / minPixels clamped to 3..11. Example: a horizontal axis of 600 px aims at 4 ticks, and
+         // a vertical one of 600 px is capped at 11.
+         if (((int)((Pza)config).pzb == (int)0)) {
+            minPixels = 150.0f;
+         } else {
+            minPixels = 50.0f;
+         }
+         // The second condition stops the factor before factor * next * baseDistance would exceed
+         // the largest float value, so the loop ends even if the ticks never fit.
+         while (tickCount > System.Math.Min(11.0, System.Math.Max(3.0, length / minPixels)) && factor <= maxValue / (factorEnumerator.GetCurrent(GlobalContext) * baseDistance)) {
+            factorValue = (long)(factorEnumerator.GetCurrent(GlobalContext) & 4294967295L);
+            LongWrapper wrapper = new LongWrapper();
+            wrapper.value = factorValue;
+            // Every factor applied is recorded in qcy, and qcz later derives divisors and the
+            // subdivision count from that record and pzk.
+            this.qcy.dar(wrapper, GlobalContext);
+            factorValue = (long)wrapper.value;
+            factor *= factorEnumerator.GetCurrent(GlobalContext);
+            steps = range / (baseDistance * factor);
+            steps = context.Visufplot.qrd(steps, GlobalContext);
+            tickCount = 1.0 + steps;
+            factorEnumerator.MoveNext(GlobalContext);
+         }
+         this.qcz.Initialize(qcy, ((Pza)config).pzk, GlobalContext);
+         this.qcz.MoveNext(GlobalContext);
+         divisor = 1.0;
+         // When fewer than 3 ticks remain, the spacing is refined by dividing the factor. The same
+         // overflow bound applies to the divisor.
+         while (tickCount < 3.0f && divisor <= (maxValue / ((double)qcz.GetCurrent(GlobalContext)))) {
+            divisor *= qcz.GetCurrent(GlobalContext);
+            steps = range / (baseDistance * (factor / divisor));
+            steps = context.Visufplot.qrd(steps, GlobalContext);
+            tickCount = 1.0 + steps;
+            qcz.MoveNext(GlobalContext);
+         }
+         // The subdivision count is taken from qcz's current entry but is never below 2.
+         subdivisionsOut.value = (System.Math.Max(2L, qcz.GetCurrent(GlobalContext)) & 4294967295L);
+         // Final spacing = baseDistance * factor / divisor. Example: base 1, factors 2 and 5
+         // applied and divisor 1 give 10.
+         result = (float)(factor / divisor * baseDistance);
+         return result;
+      }
+      
+      public virtual void alb(IGlobalContext GlobalContext) {
+      }
+      
+      public virtual float GetLength(IGlobalContext GlobalContext) {
+         float result = 0f;
+         result = (float)qcc;
+         return result;
+      }
+      
+      public virtual void DrawAxis(IDrawContext drawContext, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         Pie start = new Pie(GlobalContext);
+         Pie delta = new Pie(GlobalContext);
+         Pie end = new Pie(GlobalContext);
+         start = (Pie)GetPos(GlobalContext);
+         delta = (Pie)GetDelta(GlobalContext);
+         end = (Pie)context.Visufplot.pmi(start, delta, GlobalContext);
+         qfs(drawContext, (IPen)(qcq), (Pie)(start), (Pie)(end), GlobalContext);
+         // The arrowhead uses the axis pen's brush, 10 px long.
+         axf(drawContext, (IPen)(qcq), (Pie)(start), (Pie)(end), 10f, (float)(((float)((float)context.Visufplot.Poe.dyt) / 7.0f)), GlobalContext);
+      }
+      
+      public virtual IPen GetMajorTickMarkPen(IGlobalContext GlobalContext) {
+         IPen pen = null;
+         pen = qcr;
+         return pen;
+      }
+      
+      /// <summary>
+      /// Uses rotated text when IDrawContext4 supports it. Otherwise pzw is split into lines drawn
+      /// one below the other, each moved down by the font size pzs.
+      /// </summary>
+      public virtual void qjo(IDrawContext2 drawContext2, IDrawContext4 drawContext4, bool vertical, Pie position, IGlobalContext GlobalContext) {
+         __GlobalContext context = (__GlobalContext)GlobalContext;
+         position = (Pie)position.__getDeepCopy(GlobalContext);
+         __Generated.stringutils.Qgd text = new __Generated.stringutils.Qgd(0, 16L, GlobalContext);
+         long stringType = 0L;
+         int bufferSize = 0;
+         short lineCount = 0;
+         short line = 0;
+         __Generated.stringutils.Qgd lineText = new __Generated.stringutils.Qgd(0, 16L, GlobalContext);
+         char[] buffer;
+         int[] dimensions = {4};
+         buffer = __Generated.__Predefined.__ArrayCopy.__CREATE_25(dimensions, GlobalContext);
+         if ((object)(drawContext4) != context.Visuelembase.E.yd && drawContext4.IsTextRotationSupported(GlobalContext)) {
+            drawContext4.DrawText4(((Pza)qca).pzw, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, (short)1, true, GlobalContext);
+         } else {
+            if (vertical) {
+               stringType = 17L;
+               // The vertical text type uses a buffer of twice (length + 1), the other type length
+               // + 1.
+               bufferSize = (int)(2 * (context.Stringutils.ebd(((Pza)qca).pzw, GlobalContext) + 1));
+            } else {
+               stringType = 16L;
+               bufferSize = (int)(context.Stringutils.ebm(((Pza)qca).pzw, GlobalContext) + 1);
+            }
+            text.dxr(((Pza)qca).pzw, (int)(__ConversionFunctions.DINT_TO_UINT(bufferSize)), (long)stringType, GlobalContext);
+            lineCount = (short)(__ConversionFunctions.DINT_TO_INT(text.qgk(GlobalContext)));
+            if (((int)(0) < (int)(lineCount))) {
+               lineText.dxr((char[])buffer, 4, (long)stringType, GlobalContext);
+               for (line = 1; (int)(line) <= (int)(lineCount); line += 1) {
+                  text.qgw(1, (int)(line), (__Generated.stringutils.Qgd)(lineText), GlobalContext);
+                  drawContext2.DrawText2(lineText.ogc, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
+                  position.pig = (float)((float)((float)position.pig) + (float)((float)((Pza)qca).pzp.pzs));
+               }
+            }
+         }
+      }
+      
+      public virtual void RemoveAllPlots(IGlobalContext GlobalContext) {
+         this.qdq.Clear(GlobalContext);
+      }
+   }
+}

@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
+{
+    public interface Qfc
+    {
+        void qfd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Pie qey, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+}

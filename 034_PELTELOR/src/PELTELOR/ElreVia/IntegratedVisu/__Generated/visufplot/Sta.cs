@@ -1,0 +1,651 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
+    using System;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+    using global::PELTELOR.ElreVia.VisuGenerated;
+    using PELTELOR.ElreVia.ConvertedIECCode;
+    using global::PELTELOR.ElreVia.VisuInterfaceExtensions.Base;
+    using global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
+    
+    
+    public class Sta : IPlotAxis3, IPlotAxis2, IPlotAxis, Sbe, IPlotAxisConfigurationProvider {
+        public Rgo rjo;
+        
+        public Qpm rjp;
+        
+        public float rjq;
+        
+        public IDisplayDriver qsu;
+        
+        public long sry;
+        
+        public long srz;
+        
+        public Qty rjt;
+        
+        public Qty rju;
+        
+        public Qty rjv;
+        
+        public Qty rjw;
+        
+        public Qty rjx;
+        
+        public Qth rjy;
+        
+        public Rka rjz;
+        
+        public IPen rke;
+        
+        public IPen rkf;
+        
+        public IPen rkg;
+        
+        public IPen rkh;
+        
+        public IPen rki;
+        
+        public IBrush rkj;
+        
+        public IFont rkk;
+        
+        public bool rkl;
+        
+        public IAxisValueFormatter2 ste;
+        
+        public Stg stf;
+        
+        public IPlotAxisConfigurationProvider swn;
+        
+        public short stj;
+        
+        public bool sti;
+        
+        public short sbs;
+        
+        public Sta(IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            this.arm(false, false, GlobalContext);
+        }
+        
+        /// <summary>
+        /// rke to rkk are the interface views of the concrete pen, brush and font objects created
+        /// just above, so configuring through them configures rjt to rjz. swn starts as this axis
+        /// itself.
+        /// </summary>
+        public virtual void __init(IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            this.rjo = new Rgo(GlobalContext);
+            this.rjp = new Qpm(GlobalContext);
+            this.rjq = 0;
+            this.qsu = null;
+            this.sry = 0;
+            this.srz = 0;
+            this.rjt = new Qty(GlobalContext);
+            this.rju = new Qty(GlobalContext);
+            this.rjv = new Qty(GlobalContext);
+            this.rjw = new Qty(GlobalContext);
+            this.rjx = new Qty(GlobalContext);
+            this.rjy = new Qth(GlobalContext);
+            this.rjz = new Rka(GlobalContext);
+            this.rke = this.rjt;
+            this.rkf = this.rju;
+            this.rkg = this.rjv;
+            this.rkh = this.rjw;
+            this.rki = this.rjx;
+            this.rkj = this.rjy;
+            this.rkk = this.rjz;
+            this.rkl = false;
+            this.ste = null;
+            this.stf = new Stg(GlobalContext);
+            this.swn = this;
+            this.stj = 0;
+            this.sti = false;
+            // sbs starts at 1 and is passed to tick drawing as ruq.
+            this.sbs = 1;
+        }
+        
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            Sta __Result = new Sta(GlobalContext);
+            __Result.__MOVE(this, GlobalContext);
+            return __Result;
+        }
+        
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
+            Sta __src_obj = ((Sta)(obj));
+            this.rjo = ((Rgo)(__src_obj.rjo.__getDeepCopy(GlobalContext)));
+            this.rjp = ((Qpm)(__src_obj.rjp.__getDeepCopy(GlobalContext)));
+            this.rjq = __src_obj.rjq;
+            this.qsu = __src_obj.qsu;
+            this.sry = __src_obj.sry;
+            this.srz = __src_obj.srz;
+            this.rjt = ((Qty)(__src_obj.rjt.__getDeepCopy(GlobalContext)));
+            this.rju = ((Qty)(__src_obj.rju.__getDeepCopy(GlobalContext)));
+            this.rjv = ((Qty)(__src_obj.rjv.__getDeepCopy(GlobalContext)));
+            this.rjw = ((Qty)(__src_obj.rjw.__getDeepCopy(GlobalContext)));
+            this.rjx = ((Qty)(__src_obj.rjx.__getDeepCopy(GlobalContext)));
+            this.rjy = ((Qth)(__src_obj.rjy.__getDeepCopy(GlobalContext)));
+            this.rjz = ((Rka)(__src_obj.rjz.__getDeepCopy(GlobalContext)));
+            this.rke = __src_obj.rke;
+            this.rkf = __src_obj.rkf;
+            this.rkg = __src_obj.rkg;
+            this.rkh = __src_obj.rkh;
+            this.rki = __src_obj.rki;
+            this.rkj = __src_obj.rkj;
+            this.rkk = __src_obj.rkk;
+            this.rkl = __src_obj.rkl;
+            this.ste = __src_obj.ste;
+            this.stf = ((Stg)(__src_obj.stf.__getDeepCopy(GlobalContext)));
+            this.swn = __src_obj.swn;
+            this.stj = __src_obj.stj;
+            this.sti = __src_obj.sti;
+            this.sbs = __src_obj.sbs;
+        }
+        
+        public virtual bool arm(bool dqc, bool baj, IGlobalContext GlobalContext) {
+            this.__init(GlobalContext);
+            bool arm = false;
+            return arm;
+        }
+        
+        public virtual IFont GetFont(IGlobalContext GlobalContext) {
+            IFont GetFont = default(IFont);
+            GetFont = this.rkk;
+            return GetFont;
+        }
+        
+        /// <summary>
+        /// The interval is copied, so the caller's object is never altered. If rbi reports it
+        /// invalid, the error is logged and the previous range is kept.
+        /// </summary>
+        public virtual void SetRange(IVisuStructInterval qyw, IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            qyw = ((Qys)(((Qys)(qyw)).__getDeepCopy(GlobalContext)));
+            if (__context.Visufplot.rbi(((Qys)(qyw)), GlobalContext)) {
+                __context.Visuelembase.Gb(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), __context.Cmplog.Esc.esg, GlobalContext);
+            }
+            else {
+                // Both bounds are stored as LINT; the float bounds lose their fractions here.
+                this.sry = __ConversionFunctions.REAL_TO_LINT(((Qys)(qyw)).qyt);
+                this.srz = __ConversionFunctions.REAL_TO_LINT(((Qys)(qyw)).qyu);
+            }
+        }
+        
+        public virtual float GlobalToAxis(IVisuStructVector qqv, IGlobalContext GlobalContext) {
+            qqv = ((Qpm)(((Qpm)(qqv)).__getDeepCopy(GlobalContext)));
+            float GlobalToAxis;
+            GlobalToAxis = ((float)(this.GlobalToAxis2(((Qpm)(qqv)), GlobalContext)));
+            return GlobalToAxis;
+        }
+        
+        /// <summary>
+        /// Same rule as SetRange, with LINT bounds checked by swt and stored without conversion.
+        /// </summary>
+        public virtual void SetRange2(IVisuStructLintInterval qyw, IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            qyw = ((Srx)(((Srx)(qyw)).__getDeepCopy(GlobalContext)));
+            if (__context.Visufplot.swt(((Srx)(qyw)), GlobalContext)) {
+                __context.Visuelembase.Gb(new __IecString(39, "VisuFbPlotAxis.SetRange2: invalid range"), __context.Cmplog.Esc.esg, GlobalContext);
+            }
+            else {
+                this.sry = ((Srx)(qyw)).sry;
+                this.srz = ((Srx)(qyw)).srz;
+            }
+        }
+        
+        public virtual float GetMinVal(IGlobalContext GlobalContext) {
+            float GetMinVal;
+            GetMinVal = ((float)(this.sry));
+            return GetMinVal;
+        }
+        
+        public virtual long GetMinVal2(IGlobalContext GlobalContext) {
+            long GetMinVal2;
+            GetMinVal2 = this.sry;
+            return GetMinVal2;
+        }
+        
+        public virtual float GetMaxVal(IGlobalContext GlobalContext) {
+            float GetMaxVal;
+            GetMaxVal = ((float)(this.srz));
+            return GetMaxVal;
+        }
+        
+        public virtual bool IsTickMarkFixedDistance(IGlobalContext GlobalContext) {
+            bool IsTickMarkFixedDistance;
+            IsTickMarkFixedDistance = this.rkl;
+            return IsTickMarkFixedDistance;
+        }
+        
+        /// <summary>
+        /// Returns a deep copy, so changes by the caller do not reach this axis. GetConfiguration,
+        /// by contrast, hands out the stored instance itself.
+        /// </summary>
+        public virtual IVisuStructPlotAxisConfig GetConfig(IGlobalContext GlobalContext) {
+            IVisuStructPlotAxisConfig GetConfig = new Rgo(GlobalContext);
+            GetConfig = ((Rgo)(this.rjo.__getDeepCopy(GlobalContext)));
+            return GetConfig;
+        }
+        
+        public virtual long GetMaxVal2(IGlobalContext GlobalContext) {
+            long GetMaxVal2;
+            GetMaxVal2 = this.srz;
+            return GetMaxVal2;
+        }
+        
+        /// <summary>
+        /// Draws a line from qxq to qxr, then a filled triangle whose tip is qxr. The other two
+        /// corners are a scaled vector built from the line direction and rrg, rotated by +rrh and
+        /// -rrh and added to qxr. The brush comes from the same pen.
+        /// </summary>
+        public virtual void axf(IDrawContext qqd, IPen qqe, Qpm qxq, Qpm qxr, float rrg, float rrh, IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            qxq = ((Qpm)(qxq.__getDeepCopy(GlobalContext)));
+            qxr = ((Qpm)(qxr.__getDeepCopy(GlobalContext)));
+            Qpm direction = new Qpm(GlobalContext);
+            Qpm scaledUnit = new Qpm(GlobalContext);
+            Rlu rotationLeft = new Rlu(GlobalContext);
+            Rlu rotationRight = new Rlu(GlobalContext);
+            Qpm[] arrowHead;
+            int[] __size_arrowHead = new int[1];
+            __size_arrowHead[0] = 3;
+            arrowHead = __ArrayCopy.__CREATE_42(__size_arrowHead, GlobalContext);
+            arrowHead[0] = new Qpm(GlobalContext);
+            arrowHead[1] = new Qpm(GlobalContext);
+            arrowHead[2] = new Qpm(GlobalContext);
+            qqd.DrawLine(qqe, ((IVisuStructVector)(qxq)), ((IVisuStructVector)(qxr)), GlobalContext);
+            direction = __context.Visufplot.qud(qxr, qxq, GlobalContext);
+            scaledUnit = __context.Visufplot.rri(__context.Visufplot.rrk(__context.Visufplot.rrl(direction, GlobalContext), rrg, GlobalContext), __context.Visufplot.qvj(direction, GlobalContext), GlobalContext);
+            rotationLeft = __context.Visufplot.rrm(rrh, GlobalContext);
+            rotationRight = __context.Visufplot.rrm((0 - rrh), GlobalContext);
+            arrowHead[0] = ((Qpm)(qxr.__getDeepCopy(GlobalContext)));
+            arrowHead[1] = __context.Visufplot.qtq(qxr, rotationLeft.rlv(scaledUnit, GlobalContext), GlobalContext);
+            arrowHead[2] = __context.Visufplot.qtq(qxr, rotationRight.rlv(scaledUnit, GlobalContext), GlobalContext);
+            qqd.FillPolygon(qqe.GetBrush(GlobalContext), arrowHead, ((short)(3)), GlobalContext);
+        }
+        
+        public virtual IPen GetMinorTickMarkPen(IGlobalContext GlobalContext) {
+            IPen GetMinorTickMarkPen = default(IPen);
+            GetMinorTickMarkPen = this.rkh;
+            return GetMinorTickMarkPen;
+        }
+        
+        /// <summary>
+        /// The vector is copied, so later changes to the caller's object do not move the axis.
+        /// </summary>
+        public virtual void SetPos(IVisuStructVector ui, IGlobalContext GlobalContext) {
+            ui = ((Qpm)(((Qpm)(ui)).__getDeepCopy(GlobalContext)));
+            this.rjp = ((Qpm)(((Qpm)(ui)).__getDeepCopy(GlobalContext)));
+        }
+        
+        public virtual IBrush GetLabelBrush(IGlobalContext GlobalContext) {
+            IBrush GetLabelBrush = default(IBrush);
+            GetLabelBrush = this.rkj;
+            return GetLabelBrush;
+        }
+        
+        /// <summary>
+        /// The inputs go into the shared context record Rrq.rrr, so each call overwrites the
+        /// previous contents. rnh is run in its measuring mode (true), and the result is read back
+        /// from rtx.
+        /// </summary>
+        public virtual short MeasureAxisLabels(IStringApproxMeasurer rfi, short[] rfj, float rhv, IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            short MeasureAxisLabels = 0;
+            __context.Visufplot.Rrq.rrr.rtu = rfi;
+            __context.Visufplot.Rrq.rrr.rtv = rfj;
+            __context.Visufplot.Rrq.rrr.rtw = rhv;
+            __context.Visufplot.Rrq.rrr.rty = this.rjo.rhd.rhf.GetString();
+            __context.Visufplot.Rrq.rrr.rtz = __ConversionFunctions.REAL_TO_INT(this.rjo.rhd.rhg);
+            // The mask keeps the low 32 bits of the label font flags.
+            __context.Visufplot.Rrq.rrr.rua = (this.rjo.rhd.rhh & 4294967295);
+            this.stf.rnh(this.swn, __context.Visufplot.Rrq.rrr, true, GlobalContext);
+            MeasureAxisLabels = __context.Visufplot.Rrq.rrr.rtx;
+            return MeasureAxisLabels;
+        }
+        
+        public virtual IVisuStructVector GetPos(IGlobalContext GlobalContext) {
+            IVisuStructVector GetPos = new Qpm(GlobalContext);
+            GetPos = ((Qpm)(this.rjp.__getDeepCopy(GlobalContext)));
+            return GetPos;
+        }
+        
+        public virtual IPen GetMajorTickMarkGridPen(IGlobalContext GlobalContext) {
+            IPen GetMajorTickMarkGridPen = default(IPen);
+            GetMajorTickMarkGridPen = this.rkg;
+            return GetMajorTickMarkGridPen;
+        }
+        
+        public virtual IVisuStructPlotAxisConfig GetConfiguration(IGlobalContext GlobalContext) {
+            IVisuStructPlotAxisConfig GetConfiguration = default(IVisuStructPlotAxisConfig);
+            GetConfiguration = this.rjo;
+            return GetConfiguration;
+        }
+        
+        /// <summary>
+        /// sti and stj are copied into stf before rnh runs so that it draws with this axis's
+        /// current settings. rlg is cleared afterwards.
+        /// </summary>
+        public virtual void DrawTickMarksAndGrid(IDrawContext qqd, IPlotDiagramEnumerable rcp, IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            __context.Visufplot.Rrq.rve.ruo = qqd;
+            __context.Visufplot.Rrq.rve.rho = this;
+            __context.Visufplot.Rrq.rve.rup = rcp;
+            __context.Visufplot.Rrq.rve.ruq = this.sbs;
+            this.stf.sti = this.sti;
+            this.stf.stj = this.stj;
+            this.stf.rnh(this.swn, __context.Visufplot.Rrq.rve, false, GlobalContext);
+            __context.Visufplot.Rrq.rui.rlg = false;
+        }
+        
+        /// <summary>
+        /// The float value is converted to LINT before mapping, so fractions of an axis unit do not
+        /// affect the position.
+        /// </summary>
+        public virtual IVisuStructVector AxisToGlobal(float ryd, IGlobalContext GlobalContext) {
+            IVisuStructVector AxisToGlobal = new Qpm(GlobalContext);
+            AxisToGlobal = ((Qpm)(this.AxisToGlobal2(__ConversionFunctions.REAL_TO_LINT(ryd), GlobalContext)));
+            return AxisToGlobal;
+        }
+        
+        public virtual void SetUseTickMarkFixedDistance(bool rdp, IGlobalContext GlobalContext) {
+            this.rkl = rdp;
+        }
+        
+        /// <summary>
+        /// Axis type 0 gives the unit vector (1, 0); every other type gives (0, -1). GetDelta,
+        /// GlobalToAxis2 and DrawDescription all depend on this direction.
+        /// </summary>
+        public virtual Qpm rmc(IGlobalContext GlobalContext) {
+            Qpm rmc = new Qpm(GlobalContext);
+            if ((0 == this.rjo.rgp)) {
+                rmc.qpn = 1;
+                rmc.qpo = 0;
+            }
+            else {
+                rmc.qpn = 0;
+                rmc.qpo = (0 - 1);
+            }
+            return rmc;
+        }
+        
+        public virtual float GetRange(IGlobalContext GlobalContext) {
+            float GetRange;
+            GetRange = ((float)(this.GetRange2(GlobalContext)));
+            return GetRange;
+        }
+        
+        /// <summary>
+        /// Max minus min; it is negative if max is below min, and AxisToGlobal2 and GlobalToAxis2
+        /// then run in the opposite direction.
+        /// </summary>
+        public virtual long GetRange2(IGlobalContext GlobalContext) {
+            long GetRange2;
+            GetRange2 = (this.srz - this.sry);
+            return GetRange2;
+        }
+        
+        public virtual void SetLength(float ryg, IGlobalContext GlobalContext) {
+            this.rjq = ryg;
+        }
+        
+        /// <summary>
+        /// Returns the screen point where axis value 0 lies, even if 0 is outside the range. span
+        /// is min minus max, so the ratio is min / (min - max). For example, with min -50 and max
+        /// 50 the span is -100, the ratio is 0.5, and the origin lies halfway along delta.
+        /// </summary>
+        public virtual IVisuStructVector GetOrigin(IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            IVisuStructVector GetOrigin = new Qpm(GlobalContext);
+            long span = 0;
+            float ratio = 0F;
+            Qpm delta = new Qpm(GlobalContext);
+            span = (this.sry - this.srz);
+            // A zero span (min equals max) puts the origin at the axis start instead of dividing
+            // by zero.
+            if ((span == 0)) {
+                ratio = 0F;
+            }
+            else {
+                ratio = ((float)((((double)(this.sry)) / ((double)(span)))));
+            }
+            delta = ((Qpm)(this.GetDelta(GlobalContext)));
+            GetOrigin = __context.Visufplot.qtq(this.rjp, __context.Visufplot.rrk(delta, ratio, GlobalContext), GlobalContext);
+            return GetOrigin;
+        }
+        
+        /// <summary>
+        /// Delta is the axis vector from its start position to its end: length times the unit from
+        /// rmc. For example, length 200 on a type 0 axis gives (200, 0).
+        /// </summary>
+        public virtual IVisuStructVector GetDelta(IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            IVisuStructVector GetDelta = new Qpm(GlobalContext);
+            Qpm unit = new Qpm(GlobalContext);
+            unit = this.rmc(GlobalContext);
+            GetDelta = __context.Visufplot.rvb(this.rjq, unit, GlobalContext);
+            return GetDelta;
+        }
+        
+        /// <summary>
+        /// Stores sbf in stj, which DrawTickMarksAndGrid passes to stf; it always returns false.
+        /// </summary>
+        public virtual bool sbg(short sbf, IGlobalContext GlobalContext) {
+            bool sbg = false;
+            this.stj = sbf;
+            return sbg;
+        }
+        
+        /// <summary>
+        /// Maps an axis value linearly onto the axis: pos + delta * (value - min) / (max - min).
+        /// For example, with range 0..200, length 400 and value 50, the ratio is 0.25 and the point
+        /// lies 100 units from pos.
+        /// </summary>
+        public virtual IVisuStructVector AxisToGlobal2(long cem, IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            IVisuStructVector AxisToGlobal2 = new Qpm(GlobalContext);
+            Qpm delta = new Qpm(GlobalContext);
+            long offset = 0;
+            long range = 0;
+            float ratio = 0F;
+            delta = ((Qpm)(this.GetDelta(GlobalContext)));
+            offset = (cem - this.sry);
+            range = this.GetRange2(GlobalContext);
+            // With an empty range, the untouched default vector is returned instead of dividing by
+            // zero.
+            if ((range != 0)) {
+                ratio = ((float)((((double)(offset)) / ((double)(range)))));
+                AxisToGlobal2 = __context.Visufplot.qtq(this.rjp, __context.Visufplot.rvb(ratio, delta, GlobalContext), GlobalContext);
+            }
+            return AxisToGlobal2;
+        }
+        
+        public virtual bool arn(bool baj, IGlobalContext GlobalContext) {
+            bool arn = false;
+            return arn;
+        }
+        
+        /// <summary>
+        /// The axis starts at the zero position with length 0 until SetPos and SetLength are
+        /// called.
+        /// </summary>
+        public virtual void Initialize2(IVisuStructPlotAxisConfig qsn, IDisplayDriver qss, IGlobalContext GlobalContext) {
+            qsn = ((Rgo)(((Rgo)(qsn)).__getDeepCopy(GlobalContext)));
+            Qpm pos = new Qpm(GlobalContext);
+            this.Initialize(((Rgo)(qsn)), pos, 0F, qss, GlobalContext);
+        }
+        
+        public virtual short GetAxisType(IGlobalContext GlobalContext) {
+            short GetAxisType = 0;
+            GetAxisType = this.rjo.rgp;
+            return GetAxisType;
+        }
+        
+        public virtual void DrawAxis(IDrawContext qqd, IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            Qpm pos = new Qpm(GlobalContext);
+            Qpm delta = new Qpm(GlobalContext);
+            pos = ((Qpm)(this.GetPos(GlobalContext)));
+            delta = ((Qpm)(this.GetDelta(GlobalContext)));
+            // The axis is drawn from pos to pos + delta, with the arrowhead at the far end, using
+            // the axis line pen rke.
+            this.axf(qqd, this.rke, pos, __context.Visufplot.qtq(pos, delta, GlobalContext), 10F, ((float)((__context.Visufplot.Qvm.enp / 7D))), GlobalContext);
+        }
+        
+        public virtual void Initialize(Rgo qsn, Qpm qpl, float qtp, IDisplayDriver qss, IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            qsn = ((Rgo)(qsn.__getDeepCopy(GlobalContext)));
+            qpl = ((Qpm)(qpl.__getDeepCopy(GlobalContext)));
+            Qrg penConfig = new Qrg(GlobalContext);
+            // rjo must be assigned from qsn before SetConfig runs at the end, because SetConfig
+            // only accepts a config whose axis type equals the stored one; after __init the stored
+            // config is a fresh Rgo whose type need not match.
+            this.rjo = ((Rgo)(qsn.__getDeepCopy(GlobalContext)));
+            this.rjp = ((Qpm)(qpl.__getDeepCopy(GlobalContext)));
+            // Range starts empty at 0..0; until SetRange or SetRange2 succeeds, AxisToGlobal2
+            // returns a default vector and GlobalToAxis2 returns the minimum.
+            this.rjq = qtp;
+            this.qsu = qss;
+            this.sry = 0;
+            this.srz = 0;
+            // Every pen first gets the base colour with qri 0; SetConfig below then overrides them
+            // from the configuration, so these values only stay if SetConfig rejects the config.
+            penConfig.qrh = (__context.Visuelembase.E.apv & 4294967295);
+            penConfig.qri = 0;
+            this.rke.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
+            this.rkf.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
+            this.rkg.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
+            this.rkh.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
+            this.rki.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
+            this.rkj.SetColor(__context.Visuelembase.E.apv, GlobalContext);
+            this.rkl = false;
+            this.SetConfig(qsn, GlobalContext);
+        }
+        
+        /// <summary>
+        /// The caption is drawn only when rhl is set. Type 1 places it 5 right of the axis end;
+        /// other types place it 50 left and 15 above it.
+        /// </summary>
+        public virtual void DrawDescription(IDrawContext qqd, IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            Qpm textPos = new Qpm(GlobalContext);
+            Qpm delta = new Qpm(GlobalContext);
+            Qpm offset = new Qpm(GlobalContext);
+            bool textFlag = false;
+            IDrawContext2 drawContext2 = null;
+            bool hasDrawContext2 = false;
+            if (this.rjo.rhl) {
+                delta = ((Qpm)(this.GetDelta(GlobalContext)));
+                if ((1 == this.GetAxisType(GlobalContext))) {
+                    offset.qpn = 5;
+                    offset.qpo = 0;
+                    textPos = __context.Visufplot.qtq(__context.Visufplot.qtq(this.rjp, delta, GlobalContext), offset, GlobalContext);
+                }
+                else {
+                    offset.qpn = 50;
+                    offset.qpo = 15;
+                    textPos = __context.Visufplot.qud(__context.Visufplot.qtq(this.rjp, delta, GlobalContext), offset, GlobalContext);
+                }
+                hasDrawContext2 = (!((drawContext2 = (qqd as IDrawContext2)) == null));
+                // Plain text is used when the caption string is non-empty and rhk equals E.yd, or
+                // whenever the context is not an IDrawContext2. The DrawText2 call with rhk is
+                // used only when the string is empty, rhk differs from E.yd and IDrawContext2 is
+                // available. Any other combination draws nothing.
+                if (((!this.rjo.rhj.Equals(((object)(""))) & (this.rjo.rhk == __context.Visuelembase.E.yd)) | !hasDrawContext2)) {
+                    qqd.DrawText(this.rjo.rhj.GetString(), ((IVisuStructVector)(textPos)), this.rkk, this.rkj, ((short)(0)), ((short)(0)), GlobalContext);
+                }
+                else {
+                    if ((this.rjo.rhj.Equals(((object)(""))) & !(this.rjo.rhk == __context.Visuelembase.E.yd) 
+                                && hasDrawContext2)) {
+                        textFlag = true;
+                        drawContext2.DrawText2(this.rjo.rhk, textFlag, ((IVisuStructVector)(textPos)), this.rkk, this.rkj, ((short)(0)), ((short)(0)), GlobalContext);
+                    }
+                }
+            }
+        }
+        
+        public virtual IPen GetMinorTickMarkGridPen(IGlobalContext GlobalContext) {
+            IPen GetMinorTickMarkGridPen = default(IPen);
+            GetMinorTickMarkGridPen = this.rki;
+            return GetMinorTickMarkGridPen;
+        }
+        
+        public virtual void alb(IGlobalContext GlobalContext) {
+        }
+        
+        public virtual float GetLength(IGlobalContext GlobalContext) {
+            float GetLength;
+            GetLength = this.rjq;
+            return GetLength;
+        }
+        
+        public virtual IPen GetMajorTickMarkPen(IGlobalContext GlobalContext) {
+            IPen GetMajorTickMarkPen = default(IPen);
+            GetMajorTickMarkPen = this.rkf;
+            return GetMajorTickMarkPen;
+        }
+        
+        public virtual void SetAxisValueFormatter(IAxisValueFormatter2 stq, IGlobalContext GlobalContext) {
+            this.ste = stq;
+        }
+        
+        /// <summary>
+        /// The axis type is fixed once set: a config with a different rgp is logged and ignored,
+        /// leaving pens, brush and font unchanged.
+        /// </summary>
+        public virtual void SetConfig(IVisuStructPlotAxisConfig qsn, IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            qsn = ((Rgo)(((Rgo)(qsn)).__getDeepCopy(GlobalContext)));
+            Qrg penConfig = new Qrg(GlobalContext);
+            if ((this.rjo.rgp == ((Rgo)(qsn)).rgp)) {
+                this.rjo = ((Rgo)(((Rgo)(qsn)).__getDeepCopy(GlobalContext)));
+                this.rkj.SetColor(this.rjo.rhi, GlobalContext);
+                // The axis line pen is built from the caption colour rhi with qri 0, while the
+                // tick and grid pens take their full configs from rgq and rgv.
+                penConfig.qrh = (this.rjo.rhi & 4294967295);
+                penConfig.qri = 0;
+                this.rke.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
+                this.rkf.ApplyConfig(((IVisuStructPenConfig)(this.rjo.rgq.qrf)), GlobalContext);
+                this.rkg.ApplyConfig(((IVisuStructPenConfig)(this.rjo.rgq.rgu)), GlobalContext);
+                this.rkh.ApplyConfig(((IVisuStructPenConfig)(this.rjo.rgv.qrf)), GlobalContext);
+                this.rki.ApplyConfig(((IVisuStructPenConfig)(this.rjo.rgv.rgu)), GlobalContext);
+                // The font mirrors the label font settings in rhd, which MeasureAxisLabels also
+                // reads.
+                this.rjz.rkc.__MOVE(this.rjo.rhd.rhf);
+                this.rjz.rkd = this.rjo.rhd.rhg;
+                this.rjz.rhh = (this.rjo.rhd.rhh & 4294967295);
+            }
+            else {
+                __context.Visuelembase.Gb(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), __context.Cmplog.Esc.esg, GlobalContext);
+            }
+        }
+        
+        /// <summary>
+        /// Inverse of AxisToGlobal2. The point's offset from pos is projected onto the axis unit
+        /// with rrc, divided by the length, scaled by the range, and then the minimum is added. For
+        /// example, a projection of 100 on length 400 with range 0..200 gives 50.
+        /// </summary>
+        public virtual long GlobalToAxis2(IVisuStructVector qqv, IGlobalContext GlobalContext) {
+            __GlobalContext __context = ((__GlobalContext)(GlobalContext));
+            qqv = ((Qpm)(((Qpm)(qqv)).__getDeepCopy(GlobalContext)));
+            long GlobalToAxis2 = 0;
+            Qpm unit = new Qpm(GlobalContext);
+            double projection = 0F;
+            double length = 0F;
+            double ratio = 0F;
+            double range = 0F;
+            length = this.GetLength(GlobalContext);
+            // A zero length skips the division, and the result is 0 whatever the minimum is.
+            if ((length != 0)) {
+                unit = this.rmc(GlobalContext);
+                projection = __context.Visufplot.rrc(unit, __context.Visufplot.qud(((Qpm)(qqv)), this.rjp, GlobalContext), GlobalContext);
+                ratio = (projection / length);
+                range = this.GetRange2(GlobalContext);
+                // The result is converted to LINT, so the fraction of a value between whole axis
+                // units is lost.
+                GlobalToAxis2 = (__ConversionFunctions.LREAL_TO_LINT((range * ratio)) + this.sry);
+            }
+            return GlobalToAxis2;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
+	/// <summary>
+	/// Smaller point marker: a circle of size 3 once Initialize has run, otherwise 0.
+	/// </summary>
+	public class Pnb : Plh {
+		public short cti;
+
+		public Pnb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext f = (__GlobalContext) GlobalContext;
+			this.arm(false, false, GlobalContext);
+		}
+
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext f = (__GlobalContext) GlobalContext;
+			this.cti = 0;
+		}
+
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext f = (__GlobalContext) GlobalContext;
+			Pnb i = new Pnb(GlobalContext);
+			i.__MOVE(this, GlobalContext);
+			return i;
+		}
+
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			Pnb f = (Pnb) obj;
+			this.cti = f.cti;
+		}
+
+		public virtual bool arm(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			this.__init(GlobalContext);
+			bool f = false;
+			return f;
+		}
+
+		public virtual void Initialize(Pjv plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver plk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			plf = (Pjv) plf.__getDeepCopy(GlobalContext);
+			// The marker size is fixed here, whatever the config holds.
+			this.cti = 3;
+		}
+
+		public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		}
+
+		public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, Pie plj, long ane, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext5 f = null;
+			// Draw contexts without the circle call draw no marker at all.
+			if ((f = piv as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext5) != null) {
+				f.DrawCircle(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(plj.pif), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(plj.pig), this.cti, ane, 1, 0, GlobalContext);
+			}
+		}
+	}
+}

@@ -1,0 +1,89 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
+	/// <summary>
+	/// Scatter plotter: draws one marker for each data point, skipping points too close to the last
+	/// one drawn.
+	/// </summary>
+	public class Pnl : Pnm, Pld {
+		public Pnl(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext) {
+			__GlobalContext f = (__GlobalContext) GlobalContext;
+			this.arm(false, false, GlobalContext);
+		}
+
+		public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			base.__init(GlobalContext);
+			__GlobalContext f = (__GlobalContext) GlobalContext;
+		}
+
+		public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext f = (__GlobalContext) GlobalContext;
+			Pnl i = new Pnl(GlobalContext);
+			i.__MOVE(this, GlobalContext);
+			return i;
+		}
+
+		public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			Pnl f = (Pnl) obj;
+			this.pll = f.pll;
+			this.pmp = (Pmq) f.pmp.__getDeepCopy(GlobalContext);
+			this.pmu = f.pmu;
+			this.pnn = f.pnn;
+			this.pno = f.pno;
+			this.pnp = f.pnp;
+		}
+
+		public override bool arm(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			this.__init(GlobalContext);
+			bool f = false;
+			return f;
+		}
+
+		public override void Initialize(Plh plg, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver plk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			// Unlike the base, this does not reset the pen from a fresh config.
+			this.pll = plg;
+		}
+
+		public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		}
+
+		public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D ple, Pjv plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pjm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext f = (__GlobalContext) GlobalContext;
+			plf = (Pjv) plf.__getDeepCopy(GlobalContext);
+			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2 i = null;
+			int j = 0;
+			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotData k = null;
+			Pie l = new Pie(GlobalContext);
+			int m = 0;
+			Pnu n = new Pnu(GlobalContext);
+			Pie o = new Pie(GlobalContext);
+			long p = 0L;
+			k = plf.pjw;
+			// Only the extended transform is drawn; with any other transform nothing is drawn.
+			if ((i = ple as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2) != null) {
+				this.pnq(plf.pjw, GlobalContext);
+				j = plf.pjw.GetCount(GlobalContext);
+				// With no points there is nothing to draw, and point 0 is never read.
+				if (!(0 == j)) {
+					// Point 0 only sets the reference for the distance test; no marker is drawn
+					// for it.
+					l = (Pie) i.ApplyToPoint(k, 0, GlobalContext);
+					m = 1;
+					for (; !(m > j - 1); m++) {
+						n = this.pns(m, GlobalContext);
+						o = (Pie) i.ApplyToPoint2(n, GlobalContext);
+						// A marker is drawn when the point is at least Poe.pof (4) away from the
+						// last drawn one, and the final point is always drawn; for example with 5
+						// points, index 4 is drawn even if close.
+						if (f.Visufplot.pob(f.Visufplot.pmv(l, o, GlobalContext), GlobalContext) >= f.Visufplot.Poe.pof | m + 1 >= j) {
+							// The marker colour is taken from the point's y value, cut to 32 bits.
+							p = f.Visufplot.poh(n.pig, plf, GlobalContext) & 0xFFFFFFFF;
+							this.pll.pli(piv, o, p, GlobalContext);
+							// Only drawn points move the reference, so a chain of small steps
+							// still gets a marker every time the distance adds up to the limit.
+							l = (Pie) o.__getDeepCopy(GlobalContext);
+						}
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,278 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
+	using System;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	
+	
+	/// <summary>
+	/// Per-client method state. txb is the shared tick stamp that tyi uses when no per-method
+	/// stamps exist.
+	/// </summary>
+	public class Twy {
+		
+		public short twz;
+		
+		public bool txa;
+		
+		public long txb;
+		
+		public long agu;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe jsp;
+		
+		public bool txc;
+		
+		public Twy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			arm(false, false, GlobalContext);
+		}
+
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			this.twz = 0;
+			this.txa = false;
+			this.txb = 0L;
+			this.agu = 0L;
+			this.jsp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			this.txc = false;
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Twy copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Twy(GlobalContext);
+			copy.__MOVE(this, GlobalContext);
+			return copy;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Twy source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Twy)(obj));
+			this.twz = source.twz;
+			this.txa = source.txa;
+			this.txb = source.txb;
+			this.agu = source.agu;
+			// jsp is rebuilt through __getDeepCopy, so the copy does not share it with the source.
+			// The other fields are plain values.
+			this.jsp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(source.jsp.__getDeepCopy(GlobalContext)));
+			this.txc = source.txc;
+		}
+		
+		public virtual bool arm(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			this.__init(GlobalContext);
+			bool result = false;
+			return result;
+		}
+	}
+	
+	
+	/// <summary>
+	/// Holder wrapping one method list, so the element can hand out its method, timing and label
+	/// sets through tyk, tyt and tyc.
+	/// </summary>
+	public class Txp {
+		
+		public Txr txq;
+		
+		public Txp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			arm(false, false, GlobalContext);
+		}
+
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			this.txq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txr(GlobalContext);
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txp copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txp(GlobalContext);
+			copy.__MOVE(this, GlobalContext);
+			return copy;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txp source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txp)(obj));
+			this.txq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txr)(source.txq.__getDeepCopy(GlobalContext)));
+		}
+		
+		public virtual bool arm(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			this.__init(GlobalContext);
+			bool result = false;
+			return result;
+		}
+	}
+	
+	
+	/// <summary>
+	/// Method list plus count. tya sets how many entries are used, independently of txs.Length.
+	/// Callers index txs up to tya-1, so txs must be at least that long.
+	/// </summary>
+	public class Txr {
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt[] txs;
+		
+		public short tya;
+		
+		public Txr(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			arm(false, false, GlobalContext);
+		}
+
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			this.txs = null;
+			this.tya = 0;
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txr copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txr(GlobalContext);
+			copy.__MOVE(this, GlobalContext);
+			return copy;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txr source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txr)(obj));
+			// txs is shared by reference. The deep copy of Txp therefore still shares its Txt
+			// entries with the original.
+			this.txs = source.txs;
+			this.tya = source.tya;
+		}
+		
+		public virtual bool arm(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			this.__init(GlobalContext);
+			bool result = false;
+			return result;
+		}
+	}
+	
+	
+	/// <summary>
+	/// One configured method: name, call flag, optional interval, parameter block and result
+	/// parameter. txw stays null when no interval is configured, and tyi then uses its 200 ms
+	/// default.
+	/// </summary>
+	public class Txt : PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider {
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString txu;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj txv;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cul txw;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx aco;
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm txz;
+		
+		public Txt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			arm(false, false, GlobalContext);
+		}
+
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			this.txu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+			this.txv = null;
+			this.txw = null;
+			this.aco = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx(GlobalContext);
+			this.txz = null;
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt(GlobalContext);
+			copy.__MOVE(this, GlobalContext);
+			return copy;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt)(obj));
+			this.txu.__MOVE(source.txu);
+			// txv, txw and txz are shared with the source. Only the name string and the parameter
+			// block aco are copied.
+			this.txv = source.txv;
+			this.txw = source.txw;
+			this.aco = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx)(source.aco.__getDeepCopy(GlobalContext)));
+			this.txz = source.txz;
+		}
+		
+		/// <summary>
+		/// Keys are compared in lowercase invariant form, so casing in the configuration does not
+		/// matter. Unknown keys are ignored. A wrong value type is logged and leaves the field
+		/// unchanged.
+		/// </summary>
+		public void SetValueGeneric(string key, object value) {
+			try {
+				string lowerKey = key.ToLowerInvariant();
+				if (lowerKey.Equals("stmethod")) {
+					txu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+				}
+				else if (lowerKey.Equals("m_pcall")) {
+					txv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)value;
+				}
+				else if (lowerKey.Equals("m_ptime")) {
+					txw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cul)value;
+				}
+				else if (lowerKey.Equals("parameters.methodparameters.parameters")) {
+					aco.txy.aco = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm[])value;
+				}
+				else if (lowerKey.Equals("parameters.methodparameters.iparametercount")) {
+					aco.txy.ama = Convert.ToInt16(value);
+				}
+				else if (lowerKey.Equals("resultparameter")) {
+					txz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm)value;
+				}
+			}
+			catch (System.Exception ex) {
+				Console.WriteLine(((("Invalid assignment: key = " + key) 
+								+ ", value = ") 
+								+ value));
+				Console.WriteLine(ex.StackTrace);
+			}
+		}
+		
+		public virtual bool arm(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			this.__init(GlobalContext);
+			bool result = false;
+			return result;
+		}
+	}
+	
+	
+	/// <summary>
+	/// Wrapper for the method parameter block. It is rebuilt on deep copy, so copies do not share
+	/// parameters.
+	/// </summary>
+	public class Txx {
+		
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn txy;
+		
+		public Txx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			arm(false, false, GlobalContext);
+		}
+
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			this.txy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn(GlobalContext);
+		}
+		
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__GlobalContext context = ((__GlobalContext)(GlobalContext));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx(GlobalContext);
+			copy.__MOVE(this, GlobalContext);
+			return copy;
+		}
+		
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx)(obj));
+			this.txy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn)(source.txy.__getDeepCopy(GlobalContext)));
+		}
+		
+		public virtual bool arm(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			this.__init(GlobalContext);
+			bool result = false;
+			return result;
+		}
+	}
+}

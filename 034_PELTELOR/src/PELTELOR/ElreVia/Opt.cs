@@ -1,0 +1,4208 @@
+using System;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using Alarmtable = PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
+namespace PELTELOR.ElreVia
+{
+    namespace IntegratedVisu
+    {
+        namespace __Generated
+        {
+            namespace visuelemsalarm
+            {
+                /// <summary>
+                /// Tabular alarm element: rows come from the alarm data block in bff.opw, columns
+                /// are placed via otd, and only changed areas are invalidated. fzt holds the
+                /// current frame's state and fzt.ktw a snapshot from the previous GetUpdateRects,
+                /// which drives the choice of repaint region.
+                /// </summary>
+                public class Opt : visuelembase.Fo, VisuGenerated.IVisualElementIEC, VisuGenerated.IVisualElementIEC2, visuelembase.Df, Otq, visuelembase.Ix, VisuGenerated.IClientManagerListener
+                {
+                    /// <summary>
+                    /// Parameter block for every ElementCall: callers set bff.ioj to the request
+                    /// code and the other fields to its inputs, then read the results back from the
+                    /// same object.
+                    /// </summary>
+                    public Opu bff;
+                    public Ote otd;
+                    public Ovr gcj;
+                    /// <summary>
+                    /// Character width code handed to the string buffers; 16 at construction and 17
+                    /// after Initialize, and every DrawText passes "oxm == 17" as its wide-text
+                    /// flag.
+                    /// </summary>
+                    public long oxm;
+                    public Otx fzt;
+                    /// <summary>
+                    /// Client-data slot; -1 means not registered. Initialize and arn set it to 0,
+                    /// and SetClientData only touches fzt when it is not -1.
+                    /// </summary>
+                    public int gbj;
+                    public short nco;
+                    public int ncp;
+                    /// <summary>
+                    /// Column-content handlers indexed by column id (11 entries, 0..10); ly fills
+                    /// ids 1-4 and 7-10, so pco treats an empty slot as an unsupported column.
+                    /// </summary>
+                    public Oxy[] oxn;
+                    public Oxp oxo;
+                    /// <summary>
+                    /// Nine handlers for column ids 102..110, stored at index id - 102.
+                    /// </summary>
+                    public Oxp[] oza;
+                    public Ozc ozb;
+                    public Ozf oze;
+                    public Ozh ozg;
+                    public Ozj ozi;
+                    public Ozl ozk;
+                    public Ozp ozo;
+                    public Ozr ozq;
+                    public Ozv irl;
+                    public bool iri;
+                    public visuelembase.Em iog;
+                    /// <summary>
+                    /// Number of row slots that fit in the table; sizes irl.ozy in
+                    /// GetAdditionalClientDataSize and bounds the checksum writes in pbm.
+                    /// </summary>
+                    public short ozz;
+                    public int paa;
+                    public bool pab;
+                    /// <summary>
+                    /// 201-char buffer (200 usable plus terminator) that pdn's string builder
+                    /// writes into; paf gives its capacity.
+                    /// </summary>
+                    public char[] pac;
+                    public bool pad;
+                    public Otq pae;
+                    public VisuGenerated.IClientManagerListener jsg;
+                    public short isr;
+                    /// <summary>
+                    /// Capacity passed with pac; it must not exceed pac's length minus one.
+                    /// </summary>
+                    public int paf;
+                    public __IecString oda;
+                    public __IecString nja;
+                    public Pau pat;
+                    /// <summary>
+                    /// Number of active (compacted) columns; set by pel, and most per-column loops
+                    /// run from otd.owz to iuh - 1.
+                    /// </summary>
+                    public short iuh;
+                    public visuelembase.Ey fqd;
+                       	
+                    public Opt(IGlobalContext GlobalContext) : base(GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        // arm runs __init, so every field is given its default before the base
+                        // class or any caller reads it.
+                        arm(false, false, GlobalContext);
+                    }
+                    
+                    public override void __init(IGlobalContext GlobalContext)
+                    {
+                        base.__init(GlobalContext);
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bff = new Opu(GlobalContext);
+                        otd = new Ote(GlobalContext);
+                        gcj = new Ovr(GlobalContext);
+                        // 16 until Initialize sets 17, so a copy made before Initialize keeps the
+                        // narrow width.
+                        oxm = 16L;
+                        fzt = new Otx(GlobalContext);
+                        // Starts unregistered; see gbj.
+                        gbj = -1;
+                        nco = 0;
+                        ncp = -1;
+                        Opt l = this;
+                        int i;
+                        int[] j;
+                        j = new int[] {11};
+                        l.oxn = __ArrayCopy.__CREATE_42(j, GlobalContext);
+                        oxo = new Oxp(GlobalContext);
+                        Opt m = this;
+                        j = new int[] {9};
+                        m.oza = __ArrayCopy.__CREATE_43(j, GlobalContext);
+                        // 2 + 7 = 9 matches the oza array length and the id range 102..110.
+                        for (i = 0; i < 2 + 7; i++)
+                        {
+                            oza[i] = new Oxp(GlobalContext);
+                        }
+                        ozb = new Ozc(GlobalContext);
+                        oze = new Ozf(GlobalContext);
+                        ozg = new Ozh(GlobalContext);
+                        ozi = new Ozj(GlobalContext);
+                        ozk = new Ozl(GlobalContext);
+                        ozo = new Ozp(GlobalContext);
+                        ozq = new Ozr(GlobalContext);
+                        irl = new Ozv(GlobalContext);
+                        iri = false;
+                        iog = new visuelembase.Em(GlobalContext);
+                        ozz = 0;
+                        paa = 0;
+                        pab = false;
+                        Opt n = this;
+                        j = new int[] {201};
+                        n.pac = __ArrayCopy.__CREATE_24(j, GlobalContext);
+                        pad = false;
+                        // Both listener references point back at this element until a caller swaps
+                        // them.
+                        pae = this;
+                        jsg = this;
+                        isr = 0;
+                        // Must stay below the length of pac (201) so the builder keeps room for a
+                        // terminator.
+                        paf = 200;
+                        oda = new __IecString("");
+                        nja = new __IecString();
+                        pat = new Pau(GlobalContext);
+                        iuh = 0;
+                        fqd = f.Visuelembase.Ct.zj;
+                    }
+                       	
+                    public override object __getDeepCopy(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        Opt i = new Opt(GlobalContext);
+                        // The new instance already ran __init in its constructor; __MOVE then
+                        // overwrites the fields with this element's state.
+                        i.__MOVE(this, GlobalContext);
+                        return i;
+                    }
+                    
+                    public override void __MOVE(object obj, IGlobalContext GlobalContext)
+                    {
+                        Opt f = (Opt)obj;
+                        ami = f.ami;
+                        amj = f.amj;
+                        amk = f.amk;
+                        aml = f.aml;
+                        amm = f.amm;
+                        amn = f.amn;
+                        amo = f.amo;
+                        amg = (visuelembase.Eo)f.amg.__getDeepCopy(GlobalContext);
+                        amh = (visuelembase.Em)f.amh.__getDeepCopy(GlobalContext);
+                        bff = (Opu)f.bff.__getDeepCopy(GlobalContext);
+                        otd = (Ote)f.otd.__getDeepCopy(GlobalContext);
+                        gcj = (Ovr)f.gcj.__getDeepCopy(GlobalContext);
+                        oxm = f.oxm;
+                        // Copies the reference, not the object, so both elements share one frame
+                        // state (fzt) and one style (fqd).
+                        fzt = f.fzt;
+                        gbj = f.gbj;
+                        nco = f.nco;
+                        ncp = f.ncp;
+                        // Array contents are copied into the target's own array, which __init
+                        // already allocated to the same length.
+                        __ArrayCopy.__MOVE(f.oxn, oxn, GlobalContext);
+                        oxo = (Oxp)f.oxo.__getDeepCopy(GlobalContext);
+                        __ArrayCopy.__MOVE(f.oza, oza, GlobalContext);
+                        ozb = (Ozc)f.ozb.__getDeepCopy(GlobalContext);
+                        oze = (Ozf)f.oze.__getDeepCopy(GlobalContext);
+                        ozg = (Ozh)f.ozg.__getDeepCopy(GlobalContext);
+                        ozi = (Ozj)f.ozi.__getDeepCopy(GlobalContext);
+                        ozk = (Ozl)f.ozk.__getDeepCopy(GlobalContext);
+                        ozo = (Ozp)f.ozo.__getDeepCopy(GlobalContext);
+                        ozq = (Ozr)f.ozq.__getDeepCopy(GlobalContext);
+                        irl = (Ozv)f.irl.__getDeepCopy(GlobalContext);
+                        iri = f.iri;
+                        iog = (visuelembase.Em)f.iog.__getDeepCopy(GlobalContext);
+                        ozz = f.ozz;
+                        paa = f.paa;
+                        pab = f.pab;
+                        __ArrayCopy.__MOVE(f.pac, pac, GlobalContext);
+                        pad = f.pad;
+                        // Copies the reference, so a copy still points at the source element.
+                        pae = f.pae;
+                        jsg = f.jsg;
+                        isr = f.isr;
+                        paf = f.paf;
+                        ((__IecString)oda).__MOVE((__IecString)f.oda);
+                        ((__IecString)nja).__MOVE((__IecString)f.nja);
+                        pat = (Pau)f.pat.__getDeepCopy(GlobalContext);
+                        iuh = f.iuh;
+                        fqd = f.fqd;
+                    }
+                       	
+                    /// <summary>
+                    /// Reinitialises all fields; always returns false whatever the flags.
+                    /// </summary>
+                    public override bool arm(bool clb, bool baj, IGlobalContext GlobalContext)
+                    {
+                        __init(GlobalContext);
+                        bool arm = false;
+                        return arm;
+                    }
+                    
+                    public virtual short otu(IGlobalContext GlobalContext)
+                    {
+                        short __vo = (short)0;
+                        short izp = (short)0;
+                        __vo = izp;
+                        return __vo;
+                    }
+                    
+                    public virtual bool jbo(short ixb, IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Sorts the rows plz..pma of the alarm block in place with an iterative
+                    /// partition sort, comparing neighbour stubs via pmb.oxz. Rows are swapped when
+                    /// the comparison result equals fzt.otz, so flipping otz reverses the order. A
+                    /// null comparer leaves the rows untouched.
+                    /// </summary>
+                    public virtual void pbj(short plz, short pma, Oxy pmb, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        float ppd = 10000.0F;
+                        short plc = __ConversionFunctions.REAL_TO_INT((float)(5 * (Math.Log10(ppd) / Math.Log10(2)) / 3));
+                        short h = (short)0;
+                        short j = (short)0;
+                        short k = (short)0;
+                        bool pe = false;
+                        bool o = false;
+                        short[][] l;
+                        bool q;
+                        Alarmtable.IAlarmMetaObjectStub3 r, s, t;
+                        int[] u;
+                        // Explicit stack of 23 pending (low, high) ranges. Slot 0 is never filled,
+                        // because k is incremented before each push and a pop happens only while k
+                        // > 0, so at most 22 ranges can be pending.
+                        u = new int[] {23, 2};
+                        l = __ArrayCopy.__CREATE_44(u, GlobalContext);
+                        q = false;
+                        r = null;
+                        s = null;
+                        t = null;
+                        if ((object)pmb == f.Visuelembase.E.yd)
+                        {
+                            return ;
+                        }
+                        pe = false;
+                        o = true;
+                        // Outer loop: pops saved ranges until the stack is empty (k == 0).
+                        do
+                        {
+                            // Middle loop: keeps partitioning the left part plz..pma; the right
+                            // remainder is pushed for later.
+                            do
+                            {
+                                h = plz;
+                                j = pma;
+                                // o chooses which end moves: true shrinks j from the top, false
+                                // advances h. Each swap flips it, so the element being placed
+                                // keeps its position relative to the moving end.
+                                o = true;
+                                do
+                                {
+                                    r = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetAlarmMetaObjectStub(h, (short)0, GlobalContext);
+                                    s = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetAlarmMetaObjectStub(j, (short)0, GlobalContext);
+                                    q = pmb.oxz(r, s, GlobalContext) > 0;
+                                    // Swapping when q equals the direction flag sorts ascending
+                                    // when otz is true and descending when it is false, since oxz
+                                    // > 0 means r sorts after s.
+                                    if (q == fzt.otz)
+                                    {
+                                        bff.opw.Swap(h, j, GlobalContext);
+                                        o = !o;
+                                    }
+                                    if (o)
+                                    {
+                                        j--;
+                                    }
+                                    else
+                                    {
+                                        h++;
+                                    }
+                                }
+                                while (h < j);
+                                // Saves the right part (h+1..pma) only when it has at least two
+                                // rows; a single row is already in place.
+                                if (h + 1 < pma)
+                                {
+                                    k++;
+                                    l[(int)(k)][(int)(0)] = (short)(h + 1);
+                                    l[(int)(k)][(int)(1)] = pma;
+                                }
+                                // Narrows to the left part; once plz >= pma the middle loop ends.
+                                pma = (short)(h - 1);
+                            }
+                            while (plz < pma);
+                            if (k == (short)0)
+                            {
+                                pe = true;
+                            }
+                            else
+                            {
+                                plz = l[(int)(k)][(int)(0)];
+                                pma = l[(int)(k)][(int)(1)];
+                                k--;
+                            }
+                        }
+                        while (!pe);
+                    }
+                    
+                    public virtual bool pbk(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool dm = false;
+                        __vo = dm;
+                        return __vo;
+                    }
+                    
+                    public virtual void izm(IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    /// <summary>
+                    /// Records a checksum for each visible row in irl.ozy so pgv can later repaint
+                    /// only the rows whose content changed. Indexes past ozz are skipped, because
+                    /// the array holds one entry per row slot.
+                    /// </summary>
+                    public virtual void pbm(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        short j = 0;
+                        short k = 0;
+                        Alarmtable.IAlarmMetaObjectStub3 l = null;
+                        if (((object)bff.opw != f.Visuelembase.E.yd) & irl.ozy != f.Visuelembase.E.yd)
+                        {
+                            if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
+                            {
+                                k = 0;
+                                j = otd.__getFirstVisibleRow(GlobalContext);
+                                // j only counts visible rows up to fzt.kaq; k is the row index
+                                // relative to the first visible row, which is what IsValidIndex
+                                // and GetAlarmMetaObjectStub expect.
+                                for (; j <= fzt.kaq; j++)
+                                {
+                                    if (bff.opw.IsValidIndex(k, otd.__getFirstVisibleRow(GlobalContext), GlobalContext))
+                                    {
+                                        l = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetAlarmMetaObjectStub(k, otd.__getFirstVisibleRow(GlobalContext), GlobalContext);
+                                        if (k < ozz)
+                                        {
+                                            irl.ozy[(int)(k)] = (long)((uint)(pdz(l, GlobalContext)));
+                                        }
+                                    }
+                                    k++;
+                                }
+                            }
+                        }
+                    }
+                    
+                    /// <summary>
+                    /// Handles a click on the header. A hit on a sortable column makes it the sort
+                    /// column; a second hit on the same column flips the direction. Returns true
+                    /// when a header column was hit, so HandleInput does not also treat the click
+                    /// as a row selection.
+                    /// </summary>
+                    public virtual bool izr(long fck, cmpvisuhandler.V jfj, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        // Works on a copy so that the caller's point stays unchanged.
+                        jfj = (cmpvisuhandler.V)jfj.__getDeepCopy(GlobalContext);
+                        bool __vo = false;
+                        bool pee = false;
+                        short j = (short)0;
+                        visuelembase.Em k = new visuelembase.Em(GlobalContext);
+                        short l = (short)0;
+                        short m = (short)0;
+                        short n = (short)0;
+                        // Only reacts when the header is shown, the event is of type akg, and phy
+                        // allows it (not in the pik mode).
+                        if (iza(GlobalContext) & (fck == f.Cmpvisuhandler.Fd.akg) & phy(GlobalContext))
+                        {
+                            if (pfu(GlobalContext))
+                            {
+                                return __vo;
+                            }
+                            k = pip(otd.owz(GlobalContext), GlobalContext);
+                            l = k.ahu[(int)(f.Visuelembase.E.apr)].vg;
+                            m = k.ahu[(int)(f.Visuelembase.E.apu)].vg;
+                            // The click's y must lie between the header's top (apr) and bottom
+                            // (apu) edges; the header rectangle is taken at the first scrolled
+                            // column.
+                            if ((l <= jfj.vg) && (jfj.vg <= m))
+                            {
+                                j = otd.owz(GlobalContext);
+                                // Scans from the first visible column to the last active one and
+                                // stops at the first column that contains the x position.
+                                while (!pee && j < iuh)
+                                {
+                                    if (jds(j, jfj.vf, GlobalContext))
+                                    {
+                                        pee = true;
+                                        n = pku(j, GlobalContext);
+                                        if (pco(n, GlobalContext))
+                                        {
+                                            fzt.oua = true;
+                                            // oub records whether the same column was hit again,
+                                            // and GetUpdateRects picks this up through the change
+                                            // in oty/otz.
+                                            fzt.oub = fzt.oty == n;
+                                            if (fzt.oub)
+                                            {
+                                                fzt.otz = !fzt.otz;
+                                            }
+                                            else
+                                            {
+                                                fzt.oty = n;
+                                                // A newly chosen sort column always starts in the
+                                                // direction flagged true.
+                                                fzt.otz = true;
+                                            }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        j++;
+                                    }
+                                }
+                            }
+                        }
+                        __vo = pee;
+                        return __vo;
+                    }
+                    
+                    public override long cs(IGlobalContext GlobalContext)
+                    {
+                        long __vo = (long)0;
+                        // The element checksum is the uint-truncated result of pct.
+                        __vo = (long)((uint)(pct(GlobalContext)));
+                        return __vo;
+                    }
+                    
+                    public virtual short ivn(IGlobalContext GlobalContext)
+                    {
+                        short __vo = (short)0;
+                        short xr = (short)0;
+                        __vo = xr;
+                        return __vo;
+                    }
+                    
+                    public virtual Pbp pch(IGlobalContext GlobalContext)
+                    {
+                        Pbp __vo = default(Pbp);
+                        Pbp udf = default(Pbp);
+                        __vo = udf;
+                        return __vo;
+                    }
+                    
+                    public virtual void pci(IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    /// <summary>
+                    /// Measures the pixel width of each text column (id 7 and ids 102..110) and
+                    /// stores it in fzt.ovm at the slot given by phx. The width is the x difference
+                    /// of two points run through the same azu transform: origin x = 0 and the
+                    /// column's jbx extent. Example: azu maps 0 to 40 and 120 to 190, so ovm gets
+                    /// 150.
+                    /// </summary>
+                    public virtual void pcm(IGlobalContext GlobalContext)
+                    {
+                        short h = (short)0;
+                        cmpvisuhandler.V i = new cmpvisuhandler.V(GlobalContext);
+                        short j = (short)0;
+                        short k = (short)0;
+                        short l = (short)0;
+                        short m = (short)0;
+                        k = (short)(ivn(GlobalContext) - 1);
+                        h = (short)0;
+                        for (; h <= k; h++)
+                        {
+                            l = pku(h, GlobalContext);
+                            ShortWrapper pde = new ShortWrapper((short)0);
+                            // The name pad shadows the field of the same name inside this loop;
+                            // the field stays unchanged.
+                            bool pad = phx(l, pde, GlobalContext);
+                            m = pde.value;
+                            if (pad)
+                            {
+                                // Reset to 0 each pass, because azu writes the transformed value
+                                // back into i.
+                                i.vf = (short)0;
+                                cmpvisuhandler.V pcg = i;
+                                ami.agg.ahg.azu(pcg, GlobalContext);
+                                j = i.vf;
+                                i.vf = jbx(h, GlobalContext);
+                                cmpvisuhandler.V pch = i;
+                                ami.agg.ahg.azu(pch, GlobalContext);
+                                fzt.ovm[(int)(m)] = (short)(i.vf - j);
+                            }
+                        }
+                    }
+                    
+                    public virtual void ClientDestroyed(VisuGenerated.IVisuStructClientData qo, IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    /// <summary>
+                    /// Invalidates the body area below the header and above a horizontal scrollbar,
+                    /// then also the vertical scrollbar (pie). Used when the first visible row
+                    /// changed (update case 1).
+                    /// </summary>
+                    public virtual void pcn(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        visuelembase.Em h = new visuelembase.Em(GlobalContext);
+                        cmpvisuhandler.Fe i = new cmpvisuhandler.Fe(GlobalContext);
+                        h = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+                        if (otd.oxb(GlobalContext))
+                        {
+                            // Raise the bottom edge by the scrollbar thickness; apt is set equal
+                            // so both bottom corners agree.
+                            h.ahu[(int)(f.Visuelembase.E.apu)].vg = (short)(h.ahu[(int)(f.Visuelembase.E.apu)].vg - otu(GlobalContext));
+                            h.ahu[(int)(f.Visuelembase.E.apt)].vg = h.ahu[(int)(f.Visuelembase.E.apu)].vg;
+                        }
+                        if (iza(GlobalContext))
+                        {
+                            // Push the top edge down by one row height to leave out the header.
+                            h.ahu[(int)(f.Visuelembase.E.apr)].vg = (short)(h.ahu[(int)(f.Visuelembase.E.apr)].vg + ott(GlobalContext));
+                            h.ahu[(int)(f.Visuelembase.E.aps)].vg = h.ahu[(int)(f.Visuelembase.E.apr)].vg;
+                        }
+                        i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
+                        ami.agg.bx.tf(i, GlobalContext);
+                        pie(GlobalContext);
+                    }
+                    
+                    /// <summary>
+                    /// True when column id pmc can be sorted: ids 102..110 always, ids 201..210
+                    /// never, and any other id only when oxn holds a handler for it. Ids outside
+                    /// 0..10 outside those ranges would index oxn out of bounds.
+                    /// </summary>
+                    public virtual bool pco(short pmc, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        if ((f.Visuelemsalarm.Ngq.ory <= pmc) && (pmc <= f.Visuelemsalarm.Ngq.orz))
+                        {
+                            __vo = true;
+                        }
+                        else
+                        {
+                            if ((201 <= pmc) && (pmc <= 210))
+                            {
+                            }
+                            else
+                            {
+                                __vo = !(((object)oxn[(int)(pmc)]) == f.Visuelembase.E.yd);
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual void pcp(IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    public override bool Destruct(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    public virtual bool jal(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool pcq = false;
+                        __vo = pcq;
+                        return __vo;
+                    }
+                    
+                    public virtual bool iza(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool pcq = false;
+                        __vo = pcq;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Invalidates the single cell at visible column pmd, row pme, offset by the
+                    /// first scrolled column. Negative inputs mean no cell and do nothing, which
+                    /// lets update case 5 pass the previous cell even when none was selected.
+                    /// </summary>
+                    public virtual void pcr(short pmd, short pme, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        short pcf = (short)0;
+                        visuelembase.Em pby = null;
+                        cmpvisuhandler.Fe h = new cmpvisuhandler.Fe(GlobalContext);
+                        if ((pmd >= 0) && (pme >= 0))
+                        {
+                            pcf = (short)(pmd + otd.owz(GlobalContext));
+                            pby = pkx(pme, pcf, GlobalContext);
+                            h = f.Visuelembase.Cg(ami.agg.ahg.re(pby, GlobalContext), GlobalContext);
+                            // Widens the invalidated rectangle by 4 so the focus frame drawn
+                            // around the cell is repainted as well.
+                            f.Visuelembase.Bu(h, 4, GlobalContext);
+                            ami.agg.bx.tf(h, GlobalContext);
+                        }
+                    }
+                    
+                    public virtual void pcs(IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    public virtual short jbx(short ixb, IGlobalContext GlobalContext)
+                    {
+                        short __vo = (short)0;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Invalidates the whole element, widened by 1, and merges in the extra
+                    /// rectangle jhd when amu says rt supplied one.
+                    /// </summary>
+                    public virtual void jen(bool amu, cmpvisuhandler.Fe jhd, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        cmpvisuhandler.Fe h = new cmpvisuhandler.Fe(GlobalContext);
+                        h = f.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext);
+                        f.Visuelembase.Bu(h, 1, GlobalContext);
+                        if (amu)
+                        {
+                            h = f.Visuelembase.Cd(h, jhd, GlobalContext);
+                        }
+                        ami.agg.bx.tf(h, GlobalContext);
+                    }
+                    
+                    public virtual long pct(IGlobalContext GlobalContext)
+                    {
+                        long __vo = (long)0;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Called for each client. Stores the client, forwards it to the scroll helper
+                    /// and the checksum store, and on first use resets the selection (oud/ouf) in
+                    /// the current frame and in the snapshot to -1.
+                    /// </summary>
+                    public override bool SetClientData(VisuGenerated.IVisuStructClientData qo, IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        short j = (short)0;
+                        ami = (visuelembase.Dz)((visuelembase.Dz)qo);
+                        otd.SetClientData((visuelembase.Dz)((visuelembase.Dz)qo), GlobalContext);
+                        irl.SetClientData((visuelembase.Dz)((visuelembase.Dz)qo), GlobalContext);
+                        if (gbj != -1)
+                        {
+                            otd.kxq(fzt, GlobalContext);
+                            // oue marks the reset as done, so a later call keeps the user's
+                            // selection.
+                            if (!fzt.oue)
+                            {
+                                fzt.oue = true;
+                                fzt.oud = -1;
+                                fzt.ouf = -1;
+                                fzt.ktw.oud = -1;
+                                fzt.ktw.ouf = -1;
+                            }
+                        }
+                        j = (short)0;
+                        for (; j <= iuh - 1; j++)
+                        {
+                            jau(j, (visuelembase.Dz)((visuelembase.Dz)qo), GlobalContext);
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual short[] ndj(IGlobalContext GlobalContext)
+                    {
+                        short[] __vo = null;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Lets the base helper Bl handle the element-info request, then handles two
+                    /// cases: zd re-runs the layout (ly), and yy forwards a focus-type change to
+                    /// the handler with iey = true unless aff is 1 or 3.
+                    /// </summary>
+                    public override short ElementInfo(VisuGenerated.IVisu_StructElementInfo nd, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        short ElementInfo = (short)0;
+                        visuelembase.Ef pcy = new visuelembase.Ef(GlobalContext);
+                        bool pcw = false;
+                        IntWrapper l = new IntWrapper(amn);
+                        visuelembase.Eo m = amg;
+                        short n = f.Visuelembase.Bl((visuelembase.Dt)(Object)nd, pcy.ue, pcy.agy, false, l, m, GlobalContext);
+                        // Bl may update amn through the wrapper, so it is copied back.
+                        amn = l.value;
+                        ElementInfo = n;
+                        if (f.Visuelembase.Cs.zd == ((visuelembase.Dt)(Object)nd).afl)
+                        {
+                            ly(GlobalContext);
+                        }
+                        else
+                        {
+                            if (f.Visuelembase.Cs.yy == ((visuelembase.Dt)(Object)nd).afl)
+                            {
+                                pcw = (((visuelembase.Dt)(Object)nd).aff == 1) | (((visuelembase.Dt)(Object)nd).aff == 3);
+                                bff.ioj = f.Visuelemsalarm.Ngq.ipb;
+                                bff.iey = (!pcw);
+                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                            }
+                        }
+                        return ElementInfo;
+                    }
+                    
+                    public virtual bool pcv(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool unr = false;
+                        __vo = unr;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Handles a focus/selection request addressed to this element. ach[adc] must
+                    /// equal adb; ach[adc + 1] then holds a linear cell index (see jbn). The cell
+                    /// is brought into view by scrolling rows and columns, and its rectangle is
+                    /// reported as the focus area. Returns aaz when the request does not apply.
+                    /// </summary>
+                    public virtual long adq(visuelembase.Dz qo, visuelembase.Du ux, visuelembase.Du uy, short[] ach, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        long __vo = (long)0;
+                        short j = (short)0;
+                        short k = (short)0;
+                        short l = (short)0;
+                        visuelembase.Em m = null;
+                        cmpvisuhandler.Fe n = new cmpvisuhandler.Fe(GlobalContext);
+                        short o = (short)0;
+                        short p = (short)0;
+                        long q = (long)0;
+                        short qw = (short)0;
+                        if (ach[(int)(adc)] == adb)
+                        {
+                            if (acy(GlobalContext))
+                            {
+                                j = ach[adc + 1];
+                                piv(0, GlobalContext);
+                                // Column scrolling is reset first; the column offset is then
+                                // rebuilt below from the target column.
+                                fzt.iqo = (short)0;
+                                ShortWrapper r = new ShortWrapper((short)0);
+                                ShortWrapper s = new ShortWrapper((short)0);
+                                jbn(j, r, s, GlobalContext);
+                                l = r.value;
+                                k = s.value;
+                                o = ivn(GlobalContext);
+                                if (((object)bff.opw != f.Visuelembase.E.yd))
+                                {
+                                    p = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetCountRows(GlobalContext);
+                                }
+                                // Only cells inside the data (row below the row count, column
+                                // below the column count) are handled. Otherwise q stays 0.
+                                if ((k < p) && (l < o))
+                                {
+                                    uy.afq = this;
+                                    q = (long)(uint)(f.Visuelembase.Bq(ami, uy, (cmpvisuhandler.Fe)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext));
+                                    // Row beyond the visible range: scroll so that it becomes the
+                                    // last visible row, then make k relative to the new first row.
+                                    if (!(k < otd.__getCountVisibleRows(GlobalContext)))
+                                    {
+                                        piv((short)(k - otd.__getCountVisibleRows(GlobalContext) + 1), GlobalContext);
+                                        k = (short)(k - fzt.iqn);
+                                    }
+                                    o = ivn(GlobalContext);
+                                    qw = ixo(GlobalContext);
+                                    // While the target column lies at or past the number of
+                                    // columns that fit (ixo), shift the column offset iqo right by
+                                    // one and the target left by one, recomputing ixo each time.
+                                    // Example: 3 columns fit, target 4: two shifts give iqo = 2
+                                    // and l = 2.
+                                    for (; l >= qw && l < o; qw = ixo(GlobalContext))
+                                    {
+                                        fzt.iqo = (short)(fzt.iqo + 1);
+                                        l = (short)(l - 1);
+                                    }
+                                    m = pkx(k, (short)(fzt.iqo + l), GlobalContext);
+                                    n.vn = (cmpvisuhandler.V)m.ahu[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
+                                    n.vo = (cmpvisuhandler.V)m.ahu[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
+                                    f.Visuelembase.Bq(ami, uy, n, j, j, (short)(adc + 1), GlobalContext);
+                                    q = (long)(uint)(f.Visuelembase.Cv.aay);
+                                }
+                            }
+                            else
+                            {
+                                q = (long)(uint)(f.Visuelembase.Cv.aaz);
+                            }
+                        }
+                        else
+                        {
+                            q = (long)(uint)(f.Visuelembase.Cv.aaz);
+                        }
+                        return q;
+                    }
+                    
+                    public virtual short ott(IGlobalContext GlobalContext)
+                    {
+                        short __vo = (short)0;
+                        short u = (short)0;
+                        __vo = u;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Switches into and out of the pik mode and reports the transition: 0 no mode
+                    /// and none before, 1 mode still on, 2 just entered, 3 just left. On entry the
+                    /// sort setting is saved in ovg/ovh and replaced by column 1 descending; on
+                    /// leaving it is restored, unless ovo is set, which keeps the current sort in
+                    /// both cases.
+                    /// </summary>
+                    public virtual short pcz(IGlobalContext GlobalContext)
+                    {
+                        short __vo = (short)0;
+                        short qx = (short)0;
+                        if (pik(GlobalContext))
+                        {
+                            if (fzt.ktw.ovb)
+                            {
+                                __vo = (short)1;
+                            }
+                            else
+                            {
+                                __vo = (short)2;
+                                if (fzt.ovo)
+                                {
+                                }
+                                else
+                                {
+                                    fzt.ovg = fzt.oty;
+                                    fzt.ovh = fzt.otz;
+                                    fzt.oty = (short)1;
+                                    fzt.otz = false;
+                                }
+                                // Entering the mode always scrolls back to the first row.
+                                piv((short)0, GlobalContext);
+                            }
+                        }
+                        else
+                        {
+                            if (fzt.ktw.ovb)
+                            {
+                                __vo = (short)3;
+                                if (fzt.ovo)
+                                {
+                                }
+                                else
+                                {
+                                    fzt.oty = fzt.ovg;
+                                    fzt.otz = fzt.ovh;
+                                }
+                                fzt.ovf = false;
+                            }
+                            else
+                            {
+                                __vo = (short)0;
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Returns how many text lines the alarm pfw needs: the maximum over all text
+                    /// columns (id 7 and ids 102..110) plus one. Each column's text is fetched
+                    /// through the handler and its line count is measured either by wrapping to the
+                    /// column width (pli, with a measurer and a non-zero width) or by counting
+                    /// "\r\n". Example: texts with 0 and 2 line breaks give 3.
+                    /// </summary>
+                    public virtual short pdg(Alarmtable.IAlarmMetaObjectStub3 pfw, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        short ixb = (short)0;
+                        char[] mem;
+                        short pf = (short)0;
+                        visuelembase.Eh rg = new visuelembase.Eh(GlobalContext);
+                        long pdb = (long)0;
+                        short pdc = (short)0;
+                        short pg = (short)0;
+                        short pdd = (short)0;
+                        short pde = (short)0;
+                        short pdf = (short)0;
+                        short pdg = (short)0;
+                        short ph = (short)0;
+                        pg = (short)(ivn(GlobalContext) - 1);
+                        pdd = (short)0;
+                        for (; pdd <= pg; pdd++)
+                        {
+                            pde = pku(pdd, GlobalContext);
+                            ShortWrapper opx = new ShortWrapper((short)0);
+                            // Only text columns map to a handler code; other columns do not count
+                            // toward the height.
+                            bool pdi = piu(pde, opx, GlobalContext);
+                            pdf = opx.value;
+                            if (pdi)
+                            {
+                                bff.opx = pdf;
+                                ShortWrapper pdj = new ShortWrapper((short)0);
+                                // The ovm slot for the column is taken from bff.opx, which was
+                                // just set to the column's code.
+                                pis(pdj, GlobalContext);
+                                pdg = pdj.value;
+                                bff.ioj = f.Visuelemsalarm.Ngq.orh;
+                                bff.opy = pfw;
+                                bff.vh = null;
+                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                                mem = bff.vh;
+                                pf = (short)0;
+                                if (!((mem == f.Visuelembase.E.yd)))
+                                {
+                                    if ((((object)bff.mem != f.Visuelembase.E.yd)) & (pli(GlobalContext)))
+                                    {
+                                        // A width of 0 means pcm has not measured this column yet,
+                                        // so pf stays 0 and the column counts as one line.
+                                        if (fzt.ovm[(int)(pdg)] > 0)
+                                        {
+                                            visuelembase.Eh pdk = new visuelembase.Eh(GlobalContext);
+                                            pdk = rg;
+                                            LongWrapper px = new LongWrapper((long)0);
+                                            pfv(pfw, pdk, px, GlobalContext);
+                                            pdb = px.value;
+                                            ShortWrapper py = new ShortWrapper((short)0);
+                                            ShortWrapper pz = new ShortWrapper((short)0);
+                                            bff.mem.MeasureStringApproximately(ndj(GlobalContext), mem, (short)0, rg.aha.GetString(), rg.ahb, rg.agl, fzt.ovm[(int)(pdg)], py, pz, GlobalContext);
+                                            pdc = py.value;
+                                            pf = pz.value;
+                                            // The measurer returns a line count, which is reduced
+                                            // by one to match the line-break count used in the
+                                            // other branch.
+                                            pf = (short)(pf - 1);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        pf = pij(mem, GlobalContext);
+                                    }
+                                }
+                                ph = System.Math.Max(ph, pf);
+                            }
+                        }
+                        ixb = (short)(ph + 1);
+                        return ixb;
+                    }
+                    
+                    public virtual bool pdh(short ixb, IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Builds the header caption for column id pck. Fixed ids use their own text;
+                    /// 102..110 append " n" with n = pck - 100 (2..10) and 201..210 append " n"
+                    /// with n = pck - 200 (1..10). Ids 5, 11..101, 111..200 and above 210 return
+                    /// null, and pgo then draws no caption.
+                    /// </summary>
+                    public virtual char[] pdn(short pck, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        char[] sq = null;
+                        stringutils.Mmr mpr;
+                        short pco;
+                        short cp;
+                        __IecString pdm;
+                        __IecString fw;
+                        char[] qh;
+                        mpr = new stringutils.Mmr(0, 29, GlobalContext);
+                        pco = (short)0;
+                        cp = (short)0;
+                        pdm = new __IecString(10);
+                        fw = new __IecString();
+                        // The builder writes into pac with capacity paf; the result of mnb is
+                        // therefore only valid until the next call.
+                        mpr.dry(pac, paf, oxm, GlobalContext);
+                        if (pck == 0)
+                        {
+                            fw.__MOVE(__GlobalContext.__lit70);
+                        }
+                        else if (pck == 1)
+                        {
+                            fw.__MOVE(__GlobalContext.__lit71);
+                        }
+                        else if (pck == 2)
+                        {
+                            fw.__MOVE(__GlobalContext.__lit72);
+                        }
+                        else if (pck == 3)
+                        {
+                            fw.__MOVE(__GlobalContext.__lit73);
+                        }
+                        else if (pck == 4)
+                        {
+                            fw.__MOVE(__GlobalContext.__lit74);
+                        }
+                        else if (pck == 6)
+                        {
+                            fw.__MOVE(__GlobalContext.__lit75);
+                        }
+                        else if (pck == 7)
+                        {
+                            fw.__MOVE(__GlobalContext.__lit76);
+                        }
+                        else if (pck == 8)
+                        {
+                            fw.__MOVE(__GlobalContext.__lit77);
+                        }
+                        else if (pck == 9)
+                        {
+                            fw.__MOVE(__GlobalContext.__lit78);
+                        }
+                        else if (pck == 10)
+                        {
+                            fw.__MOVE(__GlobalContext.__lit79);
+                        }
+                        else if ((102 <= pck) && (pck <= 110))
+                        {
+                            fw.__MOVE(__GlobalContext.__lit76);
+                        }
+                        else if ((201 <= pck) && (pck <= 210))
+                        {
+                            fw.__MOVE(__GlobalContext.__lit80);
+                        }
+                        else
+                        {
+                            return sq;
+                        }
+                        // The looked-up text is the final caption except in the two numbered
+                        // ranges, which append the suffix through pgg.
+                        qh = f.Visuelembase.Hx(f.Visuelemsalarm.Pmr.pmu, fw, GlobalContext);
+                        if ((102 <= pck) && (pck <= 110))
+                        {
+                            pco = (short)(pck - 100);
+                            pdm.__MOVE(__IecString.__CONCAT(" ", __ConversionFunctions.INT_TO_STRING(pco)));
+                            pgg(mpr, new __IecString(qh), pdm, GlobalContext);
+                            sq = mpr.mnb(GlobalContext);
+                        }
+                        else if ((201 <= pck) && (pck <= 210))
+                        {
+                            cp = (short)(pck - 200);
+                            pdm.__MOVE(__IecString.__CONCAT(" ", __ConversionFunctions.INT_TO_STRING(cp)));
+                            pgg(mpr, new __IecString(qh), pdm, GlobalContext);
+                            sq = mpr.mnb(GlobalContext);
+                        }
+                        else
+                        {
+                            sq = qh;
+                        }
+                        return sq;
+                    }
+                    
+                    /// <summary>
+                    /// Cleanup for a client (baj false) or all clients: releases the two
+                    /// client-data slots and notifies every column.
+                    /// </summary>
+                    public virtual bool arn(bool baj, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        short j = (short)0;
+                        irl.isl(baj, GlobalContext);
+                        if (!baj)
+                        {
+                            if (gbj != -1)
+                            {
+                                f.Visuelembase.Ct.aqj.bhu(gbj, (((0) < (f.Visuelembase.Czv.eyr))), GlobalContext);
+                                // Set to 0 rather than back to -1, so SetClientData still treats
+                                // the slot as registered.
+                                gbj = (int)0;
+                            }
+                            if (ncp != -1)
+                            {
+                                f.Visuelembase.Ct.aqj.bhu(ncp, (((0) < (f.Visuelembase.Czv.eyr))), GlobalContext);
+                                ncp = (int)0;
+                            }
+                        }
+                        j = (short)0;
+                        for (; j <= iuh - 1; j++)
+                        {
+                            pgi(j, baj, GlobalContext);
+                        }
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Draws every visible cell: background, optional selection frame, text and a
+                    /// per-cell extra (pkz). The selected row (oud) uses the jem/iyj colours
+                    /// instead of the per-column colour adjustments.
+                    /// </summary>
+                    public virtual void pdx(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        char[] i;
+                        short j = (short)0;
+                        short k = (short)0;
+                        short l = (short)0;
+                        visuelembase.Em m = null;
+                        visuelembase.Em n = new visuelembase.Em(GlobalContext);
+                        stringutils.Mmr o = new stringutils.Mmr(0, oxm, GlobalContext);
+                        char[] p;
+                        visuelembase.Eh q;
+                        long r;
+                        visuelembase.Ea s;
+                        bool t;
+                        short u;
+                        bool v;
+                        long w, tj;
+                        short y;
+                        visuelembase.Eh z;
+                        LongWrapper aa;
+                        int[] ab;
+                        ab = new int[] {161};
+                        // 161-char scratch buffer, matching the capacity 160 + 1 passed to dry.
+                        p = __ArrayCopy.__CREATE_24(ab, GlobalContext);
+                        q = new visuelembase.Eh(GlobalContext);
+                        r = (long)0;
+                        s = new visuelembase.Ea(GlobalContext);
+                        t = false;
+                        u = (short)0;
+                        v = false;
+                        w = (long)0;
+                        tj = (long)0;
+                        y = (short)160;
+                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        {
+                            t = false;
+                            if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
+                            {
+                                o.dry(p, __ConversionFunctions.INT_TO_UINT((short)(y + 1)), oxm, GlobalContext);
+                                // Selected row relative to the first visible row; it is compared
+                                // with k, which counts from 0.
+                                u = (short)(fzt.oud - fzt.iqn);
+                                k = (short)0;
+                                l = otd.__getFirstVisibleRow(GlobalContext);
+                                for (; l <= fzt.kaq; l++)
+                                {
+                                    // t records that at least one row slot was visited; if none
+                                    // was, the selection is cleared below.
+                                    t = true;
+                                    if (bff.opw.IsValidIndex(k, otd.__getFirstVisibleRow(GlobalContext), GlobalContext))
+                                    {
+                                        z = new visuelembase.Eh(GlobalContext);
+                                        // z refers to the same object as q, so pfv writes the
+                                        // row's font straight into q.
+                                        z = q;
+                                        aa = new LongWrapper((long)0);
+                                        pfv(((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetAlarmMetaObjectStub(k, otd.__getFirstVisibleRow(GlobalContext), GlobalContext), z, aa, GlobalContext);
+                                        r = aa.value;
+                                        s = gcj.owo(r, (short)(k + otd.__getFirstVisibleRow(GlobalContext)), (((object)bff.opz != f.Visuelembase.E.yd)), GlobalContext);
+                                        v = true;
+                                        if ((k == u) & pgw(GlobalContext))
+                                        {
+                                            s.agp = (long)((uint)(jem(GlobalContext)));
+                                            q.ahd = (long)((uint)(iyj(GlobalContext)));
+                                            v = false;
+                                        }
+                                        // Row colours are saved, because each column may change
+                                        // s.agp and q.ahd and must start from the row's values.
+                                        w = (long)((uint)(s.agp));
+                                        tj = (long)((uint)(q.ahd));
+                                        j = otd.owz(GlobalContext);
+                                        for (; j <= iuh - 1; j++)
+                                        {
+                                            if (jbo(j, GlobalContext))
+                                            {
+                                                m = pkx(k, j, GlobalContext);
+                                                s.agp = (long)((uint)(w));
+                                                q.ahd = (long)((uint)(tj));
+                                                if (v)
+                                                {
+                                                    s.agp = (long)((uint)(pkn(j, s.agp, GlobalContext)));
+                                                    q.ahd = (long)((uint)(pge(j, q.ahd, GlobalContext)));
+                                                }
+                                                if (ami.agg.ahg.rb(m, ami, GlobalContext))
+                                                {
+                                                    ami.agg.ahg.rv(m, (short)0, gcj.owg(GlobalContext), s, ami, ami.cb, GlobalContext);
+                                                    // Draws the selected row's cell a second time inset
+                                                    // by one pixel on each side, giving a frame inside
+                                                    // the cell.
+                                                    if (((fzt.oud == k) & pbk(GlobalContext)))
+                                                    {
+                                                        n = (visuelembase.Em)m.__getDeepCopy(GlobalContext);
+                                                        n.ahu[(int)(f.Visuelembase.E.apr)].vg = (short)(n.ahu[(int)(f.Visuelembase.E.apr)].vg + 1);
+                                                        n.ahu[(int)(f.Visuelembase.E.aps)].vg = (short)(n.ahu[(int)(f.Visuelembase.E.aps)].vg + 1);
+                                                        n.ahu[(int)(f.Visuelembase.E.apu)].vg = (short)(n.ahu[(int)(f.Visuelembase.E.apu)].vg - 1);
+                                                        n.ahu[(int)(f.Visuelembase.E.apt)].vg = (short)(n.ahu[(int)(f.Visuelembase.E.apt)].vg - 1);
+                                                        ami.agg.ahg.rv(n, (short)0, gcj.owg(GlobalContext), s, ami, ami.cb, GlobalContext);
+                                                    }
+                                                    i = pjr(k, j, o, q, GlobalContext);
+                                                    if (!(i == f.Visuelembase.E.yd))
+                                                    {
+                                                        ami.agg.ahg.DrawText(m, q, i, (oxm == 17), (4 | jfo(j, GlobalContext)), ami, ami.cb, GlobalContext);
+                                                    }
+                                                    pkz(j, m, GlobalContext);
+                                                }
+                                            }
+                                        }
+                                        k++;
+                                    }
+                                }
+                            }
+                            // No visible row: the selection is cleared.
+                            if (!t)
+                            {
+                                pgh((short)-1, GlobalContext);
+                            }
+                        }
+                    }
+                    
+                    /// <summary>
+                    /// Splits the linear cell index adb into a visible column and a visible row,
+                    /// with ivn columns per row. Example: 5 columns, adb 22, first scrolled column
+                    /// 1, first visible row 3: column 22 % 5 - 1 = 1, row 22 / 5 - 3 = 1. jaf is
+                    /// the inverse. ivn must not be 0, or the division throws.
+                    /// </summary>
+                    public virtual void jbn(short adb, ShortWrapper ixb, ShortWrapper iom, IGlobalContext GlobalContext)
+                    {
+                        short xr = (short)0;
+                        xr = ivn(GlobalContext);
+                        ixb.value = (short)(adb % xr - otd.owz(GlobalContext));
+                        iom.value = (short)(adb / xr - otd.__getFirstVisibleRow(GlobalContext));
+                    }
+                    
+                    /// <summary>
+                    /// Content checksum of one alarm row: the stub's own checksum combined with the
+                    /// checksum of its style (pir) as returned by the handler.
+                    /// </summary>
+                    public virtual long pdz(Alarmtable.IAlarmMetaObjectStub3 opy, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        long __vo = (long)0;
+                        long fck = (long)0;
+                        bff.opy = opy;
+                        bff.ioj = f.Visuelemsalarm.Ngq.orh;
+                        bff.opx = f.Visuelemsalarm.Ngq.oru;
+                        pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                        fck = (long)((uint)(pir(bff.opz, GlobalContext)));
+                        __vo = (long)((uint)(f.Visuelembase.VisuFctAddChecksum(opy.GetChecksum(GlobalContext), fck, GlobalContext)));
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Total row count; a Peb block reports it through pec, others through
+                    /// GetCountRows. Returns 0 without a data block.
+                    /// </summary>
+                    public virtual short pef(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        short __vo = (short)0;
+                        Peb j = null;
+                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        {
+                            if ((j = (bff.opw as Peb)) != null)
+                            {
+                                __vo = j.pec(GlobalContext);
+                            }
+                            else
+                            {
+                                __vo = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetCountRows(GlobalContext);
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual bool peg(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Recomputes the last visible row index in fzt.kaq.
+                    /// </summary>
+                    public virtual void peh(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        Peb j = null;
+                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        {
+                            if ((j = (bff.opw as Peb)) != null)
+                            {
+                                fzt.kaq = j.ped(otd, fzt.kur, GlobalContext);
+                            }
+                            else
+                            {
+                                fzt.kaq = bff.opw.GetLastVisibleRow((Alarmtable.IAlarmScrollingHelper)otd, GlobalContext);
+                            }
+                            // With a horizontal scrollbar on a Peb block, a last row that stops
+                            // one short of pec - 1 is extended by one, so the final row is still
+                            // reachable.
+                            if (otd.oxb(GlobalContext) & (j != null) && (fzt.kaq == j.pec(GlobalContext) - 2))
+                            {
+                                fzt.kaq = (short)(fzt.kaq + 1);
+                            }
+                        }
+                    }
+                    
+                    /// <summary>
+                    /// Draws the focus frame around the cell given by ux.afp[adc + 1]. A row beyond
+                    /// the last visible one is clamped to that last row; with no rows at all the
+                    /// remembered focus is cleared and nothing is drawn.
+                    /// </summary>
+                    public virtual bool acc(visuelembase.Du ux, visuelembase.Ea add, visuelembase.Ed ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+                    {
+                        add = (visuelembase.Ea)add.__getDeepCopy(GlobalContext);
+                        ade = (visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
+                        bool __vo = false;
+                        short j = (short)0;
+                        short k = (short)0;
+                        short l = (short)0;
+                        visuelembase.Em m = null;
+                        short qe = (short)0;
+                        j = ux.afp[adc + 1];
+                        ShortWrapper r = new ShortWrapper((short)0);
+                        ShortWrapper s = new ShortWrapper((short)0);
+                        jbn(j, r, s, GlobalContext);
+                        l = r.value;
+                        k = s.value;
+                        if (k > fzt.kaq)
+                        {
+                            qe = pef(GlobalContext);
+                            if (qe == (short)0)
+                            {
+                                fzt.ouk = (short)(-1);
+                                fzt.oul = (short)(-1);
+                                k = (short)(-1);
+                            }
+                            else
+                            {
+                                fzt.oul = fzt.kaq;
+                                k = fzt.kaq;
+                            }
+                        }
+                        if ((k >= 0) & (l >= 0))
+                        {
+                            m = pkx(k, (short)(otd.owz(GlobalContext) + l), GlobalContext);
+                            ami.agg.ahg.qj(m, (short)0, ade, add, true, ami, ami.cb, GlobalContext);
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual bool pej(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool dm = false;
+                        __vo = dm;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Counts how many columns, starting at the scrolled offset iqo, fit completely
+                    /// into the available width. The width is the element width less the row-number
+                    /// column (izp) and the vertical scrollbar (otu). A column counts only if the
+                    /// running width still fits after adding it. Example: width 300, columns 120
+                    /// and 120 and 120: 240 fits, 360 does not, so 2.
+                    /// </summary>
+                    public virtual short ixo(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        short __vo = (short)0;
+                        short ixb = (short)0;
+                        short j = (short)0;
+                        short k = (short)0;
+                        short l = (short)0;
+                        short m = (short)0;
+                        k = (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vf - amh.ahu[(int)(f.Visuelembase.E.apr)].vf);
+                        if (jal(GlobalContext))
+                        {
+                            k = (short)(k - izp(GlobalContext));
+                        }
+                        if (otd.oxf(GlobalContext))
+                        {
+                            k = (short)(k - otu(GlobalContext));
+                        }
+                        if (jfx(GlobalContext))
+                        {
+                            l = ivn(GlobalContext);
+                            m = fzt.iqo;
+                            while ((ixb <= k) && (m < l))
+                            {
+                                if (jao(m, GlobalContext))
+                                {
+                                    ixb = (short)(ixb + jbx(m, GlobalContext));
+                                }
+                                m++;
+                                if (ixb <= k)
+                                {
+                                    j++;
+                                }
+                            }
+                            __vo = j;
+                        }
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Compacts the active columns to the front: every column with jao true is
+                    /// moved to the next free position via jak, iuh becomes the number of active
+                    /// columns, and the slots after it are disabled. Columns keep their relative
+                    /// order.
+                    /// </summary>
+                    public virtual void pel(IGlobalContext GlobalContext)
+                    {
+                        short fuh = (short)0;
+                        short fuf = (short)0;
+                        bool sp = false;
+                        short qb = (short)0;
+                        if (jfx(GlobalContext))
+                        {
+                            while (fuf < ivn(GlobalContext))
+                            {
+                                sp = false;
+                                while (fuf < ivn(GlobalContext) && !sp)
+                                {
+                                    if (jao(fuf, GlobalContext))
+                                    {
+                                        sp = true;
+                                    }
+                                    else
+                                    {
+                                        fuf++;
+                                    }
+                                }
+                                if (sp)
+                                {
+                                    if (fuh != fuf)
+                                    {
+                                        jak(fuh, fuf, GlobalContext);
+                                    }
+                                    fuh++;
+                                    fuf++;
+                                }
+                            }
+                            // Each column is then notified once (jaq) with its new position.
+                            iuh = fuh;
+                            while (fuh < ivn(GlobalContext))
+                            {
+                                ivl(fuh, false, GlobalContext);
+                                fuh++;
+                            }
+                            qb = (short)0;
+                            for (; qb <= iuh - 1; qb++)
+                            {
+                                jaq(qb, GlobalContext);
+                            }
+                        }
+                    }
+                    
+                    /// <summary>
+                    /// Tells whether a cell of column id pmy must be repainted for a stub that
+                    /// supports Peo: id 7 asks pfk, ids 102..110 ask pfr with the number 2..10, and
+                    /// a stub without Pen support always repaints. Any other id returns false.
+                    /// </summary>
+                    public virtual bool pfs(short pmy, alarmmanagerinternalinterfaces.Peo pgp, IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        alarmmanagerinternalinterfaces.Pen pft = null;
+                        short pdq = (short)0;
+                        if (7 == pmy)
+                        {
+                            __vo = pgp.pfk(GlobalContext);
+                        }
+                        else
+                        {
+                            if ((102 <= pmy) && (pmy <= 110))
+                            {
+                                if ((pft = (pgp as alarmmanagerinternalinterfaces.Pen)) != null)
+                                {
+                                    pdq = (short)(pmy - 100);
+                                    __vo = pft.pfr(pdq, GlobalContext);
+                                }
+                                else
+                                {
+                                    __vo = true;
+                                }
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Input dispatcher: aau goes to the focus request adq, aav is ignored, and
+                    /// every other code is taken as key navigation (ads). Unless adq or ads run,
+                    /// the result is aaz.
+                    /// </summary>
+                    public virtual long acz(visuelembase.Dz qo, visuelembase.Du ux, visuelembase.Du uy, long acf, long acg, short[] ach, VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        long __vo = (long)0;
+                        __vo = (long)((uint)(f.Visuelembase.Cv.aaz));
+                        if (acf == f.Visuelembase.Cv.aau)
+                        {
+                            __vo = (long)((uint)(adq(qo, ux, uy, ach, ada, adb, adc, GlobalContext)));
+                        }
+                        else
+                        {
+                            if (acf == f.Visuelembase.Cv.aav)
+                            {
+                            }
+                            else
+                            {
+                                __vo = (long)((uint)(ads(qo, ux, uy, acf, acg, ada, adb, adc, GlobalContext)));
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual VisuGenerated.IComplexElementCall pft(IGlobalContext GlobalContext)
+                    {
+                        VisuGenerated.IComplexElementCall __vo = (VisuGenerated.IComplexElementCall)null;
+                        VisuGenerated.IComplexElementCall ude = (VisuGenerated.IComplexElementCall)null;
+                        __vo = ude;
+                        return __vo;
+                    }
+                    
+                    public virtual void jau(short ixb, visuelembase.Dz qo, IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    public virtual bool pfu(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Lays out the element: reads the style, computes the outer rectangle amh from
+                    /// position and size, derives the inner rectangle iog, and wires the scroll
+                    /// helper and all column handlers to this element and to bff.
+                    /// </summary>
+                    public virtual void ly(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        cmpvisuhandler.V h = new cmpvisuhandler.V(GlobalContext);
+                        cmpvisuhandler.V i = new cmpvisuhandler.V(GlobalContext);
+                        short j = (short)0;
+                        isr = f.Visuelembase.Gi(GlobalContext);
+                        // isr is read first, because gcj.Initialize and later drawing depend on
+                        // it.
+                        gcj.Initialize(fqd, isr, GlobalContext);
+                        i.vf = amg.vf;
+                        i.vg = amg.vg;
+                        h.vf = (short)(amg.vf + amg.uc);
+                        h.vg = (short)(amg.vg + amg.ud);
+                        f.Visuelembase.Cq(i, h, amh, GlobalContext);
+                        // iog is amh shrunk by one pixel at the top and left and by two at the
+                        // right and bottom, used for the placeholder fill when the element is too
+                        // small (iri).
+                        iog = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+                        iog.ahu[(int)(f.Visuelembase.E.apr)].vf = (short)(iog.ahu[(int)(f.Visuelembase.E.apr)].vf + 1);
+                        iog.ahu[(int)(f.Visuelembase.E.apr)].vg = (short)(iog.ahu[(int)(f.Visuelembase.E.apr)].vg + 1);
+                        iog.ahu[(int)(f.Visuelembase.E.aps)].vf = (short)(iog.ahu[(int)(f.Visuelembase.E.aps)].vf - 2);
+                        iog.ahu[(int)(f.Visuelembase.E.aps)].vg = (short)(iog.ahu[(int)(f.Visuelembase.E.aps)].vg + 1);
+                        iog.ahu[(int)(f.Visuelembase.E.apt)].vf = (short)(iog.ahu[(int)(f.Visuelembase.E.apt)].vf - 2);
+                        iog.ahu[(int)(f.Visuelembase.E.apt)].vg = (short)(iog.ahu[(int)(f.Visuelembase.E.apt)].vg - 2);
+                        iog.ahu[(int)(f.Visuelembase.E.apu)].vf = (short)(iog.ahu[(int)(f.Visuelembase.E.apu)].vf + 1);
+                        iog.ahu[(int)(f.Visuelembase.E.apu)].vg = (short)(iog.ahu[(int)(f.Visuelembase.E.apu)].vg - 2);
+                        otd.ovq = gcj;
+                        otd.Initialize(amm, GlobalContext);
+                        otd.amm = amm;
+                        otd.otp = this;
+                        otd.otw = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+                        oxo.oyv = f.Visuelemsalarm.Ngq.orv;
+                        j = f.Visuelemsalarm.Ngq.ory;
+                        // Handler oza[j - 102] gets id j, so id 102 sits at index 0.
+                        for (; j <= f.Visuelemsalarm.Ngq.orz; j++)
+                        {
+                            oza[j - 102].oyv = j;
+                            oza[j - 102].Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
+                        }
+                        // The handlers must be in oxn before pco or Update look up a column.
+                        oxn[7] = oxo;
+                        oxn[1] = ozb;
+                        oxn[2] = oze;
+                        oxn[3] = ozg;
+                        oxn[4] = ozi;
+                        oxn[8] = ozk;
+                        oxn[9] = ozo;
+                        oxn[10] = ozq;
+                        oxo.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
+                        ozb.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
+                        oze.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
+                        ozg.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
+                        ozi.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
+                        ozk.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
+                        ozo.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
+                        ozq.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
+                    }
+                    
+                    public virtual VisuGenerated.IVisualElementIEC[] bng(ShortWrapper Count, IGlobalContext GlobalContext)
+                    {
+                        VisuGenerated.IVisualElementIEC[] __vo = (VisuGenerated.IVisualElementIEC[])null;
+                        __vo = otd.ows(Count, GlobalContext);
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Asks the handler for the style of alarm pfw and returns its font in pdb and
+                    /// its colour in pdc. Without a style the default font from fqd is used and the
+                    /// colour is 0xffffffff.
+                    /// </summary>
+                    public virtual void pfv(Alarmtable.IAlarmMetaObjectStub3 pfw, visuelembase.Eh pdb, LongWrapper pdc, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bff.opy = pfw;
+                        bff.ioj = f.Visuelemsalarm.Ngq.orh;
+                        bff.opx = f.Visuelemsalarm.Ngq.oru;
+                        pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                        pdb.__MOVE(fqd.rg, GlobalContext);
+                        pdc.value = (long)0xffffffff;
+                        if (((object)bff.opz != f.Visuelembase.E.yd))
+                        {
+                            pdb.aha.__MOVE(bff.opz.oqb);
+                            pdb.ahb = bff.opz.oqc;
+                            pdb.agl = (long)((uint)(bff.opz.oqd));
+                            pdb.ahd = (long)((uint)(bff.opz.oqe));
+                            pdc.value = (long)((uint)(bff.opz.kni));
+                        }
+                    }
+                    
+                    /// <summary>
+                    /// For Peb blocks, fills bff.oqu with the line count of each visible row (pdg,
+                    /// or 1 without pli) and zero-fills the rest of oqu. It then sets fzt.kur: near
+                    /// the end of the list (first row &gt;= total - slots) it is the first row plus
+                    /// the summed line counts, otherwise the total row count.
+                    /// </summary>
+                    public virtual void pgd(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        Peb j = null;
+                        Alarmtable.IAlarmMetaObjectStub3 py = null;
+                        short k = (short)0;
+                        short l = (short)0;
+                        short m = (short)0;
+                        bool hq = false;
+                        short n = (short)0;
+                        bool o = false;
+                        short fff = (short)0;
+                        short tk = (short)0;
+                        short fh = (short)0;
+                        if (((object)bff.opw != f.Visuelembase.E.yd) && ((j = (bff.opw as Peb)) != null))
+                        {
+                            if ((((Alarmtable.IAlarmDataBlockBase2)j).HasAlarms(GlobalContext)) & (!(((object)bff.oqu) == f.Visuelembase.E.yd)))
+                            {
+                                fff = j.pec(GlobalContext);
+                                hq = otd.__getFirstVisibleRow(GlobalContext) >= (fff - pid(GlobalContext));
+                                tk = otd.__getFirstVisibleRow(GlobalContext);
+                                fh = otd.oxi(GlobalContext);
+                                // If all rows fit into the slots, the last row to measure is the
+                                // final row.
+                                if ((fff > 0) && (fff <= pid(GlobalContext)))
+                                {
+                                    fh = (short)(fff - 1);
+                                }
+                                l = (short)-1;
+                                k = tk;
+                                for (; k <= fh; k++)
+                                {
+                                    m = 0;
+                                    l++;
+                                    if (((Alarmtable.IAlarmDataBlock2)j).IsValidIndex(l, otd.__getFirstVisibleRow(GlobalContext), GlobalContext))
+                                    {
+                                        py = ((Alarmtable.IAlarmDataBlockBase2)j).GetAlarmMetaObjectStub(l, otd.__getFirstVisibleRow(GlobalContext), GlobalContext);
+                                        if (pli(GlobalContext))
+                                        {
+                                            m = pdg(py, GlobalContext);
+                                        }
+                                        else
+                                        {
+                                            m = (short)1;
+                                        }
+                                    }
+                                    if (l < bff.oqv)
+                                    {
+                                        // Line counts are stored as one byte; a count above 255
+                                        // wraps.
+                                        bff.oqu[(int)(l)] = (short)((__ConversionFunctions.INT_TO_USINT(m) & 255));
+                                    }
+                                }
+                                l++;
+                                while (l < bff.oqv)
+                                {
+                                    bff.oqu[(int)(l)] = 0;
+                                    l++;
+                                }
+                                if (hq)
+                                {
+                                    n = (short)0;
+                                    l = (short)(0 - 1);
+                                    k = tk;
+                                    for (; k <= fh; k++)
+                                    {
+                                        // A row past oqv counts as one line.
+                                        m = (short)1;
+                                        l++;
+                                        if (l < bff.oqv)
+                                        {
+                                            m = __ConversionFunctions.USINT_TO_INT(bff.oqu[(int)(l)]);
+                                        }
+                                        n = (short)(n + m);
+                                    }
+                                    fzt.kur = (short)(otd.__getFirstVisibleRow(GlobalContext) + n);
+                                }
+                                else
+                                {
+                                    fzt.kur = fff;
+                                }
+                            }
+                        }
+                    }
+                    
+                    public virtual long pge(short ixb, long hxy, IGlobalContext GlobalContext)
+                    {
+                        long __vo = (long)0;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Writes pmw followed by the suffix pdl into pmv, both limited to paf
+                    /// characters. pmv is emptied first so an earlier caption does not remain.
+                    /// </summary>
+                    public virtual void pgg(stringutils.Mmr pmv, __IecString pmw, __IecString pdl, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        pdl = pdl.__getDeepCopy();
+                        __IecString pgc = new __IecString(10);
+                        pmv.FromString("", GlobalContext);
+                        f.Stringutils.pmz(((__IecString)pmw).value, pmv.mnb(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
+                        pgc.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(pdl));
+                        f.Stringutils.pmz(((__IecString)pgc).value, pmv.mnb(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
+                    }
+                    
+                    public virtual void pgh(short pmx, IGlobalContext GlobalContext)
+                    {
+                        fzt.oud = pmx;
+                    }
+                    
+                    public virtual bool pgi(short ixb, bool baj, IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// First-time setup for a visualisation: compacts the columns, switches to wide
+                    /// text, and on the full client (zl) announces itself to the handler, resets
+                    /// scrolling and lays out when a size is set.
+                    /// </summary>
+                    public override bool Initialize(VisuGenerated.IVisualisationIEC adv, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        short j = (short)0;
+                        short k = (short)0;
+                        amm = adv;
+                        pel(GlobalContext);
+                        // Must come after pel and before ly, so that header captions and the
+                        // string builders use the wide width.
+                        oxm = (long)17;
+                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.E.yd))))
+                        {
+                            bff.ioj = f.Visuelemsalarm.Ngq.ioz;
+                            pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                            bff.ioj = f.Visuelemsalarm.Ngq.ngw;
+                            pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                            bff.orf = false;
+                            bff.ioj = f.Visuelemsalarm.Ngq.ors;
+                            pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                        }
+                        if (f.Visuelembase.Ct.zl)
+                        {
+                            irl.Initialize(GlobalContext);
+                            piv((short)0, GlobalContext);
+                            otd.oxh((short)0, GlobalContext);
+                        }
+                        if (gbj == -1)
+                        {
+                            gbj = (int)0;
+                            // gbj was just set to 0, so the error branch is not reached here.
+                            if (gbj == -1)
+                            {
+                                f.Visuelembase.Gb(new __IecString(85, "Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"), f.Cmplog.Cqx.crb, GlobalContext);
+                            }
+                        }
+                        if (ncp == -1)
+                        {
+                            // j is 0 at this point, so ncp stays -1.
+                            if (j > 0)
+                            {
+                                ncp = (int)0;
+                                if (ncp == -1)
+                                {
+                                    f.Visuelembase.Gb(new __IecString(85, "Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"), f.Cmplog.Cqx.crb, GlobalContext);
+                                }
+                            }
+                        }
+                        // The layout is skipped while width or height is 0, because ly would build
+                        // an empty rectangle.
+                        if (!(((amg.ud == 0) | (amg.uc == 0))))
+                        {
+                            ly(GlobalContext);
+                        }
+                        pci(GlobalContext);
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Draws the header row: background, caption and, for the sort column, the
+                    /// direction arrow. A caption that comes back empty falls back to the default
+                    /// caption from pdn.
+                    /// </summary>
+                    public virtual void pgo(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        short h = (short)0;
+                        visuelembase.Em i = new visuelembase.Em(GlobalContext);
+                        short j = (short)0;
+                        short k = (short)0;
+                        char[] sm;
+                        int sn;
+                        visuelembase.Ey pgj = new visuelembase.Ey(GlobalContext);
+                        visuelembase.Ds pgk = new visuelembase.Ds(GlobalContext);
+                        if (!f.Visuelembase.Ct.zl)
+                        {
+                            k = (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vf - amh.ahu[(int)(f.Visuelembase.E.apr)].vf);
+                            if (jal(GlobalContext))
+                            {
+                                k = (short)(k - izp(GlobalContext));
+                                // Without zl, a table narrower than 50 pixels after the row-number
+                                // column draws no header.
+                                if (k < 50)
+                                {
+                                    return ;
+                                }
+                            }
+                        }
+                        if (iza(GlobalContext))
+                        {
+                            h = otd.owz(GlobalContext);
+                            for (; h <= iuh - 1; h++)
+                            {
+                                if (jbo(h, GlobalContext))
+                                {
+                                    i = pip(h, GlobalContext);
+                                    pgk = (visuelembase.Ds)gcj.owk(GlobalContext).__getDeepCopy(GlobalContext);
+                                    if (f.Visuelembase.Ct.zl)
+                                    {
+                                        if (pdh(h, GlobalContext))
+                                        {
+                                            pgk.tw = (long)((uint)(pkn(h, pgk.tw, GlobalContext)));
+                                        }
+                                    }
+                                    f.Visuelembase.Ct.aqe.amx(i, false, true, false, true, ami, pgk, false, GlobalContext);
+                                    if (jba(h, GlobalContext))
+                                    {
+                                        j = jfo(h, GlobalContext);
+                                    }
+                                    else
+                                    {
+                                        j = (short)1;
+                                    }
+                                    sm = piz(h, GlobalContext);
+                                    // The length is read with the function that matches the wide
+                                    // or narrow character width.
+                                    if (oxm == 17)
+                                    {
+                                        sn = f.Stringutils.cxj(sm, GlobalContext);
+                                    }
+                                    else
+                                    {
+                                        sn = f.Stringutils.cwb(sm, GlobalContext);
+                                    }
+                                    if (!(sn > 0))
+                                    {
+                                        sm = pdn(pku(h, GlobalContext), GlobalContext);
+                                    }
+                                    pgj = (visuelembase.Ey)gcj.owl(GlobalContext).__getDeepCopy(GlobalContext);
+                                    if (f.Visuelembase.Ct.zl)
+                                    {
+                                        if (pit(h, GlobalContext))
+                                        {
+                                            pgj.rg.ahd = (long)((uint)(pge(h, pgj.rg.ahd, GlobalContext)));
+                                        }
+                                    }
+                                    ami.agg.ahg.DrawText(i, pgj.rg, sm, (oxm == 17), (j | 4), ami, ami.cb, GlobalContext);
+                                    if (pjs(GlobalContext) & pku(h, GlobalContext) == fzt.oty)
+                                    {
+                                        pjf(i, j, GlobalContext);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    
+                    /// <summary>
+                    /// Invalidates only the cells whose content changed since the last frame,
+                    /// comparing each row's checksum with irl.ozy. The current-value column (id 6)
+                    /// is always invalidated and the new checksums are stored. It then invalidates
+                    /// the vertical scrollbar when rows may have different heights.
+                    /// </summary>
+                    public virtual void pgv(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        visuelembase.Em i = null;
+                        cmpvisuhandler.Fe j = new cmpvisuhandler.Fe(GlobalContext);
+                        short k = (short)0;
+                        short l = (short)0;
+                        short m = (short)0;
+                        Alarmtable.IAlarmMetaObjectStub3 n = null;
+                        alarmmanagerinternalinterfaces.Peo pft = null;
+                        bool o = false;
+                        bool p = false;
+                        short qj = (short)0;
+                        long e;
+                        bool jm = false;
+                        if ((((object)bff.opw != f.Visuelembase.E.yd)) && ((irl.ozy != f.Visuelembase.E.yd)))
+                        {
+                            if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
+                            {
+                                l = (short)0;
+                                k = otd.__getFirstVisibleRow(GlobalContext);
+                                for (; k <= fzt.kaq; k++)
+                                {
+                                    if (bff.opw.IsValidIndex(l, otd.__getFirstVisibleRow(GlobalContext), GlobalContext))
+                                    {
+                                        n = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetAlarmMetaObjectStub(l, otd.__getFirstVisibleRow(GlobalContext), GlobalContext);
+                                        e = (long)((uint)(pdz(n, GlobalContext)));
+                                        jm = irl.ozy[(int)(l)] != e;
+                                        pft = (n as alarmmanagerinternalinterfaces.Peo);
+                                        o = (pft != null);
+                                        m = otd.owz(GlobalContext);
+                                        for (; m <= iuh - 1; m++)
+                                        {
+                                            if (jbo(m, GlobalContext))
+                                            {
+                                                qj = pku(m, GlobalContext);
+                                                if (o)
+                                                {
+                                                    p = pfs(qj, pft, GlobalContext);
+                                                }
+                                                else
+                                                {
+                                                    p = true;
+                                                }
+                                                // Column id 6 is always repainted because its
+                                                // content can change without changing the row
+                                                // checksum.
+                                                if ((jm | p) | (qj == 6))
+                                                {
+                                                    i = pkx(l, m, GlobalContext);
+                                                    j = f.Visuelembase.Cg(ami.agg.ahg.re(i, GlobalContext), GlobalContext);
+                                                    ami.agg.bx.tf(j, GlobalContext);
+                                                }
+                                            }
+                                        }
+                                        irl.ozy[(int)(l)] = (long)((uint)(e));
+                                    }
+                                    l++;
+                                }
+                            }
+                            if ((!pik(GlobalContext)) & ((((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext)) & (pli(GlobalContext))))
+                            {
+                                pie(GlobalContext);
+                            }
+                        }
+                    }
+                    
+                    public virtual void ClientCreated(VisuGenerated.IVisuStructClientData qo, IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    public override void alb(IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    public virtual bool pgw(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool azh = false;
+                        __vo = azh;
+                        return __vo;
+                    }
+                    
+                    public virtual bool jao(short ixb, IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    public virtual bool otv(short otr, IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    public virtual void pgx(IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    /// <summary>
+                    /// Feeds row count oor into the scroll helper. A count below 0 is ignored on
+                    /// the full client. Count 0 also resets the scroll position and hides both
+                    /// scrollbars.
+                    /// </summary>
+                    public virtual void pgy(short oor, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        if ((oor >= 0) | !f.Visuelembase.Ct.zl)
+                        {
+                            if (f.Visuelembase.Ct.zl)
+                            {
+                                pgd(GlobalContext);
+                            }
+                            otd.oxd(false, GlobalContext);
+                            otd.oxe(false, GlobalContext);
+                            // The range is set twice in a row, so values computed from the first
+                            // pass are used in the second.
+                            otd.oxj(GlobalContext);
+                            otd.oxa(fzt.kur, GlobalContext);
+                            otd.oxj(GlobalContext);
+                            otd.oxa(fzt.kur, GlobalContext);
+                            otd.oxk(GlobalContext);
+                            otd.owy(fzt.kur, pkm(GlobalContext), GlobalContext);
+                            otd.oww(GlobalContext);
+                            otd.Update(GlobalContext);
+                        }
+                        if (oor == 0)
+                        {
+                            otd.oxj(GlobalContext);
+                            otd.oxa(oor, GlobalContext);
+                            otd.owu(GlobalContext).SetVisible(false, GlobalContext);
+                            otd.owt(GlobalContext).SetVisible(false, GlobalContext);
+                        }
+                    }
+                    
+                    public virtual bool jba(short ixb, IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    public virtual bool jds(short ixb, short vf, IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Acknowledges alarms. With pcv and a selection, the selected row gets
+                    /// SetAcknowledge(false). With plb, every visible row gets
+                    /// SetAcknowledge(true). If any of these stubs is a Pha, the handler is told
+                    /// once (orp). Nothing happens while pik is on.
+                    /// </summary>
+                    public virtual void pht(bool pjt, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        short j = (short)0;
+                        short k = (short)0;
+                        Alarmtable.IAlarmMetaObjectStub3 l = null;
+                        short m = (short)0;
+                        Pha n = null;
+                        bool o = false;
+                        Opu p = new Opu(GlobalContext);
+                        if (f.Visuelembase.Ct.zl & ((object)pft(GlobalContext) != f.Visuelembase.E.yd))
+                        {
+                            if (!pik(GlobalContext))
+                            {
+                                if (pcv(GlobalContext))
+                                {
+                                    if ((fzt.oud != -1) & pjt)
+                                    {
+                                        m = (short)(fzt.oud - fzt.iqn);
+                                        l = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetAlarmMetaObjectStub(m, otd.__getFirstVisibleRow(GlobalContext), GlobalContext);
+                                        l.SetAcknowledge(false, GlobalContext);
+                                        // o is only set, never cleared, so one Pha among the rows
+                                        // is enough to send the notification.
+                                        o = o || (n = (l as Pha)) != null;
+                                    }
+                                }
+                                if (plb(GlobalContext))
+                                {
+                                    if ((fzt.iqn != -1) & (fzt.kaq != -1))
+                                    {
+                                        k = (short)0;
+                                        j = fzt.iqn;
+                                        for (; j <= fzt.kaq; j++)
+                                        {
+                                            if (bff.opw.IsValidIndex(k, otd.__getFirstVisibleRow(GlobalContext), GlobalContext))
+                                            {
+                                                l = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetAlarmMetaObjectStub(k, otd.__getFirstVisibleRow(GlobalContext), GlobalContext);
+                                                l.SetAcknowledge(true, GlobalContext);
+                                                o = o || (n = (l as Pha)) != null;
+                                            }
+                                            k++;
+                                        }
+                                    }
+                                }
+                                if (o)
+                                {
+                                    p.ioj = f.Visuelemsalarm.Ngq.orp;
+                                    pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, p, GlobalContext);
+                                }
+                            }
+                            pcp(GlobalContext);
+                            pcs(GlobalContext);
+                        }
+                    }
+                    
+                    /// <summary>
+                    /// Invalidates the full width of the previously and currently selected rows, so
+                    /// the selection highlight moves. A scrollbar's width is excluded.
+                    /// </summary>
+                    public virtual void phw(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        visuelembase.Em i = new visuelembase.Em(GlobalContext);
+                        visuelembase.Em j = null;
+                        cmpvisuhandler.Fe k = new cmpvisuhandler.Fe(GlobalContext);
+                        short l = (short)0;
+                        short m = (short)0;
+                        short n = (short)0;
+                        short o = (short)0;
+                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        {
+                            if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
+                            {
+                                n = (short)(fzt.oud - fzt.iqn);
+                                o = (short)(fzt.ktw.oud - fzt.ktw.iqn);
+                                l = (short)0;
+                                m = otd.__getFirstVisibleRow(GlobalContext);
+                                for (; m <= fzt.kaq; m++)
+                                {
+                                    if ((n == l) | (o == l))
+                                    {
+                                        j = pkx(l, (short)0, GlobalContext);
+                                        i = (visuelembase.Em)j.__getDeepCopy(GlobalContext);
+                                        i.ahu[(int)(f.Visuelembase.E.aps)].vf = amh.ahu[(int)(f.Visuelembase.E.aps)].vf;
+                                        i.ahu[(int)(f.Visuelembase.E.apt)].vf = amh.ahu[(int)(f.Visuelembase.E.apt)].vf;
+                                        if (otd.oxf(GlobalContext))
+                                        {
+                                            i.ahu[(int)(f.Visuelembase.E.aps)].vf = (short)(i.ahu[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
+                                            i.ahu[(int)(f.Visuelembase.E.apt)].vf = i.ahu[(int)(f.Visuelembase.E.aps)].vf;
+                                        }
+                                        k = f.Visuelembase.Cg(ami.agg.ahg.re(i, GlobalContext), GlobalContext);
+                                        ami.agg.bx.tf(k, GlobalContext);
+                                    }
+                                    l++;
+                                }
+                            }
+                        }
+                    }
+                    
+                    /// <summary>
+                    /// Maps a text column id to its slot in fzt.ovm: 7 to 0 and 102..110 to 1..9.
+                    /// Returns false with slot -1 for other ids.
+                    /// </summary>
+                    public virtual bool phx(short pck, ShortWrapper pde, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        pde.value = (short)-1;
+                        if (7 == pck)
+                        {
+                            pde.value = (short)0;
+                            __vo = true;
+                        }
+                        else
+                        {
+                            if ((102 <= pck) && (pck <= 110))
+                            {
+                                pde.value = (short)(1 + pck - 102);
+                                __vo = true;
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual bool phy(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        __vo = !pik(GlobalContext);
+                        return __vo;
+                    }
+                    
+                    public virtual void jak(short fuh, short fuf, IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    public virtual void phz(short pki, IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    /// <summary>
+                    /// Draws the element frame. With fda true it draws the lower-right edge lines
+                    /// and then the lower-right inner lines; with fda false it fills the background
+                    /// and draws the upper-left edges. Styles 8, 9 and 10 stop before the 3D edges.
+                    /// The upper-left inner highlight is drawn in both cases.
+                    /// </summary>
+                    public virtual void idz(bool fda, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        visuelembase.Bg bg = null;
+                        visuelembase.bnn qd = new visuelembase.bnn(GlobalContext);
+                        visuelembase.Ed line = new visuelembase.Ed(GlobalContext);
+                        long wa = (long)0;
+                        bg = ami.agg.ahg;
+                        if (fda)
+                        {
+                            if (((isr == 8) | (isr == 9)) | (isr == 10))
+                            {
+                                return ;
+                            }
+                            wa = (long)((uint)(gcj.koc(GlobalContext)));
+                            qd.gdi(bg, ami, amh.ahu[(int)(f.Visuelembase.E.aps)].vf, amh.ahu[(int)(f.Visuelembase.E.aps)].vg, amh.ahu[(int)(f.Visuelembase.E.apt)].vg, wa, GlobalContext);
+                            qd.gdj(bg, ami, amh.ahu[(int)(f.Visuelembase.E.apu)].vg, amh.ahu[(int)(f.Visuelembase.E.apu)].vf, amh.ahu[(int)(f.Visuelembase.E.apt)].vf, wa, GlobalContext);
+                            wa = (long)((uint)(gcj.koa(GlobalContext)));
+                            qd.gdi(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vf - 1), (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vg + 1), (short)(amh.ahu[(int)(f.Visuelembase.E.apt)].vg - 1), wa, GlobalContext);
+                            qd.gdj(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.E.apu)].vg - 1), (short)(amh.ahu[(int)(f.Visuelembase.E.apu)].vf + 1), amh.ahu[(int)(f.Visuelembase.E.apt)].vf, wa, GlobalContext);
+                        }
+                        else
+                        {
+                            bg.qj(amh, (short)0, line, gcj.knu(GlobalContext), true, ami, ami.cb, GlobalContext);
+                            if (((isr == 8) | (isr == 9)) | (isr == 10))
+                            {
+                                return ;
+                            }
+                            wa = (long)((uint)(gcj.knv(GlobalContext)));
+                            qd.gdj(bg, ami, amh.ahu[(int)(f.Visuelembase.E.apr)].vg, amh.ahu[(int)(f.Visuelembase.E.apr)].vf, amh.ahu[(int)(f.Visuelembase.E.aps)].vf, wa, GlobalContext);
+                            qd.gdi(bg, ami, amh.ahu[(int)(f.Visuelembase.E.apr)].vf, amh.ahu[(int)(f.Visuelembase.E.apr)].vg, amh.ahu[(int)(f.Visuelembase.E.apu)].vg, wa, GlobalContext);
+                        }
+                        wa = (long)((uint)(gcj.kof(GlobalContext)));
+                        qd.gdj(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.E.apr)].vg + 1), (short)(amh.ahu[(int)(f.Visuelembase.E.apr)].vf + 1), (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vf - 1), wa, GlobalContext);
+                        qd.gdi(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.E.apr)].vf + 1), (short)(amh.ahu[(int)(f.Visuelembase.E.apr)].vg + 1), (short)(amh.ahu[(int)(f.Visuelembase.E.apu)].vg - 1), wa, GlobalContext);
+                    }
+                    
+                    /// <summary>
+                    /// True when the selected row lies within the visible range. The upper bound
+                    /// includes first + visible count, one row past the last visible index.
+                    /// </summary>
+                    public virtual bool juv(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        short j = (short)0;
+                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        {
+                            j = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetCountRows(GlobalContext);
+                            if (j > 0)
+                            {
+                                __vo = (fzt.iqn <= fzt.oud) && (fzt.oud <= fzt.iqn + otd.__getCountVisibleRows(GlobalContext));
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Works out how many row slots fit (ozz) and allocates the checksum array to
+                    /// match. Example: height 105 and row height 20 give 5 remainder 5, so 6 slots,
+                    /// or 5 when the header is shown. A row height of 0 would throw on division.
+                    /// </summary>
+                    public virtual int GetAdditionalClientDataSize(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        int __vo = (int)0;
+                        short wj = (short)0;
+                        wj = (short)(amh.ahu[(int)(f.Visuelembase.E.apu)].vg - amh.ahu[(int)(f.Visuelembase.E.apr)].vg);
+                        ozz = (short)(wj / ott(GlobalContext));
+                        if (wj % ott(GlobalContext) != 0)
+                        {
+                            ozz++;
+                        }
+                        if (iza(GlobalContext))
+                        {
+                            ozz--;
+                        }
+                        irl.ozy = new long[ozz];
+                        return __vo;
+                    }
+                    
+                    public virtual short izp(IGlobalContext GlobalContext)
+                    {
+                        short __vo = (short)0;
+                        short ixb = (short)0;
+                        __vo = ixb;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Keyboard navigation between cells. Each key moves the focus row j and column
+                    /// k and scrolls rows (piv) or columns (oxh) at the edges. aaz is returned at
+                    /// the table's edge or when there is nothing to navigate; abd reports that
+                    /// scrolling happened. After a move the old and new focus areas are reported
+                    /// and the position is stored in ouk/oul.
+                    /// </summary>
+                    public virtual long ads(visuelembase.Dz qo, visuelembase.Du ux, visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        long __vo = (long)0;
+                        short l = (short)0;
+                        short j = (short)0;
+                        short k = (short)0;
+                        visuelembase.Em m = null;
+                        cmpvisuhandler.Fe n = new cmpvisuhandler.Fe(GlobalContext);
+                        short o = (short)0;
+                        short p = (short)0;
+                        long q = (long)0;
+                        short qw = (short)0;
+                        q = (long)((uint)(f.Visuelembase.Cv.aay));
+                        qw = (short)0;
+                        if (acy(GlobalContext))
+                        {
+                            if (f.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext))
+                            {
+                                l = ux.afp[adc + 1];
+                                ShortWrapper r = new ShortWrapper((short)0);
+                                ShortWrapper s = new ShortWrapper((short)0);
+                                jbn(l, r, s, GlobalContext);
+                                k = r.value;
+                                j = s.value;
+                                p = ivn(GlobalContext);
+                                o = pef(GlobalContext);
+                                qw = ixo(GlobalContext);
+                                if ((acf == f.Visuelembase.Cv.aam))
+                                {
+                                    // Move right at the last column wraps to the first column of
+                                    // the next row, scrolling down one row if needed; at the last
+                                    // row of the data it stops.
+                                    if (otd.owz(GlobalContext) + k == p - 1)
+                                    {
+                                        if (otd.__getFirstVisibleRow(GlobalContext) + j == o - 1)
+                                        {
+                                            q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                                        }
+                                        else if (j == (otd.__getCountVisibleRows(GlobalContext) - 1))
+                                        {
+                                            piv((short)(otd.__getFirstVisibleRow(GlobalContext) + 1), GlobalContext);
+                                            otd.oxh((short)0, GlobalContext);
+                                            k = (short)0;
+                                        }
+                                        else
+                                        {
+                                            j = (short)(j + 1);
+                                            otd.oxh((short)0, GlobalContext);
+                                            k = (short)0;
+                                        }
+                                    }
+                                    else if (k >= (qw - 1))
+                                    {
+                                        otd.oxh((short)(otd.owz(GlobalContext) + 1), GlobalContext);
+                                        k = (short)(qw - 1);
+                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                    }
+                                    else if (k < qw)
+                                    {
+                                        k = (short)(k + 1);
+                                    }
+                                }
+                                else if (acf == f.Visuelembase.Cv.aan)
+                                {
+                                    // Move left at the first column wraps to the last column of
+                                    // the previous row.
+                                    if ((k == 0) & (otd.owz(GlobalContext) == 0))
+                                    {
+                                        if ((j == 0) & (otd.__getFirstVisibleRow(GlobalContext) == 0))
+                                        {
+                                            q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                                        }
+                                        else if ((j == 0) & (otd.__getFirstVisibleRow(GlobalContext) > 0))
+                                        {
+                                            piv((short)(otd.__getFirstVisibleRow(GlobalContext) - 1), GlobalContext);
+                                            // ixk also moves the column offset, so the last
+                                            // columns are in view.
+                                            k = ixk(GlobalContext);
+                                        }
+                                        else if (j > 0)
+                                        {
+                                            j = (short)(j - 1);
+                                            k = ixk(GlobalContext);
+                                        }
+                                    }
+                                    else if ((k == 0) & (otd.owz(GlobalContext) > 0))
+                                    {
+                                        otd.oxh((short)(otd.owz(GlobalContext) - 1), GlobalContext);
+                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                    }
+                                    else if (k > 0)
+                                    {
+                                        k = (short)(k - 1);
+                                    }
+                                }
+                                else if (acf == f.Visuelembase.Cv.aao)
+                                {
+                                    // Home: back to the first row and column.
+                                    otd.oxh((short)0, GlobalContext);
+                                    piv((short)0, GlobalContext);
+                                    j = (short)0;
+                                    k = (short)0;
+                                }
+                                else if (acf == f.Visuelembase.Cv.aap)
+                                {
+                                }
+                                else if (acf == f.Visuelembase.Cv.aaq)
+                                {
+                                    if ((k == 0) & (otd.owz(GlobalContext) == 0))
+                                    {
+                                        q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                                    }
+                                    else if ((k == 0) & (otd.owz(GlobalContext) > 0))
+                                    {
+                                        otd.oxh((short)(otd.owz(GlobalContext) - 1), GlobalContext);
+                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                    }
+                                    else if (k > 0)
+                                    {
+                                        k = (short)(k - 1);
+                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                    }
+                                }
+                                else if (acf == f.Visuelembase.Cv.aas)
+                                {
+                                    if ((otd.owz(GlobalContext) + k == p - 1))
+                                    {
+                                        q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                                    }
+                                    else if (k >= (qw - 1))
+                                    {
+                                        otd.oxh((short)(otd.owz(GlobalContext) + 1), GlobalContext);
+                                        k = (short)(qw - 1);
+                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                    }
+                                    else if (k < qw)
+                                    {
+                                        k = (short)(k + 1);
+                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                    }
+                                }
+                                else if (acf == f.Visuelembase.Cv.aar)
+                                {
+                                    if ((j == 0) & (otd.__getFirstVisibleRow(GlobalContext) == 0))
+                                    {
+                                        q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                                    }
+                                    else if ((j == 0) & (otd.__getFirstVisibleRow(GlobalContext) > 0))
+                                    {
+                                        piv((short)(otd.__getFirstVisibleRow(GlobalContext) - 1), GlobalContext);
+                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                    }
+                                    else if (j > 0)
+                                    {
+                                        j = (short)(j - 1);
+                                    }
+                                }
+                                else if (acf == f.Visuelembase.Cv.aat)
+                                {
+                                    if ((otd.__getFirstVisibleRow(GlobalContext) + j == o - 1))
+                                    {
+                                        q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                                    }
+                                    else if (j == (otd.__getCountVisibleRows(GlobalContext) - 1))
+                                    {
+                                        piv((short)(otd.__getFirstVisibleRow(GlobalContext) + 1), GlobalContext);
+                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                    }
+                                    else
+                                    {
+                                        j = (short)(j + 1);
+                                    }
+                                }
+                                else
+                                {
+                                }
+                            }
+                            else
+                            {
+                                j = fzt.ktw.oul;
+                                k = fzt.ktw.ouk;
+                            }
+                        }
+                        else
+                        {
+                            q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                        }
+                        if ((q == f.Visuelembase.Cv.aay) | (q == f.Visuelembase.Cv.abd))
+                        {
+                            f.Visuelembase.Bq(ami, uy, (cmpvisuhandler.Fe)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext);
+                            // A negative cell leaves n empty, so only the element rectangle is
+                            // reported.
+                            if ((j >= 0) & (k >= 0))
+                            {
+                                l = jaf(k, j, GlobalContext);
+                                m = pkx(j, (short)(fzt.iqo + k), GlobalContext);
+                                n.vn = (cmpvisuhandler.V)m.ahu[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
+                                n.vo = (cmpvisuhandler.V)m.ahu[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
+                            }
+                            uy.afq = this;
+                            f.Visuelembase.Bq(ami, uy, n, l, l, (short)(adc + 1), GlobalContext);
+                            fzt.ouk = k;
+                            fzt.oul = j;
+                            // oum marks that the focused row differs from the previous frame's,
+                            // counted in absolute rows.
+                            fzt.oum = fzt.oul + fzt.iqn != fzt.ktw.oul + fzt.ktw.iqn;
+                        }
+                        __vo = (long)((uint)(q));
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Scrolls a Peb list so that the bottom is filled: walks back from the last
+                    /// row adding each row's line count until the slots (pid) would be exceeded,
+                    /// then sets the first visible row. A row that would exceed the slots is not
+                    /// included.
+                    /// </summary>
+                    public virtual void pic(Peb pea, IGlobalContext GlobalContext)
+                    {
+                        short ixb = (short)0;
+                        short j = (short)0;
+                        Alarmtable.IAlarmMetaObjectStub3 py = null;
+                        short qb = (short)0;
+                        j = (short)(((Alarmtable.IAlarmDataBlockBase2)pea).GetCountRows(GlobalContext) - 1);
+                        fzt.kaq = j;
+                        ixb = (short)0;
+                        while (j > 0 && ixb < pid(GlobalContext))
+                        {
+                            py = ((Alarmtable.IAlarmDataBlockBase2)pea).GetAlarmMetaObjectStub(j, (short)0, GlobalContext);
+                            qb = pdg(py, GlobalContext);
+                            if (!(ixb + qb > pid(GlobalContext)))
+                            {
+                                j = (short)(j - 1);
+                            }
+                            ixb = (short)(ixb + qb);
+                        }
+                        piv((short)(pea.pec(GlobalContext) - (((Alarmtable.IAlarmDataBlockBase2)pea).GetCountRows(GlobalContext) - j)), GlobalContext);
+                    }
+                    
+                    /// <summary>
+                    /// Usable row slots: ozz less one row height's share of the horizontal
+                    /// scrollbar. Example: 8 slots, scrollbar 20, row 20 gives 7. Integer division
+                    /// drops any remainder.
+                    /// </summary>
+                    public virtual short pid(IGlobalContext GlobalContext)
+                    {
+                        short __vo = (short)0;
+                        __vo = ozz;
+                        if (otd.oxb(GlobalContext))
+                        {
+                            __vo = (short)(__vo - otu(GlobalContext) / ott(GlobalContext));
+                        }
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Invalidates the vertical scrollbar, widened by 1.
+                    /// </summary>
+                    public virtual void pie(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        visuelembase.Em i = new visuelembase.Em(GlobalContext);
+                        cmpvisuhandler.Fe j = new cmpvisuhandler.Fe(GlobalContext);
+                        i = (visuelembase.Em)otd.owt(GlobalContext).amh.__getDeepCopy(GlobalContext);
+                        j = f.Visuelembase.Cg(ami.agg.ahg.re(i, GlobalContext), GlobalContext);
+                        f.Visuelembase.Bu(j, 1, GlobalContext);
+                        ami.agg.bx.tf(j, GlobalContext);
+                    }
+                    
+                    public override char[] GetTooltip(IGlobalContext GlobalContext)
+                    {
+                        char[] __vo = (char[])null;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// True when any visible row needs more than one line according to bff.oqu.
+                    /// </summary>
+                    public virtual bool pif(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        short j = (short)0;
+                        short k = (short)0;
+                        __vo = false;
+                        j = (short)-1;
+                        k = otd.__getFirstVisibleRow(GlobalContext);
+                        for (; k <= otd.oxi(GlobalContext); k++)
+                        {
+                            j = (short)(j + 1);
+                            if (j < bff.oqv)
+                            {
+                                if (__ConversionFunctions.USINT_TO_INT(bff.oqu[(int)(j)]) > 1)
+                                {
+                                    __vo = true;
+                                    break;
+                                }
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Counts the "\r\n" line breaks in pmf; each search starts one past the
+                    /// previous hit, and the loop ends once the search returns 0. The first search
+                    /// starts at 0 (pib + 1 with pib = -1).
+                    /// </summary>
+                    public virtual short pij(char[] pmf, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        short __vo = (short)0;
+                        __IecString plb = new __IecString("\r\n");
+                        __IecString sk = new __IecString("\r\n");
+                        short pib = (short)(-1);
+                        while (pib != 0)
+                        {
+                            pib = f.Stringutils.mov(pmf, ((__IecString)sk).value, __ConversionFunctions.INT_TO_UINT((short)(pib + 1)), GlobalContext);
+                            if (pib != 0)
+                            {
+                                __vo = (short)(__vo + 1);
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual bool pik(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool fdm = false;
+                        __vo = fdm;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Chooses the smallest area to invalidate by comparing this frame with the
+                    /// previous one (fzt.ktw), then stores this frame as the new snapshot. A change
+                    /// in the data, style, mode or element checksum forces a full repaint (case 0).
+                    /// Otherwise, in order of priority, it checks: 1 first row, 2 column scroll, 3
+                    /// sort, 4 selection, 5 focus cell, 6 nothing. pli or a changed error code also
+                    /// force a full repaint.
+                    /// </summary>
+                    public override bool GetUpdateRects(short acb, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        cmpvisuhandler.Fe r = new cmpvisuhandler.Fe(GlobalContext);
+                        bool azh = false;
+                        long dbb = (long)0;
+                        long dbc = (long)0;
+                        short tj = (short)0;
+                        bool dbl = false;
+                        bool bn = false;
+                        bool ddw = false;
+                        visuelembase.S csj = null;
+                        long e;
+                        if (f.Visuelembase.ald(acb, f.Visuelembase.Ct.bw, GlobalContext) == false)
+                        {
+                            return __vo;
+                        }
+                        if (ami.agg.ahg.rt(r, GlobalContext))
+                        {
+                            azh = true;
+                        }
+                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.E.yd))))
+                        {
+                            bn = pik(GlobalContext);
+                            e = (long)((uint)(cs(GlobalContext)));
+                            csj = ami.ca.cc[(int)(acb)];
+                            // These checks must all hold for any partial repaint; otherwise the
+                            // stored checksum is refreshed and case 0 applies.
+                            if ((fzt.ktw.ouz == bff.oqj) && (bn == fzt.ktw.ovb) && (fzt.ktw.ovc == fzt.ovc) && (fzt.ktw.ovd == fzt.ovd) && (e == csj.agu))
+                            {
+                                dbb = (long)((uint)(otd.owu(GlobalContext).cs(GlobalContext)));
+                                dbc = (long)((uint)(otd.owt(GlobalContext).cs(GlobalContext)));
+                                if ((fzt.iqn != fzt.ktw.iqn))
+                                {
+                                    tj = (short)1;
+                                }
+                                else if ((fzt.iqo != fzt.ktw.iqo))
+                                {
+                                    tj = (short)2;
+                                }
+                                else if ((fzt.oty != fzt.ktw.oty) || (fzt.otz != fzt.ktw.otz))
+                                {
+                                    tj = (short)3;
+                                }
+                                else if ((fzt.oud != fzt.ktw.oud))
+                                {
+                                    tj = (short)4;
+                                }
+                                else if ((fzt.ouk != fzt.ktw.ouk) || (fzt.oul != fzt.ktw.oul))
+                                {
+                                    tj = (short)5;
+                                }
+                                else
+                                {
+                                    tj = (short)6;
+                                }
+                            }
+                            else
+                            {
+                                tj = (short)0;
+                                // Storing the checksum only here means the next frame can compare
+                                // against it.
+                                csj.agu = (long)((uint)(e));
+                            }
+                            if (pli(GlobalContext))
+                            {
+                                tj = (short)0;
+                            }
+                            if ((irl.obf.neu != bff.nfi.neu))
+                            {
+                                tj = (short)0;
+                            }
+                            ddw = false;
+                            if (tj == 1)
+                            {
+                                pcn(GlobalContext);
+                                ddw = true;
+                            }
+                            else if (tj == 2)
+                            {
+                                pla(GlobalContext);
+                                ddw = true;
+                            }
+                            else if (tj == 3)
+                            {
+                                pks(GlobalContext);
+                                ddw = true;
+                            }
+                            else if (tj == 4)
+                            {
+                                phw(GlobalContext);
+                            }
+                            else if (tj == 5)
+                            {
+                                pcr(fzt.ktw.ouk, fzt.ktw.oul, GlobalContext);
+                                pcr(fzt.ouk, fzt.oul, GlobalContext);
+                            }
+                            else if (tj == 0)
+                            {
+                                jen(azh, r, GlobalContext);
+                                ddw = true;
+                            }
+                            else
+                            {
+                            }
+                            // The previous frame's case also decides which scrollbar to repaint
+                            // now: 1 vertical, 2 horizontal.
+                            if (fzt.ktw.oup == 1)
+                            {
+                                pie(GlobalContext);
+                            }
+                            else if (fzt.ktw.oup == 2)
+                            {
+                                pky(GlobalContext);
+                            }
+                            else
+                            {
+                            }
+                            // Cases 4 and 5 only repaint the selection or focus, so rows with
+                            // changed content are repainted through their checksums.
+                            if (!(ddw))
+                            {
+                                pgv(GlobalContext);
+                            }
+                        }
+                        // The snapshot must be written after the comparison above, otherwise every
+                        // frame would look unchanged.
+                        fzt.ktw.ouo = (long)((uint)(dbb));
+                        fzt.ktw.kty = (long)((uint)(dbc));
+                        fzt.ktw.iqo = otd.owz(GlobalContext);
+                        fzt.ktw.iqn = otd.__getFirstVisibleRow(GlobalContext);
+                        fzt.ktw.oty = fzt.oty;
+                        fzt.ktw.otz = fzt.otz;
+                        fzt.ktw.oud = fzt.oud;
+                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        {
+                            dbl = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext);
+                        }
+                        // ouf is only carried over while there are alarms and oug is false.
+                        if (!fzt.oug & dbl)
+                        {
+                            fzt.ktw.ouf = fzt.ouf;
+                        }
+                        fzt.ktw.oul = fzt.oul;
+                        fzt.ktw.ouk = fzt.ouk;
+                        fzt.ktw.ouz = bff.oqj;
+                        fzt.ktw.oup = tj;
+                        fzt.ktw.ovb = bn;
+                        fzt.ktw.ovc = fzt.ovc;
+                        fzt.ktw.ovd = fzt.ovd;
+                        irl.obf.neu = (long)((uint)(bff.nfi.neu));
+                        // After a larger repaint the row checksums are refreshed, so pgv does not
+                        // repaint the same rows again.
+                        if (ddw)
+                        {
+                            pbm(GlobalContext);
+                        }
+                        fzt.oum = false;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Inverse of ixo for scrolling left: counts how many columns, taken from the
+                    /// last one backwards, fit into the width. It sets the column offset iqo so
+                    /// that these columns are shown and returns the index of the last visible
+                    /// column relative to that offset.
+                    /// </summary>
+                    public virtual short ixk(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        short __vo = (short)0;
+                        short ixb = (short)0;
+                        short j = (short)0;
+                        short k = (short)0;
+                        short l = (short)0;
+                        short m = (short)0;
+                        k = (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vf - amh.ahu[(int)(f.Visuelembase.E.apr)].vf);
+                        if (jal(GlobalContext))
+                        {
+                            k = (short)(k - izp(GlobalContext));
+                        }
+                        if (otd.oxf(GlobalContext))
+                        {
+                            k = (short)(k - otu(GlobalContext));
+                        }
+                        if (jfx(GlobalContext))
+                        {
+                            l = ivn(GlobalContext);
+                            j = (short)(l - 1);
+                            while ((ixb <= k) && (j >= 0))
+                            {
+                                if (jao(j, GlobalContext))
+                                {
+                                    ixb = (short)(ixb + jbx(j, GlobalContext));
+                                }
+                                j--;
+                                if (ixb <= k)
+                                {
+                                    m++;
+                                }
+                            }
+                            __vo = (short)(m - 1);
+                            fzt.iqo = (short)(l - m);
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual visuelembase.Em pip(short ixb, IGlobalContext GlobalContext)
+                    {
+                        visuelembase.Em __vo = null;
+                        visuelembase.Em def = new visuelembase.Em(GlobalContext);
+                        __vo = def;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Checksum over all style fields of a row (texts, font, colours, flags); a
+                    /// null style gives 0. oqd is folded in twice, so it is weighted differently
+                    /// from the other fields.
+                    /// </summary>
+                    public virtual long pir(Oqa opz, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        long __vo = (long)0;
+                        long qk = (long)0;
+                        long tk = (long)0;
+                        if (((object)opz) == f.Visuelembase.E.yd)
+                        {
+                            qk = (long)0;
+                        }
+                        else
+                        {
+                            qk = (long)((uint)(f.Visuelembase.fsj(__IecString.__toCharArray(opz.oqb), 81, GlobalContext)));
+                            qk = (long)((uint)(f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.INT_TO_UDINT(opz.oqc), qk, GlobalContext)));
+                            qk = (long)((uint)(f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.DWORD_TO_UDINT(opz.oqd), qk, GlobalContext)));
+                            qk = (long)((uint)(f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.DWORD_TO_UDINT(opz.oqe), qk, GlobalContext)));
+                            qk = (long)((uint)(f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.DWORD_TO_UDINT(opz.oqd), qk, GlobalContext)));
+                            qk = (long)((uint)(f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.DWORD_TO_UDINT(opz.kni), qk, GlobalContext)));
+                            tk = (long)((uint)(f.Visuelembase.fsj(__IecString.__toCharArray(opz.oqf), 81, GlobalContext)));
+                            qk = (long)((uint)(f.Visuelembase.VisuFctAddChecksum(tk, qk, GlobalContext)));
+                            qk = (long)((uint)(f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.BOOL_TO_UDINT(opz.oqg), qk, GlobalContext)));
+                            qk = (long)((uint)(f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.DWORD_TO_UDINT(opz.oqh), qk, GlobalContext)));
+                        }
+                        __vo = qk;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Like piu, but maps from the code in bff.opx to the ovm slot: orv to 0,
+                    /// ory..orz to 1..9.
+                    /// </summary>
+                    public virtual bool pis(ShortWrapper pde, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        pde.value = (short)-1;
+                        if (f.Visuelemsalarm.Ngq.orv == bff.opx)
+                        {
+                            pde.value = (short)0;
+                            __vo = true;
+                        }
+                        else
+                        {
+                            if ((f.Visuelemsalarm.Ngq.ory <= bff.opx) && (bff.opx <= f.Visuelemsalarm.Ngq.orz))
+                            {
+                                pde.value = (short)(1 + bff.opx - f.Visuelemsalarm.Ngq.ory);
+                                __vo = true;
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    public override bool SetStaticState(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    public virtual bool pit(short ixb, IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    public virtual short jfo(short ixb, IGlobalContext GlobalContext)
+                    {
+                        short __vo = (short)0;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Maps a column id to the handler code for its text: 7 gives orv, ory..orz
+                    /// give themselves, and other ids give ort with false.
+                    /// </summary>
+                    public virtual bool piu(short pck, ShortWrapper opx, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        opx.value = f.Visuelemsalarm.Ngq.ort;
+                        if (7 == pck)
+                        {
+                            opx.value = f.Visuelemsalarm.Ngq.orv;
+                            __vo = true;
+                        }
+                        else
+                        {
+                            if ((f.Visuelemsalarm.Ngq.ory <= pck) && (pck <= f.Visuelemsalarm.Ngq.orz))
+                            {
+                                opx.value = pck;
+                                __vo = true;
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual void piv(short jgu, IGlobalContext GlobalContext)
+                    {
+                        otd.__setFirstVisibleRow(jgu, GlobalContext);
+                    }
+                    
+                    /// <summary>
+                    /// Draws the element. When it is too small (iri) only the placeholder is
+                    /// filled; otherwise it draws the frame, clips to the inner area on the full
+                    /// client, draws the header, row numbers and cells, then the error text and the
+                    /// lower-right frame last, so that the frame lies on top.
+                    /// </summary>
+                    public override bool amv(long nb, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        cmpvisuhandler.Fe r = new cmpvisuhandler.Fe(GlobalContext);
+                        visuelembase.Em wn = new visuelembase.Em(GlobalContext);
+                        visuelembase.Bf ml = null;
+                        __IecString wo = new __IecString("Some kind of disk I/O error occurred. Check disk space.");
+                        bool o = false;
+                        ml = ami.cb;
+                        if (iri)
+                        {
+                            wn = ami.agg.ahg.re(iog, GlobalContext);
+                            ami.agg.ahg.qj(wn, (short)0, gcj.owj(GlobalContext), gcj.own(GlobalContext), true, ami, ml, GlobalContext);
+                            return __vo;
+                        }
+                        idz(false, GlobalContext);
+                        if (f.Visuelembase.Ct.zl)
+                        {
+                            wn = ami.agg.ahg.re(iog, GlobalContext);
+                            r.vo = (cmpvisuhandler.V)wn.ahu[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
+                            r.vn = (cmpvisuhandler.V)wn.ahu[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
+                            // These two assignments leave r unchanged.
+                            r.vo.vf = r.vo.vf;
+                            r.vo.vg = r.vo.vg;
+                            ml.of(r, GlobalContext);
+                        }
+                        if (jfx(GlobalContext))
+                        {
+                            // The previous setting of bil is saved and restored after drawing,
+                            // because peg may switch it for the table content.
+                            o = (bool)ami.agg.ahg.bil(GlobalContext);
+                            if (peg(GlobalContext))
+                            {
+                                ami.agg.ahg.bim(true, GlobalContext);
+                            }
+                            pgo(GlobalContext);
+                            plh(GlobalContext);
+                            pdx(GlobalContext);
+                            if (piy(GlobalContext))
+                            {
+                                otd.oxc(nb, ami, GlobalContext);
+                            }
+                            // Handler error code 30440 draws the fixed message centred in the
+                            // element.
+                            if ((long)30440 == bff.nfi.neu)
+                            {
+                                ndi(wo, GlobalContext);
+                            }
+                            ami.agg.ahg.bim(o, GlobalContext);
+                        }
+                        if (f.Visuelembase.Ct.zl)
+                        {
+                            ml.ps(r, GlobalContext);
+                        }
+                        idz(true, GlobalContext);
+                        return __vo;
+                    }
+                    
+                    public virtual bool piy(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool ezg = false;
+                        __vo = ezg;
+                        return __vo;
+                    }
+                    
+                    public virtual bool jfx(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool nel = false;
+                        __vo = nel;
+                        return __vo;
+                    }
+                    
+                    public virtual char[] piz(short ixb, IGlobalContext GlobalContext)
+                    {
+                        char[] __vo = null;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Picks the initial sort column once (ouc): column id 1 descending if present,
+                    /// else id 7 ascending, else the first column ascending. With no active columns
+                    /// only the flag is set.
+                    /// </summary>
+                    public virtual void pjc(IGlobalContext GlobalContext)
+                    {
+                        short j = (short)0;
+                        short ed = (short)(-1);
+                        short jd = (short)(-1);
+                        if (!fzt.ouc)
+                        {
+                            if ((jfx(GlobalContext) & (iuh > 0)))
+                            {
+                                j = (short)0;
+                                for (; j <= iuh - 1; j++)
+                                {
+                                    if (pku(j, GlobalContext) == 1)
+                                    {
+                                        ed = j;
+                                    }
+                                    else if (pku(j, GlobalContext) == 7)
+                                    {
+                                        jd = j;
+                                    }
+                                    else
+                                    {
+                                    }
+                                }
+                                if (ed >= 0)
+                                {
+                                    fzt.oty = 1;
+                                    fzt.otz = false;
+                                }
+                                else if (jd >= 0)
+                                {
+                                    fzt.oty = 7;
+                                    fzt.otz = true;
+                                }
+                                else
+                                {
+                                    fzt.oty = pku(0, GlobalContext);
+                                    fzt.otz = true;
+                                }
+                            }
+                            fzt.ouc = true;
+                        }
+                    }
+                    
+                    /// <summary>
+                    /// Draws the sort arrow in header cell pgk: a triangle one row height wide with
+                    /// its apex at the top when otz is true and at the bottom when it is false. It
+                    /// sits at the right edge of the cell unless the alignment pgl is 2. Example:
+                    /// row height 12 gives xx 4, base x 4..8, apex x 6, apex y 6 over base y 8.
+                    /// </summary>
+                    public virtual void pjf(visuelembase.Em pgk, short pgl, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        visuelembase.En ba = new visuelembase.En(GlobalContext);
+                        cmpvisuhandler.V[] xw;
+                        short xx;
+                        short pjc;
+                        int[] fdm;
+                        fdm = new int[] {3};
+                        xw = __ArrayCopy.__CREATE_1(fdm, GlobalContext);
+                        xw[0] = new cmpvisuhandler.V(GlobalContext);
+                        xw[1] = new cmpvisuhandler.V(GlobalContext);
+                        xw[2] = new cmpvisuhandler.V(GlobalContext);
+                        xx = (short)0;
+                        pjc = (short)0;
+                        ((visuelembase.En)ba).fl = (short)3;
+                        ((visuelembase.En)ba).ahv = xw;
+                        xx = (short)(ott(GlobalContext) / 3);
+                        xw[1].vf = xx;
+                        xw[2].vf = (short)(2 * xx);
+                        // Makes the base width even so the apex lands on a whole pixel.
+                        if ((xw[2].vf - xw[1].vf) % 2 == 1)
+                        {
+                            xw[2].vf = (short)(xw[2].vf + 1);
+                        }
+                        pjc = (short)((xw[2].vf - xw[1].vf) / 2);
+                        xw[0].vf = (short)(xw[1].vf + pjc);
+                        xw[0].vg = (short)(2 * xx);
+                        xw[1].vg = (short)(2 * xx);
+                        xw[2].vg = (short)(2 * xx);
+                        xw[0].vg = (short)(xw[0].vg - pjc);
+                        if (!fzt.otz)
+                        {
+                            xw[0].vg = (short)(2 * xx);
+                            xw[1].vg = (short)(xx + pjc);
+                            xw[2].vg = (short)(xx + pjc);
+                        }
+                        if (pgl != 2)
+                        {
+                            pjc = (short)(pgk.ahu[(int)(f.Visuelembase.E.aps)].vf - pgk.ahu[(int)(f.Visuelembase.E.apr)].vf - ott(GlobalContext));
+                            xw[0].vf = (short)(xw[0].vf + pjc);
+                            xw[1].vf = (short)(xw[1].vf + pjc);
+                            xw[2].vf = (short)(xw[2].vf + pjc);
+                        }
+                        xw[0].vf = (short)(xw[0].vf + pgk.ahu[(int)(f.Visuelembase.E.apr)].vf);
+                        xw[1].vf = (short)(xw[1].vf + pgk.ahu[(int)(f.Visuelembase.E.apr)].vf);
+                        xw[2].vf = (short)(xw[2].vf + pgk.ahu[(int)(f.Visuelembase.E.apr)].vf);
+                        xw[0].vg = (short)(xw[0].vg + pgk.ahu[(int)(f.Visuelembase.E.apr)].vg);
+                        xw[1].vg = (short)(xw[1].vg + pgk.ahu[(int)(f.Visuelembase.E.apr)].vg);
+                        xw[2].vg = (short)(xw[2].vg + pgk.ahu[(int)(f.Visuelembase.E.apr)].vg);
+                        ami.agg.ahg.DrawPolygon(ba, (short)0, gcj.owm(GlobalContext), gcj.owh(GlobalContext), ami, ami.cb, GlobalContext);
+                    }
+                    
+                    /// <summary>
+                    /// Starts measuring the representative characters once, before the first text
+                    /// paint, if a measurer is present; HandleInput later completes it.
+                    /// </summary>
+                    public override bool Paint(long nb, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        if ((0 != (nb & 4)) && (((object)bff.mem != f.Visuelembase.E.yd)))
+                        {
+                            if (!((fzt.ncm | fzt.ncn)))
+                            {
+                                bff.mem.MeasureRepresentativeCharacters(ndj(GlobalContext), (VisuGenerated.IVisuStructClientData)((VisuGenerated.IVisuStructClientData)ami), GlobalContext);
+                                fzt.ncn = true;
+                            }
+                        }
+                        base.Paint(nb, GlobalContext);
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Linear cell index from visible column ixb and row iom, the inverse of jbn.
+                    /// Example: 5 columns, first row 3, first column 1, cell (1, 1): (1 + 3) * 5 +
+                    /// 1 + 1 = 22.
+                    /// </summary>
+                    public virtual short jaf(short ixb, short iom, IGlobalContext GlobalContext)
+                    {
+                        short __vo = (short)0;
+                        short gae = (short)0;
+                        gae = ivn(GlobalContext);
+                        __vo = (short)((iom + otd.__getFirstVisibleRow(GlobalContext)) * gae + ixb + otd.owz(GlobalContext));
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Draws nei starting at the vertical middle of the element; an empty text
+                    /// draws nothing.
+                    /// </summary>
+                    public virtual void ndi(__IecString nei, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        visuelembase.Eh nej = new visuelembase.Eh(GlobalContext);
+                        visuelembase.Em wn = new visuelembase.Em(GlobalContext);
+                        short ky = (short)0;
+                        if (!"".Equals(nei))
+                        {
+                            nej.ahd = (long)((uint)(f.Visuelembase.E.aqa));
+                            wn = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+                            ky = (short)(wn.ahu[(int)(f.Visuelembase.E.apu)].vg - wn.ahu[(int)(f.Visuelembase.E.apr)].vg);
+                            wn.ahu[(int)(f.Visuelembase.E.apr)].vg = (short)(wn.ahu[(int)(f.Visuelembase.E.apr)].vg + ky / 2);
+                            wn.ahu[(int)(f.Visuelembase.E.aps)].vg = wn.ahu[(int)(f.Visuelembase.E.apr)].vg;
+                            ami.agg.ahg.DrawText(wn, nej, ((__IecString)nei).value, false, 1, ami, ami.cb, GlobalContext);
+                        }
+                    }
+                    
+                    public virtual long jem(IGlobalContext GlobalContext)
+                    {
+                        long __vo = (long)0;
+                        long fds = (long)0;
+                        __vo = (long)((uint)(fds));
+                        return __vo;
+                    }
+                    
+                    public virtual void jaq(short ixb, IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    public virtual long iyj(IGlobalContext GlobalContext)
+                    {
+                        long __vo = (long)0;
+                        long fds = (long)0;
+                        __vo = (long)((uint)(fds));
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Returns the text of cell (row iom, column ixb). Time columns (1..4) are
+                    /// formatted from the matching timestamp, 6 is the current value, 10 the state
+                    /// name with a fallback text, 201..210 a latch variable, and text columns are
+                    /// fetched through the handler and, if measured, wrapped to the column width.
+                    /// Column 0 returns null.
+                    /// </summary>
+                    public virtual char[] pjr(short iom, short ixb, stringutils.Mmr mvr, visuelembase.Eh pdb, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        pdb = (visuelembase.Eh)pdb.__getDeepCopy(GlobalContext);
+                        char[] __vo = null;
+                        long py = (long)0;
+                        Alarmtable.ITypedValue pz = null;
+                        short qa = (short)0;
+                        short qb = (short)0;
+                        __IecString fw = new __IecString();
+                        Alarmtable.IAlarmMetaObjectStub3 ra = null;
+                        Alarmtable.IAlarmMetaObjectStub3 rb = null;
+                        Alarmtable.IAlarmMetaObjectStubSupportsAdditionalLatchVariables rc = null;
+                        bool o = false;
+                        short s = (short)0;
+                        short t = (short)0;
+                        short u = (short)0;
+                        short v = (short)0;
+                        __vo = null;
+                        ra = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetAlarmMetaObjectStub(iom, otd.__getFirstVisibleRow(GlobalContext), GlobalContext);
+                        if ((rb = ra) != null)
+                        {
+                            s = pku(ixb, GlobalContext);
+                            if (s == 1)
+                            {
+                                py = rb.GetTimestampLast(GlobalContext);
+                                f.Alarmmanager.pnd(py, mvr, GlobalContext);
+                                __vo = mvr.kok;
+                            }
+                            else if (s == 4)
+                            {
+                                py = rb.GetTimestampAcknowledge(GlobalContext);
+                                f.Alarmmanager.pnd(py, mvr, GlobalContext);
+                                __vo = mvr.kok;
+                            }
+                            else if (s == 2)
+                            {
+                                py = rb.GetTimestampActive(GlobalContext);
+                                f.Alarmmanager.pnd(py, mvr, GlobalContext);
+                                __vo = mvr.kok;
+                            }
+                            else if (s == 3)
+                            {
+                                py = rb.GetTimestampInactive(GlobalContext);
+                                f.Alarmmanager.pnd(py, mvr, GlobalContext);
+                                __vo = mvr.kok;
+                            }
+                            else if (s == 6)
+                            {
+                                pz = rb.GetCurrentValue(GlobalContext);
+                                __vo = f.Alarmmanager.pvs(pz, mvr, GlobalContext);
+                            }
+                            else if (s == 10)
+                            {
+                                qa = rb.GetState(GlobalContext);
+                                qb = __ConversionFunctions.INT_TO_BYTE(qa);
+                                __vo = f.Alarmmanager.pvt(qb, oxm, GlobalContext);
+                                // An empty state name is replaced by the fallback text from puo.
+                                o = f.Stringutils.cwb(__vo, GlobalContext) <= 0;
+                                if (o)
+                                {
+                                    fw.__MOVE(f.Alarmmanager.puo(qb, GlobalContext));
+                                    mvr.FromString(fw.GetString(), GlobalContext);
+                                    __vo = mvr.kok;
+                                }
+                            }
+                            else if (s == 0)
+                            {
+                            }
+                            else if ((201 <= s) && (s <= 210))
+                            {
+                                if ((rc = (rb as Alarmtable.IAlarmMetaObjectStubSupportsAdditionalLatchVariables)) != null)
+                                {
+                                    u = (short)(s - 200);
+                                    pz = rc.GetLatchVarValue(u, GlobalContext);
+                                    mvr.FromString("", GlobalContext);
+                                    __vo = f.Alarmmanager.pvs(pz, mvr, GlobalContext);
+                                }
+                                else
+                                {
+                                    // Stubs without the extended latch interface only provide
+                                    // latch variables 1 and 2; 203..210 return null for them.
+                                    if (s == 201)
+                                    {
+                                        pz = rb.GetLatchVar1Value(GlobalContext);
+                                        __vo = f.Alarmmanager.pvs(pz, mvr, GlobalContext);
+                                    }
+                                    else if (s == 202)
+                                    {
+                                        pz = rb.GetLatchVar2Value(GlobalContext);
+                                        __vo = f.Alarmmanager.pvs(pz, mvr, GlobalContext);
+                                    }
+                                    else
+                                    {
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                bff.opx = f.Visuelemsalarm.Ngq.ort;
+                                s = pku(ixb, GlobalContext);
+                                if (s == 8)
+                                {
+                                    bff.opx = f.Visuelemsalarm.Ngq.orw;
+                                }
+                                else if (s == 9)
+                                {
+                                    bff.opx = f.Visuelemsalarm.Ngq.orx;
+                                }
+                                else
+                                {
+                                    ShortWrapper pc = new ShortWrapper((short)0);
+                                    bool cn = piu(s, pc, GlobalContext);
+                                    t = pc.value;
+                                    if (cn)
+                                    {
+                                        bff.opx = t;
+                                    }
+                                }
+                                if (!(bff.opx == f.Visuelemsalarm.Ngq.ort))
+                                {
+                                    bff.opy = ra;
+                                    bff.ioj = f.Visuelemsalarm.Ngq.orh;
+                                    bff.vh = null;
+                                    pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                                    __vo = bff.vh;
+                                    ShortWrapper df = new ShortWrapper((short)0);
+                                    bool pd = pis(df, GlobalContext);
+                                    v = df.value;
+                                    if (pd)
+                                    {
+                                        if ((((object)bff.mem != f.Visuelembase.E.yd)) & (fzt.ovm[(int)(v)] > 0) & (pli(GlobalContext)))
+                                        {
+                                            ShortWrapper pe = new ShortWrapper((short)0);
+                                            ShortWrapper ph = new ShortWrapper((short)0);
+                                            char[] cu = bff.mem.MeasureStringApproximately(ndj(GlobalContext), bff.vh, f.Visuelemsalarm.Oyh.oyj, ((__IecString)pdb.aha).GetString(), pdb.ahb, pdb.agl, fzt.ovm[(int)(v)], pe, ph, GlobalContext);
+                                            __vo = cu;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual bool pjs(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool eao = false;
+                        __vo = eao;
+                        return __vo;
+                    }
+                    
+                    public virtual void jcj(short ixb, bool baq, IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    /// <summary>
+                    /// Per-cycle update. The order matters: data refresh, initial sort choice, mode
+                    /// switch, scroll range, sort and checksum bookkeeping, acknowledgement. Each
+                    /// step reads state the previous step set.
+                    /// </summary>
+                    public override bool Update(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        short j = (short)-1;
+                        bool por = false;
+                        bool eas = false;
+                        short dc = (short)0;
+                        bool eu = false;
+                        short ev = (short)0;
+                        bool ey = false;
+                        Peb gq = null;
+                        short lq = (short)0;
+                        Oxy di = null;
+                        visuelembase.Gt scrollbar = null;
+                        int wvr = (int)0;
+                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.E.yd))))
+                        {
+                            bff.ioj = f.Visuelemsalarm.Ngq.ori;
+                            pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                        }
+                        pkk(GlobalContext);
+                        otd.oxg(GlobalContext);
+                        izm(GlobalContext);
+                        // The column layout (pkr) is computed once here, and again below whenever
+                        // the column offset changed.
+                        if (!fzt.ouj)
+                        {
+                            pkr(GlobalContext);
+                            fzt.ouj = true;
+                        }
+                        pjc(GlobalContext);
+                        if (f.Visuelembase.Ct.zl)
+                        {
+                            dc = pcz(GlobalContext);
+                        }
+                        otd.Update(GlobalContext);
+                        if ((gq = bff.opw as Peb) != null)
+                        {
+                            lq = gq.pec(GlobalContext);
+                            // A first row at or past the end of the list (after alarms went away)
+                            // is pulled back so the bottom is filled again.
+                            if ((lq > 0) & (otd.__getFirstVisibleRow(GlobalContext) > 0) & (otd.__getFirstVisibleRow(GlobalContext) >= lq))
+                            {
+                                pic(gq, GlobalContext);
+                            }
+                        }
+                        // Row scroll since the last frame; negative means scrolled up.
+                        fzt.ovi = (short)(otd.__getFirstVisibleRow(GlobalContext) - fzt.ktw.iqn);
+                        if (dc == 2)
+                        {
+                            fzt.ovj = (short)0;
+                            fzt.ove = (short)0;
+                            pgh((short)-1, GlobalContext);
+                            phz((short)-1, GlobalContext);
+                            otd.__setFirstVisibleRow((short)0, GlobalContext);
+                        }
+                        else if (dc == 3)
+                        {
+                            piv((short)0, GlobalContext);
+                            pgh((short)-1, GlobalContext);
+                            phz((short)-1, GlobalContext);
+                        }
+                        else
+                        {
+                        }
+                        // In mode 1 with pej, scrolling back above the new-alarm counter ovj
+                        // resets to the top.
+                        por = (((dc == 1) & (pej(GlobalContext))) & (otd.__getFirstVisibleRow(GlobalContext) < fzt.ovj)) & (fzt.ovi < 0);
+                        if (por)
+                        {
+                            fzt.ovf = false;
+                            fzt.ovi = (short)0;
+                            piv((short)0, GlobalContext);
+                            fzt.ovj = (short)0;
+                        }
+                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.E.yd))))
+                        {
+                            if (dc == 1)
+                            {
+                                bff.ioj = f.Visuelemsalarm.Ngq.orj;
+                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                                // Number of new alarms since the last frame; only non-zero
+                                // matters.
+                                ev = (short)(__ConversionFunctions.DINT_TO_INT(bff.oqk - fzt.ktw.ova));
+                                eu = !(0 == ev);
+                                fzt.ktw.ova = bff.oqk;
+                                if (eu)
+                                {
+                                    fzt.ovj = (short)(fzt.ovj + 1);
+                                    if (!pej(GlobalContext))
+                                    {
+                                        piv((short)0, GlobalContext);
+                                        fzt.ovf = false;
+                                    }
+                                }
+                            }
+                            eas = ((dc == 2) | ((dc == 1) & eu));
+                            if (eas)
+                            {
+                                fzt.ovk = f.Visuelemsalarm.pvv(GlobalContext);
+                            }
+                            if (eas | fzt.ovc)
+                            {
+                                bff.oqs = fzt.ovc;
+                                bff.oqr = fzt.ovk;
+                                bff.ioj = f.Visuelemsalarm.Ngq.ork;
+                                wvr = (int)(bff.oql);
+                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                                fzt.ovc = bff.oqs;
+                                if (!fzt.ovc)
+                                {
+                                    j = __ConversionFunctions.DINT_TO_INT(bff.oql);
+                                    if (pej(GlobalContext) & eu)
+                                    {
+                                        // Keeps the same alarms in view when new ones are inserted
+                                        // above: the first row, last row and scrollbar value all
+                                        // move by the change in oql.
+                                        ev = __ConversionFunctions.DINT_TO_INT(bff.oql - wvr);
+                                        piv((short)(otd.__getFirstVisibleRow(GlobalContext) + ev), GlobalContext);
+                                        fzt.kaq = (short)(fzt.kaq + ev);
+                                        scrollbar = otd.owt(GlobalContext);
+                                        scrollbar.bab = (float)(__ConversionFunctions.REAL_TO_INT((float)scrollbar.bab) + ev);
+                                    }
+                                    otd.owy(j, pkm(GlobalContext), GlobalContext);
+                                }
+                            }
+                            eas = (((dc == 2) | ((dc == 1) & (((fzt.ovi != 0) | eu) | por))));
+                            if (eas)
+                            {
+                                fzt.ovl = f.Visuelemsalarm.pvv(GlobalContext);
+                            }
+                            if ((!(pik(GlobalContext))) | eas | fzt.ovd)
+                            {
+                                peh(GlobalContext);
+                                bff.oqm = pik(GlobalContext);
+                                bff.oqn = fzt.ove;
+                                bff.oqo = fzt.ovf;
+                                bff.oqp = fzt.ovi;
+                                bff.oqq = otd.__getCountVisibleRowsForChecksum(GlobalContext);
+                                bff.oqt = fzt.ovd;
+                                bff.oqr = fzt.ovl;
+                                bff.ioj = f.Visuelemsalarm.Ngq.iow;
+                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                                fzt.ovf = bff.oqo;
+                                fzt.ove = bff.oqn;
+                                fzt.ovd = bff.oqt;
+                            }
+                            if (pik(GlobalContext))
+                            {
+                                bff.ioj = f.Visuelemsalarm.Ngq.orm;
+                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                            }
+                            if ((((object)bff.opw != f.Visuelembase.E.yd) && (!(pik(GlobalContext)))))
+                            {
+                                j = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetCountRows(GlobalContext);
+                                if (j > 0)
+                                {
+                                    // The comparer is chosen by the sort column: ids 102..110 from
+                                    // oza, 201..210 none (left unsorted), others from oxn.
+                                    if (f.Visuelemsalarm.Ngq.ory <= fzt.oty && fzt.oty <= f.Visuelemsalarm.Ngq.orz)
+                                    {
+                                        di = oza[fzt.oty - 102];
+                                    }
+                                    else if ((201 <= fzt.oty) && (fzt.oty <= 210))
+                                    {
+                                    }
+                                    else
+                                    {
+                                        di = oxn[(int)(fzt.oty)];
+                                    }
+                                    if (!(((object)di) == f.Visuelembase.E.yd))
+                                    {
+                                        // Sorts all rows; j is reused as the row count and then
+                                        // passed to pgy below.
+                                        pbj((short)0, (short)(j - 1), di, GlobalContext);
+                                    }
+                                }
+                            }
+                            ey = juv(GlobalContext);
+                        }
+                        pgy(j, GlobalContext);
+                        if ((fzt.ktw.iqo != otd.owz(GlobalContext)))
+                        {
+                            pkr(GlobalContext);
+                        }
+                        // The element is too small when either side is less than twice a
+                        // scrollbar's thickness while a scrollbar is shown; Paint then only fills
+                        // a placeholder.
+                        iri = (((otd.oxb(GlobalContext)) | (otd.oxf(GlobalContext)))) & ((((2 * otu(GlobalContext)) > amg.ud) | ((2 * otu(GlobalContext)) > amg.uc)));
+                        peh(GlobalContext);
+                        if ((((object)bff.opw != f.Visuelembase.E.yd) && (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))))
+                        {
+                            if ((gq = bff.opw as Peb) != null)
+                            {
+                                pgy(gq.pec(GlobalContext), GlobalContext);
+                            }
+                        }
+                        pht(ey, GlobalContext);
+                        pgx(GlobalContext);
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Click on a data row: finds the visible row from the y offset (pkw walks the
+                    /// per-row line counts) and selects it when the x position hits a visible
+                    /// column and there are alarms.
+                    /// </summary>
+                    public virtual bool pkj(long fck, cmpvisuhandler.V jfj, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        jfj = (cmpvisuhandler.V)jfj.__getDeepCopy(GlobalContext);
+                        bool __vo = false;
+                        short j = (short)0;
+                        short k = (short)0;
+                        short l = (short)0;
+                        short m = (short)0;
+                        if ((fck == f.Cmpvisuhandler.Fd.akg))
+                        {
+                            j = (short)(jfj.vg - amh.ahu[(int)(f.Visuelembase.E.apr)].vg);
+                            if (iza(GlobalContext))
+                            {
+                                j = (short)(j - ott(GlobalContext));
+                            }
+                            // pkw returns -1 for an offset of 0 or less, which passes this check
+                            // and selects row -1.
+                            k = pkw(j, ott(GlobalContext), GlobalContext);
+                            if ((k < otd.__getCountVisibleRowsForChecksum(GlobalContext)))
+                            {
+                                l = otd.owz(GlobalContext);
+                                for (; l <= iuh - 1; l++)
+                                {
+                                    if ((jbo(l, GlobalContext) & (jds(l, jfj.vf, GlobalContext))))
+                                    {
+                                        if (!(((object)bff.opw == f.Visuelembase.E.yd)))
+                                        {
+                                            if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
+                                            {
+                                                pgh(k, GlobalContext);
+                                                m = (short)(fzt.iqn + fzt.oud);
+                                                phz(m, GlobalContext);
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual void pkk(IGlobalContext GlobalContext)
+                    {
+                    }
+                    
+                    /// <summary>
+                    /// Number of rows for the scroll range. Normally the slot count pid; near the
+                    /// end of a Peb list it is the sum of the visible rows' line counts, so taller
+                    /// rows shrink the range. One less is returned when the last row is cut off,
+                    /// unless some row has more than one line.
+                    /// </summary>
+                    public virtual short pkm(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        short __vo = (short)0;
+                        Peb j = null;
+                        bool k = false;
+                        short l = (short)0;
+                        short m = (short)0;
+                        short n = (short)0;
+                        short o = (short)0;
+                        bool p = false;
+                        short q = (short)0;
+                        short r = (short)0;
+                        short s = (short)0;
+                        __vo = pid(GlobalContext);
+                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        {
+                            if ((j = (bff.opw as Peb)) != null)
+                            {
+                                if ((!(bff.oqu == f.Visuelembase.E.yd)))
+                                {
+                                    r = otd.__getFirstVisibleRow(GlobalContext);
+                                    s = otd.oxi(GlobalContext);
+                                    q = j.pec(GlobalContext);
+                                    k = r >= q - pid(GlobalContext);
+                                    if (k)
+                                    {
+                                        p = false;
+                                        l = (short)0;
+                                        m = (short)-1;
+                                        n = r;
+                                        for (; n <= s; n++)
+                                        {
+                                            o = (short)1;
+                                            m++;
+                                            if (m < bff.oqv)
+                                            {
+                                                o = __ConversionFunctions.USINT_TO_INT(bff.oqu[(int)(m)]);
+                                            }
+                                            if (o > 1)
+                                            {
+                                                p = true;
+                                            }
+                                            l = (short)(l + o);
+                                        }
+                                        if (((otd.__getHasIncompleteRowAtBottom(GlobalContext)) & (!(p))))
+                                        {
+                                            if (q > 0 & (r + l == q))
+                                            {
+                                                __vo = (short)(l - 1);
+                                            }
+                                        }
+                                        if (l < pid(GlobalContext))
+                                        {
+                                            __vo = l;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual long pkn(short ixb, long hxy, IGlobalContext GlobalContext)
+                    {
+                        long __vo = (long)0;
+                        return __vo;
+                    }
+                    
+                    public virtual Otx pko(IGlobalContext GlobalContext)
+                    {
+                        Otx __vo = null;
+                        __vo = fzt;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Works out which columns are visible: columns before the scroll offset are
+                    /// hidden, then columns are laid out from the offset (iwn returns the next x)
+                    /// until one reports the width is used up, and the rest are hidden.
+                    /// </summary>
+                    public virtual void pkr(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        short j = (short)0;
+                        short k = (short)0;
+                        short l = (short)0;
+                        bool m = false;
+                        short n = (short)0;
+                        if (jfx(GlobalContext))
+                        {
+                            k = (short)(System.Math.Min(otd.owz(GlobalContext), iuh) - 1);
+                            if (k >= 0)
+                            {
+                                j = (short)0;
+                                for (; j <= k; j++)
+                                {
+                                    jcj(j, false, GlobalContext);
+                                }
+                            }
+                            if (jal(GlobalContext))
+                            {
+                                l = izp(GlobalContext);
+                            }
+                            n = (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vf - amh.ahu[(int)(f.Visuelembase.E.apr)].vf);
+                            if (otd.oxf(GlobalContext))
+                            {
+                                n = (short)(n - otu(GlobalContext));
+                            }
+                            j = otd.owz(GlobalContext);
+                            m = false;
+                            while (j < iuh && !m)
+                            {
+                                jcj(j, true, GlobalContext);
+                                BoolWrapper pkq = new BoolWrapper(m);
+                                short pko = iwn(j, amh, l, ott(GlobalContext), n, pkq, GlobalContext);
+                                m = pkq.value;
+                                l = pko;
+                                j++;
+                            }
+                            if (m)
+                            {
+                                while (j < iuh)
+                                {
+                                    jcj(j, false, GlobalContext);
+                                    j++;
+                                }
+                            }
+                        }
+                    }
+                    
+                    public virtual bool ivl(short ixb, bool jge, IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Repaint for a sort change: the header row without the scrollbar and
+                    /// row-number areas, then the bodies of the old and new sort columns, then the
+                    /// row-number column.
+                    /// </summary>
+                    public virtual void pks(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        visuelembase.Em h = new visuelembase.Em(GlobalContext);
+                        cmpvisuhandler.Fe i = new cmpvisuhandler.Fe(GlobalContext);
+                        short j = (short)0;
+                        h = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+                        if (otd.oxb(GlobalContext))
+                        {
+                            h.ahu[(int)(f.Visuelembase.E.apu)].vg = (short)(h.ahu[(int)(f.Visuelembase.E.apu)].vg - otu(GlobalContext));
+                            h.ahu[(int)(f.Visuelembase.E.apt)].vg = h.ahu[(int)(f.Visuelembase.E.apu)].vg;
+                        }
+                        if (otd.oxf(GlobalContext))
+                        {
+                            h.ahu[(int)(f.Visuelembase.E.aps)].vf = (short)(h.ahu[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
+                            h.ahu[(int)(f.Visuelembase.E.apt)].vf = h.ahu[(int)(f.Visuelembase.E.aps)].vf;
+                        }
+                        if (jal(GlobalContext))
+                        {
+                            h.ahu[(int)(f.Visuelembase.E.apr)].vf = (short)(h.ahu[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
+                            h.ahu[(int)(f.Visuelembase.E.apu)].vf = h.ahu[(int)(f.Visuelembase.E.apr)].vf;
+                        }
+                        h.ahu[(int)(f.Visuelembase.E.apr)].vg = (short)(h.ahu[(int)(f.Visuelembase.E.apr)].vg + ott(GlobalContext));
+                        h.ahu[(int)(f.Visuelembase.E.aps)].vg = h.ahu[(int)(f.Visuelembase.E.apr)].vg;
+                        i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
+                        ami.agg.bx.tf(i, GlobalContext);
+                        j = otd.owz(GlobalContext);
+                        for (; j <= iuh - 1; j++)
+                        {
+                            if (jbo(j, GlobalContext))
+                            {
+                                if ((pku(j, GlobalContext) == fzt.oty) | (pku(j, GlobalContext) == fzt.ktw.oty))
+                                {
+                                    h = pip(j, GlobalContext);
+                                    i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
+                                    ami.agg.bx.tf(i, GlobalContext);
+                                }
+                            }
+                        }
+                        if (jal(GlobalContext))
+                        {
+                            h = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+                            h.ahu[(int)(f.Visuelembase.E.aps)].vf = (short)(h.ahu[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
+                            h.ahu[(int)(f.Visuelembase.E.apt)].vf = h.ahu[(int)(f.Visuelembase.E.aps)].vf;
+                            i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
+                            ami.agg.bx.tf(i, GlobalContext);
+                        }
+                    }
+                    
+                    public virtual bool pkt(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool eao = false;
+                        __vo = eao;
+                        return __vo;
+                    }
+                    
+                    public override bool GetTextProperties(VisuGenerated.IVisuStructFont rg, LongWrapper adw, LongWrapper nb, IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        ((visuelembase.Eh)((VisuGenerated.IVisuStructFont)rg)).__MOVE((visuelembase.Eh)fqd.rg, GlobalContext);
+                        adw.value = (long)((uint)((long)((uint)(fqd.ahz)) | (long)((uint)(fqd.aia)))) & (long)0xffffffff;
+                        return __vo;
+                    }
+                    
+                    public virtual short pku(short ixb, IGlobalContext GlobalContext)
+                    {
+                        short __vo = (short)0;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Converts a y offset into a visible row by subtracting each row's height
+                    /// (line count × pvw). It returns the row containing the offset, 0 when the
+                    /// offsets of all oqv rows are used up, and -1 for an offset of 0 or less.
+                    /// Example: offset 30, row height 12, lines [1, 2]: 30 → 18 → -6, so row 1.
+                    /// </summary>
+                    public virtual short pkw(short vg, short pvw, IGlobalContext GlobalContext)
+                    {
+                        short __vo = (short)0;
+                        short j = (short)0;
+                        bool k = false;
+                        while (j < bff.oqv && !k)
+                        {
+                            if (vg > 0)
+                            {
+                                vg = (short)(vg - pvw * bff.oqu[(int)(j)]);
+                                j++;
+                            }
+                            else
+                            {
+                                k = true;
+                                j--;
+                            }
+                        }
+                        if (k)
+                        {
+                            __vo = (short)(j);
+                        }
+                        else
+                        {
+                            __vo = (short)0;
+                        }
+                        return __vo;
+                    }
+                    
+                    public virtual visuelembase.Em pkx(short iom, short ixb, IGlobalContext GlobalContext)
+                    {
+                        visuelembase.Em __vo = null;
+                        return __vo;
+                    }
+                    
+                    public virtual void pky(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        visuelembase.Em h = new visuelembase.Em(GlobalContext);
+                        cmpvisuhandler.Fe i = new cmpvisuhandler.Fe(GlobalContext);
+                        h = (visuelembase.Em)otd.owu(GlobalContext).amh.__getDeepCopy(GlobalContext);
+                        i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
+                        ami.agg.bx.tf(i, GlobalContext);
+                    }
+                    
+                    /// <summary>
+                    /// Input: completes the character measurement (then measures column widths),
+                    /// lets the scroll helper take the event first, and otherwise handles a click
+                    /// inside the element as a header click (izr) or else a row click (pkj).
+                    /// </summary>
+                    public override bool HandleInput(VisuGenerated.IVisuStructEvent vk, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        cmpvisuhandler.V j = new cmpvisuhandler.V(GlobalContext);
+                        cmpvisuhandler.V k = new cmpvisuhandler.V(GlobalContext);
+                        visuelembase.Em h = new visuelembase.Em(GlobalContext);
+                        if (((object)bff.mem != f.Visuelembase.E.yd))
+                        {
+                            if (!(pad))
+                            {
+                                pad = bff.mem.FinishMeasureRepresentativeCharacters(ndj(GlobalContext), (VisuGenerated.IVisuStructEvent)((cmpvisuhandler.Fc)vk), GlobalContext);
+                            }
+                            if (pad)
+                            {
+                                pcm(GlobalContext);
+                            }
+                        }
+                        j = f.Visuelembase.Bv((cmpvisuhandler.Fc)vk, GlobalContext);
+                        if (((pkt(GlobalContext)) && (!(peg(GlobalContext)))))
+                        {
+                            if ((!(otd.HandleInput((cmpvisuhandler.Fc)vk, ami, h, j, GlobalContext))))
+                            {
+                                k = ami.agg.ahg.sy(j, GlobalContext);
+                                h = ami.agg.ahg.re(amh, GlobalContext);
+                                if ((f.Visuelembase.Cl(j, h, GlobalContext) & jfx(GlobalContext)))
+                                {
+                                    k = ami.agg.ahg.sy(j, GlobalContext);
+                                    if (izr(((cmpvisuhandler.Fc)vk).ajk, k, GlobalContext))
+                                    {
+                                        __vo = true;
+                                    }
+                                    else
+                                    {
+                                        __vo = pkj(((cmpvisuhandler.Fc)vk).ajk, k, GlobalContext);
+                                    }
+                                }
+                            }
+                        }
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Navigation needs visible content and at least one row.
+                    /// </summary>
+                    public virtual bool acy(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        __vo = jfx(GlobalContext) & (pef(GlobalContext) > 0);
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// For column 0, draws the row's image from bff.opz.oqf scaled into the cell.
+                    /// It is centred or right-aligned in a square one row height wide, following
+                    /// the column alignment (1 centre, 2 right). The style must already be loaded
+                    /// for this row, which pdx does through pfv/owo.
+                    /// </summary>
+                    public virtual void pkz(short ixb, visuelembase.Em pdo, IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        long di = f.Visuelembase.E.yb | f.Visuelembase.E.xx;
+                        visuelembase.Ej pdp = new visuelembase.Ej(GlobalContext);
+                        visuelembase.Em gcq = new visuelembase.Em(GlobalContext);
+                        short s = (short)0;
+                        short t = (short)0;
+                        if (((pku(ixb, GlobalContext)) == 0))
+                        {
+                            if (!(((object)bff.opz) == f.Visuelembase.E.yd))
+                            {
+                                if (!bff.opz.oqf.Equals(""))
+                                {
+                                    gcq = (visuelembase.Em)pdo.__getDeepCopy(GlobalContext);
+                                    f.Visuelembase.Bi(gcq, 1, 1, 0, 0, GlobalContext);
+                                    if (jfo(ixb, GlobalContext) == 1)
+                                    {
+                                        s = (short)(gcq.ahu[(int)(f.Visuelembase.E.apr)].vf + (gcq.ahu[(int)(f.Visuelembase.E.aps)].vf - gcq.ahu[(int)(f.Visuelembase.E.apr)].vf) / 2);
+                                        t = System.Math.Max((short)(s - ott(GlobalContext) / 2), gcq.ahu[(int)(f.Visuelembase.E.apr)].vf);
+                                        gcq.ahu[(int)(f.Visuelembase.E.apr)].vf = t;
+                                        gcq.ahu[(int)(f.Visuelembase.E.apu)].vf = t;
+                                        t = System.Math.Min((short)(s + ott(GlobalContext) / 2), gcq.ahu[(int)(f.Visuelembase.E.aps)].vf);
+                                        gcq.ahu[(int)(f.Visuelembase.E.aps)].vf = t;
+                                        gcq.ahu[(int)(f.Visuelembase.E.apt)].vf = t;
+                                    }
+                                    else if (jfo(ixb, GlobalContext) == 0)
+                                    {
+                                    }
+                                    else if (jfo(ixb, GlobalContext) == 2)
+                                    {
+                                        gcq.ahu[(int)(f.Visuelembase.E.apr)].vf = (short)(gcq.ahu[(int)(f.Visuelembase.E.aps)].vf - ott(GlobalContext));
+                                        gcq.ahu[(int)(f.Visuelembase.E.apu)].vf = gcq.ahu[(int)(f.Visuelembase.E.apr)].vf;
+                                    }
+                                    else
+                                    {
+                                    }
+                                    di = (long)((uint)(di | f.Visuelembase.E.bbd)) & (long)0xffffffff;
+                                    if (bff.opz.oqg)
+                                    {
+                                        di = (long)((uint)(di | f.Visuelembase.E.yc)) & (long)0xffffffff;
+                                    }
+                                    ami.agg.ahg.rx(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.opz.oqf), gcq, di, pdp, (long)0, bff.opz.oqh, ami, ami.cb, GlobalContext);
+                                }
+                            }
+                        }
+                    }
+                    
+                    public virtual short iwn(short ixb, visuelembase.Em pvx, short pvy, short pvw, short ixi, BoolWrapper pkq, IGlobalContext GlobalContext)
+                    {
+                        short __vo = (short)0;
+                        return __vo;
+                    }
+                    
+                    public virtual void pla(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        visuelembase.Em h = new visuelembase.Em(GlobalContext);
+                        cmpvisuhandler.Fe i = new cmpvisuhandler.Fe(GlobalContext);
+                        h = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+                        if (otd.oxf(GlobalContext))
+                        {
+                            h.ahu[(int)(f.Visuelembase.E.aps)].vf = (short)(h.ahu[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
+                            h.ahu[(int)(f.Visuelembase.E.apt)].vf = h.ahu[(int)(f.Visuelembase.E.aps)].vf;
+                        }
+                        if (jal(GlobalContext))
+                        {
+                            h.ahu[(int)(f.Visuelembase.E.apr)].vf = (short)(h.ahu[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
+                            h.ahu[(int)(f.Visuelembase.E.apu)].vf = h.ahu[(int)(f.Visuelembase.E.apr)].vf;
+                        }
+                        i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
+                        ami.agg.bx.tf(i, GlobalContext);
+                        pky(GlobalContext);
+                    }
+                    
+                    public virtual bool plb(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool fdm = false;
+                        __vo = fdm;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Draws the row-number column: one cell per visible row, from the left inner
+                    /// edge to the first column, showing the absolute row index. Styles 9 and 10
+                    /// fill it with the row colour, style 8 only takes that colour into the cell
+                    /// style.
+                    /// </summary>
+                    public virtual void plh(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        visuelembase.Em h = null;
+                        visuelembase.Em j = new visuelembase.Em(GlobalContext);
+                        short k = (short)0;
+                        short l = (short)0;
+                        __IecString ph = new __IecString(10);
+                        stringutils.Mmr pgr = new stringutils.Mmr(0, oxm, GlobalContext);
+                        char[] pgs;
+                        visuelembase.Ds pgt;
+                        visuelembase.Ea pdb;
+                        visuelembase.Ed pfj;
+                        short pca;
+                        int[] ejk;
+                        ejk = new int[] {161};
+                        pgs = __ArrayCopy.__CREATE_24(ejk, GlobalContext);
+                        pgt = new visuelembase.Ds(GlobalContext);
+                        pdb = new visuelembase.Ea(GlobalContext);
+                        pfj = new visuelembase.Ed(GlobalContext);
+                        pca = (short)160;
+                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        {
+                            if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
+                            {
+                                pgr.dry(pgs, __ConversionFunctions.INT_TO_UINT((short)(pca + 1)), oxm, GlobalContext);
+                                k = (short)0;
+                                l = otd.__getFirstVisibleRow(GlobalContext);
+                                for (; l <= fzt.kaq; l++)
+                                {
+                                    if (bff.opw.IsValidIndex(k, otd.__getFirstVisibleRow(GlobalContext), GlobalContext))
+                                    {
+                                        h = pkx(k, (short)0, GlobalContext);
+                                        j = (visuelembase.Em)h.__getDeepCopy(GlobalContext);
+                                        j.ahu[(int)(f.Visuelembase.E.aps)].vf = j.ahu[(int)(f.Visuelembase.E.apr)].vf;
+                                        j.ahu[(int)(f.Visuelembase.E.apt)].vf = j.ahu[(int)(f.Visuelembase.E.apu)].vf;
+                                        j.ahu[(int)(f.Visuelembase.E.apr)].vf = (short)(amh.ahu[(int)(f.Visuelembase.E.apr)].vf + 1);
+                                        j.ahu[(int)(f.Visuelembase.E.apu)].vf = j.ahu[(int)(f.Visuelembase.E.apr)].vf;
+                                        j.ahu[(int)(f.Visuelembase.E.apu)].vg = (short)(j.ahu[(int)(f.Visuelembase.E.apu)].vg + 1);
+                                        j.ahu[(int)(f.Visuelembase.E.apt)].vg = (short)(j.ahu[(int)(f.Visuelembase.E.apt)].vg + 1);
+                                        pgt = (visuelembase.Ds)gcj.owk(GlobalContext).__getDeepCopy(GlobalContext);
+                                        if ((isr == 8))
+                                        {
+                                            pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.E.yd)), GlobalContext);
+                                            pgt.tw = (long)((uint)(pdb.agp));
+                                        }
+                                        if (((isr == 9) | (isr == 10)))
+                                        {
+                                            pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.E.yd)), GlobalContext);
+                                            ami.agg.ahg.rv(j, (short)0, pfj, pdb, ami, ami.cb, GlobalContext);
+                                        }
+                                        else
+                                        {
+                                            f.Visuelembase.Ct.aqe.amx(j, false, true, false, true, ami, pgt, false, GlobalContext);
+                                        }
+                                        ph.__MOVE(__ConversionFunctions.INT_TO_STRING(l));
+                                        pgr.FromString(ph.GetString(), GlobalContext);
+                                        ami.agg.ahg.DrawText(j, fqd.rg, pgr.kok, (oxm == 17), 5, ami, ami.cb, GlobalContext);
+                                        k++;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    
+                    public virtual bool pli(IGlobalContext GlobalContext)
+                    {
+                        bool __vo = false;
+                        bool fdm = false;
+                        __vo = fdm;
+                        return __vo;
+                    }
+                    
+                    /// <summary>
+                    /// Calls ReplaceAlarmPlaceholdersConverted on an empty 29-character buffer and
+                    /// always returns false.
+                    /// </summary>
+                    public virtual bool ply(IGlobalContext GlobalContext)
+                    {
+                        __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
+                        bool __vo = false;
+                        long plz = (long)0;
+                        stringutils.Mmr pma = new stringutils.Mmr(0, 29, GlobalContext);
+                        Pll pmv = null;
+                        Plw pmw = null;
+                        f.Alarmmanager.ReplaceAlarmPlaceholdersConverted(pma, pma, null, pma.kok, "r", 0, "", GlobalContext);
+                        return __vo;
+                    }
+                }
+            }
+        }
+    }
+}

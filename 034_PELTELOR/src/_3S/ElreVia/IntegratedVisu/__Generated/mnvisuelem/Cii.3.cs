@@ -1,0 +1,470 @@
+using System;
+using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using _3S.ElreVia.VisuGenerated;
+using _3S.ElreVia.ConvertedIECCode;
+
+namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
+{
+	public class Cii : visuelembase.Fo,IVisualElementIECGenericAccess
+	{
+		public virtual bool cnr(visuelembase.Bf qp, Int16 cmr, char[] cfa, Boolean rh, IGlobalContext GlobalContext)
+		{
+			__GlobalContext __context = (__GlobalContext)GlobalContext;
+			Boolean __retVal = false;
+			cmpvisuhandler.Fe vn_local = new cmpvisuhandler.Fe(GlobalContext);
+			visuelembase.Em cio_local = new visuelembase.Em(GlobalContext);
+			visuelembase.Am agg_local = new visuelembase.Am(GlobalContext);
+			cmpvisuhandler.V __vvar0 = new cmpvisuhandler.V(GlobalContext);
+			// Nothing is drawn when cfa equals yd. The result is always false.
+			if (((cfa) != (__context.Visuelembase.E.yd)))
+			{
+				// cjx 1 draws the box above the area, 2 below it, 3 both.
+				if (((cjn.cjx == 1) | (cjn.cjx == 3)))
+				{
+					// Box width cja is centred on cmr; integer halving drops a pixel for odd
+					// widths, so cja = 11 gives a box 10 wide.
+					vn_local.vn.vf = (Int16)((cmr - ((Int16)((cja) / ((Int16)(2))))));
+					vn_local.vn.vg = (Int16)((cis - ((Int16)(cjb))));
+					vn_local.vo.vf = (Int16)((cmr + ((Int16)((cja) / ((Int16)(2))))));
+					vn_local.vo.vg = (Int16)(cis);
+					__context.Visuelembase.Cq(vn_local.vn, vn_local.vo, cio_local, GlobalContext);
+					if (((cjn.cka) != 0))
+					{
+						__vvar0.vf = (Int16)((vn_local.vn.vf + ((Int16)(((vn_local.vo.vf - vn_local.vn.vf)) / ((Int16)(2))))));
+						__vvar0.vg = (Int16)((vn_local.vn.vg + ((Int16)(((vn_local.vo.vg - vn_local.vn.vg)) / ((Int16)(2))))));
+						// Rotation is set to cka plus ahw before the corners are turned about the
+						// box centre, then set to cka minus ahw before the text is drawn.
+						agg_local.fj.aht = (Int16)((cjn.cka + amg.ahw));
+						agg_local.fk((Int16)(4), cio_local.ahu, __vvar0, GlobalContext);
+						agg_local.fj.aht = (Int16)((cjn.cka - amg.ahw));
+						// The biy flag is added only when the box is rotated.
+						ami.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, ami, qp, GlobalContext);
+					}
+					else
+					{
+						ami.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, ami, qp, GlobalContext);
+					}
+				}
+				if (((cjn.cjx == 2) | (cjn.cjx == 3)))
+				{
+					vn_local.vn.vf = (Int16)((cmr - ((Int16)((cja) / ((Int16)(2))))));
+					vn_local.vn.vg = (Int16)((cis + ciq));
+					vn_local.vo.vf = (Int16)((cmr + ((Int16)((cja) / ((Int16)(2))))));
+					vn_local.vo.vg = (Int16)((cis + ciq + cjb));
+					__context.Visuelembase.Cq(vn_local.vn, vn_local.vo, cio_local, GlobalContext);
+					if (((cjn.cka) != 0))
+					{
+						__vvar0.vf = (Int16)((vn_local.vn.vf + ((Int16)(((vn_local.vo.vf - vn_local.vn.vf)) / ((Int16)(2))))));
+						__vvar0.vg = (Int16)((vn_local.vn.vg + ((Int16)(((vn_local.vo.vg - vn_local.vn.vg)) / ((Int16)(2))))));
+						agg_local.fj.aht = (Int16)((cjn.cka + amg.ahw));
+						agg_local.fk((Int16)(4), cio_local.ahu, __vvar0, GlobalContext);
+						agg_local.fj.aht = (Int16)((cjn.cka - amg.ahw));
+						ami.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, ami, qp, GlobalContext);
+					}
+					else
+					{
+						ami.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, ami, qp, GlobalContext);
+					}
+				}
+			}
+			return __retVal;
+		}
+		
+		public virtual Int16 cns(IGlobalContext GlobalContext)
+		{
+			Int16 __retVal = 0;
+			visuelembase.En hv_local = new visuelembase.En(GlobalContext);
+			// The two points are seeds handed to su, which overwrites them; only their vertical
+			// distance is used.
+			cir[0].vf = 1;
+			cir[0].vg = 1;
+			cir[1].vf = 2;
+			cir[1].vg = 2;
+			hv_local.fl = 2;
+			hv_local.ahv = cir;
+			ami.agg.ahg.su(hv_local, GlobalContext);
+			// One is taken off the distance, so points 10 and 30 apart give 19; anything below 1
+			// is raised to 1 so callers never divide by zero.
+			__retVal = (Int16)(((cir[1].vg - cir[0].vg) - 1));
+			if (((__retVal) < 1))
+			{
+				__retVal = 1;
+			}
+			return __retVal;
+		}
+		
+		public virtual Int16 cnt(Int16 byr, IGlobalContext GlobalContext)
+		{
+			__GlobalContext __context = (__GlobalContext)GlobalContext;
+			Int16 __retVal = 0;
+			Int16 bhc_local = 0;
+			Int16 bhb_local = 0;
+			visuelembase.Hn cok_local = default(visuelembase.Hn);
+			Int16 cjd_local = 0;
+			cok_local = cod(byr, false, GlobalContext);
+			cjd_local = byr;
+			if (((cki) != true))
+			{
+				cjd_local = -1;
+			}
+			if (((__context.Visuelembase.Ct.zl) != true))
+			{
+				bhb_local = 0;
+				// Without live limits the range is 0 to cjf - 2, so the count is cjf - 1; cjf = 11
+				// gives 10.
+				bhc_local = (Int16)((cjf - 2));
+			}
+			else
+			{
+				if (((cok_local) != (__context.Visuelembase.E.yd)))
+				{
+					bhb_local = __ConversionFunctions.DINT_TO_INT(cok_local.bfd);
+					bhc_local = __ConversionFunctions.DINT_TO_INT(cok_local.bfe);
+				}
+			}
+			// Equal limits, including both left at 0 when cod returns yd, yield 0 instead of 1, so
+			// callers draw nothing.
+			if (((bhc_local - bhb_local) != 0))
+			{
+				__retVal = (Int16)(((bhc_local - bhb_local) + 1));
+			}
+			else
+			{
+				__retVal = 0;
+			}
+			return __retVal;
+		}
+		
+		public virtual Boolean cnu(Int16 byr, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		{
+			__GlobalContext __context = (__GlobalContext)GlobalContext;
+			Boolean __retVal = false;
+			cmpvisuhandler.Fe vn_local = new cmpvisuhandler.Fe(GlobalContext);
+			cmpvisuhandler.Fe __vvar0 = new cmpvisuhandler.Fe(GlobalContext);
+			visuelembase.Em clm_local = new visuelembase.Em(GlobalContext);
+			visuelembase.Ea hw_local = new visuelembase.Ea(GlobalContext);
+			float clb_local = 0F;
+			Int16 cld_local = 0;
+			float clc_local = 0F;
+			float cli_local = 0F;
+			float cll_local = 0F;
+			Int16 clo_local = 0;
+			__Predefined.__IecString clq_local = new __Predefined.__IecString();
+			char[] clp_local;
+			float clr_local = 0F;
+			cmpvisuhandler.V __vvar1 = new cmpvisuhandler.V(GlobalContext);
+			visuelembase.En __vvar2 = new visuelembase.En(GlobalContext);
+			Int16 __vvar3 = 0;
+			Int16 __vvar4 = 0;
+			Boolean __vvar5 = false;
+			float __vvar6 = 0F;
+			float __vvar7 = 0F;
+			visuelembase.Ed cls_local = new visuelembase.Ed(GlobalContext);
+			visuelembase.Hm clt_local = new visuelembase.Hm(GlobalContext);
+			cmpvisuhandler.V __vvar8 = new cmpvisuhandler.V(GlobalContext);
+			Int64 __vvar9 = 0L;
+			Int16 __vvar10 = 0;
+			Int16 __vvar11 = 0;
+			__Predefined.__IecString __vvar12 = new __Predefined.__IecString();
+			Int16 __vvar13 = 0;
+			Boolean __vvar14 = false;
+			visuelembase.Hn __vvar15 = default(visuelembase.Hn);
+			Int16 __vvar16 = 0;
+			__vvar15 = cod(byr, false, GlobalContext);
+			__vvar16 = byr;
+			if (((ckw.cky.cel[byr].cll) == true))
+			{
+				__vvar2.fl = cnt(byr, GlobalContext);
+				__vvar2.ahv = cir;
+				if (((cki) != true))
+				{
+					__vvar16 = -1;
+				}
+				// The loop reads cir and ciy at every index below cnt(byr), so both arrays must
+				// hold at least that many entries.
+				for (clo_local = 0; clo_local <= (__vvar2.fl - 1); clo_local++)
+				{
+					if (((ckw.cky.cel[byr].cld == 4) | (ckw.cky.cel[byr].cld == 5)))
+					{
+						// Repeats the outer test together with cll, which is already true here, so
+						// markers appear only for cld 4 or 5.
+						if (((ckw.cky.cel[byr].cll) & (((ckw.cky.cel[byr].cld == 4) | (ckw.cky.cel[byr].cld == 5)))))
+						{
+							// Marker is a 4 by 4 square centred on the tick point.
+							clm_local.ahu[0].vf = (Int16)((cir[clo_local].vf - 2));
+							clm_local.ahu[0].vg = (Int16)((cir[clo_local].vg - 2));
+							clm_local.ahu[1].vf = (Int16)((cir[clo_local].vf + 2));
+							clm_local.ahu[1].vg = (Int16)((cir[clo_local].vg - 2));
+							clm_local.ahu[2].vf = (Int16)((cir[clo_local].vf + 2));
+							clm_local.ahu[2].vg = (Int16)((cir[clo_local].vg + 2));
+							clm_local.ahu[3].vf = (Int16)((cir[clo_local].vf - 2));
+							clm_local.ahu[3].vg = (Int16)((cir[clo_local].vg + 2));
+							ami.agg.ahg.qj(clm_local, (Int16)(2), cls_local, hw_local, true, ami, qp, GlobalContext);
+						}
+					}
+					if (((cdf.cdh == 1) | (cdf.cdh == 2)))
+					{
+						// cdh = 2 puts the label box above the tick, ending 4 above it and cjb
+						// tall; cdh = 1 puts it below, starting 6 below.
+						if (((cdf.cdh) == 2))
+						{
+							clm_local.ahu[0].vf = (Int16)((cir[clo_local].vf - ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.ahu[0].vg = (Int16)((cir[clo_local].vg - cjb - 4));
+							clm_local.ahu[1].vf = (Int16)((cir[clo_local].vf + ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.ahu[1].vg = (Int16)((cir[clo_local].vg - cjb - 4));
+							clm_local.ahu[2].vf = (Int16)((cir[clo_local].vf + ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.ahu[2].vg = (Int16)((cir[clo_local].vg - 4));
+							clm_local.ahu[3].vf = (Int16)((cir[clo_local].vf - ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.ahu[3].vg = (Int16)((cir[clo_local].vg - 4));
+						}
+						else
+						{
+							clm_local.ahu[0].vf = (Int16)((cir[clo_local].vf - ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.ahu[0].vg = (Int16)(((cir[clo_local].vg + 4) + 2));
+							clm_local.ahu[1].vf = (Int16)((cir[clo_local].vf + ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.ahu[1].vg = (Int16)(((cir[clo_local].vg + 4) + 2));
+							clm_local.ahu[2].vf = (Int16)((cir[clo_local].vf + ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.ahu[2].vg = (Int16)((cir[clo_local].vg + cjb + 4));
+							clm_local.ahu[3].vf = (Int16)((cir[clo_local].vf - ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.ahu[3].vg = (Int16)((cir[clo_local].vg + cjb + 4));
+						}
+						if (((__context.Visuelembase.Ct.zl) == true))
+						{
+							if (((cjn.cjp) != (__context.Visuelembase.E.yd)))
+							{
+								if (((__vvar15) != (__context.Visuelembase.E.yd)))
+								{
+									ShortWrapper __vvar17 = new ShortWrapper(((Int16)(0)));
+									BoolWrapper __vvar18 = new BoolWrapper(false);
+									// With cjp set, the value index is shifted by cjp.de so labels
+									// follow the configured start; the row passed is byr + 1, or 0
+									// when cki is false.
+									float __vvar19= __vvar15.bgp((Int16)((__vvar16 + 1)), (int)((clo_local + cjn.cjp.de)), __vvar17, __vvar18, GlobalContext);
+									__vvar13 = __vvar17.value;
+									__vvar14 = __vvar18.value;
+									clr_local = (float)__vvar19;
+								}
+								else
+								{
+									clr_local = 0F;
+								}
+							}
+							else
+							{
+								if (((__vvar15) != (__context.Visuelembase.E.yd)))
+								{
+									ShortWrapper __vvar20 = new ShortWrapper(((Int16)(0)));
+									BoolWrapper __vvar21 = new BoolWrapper(false);
+									float __vvar22= __vvar15.bgp((Int16)((__vvar16 + 1)), (int)(((System.Int16)(clo_local))), __vvar20, __vvar21, GlobalContext);
+									__vvar13 = __vvar20.value;
+									__vvar14 = __vvar21.value;
+									clr_local = (float)__vvar22;
+								}
+								else
+								{
+									clr_local = 0F;
+								}
+							}
+						}
+						else
+						{
+							// Fixed mode builds the label from ciy shifted by (count - 1) * byr;
+							// with count 10 and byr 2 the offset is 18.
+							clr_local = (float)((ciy[clo_local] - ((cnt(byr, GlobalContext) - 1) * byr)));
+						}
+						FloatWrapper __vvar23 = new FloatWrapper();
+						__vvar23.value = clr_local;
+						((visuelembase.Ao)cco).SetVariable(__vvar23, GlobalContext);
+						clr_local = (float)__vvar23.value;
+						// zm picks the gh path with cci and ces; otherwise Printf with cch and
+						// cer. The resulting text is passed on with the same zm flag.
+						if (((__context.Visuelembase.Ct.zm) == true))
+						{
+							((visuelembase.Ao)cco).ew = cci.value;
+							((visuelembase.Ao)cco).ex = ((__GlobalContextMnVisuElements)__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.Ceq.ces & 4294967295L;
+							((visuelembase.Ao)cco).gh(cck.np, GlobalContext);
+						}
+						else
+						{
+							((visuelembase.Ao)cco).ew = cch.value;
+							((visuelembase.Ao)cco).ex = ((__GlobalContextMnVisuElements)__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.Ceq.cer & 4294967295L;
+							((visuelembase.Ao)cco).Printf(cck.np, GlobalContext);
+						}
+						clp_local = ((visuelembase.Ao)cco).ew;
+						ami.agg.ahg.rz(clm_local, cdf.rg, clp_local, __context.Visuelembase.Ct.zm, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, ami, qp, GlobalContext);
+					}
+				}
+			}
+			return __retVal;
+		}
+		
+		public virtual Int16 cnv(Int16 byr, IGlobalContext GlobalContext)
+		{
+			__GlobalContext __context = (__GlobalContext)GlobalContext;
+			Int16 __retVal = 0;
+			Int16 bhc_local = 0;
+			// A start of 0 and end of 100 stay in force when neither cjp/cjq nor the range from
+			// cod supplies a limit, giving 100 divisions.
+			Int16 bhb_local = 100;
+			visuelembase.Hn cok_local = default(visuelembase.Hn);
+			Int16 cjd_local = 0;
+			cok_local = cod(byr, false, GlobalContext);
+			cjd_local = byr;
+			if (((cki) != true))
+			{
+				cjd_local = -1;
+			}
+			if (((__context.Visuelembase.Ct.zl) != true))
+			{
+				bhc_local = 0;
+				// Without live limits the divisions run 0 to cjf - 1 inclusive, so cjf = 11 gives
+				// 11.
+				bhb_local = (Int16)((cjf - 1));
+			}
+			else
+			{
+				if (((cjn.cjp) != (__context.Visuelembase.E.yd)))
+				{
+					bhc_local = cjn.cjp.de;
+				}
+				else
+				{
+					if (((cok_local) != (__context.Visuelembase.E.yd)))
+					{
+						bhc_local = __ConversionFunctions.DINT_TO_INT(cok_local.bfd);
+					}
+				}
+				if (((cjn.cjq) != (__context.Visuelembase.E.yd)))
+				{
+					bhb_local = cjn.cjq.de;
+				}
+				else
+				{
+					if (((cok_local) != (__context.Visuelembase.E.yd)))
+					{
+						bhb_local = __ConversionFunctions.DINT_TO_INT(cok_local.bfe);
+					}
+				}
+			}
+			if (((bhb_local - bhc_local) != 0))
+			{
+				if (((__context.Visuelembase.Ct.zl) != true))
+				{
+					__retVal = (Int16)(((bhb_local - bhc_local) + 1));
+				}
+				else
+				{
+					if (((bhb_local - bhc_local) > 0))
+					{
+						// With live limits a rising range counts the gap alone and a falling one
+						// goes one further below, so 0 to 100 gives 100 and 10 to 0 gives -11,
+						// while the fixed case adds one as for an inclusive range.
+						__retVal = (Int16)(((bhb_local - bhc_local)));
+					}
+					else
+					{
+						__retVal = (Int16)((((bhb_local - bhc_local) - 1)));
+					}
+				}
+			}
+			else
+			{
+				__retVal = 0;
+			}
+			return __retVal;
+		}
+		
+		public virtual Boolean cnz(visuelembase.Bf qp, IGlobalContext GlobalContext)
+		{
+			__GlobalContext __context = (__GlobalContext)GlobalContext;
+			Boolean __retVal = false;
+			visuelembase.En hv_local = new visuelembase.En(GlobalContext);
+			cmpvisuhandler.V[] ahu_local;
+			visuelembase.Ea agg_local;
+			visuelembase.Ed cls_local;
+			visuelembase.Hm clt_local;
+			cmpvisuhandler.V __vvar0;
+			cmpvisuhandler.Fe __vvar1;
+			visuelembase.Em __vvar2;
+			Int64 __vvar3;
+			__Predefined.__IecString __vvar4;
+			Int64 __vvar5;
+			visuelembase.Ej __vvar6;
+			ahu_local = __Predefined.__ArrayCopyMnVisuElements.__CREATE_0(new System.Int32[]{4}, GlobalContext);
+			ahu_local[0] = new cmpvisuhandler.V(GlobalContext);
+			ahu_local[1] = new cmpvisuhandler.V(GlobalContext);
+			ahu_local[2] = new cmpvisuhandler.V(GlobalContext);
+			ahu_local[3] = new cmpvisuhandler.V(GlobalContext);
+			agg_local = new visuelembase.Ea(GlobalContext);
+			cls_local = new visuelembase.Ed(GlobalContext);
+			clt_local = new visuelembase.Hm(GlobalContext);
+			__vvar0 = new cmpvisuhandler.V(GlobalContext);
+			__vvar1 = new cmpvisuhandler.Fe(GlobalContext);
+			__vvar2 = new visuelembase.Em(GlobalContext);
+			__vvar3 = 0L;
+			__vvar4 = new __Predefined.__IecString();
+			__vvar5 = 0L;
+			__vvar6 = new visuelembase.Ej(GlobalContext);
+			ahu_local[0].vf = cit;
+			ahu_local[0].vg = cis;
+			ahu_local[1].vf = (Int16)((cit + cip));
+			ahu_local[1].vg = cis;
+			ahu_local[2].vf = (Int16)((cit + cip));
+			ahu_local[2].vg = (Int16)((cis + ciq));
+			ahu_local[3].vf = (Int16)((cit + cip));
+			ahu_local[3].vg = cis;
+			hv_local.fl = 4;
+			hv_local.ahv = ahu_local;
+			// Deep copies keep the rectangle independent of the corner array.
+			__vvar1.vn = (cmpvisuhandler.V)ahu_local[0].__getDeepCopy(GlobalContext);
+			__vvar1.vo = (cmpvisuhandler.V)ahu_local[2].__getDeepCopy(GlobalContext);
+			// The element area runs from (cit, cis) to (cit + cip, cis + ciq).
+			__context.Visuelembase.Cq(__vvar1.vn, __vvar1.vo, __vvar2, GlobalContext);
+			// cjj set skips the background completely; otherwise a picture name wins over a
+			// gradient, and a plain fill is the last choice.
+			if (((cjh.cjj) != true))
+			{
+				if (((__Predefined.__IecString.__LEN(cjh.cdm)) > 0))
+				{
+					__vvar3 = __context.Visuelembase.E.xy & 4294967295L;
+					__vvar4.__MOVE(cjh.cdm);
+					ami.agg.ahg.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)), __vvar4, __vvar2, __vvar3, __vvar6, 0L, __vvar5, true, ami, qp, GlobalContext);
+				}
+				else
+				{
+					if (((cjh.ceo) == true))
+					{
+						// A deep copy is taken so the configured gradient cep is not changed by
+						// the drawing call.
+						clt_local = (visuelembase.Hm)cjh.cep.__getDeepCopy(GlobalContext);
+						__vvar0.vf = clt_local.bek;
+						__vvar0.vg = clt_local.bel;
+						agg_local.agp = clt_local.bei & 4294967295L;
+						cls_local.agw = 0L;
+						cls_local.agx = 5L;
+						ami.agg.ahg.atz(__vvar2, (Int16)(0), cls_local, agg_local, clt_local.bej, clt_local.ahw, __vvar0, clt_local.bem, true, true, clt_local.ben, clt_local.beo, clt_local.bep, ami, qp, GlobalContext);
+					}
+					else
+					{
+						cls_local.agw = 0L;
+						cls_local.agx = 5L;
+						agg_local.agp = cjh.cjl & 4294967295L;
+						ami.agg.ahg.qj(__vvar2, (Int16)(0), cls_local, agg_local, true, ami, qp, GlobalContext);
+					}
+				}
+			}
+			// A frame style of 5 means no frame is drawn; any other style outlines the area with
+			// colour qv.
+			if (((cjh.cjk) != 5))
+			{
+				cls_local.agw = 1L;
+				cls_local.agx = cjh.cjk & 4294967295L;
+				cls_local.vi = cjh.vi;
+				agg_local.agp = cjh.qv & 4294967295L;
+				agg_local.qv = cjh.qv & 4294967295L;
+				ami.agg.ahg.qj(__vvar2, (Int16)(0), cls_local, agg_local, true, ami, qp, GlobalContext);
+			}
+			return __retVal;
+		}
+	}
+}

@@ -1,0 +1,95 @@
+using System;
+using _3S.ElreVia.ConvertedIECCode;
+using _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using _3S.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using _3S.ElreVia.IntegratedVisu.__Generated.visuelems;
+using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
+
+namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
+{
+    /// <summary>
+    /// A row entry that records its selection flag, relative position, text-change flag, column and
+    /// item index.
+    /// </summary>
+    public class TableRowElement : ViewElementBase
+    {
+        public bool IsSelected;
+
+        public short RelativePosition;
+
+        public bool TextChanged;
+
+        public short Column;
+
+        public short Item;
+
+        public TableRowElement(IGlobalContext GlobalContext) :
+            base(GlobalContext)
+        {
+            __GlobalContext __inst = (__GlobalContext)GlobalContext;
+            // HINT: This call could be an overwritten method (virtual call in constructor)
+            ResetState(false, false, (__GlobalContext)GlobalContext);
+        }
+
+        public override void __init(IGlobalContext GlobalContext)
+        {
+            base.__init(GlobalContext);
+            __GlobalContext __inst = (__GlobalContext)GlobalContext;
+            IsSelected = false;
+            RelativePosition = 0;
+            TextChanged = false;
+            Column = 0;
+            Item = 0;
+        }
+
+        public override object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __inst = (__GlobalContext)GlobalContext;
+            TableRowElement tmp = new TableRowElement(GlobalContext);
+            tmp.__MOVE(this, GlobalContext);
+            return tmp;
+        }
+
+        public override void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            TableRowElement typedObj = (TableRowElement)obj;
+            Mode = typedObj.Mode;
+            Flags = typedObj.Flags;
+            Width = typedObj.Width;
+            Height = typedObj.Height;
+            IsEnabled = typedObj.IsEnabled;
+            // Nested parts are deep copied, so the copy's zoom, status and bounds are independent
+            // of the source.
+            Zoom = (ZoomableElement)typedObj.Zoom.__getDeepCopy(GlobalContext);
+            Status = (ElementStatus)typedObj.Status.__getDeepCopy(GlobalContext);
+            IsVisible = typedObj.IsVisible;
+            IsActive = typedObj.IsActive;
+            Bounds = (VisuRectangle)typedObj.Bounds.__getDeepCopy(GlobalContext);
+
+            // Points and Values are copied element by element into this object's existing arrays,
+            // not re-referenced.
+            __ArrayCopy.__MOVE(typedObj.Points, this.Points, GlobalContext);
+            __ArrayCopy.__MOVE(typedObj.Values, this.Values, GlobalContext);
+            IsSelected = typedObj.IsSelected;
+            RelativePosition = typedObj.RelativePosition;
+            TextChanged = typedObj.TextChanged;
+            Column = typedObj.Column;
+            Item = typedObj.Item;
+        }
+
+        /// <summary>
+        /// This is declared virtual rather than override, so it hides any base ResetState. The
+        /// constructor's call always resolves to this version.
+        /// </summary>
+        public virtual bool ResetState(bool retain, bool copying, IGlobalContext GlobalContext)
+        {
+            // Start with default initialization
+            __init(GlobalContext);
+
+            bool result = false;
+
+            return result;
+        }
+    }
+}

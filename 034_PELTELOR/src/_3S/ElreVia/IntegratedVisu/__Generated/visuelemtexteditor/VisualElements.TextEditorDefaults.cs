@@ -1,0 +1,43 @@
+using _3S.ElreVia.ConvertedIECCode;
+using _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
+
+namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
+{
+    /// <summary>
+    /// Default character codes and layout values for a text editor.
+    /// </summary>
+    public class TextEditorDefaults
+    {
+        public short NewLineCharacter;
+
+        public short CarriageReturnCharacter;
+
+        public short SpaceCharacter;
+
+        public short TabWidth;
+
+        public long ActiveLineBackground;
+
+        public short MaxLineNumberDigits;
+
+        public TextEditorDefaults(IGlobalContext GlobalContext)
+        {
+            // These are character codes: 10 is line feed, 13 is carriage return and 32 is space.
+            NewLineCharacter = 10;
+            CarriageReturnCharacter = 13;
+            SpaceCharacter = 32;
+            TabWidth = 4;
+            // 16777215 is 0xFFFFFF, with all 24 colour bits set.
+            ActiveLineBackground = 16777215;
+            MaxLineNumberDigits = 4;
+        }
+
+        /// <summary>
+        /// __Init sets nothing. The defaults are assigned only in the constructor.
+        /// </summary>
+        public void __Init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __inst = (__GlobalContext)GlobalContext;
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Text.RegularExpressions;
+using RalraVan.Interface;
+
+namespace RalraVan
+{
+    public sealed class DefaultProductId : IProductId
+    {
+        #region Public Vars
+
+        public Version Generation { get; set; }
+
+        public string ProductName { get; set; }
+
+        public int PatchVersion { get; set; }
+
+        public string VersionAnnotation { get; set; }
+
+        public string ReleaseVersion { get; set; }
+
+        public string InstallLocation { get; set; }
+
+        #endregion
+
+        #region Constuctor
+
+        public DefaultProductId(IRegistryKey key)
+        {
+            Parse(key);
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        public void Parse(IRegistryKey key)
+        {
+            VersionAnnotation = "Release";
+
+            if (key == null)
+            {
+                throw new ArgumentNullException("Key");
+            }
+
+            GetProductInfo(key);
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        public void GetProductInfo(IRegistryKey key)
+        {
+            var displayName = key["DisplayName"];
+            if (displayName == null)
+            {
+                throw new ArgumentNullException("DisplayName");
+            }
+
+            var displayNameMatcher = new Regex(@"^(?<AppName>[^\s]+)\s(?<Version>\d+(\.\d+){1,3})$");
+            var match = displayNameMatcher.Match(displayName);
+
+            if (!Version.TryParse(match.Groups["Version"].Value, out var version))
+            {
+                return;
+            }
+
+            Generation = version;
+            PatchVersion = Generation.Build;
+            ReleaseVersion = $"{Generation.Major}.{Generation.Minor}";
+            ProductName = match.Groups["AppName"].Value + " " + ReleaseVersion;
+            InstallLocation = key["InstallLocation"];
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,45 @@
+using _3S.ElreVia.Core.Device;
+using _3S.ElreVia.Core.Objects;
+
+namespace _3S.ElreVia.DeviceEditorCIP.UpdateDevice
+{
+    /// <summary>
+    /// Pairs a device with its current and target identification. The device and identification are
+    /// fixed after construction.
+    /// </summary>
+    public class UpdateInformation
+    {
+        public UpdateInformation(IMetaObjectStub deviceStub, IDeviceIdentification devId, IDeviceIdentification destinationDevDesc)
+        {
+            DeviceStub = deviceStub;
+            DevId = devId;
+            DestinationDevDesc = destinationDevDesc;
+            // New entries start selected for update.
+            UpdateDevice = true;
+        }
+
+        public IMetaObjectStub DeviceStub
+        {
+            get;
+            private set;
+        }
+
+        public IDeviceIdentification DevId
+        {
+            get;
+            private set;
+        }
+
+        public IDeviceIdentification DestinationDevDesc
+        {
+            get;
+            private set;
+        }
+
+        public bool UpdateDevice
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace _3S.ElreVia.DeviceEditorCANbusDevice.Controls
+{
+    /// <summary>
+    /// Handlers receive plain EventArgs, so no change details are passed.
+    /// </summary>
+    public delegate void ODChangedEventHandler(object sender, EventArgs e);
+}

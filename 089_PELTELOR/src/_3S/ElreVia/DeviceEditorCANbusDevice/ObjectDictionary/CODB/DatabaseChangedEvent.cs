@@ -1,0 +1,10 @@
+using System;
+
+namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.CODB
+{
+    /// <summary>
+    /// Same signature as EventHandler but a distinct delegate type, so the two are not
+    /// interchangeable.
+    /// </summary>
+    public delegate void DatabaseChangedHandler(object sender, System.EventArgs e);
+}

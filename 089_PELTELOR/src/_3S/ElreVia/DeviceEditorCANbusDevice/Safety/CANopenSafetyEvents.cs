@@ -1,0 +1,18 @@
+namespace _3S.ElreVia.DeviceEditorCANbusDevice.Safety
+{
+    using System.Collections.Generic;
+    using _3S.ElreVia.LibManObject;
+    using _3S.ElreVia.Core.Objects;
+
+    public class CANopenSafetyEvents
+    {
+        /// <summary>
+        /// Before each compile, the safety library's SRDO buffer limits are brought into line with
+        /// the SRDO counts of the given devices.
+        /// </summary>
+        public static void BeforeCompile(ICollection<System.Guid> lCANopenDevice, int ProjectHandle, System.Guid Application)
+        {
+            LibraryHelper.SetLibraryParameters(new SRDOStatistics(ProjectHandle, lCANopenDevice), ProjectHandle, Application);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace _3S.ElreVia.DeviceEditorCANbusDevice.Safety.EditorPages
+{
+    public interface IUpdateControls
+    {
+        /// <summary>
+        /// sender is typed as a Windows Forms Control rather than object.
+        /// </summary>
+        void UpdateControls(Control sender);
+    }
+}

@@ -1,0 +1,23 @@
+namespace Melmenex.DBService;
+
+public class TableOperationFactory
+{
+    internal DataCenterContext dataCenterContext;
+
+    private DataConnection connection;
+
+    public TableOperationFactory(DataConnection connection, DataCenterContext dataCenterContext)
+    {
+        this.connection = connection;
+        this.dataCenterContext = dataCenterContext;
+    }
+
+    /// <summary>
+    /// Always returns a MySQL operation built on the same connection and context, whatever the
+    /// connection's type.
+    /// </summary>
+    public TableOperationBase GetTableOperation()
+    {
+        return new MySqlTableOperation(connection, dataCenterContext);
+    }
+}
