@@ -1,4 +1,4 @@
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -9,15 +9,15 @@ using System.Security.Permissions;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
 using ELREVIA.Forms;
-using _3S.ElreVia.Core.Views;
-using _3S.ElreVia.Controls.MessageBoxes;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.Controls.MessageBoxes;
 
-using _3S.ElreVia.Core.Licensing;
-using _3S.ElreVia.Core.Commands;
-using _3S.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Licensing;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core;
 
 #region [ Kernel32.dll ]
 

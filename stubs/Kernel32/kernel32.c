@@ -1,0 +1,10 @@
+/* Stand-in for the Windows console functions of kernel32.dll that the launcher calls in console
+   mode (ELREVIA.cs, class Kernel32), for running under Mono on Linux. A process here always has its
+   own standard streams, so there is no console to attach or allocate, and no Windows handle to get
+   or set: GetStdHandle gives INVALID_HANDLE_VALUE, which the launcher checks for. */
+#include <stdint.h>
+
+int AttachConsole(int dwProcessId) { (void)dwProcessId; return 1; }
+int AllocConsole(void) { return 1; }
+intptr_t GetStdHandle(int nStdHandle) { (void)nStdHandle; return -1; }
+int SetStdHandle(int nStdHandle, intptr_t hHandle) { (void)nStdHandle; (void)hHandle; return 1; }

@@ -1,0 +1,90 @@
+// Stand-in for the IDE platform: creates each command class of the loaded plug-ins once, finds a
+// command by its batch words and runs it.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.Core.Commands
+{
+    public class CommandManager : ICommandManager
+    {
+        private readonly Dictionary<Guid, ICommand> _commands = new Dictionary<Guid, ICommand>();
+
+        internal void Load()
+        {
+            ComponentManager cm = ComponentManager.Singleton;
+            foreach (Guid typeGuid in cm.GetTypeGuids(typeof(ICommand)))
+            {
+                if (_commands.ContainsKey(typeGuid))
+                    continue;
+                ICommand command = cm.CreateInstance<ICommand>(typeGuid);
+                _commands[typeGuid] = command;
+            }
+        }
+
+        public IList<ICommand> Commands => _commands.Values.ToList();
+
+        public ICommand GetCommand(Guid typeGuid)
+        {
+            ICommand command;
+            return _commands.TryGetValue(typeGuid, out command) ? command : null;
+        }
+
+        public string GetCategoryText(Guid category)
+        {
+            Type type = ComponentManager.Singleton.GetType(category);
+            if (type != null && typeof(ICommandCategory).IsAssignableFrom(type))
+                return ComponentManager.Singleton.CreateInstance<ICommandCategory>(category).Text;
+            return category.ToString("B");
+        }
+
+        public void ExecuteBatchLine(string stLine)
+        {
+            string[] words = Split(stLine);
+            ICommand best = null;
+            foreach (ICommand command in _commands.Values)
+            {
+                string[] batch = command.BatchCommand;
+                if (batch == null || batch.Length == 0 || batch.Length > words.Length)
+                    continue;
+                bool bMatch = true;
+                for (int i = 0; i < batch.Length && bMatch; i++)
+                    bMatch = string.Equals(batch[i], words[i], StringComparison.OrdinalIgnoreCase);
+                if (bMatch && (best == null || batch.Length > best.BatchCommand.Length))
+                    best = command;
+            }
+            if (best == null)
+                throw new ArgumentException("Unknown batch command: " + stLine);
+            best.ExecuteBatch(words.Skip(best.BatchCommand.Length).ToArray());
+        }
+
+        /// <summary>Splits a batch line into words; a word in double quotes may hold blanks.</summary>
+        internal static string[] Split(string stLine)
+        {
+            List<string> words = new List<string>();
+            StringBuilder word = null;
+            bool bQuoted = false;
+            foreach (char c in stLine ?? string.Empty)
+            {
+                if (c == '"')
+                {
+                    bQuoted = !bQuoted;
+                    word = word ?? new StringBuilder();
+                }
+                else if (char.IsWhiteSpace(c) && !bQuoted)
+                {
+                    if (word != null) words.Add(word.ToString());
+                    word = null;
+                }
+                else
+                {
+                    (word = word ?? new StringBuilder()).Append(c);
+                }
+            }
+            if (word != null) words.Add(word.ToString());
+            return words.ToArray();
+        }
+    }
+}

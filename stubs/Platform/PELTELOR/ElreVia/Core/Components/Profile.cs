@@ -1,0 +1,51 @@
+// Stand-in for the IDE platform: a profile, an XML file that names the plug-in assemblies to load:
+// <Profile name="..."><PlugIn assembly="..." title="..." licenseScheme="..."/>...</Profile>
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+
+namespace PELTELOR.ElreVia.Core.Components
+{
+    public class Profile
+    {
+        private readonly List<ProfilePlugIn> _plugIns = new List<ProfilePlugIn>();
+
+        public Profile(string stName)
+        {
+            Name = stName;
+        }
+
+        public string Name { get; }
+
+        public IList<ProfilePlugIn> PlugIns => _plugIns;
+
+        public static Profile FromStream(Stream stream)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(stream);
+            XmlElement root = doc.DocumentElement;
+            if (root == null || root.Name != "Profile")
+                throw new FormatException("A profile must have the root element <Profile>.");
+            string stName = root.GetAttribute("name");
+            if (string.IsNullOrEmpty(stName))
+                throw new FormatException("A profile must have a name.");
+            Profile profile = new Profile(stName);
+            foreach (XmlElement plugIn in root.GetElementsByTagName("PlugIn"))
+            {
+                string stAssembly = plugIn.GetAttribute("assembly");
+                if (string.IsNullOrEmpty(stAssembly))
+                    throw new FormatException("Profile '" + stName + "': a plug-in without an assembly name.");
+                string stScheme = plugIn.GetAttribute("licenseScheme");
+                profile._plugIns.Add(new ProfilePlugIn(stAssembly, plugIn.GetAttribute("title"), stScheme.Length == 0 ? null : stScheme));
+            }
+            return profile;
+        }
+
+        public static Profile FromFile(string stPath)
+        {
+            using (FileStream stream = File.OpenRead(stPath))
+                return FromStream(stream);
+        }
+    }
+}

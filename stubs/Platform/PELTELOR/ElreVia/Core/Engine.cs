@@ -1,0 +1,104 @@
+// Stand-in for the IDE platform: the engine. It loads the commands, keeps the frame and the message
+// service, and in console mode runs the batch commands read from standard input.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.Utilities;
+
+namespace PELTELOR.ElreVia.Core
+{
+    [TypeGuid("{6A0B2C7E-1F44-4C5B-9D2A-7E3F8B1C0D21}")]
+    [SystemInterface("PELTELOR.ElreVia.Core.IEngine")]
+    public class Engine : IEngine9
+    {
+        private readonly CommandManager _commandManager = new CommandManager();
+        private readonly CommandLineManager _commandLineManager = new CommandLineManager();
+        private IMessageService _messageService = new MessageService();
+        private bool _bShutDown;
+
+        public IFrame Frame { get; set; }
+
+        public IMessageService MessageService => _messageService;
+
+        public ICommandManager CommandManager => _commandManager;
+
+        public ICommandLineManager CommandLineManager => _commandLineManager;
+
+        /// <summary>Where console mode reads its batch commands; standard input unless set.</summary>
+        public TextReader BatchInput { get; set; }
+
+        public void Initialize()
+        {
+            Initialize(null, null, null);
+        }
+
+        public void Initialize(IList<ICommandLineSwitchDescription> switches, IList<ICommandLineOptionDescription> options, CommandLine commandLine)
+        {
+            _commandLineManager.Set(switches, options, commandLine);
+            _commandManager.Load();
+        }
+
+        public void SetMessageService(IMessageService messageService)
+        {
+            _messageService = messageService ?? throw new ArgumentNullException(nameof(messageService));
+        }
+
+        public object InvokeInPrimaryThread(Delegate method, object[] arguments, bool bAsynchronous)
+        {
+            Form form = Frame?.Form;
+            if (form != null && form.IsHandleCreated && form.InvokeRequired)
+            {
+                if (bAsynchronous)
+                {
+                    form.BeginInvoke(method, arguments);
+                    return null;
+                }
+                return form.Invoke(method, arguments);
+            }
+            return method.DynamicInvoke(arguments);
+        }
+
+        /// <summary>
+        /// Runs each line of the batch input as a batch command until the input ends or a line says
+        /// "exit"; an empty line or one starting with '#' is skipped. A command that fails is reported
+        /// as an error message, and the next line runs.
+        /// </summary>
+        public void ReportConsoleReady()
+        {
+            TextReader input = BatchInput ?? Console.In;
+            string stLine;
+            while ((stLine = input.ReadLine()) != null)
+            {
+                stLine = stLine.Trim();
+                if (stLine.Length == 0 || stLine.StartsWith("#"))
+                    continue;
+                if (string.Equals(stLine, "exit", StringComparison.OrdinalIgnoreCase))
+                    break;
+                try
+                {
+                    _commandManager.ExecuteBatchLine(stLine);
+                }
+                catch (Exception e)
+                {
+                    Exception inner = e is System.Reflection.TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+                    SystemInstances.MessageStorage?.AddMessage(BatchMessageCategory.Instance, new Messages.Message(inner.Message, Severity.Error));
+                }
+            }
+        }
+
+        public void Shutdown()
+        {
+            if (_bShutDown)
+                return;
+            _bShutDown = true;
+            foreach (ICommand command in _commandManager.Commands)
+                if (Frame != null)
+                    command.RemovedFromUI();
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for the IDE platform: the engine, the platform's central system instance.
+using System;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Views;
+
+namespace PELTELOR.ElreVia.Core
+{
+    public interface IEngine
+    {
+        void Initialize();
+
+        IFrame Frame { get; set; }
+
+        IMessageService MessageService { get; }
+
+        ICommandManager CommandManager { get; }
+
+        object InvokeInPrimaryThread(Delegate method, object[] arguments, bool bAsynchronous);
+
+        void Shutdown();
+    }
+}

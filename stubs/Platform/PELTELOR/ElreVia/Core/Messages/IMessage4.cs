@@ -1,0 +1,10 @@
+// Stand-in for the IDE platform: a message with a prefix and a number (for example "C42").
+namespace PELTELOR.ElreVia.Core.Messages
+{
+    public interface IMessage4 : IMessage
+    {
+        string Prefix { get; }
+
+        int? Number { get; }
+    }
+}

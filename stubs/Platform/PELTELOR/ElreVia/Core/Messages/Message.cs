@@ -1,0 +1,22 @@
+// Stand-in for the IDE platform: a plain message with an optional prefix and number.
+namespace PELTELOR.ElreVia.Core.Messages
+{
+    public class Message : IMessage4
+    {
+        public Message(string stText, Severity severity, string stPrefix = null, int? nNumber = null)
+        {
+            Text = stText;
+            Severity = severity;
+            Prefix = stPrefix;
+            Number = nNumber;
+        }
+
+        public string Text { get; }
+
+        public Severity Severity { get; }
+
+        public string Prefix { get; }
+
+        public int? Number { get; }
+    }
+}

@@ -1,0 +1,36 @@
+// Stand-in for the IDE platform: the message storage system instance.
+using System.Collections.Generic;
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.Core.Messages
+{
+    [TypeGuid("{0F0E1C43-6C1B-4E7C-9E3A-3B1F5C2D7A10}")]
+    [SystemInterface("PELTELOR.ElreVia.Core.Messages.IMessageStorage")]
+    public class MessageStorage : IMessageStorage
+    {
+        private readonly Dictionary<IMessageCategory, List<IMessage>> _messages = new Dictionary<IMessageCategory, List<IMessage>>();
+
+        public event MessageEventHandler MessageAdded;
+
+        public void AddMessage(IMessageCategory category, IMessage message)
+        {
+            lock (_messages)
+            {
+                List<IMessage> list;
+                if (!_messages.TryGetValue(category, out list))
+                    _messages[category] = list = new List<IMessage>();
+                list.Add(message);
+            }
+            MessageAdded?.Invoke(category, message);
+        }
+
+        public IMessage[] GetMessages(IMessageCategory category)
+        {
+            lock (_messages)
+            {
+                List<IMessage> list;
+                return _messages.TryGetValue(category, out list) ? list.ToArray() : new IMessage[0];
+            }
+        }
+    }
+}

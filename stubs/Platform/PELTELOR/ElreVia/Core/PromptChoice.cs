@@ -1,0 +1,13 @@
+// Stand-in for the IDE platform: the answers that a prompt offers.
+namespace PELTELOR.ElreVia.Core
+{
+    public enum PromptChoice
+    {
+        OK,
+        OKCancel,
+        YesNo,
+        YesNoCancel,
+        RetryCancel,
+        AbortRetryIgnore
+    }
+}

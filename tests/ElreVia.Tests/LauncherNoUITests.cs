@@ -1,0 +1,68 @@
+using System;
+using System.Diagnostics;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace ElreVia.Tests
+{
+    /// <summary>The launcher's console mode, started as a user starts it.</summary>
+    public class LauncherNoUITests
+    {
+        [Fact]
+        public void NoUIWithoutProfileAsksForOneAndFails()
+        {
+            var run = Launcher.Run("--noUI");
+            Assert.Equal(1, run.ExitCode);
+            Assert.Contains("Please specify a profile", run.Err);
+        }
+
+        [Fact]
+        public void UnknownProfileIsReportedAndEnds()
+        {
+            var run = Launcher.Run("--noUI --profile=NoSuchProfile");
+            Assert.Equal(1, run.ExitCode);
+            Assert.Contains("The profile 'NoSuchProfile' does not exist.", run.Err);
+        }
+
+        [Fact]
+        public void UnknownCultureEndsWithExitCodeOne()
+        {
+            var run = Launcher.Run("--noUI --profile=ElreVia --culture=xx-nonsense-1");
+            Assert.Equal(1, run.ExitCode);
+            Assert.Contains("xx-nonsense-1", run.Err);
+        }
+
+        [Fact]
+        public void KnownCultureRunsTheBatchAndEnds()
+        {
+            var run = Launcher.Run("--noUI --profile=ElreVia --culture=de-DE", "exit\nno such command\n");
+            Assert.Equal(0, run.ExitCode);
+            Assert.DoesNotContain("no such command", run.Err);
+        }
+
+        [Fact]
+        public void UnknownBatchCommandGoesToStandardErrorWithCategoryAndSeverity()
+        {
+            var run = Launcher.Run("--noUI --profile=ElreVia", "no such command\n# a comment\n");
+            Assert.Equal(0, run.ExitCode);
+            Assert.Contains("Batch: Error: Unknown batch command: no such command", run.Err);
+            Assert.Equal("", run.Out);
+        }
+
+        [Fact]
+        public void PlugInThatCrashesAtStartEndsConsoleModeWithExitCodeOne()
+        {
+            string folder = Launcher.CopyWithProfile("Crash", typeof(BrokenPlugIn).Assembly.Location);
+            try
+            {
+                var run = Launcher.Run("--noUI --profile=Crash", "", folder);
+                Assert.Equal(1, run.ExitCode);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+    }
+}
