@@ -1,0 +1,40 @@
+using System.IO;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+
+namespace ElreVia.Tests
+{
+    /// <summary>
+    /// The platform started in the test process as the launcher's console mode starts it: the plug-in
+    /// cache of the tests' folder (which holds the launcher's plug-ins and profiles), the default
+    /// profile, the system instances, the engine. Once a process.
+    /// </summary>
+    internal static class Host
+    {
+        private static readonly object s_lock = new object();
+        private static bool s_started;
+
+        public static void Start()
+        {
+            lock (s_lock)
+            {
+                if (s_started)
+                    return;
+                new ComponentManager5();
+                bool bRestart;
+                ComponentManager.Singleton.InitializePlugInCache(Path.GetDirectoryName(typeof(Host).Assembly.Location), null, out bRestart);
+                ComponentManager.Singleton.ActiveProfileName = "ElreVia";
+                ComponentManager.Singleton.CreateSystemInstances(null);
+                SystemInstances.Engine.Initialize();
+                s_started = true;
+            }
+        }
+
+        /// <summary>Runs one batch line as the console mode does.</summary>
+        public static void Batch(string stLine)
+        {
+            Start();
+            SystemInstances.Engine.CommandManager.ExecuteBatchLine(stLine);
+        }
+    }
+}
