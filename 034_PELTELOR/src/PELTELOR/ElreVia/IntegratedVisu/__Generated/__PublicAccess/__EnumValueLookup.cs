@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using IEC = PELTELOR.ElreVia.IntegratedVisu;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.IntegratedVisu.__PublicAccess;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__CompilerSpecific;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess {
     public sealed partial class __EnumValueLookup : IEnumValueLookup2 {
         /// <summary>
