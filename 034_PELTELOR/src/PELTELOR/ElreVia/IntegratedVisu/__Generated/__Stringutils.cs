@@ -17,11 +17,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// CopyStringChars, InsertChars, DeleteWideChars and MidWideChars keep all 16 bits of
             /// each character; their counterparts keep only the low 8 bits.
             /// </summary>
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.SentinelHolder Constants;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.ObjectContainer ObjectContainer;
             /// <summary>
             /// Returns the 1-based position of the first match of pattern at or after startPos,
             /// comparing characters after passing each through ffu. The result is 0 when nothing
-            /// matches or either string is empty, and -1 when either argument is Constants.yd.
+            /// matches or either string is empty, and -1 when either argument is ObjectContainer.Payload.
             /// Example: text "abcabc" and pattern "ca" with startPos 0 give 3.
             /// </summary>
             public short FindIgnoreCase(__IecString text, __IecString pattern, int startPos, IGlobalContext GlobalContext)
@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 short patternChar = default(short);
                 short textFolded = default(short);
                 short patternFolded = default(short);
-                if ((((object)text == context.Stringutils.Constants.yd) | ((object)pattern == context.Stringutils.Constants.yd)))
+                if ((((object)text == context.Stringutils.ObjectContainer.Payload) | ((object)pattern == context.Stringutils.ObjectContainer.Payload)))
                 {
                     result = (short)(-1); return result;
                 }
@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             
             /// <summary>
             /// Orders two terminated buffers by UTF-16 code unit and returns -1, 0 or 1. An
-            /// argument equal to Constants.yd sorts before any other, and two such arguments
+            /// argument equal to ObjectContainer.Payload sorts before any other, and two such arguments
             /// compare equal. Example: "ab" vs "abc" gives -1, and "abd" vs "abc" gives 1.
             /// </summary>
             public short CompareStrings(char[] first, char[] second, IGlobalContext GlobalContext)
@@ -99,19 +99,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 __GlobalContext context = ((__GlobalContext)(GlobalContext));
                 short result = default(short);
                 int index = default(int);
-                if (((first == context.Stringutils.Constants.yd) & (second == context.Stringutils.Constants.yd)))
+                if (((first == context.Stringutils.ObjectContainer.Payload) & (second == context.Stringutils.ObjectContainer.Payload)))
                 {
                     result = (short)(0);
                 }
                 else
                 {
-                    if (((first == context.Stringutils.Constants.yd) & (second != context.Stringutils.Constants.yd)))
+                    if (((first == context.Stringutils.ObjectContainer.Payload) & (second != context.Stringutils.ObjectContainer.Payload)))
                     {
                         result = (short)(-1);
                     }
                     else
                     {
-                        if (((first != context.Stringutils.Constants.yd) & (second == context.Stringutils.Constants.yd)))
+                        if (((first != context.Stringutils.ObjectContainer.Payload) & (second == context.Stringutils.ObjectContainer.Payload)))
                         {
                             result = (short)(1);
                         }
@@ -192,7 +192,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 int sourceLength = default(int);
                 int destinationLength = default(int);
                 int index = default(int);
-                if (((source == context.Stringutils.Constants.yd) | (destination == context.Stringutils.Constants.yd)))
+                if (((source == context.Stringutils.ObjectContainer.Payload) | (destination == context.Stringutils.ObjectContainer.Payload)))
                 {
                     return result;
                 }
@@ -222,7 +222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 short result = default(short);
                 short pos = default(short);
                 short offset = default(short);
-                if ((((object)text == context.Stringutils.Constants.yd) | ((object)pattern == context.Stringutils.Constants.yd)))
+                if ((((object)text == context.Stringutils.ObjectContainer.Payload) | ((object)pattern == context.Stringutils.ObjectContainer.Payload)))
                 {
                     result = (short)(-1); return result;
                 }
@@ -262,14 +262,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
             
             /// <summary>
-            /// Returns -1 when the buffer from qft equals Constants.yd. Type 17 is measured with
+            /// Returns -1 when the buffer from qft equals ObjectContainer.Payload. Type 17 is measured with
             /// esg, and other types with eba.
             /// </summary>
             public int GetLength(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString value, IGlobalContext GlobalContext)
             {
                 __GlobalContext context = ((__GlobalContext)(GlobalContext));
                 int result = default(int);
-                if ((value.qft(GlobalContext) != context.Stringutils.Constants.yd))
+                if ((value.qft(GlobalContext) != context.Stringutils.ObjectContainer.Payload))
                 {
                     if ((value.__getStringType(GlobalContext) == 17))
                     {
@@ -494,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 short result = default(short);
                 short pos = default(short);
                 short offset = default(short);
-                if (((text == context.Stringutils.Constants.yd) | (pattern == context.Stringutils.Constants.yd)))
+                if (((text == context.Stringutils.ObjectContainer.Payload) | (pattern == context.Stringutils.ObjectContainer.Payload)))
                 {
                     result = (short)(-1); return result;
                 }
@@ -648,19 +648,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 __GlobalContext context = ((__GlobalContext)(GlobalContext));
                 short result = default(short);
                 int index = default(int);
-                if (((first == context.Stringutils.Constants.yd) & (second == context.Stringutils.Constants.yd)))
+                if (((first == context.Stringutils.ObjectContainer.Payload) & (second == context.Stringutils.ObjectContainer.Payload)))
                 {
                     result = (short)(0);
                 }
                 else
                 {
-                    if (((first == context.Stringutils.Constants.yd) & (second != context.Stringutils.Constants.yd)))
+                    if (((first == context.Stringutils.ObjectContainer.Payload) & (second != context.Stringutils.ObjectContainer.Payload)))
                     {
                         result = (short)(-1);
                     }
                     else
                     {
-                        if (((first != context.Stringutils.Constants.yd) & (second == context.Stringutils.Constants.yd)))
+                        if (((first != context.Stringutils.ObjectContainer.Payload) & (second == context.Stringutils.ObjectContainer.Payload)))
                         {
                             result = (short)(1);
                         }

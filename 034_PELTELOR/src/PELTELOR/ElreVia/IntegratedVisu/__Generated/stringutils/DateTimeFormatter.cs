@@ -985,7 +985,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result_Text = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString) null);
 			length.value = 0;
 			val = result_Text_Var.value;
-			if (!((System.Object) this.DataSource == current_Context.Stringutils.Fd.yd))
+			if (!((System.Object) this.DataSource == current_Context.Stringutils.ObjectContainer.Payload))
 			{
 				if (code == 42)
 				{
@@ -1112,7 +1112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result_Text = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString) null);
 			length.value = 0;
 			val = result_Text_Var.value;
-			if (!((System.Object) this.DataSource == current_Context.Stringutils.Fd.yd))
+			if (!((System.Object) this.DataSource == current_Context.Stringutils.ObjectContainer.Payload))
 			{
 				if (code == 47)
 				{

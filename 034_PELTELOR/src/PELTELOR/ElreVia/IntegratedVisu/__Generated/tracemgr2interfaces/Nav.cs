@@ -1,6 +1,5 @@
 using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.ConvertedIECCode.RETAIN;
 using PELTELOR.ElreVia.VisuInterfaceExtensions;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.tracemgr2interfaces

@@ -63,9 +63,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visushared
 			__GlobalContext c = (__GlobalContext) GlobalContext;
 			bool result = false;
 			
-			// An element equal to c.Stringutils.Fd.yd is ignored without logging; the method
+			// An element equal to c.Stringutils.ObjectContainer.Payload is ignored without logging; the method
 			// returns false in every case.
-			if ((object) element != c.Stringutils.Fd.yd)
+			if ((object) element != c.Stringutils.ObjectContainer.Payload)
 			{
 				// Slots fill in order from 0; once NextSlot reaches Capacity (5 after __init) the
 				// element is dropped and an error is logged.
@@ -94,9 +94,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visushared
 			// Visits only filled slots 0 to NextSlot-1; with NextSlot 0 the loop does not run.
 			for (index = (short) 0; index <= this.NextSlot-1; index++)
 			{
-				// Skips slots holding the c.Stringutils.Fd.yd value; the IsReady result is not
+				// Skips slots holding the c.Stringutils.ObjectContainer.Payload value; the IsReady result is not
 				// used.
-				if ((object) this.Elements[index] != c.Stringutils.Fd.yd)
+				if ((object) this.Elements[index] != c.Stringutils.ObjectContainer.Payload)
 				{
 					this.Elements[index].IsReady(GlobalContext);
 				}

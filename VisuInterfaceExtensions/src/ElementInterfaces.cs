@@ -1,0 +1,157 @@
+// Interfaces between the visualisation host and the generated element code. The generated classes
+// implement them; members are declared where a caller in the build calls them.
+namespace PELTELOR.ElreVia.VisuInterfaceExtensions
+{
+    public interface IVisuFbAnalyzeTwoDimensionalArray { }
+    public interface IVisuStructTwoDimensionalArrayElementCallParam { }
+}
+namespace PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable
+{
+    public interface IAlarmDataBlock { }
+    public interface IAlarmDataBlock2 { }
+    public interface IAlarmDataBlockBase { }
+    public interface IAlarmDataBlockBase2 { }
+    public interface IAlarmMetaObjectStub { }
+    public interface IAlarmMetaObjectStub2 { }
+    public interface IAlarmMetaObjectStub3 { }
+    public interface IAlarmMetaObjectStubSupportsAdditionalLatchVariables { }
+    public interface IAlarmMetaObjectStubSupportsMultiline { }
+    public interface IAlarmReader3 { }
+    public interface IAlarmScrollingHelper { }
+    public interface IAlarmScrollingHelper3 { }
+    public interface IAlarmStub { }
+    public interface IGeneratedAlarmTableAssemblyObjectFactory2 { }
+    public interface ITypedValue { }
+    public interface IVisuStructAlarmDisplayOptions { }
+    public interface IVisuStructAlarmElementCallError { }
+    public interface IVisuStructAlarmTableElementCallParam2 { }
+    public interface IVisuStructAlarmTableElementCallParam3 { }
+    public interface IVisuStructAlarmTableElementCallParam4 { }
+    public interface IVisuStructAlarmTableElementCallParam5 { }
+    public interface IVisuStructAlarmTableElementCallParam6 { }
+}
+namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
+{
+    public interface IAxisScaler { }
+    public interface IAxisScaler2 { }
+    public interface IAxisValueFormatter { }
+    public interface IAxisValueFormatter2 { }
+    public interface IBrush { }
+    public interface IDisplayDriver { }
+    public interface IDrawContext { }
+    public interface IDrawContext2 { }
+    public interface IDrawContext3 { }
+    public interface IDrawContext4 { }
+    public interface IDrawContext5 { }
+    public interface IFCursor { }
+    public interface IFont { }
+    public interface IPen { }
+    public interface IPlot { }
+    public interface IPlot2 { }
+    public interface IPlot3 { }
+    public interface IPlot4 { }
+    public interface IPlotAxis { }
+    public interface IPlotAxis2 { }
+    public interface IPlotAxis3 { }
+    public interface IPlotAxisConfigurationProvider { }
+    public interface IPlotAxisEnumerable { }
+    public interface IPlotAxisEnumerator { }
+    public interface IPlotAxisHasBackground { }
+    public interface IPlotAxisHasPlotData { }
+    public interface IPlotData { }
+    public interface IPlotData2 { }
+    public interface IPlotDiagram { }
+    public interface IPlotDiagram2 { }
+    public interface IPlotDiagram3 { }
+    public interface IPlotDiagramEnumerable { }
+    public interface IPlotDiagramEnumerator { }
+    public interface IPlotEnumerable { }
+    public interface IPlotEnumerator { }
+    public interface ITrendTimeAxisValueFormatter { }
+    public interface ITrendTimeAxisValueFormatter2 { }
+    public interface IUDINTEnumerable { }
+    public interface IUDINTEnumerator { }
+    public interface IVisuFbFPlot { }
+    public interface IVisuFbFPlot2 { }
+    public interface IVisuFbFPlot3 { }
+    public interface IVisuFbFPlot4 { }
+    public interface IVisuStructCSTransform2D { }
+    public interface IVisuStructCSTransform2D2 { }
+    public interface IVisuStructCSTransform2D3 { }
+    public interface IVisuStructGradientColor { }
+    public interface IVisuStructInterval { }
+    public interface IVisuStructLINT_REAL_Vector { }
+    public interface IVisuStructLintInterval { }
+    public interface IVisuStructPenConfig { }
+    public interface IVisuStructPlotAxisConfig { }
+    public interface IVisuStructPlotConfig { }
+    public interface IVisuStructPlotDiagramConfig { }
+    public interface IVisuStructRect { }
+    public interface IVisuStructVector { }
+}
+namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
+{
+    public interface IAdditionalYAxis { }
+    public interface IAdditionalYAxisObserver { }
+    public interface IAxisScalerSupportsMultipleYAxes { }
+    public interface IAxisSettings { }
+    public interface IErrorChecker { }
+    public interface IErrorContainer { }
+    public interface IErrorContainer2 { }
+    public interface IGeneratedTraceAssemblyObjectFactory3 { }
+    public interface IGeneratedTraceAssemblyObjectFactory4 { }
+    public interface ILintVector { }
+    public interface IRealVector { }
+    public interface IRealVector2Dim { }
+    public interface ITraceMgrPacket { }
+    public interface ITraceMgrVariable { }
+    public interface ITraceMgrVariable3 { }
+    public interface ITraceMgrVariable4 { }
+    public interface ITraceMgrVariable5 { }
+    public interface ITraceMgrVariable7 { }
+    public interface ITraceMgrVariable8 { }
+    public interface IVisuFbConfigurationHelper { }
+    public interface IVisuFbConfigurationHelper2 { }
+    public interface IVisuFbOnlineHelper { }
+    public interface IVisuFbOnlineHelper2 { }
+    public interface IVisuStructElementCallParamTrace2 { }
+    public interface IVisuStructElementCallParamTrace3 { }
+    public interface IVisuStructElementCallParamTrace4 { }
+    public interface IVisuStructElementCallParamTrace5 { }
+    public interface IVisuStructElementCallParamTrace6 { }
+    public interface IVisuStructElementCallParamTrace7 { }
+    public interface IVisuStructElementCallParamTrace8 { }
+    public interface IVisuStructElementCallParamTrace9 { }
+    public interface IVisuStructElementPen { }
+    public interface IVisuStructTraceGradientColor { }
+    public interface IVisuStructTraceGradientColor2 { }
+    public interface IVisuTracePlotData { }
+    public interface IVisuTracePlotData2 { }
+    public interface IVisu_FbAxisSystem { }
+    public interface IVisu_FbAxisSystemConfig { }
+    public interface IVisu_FbGraphTypeConfig { }
+    public interface IVisu_FbLineGraph { }
+    public interface IVisu_FbPlotLib { }
+    public interface IVisu_FbPlotLib2 { }
+}
+namespace PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart
+{
+    public interface IGeneratedXYChartAssemblyObjectFactory { }
+    public interface IXYChartDataProvider { }
+    public interface IXYChartDataProvider2 { }
+    public interface IXYChartDataProviderCurve { }
+    public interface IXYChartFont { }
+    public interface IXYChartGenericVariable { }
+    public interface IXYChartGenericVariable2 { }
+    public interface IXYChartStringApproxMeasure { }
+    public interface IXYChartStructAxisClientSpecific { }
+    public interface IXYChartStructCurveClientSpecific { }
+    public interface IXYChartStructElementCallParam { }
+    public interface IXYChartStructWorkingDataAxis { }
+    public interface IXYChartStructWorkingDataCurve { }
+    public interface IXYChartVisuStruct { }
+    public interface IXYChartVisuStructAxis { }
+    public interface IXYChartVisuStructCurve { }
+    public interface IXYChartVisuStructGradient { }
+    public interface IXYChartVisuStructLevelLine { }
+}
