@@ -29,6 +29,8 @@ namespace PELTELOR.ElreVia.Core
 
         public ICommandLineManager CommandLineManager => _commandLineManager;
 
+        public IOEMCustomization OEMCustomization { get; } = new OEMCustomization();
+
         /// <summary>Where console mode reads its batch commands; standard input unless set.</summary>
         public TextReader BatchInput { get; set; }
 

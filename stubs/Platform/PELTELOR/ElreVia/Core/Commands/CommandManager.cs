@@ -32,12 +32,12 @@ namespace PELTELOR.ElreVia.Core.Commands
             return _commands.TryGetValue(typeGuid, out command) ? command : null;
         }
 
-        public string GetCategoryText(Guid category)
+        public ICommandCategory GetCategory(Guid category)
         {
             Type type = ComponentManager.Singleton.GetType(category);
             if (type != null && typeof(ICommandCategory).IsAssignableFrom(type))
-                return ComponentManager.Singleton.CreateInstance<ICommandCategory>(category).Text;
-            return category.ToString("B");
+                return ComponentManager.Singleton.CreateInstance<ICommandCategory>(category);
+            return null;
         }
 
         public void ExecuteBatchLine(string stLine)

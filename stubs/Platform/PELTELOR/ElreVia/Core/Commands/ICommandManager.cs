@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.Core.Commands
         /// <summary>Runs one batch line: the words of a command's BatchCommand, then its arguments.</summary>
         void ExecuteBatchLine(string stLine);
 
-        /// <summary>The text of a command category, or its GUID where no class describes it.</summary>
-        string GetCategoryText(Guid category);
+        /// <summary>The command category of that type GUID, or null where no loaded class describes it.</summary>
+        ICommandCategory GetCategory(Guid category);
     }
 }

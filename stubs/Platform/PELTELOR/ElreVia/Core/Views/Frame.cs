@@ -17,7 +17,9 @@ namespace PELTELOR.ElreVia.Core.Views
 
         public Frame()
         {
-            Text = "ElreVia - " + ComponentManager.Singleton.ActiveProfileName;
+            IOEMCustomization oem = ((IEngine3)SystemInstances.Engine).OEMCustomization;
+            string stProduct = oem.HasValue(null, "ProductName") ? oem.GetStringValue(null, "ProductName") : "ElreVia";
+            Text = stProduct + " - " + ComponentManager.Singleton.ActiveProfileName;
             Width = 1000;
             Height = 700;
 
@@ -57,7 +59,7 @@ namespace PELTELOR.ElreVia.Core.Views
             ICommandManager manager = SystemInstances.Engine.CommandManager;
             foreach (IGrouping<Guid, ICommand> group in manager.Commands.Where(c => c.IsVisible(false)).GroupBy(c => c.Category))
             {
-                ToolStripMenuItem menu = new ToolStripMenuItem(manager.GetCategoryText(group.Key));
+                ToolStripMenuItem menu = new ToolStripMenuItem(manager.GetCategory(group.Key)?.Text ?? group.Key.ToString("B"));
                 foreach (ICommand command in group.OrderBy(c => c.Name))
                 {
                     ICommand cmd = command;

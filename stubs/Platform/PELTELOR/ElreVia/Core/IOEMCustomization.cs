@@ -1,0 +1,14 @@
+// Stand-in for the IDE platform: the OEM settings, as the loaded OEM customisation providers answer them.
+namespace PELTELOR.ElreVia.Core
+{
+    public interface IOEMCustomization
+    {
+        bool HasValue(string stSection, string stKey);
+
+        object GetValue(string stSection, string stKey);
+
+        bool GetBoolValue(string stSection, string stKey);
+
+        string GetStringValue(string stSection, string stKey);
+    }
+}
