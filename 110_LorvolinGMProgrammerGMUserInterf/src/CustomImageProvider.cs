@@ -1,6 +1,6 @@
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Device;
-using _3S.ElreVia.DeviceCommunicationEditor;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Device;
+using PELTELOR.ElreVia.DeviceCommunicationEditor;
 using Properties = Lorvolin.GMProgrammer.GMCommon.Properties.Resources;
 
 namespace Lorvolin.GMProgrammer.GMUserInterface

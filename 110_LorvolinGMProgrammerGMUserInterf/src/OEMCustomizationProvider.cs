@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
 using Lorvolin.GMProgrammer.GMCommon;
 using Properties = Lorvolin.GMProgrammer.GMCommon.Properties.Resources;
 

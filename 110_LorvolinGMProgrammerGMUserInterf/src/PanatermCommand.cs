@@ -1,9 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Commands;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
 using Lorvolin.GMProgrammer.GMCommon;
 using Properties = Lorvolin.GMProgrammer.GMCommon.Properties.Resources;
 

@@ -51,6 +51,19 @@ namespace ElreVia.Tests
         }
 
         [Fact]
+        public void BatchCommandOfAPlugInInTheProfileRuns()
+        {
+            string log = System.IO.Path.Combine(Launcher.BinFolder, "Common", "GM.started.txt");
+            System.IO.File.Delete(log);
+            var run = Launcher.Run("--noUI --profile=ElreVia", "gm panaterm\n");
+            Assert.Equal(0, run.ExitCode);
+            // The tool is started, not waited for.
+            for (int i = 0; i < 300 && !System.IO.File.Exists(log); i++)
+                Thread.Sleep(100);
+            Assert.Equal("--profile=PANATERM Lite for GM V1.6.2.0", System.IO.File.ReadAllText(log).Trim());
+        }
+
+        [Fact]
         public void PlugInThatCrashesAtStartEndsConsoleModeWithExitCodeOne()
         {
             string folder = Launcher.CopyWithProfile("Crash", typeof(BrokenPlugIn).Assembly.Location);

@@ -23,9 +23,10 @@ namespace PELTELOR.ElreVia.Core.Views
             Width = 1000;
             Height = 700;
 
-            SplitContainer outer = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 480 };
-            SplitContainer main = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 250 };
-            SplitContainer left = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 300 };
+            SplitContainer outer = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
+            SplitContainer main = new SplitContainer { Dock = DockStyle.Fill };
+            SplitContainer left = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
+            Load += (s, e) => { outer.SplitterDistance = ClientSize.Height * 3 / 4; main.SplitterDistance = 250; left.SplitterDistance = outer.SplitterDistance / 2; };
             ProjectTree = new TreeView { Dock = DockStyle.Fill };
             AddObjectList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
             EditorArea = new TabControl { Dock = DockStyle.Fill };
@@ -63,7 +64,7 @@ namespace PELTELOR.ElreVia.Core.Views
                 foreach (ICommand command in group.OrderBy(c => c.Name))
                 {
                     ICommand cmd = command;
-                    ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { ToolTipText = cmd.ToolTipText };
+                    ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { ToolTipText = cmd.ToolTipText, Image = cmd.SmallIcon?.ToBitmap() };
                     item.Click += (s, e) => Run(cmd);
                     menu.DropDownItems.Add(item);
                     cmd.AddedToUI();

@@ -1,0 +1,11 @@
+namespace Lorvolin.GMProgrammer.GMCommon
+{
+	/// <summary>
+	/// Batch command names of the OEM layer's commands.
+	/// </summary>
+	public static class GMProgrammerDefine
+	{
+		/// <summary>Starts the servo setup tool.</summary>
+		public static readonly string[] COMMANDPANATERM = new string[] { "gm", "panaterm" };
+	}
+}

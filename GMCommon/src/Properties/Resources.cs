@@ -1,0 +1,49 @@
+using System.Drawing;
+using System.Globalization;
+using System.Resources;
+
+namespace Lorvolin.GMProgrammer.GMCommon.Properties
+{
+	/// <summary>
+	/// The OEM layer's strings (Resources.resx) and icons (Resources/*.ico), for all its plug-ins.
+	/// </summary>
+	public static class Resources
+	{
+		private static ResourceManager s_resourceMan;
+
+		public static ResourceManager ResourceManager
+		{
+			get
+			{
+				if (s_resourceMan == null)
+					s_resourceMan = new ResourceManager("Lorvolin.GMProgrammer.GMCommon.Properties.Resources", typeof(Resources).Assembly);
+				return s_resourceMan;
+			}
+		}
+
+		public static CultureInfo Culture { get; set; }
+
+		private static string GetString(string stName)
+		{
+			return ResourceManager.GetString(stName, Culture);
+		}
+
+		private static Icon GetIcon(string stName)
+		{
+			using (var stream = typeof(Resources).Assembly.GetManifestResourceStream("Lorvolin.GMProgrammer.GMCommon.Resources." + stName + ".ico"))
+				return new Icon(stream);
+		}
+
+		public static string GM_CATEGORY_NAME { get { return GetString("GM_CATEGORY_NAME"); } }
+		public static string GM_CATEGORY_DESCRIPTION { get { return GetString("GM_CATEGORY_DESCRIPTION"); } }
+		public static string LBL_STD_COMMAND_PANATERM { get { return GetString("LBL_STD_COMMAND_PANATERM"); } }
+		public static string PANATERM_COMMAND_DESCRIPTION { get { return GetString("PANATERM_COMMAND_DESCRIPTION"); } }
+		public static string COMMON_COMPANY { get { return GetString("COMMON_COMPANY"); } }
+		public static string COMMON_PRODUCT_NAME { get { return GetString("COMMON_PRODUCT_NAME"); } }
+		public static string COMMON_PRODUCT_PATH_COMPONENT { get { return GetString("COMMON_PRODUCT_PATH_COMPONENT"); } }
+		public static string NAVIGATOR_TEXT_PLC_LOGIC { get { return GetString("NAVIGATOR_TEXT_PLC_LOGIC"); } }
+
+		public static Icon Ico_GM { get { return GetIcon("Ico_GM"); } }
+		public static Icon Ico_Panaterm { get { return GetIcon("Ico_Panaterm"); } }
+	}
+}
