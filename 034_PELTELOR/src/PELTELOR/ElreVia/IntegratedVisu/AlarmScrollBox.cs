@@ -12,9 +12,7 @@ namespace __Generated.visuelemsalarm
     using PELTELOR.ElreVia.IntegratedVisu;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcmpalarmtable;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuglobal;
 
     /// <summary>
     /// Keeps the row and column scroll bars of an alarm table in step with the table state: it

@@ -56,7 +56,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 	using visuelemtrace;
 	namespace visuelemtrace {
-		using __VARS;
 		using __Predefined;
 
 		/// <summary>

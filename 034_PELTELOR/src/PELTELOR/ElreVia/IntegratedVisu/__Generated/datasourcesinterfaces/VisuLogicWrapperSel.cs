@@ -1,6 +1,5 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.datasourcesinterfaces
 {
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.interfaces;
 
     /// <summary>
     /// Selection codes as short constants; compile-time values are copied into referencing code.

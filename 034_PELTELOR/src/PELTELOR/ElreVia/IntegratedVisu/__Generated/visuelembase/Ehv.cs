@@ -2,11 +2,8 @@ using System;
 using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmphmi;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.stdmisc;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visufuncs;
 using PELTELOR.ElreVia.VisuGenerated;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase

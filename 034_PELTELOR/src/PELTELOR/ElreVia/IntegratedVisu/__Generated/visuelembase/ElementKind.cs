@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using PELTELOR.ElreVia.DrawingViewLib;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.FunctionBlockLibrary;
 using IECTime = System.UInt32;
 using PELTELOR.ElreVia.IntegratedVisu;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase

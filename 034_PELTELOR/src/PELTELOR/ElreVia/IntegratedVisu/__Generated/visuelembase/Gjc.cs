@@ -5,10 +5,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     using System.Drawing.Design;
     using PELTELOR.ElreVia;
     using PELTELOR.ElreVia.DeviceObject;
-    using PELTELOR.ElreVia.LogicObject;
-    using PELTELOR.ElreVia.ControlDictionary;
-    using PELTELOR.ElreVia.DebugObject;
-    using PELTELOR.ElreVia.ControlForm;
     using PELTELOR.ElreVia.Utilities;
     using PELTELOR.ElreVia.IntegratedVisu;
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using PELTELOR.ElreVia;
-using PELTELOR.VisuInterfaceExtensions;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using PELTELOR.ElreVia;
-using PELTELOR.VisuInterfaceExtensions;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using PELTELOR.ElreVia.IntegratedVisu;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemdatavaluetypes;
 using PELTELOR.ElreVia.ConvertedIECCode;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {

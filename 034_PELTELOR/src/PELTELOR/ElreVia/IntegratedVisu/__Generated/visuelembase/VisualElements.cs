@@ -2,7 +2,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-	using PELTELOR.ElreVia.IntegratedVisu.__Generated.basics;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 	using PELTELOR.ElreVia.VisuGenerated;
 	/// <summary>

@@ -1,6 +1,5 @@
 using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.IntegratedVisu.__Predefined;
 using System.Windows;
 using System.Windows.Forms;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase

@@ -1,6 +1,5 @@
 using System;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.ConvertedIECCode.__InternalHelper;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
     /// <summary>
     /// Six Int16 settings. __init gives the start values 100, 51, 50, 50, 50 and 0, and __MOVE

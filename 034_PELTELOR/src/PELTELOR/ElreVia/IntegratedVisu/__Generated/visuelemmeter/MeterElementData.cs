@@ -1,6 +1,5 @@
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu;
-using PELTELOR.ElreVia.IntegratedVisu.__IecVisuExtensions;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 #pragma warning disable    
 #region Type Definitions

@@ -7,14 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
     using System.Drawing;
     using System.Windows.Forms;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.stdlibext_visu;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsvgimage;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.modvisu;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.libvisualization;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visueleminput;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemoutput;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.standard;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.stdlibtgt_level0;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;

@@ -1,4 +1,3 @@
-using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using System.ComponentModel.Design.Serialization;

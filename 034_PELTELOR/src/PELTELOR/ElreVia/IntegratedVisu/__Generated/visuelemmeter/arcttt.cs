@@ -4,7 +4,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElems;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 	using PELTELOR.ElreVia.ConvertedIECCode;

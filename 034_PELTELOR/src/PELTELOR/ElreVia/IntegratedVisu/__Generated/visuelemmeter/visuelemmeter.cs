@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using PELTELOR.ElreVia.Core.Objects;
 using System.Collections;
 using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.ConvertedIECCode;

@@ -2,10 +2,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using FS = PELTELOR.ElreVia.IntegratedVisu.__FunctionStubs;
 using System.Windows.Forms;
-using PELTELOR.ElreVia.DeviceSimulation;
-using PELTELOR.ElreVia.LogConfigTarget;
 using PELTELOR.ElreVia.IntegratedVisu;
-using PELTELOR.ElreVia.IntegratedVisu.ConvertedIECCode;
 
 	namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 	{

@@ -1,6 +1,5 @@
 using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.IntegratedVisu;
-using PELTELOR.ElreVia.IECTypes;
 using PELTELOR.ElreVia.ConvertedIECCode;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 {

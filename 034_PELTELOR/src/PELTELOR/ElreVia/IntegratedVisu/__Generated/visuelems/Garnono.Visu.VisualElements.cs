@@ -3,7 +3,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 	using PELTELOR.ElreVia.VisuGenerated;
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Primitives;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 
 /// <summary>

@@ -2,15 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 {
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.COMLIBRARY.DataExchange;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.COMLIBRARY.VisuElements.VectorGraphics3D;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.COMLIBRARY.VisuElements.VectorGraphics2D;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.COMLIBRARY.VisuElements.ValueControl;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelements;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.datasourcesinterfaces;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.COMLIBRARY.VisuElements.Common;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.SYSTEM.VISUSYSTEM;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.SYSTEM.SM3_Basic;
     
     /// <summary>
     /// Holds two links to data-source state. The constructor never sets them, so they stay null

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.VisuInterface;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 {
 	public class Iyk {

@@ -1,16 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 {
     using PELTELOR.ElreVia;
-    using PELTELOR.ElreVia.Constants;
-    using PELTELOR.ElreVia.VisuInterfaceExtensions.Basic;
-    using PELTELOR.ElreVia.VisuInterfaceExtensions.VisuClasses;
-    using PELTELOR.ElreVia.VisuInterfaceExtensions.VisuAccess;
-    using PELTELOR.ElreVia.VisuInterfaceExtensions.Drawing;
-    using PELTELOR.ElreVia.VisuInterfaceExtensions.Attributes;
-    using PELTELOR.ElreVia.VisuInterfaceExtensions.Data;
-    using PELTELOR.ElreVia.VisuInterfaceExtensions.Events;
     using PELTELOR.ElreVia.ConvertedIECCode;
-    using PELTELOR.ElreVia.ConvertedIECCode.ConvertedIECTypes.Standard;
     public class Jrb
     {
         public bool jrc;

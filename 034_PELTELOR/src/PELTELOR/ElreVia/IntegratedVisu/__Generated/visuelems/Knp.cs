@@ -1,7 +1,5 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
     using PELTELOR.ElreVia.ConvertedIECCode;
-    using PELTELOR.ElreVia.ConvertedIECCode.__CIL;
-    using PELTELOR.ElreVia.ConvertedIECCode.__CIL.__STANDARD_LIB;
     
     
     public class Knp {

@@ -1,7 +1,6 @@
 using System;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.VisuGenerated;
-using PELTELOR.ElreVia.IntegratedVisu.__Dynamizing;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 {
 	public class Kwk

@@ -1,5 +1,4 @@
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.ConvertedIECCode.IECLib;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 {
 	public class Kxe

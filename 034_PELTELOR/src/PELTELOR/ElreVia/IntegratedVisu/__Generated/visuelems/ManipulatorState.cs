@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.IntegratedVisu.Internals;
 using PELTELOR.ElreVia.IntegratedVisu;
 #pragma warning disable 109 // disable warning for new method
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems

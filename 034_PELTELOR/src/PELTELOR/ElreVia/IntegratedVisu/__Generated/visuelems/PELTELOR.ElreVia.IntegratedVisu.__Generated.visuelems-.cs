@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.VisuExtensionProvider;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 {

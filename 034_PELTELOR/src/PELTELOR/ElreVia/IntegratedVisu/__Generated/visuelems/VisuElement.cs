@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu;
-using PELTELOR.ElreVia.IntegratedVisu.VisuInterfaceExtensions;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
     public class VisuElement {

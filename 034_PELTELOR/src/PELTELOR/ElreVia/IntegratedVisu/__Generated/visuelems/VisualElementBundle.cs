@@ -1,4 +1,3 @@
-using PELTELOR.ElreVia.ConvertedStandard;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.VisuGenerated;
 

@@ -1,9 +1,4 @@
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.ConvertedIECCode.Comparison;
-using PELTELOR.ElreVia.ConvertedIECCode.Generic;
-using PELTELOR.ElreVia.ConvertedIECCode.Operators;
-using PELTELOR.ElreVia.ConvertedIECCode.Operators.Generic;
-using PELTELOR.ElreVia.ConvertedIECCode.Runtime;
 using PELTELOR.ElreVia.VisuGenerated;
 using System;
 

@@ -1,6 +1,5 @@
 using System;
 using PELTELOR.ElreVia;
-using PELTELOR.ElreVia.ConvertedIECCode.SystemFunction;
 using PELTELOR.ElreVia.IntegratedVisu;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems

@@ -3,11 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	using System;
 	using PELTELOR.ElreVia.VisuGenerated;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsstandard;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 	using PELTELOR.ElreVia.ConvertedIECCode;
-	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuanimation;
-	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuprimitives;
 	using PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
 #pragma warning disable 0108, 108		 
 	public partial class AlarmElement : PositionedVisualElement, IVisualElementIEC, IVisualElementIEC2, ISubscriber, IElementLayoutHandler, IAlarmView, IElementArrayProvider, IClientManagerListener, IFlagSource, IAlarmScrollable

@@ -6,7 +6,6 @@ using PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.__DirectEntries;
 
 /// <summary>visuelemsalarm.Snm: FUNCTION_BLOCK</summary>
 public class Snm : Fo, IVisualElementIEC, IVisualElementIEC2, Cqb, Df, Srw, Ix, IClientManagerListener, Iln {

@@ -3,23 +3,15 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.acplt_common;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.acplt_visu;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.acplt_control;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembasicacplt;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.VisuGenerated;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 using __Predefined;
-using acplt_common;
-using acplt_visu;
-using acplt_control;
 using alarmmanager;
 using visuelemsalarm;
 using visuelembase;
-using visuelembasicacplt;
 using systimertc;
 using alarmmanagerinternalinterfaces;
 /// <summary>

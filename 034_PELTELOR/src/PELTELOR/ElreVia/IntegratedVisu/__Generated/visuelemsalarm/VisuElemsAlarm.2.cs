@@ -1,5 +1,4 @@
 using System;
-using __Generated.convertediecglobalname;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm { 
 	public class AlarmTableElementCallParam : PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IVisuStructAlarmTableElementCallParam2 {
 		/// <summary>

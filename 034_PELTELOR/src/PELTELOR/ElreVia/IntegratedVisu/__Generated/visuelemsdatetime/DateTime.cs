@@ -1,24 +1,8 @@
 using System.Windows;
-using PELTELOR.ElreVia.VisuElements.DisplayControl.Animation;
-using PELTELOR.ElreVia.VisuElements.DisplayControl.Display;
-using PELTELOR.ElreVia.VisuElements.DisplayControl.InputConfiguration;
 using GEN_InputConfiguration = PELTELOR.ElreVia.VisuElements.DisplayControl.InputConfiguration;
-using PELTELOR.ElreVia.VisuElements.DisplayControl.Texts;
-using PELTELOR.ElreVia.VisuElements.VisuElementInterface;
-using PELTELOR.ElreVia.VisuTargetInterface;
-using PELTELOR.ElreVia.VisuTargetInterface.XamlComponents;
-using System.Windows.Media.Effects;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visueleminterfaces;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visueleminterfacesextension;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Animation;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Display;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventBinding;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.InputConfiguration;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Tooltip;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuvisuelem;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
     /// <summary>

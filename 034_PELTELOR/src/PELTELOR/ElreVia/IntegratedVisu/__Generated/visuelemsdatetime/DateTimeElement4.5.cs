@@ -1,8 +1,6 @@
 using System; 
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined; 
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visueldef; 
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase; 
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpfont; 
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc; 
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler; 
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime; 

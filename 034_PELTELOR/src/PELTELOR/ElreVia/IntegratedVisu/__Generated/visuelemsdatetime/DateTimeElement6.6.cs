@@ -1,11 +1,9 @@
 using System;
 using PELTELOR.ElreVia.IntegratedVisu;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.libvisustringOperatorsImpl;
 using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.libvisundObjectOperatorsImpl;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime;
 

@@ -4,11 +4,8 @@ using PELTELOR.ElreVia.ConvertedIECCode;
 using Convert=System.Convert;
 using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.voIVisuTextServer;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisu;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.assemblyglobal;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {

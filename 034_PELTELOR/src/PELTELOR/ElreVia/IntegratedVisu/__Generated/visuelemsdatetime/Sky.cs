@@ -1,6 +1,5 @@
 #pragma warning disable 108
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
-using PELTELOR.ElreVia.ConvertedIECCode.__Functions;
 using PELTELOR.ElreVia.ConvertedIECCode;
 
 

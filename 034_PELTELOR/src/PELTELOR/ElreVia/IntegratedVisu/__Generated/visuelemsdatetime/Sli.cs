@@ -1,7 +1,6 @@
 #pragma warning disable 108
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 using System;
-using PELTELOR.ElreVia.ConvertedIECCode.__Functions;
 using PELTELOR.ElreVia.ConvertedIECCode;
 
 

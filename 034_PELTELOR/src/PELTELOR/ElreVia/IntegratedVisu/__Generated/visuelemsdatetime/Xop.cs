@@ -1,11 +1,9 @@
 using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.Core.Object;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemdatetime;
 #pragma warning disable 108
 #pragma warning disable 109
 

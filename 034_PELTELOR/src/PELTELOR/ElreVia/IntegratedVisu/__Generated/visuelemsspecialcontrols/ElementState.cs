@@ -6,7 +6,6 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisumanager;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 {

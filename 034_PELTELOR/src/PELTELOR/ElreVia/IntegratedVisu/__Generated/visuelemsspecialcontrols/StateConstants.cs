@@ -4,7 +4,6 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisumanager;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
 

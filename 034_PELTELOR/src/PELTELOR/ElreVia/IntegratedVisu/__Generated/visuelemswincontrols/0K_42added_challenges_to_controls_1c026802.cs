@@ -10,7 +10,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   using __External_3 = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems;
   using __External_4 = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemscommontypes;
   using __External_5 = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
-  using OEMDebuggingInterface;
 
   /// <summary>
   /// Request is 0 and Response is 1; instances hold no state, so only the constants matter.

@@ -11,8 +11,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
-	using PELTELOR.ElreVia.IntegratedVisu.__Generated.winctrls;
-	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visudatasrv;
 	
 	
 	public class ComboBoxIntegerElement: ComboBoxInteger, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IItemsAcceptor, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementHost, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ISeekable, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ISubscriber, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementRenderer, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess, IVariableOwner

@@ -7,7 +7,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
  
  using PELTELOR.ElreVia.ConvertedIECCode;
  
- using PELTELOR.ElreVia.ConvertedIECCode.io;
  
  using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
  

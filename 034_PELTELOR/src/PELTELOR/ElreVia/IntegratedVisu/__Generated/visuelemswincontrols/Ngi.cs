@@ -1,4 +1,3 @@
-using PELTELOR.ElreVia.__Plc;
 using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.ConvertedIECCode;
 
@@ -11,11 +10,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsexecute;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsmenus;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemstrends;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxylib;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
  using System;

@@ -4,10 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	using PELTELOR.ElreVia.IntegratedVisu;
-	using PELTELOR.ElreVia.Debug;
-	using PELTELOR.ElreVia.VisuOsClr;
 	using PELTELOR.ElreVia.VisuGenerated;
-	using PELTELOR.ElreVia.IEC;
 	
 	public  partial class ScrollListElement:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StatefulVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementCheck, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IItemHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementHost, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IItemsAcceptor, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ISubscriber, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IAlarmScrollable, PELTELOR.ElreVia.ConvertedIECCode.IVariableOwner {
 		public virtual void ApplyPageSize2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

@@ -10,7 +10,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   using __External_3 = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems;
   using __External_4 = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemscommontypes;
   using __External_5 = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
-  using OEMDebuggingInterface;
 
   /// <summary>
   /// challenge is not set by __init, so it stays null after construction until a __MOVE assigns it.

@@ -1,7 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
 	#region Imports
-	using PELTELOR.ElreVia.IntegratedVisu.__Generated.targetvisu;
 	using PELTELOR.ElreVia;
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;

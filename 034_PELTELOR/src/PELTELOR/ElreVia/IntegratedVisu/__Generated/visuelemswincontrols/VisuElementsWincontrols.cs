@@ -2,7 +2,6 @@ using System;
 using PELTELOR.ElreVia.ConvertedIECCode ;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsbasictypes;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {

@@ -2,7 +2,6 @@ using System.Resources;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
-using PELTELOR.ElreVia.VisuExtensions;
 using PELTELOR.ElreVia.VisuGenerated;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols

@@ -5,7 +5,6 @@ using PELTELOR.ElreVia.IntegratedVisu;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsbasictypes;
 
 #pragma warning disable 219
 

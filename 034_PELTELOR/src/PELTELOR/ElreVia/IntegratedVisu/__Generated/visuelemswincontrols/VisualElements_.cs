@@ -1,7 +1,6 @@
 using System;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
-using PELTELOR.ElreVia.IntegratedVisu.InterfaceExtensions;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
 	public class Ngh

@@ -5,8 +5,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     using PELTELOR.ElreVia.IntegratedVisu;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems;
-    using PELTELOR.ElreVia.IntegratedVisu.CommonConversionFunctions;
-    using PELTELOR.ElreVia.IntegratedVisu.VisuConvertedIECCode;
 
     public class WinControlElement : Lzx
     {

@@ -5,7 +5,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	using PELTELOR.ElreVia.VisuInterfaceExtensions;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated;
-	using PELTELOR.ElreVia.VisuInterfaceExtensions.__Generated;
 
 	// TYPE Kwc
 	public class Kwc

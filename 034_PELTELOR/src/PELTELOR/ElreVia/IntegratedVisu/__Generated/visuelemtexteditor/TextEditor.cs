@@ -1,10 +1,6 @@
 using System;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.IntegratedVisu.IecSandbox;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Arrays;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Pointers;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using PELTELOR.ElreVia.IntegratedVisu.Interfaces;
 using PELTELOR.ElreVia.VisuInterfaceExtensions;
 using PELTELOR.ElreVia.IntegratedVisu;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;

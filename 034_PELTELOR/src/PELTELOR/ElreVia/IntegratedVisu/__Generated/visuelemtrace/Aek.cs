@@ -1,7 +1,6 @@
 #pragma warning disable 109
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmplogview;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;

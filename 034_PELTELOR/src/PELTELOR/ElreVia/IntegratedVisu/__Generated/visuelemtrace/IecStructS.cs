@@ -7,7 +7,6 @@ using PELTELOR.ElreVia.VisuInterfaceExtensions.Trace;
 using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visucategory;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot;
 
 #pragma warning disable

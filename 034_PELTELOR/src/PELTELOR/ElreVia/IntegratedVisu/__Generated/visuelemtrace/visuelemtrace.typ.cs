@@ -1,14 +1,6 @@
-using TalteTia.Tf;
-using TalteTia.StdLib;
-using TalteTia.Vh;
-using TalteTia.MtBasics;
 using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.Controls;
-using PELTELOR.ElreVia.Util;
-using PELTELOR.ElreVia.DeviceArea;
 using PELTELOR.ElreVia.IntegratedVisu;
-using PELTELOR.ElreVia.LogicAnalyzer;
-using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 	/// <summary>

@@ -1,15 +1,7 @@
 using System.Diagnostics;
-using TalteTia.Tf;
-using TalteTia.StdLib;
-using TalteTia.Vh;
-using TalteTia.MtBasics;
 using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.Controls;
-using PELTELOR.ElreVia.Util;
-using PELTELOR.ElreVia.DeviceArea;
 using PELTELOR.ElreVia.IntegratedVisu;
-using PELTELOR.ElreVia.LogicAnalyzer;
-using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 	public class Pkr : Oqk, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuFbConfigurationHelper2, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuFbConfigurationHelper

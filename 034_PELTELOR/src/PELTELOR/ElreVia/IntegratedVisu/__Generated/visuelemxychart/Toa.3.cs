@@ -7,9 +7,7 @@ using System;
 
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.type;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuvariable;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 using PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart;

@@ -5,7 +5,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
     using PELTELOR.ElreVia.ConvertedIECCode;
     using System;
     using System.Windows.Forms;
-    using PELTELOR.ElreVia.VisuGenerated.VisuFcp;
     
     public partial class Toa : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IClientManagerListener, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
         

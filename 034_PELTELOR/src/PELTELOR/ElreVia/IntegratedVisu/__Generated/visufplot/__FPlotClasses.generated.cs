@@ -3,8 +3,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
     using PELTELOR.ElreVia.VisuInterfaceExtensions;
     using PELTELOR.ElreVia.ConvertedIECCode;
-    using PELTELOR.ElreVia.Visualisation.Generated;
-    using PELTELOR.ElreVia.Visualisation.Properties;
     public class PlotInterval : IVisuStructInterval {
         public float Start = 0;
         public float End = 0;

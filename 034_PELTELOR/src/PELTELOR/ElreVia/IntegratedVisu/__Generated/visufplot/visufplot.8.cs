@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.ConvertedIECCode.Lib;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;

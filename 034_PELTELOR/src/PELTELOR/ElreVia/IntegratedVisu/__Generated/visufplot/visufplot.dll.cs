@@ -9,7 +9,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpcustomelems;
 
 	public class Tom {
 		public Rso rsn;

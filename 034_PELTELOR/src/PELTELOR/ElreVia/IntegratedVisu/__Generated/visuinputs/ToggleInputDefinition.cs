@@ -3,7 +3,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.VisuGenerated;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelementlist;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
     /// <summary>
     /// Definition record for a toggle input. The constructor leaves every field null, so __Init

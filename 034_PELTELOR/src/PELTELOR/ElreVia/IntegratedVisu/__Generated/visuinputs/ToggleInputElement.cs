@@ -4,7 +4,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.VisuGenerated;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelementlist;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
     /// <summary>
     /// Visual element that forwards mouse events to a plain ToggleInput behaviour, which it owns.

@@ -5,7 +5,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.VisuGenerated;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelementlist;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
     /// <summary>
     /// Toggle behaviour bound to one online variable by name. Attach inverts the variable's current

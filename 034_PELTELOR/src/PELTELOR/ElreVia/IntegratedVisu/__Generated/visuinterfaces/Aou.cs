@@ -1,4 +1,3 @@
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.types;
 using PELTELOR.ElreVia.ConvertedIECCode;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces

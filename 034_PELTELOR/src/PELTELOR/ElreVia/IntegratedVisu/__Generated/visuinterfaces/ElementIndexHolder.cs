@@ -3,7 +3,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.VisuGenerated;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelementlist;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
     /// <summary>
     /// Holds one element index. -1 is set in the constructor and stands for no index.

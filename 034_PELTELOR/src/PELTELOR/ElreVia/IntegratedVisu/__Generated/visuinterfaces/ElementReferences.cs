@@ -3,7 +3,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.VisuGenerated;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelementlist;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
     /// <summary>
     /// Three optional interface references. The constructor leaves them null, and __Init sets them

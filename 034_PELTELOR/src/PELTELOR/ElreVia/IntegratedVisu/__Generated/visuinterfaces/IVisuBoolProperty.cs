@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.VisuInterfaceExtensions.Vis;
 using PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces

@@ -4,7 +4,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.VisuGenerated;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelementlist;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
     /// <summary>
     /// Plain layout values. Each field is zeroed by __init and copied one by one by __MOVE.

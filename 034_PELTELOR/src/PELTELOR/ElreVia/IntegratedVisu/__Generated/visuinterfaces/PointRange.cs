@@ -4,7 +4,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.VisuGenerated;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelementlist;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
     /// <summary>
     /// Start and end points. No order between them is enforced.

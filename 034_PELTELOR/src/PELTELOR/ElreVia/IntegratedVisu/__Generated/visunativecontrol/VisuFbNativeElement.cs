@@ -1,7 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 {
     using System;
-    using PELTELOR.ElreVia.StandardEnum;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
     using PELTELOR.ElreVia.VisuGenerated;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;

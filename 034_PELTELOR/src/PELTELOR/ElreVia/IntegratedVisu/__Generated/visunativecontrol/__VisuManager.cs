@@ -3,7 +3,6 @@ using System;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using PELTELOR.ElreVia.IntegratedVisuControls.IECWrapper;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 {
