@@ -91,6 +91,7 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
 }
 namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
 {
+    public interface IVisuStructElementCallError { }
     public interface IAdditionalYAxis { }
     public interface IAdditionalYAxisObserver { }
     public interface IAxisScalerSupportsMultipleYAxes { }

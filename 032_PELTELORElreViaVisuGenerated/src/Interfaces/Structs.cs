@@ -9,7 +9,6 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisuStructEvent { }
     public interface IVisu_InputChecks { }
     public interface IVisu_InputChecks2 : IVisu_InputChecks { }
-    public interface IVisuStructElementCallError { }
     public interface ISysTimeDate { }
     public interface ISysTimeDate2 : ISysTimeDate { }
     public interface ISysTimeDate3 : ISysTimeDate2 { }

@@ -4,7 +4,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     using System.Runtime.CompilerServices;
     using System.Drawing.Design;
     using PELTELOR.ElreVia;
-    using PELTELOR.ElreVia.DeviceObject;
     using PELTELOR.ElreVia.Utilities;
     using PELTELOR.ElreVia.IntegratedVisu;
     /// <summary>

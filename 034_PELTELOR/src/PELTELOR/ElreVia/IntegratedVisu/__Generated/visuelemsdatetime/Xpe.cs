@@ -1,6 +1,5 @@
 using System;
 using PELTELOR.ElreVia;
-using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;

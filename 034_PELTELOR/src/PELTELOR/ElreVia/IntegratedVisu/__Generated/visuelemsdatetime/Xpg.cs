@@ -1,5 +1,4 @@
 using PELTELOR.ElreVia;
-using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
