@@ -37,6 +37,32 @@ namespace ElreVia.Tests
         }
 
         [Fact]
+        public void SplashShowsTheProfileAndTheProgressOfTheSystemInstances()
+        {
+            Host.Start();
+            Splasher.Show();
+            try
+            {
+                var formField = typeof(Splasher).GetField("_form", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+                SplashForm form = null;
+                for (int i = 0; i < 100 && (form = (SplashForm)formField.GetValue(null)) == null || !form.IsHandleCreated; i++)
+                    System.Threading.Thread.Sleep(100);
+                // The launcher's progress callback, as the component manager calls it for a platform type.
+                typeof(Program).GetMethod("OnCreateSystemInstances", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new Program(), new object[] { null, Guid.Empty, 3, 4 });
+                for (int i = 0; i < 100 && form.ProgressValue != 3; i++)
+                    System.Threading.Thread.Sleep(50);
+                Assert.Equal("ElreVia", form.ProfileText);
+                Assert.Equal("", form.JobText);
+                Assert.Equal(3, form.ProgressValue);
+            }
+            finally
+            {
+                Splasher.Close();
+            }
+        }
+
+        [Fact]
         public void BugReportOfACrashIsKeptWithTheExceptionAndTheProfile()
         {
             Host.Start();
