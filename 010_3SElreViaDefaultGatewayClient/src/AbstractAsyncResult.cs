@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 
 
-namespace _3S.ElreVia.DefaultGatewayClient
+namespace PELTELOR.ElreVia.DefaultGatewayClient
 {
 	/// <summary>
 	/// Base for the native async operations. All state except the callback and AsyncState is read

@@ -1,8 +1,8 @@
 using System;
 using System.Threading;
-using _3S.ElreVia.Core.Online;
+using PELTELOR.ElreVia.Core.Online;
 
-namespace _3S.ElreVia.DefaultGatewayClient
+namespace PELTELOR.ElreVia.DefaultGatewayClient
 {
 	/// <summary>
 	/// Async result for a gateway connect. Completion is derived from the stored result code

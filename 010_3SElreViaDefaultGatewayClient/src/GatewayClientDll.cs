@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
-using _3S.ElreVia.Core.Online;
+using PELTELOR.ElreVia.Core.Online;
 
-namespace _3S.ElreVia.DefaultGatewayClient
+namespace PELTELOR.ElreVia.DefaultGatewayClient
 {
 	/// <summary>
 	/// Owns the unmanaged block in pValue once it is set. As a struct, each copy holds the same

@@ -1,8 +1,8 @@
 using System;
-using _3S.ElreVia.Core.Online;
-using _3S.ElreVia.Core.Security;
+using PELTELOR.ElreVia.Core.Online;
+using PELTELOR.ElreVia.Core.Security;
 
-namespace _3S.ElreVia.DefaultGatewayClient
+namespace PELTELOR.ElreVia.DefaultGatewayClient
 {
     internal class Utils
     {

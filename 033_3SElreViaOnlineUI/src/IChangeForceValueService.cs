@@ -1,6 +1,6 @@
-namespace _3S.ElreVia.OnlineUI
+namespace PELTELOR.ElreVia.OnlineUI
 {
-	[_3S.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+	[PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
 	public interface IChangeForceValueService
 	{
 		/// <summary>

@@ -1,11 +1,11 @@
 using System;
 
-namespace _3S.ElreVia.OnlineUI
+namespace PELTELOR.ElreVia.OnlineUI
 {
 	/// <summary>
 	/// Represents the global settings of a multiple download operation.
 	/// </summary>
-	[_3S.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
+	[PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
 	public interface IMultipleDownloadContext
 	{
 		/// <summary>

@@ -1,9 +1,9 @@
-namespace _3S.ElreVia.OnlineUI
+namespace PELTELOR.ElreVia.OnlineUI
 {
 	/// <summary>
 	/// An extension that will be executed during a multiple download operation.
 	/// </summary>
-	[_3S.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
+	[PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
 	public interface IMultipleDownloadExtension
 	{
 		IMultipleDownloadExtensionProvider Provider { get; }

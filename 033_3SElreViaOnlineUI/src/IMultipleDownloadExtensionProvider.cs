@@ -1,9 +1,9 @@
-namespace _3S.ElreVia.OnlineUI
+namespace PELTELOR.ElreVia.OnlineUI
 {
 	/// <summary>
 	/// A provider of a multiple download extension.
 	/// </summary>
-	[_3S.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
+	[PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
 	public interface IMultipleDownloadExtensionProvider
 	{
 		string Name { get; }

@@ -1,11 +1,11 @@
 using System;
 
-namespace _3S.ElreVia.OnlineUI
+namespace PELTELOR.ElreVia.OnlineUI
 {
 	/// <summary>
 	/// IOnlineUIServices.
 	/// </summary>
-	[_3S.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
+	[PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
 	public interface IOnlineUIServices
 	{
 		/// <summary>
@@ -23,7 +23,7 @@ namespace _3S.ElreVia.OnlineUI
 	/// <summary>
 	/// IOnlineUIServices2.
 	/// </summary>
-	[_3S.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
+	[PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
 	public interface IOnlineUIServices2 : IOnlineUIServices
 	{
 		/// <summary>
@@ -36,7 +36,7 @@ namespace _3S.ElreVia.OnlineUI
 	/// <summary>
 	/// IOnlineUIServices3.
 	/// </summary>
-	[_3S.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
+	[PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
 	public interface IOnlineUIServices3 : IOnlineUIServices2
 	{
 		void Login(Guid appGuid);
@@ -45,16 +45,16 @@ namespace _3S.ElreVia.OnlineUI
 	/// <summary>
 	/// IOnlineUIServices4.
 	/// </summary>
-	[_3S.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
+	[PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
 	public interface IOnlineUIServices4 : IOnlineUIServices3
 	{
-		bool IsUsedOnline(_3S.ElreVia.Core.Objects.IMetaObjectStub mos);
+		bool IsUsedOnline(PELTELOR.ElreVia.Core.Objects.IMetaObjectStub mos);
 	}
 	
 	/// <summary>
 	/// IOnlineUIServices5.
 	/// </summary>
-	[_3S.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
+	[PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute()]
 	public interface IOnlineUIServices5 : IOnlineUIServices4
 	{
 		/// <summary>

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.OnlineUI
+namespace PELTELOR.ElreVia.OnlineUI
 {
 	/// <summary>
 	/// Represents the options about an *online change* of an application.
@@ -12,11 +12,11 @@ namespace _3S.ElreVia.OnlineUI
 		/// Values are fixed at 0, 1 and 2; do not renumber them, because released members keep
 		/// their numbers.
 		/// </summary>
-		[_3S.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+		[PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
 		Never = 0,
-		[_3S.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+		[PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
 		Try = 1,
-		[_3S.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+		[PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
 		Force = 2
 	}
 }

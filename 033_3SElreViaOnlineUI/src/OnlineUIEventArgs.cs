@@ -1,6 +1,6 @@
 using System;
 
-namespace _3S.ElreVia.OnlineUI
+namespace PELTELOR.ElreVia.OnlineUI
 {	
 	public class OnlineUIServicesEventArgs : EventArgs
 	{

@@ -1,7 +1,7 @@
 using System.Collections;
-using _3S.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Messages;
 
-namespace _3S.ElreVia.MessageStorage
+namespace PELTELOR.ElreVia.MessageStorage
 {
     /// <summary>
     /// Typed wrapper over CollectionBase; every member goes through List, so the base class's

@@ -203,6 +203,9 @@ namespace PELTELOR.ElreVia.Core.Components
             return _systemInstances.TryGetValue(stInterfaceName, out instance) ? instance : null;
         }
 
+        /// <summary>The factory of instances and system instances: the component manager itself.</summary>
+        public ComponentManager InstanceFactory => this;
+
         public IEnumerable<object> SystemInstanceObjects => _systemInstances.Values;
 
         public void NotifyUnhandledException(UnhandledExceptionEventArgs e)
