@@ -2,17 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using _3S.ElreVia;
-using _3S.ElreVia.CFCObject;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.CFCEditor.Helper;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.CFCObject;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.CFCEditor.Helper;
+using PELTELOR.ElreVia.Controls.Controls;
 
 using System.Drawing;
 
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.CFCEditor
+namespace PELTELOR.ElreVia.CFCEditor
 {
 	/// <summary>
 	/// Collects unconnected pins whose cells share an absolute pixel location with another pin, so

@@ -5,17 +5,17 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using _3S.ElreVia;
-using _3S.ElreVia.Controls;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.CFCObject;
-using _3S.ElreVia.Core.Commands;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.ProjectCompare;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.CFCObject;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.ProjectCompare;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.CFCEditor
+namespace PELTELOR.ElreVia.CFCEditor
 {
     /// <summary>
     /// Side-by-side diff of two CFC implementation objects sharing one CFCDiff. Accepted changes

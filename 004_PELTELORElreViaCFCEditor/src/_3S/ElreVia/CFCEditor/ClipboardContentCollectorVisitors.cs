@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.CFCObject;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.CFCObject;
+using PELTELOR.ElreVia.Controls.Controls;
 
-namespace _3S.ElreVia.CFCEditor
+namespace PELTELOR.ElreVia.CFCEditor
 {
 	#region common base class for clipboard content collectors
 

@@ -3,17 +3,17 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.CFCObject;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.DragDrop;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.CFCObject;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.DragDrop;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Utilities;
 using System.Linq;
-using _3S.ElreVia.Core.SystemInstances;
+using PELTELOR.ElreVia.Core.SystemInstances;
 
-namespace _3S.ElreVia.CFCEditor
+namespace PELTELOR.ElreVia.CFCEditor
 {
 	internal partial class GfxEdAdapter : ICFCViewModel, IDisposable
 	 {
@@ -288,9 +288,9 @@ namespace _3S.ElreVia.CFCEditor
 				return;
 			}
 
-			if (e.Data.GetDataPresent(typeof(LList<_3S.ElreVia.Controls.Controls.GfxCell>)) && e.Effect == DragDropEffects.Move)
+			if (e.Data.GetDataPresent(typeof(LList<PELTELOR.ElreVia.Controls.Controls.GfxCell>)) && e.Effect == DragDropEffects.Move)
 			{
-				LList<_3S.ElreVia.Controls.Controls.GfxCell> dndCells = (LList<_3S.ElreVia.Controls.Controls.GfxCell>)e.Data.GetData(typeof(LList<_3S.ElreVia.Controls.Controls.GfxCell>));
+				LList<PELTELOR.ElreVia.Controls.Controls.GfxCell> dndCells = (LList<PELTELOR.ElreVia.Controls.Controls.GfxCell>)e.Data.GetData(typeof(LList<PELTELOR.ElreVia.Controls.Controls.GfxCell>));
 				Debug.Assert(dndCells != null);
 
 				// offset that every item should be moved

@@ -5,17 +5,17 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Controls;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Controls.CommandBar;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.CFCObject;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Options;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Controls.CommandBar;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.CFCObject;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Options;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.CFCEditor
+namespace PELTELOR.ElreVia.CFCEditor
 {
 	internal partial class GfxEdAdapter
 		: ICFCViewModel, IDisposable

@@ -1,30 +1,30 @@
-using _3S.ElreVia.ApplicationObject;
-using _3S.ElreVia.AutoDeclare;
-using _3S.ElreVia.ActionEditor;
-using _3S.ElreVia.Bookmarks;
-using _3S.ElreVia.CFCObject;
-using _3S.ElreVia.PropertyEditor;
-using _3S.ElreVia.Controls;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Commands;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Parameters;
-using _3S.ElreVia.IECTextEditor;
-using _3S.ElreVia.ImplementationObject;
-using _3S.ElreVia.MethodEditor;
-using _3S.ElreVia.MethodObject;
-using _3S.ElreVia.OnlineUI;
-using _3S.ElreVia.POUEditor;
-using _3S.ElreVia.POUImage;
-using _3S.ElreVia.POUObject;
-using _3S.ElreVia.PropertyObject;
-using _3S.ElreVia.TransitionEditor;
-using _3S.ElreVia.TransitionObject;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.VarDeclObject;
+using PELTELOR.ElreVia.ApplicationObject;
+using PELTELOR.ElreVia.AutoDeclare;
+using PELTELOR.ElreVia.ActionEditor;
+using PELTELOR.ElreVia.Bookmarks;
+using PELTELOR.ElreVia.CFCObject;
+using PELTELOR.ElreVia.PropertyEditor;
+using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Parameters;
+using PELTELOR.ElreVia.IECTextEditor;
+using PELTELOR.ElreVia.ImplementationObject;
+using PELTELOR.ElreVia.MethodEditor;
+using PELTELOR.ElreVia.MethodObject;
+using PELTELOR.ElreVia.OnlineUI;
+using PELTELOR.ElreVia.POUEditor;
+using PELTELOR.ElreVia.POUImage;
+using PELTELOR.ElreVia.POUObject;
+using PELTELOR.ElreVia.PropertyObject;
+using PELTELOR.ElreVia.TransitionEditor;
+using PELTELOR.ElreVia.TransitionObject;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.VarDeclObject;
 
 using System;
 using System.Collections;
@@ -36,7 +36,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Linq;
 
-namespace _3S.ElreVia.CFCEditor {
+namespace PELTELOR.ElreVia.CFCEditor {
 	/// <summary>
 	/// This class translates between the Graphics Editor and the CFC Editor.
 	/// It is the implementation of the Controller in the MVC pattern, i.e.
@@ -809,10 +809,10 @@ namespace _3S.ElreVia.CFCEditor {
 						}
 
 					} else if (item is ICFCElement) {
-						if (TypeGuidAttribute.FromObject(item).Guid == _3S.ElreVia.CFCEditor.Common.GUID_CFCSOURCECONNECTIONMARK) {
+						if (TypeGuidAttribute.FromObject(item).Guid == PELTELOR.ElreVia.CFCEditor.Common.GUID_CFCSOURCECONNECTIONMARK) {
 							return true;
 						}
-						if (TypeGuidAttribute.FromObject(item).Guid == _3S.ElreVia.CFCEditor.Common.GUID_CFCSINKCONNECTIONMARK) {
+						if (TypeGuidAttribute.FromObject(item).Guid == PELTELOR.ElreVia.CFCEditor.Common.GUID_CFCSINKCONNECTIONMARK) {
 							return true;
 						}
 					}

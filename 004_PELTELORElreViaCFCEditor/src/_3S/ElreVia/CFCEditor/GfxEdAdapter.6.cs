@@ -3,27 +3,27 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using _3S.ElreVia.CFCEditor;
-using _3S.ElreVia.Controls;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.CFCObject;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Projects;
-using _3S.ElreVia.Core.Parameters;
-using _3S.ElreVia.Core.Configuration;
-using _3S.ElreVia.Core.Messages;
-using _3S.ElreVia.Core.Dialogs;
-using _3S.ElreVia.Core.DataObjects;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Core.Manager;
-using _3S.ElreVia.Core.Views;
-using _3S.ElreVia.Controls.Implementation;
+using PELTELOR.ElreVia.CFCEditor;
+using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.CFCObject;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Projects;
+using PELTELOR.ElreVia.Core.Parameters;
+using PELTELOR.ElreVia.Core.Configuration;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Dialogs;
+using PELTELOR.ElreVia.Core.DataObjects;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Manager;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.Controls.Implementation;
 
 
-namespace _3S.ElreVia.CFCEditor
+namespace PELTELOR.ElreVia.CFCEditor
 {
   #region class GfxEdAdapter
   internal partial class GfxEdAdapter : ICFCViewModel, IDisposable

@@ -8,17 +8,17 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using _3S.ElreVia;
-using _3S.ElreVia.CFCObject;
-using _3S.ElreVia.Controls;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.IECTextEditor.OnlineUI;
-using _3S.ElreVia.POUObject;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.CFCObject;
+using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.IECTextEditor.OnlineUI;
+using PELTELOR.ElreVia.POUObject;
+using PELTELOR.ElreVia.Utilities;
 
 #endregion
 
-namespace _3S.ElreVia.CFCEditor
+namespace PELTELOR.ElreVia.CFCEditor
 {
     internal partial class GfxEdAdapter : ICFCViewModel, IDisposable
     {		

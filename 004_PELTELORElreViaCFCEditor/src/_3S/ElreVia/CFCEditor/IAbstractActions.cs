@@ -1,10 +1,10 @@
 using System;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.CFCObject;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.CFCObject;
 using System.Collections.Generic;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.CFCEditor {
+namespace PELTELOR.ElreVia.CFCEditor {
     /// <summary>
     /// Base class for all CFC-Editor-Actions that can be put on the Undo-Stack.
     /// Set up to be extended by derived Action classes by providing basic Undo/Redo-mechanisms and basic functions to set Page-Ids
