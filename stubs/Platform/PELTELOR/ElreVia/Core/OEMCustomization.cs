@@ -3,6 +3,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Framework;
 
 namespace PELTELOR.ElreVia.Core
 {
