@@ -5,7 +5,6 @@ using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Utilities;
-using PELTELOR.ElreVia.Utilities.Logging;
 
 namespace PELTELOR.ElreVia.CodeARM64
 {

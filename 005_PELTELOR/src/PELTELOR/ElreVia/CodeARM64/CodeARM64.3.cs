@@ -2,15 +2,8 @@ using System;
 
 
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.Object;
-using PELTELOR.ElreVia.Core.Platform;
-using PELTELOR.ElreVia.Core.StandardObjects;
-using PELTELOR.ElreVia.Core.Application;
-using PELTELOR.ElreVia.Core.SupportedLanguages;
 
-using PELTELOR.ElreVia.Core.Device;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.Core.Persistence;
 using PELTELOR.ElreVia.CompilerBackEnd;
 using PELTELOR.ElreVia.Utilities;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Object;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 

@@ -5,11 +5,8 @@ using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.Core.GlobalInformation;
-using PELTELOR.ElreVia.Core.DeviceObject;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Utilities;
-using PELTELOR.ElreVia.LanguageModelEditor;
 
 namespace PELTELOR.ElreVia.CodeARM64
 {

@@ -1,6 +1,6 @@
 using System.Collections;
-using _3S.ElreVia.Core.LanguageModel;
-namespace _3S.ElreVia.CodeARM64
+using PELTELOR.ElreVia.Core.LanguageModel;
+namespace PELTELOR.ElreVia.CodeARM64
 {
     public partial class CodeARM64 : IRiscBackEnd12, IRiscBackEnd11, IRiscBackEnd10, IRiscBackEnd9, IRiscBackEnd8, IRiscBackEnd7, IRiscBackEnd6, IRiscBackEnd5, IRiscBackEnd4, IRiscBackEnd3, IRiscBackEnd2, IRiscBackEnd, IRiscBackEndMisalignedAccess, ITryCatchBackEnd, IRiscBackEndExceptionInfo, IRiscBackEndVectorUnit
     {

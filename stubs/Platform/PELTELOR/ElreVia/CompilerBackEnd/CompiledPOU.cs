@@ -1,0 +1,34 @@
+// Stand-in for the IDE platform: a POU of the project as the compiler compiles it: its variables
+// in the global data area, its statements, and the code that the back end made for it.
+using System.Collections.Generic;
+using PELTELOR.ElreVia.Core.LanguageModel;
+
+namespace PELTELOR.ElreVia.CompilerBackEnd
+{
+    public class CompiledPOU : ICompiledPOU5, ISignature
+    {
+        public CompiledPOU(string stName)
+        {
+            Name = stName;
+        }
+
+        public string Name { get; }
+
+        public int CodeGeneratorStackSize { get; set; }
+
+        /// <summary>The variables by name, the inputs first in their order.</summary>
+        public Dictionary<string, SourceVariable> Variables { get; } = new Dictionary<string, SourceVariable>(System.StringComparer.OrdinalIgnoreCase);
+
+        public List<SourceVariable> Inputs { get; } = new List<SourceVariable>();
+
+        /// <summary>The tokens of the body between the declarations and the end of the POU.</summary>
+        public List<string> Body { get; } = new List<string>();
+
+        public RiscCompiledCode Code { get; set; }
+
+        /// <summary>Address of the code in the code area.</summary>
+        public uint CodeAddress { get; set; }
+
+        public IDataLocation FPDataLocation { get; set; }
+    }
+}

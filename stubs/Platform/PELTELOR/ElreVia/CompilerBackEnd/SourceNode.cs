@@ -1,0 +1,29 @@
+// Stand-in for the IDE platform: a node of an expression of the compiler's small language model:
+// a literal, a variable, an operator on two operands, or a call.
+using System.Collections.Generic;
+using PELTELOR.ElreVia.Core.LanguageModel;
+
+namespace PELTELOR.ElreVia.CompilerBackEnd
+{
+    public class SourceNode : IOperatorExpression, ICallExpression
+    {
+        /// <summary>The literal's text, the variable's or the called POU's name.</summary>
+        public string Text { get; set; }
+
+        public bool IsLiteral { get; set; }
+
+        public bool IsCall { get; set; }
+
+        public Operator Code { get; set; }
+
+        public SourceNode Left { get; set; }
+
+        public SourceNode Right { get; set; }
+
+        public List<SourceNode> Arguments { get; } = new List<SourceNode>();
+
+        public IExpression[] Operands => new IExpression[] { Left, Right };
+
+        public IType Type => null;
+    }
+}

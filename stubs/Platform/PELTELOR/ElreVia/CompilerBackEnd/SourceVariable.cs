@@ -1,0 +1,20 @@
+// Stand-in for the IDE platform: a declared variable of a POU, with its type and its place in the
+// global data area.
+using PELTELOR.ElreVia.Core.LanguageModel;
+
+namespace PELTELOR.ElreVia.CompilerBackEnd
+{
+    public class SourceVariable : IDataLocation
+    {
+        public string Name { get; set; }
+
+        public TypeClass Type { get; set; }
+
+        /// <summary>Number of elements of a vector, 0 for a scalar.</summary>
+        public int Dimension { get; set; }
+
+        public int Area { get; set; }
+
+        public long Offset { get; set; }
+    }
+}

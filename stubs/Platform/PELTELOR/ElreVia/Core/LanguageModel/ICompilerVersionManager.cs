@@ -1,0 +1,8 @@
+// Stand-in for the IDE platform: the compiler version that a project is compiled with.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface ICompilerVersionManager
+    {
+        bool CompilerVersionGreaterEq(int nMajor, int nMinor, int nServicePack, int nPatch);
+    }
+}

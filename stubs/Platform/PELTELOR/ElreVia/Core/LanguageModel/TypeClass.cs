@@ -1,0 +1,37 @@
+// Stand-in for the IDE platform: the type classes of the IEC compiler's code generation. The back
+// ends name several type classes in more than one spelling; each spelling names the same value.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public enum TypeClass
+    {
+        NONE = 0,
+        BOOL, Bool = BOOL,
+        BIT, Bit = BIT,
+        VBIT,
+        BYTE, Byte = BYTE,
+        WORD, Word = WORD,
+        DWORD, DWord = DWORD,
+        LWORD, LWord = LWORD,
+        SINT, SInt = SINT,
+        USINT, USInt = USINT,
+        INT, Int = INT,
+        UINT, UInt = UINT,
+        DINT, DInt = DINT, int32 = DINT,
+        UDINT, UDInt = UDINT,
+        LINT, LInt = LINT, int64 = LINT,
+        ULINT, ULInt = ULINT,
+        REAL, Real = REAL, real32 = REAL,
+        LREAL, LReal = LREAL, real64 = LREAL,
+        STRING,
+        WSTRING,
+        TIME, Time = TIME,
+        TIME_OF_DAY, TimeOfDay = TIME_OF_DAY,
+        DATE, Date = DATE,
+        DATE_AND_TIME, DateAndTime = DATE_AND_TIME,
+        LTIME, LTime = LTIME, T_LTIME = LTIME,
+        ENUM, Enum = ENUM,
+        Subrange,
+        POINTER,
+        REFERENCE,
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the IDE platform: the target settings of a device, by name, as text.
+using System.Collections.Generic;
+
+namespace PELTELOR.ElreVia.Core.TargetSettings
+{
+    public class DeviceTargetSettings : ITargetSettings
+    {
+        public Dictionary<string, string> Values { get; } = new Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>The value of the setting, or null when the device does not set it.</summary>
+        public string GetValue(string stName)
+        {
+            string st;
+            return Values.TryGetValue(stName, out st) ? st : null;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the IDE platform: the target settings of a device, which the compiler hands to a back end.
+namespace PELTELOR.ElreVia.Core.TargetSettings
+{
+    public interface ITargetSettings
+    {
+        string GetValue(string stName);
+    }
+}
