@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Options;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.Utilities;
 
@@ -41,6 +42,59 @@ namespace PELTELOR.ElreVia.Core
         {
             _commandLineManager.Set(switches, options, commandLine);
             _commandManager.Load();
+            LoadOptions();
+        }
+
+        /// <summary>
+        /// The machine and user options, kept in Machine.opt and User.opt of the folder that the
+        /// setting "OptionsFolder" names (else "ElreVia" in the user's application data).
+        /// </summary>
+        private static string OptionsFile(OptionRoot root)
+        {
+            string stFolder = System.Configuration.ConfigurationManager.AppSettings["OptionsFolder"];
+            if (string.IsNullOrEmpty(stFolder))
+                stFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ElreVia");
+            return Path.Combine(stFolder, root + ".opt");
+        }
+
+        private static void LoadOptions()
+        {
+            IOptionStorage storage = SystemInstances.OptionStorage;
+            foreach (OptionRoot root in new[] { OptionRoot.Machine, OptionRoot.User })
+            {
+                if (storage == null || !File.Exists(OptionsFile(root)))
+                    continue;
+                try
+                {
+                    using (Stream stream = File.OpenRead(OptionsFile(root)))
+                        storage.Load(root, stream);
+                }
+                catch (Exception e)
+                {
+                    SystemInstances.MessageStorage?.AddMessage(BatchMessageCategory.Instance, new Messages.Message(e.Message, Severity.Warning));
+                }
+            }
+        }
+
+        private static void SaveOptions()
+        {
+            IOptionStorage storage = SystemInstances.OptionStorage;
+            if (storage == null)
+                return;
+            (storage as IOptionStorage3)?.UnregisterLiveOptionHandler();
+            foreach (OptionRoot root in new[] { OptionRoot.Machine, OptionRoot.User })
+            {
+                try
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(OptionsFile(root)));
+                    using (Stream stream = File.Create(OptionsFile(root)))
+                        storage.Save(root, stream);
+                }
+                catch (Exception e)
+                {
+                    SystemInstances.MessageStorage?.AddMessage(BatchMessageCategory.Instance, new Messages.Message(e.Message, Severity.Warning));
+                }
+            }
         }
 
         public void SetMessageService(IMessageService messageService)
@@ -96,6 +150,7 @@ namespace PELTELOR.ElreVia.Core
             if (_bShutDown)
                 return;
             _bShutDown = true;
+            SaveOptions();
             foreach (ICommand command in _commandManager.Commands)
                 if (Frame != null)
                     command.RemovedFromUI();

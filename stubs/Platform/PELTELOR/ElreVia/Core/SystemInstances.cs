@@ -13,6 +13,8 @@ namespace PELTELOR.ElreVia.Core
 
         public static IMessageStorage MessageStorage => (IMessageStorage)Get("PELTELOR.ElreVia.Core.Messages.IMessageStorage");
 
+        public static Options.IOptionStorage OptionStorage => (Options.IOptionStorage)Get("PELTELOR.ElreVia.Core.Options.IOptionStorage");
+
         public static IMessageService MessageService => Engine?.MessageService;
 
         public static Form FrameForm => Engine?.Frame?.Form;

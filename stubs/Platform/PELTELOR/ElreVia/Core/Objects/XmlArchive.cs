@@ -1,0 +1,36 @@
+// Stand-in for the IDE platform: the element names and type lookup shared by the XML archive writer
+// and reader. An archive is <Archive> holding one value: <Null/>, <String>, <Value type=...> (numbers,
+// enums, GUIDs, dates), <List type=...>, <Dictionary type=...> of <Entry> pairs, or <Object type=...
+// guid=...> with a <Field name=...> for each field marked [DefaultSerialization].
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace PELTELOR.ElreVia.Core.Objects
+{
+    internal static class XmlArchive
+    {
+        internal static IEnumerable<KeyValuePair<string, FieldInfo>> StoredFields(Type type)
+        {
+            for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
+            {
+                foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    DefaultSerializationAttribute attr = (DefaultSerializationAttribute)Attribute.GetCustomAttribute(field, typeof(DefaultSerializationAttribute));
+                    if (attr != null)
+                        yield return new KeyValuePair<string, FieldInfo>(attr.Name, field);
+                }
+            }
+        }
+
+        /// <summary>Finds a type by its assembly-qualified name among the loaded assemblies (plug-ins included).</summary>
+        internal static Type FindType(string stName)
+        {
+            return Type.GetType(stName,
+                an => AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == an.Name),
+                (a, n, ic) => a != null ? a.GetType(n, false, ic) : Type.GetType(n, false, ic),
+                false);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the IDE platform: file access under the user's rights (here the plain file system).
+using System.IO;
+
+namespace PELTELOR.ElreVia.Utilities
+{
+    public static class AuthFile
+    {
+        public static bool Exists(string stPath) => File.Exists(stPath);
+
+        public static void Delete(string stPath) => File.Delete(stPath);
+
+        public static void WriteAllText(string stPath, string stContents) => File.WriteAllText(stPath, stContents);
+    }
+}
