@@ -17,13 +17,16 @@ namespace PELTELOR.ElreVia.Core.Views
 
         public Frame()
         {
-            Text = "ElreVia - " + ComponentManager.Singleton.ActiveProfileName;
+            IOEMCustomization oem = ((IEngine3)SystemInstances.Engine).OEMCustomization;
+            string stProduct = oem.HasValue(null, "ProductName") ? oem.GetStringValue(null, "ProductName") : "ElreVia";
+            Text = stProduct + " - " + ComponentManager.Singleton.ActiveProfileName;
             Width = 1000;
             Height = 700;
 
-            SplitContainer outer = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 480 };
-            SplitContainer main = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 250 };
-            SplitContainer left = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 300 };
+            SplitContainer outer = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
+            SplitContainer main = new SplitContainer { Dock = DockStyle.Fill };
+            SplitContainer left = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
+            Load += (s, e) => { outer.SplitterDistance = ClientSize.Height * 3 / 4; main.SplitterDistance = 250; left.SplitterDistance = outer.SplitterDistance / 2; };
             ProjectTree = new TreeView { Dock = DockStyle.Fill };
             AddObjectList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
             EditorArea = new TabControl { Dock = DockStyle.Fill };
@@ -57,11 +60,11 @@ namespace PELTELOR.ElreVia.Core.Views
             ICommandManager manager = SystemInstances.Engine.CommandManager;
             foreach (IGrouping<Guid, ICommand> group in manager.Commands.Where(c => c.IsVisible(false)).GroupBy(c => c.Category))
             {
-                ToolStripMenuItem menu = new ToolStripMenuItem(manager.GetCategoryText(group.Key));
+                ToolStripMenuItem menu = new ToolStripMenuItem(manager.GetCategory(group.Key)?.Text ?? group.Key.ToString("B"));
                 foreach (ICommand command in group.OrderBy(c => c.Name))
                 {
                     ICommand cmd = command;
-                    ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { ToolTipText = cmd.ToolTipText };
+                    ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { ToolTipText = cmd.ToolTipText, Image = cmd.SmallIcon?.ToBitmap() };
                     item.Click += (s, e) => Run(cmd);
                     menu.DropDownItems.Add(item);
                     cmd.AddedToUI();
