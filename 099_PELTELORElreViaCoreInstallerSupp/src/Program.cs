@@ -110,6 +110,9 @@ namespace PELTELOR.ElreVia.CoreInstallerSupport
             // InstallerAppDomainManager. The assert below stays active because DEBUG is defined at
             // the top of this file.
             var appDomainManager = domain.DomainManager as InstallerAppDomainManager;
+            // Mono installs no domain manager from the configuration: then one is created in the new domain.
+            if (appDomainManager == null)
+                appDomainManager = (InstallerAppDomainManager)domain.CreateInstanceAndUnwrap(typeof(InstallerAppDomainManager).Assembly.FullName, typeof(InstallerAppDomainManager).FullName);
 
             // this should not fail since we have just created this domain manager so it has to exist
             Debug.Assert(appDomainManager != null);
