@@ -1267,7 +1267,7 @@ namespace PELTELOR.ENI.ENIClientL7Sync
 					throw this._lastException;
 				}
 
-				if(service.State != ENIServiceState.Ended)
+				if(service.State != ENIServiceState.FinishedSuccess)
 				{
 					throw new ENIProtocolException("Service '" + service.Command + "' not finished successfully.");
 				}

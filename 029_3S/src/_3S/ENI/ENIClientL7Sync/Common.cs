@@ -1,10 +1,10 @@
 using System;
 using System.Text;
-using _3S.ENI.ENIClient;
+using PELTELOR.ENI.ENIClient;
 using System.Resources;
 using System.Diagnostics;
 
-namespace _3S.ENI.ENIClientL7Sync
+namespace PELTELOR.ENI.ENIClientL7Sync
 {
     /// <summary>
     /// Static helpers for reading and writing named members of struct-typed ENIParam values, plus

@@ -2,9 +2,9 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 
-using _3S.ENI.ENIClient;
+using PELTELOR.ENI.ENIClient;
 
-namespace _3S.ENI.ENIClientL7Sync
+namespace PELTELOR.ENI.ENIClientL7Sync
 {
 	#region Event members
 

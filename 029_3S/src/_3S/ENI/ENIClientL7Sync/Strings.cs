@@ -1,4 +1,4 @@
-namespace _3S.ENI.ENIClientL7Sync
+namespace PELTELOR.ENI.ENIClientL7Sync
 {
     /// <summary>
     /// Empty marker type; its full name locates the string resources for ResourceManager.
