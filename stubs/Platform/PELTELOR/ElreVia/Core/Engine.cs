@@ -27,6 +27,8 @@ namespace PELTELOR.ElreVia.Core
 
         public ICommandManager CommandManager => _commandManager;
 
+        public IProjects Projects { get; } = new Projects();
+
         public ICommandLineManager CommandLineManager => _commandLineManager;
 
         /// <summary>Where console mode reads its batch commands; standard input unless set.</summary>

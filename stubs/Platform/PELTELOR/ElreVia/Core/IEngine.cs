@@ -15,6 +15,8 @@ namespace PELTELOR.ElreVia.Core
 
         ICommandManager CommandManager { get; }
 
+        IProjects Projects { get; }
+
         object InvokeInPrimaryThread(Delegate method, object[] arguments, bool bAsynchronous);
 
         void Shutdown();

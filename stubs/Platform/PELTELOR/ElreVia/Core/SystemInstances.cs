@@ -13,6 +13,8 @@ namespace PELTELOR.ElreVia.Core
 
         public static IMessageStorage MessageStorage => (IMessageStorage)Get("PELTELOR.ElreVia.Core.Messages.IMessageStorage");
 
+        public static Objects.IObjectManager ObjectMgr => (Objects.IObjectManager)Get("PELTELOR.ElreVia.Core.Objects.IObjectManager");
+
         public static IMessageService MessageService => Engine?.MessageService;
 
         public static Form FrameForm => Engine?.Frame?.Form;

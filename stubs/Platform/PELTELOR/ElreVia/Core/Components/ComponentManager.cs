@@ -26,6 +26,7 @@ namespace PELTELOR.ElreVia.Core.Components
         {
             s_singleton = this;
             RootFolder = AppDomain.CurrentDomain.BaseDirectory;
+            InstanceFactory = new InstanceFactory(this);
             RegisterAssembly(typeof(ComponentManager).Assembly);
         }
 
@@ -37,6 +38,8 @@ namespace PELTELOR.ElreVia.Core.Components
         public string CommonFolder => Path.Combine(RootFolder, "Common");
 
         public PlugInCache PlugInCache { get; } = new PlugInCache();
+
+        public InstanceFactory InstanceFactory { get; }
 
         public IList<Profile> Profiles => _profiles.AsReadOnly();
 
@@ -188,12 +191,17 @@ namespace PELTELOR.ElreVia.Core.Components
             {
                 string stInterface = ((SystemInterfaceAttribute)kv.Value.GetCustomAttributes(typeof(SystemInterfaceAttribute), false)[0]).InterfaceName;
                 if (!_systemInstances.ContainsKey(stInterface))
+                {
                     _systemInstances[stInterface] = Activator.CreateInstance(kv.Value, true);
+                    InstanceFactory.OnSystemInstanceCreated(_systemInstances[stInterface]);
+                }
                 nCurrent++;
                 if (callback != null)
                     callback(kv.Value.Assembly == platform ? null : new PlugInName(kv.Value.Assembly.GetName().Name), kv.Key, nCurrent, systemTypes.Count);
             }
             AllSystemInstancesCreated = true;
+            foreach (ISystemInstanceRequiresInitialization instance in _systemInstances.Values.OfType<ISystemInstanceRequiresInitialization>().ToList())
+                instance.OnAllSystemInstancesAvailable();
         }
 
         /// <summary>The system instance served under the full name of an interface, or null.</summary>

@@ -3,7 +3,7 @@ using System;
 
 namespace PELTELOR.ElreVia.Core.Components
 {
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct, Inherited = false)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum, Inherited = false)]
     public class TypeGuidAttribute : Attribute
     {
         public TypeGuidAttribute(string stGuid)

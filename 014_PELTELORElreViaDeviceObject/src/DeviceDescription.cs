@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Xml;
+using PELTELOR.ElreVia.Core.Device;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// A device description file: the device's identification and information, its own parameters
+    /// and its connectors with their host parameters. A new device object is made from it.
+    /// <code>
+    /// &lt;DeviceDescription&gt;
+    ///   &lt;Device type="4096" id="..." version="..."&gt;&lt;Name/&gt;&lt;Vendor/&gt;&lt;OrderNumber/&gt;&lt;Description/&gt;&lt;/Device&gt;
+    ///   &lt;DeviceParameterSet&gt;&lt;Parameter id="1" name="..." type="UINT" default="..." min="..." max="..." unit="..." access="ReadWrite" channel="None"/&gt;&lt;/DeviceParameterSet&gt;
+    ///   &lt;Connector id="1" role="Parent" interface="..." moduleType="..." name="..." hostpath="-1"&gt;&lt;Parameter .../&gt;&lt;/Connector&gt;
+    /// &lt;/DeviceDescription&gt;
+    /// </code>
+    /// </summary>
+    public class DeviceDescription : IDeviceDescription
+    {
+        private readonly XmlElement _root;
+
+        private DeviceDescription(XmlElement root, string stFile)
+        {
+            _root = root;
+            FileName = stFile;
+            XmlElement device = root["Device"];
+            if (root.Name != "DeviceDescription" || device == null)
+                throw new FormatException(stFile + ": not a device description.");
+            int nType;
+            if (!int.TryParse(device.GetAttribute("type"), out nType) || device.GetAttribute("id").Length == 0)
+                throw new FormatException(stFile + ": the device needs a numeric type and an id.");
+            DeviceIdentification = new DeviceIdentification(nType, device.GetAttribute("id"), device.GetAttribute("version"));
+            DeviceInfo = new DeviceInfo(Text(device, "Name"), Text(device, "Vendor"), Text(device, "OrderNumber"), Text(device, "Description"));
+        }
+
+        /// <summary>Reads a description file; a file that is not one throws a FormatException.</summary>
+        public static DeviceDescription Load(string stFile)
+        {
+            XmlDocument doc = new XmlDocument();
+            try
+            {
+                doc.Load(stFile);
+            }
+            catch (XmlException e)
+            {
+                throw new FormatException(Path.GetFileName(stFile) + ": " + e.Message, e);
+            }
+            return new DeviceDescription(doc.DocumentElement, Path.GetFileName(stFile));
+        }
+
+        private static string Text(XmlElement parent, string stName)
+        {
+            XmlElement e = parent[stName];
+            return e == null ? string.Empty : e.InnerText.Trim();
+        }
+
+        /// <summary>The name of the file that the description was read from.</summary>
+        public string FileName { get; }
+
+        public IDeviceIdentification DeviceIdentification { get; }
+
+        public IDeviceInfo DeviceInfo { get; }
+
+        /// <summary>Creates a new device object with the parameters and connectors of this description.</summary>
+        public DeviceObject CreateDevice()
+        {
+            DeviceObject device = new DeviceObject(DeviceIdentification, DeviceInfo);
+            XmlElement set = _root["DeviceParameterSet"];
+            if (set != null)
+                ReadParameters(set, (ParameterSet)device.DeviceParameterSet);
+            foreach (XmlElement c in _root.SelectNodes("Connector"))
+            {
+                int nId, nModuleType, nHostPath;
+                ConnectorRole role;
+                if (!int.TryParse(c.GetAttribute("id"), out nId) || !Enum.TryParse(c.GetAttribute("role"), out role))
+                    throw new FormatException(FileName + ": a connector needs a numeric id and the role Parent or Child.");
+                int.TryParse(c.GetAttribute("moduleType"), out nModuleType);
+                if (!int.TryParse(c.GetAttribute("hostpath"), out nHostPath))
+                    nHostPath = -1;
+                Connector connector = new Connector(device, nId, role, nModuleType, c.GetAttribute("interface"), c.GetAttribute("name"), nHostPath);
+                ReadParameters(c, (ParameterSet)connector.HostParameterSet);
+                device.AddConnector(connector);
+            }
+            return device;
+        }
+
+        private void ReadParameters(XmlElement parent, ParameterSet set)
+        {
+            foreach (XmlElement p in parent.SelectNodes("Parameter"))
+            {
+                long lId;
+                if (!long.TryParse(p.GetAttribute("id"), out lId) || p.GetAttribute("type").Length == 0)
+                    throw new FormatException(FileName + ": a parameter needs a numeric id and a type.");
+                AccessRight access = p.HasAttribute("access") ? (AccessRight)Enum.Parse(typeof(AccessRight), p.GetAttribute("access")) : AccessRight.ReadWrite;
+                ChannelType channel = p.HasAttribute("channel") ? (ChannelType)Enum.Parse(typeof(ChannelType), p.GetAttribute("channel")) : ChannelType.None;
+                Parameter parameter = (Parameter)set.AddParameter(lId, p.GetAttribute("name"), access, access, channel, p.GetAttribute("type"));
+                parameter.Describe(p.GetAttribute("description"), p.GetAttribute("unit"), Attr(p, "min"), Attr(p, "max"), Attr(p, "default"));
+            }
+        }
+
+        private static string Attr(XmlElement e, string stName)
+        {
+            return e.HasAttribute(stName) ? e.GetAttribute(stName) : null;
+        }
+    }
+}

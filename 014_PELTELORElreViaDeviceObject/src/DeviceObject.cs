@@ -1,0 +1,58 @@
+using System;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Device;
+using PELTELOR.ElreVia.Core.Objects;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// The device object of a project, made from a device description (DeviceDescription.CreateDevice).
+    /// A change of any of its parameters raises ParameterChanged with the connector's id, or -1 for
+    /// the device's own parameter set.
+    /// </summary>
+    [TypeGuid("{8E6F4A52-5D0B-4C9E-A1C3-7B2E9F04D6A1}")]
+    public class DeviceObject : IDeviceObject
+    {
+        /// <summary>The connector id that ParameterChanged reports for the device's own parameters.</summary>
+        public const int DeviceParameterSetConnectorId = -1;
+
+        private readonly ConnectorCollection _connectors = new ConnectorCollection();
+
+        internal DeviceObject(IDeviceIdentification identification, IDeviceInfo info)
+        {
+            DeviceIdentification = identification;
+            DeviceInfo = info;
+            DeviceParameterSet = new ParameterSet(this, DeviceParameterSetConnectorId);
+        }
+
+        public IMetaObject MetaObject { get; set; }
+
+        public IDeviceIdentification DeviceIdentification { get; }
+
+        public IDeviceInfo DeviceInfo { get; }
+
+        public IConnectorCollection Connectors => _connectors;
+
+        public IParameterSet DeviceParameterSet { get; }
+
+        public event ParameterChangedEventHandler ParameterChanged;
+
+        internal void AddConnector(Connector connector)
+        {
+            if (_connectors.ContainsConnectorId(connector.ConnectorId))
+                throw new FormatException("The connector id " + connector.ConnectorId + " stands twice.");
+            _connectors.Add(connector);
+        }
+
+        /// <summary>The connectors of the given role (Parent: the device's own buses; Child: where it plugs in).</summary>
+        public Connector[] GetConnectors(ConnectorRole role)
+        {
+            return ConnectorSearch.FindAll(_connectors, ConnectorSearch.CheckRole(role)).ToArray();
+        }
+
+        internal void OnParameterChanged(int nConnectorId, Parameter parameter)
+        {
+            ParameterChanged?.Invoke(this, new ParameterChangedEventArgs(nConnectorId, parameter, parameter, new string[0]));
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Device;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// An installed device description: what a new device of this kind is made from.
+    /// </summary>
+    [ReleasedInterface]
+    public interface IDeviceDescription
+    {
+        IDeviceIdentification DeviceIdentification { get; }
+
+        IDeviceInfo DeviceInfo { get; }
+    }
+}

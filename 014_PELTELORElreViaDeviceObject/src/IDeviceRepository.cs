@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Device;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// The installed device descriptions; a system instance, served under this interface's full name.
+    /// </summary>
+    [ReleasedInterface]
+    public interface IDeviceRepository
+    {
+        IList<IRepositorySource> Sources { get; }
+
+        IDeviceIdentification CreateDeviceIdentification(int nType, string stId, string stVersion);
+
+        /// <summary>Returns the installed description with this identification, or null.</summary>
+        IDeviceDescription GetDevice(IDeviceIdentification identification);
+
+        IDeviceDescription[] GetAllDevices();
+
+        event DescriptionEventHandler DescriptionInstalled;
+
+        event DescriptionEventHandler DescriptionUninstalled;
+    }
+}

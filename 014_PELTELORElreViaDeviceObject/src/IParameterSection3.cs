@@ -1,0 +1,13 @@
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// A named group of parameters in a parameter set.
+    /// </summary>
+    [ReleasedInterface]
+    public interface IParameterSection3
+    {
+        string Name { get; }
+    }
+}

@@ -1,0 +1,13 @@
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// A place where device descriptions are installed.
+    /// </summary>
+    [ReleasedInterface]
+    public interface IRepositorySource
+    {
+        string Name { get; }
+    }
+}

@@ -1,0 +1,229 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// A parameter of a device or connector. Its value is kept as IEC literal text; a new value must
+    /// be writable offline, fit the parameter's IEC type and lie in its range where it has one.
+    /// </summary>
+    internal class Parameter : IParameter
+    {
+        private static readonly Dictionary<string, decimal[]> s_integerRanges = new Dictionary<string, decimal[]>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "SINT", new decimal[] { sbyte.MinValue, sbyte.MaxValue } },
+            { "USINT", new decimal[] { 0, byte.MaxValue } },
+            { "BYTE", new decimal[] { 0, byte.MaxValue } },
+            { "INT", new decimal[] { short.MinValue, short.MaxValue } },
+            { "UINT", new decimal[] { 0, ushort.MaxValue } },
+            { "WORD", new decimal[] { 0, ushort.MaxValue } },
+            { "DINT", new decimal[] { int.MinValue, int.MaxValue } },
+            { "UDINT", new decimal[] { 0, uint.MaxValue } },
+            { "DWORD", new decimal[] { 0, uint.MaxValue } },
+            { "LINT", new decimal[] { long.MinValue, long.MaxValue } },
+            { "ULINT", new decimal[] { 0, ulong.MaxValue } },
+            { "LWORD", new decimal[] { 0, ulong.MaxValue } },
+        };
+
+        private readonly ParameterSet _set;
+        private readonly string _stType;
+        private readonly AccessRight _onlineAccess;
+        private readonly AccessRight _offlineAccess;
+        private string _stValue;
+
+        internal Parameter(ParameterSet set, long lId, string stName, AccessRight onlineAccess, AccessRight offlineAccess, ChannelType channelType, string stType)
+        {
+            _set = set;
+            Id = lId;
+            Identifier = stName ?? string.Empty;
+            _onlineAccess = onlineAccess;
+            _offlineAccess = offlineAccess;
+            ChannelType = channelType;
+            _stType = (stType ?? string.Empty).Trim();
+            _stValue = TypeDefault();
+        }
+
+        /// <summary>Sets what the description tells besides name and type; the default becomes the value.</summary>
+        internal void Describe(string stDescription, string stUnit, string stMin, string stMax, string stDefault)
+        {
+            Description = stDescription ?? string.Empty;
+            Unit = stUnit ?? string.Empty;
+            MinValue = stMin;
+            MaxValue = stMax;
+            if (stDefault != null)
+            {
+                Check(stDefault);
+                DefaultValue = stDefault;
+                _stValue = stDefault;
+            }
+        }
+
+        public long Id { get; }
+
+        public ChannelType ChannelType { get; }
+
+        public AccessRight GetAccessRight(bool bOnline)
+        {
+            return bOnline ? _onlineAccess : _offlineAccess;
+        }
+
+        public string Identifier { get; }
+
+        public string VisibleName => Identifier;
+
+        public string Description { get; private set; } = string.Empty;
+
+        public string Unit { get; private set; } = string.Empty;
+
+        public string[] FilterFlags => new string[0];
+
+        public string UserComment { get; set; }
+
+        public bool HasSubElements => false;
+
+        public bool IsRangeType => MinValue != null && MaxValue != null;
+
+        public bool IsEnumeration => false;
+
+        public IDataElementCollection SubElements => null;
+
+        /// <summary>A parameter of a basic type has no sub-elements: only its own identifier finds it.</summary>
+        public IDataElement this[string stIdentifier] => stIdentifier == Identifier ? this : null;
+
+        public string MinValue { get; private set; }
+
+        public string MaxValue { get; private set; }
+
+        public string DefaultValue { get; private set; }
+
+        public string Value
+        {
+            get { return _stValue; }
+            set
+            {
+                if (value == null)
+                    throw new ArgumentNullException(nameof(value));
+                if ((_offlineAccess & AccessRight.Write) == 0)
+                    throw new InvalidOperationException(string.Format("The parameter '{0}' is read-only.", Identifier));
+                value = value.Trim();
+                Check(value);
+                if (value == _stValue)
+                    return;
+                _stValue = value;
+                _set.Device.OnParameterChanged(_set.ConnectorId, this);
+            }
+        }
+
+        public IEnumerationValue EnumerationValue
+        {
+            get { return null; }
+            set { throw new InvalidOperationException(string.Format("The parameter '{0}' is no enumeration.", Identifier)); }
+        }
+
+        public string BaseType => _stType;
+
+        public string GetTypeString()
+        {
+            return _stType;
+        }
+
+        public ICustomItemList CustomItems => null;
+
+        public IIoMapping IoMapping => null;
+
+        public long GetBitSize()
+        {
+            return BitSize(_stType);
+        }
+
+        private static long BitSize(string stType)
+        {
+            Match array = Regex.Match(stType, @"^ARRAY\s*\[\s*(-?\d+)\s*\.\.\s*(-?\d+)\s*\]\s*OF\s+(.+)$", RegexOptions.IgnoreCase);
+            if (array.Success)
+                return (long.Parse(array.Groups[2].Value) - long.Parse(array.Groups[1].Value) + 1) * BitSize(array.Groups[3].Value.Trim());
+            Match str = Regex.Match(stType, @"^STRING\s*(?:\(\s*(\d+)\s*\))?$", RegexOptions.IgnoreCase);
+            if (str.Success)
+                return ((str.Groups[1].Success ? long.Parse(str.Groups[1].Value) : 80) + 1) * 8;
+            switch (stType.ToUpperInvariant())
+            {
+                case "BOOL": return 1;
+                case "SINT": case "USINT": case "BYTE": return 8;
+                case "INT": case "UINT": case "WORD": return 16;
+                case "DINT": case "UDINT": case "DWORD": case "REAL": return 32;
+                case "LINT": case "ULINT": case "LWORD": case "LREAL": return 64;
+                default: return 0;
+            }
+        }
+
+        private string TypeDefault()
+        {
+            if (string.Equals(_stType, "BOOL", StringComparison.OrdinalIgnoreCase))
+                return "FALSE";
+            if (s_integerRanges.ContainsKey(_stType) || IsReal)
+                return "0";
+            return string.Empty;
+        }
+
+        private bool IsReal => string.Equals(_stType, "REAL", StringComparison.OrdinalIgnoreCase) || string.Equals(_stType, "LREAL", StringComparison.OrdinalIgnoreCase);
+
+        /// <summary>Throws an ArgumentException when the text does not fit the type or the range.</summary>
+        private void Check(string stValue)
+        {
+            decimal[] bounds;
+            decimal number;
+            if (string.Equals(_stType, "BOOL", StringComparison.OrdinalIgnoreCase))
+            {
+                if (!string.Equals(stValue, "TRUE", StringComparison.OrdinalIgnoreCase) && !string.Equals(stValue, "FALSE", StringComparison.OrdinalIgnoreCase))
+                    throw new ArgumentException(string.Format("'{0}' is no BOOL value for the parameter '{1}'.", stValue, Identifier));
+                return;
+            }
+            if (s_integerRanges.TryGetValue(_stType, out bounds))
+            {
+                if (!TryParseInteger(stValue, out number) || number < bounds[0] || number > bounds[1])
+                    throw new ArgumentException(string.Format("'{0}' is no {1} value for the parameter '{2}'.", stValue, _stType, Identifier));
+            }
+            else if (IsReal)
+            {
+                if (!decimal.TryParse(stValue, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+                    throw new ArgumentException(string.Format("'{0}' is no {1} value for the parameter '{2}'.", stValue, _stType, Identifier));
+            }
+            else
+            {
+                return;
+            }
+            decimal min, max;
+            if (IsRangeType && TryParseNumber(MinValue, out min) && TryParseNumber(MaxValue, out max) && (number < min || number > max))
+                throw new ArgumentOutOfRangeException(nameof(Value), stValue, string.Format("The parameter '{0}' takes values from {1} to {2}.", Identifier, MinValue, MaxValue));
+        }
+
+        private static bool TryParseNumber(string stValue, out decimal number)
+        {
+            return TryParseInteger(stValue, out number) || decimal.TryParse(stValue, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
+        }
+
+        /// <summary>Reads an IEC integer literal: decimal, or 2#, 8#, 16# with digits; '_' may separate digits.</summary>
+        private static bool TryParseInteger(string stValue, out decimal number)
+        {
+            number = 0;
+            if (string.IsNullOrEmpty(stValue))
+                return false;
+            string stText = stValue.Replace("_", string.Empty);
+            int nHash = stText.IndexOf('#');
+            if (nHash < 0)
+                return decimal.TryParse(stText, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out number);
+            int nBase;
+            if (!int.TryParse(stText.Substring(0, nHash), out nBase) || (nBase != 2 && nBase != 8 && nBase != 16) || nHash == stText.Length - 1)
+                return false;
+            foreach (char c in stText.Substring(nHash + 1).ToUpperInvariant())
+            {
+                int nDigit = "0123456789ABCDEF".IndexOf(c);
+                if (nDigit < 0 || nDigit >= nBase)
+                    return false;
+                number = number * nBase + nDigit;
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the IDE platform: an open project.
+namespace PELTELOR.ElreVia.Core
+{
+    public interface IProject
+    {
+        int Handle { get; }
+
+        string Name { get; }
+
+        /// <summary>The folder of the project file.</summary>
+        string Location { get; }
+    }
+}

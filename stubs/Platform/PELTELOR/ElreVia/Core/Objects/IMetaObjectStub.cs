@@ -1,0 +1,22 @@
+// Stand-in for the IDE platform: the light description of an object of a project.
+using System;
+
+namespace PELTELOR.ElreVia.Core.Objects
+{
+    public interface IMetaObjectStub
+    {
+        int ProjectHandle { get; }
+
+        Guid ObjectGuid { get; }
+
+        /// <summary>Guid.Empty for an object at the top of the project.</summary>
+        Guid ParentObjectGuid { get; }
+
+        Guid[] SubObjectGuids { get; }
+
+        string Name { get; }
+
+        /// <summary>The class of the object's content.</summary>
+        Type ObjectType { get; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the IDE platform: the content of an object of a project (a device, a POU, ...).
+namespace PELTELOR.ElreVia.Core.Objects
+{
+    public interface IObject
+    {
+        /// <summary>The meta object that holds this object in a project; set by the object manager.</summary>
+        IMetaObject MetaObject { get; set; }
+    }
+}

@@ -1,0 +1,33 @@
+// Stand-in for the IDE platform: keeps the objects of the open projects and tells about changes.
+using System;
+
+namespace PELTELOR.ElreVia.Core.Objects
+{
+    public interface IObjectManager
+    {
+        /// <summary>Adds an object below the parent (Guid.Empty: at the top); nIndex -1 appends.</summary>
+        Guid AddObject(int nProjectHandle, Guid parentGuid, Guid objectGuid, IObject obj, string stName, int nIndex);
+
+        void RemoveObject(int nProjectHandle, Guid objectGuid);
+
+        bool ExistsObject(int nProjectHandle, Guid objectGuid);
+
+        /// <summary>The guids of all objects of the project, parents before their children.</summary>
+        Guid[] GetAllObjects(int nProjectHandle);
+
+        IMetaObjectStub GetMetaObjectStub(int nProjectHandle, Guid objectGuid);
+
+        IMetaObject GetObjectToRead(int nProjectHandle, Guid objectGuid);
+
+        IMetaObject GetObjectToModify(int nProjectHandle, Guid objectGuid);
+
+        /// <summary>Stores a changed object; bCommit false keeps the change silent.</summary>
+        void SetObject(IMetaObject metaObject, bool bCommit, object hint);
+
+        event ObjectEventHandler ObjectAdded;
+
+        event ObjectModifiedEventHandler ObjectModified;
+
+        event ObjectRemovedEventHandler ObjectRemoved;
+    }
+}

@@ -1,0 +1,35 @@
+// Stand-in for the IDE platform: the object manager's entry for one object of a project.
+using System;
+using System.Collections.Generic;
+
+namespace PELTELOR.ElreVia.Core.Objects
+{
+    internal class MetaObject : IMetaObject, IMetaObjectStub
+    {
+        internal readonly List<Guid> SubObjects = new List<Guid>();
+
+        internal MetaObject(int nProjectHandle, Guid parentGuid, Guid objectGuid, IObject obj, string stName)
+        {
+            ProjectHandle = nProjectHandle;
+            ParentObjectGuid = parentGuid;
+            ObjectGuid = objectGuid;
+            Object = obj;
+            Name = stName;
+        }
+
+        public int ProjectHandle { get; }
+
+        public Guid ObjectGuid { get; }
+
+        public Guid ParentObjectGuid { get; }
+
+        public Guid[] SubObjectGuids => SubObjects.ToArray();
+
+        public string Name { get; internal set; }
+
+        public IObject Object { get; }
+
+        public Type ObjectType => Object.GetType();
+
+    }
+}

@@ -1,0 +1,113 @@
+// Stand-in for the IDE platform: the object manager. Keeps the objects of each project in memory, as
+// a tree below the project, and raises the object events. Nothing is written to disk.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.Core.Objects
+{
+    [TypeGuid("{3C1E0F0A-6B2D-4A47-9E51-2F8D7C4B5A10}")]
+    [SystemInterface("PELTELOR.ElreVia.Core.Objects.IObjectManager")]
+    public class ObjectManager : IObjectManager
+    {
+        private readonly Dictionary<int, Dictionary<Guid, MetaObject>> _projects = new Dictionary<int, Dictionary<Guid, MetaObject>>();
+        private readonly Dictionary<int, List<Guid>> _topObjects = new Dictionary<int, List<Guid>>();
+
+        public event ObjectEventHandler ObjectAdded;
+
+        public event ObjectModifiedEventHandler ObjectModified;
+
+        public event ObjectRemovedEventHandler ObjectRemoved;
+
+        internal void AddProject(int nProjectHandle)
+        {
+            _projects[nProjectHandle] = new Dictionary<Guid, MetaObject>();
+            _topObjects[nProjectHandle] = new List<Guid>();
+        }
+
+        private Dictionary<Guid, MetaObject> Objects(int nProjectHandle)
+        {
+            Dictionary<Guid, MetaObject> objects;
+            if (!_projects.TryGetValue(nProjectHandle, out objects))
+                throw new ArgumentException("No open project has the handle " + nProjectHandle + ".");
+            return objects;
+        }
+
+        private MetaObject Get(int nProjectHandle, Guid objectGuid)
+        {
+            MetaObject mo;
+            if (!Objects(nProjectHandle).TryGetValue(objectGuid, out mo))
+                throw new ArgumentException("The project has no object " + objectGuid.ToString("B") + ".");
+            return mo;
+        }
+
+        public Guid AddObject(int nProjectHandle, Guid parentGuid, Guid objectGuid, IObject obj, string stName, int nIndex)
+        {
+            if (obj == null)
+                throw new ArgumentNullException(nameof(obj));
+            Dictionary<Guid, MetaObject> objects = Objects(nProjectHandle);
+            if (objects.ContainsKey(objectGuid))
+                throw new ArgumentException("The project already has an object " + objectGuid.ToString("B") + ".");
+            List<Guid> siblings = parentGuid == Guid.Empty ? _topObjects[nProjectHandle] : Get(nProjectHandle, parentGuid).SubObjects;
+            MetaObject mo = new MetaObject(nProjectHandle, parentGuid, objectGuid, obj, stName);
+            objects[objectGuid] = mo;
+            siblings.Insert(nIndex < 0 || nIndex > siblings.Count ? siblings.Count : nIndex, objectGuid);
+            obj.MetaObject = mo;
+            ObjectAdded?.Invoke(this, new ObjectEventArgs(nProjectHandle, objectGuid));
+            return objectGuid;
+        }
+
+        public void RemoveObject(int nProjectHandle, Guid objectGuid)
+        {
+            MetaObject mo = Get(nProjectHandle, objectGuid);
+            foreach (Guid sub in mo.SubObjectGuids)
+                RemoveObject(nProjectHandle, sub);
+            Objects(nProjectHandle).Remove(objectGuid);
+            (mo.ParentObjectGuid == Guid.Empty ? _topObjects[nProjectHandle] : Get(nProjectHandle, mo.ParentObjectGuid).SubObjects).Remove(objectGuid);
+            ObjectRemoved?.Invoke(this, new ObjectRemovedEventArgs(nProjectHandle, objectGuid, mo));
+        }
+
+        public bool ExistsObject(int nProjectHandle, Guid objectGuid)
+        {
+            return _projects.ContainsKey(nProjectHandle) && _projects[nProjectHandle].ContainsKey(objectGuid);
+        }
+
+        public Guid[] GetAllObjects(int nProjectHandle)
+        {
+            Objects(nProjectHandle);
+            List<Guid> all = new List<Guid>();
+            Stack<Guid> pending = new Stack<Guid>(Enumerable.Reverse(_topObjects[nProjectHandle]));
+            while (pending.Count > 0)
+            {
+                Guid guid = pending.Pop();
+                all.Add(guid);
+                foreach (Guid sub in Enumerable.Reverse(Get(nProjectHandle, guid).SubObjects))
+                    pending.Push(sub);
+            }
+            return all.ToArray();
+        }
+
+        public IMetaObjectStub GetMetaObjectStub(int nProjectHandle, Guid objectGuid)
+        {
+            return Get(nProjectHandle, objectGuid);
+        }
+
+        public IMetaObject GetObjectToRead(int nProjectHandle, Guid objectGuid)
+        {
+            return Get(nProjectHandle, objectGuid);
+        }
+
+        public IMetaObject GetObjectToModify(int nProjectHandle, Guid objectGuid)
+        {
+            return Get(nProjectHandle, objectGuid);
+        }
+
+        public void SetObject(IMetaObject metaObject, bool bCommit, object hint)
+        {
+            Get(metaObject.ProjectHandle, metaObject.ObjectGuid);
+            if (bCommit)
+                ObjectModified?.Invoke(this, new ObjectModifiedEventArgs(metaObject.ProjectHandle, metaObject.ObjectGuid, hint));
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the IDE platform: a watched variable that the client may also write.
+namespace PELTELOR.ElreVia.Core.Online
+{
+    public interface IOnlineVarRef2 : IOnlineVarRef
+    {
+    }
+}

@@ -1,0 +1,36 @@
+// Stand-in for the IDE platform: the open projects. A project lives in the object manager's memory;
+// the attributes that a caller passes are not kept.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PELTELOR.ElreVia.Core.Objects;
+
+namespace PELTELOR.ElreVia.Core
+{
+    internal class Projects : IProjects
+    {
+        private readonly List<IProject> _projects = new List<IProject>();
+        private int _nNextHandle;
+
+        public IProject PrimaryProject => _projects.FirstOrDefault();
+
+        IProject[] IProjects.Projects => _projects.ToArray();
+
+        public IProject GetProjectByHandle(int nHandle)
+        {
+            return _projects.FirstOrDefault(p => p.Handle == nHandle);
+        }
+
+        public IProject CreateProject(string stLocation, string stName, Guid[] attributes)
+        {
+            if (string.IsNullOrWhiteSpace(stName))
+                throw new ArgumentException("A project needs a name.");
+            if (_projects.Any(p => string.Equals(p.Name, stName, StringComparison.OrdinalIgnoreCase)))
+                throw new ArgumentException("A project named '" + stName + "' is open already.");
+            Project project = new Project(_nNextHandle++, stLocation, stName);
+            ((ObjectManager)SystemInstances.ObjectMgr).AddProject(project.Handle);
+            _projects.Add(project);
+            return project;
+        }
+    }
+}
