@@ -28,6 +28,8 @@ namespace PELTELOR.ElreVia.Core
 
         public ICommandManager CommandManager => _commandManager;
 
+        public IProjects Projects { get; } = new Projects();
+
         public ICommandLineManager CommandLineManager => _commandLineManager;
 
         public IOEMCustomization OEMCustomization { get; } = new OEMCustomization();
