@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -49,6 +50,7 @@ namespace EniExample
 			proxy.DataSent += delegate (object sender, ENITransmissionEventArgs e) { nSent += e.BytesTransmitted; };
 			proxy.DataReceived += delegate (object sender, ENITransmissionEventArgs e) { nReceived += e.BytesTransmitted; };
 			Dictionary<string, List<byte[]>> cache = new Dictionary<string, List<byte[]>>(StringComparer.OrdinalIgnoreCase);
+			List<ENIObjectId> observed = new List<ENIObjectId>();
 			int nFailed = 0;
 			string stLine;
 			while ((stLine = input.ReadLine()) != null)
@@ -58,7 +60,7 @@ namespace EniExample
 					continue;
 				if (a[0] == "exit")
 					break;
-				while (a.Count < 5)
+				while (a.Count < 8)
 					a.Add(null);
 				nSent = nReceived = 0;
 				try
@@ -132,6 +134,56 @@ namespace EniExample
 						case "reset":
 							proxy.ResetVersion(ENIObjectId.CreateObject(a[1], a[2]), Version(a[3]));
 							break;
+						case "infos":
+							{
+								List<ENIGetObjectInfoData> data = new List<ENIGetObjectInfoData>();
+								for (int n = 1; n + 1 < a.Count && a[n + 1] != null; n += 2)
+									data.Add(new ENIGetObjectInfoData(ENIObjectId.CreateObject(a[n], a[n + 1])));
+								proxy.GetObjectInfoMulti(data.ToArray(), delegate (int nIncrement, int nCompleted, int nTotal, object o)
+									{ output.WriteLine("({0} of {1})", nCompleted, nTotal); }, null);
+								foreach (ENIGetObjectInfoData d in data)
+									output.WriteLine(d.ResultingException != null ? "{0}  {1}" : "{0}  access {2}",
+										d.ObjectId.Path, d.ResultingException?.Message, d.ResultingObjectInfo?.Access);
+								break;
+							}
+						case "permissions":
+							{
+								ENIPermissionMap map = proxy.GetPermissions(ENIObjectId.CreateObject(a[1], a[2]));
+								foreach (string stPermission in map.GetPermissions())
+									output.WriteLine("{0}  {1}", stPermission, map.CheckAllowed(stPermission) ? "allowed" : "denied");
+								break;
+							}
+						case "users":
+							foreach (ENIUserInfo user in proxy.GetUsers())
+								output.WriteLine("{0}  {1}", user.Name, user.LoggedIn ? "logged in" : "-");
+							break;
+						case "settings":
+							{
+								ENIServerSettings server = proxy.GetServerSettings();
+								output.WriteLine("comm-timeout {0}  allow-anonymous {1}  driver {2}", server.CommTimeout, server.AllowAnonymous, server.ActiveDriver);
+								break;
+							}
+						case "register":
+							proxy.RegisterObjectTypes(new[] { new ENIObjectType { Type = a[1], Extension = a[2], Description = a[3], Icon = SystemIcons.Application } });
+							break;
+						case "types":
+							proxy.UpdateObjectTypes();
+							foreach (string stType in proxy.ObjectTypes.Types)
+								output.WriteLine("{0}  {1}  {2}", stType, proxy.ObjectTypes.GetObjectType(stType).Extension, proxy.ObjectTypes.GetObjectType(stType).Description);
+							break;
+						case "observe":
+							observed.Add(a[2] == null ? ENIObjectId.CreateFolder(a[1]) : ENIObjectId.CreateObject(a[1], a[2]));
+							proxy.PutObserverObjects(observed.ToArray());
+							break;
+						case "changes":
+							{
+								ENIObjectInfo[] infos;
+								ENIObserverObjectState[] states;
+								proxy.GetObserverObjects(out infos, out states);
+								for (int n = 0; n < infos.Length; n++)
+									output.WriteLine("{0}  {1}", infos[n].Path, states[n]);
+								break;
+							}
 						default:
 							throw new ArgumentException("Unknown command: " + a[0]);
 					}

@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
@@ -23,6 +24,9 @@ namespace EniServer
 		public const int ERR_LOGIN = 16385;
 		public const int ERR_NOTLOGGEDIN = 16386;
 		public const int ERR_PARAMETER = 16390;
+
+		/// <summary>How long the server waits for the next bytes of a request, in milliseconds.</summary>
+		private const int COMM_TIMEOUT = 30000;
 
 		private readonly TcpListener _listener;
 		private readonly Dictionary<string, string> _users = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -110,7 +114,7 @@ namespace EniServer
 				using (client)
 				using (NetworkStream stream = client.GetStream())
 				{
-					stream.ReadTimeout = 30000;
+					stream.ReadTimeout = COMM_TIMEOUT;
 					XElement handshake = ReadRequest(stream);
 					if (handshake == null || handshake.Name.LocalName != "handshake")
 					{
@@ -210,7 +214,18 @@ namespace EniServer
 					throw new EniError(ERR_LOGIN, "Wrong user name or password.");
 				if (!_loggedIn.Contains(stUser))
 					throw new EniError(ERR_NOTLOGGEDIN, "The user '" + stUser + "' is not logged in.");
+				if (stCommand == "get-users")
+				{
+					XElement users = new XElement(stCommand);
+					foreach (string stName in _users.Keys.OrderBy(u => u, StringComparer.OrdinalIgnoreCase))
+						users.Add(new XElement("user", new XElement("name", stName), new XElement("active", "true"),
+							new XElement("logged-in", _loggedIn.Contains(stName) ? "true" : "false")));
+					return users;
+				}
 			}
+			if (stCommand == "get-server-settings")
+				return new XElement(stCommand, new XElement("comm-timeout", COMM_TIMEOUT), new XElement("allow-anonymous", "false"),
+					new XElement("active-driver", "memory"));
 			return Store.Execute(stCommand, stUser, param ?? new XElement(stCommand), abyData, out abyResultData);
 		}
 

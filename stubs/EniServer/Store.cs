@@ -1,5 +1,6 @@
 // Stand-in for the ENI server: its database, kept in memory. Folders, objects with their versions
-// and labels, and the check-out state; answers the services of the synchronous proxy (029).
+// and labels, the check-out state, the users' observed objects and the registered object types;
+// answers the services of the synchronous proxy (029).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -44,9 +45,20 @@ namespace EniServer
 			public Row Latest { get { return Rows.Last(r => r.Label == null); } }
 		}
 
+		/// <summary>An object or folder (Type null) that a user observes, and its state when last looked at.</summary>
+		private class Observed
+		{
+			public string Path;
+			public string Type;
+			public string[] State;
+		}
+
 		// Folder paths by their key (the path in lower case); the root "" is always there.
 		private readonly Dictionary<string, string> _folders = new Dictionary<string, string> { { "", "" } };
 		private readonly Dictionary<string, Item> _items = new Dictionary<string, Item>();
+		private readonly Dictionary<string, List<Observed>> _observed = new Dictionary<string, List<Observed>>();
+		// The registered object types by their GUID in lower case: GUID, extensions, description.
+		private readonly Dictionary<string, string[]> _types = new Dictionary<string, string[]>();
 
 		public XElement Execute(string stCommand, string stUser, XElement p, byte[] abyData, out byte[] abyResultData)
 		{
@@ -57,15 +69,15 @@ namespace EniServer
 				switch (stCommand)
 				{
 					case "dir":
-						Dir(result, Folder(Arg(p, "root-path"), true), Arg(p, "recursive") == "true", Arg(p, "folders-only") == "true", Arg(p, "no-change-date") == "true");
+						Dir(result, stUser, Folder(Arg(p, "root-path"), true), Arg(p, "recursive") == "true", Arg(p, "folders-only") == "true", Arg(p, "no-change-date") == "true");
 						return result;
 					case "get-object-info":
-						Info(result, Get(p, "object-path", "object-type"));
+						Info(result, Get(p, "object-path", "object-type"), stUser);
 						return result;
 					case "get-object":
 						{
 							Item item = Get(p, "object-path", "object-type");
-							Info(result, item);
+							Info(result, item, stUser);
 							byte[] abyBody = Version(item, p).Body;
 							// An unchanged body (the client's copy has the same MD5) is not sent again.
 							if (!string.Equals(Arg(p, "checksum"), Hex(MD5.Create().ComputeHash(abyBody)), StringComparison.OrdinalIgnoreCase))
@@ -75,7 +87,7 @@ namespace EniServer
 					case "get-object-history":
 						{
 							Item item = Get(p, "object-path", "object-type");
-							Info(result, new XElement("object-info"), item);
+							result.Add(Info(new XElement("object-info"), item, stUser));
 							for (int n = item.Rows.Count - 1; n >= 0; n--)
 							{
 								Row row = item.Rows[n];
@@ -219,6 +231,82 @@ namespace EniServer
 							item.Rows.RemoveAll(r => r.Number > nNumber);
 							return result;
 						}
+					case "get-object-info-multi":
+						// One answer a request member, in their order: its object info or its error.
+						foreach (XElement member in p.Elements())
+						{
+							try
+							{
+								result.Add(Info(new XElement("object-info"), Get(member, "object-path", "object-type"), stUser));
+							}
+							catch (EniError e)
+							{
+								result.Add(new XElement("error", new XElement("error-code", e.Code), new XElement("error-text", e.Message)));
+							}
+						}
+						return result;
+					case "get-permissions":
+						{
+							int nAccess = Access(Get(p, "object-path", "object-type"), stUser);
+							result.Add(new XElement("READ", (nAccess & 256) != 0 ? 1 : 0), new XElement("WRITE", (nAccess & 512) != 0 ? 1 : 0),
+								new XElement("DELETE", (nAccess & 1024) != 0 ? 1 : 0), new XElement("BROWSE", (nAccess & 2048) != 0 ? 1 : 0));
+							return result;
+						}
+					case "put-observer-objects":
+						{
+							List<Observed> observed = new List<Observed>();
+							foreach (XElement member in p.Elements("item"))
+							{
+								string stFolder = Arg(member, "folder-path");
+								Observed o = stFolder != null ? new Observed { Path = Path(stFolder) } : new Observed { Path = Path(Arg(member, "object-path")), Type = Required(member, "object-type") };
+								o.State = State(o);
+								observed.Add(o);
+							}
+							_observed[stUser.ToLowerInvariant()] = observed;
+							return result;
+						}
+					case "get-observer-objects":
+						{
+							List<Observed> observed;
+							_observed.TryGetValue(stUser.ToLowerInvariant(), out observed);
+							foreach (Observed o in observed ?? new List<Observed>())
+							{
+								string[] now = State(o);
+								int nChange = o.State == null ? (now == null ? 1 : 256) : now == null ? 4096
+									: (o.State[0] != now[0] ? 16 : 0) | (o.State[1] != now[1] ? 32 : 0) | (o.State[2] != now[2] ? 64 : 0);
+								Item item;
+								XElement info = new XElement("item");
+								if (o.Type == null)
+									info.Add(new XElement("folder-path", o.Path), new XElement("access", FOLDER_ACCESS));
+								else if (_items.TryGetValue(Key(o.Path, o.Type), out item))
+									Info(info, item, stUser);
+								else
+									info.Add(new XElement("object-path", o.Path), new XElement("object-type", o.Type), new XElement("deleted", "true"));
+								info.Add(new XElement("change", nChange == 0 ? 1 : nChange));
+								result.Add(info);
+								o.State = now;
+							}
+							return result;
+						}
+					case "register-object-types":
+						foreach (XElement member in p.Elements("object-type"))
+						{
+							string stGuid = Required(member, "guid");
+							_types[stGuid.ToLowerInvariant()] = new[] { stGuid, Arg(member, "extension-list"), Arg(member, "description") };
+						}
+						return result;
+					case "get-object-type-list":
+						foreach (string[] type in _types.Values)
+							result.Add(new XElement("guid", type[0]));
+						return result;
+					case "get-object-type":
+						{
+							string[] type;
+							if (!_types.TryGetValue(Required(p, "guid").ToLowerInvariant(), out type))
+								throw new EniError(ERR_NOTFOUND, "The object type '" + Arg(p, "guid") + "' is not registered.");
+							result.Add(new XElement("guid", type[0]), new XElement("extension", type[1]), new XElement("description", type[2]));
+							return result;
+						}
 					default:
 						throw new EniError(Server.ERR_PARAMETER, "Unknown command '" + stCommand + "'.");
 				}
@@ -233,7 +321,7 @@ namespace EniServer
 			return sb.ToString();
 		}
 
-		private void Dir(XElement result, string stRoot, bool bRecursive, bool bFoldersOnly, bool bNoChangeDate)
+		private void Dir(XElement result, string stUser, string stRoot, bool bRecursive, bool bFoldersOnly, bool bNoChangeDate)
 		{
 			foreach (string stFolder in _folders.Values.Where(f => f.Length > 0 && (bRecursive ? Below(f, stRoot) : string.Equals(Parent(f), stRoot, StringComparison.OrdinalIgnoreCase))).OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
 				result.Add(new XElement("object-info", new XElement("folder-path", stFolder), new XElement("access", FOLDER_ACCESS), new XElement("deleted", "false")));
@@ -241,25 +329,38 @@ namespace EniServer
 				return;
 			foreach (Item item in _items.Values.Where(i => bRecursive ? Below(i.Path, stRoot) : string.Equals(Parent(i.Path), stRoot, StringComparison.OrdinalIgnoreCase)).OrderBy(i => i.Path, StringComparer.OrdinalIgnoreCase))
 			{
-				XElement info = Info(new XElement("object-info"), item);
+				XElement info = Info(new XElement("object-info"), item, stUser);
 				if (bNoChangeDate)
 					info.Element("change-date").Remove();
 				result.Add(info);
 			}
 		}
 
-		private static XElement Info(XElement target, Item item)
+		private static XElement Info(XElement target, Item item, string stUser)
 		{
 			target.Add(new XElement("object-path", item.Path), new XElement("object-type", item.Type),
-				new XElement("access", OBJECT_ACCESS), new XElement("change-date", Time(item.Latest.Date)), new XElement("deleted", "false"));
+				new XElement("access", Access(item, stUser)), new XElement("change-date", Time(item.Latest.Date)), new XElement("deleted", "false"));
 			if (item.CheckedOutBy != null)
 				target.Add(new XElement("checked-out-by", item.CheckedOutBy), new XElement("check-out-comment", item.CheckOutComment ?? string.Empty));
 			return target;
 		}
 
-		private static void Info(XElement result, XElement info, Item item)
+		/// <summary>All rights, less writing and deleting while another user has the object checked out.</summary>
+		private static int Access(Item item, string stUser)
 		{
-			result.Add(Info(info, item));
+			bool bOthers = item.CheckedOutBy != null && !string.Equals(item.CheckedOutBy, stUser, StringComparison.OrdinalIgnoreCase);
+			return bOthers ? OBJECT_ACCESS & ~(512 | 1024) : OBJECT_ACCESS;
+		}
+
+		/// <summary>Null while the observed object or folder does not exist; else its change date, holder and comment.</summary>
+		private string[] State(Observed o)
+		{
+			Item item;
+			if (o.Type == null)
+				return _folders.ContainsKey(o.Path.ToLowerInvariant()) ? new string[3] : null;
+			if (!_items.TryGetValue(Key(o.Path, o.Type), out item))
+				return null;
+			return new[] { item.Latest.Date.Ticks.ToString(CultureInfo.InvariantCulture), item.CheckedOutBy, item.CheckOutComment };
 		}
 
 		/// <summary>

@@ -198,6 +198,69 @@ namespace ElreVia.Tests.ENI
 		}
 
 		[Fact]
+		public void ManyObjectInfosGoInOneCompoundActionWithAnErrorPerMissingObject()
+		{
+			ENIDatabaseProxy proxy = Proxy();
+			proxy.CreateObject(Obj("A"), false, Body("a"));
+			proxy.CreateObject(Obj("C"), false, Body("c"));
+			ENIGetObjectInfoData[] data = new[] { "A", "B", "C" }.Select(p => new ENIGetObjectInfoData(Obj(p))).ToArray();
+			List<int> completed = new List<int>();
+			proxy.GetObjectInfoMulti(data, (nIncrement, nCompleted, nTotal, o) => completed.Add(nCompleted), null);
+
+			Assert.Equal(new[] { 0, 3 }, completed);
+			Assert.Equal("A", data[0].ResultingObjectInfo.Path);
+			Assert.Equal(Store.ERR_NOTFOUND, ((ENIDatabaseException)data[1].ResultingException).ErrorCode);
+			Assert.Equal("C", data[2].ResultingObjectInfo.Path);
+			Assert.Throws<InvalidOperationException>(() => proxy.EndCompoundAction());
+		}
+
+		[Fact]
+		public void PermissionsUsersSettingsAndObjectTypesComeFromTheServer()
+		{
+			ENIDatabaseProxy admin = Proxy();
+			ENIDatabaseProxy bob = Proxy("bob", "pw");
+			admin.CreateObject(Obj("Main"), false, Body("a"));
+			admin.CheckOutObject(Obj("Main"), "");
+			ENIPermissionMap map = bob.GetPermissions(Obj("Main"));
+			Assert.True(map.CheckAllowed("read"));
+			Assert.False(map.CheckAllowed("write"));
+			Assert.True(admin.GetPermissions(Obj("Main")).CheckAllowed("Write"));
+
+			ENIUserInfo[] users = bob.GetUsers();
+			Assert.Equal(new[] { "admin", "bob" }, users.Select(u => u.Name));
+			Assert.True(users[1].LoggedIn);
+			Assert.Equal("memory", bob.GetServerSettings().ActiveDriver);
+
+			admin.RegisterObjectTypes(new[] { new ENIObjectType { Type = "POU", Extension = ".pou", Description = "Program", Icon = System.Drawing.SystemIcons.Application } });
+			Assert.Throws<ArgumentException>(() => admin.RegisterObjectTypes(new[] { new ENIObjectType { Type = "GVL", Extension = ".gvl", Description = "Globals" } }));
+			admin.UpdateObjectTypes();
+			Assert.Equal(new[] { "pou" }, admin.ObjectTypes.Types);
+			Assert.Equal(".pou", admin.ObjectTypes.GetObjectType("Pou").Extension);
+		}
+
+		[Fact]
+		public void TheObserverReportsWhatChangedSinceItLastLooked()
+		{
+			ENIDatabaseProxy proxy = Proxy();
+			proxy.CreateFolder("F");
+			proxy.CreateObject(Obj("F/Main"), false, Body("a"));
+			proxy.CreateObject(Obj("F/Util"), false, Body("b"));
+			proxy.PutObserverObjects(new[] { Obj("F/Main"), Obj("F/Util"), Obj("F/New"), ENIObjectId.CreateFolder("F") });
+			proxy.CheckOutObject(Obj("F/Main"), "work");
+			proxy.DeleteObject(Obj("F/Util"));
+			proxy.CreateObject(Obj("F/New"), false, Body("c"));
+
+			ENIObjectInfo[] infos;
+			ENIObserverObjectState[] states;
+			proxy.GetObserverObjects(out infos, out states);
+			Assert.Equal(new[] { "F\\Main", "F\\Util", "F\\New", "F" }, infos.Select(i => i.Path));
+			Assert.Equal(ENIObserverObjectState.CheckedOutByChanged | ENIObserverObjectState.CheckOutCommentChanged, states[0]);
+			Assert.Equal(new[] { ENIObserverObjectState.Deleted, ENIObserverObjectState.Inserted, ENIObserverObjectState.Equal }, states.Skip(1).ToArray());
+			proxy.GetObserverObjects(out infos, out states);
+			Assert.All(states, s => Assert.Equal(ENIObserverObjectState.Equal, s));
+		}
+
+		[Fact]
 		public void ALostLoginIsRenewedAndTheServiceSentAgain()
 		{
 			ENIDatabaseProxy proxy = Proxy();
