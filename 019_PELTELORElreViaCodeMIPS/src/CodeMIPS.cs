@@ -1,16 +1,9 @@
 using System;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Object;
 using PELTELOR.ElreVia.Controls;
-using PELTELOR.ElreVia.Controls.WatchWindow;
-using PELTELOR.ElreVia.Core.Application;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.LanguageModelUtilities;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.TargetSettings;
-using PELTELOR.ElreVia.Core.Target;
-using PELTELOR.ElreVia.LowlevelExecutionControl;
-using PELTELOR.ElreVia.DeviceObject;
 
 namespace PELTELOR.ElreVia.CodeMIPS
 {
