@@ -91,6 +91,15 @@ namespace ElreVia.Tests.CodeGenerators
         }
 
         [Fact]
+        public void ExternalLinkageOfTheDeviceSendsDivisionsToTheRuntime()
+        {
+            const string stDevice = "DEVICE ARM64\nSETTING codegenerator\\external-linkage  div , FDiv\n";
+            Assert.Contains("DIV of UDINT needs the runtime function uint32_div", Build(stDevice + "PROGRAM P\nVAR b : UDINT; END_VAR\nb := b / 3;\nEND_PROGRAM\n"));
+            Assert.Contains("DIV of LREAL needs the runtime function real64_div", Build(stDevice + "PROGRAM P\nVAR x : LREAL; END_VAR\nx := x / 3.0;\nEND_PROGRAM\n"));
+            Assert.Contains("1 POUs, 0 errors", Build(stDevice + "PROGRAM P\nVAR b : UDINT; END_VAR\nb := b * 3;\nEND_PROGRAM\n"));
+        }
+
+        [Fact]
         public void ConditionalBranchOutOfRangeTakesTheLongForm()
         {
             BranchInstruction near = new BranchInstruction(Operator.GT, true, false) { Distance = 64 };

@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
                     return reg;
                 }
             }
-            throw new CompileException("Out of " + type + " registers");
+            throw new CompileException("Out of " + (type == RegisterType.GP ? "general-purpose" : "floating-point") + " registers");
         }
 
         /// <summary>Frees a register and the rest of its tuple.</summary>

@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
                 if (words.Length >= 2 && words[0] == "DEVICE")
                     Processor = words[1];
                 else if (words.Length >= 3 && words[0] == "SETTING")
-                    _settings.Values[words[1]] = words[2];
+                    _settings.Values[words[1]] = stRaw.Substring(stRaw.IndexOf(words[1], StringComparison.Ordinal) + words[1].Length).Trim();
                 else
                     sbSource.Append(stRaw).Append('\n');
             }
@@ -420,6 +420,11 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
             else
             {
                 tcNode = OperandType(node);
+                node.Class = node.Left.Class = node.Right.Class = tcNode;
+                string stFunction = null;
+                TypeClass tcWith = TypeClass.NONE;
+                if (_backEnd.NeedsExternalFunctionCall(node, tcNode, ref stFunction, ref tcWith))
+                    throw new CompileException(Name(node.Code) + " of " + Name(tcNode) + " needs the runtime function " + stFunction + ", which this build does not link");
                 IRegister reg1 = Load(node.Left, tcNode);
                 IRegister regDest = _backEnd.AllocateRegister(tcNode);
                 if (node.Right.IsLiteral && !_adapter.IsReal(tcNode)
@@ -475,6 +480,13 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
             if (node.Left == null)
                 return Variable(node.Text).Type;
             return IsComparison(node.Code) ? TypeClass.BOOL : OperandType(node);
+        }
+
+        /// <summary>The upper-case name of an operator or type class (the enums have several names a value).</summary>
+        private static string Name(Enum value)
+        {
+            string[] names = Enum.GetNames(value.GetType()).Where(n => Enum.Parse(value.GetType(), n).Equals(value)).ToArray();
+            return names.FirstOrDefault(n => n == n.ToUpperInvariant()) ?? names[0];
         }
 
         private static bool IsComparison(Operator op)
@@ -622,7 +634,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
 
         public void CodeMinMax(Operator op, TypeClass tc, IRegister reg1, IRegister reg2)
         {
-            throw new CompileException(op + " of " + tc + " is not supported by this compiler");
+            throw new CompileException(Name(op) + " of " + Name(tc) + " is not supported by this compiler");
         }
 
         public ISignature[] FindSignature(string stName)

@@ -1,11 +1,12 @@
 // Stand-in for the IDE platform: a node of an expression of the compiler's small language model:
-// a literal, a variable, an operator on two operands, or a call.
+// a literal, a variable, an operator on two operands, or a call; it is its own type, of the class
+// that the compiler gives it.
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace PELTELOR.ElreVia.CompilerBackEnd
 {
-    public class SourceNode : IOperatorExpression, ICallExpression
+    public class SourceNode : IOperatorExpression, ICallExpression, IType
     {
         /// <summary>The literal's text, the variable's or the called POU's name.</summary>
         public string Text { get; set; }
@@ -24,6 +25,10 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
 
         public IExpression[] Operands => new IExpression[] { Left, Right };
 
-        public IType Type => null;
+        public IType Type => this;
+
+        public TypeClass Class { get; set; }
+
+        public IType DeRefType => this;
     }
 }

@@ -21,6 +21,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         void CodeLoadConstant(long l, TypeClass tc, IRegister regDest);
         bool CodeOperatorConst(Operator op, TypeClass tc, IRegister reg1, long l, ref IRegister regDest, bool bOp1IsConst);
         void DefineBreakpoint(IExprement expr);
+        bool NeedsExternalFunctionCall(IOperatorExpression op, TypeClass tcOperator, ref string stFunctionName, ref TypeClass tcWithType);
         void CodeOperator(Operator op, TypeClass tc, IRegister reg1, IRegister reg2, ref IRegister regDest);
         IRegister CodeConvert(IRegister regSrc, TypeClass tcFrom, TypeClass tcTo, bool bImplicit);
         string DefineLabel(string stLabel);
