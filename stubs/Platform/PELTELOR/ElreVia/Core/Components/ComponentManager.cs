@@ -174,7 +174,8 @@ namespace PELTELOR.ElreVia.Core.Components
 
         /// <summary>
         /// Creates each loaded [SystemInterface] class once; the platform's own first, then those of the
-        /// plug-ins in profile order.
+        /// plug-ins in profile order. A platform class gives way to a plug-in's class of the same interface
+        /// (the product's own message storage replaces the platform's stand-in).
         /// </summary>
         public void CreateSystemInstances(CreateSystemInstancesCallback callback)
         {
@@ -183,6 +184,9 @@ namespace PELTELOR.ElreVia.Core.Components
                 .Where(kv => kv.Value.GetCustomAttributes(typeof(SystemInterfaceAttribute), false).Length > 0)
                 .OrderBy(kv => kv.Value.Assembly == platform ? 0 : 1)
                 .ToList();
+            Func<Type, string> interfaceOf = t => ((SystemInterfaceAttribute)t.GetCustomAttributes(typeof(SystemInterfaceAttribute), false)[0]).InterfaceName;
+            HashSet<string> servedByPlugIns = new HashSet<string>(systemTypes.Where(kv => kv.Value.Assembly != platform).Select(kv => interfaceOf(kv.Value)));
+            systemTypes.RemoveAll(kv => kv.Value.Assembly == platform && servedByPlugIns.Contains(interfaceOf(kv.Value)));
             int nCurrent = 0;
             foreach (KeyValuePair<Guid, Type> kv in systemTypes)
             {

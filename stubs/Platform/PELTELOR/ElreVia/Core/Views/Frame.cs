@@ -14,6 +14,7 @@ namespace PELTELOR.ElreVia.Core.Views
     {
         private readonly MenuStrip _menu = new MenuStrip();
         private readonly ListBox _messages = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        private readonly ComboBox _messageCategory = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Text" };
 
         public Frame()
         {
@@ -37,6 +38,8 @@ namespace PELTELOR.ElreVia.Core.Views
             main.Panel2.Controls.Add(EditorArea);
             outer.Panel1.Controls.Add(main);
             outer.Panel2.Controls.Add(_messages);
+            outer.Panel2.Controls.Add(_messageCategory);
+            _messageCategory.SelectedIndexChanged += (s, e) => ShowMessages();
             Controls.Add(outer);
             Controls.Add(_menu);
             MainMenuStrip = _menu;
@@ -99,7 +102,27 @@ namespace PELTELOR.ElreVia.Core.Views
                 BeginInvoke(new MessageEventHandler(OnMessageAdded), category, message);
                 return;
             }
-            _messages.Items.Add(string.Format("{0}: {1}: {2}", category.Text, message.Severity, message.Text));
+            IMessageCategory known = _messageCategory.Items.Cast<IMessageCategory>().FirstOrDefault(c => c.GetType() == category.GetType());
+            if (known == null)
+            {
+                _messageCategory.Items.Add(category);
+                if (_messageCategory.SelectedIndex < 0)
+                    _messageCategory.SelectedIndex = 0;
+            }
+            else if (known == _messageCategory.SelectedItem)
+            {
+                _messages.Items.Add(string.Format("{0}: {1}", message.Severity, message.Text));
+            }
+        }
+
+        /// <summary>The message view: the messages of the category chosen above the list.</summary>
+        private void ShowMessages()
+        {
+            _messages.Items.Clear();
+            IMessageCategory category = _messageCategory.SelectedItem as IMessageCategory;
+            if (category != null)
+                foreach (IMessage message in SystemInstances.MessageStorage.GetMessages(category))
+                    _messages.Items.Add(string.Format("{0}: {1}", message.Severity, message.Text));
         }
     }
 }

@@ -1,0 +1,69 @@
+// Stand-in for the IDE platform: the choice of the feature settings profile. Batch words "features":
+// no arguments list the profiles (the one in use marked *); "use NAME" chooses one; "get GROUP
+// FEATURE" tells whether a feature is on or off in the profile in use.
+using System;
+using System.Drawing;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Options;
+
+namespace PELTELOR.ElreVia.Core.Commands
+{
+    [TypeGuid("{C3A8E0D2-5B19-4F7E-A64C-0D2B9E8F1A75}")]
+    public class FeaturesCommand : IStandardCommand
+    {
+        public Guid Category => new Guid("{8F1C2A57-4D3E-4B6A-9E07-C5D8A1B2F364}");
+
+        public string[] BatchCommand => new[] { "features" };
+
+        public string Name => "Feature sets";
+
+        public string Description => "Lists and chooses the feature settings profiles";
+
+        public string ToolTipText => Description;
+
+        public Icon SmallIcon => null;
+
+        public Icon LargeIcon => null;
+
+        public bool Enabled => true;
+
+        public bool IsVisible(bool bContextMenu) => !bContextMenu;
+
+        public void AddedToUI()
+        {
+        }
+
+        public void RemovedFromUI()
+        {
+        }
+
+        public string[] CreateBatchArguments() => new string[0];
+
+        public void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length >= 2 && arguments[0] == "use")
+            {
+                FeatureSettings.SetActiveProfile(arguments[1]);
+            }
+            else if (arguments.Length >= 3 && arguments[0] == "get")
+            {
+                bool? value = FeatureSettings.ActiveProfile?.InitializeFeatureSettingValue(arguments[1], arguments[2]);
+                Output(arguments[1] + "/" + arguments[2] + ": " + (value == null ? "not set" : value.Value ? "on" : "off"));
+                return;
+            }
+            else if (arguments.Length > 0)
+            {
+                throw new ArgumentException("Usage: features [use NAME | get GROUP FEATURE]");
+            }
+            IFeatureSettingsProfile active = FeatureSettings.ActiveProfile;
+            foreach (IFeatureSettingsProfile profile in FeatureSettings.Profiles)
+                Output((profile.Name == active?.Name ? "* " : "  ") + profile.Name + (profile.Recommended ? " (recommended)" : "") + ": " + profile.Description);
+        }
+
+        private static void Output(string stText)
+        {
+            SystemInstances.MessageStorage?.AddMessage(ScriptMessageCategory.Instance, new Message(stText, Severity.Information));
+        }
+    }
+}
