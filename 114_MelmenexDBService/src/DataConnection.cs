@@ -1,6 +1,7 @@
 using Melmenex.Framework.Entities;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace Melmenex.DBService
 {
@@ -27,6 +28,7 @@ namespace Melmenex.DBService
         /// <summary>
         /// 数据库连接属性
         /// </summary>
+        [NotMapped]
         public IDictionary<string, object> ConnectionProperties { get; set; } = new Dictionary<string, object>();
 
     }

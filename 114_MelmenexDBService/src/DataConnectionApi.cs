@@ -4,7 +4,7 @@ using Serilog;
 using Melmenex.Framework.Dto;
 using Melmenex.Framework.Extensions;
 using Melmenex.Utilities;
-using static DataConnectionServiceApi;
+using static Melmenex.DBService.DataConnectionServiceApi;
 
 namespace Melmenex.DBService {
     public class DataConnectionApi : DataConnectionServiceApiBase {
@@ -44,13 +44,15 @@ namespace Melmenex.DBService {
             var result = RequestHelper.GetNewDataConnectionTaskResultReply(out var taskId);
             Log.Debug($"taskId:{taskId}, DataConnectionApi.Query start, request:{result.SerializeObject()}");
             await TryGetResult("Query", result, context.CancellationToken, async (token) => {
-                var dataConnection = await _dataConnectionService.PagedListAsync(new(request.Search, null, disableMaxPageSize: true), token);
-                result.Result = new() {
-                    PageIndex = dataConnection.PageIndex,
-                    PageSize = dataConnection.PageSize,
-                    TotalCount = dataConnection.TotalCount,
-                    Datas = { dataConnection.List.Select(q => _mapper.Map<DataConnectionDto>(q)).ToArray() }
-                };
+                var dataConnection = await _dataConnectionService.QueryAsync(new() {
+                    NameLike = request.NameLike,
+                    Name = request.Name,
+                    Type = request.HasType ? request.Type : null,
+                    PageIndex = request.PageIndex,
+                    PageSize = request.PageSize > 0 ? request.PageSize : 20
+                }, token);
+                result.TotalCount = dataConnection.Count;
+                result.Results.Add(dataConnection.List.Select(q => _mapper.Map<DataConnectionDto>(q)).ToArray());
             });
             return new ActionReply { TaskId = taskId.ToString() };
         }
@@ -138,7 +140,7 @@ namespace Melmenex.DBService {
 
         private async Task<DataConnectionDto?> GetConnectionDto(Guid dataConnectionId, CancellationToken token) {
             var dataConnection = await _dataConnectionService.GetAsync(dataConnectionId, token);
-            return _mapper.ObjectMapTo<DataConnectionDto>(dataConnection);
+            return _mapper.ObjectMapTo<DataConnection, DataConnectionDto>(dataConnection);
         }
 
         private async Task<DataConnection?> GetConnection(Guid dataConnectionId, CancellationToken token) {

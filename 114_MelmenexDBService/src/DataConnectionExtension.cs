@@ -19,11 +19,11 @@ namespace Melmenex.DBService
             return entity.Type switch
             {
                 (int)DataConnectionType.MySql => new MySqlConnection(entity, dataCenterContext),
-                (int)DataConnectionType.MSSQL => new SqlServerConnection(entity, dataCenterContext),
-                (int)DataConnectionType.Postgres => new PostgreSqlConnection(entity, dataCenterContext),
+                (int)DataConnectionType.Sqlserver => new SqlServerConnection(entity, dataCenterContext),
+                (int)DataConnectionType.PostgreSql => new PostgreSqlConnection(entity, dataCenterContext),
                 (int)DataConnectionType.Oracle => new OracleConnection(entity, dataCenterContext),
                 (int)DataConnectionType.MongoDb => new MongoDbConnection(entity, dataCenterContext),
-                (int)DataConnectionType.DB2 => new Db2Connection(entity, dataCenterContext),
+                (int)DataConnectionType.Db2 => new Db2Connection(entity, dataCenterContext),
                 _ => throw dataCenterContext.ExceptionService.Exception("Invalid Data Connection Type"),
             };
         }
@@ -37,11 +37,11 @@ namespace Melmenex.DBService
             return entity.Type switch
             {
                 (int)DataConnectionType.MySql => new MySqlConnector(new MySqlConnection(entity, dataCenterContext), dataCenterContext),
-                (int)DataConnectionType.MSSQL => new SqlServerConnector(new SqlServerConnection(entity, dataCenterContext), dataCenterContext),
-                (int)DataConnectionType.Postgres => new PostgreSqlConnector(new PostgreSqlConnection(entity, dataCenterContext), dataCenterContext),
+                (int)DataConnectionType.Sqlserver => new SqlServerConnector(new SqlServerConnection(entity, dataCenterContext), dataCenterContext),
+                (int)DataConnectionType.PostgreSql => new PostgreSqlConnector(new PostgreSqlConnection(entity, dataCenterContext), dataCenterContext),
                 (int)DataConnectionType.Oracle => new OracleConnector(new OracleConnection(entity, dataCenterContext), dataCenterContext),
                 (int)DataConnectionType.MongoDb => new MongoDbConnector(new MongoDbConnection(entity, dataCenterContext), dataCenterContext),
-                (int)DataConnectionType.DB2 => new Db2Connector(new Db2Connection(entity, dataCenterContext), dataCenterContext),
+                (int)DataConnectionType.Db2 => new Db2Connector(new Db2Connection(entity, dataCenterContext), dataCenterContext),
                 _ => throw dataCenterContext.ExceptionService.Exception("Invalid Data Connection Type"),
             };
         }

@@ -61,17 +61,13 @@ public class DataModelApi : DataModelServiceApi.DataModelServiceApiBase
             var dataModels = await _dataModelService.QueryAsync(new DataModelQueryDto
             {
                 Name = request.Name,
-                Page = 1,
+                Offset = 0,
                 Limit = int.MaxValue,
-                DataModelType = request.Type,
+                DataModelType = request.HasType ? request.Type : null,
                 DataConnectionId = StringHelper.ToGuid(request.DataConnectionId),
             }, token);
 
-            result.Result = new DataModelListDto
-            {
-                Total = dataModels.TotalCount,
-                List = _mapper.Map<List<DataModel>, List<DataModelDto>>(dataModels.List)
-            };
+            result.Results.Add(_mapper.Map<List<DataModelDto>>(dataModels.List));
         });
         return new ActionReply() { TaskId = taskId.ToString() };
     }
@@ -275,7 +271,7 @@ public class DataModelApi : DataModelServiceApi.DataModelServiceApiBase
                 ModelId = Guid.Parse(request.DataModelId)
             }, token);
 
-            result.ColumnResult = _mapper.Map<PagedListResponseDto<DataModelColumn>, DataModelColumnListDto>(columns);
+            result.ColumnResults.Add(_mapper.Map<List<DataModelColumnDto>>(columns.List));
             result.ResultStatus = GetTaskResultStatus.Done;
         });
         return new ActionReply() { TaskId = taskId.ToString() };

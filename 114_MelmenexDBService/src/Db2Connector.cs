@@ -1,5 +1,5 @@
 using Dapper;
-using IBM.Data.DB2.Core;
+using IBM.Data.Db2;
 using Melmenex.Framework.Dto;
 using Melmenex.Utilities;
 

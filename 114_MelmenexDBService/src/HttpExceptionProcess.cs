@@ -21,7 +21,7 @@ public class HttpExceptionProcess : IHttpExceptionProcessor
             // callers see which argument failed.
             case ArgumentException argumentException:
                 // 将错误参数告诉调用者
-                var newValue = new HttpErrorDto(ExceptionCode.ParameterError, argumentException.Message);
+                var newValue = new HttpErrorDto(ExceptionCode.ArgumentException, argumentException.Message);
                 var fieldErrorInfoDto = new FieldErrorInfoDto
                 {
                     Field = argumentException.ParamName,

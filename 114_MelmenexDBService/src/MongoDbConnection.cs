@@ -1,5 +1,4 @@
 using MongoDB.Driver;
-using Melmenex.Framework.Abstractions;
 using Melmenex.Framework.Dto;
 using Melmenex.Utilities;
 

@@ -74,5 +74,10 @@ namespace Melmenex.DBService
 		{
 			dbConnection.Dispose();
 		}
+
+		/// <summary>
+		/// MongoDB has no column types to map, so every call throws.
+		/// </summary>
+		public override DataType GetDataType(string dbType) => throw new NotSupportedException();
     }
 }

@@ -80,7 +80,7 @@ namespace Melmenex.DBService
 
 		public async Task CloseAsync(CancellationToken token)
 		{
-			await _dbConnection.CloseAsync(token);
+			await _dbConnection.CloseAsync();
 		}
 
 		public async Task<DataExecutorResponse> NavigateAsync(string itemPath, IDictionary<string, object> properties, CancellationToken token)

@@ -107,7 +107,7 @@ namespace Melmenex.DBService
 				// Only closes when the open succeeded, so a failed OpenAsync does not throw a
 				// second error from CloseAsync.
 				if (dbConnection.DbConnection.State == ConnectionState.Open)
-					await dbConnection.DbConnection.CloseAsync(token);
+					await dbConnection.DbConnection.CloseAsync();
 			}
 		}
 

@@ -117,7 +117,7 @@ namespace Melmenex.DBService
                 // keep 20.
                 int previewRowCount = 20;
                 List<KeyValuePair<string, object>> limit = null;
-                if (properties.HasItem(c => "limit".Equals(c.Key, StringComparison.OrdinalIgnoreCase), ref limit))
+                if (properties.HasItem(c => "limit".Equals(c.Key, StringComparison.OrdinalIgnoreCase), out limit))
                 {
                     if (int.TryParse(limit.First().Value?.ToString(), out int userLimit) && userLimit > 0)
                     {

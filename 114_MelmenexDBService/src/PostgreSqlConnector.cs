@@ -158,6 +158,33 @@ namespace Melmenex.DBService
         {
             dbConnection.Dispose();
         }
+
+        /// <summary>
+        /// Maps PostgreSQL's type names (as the schema reader gives them); other names are String.
+        /// </summary>
+        public override DataType GetDataType(string dbType)
+        {
+            switch (dbType)
+            {
+                case "boolean":
+                    return DataType.Bool;
+                case "bigint":
+                    return DataType.Long;
+                case "smallint":
+                case "integer":
+                    return DataType.Integer;
+                case "real":
+                case "double precision":
+                case "numeric":
+                    return DataType.Decimal;
+                case "date":
+                case "timestamp without time zone":
+                case "timestamp with time zone":
+                    return DataType.Datetime;
+                default:
+                    return DataType.String;
+            }
+        }
     }
 
     /// <summary>

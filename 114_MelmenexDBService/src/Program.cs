@@ -28,10 +28,10 @@ internal class Program {
         builder.Services.AddGrpc();
         var databaseOptions = builder.Configuration.GetSection("Database").Get<DatabaseOptions>();
         switch (databaseOptions.Type) {
-            case DatabaseType.XML:
+            case DatabaseType.Xml:
                 builder.Services.AddDbContext<DBServiceDbContext>(p => p.UseXML("demo"), contextLifetime: ServiceLifetime.Scoped, optionsLifetime: ServiceLifetime.Scoped);
                 break;
-            case DatabaseType.Memory:
+            case DatabaseType.InMemory:
                 builder.Services.AddDbContext<DBServiceDbContext>(p => p.UseInMemoryDatabase("demo"), contextLifetime: ServiceLifetime.Scoped, optionsLifetime: ServiceLifetime.Scoped);
                 break;
             case DatabaseType.MySql:
@@ -78,7 +78,7 @@ internal class Program {
             using var scope = applicationBuilder.ApplicationServices.CreateScope();
             var logger = scope.ServiceProvider.GetRequiredService<ILogger<DBServiceDbContext>>();
             try {
-                if (databaseOptions.Type != DatabaseType.Memory) {
+                if (databaseOptions.Type != DatabaseType.InMemory) {
                     var dbContext = scope.ServiceProvider.GetRequiredService<DBServiceDbContext>();
                     await dbContext.MigrationAsync(token);
                 }

@@ -1,6 +1,6 @@
 using AutoMapper;
 using Dapper;
-using IBM.Data.DB2;
+using IBM.Data.Db2;
 using Microsoft.Data.SqlClient;
 using MongoDB.Driver;
 using MongoDB.Driver.Linq;

@@ -5,7 +5,6 @@ using Dapper;
 using Microsoft.Data.SqlClient;
 using System.Collections.Concurrent;
 using System.Data;
-using Melmenex.Services.Exception;
 
 namespace Melmenex.DBService
 {

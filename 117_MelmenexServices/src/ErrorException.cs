@@ -54,4 +54,18 @@ namespace Melmenex.Services
         {
         }
     }
+
+    /// <summary>
+    /// An error of the service itself, built by the exception service.
+    /// </summary>
+    public class ServerErrorException : ErrorException
+    {
+        public ServerErrorException(MelmenexErrorDto error) : base(error)
+        {
+        }
+
+        public ServerErrorException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+    }
 }
