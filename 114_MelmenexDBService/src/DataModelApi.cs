@@ -597,6 +597,7 @@ public class DataModelApi : DataModelServiceApi.DataModelServiceApiBase
 
         await TryGetResult(nameof(ImportData), result, context.CancellationToken, async (token) =>
         {
+            await requestStream.MoveNext(token);
             var content = requestStream.Current.Content.ToStringUtf8();
 
             if (content.Length > 1024 * 1024 * 16)

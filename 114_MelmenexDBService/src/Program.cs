@@ -8,6 +8,7 @@ using Serilog;
 using Melmenex.DBService;
 using Melmenex.Framework;
 using Melmenex.Framework.Entities;
+using Melmenex.Framework.Middleware;
 using Melmenex.Services;
 using System.Net;
 using System.Threading;
@@ -62,6 +63,9 @@ internal class Program {
 
         var app = builder.Build();
         app.InitLogConfig(builder.Configuration);
+        app.UseTrace();
+        // The access log buffers whole responses, which gRPC calls cannot have: it logs the plain HTTP requests.
+        app.UseWhen(c => c.Request.ContentType?.StartsWith("application/grpc") != true, a => a.UseLogAccess());
         // Configure the HTTP request pipeline.
         app.MapGrpcService<DataConnectionApi>();
         app.MapGrpcService<DataModelApi>();

@@ -1,0 +1,35 @@
+using Melmenex.DBService;
+
+namespace Melmenex.Tests;
+
+public class DataConnectionTests
+{
+    [Fact]
+    public void CreateListPageUpdateTestAndDeleteConnections()
+    {
+        using var host = new ServiceHost();
+        var maria = host.AddConnection("maria", DataConnectionType.MySql, ServiceHost.MariaDb());
+        var pg = host.AddConnection("pg", DataConnectionType.PostgreSql, ServiceHost.Postgres);
+
+        var all = host.Run(c => c.Query(new ConnectionListQueryReq()));
+        Assert.Equal(new[] { "maria", "pg" }, all.Results.Select(r => r.Name).OrderBy(n => n));
+        Assert.Contains("********", all.Results.First(r => r.Name == "maria").Properties);
+        var page = host.Run(c => c.Query(new ConnectionListQueryReq { PageIndex = 1, PageSize = 1 }));
+        Assert.Equal(2, page.TotalCount);
+        Assert.Equal("pg", Assert.Single(page.Results).Name);
+
+        var updated = host.Run(c => c.Update(new ConnectionUpdateReq { Id = maria, Name = "maria", Description = "loopback", Properties = ServiceHost.MariaDb() }));
+        Assert.Equal("loopback", updated.Result.Description);
+        Assert.Equal(GetTaskResultStatus.Error, host.Run(c => c.Update(new ConnectionUpdateReq { Id = maria, Name = "pg", Properties = ServiceHost.MariaDb() })).ResultStatus);
+
+        Assert.Equal(GetTaskResultStatus.Done, host.Run(c => c.Test(new ConnectionTestReq { Id = maria })).ResultStatus);
+        Assert.Equal(GetTaskResultStatus.Done, host.Run(c => c.Test(new ConnectionTestReq { Id = pg })).ResultStatus);
+        var wrong = host.Run(c => c.Test(new ConnectionTestReq { Type = DataConnectionType.MySql, Properties = ServiceHost.MariaDb("wrong") }));
+        Assert.Equal(GetTaskResultStatus.Error, wrong.ResultStatus);
+        Assert.Contains("Access denied", wrong.ResultMessage);
+
+        host.Run(c => c.Delete(new DeleteReq { Id = pg }));
+        Assert.Equal("maria", Assert.Single(host.Run(c => c.Query(new ConnectionListQueryReq())).Results).Name);
+        Assert.Equal(GetTaskResultStatus.Error, host.Run(c => c.Get(new GetReq { Id = pg })).ResultStatus);
+    }
+}
