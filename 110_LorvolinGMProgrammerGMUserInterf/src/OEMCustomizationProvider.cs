@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Framework;
 using Lorvolin.GMProgrammer.GMCommon;
 using Properties = Lorvolin.GMProgrammer.GMCommon.Properties.Resources;
 
