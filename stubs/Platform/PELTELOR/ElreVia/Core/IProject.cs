@@ -9,5 +9,8 @@ namespace PELTELOR.ElreVia.Core
 
         /// <summary>The folder of the project file.</summary>
         string Location { get; }
+
+        /// <summary>Closes the project: it leaves the open projects, its objects are dropped.</summary>
+        void Close();
     }
 }

@@ -15,5 +15,10 @@ namespace PELTELOR.ElreVia.Core
         public string Name { get; }
 
         public string Location { get; }
+
+        public void Close()
+        {
+            ((Projects)SystemInstances.Engine.Projects).Remove(this);
+        }
     }
 }

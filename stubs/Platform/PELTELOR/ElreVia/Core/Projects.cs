@@ -32,5 +32,11 @@ namespace PELTELOR.ElreVia.Core
             _projects.Add(project);
             return project;
         }
+
+        internal void Remove(IProject project)
+        {
+            if (_projects.Remove(project))
+                ((ObjectManager)SystemInstances.ObjectMgr).RemoveProject(project.Handle);
+        }
     }
 }

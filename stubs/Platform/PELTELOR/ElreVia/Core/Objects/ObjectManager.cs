@@ -26,6 +26,12 @@ namespace PELTELOR.ElreVia.Core.Objects
             _topObjects[nProjectHandle] = new List<Guid>();
         }
 
+        internal void RemoveProject(int nProjectHandle)
+        {
+            _projects.Remove(nProjectHandle);
+            _topObjects.Remove(nProjectHandle);
+        }
+
         private Dictionary<Guid, MetaObject> Objects(int nProjectHandle)
         {
             Dictionary<Guid, MetaObject> objects;
