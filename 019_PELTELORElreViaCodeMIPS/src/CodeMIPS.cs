@@ -4,6 +4,7 @@ using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.TargetSettings;
+using PELTELOR.ElreVia.DeviceObject;
 
 namespace PELTELOR.ElreVia.CodeMIPS
 {

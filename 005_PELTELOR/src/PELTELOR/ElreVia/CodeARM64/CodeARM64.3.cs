@@ -3,6 +3,7 @@ using System;
 
 using PELTELOR.ElreVia.Core.Components;
 
+using PELTELOR.ElreVia.Core.Device;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.CompilerBackEnd;
 using PELTELOR.ElreVia.Utilities;
