@@ -244,7 +244,7 @@ namespace PELTELOR.ElreVia.CFCEditor
             ICFCText cfcText = textCell != null ? Adapter.Host.ImplementationObject.Find(textCell.ItemId) as ICFCText : null;
 
             // Simple element cells have no exit cell - direct sucessors of this pin cell are named
-            ICFCItem cfcOwner = cfcPin.OwningList.Owner;
+            ICFCItem cfcOwner = (ICFCItem)cfcPin.OwningList.Owner;
 
             switch (direction)
             {

@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.CFCEditor
             for (int i = 0; i < element.Parameters.Count; ++i)
             {
                 // The index i is the row number this node reports in its change events.
-                ParameterNode parameterNode = new ParameterNode(this, element.Parameters[i], i);
+                ParameterNode parameterNode = new ParameterNode(this, (ICFCParameter)element.Parameters[i], i);
                 UnderlyingModel.AddRootNode(parameterNode);
             }
         }

@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 				// Older pins have no representation for NotSupported, so that value is skipped and
 				// the pin keeps what it had.
 				if (ssr != SetResetRef.NotSupported)	//support NotSupported, but don't set this value!
-					pin.SetReset				= ssr;
+					pin.SetReset				= (SetReset)ssr;
 			}
 		}
 		//---------------------------------------------------------------------------

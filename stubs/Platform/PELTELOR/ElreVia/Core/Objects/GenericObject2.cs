@@ -1,11 +1,32 @@
 // Stand-in for the IDE platform: the base of the storable objects; the archives store the fields
 // marked [DefaultSerialization] and call AfterDeserialize once an object is read.
+using System.IO;
+using System.Text;
+
 namespace PELTELOR.ElreVia.Core.Objects
 {
     public abstract class GenericObject2
     {
+        /// <summary>The meta object that holds this object in a project, when it is the content of one.</summary>
+        public IMetaObject MetaObject { get; set; }
+
         public virtual void AfterDeserialize()
         {
+        }
+
+        /// <summary>A deep copy: the stored fields written to an archive and read back.</summary>
+        public virtual object Clone()
+        {
+            using (MemoryStream stream = new MemoryStream())
+            {
+                XmlArchiveWriter writer = new XmlArchiveWriter();
+                writer.Initialize(stream, Encoding.UTF8);
+                writer.Save(this);
+                stream.Position = 0;
+                XmlArchiveReader reader = new XmlArchiveReader();
+                reader.Initialize(stream);
+                return reader.Load();
+            }
         }
     }
 }

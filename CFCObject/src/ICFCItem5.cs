@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace PELTELOR.ElreVia.CFCObject
+{
+    public interface ICFCItem5 : ICFCItem4
+    {
+        /// <summary>The id of the element group that holds the item, or -1.</summary>
+        long ElementGroupId { get; set; }
+
+        bool IsPartOfAGroup { get; }
+
+        /// <summary>All statements generated for the item, the implicit ones left out.</summary>
+        string FullStatementsNotImplicit { get; set; }
+    }
+}

@@ -1,0 +1,30 @@
+namespace PELTELOR.ElreVia.CFCObject
+{
+    /// <summary>
+    /// The part of a page that an element stands in: the body, the left or right column, or (for
+    /// input and output elements) the column of their kind. Several names stand for one part.
+    /// </summary>
+    public enum PageArea
+    {
+        None = 0,
+        FreeText = None,
+        Page = 1,
+        Header = Page,
+        Content = Page,
+        HeaderMargin = Page,
+        Left = 2,
+        LeftColumn = Left,
+        LeftMargin = Left,
+        MarginLeft = Left,
+        Right = 3,
+        RightColumn = Right,
+        RightMargin = Right,
+        MarginRight = Right,
+        RightBorder = Right,
+        Input = 4,
+        EnableInput = Input,
+        PageHead = Input,
+        Output = 5,
+        PageFoot = Output
+    }
+}
