@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Bookmarks;
 using PELTELOR.ElreVia.Breakpoints;
-using PELTELOR.ElreVia.CFCEditor.Resources;
 using PELTELOR.ElreVia.CFCObject;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core.Components;

@@ -8,7 +8,6 @@ using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Dialogs;
 using PELTELOR.ElreVia.InputAssistant;
-using PELTELOR.ElreVia.CFCEditor.Resources;
 using PELTELOR.ElreVia.CFCObject;
 using PELTELOR.ElreVia.ImplementationObject;
 using PELTELOR.ElreVia.ProjectCompare;

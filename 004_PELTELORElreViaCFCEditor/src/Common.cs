@@ -29,7 +29,6 @@ namespace PELTELOR.ElreVia.CFCEditor
 
     #endregion
 
-    using Strings = PELTELOR.ElreVia.CFCEditor.Resources.Strings;
     using PELTELOR.ElreVia.Core.RevisionManagement;
 
 	/// <summary>
