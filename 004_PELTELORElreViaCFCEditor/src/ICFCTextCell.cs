@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using PELTELOR.ElreVia.CFCObject;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.InputAssistant;
+using PELTELOR.ElreVia.Utilities;
+
+namespace PELTELOR.ElreVia.CFCEditor
+{
+    /// <summary>A cell that shows a text.</summary>
+    internal interface ICFCTextCell : IGfxCell
+    {
+    }
+}
