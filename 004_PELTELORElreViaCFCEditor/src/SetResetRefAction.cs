@@ -12,6 +12,15 @@ namespace PELTELOR.ElreVia.CFCEditor
 		private SetResetRef _oldSetResetRef;
 		private SetResetRef _newSetResetRef;
 		//---------------------------------------------------------------------------
+		public SetResetRefAction(IHost host, long nItemId, SetResetRef newSetResetRef) : base(host)
+		{
+			ICFCPin pin = host.ImplementationObject.Find(nItemId) as ICFCPin;
+			Debug.Assert(pin != null);
+			_nItemId = nItemId;
+			_oldSetResetRef = pin is ICFCPin2 ? ((ICFCPin2)pin).SetResetRef : (SetResetRef)pin.SetReset;
+			_newSetResetRef = newSetResetRef;
+		}
+		//---------------------------------------------------------------------------
 		public override string Description
 		{
 			get
