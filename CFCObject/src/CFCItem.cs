@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.CFCObject
         private int _nHeight;
 
         [DefaultSerialization("ElementGroupId")]
-        private long _lElementGroupId = -1;
+        private Guid? _elementGroupId;
 
         private ICFCItemList _owningList;
 
@@ -69,15 +69,15 @@ namespace PELTELOR.ElreVia.CFCObject
             get { return false; }
         }
 
-        public long ElementGroupId
+        public Guid? ElementGroupId
         {
-            get { return _lElementGroupId; }
-            set { _lElementGroupId = value; }
+            get { return _elementGroupId; }
+            set { _elementGroupId = value; }
         }
 
         public bool IsPartOfAGroup
         {
-            get { return _lElementGroupId >= 0; }
+            get { return _elementGroupId.HasValue; }
         }
 
         public abstract void Accept(ICFCItemVisitor visitor);

@@ -6,8 +6,8 @@ namespace PELTELOR.ElreVia.CFCObject
 {
     public interface ICFCItem5 : ICFCItem4
     {
-        /// <summary>The id of the element group that holds the item, or -1.</summary>
-        long ElementGroupId { get; set; }
+        /// <summary>The element group that holds the item, or null.</summary>
+        Guid? ElementGroupId { get; set; }
 
         bool IsPartOfAGroup { get; }
 

@@ -1,0 +1,28 @@
+using System;
+using PELTELOR.ElreVia.Core.Messages;
+
+namespace PELTELOR.ElreVia.CFCEditor
+{
+	/// <summary>A message of the CFC editor about an item (its id is the position) of an object.</summary>
+	internal class CFCMessage : IMessage
+	{
+		public CFCMessage(Severity severity, string stText, Guid objectGuid, int nProjectHandle, long lPosition)
+		{
+			Severity = severity;
+			Text = stText;
+			ObjectGuid = objectGuid;
+			ProjectHandle = nProjectHandle;
+			Position = lPosition;
+		}
+
+		public string Text { get; }
+
+		public Severity Severity { get; }
+
+		public Guid ObjectGuid { get; }
+
+		public int ProjectHandle { get; }
+
+		public long Position { get; }
+	}
+}
