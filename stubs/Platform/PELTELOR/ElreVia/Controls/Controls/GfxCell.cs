@@ -284,10 +284,10 @@ namespace PELTELOR.ElreVia.Controls.Controls
         {
         }
 
-        /// <summary>Paints the cell's face: its back color, its text and a frame while it is selected.</summary>
+        /// <summary>Paints the cell's face (in canvas coordinates): its back color, its text and the selection.</summary>
         protected virtual void OnPaintCellLayer(PaintEventArgs e)
         {
-            Rectangle rect = DisplayRectangle;
+            Rectangle rect = AbsoluteBounds;
             using (Brush back = new SolidBrush(_bSelected ? SelectedBackColor : BackColor))
                 e.Graphics.FillRectangle(back, rect);
             if (!string.IsNullOrEmpty(Text))
@@ -301,24 +301,17 @@ namespace PELTELOR.ElreVia.Controls.Controls
         {
         }
 
-        /// <summary>Paints the cell and its children, each in its own coordinates.</summary>
+        /// <summary>Paints the cell and its children in canvas coordinates: below, the cell, the children, above.</summary>
         internal void Paint(Graphics g, Rectangle clipCanvas)
         {
-            if (!_bVisible || !AbsoluteBounds.IntersectsWith(clipCanvas) && Cells.Count == 0)
+            if (!_bVisible)
                 return;
-            Point location = AbsoluteLocation;
-            System.Drawing.Drawing2D.GraphicsState state = g.Save();
-            g.TranslateTransform(location.X, location.Y);
-            PaintEventArgs e = new PaintEventArgs(g, DisplayRectangle);
+            PaintEventArgs e = new PaintEventArgs(g, clipCanvas);
             OnPaintBelowCellLayer(e);
             OnPaintCellLayer(e);
-            g.Restore(state);
             foreach (GfxCell child in Cells)
                 child.Paint(g, clipCanvas);
-            state = g.Save();
-            g.TranslateTransform(location.X, location.Y);
-            OnPaintAboveCellLayer(new PaintEventArgs(g, DisplayRectangle));
-            g.Restore(state);
+            OnPaintAboveCellLayer(e);
         }
 
         /// <summary>The deepest visible cell at the canvas point, this one or a child; null when the point is outside.</summary>

@@ -360,7 +360,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
             {
                 g.TranslateTransform(_danglingOffset.X, _danglingOffset.Y);
                 foreach (GfxCell cell in _danglingCells)
-                    cell.Paint(g, new Rectangle(-_danglingOffset.X, -_danglingOffset.Y, int.MaxValue / 2, int.MaxValue / 2));
+                    cell.Paint(g, clip);
                 g.TranslateTransform(-_danglingOffset.X, -_danglingOffset.Y);
             }
             if (_rubberbandStart != null && !OppressRubberline)
