@@ -78,5 +78,20 @@ namespace ElreVia.Tests.StandAlone
             Assert.Equal(1, run.ExitCode);
             Assert.Contains("Wrong number of arguments.", run.Err);
         }
+        [Fact]
+        public void UnresolvedReferencesFailUnlessAGacPathHoldsThemOrChecksAreOff()
+        {
+            // The tests' own assembly, alone in a folder, refers to xunit, which the launcher's folder lacks.
+            string folder = Tool.TempFolder(), plugIn = Path.Combine(folder, "Tests.plugin.dll"), errors = Path.Combine(folder, "errors.txt");
+            File.Copy(typeof(InstallerSupportTests).Assembly.Location, plugIn);
+            string testsFolder = Path.GetDirectoryName(typeof(InstallerSupportTests).Assembly.Location);
+
+            Assert.Equal(1, Tool.Run(Part, Exe, plugIn, Launcher.BinFolder, Path.Combine(folder, "1.xml"), errors).ExitCode);
+            Assert.Contains("reference xunit.core", File.ReadAllText(errors));
+            File.Delete(errors);
+            Assert.Equal(0, Tool.Run(Part, Exe, plugIn, Launcher.BinFolder, Path.Combine(folder, "2.xml"), errors, "--gacAssemblyPath=/nonexistent;" + testsFolder).ExitCode);
+            Assert.Equal(0, Tool.Run(Part, Exe, plugIn, Launcher.BinFolder, Path.Combine(folder, "3.xml"), errors, "--disableReferenceChecks").ExitCode);
+            Assert.False(File.Exists(errors));
+        }
     }
 }
