@@ -26,6 +26,7 @@ namespace PELTELOR.ElreVia.Core.Components
         {
             s_singleton = this;
             RootFolder = AppDomain.CurrentDomain.BaseDirectory;
+            InstanceFactory = new InstanceFactory(this);
             RegisterAssembly(typeof(ComponentManager).Assembly);
         }
 
@@ -37,6 +38,8 @@ namespace PELTELOR.ElreVia.Core.Components
         public string CommonFolder => Path.Combine(RootFolder, "Common");
 
         public PlugInCache PlugInCache { get; } = new PlugInCache();
+
+        public InstanceFactory InstanceFactory { get; }
 
         public IList<Profile> Profiles => _profiles.AsReadOnly();
 
@@ -174,7 +177,8 @@ namespace PELTELOR.ElreVia.Core.Components
 
         /// <summary>
         /// Creates each loaded [SystemInterface] class once; the platform's own first, then those of the
-        /// plug-ins in profile order.
+        /// plug-ins in profile order. A platform class gives way to a plug-in's class of the same interface
+        /// (the product's own message storage replaces the platform's stand-in).
         /// </summary>
         public void CreateSystemInstances(CreateSystemInstancesCallback callback)
         {
@@ -183,17 +187,25 @@ namespace PELTELOR.ElreVia.Core.Components
                 .Where(kv => kv.Value.GetCustomAttributes(typeof(SystemInterfaceAttribute), false).Length > 0)
                 .OrderBy(kv => kv.Value.Assembly == platform ? 0 : 1)
                 .ToList();
+            Func<Type, string> interfaceOf = t => ((SystemInterfaceAttribute)t.GetCustomAttributes(typeof(SystemInterfaceAttribute), false)[0]).InterfaceName;
+            HashSet<string> servedByPlugIns = new HashSet<string>(systemTypes.Where(kv => kv.Value.Assembly != platform).Select(kv => interfaceOf(kv.Value)));
+            systemTypes.RemoveAll(kv => kv.Value.Assembly == platform && servedByPlugIns.Contains(interfaceOf(kv.Value)));
             int nCurrent = 0;
             foreach (KeyValuePair<Guid, Type> kv in systemTypes)
             {
                 string stInterface = ((SystemInterfaceAttribute)kv.Value.GetCustomAttributes(typeof(SystemInterfaceAttribute), false)[0]).InterfaceName;
                 if (!_systemInstances.ContainsKey(stInterface))
+                {
                     _systemInstances[stInterface] = Activator.CreateInstance(kv.Value, true);
+                    InstanceFactory.OnSystemInstanceCreated(_systemInstances[stInterface]);
+                }
                 nCurrent++;
                 if (callback != null)
                     callback(kv.Value.Assembly == platform ? null : new PlugInName(kv.Value.Assembly.GetName().Name), kv.Key, nCurrent, systemTypes.Count);
             }
             AllSystemInstancesCreated = true;
+            foreach (ISystemInstanceRequiresInitialization instance in _systemInstances.Values.OfType<ISystemInstanceRequiresInitialization>().ToList())
+                instance.OnAllSystemInstancesAvailable();
         }
 
         /// <summary>The system instance served under the full name of an interface, or null.</summary>
@@ -202,6 +214,8 @@ namespace PELTELOR.ElreVia.Core.Components
             object instance;
             return _systemInstances.TryGetValue(stInterfaceName, out instance) ? instance : null;
         }
+
+        /// <summary>The factory of instances and system instances: the component manager itself.</summary>
 
         public IEnumerable<object> SystemInstanceObjects => _systemInstances.Values;
 

@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ELREVIA.Forms;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Views;
+using Xunit;
+
+namespace ElreVia.Tests
+{
+    /// <summary>The launcher's windows, on the platform started as the launcher starts it.</summary>
+    public class LauncherUITests
+    {
+        [Fact]
+        public void ProfileDialogListsTheProfilesBesideTheLauncher()
+        {
+            Host.Start();
+            using (SelectProfileDialog dialog = new SelectProfileDialog())
+            {
+                Assert.Contains("ElreVia", dialog.ProfileList.Items.Cast<string>());
+                Assert.Equal("ElreVia", dialog.Profile);
+            }
+        }
+
+        [Fact]
+        public void MainWindowHasAMenuOfEachCommandCategoryOfTheProfilesPlugIns()
+        {
+            Host.Start();
+            using (Frame frame = new Frame())
+            {
+                ToolStripMenuItem gm = frame.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "GM");
+                Assert.Contains("PANATERM", gm.DropDownItems.OfType<ToolStripMenuItem>().Select(i => i.Text));
+                Assert.StartsWith("GM Programmer - ElreVia", frame.Text);
+            }
+        }
+
+        [Fact]
+        public void SplashShowsTheProfileAndTheProgressOfTheSystemInstances()
+        {
+            Host.Start();
+            Splasher.Show();
+            try
+            {
+                var formField = typeof(Splasher).GetField("_form", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+                SplashForm form = null;
+                for (int i = 0; i < 100 && (form = (SplashForm)formField.GetValue(null)) == null || !form.IsHandleCreated; i++)
+                    System.Threading.Thread.Sleep(100);
+                // The launcher's progress callback, as the component manager calls it for a platform type.
+                typeof(Program).GetMethod("OnCreateSystemInstances", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new Program(), new object[] { null, Guid.Empty, 3, 4 });
+                for (int i = 0; i < 100 && form.ProgressValue != 3; i++)
+                    System.Threading.Thread.Sleep(50);
+                Assert.Equal("ElreVia", form.ProfileText);
+                Assert.Equal("", form.JobText);
+                Assert.Equal(3, form.ProgressValue);
+            }
+            finally
+            {
+                Splasher.Close();
+            }
+        }
+
+        [Fact]
+        public void BugReportOfACrashIsKeptWithTheExceptionAndTheProfile()
+        {
+            Host.Start();
+            using (BugReport report = new BugReport(new InvalidOperationException("boom in a plug-in"), ComponentManager.Singleton))
+            {
+                report.Process();
+                string text = File.ReadAllText(report.ReportFile);
+                Assert.Contains("boom in a plug-in", text);
+                Assert.Contains("Profile: ElreVia", text);
+                File.Delete(report.ReportFile);
+            }
+        }
+    }
+}
