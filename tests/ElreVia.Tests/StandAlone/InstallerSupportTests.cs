@@ -90,7 +90,7 @@ namespace ElreVia.Tests.StandAlone
             Assert.Contains("reference xunit.core", File.ReadAllText(errors));
             File.Delete(errors);
             Assert.Equal(0, Tool.Run(Part, Exe, plugIn, Launcher.BinFolder, Path.Combine(folder, "2.xml"), errors, "--gacAssemblyPath=/nonexistent;" + testsFolder).ExitCode);
-            Assert.Equal(0, Tool.Run(Part, Exe, plugIn, Launcher.BinFolder, Path.Combine(folder, "3.xml"), errors, "--disableReferenceChecks").ExitCode);
+            Assert.Equal(0, Tool.Run(Part, Exe, plugIn, Launcher.BinFolder, Path.Combine(folder, "3.xml"), errors, "--disableReferenceChecks", "--omitTypeInformation").ExitCode);
             Assert.False(File.Exists(errors));
         }
     }

@@ -69,7 +69,16 @@ namespace PELTELOR.ElreVia.Utilities
                     {
                         foreach (Type type in GetTypes(assembly, errors))
                         {
-                            TypeGuidAttribute attr = TypeGuidAttribute.FromType(type);
+                            TypeGuidAttribute attr;
+                            try
+                            {
+                                attr = TypeGuidAttribute.FromType(type);
+                            }
+                            catch (Exception e)
+                            {
+                                errors.Add(name.Name + ": " + type.FullName + ": " + e.Message);
+                                continue;
+                            }
                             if (attr == null)
                                 continue;
                             writer.WriteStartElement("Type");
