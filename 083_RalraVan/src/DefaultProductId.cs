@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using RalraVan.Interface;
 
@@ -44,6 +45,29 @@ namespace RalraVan
 
             GetProductInfo(key);
         }
+
+        /// <summary>
+        /// The product name and the full version, for example "AX 2.3.4".
+        /// </summary>
+        public string ProductIdString() => Generation == null ? ProductName : $"{ProductName}.{PatchVersion}";
+
+        public int CompareTo(IProductId other) => CompareTo((IProductKey)other) != 0 ? CompareTo((IProductKey)other) : CompareTo((IProductVersion)other);
+
+        public int CompareTo(IProductKey other)
+        {
+            if (other == null)
+                return 1;
+            int result = string.Compare(ProductName, other.ProductName, StringComparison.OrdinalIgnoreCase);
+            return result != 0 ? result : Comparer<Version>.Default.Compare(Generation, other.Generation);
+        }
+
+        public int CompareTo(IProductVersion other) => other == null ? 1 : string.Compare(VersionAnnotation, other.VersionAnnotation, StringComparison.OrdinalIgnoreCase);
+
+        public bool Equals(IProductId other) => other != null && CompareTo(other) == 0;
+
+        public bool Equals(IProductKey other) => other != null && CompareTo(other) == 0;
+
+        public bool Equals(IProductVersion other) => other != null && CompareTo(other) == 0;
 
         #endregion
 

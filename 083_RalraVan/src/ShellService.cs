@@ -115,6 +115,25 @@ namespace RalraVan
 
         }
 
+        public string[] GetRunningProcesses(string directory)
+        {
+            var running = new System.Collections.Generic.List<string>();
+            foreach (var proc in Process.GetProcesses())
+            {
+                try
+                {
+                    string fileName = proc.MainModule.FileName;
+                    if (fileName.StartsWith(Path.GetFullPath(directory), StringComparison.OrdinalIgnoreCase))
+                        running.Add(fileName);
+                }
+                catch
+                {
+                    // Processes of other users or already ended ones cannot be inspected.
+                }
+            }
+            return running.ToArray();
+        }
+
         public Process GetCurrentProcess() => Process.GetCurrentProcess();
 
         public bool IsElevated() => UnsafeNativeMethods.IsElevated();

@@ -1,0 +1,13 @@
+using System.Windows.Controls;
+
+namespace RalraVan.View
+{
+    public partial class NewVersionDownloadUserControl : UserControl
+    {
+        public NewVersionDownloadUserControl(NewVersionDownloadViewModel viewModel)
+        {
+            InitializeComponent();
+            DataContext = viewModel;
+        }
+    }
+}
