@@ -58,7 +58,7 @@ namespace AEConfiguration
       this._checkButton = new System.Windows.Forms.ToolStripButton();
       this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
       this.panel1 = new System.Windows.Forms.Panel();
-      this._treeTableViewMessages = new _3S.ElreVia.Controls.Controls.TreeTableView();
+      this._treeTableViewMessages = new PELTELOR.ElreVia.Controls.Controls.TreeTableView();
       this.toolBar1 = new TD.SandBar.ToolBar();
       this.labelItem1 = new TD.SandBar.LabelItem();
       this._menuStripAeConfiguration.SuspendLayout();
@@ -361,7 +361,7 @@ namespace AEConfiguration
     private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
     private System.Windows.Forms.ToolStripMenuItem sadffsToolStripMenuItem;
     private System.Windows.Forms.Panel panel1;
-    private _3S.ElreVia.Controls.Controls.TreeTableView _treeTableViewMessages;
+    private PELTELOR.ElreVia.Controls.Controls.TreeTableView _treeTableViewMessages;
     private TD.SandBar.ToolBar toolBar1;
     private TD.SandBar.LabelItem labelItem1;
     private System.Windows.Forms.ToolStripButton _checkButton;

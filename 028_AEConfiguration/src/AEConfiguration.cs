@@ -16,10 +16,10 @@ namespace AEConfiguration
   using System.Windows.Forms;
   using System.Xml.Serialization;
 
-  using _3S.ElreVia.Controls;
-  using _3S.ElreVia.Controls.Controls;
-  using _3S.ElreVia.IniFiles;
-  using _3S.ElreVia.PInvoke;
+  using PELTELOR.ElreVia.Controls;
+  using PELTELOR.ElreVia.Controls.Controls;
+  using PELTELOR.ElreVia.IniFiles;
+  using PELTELOR.ElreVia.PInvoke;
 
 
   using global::AEConfiguration.Properties;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using _3S.ElreVia.IniFiles;
+using PELTELOR.ElreVia.IniFiles;
 
 
 namespace AEConfiguration

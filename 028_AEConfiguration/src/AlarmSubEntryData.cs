@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using AEConfiguration.util;
 
 namespace AEConfiguration
 {
@@ -79,9 +78,9 @@ namespace AEConfiguration
 		}
 
 		/// <summary>
-		/// Checks whether the message for the current language is empty.
+		/// Checks whether the message for the current language is set.
 		/// </summary>
-		/// <returns>True if no message is defined for the current language.</returns>
+		/// <returns>True if a message is defined for the current language.</returns>
 		public bool MessagesDefined(string stCurrentLang)
 		{
 			bool bEmpty = true;
@@ -100,7 +99,7 @@ namespace AEConfiguration
 			}
 				
 
-			return bEmpty;
+			return !bEmpty;
 		}
 
 		public StringNode GetStringNode(string stLang)

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls;
 	
 using AEConfiguration.Properties;
 

@@ -30,7 +30,7 @@ namespace AEConfiguration
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConfigurateAlarmsControl));
 			this._panelAlarms = new System.Windows.Forms.Panel();
-			this._treeViewAlarms = new _3S.ElreVia.Controls.Controls.TreeTableView();
+			this._treeViewAlarms = new PELTELOR.ElreVia.Controls.Controls.TreeTableView();
 			this._contextMenuTreeViewAlarm = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.addLimitAlarmToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.addDigitalAlarmToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -119,7 +119,7 @@ namespace AEConfiguration
 		#endregion
 
 		private System.Windows.Forms.Panel _panelAlarms;
-		private _3S.ElreVia.Controls.Controls.TreeTableView _treeViewAlarms;
+		private PELTELOR.ElreVia.Controls.Controls.TreeTableView _treeViewAlarms;
 		private System.Windows.Forms.ContextMenuStrip _contextMenuTreeViewAlarm;
 		private System.Windows.Forms.ToolStripMenuItem addLimitAlarmToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem addDigitalAlarmToolStripMenuItem;

@@ -1,9 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 using System.Drawing;
-using AEConfiguration.util;
 using AEConfiguration.Properties;
 
 

@@ -1,8 +1,8 @@
 using System.Resources;
 using System.Windows.Forms;
-using _3S.ElreVia;
-using _3S.ElreVia.Controls;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 
 namespace AEConfiguration
 {

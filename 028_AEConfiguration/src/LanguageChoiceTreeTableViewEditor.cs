@@ -3,9 +3,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections;
 
-using _3S.ElreVia;
-using _3S.ElreVia.Controls;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 
 
 namespace AEConfiguration
@@ -13,7 +13,7 @@ namespace AEConfiguration
 	/// <summary>
 	/// Tree table view editor that offers a choice of languages in a combo box.
 	/// </summary>
-	public class LanguageChoiceTreeTableViewEditor : _3S.ElreVia.Controls.Controls.ITreeTableViewEditor
+	public class LanguageChoiceTreeTableViewEditor : PELTELOR.ElreVia.Controls.Controls.ITreeTableViewEditor
 	{
 		/// <summary>
 		/// Every new editor starts with these two entries; RemoveEntries clears them along with any

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 using Opc.Da;
 using System.Windows.Forms;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using AEConfiguration;
-using PInvoke;
 
 namespace AEConfiguration
 {

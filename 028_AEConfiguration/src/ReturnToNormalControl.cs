@@ -1,7 +1,7 @@
 using System;
-using _3S.ElreVia;
-using _3S.ElreVia.Controls;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 
 namespace AEConfiguration
 {
@@ -10,7 +10,7 @@ namespace AEConfiguration
 	/// </summary>
 	public class ReturnToNormalControl : System.Windows.Forms.UserControl
 	{
-		private _3S.ElreVia.Controls.Controls.TreeTableView _treeViewRetToNormalMsg;
+		private PELTELOR.ElreVia.Controls.Controls.TreeTableView _treeViewRetToNormalMsg;
 		private System.Windows.Forms.Label label5;
 		private System.Windows.Forms.CheckBox _cbReturnToNormal;
 		/// <summary> 
@@ -111,7 +111,7 @@ namespace AEConfiguration
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ReturnToNormalControl));
             this.label5 = new System.Windows.Forms.Label();
             this._cbReturnToNormal = new System.Windows.Forms.CheckBox();
-            this._treeViewRetToNormalMsg = new _3S.ElreVia.Controls.Controls.TreeTableView();
+            this._treeViewRetToNormalMsg = new PELTELOR.ElreVia.Controls.Controls.TreeTableView();
             this.SuspendLayout();
             // 
             // label5

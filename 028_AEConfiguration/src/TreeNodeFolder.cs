@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Opc.Da;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 using System.Collections;
 using System.Drawing;
 using System.Threading;

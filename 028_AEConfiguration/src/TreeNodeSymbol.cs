@@ -1,9 +1,8 @@
 using System;
 using Opc;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 using Opc.Da;
 using AEConfiguration.Properties;
-using AEConfiguration.util;
 using System.Drawing;
 
 namespace AEConfiguration

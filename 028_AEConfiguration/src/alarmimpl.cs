@@ -5,11 +5,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 
-using _3S.ElreVia.IniFiles;
-using _3S.ElreVia.FilePathUtilities;
-using _3S.ElreVia.Controls.XmlSerializer;
-using _3S.ElreVia.Controls;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.IniFiles;
+using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 	
 using AEConfiguration.Properties;
 

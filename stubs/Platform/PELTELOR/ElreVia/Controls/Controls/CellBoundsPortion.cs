@@ -1,0 +1,8 @@
+// Stand-in for the IDE platform: which part of a tree table cell a bounds request means.
+namespace PELTELOR.ElreVia.Controls.Controls
+{
+    public enum CellBoundsPortion
+    {
+        Whole,
+    }
+}

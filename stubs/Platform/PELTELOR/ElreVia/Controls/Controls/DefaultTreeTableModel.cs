@@ -1,0 +1,69 @@
+// Stand-in for the IDE platform: the plain tree table model: columns and a list of root nodes.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace PELTELOR.ElreVia.Controls.Controls
+{
+    public class DefaultTreeTableModel : ITreeTableModel
+    {
+        private readonly List<TreeTableColumn> _columns = new List<TreeTableColumn>();
+        private readonly SentinelNode _sentinel = new SentinelNode();
+
+        public IList<TreeTableColumn> Columns => _columns;
+
+        public ITreeTableNode Sentinel => _sentinel;
+
+        public event EventHandler<TreeTableModelEventArgs> Changed;
+
+        public void AddColumn(string stText, HorizontalAlignment alignment, object renderer, ITreeTableViewEditor editor, bool bTree)
+        {
+            _columns.Add(new TreeTableColumn(stText, alignment, renderer, editor, bTree));
+        }
+
+        public void AddRootNode(ITreeTableNode node)
+        {
+            _sentinel.Children.Add(node);
+            Raise(new TreeTableModelEventArgs(null, _sentinel.Children.Count - 1, node));
+        }
+
+        public void RemoveRootNode(ITreeTableNode node)
+        {
+            int nIndex = _sentinel.Children.IndexOf(node);
+            if (nIndex < 0)
+                return;
+            _sentinel.Children.RemoveAt(nIndex);
+            Raise(new TreeTableModelEventArgs(null, nIndex, node));
+        }
+
+        public void ClearRootNodes()
+        {
+            _sentinel.Children.Clear();
+            Raise(new TreeTableModelEventArgs(null, -1, null));
+        }
+
+        internal void Raise(TreeTableModelEventArgs e)
+        {
+            Changed?.Invoke(this, e);
+        }
+
+        private class SentinelNode : ITreeTableNode
+        {
+            public readonly List<ITreeTableNode> Children = new List<ITreeTableNode>();
+            public int ChildCount => Children.Count;
+            public ITreeTableNode GetChild(int nIndex) => Children[nIndex];
+            public int GetIndex(ITreeTableNode node) => Children.IndexOf(node);
+            public object GetValue(int nColumnIndex) => null;
+            public bool HasChildren => Children.Count > 0;
+            public bool IsEditable(int nColumnIndex) => false;
+            public ITreeTableNode Parent => null;
+            public void SetValue(int nColumnIndex, object value) { }
+            public void SwapChildren(int nIndex1, int nIndex2)
+            {
+                ITreeTableNode node = Children[nIndex1];
+                Children[nIndex1] = Children[nIndex2];
+                Children[nIndex2] = node;
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the IDE platform: shows a cell's value as text.
+namespace PELTELOR.ElreVia.Controls.Controls
+{
+    public class LabelTreeTableViewRenderer
+    {
+        public static readonly LabelTreeTableViewRenderer NormalString = new LabelTreeTableViewRenderer();
+    }
+}

@@ -1,0 +1,314 @@
+// Stand-in for the IDE platform: the tree table view. A list view in details mode that shows the
+// nodes of an ITreeTableModel as rows (children indented under expanded nodes, "+"/"-" before nodes
+// with children; a click on it expands or collapses), follows the model's changes, and edits a cell
+// with its column's editor on a double click or F2 when the node allows it.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace PELTELOR.ElreVia.Controls.Controls
+{
+    public class TreeTableView : ListView
+    {
+        private ITreeTableModel _model;
+        private readonly HashSet<ITreeTableNode> _expanded = new HashSet<ITreeTableNode>();
+        private readonly List<TreeTableViewNode> _rows = new List<TreeTableViewNode>();
+        private readonly Dictionary<Image, int> _imageIndexes = new Dictionary<Image, int>();
+        private Control _editControl;
+        private TreeTableViewNode _editNode;
+        private int _nEditColumn;
+        private int _nUpdating;
+        private int _nLastWidth;
+
+        public TreeTableView()
+        {
+            View = System.Windows.Forms.View.Details;
+            FullRowSelect = true;
+            SmallImageList = new ImageList();
+            _nLastWidth = ClientSize.Width;
+        }
+
+        public event EventHandler SelectionChanged;
+
+        /// <summary>Raised before a node's children are shown, so that they can be filled.</summary>
+        public event EventHandler<TreeTableViewNodeEventArgs> Expanding;
+
+        public bool DoNotShrinkColumnsAutomatically { get; set; }
+
+        public bool ImmediateEdit { get; set; }
+
+        public int Indent { get; set; } = 20;
+
+        public bool KeepColumnWidthsAdjusted { get; set; }
+
+        public bool OpenEditOnDblClk { get; set; }
+
+        public bool ReadOnly { get; set; }
+
+        public bool ShowLines { get; set; }
+
+        public bool ShowPlusMinus { get; set; }
+
+        public bool ShowRootLines { get; set; }
+
+        public ITreeTableModel Model
+        {
+            get { return _model; }
+            set
+            {
+                if (_model != null)
+                    _model.Changed -= OnModelChanged;
+                _model = value;
+                _expanded.Clear();
+                Columns.Clear();
+                if (_model != null)
+                {
+                    foreach (TreeTableColumn column in _model.Columns)
+                        Columns.Add(column.Text, 120, column.Alignment);
+                    _model.Changed += OnModelChanged;
+                }
+                Refill();
+            }
+        }
+
+        public IList<TreeTableViewNode> SelectedNodes =>
+            SelectedIndices.Cast<int>().Where(i => i < _rows.Count).Select(i => _rows[i]).ToList();
+
+        public ITreeTableNode GetModelNode(TreeTableViewNode node) => node?.ModelNode;
+
+        public TreeTableViewNode GetViewNode(ITreeTableNode node)
+        {
+            ExpandParents(node);
+            return _rows.FirstOrDefault(r => r.ModelNode == node);
+        }
+
+        public void DeselectAll()
+        {
+            foreach (ListViewItem item in Items)
+                item.Selected = false;
+        }
+
+        public new void BeginUpdate()
+        {
+            _nUpdating++;
+            base.BeginUpdate();
+        }
+
+        public new void EndUpdate()
+        {
+            _nUpdating--;
+            base.EndUpdate();
+            if (_nUpdating == 0)
+                Refill();
+        }
+
+        internal bool IsExpanded(ITreeTableNode node) => _expanded.Contains(node);
+
+        internal void SetExpanded(TreeTableViewNode node, bool bExpanded)
+        {
+            if (bExpanded == _expanded.Contains(node.ModelNode))
+                return;
+            if (bExpanded)
+            {
+                Expanding?.Invoke(this, new TreeTableViewNodeEventArgs(node));
+                _expanded.Add(node.ModelNode);
+            }
+            else
+                _expanded.Remove(node.ModelNode);
+            Refill();
+        }
+
+        private void ExpandParents(ITreeTableNode node)
+        {
+            bool bChanged = false;
+            for (ITreeTableNode parent = node?.Parent; parent != null; parent = parent.Parent)
+                bChanged |= _expanded.Add(parent);
+            if (bChanged)
+                Refill();
+        }
+
+        private void OnModelChanged(object sender, TreeTableModelEventArgs e)
+        {
+            if (InvokeRequired)
+                BeginInvoke(new Action(() => OnModelChanged(sender, e)));
+            else if (_nUpdating == 0)
+                Refill();
+        }
+
+        /// <summary>Builds the rows anew from the model, keeping the selected nodes selected.</summary>
+        private void Refill()
+        {
+            CancelEdit();
+            HashSet<ITreeTableNode> selected = new HashSet<ITreeTableNode>(SelectedNodes.Select(n => n.ModelNode));
+            base.BeginUpdate();
+            Items.Clear();
+            _rows.Clear();
+            if (_model != null)
+                AddRows(_model.Sentinel, 0);
+            foreach (TreeTableViewNode row in _rows)
+            {
+                object[] values = row.CellValues;
+                ListViewItem item = new ListViewItem(Prefix(row) + CellText(values.Length > 0 ? values[0] : null));
+                if (values.Length > 0 && values[0] is IconLabelTreeTableViewCellData data && data.Image != null)
+                    item.ImageIndex = ImageIndex(data.Image);
+                for (int i = 1; i < values.Length; i++)
+                    item.SubItems.Add(CellText(values[i]));
+                row.Item = item;
+                Items.Add(item);
+                item.Selected = selected.Contains(row.ModelNode);
+            }
+            base.EndUpdate();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            // The columns keep their shares of the width when the view is resized.
+            if (_nLastWidth > 0 && ClientSize.Width > 0 && ClientSize.Width != _nLastWidth)
+            {
+                foreach (ColumnHeader column in Columns)
+                    column.Width = Math.Max(20, column.Width * ClientSize.Width / _nLastWidth);
+            }
+            if (ClientSize.Width > 0)
+                _nLastWidth = ClientSize.Width;
+        }
+
+        private void AddRows(ITreeTableNode parent, int nLevel)
+        {
+            for (int i = 0; i < parent.ChildCount; i++)
+            {
+                ITreeTableNode child = parent.GetChild(i);
+                if (child == null)
+                    continue;
+                _rows.Add(new TreeTableViewNode(this, child, nLevel));
+                if (_expanded.Contains(child))
+                    AddRows(child, nLevel + 1);
+            }
+        }
+
+        private string Prefix(TreeTableViewNode row)
+        {
+            string stIndent = new string(' ', row.Level * 4);
+            if (!row.ModelNode.HasChildren)
+                return stIndent;
+            return stIndent + (_expanded.Contains(row.ModelNode) ? "- " : "+ ");
+        }
+
+        private static string CellText(object value) => value?.ToString() ?? string.Empty;
+
+        private int ImageIndex(Image image)
+        {
+            if (!_imageIndexes.TryGetValue(image, out int nIndex))
+            {
+                nIndex = SmallImageList.Images.Count;
+                SmallImageList.Images.Add(image);
+                _imageIndexes[image] = nIndex;
+            }
+            return nIndex;
+        }
+
+        private TreeTableViewNode RowAt(Point point, out int nColumn)
+        {
+            nColumn = -1;
+            ListViewHitTestInfo hit = HitTest(point);
+            if (hit.Item == null)
+                return null;
+            nColumn = hit.SubItem != null ? hit.Item.SubItems.IndexOf(hit.SubItem) : 0;
+            return _rows[hit.Item.Index];
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            SelectionChanged?.Invoke(this, e);
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            TreeTableViewNode row = RowAt(e.Location, out int nColumn);
+            if (row != null && nColumn == 0 && row.ModelNode.HasChildren && e.X < row.Item.Bounds.Left + 40 + row.Level * 12)
+                row.Expanded = !row.Expanded;
+            base.OnMouseClick(e);
+        }
+
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            TreeTableViewNode row = RowAt(e.Location, out int nColumn);
+            if (row != null)
+                BeginEdit(row, nColumn);
+            base.OnMouseDoubleClick(e);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            TreeTableViewNode row = SelectedNodes.FirstOrDefault();
+            if (e.KeyCode == Keys.F2 && row != null)
+                BeginEdit(row, FirstEditableColumn(row));
+            else if (e.KeyCode == Keys.Right && row != null && row.ModelNode.HasChildren)
+                row.Expanded = true;
+            else if (e.KeyCode == Keys.Left && row != null)
+                row.Expanded = false;
+            base.OnKeyDown(e);
+        }
+
+        private int FirstEditableColumn(TreeTableViewNode row)
+        {
+            for (int i = 0; i < Columns.Count; i++)
+                if (row.ModelNode.IsEditable(i))
+                    return i;
+            return -1;
+        }
+
+        private void BeginEdit(TreeTableViewNode row, int nColumn)
+        {
+            if (ReadOnly || nColumn < 0 || nColumn >= _model.Columns.Count || !row.ModelNode.IsEditable(nColumn))
+                return;
+            ITreeTableViewEditor editor = _model.Columns[nColumn].Editor;
+            if (editor == null)
+                return;
+            bool bComplete = false;
+            Control control = editor.BeginEdit(row, nColumn, '\0', ref bComplete);
+            if (control == null)
+                return;
+            control.Tag = nColumn;
+            _editControl = control;
+            _editNode = row;
+            _nEditColumn = nColumn;
+            control.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == Keys.Enter)
+                    AcceptEdit();
+                else if (e.KeyCode == Keys.Escape)
+                    CancelEdit();
+            };
+            control.Leave += (s, e) => AcceptEdit();
+            Controls.Add(control);
+            control.Focus();
+        }
+
+        private void AcceptEdit()
+        {
+            Control control = _editControl;
+            if (control == null)
+                return;
+            _editControl = null;
+            object value = _model.Columns[_nEditColumn].Editor.AcceptEdit(_editNode, control);
+            Controls.Remove(control);
+            control.Dispose();
+            _editNode.ModelNode.SetValue(_nEditColumn, value);
+            Refill();
+        }
+
+        private void CancelEdit()
+        {
+            Control control = _editControl;
+            if (control == null)
+                return;
+            _editControl = null;
+            Controls.Remove(control);
+            control.Dispose();
+        }
+    }
+}

@@ -1,0 +1,69 @@
+// Stand-in for the IDE platform: a row of a tree table view, showing one model node.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace PELTELOR.ElreVia.Controls.Controls
+{
+    public class TreeTableViewNode
+    {
+        internal TreeTableViewNode(TreeTableView view, ITreeTableNode modelNode, int nLevel)
+        {
+            View = view;
+            ModelNode = modelNode;
+            Level = nLevel;
+        }
+
+        public TreeTableView View { get; }
+
+        internal ITreeTableNode ModelNode { get; }
+
+        internal int Level { get; }
+
+        internal ListViewItem Item { get; set; }
+
+        /// <summary>The values of the node's cells, one per column of the model.</summary>
+        public object[] CellValues
+        {
+            get
+            {
+                object[] values = new object[View.Model.Columns.Count];
+                for (int i = 0; i < values.Length; i++)
+                    values[i] = ModelNode.GetValue(i);
+                return values;
+            }
+        }
+
+        public bool Expanded
+        {
+            get { return View.IsExpanded(ModelNode); }
+            set { View.SetExpanded(this, value); }
+        }
+
+        public bool Selected
+        {
+            get { return Item != null && Item.Selected; }
+            set { if (Item != null) Item.Selected = value; }
+        }
+
+        public Rectangle GetBounds(int nColumnIndex, CellBoundsPortion portion)
+        {
+            if (Item == null)
+                return Rectangle.Empty;
+            Rectangle bounds = Item.SubItems[nColumnIndex].Bounds;
+            if (nColumnIndex == 0 && View.Columns.Count > 0)
+                bounds.Width = View.Columns[0].Width;
+            return bounds;
+        }
+
+        public void Focus(int nColumnIndex)
+        {
+            if (Item != null)
+                Item.Focused = true;
+        }
+
+        public void EnsureVisible(int nColumnIndex)
+        {
+            Item?.EnsureVisible();
+        }
+    }
+}
