@@ -131,6 +131,8 @@ namespace PELTELOR.ElreVia.Controls.Controls
 
         private void OnModelChanged(object sender, TreeTableModelEventArgs e)
         {
+            if (IsDisposed)
+                return;
             if (InvokeRequired)
                 BeginInvoke(new Action(() => OnModelChanged(sender, e)));
             else if (_nUpdating == 0)
@@ -140,6 +142,8 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>Builds the rows anew from the model, keeping the selected nodes selected.</summary>
         private void Refill()
         {
+            if (IsDisposed || Disposing)
+                return;
             CancelEdit();
             HashSet<ITreeTableNode> selected = new HashSet<ITreeTableNode>(SelectedNodes.Select(n => n.ModelNode));
             base.BeginUpdate();
