@@ -178,7 +178,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated
         #endregion
         #region __Floatingpointutils
 
-        public class __Floatingpointutils
+        public partial class __Floatingpointutils
         {
 			public double Floor (double f, IGlobalContext globalContext) 
             {
@@ -199,7 +199,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated
         #endregion
         #region __Sm3shared
 
-        public class __Sm3shared
+        public partial class __Sm3shared
         {
 			public double Fmod (double x, double m, IGlobalContext globalContext) 
             {

@@ -56,27 +56,24 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated
 			public sm3basic.Math_Globals Math_Globals;
 		}
 
-		public class __Sm3math
+		public partial class __Sm3math
 		{
-			public sm3math.Global_Constants Global_Constants;
-			public sm3math.Constants Constants;
-			public sm3math.Globals Globals;
 		}
 
-		public class __Sm3rbase
+		public partial class __Sm3rbase
 		{
 			public sm3rbase.Rbase_constants Rbase_constants;
 		}
 
-		public class __Floatingpointutils
+		public partial class __Floatingpointutils
 		{
 		}
 
-		public class __Sm3shared
+		public partial class __Sm3shared
 		{
 		}
 
-		public class __Sm3error
+		public partial class __Sm3error
 		{
 		}
 

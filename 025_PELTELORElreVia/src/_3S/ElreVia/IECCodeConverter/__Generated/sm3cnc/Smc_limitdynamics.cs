@@ -1,13 +1,13 @@
 using System;
 using System.Collections;
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.IECCodeConverter.__Generated.__CURRENT;
-using _3S.ElreVia.IECCodeConverter.__Generated.__Predefined;
-using _3S.ElreVia.IECCodeConverter.__Generated.sm3math;
-using static _3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__BitAccess;
-using static _3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions;
-using static _3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__Operators;
-namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IECCodeConverter.__Generated.__CURRENT;
+using PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined;
+using PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math;
+using static PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__BitAccess;
+using static PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions;
+using static PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__Operators;
+namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 {
 	///<summary>(* Limit dynamics in velocity and acceleration
 	//uses also ACC of the orientation axes.

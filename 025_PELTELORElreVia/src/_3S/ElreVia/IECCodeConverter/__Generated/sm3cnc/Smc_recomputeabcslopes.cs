@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
+namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
     
     
     /// <summary>
@@ -9,21 +9,21 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
     /// </summary>
     public class Smc_recomputeabcslopes {
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue data;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue data;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqinterndatain;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqinterndatain;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo pg_cur;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo pg_cur;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo pg_next;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo pg_next;
         
         /// <summary>
         /// Working copy of the held-back segment. It is appended to the output only once its
         /// successor has been seen, or at end of list.
         /// </summary>
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g_cur;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g_cur;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g_next;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g_next;
         
         /// <summary>
         /// Status values: 0 idle, 1 waiting for input, 10 processing, 100 done, 1000 error.
@@ -35,11 +35,11 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         
         public bool bexecute;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqdatain;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqdatain;
         
         public long nsizeoutqueue;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo[] pbybufferoutqueue;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo[] pbybufferoutqueue;
         
         /// <summary>
         /// Tolerance passed to Smc_isstopbetweenobjects. It decides whether a joint counts as a
@@ -68,22 +68,22 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         
         public int werrorid;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqdataout;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqdataout;
         
-        public Smc_recomputeabcslopes(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _ = (_3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
+        public Smc_recomputeabcslopes(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
             this.FB_Init(false, false, globalContext);
         }
         
-        public virtual void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _ = (_3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
-            this.data = new _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue(globalContext);
+        public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
+            this.data = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue(globalContext);
             this.data.bygenerator = ((byte)(19));
             this.poqinterndatain = null;
             this.pg_cur = null;
             this.pg_next = null;
-            this.g_cur = new _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo(globalContext);
-            this.g_next = new _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo(globalContext);
+            this.g_cur = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo(globalContext);
+            this.g_next = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo(globalContext);
             this.istatus = ((short)(0));
             this.boldexecute = false;
             this.bexecute = false;
@@ -100,21 +100,21 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
             this.poqdataout = null;
         }
         
-        public virtual object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _ = (_3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_recomputeabcslopes deepCopy = new _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_recomputeabcslopes(globalContext);
+        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_recomputeabcslopes deepCopy = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_recomputeabcslopes(globalContext);
             deepCopy.__MOVE(this, globalContext);
             return deepCopy;
         }
         
-        public virtual void __MOVE(object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_recomputeabcslopes s = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_recomputeabcslopes)(obj));
-            this.data = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue)(s.data.__getDeepCopy(globalContext)));
+        public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_recomputeabcslopes s = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_recomputeabcslopes)(obj));
+            this.data = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue)(s.data.__getDeepCopy(globalContext)));
             this.poqinterndatain = s.poqinterndatain;
             this.pg_cur = s.pg_cur;
             this.pg_next = s.pg_next;
-            this.g_cur = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(s.g_cur.__getDeepCopy(globalContext)));
-            this.g_next = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(s.g_next.__getDeepCopy(globalContext)));
+            this.g_cur = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(s.g_cur.__getDeepCopy(globalContext)));
+            this.g_next = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(s.g_next.__getDeepCopy(globalContext)));
             this.istatus = s.istatus;
             this.boldexecute = s.boldexecute;
             this.bexecute = s.bexecute;
@@ -131,7 +131,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
             this.poqdataout = s.poqdataout;
         }
         
-        public virtual bool FB_Init(bool bInitRetains, bool bInCopyCode, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public virtual bool FB_Init(bool bInitRetains, bool bInCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             this.__init(globalContext);
             return false;
         }
@@ -140,15 +140,15 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// Applies the two-segment slope to each of the three orientation axes in turn. Axes whose
         /// bit is clear in geo0's destination wauxdata are skipped.
         /// </summary>
-        public virtual void ComputeSlopesCardinal(_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo0, _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo1, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO1 = geo0;
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO2 = geo1;
+        public virtual void ComputeSlopesCardinal(PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo0, PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo1, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO1 = geo0;
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO2 = geo1;
             this.ComputeSlopeCardinal(8, _GEOINFO1, _GEOINFO2, globalContext);
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO3 = geo0;
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO4 = geo1;
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO3 = geo0;
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO4 = geo1;
             this.ComputeSlopeCardinal(16, _GEOINFO3, _GEOINFO4, globalContext);
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO5 = geo0;
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO6 = geo1;
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO5 = geo0;
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO6 = geo1;
             this.ComputeSlopeCardinal(32, _GEOINFO5, _GEOINFO6, globalContext);
         }
         
@@ -156,7 +156,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// Must run before every return from __main. It is what publishes the status flags, and it
         /// records bexecute so the next cycle can see a rising edge.
         /// </summary>
-        public virtual void DoBeforeLeave(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public virtual void DoBeforeLeave(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             this.bbusy = ((this.istatus > 0) 
                         & (this.istatus < 100));
             this.bdone = (this.istatus == 100);
@@ -170,27 +170,27 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// Writing the same value to both sides keeps the axis smooth through the joint. If both
         /// lengths are 0, the division is not guarded.
         /// </summary>
-        public virtual void ComputeSlopeCardinal(short axis, _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo0, _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo1, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
+        public virtual void ComputeSlopeCardinal(short axis, PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo0, PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo1, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
             System.Double dlength0 = ((double)(0));
             System.Double dlength1 = ((double)(0));
             System.Double dpos0 = ((double)(0));
             System.Double dslope = ((double)(0));
             if (((geo0.pidestpos.wauxdata 
-                        & _3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(axis)) 
+                        & PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(axis)) 
                         != 0)) {
                 dlength0 = geo0.dlength;
                 dlength1 = geo1.dlength;
-                _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS1 = geo0.pistartpos;
+                PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS1 = geo0.pistartpos;
                 dpos0 = __GlobalContext.Sm3cnc.Smc_posinfo_getaxisvalue(axis, _POS1, globalContext);
-                _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS2 = geo1.pidestpos;
+                PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS2 = geo1.pidestpos;
                 dslope = ((__GlobalContext.Sm3cnc.Smc_posinfo_getaxisvalue(axis, _POS2, globalContext) 
                             - dpos0) 
                             / (dlength0 
                             + dlength1));
-                _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS3 = geo0.pidestpos;
+                PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS3 = geo0.pidestpos;
                 __GlobalContext.Sm3cnc.Smc_posinfo_setabcslope(axis, dslope, _POS3, globalContext);
-                _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS4 = geo1.pistartpos;
+                PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS4 = geo1.pistartpos;
                 __GlobalContext.Sm3cnc.Smc_posinfo_setabcslope(axis, dslope, _POS4, globalContext);
             }
         }
@@ -199,28 +199,28 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// Slope of one axis across a single segment, (dest - start) / length. Segments of zero
         /// length are skipped so that no division by zero occurs.
         /// </summary>
-        public virtual void ComputeLinearSlope(short axis, bool bSetStart, bool bSetDest, _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
+        public virtual void ComputeLinearSlope(short axis, bool bSetStart, bool bSetDest, PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
             System.Double dlength = ((double)(0));
             System.Double dpos0 = ((double)(0));
             System.Double dslope = ((double)(0));
             dlength = geo.dlength;
             if (((dlength > ((double)(0))) 
                         & ((geo.pidestpos.wauxdata 
-                        & _3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(axis)) 
+                        & PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(axis)) 
                         != 0))) {
-                _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS1 = geo.pistartpos;
+                PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS1 = geo.pistartpos;
                 dpos0 = __GlobalContext.Sm3cnc.Smc_posinfo_getaxisvalue(axis, _POS1, globalContext);
-                _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS2 = geo.pidestpos;
+                PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS2 = geo.pidestpos;
                 dslope = ((__GlobalContext.Sm3cnc.Smc_posinfo_getaxisvalue(axis, _POS2, globalContext) 
                             - dpos0) 
                             / dlength);
                 if (bSetStart) {
-                    _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS3 = geo.pistartpos;
+                    PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS3 = geo.pistartpos;
                     __GlobalContext.Sm3cnc.Smc_posinfo_setabcslope(axis, dslope, _POS3, globalContext);
                 }
                 if (bSetDest) {
-                    _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS4 = geo.pidestpos;
+                    PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS4 = geo.pidestpos;
                     __GlobalContext.Sm3cnc.Smc_posinfo_setabcslope(axis, dslope, _POS4, globalContext);
                 }
             }
@@ -230,15 +230,15 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// Sets the slopes at the end of a segment that is followed by a stop, according to mode.
         /// The values are listed at modeatstop.
         /// </summary>
-        public virtual void SetStopSlopesAtStop_Dest(short mode, _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
+        public virtual void SetStopSlopesAtStop_Dest(short mode, PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
             if ((mode == 1)) {
-                _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO1 = geo;
+                PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO1 = geo;
                 this.ComputeLinearSlopes(false, true, _GEOINFO1, globalContext);
                 return;
             }
             if ((mode == 0)) {
-                _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS1 = geo.pidestpos;
+                PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS1 = geo.pidestpos;
                 this.SetZeroSlopes(_POS1, globalContext);
                 return;
             }
@@ -252,15 +252,15 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// Start-point counterpart of SetStopSlopesAtStop_Dest, used for the first segment and for
         /// the segment after a stop.
         /// </summary>
-        public virtual void SetStopSlopesAtStop_Start(short mode, _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
+        public virtual void SetStopSlopesAtStop_Start(short mode, PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
             if ((mode == 1)) {
-                _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO1 = geo;
+                PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO1 = geo;
                 this.ComputeLinearSlopes(true, false, _GEOINFO1, globalContext);
                 return;
             }
             if ((mode == 0)) {
-                _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS1 = geo.pistartpos;
+                PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo _POS1 = geo.pistartpos;
                 this.SetZeroSlopes(_POS1, globalContext);
                 return;
             }
@@ -270,7 +270,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
             __GlobalContext.Sm3rbase.Assert(false, globalContext);
         }
         
-        public virtual void SetZeroSlopes(_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo pi, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public virtual void SetZeroSlopes(PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_posinfo pi, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             pi.da3 = ((double)(0));
             pi.da4 = ((double)(0));
             pi.da5 = ((double)(0));
@@ -280,15 +280,15 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// Cycle entry point. A rising edge of bexecute resets the output queue and returns with
         /// status 1. Later cycles move at most one input segment through the stage.
         /// </summary>
-        public virtual void __main(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
+        public virtual void __main(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
             // The output reference is republished every cycle, so consumers see data even while
             // the stage is idle.
             this.poqdataout = this.data;
             if (this.bexecute) {
                 this.poqinterndatain = this.poqdatain;
                 if (!this.boldexecute) {
-                    _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE1 = this.data;
+                    PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE1 = this.data;
                     __GlobalContext.Sm3cnc.Smc_outqueueinit(_OUTQUEUE1, globalContext);
                     this.data.bendoflist = false;
                     this.pg_cur = null;
@@ -300,7 +300,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
             // The buffer and capacity are reapplied every cycle, so they may be supplied or
             // changed after the rising edge.
             this.data.pbybuffer = this.pbybufferoutqueue;
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE2 = this.data;
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE2 = this.data;
             __GlobalContext.Sm3cnc.Smc_setqueuecapacity(_OUTQUEUE2, this.nsizeoutqueue, globalContext);
             if ((this.istatus == 0)) {
                 this.DoBeforeLeave(globalContext);
@@ -342,9 +342,9 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                         // At end of list the held-back segment gets its stop slopes and is flushed
                         // before the done flag is set.
                         if (((object)this.pg_cur != __GlobalContext.Sm3basic.Math_Globals.null_Renamed)) {
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO1 = this.g_cur;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO1 = this.g_cur;
                             this.SetStopSlopesAtStop_Dest(this.modeatstop, _GEOINFO1, globalContext);
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE3 = this.data;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE3 = this.data;
                             __GlobalContext.Sm3cnc.Smc_appendobj(_OUTQUEUE3, this.g_cur, globalContext);
                         }
                         this.data.bendoflist = true;
@@ -358,12 +358,12 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                     // decided what to do with it. The deep copy lets g_next be edited without
                     // touching the input queue.
                     this.pg_next = __GlobalContext.Sm3cnc.Smc_getobj(this.poqinterndatain, 0, globalContext);
-                    this.g_next = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(this.pg_next.__getDeepCopy(globalContext)));
+                    this.g_next = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(this.pg_next.__getDeepCopy(globalContext)));
                     // Marker -3 means this special element (type 120) was already forwarded on an
                     // earlier cycle. Only now is it removed from the input.
                     if (((this.g_next.imovetype == 120) 
                                 & (this.g_next.ihelpid[0] == -3))) {
-                        _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE4 = this.poqinterndatain;
+                        PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE4 = this.poqinterndatain;
                         __GlobalContext.Sm3cnc.Smc_deleteobj(_OUTQUEUE4, 0, globalContext);
                         this.DoBeforeLeave(globalContext);
                         return;
@@ -375,46 +375,46 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                     if (((this.g_next.imovetype == 120) 
                                 & (this.g_next.ihelpid[0] == -2))) {
                         if (((object)this.pg_cur != __GlobalContext.Sm3basic.Math_Globals.null_Renamed)) {
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO2 = this.g_cur;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO2 = this.g_cur;
                             this.SetStopSlopesAtStop_Dest(this.modeatstop, _GEOINFO2, globalContext);
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE5 = this.data;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE5 = this.data;
                             __GlobalContext.Sm3cnc.Smc_appendobj(_OUTQUEUE5, this.pg_cur, globalContext);
                             this.pg_cur = null;
                         }
-                        _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE6 = this.data;
+                        PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE6 = this.data;
                         __GlobalContext.Sm3cnc.Smc_appendobj(_OUTQUEUE6, this.pg_next, globalContext);
                         this.pg_next.ihelpid[0] = -3;
                         this.DoBeforeLeave(globalContext);
                         return;
                     }
                     else {
-                        _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE7 = this.poqinterndatain;
+                        PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE7 = this.poqinterndatain;
                         __GlobalContext.Sm3cnc.Smc_deleteobj(_OUTQUEUE7, 0, globalContext);
                         // With no predecessor, the first segment starts from a stop.
                         if (((object)this.pg_cur == __GlobalContext.Sm3basic.Math_Globals.null_Renamed)) {
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO3 = this.g_next;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO3 = this.g_next;
                             this.SetStopSlopesAtStop_Start(this.modeatstop, _GEOINFO3, globalContext);
                         }
                         else {
                             if (__GlobalContext.Sm3cnc.Smc_isstopbetweenobjects(this.g_cur, this.g_next, this.dangletol, globalContext)) {
-                                _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO4 = this.g_cur;
+                                PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO4 = this.g_cur;
                                 this.SetStopSlopesAtStop_Dest(this.modeatstop, _GEOINFO4, globalContext);
-                                _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO5 = this.g_next;
+                                PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO5 = this.g_next;
                                 this.SetStopSlopesAtStop_Start(this.modeatstop, _GEOINFO5, globalContext);
                             }
                             else {
                                 if ((this.modenostop == 0)) {
-                                    _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO6 = this.g_cur;
-                                    _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO7 = this.g_next;
+                                    PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO6 = this.g_cur;
+                                    PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO7 = this.g_next;
                                     this.ComputeSlopesCardinal(_GEOINFO6, _GEOINFO7, globalContext);
                                 }
                             }
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE8 = this.data;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE8 = this.data;
                             __GlobalContext.Sm3cnc.Smc_appendobj(_OUTQUEUE8, this.g_cur, globalContext);
                         }
                         // The successor becomes the new held segment. pg_cur only marks that one
                         // exists; the value that is later appended is g_cur.
-                        this.g_cur = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(this.g_next.__getDeepCopy(globalContext)));
+                        this.g_cur = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(this.g_next.__getDeepCopy(globalContext)));
                         this.pg_cur = this.g_cur;
                     }
                 }
@@ -437,16 +437,16 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// Runs the single-segment slope for each of the three orientation axes. bSetStart and
         /// bSetDest choose which end receives the value.
         /// </summary>
-        public virtual void ComputeLinearSlopes(bool bSetStart, bool bSetDest, _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g1 = geo;
+        public virtual void ComputeLinearSlopes(bool bSetStart, bool bSetDest, PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g1 = geo;
             this.ComputeLinearSlope(8, bSetStart, bSetDest, g1, globalContext);
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g2 = geo;
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g2 = geo;
             this.ComputeLinearSlope(16, bSetStart, bSetDest, g2, globalContext);
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g3 = geo;
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g3 = geo;
             this.ComputeLinearSlope(32, bSetStart, bSetDest, g3, globalContext);
         }
         
-        public virtual bool Fb_exit(bool bInCopyCode, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public virtual bool Fb_exit(bool bInCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             return false;
         }
     }

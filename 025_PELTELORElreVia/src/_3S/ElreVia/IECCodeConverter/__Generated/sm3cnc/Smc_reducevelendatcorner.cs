@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
+namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
     
     
     /// <summary>
@@ -8,17 +8,17 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
     /// </summary>
     public class Smc_reducevelendatcorner {
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue data;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue data;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqinterndatain;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqinterndatain;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo pg_cur;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo pg_cur;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo pg_next;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo pg_next;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g_cur;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g_cur;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g_next;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo g_next;
         
         public short istatus;
         
@@ -36,11 +36,11 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         
         public bool bexecute;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqdatain;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqdatain;
         
         public long nsizeoutqueue;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo[] pbybufferoutqueue;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo[] pbybufferoutqueue;
         
         /// <summary>
         /// Corner angle in degrees at and above which the end speed becomes 0. It must be above 0
@@ -68,22 +68,22 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         
         public int werrorid;
         
-        public _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqdataout;
+        public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqdataout;
         
-        public Smc_reducevelendatcorner(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _ = (_3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
+        public Smc_reducevelendatcorner(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
             this.FB_Init(false, false, globalContext);
         }
         
-        public virtual void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _ = (_3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
-            this.data = new _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue(globalContext);
+        public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
+            this.data = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue(globalContext);
             this.data.bygenerator = ((byte)(19));
             this.poqinterndatain = null;
             this.pg_cur = null;
             this.pg_next = null;
-            this.g_cur = new _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo(globalContext);
-            this.g_next = new _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo(globalContext);
+            this.g_cur = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo(globalContext);
+            this.g_next = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo(globalContext);
             this.istatus = ((short)(0));
             this.boldexecute = false;
             this.dangletolintern = ((double)(0));
@@ -103,21 +103,21 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
             this.poqdataout = null;
         }
         
-        public virtual object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _ = (_3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_reducevelendatcorner deepCopy = new _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_reducevelendatcorner(globalContext);
+        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_reducevelendatcorner deepCopy = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_reducevelendatcorner(globalContext);
             deepCopy.__MOVE(this, globalContext);
             return deepCopy;
         }
         
-        public virtual void __MOVE(object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_reducevelendatcorner s = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_reducevelendatcorner)(obj));
-            this.data = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue)(s.data.__getDeepCopy(globalContext)));
+        public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_reducevelendatcorner s = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_reducevelendatcorner)(obj));
+            this.data = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue)(s.data.__getDeepCopy(globalContext)));
             this.poqinterndatain = s.poqinterndatain;
             this.pg_cur = s.pg_cur;
             this.pg_next = s.pg_next;
-            this.g_cur = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(s.g_cur.__getDeepCopy(globalContext)));
-            this.g_next = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(s.g_next.__getDeepCopy(globalContext)));
+            this.g_cur = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(s.g_cur.__getDeepCopy(globalContext)));
+            this.g_next = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(s.g_next.__getDeepCopy(globalContext)));
             this.istatus = s.istatus;
             this.boldexecute = s.boldexecute;
             this.dangletolintern = s.dangletolintern;
@@ -137,13 +137,13 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
             this.poqdataout = s.poqdataout;
         }
         
-        public virtual bool FB_Init(bool bInitRetains, bool bInCopyCode, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public virtual bool FB_Init(bool bInitRetains, bool bInCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             this.__init(globalContext);
             return false;
         }
         
-        public virtual void __main(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
+        public virtual void __main(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
             System.Double dAngleinDG = ((double)(0));
             System.Double dvelfactor = ((double)(0));
             System.Double dscaled_vel = ((double)(0));
@@ -162,7 +162,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                         this.istatus = ((short)(1000));
                     }
                     else {
-                        _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE1 = this.data;
+                        PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE1 = this.data;
                         __GlobalContext.Sm3cnc.Smc_outqueueinit(_OUTQUEUE1, globalContext);
                         this.data.bendoflist = false;
                         this.pg_cur = null;
@@ -176,7 +176,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                 }
             }
             this.data.pbybuffer = this.pbybufferoutqueue;
-            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE2 = this.data;
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE2 = this.data;
             __GlobalContext.Sm3cnc.Smc_setqueuecapacity(_OUTQUEUE2, this.nsizeoutqueue, globalContext);
             if ((this.istatus == 0)) {
                 this.DoBeforeLeave(globalContext);
@@ -213,7 +213,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                 if ((__GlobalContext.Sm3cnc.Smc_getcount(this.poqinterndatain, globalContext) == 0)) {
                     if (this.poqinterndatain.bendoflist) {
                         if (((object)this.pg_cur != __GlobalContext.Sm3basic.Math_Globals.null_Renamed)) {
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE3 = this.data;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE3 = this.data;
                             __GlobalContext.Sm3cnc.Smc_appendobj(_OUTQUEUE3, this.g_cur, globalContext);
                         }
                         this.data.bendoflist = true;
@@ -224,12 +224,12 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                 }
                 else {
                     this.pg_next = __GlobalContext.Sm3cnc.Smc_getobj(this.poqinterndatain, 0, globalContext);
-                    this.g_next = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(this.pg_next.__getDeepCopy(globalContext)));
+                    this.g_next = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(this.pg_next.__getDeepCopy(globalContext)));
                     // The -3/-2 markers give the same two-cycle forwarding of special elements as
                     // in the slope stage, without any speed change.
                     if (((this.g_next.imovetype == 120) 
                                 & (this.g_next.ihelpid[0] == -3))) {
-                        _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE4 = this.poqinterndatain;
+                        PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE4 = this.poqinterndatain;
                         __GlobalContext.Sm3cnc.Smc_deleteobj(_OUTQUEUE4, 0, globalContext);
                         this.DoBeforeLeave(globalContext);
                         return;
@@ -237,18 +237,18 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                     if (((this.g_next.imovetype == 120) 
                                 & (this.g_next.ihelpid[0] == -2))) {
                         if (((object)this.pg_cur != __GlobalContext.Sm3basic.Math_Globals.null_Renamed)) {
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE5 = this.data;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE5 = this.data;
                             __GlobalContext.Sm3cnc.Smc_appendobj(_OUTQUEUE5, this.pg_cur, globalContext);
                             this.pg_cur = null;
                         }
-                        _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE6 = this.data;
+                        PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE6 = this.data;
                         __GlobalContext.Sm3cnc.Smc_appendobj(_OUTQUEUE6, this.pg_next, globalContext);
                         this.pg_next.ihelpid[0] = -3;
                         this.DoBeforeLeave(globalContext);
                         return;
                     }
                     else {
-                        _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE7 = this.poqinterndatain;
+                        PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE7 = this.poqinterndatain;
                         __GlobalContext.Sm3cnc.Smc_deleteobj(_OUTQUEUE7, 0, globalContext);
                         // Only corners between two real moves (type below 100) that both have at
                         // least eps length are checked, because the tangent angle of a near-zero
@@ -258,12 +258,12 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                                     && ((this.g_cur.imovetype < 100) 
                                     && ((this.g_next.dlength >= __GlobalContext.Sm3math.Globals.g_fsmc_cnc_eps) 
                                     && (this.g_next.imovetype < 100)))))) {
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO1 = this.g_cur;
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO2 = this.g_next;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO1 = this.g_cur;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO2 = this.g_next;
                             // This first call's result is discarded. Only the second call is used.
                             __GlobalContext.Sm3cnc.Smc_computetangentangle(_GEOINFO1, _GEOINFO2, globalContext);
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO3 = this.g_cur;
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO4 = this.g_next;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO3 = this.g_cur;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO4 = this.g_next;
                             dAngleinDG = (__GlobalContext.Sm3cnc.Smc_computetangentangle(_GEOINFO3, _GEOINFO4, globalContext) * (180d / __GlobalContext.Sm3math.Global_Constants.smc_pi));
                             dscaled_vel = System.Math.Min(System.Math.Min(((double)(this.g_cur.dvel)), ((double)(this.g_next.dvel))), ((double)(this.g_cur.dvelend)));
                             // Linear ramp, clamped to 0..1, between the two angles. Example: tol
@@ -276,13 +276,13 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                                         | this.g_next.pistartpos.wauxdata) 
                                         & 65535);
                             dMaxABC = ((double)(0));
-                            if (((wAxes & _3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_WORD(8)) != 0)) {
+                            if (((wAxes & PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_WORD(8)) != 0)) {
                                 dMaxABC = System.Math.Abs((this.g_next.pistartpos.da3 - this.g_cur.pidestpos.da3));
                             }
-                            if (((wAxes & _3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_WORD(16)) != 0)) {
+                            if (((wAxes & PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_WORD(16)) != 0)) {
                                 dMaxABC = System.Math.Max(dMaxABC, System.Math.Abs((this.g_next.pistartpos.da4 - this.g_cur.pidestpos.da4)));
                             }
-                            if (((wAxes & _3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_WORD(32)) != 0)) {
+                            if (((wAxes & PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_WORD(32)) != 0)) {
                                 dMaxABC = System.Math.Max(dMaxABC, System.Math.Abs((this.g_next.pistartpos.da5 - this.g_cur.pidestpos.da5)));
                             }
                             // With no orientation jump, the cap is skipped, which also avoids
@@ -292,11 +292,11 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                             }
                         }
                         if (((object)this.pg_cur != __GlobalContext.Sm3basic.Math_Globals.null_Renamed)) {
-                            _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE8 = this.data;
+                            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue _OUTQUEUE8 = this.data;
                             __GlobalContext.Sm3cnc.Smc_appendobj(_OUTQUEUE8, this.g_cur, globalContext);
                         }
                         // The successor is held back for the next cycle.
-                        this.g_cur = ((_3S.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(this.g_next.__getDeepCopy(globalContext)));
+                        this.g_cur = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo)(this.g_next.__getDeepCopy(globalContext)));
                         this.pg_cur = this.g_cur;
                     }
                 }
@@ -314,7 +314,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
             this.DoBeforeLeave(globalContext);
         }
         
-        public virtual void DoBeforeLeave(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public virtual void DoBeforeLeave(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             this.bbusy = ((this.istatus > 0) 
                         & (this.istatus < 100));
             this.bdone = (this.istatus == 100);
@@ -322,7 +322,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3cnc {
             this.boldexecute = this.bexecute;
         }
         
-        public virtual bool Fb_exit(bool bInCopyCode, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public virtual bool Fb_exit(bool bInCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             return false;
         }
     }

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3math {
+namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math {
     public class Global_Constants {
         public double smc_pi;
         public double smc_factor_deg_to_rad;
@@ -9,7 +9,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3math {
         public Smc_vector3d smc_vector3d_zero;
         public Smc_matrix3 smc_matrix3_identity;
         public Smc_frame smc_frame_identity;
-        public Global_Constants(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public Global_Constants(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             // Rounded pi; the degree and radian factors below derive from it, so 90 degrees maps
             // to about 1.5707963267949 radians.
             smc_pi = 3.14159265358979;
@@ -48,7 +48,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3math {
             smc_frame_identity.mr = (Smc_matrix3)smc_matrix3_identity.__getDeepCopy(globalContext);
             smc_frame_identity.vt = (Smc_vector3d)smc_vector3d_zero.__getDeepCopy(globalContext);
         }
-        public void __Init(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public void __Init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             _ = (__GlobalContext)(object)globalContext;
         }
     }

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3math {
+namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math {
     /// <summary>
     /// Holds two input vectors and writes their cross product into v when __main runs.
     /// </summary>
@@ -6,11 +6,11 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3math {
         public Smc_vector3d v1;
         public Smc_vector3d v2;
         public Smc_vector3d v;
-        public Smc_crossproduct(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public Smc_crossproduct(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             _ = (__GlobalContext)(object)globalContext;
             FB_Init(false, false, globalContext);
         }
-        public virtual void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             _ = (__GlobalContext)(object)globalContext;
             // All three vectors are allocated here, so __main never sees null fields after
             // construction.
@@ -22,24 +22,24 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated.sm3math {
         /// The copy gets fresh vectors; changing it leaves this instance's inputs and result
         /// unchanged.
         /// </summary>
-        public virtual object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             _ = (__GlobalContext)(object)globalContext;
             Smc_crossproduct a = new Smc_crossproduct(globalContext);
             a.__MOVE(this, globalContext);
             return a;
         }
-        public virtual void __MOVE(object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             Smc_crossproduct a = (Smc_crossproduct)obj;
             // Replaces each vector with a deep copy instead of sharing the source's objects.
             v1 = (Smc_vector3d)a.v1.__getDeepCopy(globalContext);
             v2 = (Smc_vector3d)a.v2.__getDeepCopy(globalContext);
             v = (Smc_vector3d)a.v.__getDeepCopy(globalContext);
         }
-        public virtual bool FB_Init(bool bInitRetains, bool bInCopyCode, _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public virtual bool FB_Init(bool bInitRetains, bool bInCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             __init(globalContext);
             return false;
         }
-        public virtual void __main(_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+        public virtual void __main(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
             // Each component is computed from v1 and v2 only, but if v is the same object as v1 or
             // v2, later lines read already-overwritten values.
             v.dx = v1.dy * v2.dz - v1.dz * v2.dy;
