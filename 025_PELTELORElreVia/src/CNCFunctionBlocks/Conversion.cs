@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.CNCFunctionBlocks
         /// The result is one contiguous, unwrapped queue: items sit at 0..Count-1 with the read
         /// position at 0 and the write position just past the last item.
         /// </summary>
-        internal static PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue ConvertQueue(PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext gc, IList<IGeoData> queueSrc, uint excessSize)
+        internal static PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue ConvertQueue(PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext gc, IList<IGeoData> queueSrc, uint excessSize = 0)
         {
             PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue queueTrg = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue(gc);
             // Capacity is one slot beyond the items plus the extra room; for 5 items and

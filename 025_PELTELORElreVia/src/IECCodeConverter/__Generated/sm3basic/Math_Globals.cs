@@ -6,10 +6,10 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3basic
 		public short int_min;
 		public short int_max;
 		/// <summary>
-		/// null_ is never assigned here and stays null, so comparing against it is a plain null
+		/// null_Renamed is never assigned here and stays null, so comparing against it is a plain null
 		/// check.
 		/// </summary>
-		public object null_;
+		public object null_Renamed;
 		public Math_Globals(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext)
 		{
 			// udint_range is 2^32, one past the largest value a 32-bit unsigned integer can hold.

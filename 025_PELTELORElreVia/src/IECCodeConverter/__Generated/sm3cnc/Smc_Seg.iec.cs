@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
    /// One motion-profile segment: a length with velocity and acceleration at both ends and a jerk
    /// value.
    /// </summary>
-   public class Smc_seg {
+   public class Smc_seg : PELTELOR.ElreVia.ConvertedIECCode.IDeepCopy {
       public short etype;
       public double dlength;
       public double dvelstart;

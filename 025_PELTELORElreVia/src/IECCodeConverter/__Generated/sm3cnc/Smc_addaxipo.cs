@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
     /// State for placing an additional axis along the path: a linear blend per object, or one
     /// S-shaped profile stretched across several joined objects.
     /// </summary>
-    public class Smc_addaxipo
+    public class Smc_addaxipo : PELTELOR.ElreVia.ConvertedIECCode.IDeepCopy
     {
         public double dsegstart;                                // start of axis values
         public double daxdiff;                                  // axisdifference

@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 			int ui_ = (int)0;
 			// Slot bookkeeping changes only when the queue really removed the element. On a failed
 			// delete the positions stay as they were.
-			b_ret = (bool) ((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.__GlobalContext)globalContext).Sm3cnc.Smc_deleteobj(poq, ui, globalContext)/* REF INPUT: AUTOMATIC (4002002) begin */ /* $(4002002)  end */;
+			b_ret = (bool) ((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)globalContext).Sm3cnc.Smc_deleteobj(poq, ui, globalContext)/* REF INPUT: AUTOMATIC (4002002) begin */ /* $(4002002)  end */;
 			if (b_ret) {
 				ui_ = (int) 0;
 				for (; ui_ <= this.c_uisize; ui_ = (int) (ui_ + 1 & 65535)) {
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 					// free.
 					if (this.auibufferedcopypos[ui_] /* REF INPUT: AUTOMATIC (4002004) */ /* $(4002004) */ == ui/* REF INPUT: AUTOMATIC (4002002) */ /* $(4002002) */) {
 						this.auibufferedcopypos[ui_] /* OUTPUT: AUTOMATIC (4002004) */ /* $(4002004) */ = (int) 65535;
-						((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.__GlobalContext)globalContext).Sm3cnc.Smc_geoinfoinit(this.agibufferedcopies[ui_]/* REF INPUT: AUTOMATIC (4002005) */ /* $(4002005) */, globalContext);
+						((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)globalContext).Sm3cnc.Smc_geoinfoinit(this.agibufferedcopies[ui_]/* REF INPUT: AUTOMATIC (4002005) */ /* $(4002005) */, globalContext);
 					} else if (this.auibufferedcopypos[ui_] /* REF INPUT: AUTOMATIC (4002004) */ /* $(4002004) */ > ui/* REF INPUT: AUTOMATIC (4002002) */ /* $(4002002) */ && this.auibufferedcopypos[ui_] /* REF INPUT: AUTOMATIC (4002004) */ /* $(4002004) */ != 65535) {
 						// Copies behind the deleted element move one place forward, matching the
 						// queue that has closed the gap. For example, with element 1 deleted, a
@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 		/// </summary>
 		public virtual bool FreeCopy(int ui, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext /* PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext */ globalContext)
 		{
-			global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.__GlobalContext __globalContext = (global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.__GlobalContext) globalContext;
+			global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext __globalContext = (global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext) globalContext;
 			bool b_ret = (bool)false;
 			int ui_ = (int)0;
 
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 		/// </summary>
 		public virtual global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo GetObj(Smc_outqueue poq, int ui, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext /* PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext */ globalContext)
 		{
-			global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.__GlobalContext __globalContext = (global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.__GlobalContext) globalContext;
+			global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext __globalContext = (global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext) globalContext;
 			int ui_ = (int)0;
 
 			ui_ = (int) 0;
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 		/// </summary>
 		public virtual global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo GenerateWritableCopy(Smc_outqueue poq, int ui/* REF INPUT: Smc_geoInfo.iObjNo */, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext /* PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext */ globalContext)
 		{
-			global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.__GlobalContext __globalContext = (global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.__GlobalContext) globalContext;
+			global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext __globalContext = (global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext) globalContext;
 			global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo result = default(global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo);
 			int ui_ = (int)0;
 			global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo poi = default(global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo);

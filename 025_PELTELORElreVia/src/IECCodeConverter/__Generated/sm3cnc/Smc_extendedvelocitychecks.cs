@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 
 		public virtual void __main(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext /* PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext */ globalContext)
 		{
-			global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.__GlobalContext __globalContext = (global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.__GlobalContext) globalContext;
+			global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext __globalContext = (global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext) globalContext;
 			// gon is reset each cycle, but it is replaced below by a deep copy before any real
 			// use.
 			__globalContext.Sm3cnc.Smc_geoinfoinit(this.gon/* REF INPUT: AUTOMATIC (4061004) */ /* $(4061004) */, globalContext);

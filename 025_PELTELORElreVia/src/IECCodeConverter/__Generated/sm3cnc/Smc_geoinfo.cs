@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 #pragma warning disable 612
 
 	/// <summary> Converted IEC FunctionBlock sm3cnc.Smc_geoInfo. </summary>
-	public class Smc_geoinfo
+	public class Smc_geoinfo : PELTELOR.ElreVia.ConvertedIECCode.IDeepCopy
 	{
 		/// <summary>
 		/// One path segment with geometry, velocities and per-axis limits. __MOVE deep-copies the

@@ -1,7 +1,6 @@
 namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 {
 	using PELTELOR.ElreVia.ConvertedIECCode;
-	using static PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext;
 
 	/// <summary>
 	/// Interpolator state codes stored as short; values must stay distinct because callers compare

@@ -1,7 +1,6 @@
 namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 {
 	using PELTELOR.ElreVia.ConvertedIECCode;
-	using static PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext;
 
 	/// <summary>
 	/// Velocity-profile selector codes; only the numeric values are shared with other code, so

@@ -1,9 +1,8 @@
 namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 {
 	using PELTELOR.ElreVia.ConvertedIECCode;
-	using static PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext;
 
-	public class Smc_ipo_addaxis
+	public class Smc_ipo_addaxis : PELTELOR.ElreVia.ConvertedIECCode.IDeepCopy
 	{
 		/// <summary>
 		/// Runs FB_Init so a context-built instance starts with zeroed fields, unlike the

@@ -2,7 +2,6 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 {
 	using System;
 	using PELTELOR.ElreVia.ConvertedIECCode;
-	using static PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext;
 
 	/// <summary>
 	/// Moves segments from poqdatain to its own output queue one per __main call, lowering arc
@@ -204,12 +203,12 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 				this.SMC_DoBeforeLeave(globalContext);
 				return;
 			}
-			this.pgo = global.Sm3cnc.Smc_getobj(this.poqinterndatain, 0L, globalContext);
+			this.pgo = global.Sm3cnc.Smc_getobj(this.poqinterndatain, 0, globalContext);
 			this.gon = (Smc_geoinfo)this.pgo.__getDeepCopy(globalContext);
 			// Marker with help id -3 has already been forwarded and is now dropped from the input.
 			if ((this.pgo.imovetype == 120) & (this.pgo.ihelpid[0] == -3))
 			{
-				global.Sm3cnc.Smc_deleteobj(this.poqinterndatain, 0L, globalContext);
+				global.Sm3cnc.Smc_deleteobj(this.poqinterndatain, 0, globalContext);
 				this.SMC_DoBeforeLeave(globalContext);
 				return;
 			}
@@ -233,7 +232,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 			// Needs the following segment, so the last segment in the queue keeps its end speed.
 			if ((this.dmaj > 0.0) & (global.Sm3cnc.Smc_getcount(this.poqinterndatain, globalContext) > 1))
 			{
-				this.pgo = global.Sm3cnc.Smc_getobj(this.poqinterndatain, 1L, globalContext);
+				this.pgo = global.Sm3cnc.Smc_getobj(this.poqinterndatain, 1, globalContext);
 				if (this.gon.imovetype == 1)
 				{
 					if ((this.pgo.imovetype == 2) | (this.pgo.imovetype == 3))
@@ -266,7 +265,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 			}
 			// Append happens before delete so the segment is never absent from both queues.
 			global.Sm3cnc.Smc_appendobj(this.data, this.gon, globalContext);
-			global.Sm3cnc.Smc_deleteobj(this.poqinterndatain, 0L, globalContext);
+			global.Sm3cnc.Smc_deleteobj(this.poqinterndatain, 0, globalContext);
 			if (((global.Sm3cnc.Smc_getcount(this.poqinterndatain, globalContext) == 0L) & this.poqinterndatain.bendoflist))
 			{
 				this.data.bendoflist = true;

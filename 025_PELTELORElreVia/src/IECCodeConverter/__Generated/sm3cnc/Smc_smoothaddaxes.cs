@@ -1,6 +1,5 @@
 using System;
 using PELTELOR.ElreVia.IECCodeConverter.__Generated;
-using PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3;
 using PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3basic;
 using PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined;
 

@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
                 v.a[((Int32)num1)] = pi.da6;
                 num1 = num1 + (long)1;
             }
-            v.n = num1;
+            v.n = (int)num1;
         }
 
         /// <summary>

@@ -1,5 +1,3 @@
-using PELTELOR.ElreVia.Reflection;
-using PELTELOR.ElreVia.CmpTarget;
 
 namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 {

@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 				bworking = false;
 				werrorid = 0;}
 			
-			if (poqinterndatain == rungc_.Sm3basic.Math_Globals.null_)
+			if (poqinterndatain == rungc_.Sm3basic.Math_Globals.null_Renamed)
 			{
 				SMC_DoBeforeLeave(globalContext);
 				return;}

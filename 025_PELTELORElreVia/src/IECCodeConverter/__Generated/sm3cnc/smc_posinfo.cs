@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 	/// <summary>
 	/// One path point: coordinates, orientation a, b and c, and six additional axes.
 	/// </summary>
-	public class Smc_posinfo
+	public class Smc_posinfo : PELTELOR.ElreVia.ConvertedIECCode.IDeepCopy
 	{
 	#region FB Variables
 		#line 1908

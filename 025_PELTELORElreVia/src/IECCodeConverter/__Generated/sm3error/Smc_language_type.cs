@@ -1,4 +1,3 @@
-using PELTELOR.ElreVia.CmpStdLib;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined;
 

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math
 {
     public class Constants 
     {
-        public object @null;
+        public object null_Renamed;
         /// <summary>
         /// 20-point Gauss-Legendre nodes on [-1, 1], stored as ± pairs. The weights at the same
         /// index sum to 2.

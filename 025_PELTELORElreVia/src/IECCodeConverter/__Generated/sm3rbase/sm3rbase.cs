@@ -261,7 +261,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase
         }
     }
     
-    public class vec
+    public class vec : PELTELOR.ElreVia.ConvertedIECCode.IDeepCopy
     {
         /// <summary>
         /// n... gesamtlaenge von vec

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using _3S.ElreVia.IECCodeConverter.__Generated.__Predefined;
+using PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined;
 
-namespace _3S.ElreVia.IECCodeConverter.__Generated
+namespace PELTELOR.ElreVia.IECCodeConverter.__Generated
 {
     public partial class __GlobalContext
     {
@@ -16,7 +16,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated
             public __IecString Smc_errorstring(
                 int errorid, 
                 short language,
-                _3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext)
+                PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext)
             {
                 // Every message is moved into this one buffer of capacity 100. If language is
                 // neither 0 nor 1, both switches are skipped and this buffer is returned with no

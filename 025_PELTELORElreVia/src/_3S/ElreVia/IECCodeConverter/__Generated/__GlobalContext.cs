@@ -1,20 +1,18 @@
-namespace _3S.ElreVia.IECCodeConverter.__Generated {
+namespace PELTELOR.ElreVia.IECCodeConverter.__Generated {
     using global::System;
     using global::System.Collections.Generic;
     using global::System.Linq;
     using global::System.Collections;
     using global::System.Text;
-    using global::_3S.ElreVia.ConvertedIECCode.Compatibility;
-    using _3S.ElreVia.ConvertedIECCode;
-    using _3S.ElreVia.FeatureConstants;
-    using _3S.ElreVia.ConvertedIECCode.VarOut;
-    using _3S.ElreVia.ConvertedIECCode.Compatibility.Attributes;
+    using global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility;
+    using PELTELOR.ElreVia.ConvertedIECCode;
+    using PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes;
     
-    public partial class __GlobalContext : global::_3S.ElreVia.ConvertedIECCode.IGlobalContext3, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext2, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext {
+    public partial class __GlobalContext : global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext3, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext2, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext {
         public partial class __Sm3math {
             
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public short Smc_calcroot( [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_polynomial pp, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] double[] p, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double t1, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double t2, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public short Smc_calcroot( [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_polynomial pp, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] double[] p, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double t1, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double t2, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 __GlobalContext __globalContext = ((__GlobalContext)(globalContext));
                 short m = 0;
                 short n = 0;
@@ -27,21 +25,21 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
                 double v = 0;
                 // s[k] holds the k-th derivative of pp. Only indices 0 to o-2 are filled, so with
                 // 9 slots o can reach 10.
-                global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_polynomial[] s = global::_3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ArrayCopy.__CREATE_5(new int[] {
+                global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_polynomial[] s = global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ArrayCopy.__CREATE_5(new int[] {
                             9}, globalContext);
                 #region var-init section with user code
                 // Initialize variable section
-                for (int _global_code_init_ = 0; _global_code_init_ < 9; _global_code_init_++) { s[_global_code_init_] = new global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_polynomial(globalContext); } 
+                for (int _global_code_init_ = 0; _global_code_init_ < 9; _global_code_init_++) { s[_global_code_init_] = new global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_polynomial(globalContext); } 
                 #endregion
                 // r is two ping-pong buffers of 13 roots each. Row q holds the sorted roots of the
                 // current derivative, and the other row receives the roots of the next-lower
                 // derivative.
-                double[][] r = global::_3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ArrayCopy.__CREATE_6(new int[] {
+                double[][] r = global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ArrayCopy.__CREATE_6(new int[] {
                             2,
                             13}, globalContext);
                 short q = 0;
                 short P = 0;
-                double[] t = global::_3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new int[] {
+                double[] t = global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new int[] {
                             2}, globalContext);
                 // Drops zero leading coefficients so o is the effective degree. For example, a deg
                 // of 4 with ad[4] = ad[3] = 0 gives o = 2. If deg is above smc_max_poly_degree the
@@ -81,7 +79,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
                                     && (o <= __globalContext.Sm3math.Global_Constants.smc_max_poly_degree))) {
                             #region step begin
 
-                            (s[((int)(0))]) = ((global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_polynomial)(pp.__getDeepCopy(globalContext)));
+                            (s[((int)(0))]) = ((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_polynomial)(pp.__getDeepCopy(globalContext)));
                             #endregion step end
 
                             // This builds the derivatives from the first up to s[o-2], which is
@@ -201,7 +199,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
                                     // from being counted twice.
                                     if ((global::System.Math.Abs(l) < __globalContext.Sm3math.Globals.g_fsmc_cnc_eps_froot)) {
 #line 130 "sm3math.cc.st"
-                                        (r[((int)((global::_3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((q + 1)))) & 1)))])[((int)(k))] = j;
+                                        (r[((int)((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((q + 1)))) & 1)))])[((int)(k))] = j;
 #line 131 "sm3math.cc.st"
                                         k = ((short)((k + 1)));
                                     }
@@ -213,7 +211,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
 #line 133 "sm3math.cc.st"
                                             if ((m == i)) {
 #line 134 "sm3math.cc.st"
-                                                (r[((int)((global::_3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((q + 1)))) & 1)))])[((int)(k))] = u;
+                                                (r[((int)((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((q + 1)))) & 1)))])[((int)(k))] = u;
 #line 135 "sm3math.cc.st"
                                                 k = ((short)((k + 1)));
                                             }
@@ -229,7 +227,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
 #line 138 "sm3math.cc.st"
                                                 #region step begin
 
-                                                (r[((int)((global::_3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((q + 1)))) & 1)))])[((int)(k))] = __globalContext.Sm3math.Smc_regulafalsi(s[((int)((o - n)))], j, u, l, v, __globalContext.Sm3math.Globals.g_fsmc_cnc_eps_xroot, __globalContext.Sm3math.Globals.g_fsmc_cnc_eps_froot, ((int)(50)), globalContext);
+                                                (r[((int)((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((q + 1)))) & 1)))])[((int)(k))] = __globalContext.Sm3math.Smc_regulafalsi(s[((int)((o - n)))], j, u, l, v, __globalContext.Sm3math.Globals.g_fsmc_cnc_eps_xroot, __globalContext.Sm3math.Globals.g_fsmc_cnc_eps_froot, ((int)(50)), globalContext);
                                                 #endregion step end
 
 #line 140 "sm3math.cc.st"
@@ -250,7 +248,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
 #line 147 "sm3math.cc.st"
                                 // This swaps buffers: (q + 1) & 1 toggles 0 and 1. The roots just
                                 // found become the bounds for the next higher degree.
-                                q = global::_3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(((ushort)(((global::_3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((q + 1)))) & 1)))));
+                                q = global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(((ushort)(((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((q + 1)))) & 1)))));
 #line 148 "sm3math.cc.st"
                                 // The count of roots of this degree becomes the number of bounds
                                 // for the next pass. After the last pass, i is the count for pp
@@ -274,8 +272,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
                 return i;
             }
             
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public double Smc_norm2d([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public double Smc_norm2d([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 __GlobalContext __globalContext = ((__GlobalContext)(globalContext));
                 double Smc_norm2d = default(double);
                 if (((object)(pvec) != __globalContext.Sm3math.Constants.null_Renamed)) {
@@ -295,8 +293,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
                 return Smc_norm2d;
             }
             
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public bool Smc_multvector([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvSrc, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvDst, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double d, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public bool Smc_multvector([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvSrc, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvDst, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double d, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 bool Smc_multvector = default(bool);
                 #region step begin
 
@@ -319,16 +317,16 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
                 return Smc_multvector;
             }
             
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public double Smc_cub([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double d, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public double Smc_cub([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double d, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 #region step begin
 
                 return (((d * d) * d));
                 #endregion step end
             }
             
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public double Smc_xnormed([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public double Smc_xnormed([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 __GlobalContext __globalContext = ((__GlobalContext)(globalContext));
                 double Smc_xnormed = default(double);
                 double l = 0;
@@ -359,8 +357,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
                 return Smc_xnormed;
             }
             
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public double Smc_ynormed([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public double Smc_ynormed([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 __GlobalContext __globalContext = ((__GlobalContext)(globalContext));
                 double Smc_ynormed = default(double);
                 double l = 0;
@@ -397,12 +395,12 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
             /// axis's extremum reached inside the arc, not only the end points. A null pMin or pMax
             /// is skipped.
             /// </summary>
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public bool Smc_getmaxcomponents2([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d v0, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d v1, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pMin, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pMax, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public bool Smc_getmaxcomponents2([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d v0, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d v1, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pMin, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pMax, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 __GlobalContext __globalContext = ((__GlobalContext)(globalContext));
                 bool Smc_getmaxcomponents2 = default(bool);
-                global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_crossproduct Av = new global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_crossproduct(globalContext);
-                global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d s = new global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d(globalContext);
+                global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_crossproduct Av = new global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_crossproduct(globalContext);
+                global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d s = new global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d(globalContext);
                 double r = 0;
                 double t = 0;
                 bool u = false;
@@ -415,11 +413,11 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
 
                 // These deep copies keep the normalising below from changing the caller's v0 and
                 // v1.
-                v0 = ((global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)(v0.__getDeepCopy(globalContext)));
+                v0 = ((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)(v0.__getDeepCopy(globalContext)));
                 #endregion step end
                 #region step begin
 
-                v1 = ((global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)(v1.__getDeepCopy(globalContext)));
+                v1 = ((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)(v1.__getDeepCopy(globalContext)));
                 #endregion step end
 
 #line 213 "sm3math.cc.st"
@@ -440,12 +438,12 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
 #line 218 "sm3math.cc.st"
                 #region step begin
 
-                (Av.v1) = ((global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)(v0.__getDeepCopy(globalContext)));
+                (Av.v1) = ((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)(v0.__getDeepCopy(globalContext)));
                 #endregion step end
 #line 219 "sm3math.cc.st"
                 #region step begin
 
-                (Av.v2) = ((global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)(v1.__getDeepCopy(globalContext)));
+                (Av.v2) = ((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)(v1.__getDeepCopy(globalContext)));
                 #endregion step end
 #line 220 "sm3math.cc.st"
                 // (v0 × v1) × v0 gives s, the in-plane direction perpendicular to v0 that points
@@ -454,19 +452,19 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
 #line 221 "sm3math.cc.st"
                 #region step begin
 
-                (Av.v1) = ((global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)((Av.v).__getDeepCopy(globalContext)));
+                (Av.v1) = ((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)((Av.v).__getDeepCopy(globalContext)));
                 #endregion step end
 #line 222 "sm3math.cc.st"
                 #region step begin
 
-                (Av.v2) = ((global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)(v0.__getDeepCopy(globalContext)));
+                (Av.v2) = ((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)(v0.__getDeepCopy(globalContext)));
                 #endregion step end
 #line 223 "sm3math.cc.st"
                 Av.__main(globalContext);
 #line 224 "sm3math.cc.st"
                 #region step begin
 
-                (s) = ((global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)((Av.v).__getDeepCopy(globalContext)));
+                (s) = ((global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d)((Av.v).__getDeepCopy(globalContext)));
                 #endregion step end
 #line 225 "sm3math.cc.st"
                 __globalContext.Sm3math.Smc_makenormed3d(s, globalContext);
@@ -658,8 +656,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
                 return Smc_getmaxcomponents2;
             }
             
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public bool Smc_addvector([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pv1, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pv2, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvDst, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public bool Smc_addvector([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pv1, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pv2, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvDst, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 bool Smc_addvector = default(bool);
                 #region step begin
 
@@ -686,8 +684,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
             /// This widens pMin/pMax componentwise to include the point pv. A null pMin or pMax is
             /// left out.
             /// </summary>
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public bool Smc_getmaxcomponents([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pv, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pMin, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pMax, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public bool Smc_getmaxcomponents([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pv, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pMin, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pMax, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 __GlobalContext __globalContext = ((__GlobalContext)(globalContext));
                 bool Smc_getmaxcomponents = default(bool);
 #line 326 "sm3math.cc.st"
@@ -734,8 +732,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
             /// of pvec2. The sign of icorr picks which side. pvec1.dz is not written. If n is 0,
             /// icorr = 1 and dr = 2, pvec1 becomes (0, 2).
             /// </summary>
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public bool Smc_calcnormvec([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec1, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec2, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double dr, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] short icorr, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public bool Smc_calcnormvec([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec1, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec2, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double dr, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] short icorr, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 __GlobalContext __globalContext = ((__GlobalContext)(globalContext));
                 bool Smc_calcnormvec = default(bool);
                 double n = 0;
@@ -767,8 +765,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
             /// Returns the cosine of the 2D angle between pvec1 and pvec2, clamped to [-1, 1]
             /// against rounding. If either vector has zero length in x/y, it returns 0.
             /// </summary>
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public double Smc_scalprodstand([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec1, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec2, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public double Smc_scalprodstand([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec1, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math.Smc_vector3d pvec2, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 __GlobalContext __globalContext = ((__GlobalContext)(globalContext));
                 double Smc_scalprodstand = default(double);
                 double l = 0;
@@ -806,8 +804,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
             /// Rotates the point (pdX, pdY) in place by dphi radians, counter-clockwise for
             /// positive angles. For example, (1, 0) rotated by π/2 gives (0, 1) within rounding.
             /// </summary>
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public bool Smc_rotate2d([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.ConvertedIECCode.DoubleWrapper pdX, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.ConvertedIECCode.DoubleWrapper pdY, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double dphi, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public bool Smc_rotate2d([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper pdX, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper pdY, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double dphi, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 bool Smc_rotate2d = default(bool);
                 double l = 0;
                 double n = 0;
@@ -849,11 +847,9 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
         }
         
         public partial class __Sm3rbase {
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Plain)]
-            public global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.Rbase_constants Rbase_constants;
             
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public double Sq([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double d, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public double Sq([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double d, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
 #line 83 "sm3rbase.cc.st"
                 #region step begin
 
@@ -864,8 +860,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
             /// <summary>
             /// Returns 1, -1 or 0. A NaN input fails both comparisons and gives 0.
             /// </summary>
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public short Sgn([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double d, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public short Sgn([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double d, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 short Sgn = default(short);
                 #region step begin
 
@@ -900,8 +896,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
                 return Sgn;
             }
             
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public bool Closerel([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double a, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double b, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double eps, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public bool Closerel([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double a, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double b, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double eps, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
 #line 100 "sm3rbase.cc.st"
                 __GlobalContext __globalContext = ((__GlobalContext)(globalContext));
                 
@@ -910,8 +906,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
 #line 109 "sm3rbase.cc.st"
             }
             
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public bool Assert([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] bool b, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public bool Assert([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] bool b, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 bool Assert = default(bool);
 #line 115 "sm3rbase.cc.st"
                 if (!(b)) {
@@ -932,8 +928,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
                 return Assert;
             }
             
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public bool Vec_assign([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Output)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vDst, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vSrc, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public bool Vec_assign([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Output)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vDst, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vSrc, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 bool Vec_assign = default(bool);
                 int k = 0;
                 int j = 0;
@@ -968,8 +964,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
             /// the same object as vLhs or vRhs, because each element is read before it is written.
             /// The Assert result is not used, so it does not stop the loop.
             /// </summary>
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public bool Vec_madd([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double d, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Output)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vDst, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vLhs, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vRhs, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public bool Vec_madd([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double d, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Output)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vDst, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vLhs, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vRhs, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 __GlobalContext __globalContext = ((__GlobalContext)(globalContext));
                 bool Vec_madd = default(bool);
                 int m = 0;
@@ -1003,8 +999,8 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
                 return Vec_madd;
             }
             
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public bool Vec_mult([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double d, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Output)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vDst, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vSrc, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public bool Vec_mult([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double d, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Output)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vDst, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec vSrc, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 bool Vec_mult = default(bool);
                 int k = 0;
                 int j = 0;
@@ -1040,14 +1036,14 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
             /// derivative, m half the second derivative and n one sixth of the third. v.v, v.v_s,
             /// v.v_ss and v.v_sss receive the value and the derivatives.
             /// </summary>
-            [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
-            public bool Vpoly_evalderivs([global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double dx, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.DynVState v, [global::_3S.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::_3S.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.Vpoly p, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
+            [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUGenerationDataAttribute()]
+            public bool Vpoly_evalderivs([global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] double dx, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.InOut)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.DynVState v, [global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.Attributes.POUVariableGenerationDataAttribute(global::PELTELOR.ElreVia.ConvertedIECCode.Compatibility.POUVariableKind.Input)] global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.Vpoly p, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
                 __GlobalContext __globalContext = ((__GlobalContext)(globalContext));
                 bool Vpoly_evalderivs = default(bool);
-                global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec d = new global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec(globalContext);
-                global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec e = new global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec(globalContext);
-                global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec m = new global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec(globalContext);
-                global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec n = new global::_3S.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec(globalContext);
+                global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec d = new global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec(globalContext);
+                global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec e = new global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec(globalContext);
+                global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec m = new global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec(globalContext);
+                global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec n = new global::PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3rbase.vec(globalContext);
                 int l = 0;
 #line 158 "sm3rbase.cc.st"
                 // All four accumulators start at the leading coefficient. For a cubic a0 + a1·x +
@@ -1061,7 +1057,7 @@ namespace _3S.ElreVia.IECCodeConverter.__Generated {
 #line 164 "sm3rbase.cc.st"
                 __globalContext.Sm3rbase.Vec_assign(n, m, globalContext);
 #line 165 "sm3rbase.cc.st"
-                l = (global::_3S.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_DINT(p.deg) 
+                l = (global::PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_DINT(p.deg) 
                             - 1);
 #line 166 "sm3rbase.cc.st"
                 // Each step feeds the freshly updated lower accumulator into the next one, which

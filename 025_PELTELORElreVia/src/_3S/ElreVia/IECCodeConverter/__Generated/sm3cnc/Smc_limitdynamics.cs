@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using PELTELOR.ElreVia.IECCodeConverter.__Generated.__CURRENT;
 using PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined;
 using PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3math;
 using static PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined.__BitAccess;

@@ -71,12 +71,12 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqdataout;
         
         public Smc_recomputeabcslopes(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
+            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)(object)globalContext;
             this.FB_Init(false, false, globalContext);
         }
         
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
+            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)(object)globalContext;
             this.data = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue(globalContext);
             this.data.bygenerator = ((byte)(19));
             this.poqinterndatain = null;
@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         }
         
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
+            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)(object)globalContext;
             PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_recomputeabcslopes deepCopy = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_recomputeabcslopes(globalContext);
             deepCopy.__MOVE(this, globalContext);
             return deepCopy;
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// lengths are 0, the division is not guarded.
         /// </summary>
         public virtual void ComputeSlopeCardinal(short axis, PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo0, PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo1, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)(globalContext));
             System.Double dlength0 = ((double)(0));
             System.Double dlength1 = ((double)(0));
             System.Double dpos0 = ((double)(0));
@@ -200,7 +200,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// length are skipped so that no division by zero occurs.
         /// </summary>
         public virtual void ComputeLinearSlope(short axis, bool bSetStart, bool bSetDest, PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)(globalContext));
             System.Double dlength = ((double)(0));
             System.Double dpos0 = ((double)(0));
             System.Double dslope = ((double)(0));
@@ -231,7 +231,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// The values are listed at modeatstop.
         /// </summary>
         public virtual void SetStopSlopesAtStop_Dest(short mode, PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)(globalContext));
             if ((mode == 1)) {
                 PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO1 = geo;
                 this.ComputeLinearSlopes(false, true, _GEOINFO1, globalContext);
@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// the segment after a stop.
         /// </summary>
         public virtual void SetStopSlopesAtStop_Start(short mode, PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo geo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)(globalContext));
             if ((mode == 1)) {
                 PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo _GEOINFO1 = geo;
                 this.ComputeLinearSlopes(true, false, _GEOINFO1, globalContext);
@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         /// status 1. Later cycles move at most one input segment through the stage.
         /// </summary>
         public virtual void __main(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)(globalContext));
             // The output reference is republished every cycle, so consumers see data even while
             // the stage is idle.
             this.poqdataout = this.data;

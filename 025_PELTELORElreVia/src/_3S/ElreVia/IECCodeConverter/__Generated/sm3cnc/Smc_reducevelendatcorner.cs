@@ -71,12 +71,12 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         public PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue poqdataout;
         
         public Smc_reducevelendatcorner(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
+            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)(object)globalContext;
             this.FB_Init(false, false, globalContext);
         }
         
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
+            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)(object)globalContext;
             this.data = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_outqueue(globalContext);
             this.data.bygenerator = ((byte)(19));
             this.poqinterndatain = null;
@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         }
         
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(object)globalContext;
+            _ = (PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)(object)globalContext;
             PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_reducevelendatcorner deepCopy = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_reducevelendatcorner(globalContext);
             deepCopy.__MOVE(this, globalContext);
             return deepCopy;
@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
         }
         
         public virtual void __main(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
-            PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3taskbasic.__GlobalContext)(globalContext));
+            PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IECCodeConverter.__Generated.__GlobalContext)(globalContext));
             System.Double dAngleinDG = ((double)(0));
             System.Double dvelfactor = ((double)(0));
             System.Double dscaled_vel = ((double)(0));
