@@ -8,6 +8,7 @@ using Serilog;
 using Melmenex.DBService;
 using Melmenex.Framework;
 using Melmenex.Framework.Entities;
+using Melmenex.Framework.Middleware;
 using Melmenex.Services;
 using System.Net;
 using System.Threading;
@@ -28,10 +29,10 @@ internal class Program {
         builder.Services.AddGrpc();
         var databaseOptions = builder.Configuration.GetSection("Database").Get<DatabaseOptions>();
         switch (databaseOptions.Type) {
-            case DatabaseType.XML:
+            case DatabaseType.Xml:
                 builder.Services.AddDbContext<DBServiceDbContext>(p => p.UseXML("demo"), contextLifetime: ServiceLifetime.Scoped, optionsLifetime: ServiceLifetime.Scoped);
                 break;
-            case DatabaseType.Memory:
+            case DatabaseType.InMemory:
                 builder.Services.AddDbContext<DBServiceDbContext>(p => p.UseInMemoryDatabase("demo"), contextLifetime: ServiceLifetime.Scoped, optionsLifetime: ServiceLifetime.Scoped);
                 break;
             case DatabaseType.MySql:
@@ -62,6 +63,9 @@ internal class Program {
 
         var app = builder.Build();
         app.InitLogConfig(builder.Configuration);
+        app.UseTrace();
+        // The access log buffers whole responses, which gRPC calls cannot have: it logs the plain HTTP requests.
+        app.UseWhen(c => c.Request.ContentType?.StartsWith("application/grpc") != true, a => a.UseLogAccess());
         // Configure the HTTP request pipeline.
         app.MapGrpcService<DataConnectionApi>();
         app.MapGrpcService<DataModelApi>();
@@ -78,7 +82,7 @@ internal class Program {
             using var scope = applicationBuilder.ApplicationServices.CreateScope();
             var logger = scope.ServiceProvider.GetRequiredService<ILogger<DBServiceDbContext>>();
             try {
-                if (databaseOptions.Type != DatabaseType.Memory) {
+                if (databaseOptions.Type != DatabaseType.InMemory) {
                     var dbContext = scope.ServiceProvider.GetRequiredService<DBServiceDbContext>();
                     await dbContext.MigrationAsync(token);
                 }
