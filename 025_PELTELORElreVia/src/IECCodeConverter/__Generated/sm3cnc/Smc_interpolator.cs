@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
 		public Smc_outqueue poqdatain;
 		public double doverride;
 		public long dwipotime;
-		public double dlastweight;
+		public double dlastvel;
 		public short ivelmode;
 		public double dJerkMax;
 		public double dlastwaypos;
@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
 			this.poqdatain = null;
 			this.doverride = 1.0;
 			this.dwipotime = (long)0;
-			this.dlastweight = 0.0;
+			this.dlastvel = 0.0;
 			this.ivelmode = Smc_int_velmode.TRAPEZOID;
 			this.dJerkMax = 0.0;
 			this.dlastwaypos = 0.0;
@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
 			this.poqdatain = other.poqdatain;
 			this.doverride = other.doverride;
 			this.dwipotime = other.dwipotime;
-			this.dlastweight = other.dlastweight;
+			this.dlastvel = other.dlastvel;
 			this.ivelmode = other.ivelmode;
 			this.dJerkMax = other.dJerkMax;
 			this.dlastwaypos = other.dlastwaypos;
@@ -338,13 +338,13 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
 			this.dacc = (dtarget - this.dvel) / dcycle;
 			this.dvel = dtarget;
 			if (this.dacc > 1E-9) {
-				this.istatus = (this.ivelmode == Smc_int_velmode.TRAPEZOID) ? Smc_int_status.IPO_ACCEL : ((this.dvel - dvelold) > (dvelold - this.dlastweight) ? Smc_int_status.IPO_INCREASING_ACCEL : Smc_int_status.IPO_DECREASING_ACCEL);
+				this.istatus = (this.ivelmode == Smc_int_velmode.TRAPEZOID) ? Smc_int_status.IPO_ACCEL : ((this.dvel - dvelold) > (dvelold - this.dlastvel) ? Smc_int_status.IPO_INCREASING_ACCEL : Smc_int_status.IPO_DECREASING_ACCEL);
 			} else if (this.dacc < -1E-9) {
-				this.istatus = (this.ivelmode == Smc_int_velmode.TRAPEZOID) ? Smc_int_status.IPO_DECEL : ((dvelold - this.dvel) > (this.dlastweight - dvelold) ? Smc_int_status.IPO_INCREASING_DECEL : Smc_int_status.IPO_DECREASING_DECEL);
+				this.istatus = (this.ivelmode == Smc_int_velmode.TRAPEZOID) ? Smc_int_status.IPO_DECEL : ((dvelold - this.dvel) > (this.dlastvel - dvelold) ? Smc_int_status.IPO_INCREASING_DECEL : Smc_int_status.IPO_DECREASING_DECEL);
 			} else {
 				this.istatus = (this.dvel > 0.0) ? Smc_int_status.IPO_CONSTANT : Smc_int_status.IPO_WAIT;
 			}
-			this.dlastweight = dvelold;
+			this.dlastvel = dvelold;
 
 			//POSITION
 			dstep = (dvelold + this.dvel) / 2.0 * dcycle;

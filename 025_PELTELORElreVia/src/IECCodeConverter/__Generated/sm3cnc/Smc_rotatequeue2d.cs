@@ -177,8 +177,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
       	while ((__globals.Sm3cnc.Smc_getcount(this.poqinterndatain, globalContext) > 0) && (this.data.bfull == false)) {
       		this.pgi = __globals.Sm3cnc.Smc_getobj(this.poqinterndatain, (int)0, globalContext);
       		this.gi = (Smc_geoinfo)this.pgi.__getDeepCopy(globalContext);
-      		// Start and end always turn; move types 5, 10 and 11 have no start that counts apart
-      		// from their coefficients, type 110 only its end.
+      		// Start and end turn; a repositioning (type 110) has only its end.
       		this.SMC_Rotate(ref this.gi.pidestpos.dx, ref this.gi.pidestpos.dy);
       		if (this.gi.imovetype != (short)110) {
       			this.SMC_Rotate(ref this.gi.pistartpos.dx, ref this.gi.pistartpos.dy);

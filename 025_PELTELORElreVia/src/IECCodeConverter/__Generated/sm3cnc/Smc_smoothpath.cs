@@ -199,14 +199,15 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
 		/// </summary>
 		public virtual void SMC_CutCorner(double d1, double d2, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext) {
 			__GlobalContext __globals = (__GlobalContext)globalContext;
-			double dl1orig = this.gi.dlength;
-			double dl2orig = this.ginext.dlength;
+			// The lengths before the cut place the path marks again afterwards.
+			this.dl1orig = this.gi.dlength;
+			this.dl2orig = this.ginext.dlength;
 			this.gi.pidestpos.dx -= this.dux1 * d1;
 			this.gi.pidestpos.dy -= this.duy1 * d1;
-			this.gi.pidestpos.dz -= (this.gi.pidestpos.dz - this.gi.pistartpos.dz) * d1 / dl1orig;
+			this.gi.pidestpos.dz -= (this.gi.pidestpos.dz - this.gi.pistartpos.dz) * d1 / this.dl1orig;
 			this.ginext.pistartpos.dx += this.dux2 * d2;
 			this.ginext.pistartpos.dy += this.duy2 * d2;
-			this.ginext.pistartpos.dz += (this.ginext.pidestpos.dz - this.ginext.pistartpos.dz) * d2 / dl2orig;
+			this.ginext.pistartpos.dz += (this.ginext.pidestpos.dz - this.ginext.pistartpos.dz) * d2 / this.dl2orig;
 			__globals.Sm3cnc.Smc_calclengthgeo(this.gi, globalContext);
 			__globals.Sm3cnc.Smc_calclengthgeo(this.ginext, globalContext);
 			this.giins = (Smc_geoinfo)this.ginext.__getDeepCopy(globalContext);
@@ -215,12 +216,6 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
 			// The inserted object ends at the former corner's velocity.
 			this.giins.dvelend = this.gi.dvelend;
 			this.giins.ihelpid[0] = 0;
-			this.SMC_HelpMarkLengths(dl1orig, dl2orig);
-		}
-
-		public virtual void SMC_HelpMarkLengths(double dl1orig, double dl2orig) {
-			this.dl1orig = dl1orig;
-			this.dl2orig = dl2orig;
 		}
 
 		/// <summary>
