@@ -18,9 +18,5 @@ namespace PELTELOR.ElreVia.DeviceObject
         IDeviceDescription GetDevice(IDeviceIdentification identification);
 
         IDeviceDescription[] GetAllDevices();
-
-        event DescriptionEventHandler DescriptionInstalled;
-
-        event DescriptionEventHandler DescriptionUninstalled;
     }
 }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.Core.Views
 {
@@ -39,6 +40,16 @@ namespace PELTELOR.ElreVia.Core.Views
             MainMenuStrip = _menu;
 
             BuildMenus();
+            foreach (IObjectFactory factory in ObjectFactories.All)
+                AddObjectList.Items.Add(new FactoryItem(factory));
+            AddObjectList.DoubleClick += (s, e) => AddSelectedObject();
+            ProjectTree.DoubleClick += (s, e) => OpenEditor(ProjectTree.SelectedNode);
+            IObjectManager om = SystemInstances.ObjectMgr;
+            if (om != null)
+            {
+                om.ObjectAdded += (s, e) => FillProjectTree();
+                om.ObjectRemoved += (s, e) => FillProjectTree();
+            }
             IMessageStorage storage = SystemInstances.MessageStorage;
             if (storage != null)
                 storage.MessageAdded += OnMessageAdded;
@@ -73,6 +84,71 @@ namespace PELTELOR.ElreVia.Core.Views
                 };
                 _menu.Items.Add(menu);
             }
+        }
+
+        private class FactoryItem
+        {
+            internal readonly IObjectFactory Factory;
+
+            internal FactoryItem(IObjectFactory factory)
+            {
+                Factory = factory;
+            }
+
+            public override string ToString() => Factory.Name;
+        }
+
+        /// <summary>Adds an object of the chosen factory below the selected object (or at the top).</summary>
+        private void AddSelectedObject()
+        {
+            FactoryItem item = AddObjectList.SelectedItem as FactoryItem;
+            if (item == null)
+                return;
+            try
+            {
+                object parent = ProjectTree.SelectedNode?.Tag;
+                ObjectFactories.Add(item.Factory, parent is Guid ? (Guid)parent : Guid.Empty, null);
+            }
+            catch (Exception e)
+            {
+                SystemInstances.MessageService.Error(e.Message);
+            }
+        }
+
+        private void FillProjectTree()
+        {
+            IProject project = SystemInstances.Engine.Projects.PrimaryProject;
+            ProjectTree.Nodes.Clear();
+            if (project == null)
+                return;
+            IObjectManager om = SystemInstances.ObjectMgr;
+            System.Collections.Generic.Dictionary<Guid, TreeNode> nodes = new System.Collections.Generic.Dictionary<Guid, TreeNode>();
+            foreach (Guid guid in om.GetAllObjects(project.Handle))
+            {
+                IMetaObjectStub stub = om.GetMetaObjectStub(project.Handle, guid);
+                TreeNode node = new TreeNode(stub.Name) { Tag = guid };
+                nodes[guid] = node;
+                (stub.ParentObjectGuid == Guid.Empty ? ProjectTree.Nodes : nodes[stub.ParentObjectGuid].Nodes).Add(node);
+            }
+            ProjectTree.ExpandAll();
+        }
+
+        /// <summary>Opens the editor of the object in a tab of the editor area.</summary>
+        private void OpenEditor(TreeNode node)
+        {
+            if (!(node?.Tag is Guid))
+                return;
+            IEditorView view = EditorViews.Open(SystemInstances.Engine.Projects.PrimaryProject.Handle, (Guid)node.Tag);
+            if (view == null)
+            {
+                SystemInstances.MessageService.Error("No editor is loaded for '" + node.Text + "'.");
+                return;
+            }
+            TabPage page = new TabPage(view.Caption);
+            view.Control.Dock = DockStyle.Fill;
+            page.Controls.Add(view.Control);
+            EditorArea.TabPages.Add(page);
+            EditorArea.SelectedTab = page;
         }
 
         /// <summary>Runs a command as chosen in a menu; a failure is shown to the user.</summary>

@@ -1,0 +1,96 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// "Add object" for devices: makes a device object from an installed device description. In a
+    /// batch command the description is named by its device name, or by type, id and version.
+    /// </summary>
+    [TypeGuid("{C4A7E2D9-1B3F-4E60-8A95-2D7C6B1E0F34}")]
+    public class DeviceObjectFactory : IObjectFactory
+    {
+        public string Name => "Device";
+
+        public string Description => "A device made from an installed device description.";
+
+        public string ObjectBaseName => "Device";
+
+        public Type ObjectType => typeof(DeviceObject);
+
+        public bool AcceptsParentObject(IObject parentObject)
+        {
+            return parentObject == null || parentObject is IDeviceObject;
+        }
+
+        private static IDeviceRepository Repository
+        {
+            get
+            {
+                IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
+                if (repository == null)
+                    throw new InvalidOperationException("No device repository is loaded.");
+                return repository;
+            }
+        }
+
+        /// <summary>Lets the user pick an installed description; null when cancelled.</summary>
+        public IObject Create()
+        {
+            IDeviceDescription[] devices = Repository.GetAllDevices();
+            using (Form form = new Form { Text = "Add device", Width = 420, Height = 320, StartPosition = FormStartPosition.CenterParent })
+            {
+                ListBox list = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+                list.Items.AddRange(devices.Select(d => (object)(d.DeviceInfo.Name + "  (" + d.DeviceInfo.Vendor + ", " + d.DeviceIdentification.Version + ")")).ToArray());
+                Button ok = new Button { Text = "Add", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+                list.DoubleClick += (s, e) => form.DialogResult = DialogResult.OK;
+                form.Controls.Add(list);
+                form.Controls.Add(ok);
+                form.AcceptButton = ok;
+                if (form.ShowDialog() != DialogResult.OK || list.SelectedIndex < 0)
+                    return null;
+                return Create(devices[list.SelectedIndex]);
+            }
+        }
+
+        /// <summary>Arguments: the device name of a description, or its type, id and version.</summary>
+        public IObject Create(string[] stBatchArguments)
+        {
+            IDeviceRepository repository = Repository;
+            IDeviceDescription description;
+            if (stBatchArguments.Length == 1)
+            {
+                description = repository.GetAllDevices().FirstOrDefault(d => string.Equals(d.DeviceInfo.Name, stBatchArguments[0], StringComparison.OrdinalIgnoreCase));
+            }
+            else if (stBatchArguments.Length == 3)
+            {
+                int nType;
+                if (!int.TryParse(stBatchArguments[0], out nType))
+                    throw new ArgumentException("The device type must be a number: " + stBatchArguments[0]);
+                description = repository.GetDevice(repository.CreateDeviceIdentification(nType, stBatchArguments[1], stBatchArguments[2]));
+            }
+            else
+            {
+                throw new ArgumentException("Name the device description by its device name, or by type, id and version.");
+            }
+            if (description == null)
+                throw new ArgumentException("No device description '" + string.Join(" ", stBatchArguments) + "' is installed.");
+            return Create(description);
+        }
+
+        private static IObject Create(IDeviceDescription description)
+        {
+            DeviceDescription desc = description as DeviceDescription;
+            if (desc == null)
+                throw new InvalidOperationException("The description of " + description.DeviceInfo.Name + " cannot be read by the device object.");
+            return desc.CreateDevice();
+        }
+
+        public void ObjectCreated(int nProjectHandle, Guid guidObject)
+        {
+        }
+    }
+}

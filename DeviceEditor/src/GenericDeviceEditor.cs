@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.DeviceObject;
+
+namespace PELTELOR.ElreVia.DeviceEditor
+{
+    /// <summary>
+    /// The editor of a device object: an overview page, the device's parameters, and for each
+    /// connector the pages of the connector editor that matches it best (IConnectorEditorFactory)
+    /// and, unless that editor hides it, the generic page of the connector's parameters. Connectors
+    /// with additional status controls (IStatusPageAdditionalControlFactory) get a status page.
+    /// A changed parameter is passed on to the pages (ParameterChanged) and stored (SetObject).
+    /// </summary>
+    public class GenericDeviceEditor : UserControl, IEditor, IEditorView, IConnectorEditorFrame
+    {
+        private readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
+        private readonly List<IConnectorEditor> _editors = new List<IConnectorEditor>();
+        private readonly List<IEditorPage> _pages = new List<IEditorPage>();
+        private IDeviceObject _device;
+
+        public GenericDeviceEditor()
+        {
+            Controls.Add(_tabs);
+        }
+
+        public event ParameterChangedEventHandler ParameterChanged;
+
+        public int ProjectHandle { get; private set; }
+
+        public Guid ObjectGuid { get; private set; }
+
+        public IEditor Editor => this;
+
+        public Control Control => this;
+
+        public string Caption => _device?.MetaObject?.Name ?? "Device";
+
+        /// <summary>The pages in the order of their tabs.</summary>
+        public IEditorPage[] Pages => _pages.ToArray();
+
+        public void SetObject(int nProjectHandle, Guid objectGuid)
+        {
+            ProjectHandle = nProjectHandle;
+            ObjectGuid = objectGuid;
+            Reload();
+        }
+
+        public void Reload()
+        {
+            IDeviceObject device = SystemInstances.ObjectMgr.GetObjectToRead(ProjectHandle, ObjectGuid).Object as IDeviceObject;
+            if (device == null)
+                throw new InvalidOperationException("The object is no device.");
+            if (_device != null)
+                _device.ParameterChanged -= OnDeviceParameterChanged;
+            foreach (IConnectorEditor old in _editors)
+                old.ConnectorEditorFrame = null;
+            _device = device;
+            _device.ParameterChanged += OnDeviceParameterChanged;
+            _editors.Clear();
+            _pages.Clear();
+            _pages.Add(new OverviewPage(device));
+            if (device.DeviceParameterSet.Count > 0)
+                _pages.Add(new ParameterPage("Device parameters", device.DeviceParameterSet, null));
+            ComponentManager cm = ComponentManager.Singleton;
+            List<IConnectorEditorFactory> factories = cm.GetTypeGuids(typeof(IConnectorEditorFactory)).Select(g => cm.CreateInstance<IConnectorEditorFactory>(g)).ToList();
+            List<IStatusPageAdditionalControlFactory> statusFactories = cm.GetTypeGuids(typeof(IStatusPageAdditionalControlFactory)).Select(g => cm.CreateInstance<IStatusPageAdditionalControlFactory>(g)).ToList();
+            foreach (IConnector connector in device.Connectors)
+            {
+                IConnectorEditor editor = CreateConnectorEditor(factories, connector);
+                if (editor != null)
+                {
+                    editor.ConnectorId = connector.ConnectorId;
+                    editor.ConnectorEditorFrame = this;
+                    editor.Reload();
+                    _editors.Add(editor);
+                    _pages.AddRange(editor.Pages);
+                }
+                if (editor == null || !editor.HideGenericEditor)
+                    _pages.Add(new ParameterPage(connector.VisibleInterfaceName, connector.HostParameterSet, editor?.GetParameterFilter()));
+                AddStatusPage(statusFactories, connector);
+            }
+            _tabs.TabPages.Clear();
+            foreach (IEditorPage page in _pages)
+            {
+                TabPage tab = new TabPage(page.PageName);
+                page.Control.Dock = DockStyle.Fill;
+                tab.Controls.Add(page.Control);
+                _tabs.TabPages.Add(tab);
+            }
+        }
+
+        private IConnectorEditor CreateConnectorEditor(List<IConnectorEditorFactory> factories, IConnector connector)
+        {
+            IConnectorEditorFactory best = null;
+            int nBest = -1;
+            foreach (IConnectorEditorFactory factory in factories)
+            {
+                int nMatch = factory.GetMatch(_device, connector);
+                if (nMatch > nBest)
+                {
+                    nBest = nMatch;
+                    best = factory;
+                }
+            }
+            return best?.Create(_device, connector, null);
+        }
+
+        private void AddStatusPage(List<IStatusPageAdditionalControlFactory> factories, IConnector connector)
+        {
+            List<UserControl> controls = new List<UserControl>();
+            foreach (IStatusPageAdditionalControlFactory factory in factories.Where(f => f.GetMatch(_device, connector)))
+            {
+                IStatusPageAdditionalControl additional = factory.GetAddtionalControl(_device, connector);
+                additional.ConnectorId = connector.ConnectorId;
+                additional.ConnectorEditorFrame = this;
+                controls.Add(additional.GetControl());
+            }
+            if (controls.Count > 0)
+                _pages.Add(new StatusPage(connector.VisibleInterfaceName + " status", controls));
+        }
+
+        public void Save(bool bCommit)
+        {
+            foreach (IConnectorEditor editor in _editors)
+                editor.Save(bCommit);
+            SystemInstances.ObjectMgr.SetObject(SystemInstances.ObjectMgr.GetObjectToModify(ProjectHandle, ObjectGuid), bCommit, this);
+        }
+
+        public IConnector GetConnector(int nConnectorId, bool bToModify)
+        {
+            return ((IConnectorCollection2)GetAssociatedDeviceObject(bToModify).Connectors).GetById(nConnectorId);
+        }
+
+        public IDeviceObject GetAssociatedDeviceObject(bool bToModify)
+        {
+            IObjectManager om = SystemInstances.ObjectMgr;
+            return (IDeviceObject)(bToModify ? om.GetObjectToModify(ProjectHandle, ObjectGuid) : om.GetObjectToRead(ProjectHandle, ObjectGuid)).Object;
+        }
+
+        private void OnDeviceParameterChanged(object sender, ParameterChangedEventArgs e)
+        {
+            foreach (ParameterPage page in _pages.OfType<ParameterPage>())
+                page.ShowValue(e.Parameter);
+            ParameterChanged?.Invoke(this, e);
+            SystemInstances.ObjectMgr.SetObject(SystemInstances.ObjectMgr.GetObjectToModify(ProjectHandle, ObjectGuid), true, this);
+        }
+    }
+}

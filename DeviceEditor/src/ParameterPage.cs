@@ -1,0 +1,82 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.DeviceObject;
+
+namespace PELTELOR.ElreVia.DeviceEditor
+{
+    /// <summary>
+    /// The generic page of a parameter set: one row a parameter; the value of a writable one is
+    /// edited in place. A value that the parameter refuses is reported and the cell shows the
+    /// parameter's value again.
+    /// </summary>
+    internal class ParameterPage : UserControl, IEditorPage
+    {
+        private readonly IParameterSet _parameters;
+        private bool _bFilling;
+
+        internal ParameterPage(string stPageName, IParameterSet parameters, HideParameterDelegate filter)
+        {
+            PageName = stPageName;
+            _parameters = parameters;
+            Grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false };
+            foreach (string stColumn in new[] { "Id", "Name", "Type", "Value", "Default", "Min", "Max", "Unit", "Description" })
+                Grid.Columns.Add(stColumn, stColumn);
+            _bFilling = true;
+            foreach (IParameter parameter in parameters)
+            {
+                if (filter != null && filter(parameter.Id, new string[0]))
+                    continue;
+                int nRow = Grid.Rows.Add(parameter.Id, parameter.VisibleName, parameter.GetTypeString(), parameter.Value, parameter.DefaultValue,
+                    parameter.MinValue, parameter.MaxValue, parameter.Unit, parameter.Description);
+                Grid.Rows[nRow].Tag = parameter.Id;
+                Grid.Rows[nRow].ReadOnly = true;
+                Grid.Rows[nRow].Cells["Value"].ReadOnly = (parameter.GetAccessRight(false) & AccessRight.Write) == 0;
+            }
+            _bFilling = false;
+            Grid.CellValueChanged += OnCellValueChanged;
+            Controls.Add(Grid);
+        }
+
+        internal DataGridView Grid { get; }
+
+        public string PageName { get; }
+
+        public Icon Icon => null;
+
+        public Control Control => this;
+
+        private void OnCellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (_bFilling || e.RowIndex < 0 || Grid.Columns[e.ColumnIndex].Name != "Value")
+                return;
+            IParameter parameter = _parameters.GetParameter((long)Grid.Rows[e.RowIndex].Tag);
+            try
+            {
+                parameter.Value = Convert.ToString(Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value) ?? string.Empty;
+            }
+            catch (Exception ex) when (ex is ArgumentException || ex is InvalidOperationException)
+            {
+                SystemInstances.MessageService.Error(ex.Message);
+                ShowValue(parameter);
+            }
+        }
+
+        /// <summary>Shows the parameter's current value in its row, if the parameter is one of this page's.</summary>
+        internal void ShowValue(IParameter parameter)
+        {
+            if (!ReferenceEquals(_parameters.GetParameter(parameter.Id), parameter))
+                return;
+            foreach (DataGridViewRow row in Grid.Rows)
+            {
+                if ((long)row.Tag == parameter.Id)
+                {
+                    _bFilling = true;
+                    row.Cells["Value"].Value = parameter.Value;
+                    _bFilling = false;
+                }
+            }
+        }
+    }
+}

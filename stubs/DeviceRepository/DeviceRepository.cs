@@ -1,0 +1,61 @@
+// Stand-in for the IDE platform: the device repository. At start it reads the device descriptions
+// (*.xml) of the folder Devices beside the launcher; a file that is no description is reported as a
+// warning and skipped.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Device;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.DeviceObject;
+
+namespace PELTELOR.ElreVia.DeviceRepository
+{
+    [TypeGuid("{7D2C9B40-5E6A-4F13-9B8C-0A1E2F3D4C95}")]
+    [SystemInterface("PELTELOR.ElreVia.DeviceObject.IDeviceRepository")]
+    public class DeviceRepository : IDeviceRepository
+    {
+        private readonly List<DeviceDescription> _devices = new List<DeviceDescription>();
+
+        public DeviceRepository()
+        {
+            RepositorySource source = new RepositorySource("Devices", Path.Combine(ComponentManager.Singleton.RootFolder, "Devices"));
+            Sources = new List<IRepositorySource> { source };
+            if (!Directory.Exists(source.Folder))
+                return;
+            foreach (string stFile in Directory.GetFiles(source.Folder, "*.xml").OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
+            {
+                try
+                {
+                    DeviceDescription description = DeviceDescription.Load(stFile);
+                    if (GetDevice(description.DeviceIdentification) != null)
+                        throw new FormatException(Path.GetFileName(stFile) + ": the device " + description.DeviceIdentification + " is installed already.");
+                    _devices.Add(description);
+                }
+                catch (FormatException e)
+                {
+                    SystemInstances.MessageStorage?.AddMessage(BatchMessageCategory.Instance, new Message(e.Message, Severity.Warning));
+                }
+            }
+        }
+
+        public IList<IRepositorySource> Sources { get; }
+
+        public IDeviceIdentification CreateDeviceIdentification(int nType, string stId, string stVersion)
+        {
+            return new DeviceIdentification(nType, stId, stVersion);
+        }
+
+        public IDeviceDescription GetDevice(IDeviceIdentification identification)
+        {
+            return _devices.FirstOrDefault(d => d.DeviceIdentification.Equals(identification));
+        }
+
+        public IDeviceDescription[] GetAllDevices()
+        {
+            return _devices.ToArray<IDeviceDescription>();
+        }
+    }
+}

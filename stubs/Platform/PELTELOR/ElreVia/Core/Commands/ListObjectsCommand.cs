@@ -1,0 +1,58 @@
+// Stand-in for the IDE platform: "object list" prints the objects of the primary project as a tree
+// (the project tree of the window).
+using System;
+using System.Drawing;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Objects;
+
+namespace PELTELOR.ElreVia.Core.Commands
+{
+    [TypeGuid("{2E8B5C31-7D4A-4F96-A0B1-C3D4E5F60783}")]
+    public class ListObjectsCommand : ICommand
+    {
+        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+
+        public string[] BatchCommand => new[] { "object", "list" };
+
+        public string Name => "List objects";
+
+        public string Description => "Prints the objects of the primary project.";
+
+        public string ToolTipText => Description;
+
+        public Icon SmallIcon => null;
+
+        public Icon LargeIcon => null;
+
+        public bool Enabled => true;
+
+        public bool IsVisible(bool bContextMenu) => false;
+
+        public void AddedToUI()
+        {
+        }
+
+        public void RemovedFromUI()
+        {
+        }
+
+        public void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 0)
+                throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 0);
+            IProject project = SystemInstances.Engine.Projects.PrimaryProject;
+            if (project == null)
+                throw new InvalidOperationException("There is no project: create one first (project new NAME).");
+            IObjectManager om = SystemInstances.ObjectMgr;
+            foreach (Guid guid in om.GetAllObjects(project.Handle))
+            {
+                int nDepth = 0;
+                IMetaObjectStub stub = om.GetMetaObjectStub(project.Handle, guid);
+                for (Guid parent = stub.ParentObjectGuid; parent != Guid.Empty; parent = om.GetMetaObjectStub(project.Handle, parent).ParentObjectGuid)
+                    nDepth++;
+                SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message(new string(' ', 2 * nDepth) + stub.Name + " (" + stub.ObjectType.Name + ")", Severity.Text));
+            }
+        }
+    }
+}

@@ -1,0 +1,52 @@
+// Stand-in for the IDE platform: "project new NAME" creates an empty project in memory; the first
+// one is the primary project.
+using System;
+using System.Drawing;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+
+namespace PELTELOR.ElreVia.Core.Commands
+{
+    [TypeGuid("{5B7C2E11-94A3-4F0D-8C6E-1D2A3B4C5E61}")]
+    public class NewProjectCommand : IStandardCommand
+    {
+        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+
+        public string[] BatchCommand => new[] { "project", "new" };
+
+        public string Name => "New project";
+
+        public string Description => "Creates an empty project.";
+
+        public string ToolTipText => Description;
+
+        public Icon SmallIcon => null;
+
+        public Icon LargeIcon => null;
+
+        public bool Enabled => true;
+
+        public bool IsVisible(bool bContextMenu) => !bContextMenu;
+
+        public void AddedToUI()
+        {
+        }
+
+        public void RemovedFromUI()
+        {
+        }
+
+        public string[] CreateBatchArguments()
+        {
+            return new[] { "Project" + ((SystemInstances.Engine.Projects.Projects.Length) + 1) };
+        }
+
+        public void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 1)
+                throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 1);
+            IProject project = SystemInstances.Engine.Projects.CreateProject(Environment.CurrentDirectory, arguments[0], null);
+            SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Project '" + project.Name + "' created.", Severity.Text));
+        }
+    }
+}
