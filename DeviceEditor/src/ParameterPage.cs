@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.DeviceEditor
             _parameters = parameters;
             Grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false };
             foreach (string stColumn in new[] { "Id", "Name", "Type", "Value", "Default", "Min", "Max", "Unit", "Description" })
-                Grid.Columns.Add(stColumn, stColumn);
+                Grid.Columns[Grid.Columns.Add(stColumn, stColumn)].ReadOnly = stColumn != "Value";
             _bFilling = true;
             foreach (IParameter parameter in parameters)
             {
@@ -31,7 +31,6 @@ namespace PELTELOR.ElreVia.DeviceEditor
                 int nRow = Grid.Rows.Add(parameter.Id, parameter.VisibleName, parameter.GetTypeString(), parameter.Value, parameter.DefaultValue,
                     parameter.MinValue, parameter.MaxValue, parameter.Unit, parameter.Description);
                 Grid.Rows[nRow].Tag = parameter.Id;
-                Grid.Rows[nRow].ReadOnly = true;
                 Grid.Rows[nRow].Cells["Value"].ReadOnly = (parameter.GetAccessRight(false) & AccessRight.Write) == 0;
             }
             _bFilling = false;
