@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             }
             decimal min, max;
             if (IsRangeType && TryParseNumber(MinValue, out min) && TryParseNumber(MaxValue, out max) && (number < min || number > max))
-                throw new ArgumentOutOfRangeException(nameof(Value), stValue, string.Format("The parameter '{0}' takes values from {1} to {2}.", Identifier, MinValue, MaxValue));
+                throw new ArgumentOutOfRangeException(null, string.Format("The parameter '{0}' takes values from {1} to {2}.", Identifier, MinValue, MaxValue));
         }
 
         private static bool TryParseNumber(string stValue, out decimal number)

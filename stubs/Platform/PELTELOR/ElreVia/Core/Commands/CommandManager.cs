@@ -8,7 +8,7 @@ using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.Core.Commands
 {
-    public class CommandManager : ICommandManager
+    public class CommandManager : ICommandManager7
     {
         private readonly Dictionary<Guid, ICommand> _commands = new Dictionary<Guid, ICommand>();
 
@@ -30,6 +30,26 @@ namespace PELTELOR.ElreVia.Core.Commands
         {
             ICommand command;
             return _commands.TryGetValue(typeGuid, out command) ? command : null;
+        }
+
+        public event EventHandler<CommandExceptionEventArgs> CommandRaisedException;
+
+        public void ExecuteCommand(Guid commandGuid, string[] batchArguments)
+        {
+            ICommand command = GetCommand(commandGuid);
+            if (command == null)
+                throw new ArgumentException("No command has the type GUID " + commandGuid.ToString("B") + ".");
+            try
+            {
+                command.ExecuteBatch(batchArguments ?? new string[0]);
+            }
+            catch (Exception e)
+            {
+                CommandExceptionEventArgs args = new CommandExceptionEventArgs(commandGuid, e);
+                CommandRaisedException?.Invoke(this, args);
+                if (!args.MessageSuppressed)
+                    SystemInstances.MessageService?.Error(e.Message);
+            }
         }
 
         public string GetCategoryText(Guid category)

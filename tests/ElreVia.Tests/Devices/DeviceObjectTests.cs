@@ -1,0 +1,99 @@
+using System;
+using System.Linq;
+using PELTELOR.ElreVia.DeviceObject;
+using Xunit;
+
+namespace ElreVia.Tests.Devices
+{
+    /// <summary>The device object made from an installed description, and the rules of its parameters.</summary>
+    public class DeviceObjectTests
+    {
+        [Fact]
+        public void ConsoleModeAddsDevicesFromTheirDescriptionsAndRefusesAnUnknownOne()
+        {
+            var run = Launcher.Run("--noUI --profile=ElreVia",
+                "project new Plant\nobject add Device \"Demo Controller\"\nobject add Device 101 \"0EA1 2001\" 2.1.0.0\nobject add Device Nothing\nobject list\n");
+            Assert.Equal(0, run.ExitCode);
+            Assert.Contains("Added 'Device'.", run.Out);
+            Assert.Contains("Added 'Device_1'.", run.Out);
+            Assert.Contains("Device_1 (DeviceObject)", run.Out);
+            Assert.Contains("Batch: Error: No device description 'Nothing' is installed.", run.Err);
+        }
+
+        [Fact]
+        public void DeviceHoldsTheConnectorsAndParametersOfItsDescription()
+        {
+            DeviceObject device = Devices.Add("\"Demo Controller\"");
+            Assert.Equal("DC-1001", device.DeviceInfo.OrderNumber);
+            Assert.Equal(4096, device.DeviceIdentification.Type);
+            Assert.Equal(new long[] { 1, 2, 3 }, device.DeviceParameterSet.Cast<IParameter>().Select(p => p.Id));
+            Assert.Equal("10", device.DeviceParameterSet.GetParameter(1).Value);
+            IConnector ethernet = Assert.Single(device.Connectors.Cast<IConnector>());
+            Assert.Equal(ConnectorRole.Parent, ethernet.ConnectorRole);
+            Assert.Same(device, ethernet.GetDeviceObject());
+            Assert.Equal("[192, 168, 0, 10]", ethernet.HostParameterSet.GetParameter(1000).Value);
+            Assert.Equal(32, ethernet.HostParameterSet.GetParameter(1000).GetBitSize());
+        }
+
+        [Fact]
+        public void ConnectorsAreFoundByIdAndByRole()
+        {
+            DeviceObject controller = Devices.Add("\"Demo Controller\"");
+            DeviceObject module = Devices.Add("\"Demo IO Module\"");
+            IConnectorCollection2 connectors = (IConnectorCollection2)module.Connectors;
+            Assert.Equal("EtherNet/IP", connectors.GetById(1).VisibleInterfaceName);
+            Assert.Null(connectors.GetById(2));
+            Assert.False(connectors.ContainsConnectorId(7));
+            Assert.Single(controller.GetConnectors(ConnectorRole.Parent));
+            Assert.Empty(controller.GetConnectors(ConnectorRole.Child));
+            Assert.Equal(120, Assert.Single(module.GetConnectors(ConnectorRole.Child)).ModuleType);
+        }
+
+        [Fact]
+        public void ParameterValuesMustFitTypeRangeAndAccess()
+        {
+            DeviceObject device = Devices.Add("\"Demo IO Module\"");
+            IParameterSet set = device.Connectors[0].HostParameterSet;
+            IParameter interval = set.GetParameter(1002);
+            interval.Value = "16#20";
+            Assert.Equal("16#20", interval.Value);
+            Assert.Throws<ArgumentOutOfRangeException>(() => interval.Value = "1");
+            Assert.Throws<ArgumentException>(() => interval.Value = "twenty");
+            Assert.Throws<ArgumentException>(() => set.GetParameter(2001).Value = "300");
+            Assert.Throws<InvalidOperationException>(() => set.GetParameter(2000).Value = "1");
+            Assert.Equal("16#20", interval.Value);
+            DeviceObject controller = Devices.Add("\"Demo Controller\"");
+            Assert.Throws<ArgumentException>(() => controller.DeviceParameterSet.GetParameter(2).Value = "yes");
+            controller.DeviceParameterSet.GetParameter(2).Value = "FALSE";
+        }
+
+        [Fact]
+        public void ChangedValueRaisesParameterChangedOnceWithItsConnector()
+        {
+            DeviceObject device = Devices.Add("\"Demo IO Module\"");
+            var seen = new System.Collections.Generic.List<ParameterChangedEventArgs>();
+            device.ParameterChanged += (s, e) => seen.Add(e);
+            IParameter outputs = device.Connectors[0].HostParameterSet.GetParameter(2001);
+            outputs.Value = "5";
+            outputs.Value = "5";
+            ParameterChangedEventArgs args = Assert.Single(seen);
+            Assert.Equal(1, args.ConnectorId);
+            Assert.Same(outputs, args.Parameter);
+        }
+
+        [Fact]
+        public void DescriptionWithoutDeviceTypeIsRefused()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "<DeviceDescription><Device id=\"1\" version=\"1\" /></DeviceDescription>");
+            try
+            {
+                Assert.Throws<FormatException>(() => DeviceDescription.Load(file));
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.DeviceObject;
+using Xunit;
+
+namespace ElreVia.Tests.Devices
+{
+    /// <summary>The device repository as 127 and 130 reach it, and 039's command wrapper.</summary>
+    public class DeviceRepositoryAndScriptTests
+    {
+        [Fact]
+        public void SimulationReachesTheInstalledDescriptions()
+        {
+            Host.Start();
+            IDeviceRepository repository = PELTELOR.ElreVia.Simulation.Common.DeviceRepository;
+            Assert.Equal(new[] { "Demo Controller", "Demo IO Module" }, repository.GetAllDevices().Select(d => d.DeviceInfo.Name));
+            Assert.Equal("IO-8DI8DO", repository.GetDevice(repository.CreateDeviceIdentification(101, "0EA1 2001", "2.1.0.0")).DeviceInfo.OrderNumber);
+            Assert.Null(repository.GetDevice(repository.CreateDeviceIdentification(101, "0EA1 2001", "2.0.0.0")));
+        }
+
+        [Fact]
+        public void TargetSettingsKeepsTheSameRepository()
+        {
+            Host.Start();
+            PropertyInfo property = Type.GetType("PELTELOR.ElreVia.TargetSettings.Common, PELTELOR.ElreVia.TargetSettings")
+                .GetProperty("DeviceRepository", BindingFlags.Static | BindingFlags.NonPublic);
+            object first = property.GetValue(null);
+            Assert.Same(PELTELOR.ElreVia.Simulation.Common.DeviceRepository, first);
+            Assert.Same(first, property.GetValue(null));
+        }
+
+        private static void ExecuteCommand(Type command, params string[] arguments)
+        {
+            MethodInfo execute = Type.GetType("PELTELOR.ElreVia.ScriptDriverDeviceObject.CommandWrapper, PELTELOR.ElreVia.ScriptDriverDeviceObject")
+                .GetMethod("ExecuteCommand", BindingFlags.Static | BindingFlags.Public);
+            try
+            {
+                execute.Invoke(null, new object[] { TypeGuidAttribute.FromType(command).Guid, arguments });
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        [Fact]
+        public void CommandRunByGuidThrowsItsErrorInsteadOfReportingIt()
+        {
+            Devices.Messages messages = Devices.Messages.Install();
+            ExecuteCommand(typeof(NewProjectCommand), "Scripted");
+            Assert.Contains(SystemInstances.Engine.Projects.Projects, p => p.Name == "Scripted");
+            Exception e = Assert.Throws<Exception>(() => ExecuteCommand(typeof(AddObjectCommand), "NoSuchFactory"));
+            Assert.Equal("An exception was raised: No object factory is named 'NoSuchFactory'.", e.Message);
+            Assert.IsType<ArgumentException>(e.InnerException);
+            Assert.Empty(messages.Errors);
+        }
+    }
+}
