@@ -13,6 +13,7 @@ namespace PELTELOR.ElreVia.Core
 
         public static IMessageStorage MessageStorage => (IMessageStorage)Get("PELTELOR.ElreVia.Core.Messages.IMessageStorage");
 
+        public static Options.IOptionStorage OptionStorage => (Options.IOptionStorage)Get("PELTELOR.ElreVia.Core.Options.IOptionStorage");
         public static Objects.IObjectManager ObjectMgr => (Objects.IObjectManager)Get("PELTELOR.ElreVia.Core.Objects.IObjectManager");
 
         public static IMessageService MessageService => Engine?.MessageService;

@@ -1,4 +1,4 @@
-// Stand-in for the IDE platform: the platform's list type.
+// Stand-in for the IDE platform: a list of the platform's collection library.
 using System.Collections.Generic;
 
 namespace PELTELOR.ElreVia.Utilities
@@ -9,7 +9,8 @@ namespace PELTELOR.ElreVia.Utilities
         {
         }
 
-        public LList(IEnumerable<T> items) : base(items)
+        public LList(IEnumerable<T> collection)
+            : base(collection)
         {
         }
     }

@@ -19,6 +19,16 @@ namespace PELTELOR.ElreVia.Core.Components
             return _manager.GetSystemInstance(stInterfaceName);
         }
 
+        public object CreateInstance(Guid typeGuid)
+        {
+            return _manager.CreateInstance(typeGuid);
+        }
+
+        public T CreateInstance<T>(Guid typeGuid)
+        {
+            return _manager.CreateInstance<T>(typeGuid);
+        }
+
         public bool IsSystemInstanceAvailable(string stInterfaceName)
         {
             return _manager.GetSystemInstance(stInterfaceName) != null;

@@ -1,4 +1,4 @@
-// Stand-in for the IDE platform: marks an enum member as part of the released (stable) API.
+// Stand-in for the IDE platform: marks an enum member as released (its value is kept stable).
 using System;
 
 namespace PELTELOR.ElreVia.Core.Components

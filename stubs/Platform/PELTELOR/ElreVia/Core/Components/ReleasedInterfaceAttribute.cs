@@ -1,9 +1,9 @@
-// Stand-in for the IDE platform: marks an interface as part of the released (stable) API.
+// Stand-in for the IDE platform: marks an interface as released (public and kept stable).
 using System;
 
 namespace PELTELOR.ElreVia.Core.Components
 {
-    [AttributeUsage(AttributeTargets.Interface, Inherited = false)]
+    [AttributeUsage(AttributeTargets.Interface | AttributeTargets.Class, Inherited = false)]
     public class ReleasedInterfaceAttribute : Attribute
     {
     }
