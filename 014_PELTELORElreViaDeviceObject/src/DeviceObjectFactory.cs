@@ -45,6 +45,8 @@ namespace PELTELOR.ElreVia.DeviceObject
             {
                 ListBox list = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
                 list.Items.AddRange(devices.Select(d => (object)(d.DeviceInfo.Name + "  (" + d.DeviceInfo.Vendor + ", " + d.DeviceIdentification.Version + ")")).ToArray());
+                if (devices.Length > 0)
+                    list.SelectedIndex = 0;
                 Button ok = new Button { Text = "Add", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
                 list.DoubleClick += (s, e) => form.DialogResult = DialogResult.OK;
                 form.Controls.Add(list);
