@@ -1,5 +1,4 @@
 using System;
-using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Device;
 using PELTELOR.ElreVia.Core.Objects;
 
@@ -10,7 +9,6 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A change of any of its parameters raises ParameterChanged with the connector's id, or -1 for
     /// the device's own parameter set.
     /// </summary>
-    [TypeGuid("{8E6F4A52-5D0B-4C9E-A1C3-7B2E9F04D6A1}")]
     public class DeviceObject : IDeviceObject
     {
         /// <summary>The connector id that ParameterChanged reports for the device's own parameters.</summary>
