@@ -11,6 +11,6 @@ namespace PELTELOR.ElreVia.OnlineManager
     {
         public static IEngine3 Engine => (IEngine3)SystemInstances.Engine;
 
-        public static ICompilerVersionManager CompilerVersionMgr => CompilerVersionManager.Singleton;
+        public static ICompilerVersionManager CompilerVersionMgr => (ICompilerVersionManager)Core.Components.ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(ICompilerVersionManager).FullName);
     }
 }

@@ -1,10 +1,12 @@
-// Stand-in for the IDE platform: tells which compiler version the projects are compiled with.
+// Stand-in for the IDE platform: the compiler version that a project is compiled with.
 using System;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface ICompilerVersionManager
     {
+        bool CompilerVersionGreaterEq(int nMajor, int nMinor, int nServicePack, int nPatch);
+
         Version CompilerVersionToUse();
     }
 }
