@@ -1,0 +1,177 @@
+// Stand-in for a controller (PLC) behind its communication gateway, on this machine (loopback).
+// It stands in for the device and the gateway server, which are not rebuilt. Start:
+//   mono ElreViaController.exe [--port N] [--app NAME]...   (default port 11740, app "Application")
+// Gateway protocol, one line a request, one answer a line (RESOLVE: lines up to "END"):
+//   HELLO | RESOLVE | OPEN <node address> | REQ <channel> <request as hex> | CLOSE <channel>
+//   answers "OK ..." or "ERR <gateway result code>".
+// A request on a channel is the UTF-8 text of a device service; its answer "<result code> <text>",
+// the code as the online manager knows it (0 ok, 3 denied, 5 no object, 16 no application, 49
+// unknown service):
+//   LOGIN app | LOGOUT app | DOWNLOAD app codeid | STATUS app | START app | STOP app |
+//   READ app var | WRITE app var value | FORCE app var value | UNFORCE app var
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace ElreViaController
+{
+    public class Controller
+    {
+        private const string NodeAddress = "0001.002A";
+        private const int MaxChannels = 4;
+        private readonly Dictionary<string, App> _apps = new Dictionary<string, App>(StringComparer.OrdinalIgnoreCase);
+        private int _nChannels;
+
+        private class App
+        {
+            public string CodeId = "";
+            public bool Running;
+            public int LoggedIn;
+            public readonly Dictionary<string, string> Values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            public readonly HashSet<string> Forced = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        }
+
+        public static int Main(string[] args)
+        {
+            int nPort = 11740;
+            List<string> apps = new List<string>();
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                if (args[i] == "--port") nPort = int.Parse(args[i + 1]);
+                else if (args[i] == "--app") apps.Add(args[i + 1]);
+            }
+            Controller controller = new Controller(apps.Count == 0 ? new[] { "Application" } : apps.ToArray());
+            TcpListener listener = new TcpListener(IPAddress.Loopback, nPort);
+            listener.Start();
+            Console.WriteLine("ElreVia controller listening on " + listener.LocalEndpoint);
+            while (true)
+            {
+                TcpClient client = listener.AcceptTcpClient();
+                new Thread(() => controller.Serve(client)) { IsBackground = true }.Start();
+            }
+        }
+
+        public Controller(IEnumerable<string> apps)
+        {
+            foreach (string stApp in apps)
+                _apps[stApp] = new App();
+        }
+
+        private void Serve(TcpClient client)
+        {
+            HashSet<int> channels = new HashSet<int>();
+            using (client)
+            using (StreamReader reader = new StreamReader(client.GetStream(), new UTF8Encoding(false)))
+            using (StreamWriter writer = new StreamWriter(client.GetStream(), new UTF8Encoding(false)) { AutoFlush = true, NewLine = "\n" })
+            {
+                string stLine;
+                try
+                {
+                    while ((stLine = reader.ReadLine()) != null)
+                        writer.WriteLine(Gateway(stLine.Split(' '), channels));
+                }
+                catch (IOException)
+                {
+                }
+                lock (this)
+                    _nChannels -= channels.Count;
+            }
+        }
+
+        private string Gateway(string[] words, HashSet<int> channels)
+        {
+            lock (this)
+            {
+                switch (words[0])
+                {
+                    case "HELLO":
+                        return "OK ElreViaController";
+                    case "RESOLVE":
+                        return "NODE " + NodeAddress + " " + MaxChannels + " 4102 1 50528256 PLC1|ElreVia SoftPLC|ElreVia\nEND";
+                    case "OPEN":
+                        if (words.Length < 2 || words[1] != NodeAddress)
+                            return "ERR " + 0x205; // target unreachable
+                        if (_nChannels >= MaxChannels)
+                            return "ERR " + 0x206; // no more channels
+                        _nChannels++;
+                        int nChannel = Enumerable.Range(1, 1000).First(n => !channels.Contains(n));
+                        channels.Add(nChannel);
+                        return "OK " + nChannel + " 65536";
+                    case "REQ":
+                        if (words.Length < 3 || !channels.Contains(int.Parse(words[1])))
+                            return "ERR " + 0x200; // invalid channel handle
+                        string stAnswer = Service(Encoding.UTF8.GetString(FromHex(words[2])).Split(' '));
+                        return "OK " + ToHex(Encoding.UTF8.GetBytes(stAnswer));
+                    case "CLOSE":
+                        if (words.Length > 1 && channels.Remove(int.Parse(words[1])))
+                            _nChannels--;
+                        return "OK";
+                    default:
+                        return "ERR " + 0x306; // protocol
+                }
+            }
+        }
+
+        private string Service(string[] w)
+        {
+            if (w.Length < 2)
+                return "49 unknown service";
+            App app;
+            if (!_apps.TryGetValue(w[1], out app))
+                return "16 no application " + w[1];
+            switch (w[0])
+            {
+                case "LOGIN":
+                    app.LoggedIn++;
+                    return "0 " + (app.Running ? "RUN" : "STOP") + " " + app.CodeId;
+                case "LOGOUT":
+                    app.LoggedIn = Math.Max(0, app.LoggedIn - 1);
+                    return "0 logged out";
+                case "DOWNLOAD":
+                    if (w.Length < 3) return "1 no code";
+                    if (app.Running) return "3 the application is running";
+                    app.CodeId = w[2];
+                    app.Values.Clear();
+                    app.Forced.Clear();
+                    return "0 downloaded " + app.CodeId;
+                case "STATUS":
+                    return "0 " + (app.Running ? "RUN" : "STOP") + " " + app.CodeId;
+                case "START":
+                    if (app.CodeId.Length == 0) return "16 no code on the controller";
+                    app.Running = true;
+                    return "0 RUN";
+                case "STOP":
+                    app.Running = false;
+                    return "0 STOP";
+                case "READ":
+                    string stValue;
+                    return w.Length > 2 && app.Values.TryGetValue(w[2], out stValue) ? "0 " + stValue + (app.Forced.Contains(w[2]) ? " forced" : "") : "5 no variable";
+                case "WRITE":
+                case "FORCE":
+                    if (w.Length < 4) return "1 no value";
+                    if (app.LoggedIn == 0) return "3 not logged in";
+                    if (app.Forced.Contains(w[2]) && w[0] == "WRITE") return "3 the variable is forced";
+                    app.Values[w[2]] = w[3];
+                    if (w[0] == "FORCE") app.Forced.Add(w[2]);
+                    return "0 " + w[3];
+                case "UNFORCE":
+                    return w.Length > 2 && app.Forced.Remove(w[2]) ? "0 unforced" : "5 not forced";
+                default:
+                    return "49 unknown service " + w[0];
+            }
+        }
+
+        private static string ToHex(byte[] data) => data.Length == 0 ? "-" : BitConverter.ToString(data).Replace("-", "");
+
+        private static byte[] FromHex(string st)
+        {
+            if (st == "-") return new byte[0];
+            return Enumerable.Range(0, st.Length / 2).Select(i => Convert.ToByte(st.Substring(2 * i, 2), 16)).ToArray();
+        }
+    }
+}
