@@ -7,7 +7,8 @@
 // A request on a channel is the UTF-8 text of a device service; its answer "<result code> <text>",
 // the code as the online manager knows it (0 ok, 3 denied, 5 no object, 16 no application, 49
 // unknown service):
-//   LOGIN app | LOGOUT app | DOWNLOAD app codeid | STATUS app | START app | STOP app |
+//   LOGIN app | LOGOUT app | DOWNLOAD app codeid | ONLINECHANGE app codeid | STATUS app |
+//   START app | STOP app |
 //   READ app var | WRITE app var value | FORCE app var value | UNFORCE app var
 using System;
 using System.Collections.Generic;
@@ -139,6 +140,11 @@ namespace ElreViaController
                     app.Values.Clear();
                     app.Forced.Clear();
                     return "0 downloaded " + app.CodeId;
+                case "ONLINECHANGE":
+                    if (w.Length < 3) return "1 no code";
+                    if (app.CodeId.Length == 0) return "16 no code on the controller to change";
+                    app.CodeId = w[2];
+                    return "0 changed online " + app.CodeId;
                 case "STATUS":
                     return "0 " + (app.Running ? "RUN" : "STOP") + " " + app.CodeId;
                 case "START":

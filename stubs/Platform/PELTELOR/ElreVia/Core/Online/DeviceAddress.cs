@@ -4,7 +4,12 @@ namespace PELTELOR.ElreVia.Core.Online
 {
     public class DeviceAddress : IDeviceAddress
     {
-        private readonly string _stAddress;
+        [Objects.DefaultSerialization("Address")]
+        private string _stAddress;
+
+        public DeviceAddress()
+        {
+        }
 
         public DeviceAddress(string stAddress)
         {
