@@ -12,6 +12,7 @@ using PELTELOR.ElreVia.Core.Options;
 using PELTELOR.ElreVia.DefaultGatewayClient;
 using PELTELOR.ElreVia.OnlineCommands;
 using PELTELOR.ElreVia.OnlineManager;
+using PELTELOR.ElreVia.OnlineUI;
 using Xunit;
 
 namespace ElreVia.Tests.Online
@@ -84,6 +85,10 @@ namespace ElreVia.Tests.Online
             var states = new System.Collections.Generic.List<OnlineCodeState>();
             OnlineCodeStateChangedHandler onChanged = (s, e) => states.Add(e.CodeState);
             codeState.OnlineCodeStateChanged += onChanged;
+            var ui = (IOnlineUIServices2)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IOnlineUIServices).FullName);
+            int nAfterLogin = 0;
+            PELTELOR.ElreVia.OnlineUI.AfterLoginEventHandler onLogin = (s, e) => nAfterLogin += e.OnlineApplicationGuid == OnlineSession.ApplicationGuid("App1") ? 1 : 0;
+            ui.AfterLogin += onLogin;
             try
             {
                 Host.Batch("online code App1 A1");
@@ -99,9 +104,14 @@ namespace ElreVia.Tests.Online
                 Assert.Equal(OnlineCodeState.UNCHANGED, codeState.CodeState);
                 Assert.Contains(OnlineCodeState.ONLINECHANGE_NEEDED, states);
                 Assert.Throws<LoginServiceException>(() => Host.Batch("online login NoSuchApp"));
+                Assert.Equal(2, nAfterLogin);
+                OnlineState state;
+                Assert.True(ui.SelectOnlineState(0, Guid.Empty, out state));
+                Assert.Equal("App1", state.InstancePath);
             }
             finally
             {
+                ui.AfterLogin -= onLogin;
                 codeState.OnlineCodeStateChanged -= onChanged;
                 Host.Batch("online logout App1");
             }
@@ -143,6 +153,21 @@ namespace ElreVia.Tests.Online
             {
                 Host.Batch("online logout App2");
             }
+        }
+
+        [Fact]
+        public void TheLegacyManagerLogsInToTheDeviceWithItsEvents()
+        {
+            var legacy = (PELTELOR.ElreVia.LegacyOnlineManager.ILegacyOnlineManager2)Get<PELTELOR.ElreVia.LegacyOnlineManager.ILegacyOnlineManager>();
+            var events = new System.Collections.Generic.List<string>();
+            legacy.BeforeDeviceLogin += (s, e) => events.Add("before login");
+            legacy.AfterDeviceLogin += (s, e) => events.Add("after login " + legacy.IsOnline(e.GuidObject));
+            legacy.AfterDeviceLogout += (s, e) => events.Add("after logout " + legacy.IsOnline(e.GuidObject));
+            Host.Batch("online legacy login");
+            Assert.False(legacy.IsOnline(Guid.NewGuid()));
+            Host.Batch("online legacy logout");
+            Assert.Equal(new[] { "before login", "after login True", "after logout False" }, events);
+            Assert.False(OnlineSession.IsConnected);
         }
 
         [Fact]
