@@ -174,15 +174,17 @@ namespace ElreVia.Tests.Options
         [Fact]
         public void TheFeatureSettingsProfileChosenSwitchesFeatures()
         {
+            Host.Start();
+            var features = (FeatureSettingsManager)PELTELOR.ElreVia.Core.Components.ComponentManager.Singleton.GetSystemInstance(typeof(IFeatureSettingsManager).FullName);
             try
             {
                 Host.Batch("features use Professional");
-                Assert.True(FeatureSettings.IsFeatureEnabled("device-management", "enable-repository-dialog", false));
+                Assert.True(features.GetFeatureSettingValue("device-management", "enable-repository-dialog", false));
                 Host.Batch("features use Standard");
-                Assert.False(FeatureSettings.IsFeatureEnabled("device-management", "enable-repository-dialog", true));
-                Assert.True(FeatureSettings.IsFeatureEnabled("no-such-group", "x", true));
+                Assert.False(features.GetFeatureSettingValue("device-management", "enable-repository-dialog", true));
+                Assert.True(features.GetFeatureSettingValue("no-such-group", "x", true));
                 Assert.Throws<ArgumentException>(() => Host.Batch("features use Expert"));
-                Assert.Equal("Standard", FeatureSettings.ActiveProfile.Name);
+                Assert.Equal("Standard", features.ActiveProfile.Name);
             }
             finally
             {

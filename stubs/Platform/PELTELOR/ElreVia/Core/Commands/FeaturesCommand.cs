@@ -42,13 +42,14 @@ namespace PELTELOR.ElreVia.Core.Commands
 
         public void ExecuteBatch(string[] arguments)
         {
+            FeatureSettingsManager manager = (FeatureSettingsManager)ComponentManager.Singleton.GetSystemInstance(typeof(IFeatureSettingsManager).FullName);
             if (arguments.Length >= 2 && arguments[0] == "use")
             {
-                FeatureSettings.SetActiveProfile(arguments[1]);
+                manager.SetActiveProfile(arguments[1]);
             }
             else if (arguments.Length >= 3 && arguments[0] == "get")
             {
-                bool? value = FeatureSettings.ActiveProfile?.InitializeFeatureSettingValue(arguments[1], arguments[2]);
+                bool? value = manager.ActiveProfile?.InitializeFeatureSettingValue(arguments[1], arguments[2]);
                 Output(arguments[1] + "/" + arguments[2] + ": " + (value == null ? "not set" : value.Value ? "on" : "off"));
                 return;
             }
@@ -56,8 +57,8 @@ namespace PELTELOR.ElreVia.Core.Commands
             {
                 throw new ArgumentException("Usage: features [use NAME | get GROUP FEATURE]");
             }
-            IFeatureSettingsProfile active = FeatureSettings.ActiveProfile;
-            foreach (IFeatureSettingsProfile profile in FeatureSettings.Profiles)
+            IFeatureSettingsProfile active = manager.ActiveProfile;
+            foreach (IFeatureSettingsProfile profile in manager.Profiles)
                 Output((profile.Name == active?.Name ? "* " : "  ") + profile.Name + (profile.Recommended ? " (recommended)" : "") + ": " + profile.Description);
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the IDE platform: the feature settings. The profile in use is the one that the user
+// Stand-in for the IDE platform: the feature settings manager (system instance). The profile in use is the one that the user
 // option FeatureSettings/Profile names, else the recommended one; a feature is on or off as that
 // profile says, else as the caller's default.
 using System;
@@ -8,12 +8,14 @@ using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.Core.Options
 {
-    public static class FeatureSettings
+    [TypeGuid("{D7E41B08-3C5A-4F92-8E16-A9B0C2D4F537}")]
+    [SystemInterface("PELTELOR.ElreVia.Core.Options.IFeatureSettingsManager")]
+    public class FeatureSettingsManager : IFeatureSettingsManager
     {
         private const string KEY = "FeatureSettings";
         private const string VALUE = "Profile";
 
-        public static IList<IFeatureSettingsProfile> Profiles
+        public IList<IFeatureSettingsProfile> Profiles
         {
             get
             {
@@ -22,7 +24,7 @@ namespace PELTELOR.ElreVia.Core.Options
             }
         }
 
-        public static IFeatureSettingsProfile ActiveProfile
+        public IFeatureSettingsProfile ActiveProfile
         {
             get
             {
@@ -33,7 +35,7 @@ namespace PELTELOR.ElreVia.Core.Options
             }
         }
 
-        public static void SetActiveProfile(string stName)
+        public void SetActiveProfile(string stName)
         {
             if (!Profiles.Any(p => string.Equals(p.Name, stName, StringComparison.OrdinalIgnoreCase)))
                 throw new ArgumentException("Unknown feature settings profile: " + stName);
@@ -41,7 +43,7 @@ namespace PELTELOR.ElreVia.Core.Options
             storage.GetRootKey(OptionRoot.User).CreateSubKey(KEY)[VALUE] = Profiles.First(p => string.Equals(p.Name, stName, StringComparison.OrdinalIgnoreCase)).Name;
         }
 
-        public static bool IsFeatureEnabled(string stGroupId, string stFeatureId, bool bDefault)
+        public bool GetFeatureSettingValue(string stGroupId, string stFeatureId, bool bDefault)
         {
             return ActiveProfile?.InitializeFeatureSettingValue(stGroupId, stFeatureId) ?? bDefault;
         }
