@@ -356,6 +356,7 @@ public class DataModelApi : DataModelServiceApi.DataModelServiceApiBase
             var dataModelColumn = await _dataModelColumnService.ReplaceAsync(new DataModelColumn
             {
                 Id = Guid.Parse(request.Id),
+                DataModelId = column.DataModelId,
                 Name = request.Name,
                 DataType = request.DataType,
                 Length = request.Length,
