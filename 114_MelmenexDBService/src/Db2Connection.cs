@@ -208,7 +208,7 @@ public sealed class Db2Connection : IConnection
 
         var connectionProperties = StringHelper.IsNullOrWhiteSpace(dataConnection.Properties) ? null : dataConnection.Properties.DeserializeObject<SqlServerDataConnectionProperties>();
 
-        if (connectionProperties != null)
+        if (connectionProperties != null && !string.IsNullOrWhiteSpace(connectionProperties.ConnectionString))
         {
             connectionString = connectionProperties.ConnectionString;
 
@@ -226,7 +226,7 @@ public sealed class Db2Connection : IConnection
                 }
             }
         }
-        else
+        else if (connectionProperties != null)
         {
             connectionString = $"Server={connectionProperties.Server},{connectionProperties.Port};Database={connectionProperties.Database};User ID={connectionProperties.UID};Password={connectionProperties.PWD};Encrypt={(connectionProperties.Encrypt ? "true" : "false")};";
             dbName = connectionProperties.Database;

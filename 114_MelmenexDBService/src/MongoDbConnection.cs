@@ -147,7 +147,7 @@ public sealed class MongoDbConnection : IConnection
 
         var connectionProperties = StringHelper.IsNullOrWhiteSpace(dataConnection.Properties) ? null : dataConnection.Properties.DeserializeObject<SqlServerDataConnectionProperties>();
 
-        if (connectionProperties != null)
+        if (connectionProperties != null && !string.IsNullOrWhiteSpace(connectionProperties.ConnectionString))
         {
             connectionString = connectionProperties.ConnectionString;
 
@@ -164,7 +164,7 @@ public sealed class MongoDbConnection : IConnection
                 }
             }
         }
-        else
+        else if (connectionProperties != null)
         {
             connectionString = $"Server={connectionProperties.Server},{connectionProperties.Port};Database={connectionProperties.Database};User ID={connectionProperties.UID};Password={connectionProperties.PWD};Encrypt={(connectionProperties.Encrypt ? "true" : "false")};";
             dbName = connectionProperties.Database;

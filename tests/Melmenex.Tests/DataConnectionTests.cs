@@ -32,4 +32,16 @@ public class DataConnectionTests
         Assert.Equal("maria", Assert.Single(host.Run(c => c.Query(new ConnectionListQueryReq())).Results).Name);
         Assert.Equal(GetTaskResultStatus.Error, host.Run(c => c.Get(new GetReq { Id = pg })).ResultStatus);
     }
+
+    [Theory]
+    [InlineData(DataConnectionType.Sqlserver, "Server=127.0.0.1,1;Database=x;User ID=u;Password=p;Connect Timeout=3", "Could not open a connection to SQL Server")]
+    [InlineData(DataConnectionType.Oracle, "Data Source=127.0.0.1:1/x;User Id=u;Password=p", "ORA-50201")]
+    [InlineData(DataConnectionType.Db2, "Server=127.0.0.1:1;Database=x;UID=u;PWD=p", "SQL30081N")]
+    [InlineData(DataConnectionType.MongoDb, "mongodb://127.0.0.1:1/?serverSelectionTimeoutMS=1000", "Connection refused")]
+    public void EnginesWithoutServerAnswerWithTheirDriversError(DataConnectionType type, string connectionString, string error)
+    {
+        using var host = new ServiceHost();
+        var reply = host.Run(c => c.Test(new ConnectionTestReq { Type = type, Properties = $"{{\"ConnectionString\":\"{connectionString}\"}}" }));
+        Assert.Contains(error, reply.ResultMessage + reply.ExecuteResult?.Result);
+    }
 }

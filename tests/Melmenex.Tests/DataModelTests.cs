@@ -22,21 +22,20 @@ public class DataModelTests
         var model = Done(host.Run(m => m.Insert(new ModelAddReq { DataConnectionId = maria, Name = "orders", Type = DataModelType.Table, Properties = "{\"TableName\":\"model_orders\"}" }))).Result;
         try
         {
-        Assert.Equal(GetTaskResultStatus.Error, host.Run(m => m.Insert(new ModelAddReq { DataConnectionId = maria, Name = "orders", Type = DataModelType.Table, Properties = "{\"TableName\":\"model_orders\"}" })).ResultStatus);
-        var item = Done(host.Run(m => m.InsertColumns(new InsertColumnReq { DataModelId = model.Id, Name = "item", DataType = DataType.String, Length = 50 }))).ColumnResult;
-        var qty = Done(host.Run(m => m.InsertColumns(new InsertColumnReq { DataModelId = model.Id, Name = "qty", DataType = DataType.Integer, Nullable = true }))).ColumnResult;
-        var columns = TableColumns(host, maria, "model_orders");
-        Assert.Contains("\"item\"", columns);
-        Assert.Contains("\"qty\"", columns);
-        Assert.Equal(2, Done(host.Run(m => m.GetColumns(new GetColumnsReq { DataModelId = model.Id }))).ColumnResults.Count);
+            Assert.Equal(GetTaskResultStatus.Error, host.Run(m => m.Insert(new ModelAddReq { DataConnectionId = maria, Name = "orders", Type = DataModelType.Table, Properties = "{\"TableName\":\"model_orders\"}" })).ResultStatus);
+            var item = Done(host.Run(m => m.InsertColumns(new InsertColumnReq { DataModelId = model.Id, Name = "item", DataType = DataType.String, Length = 50 }))).ColumnResult;
+            var qty = Done(host.Run(m => m.InsertColumns(new InsertColumnReq { DataModelId = model.Id, Name = "qty", DataType = DataType.Integer, Nullable = true }))).ColumnResult;
+            var columns = TableColumns(host, maria, "model_orders");
+            Assert.Contains("\"item\"", columns);
+            Assert.Contains("\"qty\"", columns);
+            Assert.Equal(2, Done(host.Run(m => m.GetColumns(new GetColumnsReq { DataModelId = model.Id }))).ColumnResults.Count);
 
-        Done(host.Run(m => m.UpdateColumns(new UpdateColumnReq { Id = qty.Id, Name = "amount", DataType = DataType.Decimal, Nullable = true, Precision = 10, Scale = 2 })));
-        Done(host.Run(m => m.DeleteColumns(new DeleteColumnReq { Id = item.Id })));
-        columns = TableColumns(host, maria, "model_orders");
-        Assert.Contains("\"amount\"", columns);
-        Assert.Contains("\"DataType\":3,\"Length\":null,\"Precision\":10,\"Scale\":2", columns);
-        Assert.DoesNotContain("\"item\"", columns);
-
+            Done(host.Run(m => m.UpdateColumns(new UpdateColumnReq { Id = qty.Id, Name = "amount", DataType = DataType.Decimal, Nullable = true, Precision = 10, Scale = 2 })));
+            Done(host.Run(m => m.DeleteColumns(new DeleteColumnReq { Id = item.Id })));
+            columns = TableColumns(host, maria, "model_orders");
+            Assert.Contains("\"amount\"", columns);
+            Assert.Contains("\"DataType\":3,\"Length\":null,\"Precision\":10,\"Scale\":2", columns);
+            Assert.DoesNotContain("\"item\"", columns);
         }
         finally
         {

@@ -36,6 +36,7 @@ public sealed class ServiceHost : IDisposable
             RedirectStandardError = true
         };
         start.Environment["GrpcPort"] = port.ToString();
+        start.Environment["LD_LIBRARY_PATH"] = Path.Combine(dir, "clidriver", "lib");
         start.Environment["Database__Type"] = storeType == "Memory" ? "InMemory" : storeType;
         start.Environment["Database__ConnectionString"] = storeConnection;
         process = Process.Start(start)!;
@@ -53,11 +54,13 @@ public sealed class ServiceHost : IDisposable
             try { using var probe = new TcpClient("127.0.0.1", port); break; } catch (SocketException) { Thread.Sleep(100); }
         }
         if (process.HasExited) throw new InvalidOperationException("service ended: " + Output);
-        channel = GrpcChannel.ForAddress($"http://127.0.0.1:{port}");
+        Address = $"http://127.0.0.1:{port}";
+        channel = GrpcChannel.ForAddress(Address);
         Connections = new DataConnectionServiceApi.DataConnectionServiceApiClient(channel);
         Models = new DataModelServiceApi.DataModelServiceApiClient(channel);
     }
 
+    public string Address { get; }
     public DataConnectionServiceApi.DataConnectionServiceApiClient Connections { get; }
     public DataModelServiceApi.DataModelServiceApiClient Models { get; }
 
