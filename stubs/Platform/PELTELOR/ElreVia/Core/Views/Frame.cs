@@ -14,16 +14,20 @@ namespace PELTELOR.ElreVia.Core.Views
     {
         private readonly MenuStrip _menu = new MenuStrip();
         private readonly ListBox _messages = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        private readonly ComboBox _messageCategory = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Text" };
 
         public Frame()
         {
-            Text = "ElreVia - " + ComponentManager.Singleton.ActiveProfileName;
+            IOEMCustomization oem = ((IEngine3)SystemInstances.Engine).OEMCustomization;
+            string stProduct = oem.HasValue(null, "ProductName") ? oem.GetStringValue(null, "ProductName") : "ElreVia";
+            Text = stProduct + " - " + ComponentManager.Singleton.ActiveProfileName;
             Width = 1000;
             Height = 700;
 
-            SplitContainer outer = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 480 };
-            SplitContainer main = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 250 };
-            SplitContainer left = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 300 };
+            SplitContainer outer = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
+            SplitContainer main = new SplitContainer { Dock = DockStyle.Fill };
+            SplitContainer left = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
+            Load += (s, e) => { outer.SplitterDistance = ClientSize.Height * 3 / 4; main.SplitterDistance = 250; left.SplitterDistance = outer.SplitterDistance / 2; };
             ProjectTree = new TreeView { Dock = DockStyle.Fill };
             AddObjectList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
             EditorArea = new TabControl { Dock = DockStyle.Fill };
@@ -34,6 +38,8 @@ namespace PELTELOR.ElreVia.Core.Views
             main.Panel2.Controls.Add(EditorArea);
             outer.Panel1.Controls.Add(main);
             outer.Panel2.Controls.Add(_messages);
+            outer.Panel2.Controls.Add(_messageCategory);
+            _messageCategory.SelectedIndexChanged += (s, e) => ShowMessages();
             Controls.Add(outer);
             Controls.Add(_menu);
             MainMenuStrip = _menu;
@@ -57,11 +63,11 @@ namespace PELTELOR.ElreVia.Core.Views
             ICommandManager manager = SystemInstances.Engine.CommandManager;
             foreach (IGrouping<Guid, ICommand> group in manager.Commands.Where(c => c.IsVisible(false)).GroupBy(c => c.Category))
             {
-                ToolStripMenuItem menu = new ToolStripMenuItem(manager.GetCategoryText(group.Key));
+                ToolStripMenuItem menu = new ToolStripMenuItem(manager.GetCategory(group.Key)?.Text ?? group.Key.ToString("B"));
                 foreach (ICommand command in group.OrderBy(c => c.Name))
                 {
                     ICommand cmd = command;
-                    ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { ToolTipText = cmd.ToolTipText };
+                    ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { ToolTipText = cmd.ToolTipText, Image = cmd.SmallIcon?.ToBitmap() };
                     item.Click += (s, e) => Run(cmd);
                     menu.DropDownItems.Add(item);
                     cmd.AddedToUI();
@@ -96,7 +102,27 @@ namespace PELTELOR.ElreVia.Core.Views
                 BeginInvoke(new MessageEventHandler(OnMessageAdded), category, message);
                 return;
             }
-            _messages.Items.Add(string.Format("{0}: {1}: {2}", category.Text, message.Severity, message.Text));
+            IMessageCategory known = _messageCategory.Items.Cast<IMessageCategory>().FirstOrDefault(c => c.GetType() == category.GetType());
+            if (known == null)
+            {
+                _messageCategory.Items.Add(category);
+                if (_messageCategory.SelectedIndex < 0)
+                    _messageCategory.SelectedIndex = 0;
+            }
+            else if (known == _messageCategory.SelectedItem)
+            {
+                _messages.Items.Add(string.Format("{0}: {1}", message.Severity, message.Text));
+            }
+        }
+
+        /// <summary>The message view: the messages of the category chosen above the list.</summary>
+        private void ShowMessages()
+        {
+            _messages.Items.Clear();
+            IMessageCategory category = _messageCategory.SelectedItem as IMessageCategory;
+            if (category != null)
+                foreach (IMessage message in SystemInstances.MessageStorage.GetMessages(category))
+                    _messages.Items.Add(string.Format("{0}: {1}", message.Severity, message.Text));
         }
     }
 }
