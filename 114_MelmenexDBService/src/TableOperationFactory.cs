@@ -18,6 +18,8 @@ public class TableOperationFactory
     /// </summary>
     public TableOperationBase GetTableOperation()
     {
-        return new MySqlTableOperation(connection, dataCenterContext);
+        return connection.Type == (int)DataConnectionType.PostgreSql
+            ? new PostgreSqlTableOperation(connection, dataCenterContext)
+            : new MySqlTableOperation(connection, dataCenterContext);
     }
 }

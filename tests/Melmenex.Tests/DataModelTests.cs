@@ -11,38 +11,48 @@ public class DataModelTests
         return reply;
     }
 
-    private static string TableColumns(ServiceHost host, string connection, string table)
-        => host.Run(c => c.Navigate(new ConnectionNavigateReq { Id = connection, ItemPath = table })).ExecuteResult.Result;
+    /// <summary>The table's columns as "name type", read from the database's own catalog.</summary>
+    private static List<string> TableColumns(DataConnectionType type, string table)
+    {
+        using System.Data.Common.DbConnection db = type == DataConnectionType.MySql
+            ? new MySql.Data.MySqlClient.MySqlConnection("Server=127.0.0.1;Port=3306;Database=melmenex;User=melmenex;Password=melmenex")
+            : new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=melmenex;Username=melmenex;Password=melmenex");
+        db.Open();
+        using var command = db.CreateCommand();
+        command.CommandText = $"SELECT column_name, data_type FROM information_schema.columns WHERE table_schema = {(type == DataConnectionType.MySql ? "'melmenex'" : "'public'")} AND table_name = '{table}' ORDER BY ordinal_position";
+        using var reader = command.ExecuteReader();
+        var columns = new List<string>();
+        while (reader.Read()) columns.Add(reader.GetString(0) + " " + reader.GetString(1));
+        return columns;
+    }
 
-    [Fact]
-    public void TableModelWithColumnsIsCreatedAlteredAndDropped()
+    [Theory]
+    [InlineData(DataConnectionType.MySql)]
+    [InlineData(DataConnectionType.PostgreSql)]
+    public void TableModelWithColumnsIsCreatedAlteredAndDropped(DataConnectionType type)
     {
         using var host = new ServiceHost();
-        var maria = host.AddConnection("maria", DataConnectionType.MySql, ServiceHost.MariaDb());
-        var model = Done(host.Run(m => m.Insert(new ModelAddReq { DataConnectionId = maria, Name = "orders", Type = DataModelType.Table, Properties = "{\"TableName\":\"model_orders\"}" }))).Result;
+        var mysql = type == DataConnectionType.MySql;
+        var connection = host.AddConnection("db", type, mysql ? ServiceHost.MariaDb() : ServiceHost.Postgres);
+        var model = Done(host.Run(m => m.Insert(new ModelAddReq { DataConnectionId = connection, Name = "orders", Type = DataModelType.Table, Properties = "{\"TableName\":\"model_orders\"}" }))).Result;
         try
         {
-            Assert.Equal(GetTaskResultStatus.Error, host.Run(m => m.Insert(new ModelAddReq { DataConnectionId = maria, Name = "orders", Type = DataModelType.Table, Properties = "{\"TableName\":\"model_orders\"}" })).ResultStatus);
+            Assert.Equal(GetTaskResultStatus.Error, host.Run(m => m.Insert(new ModelAddReq { DataConnectionId = connection, Name = "orders", Type = DataModelType.Table, Properties = "{\"TableName\":\"model_orders\"}" })).ResultStatus);
             var item = Done(host.Run(m => m.InsertColumns(new InsertColumnReq { DataModelId = model.Id, Name = "item", DataType = DataType.String, Length = 50 }))).ColumnResult;
             var qty = Done(host.Run(m => m.InsertColumns(new InsertColumnReq { DataModelId = model.Id, Name = "qty", DataType = DataType.Integer, Nullable = true }))).ColumnResult;
-            var columns = TableColumns(host, maria, "model_orders");
-            Assert.Contains("\"item\"", columns);
-            Assert.Contains("\"qty\"", columns);
+            Assert.Equal(new[] { "id bigint", mysql ? "item varchar" : "item character varying", mysql ? "qty int" : "qty integer" }, TableColumns(type, "model_orders"));
             Assert.Equal(2, Done(host.Run(m => m.GetColumns(new GetColumnsReq { DataModelId = model.Id }))).ColumnResults.Count);
 
             Done(host.Run(m => m.UpdateColumns(new UpdateColumnReq { Id = qty.Id, Name = "amount", DataType = DataType.Decimal, Nullable = true, Precision = 10, Scale = 2 })));
             Done(host.Run(m => m.DeleteColumns(new DeleteColumnReq { Id = item.Id })));
-            columns = TableColumns(host, maria, "model_orders");
-            Assert.Contains("\"amount\"", columns);
-            Assert.Contains("\"DataType\":3,\"Length\":null,\"Precision\":10,\"Scale\":2", columns);
-            Assert.DoesNotContain("\"item\"", columns);
+            Assert.Equal(new[] { "id bigint", mysql ? "amount decimal" : "amount numeric" }, TableColumns(type, "model_orders"));
         }
         finally
         {
             Done(host.Run(m => m.Delete(new DeleteDataModelReq { Id = model.Id, DeleteTable = true })));
         }
-        Assert.DoesNotContain("model_orders", TableColumns(host, maria, ""));
-        Assert.Empty(host.Run(m => m.Query(new DataModelQueryReq { DataConnectionId = maria })).Results);
+        Assert.Empty(TableColumns(type, "model_orders"));
+        Assert.Empty(host.Run(m => m.Query(new DataModelQueryReq { DataConnectionId = connection })).Results);
     }
 
     [Fact]
