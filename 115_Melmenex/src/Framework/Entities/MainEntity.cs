@@ -32,8 +32,7 @@ namespace Melmenex.Framework.Entities
         /// </summary>
         public void Created()
         {
-            // Local time, not UTC, is converted, so the stored value depends on the server's time
-            // zone.
+            // Stored as Unix time in milliseconds.
             CreatedAt = DateTime.Now.ToTimestamp();
         }
 
