@@ -27,6 +27,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public IMetaObject MetaObject { get; set; }
 
+        public bool CanRename => true;
+
         public IDeviceIdentification DeviceIdentification { get; }
 
         public IDeviceInfo DeviceInfo { get; }

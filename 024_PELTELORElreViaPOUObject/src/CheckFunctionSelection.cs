@@ -1,4 +1,3 @@
-using PELTELOR.ElreVia.Core.Object;
 using PELTELOR.ElreVia.Core.Components;
 namespace PELTELOR.ElreVia.POUObject
 {

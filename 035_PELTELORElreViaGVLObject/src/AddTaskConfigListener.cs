@@ -2,21 +2,13 @@ using System;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.ApplicationObject;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Actions;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.Engine;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.ProjectSettings;
-using PELTELOR.ElreVia.Core.SourceManagement;
-using PELTELOR.ElreVia.Core2.Commands;
-using PELTELOR.ElreVia.Core2.SourceManagement;
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.DeviceObject.ParameterEvaluation;
 using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.VarDeclObject;
-using IApplication = PELTELOR.ElreVia.Core.Engine.IApplication;
 
 namespace PELTELOR.ElreVia.GVLObject
 {

@@ -2,7 +2,6 @@ using System;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.Zlib;
 using PELTELOR.ElreVia.Core;
 using System.Drawing;
 using PELTELOR.ElreVia.GVLObject;

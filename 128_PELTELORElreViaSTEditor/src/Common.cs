@@ -2,7 +2,6 @@ namespace PELTELOR.ElreVia.STEditor
 {
   using System;
   using PELTELOR.ElreVia.Core;
-  using PELTELOR.ElreVia.Core.Object;
 
   /// <summary>
   /// Abstract with a protected constructor, so it is never instantiated directly; it only groups

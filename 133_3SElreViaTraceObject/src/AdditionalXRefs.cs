@@ -3,17 +3,17 @@ using System.Security.Cryptography;
 using System.Collections.Generic;
 using System.Linq;
 
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.LanguageModelUtilities;
-using _3S.ElreVia.ApplicationObject;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.ApplicationObject;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Utilities;
 
-using TOU=_3S.ElreVia.Core.LanguageModel.TextObjectUtils;
+using TOU=PELTELOR.ElreVia.Core.LanguageModel.TextObjectUtils;
 
-namespace _3S.ElreVia.TraceObject
+namespace PELTELOR.ElreVia.TraceObject
 {
     [TypeGuid("{CEADC03F-6056-4226-BC9B-E2D2838DA992}")]
     public class AdditionalXRefs : ISimpleAdditionalCrossReferenceProvider

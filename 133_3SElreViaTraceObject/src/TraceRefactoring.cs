@@ -1,14 +1,14 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.LanguageModelUtilities;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Refactoring;
-using _3S.ElreVia.ApplicationObject;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Refactoring;
+using PELTELOR.ElreVia.ApplicationObject;
 
-namespace _3S.ElreVia.TraceObject
+namespace PELTELOR.ElreVia.TraceObject
 {
     [TypeGuid("{236C06C9-1A57-4DAE-9C94-C6F240CD3BD9}")]
     class TraceRefactoring : ISupportExternalRefactoring

@@ -30,5 +30,18 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         public uint CodeAddress { get; set; }
 
         public IDataLocation FPDataLocation { get; set; }
+
+        // The language-model view of the POU: its name, as a program without attributes.
+        string ISignature.OrgName => Name;
+        System.Guid ISignature.ObjectGuid => System.Guid.Empty;
+        System.Guid ISignature.MessageGuid => System.Guid.Empty;
+        System.Guid ISignature.ParentObjectGuid => System.Guid.Empty;
+        Operator ISignature.POUType => Operator.PROGRAM;
+        IVariable[] ISignature.All => new IVariable[0];
+        string ISignature.LibraryPath => null;
+        bool ISignature.HasAttribute(string stAttribute) => false;
+        string ISignature.GetAttributeValue(string stAttribute) => null;
+        bool ISignature.GetFlag(SignatureFlag flag) => false;
+        IVariable ISignature.this[string stName] => null;
     }
 }

@@ -58,5 +58,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         PAnd, POr, PXor,
         VecMul, c_vecDot,
         c_vecMax, c_vecMin, c_vecSqrt,
+        PROGRAM, FUNCTION_BLOCK, FUNCTION, METHOD, ACTION, PROPERTY, TYPE,
+        VAR_GLOBAL, VAR_ACCESS, VAR_CONFIG,
+        FB_SEPARATOR,
     }
 }

@@ -33,5 +33,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Subrange,
         POINTER,
         REFERENCE,
+        Userdef, TYPE_USERDEF = Userdef,
+        Array, TYPE_ARRAY = Array,
+        TYPE_ALIAS,
+        TYPE_ENUM = ENUM, TYPE_BOOL = BOOL, TYPE_DINT = DINT, TYPE_UINT = UINT, TYPE_STRING = STRING, TYPE_NONE = NONE,
     }
 }

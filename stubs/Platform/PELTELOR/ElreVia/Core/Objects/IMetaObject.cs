@@ -16,5 +16,8 @@ namespace PELTELOR.ElreVia.Core.Objects
         string Name { get; }
 
         IObject Object { get; }
+
+        /// <summary>Whether it was got to be modified (all are, here).</summary>
+        bool IsToModify { get; }
     }
 }

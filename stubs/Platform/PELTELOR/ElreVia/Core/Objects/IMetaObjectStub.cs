@@ -18,5 +18,8 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         /// <summary>The class of the object's content.</summary>
         Type ObjectType { get; }
+
+        /// <summary>The classes of the objects embedded in the object's content (none here).</summary>
+        Type[] EmbeddedObjectTypes { get; }
     }
 }

@@ -5,5 +5,8 @@ namespace PELTELOR.ElreVia.Core.Objects
     {
         /// <summary>The meta object that holds this object in a project; set by the object manager.</summary>
         IMetaObject MetaObject { get; set; }
+
+        /// <summary>Whether the user may rename the object.</summary>
+        bool CanRename { get; }
     }
 }

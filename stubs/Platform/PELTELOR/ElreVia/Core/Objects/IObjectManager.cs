@@ -10,6 +10,9 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         void RemoveObject(int nProjectHandle, Guid objectGuid);
 
+        /// <summary>Gives the object a new name; tells it as a modification.</summary>
+        void RenameObject(int nProjectHandle, Guid objectGuid, string stNewName);
+
         bool ExistsObject(int nProjectHandle, Guid objectGuid);
 
         /// <summary>The guids of all objects of the project, parents before their children.</summary>

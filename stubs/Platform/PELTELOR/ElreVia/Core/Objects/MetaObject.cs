@@ -31,5 +31,9 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public Type ObjectType => Object.GetType();
 
+        public Type[] EmbeddedObjectTypes => Type.EmptyTypes;
+
+        public bool IsToModify => true;
+
     }
 }

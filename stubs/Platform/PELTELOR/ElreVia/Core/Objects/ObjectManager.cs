@@ -68,6 +68,12 @@ namespace PELTELOR.ElreVia.Core.Objects
             ObjectRemoved?.Invoke(this, new ObjectRemovedEventArgs(nProjectHandle, objectGuid, mo));
         }
 
+        public void RenameObject(int nProjectHandle, Guid objectGuid, string stNewName)
+        {
+            Get(nProjectHandle, objectGuid).Name = stNewName;
+            ObjectModified?.Invoke(this, new ObjectModifiedEventArgs(nProjectHandle, objectGuid, null));
+        }
+
         public bool ExistsObject(int nProjectHandle, Guid objectGuid)
         {
             return _projects.ContainsKey(nProjectHandle) && _projects[nProjectHandle].ContainsKey(objectGuid);

@@ -7,6 +7,9 @@ namespace PELTELOR.ElreVia.Core.Views
 {
     public static class EditorViews
     {
+        /// <summary>The editor that the user works in (the selected tab of the window); null when none is open.</summary>
+        public static IEditorView ActiveView { get; set; }
+
         /// <summary>The editor of the object, bound to it; null when no loaded factory accepts its type.</summary>
         public static IEditorView Open(int nProjectHandle, System.Guid objectGuid)
         {

@@ -50,6 +50,7 @@ namespace PELTELOR.ElreVia.Core.Views
                 AddObjectList.Items.Add(new FactoryItem(factory));
             AddObjectList.DoubleClick += (s, e) => AddSelectedObject();
             ProjectTree.DoubleClick += (s, e) => OpenEditor(ProjectTree.SelectedNode);
+            EditorArea.SelectedIndexChanged += (s, e) => EditorViews.ActiveView = EditorArea.SelectedTab?.Tag as IEditorView;
             IObjectManager om = SystemInstances.ObjectMgr;
             if (om != null)
             {
@@ -153,8 +154,10 @@ namespace PELTELOR.ElreVia.Core.Views
             TabPage page = new TabPage(view.Caption);
             view.Control.Dock = DockStyle.Fill;
             page.Controls.Add(view.Control);
+            page.Tag = view;
             EditorArea.TabPages.Add(page);
             EditorArea.SelectedTab = page;
+            EditorViews.ActiveView = view;
         }
 
         /// <summary>Runs a command as chosen in a menu; a failure is shown to the user.</summary>

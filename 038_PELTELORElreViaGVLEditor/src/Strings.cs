@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.GVLEditor
+{
+    /// <summary>Names the resources of this plug-in (Strings.resources).</summary>
+    internal class Strings
+    {
+    }
+}

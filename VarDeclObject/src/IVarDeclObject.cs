@@ -1,0 +1,9 @@
+namespace PELTELOR.ElreVia.VarDeclObject
+{
+    /// <summary>The declaration part of a POU or of a variable list.</summary>
+    public interface IVarDeclObject
+    {
+        /// <summary>Adds the variable to the section of its scope and flags.</summary>
+        void Declare(IVarDeclaration declaration);
+    }
+}

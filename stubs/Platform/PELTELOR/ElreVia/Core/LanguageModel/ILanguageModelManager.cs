@@ -1,0 +1,18 @@
+// Stand-in for the IDE platform: the language model of the open projects.
+using System;
+
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface ILanguageModelManager
+    {
+        /// <summary>The precompiled declarations below the object (an application); null when no project has it.</summary>
+        IPreCompileContext GetPrecompileContext(Guid applicationGuid);
+
+        /// <summary>The signature that the object declares, with the context of its application.</summary>
+        ISignature FindSignature(Guid objectGuid, out IPreCompileContext preCompileContext);
+
+        IScanner CreateScanner(string stText, bool b1, bool b2, bool b3, bool b4);
+
+        IParser CreateParser(IScanner scanner);
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the IDE platform: a later version of the language model manager.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface ILanguageModelManager21 : ILanguageModelManager
+    {
+    }
+}

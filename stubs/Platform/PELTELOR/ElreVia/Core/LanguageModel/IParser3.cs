@@ -1,0 +1,9 @@
+// Stand-in for the IDE platform: a later version of the parser, which reads global variable lists.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface IParser3 : IParser
+    {
+        /// <summary>The signature of the list's VAR_GLOBAL sections, named as given; null when the text is none.</summary>
+        ISignature ParseGlobalVarlist(string stName);
+    }
+}

@@ -1,0 +1,63 @@
+// Stand-in for the IDE platform: the language model manager. It builds a precompile context anew
+// from the objects' texts whenever one is asked for, so it always shows the current declarations.
+// The application of an object is its nearest ancestor that the application test names (set by
+// the plug-in that knows the application objects); without one the top object of its tree.
+using System;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    [TypeGuid("{C1D0A6E2-54B7-4F38-9E21-7A8B9C0D1E35}")]
+    [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager")]
+    public class LanguageModelManager : ILanguageModelManager21
+    {
+        /// <summary>Whether an object is an application (its precompile contexts start there).</summary>
+        public static Func<IMetaObjectStub, bool> IsApplication { get; set; } = stub => false;
+
+        internal static int FindProject(Guid objectGuid)
+        {
+            IObjectManager om = SystemInstances.ObjectMgr;
+            foreach (IProject project in SystemInstances.Engine.Projects.Projects)
+                if (om.ExistsObject(project.Handle, objectGuid))
+                    return project.Handle;
+            return -1;
+        }
+
+        public IPreCompileContext GetPrecompileContext(Guid applicationGuid)
+        {
+            int nProject = FindProject(applicationGuid);
+            return nProject < 0 ? null : new PreCompileContext(nProject, applicationGuid);
+        }
+
+        /// <summary>The application of the object (see IsApplication), else the top of its tree.</summary>
+        public static Guid GetApplicationGuid(int nProject, Guid objectGuid)
+        {
+            IObjectManager om = SystemInstances.ObjectMgr;
+            Guid top = objectGuid;
+            for (Guid g = objectGuid; g != Guid.Empty;)
+            {
+                IMetaObjectStub stub = om.GetMetaObjectStub(nProject, g);
+                if (IsApplication(stub))
+                    return g;
+                top = g;
+                g = stub.ParentObjectGuid;
+            }
+            return top;
+        }
+
+        public ISignature FindSignature(Guid objectGuid, out IPreCompileContext preCompileContext)
+        {
+            preCompileContext = null;
+            int nProject = FindProject(objectGuid);
+            if (nProject < 0)
+                return null;
+            preCompileContext = new PreCompileContext(nProject, GetApplicationGuid(nProject, objectGuid));
+            return preCompileContext.GetSignature(objectGuid);
+        }
+
+        public IScanner CreateScanner(string stText, bool b1, bool b2, bool b3, bool b4) => new Scanner(stText);
+
+        public IParser CreateParser(IScanner scanner) => new Parser((Scanner)scanner);
+    }
+}

@@ -1,0 +1,124 @@
+// Stand-in for the IDE platform: the precompile context of an application, built from the texts of
+// the language-model objects below it: their signatures, and the sizes of types.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.TextDocument;
+
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public class PreCompileContext : IPreCompileContext9
+    {
+        private static readonly Dictionary<TypeClass, int> s_sizes = new Dictionary<TypeClass, int>
+        {
+            { TypeClass.BOOL, 1 }, { TypeClass.BIT, 1 }, { TypeClass.BYTE, 1 }, { TypeClass.SINT, 1 }, { TypeClass.USINT, 1 },
+            { TypeClass.WORD, 2 }, { TypeClass.INT, 2 }, { TypeClass.UINT, 2 },
+            { TypeClass.DWORD, 4 }, { TypeClass.DINT, 4 }, { TypeClass.UDINT, 4 }, { TypeClass.REAL, 4 },
+            { TypeClass.TIME, 4 }, { TypeClass.TIME_OF_DAY, 4 }, { TypeClass.DATE, 4 }, { TypeClass.DATE_AND_TIME, 4 },
+            { TypeClass.LWORD, 8 }, { TypeClass.LINT, 8 }, { TypeClass.ULINT, 8 }, { TypeClass.LREAL, 8 }, { TypeClass.LTIME, 8 },
+            { TypeClass.POINTER, 8 }, { TypeClass.REFERENCE, 8 }, { TypeClass.ENUM, 2 },
+        };
+
+        public PreCompileContext(int nProjectHandle, Guid applicationGuid)
+        {
+            ProjectHandle = nProjectHandle;
+            ApplicationGuid = applicationGuid;
+            IObjectManager om = SystemInstances.ObjectMgr;
+            Stack<Guid> pending = new Stack<Guid>(new[] { applicationGuid });
+            while (pending.Count > 0)
+            {
+                IMetaObject mo = om.GetObjectToRead(nProjectHandle, pending.Pop());
+                foreach (Guid sub in mo.SubObjectGuids.Reverse())
+                    pending.Push(sub);
+                ILanguageModelProvider provider = mo.Object as ILanguageModelProvider;
+                if (provider == null)
+                    continue;
+                ITextDocument[] documents = provider.GetSourceDocuments();
+                Documents[mo.ObjectGuid] = documents;
+                Guid parentPou = Signatures.FirstOrDefault(s => s.ObjectGuid == mo.ParentObjectGuid)?.ObjectGuid ?? Guid.Empty;
+                foreach (Signature sig in new Parser(new Scanner(documents[0])).Parse(mo.Name, mo.ObjectGuid, nProjectHandle))
+                {
+                    sig.ParentObjectGuid = parentPou;
+                    Signatures.Add(sig);
+                }
+            }
+        }
+
+        public int ProjectHandle { get; }
+
+        public Guid ApplicationGuid { get; }
+
+        public List<Signature> Signatures { get; } = new List<Signature>();
+
+        /// <summary>The texts of each language-model object, by object.</summary>
+        public Dictionary<Guid, ITextDocument[]> Documents { get; } = new Dictionary<Guid, ITextDocument[]>();
+
+        public ISignature[] AllSignatures => Signatures.ToArray<ISignature>();
+
+        public ISignature[] FindSignature(string stName)
+        {
+            return Signatures.Where(s => string.Equals(s.OrgName, stName, StringComparison.OrdinalIgnoreCase)).ToArray<ISignature>();
+        }
+
+        public ISignature GetSignature(Guid objectGuid)
+        {
+            return Signatures.FirstOrDefault(s => s.ObjectGuid == objectGuid && s.POUType != Operator.TYPE)
+                ?? Signatures.FirstOrDefault(s => s.ObjectGuid == objectGuid);
+        }
+
+        public void CalculateVariableSizes(List<ISignature> signatures, List<IVariable> variables, ref List<int> sizes)
+        {
+            if (sizes == null)
+                sizes = new List<int>();
+            foreach (IVariable v in variables)
+                sizes.Add(GetSize(v.Type));
+        }
+
+        /// <summary>The size in bytes, without alignment: arrays count their elements, structures and
+        /// function blocks their members, strings one byte (WSTRING two) more than their length.</summary>
+        public int GetSize(IType type)
+        {
+            DeclaredType dt = type as DeclaredType;
+            if (dt == null)
+                return 0;
+            int n;
+            if (s_sizes.TryGetValue(dt.Class, out n))
+                return n;
+            switch (dt.Class)
+            {
+                case TypeClass.STRING:
+                    return dt.StringLength + 1;
+                case TypeClass.WSTRING:
+                    return 2 * (dt.StringLength + 1);
+                case TypeClass.Array:
+                    long nCount = 1;
+                    foreach (string[] bounds in dt.Dimensions)
+                        nCount *= EvaluateBound(bounds[1]) - EvaluateBound(bounds[0]) + 1;
+                    return (int)(nCount * GetSize(dt.BaseType));
+                case TypeClass.Userdef:
+                    Signature sig = Signatures.FirstOrDefault(s => string.Equals(s.OrgName, dt.Name, StringComparison.OrdinalIgnoreCase));
+                    if (sig == null)
+                        return 0;
+                    if (sig.GetFlag(SignatureFlag.SIG_FLAGS_ENUM))
+                        return sig.ReturnType != null && sig.ReturnType.Class != TypeClass.NONE ? GetSize(sig.ReturnType) : 2;
+                    if (sig.POUType == Operator.TYPE && !sig.GetFlag(SignatureFlag.SIG_FLAGS_STRUCT))
+                        return GetSize(sig.ReturnType);
+                    return sig.Variables.Where(v => !v.GetFlag(VarFlag.Temp)).Sum(v => GetSize(v.Type));
+                default:
+                    return 0;
+            }
+        }
+
+        /// <summary>An array bound: a number, or a global constant of that name.</summary>
+        private long EvaluateBound(string stBound)
+        {
+            long n;
+            if (long.TryParse(stBound, out n))
+                return n;
+            Variable constant = Signatures.Where(s => s.POUType == Operator.VAR_GLOBAL).SelectMany(s => s.Variables)
+                .FirstOrDefault(v => v.GetFlag(VarFlag.Constant) && string.Equals(v.OrgName, stBound, StringComparison.OrdinalIgnoreCase));
+            return constant?.Initial != null && long.TryParse(constant.Initial.ToString(), out n) ? n : 0;
+        }
+    }
+}

@@ -1,0 +1,66 @@
+// Stand-in for the IDE platform: a signature as the declaration parser read it: a POU, a global
+// variable list, or a data type (structure, enumeration, alias).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public class Signature : ISignature6
+    {
+        internal readonly Dictionary<string, string> AttributeValues = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        public Signature(string stOrgName, Operator pouType, Guid objectGuid)
+        {
+            OrgName = stOrgName;
+            POUType = pouType;
+            ObjectGuid = objectGuid;
+        }
+
+        public string Name => OrgName.ToUpperInvariant();
+
+        public IDataLocation FPDataLocation => null;
+
+        public string OrgName { get; }
+
+        public Guid ObjectGuid { get; }
+
+        public Guid MessageGuid => ObjectGuid;
+
+        public Guid ParentObjectGuid { get; set; }
+
+        public Operator POUType { get; }
+
+        public List<Variable> Variables { get; } = new List<Variable>();
+
+        public IVariable[] All => Variables.ToArray();
+
+        public string LibraryPath { get; set; }
+
+        public SignatureFlag Flags { get; set; }
+
+        /// <summary>The type that a FUNCTION, METHOD or alias type has; the base of an EXTENDS.</summary>
+        public DeclaredType ReturnType { get; set; }
+
+        public string Extends { get; set; }
+
+        /// <summary>Where the name of the signature stands.</summary>
+        public ISourcePosition Position { get; set; }
+
+        public string Comment { get; set; }
+
+        public bool HasAttribute(string stAttribute) => AttributeValues.ContainsKey(stAttribute);
+
+        public string GetAttributeValue(string stAttribute)
+        {
+            string st;
+            return AttributeValues.TryGetValue(stAttribute, out st) ? st : null;
+        }
+
+        public bool GetFlag(SignatureFlag flag) => (Flags & flag) != 0;
+
+        public IVariable this[string stName] => Variables.FirstOrDefault(v => string.Equals(v.OrgName, stName, StringComparison.OrdinalIgnoreCase));
+
+        public override string ToString() => OrgName;
+    }
+}

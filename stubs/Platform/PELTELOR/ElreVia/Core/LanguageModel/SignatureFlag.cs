@@ -1,0 +1,14 @@
+// Stand-in for the IDE platform: flags of a signature.
+using System;
+
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    [Flags]
+    public enum SignatureFlag
+    {
+        None = 0,
+        SIG_FLAGS_ENUM = 1,
+        ShowInCrossReference = 2,
+        SIG_FLAGS_STRUCT = 4,
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for the IDE platform: the kind of a declared variable.
+using System;
+
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    [Flags]
+    public enum VarFlag
+    {
+        None = 0,
+        Local = 1,
+        Input = 2,
+        Output = 4,
+        InOut = 8,
+        Global = 16,
+        Constant = 32,
+        Persistent = 64,
+        Retain = 128,
+        Temp = 256,
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the IDE platform: hands out line ids; one counter for the whole process, so the ids
+// of all texts of an object differ.
+namespace PELTELOR.ElreVia.Core.Objects
+{
+    public class UniqueIdGenerator : IUniqueIdGenerator
+    {
+        private static long s_nLast;
+
+        public long GetNext()
+        {
+            return System.Threading.Interlocked.Increment(ref s_nLast);
+        }
+    }
+}
