@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.TextEditorBase
                 SynEdControl control = new SynEdControl { Dock = DockStyle.Fill, Buffer = documents[i] };
                 control.ContentInserted += (s, e) => Save(true);
                 control.ContentRemoved += (s, e) => Save(true);
-                control.TextArea.Enter += (s, e) => FocusedControl = control;
+                control.Activated += (s, e) => FocusedControl = control;
                 _controls[i] = control;
                 if (split == null)
                     Controls.Add(control);

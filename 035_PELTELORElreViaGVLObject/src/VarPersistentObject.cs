@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.GVLObject
         public void ShowDummyGaps()
         {
             ITextVarDeclObject decl = (ITextVarDeclObject)Interface;
-            ISignature sig = ParseSignature(MetaObject?.Name ?? "GVL", decl.TextDocument.Text);
+            ISignature sig = ParseDocument(decl);
             for (int i = 0; i < VarsOrderInternally.Count; i++)
             {
                 PersVariable gap = VarsOrderInternally[i];
@@ -62,8 +62,15 @@ namespace PELTELOR.ElreVia.GVLObject
                 }
                 else
                     Interface.Declare(new GapDeclaration(gap));
-                sig = ParseSignature(MetaObject?.Name ?? "GVL", decl.TextDocument.Text);
+                sig = ParseDocument(decl);
             }
+        }
+
+        /// <summary>The list's signature with the positions of its own text (line ids).</summary>
+        private ISignature ParseDocument(ITextVarDeclObject decl)
+        {
+            return new Parser(new Scanner(decl.TextDocument)).Parse(MetaObject?.Name ?? "GVL", Guid.Empty, -1).FirstOrDefault(s => s.POUType == Operator.VAR_GLOBAL)
+                ?? new Signature("GVL", Operator.VAR_GLOBAL, Guid.Empty);
         }
 
         private class GapDeclaration : IVarDeclaration

@@ -29,7 +29,11 @@ namespace PELTELOR.ElreVia.Controls.Controls
         {
             Controls.Add(_textBox);
             _textBox.TextChanged += OnTextBoxChanged;
+            _textBox.Enter += (s, e) => Activated?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>The user went into the control (or the caret was put there).</summary>
+        public event EventHandler Activated;
 
         public event EventHandler<ContentChangedEventArgs> ContentInserted;
 
@@ -97,6 +101,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
             {
                 _textBox.SelectionStart = ToBox(value);
                 _textBox.SelectionLength = 0;
+                Activated?.Invoke(this, EventArgs.Empty);
             }
         }
 

@@ -156,6 +156,18 @@ namespace PELTELOR.ElreVia.Core.Components
             return _types.Where(kv => baseType.IsAssignableFrom(kv.Value)).Select(kv => kv.Key).ToList();
         }
 
+        /// <summary>The type GUIDs of the loaded classes that implement the interface or derive from the class of the full name.</summary>
+        public IEnumerable<Guid> GetTypeGuids(string stTypeName)
+        {
+            return _types.Where(kv => kv.Value.GetInterfaces().Any(i => i.FullName == stTypeName) || Bases(kv.Value).Any(b => b.FullName == stTypeName)).Select(kv => kv.Key).ToList();
+        }
+
+        private static IEnumerable<Type> Bases(Type type)
+        {
+            for (Type t = type; t != null; t = t.BaseType)
+                yield return t;
+        }
+
         public Type GetType(Guid typeGuid)
         {
             Type type;

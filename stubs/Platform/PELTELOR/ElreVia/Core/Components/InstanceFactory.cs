@@ -24,6 +24,11 @@ namespace PELTELOR.ElreVia.Core.Components
             return _manager.CreateInstance(typeGuid);
         }
 
+        public object CreateInstance(Guid typeGuid, VersionConstraint versionConstraint)
+        {
+            return _manager.CreateInstance(typeGuid);
+        }
+
         public T CreateInstance<T>(Guid typeGuid)
         {
             return _manager.CreateInstance<T>(typeGuid);

@@ -21,6 +21,13 @@ namespace PELTELOR.ElreVia.Core.Components
             return info;
         }
 
+        /// <summary>The type GUIDs of the loaded classes that implement the interface (or derive from the
+        /// class) of the full name.</summary>
+        public System.Collections.Generic.IEnumerable<Guid> GetTypesFast(string stInterfaceName, VersionConstraint versionConstraint)
+        {
+            return ComponentManager.Singleton.GetTypeGuids(stInterfaceName);
+        }
+
         public bool Contains(PlugInName name)
         {
             return name != null && _plugIns.ContainsKey(name);
