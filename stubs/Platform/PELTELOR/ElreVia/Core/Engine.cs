@@ -30,6 +30,8 @@ namespace PELTELOR.ElreVia.Core
 
         public IProjects Projects { get; } = new Projects();
 
+        public Resources.IResourceManager ResourceManager { get; } = new Resources.ResourceManager();
+
         public ICommandLineManager CommandLineManager => _commandLineManager;
 
         public IOEMCustomization OEMCustomization { get; } = new OEMCustomization();

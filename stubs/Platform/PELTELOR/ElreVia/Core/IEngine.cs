@@ -17,6 +17,8 @@ namespace PELTELOR.ElreVia.Core
 
         IProjects Projects { get; }
 
+        Resources.IResourceManager ResourceManager { get; }
+
         object InvokeInPrimaryThread(Delegate method, object[] arguments, bool bAsynchronous);
 
         void Shutdown();

@@ -12,5 +12,8 @@ namespace PELTELOR.ElreVia.Core
 
         /// <summary>Closes the project: it leaves the open projects, its objects are dropped.</summary>
         void Close();
+
+        /// <summary>The profile that the project was created with, and its name as the compatibility version.</summary>
+        bool GetProfile(out Components.Profile profile, out string stCompileVersion);
     }
 }

@@ -8,13 +8,24 @@ namespace PELTELOR.ElreVia.Core
             Handle = nHandle;
             Location = stLocation;
             Name = stName;
+            string stProfile = Components.ComponentManager.Singleton?.ActiveProfileName;
+            _profile = stProfile == null ? null : System.Linq.Enumerable.FirstOrDefault(Components.ComponentManager.Singleton.Profiles, p => p.Name == stProfile);
         }
+
+        private readonly Components.Profile _profile;
 
         public int Handle { get; }
 
         public string Name { get; }
 
         public string Location { get; }
+
+        public bool GetProfile(out Components.Profile profile, out string stCompileVersion)
+        {
+            profile = _profile;
+            stCompileVersion = _profile?.Name;
+            return _profile != null;
+        }
 
         public void Close()
         {

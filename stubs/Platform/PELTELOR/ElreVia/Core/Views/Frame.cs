@@ -69,6 +69,19 @@ namespace PELTELOR.ElreVia.Core.Views
 
         public TabControl EditorArea { get; }
 
+        public IEditorView OpenEditorView(IMetaObjectStub stub, Guid editorFactoryGuid, string stParameters)
+        {
+            IEditorView view = EditorViews.Open(stub.ProjectHandle, stub.ObjectGuid);
+            if (view == null)
+                return null;
+            TabPage page = new TabPage(view.Caption);
+            view.Control.Dock = DockStyle.Fill;
+            page.Controls.Add(view.Control);
+            EditorArea.TabPages.Add(page);
+            EditorArea.SelectedTab = page;
+            return view;
+        }
+
         private void BuildMenus()
         {
             ICommandManager manager = SystemInstances.Engine.CommandManager;

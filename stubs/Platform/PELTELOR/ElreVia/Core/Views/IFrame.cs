@@ -6,5 +6,8 @@ namespace PELTELOR.ElreVia.Core.Views
     public interface IFrame
     {
         Form Form { get; }
+
+        /// <summary>Opens the editor of the object in the editor area; null when no editor accepts it.</summary>
+        IEditorView OpenEditorView(Objects.IMetaObjectStub stub, System.Guid editorFactoryGuid, string stParameters);
     }
 }

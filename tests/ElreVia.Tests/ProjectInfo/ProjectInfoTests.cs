@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.ProjectInfoEditor;
+using PELTELOR.ElreVia.ProjectInfoObject;
+using Xunit;
+
+namespace ElreVia.Tests.ProjectInfo
+{
+    /// <summary>File > Project Information (050) and the editor of the project-information object.</summary>
+    public class ProjectInfoTests
+    {
+        private static readonly Guid ProjectInfoGuid = new Guid("{11C0FC3A-9BCF-4dd8-AC38-EFB93363E521}");
+
+        private static IProject PrimaryProject()
+        {
+            Host.Start();
+            if (SystemInstances.Engine.Projects.PrimaryProject == null)
+                Host.Batch("project new InfoProject");
+            return SystemInstances.Engine.Projects.PrimaryProject;
+        }
+
+        [Fact]
+        public void ProjectInformationCreatesTheObjectOnceAndOpensItsEditor()
+        {
+            IProject project = PrimaryProject();
+            using (Frame frame = new Frame())
+            {
+                SystemInstances.Engine.Frame = frame;
+                try
+                {
+                    ICommand command = SystemInstances.Engine.CommandManager.Commands.Single(c => c is ProjectInfoCommand);
+                    Assert.Equal("Project Information...", command.Name);
+                    Frame.Run(command);
+                    IProjectInfoObject info = (IProjectInfoObject)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, ProjectInfoGuid).Object;
+                    Assert.Equal("ElreVia", info.GetValue("CompiledLibraryCompatibilityVersion"));
+                    ProjectInfoEditorView view = (ProjectInfoEditorView)frame.EditorArea.SelectedTab.Controls[0];
+                    view.SetValue("Title", "Mixer");
+                    view.SetValue("Released", "true");
+                    Frame.Run(command);
+                    Assert.Equal(2, frame.EditorArea.TabPages.Count);
+                    Assert.Same(info, SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, ProjectInfoGuid).Object);
+                    Assert.Equal("Mixer", info.GetValue("Title"));
+                    Assert.Equal("true", info.GetValue("Released"));
+                    Assert.Contains("ActivateSigning", ProjectInfoEditorView.WellknownKeys);
+                }
+                finally
+                {
+                    SystemInstances.Engine.Frame = null;
+                }
+            }
+        }
+
+        [Fact]
+        public void ProjectInformationNeedsTheWindowAndNoArguments()
+        {
+            PrimaryProject();
+            ProjectInfoCommand command = new ProjectInfoCommand();
+            Assert.Throws<BatchInteractiveException>(() => command.ExecuteBatch(new string[0]));
+            Assert.Throws<BatchTooManyArgumentsException>(() => command.ExecuteBatch(new[] { "x" }));
+        }
+
+        [Fact]
+        public void EditorKeepsTheTypeOfAValueAndRefusesAWrongOne()
+        {
+            IProject project = PrimaryProject();
+            ProjectInfoObject info = new ProjectInfoObject();
+            info.PutValue("ActivateSigning", false);
+            Guid guid = SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), info, "Info copy", -1);
+            ProjectInfoEditorView view = new ProjectInfoEditorView();
+            view.SetObject(project.Handle, guid);
+            view.SetValue("ActivateSigning", "True");
+            Assert.Equal(true, info.GetValue("ActivateSigning"));
+            Assert.Throws<FormatException>(() => view.SetValue("ActivateSigning", "maybe"));
+            view.SetValue("ActivateSigning", "");
+            Assert.False(info.ContainsValue("ActivateSigning"));
+            SystemInstances.ObjectMgr.RemoveObject(project.Handle, guid);
+        }
+    }
+}
