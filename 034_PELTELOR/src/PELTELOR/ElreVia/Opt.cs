@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia
                     public Ozr ozq;
                     public Ozv irl;
                     public bool iri;
-                    public visuelembase.Em iog;
+                    public visuelembase.ChildSlots iog;
                     /// <summary>
                     /// Number of row slots that fit in the table; sizes irl.ozy in
                     /// GetAdditionalClientDataSize and bounds the checksum writes in pbm.
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia
                         ozq = new Ozr(GlobalContext);
                         irl = new Ozv(GlobalContext);
                         iri = false;
-                        iog = new visuelembase.Em(GlobalContext);
+                        iog = new visuelembase.ChildSlots(GlobalContext);
                         ozz = 0;
                         paa = 0;
                         pab = false;
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia
                         amn = f.amn;
                         amo = f.amo;
                         amg = (visuelembase.Eo)f.amg.__getDeepCopy(GlobalContext);
-                        amh = (visuelembase.Em)f.amh.__getDeepCopy(GlobalContext);
+                        amh = (visuelembase.ChildSlots)f.amh.__getDeepCopy(GlobalContext);
                         bff = (Opu)f.bff.__getDeepCopy(GlobalContext);
                         otd = (Ote)f.otd.__getDeepCopy(GlobalContext);
                         gcj = (Ovr)f.gcj.__getDeepCopy(GlobalContext);
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia
                         ozq = (Ozr)f.ozq.__getDeepCopy(GlobalContext);
                         irl = (Ozv)f.irl.__getDeepCopy(GlobalContext);
                         iri = f.iri;
-                        iog = (visuelembase.Em)f.iog.__getDeepCopy(GlobalContext);
+                        iog = (visuelembase.ChildSlots)f.iog.__getDeepCopy(GlobalContext);
                         ozz = f.ozz;
                         paa = f.paa;
                         pab = f.pab;
@@ -398,15 +398,15 @@ namespace PELTELOR.ElreVia
                     /// when a header column was hit, so HandleInput does not also treat the click
                     /// as a row selection.
                     /// </summary>
-                    public virtual bool izr(long fck, cmpvisuhandler.V jfj, IGlobalContext GlobalContext)
+                    public virtual bool izr(long fck, cmpvisuhandler.VisuPoint jfj, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         // Works on a copy so that the caller's point stays unchanged.
-                        jfj = (cmpvisuhandler.V)jfj.__getDeepCopy(GlobalContext);
+                        jfj = (cmpvisuhandler.VisuPoint)jfj.__getDeepCopy(GlobalContext);
                         bool __vo = false;
                         bool pee = false;
                         short j = (short)0;
-                        visuelembase.Em k = new visuelembase.Em(GlobalContext);
+                        visuelembase.ChildSlots k = new visuelembase.ChildSlots(GlobalContext);
                         short l = (short)0;
                         short m = (short)0;
                         short n = (short)0;
@@ -419,19 +419,19 @@ namespace PELTELOR.ElreVia
                                 return __vo;
                             }
                             k = pip(otd.owz(GlobalContext), GlobalContext);
-                            l = k.ahu[(int)(f.Visuelembase.E.apr)].vg;
-                            m = k.ahu[(int)(f.Visuelembase.E.apu)].vg;
+                            l = k.Items[(int)(f.Visuelembase.E.apr)].vg;
+                            m = k.Items[(int)(f.Visuelembase.E.apu)].vg;
                             // The click's y must lie between the header's top (apr) and bottom
                             // (apu) edges; the header rectangle is taken at the first scrolled
                             // column.
-                            if ((l <= jfj.vg) && (jfj.vg <= m))
+                            if ((l <= jfj.Y) && (jfj.Y <= m))
                             {
                                 j = otd.owz(GlobalContext);
                                 // Scans from the first visible column to the last active one and
                                 // stops at the first column that contains the x position.
                                 while (!pee && j < iuh)
                                 {
-                                    if (jds(j, jfj.vf, GlobalContext))
+                                    if (jds(j, jfj.X, GlobalContext))
                                     {
                                         pee = true;
                                         n = pku(j, GlobalContext);
@@ -504,7 +504,7 @@ namespace PELTELOR.ElreVia
                     public virtual void pcm(IGlobalContext GlobalContext)
                     {
                         short h = (short)0;
-                        cmpvisuhandler.V i = new cmpvisuhandler.V(GlobalContext);
+                        cmpvisuhandler.VisuPoint i = new cmpvisuhandler.VisuPoint(GlobalContext);
                         short j = (short)0;
                         short k = (short)0;
                         short l = (short)0;
@@ -523,14 +523,14 @@ namespace PELTELOR.ElreVia
                             {
                                 // Reset to 0 each pass, because azu writes the transformed value
                                 // back into i.
-                                i.vf = (short)0;
-                                cmpvisuhandler.V pcg = i;
+                                i.X = (short)0;
+                                cmpvisuhandler.VisuPoint pcg = i;
                                 ami.agg.ahg.azu(pcg, GlobalContext);
-                                j = i.vf;
-                                i.vf = jbx(h, GlobalContext);
-                                cmpvisuhandler.V pch = i;
+                                j = i.X;
+                                i.X = jbx(h, GlobalContext);
+                                cmpvisuhandler.VisuPoint pch = i;
                                 ami.agg.ahg.azu(pch, GlobalContext);
-                                fzt.ovm[(int)(m)] = (short)(i.vf - j);
+                                fzt.ovm[(int)(m)] = (short)(i.X - j);
                             }
                         }
                     }
@@ -547,21 +547,21 @@ namespace PELTELOR.ElreVia
                     public virtual void pcn(IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        visuelembase.Em h = new visuelembase.Em(GlobalContext);
-                        cmpvisuhandler.Fe i = new cmpvisuhandler.Fe(GlobalContext);
-                        h = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+                        visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
+                        cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
+                        h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
                         if (otd.oxb(GlobalContext))
                         {
                             // Raise the bottom edge by the scrollbar thickness; apt is set equal
                             // so both bottom corners agree.
-                            h.ahu[(int)(f.Visuelembase.E.apu)].vg = (short)(h.ahu[(int)(f.Visuelembase.E.apu)].vg - otu(GlobalContext));
-                            h.ahu[(int)(f.Visuelembase.E.apt)].vg = h.ahu[(int)(f.Visuelembase.E.apu)].vg;
+                            h.Items[(int)(f.Visuelembase.E.apu)].vg = (short)(h.Items[(int)(f.Visuelembase.E.apu)].vg - otu(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.E.apt)].vg = h.Items[(int)(f.Visuelembase.E.apu)].vg;
                         }
                         if (iza(GlobalContext))
                         {
                             // Push the top edge down by one row height to leave out the header.
-                            h.ahu[(int)(f.Visuelembase.E.apr)].vg = (short)(h.ahu[(int)(f.Visuelembase.E.apr)].vg + ott(GlobalContext));
-                            h.ahu[(int)(f.Visuelembase.E.aps)].vg = h.ahu[(int)(f.Visuelembase.E.apr)].vg;
+                            h.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vg + ott(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.E.aps)].vg = h.Items[(int)(f.Visuelembase.E.apr)].vg;
                         }
                         i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
                         ami.agg.bx.tf(i, GlobalContext);
@@ -629,8 +629,8 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         short pcf = (short)0;
-                        visuelembase.Em pby = null;
-                        cmpvisuhandler.Fe h = new cmpvisuhandler.Fe(GlobalContext);
+                        visuelembase.ChildSlots pby = null;
+                        cmpvisuhandler.VisuRectangle h = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         if ((pmd >= 0) && (pme >= 0))
                         {
                             pcf = (short)(pmd + otd.owz(GlobalContext));
@@ -657,10 +657,10 @@ namespace PELTELOR.ElreVia
                     /// Invalidates the whole element, widened by 1, and merges in the extra
                     /// rectangle jhd when amu says rt supplied one.
                     /// </summary>
-                    public virtual void jen(bool amu, cmpvisuhandler.Fe jhd, IGlobalContext GlobalContext)
+                    public virtual void jen(bool amu, cmpvisuhandler.VisuRectangle jhd, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        cmpvisuhandler.Fe h = new cmpvisuhandler.Fe(GlobalContext);
+                        cmpvisuhandler.VisuRectangle h = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         h = f.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext);
                         f.Visuelembase.Bu(h, 1, GlobalContext);
                         if (amu)
@@ -771,8 +771,8 @@ namespace PELTELOR.ElreVia
                         short j = (short)0;
                         short k = (short)0;
                         short l = (short)0;
-                        visuelembase.Em m = null;
-                        cmpvisuhandler.Fe n = new cmpvisuhandler.Fe(GlobalContext);
+                        visuelembase.ChildSlots m = null;
+                        cmpvisuhandler.VisuRectangle n = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         short o = (short)0;
                         short p = (short)0;
                         long q = (long)0;
@@ -801,7 +801,7 @@ namespace PELTELOR.ElreVia
                                 if ((k < p) && (l < o))
                                 {
                                     uy.afq = this;
-                                    q = (long)(uint)(f.Visuelembase.Bq(ami, uy, (cmpvisuhandler.Fe)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext));
+                                    q = (long)(uint)(f.Visuelembase.Bq(ami, uy, (cmpvisuhandler.VisuRectangle)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext));
                                     // Row beyond the visible range: scroll so that it becomes the
                                     // last visible row, then make k relative to the new first row.
                                     if (!(k < otd.__getCountVisibleRows(GlobalContext)))
@@ -822,8 +822,8 @@ namespace PELTELOR.ElreVia
                                         l = (short)(l - 1);
                                     }
                                     m = pkx(k, (short)(fzt.iqo + l), GlobalContext);
-                                    n.vn = (cmpvisuhandler.V)m.ahu[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
-                                    n.vo = (cmpvisuhandler.V)m.ahu[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
+                                    n.TopLeft = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
+                                    n.BottomRight = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
                                     f.Visuelembase.Bq(ami, uy, n, j, j, (short)(adc + 1), GlobalContext);
                                     q = (long)(uint)(f.Visuelembase.Cv.aay);
                                 }
@@ -1138,8 +1138,8 @@ namespace PELTELOR.ElreVia
                         short j = (short)0;
                         short k = (short)0;
                         short l = (short)0;
-                        visuelembase.Em m = null;
-                        visuelembase.Em n = new visuelembase.Em(GlobalContext);
+                        visuelembase.ChildSlots m = null;
+                        visuelembase.ChildSlots n = new visuelembase.ChildSlots(GlobalContext);
                         stringutils.Mmr o = new stringutils.Mmr(0, oxm, GlobalContext);
                         char[] p;
                         visuelembase.Eh q;
@@ -1223,11 +1223,11 @@ namespace PELTELOR.ElreVia
                                                     // the cell.
                                                     if (((fzt.oud == k) & pbk(GlobalContext)))
                                                     {
-                                                        n = (visuelembase.Em)m.__getDeepCopy(GlobalContext);
-                                                        n.ahu[(int)(f.Visuelembase.E.apr)].vg = (short)(n.ahu[(int)(f.Visuelembase.E.apr)].vg + 1);
-                                                        n.ahu[(int)(f.Visuelembase.E.aps)].vg = (short)(n.ahu[(int)(f.Visuelembase.E.aps)].vg + 1);
-                                                        n.ahu[(int)(f.Visuelembase.E.apu)].vg = (short)(n.ahu[(int)(f.Visuelembase.E.apu)].vg - 1);
-                                                        n.ahu[(int)(f.Visuelembase.E.apt)].vg = (short)(n.ahu[(int)(f.Visuelembase.E.apt)].vg - 1);
+                                                        n = (visuelembase.ChildSlots)m.__getDeepCopy(GlobalContext);
+                                                        n.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(n.Items[(int)(f.Visuelembase.E.apr)].vg + 1);
+                                                        n.Items[(int)(f.Visuelembase.E.aps)].vg = (short)(n.Items[(int)(f.Visuelembase.E.aps)].vg + 1);
+                                                        n.Items[(int)(f.Visuelembase.E.apu)].vg = (short)(n.Items[(int)(f.Visuelembase.E.apu)].vg - 1);
+                                                        n.Items[(int)(f.Visuelembase.E.apt)].vg = (short)(n.Items[(int)(f.Visuelembase.E.apt)].vg - 1);
                                                         ami.agg.ahg.rv(n, (short)0, gcj.owg(GlobalContext), s, ami, ami.cb, GlobalContext);
                                                     }
                                                     i = pjr(k, j, o, q, GlobalContext);
@@ -1352,7 +1352,7 @@ namespace PELTELOR.ElreVia
                         short j = (short)0;
                         short k = (short)0;
                         short l = (short)0;
-                        visuelembase.Em m = null;
+                        visuelembase.ChildSlots m = null;
                         short qe = (short)0;
                         j = ux.afp[adc + 1];
                         ShortWrapper r = new ShortWrapper((short)0);
@@ -1575,35 +1575,35 @@ namespace PELTELOR.ElreVia
                     public virtual void ly(IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        cmpvisuhandler.V h = new cmpvisuhandler.V(GlobalContext);
-                        cmpvisuhandler.V i = new cmpvisuhandler.V(GlobalContext);
+                        cmpvisuhandler.VisuPoint h = new cmpvisuhandler.VisuPoint(GlobalContext);
+                        cmpvisuhandler.VisuPoint i = new cmpvisuhandler.VisuPoint(GlobalContext);
                         short j = (short)0;
                         isr = f.Visuelembase.Gi(GlobalContext);
                         // isr is read first, because gcj.Initialize and later drawing depend on
                         // it.
                         gcj.Initialize(fqd, isr, GlobalContext);
-                        i.vf = amg.vf;
-                        i.vg = amg.vg;
-                        h.vf = (short)(amg.vf + amg.uc);
-                        h.vg = (short)(amg.vg + amg.ud);
+                        i.X = amg.vf;
+                        i.Y = amg.vg;
+                        h.X = (short)(amg.vf + amg.uc);
+                        h.Y = (short)(amg.vg + amg.ud);
                         f.Visuelembase.Cq(i, h, amh, GlobalContext);
                         // iog is amh shrunk by one pixel at the top and left and by two at the
                         // right and bottom, used for the placeholder fill when the element is too
                         // small (iri).
-                        iog = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
-                        iog.ahu[(int)(f.Visuelembase.E.apr)].vf = (short)(iog.ahu[(int)(f.Visuelembase.E.apr)].vf + 1);
-                        iog.ahu[(int)(f.Visuelembase.E.apr)].vg = (short)(iog.ahu[(int)(f.Visuelembase.E.apr)].vg + 1);
-                        iog.ahu[(int)(f.Visuelembase.E.aps)].vf = (short)(iog.ahu[(int)(f.Visuelembase.E.aps)].vf - 2);
-                        iog.ahu[(int)(f.Visuelembase.E.aps)].vg = (short)(iog.ahu[(int)(f.Visuelembase.E.aps)].vg + 1);
-                        iog.ahu[(int)(f.Visuelembase.E.apt)].vf = (short)(iog.ahu[(int)(f.Visuelembase.E.apt)].vf - 2);
-                        iog.ahu[(int)(f.Visuelembase.E.apt)].vg = (short)(iog.ahu[(int)(f.Visuelembase.E.apt)].vg - 2);
-                        iog.ahu[(int)(f.Visuelembase.E.apu)].vf = (short)(iog.ahu[(int)(f.Visuelembase.E.apu)].vf + 1);
-                        iog.ahu[(int)(f.Visuelembase.E.apu)].vg = (short)(iog.ahu[(int)(f.Visuelembase.E.apu)].vg - 2);
+                        iog = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
+                        iog.Items[(int)(f.Visuelembase.E.apr)].vf = (short)(iog.Items[(int)(f.Visuelembase.E.apr)].vf + 1);
+                        iog.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(iog.Items[(int)(f.Visuelembase.E.apr)].vg + 1);
+                        iog.Items[(int)(f.Visuelembase.E.aps)].vf = (short)(iog.Items[(int)(f.Visuelembase.E.aps)].vf - 2);
+                        iog.Items[(int)(f.Visuelembase.E.aps)].vg = (short)(iog.Items[(int)(f.Visuelembase.E.aps)].vg + 1);
+                        iog.Items[(int)(f.Visuelembase.E.apt)].vf = (short)(iog.Items[(int)(f.Visuelembase.E.apt)].vf - 2);
+                        iog.Items[(int)(f.Visuelembase.E.apt)].vg = (short)(iog.Items[(int)(f.Visuelembase.E.apt)].vg - 2);
+                        iog.Items[(int)(f.Visuelembase.E.apu)].vf = (short)(iog.Items[(int)(f.Visuelembase.E.apu)].vf + 1);
+                        iog.Items[(int)(f.Visuelembase.E.apu)].vg = (short)(iog.Items[(int)(f.Visuelembase.E.apu)].vg - 2);
                         otd.ovq = gcj;
                         otd.Initialize(amm, GlobalContext);
                         otd.amm = amm;
                         otd.otp = this;
-                        otd.otw = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+                        otd.otw = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
                         oxo.oyv = f.Visuelemsalarm.Ngq.orv;
                         j = f.Visuelemsalarm.Ngq.ory;
                         // Handler oza[j - 102] gets id j, so id 102 sits at index 0.
@@ -1857,7 +1857,7 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         short h = (short)0;
-                        visuelembase.Em i = new visuelembase.Em(GlobalContext);
+                        visuelembase.ChildSlots i = new visuelembase.ChildSlots(GlobalContext);
                         short j = (short)0;
                         short k = (short)0;
                         char[] sm;
@@ -1945,8 +1945,8 @@ namespace PELTELOR.ElreVia
                     public virtual void pgv(IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        visuelembase.Em i = null;
-                        cmpvisuhandler.Fe j = new cmpvisuhandler.Fe(GlobalContext);
+                        visuelembase.ChildSlots i = null;
+                        cmpvisuhandler.VisuRectangle j = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         short k = (short)0;
                         short l = (short)0;
                         short m = (short)0;
@@ -2157,9 +2157,9 @@ namespace PELTELOR.ElreVia
                     public virtual void phw(IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        visuelembase.Em i = new visuelembase.Em(GlobalContext);
-                        visuelembase.Em j = null;
-                        cmpvisuhandler.Fe k = new cmpvisuhandler.Fe(GlobalContext);
+                        visuelembase.ChildSlots i = new visuelembase.ChildSlots(GlobalContext);
+                        visuelembase.ChildSlots j = null;
+                        cmpvisuhandler.VisuRectangle k = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         short l = (short)0;
                         short m = (short)0;
                         short n = (short)0;
@@ -2177,13 +2177,13 @@ namespace PELTELOR.ElreVia
                                     if ((n == l) | (o == l))
                                     {
                                         j = pkx(l, (short)0, GlobalContext);
-                                        i = (visuelembase.Em)j.__getDeepCopy(GlobalContext);
-                                        i.ahu[(int)(f.Visuelembase.E.aps)].vf = amh.ahu[(int)(f.Visuelembase.E.aps)].vf;
-                                        i.ahu[(int)(f.Visuelembase.E.apt)].vf = amh.ahu[(int)(f.Visuelembase.E.apt)].vf;
+                                        i = (visuelembase.ChildSlots)j.__getDeepCopy(GlobalContext);
+                                        i.Items[(int)(f.Visuelembase.E.aps)].vf = amh.ahu[(int)(f.Visuelembase.E.aps)].vf;
+                                        i.Items[(int)(f.Visuelembase.E.apt)].vf = amh.ahu[(int)(f.Visuelembase.E.apt)].vf;
                                         if (otd.oxf(GlobalContext))
                                         {
-                                            i.ahu[(int)(f.Visuelembase.E.aps)].vf = (short)(i.ahu[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
-                                            i.ahu[(int)(f.Visuelembase.E.apt)].vf = i.ahu[(int)(f.Visuelembase.E.aps)].vf;
+                                            i.Items[(int)(f.Visuelembase.E.aps)].vf = (short)(i.Items[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
+                                            i.Items[(int)(f.Visuelembase.E.apt)].vf = i.Items[(int)(f.Visuelembase.E.aps)].vf;
                                         }
                                         k = f.Visuelembase.Cg(ami.agg.ahg.re(i, GlobalContext), GlobalContext);
                                         ami.agg.bx.tf(k, GlobalContext);
@@ -2343,8 +2343,8 @@ namespace PELTELOR.ElreVia
                         short l = (short)0;
                         short j = (short)0;
                         short k = (short)0;
-                        visuelembase.Em m = null;
-                        cmpvisuhandler.Fe n = new cmpvisuhandler.Fe(GlobalContext);
+                        visuelembase.ChildSlots m = null;
+                        cmpvisuhandler.VisuRectangle n = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         short o = (short)0;
                         short p = (short)0;
                         long q = (long)0;
@@ -2526,15 +2526,15 @@ namespace PELTELOR.ElreVia
                         }
                         if ((q == f.Visuelembase.Cv.aay) | (q == f.Visuelembase.Cv.abd))
                         {
-                            f.Visuelembase.Bq(ami, uy, (cmpvisuhandler.Fe)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext);
+                            f.Visuelembase.Bq(ami, uy, (cmpvisuhandler.VisuRectangle)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext);
                             // A negative cell leaves n empty, so only the element rectangle is
                             // reported.
                             if ((j >= 0) & (k >= 0))
                             {
                                 l = jaf(k, j, GlobalContext);
                                 m = pkx(j, (short)(fzt.iqo + k), GlobalContext);
-                                n.vn = (cmpvisuhandler.V)m.ahu[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
-                                n.vo = (cmpvisuhandler.V)m.ahu[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
+                                n.TopLeft = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
+                                n.BottomRight = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
                             }
                             uy.afq = this;
                             f.Visuelembase.Bq(ami, uy, n, l, l, (short)(adc + 1), GlobalContext);
@@ -2598,9 +2598,9 @@ namespace PELTELOR.ElreVia
                     public virtual void pie(IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        visuelembase.Em i = new visuelembase.Em(GlobalContext);
-                        cmpvisuhandler.Fe j = new cmpvisuhandler.Fe(GlobalContext);
-                        i = (visuelembase.Em)otd.owt(GlobalContext).amh.__getDeepCopy(GlobalContext);
+                        visuelembase.ChildSlots i = new visuelembase.ChildSlots(GlobalContext);
+                        cmpvisuhandler.VisuRectangle j = new cmpvisuhandler.VisuRectangle(GlobalContext);
+                        i = (visuelembase.ChildSlots)otd.owt(GlobalContext).amh.__getDeepCopy(GlobalContext);
                         j = f.Visuelembase.Cg(ami.agg.ahg.re(i, GlobalContext), GlobalContext);
                         f.Visuelembase.Bu(j, 1, GlobalContext);
                         ami.agg.bx.tf(j, GlobalContext);
@@ -2681,7 +2681,7 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         bool __vo = false;
-                        cmpvisuhandler.Fe r = new cmpvisuhandler.Fe(GlobalContext);
+                        cmpvisuhandler.VisuRectangle r = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         bool azh = false;
                         long dbb = (long)0;
                         long dbc = (long)0;
@@ -2885,10 +2885,10 @@ namespace PELTELOR.ElreVia
                         return __vo;
                     }
                     
-                    public virtual visuelembase.Em pip(short ixb, IGlobalContext GlobalContext)
+                    public virtual visuelembase.ChildSlots pip(short ixb, IGlobalContext GlobalContext)
                     {
-                        visuelembase.Em __vo = null;
-                        visuelembase.Em def = new visuelembase.Em(GlobalContext);
+                        visuelembase.ChildSlots __vo = null;
+                        visuelembase.ChildSlots def = new visuelembase.ChildSlots(GlobalContext);
                         __vo = def;
                         return __vo;
                     }
@@ -3008,8 +3008,8 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         bool __vo = false;
-                        cmpvisuhandler.Fe r = new cmpvisuhandler.Fe(GlobalContext);
-                        visuelembase.Em wn = new visuelembase.Em(GlobalContext);
+                        cmpvisuhandler.VisuRectangle r = new cmpvisuhandler.VisuRectangle(GlobalContext);
+                        visuelembase.ChildSlots wn = new visuelembase.ChildSlots(GlobalContext);
                         visuelembase.Bf ml = null;
                         __IecString wo = new __IecString("Some kind of disk I/O error occurred. Check disk space.");
                         bool o = false;
@@ -3024,11 +3024,11 @@ namespace PELTELOR.ElreVia
                         if (f.Visuelembase.Ct.zl)
                         {
                             wn = ami.agg.ahg.re(iog, GlobalContext);
-                            r.vo = (cmpvisuhandler.V)wn.ahu[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
-                            r.vn = (cmpvisuhandler.V)wn.ahu[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
+                            r.BottomRight = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
+                            r.TopLeft = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
                             // These two assignments leave r unchanged.
-                            r.vo.vf = r.vo.vf;
-                            r.vo.vg = r.vo.vg;
+                            r.BottomRight.X = r.BottomRight.X;
+                            r.BottomRight.Y = r.BottomRight.Y;
                             ml.of(r, GlobalContext);
                         }
                         if (jfx(GlobalContext))
@@ -3140,56 +3140,56 @@ namespace PELTELOR.ElreVia
                     /// sits at the right edge of the cell unless the alignment pgl is 2. Example:
                     /// row height 12 gives xx 4, base x 4..8, apex x 6, apex y 6 over base y 8.
                     /// </summary>
-                    public virtual void pjf(visuelembase.Em pgk, short pgl, IGlobalContext GlobalContext)
+                    public virtual void pjf(visuelembase.ChildSlots pgk, short pgl, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         visuelembase.En ba = new visuelembase.En(GlobalContext);
-                        cmpvisuhandler.V[] xw;
+                        cmpvisuhandler.VisuPoint[] xw;
                         short xx;
                         short pjc;
                         int[] fdm;
                         fdm = new int[] {3};
                         xw = __ArrayCopy.__CREATE_1(fdm, GlobalContext);
-                        xw[0] = new cmpvisuhandler.V(GlobalContext);
-                        xw[1] = new cmpvisuhandler.V(GlobalContext);
-                        xw[2] = new cmpvisuhandler.V(GlobalContext);
+                        xw[0] = new cmpvisuhandler.VisuPoint(GlobalContext);
+                        xw[1] = new cmpvisuhandler.VisuPoint(GlobalContext);
+                        xw[2] = new cmpvisuhandler.VisuPoint(GlobalContext);
                         xx = (short)0;
                         pjc = (short)0;
                         ((visuelembase.En)ba).fl = (short)3;
                         ((visuelembase.En)ba).ahv = xw;
                         xx = (short)(ott(GlobalContext) / 3);
-                        xw[1].vf = xx;
-                        xw[2].vf = (short)(2 * xx);
+                        xw[1].X = xx;
+                        xw[2].X = (short)(2 * xx);
                         // Makes the base width even so the apex lands on a whole pixel.
-                        if ((xw[2].vf - xw[1].vf) % 2 == 1)
+                        if ((xw[2].X - xw[1].X) % 2 == 1)
                         {
-                            xw[2].vf = (short)(xw[2].vf + 1);
+                            xw[2].X = (short)(xw[2].X + 1);
                         }
-                        pjc = (short)((xw[2].vf - xw[1].vf) / 2);
-                        xw[0].vf = (short)(xw[1].vf + pjc);
-                        xw[0].vg = (short)(2 * xx);
-                        xw[1].vg = (short)(2 * xx);
-                        xw[2].vg = (short)(2 * xx);
-                        xw[0].vg = (short)(xw[0].vg - pjc);
+                        pjc = (short)((xw[2].X - xw[1].X) / 2);
+                        xw[0].X = (short)(xw[1].X + pjc);
+                        xw[0].Y = (short)(2 * xx);
+                        xw[1].Y = (short)(2 * xx);
+                        xw[2].Y = (short)(2 * xx);
+                        xw[0].Y = (short)(xw[0].Y - pjc);
                         if (!fzt.otz)
                         {
-                            xw[0].vg = (short)(2 * xx);
-                            xw[1].vg = (short)(xx + pjc);
-                            xw[2].vg = (short)(xx + pjc);
+                            xw[0].Y = (short)(2 * xx);
+                            xw[1].Y = (short)(xx + pjc);
+                            xw[2].Y = (short)(xx + pjc);
                         }
                         if (pgl != 2)
                         {
-                            pjc = (short)(pgk.ahu[(int)(f.Visuelembase.E.aps)].vf - pgk.ahu[(int)(f.Visuelembase.E.apr)].vf - ott(GlobalContext));
-                            xw[0].vf = (short)(xw[0].vf + pjc);
-                            xw[1].vf = (short)(xw[1].vf + pjc);
-                            xw[2].vf = (short)(xw[2].vf + pjc);
+                            pjc = (short)(pgk.Items[(int)(f.Visuelembase.E.aps)].vf - pgk.Items[(int)(f.Visuelembase.E.apr)].vf - ott(GlobalContext));
+                            xw[0].X = (short)(xw[0].X + pjc);
+                            xw[1].X = (short)(xw[1].X + pjc);
+                            xw[2].X = (short)(xw[2].X + pjc);
                         }
-                        xw[0].vf = (short)(xw[0].vf + pgk.ahu[(int)(f.Visuelembase.E.apr)].vf);
-                        xw[1].vf = (short)(xw[1].vf + pgk.ahu[(int)(f.Visuelembase.E.apr)].vf);
-                        xw[2].vf = (short)(xw[2].vf + pgk.ahu[(int)(f.Visuelembase.E.apr)].vf);
-                        xw[0].vg = (short)(xw[0].vg + pgk.ahu[(int)(f.Visuelembase.E.apr)].vg);
-                        xw[1].vg = (short)(xw[1].vg + pgk.ahu[(int)(f.Visuelembase.E.apr)].vg);
-                        xw[2].vg = (short)(xw[2].vg + pgk.ahu[(int)(f.Visuelembase.E.apr)].vg);
+                        xw[0].X = (short)(xw[0].X + pgk.Items[(int)(f.Visuelembase.E.apr)].vf);
+                        xw[1].X = (short)(xw[1].X + pgk.Items[(int)(f.Visuelembase.E.apr)].vf);
+                        xw[2].X = (short)(xw[2].X + pgk.Items[(int)(f.Visuelembase.E.apr)].vf);
+                        xw[0].Y = (short)(xw[0].Y + pgk.Items[(int)(f.Visuelembase.E.apr)].vg);
+                        xw[1].Y = (short)(xw[1].Y + pgk.Items[(int)(f.Visuelembase.E.apr)].vg);
+                        xw[2].Y = (short)(xw[2].Y + pgk.Items[(int)(f.Visuelembase.E.apr)].vg);
                         ami.agg.ahg.DrawPolygon(ba, (short)0, gcj.owm(GlobalContext), gcj.owh(GlobalContext), ami, ami.cb, GlobalContext);
                     }
                     
@@ -3235,15 +3235,15 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         visuelembase.Eh nej = new visuelembase.Eh(GlobalContext);
-                        visuelembase.Em wn = new visuelembase.Em(GlobalContext);
+                        visuelembase.ChildSlots wn = new visuelembase.ChildSlots(GlobalContext);
                         short ky = (short)0;
                         if (!"".Equals(nei))
                         {
                             nej.ahd = (long)((uint)(f.Visuelembase.E.aqa));
-                            wn = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
-                            ky = (short)(wn.ahu[(int)(f.Visuelembase.E.apu)].vg - wn.ahu[(int)(f.Visuelembase.E.apr)].vg);
-                            wn.ahu[(int)(f.Visuelembase.E.apr)].vg = (short)(wn.ahu[(int)(f.Visuelembase.E.apr)].vg + ky / 2);
-                            wn.ahu[(int)(f.Visuelembase.E.aps)].vg = wn.ahu[(int)(f.Visuelembase.E.apr)].vg;
+                            wn = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
+                            ky = (short)(wn.Items[(int)(f.Visuelembase.E.apu)].vg - wn.Items[(int)(f.Visuelembase.E.apr)].vg);
+                            wn.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(wn.Items[(int)(f.Visuelembase.E.apr)].vg + ky / 2);
+                            wn.Items[(int)(f.Visuelembase.E.aps)].vg = wn.Items[(int)(f.Visuelembase.E.apr)].vg;
                             ami.agg.ahg.DrawText(wn, nej, ((__IecString)nei).value, false, 1, ami, ami.cb, GlobalContext);
                         }
                     }
@@ -3645,10 +3645,10 @@ namespace PELTELOR.ElreVia
                     /// per-row line counts) and selects it when the x position hits a visible
                     /// column and there are alarms.
                     /// </summary>
-                    public virtual bool pkj(long fck, cmpvisuhandler.V jfj, IGlobalContext GlobalContext)
+                    public virtual bool pkj(long fck, cmpvisuhandler.VisuPoint jfj, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        jfj = (cmpvisuhandler.V)jfj.__getDeepCopy(GlobalContext);
+                        jfj = (cmpvisuhandler.VisuPoint)jfj.__getDeepCopy(GlobalContext);
                         bool __vo = false;
                         short j = (short)0;
                         short k = (short)0;
@@ -3656,7 +3656,7 @@ namespace PELTELOR.ElreVia
                         short m = (short)0;
                         if ((fck == f.Cmpvisuhandler.Fd.akg))
                         {
-                            j = (short)(jfj.vg - amh.ahu[(int)(f.Visuelembase.E.apr)].vg);
+                            j = (short)(jfj.Y - amh.ahu[(int)(f.Visuelembase.E.apr)].vg);
                             if (iza(GlobalContext))
                             {
                                 j = (short)(j - ott(GlobalContext));
@@ -3669,7 +3669,7 @@ namespace PELTELOR.ElreVia
                                 l = otd.owz(GlobalContext);
                                 for (; l <= iuh - 1; l++)
                                 {
-                                    if ((jbo(l, GlobalContext) & (jds(l, jfj.vf, GlobalContext))))
+                                    if ((jbo(l, GlobalContext) & (jds(l, jfj.X, GlobalContext))))
                                     {
                                         if (!(((object)bff.opw == f.Visuelembase.E.yd)))
                                         {
@@ -3842,27 +3842,27 @@ namespace PELTELOR.ElreVia
                     public virtual void pks(IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        visuelembase.Em h = new visuelembase.Em(GlobalContext);
-                        cmpvisuhandler.Fe i = new cmpvisuhandler.Fe(GlobalContext);
+                        visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
+                        cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         short j = (short)0;
-                        h = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+                        h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
                         if (otd.oxb(GlobalContext))
                         {
-                            h.ahu[(int)(f.Visuelembase.E.apu)].vg = (short)(h.ahu[(int)(f.Visuelembase.E.apu)].vg - otu(GlobalContext));
-                            h.ahu[(int)(f.Visuelembase.E.apt)].vg = h.ahu[(int)(f.Visuelembase.E.apu)].vg;
+                            h.Items[(int)(f.Visuelembase.E.apu)].vg = (short)(h.Items[(int)(f.Visuelembase.E.apu)].vg - otu(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.E.apt)].vg = h.Items[(int)(f.Visuelembase.E.apu)].vg;
                         }
                         if (otd.oxf(GlobalContext))
                         {
-                            h.ahu[(int)(f.Visuelembase.E.aps)].vf = (short)(h.ahu[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
-                            h.ahu[(int)(f.Visuelembase.E.apt)].vf = h.ahu[(int)(f.Visuelembase.E.aps)].vf;
+                            h.Items[(int)(f.Visuelembase.E.aps)].vf = (short)(h.Items[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.E.apt)].vf = h.Items[(int)(f.Visuelembase.E.aps)].vf;
                         }
                         if (jal(GlobalContext))
                         {
-                            h.ahu[(int)(f.Visuelembase.E.apr)].vf = (short)(h.ahu[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
-                            h.ahu[(int)(f.Visuelembase.E.apu)].vf = h.ahu[(int)(f.Visuelembase.E.apr)].vf;
+                            h.Items[(int)(f.Visuelembase.E.apr)].vf = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.E.apu)].vf = h.Items[(int)(f.Visuelembase.E.apr)].vf;
                         }
-                        h.ahu[(int)(f.Visuelembase.E.apr)].vg = (short)(h.ahu[(int)(f.Visuelembase.E.apr)].vg + ott(GlobalContext));
-                        h.ahu[(int)(f.Visuelembase.E.aps)].vg = h.ahu[(int)(f.Visuelembase.E.apr)].vg;
+                        h.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vg + ott(GlobalContext));
+                        h.Items[(int)(f.Visuelembase.E.aps)].vg = h.Items[(int)(f.Visuelembase.E.apr)].vg;
                         i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
                         ami.agg.bx.tf(i, GlobalContext);
                         j = otd.owz(GlobalContext);
@@ -3880,9 +3880,9 @@ namespace PELTELOR.ElreVia
                         }
                         if (jal(GlobalContext))
                         {
-                            h = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
-                            h.ahu[(int)(f.Visuelembase.E.aps)].vf = (short)(h.ahu[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
-                            h.ahu[(int)(f.Visuelembase.E.apt)].vf = h.ahu[(int)(f.Visuelembase.E.aps)].vf;
+                            h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
+                            h.Items[(int)(f.Visuelembase.E.aps)].vf = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.E.apt)].vf = h.Items[(int)(f.Visuelembase.E.aps)].vf;
                             i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
                             ami.agg.bx.tf(i, GlobalContext);
                         }
@@ -3945,18 +3945,18 @@ namespace PELTELOR.ElreVia
                         return __vo;
                     }
                     
-                    public virtual visuelembase.Em pkx(short iom, short ixb, IGlobalContext GlobalContext)
+                    public virtual visuelembase.ChildSlots pkx(short iom, short ixb, IGlobalContext GlobalContext)
                     {
-                        visuelembase.Em __vo = null;
+                        visuelembase.ChildSlots __vo = null;
                         return __vo;
                     }
                     
                     public virtual void pky(IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        visuelembase.Em h = new visuelembase.Em(GlobalContext);
-                        cmpvisuhandler.Fe i = new cmpvisuhandler.Fe(GlobalContext);
-                        h = (visuelembase.Em)otd.owu(GlobalContext).amh.__getDeepCopy(GlobalContext);
+                        visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
+                        cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
+                        h = (visuelembase.ChildSlots)otd.owu(GlobalContext).amh.__getDeepCopy(GlobalContext);
                         i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
                         ami.agg.bx.tf(i, GlobalContext);
                     }
@@ -3970,9 +3970,9 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         bool __vo = false;
-                        cmpvisuhandler.V j = new cmpvisuhandler.V(GlobalContext);
-                        cmpvisuhandler.V k = new cmpvisuhandler.V(GlobalContext);
-                        visuelembase.Em h = new visuelembase.Em(GlobalContext);
+                        cmpvisuhandler.VisuPoint j = new cmpvisuhandler.VisuPoint(GlobalContext);
+                        cmpvisuhandler.VisuPoint k = new cmpvisuhandler.VisuPoint(GlobalContext);
+                        visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
                         if (((object)bff.mem != f.Visuelembase.E.yd))
                         {
                             if (!(pad))
@@ -4024,12 +4024,12 @@ namespace PELTELOR.ElreVia
                     /// the column alignment (1 centre, 2 right). The style must already be loaded
                     /// for this row, which pdx does through pfv/owo.
                     /// </summary>
-                    public virtual void pkz(short ixb, visuelembase.Em pdo, IGlobalContext GlobalContext)
+                    public virtual void pkz(short ixb, visuelembase.ChildSlots pdo, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long di = f.Visuelembase.E.yb | f.Visuelembase.E.xx;
                         visuelembase.Ej pdp = new visuelembase.Ej(GlobalContext);
-                        visuelembase.Em gcq = new visuelembase.Em(GlobalContext);
+                        visuelembase.ChildSlots gcq = new visuelembase.ChildSlots(GlobalContext);
                         short s = (short)0;
                         short t = (short)0;
                         if (((pku(ixb, GlobalContext)) == 0))
@@ -4038,25 +4038,25 @@ namespace PELTELOR.ElreVia
                             {
                                 if (!bff.opz.oqf.Equals(""))
                                 {
-                                    gcq = (visuelembase.Em)pdo.__getDeepCopy(GlobalContext);
+                                    gcq = (visuelembase.ChildSlots)pdo.__getDeepCopy(GlobalContext);
                                     f.Visuelembase.Bi(gcq, 1, 1, 0, 0, GlobalContext);
                                     if (jfo(ixb, GlobalContext) == 1)
                                     {
-                                        s = (short)(gcq.ahu[(int)(f.Visuelembase.E.apr)].vf + (gcq.ahu[(int)(f.Visuelembase.E.aps)].vf - gcq.ahu[(int)(f.Visuelembase.E.apr)].vf) / 2);
-                                        t = System.Math.Max((short)(s - ott(GlobalContext) / 2), gcq.ahu[(int)(f.Visuelembase.E.apr)].vf);
-                                        gcq.ahu[(int)(f.Visuelembase.E.apr)].vf = t;
-                                        gcq.ahu[(int)(f.Visuelembase.E.apu)].vf = t;
-                                        t = System.Math.Min((short)(s + ott(GlobalContext) / 2), gcq.ahu[(int)(f.Visuelembase.E.aps)].vf);
-                                        gcq.ahu[(int)(f.Visuelembase.E.aps)].vf = t;
-                                        gcq.ahu[(int)(f.Visuelembase.E.apt)].vf = t;
+                                        s = (short)(gcq.Items[(int)(f.Visuelembase.E.apr)].vf + (gcq.Items[(int)(f.Visuelembase.E.aps)].vf - gcq.Items[(int)(f.Visuelembase.E.apr)].vf) / 2);
+                                        t = System.Math.Max((short)(s - ott(GlobalContext) / 2), gcq.Items[(int)(f.Visuelembase.E.apr)].vf);
+                                        gcq.Items[(int)(f.Visuelembase.E.apr)].vf = t;
+                                        gcq.Items[(int)(f.Visuelembase.E.apu)].vf = t;
+                                        t = System.Math.Min((short)(s + ott(GlobalContext) / 2), gcq.Items[(int)(f.Visuelembase.E.aps)].vf);
+                                        gcq.Items[(int)(f.Visuelembase.E.aps)].vf = t;
+                                        gcq.Items[(int)(f.Visuelembase.E.apt)].vf = t;
                                     }
                                     else if (jfo(ixb, GlobalContext) == 0)
                                     {
                                     }
                                     else if (jfo(ixb, GlobalContext) == 2)
                                     {
-                                        gcq.ahu[(int)(f.Visuelembase.E.apr)].vf = (short)(gcq.ahu[(int)(f.Visuelembase.E.aps)].vf - ott(GlobalContext));
-                                        gcq.ahu[(int)(f.Visuelembase.E.apu)].vf = gcq.ahu[(int)(f.Visuelembase.E.apr)].vf;
+                                        gcq.Items[(int)(f.Visuelembase.E.apr)].vf = (short)(gcq.Items[(int)(f.Visuelembase.E.aps)].vf - ott(GlobalContext));
+                                        gcq.Items[(int)(f.Visuelembase.E.apu)].vf = gcq.Items[(int)(f.Visuelembase.E.apr)].vf;
                                     }
                                     else
                                     {
@@ -4072,7 +4072,7 @@ namespace PELTELOR.ElreVia
                         }
                     }
                     
-                    public virtual short iwn(short ixb, visuelembase.Em pvx, short pvy, short pvw, short ixi, BoolWrapper pkq, IGlobalContext GlobalContext)
+                    public virtual short iwn(short ixb, visuelembase.ChildSlots pvx, short pvy, short pvw, short ixi, BoolWrapper pkq, IGlobalContext GlobalContext)
                     {
                         short __vo = (short)0;
                         return __vo;
@@ -4081,18 +4081,18 @@ namespace PELTELOR.ElreVia
                     public virtual void pla(IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        visuelembase.Em h = new visuelembase.Em(GlobalContext);
-                        cmpvisuhandler.Fe i = new cmpvisuhandler.Fe(GlobalContext);
-                        h = (visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+                        visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
+                        cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
+                        h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
                         if (otd.oxf(GlobalContext))
                         {
-                            h.ahu[(int)(f.Visuelembase.E.aps)].vf = (short)(h.ahu[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
-                            h.ahu[(int)(f.Visuelembase.E.apt)].vf = h.ahu[(int)(f.Visuelembase.E.aps)].vf;
+                            h.Items[(int)(f.Visuelembase.E.aps)].vf = (short)(h.Items[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.E.apt)].vf = h.Items[(int)(f.Visuelembase.E.aps)].vf;
                         }
                         if (jal(GlobalContext))
                         {
-                            h.ahu[(int)(f.Visuelembase.E.apr)].vf = (short)(h.ahu[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
-                            h.ahu[(int)(f.Visuelembase.E.apu)].vf = h.ahu[(int)(f.Visuelembase.E.apr)].vf;
+                            h.Items[(int)(f.Visuelembase.E.apr)].vf = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.E.apu)].vf = h.Items[(int)(f.Visuelembase.E.apr)].vf;
                         }
                         i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
                         ami.agg.bx.tf(i, GlobalContext);
@@ -4116,8 +4116,8 @@ namespace PELTELOR.ElreVia
                     public virtual void plh(IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        visuelembase.Em h = null;
-                        visuelembase.Em j = new visuelembase.Em(GlobalContext);
+                        visuelembase.ChildSlots h = null;
+                        visuelembase.ChildSlots j = new visuelembase.ChildSlots(GlobalContext);
                         short k = (short)0;
                         short l = (short)0;
                         __IecString ph = new __IecString(10);
@@ -4146,13 +4146,13 @@ namespace PELTELOR.ElreVia
                                     if (bff.opw.IsValidIndex(k, otd.__getFirstVisibleRow(GlobalContext), GlobalContext))
                                     {
                                         h = pkx(k, (short)0, GlobalContext);
-                                        j = (visuelembase.Em)h.__getDeepCopy(GlobalContext);
-                                        j.ahu[(int)(f.Visuelembase.E.aps)].vf = j.ahu[(int)(f.Visuelembase.E.apr)].vf;
-                                        j.ahu[(int)(f.Visuelembase.E.apt)].vf = j.ahu[(int)(f.Visuelembase.E.apu)].vf;
-                                        j.ahu[(int)(f.Visuelembase.E.apr)].vf = (short)(amh.ahu[(int)(f.Visuelembase.E.apr)].vf + 1);
-                                        j.ahu[(int)(f.Visuelembase.E.apu)].vf = j.ahu[(int)(f.Visuelembase.E.apr)].vf;
-                                        j.ahu[(int)(f.Visuelembase.E.apu)].vg = (short)(j.ahu[(int)(f.Visuelembase.E.apu)].vg + 1);
-                                        j.ahu[(int)(f.Visuelembase.E.apt)].vg = (short)(j.ahu[(int)(f.Visuelembase.E.apt)].vg + 1);
+                                        j = (visuelembase.ChildSlots)h.__getDeepCopy(GlobalContext);
+                                        j.Items[(int)(f.Visuelembase.E.aps)].vf = j.Items[(int)(f.Visuelembase.E.apr)].vf;
+                                        j.Items[(int)(f.Visuelembase.E.apt)].vf = j.Items[(int)(f.Visuelembase.E.apu)].vf;
+                                        j.Items[(int)(f.Visuelembase.E.apr)].vf = (short)(amh.ahu[(int)(f.Visuelembase.E.apr)].vf + 1);
+                                        j.Items[(int)(f.Visuelembase.E.apu)].vf = j.Items[(int)(f.Visuelembase.E.apr)].vf;
+                                        j.Items[(int)(f.Visuelembase.E.apu)].vg = (short)(j.Items[(int)(f.Visuelembase.E.apu)].vg + 1);
+                                        j.Items[(int)(f.Visuelembase.E.apt)].vg = (short)(j.Items[(int)(f.Visuelembase.E.apt)].vg + 1);
                                         pgt = (visuelembase.Ds)gcj.owk(GlobalContext).__getDeepCopy(GlobalContext);
                                         if ((isr == 8))
                                         {

@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu
                 oyb = (Oyc)__source.oyb.__getDeepCopy(GlobalContext);
                 oyj = (System.UInt16)(__source.oyj);
                 oyk = (System.UInt32)(__source.oyk);
-                oyl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)__source.oyl.__getDeepCopy(GlobalContext);
+                oyl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)__source.oyl.__getDeepCopy(GlobalContext);
                 // erb and erc are copied element by element into this instance's existing arrays,
                 // which keeps the destination arrays' identity.
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(__source.erb, this.erb, GlobalContext);

@@ -143,7 +143,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
     {
         var globals = (__GlobalContext)GlobalContext;
         var handled = false;
-        var position = new cmpvisuhandler.V(GlobalContext);
+        var position = new cmpvisuhandler.VisuPoint(GlobalContext);
         var selectedDate = new systimertc.Gth(GlobalContext);
         var stateApplied = false;
         var previousState = new visuelembase.Dna(GlobalContext);

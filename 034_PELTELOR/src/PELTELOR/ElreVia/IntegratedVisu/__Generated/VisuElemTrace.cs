@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf frx; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey ffk; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fmi; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fmi; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed frt; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo frs; 
 			public float fry; 
@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frp = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gd(GlobalContext);
 				frq = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
 				frr = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-				fmi = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+				fmi = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 				frs = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
 				frt = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
 				fru = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frp = (Gd)__copysrc.frp.__getDeepCopy(GlobalContext);
 				frq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)__copysrc.frq.__getDeepCopy(GlobalContext);
 				frr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)__copysrc.frr.__getDeepCopy(GlobalContext);
-				fmi = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)__copysrc.fmi.__getDeepCopy(GlobalContext);
+				fmi = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__copysrc.fmi.__getDeepCopy(GlobalContext);
 				frs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)__copysrc.frs.__getDeepCopy(GlobalContext);
 				frt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)__copysrc.frt.__getDeepCopy(GlobalContext);
 				fru = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)__copysrc.fru.__getDeepCopy(GlobalContext);
@@ -166,8 +166,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// </summary>
 			public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 			{
-				fmi.vf = fsh.vf;
-				fmi.vg = fsh.vg;
+				fmi.X = fsh.vf;
+				fmi.Y = fsh.vg;
 				fkb.fpv(fmi, GlobalContext);
 				frs.uc = fsh.uc;
 				frs.ud = fsh.ud;

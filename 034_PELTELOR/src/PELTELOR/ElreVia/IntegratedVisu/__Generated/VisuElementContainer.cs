@@ -339,8 +339,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// The field elementHandle further down holds the visuelembase type, which is a different
         /// class.
         /// </summary>
-        public cmpvisuhandler.ElementHandle handlerElementHandle;
-        public PointValue pointValue;
+        public cmpvisuhandler.VisuRectangle handlerElementHandle;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pointValue;
         public ElementEvent elementEvent;
         public short shortValue2;
         public BaseElement12 baseElement12;
@@ -876,8 +876,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             baseElement01_33 = new BaseElement01(GlobalContext);
             baseElement02_33 = new BaseElement02(GlobalContext);
             flag = false;
-            handlerElementHandle = new cmpvisuhandler.ElementHandle(GlobalContext);
-            pointValue = new PointValue(GlobalContext);
+            handlerElementHandle = new cmpvisuhandler.VisuRectangle(GlobalContext);
+            pointValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             elementEvent = new ElementEvent(GlobalContext);
             shortValue2 = 0;
             baseElement12 = new BaseElement12(GlobalContext);

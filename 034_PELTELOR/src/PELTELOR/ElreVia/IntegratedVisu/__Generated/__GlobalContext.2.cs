@@ -23,21 +23,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <param name="correction">Set to -1 if the fitted rectangle had to be moved by one pixel</param>
             /// <param name="GlobalContext">Handle to global context</param>
             /// <returns>Always false</returns>
-            public   bool ComputeAspectFit(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue size, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rect, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fitHeight, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper correction, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-                size = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)size.__getDeepCopy(GlobalContext));
+            public   bool ComputeAspectFit(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fitHeight, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper correction, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                size = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext));
                 bool result=default(bool);
                 float rectRatio=default(float);
                 float sizeRatio=default(float);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D center=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D scaled=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D(GlobalContext);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle fitted=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fitted=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
                 short width=default(short);
                 short height=default(short);
                 short minX=default(short);
                 short maxX=default(short);
                 short minY=default(short);
                 short maxY=default(short);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue originalSize=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint originalSize=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
                 
                 // Without the boy flag, rect, fitHeight and correction are left as passed in.
                 if ((!clientData.boy)) {
@@ -45,83 +45,83 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 
                 // A zero size height would divide by zero in the ratio and scaling below.
-                if (((rect.vo.vg == 0) 
-                            | (size.vg == 0))) {
+                if (((rect.BottomRight.Y == 0) 
+                            | (size.Y == 0))) {
                     return result;
                 }
-                originalSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(size.__getDeepCopy(GlobalContext)));
+                originalSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(size.__getDeepCopy(GlobalContext)));
                 // Corners are inclusive: vn.vf 10 and vo.vf 109 give width 100.
-                width = ((short)(((rect.vo.vf - rect.vn.vf) + 1)));
-                height = ((short)(((rect.vo.vg - rect.vn.vg) + 1)));
+                width = ((short)(((rect.BottomRight.X - rect.TopLeft.X) + 1)));
+                height = ((short)(((rect.BottomRight.Y - rect.TopLeft.Y) + 1)));
                 rectRatio = (((float)width) * 1.0f / ((float)height));
-                sizeRatio = (((float)size.vf) * 1.0f / ((float)size.vg));
+                sizeRatio = (((float)size.X) * 1.0f / ((float)size.Y));
                 // A size narrower than the rectangle is limited by height. Example: rect 200x100
                 // (ratio 2) and size 40x40 (ratio 1) give scaled 100x100 and fitHeight true.
                 if ((sizeRatio < rectRatio)) {
                     scaled.Y = height;
-                    scaled.X = (((float)scaled.Y) * ((float)size.vf)) / ((float)size.vg);
+                    scaled.X = (((float)scaled.Y) * ((float)size.X)) / ((float)size.Y);
                     fitHeight.value = true;
                 }
                 else {
                     // Equal ratios also take this branch. Example: rect 100x200 and size 40x20
                     // give scaled 100x50.
                     scaled.X = width;
-                    scaled.Y = (((float)scaled.X) * ((float)size.vg)) / ((float)size.vf);
+                    scaled.Y = (((float)scaled.X) * ((float)size.Y)) / ((float)size.X);
                     fitHeight.value = false;
                 }
                 // The centre and all fitted coordinates are measured from 0, not from rect.vn.
                 // Integer division drops half a pixel on odd sizes: width 101 gives 50.
                 center.X = (width / 2);
                 center.Y = (height / 2);
-                fitted.vn.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)center.X) - (((float)scaled.X) * 0.5f)));
+                fitted.TopLeft.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)center.X) - (((float)scaled.X) * 0.5f)));
                 // When fitted to width the scaled width spans the whole rectangle, so the left
                 // edge is pinned to 0; with width 101 the formula would give 50 - 50.5 = -0.5
                 // before conversion.
                 if ((!fitHeight.value
-                            & !(fitted.vn.vf == 0))) {
-                    fitted.vn.vf = 0;
+                            & !(fitted.TopLeft.X == 0))) {
+                    fitted.TopLeft.X = 0;
                 }
-                fitted.vn.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)center.Y) - (((float)scaled.Y) * 0.5f)));
+                fitted.TopLeft.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)center.Y) - (((float)scaled.Y) * 0.5f)));
                 // Same pinning for the top edge when fitted to height.
                 if ((fitHeight.value
-                            & !(fitted.vn.vg == 0))) {
-                    fitted.vn.vg = 0;
+                            & !(fitted.TopLeft.Y == 0))) {
+                    fitted.TopLeft.Y = 0;
                 }
                 // Example: left 0 and scaled.X 100 give right 100.
-                fitted.vo.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)fitted.vn.vf) + ((float)scaled.X)));
-                fitted.vo.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)fitted.vn.vg) + ((float)scaled.Y)));
+                fitted.BottomRight.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)fitted.TopLeft.X) + ((float)scaled.X)));
+                fitted.BottomRight.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)fitted.TopLeft.Y) + ((float)scaled.Y)));
                 // Min and max keep the spans positive even if a negative size component put the
                 // corners in reverse order.
-                minX = System.Math.Min(fitted.vo.vf, fitted.vn.vf);
-                maxX = System.Math.Max(fitted.vo.vf, fitted.vn.vf);
-                minY = System.Math.Min(fitted.vo.vg, fitted.vn.vg);
-                maxY = System.Math.Max(fitted.vo.vg, fitted.vn.vg);
+                minX = System.Math.Min(fitted.BottomRight.X, fitted.TopLeft.X);
+                maxX = System.Math.Max(fitted.BottomRight.X, fitted.TopLeft.X);
+                minY = System.Math.Min(fitted.BottomRight.Y, fitted.TopLeft.Y);
+                maxY = System.Math.Max(fitted.BottomRight.Y, fitted.TopLeft.Y);
                 // Rounding can leave the scaled side short against the fitted side. Per unit of
                 // originalSize, width 100 for vf 3 is 33.3 while height 66 for vg 2 is 33.0, so
                 // the height grows by one pixel to 67.
                 if ((!fitHeight.value
-                            & ((((float)maxX) - ((float)minX)) / ((float)originalSize.vf)) > ((((float)maxY) - ((float)minY)) / ((float)originalSize.vg)))) {
+                            & ((((float)maxX) - ((float)minX)) / ((float)originalSize.X)) > ((((float)maxY) - ((float)minY)) / ((float)originalSize.Y)))) {
                     // The top edge moves up only while above 0, so it never goes negative;
                     // correction is set to -1 only then, otherwise the bottom edge grows and
                     // correction keeps the value it came in with.
-                    if ((fitted.vn.vg > 0)) {
-                        fitted.vn.vg = ((short)((fitted.vn.vg - 1)));
+                    if ((fitted.TopLeft.Y > 0)) {
+                        fitted.TopLeft.Y = ((short)((fitted.TopLeft.Y - 1)));
                         correction.value = -1;
                     }
                     else {
-                        fitted.vo.vg = ((short)((fitted.vo.vg + 1)));
+                        fitted.BottomRight.Y = ((short)((fitted.BottomRight.Y + 1)));
                     }
                 }
                 // Mirror of the check above for the width; here equal per-unit spans also widen
                 // the rectangle by one pixel.
                 if ((fitHeight.value
-                            & ((((float)maxX) - ((float)minX)) / ((float)originalSize.vf)) <= ((((float)maxY) - ((float)minY)) / ((float)originalSize.vg)))) {
-                    if ((fitted.vn.vf > 0)) {
-                        fitted.vn.vf = ((short)((fitted.vn.vf - 1)));
+                            & ((((float)maxX) - ((float)minX)) / ((float)originalSize.X)) <= ((((float)maxY) - ((float)minY)) / ((float)originalSize.Y)))) {
+                    if ((fitted.TopLeft.X > 0)) {
+                        fitted.TopLeft.X = ((short)((fitted.TopLeft.X - 1)));
                         correction.value = -1;
                     }
                     else {
-                        fitted.vo.vf = ((short)((fitted.vo.vf + 1)));
+                        fitted.BottomRight.X = ((short)((fitted.BottomRight.X + 1)));
                     }
                 }
                 // The result is written into rect; the return value carries no information.
@@ -199,48 +199,48 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <param name="fitHeight">Set if the size was fitted to the height (otherwise to the width)</param>
             /// <param name="GlobalContext">Handle to global context</param>
             /// <returns>Always false</returns>
-            public   bool ComputeAspectFill(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue size, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rect, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fitHeight, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-                size = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)size.__getDeepCopy(GlobalContext));
+            public   bool ComputeAspectFill(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fitHeight, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                size = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext));
                 bool result=default(bool);
                 float rectRatio=default(float);
                 float sizeRatio=default(float);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue center=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle fitted=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fitted=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
                 
                 if ((!clientData.boy)) {
                     return result;
                 }
                 
-                if (((rect.vo.vg == 0) 
-                            | (size.vg == 0))) {
+                if (((rect.BottomRight.Y == 0) 
+                            | (size.Y == 0))) {
                     return result;
                 }
                 // Here the rectangle size is rect.vo itself; rect.vn is not used, unlike
                 // ComputeAspectFit.
-                rectRatio = (((float)rect.vo.vf) * 1.0f / ((float)rect.vo.vg));
-                sizeRatio = (((float)size.vf) * 1.0f / ((float)size.vg));
+                rectRatio = (((float)rect.BottomRight.X) * 1.0f / ((float)rect.BottomRight.Y));
+                sizeRatio = (((float)size.X) * 1.0f / ((float)size.Y));
                 // Example: rect 200x100 (ratio 2) and size 400x100 (ratio 4) give width 200,
                 // height 50 and fitHeight false.
                 if ((sizeRatio > rectRatio)) {
-                    size.vf = rect.vo.vf;
-                    size.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)size.vf) / sizeRatio));
+                    size.X = rect.BottomRight.X;
+                    size.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)size.X) / sizeRatio));
                     fitHeight.value = false;
                 }
                 else {
                     // Equal ratios also land here. Example: rect 200x100 and size 100x100 give
                     // 100x100 and fitHeight true.
-                    size.vg = rect.vo.vg;
-                    size.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)size.vg) * sizeRatio));
+                    size.Y = rect.BottomRight.Y;
+                    size.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)size.Y) * sizeRatio));
                     fitHeight.value = true;
                 }
-                center.vf = ((short)((rect.vo.vf / 2)));
-                center.vg = ((short)((rect.vo.vg / 2)));
+                center.X = ((short)((rect.BottomRight.X / 2)));
+                center.Y = ((short)((rect.BottomRight.Y / 2)));
                 // Example for a 200x100 rectangle and size 200x50: centre (100,50), top-left
                 // (0,25), bottom-right (200,75). The short casts wrap values past 32767.
-                fitted.vn.vf = ((short)((center.vf - (size.vf / 2))));
-                fitted.vn.vg = ((short)((center.vg - (size.vg / 2))));
-                fitted.vo.vf = ((short)((fitted.vn.vf + size.vf)));
-                fitted.vo.vg = ((short)((fitted.vn.vg + size.vg)));
+                fitted.TopLeft.X = ((short)((center.X - (size.X / 2))));
+                fitted.TopLeft.Y = ((short)((center.Y - (size.Y / 2))));
+                fitted.BottomRight.X = ((short)((fitted.TopLeft.X + size.X)));
+                fitted.BottomRight.Y = ((short)((fitted.TopLeft.Y + size.Y)));
                 rect.__MOVE(fitted, GlobalContext);
                 return result;
             }
@@ -268,9 +268,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// Resizes rect to the visualisation size when resizing is requested, then applies the
             /// view box through a LayoutState2 if it is transformed. Always returns false.
             /// </summary>
-            public   bool ApplyLayoutCore(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, bool resize, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            public   bool ApplyLayoutCore(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, bool resize, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 __GlobalContext context=(__GlobalContext)GlobalContext;
-                rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)rect.__getDeepCopy(GlobalContext));
+                rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext));
                 bool result=default(bool);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2 layoutState=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock info=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock(GlobalContext);
@@ -293,26 +293,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fitHeight=new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper correction=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
                             // fitHeight and correction are not read afterwards.
-                            context.Visuelembase.ComputeAspectFit(clientData, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, fitHeight, correction, GlobalContext);
+                            context.Visuelembase.ComputeAspectFit(clientData, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, fitHeight, correction, GlobalContext);
                         }
                         else {
                     PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper filledHeight=new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                            context.Visuelembase.ComputeAspectFill(clientData, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, filledHeight, GlobalContext);
+                            context.Visuelembase.ComputeAspectFill(clientData, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, filledHeight, GlobalContext);
                         }
                     }
                     else {
                         // Without the boy flag and with infoValue not 0, the bottom-right corner
                         // grows by one on each axis, e.g. vo (99,49) becomes (100,50).
                         if (!(infoValue < 1)) {
-                            rect.vo.vf = ((short)((rect.vo.vf + 1)));
-                            rect.vo.vg = ((short)((rect.vo.vg + 1)));
+                            rect.BottomRight.X = ((short)((rect.BottomRight.X + 1)));
+                            rect.BottomRight.Y = ((short)((rect.BottomRight.Y + 1)));
                         }
                     }
                     if (!(infoValue < 1)) {
-                        clientData.agg.ahg.cli((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                        clientData.agg.ahg.cli((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                     else {
-                        clientData.agg.ahg.rk((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                        clientData.agg.ahg.rk((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                 }
                 // An untransformed view box ends the method here.
@@ -324,7 +324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 layoutState.alb(GlobalContext);
                 // egs and rect are read back only after alb has run on layoutState.
                 clientData.agg.bkc.egs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect)layoutState.ght.__getDeepCopy(GlobalContext));
-                rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)layoutState.ghu.__getDeepCopy(GlobalContext));
+                rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)layoutState.ghu.__getDeepCopy(GlobalContext));
                 // This call always uses rk with the boy argument true, whichever of cli or rk ran
                 // above.
                 clientData.agg.ahg.rk(layoutState.size, layoutState.rd, true, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
@@ -342,9 +342,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <summary>
             /// Same steps as ApplyLayoutCore, with clh in place of cli and sn in place of rk.
             /// </summary>
-            public   bool ApplyLayoutAltCore(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, bool resize, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            public   bool ApplyLayoutAltCore(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, bool resize, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 __GlobalContext context=(__GlobalContext)GlobalContext;
-                rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)rect.__getDeepCopy(GlobalContext));
+                rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext));
                 bool result=default(bool);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2 layoutState=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock info=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock(GlobalContext);
@@ -361,24 +361,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         if (!(infoValue < 1)) {
                     PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fitHeight=new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper correction=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
-                            context.Visuelembase.ComputeAspectFit(clientData, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, fitHeight, correction, GlobalContext);
+                            context.Visuelembase.ComputeAspectFit(clientData, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, fitHeight, correction, GlobalContext);
                         }
                         else {
                     PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper filledHeight=new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                            context.Visuelembase.ComputeAspectFill(clientData, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, filledHeight, GlobalContext);
+                            context.Visuelembase.ComputeAspectFill(clientData, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, filledHeight, GlobalContext);
                         }
                     }
                     else {
                         if (!(infoValue < 1)) {
-                            rect.vo.vf = ((short)((rect.vo.vf + 1)));
-                            rect.vo.vg = ((short)((rect.vo.vg + 1)));
+                            rect.BottomRight.X = ((short)((rect.BottomRight.X + 1)));
+                            rect.BottomRight.Y = ((short)((rect.BottomRight.Y + 1)));
                         }
                     }
                     if (!(infoValue < 1)) {
-                        clientData.agg.ahg.clh((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                        clientData.agg.ahg.clh((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                     else {
-                        clientData.agg.ahg.sn((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                        clientData.agg.ahg.sn((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                 }
                 if (!context.Visuelembase.IsTransformed(clientData.agg.bkc.egs, GlobalContext)) {
@@ -388,7 +388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 layoutState.ghu = rect;
                 layoutState.alb(GlobalContext);
                 clientData.agg.bkc.egs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect)layoutState.ght.__getDeepCopy(GlobalContext));
-                rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)layoutState.ghu.__getDeepCopy(GlobalContext));
+                rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)layoutState.ghu.__getDeepCopy(GlobalContext));
                 clientData.agg.ahg.sn(layoutState.size, layoutState.rd, true, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                 return result;
             }
@@ -426,15 +426,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// Packs vf into the upper and vg into the lower 16 bits. Example: 640 and 480 give
             /// 41943520 (0x028001E0).
             /// </summary>
-            public   long PackSizeToDword(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-                size = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)size.__getDeepCopy(GlobalContext));
+            public   long PackSizeToDword(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                size = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext));
                 long result=default(long);
                 
-                result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(size.vf) & 4294967295L;
+                result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(size.X) & 4294967295L;
                 // The shift and mask keep only the low 16 bits of what INT_TO_DWORD returns for
                 // vf, so any higher bits are lost.
                 result = ((result << 16) & 4294967295L);
-                result = ((long)(((long)(result | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_WORD(size.vg))))) & 4294967295L;
+                result = ((long)(((long)(result | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_WORD(size.Y))))) & 4294967295L;
                 return result;
             }
             /// <summary>

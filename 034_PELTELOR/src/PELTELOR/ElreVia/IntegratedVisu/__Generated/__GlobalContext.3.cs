@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 #pragma warning restore 219
 				bool Visu_HandleEditboxResult = false;
 				short VisuErrorReturn = (short) (0);
-				__Generated.cmpvisuhandler.ElementHandle iResultHandle = new __Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+				__Generated.cmpvisuhandler.VisuRectangle iResultHandle = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 				
 				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.ako))
 				{

@@ -292,23 +292,23 @@ return Mpi_INT;
 									/// 10. Abs makes the corner order irrelevant, and the
 									/// subtraction is done in Int32.
 									/// </summary>
-									public   short xfo(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   short xfo(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)rd.__getDeepCopy(GlobalContext);
+										rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rd.__getDeepCopy(GlobalContext);
 					short __Result = 0;
 
-					__Result = ( (short) (( (short)System.Math.Abs(((System.Int32)(( (rd).vo ).vf )) - ((System.Int32)(( (rd).vn ).vf )))) + 1) );
+					__Result = ( (short) (( (short)System.Math.Abs(((System.Int32)(( (rd).BottomRight ).X )) - ((System.Int32)(( (rd).TopLeft ).X )))) + 1) );
 					return __Result;
 									}
 									/// <summary>
 									/// Same as xfo but on vg.
 									/// </summary>
-									public   short xfp(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   short xfp(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)rd.__getDeepCopy(GlobalContext);
+										rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rd.__getDeepCopy(GlobalContext);
 					short __Result = 0;
 
-					__Result = ( (short) (( (short)System.Math.Abs(((System.Int32)(( (rd).vo ).vg )) - ((System.Int32)(( (rd).vn ).vg )))) + 1) );
+					__Result = ( (short) (( (short)System.Math.Abs(((System.Int32)(( (rd).BottomRight ).Y )) - ((System.Int32)(( (rd).TopLeft ).Y )))) + 1) );
 					return __Result;
 									}
 									public   void xia(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable og, short vi, short xhj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -346,14 +346,14 @@ return Mpi_INT;
 					// those edges by 1.
 					if ( ( ( ( (((object)og ) != (__globalContext.Visuelembase.Constants.yd)) )  ? 0x0001 : 0x0000 )   ) == 0x0001 )
 					{
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].vf = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].vf) + dd ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].vg = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].vg) + dd ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].vf = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].vf) - dd )  - parity ) ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].vg = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].vg) + dd ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].vf = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].vf) - dd )  - parity ) ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].vg = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].vg) - dd )  - parity ) ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].vf = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].vf) + dd ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].vg = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].vg) - dd )  - parity ) ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].X = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].X) + dd ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].Y = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].Y) + dd ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].X = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].X) - dd )  - parity ) ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].Y = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].Y) + dd ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].X = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].X) - dd )  - parity ) ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].Y = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].Y) - dd )  - parity ) ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].X = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].X) + dd ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].Y = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].Y) - dd )  - parity ) ) );
 					}
 									}
 									/// <summary>
@@ -424,24 +424,24 @@ return Mpi_INT;
 									/// It returns false without drawing when xfe gives
 									/// Constants.yd; otherwise it returns what qx returns.
 									/// </summary>
-									public   bool xig(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue bjp, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue iz, long ane, short vi, short pmg, int xii, int xij, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   bool xig(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bjp, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint iz, long ane, short vi, short pmg, int xii, int xij, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;bjp = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)bjp.__getDeepCopy(GlobalContext);iz = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)iz.__getDeepCopy(GlobalContext);
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;bjp = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)bjp.__getDeepCopy(GlobalContext);iz = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)iz.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL = false;
 
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[] points;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow g;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams lineParams;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams fillParams;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
 					points = ( global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new int[] {2}, GlobalContext) );
-					points[0] = new cmpvisuhandler. PointValue(GlobalContext);
-					points[1] = new cmpvisuhandler. PointValue(GlobalContext);
+					points[0] = new cmpvisuhandler. VisuPoint(GlobalContext);
+					points[1] = new cmpvisuhandler. VisuPoint(GlobalContext);
 					g = new visuelembase. ValueRow(GlobalContext);
 					lineParams = new visuelembase. DrawStyleParams(GlobalContext);
 					fillParams = new visuelembase. ColorParams(GlobalContext);
-					points[0] = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(bjp).__getDeepCopy(GlobalContext);
-					points[1] = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)(iz).__getDeepCopy(GlobalContext);
+					points[0] = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(bjp).__getDeepCopy(GlobalContext);
+					points[1] = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(iz).__getDeepCopy(GlobalContext);
 					(g).Entries = points;
 					(g).Flags = ( (short) 2 );
 					(fillParams).agp = ((System.UInt32)((((System.UInt32)(((System.UInt32)(ane)) & ((System.UInt32)(0xFFFFFFFF))))))) ;
@@ -464,9 +464,9 @@ return Mpi_INT;
 									/// <summary>
 									/// Same as xig with both xii and xij set to 0.
 									/// </summary>
-									public   bool xif(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue bjp, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue iz, long ane, short vi, short pmg, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   bool xif(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bjp, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint iz, long ane, short vi, short pmg, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;bjp = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)bjp.__getDeepCopy(GlobalContext);iz = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)iz.__getDeepCopy(GlobalContext);
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;bjp = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)bjp.__getDeepCopy(GlobalContext);iz = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)iz.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL = false;
 
 
@@ -479,9 +479,9 @@ return Mpi_INT;
 									/// gave an entry other than Constants.yd and that ry was
 									/// called; it says nothing about what ry did.
 									/// </summary>
-									public   bool xik(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString xil, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle xhv, long xhy, long qw, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   bool xik(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString xil, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle xhv, long xhy, long qw, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;xhv = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)xhv.__getDeepCopy(GlobalContext);
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;xhv = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)xhv.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL;
 
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayRequest fontParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayRequest(GlobalContext);;
@@ -490,7 +490,7 @@ return Mpi_INT;
 					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
 					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants.yd )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 					{
-						(__globalContext.Visuelembase).Cq(xhv.vn, xhv.vo, rect, GlobalContext);
+						(__globalContext.Visuelembase).Cq(xhv.TopLeft, xhv.BottomRight, rect, GlobalContext);
 						((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).ry((xhc.GetNamespace(GlobalContext)), ((__IecString)(xil)), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(rect), xhy, fontParams, 0L, qw, xhd, (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext);
 						Mpi_BOOL = true;
 					}
@@ -502,9 +502,9 @@ return Mpi_INT;
 
 					return Mpi_BOOL;
 									}
-									public   bool xsi(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rd, short cbt, long xsl, long xsm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.GradientSettings qas, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   bool xsi(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, short cbt, long xsl, long xsm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.GradientSettings qas, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)rd.__getDeepCopy(GlobalContext);
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rd.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL = false;
 
 
@@ -512,7 +512,7 @@ return Mpi_INT;
 					short cxTriangle;
 					short cyTriangle;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 					bool ret = false;
 					cxTriangle = ( (short) (__globalContext.Visufplot.xfp(rd, GlobalContext)) );
 					cyTriangle = ( (short) (__globalContext.Visufplot.xfo(rd, GlobalContext)) );
@@ -522,18 +522,18 @@ return Mpi_INT;
 					// xif is not kept, so this branch always returns false.
 					if ( ( ( ( ( ( cxTriangle == 1 )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 					{
-						topLeft.vf = ((System.Int16)((rd.vn).vf)) ;
-						topLeft.vg = ((System.Int16)((rd.vn).vg)) ;
-						bottomRight.vf = ((System.Int16)((rd.vo).vf)) ;
-						bottomRight.vg = ((System.Int16)((topLeft).vg)) ;
+						topLeft.X = ((System.Int16)((rd.TopLeft).X)) ;
+						topLeft.Y = ((System.Int16)((rd.TopLeft).Y)) ;
+						bottomRight.X = ((System.Int16)((rd.BottomRight).X)) ;
+						bottomRight.Y = ((System.Int16)((topLeft).Y)) ;
 						(__globalContext.Visufplot).xif(xhc, topLeft, bottomRight, xsl, ((System.Int16)(1)), ((System.Int16)(0)), xhd, GlobalContext);
 					}
 					else
 					{
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).vf = ((System.Int16)(((rd.vn).vf))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).vg = ((System.Int16)(((rd.vn).vg))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vf = ((System.Int16)(( ( ((rd.vn).vf))   + cyTriangle ) )) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vg = ((System.Int16)(( ( ((rd.vn).vg))   + cxTriangle ) )) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).X = ((System.Int16)(((rd.TopLeft).X))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).Y = ((System.Int16)(((rd.TopLeft).Y))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).X = ((System.Int16)(( ( ((rd.TopLeft).X))   + cyTriangle ) )) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).Y = ((System.Int16)(( ( ((rd.TopLeft).Y))   + cxTriangle ) )) ;
 						// Here apt holds vn plus each span, which is one past vo when vo is the
 						// larger corner. For example, vn (10,20) and vo (19,29) give spans of 10
 						// and 10, so apt is (20,30). A solid fill (cbt 1) pulls apt back to
@@ -543,13 +543,13 @@ return Mpi_INT;
 						// remaining corners from apr and apt.
 						if ( ( ( ( ( ( cbt == 1 )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 						{
-							(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vf = ((System.Int16)(( ((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vf)   -  1 ) )) ;
-							(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vg = ((System.Int16)(( ((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vg)   -  1 ) )) ;
+							(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).X = ((System.Int16)(( ((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).X)   -  1 ) )) ;
+							(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).Y = ((System.Int16)(( ((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).Y)   -  1 ) )) ;
 						}
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.aps)]).vf = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vf))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.aps)]).vg = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).vg))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apu)]).vf = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).vf))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apu)]).vg = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).vg))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.aps)]).X = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).X))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.aps)]).Y = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).Y))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apu)]).X = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).X))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apu)]).Y = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).Y))) ;
 						paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
 						if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants.yd )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 						{

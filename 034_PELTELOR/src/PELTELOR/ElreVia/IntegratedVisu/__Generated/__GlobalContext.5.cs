@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 	public partial class __GlobalContext {
 		public partial class __Visufplot {
-			public bool DrawPolyline(visufplot.ElementHost host, cmpvisuhandler.PointValue[] points, short pointCount, long color, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
+			public bool DrawPolyline(visufplot.ElementHost host, cmpvisuhandler.VisuPoint[] points, short pointCount, long color, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
 				var result = false;
 				var row = new visuelembase.ValueRow(GlobalContext);
@@ -10,10 +10,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				visuelembase.ElementBase element = null;
 				// One more entry than the 1024-point cap. Every entry is pre-filled, so slots past
 				// pointCount hold fresh points rather than null.
-				cmpvisuhandler.PointValue[] copies = __Predefined.__ArrayCopy.__CREATE_0(new[] { 1025 }, GlobalContext);
+				cmpvisuhandler.VisuPoint[] copies = __Predefined.__ArrayCopy.__CREATE_0(new[] { 1025 }, GlobalContext);
 				int index;
 				for (index = 0; index < 1025; index++) {
-					copies[index] = new cmpvisuhandler.PointValue(GlobalContext);
+					copies[index] = new cmpvisuhandler.VisuPoint(GlobalContext);
 				}
 				short pointIndex = 0;
 				var drawn = false;
@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				// With a pointCount of zero or below, nothing is copied and that count is still
 				// passed on as row.Flags.
 				while (!(pointIndex > pointCount - 1)) {
-					copies[pointIndex] = (cmpvisuhandler.PointValue)points[pointIndex].__getDeepCopy(GlobalContext);
+					copies[pointIndex] = (cmpvisuhandler.VisuPoint)points[pointIndex].__getDeepCopy(GlobalContext);
 					pointIndex++;
 				}
 				row.Entries = copies;
@@ -51,38 +51,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				result = drawn;
 				return result;
 			}
-			public bool DrawSquareMarker(visufplot.ElementHost host, cmpvisuhandler.PointValue center, short size, long color, short lineWidth, short lineStyle, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
+			public bool DrawSquareMarker(visufplot.ElementHost host, cmpvisuhandler.VisuPoint center, short size, long color, short lineWidth, short lineStyle, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
 				// Deep copy, so the caller's point is never changed by this method.
-				center = (cmpvisuhandler.PointValue)center.__getDeepCopy(GlobalContext);
+				center = (cmpvisuhandler.VisuPoint)center.__getDeepCopy(GlobalContext);
 				var result = false;
 				visuelembase.ElementBase element = null;
 				var style = new visuelembase.DrawStyleParams(GlobalContext);
 				var colors = new visuelembase.ColorParams(GlobalContext);
 				var slots = new visuelembase.SlotTable(GlobalContext);
 				var drawn = false;
-				var offset = new cmpvisuhandler.PointValue(GlobalContext);
+				var offset = new cmpvisuhandler.VisuPoint(GlobalContext);
 				// A size of zero or below draws nothing and returns false.
 				if (size > 0) {
 					element = host.xfe(GlobalContext);
 					if (!(element == ctx.Visuelembase.Constants.yd)) {
-						var position = (cmpvisuhandler.PointValue)center;
+						var position = (cmpvisuhandler.VisuPoint)center;
 						element.azu(position, GlobalContext);
-						offset.vf = size;
-						offset.vg = 0;
-						size = offset.vf;
+						offset.X = size;
+						offset.Y = 0;
+						size = offset.X;
 						// Corners are center ± size in the order apr, aps, apt, apu, so the side
 						// is 2 * size. For example, center (100,50) and size 3 give (97,47),
 						// (103,47), (103,53), (97,53). The short casts wrap when a corner passes
 						// ±32767.
-						slots.Slots[ctx.Visuelembase.Constants.apr].vf = (short)(center.vf - size);
-						slots.Slots[ctx.Visuelembase.Constants.apr].vg = (short)(center.vg - size);
-						slots.Slots[ctx.Visuelembase.Constants.aps].vf = (short)(center.vf + size);
-						slots.Slots[ctx.Visuelembase.Constants.aps].vg = (short)(center.vg - size);
-						slots.Slots[ctx.Visuelembase.Constants.apt].vf = (short)(center.vf + size);
-						slots.Slots[ctx.Visuelembase.Constants.apt].vg = (short)(center.vg + size);
-						slots.Slots[ctx.Visuelembase.Constants.apu].vf = (short)(center.vf - size);
-						slots.Slots[ctx.Visuelembase.Constants.apu].vg = (short)(center.vg + size);
+						slots.Slots[ctx.Visuelembase.Constants.apr].X = (short)(center.X - size);
+						slots.Slots[ctx.Visuelembase.Constants.apr].Y = (short)(center.Y - size);
+						slots.Slots[ctx.Visuelembase.Constants.aps].X = (short)(center.X + size);
+						slots.Slots[ctx.Visuelembase.Constants.aps].Y = (short)(center.Y - size);
+						slots.Slots[ctx.Visuelembase.Constants.apt].X = (short)(center.X + size);
+						slots.Slots[ctx.Visuelembase.Constants.apt].Y = (short)(center.Y + size);
+						slots.Slots[ctx.Visuelembase.Constants.apu].X = (short)(center.X - size);
+						slots.Slots[ctx.Visuelembase.Constants.apu].Y = (short)(center.Y + size);
 						colors.agp = color & 4294967295L;
 						colors.qv = colors.agp & 4294967295L;
 						style.agx = lineStyle & 4294967295L;
@@ -94,9 +94,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				result = drawn;
 				return result;
 			}
-			public bool DrawPixel(visufplot.ElementHost host, cmpvisuhandler.PointValue point, long color, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
+			public bool DrawPixel(visufplot.ElementHost host, cmpvisuhandler.VisuPoint point, long color, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
-				point = (cmpvisuhandler.PointValue)point.__getDeepCopy(GlobalContext);
+				point = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 				var result = false;
 				visuelembase.ElementBase element = null;
 				var style = new visuelembase.DrawStyleParams(GlobalContext);
@@ -104,13 +104,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				var slots = new visuelembase.SlotTable(GlobalContext);
 				// Builds a square from the point to point + 1 on both axes. For example, (10,20)
 				// gives (10,20), (11,20), (11,21), (10,21).
-				slots.Slots[ctx.Visuelembase.Constants.apr] = (cmpvisuhandler.PointValue)point.__getDeepCopy(GlobalContext);
-				slots.Slots[ctx.Visuelembase.Constants.aps].vf = (short)(point.vf + 1);
-				slots.Slots[ctx.Visuelembase.Constants.aps].vg = point.vg;
-				slots.Slots[ctx.Visuelembase.Constants.apt].vf = (short)(point.vf + 1);
-				slots.Slots[ctx.Visuelembase.Constants.apt].vg = (short)(point.vg + 1);
-				slots.Slots[ctx.Visuelembase.Constants.apu].vf = point.vf;
-				slots.Slots[ctx.Visuelembase.Constants.apu].vg = (short)(point.vg + 1);
+				slots.Slots[ctx.Visuelembase.Constants.apr] = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+				slots.Slots[ctx.Visuelembase.Constants.aps].X = (short)(point.X + 1);
+				slots.Slots[ctx.Visuelembase.Constants.aps].Y = point.Y;
+				slots.Slots[ctx.Visuelembase.Constants.apt].X = (short)(point.X + 1);
+				slots.Slots[ctx.Visuelembase.Constants.apt].Y = (short)(point.Y + 1);
+				slots.Slots[ctx.Visuelembase.Constants.apu].X = point.X;
+				slots.Slots[ctx.Visuelembase.Constants.apu].Y = (short)(point.Y + 1);
 				colors.agp = color & 4294967295L;
 				colors.qv = colors.agp & 4294967295L;
 				style.agx = 5;
@@ -127,27 +127,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 			public void FillRectBounds(visuelembase.Rect rect, visuelembase.SlotTable slots, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
 				rect = (visuelembase.Rect)rect.__getDeepCopy(GlobalContext);
-				var bottomRight = new cmpvisuhandler.PointValue(GlobalContext);
-				var topLeft = new cmpvisuhandler.PointValue(GlobalContext);
-				topLeft.vf = rect.Left;
-				topLeft.vg = rect.Top;
+				var bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+				var topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
+				topLeft.X = rect.Left;
+				topLeft.Y = rect.Top;
 				// The right and bottom edges are inclusive. For example, Left 10 and Width 4 give
 				// a right edge of 13. A width or height of 0 puts that edge one before the start.
-				bottomRight.vf = (short)(rect.Left + rect.Width - 1);
-				bottomRight.vg = (short)(rect.Top + rect.Height - 1);
+				bottomRight.X = (short)(rect.Left + rect.Width - 1);
+				bottomRight.Y = (short)(rect.Top + rect.Height - 1);
 				ctx.Visuelembase.Cq(topLeft, bottomRight, slots, GlobalContext);
 			}
-			public bool DrawPolygon(visufplot.ElementHost host, cmpvisuhandler.PointValue[] points, short pointCount, long color, short lineWidth, short lineStyle, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
+			public bool DrawPolygon(visufplot.ElementHost host, cmpvisuhandler.VisuPoint[] points, short pointCount, long color, short lineWidth, short lineStyle, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
 				var result = false;
 				var row = new visuelembase.ValueRow(GlobalContext);
 				var style = new visuelembase.DrawStyleParams(GlobalContext);
 				var colors = new visuelembase.ColorParams(GlobalContext);
 				visuelembase.ElementBase element = null;
-				cmpvisuhandler.PointValue[] copies = __Predefined.__ArrayCopy.__CREATE_0(new[] { 1025 }, GlobalContext);
+				cmpvisuhandler.VisuPoint[] copies = __Predefined.__ArrayCopy.__CREATE_0(new[] { 1025 }, GlobalContext);
 				int index;
 				for (index = 0; index < 1025; index++) {
-					copies[index] = new cmpvisuhandler.PointValue(GlobalContext);
+					copies[index] = new cmpvisuhandler.VisuPoint(GlobalContext);
 				}
 				short pointIndex = 0;
 				var drawn = false;
@@ -161,7 +161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				}
 				pointIndex = 0;
 				while (!(pointIndex > pointCount - 1)) {
-					copies[pointIndex] = (cmpvisuhandler.PointValue)points[pointIndex].__getDeepCopy(GlobalContext);
+					copies[pointIndex] = (cmpvisuhandler.VisuPoint)points[pointIndex].__getDeepCopy(GlobalContext);
 					pointIndex++;
 				}
 				row.Entries = copies;
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				index = 0;
 				// Compares slots 0 to 3 by raw index and stops at the first differing coordinate.
 				while (!(index > 3)) {
-					if (!(first.Slots[index].vf == second.Slots[index].vf) | !(first.Slots[index].vg == second.Slots[index].vg)) {
+					if (!(first.Slots[index].X == second.Slots[index].X) | !(first.Slots[index].Y == second.Slots[index].Y)) {
 						equal = false;
 						break;
 					}
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				index = 0;
 				// True only when all four slots have both coordinates equal to zero.
 				while (!(index > 3)) {
-					if (!(slots.Slots[index].vf == 0) | !(slots.Slots[index].vg == 0)) {
+					if (!(slots.Slots[index].X == 0) | !(slots.Slots[index].Y == 0)) {
 						empty = false;
 						break;
 					}

@@ -17,9 +17,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				bool handled = default(bool);
 				bool processed = default(bool);
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle savedHandle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle savedHandle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs changeArgs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs(GlobalContext);
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 				if (evt.ajk == GK.Cmpvisuhandler.Fd.akg | evt.ajk == GK.Cmpvisuhandler.Fd.akh)
 				{
 					point = GK.Visuelembase.Bv(evt, GlobalContext);
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// Taken once, so every ApplyLayoutCore/ApplyLayoutAltCore pair below uses the same
 				// handle even if ago changes during processing.
-				savedHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle) clientData.ago.__getDeepCopy(GlobalContext);
+				savedHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientData.ago.__getDeepCopy(GlobalContext);
 				if (!processed & GK.Visuelembase.eeo(evt, GlobalContext))
 				{
 					// Each processing step is bracketed by ApplyLayoutCore before and
@@ -335,11 +335,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Sums are done in int before dividing, and the division truncates, e.g. vf 10 and 15
 			/// give 12.
 			/// </summary>
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue GetCenter(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle handle, IGlobalContext GlobalContext)
-			{ handle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle) handle.__getDeepCopy(GlobalContext);
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
-				result.vf = (short) ((handle.vn.vf + handle.vo.vf) / 2);
-				result.vg = (short) ((handle.vn.vg + handle.vo.vg) / 2);
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint GetCenter(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle handle, IGlobalContext GlobalContext)
+			{ handle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) handle.__getDeepCopy(GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+				result.X = (short) ((handle.TopLeft.X + handle.BottomRight.X) / 2);
+				result.Y = (short) ((handle.TopLeft.Y + handle.BottomRight.Y) / 2);
 				return result;
 			}
 			
@@ -347,17 +347,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Tests whether the two ranges overlap across the movement axis. Bounds are inclusive,
 			/// so touching edges count. Any other direction returns false.
 			/// </summary>
-			public bool RectsOverlap(long direction, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle first, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle second, IGlobalContext GlobalContext)
-			{ first = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle) first.__getDeepCopy(GlobalContext);second = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle) second.__getDeepCopy(GlobalContext);
+			public bool RectsOverlap(long direction, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle first, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle second, IGlobalContext GlobalContext)
+			{ first = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) first.__getDeepCopy(GlobalContext);second = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) second.__getDeepCopy(GlobalContext);
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				bool result = default(bool);
 				if (direction == GK.Visuelembase.Codes.aaq | direction == GK.Visuelembase.Codes.aas)
 				{
-					result = first.vo.vg >= second.vn.vg & second.vo.vg >= first.vn.vg;
+					result = first.BottomRight.Y >= second.TopLeft.Y & second.BottomRight.Y >= first.TopLeft.Y;
 				}
 				else if (direction == GK.Visuelembase.Codes.aar | direction == GK.Visuelembase.Codes.aat)
 				{
-					result = first.vo.vf >= second.vn.vf & second.vo.vf >= first.vn.vf;
+					result = first.BottomRight.X >= second.TopLeft.X & second.BottomRight.X >= first.TopLeft.X;
 				}
 				
 				return result;
@@ -368,25 +368,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// With origin vf 100 and target vf 60, aaq gives 40 and aas gives -40. An unknown
 			/// direction gives 0.
 			/// </summary>
-			public short GetDistance(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue origin, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue target, long direction, bool perpendicular, IGlobalContext GlobalContext)
-			{ origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue) origin.__getDeepCopy(GlobalContext);target = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue) target.__getDeepCopy(GlobalContext);
+			public short GetDistance(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint target, long direction, bool perpendicular, IGlobalContext GlobalContext)
+			{ origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) origin.__getDeepCopy(GlobalContext);target = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) target.__getDeepCopy(GlobalContext);
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				short result = default(short);
 				if (direction == GK.Visuelembase.Codes.aaq)
 				{
-					result = (short) (origin.vf - target.vf);
+					result = (short) (origin.X - target.X);
 				}
 				else if (direction == GK.Visuelembase.Codes.aar)
 				{
-					result = (short) (origin.vg - target.vg);
+					result = (short) (origin.Y - target.Y);
 				}
 				else if (direction == GK.Visuelembase.Codes.aas)
 				{
-					result = (short) (target.vf - origin.vf);
+					result = (short) (target.X - origin.X);
 				}
 				else if (direction == GK.Visuelembase.Codes.aat)
 				{
-					result = (short) (target.vg - origin.vg);
+					result = (short) (target.Y - origin.Y);
 				}
 				
 				// perpendicular replaces the result with the absolute difference on the other
@@ -395,11 +395,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					if (direction == GK.Visuelembase.Codes.aaq | direction == GK.Visuelembase.Codes.aas)
 					{
-						result = (short) System.Math.Abs(target.vg - origin.vg);
+						result = (short) System.Math.Abs(target.Y - origin.Y);
 					}
 					else if (direction == GK.Visuelembase.Codes.aar | direction == GK.Visuelembase.Codes.aat)
 					{
-						result = (short) System.Math.Abs(target.vf - origin.vf);
+						result = (short) System.Math.Abs(target.X - origin.X);
 					}
 					
 				}
@@ -418,8 +418,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				long result = default(long);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler handler = null;
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex best = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex(GlobalContext);
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue originCenter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue candidateCenter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint originCenter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint candidateCenter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 				short elementIndex = default(short);
 				short position = default(short);
 				short elementId = default(short);
@@ -435,9 +435,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				float bestScore = (float) 3E+38f;
 				float score = (float) 0.0f;
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisualProvider provider = null;
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle originHandle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle providerHandle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle candidateHandle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle originHandle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle providerHandle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle candidateHandle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 				short count = default(short);
 				short[] ids = null;
 				// Only aam and aan resume from the previously focused child. When parentId is set,
@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						startPosition = GK.Visuelembase.FindIndex(current.afp[level], ids, count, GlobalContext);
 					}
 					
-					originHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle) current.aft.__getDeepCopy(GlobalContext);
+					originHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) current.aft.__getDeepCopy(GlobalContext);
 					originCenter = GK.Visuelembase.GetCenter(originHandle, GlobalContext);
 					position = startPosition;
 					for (; position >= 0 ; position = (short) (position - 1))
@@ -557,7 +557,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 									return result;
 								}
 								
-								candidateHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle) candidate.aft.__getDeepCopy(GlobalContext);
+								candidateHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) candidate.aft.__getDeepCopy(GlobalContext);
 								// Providers supply their own rectangle for the overlap test. The
 								// centre used for distance still comes from candidate.aft.
 								if ((provider = handler as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisualProvider) != null)

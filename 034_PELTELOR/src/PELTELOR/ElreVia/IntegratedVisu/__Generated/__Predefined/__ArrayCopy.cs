@@ -22,10 +22,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
 		/// Returns dim[0] PointValue slots, each at its default. Only dim[0] is read. Zero gives an
 		/// empty array, and a negative length throws OverflowException.
 		/// </summary>
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[] __CREATE_0(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] __CREATE_0(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[] __tmparray = null;
-			__tmparray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[dim[0]];
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] __tmparray = null;
+			__tmparray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[dim[0]];
 			return __tmparray;
 		}
 		/// <summary>
@@ -33,14 +33,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
 		/// not reach target. Each source element must be non-null, since the copy is made by
 		/// calling a member on it.
 		/// </summary>
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[] source,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] source,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// The bound is taken from the source once, never from the target.
 			for(int arrayCount_0 = source.Length, index = 0; index < arrayCount_0; index++)
 			{
 				// The cast narrows the result of __getDeepCopy back to the element type before it
 				// is stored.
-				target[index] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)source[index].__getDeepCopy(GlobalContext);
+				target[index] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)source[index].__getDeepCopy(GlobalContext);
 			}
 		}
 		/// <summary>
@@ -112,21 +112,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
 				target[index] = (bool)source[index];
 			}
 		}
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle[] __CREATE_5(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[] __CREATE_5(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle[] __tmparray = null;
-			__tmparray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle[dim[0]];
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[] __tmparray = null;
+			__tmparray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[dim[0]];
 			return __tmparray;
 		}
 		/// <summary>
 		/// Deep copy of ElementHandle elements, so target handles are separate objects from source
 		/// handles.
 		/// </summary>
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle[] source,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[] source,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			for(int arrayCount_0 = source.Length, index = 0; index < arrayCount_0; index++)
 			{
-				target[index] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)source[index].__getDeepCopy(GlobalContext);
+				target[index] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)source[index].__getDeepCopy(GlobalContext);
 			}
 		}
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementBaseIz[] __CREATE_6(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -844,13 +844,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
 		/// Builds dim[0] rows of dim[1] PointValue slots, all at their default. The deep __MOVE
 		/// replaces the slots, so they need not be filled first.
 		/// </summary>
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[][] __CREATE_53(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[][] __CREATE_53(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[][] __tmparray = null;
-			__tmparray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[dim[0]][];
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[][] __tmparray = null;
+			__tmparray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[dim[0]][];
 			for(int index_0 = 0; index_0 < dim[0]; index_0++)
 			{
-				__tmparray[index_0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[dim[1]];
+				__tmparray[index_0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[dim[1]];
 			}
 			return __tmparray;
 		}
@@ -858,7 +858,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
 		/// Copies a jagged array of points row by row, deep-copying each point. The target rows
 		/// must already exist, as __CREATE_53 makes them; only their slots are replaced.
 		/// </summary>
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[][] source,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[][] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[][] source,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[][] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// Same row rule as the int version: the inner count comes from source[0], so an empty
 			// source throws and every row must be at least as long as the first.
@@ -868,7 +868,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
 				{
 					// A failure part way through leaves the earlier rows and points already
 					// replaced in the target.
-					target[index][index2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)source[index][index2].__getDeepCopy(GlobalContext);
+					target[index][index2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)source[index][index2].__getDeepCopy(GlobalContext);
 				}
 			}
 		}

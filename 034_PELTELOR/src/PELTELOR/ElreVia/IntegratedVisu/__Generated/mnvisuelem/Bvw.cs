@@ -29,8 +29,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bwa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
             this.bwb = 0;
             this.bwc = false;
-            this.bwd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            this.bwe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            this.bwd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            this.bwe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             this.bwf = ((short)(0));
             this.bwg = ((short)(0));
             this.bwh = ((short)(0));
@@ -88,12 +88,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.amn = typed.amn;
             this.amo = typed.amo;
             this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(typed.amg.__getDeepCopy(GlobalContext)));
-            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(typed.amh.__getDeepCopy(GlobalContext)));
+            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(typed.amh.__getDeepCopy(GlobalContext)));
             this.bwa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(typed.bwa.__getDeepCopy(GlobalContext)));
             this.bwb = typed.bwb;
             this.bwc = typed.bwc;
-            this.bwd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(typed.bwd.__getDeepCopy(GlobalContext)));
-            this.bwe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(typed.bwe.__getDeepCopy(GlobalContext)));
+            this.bwd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(typed.bwd.__getDeepCopy(GlobalContext)));
+            this.bwe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(typed.bwe.__getDeepCopy(GlobalContext)));
             this.bwf = typed.bwf;
             this.bwg = typed.bwg;
             this.bwh = typed.bwh;
@@ -877,12 +877,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             ade = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(ade.__getDeepCopy(GlobalContext)));
             // structure passed by value, inout assignment 
             bool result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em NotVisibleArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em CalcNotVisArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots NotVisibleArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CalcNotVisArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             // Nothing is drawn when bxm.ue is set.
             if ((this.bxm.ue == false)) {
                 this.byk(this.amg, NotVisibleArea, GlobalContext);
-                CalcNotVisArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(NotVisibleArea.__getDeepCopy(GlobalContext)));
+                CalcNotVisArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(NotVisibleArea.__getDeepCopy(GlobalContext)));
                 __Cntxt0_1.Visuelembase.Bt(NotVisibleArea, ade.vi, GlobalContext);
                 // The copy of the element area is grown by adf on every side.
                 __Cntxt0_1.Visuelembase.Bi(CalcNotVisArea, adf, adf, adf, adf, GlobalContext);
@@ -918,7 +918,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff handlerInstance = this.bxk;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V Ptin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Ptin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             // Check, if implicit inputs available 
             if (((this.bxm.ue == false) 
                         || (this.bxm.agy == false))) {
@@ -932,9 +932,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             Ptin = this.ami.agg.ahg.sy(this.bwd, GlobalContext);
             // Convert absolute position into relative position within the 
             // element 
-            Ptin.vf = ((short)((Ptin.vf - this.amg.vf)));
-            Ptin.vg = ((short)((Ptin.vg - this.amg.vg)));
-            this.bwd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(Ptin.__getDeepCopy(GlobalContext)));
+            Ptin.X = ((short)((Ptin.X - this.amg.vf)));
+            Ptin.Y = ((short)((Ptin.Y - this.amg.vg)));
+            this.bwd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Ptin.__getDeepCopy(GlobalContext)));
             // Check, if Point (PtIn) is within the visualisation element 
             if (((this.bwd.vf >= 0) 
                         && ((this.bwd.vf <= this.amg.uc) 
@@ -963,13 +963,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S Offscreen = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em CalcURect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe MoveRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe RectWithHandScroll = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CalcURect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle MoveRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle RectWithHandScroll = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             bool scrHandEvent = false;
             long wStaticState = 0;
             short msElapsedTime = ((short)(0));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectTemp;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectTemp;
             bool rectret;
             // When amj is true the element has no dynamic parts and never requests a redraw here.
             if ((this.amj == false)) {
@@ -1048,7 +1048,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         }
                         // The rectangle is copied rather than referenced, because MoveRect is a
                         // local that is reused on the next call.
-                        Offscreen.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(MoveRect.__getDeepCopy(GlobalContext)));
+                        Offscreen.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(MoveRect.__getDeepCopy(GlobalContext)));
                     }
                 }
             }
@@ -1138,18 +1138,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg Idi = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em CalcURect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em NotVisibleArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CalcURect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots NotVisibleArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf VpiCurrent = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej SurrVisElOf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(GlobalContext);
             long PaintMode = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ShowText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             bool bHasTextBalloon = true;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe balloonRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V Size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle balloonRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             short lbI = ((short)(0));
             // ShowText holds the text that is painted 
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em AnyUpdateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots AnyUpdateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo lArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString OutputString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg TxtPG;
@@ -1163,10 +1163,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         return result;
                     }
                     // Visible 
-                    NotVisibleArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(CalcURect.__getDeepCopy(GlobalContext)));
+                    NotVisibleArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(CalcURect.__getDeepCopy(GlobalContext)));
                     balloonRect = __Cntxt0_1.Visuelembase.Cg(NotVisibleArea, GlobalContext);
-                    Size.vf = ((short)((CalcURect.ahu[((int)(1))].vf - CalcURect.ahu[((int)(0))].vf)));
-                    Size.vg = ((short)((CalcURect.ahu[((int)(1))].vg - CalcURect.ahu[((int)(0))].vg)));
+                    Size.X = ((short)((CalcURect.Items[((int)(1))].vf - CalcURect.Items[((int)(0))].vf)));
+                    Size.Y = ((short)((CalcURect.Items[((int)(1))].vg - CalcURect.Items[((int)(0))].vg)));
                     // Every path past this call reaches sn at the end, except the early return
                     // just above it, which comes before rk.
                     this.ami.agg.ahg.rk(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
@@ -1185,7 +1185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // paint in 180 degree 
                         this.bwi = ((short)((0 
                                         - (this.bwf * this.amg.uc))));
-                        NotVisibleArea.ahu[((int)(0))].vf = ((short)((CalcURect.ahu[((int)(0))].vf + this.bwi)));
+                        NotVisibleArea.Items[((int)(0))].vf = ((short)((CalcURect.Items[((int)(0))].vf + this.bwi)));
                     }
                     if ((this.bbw == true)) {
                         PaintMode = ((PaintMode | __Cntxt0_1.Visuelembase.E.yc) 
@@ -1346,19 +1346,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             return result;
         }
         
-        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(qk.__getDeepCopy(GlobalContext)));
             // structure passed by value, inout assignment 
             bool result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V p1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V p2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            p2.vf = qk.vf;
-            p2.vg = qk.vg;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint p1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint p2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            p2.X = qk.vf;
+            p2.Y = qk.vg;
             // The corner is inclusive: x = 10 and width 20 give a right edge of 29.
-            p1.vf = ((short)(((qk.vf + qk.uc) 
+            p1.X = ((short)(((qk.vf + qk.uc) 
                             - 1)));
-            p1.vg = ((short)(((qk.vg + qk.ud) 
+            p1.Y = ((short)(((qk.vg + qk.ud) 
                             - 1)));
             __Cntxt0_1.Visuelembase.Cq(p2, p1, bdu, GlobalContext);
             return result;
@@ -1394,7 +1394,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // passed.
             if ((this.acy(GlobalContext) && NotVisibleTest)) {
                 uy.afq = this;
-                result = (__Cntxt0_1.Visuelembase.Bq(this.ami, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext) & 4294967295);
+                result = (__Cntxt0_1.Visuelembase.Bq(this.ami, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext) & 4294967295);
             }
             return result;
         }

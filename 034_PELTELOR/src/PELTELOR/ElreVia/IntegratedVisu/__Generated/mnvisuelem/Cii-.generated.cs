@@ -20,8 +20,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             bool Res = false;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S VisuElem = null;
             long ChecksumOld = default(long);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tempVar_4;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tempVar_5;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tempVar_4;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tempVar_5;
             bool tempVar_6;
             
             // Nothing is recomputed or marked for redraw when this check on the handle fails. Res
@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     }
                     
                     // VisuElem.OldBounds := Bounds;
-                    VisuElem.ce = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)ccr.__getDeepCopy(GlobalContext);
+                    VisuElem.ce = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ccr.__getDeepCopy(GlobalContext);
                     
                 }
                 
@@ -288,10 +288,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // vertex arrays, and 6 as square blocks. Any other type draws nothing.
             __GlobalContext __global = (__GlobalContext) GlobalContext;
             bool Res = false;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ArcOffset = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe Bounds2 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe Bounds3 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em Bounds1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ArcOffset = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Bounds2 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Bounds3 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots Bounds1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea Borders = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             System.Single rArcLength = 0f;
             System.Int16 iSpan = default(System.Int16);
@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En RenderArray = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed RenderOptions = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm PivotProperties = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V PivotOffset = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint PivotOffset = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             long ArcWidth = default(long);
             System.Int16 iArcSegments = default(System.Int16);
             System.Int16 iTickLength = default(System.Int16);
@@ -386,13 +386,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 for(i = ((short)(0)); i <= iArcSegments; i++) {
                     
                     // ArcOffset.x := aoArcOffset[i].x - REAL_TO_INT(rDeltaArcAngle / 2);
-                    ArcOffset.vn.vf = ((short)((int)(cir[i].vf) - (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(rDeltaArcAngle / 2.0))))));
+                    ArcOffset.TopLeft.X = ((short)((int)(cir[i].vf) - (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(rDeltaArcAngle / 2.0))))));
                     
                     // ArcOffset.x2 := aoArcOffset[i].x + REAL_TO_INT(rDeltaArcAngle / 2);
-                    ArcOffset.vo.vf = ((short)((int)(cir[i].vf) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(rDeltaArcAngle / 2.0))))));
+                    ArcOffset.BottomRight.X = ((short)((int)(cir[i].vf) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(rDeltaArcAngle / 2.0))))));
                     
                     // ArcOffset.y := aoArcOffset[i].y;
-                    ArcOffset.vn.vg = cir[i].vg;
+                    ArcOffset.TopLeft.Y = cir[i].vg;
                     
                     // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Normal) OR cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_FoldingLimited) THEN
                     if(((ckw.cky.cel[byr].cld == 0x00) || (ckw.cky.cel[byr].cld == 0x01))) {
@@ -401,20 +401,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         iTickLength = cmh(ciq, (float)(cje), (float)(cjd), (float)(0.0), GlobalContext);
                         
                         // ArcOffset.y2 := cii.RenderDataInternal.ArcOffset + cii.RenderDataInternal.ArcSizeOffset - iTickLength;
-                        ArcOffset.vo.vg = ((short)((int)(((int)(ciq) + (int)(cis))) - (int)(iTickLength)));
+                        ArcOffset.BottomRight.Y = ((short)((int)(((int)(ciq) + (int)(cis))) - (int)(iTickLength)));
                         
                         // IF ArcOffset.y2 < ArcOffset.y THEN
-                        if((ArcOffset.vo.vg < ArcOffset.vn.vg)) {
+                        if((ArcOffset.BottomRight.Y < ArcOffset.TopLeft.Y)) {
                             
                             // Swaps the two y values so that y ends up at or above y2. The draw
                             // step further down only runs when y2 > y, so without this swap a tick
                             // longer than the offset would be skipped.
-                            iSpan = ArcOffset.vo.vg;
+                            iSpan = ArcOffset.BottomRight.Y;
                             
                             //ArcOffset.y2 := ArcOffset.y;
-                            ArcOffset.vo.vg = ArcOffset.vn.vg;
+                            ArcOffset.BottomRight.Y = ArcOffset.TopLeft.Y;
                             
-                            ArcOffset.vn.vg = iSpan;
+                            ArcOffset.TopLeft.Y = iSpan;
                             
                         }
                         
@@ -426,18 +426,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         if(((ckw.cky.cel[byr].cld == 0x02) || (ckw.cky.cel[byr].cld == 0x03))) {
                             
                             // ArcOffset.y2 := __REAL_TO_INT(ArcOffset.y + (0.016666666666666666 * (cii.RenderDataInternal.ArcOffset - cii.RenderDataInternal.ArcSizeOffset) + 0.5));
-                            ArcOffset.vo.vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(ArcOffset.vn.vg + ((0.016666666666666666 * ((int)(ciq) - (int)(cis))) + 0.5))));
+                            ArcOffset.BottomRight.Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(ArcOffset.TopLeft.Y + ((0.016666666666666666 * ((int)(ciq) - (int)(cis))) + 0.5))));
                             
                             // Centres the band on the offset point. For example, with ciq - cis =
                             // 90, the added term is 1.5 + 0.5 = 2.0, so y2 = y + 2 and the span is
                             // 2. Then y2 becomes y + 2 - 1 - 1 = y, and y becomes y - 1.
-                            iSpan = ((short)(global::System.Math.Abs(ArcOffset.vo.vg - ArcOffset.vn.vg)));
+                            iSpan = ((short)(global::System.Math.Abs(ArcOffset.BottomRight.Y - ArcOffset.TopLeft.Y)));
                             
                             // The extra -1 leaves y2 one pixel above y + span/2, so the band ends
                             // just short of the next row.
-                            ArcOffset.vo.vg = ((short)(ArcOffset.vo.vg - iSpan / 2 - 1));
+                            ArcOffset.BottomRight.Y = ((short)(ArcOffset.BottomRight.Y - iSpan / 2 - 1));
                             
-                            ArcOffset.vn.vg = ((short)(ArcOffset.vn.vg - iSpan / 2));
+                            ArcOffset.TopLeft.Y = ((short)(ArcOffset.TopLeft.Y - iSpan / 2));
                             
                             // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Segmented) THEN
                             if((ckw.cky.cel[byr].cld == 0x03)) {
@@ -446,35 +446,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((i > 0)) {
                                     
                                     // Bounds2.x := ArcOffset.x;
-                                    Bounds2.vn.vf = ArcOffset.vn.vf;
+                                    Bounds2.TopLeft.X = ArcOffset.TopLeft.X;
                                     
                                     //Bounds2.x2 := ArcOffset.x + 1;
-                                    Bounds2.vo.vf = ((short)(ArcOffset.vn.vf + 1));
+                                    Bounds2.BottomRight.X = ((short)(ArcOffset.TopLeft.X + 1));
                                     
                                     // Bounds2.y := ArcOffset.y;
-                                    Bounds2.vn.vg = ArcOffset.vn.vg;
+                                    Bounds2.TopLeft.Y = ArcOffset.TopLeft.Y;
                                     
                                     // Bounds2.y2 := aoArcOffset[i-1].y;
-                                    Bounds2.vo.vg = cir[i - 1].vg;
+                                    Bounds2.BottomRight.Y = cir[i - 1].vg;
                                     
                                     // The vertical connector toward the previous segment uses the
                                     // same height and centring as the band itself, so the
                                     // connector lines up with both segments it joins.
-                                    Bounds2.vo.vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(Bounds2.vo.vg + ((0.016666666666666666 * ((int)(ciq) - (int)(cis))) + 0.5))));
+                                    Bounds2.BottomRight.Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(Bounds2.BottomRight.Y + ((0.016666666666666666 * ((int)(ciq) - (int)(cis))) + 0.5))));
                                     
-                                    Bounds2.vo.vg = ((short)(Bounds2.vo.vg - iSpan / 2 - 1));
+                                    Bounds2.BottomRight.Y = ((short)(Bounds2.BottomRight.Y - iSpan / 2 - 1));
                                     
                                     // IF Bounds2.y > Bounds2.y2 THEN
-                                    if((Bounds2.vn.vg > Bounds2.vo.vg)) {
+                                    if((Bounds2.TopLeft.Y > Bounds2.BottomRight.Y)) {
                                         
                                         // Swaps so that y <= y2, because the neighbouring offset
                                         // can lie above the current one.
-                                        iSwap = Bounds2.vo.vg;
+                                        iSwap = Bounds2.BottomRight.Y;
                                         
                                         // Bounds2.y2 := Bounds2.y;
-                                        Bounds2.vo.vg = Bounds2.vn.vg;
+                                        Bounds2.BottomRight.Y = Bounds2.TopLeft.Y;
                                         
-                                        Bounds2.vn.vg = iSwap;
+                                        Bounds2.TopLeft.Y = iSwap;
                                         
                                     }
                                     
@@ -484,35 +484,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((i < iArcSegments)) {
                                     
                                     // Bounds3.x := ArcOffset.x2;
-                                    Bounds3.vn.vf = ArcOffset.vo.vf;
+                                    Bounds3.TopLeft.X = ArcOffset.BottomRight.X;
                                     
                                     // Bounds3.x2 := ArcOffset.x2 + 1;
-                                    Bounds3.vo.vf = ((short)(ArcOffset.vo.vf + 1));
+                                    Bounds3.BottomRight.X = ((short)(ArcOffset.BottomRight.X + 1));
                                     
                                     //Bounds3.y := ArcOffset.y;
-                                    Bounds3.vn.vg = ArcOffset.vn.vg;
+                                    Bounds3.TopLeft.Y = ArcOffset.TopLeft.Y;
                                     
                                     // Bounds3.y2 := aoArcOffset[i+1].y;
-                                    Bounds3.vo.vg = cir[i + 1].vg;
+                                    Bounds3.BottomRight.Y = cir[i + 1].vg;
                                     
                                     // Same height and centring as the band, applied to the
                                     // connector toward the next segment. This connector is not
                                     // built for the last segment, which has no neighbour after it.
-                                    Bounds3.vo.vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(Bounds3.vo.vg + ((0.016666666666666666 * ((int)(ciq) - (int)(cis))) + 0.5))));
+                                    Bounds3.BottomRight.Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(Bounds3.BottomRight.Y + ((0.016666666666666666 * ((int)(ciq) - (int)(cis))) + 0.5))));
                                     
-                                    Bounds3.vo.vg = ((short)(Bounds3.vo.vg - iSpan / 2 - 1));
+                                    Bounds3.BottomRight.Y = ((short)(Bounds3.BottomRight.Y - iSpan / 2 - 1));
                                     
                                     // IF Bounds3.y > Bounds3.y2 THEN
-                                    if((Bounds3.vn.vg > Bounds3.vo.vg)) {
+                                    if((Bounds3.TopLeft.Y > Bounds3.BottomRight.Y)) {
                                         
                                         // Swaps so that y <= y2 before the connector rectangle is
                                         // sorted.
-                                        iSwap = Bounds3.vo.vg;
+                                        iSwap = Bounds3.BottomRight.Y;
                                         
                                         // Bounds3.y2 := Bounds3.y;
-                                        Bounds3.vo.vg = Bounds3.vn.vg;
+                                        Bounds3.BottomRight.Y = Bounds3.TopLeft.Y;
                                         
-                                        Bounds3.vn.vg = iSwap;
+                                        Bounds3.TopLeft.Y = iSwap;
                                         
                                     }
                                     
@@ -527,23 +527,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // When rounding leaves a segment zero pixels wide, even-numbered segments are
                     // widened by one pixel to the left, so that thin arcs still show alternating
                     // marks.
-                    if((((short)(global::System.Math.Abs(ArcOffset.vn.vf - ArcOffset.vo.vf))) < 1)) {
+                    if((((short)(global::System.Math.Abs(ArcOffset.TopLeft.X - ArcOffset.BottomRight.X))) < 1)) {
                         
                         // IF i MOD 2 = 0 THEN
                         if(((int)(i) % (int)(2) == 0)) {
                             
                             // ArcOffset.x := ArcOffset.x - 1;
-                            ArcOffset.vn.vf = ((short)(ArcOffset.vn.vf - 1));
+                            ArcOffset.TopLeft.X = ((short)(ArcOffset.TopLeft.X - 1));
                             
                         }
                         
                     }
                     
                     // IF ArcOffset.y2 > ArcOffset.y THEN
-                    if((ArcOffset.vo.vg > ArcOffset.vn.vg)) {
+                    if((ArcOffset.BottomRight.Y > ArcOffset.TopLeft.Y)) {
                         
                         // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
-                        __global.Visuelembase.Cq(ArcOffset.vn, ArcOffset.vo, Bounds1, GlobalContext);
+                        __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                         
                         // IF NOT cii.RangeRenderData.EnableAutoOutline THEN
                         if((!ckw.cky.cel[byr].clo)) {
@@ -560,10 +560,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             PivotProperties = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)ckw.cky.cel[byr].cep.__getDeepCopy(GlobalContext);
                             
                             // PivotOffset.x := PivotProperties.Pivot.x;
-                            PivotOffset.vf = PivotProperties.bek;
+                            PivotOffset.X = PivotProperties.bek;
                             
                             // PivotOffset.y := PivotProperties.Pivot.y;
-                            PivotOffset.vg = PivotProperties.bel;
+                            PivotOffset.Y = PivotProperties.bel;
                             
                             // The custom outline style replaces the pivot origin that was taken
                             // from the range.
@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
                                     
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds2 );
-                                    __global.Visuelembase.Cq(Bounds2.vn, Bounds2.vo, Bounds1, GlobalContext);
+                                    __global.Visuelembase.Cq(Bounds2.TopLeft, Bounds2.BottomRight, Bounds1, GlobalContext);
                                     
                                     // The left connector is drawn before the band and the right
                                     // connector after it. Both connectors are rebuilt in every
@@ -595,7 +595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 }
                                 
                                 // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
-                                __global.Visuelembase.Cq(ArcOffset.vn, ArcOffset.vo, Bounds1, GlobalContext);
+                                __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                                 
                                 ami.agg.ahg.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
                                 
@@ -603,7 +603,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
                                     
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds3 );
-                                    __global.Visuelembase.Cq(Bounds3.vn, Bounds3.vo, Bounds1, GlobalContext);
+                                    __global.Visuelembase.Cq(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
                                     
                                     ami.agg.ahg.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
                                     
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
                                     
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds2 );
-                                    __global.Visuelembase.Cq(Bounds2.vn, Bounds2.vo, Bounds1, GlobalContext);
+                                    __global.Visuelembase.Cq(Bounds2.TopLeft, Bounds2.BottomRight, Bounds1, GlobalContext);
                                     
                                     // Here a full folding arc draws only the band, while a
                                     // segmented arc also draws the two connectors around it.
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 }
                                 
                                 // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
-                                __global.Visuelembase.Cq(ArcOffset.vn, ArcOffset.vo, Bounds1, GlobalContext);
+                                __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                                 
                                 ami.agg.ahg.qj(Bounds1, 0, RenderOptions, Borders, true, ami, qp, GlobalContext);
                                 
@@ -646,7 +646,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
                                     
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds3 );
-                                    __global.Visuelembase.Cq(Bounds3.vn, Bounds3.vo, Bounds1, GlobalContext);
+                                    __global.Visuelembase.Cq(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
                                     
                                     ami.agg.ahg.qj(Bounds1, 0, RenderOptions, Borders, true, ami, qp, GlobalContext);
                                     
@@ -727,10 +727,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 PivotProperties = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)ckw.cky.cel[byr].cep.__getDeepCopy(GlobalContext);
                                 
                                 // PivotOffset.x := PivotProperties.Pivot.x;
-                                PivotOffset.vf = PivotProperties.bek;
+                                PivotOffset.X = PivotProperties.bek;
                                 
                                 // PivotOffset.y := PivotProperties.Pivot.y;
-                                PivotOffset.vg = PivotProperties.bel;
+                                PivotOffset.Y = PivotProperties.bel;
                                 
                                 Borders.agp = ((PivotProperties.bei) & (4294967295L));
                                 
@@ -773,19 +773,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             ArcWidth = ((ckw.cky.cel[byr].clm) & (4294967295L));
                             
                             // ArcOffset.x := aoArcOffset[i].x - DWORD_TO_INT (ArcWidth / 2);
-                            ArcOffset.vn.vf = ((short)((int)(cir[i].vf) - (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
+                            ArcOffset.TopLeft.X = ((short)((int)(cir[i].vf) - (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
                             
                             // ArcOffset.x2 := aoArcOffset[i].x + DWORD_TO_INT(ArcWidth /2);
-                            ArcOffset.vo.vf = ((short)((int)(cir[i].vf) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
+                            ArcOffset.BottomRight.X = ((short)((int)(cir[i].vf) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
                             
                             // ArcOffset.y := aoArcOffset[i].y - DWORD_TO_INT (ArcWidth /2);
-                            ArcOffset.vn.vg = ((short)((int)(cir[i].vg) - (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
+                            ArcOffset.TopLeft.Y = ((short)((int)(cir[i].vg) - (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
                             
                             // ArcOffset.y2 := aoArcOffset[i].y + DWORD_TO_INT (ArcWidth /2);
-                            ArcOffset.vo.vg = ((short)((int)(cir[i].vg) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
+                            ArcOffset.BottomRight.Y = ((short)((int)(cir[i].vg) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
                             
                             // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
-                            __global.Visuelembase.Cq(ArcOffset.vn, ArcOffset.vo, Bounds1, GlobalContext);
+                            __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                             
                             // IF NOT cii.RangeRenderData.EnableAutoOutline THEN
                             if((!ckw.cky.cel[byr].clo)) {
@@ -802,10 +802,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 PivotProperties = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)ckw.cky.cel[byr].cep.__getDeepCopy(GlobalContext);
                                 
                                 // PivotOffset.x := PivotProperties.Pivot.x;
-                                PivotOffset.vf = PivotProperties.bek;
+                                PivotOffset.X = PivotProperties.bek;
                                 
                                 // PivotOffset.y := PivotProperties.Pivot.y;
-                                PivotOffset.vg = PivotProperties.bel;
+                                PivotOffset.Y = PivotProperties.bel;
                                 
                                 Borders.agp = ((PivotProperties.bei) & (4294967295L));
                                 

@@ -8,10 +8,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             bool result = default(bool);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bar = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe leftLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rightLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bar = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle leftLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rightLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
             float slotWidth;
             short barHeight;
@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polyline = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm fillStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V offset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint offset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             long widthPercent;
             short lastIndex;
             short scaled;
@@ -60,15 +60,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 gap = (float)(gap + (gap / cnt(byr, GlobalContext)));
                 for (index = 0; index <= lastIndex; index++)
                 {
-                    bar.vn.vf = (short)((cir[(int)(index)].vf - __ConversionFunctions.REAL_TO_INT((float)(barWidth / 2))));
-                    bar.vo.vf = (short)((cir[(int)(index)].vf + __ConversionFunctions.REAL_TO_INT((float)(barWidth / 2))));
-                    bar.vn.vg = cir[(int)(index)].vg;
+                    bar.TopLeft.X = (short)((cir[(int)(index)].vf - __ConversionFunctions.REAL_TO_INT((float)(barWidth / 2))));
+                    bar.BottomRight.X = (short)((cir[(int)(index)].vf + __ConversionFunctions.REAL_TO_INT((float)(barWidth / 2))));
+                    bar.TopLeft.Y = cir[(int)(index)].vg;
                     if (ckw.cky.cel[((int)(byr))].cld == 0 | ckw.cky.cel[((int)(byr))].cld == 1)
                     {
                         // Styles 0 and 1 scale a value between cje and cjd onto the plot height
                         // and measure it up from the bottom edge cis + ciq.
                         scaled = cmh(ciq, (float)(cje), (float)(cjd), 0f, GlobalContext);
-                        bar.vo.vg = (short)((ciq + cis) - scaled);
+                        bar.BottomRight.Y = (short)((ciq + cis) - scaled);
                     }
                     else
                     {
@@ -77,12 +77,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             // Styles 2 and 3 draw a thin bar around the point: its height is one
                             // sixtieth of the plot height, rounded by adding 0.5. E.g. a height of
                             // 300 gives 5.5, which rounds to 5 or 6.
-                            bar.vo.vg = __ConversionFunctions.REAL_TO_INT((float)((bar.vn.vg + (0.01666666666666666666666666666667 * (ciq - cis) + 0.5))));
-                            barHeight = (short)(global::System.Math.Abs(bar.vo.vg - bar.vn.vg));
+                            bar.BottomRight.Y = __ConversionFunctions.REAL_TO_INT((float)((bar.TopLeft.Y + (0.01666666666666666666666666666667 * (ciq - cis) + 0.5))));
+                            barHeight = (short)(global::System.Math.Abs(bar.BottomRight.Y - bar.TopLeft.Y));
                             // Centres the thin bar on the point by moving both edges up by half
                             // its height. The extra minus one keeps the lower edge one unit short.
-                            bar.vo.vg = (short)((bar.vo.vg - (barHeight / 2)) - 1);
-                            bar.vn.vg = (short)(bar.vn.vg - (barHeight / 2));
+                            bar.BottomRight.Y = (short)((bar.BottomRight.Y - (barHeight / 2)) - 1);
+                            bar.TopLeft.Y = (short)(bar.TopLeft.Y - (barHeight / 2));
                             if (ckw.cky.cel[((int)(byr))].cld == 3)
                             {
                                 // Style 3 links each bar to its neighbour by a vertical strip one
@@ -90,34 +90,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                                 // right link.
                                 if (index > 0)
                                 {
-                                    leftLink.vn.vf = bar.vn.vf;
-                                    leftLink.vo.vf = (short)(bar.vn.vf + 1);
-                                    leftLink.vn.vg = bar.vn.vg;
-                                    leftLink.vo.vg = cir[(int)((index - 1))].vg;
-                                    leftLink.vo.vg = __ConversionFunctions.REAL_TO_INT((float)((leftLink.vo.vg + (0.01666666666666666666666666666667 * (ciq - cis) + 0.5))));
-                                    leftLink.vo.vg = (short)((leftLink.vo.vg - (barHeight / 2)) - 1);
+                                    leftLink.TopLeft.X = bar.TopLeft.X;
+                                    leftLink.BottomRight.X = (short)(bar.TopLeft.X + 1);
+                                    leftLink.TopLeft.Y = bar.TopLeft.Y;
+                                    leftLink.BottomRight.Y = cir[(int)((index - 1))].vg;
+                                    leftLink.BottomRight.Y = __ConversionFunctions.REAL_TO_INT((float)((leftLink.BottomRight.Y + (0.01666666666666666666666666666667 * (ciq - cis) + 0.5))));
+                                    leftLink.BottomRight.Y = (short)((leftLink.BottomRight.Y - (barHeight / 2)) - 1);
                                     // The strip corners are swapped so the top is always smaller;
                                     // the rectangle is built from ordered corners.
-                                    if (leftLink.vn.vg > leftLink.vo.vg)
+                                    if (leftLink.TopLeft.Y > leftLink.BottomRight.Y)
                                     {
-                                        swap = leftLink.vo.vg;
-                                        leftLink.vo.vg = leftLink.vn.vg;
-                                        leftLink.vn.vg = swap;
+                                        swap = leftLink.BottomRight.Y;
+                                        leftLink.BottomRight.Y = leftLink.TopLeft.Y;
+                                        leftLink.TopLeft.Y = swap;
                                     }
                                 }
                                 if (index < lastIndex)
                                 {
-                                    rightLink.vn.vf = bar.vo.vf;
-                                    rightLink.vo.vf = (short)(bar.vo.vf + 1);
-                                    rightLink.vn.vg = bar.vn.vg;
-                                    rightLink.vo.vg = cir[(int)((index + 1))].vg;
-                                    rightLink.vo.vg = __ConversionFunctions.REAL_TO_INT((float)((rightLink.vo.vg + (0.01666666666666666666666666666667 * (ciq - cis) + 0.5))));
-                                    rightLink.vo.vg = (short)((rightLink.vo.vg - (barHeight / 2)) - 1);
-                                    if (rightLink.vn.vg > rightLink.vo.vg)
+                                    rightLink.TopLeft.X = bar.BottomRight.X;
+                                    rightLink.BottomRight.X = (short)(bar.BottomRight.X + 1);
+                                    rightLink.TopLeft.Y = bar.TopLeft.Y;
+                                    rightLink.BottomRight.Y = cir[(int)((index + 1))].vg;
+                                    rightLink.BottomRight.Y = __ConversionFunctions.REAL_TO_INT((float)((rightLink.BottomRight.Y + (0.01666666666666666666666666666667 * (ciq - cis) + 0.5))));
+                                    rightLink.BottomRight.Y = (short)((rightLink.BottomRight.Y - (barHeight / 2)) - 1);
+                                    if (rightLink.TopLeft.Y > rightLink.BottomRight.Y)
                                     {
-                                        swap = rightLink.vo.vg;
-                                        rightLink.vo.vg = rightLink.vn.vg;
-                                        rightLink.vn.vg = swap;
+                                        swap = rightLink.BottomRight.Y;
+                                        rightLink.BottomRight.Y = rightLink.TopLeft.Y;
+                                        rightLink.TopLeft.Y = swap;
                                     }
                                 }
                             }
@@ -125,15 +125,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     }
                     // If rounding gives a bar of zero width, even indices widen it by one to the
                     // left, so adjacent values do not merge.
-                    if (global::System.Math.Abs(bar.vn.vf - bar.vo.vf) < 1)
+                    if (global::System.Math.Abs(bar.TopLeft.X - bar.BottomRight.X) < 1)
                     {
-                        if (index % 2 == 0) bar.vn.vf = (short)(bar.vn.vf - 1);
+                        if (index % 2 == 0) bar.TopLeft.X = (short)(bar.TopLeft.X - 1);
                     }
                     // Only a rectangle of positive height is drawn. Bars at or below their base
                     // are skipped.
-                    if (bar.vo.vg > bar.vn.vg)
+                    if (bar.BottomRight.Y > bar.TopLeft.Y)
                     {
-                        __GlobalContext.Visuelembase.Cq(bar.vn, bar.vo, rect, GlobalContext);
+                        __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                         if (ckw.cky.cel[((int)(byr))].cld == 1)
                         {
                             ami.agg.ahg.qj(rect, 1, lineStyle, colors, true, ami, qp, GlobalContext);
@@ -145,14 +145,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                                 // The left link is drawn before the bar and the right link after
                                 // it. The same rect object is reused, so each Cq call must come
                                 // before its draw call.
-                                __GlobalContext.Visuelembase.Cq(leftLink.vn, leftLink.vo, rect, GlobalContext);
+                                __GlobalContext.Visuelembase.Cq(leftLink.TopLeft, leftLink.BottomRight, rect, GlobalContext);
                                 ami.agg.ahg.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, ami, qp, GlobalContext);
                             }
-                            __GlobalContext.Visuelembase.Cq(bar.vn, bar.vo, rect, GlobalContext);
+                            __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                             ami.agg.ahg.qj(rect, 0, lineStyle, colors, true, ami, qp, GlobalContext);
                             if (ckw.cky.cel[((int)(byr))].cld == 3)
                             {
-                                __GlobalContext.Visuelembase.Cq(rightLink.vn, rightLink.vo, rect, GlobalContext);
+                                __GlobalContext.Visuelembase.Cq(rightLink.TopLeft, rightLink.BottomRight, rect, GlobalContext);
                                 ami.agg.ahg.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, ami, qp, GlobalContext);
                             }
                         }
@@ -179,11 +179,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             widthPercent = ((long)(ckw.cky.cel[((int)(byr))].clm & 0xffffffff));
                             // Style 6 draws a square point. Here clm is a side length in units,
                             // not a percentage; e.g. 6 gives a 6 by 6 square centred on the point.
-                            bar.vn.vf = (short)(cir[(int)(index)].vf - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
-                            bar.vo.vf = (short)(cir[(int)(index)].vf + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
-                            bar.vn.vg = (short)(cir[(int)(index)].vg - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
-                            bar.vo.vg = (short)(cir[(int)(index)].vg + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
-                            __GlobalContext.Visuelembase.Cq(bar.vn, bar.vo, rect, GlobalContext);
+                            bar.TopLeft.X = (short)(cir[(int)(index)].vf - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
+                            bar.BottomRight.X = (short)(cir[(int)(index)].vf + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
+                            bar.TopLeft.Y = (short)(cir[(int)(index)].vg - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
+                            bar.BottomRight.Y = (short)(cir[(int)(index)].vg + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
+                            __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                             ami.agg.ahg.qj(rect, 2, lineStyle, colors, true, ami, qp, GlobalContext);
                         }
                     }
@@ -199,14 +199,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             bool result = default(bool);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V lowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V upperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint upperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             if ((object)ckb.ckd != (object)__GlobalContext.Visuelembase.E.yd) ciu = ckb.ckd.de;
             if ((object)ckb.cke != (object)__GlobalContext.Visuelembase.E.yd) civ = ckb.cke.de;
-            upperLeft.vf = amg.vf;
-            upperLeft.vg = amg.vg;
-            lowerRight.vf = (short)(amg.vf + amg.uc);
-            lowerRight.vg = (short)(amg.vg + amg.ud);
+            upperLeft.X = amg.vf;
+            upperLeft.Y = amg.vg;
+            lowerRight.X = (short)(amg.vf + amg.uc);
+            lowerRight.Y = (short)(amg.vg + amg.ud);
             __GlobalContext.Visuelembase.Cq(upperLeft, lowerRight, amh, GlobalContext);
             // Mode 0 uses the full height. Mode 2 reserves cjb at one edge, mode 1 offsets by cjb,
             // and mode 3 reserves cjb at both edges. Any other value leaves cis and ciq unchanged.
@@ -412,8 +412,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public virtual bool cgw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool result = default(bool);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(GetSurroundingRect(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetSurroundingRect(GlobalContext)));
             result = ami.agg.bx.ant(rect, ccr, ccr, GlobalContext);
             return result;
         }
@@ -421,18 +421,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// Works on a deep copy, so the caller's qk is not changed. The lower-right corner is
         /// inclusive, hence the minus one; e.g. x 10 with width 5 ends at 14.
         /// </summary>
-        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             // Reassigning the parameter replaces only the local reference with the copy.
             qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(qk.__getDeepCopy(GlobalContext)));
             bool result = default(bool);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V lowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V upperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            upperLeft.vf = qk.vf;
-            upperLeft.vg = qk.vg;
-            lowerRight.vf = (short)((qk.vf + qk.uc) - 1);
-            lowerRight.vg = (short)((qk.vg + qk.ud) - 1);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint upperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            upperLeft.X = qk.vf;
+            upperLeft.Y = qk.vg;
+            lowerRight.X = (short)((qk.vf + qk.uc) - 1);
+            lowerRight.Y = (short)((qk.vg + qk.ud) - 1);
             __GlobalContext.Visuelembase.Cq(upperLeft, lowerRight, bdu, GlobalContext);
             return result;
         }

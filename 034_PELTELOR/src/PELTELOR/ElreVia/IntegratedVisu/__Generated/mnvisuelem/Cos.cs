@@ -77,7 +77,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			this.amn = __obj.amn;
 			this.amo = __obj.amo;
 			this.amg = (__Generated.visuelembase.Eo)__obj.amg.__getDeepCopy(GlobalContext);
-			this.amh = (__Generated.visuelembase.Em)__obj.amh.__getDeepCopy(GlobalContext);
+			this.amh = (__Generated.visuelembase.ChildSlots)__obj.amh.__getDeepCopy(GlobalContext);
 			this.cou = __obj.cou;
 			this.cov = __obj.cov;
 			this.bwc = __obj.bwc;
@@ -453,8 +453,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			
 			Boolean HandleInput_ret = (bool)false;
 			__Generated.visuinputs.Ff inputHandler = this.bxk;
-			__Generated.cmpvisuhandler.V screenPoint = new __Generated.cmpvisuhandler.V(GlobalContext);
-			__Generated.cmpvisuhandler.V eventPoint = new __Generated.cmpvisuhandler.V(GlobalContext);
+			__Generated.cmpvisuhandler.VisuPoint screenPoint = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			__Generated.cmpvisuhandler.VisuPoint eventPoint = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			System.Int16 posX = (short)0;
 			System.Int16 posY = (short)0;
 			__Generated.visuelembase.Iz[] items = __Generated.__Predefined.__ArrayCopyMnVisuElements.__CREATE_4(new int[1]{5}, GlobalContext);
@@ -493,12 +493,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// unless the input handler returns otherwise.
 			HandleInput_ret = (bool)true;
 			screenPoint = this.ami.agg.ahg.sy(eventPoint, GlobalContext);
-			eventPoint.vf = ((System.Int16)(screenPoint.vf - ((System.Int16)amg.vf)));
-			eventPoint.vg = ((System.Int16)(screenPoint.vg - ((System.Int16)amg.vg)));
+			eventPoint.X = ((System.Int16)(screenPoint.X - ((System.Int16)amg.vf)));
+			eventPoint.Y = ((System.Int16)(screenPoint.Y - ((System.Int16)amg.vg)));
 			// The area check runs on coordinates relative to the element's top-left corner,
 			// inclusive at both ends, so a width of 100 accepts relative x from 0 to 100. The &
 			// operators evaluate every operand, which here only costs extra comparisons.
-			if (((eventPoint.vf >= 0) & eventPoint.vf <= amg.uc) & ((int)eventPoint.vg >= 0) & eventPoint.vg <= amg.ud)
+			if (((eventPoint.X >= 0) & eventPoint.X <= amg.uc) & ((int)eventPoint.Y >= 0) & eventPoint.Y <= amg.ud)
 			{
 				if (!((object) this.bxk == (object) __globalcontext.Visuelembase.E.yd))
 				{
@@ -526,17 +526,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				{
 					if (!((object) this.cra[0].cro == (object) __globalcontext.Visuelembase.E.yd))
 					{
-						((__Generated.visuelembase.Ae)this.cra[0].cro).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.vf / (float)this.amg.uc * 100.0f)), GlobalContext);
+						((__Generated.visuelembase.Ae)this.cra[0].cro).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.X / (float)this.amg.uc * 100.0f)), GlobalContext);
 					}
 					if (!((object) this.cra[0].crp == (object) __globalcontext.Visuelembase.E.yd))
 					{
-						((__Generated.visuelembase.Ae)this.cra[0].crp).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.vg / (float)this.amg.ud * 100.0f)), GlobalContext);
+						((__Generated.visuelembase.Ae)this.cra[0].crp).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.Y / (float)this.amg.ud * 100.0f)), GlobalContext);
 					}
 				}
 			}
 			return HandleInput_ret;
 		}
-		public virtual Boolean byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual Boolean byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			
@@ -544,27 +544,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// this method.
 			qk = (__Generated.visuelembase.Eo)qk.__getDeepCopy(GlobalContext);
 			Boolean byk_ret = (bool)false;
-			__Generated.cmpvisuhandler.V topLeft = new __Generated.cmpvisuhandler.V(GlobalContext);
-			__Generated.cmpvisuhandler.V bottomRight = new __Generated.cmpvisuhandler.V(GlobalContext);
-			topLeft.vf = ((System.Int16)qk.vf);
-			topLeft.vg = ((System.Int16)qk.vg);
+			__Generated.cmpvisuhandler.VisuPoint topLeft = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			__Generated.cmpvisuhandler.VisuPoint bottomRight = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			topLeft.X = ((System.Int16)qk.vf);
+			topLeft.Y = ((System.Int16)qk.vg);
 			// The bottom-right corner is inclusive, so one is subtracted: x 10 with width 50 gives
 			// a right edge of 59. Sums beyond the Int16 range wrap.
-			bottomRight.vf = ((System.Int16)((System.Int16)(qk.vf + qk.uc) - 1));
-			bottomRight.vg = ((System.Int16)((System.Int16)(qk.vg + qk.ud) - 1));
+			bottomRight.X = ((System.Int16)((System.Int16)(qk.vf + qk.uc) - 1));
+			bottomRight.Y = ((System.Int16)((System.Int16)(qk.vg + qk.ud) - 1));
 			 __globalcontext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
 			return byk_ret;
 		}
 		public virtual Boolean bkh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Id bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			Boolean bkh_ret = (bool)false;
-			__Generated.cmpvisuhandler.Fe bounds = new __Generated.cmpvisuhandler.Fe(GlobalContext);
-			bounds.vn.vf = (short)amg.vf;
-			bounds.vn.vg = (short)amg.vg;
+			__Generated.cmpvisuhandler.VisuRectangle bounds = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			bounds.TopLeft.X = (short)amg.vf;
+			bounds.TopLeft.Y = (short)amg.vg;
 			// Unlike byk, these bounds use position plus size without subtracting one, so x 10
 			// with width 50 ends at 60.
-			bounds.vo.vf = (short)(amg.vf + amg.uc);
-			bounds.vo.vg = (short)(amg.vg + amg.ud);
+			bounds.BottomRight.X = (short)(amg.vf + amg.uc);
+			bounds.BottomRight.Y = (short)(amg.vg + amg.ud);
 			// Reports the element bounds to bki with the fixed value 16 as the first argument.
 			bki.bjy(16, bounds, GlobalContext);
 			return bkh_ret;
@@ -580,11 +580,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			Boolean amv_ret = (bool)false;
 			__Generated.visuelembase.Ea colors = new __Generated.visuelembase.Ea(GlobalContext);
 			__Generated.visuelembase.Ed lineStyle = new __Generated.visuelembase.Ed(GlobalContext);
-			__Generated.visuelembase.Em area = new __Generated.visuelembase.Em(GlobalContext);
-			__Generated.cmpvisuhandler.V[] points = __Generated.__Predefined.__ArrayCopyMnVisuElements.__CREATE_0(new int[1]{41}, GlobalContext);
+			__Generated.visuelembase.ChildSlots area = new __Generated.visuelembase.ChildSlots(GlobalContext);
+			__Generated.cmpvisuhandler.VisuPoint[] points = __Generated.__Predefined.__ArrayCopyMnVisuElements.__CREATE_0(new int[1]{41}, GlobalContext);
 			for (int pointIndex = 0; pointIndex < 41; pointIndex++)
 			{
-				points[pointIndex] = new __Generated.cmpvisuhandler.V(GlobalContext);
+				points[pointIndex] = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			}
 			__Generated.visuelembase.En polygon = new __Generated.visuelembase.En(GlobalContext);
 			System.Int64 counter = (long)0;

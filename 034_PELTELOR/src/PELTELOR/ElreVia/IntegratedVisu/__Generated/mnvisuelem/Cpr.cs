@@ -24,7 +24,7 @@ public partial class Cpr : Cps
 		cqj = 300;
 		cqk = 120000.0;
 		// cql is created fresh on each init, so an instance never keeps a V from before a reset.
-		cql = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
+		cql = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
 		cqm = 0;
 		cqn = 0.0;
 	}
@@ -49,7 +49,7 @@ public partial class Cpr : Cps
 		cqj = _obj.cqj;
 		cqk = _obj.cqk;
 		// cql is deep-copied so the copy can be reset by cpi without touching the source.
-		cql = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)_obj.cql.__getDeepCopy(GlobalContext);
+		cql = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)_obj.cql.__getDeepCopy(GlobalContext);
 		cqm = _obj.cqm;
 		cqn = _obj.cqn;
 	}
@@ -66,11 +66,11 @@ public partial class Cpr : Cps
 	/// Stores a private copy of Ced with the index and value; later changes to the caller's Ced do
 	/// not reach cql.
 	/// </summary>
-	public override void cqe(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V Ced, short cqg, double cqh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override void cqe(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Ced, short cqg, double cqh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
-		Ced = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)Ced.__getDeepCopy(GlobalContext);
+		Ced = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Ced.__getDeepCopy(GlobalContext);
 		// Ced is already a copy here, so this copies it a second time.
-		cql = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)Ced.__getDeepCopy(GlobalContext);
+		cql = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Ced.__getDeepCopy(GlobalContext);
 		cqm = cqg;
 		cqn = cqh;
 	}

@@ -58,15 +58,15 @@ public class Cps : Cpe
 	/// Ced is reassigned to a copy, so the caller's object is never changed; this base version then
 	/// discards it.
 	/// </summary>
-	public virtual void cqe(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V Ced, short cqg, double cqh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual void cqe(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Ced, short cqg, double cqh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
-		Ced = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)Ced.__getDeepCopy(GlobalContext);
+		Ced = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Ced.__getDeepCopy(GlobalContext);
 	}
 	public override void cpj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz bna, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V element;
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint element;
 		// The new element is local and is dropped when the method returns.
-		element = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
+		element = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
 	}
 }
 }

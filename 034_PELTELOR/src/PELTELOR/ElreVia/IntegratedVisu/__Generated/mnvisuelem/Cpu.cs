@@ -15,7 +15,7 @@ public partial class Cpu
 	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
-		ws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
+		ws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
 		cpv = 0.0;
 		cpw = 0;
 	}
@@ -30,7 +30,7 @@ public partial class Cpu
 	{
 		Cpu _obj = (Cpu)obj;
 		// ws is deep-copied; cpv and cpw are value types and copy directly.
-		ws = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)_obj.ws.__getDeepCopy(GlobalContext);
+		ws = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)_obj.ws.__getDeepCopy(GlobalContext);
 		cpv = _obj.cpv;
 		cpw = _obj.cpw;
 	}

@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.amn = left.amn;
             this.amo = left.amo;
             this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(left.amg.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(left.amh.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(left.amh.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.bwc = left.bwc;
             this.crv = left.crv;
             this.crw = left.crw;
@@ -568,13 +568,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             bool amv = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em tmpRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             long brushColor = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh paint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo recThumb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm thumbProps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             short thumbPos = 0;
             short thumbSize = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En lockedParentRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
@@ -584,8 +584,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             long txtColor = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej BrushStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             bool DrawLine = true;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe alignRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V pStructSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle alignRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pStructSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             short TransparentColor = 0;
             // Nothing at all is drawn while bxm.ue is set. This return must stay ahead of the rk
             // call below.
@@ -607,8 +607,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // The two corner points of tmpRect give the element's pixel size, which is passed to
             // rk here and to sn at the end. These two calls bracket all drawing in between, so
             // every early return has to come before rk.
-            pStructSize.vf = ((short)((tmpRect.ahu[((short)(1))].vf - tmpRect.ahu[((short)(0))].vf)));
-            pStructSize.vg = ((short)((tmpRect.ahu[((short)(1))].vg - tmpRect.ahu[((short)(0))].vg)));
+            pStructSize.X = ((short)((tmpRect.Items[((short)(1))].vf - tmpRect.Items[((short)(0))].vf)));
+            pStructSize.Y = ((short)((tmpRect.Items[((short)(1))].vg - tmpRect.Items[((short)(0))].vg)));
             this.ami.agg.ahg.rk(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.cb, GlobalContext);
             // uc <= ud means the element is at least as tall as it is wide, so it runs vertically.
             // The short side is then the thumb size, and the long side minus the thumb is the
@@ -691,8 +691,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 recTest.agp = ((long)(this.cse.ane));
                 recTest.qv = ((long)(this.cse.qv));
                 thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.cse.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                tPoint.vf = thumbProps.bek;
-                tPoint.vg = thumbProps.bel;
+                tPoint.X = thumbProps.bek;
+                tPoint.Y = thumbProps.bel;
                 this.byk(recThumb, tmpRect, GlobalContext);
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__dummyGlobalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.ctf(recThumb, thumbSize, thumbSize, thumbSize, thumbSize, recTest, tmpBrush, this.cse.ceo, thumbProps, tPoint, this.ami, GlobalContext);
                 // The filled part runs from the track start to a quarter thumb past the thumb
@@ -719,8 +719,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     recTest.agp = ((long)(this.csg.ane));
                     recTest.qv = ((long)(this.csg.qv));
                     thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.csg.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                    tPoint.vf = thumbProps.bek;
-                    tPoint.vg = thumbProps.bel;
+                    tPoint.X = thumbProps.bek;
+                    tPoint.Y = thumbProps.bel;
                     ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__dummyGlobalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.ctf(recThumb, thumbSize, thumbSize, thumbSize, thumbSize, recTest, tmpBrush, this.csg.ceo, thumbProps, tPoint, this.ami, GlobalContext);
                 }
             }
@@ -798,8 +798,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 recTest.agp = ((long)(this.csi.ane));
                 recTest.qv = ((long)(this.csi.qv));
                 thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.csi.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                tPoint.vf = thumbProps.bek;
-                tPoint.vg = thumbProps.bel;
+                tPoint.X = thumbProps.bek;
+                tPoint.Y = thumbProps.bel;
                 // While a drag runs, the two colours bei and bej are swapped, so the grabbed thumb
                 // looks different. The swap only touches the copy in thumbProps, not csi.
                 if (this.csi.ceo) {
@@ -841,76 +841,76 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// Draws four shaded edge lines, each shortened by ctq at both ends. ctr chooses vertical
         /// or horizontal pairs. qk is copied first, so the caller's rectangle keeps its corners.
         /// </summary>
-        public virtual bool ctb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em qk, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool ctb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots qk, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             bool ctb = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr rectCross = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em tmpRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf + 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg + 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg + 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf - 0)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf - 0)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg - 0)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg - 0)));
-            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(qo.agg.ahg.re(qk, GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg - 0)));
+            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.agg.ahg.re(qk, GlobalContext)));
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apy));
             if (ctr) {
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + ctq)));
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - ctq)));
-                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             else {
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + ctq)));
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - ctq)));
-                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
             if (ctr) {
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + ctq)));
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - ctq)));
-                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             else {
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf + ctq)));
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - ctq)));
-                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             // Moves each corner one pixel inward before the second, inner pair of lines.
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf + 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + 1)));
-            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(qo.agg.ahg.re(qk, GlobalContext)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + 1)));
+            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.agg.ahg.re(qk, GlobalContext)));
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apx));
             if (ctr) {
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + ctq)));
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - ctq)));
-                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             else {
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf + ctq)));
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - ctq)));
-                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apz));
             if (ctr) {
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + ctq)));
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - ctq)));
-                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             else {
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + ctq)));
-                tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - ctq)));
-                rectCross.DrawLine(tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             return ctb;
         }
@@ -925,9 +925,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S tmpCache = null;
             long newChecksum = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe uRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tR;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tempCacheRect;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle uRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tR;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tempCacheRect;
             // Stops before touching the cache when ald rejects the slot index.
             if(!__dummyGlobalContext.Visuelembase.ald(((short)(acb)), __dummyGlobalContext.Visuelembase.Ct.bw, GlobalContext)) {
                 return GetUpdateRects;
@@ -937,13 +937,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // last drawn area in ce.
             tmpCache = this.ami.ca.cc[((short)(acb))];
             if ((newChecksum != tmpCache.agu)) {
-                uRect.vn.vg = this.amg.vg;
-                uRect.vn.vf = this.amg.vf;
+                uRect.TopLeft.Y = this.amg.vg;
+                uRect.TopLeft.X = this.amg.vf;
                 // The corners are built from position and size, then converted by sw into the
                 // coordinates that the tf call on bx expects.
-                uRect.vo.vg = ((short)((this.amg.vg + this.amg.ud)));
-                uRect.vo.vf = ((short)((this.amg.vf + this.amg.uc)));
-                uRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.ami.agg.ahg.sw(uRect, GlobalContext)));
+                uRect.BottomRight.Y = ((short)((this.amg.vg + this.amg.ud)));
+                uRect.BottomRight.X = ((short)((this.amg.vf + this.amg.uc)));
+                uRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.ami.agg.ahg.sw(uRect, GlobalContext)));
                 this.ami.agg.bx.tf(uRect, GlobalContext);
                 // The checksum is stored only after the area is queued, so a changed state is
                 // reported once per change.
@@ -957,7 +957,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if (!__dummyGlobalContext.Visuelembase.Ca(tR, tempCacheRect, GlobalContext)) {
                         this.ami.agg.bx.tf(tmpCache.ce, GlobalContext);
                     }
-                    tmpCache.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(uRect.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    tmpCache.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(uRect.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 }
             }
             return GetUpdateRects;
@@ -976,8 +976,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool HandleInput = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V MousePoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint MousePoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             // The drag flag is cleared before any position work, so the event that ends the drag
             // never writes a value.
             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __dummyGlobalContext.Cmpvisuhandler.Fd.akh) {
@@ -990,31 +990,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 MousePoint = this.ami.agg.ahg.sy(tPoint, GlobalContext);
                 // The mouse position is made relative to the element's top-left corner. Everything
                 // below compares it with the element size, not with screen coordinates.
-                tPoint.vf = ((short)(MousePoint.vf - this.amg.vf));
-                tPoint.vg = ((short)(MousePoint.vg - this.amg.vg));
+                tPoint.X = ((short)(MousePoint.X - this.amg.vf));
+                tPoint.Y = ((short)(MousePoint.Y - this.amg.vg));
                 if ((this.amg.uc <= this.amg.ud)) {
                     // Vertical case. The horizontal bounds of the element gate the event unless a
                     // drag is already running, and the vertical offset sets the value.
-                    if ((((tPoint.vf >= 0) 
-                                && (tPoint.vf <= this.amg.uc)) 
+                    if ((((tPoint.X >= 0) 
+                                && (tPoint.X <= this.amg.uc)) 
                                 || (this.bwc == true))) {
                         if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __dummyGlobalContext.Cmpvisuhandler.Fd.akg) {
                             if (this.csb) {
                                 // This hit test uses csa, which the last amv call filled in with
                                 // the thumb's or arrow's on-screen box. Input that arrives before
                                 // any drawing tests against csa as __init left it.
-                                if (((MousePoint.vf >= this.csa.vf) 
-                                            && (MousePoint.vf <= (this.csa.vf + this.csa.uc)) 
-                                            && (MousePoint.vg >= this.csa.vg) 
-                                            && (MousePoint.vg <= (this.csa.vg + this.csa.ud)))) {
+                                if (((MousePoint.X >= this.csa.vf) 
+                                            && (MousePoint.X <= (this.csa.vf + this.csa.uc)) 
+                                            && (MousePoint.Y >= this.csa.vg) 
+                                            && (MousePoint.Y <= (this.csa.vg + this.csa.ud)))) {
                                     this.bwc = true;
                                 }
                             }
                             else {
-                                if (((MousePoint.vf >= this.amg.vf) 
-                                            && (MousePoint.vf <= (this.amg.vf + this.amg.uc)) 
-                                            && (MousePoint.vg >= this.amg.vg) 
-                                            && (MousePoint.vg <= (this.amg.vg + this.amg.ud)))) {
+                                if (((MousePoint.X >= this.amg.vf) 
+                                            && (MousePoint.X <= (this.amg.vf + this.amg.uc)) 
+                                            && (MousePoint.Y >= this.amg.vg) 
+                                            && (MousePoint.Y <= (this.amg.vg + this.amg.ud)))) {
                                     this.bwc = true;
                                 }
                             }
@@ -1024,18 +1024,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // Converts the offset into a percentage of the element height.
                                 // Example: ud = 200 and vg = 50 gives 25. Offsets beyond either
                                 // end are written as 0 or 100.
-                                if ((tPoint.vg >= 0) 
-                                            && (tPoint.vg <= this.amg.ud)) {
-                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.vg) / (float)(this.amg.ud)) 
+                                if ((tPoint.Y >= 0) 
+                                            && (tPoint.Y <= this.amg.ud)) {
+                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.Y) / (float)(this.amg.ud)) 
                                                     * (float)(100))))), GlobalContext);
                                 }
                                 else {
-                                    if ((tPoint.vg <= 0)) {
+                                    if ((tPoint.Y <= 0)) {
                                         ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(0) / (float)(this.amg.ud)) 
                                                     * (float)(100))))), GlobalContext);
                                     }
                                     else {
-                                        if ((tPoint.vg >= this.amg.ud)) {
+                                        if ((tPoint.Y >= this.amg.ud)) {
                                             ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(this.amg.ud) / (float)(this.amg.ud)) 
                                                     * (float)(100))))), GlobalContext);
                                         }
@@ -1045,7 +1045,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             // crv is updated right away, so the thumb follows the mouse even when
                             // no value object is linked. The next cs call then changes the
                             // checksum and triggers a redraw.
-                            this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.vg) / (float)(this.amg.ud)) 
+                            this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.Y) / (float)(this.amg.ud)) 
                                     * (float)(100)))));
                         }
                     }
@@ -1053,48 +1053,48 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 else {
                     // Horizontal case. This mirrors the vertical branch with the axes swapped, and
                     // the value comes from the x offset over the width uc.
-                    if ((((tPoint.vg >= 0) 
-                                && (tPoint.vg <= this.amg.ud)) 
+                    if ((((tPoint.Y >= 0) 
+                                && (tPoint.Y <= this.amg.ud)) 
                                 || (this.bwc == true))) {
                         if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __dummyGlobalContext.Cmpvisuhandler.Fd.akg) {
                             if (this.csb) {
-                                if (((MousePoint.vf >= this.csa.vf) 
-                                            && (MousePoint.vf <= (this.csa.vf + this.csa.uc)) 
-                                            && (MousePoint.vg >= this.csa.vg) 
-                                            && (MousePoint.vg <= (this.csa.vg + this.csa.ud)))) {
+                                if (((MousePoint.X >= this.csa.vf) 
+                                            && (MousePoint.X <= (this.csa.vf + this.csa.uc)) 
+                                            && (MousePoint.Y >= this.csa.vg) 
+                                            && (MousePoint.Y <= (this.csa.vg + this.csa.ud)))) {
                                     this.bwc = true;
                                 }
                             }
                             else {
-                                if (((MousePoint.vf >= this.amg.vf) 
-                                            && (MousePoint.vf <= (this.amg.vf + this.amg.uc)) 
-                                            && (MousePoint.vg >= this.amg.vg) 
-                                            && (MousePoint.vg <= (this.amg.vg + this.amg.ud)))) {
+                                if (((MousePoint.X >= this.amg.vf) 
+                                            && (MousePoint.X <= (this.amg.vf + this.amg.uc)) 
+                                            && (MousePoint.Y >= this.amg.vg) 
+                                            && (MousePoint.Y <= (this.amg.vg + this.amg.ud)))) {
                                     this.bwc = true;
                                 }
                             }
                         }
                         if ((this.bwc == true)) {
                             if ((this.csc != __dummyGlobalContext.Visuelembase.E.yd)) {
-                                if ((tPoint.vf >= 0) 
-                                            && (tPoint.vf <= this.amg.uc)) {
-                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.vf) / (float)(this.amg.uc)) 
+                                if ((tPoint.X >= 0) 
+                                            && (tPoint.X <= this.amg.uc)) {
+                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.X) / (float)(this.amg.uc)) 
                                                     * (float)(100))))), GlobalContext);
                                 }
                                 else {
-                                    if ((tPoint.vf <= 0)) {
+                                    if ((tPoint.X <= 0)) {
                                         ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(0) / (float)(this.amg.uc)) 
                                                     * (float)(100))))), GlobalContext);
                                     }
                                     else {
-                                        if ((tPoint.vf >= this.amg.uc)) {
+                                        if ((tPoint.X >= this.amg.uc)) {
                                             ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(this.amg.uc) / (float)(this.amg.uc)) 
                                                     * (float)(100))))), GlobalContext);
                                         }
                                     }
                                 }
                             }
-                            this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.vf) / (float)(this.amg.uc)) 
+                            this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.X) / (float)(this.amg.uc)) 
                                     * (float)(100)))));
                         }
                     }
@@ -1121,9 +1121,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// unchanged. Corners are moved by one pixel so adjacent lines do not overlap, and ctr
         /// chooses the vertical line form (csv) or the horizontal one (csw).
         /// </summary>
-        public virtual bool cte(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em qk, long tw, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool cte(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots qk, long tw, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             bool cte = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr rectCross = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
@@ -1136,36 +1136,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             else {
                 recTest.agp = ((long)(tmpBrush.li));
             }
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf + 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg + 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg + 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf - 0)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf - 0)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg - 0)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg - 0)));
             if (ctr) {
-                rectCross.csv(apg, qo, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg, ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg + 1))), __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
+                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg + 1))), __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
             }
             else {
-                rectCross.csw(apg, qo, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf, __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
+                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf, __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
             }
             if (ctr) {
-                rectCross.csv(apg, qo, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
+                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
             }
             else {
-                rectCross.csw(apg, qo, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
+                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
             }
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - 1)));
-            qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + 1)));
             if (ctr) {
-                rectCross.csv(apg, qo, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg, recTest.agp, GlobalContext);
+                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg, recTest.agp, GlobalContext);
             }
             else {
-                rectCross.csw(apg, qo, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg, qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf, ((short)((qk.ahu[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1))), recTest.agp, GlobalContext);
+                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1))), recTest.agp, GlobalContext);
             }
             return cte;
         }
@@ -1174,17 +1174,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// Turns position and size into inclusive corner points. Example: vf = 10 and uc = 20 give
         /// x from 10 to 29. A size of 0 gives a second corner one pixel before the first.
         /// </summary>
-        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             bool byk = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V diff = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V orgin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            orgin.vf = qk.vf;
-            orgin.vg = qk.vg;
-            diff.vf = ((short)(((qk.vf + qk.uc) 
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint diff = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint orgin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            orgin.X = qk.vf;
+            orgin.Y = qk.vg;
+            diff.X = ((short)(((qk.vf + qk.uc) 
                             - 1)));
-            diff.vg = ((short)(((qk.vg + qk.ud) 
+            diff.Y = ((short)(((qk.vg + qk.ud) 
                             - 1)));
             __dummyGlobalContext.Visuelembase.Cq(orgin, diff, bdu, GlobalContext);
             return byk;

@@ -29,7 +29,7 @@ public partial class Cso
 			for(index = 0;index <= 256-1;index += 1)
 			{
 				// Each slot gets its own V, so slots never share an instance.
-				bhx[index] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
+				bhx[index] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
 			}
 		}
 	}

@@ -59,8 +59,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             cue = (short)0;
             cuf = (short)0;
             bwc = (bool)false;
-            cug = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            cuh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            cug = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            cuh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             cda = null;
             cui = (bool)false;
             cdz = null;
@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             amn = source.amn;
             amo = source.amo;
             amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)source.amg.__getDeepCopy(GlobalContext);
-            amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)source.amh.__getDeepCopy(GlobalContext);
+            amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)source.amh.__getDeepCopy(GlobalContext);
             ctw = source.ctw;
             ctx = source.ctx;
             cty = source.cty;
@@ -109,8 +109,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             cue = source.cue;
             cuf = source.cuf;
             bwc = source.bwc;
-            cug = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)source.cug.__getDeepCopy(GlobalContext);
-            cuh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)source.cuh.__getDeepCopy(GlobalContext);
+            cug = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)source.cug.__getDeepCopy(GlobalContext);
+            cuh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)source.cuh.__getDeepCopy(GlobalContext);
             cda = source.cda;
             cui = source.cui;
             cdz = source.cdz;
@@ -489,12 +489,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colorInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em drawRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots drawRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             // points, shapeInfo, tempValue, tempText and fontInfo are not read later in this
             // method.
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[] points = __Predefined.__ArrayCopyMnVisuElements.__CREATE_0(new int[] {41}, GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points = __Predefined.__ArrayCopyMnVisuElements.__CREATE_0(new int[] {41}, GlobalContext);
             for ( int index = 0; index < 41; index++) {
-                points[index] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+                points[index] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             }
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En shapeInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
             long tempValue = 0;
@@ -526,8 +526,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             bool useWideText = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo rowRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe clipRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V clipSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint clipSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             short clipOffset = (short)0;
             short clipMode = (short)2;
             bool clipEnabled = (bool)true;
@@ -548,10 +548,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             //Build clipping region
             byk(amg, drawRect, GlobalContext);
             // amh keeps a copy of the element's corner rectangle as last drawn.
-            amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)drawRect.__getDeepCopy(GlobalContext);
+            amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)drawRect.__getDeepCopy(GlobalContext);
             clipRegion = __GlobalContext.Visuelembase.Cg(amh,GlobalContext);
-            clipSize.vf = (short)(drawRect.ahu[1].vf-drawRect.ahu[0].vf);
-            clipSize.vg = (short)(drawRect.ahu[1].vg-drawRect.ahu[0].vg);
+            clipSize.X = (short)(drawRect.Items[1].vf-drawRect.Items[0].vf);
+            clipSize.Y = (short)(drawRect.Items[1].vg-drawRect.Items[0].vg);
             // The clip region must be cleared with the same parameters by sn at the end of the
             // method. Every drawing call in between is confined to the element area.
             ami.agg.ahg.rk(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,ami.cb,GlobalContext);
@@ -856,9 +856,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S updateEntry = null;
             long checksum = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tempText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe previousRect = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe newRect = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = null;
             bool isCovered = (bool)false;
             
             // Clients that do not pass this check get no update rectangles.
@@ -869,10 +869,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             updateEntry = ami.ca.cc[acb];
             if (checksum != updateEntry.agu) {
                 //Update the element area
-                updateRect.vn.vg = amg.vg;
-                updateRect.vn.vf = amg.vf;
-                updateRect.vo.vg = (short)(amg.vg+amg.ud);
-                updateRect.vo.vf = (short)(amg.vf+amg.uc);
+                updateRect.TopLeft.Y = amg.vg;
+                updateRect.TopLeft.X = amg.vf;
+                updateRect.BottomRight.Y = (short)(amg.vg+amg.ud);
+                updateRect.BottomRight.X = (short)(amg.vf+amg.uc);
                 // The area is converted by sw before being invalidated, in the same way input
                 // points are converted by sy.
                 updateRect = ami.agg.ahg.sw(updateRect,GlobalContext);
@@ -886,7 +886,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                         ami.agg.bx.tf(updateEntry.ce,GlobalContext);
                     }
                     // The stored area is replaced only when one was already present.
-                    updateEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)updateRect.__getDeepCopy(GlobalContext);
+                    updateEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
                 }
             }
             return ReturnValue;
@@ -909,8 +909,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             
             bool ReturnValue = false;
             
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V transformedPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V relativePoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint transformedPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint relativePoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             
             // The element ignores input while bxm.ue or bxm.agy is set.
             if ((bxm.ue || bxm.agy)) {
@@ -920,20 +920,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             transformedPoint = ami.agg.ahg.sy(relativePoint,GlobalContext);
             // Points are made relative to the element origin for the hit test. The stored drag
             // points stay in transformed coordinates.
-            relativePoint.vf = (short)(transformedPoint.vf-amg.vf);
-            relativePoint.vg = (short)(transformedPoint.vg-amg.vg);
+            relativePoint.X = (short)(transformedPoint.X-amg.vf);
+            relativePoint.Y = (short)(transformedPoint.Y-amg.vg);
             // The release event ends the drag before the hit test. A release outside the element
             // therefore still stops dragging and lets the next draw snap.
             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobalContext.Cmpvisuhandler.Fd.akh) {
                 bwc = false;
             }
             if (!bxm.ue || !bxm.agy) {
-                if (relativePoint.vf >= 0 & relativePoint.vf <= amg.uc & relativePoint.vg >= 0 & relativePoint.vg <= amg.ud) {
+                if (relativePoint.X >= 0 & relativePoint.X <= amg.uc & relativePoint.Y >= 0 & relativePoint.Y <= amg.ud) {
                     if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobalContext.Cmpvisuhandler.Fd.akg) {
                         // Both drag points start at the press position, so the first move measures
                         // its delta from there.
-                        cug = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)transformedPoint.__getDeepCopy(GlobalContext);
-                        cuh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)transformedPoint.__getDeepCopy(GlobalContext);
+                        cug = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)transformedPoint.__getDeepCopy(GlobalContext);
+                        cuh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)transformedPoint.__getDeepCopy(GlobalContext);
                         bwc = true;
                     } else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobalContext.Cmpvisuhandler.Fd.akj) {
                         if (bwc) {
@@ -941,8 +941,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             // distance moved since the last event. Example: moves from y 100 to
                             // 110 to 125 add 10, then 15. Moving down raises cuc toward earlier
                             // rows.
-                            cuc = (short)(cuc+(transformedPoint.vg-cuh.vg));
-                            cuh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)transformedPoint.__getDeepCopy(GlobalContext);
+                            cuc = (short)(cuc+(transformedPoint.Y-cuh.vg));
+                            cuh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)transformedPoint.__getDeepCopy(GlobalContext);
                         }
                     }
                 }
@@ -987,19 +987,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// give corners 10 and 29. The input is deep-copied first, so the caller's rectangle is
         /// left untouched.
         /// </summary>
-        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             
             qk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)qk.__getDeepCopy(GlobalContext);
             bool ReturnValue = false;
             
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            topLeft.vf = qk.vf;
-            topLeft.vg = qk.vg;
-            bottomRight.vf = (short)(qk.vf+qk.uc-1);
-            bottomRight.vg = (short)(qk.vg+qk.ud-1);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            topLeft.X = qk.vf;
+            topLeft.Y = qk.vg;
+            bottomRight.X = (short)(qk.vf+qk.uc-1);
+            bottomRight.Y = (short)(qk.vg+qk.ud-1);
             __GlobalContext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
             return ReturnValue;
         }

@@ -77,7 +77,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         this.amn = other__instance.amn;
         this.amo = other__instance.amo;
         this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)other__instance.amg.__getDeepCopy(GlobalContext);
-        this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)other__instance.amh.__getDeepCopy(GlobalContext);
+        this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)other__instance.amh.__getDeepCopy(GlobalContext);
         this.bwj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)other__instance.bwj.__getDeepCopy(GlobalContext);
         this.bxm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)other__instance.bxm.__getDeepCopy(GlobalContext);
         this.bwk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)other__instance.bwk.__getDeepCopy(GlobalContext);
@@ -556,8 +556,8 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         bool bStateForeColor;
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea stFadingColor =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed stGradientInfo =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em stFillColorInfo =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V stRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots stFillColorInfo =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint stRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
         short wRad;
         char[] TempString;
         long dwTempID;
@@ -679,8 +679,8 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
     public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
         bool HandleInput;
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V stTempRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V stWindowRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint stTempRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint stWindowRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
         HandleInput = false;
         return HandleInput;
     }
@@ -692,9 +692,9 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S abUpdateRects;
         long nb;
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString sTempString =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe stUpdateRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe TempOREqualVar16;
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe TempOREqualVar17;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle stUpdateRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TempOREqualVar16;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TempOREqualVar17;
         bool TempOREqualVar18;
         
         // Screens that ald rejects report nothing and keep their stored checksum unchanged.
@@ -711,12 +711,12 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         // invalidates nothing, even if the geometry moved.
         if (nb != abUpdateRects.agu)
         {
-            stUpdateRect.vn.vg = amg.vg;
-            stUpdateRect.vn.vf = amg.vf;
+            stUpdateRect.TopLeft.Y = amg.vg;
+            stUpdateRect.TopLeft.X = amg.vf;
             // The bottom-right corner is vf+uc, vg+ud. For example, vf=10, uc=200 gives 210, one
             // past the last pixel that byk would use.
-            stUpdateRect.vo.vg = (System.Int16)(amg.vg + amg.ud);
-            stUpdateRect.vo.vf = (System.Int16)(amg.vf + amg.uc);
+            stUpdateRect.BottomRight.Y = (System.Int16)(amg.vg + amg.ud);
+            stUpdateRect.BottomRight.X = (System.Int16)(amg.vf + amg.uc);
             stUpdateRect = this.ami.agg.ahg.sw(stUpdateRect, GlobalContext);
             this.ami.agg.bx.tf(stUpdateRect, GlobalContext);
             abUpdateRects.agu = nb & (4294967295);
@@ -734,7 +734,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 }
                 // A deep copy is stored, so later changes to stUpdateRect do not alter what is
                 // kept for the next comparison.
-                abUpdateRects.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)stUpdateRect.__getDeepCopy(GlobalContext);
+                abUpdateRects.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)stUpdateRect.__getDeepCopy(GlobalContext);
             }
         }
         // The result is always false. Invalidation happens only through the tf calls.
@@ -787,17 +787,17 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
     /// gives the far x 10+199=209. qk is deep-copied first, so the caller's rectangle is never
     /// modified. The result is always false.
     /// </summary>
-    public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
         qk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)qk.__getDeepCopy(GlobalContext);
         bool VisuAlgRectInfoToVEFillColorInfo = false;
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V stRect1 =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V stRect2 =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-        stRect1.vf = qk.vf;
-        stRect1.vg = qk.vg;
-        stRect2.vf = (System.Int16)(qk.vf + (qk.uc - 1));
-        stRect2.vg = (System.Int16)(qk.vg + (qk.ud - 1));
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint stRect1 =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint stRect2 =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+        stRect1.X = qk.vf;
+        stRect1.Y = qk.vg;
+        stRect2.X = (System.Int16)(qk.vf + (qk.uc - 1));
+        stRect2.Y = (System.Int16)(qk.vg + (qk.ud - 1));
         ____global__context.Visuelembase.Cq(stRect1, stRect2, bdu, GlobalContext);
         return VisuAlgRectInfoToVEFillColorInfo;
     }

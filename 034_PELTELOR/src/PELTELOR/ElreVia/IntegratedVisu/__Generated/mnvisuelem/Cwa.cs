@@ -34,17 +34,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             this.bwa = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             this.bwb = 0;
             this.bwc = false;
-            this.bwd = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            this.cwb = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            this.cwc = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            this.cwd = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            this.bwe = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.bwd = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwb = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwc = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwd = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.bwe = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             this.bwi = 0;
             this.bwl = 0;
-            this.ccr = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.ccr = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             this.byi = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             this.cwe = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            this.cwf = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwf = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             this.cwg = 0;
             this.cwh = 0;
             this.cwi = 0;
@@ -97,21 +97,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             this.amn = from.amn;
             this.amo = from.amo;
             this.amg = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.amg.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.amh = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(from.amh.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.amh = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(from.amh.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.bwa = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(from.bwa.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.bwb = from.bwb;
             this.bwc = from.bwc;
-            this.bwd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(from.bwd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.cwb = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(from.cwb.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.cwc = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(from.cwc.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.cwd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(from.cwd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.bwe = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(from.bwe.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.bwd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(from.bwd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwb = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(from.cwb.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwc = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(from.cwc.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(from.cwd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.bwe = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(from.bwe.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.bwi = from.bwi;
             this.bwl = from.bwl;
-            this.ccr = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(from.ccr.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.ccr = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(from.ccr.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.byi = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.byi.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.cwe = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.cwe.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.cwf = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(from.cwf.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwf = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(from.cwf.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.cwg = from.cwg;
             this.cwh = from.cwh;
             this.cwi = from.cwi;
@@ -451,19 +451,19 @@ public void SetErrorText(string stError)
         /// counts as inside. The arguments are deep copies, so the caller's objects are never
         /// changed.
         /// </summary>
-        public virtual bool cxe(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo rd, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V crq, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool cxe(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo rd, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint crq, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             rd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(rd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            crq = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(crq.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            crq = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(crq.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             bool cxe = false;
             System.Int16 vf0 = 0;
             System.Int16 vf01 = 0;
             System.Int16 vf10 = 0;
             System.Int16 vf11 = 0;
-            if(((((crq.vf >= rd.vf) 
-                        && (crq.vf <= (rd.vf + rd.uc))) 
-                        && (crq.vg >= rd.vg)) 
-                        && (crq.vg <= (rd.vg + rd.ud)))) {
+            if(((((crq.X >= rd.vf) 
+                        && (crq.X <= (rd.vf + rd.uc))) 
+                        && (crq.Y >= rd.vg)) 
+                        && (crq.Y <= (rd.vg + rd.ud)))) {
                 cxe = true;
             }
             else {
@@ -477,21 +477,21 @@ public void SetErrorText(string stError)
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool amv = false;
             char[] buffer;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em geometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots geometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg handler = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em elementGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em drawGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots elementGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots drawGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf paintContext = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej textInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Int64 vidFlags = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             System.Boolean equal = true;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Int16 i = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em textGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots textGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo handleRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Int16 x = 0;
             System.Int16 y = 0;
@@ -535,10 +535,10 @@ public void SetErrorText(string stError)
                     // drawGeometry is a deep copy, so the Cg call and the frame paint cannot
                     // change elementGeometry. elementGeometry is reused for the clip test and
                     // later overwritten with the handle circle.
-                    drawGeometry = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(elementGeometry.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    drawGeometry = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(elementGeometry.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     rect = cGlobalContext.Visuelembase.Cg(drawGeometry, ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-                    size.vf = ((short)((elementGeometry.ahu[1].vf - elementGeometry.ahu[0].vf)));
-                    size.vg = ((short)((elementGeometry.ahu[1].vg - elementGeometry.ahu[0].vg)));
+                    size.X = ((short)((elementGeometry.Items[1].vf - elementGeometry.Items[0].vf)));
+                    size.Y = ((short)((elementGeometry.Items[1].vg - elementGeometry.Items[0].vg)));
                     // afi chooses the alignment flags for the frame caption. The values 0, 1 and 2
                     // map to the three E flag sets. Any other value leaves vidFlags at 0 before
                     // the common flags are ORed in.
@@ -695,14 +695,14 @@ public void SetErrorText(string stError)
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S state = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em geometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe newRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe oldRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots geometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Boolean equal = false;
             System.Int64 flags = 0;
             int time = 0;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe previousRect;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe currentRect;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect;
             System.Boolean same;
             System.Boolean cond = this.amj;
             if(!cond) {
@@ -743,7 +743,7 @@ public void SetErrorText(string stError)
                         if(!cond) {
                             this.ami.agg.bx.tf(state.ce, GlobalContext);
                         }
-                        state.ce = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.ccr.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                        state.ce = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.ccr.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     }
                 }
             }
@@ -773,10 +773,10 @@ public void SetErrorText(string stError)
         {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool HandleInput = false;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V position = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V center = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V reference = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em enmGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint reference = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots enmGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Int16 magnitude = 0;
             System.Single xPercent = 0;
             System.Single yPercent = 0;
@@ -791,8 +791,8 @@ public void SetErrorText(string stError)
             position = this.ami.agg.ahg.sy(this.bwd, GlobalContext);
             // The pointer is converted into coordinates relative to the top-left corner of the
             // element before any of the tests below.
-            this.bwd.vf = ((short)((position.vf - this.amg.vf)));
-            this.bwd.vg = ((short)((position.vg - this.amg.vg)));
+            this.bwd.vf = ((short)((position.X - this.amg.vf)));
+            this.bwd.vg = ((short)((position.Y - this.amg.vg)));
             // Release (akh) always springs back: the drag ends and x, y and distance are reported
             // as 0. The angle is written from cwi, which has just been reset to 0.
             check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.Fd.akh);
@@ -830,7 +830,7 @@ public void SetErrorText(string stError)
                     check = (this.cxe(this.byi, position, GlobalContext));
                     if(check) {
                         this.bwc = true;
-                        this.cwc = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(this.bwd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                        this.cwc = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.bwd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     }
                 }
                 else {
@@ -845,8 +845,8 @@ public void SetErrorText(string stError)
                         handleRect.uc = ((short)(this.cwu.uc));
                         handleRect.ud = ((short)(this.cwu.ud));
                         this.byk(handleRect, enmGeometry, GlobalContext);
-                        this.cwb.vf = ((short)((position.vf - (this.cwc.vf - (this.amg.uc / 2)))));
-                        this.cwb.vg = ((short)((position.vg - (this.cwc.vg - (this.amg.ud / 2)))));
+                        this.cwb.vf = ((short)((position.X - (this.cwc.vf - (this.amg.uc / 2)))));
+                        this.cwb.vg = ((short)((position.Y - (this.cwc.vg - (this.amg.ud / 2)))));
                         check = (cGlobalContext.Visuelembase.Gw(this.cwb, enmGeometry, GlobalContext));
                         if(check) {
                             this.cws++;
@@ -854,9 +854,9 @@ public void SetErrorText(string stError)
                             // is measured from the centre of the resting handle.
                             this.cwd.vf = ((short)((this.bwd.vf - this.cwc.vf)));
                             this.cwd.vg = ((short)((this.bwd.vg - this.cwc.vg)));
-                            center.vf = ((short)((this.cwg + (this.bwu.bww.uc / 2))));
-                            center.vg = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
-                            this.cwi = this.cxp(center.vf, center.vg, position.vf, position.vg, GlobalContext);
+                            center.X = ((short)((this.cwg + (this.bwu.bww.uc / 2))));
+                            center.Y = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
+                            this.cwi = this.cxp(center.X, center.Y, position.X, position.Y, GlobalContext);
                         }
                         else {
                             this.cwt++;
@@ -873,12 +873,12 @@ public void SetErrorText(string stError)
                                 this.cwi = 0;
                             }
                             else {
-                                center.vf = ((short)((this.cwg + (this.bwu.bww.uc / 2))));
-                                center.vg = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
-                                this.cwi = this.cxp(center.vf, center.vg, position.vf, position.vg, GlobalContext);
-                                reference.vf = ((short)(((this.cwg + (this.bwu.bww.uc / 2)) 
+                                center.X = ((short)((this.cwg + (this.bwu.bww.uc / 2))));
+                                center.Y = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
+                                this.cwi = this.cxp(center.X, center.Y, position.X, position.Y, GlobalContext);
+                                reference.X = ((short)(((this.cwg + (this.bwu.bww.uc / 2)) 
                                                 + this.cwv)));
-                                reference.vg = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
+                                reference.Y = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
                                 this.cwd = cGlobalContext.Visuelembase.Co(reference, center, this.cwi, GlobalContext);
                                 this.cwd.vf = ((short)((this.cwd.vf - this.amg.vf - (this.amg.uc / 2))));
                                 this.cwd.vg = ((short)((this.cwd.vg - this.amg.vg - (this.amg.ud / 2))));
@@ -1024,18 +1024,18 @@ public void SetErrorText(string stError)
         /// x + w - 1. Example: x = 10 with w = 20 gives a right edge of 29. The argument is deep
         /// copied first, so the caller's rectangle stays unchanged.
         /// </summary>
-        public virtual bool byk(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bdu, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool byk(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             qk = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(qk.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));;
             bool byk = false;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            topLeft.vf = ((short)(qk.vf));
-            topLeft.vg = ((short)(qk.vg));
-            bottomRight.vf = ((short)(((qk.vf + qk.uc) 
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            topLeft.X = ((short)(qk.vf));
+            topLeft.Y = ((short)(qk.vg));
+            bottomRight.X = ((short)(((qk.vf + qk.uc) 
                             - 1)));
-            bottomRight.vg = ((short)(((qk.vg + qk.ud) 
+            bottomRight.Y = ((short)(((qk.vg + qk.ud) 
                             - 1)));
             cGlobalContext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
             return byk;

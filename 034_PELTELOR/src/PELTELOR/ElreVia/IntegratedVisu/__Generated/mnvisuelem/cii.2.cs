@@ -4,14 +4,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             bool result = false;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf canvas = null;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rectangle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectangle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short index = 0;
             short offset = 0;
             short pointCount = 0;
             bool active = true;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe newArea = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe oldArea = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newArea = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldArea = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             short option = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
             short redrawMode = 2;
@@ -47,8 +47,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // The area from the previous frame is taken before amh is replaced below, so
                     // both the old and new regions are known.
                     oldArea = context.Visuelembase.Cg(amh, GlobalContext);
-                    size.vf = (short)(rectangle.ahu[1].vf - rectangle.ahu[0].vf);
-                    size.vg = (short)(rectangle.ahu[1].vg - rectangle.ahu[0].vg);
+                    size.X = (short)(rectangle.Items[1].vf - rectangle.Items[0].vf);
+                    size.Y = (short)(rectangle.Items[1].vg - rectangle.Items[0].vg);
                     cnz(canvas, GlobalContext);
                     // When cjm is false, the scale is drawn before the curves so the curves paint
                     // over it. When cjm is true, it is drawn after them at the end.
@@ -64,10 +64,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // The rectangle is deep-copied into amh so that the next pass compares against
                     // this frame's plot area; sharing the instance would let later changes to
                     // rectangle alter the stored area.
-                    amh = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)rectangle.__getDeepCopy(GlobalContext);
+                    amh = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rectangle.__getDeepCopy(GlobalContext);
                     newArea = context.Visuelembase.Cg(amh, GlobalContext);
-                    size.vf = (short)(rectangle.ahu[1].vf - rectangle.ahu[0].vf);
-                    size.vg = (short)(rectangle.ahu[1].vg - rectangle.ahu[0].vg);
+                    size.X = (short)(rectangle.Items[1].vf - rectangle.Items[0].vf);
+                    size.Y = (short)(rectangle.Items[1].vg - rectangle.Items[0].vg);
                     // rk and sn bracket all curve drawing with the same size, area and flags, so
                     // they must stay paired around both channel loops.
                     ami.agg.ahg.rk(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
@@ -386,31 +386,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public virtual bool cno(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf canvas, short centerY, char[] text, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             bool result = false;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe area = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rectangle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectangle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short gap = 0;
             if ((object)text != (object)context.Visuelembase.E.yd) {
                 // The gap between a label and the plot is twice the tick length plus 2 pixels, so
                 // the text clears the ticks.
                 gap = (short)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(0.01 * cip)) * 2 + 2);
                 if (ckb.cjx == 1 | ckb.cjx == 3) {
-                    area.vn.vf = 0;
+                    area.TopLeft.X = 0;
                     // The label box has height cjb and is centred on the tick.
-                    area.vn.vg = (short)(centerY - cjb / 2);
+                    area.TopLeft.Y = (short)(centerY - cjb / 2);
                     // The left label spans from x = 0 to just before the plot, and the alignment
                     // flags 2|4 are passed. The right label uses 0|4.
-                    area.vo.vf = (short)(cit - gap);
-                    area.vo.vg = (short)(centerY + cjb / 2);
-                    context.Visuelembase.Cq(area.vn, area.vo, rectangle, GlobalContext);
+                    area.BottomRight.X = (short)(cit - gap);
+                    area.BottomRight.Y = (short)(centerY + cjb / 2);
+                    context.Visuelembase.Cq(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
                     ami.agg.ahg.rz(rectangle, ckb.rg, text, context.Visuelembase.Ct.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, ami, canvas, GlobalContext);
                 }
                 if (ckb.cjx == 2 | ckb.cjx == 3) {
-                    area.vn.vf = (short)(cit + cip + gap);
-                    area.vn.vg = (short)(centerY - cjb / 2);
+                    area.TopLeft.X = (short)(cit + cip + gap);
+                    area.TopLeft.Y = (short)(centerY - cjb / 2);
                     // The right label box is cja wide, measured from the plot's right edge.
-                    area.vo.vf = (short)(cit + cip + cja);
-                    area.vo.vg = (short)(centerY + cjb / 2);
-                    context.Visuelembase.Cq(area.vn, area.vo, rectangle, GlobalContext);
+                    area.BottomRight.X = (short)(cit + cip + cja);
+                    area.BottomRight.Y = (short)(centerY + cjb / 2);
+                    context.Visuelembase.Cq(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
                     ami.agg.ahg.rz(rectangle, ckb.rg, text, context.Visuelembase.Ct.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, ami, canvas, GlobalContext);
                 }
             }

@@ -514,7 +514,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///             Temporary variable indiciating if the hysterese of one element has been
 		///             exceeded
 		///         </summary>
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cqp; // Declaration in Global Context
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cqp; // Declaration in Global Context
 		///<summary> 
 		///             Temporary variable indiciating if the variable size of one element has been
 		///             changed
@@ -523,7 +523,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///<summary> 
 		///             Temporary variable indiciating last measurement size
 		///         </summary>
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cqr; // Declaration in Global Context
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cqr; // Declaration in Global Context
 		///<summary> 
 		///             Width of cell + spacing = relative width of cell (in percentage, 0,1 steps)
 		///         </summary>
@@ -551,9 +551,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			coy = new Coz(GlobalContext);
 			cpq = new Cpr(GlobalContext);
 			cqo = false;
-			cqp = new __Generated.cmpvisuhandler.V(GlobalContext);
+			cqp = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			cqq = false;
-			cqr = new __Generated.cmpvisuhandler.V(GlobalContext);
+			cqr = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			cqs = 0;
 			cqt = 0d;
 			cqu = false;
@@ -575,9 +575,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			coy = (Coz)typeddestinationObj.coy.__getDeepCopy(GlobalContext);
 			cpq = (Cpr)typeddestinationObj.cpq.__getDeepCopy(GlobalContext);
 			cqo = typeddestinationObj.cqo;
-			cqp = (__Generated.cmpvisuhandler.V)typeddestinationObj.cqp.__getDeepCopy(GlobalContext);
+			cqp = (__Generated.cmpvisuhandler.VisuPoint)typeddestinationObj.cqp.__getDeepCopy(GlobalContext);
 			cqq = typeddestinationObj.cqq;
-			cqr = (__Generated.cmpvisuhandler.V)typeddestinationObj.cqr.__getDeepCopy(GlobalContext);
+			cqr = (__Generated.cmpvisuhandler.VisuPoint)typeddestinationObj.cqr.__getDeepCopy(GlobalContext);
 			cqs = typeddestinationObj.cqs;
 			cqt = typeddestinationObj.cqt;
 			cqu = typeddestinationObj.cqu;
@@ -701,24 +701,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///<summary> 
 		///             Reference Point of Cell row
 		///         </summary>
-		public __Generated.cmpvisuhandler.V cpb; // Declaration in Global Context
+		public __Generated.cmpvisuhandler.VisuPoint cpb; // Declaration in Global Context
 		///<summary> 
 		///             Offset of Cell row
 		///         </summary>
-		public __Generated.cmpvisuhandler.V cpc; // Declaration in Global Context
+		public __Generated.cmpvisuhandler.VisuPoint cpc; // Declaration in Global Context
 		///<summary> 
 		///             Measurement of Cell row
 		///         </summary>
-		public __Generated.cmpvisuhandler.V cpd; // Declaration in Global Context
+		public __Generated.cmpvisuhandler.VisuPoint cpd; // Declaration in Global Context
 		public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// The base fields are reset first, so cpf is false before this class's own fields are
 			// created.
 			base.__init(GlobalContext);
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			cpb = new __Generated.cmpvisuhandler.V(GlobalContext);
-			cpc = new __Generated.cmpvisuhandler.V(GlobalContext);
-			cpd = new __Generated.cmpvisuhandler.V(GlobalContext);
+			cpb = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			cpc = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			cpd = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		}
 		public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -733,9 +733,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// This assigns cpf directly instead of calling base.__MOVE, so any field added to Cpe
 			// must also be copied here.
 			cpf = typeddestinationObj.cpf;
-			cpb = (__Generated.cmpvisuhandler.V)typeddestinationObj.cpb.__getDeepCopy(GlobalContext);
-			cpc = (__Generated.cmpvisuhandler.V)typeddestinationObj.cpc.__getDeepCopy(GlobalContext);
-			cpd = (__Generated.cmpvisuhandler.V)typeddestinationObj.cpd.__getDeepCopy(GlobalContext);
+			cpb = (__Generated.cmpvisuhandler.VisuPoint)typeddestinationObj.cpb.__getDeepCopy(GlobalContext);
+			cpc = (__Generated.cmpvisuhandler.VisuPoint)typeddestinationObj.cpc.__getDeepCopy(GlobalContext);
+			cpd = (__Generated.cmpvisuhandler.VisuPoint)typeddestinationObj.cpd.__getDeepCopy(GlobalContext);
 		}
 		public override bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -746,10 +746,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///<summary> 
 		///             resets only measurements of cellcontainer
 		///         </summary>
-		public virtual void Ced(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bjq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void Ced(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bjq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// Reset measurements
-			bjq = (__Generated.cmpvisuhandler.V)bjq.__getDeepCopy(GlobalContext);
+			bjq = (__Generated.cmpvisuhandler.VisuPoint)bjq.__getDeepCopy(GlobalContext);
 		}
 		///<summary> 
 		///             Automatically call after ctor call.
@@ -776,7 +776,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// The last run decides the starting state.
 			arm(false, false, GlobalContext);
 		}
-		public __Generated.cmpvisuhandler.V cpm; // Declaration in Global Context
+		public __Generated.cmpvisuhandler.VisuPoint cpm; // Declaration in Global Context
 		///<summary> 
 		///             Maximal Spacing that has been defined till now
 		///         </summary>
@@ -784,7 +784,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///<summary> 
 		///             Offset of Cell row
 		///         </summary>
-		public __Generated.cmpvisuhandler.V cpo; // Declaration in Global Context
+		public __Generated.cmpvisuhandler.VisuPoint cpo; // Declaration in Global Context
 		///<summary> 
 		///             TRUE, if the center variable should be calculated
 		///         </summary>
@@ -793,9 +793,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		{
 			base.__init(GlobalContext);
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			cpm = new __Generated.cmpvisuhandler.V(GlobalContext);
+			cpm = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			cpn = 0;
-			cpo = new __Generated.cmpvisuhandler.V(GlobalContext);
+			cpo = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			cpp = false;
 		}
 		public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -811,12 +811,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// All inherited fields are repeated here because base.__MOVE is not called. New fields
 			// in Cpa or Cpe must be added in both places.
 			cpf = typeddestinationObj.cpf;
-			cpb = (__Generated.cmpvisuhandler.V)typeddestinationObj.cpb.__getDeepCopy(GlobalContext);
-			cpc = (__Generated.cmpvisuhandler.V)typeddestinationObj.cpc.__getDeepCopy(GlobalContext);
-			cpd = (__Generated.cmpvisuhandler.V)typeddestinationObj.cpd.__getDeepCopy(GlobalContext);
-			cpm = (__Generated.cmpvisuhandler.V)typeddestinationObj.cpm.__getDeepCopy(GlobalContext);
+			cpb = (__Generated.cmpvisuhandler.VisuPoint)typeddestinationObj.cpb.__getDeepCopy(GlobalContext);
+			cpc = (__Generated.cmpvisuhandler.VisuPoint)typeddestinationObj.cpc.__getDeepCopy(GlobalContext);
+			cpd = (__Generated.cmpvisuhandler.VisuPoint)typeddestinationObj.cpd.__getDeepCopy(GlobalContext);
+			cpm = (__Generated.cmpvisuhandler.VisuPoint)typeddestinationObj.cpm.__getDeepCopy(GlobalContext);
 			cpn = typeddestinationObj.cpn;
-			cpo = (__Generated.cmpvisuhandler.V)typeddestinationObj.cpo.__getDeepCopy(GlobalContext);
+			cpo = (__Generated.cmpvisuhandler.VisuPoint)typeddestinationObj.cpo.__getDeepCopy(GlobalContext);
 			cpp = typeddestinationObj.cpp;
 		}
 		public override bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -828,21 +828,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///<summary> 
 		///             resets only measurements of cellcontainer
 		///         </summary>
-		public override void Ced(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bjq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override void Ced(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bjq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// Reset measurements
-			bjq = (__Generated.cmpvisuhandler.V)bjq.__getDeepCopy(GlobalContext);
+			bjq = (__Generated.cmpvisuhandler.VisuPoint)bjq.__getDeepCopy(GlobalContext);
 			// cpo keeps its own copy of the measurement passed in, so later changes to the
 			// caller's object do not reach the stored offset.
-			cpo = (__Generated.cmpvisuhandler.V)bjq.__getDeepCopy(GlobalContext);
+			cpo = (__Generated.cmpvisuhandler.VisuPoint)bjq.__getDeepCopy(GlobalContext);
 			// cpm accumulates every offset passed in since the last cpi and is not replaced by it.
 			// Calling Ced twice with the same value doubles the total.
-			cpm.vf = (short)(cpm.vf + cpo.vf);
-			cpm.vg = (short)(cpm.vg + cpo.vg);
+			cpm.X = (short)(cpm.X + cpo.X);
+			cpm.Y = (short)(cpm.Y + cpo.Y);
 			// The sums are cast back to short, so a total beyond 32767 wraps to a negative value
 			// and will not reach cpn. For example, cpm.vf 10 plus cpo.vf 5 gives 15, which against
 			// a cpn of 12 sets cpp.
-			if (cpm.vf >= cpn || cpm.vg >= cpn)
+			if (cpm.X >= cpn || cpm.Y >= cpn)
 			{
 				// Nothing here clears cpp again. It stays TRUE until cpi resets it, so several
 				// calls can add up past cpn before the flag is read.
@@ -861,13 +861,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		public override void cpi(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// Offset of Cell row
-			cpo.vf = 0;
+			cpo.X = 0;
 			// The offsets and the accumulated expansion point are zeroed together, so the next Ced
 			// calls start summing from zero again.
-			cpo.vg = 0;
+			cpo.Y = 0;
 			// Point of expansion is LeftTop (only useful for relative spacings)
-			cpm.vf = 0;
-			cpm.vg = 0;
+			cpm.X = 0;
+			cpm.Y = 0;
 			// TRUE, if the center variable should be calculated
 			cpp = false;
 		}

@@ -488,7 +488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// the first crossing found, written into jgi. The edge order decides which crossing is
         /// reported when several exist.
         /// </summary>
-        public virtual bool jhv(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em og, And jgi, IGlobalContext GlobalContext)
+        public virtual bool jhv(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots og, And jgi, IGlobalContext GlobalContext)
         {
             bool __result = false;
             double xTau = (double)0.0;
@@ -497,14 +497,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             And vC = new And(GlobalContext);
             And vD = new And(GlobalContext);
             Anw pLineAB = new Anw(GlobalContext);
-            vB.jfz = (double)og.ahu[0].vf;
-            vB.jga = (double)og.ahu[0].vg;
-            vA.jfz = (double)og.ahu[1].vf;
-            vA.jga = (double)og.ahu[1].vg;
-            vD.jfz = (double)og.ahu[2].vf;
-            vD.jga = (double)og.ahu[2].vg;
-            vC.jfz = (double)og.ahu[3].vf;
-            vC.jga = (double)og.ahu[3].vg;
+            vB.jfz = (double)og.Items[0].vf;
+            vB.jga = (double)og.Items[0].vg;
+            vA.jfz = (double)og.Items[1].vf;
+            vA.jga = (double)og.Items[1].vg;
+            vD.jfz = (double)og.Items[2].vf;
+            vD.jga = (double)og.Items[2].vg;
+            vC.jfz = (double)og.Items[3].vf;
+            vC.jga = (double)og.Items[3].vg;
             // Each edge reuses the same Anw instance. jld rebuilds it completely, so no state
             // carries over from the previous edge.
             pLineAB.jld(vA, vB, true, true, GlobalContext);

@@ -663,7 +663,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// are 1-0, 1-2, 2-3 and 0-3, so the corners are expected in order around the quad. When
         /// two edges are hit, the earliest in that order wins.
         /// </summary>
-        public virtual bool rti(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool rti(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool rti = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf corner1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
@@ -671,14 +671,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf corner3 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf corner2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwv edge = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwv(GlobalContext);
-            corner0.rrn = ((double)(og.ahu[0].vf));
-            corner0.rro = ((double)(og.ahu[0].vg));
-            corner1.rrn = ((double)(og.ahu[1].vf));
-            corner1.rro = ((double)(og.ahu[1].vg));
-            corner2.rrn = ((double)(og.ahu[2].vf));
-            corner2.rro = ((double)(og.ahu[2].vg));
-            corner3.rrn = ((double)(og.ahu[3].vf));
-            corner3.rro = ((double)(og.ahu[3].vg));
+            corner0.rrn = ((double)(og.Items[0].vf));
+            corner0.rro = ((double)(og.Items[0].vg));
+            corner1.rrn = ((double)(og.Items[1].vf));
+            corner1.rro = ((double)(og.Items[1].vg));
+            corner2.rrn = ((double)(og.Items[2].vf));
+            corner2.rro = ((double)(og.Items[2].vg));
+            corner3.rrn = ((double)(og.Items[3].vf));
+            corner3.rro = ((double)(og.Items[3].vg));
             // One edge object is rebuilt for each side. rwz fully resets rrk, rww and the range,
             // so nothing carries over from the previous side.
             edge.rwz(corner1, corner0, true, true, GlobalContext);

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	{
 		public IVisualisationDialogIEC abv;
 
-		public Fe rd;
+		public VisuRectangle rd;
 
 		public IVisualElementIEC bow;
 
@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			abv = null;
-			rd = new Fe(GlobalContext);
+			rd = new VisuRectangle(GlobalContext);
 			bow = null;
 			bum = null;
 			djm = 0L;
@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			Dkn source = (Dkn)obj;
 			abv = source.abv;
-			rd = (Fe)source.rd.__getDeepCopy(GlobalContext);
+			rd = (VisuRectangle)source.rd.__getDeepCopy(GlobalContext);
 			bow = source.bow;
 			bum = source.bum;
 			djm = source.djm;

@@ -80,10 +80,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// <summary>
     /// Fits using a line width of rq (the dsf = false case); drz uses rq + 1.
     /// </summary>
-    public virtual bool drl(V rl, Fe rm, bool rn, bool ro, short rq, IGlobalContext GlobalContext)
+    public virtual bool drl(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rl, VisuRectangle rm, bool rn, bool ro, short rq, IGlobalContext GlobalContext)
     {
-      rl = (V)rl.__getDeepCopy(GlobalContext);
-      rm = (Fe)rm.__getDeepCopy(GlobalContext);
+      rl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)rl.__getDeepCopy(GlobalContext);
+      rm = (VisuRectangle)rm.__getDeepCopy(GlobalContext);
       bool __VGARFBGA_ROOT = false;
       __VGARFBGA_ROOT = this.drv(rl, rm, rn, ro, rq, false, GlobalContext);
       return __VGARFBGA_ROOT;
@@ -98,10 +98,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       return __VGARFBGA_ROOT;
     }
 
-    public virtual bool drv(V rl, Fe rm, bool rn, bool ro, short rq, bool dsf, IGlobalContext GlobalContext)
+    public virtual bool drv(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rl, VisuRectangle rm, bool rn, bool ro, short rq, bool dsf, IGlobalContext GlobalContext)
     {
-      rl = (V)rl.__getDeepCopy(GlobalContext);
-      rm = (Fe)rm.__getDeepCopy(GlobalContext);
+      rl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)rl.__getDeepCopy(GlobalContext);
+      rm = (VisuRectangle)rm.__getDeepCopy(GlobalContext);
       bool __VGARFBGA_ROOT = false;
       short minX = 0;
       short maxX = 0;
@@ -111,12 +111,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       short height = 0;
       short halfLine = 0;
       short lineWidth = 0;
-      minX = Math.Min(rm.vo.vf, rm.vn.vf);
-      maxX = Math.Max(rm.vo.vf, rm.vn.vf);
-      minY = Math.Min(rm.vo.vg, rm.vn.vg);
-      maxY = Math.Max(rm.vo.vg, rm.vn.vg);
+      minX = Math.Min(rm.BottomRight.X, rm.TopLeft.X);
+      maxX = Math.Max(rm.BottomRight.X, rm.TopLeft.X);
+      minY = Math.Min(rm.BottomRight.Y, rm.TopLeft.Y);
+      maxY = Math.Max(rm.BottomRight.Y, rm.TopLeft.Y);
       // A target size with zero width or height leaves the transform unchanged.
-      if (rl.vf != 0 & rl.vg != 0) {
+      if (rl.X != 0 & rl.Y != 0) {
         ShortWrapper halfLineWrapper = new ShortWrapper((short)0);
         ShortWrapper lineWidthWrapper = new ShortWrapper((short)0);
         this.drw(rq, dsf, halfLineWrapper, lineWidthWrapper, GlobalContext);
@@ -132,8 +132,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         // with the smaller ratio of source extent to target size for both scales.
         if (!ro) {
           if (rn) {
-            width = rl.vf;
-            height = rl.vg;
+            width = rl.X;
+            height = rl.Y;
             if ((float)(maxX - minX) / (float)width <= (float)(maxY - minY) / (float)height) {
               this.dpd = (float)(this.dpd / (float)(maxX - minX - lineWidth) * (float)width);
               this.dpe = (float)(this.dpe / (float)(maxX - minX - lineWidth) * (float)width);
@@ -144,8 +144,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
           }
           else {
-            this.dpd = (float)(this.dpd / (float)(maxX - minX - lineWidth) * (float)rl.vf);
-            this.dpe = (float)(this.dpe / (float)(maxY - minY - lineWidth) * (float)rl.vg);
+            this.dpd = (float)(this.dpd / (float)(maxX - minX - lineWidth) * (float)rl.X);
+            this.dpe = (float)(this.dpe / (float)(maxY - minY - lineWidth) * (float)rl.Y);
           }
         }
         // The offset is applied after scaling, so minX multiplies the new scale. Example: minX 10,
@@ -182,10 +182,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       return __VGARFBGA_ROOT;
     }
 
-    public virtual bool dry(V rl, Fe rm, bool rn, bool ro, short rq, bool dsf, IGlobalContext GlobalContext)
+    public virtual bool dry(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rl, VisuRectangle rm, bool rn, bool ro, short rq, bool dsf, IGlobalContext GlobalContext)
     {
-      rl = (V)rl.__getDeepCopy(GlobalContext);
-      rm = (Fe)rm.__getDeepCopy(GlobalContext);
+      rl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)rl.__getDeepCopy(GlobalContext);
+      rm = (VisuRectangle)rm.__getDeepCopy(GlobalContext);
       bool __VGARFBGA_ROOT = false;
       short minX = 0;
       short maxX = 0;
@@ -195,11 +195,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       short height = 0;
       short halfLine = 0;
       short lineWidth = 0;
-      minX = Math.Min(rm.vo.vf, rm.vn.vf);
-      maxX = Math.Max(rm.vo.vf, rm.vn.vf);
-      minY = Math.Min(rm.vo.vg, rm.vn.vg);
-      maxY = Math.Max(rm.vo.vg, rm.vn.vg);
-      if (rl.vf != 0 & rl.vg != 0) {
+      minX = Math.Min(rm.BottomRight.X, rm.TopLeft.X);
+      maxX = Math.Max(rm.BottomRight.X, rm.TopLeft.X);
+      minY = Math.Min(rm.BottomRight.Y, rm.TopLeft.Y);
+      maxY = Math.Max(rm.BottomRight.Y, rm.TopLeft.Y);
+      if (rl.X != 0 & rl.Y != 0) {
         ShortWrapper halfLineWrapper = new ShortWrapper((short)0);
         ShortWrapper lineWidthWrapper = new ShortWrapper((short)0);
         this.drw(rq, dsf, halfLineWrapper, lineWidthWrapper, GlobalContext);
@@ -215,8 +215,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         this.dpc = (float)(this.dpc + (float)minY * (float)this.dpe + (float)halfLine);
         if (!ro) {
           if (rn) {
-            width = rl.vf;
-            height = rl.vg;
+            width = rl.X;
+            height = rl.Y;
             if ((float)(maxX - minX) / (float)width <= (float)(maxY - minY) / (float)height) {
               this.dpd = (float)((float)(maxX - minX - lineWidth) * (float)this.dpd / (float)width);
               this.dpe = (float)((float)(maxX - minX - lineWidth) * (float)this.dpe / (float)width);
@@ -227,8 +227,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
           }
           else {
-            this.dpd = (float)((float)(maxX - minX - lineWidth) * (float)this.dpd / (float)rl.vf);
-            this.dpe = (float)((float)(maxY - minY - lineWidth) * (float)this.dpe / (float)rl.vg);
+            this.dpd = (float)((float)(maxX - minX - lineWidth) * (float)this.dpd / (float)rl.X);
+            this.dpe = (float)((float)(maxY - minY - lineWidth) * (float)this.dpe / (float)rl.Y);
           }
         }
       }
@@ -252,10 +252,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       return __VGARFBGA_ROOT;
     }
 
-    public virtual bool drz(V rl, Fe rm, bool rn, bool ro, short rq, IGlobalContext GlobalContext)
+    public virtual bool drz(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rl, VisuRectangle rm, bool rn, bool ro, short rq, IGlobalContext GlobalContext)
     {
-      rl = (V)rl.__getDeepCopy(GlobalContext);
-      rm = (Fe)rm.__getDeepCopy(GlobalContext);
+      rl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)rl.__getDeepCopy(GlobalContext);
+      rm = (VisuRectangle)rm.__getDeepCopy(GlobalContext);
       bool __VGARFBGA_ROOT = false;
       __VGARFBGA_ROOT = this.drv(rl, rm, rn, ro, rq, true, GlobalContext);
       return __VGARFBGA_ROOT;
@@ -282,10 +282,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     {
     }
 
-    public virtual bool dsc(V rl, Fe rm, bool rn, bool ro, short rq, IGlobalContext GlobalContext)
+    public virtual bool dsc(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rl, VisuRectangle rm, bool rn, bool ro, short rq, IGlobalContext GlobalContext)
     {
-      rl = (V)rl.__getDeepCopy(GlobalContext);
-      rm = (Fe)rm.__getDeepCopy(GlobalContext);
+      rl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)rl.__getDeepCopy(GlobalContext);
+      rm = (VisuRectangle)rm.__getDeepCopy(GlobalContext);
       bool __VGARFBGA_ROOT = false;
       __VGARFBGA_ROOT = this.dry(rl, rm, rn, ro, rq, true, GlobalContext);
       return __VGARFBGA_ROOT;
@@ -322,10 +322,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       return __VGARFBGA_ROOT;
     }
 
-    public virtual bool dse(V rl, Fe rm, bool rn, bool ro, short rq, IGlobalContext GlobalContext)
+    public virtual bool dse(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rl, VisuRectangle rm, bool rn, bool ro, short rq, IGlobalContext GlobalContext)
     {
-      rl = (V)rl.__getDeepCopy(GlobalContext);
-      rm = (Fe)rm.__getDeepCopy(GlobalContext);
+      rl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)rl.__getDeepCopy(GlobalContext);
+      rm = (VisuRectangle)rm.__getDeepCopy(GlobalContext);
       bool __VGARFBGA_ROOT = false;
       __VGARFBGA_ROOT = this.dry(rl, rm, rn, ro, rq, false, GlobalContext);
       return __VGARFBGA_ROOT;

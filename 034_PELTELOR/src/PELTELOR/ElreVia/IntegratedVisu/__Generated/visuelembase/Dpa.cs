@@ -119,18 +119,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       return this.__checksum();
     }
 
-    public virtual Em dpp(Em dpq, IGlobalContext GlobalContext)
+    public virtual ChildSlots dpp(ChildSlots dpq, IGlobalContext GlobalContext)
     {
       // Works on a copy, so the caller's rectangle is never changed; only the returned copy holds
       // the four mapped corners.
-      dpq = (Em)dpq.__getDeepCopy(GlobalContext);
-      Em result = new Em(GlobalContext);
+      dpq = (ChildSlots)dpq.__getDeepCopy(GlobalContext);
+      ChildSlots result = new ChildSlots(GlobalContext);
       short i = 0;
-      result = (Em)dpq.__getDeepCopy(GlobalContext);
+      result = (ChildSlots)dpq.__getDeepCopy(GlobalContext);
       i = 0;
       // Runs for i = 0..3, which assumes ahu has at least four corner entries.
       for (;!(i > 3);i++) {
-        V point = result.ahu[i];
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = result.Items[i];
         this.azu(point, GlobalContext);
       }
       return result;
@@ -192,7 +192,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       return result;
     }
 
-    public virtual void ctd(short cte, V sz, IGlobalContext GlobalContext)
+    public virtual void ctd(short cte, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, IGlobalContext GlobalContext)
     {
       float offsetX = 0;
       float offsetY = 0;
@@ -203,8 +203,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       // Mode 0, or dph and dpi both zero, uses the plain mapping. Because & binds tighter than |,
       // this reads as cte == 0 or (both zero).
       if (cte == 0 | this.dph == 0 & this.dpi == 0) {
-        sz.vf = __ConversionFunctions.REAL_TO_INT((float)(sz.vf * this.dpd + this.dpb));
-        sz.vg = __ConversionFunctions.REAL_TO_INT((float)(sz.vg * this.dpe + this.dpc));
+        sz.X = __ConversionFunctions.REAL_TO_INT((float)(sz.X * this.dpd + this.dpb));
+        sz.Y = __ConversionFunctions.REAL_TO_INT((float)(sz.Y * this.dpe + this.dpc));
       }
       else {
         offsetX = (float)(this.dpb + this.dph);
@@ -212,30 +212,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         // Mode 2 maps the point and the origin at (dpf, dpg) separately, rounds each, and returns
         // their difference. Example: dpf 0, dpd 2, offsetX 5.3, vf 3 gives 11 - 5 = 6.
         if (cte == 2) {
-          pointX = (float)(sz.vf + this.dpf);
-          pointY = (float)(sz.vg + this.dpg);
+          pointX = (float)(sz.X + this.dpf);
+          pointY = (float)(sz.Y + this.dpg);
           originX = (float)(this.dpf * this.dpd + offsetX);
           pointX = (float)(pointX * this.dpd + offsetX);
           originY = (float)(this.dpg * this.dpe + offsetY);
           pointY = (float)(pointY * this.dpe + offsetY);
-          sz.vf = (short)(__ConversionFunctions.REAL_TO_INT((float)pointX) - __ConversionFunctions.REAL_TO_INT((float)originX));
-          sz.vg = (short)(__ConversionFunctions.REAL_TO_INT((float)pointY) - __ConversionFunctions.REAL_TO_INT((float)originY));
+          sz.X = (short)(__ConversionFunctions.REAL_TO_INT((float)pointX) - __ConversionFunctions.REAL_TO_INT((float)originX));
+          sz.Y = (short)(__ConversionFunctions.REAL_TO_INT((float)pointY) - __ConversionFunctions.REAL_TO_INT((float)originY));
         }
         else {
-          sz.vf = __ConversionFunctions.REAL_TO_INT((float)(sz.vf * this.dpd + offsetX));
-          sz.vg = __ConversionFunctions.REAL_TO_INT((float)(sz.vg * this.dpe + offsetY));
+          sz.X = __ConversionFunctions.REAL_TO_INT((float)(sz.X * this.dpd + offsetX));
+          sz.Y = __ConversionFunctions.REAL_TO_INT((float)(sz.Y * this.dpe + offsetY));
           // The other mode maps with the extra offset added, then takes the rounded offset off
           // again, so dph only affects how the result rounds.
-          sz.vf = (short)(sz.vf - __ConversionFunctions.REAL_TO_INT((float)this.dph));
-          sz.vg = (short)(sz.vg - __ConversionFunctions.REAL_TO_INT((float)this.dpi));
+          sz.X = (short)(sz.X - __ConversionFunctions.REAL_TO_INT((float)this.dph));
+          sz.Y = (short)(sz.Y - __ConversionFunctions.REAL_TO_INT((float)this.dpi));
         }
       }
     }
 
-    public virtual void azu(V sz, IGlobalContext GlobalContext)
+    public virtual void azu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, IGlobalContext GlobalContext)
     {
-      sz.vf = __ConversionFunctions.REAL_TO_INT((float)(sz.vf * this.dpd + this.dpb));
-      sz.vg = __ConversionFunctions.REAL_TO_INT((float)(sz.vg * this.dpe + this.dpc));
+      sz.X = __ConversionFunctions.REAL_TO_INT((float)(sz.X * this.dpd + this.dpb));
+      sz.Y = __ConversionFunctions.REAL_TO_INT((float)(sz.Y * this.dpe + this.dpc));
     }
 
     public virtual bool bzl(Cdm qs, IGlobalContext GlobalContext)
@@ -253,13 +253,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       return result;
     }
 
-    public virtual V cox(V sz, IGlobalContext GlobalContext)
+    public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cox(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, IGlobalContext GlobalContext)
     {
       // Returns a new mapped point and leaves the argument unchanged.
-      sz = (V)sz.__getDeepCopy(GlobalContext);
-      V result = new V(GlobalContext);
-      result.vf = __ConversionFunctions.REAL_TO_INT((float)(sz.vf * this.dpd + this.dpb));
-      result.vg = __ConversionFunctions.REAL_TO_INT((float)(sz.vg * this.dpe + this.dpc));
+      sz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz.__getDeepCopy(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      result.X = __ConversionFunctions.REAL_TO_INT((float)(sz.X * this.dpd + this.dpb));
+      result.Y = __ConversionFunctions.REAL_TO_INT((float)(sz.Y * this.dpe + this.dpc));
       return result;
     }
 
@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       short i = 0;
       i = 0;
       for (;!(i > qs.fl - 1);i++) {
-        V point = qs.ahv[i];
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = qs.ahv[i];
         this.azu(point, GlobalContext);
       }
       return result;
@@ -301,14 +301,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       this.dpe = (float)dqm;
     }
 
-    public virtual V sy(V sz, IGlobalContext GlobalContext)
+    public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sy(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, IGlobalContext GlobalContext)
     {
-      sz = (V)sz.__getDeepCopy(GlobalContext);
-      V result = new V(GlobalContext);
+      sz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz.__getDeepCopy(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       // Screen-to-element inverse of cox. Example: vf 25 with dpb 5 and dpd 2 gives 10. A scale of
       // 0 gives a non-finite quotient.
-      result.vf = __ConversionFunctions.REAL_TO_INT((float)((sz.vf - this.dpb) / this.dpd));
-      result.vg = __ConversionFunctions.REAL_TO_INT((float)((sz.vg - this.dpc) / this.dpe));
+      result.X = __ConversionFunctions.REAL_TO_INT((float)((sz.X - this.dpb) / this.dpd));
+      result.Y = __ConversionFunctions.REAL_TO_INT((float)((sz.Y - this.dpc) / this.dpe));
       return result;
     }
 
@@ -341,12 +341,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// <summary>
     /// Unlike dpp, this maps the rectangle's four corners in place.
     /// </summary>
-    public virtual void dpr(Em rd, IGlobalContext GlobalContext)
+    public virtual void dpr(ChildSlots rd, IGlobalContext GlobalContext)
     {
       short i = 0;
       i = 0;
       for (;!(i > 3);i++) {
-        V point = rd.ahu[i];
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = rd.Items[i];
         this.azu(point, GlobalContext);
       }
     }

@@ -9,6 +9,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	public interface Dpm : Dpn, Dpo
 	{
 		/// <summary>METHOD::FB::Dpm::InlineEditingLButtonDown</summary>
-		void ctd(short cte, V sz, IGlobalContext GlobalContext);
+		void ctd(short cte, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, IGlobalContext GlobalContext);
 	}
 }

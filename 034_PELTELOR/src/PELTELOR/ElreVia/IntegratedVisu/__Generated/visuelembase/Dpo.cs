@@ -10,21 +10,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	/// </summary>
 	public interface Dpo
 	{
-		void azu(V sz, IGlobalContext GlobalContext);
-		Em dpp(Em dpq, IGlobalContext GlobalContext);
+		void azu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, IGlobalContext GlobalContext);
+		ChildSlots dpp(ChildSlots dpq, IGlobalContext GlobalContext);
 		short cgd(short cge, IGlobalContext GlobalContext);
 		bool su(En qs, IGlobalContext GlobalContext);
 		/// <summary>
 		/// sy and cox share one signature, so callers choose between them by name only.
 		/// </summary>
-		V sy(V sz, IGlobalContext GlobalContext);
-		V cox(V sz, IGlobalContext GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sy(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, IGlobalContext GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cox(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, IGlobalContext GlobalContext);
 		short auv(short uc, IGlobalContext GlobalContext);
 		short cgf(short ud, IGlobalContext GlobalContext);
 		/// <summary>
 		/// Takes an Em and returns nothing, unlike dpp, which returns one.
 		/// </summary>
-		void dpr(Em rd, IGlobalContext GlobalContext);
+		void dpr(ChildSlots rd, IGlobalContext GlobalContext);
 		short auo(short aup, IGlobalContext GlobalContext);
 		short bzj(short uc, IGlobalContext GlobalContext);
 		short auu(short ud, IGlobalContext GlobalContext);

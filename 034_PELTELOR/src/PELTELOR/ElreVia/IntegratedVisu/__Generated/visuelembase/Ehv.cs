@@ -292,9 +292,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// line far from the origin would otherwise stretch the box back to (0,0). Point 0 is read
 		/// even when ejt gives 0, and then the loop body never runs.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe eka(Int16 ekp, Int16 ekq, Single ekr, Boolean eks, IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle eka(Int16 ekp, Int16 ekq, Single ekr, Boolean eks, IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bounds=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			Cdj firstPoint=new Cdj(GlobalContext);
 			Int16 index=(Int16)0;
 			firstPoint = this.dkh((Int16)0, GlobalContext);
@@ -314,13 +314,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				this.ejy((Int16)index, GlobalContext);
 				index = (Int16)((Int16)((Int16)index + (Int16)1));
 			}
-			bounds.vn.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((Single)this.ehw);
-			bounds.vn.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((Single)this.ehx);
+			bounds.TopLeft.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((Single)this.ehw);
+			bounds.TopLeft.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((Single)this.ehx);
 			// One is added to the maximum before converting, so a far edge that lies inside a
 			// pixel still falls within the rectangle. For example, a maximum x of 10.4 is
 			// converted from 11.4.
-			bounds.vo.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((Single)((Single)((Single)this.ehy + (Double)1.0d)));
-			bounds.vo.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((Single)((Single)((Single)this.ehz + (Double)1.0d)));
+			bounds.BottomRight.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((Single)((Single)((Single)this.ehy + (Double)1.0d)));
+			bounds.BottomRight.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((Single)((Single)((Single)this.ehz + (Double)1.0d)));
 			return bounds;
 		}
 		/// <summary>
@@ -446,10 +446,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Stores a deep copy of the points, so later changes by the caller do not move them while
 		/// eka runs.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe eku(En qs, Int16 ekp, Int16 ekq, Single ekr, Boolean eks, IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle eku(En qs, Int16 ekp, Int16 ekq, Single ekr, Boolean eks, IGlobalContext GlobalContext)
 		{
 			qs = (En)qs.__getDeepCopy(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bounds=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			this.ekt = (En)qs.__getDeepCopy(GlobalContext);
 			bounds = this.eka((Int16)ekp, (Int16)ekq, (Single)ekr, eks, GlobalContext);
 			return bounds;

@@ -279,10 +279,10 @@ public class Fbc
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc FEvCritDblClk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		// -32768 is the Int16 minimum, set in both coordinates of cState before fdx reads it.
-		cState.vf = -32768;
-		cState.vg = -32768;
+		cState.X = -32768;
+		cState.Y = -32768;
 		evh.agg.dqh.dqk = false;
 		__oevctx.Visuelembase.fdk(fbd, evh, eventCrit, path, param, GlobalContext);
 		// fdv runs only when adm reports abg or abi.
@@ -346,7 +346,7 @@ public class Fbc
 		Cx PiPth = null;
 		Cia piHdlTchPth = null;
 		Int16 i = 0;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe eStruct = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle eStruct = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		Ed upperRect = new Ed(GlobalContext);
 		Boolean isPercent = false;
 		Boolean bStatusLineChange = false;
@@ -354,8 +354,8 @@ public class Fbc
 		Boolean mustRepaintStatusLine = false;
 		Ea BckCol = new Ea(GlobalContext);
 		Ed frameStyle = new Ed(GlobalContext);
-		Em UpperRectArr = new Em(GlobalContext);
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe visuRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+		ChildSlots UpperRectArr = new ChildSlots(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle visuRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		Int64 currentTick = new Int64();
 		this.evh.agg.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
 		PiPth = ((Dk)__oevctx.Visuelembase.Ct.aab).aeg(GlobalContext);
@@ -448,10 +448,10 @@ public class Fbc
 					if (__oevctx.Visuelembase.Ct.aac.adi(GlobalContext) < 0) {
 						i -= __oevctx.Visuelembase.Ct.aac.adi(GlobalContext);
 					}
-					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)evh.agk.afe.afs.__getDeepCopy(GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.agk.afe.afs.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.agg.bx.tf(eStruct, GlobalContext);
-					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)evh.agk.afe.aft.__getDeepCopy(GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.agk.afe.aft.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.agg.bx.tf(eStruct, GlobalContext);
 					// afu is cleared only after both rectangles have been passed to tf, so each
@@ -502,21 +502,21 @@ public class Fbc
 						frameStyle.vi = 0;
 						frameStyle.agw = 0;
 						frameStyle.agx = 0;
-						visuRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)evh.ago.__getDeepCopy(GlobalContext);
+						visuRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.ago.__getDeepCopy(GlobalContext);
 						BoolWrapper isPerc = new BoolWrapper(false);
-						__oevctx.Visuelembase.fcz(evh, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(Object)fbd.GetSize(GlobalContext), visuRect, isPerc, GlobalContext);
+						__oevctx.Visuelembase.fcz(evh, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Object)fbd.GetSize(GlobalContext), visuRect, isPerc, GlobalContext);
 						isPercent = isPerc.value;
 						// In percent mode the extra pixel goes to vf and vg is cleared; otherwise
 						// vg gets it and vf is cleared. Example: vf = 99 in percent mode becomes
 						// 100.
 						if (isPercent) {
-							visuRect.vo.vg = 0;
-							visuRect.vo.vf = (Int16)(visuRect.vo.vf + 1);
+							visuRect.BottomRight.Y = 0;
+							visuRect.BottomRight.X = (Int16)(visuRect.BottomRight.X + 1);
 						} else {
-							visuRect.vo.vf = 0;
-							visuRect.vo.vg = (Int16)(visuRect.vo.vg + 1);
+							visuRect.BottomRight.X = 0;
+							visuRect.BottomRight.Y = (Int16)(visuRect.BottomRight.Y + 1);
 						}
-						__oevctx.Visuelembase.Cq(visuRect.vo, evh.ago.vo, UpperRectArr, GlobalContext);
+						__oevctx.Visuelembase.Cq(visuRect.BottomRight, evh.ago.vo, UpperRectArr, GlobalContext);
 						// The -10 arguments are applied to the rectangle array Cq just filled,
 						// before it is handed to bop as the fill area.
 						__oevctx.Visuelembase.Bi(UpperRectArr, 0, 0, -10, -10, GlobalContext);

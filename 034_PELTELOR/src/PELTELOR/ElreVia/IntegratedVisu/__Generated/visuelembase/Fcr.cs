@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 		public Dpj fdf;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fdg;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fdg;
 		
 		public PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC fdh;
 		
@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__SL.fde = new Clg(GlobalContext);
 			__SL.dio = null;
 			__SL.fdf = null;
-			__SL.fdg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			__SL.fdg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			__SL.fdh = null;
 			__SL.fdi = false;
 			Fcr __SL_2 = this;
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.fde = ((Clg)(__source.fde.__getDeepCopy(GlobalContext)));
 			this.dio = __source.dio;
 			this.fdf = __source.fdf;
-			this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(__source.fdg.__getDeepCopy(GlobalContext)));
+			this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.fdg.__getDeepCopy(GlobalContext)));
 			this.fdh = __source.fdh;
 			this.fdi = __source.fdi;
 			this.fdj = __source.fdj;
@@ -122,37 +122,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// ahg.rk. Every caller pairs it with ffq using the same arguments, to restore the state
 		/// afterwards.
 		/// </summary>
-		public virtual bool fdw(Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool fdw(Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe targetRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V dialogSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle targetRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dialogSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			bool keepRatio = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC currentVisu = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V visuSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe areaRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint visuSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle areaRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool paintFlag = false;
 			keepRatio = true;
-			dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
+			dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			// Bit 65536 of wa is passed through as the paint flag.
 			paintFlag = ((wa & 65536L) != 0L);
-			areaRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.fdg.__getDeepCopy(GlobalContext)));
+			areaRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fdg.__getDeepCopy(GlobalContext)));
 			// When agn and cjk are both set, the area is the current visu's full size from the
 			// origin instead of the stored client area fdg.
 			if ((this.dio.agn & this.dio.cjk)) {
 				currentVisu = ((Dk)(__GC.Visuelembase.Ct.aab)).GetCurrentVisu(this.dio, GlobalContext);
-				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((object)currentVisu.GetSize(GlobalContext)));
-				areaRect.vn.vf = 0;
-				areaRect.vn.vg = 0;
-				areaRect.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(visuSize.__getDeepCopy(GlobalContext)));
+				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)currentVisu.GetSize(GlobalContext)));
+				areaRect.TopLeft.X = 0;
+				areaRect.TopLeft.Y = 0;
+				areaRect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(visuSize.__getDeepCopy(GlobalContext)));
 			}
 			// When dhe accepts the stored rectangle, the dialog is centered by ffa. Otherwise it
 			// keeps the stored top-left position.
 			if (__GC.Visuelembase.dhe(og, GlobalContext)) {
 				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper __CALLARG_0 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 				__CALLARG_0.value = keepRatio;
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe __result_1 = this.ffa(areaRect, dialogSize, __CALLARG_0, agl, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __result_1 = this.ffa(areaRect, dialogSize, __CALLARG_0, agl, GlobalContext);
 				keepRatio = __CALLARG_0.value;
 				targetRect = __result_1;
 			}
@@ -160,10 +160,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				if ((this.dio.agn & this.dio.cjk)) {
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper __CALLARG_1 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 					__CALLARG_1.value = keepRatio;
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe __result_2 = __GC.Visuelembase.fgy(areaRect, dialogSize, __CALLARG_1, GlobalContext);
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __result_2 = __GC.Visuelembase.fgy(areaRect, dialogSize, __CALLARG_1, GlobalContext);
 					keepRatio = __CALLARG_1.value;
 					targetRect = __result_2;
-					this.ffp(targetRect, og, targetRect.vo, GlobalContext);
+					this.ffp(targetRect, og, targetRect.BottomRight, GlobalContext);
 				}
 				else {
 					this.ffp(targetRect, og, dialogSize, GlobalContext);
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Like bjk, but it also stores the callback cie, the calling element, bum and chz in the
 		/// request slot. Returns false when no slot is free.
 		/// </summary>
-		public virtual bool cid(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, Dqe abx, long bov, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, Bue bum, Cif cie, object chz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool cid(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bov, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, Bue bum, Cif cie, object chz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			short slot = 0;
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
 			short slot = 0;
-			slot = this.ffi(bcx, ((Dz)((object)abs)), bou, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)((object)og)), ((Dqe)((object)abx)), bov, GlobalContext);
+			slot = this.ffi(bcx, ((Dz)((object)abs)), bou, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)og)), ((Dqe)((object)abx)), bov, GlobalContext);
 			if ((0 <= slot)) {
 				result = true;
 				this.fdl[slot].bow = bow;
@@ -243,7 +243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 		
-		public virtual bool bul(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, Dqe abx, long bov, Bue bum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool bul(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bov, Bue bum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -262,11 +262,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool OpenDialog2(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, bool abw, PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle og, PELTELOR.ElreVia.VisuGenerated.IVisuStructDialogOutputInfoList abx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			result = this.bjk(abv, ((Dz)((object)abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)((object)og)), ((Dqe)((object)abx)), 0L, GlobalContext);
+			result = this.bjk(abv, ((Dz)((object)abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)og)), ((Dqe)((object)abx)), 0L, GlobalContext);
 			return result;
 		}
 		
-		public virtual bool bjk(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, Dz abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, Dqe abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool bjk(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, Dz abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -303,10 +303,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.dio = qo;
 			this.fdf = this.dio.agg.dpi;
 			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
-				this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(qo.bec.__getDeepCopy(GlobalContext)));
+				this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.bec.__getDeepCopy(GlobalContext)));
 			}
 			else {
-				this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(qo.ago.__getDeepCopy(GlobalContext)));
+				this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.ago.__getDeepCopy(GlobalContext)));
 			}
 			this.fdh = qo.agg.ahp;
 			fgv(GlobalContext);
@@ -662,25 +662,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// set to false once the aspect ratio can no longer be kept. The caller's rectangle and
 		/// size are copied first, so they are left unchanged.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ffa(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fgw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bzg, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fgx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ffa(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fgw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bzg, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fgx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
-			fgw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(fgw.__getDeepCopy(GlobalContext)));
-			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(bzg.__getDeepCopy(GlobalContext)));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe placed = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			fgw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fgw.__getDeepCopy(GlobalContext)));
+			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(bzg.__getDeepCopy(GlobalContext)));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle placed = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			float scale = 1f;
 			bool widthClipped = false;
 			bool heightClipped = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V available = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint available = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			// When the cuz setting is on, the dialog is placed at the origin at its natural size,
 			// and the area and flags are ignored.
 			if (__GC.Visuelembase.Ct.bz.GetBoolValue(__GC.Visuelembase.Cpm.cun.GetString(), __GC.Visuelembase.Cpm.cuz, GlobalContext)) {
-				placed.vn.vf = 0;
-				placed.vn.vg = 0;
-				placed.vo.vf = ((short)((bzg.vf - 1)));
-				placed.vo.vg = ((short)((bzg.vg - 1)));
-				result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(placed.__getDeepCopy(GlobalContext)));
+				placed.TopLeft.X = 0;
+				placed.TopLeft.Y = 0;
+				placed.BottomRight.X = ((short)((bzg.X - 1)));
+				placed.BottomRight.Y = ((short)((bzg.Y - 1)));
+				result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(placed.__getDeepCopy(GlobalContext)));
 				return result;
 			}
 			// Flag 2 centers the dialog through fix, using the client's fdg area instead of fgw.
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				if ((null != (object)fgx)) {
 					keepRatio.value = fgx.value;
 				}
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe centered = __GC.Visuelembase.fix(this.dio.agk.afc.edo(GlobalContext), this.fdg, bzg, keepRatio, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle centered = __GC.Visuelembase.fix(this.dio.agk.afc.edo(GlobalContext), this.fdg, bzg, keepRatio, GlobalContext);
 				if ((null != (object)fgx)) {
 					fgx.value = keepRatio.value;
 				}
@@ -697,35 +697,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else {
 				available = __GC.Visuelembase.doq(fgw, GlobalContext);
-				if ((available.vf >= bzg.vf)) {
+				if ((available.X >= bzg.X)) {
 					// For an 800x600 area at the origin and a 400x300 dialog, left = (800-400)/2 =
 					// 200 and right = 200+400-1 = 599.
-					placed.vn.vf = ((short)((((available.vf - bzg.vf) / 2) + fgw.vn.vf)));
-					placed.vo.vf = ((short)(((placed.vn.vf + bzg.vf) - 1)));
+					placed.TopLeft.X = ((short)((((available.X - bzg.X) / 2) + fgw.TopLeft.X)));
+					placed.BottomRight.X = ((short)(((placed.TopLeft.X + bzg.X) - 1)));
 				}
 				else {
-					placed.vn.vf = fgw.vn.vf;
-					placed.vo.vf = fgw.vo.vf;
+					placed.TopLeft.X = fgw.TopLeft.X;
+					placed.BottomRight.X = fgw.BottomRight.X;
 					if (((object)fgx != __GC.Visuelembase.E.yd)) {
 						fgx.value = false;
 					}
 					widthClipped = true;
 				}
-				if ((available.vg >= bzg.vg)) {
-					placed.vn.vg = ((short)((((available.vg - bzg.vg) / 2) + fgw.vn.vg)));
-					placed.vo.vg = ((short)(((placed.vn.vg + bzg.vg) - 1)));
+				if ((available.Y >= bzg.Y)) {
+					placed.TopLeft.Y = ((short)((((available.Y - bzg.Y) / 2) + fgw.TopLeft.Y)));
+					placed.BottomRight.Y = ((short)(((placed.TopLeft.Y + bzg.Y) - 1)));
 				}
 				else {
-					placed.vn.vg = fgw.vn.vg;
-					placed.vo.vg = fgw.vo.vg;
+					placed.TopLeft.Y = fgw.TopLeft.Y;
+					placed.BottomRight.Y = fgw.BottomRight.Y;
 					if ((widthClipped == false)) {
 						// Only the height is too large. The width is scaled by the same factor.
 						// For an 800x300 area and a 400x600 dialog, scale is 0.5, the width
 						// becomes 200, and left = (800-200)/2 = 300.
-						scale = ((float)((available.vg * 1f) / bzg.vg));
-						bzg.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((bzg.vf * scale))));
-						placed.vn.vf = ((short)((((available.vf - bzg.vf) / 2) + fgw.vn.vf)));
-						placed.vo.vf = ((short)((placed.vn.vf + bzg.vf)));
+						scale = ((float)((available.Y * 1f) / bzg.Y));
+						bzg.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((bzg.X * scale))));
+						placed.TopLeft.X = ((short)((((available.X - bzg.X) / 2) + fgw.TopLeft.X)));
+						placed.BottomRight.X = ((short)((placed.TopLeft.X + bzg.X)));
 					}
 					if (((object)fgx != __GC.Visuelembase.E.yd)) {
 						fgx.value = false;
@@ -736,12 +736,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// width, and the dialog is then centered vertically.
 				if (((heightClipped == false) 
 							&& widthClipped)) {
-					scale = ((float)((available.vf * 1f) / bzg.vf));
-					bzg.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((bzg.vg * scale))));
-					placed.vn.vg = ((short)((((available.vg - bzg.vg) / 2) + fgw.vn.vg)));
-					placed.vo.vg = ((short)((placed.vn.vg + bzg.vg)));
+					scale = ((float)((available.X * 1f) / bzg.X));
+					bzg.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((bzg.Y * scale))));
+					placed.TopLeft.Y = ((short)((((available.Y - bzg.Y) / 2) + fgw.TopLeft.Y)));
+					placed.BottomRight.Y = ((short)((placed.TopLeft.Y + bzg.Y)));
 				}
-				result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(placed.__getDeepCopy(GlobalContext)));
+				result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(placed.__getDeepCopy(GlobalContext)));
 			}
 			return result;
 		}
@@ -751,29 +751,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// When agn is true, the visu's sx is applied to the result, which is used to queue repaint
 		/// regions.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ffc(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bzg, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ach, long agl, bool agn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ffc(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bzg, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ach, long agl, bool agn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
-			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(bzg.__getDeepCopy(GlobalContext)));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(bzg.__getDeepCopy(GlobalContext)));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool keepRatio = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC currentVisu = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V visuSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe areaRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe dialogRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint visuSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle areaRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle dialogRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			keepRatio = true;
-			areaRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.fdg.__getDeepCopy(GlobalContext)));
+			areaRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fdg.__getDeepCopy(GlobalContext)));
 			if (agn) {
 				currentVisu = ((Dk)(__GC.Visuelembase.Ct.aab)).GetCurrentVisu(this.dio, GlobalContext);
-				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((object)currentVisu.GetSize(GlobalContext)));
-				areaRect.vn.vf = 0;
-				areaRect.vn.vg = 0;
-				areaRect.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(visuSize.__getDeepCopy(GlobalContext)));
+				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)currentVisu.GetSize(GlobalContext)));
+				areaRect.TopLeft.X = 0;
+				areaRect.TopLeft.Y = 0;
+				areaRect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(visuSize.__getDeepCopy(GlobalContext)));
 			}
 			if (__GC.Visuelembase.dhe(ach, GlobalContext)) {
 				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper __CALLARG_8 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 				__CALLARG_8.value = keepRatio;
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe __result_9 = this.ffa(areaRect, bzg, __CALLARG_8, agl, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __result_9 = this.ffa(areaRect, bzg, __CALLARG_8, agl, GlobalContext);
 				keepRatio = __CALLARG_8.value;
 				dialogRect = __result_9;
 			}
@@ -781,10 +781,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				if (agn) {
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper __CALLARG_9 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 					__CALLARG_9.value = keepRatio;
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe __result_10 = __GC.Visuelembase.fgy(areaRect, bzg, __CALLARG_9, GlobalContext);
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __result_10 = __GC.Visuelembase.fgy(areaRect, bzg, __CALLARG_9, GlobalContext);
 					keepRatio = __CALLARG_9.value;
 					dialogRect = __result_10;
-					this.ffp(dialogRect, ach, dialogRect.vo, GlobalContext);
+					this.ffp(dialogRect, ach, dialogRect.BottomRight, GlobalContext);
 				}
 				else {
 					this.ffp(dialogRect, ach, bzg, GlobalContext);
@@ -793,7 +793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if (agn) {
 				this.dio.agg.ahg.sx(dialogRect, GlobalContext);
 			}
-			result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(dialogRect.__getDeepCopy(GlobalContext)));
+			result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(dialogRect.__getDeepCopy(GlobalContext)));
 			return result;
 		}
 		
@@ -834,7 +834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// request (fdq true). Returns the slot index, or -1 when every slot is taken. Flag 64 is
 		/// stripped from the flags here.
 		/// </summary>
-		public virtual short ffi(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, Dqe abx, long bov, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual short ffi(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bov, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			short result = 0;
@@ -844,7 +844,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.fdl[slot].abv = bcx;
 					this.fdl[slot].abs = abs;
 					if (((object)og != __GC.Visuelembase.E.yd)) {
-						this.fdl[slot].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(og.__getDeepCopy(GlobalContext)));
+						this.fdl[slot].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og.__getDeepCopy(GlobalContext)));
 					}
 					else {
 						// With no rectangle given, the slot gets an all-zero one, which fdw and
@@ -880,24 +880,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// it, and the placed rectangle dri itself. A region is dropped silently when fdj has no
 		/// free slot.
 		/// </summary>
-		public virtual bool ffl(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rj, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe dri, long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool ffl(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rj, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle dri, long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
-			rj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(rj.__getDeepCopy(GlobalContext)));
-			dri = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(dri.__getDeepCopy(GlobalContext)));
+			rj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rj.__getDeepCopy(GlobalContext)));
+			dri = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(dri.__getDeepCopy(GlobalContext)));
 			bool result = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe surroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle surroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			int slot = 0;
-			surroundingRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).GetSurroundingRect(GlobalContext)));
+			surroundingRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).GetSurroundingRect(GlobalContext)));
 			this.fdw(this.dio.cb, abv, rj, nb, 0L, GlobalContext);
 			this.dio.agg.ahg.sx(surroundingRect, GlobalContext);
 			this.ffq(this.dio.cb, abv, rj, nb, 0L, GlobalContext);
-			surroundingRect.vo.vf = ((short)((surroundingRect.vo.vf - 1)));
-			surroundingRect.vo.vg = ((short)((surroundingRect.vo.vg - 1)));
+			surroundingRect.BottomRight.X = ((short)((surroundingRect.BottomRight.X - 1)));
+			surroundingRect.BottomRight.Y = ((short)((surroundingRect.BottomRight.Y - 1)));
 			if ((false == __GC.Visuelembase.Ia(surroundingRect, dri, GlobalContext))) {
 				for (slot = 0; (slot <= __GC.Visuelembase.Fhc.fhf); slot = (slot + 1)) {
 					if ((this.fdj[slot].bin == false)) {
-						this.fdj[slot].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(surroundingRect.__getDeepCopy(GlobalContext)));
+						this.fdj[slot].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(surroundingRect.__getDeepCopy(GlobalContext)));
 						this.fdj[slot].bin = true;
 						break;
 					}
@@ -905,7 +905,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			for (slot = 0; (slot <= __GC.Visuelembase.Fhc.fhf); slot = (slot + 1)) {
 				if ((this.fdj[slot].bin == false)) {
-					this.fdj[slot].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(dri.__getDeepCopy(GlobalContext)));
+					this.fdj[slot].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(dri.__getDeepCopy(GlobalContext)));
 					this.fdj[slot].bin = true;
 					break;
 				}
@@ -992,17 +992,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V eventPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe dialogRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe storedRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V dialogSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint eventPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle dialogRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle storedRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dialogSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			Cla modalEntry = null;
 			if (((this.fdf.dpo.cmi(GlobalContext) > 0) 
 						& __GC.Visuelembase.dih(vk, GlobalContext))) {
 				modalEntry = this.fdf.dpo.clc((this.fdf.dpo.cmi(GlobalContext) - 1), GlobalContext);
 				eventPoint = __GC.Visuelembase.Bv(vk, GlobalContext);
-				dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetSize(GlobalContext)));
-				storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(modalEntry.dld.rd.__getDeepCopy(GlobalContext)));
+				dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetSize(GlobalContext)));
+				storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(modalEntry.dld.rd.__getDeepCopy(GlobalContext)));
 				if (__GC.Visuelembase.dhe(storedRect, GlobalContext)) {
 					dialogRect = this.ffa(this.fdg, dialogSize, null, modalEntry.dld.agl, GlobalContext);
 				}
@@ -1115,14 +1115,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Places fgz at the top-left of om, with size bzg. The right and bottom edges are left +
 		/// width and top + height.
 		/// </summary>
-		public virtual bool ffp(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fgz, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe om, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bzg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool ffp(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fgz, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle om, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bzg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(bzg.__getDeepCopy(GlobalContext)));
+			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(bzg.__getDeepCopy(GlobalContext)));
 			bool result = false;
-			fgz.vn.vf = om.vn.vf;
-			fgz.vn.vg = om.vn.vg;
-			fgz.vo.vf = ((short)((om.vn.vf + bzg.vf)));
-			fgz.vo.vg = ((short)((om.vn.vg + bzg.vg)));
+			fgz.TopLeft.X = om.TopLeft.X;
+			fgz.TopLeft.Y = om.TopLeft.Y;
+			fgz.BottomRight.X = ((short)((om.TopLeft.X + bzg.X)));
+			fgz.BottomRight.Y = ((short)((om.TopLeft.Y + bzg.Y)));
 			return result;
 		}
 		
@@ -1159,32 +1159,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Counterpart of fdw. It recomputes the same target rectangle and calls ahg.sn. Its
 		/// arguments must match those of the preceding fdw.
 		/// </summary>
-		public virtual bool ffq(Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool ffq(Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe targetRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V dialogSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle targetRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dialogSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			bool keepRatio = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC currentVisu = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V visuSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe areaRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint visuSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle areaRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool paintFlag = false;
 			keepRatio = true;
-			dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
+			dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			paintFlag = ((wa & 65536L) != 0L);
-			areaRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.fdg.__getDeepCopy(GlobalContext)));
+			areaRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fdg.__getDeepCopy(GlobalContext)));
 			if ((this.dio.agn & this.dio.cjk)) {
 				currentVisu = ((Dk)(__GC.Visuelembase.Ct.aab)).GetCurrentVisu(this.dio, GlobalContext);
-				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((object)currentVisu.GetSize(GlobalContext)));
-				areaRect.vn.vf = 0;
-				areaRect.vn.vg = 0;
-				areaRect.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(visuSize.__getDeepCopy(GlobalContext)));
+				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)currentVisu.GetSize(GlobalContext)));
+				areaRect.TopLeft.X = 0;
+				areaRect.TopLeft.Y = 0;
+				areaRect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(visuSize.__getDeepCopy(GlobalContext)));
 			}
 			if (__GC.Visuelembase.dhe(og, GlobalContext)) {
 				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper __CALLARG_12 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 				__CALLARG_12.value = keepRatio;
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe __result_13 = this.ffa(areaRect, dialogSize, __CALLARG_12, agl, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __result_13 = this.ffa(areaRect, dialogSize, __CALLARG_12, agl, GlobalContext);
 				keepRatio = __CALLARG_12.value;
 				targetRect = __result_13;
 			}
@@ -1192,10 +1192,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				if ((this.dio.agn & this.dio.cjk)) {
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper __CALLARG_13 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 					__CALLARG_13.value = keepRatio;
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe __result_14 = __GC.Visuelembase.fgy(areaRect, dialogSize, __CALLARG_13, GlobalContext);
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __result_14 = __GC.Visuelembase.fgy(areaRect, dialogSize, __CALLARG_13, GlobalContext);
 					keepRatio = __CALLARG_13.value;
 					targetRect = __result_14;
-					this.ffp(targetRect, og, targetRect.vo, GlobalContext);
+					this.ffp(targetRect, og, targetRect.BottomRight, GlobalContext);
 				}
 				else {
 					this.ffp(targetRect, og, dialogSize, GlobalContext);
@@ -1236,8 +1236,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			short count = 0;
 			Ddw savedClip = new Ddw(GlobalContext);
 			Ddw emptyClip = new Ddw(GlobalContext);
-			Em dialogArea = new Em(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V lowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			ChildSlots dialogArea = new ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			bool visible = false;
 			visible = true;
 			paintTarget = this.dio.cb;
@@ -1249,9 +1249,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// from rd plus its size, needs drawing.
 					if ((65536L == (nb & 65536L))) {
 						visible = false;
-						lowerRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modelessEntry.dld.abv)).GetSize(GlobalContext)));
-						lowerRight.vf = ((short)((modelessEntry.dld.rd.vn.vf + lowerRight.vf)));
-						lowerRight.vg = ((short)((modelessEntry.dld.rd.vn.vg + lowerRight.vg)));
+						lowerRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modelessEntry.dld.abv)).GetSize(GlobalContext)));
+						lowerRight.X = ((short)((modelessEntry.dld.rd.vn.vf + lowerRight.X)));
+						lowerRight.Y = ((short)((modelessEntry.dld.rd.vn.vg + lowerRight.Y)));
 						__GC.Visuelembase.Cq(modelessEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
 						if (this.dio.agg.ahg.rb(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
@@ -1269,9 +1269,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.fdw(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
 					if ((65536L == (nb & 65536L))) {
 						visible = false;
-						lowerRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetSize(GlobalContext)));
-						lowerRight.vf = ((short)((modalEntry.dld.rd.vn.vf + lowerRight.vf)));
-						lowerRight.vg = ((short)((modalEntry.dld.rd.vn.vg + lowerRight.vg)));
+						lowerRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetSize(GlobalContext)));
+						lowerRight.X = ((short)((modalEntry.dld.rd.vn.vf + lowerRight.X)));
+						lowerRight.Y = ((short)((modalEntry.dld.rd.vn.vg + lowerRight.Y)));
 						__GC.Visuelembase.Cq(modalEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
 						if (this.dio.agg.ahg.rb(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
@@ -1679,9 +1679,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			short slot = 0;
 			int index = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe placedRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe storedRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V dialogSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle placedRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle storedRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dialogSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dialog = null;
 			long flags = 0L;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc closeEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
@@ -1731,7 +1731,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								this.fdl[slot].fds.cht(1, this.fdl[slot].abs, GlobalContext);
 								this.fdl[slot].fds.cig(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fdl[slot].abv)).GetName(false, GlobalContext)), GlobalContext);
 							}
-							storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.fdl[slot].rd.__getDeepCopy(GlobalContext)));
+							storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fdl[slot].rd.__getDeepCopy(GlobalContext)));
 							// abw chooses the list. True makes the dialog modal (dpo) and keeps
 							// its flags. False makes it modeless (dpp) and uses flags 0 for
 							// placement.
@@ -1741,7 +1741,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								newModal.dld.chz = this.fdl[slot].chz;
 								dialog = this.fdl[slot].abv;
 								newModal.dld.abv = this.fdl[slot].abv;
-								newModal.dld.rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(storedRect.__getDeepCopy(GlobalContext)));
+								newModal.dld.rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(storedRect.__getDeepCopy(GlobalContext)));
 								flags = (this.fdl[slot].agl & 4294967295L);
 								newModal.dld.agl = (this.fdl[slot].agl & 4294967295L);
 								// Opening the dialog named FileOpenSave as modal sets fdi. The
@@ -1759,14 +1759,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								newModeless.dld.chz = this.fdl[slot].chz;
 								dialog = this.fdl[slot].abv;
 								newModeless.dld.abv = this.fdl[slot].abv;
-								newModeless.dld.rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(storedRect.__getDeepCopy(GlobalContext)));
+								newModeless.dld.rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(storedRect.__getDeepCopy(GlobalContext)));
 								newModeless.dqd = this.fdl[slot].abx;
 								newModeless.dld.dpn = (this.fdl[slot].dpn & 4294967295L);
 								flags = 0L;
 								this.fdf.dpp.clb(newModeless, GlobalContext);
 							}
 							((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);
-							dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(dialog)).GetSize(GlobalContext)));
+							dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(dialog)).GetSize(GlobalContext)));
 							// Placement is computed after the entry is added, so that ffl can
 							// queue both the old area and the new one for repainting.
 							placedRect = this.ffc(dialogSize, storedRect, flags, (this.dio.cjk & this.dio.agn), GlobalContext);
@@ -1799,7 +1799,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 									}
 									dialog = openModal.dld.abv;
 									flags = (openModal.dld.agl & 4294967295L);
-									storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(openModal.dld.rd.__getDeepCopy(GlobalContext)));
+									storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(openModal.dld.rd.__getDeepCopy(GlobalContext)));
 									dialogInterface = this.GetClientInterface(dialog, this.dio, GlobalContext);
 									// Results are read from the dialog before the request slot
 									// takes over the callback fields of the open entry.
@@ -1822,7 +1822,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 										this.fdl[slot].bum.buf(this.fdl[slot].abv, this.fdl[slot].abs, GlobalContext);
 									}
 									this.ffm(false, GlobalContext);
-									dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(openModal.dld.abv)).GetSize(GlobalContext)));
+									dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(openModal.dld.abv)).GetSize(GlobalContext)));
 									placedRect = this.ffc(dialogSize, storedRect, flags, (this.dio.cjk & this.dio.agn), GlobalContext);
 									this.ffl(openModal.dld.abv, storedRect, placedRect, openModal.dld.agl, GlobalContext);
 									// The entry is removed only after its area is queued for
@@ -1852,7 +1852,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 									this.dio.agg.dqq.dqw = true;
 									this.dio.agg.dpi.dpn = (this.fdl[slot].dpn & 4294967295L);
 									dialog = openModeless.dld.abv;
-									storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(openModeless.dld.rd.__getDeepCopy(GlobalContext)));
+									storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(openModeless.dld.rd.__getDeepCopy(GlobalContext)));
 									dialogInterface = this.GetClientInterface(dialog, this.dio, GlobalContext);
 									this.fee(dialog, dialogInterface, openModeless.dqd, dialog.GetResult(GlobalContext), GlobalContext);
 									this.fdl[slot].bow = openModeless.dld.bow;
@@ -1870,7 +1870,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 										this.fdl[slot].bum.buf(this.fdl[slot].abv, this.fdl[slot].abs, GlobalContext);
 									}
 									this.ffm(false, GlobalContext);
-									dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(openModeless.dld.abv)).GetSize(GlobalContext)));
+									dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(openModeless.dld.abv)).GetSize(GlobalContext)));
 									placedRect = this.ffc(dialogSize, storedRect, flags, (this.dio.cjk & this.dio.agn), GlobalContext);
 									this.ffl(openModeless.dld.abv, storedRect, placedRect, 0L, GlobalContext);
 									this.fdf.dpp.cld(index, GlobalContext);
@@ -1890,7 +1890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
-			result = this.OpenDialog2(abv, ((Dz)((object)abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)((object)og)), null, GlobalContext);
+			result = this.OpenDialog2(abv, ((Dz)((object)abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)og)), null, GlobalContext);
 			return result;
 		}
 	}

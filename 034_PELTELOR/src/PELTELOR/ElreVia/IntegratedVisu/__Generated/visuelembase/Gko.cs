@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx element = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cia infoReceiver = null;
 			short frameOffset = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe frameRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frameRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed frameStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
 			bool paintSkipped = false;
 			bool refreshFlag = false;
@@ -211,8 +211,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool horizontal = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fillColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed borderStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em clearArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe clearRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots clearArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clearRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			long now = 0;
 			long paintFlags = 0;
 			bool flagSetBefore = false;
@@ -346,12 +346,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							frameOffset -= global.Visuelembase.Ct.aac.adi( GlobalContext);
 						}
 						
-						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)euo.agk.afe.afs.__getDeepCopy(GlobalContext);
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.agk.afe.afs.__getDeepCopy(GlobalContext);
 						// Negative inset values enlarge the rectangle before it is added to bx;
 						// afu is cleared so this is done once per request.
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
 						euo.agg.bx.tf( frameRect, GlobalContext);
-						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)euo.agk.afe.aft.__getDeepCopy(GlobalContext);
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.agk.afe.aft.__getDeepCopy(GlobalContext);
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
 						euo.agg.bx.tf( frameRect, GlobalContext);
 						euo.agk.afe.afu = false;
@@ -434,26 +434,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							borderStyle.vi = 0;
 							borderStyle.agw = 0;
 							borderStyle.agx = 0;
-							clearRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)euo.ago.__getDeepCopy(GlobalContext);
+							clearRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.ago.__getDeepCopy(GlobalContext);
 							BoolWrapper horizontalWrapper = new BoolWrapper(false);
 							ShortWrapper offsetWrapper = new ShortWrapper((short)0);
-							global.Visuelembase.gmy( euo, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(object)gkp.GetSize( GlobalContext), clearRect, horizontalWrapper, offsetWrapper, GlobalContext);
+							global.Visuelembase.gmy( euo, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)gkp.GetSize( GlobalContext), clearRect, horizontalWrapper, offsetWrapper, GlobalContext);
 							horizontal = horizontalWrapper.value;
 							offset = offsetWrapper.value;
 							// gmy decides the direction; the rectangle is moved along that axis by
 							// offset and its other coordinate is reset to 0.
 							if (horizontal)
 							{
-								clearRect.vo.vg = 0;
-								clearRect.vo.vf = (short)(clearRect.vo.vf + offset);
+								clearRect.BottomRight.Y = 0;
+								clearRect.BottomRight.X = (short)(clearRect.BottomRight.X + offset);
 							}
 							else
 							{
-								clearRect.vo.vf = 0;
-								clearRect.vo.vg = (short)(clearRect.vo.vg + offset);
+								clearRect.BottomRight.X = 0;
+								clearRect.BottomRight.Y = (short)(clearRect.BottomRight.Y + offset);
 							}
 							
-							global.Visuelembase.Cq( clearRect.vo, euo.ago.vo, clearArea, GlobalContext);
+							global.Visuelembase.Cq( clearRect.BottomRight, euo.ago.vo, clearArea, GlobalContext);
 							// The cleared area is shrunk by 10 on the right and bottom via Bi.
 							global.Visuelembase.Bi( clearArea, 0, 0, -10, -10, GlobalContext);
 							// sr(1) and sr(0) bracket the fill so the clear is drawn in that mode
@@ -726,9 +726,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc followUpEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V invalidPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			invalidPoint.vf = -32768;
-			invalidPoint.vg = -32768;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint invalidPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			invalidPoint.X = -32768;
+			invalidPoint.Y = -32768;
 			euo.agg.edx.eea = false;
 			global.Visuelembase.gol( gkp, euo, bls, epk, gmn, GlobalContext);
 			

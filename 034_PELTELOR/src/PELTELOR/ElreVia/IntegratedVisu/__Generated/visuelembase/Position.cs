@@ -166,10 +166,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Unlike CartesianPoint.ToIntPoint, this neither flips Y nor adds an origin. The
 		/// REAL_TO_INT conversion is all it does.
 		/// </summary>
-		public  virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue ToIntPoint(IGlobalContext GlobalContext){
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue __Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
-			__Result.vf = __ConversionFunctions.REAL_TO_INT ( X );
-			__Result.vg = __ConversionFunctions.REAL_TO_INT ( Y );
+		public  virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ToIntPoint(IGlobalContext GlobalContext){
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			__Result.X = __ConversionFunctions.REAL_TO_INT ( X );
+			__Result.Y = __ConversionFunctions.REAL_TO_INT ( Y );
 			return __Result;
 		}
 		
@@ -197,13 +197,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// </summary>
 		public  virtual void Draw(ElementBase element,IGlobalContext GlobalContext){
 			Point2D dum = new Point2D(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue dumEo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dumEo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			if( IsScaled )           {
-				dumEo.vf = __ConversionFunctions.REAL_TO_INT ( X );
-				dumEo.vg = __ConversionFunctions.REAL_TO_INT ( Y );
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue l__Dumeo = dumEo;
+				dumEo.X = __ConversionFunctions.REAL_TO_INT ( X );
+				dumEo.Y = __ConversionFunctions.REAL_TO_INT ( Y );
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint l__Dumeo = dumEo;
 				element.ctd( (int)3 , l__Dumeo , GlobalContext);
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue l__Dumeo1 = dumEo;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint l__Dumeo1 = dumEo;
 				SetFromIntPoint( l__Dumeo1 ,GlobalContext);
 			}
 			else            {
@@ -241,9 +241,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		}
 		
 		
-		public  virtual void SetFromIntPoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue point,IGlobalContext GlobalContext){
-			X = (float) point.vf;
-			Y = (float) point.vg;
+		public  virtual void SetFromIntPoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point,IGlobalContext GlobalContext){
+			X = (float) point.X;
+			Y = (float) point.Y;
 		}
 		
 		
@@ -263,9 +263,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		}
 		public  virtual void LoadFromIndex(long index,IGlobalContext GlobalContext){
 			__GlobalContext __global=(__GlobalContext)GlobalContext;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue pt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			pt = __global.Visuelembase.eep(index,GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue l__Pt = pt;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint l__Pt = pt;
 			SetFromIntPoint( l__Pt ,GlobalContext);
 		}
 		
@@ -497,9 +497,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			DeltaY = point.Y;
 		}
 		
-		public  virtual void SetFromIntPoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue point,IGlobalContext GlobalContext){
-			DeltaX = (float) point.vf;
-			DeltaY = (float) point.vg;
+		public  virtual void SetFromIntPoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point,IGlobalContext GlobalContext){
+			DeltaX = (float) point.X;
+			DeltaY = (float) point.Y;
 		}
 		
 		
@@ -717,12 +717,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// bounds check. An index at or past the array length throws IndexOutOfRangeException, and
 		/// the short increment wraps from 32767 to -32768.
 		/// </summary>
-		public  virtual bool AppendPoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue[] points,CartesianPoint origin,ShortWrapper index,IGlobalContext GlobalContext){
+		public  virtual bool AppendPoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points,CartesianPoint origin,ShortWrapper index,IGlobalContext GlobalContext){
 			origin = (CartesianPoint)origin.__getDeepCopy( GlobalContext );
 			bool result = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue epint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint epint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			epint = ToScreenPoint( origin ,GlobalContext);
-			points[index.value] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)epint.__getDeepCopy(GlobalContext);
+			points[index.value] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)epint.__getDeepCopy(GlobalContext);
 			index.value = (short)(index.value + 1);
 			return result;
 		}
@@ -739,9 +739,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Converts polar to cartesian, then to rounded screen pixels relative to origin with Y
 		/// flipped (see CartesianPoint.ToIntPoint).
 		/// </summary>
-		public  virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue ToScreenPoint(CartesianPoint origin,IGlobalContext GlobalContext){
+		public  virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ToScreenPoint(CartesianPoint origin,IGlobalContext GlobalContext){
 			origin = (CartesianPoint)origin.__getDeepCopy( GlobalContext );
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			CartesianPoint secondPt = new CartesianPoint(GlobalContext);
 			secondPt.SetFromPolar( this ,GlobalContext);
 			result = secondPt.ToIntPoint( origin ,GlobalContext);
@@ -862,30 +862,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// origin.Y because screen Y grows downward. Example: X=3, Y=4, origin (100,50) gives
 		/// (103,46).
 		/// </summary>
-		public  virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue ToIntPoint(CartesianPoint origin,IGlobalContext GlobalContext){
+		public  virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ToIntPoint(CartesianPoint origin,IGlobalContext GlobalContext){
 			origin = (CartesianPoint)origin.__getDeepCopy( GlobalContext );
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			float dumX = 0;
 			float dumY = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue says = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint says = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			dumX = X+origin.GetX( GlobalContext );
 			dumY = origin.GetY( GlobalContext )-Y;
 			// The int cast truncates toward zero, so adding or subtracting 0.5 by sign rounds half
 			// away from zero. Example: 2.5 becomes 3 and -2.5 becomes -3. Zero takes the else
 			// branch, and (int)(-0.5) is still 0.
 			if( dumX > 0 )            {
-				says.vf = __ConversionFunctions.DINT_TO_INT ( (int)(dumX+0.5f) );
+				says.X = __ConversionFunctions.DINT_TO_INT ( (int)(dumX+0.5f) );
 			}
 			else            {
-				says.vf = __ConversionFunctions.DINT_TO_INT ( (int)(dumX-0.5f) );
+				says.X = __ConversionFunctions.DINT_TO_INT ( (int)(dumX-0.5f) );
 			}
 			if( dumY > 0 )            {
-				says.vg = __ConversionFunctions.DINT_TO_INT ( (int)(dumY+0.5f) );
+				says.Y = __ConversionFunctions.DINT_TO_INT ( (int)(dumY+0.5f) );
 			}
 			else            {
-				says.vg = __ConversionFunctions.DINT_TO_INT ( (int)(dumY-0.5f) );
+				says.Y = __ConversionFunctions.DINT_TO_INT ( (int)(dumY-0.5f) );
 			}
-			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)says.__getDeepCopy( GlobalContext );
+			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)says.__getDeepCopy( GlobalContext );
 			return result;
 		}
 		

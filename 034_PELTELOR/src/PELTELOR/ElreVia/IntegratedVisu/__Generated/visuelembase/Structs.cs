@@ -422,7 +422,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				client.GlobalData.bx.Addinfinite(GlobalContext);
 				client.GlobalData.ahg.ss(zoomable, GlobalContext);
 				client.PaintBuffer.pi(client.GlobalData.bx, GlobalContext);
-				__globalContext.Visuelembase.Cq(client.PrimaryStore.vn, client.PrimaryStore.vo, area, GlobalContext);
+				__globalContext.Visuelembase.Cq(client.PrimaryStore.TopLeft, client.PrimaryStore.BottomRight, area, GlobalContext);
 				colors.SecondaryColor = 4290822336;
 				colors.PrimaryColor = 4290822336;
 				font.Color = 4290777104;

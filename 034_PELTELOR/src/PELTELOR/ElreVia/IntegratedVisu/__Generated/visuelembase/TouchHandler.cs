@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	public class TouchHandler : VisuElementBase, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IExtendedVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisualElement, global::IVisuScrollable
 	{
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuHandlerItem elementRect;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue elementOrigin;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint elementOrigin;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuHandlerItem lastElementRect;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData;
 		public global::ScrollState scrollState;
@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public short scrollBarWidth;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementBaseIyt[] segments;
 		public short segmentCount;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle cornerRect;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cornerRect;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementCleaner cleaner;
 		public float savedTranslateX;
 		public float savedTranslateY;
@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.segments[3] = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementBaseIyt(GlobalContext);
 			this.segments[4] = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementBaseIyt(GlobalContext);
 			this.segmentCount = 0;
-			this.cornerRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+			this.cornerRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			this.cleaner = null;
 			this.savedTranslateX = 0.0f;
 			this.savedTranslateY = 0.0f;
@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// the same lengths.
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(__tmp.segments, this.segments, GlobalContext);
 			this.segmentCount = __tmp.segmentCount;
-			this.cornerRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)__tmp.cornerRect.__getDeepCopy(GlobalContext);
+			this.cornerRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)__tmp.cornerRect.__getDeepCopy(GlobalContext);
 			this.cleaner = __tmp.cleaner;
 			this.savedTranslateX = (float)__tmp.savedTranslateX;
 			this.savedTranslateY = (float)__tmp.savedTranslateY;
@@ -203,14 +203,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool GetVisibleCellRange(short segmentIndex, PELTELOR.ElreVia.ConvertedIECCode.IntWrapper firstRow, PELTELOR.ElreVia.ConvertedIECCode.IntWrapper firstColumn, PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lastRow, PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lastColumn, IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle segmentRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle segmentRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			int index = 0;
 			int sum = 0;
 			global::CellGrid grid = null;
 			// An index outside 0..segmentCount-1 leaves all four wrappers untouched.
 			if (0 <= segmentIndex && segmentIndex < this.segmentCount)
 			{
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle temp_0001 = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle temp_0001 = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 				// temp_0001 is the same object as segmentRect, so ijs fills segmentRect in place.
 				// The rectangle is only valid when ijs returns true.
 				temp_0001 = segmentRect;
@@ -228,7 +228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					while (!(index > grid.cip(GlobalContext) - 1))
 					{
 						sum += grid.cin(index, GlobalContext);
-						if (sum > segmentRect.vn.vg)
+						if (sum > segmentRect.TopLeft.Y)
 						{
 							break;
 						}
@@ -244,7 +244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					while (!(index > grid.cip(GlobalContext) - 1))
 					{
 						sum += grid.cin(index, GlobalContext);
-						if (!(sum < segmentRect.vo.vg))
+						if (!(sum < segmentRect.BottomRight.Y))
 						{
 							break;
 						}
@@ -259,7 +259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					while (!(index > grid.cio(GlobalContext) - 1))
 					{
 						sum += grid.cil(index, GlobalContext);
-						if (sum > segmentRect.vn.vf)
+						if (sum > segmentRect.TopLeft.X)
 						{
 							break;
 						}
@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					while (!(index > grid.cio(GlobalContext) - 1))
 					{
 						sum += grid.cil(index, GlobalContext);
-						if (!(sum < segmentRect.vo.vf))
+						if (!(sum < segmentRect.BottomRight.X))
 						{
 							break;
 						}
@@ -308,8 +308,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __global = (__GlobalContext)GlobalContext;
 			
 			bool result = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle temp_0002 = this.elementRect;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle temp_0003 = this.lastElementRect;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle temp_0002 = this.elementRect;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle temp_0003 = this.lastElementRect;
 
 			bool temp_0001 = false;
 			// The snapshot is refreshed on every call, so a second call with no bounds change in
@@ -352,9 +352,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 		public virtual void iic(short segmentIndex, IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			clientRect = this.GetClientRect(GlobalContext);
-			this.ApplyTranslation(segmentIndex, clientRect.vn, false, GlobalContext);
+			this.ApplyTranslation(segmentIndex, clientRect.TopLeft, false, GlobalContext);
 		}
 		
 		public virtual bool ijm(short segmentIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, bool handled, IGlobalContext GlobalContext)
@@ -367,12 +367,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler PushClientArea(IGlobalContext GlobalContext)
 		{
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler result = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
 			clientRect = this.GetClientRect(GlobalContext);
 			// The transform maps the client rectangle onto the element's own width and height. The
 			// value ss returns is what callers later hand back to ss to undo it.
-			transform.dtm(clientRect.vn.vf, clientRect.vn.vg, clientRect.vo.vf - clientRect.vn.vf, clientRect.vo.vg - clientRect.vn.vg, this.elementRect.vo.vf - this.elementRect.vn.vf, this.elementRect.vo.vg - this.elementRect.vn.vg, GlobalContext);
+			transform.dtm(clientRect.TopLeft.X, clientRect.TopLeft.Y, clientRect.BottomRight.X - clientRect.TopLeft.X, clientRect.BottomRight.Y - clientRect.TopLeft.Y, this.elementRect.vo.vf - this.elementRect.vn.vf, this.elementRect.vo.vg - this.elementRect.vn.vg, GlobalContext);
 			result = this.clientData.agg.ahg.ss(transform, GlobalContext);
 			return result;
 		}
@@ -467,7 +467,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 		
-		public virtual bool ijs(short segmentIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle rect, IGlobalContext GlobalContext)
+		public virtual bool ijs(short segmentIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __global = (__GlobalContext)GlobalContext;
 			
@@ -481,10 +481,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				{
 					if (!result)
 					{
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle firstBounds = this.elementRect;
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle temp_0002 = this.segments[(int)segmentIndex].iyw(this.scrollState.iog.ioz(GlobalContext), this.scrollState.ipa.ioz(GlobalContext), firstBounds, GlobalContext);
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle secondBounds = this.elementRect;
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle temp_0003 = this.segments[(int)segmentIndex].iyw(this.scrollState.iog.ioz(GlobalContext), this.scrollState.ipa.ioz(GlobalContext), secondBounds, GlobalContext);
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle firstBounds = this.elementRect;
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle temp_0002 = this.segments[(int)segmentIndex].iyw(this.scrollState.iog.ioz(GlobalContext), this.scrollState.ipa.ioz(GlobalContext), firstBounds, GlobalContext);
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle secondBounds = this.elementRect;
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle temp_0003 = this.segments[(int)segmentIndex].iyw(this.scrollState.iog.ioz(GlobalContext), this.scrollState.ipa.ioz(GlobalContext), secondBounds, GlobalContext);
 						rect.__MOVE(temp_0003, GlobalContext);
 						result = true;
 					}
@@ -609,7 +609,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 		}
 		
-		public virtual bool GetCellRect(short segmentIndex, int row, int column, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle cellRect, IGlobalContext GlobalContext)
+		public virtual bool GetCellRect(short segmentIndex, int row, int column, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cellRect, IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			global::CellGrid grid = null;
@@ -629,8 +629,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						sum += grid.cil(index, GlobalContext);
 						index++;
 					}
-					cellRect.vn.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sum);
-					cellRect.vo.vf = (short)(cellRect.vn.vf + grid.cil(column, GlobalContext));
+					cellRect.TopLeft.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sum);
+					cellRect.BottomRight.X = (short)(cellRect.TopLeft.X + grid.cil(column, GlobalContext));
 					sum = 0;
 					index = 0;
 					while (!(index > row - 1))
@@ -638,8 +638,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						sum += grid.cin(index, GlobalContext);
 						index++;
 					}
-					cellRect.vn.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sum);
-					cellRect.vo.vg = (short)(cellRect.vn.vg + grid.cin(row, GlobalContext));
+					cellRect.TopLeft.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sum);
+					cellRect.BottomRight.Y = (short)(cellRect.TopLeft.Y + grid.cin(row, GlobalContext));
 					result = true;
 				}
 			}
@@ -685,7 +685,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 		
-		public virtual void Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuHandlerItem bounds, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue boundsOrigin, short horizontalPosition, short verticalPosition, short barWidth, IGlobalContext GlobalContext)
+		public virtual void Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuHandlerItem bounds, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint boundsOrigin, short horizontalPosition, short verticalPosition, short barWidth, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __global = (__GlobalContext)GlobalContext;
 
@@ -726,8 +726,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			short horizontalPosition = 0;
 			short verticalPosition = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle horizontalRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle verticalRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle horizontalRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle verticalRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			if (!((object)this.scrollState == __global.Visuelembase.E.yd))
 			{
 				// HasBoundsChanged must stay the first operand. It also refreshes the bounds
@@ -758,62 +758,62 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					verticalPosition = 0;
 				}
 				// All three rectangles start as the full element size with origin 0,0.
-				horizontalRect.vn.vf = 0;
-				verticalRect.vn.vf = 0;
-				this.cornerRect.vn.vf = 0;
-				horizontalRect.vn.vg = 0;
-				verticalRect.vn.vg = 0;
-				this.cornerRect.vn.vg = 0;
+				horizontalRect.TopLeft.X = 0;
+				verticalRect.TopLeft.X = 0;
+				this.cornerRect.TopLeft.X = 0;
+				horizontalRect.TopLeft.Y = 0;
+				verticalRect.TopLeft.Y = 0;
+				this.cornerRect.TopLeft.Y = 0;
 
 				short temp_0002 = (short)0;
 				temp_0002 = (short)this.elementRect.vo.vf;
 				short temp_0003 = (short)0;
 				temp_0003 = (short)this.elementRect.vn.vf;
 
-				horizontalRect.vo.vf = (short)(temp_0002 - temp_0003);
+				horizontalRect.BottomRight.X = (short)(temp_0002 - temp_0003);
 
 				short temp_0004 = (short)0;
 				temp_0004 = (short)this.elementRect.vo.vf;
 				short temp_0005 = (short)0;
 				temp_0005 = (short)this.elementRect.vn.vf;
 
-				verticalRect.vo.vf = (short)(temp_0004 - temp_0005);
+				verticalRect.BottomRight.X = (short)(temp_0004 - temp_0005);
 
 				short temp_0006 = (short)0;
 				temp_0006 = (short)this.elementRect.vo.vf;
 				short temp_0007 = (short)0;
 				temp_0007 = (short)this.elementRect.vn.vf;
 
-				this.cornerRect.vo.vf = (short)(temp_0006 - temp_0007);
+				this.cornerRect.BottomRight.X = (short)(temp_0006 - temp_0007);
 
 				short temp_0008 = (short)0;
 				temp_0008 = (short)this.elementRect.vo.vg;
 				short temp_0009 = (short)0;
 				temp_0009 = (short)this.elementRect.vn.vg;
 
-				horizontalRect.vo.vg = (short)(temp_0008 - temp_0009);
+				horizontalRect.BottomRight.Y = (short)(temp_0008 - temp_0009);
 
 				short temp_0010 = (short)0;
 				temp_0010 = (short)this.elementRect.vo.vg;
 				short temp_0011 = (short)0;
 				temp_0011 = (short)this.elementRect.vn.vg;
 
-				verticalRect.vo.vg = (short)(temp_0010 - temp_0011);
+				verticalRect.BottomRight.Y = (short)(temp_0010 - temp_0011);
 
 				short temp_0012 = (short)0;
 				temp_0012 = (short)this.elementRect.vo.vg;
 				short temp_0013 = (short)0;
 				temp_0013 = (short)this.elementRect.vn.vg;
 
-				this.cornerRect.vo.vg = (short)(temp_0012 - temp_0013);
+				this.cornerRect.BottomRight.Y = (short)(temp_0012 - temp_0013);
 				// horizontalPosition 0 with verticalPosition 1 puts the vertical bar in a strip
 				// barWidth wide at the right edge.
 				if (horizontalPosition == 0 && verticalPosition == 1)
 				{
 					short temp_0014 = (short)0;
-					temp_0014 = (short)verticalRect.vo.vf;
+					temp_0014 = (short)verticalRect.BottomRight.X;
 
-					verticalRect.vn.vf = (short)(temp_0014 - this.scrollBarWidth);
+					verticalRect.TopLeft.X = (short)(temp_0014 - this.scrollBarWidth);
 				}
 				else
 				{
@@ -822,9 +822,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (horizontalPosition == 2 && verticalPosition == 0)
 					{
 						short temp_0015 = (short)0;
-						temp_0015 = (short)verticalRect.vo.vg;
+						temp_0015 = (short)verticalRect.BottomRight.Y;
 
-						horizontalRect.vn.vg = (short)(temp_0015 - this.scrollBarWidth);
+						horizontalRect.TopLeft.Y = (short)(temp_0015 - this.scrollBarWidth);
 					}
 					else
 					{
@@ -836,34 +836,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 
 							short temp_0016 = (short)0;
-							temp_0016 = (short)horizontalRect.vo.vf;
+							temp_0016 = (short)horizontalRect.BottomRight.X;
 
-							horizontalRect.vo.vf = (short)(temp_0016 - this.scrollBarWidth);
+							horizontalRect.BottomRight.X = (short)(temp_0016 - this.scrollBarWidth);
 
 							short temp_0017 = (short)0;
-							temp_0017 = (short)horizontalRect.vo.vg;
+							temp_0017 = (short)horizontalRect.BottomRight.Y;
 
-							horizontalRect.vn.vg = (short)(temp_0017 - this.scrollBarWidth);
+							horizontalRect.TopLeft.Y = (short)(temp_0017 - this.scrollBarWidth);
 
 							short temp_0018 = (short)0;
-							temp_0018 = (short)verticalRect.vo.vf;
+							temp_0018 = (short)verticalRect.BottomRight.X;
 
-							verticalRect.vn.vf = (short)(temp_0018 - this.scrollBarWidth);
+							verticalRect.TopLeft.X = (short)(temp_0018 - this.scrollBarWidth);
 
 							short temp_0019 = (short)0;
-							temp_0019 = (short)verticalRect.vo.vg;
+							temp_0019 = (short)verticalRect.BottomRight.Y;
 
-							verticalRect.vo.vg = (short)(temp_0019 - this.scrollBarWidth);
+							verticalRect.BottomRight.Y = (short)(temp_0019 - this.scrollBarWidth);
 
 							short temp_0020 = (short)0;
-							temp_0020 = (short)this.cornerRect.vo.vf;
+							temp_0020 = (short)this.cornerRect.BottomRight.X;
 
-							this.cornerRect.vn.vf = (short)(temp_0020 - this.scrollBarWidth);
+							this.cornerRect.TopLeft.X = (short)(temp_0020 - this.scrollBarWidth);
 
 							short temp_0021 = (short)0;
-							temp_0021 = (short)this.cornerRect.vo.vg;
+							temp_0021 = (short)this.cornerRect.BottomRight.Y;
 
-							this.cornerRect.vn.vg = (short)(temp_0021 - this.scrollBarWidth);
+							this.cornerRect.TopLeft.Y = (short)(temp_0021 - this.scrollBarWidth);
 						}
 					}
 				}
@@ -877,8 +877,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __global = (__GlobalContext)GlobalContext;
 			
 			bool result = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle cornerArea = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cornerArea = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler previousTransform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
 			if (!((object)this.scrollState == __global.Visuelembase.E.yd))
 			{
@@ -907,18 +907,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// The segment translation is reapplied even when the event was handled or scrollState
 			// is E.yd.
 			clientRect = this.GetClientRect(GlobalContext);
-			this.ApplyTranslation(segmentIndex, clientRect.vn, false, GlobalContext);
+			this.ApplyTranslation(segmentIndex, clientRect.TopLeft, false, GlobalContext);
 			return result;
 		}
 		
-		public virtual void ApplyTranslation(short segmentIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue position, bool absolute, IGlobalContext GlobalContext)
+		public virtual void ApplyTranslation(short segmentIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position, bool absolute, IGlobalContext GlobalContext)
 		{
 			// Works on a copy, so the caller's point is never changed here.
-			position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)position.__getDeepCopy(GlobalContext);
+			position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)position.__getDeepCopy(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
 			float offsetX = 0.0f;
 			float offsetY = 0.0f;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler temp_0001 = null;
 			temp_0001 = this.clientData.agg.ahg.rw(GlobalContext);
@@ -932,15 +932,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// Absolute mode moves the content so that position lands on the origin, and it
 				// leaves the clip region as it is.
-				offsetX = -1 * position.vf;
-				offsetY = -1 * position.vg;
+				offsetX = -1 * position.X;
+				offsetY = -1 * position.Y;
 			}
 			else
 			{
 				// Relative mode starts from the client origin minus the scroll position passed
 				// through auv and auu, for example offsetX = 10 - auv(40).
-				offsetX = position.vf - transform.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.scrollState.iog.ioz(GlobalContext)), GlobalContext);
-				offsetY = position.vg - transform.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.scrollState.ipa.ioz(GlobalContext)), GlobalContext);
+				offsetX = position.X - transform.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.scrollState.iog.ioz(GlobalContext)), GlobalContext);
+				offsetY = position.Y - transform.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.scrollState.ipa.ioz(GlobalContext)), GlobalContext);
 				if (0 <= segmentIndex && segmentIndex < this.segmentCount)
 				{
 					// On an axis the segment does not scroll, the scroll term is dropped and only
@@ -948,11 +948,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// both axes.
 					if (this.segments[(int)segmentIndex].bym)
 					{
-						offsetX = position.vf;
+						offsetX = position.X;
 					}
 					if (this.segments[(int)segmentIndex].byn)
 					{
-						offsetY = position.vg;
+						offsetY = position.Y;
 					}
 					offsetX -= transform.auv(this.segments[(int)segmentIndex].cfb, GlobalContext);
 					offsetY -= transform.auu(this.segments[(int)segmentIndex].cfc, GlobalContext);
@@ -976,7 +976,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __global = (__GlobalContext)GlobalContext;
 			
 			bool result = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			if (!((object)this.scrollState == __global.Visuelembase.E.yd))
 			{
 				// iiq applies the segment translation and this call undoes it, so the two bracket
@@ -995,15 +995,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 		
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle GetClientRect(IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetClientRect(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __global = (__GlobalContext)GlobalContext;
 			
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle result = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			short halfFrame = 0;
 			short frameEnd = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle frameRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frameRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			clientRect = __global.Visuelembase.Cls(this.elementRect, this.elementOrigin, GlobalContext);
 			if (this.elementRect.Level != 0)
 			{
@@ -1011,7 +1011,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// frameEnd 2, Level 4 gives 2 and 3, and Level 1 gives 1 and 1.
 				halfFrame = (short)((this.elementRect.Level + 1) / 2);
 				frameEnd = (short)(this.elementRect.Level / 2 + 1);
-				frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)this.elementRect.__getDeepCopy(GlobalContext);
+				frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)this.elementRect.__getDeepCopy(GlobalContext);
 				// The order of sx and the inset calls depends on IsActive. An active element is
 				// inset before sx, an inactive one after.
 				if (this.elementRect.IsActive)
@@ -1030,28 +1030,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 
 				short temp_0003 = (short)0;
-				temp_0003 = (short)clientRect.vo.vf;
+				temp_0003 = (short)clientRect.BottomRight.X;
 
 				short temp_0004 = (short)0;
-				temp_0004 = (short)frameRect.vo.vf;
+				temp_0004 = (short)frameRect.BottomRight.X;
 
 				// The client rectangle is clamped so its right and bottom edges do not pass those
 				// of the frame rectangle.
-				clientRect.vo.vf = Math.Min(temp_0003, temp_0004);
+				clientRect.BottomRight.X = Math.Min(temp_0003, temp_0004);
 
 				short temp_0005 = (short)0;
-				temp_0005 = (short)clientRect.vo.vg;
+				temp_0005 = (short)clientRect.BottomRight.Y;
 
 				short temp_0006 = (short)0;
-				temp_0006 = (short)frameRect.vo.vg;
+				temp_0006 = (short)frameRect.BottomRight.Y;
 
-				clientRect.vo.vg = Math.Min(temp_0005, temp_0006);
+				clientRect.BottomRight.Y = Math.Min(temp_0005, temp_0006);
 			}
 			else
 			{
 				this.clientData.agg.ahg.sx(clientRect, GlobalContext);
 			}
-			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)clientRect.__getDeepCopy(GlobalContext);
+			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientRect.__getDeepCopy(GlobalContext);
 			return result;
 		}
 		
@@ -1092,14 +1092,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __global = (__GlobalContext)GlobalContext;
 			
 			bool result = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			if (!((object)this.scrollState == __global.Visuelembase.E.yd))
 			{
 				clientRect = this.GetClientRect(GlobalContext);
 				this.clientData.cb.of(clientRect, GlobalContext);
 				// Clipping and translation for the segment are set after the client area is handed
 				// to of. iiy undoes both.
-				this.ApplyTranslation(segmentIndex, clientRect.vn, false, GlobalContext);
+				this.ApplyTranslation(segmentIndex, clientRect.TopLeft, false, GlobalContext);
 				result = true;
 			}
 			return result;

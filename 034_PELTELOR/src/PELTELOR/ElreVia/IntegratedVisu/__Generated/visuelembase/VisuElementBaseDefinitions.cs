@@ -201,7 +201,7 @@ public class ElementState2
 	public PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC Dialog;
 	public long Revision;
 	public bool IsLocked;
-	public __Generated.cmpvisuhandler.ElementHandle Handler;
+	public __Generated.cmpvisuhandler.VisuRectangle Handler;
 	public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC Element;
 	public VisualOwner Owner;
 	public long Ticks;
@@ -224,7 +224,7 @@ public class ElementState2
 		Dialog = null;
 		Revision = 0L;
 		IsLocked = false;
-		Handler = new __Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+		Handler = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		Element = null;
 		Owner = null;
 		Ticks = 0L;
@@ -253,7 +253,7 @@ public class ElementState2
 		this.Dialog = (PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC)obj_t.Dialog;
 		this.Revision = obj_t.Revision;
 		this.IsLocked = obj_t.IsLocked;
-		this.Handler = (__Generated.cmpvisuhandler.ElementHandle)obj_t.Handler.__getDeepCopy(GlobalContext);
+		this.Handler = (__Generated.cmpvisuhandler.VisuRectangle)obj_t.Handler.__getDeepCopy(GlobalContext);
 		this.Element = (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)obj_t.Element;
 		this.Owner = (VisualOwner)obj_t.Owner;
 		this.Ticks = obj_t.Ticks;
@@ -275,7 +275,7 @@ public class ElementState2
 }
 public class SlotTable
 {
-	public __Generated.cmpvisuhandler.PointValue[] Slots;
+	public __Generated.cmpvisuhandler.VisuPoint[] Slots;
 	public SlotTable(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
@@ -289,10 +289,10 @@ public class SlotTable
 		int[] __ARRAYELEMCOUNT = new int[1];
 		__ARRAYELEMCOUNT[0] = 4;
 		__this.Slots = __Generated.__Predefined.__ArrayCopy.__CREATE_0(__ARRAYELEMCOUNT, GlobalContext);
-		Slots[0] = new __Generated.cmpvisuhandler.PointValue(GlobalContext);
-		Slots[1] = new __Generated.cmpvisuhandler.PointValue(GlobalContext);
-		Slots[2] = new __Generated.cmpvisuhandler.PointValue(GlobalContext);
-		Slots[3] = new __Generated.cmpvisuhandler.PointValue(GlobalContext);
+		Slots[0] = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+		Slots[1] = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+		Slots[2] = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+		Slots[3] = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 	}
 	
 	
@@ -451,7 +451,7 @@ public class OutputInfo : VisuGenerated.IVisuStructDialogOutputInfo
 }
 public class ValueRow
 {
-	public __Generated.cmpvisuhandler.PointValue[] Entries;
+	public __Generated.cmpvisuhandler.VisuPoint[] Entries;
 	public short Flags;
 	public ValueRow(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
@@ -479,7 +479,7 @@ public class ValueRow
 	{
 		ValueRow obj_t = (ValueRow)obj;
 		// Entries is shared by reference with the source, not copied element by element.
-		this.Entries = (__Generated.cmpvisuhandler.PointValue[])obj_t.Entries;
+		this.Entries = (__Generated.cmpvisuhandler.VisuPoint[])obj_t.Entries;
 		this.Flags = obj_t.Flags;
 	}
 	
@@ -492,7 +492,7 @@ public class ValueRow
 }
 public class HandlerRecord
 {
-	public __Generated.cmpvisuhandler.ElementHandle Handler;
+	public __Generated.cmpvisuhandler.VisuRectangle Handler;
 	public bool IsEnabled;
 	public bool IsHidden;
 	public long Deadline;
@@ -506,7 +506,7 @@ public class HandlerRecord
 	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
-		Handler = new __Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+		Handler = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		IsEnabled = false;
 		IsHidden = false;
 		Deadline = 0L;
@@ -526,7 +526,7 @@ public class HandlerRecord
 	{
 		HandlerRecord obj_t = (HandlerRecord)obj;
 		// The handle is deep-copied so that the copy and the source never share one handle.
-		this.Handler = (__Generated.cmpvisuhandler.ElementHandle)obj_t.Handler.__getDeepCopy(GlobalContext);
+		this.Handler = (__Generated.cmpvisuhandler.VisuRectangle)obj_t.Handler.__getDeepCopy(GlobalContext);
 		this.IsEnabled = obj_t.IsEnabled;
 		this.IsHidden = obj_t.IsHidden;
 		this.Deadline = obj_t.Deadline;
@@ -648,8 +648,8 @@ public class TooltipController
 	public ClientData2 ClientData;
 	public bool IsPending;
 	public bool EditActive;
-	public __Generated.cmpvisuhandler.ElementHandle CurrentHandler;
-	public __Generated.cmpvisuhandler.PointValue TextValue;
+	public __Generated.cmpvisuhandler.VisuRectangle CurrentHandler;
+	public __Generated.cmpvisuhandler.VisuPoint TextValue;
 	public long Timestamp;
 	public TooltipController(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
@@ -663,8 +663,8 @@ public class TooltipController
 		ClientData = null;
 		IsPending = false;
 		EditActive = false;
-		CurrentHandler = new __Generated.cmpvisuhandler.ElementHandle(GlobalContext);
-		TextValue = new __Generated.cmpvisuhandler.PointValue(GlobalContext);
+		CurrentHandler = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+		TextValue = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		Timestamp = 0L;
 	}
 	
@@ -684,8 +684,8 @@ public class TooltipController
 		this.ClientData = (ClientData2)obj_t.ClientData;
 		this.IsPending = obj_t.IsPending;
 		this.EditActive = obj_t.EditActive;
-		this.CurrentHandler = (__Generated.cmpvisuhandler.ElementHandle)obj_t.CurrentHandler.__getDeepCopy(GlobalContext);
-		this.TextValue = (__Generated.cmpvisuhandler.PointValue)obj_t.TextValue.__getDeepCopy(GlobalContext);
+		this.CurrentHandler = (__Generated.cmpvisuhandler.VisuRectangle)obj_t.CurrentHandler.__getDeepCopy(GlobalContext);
+		this.TextValue = (__Generated.cmpvisuhandler.VisuPoint)obj_t.TextValue.__getDeepCopy(GlobalContext);
 		this.Timestamp = obj_t.Timestamp;
 	}
 	
@@ -731,7 +731,7 @@ public class TooltipController
 	public virtual bool UpdateSnapshot(__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		bool result = false;
-		__Generated.cmpvisuhandler.ElementHandle __tmpmessage = new __Generated.cmpvisuhandler.ElementHandle(GlobalContext);
+		__Generated.cmpvisuhandler.VisuRectangle __tmpmessage = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		short __fastnumber = 0;
 		__fastnumber = GetStateCode(GlobalContext);
 		((__GlobalContext)GlobalContext).Visuelembase.fdr(elementEvent, __fastnumber, __tmpmessage, GlobalContext);
@@ -739,7 +739,7 @@ public class TooltipController
 		// to the previous handle. The handle filled in by fdr only becomes current afterwards.
 		Flush(true,
 		      GlobalContext);
-		CurrentHandler = (__Generated.cmpvisuhandler.ElementHandle)__tmpmessage.__getDeepCopy(GlobalContext);
+		CurrentHandler = (__Generated.cmpvisuhandler.VisuRectangle)__tmpmessage.__getDeepCopy(GlobalContext);
 		return result;
 	}
 	
@@ -853,7 +853,7 @@ public class TooltipController
 		EditActive = true;
 		// Deep copy, so later changes to fdw in the animation state do not alter the stored
 		// TextValue.
-		TextValue = (__Generated.cmpvisuhandler.PointValue)animationState.bni.fdw.__getDeepCopy(GlobalContext);
+		TextValue = (__Generated.cmpvisuhandler.VisuPoint)animationState.bni.fdw.__getDeepCopy(GlobalContext);
 		__tooltip = animationState.bni.fdq.GetTooltip(GlobalContext);
 		// Begins with length 1, while DrawTooltip redraws with length 0.
 		buffer.nn(TextValue,

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 /// An ElementHandle that also carries a level and an active flag.
 /// </summary>
 public class VisuHandlerItem
-:PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle
+:PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle
 {
         public VisuHandlerItem(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base (GlobalContext)
         {
@@ -39,8 +39,8 @@ public class VisuHandlerItem
  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuHandlerItem source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuHandlerItem)obj;
                 // vn and vo are deep-copied, so the copy does not share these objects with the
                 // source.
-                this.vn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)((object)(source.vn.__getDeepCopy(GlobalContext)));
-                this.vo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue)((object)(source.vo.__getDeepCopy(GlobalContext)));
+                this.vn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)(source.vn.__getDeepCopy(GlobalContext)));
+                this.vo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)(source.vo.__getDeepCopy(GlobalContext)));
                 this.Level = (short)source.Level;
                 this.IsActive = source.IsActive;
         }

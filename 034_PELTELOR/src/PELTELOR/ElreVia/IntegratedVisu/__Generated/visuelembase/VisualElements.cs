@@ -632,8 +632,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// All three conditions are required: client data differing from yd, auto positioning
 			// still on, and not a dialog.
 			if ((clientData != @__cGlobalContext.Visuelembase.E.yd) && (IsAutoPosition) && (!IsDialog)) {
-				PosX = clientData.PrimaryStore.vo.X;
-				PosY = clientData.PrimaryStore.vo.Y;
+				PosX = clientData.PrimaryStore.BottomRight.X;
+				PosY = clientData.PrimaryStore.BottomRight.Y;
 			}
 			return _RETVAL;
 		}

@@ -330,11 +330,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return rtrn;
         }
 
-        public virtual PointValue ResolveValue(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ResolveValue(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-            PointValue rtrn = new PointValue(GlobalContext);
-            PointValue position = new PointValue(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rtrn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             LayoutState layout = new LayoutState(GlobalContext);
             long offset = 0;
             short index = 0;
@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Reset and the constructor always replace this with a new ElementHandle, so it is
         /// non-null after construction.
         /// </summary>
-        public ElementHandle Handler;
+        public VisuRectangle Handler;
         public short FirstValue;
         public short SecondValue;
         public short ThirdValue;
@@ -571,7 +571,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             // Each reset creates a new handle instead of clearing the old one, so references taken
             // to the previous Handler keep the old object.
-            Handler = new ElementHandle(GlobalContext);
+            Handler = new VisuRectangle(GlobalContext);
             FirstValue = (short)(0);
             SecondValue = (short)(0);
             ThirdValue = (short)(0);
@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.HandlerState asnParameter = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.HandlerState)obj;
             // Unlike the links in ElementLinks, the handle is deep-copied, so changes through one
             // HandlerState's Handler do not reach its copy. asnParameter.Handler must not be null.
-            Handler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle)asnParameter.Handler.__getDeepCopy(GlobalContext);
+            Handler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)asnParameter.Handler.__getDeepCopy(GlobalContext);
             FirstValue = asnParameter.FirstValue;
             SecondValue = asnParameter.SecondValue;
             ThirdValue = asnParameter.ThirdValue;

@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// </summary>
          public virtual bool ContainsPoint(PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
-            sz = ((PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint) (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) sz)).__getDeepCopy(GlobalContext)));
+            sz = ((PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint) (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) sz)).__getDeepCopy(GlobalContext)));
             bool __result = false;
             return __result;
          }
@@ -199,14 +199,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// during it. The dialog view is moved to the position in mqa only after cpt has filled
          /// mqa in.
          /// </summary>
-         public virtual bool mqu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rd, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ana, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrh, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz mqy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fud fxk, bool mri, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrj, bool mrk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual bool mqu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ana, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrh, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz mqy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fud fxk, bool mri, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrj, bool mrk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             // mqy is deep-copied on entry and again when stored in moq, so later changes to the
             // caller's Doz do not move the dialog.
             mqy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) mqy.__getDeepCopy(GlobalContext));
             bool __result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V _prj_visuelembase_Mpq_2_mqu_clientsize_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint _prj_visuelembase_Mpq_2_mqu_clientsize_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq _prj_visuelembase_Mpq_2_mqu_paintview_0 = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx _prj_visuelembase_Mpq_2_mqu_currentview_0 = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm _prj_visuelembase_Mpq_2_mqu_mask_1 = null;
@@ -232,13 +232,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                this.mpu[((int) (short) 0)] = mrj;
             }
-            _prj_visuelembase_Mpq_2_mqu_clientsize_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) this.GetSize(GlobalContext));
+            _prj_visuelembase_Mpq_2_mqu_clientsize_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.GetSize(GlobalContext));
             _prj_visuelembase_Mpq_2_mqu_paintview_0.cpr(this, GlobalContext);
             this.mpy.mqc = ((bool) true);
             // This call needs paintview to be a Cpq. The current view from aeg is cast with "as",
             // so any other type reaches here as null.
             _prj_visuelembase_Mpq_2_mqu_paintview_0.cpt(rd, _prj_visuelembase_Mpq_2_mqu_clientsize_0, mrh, this, ana, this.mpy.mqa, fxk, mqy, GlobalContext);
-            this.mpy.moq.dqh(this.mpy.mqa.vf, this.mpy.mqa.vg, GlobalContext);
+            this.mpy.moq.dqh(this.mpy.mqa.X, this.mpy.mqa.Y, GlobalContext);
             ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx) _prj_visuelembase_Mpq_2_mqu_paintview_0).bjk(this, ana, ((bool) false), rd, null, this.fyv(fxk, GlobalContext), GlobalContext);
             return __result;
          }
@@ -393,7 +393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// </summary>
          public virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
-            PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             __result = this.mpw.cqq(GlobalContext);
             return __result;
          }
@@ -428,7 +428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// </summary>
          public virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint GetSize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
-            PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_GetSize_oldview_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_GetSize_tmpView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
             float _prj_visuelembase_Mpq_2_GetSize_maskLeft_0 = ((float) 0);
@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
    public class Mpz
       {
          public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz moq;
-         public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V mqa;
+         public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint mqa;
          public bool mqb;
          public bool mqc;
          public bool mqd;
@@ -597,7 +597,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             this.moq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
-            this.mqa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            this.mqa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             this.mqb = ((bool) false);
             this.mqc = ((bool) false);
             this.mqd = ((bool) false);
@@ -617,7 +617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          {
             Mpz f = (Mpz) obj;
             this.moq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) f.moq.__getDeepCopy(GlobalContext));
-            this.mqa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) f.mqa.__getDeepCopy(GlobalContext));
+            this.mqa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) f.mqa.__getDeepCopy(GlobalContext));
             this.mqb = f.mqb;
             this.mqc = f.mqc;
             this.mqd = f.mqd;

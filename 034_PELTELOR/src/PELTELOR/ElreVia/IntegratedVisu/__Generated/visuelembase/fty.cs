@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ecb fuu;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fuv;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fuv;
 		
 		public PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC fuw;
 		
@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.fut = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cuq(GlobalContext);
 			this.csd = null;
 			this.fuu = null;
-			this.fuv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			this.fuv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			this.fuw = null;
 			this.fux = false;
 			this.fuy = __Predefined.__ArrayCopy.__CREATE_19(new int[] {
@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.fut = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cuq)(__casted.fut.__getDeepCopy(GlobalContext)));
 			this.csd = __casted.csd;
 			this.fuu = __casted.fuu;
-			this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(__casted.fuv.__getDeepCopy(GlobalContext)));
+			this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__casted.fuv.__getDeepCopy(GlobalContext)));
 			this.fuw = __casted.fuw;
 			this.fux = __casted.fux;
 			this.fuy = __casted.fuy;
@@ -191,32 +191,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// must follow each call to undo it. Bit 65536 of wa is passed through as the last flag. A
 		/// dialog whose Cs.clz info reports at least 1 uses cli instead of rk.
 		/// </summary>
-		public virtual bool fvu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fvu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe mv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V nc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle mv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint nc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			bool mw = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC cll = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fwc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fwc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool fwd = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt oo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
 			mw = true;
-			nc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
+			nc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			fwd = ((wa & ((long)(65536))) != ((long)(0)));
-			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.fuv.__getDeepCopy(GlobalContext)));
+			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
 			if ((this.csd.agn && this.csd.cjk)) {
 				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Ct.aab)).GetCurrentVisu(this.csd, GlobalContext);
-				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(cll.GetSize(GlobalContext)));
-				fwc.vn.vf = ((short)(0));
-				fwc.vn.vg = ((short)(0));
-				fwc.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(fwb.__getDeepCopy(GlobalContext)));
+				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
+				fwc.TopLeft.X = ((short)(0));
+				fwc.TopLeft.Y = ((short)(0));
+				fwc.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(fwb.__getDeepCopy(GlobalContext)));
 			}
 			if (__global.Visuelembase.dub(og, GlobalContext)) {
 				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp0 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 				tmp0.value = mw;
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp1 = this.fxk(fwc, nc, tmp0, agl, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp1 = this.fxk(fwc, nc, tmp0, agl, GlobalContext);
 				mw = tmp0.value;
 				mv = tmp1;
 			}
@@ -224,10 +224,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((this.csd.agn && this.csd.cjk)) {
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp2 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 					tmp2.value = mw;
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp3 = __global.Visuelembase.fzx(fwc, nc, tmp2, GlobalContext);
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = __global.Visuelembase.fzx(fwc, nc, tmp2, GlobalContext);
 					mw = tmp2.value;
 					mv = tmp3;
-					this.fzc(mv, og, mv.vo, GlobalContext);
+					this.fzc(mv, og, mv.BottomRight, GlobalContext);
 				}
 				else {
 					this.fzc(mv, og, nc, GlobalContext);
@@ -261,7 +261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual bool cid(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue bum, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cif cie, object chz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool cid(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue bum, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cif cie, object chz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			short ls = ((short)(0));
 			ls = this.fyi(bcx, abs, bou, og, abx, bov, GlobalContext);
@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			short ls = ((short)(0));
-			ls = this.fyi(bcx, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), bou, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), bov, GlobalContext);
+			ls = this.fyi(bcx, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), bou, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), bov, GlobalContext);
 			if ((0 <= ls)) {
 				ux = true;
 				this.fva[ls].bow = bow;
@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual bool bul(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue bum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool bul(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue bum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			short ls = ((short)(0));
@@ -307,11 +307,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public virtual bool OpenDialog2(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, bool abw, PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle og, PELTELOR.ElreVia.VisuGenerated.IVisuStructDialogOutputInfoList abx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			ux = this.bjk(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), 0, GlobalContext);
+			ux = this.bjk(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), 0, GlobalContext);
 			return ux;
 		}
 		
-		public virtual bool bjk(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool bjk(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			short ls = ((short)(0));
@@ -351,10 +351,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.csd = qo;
 			this.fuu = this.csd.agg.eca;
 			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
-				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(qo.bec.__getDeepCopy(GlobalContext)));
+				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.bec.__getDeepCopy(GlobalContext)));
 			}
 			else {
-				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(qo.ago.__getDeepCopy(GlobalContext)));
+				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.ago.__getDeepCopy(GlobalContext)));
 			}
 			this.fuw = qo.agg.ahp;
 			this.fzb(GlobalContext);
@@ -373,9 +373,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool cib(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fbg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V mm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fwg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint mm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fwg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			long ssx = 0;
 			this.csd.agg.edx.eea = false;
 			qo.agg.edx.eed = false;
@@ -541,27 +541,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// Horizontal alignment with the element ctl: 0 left, 1 centred, 2 right. For example, ctl
 		/// 100..300 with a width of 80 centres at 200-40 = 160.
 		/// </summary>
-		public virtual bool fwm(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fyv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz fxm, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ctl, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cpw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fwm(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fyv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz fxm, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ctl, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			if ((fxm.fud == ((short)(0)))) {
-				fyv.vn.vf = ((short)(ctl.vn.vf));
-				fyv.vo.vf = ((short)((ctl.vn.vf + fxm.uc)));
+				fyv.TopLeft.X = ((short)(ctl.TopLeft.X));
+				fyv.BottomRight.X = ((short)((ctl.TopLeft.X + fxm.uc)));
 			}
 			else {
 				if ((fxm.fud == ((short)(1)))) {
-					fyv.vn.vf = ((short)((ctl.vn.vf + ((short)(((ctl.vo.vf - ctl.vn.vf) 
+					fyv.TopLeft.X = ((short)((ctl.TopLeft.X + ((short)(((ctl.BottomRight.X - ctl.TopLeft.X) 
 											/ 2))))));
-					fyv.vn.vf = ((short)((fyv.vn.vf - (fxm.uc / 2))));
-					fyv.vo.vf = ((short)((ctl.vn.vf + fxm.uc)));
+					fyv.TopLeft.X = ((short)((fyv.TopLeft.X - (fxm.uc / 2))));
+					fyv.BottomRight.X = ((short)((ctl.TopLeft.X + fxm.uc)));
 				}
 				else {
 					if ((fxm.fud == ((short)(2)))) {
-						fyv.vn.vf = ((short)((ctl.vo.vf - fxm.uc)));
-						fyv.vo.vf = ((short)(ctl.vo.vf));
+						fyv.TopLeft.X = ((short)((ctl.BottomRight.X - fxm.uc)));
+						fyv.BottomRight.X = ((short)(ctl.BottomRight.X));
 					}
 				}
 			}
-			cpw.vf = ((short)(fyv.vn.vf));
+			cpw.X = ((short)(fyv.TopLeft.X));
 			return ux;
 		}
 		
@@ -689,9 +689,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool ux = false;
 			short ls = ((short)(0));
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe wij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe vcs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ich = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle wij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle vcs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ich = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC seo = null;
 			long ssx = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
@@ -759,7 +759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								this.csd.agk.afe.afu = true;
 								seo = fbf.dxl.abv;
 								ssx = ((fbf.dxl.agl & 4294967295));
-								vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(fbf.dxl.rd.__getDeepCopy(GlobalContext)));
+								vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fbf.dxl.rd.__getDeepCopy(GlobalContext)));
 								gai = this.GetClientInterface(seo, this.csd, GlobalContext);
 								this.fwb(seo, gai, fbf.ede, seo.GetResult(GlobalContext), GlobalContext);
 								this.fva[ls].bow = fbf.dxl.bow;
@@ -788,7 +788,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								// entry is removed from the list, while the dialog can still be
 								// found.
 								this.fyq(false, GlobalContext);
-								ich = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.dxl.abv)).GetSize(GlobalContext)));
+								ich = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.dxl.abv)).GetSize(GlobalContext)));
 								wij = this.fxr(ich, vcs, ssx, (this.csd.cjk & this.csd.agn), GlobalContext);
 								this.fym(fbf.dxl.abv, vcs, wij, fbf.dxl.agl, GlobalContext);
 								// The entry is removed only after its area has been queued for
@@ -830,22 +830,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// size; bit 2 of the flags, which defers to gcm; or centring within fyt with proportional
 		/// shrinking when the dialog is larger.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fxk(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fyt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bzg, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fzw, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fxk(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fyt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bzg, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fzw, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
-			fyt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(fyt.__getDeepCopy(GlobalContext)));
-			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(bzg.__getDeepCopy(GlobalContext)));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			fyt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fyt.__getDeepCopy(GlobalContext)));
+			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(bzg.__getDeepCopy(GlobalContext)));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			float fxn = ((float)(1));
 			bool fxo = false;
 			bool fxp = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			if (__global.Visuelembase.Ct.bz.GetBoolValue(__global.Visuelembase.Cyv.ddy.GetString(), __global.Visuelembase.Cyv.dek, GlobalContext)) {
-				fxm.vn.vf = ((short)(0));
-				fxm.vn.vg = ((short)(0));
-				fxm.vo.vf = ((short)((bzg.vf - 1)));
-				fxm.vo.vg = ((short)((bzg.vg - 1)));
-				ux = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(fxm.__getDeepCopy(GlobalContext)));
+				fxm.TopLeft.X = ((short)(0));
+				fxm.TopLeft.Y = ((short)(0));
+				fxm.BottomRight.X = ((short)((bzg.X - 1)));
+				fxm.BottomRight.Y = ((short)((bzg.Y - 1)));
+				ux = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fxm.__getDeepCopy(GlobalContext)));
 				return ux;
 			}
 			if (((bjl & __ConversionFunctions.INT_TO_DWORD(2)) != ((long)(0)))) {
@@ -853,50 +853,50 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((null != fzw)) {
 					tmp8.value = fzw.value;
 				}
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp9 = __global.Visuelembase.gcm(this.csd.agk.afc.erl(GlobalContext), this.fuv, bzg, tmp8, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp9 = __global.Visuelembase.gcm(this.csd.agk.afc.erl(GlobalContext), this.fuv, bzg, tmp8, GlobalContext);
 				if ((null != fzw)) {
 					fzw.value = tmp8.value;
 				}
 				ux = tmp9;
 			}
 			else {
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp10 = fyt;
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tmp11 = __global.Visuelembase.eba(tmp10, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp10 = fyt;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp11 = __global.Visuelembase.eba(tmp10, GlobalContext);
 				fyr = tmp11;
 				// Centring example: an area 800 wide and a dialog 400 wide give a left edge of
 				// (800-400)/2 = 200 plus the area's own left edge.
-				if ((fyr.vf >= bzg.vf)) {
-					fxm.vn.vf = ((short)(((((short)(((fyr.vf - bzg.vf) 
-											/ 2)))) + fyt.vn.vf)));
-					fxm.vo.vf = ((short)((fxm.vn.vf + ((short)((bzg.vf - 1))))));
+				if ((fyr.X >= bzg.X)) {
+					fxm.TopLeft.X = ((short)(((((short)(((fyr.X - bzg.X) 
+											/ 2)))) + fyt.TopLeft.X)));
+					fxm.BottomRight.X = ((short)((fxm.TopLeft.X + ((short)((bzg.X - 1))))));
 				}
 				else {
-					fxm.vn.vf = ((short)(fyt.vn.vf));
-					fxm.vo.vf = ((short)(fyt.vo.vf));
+					fxm.TopLeft.X = ((short)(fyt.TopLeft.X));
+					fxm.BottomRight.X = ((short)(fyt.BottomRight.X));
 					// The caller's flag is cleared whenever the dialog has to be shrunk to fit.
 					if ((fzw != __global.Visuelembase.E.yd)) {
 						fzw.value = false;
 					}
 					fxo = true;
 				}
-				if ((fyr.vg >= bzg.vg)) {
-					fxm.vn.vg = ((short)(((((short)(((fyr.vg - bzg.vg) 
-											/ 2)))) + fyt.vn.vg)));
-					fxm.vo.vg = ((short)((fxm.vn.vg + ((short)((bzg.vg - 1))))));
+				if ((fyr.Y >= bzg.Y)) {
+					fxm.TopLeft.Y = ((short)(((((short)(((fyr.Y - bzg.Y) 
+											/ 2)))) + fyt.TopLeft.Y)));
+					fxm.BottomRight.Y = ((short)((fxm.TopLeft.Y + ((short)((bzg.Y - 1))))));
 				}
 				else {
-					fxm.vn.vg = ((short)(fyt.vn.vg));
-					fxm.vo.vg = ((short)(fyt.vo.vg));
+					fxm.TopLeft.Y = ((short)(fyt.TopLeft.Y));
+					fxm.BottomRight.Y = ((short)(fyt.BottomRight.Y));
 					// When only the height is too large, the width is scaled by the same ratio.
 					// For example, an area 300 high and a dialog 600 high give a ratio of 0.5, so
 					// a dialog 400 wide becomes 200 wide, centred horizontally.
 					if ((fxo == false)) {
-						fxn = ((float)((((fyr.vg * ((float)(1)))) 
-										/ bzg.vg)));
-						bzg.vf = __ConversionFunctions.REAL_TO_INT(((float)(((bzg.vf * fxn)))));
-						fxm.vn.vf = ((short)(((((short)(((fyr.vf - bzg.vf) 
-												/ 2)))) + fyt.vn.vf)));
-						fxm.vo.vf = ((short)((fxm.vn.vf + bzg.vf)));
+						fxn = ((float)((((fyr.Y * ((float)(1)))) 
+										/ bzg.Y)));
+						bzg.X = __ConversionFunctions.REAL_TO_INT(((float)(((bzg.X * fxn)))));
+						fxm.TopLeft.X = ((short)(((((short)(((fyr.X - bzg.X) 
+												/ 2)))) + fyt.TopLeft.X)));
+						fxm.BottomRight.X = ((short)((fxm.TopLeft.X + bzg.X)));
 					}
 					if ((fzw != __global.Visuelembase.E.yd)) {
 						fzw.value = false;
@@ -907,14 +907,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// / bzg.vf, and the dialog is then centred vertically.
 				if (((fxp == false) 
 							&& (fxo == true))) {
-					fxn = ((float)((((fyr.vf * ((float)(1)))) 
-									/ bzg.vf)));
-					bzg.vg = __ConversionFunctions.REAL_TO_INT(((float)(((bzg.vg * fxn)))));
-					fxm.vn.vg = ((short)(((((short)(((fyr.vg - bzg.vg) 
-											/ 2)))) + fyt.vn.vg)));
-					fxm.vo.vg = ((short)((fxm.vn.vg + bzg.vg)));
+					fxn = ((float)((((fyr.X * ((float)(1)))) 
+									/ bzg.X)));
+					bzg.Y = __ConversionFunctions.REAL_TO_INT(((float)(((bzg.Y * fxn)))));
+					fxm.TopLeft.Y = ((short)(((((short)(((fyr.Y - bzg.Y) 
+											/ 2)))) + fyt.TopLeft.Y)));
+					fxm.BottomRight.Y = ((short)((fxm.TopLeft.Y + bzg.Y)));
 				}
-				ux = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(fxm.__getDeepCopy(GlobalContext)));
+				ux = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fxm.__getDeepCopy(GlobalContext)));
 			}
 			return ux;
 		}
@@ -922,14 +922,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual void fxo(long nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fvl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool fxr = true;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em fxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots fxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			this.fvu(this.csd.cb, fvl.dxl.abv, fvl.dxl.rd, fvl.dxl.agl, nb, GlobalContext);
 			if (((nb & ((long)(65536))) == ((long)(65536)))) {
 				fxr = false;
-				fxt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
-				fxt.vf = ((short)((fvl.dxl.rd.vn.vf + fxt.vf)));
-				fxt.vg = ((short)((fvl.dxl.rd.vn.vg + fxt.vg)));
+				fxt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
+				fxt.X = ((short)((fvl.dxl.rd.vn.vf + fxt.X)));
+				fxt.Y = ((short)((fvl.dxl.rd.vn.vg + fxt.Y)));
 				__global.Visuelembase.Cq(fvl.dxl.rd.vn, fxt, fxs, GlobalContext);
 				if (this.csd.agg.ahg.rb(fxs, this.csd, GlobalContext)) {
 					fxr = true;
@@ -968,28 +968,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// size is added, scaled through fzx when the client uses scaling. With scaling on (agn),
 		/// the result is also passed to sx.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fxr(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bzg, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ach, long agl, bool agn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fxr(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bzg, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ach, long agl, bool agn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
-			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(bzg.__getDeepCopy(GlobalContext)));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(bzg.__getDeepCopy(GlobalContext)));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool fxo = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC cll = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fwc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fxu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fwc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fxu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			fxo = true;
-			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.fuv.__getDeepCopy(GlobalContext)));
+			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
 			if (agn) {
 				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Ct.aab)).GetCurrentVisu(this.csd, GlobalContext);
-				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(cll.GetSize(GlobalContext)));
-				fwc.vn.vf = ((short)(0));
-				fwc.vn.vg = ((short)(0));
-				fwc.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(fwb.__getDeepCopy(GlobalContext)));
+				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
+				fwc.TopLeft.X = ((short)(0));
+				fwc.TopLeft.Y = ((short)(0));
+				fwc.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(fwb.__getDeepCopy(GlobalContext)));
 			}
 			if (__global.Visuelembase.dub(ach, GlobalContext)) {
 				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp0 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 				tmp0.value = fxo;
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp1 = this.fxk(fwc, bzg, tmp0, agl, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp1 = this.fxk(fwc, bzg, tmp0, agl, GlobalContext);
 				fxo = tmp0.value;
 				ux = tmp1;
 			}
@@ -997,20 +997,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if (agn) {
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp2 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 					tmp2.value = fxo;
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp3 = __global.Visuelembase.fzx(fwc, bzg, tmp2, GlobalContext);
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = __global.Visuelembase.fzx(fwc, bzg, tmp2, GlobalContext);
 					fxo = tmp2.value;
 					ux = tmp3;
-					this.fzc(ux, ach, ux.vo, GlobalContext);
+					this.fzc(ux, ach, ux.BottomRight, GlobalContext);
 				}
 				else {
 					this.fzc(ux, ach, bzg, GlobalContext);
 				}
 			}
 			if (agn) {
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp4 = ux;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp4 = ux;
 				this.csd.agg.ahg.sx(tmp4, GlobalContext);
 			}
-			fxu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(ux.__getDeepCopy(GlobalContext)));
+			fxu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(ux.__getDeepCopy(GlobalContext)));
 			return fxu;
 		}
 		
@@ -1116,7 +1116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// and stamped with the current fvc value and the client's cza value, so a later pass can
 		/// drop it if the client has changed.
 		/// </summary>
-		public virtual short fyi(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual short fyi(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			short ux = 0;
 			short ls = 0;
@@ -1134,7 +1134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					fql = ((wyq & 4294967295));
 					this.fva[ls].fvh = ((fql & 4294967295));
 					if ((og != __global.Visuelembase.E.yd)) {
-						this.fva[ls].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(og.__getDeepCopy(GlobalContext)));
+						this.fva[ls].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og.__getDeepCopy(GlobalContext)));
 					}
 					else {
 						this.fva[ls].rd.vn.vf = ((short)(0));
@@ -1181,25 +1181,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// rectangle csz in the free fuy slots so that GetUpdateRects repaints both. The old area
 		/// is skipped when Ia reports it against csz. When no slot is free the area is dropped.
 		/// </summary>
-		public virtual bool fym(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rj, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe csz, long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fym(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rj, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle csz, long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
-			rj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(rj.__getDeepCopy(GlobalContext)));
-			csz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(csz.__getDeepCopy(GlobalContext)));
+			rj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rj.__getDeepCopy(GlobalContext)));
+			csz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(csz.__getDeepCopy(GlobalContext)));
 			bool ux = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe at = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle at = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			int mk = 0;
-			at = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).GetSurroundingRect(GlobalContext)));
+			at = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).GetSurroundingRect(GlobalContext)));
 			this.fvu(this.csd.cb, abv, rj, nb, ((long)(0)), GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp12 = at;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp12 = at;
 			this.csd.agg.ahg.sx(tmp12, GlobalContext);
 			this.fzd(this.csd.cb, abv, rj, nb, ((long)(0)), GlobalContext);
-			at.vo.vf = ((short)((at.vo.vf - ((short)(1)))));
-			at.vo.vg = ((short)((at.vo.vg - ((short)(1)))));
+			at.BottomRight.X = ((short)((at.BottomRight.X - ((short)(1)))));
+			at.BottomRight.Y = ((short)((at.BottomRight.Y - ((short)(1)))));
 			if ((__global.Visuelembase.Ia(at, csz, GlobalContext) == false)) {
 				mk = 0;
 				while ((mk <= __global.Visuelembase.Gbr.gbq)) {
 					if ((this.fuy[mk].bin == false)) {
-						this.fuy[mk].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(at.__getDeepCopy(GlobalContext)));
+						this.fuy[mk].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(at.__getDeepCopy(GlobalContext)));
 						this.fuy[mk].bin = true;
 						break;
 					}
@@ -1209,7 +1209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = 0;
 			while ((mk <= __global.Visuelembase.Gbr.gbq)) {
 				if ((this.fuy[mk].bin == false)) {
-					this.fuy[mk].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(csz.__getDeepCopy(GlobalContext)));
+					this.fuy[mk].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(csz.__getDeepCopy(GlobalContext)));
 					this.fuy[mk].bin = true;
 					break;
 				}
@@ -1342,10 +1342,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool acd(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe vcs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V nem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle vcs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint nem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
 			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
@@ -1353,8 +1353,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				seo = this.fuu.ecg.cuk(mk, GlobalContext);
 				if ((seo.dxl.abw == true)) {
 					ps = __global.Visuelembase.Bv(vk, GlobalContext);
-					nem = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetSize(GlobalContext)));
-					vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(seo.dxl.rd.__getDeepCopy(GlobalContext)));
+					nem = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetSize(GlobalContext)));
+					vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(seo.dxl.rd.__getDeepCopy(GlobalContext)));
 					if (__global.Visuelembase.dub(vcs, GlobalContext)) {
 						fws = this.fxk(this.fuv, nem, null, seo.dxl.agl, GlobalContext);
 					}
@@ -1446,59 +1446,59 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// fallback to above (fua 2). fwm then sets the horizontal alignment. The result is written
 		/// to cpu, and its top-left corner to cpw.
 		/// </summary>
-		public virtual bool cpt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe cpu, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cpv, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cpw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow cts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool cpt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cpu, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpv, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow cts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fbg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fbh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool fbi = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC cll = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fwc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fwc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			float sof = ((float)(0));
 			float btv = ((float)(0));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ymx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz(GlobalContext);
 			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
-				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(qo.bec.__getDeepCopy(GlobalContext)));
+				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.bec.__getDeepCopy(GlobalContext)));
 			}
 			else {
-				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(qo.ago.__getDeepCopy(GlobalContext)));
+				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.ago.__getDeepCopy(GlobalContext)));
 			}
-			fbh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(bow.GetSurroundingRect(GlobalContext)));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tmp18 = fbh.vn;
+			fbh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(bow.GetSurroundingRect(GlobalContext)));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp18 = fbh.TopLeft;
 			cts.azu(tmp18, GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tmp19 = fbh.vo;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp19 = fbh.BottomRight;
 			cts.azu(tmp19, GlobalContext);
 			ymx = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz)(ctr.__getDeepCopy(GlobalContext)));
 			ymx.ud = cts.auu(ymx.ud, GlobalContext);
 			ymx.uc = cts.auv(ymx.uc, GlobalContext);
 			if ((ctr.fua == ((short)(2)))) {
-				cpw.vf = ((short)(fbh.vn.vf));
+				cpw.X = ((short)(fbh.TopLeft.X));
 				this.fwm(fwc, ymx, fbh, cpw, GlobalContext);
-				if (((fbh.vo.vg + ymx.ud) < fbg.vo.vg)) {
-					fwc.vn.vg = ((short)(fbh.vo.vg));
-					fwc.vo.vg = ((short)((fbh.vo.vg + ymx.ud)));
-					cpw.vg = ((short)(fbh.vo.vg));
+				if (((fbh.BottomRight.Y + ymx.ud) < fbg.BottomRight.Y)) {
+					fwc.TopLeft.Y = ((short)(fbh.BottomRight.Y));
+					fwc.BottomRight.Y = ((short)((fbh.BottomRight.Y + ymx.ud)));
+					cpw.Y = ((short)(fbh.BottomRight.Y));
 				}
 				else {
-					fwc.vn.vg = ((short)((fbh.vn.vg - ymx.ud)));
-					fwc.vo.vg = ((short)(fbh.vn.vg));
-					cpw.vg = ((short)((fbh.vn.vg - ymx.ud)));
+					fwc.TopLeft.Y = ((short)((fbh.TopLeft.Y - ymx.ud)));
+					fwc.BottomRight.Y = ((short)(fbh.TopLeft.Y));
+					cpw.Y = ((short)((fbh.TopLeft.Y - ymx.ud)));
 				}
 			}
 			else {
 				if ((ctr.fua == ((short)(0)))) {
-					fwc.vn.vg = ((short)((fbh.vn.vg - ymx.ud)));
-					fwc.vo.vg = ((short)(fbh.vn.vg));
-					cpw.vg = ((short)((fbh.vn.vg - ymx.ud)));
+					fwc.TopLeft.Y = ((short)((fbh.TopLeft.Y - ymx.ud)));
+					fwc.BottomRight.Y = ((short)(fbh.TopLeft.Y));
+					cpw.Y = ((short)((fbh.TopLeft.Y - ymx.ud)));
 					this.fwm(fwc, ymx, fbh, cpw, GlobalContext);
 				}
 				else {
 					if ((ctr.fua == ((short)(1)))) {
-						fwc.vn.vg = ((short)(fbh.vo.vg));
-						fwc.vo.vg = ((short)((fbh.vo.vg + ymx.ud)));
-						cpw.vg = ((short)(fbh.vo.vg));
+						fwc.TopLeft.Y = ((short)(fbh.BottomRight.Y));
+						fwc.BottomRight.Y = ((short)((fbh.BottomRight.Y + ymx.ud)));
+						cpw.Y = ((short)(fbh.BottomRight.Y));
 						this.fwm(fwc, ymx, fbh, cpw, GlobalContext);
 					}
 				}
@@ -1518,10 +1518,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short ls = ((short)(0));
 			int mk = 0;
 			int rcg = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe csz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe hmi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fgh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fyi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle csz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle hmi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fgh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC hak = null;
 			long ssx = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
@@ -1557,13 +1557,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual bool fzc(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fzy, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe om, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bzg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(bzg.__getDeepCopy(GlobalContext)));
+		public virtual bool fzc(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fzy, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle om, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bzg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			bzg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(bzg.__getDeepCopy(GlobalContext)));
 			bool ux = false;
-			fzy.vn.vf = ((short)(om.vn.vf));
-			fzy.vn.vg = ((short)(om.vn.vg));
-			fzy.vo.vf = ((short)((om.vn.vf + bzg.vf)));
-			fzy.vo.vg = ((short)((om.vn.vg + bzg.vg)));
+			fzy.TopLeft.X = ((short)(om.TopLeft.X));
+			fzy.TopLeft.Y = ((short)(om.TopLeft.Y));
+			fzy.BottomRight.X = ((short)((om.TopLeft.X + bzg.X)));
+			fzy.BottomRight.Y = ((short)((om.TopLeft.Y + bzg.Y)));
 			return ux;
 		}
 		
@@ -1591,33 +1591,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// Mirror of fvu. The rectangle is computed the same way, so that clh or sn undo exactly
 		/// what cli or rk set up.
 		/// </summary>
-		public virtual bool fzd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fzd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			bool fwm = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC cll = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fxc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fxq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fxc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fxq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool fxr = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt oo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
 			fwm = true;
-			fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
+			fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			fxr = ((wa & ((long)(65536))) != ((long)(0)));
-			fxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.fuv.__getDeepCopy(GlobalContext)));
+			fxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
 			if ((this.csd.agn && this.csd.cjk)) {
 				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Ct.aab)).GetCurrentVisu(this.csd, GlobalContext);
-				fxc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(cll.GetSize(GlobalContext)));
-				fxd.vn.vf = ((short)(0));
-				fxd.vn.vg = ((short)(0));
-				fxd.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(fxc.__getDeepCopy(GlobalContext)));
+				fxc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
+				fxd.TopLeft.X = ((short)(0));
+				fxd.TopLeft.Y = ((short)(0));
+				fxd.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(fxc.__getDeepCopy(GlobalContext)));
 			}
 			if (__global.Visuelembase.dub(og, GlobalContext)) {
 				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp0 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 				tmp0.value = fwm;
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp1 = this.fxk(fxd, fwb, tmp0, agl, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp1 = this.fxk(fxd, fwb, tmp0, agl, GlobalContext);
 				fwm = tmp0.value;
 				fws = tmp1;
 			}
@@ -1625,10 +1625,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((this.csd.agn && this.csd.cjk)) {
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp2 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 					tmp2.value = fwm;
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tmp3 = __global.Visuelembase.fzx(fxd, fwb, tmp2, GlobalContext);
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = __global.Visuelembase.fzx(fxd, fwb, tmp2, GlobalContext);
 					fwm = tmp2.value;
 					fws = tmp3;
-					this.fzc(fws, og, fws.vo, GlobalContext);
+					this.fzc(fws, og, fws.BottomRight, GlobalContext);
 				}
 				else {
 					this.fzc(fws, og, fwb, GlobalContext);
@@ -1791,11 +1791,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// </summary>
 		public virtual void fzk(long nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fvl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fzr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fzr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool fqm = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC fzg = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fzs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fzh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fzs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fzh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			long oqx = 0;
 			short ls = 0;
 			bool tef = false;
@@ -1809,7 +1809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			if (((nb & ((long)(4))) == ((long)(0))) & !fvl.dxl.crg) {
 				if (((nb & ((long)(65536))) != ((long)(0)))) {
 					nb = (((nb | ((long)(131072)))) & 4294967295);
-					fzs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
+					fzs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
 					fzr = this.fxr(fzs, fvl.dxl.rd, fvl.dxl.agl, (this.csd.cjk && this.csd.agn), GlobalContext);
 					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Ct.bz.GetDintValue(__global.Visuelembase.Cyv.dfc.GetString(), 200, GlobalContext))))));
 					tef = __global.Visuelembase.Ct.bz.GetBoolValue(__global.Visuelembase.Cyv.dfb.GetString(), true, GlobalContext);
@@ -1817,7 +1817,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						oqx = ((__global.Visuelembase.Ct.aqf.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
 					}
 					fzh = this.csd.agg.ahg.bzf(fzs, GlobalContext);
-					this.csd.cb.cnn(fzr.vn.vf, fzr.vn.vg, fzh.vf, fzh.vg, ls, oqx, GlobalContext);
+					this.csd.cb.cnn(fzr.TopLeft.X, fzr.TopLeft.Y, fzh.X, fzh.Y, ls, oqx, GlobalContext);
 				}
 				if (((nb & ((long)(2))) != ((long)(0)))) {
 					nb = (((nb | ((long)(16)))) & 4294967295);
@@ -2024,7 +2024,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool OpenDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, bool abw, PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle og, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
-			ux = this.OpenDialog2(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(og)), null, GlobalContext);
+			ux = this.OpenDialog2(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), null, GlobalContext);
 			return ux;
 		}
 		
@@ -2037,9 +2037,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			short ls = ((short)(0));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe csz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe fgh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fyi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle csz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fgh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC hak = null;
 			long ssx = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
@@ -2084,13 +2084,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 							this.fva[ls].fvk.cht(1, this.fva[ls].abs, GlobalContext);
 							this.fva[ls].fvk.cig(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext)), GlobalContext);
 						}
-						fgh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.fva[ls].rd.__getDeepCopy(GlobalContext)));
+						fgh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fva[ls].rd.__getDeepCopy(GlobalContext)));
 						seo.dxl.bow = this.fva[ls].bow;
 						seo.dxl.bum = this.fva[ls].bum;
 						seo.dxl.chz = this.fva[ls].chz;
 						hak = this.fva[ls].abv;
 						seo.dxl.abv = this.fva[ls].abv;
-						seo.dxl.rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(fgh.__getDeepCopy(GlobalContext)));
+						seo.dxl.rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fgh.__getDeepCopy(GlobalContext)));
 						seo.ede = this.fva[ls].abx;
 						seo.dxl.ecf = ((this.fva[ls].ecf & 4294967295));
 						seo.dxl.abw = this.fva[ls].abw;
@@ -2111,7 +2111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						seo.dxl.ecl = (((seo.dxl.ecl | ((long)(1)))) & 4294967295);
 						this.fuu.ecg.cuj(seo, GlobalContext);
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(hak)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
-						fyi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(hak)).GetSize(GlobalContext)));
+						fyi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(hak)).GetSize(GlobalContext)));
 						// Only a modal dialog passes its flags on to placement. A modeless one
 						// uses 0, so the bit-2 placement path in fxk is never taken for it.
 						csz = this.fxr(fyi, fgh, ssx, (this.csd.cjk && this.csd.agn), GlobalContext);

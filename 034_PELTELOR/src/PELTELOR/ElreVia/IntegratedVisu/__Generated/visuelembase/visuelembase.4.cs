@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			System.Boolean _ResultObject = default(System.Boolean);
 			
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V position = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			
 			System.Int64 checksum = ((System.Int64) 0);
 			System.Int32 oldX = ((System.Int32) 0);
@@ -191,8 +191,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// falls outside the Int16 range.
 			if ( ( inputEvent.ajk == InternalContext.Cmpvisuhandler.Fd.bvf ) )
 			{
-				this.ieb.ied = Convert.ToInt16( this.htd.agg.ahg.bzj( position.vf, GlobalContext ) );
-				this.ieb.iee = Convert.ToInt16( this.htd.agg.ahg.cgf( position.vg, GlobalContext ) );
+				this.ieb.ied = Convert.ToInt16( this.htd.agg.ahg.bzj( position.X, GlobalContext ) );
+				this.ieb.iee = Convert.ToInt16( this.htd.agg.ahg.cgf( position.Y, GlobalContext ) );
 				
 				return _ResultObject;
 			}
@@ -206,8 +206,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// The new raw position is the old clamped position plus the drag distance, where the
 			// distance is stored start minus current pointer. With oldX 100, ied 50 and a pointer
 			// now at 30, cmw becomes 120. Moving the pointer left or up therefore scrolls forward.
-			this.hog( oldX + ( this.ieb.ied - this.htd.agg.ahg.bzj( position.vf, GlobalContext ) ), GlobalContext );
-			this.hoh( oldY + ( this.ieb.iee - this.htd.agg.ahg.cgf( position.vg, GlobalContext ) ), GlobalContext );
+			this.hog( oldX + ( this.ieb.ied - this.htd.agg.ahg.bzj( position.X, GlobalContext ) ), GlobalContext );
+			this.hoh( oldY + ( this.ieb.iee - this.htd.agg.ahg.cgf( position.Y, GlobalContext ) ), GlobalContext );
 			
 			// ieg is brought forward only if the view was in sync before this event. A redraw that
 			// was already pending stays pending, because ieq keeps seeing a difference.
@@ -598,19 +598,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// This does nothing when handle is -1. The reset of handle at the end changes only the
 		/// local copy, not the caller's value.
 		/// </summary>
-		public virtual void ifa(System.Int16 handle, System.Int32 x, System.Int32 y, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ClientData, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bounds, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe result, IGlobalContext GlobalContext)
+		public virtual void ifa(System.Int16 handle, System.Int32 x, System.Int32 y, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ClientData, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result, IGlobalContext GlobalContext)
 		{
 			if ( handle != -1 )
 			{
 				ClientData.cb.byf(handle, GlobalContext);
 				ClientData.cdc.dta(handle, GlobalContext);
 				
-				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe firstBounds = bounds;
+				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle firstBounds = bounds;
 				
-				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe firstRect = this.ifb(x, y, firstBounds, GlobalContext);
-				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe secondBounds = bounds;
+				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle firstRect = this.ifb(x, y, firstBounds, GlobalContext);
+				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle secondBounds = bounds;
 				
-				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe secondRect = this.ifb(x, y, secondBounds, GlobalContext);
+				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle secondRect = this.ifb(x, y, secondBounds, GlobalContext);
 				result.__MOVE(secondRect, GlobalContext);
 				handle = ((System.Int16) (-1));
 			}
@@ -623,36 +623,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// non-negative fixed size sets the end to start plus that size. Otherwise the end is taken
 		/// from bounds.
 		/// </summary>
-		public virtual global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ifb(System.Int32 x, System.Int32 y, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bounds, IGlobalContext GlobalContext)
+		public virtual global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ifb(System.Int32 x, System.Int32 y, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds, IGlobalContext GlobalContext)
 		{
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe _ResultObject = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle _ResultObject = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			
 			if ( ! this.bym )
 			{
-				_ResultObject.vn.vf = __ConversionFunctions.DINT_TO_INT( x );
+				_ResultObject.TopLeft.X = __ConversionFunctions.DINT_TO_INT( x );
 			}
 			
 			if ( ! this.byn )
 			{
-				_ResultObject.vn.vg = __ConversionFunctions.DINT_TO_INT( y );
+				_ResultObject.TopLeft.Y = __ConversionFunctions.DINT_TO_INT( y );
 			}
 			
 			if ( this.bye > -1 )
 			{
-				_ResultObject.vo.vf = (short)( _ResultObject.vn.vf + this.bye );
+				_ResultObject.BottomRight.X = (short)( _ResultObject.TopLeft.X + this.bye );
 			}
 			else
 			{
-				_ResultObject.vo.vf = bounds.vo.vf;
+				_ResultObject.BottomRight.X = bounds.BottomRight.X;
 			}
 			
 			if ( this.ahb > -1 )
 			{
-				_ResultObject.vo.vg = (short)( _ResultObject.vn.vg + this.ahb );
+				_ResultObject.BottomRight.Y = (short)( _ResultObject.TopLeft.Y + this.ahb );
 			}
 			else
 			{
-				_ResultObject.vo.vg = bounds.vo.vg;
+				_ResultObject.BottomRight.Y = bounds.BottomRight.Y;
 			}
 			
 			return _ResultObject;
@@ -661,12 +661,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 		
 
-		public virtual global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ife(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ClientData, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bounds, IGlobalContext GlobalContext)
+		public virtual global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ife(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ClientData, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds, IGlobalContext GlobalContext)
 		{
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V _ResultObject = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint _ResultObject = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe scaledBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe clipBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle scaledBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			
 			scaledBounds = ClientData.agg.ahg.sw(bounds, GlobalContext);
 			
@@ -674,8 +674,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// The offset of the clip start inside the scaled bounds, with 0 as the lower
 				// limit. It is left at 0 when dxa returns false.
-				_ResultObject.vf = Math.Max( (short) 0, (short)( clipBounds.vn.vf - scaledBounds.vn.vf ) );
-				_ResultObject.vg = Math.Max( (short) 0, (short)( clipBounds.vn.vg - scaledBounds.vn.vg ) );
+				_ResultObject.X = Math.Max( (short) 0, (short)( clipBounds.TopLeft.X - scaledBounds.TopLeft.X ) );
+				_ResultObject.Y = Math.Max( (short) 0, (short)( clipBounds.TopLeft.Y - scaledBounds.TopLeft.Y ) );
 			}
 			
 
@@ -685,7 +685,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 		
 
-		public virtual System.Int16 ifl(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ClientData, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bounds, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V offset, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Htj horizontalValue, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Htj verticalValue, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V scrollPosition, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe result, IGlobalContext GlobalContext)
+		public virtual System.Int16 ifl(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ClientData, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint offset, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Htj horizontalValue, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Htj verticalValue, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint scrollPosition, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result, IGlobalContext GlobalContext)
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			
@@ -693,13 +693,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			System.Int16 handle = ((System.Int16) 0);
 			
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe scaledBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe referenceBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle scaledBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle referenceBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V clipOffset = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V areaSize = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V boundsSize = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V margin = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint clipOffset = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint areaSize = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint boundsSize = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint margin = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
 			// dsz returning -1 means there is no handle. In that case result, scrollPosition and
 			// size are left unchanged and -1 is returned.
@@ -708,43 +708,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// The +1 makes both ends count, since these are inclusive pixel ranges. An area
 				// from 0 to 799 is 800 wide.
-				areaSize.vf = (short)( ClientData.ago.vo.vf - ClientData.ago.vn.vf + 1 );
-				areaSize.vg = (short)( ClientData.ago.vo.vg - ClientData.ago.vn.vg + 1 );
+				areaSize.X = (short)( ClientData.ago.vo.vf - ClientData.ago.vn.vf + 1 );
+				areaSize.Y = (short)( ClientData.ago.vo.vg - ClientData.ago.vn.vg + 1 );
 				scaledBounds = ClientData.agg.ahg.sw(bounds, GlobalContext);
-				boundsSize.vf = (short)( scaledBounds.vo.vf - scaledBounds.vn.vf + 1 );
-				boundsSize.vg = (short)( scaledBounds.vo.vg - scaledBounds.vn.vg + 1 );
+				boundsSize.X = (short)( scaledBounds.BottomRight.X - scaledBounds.TopLeft.X + 1 );
+				boundsSize.Y = (short)( scaledBounds.BottomRight.Y - scaledBounds.TopLeft.Y + 1 );
 				// The margin is Ct.cho times the bounds size. For example, 0.5 times 200 gives
 				// 100.
-				margin.vf = __ConversionFunctions.REAL_TO_INT((System.Single)(InternalContext.Visuelembase.Ct.cho * boundsSize.vf));
-				margin.vg = __ConversionFunctions.REAL_TO_INT((System.Single)(InternalContext.Visuelembase.Ct.cho * boundsSize.vg));
+				margin.X = __ConversionFunctions.REAL_TO_INT((System.Single)(InternalContext.Visuelembase.Ct.cho * boundsSize.X));
+				margin.Y = __ConversionFunctions.REAL_TO_INT((System.Single)(InternalContext.Visuelembase.Ct.cho * boundsSize.Y));
 
 				if ( InternalContext.Visuelembase.Ct.chq )
 				{
 					// When Ct.chq is set, only the end of referenceBounds is set, to the area
 					// size, and its start keeps the default of a new Fe.
-					referenceBounds.vo = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)areaSize.__getDeepCopy(GlobalContext);
+					referenceBounds.BottomRight = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)areaSize.__getDeepCopy(GlobalContext);
 				}
 				else
 				{
-					referenceBounds = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)scaledBounds.__getDeepCopy(GlobalContext);
+					referenceBounds = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)scaledBounds.__getDeepCopy(GlobalContext);
 				}
 
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz clientDataArg = ClientData;
-				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe boundsArg = bounds;
-				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V clipResult = this.ife(clientDataArg, boundsArg, GlobalContext);
+				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle boundsArg = bounds;
+				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint clipResult = this.ife(clientDataArg, boundsArg, GlobalContext);
 				clipOffset = clipResult;
 				if ( ! this.bym )
 				{
 					// The start of the visible region is the scroll value minus the reference end,
 					// adjusted by offset and margin, with 0 as the lower limit. Example: value
 					// 900, reference end 800, offset 0, margin 100 gives 0.
-					result.vn.vf = Math.Max( (short) 0, (short)( ClientData.agg.ahg.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.hub(GlobalContext)), GlobalContext ) - ( referenceBounds.vo.vf - offset.vf + margin.vf ) ) );
-					scrollPosition.vf = (short)( ClientData.agg.ahg.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.hub(GlobalContext)), GlobalContext ) - result.vn.vf + clipOffset.vf - this.cfb );
+					result.TopLeft.X = Math.Max( (short) 0, (short)( ClientData.agg.ahg.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.hub(GlobalContext)), GlobalContext ) - ( referenceBounds.BottomRight.X - offset.X + margin.X ) ) );
+					scrollPosition.X = (short)( ClientData.agg.ahg.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.hub(GlobalContext)), GlobalContext ) - result.TopLeft.X + clipOffset.X - this.cfb );
 				}
 				else
 				{
-					result.vn.vf = (short) 0;
-					scrollPosition.vf = (short)( -this.cfb );
+					result.TopLeft.X = (short) 0;
+					scrollPosition.X = (short)( -this.cfb );
 				}
 				
 				if ( this.bye == -1 )
@@ -752,40 +752,40 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// The derived width is the smaller of the bounds plus range size and the space
 					// left past the offset plus margin. This width is added to the scroll
 					// position.
-					size.vf = (short)( scrollPosition.vf + Math.Min( (short)( boundsSize.vf + ClientData.agg.ahg.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.htz(GlobalContext)), GlobalContext ) ), (short)( offset.vf - referenceBounds.vn.vf + boundsSize.vf + margin.vf ) ) );
+					size.X = (short)( scrollPosition.X + Math.Min( (short)( boundsSize.X + ClientData.agg.ahg.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.htz(GlobalContext)), GlobalContext ) ), (short)( offset.X - referenceBounds.TopLeft.X + boundsSize.X + margin.X ) ) );
 				}
 				else
 				{
-					size.vf = this.bye;
+					size.X = this.bye;
 				}
 				
 				if ( ! this.byn )
 				{
-					result.vn.vg = Math.Max( (short) 0, (short)( ClientData.agg.ahg.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.hub(GlobalContext)), GlobalContext ) - ( referenceBounds.vo.vg - offset.vg + margin.vg ) ) );
-					scrollPosition.vg = (short)( ClientData.agg.ahg.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.hub(GlobalContext)), GlobalContext ) - result.vn.vg + clipOffset.vg - this.cfc );
+					result.TopLeft.Y = Math.Max( (short) 0, (short)( ClientData.agg.ahg.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.hub(GlobalContext)), GlobalContext ) - ( referenceBounds.BottomRight.Y - offset.Y + margin.Y ) ) );
+					scrollPosition.Y = (short)( ClientData.agg.ahg.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.hub(GlobalContext)), GlobalContext ) - result.TopLeft.Y + clipOffset.Y - this.cfc );
 				}
 				else
 				{
-					result.vn.vg = (short) 0;
-					scrollPosition.vg = (short)( -this.cfc );
+					result.TopLeft.Y = (short) 0;
+					scrollPosition.Y = (short)( -this.cfc );
 				}
 
 				if ( this.ahb == -1 )
 				{
-					size.vg = (short)( scrollPosition.vg + Math.Min( (short)( boundsSize.vg + ClientData.agg.ahg.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.htz(GlobalContext)), GlobalContext ) ), (short)( offset.vg - referenceBounds.vn.vg + boundsSize.vg + margin.vg ) ) );
+					size.Y = (short)( scrollPosition.Y + Math.Min( (short)( boundsSize.Y + ClientData.agg.ahg.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.htz(GlobalContext)), GlobalContext ) ), (short)( offset.Y - referenceBounds.TopLeft.Y + boundsSize.Y + margin.Y ) ) );
 				}
 				else
 				{
-					size.vg = this.ahb;
+					size.Y = this.ahb;
 				}
 
 				// The end is computed in unscaled units first. Both corners are then converted
 				// with cgg, and byc receives the size before conversion.
-				result.vo.vf = (short)( result.vn.vf + size.vf );
-				result.vo.vg = (short)( result.vn.vg + size.vg );
-				result.vn = ClientData.agg.ahg.cgg(result.vn, GlobalContext);
-				result.vo = ClientData.agg.ahg.cgg(result.vo, GlobalContext);
-				ClientData.cb.byc(handle, size.vf, size.vg, 1, GlobalContext);
+				result.BottomRight.X = (short)( result.TopLeft.X + size.X );
+				result.BottomRight.Y = (short)( result.TopLeft.Y + size.Y );
+				result.TopLeft = ClientData.agg.ahg.cgg(result.TopLeft, GlobalContext);
+				result.BottomRight = ClientData.agg.ahg.cgg(result.BottomRight, GlobalContext);
+				ClientData.cb.byc(handle, size.X, size.Y, 1, GlobalContext);
 			}
 			
 			_ResultObject = handle;

@@ -367,7 +367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 	public class Dry {
 	
 		public IVisualisationDialogIEC abv;
-		public Fe rd;
+		public VisuRectangle rd;
 		public IVisualElementIEC bow;
 		public Bue bum;
 		public long dqx;
@@ -380,7 +380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			this.abv = null;
-			this.rd = new Fe(GlobalContext);
+			this.rd = new VisuRectangle(GlobalContext);
 			this.bow = null;
 			this.bum = null;
 			this.dqx = (long)0;
@@ -397,7 +397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			var __source__ = (Dry)obj;
 			this.abv = __source__.abv;
 			// rd is deep-copied, while the other references are shared with the source.
-			this.rd = (Fe)__source__.rd.__getDeepCopy(GlobalContext);
+			this.rd = (VisuRectangle)__source__.rd.__getDeepCopy(GlobalContext);
 			this.bow = __source__.bow;
 			this.bum = __source__.bum;
 			this.dqx = __source__.dqx;
@@ -412,7 +412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 	}
 	public class Dsb {
 	
-		public Fe dsc;
+		public VisuRectangle dsc;
 		public bool dsd;
 		public bool dse;
 		public long dsf;
@@ -424,7 +424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		}
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
-			this.dsc = new Fe(GlobalContext);
+			this.dsc = new VisuRectangle(GlobalContext);
 			this.dsd = false;
 			this.dse = false;
 			this.dsf = (long)0;
@@ -440,7 +440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			var __local__ = (__GlobalContext)GlobalContext;
 			var __source__ = (Dsb)obj;
 			// dsc is deep-copied so that the copy does not share its area with the source.
-			this.dsc = (Fe)__source__.dsc.__getDeepCopy(GlobalContext);
+			this.dsc = (VisuRectangle)__source__.dsc.__getDeepCopy(GlobalContext);
 			this.dsd = __source__.dsd;
 			this.dse = __source__.dse;
 			this.dsf = __source__.dsf;
@@ -455,8 +455,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 	}
 	public class Dsm {
 	
-		public Fe dsn;
-		public V dso;
+		public VisuRectangle dsn;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dso;
 		public bool dsp;
 		public bool dsq;
 		public bool dsr;
@@ -467,8 +467,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		}
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
-			this.dsn = new Fe(GlobalContext);
-			this.dso = new V(GlobalContext);
+			this.dsn = new VisuRectangle(GlobalContext);
+			this.dso = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			this.dsp = false;
 			this.dsq = false;
 			this.dsr = false;
@@ -483,8 +483,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			var __local__ = (__GlobalContext)GlobalContext;
 			var __source__ = (Dsm)obj;
 			// dsn and dso are deep-copied. The bool flags are copied by value.
-			this.dsn = (Fe)__source__.dsn.__getDeepCopy(GlobalContext);
-			this.dso = (V)__source__.dso.__getDeepCopy(GlobalContext);
+			this.dsn = (VisuRectangle)__source__.dsn.__getDeepCopy(GlobalContext);
+			this.dso = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__source__.dso.__getDeepCopy(GlobalContext);
 			this.dsp = __source__.dsp;
 			this.dsq = __source__.dsq;
 			this.dsr = __source__.dsr;
@@ -506,7 +506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// stored area dsn.
 			this.dsq = true;
 			this.dsr = true;
-			this.dso = (V)agk.bni.egy.__getDeepCopy(GlobalContext);
+			this.dso = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)agk.bni.egy.__getDeepCopy(GlobalContext);
 			// The position is copied before egz is called on bni.
 			agk.bni.egz(GlobalContext);
 			return result;
@@ -515,7 +515,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool dsu(Fc vk, short ahn, Bh eha, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			bool result = false;
-			var area = new Fe(GlobalContext);
+			var area = new VisuRectangle(GlobalContext);
 			short mode = 0;
 			if (!__local__.Visuelembase.Cxy.ehb) {
 				return result;
@@ -535,7 +535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					eha.tf(this.dsn, GlobalContext);
 					this.dsr = false;
 				}
-				this.dsn = (Fe)area.__getDeepCopy(GlobalContext);
+				this.dsn = (VisuRectangle)area.__getDeepCopy(GlobalContext);
 				this.dsr = true;
 				return result;
 			}
@@ -565,7 +565,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					if (!this.dsp) {
 						// The tooltip position is captured once when it first opens, and flags=1
 						// marks that first show.
-						this.dso = (V)agk.bni.egy.__getDeepCopy(GlobalContext);
+						this.dso = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)agk.bni.egy.__getDeepCopy(GlobalContext);
 						flags = 1;
 					}
 					tooltip = agk.bni.ehf.GetTooltip(GlobalContext);

@@ -53,12 +53,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Returns a clone of sz, never sz itself, so the caller may change the result without
         /// touching the input.
         /// </summary>
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V def(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint def(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V dev;
-            sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(sz.__getDeepCopy(GlobalContext)));
-            dev = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            dev = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(sz.__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dev;
+            sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz.__getDeepCopy(GlobalContext)));
+            dev = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            dev = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz.__getDeepCopy(GlobalContext)));
             return dev;
         }
         #endregion
@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         #endregion
         
         #region ================================  azu  =================================
-        public virtual void azu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual void azu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
         }
         #endregion
@@ -97,12 +97,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Returns a deep copy, so callers may change the result. Dfa relies on this when it
         /// offsets the copy's corners.
         /// </summary>
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em deg(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em deh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots deg(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots deh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em dee;
-            deh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(deh.__getDeepCopy(GlobalContext)));
-            dee = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            dee = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(deh.__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots dee;
+            deh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(deh.__getDeepCopy(GlobalContext)));
+            dee = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            dee = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(deh.__getDeepCopy(GlobalContext)));
             return dee;
         }
         #endregion
@@ -173,12 +173,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         
         #region ================================  sy  =================================
         
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sy(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sy(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sy;
-            sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(sz.__getDeepCopy(GlobalContext)));
-            sy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            sy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(sz.__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sy;
+            sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz.__getDeepCopy(GlobalContext)));
+            sy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            sy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz.__getDeepCopy(GlobalContext)));
             return sy;
         }
         #endregion
@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         #endregion
         
         #region ================================  dei  =================================
-        public virtual void dei(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual void dei(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
         }
         #endregion
@@ -293,11 +293,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         #endregion
         
         #region ================================  azu  =================================
-        public override void azu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void azu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             // The sum is cast back to short, so coordinates beyond 32767 wrap around silently.
-            sz.vf = ((short)((sz.vf + this.dfb)));
-            sz.vg = ((short)((sz.vg + this.dfc)));
+            sz.X = ((short)((sz.X + this.dfb)));
+            sz.Y = ((short)((sz.Y + this.dfc)));
         }
         #endregion
         
@@ -325,13 +325,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         
         #region ================================  def  =================================
         
-        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V def(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint def(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V dev;
-            sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(sz.__getDeepCopy(GlobalContext)));
-            dev = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            dev.vf = ((short)((sz.vf + this.dfb)));
-            dev.vg = ((short)((sz.vg + this.dfc)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dev;
+            sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz.__getDeepCopy(GlobalContext)));
+            dev = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            dev.X = ((short)((sz.X + this.dfb)));
+            dev.Y = ((short)((sz.Y + this.dfc)));
             return dev;
         }
         #endregion
@@ -365,7 +365,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             index = 0;
             for (; !(index > (qs.fl - 1)); index = ((short)(index + 1)))
             {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz = qs.ahv[index];
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz = qs.ahv[index];
                 this.azu(sz, GlobalContext);
             }
             return su;
@@ -390,17 +390,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>
         /// Offsets the corners of a copy and returns it; deh itself stays unchanged.
         /// </summary>
-        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em deg(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em deh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots deg(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots deh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em dee;
-            deh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(deh.__getDeepCopy(GlobalContext)));
-            dee = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            dee = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(deh.__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots dee;
+            deh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(deh.__getDeepCopy(GlobalContext)));
+            dee = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            dee = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(deh.__getDeepCopy(GlobalContext)));
             short index;
             index = 0;
             for (; !(index > 3); index = ((short)(index + 1)))
             {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz = dee.ahu[index];
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz = dee.Items[index];
                 this.azu(sz, GlobalContext);
             }
             return dee;
@@ -412,13 +412,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>
         /// The inverse of def, subtracting the offset. Example: dfb = 10, sz.vf = 15 gives 5.
         /// </summary>
-        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sy(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sy(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sy;
-            sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(sz.__getDeepCopy(GlobalContext)));
-            sy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            sy.vf = ((short)((sz.vf - this.dfb)));
-            sy.vg = ((short)((sz.vg - this.dfc)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sy;
+            sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz.__getDeepCopy(GlobalContext)));
+            sy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            sy.X = ((short)((sz.X - this.dfb)));
+            sy.Y = ((short)((sz.Y - this.dfc)));
             return sy;
         }
         #endregion
@@ -433,13 +433,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>
         /// Unlike deg, this shifts rd's own four corners in place.
         /// </summary>
-        public override void dei(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void dei(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             short index;
             index = 0;
             for (; !(index > 3); index = ((short)(index + 1)))
             {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz = rd.ahu[index];
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz = rd.Items[index];
                 this.azu(sz, GlobalContext);
             }
         }

@@ -46,12 +46,12 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	/// only by name.
 	/// </summary>
 	bool
-	DrawElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue position, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle element, bool firstOption, bool secondOption, bool thirdOption,
+	DrawElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, bool firstOption, bool secondOption, bool thirdOption,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
 	SetPoints(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	DrawElementOverlay(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue position, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle element, bool firstOption, bool secondOption, bool thirdOption,
+	DrawElementOverlay(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, bool firstOption, bool secondOption, bool thirdOption,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Text arrives as a char array, while SetTextPair and the format calls use __IecString.
@@ -106,7 +106,7 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	CopyDrawStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	AttachElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	AttachElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 /// visu object element base additional interface
 
@@ -120,8 +120,8 @@ public interface IAdvancedElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Gen
 	/// Same signature as IVisuStateHandler.TransformPoint. A class implementing both gets one
 	/// shared method unless it implements one of them explicitly.
 	/// </summary>
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue
-	TransformPoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint
+	TransformPoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 /// <summary>
 /// Old and new values are shorts. The outcome is written to the ShortWrapper result, separate from
@@ -289,7 +289,7 @@ public interface IVisuStateRouter : PELTELOR.ElreVia.IntegratedVisu.__Generated.
 	void
 	SetIndexedPoint2D(short index, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	void
-	SetIndexedPoint(short index, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	SetIndexedPoint(short index, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 public interface IVisuEventHandler : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuStateHandler
 {
@@ -319,20 +319,20 @@ public interface IVisuStateHandler
 	/// </summary>
 	bool
 	SetPoints(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue
-	TransformPoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint
+	TransformPoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	short
 	TransformY(short y, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	short
 	ScaleLength(short length, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	void
-	SetPosition(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	SetPosition(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	void
 	SetArea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	short
 	ScaleX(short x, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue
-	ScalePoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint
+	ScalePoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	short
 	ScaleY(short y, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
@@ -458,10 +458,10 @@ public interface IEventSubscriber
 	/// client.
 	/// </summary>
 	bool
-	HandleInput(bool pressed, short button, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue position, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
+	HandleInput(bool pressed, short button, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	HandleMove(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue position, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	HandleMove(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 }
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
@@ -474,7 +474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 public interface IDrawingSession : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementPainter, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.Dko
 {
 	bool
-	DrawById(long id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	DrawById(long id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// The format parameter is of type Fn and the value a ValueElement2. Both sit between the text
 	/// and the CommandBuffer.
@@ -489,7 +489,7 @@ public interface IDrawingSession : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	bool
 	SetFlags(long id, long flags, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	DrawNamed(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString name, long id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer,
+	DrawNamed(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString name, long id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 /// interface for visu frame manager (visualization content), provides services for contacts and visualizations
@@ -565,7 +565,7 @@ public interface ITickReceiver : PELTELOR.ElreVia.IntegratedVisu.__Generated.vis
 }
 public interface IVisualProvider
 {
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle
 	GetElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 /// <summary>
@@ -684,16 +684,16 @@ public interface IMoveHandler
 	/// OnMove and OnRelease take a start and an end point. Only OnMove carries flags.
 	/// </summary>
 	bool
-	OnMove(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue start, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue end, long flags, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
+	OnMove(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint start, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint end, long flags, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	OnRelease(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue start, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue end, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
+	OnRelease(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint start, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint end, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Scale and rotation are floats, unlike the integer coordinates used elsewhere.
 	/// </summary>
 	bool
-	OnTransform(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue origin, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue offset, float scaleX, float scaleY, float rotation,
+	OnTransform(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint offset, float scaleX, float scaleY, float rotation,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 /// <summary>
@@ -704,7 +704,7 @@ public interface IElementGroup
 	void
 	AddElements(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements, short Count, short[] indices, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	void
-	RemoveElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	RemoveElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	void
 	Clear(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	void
@@ -714,12 +714,12 @@ public interface IElementGroup
 	/// The id is a long and the result an int, unlike the short indices used by AddElements.
 	/// </summary>
 	int
-	FindElement(long id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	FindElement(long id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	void
-	MoveElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle element, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue position, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect bounds,
+	MoveElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect bounds,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	void
-	RefreshElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	RefreshElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 public interface IElementFilter
 {
@@ -739,7 +739,7 @@ public interface IExtendedVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Gene
 	short
 	GetHandleAt(bool firstFlag, bool secondFlag, short x, short y, short width, short height, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	SetHandle(short index, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementHandle element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	SetHandle(short index, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Offsets are int, while the GetHandleAt coordinates and sizes are short.
 	/// </summary>
@@ -777,7 +777,7 @@ public interface IVisualElement
 	/// </summary>
 	void
 	Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuHandlerItem handlerItem,
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.PointValue position, short width, short height, short layer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position, short width, short height, short layer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
 	TryGetFlags(short id, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool

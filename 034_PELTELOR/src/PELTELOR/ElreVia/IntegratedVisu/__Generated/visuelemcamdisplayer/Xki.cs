@@ -201,10 +201,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer{
       // LeftPixel and TopPixel come from the TopLeft corner, RightPixel and BottomPixel from
       // BottomRight. ContainsPoint assumes Left <= Right and Top <= Bottom, or no point tests as
       // inside.
-      LeftPixel=rect.TopLeft.vf;
-      RightPixel=rect.BottomRight.vf;
-      TopPixel=rect.TopLeft.vg;
-      BottomPixel=rect.BottomRight.vg;
+      LeftPixel=rect.TopLeft.X;
+      RightPixel=rect.BottomRight.X;
+      TopPixel=rect.TopLeft.Y;
+      BottomPixel=rect.BottomRight.Y;
     }
  		/// <summary>
  		/// Converts pixel (x, y) into axis values in ValueX and ValueY, then reports whether the

@@ -268,18 +268,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
         /// not reach this object until uqf is called again. The vn corner gives the minimum pixels
         /// and the vo corner gives the maximum pixels.
         /// </summary>
-        public virtual void uqf(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rd, IGlobalContext GlobalContext)
+        public virtual void uqf(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe cp = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe);
-            cp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(rd.__getDeepCopy(GlobalContext)));
-            this.krp = ((short)(cp.vn.vf));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cp = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle);
+            cp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rd.__getDeepCopy(GlobalContext)));
+            this.krp = ((short)(cp.TopLeft.X));
             // xa-pos min speichern
-            this.krq = ((short)(cp.vo.vf));
+            this.krq = ((short)(cp.BottomRight.X));
             // xa-pos Max speichern
-            this.krr = ((short)(cp.vn.vg));
+            this.krr = ((short)(cp.TopLeft.Y));
             // ya-pos min speichern
-            this.krs = ((short)(cp.vo.vg));
+            this.krs = ((short)(cp.BottomRight.Y));
             // ya-pos Max speichern
         }
         

@@ -87,13 +87,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             this.lka = ___sourceTypedRef.lka;
             this.aph = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En)(___sourceTypedRef.aph.__getDeepCopy(GlobalContext)));
             this.ami = ___sourceTypedRef.ami;
-            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(___sourceTypedRef.amh.__getDeepCopy(GlobalContext)));
+            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(___sourceTypedRef.amh.__getDeepCopy(GlobalContext)));
             this.lkb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ap)(___sourceTypedRef.lkb.__getDeepCopy(GlobalContext)));
             this.amm = ___sourceTypedRef.amm;
             this.amn = ___sourceTypedRef.amn;
-            this.lkc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(___sourceTypedRef.lkc.__getDeepCopy(GlobalContext)));
-            this.lkd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(___sourceTypedRef.lkd.__getDeepCopy(GlobalContext)));
-            this.lke = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(___sourceTypedRef.lke.__getDeepCopy(GlobalContext)));
+            this.lkc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(___sourceTypedRef.lkc.__getDeepCopy(GlobalContext)));
+            this.lkd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(___sourceTypedRef.lkd.__getDeepCopy(GlobalContext)));
+            this.lke = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(___sourceTypedRef.lke.__getDeepCopy(GlobalContext)));
             this.lkf = ___sourceTypedRef.lkf;
             this.lkg.__MOVE(___sourceTypedRef.lkg);
             this.lkh = ___sourceTypedRef.lkh;
@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             this.lle = ___sourceTypedRef.lle;
             this.afi = ___sourceTypedRef.afi;
             this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(___sourceTypedRef.amg.__getDeepCopy(GlobalContext)));
-            this.iym = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(___sourceTypedRef.iym.__getDeepCopy(GlobalContext)));
+            this.iym = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(___sourceTypedRef.iym.__getDeepCopy(GlobalContext)));
             this.bad = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lli)(___sourceTypedRef.bad.__getDeepCopy(GlobalContext)));
             this.llt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Llu)(___sourceTypedRef.llt.__getDeepCopy(GlobalContext)));
             this.lmb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lmc)(___sourceTypedRef.lmb.__getDeepCopy(GlobalContext)));

@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.lxe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdm) reference.lxe.__getDeepCopy(GlobalContext);
 			this.lxf = reference.lxf;
 			this.ami = reference.ami;
-			this.lxg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) reference.lxg.__getDeepCopy(GlobalContext);
+			this.lxg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) reference.lxg.__getDeepCopy(GlobalContext);
 			this.lkg.__MOVE(reference.lkg);
 			this.lxh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lxi) reference.lxh.__getDeepCopy(GlobalContext);
 			this.lkb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ap) reference.lkb.__getDeepCopy(GlobalContext);
@@ -116,13 +116,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.amn = reference.amn;
 			this.lxt = reference.lxt;
 			this.lxu = reference.lxu;
-			this.lxv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) reference.lxv.__getDeepCopy(GlobalContext);
-			this.lxw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) reference.lxw.__getDeepCopy(GlobalContext);
+			this.lxv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) reference.lxv.__getDeepCopy(GlobalContext);
+			this.lxw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) reference.lxw.__getDeepCopy(GlobalContext);
 			this.lxx = reference.lxx;
 			this.lxy = reference.lxy;
 			this.lxz = reference.lxz;
-			this.lya = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) reference.lya.__getDeepCopy(GlobalContext);
-			this.lyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) reference.lyb.__getDeepCopy(GlobalContext);
+			this.lya = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) reference.lya.__getDeepCopy(GlobalContext);
+			this.lyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) reference.lyb.__getDeepCopy(GlobalContext);
 			this.lyc = reference.lyc;
 			this.ljz = reference.ljz;
 			this.lyd = reference.lyd;

@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.lxe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdm)(other.lxe.__getDeepCopy(GlobalContext)));
             this.lxf = other.lxf;
             this.ami = other.ami;
-            this.lxg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(other.lxg.__getDeepCopy(GlobalContext)));
+            this.lxg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(other.lxg.__getDeepCopy(GlobalContext)));
             this.lkg.__MOVE(other.lkg);
             this.lxh = ((Lxi)(other.lxh.__getDeepCopy(GlobalContext)));
             this.lkb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ap)(other.lkb.__getDeepCopy(GlobalContext)));
@@ -92,13 +92,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.amn = other.amn;
             this.lxt = other.lxt;
             this.lxu = other.lxu;
-            this.lxv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(other.lxv.__getDeepCopy(GlobalContext)));
-            this.lxw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(other.lxw.__getDeepCopy(GlobalContext)));
+            this.lxv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(other.lxv.__getDeepCopy(GlobalContext)));
+            this.lxw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(other.lxw.__getDeepCopy(GlobalContext)));
             this.lxx = other.lxx;
             this.lxy = other.lxy;
             this.lxz = other.lxz;
-            this.lya = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(other.lya.__getDeepCopy(GlobalContext)));
-            this.lyb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(other.lyb.__getDeepCopy(GlobalContext)));
+            this.lya = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(other.lya.__getDeepCopy(GlobalContext)));
+            this.lyb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(other.lyb.__getDeepCopy(GlobalContext)));
             this.lyc = other.lyc;
             this.ljz = other.ljz;
             this.lyd = other.lyd;

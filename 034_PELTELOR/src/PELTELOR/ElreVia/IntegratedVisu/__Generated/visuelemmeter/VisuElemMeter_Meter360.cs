@@ -166,7 +166,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		krk = (_visuelembase.Cdm)source.krk.__getDeepCopy(GlobalContext);
 		krl = source.krl;
 		ami = source.ami;
-		krm = (_visuelembase.Em)source.krm.__getDeepCopy(GlobalContext);
+		krm = (_visuelembase.ChildSlots)source.krm.__getDeepCopy(GlobalContext);
 		kel.__MOVE(source.kel);
 		krn = (Kro)source.krn.__getDeepCopy(GlobalContext);
 		keg = (_visuelembase.Ap)source.keg.__getDeepCopy(GlobalContext);
@@ -175,13 +175,13 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		amn = source.amn;
 		krz = source.krz;
 		ksa = source.ksa;
-		ksb = (__cmpvisuhandler.Fe)source.ksb.__getDeepCopy(GlobalContext);
-		ksc = (__cmpvisuhandler.Fe)source.ksc.__getDeepCopy(GlobalContext);
+		ksb = (__cmpvisuhandler.VisuRectangle)source.ksb.__getDeepCopy(GlobalContext);
+		ksc = (__cmpvisuhandler.VisuRectangle)source.ksc.__getDeepCopy(GlobalContext);
 		ksd = source.ksd;
 		kse = source.kse;
 		ksf = source.ksf;
-		ksg = (_visuelembase.Em)source.ksg.__getDeepCopy(GlobalContext);
-		ksh = (_visuelembase.Em)source.ksh.__getDeepCopy(GlobalContext);
+		ksg = (_visuelembase.ChildSlots)source.ksg.__getDeepCopy(GlobalContext);
+		ksh = (_visuelembase.ChildSlots)source.ksh.__getDeepCopy(GlobalContext);
 		ksi = source.ksi;
 		kee = source.kee;
 		ksj = source.ksj;

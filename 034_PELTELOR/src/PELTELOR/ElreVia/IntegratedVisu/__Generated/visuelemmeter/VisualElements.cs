@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		this.lxe= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdm) __instanceToBeCopied.lxe.__getDeepCopy(GlobalContext);
 		this.lxf= __instanceToBeCopied.lxf;
 		this.ami= __instanceToBeCopied.ami;
-		this.lxg= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) __instanceToBeCopied.lxg.__getDeepCopy(GlobalContext);
+		this.lxg= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) __instanceToBeCopied.lxg.__getDeepCopy(GlobalContext);
 		this.lkg.__MOVE(__instanceToBeCopied.lkg);
 		this.lxh= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lxi) __instanceToBeCopied.lxh.__getDeepCopy(GlobalContext);
 		this.lkb= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ap) __instanceToBeCopied.lkb.__getDeepCopy(GlobalContext);
@@ -100,13 +100,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		this.amn= __instanceToBeCopied.amn;
 		this.lxt= __instanceToBeCopied.lxt;
 		this.lxu= __instanceToBeCopied.lxu;
-		this.lxv= (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) __instanceToBeCopied.lxv.__getDeepCopy(GlobalContext);
-		this.lxw= (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) __instanceToBeCopied.lxw.__getDeepCopy(GlobalContext);
+		this.lxv= (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) __instanceToBeCopied.lxv.__getDeepCopy(GlobalContext);
+		this.lxw= (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) __instanceToBeCopied.lxw.__getDeepCopy(GlobalContext);
 		this.lxx= __instanceToBeCopied.lxx;
 		this.lxy= __instanceToBeCopied.lxy;
 		this.lxz= __instanceToBeCopied.lxz;
-		this.lya= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) __instanceToBeCopied.lya.__getDeepCopy(GlobalContext);
-		this.lyb= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) __instanceToBeCopied.lyb.__getDeepCopy(GlobalContext);
+		this.lya= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) __instanceToBeCopied.lya.__getDeepCopy(GlobalContext);
+		this.lyb= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) __instanceToBeCopied.lyb.__getDeepCopy(GlobalContext);
 		this.lyc= __instanceToBeCopied.lyc;
 		this.ljz= __instanceToBeCopied.ljz;
 		this.lyd= __instanceToBeCopied.lyd;

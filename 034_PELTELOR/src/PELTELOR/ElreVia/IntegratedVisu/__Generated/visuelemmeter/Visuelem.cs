@@ -478,12 +478,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			for (; !(pointIndex > GetPointCount(GlobalContext) - 1); pointIndex++) {
 				IncludeSegmentBounds(pointIndex, GlobalContext);
 			}
-			result.TopLeft.vf = __ConversionFunctions.REAL_TO_INT((float)MinX);
-			result.TopLeft.vg = __ConversionFunctions.REAL_TO_INT((float)MinY);
+			result.TopLeft.X = __ConversionFunctions.REAL_TO_INT((float)MinX);
+			result.TopLeft.Y = __ConversionFunctions.REAL_TO_INT((float)MinY);
 			// Adds one to the maximum before converting. For example, MaxX 99.2 becomes 100.2, so
 			// the bottom-right edge lies one unit past the largest coordinate.
-			result.BottomRight.vf = __ConversionFunctions.REAL_TO_INT((float)(MaxX + 1.0));
-			result.BottomRight.vg = __ConversionFunctions.REAL_TO_INT((float)(MaxY + 1.0));
+			result.BottomRight.X = __ConversionFunctions.REAL_TO_INT((float)(MaxX + 1.0));
+			result.BottomRight.Y = __ConversionFunctions.REAL_TO_INT((float)(MaxY + 1.0));
 			return result;
 		}
 
@@ -699,8 +699,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D(GlobalContext);
 			// Indexes the list directly, so an out-of-range index fails in the list access and not
 			// here.
-			result.X = Points.Points[index].vf;
-			result.Y = Points.Points[index].vg;
+			result.X = Points.Points[index].X;
+			result.Y = Points.Points[index].Y;
 			return result;
 		}
 	}

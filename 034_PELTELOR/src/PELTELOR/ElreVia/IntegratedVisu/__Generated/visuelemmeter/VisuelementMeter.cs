@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
 		}
 	}
 	public class Ltd {
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[] ltc;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] ltc;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj[] lte;
 		public float[] ltf;
 		public __IecString ltg;
@@ -313,10 +313,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
 			// its own new instance, so no slot of ltc or lte is null after __Init.
 			int[] j = new int[1];
 			j[0] = 2001;
-			l.ltc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[]) (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(j, GlobalContext));
+			l.ltc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[]) (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(j, GlobalContext));
 			i = 0;
 			for (; i < 2001; i++) {
-				ltc[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+				ltc[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			}
 			visuelemmeter.Ltd m = this;
 			j = new int[1];

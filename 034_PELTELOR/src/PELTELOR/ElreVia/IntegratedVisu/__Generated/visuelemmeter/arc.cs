@@ -62,11 +62,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.arm(false, false, GlobalContext);
 		}
 
-		public virtual bool rz(visuelembase.Em qk, visuelembase.Eh rg, char[] np, bool rh, long nb, bool qn, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool rz(visuelembase.ChildSlots qk, visuelembase.Eh rg, char[] np, bool rh, long nb, bool qn, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
 		{
 			// Parameters are deep-copied on entry, so the caller's objects are never changed. Only
 			// the four corner points of qk add to the bounds.
-			qk = (visuelembase.Em)qk.__getDeepCopy(GlobalContext);
+			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			rg = (visuelembase.Eh)rg.__getDeepCopy(GlobalContext);
 			bool DrawText = false;
 			this.khh(qk, GlobalContext);
@@ -88,9 +88,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return EvalDynProperties;
 		}
 
-		public virtual bool qj(visuelembase.Em qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, bool qn, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool qj(visuelembase.ChildSlots qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, bool qn, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
 		{
-			qk = (visuelembase.Em)qk.__getDeepCopy(GlobalContext);
+			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
 			on = (visuelembase.Ea)on.__getDeepCopy(GlobalContext);
 			bool DrawCurve = false;
@@ -111,9 +111,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 		}
 
-		public virtual bool ri(bool oj, bool ok, short ol, visuelembase.Em rj, bool qn, visuelembase.Dz qo, visuelembase.Bf qp, visuelembase.Ds on, IGlobalContext GlobalContext)
+		public virtual bool ri(bool oj, bool ok, short ol, visuelembase.ChildSlots rj, bool qn, visuelembase.Dz qo, visuelembase.Bf qp, visuelembase.Ds on, IGlobalContext GlobalContext)
 		{
-			rj = (visuelembase.Em)rj.__getDeepCopy(GlobalContext);
+			rj = (visuelembase.ChildSlots)rj.__getDeepCopy(GlobalContext);
 			bool VisuElemInit = false;
 			this.khh(rj, GlobalContext);
 			return VisuElemInit;
@@ -185,28 +185,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return SetPolygonPointsCount;
 		}
 
-		public virtual bool DrawText(visuelembase.Em qk, visuelembase.Eh rg, char[] np, bool rh, long nb, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool DrawText(visuelembase.ChildSlots qk, visuelembase.Eh rg, char[] np, bool rh, long nb, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
 		{
-			qk = (visuelembase.Em)qk.__getDeepCopy(GlobalContext);
+			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			rg = (visuelembase.Eh)rg.__getDeepCopy(GlobalContext);
 			bool DrawText = false;
 			this.khh(qk, GlobalContext);
 			return DrawText;
 		}
 
-		public virtual bool rb(visuelembase.Em qk, visuelembase.Dz qo, IGlobalContext GlobalContext)
+		public virtual bool rb(visuelembase.ChildSlots qk, visuelembase.Dz qo, IGlobalContext GlobalContext)
 		{
-			qk = (visuelembase.Em)qk.__getDeepCopy(GlobalContext);
+			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			bool DynPropertiesUsed = false;
 			// Always reports true, whatever qk holds.
 			DynPropertiesUsed= true;
 			return DynPropertiesUsed;
 		}
 
-		public virtual bool so(cmpvisuhandler.V rl, cmpvisuhandler.Fe rm, bool rn, bool ro, bool rp, visuelembase.Bf rr, IGlobalContext GlobalContext)
+		public virtual bool so(cmpvisuhandler.VisuPoint rl, cmpvisuhandler.VisuRectangle rm, bool rn, bool ro, bool rp, visuelembase.Bf rr, IGlobalContext GlobalContext)
 		{
-			rl = (cmpvisuhandler.V)rl.__getDeepCopy(GlobalContext);
-			rm = (cmpvisuhandler.Fe)rm.__getDeepCopy(GlobalContext);
+			rl = (cmpvisuhandler.VisuPoint)rl.__getDeepCopy(GlobalContext);
+			rm = (cmpvisuhandler.VisuRectangle)rm.__getDeepCopy(GlobalContext);
 			bool StylePointsInit = false;
 			return StylePointsInit;
 		}
@@ -232,9 +232,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return ReqXYToAngle;
 		}
 
-		public virtual bool rv(visuelembase.Em qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool rv(visuelembase.ChildSlots qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
 		{
-			qk = (visuelembase.Em)qk.__getDeepCopy(GlobalContext);
+			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
 			on = (visuelembase.Ea)on.__getDeepCopy(GlobalContext);
 			bool ShowArc = false;
@@ -242,51 +242,51 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return ShowArc;
 		}
 
-		public virtual bool khh(visuelembase.Em qk, IGlobalContext GlobalContext)
+		public virtual bool khh(visuelembase.ChildSlots qk, IGlobalContext GlobalContext)
 		{
-			qk = (visuelembase.Em)qk.__getDeepCopy(GlobalContext);
+			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			bool ShowPointsArrayBounds = false;
 			short Cnt = 0;
 			Cnt = (short)0;
 			// Exactly indices 0 to 3 of ahu are visited, so qk is taken to hold four points.
 			for (; (Cnt <= (short)3); Cnt++)
 			{
-				this.khi(qk.ahu[(int)Cnt], GlobalContext);
+				this.khi(qk.Items[(int)Cnt], GlobalContext);
 			}
 			return ShowPointsArrayBounds;
 		}
 
-		public virtual visuelembase.Em re(visuelembase.Em rd, IGlobalContext GlobalContext)
+		public virtual visuelembase.ChildSlots re(visuelembase.ChildSlots rd, IGlobalContext GlobalContext)
 		{
-			rd = (visuelembase.Em)rd.__getDeepCopy(GlobalContext);
-			visuelembase.Em result;
-			result = new visuelembase.Em(GlobalContext);
+			rd = (visuelembase.ChildSlots)rd.__getDeepCopy(GlobalContext);
+			visuelembase.ChildSlots result;
+			result = new visuelembase.ChildSlots(GlobalContext);
 			return result;
 		}
 
-		public virtual bool khi(cmpvisuhandler.V azv, IGlobalContext GlobalContext)
+		public virtual bool khi(cmpvisuhandler.VisuPoint azv, IGlobalContext GlobalContext)
 		{
-			azv = (cmpvisuhandler.V)azv.__getDeepCopy(GlobalContext);
+			azv = (cmpvisuhandler.VisuPoint)azv.__getDeepCopy(GlobalContext);
 			bool ShowPointBounds = false;
 			// The two vf tests are separate ifs, not if/else. On the first point after Initialize
 			// both the maximum and the minimum must take the same value; an else would leave one
 			// bound unset.
-			if ((azv.vf>this.jng))
+			if ((azv.X>this.jng))
 			{
-				this.jng = azv.vf;
+				this.jng = azv.X;
 			}
-			if ((azv.vf<this.jnf))
+			if ((azv.X<this.jnf))
 			{
-				this.jnf = azv.vf;
+				this.jnf = azv.X;
 			}
 			// Same rule for vg: gdq is the maximum and jnh the minimum.
-			if ((azv.vg>this.gdq))
+			if ((azv.Y>this.gdq))
 			{
-				this.gdq = azv.vg;
+				this.gdq = azv.Y;
 			}
-			if ((azv.vg<this.jnh))
+			if ((azv.Y<this.jnh))
 			{
-				this.jnh = azv.vg;
+				this.jnh = azv.Y;
 			}
 			return ShowPointBounds;
 		}
@@ -301,16 +301,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		{
 		}
 
-		public virtual bool sm(cmpvisuhandler.V rl, cmpvisuhandler.Fe rm, bool rn, bool ro, bool rp, visuelembase.Bf rr, IGlobalContext GlobalContext)
+		public virtual bool sm(cmpvisuhandler.VisuPoint rl, cmpvisuhandler.VisuRectangle rm, bool rn, bool ro, bool rp, visuelembase.Bf rr, IGlobalContext GlobalContext)
 		{
-			rl = (cmpvisuhandler.V)rl.__getDeepCopy(GlobalContext);
-			rm = (cmpvisuhandler.Fe)rm.__getDeepCopy(GlobalContext);
+			rl = (cmpvisuhandler.VisuPoint)rl.__getDeepCopy(GlobalContext);
+			rm = (cmpvisuhandler.VisuRectangle)rm.__getDeepCopy(GlobalContext);
 			bool SetPoint = false;
 			return SetPoint;
 		}
 
 
-		public virtual bool rt(cmpvisuhandler.Fe og, IGlobalContext GlobalContext)
+		public virtual bool rt(cmpvisuhandler.VisuRectangle og, IGlobalContext GlobalContext)
 		{
 			bool SetColor = false;
 			return SetColor;
@@ -343,11 +343,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return CheckMessageBoxUsage;
 		}
 
-		public virtual cmpvisuhandler.V sy(cmpvisuhandler.V sz, IGlobalContext GlobalContext)
+		public virtual cmpvisuhandler.VisuPoint sy(cmpvisuhandler.VisuPoint sz, IGlobalContext GlobalContext)
 		{
-			sz = (cmpvisuhandler.V)sz.__getDeepCopy(GlobalContext);
-			cmpvisuhandler.V result;
-			result = new cmpvisuhandler.V(GlobalContext);
+			sz = (cmpvisuhandler.VisuPoint)sz.__getDeepCopy(GlobalContext);
+			cmpvisuhandler.VisuPoint result;
+			result = new cmpvisuhandler.VisuPoint(GlobalContext);
 			return result;
 		}
 

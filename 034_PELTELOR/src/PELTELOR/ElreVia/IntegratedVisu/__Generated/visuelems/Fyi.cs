@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public Int32 fza;
         public Fzc fzb;
         public Boolean ggf;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ggg;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ggg;
         public Boolean ggh;
         public Boolean ggi;
         public Boolean ggv;
@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.fza = (int)-1;
             this.fzb = null;
             this.ggf = (bool)false;
-            this.ggg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            this.ggg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             this.ggh = (bool)false;
             this.ggi = (bool)false;
             this.ggv = (bool)false;
@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.amn = __movethis.amn;
             this.amo = __movethis.amo;
             this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) __movethis.amg.__getDeepCopy ( GlobalContext );
-            this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) __movethis.amh.__getDeepCopy ( GlobalContext );
+            this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) __movethis.amh.__getDeepCopy ( GlobalContext );
             this.ggq = __movethis.ggq;
             this.fqo = __movethis.fqo;
             this.fyj = __movethis.fyj;
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.fza = __movethis.fza;
             this.fzb = __movethis.fzb;
             this.ggf = __movethis.ggf;
-            this.ggg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) __movethis.ggg.__getDeepCopy ( GlobalContext );
+            this.ggg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) __movethis.ggg.__getDeepCopy ( GlobalContext );
             this.ggh = __movethis.ggh;
             this.ggi = __movethis.ggi;
             this.ggv = __movethis.ggv;
@@ -260,15 +260,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
         }
 
-        public virtual Boolean ghw(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em aqs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean ghw(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots aqs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            aqs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) aqs.__getDeepCopy ( GlobalContext );
+            aqs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) aqs.__getDeepCopy ( GlobalContext );
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); // 局部变量初始化
 
             if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
             {
-                size = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
+                size = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
                 this.gmf(size, aqs, this.fyk, GlobalContext);
                 this.gjk(size, aqs, this.fyk, GlobalContext);
             }
@@ -332,9 +332,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
         }
 
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe gid(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle gid(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); // 局部变量初始化
             Int16 anz = (short) 0;
             Int16 i = (short) 0;
 
@@ -388,28 +388,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V gig(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gig(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext); // 局部变量初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
             // The drag size is the current offset in device units minus the drag origin. When rt
             // has reduced the clip, the difference at the top left is added so that the size is
             // measured from the visible corner.
-            size.vf = (short)(this.ami.agg.ahg.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vf);
-            size.vg = (short)(this.ami.agg.ahg.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vg);
+            size.X = (short)(this.ami.agg.ahg.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vf);
+            size.Y = (short)(this.ami.agg.ahg.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vg);
             this.ami.agg.ahg.rt(rect, GlobalContext);
             rect1 = this.gid(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe Rect = rect1;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Rect = rect1;
             this.ami.agg.ahg.sx(Rect, GlobalContext);
-            if (rect1.vn.vf < rect.vn.vf)
+            if (rect1.TopLeft.X < rect.TopLeft.X)
             {
-                size.vf = (short)(size.vf + (rect.vn.vf - rect1.vn.vf));
+                size.X = (short)(size.X + (rect.TopLeft.X - rect1.TopLeft.X));
             }
-            if (rect1.vn.vg < rect.vn.vg)
+            if (rect1.TopLeft.Y < rect.TopLeft.Y)
             {
-                size.vg = (short)(size.vg + (rect.vn.vg - rect1.vn.vg));
+                size.Y = (short)(size.Y + (rect.TopLeft.Y - rect1.TopLeft.Y));
             }
             return size;
         }
@@ -585,14 +585,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
 		}
 
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V gil(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gil(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); // 局部变量初始化
 
             if (this.fyo.fxw(this.fyk, GlobalContext))
             {
-                size.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext));
-                size.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext));
+                size.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext));
+                size.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext));
             }
             return size;
 
@@ -735,7 +735,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if ((this.ggh | (this.acy(GlobalContext) & bHandle)))
             {
                 uy.afq = this;
-                retVal = __globalContext.Visuelembase.Bq(this.ami, uy, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295;
+                retVal = __globalContext.Visuelembase.Bq(this.ami, uy, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295;
             }
             return retVal;
         }
@@ -751,7 +751,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
 		}
 
-        public virtual Boolean gis(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe gjo, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper ro, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper rp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bzg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean gis(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle gjo, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper ro, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper rp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bzg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
@@ -801,17 +801,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             {
                                 if (this.fyo.fxp(this.fyk, GlobalContext) < 0.0f)
                                 {
-                                    gjo.vn.vf = gjo.vn.vf;
+                                    gjo.TopLeft.X = gjo.TopLeft.X;
                                 }
                                 else
                                 {
                                     if (this.fyo.fxp(this.fyk, GlobalContext) > w)
                                     {
-                                        gjo.vn.vf = (short)(gjo.vn.vf - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)w));
+                                        gjo.TopLeft.X = (short)(gjo.TopLeft.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)w));
                                     }
                                     else
                                     {
-                                        gjo.vn.vf = (short)(gjo.vn.vf - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)));
+                                        gjo.TopLeft.X = (short)(gjo.TopLeft.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)));
                                     }
                                 }
                             }
@@ -819,17 +819,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             {
                                 if (this.fyo.fxv(this.fyk, GlobalContext) < 0.0f)
                                 {
-                                    gjo.vn.vg = gjo.vn.vg;
+                                    gjo.TopLeft.Y = gjo.TopLeft.Y;
                                 }
                                 else
                                 {
                                     if (this.fyo.fxv(this.fyk, GlobalContext) > h)
                                     {
-                                        gjo.vn.vg = (short)(gjo.vn.vg - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)h));
+                                        gjo.TopLeft.Y = (short)(gjo.TopLeft.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)h));
                                     }
                                     else
                                     {
-                                        gjo.vn.vg = (short)(gjo.vn.vg - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)));
+                                        gjo.TopLeft.Y = (short)(gjo.TopLeft.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)));
                                     }
                                 }
                             }
@@ -837,15 +837,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     }
                     else
                     {
-                        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectIn1 = gjo;
-                        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V rectSize1 = __globalContext.Visuelembase.dis(rectIn1, GlobalContext);
-                        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectIn2 = gjo;
-                        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V rectSize2 = __globalContext.Visuelembase.dis(rectIn2, GlobalContext);
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectIn1 = gjo;
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectSize1 = __globalContext.Visuelembase.dis(rectIn1, GlobalContext);
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectIn2 = gjo;
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectSize2 = __globalContext.Visuelembase.dis(rectIn2, GlobalContext);
                         bzg.__MOVE(rectSize2, GlobalContext);
-                        gjo.vn.vf = (short)(gjo.vn.vf - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)));
-                        gjo.vn.vg = (short)(gjo.vn.vg - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)));
-                        gjo.vo.vf = (short)(gjo.vn.vf + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(this.fyo.fxt(this.fyk, GlobalContext) * bzg.vf)));
-                        gjo.vo.vg = (short)(gjo.vn.vg + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(this.fyo.fxt(this.fyk, GlobalContext) * bzg.vg)));
+                        gjo.TopLeft.X = (short)(gjo.TopLeft.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)));
+                        gjo.TopLeft.Y = (short)(gjo.TopLeft.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)));
+                        gjo.BottomRight.X = (short)(gjo.TopLeft.X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(this.fyo.fxt(this.fyk, GlobalContext) * bzg.X)));
+                        gjo.BottomRight.Y = (short)(gjo.TopLeft.Y + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(this.fyo.fxt(this.fyk, GlobalContext) * bzg.Y)));
                         ro.value = false;
 
                     }
@@ -862,7 +862,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             Boolean retVal = false; // 返回值初始化
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf gd = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
             // Ends an active drag. The drag id is released on both the device context and the drag
             // manager, and the area is invalidated so that the end position is drawn.
@@ -872,7 +872,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 gd.byf(this.fyq.fyy, GlobalContext);
                 this.ami.cdc.ddx(this.fyq.fyy, GlobalContext);
                 rect = this.gjs(GlobalContext);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe Scrollablerectangle = rect;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Scrollablerectangle = rect;
                 this.ami.agg.ahg.sx(Scrollablerectangle, GlobalContext);
                 this.ami.agg.bx.tf(rect, GlobalContext);
                 this.fyq.fyx = false;
@@ -880,18 +880,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
          }
 
-        public virtual Boolean gje(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V gnf, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean gje(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gnf, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            gnf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) gnf.__getDeepCopy ( GlobalContext );
+            gnf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) gnf.__getDeepCopy ( GlobalContext );
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext); // 局部变量初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V pDisplacement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V frameSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V scrollableSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em pointer1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V pDragOffset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V pDragOverhang = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pDisplacement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint frameSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint scrollableSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots pointer1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pDragOffset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pDragOverhang = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             Int16 invisualisationRectSizeX = 0;
             Int16 invisualisationRectSizeY = 0;
             Int16 overhang = 0;
@@ -908,16 +908,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.gjq(null, GlobalContext);
                 frameSize = this.ami.agg.ahg.sy(gnf, GlobalContext);
                 frameSize = this.ami.agg.ahg.bzf(frameSize, GlobalContext);
-                scrollableSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
+                scrollableSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
                 scrollableSize = this.ami.agg.ahg.bzf(scrollableSize, GlobalContext);
                 // The + 1 turns the inclusive corner coordinates of ago into a size. Corners 10
                 // and 19 give 10.
-                pDragOverhang.vf = (short)(this.ami.ago.vo.vf - this.ami.ago.vn.vf + 1);
-                pDragOverhang.vg = (short)(this.ami.ago.vo.vg - this.ami.ago.vn.vg + 1);
-                this.fyq.fyz.vf = System.Math.Max((short) 0, (short)(frameSize.vf - pDragOverhang.vf));
-                this.fyq.fyz.vg = System.Math.Max((short) 0, (short)(frameSize.vg - pDragOverhang.vg));
-                this.fyq.fyz.uc = (short)(System.Math.Min(scrollableSize.vf, (short)(frameSize.vf + pDragOverhang.vf)) - this.fyq.fyz.vf);
-                this.fyq.fyz.ud = (short)(System.Math.Min(scrollableSize.vg, (short)(frameSize.vg + pDragOverhang.vg)) - this.fyq.fyz.vg);
+                pDragOverhang.X = (short)(this.ami.ago.vo.vf - this.ami.ago.vn.vf + 1);
+                pDragOverhang.Y = (short)(this.ami.ago.vo.vg - this.ami.ago.vn.vg + 1);
+                this.fyq.fyz.vf = System.Math.Max((short) 0, (short)(frameSize.X - pDragOverhang.X));
+                this.fyq.fyz.vg = System.Math.Max((short) 0, (short)(frameSize.Y - pDragOverhang.Y));
+                this.fyq.fyz.uc = (short)(System.Math.Min(scrollableSize.X, (short)(frameSize.X + pDragOverhang.X)) - this.fyq.fyz.vf);
+                this.fyq.fyz.ud = (short)(System.Math.Min(scrollableSize.Y, (short)(frameSize.Y + pDragOverhang.Y)) - this.fyq.fyz.vg);
                 this.ami.cb.byc(this.fyq.fyy, this.fyq.fyz.uc, this.fyq.fyz.ud, 1, GlobalContext);
                 this.gmi(null, GlobalContext);
                 // ggd set here tells gmk and gih that a drag has been prepared and the host still
@@ -1029,10 +1029,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Boolean gjk(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ghv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em aqs, Int16 ahe, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean gjk(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ghv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots aqs, Int16 ahe, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            ghv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) ghv.__getDeepCopy ( GlobalContext );
-            aqs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) aqs.__getDeepCopy ( GlobalContext );
+            ghv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) ghv.__getDeepCopy ( GlobalContext );
+            aqs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) aqs.__getDeepCopy ( GlobalContext );
             Boolean retVal = false; // 返回值初始化
             Int16 j = (short) 0;
 
@@ -1042,8 +1042,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // Scrollbar range: the screen size minus the visible size, plus the margin j. When
                 // both bars are shown, 20 is added for the space the other bar takes up. For
                 // example, a screen 800 wide in a frame 600 wide gives 800 + 2 - 600 + 20 = 222.
-                this.fzb.gfw.bab = ghv.vf + j - (aqs.ahu[1].vf - aqs.ahu[0].vf - 2 * this.gip(GlobalContext)) + 20;
-                this.fzb.fzd.bab = ghv.vg + j - (aqs.ahu[2].vg - aqs.ahu[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext)) + 20;
+                this.fzb.gfw.bab = ghv.X + j - (aqs.Items[1].vf - aqs.Items[0].vf - 2 * this.gip(GlobalContext)) + 20;
+                this.fzb.fzd.bab = ghv.Y + j - (aqs.Items[2].vg - aqs.Items[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext)) + 20;
             }
             else
             {
@@ -1055,7 +1055,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         j = 1;
                     }
-                    this.fzb.gfx.bab = ghv.vg + j - (aqs.ahu[2].vg - aqs.ahu[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext));
+                    this.fzb.gfx.bab = ghv.Y + j - (aqs.Items[2].vg - aqs.Items[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext));
                 }
                 else
                 {
@@ -1065,7 +1065,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         {
                             j = 1;
                         }
-                        this.fzb.gfy.bab = ghv.vf + j - (aqs.ahu[1].vf - aqs.ahu[0].vf - 2 * this.gip(GlobalContext));
+                        this.fzb.gfy.bab = ghv.X + j - (aqs.Items[1].vf - aqs.Items[0].vf - 2 * this.gip(GlobalContext));
                     }
                 }
             }
@@ -1073,19 +1073,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
         }
 
-        public virtual void gjl(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V gng, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual void gjl(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gng, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            gng = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) gng.__getDeepCopy ( GlobalContext );
+            gng = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) gng.__getDeepCopy ( GlobalContext );
             // The running offsets in fyq and the per-screen offset in fyo are moved by the same
             // delta. The bound variables ghd (vertical) and ghc (horizontal) then get the new
             // offsets, if they are connected.
-            this.fyq.fyt = (float)(this.fyq.fyt + gng.vf);
-            this.fyq.fyv = (float)(this.fyq.fyv + gng.vf);
-            this.fyq.fys = (float)(this.fyq.fys + gng.vg);
-            this.fyq.fyu = (float)(this.fyq.fyu + gng.vg);
-            this.fyo.fxu(this.fyk, (float)(this.fyo.fxp(this.fyk, GlobalContext) + gng.vf), GlobalContext);
-            this.fyo.fxs(this.fyk, (float)(this.fyo.fxv(this.fyk, GlobalContext) + gng.vg), GlobalContext);
+            this.fyq.fyt = (float)(this.fyq.fyt + gng.X);
+            this.fyq.fyv = (float)(this.fyq.fyv + gng.X);
+            this.fyq.fys = (float)(this.fyq.fys + gng.Y);
+            this.fyq.fyu = (float)(this.fyq.fyu + gng.Y);
+            this.fyo.fxu(this.fyk, (float)(this.fyo.fxp(this.fyk, GlobalContext) + gng.X), GlobalContext);
+            this.fyo.fxs(this.fyk, (float)(this.fyo.fxv(this.fyk, GlobalContext) + gng.Y), GlobalContext);
             if (this.gha.ghd != __globalContext.Visuelembase.E.yd)
             {
                 this.gha.ghd.SetValue((float)this.fyo.fxv(this.fyk, GlobalContext), GlobalContext);
@@ -1159,22 +1159,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual void gjn(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual void gjn(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            sz.vf = (short)(sz.vf * -1);
-            sz.vg = (short)(sz.vg * -1);
+            sz.X = (short)(sz.X * -1);
+            sz.Y = (short)(sz.Y * -1);
         }
 
         public virtual Boolean gjq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext); // 局部变量初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visual = null;
             Boolean fixedframe = false;
             Boolean scrollableframe = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe surroundingrect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle surroundingrect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
             rect = this.gjs(GlobalContext);
 
@@ -1195,10 +1195,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.ami.agg.ahg.bzi(surroundingrect, GlobalContext);
             }
 
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe lparect = rect;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lparect = rect;
             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper __scrollableFrame_tmp = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper __fixedFrame_tmp = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             size1 = size;
             Boolean isScrollable = this.gis(qp, lparect, __scrollableFrame_tmp, __fixedFrame_tmp, size1, GlobalContext);
             scrollableframe = __scrollableFrame_tmp.value;
@@ -1388,10 +1388,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe gjs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle gjs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
             retVal = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
             return retVal;
@@ -1404,12 +1404,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Boolean retVal = false; // 返回值初始化
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elemArray = null;
             Int16 elemCnt = (short) 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); // 局部变量初始化
             PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC subVisualization = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dfv coordTrans = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dfv(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ccc pntBCD = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ceg pSurfaceCSI = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V delta = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint delta = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
             if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
             {
@@ -1447,11 +1447,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     coordTrans.bjq.vf = (short) (coordTrans.bjq.vf * -1);
                     coordTrans.bjq.vg = (short) (coordTrans.bjq.vg * -1);
                     coordTrans.bjv = (float)this.fyo.fxt(this.fyk, GlobalContext);
-                    bki.bjz(rect, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) subVisualization.GetSize(GlobalContext), coordTrans, GlobalContext);
+                    bki.bjz(rect, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) subVisualization.GetSize(GlobalContext), coordTrans, GlobalContext);
                     if ((this.fyq != __globalContext.Visuelembase.E.yd) && this.fyq.fyx && ((pntBCD = bki as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ccc) != null))
                     {
                         delta = this.gig(GlobalContext);
-                        pntBCD.ccd(0, this.fyq.fyy, false, false, delta.vf, delta.vg, GlobalContext);
+                        pntBCD.ccd(0, this.fyq.fyy, false, false, delta.X, delta.Y, GlobalContext);
                     }
                 }
 
@@ -1488,7 +1488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public virtual void gjy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
             if (this.fyq != __globalContext.Visuelembase.E.yd)
             {
@@ -1499,7 +1499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.fzb.ggc.SetVariable("m_scrollbarsinglehorcurrentvalue", this.fyq, GlobalContext);
                 if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
                 {
-                    size = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
+                    size = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
                     this.gjk(size, this.amh, this.fyk, GlobalContext);
                 }
                 this.fzb.fzd.ban(true, GlobalContext);
@@ -1661,17 +1661,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); // 局部变量初始化
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxm translation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxm(GlobalContext); // 局部变量初始化
 
             // While a drag is active, the clip is the drag rectangle from 0,0 and the transform is
             // moved by -fyz. The previous transform is kept in gge so that gmj can restore it.
             if ((this.fyq != __globalContext.Visuelembase.E.yd) && this.fyq.fyx)
             {
-                rect.vn.vf = 0;
-                rect.vn.vg = 0;
-                rect.vo.vf = this.fyq.fyz.uc;
-                rect.vo.vg = this.fyq.fyz.ud;
+                rect.TopLeft.X = 0;
+                rect.TopLeft.Y = 0;
+                rect.BottomRight.X = this.fyq.fyz.uc;
+                rect.BottomRight.Y = this.fyq.fyz.ud;
                 if (qp != __globalContext.Visuelembase.E.yd)
                 {
                     qp.of(rect, GlobalContext);
@@ -1693,7 +1693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public virtual void gld(Int16 ahe, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); // 局部变量初始化
             Boolean needsScrollbars = false;
 
             // Scrollbars are kept in step for screen ahe. Out-of-range indices are ignored. The
@@ -1704,7 +1704,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 return;
             }
 
-            size = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) this.ghf.ahx[(int) ahe].GetSize(GlobalContext);
+            size = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) ahe].GetSize(GlobalContext);
             if (this.ggf == false)
             {
                 this.gmd(false, GlobalContext);
@@ -1866,30 +1866,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Boolean glf(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe gno, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe gnp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean glf(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle gno, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle gnp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             Boolean retVal = false; /* TRUE, wenn gnp innerhalb gno liegt */
 
             retVal = true;
-            if (gnp.vn.vf < gno.vn.vf)
+            if (gnp.TopLeft.X < gno.TopLeft.X)
             {
                 retVal = false;
                 return retVal;
             }
 
-            if (gnp.vo.vf > gno.vo.vf)
+            if (gnp.BottomRight.X > gno.BottomRight.X)
             {
                 retVal = false;
                 return retVal;
             }
 
-            if (gnp.vn.vg < gno.vn.vg)
+            if (gnp.TopLeft.Y < gno.TopLeft.Y)
             {
                 retVal = false;
                 return retVal;
             }
 
-            if (gnp.vo.vg > gno.vo.vg)
+            if (gnp.BottomRight.Y > gno.BottomRight.Y)
             {
                 retVal = false;
                 return retVal;
@@ -1899,18 +1899,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
         public virtual void glg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            this.ggg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.amh.__getDeepCopy ( GlobalContext );
+            this.ggg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
 
             // ggg becomes the 20 x 20 square in the bottom-right corner where the two bars meet,
             // moved in by gip.
-            this.ggg.ahu[0].vf = (short)(this.ggg.ahu[1].vf - 20 - this.gip(GlobalContext));
-            this.ggg.ahu[1].vf = (short)(this.ggg.ahu[1].vf - this.gip(GlobalContext));
-            this.ggg.ahu[2].vf = this.ggg.ahu[1].vf;
-            this.ggg.ahu[3].vf = this.ggg.ahu[0].vf;
-            this.ggg.ahu[0].vg = (short)(this.ggg.ahu[2].vg - 20 - this.gip(GlobalContext));
-            this.ggg.ahu[1].vg = this.ggg.ahu[0].vg;
-            this.ggg.ahu[2].vg = (short)(this.ggg.ahu[2].vg - this.gip(GlobalContext));
-            this.ggg.ahu[3].vg = this.ggg.ahu[2].vg;
+            this.ggg.Items[0].vf = (short)(this.ggg.Items[1].vf - 20 - this.gip(GlobalContext));
+            this.ggg.Items[1].vf = (short)(this.ggg.Items[1].vf - this.gip(GlobalContext));
+            this.ggg.Items[2].vf = this.ggg.Items[1].vf;
+            this.ggg.Items[3].vf = this.ggg.Items[0].vf;
+            this.ggg.Items[0].vg = (short)(this.ggg.Items[2].vg - 20 - this.gip(GlobalContext));
+            this.ggg.Items[1].vg = this.ggg.Items[0].vg;
+            this.ggg.Items[2].vg = (short)(this.ggg.Items[2].vg - this.gip(GlobalContext));
+            this.ggg.Items[3].vg = this.ggg.Items[2].vg;
         }
 
         public virtual Int16 drd(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -2048,10 +2048,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
         }
 
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe gln(Boolean boq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle gln(Boolean boq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); // 局部变量初始化
             Int16 half = (short) 0;
             Int16 others = (short) 0;
 
@@ -2132,8 +2132,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dbw dragRecognize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dbw(GlobalContext); // 局部变量初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V dragdeltaTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dragdeltaTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             Single requestScaleX = (float) 0.0;
             Single requestScaleY = (float) 0.0;
             Single currFixedScale = (float) 0.0;
@@ -2152,9 +2152,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // gives the implicit factor per axis. For example, auv(1000) = 2000 gives a factor
                 // of 2, and a raw delta of 40 becomes 20.
                 implicitScaleFactorX = (float)(rotHandlerPtr.auv(1000, GlobalContext) / 1000.0f);
-                dragdeltaTmp.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(dragRecognize.dbx.dbz.bjq.vf / implicitScaleFactorX));
+                dragdeltaTmp.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(dragRecognize.dbx.dbz.bjq.vf / implicitScaleFactorX));
                 implicitScaleFactorX = (float)(rotHandlerPtr.auu(1000, GlobalContext) / 1000.0f);
-                dragdeltaTmp.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(dragRecognize.dbx.dbz.bjq.vg / implicitScaleFactorX));
+                dragdeltaTmp.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(dragRecognize.dbx.dbz.bjq.vg / implicitScaleFactorX));
                 doRecognize = true;
             }
             else
@@ -2168,13 +2168,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.gjq(null, GlobalContext);
                     dragRecognize.ddl(this.ami.agg.ahg.bio(GlobalContext), GlobalContext);
                     this.gmi(null, GlobalContext);
-                    size.vf = (short)(dragRecognize.dbx.dcb.ws.vf - dragRecognize.dbx.dcb.bju.vf);
-                    size.vg = (short)(dragRecognize.dbx.dcb.ws.vg - dragRecognize.dbx.dcb.bju.vg);
+                    size.X = (short)(dragRecognize.dbx.dcb.ws.vf - dragRecognize.dbx.dcb.bju.vf);
+                    size.Y = (short)(dragRecognize.dbx.dcb.ws.vg - dragRecognize.dbx.dcb.bju.vg);
                     requestScaleX = (float)this.fyo.fxt(this.fyk, GlobalContext);
-                    requestScaleY = (float)(size.vf * requestScaleX * dragRecognize.dbx.dcb.bjv);
-                    currFixedScale = (float)(size.vg * requestScaleX * dragRecognize.dbx.dcb.bjv);
-                    dragdeltaTmp.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(requestScaleX * dragRecognize.dbx.dcb.ws.vf * (1.0 - dragRecognize.dbx.dcb.bjv) + requestScaleY));
-                    dragdeltaTmp.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(requestScaleX * dragRecognize.dbx.dcb.ws.vg * (1.0 - dragRecognize.dbx.dcb.bjv) + currFixedScale));
+                    requestScaleY = (float)(size.X * requestScaleX * dragRecognize.dbx.dcb.bjv);
+                    currFixedScale = (float)(size.Y * requestScaleX * dragRecognize.dbx.dcb.bjv);
+                    dragdeltaTmp.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(requestScaleX * dragRecognize.dbx.dcb.ws.vf * (1.0 - dragRecognize.dbx.dcb.bjv) + requestScaleY));
+                    dragdeltaTmp.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(requestScaleX * dragRecognize.dbx.dcb.ws.vg * (1.0 - dragRecognize.dbx.dcb.bjv) + currFixedScale));
                     this.fyo.fxo(this.fyk, (float)(this.fyo.fxt(this.fyk, GlobalContext) * dragRecognize.dbx.dcb.bjv), GlobalContext);
                     doRecognize = true;
                 }
@@ -2294,10 +2294,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Boolean gmf(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ghv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em aqs, Int16 ahe, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean gmf(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ghv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots aqs, Int16 ahe, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            ghv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) ghv.__getDeepCopy ( GlobalContext );
-            aqs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) aqs.__getDeepCopy ( GlobalContext );
+            ghv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) ghv.__getDeepCopy ( GlobalContext );
+            aqs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) aqs.__getDeepCopy ( GlobalContext );
             Boolean retVal = false; // 返回值初始化
             
             retVal = false;
@@ -2305,7 +2305,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // size, which is the corner distance minus 2 * gip and, for height, minus gme. An axis
             // that does not need one has its offset reset to 0, so a screen that shrinks does not
             // stay scrolled.
-            if (ghv.vf > aqs.ahu[1].vf - aqs.ahu[0].vf - 2 * this.gip(GlobalContext))
+            if (ghv.X > aqs.Items[1].vf - aqs.Items[0].vf - 2 * this.gip(GlobalContext))
             {
                 retVal = true;
                 this.fyo.fxn(this.fyk, true, GlobalContext);
@@ -2316,7 +2316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.fyo.fxu(this.fyk, 0.0f, GlobalContext);
             }
 
-            if (ghv.vg > aqs.ahu[2].vg - aqs.ahu[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext))
+            if (ghv.Y > aqs.Items[2].vg - aqs.Items[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext))
             {
                 retVal = true;
                 this.fyo.fxq(this.fyk, true, GlobalContext);
@@ -2345,11 +2345,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext); // 局部变量初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             Boolean fixedframe = false;
             Boolean scrollableframe = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe surroundingrect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle surroundingrect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             
             rect = this.gjs(GlobalContext);
             if (((qp != __globalContext.Visuelembase.E.yd) && (this.afi == (int) 3)))
@@ -2359,10 +2359,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.ami.agg.ahg.bzh(GlobalContext);
             }
 
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe lparect = rect;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lparect = rect;
             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper __scrollableFrame_tmp = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper __fixedFrame_tmp = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             size1 = size;
             Boolean isScrollable = this.gis(qp, lparect, __scrollableFrame_tmp, __fixedFrame_tmp, size1, GlobalContext);
             scrollableframe = __scrollableFrame_tmp.value;
@@ -2378,16 +2378,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); // 局部变量初始化
 
             if ((this.fyq != __globalContext.Visuelembase.E.yd) && this.fyq.fyx)
             {
-                rect.vn.vf = 0;
-                rect.vn.vg = 0;
+                rect.TopLeft.X = 0;
+                rect.TopLeft.Y = 0;
                 // The clip end is uc - 1, because gla uses the exclusive size while gmj works with
                 // inclusive corners.
-                rect.vo.vf = (short)(this.fyq.fyz.uc - 1);
-                rect.vo.vg = (short)(this.fyq.fyz.ud - 1);
+                rect.BottomRight.X = (short)(this.fyq.fyz.uc - 1);
+                rect.BottomRight.Y = (short)(this.fyq.fyz.ud - 1);
                 if (qp != __globalContext.Visuelembase.E.yd)
                 {
                     qp.ps(rect, GlobalContext);
@@ -2409,8 +2409,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) add.__getDeepCopy ( GlobalContext );
             ade = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) ade.__getDeepCopy ( GlobalContext );
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em localAux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em transAux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots localAux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots transAux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualization = null;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elemArray = null;
             Int16 elemCnt = (short) 0;
@@ -2419,8 +2419,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if (this.frp.ue == false)
             {
-                localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.amh.__getDeepCopy ( GlobalContext );
-                transAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) localAux.__getDeepCopy ( GlobalContext );
+                localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
+                transAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) localAux.__getDeepCopy ( GlobalContext );
                 gd = this.ami.cb;
                 // At the frame's own depth, the rectangle is drawn only when it lies inside the
                 // current clip (rb).
@@ -2465,14 +2465,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V delta = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint delta = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
             // The drag region is handed to the host only once after gje, and ggd is cleared
             // afterwards.
             if ((this.fzb != __globalContext.Visuelembase.E.yd) && this.fzb.ggd)
             {
                 delta = this.gig(GlobalContext);
-                qp.byi(this.fyq.fyw, 0, this.fyq.fyy, false, false, delta.vf, delta.vg, GlobalContext);
+                qp.byi(this.fyq.fyw, 0, this.fyq.fyy, false, false, delta.X, delta.Y, GlobalContext);
                 this.fzb.ggd = false;
             }
             return retVal;
@@ -2488,9 +2488,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC visuEl1 = null;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC pasteEl = null;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC delVisuEl = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V p1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V p2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint p1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint p2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.edd auxLm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.edd(GlobalContext);
             Boolean reduceRect = false;
 
@@ -2646,17 +2646,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S gurect = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); // 局部变量初始化
             Boolean reduce = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             Int64 csum = (long) 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe areaRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe derivedRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe relInvalid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle areaRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle derivedRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle relInvalid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             Int16 activeIdx = (short) 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V visualloesSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V translation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em localAux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint visualloesSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint translation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots localAux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 
             if (!__globalContext.Visuelembase.ald(acb, __globalContext.Visuelembase.Ct.bw, GlobalContext))
             {
@@ -2676,26 +2676,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
                     {
-                        visualloesSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
+                        visualloesSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
                         areaRect = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
-                        translation.vf = 0;
-                        translation.vg = 0;
+                        translation.X = 0;
+                        translation.Y = 0;
                         // When afi is 2 and the screen is larger than the frame area, the area is
                         // shifted by the overhang. For example, a screen 800 wide in a frame 600
                         // wide gives translation.vf 200, so the invalidated area reaches the part
                         // that lies outside the frame.
-                        if (visualloesSize.vf > areaRect.vo.vf - areaRect.vn.vf)
+                        if (visualloesSize.X > areaRect.BottomRight.X - areaRect.TopLeft.X)
                         {
-                            translation.vf = (short)(visualloesSize.vf - (areaRect.vo.vf - areaRect.vn.vf));
+                            translation.X = (short)(visualloesSize.X - (areaRect.BottomRight.X - areaRect.TopLeft.X));
                         }
-                        if (visualloesSize.vg > areaRect.vo.vg - areaRect.vn.vg)
+                        if (visualloesSize.Y > areaRect.BottomRight.Y - areaRect.TopLeft.Y)
                         {
-                            translation.vg = (short)(visualloesSize.vg - (areaRect.vo.vg - areaRect.vn.vg));
+                            translation.Y = (short)(visualloesSize.Y - (areaRect.BottomRight.Y - areaRect.TopLeft.Y));
                         }
-                        if ((translation.vf > 0) || (translation.vg > 0))
+                        if ((translation.X > 0) || (translation.Y > 0))
                         {
-                            localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.amh.__getDeepCopy ( GlobalContext );
-                            __globalContext.Visuelembase.Bi(localAux, 0, 0, (short)(0 - translation.vg), (short)(0 - translation.vf), GlobalContext);
+                            localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
+                            __globalContext.Visuelembase.Bi(localAux, 0, 0, (short)(0 - translation.Y), (short)(0 - translation.X), GlobalContext);
                             derivedRect = __globalContext.Visuelembase.Cg(this.ami.agg.ahg.re(localAux, GlobalContext), GlobalContext);
                         }
                         else
@@ -2722,14 +2722,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 gurect.agu = csum & 4294967295;
                 if (gurect.ce != __globalContext.Visuelembase.E.yd)
                 {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe __Intersect_in1 = gurect.ce;
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe __Intersect_in2 = derivedRect;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Intersect_in1 = gurect.ce;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Intersect_in2 = derivedRect;
                     Boolean __Intersect = __globalContext.Visuelembase.Ca(__Intersect_in1, __Intersect_in2, GlobalContext);
                     if (!__Intersect)
                     {
                         this.ami.agg.bx.tf(gurect.ce, GlobalContext);
                     }
-                    gurect.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) derivedRect.__getDeepCopy ( GlobalContext );
+                    gurect.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) derivedRect.__getDeepCopy ( GlobalContext );
                 }
             }
             if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
@@ -2749,7 +2749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.ghu(this.ghz(GlobalContext), false, false, GlobalContext);
                     rect1 = __globalContext.Visuelembase.Cg(this.ami.agg.ahg.re(this.amh, GlobalContext), GlobalContext);
                     
-                    rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).GetSurroundingRect(GlobalContext);
+                    rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).GetSurroundingRect(GlobalContext);
                     // The rectangle is widened by 2 on every side, presumably so that a border
                     // drawn by the screen is included in the invalidated area.
                     __globalContext.Visuelembase.exk(rect, -2, -2, -2, -2, GlobalContext);
@@ -2760,7 +2760,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     activeIdx = this.fyk;
                     this.fyk = this.ghz(GlobalContext);
                     this.gjq(null, GlobalContext);
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe __Insure_in1 = rect;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in1 = rect;
                     this.ami.agg.ahg.sx(__Insure_in1, GlobalContext);
                     this.gmi(null, GlobalContext);
                     this.fyk = activeIdx;
@@ -2773,11 +2773,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         this.ami.agg.bx.tf(rect, GlobalContext);
                     }
 
-                    derivedRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).GetSurroundingRect(GlobalContext);
+                    derivedRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).GetSurroundingRect(GlobalContext);
 
                     __globalContext.Visuelembase.exk(derivedRect, -2, -2, -2, -2, GlobalContext);
                     this.gjq(null, GlobalContext);
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe __Insure_in2 = derivedRect;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in2 = derivedRect;
                     this.ami.agg.ahg.sx(__Insure_in2, GlobalContext);
                     this.gmi(null, GlobalContext);
                     if (!this.glf(rect1, derivedRect, GlobalContext))

@@ -26,7 +26,7 @@ public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bwy ghp;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo amg;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En hoh;
 public short ahw;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ghw;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ghw;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv bae;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw ghz;
 public char[] gia;
@@ -44,7 +44,7 @@ public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac hom;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac hon;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aa hoo;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff gio;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em amh;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots amh;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey gjq;
 public long hop;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef gjr;
@@ -73,7 +73,7 @@ this.ghp = null;
 this.amg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
 this.hoh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
 this.ahw = (short) 0;
-this.ghw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+this.ghw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 this.bae = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv(GlobalContext);
 this.ghz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw(GlobalContext);
 this.gic = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
@@ -89,7 +89,7 @@ this.hom = null;
 this.hon = null;
 this.hoo = null;
 this.gio = null;
-this.amh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+this.amh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 this.gjq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
 this.hop = (long) 0;
 this.gjr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
@@ -123,7 +123,7 @@ this.ghp = source.ghp;
 this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) source.amg.__getDeepCopy(GlobalContext);
 this.hoh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En) source.hoh.__getDeepCopy(GlobalContext);
 this.ahw = source.ahw;
-this.ghw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) source.ghw.__getDeepCopy(GlobalContext);
+this.ghw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) source.ghw.__getDeepCopy(GlobalContext);
 this.bae = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv) source.bae.__getDeepCopy(GlobalContext);
 this.ghz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw) source.ghz.__getDeepCopy(GlobalContext);
 this.gia = source.gia;
@@ -141,7 +141,7 @@ this.hom = source.hom;
 this.hon = source.hon;
 this.hoo = source.hoo;
 this.gio = source.gio;
-this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) source.amh.__getDeepCopy(GlobalContext);
+this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.amh.__getDeepCopy(GlobalContext);
 this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey) source.gjq.__getDeepCopy(GlobalContext);
 this.hop = source.hop;
 this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) source.gjr.__getDeepCopy(GlobalContext);
@@ -168,15 +168,15 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.ud = Convert.ToInt16(Ob
 Id = (long) ((long)3719097617);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.ahw = Convert.ToInt16(Obj); }
 Id = (long) ((long)1976098288);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.hoh.ahv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[]) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.hoh.ahv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[]) Obj; }
 Id = (long) ((long)3905702663);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.hoh.fl = Convert.ToInt16(Obj); }
 Id = (long) ((long)3553112287);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.ahw = Convert.ToInt16(Obj); }
 Id = (long) ((long)550940142);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.ghw.vf = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.ghw.X = Convert.ToInt16(Obj); }
 Id = (long) ((long)1473355128);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.ghw.vg = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.ghw.Y = Convert.ToInt16(Obj); }
 Id = (long) ((long)2341735680);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.bae.afx = Convert.ToInt64(Obj); }
 Id = (long) ((long)438423234);
@@ -637,8 +637,8 @@ public  virtual bool GetUpdateRects (short clientId, PELTELOR.ElreVia.ConvertedI
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S clientEntry = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 bool hasClip = false;
 long checksum = (long) 0;
 short lineWidth = (short) 0;
@@ -687,14 +687,14 @@ clientEntry.agu = checksum & 0xFFFFFFFF;
 // edits to updateRect cannot change it.
 if (!((bool) ((object) clientEntry.ce == context.Visuelembase.E.yd)))
 {
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) clientEntry.ce;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) updateRect;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect;
 bool contained = context.Visuelembase.Ca(oldRect, newRect, GlobalContext);
 if (!contained)
 {
-this.ami.agg.bx.tf((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) clientEntry.ce, GlobalContext);
+this.ami.agg.bx.tf((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce, GlobalContext);
 }
-clientEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) updateRect.__getDeepCopy(GlobalContext);
+clientEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect.__getDeepCopy(GlobalContext);
 }
 }
 }
@@ -757,13 +757,13 @@ public  virtual bool ContainsPoint (PELTELOR.ElreVia.VisuGenerated.IVisuStructPo
 __GlobalContext context = (__GlobalContext) GlobalContext;
 // The point is deep-copied so that any change made by the hit test does not reach the caller's
 // instance.
-point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) point).__getDeepCopy(GlobalContext);
+point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point).__getDeepCopy(GlobalContext);
 bool result = (bool) false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[] corners = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V [4]{new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext)} ;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] corners = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint [4]{new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext)} ;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
 short halfWidth = (short) 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V startPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V endPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint startPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint endPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 short offset = (short) 0;
 short cornerCount = (short) 4;
 polygon.ahv = corners;
@@ -778,9 +778,9 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polygonRef = polygon
 // corners, in the order 3 and 2 from slot 1 and then 1 from slot 0. Slot 1 has to be copied into 3
 // and 2 before slot 0 overwrites it.
 this.hox(polygonRef, GlobalContext);
-polygon.ahv[(int)(short)3] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) polygon.ahv[(int)(short)1].__getDeepCopy(GlobalContext);
-polygon.ahv[(int)(short)2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) polygon.ahv[(int)(short)1].__getDeepCopy(GlobalContext);
-polygon.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) polygon.ahv[(int)(short)0].__getDeepCopy(GlobalContext);
+polygon.ahv[(int)(short)3] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.ahv[(int)(short)1].__getDeepCopy(GlobalContext);
+polygon.ahv[(int)(short)2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.ahv[(int)(short)1].__getDeepCopy(GlobalContext);
+polygon.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.ahv[(int)(short)0].__getDeepCopy(GlobalContext);
 // When the segment is more horizontal than vertical, the band is widened along y. Otherwise it is
 // widened along x. The sign of the offset follows the direction of the segment so that the four
 // corners stay in a consistent winding.
@@ -817,22 +817,22 @@ polygon.ahv[(int)(short)3].vf = (short) ((int) (short) (((int) polygon.ahv[(int)
 }
 else
 {
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V startRef = startPoint;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V endRef = endPoint;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint startRef = startPoint;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint endRef = endPoint;
 this.hpb(startRef, endRef, GlobalContext);
-polygon.ahv[(int)(short)0].vf = startPoint.vf;
-polygon.ahv[(int)(short)1].vf = startPoint.vf;
-polygon.ahv[(int)(short)2].vf = endPoint.vf;
-polygon.ahv[(int)(short)3].vf = endPoint.vf;
-polygon.ahv[(int)(short)0].vg = (short) ((int) (short) (((int) startPoint.vg)-((int) halfWidth)));
-polygon.ahv[(int)(short)1].vg = (short) ((int) (short) (((int) startPoint.vg)+((int) halfWidth)));
-polygon.ahv[(int)(short)2].vg = (short) ((int) (short) (((int) endPoint.vg)+((int) halfWidth)));
-polygon.ahv[(int)(short)3].vg = (short) ((int) (short) (((int) endPoint.vg)-((int) halfWidth)));
+polygon.ahv[(int)(short)0].vf = startPoint.X;
+polygon.ahv[(int)(short)1].vf = startPoint.X;
+polygon.ahv[(int)(short)2].vf = endPoint.X;
+polygon.ahv[(int)(short)3].vf = endPoint.X;
+polygon.ahv[(int)(short)0].vg = (short) ((int) (short) (((int) startPoint.Y)-((int) halfWidth)));
+polygon.ahv[(int)(short)1].vg = (short) ((int) (short) (((int) startPoint.Y)+((int) halfWidth)));
+polygon.ahv[(int)(short)2].vg = (short) ((int) (short) (((int) endPoint.Y)+((int) halfWidth)));
+polygon.ahv[(int)(short)3].vg = (short) ((int) (short) (((int) endPoint.Y)-((int) halfWidth)));
 }
 // The polygon goes through su before the point test, so that the test runs in the same coordinate
 // space that is used for drawing.
 this.ami.agg.ahg.su(polygon, GlobalContext);
-result = (bool) context.Visuelembase.Cm((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) point, polygon, GlobalContext);
+result = (bool) context.Visuelembase.Cm((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, polygon, GlobalContext);
 return result;
 }
 public  virtual bool SetStaticState (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -860,8 +860,8 @@ public  virtual bool Update (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Gl
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator translator = null;
 short lineStyleValue = (short) 0;
 bool moveAll = (bool) false;
@@ -881,12 +881,12 @@ this.hop = (long) ((int) this.bae.afx) & 0xFFFFFFFF;
 this.hos = (bool) this.ghz.agb;
 this.hoq = (short) ((int) this.ghz.afz);
 this.hor = (long) ((int) this.ghz.aga) & 0xFFFFFFFF;
-topLeft.vf = (short) ((int) this.amg.vf);
-topLeft.vg = (short) ((int) this.amg.vg);
+topLeft.X = (short) ((int) this.amg.vf);
+topLeft.Y = (short) ((int) this.amg.vg);
 // The bottom-right corner is the origin plus the size, in 16-bit arithmetic. A large position plus
 // a large size wraps around, because of the short cast.
-bottomRight.vf = (short) ((int) (short) (((int) this.amg.vf)+((int) this.amg.uc)));
-bottomRight.vg = (short) ((int) (short) (((int) this.amg.vg)+((int) this.amg.ud)));
+bottomRight.X = (short) ((int) (short) (((int) this.amg.vf)+((int) this.amg.uc)));
+bottomRight.Y = (short) ((int) (short) (((int) this.amg.vg)+((int) this.amg.ud)));
 context.Visuelembase.Cq(topLeft, bottomRight, this.amh, GlobalContext);
 // A non-zero ahw means a line shape. how fixes the diagonal direction before Cn applies the points
 // in hoh.
@@ -965,7 +965,7 @@ this.gie.fj.aht = (short) ((int) this.gie.fj.aht);
 moveAll = (bool) true;
 if (((bool) moveAll))
 {
-this.gie.fk(4, this.amh.ahu, this.ghw, GlobalContext);
+this.gie.fk(4, this.amh.Items, this.ghw, GlobalContext);
 }
 this.gie.fj.aht = (short) ((int) this.gie.fj.aht);
 this.ghl = (bool) true;
@@ -976,7 +976,7 @@ this.gih.ft = this.amh;
 this.gih.alb(GlobalContext);
 // The rectangle that comes back from gih is deep-copied, so that gih.ft and amh do not share the
 // same instance afterwards.
-this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.gih.ft.__getDeepCopy(GlobalContext);
+this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.gih.ft.__getDeepCopy(GlobalContext);
 this.ghl = (bool) true;
 }
 }
@@ -1008,7 +1008,7 @@ bool result = (bool) false;
 // hos is false when corner 2 lies strictly down-right or strictly up-left of corner 0, and true
 // otherwise, including when they match on one axis. This flag picks which diagonal is used as the
 // line.
-if (((bool) ((bool) (((int) this.amh.ahu[(int)(short)2].vf) < ((int) this.amh.ahu[(int)(short)0].vf)) && ((bool) (((int) this.amh.ahu[(int)(short)2].vg) < ((int) this.amh.ahu[(int)(short)0].vg)))) || ((bool) ((bool) (((int) this.amh.ahu[(int)(short)2].vf) > ((int) this.amh.ahu[(int)(short)0].vf)) && ((bool) (((int) this.amh.ahu[(int)(short)2].vg) > ((int) this.amh.ahu[(int)(short)0].vg)))))))
+if (((bool) ((bool) (((int) this.amh.Items[(int)(short)2].vf) < ((int) this.amh.Items[(int)(short)0].vf)) && ((bool) (((int) this.amh.Items[(int)(short)2].vg) < ((int) this.amh.Items[(int)(short)0].vg)))) || ((bool) ((bool) (((int) this.amh.Items[(int)(short)2].vf) > ((int) this.amh.Items[(int)(short)0].vf)) && ((bool) (((int) this.amh.Items[(int)(short)2].vg) > ((int) this.amh.Items[(int)(short)0].vg)))))))
 {
 this.hos = (bool) false;
 }
@@ -1032,13 +1032,13 @@ else
 {
 if (((bool) this.hos))
 {
-points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) this.amh.ahu[(int)context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) this.amh.ahu[(int)context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
 }
 else
 {
-points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) this.amh.ahu[(int)context.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) this.amh.ahu[(int)context.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
 }
 }
 }
@@ -1049,12 +1049,12 @@ __GlobalContext context = (__GlobalContext) GlobalContext;
  lineStyle = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed ) ( lineStyle ).__getDeepCopy( GlobalContext );
 bool result = (bool) false;
 short drawMode = (short) 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 // Nothing is drawn while gjr.ue is set. The rectangle is inflated by the line width before the
 // visibility test, so that a thick outline that sticks out of the clip area is still drawn.
 if (!((bool) this.gjr.ue))
 {
-rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.amh.__getDeepCopy(GlobalContext);
+rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 context.Visuelembase.Bt(rect, lineStyle.vi, GlobalContext);
 if (((bool) this.ami.agg.ahg.rb(rect, this.ami, GlobalContext)))
 {
@@ -1085,8 +1085,8 @@ return result;
 public  virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
-PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) context.Visuelembase.Cg(this.amh, GlobalContext);
+PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) context.Visuelembase.Cg(this.amh, GlobalContext);
 return result;
 }
 public  virtual bool SetClientData (PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1105,7 +1105,7 @@ return result;
 public  virtual void hoz (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea  colors, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[] points = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V [2]{new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext)} ;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint [2]{new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext)} ;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdm floatPolygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdm(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj[] floatPoints = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj [2]{new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj(GlobalContext)} ;
 bool draw = (bool) false;
@@ -1133,17 +1133,17 @@ short drawMode = (short) 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
 char[] text = new char[1];
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf renderer = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi floatRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi(GlobalContext);
 bool draw = (bool) false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em textRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots textRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 if (!((bool) this.gjr.ue))
 {
 if (((bool) context.Visuelembase.Cf(paintFlags, this.amj, GlobalContext)))
 {
 renderer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf) this.ami.cb;
-rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.amh.__getDeepCopy(GlobalContext);
+rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 context.Visuelembase.Bt(rect, (short) ((int) this.hoq), GlobalContext);
 if (((bool) this.ami.agg.ahg.rb(rect, this.ami, GlobalContext)))
 {
@@ -1173,7 +1173,7 @@ drawMode = (short) ((int) (short) 3);
 draw = (bool) true;
 if (((bool) draw))
 {
-rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.amh.__getDeepCopy(GlobalContext);
+rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 // hpd normalises the copy into top-left and bottom-right order, so that a rectangle dragged in the
 // negative direction still draws.
 this.hpd(rect, GlobalContext);
@@ -1184,7 +1184,7 @@ this.ami.agg.ahg.qj(rect, drawMode, lineStyle, colors, (bool) true, this.ami, re
 // through the namespace-aware call or is first converted with Caa.
 if ((long) context.Visuelembase.Bs(this.bwu.np, GlobalContext) > (long) 0)
 {
-textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.amh.__getDeepCopy(GlobalContext);
+textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 if ((bool) context.Visuelembase.Ct.bbh)
 {
 this.ami.agg.ahg.bcm(textRect, this.gjq.rg, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.np, context.Visuelembase.Ct.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, this.ami, renderer, GlobalContext);
@@ -1226,18 +1226,18 @@ return result;
 /// Copies the two corners of the chosen diagonal into the caller's points. The copy is made with
 /// __MOVE, so the caller's instances are filled in place.
 /// </summary>
-public  virtual bool hpb (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V start, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V end, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public  virtual bool hpb (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint start, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint end, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 bool result = (bool) false;
 if ((bool) this.hos)
 {
-start.__MOVE(this.amh.ahu[(int)(short)0], GlobalContext);
-end.__MOVE(this.amh.ahu[(int)(short)2], GlobalContext);
+start.__MOVE(this.amh.Items[(int)(short)0], GlobalContext);
+end.__MOVE(this.amh.Items[(int)(short)2], GlobalContext);
 }
 else
 {
-start.__MOVE(this.amh.ahu[(int)(short)3], GlobalContext);
-end.__MOVE(this.amh.ahu[(int)(short)1], GlobalContext);
+start.__MOVE(this.amh.Items[(int)(short)3], GlobalContext);
+end.__MOVE(this.amh.Items[(int)(short)1], GlobalContext);
 }
 return result;
 }
@@ -1254,32 +1254,32 @@ bool result = (bool) false;
 flags.value = (long) ((int) this.gjq.ahz | ((int) this.gjq.aia)) & 0xFFFFFFFF;
 return result;
 }
-public  virtual bool hpd (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public  virtual bool hpd (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
 short swap = (short) 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 if ((bool) ((object) rect == context.Visuelembase.E.yd))
 {
 return result;
 }
 // Bounds are computed over the four corners, and each axis is swapped when needed so that vn is
 // the minimum and vo the maximum.
-bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) context.Visuelembase.Ci(rect.ahu, 4, GlobalContext);
-if (((bool) (((int) bounds.vo.vf) < ((int) bounds.vn.vf))))
+bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) context.Visuelembase.Ci(rect.Items, 4, GlobalContext);
+if (((bool) (((int) bounds.BottomRight.X) < ((int) bounds.TopLeft.X))))
 {
-swap = (short) ((int) bounds.vo.vf);
-bounds.vo.vf = (short) ((int) bounds.vn.vf);
-bounds.vn.vf = (short) ((int) swap);
+swap = (short) ((int) bounds.BottomRight.X);
+bounds.BottomRight.X = (short) ((int) bounds.TopLeft.X);
+bounds.TopLeft.X = (short) ((int) swap);
 }
-if (((bool) (((int) bounds.vo.vg) < ((int) bounds.vn.vg))))
+if (((bool) (((int) bounds.BottomRight.Y) < ((int) bounds.TopLeft.Y))))
 {
-swap = (short) ((int) bounds.vo.vg);
-bounds.vo.vg = (short) ((int) bounds.vn.vg);
-bounds.vn.vg = (short) ((int) swap);
+swap = (short) ((int) bounds.BottomRight.Y);
+bounds.BottomRight.Y = (short) ((int) bounds.TopLeft.Y);
+bounds.TopLeft.Y = (short) ((int) swap);
 }
-context.Visuelembase.Cq(bounds.vn, bounds.vo, rect, GlobalContext);
+context.Visuelembase.Cq(bounds.TopLeft, bounds.BottomRight, rect, GlobalContext);
 return result;
 }
 public  virtual bool Initialize (PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

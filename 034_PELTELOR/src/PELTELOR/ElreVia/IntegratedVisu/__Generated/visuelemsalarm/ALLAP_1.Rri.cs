@@ -14,8 +14,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetCompleteSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rectangle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectangle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             globals.Visuelembase.Cll(amg, rectangle, GlobalContext);
             globals.Visuelembase.Bi(rectangle, 0, 0, (0 - 1), (0 - 1), GlobalContext);
             result = globals.Visuelembase.Cg(rectangle, GlobalContext);
@@ -105,36 +105,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// opposite corners ljh and rvy away from the apr corner. It then replaces the vf extent
         /// with the one from cell rectangle suc(0, rvb.sbj, 2) plus rwd.
         /// </summary>
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V srp(bool tgd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint srp(bool tgd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rectangle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em cellRect = null;
-            rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(kwe.__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectangle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cellRect = null;
+            rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(kwe.__getDeepCopy(GlobalContext)));
             // The vf values set here are replaced below by the ones taken from the cell rectangle.
             // Only the vg edits from rvy reach the size unchanged.
-            rectangle.ahu[((int)(globals.Visuelembase.E.aps))].vf = ((short)((rectangle.ahu[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
-            rectangle.ahu[((int)(globals.Visuelembase.E.apt))].vf = ((short)((rectangle.ahu[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
-            rectangle.ahu[((int)(globals.Visuelembase.E.apu))].vg = ((short)((rectangle.ahu[((int)(globals.Visuelembase.E.apr))].vg + rvy(GlobalContext))));
-            rectangle.ahu[((int)(globals.Visuelembase.E.apt))].vg = ((short)((rectangle.ahu[((int)(globals.Visuelembase.E.apr))].vg + rvy(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.E.apt))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.E.apu))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg + rvy(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.E.apt))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg + rvy(GlobalContext))));
             cellRect = suc(0, rvb.sbj(GlobalContext), 2, GlobalContext);
-            rectangle.ahu[((int)(globals.Visuelembase.E.aps))].vf = ((short)((cellRect.ahu[((int)(globals.Visuelembase.E.apr))].vf + rwd(GlobalContext))));
-            rectangle.ahu[((int)(globals.Visuelembase.E.apt))].vf = ((short)((cellRect.ahu[((int)(globals.Visuelembase.E.apr))].vf + rwd(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf = ((short)((cellRect.Items[((int)(globals.Visuelembase.E.apr))].vf + rwd(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.E.apt))].vf = ((short)((cellRect.Items[((int)(globals.Visuelembase.E.apr))].vf + rwd(GlobalContext))));
             if (tgd)
             {
                 // Em is a reference type, so clipRect names the same object. Whatever rc does to
                 // it shows in the size computed below.
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em clipRect = rectangle;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots clipRect = rectangle;
                 ami.agg.ahg.rc(clipRect, GlobalContext);
             }
             // An inclusive count: corners at 10 and 49 give 40.
-            size.vf = ((short)(((rectangle.ahu[2].vf - rectangle.ahu[0].vf) + 1)));
-            size.vg = ((short)(((rectangle.ahu[2].vg - rectangle.ahu[0].vg) + 1)));
+            size.X = ((short)(((rectangle.Items[2].vf - rectangle.Items[0].vf) + 1)));
+            size.Y = ((short)(((rectangle.Items[2].vg - rectangle.Items[0].vg) + 1)));
             // For kvr 10 the height drops by auu(3) - 2. For example, 40 with auu(3) = 6 gives 36.
             if ((kvr == 10))
             {
-                size.vg = ((short)((size.vg - (ami.agg.ahg.auu(3, GlobalContext) - 2))));
+                size.Y = ((short)((size.Y - (ami.agg.ahg.auu(3, GlobalContext) - 2))));
             }
             return size;
         }
@@ -231,30 +231,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual void srt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rectangle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe invalidRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectangle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle invalidRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             short column = 0;
-            rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(amh.__getDeepCopy(GlobalContext)));
+            rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext)));
             if (rvb.saj(GlobalContext))
             {
-                rectangle.ahu[((int)(globals.Visuelembase.E.apu))].vg = ((short)((rectangle.ahu[((int)(globals.Visuelembase.E.apu))].vg - rwa(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.E.apu))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apu))].vg - rwa(GlobalContext))));
                 // Both corners that share this vg must move together. Moving only apu would leave
                 // apt at the old value.
-                rectangle.ahu[((int)(globals.Visuelembase.E.apt))].vg = rectangle.ahu[((int)(globals.Visuelembase.E.apu))].vg;
+                rectangle.Items[((int)(globals.Visuelembase.E.apt))].vg = rectangle.Items[((int)(globals.Visuelembase.E.apu))].vg;
             }
             if (rvb.sbd(GlobalContext))
             {
-                rectangle.ahu[((int)(globals.Visuelembase.E.aps))].vf = ((short)((rectangle.ahu[((int)(globals.Visuelembase.E.aps))].vf - rwa(GlobalContext))));
-                rectangle.ahu[((int)(globals.Visuelembase.E.apt))].vf = rectangle.ahu[((int)(globals.Visuelembase.E.aps))].vf;
+                rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf - rwa(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.E.apt))].vf = rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf;
             }
             if (lkt(GlobalContext))
             {
-                rectangle.ahu[((int)(globals.Visuelembase.E.apr))].vf = ((short)((rectangle.ahu[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
-                rectangle.ahu[((int)(globals.Visuelembase.E.apu))].vf = rectangle.ahu[((int)(globals.Visuelembase.E.apr))].vf;
+                rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.E.apu))].vf = rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf;
             }
             // Applied unconditionally, unlike the three adjustments above.
-            rectangle.ahu[((int)(globals.Visuelembase.E.apr))].vg = ((short)((rectangle.ahu[((int)(globals.Visuelembase.E.apr))].vg + rvy(GlobalContext))));
-            rectangle.ahu[((int)(globals.Visuelembase.E.aps))].vg = rectangle.ahu[((int)(globals.Visuelembase.E.apr))].vg;
+            rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg + rvy(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.E.aps))].vg = rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg;
             invalidRect = globals.Visuelembase.Cg(ami.agg.ahg.re(rectangle, GlobalContext), GlobalContext);
             spd(GlobalContext).tf(invalidRect, GlobalContext);
             column = rvb.sbj(GlobalContext);
@@ -278,9 +278,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 // Starts again from amh because rectangle now holds the last column's rectangle.
                 // The strip spans from the apr vf to ljh beyond it.
-                rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(amh.__getDeepCopy(GlobalContext)));
-                rectangle.ahu[((int)(globals.Visuelembase.E.aps))].vf = ((short)((rectangle.ahu[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
-                rectangle.ahu[((int)(globals.Visuelembase.E.apt))].vf = rectangle.ahu[((int)(globals.Visuelembase.E.aps))].vf;
+                rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext)));
+                rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.E.apt))].vf = rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf;
                 invalidRect = globals.Visuelembase.Cg(ami.agg.ahg.re(rectangle, GlobalContext), GlobalContext);
                 spd(GlobalContext).tf(invalidRect, GlobalContext);
             }
@@ -647,9 +647,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         }
         
         
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ssj(short ldy, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ssj(short ldy, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             return result;
         }
         
@@ -700,8 +700,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short elementId = 0;
             int row = 0;
             short column = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em cellRect = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe focusRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cellRect = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle focusRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             int rowCount = 0;
             short columnCount = 0;
             long status = globals.Visuelembase.Cv.aay;
@@ -964,7 +964,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         | (status == globals.Visuelembase.Cv.abd)))
             {
                 // The whole element area goes to Bq first, then the focused cell below.
-                globals.Visuelembase.Bq(ami, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext);
+                globals.Visuelembase.Bq(ami, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext);
                 // With a negative row or column, focusRect stays as constructed and elementId
                 // keeps the value read earlier.
                 if (((row >= 0) 
@@ -973,8 +973,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     // DINT_TO_INT narrows row to a 16-bit value for lko and suc.
                     elementId = lko(column, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(row), GlobalContext);
                     cellRect = suc(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(row), ((short)((rvb.sbj(GlobalContext) + column))), 0, GlobalContext);
-                    focusRect.vn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(cellRect.ahu[((int)(globals.Visuelembase.E.apr))].__getDeepCopy(GlobalContext)));
-                    focusRect.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(cellRect.ahu[((int)(globals.Visuelembase.E.apt))].__getDeepCopy(GlobalContext)));
+                    focusRect.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cellRect.Items[((int)(globals.Visuelembase.E.apr))].__getDeepCopy(GlobalContext)));
+                    focusRect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cellRect.Items[((int)(globals.Visuelembase.E.apt))].__getDeepCopy(GlobalContext)));
                 }
                 // Set before the second Bq call so that uy refers to this element there.
                 uy.afq = this;

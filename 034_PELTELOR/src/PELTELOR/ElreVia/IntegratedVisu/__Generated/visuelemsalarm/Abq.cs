@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.amn = myINSTANCE.amn;
 			this.amo = myINSTANCE.amo;
 			this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) (myINSTANCE.amg.__getDeepCopy(GlobalContext)));
-			this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) (myINSTANCE.amh.__getDeepCopy(GlobalContext)));
+			this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) (myINSTANCE.amh.__getDeepCopy(GlobalContext)));
 			this.ehh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abs) (myINSTANCE.ehh.__getDeepCopy(GlobalContext)));
 			this.fys = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abx) (myINSTANCE.fys.__getDeepCopy(GlobalContext)));
 			this.ebn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Acu) (myINSTANCE.ebn.__getDeepCopy(GlobalContext)));
@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.gee = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Adi) (myINSTANCE.gee.__getDeepCopy(GlobalContext)));
 			this.eid = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Adj) (myINSTANCE.eid.__getDeepCopy(GlobalContext)));
 			this.ehz = myINSTANCE.ehz;
-			this.ehg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) (myINSTANCE.ehg.__getDeepCopy(GlobalContext)));
+			this.ehg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) (myINSTANCE.ehg.__getDeepCopy(GlobalContext)));
 			this.gei = myINSTANCE.gei;
 			__Predefined.__ArrayCopy.__MOVE(myINSTANCE.gej,this.gej,GlobalContext);
 			this.gek = myINSTANCE.gek;
@@ -461,8 +461,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public override void gjk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext myIecSfcGlobalContext = ((__GlobalContext) (GlobalContext));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em cell = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em drawRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cell = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots drawRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			System.Int16 index = 0;
 			System.Int16 line = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString lineText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
@@ -476,19 +476,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				cell = this.gfi(0, 0, GlobalContext);
 				// The adjustments below are made on a copy, so the rectangle that gfi returned for
 				// cell (0,0) is not changed.
-				drawRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) (cell.__getDeepCopy(GlobalContext)));
+				drawRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) (cell.__getDeepCopy(GlobalContext)));
 				// The order of these eight assignments matters. aps.vf, apt.vf, apu.vg and apt.vg
 				// take the cell's own values before apr is overwritten with amh's apr plus one;
 				// moving the apr lines up would make those corners copy the new values. apt.vg
 				// reads apu.vg after apu.vg was set, so both end at the cell's original apr.vg.
-				drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.aps))].vf = drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf;
-				drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vf = drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vf;
-				drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg = drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vg;
-				drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg = drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg;
-				drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf))+1));
-				drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vf = drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf;
-				drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vg = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vg))+1));
-				drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.aps))].vg = drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vg;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.aps))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vf;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vg;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf))+1));
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vg = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vg))+1));
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.aps))].vg = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vg;
 				myIecSfcGlobalContext.Visuelembase.Ct.aqe.amx(drawRect, false, true, false, true, this.ami, this.ebn.gbj(GlobalContext), false, GlobalContext);
 			}
 			// Line labels are skipped entirely while Ct.zl is set; gir uses the same guard.
@@ -505,23 +505,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				     line++)
 				{
 					cell = this.gfi(index, 0, GlobalContext);
-					drawRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) (cell.__getDeepCopy(GlobalContext)));
-					drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.aps))].vf = drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf;
-					drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vf = drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vf;
+					drawRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) (cell.__getDeepCopy(GlobalContext)));
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.aps))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf;
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vf;
 					// The label column starts one unit right of amh's apr.vf. With amh apr.vf at
 					// 10, both apr.vf and apu.vf become 11.
-					drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf))+1));
-					drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vf = drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf;
-					drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg = ((System.Int16) (((System.Int32) (drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg))+1));
-					drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg = ((System.Int16) (((System.Int32) (drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg))+1));
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf))+1));
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apr))].vf;
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg = ((System.Int16) (((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg))+1));
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg = ((System.Int16) (((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg))+1));
 					// Once apt.vg reaches or passes amh's apt.vg, both apt.vg and apu.vg are
 					// clamped to it. Example: with amh apt.vg at 200, a cell apt.vg of 199 becomes
 					// 200 after the increment and stays 200; a value of 205 would also be set to
 					// 200.
-					if (!(((System.Int32) (drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg)) < ((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg))))
+					if (!(((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg)) < ((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg))))
 					{
-						drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg;
-						drawRect.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg;
+						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg;
+						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg;
 					}
 					myIecSfcGlobalContext.Visuelembase.Ct.aqe.amx(drawRect, false, true, false, true, this.ami, this.ebn.gbj(GlobalContext), false, GlobalContext);
 					// Labels are the zero-based line index. lineText holds up to 10 characters,
@@ -567,10 +567,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// <summary>
 		/// Returns a deep copy, so callers may modify the rectangle without affecting the row.
 		/// </summary>
-		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em gjm(System.Int16 erl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gjm(System.Int16 erl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) (this.ejm.ejn[erl].grj(GlobalContext).__getDeepCopy(GlobalContext)));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) (this.ejm.ejn[erl].grj(GlobalContext).__getDeepCopy(GlobalContext)));
 			return result;
 		}
 		
@@ -668,7 +668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 row = 0;
 			System.Int16 column = 0;
 			System.Int16 line = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em cell = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cell = null;
 			System.Int64 color = 0;
 			System.Int16 lastLine = 0;
 			base.gir(GlobalContext);
@@ -693,10 +693,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// line up to lastLine. The clamp below writes into the object gfi
 							// returned, not into a copy as in gjk.
 							cell = this.gfi(column, row, GlobalContext);
-							if (!(((System.Int32) (cell.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg)) < ((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg))))
+							if (!(((System.Int32) (cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg)) < ((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg))))
 							{
-								cell.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg;
-								cell.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg;
+								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg;
+								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg;
 							}
 							this.ami.agg.ahg.rv(cell, 0, this.ebn.gbs(GlobalContext), this.ebn.gbr(color, GlobalContext), this.ami, this.ami.cb, GlobalContext);
 							column++;
@@ -722,7 +722,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			return result;
 		}
 		
-		public override System.Int16 gfl(System.Int16 erl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em gmy, System.Int16 gmz, System.Int16 gna, System.Int16 eog, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper glq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override System.Int16 gfl(System.Int16 erl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gmy, System.Int16 gmz, System.Int16 gna, System.Int16 eog, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper glq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Int16 result = 0;
 			// The row's ekd receives the current value of fzs as its first argument.
@@ -875,9 +875,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// ehl selects the column and erl the row in ejm.ejn. The row height gqu.enp is passed
 		/// along, so cell positions follow any change made through fzo.
 		/// </summary>
-		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em gfi(System.Int16 ehl, System.Int16 erl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gfi(System.Int16 ehl, System.Int16 erl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em result = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = null;
 			result = this.ejm.ejn[erl].grd(ehl, this.gqu.enp, GlobalContext);
 			return result;
 		}

@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
     public Adi gee;
     public Adj eid;
     public bool ehz;
-    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ehg;
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ehg;
     public short gei;
     public char[] gej;
     public int gek;
@@ -66,7 +66,7 @@ this.ged = new Adh(GlobalContext);
 this.gee = new Adi(GlobalContext);
 this.eid = new Adj(GlobalContext);
 this.ehz = false;
-this.ehg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+this.ehg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 this.gei = 0;
 this.gej = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_20(new[]{201},GlobalContext);
 this.gek = 200;
@@ -94,7 +94,7 @@ this.amm = f.amm;
 this.amn = f.amn;
 this.amo = f.amo;
 this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) f.amg.__getDeepCopy(GlobalContext);
-this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) f.amh.__getDeepCopy(GlobalContext);
+this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) f.amh.__getDeepCopy(GlobalContext);
 this.ehh = (Abs) f.ehh.__getDeepCopy(GlobalContext);
 this.fys = (Abx) f.fys.__getDeepCopy(GlobalContext);
 this.ebn = (Acu) f.ebn.__getDeepCopy(GlobalContext);
@@ -113,7 +113,7 @@ this.ged = (Adh) f.ged.__getDeepCopy(GlobalContext);
 this.gee = (Adi) f.gee.__getDeepCopy(GlobalContext);
 this.eid = (Adj) f.eid.__getDeepCopy(GlobalContext);
 this.ehz = ((bool) f.ehz);
-this.ehg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) f.ehg.__getDeepCopy(GlobalContext);
+this.ehg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) f.ehg.__getDeepCopy(GlobalContext);
 this.gei = ((short) f.gei);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(f.gej,gej,GlobalContext);
 this.gek = ((int) f.gek);
@@ -159,8 +159,8 @@ long __RESULT = 0;
 short erl = 0;
 short ehl = 0;
 short iMaxRow = 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 short nTopBorderForUpdate = 0;
 short numRows = 0;
 short lastVisibleRow = 0;
@@ -190,7 +190,7 @@ if (this.ehh.fxn != GLOBAL_ARM_unique_5.Visuelembase.E.yd)
 // index is below the column count fzn.
 if (numRows < lastVisibleRow && iMaxRow < __GDrowHeight)
 {uy.afq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df) this);
-__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext) & 0xffffffff;
+__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext) & 0xffffffff;
 // When the clicked row lies beyond the visible window, the first visible row eio is moved so that
 // the row becomes the last visible one. The row index is then made relative to it. For example,
 // with row 12 and 5 visible rows, eio = 8 and numRows = 4.
@@ -210,8 +210,8 @@ iEnd = this.epo(GlobalContext);
 rect = this.gfi(numRows,(short) (this.dzj.egv + iMaxRow),GlobalContext);
 // Only the top-left and bottom-right corners of the cell rectangle are passed on as the update
 // region.
-rectLocal.vn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) rect.ahu[(int) GLOBAL_ARM_unique_5.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
-rectLocal.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) rect.ahu[(int) GLOBAL_ARM_unique_5.Visuelembase.E.apt].__getDeepCopy(GlobalContext));
+rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
+rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.E.apt].__getDeepCopy(GlobalContext));
 GLOBAL_ARM_unique_5.Visuelembase.Bq(this.ami,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
 __RESULT = GLOBAL_ARM_unique_5.Visuelembase.Cv.aay & 0xffffffff;}
 
@@ -310,33 +310,33 @@ ctrl.edn(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visue
 ctrl.edm(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vf + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vg + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apu].vg - 1),nFillColor,GlobalContext);
 }
 
-public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em gfi(short ehl,short erl,IGlobalContext GlobalContext)
+public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gfi(short ehl,short erl,IGlobalContext GlobalContext)
 {
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em __RESULT = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots __RESULT = null;
 return __RESULT;
 }
 
 public virtual void gfk(IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_9 = (__GlobalContext)GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 short iCol = 0;
-rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.amh.__getDeepCopy(GlobalContext));
+rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
 if (this.fys.gcb(GlobalContext))
-{rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vg = (short) (rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vg - this.fzr(GlobalContext));
-rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apt].vg = rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vg;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vg - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apt].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vg;}
 
 if (this.fys.gce(GlobalContext))
-{rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vf = (short) (rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vf - this.fzr(GlobalContext));
-rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apt].vf = rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vf - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apt].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vf;}
 
 if (this.fzl(GlobalContext))
-{rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vf = (short) (rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vf + this.fzp(GlobalContext));
-rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vf = rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vf + this.fzp(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vf;}
 
-rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vg = (short) (rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vg + this.fzm(GlobalContext));
-rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vg = rcTextHeader.ahu[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vg;
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vg + this.fzm(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vg;
 rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.agg.bx.tf(rectLocal,GlobalContext);
 iCol = this.fys.gcm(GlobalContext);
@@ -353,7 +353,7 @@ this.ami.agg.bx.tf(rectLocal,GlobalContext);}
 
 }
 
-public virtual short gfl(short erl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em gmy,short gmz,short gna,short eog,PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper glq,IGlobalContext GlobalContext)
+public virtual short gfl(short erl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gmy,short gmz,short gna,short eog,PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper glq,IGlobalContext GlobalContext)
 {
 short __RESULT = 0;
 return __RESULT;
@@ -410,14 +410,14 @@ __RESULT = rowHeight;
 return __RESULT;
 }
 
-public virtual bool erf(long cfv,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V eqb,IGlobalContext GlobalContext)
+public virtual bool erf(long cfv,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint eqb,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_10 = (__GlobalContext)GlobalContext;
-eqb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) eqb.__getDeepCopy(GlobalContext);
+eqb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) eqb.__getDeepCopy(GlobalContext);
 bool __RESULT = false;
 bool bCellFound = false;
 short iCell = 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcColTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcColTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 short yMin = 0;
 short yMax = 0;
 short nVal = 0;
@@ -425,12 +425,12 @@ short nVal = 0;
 // individual-load mode. In that mode the function still reports true, so the click is swallowed.
 if (this.fzs(GlobalContext) && cfv == GLOBAL_ARM_unique_10.Cmpvisuhandler.Fd.akg && !this.gmn(GlobalContext))
 {rcColTextHeader = this.gjm(this.fys.gcm(GlobalContext),GlobalContext);
-yMin = rcColTextHeader.ahu[(int) GLOBAL_ARM_unique_10.Visuelembase.E.apr].vg;
-yMax = rcColTextHeader.ahu[(int) GLOBAL_ARM_unique_10.Visuelembase.E.apu].vg;
-if ((yMin <= eqb.vg && eqb.vg <= yMax))
+yMin = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.E.apr].vg;
+yMax = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.E.apu].vg;
+if ((yMin <= eqb.Y && eqb.Y <= yMax))
 {iCell = this.fys.gcm(GlobalContext);
 while (!bCellFound && iCell < this.enm)
-{if (this.glh(iCell,eqb.vf,GlobalContext))
+{if (this.glh(iCell,eqb.X,GlobalContext))
 {bCellFound = true;
 nVal = this.gkg(iCell,GlobalContext);
 // Sorting by a column needs a comparer in gcp. Clicking the current sort column toggles the
@@ -476,8 +476,8 @@ char[] szLine;
 short iRow = 0;
 short iCol = 0;
 short iColCounter = 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcTextRow = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcTextCell = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextRow = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextCell = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl(80,this.gco,GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh StructTextProps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
 long nBkCol = 0;
@@ -517,11 +517,11 @@ rcTextCell = this.gfi(iColCounter,iRow,GlobalContext);
 this.ami.agg.ahg.rv( rcTextCell,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.cb,GlobalContext);
 // The inner frame of the selected row is drawn one pixel smaller at the top and bottom.
 if (this.dzj.fzz == iColCounter && this.gmr(GlobalContext))
-{rcTextRow = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) rcTextCell.__getDeepCopy(GlobalContext));
-rcTextRow.ahu[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apr].vg = (short) (rcTextRow.ahu[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apr].vg + 1);
-rcTextRow.ahu[(int) GLOBAL_ARM_unique_11.Visuelembase.E.aps].vg = (short) (rcTextRow.ahu[(int) GLOBAL_ARM_unique_11.Visuelembase.E.aps].vg + 1);
-rcTextRow.ahu[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apu].vg = (short) (rcTextRow.ahu[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apu].vg - 1);
-rcTextRow.ahu[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apt].vg = (short) (rcTextRow.ahu[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apt].vg - 1);
+{rcTextRow = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcTextCell.__getDeepCopy(GlobalContext));
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apr].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apr].vg + 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.aps].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.aps].vg + 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apu].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apu].vg - 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apt].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apt].vg - 1);
 this.ami.agg.ahg.rv( rcTextRow,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.cb,GlobalContext);}
 
 szLine = this.glv(iColCounter,iRow,sTmp,GlobalContext);
@@ -550,16 +550,16 @@ return __RESULT;
 public virtual void git(IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_12 = (__GlobalContext)GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.amh.__getDeepCopy(GlobalContext));
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
 if (this.fys.gcb(GlobalContext))
-{rcTextHeader.ahu[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apu].vg = (short) (rcTextHeader.ahu[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apu].vg - this.fzr(GlobalContext));
-rcTextHeader.ahu[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apt].vg = rcTextHeader.ahu[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apu].vg;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apu].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apu].vg - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apt].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apu].vg;}
 
 if (this.fzs(GlobalContext))
-{rcTextHeader.ahu[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apr].vg = (short) (rcTextHeader.ahu[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apr].vg + this.fzm(GlobalContext));
-rcTextHeader.ahu[(int) GLOBAL_ARM_unique_12.Visuelembase.E.aps].vg = rcTextHeader.ahu[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apr].vg;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apr].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apr].vg + this.fzm(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.aps].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apr].vg;}
 
 rectLocal = GLOBAL_ARM_unique_12.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.agg.bx.tf(rectLocal,GlobalContext);
@@ -665,8 +665,8 @@ return __RESULT;
 public virtual void gjk(IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_14 = (__GlobalContext)GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcRect = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcRectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcRect = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcRectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 short iColCounter = 0;
 short nY = 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szNum = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
@@ -678,13 +678,13 @@ if (this.ehh.fxn != GLOBAL_ARM_unique_14.Visuelembase.E.yd)
 nY = this.fys.__getFirstVisibleRow(GlobalContext);
 for (; nY <= this.dzj.evh; nY++)
 {rcRect = this.gfi(iColCounter,0,GlobalContext);
-rcRectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) rcRect.__getDeepCopy(GlobalContext));
-rcRectLocal.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.aps].vf = rcRectLocal.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apr].vf;
-rcRectLocal.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apt].vf = rcRectLocal.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apu].vf;
-rcRectLocal.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apr].vf = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apr].vf + 1);
-rcRectLocal.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apu].vf = rcRectLocal.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apr].vf;
-rcRectLocal.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apu].vg = (short) (rcRectLocal.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apu].vg + 1);
-rcRectLocal.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apt].vg = (short) (rcRectLocal.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apt].vg + 1);
+rcRectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcRect.__getDeepCopy(GlobalContext));
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.aps].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apr].vf;
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apt].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apu].vf;
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apr].vf = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apr].vf + 1);
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apu].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apr].vf;
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apu].vg = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apu].vg + 1);
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apt].vg = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apt].vg + 1);
 GLOBAL_ARM_unique_14.Visuelembase.Ct.aqe.amx(rcRectLocal,false,true,false,true,this.ami,this.ebn.gbj(GlobalContext),false,GlobalContext);
 szNum.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(nY));
 sTmp.FromString(szNum.GetString(),GlobalContext);
@@ -722,9 +722,9 @@ __RESULT = this.fzq(GlobalContext);
 return __RESULT;
 }
 
-public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em gjm(short erl,IGlobalContext GlobalContext)
+public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gjm(short erl,IGlobalContext GlobalContext)
 {
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em __RESULT = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots __RESULT = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 return __RESULT;
 }
 
@@ -749,57 +749,57 @@ return __RESULT;
 /// and 14 (difference 7, odd, so 15) and delta 4. Unless gkp is 2, the arrow is moved to the right
 /// edge of the header cell.
 /// </summary>
-public virtual void gjq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em gko,short gkp,IGlobalContext GlobalContext)
+public virtual void gjq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gko,short gkp,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_15 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En rectStructSeparator = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[] ptrRectangles;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] ptrRectangles;
 short n1;
 short delta;
 ptrRectangles = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_1(new[]{3},GlobalContext);
-ptrRectangles[ (int) (0)] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-ptrRectangles[ (int) (1)] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-ptrRectangles[ (int) (2)] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+ptrRectangles[ (int) (0)] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+ptrRectangles[ (int) (1)] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+ptrRectangles[ (int) (2)] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 n1 = 0;
 delta = 0;
 rectStructSeparator.fl = ((long) 3);
 rectStructSeparator.ahv = ptrRectangles;
 n1 = (short) (this.fzm(GlobalContext) / 3);
-ptrRectangles[ (int) (1)].vf = n1;
-ptrRectangles[ (int) (2)].vf = (short) (2 * n1);
-if ((ptrRectangles[ (int) (2)].vf - ptrRectangles[ (int) (1)].vf) % 2 == 1)
-ptrRectangles[ (int) (2)].vf = (short) (ptrRectangles[ (int) (2)].vf + 1);
+ptrRectangles[ (int) (1)].X = n1;
+ptrRectangles[ (int) (2)].X = (short) (2 * n1);
+if ((ptrRectangles[ (int) (2)].X - ptrRectangles[ (int) (1)].X) % 2 == 1)
+ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + 1);
 
-delta = (short) ((ptrRectangles[ (int) (2)].vf - ptrRectangles[ (int) (1)].vf) / 2);
-ptrRectangles[ (int) (0)].vf = (short) (ptrRectangles[ (int) (1)].vf + delta);
-ptrRectangles[ (int) (0)].vg = (short) (2 * n1);
-ptrRectangles[ (int) (1)].vg = (short) (2 * n1);
-ptrRectangles[ (int) (2)].vg = (short) (2 * n1);
-ptrRectangles[ (int) (0)].vg = (short) (ptrRectangles[ (int) (0)].vg - delta);
+delta = (short) ((ptrRectangles[ (int) (2)].X - ptrRectangles[ (int) (1)].X) / 2);
+ptrRectangles[ (int) (0)].X = (short) (ptrRectangles[ (int) (1)].X + delta);
+ptrRectangles[ (int) (0)].Y = (short) (2 * n1);
+ptrRectangles[ (int) (1)].Y = (short) (2 * n1);
+ptrRectangles[ (int) (2)].Y = (short) (2 * n1);
+ptrRectangles[ (int) (0)].Y = (short) (ptrRectangles[ (int) (0)].Y - delta);
 if (!this.dzj.fzv)
-{ptrRectangles[ (int) (0)].vg = (short) (2 * n1);
-ptrRectangles[ (int) (1)].vg = (short) (n1 + delta);
-ptrRectangles[ (int) (2)].vg = (short) (n1 + delta);}
+{ptrRectangles[ (int) (0)].Y = (short) (2 * n1);
+ptrRectangles[ (int) (1)].Y = (short) (n1 + delta);
+ptrRectangles[ (int) (2)].Y = (short) (n1 + delta);}
 
 if (gkp != 2)
-{delta = (short) ((gko.ahu[(int) GLOBAL_ARM_unique_15.Visuelembase.E.aps].vf - gko.ahu[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vf) - this.fzm(GlobalContext));
-ptrRectangles[ (int) (0)].vf = (short) (ptrRectangles[ (int) (0)].vf + delta);
-ptrRectangles[ (int) (1)].vf = (short) (ptrRectangles[ (int) (1)].vf + delta);
-ptrRectangles[ (int) (2)].vf = (short) (ptrRectangles[ (int) (2)].vf + delta);}
+{delta = (short) ((gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.aps].vf - gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vf) - this.fzm(GlobalContext));
+ptrRectangles[ (int) (0)].X = (short) (ptrRectangles[ (int) (0)].X + delta);
+ptrRectangles[ (int) (1)].X = (short) (ptrRectangles[ (int) (1)].X + delta);
+ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + delta);}
 
-ptrRectangles[ (int) (0)].vf = (short) (ptrRectangles[ (int) (0)].vf + gko.ahu[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vf);
-ptrRectangles[ (int) (1)].vf = (short) (ptrRectangles[ (int) (1)].vf + gko.ahu[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vf);
-ptrRectangles[ (int) (2)].vf = (short) (ptrRectangles[ (int) (2)].vf + gko.ahu[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vf);
-ptrRectangles[ (int) (0)].vg = (short) (ptrRectangles[ (int) (0)].vg + gko.ahu[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vg);
-ptrRectangles[ (int) (1)].vg = (short) (ptrRectangles[ (int) (1)].vg + gko.ahu[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vg);
-ptrRectangles[ (int) (2)].vg = (short) (ptrRectangles[ (int) (2)].vg + gko.ahu[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vg);
+ptrRectangles[ (int) (0)].X = (short) (ptrRectangles[ (int) (0)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vf);
+ptrRectangles[ (int) (1)].X = (short) (ptrRectangles[ (int) (1)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vf);
+ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vf);
+ptrRectangles[ (int) (0)].Y = (short) (ptrRectangles[ (int) (0)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vg);
+ptrRectangles[ (int) (1)].Y = (short) (ptrRectangles[ (int) (1)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vg);
+ptrRectangles[ (int) (2)].Y = (short) (ptrRectangles[ (int) (2)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vg);
 this.ami.agg.ahg.qr(rectStructSeparator,0, this.ebn.gbq(GlobalContext), this.ebn.gbo(GlobalContext),this.ami,this.ami.cb,GlobalContext);
 }
 
-public virtual void eqs(bool amu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe esb,IGlobalContext GlobalContext)
+public virtual void eqs(bool amu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle esb,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_16 = (__GlobalContext)GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = GLOBAL_ARM_unique_16.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,GlobalContext),GlobalContext);
 GLOBAL_ARM_unique_16.Visuelembase.Bu(rect,1,GlobalContext);
 if (amu)
@@ -831,8 +831,8 @@ long __RESULT = 0;
 short nTopBorderForUpdate = 0;
 short erl = 0;
 short ehl = 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 short numRows = 0;
 short lastVisibleRow = 0;
 long nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aay;
@@ -1036,11 +1036,11 @@ else
 // The stored selection (gac, gad) is committed only when the event was handled. After an edge hit
 // (aaz) the previous selection stays unchanged.
 if ((nReturn == GLOBAL_ARM_unique_17.Visuelembase.Cv.aay || nReturn == GLOBAL_ARM_unique_17.Visuelembase.Cv.abd))
-{GLOBAL_ARM_unique_17.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
+{GLOBAL_ARM_unique_17.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
 nTopBorderForUpdate = this.eru(erl,ehl,GlobalContext);
 rect = this.gfi(ehl,(short) (this.dzj.egv + erl),GlobalContext);
-rectLocal.vn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) rect.ahu[(int) GLOBAL_ARM_unique_17.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
-rectLocal.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) rect.ahu[(int) GLOBAL_ARM_unique_17.Visuelembase.E.apt].__getDeepCopy(GlobalContext));
+rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_17.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
+rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_17.Visuelembase.E.apt].__getDeepCopy(GlobalContext));
 uy.afq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df) this);
 GLOBAL_ARM_unique_17.Visuelembase.Bq(this.ami,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
 this.dzj.gac = erl;
@@ -1070,8 +1070,8 @@ public override bool amv(long nb,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_19 = (__GlobalContext)GlobalContext;
 bool __RESULT = false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf rendInf = null;
 rendInf =  this.ami.cb;
 if (this.ehz)
@@ -1082,10 +1082,10 @@ return __RESULT;}
 this.eoz(false,GlobalContext);
 if (GLOBAL_ARM_unique_19.Visuelembase.Ct.zl)
 {rcTmp = this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
-rect.vo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) rcTmp.ahu[(int) GLOBAL_ARM_unique_19.Visuelembase.E.apt].__getDeepCopy(GlobalContext));
-rect.vn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) rcTmp.ahu[(int) GLOBAL_ARM_unique_19.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
-rect.vo.vf = (short) rect.vo.vf;
-rect.vo.vg = (short) rect.vo.vg;
+rect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.E.apt].__getDeepCopy(GlobalContext));
+rect.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
+rect.BottomRight.X = (short) rect.BottomRight.X;
+rect.BottomRight.Y = (short) rect.BottomRight.Y;
 rendInf.of(rect,GlobalContext);}
 
 if (this.fzq(GlobalContext))
@@ -1110,16 +1110,16 @@ return __RESULT;
 public virtual void gkh(IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_20 = (__GlobalContext)GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.amh.__getDeepCopy(GlobalContext));
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
 if (this.fys.gce(GlobalContext))
-{rcTextHeader.ahu[(int) GLOBAL_ARM_unique_20.Visuelembase.E.aps].vf = (short) (rcTextHeader.ahu[(int) GLOBAL_ARM_unique_20.Visuelembase.E.aps].vf - this.fzr(GlobalContext));
-rcTextHeader.ahu[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apt].vf = rcTextHeader.ahu[(int) GLOBAL_ARM_unique_20.Visuelembase.E.aps].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.aps].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.aps].vf - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apt].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.aps].vf;}
 
 if (this.fzl(GlobalContext))
-{rcTextHeader.ahu[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apr].vf = (short) (rcTextHeader.ahu[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apr].vf + this.fzp(GlobalContext));
-rcTextHeader.ahu[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apu].vf = rcTextHeader.ahu[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apr].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apr].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apr].vf + this.fzp(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apu].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apr].vf;}
 
 rectLocal = GLOBAL_ARM_unique_20.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.agg.bx.tf(rectLocal,GlobalContext);
@@ -1244,7 +1244,7 @@ public virtual void gkr(IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_22 = (__GlobalContext)GlobalContext;
 short iRow = 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 short delta = 0;
 short rowHeight = 0;
 char[] szLine;
@@ -1421,8 +1421,8 @@ public virtual void gkz(short gpy,short gpz,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_26 = (__GlobalContext)GlobalContext;
 short iRow = 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcTextRow = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextRow = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 if ((gpy >= 0 && gpz >= 0))
 {iRow = (short) (gpy + this.fys.gcm(GlobalContext));
 rcTextRow = this.gfi(gpz,iRow,GlobalContext);
@@ -1435,9 +1435,9 @@ this.ami.agg.bx.tf(rectLocal,GlobalContext);}
 public virtual void glc(IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_27 = (__GlobalContext)GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcTextRow = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcTextCell = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextRow = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextCell = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 short iRow = 0;
 short iColCounter = 0;
 PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub pStub = null;
@@ -1453,12 +1453,12 @@ szCheckGroup.__MOVE(pStub.GetAlarmGroup(GlobalContext));
 szCheckID.__MOVE(pStub.GetID(GlobalContext));
 if ((this.dzj.fzx.Equals(szCheckGroup) && this.dzj.fzy.Equals(szCheckID) || this.dzj.gae.fzx.Equals(szCheckGroup) && this.dzj.gae.fzy.Equals(szCheckID)))
 {rcTextRow = this.gfi(iColCounter,0,GlobalContext);
-rcTextCell = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) rcTextRow.__getDeepCopy(GlobalContext));
-rcTextCell.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf;
-rcTextCell.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.E.apt].vf = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.E.apt].vf;
+rcTextCell = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcTextRow.__getDeepCopy(GlobalContext));
+rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf;
+rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.apt].vf = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.E.apt].vf;
 if (this.fys.gce(GlobalContext))
-{rcTextCell.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf = (short) (rcTextCell.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf - this.fzr(GlobalContext));
-rcTextCell.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.E.apt].vf = rcTextCell.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf;}
+{rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf = (short) (rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf - this.fzr(GlobalContext));
+rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.apt].vf = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf;}
 
 rectLocal = GLOBAL_ARM_unique_27.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
 this.ami.agg.bx.tf(rectLocal,GlobalContext);}
@@ -1512,17 +1512,17 @@ this.gms(GlobalContext);}
 public virtual void gle(IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_29 = (__GlobalContext)GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.fys.gcc(GlobalContext).amh.__getDeepCopy(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcc(GlobalContext).amh.__getDeepCopy(GlobalContext);
 rectLocal = GLOBAL_ARM_unique_29.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
 this.ami.agg.bx.tf(rectLocal,GlobalContext);
 }
 
-public virtual bool glg(long cfv,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V eqb,IGlobalContext GlobalContext)
+public virtual bool glg(long cfv,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint eqb,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_30 = (__GlobalContext)GlobalContext;
-eqb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) eqb.__getDeepCopy(GlobalContext);
+eqb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) eqb.__getDeepCopy(GlobalContext);
 bool __RESULT = false;
 short nVisu = 0;
 short iCount = 0;
@@ -1534,7 +1534,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szGr = new 
 // checksum row count, which is the row count that also decides gei. The first column that contains
 // the x position selects the alarm.
 if (cfv == GLOBAL_ARM_unique_30.Cmpvisuhandler.Fd.akg)
-{nVisu = (short) (eqb.vg - this.amh.ahu[(int) GLOBAL_ARM_unique_30.Visuelembase.E.apr].vg);
+{nVisu = (short) (eqb.Y - this.amh.ahu[(int) GLOBAL_ARM_unique_30.Visuelembase.E.apr].vg);
 if (this.fzs(GlobalContext))
 {nVisu -= this.fzm(GlobalContext);}
 
@@ -1542,7 +1542,7 @@ iCount = (short) (nVisu / this.fzm(GlobalContext));
 if (iCount < this.fys.__getCountVisibleRowsForChecksum(GlobalContext))
 {iRow = this.fys.gcm(GlobalContext);
 for (; iRow <= this.enm - 1; iRow++)
-{if (this.gkk(iRow,GlobalContext) && this.glh(iRow,eqb.vf,GlobalContext))
+{if (this.gkk(iRow,GlobalContext) && this.glh(iRow,eqb.X,GlobalContext))
 {if (!(this.ehh.fxn == GLOBAL_ARM_unique_30.Visuelembase.E.yd))
 {if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
 {pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(iCount,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
@@ -1591,9 +1591,9 @@ public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent
 {
 __GlobalContext GLOBAL_ARM_unique_32 = (__GlobalContext)GlobalContext;
 bool __RESULT = false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V rectLocalAbs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectLocalAbs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 rectLocal = GLOBAL_ARM_unique_32.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk,GlobalContext);
 if (!this.gmo(GlobalContext))
 {return __RESULT;}
@@ -1631,7 +1631,7 @@ bool __RESULT = false;
 short nTopBorderForUpdate = 0;
 short iMaxRow = 0;
 short iTmpRow = 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = null;
 short numRows = 0;
 // The value after slot adc holds the packed position of the pointer. It is decoded into a column
 // (iTmpRow) and a row (iMaxRow).
@@ -2066,9 +2066,9 @@ return __RESULT;
 public virtual void glx(IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_42 = (__GlobalContext)GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.fys.gcf(GlobalContext).amh.__getDeepCopy(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcf(GlobalContext).amh.__getDeepCopy(GlobalContext);
 rectLocal = GLOBAL_ARM_unique_42.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
 this.ami.agg.bx.tf(rectLocal,GlobalContext);
 }
@@ -2120,27 +2120,27 @@ public virtual void glz(IGlobalContext GlobalContext)
 /// Draws the bitmap of a type-0 cell. Alignment 1 centres a square of width fzm, clamped to the
 /// cell, and alignment 2 right-aligns it.
 /// </summary>
-public virtual void gma(short erl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em gft,IGlobalContext GlobalContext)
+public virtual void gma(short erl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gft,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_45 = (__GlobalContext)GlobalContext;
 long rectInnerStatus = GLOBAL_ARM_unique_45.Visuelembase.E.yb | GLOBAL_ARM_unique_45.Visuelembase.E.xx;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej outputParameter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 short nMiddleWidth = 0;
 short xr = 0;
 if (this.gkg(erl,GlobalContext) == 0)
 {if (!(this.ehh.fxq == GLOBAL_ARM_unique_45.Visuelembase.E.yd))
 {if (!this.ehh.fxq.fxw.Equals(""))
-{rectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) gft.__getDeepCopy(GlobalContext));
+{rectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) gft.__getDeepCopy(GlobalContext));
 GLOBAL_ARM_unique_45.Visuelembase.Bi(rectLocal,1,1,0,0,GlobalContext);
 if (this.gjn(erl,GlobalContext) == 1)
-{nMiddleWidth = (short) (rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf + (rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.aps].vf - rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf) / 2);
-xr = ((short) System.Math.Max(nMiddleWidth - this.fzm(GlobalContext) / 2,(int) rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf));
-rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf = xr;
-rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apu].vf = xr;
-xr = ((short) System.Math.Min(nMiddleWidth + this.fzm(GlobalContext) / 2,(int) rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.aps].vf));
-rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.aps].vf = xr;
-rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apt].vf = xr;}
+{nMiddleWidth = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf + (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.aps].vf - rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf) / 2);
+xr = ((short) System.Math.Max(nMiddleWidth - this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf));
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf = xr;
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apu].vf = xr;
+xr = ((short) System.Math.Min(nMiddleWidth + this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.aps].vf));
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.aps].vf = xr;
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apt].vf = xr;}
 
 else
 {if (this.gjn(erl,GlobalContext) == 0)
@@ -2148,8 +2148,8 @@ else
 
 else
 {if (this.gjn(erl,GlobalContext) == 2)
-{rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf = (short) (rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.aps].vf - this.fzm(GlobalContext));
-rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apu].vf = rectLocal.ahu[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf;}
+{rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.aps].vf - this.fzm(GlobalContext));
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apu].vf = rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf;}
 
 else
 {}
@@ -2271,8 +2271,8 @@ return __RESULT;
 public virtual void gmq(IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_47 = (__GlobalContext)GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rcTextRow = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextRow = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 short iRow = 0;
 short iColCounter = 0;
 short iUpdateCol = 0;
@@ -2333,28 +2333,28 @@ public virtual void gms(IGlobalContext GlobalContext)
 public virtual void ly(IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_48 = (__GlobalContext)GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V rectRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V rectLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 this.ebn.Initialize(GlobalContext);
-rectLeft.vf = ((short) this.amg.vf);
-rectLeft.vg = ((short) this.amg.vg);
-rectRight.vf = ((short) (this.amg.vf + this.amg.uc));
-rectRight.vg = ((short) (this.amg.vg + this.amg.ud));
+rectLeft.X = ((short) this.amg.vf);
+rectLeft.Y = ((short) this.amg.vg);
+rectRight.X = ((short) (this.amg.vf + this.amg.uc));
+rectRight.Y = ((short) (this.amg.vg + this.amg.ud));
 GLOBAL_ARM_unique_48.Visuelembase.Cq(rectLeft,rectRight,this.amh,GlobalContext);
-this.ehg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.amh.__getDeepCopy(GlobalContext));
-this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apr].vf = (short) (this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apr].vf + 1);
-this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apr].vg = (short) (this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apr].vg + 1);
-this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.aps].vf = (short) (this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.aps].vf - 2);
-this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.aps].vg = (short) (this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.aps].vg + 1);
-this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apt].vf = (short) (this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apt].vf - 2);
-this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apt].vg = (short) (this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apt].vg - 2);
-this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apu].vf = (short) (this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apu].vf + 1);
-this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apu].vg = (short) (this.ehg.ahu[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apu].vg - 2);
+this.ehg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apr].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apr].vf + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apr].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apr].vg + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.aps].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.aps].vf - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.aps].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.aps].vg + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apt].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apt].vf - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apt].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apt].vg - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apu].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apu].vf + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apu].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apu].vg - 2);
 this.fys.gar = this.ebn;
 this.fys.Initialize(this.amm,GlobalContext);
 this.fys.amm = this.amm;
 this.fys.fzc = this;
-this.fys.fzt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) this.amh.__getDeepCopy(GlobalContext));
+this.fys.fzt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
 this.gcp[ (int) (7)] = this.gcq;
 this.gcp[ (int) (1)] = this.gdv;
 this.gcp[ (int) (2)] = this.gdw;
@@ -2444,7 +2444,7 @@ public override bool GetUpdateRects(short acb,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_50 = (__GlobalContext)GlobalContext;
 bool __RESULT = false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe newRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 bool thisChanged = false;
 long crcLocal = 0;
 long crc = 0;

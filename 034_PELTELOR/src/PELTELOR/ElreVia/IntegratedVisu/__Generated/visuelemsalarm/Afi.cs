@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			amn = _o.amn;
 			amo = _o.amo;
 			amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)_o.amg.__getDeepCopy(GlobalContext);
-			amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)_o.amh.__getDeepCopy(GlobalContext);
+			amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)_o.amh.__getDeepCopy(GlobalContext);
 			ehh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abs)_o.ehh.__getDeepCopy(GlobalContext);
 			fys = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abx)_o.fys.__getDeepCopy(GlobalContext);
 			ebn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Acu)_o.ebn.__getDeepCopy(GlobalContext);
@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			gee = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Adi)_o.gee.__getDeepCopy(GlobalContext);
 			eid = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Adj)_o.eid.__getDeepCopy(GlobalContext);
 			ehz = _o.ehz;
-			ehg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)_o.ehg.__getDeepCopy(GlobalContext);
+			ehg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)_o.ehg.__getDeepCopy(GlobalContext);
 			gei = _o.gei;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(_o.gej, gej, GlobalContext);
 			gek = _o.gek;
@@ -387,10 +387,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// The returned value is a deep copy of the column's value, so changes to it do not reach
 		/// the column.
 		/// </summary>
-		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em gjm(System.Int16 erl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gjm(System.Int16 erl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			
-			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)ejm.ejn[(System.Int32)(erl)].grj(GlobalContext).__getDeepCopy(GlobalContext);
+			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)ejm.ejn[(System.Int32)(erl)].grj(GlobalContext).__getDeepCopy(GlobalContext);
 			return result;
 		}
 		public override System.Boolean gmr(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			return result;
 		}
-		public override System.Int16 gfl(System.Int16 erl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em gmy, System.Int16 gmz, System.Int16 gna, System.Int16 eog, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper glq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override System.Int16 gfl(System.Int16 erl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gmy, System.Int16 gmz, System.Int16 gna, System.Int16 eog, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper glq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   System.Int16 result = new System.Int16();
 			
 			// fzs is evaluated on every call and passed in as the first argument.
@@ -632,8 +632,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			return result;
 		}
-		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em gfi(System.Int16 ehl, System.Int16 erl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em result = null;
+		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gfi(System.Int16 ehl, System.Int16 erl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = null;
 			
 			// The Int16 result of fzm is passed to the column along with ehl.
 			result = ejm.ejn[(System.Int32)(erl)].grd(ehl, fzm(GlobalContext), GlobalContext);
@@ -773,7 +773,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			dzj = _o.dzj;
 			eas = _o.eas;
 			// Only gqz is cloned. dzj and eas are assigned directly.
-			gqz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)_o.gqz.__getDeepCopy(GlobalContext);
+			gqz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)_o.gqz.__getDeepCopy(GlobalContext);
 			emi = _o.emi;
 			emn = _o.emn;
 			cru = _o.cru;

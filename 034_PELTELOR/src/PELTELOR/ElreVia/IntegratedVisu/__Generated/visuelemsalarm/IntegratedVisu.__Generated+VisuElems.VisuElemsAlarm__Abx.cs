@@ -47,14 +47,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// Corner square where both bars meet; gcj sets it and it is used only while both bars are
         /// shown.
         /// </summary>
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ehy;	// __classinst
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ehy;	// __classinst
         public IVisualisationIEC amm;	// IVisualisation
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Aby fzc;	// __pseudoinst
         /// <summary>
         /// Outer rectangle of the table; every bar position and available size is measured from its
         /// corners.
         /// </summary>
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em fzt;	// __classinst
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots fzt;	// __classinst
         /// <summary>
         /// Holds the first visible row and column; code that dereferences it checks it against E.yd
         /// first, except gci.
@@ -84,10 +84,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             ehc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag(GlobalContext);
             ehd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag(GlobalContext);
             ehe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag(GlobalContext);
-            ehy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            ehy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             amm = null;
             fzc = null;
-            fzt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            fzt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             dzj = null;
             gar = null;
         }
@@ -117,10 +117,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             ehc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag)__old.ehc.__getDeepCopy(GlobalContext);
             ehd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag)__old.ehd.__getDeepCopy(GlobalContext);
             ehe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag)__old.ehe.__getDeepCopy(GlobalContext);
-            ehy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)__old.ehy.__getDeepCopy(GlobalContext);
+            ehy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)__old.ehy.__getDeepCopy(GlobalContext);
             amm = __old.amm;
             fzc = __old.fzc;
-            fzt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)__old.fzt.__getDeepCopy(GlobalContext);
+            fzt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)__old.fzt.__getDeepCopy(GlobalContext);
             dzj = __old.dzj;
             gar = __old.gar;
         }
@@ -180,8 +180,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea paintColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed paintStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt lineDrawer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V lineStart = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V lineEnd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lineStart = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lineEnd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea cornerColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
             // The corner is filled only while both bars are shown, with one colour from gar used
             // for both fill and frame.
@@ -198,11 +198,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 paintColors.qv = gar.gbt(GlobalContext) & 0xFFFFFFFFL;
                 // The separator line runs along the top edge, from the right corner leftwards by
                 // the bar thickness fzr, moved down one pixel.
-                lineStart = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)fzt.ahu[(int)__globctx.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-                lineEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)fzt.ahu[(int)__globctx.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-                lineStart.vf -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
-                lineStart.vg++;
-                lineEnd.vg++;
+                lineStart = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+                lineEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+                lineStart.X -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
+                lineStart.Y++;
+                lineEnd.Y++;
                 lineDrawer.apd(lineStart, lineEnd, paintColors, paintStyle, ana.agg.ahg, ana, GlobalContext);
             }
             if(egz)
@@ -211,11 +211,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 paintColors.qv = gar.gbt(GlobalContext) & 0xFFFFFFFFL;
                 // The separator line runs down the left edge, from that corner upwards by fzr,
                 // moved right one pixel.
-                lineStart = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)fzt.ahu[(int)__globctx.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-                lineEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)fzt.ahu[(int)__globctx.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-                lineEnd.vg -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
-                lineStart.vf++;
-                lineEnd.vf++;
+                lineStart = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
+                lineEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
+                lineEnd.Y -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
+                lineStart.X++;
+                lineEnd.X++;
                 lineDrawer.apd(lineStart, lineEnd, paintColors, paintStyle, ana.agg.ahg, ana, GlobalContext);
             }
         }
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
             // The available width is the table width, minus fzp when fzl holds, minus the bar
             // thickness when the vertical bar is shown.
-            availableWidth = (short) (fzt.ahu[(int)__globctx.Visuelembase.E.aps].vf - fzt.ahu[(int)__globctx.Visuelembase.E.apr].vf);
+            availableWidth = (short) (fzt.Items[(int)__globctx.Visuelembase.E.aps].vf - fzt.Items[(int)__globctx.Visuelembase.E.apr].vf);
             if(fzc.fzl(GlobalContext))
             {
                 availableWidth -= fzc.fzp(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 eqj++;
             }
-            availableHeight = (short) (fzt.ahu[(int)__globctx.Visuelembase.E.apu].vg - fzt.ahu[(int)__globctx.Visuelembase.E.apr].vg);
+            availableHeight = (short) (fzt.Items[(int)__globctx.Visuelembase.E.apu].vg - fzt.Items[(int)__globctx.Visuelembase.E.apr].vg);
             if(egz)
             {
                 availableHeight -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 fzc.fzo(1, GlobalContext);
             }
-            availableHeight = (short) (fzt.ahu[(int)__globctx.Visuelembase.E.apu].vg - fzt.ahu[(int)__globctx.Visuelembase.E.apr].vg);
+            availableHeight = (short) (fzt.Items[(int)__globctx.Visuelembase.E.apu].vg - fzt.Items[(int)__globctx.Visuelembase.E.apr].vg);
             // When fzs holds, one row height is taken off the space, as in gcg where one extra row
             // is counted.
             if(fzc.fzs(GlobalContext))
@@ -503,24 +503,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext __globctx = (__GlobalContext)GlobalContext;
             if(egz && eha)
             {
-                ehy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)fzt.__getDeepCopy(GlobalContext);
+                ehy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)fzt.__getDeepCopy(GlobalContext);
                 // The corner square is a copy of the table rectangle cut down to the lower right
                 // block of about fzr + 2 pixels.
-                ehy.ahu[(int)__globctx.Visuelembase.E.apr].vf = (short) (ehy.ahu[(int)__globctx.Visuelembase.E.aps].vf - fzc.fzr(GlobalContext) - 2);
-                ehy.ahu[(int)__globctx.Visuelembase.E.apr].vg = (short) (ehy.ahu[(int)__globctx.Visuelembase.E.apu].vg - fzc.fzr(GlobalContext) - 2);
-                ehy.ahu[(int)__globctx.Visuelembase.E.apu].vf = ehy.ahu[(int)__globctx.Visuelembase.E.apr].vf;
-                ehy.ahu[(int)__globctx.Visuelembase.E.apu].vg -= (short) 1; /*OP_MINUS_ASSIGN*/
-                ehy.ahu[(int)__globctx.Visuelembase.E.aps].vf -= (short) 1; /*OP_MINUS_ASSIGN*/
-                ehy.ahu[(int)__globctx.Visuelembase.E.aps].vg = ehy.ahu[(int)__globctx.Visuelembase.E.apr].vg;
-                ehy.ahu[(int)__globctx.Visuelembase.E.apt].vf -= (short) 1; /*OP_MINUS_ASSIGN*/
-                ehy.ahu[(int)__globctx.Visuelembase.E.apt].vg -= (short) 1; /*OP_MINUS_ASSIGN*/
+                ehy.Items[(int)__globctx.Visuelembase.E.apr].vf = (short) (ehy.Items[(int)__globctx.Visuelembase.E.aps].vf - fzc.fzr(GlobalContext) - 2);
+                ehy.Items[(int)__globctx.Visuelembase.E.apr].vg = (short) (ehy.Items[(int)__globctx.Visuelembase.E.apu].vg - fzc.fzr(GlobalContext) - 2);
+                ehy.Items[(int)__globctx.Visuelembase.E.apu].vf = ehy.Items[(int)__globctx.Visuelembase.E.apr].vf;
+                ehy.Items[(int)__globctx.Visuelembase.E.apu].vg -= (short) 1; /*OP_MINUS_ASSIGN*/
+                ehy.Items[(int)__globctx.Visuelembase.E.aps].vf -= (short) 1; /*OP_MINUS_ASSIGN*/
+                ehy.Items[(int)__globctx.Visuelembase.E.aps].vg = ehy.Items[(int)__globctx.Visuelembase.E.apr].vg;
+                ehy.Items[(int)__globctx.Visuelembase.E.apt].vf -= (short) 1; /*OP_MINUS_ASSIGN*/
+                ehy.Items[(int)__globctx.Visuelembase.E.apt].vg -= (short) 1; /*OP_MINUS_ASSIGN*/
             }
             if(eha)
             {
-                dyu.amg.vf = (short) (fzt.ahu[(int)__globctx.Visuelembase.E.aps].vf - fzc.fzr(GlobalContext) - 1);
-                dyu.amg.vg = (short) (fzt.ahu[(int)__globctx.Visuelembase.E.aps].vg + 1);
+                dyu.amg.vf = (short) (fzt.Items[(int)__globctx.Visuelembase.E.aps].vf - fzc.fzr(GlobalContext) - 1);
+                dyu.amg.vg = (short) (fzt.Items[(int)__globctx.Visuelembase.E.aps].vg + 1);
                 // The vertical bar spans the table height less 3 pixels for the border.
-                dyu.amg.ud = (short) (fzt.ahu[(int)__globctx.Visuelembase.E.apu].vg - fzt.ahu[(int)__globctx.Visuelembase.E.apr].vg - 3);
+                dyu.amg.ud = (short) (fzt.Items[(int)__globctx.Visuelembase.E.apu].vg - fzt.Items[(int)__globctx.Visuelembase.E.apr].vg - 3);
                 if(egz)
                 {
                     dyu.amg.ud -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -530,11 +530,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             if(egz)
             {
-                egu.amg.vf = (short) (fzt.ahu[(int)__globctx.Visuelembase.E.apu].vf + 1);
-                egu.amg.vg = (short) (fzt.ahu[(int)__globctx.Visuelembase.E.apu].vg - fzc.fzr(GlobalContext) - 1);
+                egu.amg.vf = (short) (fzt.Items[(int)__globctx.Visuelembase.E.apu].vf + 1);
+                egu.amg.vg = (short) (fzt.Items[(int)__globctx.Visuelembase.E.apu].vg - fzc.fzr(GlobalContext) - 1);
                 egu.amg.ud = fzc.fzr(GlobalContext);
                 // The horizontal bar spans the table width less 3 pixels for the border.
-                egu.amg.uc = (short) (fzt.ahu[(int)__globctx.Visuelembase.E.apt].vf - fzt.ahu[(int)__globctx.Visuelembase.E.apu].vf - 3);
+                egu.amg.uc = (short) (fzt.Items[(int)__globctx.Visuelembase.E.apt].vf - fzt.Items[(int)__globctx.Visuelembase.E.apu].vf - 3);
                 if(eha)
                 {
                     egu.amg.uc -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 totalWidth += fzc.fzp(GlobalContext); /*OP_PLUS_ASSIGN*/
             }
-            availableWidth = (short) (fzt.ahu[(int)__globctx.Visuelembase.E.aps].vf - fzt.ahu[(int)__globctx.Visuelembase.E.apr].vf);
+            availableWidth = (short) (fzt.Items[(int)__globctx.Visuelembase.E.aps].vf - fzt.Items[(int)__globctx.Visuelembase.E.apr].vf);
             if(eha)
             {
                 availableWidth -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             return __result;
         }
 
-        public virtual bool HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ana, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rs, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ehm, IGlobalContext GlobalContext) 
+        public virtual bool HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ana, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rs, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ehm, IGlobalContext GlobalContext) 
         {
             __GlobalContext __globctx = (__GlobalContext)GlobalContext;
             bool __result = false;

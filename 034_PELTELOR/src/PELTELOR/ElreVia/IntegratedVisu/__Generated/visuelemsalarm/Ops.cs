@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             this.amn = vCopy_2410_1.amn;
             this.amo = vCopy_2410_1.amo;
             this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(vCopy_2410_1.amg.__getDeepCopy(GlobalContext)));
-            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(vCopy_2410_1.amh.__getDeepCopy(GlobalContext)));
+            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(vCopy_2410_1.amh.__getDeepCopy(GlobalContext)));
             this.bff = ((Opu)(vCopy_2410_1.bff.__getDeepCopy(GlobalContext)));
             this.otd = ((Ote)(vCopy_2410_1.otd.__getDeepCopy(GlobalContext)));
             this.gcj = ((Ovr)(vCopy_2410_1.gcj.__getDeepCopy(GlobalContext)));
@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             this.ozq = ((Ozr)(vCopy_2410_1.ozq.__getDeepCopy(GlobalContext)));
             this.irl = ((Ozv)(vCopy_2410_1.irl.__getDeepCopy(GlobalContext)));
             this.iri = vCopy_2410_1.iri;
-            this.iog = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(vCopy_2410_1.iog.__getDeepCopy(GlobalContext)));
+            this.iog = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(vCopy_2410_1.iog.__getDeepCopy(GlobalContext)));
             this.ozz = vCopy_2410_1.ozz;
             this.paa = vCopy_2410_1.paa;
             this.pab = vCopy_2410_1.pab;
@@ -1031,7 +1031,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short vVAR16_822_85 = 0;
             short vVAR17_822_89 = 0;
             short vVAR18_822_93 = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em vVAR19_822_97 = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots vVAR19_822_97 = null;
             long vVAR20_822_101 = 0;
             short vVAR21_822_105 = 0;
             base.pdx(GlobalContext);
@@ -1054,9 +1054,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             // A cell reaching past the element's bottom edge is clipped. Both its
                             // top and bottom are set to the bottom edge, so it draws with zero
                             // height instead of spilling out.
-                            if ((vVAR19_822_97.ahu[vInstance.Visuelembase.E.apt].vg >= this.amh.ahu[vInstance.Visuelembase.E.apt].vg)) {
-                                vVAR19_822_97.ahu[vInstance.Visuelembase.E.apt].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
-                                vVAR19_822_97.ahu[vInstance.Visuelembase.E.apu].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
+                            if ((vVAR19_822_97.Items[vInstance.Visuelembase.E.apt].vg >= this.amh.ahu[vInstance.Visuelembase.E.apt].vg)) {
+                                vVAR19_822_97.Items[vInstance.Visuelembase.E.apt].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
+                                vVAR19_822_97.Items[vInstance.Visuelembase.E.apu].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
                             }
                             
                             // The opz flag tells owo whether that member is present. The row index
@@ -1089,9 +1089,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// Cell rectangle for row iom in column ixb, built from the row height and the bff.oqu and
         /// oqv values.
         /// </summary>
-        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em pkx(short iom, short ixb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots pkx(short iom, short ixb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em vRETVAL_1203_1 = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots vRETVAL_1203_1 = null;
             vRETVAL_1203_1 = this.jig.jii[ixb].pxj(iom, this.pwh.iui, true , this.bff.oqu, this.bff.oqv, GlobalContext);
             return vRETVAL_1203_1;
         }
@@ -1304,7 +1304,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// Passes the header-row flag iza along, so the column can allow for the header when
         /// mapping positions.
         /// </summary>
-        public override short iwn(short ixb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em pvx, short pvy, short pvw, short ixi, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper pkq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override short iwn(short ixb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots pvx, short pvy, short pvw, short ixi, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper pkq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             short vRETVAL_1409_1 = 0;
             vRETVAL_1409_1 = this.jig.jii[ixb].jkc(this.iza(GlobalContext), pvx, pvy, pvw, ixi, pkq, GlobalContext);
@@ -1424,10 +1424,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// Returns a deep copy, so callers can change the rectangle without moving the column. The
         /// Em allocated first is discarded.
         /// </summary>
-        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em pip(short ixb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots pip(short ixb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em vRETVAL_935_1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            vRETVAL_935_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(this.jig.jii[ixb].pxc(GlobalContext).__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots vRETVAL_935_1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            vRETVAL_935_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.jig.jii[ixb].pxc(GlobalContext).__getDeepCopy(GlobalContext)));
             return vRETVAL_935_1;
         }
         
@@ -1898,8 +1898,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             __GlobalContext vInstance;
             vInstance = ((__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em vVAR68_812_1 = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em vVAR69_812_5 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots vVAR68_812_1 = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots vVAR69_812_5 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short vVAR70_812_9 = 0;
             short vVAR71_812_13 = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString vVAR72_812_17 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
@@ -1918,21 +1918,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if ((this.iza(GlobalContext) 
                         & this.jal(GlobalContext))) {
                 vVAR68_812_1 = this.pkx(0, 0, GlobalContext);
-                vVAR69_812_5 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(vVAR68_812_1.__getDeepCopy(GlobalContext)));
+                vVAR69_812_5 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(vVAR68_812_1.__getDeepCopy(GlobalContext)));
                 // The cell is copied from column 0's first row and moved left. Its right edge goes
                 // where column 0 starts, and its left edge sits 1 unit inside the element's left
                 // edge. Its vertical span becomes the header band from the element top + 1 down to
                 // the row's top.
-                vVAR69_812_5.ahu[vInstance.Visuelembase.E.aps].vf = vVAR69_812_5.ahu[vInstance.Visuelembase.E.apr].vf;
-                vVAR69_812_5.ahu[vInstance.Visuelembase.E.apt].vf = vVAR69_812_5.ahu[vInstance.Visuelembase.E.apu].vf;
-                vVAR69_812_5.ahu[vInstance.Visuelembase.E.apu].vg = vVAR69_812_5.ahu[vInstance.Visuelembase.E.apr].vg;
-                vVAR69_812_5.ahu[vInstance.Visuelembase.E.apt].vg = vVAR69_812_5.ahu[vInstance.Visuelembase.E.apu].vg;
-                vVAR69_812_5.ahu[vInstance.Visuelembase.E.apr].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apr].vf + 1)));
+                vVAR69_812_5.Items[vInstance.Visuelembase.E.aps].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf;
+                vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vf;
+                vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vg;
+                vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg = vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg;
+                vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apr].vf + 1)));
 
-                vVAR69_812_5.ahu[vInstance.Visuelembase.E.apu].vf = vVAR69_812_5.ahu[vInstance.Visuelembase.E.apr].vf;
-                vVAR69_812_5.ahu[vInstance.Visuelembase.E.apr].vg = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apr].vg + 1)));
+                vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf;
+                vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vg = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apr].vg + 1)));
 
-                vVAR69_812_5.ahu[vInstance.Visuelembase.E.aps].vg = vVAR69_812_5.ahu[vInstance.Visuelembase.E.apr].vg;
+                vVAR69_812_5.Items[vInstance.Visuelembase.E.aps].vg = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vg;
                 vInstance.Visuelembase.Ct.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, this.gcj.owk(GlobalContext), false, GlobalContext);
             }
 
@@ -1947,21 +1947,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 ; (vVAR71_812_13 <= vVAR75_812_29);
                 vVAR71_812_13 = ((short)((vVAR71_812_13 + 1)))) {
                     vVAR68_812_1 = this.pkx(vVAR70_812_9, 0, GlobalContext);
-                    vVAR69_812_5 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(vVAR68_812_1.__getDeepCopy(GlobalContext)));
-                    vVAR69_812_5.ahu[vInstance.Visuelembase.E.aps].vf = vVAR69_812_5.ahu[vInstance.Visuelembase.E.apr].vf;
-                    vVAR69_812_5.ahu[vInstance.Visuelembase.E.apt].vf = vVAR69_812_5.ahu[vInstance.Visuelembase.E.apu].vf;
-                    vVAR69_812_5.ahu[vInstance.Visuelembase.E.apr].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apr].vf + 1)));
+                    vVAR69_812_5 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(vVAR68_812_1.__getDeepCopy(GlobalContext)));
+                    vVAR69_812_5.Items[vInstance.Visuelembase.E.aps].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vf;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apr].vf + 1)));
 
-                    vVAR69_812_5.ahu[vInstance.Visuelembase.E.apu].vf = vVAR69_812_5.ahu[vInstance.Visuelembase.E.apr].vf;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf;
                     // Each number cell is shifted down by 1 unit so it does not cover the grid
                     // line above it. A cell that then reaches the element bottom is clipped to
                     // zero height, as in pdx.
-                    vVAR69_812_5.ahu[vInstance.Visuelembase.E.apu].vg = ((short)((vVAR69_812_5.ahu[vInstance.Visuelembase.E.apu].vg + 1)));
+                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg + 1)));
 
-                    vVAR69_812_5.ahu[vInstance.Visuelembase.E.apt].vg = ((short)((vVAR69_812_5.ahu[vInstance.Visuelembase.E.apt].vg + 1)));
-                    if ((vVAR69_812_5.ahu[vInstance.Visuelembase.E.apt].vg >= this.amh.ahu[vInstance.Visuelembase.E.apt].vg)) {
-                        vVAR69_812_5.ahu[vInstance.Visuelembase.E.apt].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
-                        vVAR69_812_5.ahu[vInstance.Visuelembase.E.apu].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg + 1)));
+                    if ((vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg >= this.amh.ahu[vInstance.Visuelembase.E.apt].vg)) {
+                        vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
+                        vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
                     }
 
                     // A deep copy, so that changing tw for alternating rows does not alter the

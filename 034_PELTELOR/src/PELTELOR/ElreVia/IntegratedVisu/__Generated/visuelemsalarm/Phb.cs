@@ -65,7 +65,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     amn = fbTmp.amn;
     amo = fbTmp.amo;
     amg = (__Generated.visuelembase.Eo) fbTmp.amg.__getDeepCopy(GlobalContext);
-    amh = (__Generated.visuelembase.Em) fbTmp.amh.__getDeepCopy(GlobalContext);
+    amh = (__Generated.visuelembase.ChildSlots) fbTmp.amh.__getDeepCopy(GlobalContext);
     bff = (__Generated.visuelemsalarm.Phd) fbTmp.bff.__getDeepCopy(GlobalContext);
     pkm = (__Generated.visuelemsalarm.Pkn) fbTmp.pkm.__getDeepCopy(GlobalContext);
     grm = (__Generated.visuelemsalarm.Poc) fbTmp.grm.__getDeepCopy(GlobalContext);
@@ -88,7 +88,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     psr = (__Generated.visuelemsalarm.Pss) fbTmp.psr.__getDeepCopy(GlobalContext);
     jdt = (__Generated.visuelemsalarm.Psw) fbTmp.jdt.__getDeepCopy(GlobalContext);
     jdq = fbTmp.jdq;
-    jaj = (__Generated.visuelembase.Em) fbTmp.jaj.__getDeepCopy(GlobalContext);
+    jaj = (__Generated.visuelembase.ChildSlots) fbTmp.jaj.__getDeepCopy(GlobalContext);
     pta = fbTmp.pta;
     ptb = fbTmp.ptb;
     ptc = fbTmp.ptc;
@@ -787,12 +787,12 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
   /// column strip, and 3 the corner where both meet. jjo, gwg and gwb are copied first, so the
   /// caller's objects are never changed.
   /// </summary>
-  public virtual void qvz (int qdk, short qwe, __Generated.cmpvisuhandler.V jjo, int qwa, int qwb, __Generated.cmpvisuhandler.V gwg, __Generated.cmpvisuhandler.V gwb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual void qvz (int qdk, short qwe, __Generated.cmpvisuhandler.VisuPoint jjo, int qwa, int qwb, __Generated.cmpvisuhandler.VisuPoint gwg, __Generated.cmpvisuhandler.VisuPoint gwb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-    jjo = (__Generated.cmpvisuhandler.V) jjo.__getDeepCopy(GlobalContext);
-    gwg = (__Generated.cmpvisuhandler.V) gwg.__getDeepCopy(GlobalContext);
-    gwb = (__Generated.cmpvisuhandler.V) gwb.__getDeepCopy(GlobalContext);
-    __Generated.cmpvisuhandler.V offset = new __Generated.cmpvisuhandler.V(GlobalContext);
+    jjo = (__Generated.cmpvisuhandler.VisuPoint) jjo.__getDeepCopy(GlobalContext);
+    gwg = (__Generated.cmpvisuhandler.VisuPoint) gwg.__getDeepCopy(GlobalContext);
+    gwb = (__Generated.cmpvisuhandler.VisuPoint) gwb.__getDeepCopy(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint offset = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
     short extraLine = 0;
 
@@ -823,16 +823,16 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     }
 
     // Corner width is the scaled fixed-column width minus the offset, plus 2 pixels.
-    cornerWidth = (short) (ami.agg.ahg.auv(jmk(GlobalContext), GlobalContext) - offset.vf + 2);
+    cornerWidth = (short) (ami.agg.ahg.auv(jmk(GlobalContext), GlobalContext) - offset.X + 2);
     // Style 10 uses no extra pixel line below the header.
     if (!(jfa == 10))
     {
       extraLine = 1;
     }
 
-    cornerHeight = (short) (ami.agg.ahg.auu(pun(GlobalContext), GlobalContext) + 2 + extraLine - offset.vg);
-    areaHeight = ami.agg.ahg.auu(jjo.vg, GlobalContext);
-    areaWidth = ami.agg.ahg.auv(jjo.vf, GlobalContext);
+    cornerHeight = (short) (ami.agg.ahg.auu(pun(GlobalContext), GlobalContext) + 2 + extraLine - offset.Y);
+    areaHeight = ami.agg.ahg.auu(jjo.Y, GlobalContext);
+    areaWidth = ami.agg.ahg.auv(jjo.X, GlobalContext);
     // Horizontal position follows the scroll position relative to qwa, scaled, plus a 1-pixel
     // margin.
     areaX = (short) (margin + ami.agg.ahg.auv (__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(gox.pmb.jcs - qwa), GlobalContext));
@@ -893,19 +893,19 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
   /// yet set, so repeated clicks do nothing until qwp clears pml again. Returns true when the
   /// layout was built.
   /// </summary>
-  public virtual bool qwh (__Generated.cmpvisuhandler.V gwg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual bool qwh (__Generated.cmpvisuhandler.VisuPoint gwg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
-    gwg = (__Generated.cmpvisuhandler.V) gwg.__getDeepCopy(GlobalContext);
+    gwg = (__Generated.cmpvisuhandler.VisuPoint) gwg.__getDeepCopy(GlobalContext);
     bool handled = false;
-    __Generated.cmpvisuhandler.V visibleSize = new __Generated.cmpvisuhandler.V(GlobalContext);
-    __Generated.cmpvisuhandler.V contentSize = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint visibleSize = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint contentSize = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
     int firstX = 0;
     int lastX = 0;
     int firstY = 0;
     int lastY = 0;
-    __Generated.cmpvisuhandler.V areaSize = new __Generated.cmpvisuhandler.V(GlobalContext);
-    __Generated.cmpvisuhandler.V scrollOffset = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint areaSize = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint scrollOffset = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
     short rowOffset = 0;
     int firstRow = 0;
     short newFirstRow = 0;
@@ -920,33 +920,33 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         gox.pnq.pnt = true;
         gox.pnq.pml = true;
         // Visible size is inclusive of both corners: for example 10..109 gives 100.
-        visibleSize.vf = ((short) (ami.ago.vo.vf - ami.ago.vn.vf + 1));
-        visibleSize.vg = ((short) (ami.ago.vo.vg - ami.ago.vn.vg + 1));
+        visibleSize.X = ((short) (ami.ago.vo.vf - ami.ago.vn.vf + 1));
+        visibleSize.Y = ((short) (ami.ago.vo.vg - ami.ago.vn.vg + 1));
         contentSize = qxo(GlobalContext);
         PELTELOR.ElreVia.ConvertedIECCode.IntWrapper firstYWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(0);
         PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lastYWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(0);
         // Works out which pixel range of the content stays around the click point gwg. qxi clamps
         // it to the content.
-        qxi(gox.pmb.jct, gox.pmb.jcv, visibleSize.vg, gwg.vg, firstYWrapper, lastYWrapper, GlobalContext);
+        qxi(gox.pmb.jct, gox.pmb.jcv, visibleSize.Y, gwg.Y, firstYWrapper, lastYWrapper, GlobalContext);
         firstY = firstYWrapper.value;
         lastY = lastYWrapper.value;
         PELTELOR.ElreVia.ConvertedIECCode.IntWrapper firstXWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(0);
         PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lastXWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(0);
-        qxi (gox.pmb.jcs, gox.pmb.jcu, visibleSize.vf, gwg.vf, firstXWrapper, lastXWrapper, GlobalContext);
+        qxi (gox.pmb.jcs, gox.pmb.jcu, visibleSize.X, gwg.X, firstXWrapper, lastXWrapper, GlobalContext);
         firstX = firstXWrapper.value;
         lastX = lastXWrapper.value;
         // The area keeps only the content inside [first, last]. Example: content 1000, first 100,
         // last 700, total 1000: 1000-(100+300) = 600.
-        areaSize.vf = ((short) (contentSize.vf - __Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(firstX + (gox.pmb.jcu - lastX))));
-        areaSize.vg = ((short) (contentSize.vg - __Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(firstY + (gox.pmb.jcv - lastY))));
+        areaSize.X = ((short) (contentSize.X - __Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(firstX + (gox.pmb.jcu - lastX))));
+        areaSize.Y = ((short) (contentSize.Y - __Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(firstY + (gox.pmb.jcv - lastY))));
         if (jnj(GlobalContext))
         {
-          areaSize.vf = ((short) (areaSize.vf + jmk(GlobalContext)));
+          areaSize.X = ((short) (areaSize.X + jmk(GlobalContext)));
         }
 
         if (jlv(GlobalContext))
         {
-          areaSize.vg = ((short) (areaSize.vg + pli(GlobalContext)));
+          areaSize.Y = ((short) (areaSize.Y + pli(GlobalContext)));
         }
 
         if (pzw(GlobalContext))
@@ -975,25 +975,25 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         jmc (jta(firstRow, ((short) (amh.ahu[(int) context.Visuelembase.E.apt].vg - amh.ahu[(int) context.Visuelembase.E.apr].vg + __Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(lastY - firstY))), GlobalContext), GlobalContext);
         // Cell columns are counted until their width exceeds the area width, and one is
         // subtracted.
-        qcp ((short) (jpn (pkm.ppr(GlobalContext), areaSize.vf, GlobalContext) - 1), GlobalContext);
+        qcp ((short) (jpn (pkm.ppr(GlobalContext), areaSize.X, GlobalContext) - 1), GlobalContext);
         if (!(ami.agg.aho < context.Visuelembase.E.che))
         {
-          scrollOffset.vf = 0;
-          scrollOffset.vg = 0;
+          scrollOffset.X = 0;
+          scrollOffset.Y = 0;
         }
 
         // The area rectangle starts at 0,0 and spans areaSize. Its corners are apr, aps, apt and
         // apu.
         gox.pnq.jdg.ahu[(int) context.Visuelembase.E.apr].vf = 0;
         gox.pnq.jdg.ahu[(int) context.Visuelembase.E.apr].vg = 0;
-        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.aps].vf = areaSize.vf;
+        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.aps].vf = areaSize.X;
         gox.pnq.jdg.ahu[(int) context.Visuelembase.E.aps].vg = 0;
-        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.apt] = (__Generated.cmpvisuhandler.V) areaSize.__getDeepCopy(GlobalContext);
+        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.apt] = (__Generated.cmpvisuhandler.VisuPoint) areaSize.__getDeepCopy(GlobalContext);
         gox.pnq.jdg.ahu[(int) context.Visuelembase.E.apu].vf = 0;
-        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.apu].vg = areaSize.vg;
+        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.apu].vg = areaSize.Y;
         qvz (firstRow, rowOffset, areaSize, firstX, firstY, gwg, visibleSize, GlobalContext);
         // The scroll offset is applied negated, so the content moves opposite to the offset.
-        qxd (((short) (-scrollOffset.vf)), ((short) (-scrollOffset.vg)), GlobalContext);
+        qxd (((short) (-scrollOffset.X)), ((short) (-scrollOffset.Y)), GlobalContext);
         handled = true;
       }
     }
@@ -1304,7 +1304,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     short line = 0;
 
-    __Generated.visuelembase.Em cellRect = null;
+    __Generated.visuelembase.ChildSlots cellRect = null;
 
     long color = 0L;
 
@@ -1328,10 +1328,10 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
           {
             cellRect = puq(rowIndex, column, GlobalContext);
             // Cells reaching past the element's bottom edge are clipped to it.
-            if (!(cellRect.ahu[(int) context.Visuelembase.E.apt].vg < amh.ahu[(int) context.Visuelembase.E.apt].vg))
+            if (!(cellRect.Items[(int) context.Visuelembase.E.apt].vg < amh.ahu[(int) context.Visuelembase.E.apt].vg))
             {
-              cellRect.ahu[(int) context.Visuelembase.E.apt].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
-              cellRect.ahu[(int) context.Visuelembase.E.apu].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
+              cellRect.Items[(int) context.Visuelembase.E.apt].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
+              cellRect.Items[(int) context.Visuelembase.E.apu].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
             }
 
             ami.agg.ahg.rv(cellRect, 0, grm.por(GlobalContext), grm.poy(color, line, !(bff.phi == context.Visuelembase.E.yd), GlobalContext), ami, ami.cb, GlobalContext);
@@ -1437,19 +1437,19 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     return result;
   }
 
-  public virtual __Generated.cmpvisuhandler.V jsm (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual __Generated.cmpvisuhandler.VisuPoint jsm (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-    __Generated.cmpvisuhandler.V result = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint result = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
-    result.vf = 1;
-    result.vg = 1;
+    result.X = 1;
+    result.Y = 1;
 
     return result;
   }
 
-  public override __Generated.visuelembase.Em puq (short jap, short jjy, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override __Generated.visuelembase.ChildSlots puq (short jap, short jjy, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-    __Generated.visuelembase.Em result = null;
+    __Generated.visuelembase.ChildSlots result = null;
 
     Pui dataBlock = null;
 
@@ -1545,33 +1545,33 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     return result;
   }
 
-  public virtual __Generated.cmpvisuhandler.V jrm (bool qyb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual __Generated.cmpvisuhandler.VisuPoint jrm (bool qyb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
-    __Generated.cmpvisuhandler.V result = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint result = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
-    __Generated.cmpvisuhandler.Fe bounds = new __Generated.cmpvisuhandler.Fe(GlobalContext);
+    __Generated.cmpvisuhandler.VisuRectangle bounds = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-    __Generated.cmpvisuhandler.V topLeft = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint topLeft = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
-    __Generated.cmpvisuhandler.V nextPoint = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint nextPoint = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
     // Border size in screen pixels is the scaled distance between a point and its neighbour one
     // pixel further on. In unscaled units it is always 1,1.
     if (qyb)
     {
       bounds = context.Visuelembase.Cg(amh, GlobalContext);
-      topLeft = (__Generated.cmpvisuhandler.V) bounds.vn.__getDeepCopy(GlobalContext);
-      nextPoint.vf = ((short) (bounds.vn.vf + 1));
-      nextPoint.vg = ((short) (bounds.vn.vg + 1));
+      topLeft = (__Generated.cmpvisuhandler.VisuPoint) bounds.TopLeft.__getDeepCopy(GlobalContext);
+      nextPoint.X = ((short) (bounds.TopLeft.X + 1));
+      nextPoint.Y = ((short) (bounds.TopLeft.Y + 1));
       ami.agg.ahg.azu (topLeft, GlobalContext);
       ami.agg.ahg.azu (nextPoint, GlobalContext);
       result = context.Visuelembase.Cbj(nextPoint, topLeft, GlobalContext);
     }
     else
     {
-      result.vf = 1;
-      result.vg = 1;
+      result.X = 1;
+      result.Y = 1;
     }
 
     return result;
@@ -1584,7 +1584,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     __Generated.visuelembase.Bf device = null;
 
-    __Generated.cmpvisuhandler.Fe rect = new __Generated.cmpvisuhandler.Fe(GlobalContext);
+    __Generated.cmpvisuhandler.VisuRectangle rect = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
     // Releases the four areas 0..3 and leaves pml mode. This is the reverse of qwh.
     if (!(gox == context.Visuelembase.E.yd) && gox.pnq.pml)
@@ -1606,44 +1606,44 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     }
   }
 
-  public virtual __Generated.cmpvisuhandler.Fe jre (bool qyb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual __Generated.cmpvisuhandler.VisuRectangle jre (bool qyb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
-    __Generated.cmpvisuhandler.Fe result = new __Generated.cmpvisuhandler.Fe(GlobalContext);
+    __Generated.cmpvisuhandler.VisuRectangle result = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-    __Generated.cmpvisuhandler.V border = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint border = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
     result = qxp(qyb, GlobalContext);
     // The content starts after the offset, then after the fixed column and header where they are
     // shown, each with a border added.
-    result.vn = context.Visuelembase.Cbj(result.vn, jli(qyb, GlobalContext), GlobalContext);
+    result.TopLeft = context.Visuelembase.Cbj(result.TopLeft, jli(qyb, GlobalContext), GlobalContext);
     border = jsm(GlobalContext);
     if (jnj(GlobalContext))
     {
       if (qyb)
       {
-        result.vn.vf = ((short) (result.vn.vf + ami.agg.ahg.auv(jmk(GlobalContext), GlobalContext)));
+        result.TopLeft.X = ((short) (result.TopLeft.X + ami.agg.ahg.auv(jmk(GlobalContext), GlobalContext)));
       }
       else
       {
-        result.vn.vf = ((short) (result.vn.vf + jmk(GlobalContext)));
+        result.TopLeft.X = ((short) (result.TopLeft.X + jmk(GlobalContext)));
       }
 
-      result.vn.vf = ((short) (result.vn.vf + border.vf));
+      result.TopLeft.X = ((short) (result.TopLeft.X + border.X));
     }
 
     if (jlv(GlobalContext))
     {
       if (qyb)
       {
-        result.vn.vg = ((short) (result.vn.vg + ami.agg.ahg.auu(pli(GlobalContext), GlobalContext)));
+        result.TopLeft.Y = ((short) (result.TopLeft.Y + ami.agg.ahg.auu(pli(GlobalContext), GlobalContext)));
       }
       else
       {
-        result.vn.vg = ((short) (result.vn.vg + pli(GlobalContext)));
+        result.TopLeft.Y = ((short) (result.TopLeft.Y + pli(GlobalContext)));
       }
 
-      result.vn.vg = ((short) (result.vn.vg + border.vg));
+      result.TopLeft.Y = ((short) (result.TopLeft.Y + border.Y));
     }
 
     return result;
@@ -1735,15 +1735,15 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     return result;
   }
 
-  public virtual __Generated.cmpvisuhandler.V jli (bool qyb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual __Generated.cmpvisuhandler.VisuPoint jli (bool qyb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-    __Generated.cmpvisuhandler.V result = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint result = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
     // Styles 8, 9 and 10 use no offset. All others use 1,1.
     if (!(jfa == 8 | jfa == 9 | jfa == 10))
     {
-      result.vf = 1;
-      result.vg = 1;
+      result.X = 1;
+      result.Y = 1;
     }
 
     return result;
@@ -1891,19 +1891,19 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     bool handled = false;
 
-    __Generated.cmpvisuhandler.Fe rect = new __Generated.cmpvisuhandler.Fe(GlobalContext);
+    __Generated.cmpvisuhandler.VisuRectangle rect = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
     __Generated.visuelembase.Dlk transform = new __Generated.visuelembase.Dlk(GlobalContext);
 
     __Generated.visuelembase.Ceg client = null;
 
-    __Generated.cmpvisuhandler.V size = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint size = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
-    __Generated.cmpvisuhandler.Fe bounds = new __Generated.cmpvisuhandler.Fe(GlobalContext);
+    __Generated.cmpvisuhandler.VisuRectangle bounds = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-    __Generated.cmpvisuhandler.V offset = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint offset = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
-    __Generated.cmpvisuhandler.V border = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint border = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
     bool savedState = false;
 
@@ -1955,8 +1955,8 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
           }
 
           // Example: content 500, border 1, offset 1 gives 500-2-1 = 497.
-          size.vf = ((short) (size.vf - 2 * border.vf - offset.vf));
-          size.vg = ((short) (size.vg - 2 * border.vg - offset.vg));
+          size.X = ((short) (size.X - 2 * border.X - offset.X));
+          size.Y = ((short) (size.Y - 2 * border.Y - offset.Y));
           bki.bjz (bounds, size, transform, GlobalContext);
           jjt(client, GlobalContext);
           // Areas are handed on only while pml is set. Area 0 always goes, areas 1 to 3 only when
@@ -2026,7 +2026,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     }
   }
 
-  public override short jja (short jjy, __Generated.visuelembase.Em qqw, short qqx, short ppd, short jkf, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper qbj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override short jja (short jjy, __Generated.visuelembase.ChildSlots qqw, short qqx, short ppd, short jkf, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper qbj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     short result = 0;
 
@@ -2089,15 +2089,15 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     return result;
   }
 
-  public virtual void qxe (__Generated.cmpvisuhandler.V glc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual void qxe (__Generated.cmpvisuhandler.VisuPoint glc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
-    glc = (__Generated.cmpvisuhandler.V) glc.__getDeepCopy(GlobalContext);
+    glc = (__Generated.cmpvisuhandler.VisuPoint) glc.__getDeepCopy(GlobalContext);
     if (!(gox == context.Visuelembase.E.yd))
     {
       // Scroll positions are clamped at 0. There is no upper clamp here.
-      gox.pmb.jcs = System.Math.Max(0, gox.pmb.jcs + glc.vf);
-      gox.pmb.jct = System.Math.Max(0, gox.pmb.jct + glc.vg);
+      gox.pmb.jcs = System.Math.Max(0, gox.pmb.jcs + glc.X);
+      gox.pmb.jct = System.Math.Max(0, gox.pmb.jct + glc.Y);
       pkm.ppj(GlobalContext);
       // The row and column update sits between qbw(true) and qbw(false).
       qbw(true, GlobalContext);
@@ -2141,7 +2141,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
   public virtual void eiw (__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
-    __Generated.cmpvisuhandler.Fe rect = new __Generated.cmpvisuhandler.Fe(GlobalContext);
+    __Generated.cmpvisuhandler.VisuRectangle rect = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
     if (!(gox == context.Visuelembase.E.yd) && gox.pnq.pml)
     {
@@ -2208,11 +2208,11 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     qwz.ceh(jre(true, GlobalContext), false, GlobalContext);
   }
 
-  public override __Generated.visuelembase.Em qef (short jjy, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override __Generated.visuelembase.ChildSlots qef (short jjy, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-    __Generated.visuelembase.Em result = new __Generated.visuelembase.Em(GlobalContext);
+    __Generated.visuelembase.ChildSlots result = new __Generated.visuelembase.ChildSlots(GlobalContext);
 
-    result = (__Generated.visuelembase.Em) jxz.jyb[(int) jjy].qsv(GlobalContext).__getDeepCopy(GlobalContext);
+    result = (__Generated.visuelembase.ChildSlots) jxz.jyb[(int) jjy].qsv(GlobalContext).__getDeepCopy(GlobalContext);
 
     return result;
   }
@@ -2299,11 +2299,11 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     return result;
   }
 
-  public virtual __Generated.visuelembase.Em qxg (short jjy, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual __Generated.visuelembase.ChildSlots qxg (short jjy, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-    __Generated.visuelembase.Em result = new __Generated.visuelembase.Em(GlobalContext);
+    __Generated.visuelembase.ChildSlots result = new __Generated.visuelembase.ChildSlots(GlobalContext);
 
-    result = (__Generated.visuelembase.Em) jxz.jyb[(int) jjy].qsv(GlobalContext).__getDeepCopy(GlobalContext);
+    result = (__Generated.visuelembase.ChildSlots) jxz.jyb[(int) jjy].qsv(GlobalContext).__getDeepCopy(GlobalContext);
 
     return result;
   }
@@ -2412,7 +2412,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     __Generated.visuelembase.Dhj gesture = new __Generated.visuelembase.Dhj(GlobalContext);
 
-    __Generated.cmpvisuhandler.V delta = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint delta = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
     // The event goes into the gesture object, and the event as the gesture leaves it is read back.
     gesture.ahn = ami.agg.ahn;
@@ -2424,8 +2424,8 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       delta = context.Visuelembase.Cal(gesture, ami.agg.ahg.bio (GlobalContext), GlobalContext);
       // The gesture delta is negated to scroll the content. qwp first releases any fixed-area
       // layout.
-      delta.vf = ((short) (-delta.vf));
-      delta.vg = ((short) (-delta.vg));
+      delta.X = ((short) (-delta.X));
+      delta.Y = ((short) (-delta.Y));
       qwp (GlobalContext);
       qxe (delta, GlobalContext);
       ami.agg.dli.bkg(GlobalContext);
@@ -2490,7 +2490,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     __Generated.visuelembase.Ddv transform = new __Generated.visuelembase.Ddv(GlobalContext);
 
-    __Generated.cmpvisuhandler.Fe rect = new __Generated.cmpvisuhandler.Fe(GlobalContext);
+    __Generated.cmpvisuhandler.VisuRectangle rect = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
     if (!(gox == context.Visuelembase.E.yd) && gox.pnq.pml)
     {
@@ -2512,9 +2512,9 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     bool handled = false;
 
-    __Generated.cmpvisuhandler.Fe bounds = new __Generated.cmpvisuhandler.Fe(GlobalContext);
+    __Generated.cmpvisuhandler.VisuRectangle bounds = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-    __Generated.cmpvisuhandler.V position = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint position = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
     if (!context.Visuelemsalarm.Pqh.pqv)
     {
@@ -2579,16 +2579,16 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     return result;
   }
 
-  public virtual __Generated.cmpvisuhandler.Fe jnn (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual __Generated.cmpvisuhandler.VisuRectangle jnn (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
-    __Generated.cmpvisuhandler.Fe result = new __Generated.cmpvisuhandler.Fe(GlobalContext);
+    __Generated.cmpvisuhandler.VisuRectangle result = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-    __Generated.visuelembase.Em rect = new __Generated.visuelembase.Em(GlobalContext);
+    __Generated.visuelembase.ChildSlots rect = new __Generated.visuelembase.ChildSlots(GlobalContext);
 
     rect = ami.agg.ahg.re(qcr(GlobalContext), GlobalContext);
-    result.vo = (__Generated.cmpvisuhandler.V) rect.ahu[(int) context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-    result.vn = (__Generated.cmpvisuhandler.V) rect.ahu[(int) context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+    result.BottomRight = (__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+    result.TopLeft = (__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
 
     return result;
   }
@@ -2596,7 +2596,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
   public override void puo (__Generated.visuelembase.Bf qp, short qhp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
-    __Generated.cmpvisuhandler.V offset = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint offset = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
     if (!(qp == context.Visuelembase.E.yd) & !(gox == context.Visuelembase.E.yd) && gox.pnq.pml)
     {
@@ -2604,24 +2604,24 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       qp.byg(gox.pnq.jdh[qhp].byd, GlobalContext);
       offset = jli(true, GlobalContext);
       // The area is drawn shifted back by the offset plus the scaled position from amg.
-      eha(qp, ((short) (-(offset.vf + ami.agg.ahg.auv(amg.vf, GlobalContext)))), ((short) (-(offset.vg + ami.agg.ahg.auu(amg.vg, GlobalContext)))), GlobalContext);
+      eha(qp, ((short) (-(offset.X + ami.agg.ahg.auv(amg.vf, GlobalContext)))), ((short) (-(offset.Y + ami.agg.ahg.auu(amg.vg, GlobalContext)))), GlobalContext);
     }
   }
 
-  public virtual __Generated.cmpvisuhandler.V qxo (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual __Generated.cmpvisuhandler.VisuPoint qxo (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-    __Generated.cmpvisuhandler.V result = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint result = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
     short column = 0;
 
     column = 0;
     for (; !(column > jhx(GlobalContext) - 1); column++)
     {
-      result.vf = ((short) (result.vf + jpk(column, GlobalContext)));
+      result.X = ((short) (result.X + jpk(column, GlobalContext)));
     }
 
     // Height is the sum of all row heights, which is 0 when there are no alarms.
-    result.vg = __Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(plj(GlobalContext));
+    result.Y = __Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(plj(GlobalContext));
 
     return result;
   }
@@ -2674,16 +2674,16 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     return result;
   }
 
-  public virtual __Generated.cmpvisuhandler.Fe qxp (bool qyb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual __Generated.cmpvisuhandler.VisuRectangle qxp (bool qyb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
-    __Generated.cmpvisuhandler.Fe result = new __Generated.cmpvisuhandler.Fe(GlobalContext);
+    __Generated.cmpvisuhandler.VisuRectangle result = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-    __Generated.cmpvisuhandler.Fe rect = new __Generated.cmpvisuhandler.Fe(GlobalContext);
+    __Generated.cmpvisuhandler.VisuRectangle rect = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-    __Generated.cmpvisuhandler.V border = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint border = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
-    __Generated.cmpvisuhandler.V offset = new __Generated.cmpvisuhandler.V(GlobalContext);
+    __Generated.cmpvisuhandler.VisuPoint offset = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
     rect = context.Visuelembase.Cg(amh, GlobalContext);
     if (qyb)
@@ -2694,11 +2694,11 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     border = jrm(qyb, GlobalContext);
     offset = jli(qyb, GlobalContext);
     // Top-left moves inward by border plus offset, bottom-right by the border only.
-    rect.vn.vf = ((short) (rect.vn.vf + border.vf + offset.vf));
-    rect.vn.vg = ((short) (rect.vn.vg + border.vg + offset.vg));
-    rect.vo.vf = ((short) (rect.vo.vf - border.vf));
-    rect.vo.vg = ((short) (rect.vo.vg - border.vg));
-    result = (__Generated.cmpvisuhandler.Fe) rect.__getDeepCopy(GlobalContext);
+    rect.TopLeft.X = ((short) (rect.TopLeft.X + border.X + offset.X));
+    rect.TopLeft.Y = ((short) (rect.TopLeft.Y + border.Y + offset.Y));
+    rect.BottomRight.X = ((short) (rect.BottomRight.X - border.X));
+    rect.BottomRight.Y = ((short) (rect.BottomRight.Y - border.Y));
+    result = (__Generated.cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
 
     return result;
   }
@@ -2975,9 +2975,9 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
   public override void pze (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
-    __Generated.visuelembase.Em cellRect = null;
+    __Generated.visuelembase.ChildSlots cellRect = null;
 
-    __Generated.visuelembase.Em rect = new __Generated.visuelembase.Em(GlobalContext);
+    __Generated.visuelembase.ChildSlots rect = new __Generated.visuelembase.ChildSlots(GlobalContext);
 
     short rowIndex = 0;
 
@@ -3009,15 +3009,15 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       puo (device, 3, GlobalContext);
       headerWidth = plm(GlobalContext);
       cellRect = puq(0, 0, GlobalContext);
-      rect = (__Generated.visuelembase.Em) cellRect.__getDeepCopy(GlobalContext);
-      rect.ahu[(int) context.Visuelembase.E.aps].vf = ((short) (rect.ahu[(int) context.Visuelembase.E.apr].vf + headerWidth));
-      rect.ahu[(int) context.Visuelembase.E.apt].vf = ((short) (rect.ahu[(int) context.Visuelembase.E.apu].vf + headerWidth));
-      rect.ahu[(int) context.Visuelembase.E.apr].vf = ((short) (amh.ahu[(int) context.Visuelembase.E.apr].vf + 1));
-      rect.ahu[(int) context.Visuelembase.E.apu].vf = rect.ahu[(int) context.Visuelembase.E.apr].vf;
-      rect.ahu[(int) context.Visuelembase.E.apr].vg = ((short) (amh.ahu[(int) context.Visuelembase.E.apr].vg + 1));
-      rect.ahu[(int) context.Visuelembase.E.aps].vg = rect.ahu[(int) context.Visuelembase.E.apr].vg;
-      rect.ahu[(int) context.Visuelembase.E.apu].vg = ((short) (rect.ahu[(int) context.Visuelembase.E.apr].vg + pli(GlobalContext)));
-      rect.ahu[(int) context.Visuelembase.E.apt].vg = rect.ahu[(int) context.Visuelembase.E.apu].vg;
+      rect = (__Generated.visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
+      rect.Items[(int) context.Visuelembase.E.aps].vf = ((short) (rect.Items[(int) context.Visuelembase.E.apr].vf + headerWidth));
+      rect.Items[(int) context.Visuelembase.E.apt].vf = ((short) (rect.Items[(int) context.Visuelembase.E.apu].vf + headerWidth));
+      rect.Items[(int) context.Visuelembase.E.apr].vf = ((short) (amh.ahu[(int) context.Visuelembase.E.apr].vf + 1));
+      rect.Items[(int) context.Visuelembase.E.apu].vf = rect.Items[(int) context.Visuelembase.E.apr].vf;
+      rect.Items[(int) context.Visuelembase.E.apr].vg = ((short) (amh.ahu[(int) context.Visuelembase.E.apr].vg + 1));
+      rect.Items[(int) context.Visuelembase.E.aps].vg = rect.Items[(int) context.Visuelembase.E.apr].vg;
+      rect.Items[(int) context.Visuelembase.E.apu].vg = ((short) (rect.Items[(int) context.Visuelembase.E.apr].vg + pli(GlobalContext)));
+      rect.Items[(int) context.Visuelembase.E.apt].vg = rect.Items[(int) context.Visuelembase.E.apu].vg;
       context.Visuelembase.Ct.aqe.amx(rect, false, true, false, true, ami, grm.gvc(GlobalContext), false, GlobalContext);
       qcq(device, 3, GlobalContext);
     }
@@ -3031,19 +3031,19 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       for (; !(line > lastLine); line++)
       {
         cellRect = puq(rowIndex, 0, GlobalContext);
-        rect = (__Generated.visuelembase.Em) cellRect.__getDeepCopy(GlobalContext);
-        rect.ahu[(int) context.Visuelembase.E.aps].vf = rect.ahu[(int) context.Visuelembase.E.apr].vf;
-        rect.ahu[(int) context.Visuelembase.E.apt].vf = rect.ahu[(int) context.Visuelembase.E.apu].vf;
-        rect.ahu[(int) context.Visuelembase.E.apr].vf = ((short) (amh.ahu[(int) context.Visuelembase.E.apr].vf + 1));
-        rect.ahu[(int) context.Visuelembase.E.apu].vf = rect.ahu[(int) context.Visuelembase.E.apr].vf;
+        rect = (__Generated.visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
+        rect.Items[(int) context.Visuelembase.E.aps].vf = rect.Items[(int) context.Visuelembase.E.apr].vf;
+        rect.Items[(int) context.Visuelembase.E.apt].vf = rect.Items[(int) context.Visuelembase.E.apu].vf;
+        rect.Items[(int) context.Visuelembase.E.apr].vf = ((short) (amh.ahu[(int) context.Visuelembase.E.apr].vf + 1));
+        rect.Items[(int) context.Visuelembase.E.apu].vf = rect.Items[(int) context.Visuelembase.E.apr].vf;
         // The row-number cell is one pixel lower than the data cell, and clipped at the element's
         // bottom edge.
-        rect.ahu[(int) context.Visuelembase.E.apu].vg = ((short) (rect.ahu[(int) context.Visuelembase.E.apu].vg + 1));
-        rect.ahu[(int) context.Visuelembase.E.apt].vg = ((short) (rect.ahu[(int) context.Visuelembase.E.apt].vg + 1));
-        if (!(rect.ahu[(int) context.Visuelembase.E.apt].vg < amh.ahu[(int) context.Visuelembase.E.apt].vg))
+        rect.Items[(int) context.Visuelembase.E.apu].vg = ((short) (rect.Items[(int) context.Visuelembase.E.apu].vg + 1));
+        rect.Items[(int) context.Visuelembase.E.apt].vg = ((short) (rect.Items[(int) context.Visuelembase.E.apt].vg + 1));
+        if (!(rect.Items[(int) context.Visuelembase.E.apt].vg < amh.ahu[(int) context.Visuelembase.E.apt].vg))
         {
-          rect.ahu[(int) context.Visuelembase.E.apt].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
-          rect.ahu[(int) context.Visuelembase.E.apu].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
+          rect.Items[(int) context.Visuelembase.E.apt].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
+          rect.Items[(int) context.Visuelembase.E.apu].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
         }
 
         style = (__Generated.visuelembase.Ds) grm.gvc(GlobalContext).__getDeepCopy(GlobalContext);

@@ -53,7 +53,7 @@ this.amm = object_contents.amm;
 this.amn = object_contents.amn;
 this.amo = object_contents.amo;
 this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) object_contents.amg.__getDeepCopy(GlobalContext);
-this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) object_contents.amh.__getDeepCopy(GlobalContext);
+this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) object_contents.amh.__getDeepCopy(GlobalContext);
 this.bff = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rrj) object_contents.bff.__getDeepCopy(GlobalContext);
 this.rvb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rvc) object_contents.rvb.__getDeepCopy(GlobalContext);
 this.hxq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rzj) object_contents.hxq.__getDeepCopy(GlobalContext);
@@ -74,7 +74,7 @@ this.sdz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sea) obje
 this.seb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sec) object_contents.seb.__getDeepCopy(GlobalContext);
 this.lac = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Seg) object_contents.lac.__getDeepCopy(GlobalContext);
 this.kzz = object_contents.kzz;
-this.kwe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) object_contents.kwe.__getDeepCopy(GlobalContext);
+this.kwe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) object_contents.kwe.__getDeepCopy(GlobalContext);
 this.sek = object_contents.sek;
 this.sel = object_contents.sel;
 this.sem.__MOVE(object_contents.sem);
@@ -108,7 +108,7 @@ this.qjl.__MOVE(object_contents.qjl);
 this.qjm.__MOVE(object_contents.qjm);
 this.sfw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sfx) object_contents.sfw.__getDeepCopy(GlobalContext);
 this.ldl = object_contents.ldl;
-this.hfe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) object_contents.hfe.__getDeepCopy(GlobalContext);
+this.hfe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) object_contents.hfe.__getDeepCopy(GlobalContext);
 this.hfl = object_contents.hfl;
 this.hfm = object_contents.hfm;
 this.hfv = object_contents.hfv;
@@ -330,12 +330,12 @@ ldl = Convert.ToInt16(value);
 currentKey = (long)550940142;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfe.vf = Convert.ToInt16(value);
+hfe.X = Convert.ToInt16(value);
 }
 currentKey = (long)1473355128;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfe.vg = Convert.ToInt16(value);
+hfe.Y = Convert.ToInt16(value);
 }
 currentKey = (long)2340015797;
 if(values.ContainsKey(currentKey)){
@@ -969,7 +969,7 @@ public virtual void tlh(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext
 __GlobalContext f = (__GlobalContext) GlobalContext;
 short index = (short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf buffer = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 if((((hvc) != (f.Visuelembase.E.yd)) && (hvc.ryl.rxd))) {
 buffer = ami.cb;
 index = (short)(int)(0);
@@ -1005,7 +1005,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 short index = (short)0;
 short rowIndex = (short)0;
 short line = (short)0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em cell = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cell = null;
 long color = (long)0;
 short lineCount = (short)0;
 base.spz(nb, GlobalContext);
@@ -1021,10 +1021,10 @@ rowIndex = (short)(int)(0);
 for(line = (short)(int)(0); !(line > lineCount); line = (short)(line + (short)1))
 {
 cell = suc(rowIndex, index, (short)(int)(0), GlobalContext);
-if(!((cell.ahu[(int)f.Visuelembase.E.apt]).vg < (amh.ahu[(int)f.Visuelembase.E.apt]).vg))
+if(!((cell.Items[(int)f.Visuelembase.E.apt]).vg < (amh.ahu[(int)f.Visuelembase.E.apt]).vg))
 {
-(cell.ahu[(int)f.Visuelembase.E.apt]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
-(cell.ahu[(int)f.Visuelembase.E.apu]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
+(cell.Items[(int)f.Visuelembase.E.apt]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
+(cell.Items[(int)f.Visuelembase.E.apu]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
 }
 ami.agg.ahg.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.E.yd))), GlobalContext), ami, ami.cb, GlobalContext);
 rowIndex = (short)(rowIndex + (short)1);
@@ -1102,22 +1102,22 @@ retValue = (int)(offset);
 }
 return retValue;
 }
-public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V lms(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-retValue.vf = (short) ((short)1);
-retValue.vg = (short) ((short)1);
+public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lms(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+retValue.X = (short) ((short)1);
+retValue.Y = (short) ((short)1);
 return retValue;
 }
 /// <summary>
 /// Cell geometry for row kwk of column ldy, relative to the first visible row and the left edge of
 /// kwe.
 /// </summary>
-public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em suc(short kwk, short ldy, short tfw, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots suc(short kwk, short ldy, short tfw, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em retValue = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots retValue = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sgs dataBlock = null;
 dataBlock = sjr(GlobalContext);
-retValue = lxe.lxg[(int)ldy].tie(kwk, (short)thd.ldm, (bool)true, dataBlock, (short)rvb.__getFirstVisibleRow(GlobalContext), (short)((kwe.ahu[(int)f.Visuelembase.E.apr]).vf), (short)tfw, GlobalContext);
+retValue = lxe.lxg[(int)ldy].tie(kwk, (short)thd.ldm, (bool)true, dataBlock, (short)rvb.__getFirstVisibleRow(GlobalContext), (short)((kwe.Items[(int)f.Visuelembase.E.apr]).vf), (short)tfw, GlobalContext);
 return retValue;
 }
 /// <summary>
@@ -1195,32 +1195,32 @@ return retValue;
 /// top-left distance and vo is the bottom-right distance. With tgd true both rectangles are scaled
 /// first. Otherwise deep copies are used, so amh and kwe are never changed.
 /// </summary>
-public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe lpa(bool tgd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lpa(bool tgd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em outer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em inner = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots outer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots inner = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 if(tgd) {
     outer = ami.agg.ahg.re(amh, GlobalContext);
 inner = ami.agg.ahg.re(kwe, GlobalContext);
 } else {
-    outer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(amh.__getDeepCopy(GlobalContext));
-inner = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(kwe.__getDeepCopy(GlobalContext));
+    outer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext));
+inner = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(kwe.__getDeepCopy(GlobalContext));
 }
-(retValue.vn).vf = (short)((inner.ahu[(int)f.Visuelembase.E.apr]).vf - (outer.ahu[(int)f.Visuelembase.E.apr]).vf);
-(retValue.vn).vg = (short)((inner.ahu[(int)f.Visuelembase.E.apr]).vg - (outer.ahu[(int)f.Visuelembase.E.apr]).vg);
-(retValue.vo).vf = (short)((outer.ahu[(int)f.Visuelembase.E.apt]).vf - (inner.ahu[(int)f.Visuelembase.E.apt]).vf);
-(retValue.vo).vg = (short)((outer.ahu[(int)f.Visuelembase.E.apt]).vg - (inner.ahu[(int)f.Visuelembase.E.apt]).vg);
+(retValue.TopLeft).X = (short)((inner.Items[(int)f.Visuelembase.E.apr]).vf - (outer.Items[(int)f.Visuelembase.E.apr]).vf);
+(retValue.TopLeft).Y = (short)((inner.Items[(int)f.Visuelembase.E.apr]).vg - (outer.Items[(int)f.Visuelembase.E.apr]).vg);
+(retValue.BottomRight).X = (short)((outer.Items[(int)f.Visuelembase.E.apt]).vf - (inner.Items[(int)f.Visuelembase.E.apt]).vf);
+(retValue.BottomRight).Y = (short)((outer.Items[(int)f.Visuelembase.E.apt]).vg - (inner.Items[(int)f.Visuelembase.E.apt]).vg);
 return retValue;
 }
 /// <summary>
 /// The border is one pixel on each axis, except for kvr 8, 9 and 10, where it is zero.
 /// </summary>
-public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V lqc(bool tgd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lqc(bool tgd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 if(!((kvr == 8) || (kvr == 9) || (kvr == 10))) {
-    retValue.vf = (short) ((short)1);
-    retValue.vg = (short) ((short)1);
+    retValue.X = (short) ((short)1);
+    retValue.Y = (short) ((short)1);
 }
 return retValue;
 }
@@ -1229,28 +1229,28 @@ return retValue;
 /// origin further in by its size plus one pixel of spacing from lms. With tgd set, scaled header
 /// sizes are used.
 /// </summary>
-public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe lou(bool tgd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lou(bool tgd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V spacing = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-retValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(tni(tgd, GlobalContext));
-retValue.vn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(f.Visuelembase.Cbj(retValue.vn, lqc(tgd, GlobalContext), GlobalContext));
-spacing = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(lms(GlobalContext));
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint spacing = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+retValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(tni(tgd, GlobalContext));
+retValue.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(f.Visuelembase.Cbj(retValue.TopLeft, lqc(tgd, GlobalContext), GlobalContext));
+spacing = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(lms(GlobalContext));
 if(lkt(GlobalContext)) {
 if(tgd) {
-    retValue.vn.vf = (short)(retValue.vn.vf + ami.agg.ahg.auv(ljh(GlobalContext), GlobalContext));
+    retValue.TopLeft.X = (short)(retValue.TopLeft.X + ami.agg.ahg.auv(ljh(GlobalContext), GlobalContext));
 } else {
-    retValue.vn.vf = (short)(retValue.vn.vf + ljh(GlobalContext));
+    retValue.TopLeft.X = (short)(retValue.TopLeft.X + ljh(GlobalContext));
 }
-retValue.vn.vf = (short)(retValue.vn.vf + spacing.vf);
+retValue.TopLeft.X = (short)(retValue.TopLeft.X + spacing.X);
 }
 if(liq(GlobalContext)) {
 if(tgd) {
-    retValue.vn.vg = (short)(retValue.vn.vg + ami.agg.ahg.auu(rvy(GlobalContext), GlobalContext));
+    retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + ami.agg.ahg.auu(rvy(GlobalContext), GlobalContext));
 } else {
-    retValue.vn.vg = (short)(retValue.vn.vg + rvy(GlobalContext));
+    retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + rvy(GlobalContext));
 }
-retValue.vn.vg = (short)(retValue.vn.vg + spacing.vg);
+retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + spacing.Y);
 }
 return retValue;
 }
@@ -1307,25 +1307,25 @@ mdf.ktz(valid, GlobalContext);
 /// </summary>
 public virtual void fzj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, short vf, short vg, short tnr, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz transform = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
 short originX = (short)0;
 short originY = (short)0;
 if((((hvc) != (f.Visuelembase.E.yd)) && (hvc.ryl.rxd))) {
 hvc.ryl.kze = ami.agg.ahg.rw(GlobalContext);
-rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
+rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
 if(tnr == 0) {
-originX = (short)((rect.ahu[(int)f.Visuelembase.E.apr]).vf);
-originY = (short)((rect.ahu[(int)f.Visuelembase.E.apr]).vg);
+originX = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vf);
+originY = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vg);
 } else if(tnr == 1) {
-originX = (short)((rect.ahu[(int)f.Visuelembase.E.apr]).vf);
-originY = (short)((kwe.ahu[(int)f.Visuelembase.E.apr]).vg);
+originX = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vf);
+originY = (short)((kwe.Items[(int)f.Visuelembase.E.apr]).vg);
 } else if(tnr == 2) {
-originX = (short)((kwe.ahu[(int)f.Visuelembase.E.apr]).vf);
-originY = (short)((rect.ahu[(int)f.Visuelembase.E.apr]).vg);
+originX = (short)((kwe.Items[(int)f.Visuelembase.E.apr]).vf);
+originY = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vg);
 } else if(tnr == 3) {
-originX = (short)((kwe.ahu[(int)f.Visuelembase.E.apr]).vf);
-originY = (short)((kwe.ahu[(int)f.Visuelembase.E.apr]).vg);
+originX = (short)((kwe.Items[(int)f.Visuelembase.E.apr]).vf);
+originY = (short)((kwe.Items[(int)f.Visuelembase.E.apr]).vg);
 }
 // The origin is converted with the saved transform kze and subtracted, then vf and vg are added.
 // shp passes the negated border, so content moves back by the border width.
@@ -1473,13 +1473,13 @@ sex = (int)(-1);
 public virtual bool bkh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Id bki, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dwk scrollInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dwk(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ceg scrollElement = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V contentSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe clientArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint contentSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 bool savedScrolling = (bool)false;
 if(((f.Visuelembase.lws(this, GlobalContext)) || (!msg(GlobalContext)))) {
     if(!((hvc) == (f.Visuelembase.E.yd))) {
@@ -1491,15 +1491,15 @@ if(!((hvc) == (f.Visuelembase.E.yd))) {
 bounds = tni((bool)(true), GlobalContext);
 if((scrollElement = bki as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ceg)  != null)
 {
-(bounds.vo).vg = (short)((bounds.vo).vg + (short)1);
-(bounds.vo).vf = (short)((bounds.vo).vf + (short)1);
+(bounds.BottomRight).Y = (short)((bounds.BottomRight).Y + (short)1);
+(bounds.BottomRight).X = (short)((bounds.BottomRight).X + (short)1);
 // A return of -1 means no handle was given. The method then stops without touching the scroll
 // element.
 hvc.ryl.ryn = scrollElement.cce((long)1, bounds, (bool)(false), GlobalContext);
 if(hvc.ryl.ryn == ((int)-1)) {
     return retValue;
 }
-scrollInfo.bjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(rvb.saq(GlobalContext));
+scrollInfo.bjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(rvb.saq(GlobalContext));
 (scrollInfo.bjq).vf = (short)((short)((scrollInfo.bjq).vf * (short)-1));
 (scrollInfo.bjq).vg = (short)((short)((scrollInfo.bjq).vg * (short)-1));
 scrollInfo.bjv = (float)(1);
@@ -1520,8 +1520,8 @@ if(hvc.rws.rwu) {
 }
 // The content size is reduced by the frame on both sides and by the border. The result is the net
 // scrollable extent.
-contentSize.vf = (short)(contentSize.vf - (frame.vn).vf - (frame.vo).vf - border.vf);
-contentSize.vg = (short)(contentSize.vg - (frame.vn).vg - (frame.vo).vg - border.vg);
+contentSize.X = (short)(contentSize.X - (frame.TopLeft).X - (frame.BottomRight).X - border.X);
+contentSize.Y = (short)(contentSize.Y - (frame.TopLeft).Y - (frame.BottomRight).Y - border.Y);
 bki.bjz(clientArea, contentSize, scrollInfo, GlobalContext);
 lgo(scrollElement, GlobalContext);
 // The section transforms are passed to the scroll element only while scrolling. The header
@@ -1566,7 +1566,7 @@ if((liq(GlobalContext)) && (lkt(GlobalContext))) {
 hvc.ryl.kzg[(int)3].byd = ami.cdc.dsz(GlobalContext);
 ami.cb.byc(hvc.ryl.kzg[(int)3].byd, (hvc.ryl.kzg[(int)3].size.vf), (hvc.ryl.kzg[(int)3].size.vg), (long)1, GlobalContext);
 }}
-public override short lsd(short ldy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em tfy, short tfz, short sat, short lej, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper sow, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public override short lsd(short ldy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tfy, short tfz, short sat, short lej, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper sow, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 short retValue = (short)0;
 retValue = (short)(lxe.lxg[(int)ldy].lvc(liq(GlobalContext), tfy, tfz, sat, lej, sow, GlobalContext));
 return retValue;
@@ -1629,12 +1629,12 @@ return retValue;
 /// scroll positions are clamped at 0 but have no upper limit here. spk(true) and spk(false) bracket
 /// the repositioning.
 /// </summary>
-public virtual void tmd(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fyr, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public virtual void tmd(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyr, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-fyr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(fyr.__getDeepCopy(GlobalContext));
+fyr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(fyr.__getDeepCopy(GlobalContext));
 if(!((hvc) == (f.Visuelembase.E.yd))) {
-hvc.rws.kyr = Math.Max(0, hvc.rws.kyr + fyr.vf);
-hvc.rws.kys = Math.Max(0, hvc.rws.kys + fyr.vg);
+hvc.rws.kyr = Math.Max(0, hvc.rws.kyr + fyr.X);
+hvc.rws.kys = Math.Max(0, hvc.rws.kys + fyr.Y);
 rvb.sal(GlobalContext);
 spk((bool)(true), GlobalContext);
 svs(hvc.rws.kyr, hvc.rws.kys, GlobalContext);
@@ -1686,9 +1686,9 @@ tjc.rpz(GlobalContext);
 public virtual void lgo(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ceg tma, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 tma.ceh(lou((bool)(true), GlobalContext), (bool)(false), GlobalContext);
 }
-public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ssj(short ldy, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-retValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(lxe.lxg[(int)ldy].thy(GlobalContext).__getDeepCopy(GlobalContext));
+public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ssj(short ldy, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+retValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(lxe.lxg[(int)ldy].thy(GlobalContext).__getDeepCopy(GlobalContext));
 return retValue;
 }
 /// <summary>
@@ -1764,27 +1764,27 @@ tjc.rpq(srm, GlobalContext);
 /// on rvb reports true, and hvc exists but is not yet scrolling. Setting hvc.ryl.rxd here makes the
 /// second entry a no-op until tlh clears it.
 /// </summary>
-public virtual bool tmm(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ifn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual bool tmm(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ifn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext f = (__GlobalContext) GlobalContext;
-ifn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(ifn.__getDeepCopy(GlobalContext));
+ifn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ifn.__getDeepCopy(GlobalContext));
 bool retValue = (bool)false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V clientSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V contentSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint clientSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint contentSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 int scrollLeft = (int)0;
 int scrollTop = (int)0;
 int scrollRight = (int)0;
 int scrollBottom = (int)0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V visibleSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint visibleSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 short rowOffset = (short)0;
 int firstRow = (int)0;
 short newFirstRow = (short)0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em firstCell = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em scaledRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V elementSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V margin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots firstCell = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots scaledRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint elementSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint margin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 if((rvb.saj(GlobalContext)) | (rvb.sbd(GlobalContext))) {
 if(((hvc) != (f.Visuelembase.E.yd)) && (!(hvc.ryl.rxd))) {
 // The first visible row and its first cell are captured before svs moves the view. lhz below needs
@@ -1793,39 +1793,39 @@ firstRow = (int)(rvb.__getFirstVisibleRow2(GlobalContext));
 firstCell = suc((short)0, (short) (rvb.sbj(GlobalContext)), (short)0, GlobalContext);
 hvc.ryl.ryo = (bool)true;
 hvc.ryl.rxd = (bool)true;
-clientSize.vf = (short)((ami.ago.vo).vf - (ami.ago.vn).vf + (short)1);
-clientSize.vg = (short)((ami.ago.vo).vg - (ami.ago.vn).vg + (short)1);
+clientSize.X = (short)((ami.ago.vo).vf - (ami.ago.vn).vf + (short)1);
+clientSize.Y = (short)((ami.ago.vo).vg - (ami.ago.vn).vg + (short)1);
 spk((bool)(true), GlobalContext);
 contentSize = tnd(GlobalContext);
 scaledRect = ami.agg.ahg.re(amh, GlobalContext);
-elementSize.vf = (short)((scaledRect.ahu[(int)f.Visuelembase.E.apt]).vf - (scaledRect.ahu[(int)f.Visuelembase.E.apr]).vf + (short)1);
-elementSize.vg = (short)((scaledRect.ahu[(int)f.Visuelembase.E.apt]).vg - (scaledRect.ahu[(int)f.Visuelembase.E.apr]).vg + (short)1);
+elementSize.X = (short)((scaledRect.Items[(int)f.Visuelembase.E.apt]).vf - (scaledRect.Items[(int)f.Visuelembase.E.apr]).vf + (short)1);
+elementSize.Y = (short)((scaledRect.Items[(int)f.Visuelembase.E.apt]).vg - (scaledRect.Items[(int)f.Visuelembase.E.apr]).vg + (short)1);
 // The margin is a fraction, f.Visuelembase.Ct.cho, of the scaled element size. Example: a fraction
 // of 0.25 on a 400 pixel wide element gives a margin of 100. Without the chq setting, the frame
 // comes from the scaled rectangle and the vertical margin is doubled.
-margin.vf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(f.Visuelembase.Ct.cho * elementSize.vf));
-margin.vg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(f.Visuelembase.Ct.cho * elementSize.vg));
+margin.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(f.Visuelembase.Ct.cho * elementSize.X));
+margin.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(f.Visuelembase.Ct.cho * elementSize.Y));
 if(f.Visuelembase.Ct.chq) {
-frame.vo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(clientSize.__getDeepCopy(GlobalContext));
+frame.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(clientSize.__getDeepCopy(GlobalContext));
 } else {
 frame = f.Visuelembase.Cg(scaledRect, GlobalContext);
-margin.vg = (short)(margin.vg * (short)2);
+margin.Y = (short)(margin.Y * (short)2);
 }
 // The scroll window is clamped between 0 and the content limits kyt and kyu. Example: kyr 300,
 // frame right 800, ifn.vf 700, margin 100 gives scrollLeft max(0, 300 - 100 - 100) = 100.
-scrollLeft = Math.Max((short)0, (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kyr) - (frame.vo.vf - ifn.vf) - margin.vf));
-scrollTop = Math.Max((short)0, (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kys) - (frame.vo.vg - ifn.vg) - margin.vg));
-scrollRight = Math.Min(hvc.rws.kyt, ifn.vf - frame.vn.vf + margin.vf + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kyr));
-scrollBottom = Math.Min(hvc.rws.kyu, ifn.vg - frame.vn.vg + margin.vg + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kys));
+scrollLeft = Math.Max((short)0, (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kyr) - (frame.BottomRight.X - ifn.X) - margin.X));
+scrollTop = Math.Max((short)0, (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kys) - (frame.BottomRight.Y - ifn.Y) - margin.Y));
+scrollRight = Math.Min(hvc.rws.kyt, ifn.X - frame.TopLeft.X + margin.X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kyr));
+scrollBottom = Math.Min(hvc.rws.kyu, ifn.Y - frame.TopLeft.Y + margin.Y + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kys));
 // The visible size is the content size minus the parts cut off on both sides. The headers are
 // added back afterwards because they are drawn in their own buffers.
-visibleSize.vf = (short)(contentSize.vf - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollLeft + (hvc.rws.kyt - scrollRight)));
-visibleSize.vg = (short)(contentSize.vg - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollTop + (hvc.rws.kyu - scrollBottom)));
+visibleSize.X = (short)(contentSize.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollLeft + (hvc.rws.kyt - scrollRight)));
+visibleSize.Y = (short)(contentSize.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollTop + (hvc.rws.kyu - scrollBottom)));
 if(lkt(GlobalContext)) {
-    visibleSize.vf = (short)(visibleSize.vf + ljh(GlobalContext));
+    visibleSize.X = (short)(visibleSize.X + ljh(GlobalContext));
 }
 if(liq(GlobalContext)) {
-    visibleSize.vg = (short)(visibleSize.vg + rvy(GlobalContext));
+    visibleSize.Y = (short)(visibleSize.Y + rvy(GlobalContext));
 }
 if(rwb(GlobalContext)) {
     rowOffset = rvv(GlobalContext);
@@ -1834,27 +1834,27 @@ if(rwb(GlobalContext)) {
 hvc.ryl.ryr = (bool)true;
 svs(scrollLeft, scrollTop, GlobalContext);
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper firstRowWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-lhz(scrollTop, hvc.rws.kys + hvc.ryl.kyv.vg, firstRow, (firstCell.ahu[(int)f.Visuelembase.E.apr]).vg, firstRowWrapper, GlobalContext);
+lhz(scrollTop, hvc.rws.kys + hvc.ryl.kyv.vg, firstRow, (firstCell.Items[(int)f.Visuelembase.E.apr]).vg, firstRowWrapper, GlobalContext);
 newFirstRow = (short)(firstRowWrapper.value);
 rvb.__setFirstVisibleRow2(newFirstRow, GlobalContext);
 hvc.ryl.ryr = (bool)false;
 // The visible row count is measured from the old first row across the element height plus the
 // scroll window height.
 sny(lrd(firstRow, (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg - (amh.ahu[(int)f.Visuelembase.E.apr]).vg + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollBottom - scrollTop)), GlobalContext), GlobalContext);
-sqn((short)(lni((short)(rvb.sbj(GlobalContext)), visibleSize.vf, GlobalContext) - (short)1), GlobalContext);
+sqn((short)(lni((short)(rvb.sbj(GlobalContext)), visibleSize.X, GlobalContext) - (short)1), GlobalContext);
 // rwv keeps the horizontal distance between the stored scroll position and the clamped left edge.
 // The kzf rectangle is shifted by it so the scroll layer lines up with the inner rectangle kwe.
 hvc.rws.rwv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kyr - scrollLeft);
-origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((kwe.ahu[(int)0]).__getDeepCopy(GlobalContext));
-origin.vf = (short)(origin.vf - hvc.rws.rwv);
-origin.vg = (short)(origin.vg - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kys - scrollTop));
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apr]).vf = (short)(origin.vf);
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apr]).vg = (short)(origin.vg);
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.aps]).vf = (short)(origin.vf + visibleSize.vf);
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.aps]).vg = (short)(origin.vg);
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apt]) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(f.Visuelembase.Bsx(origin, visibleSize, GlobalContext));
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apu]).vf = (short)(origin.vf);
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apu]).vg = (short)(origin.vg + visibleSize.vg);
+origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((kwe.Items[(int)0]).__getDeepCopy(GlobalContext));
+origin.X = (short)(origin.X - hvc.rws.rwv);
+origin.Y = (short)(origin.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kys - scrollTop));
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apr]).vf = (short)(origin.X);
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apr]).vg = (short)(origin.Y);
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.aps]).vf = (short)(origin.X + visibleSize.X);
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.aps]).vg = (short)(origin.Y);
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apt]) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(f.Visuelembase.Bsx(origin, visibleSize, GlobalContext));
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apu]).vf = (short)(origin.X);
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apu]).vg = (short)(origin.Y + visibleSize.Y);
 // tnh must run before tmc: tmc allocates each buffer with the sizes tnh has just written into kzg.
 tnh(visibleSize, GlobalContext);
 tmc(GlobalContext);
@@ -1900,15 +1900,15 @@ public virtual bool tmn(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandl
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dxw dragInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dxw(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V delta = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint delta = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 dragInfo.ahn = ami.agg.ahn;
 dragInfo.dyo = bls;
 dragInfo.alb(GlobalContext);
 bls = dragInfo.dyo;
 if(dragInfo.dyh) {
 delta = f.Visuelembase.Cal(dragInfo, ami.agg.ahg.bio(GlobalContext), GlobalContext);
-delta.vf = (short)(-delta.vf);
-delta.vg = (short)(-delta.vg);
+delta.X = (short)(-delta.X);
+delta.Y = (short)(-delta.Y);
 tlh(GlobalContext);
 tmd(delta, GlobalContext);
 ami.agg.dwi.bkg(GlobalContext);
@@ -1946,9 +1946,9 @@ result = (bool)((tjc.rpt(GlobalContext)) && (tlt(GlobalContext)));
 retValue = (bool)(result);
 return retValue;
 }
-public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em tmp(short ldy, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-retValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(lxe.lxg[(int)ldy].thy(GlobalContext).__getDeepCopy(GlobalContext));
+public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp(short ldy, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+retValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(lxe.lxg[(int)ldy].thy(GlobalContext).__getDeepCopy(GlobalContext));
 return retValue;
 }
 public override bool slz(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
@@ -2111,8 +2111,8 @@ sortResult = (short)(sortValue);
 public override bool sme(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(ami, GlobalContext))) {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc input = vk;
 bool isScrollInput = (bool)(f.Visuelembase.gov(hvc.ryl.ryn, input, GlobalContext));
@@ -2161,13 +2161,13 @@ return retValue;
 /// <summary>
 /// Returns the scaled scroll rectangle as top-left vn and bottom-right vo.
 /// </summary>
-public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe llb(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle llb(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 rect = ami.agg.ahg.re(sqo(GlobalContext), GlobalContext);
-(retValue.vo) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((rect.ahu[(int)f.Visuelembase.E.apt]).__getDeepCopy(GlobalContext));
-(retValue.vn) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((rect.ahu[(int)f.Visuelembase.E.apr]).__getDeepCopy(GlobalContext));
+(retValue.BottomRight) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.E.apt]).__getDeepCopy(GlobalContext));
+(retValue.TopLeft) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.E.apr]).__getDeepCopy(GlobalContext));
 return retValue;
 }
 public override bool llc(short ldy, bool lwg, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
@@ -2181,26 +2181,26 @@ return retValue;
 /// </summary>
 public override void shp(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, short swh, long nb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 if((((!((qp) == (f.Visuelembase.E.yd))) && (!((hvc) == (f.Visuelembase.E.yd)))) && (hvc.ryl.rxd)))
 {
 ami.agg.ahg.ru(GlobalContext);
 qp.byg(hvc.ryl.kzg[(int)(swh)].byd, GlobalContext);
 border = lqc((bool)(true), GlobalContext);
-fzj(qp, (short)(-border.vf), (short)(-border.vg), swh, GlobalContext);
+fzj(qp, (short)(-border.X), (short)(-border.Y), swh, GlobalContext);
 }}
 /// <summary>
 /// Content size: the width is the sum of all column widths, and the height is the sum of all row
 /// heights from rvz. Both are truncated to short.
 /// </summary>
-public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tnd(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tnd(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 short column = (short)0;
 for(column = (short)(0); !(column > ler(GlobalContext) - 1); column = (short)(column + (short)1))
 {
-retValue.vf = (short)(retValue.vf + lmw(column, GlobalContext));
+retValue.X = (short)(retValue.X + lmw(column, GlobalContext));
 }
-retValue.vg = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(rvz(GlobalContext)));
+retValue.Y = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(rvz(GlobalContext)));
 return retValue;
 }
 public override bool sru(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
@@ -2221,13 +2221,13 @@ return retValue;
 /// header is shown. The bym and byn flags mark which slots stay fixed horizontally and which stay
 /// fixed vertically.
 /// </summary>
-public virtual void tnh(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V lqu, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public virtual void tnh(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lqu, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-lqu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(lqu.__getDeepCopy(GlobalContext));
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V outerSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em viewRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em innerRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+lqu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(lqu.__getDeepCopy(GlobalContext));
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint outerSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots viewRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots innerRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 short offsetX = (short)0;
 short offsetY = (short)0;
 short headerWidth = (short)0;
@@ -2238,16 +2238,16 @@ border = lqc((bool)(true), GlobalContext);
 outerSize = srp((bool)(true), GlobalContext);
 viewRect = ami.agg.ahg.re(hvc.ryl.kzf, GlobalContext);
 innerRect = ami.agg.ahg.re(kwe, GlobalContext);
-offsetX = (short)(((innerRect.ahu[(int)f.Visuelembase.E.apr]).vf - (viewRect.ahu[(int)f.Visuelembase.E.apr]).vf));
-offsetY = (short)(((innerRect.ahu[(int)f.Visuelembase.E.apr]).vg - (viewRect.ahu[(int)f.Visuelembase.E.apr]).vg));
+offsetX = (short)(((innerRect.Items[(int)f.Visuelembase.E.apr]).vf - (viewRect.Items[(int)f.Visuelembase.E.apr]).vf));
+offsetY = (short)(((innerRect.Items[(int)f.Visuelembase.E.apr]).vg - (viewRect.Items[(int)f.Visuelembase.E.apr]).vg));
 // The header depth is the outer size minus the border, plus one because both edge pixels are
 // included. Example: outer height 21, border 1 gives 21.
-headerWidth = (short)((outerSize.vf - border.vf) + (short)1);
-headerHeight = (short)((outerSize.vg - border.vg) + (short)1);
+headerWidth = (short)((outerSize.X - border.X) + (short)1);
+headerHeight = (short)((outerSize.Y - border.Y) + (short)1);
 // The sizes are converted through the scaling of ami.agg.ahg, so buffer sizes are in device pixels
 // while lqu is in element units.
-height = ami.agg.ahg.auu(lqu.vg, GlobalContext);
-width = ami.agg.ahg.auv(lqu.vf, GlobalContext);
+height = ami.agg.ahg.auu(lqu.Y, GlobalContext);
+width = ami.agg.ahg.auv(lqu.X, GlobalContext);
 hvc.ryl.kzg[(int)0].size.vf = (short)(width);
 hvc.ryl.kzg[(int)0].size.vg = (short)(height);
 hvc.ryl.kzg[(int)0].bjq.vf = (short)(offsetX);
@@ -2290,23 +2290,23 @@ return retValue;
 /// Inner bounds: amh, optionally scaled, shrunk by the frame on each side and by the border at the
 /// top left only. Example: amh from 10,10 to 210,110, frame 2 and border 1 give 13,13 to 208,108.
 /// </summary>
-public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tni(bool tgd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tni(bool tgd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 bounds = f.Visuelembase.Cg(amh, GlobalContext);
 if(tgd) {
     ami.agg.ahg.sx(bounds, GlobalContext);
 }
 frame = lpa(tgd, GlobalContext);
 border = lqc(tgd, GlobalContext);
-(bounds.vn).vf = (short)(bounds.vn.vf + frame.vn.vf + border.vf);
-(bounds.vn).vg = (short)(bounds.vn.vg + frame.vn.vg + border.vg);
-(bounds.vo).vf = (short)(bounds.vo.vf - frame.vo.vf);
-(bounds.vo).vg = (short)(bounds.vo.vg - frame.vo.vg);
-retValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(bounds.__getDeepCopy(GlobalContext));
+(bounds.TopLeft).X = (short)(bounds.TopLeft.X + frame.TopLeft.X + border.X);
+(bounds.TopLeft).Y = (short)(bounds.TopLeft.Y + frame.TopLeft.Y + border.Y);
+(bounds.BottomRight).X = (short)(bounds.BottomRight.X - frame.BottomRight.X);
+(bounds.BottomRight).Y = (short)(bounds.BottomRight.Y - frame.BottomRight.Y);
+retValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(bounds.__getDeepCopy(GlobalContext));
 return retValue;
 }
 /// <summary>
@@ -2374,8 +2374,8 @@ return retValue;
 /// </summary>
 public override void sns(long nb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em cell = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cell = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 short rowIndex = (short)0;
 short line = (short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString numberText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
@@ -2397,15 +2397,15 @@ drawBuffer = ami.cb;
 shp(drawBuffer, (short)3, nb, GlobalContext);
 headerWidth = (short)(rwd(GlobalContext));
 cell = suc((short) 0, (short) 0, (short)2, GlobalContext);
-rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(cell.__getDeepCopy(GlobalContext));
-(rect.ahu[(int)f.Visuelembase.E.aps]).vf = (short)((rect.ahu[(int)f.Visuelembase.E.apr]).vf + headerWidth);
-(rect.ahu[(int)f.Visuelembase.E.apt]).vf = (short)((rect.ahu[(int)f.Visuelembase.E.apu]).vf + headerWidth);
-(rect.ahu[(int)f.Visuelembase.E.apr]).vf = (short)((amh.ahu[(int)f.Visuelembase.E.apr]).vf + (short)1);
-(rect.ahu[(int)f.Visuelembase.E.apr]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apr]).vg + (short)1);
-(rect.ahu[(int)f.Visuelembase.E.apu]).vf = (short)((rect.ahu[(int)f.Visuelembase.E.apr]).vf);
-(rect.ahu[(int)f.Visuelembase.E.aps]).vg = (short)((rect.ahu[(int)f.Visuelembase.E.apr]).vg);
-(rect.ahu[(int)f.Visuelembase.E.apu]).vg = (short)((rect.ahu[(int)f.Visuelembase.E.apr]).vg + rvy(GlobalContext));
-(rect.ahu[(int)f.Visuelembase.E.apt]).vg = (short)((rect.ahu[(int)f.Visuelembase.E.apu]).vg);
+rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(cell.__getDeepCopy(GlobalContext));
+(rect.Items[(int)f.Visuelembase.E.aps]).vf = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vf + headerWidth);
+(rect.Items[(int)f.Visuelembase.E.apt]).vf = (short)((rect.Items[(int)f.Visuelembase.E.apu]).vf + headerWidth);
+(rect.Items[(int)f.Visuelembase.E.apr]).vf = (short)((amh.ahu[(int)f.Visuelembase.E.apr]).vf + (short)1);
+(rect.Items[(int)f.Visuelembase.E.apr]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apr]).vg + (short)1);
+(rect.Items[(int)f.Visuelembase.E.apu]).vf = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vf);
+(rect.Items[(int)f.Visuelembase.E.aps]).vg = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vg);
+(rect.Items[(int)f.Visuelembase.E.apu]).vg = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vg + rvy(GlobalContext));
+(rect.Items[(int)f.Visuelembase.E.apt]).vg = (short)((rect.Items[(int)f.Visuelembase.E.apu]).vg);
 f.Visuelembase.Ct.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, ami, hxq.idd(GlobalContext), (bool)false, GlobalContext);
 spj(drawBuffer, (short)3, GlobalContext);
 }
@@ -2416,17 +2416,17 @@ rowIndex = (short)0;
 for(line = (short)(int)(0); !(line > lineCount); line = (short)(line + (short)1))
 {
 cell = suc((short)(rowIndex), (short)0, (short)2, GlobalContext);
-rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(cell.__getDeepCopy(GlobalContext));
-(rect.ahu[(int)f.Visuelembase.E.aps]).vf = (short)((rect.ahu[(int)f.Visuelembase.E.apr]).vf);
-(rect.ahu[(int)f.Visuelembase.E.apt]).vf = (short)((rect.ahu[(int)f.Visuelembase.E.apu]).vf);
-(rect.ahu[(int)f.Visuelembase.E.apr]).vf = (short)((amh.ahu[(int)f.Visuelembase.E.apr]).vf + (short)1);
-(rect.ahu[(int)f.Visuelembase.E.apu]).vf = (short)((rect.ahu[(int)f.Visuelembase.E.apr]).vf);
-(rect.ahu[(int)f.Visuelembase.E.apu]).vg = (short)((rect.ahu[(int)f.Visuelembase.E.apu]).vg + (short)1);
-(rect.ahu[(int)f.Visuelembase.E.apt]).vg = (short)((rect.ahu[(int)f.Visuelembase.E.apt]).vg + (short)1);
-if(!(((rect.ahu[(int)f.Visuelembase.E.apt]).vg) < (amh.ahu[(int)f.Visuelembase.E.apt]).vg))
+rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(cell.__getDeepCopy(GlobalContext));
+(rect.Items[(int)f.Visuelembase.E.aps]).vf = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vf);
+(rect.Items[(int)f.Visuelembase.E.apt]).vf = (short)((rect.Items[(int)f.Visuelembase.E.apu]).vf);
+(rect.Items[(int)f.Visuelembase.E.apr]).vf = (short)((amh.ahu[(int)f.Visuelembase.E.apr]).vf + (short)1);
+(rect.Items[(int)f.Visuelembase.E.apu]).vf = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vf);
+(rect.Items[(int)f.Visuelembase.E.apu]).vg = (short)((rect.Items[(int)f.Visuelembase.E.apu]).vg + (short)1);
+(rect.Items[(int)f.Visuelembase.E.apt]).vg = (short)((rect.Items[(int)f.Visuelembase.E.apt]).vg + (short)1);
+if(!(((rect.Items[(int)f.Visuelembase.E.apt]).vg) < (amh.ahu[(int)f.Visuelembase.E.apt]).vg))
 {
-(rect.ahu[(int)f.Visuelembase.E.apt]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
-(rect.ahu[(int)f.Visuelembase.E.apu]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
+(rect.Items[(int)f.Visuelembase.E.apt]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
+(rect.Items[(int)f.Visuelembase.E.apu]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
 }
 if((rb(rect, nb, GlobalContext)))
 {

@@ -145,7 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S part = null;
 			// Returns false without touching rect when ald rejects index for Ct.bw.
 			if (!context.Visuelembase.ald(index, context.Visuelembase.Ct.bw, GlobalContext))
@@ -523,9 +523,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool handled = false;
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V position = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V localPosition = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint localPosition = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			// FinishMeasureRepresentativeCharacters is retried on each event until it reports
 			// true. From then on spc runs on every event.
 			if (!object.ReferenceEquals(this.bff.pcz, context.Visuelembase.E.yd))
@@ -577,8 +577,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public virtual void sns(long drawHandle, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em cellRect = null;
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cellRect = null;
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			short rowIndex = 0;
 			int row = 0;
 			int rowNumber = 0;
@@ -616,13 +616,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							cellRect = this.suc(rowIndex, this.rvb.sbj(GlobalContext), 2, GlobalContext);
 							// A deep copy, so rewriting its points leaves the Em returned by suc
 							// unchanged.
-							rect = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) cellRect.__getDeepCopy(GlobalContext);
-							rect.ahu[(int) (context.Visuelembase.E.aps)].vf = (short) (rect.ahu[(int) (context.Visuelembase.E.apr)].vf + offset);
-							rect.ahu[(int) (context.Visuelembase.E.apt)].vf = (short) (rect.ahu[(int) (context.Visuelembase.E.apu)].vf + offset);
-							rect.ahu[(int) (context.Visuelembase.E.apr)].vf = this.kwe.ahu[(int) (context.Visuelembase.E.apr)].vf;
-							rect.ahu[(int) (context.Visuelembase.E.apu)].vf = rect.ahu[(int) (context.Visuelembase.E.apr)].vf;
-							rect.ahu[(int) (context.Visuelembase.E.apu)].vg = (short) (rect.ahu[(int) (context.Visuelembase.E.apu)].vg + 1);
-							rect.ahu[(int) (context.Visuelembase.E.apt)].vg = (short) (rect.ahu[(int) (context.Visuelembase.E.apt)].vg + 1);
+							rect = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
+							rect.Items[(int) (context.Visuelembase.E.aps)].vf = (short) (rect.Items[(int) (context.Visuelembase.E.apr)].vf + offset);
+							rect.Items[(int) (context.Visuelembase.E.apt)].vf = (short) (rect.Items[(int) (context.Visuelembase.E.apu)].vf + offset);
+							rect.Items[(int) (context.Visuelembase.E.apr)].vf = this.kwe.Items[(int) (context.Visuelembase.E.apr)].vf;
+							rect.Items[(int) (context.Visuelembase.E.apu)].vf = rect.Items[(int) (context.Visuelembase.E.apr)].vf;
+							rect.Items[(int) (context.Visuelembase.E.apu)].vg = (short) (rect.Items[(int) (context.Visuelembase.E.apu)].vg + 1);
+							rect.Items[(int) (context.Visuelembase.E.apt)].vg = (short) (rect.Items[(int) (context.Visuelembase.E.apt)].vg + 1);
 							if (this.rb(rect, drawHandle, GlobalContext))
 							{
 								// Copied so the tw change below stays local to this row.

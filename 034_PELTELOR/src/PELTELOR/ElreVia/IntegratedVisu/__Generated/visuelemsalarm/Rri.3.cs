@@ -90,11 +90,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// first visible row plus sqb goes to svt. Nothing happens when sjr gives E.yd or the block
         /// has no alarms.
         /// </summary>
-        public virtual bool soe ( long gwc , cmpvisuhandler.V lnc , IGlobalContext GlobalContext )
+        public virtual bool soe ( long gwc , cmpvisuhandler.VisuPoint lnc , IGlobalContext GlobalContext )
         {
             __GlobalContext f = (__GlobalContext) GlobalContext;
             // The deep copy keeps the caller's point unaffected by changes made through lnc.
-            lnc = (cmpvisuhandler.V) lnc.__getDeepCopy ( GlobalContext );
+            lnc = (cmpvisuhandler.VisuPoint) lnc.__getDeepCopy ( GlobalContext );
             bool i = false;
             short j = 0;
             short k = 0;
@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if ( gwc == f.Cmpvisuhandler.Fd.akg )
             {
                 n = sjr ( GlobalContext );
-                j = (short) ( lnc.vg - amh.ahu[f.Visuelembase.E.apr].vg - rvv ( GlobalContext ) );
+                j = (short) ( lnc.Y - amh.ahu[f.Visuelembase.E.apr].vg - rvv ( GlobalContext ) );
                 if ( liq ( GlobalContext ) )
                 {
                     j -= rvy ( GlobalContext );
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
                     while ( l <= ldl - 1 )
                     {
-                        if ( ! ( lmp ( l , GlobalContext ) & lph ( l , lnc.vf , GlobalContext ) ) )
+                        if ( ! ( lmp ( l , GlobalContext ) & lph ( l , lnc.X , GlobalContext ) ) )
                         {
                             l ++;
                             continue;
@@ -141,14 +141,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// the rectangle ssj gives for column sbj, bounds included. It still returns true when sos
         /// rejects that column's id.
         /// </summary>
-        public virtual bool ljj ( long gwc , cmpvisuhandler.V lnc , IGlobalContext GlobalContext )
+        public virtual bool ljj ( long gwc , cmpvisuhandler.VisuPoint lnc , IGlobalContext GlobalContext )
         {
             __GlobalContext f = (__GlobalContext) GlobalContext;
-            lnc = (cmpvisuhandler.V) lnc.__getDeepCopy ( GlobalContext );
+            lnc = (cmpvisuhandler.VisuPoint) lnc.__getDeepCopy ( GlobalContext );
             bool i = false;
             bool j = false;
             short k = 0;
-            visuelembase.Em l = new visuelembase.Em ( GlobalContext );
+            visuelembase.ChildSlots l = new visuelembase.ChildSlots ( GlobalContext );
             short m = 0;
             short n = 0;
             short o = 0;
@@ -156,9 +156,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if ( ( liq ( GlobalContext ) & gwc == f.Cmpvisuhandler.Fd.akg ) & smi ( GlobalContext ) )
             {
                 l = ssj ( rvb.sbj ( GlobalContext ) , GlobalContext );
-                m = l.ahu[f.Visuelembase.E.apr].vg;
-                n = l.ahu[f.Visuelembase.E.apu].vg;
-                if ( ( m <= lnc.vg & lnc.vg <= n ) )
+                m = l.Items[f.Visuelembase.E.apr].vg;
+                n = l.Items[f.Visuelembase.E.apu].vg;
+                if ( ( m <= lnc.Y & lnc.Y <= n ) )
                 {
                     if ( sor ( GlobalContext ) )
                     {
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
                     while ( ! j & k < ldl )
                     {
-                        if ( lph ( k , lnc.vf , GlobalContext ) )
+                        if ( lph ( k , lnc.X , GlobalContext ) )
                         {
                             j = true;
                             o = ssn ( k , GlobalContext );
@@ -283,60 +283,60 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// the apex has vg 6 over a base at vg 8. When rwj is false the apex has vg 8 and the base
         /// vg 6, so the arrow flips.
         /// </summary>
-        public virtual void som ( visuelembase.Em ssz , short sta , IGlobalContext GlobalContext )
+        public virtual void som ( visuelembase.ChildSlots ssz , short sta , IGlobalContext GlobalContext )
         {
             __GlobalContext f = (__GlobalContext) GlobalContext;
             visuelembase.En i = new visuelembase.En ( GlobalContext );
-            cmpvisuhandler.V[] j;
+            cmpvisuhandler.VisuPoint[] j;
             short k;
             short l;
             bool m;
             j = __ArrayCopy.__CREATE_0 ( new int[] {
                 3 } , GlobalContext );
-            j[0] = new cmpvisuhandler.V ( GlobalContext );
-            j[1] = new cmpvisuhandler.V ( GlobalContext );
-            j[2] = new cmpvisuhandler.V ( GlobalContext );
+            j[0] = new cmpvisuhandler.VisuPoint ( GlobalContext );
+            j[1] = new cmpvisuhandler.VisuPoint ( GlobalContext );
+            j[2] = new cmpvisuhandler.VisuPoint ( GlobalContext );
             k = 0;
             l = 0;
             m = false;
             i.fl = 3;
             i.ahv = j;
             k = (short) ( rvy ( GlobalContext ) / 3 );
-            j[1].vf = k;
-            j[2].vf = (short) ( 2 * k );
-            if ( j[2].vf - j[1].vf % 2 == 1 )
+            j[1].X = k;
+            j[2].X = (short) ( 2 * k );
+            if ( j[2].X - j[1].X % 2 == 1 )
             {
-                j[2].vf = (short) ( j[2].vf + 1 );
+                j[2].X = (short) ( j[2].X + 1 );
             }
-            l = (short) ( ( j[2].vf - j[1].vf ) / 2 );
-            j[0].vf = (short) ( j[1].vf + l );
-            j[0].vg = (short) ( 2 * k );
-            j[1].vg = (short) ( 2 * k );
-            j[2].vg = (short) ( 2 * k );
-            j[0].vg = (short) ( j[0].vg - l );
+            l = (short) ( ( j[2].X - j[1].X ) / 2 );
+            j[0].X = (short) ( j[1].X + l );
+            j[0].Y = (short) ( 2 * k );
+            j[1].Y = (short) ( 2 * k );
+            j[2].Y = (short) ( 2 * k );
+            j[0].Y = (short) ( j[0].Y - l );
             if ( ! hvc.rwj )
             {
-                j[0].vg = (short) ( 2 * k );
-                j[1].vg = (short) ( k + l );
-                j[2].vg = (short) ( k + l );
+                j[0].Y = (short) ( 2 * k );
+                j[1].Y = (short) ( k + l );
+                j[2].Y = (short) ( k + l );
             }
             // Unless sta is 2, the square is shifted so it ends at the aps edge of ssz instead of
             // starting at apr.
             if ( sta != 2 )
             {
-                l = (short) ( ssz.ahu[f.Visuelembase.E.aps].vf - ssz.ahu[f.Visuelembase.E.apr].vf - rvy ( GlobalContext ) );
-                j[0].vf = (short) ( j[0].vf + l );
-                j[1].vf = (short) ( j[1].vf + l );
-                j[2].vf = (short) ( j[2].vf + l );
+                l = (short) ( ssz.Items[f.Visuelembase.E.aps].vf - ssz.Items[f.Visuelembase.E.apr].vf - rvy ( GlobalContext ) );
+                j[0].X = (short) ( j[0].X + l );
+                j[1].X = (short) ( j[1].X + l );
+                j[2].X = (short) ( j[2].X + l );
             }
             // The offset to the apr corner of ssz comes last, after the shape and the shift are
             // complete.
-            j[0].vf = (short) ( j[0].vf + ssz.ahu[f.Visuelembase.E.apr].vf );
-            j[1].vf = (short) ( j[1].vf + ssz.ahu[f.Visuelembase.E.apr].vf );
-            j[2].vf = (short) ( j[2].vf + ssz.ahu[f.Visuelembase.E.apr].vf );
-            j[0].vg = (short) ( j[0].vg + ssz.ahu[f.Visuelembase.E.apr].vg );
-            j[1].vg = (short) ( j[1].vg + ssz.ahu[f.Visuelembase.E.apr].vg );
-            j[2].vg = (short) ( j[2].vg + ssz.ahu[f.Visuelembase.E.apr].vg );
+            j[0].X = (short) ( j[0].X + ssz.Items[f.Visuelembase.E.apr].vf );
+            j[1].X = (short) ( j[1].X + ssz.Items[f.Visuelembase.E.apr].vf );
+            j[2].X = (short) ( j[2].X + ssz.Items[f.Visuelembase.E.apr].vf );
+            j[0].Y = (short) ( j[0].Y + ssz.Items[f.Visuelembase.E.apr].vg );
+            j[1].Y = (short) ( j[1].Y + ssz.Items[f.Visuelembase.E.apr].vg );
+            j[2].Y = (short) ( j[2].Y + ssz.Items[f.Visuelembase.E.apr].vg );
             ami.agg.ahg.qx ( i , 0 , hxq.sae ( GlobalContext ) , hxq.rzz ( GlobalContext ) , m , false , ami , ami.cb , GlobalContext );
         }
         public virtual bool son ( short sft , IGlobalContext GlobalContext )
@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short i = 0;
             short j = 0;
             short k = 0;
-            visuelembase.Em l = null;
+            visuelembase.ChildSlots l = null;
             int m = 0;
             i = ux.afp[adc + 1];
             ShortWrapper n = new ShortWrapper ( (short)0 );
@@ -459,12 +459,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// <summary>
         /// Bt works on a deep copy, so any change it makes does not reach the caller's rd.
         /// </summary>
-        public virtual bool rb ( visuelembase.Em rd , long nb , IGlobalContext GlobalContext )
+        public virtual bool rb ( visuelembase.ChildSlots rd , long nb , IGlobalContext GlobalContext )
         {
             __GlobalContext f = (__GlobalContext) GlobalContext;
-            rd = (visuelembase.Em) rd.__getDeepCopy ( GlobalContext );
+            rd = (visuelembase.ChildSlots) rd.__getDeepCopy ( GlobalContext );
             bool i = false;
-            visuelembase.Em j = new visuelembase.Em ( GlobalContext );
+            visuelembase.ChildSlots j = new visuelembase.ChildSlots ( GlobalContext );
             f.Visuelembase.Bt ( rd , 1 , GlobalContext );
             i = ami.agg.ahg.rb ( rd , ami , GlobalContext );
             return i;
@@ -548,18 +548,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// Stores a copy of sfs in hvc.ryl.kzf while rxd is set, and otherwise in kwe. The second
         /// deep copy keeps the stored value separate from the local one. Always returns false.
         /// </summary>
-        public virtual bool soy ( visuelembase.Em sfs , IGlobalContext GlobalContext )
+        public virtual bool soy ( visuelembase.ChildSlots sfs , IGlobalContext GlobalContext )
         {
             __GlobalContext f = (__GlobalContext) GlobalContext;
-            sfs = (visuelembase.Em) sfs.__getDeepCopy ( GlobalContext );
+            sfs = (visuelembase.ChildSlots) sfs.__getDeepCopy ( GlobalContext );
             bool i = false;
             if ( ! ( (object) hvc == f.Visuelembase.E.yd ) && hvc.ryl.rxd )
             {
-                hvc.ryl.kzf = (visuelembase.Em) sfs.__getDeepCopy ( GlobalContext );
+                hvc.ryl.kzf = (visuelembase.ChildSlots) sfs.__getDeepCopy ( GlobalContext );
             }
             else
             {
-                kwe = (visuelembase.Em) sfs.__getDeepCopy ( GlobalContext );
+                kwe = (visuelembase.ChildSlots) sfs.__getDeepCopy ( GlobalContext );
             }
             return i;
         }
@@ -613,8 +613,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             __GlobalContext f = (__GlobalContext) GlobalContext;
             short i = 0;
-            visuelembase.Em j = null;
-            cmpvisuhandler.Fe k = new cmpvisuhandler.Fe ( GlobalContext );
+            visuelembase.ChildSlots j = null;
+            cmpvisuhandler.VisuRectangle k = new cmpvisuhandler.VisuRectangle ( GlobalContext );
             // A negative column or row leaves nothing invalidated. The column swf is counted from
             // sbj.
             if ( swf >= 0 & swg >= 0 )
@@ -633,7 +633,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual void spc ( IGlobalContext GlobalContext )
         {
             short f = 0;
-            cmpvisuhandler.V i = new cmpvisuhandler.V ( GlobalContext );
+            cmpvisuhandler.VisuPoint i = new cmpvisuhandler.VisuPoint ( GlobalContext );
             short j = 0;
             short k = 0;
             short l = 0;
@@ -648,12 +648,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 m = n.value;
                 if ( o )
                 {
-                    i.vf = 0;
+                    i.X = 0;
                     ami.agg.ahg.azu ( i , GlobalContext );
-                    j = i.vf;
-                    i.vf = lmw ( f , GlobalContext );
+                    j = i.X;
+                    i.X = lmw ( f , GlobalContext );
                     ami.agg.ahg.azu ( i , GlobalContext );
-                    hvc.rye.ryg[m] = (short) ( i.vf - j );
+                    hvc.rye.ryg[m] = (short) ( i.X - j );
                 }
                 f ++;
             }
@@ -749,18 +749,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual void spn ( IGlobalContext GlobalContext )
         {
             __GlobalContext f = (__GlobalContext) GlobalContext;
-            visuelembase.Em i = new visuelembase.Em ( GlobalContext );
-            cmpvisuhandler.Fe j = new cmpvisuhandler.Fe ( GlobalContext );
-            i = (visuelembase.Em) amh.__getDeepCopy ( GlobalContext );
+            visuelembase.ChildSlots i = new visuelembase.ChildSlots ( GlobalContext );
+            cmpvisuhandler.VisuRectangle j = new cmpvisuhandler.VisuRectangle ( GlobalContext );
+            i = (visuelembase.ChildSlots) amh.__getDeepCopy ( GlobalContext );
             if ( rvb.sbd ( GlobalContext ) )
             {
-                i.ahu[f.Visuelembase.E.aps].vf = (short) ( i.ahu[f.Visuelembase.E.aps].vf - rwa ( GlobalContext ) );
-                i.ahu[f.Visuelembase.E.apt].vf = i.ahu[f.Visuelembase.E.aps].vf;
+                i.Items[f.Visuelembase.E.aps].vf = (short) ( i.Items[f.Visuelembase.E.aps].vf - rwa ( GlobalContext ) );
+                i.Items[f.Visuelembase.E.apt].vf = i.Items[f.Visuelembase.E.aps].vf;
             }
             if ( lkt ( GlobalContext ) )
             {
-                i.ahu[f.Visuelembase.E.apr].vf = (short) ( i.ahu[f.Visuelembase.E.apr].vf + ljh ( GlobalContext ) );
-                i.ahu[f.Visuelembase.E.apu].vf = i.ahu[f.Visuelembase.E.apr].vf;
+                i.Items[f.Visuelembase.E.apr].vf = (short) ( i.Items[f.Visuelembase.E.apr].vf + ljh ( GlobalContext ) );
+                i.Items[f.Visuelembase.E.apu].vf = i.Items[f.Visuelembase.E.apr].vf;
             }
             j = f.Visuelembase.Cg ( ami.agg.ahg.re ( i , GlobalContext ) , GlobalContext );
             spd ( GlobalContext ).tf ( j , GlobalContext );

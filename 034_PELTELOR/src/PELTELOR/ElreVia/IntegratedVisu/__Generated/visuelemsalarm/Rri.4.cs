@@ -35,8 +35,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 column = 0;
 			System.Int16 row = 0;
 			System.Int32 visibleRow = 0;
-			visuelembase.Em cellRect = null;
-			visuelembase.Em focusRect = new visuelembase.Em(GlobalContext);
+			visuelembase.ChildSlots cellRect = null;
+			visuelembase.ChildSlots focusRect = new visuelembase.ChildSlots(GlobalContext);
 			Plf textBuffer = new Plf(0, sbs, GlobalContext);
 			System.Char[] emptyText = __ArrayCopy.__CREATE_23(new int[] { 161 }, GlobalContext);
 			visuelembase.Eh textColor = new visuelembase.Eh(GlobalContext);
@@ -113,11 +113,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											// A deep copy keeps cellRect unchanged for the text
 											// and button drawn next. The copy is inset by one unit
 											// at the top and bottom.
-											focusRect = (visuelembase.Em) cellRect.__getDeepCopy(GlobalContext);
-											focusRect.ahu[__gCtx.Visuelembase.E.apr].vg = ((System.Int16) (focusRect.ahu[__gCtx.Visuelembase.E.apr].vg + 1));
-											focusRect.ahu[__gCtx.Visuelembase.E.aps].vg = ((System.Int16) (focusRect.ahu[__gCtx.Visuelembase.E.aps].vg + 1));
-											focusRect.ahu[__gCtx.Visuelembase.E.apu].vg = ((System.Int16) (focusRect.ahu[__gCtx.Visuelembase.E.apu].vg - 1));
-											focusRect.ahu[__gCtx.Visuelembase.E.apt].vg = ((System.Int16) (focusRect.ahu[__gCtx.Visuelembase.E.apt].vg - 1));
+											focusRect = (visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
+											focusRect.Items[__gCtx.Visuelembase.E.apr].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.E.apr].vg + 1));
+											focusRect.Items[__gCtx.Visuelembase.E.aps].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.E.aps].vg + 1));
+											focusRect.Items[__gCtx.Visuelembase.E.apu].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.E.apu].vg - 1));
+											focusRect.Items[__gCtx.Visuelembase.E.apt].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.E.apt].vg - 1));
 											ami.agg.ahg.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.cb, GlobalContext);
 										}
 										cellText = snk(row, column, textBuffer, textColor, GlobalContext);
@@ -160,12 +160,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			retVal = selectedRow;
 			return retVal;
 		}
-		public virtual void sqc(System.Int16 ldy, visuelembase.Em spr, IGlobalContext GlobalContext)
+		public virtual void sqc(System.Int16 ldy, visuelembase.ChildSlots spr, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Int64 flags = __gCtx.Visuelembase.E.yb | __gCtx.Visuelembase.E.xx;
 			visuelembase.Ej inputConfig = new visuelembase.Ej(GlobalContext);
-			visuelembase.Em buttonRect = new visuelembase.Em(GlobalContext);
+			visuelembase.ChildSlots buttonRect = new visuelembase.ChildSlots(GlobalContext);
 			System.Int16 center = 0;
 			System.Int16 edge = 0;
 			System.Boolean isBlocking = false;
@@ -176,26 +176,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					if (!bff.rrp.rrv.Equals(""))
 					{
-						buttonRect = (visuelembase.Em) spr.__getDeepCopy(GlobalContext);
+						buttonRect = (visuelembase.ChildSlots) spr.__getDeepCopy(GlobalContext);
 						__gCtx.Visuelembase.Bi(buttonRect, 1, 1, 0, 0, GlobalContext);
 						if (lse(ldy, GlobalContext) == 1)
 						{
 							// Alignment 1 centres a button of width rvy, clamped to the cell. For
 							// example, a cell from x 100 to 200 with rvy 40 gives 130 to 170.
-							center = ((System.Int16) (buttonRect.ahu[__gCtx.Visuelembase.E.apr].vf + (buttonRect.ahu[__gCtx.Visuelembase.E.aps].vf - buttonRect.ahu[__gCtx.Visuelembase.E.apr].vf) / 2));
-							edge = System.Math.Max((System.Int16) (center - rvy(GlobalContext) / 2), buttonRect.ahu[__gCtx.Visuelembase.E.apr].vf);
-							buttonRect.ahu[__gCtx.Visuelembase.E.apr].vf = edge;
-							buttonRect.ahu[__gCtx.Visuelembase.E.apu].vf = edge;
-							edge = System.Math.Min((System.Int16) (center + rvy(GlobalContext) / 2), buttonRect.ahu[__gCtx.Visuelembase.E.aps].vf);
-							buttonRect.ahu[__gCtx.Visuelembase.E.aps].vf = edge;
-							buttonRect.ahu[__gCtx.Visuelembase.E.apt].vf = edge;
+							center = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.E.apr].vf + (buttonRect.Items[__gCtx.Visuelembase.E.aps].vf - buttonRect.Items[__gCtx.Visuelembase.E.apr].vf) / 2));
+							edge = System.Math.Max((System.Int16) (center - rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.E.apr].vf);
+							buttonRect.Items[__gCtx.Visuelembase.E.apr].vf = edge;
+							buttonRect.Items[__gCtx.Visuelembase.E.apu].vf = edge;
+							edge = System.Math.Min((System.Int16) (center + rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.E.aps].vf);
+							buttonRect.Items[__gCtx.Visuelembase.E.aps].vf = edge;
+							buttonRect.Items[__gCtx.Visuelembase.E.apt].vf = edge;
 						}
 						else if (lse(ldy, GlobalContext) == 2)
 						{
 							// Alignment 2 aligns the button to the right edge, rvy wide. Any other
 							// alignment keeps the full inset cell width.
-							buttonRect.ahu[__gCtx.Visuelembase.E.apr].vf = ((System.Int16) (buttonRect.ahu[__gCtx.Visuelembase.E.aps].vf - rvy(GlobalContext)));
-							buttonRect.ahu[__gCtx.Visuelembase.E.apu].vf = buttonRect.ahu[__gCtx.Visuelembase.E.apr].vf;
+							buttonRect.Items[__gCtx.Visuelembase.E.apr].vf = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.E.aps].vf - rvy(GlobalContext)));
+							buttonRect.Items[__gCtx.Visuelembase.E.apu].vf = buttonRect.Items[__gCtx.Visuelembase.E.apr].vf;
 						}
 						flags = (flags | __gCtx.Visuelembase.E.bbd) & 0xFFFFFFFF;
 						if (bff.rrp.rrw)
@@ -229,8 +229,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Boolean retVal = new System.Boolean();
-			cmpvisuhandler.Fe updateRect = new cmpvisuhandler.Fe(GlobalContext);
-			visuelembase.Em elementRect = new visuelembase.Em(GlobalContext);
+			cmpvisuhandler.VisuRectangle updateRect = new cmpvisuhandler.VisuRectangle(GlobalContext);
+			visuelembase.ChildSlots elementRect = new visuelembase.ChildSlots(GlobalContext);
 			visuelembase.Bf renderer = null;
 			__IecString diskErrorText = new __IecString("Some kind of disk I/O error occurred. Check disk space.");
 			System.Boolean redrawAll = new System.Boolean();
@@ -271,10 +271,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// The update area runs from the top-left corner (vn) to the bottom-right
 					// corner (vo). of() is called before drawing and ps() with the same rectangle
 					// after it.
-					updateRect.vo = (cmpvisuhandler.V) elementRect.ahu[__gCtx.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-					updateRect.vn = (cmpvisuhandler.V) elementRect.ahu[__gCtx.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-					updateRect.vo.vf = updateRect.vo.vf;
-					updateRect.vo.vg = updateRect.vo.vg;
+					updateRect.BottomRight = (cmpvisuhandler.VisuPoint) elementRect.Items[__gCtx.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+					updateRect.TopLeft = (cmpvisuhandler.VisuPoint) elementRect.Items[__gCtx.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+					updateRect.BottomRight.X = updateRect.BottomRight.X;
+					updateRect.BottomRight.Y = updateRect.BottomRight.Y;
 					renderer.of(updateRect, GlobalContext);
 				}
 				if (ltb(GlobalContext))
@@ -356,40 +356,40 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 retVal = new System.Int16();
 			return retVal;
 		}
-		public virtual visuelembase.Em sqo(IGlobalContext GlobalContext)
+		public virtual visuelembase.ChildSlots sqo(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
-			visuelembase.Em retVal = new visuelembase.Em(GlobalContext);
-			visuelembase.Em rect = new visuelembase.Em(GlobalContext);
+			visuelembase.ChildSlots retVal = new visuelembase.ChildSlots(GlobalContext);
+			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
 			if (hvc != __gCtx.Visuelembase.E.yd && hvc.ryl.rxd)
 			{
-				rect = (visuelembase.Em) hvc.ryl.kzf.__getDeepCopy(GlobalContext);
+				rect = (visuelembase.ChildSlots) hvc.ryl.kzf.__getDeepCopy(GlobalContext);
 			}
 			else
 			{
-				rect = (visuelembase.Em) kwe.__getDeepCopy(GlobalContext);
+				rect = (visuelembase.ChildSlots) kwe.__getDeepCopy(GlobalContext);
 			}
 			// Returns a separate copy, so callers can change it without altering kzf or kwe.
-			retVal = (visuelembase.Em) rect.__getDeepCopy(GlobalContext);
+			retVal = (visuelembase.ChildSlots) rect.__getDeepCopy(GlobalContext);
 			return retVal;
 		}
 		public virtual void sqp(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
-			visuelembase.Em rect = new visuelembase.Em(GlobalContext);
-			cmpvisuhandler.Fe bounds = new cmpvisuhandler.Fe(GlobalContext);
-			rect = (visuelembase.Em) amh.__getDeepCopy(GlobalContext);
+			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
+			cmpvisuhandler.VisuRectangle bounds = new cmpvisuhandler.VisuRectangle(GlobalContext);
+			rect = (visuelembase.ChildSlots) amh.__getDeepCopy(GlobalContext);
 			if (rvb.saj(GlobalContext))
 			{
 				// When saj is set, the bottom edge is raised by rwa.
-				rect.ahu[__gCtx.Visuelembase.E.apu].vg = ((System.Int16) (rect.ahu[__gCtx.Visuelembase.E.apu].vg - rwa(GlobalContext)));
-				rect.ahu[__gCtx.Visuelembase.E.apt].vg = rect.ahu[__gCtx.Visuelembase.E.apu].vg;
+				rect.Items[__gCtx.Visuelembase.E.apu].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.E.apu].vg - rwa(GlobalContext)));
+				rect.Items[__gCtx.Visuelembase.E.apt].vg = rect.Items[__gCtx.Visuelembase.E.apu].vg;
 			}
 			if (liq(GlobalContext))
 			{
 				// When liq is set, the top edge is lowered by one row height (rvy).
-				rect.ahu[__gCtx.Visuelembase.E.apr].vg = ((System.Int16) (rect.ahu[__gCtx.Visuelembase.E.apr].vg + rvy(GlobalContext)));
-				rect.ahu[__gCtx.Visuelembase.E.aps].vg = rect.ahu[__gCtx.Visuelembase.E.apr].vg;
+				rect.Items[__gCtx.Visuelembase.E.apr].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.E.apr].vg + rvy(GlobalContext)));
+				rect.Items[__gCtx.Visuelembase.E.aps].vg = rect.Items[__gCtx.Visuelembase.E.apr].vg;
 			}
 			bounds = __gCtx.Visuelembase.Cg(ami.agg.ahg.re(rect, GlobalContext), GlobalContext);
 			spd(GlobalContext).tf(bounds, GlobalContext);
@@ -412,8 +412,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Boolean retVal = new System.Boolean();
-			visuelembase.Em rect = new visuelembase.Em(GlobalContext);
-			rect = (visuelembase.Em) amh.__getDeepCopy(GlobalContext);
+			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
+			rect = (visuelembase.ChildSlots) amh.__getDeepCopy(GlobalContext);
 			__gCtx.Visuelembase.Bt(rect, aml, GlobalContext);
 			retVal = ami.agg.ahg.rb(rect, ami, GlobalContext);
 			// hjf, sqi and sqj are always set to true. sqk keeps the value it came in with.
@@ -426,18 +426,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			visuelembase.Eh textColor = new visuelembase.Eh(GlobalContext);
-			visuelembase.Em rect = new visuelembase.Em(GlobalContext);
+			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
 			System.Int16 height = 0;
 			System.Boolean isBlocking = false;
 			if (!"".Equals(qdd))
 			{
 				textColor.ahd = __gCtx.Visuelembase.E.aqa & 0xFFFFFFFF;
-				rect = (visuelembase.Em) amh.__getDeepCopy(GlobalContext);
-				height = ((System.Int16) (rect.ahu[__gCtx.Visuelembase.E.apu].vg - rect.ahu[__gCtx.Visuelembase.E.apr].vg));
+				rect = (visuelembase.ChildSlots) amh.__getDeepCopy(GlobalContext);
+				height = ((System.Int16) (rect.Items[__gCtx.Visuelembase.E.apu].vg - rect.Items[__gCtx.Visuelembase.E.apr].vg));
 				// Moves the top edge down to the vertical middle. For example, top 20 and bottom
 				// 120 give a top of 70, so the notice sits in the lower half.
-				rect.ahu[__gCtx.Visuelembase.E.apr].vg = ((System.Int16) (rect.ahu[__gCtx.Visuelembase.E.apr].vg + height / __ConversionFunctions.INT_TO_DINT(2)));
-				rect.ahu[__gCtx.Visuelembase.E.aps].vg = rect.ahu[__gCtx.Visuelembase.E.apr].vg;
+				rect.Items[__gCtx.Visuelembase.E.apr].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.E.apr].vg + height / __ConversionFunctions.INT_TO_DINT(2)));
+				rect.Items[__gCtx.Visuelembase.E.aps].vg = rect.Items[__gCtx.Visuelembase.E.apr].vg;
 				ami.agg.ahg.rz(rect, textColor, qdd.value, false, 1, isBlocking, ami, ami.cb, GlobalContext);
 			}
 		}
@@ -464,8 +464,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 cellIndex = 0;
 			System.Int16 row = 0;
 			System.Int16 column = 0;
-			visuelembase.Em cellRect = null;
-			cmpvisuhandler.Fe cellBounds = new cmpvisuhandler.Fe(GlobalContext);
+			visuelembase.ChildSlots cellRect = null;
+			cmpvisuhandler.VisuRectangle cellBounds = new cmpvisuhandler.VisuRectangle(GlobalContext);
 			System.Int16 columnCount = 0;
 			System.Int16 rowCount = 0;
 			System.Int16 visibleColumns = 0;
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						if ((row < rowCount) && (column < columnCount))
 						{
 							uy.afq = this;
-							retVal = __gCtx.Visuelembase.Bq(ami, uy, (cmpvisuhandler.Fe) GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 0xFFFFFFFF;
+							retVal = __gCtx.Visuelembase.Bq(ami, uy, (cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 0xFFFFFFFF;
 							// Scrolls so the clicked row becomes the last visible one. For
 							// example, row 12 with 10 visible rows sets the first visible row to
 							// 3, and row becomes 9 relative to it.
@@ -516,8 +516,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								visibleColumns = lhb(GlobalContext);
 							}
 							cellRect = suc(row, (System.Int16) (rvb.sbj(GlobalContext) + column), 0, GlobalContext);
-							cellBounds.vn = (cmpvisuhandler.V) cellRect.ahu[__gCtx.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-							cellBounds.vo = (cmpvisuhandler.V) cellRect.ahu[__gCtx.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+							cellBounds.TopLeft = (cmpvisuhandler.VisuPoint) cellRect.Items[__gCtx.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+							cellBounds.BottomRight = (cmpvisuhandler.VisuPoint) cellRect.Items[__gCtx.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
 							__gCtx.Visuelembase.Bq(ami, uy, cellBounds, cellIndex, cellIndex, (System.Int16) (adc + 1), GlobalContext);
 							// This overwrites the reply from the first Bq call. If the row or
 							// column is out of range, retVal stays 0.
@@ -546,7 +546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			retVal = false;
 			return retVal;
 		}
-		public virtual short srd(short svj, short svk, visuelembase.Em tga, IGlobalContext GlobalContext)
+		public virtual short srd(short svj, short svk, visuelembase.ChildSlots tga, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			short retVal = new short();
@@ -554,20 +554,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 ScrollingRange = 0;
 			if (tga != __gCtx.Visuelembase.E.yd)
 			{
-				ScrollingRange = (short) (tga.ahu[__gCtx.Visuelembase.E.apu].vg - tga.ahu[__gCtx.Visuelembase.E.apr].vg);
+				ScrollingRange = (short) (tga.Items[__gCtx.Visuelembase.E.apu].vg - tga.Items[__gCtx.Visuelembase.E.apr].vg);
 				if (0 != ScrollingRange)
 				{
-					if (svj <= tga.ahu[__gCtx.Visuelembase.E.apr].vg && tga.ahu[__gCtx.Visuelembase.E.apu].vg <= svk)
+					if (svj <= tga.Items[__gCtx.Visuelembase.E.apr].vg && tga.Items[__gCtx.Visuelembase.E.apu].vg <= svk)
 					{
 						visiblePart = ScrollingRange;
 					}
-					else if (tga.ahu[__gCtx.Visuelembase.E.apr].vg < svk && svk < tga.ahu[__gCtx.Visuelembase.E.apu].vg)
+					else if (tga.Items[__gCtx.Visuelembase.E.apr].vg < svk && svk < tga.Items[__gCtx.Visuelembase.E.apu].vg)
 					{
-						visiblePart = (short) (svk - tga.ahu[__gCtx.Visuelembase.E.apr].vg);
+						visiblePart = (short) (svk - tga.Items[__gCtx.Visuelembase.E.apr].vg);
 					}
-					else if (tga.ahu[__gCtx.Visuelembase.E.apr].vg < svj && tga.ahu[__gCtx.Visuelembase.E.apu].vg <= svk)
+					else if (tga.Items[__gCtx.Visuelembase.E.apr].vg < svj && tga.Items[__gCtx.Visuelembase.E.apu].vg <= svk)
 					{
-						visiblePart = (short) (tga.ahu[__gCtx.Visuelembase.E.apu].vg - svj);
+						visiblePart = (short) (tga.Items[__gCtx.Visuelembase.E.apu].vg - svj);
 					}
 					// Returns the share of tga's height that lies between svj and svk, as a
 					// percentage. For example, tga from 100 to 300 with svj 50 and svk 200 gives

@@ -22,8 +22,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// Redraws only the cells whose alarm or column content changed since the last stored
 			// state, so an unchanged table is not repainted cell by cell.
 			__GlobalContext __globalContext = (__GlobalContext)(GlobalContext);
-			Em cellRect = null;
-			Fe renderElement = new Fe(GlobalContext);
+			ChildSlots cellRect = null;
+			VisuRectangle renderElement = new VisuRectangle(GlobalContext);
 			int rowIterator = (int)(0);
 			short row = (short)(0);
 			short column = (short)(0);
@@ -79,8 +79,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									// alarm nor the column reports a change.
 									if ((alarmChanged || columnChanged) || (columnId == 6))
 									{
-										cellRect = (Em)(suc((short)(row), (short)(column), (short)(0), GlobalContext));
-										renderElement = (Fe)(__globalContext.Visuelembase.Cg(ami.agg.ahg.re(cellRect, GlobalContext), GlobalContext));
+										cellRect = (ChildSlots)(suc((short)(row), (short)(column), (short)(0), GlobalContext));
+										renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.agg.ahg.re(cellRect, GlobalContext), GlobalContext));
 										spd(GlobalContext).tf(renderElement, GlobalContext);
 									}
 									
@@ -169,13 +169,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public virtual void ssw(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)(GlobalContext);
-			Em rect = new Em(GlobalContext);
-			Fe renderElement = new Fe(GlobalContext);
+			ChildSlots rect = new ChildSlots(GlobalContext);
+			VisuRectangle renderElement = new VisuRectangle(GlobalContext);
 			
 			// A deep copy is used so the rectangle of rvb is not changed by building the render
 			// element from it.
-			rect = (Em)(rvb.sak(GlobalContext).amh.__getDeepCopy(GlobalContext));
-			renderElement = (Fe)(__globalContext.Visuelembase.Cg(ami.agg.ahg.re(rect, GlobalContext), GlobalContext));
+			rect = (ChildSlots)(rvb.sak(GlobalContext).amh.__getDeepCopy(GlobalContext));
+			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.agg.ahg.re(rect, GlobalContext), GlobalContext));
 			__globalContext.Visuelembase.Bu(renderElement, (short)(1), GlobalContext);
 			spd(GlobalContext).tf(renderElement, GlobalContext);
 		}
@@ -244,7 +244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext __globalContext = (__GlobalContext)(GlobalContext);
 			short column = (short)(0);
-			Em headerRect = new Em(GlobalContext);
+			ChildSlots headerRect = new ChildSlots(GlobalContext);
 			short textFlags = (short)(0);
 			short width = (short)(0);
 			char[] headerText;
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					if (lmp(column, GlobalContext))
 					{
-						headerRect = (Em)(ssj(column, GlobalContext));
+						headerRect = (ChildSlots)(ssj(column, GlobalContext));
 						// Only headers that overlap the render context are drawn.
 						if (rb(headerRect, renderContext, GlobalContext))
 						{
@@ -385,9 +385,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		}
 		
 		/// <param name='GlobalContext'>Runtime context of current instance to enable access to class fields, FBs and the AccessFB.</param>
-		public virtual Em suc(short row,short column,short flags,IGlobalContext GlobalContext)
+		public virtual ChildSlots suc(short row,short column,short flags,IGlobalContext GlobalContext)
 		{
-			Em result = (Em)(null);
+			ChildSlots result = (ChildSlots)(null);
 			
 			return result;
 		}
@@ -441,53 +441,53 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// </summary>
 		/// <param name='parentElement'></param>
 		/// <param name='GlobalContext'>Runtime context of current instance to enable access to class fields, FBs and the AccessFB.</param>
-		public virtual void sue(Fe parentElement,IGlobalContext GlobalContext)
+		public virtual void sue(VisuRectangle parentElement,IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)(GlobalContext);
-			Em rect = new Em(GlobalContext);
-			Fe renderElement = new Fe(GlobalContext);
-			V offset = new V(GlobalContext);
+			ChildSlots rect = new ChildSlots(GlobalContext);
+			VisuRectangle renderElement = new VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint offset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			
 			if (hvc.ryl.rxd)
 			{
 				// In this mode the rectangle is moved to the origin, and the offset of the render
 				// element is removed after creation so the background is drawn relative to the
 				// element itself.
-				rect = (Em)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
-				__globalContext.Visuelembase.Br(rect, (short)(-(rect.ahu[(int)(__globalContext.Visuelembase.E.apr)].vf)), (short)(-(rect.ahu[(int)(__globalContext.Visuelembase.E.apr)].vg)), GlobalContext);
+				rect = (ChildSlots)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
+				__globalContext.Visuelembase.Br(rect, (short)(-(rect.Items[(int)(__globalContext.Visuelembase.E.apr)].vf)), (short)(-(rect.Items[(int)(__globalContext.Visuelembase.E.apr)].vg)), GlobalContext);
 			}
 			
 			else
 			{
-				rect = (Em)(amh.__getDeepCopy(GlobalContext));
+				rect = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
 			}
 			
-			renderElement = (Fe)(__globalContext.Visuelembase.Cg(ami.agg.ahg.re(rect, GlobalContext), GlobalContext));
+			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.agg.ahg.re(rect, GlobalContext), GlobalContext));
 			__globalContext.Visuelembase.Bu(renderElement, (short)(1), GlobalContext);
 			if (hvc.ryl.rxd)
 			{
 				// Only positive offsets are removed; an offset that is already zero or negative
 				// stays as it is.
-				if (renderElement.vn.vf > 0)
+				if (renderElement.TopLeft.X > 0)
 				{
-					offset.vf = (short)(-(renderElement.vn.vf));
+					offset.X = (short)(-(renderElement.TopLeft.X));
 				}
 				
-				if (renderElement.vn.vg > 0)
+				if (renderElement.TopLeft.Y > 0)
 				{
-					offset.vg = (short)(-(renderElement.vn.vg));
+					offset.Y = (short)(-(renderElement.TopLeft.Y));
 				}
 				
-				renderElement.vn.vf = (short)(renderElement.vn.vf + offset.vf);
-				renderElement.vn.vg = (short)(renderElement.vn.vg + offset.vg);
-				renderElement.vo.vf = (short)(renderElement.vo.vf + offset.vf);
-				renderElement.vo.vg = (short)(renderElement.vo.vg + offset.vg);
+				renderElement.TopLeft.X = (short)(renderElement.TopLeft.X + offset.X);
+				renderElement.TopLeft.Y = (short)(renderElement.TopLeft.Y + offset.Y);
+				renderElement.BottomRight.X = (short)(renderElement.BottomRight.X + offset.X);
+				renderElement.BottomRight.Y = (short)(renderElement.BottomRight.Y + offset.Y);
 			}
 			
 			// Without a parent element the background render element is added on its own.
 			if (! (object.ReferenceEquals(parentElement, __globalContext.Visuelembase.E.yd)))
 			{
-				renderElement = (Fe)(__globalContext.Visuelembase.Cd(renderElement, parentElement, GlobalContext));
+				renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cd(renderElement, parentElement, GlobalContext));
 			}
 			
 			spd(GlobalContext).tf(renderElement, GlobalContext);
@@ -504,9 +504,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public virtual void suh(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)(GlobalContext);
-			Em rowRect = new Em(GlobalContext);
-			Em cellRect = null;
-			Fe renderElement = new Fe(GlobalContext);
+			ChildSlots rowRect = new ChildSlots(GlobalContext);
+			ChildSlots cellRect = null;
+			VisuRectangle renderElement = new VisuRectangle(GlobalContext);
 			short row = (short)(0);
 			int rowIterator = (int)(0);
 			int selectedRow = (int)(0);
@@ -526,21 +526,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					{
 						if ((selectedRow == row) || (markedRow == row))
 						{
-							cellRect = (Em)(suc((short)(row), (short)(0), (short)(0), GlobalContext));
-							rowRect = (Em)(cellRect.__getDeepCopy(GlobalContext));
+							cellRect = (ChildSlots)(suc((short)(row), (short)(0), (short)(0), GlobalContext));
+							rowRect = (ChildSlots)(cellRect.__getDeepCopy(GlobalContext));
 							// The row rectangle is stretched to the right edge of the element so
 							// the highlight covers the full width.
-							rowRect.ahu[(int)(__globalContext.Visuelembase.E.aps)].vf = (short)(amh.ahu[(int)(__globalContext.Visuelembase.E.aps)].vf);
-							rowRect.ahu[(int)(__globalContext.Visuelembase.E.apt)].vf = (short)(amh.ahu[(int)(__globalContext.Visuelembase.E.apt)].vf);
+							rowRect.Items[(int)(__globalContext.Visuelembase.E.aps)].vf = (short)(amh.ahu[(int)(__globalContext.Visuelembase.E.aps)].vf);
+							rowRect.Items[(int)(__globalContext.Visuelembase.E.apt)].vf = (short)(amh.ahu[(int)(__globalContext.Visuelembase.E.apt)].vf);
 							// When the condition holds the highlight stops rwa short of the right
 							// edge, which keeps it clear of the area that width is reserved for.
 							if ((rvb.sbd(GlobalContext)) && (lpu(GlobalContext)))
 							{
-								rowRect.ahu[(int)(__globalContext.Visuelembase.E.aps)].vf = (short)((rowRect.ahu[(int)(__globalContext.Visuelembase.E.aps)].vf) - (rwa(GlobalContext)));
-								rowRect.ahu[(int)(__globalContext.Visuelembase.E.apt)].vf = (short)(rowRect.ahu[(int)(__globalContext.Visuelembase.E.aps)].vf);
+								rowRect.Items[(int)(__globalContext.Visuelembase.E.aps)].vf = (short)((rowRect.Items[(int)(__globalContext.Visuelembase.E.aps)].vf) - (rwa(GlobalContext)));
+								rowRect.Items[(int)(__globalContext.Visuelembase.E.apt)].vf = (short)(rowRect.Items[(int)(__globalContext.Visuelembase.E.aps)].vf);
 							}
 							
-							renderElement = (Fe)(__globalContext.Visuelembase.Cg(ami.agg.ahg.re(rowRect, GlobalContext), GlobalContext));
+							renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.agg.ahg.re(rowRect, GlobalContext), GlobalContext));
 							spd(GlobalContext).tf(renderElement, GlobalContext);
 						}
 						
@@ -743,7 +743,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		}
 		
 		/// <param name='GlobalContext'>Runtime context of current instance to enable access to class fields, FBs and the AccessFB.</param>
-		public virtual short lsd(short column,Em cellRect,short start,short lineCount,short limit,BoolWrapper changed,IGlobalContext GlobalContext)
+		public virtual short lsd(short column,ChildSlots cellRect,short start,short lineCount,short limit,BoolWrapper changed,IGlobalContext GlobalContext)
 		{
 			short result = (short)0;
 			
@@ -883,7 +883,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			Rrj callEvent = new Rrj(GlobalContext);
 			short top = (short)(0);
 			short bottom = (short)(0);
-			Em cellRect = null;
+			ChildSlots cellRect = null;
 			Sgs dataBlock = null;
 			bool found = (bool)(false);
 			int firstAcknowledgedRow = (int)(0);
@@ -935,7 +935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							{
 								if (((IAlarmDataBlock2)(dataBlock)).IsValidIndex(__Predefined.__ConversionFunctions.DINT_TO_INT(row), (short)(rvb.__getFirstVisibleRow(GlobalContext)), GlobalContext))
 								{
-									cellRect = (Em)(suc(__Predefined.__ConversionFunctions.DINT_TO_INT(row), (short)(rvb.sbj(GlobalContext)), (short)(0), GlobalContext));
+									cellRect = (ChildSlots)(suc(__Predefined.__ConversionFunctions.DINT_TO_INT(row), (short)(rvb.sbj(GlobalContext)), (short)(0), GlobalContext));
 									// An alarm is acknowledged only when at least 50 of its cell
 									// lies inside the area between top and bottom.
 									if (srd(top, bottom, cellRect, GlobalContext) >= 50)

@@ -5,8 +5,8 @@ using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 using PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
-using Fe = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe;
-using V = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V;
+using Fe = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
+using V = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
 	public partial class Rri
@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public Sec seb;
 		public Seg lac;
 		public bool kzz;
-		public Em kwe;
+		public ChildSlots kwe;
 		public short sek;
 		public int sel;
 		public __IecString sem;
@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public IClientManagerListener mgg;
 		public short kvr;
 		public Bh seq;
-		public Fe[] ser;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[] ser;
 		public Ibu lbt;
 		public Ibu lbu;
 		public Ibu lbv;
@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public __IecString qjm;
 		public Sfx sfw;
 		public short ldl;
-		public V hfe;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint hfe;
 		public Ey hfl;
 		public Am hfm;
 		public Ai hfv;
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			kzz = (bool)(false);
 			
-			kwe = new Em(GlobalContext);
+			kwe = new ChildSlots(GlobalContext);
 			
 			sek = (short)(0);
 			
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ser = __ArrayCopy.__CREATE_5(ser_arrayLengths, GlobalContext);
 			for(int il_9=0;il_9<10;il_9++)
 			{
-				ser[il_9] = new Fe(GlobalContext);
+				ser[il_9] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			}
 			#endregion
 			
@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			ldl = (short)(0);
 			
-			hfe = new V(GlobalContext);
+			hfe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			
 			hfl = ___globalContext.Visuelembase.Ct.zj;
 			
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			amn = source.amn;
 			amo = source.amo;
 			amg = (Eo)source.amg.__getDeepCopy(GlobalContext);
-			amh = (Em)source.amh.__getDeepCopy(GlobalContext);
+			amh = (ChildSlots)source.amh.__getDeepCopy(GlobalContext);
 			bff = (Rrj)source.bff.__getDeepCopy(GlobalContext);
 			rvb = (Rvc)source.rvb.__getDeepCopy(GlobalContext);
 			hxq = (Rzj)source.hxq.__getDeepCopy(GlobalContext);
@@ -289,7 +289,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			seb = (Sec)source.seb.__getDeepCopy(GlobalContext);
 			lac = (Seg)source.lac.__getDeepCopy(GlobalContext);
 			kzz = source.kzz;
-			kwe = (Em)source.kwe.__getDeepCopy(GlobalContext);
+			kwe = (ChildSlots)source.kwe.__getDeepCopy(GlobalContext);
 			sek = source.sek;
 			sel = source.sel;
 			sem.__MOVE(source.sem);
@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			qjm.__MOVE(source.qjm);
 			sfw = (Sfx)source.sfw.__getDeepCopy(GlobalContext);
 			ldl = source.ldl;
-			hfe = (V)source.hfe.__getDeepCopy(GlobalContext);
+			hfe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)source.hfe.__getDeepCopy(GlobalContext);
 			hfl = source.hfl;
 			hfm = source.hfm;
 			hfv = source.hfv;
@@ -737,7 +737,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// the first one that matches decides the value.
 		/// </summary>
 		public virtual bool shl(S amp, 
-			Fe ltm, 
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ltm, 
 			IGlobalContext GlobalContext)
 		{
 			__GlobalContext ___globalContext = (__GlobalContext)GlobalContext;

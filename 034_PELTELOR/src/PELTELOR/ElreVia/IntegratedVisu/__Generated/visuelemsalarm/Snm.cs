@@ -171,7 +171,7 @@ public class Snm : Fo, IVisualElementIEC, IVisualElementIEC2, Cqb, Df, Srw, Ix, 
     }
 
     public virtual void cpb(IGlobalContext GlobalContext) {
-        cmpvisuhandler.Fe menuItem = new cmpvisuhandler.Fe(GlobalContext);
+        cmpvisuhandler.VisuRectangle menuItem = new cmpvisuhandler.VisuRectangle(GlobalContext);
     }
 
     public virtual void tvc(int mov, int mre, IGlobalContext GlobalContext) {
@@ -187,9 +187,9 @@ public class Snm : Fo, IVisualElementIEC, IVisualElementIEC2, Cqb, Df, Srw, Ix, 
         // EMPTY
     }
 
-    public virtual bool tve(V jaa, IGlobalContext GlobalContext) {
+    public virtual bool tve(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint jaa, IGlobalContext GlobalContext) {
         // The deep copy replaces only the local parameter, so the caller's object is not changed.
-        jaa = (V)(jaa.__getDeepCopy(GlobalContext));
+        jaa = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(jaa.__getDeepCopy(GlobalContext));
         bool Result = false;
         return Result;
     }

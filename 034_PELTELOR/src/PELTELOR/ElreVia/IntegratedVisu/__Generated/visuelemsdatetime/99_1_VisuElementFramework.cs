@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 	#pragma warning disable 219
 	public class Sdn 
 	{		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V gwv;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gwv;
 		public Sdp sdo;
 		public Sdp sek;
 		public Sel koc;
@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext globalContext = (	__GlobalContext)GlobalContext;
-			this.gwv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			this.gwv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			this.sdo = new Sdp(GlobalContext);
 			this.sek = new Sdp(GlobalContext);
 			this.koc = new Sel(GlobalContext);
@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 			// Each sub-element is replaced by its own deep copy, never shared, so changing the
 			// copy leaves the source untouched. A null field in the source throws a
 			// NullReferenceException here.
-			this.gwv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) right.gwv.__getDeepCopy(GlobalContext);
+			this.gwv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) right.gwv.__getDeepCopy(GlobalContext);
 			this.sdo = (Sdp) right.sdo.__getDeepCopy(GlobalContext);
 			this.sek = (Sdp) right.sek.__getDeepCopy(GlobalContext);
 			this.koc = (Sel) right.koc.__getDeepCopy(GlobalContext);
@@ -73,9 +73,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		public Sea sdz;
 		public Sea sef;
 		public Sea seg;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em seh;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em sei;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em sej;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots seh;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots sei;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots sej;
 				
 		 		
 		public Sdp (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -97,9 +97,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 			this.sdz = new Sea(GlobalContext);
 			this.sef = new Sea(GlobalContext);
 			this.seg = new Sea(GlobalContext);
-			this.seh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			this.sei = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			this.sej = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			this.seh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			this.sei = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			this.sej = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		}
 		
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -126,9 +126,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 			this.sdz = (Sea) right.sdz.__getDeepCopy(GlobalContext);
 			this.sef = (Sea) right.sef.__getDeepCopy(GlobalContext);
 			this.seg = (Sea) right.seg.__getDeepCopy(GlobalContext);
-			this.seh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) right.seh.__getDeepCopy(GlobalContext);
-			this.sei = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) right.sei.__getDeepCopy(GlobalContext);
-			this.sej = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) right.sej.__getDeepCopy(GlobalContext);
+			this.seh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) right.seh.__getDeepCopy(GlobalContext);
+			this.sei = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) right.sei.__getDeepCopy(GlobalContext);
+			this.sej = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) right.sej.__getDeepCopy(GlobalContext);
 	}
 		/// <summary>
 		/// Resets every flag to false and replaces all six sub-elements with new ones; the

@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
     /// </summary>
     public class Pib
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fis;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fis;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pid pic;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pid piy;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Piz mbh;
@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GLOBCONTEXT = ((__GlobalContext)(GlobalContext));
-            this.fis = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            this.fis = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             this.pic = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pid(GlobalContext);
             this.piy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pid(GlobalContext);
             this.mbh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Piz(GlobalContext);
@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pib __SRCVAR = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pib)(obj));
-            this.fis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(__SRCVAR.fis.__getDeepCopy(GlobalContext)));
+            this.fis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(__SRCVAR.fis.__getDeepCopy(GlobalContext)));
             this.pic = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pid)(__SRCVAR.pic.__getDeepCopy(GlobalContext)));
             this.piy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pid)(__SRCVAR.piy.__getDeepCopy(GlobalContext)));
             this.mbh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Piz)(__SRCVAR.mbh.__getDeepCopy(GlobalContext)));
@@ -83,9 +83,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pio pin;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pio pit;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pio piu;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em piv;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em piw;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em pix;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots piv;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots piw;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots pix;
         public Pid(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GLOBCONTEXT = ((__GlobalContext)(GlobalContext));
@@ -106,9 +106,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.pin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pio(GlobalContext);
             this.pit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pio(GlobalContext);
             this.piu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pio(GlobalContext);
-            this.piv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            this.piw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            this.pix = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            this.piv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            this.piw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            this.pix = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
         }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -136,9 +136,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.pin = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pio)(__SRCVAR.pin.__getDeepCopy(GlobalContext)));
             this.pit = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pio)(__SRCVAR.pit.__getDeepCopy(GlobalContext)));
             this.piu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Pio)(__SRCVAR.piu.__getDeepCopy(GlobalContext)));
-            this.piv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__SRCVAR.piv.__getDeepCopy(GlobalContext)));
-            this.piw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__SRCVAR.piw.__getDeepCopy(GlobalContext)));
-            this.pix = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__SRCVAR.pix.__getDeepCopy(GlobalContext)));
+            this.piv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__SRCVAR.piv.__getDeepCopy(GlobalContext)));
+            this.piw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__SRCVAR.piw.__getDeepCopy(GlobalContext)));
+            this.pix = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__SRCVAR.pix.__getDeepCopy(GlobalContext)));
         }
         /// <summary>
         /// Always returns false after the reset. The arguments are not read.
@@ -221,9 +221,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public long pjd;
         public long pje;
         public long pjf;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em pjg;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em pjh;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em pji;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots pjg;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots pjh;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots pji;
         public Piz(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GLOBCONTEXT = ((__GlobalContext)(GlobalContext));
@@ -249,9 +249,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.pjd = ((long)((((long)(1000000L)) + this.mgf) + ((this.mgg - this.mgf) / ((long)(2)))));
             this.pje = 0L;
             this.pjf = 0L;
-            this.pjg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            this.pjh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            this.pji = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            this.pjg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            this.pjh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            this.pji = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
         }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -275,9 +275,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.pjd = __SRCVAR.pjd;
             this.pje = __SRCVAR.pje;
             this.pjf = __SRCVAR.pjf;
-            this.pjg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__SRCVAR.pjg.__getDeepCopy(GlobalContext)));
-            this.pjh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__SRCVAR.pjh.__getDeepCopy(GlobalContext)));
-            this.pji = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__SRCVAR.pji.__getDeepCopy(GlobalContext)));
+            this.pjg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__SRCVAR.pjg.__getDeepCopy(GlobalContext)));
+            this.pjh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__SRCVAR.pjh.__getDeepCopy(GlobalContext)));
+            this.pji = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__SRCVAR.pji.__getDeepCopy(GlobalContext)));
         }
         /// <summary>
         /// Reapplies the default window on every call and always returns false.

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
 	public class DateTimeElementData 
 	{
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V handlerData;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint handlerData;
 		public InputStateData firstInput;
 		public InputStateData secondInput;
 		public TimeRangeData firstRange;
@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext globalContext = (__GlobalContext) GlobalContext;
 			// Every member gets a fresh instance, so two elements built from the same context
 			// never share nested state.
-			this.handlerData = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			this.handlerData = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			this.firstInput = new InputStateData(GlobalContext);
 			this.secondInput = new InputStateData(GlobalContext);
 			this.firstRange = new TimeRangeData(GlobalContext);
@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// Each member is copied with its own __getDeepCopy rather than by reference, so
 			// changing the copy never changes the source; a null member in the source throws
 			// NullReferenceException here.
-			this.handlerData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) structValue.handlerData.__getDeepCopy(GlobalContext);
+			this.handlerData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) structValue.handlerData.__getDeepCopy(GlobalContext);
 			this.firstInput = (InputStateData) structValue.firstInput.__getDeepCopy(GlobalContext);
 			this.secondInput = (InputStateData) structValue.secondInput.__getDeepCopy(GlobalContext);
 			this.firstRange = (TimeRangeData) structValue.firstRange.__getDeepCopy(GlobalContext);

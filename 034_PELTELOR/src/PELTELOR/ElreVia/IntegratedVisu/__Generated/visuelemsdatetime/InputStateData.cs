@@ -25,9 +25,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public FieldStateData field1;
 		public FieldStateData field2;
 		public FieldStateData field3;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em element1;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em element2;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em element3;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots element1;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots element2;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots element3;
 
 		#region Constructors
 		public InputStateData (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -55,9 +55,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.field1 = new FieldStateData(GlobalContext);
 			this.field2 = new FieldStateData(GlobalContext);
 			this.field3 = new FieldStateData(GlobalContext);
-			this.element1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			this.element2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			this.element3 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			this.element1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			this.element2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			this.element3 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		}
 		
 		
@@ -91,9 +91,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.field1 = (FieldStateData) structValue.field1.__getDeepCopy(GlobalContext);
 			this.field2 = (FieldStateData) structValue.field2.__getDeepCopy(GlobalContext);
 			this.field3 = (FieldStateData) structValue.field3.__getDeepCopy(GlobalContext);
-			this.element1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) structValue.element1.__getDeepCopy(GlobalContext);
-			this.element2 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) structValue.element2.__getDeepCopy(GlobalContext);
-			this.element3 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) structValue.element3.__getDeepCopy(GlobalContext);
+			this.element1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) structValue.element1.__getDeepCopy(GlobalContext);
+			this.element2 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) structValue.element2.__getDeepCopy(GlobalContext);
+			this.element3 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) structValue.element3.__getDeepCopy(GlobalContext);
 		}
 		public virtual bool FbInit(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{

@@ -892,13 +892,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public override System.Boolean aov(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
 			System.Boolean ReturnValue_Visuelemsdatetime_Cy_aov = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[] asr;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] asr;
 			System.Int32 atvs;
 			System.Int32[] aeps;
 			aeps = new System.Int32[] {256};
 			asr = __ArrayCopy.__CREATE_1(aeps, GlobalContext);
 			for(atvs=0; atvs<=256-1; atvs++) {
-				asr[atvs] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+				asr[atvs] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			}
 			iqj = __globalcontext.Visuelembase.Gi(GlobalContext);
 			rds(GlobalContext);

@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             long result = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe focusRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle focusRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             IVisualElementIEC popupElement = null;
             long status = __glob.Visuelembase.Cv.aay;
             short lastCell = 0;
@@ -413,7 +413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // Bp failed, so the element takes focus and is framed by its surrounding rect
                     // at level adc. The inner frame goes to the first cell with rnu == 1, at level
                     // adc+1.
-                    __glob.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
+                    __glob.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
                     uy.afq = this;
                     cellIndex = 0;
                     for (; !(cellIndex > rkv - 1); cellIndex++)
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // is indexed in range. The arrow slot uses rlw instead of rku.
             if (status == __glob.Visuelembase.Cv.aay  | status == __glob.Visuelembase.Cv.abd )
             {
-                __glob.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
+                __glob.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
                 uy.afq = this;
                 if (!arrowSelected)
                 {
@@ -460,7 +460,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             bool result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             short index = 0;
             short lastCell = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn now = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn(GlobalContext);
@@ -598,24 +598,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             Eo bounds = new Eo(GlobalContext);
             En triangle = new En(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[] points;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points;
             short size,left;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors;
             points = __Predefined.__ArrayCopy.__CREATE_1(new[] {3}, GlobalContext);
-            points[0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            points[1] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            points[2] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            points[0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            points[1] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            points[2] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             size = 0;
             left = 0;
             lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
             colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            bounds.vf = this.rlw.ahu[0].vf;
-            bounds.vg = this.rlw.ahu[0].vg;
+            bounds.vf = this.rlw.Items[0].vf;
+            bounds.vg = this.rlw.Items[0].vg;
             // Height comes from corners 1 and 2, width from corners 0 and 1, so rlw.ahu must hold
             // its corners in that order.
-            bounds.ud = (short)(this.rlw.ahu[2].vg - this.rlw.ahu[1].vg);
-            bounds.uc = (short)(this.rlw.ahu[1].vf - this.rlw.ahu[0].vf);
+            bounds.ud = (short)(this.rlw.Items[2].vg - this.rlw.Items[1].vg);
+            bounds.uc = (short)(this.rlw.Items[1].vf - this.rlw.Items[0].vf);
             if (rgf == 1)
             {
                 // size is a fifth of the height less one, and left centres a base 2*size wide.
@@ -623,12 +623,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // lies at vg 110 and the apex at (210, 114).
                 size = (short)(bounds.ud / 5 - 1);
                 left = (short)(bounds.vf + (bounds.uc - size * 2) / 2);
-                points[0].vf = left;
-                points[0].vg = (short)(bounds.vg + bounds.ud / 2 - size / 2);
-                points[1].vf = (short)(left + size);
-                points[1].vg = (short)(points[0].vg + size);
-                points[2].vf = (short)(left + 2 * size);
-                points[2].vg = points[0].vg;
+                points[0].X = left;
+                points[0].Y = (short)(bounds.vg + bounds.ud / 2 - size / 2);
+                points[1].X = (short)(left + size);
+                points[1].Y = (short)(points[0].Y + size);
+                points[2].X = (short)(left + 2 * size);
+                points[2].Y = points[0].Y;
             }
             else
             {
@@ -636,12 +636,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // below it. With the numbers above, the base is at vg 114 and the apex at 110.
                 size = (short)(bounds.ud / 5 - 1);
                 left = (short)(bounds.vf + (bounds.uc - size * 2) / 2);
-                points[0].vf = left;
-                points[0].vg = (short)(bounds.vg + bounds.ud / 2 + size / 2);
-                points[1].vf = (short)(left + size);
-                points[1].vg = (short)(points[0].vg - size);
-                points[2].vf = (short)(left + 2 * size);
-                points[2].vg = points[0].vg;
+                points[0].X = left;
+                points[0].Y = (short)(bounds.vg + bounds.ud / 2 + size / 2);
+                points[1].X = (short)(left + size);
+                points[1].Y = (short)(points[0].Y - size);
+                points[2].X = (short)(left + 2 * size);
+                points[2].Y = points[0].Y;
             }
             triangle.fl = 3;
             triangle.ahv = points;

@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public override bool Paint(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext lc_GlobalContext = ((__GlobalContext)(GlobalContext));
             bool lOutput = default(bool);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em lsTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots lsTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             // Everything inside this block runs only on passes that have bit 4 of nb set.
             if (!(0 == (nb & 4))) {
                 // rky is set right after roq, so roq runs on the first such pass only, and only
@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // decides whether amv paints.
             if (this.amk) {
                 if (lc_GlobalContext.Visuelembase.Cf(nb, this.amj, GlobalContext)) {
-                    lsTmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(this.amh.__getDeepCopy(GlobalContext)));
+                    lsTmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.amh.__getDeepCopy(GlobalContext)));
                     lc_GlobalContext.Visuelembase.Bt(lsTmp, this.aml, GlobalContext);
                     
                     if (this.ami.agg.ahg.rb(lsTmp, this.ami, GlobalContext)) {

@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         
         public Rns[] rkt;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em[] rku;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots[] rku;
         
         public short rkv;
         
@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         
         public Rll rlk;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rlw;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rlw;
         
         public long rlx;
         
@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         
         public bool rly;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rlz;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rlz;
         
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea rma;
         
@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.rku = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_29(new int[] {50}, GlobalContext);
             for (int i = 0; i < 50; i++)
             {
-                this.rku[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+                this.rku[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             }
             this.rkv = 0;
             this.rkw = 0;
@@ -166,11 +166,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.rag = new Rlb(GlobalContext);
             this.rbd = -1;
             this.rlk = new Rll(GlobalContext);
-            this.rlw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            this.rlw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             this.rlx = 0L;
             this.kai = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
             this.rly = false;
-            this.rlz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            this.rlz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             this.rma = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
             this.rmb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
             this.rmc = 0;
@@ -229,7 +229,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.amn = ((int)(__ref.amn));
             this.amo = ((int)(__ref.amo));
             this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(__ref.amg.__getDeepCopy(GlobalContext)));
-            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__ref.amh.__getDeepCopy(GlobalContext)));
+            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__ref.amh.__getDeepCopy(GlobalContext)));
             this.fpn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(__ref.fpn.__getDeepCopy(GlobalContext)));
             // String fields are moved into the string objects this element already holds, so those
             // objects keep their identity.
@@ -257,11 +257,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Object fields other than rag, ksh, hds and fok are deep-copied, so changes to them
             // in one element do not reach the other.
             this.rlk = ((Rll)(__ref.rlk.__getDeepCopy(GlobalContext)));
-            this.rlw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__ref.rlw.__getDeepCopy(GlobalContext)));
+            this.rlw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__ref.rlw.__getDeepCopy(GlobalContext)));
             this.rlx = ((long)(__ref.rlx));
             this.kai = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)(__ref.kai.__getDeepCopy(GlobalContext)));
             this.rly = ((bool)(__ref.rly));
-            this.rlz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__ref.rlz.__getDeepCopy(GlobalContext)));
+            this.rlz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__ref.rlz.__getDeepCopy(GlobalContext)));
             this.rma = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(__ref.rma.__getDeepCopy(GlobalContext)));
             this.rmb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(__ref.rmb.__getDeepCopy(GlobalContext)));
             this.rmc = ((int)(__ref.rmc));

@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // NullReferenceException partway through, and the fields assigned before it are
             // already overwritten.
             this.amg = ((Eo)(source.amg.__getDeepCopy(GlobalContext)));
-            this.amh = ((Em)(source.amh.__getDeepCopy(GlobalContext)));
+            this.amh = ((ChildSlots)(source.amh.__getDeepCopy(GlobalContext)));
             this.gje = ((Ef)(source.gje.__getDeepCopy(GlobalContext)));
             this.srd = ((Sre)(source.srd.__getDeepCopy(GlobalContext)));
             this.ssn = source.ssn;

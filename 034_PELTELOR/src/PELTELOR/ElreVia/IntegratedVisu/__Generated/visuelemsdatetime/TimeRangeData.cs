@@ -21,9 +21,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public long secondValue;
 		public long firstOffset;
 		public long secondOffset;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em element1;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em element2;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em element3;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots element1;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots element2;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots element3;
 
 		#region Constructors
 		public TimeRangeData (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -52,9 +52,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.secondValue = (((1000000L+rangeStart)+(rangeEnd-rangeStart)/2));
 			this.firstOffset = 0L;
 			this.secondOffset = 0L;
-			this.element1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			this.element2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			this.element3 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			this.element1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			this.element2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			this.element3 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		}
 		
 		
@@ -84,9 +84,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.secondOffset = structValue.secondOffset;
 			// Em members are cloned, not shared; a null member in the source throws
 			// NullReferenceException.
-			this.element1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) structValue.element1.__getDeepCopy(GlobalContext);
-			this.element2 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) structValue.element2.__getDeepCopy(GlobalContext);
-			this.element3 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) structValue.element3.__getDeepCopy(GlobalContext);
+			this.element1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) structValue.element1.__getDeepCopy(GlobalContext);
+			this.element2 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) structValue.element2.__getDeepCopy(GlobalContext);
+			this.element3 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) structValue.element3.__getDeepCopy(GlobalContext);
 		}
 		public virtual bool FbInit(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{

@@ -43,14 +43,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			        // Convert.ToInt16 turns a null value into 0 and throws OverflowException
 			        // outside -32768..32767. Any exception ends the whole method: fields assigned
 			        // earlier keep their new values and all later ids are skipped.
-			        gvn.vf = System.Convert.ToInt16(value);
+			        gvn.X = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 1473355128L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        gvn.vg = System.Convert.ToInt16(value);
+			        gvn.Y = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2234502574L;

@@ -18,7 +18,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 	{
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		bool i = false;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[] j;
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] j;
 
 		int k;
 
@@ -28,7 +28,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		k = 0;
 		for( ; k < 256; k++)
 		{
-			j[k] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V( GlobalContext );
+			j[k] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint( GlobalContext );
 		}
 		
 		// kkh must be set before ukq runs, because ukq chooses colours by kkh.
@@ -305,7 +305,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		long i = 0;
 		short j = 0;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe k = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe( GlobalContext );
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle k = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle( GlobalContext );
 		PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC l = null;
 		long m = GF.Visuelembase.Cv.aay;
 		short n = 0;
@@ -492,7 +492,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			{
 				// When Bp fails, focus goes to the first visible field. The whole element is
 				// registered at depth adc and the field at adc+1, and the result is always aay.
-				GF.Visuelembase.Bq( ami, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
+				GF.Visuelembase.Bq( ami, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
 				uy.afq = this;
 				p = 0;
 				for( ; !( p > uss- 1 ); p ++ )
@@ -516,7 +516,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		// then the focused field, or utr when o is set, at adc+1.
 		if ( m == GF.Visuelembase.Cv.aay | m == GF.Visuelembase.Cv.abd )
 		{
-			GF.Visuelembase.Bq( ami, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
+			GF.Visuelembase.Bq( ami, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
 			uy.afq = this;
 			if (  !( o ) )
 			{
@@ -536,8 +536,8 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 	public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetCompleteSurroundingRect( PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
 	{
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
-		PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe( GlobalContext );
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em( GlobalContext );
+		PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle( GlobalContext );
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots( GlobalContext );
 		GF.Visuelembase.Cll( amg, j, GlobalContext );
 		if ( kkh == 10 )
 		{
@@ -566,10 +566,10 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 	public override bool cmc( long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
 	{
 		bool i = false;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em( GlobalContext );
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots( GlobalContext );
 		long k = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S l = null;
-		j = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ) amh.__getDeepCopy( GlobalContext );
+		j = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ) amh.__getDeepCopy( GlobalContext );
 		i = ami.agg.ahg.rb( j, ami, GlobalContext );
 		return i;
 	}
@@ -785,7 +785,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC i = null;
 		short j = 0;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe k = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe( GlobalContext );
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle k = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle( GlobalContext );
 		utt = false;
 		i = utf.utq;
 		// Only when utq holds focus: its entry at the current depth afv is cleared, focus returns

@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext g = (__GlobalContext)GlobalContext;
             bool ret = false;
-            Em bounds = new Em(GlobalContext);
+            ChildSlots bounds = new ChildSlots(GlobalContext);
 
             if ((4 & nb) != 0)
             {
@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 if (g.Visuelembase.Cf(nb, this.amj, GlobalContext))
                 {
                     // bounds is a deep copy, so Bt can change it without touching amh.
-                    bounds = (Em)(this).amh.__getDeepCopy(GlobalContext);
+                    bounds = (ChildSlots)(this).amh.__getDeepCopy(GlobalContext);
                     g.Visuelembase.Bt(bounds, this.aml, GlobalContext);
 
                     // amv runs only when the adjusted bounds pass rb; otherwise Paint returns
@@ -117,9 +117,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Ed textFormat = new Ed(GlobalContext);
             Ea textColors = new Ea(GlobalContext);
             Urc style = new Urc(GlobalContext);
-            Fe clip = new Fe(GlobalContext);
-            Em messageRect = new Em(GlobalContext);
-            Em fieldRect = new Em(GlobalContext);
+            VisuRectangle clip = new VisuRectangle(GlobalContext);
+            ChildSlots messageRect = new ChildSlots(GlobalContext);
+            ChildSlots fieldRect = new ChildSlots(GlobalContext);
             short lastField = default(short);
             bool showMessage = default(bool);
             {
@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     field = 0;
                     for (; field <= lastField; field++) {
-                        fieldRect = (Em)(this.url[field]).__getDeepCopy(GlobalContext);
+                        fieldRect = (ChildSlots)(this.url[field]).__getDeepCopy(GlobalContext);
                         // Without Ct.zl every field uses urb, so the selected field gets no
                         // separate style.
                         if (!(g.Visuelembase.Ct.zl)) {
@@ -188,13 +188,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             // only urd has it.
                             if (this.uqz.urb.ugc) {
                                 if (!style.ugc) {
-                                    fieldRect.ahu[2].vg = (short)((fieldRect.ahu[2].vg + 1));
-                                    fieldRect.ahu[3].vg = fieldRect.ahu[2].vg;
+                                    fieldRect.Items[2].vg = (short)((fieldRect.Items[2].vg + 1));
+                                    fieldRect.Items[3].vg = fieldRect.Items[2].vg;
                                 }
                             }
                             else if (style.ugc) {
-                                fieldRect.ahu[2].vg = (short)((fieldRect.ahu[2].vg - 1));
-                                fieldRect.ahu[3].vg = fieldRect.ahu[2].vg;
+                                fieldRect.Items[2].vg = (short)((fieldRect.Items[2].vg - 1));
+                                fieldRect.Items[3].vg = fieldRect.Items[2].vg;
                             }
                         }
                         else {
@@ -220,12 +220,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                 }
                 else {
-                    messageRect = (Em)(this.amh).__getDeepCopy(GlobalContext);
+                    messageRect = (ChildSlots)(this.amh).__getDeepCopy(GlobalContext);
                     if (this.uqz.juf.baq == true) {
                         // With baq set the message area ends at left + amg.uc - amg.ud. Left 10,
                         // uc 100 and ud 20 give a right edge of 90.
-                        messageRect.ahu[1].vf = (short)((messageRect.ahu[0].vf + this.amg.uc) - this.amg.ud);
-                        messageRect.ahu[2].vf = messageRect.ahu[1].vf;
+                        messageRect.Items[1].vf = (short)((messageRect.Items[0].vf + this.amg.uc) - this.amg.ud);
+                        messageRect.Items[2].vf = messageRect.Items[1].vf;
                     }
                     style = (Urc)this.uqz.urb.__getDeepCopy(GlobalContext);
                     if (style.ufu) {
@@ -238,22 +238,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // is set.
                     if (style.ugc) {
                         textFormat.agx = (long)(0);
-                        messageRect.ahu[0].vg = (short)((messageRect.ahu[0].vg + 1));
-                        messageRect.ahu[1].vg = messageRect.ahu[0].vg;
-                        messageRect.ahu[2].vg = (short)((messageRect.ahu[2].vg - 1));
-                        messageRect.ahu[3].vg = messageRect.ahu[2].vg;
+                        messageRect.Items[0].vg = (short)((messageRect.Items[0].vg + 1));
+                        messageRect.Items[1].vg = messageRect.Items[0].vg;
+                        messageRect.Items[2].vg = (short)((messageRect.Items[2].vg - 1));
+                        messageRect.Items[3].vg = messageRect.Items[2].vg;
                     }
                     else {
                         textFormat.agx = (long)(5);
-                        messageRect.ahu[0].vg = (short)((messageRect.ahu[0].vg + 1));
-                        messageRect.ahu[1].vg = messageRect.ahu[0].vg;
+                        messageRect.Items[0].vg = (short)((messageRect.Items[0].vg + 1));
+                        messageRect.Items[1].vg = messageRect.Items[0].vg;
                     }
-                    messageRect.ahu[0].vf = (short)((messageRect.ahu[0].vf + 1));
-                    messageRect.ahu[3].vf = messageRect.ahu[0].vf;
+                    messageRect.Items[0].vf = (short)((messageRect.Items[0].vf + 1));
+                    messageRect.Items[3].vf = messageRect.Items[0].vf;
                     // kkh 10 takes one more pixel off the bottom.
                     if (this.kkh == 10) {
-                        messageRect.ahu[2].vg = (short)((messageRect.ahu[2].vg - 1));
-                        messageRect.ahu[3].vg = messageRect.ahu[2].vg;
+                        messageRect.Items[2].vg = (short)((messageRect.Items[2].vg - 1));
+                        messageRect.Items[3].vg = messageRect.Items[2].vg;
                     }
                     textFormat.vi = style.vi;
                     textColors.agp = (long)(((uint)(style.mwi)));
@@ -280,23 +280,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             @add = (Ea)(@add).__getDeepCopy(GlobalContext);
             ade = (Ed)(ade).__getDeepCopy(GlobalContext);
             bool ret = default(bool);
-            Em hitRect = new Em(GlobalContext);
-            Em drawRect = new Em(GlobalContext);
-            Fe clip = new Fe(GlobalContext);
-            V origin = new V(GlobalContext);
+            ChildSlots hitRect = new ChildSlots(GlobalContext);
+            ChildSlots drawRect = new ChildSlots(GlobalContext);
+            VisuRectangle clip = new VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             {
                 // Corners 1 and 3 are built from the x and y of corners 0 and 2 after sy converts
                 // both.
-                hitRect.ahu[0] = (V)ux.aft.vn.__getDeepCopy(GlobalContext);
-                hitRect.ahu[2] = (V)ux.aft.vo.__getDeepCopy(GlobalContext);
-                hitRect.ahu[0] = this.ami.agg.ahg.sy(hitRect.ahu[0], GlobalContext);
-                hitRect.ahu[2] = this.ami.agg.ahg.sy(hitRect.ahu[2], GlobalContext);
-                origin = (V)(hitRect.ahu[0]).__getDeepCopy(GlobalContext);
-                hitRect.ahu[1].vf = hitRect.ahu[2].vf;
-                hitRect.ahu[1].vg = hitRect.ahu[0].vg;
-                hitRect.ahu[3].vf = hitRect.ahu[0].vf;
-                hitRect.ahu[3].vg = hitRect.ahu[2].vg;
-                drawRect = (Em)(hitRect).__getDeepCopy(GlobalContext);
+                hitRect.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
+                hitRect.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
+                hitRect.Items[0] = this.ami.agg.ahg.sy(hitRect.Items[0], GlobalContext);
+                hitRect.Items[2] = this.ami.agg.ahg.sy(hitRect.Items[2], GlobalContext);
+                origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hitRect.Items[0]).__getDeepCopy(GlobalContext);
+                hitRect.Items[1].vf = hitRect.Items[2].vf;
+                hitRect.Items[1].vg = hitRect.Items[0].vg;
+                hitRect.Items[3].vf = hitRect.Items[0].vf;
+                hitRect.Items[3].vg = hitRect.Items[2].vg;
+                drawRect = (ChildSlots)(hitRect).__getDeepCopy(GlobalContext);
                 // hitRect is adjusted by ade.vi for the visibility test, and drawRect by adf on
                 // all four sides for drawing.
                 g.Visuelembase.Bt(hitRect, ade.vi, GlobalContext);
@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 if (((this.uqz.juf.baq & ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0)) & (this.ugv.utd == -1)))
                 {
                     this.utt = true;
-                    this.utu = (Em)(drawRect).__getDeepCopy(GlobalContext);
+                    this.utu = (ChildSlots)(drawRect).__getDeepCopy(GlobalContext);
                     this.utv = (Ea)(@add).__getDeepCopy(GlobalContext);
                     this.utw = (Ed)(ade).__getDeepCopy(GlobalContext);
                     return ret;
@@ -319,7 +319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 if (ux.afp[ux.afv] == 0)
                 {
                     clip = g.Visuelembase.Cg(this.utr, GlobalContext);
-                    if (!((origin.vf == clip.vn.vf) && (origin.vg == clip.vn.vg)))
+                    if (!((origin.X == clip.TopLeft.X) && (origin.Y == clip.TopLeft.Y)))
                     {
                         this.ugv.utd = 0;
                     }
@@ -552,7 +552,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext g = (__GlobalContext)GlobalContext;
             bool ret = default(bool);
-            V point = new V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             short field = default(short);
             short lastField = default(short);
             Gth now = new Gth(GlobalContext);
@@ -671,7 +671,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext g = (__GlobalContext)GlobalContext;
             bool hasClip = default(bool);
             Dna savedClip = new Dna(GlobalContext);
-            Fe clip = new Fe(GlobalContext);
+            VisuRectangle clip = new VisuRectangle(GlobalContext);
             {
                 if ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0) {
                     // mcq is applied only if it holds a clip. The active clip is saved only when

@@ -211,7 +211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext context = (__GlobalContext)GlobalContext;
             Int16 result = (Int16)0;
             Fx self = this;
-            Fe surroundingRect = new Fe(GlobalContext);
+            VisuRectangle surroundingRect = new VisuRectangle(GlobalContext);
             Boolean hasClipRegion = false;
             Dna savedClipRegion = new Dna(GlobalContext);
             result = context.Visuelembase.Cs.aqd;
@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             }
                             if (uqz.juf.baq)
                             {
-                                surroundingRect = (Fe)utf.utq.GetSurroundingRect(GlobalContext);
+                                surroundingRect = (VisuRectangle)utf.utq.GetSurroundingRect(GlobalContext);
                                 hasClipRegion = ugv.mcq.dpj(GlobalContext);
                                 // The clip region of this element replaces the current one for the
                                 // repaint and is put back afterwards, so later drawing is not
@@ -253,11 +253,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                     }
                                     ami.agg.ahg.ss(ugv.mcq, GlobalContext);
                                 }
-                                Fe rectToTransform = surroundingRect;
+                                VisuRectangle rectToTransform = surroundingRect;
                                 ami.agg.ahg.sx(rectToTransform, GlobalContext);
                                 // The rectangle is widened by one unit before it is invalidated,
                                 // so its edge is repainted too.
-                                surroundingRect.vo.vg = (Int16)(surroundingRect.vo.vg + 1);
+                                surroundingRect.BottomRight.Y = (Int16)(surroundingRect.BottomRight.Y + 1);
                                 ami.agg.bx.tf(surroundingRect, GlobalContext);
                                 if (hasClipRegion)
                                 {
@@ -318,8 +318,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext context = (__GlobalContext)GlobalContext;
             Boolean handled = false;
             Gl resizePoint = new Gl(GlobalContext);
-            V origin = new V(GlobalContext);
-            V position = new V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             Boolean isActive = false;
             Fx self = this;
             handled = false;
@@ -333,10 +333,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     ust = -1;
                     usv = false;
                     origin = ami.agg.ahg.sy(origin, GlobalContext);
-                    position.vf = resizePoint.uc;
-                    position.vg = resizePoint.ud;
+                    position.X = resizePoint.uc;
+                    position.Y = resizePoint.ud;
                     position = ami.agg.ahg.sy(position, GlobalContext);
-                    usu = (Int16)(position.vf - origin.vf);
+                    usu = (Int16)(position.X - origin.X);
                     uxu(GlobalContext);
                 }
                 if (uqz.juf.baq)
@@ -481,7 +481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             else
             {
                 // The button width is the distance between points 0 and 2 of the frame.
-                buttonWidth = (Int16)Math.Abs(utr.ahu[(Int16)2].vg - utr.ahu[(Int16)0].vg);
+                buttonWidth = (Int16)Math.Abs(utr.Items[(Int16)2].vg - utr.Items[(Int16)0].vg);
             }
             if (uqz.juf.baq)
             {

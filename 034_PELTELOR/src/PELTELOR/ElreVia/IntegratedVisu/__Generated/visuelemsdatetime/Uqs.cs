@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		public short uri;
 		public long urj;
 		public Uun[] urk;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em[] url;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots[] url;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Urn urm;
 		public short uss;
 		public short ust;
@@ -19,11 +19,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		public Usy ugv;
 		public int uhu;
 		public Utg utf;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em utr;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots utr;
 		public long uts;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds mme;
 		public bool utt;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em utu;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots utu;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea utv;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed utw;
 		public int utx;
@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC nfo;
 		public long uja;
 		public sbyte qem;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V gvn;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gvn;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bwm jag;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString qei;
 		public short uuh;
@@ -74,9 +74,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 			for(var i=0;i<50;++i) {
 				urk[i] = new Uun(GlobalContext);
 			}
-			url = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em[])PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_33(new int[]{50}, GlobalContext);
+			url = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots[])PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_33(new int[]{50}, GlobalContext);
 			for(var i=0;i<50;++i) {
-				url[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+				url[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			}
 			urm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Urn(GlobalContext);
 			uss = default(short);
@@ -91,11 +91,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 			// uhu starts at -1 rather than 0.
 			uhu = default(int); if(true) uhu = -1;
 			utf = new Utg(GlobalContext);
-			utr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			utr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			uts = default(long);
 			mme = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
 			utt = default(bool);
-			utu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			utu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			utv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
 			utw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
 			utx = default(int);
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 			uja = (long)( 0);
 			// qem must be set before qei is created, because qei's size is read from it.
 			qem = default(sbyte); if(true) qem = (sbyte)( 50);
-			gvn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			gvn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			jag = null;
 			// Sized from qem rather than a literal: with qem = 50 the string is created with 50 -
 			// 1 = 49.
@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 			// uqy, uty, uug and qei are moved into the target's own strings, and urk and url into
 			// its own arrays. ugv, nfo, jag, gvv and gwe are copied as plain references, so the
 			// copy shares those objects with the source.
-			Uqs @this =(Uqs)obj;		ami = @this.ami;		amj = @this.amj;		amk = @this.amk;		aml = @this.aml;		amm = @this.amm;		amn = @this.amn;		amo = @this.amo;		amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)@this.amg.__getDeepCopy(GlobalContext);		amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)@this.amh.__getDeepCopy(GlobalContext);		gxr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)@this.gxr.__getDeepCopy(GlobalContext);		uqy.__MOVE(@this.uqy);		uqz = (Ura)@this.uqz.__getDeepCopy(GlobalContext);		kkh = @this.kkh;;		uri = @this.uri;;		urj = @this.urj;;		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(@this.urk,urk,GlobalContext);		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(@this.url,url,GlobalContext);		uss = @this.uss;;		ust = @this.ust;;		usu = @this.usu;;		usv = @this.usv;;		usw = @this.usw;;		kca = @this.kca;;		usx = @this.usx;;		ugv = @this.ugv;;		uhu = @this.uhu;;		utf = (Utg)@this.utf.__getDeepCopy(GlobalContext);		utr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)@this.utr.__getDeepCopy(GlobalContext);		uts = @this.uts;;		mme = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)@this.mme.__getDeepCopy(GlobalContext);		utt = @this.utt;;		utu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)@this.utu.__getDeepCopy(GlobalContext);		utv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)@this.utv.__getDeepCopy(GlobalContext);		utw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)@this.utw.__getDeepCopy(GlobalContext);		utx = @this.utx;;		uty.__MOVE(@this.uty);		utz = @this.utz;;		uiy = @this.uiy;;		uua = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Uir)@this.uua.__getDeepCopy(GlobalContext);		uub = @this.uub;;		uuc = @this.uuc;;		uud = @this.uud;;		uue = @this.uue;;		uuf = @this.uuf;;		uug.__MOVE(@this.uug);		nfo = @this.nfo;		uja = @this.uja;;		qem = @this.qem;;		gvn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)@this.gvn.__getDeepCopy(GlobalContext);		jag = @this.jag;;		qei.__MOVE(@this.qei);		uuh = @this.uuh;;		uui = (Ura)@this.uui.__getDeepCopy(GlobalContext);		ujg = @this.ujg;;		uji = (Ufm)@this.uji.__getDeepCopy(GlobalContext);		uuj = @this.uuj;;		uuk = (Uth)@this.uuk.__getDeepCopy(GlobalContext);		gvv = @this.gvv;;		gwe = @this.gwe;;
+			Uqs @this =(Uqs)obj;		ami = @this.ami;		amj = @this.amj;		amk = @this.amk;		aml = @this.aml;		amm = @this.amm;		amn = @this.amn;		amo = @this.amo;		amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)@this.amg.__getDeepCopy(GlobalContext);		amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)@this.amh.__getDeepCopy(GlobalContext);		gxr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)@this.gxr.__getDeepCopy(GlobalContext);		uqy.__MOVE(@this.uqy);		uqz = (Ura)@this.uqz.__getDeepCopy(GlobalContext);		kkh = @this.kkh;;		uri = @this.uri;;		urj = @this.urj;;		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(@this.urk,urk,GlobalContext);		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(@this.url,url,GlobalContext);		uss = @this.uss;;		ust = @this.ust;;		usu = @this.usu;;		usv = @this.usv;;		usw = @this.usw;;		kca = @this.kca;;		usx = @this.usx;;		ugv = @this.ugv;;		uhu = @this.uhu;;		utf = (Utg)@this.utf.__getDeepCopy(GlobalContext);		utr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)@this.utr.__getDeepCopy(GlobalContext);		uts = @this.uts;;		mme = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)@this.mme.__getDeepCopy(GlobalContext);		utt = @this.utt;;		utu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)@this.utu.__getDeepCopy(GlobalContext);		utv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)@this.utv.__getDeepCopy(GlobalContext);		utw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)@this.utw.__getDeepCopy(GlobalContext);		utx = @this.utx;;		uty.__MOVE(@this.uty);		utz = @this.utz;;		uiy = @this.uiy;;		uua = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Uir)@this.uua.__getDeepCopy(GlobalContext);		uub = @this.uub;;		uuc = @this.uuc;;		uud = @this.uud;;		uue = @this.uue;;		uuf = @this.uuf;;		uug.__MOVE(@this.uug);		nfo = @this.nfo;		uja = @this.uja;;		qem = @this.qem;;		gvn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)@this.gvn.__getDeepCopy(GlobalContext);		jag = @this.jag;;		qei.__MOVE(@this.qei);		uuh = @this.uuh;;		uui = (Ura)@this.uui.__getDeepCopy(GlobalContext);		ujg = @this.ujg;;		uji = (Ufm)@this.uji.__getDeepCopy(GlobalContext);		uuj = @this.uuj;;		uuk = (Uth)@this.uuk.__getDeepCopy(GlobalContext);		gvv = @this.gvv;;		gwe = @this.gwe;;
 			return ;
 		}
 	}

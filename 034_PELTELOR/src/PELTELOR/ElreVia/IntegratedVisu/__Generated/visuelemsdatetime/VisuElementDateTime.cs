@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
     /// which can be reset to defaults and deep-copied.
     /// </summary>
     public class Uib {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint
             huy;
         public Uid uic;
         public Uid uiy;
@@ -22,10 +22,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                        GlobalContext)  {
             __GlobalContext f = (__GlobalContext)GlobalContext;
             this.huy =
-                (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)
+                (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)
                     new
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.
-                        V(GlobalContext);
+                        VisuPoint(GlobalContext);
             this.uic = (Uid)new Uid(GlobalContext);
             this.uiy = (Uid)new Uid(GlobalContext);
             this.mev = (Uiz)new Uiz(GlobalContext);
@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // of its sub-elements is null.
             Uib srcelem0 = (Uib)obj;
             this.huy =
-                (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)
+                (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)
                     srcelem0.huy.__getDeepCopy(GlobalContext);
             this.uic = (Uid)srcelem0.uic.__getDeepCopy(GlobalContext);
             this.uiy = (Uid)srcelem0.uiy.__getDeepCopy(GlobalContext);
@@ -84,11 +84,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public Uio uin;
         public Uio uit;
         public Uio uiu;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots
             uiv;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots
             uiw;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots
             uix;
         public Uid(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)  {
             __GlobalContext f = (__GlobalContext)GlobalContext;
@@ -110,16 +110,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             this.uit = (Uio)new Uio(GlobalContext);
             this.uiu = (Uio)new Uio(GlobalContext);
             this.uiv =
-                (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)new
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(
+                (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)new
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(
                     GlobalContext);
             this.uiw =
-                (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)new
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(
+                (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)new
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(
                     GlobalContext);
             this.uix =
-                (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)new
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(
+                (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)new
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(
                     GlobalContext);
         }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext
@@ -149,13 +149,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             this.uit = (Uio)srcelem0.uit.__getDeepCopy(GlobalContext);
             this.uiu = (Uio)srcelem0.uiu.__getDeepCopy(GlobalContext);
             this.uiv =
-                (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)
+                (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)
                     srcelem0.uiv.__getDeepCopy(GlobalContext);
             this.uiw =
-                (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)
+                (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)
                     srcelem0.uiw.__getDeepCopy(GlobalContext);
             this.uix =
-                (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)
+                (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)
                     srcelem0.uix.__getDeepCopy(GlobalContext);
         }
         public virtual bool arm(bool dbd, bool baj,

@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext __globalcontext	 =(__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC focusedElement = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);
 			short focusIndex = default(short);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			rly = false;
 			focusedElement = rlk.rlv;
 			if (object.ReferenceEquals(ami.agk.afe.afq, focusedElement))
@@ -131,8 +131,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext __globalcontext	 =(__GlobalContext)GlobalContext;
 			bool	 handled = default(bool);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bounds= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
 			// Work happens only when the element's bounds pass the rb check. If jvx has no value
 			// yet, the value from rw is taken first, so that aqv can restore it later.
 			if (ami.agg.ahg.rb(bounds,ami,GlobalContext))
@@ -165,9 +165,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fillStyle= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
 			Rkl style= new Rkl(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe clip = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em messageRect= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em cellRect= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clip = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots messageRect= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cellRect= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			short lastIndex = default(short);
 			bool showMessage = false;
 			clip = __globalcontext.Visuelembase.Cg(amh,  GlobalContext);
@@ -218,13 +218,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}//END_IF
 			if (showMessage == true)
 			{
-					messageRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+					messageRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
 					// With baq set, the message rectangle's right edge is pulled in by amg.uc -
 					// amg.ud, which keeps it clear of the square region at the right.
 					if (rki.hwe.baq)
 					{
-						messageRect.ahu[1].vf = (short)(messageRect.ahu[0].vf + amg.uc - amg.ud);
-						messageRect.ahu[2].vf = messageRect.ahu[1].vf;
+						messageRect.Items[1].vf = (short)(messageRect.Items[0].vf + amg.uc - amg.ud);
+						messageRect.Items[2].vf = messageRect.Items[1].vf;
 					}//END_IF
 					style = (Rkl)rki.rkk.__getDeepCopy(GlobalContext);
 					if (style.qzf)
@@ -240,24 +240,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					if (style.qzn)
 					{
 						lineStyle.agx = 0;
-						messageRect.ahu[0].vg = (short)(messageRect.ahu[0].vg + 1);
-						messageRect.ahu[1].vg = messageRect.ahu[0].vg;
-						messageRect.ahu[2].vg = (short)(messageRect.ahu[2].vg - 1);
-						messageRect.ahu[3].vg = messageRect.ahu[2].vg;
+						messageRect.Items[0].vg = (short)(messageRect.Items[0].vg + 1);
+						messageRect.Items[1].vg = messageRect.Items[0].vg;
+						messageRect.Items[2].vg = (short)(messageRect.Items[2].vg - 1);
+						messageRect.Items[3].vg = messageRect.Items[2].vg;
 					}//END_IF
 					else 
 					{
 						lineStyle.agx = 5;
-						messageRect.ahu[0].vg = (short)(messageRect.ahu[0].vg + 1);
-						messageRect.ahu[1].vg = messageRect.ahu[0].vg;
+						messageRect.Items[0].vg = (short)(messageRect.Items[0].vg + 1);
+						messageRect.Items[1].vg = messageRect.Items[0].vg;
 					}//END_IF
-					messageRect.ahu[0].vf = (short)(messageRect.ahu[0].vf + 1);
-					messageRect.ahu[3].vf = messageRect.ahu[0].vf;
+					messageRect.Items[0].vf = (short)(messageRect.Items[0].vf + 1);
+					messageRect.Items[3].vf = messageRect.Items[0].vf;
 					// For iqj 10, the bottom edge is raised one more pixel.
 					if (iqj == (short)(10))
 					{
-						messageRect.ahu[2].vg = (short)(messageRect.ahu[2].vg - 1);
-						messageRect.ahu[3].vg = messageRect.ahu[2].vg;
+						messageRect.Items[2].vg = (short)(messageRect.Items[2].vg - 1);
+						messageRect.Items[3].vg = messageRect.Items[2].vg;
 					}//END_IF
 					lineStyle.vi = style.vi;
 					fillStyle.agp = style.kjg & 4294967295L;
@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// inclusive bound over rku and rkt.
 				for(index = 0; index <= lastIndex; index++)
 				{
-					cellRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)rku[(int)index].__getDeepCopy(GlobalContext);
+					cellRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rku[(int)index].__getDeepCopy(GlobalContext);
 					if (!(__globalcontext.Visuelembase.Ct.zl))
 					{
 						style = (Rkl)rki.rkk.__getDeepCopy(GlobalContext);
@@ -296,22 +296,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							{
 								if (!style.qzn)
 								{
-									cellRect.ahu[2].vg = (short)(cellRect.ahu[2].vg + 1);
-									cellRect.ahu[3].vg = cellRect.ahu[2].vg;
+									cellRect.Items[2].vg = (short)(cellRect.Items[2].vg + 1);
+									cellRect.Items[3].vg = cellRect.Items[2].vg;
 								}//END_IF
 							}//END_IF
 							else 
 							{
 								if (style.qzn)
 								{
-									cellRect.ahu[2].vg = (short)(cellRect.ahu[2].vg - 1);
-									cellRect.ahu[3].vg = cellRect.ahu[2].vg;
+									cellRect.Items[2].vg = (short)(cellRect.Items[2].vg - 1);
+									cellRect.Items[3].vg = cellRect.Items[2].vg;
 								}//END_IF
 							}//END_IF
 							if (iqj == (short)(10))
 							{
-								cellRect.ahu[2].vg = (short)(cellRect.ahu[2].vg - 1);
-								cellRect.ahu[3].vg = cellRect.ahu[2].vg;
+								cellRect.Items[2].vg = (short)(cellRect.Items[2].vg - 1);
+								cellRect.Items[3].vg = cellRect.Items[2].vg;
 							}//END_IF
 						}//END_IF
 						else 
@@ -369,22 +369,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)add.__getDeepCopy(GlobalContext);
 			ade = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
 			bool	 handled = default(bool);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em area= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em frameArea= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			area.ahu[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)ux.aft.vn.__getDeepCopy(GlobalContext);
-			area.ahu[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)ux.aft.vo.__getDeepCopy(GlobalContext);
-			area.ahu[0] = ami.agg.ahg.sy(area.ahu[0], GlobalContext);
-			area.ahu[2] = ami.agg.ahg.sy(area.ahu[2], GlobalContext);
-			origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)area.ahu[0].__getDeepCopy(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots frameArea= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			area.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
+			area.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
+			area.Items[0] = ami.agg.ahg.sy(area.Items[0], GlobalContext);
+			area.Items[2] = ami.agg.ahg.sy(area.Items[2], GlobalContext);
+			origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)area.Items[0].__getDeepCopy(GlobalContext);
 			// Rebuilds all four corners from the two opposite points. Corners are ordered 0
 			// top-left, 1 top-right, 2 bottom-right, 3 bottom-left.
-			area.ahu[1].vf = area.ahu[2].vf;
-			area.ahu[1].vg = area.ahu[0].vg;
-			area.ahu[3].vf = area.ahu[0].vf;
-			area.ahu[3].vg = area.ahu[2].vg;
-			frameArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)area.__getDeepCopy(GlobalContext);
+			area.Items[1].vf = area.Items[2].vf;
+			area.Items[1].vg = area.Items[0].vg;
+			area.Items[3].vf = area.Items[0].vf;
+			area.Items[3].vg = area.Items[2].vg;
+			frameArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)area.__getDeepCopy(GlobalContext);
 			__globalcontext.Visuelembase.Bt(area,ade.vi,GlobalContext);
 			__globalcontext.Visuelembase.Bi(frameArea,adf,adf,adf,adf,GlobalContext);
 			// Under these conditions the frame is not drawn here. It is stored in rlz, rma and rmb
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			if (rki.hwe.baq  & (rag.rlc  & __globalcontext.Visuelemsdatetime.Rrf.rrg) != 0  & rag.rlg == (short)(-1))
 			{
 				rly = true;
-				rlz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)frameArea.__getDeepCopy(GlobalContext);
+				rlz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frameArea.__getDeepCopy(GlobalContext);
 				rma = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)add.__getDeepCopy(GlobalContext);
 				rmb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
 			}//END_IF
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					frame = __globalcontext.Visuelembase.Cg(rlw,  GlobalContext);
 					// When afp[afv] is 0 and the origin differs from the rlw frame, the selection
 					// resets to the first cell.
-					if (origin.vf != frame.vn.vf | origin.vg != frame.vn.vg)
+					if (origin.X != frame.TopLeft.X | origin.Y != frame.TopLeft.Y)
 					{
 						rag.rlg = 0;
 					}//END_IF
@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext __globalcontext	 =(__GlobalContext)GlobalContext;
 			bool clipChanged = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cwp previousClip= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cwp(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			// aqv paints the popup only while the rrg bit of rlc is set. Any clip switched via ss
 			// is restored afterward.
 			if ((rag.rlc  & __globalcontext.Visuelemsdatetime.Rrf.rrg) != 0)
@@ -484,20 +484,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			short columns = default(short);
 			short rows = default(short);
 			short right = default(short);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V screenEnd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint screenEnd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			short boundsWidth = default(short);
 			short boundsHeight = default(short);
 			// rno 0 sizes the popup automatically. Its width is 3/4 of the field, with a minimum
 			// of 200, in a square.
 			if (rno == (short)(0))
 			{
-				screenEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)ami.ago.vo.__getDeepCopy(GlobalContext);
+				screenEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ami.ago.vo.__getDeepCopy(GlobalContext);
 				__globalcontext.Visuelembase.Cbg(amg,bounds,GlobalContext);
 				ami.agg.ahg.sx(bounds,GlobalContext);
-				boundsWidth = (short)(bounds.vo.vf - bounds.vn.vf);
-				boundsHeight = (short)(bounds.vo.vg - bounds.vn.vg);
+				boundsWidth = (short)(bounds.BottomRight.X - bounds.TopLeft.X);
+				boundsHeight = (short)(bounds.BottomRight.Y - bounds.TopLeft.Y);
 				size = Math.Max((short)200, __Predefined.__ConversionFunctions.REAL_TO_INT((float)(boundsWidth * 0.75f)));
 				tableFrame.uc = size;
 				tableFrame.ud = size;
@@ -512,59 +512,59 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					columns--;
 				}//END_IF
 				rows = columns;
-				tableFrame.vf = Math.Max((short)0, (short)(bounds.vn.vf + boundsWidth - columns * 8 + columns / 2));
+				tableFrame.vf = Math.Max((short)0, (short)(bounds.TopLeft.X + boundsWidth - columns * 8 + columns / 2));
 				// The popup is placed below the field if it fits on screen, otherwise above it. If
 				// neither fits, it goes on the larger side, with its height trimmed to leave a
 				// 5-pixel margin.
-				if (screenEnd.vg > bounds.vn.vg + boundsHeight + tableFrame.ud)
+				if (screenEnd.Y > bounds.TopLeft.Y + boundsHeight + tableFrame.ud)
 				{
-					tableFrame.vg = (short)(bounds.vn.vg + boundsHeight);
+					tableFrame.vg = (short)(bounds.TopLeft.Y + boundsHeight);
 				}//END_IF
 				else 
 				{
-					if (bounds.vn.vg - tableFrame.ud > 0)
+					if (bounds.TopLeft.Y - tableFrame.ud > 0)
 					{
-						tableFrame.vg = (short)(bounds.vn.vg - tableFrame.ud);
+						tableFrame.vg = (short)(bounds.TopLeft.Y - tableFrame.ud);
 					}//END_IF
 					else 
 					{
-						if (screenEnd.vg / 2 > bounds.vn.vg)
+						if (screenEnd.Y / 2 > bounds.TopLeft.Y)
 						{
-							tableFrame.vg = (short)(bounds.vn.vg + boundsHeight);
-							tableFrame.ud = (short)(screenEnd.vg - tableFrame.vg - 5);
+							tableFrame.vg = (short)(bounds.TopLeft.Y + boundsHeight);
+							tableFrame.ud = (short)(screenEnd.Y - tableFrame.vg - 5);
 						}//END_IF
 						else 
 						{
 							tableFrame.vg = 5;
-							tableFrame.ud = (short)(bounds.vn.vg - 5);
+							tableFrame.ud = (short)(bounds.TopLeft.Y - 5);
 						}//END_IF
 					}//END_IF
 				}//END_IF
 				right = (short)(tableFrame.vf + tableFrame.uc + 5);
 				// The popup is shifted left to keep a 5-pixel right margin. If it still overflows,
 				// the width is clamped.
-				if (screenEnd.vf < right)
+				if (screenEnd.X < right)
 				{
 					if (tableFrame.vf > 5)
 					{
-						tableFrame.vf = (short)(tableFrame.vf - (right - screenEnd.vf));
+						tableFrame.vf = (short)(tableFrame.vf - (right - screenEnd.X));
 					}//END_IF
-					if (tableFrame.vf + tableFrame.uc + 5 > screenEnd.vf)
+					if (tableFrame.vf + tableFrame.uc + 5 > screenEnd.X)
 					{
-						tableFrame.uc = (short)(screenEnd.vf - 5);
+						tableFrame.uc = (short)(screenEnd.X - 5);
 					}//END_IF
 				}//END_IF
-				topLeft.vf = tableFrame.vf;
-				topLeft.vg = tableFrame.vg;
-				screenEnd.vf = (short)(tableFrame.vf + tableFrame.uc);
-				screenEnd.vg = (short)(tableFrame.vg + tableFrame.ud);
+				topLeft.X = tableFrame.vf;
+				topLeft.Y = tableFrame.vg;
+				screenEnd.X = (short)(tableFrame.vf + tableFrame.uc);
+				screenEnd.Y = (short)(tableFrame.vg + tableFrame.ud);
 				// Both corners are converted by sy before the final size is taken from them.
 				topLeft = ami.agg.ahg.sy(topLeft,GlobalContext);
 				screenEnd = ami.agg.ahg.sy(screenEnd,GlobalContext);
-				tableFrame.vf = topLeft.vf;
-				tableFrame.vg = topLeft.vg;
-				tableFrame.uc = (short)(screenEnd.vf - topLeft.vf);
-				tableFrame.ud = (short)(screenEnd.vg - topLeft.vg);
+				tableFrame.vf = topLeft.X;
+				tableFrame.vg = topLeft.Y;
+				tableFrame.uc = (short)(screenEnd.X - topLeft.X);
+				tableFrame.ud = (short)(screenEnd.Y - topLeft.Y);
 				// The rrk bit is toggled when the popup opens above the field. The rrj bit is
 				// toggled on every automatic placement. Both are kept to 8 bits.
 				if (tableFrame.vg < amg.vg)

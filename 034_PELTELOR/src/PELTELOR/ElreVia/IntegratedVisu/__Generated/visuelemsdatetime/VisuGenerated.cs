@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
 	public class Spn
 	{
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V gzv;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gzv;
 		public Spp spo;
 		public Spp sqk;
 	
@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 				__GlobalContext f__globalContext = (__GlobalContext) GlobalContext;
-				this.gzv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ( GlobalContext );
+				this.gzv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ( GlobalContext );
 				this.spo= new Spp(GlobalContext);
 				this.sqk= new Spp(GlobalContext);
 				this.kvt = new Sql ( GlobalContext );
@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			Spn temp15 = (Spn) obj;
 			// Each member is deep-copied rather than assigned, so the copy and the source never
 			// share these element objects.
-			this.gzv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V) temp15.gzv.__getDeepCopy(GlobalContext);
+			this.gzv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) temp15.gzv.__getDeepCopy(GlobalContext);
 			this.spo = (Spp) temp15.spo.__getDeepCopy(GlobalContext);
 			this.sqk = (Spp) temp15.sqk.__getDeepCopy(GlobalContext);
 			this.kvt = (Sql) temp15.kvt.__getDeepCopy(GlobalContext);
@@ -105,11 +105,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		
 		public Sqa sqg;
 	
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em sqh;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots sqh;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em sqi;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots sqi;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em sqj;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots sqj;
 
 
 		public Spp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -138,9 +138,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				this.spz = new Sqa ( GlobalContext );
 				this.sqf = new Sqa ( GlobalContext );
 				this.sqg = new Sqa ( GlobalContext );
-				this.sqh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ( GlobalContext );
-				this.sqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ( GlobalContext );
-				this.sqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ( GlobalContext );
+				this.sqh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ( GlobalContext );
+				this.sqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ( GlobalContext );
+				this.sqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ( GlobalContext );
 		}
 
 		
@@ -171,9 +171,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.spz = (Sqa) temp16.spz.__getDeepCopy(GlobalContext);
 			this.sqf = (Sqa) temp16.sqf.__getDeepCopy(GlobalContext);
 			this.sqg = (Sqa) temp16.sqg.__getDeepCopy(GlobalContext);
-			this.sqh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) temp16.sqh.__getDeepCopy(GlobalContext);
-			this.sqi = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) temp16.sqi.__getDeepCopy(GlobalContext);
-			this.sqj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) temp16.sqj.__getDeepCopy(GlobalContext);
+			this.sqh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) temp16.sqh.__getDeepCopy(GlobalContext);
+			this.sqi = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) temp16.sqi.__getDeepCopy(GlobalContext);
+			this.sqj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) temp16.sqj.__getDeepCopy(GlobalContext);
 		}
 
 		public virtual bool arm(bool csv,bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -275,11 +275,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		
 		public long sqr;
 	
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em sqs;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots sqs;
 
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em sqt;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots sqt;
 
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em squ;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots squ;
 
 
 		public Sql(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -308,9 +308,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				this.sqp = (1000000L + this.oyz) + ((this.oza - this.oyz) / 2L);
 				this.sqq = 0L;
 				this.sqr = 0L;
-				this.sqs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ( GlobalContext );
-				this.sqt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ( GlobalContext );
-				this.squ = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ( GlobalContext );
+				this.sqs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ( GlobalContext );
+				this.sqt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ( GlobalContext );
+				this.squ = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ( GlobalContext );
 		}
 
 		
@@ -337,9 +337,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.sqp = temp18.sqp;
 			this.sqq = temp18.sqq;
 			this.sqr = temp18.sqr;
-			this.sqs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) temp18.sqs.__getDeepCopy(GlobalContext);
-			this.sqt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) temp18.sqt.__getDeepCopy(GlobalContext);
-			this.squ = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) temp18.squ.__getDeepCopy(GlobalContext);
+			this.sqs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) temp18.sqs.__getDeepCopy(GlobalContext);
+			this.sqt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) temp18.sqt.__getDeepCopy(GlobalContext);
+			this.squ = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) temp18.squ.__getDeepCopy(GlobalContext);
 		}
 
 		public virtual bool arm(bool csv,bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -95,8 +95,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             __GlobalContext _Global = ((__GlobalContext)(GlobalContext));
             bool RETVAL0 = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gl position = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gl(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             bool clientFlag;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx self;
             clientFlag = false;
@@ -109,12 +109,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     this.rkw = -1;
                     this.rky = false;
                     origin = this.ami.agg.ahg.sy(origin, GlobalContext);
-                    point.vf = position.uc;
-                    point.vg = position.ud;
+                    point.X = position.uc;
+                    point.Y = position.ud;
                     point = this.ami.agg.ahg.sy(point, GlobalContext);
                     // rkx is the distance along vf from the transformed origin to the transformed
                     // position. rqy uses it as the height per unit of weight under zl.
-                    this.rkx = ((short)((point.vf - origin.vf)));
+                    this.rkx = ((short)((point.X - origin.X)));
                     this.rqy(GlobalContext);
                 }
                 if (this.rki.hwe.baq) {
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 buttonHeight = 0;
             }
             else {
-                buttonHeight = ((short)(System.Math.Abs(((int)((this.rlw.ahu[2].vg - this.rlw.ahu[0].vg))))));
+                buttonHeight = ((short)(System.Math.Abs(((int)((this.rlw.Items[2].vg - this.rlw.Items[0].vg))))));
             }
             // rrc counts one extra entry for the button when hwe.baq is set, so the last text part
             // is then rkv - 2.

@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			Fe rect = new Fe(GlobalContext);
+			VisuRectangle rect = new VisuRectangle(GlobalContext);
 			System.Int64 currentValue = 0L;
 			// Only the low 32 bits are compared, matching the masked value stored in vym.njo.
 			currentValue = ((this.nrt(GlobalContext) & 4294967295L)); //Actual component value
@@ -60,8 +60,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				this.vym.njo = (currentValue & 4294967295L);
 				rect = this.cqq(GlobalContext);
 				// The redraw area is moved down by one on vg before it is passed on.
-				rect.vo.vg = (short)(rect.vo.vg + (short)1);
-				Fe __0tmpVar0 = rect;
+				rect.BottomRight.Y = (short)(rect.BottomRight.Y + (short)1);
+				VisuRectangle __0tmpVar0 = rect;
 				this.ami.agg.ahg.sx(__0tmpVar0,GlobalContext);
 				this.ami.agg.bx.tf(rect,GlobalContext);
 				// Update rects are requested only when the value has changed.
@@ -80,24 +80,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo sub;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En subArr;
-			V[] subPoints;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] subPoints;
 			short arrowSize;
 			short arrowLeft;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineAttributes;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em focusPolygon;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots focusPolygon;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo focusRect;
 			sub = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
 			subArr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
 			subPoints = __Predefined.__ArrayCopy.__CREATE_0(new[]{3},GlobalContext);
-			subPoints[0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			subPoints[1] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			subPoints[2] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			subPoints[0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			subPoints[1] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			subPoints[2] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			arrowSize = (short)0;
 			arrowLeft = (short)0;
 			lineAttributes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
 			colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-			focusPolygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			focusPolygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			focusRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
 			sub.vf = this.wlg.ahu[(int)0].vf;
 			sub.vg = this.wlg.ahu[(int)0].vg;
@@ -113,29 +113,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// Centres the arrow horizontally: with sub.vf = 100 and sub.uc = 40, arrowLeft =
 				// 100 + (40 - 10)/2 = 115.
 				arrowLeft = (short)(sub.vf + ((System.Int16)((sub.uc - (arrowSize * 2)) / 2)));
-				subPoints[0].vf = arrowLeft;
+				subPoints[0].X = arrowLeft;
 				// cfe == 1 puts the two outer points above the middle point, so the apex points
 				// down. With sub.vg = 50 and sub.ud = 30 the points are (115,63), (120,68) and
 				// (125,63).
-				subPoints[0].vg = (short)(sub.vg + ((System.Int16)(sub.ud / 2)) - (arrowSize / (short)2));
-				subPoints[1].vf = (short)(arrowLeft + arrowSize);
-				subPoints[1].vg = (short)(subPoints[0].vg + arrowSize);
-				subPoints[2].vf = (short)(arrowLeft + (arrowSize * 2));
-				subPoints[2].vg = subPoints[0].vg;
+				subPoints[0].Y = (short)(sub.vg + ((System.Int16)(sub.ud / 2)) - (arrowSize / (short)2));
+				subPoints[1].X = (short)(arrowLeft + arrowSize);
+				subPoints[1].Y = (short)(subPoints[0].Y + arrowSize);
+				subPoints[2].X = (short)(arrowLeft + (arrowSize * 2));
+				subPoints[2].Y = subPoints[0].Y;
 			}
 			else
 			{
 				arrowSize = (short)(((System.Int16)(sub.ud / 5)) - (short)1);
 				arrowLeft = (short)(sub.vf + ((System.Int16)((sub.uc - (arrowSize * 2)) / 2)));
-				subPoints[0].vf = arrowLeft;
+				subPoints[0].X = arrowLeft;
 				// Mirror of the cfe == 1 branch: the outer points sit below the middle, so the
 				// apex points up. With the same numbers the points are (115,67), (120,62) and
 				// (125,67).
-				subPoints[0].vg = (short)(sub.vg + ((System.Int16)(sub.ud / 2)) + (arrowSize / (short)2));
-				subPoints[1].vf = (short)(arrowLeft + arrowSize);
-				subPoints[1].vg = (short)(subPoints[0].vg - arrowSize);
-				subPoints[2].vf = (short)(arrowLeft + (arrowSize * 2));
-				subPoints[2].vg = subPoints[0].vg;
+				subPoints[0].Y = (short)(sub.vg + ((System.Int16)(sub.ud / 2)) + (arrowSize / (short)2));
+				subPoints[1].X = (short)(arrowLeft + arrowSize);
+				subPoints[1].Y = (short)(subPoints[0].Y - arrowSize);
+				subPoints[2].X = (short)(arrowLeft + (arrowSize * 2));
+				subPoints[2].Y = subPoints[0].Y;
 			}
 			// The count must match the three points filled above.
 			subArr.fl = 3;
@@ -567,7 +567,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			
 			IVisualElementIEC linkedElement = null;
 			System.Int16 focusIndex = (short)0;
-			Fe bounds = new Fe(GlobalContext);
+			VisuRectangle bounds = new VisuRectangle(GlobalContext);
 			this.wli = false;
 			linkedElement = this.wkz.wlf;
 			if ((this.ami.agk.afe.afq == linkedElement))

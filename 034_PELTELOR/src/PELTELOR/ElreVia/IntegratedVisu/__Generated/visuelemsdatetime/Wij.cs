@@ -9,7 +9,7 @@ public partial class Wij:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembas
 /// </summary>
 public virtual bool cqo(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 bool handled=false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V position=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw selectedDate=new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw(GlobalContext);
 if (wnd(GlobalContext)){
 if (vk.ajk==__globalContext__.Cmpvisuhandler.Fd.awh){
@@ -128,12 +128,12 @@ return result;}
 /// </summary>
 public override bool GetUpdateRects(short acb, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 bool result=false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em bounds=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe updateRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe clipRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 bool hasClip=false;
 long changeCounter=0L;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe calendarRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle calendarRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 bool hasCalendarClip=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dsi savedClip=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dsi(GlobalContext);
 if (!__globalContext__.Visuelembase.ald(acb, __globalContext__.Visuelembase.Ct.bw, GlobalContext)){
@@ -144,19 +144,19 @@ if (ami.agg.ahg.rt(clipRect, GlobalContext)){hasClip=true;}
 __globalContext__.Visuelembase.Hj(amg, bounds, GlobalContext);
 updateRect=__globalContext__.Visuelembase.Cg(bounds, GlobalContext);
 __globalContext__.Visuelembase.fjy(updateRect, 0, 0, -2, -2, GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe transformedRect = updateRect;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedRect = updateRect;
 ami.agg.ahg.sx(transformedRect, GlobalContext);
 if (hasClip){
 updateRect=__globalContext__.Visuelembase.Cd(updateRect, clipRect, GlobalContext);}
 ami.agg.bx.tf(updateRect, GlobalContext);
 if (win.kzl.baq){
-calendarRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)wkz.wlf.GetSurroundingRect(GlobalContext);
+calendarRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)wkz.wlf.GetSurroundingRect(GlobalContext);
 hasCalendarClip=vym.nje.dvt(GlobalContext);
 // The current clip is saved only if one is active, and it is restored after the calendar rectangle
 // is queued. This keeps the calendar clip from leaking into later drawing.
 if (hasCalendarClip){if (ami.agg.ahg.qe.dvt(GlobalContext)){savedClip=ami.agg.ahg.rw(GlobalContext);}
 ami.agg.ahg.ss(vym.nje, GlobalContext);}
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe transformedCalendarRect = calendarRect;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedCalendarRect = calendarRect;
 ami.agg.ahg.sx(transformedCalendarRect, GlobalContext);
 ami.agg.bx.tf(calendarRect, GlobalContext);
 if (hasCalendarClip){
@@ -164,14 +164,14 @@ ami.agg.ahg.ss(savedClip, GlobalContext);}}
 // The counter is stored only after every rectangle is queued. This is what stops the same change
 // from being invalidated twice.
 vym.njn=(((changeCounter)&0xFFFFFFFFL))&0xFFFFFFFFL;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe previousRect = vym.njp;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe currentRect = updateRect;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = vym.njp;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = updateRect;
 bool sameRect = __globalContext__.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
 // When the element moved, its previous rectangle is invalidated too so the old area gets
 // repainted. A deep copy is kept so later edits to updateRect do not change njp.
 if (!sameRect){
 ami.agg.bx.tf(vym.njp, GlobalContext);}
-vym.njp=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)updateRect.__getDeepCopy(GlobalContext);}
+vym.njp=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);}
 ((__GlobalContext)GlobalContext).Visuelemsdatetime.__Wij__wmd=((__GlobalContext)(object)GlobalContext).Visuelemsdatetime.__Wij__wmc;
 return result;} 
 /// <summary>
@@ -183,27 +183,27 @@ public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 @add=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)@add.__getDeepCopy(GlobalContext);
 ade=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
 bool result=false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em frame=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em frameCopy=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe calendarRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V topLeft=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-frame.ahu[0]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)ux.aft.vn.__getDeepCopy(GlobalContext);
-frame.ahu[2]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)ux.aft.vo.__getDeepCopy(GlobalContext);
-frame.ahu[0]=ami.agg.ahg.sy(frame.ahu[0], GlobalContext);
-frame.ahu[2]=ami.agg.ahg.sy(frame.ahu[2], GlobalContext);
-topLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)frame.ahu[0].__getDeepCopy(GlobalContext);
-frame.ahu[1].vf=frame.ahu[2].vf;
-frame.ahu[1].vg=frame.ahu[0].vg;
-frame.ahu[3].vf=frame.ahu[0].vf;
-frame.ahu[3].vg=frame.ahu[2].vg;
-frameCopy=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)frame.__getDeepCopy(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots frame=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots frameCopy=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle calendarRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+frame.Items[0]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
+frame.Items[2]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
+frame.Items[0]=ami.agg.ahg.sy(frame.Items[0], GlobalContext);
+frame.Items[2]=ami.agg.ahg.sy(frame.Items[2], GlobalContext);
+topLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)frame.Items[0].__getDeepCopy(GlobalContext);
+frame.Items[1].vf=frame.Items[2].vf;
+frame.Items[1].vg=frame.Items[0].vg;
+frame.Items[3].vf=frame.Items[0].vf;
+frame.Items[3].vg=frame.Items[2].vg;
+frameCopy=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frame.__getDeepCopy(GlobalContext);
 __globalContext__.Visuelembase.Bt(frame, ade.vi, GlobalContext);
 __globalContext__.Visuelembase.Bi(frameCopy, adf, adf, adf, adf, GlobalContext);
 // While the calendar is open and no field is selected, the frame is not drawn here. Deep copies go
 // into wlj, wlk and wll, and cqn draws them after the calendar so the frame stays on top.
 if (win.kzl.baq & wnd(GlobalContext) & vym.wkx==-1){
 wli=true;
-wlj=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)frameCopy.__getDeepCopy(GlobalContext);
+wlj=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frameCopy.__getDeepCopy(GlobalContext);
 wlk=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)@add.__getDeepCopy(GlobalContext);
 wll=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
 return result;}
@@ -211,8 +211,8 @@ if (ux.afp[(int)ux.afv]==0){
 calendarRect=__globalContext__.Visuelembase.Cg(wlg, GlobalContext);
 // When the element's top-left corner no longer matches the calendar anchor wlg, the first field is
 // selected again.
-if (!(topLeft.vf==calendarRect.vn.vf)
-   | !(topLeft.vg==calendarRect.vn.vg)){
+if (!(topLeft.X==calendarRect.TopLeft.X)
+   | !(topLeft.Y==calendarRect.TopLeft.Y)){
 vym.wkx=(short)0;}
 }
 if (__globalContext__.Visuelembase.iwz(ami, frame, GlobalContext)
@@ -368,12 +368,12 @@ return result;}
 /// </summary>
 public virtual bool wnj(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, bool wpg, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 bool result=false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V position=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 short index=(short)0;
 short lastIndex=(short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw currentDate=new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw(GlobalContext);
 short fieldNumber=(short)0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe popupRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle popupRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 result=false;
 position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
 position=ami.agg.ahg.sy(position, GlobalContext);
@@ -459,7 +459,7 @@ return result;}
 /// </summary>
 public virtual bool cqn(long nb, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 bool result=false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe calendarRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle calendarRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 if (wnd(GlobalContext)){
 wkz.wlf.Paint(nb, GlobalContext);
 if (wli) {

@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public short LastSecond;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Text;
         public long LastUpdate;
-        public Fe Handler;
+        public VisuRectangle Handler;
         public Ddw DisplayElement;
 
         public ClockDisplayState(IGlobalContext GlobalContext)
@@ -315,7 +315,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             LastSecond = -1;
             Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             LastUpdate = 0L;
-            Handler = new Fe(GlobalContext);
+            Handler = new VisuRectangle(GlobalContext);
             DisplayElement = new Ddw(GlobalContext);
         }
 
@@ -344,7 +344,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             LastSecond = source.LastSecond;
             Text.__MOVE(source.Text);
             LastUpdate = source.LastUpdate;
-            Handler = (Fe) source.Handler.__getDeepCopy(GlobalContext);
+            Handler = (VisuRectangle) source.Handler.__getDeepCopy(GlobalContext);
             DisplayElement = (Ddw) source.DisplayElement.__getDeepCopy(GlobalContext);
         }
 

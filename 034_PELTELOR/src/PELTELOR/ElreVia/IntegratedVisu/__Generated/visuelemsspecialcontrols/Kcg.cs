@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             amn = orig.amn;
             amo = orig.amo;
             amg = (visuelembase.Eo)(orig.amg.__getDeepCopy(GlobalContext));
-            amh = (visuelembase.Em)(orig.amh.__getDeepCopy(GlobalContext));
+            amh = (visuelembase.ChildSlots)(orig.amh.__getDeepCopy(GlobalContext));
             izm.__MOVE((__Predefined.__IecString)(orig.izm));
             kch.__MOVE((__Predefined.__IecString)(orig.kch));
             kci.__MOVE((__Predefined.__IecString)(orig.kci));
@@ -67,7 +67,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             bool __functionValue;
             __functionValue = false;
             visuelembase.Bg renderer = default(visuelembase.Bg);
-            visuelembase.Em bounds = new visuelembase.Em(GlobalContext);
+            visuelembase.ChildSlots bounds = new visuelembase.ChildSlots(GlobalContext);
             visuelembase.Bf client = default(visuelembase.Bf);
             visuelembase.Ej textFormat = new visuelembase.Ej(GlobalContext);
             long textFlags = (long)0;
@@ -190,18 +190,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
         /// The bottom-right corner is inclusive, e.g. vf 10 and uc 200 give 209. With a width of 0
         /// it falls one left of topLeft. The sum is done in int and then narrowed to short.
         /// </summary>
-        public virtual bool jfb(visuelembase.Eo qk, visuelembase.Em bdu, IGlobalContext GlobalContext) {
+        public virtual bool jfb(visuelembase.Eo qk, visuelembase.ChildSlots bdu, IGlobalContext GlobalContext) {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool __functionValue;
             __functionValue = false;
-            cmpvisuhandler.V bottomRight = new cmpvisuhandler.V(GlobalContext);
-            cmpvisuhandler.V topLeft = new cmpvisuhandler.V(GlobalContext);
+            cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
             // The copy means the caller's bounds object is never altered here.
             qk = (visuelembase.Eo)(qk.__getDeepCopy(GlobalContext));
-            topLeft.vf = qk.vf;
-            topLeft.vg = qk.vg;
-            bottomRight.vf = (short)(((int)(qk.vf) + (int)(qk.uc)) - (int)1);
-            bottomRight.vg = (short)(((int)(qk.vg) + (int)(qk.ud)) - (int)1);
+            topLeft.X = qk.vf;
+            topLeft.Y = qk.vg;
+            bottomRight.X = (short)(((int)(qk.vf) + (int)(qk.uc)) - (int)1);
+            bottomRight.Y = (short)(((int)(qk.vg) + (int)(qk.ud)) - (int)1);
             __globalContext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
             return __functionValue;
         }

@@ -18,10 +18,10 @@ public System.Int16 nbe;
 public System.Int16 nbf;
 public System.Int16 nbg;
 public System.Int16 nbh;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em nbi;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots nbi;
 public System.Int16 nbj;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em nbk;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em nbl;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots nbk;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots nbl;
 
 public Nav(IGlobalContext GlobalContext): base(GlobalContext) {
 __GlobalContext __Context = (__GlobalContext)GlobalContext;
@@ -47,10 +47,10 @@ this.nbe = ((System.Int16)0);
 this.nbf = ((System.Int16)0);
 this.nbg = ((System.Int16)0);
 this.nbh = ((System.Int16)0);
-this.nbi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+this.nbi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 this.nbj = ((System.Int16)0);
-this.nbk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-this.nbl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+this.nbk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+this.nbl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 }
 
 public override System.Object __getDeepCopy(IGlobalContext GlobalContext) {
@@ -84,10 +84,10 @@ this.nbe = __SRC.nbe;
 this.nbf = __SRC.nbf;
 this.nbg = __SRC.nbg;
 this.nbh = __SRC.nbh;
-this.nbi = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)__SRC.nbi.__getDeepCopy(GlobalContext);
+this.nbi = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)__SRC.nbi.__getDeepCopy(GlobalContext);
 this.nbj = __SRC.nbj;
-this.nbk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)__SRC.nbk.__getDeepCopy(GlobalContext);
-this.nbl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)__SRC.nbl.__getDeepCopy(GlobalContext);
+this.nbk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)__SRC.nbk.__getDeepCopy(GlobalContext);
+this.nbl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)__SRC.nbl.__getDeepCopy(GlobalContext);
 }
 
 /// <summary>
@@ -155,7 +155,7 @@ public const System.Int16 awz = (System.Int16)0;
 public const System.Int16 axa = (System.Int16)1;
 }
 public class Net {
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[] jtf;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] jtf;
 public System.Single[] jti;
 
 public Net(IGlobalContext GlobalContext) {
@@ -178,7 +178,7 @@ __THIS.jtf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCop
 for(__i = ((System.Int32)0); __i < ((System.Int32)2001); __i++){
 // Each of the 2001 slots gets its own V instance, so slots never share state; the array from
 // __CREATE_0 is not assumed to be pre-filled.
-this.jtf[__i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+this.jtf[__i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 }
 Net __THIS0 = this;
 __Index = new int[]

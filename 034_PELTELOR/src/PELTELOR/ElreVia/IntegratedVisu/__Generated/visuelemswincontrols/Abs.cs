@@ -29,8 +29,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public  Ag 				gbl;
 		public  Ag 				gbm;
 		public  short 				gbn;
-		public  Em 				gbo;
-		public  Em 				gbp;
+		public  ChildSlots 				gbo;
+		public  ChildSlots 				gbp;
 		public  Abt 				bff;
 		public  short 				gcx;
 		public  short 				gcy;
@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public  Lp 				gdd;
 		public  short 				gde;
 		public  short 				gdf;
-		public  Em 				ehc;
+		public  ChildSlots 				ehc;
 		public  bool				gdg;
 		public  bool				gdh;
 		public  short 				gdi;
@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public  short 				gfs;
 		public  short 				gdu;
 		public  short 				gft;
-		public  Em 				amh;
+		public  ChildSlots 				amh;
 		public  Ey 				dvu;
 		public  Ea 				dth;
 		public  Ed 				dtg;
@@ -104,8 +104,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gbl=new Ag(GlobalContext);
 				gbm=new Ag(GlobalContext);
 				gbn=((short)(1));
-				gbo=new Em(GlobalContext);
-				gbp=new Em(GlobalContext);
+				gbo=new ChildSlots(GlobalContext);
+				gbp=new ChildSlots(GlobalContext);
 				bff=new Abt(GlobalContext);
 				gcx=((short)(0));
 				gcy=((short)(0));
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gdd=new Lp(GlobalContext);
 				gde=((short)(0));
 				gdf=((short)(0));
-				ehc=new Em(GlobalContext);
+				ehc=new ChildSlots(GlobalContext);
 				gdg=((bool)(false));
 				gdh=((bool)(false));
 				gdi=((short)(0));
@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gfs=((short)(0));
 				gdu=((short)(0));
 				gft=((short)(0));
-				amh=new Em(GlobalContext);
+				amh=new ChildSlots(GlobalContext);
 				dvu=new Ey(GlobalContext);
 				dth=new Ea(GlobalContext);
 				dtg=new Ed(GlobalContext);
@@ -195,8 +195,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gbl=(Ag)h1.gbl.__getDeepCopy(GlobalContext);
 				gbm=(Ag)h1.gbm.__getDeepCopy(GlobalContext);
 				gbn=((short)(h1.gbn));
-				gbo=(Em)h1.gbo.__getDeepCopy(GlobalContext);
-				gbp=(Em)h1.gbp.__getDeepCopy(GlobalContext);
+				gbo=(ChildSlots)h1.gbo.__getDeepCopy(GlobalContext);
+				gbp=(ChildSlots)h1.gbp.__getDeepCopy(GlobalContext);
 				bff=(Abt)h1.bff.__getDeepCopy(GlobalContext);
 				gcx=((short)(h1.gcx));
 				gcy=((short)(h1.gcy));
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gdd=(Lp)h1.gdd.__getDeepCopy(GlobalContext);
 				gde=((short)(h1.gde));
 				gdf=((short)(h1.gdf));
-				ehc=(Em)h1.ehc.__getDeepCopy(GlobalContext);
+				ehc=(ChildSlots)h1.ehc.__getDeepCopy(GlobalContext);
 				gdg=((bool)(h1.gdg));
 				gdh=((bool)(h1.gdh));
 				gdi=((short)(h1.gdi));
@@ -245,7 +245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gfs=((short)(h1.gfs));
 				gdu=((short)(h1.gdu));
 				gft=((short)(h1.gft));
-				amh=(Em)h1.amh.__getDeepCopy(GlobalContext);
+				amh=(ChildSlots)h1.amh.__getDeepCopy(GlobalContext);
 				dvu=(Ey)h1.dvu.__getDeepCopy(GlobalContext);
 				dth=(Ea)h1.dth.__getDeepCopy(GlobalContext);
 				dtg=(Ed)h1.dtg.__getDeepCopy(GlobalContext);
@@ -347,22 +347,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public virtual void ggb(IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			if(gbh&&gbi ){
-				ehc=(Em)amh.__getDeepCopy(GlobalContext);
-				ehc.ahu[h.Visuelembase.E.apr].vf=((short)(ehc.ahu[h.Visuelembase.E.aps].vf-gfr-2));
-				ehc.ahu[h.Visuelembase.E.apr].vg=((short)(ehc.ahu[h.Visuelembase.E.apu].vg-gfr-2));
-				ehc.ahu[h.Visuelembase.E.apu].vf=ehc.ahu[h.Visuelembase.E.apr].vf;
-				ehc.ahu[h.Visuelembase.E.apu].vg=((short)(ehc.ahu[h.Visuelembase.E.apu].vg-1));
-				ehc.ahu[h.Visuelembase.E.aps].vf=((short)(ehc.ahu[h.Visuelembase.E.aps].vf-1));
-				ehc.ahu[h.Visuelembase.E.aps].vg=ehc.ahu[h.Visuelembase.E.apr].vg;
-				ehc.ahu[h.Visuelembase.E.apt].vf=((short)(ehc.ahu[h.Visuelembase.E.apt].vf-1));
-				ehc.ahu[h.Visuelembase.E.apt].vg=((short)(ehc.ahu[h.Visuelembase.E.apt].vg-1));
+				ehc=(ChildSlots)amh.__getDeepCopy(GlobalContext);
+				ehc.Items[h.Visuelembase.E.apr].vf=((short)(ehc.Items[h.Visuelembase.E.aps].vf-gfr-2));
+				ehc.Items[h.Visuelembase.E.apr].vg=((short)(ehc.Items[h.Visuelembase.E.apu].vg-gfr-2));
+				ehc.Items[h.Visuelembase.E.apu].vf=ehc.Items[h.Visuelembase.E.apr].vf;
+				ehc.Items[h.Visuelembase.E.apu].vg=((short)(ehc.Items[h.Visuelembase.E.apu].vg-1));
+				ehc.Items[h.Visuelembase.E.aps].vf=((short)(ehc.Items[h.Visuelembase.E.aps].vf-1));
+				ehc.Items[h.Visuelembase.E.aps].vg=ehc.Items[h.Visuelembase.E.apr].vg;
+				ehc.Items[h.Visuelembase.E.apt].vf=((short)(ehc.Items[h.Visuelembase.E.apt].vf-1));
+				ehc.Items[h.Visuelembase.E.apt].vg=((short)(ehc.Items[h.Visuelembase.E.apt].vg-1));
 			}
 			if(gbi ){
-				gbc.amg.vf=((short)(amh.ahu[h.Visuelembase.E.aps].vf-gfr-1));
-				gbc.amg.vg=((short)(amh.ahu[h.Visuelembase.E.aps].vg+1));
+				gbc.amg.vf=((short)(amh.Items[h.Visuelembase.E.aps].vf-gfr-1));
+				gbc.amg.vg=((short)(amh.Items[h.Visuelembase.E.aps].vg+1));
 				// Vertical scrollbar length is the inner frame height minus 3 pixels of border and
 				// gap.
-				gbc.amg.ud=((short)(amh.ahu[h.Visuelembase.E.apu].vg-amh.ahu[h.Visuelembase.E.apr].vg-3));
+				gbc.amg.ud=((short)(amh.Items[h.Visuelembase.E.apu].vg-amh.Items[h.Visuelembase.E.apr].vg-3));
 				if(gbh){
 					gbc.amg.ud=((short)(gbc.amg.ud-gfr));
 				}
@@ -371,10 +371,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gbc.Initialize(amm,GlobalContext);
 			}
 			if(gbh ){
-				gbd.amg.vf=((short)(amh.ahu[h.Visuelembase.E.apu].vf+1));
-				gbd.amg.vg=((short)(amh.ahu[h.Visuelembase.E.apu].vg-gfr-1));
+				gbd.amg.vf=((short)(amh.Items[h.Visuelembase.E.apu].vf+1));
+				gbd.amg.vg=((short)(amh.Items[h.Visuelembase.E.apu].vg-gfr-1));
 				gbd.amg.ud=gfr;
-				gbd.amg.uc=((short)(amh.ahu[h.Visuelembase.E.apt].vf-amh.ahu[h.Visuelembase.E.apu].vf-3));
+				gbd.amg.uc=((short)(amh.Items[h.Visuelembase.E.apt].vf-amh.Items[h.Visuelembase.E.apu].vf-3));
 				if(gbi){
 					gbd.amg.uc=((short)(gbd.amg.uc-gfr));
 				}
@@ -398,9 +398,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fll=((short)(0));
 			IVisualElementIEC 			flo=((IVisualElementIEC)null);
 			Df 			flp=((Df)null);
-			Em 			flq=new Em(GlobalContext);
-			Em 			flr=new Em(GlobalContext);
-			Fe 			fls=new Fe(GlobalContext);
+			ChildSlots 			flq=new ChildSlots(GlobalContext);
+			ChildSlots 			flr=new ChildSlots(GlobalContext);
+			VisuRectangle 			fls=new VisuRectangle(GlobalContext);
 			if(!dvv.ue){
 				fli=((short)(ux.afp[adc+1]));
 				ShortWrapper flm=new ShortWrapper((short)0);
@@ -415,10 +415,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						if((flp=flo as Df)!=null){
 							
 							flq=ami.agg.ahg.re(gbo,GlobalContext);
-							fls.vo=(V)flq.ahu[h.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-							fls.vn=(V)flq.ahu[h.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-							fls.vo.vf=((short)(fls.vo.vf+1));
-							fls.vo.vg=((short)(fls.vo.vg+1));
+							fls.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+							fls.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+							fls.BottomRight.X=((short)(fls.BottomRight.X+1));
+							fls.BottomRight.Y=((short)(fls.BottomRight.Y+1));
 							ami.cb.of(fls,GlobalContext);
 							flp.acc(ux,add,ade,adf,((short)(adc+1)),wa,GlobalContext);
 							ami.cb.ps(fls,GlobalContext);
@@ -490,10 +490,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			gch=((short)(0));
 			short 			fma=((short)(0));
 			long 			fmb=((long)(0));
-			Fe 			fmc=new Fe(GlobalContext);
+			VisuRectangle 			fmc=new VisuRectangle(GlobalContext);
 			short 			fmd=((short)(0));
-			Fe 			fme=new Fe(GlobalContext);
-			Fe 			fmf=new Fe(GlobalContext);
+			VisuRectangle 			fme=new VisuRectangle(GlobalContext);
+			VisuRectangle 			fmf=new VisuRectangle(GlobalContext);
 			short 			fmg=((short)(0));
 			bool 			fmh=((bool)(false));
 			bool 			fmi=((bool)(false));
@@ -522,32 +522,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fmc=gju(gch,fma,GlobalContext);
 						// Cells with an empty rectangle (both y values 0) are skipped for drawing,
 						// but their cached value is still updated below.
-						if(fmc.vn.vg!=0 ||0 !=fmc.vo.vg){
+						if(fmc.TopLeft.Y!=0 ||0 !=fmc.BottomRight.Y){
 							// On the first row or column the rectangle start is moved in by one
 							// pixel, unless gnc says otherwise. This keeps the invalidation off
 							// the table's outer border line. In the base type gnc always returns
 							// true, so this never applies here.
 							if((gch==0)&&!(fml)){
-								fmc.vn.vf=((short)(fmc.vn.vf+1));
+								fmc.TopLeft.X=((short)(fmc.TopLeft.X+1));
 							}
 							if((fma==0)&&!(fml)){
-								fmc.vn.vg=((short)(fmc.vn.vg+1));
+								fmc.TopLeft.Y=((short)(fmc.TopLeft.Y+1));
 							}
 							fmc=ami.agg.ahg.sw(fmc,GlobalContext);
 							if(fmg<0){
-								fme=(Fe)fmc.__getDeepCopy(GlobalContext);
+								fme=(VisuRectangle)fmc.__getDeepCopy(GlobalContext);
 								fmg=((short)(fma));
 							}
 							else{
 								// The column directly after the last merged one extends the
 								// current run. Any gap flushes the run and starts a new one.
 								if((((short)(((fmg+1))))==fma)){
-									fme.vo.vg=fmc.vo.vg;
+									fme.BottomRight.Y=fmc.BottomRight.Y;
 									fmg=((short)(fma));
 								}
 								else{
 									gnu(fme,gch,GlobalContext);
-									fme=(Fe)fmc.__getDeepCopy(GlobalContext);
+									fme=(VisuRectangle)fmc.__getDeepCopy(GlobalContext);
 									fmg=((short)(fma));
 								}
 							}
@@ -561,10 +561,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				fmh=(fmj>0 &&fmk==0);
 				if(fmh){
 					if(fmi){
-						fmf.vo.vf=fme.vo.vf;
+						fmf.BottomRight.X=fme.BottomRight.X;
 					}
 					else{
-						fmf=(Fe)fme.__getDeepCopy(GlobalContext);
+						fmf=(VisuRectangle)fme.__getDeepCopy(GlobalContext);
 					}
 				}
 				else{
@@ -598,8 +598,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			Result=fnf;
 			return 			Result;
 		}
-		public virtual bool ggz(short ghf,V sz,IGlobalContext GlobalContext){
-			sz=(V)sz.__getDeepCopy(GlobalContext);
+		public virtual bool ggz(short ghf,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz,IGlobalContext GlobalContext){
+			sz=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz.__getDeepCopy(GlobalContext);
 			bool 			Result=((bool)(false));
 			return 			Result;
 		}
@@ -619,17 +619,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// Header column hit test for a press. The x position must be in the header column, and
 		/// then the first row matching the point is selected.
 		/// </summary>
-		public virtual bool ghi(long dqr,V gbu,V gke,IGlobalContext GlobalContext){
+		public virtual bool ghi(long dqr,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gbu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gke,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
-			gbu=(V)gbu.__getDeepCopy(GlobalContext);
-			gke=(V)gke.__getDeepCopy(GlobalContext);
+			gbu=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gbu.__getDeepCopy(GlobalContext);
+			gke=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gke.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			bool 			fmp=((bool)(false));
 			short 			fmq=((short)(0));
 			short 			fmr=((short)(0));
 			Ui 			fms=new Ui(GlobalContext);
-			Em 			fmt=new Em(GlobalContext);
+			ChildSlots 			fmt=new ChildSlots(GlobalContext);
 			short 			fmu=((short)(0));
 			short 			fmv=((short)(0));
 			if(ghb(GlobalContext)){
@@ -637,10 +637,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					if(gfy(GlobalContext)){
 						fms=glb(GlobalContext);
 					}
-					fmt=(Em)fms.amh.__getDeepCopy(GlobalContext);
-					fmu=fmt.ahu[h.Visuelembase.E.apr].vf;
-					fmv=fmt.ahu[h.Visuelembase.E.aps].vf;
-					if(fmu<=gke.vf &&gke.vf<=fmv){
+					fmt=(ChildSlots)fms.amh.__getDeepCopy(GlobalContext);
+					fmu=fmt.Items[h.Visuelembase.E.apr].vf;
+					fmv=fmt.Items[h.Visuelembase.E.aps].vf;
+					if(fmu<=gke.X &&gke.X<=fmv){
 						
 						
 						fmp=((bool)(false));
@@ -776,7 +776,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					}
 					if(fqa < fqf && fqb<fqe){
 						uy.afq=this;
-						Result=((long)(((long)(h.Visuelembase.Bq(ami,uy,((Fe)(GetSurroundingRect(GlobalContext))),ada,adb,adc,GlobalContext)))))&4294967295;
+						Result=((long)(((long)(h.Visuelembase.Bq(ami,uy,((VisuRectangle)(GetSurroundingRect(GlobalContext))),ada,adb,adc,GlobalContext)))))&4294967295;
 						if(!(fqa<gft)){
 							
 							gdu=((short)((fqa-gft+1)));
@@ -793,7 +793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							fqg=gid(GlobalContext);
 						}
 						fqd=gmw(((short)(((gbe+fqb)))),fqa,GlobalContext);
-						h.Visuelembase.Bq(ami,uy,((Fe)(fqd.GetSurroundingRect(GlobalContext))),fpu,fpu,((short)(adc+1)),GlobalContext);
+						h.Visuelembase.Bq(ami,uy,((VisuRectangle)(fqd.GetSurroundingRect(GlobalContext))),fpu,fpu,((short)(adc+1)),GlobalContext);
 						Result=h.Visuelembase.Cv.aay&4294967295;
 					}
 				}
@@ -813,25 +813,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// height (2*gfr).
 		/// </summary>
 		public virtual void ly(IGlobalContext GlobalContext){
-			__GlobalContext h=(__GlobalContext)GlobalContext;V 			fqq=new V(GlobalContext);
-			V 			fqr=new V(GlobalContext);
-			fqr.vf=amg.vf;
-			fqr.vg=amg.vg;
-			fqq.vf=((short)(amg.vf+amg.uc));
-			fqq.vg=((short)(amg.vg+amg.ud));
+			__GlobalContext h=(__GlobalContext)GlobalContext;PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fqq=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fqr=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			fqr.X=amg.vf;
+			fqr.Y=amg.vg;
+			fqq.X=((short)(amg.vf+amg.uc));
+			fqq.Y=((short)(amg.vg+amg.ud));
 			h.Visuelembase.Cq(fqr,fqq,amh,GlobalContext);
-			gbo=(Em)amh.__getDeepCopy(GlobalContext);
-			gbo.ahu[h.Visuelembase.E.apr].vf=((short)(gbo.ahu[h.Visuelembase.E.apr].vf+1));
-			gbo.ahu[h.Visuelembase.E.apr].vg=((short)(gbo.ahu[h.Visuelembase.E.apr].vg+1));
-			gbo.ahu[h.Visuelembase.E.aps].vf=((short)(gbo.ahu[h.Visuelembase.E.aps].vf-2));
-			gbo.ahu[h.Visuelembase.E.aps].vg=((short)(gbo.ahu[h.Visuelembase.E.aps].vg+1));
-			gbo.ahu[h.Visuelembase.E.apt].vf=((short)(gbo.ahu[h.Visuelembase.E.apt].vf-2));
-			gbo.ahu[h.Visuelembase.E.apt].vg=((short)(gbo.ahu[h.Visuelembase.E.apt].vg-2));
-			gbo.ahu[h.Visuelembase.E.apu].vf=((short)(gbo.ahu[h.Visuelembase.E.apu].vf+1));
-			gbo.ahu[h.Visuelembase.E.apu].vg=((short)(gbo.ahu[h.Visuelembase.E.apu].vg-2));
-			gbp=(Em)amh.__getDeepCopy(GlobalContext);
-			gbp.ahu[h.Visuelembase.E.apt].vg=((short)(gbp.ahu[h.Visuelembase.E.apt].vg+1));
-			gbp.ahu[h.Visuelembase.E.apu].vg=((short)(gbp.ahu[h.Visuelembase.E.apu].vg+1));
+			gbo=(ChildSlots)amh.__getDeepCopy(GlobalContext);
+			gbo.Items[h.Visuelembase.E.apr].vf=((short)(gbo.Items[h.Visuelembase.E.apr].vf+1));
+			gbo.Items[h.Visuelembase.E.apr].vg=((short)(gbo.Items[h.Visuelembase.E.apr].vg+1));
+			gbo.Items[h.Visuelembase.E.aps].vf=((short)(gbo.Items[h.Visuelembase.E.aps].vf-2));
+			gbo.Items[h.Visuelembase.E.aps].vg=((short)(gbo.Items[h.Visuelembase.E.aps].vg+1));
+			gbo.Items[h.Visuelembase.E.apt].vf=((short)(gbo.Items[h.Visuelembase.E.apt].vf-2));
+			gbo.Items[h.Visuelembase.E.apt].vg=((short)(gbo.Items[h.Visuelembase.E.apt].vg-2));
+			gbo.Items[h.Visuelembase.E.apu].vf=((short)(gbo.Items[h.Visuelembase.E.apu].vf+1));
+			gbo.Items[h.Visuelembase.E.apu].vg=((short)(gbo.Items[h.Visuelembase.E.apu].vg-2));
+			gbp=(ChildSlots)amh.__getDeepCopy(GlobalContext);
+			gbp.Items[h.Visuelembase.E.apt].vg=((short)(gbp.Items[h.Visuelembase.E.apt].vg+1));
+			gbp.Items[h.Visuelembase.E.apu].vg=((short)(gbp.Items[h.Visuelembase.E.apu].vg+1));
 			glx(GlobalContext);
 			gji(GlobalContext);
 			gdg=((bool)(((gbh||gbi) && ((((2*gfr)>amg.ud) ||((2*gfr)>amg.uc))))));
@@ -990,7 +990,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fti=((short)(0));
 			short 			ftj=((short)(0));
 			short 			ftk=((short)(0));
-			fth=((short)(amh.ahu[h.Visuelembase.E.aps].vf-amh.ahu[h.Visuelembase.E.apr].vf));
+			fth=((short)(amh.Items[h.Visuelembase.E.aps].vf-amh.Items[h.Visuelembase.E.apr].vf));
 			if(ghb(GlobalContext)){
 				if(gfy(GlobalContext)){
 					fth=((short)(fth-gjx(GlobalContext)));
@@ -1038,7 +1038,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fti=((short)(0));
 			short 			ftj=((short)(0));
 			short 			ftk=((short)(0));
-			fth=((short)(amh.ahu[h.Visuelembase.E.aps].vf-amh.ahu[h.Visuelembase.E.apr].vf));
+			fth=((short)(amh.Items[h.Visuelembase.E.aps].vf-amh.Items[h.Visuelembase.E.apr].vf));
 			if(ghb(GlobalContext)){
 				if(gfy(GlobalContext)){
 					fth=((short)(fth-gjx(GlobalContext)));
@@ -1081,7 +1081,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fti=((short)(0));
 			short 			ftj=((short)(0));
 			short 			ftk=((short)(0));
-			fth=((short)(amh.ahu[h.Visuelembase.E.aps].vf-amh.ahu[h.Visuelembase.E.apr].vf));
+			fth=((short)(amh.Items[h.Visuelembase.E.aps].vf-amh.Items[h.Visuelembase.E.apr].vf));
 			if(ghb(GlobalContext)){
 				if(gfy(GlobalContext)){
 					fth=((short)(fth-gjx(GlobalContext)));
@@ -1213,8 +1213,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			
 			bool 			Result=((bool)(false));
-			Fe 			fvo=new Fe(GlobalContext);
-			Fe 			fvp=new Fe(GlobalContext);
+			VisuRectangle 			fvo=new VisuRectangle(GlobalContext);
+			VisuRectangle 			fvp=new VisuRectangle(GlobalContext);
 			bool 			fvq=((bool)(false));
 			long 			fvr=((long)(0));
 			long 			fvs=((long)(0));
@@ -1421,20 +1421,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// input managers, and gdc remembers this so a later event away from the origin can release
 		/// them.
 		/// </summary>
-		public virtual bool giz(Fc vk,V gbu,V gke,IGlobalContext GlobalContext){
+		public virtual bool giz(Fc vk,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gbu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gke,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			
 			bool 			Result=((bool)(false));
-			Em 			fzc=new Em(GlobalContext);
+			ChildSlots 			fzc=new ChildSlots(GlobalContext);
 			IVisualElementIEC 			fzd=((IVisualElementIEC)null);
 			IVisualElementIEC 			fze=((IVisualElementIEC)null);
 			if(((vk.ajk))==h.Cmpvisuhandler.Fd.akg){
-				gdk.gdv=gbu.vf;
-				gdk.gdw=gbu.vg;
+				gdk.gdv=gbu.X;
+				gdk.gdw=gbu.Y;
 			}
 			else{
 				if(((vk.ajk))==h.Cmpvisuhandler.Fd.akj){
-					if(gdk.gdt!=h.Visuelemswincontrols.Abv.gck || ((gdk.gdv!=gbu.vf) || ((gdk.gdw!=gbu.vg)))){
+					if(gdk.gdt!=h.Visuelemswincontrols.Abv.gck || ((gdk.gdv!=gbu.X) || ((gdk.gdw!=gbu.Y)))){
 						
 						gdk.gdv=0;
 						gdk.gdw=0;
@@ -1442,16 +1442,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 			}
 			if(((vk.ajk))==h.Cmpvisuhandler.Fd.akl){
-				gbu.vf=gdk.gdv;
-				gbu.vg=gdk.gdw;
+				gbu.X=gdk.gdv;
+				gbu.Y=gdk.gdw;
 				gke.__MOVE(ami.agg.ahg.sy(gbu,GlobalContext),GlobalContext);
 				vk.ajk=((h.Cmpvisuhandler.Fd.akh)&4294967295);
 			}
 			if(((vk.ajk))==h.Cmpvisuhandler.Fd.akj){
-				gdk.gdx=gbu.vf;
-				gdk.gdy=gbu.vg;
+				gdk.gdx=gbu.X;
+				gdk.gdy=gbu.Y;
 			}
-			fzc=(Em)ami.agg.ahg.re(amh,GlobalContext);
+			fzc=(ChildSlots)ami.agg.ahg.re(amh,GlobalContext);
 			fzd=gbc;
 			fze=gbd;
 			if(ami.agk.bnh.blx(fzd,GlobalContext) || ami.agk.bnh.blx(fze,GlobalContext)){
@@ -1467,7 +1467,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					ami.agk.aey.Reset(ami.agk,GlobalContext);
 				}
 				else{
-					if(gdc&&(gbu.vf!=0||gbu.vg!=0)){
+					if(gdc&&(gbu.X!=0||gbu.Y!=0)){
 						
 						Fc 			fzj=vk;
 						ami.agk.bnh.blr(fzj,GlobalContext);
@@ -1538,7 +1538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 			}
 			if(fgb==fgc){
-				fgf=((short)(((amh.ahu[h.Visuelembase.E.aps].vf-amh.ahu[h.Visuelembase.E.apr].vf))));
+				fgf=((short)(((amh.Items[h.Visuelembase.E.aps].vf-amh.Items[h.Visuelembase.E.apr].vf))));
 				if(gbi ){
 					fgf=((short)(fgf-gfr));
 				}
@@ -1584,30 +1584,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// Header row hit test for a press. The y position must be in the header, and then the
 		/// first column from gbe containing x becomes the selected column.
 		/// </summary>
-		public virtual bool gjr(long dqr,V gke,IGlobalContext GlobalContext){
+		public virtual bool gjr(long dqr,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gke,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
-			gke=(V)gke.__getDeepCopy(GlobalContext);
+			gke=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gke.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			bool 			fhj=((bool)(false));
 			short 			fhk=((short)(0));
 			short 			fhl=((short)(0));
 			Ui 			fhm=new Ui(GlobalContext);
-			Em 			fhn=new Em(GlobalContext);
+			ChildSlots 			fhn=new ChildSlots(GlobalContext);
 			short 			fho=((short)(0));
 			short 			fhp=((short)(0));
 			if(gjb(GlobalContext)){
 				if((dqr)==h.Cmpvisuhandler.Fd.akg){
 					fhm=glr(gbe,GlobalContext);
-					fhn=(Em)fhm.amh.__getDeepCopy(GlobalContext);
-					fho=fhn.ahu[h.Visuelembase.E.apr].vg;
-					fhp=fhn.ahu[h.Visuelembase.E.apu].vg;
-					if(fho<=gke.vg &&gke.vg<=fhp){
+					fhn=(ChildSlots)fhm.amh.__getDeepCopy(GlobalContext);
+					fho=fhn.Items[h.Visuelembase.E.apr].vg;
+					fhp=fhn.Items[h.Visuelembase.E.apu].vg;
+					if(fho<=gke.Y &&gke.Y<=fhp){
 						
 						fhl=gbe;
 						fhk=gkt(GlobalContext);
 						while(!(fhj||fhl>=fhk)){
-							if(gmq(fhl,gke.vf,GlobalContext)){
+							if(gmq(fhl,gke.X,GlobalContext)){
 								
 								fhj=((bool)(true));
 								gcy=fhl;
@@ -1654,8 +1654,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			return Result;
 		}
-		public virtual Fe gju(short ggd,short gbt,IGlobalContext GlobalContext){
-			Fe 			Result=new Fe(GlobalContext);
+		public virtual VisuRectangle gju(short ggd,short gbt,IGlobalContext GlobalContext){
+			VisuRectangle 			Result=new VisuRectangle(GlobalContext);
 			return Result;
 		}
 		public virtual bool gjv(IGlobalContext GlobalContext){
@@ -1715,15 +1715,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// </summary>
 		public virtual char[] GetTooltip(IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;char[] 			Result=null;
-			V 			flc=new V(GlobalContext);
-			V 			fld=new V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			flc=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fld=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			short 			fle=((short)(0));
 			short 			flf=((short)(0));
 			IVisualElementIEC 			flg=((IVisualElementIEC)null);
 			bool 			flh=((bool)(false));
 			Lp 			fli=new Lp(GlobalContext);
-			flc.vf=gdk.gdx;
-			flc.vg=gdk.gdy;
+			flc.X=gdk.gdx;
+			flc.Y=gdk.gdy;
 			fli=ami.agg.ahg.rw(GlobalContext);
 			ami.agg.ahg.ss(gdd,GlobalContext);
 			fld=ami.agg.ahg.sy(flc,GlobalContext);
@@ -1776,11 +1776,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			
 			bool 			Result=((bool)(false));
 			short 			flp=((short)(0));
-			Fe 			flq=new Fe(GlobalContext);
+			VisuRectangle 			flq=new VisuRectangle(GlobalContext);
 			short 			flr=((short)(0));
 			char[] 			fls;
 			long 			flt=((long)(0));
-			Em 			flu=new Em(GlobalContext);
+			ChildSlots 			flu=new ChildSlots(GlobalContext);
 			Ea 			flv=new Ea(GlobalContext);
 			Ed 			flw=new Ed(GlobalContext);
 			Bf 			flx=((Bf)null);
@@ -1792,7 +1792,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						
 						if(gdg){
 							
-							flu=(Em)ami.agg.ahg.re(gbo,GlobalContext);
+							flu=(ChildSlots)ami.agg.ahg.re(gbo,GlobalContext);
 							flv.agp=h.Visuelembase.E.apx&4294967295;
 							flv.qv=h.Visuelembase.E.apw&4294967295;
 							ami.agg.ahg.qj(flu,((short)(0)),flw,flv,((bool)(true)),ami,((Bf)flx),GlobalContext);
@@ -1801,11 +1801,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						gmo(((bool)(false)),GlobalContext);
 						if(((gfn))!=h.Visuelembase.E.yd){
 							
-							flu=(Em)ami.agg.ahg.re(gbo,GlobalContext);
-							flq.vo=(V)flu.ahu[h.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-							flq.vn=(V)flu.ahu[h.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-							flq.vo.vf=((short)(flq.vo.vf+1));
-							flq.vo.vg=((short)(flq.vo.vg+1));
+							flu=(ChildSlots)ami.agg.ahg.re(gbo,GlobalContext);
+							flq.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+							flq.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+							flq.BottomRight.X=((short)(flq.BottomRight.X+1));
+							flq.BottomRight.Y=((short)(flq.BottomRight.Y+1));
 							// The cell area is clipped to the inner frame for column drawing. The
 							// matching pop is at the end, under the same gfn test.
 							flx.of(flq,GlobalContext);
@@ -1881,7 +1881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// for row and column.
 		/// </summary>
 		public virtual void gkp(IGlobalContext GlobalContext){
-			__GlobalContext h=(__GlobalContext)GlobalContext;Fe 			flq=new Fe(GlobalContext);
+			__GlobalContext h=(__GlobalContext)GlobalContext;VisuRectangle 			flq=new VisuRectangle(GlobalContext);
 			ggx(GlobalContext);
 			if(gnf(GlobalContext)==1){
 				
@@ -1917,7 +1917,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 		}
 		public virtual void gkq(short gbs,IGlobalContext GlobalContext){
-			__GlobalContext h=(__GlobalContext)GlobalContext;Fe 			flq=new Fe(GlobalContext);
+			__GlobalContext h=(__GlobalContext)GlobalContext;VisuRectangle 			flq=new VisuRectangle(GlobalContext);
 			flq=glu(((short)(((gbs+gbe)))),GlobalContext);
 			if(gkk(GlobalContext)){
 				
@@ -1925,8 +1925,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			gnu(flq,gbs,GlobalContext);
 		}
-		public virtual bool gkr(Em gqh,IGlobalContext GlobalContext){
-			gqh=(Em)gqh.__getDeepCopy(GlobalContext);
+		public virtual bool gkr(ChildSlots gqh,IGlobalContext GlobalContext){
+			gqh=(ChildSlots)gqh.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			return Result;
@@ -1942,7 +1942,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		public virtual IVisuStructSimpleRectangle GetSurroundingRect(IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;IVisuStructSimpleRectangle 			Result=((IVisuStructSimpleRectangle)null);
-			Result=((IVisuStructSimpleRectangle)(((Fe)(h.Visuelembase.Cg(amh,GlobalContext)))));
+			Result=((IVisuStructSimpleRectangle)(((VisuRectangle)(h.Visuelembase.Cg(amh,GlobalContext)))));
 			return Result;
 		}
 		public virtual void gku(short ggd,bool baq,IGlobalContext GlobalContext){
@@ -1958,7 +1958,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			return Result;
 		}
 		public virtual void gkx(short gbt,short gbs,IGlobalContext GlobalContext){
-			__GlobalContext h=(__GlobalContext)GlobalContext;Fe 			flw=new Fe(GlobalContext);
+			__GlobalContext h=(__GlobalContext)GlobalContext;VisuRectangle 			flw=new VisuRectangle(GlobalContext);
 			flw=gju(((short)(((gbs+gbe)))),gbt,GlobalContext);
 			if(gkk(GlobalContext)){
 				
@@ -2006,18 +2006,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		public virtual bool ContainsPoint(IVisuStructPoint sz,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
-			sz=(V)((V)sz).__getDeepCopy(GlobalContext);
+			sz=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz).__getDeepCopy(GlobalContext);
 			bool 			Result=((bool)(false));
-			Em 			fmi=new Em(GlobalContext);
+			ChildSlots 			fmi=new ChildSlots(GlobalContext);
 			fmi=ami.agg.ahg.re(amh,GlobalContext);
-			Result=h.Visuelembase.Cl(((V)sz),fmi,GlobalContext);
+			Result=h.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz),fmi,GlobalContext);
 			return Result;
 		}
 		public virtual Abz glf(short ggd,IGlobalContext GlobalContext){
 			Abz 			Result=new Abz(GlobalContext);
 			return Result;
 		}
-		public virtual void glg(Fe og,short gqj,IGlobalContext GlobalContext){
+		public virtual void glg(VisuRectangle og,short gqj,IGlobalContext GlobalContext){
 			ami.agg.bx.tf(og,GlobalContext);
 		}
 		public virtual short glh(IGlobalContext GlobalContext){
@@ -2042,9 +2042,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			
 			bool 			Result=((bool)(false));
-			V 			fml=new V(GlobalContext);
-			V 			fmm=new V(GlobalContext);
-			Em 			fmn=new Em(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fml=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fmm=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			ChildSlots 			fmn=new ChildSlots(GlobalContext);
 			bool 			fmo=((bool)(false));
 			bool 			fmp=((bool)(false));
 			short 			fmq=((short)(0));
@@ -2103,7 +2103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						ami.cb.nt(fmy,GlobalContext);
 						fmw=((short)(fmy.value));
 					}
-					bff.gbu=(V)fmm.__getDeepCopy(GlobalContext);
+					bff.gbu=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fmm.__getDeepCopy(GlobalContext);
 					ShortWrapper fmz=new ShortWrapper((short)0);
 					ShortWrapper fna=new ShortWrapper((short)0);
 					__Predefined.__GenericWrapper fnb=new __Predefined.__GenericWrapper();
@@ -2112,7 +2112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					fmr=fna.value;
 					fmu=((IVisualElementIEC)(fnb.value));
 					fmp=fnc;
-					bff.gbu=(V)fml.__getDeepCopy(GlobalContext);
+					bff.gbu=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fml.__getDeepCopy(GlobalContext);
 					if(fmp){
 						
 						fms=ggi(vk.ajk,GlobalContext);
@@ -2261,7 +2261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__Predefined.__IecString 			Result=new __Predefined.__IecString();
 			return Result;
 		}
-		public virtual void glq(Fe og,short ggl, short ggm,IGlobalContext GlobalContext){
+		public virtual void glq(VisuRectangle og,short ggl, short ggm,IGlobalContext GlobalContext){
 			ami.agg.bx.tf(og,GlobalContext);
 		}
 		public virtual Ui glr(short ggd,IGlobalContext GlobalContext){
@@ -2491,12 +2491,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			// Only consumed keys (aay or abd) move focus. If no element exists at the target cell,
 			// the key is reported as not consumed.
 			if((fqs==h.Visuelembase.Cv.aay)||(fqs==h.Visuelembase.Cv.abd)){
-				h.Visuelembase.Bq(ami,uy,((Fe)(GetSurroundingRect(GlobalContext))),ada,adb,adc,GlobalContext);
+				h.Visuelembase.Bq(ami,uy,((VisuRectangle)(GetSurroundingRect(GlobalContext))),ada,adb,adc,GlobalContext);
 				fqn=gkc(fqm,fql,GlobalContext);
 				fqp=gmw(((short)(((gbe+fqm)))),fql,GlobalContext);
 				if(((fqp))!=h.Visuelembase.E.yd){
 					uy.afq=this;
-					h.Visuelembase.Bq(ami,uy,((Fe)(fqp.GetSurroundingRect(GlobalContext))),fqn,fqn,((short)(adc+1)),GlobalContext);
+					h.Visuelembase.Bq(ami,uy,((VisuRectangle)(fqp.GetSurroundingRect(GlobalContext))),fqn,fqn,((short)(adc+1)),GlobalContext);
 					gde=((short)(fqm));
 					gdf=((short)(fql));
 					gcx=((short)((gdu+fql)));
@@ -2522,8 +2522,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			bool 			Result=((bool)(false));
 			return Result;
 		}
-		public virtual Fe glu(short ggd,IGlobalContext GlobalContext){
-			Fe 			Result=new Fe(GlobalContext);
+		public virtual VisuRectangle glu(short ggd,IGlobalContext GlobalContext){
+			VisuRectangle 			Result=new VisuRectangle(GlobalContext);
 			return Result;
 		}
 		public virtual bool glv(IGlobalContext GlobalContext){
@@ -2554,7 +2554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					fry=((short)(fry+gjx(GlobalContext)));
 				}
 			}
-			frz=((short)(((amh.ahu[h.Visuelembase.E.aps].vf-amh.ahu[h.Visuelembase.E.apr].vf))));
+			frz=((short)(((amh.Items[h.Visuelembase.E.aps].vf-amh.Items[h.Visuelembase.E.apr].vf))));
 			if(gbi ){
 				frz=((short)(frz-gfr));
 			}
@@ -2626,24 +2626,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fxa=((short)(0));
 			short 			fxb=((short)(0));
 			short 			fxc=((short)(0));
-			Em 			fxd=new Em(GlobalContext);
+			ChildSlots 			fxd=new ChildSlots(GlobalContext);
 			short 			fxe=((short)(0));
 			short 			fxf=((short)(0));
 			bool 			fxg=((bool)(false));
 			short 			fxh=((short)(0));
 			Ea 			fxi=new Ea(GlobalContext);
-			fxd=(Em)gbo.__getDeepCopy(GlobalContext);
-			fxa=fxd.ahu[h.Visuelembase.E.apr].vf;
-			fxb=gbo.ahu[h.Visuelembase.E.apt].vf;
-			fxc=gbo.ahu[h.Visuelembase.E.apt].vg;
+			fxd=(ChildSlots)gbo.__getDeepCopy(GlobalContext);
+			fxa=fxd.Items[h.Visuelembase.E.apr].vf;
+			fxb=gbo.Items[h.Visuelembase.E.apt].vf;
+			fxc=gbo.Items[h.Visuelembase.E.apt].vg;
 			if(ghb(GlobalContext)){
-				fxd.ahu[h.Visuelembase.E.apr].vf=fxa;
-				fxd.ahu[h.Visuelembase.E.apu].vf=fxa;
+				fxd.Items[h.Visuelembase.E.apr].vf=fxa;
+				fxd.Items[h.Visuelembase.E.apu].vf=fxa;
 				if(gfy(GlobalContext)){
 					fxa=((short)(fxa+gjx(GlobalContext)));
 				}
-				fxd.ahu[h.Visuelembase.E.aps].vf=fxa;
-				fxd.ahu[h.Visuelembase.E.apt].vf=fxa;
+				fxd.Items[h.Visuelembase.E.aps].vf=fxa;
+				fxd.Items[h.Visuelembase.E.apt].vf=fxa;
 				if(gfy(GlobalContext)){
 					gkr(fxd,GlobalContext);
 					ghc(gjb(GlobalContext),GlobalContext);
@@ -2665,14 +2665,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			while(!((fxe>=fxh))){
 				fxg=((bool)((fxa<fxb)));
 				gnx(fxe,fxg,GlobalContext);
-				fxd.ahu[h.Visuelembase.E.apr].vf=fxa;
-				fxd.ahu[h.Visuelembase.E.apu].vf=fxa;
+				fxd.Items[h.Visuelembase.E.apr].vf=fxa;
+				fxd.Items[h.Visuelembase.E.apu].vf=fxa;
 				if(ghv(fxe,GlobalContext)){
 					fxf=glj(fxe,GlobalContext);
 					fxa=((short)(fxa+fxf));
-					if(fxa>gbo.ahu[h.Visuelembase.E.aps].vf &&!(h.Visuelembase.Ct.zl)){
+					if(fxa>gbo.Items[h.Visuelembase.E.aps].vf &&!(h.Visuelembase.Ct.zl)){
 						
-						fxa=((short)(gbo.ahu[h.Visuelembase.E.aps].vf));
+						fxa=((short)(gbo.Items[h.Visuelembase.E.aps].vf));
 					}
 				}
 				else{
@@ -2684,8 +2684,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fxh=((short)(fxh+1));
 					}
 				}
-				fxd.ahu[h.Visuelembase.E.aps].vf=fxa;
-				fxd.ahu[h.Visuelembase.E.apt].vf=fxa;
+				fxd.Items[h.Visuelembase.E.aps].vf=fxa;
+				fxd.Items[h.Visuelembase.E.apt].vf=fxa;
 				if(fxg){
 					goa(fxe,fxd,GlobalContext);
 					gnr(fxe,gjb(GlobalContext),GlobalContext);
@@ -2702,7 +2702,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			return Result;
 		}
-		public virtual void gmh(Fe og,short ggm, IGlobalContext GlobalContext){
+		public virtual void gmh(VisuRectangle og,short ggm, IGlobalContext GlobalContext){
 			ami.agg.bx.tf(og,GlobalContext);
 		}
 		public virtual void gmi(bool gqn,IGlobalContext GlobalContext){
@@ -2759,8 +2759,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			bool 			Result=((bool)(false));
 			return Result;
 		}
-		public virtual bool gmm(short ggd, short gbt,V sz,IGlobalContext GlobalContext){
-			sz=(V)sz.__getDeepCopy(GlobalContext);
+		public virtual bool gmm(short ggd, short gbt,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz,IGlobalContext GlobalContext){
+			sz=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			return Result;
@@ -2770,9 +2770,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// the first matching visible row. The rows are limited to the smaller of the last row and
 		/// gdu+gft. Returns false if no column matches or god rejects the column.
 		/// </summary>
-		public virtual bool gmn(V gbu,V gke,ShortWrapper ghz, ShortWrapper ghf,__Predefined.__GenericWrapper gkf,IGlobalContext GlobalContext){
-			gbu=(V)gbu.__getDeepCopy(GlobalContext);
-			gke=(V)gke.__getDeepCopy(GlobalContext);
+		public virtual bool gmn(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gbu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gke,ShortWrapper ghz, ShortWrapper ghf,__Predefined.__GenericWrapper gkf,IGlobalContext GlobalContext){
+			gbu=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gbu.__getDeepCopy(GlobalContext);
+			gke=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gke.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			bool 			fpw=((bool)(false));
@@ -2783,7 +2783,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			ghf.value=((short)(0));
 			fpx=gkt(GlobalContext);
 			while(!(fpw||ghz.value>=fpx)){
-				if(gmq(ghz.value,gke.vf,GlobalContext)){
+				if(gmq(ghz.value,gke.X,GlobalContext)){
 					fpw=((bool)(true));
 				}
 				else{
@@ -2823,18 +2823,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			ftc=((Bg)ami.agg.ahg);
 			if(dri){
 				
-				fte.eeq(((Bg)ftc),((Dz)ami),amh.ahu[h.Visuelembase.E.aps].vf,amh.ahu[h.Visuelembase.E.aps].vg,amh.ahu[h.Visuelembase.E.apt].vg,exv,GlobalContext);
-				fte.eer(((Bg)ftc),((Dz)ami),amh.ahu[h.Visuelembase.E.apu].vg,amh.ahu[h.Visuelembase.E.apu].vf,amh.ahu[h.Visuelembase.E.apt].vf,exv,GlobalContext);
-				fte.eeq(((Bg)ftc),((Dz)ami),((short)(((amh.ahu[h.Visuelembase.E.aps].vf-1)))),((short)(((amh.ahu[h.Visuelembase.E.aps].vg+1)))),((short)(((amh.ahu[h.Visuelembase.E.apt].vg-1)))),geo,GlobalContext);
-				fte.eer(((Bg)ftc),((Dz)ami),((short)(((amh.ahu[h.Visuelembase.E.apu].vg-1)))),((short)(((amh.ahu[h.Visuelembase.E.apu].vf+1)))),amh.ahu[h.Visuelembase.E.apt].vf,geo,GlobalContext);
+				fte.eeq(((Bg)ftc),((Dz)ami),amh.Items[h.Visuelembase.E.aps].vf,amh.Items[h.Visuelembase.E.aps].vg,amh.Items[h.Visuelembase.E.apt].vg,exv,GlobalContext);
+				fte.eer(((Bg)ftc),((Dz)ami),amh.Items[h.Visuelembase.E.apu].vg,amh.Items[h.Visuelembase.E.apu].vf,amh.Items[h.Visuelembase.E.apt].vf,exv,GlobalContext);
+				fte.eeq(((Bg)ftc),((Dz)ami),((short)(((amh.Items[h.Visuelembase.E.aps].vf-1)))),((short)(((amh.Items[h.Visuelembase.E.aps].vg+1)))),((short)(((amh.Items[h.Visuelembase.E.apt].vg-1)))),geo,GlobalContext);
+				fte.eer(((Bg)ftc),((Dz)ami),((short)(((amh.Items[h.Visuelembase.E.apu].vg-1)))),((short)(((amh.Items[h.Visuelembase.E.apu].vf+1)))),amh.Items[h.Visuelembase.E.apt].vf,geo,GlobalContext);
 			}
 			else{
 				ftc.qj(amh,((short)(0)),dtg,dth,((bool)(true)),ami,((Bf)ami.cb),GlobalContext);
-				fte.eer(((Bg)ftc),((Dz)ami),amh.ahu[h.Visuelembase.E.apr].vg,amh.ahu[h.Visuelembase.E.apr].vf,amh.ahu[h.Visuelembase.E.aps].vf,gep,GlobalContext);
-				fte.eeq(((Bg)ftc),((Dz)ami),amh.ahu[h.Visuelembase.E.apr].vf,amh.ahu[h.Visuelembase.E.apr].vg,amh.ahu[h.Visuelembase.E.apu].vg,gep,GlobalContext);
+				fte.eer(((Bg)ftc),((Dz)ami),amh.Items[h.Visuelembase.E.apr].vg,amh.Items[h.Visuelembase.E.apr].vf,amh.Items[h.Visuelembase.E.aps].vf,gep,GlobalContext);
+				fte.eeq(((Bg)ftc),((Dz)ami),amh.Items[h.Visuelembase.E.apr].vf,amh.Items[h.Visuelembase.E.apr].vg,amh.Items[h.Visuelembase.E.apu].vg,gep,GlobalContext);
 			}
-			fte.eer(((Bg)ftc),((Dz)ami),((short)(amh.ahu[h.Visuelembase.E.apr].vg+1)),((short)(amh.ahu[h.Visuelembase.E.apr].vf+1)),((short)(amh.ahu[h.Visuelembase.E.aps].vf-1)),geq,GlobalContext);
-			fte.eeq(((Bg)ftc),((Dz)ami),((short)(amh.ahu[h.Visuelembase.E.apr].vf+1)),((short)(amh.ahu[h.Visuelembase.E.apr].vg+1)),((short)(amh.ahu[h.Visuelembase.E.apu].vg-1)),geq,GlobalContext);
+			fte.eer(((Bg)ftc),((Dz)ami),((short)(amh.Items[h.Visuelembase.E.apr].vg+1)),((short)(amh.Items[h.Visuelembase.E.apr].vf+1)),((short)(amh.Items[h.Visuelembase.E.aps].vf-1)),geq,GlobalContext);
+			fte.eeq(((Bg)ftc),((Dz)ami),((short)(amh.Items[h.Visuelembase.E.apr].vf+1)),((short)(amh.Items[h.Visuelembase.E.apr].vg+1)),((short)(amh.Items[h.Visuelembase.E.apu].vg-1)),geq,GlobalContext);
 			return Result;
 		}
 		public virtual bool gmp(long nb,IGlobalContext GlobalContext){
@@ -2844,8 +2844,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			Ea 			fte=new Ea(GlobalContext);
 			Ed 			ftf=new Ed(GlobalContext);
 			bnn 			ftg=new bnn(GlobalContext);
-			V 			fth=new V(GlobalContext);
-			V 			fti=new V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fth=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fti=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			bool 			ftj=((bool)(false));
 			if(gbh&&gbi ){
 				fte.agp=gen&4294967295;
@@ -2861,21 +2861,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gbi ){
 				gbc.Paint(nb,GlobalContext);
 				fte.qv=geq&4294967295;
-				fth=(V)amh.ahu[h.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-				fti=(V)amh.ahu[h.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-				fth.vf=((short)(fth.vf-gfr));
-				fth.vg=((short)(fth.vg+1));
-				fti.vg=((short)(fti.vg+1));
+				fth=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+				fti=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+				fth.X=((short)(fth.X-gfr));
+				fth.Y=((short)(fth.Y+1));
+				fti.Y=((short)(fti.Y+1));
 				ftg.DrawLine(fth,fti,fte,ftf,ami.agg.ahg,ami,GlobalContext);
 			}
 			if(gbh ){
 				gbd.Paint(nb,GlobalContext);
 				fte.qv=geq&4294967295;
-				fth=(V)amh.ahu[h.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-				fti=(V)amh.ahu[h.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-				fti.vg=((short)(fti.vg-gfr));
-				fth.vf=((short)(fth.vf+1));
-				fti.vf=((short)(fti.vf+1));
+				fth=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
+				fti=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
+				fti.Y=((short)(fti.Y-gfr));
+				fth.X=((short)(fth.X+1));
+				fti.X=((short)(fti.X+1));
 				ftg.DrawLine(fth,fti,fte,ftf,ami.agg.ahg,ami,GlobalContext);
 			}
 			if(ftj){
@@ -2909,7 +2909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gjb(GlobalContext)){
 				fuh=((short)(fuh+1));
 			}
-			fui=((short)(((amh.ahu[h.Visuelembase.E.apu].vg-amh.ahu[h.Visuelembase.E.apr].vg))));
+			fui=((short)(((amh.Items[h.Visuelembase.E.apu].vg-amh.Items[h.Visuelembase.E.apr].vg))));
 			if(gbh ){
 				fui=((short)(fui-gfr));
 			}
@@ -3000,12 +3000,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// right edge.
 		/// </summary>
 		public virtual void gmx(short gbt,IGlobalContext GlobalContext){
-			__GlobalContext h=(__GlobalContext)GlobalContext;Fe 			flw=new Fe(GlobalContext);
+			__GlobalContext h=(__GlobalContext)GlobalContext;VisuRectangle 			flw=new VisuRectangle(GlobalContext);
 			short 			fux=((short)(0));
 			flw=gju(((short)(0)),gbt,GlobalContext);
-			fux=((short)(flw.vn.vf));
+			fux=((short)(flw.TopLeft.X));
 			flw=gju(gdi,gbt,GlobalContext);
-			flw.vn.vf=fux;
+			flw.TopLeft.X=fux;
 			if(gkk(GlobalContext)){
 				
 				h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
@@ -3099,10 +3099,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// the value stored for this client slot. After that the per-cell cache is filled fresh, so
 		/// the incremental pass (ggx) starts from what was just drawn.
 		/// </summary>
-		public virtual void gnj(short acb, bool amu, Fe gqc,IGlobalContext GlobalContext){
+		public virtual void gnj(short acb, bool amu, VisuRectangle gqc,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;long 			fvk=((long)(0));
 			S 			fvl=(S)null;
-			Fe 			fvm=new Fe(GlobalContext);
+			VisuRectangle 			fvm=new VisuRectangle(GlobalContext);
 			short 			fvn=((short)(0));
 			short 			fvo=((short)(0));
 			short 			fvp=((short)(0));
@@ -3161,7 +3161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gfq==0){
 				gfq=((short)(1));
 			}
-			fvu=((short)(((amh.ahu[h.Visuelembase.E.apu].vg-amh.ahu[h.Visuelembase.E.apr].vg))));
+			fvu=((short)(((amh.Items[h.Visuelembase.E.apu].vg-amh.Items[h.Visuelembase.E.apr].vg))));
 			if(gjb(GlobalContext)){
 				fvu=((short)(fvu-gfq));
 			}
@@ -3226,15 +3226,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				fww=((short)(fww+1));
 			}
 		}
-		public virtual void gnu(Fe og,short ggl,IGlobalContext GlobalContext){
+		public virtual void gnu(VisuRectangle og,short ggl,IGlobalContext GlobalContext){
 			ami.agg.bx.tf(og,GlobalContext);
 		}
 		public virtual bool gnv(short ggd, short gbt,IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
 			return Result;
 		}
-		public virtual bool gnw(Em gqs, short gpz, short gpt,IGlobalContext GlobalContext){
-			gqs=(Em)gqs.__getDeepCopy(GlobalContext);
+		public virtual bool gnw(ChildSlots gqs, short gpz, short gpt,IGlobalContext GlobalContext){
+			gqs=(ChildSlots)gqs.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			return Result;
@@ -3360,8 +3360,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			Ff 			Result=((Ff)null);
 			return Result;
 		}
-		public virtual bool goa(short ggd, Em gqh,IGlobalContext GlobalContext){
-			gqh=(Em)gqh.__getDeepCopy(GlobalContext);
+		public virtual bool goa(short ggd, ChildSlots gqh,IGlobalContext GlobalContext){
+			gqh=(ChildSlots)gqh.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			return Result;
@@ -3370,8 +3370,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			Result=((short)(0));
 			return Result;
 		}
-		public virtual Fe goc(IGlobalContext GlobalContext){
-			Fe 			Result=new Fe(GlobalContext);
+		public virtual VisuRectangle goc(IGlobalContext GlobalContext){
+			VisuRectangle 			Result=new VisuRectangle(GlobalContext);
 			return Result;
 		}
 		public virtual long acz(Dz qo,Du ux,Du uy,long acf,long acg, short[] ach,IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext){
@@ -3411,7 +3411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// one. The same is done for the focus cell, and both scrollbars are refreshed.
 		/// </summary>
 		public virtual void gog(IGlobalContext GlobalContext){
-			__GlobalContext h=(__GlobalContext)GlobalContext;Fe 			flw=new Fe(GlobalContext);
+			__GlobalContext h=(__GlobalContext)GlobalContext;VisuRectangle 			flw=new VisuRectangle(GlobalContext);
 			short 			fzl=((short)(0));
 			short 			fzm=((short)(0));
 			ggx(GlobalContext);
@@ -3442,7 +3442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 			flw=ami.agg.ahg.sw(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
-			flw=((Fe)gbc.GetSurroundingRect(GlobalContext));
+			flw=((VisuRectangle)gbc.GetSurroundingRect(GlobalContext));
 			flw=ami.agg.ahg.sw(flw,GlobalContext);
 			glg(flw,h.Visuelemswincontrols.Abv.gct,GlobalContext);
 			if(gfy(GlobalContext)){
@@ -3458,9 +3458,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if((gdu+gft==fzl && gdk.gee+gft!=fzl)||(gdu+gft!=fzl && ((gdk.gee+gft)==fzl))){
 					
 					flw=gju(((short)(0)),((short)((gft-1))),GlobalContext);
-					flw.vn.vg=flw.vo.vg;
-					flw.vo.vf=amh.ahu[h.Visuelembase.E.apt].vf;
-					flw.vo.vg=amh.ahu[h.Visuelembase.E.apt].vg;
+					flw.TopLeft.Y=flw.BottomRight.Y;
+					flw.BottomRight.X=amh.Items[h.Visuelembase.E.apt].vf;
+					flw.BottomRight.Y=amh.Items[h.Visuelembase.E.apt].vg;
 					flw=ami.agg.ahg.sw(flw,GlobalContext);
 					glg(flw,h.Visuelemswincontrols.Abv.gcv,GlobalContext);
 				}

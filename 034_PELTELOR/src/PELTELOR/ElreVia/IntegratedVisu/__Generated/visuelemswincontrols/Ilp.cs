@@ -77,8 +77,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             imb = (Ag)source.imb.__getDeepCopy(GlobalContext);
             imc = (Ag)source.imc.__getDeepCopy(GlobalContext);
             imd = source.imd;
-            ime = (Em)source.ime.__getDeepCopy(GlobalContext);
-            imf = (Em)source.imf.__getDeepCopy(GlobalContext);
+            ime = (ChildSlots)source.ime.__getDeepCopy(GlobalContext);
+            imf = (ChildSlots)source.imf.__getDeepCopy(GlobalContext);
             bff = (Img)source.bff.__getDeepCopy(GlobalContext);
             fxr = source.fxr;
             fzh = source.fzh;
@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             iow = (Cwp)source.iow.__getDeepCopy(GlobalContext);
             iox = source.iox;
             ioy = source.ioy;
-            gee = (Em)source.gee.__getDeepCopy(GlobalContext);
+            gee = (ChildSlots)source.gee.__getDeepCopy(GlobalContext);
             ioz = source.ioz;
             ipa = source.ipa;
             ipb = source.ipb;
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             isb = source.isb;
             iog = source.iog;
             isc = source.isc;
-            amh = (Em)source.amh.__getDeepCopy(GlobalContext);
+            amh = (ChildSlots)source.amh.__getDeepCopy(GlobalContext);
             fpm = (Ey)source.fpm.__getDeepCopy(GlobalContext);
             flo = (Ea)source.flo.__getDeepCopy(GlobalContext);
             fln = (Ed)source.fln.__getDeepCopy(GlobalContext);
@@ -516,9 +516,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return jkb.ijk & 4294967295L;
         }
 
-        public override bool izj(short iuo, short imk, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, IGlobalContext GlobalContext)
+        public override bool izj(short iuo, short imk, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, IGlobalContext GlobalContext)
         {
-            sz = (__Generated.cmpvisuhandler.V)sz.__getDeepCopy(GlobalContext);
+            sz = (__Generated.cmpvisuhandler.VisuPoint)sz.__getDeepCopy(GlobalContext);
             return jey.jfa[iuo].ContainsPoint(imk, sz, GlobalContext);
         }
 
@@ -534,8 +534,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         public override bool izt(short jdn, IGlobalContext GlobalContext)
         {
-            __Generated.cmpvisuhandler.V point = new __Generated.cmpvisuhandler.V(GlobalContext);
-            point.vg = jdn;
+            __Generated.cmpvisuhandler.VisuPoint point = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            point.Y = jdn;
             jkc.jgd(point, GlobalContext);
             return true;
         }
@@ -559,9 +559,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return true;
         }
 
-        public override bool iti(short itq, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, IGlobalContext GlobalContext)
+        public override bool iti(short itq, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, IGlobalContext GlobalContext)
         {
-            sz = (__Generated.cmpvisuhandler.V)sz.__getDeepCopy(GlobalContext);
+            sz = (__Generated.cmpvisuhandler.VisuPoint)sz.__getDeepCopy(GlobalContext);
             return jkc.jiv[itq].ContainsPoint(sz, GlobalContext);
         }
 
@@ -590,7 +590,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
                 // The element's area is invalidated through both ami.agg.ahg and ami.agg.bx so the
                 // next paint draws without the buffers.
-                __Generated.cmpvisuhandler.Fe area = ixg(GlobalContext);
+                __Generated.cmpvisuhandler.VisuRectangle area = ixg(GlobalContext);
                 ami.agg.ahg.sx(area, GlobalContext);
                 ami.agg.bx.tf(area, GlobalContext);
                 jlc(GlobalContext);
@@ -754,7 +754,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return jkb.ijl;
         }
 
-        public override __Generated.cmpvisuhandler.Fe jcf(IGlobalContext GlobalContext)
+        public override __Generated.cmpvisuhandler.VisuRectangle jcf(IGlobalContext GlobalContext)
         {
             return jkc.jhf(GlobalContext);
         }
@@ -878,9 +878,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         public override bool ivp(short iuo, short jdl, short jdm, IGlobalContext GlobalContext)
         {
-            __Generated.cmpvisuhandler.V point = new __Generated.cmpvisuhandler.V(GlobalContext);
-            point.vf = jdl;
-            point.vg = jdm;
+            __Generated.cmpvisuhandler.VisuPoint point = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            point.X = jdl;
+            point.Y = jdm;
             return jey.jfa[iuo].jgd(point, GlobalContext);
         }
 
@@ -900,9 +900,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return jey.jfa[iuo].jir;
         }
 
-        public override bool iyf(Em gyv, IGlobalContext GlobalContext)
+        public override bool iyf(ChildSlots gyv, IGlobalContext GlobalContext)
         {
-            gyv = (Em)gyv.__getDeepCopy(GlobalContext);
+            gyv = (ChildSlots)gyv.__getDeepCopy(GlobalContext);
             jkc.jgs(gyv, GlobalContext);
             return true;
         }
@@ -920,9 +920,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return true;
         }
 
-        public override bool iub(short iuo, Em gyv, IGlobalContext GlobalContext)
+        public override bool iub(short iuo, ChildSlots gyv, IGlobalContext GlobalContext)
         {
-            gyv = (Em)gyv.__getDeepCopy(GlobalContext);
+            gyv = (ChildSlots)gyv.__getDeepCopy(GlobalContext);
             return jey.jfa[iuo].jgs(gyv, GlobalContext);
         }
 
@@ -986,9 +986,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return jey.jfa[iuo].cs(imk, GlobalContext) & 4294967295L;
         }
 
-        public override bool jby(Em jet, short jdh, short jcx, IGlobalContext GlobalContext)
+        public override bool jby(ChildSlots jet, short jdh, short jcx, IGlobalContext GlobalContext)
         {
-            jet = (Em)jet.__getDeepCopy(GlobalContext);
+            jet = (ChildSlots)jet.__getDeepCopy(GlobalContext);
             return false;
         }
 
@@ -998,15 +998,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return true;
         }
 
-        public override bool ixz(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V glc, IGlobalContext GlobalContext)
+        public override bool ixz(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint glc, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
-            glc = (__Generated.cmpvisuhandler.V)glc.__getDeepCopy(GlobalContext);
+            glc = (__Generated.cmpvisuhandler.VisuPoint)glc.__getDeepCopy(GlobalContext);
             bool result = false;
-            __Generated.cmpvisuhandler.V available = new __Generated.cmpvisuhandler.V(GlobalContext);
-            __Generated.cmpvisuhandler.V offset = new __Generated.cmpvisuhandler.V(GlobalContext);
-            __Generated.cmpvisuhandler.V limit = new __Generated.cmpvisuhandler.V(GlobalContext);
-            __Generated.cmpvisuhandler.V size = new __Generated.cmpvisuhandler.V(GlobalContext);
+            __Generated.cmpvisuhandler.VisuPoint available = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            __Generated.cmpvisuhandler.VisuPoint offset = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            __Generated.cmpvisuhandler.VisuPoint limit = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            __Generated.cmpvisuhandler.VisuPoint size = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             // The buffers are prepared only once per scroll session: fwv marks them as set up, and
             // isn releases them and clears the flag again.
             if ((object)fxr != context.Visuelembase.E.yd && !fxr.fwv)
@@ -1015,81 +1015,81 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // fxr.ioo instead of ipb from this point on.
                 fxr.geb = true;
                 fxr.fwv = true;
-                available.vf = (short)(ami.ago.vo.vf - ami.ago.vn.vf + 1);
-                available.vg = (short)(ami.ago.vo.vg - ami.ago.vn.vg + 1);
-                __Generated.cmpvisuhandler.V extent = itn(GlobalContext);
-                Em frame = ami.agg.ahg.re(amh, GlobalContext);
-                __Generated.cmpvisuhandler.V origin = ami.agg.ahg.sy(context.Visuelembase.Cbj(glc, frame.ahu[0], GlobalContext), GlobalContext);
+                available.X = (short)(ami.ago.vo.vf - ami.ago.vn.vf + 1);
+                available.Y = (short)(ami.ago.vo.vg - ami.ago.vn.vg + 1);
+                __Generated.cmpvisuhandler.VisuPoint extent = itn(GlobalContext);
+                ChildSlots frame = ami.agg.ahg.re(amh, GlobalContext);
+                __Generated.cmpvisuhandler.VisuPoint origin = ami.agg.ahg.sy(context.Visuelembase.Cbj(glc, frame.Items[0], GlobalContext), GlobalContext);
                 short scrollX = __ConversionFunctions.DINT_TO_INT(fxr.ioi);
                 short scrollY = __ConversionFunctions.DINT_TO_INT(fxr.ioj);
                 short totalWidth = __ConversionFunctions.REAL_TO_INT((float)ilt.bab);
                 short totalHeight = __ConversionFunctions.REAL_TO_INT((float)ils.bab);
-                origin.vf = (short)(origin.vf + scrollX);
-                origin.vg = (short)(origin.vg + scrollY);
+                origin.X = (short)(origin.X + scrollX);
+                origin.Y = (short)(origin.Y + scrollY);
                 // Offset is how far the scroll position reaches past the room left after the
                 // requested size, never below zero; e.g. scrollX 50, available 200, glc.vf 180
                 // gives max(0, 50 - 20) = 30.
-                offset.vf = Math.Max((short)0, (short)(scrollX - (available.vf - glc.vf)));
-                offset.vg = Math.Max((short)0, (short)(scrollY - (available.vg - glc.vg)));
+                offset.X = Math.Max((short)0, (short)(scrollX - (available.X - glc.X)));
+                offset.Y = Math.Max((short)0, (short)(scrollY - (available.Y - glc.Y)));
                 // Limit clamps the requested extent plus scroll to the total content size, so the
                 // buffer never covers space beyond the last column or row.
-                limit.vf = Math.Min(totalWidth, (short)(glc.vf + scrollX));
-                limit.vg = Math.Min(totalHeight, (short)(glc.vg + scrollY));
+                limit.X = Math.Min(totalWidth, (short)(glc.X + scrollX));
+                limit.Y = Math.Min(totalHeight, (short)(glc.Y + scrollY));
                 // Buffer width is the element extent minus the offset and minus whatever part of
                 // the content lies beyond the limit; e.g. extent 400, offset 30, total 500, limit
                 // 230 gives 400 - 30 - 270 = 100.
-                size.vf = (short)(extent.vf - offset.vf - (totalWidth - limit.vf));
-                size.vg = (short)(extent.vg - offset.vg - (totalHeight - limit.vg));
+                size.X = (short)(extent.X - offset.X - (totalWidth - limit.X));
+                size.Y = (short)(extent.Y - offset.Y - (totalHeight - limit.Y));
                 // With a row header the width grows by its width, and with a column header the
                 // height grows by one row height (irz), so the header strips fit inside the main
                 // buffer.
                 if (ixt(GlobalContext))
                 {
-                    size.vf = (short)(size.vf + ixi(GlobalContext));
+                    size.X = (short)(size.X + ixi(GlobalContext));
                 }
                 if (iwk(GlobalContext))
                 {
-                    size.vg = (short)(size.vg + irz);
+                    size.Y = (short)(size.Y + irz);
                 }
-                iyz(offset.vf, offset.vg, GlobalContext);
+                iyz(offset.X, offset.Y, GlobalContext);
                 // The visible row count is the element's own height plus the clamped scroll span,
                 // divided by the row height irz; a zero irz would make this division throw.
-                iwq((short)((amh.ahu[(int)context.Visuelembase.E.apt].vg - amh.ahu[(int)context.Visuelembase.E.apr].vg + limit.vg - offset.vg) / irz), GlobalContext);
+                iwq((short)((amh.ahu[(int)context.Visuelembase.E.apt].vg - amh.ahu[(int)context.Visuelembase.E.apr].vg + limit.Y - offset.Y) / irz), GlobalContext);
                 // The last visible column index is set before the column buffers are built,
                 // because izb stores it in fxr.ioo only while fwv is true.
-                izb((short)(izh(jac(GlobalContext), size.vf, GlobalContext) - 1), GlobalContext);
+                izb((short)(izh(jac(GlobalContext), size.X, GlobalContext) - 1), GlobalContext);
                 // The draw origin moves back by the element's top-left corner and the offset, and
                 // forward by the scroll and the header sizes from ith and izu.
-                fxr.iop.vf = (short)(-amh.ahu[(int)context.Visuelembase.E.apr].vf + scrollX - offset.vf + ith(GlobalContext));
-                fxr.iop.vg = (short)(-amh.ahu[(int)context.Visuelembase.E.apr].vg + scrollY - offset.vg + izu(GlobalContext));
+                fxr.iop.vf = (short)(-amh.ahu[(int)context.Visuelembase.E.apr].vf + scrollX - offset.X + ith(GlobalContext));
+                fxr.iop.vg = (short)(-amh.ahu[(int)context.Visuelembase.E.apr].vg + scrollY - offset.Y + izu(GlobalContext));
                 fxr.ioq.ahu[(int)context.Visuelembase.E.apr].vf = 0;
                 fxr.ioq.ahu[(int)context.Visuelembase.E.apr].vg = 0;
-                fxr.ioq.ahu[(int)context.Visuelembase.E.aps].vf = size.vf;
+                fxr.ioq.ahu[(int)context.Visuelembase.E.aps].vf = size.X;
                 fxr.ioq.ahu[(int)context.Visuelembase.E.aps].vg = 0;
-                fxr.ioq.ahu[(int)context.Visuelembase.E.apt] = (__Generated.cmpvisuhandler.V)size.__getDeepCopy(GlobalContext);
+                fxr.ioq.ahu[(int)context.Visuelembase.E.apt] = (__Generated.cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext);
                 fxr.ioq.ahu[(int)context.Visuelembase.E.apu].vf = 0;
-                fxr.ioq.ahu[(int)context.Visuelembase.E.apu].vg = size.vg;
+                fxr.ioq.ahu[(int)context.Visuelembase.E.apu].vg = size.Y;
                 // Buffer 0 holds the scrolled body, buffer 1 the column header strip, buffer 2 the
                 // row header strip and buffer 3 the fixed corner; bym and byn mark which axis each
                 // one stays fixed on.
-                fxr.ior[0].size.vf = size.vf;
-                fxr.ior[0].size.vg = size.vg;
-                fxr.ior[0].bjq.vf = (short)(scrollX - offset.vf);
-                fxr.ior[0].bjq.vg = (short)(scrollY - offset.vg);
+                fxr.ior[0].size.vf = size.X;
+                fxr.ior[0].size.vg = size.Y;
+                fxr.ior[0].bjq.vf = (short)(scrollX - offset.X);
+                fxr.ior[0].bjq.vg = (short)(scrollY - offset.Y);
                 fxr.ior[0].bym = false;
                 fxr.ior[0].byn = false;
-                fxr.ior[1].size.vf = size.vf;
+                fxr.ior[1].size.vf = size.X;
                 // Header strips are one row height (irz) or header width (ixi) plus 3, leaving
                 // room for the frame lines.
                 fxr.ior[1].size.vg = (short)(irz + 3);
-                fxr.ior[1].bjq.vf = (short)(scrollX - offset.vf);
+                fxr.ior[1].bjq.vf = (short)(scrollX - offset.X);
                 fxr.ior[1].bjq.vg = 0;
                 fxr.ior[1].bym = false;
                 fxr.ior[1].byn = true;
                 fxr.ior[2].size.vf = (short)(ixi(GlobalContext) + 3);
-                fxr.ior[2].size.vg = size.vg;
+                fxr.ior[2].size.vg = size.Y;
                 fxr.ior[2].bjq.vf = 0;
-                fxr.ior[2].bjq.vg = (short)(scrollY - offset.vg);
+                fxr.ior[2].bjq.vg = (short)(scrollY - offset.Y);
                 fxr.ior[2].bym = true;
                 fxr.ior[2].byn = false;
                 fxr.ior[3].size.vf = (short)(ixi(GlobalContext) + 3);
@@ -1106,7 +1106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     ami.cb.byc(fxr.ior[index].byd, fxr.ior[index].size.vf, fxr.ior[index].size.vg, 1L, GlobalContext);
                 }
                 // Columns are told how many rows fit in the buffer height, e.g. 240 / 20 = 12.
-                jky((short)(size.vg / irz), GlobalContext);
+                jky((short)(size.Y / irz), GlobalContext);
                 jlo(iux(GlobalContext), GlobalContext);
                 result = true;
             }
@@ -1212,7 +1212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
         }
 
-        public override __Generated.cmpvisuhandler.Fe ixe(short iuo, short imk, IGlobalContext GlobalContext)
+        public override __Generated.cmpvisuhandler.VisuRectangle ixe(short iuo, short imk, IGlobalContext GlobalContext)
         {
             return jey.jfa[iuo].jhg(imk, GlobalContext);
         }
@@ -1294,7 +1294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return null;
         }
 
-        public override __Generated.cmpvisuhandler.Fe izo(short iuo, IGlobalContext GlobalContext)
+        public override __Generated.cmpvisuhandler.VisuRectangle izo(short iuo, IGlobalContext GlobalContext)
         {
             return jey.jfa[iuo].jhf(GlobalContext);
         }
@@ -1346,14 +1346,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// <summary>
         /// Height uses the row count of column 0 only, so at least one column must exist.
         /// </summary>
-        public virtual __Generated.cmpvisuhandler.V jlk(IGlobalContext GlobalContext)
+        public virtual __Generated.cmpvisuhandler.VisuPoint jlk(IGlobalContext GlobalContext)
         {
-            __Generated.cmpvisuhandler.V size = new __Generated.cmpvisuhandler.V(GlobalContext);
+            __Generated.cmpvisuhandler.VisuPoint size = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             for (short column = 0; column < iyn(GlobalContext); column++)
             {
-                size.vf = (short)(size.vf + izd(column, GlobalContext));
+                size.X = (short)(size.X + izd(column, GlobalContext));
             }
-            size.vg = (short)(irz * ize(0, GlobalContext));
+            size.Y = (short)(irz * ize(0, GlobalContext));
             return size;
         }
 

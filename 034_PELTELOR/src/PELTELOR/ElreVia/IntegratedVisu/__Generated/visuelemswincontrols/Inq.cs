@@ -120,8 +120,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.iod = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag)(__typed.iod.__getDeepCopy(GlobalContext)));
    this.ioe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag)(__typed.ioe.__getDeepCopy(GlobalContext)));
    this.iof = __typed.iof;
-   this.iog = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__typed.iog.__getDeepCopy(GlobalContext)));
-   this.ioh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__typed.ioh.__getDeepCopy(GlobalContext)));
+   this.iog = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__typed.iog.__getDeepCopy(GlobalContext)));
+   this.ioh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__typed.ioh.__getDeepCopy(GlobalContext)));
    this.bff = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Ioi)(__typed.bff.__getDeepCopy(GlobalContext)));
    this.fzt = __typed.fzt;
    this.gbj = __typed.gbj;
@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.irf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxm)(__typed.irf.__getDeepCopy(GlobalContext)));
    this.irg = __typed.irg;
    this.irh = __typed.irh;
-   this.ggg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__typed.ggg.__getDeepCopy(GlobalContext)));
+   this.ggg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__typed.ggg.__getDeepCopy(GlobalContext)));
    this.iri = __typed.iri;
    this.irj = __typed.irj;
    this.irk = __typed.irk;
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.iuk = __typed.iuk;
    this.iqn = __typed.iqn;
    this.iul = __typed.iul;
-   this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(__typed.amh.__getDeepCopy(GlobalContext)));
+   this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__typed.amh.__getDeepCopy(GlobalContext)));
    this.fro = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(__typed.fro.__getDeepCopy(GlobalContext)));
    this.fnq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(__typed.fnq.__getDeepCopy(GlobalContext)));
    this.fnp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(__typed.fnp.__getDeepCopy(GlobalContext)));
@@ -1183,15 +1183,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public virtual void jps(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V jqg, int jqc, int jqd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual void jps(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint jqg, int jqc, int jqd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
    // These methods take a deep copy of the argument first, so changes made here never reach the
    // caller's object.
-   jqg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(jqg.__getDeepCopy(GlobalContext)));
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ___jps_UnosizedVerticalScrollBarWidth = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-   ___jps_UnosizedVerticalScrollBarWidth = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(iyh(true, GlobalContext)));
-   fzt.ira[0].size.vf = (ami.agg.ahg.auv(jqg.vf, GlobalContext));
-   fzt.ira[0].size.vg = (ami.agg.ahg.auu(jqg.vg, GlobalContext));
+   jqg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(jqg.__getDeepCopy(GlobalContext)));
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ___jps_UnosizedVerticalScrollBarWidth = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+   ___jps_UnosizedVerticalScrollBarWidth = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(iyh(true, GlobalContext)));
+   fzt.ira[0].size.vf = (ami.agg.ahg.auv(jqg.X, GlobalContext));
+   fzt.ira[0].size.vg = (ami.agg.ahg.auu(jqg.Y, GlobalContext));
    // Region 0 is the main content area. Its offset is the scroll margin minus the reduction,
    // converted through the unit conversions auv and auu.
    fzt.ira[0].bjq.vf = (ami.agg.ahg.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
@@ -1200,11 +1200,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    fzt.ira[0].byn = false;
    if ((iza(GlobalContext) == true))
    {
-    fzt.ira[1].size.vf = (ami.agg.ahg.auv(jqg.vf, GlobalContext));
+    fzt.ira[1].size.vf = (ami.agg.ahg.auv(jqg.X, GlobalContext));
     // Region 1 is only present when iza is true. Its height is the scaled row height minus the
     // scroll bar thickness, plus 2. For example, a scaled row height of 20 and a scroll bar
     // thickness of 16 give a height of 6.
-    fzt.ira[1].size.vg = ((short)((ami.agg.ahg.auu(iui, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.vg) 
+    fzt.ira[1].size.vg = ((short)((ami.agg.ahg.auu(iui, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
                 + 2));
     fzt.ira[1].bjq.vf = (ami.agg.ahg.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
     fzt.ira[1].bjq.vg = 0;
@@ -1215,9 +1215,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    {
     // Region 2 is only present when jal is true. Its width is the scaled jaa width minus the
     // scroll bar thickness, plus 2.
-    fzt.ira[2].size.vf = ((short)((ami.agg.ahg.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.vf) 
+    fzt.ira[2].size.vf = ((short)((ami.agg.ahg.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
                 + 2));
-    fzt.ira[2].size.vg = (ami.agg.ahg.auu(jqg.vg, GlobalContext));
+    fzt.ira[2].size.vg = (ami.agg.ahg.auu(jqg.Y, GlobalContext));
     fzt.ira[2].bjq.vf = 0;
     fzt.ira[2].bjq.vg = (ami.agg.ahg.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
     fzt.ira[2].bym = true;
@@ -1228,9 +1228,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if (((iza(GlobalContext) == true) 
                && (jal(GlobalContext) == true)))
    {
-    fzt.ira[3].size.vf = ((short)((ami.agg.ahg.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.vf) 
+    fzt.ira[3].size.vf = ((short)((ami.agg.ahg.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
                 + 2));
-    fzt.ira[3].size.vg = ((short)((ami.agg.ahg.auu(iui, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.vg) 
+    fzt.ira[3].size.vg = ((short)((ami.agg.ahg.auu(iui, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
                 + 2));
     fzt.ira[3].bjq.vf = 0;
     fzt.ira[3].bjq.vg = 0;
@@ -1286,9 +1286,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override bool jcc(short ixb, short iom, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool jcc(short ixb, short iom, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(sz.__getDeepCopy(GlobalContext)));
+   sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz.__getDeepCopy(GlobalContext)));
    bool result = false;
    result = (jig.jii[ixb].ContainsPoint(iom, sz, GlobalContext));
    return result;
@@ -1312,8 +1312,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    bool result = false;
    // Only the vertical offset is set. The horizontal offset stays at its default.
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ___jcp_ScrollOffset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-   ___jcp_ScrollOffset.vg = (jhg);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ___jcp_ScrollOffset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+   ___jcp_ScrollOffset.Y = (jhg);
    jou.jjn(___jcp_ScrollOffset, GlobalContext);
    result = true;
    return result;
@@ -1344,9 +1344,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override bool jbc(short iwc, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool jbc(short iwc, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(sz.__getDeepCopy(GlobalContext)));
+   sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz.__getDeepCopy(GlobalContext)));
    bool result = false;
    result = (jou.jmp[iwc].ContainsPoint(sz, GlobalContext));
    return result;
@@ -1376,7 +1376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool result = false;
    short ___iut_i = 0;
    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf ___iut_pP = null;
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ___iut_Dummy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ___iut_Dummy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
    if (((fzt != __global.Visuelembase.E.yd) 
                && (fzt.fyx == true)))
    {
@@ -1389,7 +1389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      ___iut_pP.byf(fzt.ira[___iut_i].byd, GlobalContext);
      ami.cdc.ddx(fzt.ira[___iut_i].byd, GlobalContext);
     }
-    ___iut_Dummy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(izy(true, GlobalContext)));
+    ___iut_Dummy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(izy(true, GlobalContext)));
     ami.agg.bx.tf(___iut_Dummy, GlobalContext);
     jpy(GlobalContext);
     jqi(GlobalContext);
@@ -1638,9 +1638,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe jfq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle jfq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
    result = (jou.jkt(GlobalContext));
    return result;
   }
@@ -1805,16 +1805,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public override bool iyf(short ixb, short jhe, short jhf, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
    bool result = false;
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ___iyf_pos = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-   ___iyf_pos.vf = (jhe);
-   ___iyf_pos.vg = (jhf);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ___iyf_pos = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+   ___iyf_pos.X = (jhe);
+   ___iyf_pos.Y = (jhf);
    result = (jig.jii[ixb].jjn(___iyf_pos, GlobalContext));
    return result;
   }
   
-  public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ivo(short ixb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ivo(short ixb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
    result = (jig.jii[ixb].jkm(GlobalContext));
    return result;
   }
@@ -1840,9 +1840,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override bool jay(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em haw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool jay(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots haw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   haw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(haw.__getDeepCopy(GlobalContext)));
+   haw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(haw.__getDeepCopy(GlobalContext)));
    bool result = false;
    jou.jkc(haw, GlobalContext);
    result = true;
@@ -1884,9 +1884,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override bool iwn(short ixb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em haw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool iwn(short ixb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots haw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   haw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(haw.__getDeepCopy(GlobalContext)));
+   haw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(haw.__getDeepCopy(GlobalContext)));
    bool result = false;
    result = (jig.jii[ixb].jkc(haw, GlobalContext));
    return result;
@@ -1985,9 +1985,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override bool jfe(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em jib, short jha, short jgu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool jfe(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots jib, short jha, short jgu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   jib = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(jib.__getDeepCopy(GlobalContext)));
+   jib = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(jib.__getDeepCopy(GlobalContext)));
    bool result = false;
    return result;
   }
@@ -2000,20 +2000,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override bool jar(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V gnf, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool jar(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gnf, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
    __GlobalContext __global = ((__GlobalContext)(GlobalContext));
-   gnf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(gnf.__getDeepCopy(GlobalContext)));
+   gnf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(gnf.__getDeepCopy(GlobalContext)));
    bool result = false;
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ___jar_ReqSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ___jar_ActSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ___jar_VirtualView = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ___jar_BorderWidths = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ___jar_ReqSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ___jar_ActSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ___jar_VirtualView = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ___jar_BorderWidths = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
    int ___jar_iVirtualViewReduce_x = 0;
    int ___jar_iVirtualViewReduce_y = 0;
    int ___jar_iWindowSize_x = 0;
    int ___jar_iWindowSize_y = 0;
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ___jar_UnsizedScrollbarSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ___jar_UnsizedScrollbarSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    result = false;
    // Layout runs only when at least one scroll bar is enabled, and only once while fzt.fyx is
    // still false.
@@ -2027,35 +2027,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      // go through the fzt path. Every early return below clears them again.
      fzt.ggd = true;
      fzt.fyx = true;
-     ___jar_ReqSize.vf = ((short)(((ami.ago.vo.vf - ami.ago.vn.vf) + 1)));
-     ___jar_ReqSize.vg = ((short)(((ami.ago.vo.vg - ami.ago.vn.vg) + 1)));
-     ___jar_UnsizedScrollbarSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(ivz(GlobalContext)));
-     ___jar_BorderWidths = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(ami.agg.ahg.re(amh, GlobalContext)));
-     ___jar_ActSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(ami.agg.ahg.sy(__global.Visuelembase.Cbj(gnf, ___jar_BorderWidths.ahu[0], GlobalContext), GlobalContext)));
-     ___jar_ActSize.vf = ((short)((___jar_ActSize.vf + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp))));
-     ___jar_ActSize.vg = ((short)((___jar_ActSize.vg + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq))));
+     ___jar_ReqSize.X = ((short)(((ami.ago.vo.vf - ami.ago.vn.vf) + 1)));
+     ___jar_ReqSize.Y = ((short)(((ami.ago.vo.vg - ami.ago.vn.vg) + 1)));
+     ___jar_UnsizedScrollbarSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ivz(GlobalContext)));
+     ___jar_BorderWidths = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(ami.agg.ahg.re(amh, GlobalContext)));
+     ___jar_ActSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ami.agg.ahg.sy(__global.Visuelembase.Cbj(gnf, ___jar_BorderWidths.Items[0], GlobalContext), GlobalContext)));
+     ___jar_ActSize.X = ((short)((___jar_ActSize.X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp))));
+     ___jar_ActSize.Y = ((short)((___jar_ActSize.Y + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq))));
      // How far the virtual view must shrink horizontally, never below zero. For example, fzt.iqp =
      // 30, a requested width of 200 and gnf.vf = 180 give Max(0, 30 - 20) = 10.
-     ___jar_iVirtualViewReduce_x = (System.Math.Max(((short)(0)), ((short)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp) - (___jar_ReqSize.vf - gnf.vf))))));
-     ___jar_iVirtualViewReduce_y = (System.Math.Max(((short)(0)), ((short)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq) - (___jar_ReqSize.vg - gnf.vg))))));
+     ___jar_iVirtualViewReduce_x = (System.Math.Max(((short)(0)), ((short)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp) - (___jar_ReqSize.X - gnf.X))))));
+     ___jar_iVirtualViewReduce_y = (System.Math.Max(((short)(0)), ((short)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq) - (___jar_ReqSize.Y - gnf.Y))))));
      // The window width is capped at fzt.iqr. For example, fzt.iqr = 250, gnf.vf = 180 and fzt.iqp
      // = 30 give Min(250, 210) = 210.
-     ___jar_iWindowSize_x = (System.Math.Min(fzt.iqr, (gnf.vf + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp))));
-     ___jar_iWindowSize_y = (System.Math.Min(fzt.iqs, (gnf.vg + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq))));
+     ___jar_iWindowSize_x = (System.Math.Min(fzt.iqr, (gnf.X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp))));
+     ___jar_iWindowSize_y = (System.Math.Min(fzt.iqs, (gnf.Y + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq))));
      // The virtual view starts from the unsized scroll bar size and is reduced by the shrink
      // amount, less whatever the window-size cap already removed. With the numbers above, 10 -
      // (250 - 210) = -30, so the view grows by 30.
-     ___jar_VirtualView.vf = ((short)((___jar_UnsizedScrollbarSize.vf - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((___jar_iVirtualViewReduce_x 
+     ___jar_VirtualView.X = ((short)((___jar_UnsizedScrollbarSize.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((___jar_iVirtualViewReduce_x 
                         - (fzt.iqr - ___jar_iWindowSize_x))))));
-     ___jar_VirtualView.vg = ((short)((___jar_UnsizedScrollbarSize.vg - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((___jar_iVirtualViewReduce_y 
+     ___jar_VirtualView.Y = ((short)((___jar_UnsizedScrollbarSize.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((___jar_iVirtualViewReduce_y 
                         - (fzt.iqs - ___jar_iWindowSize_y))))));
      if ((jal(GlobalContext) == true))
      {
-      ___jar_VirtualView.vf = ((short)((___jar_VirtualView.vf + jaa(GlobalContext))));
+      ___jar_VirtualView.X = ((short)((___jar_VirtualView.X + jaa(GlobalContext))));
      }
      if ((iza(GlobalContext) == true))
      {
-      ___jar_VirtualView.vg = ((short)((___jar_VirtualView.vg + iui)));
+      ___jar_VirtualView.Y = ((short)((___jar_VirtualView.Y + iui)));
      }
      jbt(___jar_iVirtualViewReduce_x, ___jar_iVirtualViewReduce_y, GlobalContext);
      // Row count is the visible height divided by the row height, rounded up: (height + iui - 1) /
@@ -2067,7 +2067,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                     + iui) 
                                     - 1) 
                                     / iui))), GlobalContext);
-     jbv(((short)(((jca(jda(GlobalContext), ___jar_VirtualView.vf, GlobalContext) - 1)))), GlobalContext);
+     jbv(((short)(((jca(jda(GlobalContext), ___jar_VirtualView.X, GlobalContext) - 1)))), GlobalContext);
      // If either of these checks fails, the flags are reset so that a later call can retry the
      // layout. As shown, jqn always returns false, so this branch is always taken.
      if (((jqn(ixm(GlobalContext), GlobalContext) == false) 
@@ -2088,11 +2088,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                     + jcq(GlobalContext))));
      fzt.iqz.ahu[__global.Visuelembase.E.apr].vf = 0;
      fzt.iqz.ahu[__global.Visuelembase.E.apr].vg = 0;
-     fzt.iqz.ahu[__global.Visuelembase.E.aps].vf = (___jar_VirtualView.vf);
+     fzt.iqz.ahu[__global.Visuelembase.E.aps].vf = (___jar_VirtualView.X);
      fzt.iqz.ahu[__global.Visuelembase.E.aps].vg = 0;
-     fzt.iqz.ahu[__global.Visuelembase.E.apt] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(___jar_VirtualView.__getDeepCopy(GlobalContext)));
+     fzt.iqz.ahu[__global.Visuelembase.E.apt] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(___jar_VirtualView.__getDeepCopy(GlobalContext)));
      fzt.iqz.ahu[__global.Visuelembase.E.apu].vf = 0;
-     fzt.iqz.ahu[__global.Visuelembase.E.apu].vg = (___jar_VirtualView.vg);
+     fzt.iqz.ahu[__global.Visuelembase.E.apu].vg = (___jar_VirtualView.Y);
      // jps fills in the region sizes that jpx then reads when it allocates each region, so jps
      // must run first.
      jps(___jar_VirtualView, ___jar_iVirtualViewReduce_x, ___jar_iVirtualViewReduce_y, GlobalContext);
@@ -2232,9 +2232,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
   }
   
-  public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe izw(short ixb, short iom, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle izw(short ixb, short iom, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
    result = (jig.jii[ixb].jkv(iom, GlobalContext));
    return result;
   }
@@ -2329,9 +2329,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe jci(short ixb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle jci(short ixb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
    result = (jig.jii[ixb].jkt(GlobalContext));
    return result;
   }
@@ -2411,18 +2411,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V jqj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint jqj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    short ___jqj_i = 0;
    ___jqj_i = 0;
    // The total width is the sum of all column widths. The height is iui times the jby value of
    // column 0. For example, iui = 20 and a value of 5 give a height of 100.
    for (; (___jqj_i <= (ivn(GlobalContext) - 1)); ___jqj_i++)
    {
-    result.vf = ((short)((result.vf + jbx(___jqj_i, GlobalContext))));
+    result.X = ((short)((result.X + jbx(___jqj_i, GlobalContext))));
    }
-   result.vg = ((short)((iui * jby(0, GlobalContext))));
+   result.Y = ((short)((iui * jby(0, GlobalContext))));
    return result;
   }
   

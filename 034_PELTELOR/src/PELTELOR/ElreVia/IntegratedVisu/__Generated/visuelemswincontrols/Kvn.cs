@@ -23,14 +23,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// Sizes up to four regions in hvc.kzg from lqu. Region 0 is always set, 1 only when liq holds,
     /// 2 only when lkt holds, and 3 only when both hold.
     /// </summary>
-    public virtual void lta(cmpvisuhandler.V lqu, IGlobalContext GlobalContext)
+    public virtual void lta(cmpvisuhandler.VisuPoint lqu, IGlobalContext GlobalContext)
     {
       // lqu is deep-copied first, so the caller's value is never changed here.
-      lqu = (V) lqu.__getDeepCopy(GlobalContext);
-      V origin = new V(GlobalContext);
-      V extent = new V(GlobalContext);
-      Em baseRect = new Em(GlobalContext);
-      Em targetRect = new Em(GlobalContext);
+      lqu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) lqu.__getDeepCopy(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint extent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      ChildSlots baseRect = new ChildSlots(GlobalContext);
+      ChildSlots targetRect = new ChildSlots(GlobalContext);
       short offsetX = 0;
       short offsetY = 0;
       origin = this.lqc(true, GlobalContext);
@@ -39,20 +39,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       targetRect = this.ami.agg.ahg.re(this.kwe, GlobalContext);
       // The offsets are the top-left corner of kwe's rectangle minus that of hvc.kzf's. For
       // example, 130 - 100 gives 30.
-      offsetX  = (short) (targetRect.ahu[(int) 0].vf - baseRect.ahu[(int) 0].vf);
-      offsetY  = (short) (targetRect.ahu[(int) 0].vg - baseRect.ahu[(int) 0].vg);
+      offsetX  = (short) (targetRect.Items[(int) 0].vf - baseRect.Items[(int) 0].vf);
+      offsetY  = (short) (targetRect.Items[(int) 0].vg - baseRect.Items[(int) 0].vg);
       // Sizes count both end points. For example, an origin of 10 and an end of 49 give 49 - 10 +
       // 1 = 40. The cast to short wraps silently if the difference is out of range.
-      this.hvc.kzg[(int) 0].size.vf = (short) (this.ami.agg.ahg.auv(lqu.vf, GlobalContext) - origin.vf + 1);
-      this.hvc.kzg[(int) 0].size.vg = (short) (this.ami.agg.ahg.auu(lqu.vg, GlobalContext) - origin.vg + 1);
+      this.hvc.kzg[(int) 0].size.vf = (short) (this.ami.agg.ahg.auv(lqu.X, GlobalContext) - origin.X + 1);
+      this.hvc.kzg[(int) 0].size.vg = (short) (this.ami.agg.ahg.auu(lqu.Y, GlobalContext) - origin.Y + 1);
       this.hvc.kzg[(int) 0].bjq.vf = offsetX;
       this.hvc.kzg[(int) 0].bjq.vg = offsetY;
       this.hvc.kzg[(int) 0].bym = false;
       this.hvc.kzg[(int) 0].byn = false;
       if (this.liq(GlobalContext))
       {
-        this.hvc.kzg[(int) 1].size.vf = (short) (this.ami.agg.ahg.auv(lqu.vf, GlobalContext) - origin.vf + 1);
-        this.hvc.kzg[(int) 1].size.vg = (short) (extent.vg - origin.vg + 1);
+        this.hvc.kzg[(int) 1].size.vf = (short) (this.ami.agg.ahg.auv(lqu.X, GlobalContext) - origin.X + 1);
+        this.hvc.kzg[(int) 1].size.vg = (short) (extent.Y - origin.Y + 1);
         this.hvc.kzg[(int) 1].bjq.vf = offsetX;
         // Region 1 takes the horizontal offset only. Its vertical offset is pinned at 0.
         this.hvc.kzg[(int) 1].bjq.vg = 0;
@@ -61,8 +61,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
       if (this.lkt(GlobalContext))
       {
-        this.hvc.kzg[(int) 2].size.vf = (short) (extent.vf - origin.vf + 1);
-        this.hvc.kzg[(int) 2].size.vg = (short) (this.ami.agg.ahg.auu(lqu.vg, GlobalContext) - origin.vg + 1);
+        this.hvc.kzg[(int) 2].size.vf = (short) (extent.X - origin.X + 1);
+        this.hvc.kzg[(int) 2].size.vg = (short) (this.ami.agg.ahg.auu(lqu.Y, GlobalContext) - origin.Y + 1);
         // Region 2 mirrors region 1. Its horizontal offset is pinned at 0 and it keeps the
         // vertical offset.
         this.hvc.kzg[(int) 2].bjq.vf = 0;
@@ -73,8 +73,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // A non-short-circuit AND, so liq and lkt are both called again.
       if (this.liq(GlobalContext) & this.lkt(GlobalContext))
       {
-        this.hvc.kzg[(int) 3].size.vf = (short) (extent.vf - origin.vf + 1);
-        this.hvc.kzg[(int) 3].size.vg = (short) (extent.vg - origin.vg + 1);
+        this.hvc.kzg[(int) 3].size.vf = (short) (extent.X - origin.X + 1);
+        this.hvc.kzg[(int) 3].size.vg = (short) (extent.Y - origin.Y + 1);
         this.hvc.kzg[(int) 3].bjq.vf = 0;
         this.hvc.kzg[(int) 3].bjq.vg = 0;
         this.hvc.kzg[(int) 3].bym = true;

@@ -13,13 +13,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		/// <summary>GETTER::FB::Ltv::IsFocusable(keep signature)</summary>
 		bool lvg(IGlobalContext GlobalContext);
 		/// <summary>GETTER::FB::Ltv::Size(keep signature)</summary>
-		Fe lvh(IGlobalContext GlobalContext);
+		VisuRectangle lvh(IGlobalContext GlobalContext);
 		/// <summary>METHOD::FB::Ltv::ContainsPoint</summary>
-		bool ContainsPoint(short kwk, V sz, IGlobalContext GlobalContext);
+		bool ContainsPoint(short kwk, VisuPoint sz, IGlobalContext GlobalContext);
 		/// <summary>GETTER::FB::Ltv::Pos(keep signature)</summary>
-		Fe lvi(IGlobalContext GlobalContext);
+		VisuRectangle lvi(IGlobalContext GlobalContext);
 		/// <summary>GETTER::FB::Ltv::AbsolutePosition(keep signature)</summary>
-		Fe lvj(IGlobalContext GlobalContext);
+		VisuRectangle lvj(IGlobalContext GlobalContext);
 	}
 
 }

@@ -133,7 +133,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		amn = vn.amn;
 		amo = vn.amo;
 		amg = (Eo)vn.amg.__getDeepCopy(GlobalContext);
-		amh = (Em)vn.amh.__getDeepCopy(GlobalContext);
+		amh = (ChildSlots)vn.amh.__getDeepCopy(GlobalContext);
 		mci = (Eo)vn.mci.__getDeepCopy(GlobalContext);
 		mcj = (Eo)vn.mcj.__getDeepCopy(GlobalContext);
 		mck = (BOOL)vn.mck;
@@ -164,7 +164,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		mdo = vn.mdo;
 		lmb = vn.lmb;
 		mdp = (Mdq)vn.mdp.__getDeepCopy(GlobalContext);
-		gvn = (VisuHandler.V)vn.gvn.__getDeepCopy(GlobalContext);
+		gvn = (VisuHandler.VisuPoint)vn.gvn.__getDeepCopy(GlobalContext);
 		gvt = (Ex)vn.gvt.__getDeepCopy(GlobalContext);
 		gvv = vn.gvv;
 		gwe = vn.gwe;
@@ -821,7 +821,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		mgf.SetStaticState(GlobalContext);
 		return rslt;
 	}
-	public virtual BOOL mil(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe og, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual BOOL mil(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL rslt = false;
@@ -864,7 +864,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
 		IECLONGINT vi = g.Visuelembase.Cv.aay;
-		Em i_recArea = new Em(GlobalContext);
+		ChildSlots i_recArea = new ChildSlots(GlobalContext);
 		IECINT i_iLowerLimitValueIndex = (IECINT)0;
 		if (!hll.mco)
 		{
@@ -1039,7 +1039,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		char[] sTxtActual;
 		BOOL bDraw = (IECBOOL)false;
 		IECLONGINT l_Save = 0;
-		Em i_rClipRegion = new Em(GlobalContext);
+		ChildSlots i_rClipRegion = new ChildSlots(GlobalContext);
 		Bf i_hmDrawDC = null;
 		Eo i_recArea = new Eo(GlobalContext);
 		IECINT i_xCurrent = (IECINT)0;
@@ -1055,13 +1055,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECBOOL bCurrentValueValid = (IECBOOL)false;
 		Dna local_fmm_elmid = new Dna(GlobalContext);
 		IECLONGINT l_BackupBackgndColor = 0;
-		VisuHandler.V fOffsetLocal = new VisuHandler.V(GlobalContext);
+		VisuHandler.VisuPoint fOffsetLocal = new VisuHandler.VisuPoint(GlobalContext);
 		IECBOOL vb = (IECBOOL)true;
 		i_hmDrawDC = ami.cb;
-		i_rClipRegion = (Em)amh.__getDeepCopy(GlobalContext);
+		i_rClipRegion = (ChildSlots)amh.__getDeepCopy(GlobalContext);
 		local_fmm_elmid = ami.agg.ahg.rw(GlobalContext);
-		fOffsetLocal.vf = (IECINT)mci.uc;
-		fOffsetLocal.vg = (IECINT)mci.ud;
+		fOffsetLocal.X = (IECINT)mci.uc;
+		fOffsetLocal.Y = (IECINT)mci.ud;
 		ami.agg.ahg.azu(fOffsetLocal, GlobalContext);
 		if (hll.mcp)
 		{
@@ -1069,7 +1069,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			// pixel since the last paint.
 			if (!miz(fOffsetLocal, GlobalContext))
 			{
-				mgl.mgq = (VisuHandler.V)fOffsetLocal.__getDeepCopy(GlobalContext);
+				mgl.mgq = (VisuHandler.VisuPoint)fOffsetLocal.__getDeepCopy(GlobalContext);
 				hll.mcq = (Dna)local_fmm_elmid.__getDeepCopy(GlobalContext);
 				mkt(GlobalContext);
 			}
@@ -1082,7 +1082,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				mgf.amg.vg = (IECINT)((IECINT)1);
 				mgf.hpj(GlobalContext);
 				mck = hll.mco;
-				mgl.mgq = (VisuHandler.V)fOffsetLocal.__getDeepCopy(GlobalContext);
+				mgl.mgq = (VisuHandler.VisuPoint)fOffsetLocal.__getDeepCopy(GlobalContext);
 				hll.mcq = (Dna)local_fmm_elmid.__getDeepCopy(GlobalContext);
 				hll.mcp = (IECBOOL)true;
 			}
@@ -1182,17 +1182,17 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		BOOL rslt = false;
 		IECLONGINT tRet = 0;
-		Em local_fmm_elmid = new Em(GlobalContext);
-		local_fmm_elmid = (Em)amh.__getDeepCopy(GlobalContext);
+		ChildSlots local_fmm_elmid = new ChildSlots(GlobalContext);
+		local_fmm_elmid = (ChildSlots)amh.__getDeepCopy(GlobalContext);
 		rslt = (IECBOOL)ami.agg.ahg.rb(local_fmm_elmid, ami, GlobalContext);
 		return rslt;
 	}
-	public virtual IECLONGINT miy(ShortWrapper hpt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe frc, BoolWrapper mja, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual IECLONGINT miy(ShortWrapper hpt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frc, BoolWrapper mja, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
 		IECLONGINT vi = g.Visuelembase.Cv.aay;
-		Em i_recArea = new Em(GlobalContext);
+		ChildSlots i_recArea = new ChildSlots(GlobalContext);
 		IECINT i_iLowerLimitValueIndex = (IECINT)0;
 		if (!hll.mco)
 		{
@@ -1343,61 +1343,61 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		rslt = (IECDWORD)(vi & 4294967295L);
 		return rslt;
 	}
-	public virtual IECBOOL miz(VisuHandler.V mli, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual IECBOOL miz(VisuHandler.VisuPoint mli, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		IECBOOL bRet = (IECBOOL)false;
 		// This accepts the stored origin if each axis moved by at most one pixel, so rounding
 		// jitter does not count as a move.
-		bRet = (IECBOOL)(mgl.mgq.vf == mli.vf);
-		bRet &= (IECBOOL)(mgl.mgq.vg == mli.vg);
+		bRet = (IECBOOL)(mgl.mgq.vf == mli.X);
+		bRet &= (IECBOOL)(mgl.mgq.vg == mli.Y);
 		if (bRet)
 		{
 			return bRet;
 		}
 		else
 		{
-			bRet = (IECBOOL)(mgl.mgq.vf + 1 == mli.vf);
-			bRet &= (IECBOOL)(mgl.mgq.vg == mli.vg);
+			bRet = (IECBOOL)(mgl.mgq.vf + 1 == mli.X);
+			bRet &= (IECBOOL)(mgl.mgq.vg == mli.Y);
 			if (bRet)
 			{
 				return bRet;
 			}
 			else
 			{
-				bRet = (IECBOOL)(mgl.mgq.vf == mli.vf);
-				bRet &= (IECBOOL)(mgl.mgq.vg + 1 == mli.vg);
+				bRet = (IECBOOL)(mgl.mgq.vf == mli.X);
+				bRet &= (IECBOOL)(mgl.mgq.vg + 1 == mli.Y);
 				if (bRet)
 				{
 					return bRet;
 				}
 				else
 				{
-					bRet = (IECBOOL)(mgl.mgq.vf + 1 == mli.vf);
-					bRet &= (IECBOOL)(mgl.mgq.vg + 1 == mli.vg);
+					bRet = (IECBOOL)(mgl.mgq.vf + 1 == mli.X);
+					bRet &= (IECBOOL)(mgl.mgq.vg + 1 == mli.Y);
 					if (bRet)
 					{
 						return bRet;
 					}
 					else
 					{
-						bRet = (IECBOOL)(mgl.mgq.vf - 1 == mli.vf);
-						bRet &= (IECBOOL)(mgl.mgq.vg == mli.vg);
+						bRet = (IECBOOL)(mgl.mgq.vf - 1 == mli.X);
+						bRet &= (IECBOOL)(mgl.mgq.vg == mli.Y);
 						if (bRet)
 						{
 							return bRet;
 						}
 						else
 						{
-							bRet = (IECBOOL)(mgl.mgq.vf == mli.vf);
-							bRet &= (IECBOOL)(mgl.mgq.vg - 1 == mli.vg);
+							bRet = (IECBOOL)(mgl.mgq.vf == mli.X);
+							bRet &= (IECBOOL)(mgl.mgq.vg - 1 == mli.Y);
 							if (bRet)
 							{
 								return bRet;
 							}
 							else
 							{
-								bRet = (IECBOOL)(mgl.mgq.vf - 1 == mli.vf);
-								bRet &= (IECBOOL)(mgl.mgq.vg - 1 == mli.vg);
+								bRet = (IECBOOL)(mgl.mgq.vf - 1 == mli.X);
+								bRet &= (IECBOOL)(mgl.mgq.vg - 1 == mli.Y);
 								if (bRet)
 								{
 									return bRet;
@@ -1416,8 +1416,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
 		IECINT i_iIndex = (IECINT)0;
-		Em i_recArea = new Em(GlobalContext);
-		VisuHandler.Fe i_rcFr = new VisuHandler.Fe(GlobalContext);
+		ChildSlots i_recArea = new ChildSlots(GlobalContext);
+		VisuHandler.VisuRectangle i_rcFr = new VisuHandler.VisuRectangle(GlobalContext);
 		IECLONGINT tRet = g.Visuelembase.Cv.aay;
 		Eo i_Surround = new Eo(GlobalContext);
 		IECBOOL dummy = (IECBOOL)false;
@@ -1440,7 +1440,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					if (w_Event == g.Visuelembase.Cv.aan)
 					{
 						ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
-						VisuHandler.Fe dummyRect = i_rcFr;
+						VisuHandler.VisuRectangle dummyRect = i_rcFr;
 						BoolWrapper dummyBool = new BoolWrapper(dummy);
 						rslt = (IECDWORD)(miy(dummyShort, dummyRect, dummyBool, GlobalContext) & 4294967295L);
 						i_iIndex = (IECINT)dummyShort.value;
@@ -1454,7 +1454,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							if (hll.mco)
 							{
 								ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
-								VisuHandler.Fe dummyRect = i_rcFr;
+								VisuHandler.VisuRectangle dummyRect = i_rcFr;
 								BoolWrapper dummyBool = new BoolWrapper(dummy);
 								rslt = (IECDWORD)(miy(dummyShort, dummyRect, dummyBool, GlobalContext) & 4294967295L);
 								i_iIndex = (IECINT)dummyShort.value;
@@ -1487,7 +1487,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								else
 								{
 									ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
-									VisuHandler.Fe dummyRect = i_rcFr;
+									VisuHandler.VisuRectangle dummyRect = i_rcFr;
 									BoolWrapper dummyBool = new BoolWrapper(dummy);
 									rslt = (IECDWORD)(miy(dummyShort, dummyRect, dummyBool, GlobalContext) & 4294967295L);
 									i_iIndex = (IECINT)dummyShort.value;
@@ -1510,7 +1510,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				i_iIndex = (IECINT)mae;
 				g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
-				g.Visuelembase.Bq(ami, uy, (VisuHandler.Fe)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
+				g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 				uy.afq = this;
 				return rslt;
 			}
@@ -1539,7 +1539,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
 			}
-			g.Visuelembase.Bq(ami, uy, (VisuHandler.Fe)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
+			g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 			uy.afq = this;
 			g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 			mae = (IECINT)i_iIndex;
@@ -1580,10 +1580,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 		}
 	}
-	public virtual void mjj(Bf qp, Em amq, Eo mko, Eo lyn, Eo joq, Ed anc, Ea and, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual void mjj(Bf qp, ChildSlots amq, Eo mko, Eo lyn, Eo joq, Ed anc, Ea and, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
-		amq = (Em)amq.__getDeepCopy(GlobalContext);
+		amq = (ChildSlots)amq.__getDeepCopy(GlobalContext);
 		mko = (Eo)mko.__getDeepCopy(GlobalContext);
 		lyn = (Eo)lyn.__getDeepCopy(GlobalContext);
 		joq = (Eo)joq.__getDeepCopy(GlobalContext);
@@ -2022,8 +2022,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL res = false;
-		VisuHandler.Fe i_rcFromWindowRoot = new VisuHandler.Fe(GlobalContext);
-		VisuHandler.Fe i_rcActual = new VisuHandler.Fe(GlobalContext);
+		VisuHandler.VisuRectangle i_rcFromWindowRoot = new VisuHandler.VisuRectangle(GlobalContext);
+		VisuHandler.VisuRectangle i_rcActual = new VisuHandler.VisuRectangle(GlobalContext);
 		BOOL callUpdateScreen = (IECBOOL)false;
 		IECLONGINT checksum = 0;
 		checksum = (IECDWORD)((IECLONGINT)mkv(GlobalContext) & 4294967295L);
@@ -2052,7 +2052,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					ami.agg.bx.tf(hll.mdb, GlobalContext);
 				}
-				hll.mdb = (VisuHandler.Fe)(i_rcFromWindowRoot.__getDeepCopy(GlobalContext));
+				hll.mdb = (VisuHandler.VisuRectangle)(i_rcFromWindowRoot.__getDeepCopy(GlobalContext));
 			}
 		}
 		return res;
@@ -2083,9 +2083,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		return res;
 	}
-	public virtual BOOL mkg(IECLONGINT nb, Em amq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual BOOL mkg(IECLONGINT nb, ChildSlots amq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
-		amq = (Em)amq.__getDeepCopy(GlobalContext);
+		amq = (ChildSlots)amq.__getDeepCopy(GlobalContext);
 		BOOL res = false;
 		IECLONGINT tRet = 0;
 		res = (IECBOOL)ami.agg.ahg.rb(amq, ami, GlobalContext);
@@ -2144,10 +2144,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			mhb = 101;
 		}
 	}
-	public virtual VisuHandler.Fe mkj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual VisuHandler.VisuRectangle mkj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
-		VisuHandler.Fe rslt = new VisuHandler.Fe(GlobalContext);
+		VisuHandler.VisuRectangle rslt = new VisuHandler.VisuRectangle(GlobalContext);
 		rslt = ami.agg.ahg.sw(mkw(GlobalContext), GlobalContext);
 		if (!(kkh == 8))
 		{
@@ -2155,10 +2155,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		return rslt;
 	}
-	public override VisuHandler.Fe mfk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override VisuHandler.VisuRectangle mfk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
-		VisuHandler.Fe rslt = new VisuHandler.Fe(GlobalContext);
+		VisuHandler.VisuRectangle rslt = new VisuHandler.VisuRectangle(GlobalContext);
 		rslt = g.Visuelembase.Cg(amh, GlobalContext);
 		return rslt;
 	}
@@ -2188,7 +2188,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL bRet = (IECBOOL)false;
 		Dus i_param = new Dus(GlobalContext);
-		VisuHandler.V i_extendedOffset = new VisuHandler.V(GlobalContext);
+		VisuHandler.VisuPoint i_extendedOffset = new VisuHandler.VisuPoint(GlobalContext);
 		i_param.ahn = ami.agg.ahn;
 		i_param.dvk = bls;
 		i_param.alb(GlobalContext);
@@ -2198,10 +2198,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			i_extendedOffset = g.Visuelembase.Cal(i_param, ami.agg.ahg.bio(GlobalContext), GlobalContext);
 			// The vertical offset is negated before it is applied, so the list content moves
 			// against the direction of the gesture.
-			i_extendedOffset.vg = (IECINT)(-i_extendedOffset.vg);
+			i_extendedOffset.Y = (IECINT)(-i_extendedOffset.Y);
 			// The scroll state has to change before mkd rebuilds the layer, because hvb reads mgn
 			// and mcw to size it.
-			mkb(i_extendedOffset.vg, GlobalContext);
+			mkb(i_extendedOffset.Y, GlobalContext);
 			mkd(GlobalContext);
 			ami.agg.dte.bkg(GlobalContext);
 			bRet = (IECBOOL)true;
@@ -2265,8 +2265,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL bRet = false;
-		VisuHandler.V i_offsetTopLeftRelativeVisuRoot = new VisuHandler.V(GlobalContext);
-		Em rcTemp = new Em(GlobalContext);
+		VisuHandler.VisuPoint i_offsetTopLeftRelativeVisuRoot = new VisuHandler.VisuPoint(GlobalContext);
+		ChildSlots rcTemp = new ChildSlots(GlobalContext);
 		IECINT i_iIndex = (IECINT)0;
 		Eo i_msRect = new Eo(GlobalContext);
 		IVisualElementIEC q_visuelem = null;
@@ -2425,8 +2425,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
 		IECINT i_iIndex = (IECINT)0;
-		VisuHandler.Fe i_rcFr = new VisuHandler.Fe(GlobalContext);
-		Em i_recArea = new Em(GlobalContext);
+		VisuHandler.VisuRectangle i_rcFr = new VisuHandler.VisuRectangle(GlobalContext);
+		ChildSlots i_recArea = new ChildSlots(GlobalContext);
 		Eo i_Surround = new Eo(GlobalContext);
 		if (w_pDData[w_WdgIndex] == w_WDG)
 		{
@@ -2438,7 +2438,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				if (i_iIndex >= 0 & i_iIndex <= mdo + 1)
 				{
 					uy.afq = this;
-					rslt = (IECDWORD)(g.Visuelembase.Bq(ami, uy, (VisuHandler.Fe)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
+					rslt = (IECDWORD)(g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
 					if (i_iIndex == 0)
 					{
 						g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
@@ -2541,27 +2541,27 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 	}
-	public virtual VisuHandler.Fe mkw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual VisuHandler.VisuRectangle mkw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
-		VisuHandler.Fe rslt = new VisuHandler.Fe(GlobalContext);
-		VisuHandler.Fe tRcSelectionList = new VisuHandler.Fe(GlobalContext);
+		VisuHandler.VisuRectangle rslt = new VisuHandler.VisuRectangle(GlobalContext);
+		VisuHandler.VisuRectangle tRcSelectionList = new VisuHandler.VisuRectangle(GlobalContext);
 		if (!hll.mco)
 		{
-			tRcSelectionList.vn.vf = (IECINT)mci.vf;
-			tRcSelectionList.vn.vg = (IECINT)((IECINT)mci.vg + (IECINT)mci.ud);
-			tRcSelectionList.vo.vf = (IECINT)((IECINT)((IECINT)mci.vf + (IECINT)mci.uc) - (IECINT)1);
-			tRcSelectionList.vo.vg = (IECINT)((IECINT)tRcSelectionList.vn.vg + (IECINT)((IECINT)mdo * (IECINT)lmb));
+			tRcSelectionList.TopLeft.X = (IECINT)mci.vf;
+			tRcSelectionList.TopLeft.Y = (IECINT)((IECINT)mci.vg + (IECINT)mci.ud);
+			tRcSelectionList.BottomRight.X = (IECINT)((IECINT)((IECINT)mci.vf + (IECINT)mci.uc) - (IECINT)1);
+			tRcSelectionList.BottomRight.Y = (IECINT)((IECINT)tRcSelectionList.TopLeft.Y + (IECINT)((IECINT)mdo * (IECINT)lmb));
 		}
 		else
 		{
-			tRcSelectionList.vn.vf = (IECINT)mci.vf;
+			tRcSelectionList.TopLeft.X = (IECINT)mci.vf;
 			// Upward lists reserve mdo * lmb pixels above the box. Downward lists reserve them
 			// below it.
-			tRcSelectionList.vn.vg = (IECINT)((IECINT)mci.vg - (IECINT)((IECINT)mdo * (IECINT)lmb));
-			tRcSelectionList.vo.vf = (IECINT)((IECINT)((IECINT)mci.vf + (IECINT)mci.uc) - (IECINT)1);
-			tRcSelectionList.vo.vg = (IECINT)mci.vg;
+			tRcSelectionList.TopLeft.Y = (IECINT)((IECINT)mci.vg - (IECINT)((IECINT)mdo * (IECINT)lmb));
+			tRcSelectionList.BottomRight.X = (IECINT)((IECINT)((IECINT)mci.vf + (IECINT)mci.uc) - (IECINT)1);
+			tRcSelectionList.BottomRight.Y = (IECINT)mci.vg;
 		}
-		rslt = (VisuHandler.Fe)(tRcSelectionList.__getDeepCopy(GlobalContext));
+		rslt = (VisuHandler.VisuRectangle)(tRcSelectionList.__getDeepCopy(GlobalContext));
 		return rslt;
 	}
 	public virtual void mkx(Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -2604,7 +2604,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		Eo targetRect = new Eo(GlobalContext);
 		Bf i_hmDrawDC = null;
 		Eo i_recArea = new Eo(GlobalContext);
-		Em i_rClipRegion = new Em(GlobalContext);
+		ChildSlots i_rClipRegion = new ChildSlots(GlobalContext);
 		Eo rcTemp = new Eo(GlobalContext);
 		IECINT i_iIndex = (IECINT)0;
 		Eo r_actualClipRect = new Eo(GlobalContext);
@@ -2650,11 +2650,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL bRet = false;
-		VisuHandler.V i_offsetTopLeftRelativeVisuRoot = new VisuHandler.V(GlobalContext);
-		Em i_r2 = new Em(GlobalContext);
-		Em i_sizeSurrounding = new Em(GlobalContext);
+		VisuHandler.VisuPoint i_offsetTopLeftRelativeVisuRoot = new VisuHandler.VisuPoint(GlobalContext);
+		ChildSlots i_r2 = new ChildSlots(GlobalContext);
+		ChildSlots i_sizeSurrounding = new ChildSlots(GlobalContext);
 		Ff p_visuelem = gwf;
-		VisuHandler.Fe rFrame = new VisuHandler.Fe(GlobalContext);
+		VisuHandler.VisuRectangle rFrame = new VisuHandler.VisuRectangle(GlobalContext);
 		bRet = (IECBOOL)false;
 		if (!gxr.ue & !gxr.agy)
 		{
@@ -2737,8 +2737,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__IecString str_NamespaceLang = new __IecString(255);
 		__IecString l_pStringIdent = null;
 		IECINT i_iIndex = (IECINT)0;
-		VisuHandler.V i_ptTopLeft = new VisuHandler.V(GlobalContext);
-		VisuHandler.V i_ptBottomRight = new VisuHandler.V(GlobalContext);
+		VisuHandler.VisuPoint i_ptTopLeft = new VisuHandler.VisuPoint(GlobalContext);
+		VisuHandler.VisuPoint i_ptBottomRight = new VisuHandler.VisuPoint(GlobalContext);
 		sLel = (__IecString)ipx;
 		gxr = (Ef)hkw.__getDeepCopy(GlobalContext);
 		if (mhr.mht == 1)
@@ -2857,10 +2857,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			mcj.uc = (IECINT)((IECINT)mcj.uc - (IECINT)1);
 			mcj.ud = (IECINT)((IECINT)mcj.ud - 1);
 		}
-		i_ptTopLeft.vf = (IECINT)amg.vf;
-		i_ptTopLeft.vg = (IECINT)amg.vg;
-		i_ptBottomRight.vf = (IECINT)(amg.vf + amg.uc);
-		i_ptBottomRight.vg = (IECINT)(amg.vg + amg.ud);
+		i_ptTopLeft.X = (IECINT)amg.vf;
+		i_ptTopLeft.Y = (IECINT)amg.vg;
+		i_ptBottomRight.X = (IECINT)(amg.vf + amg.uc);
+		i_ptBottomRight.Y = (IECINT)(amg.vg + amg.ud);
 		g.Visuelembase.Cq(i_ptTopLeft, i_ptBottomRight, amh, GlobalContext);
 		if (mgl.hdo)
 		{
@@ -2952,8 +2952,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		BOOL res = false;
 		Bf i_hmDrawDC = null;
 		Eo i_recArea = new Eo(GlobalContext);
-		Em i_rClipRegion = new Em(GlobalContext);
-		Em i_rDisabledClipRegion = new Em(GlobalContext);
+		ChildSlots i_rClipRegion = new ChildSlots(GlobalContext);
+		ChildSlots i_rDisabledClipRegion = new ChildSlots(GlobalContext);
 		Ed fmm_arcid = new Ed(GlobalContext);
 		Ea fmm_andelmapid = new Ea(GlobalContext);
 		Eo i_rCaptRect = new Eo(GlobalContext);
@@ -2962,8 +2962,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__IecString wert = null;
 		Eo i_rTextRect = new Eo(GlobalContext);
 		En localParameterArea = new En(GlobalContext);
-		VisuHandler.V[] argt_rect;
-		Em argt_rc;
+		VisuHandler.VisuPoint[] argt_rect;
+		ChildSlots argt_rc;
 		Ed argt_arcid;
 		IECINT argt_dwindex;
 		Eo argt_recArea;
@@ -2971,10 +2971,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECINT argt_w_HiIndex;
 		Ea argt_andid;
 		Ea argt_and;
-		argt_rect = new VisuHandler.V[2];
-		argt_rect[0] = new VisuHandler.V(GlobalContext);
-		argt_rect[1] = new VisuHandler.V(GlobalContext);
-		argt_rc = new Em(GlobalContext);
+		argt_rect = new VisuHandler.VisuPoint[2];
+		argt_rect[0] = new VisuHandler.VisuPoint(GlobalContext);
+		argt_rect[1] = new VisuHandler.VisuPoint(GlobalContext);
+		argt_rc = new ChildSlots(GlobalContext);
 		argt_arcid = new Ed(GlobalContext);
 		argt_dwindex = 0;
 		argt_recArea = new Eo(GlobalContext);
@@ -2982,7 +2982,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		argt_w_HiIndex = 0;
 		argt_andid = new Ea(GlobalContext);
 		i_rClipRegion = g.Visuelembase.Cgp(cqq(GlobalContext), GlobalContext);
-		i_rDisabledClipRegion = (Em)(i_rClipRegion.__getDeepCopy(GlobalContext));
+		i_rDisabledClipRegion = (ChildSlots)(i_rClipRegion.__getDeepCopy(GlobalContext));
 		g.Visuelembase.Bi(i_rClipRegion, 0, 0, 1, 1, GlobalContext);
 		if ((nb & 2L) != 0)
 		{
@@ -3053,19 +3053,19 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					argt_andid = (Ea)fmm_andelmapid.__getDeepCopy(GlobalContext);
 					if (!(kkh == 10) & !(kkh == 9))
 					{
-						argt_rect[0].vf = (IECINT)(i_recArea.vf + i_recArea.uc);
-						argt_rect[0].vg = (IECINT)(i_recArea.vg + 8);
-						argt_rect[1].vf = (IECINT)(i_recArea.vf + i_recArea.uc);
-						argt_rect[1].vg = (IECINT)(i_recArea.vg + i_recArea.ud - 1);
+						argt_rect[0].X = (IECINT)(i_recArea.vf + i_recArea.uc);
+						argt_rect[0].Y = (IECINT)(i_recArea.vg + 8);
+						argt_rect[1].X = (IECINT)(i_recArea.vf + i_recArea.uc);
+						argt_rect[1].Y = (IECINT)(i_recArea.vg + i_recArea.ud - 1);
 						fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)4287662983L);
 						localParameterArea.fl = 2;
 						localParameterArea.ahv = argt_rect;
 						ami.agg.ahg.su(localParameterArea, GlobalContext);
 						ami.agg.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
-						argt_rect[0].vf = (IECINT)(i_recArea.vf + 8);
-						argt_rect[0].vg = (IECINT)(i_recArea.vg + i_recArea.ud);
-						argt_rect[1].vf = (IECINT)(i_recArea.vf + i_recArea.uc - 1);
-						argt_rect[1].vg = (IECINT)(i_recArea.vg + i_recArea.ud);
+						argt_rect[0].X = (IECINT)(i_recArea.vf + 8);
+						argt_rect[0].Y = (IECINT)(i_recArea.vg + i_recArea.ud);
+						argt_rect[1].X = (IECINT)(i_recArea.vf + i_recArea.uc - 1);
+						argt_rect[1].Y = (IECINT)(i_recArea.vg + i_recArea.ud);
 						ami.agg.ahg.su(localParameterArea, GlobalContext);
 						ami.agg.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
 					}
@@ -3100,7 +3100,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					{
 						g.Visuelembase.Hj(mci, i_rClipRegion, GlobalContext);
 					}
-					argt_rc = (Em)(i_rClipRegion.__getDeepCopy(GlobalContext));
+					argt_rc = (ChildSlots)(i_rClipRegion.__getDeepCopy(GlobalContext));
 					g.Visuelembase.Bt(i_rClipRegion, mde.vi, GlobalContext);
 					// The focus frame is inset by mdd on all sides before it is drawn, and it is
 					// drawn only once per request, because mdc is cleared.
@@ -3121,8 +3121,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		BOOL res = false;
 		Ceg fbInputDrawhandle = bki as Ceg;
 		Dtg i_prop = new Dtg(GlobalContext);
-		VisuHandler.V i_offset = new VisuHandler.V(GlobalContext);
-		VisuHandler.Fe i_rcFr = new VisuHandler.Fe(GlobalContext);
+		VisuHandler.VisuPoint i_offset = new VisuHandler.VisuPoint(GlobalContext);
+		VisuHandler.VisuRectangle i_rcFr = new VisuHandler.VisuRectangle(GlobalContext);
 		Dna fmm_elmid = new Dna(GlobalContext);
 		if (hll.mcn & mgg & !(hll == g.Visuelembase.E.yd))
 		{
@@ -3150,8 +3150,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				// The layer content is shifted up by the scroll offset, converted to device units.
 				i_prop.bjq.vg = (IECINT)(-ami.agg.ahg.cgf(hll.mcr.mcv.vg, GlobalContext));
 				i_prop.bjv = 1f;
-				i_offset.vf = (IECINT)ami.agg.ahg.bzj(hll.mcr.mcv.uc, GlobalContext);
-				i_offset.vg = (IECINT)ami.agg.ahg.cgf(hll.mcr.mcv.ud, GlobalContext);
+				i_offset.X = (IECINT)ami.agg.ahg.bzj(hll.mcr.mcv.uc, GlobalContext);
+				i_offset.Y = (IECINT)ami.agg.ahg.cgf(hll.mcr.mcv.ud, GlobalContext);
 				bki.bjz(mkw(GlobalContext), i_offset, i_prop, GlobalContext);
 				if (hll.mcr.mct)
 				{

@@ -267,10 +267,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool udResult = false;
             return udResult;
         }
-        public virtual cmpvisuhandler.Fe obr(short nlq, ConvertedIECCode.IGlobalContext
+        public virtual cmpvisuhandler.VisuRectangle obr(short nlq, ConvertedIECCode.IGlobalContext
                 GlobalContext)
         {
-            cmpvisuhandler.Fe udResult = new cmpvisuhandler.Fe(GlobalContext);
+            cmpvisuhandler.VisuRectangle udResult = new cmpvisuhandler.VisuRectangle(GlobalContext);
             udResult = nvi(nlq, GlobalContext).oer(GlobalContext);
             return udResult;
         }

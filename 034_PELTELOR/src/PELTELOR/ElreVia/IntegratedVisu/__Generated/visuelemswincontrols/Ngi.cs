@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    amn = __s.amn;
    amo = __s.amo;
    amg = (Eo)__s.amg.__getDeepCopy(GlobalContext);
-   amh = (Em)__s.amh.__getDeepCopy(GlobalContext);
+   amh = (ChildSlots)__s.amh.__getDeepCopy(GlobalContext);
    mng = (Eo)__s.mng.__getDeepCopy(GlobalContext);
    mnh = (Eo)__s.mnh.__getDeepCopy(GlobalContext);
    mni = __s.mni;
@@ -142,7 +142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    lwz = __s.lwz;
    mop = (Moq)__s.mop.__getDeepCopy(GlobalContext);
    mqo = (Ftp)__s.mqo.__getDeepCopy(GlobalContext);
-   heh = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)__s.heh.__getDeepCopy(GlobalContext);
+   heh = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__s.heh.__getDeepCopy(GlobalContext);
    hen = (Ex)__s.hen.__getDeepCopy(GlobalContext);
    hep = __s.hep;
    hey = __s.hey;
@@ -700,10 +700,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    // The point is deep-copied first so that the caller's object is never changed.
-   sz = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)sz).__getDeepCopy(GlobalContext);
+   sz = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz).__getDeepCopy(GlobalContext);
    bool ContainsPoint = false;
-   Em visibleRect = new Em(GlobalContext);
-   Em bounds = new Em(GlobalContext);
+   ChildSlots visibleRect = new ChildSlots(GlobalContext);
+   ChildSlots bounds = new ChildSlots(GlobalContext);
    if(nhn.mnl) {
     visibleRect = ami.agg.ahg.re(amh,GlobalContext);
    }
@@ -711,7 +711,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     __GlobVarAccess.Visuelembase.Hj(mng,bounds,GlobalContext);
     visibleRect = ami.agg.ahg.re(bounds,GlobalContext);
    }
-   ContainsPoint = __GlobVarAccess.Visuelembase.Cl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)sz,visibleRect,GlobalContext);
+   ContainsPoint = __GlobVarAccess.Visuelembase.Cl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz,visibleRect,GlobalContext);
    return ContainsPoint;
   }
   public virtual void nhu (short ldd, short kvk, IGlobalContext GlobalContext)
@@ -975,7 +975,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool amv = false;
    char[] rawText;
    long imageColor = 0;
-   Em rect = new Em(GlobalContext);
+   ChildSlots rect = new ChildSlots(GlobalContext);
    Bf clip = null;
    Eo buttonRect = new Eo(GlobalContext);
    short spareIndex = 0;
@@ -997,7 +997,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    Ak spareHandle = null;
    long imageFlags = __GlobVarAccess.Visuelembase.E.yb;
    Ej imageTextProps = new Ej(GlobalContext);
-   Em imageRect = new Em(GlobalContext);
+   ChildSlots imageRect = new ChildSlots(GlobalContext);
    short centerX = 0;
    short edge = 0;
    Eg imageTexts = new Eg(GlobalContext);
@@ -1008,7 +1008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    Eb dynamicTexts = new Eb(GlobalContext);
    IVisuTextTranslator translator = null;
    clip = ami.cb;
-   rect = (Em)amh.__getDeepCopy(GlobalContext);
+   rect = (ChildSlots)amh.__getDeepCopy(GlobalContext);
    nhn.mnq = ami.agg.ahg.rw(GlobalContext);
    // Whether the popup opens upward is decided only once, through nhn.mno, on the first paint that
    // has an ami.
@@ -1118,17 +1118,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
            if(ngl.lwe.lwg[column].lyq.bbw) {
             imageFlags = imageFlags|__GlobVarAccess.Visuelembase.E.yc;
            }
-           imageRect = (Em)rect.__getDeepCopy(GlobalContext);
+           imageRect = (ChildSlots)rect.__getDeepCopy(GlobalContext);
            if(ngl.lwe.lwg[column].lyq.lvk==1) {
             // An image with lvk == 1 is centred and limited to one row height (lwz) wide, within
             // the cell. For example, a cell from 0 to 100 with lwz = 20 gives 40 to 60.
-            centerX=(short)(imageRect.ahu[__GlobVarAccess.Visuelembase.E.apr].vf + (imageRect.ahu[__GlobVarAccess.Visuelembase.E.aps].vf - imageRect.ahu[__GlobVarAccess.Visuelembase.E.apr].vf)/2);
-            edge = System.Math.Max((short)(centerX - lwz/2),imageRect.ahu[__GlobVarAccess.Visuelembase.E.apr].vf);
-            imageRect.ahu[__GlobVarAccess.Visuelembase.E.apr].vf = edge;
-            imageRect.ahu[__GlobVarAccess.Visuelembase.E.apu].vf = edge;
-            edge = System.Math.Min((short)(centerX + lwz/2),imageRect.ahu[__GlobVarAccess.Visuelembase.E.aps].vf);
-            imageRect.ahu[__GlobVarAccess.Visuelembase.E.aps].vf = edge;
-            imageRect.ahu[__GlobVarAccess.Visuelembase.E.apt].vf = edge;
+            centerX=(short)(imageRect.Items[__GlobVarAccess.Visuelembase.E.apr].vf + (imageRect.Items[__GlobVarAccess.Visuelembase.E.aps].vf - imageRect.Items[__GlobVarAccess.Visuelembase.E.apr].vf)/2);
+            edge = System.Math.Max((short)(centerX - lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.E.apr].vf);
+            imageRect.Items[__GlobVarAccess.Visuelembase.E.apr].vf = edge;
+            imageRect.Items[__GlobVarAccess.Visuelembase.E.apu].vf = edge;
+            edge = System.Math.Min((short)(centerX + lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.E.aps].vf);
+            imageRect.Items[__GlobVarAccess.Visuelembase.E.aps].vf = edge;
+            imageRect.Items[__GlobVarAccess.Visuelembase.E.apt].vf = edge;
             imageFlags = imageFlags|__GlobVarAccess.Visuelembase.E.xx;
            }
            else  {
@@ -1184,21 +1184,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    return amv;
   }
-  public virtual Fe myi (IGlobalContext GlobalContext)
+  public virtual VisuRectangle myi (IGlobalContext GlobalContext)
   {
-   Fe myi = new Fe(GlobalContext);
+   VisuRectangle myi = new VisuRectangle(GlobalContext);
    return myi;
   }
   /// <summary>
   /// mye moves the focus one row up. At row 0 it scrolls up when the list is scrolled, or otherwise
   /// returns the focus to the field (hys becomes 0) and puts the field's rectangle into fxs.
   /// </summary>
-  public virtual long mye (ShortWrapper hys, ShortWrapper kvk, Fe fxs, IGlobalContext GlobalContext)
+  public virtual long mye (ShortWrapper hys, ShortWrapper kvk, VisuRectangle fxs, IGlobalContext GlobalContext)
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    long mye = 0;
    long result = __GlobVarAccess.Visuelembase.Cv.aay;
-   Em rect = new Em(GlobalContext);
+   ChildSlots rect = new ChildSlots(GlobalContext);
    if(hys.value>=0 &  hys.value<=2) {
     if(nhn.mnl) {
      if(!(hys.value<1)) {
@@ -1212,7 +1212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        else  if(kvk.value==0 &  ngl.kxp==0) {
         hys.value = 0;
         __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-        global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe VAR_ltk_49 = fxs;
+        global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_ltk_49 = fxs;
         VAR_ltk_49.__MOVE(__GlobVarAccess.Visuelembase.Cg(rect,GlobalContext),GlobalContext);
         result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
        }
@@ -1225,7 +1225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        if(kvk.value==0 &  ngl.kxp==0) {
         hys.value = 0;
         __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-        global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe VAR_ltl_50 = fxs;
+        global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_ltl_50 = fxs;
         VAR_ltl_50.__MOVE(__GlobVarAccess.Visuelembase.Cg(rect,GlobalContext),GlobalContext);
         result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
        }
@@ -1263,8 +1263,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    long ads = 0;
    short focusState = 0;
-   Em rect = new Em(GlobalContext);
-   Fe focusRect = new Fe(GlobalContext);
+   ChildSlots rect = new ChildSlots(GlobalContext);
+   VisuRectangle focusRect = new VisuRectangle(GlobalContext);
    long result = __GlobVarAccess.Visuelembase.Cv.aay;
    Eo bounds = new Eo(GlobalContext);
    short spare = 0;
@@ -1286,7 +1286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      else  if(acf == __GlobVarAccess.Visuelembase.Cv.aan) {
       ShortWrapper VAR_hys_57 = new ShortWrapper(focusState);
 		ShortWrapper VAR_kvk_58 = new ShortWrapper(row);
-		  global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe VAR_tmp_59;
+		  global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_tmp_59;
 		VAR_tmp_59 = focusRect;
 		long VAR_res_60 = mye(VAR_hys_57,VAR_kvk_58,VAR_tmp_59,GlobalContext);
 		focusState = VAR_hys_57.value;
@@ -1316,7 +1316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       else  {
        ShortWrapper VAR_hys_65 = new ShortWrapper(focusState);
 		ShortWrapper VAR_kvk_66 = new ShortWrapper(row);
-		  global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe VAR_tmp_67;
+		  global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_tmp_67;
 		VAR_tmp_67 = focusRect;
 		long VAR_res_68 = mye(VAR_hys_65,VAR_kvk_66,VAR_tmp_67,GlobalContext);
 		focusState = VAR_hys_65.value;
@@ -1382,7 +1382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
      nhj = row;
     }
-    __GlobVarAccess.Visuelembase.Bq(ami,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
+    __GlobVarAccess.Visuelembase.Bq(ami,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
     uy.afq = this;
     __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
     mlc = focusState;
@@ -1406,7 +1406,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool cqn = false;
    Bf clip = null;
    Eo bounds = new Eo(GlobalContext);
-   Em rect = new Em(GlobalContext);
+   ChildSlots rect = new ChildSlots(GlobalContext);
    Ed fill = new Ed(GlobalContext);
    Ea colors = new Ea(GlobalContext);
    __IecString text1 = null;
@@ -1416,14 +1416,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short index = 0;
    Eo outerRect = new Eo(GlobalContext);
    En line = new En(GlobalContext);
-   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V[] points;
+   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points;
    __IecString text3;
    Eg texts;
    long flags;
    Ej textProps;
    IVisuTextTranslator translator;
    __IecString text4;
-   Em focusRect = new Em(GlobalContext);
+   ChildSlots focusRect = new ChildSlots(GlobalContext);
    Ed focusFill = new Ed(GlobalContext);
    short focusState = 0;
    Eo focusBounds = new Eo(GlobalContext);
@@ -1437,15 +1437,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    dims = new int[1];
    dims[0] = 2;
    points = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(dims,GlobalContext);
-   points[0] = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-   points[1] = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+   points[0] = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+   points[1] = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    text3 = new __IecString();
    texts = new Eg(GlobalContext);
    flags = 0;
    textProps = new Ej(GlobalContext);
    translator = null;
    text4 = new __IecString();
-   focusRect = new Em(GlobalContext);
+   focusRect = new ChildSlots(GlobalContext);
    focusFill = new Ed(GlobalContext);
    focusState = 0;
    focusBounds = new Eo(GlobalContext);
@@ -1484,7 +1484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       drawFocus = true;
      }
      if(drawFocus) {
-      focusRect = (Em)rect.__getDeepCopy(GlobalContext);
+      focusRect = (ChildSlots)rect.__getDeepCopy(GlobalContext);
       __GlobVarAccess.Visuelembase.Bt(rect,moe.vi,GlobalContext);
       __GlobVarAccess.Visuelembase.Bi(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
       if(ami.agg.ahg.rb(rect,ami,GlobalContext)) {
@@ -1514,8 +1514,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    bool cmc = false;
    long flags = 0;
-   Em rect = new Em(GlobalContext);
-   rect = (Em)amh.__getDeepCopy(GlobalContext);
+   ChildSlots rect = new ChildSlots(GlobalContext);
+   rect = (ChildSlots)amh.__getDeepCopy(GlobalContext);
    cmc = ami.agg.ahg.rb(rect,ami,GlobalContext);
    return cmc;
   }
@@ -1526,13 +1526,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public override bool cqp (short acb, IGlobalContext GlobalContext)
   {
    bool cqp = false;
-   Fe rect = new Fe(GlobalContext);
+   VisuRectangle rect = new VisuRectangle(GlobalContext);
    long checksum = 0;
    checksum = mwe(GlobalContext)&  0xFFFFFFFF;
    if(!(checksum==hug.moa)) {
     hug.moa = checksum&  0xFFFFFFFF;
     rect = cqq(GlobalContext);
-    Fe VAR_tmp_77 = rect;
+    VisuRectangle VAR_tmp_77 = rect;
     ami.agg.ahg.sx(VAR_tmp_77,GlobalContext);
     ami.agg.bx.tf(rect,GlobalContext);
    }
@@ -1545,10 +1545,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    ngl.cqc(cqd,GlobalContext);
   }
-  public override Fe mrp (IGlobalContext GlobalContext)
+  public override VisuRectangle mrp (IGlobalContext GlobalContext)
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
-   Fe mrp = new Fe(GlobalContext);
+   VisuRectangle mrp = new VisuRectangle(GlobalContext);
    mrp = __GlobVarAccess.Visuelembase.Cg(amh,GlobalContext);
    return mrp;
   }
@@ -1585,16 +1585,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   /// list's rectangle, so the focus covers the whole row. kvk must be a valid index into that
   /// column's cells.
   /// </summary>
-  public virtual Em nij (short kvk, IGlobalContext GlobalContext)
+  public virtual ChildSlots nij (short kvk, IGlobalContext GlobalContext)
   {
-   Em nij = new Em(GlobalContext);
-   Em rect = new Em(GlobalContext);
+   ChildSlots nij = new ChildSlots(GlobalContext);
+   ChildSlots rect = new ChildSlots(GlobalContext);
    Hcy[] cells = null;
    cells = ngl.lwe.lwg[0].lza(GlobalContext);
-   rect = (Em)cells[kvk].amh.__getDeepCopy(GlobalContext);
-   rect.ahu[1].vf = ngl.amh.ahu[1].vf;
-   rect.ahu[2].vf = rect.ahu[1].vf;
-   nij = (Em)rect.__getDeepCopy(GlobalContext);
+   rect = (ChildSlots)cells[kvk].amh.__getDeepCopy(GlobalContext);
+   rect.Items[1].vf = ngl.amh.ahu[1].vf;
+   rect.Items[2].vf = rect.Items[1].vf;
+   nij = (ChildSlots)rect.__getDeepCopy(GlobalContext);
    return nij;
   }
   public override Ae mrv (IGlobalContext GlobalContext)
@@ -1623,7 +1623,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   }
   public virtual void hnm (short baw, short bax, IGlobalContext GlobalContext)
   {
-   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    ngl.hnm(baw,bax,GlobalContext);
   }
   public virtual Hng hnf (IGlobalContext GlobalContext)
@@ -1641,8 +1641,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool mry = false;
-   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-   Em rect = new Em(GlobalContext);
+   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+   ChildSlots rect = new ChildSlots(GlobalContext);
    Eo bounds = new Eo(GlobalContext);
    Ff inputHandler = hez;
    short selected = 0;
@@ -1682,7 +1682,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          nhh = selected;
          nhn.kmj = true;
          __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em VAR_tmp_78 = rect;
+         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
          ami.agg.ahg.rc(VAR_tmp_78,GlobalContext);
          ami.agk.afe.aft = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
         }
@@ -1749,8 +1749,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    long adq = 0;
    short focusState = 0;
-   Fe focusRect = new Fe(GlobalContext);
-   Em rect = new Em(GlobalContext);
+   VisuRectangle focusRect = new VisuRectangle(GlobalContext);
+   ChildSlots rect = new ChildSlots(GlobalContext);
    Eo bounds = new Eo(GlobalContext);
    short spare = 0;
    short selected = 0;
@@ -1759,7 +1759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      focusState = ach[adc+1];
      if(focusState>=0 &  focusState<=2) {
       uy.afq = this;
-      adq = __GlobVarAccess.Visuelembase.Bq(ami,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
+      adq = __GlobVarAccess.Visuelembase.Bq(ami,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
       if(focusState==0) {
        __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
        focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
@@ -1825,11 +1825,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ngl.Initialize(adv,GlobalContext);
    return cty;
   }
-  public virtual Fe myf (IGlobalContext GlobalContext)
+  public virtual VisuRectangle myf (IGlobalContext GlobalContext)
   {
-   Fe myf = new Fe(GlobalContext);
-   Fe empty = new Fe(GlobalContext);
-   myf = (Fe)empty.__getDeepCopy(GlobalContext);
+   VisuRectangle myf = new VisuRectangle(GlobalContext);
+   VisuRectangle empty = new VisuRectangle(GlobalContext);
+   myf = (VisuRectangle)empty.__getDeepCopy(GlobalContext);
    return myf;
   }
   /// <summary>
@@ -1872,9 +1872,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool HandleInput = false;
-   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-   Em rect = new Em(GlobalContext);
-   Em innerRect = new Em(GlobalContext);
+   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+   ChildSlots rect = new ChildSlots(GlobalContext);
+   ChildSlots innerRect = new ChildSlots(GlobalContext);
    Eo bounds = new Eo(GlobalContext);
    Ff inputHandler = hez;
    short selected = 0;
@@ -1882,8 +1882,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    IVisualElementIEC firstChild = null;
    IVisualElementIEC secondChild = null;
    bool childActive = false;
-   Em outerRect = new Em(GlobalContext);
-   Fe popupRect = new Fe(GlobalContext);
+   ChildSlots outerRect = new ChildSlots(GlobalContext);
+   VisuRectangle popupRect = new VisuRectangle(GlobalContext);
    bool topLevel = false;
    HandleInput = false;
    if(!hgm.ue &  !hgm.agy) {
@@ -1970,8 +1970,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    int defaultRows = 0;
    short selected = 0;
    short column = 0;
-   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    baseName = jah;
    hgm = (Ef)htr.__getDeepCopy(GlobalContext);
    if(mjj) {
@@ -1992,15 +1992,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    // Older client types use an inclusive bottom-right corner, 1 pixel inside, while newer ones use
    // the exclusive edge.
    if(ami.agg.aho<__GlobVarAccess.Cmpvisuhandler.Fd.ala) {
-    bottomRight.vf = (short)(amg.vf + amg.uc - 1);
-    bottomRight.vg = (short)(amg.vg + amg.ud - 1);
+    bottomRight.X = (short)(amg.vf + amg.uc - 1);
+    bottomRight.Y = (short)(amg.vg + amg.ud - 1);
    }
    else  {
-    bottomRight.vf = (short)(amg.vf + amg.uc);
-    bottomRight.vg = (short)(amg.vg + amg.ud);
+    bottomRight.X = (short)(amg.vf + amg.uc);
+    bottomRight.Y = (short)(amg.vg + amg.ud);
    }
-   topLeft.vf = amg.vf;
-   topLeft.vg = amg.vg;
+   topLeft.X = amg.vf;
+   topLeft.Y = amg.vg;
    __GlobVarAccess.Visuelembase.Cq(topLeft,bottomRight,amh,GlobalContext);
    if(!amj) {
     if(!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.E.yd)) {

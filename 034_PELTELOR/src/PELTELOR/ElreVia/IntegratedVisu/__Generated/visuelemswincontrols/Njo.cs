@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             Njo CSI_Source = (Njo)obj;
             nkd = CSI_Source.nkd;
-            nke = (Em)CSI_Source.nke.__getDeepCopy(GlobalContext);
+            nke = (ChildSlots)CSI_Source.nke.__getDeepCopy(GlobalContext);
             nkf = CSI_Source.nkf;
             nkg = CSI_Source.nkg;
             lil = CSI_Source.lil;
@@ -118,9 +118,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             nkr = CSI_Source.nkr;
             nks = CSI_Source.nks;
             nkt = (Ey)CSI_Source.nkt.__getDeepCopy(GlobalContext);
-            mjm = (V)CSI_Source.mjm.__getDeepCopy(GlobalContext);
-            nku = (V)CSI_Source.nku.__getDeepCopy(GlobalContext);
-            nkv = (Em)CSI_Source.nkv.__getDeepCopy(GlobalContext);
+            mjm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)CSI_Source.mjm.__getDeepCopy(GlobalContext);
+            nku = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)CSI_Source.nku.__getDeepCopy(GlobalContext);
+            nkv = (ChildSlots)CSI_Source.nkv.__getDeepCopy(GlobalContext);
             nla = CSI_Source.nla;
             njp.__MOVE(CSI_Source.njp);
             njq.__MOVE(CSI_Source.njq);
@@ -184,10 +184,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// Hit test for row mhb against its own element in nma. Only rows below nmb are tested; any
         /// other row reports false.
         /// </summary>
-        public virtual bool ContainsPoint(short mhb, V sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool ContainsPoint(short mhb, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             // The point is copied so the element's test cannot alter the caller's value.
-            sz = (V)sz.__getDeepCopy(GlobalContext);
+            sz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz.__getDeepCopy(GlobalContext);
             bool CSI_ReturnValue = false;
             Inv[] visualelements;
             short visualelementscount;
@@ -212,14 +212,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// Bounds of row mhb. An index outside the valid range returns a fresh, default Fe rather
         /// than failing.
         /// </summary>
-        public override Fe nlp(short mhb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override VisuRectangle nlp(short mhb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            Fe output = new Fe(GlobalContext);
+            VisuRectangle output = new VisuRectangle(GlobalContext);
             Inv[] visualelements;
             visualelements = nme(GlobalContext);
             if (0 <= mhb & mhb < nog(GlobalContext))
             {
-                output = (Fe)visualelements[mhb].GetSurroundingRect(GlobalContext);
+                output = (VisuRectangle)visualelements[mhb].GetSurroundingRect(GlobalContext);
             }
             return output;
         }
@@ -263,9 +263,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// <summary>
         /// Overall bounds computed from the element array nma and its count nmb.
         /// </summary>
-        public override Fe nih(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override VisuRectangle nih(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            Fe CSI_ReturnValue = new Fe(GlobalContext);
+            VisuRectangle CSI_ReturnValue = new VisuRectangle(GlobalContext);
             CSI_ReturnValue = nnw(nma, nmb, GlobalContext);
             return CSI_ReturnValue;
         }
@@ -290,13 +290,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// Outer rectangle shifted horizontally by mjm.vf on both corners. For example, vf values
         /// of 100 and 300 with mjm.vf = 40 become 60 and 260.
         /// </summary>
-        public virtual Fe nig(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual VisuRectangle nig(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext CSI_GlobalContext = (__GlobalContext)GlobalContext;
-            Fe rect = new Fe(GlobalContext);
+            VisuRectangle rect = new VisuRectangle(GlobalContext);
             rect = CSI_GlobalContext.Visuelembase.Cg(nke, GlobalContext);
-            rect.vn.vf = (short)(rect.vn.vf - mjm.vf);
-            rect.vo.vf = (short)(rect.vo.vf - mjm.vf);
+            rect.TopLeft.X = (short)(rect.TopLeft.X - mjm.vf);
+            rect.BottomRight.X = (short)(rect.BottomRight.X - mjm.vf);
             return rect;
         }
         
@@ -486,7 +486,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short row;
             Ed lineAttributes = new Ed(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fillAttributes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            Em rowArea = new Em(GlobalContext);
+            ChildSlots rowArea = new ChildSlots(GlobalContext);
             if (nkm)
             {
                 base.nhw(nb, GlobalContext);
@@ -495,13 +495,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 if (amk)
                 {
-                    rowArea = (Em)nke.__getDeepCopy(GlobalContext);
+                    rowArea = (ChildSlots)nke.__getDeepCopy(GlobalContext);
                     // With nkf set, the first stripe starts one row step lower, which leaves room
                     // for the row drawn from nkh in Paint.
                     if (nkf)
                     {
-                        rowArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vg = (short)(rowArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vg + nkd);
-                        rowArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vg = (short)(rowArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vg + nkd);
+                        rowArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vg + nkd);
+                        rowArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vg + nkd);
                     }
                     // Rows are counted from 1 so that odd rows take nkp and even rows take nkq.
                     row = 1;
@@ -509,14 +509,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         // The far corners are placed one nkd below the current near corners. For
                         // example, with a top of 120 and nkd = 20, this stripe spans 120 to 140.
-                        rowArea.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg = (short)(rowArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vg + nkd);
-                        rowArea.ahu[CSI_GlobalContext.Visuelembase.E.apt].vg = (short)(rowArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vg + nkd);
+                        rowArea.Items[CSI_GlobalContext.Visuelembase.E.apu].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vg + nkd);
+                        rowArea.Items[CSI_GlobalContext.Visuelembase.E.apt].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vg + nkd);
                         // The last stripe is cut off at the outer rectangle's bottom edge, so no
                         // stripe is drawn past the control.
-                        if (rowArea.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg > nke.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg)
+                        if (rowArea.Items[CSI_GlobalContext.Visuelembase.E.apu].vg > nke.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg)
                         {
-                            rowArea.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg = nke.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg;
-                            rowArea.ahu[CSI_GlobalContext.Visuelembase.E.apt].vg = nke.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg;
+                            rowArea.Items[CSI_GlobalContext.Visuelembase.E.apu].vg = nke.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg;
+                            rowArea.Items[CSI_GlobalContext.Visuelembase.E.apt].vg = nke.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg;
                         }
                         // Fill colours are set only when nks is on. Otherwise fillAttributes keeps
                         // its default values for every stripe.
@@ -535,8 +535,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         // The stripe is drawn before the corners advance, so the next pass starts
                         // where this stripe ended.
                         this.ami.agg.ahg.qj(rowArea, 0, lineAttributes, fillAttributes, true, this.ami, this.ami.cb, GlobalContext);
-                        rowArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vg = (short)(rowArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vg + nkd);
-                        rowArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vg = (short)(rowArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vg + nkd);
+                        rowArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vg + nkd);
+                        rowArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vg + nkd);
                         row = (short)(row + 1);
                     }
                 }
@@ -610,7 +610,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short index;
             long flags = CSI_GlobalContext.Visuelembase.E.yb;
             Ej textStyle = new Ej(GlobalContext);
-            Em textArea = new Em(GlobalContext);
+            ChildSlots textArea = new ChildSlots(GlobalContext);
             short center;
             short edge;
             char[] buffer = null;
@@ -648,7 +648,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     visualelements[index].isp(false, GlobalContext);
                     if (nlt)
                     {
-                        textArea = (Em)visualelements[index].amh.__getDeepCopy(GlobalContext);
+                        textArea = (ChildSlots)visualelements[index].amh.__getDeepCopy(GlobalContext);
                         // The text cell is inset by 1 on the first two sides before it is sized.
                         CSI_GlobalContext.Visuelembase.Bi(textArea, 1, 1, 0, 0, GlobalContext);
                         if (nlu.niu == 1)
@@ -657,15 +657,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             // kept inside it. For example, left 10, right 110 and nkd 20 give a
                             // centre of 60 and a cell from 50 to 70. Otherwise the cell keeps the
                             // full width and uses the xy flag.
-                            center = (short)(textArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vf + (textArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vf - textArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vf) / 2);
+                            center = (short)(textArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vf + (textArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vf - textArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vf) / 2);
                             // Max and min keep a band wider than the row from going past the row's
                             // own edges.
-                            edge = (short)System.Math.Max((System.Int32)(center - nkd / 2), (System.Int32)textArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vf);
-                            textArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vf = edge;
-                            textArea.ahu[CSI_GlobalContext.Visuelembase.E.apu].vf = edge;
-                            edge = (short)System.Math.Min((System.Int32)(center + nkd / 2), (System.Int32)textArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vf);
-                            textArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vf = edge;
-                            textArea.ahu[CSI_GlobalContext.Visuelembase.E.apt].vf = edge;
+                            edge = (short)System.Math.Max((System.Int32)(center - nkd / 2), (System.Int32)textArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vf);
+                            textArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vf = edge;
+                            textArea.Items[CSI_GlobalContext.Visuelembase.E.apu].vf = edge;
+                            edge = (short)System.Math.Min((System.Int32)(center + nkd / 2), (System.Int32)textArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vf);
+                            textArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vf = edge;
+                            textArea.Items[CSI_GlobalContext.Visuelembase.E.apt].vf = edge;
                             flags = (flags | CSI_GlobalContext.Visuelembase.E.xx) & 4294967295;
                         }
                         else
@@ -718,20 +718,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// renderer. It is then adjusted by the first element's geg.vi, or by 1 when there are no
         /// elements, and intersected with the current clip when one exists.
         /// </summary>
-        public virtual Fe nnw(Inv[] mhh, short mhi, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual VisuRectangle nnw(Inv[] mhh, short mhi, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext CSI_GlobalContext = (__GlobalContext)GlobalContext;
-            Fe bounds = new Fe(GlobalContext);
-            Em localArea = new Em(GlobalContext);
-            Fe rect = new Fe(GlobalContext);
-            Fe clipRect = new Fe(GlobalContext);
+            VisuRectangle bounds = new VisuRectangle(GlobalContext);
+            ChildSlots localArea = new ChildSlots(GlobalContext);
+            VisuRectangle rect = new VisuRectangle(GlobalContext);
+            VisuRectangle clipRect = new VisuRectangle(GlobalContext);
             bool hasClip = false;
             // Clipping is applied only when the renderer reports a clip rectangle.
             if (this.ami.agg.ahg.rt(clipRect, GlobalContext))
             {
                 hasClip = true;
             }
-            localArea = (Em)nke.__getDeepCopy(GlobalContext);
+            localArea = (ChildSlots)nke.__getDeepCopy(GlobalContext);
             CSI_GlobalContext.Visuelembase.Br(localArea, (short)(-mjm.vf), 0, GlobalContext);
             rect = CSI_GlobalContext.Visuelembase.Cg(this.ami.agg.ahg.re(localArea, GlobalContext), GlobalContext);
             if (mhh != CSI_GlobalContext.Visuelembase.E.yd & mhi > 0)
@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 rect = CSI_GlobalContext.Visuelembase.Cd(rect, clipRect, GlobalContext);
             }
-            bounds = (Fe)rect.__getDeepCopy(GlobalContext);
+            bounds = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
             return bounds;
         }
         
@@ -799,7 +799,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short row;
             Ed lineAttributes = new Ed(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fillAttributes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            Em localArea = new Em(GlobalContext);
+            ChildSlots localArea = new ChildSlots(GlobalContext);
             if (nkm)
             {
                 base.Paint(nb, GlobalContext);
@@ -808,21 +808,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 if (amk)
                 {
-                    localArea = (Em)nke.__getDeepCopy(GlobalContext);
+                    localArea = (ChildSlots)nke.__getDeepCopy(GlobalContext);
                     if (nkf)
                     {
-                        localArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vg = (short)(localArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vg + nkd);
-                        localArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vg = (short)(localArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vg + nkd);
+                        localArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vg + nkd);
+                        localArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vg + nkd);
                     }
                     row = 1;
                     while (!(row > nmb))
                     {
-                        localArea.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg = (short)(localArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vg + nkd);
-                        localArea.ahu[CSI_GlobalContext.Visuelembase.E.apt].vg = (short)(localArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vg + nkd);
-                        if (localArea.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg > nke.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg)
+                        localArea.Items[CSI_GlobalContext.Visuelembase.E.apu].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vg + nkd);
+                        localArea.Items[CSI_GlobalContext.Visuelembase.E.apt].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vg + nkd);
+                        if (localArea.Items[CSI_GlobalContext.Visuelembase.E.apu].vg > nke.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg)
                         {
-                            localArea.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg = nke.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg;
-                            localArea.ahu[CSI_GlobalContext.Visuelembase.E.apt].vg = nke.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg;
+                            localArea.Items[CSI_GlobalContext.Visuelembase.E.apu].vg = nke.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg;
+                            localArea.Items[CSI_GlobalContext.Visuelembase.E.apt].vg = nke.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg;
                         }
                         if (nks)
                         {
@@ -837,8 +837,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             fillAttributes.qv = nkr & 4294967295;
                         }
                         this.ami.agg.ahg.qj(localArea, 0, lineAttributes, fillAttributes, true, this.ami, this.ami.cb, GlobalContext);
-                        localArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vg = (short)(localArea.ahu[CSI_GlobalContext.Visuelembase.E.apr].vg + nkd);
-                        localArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vg = (short)(localArea.ahu[CSI_GlobalContext.Visuelembase.E.aps].vg + nkd);
+                        localArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.E.apr].vg + nkd);
+                        localArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.E.aps].vg + nkd);
                         row = (short)(row + 1);
                     }
                     if (nkf)
@@ -854,9 +854,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// <summary>
         /// Bounds taken from nme and nog rather than from nma and nmb, as nih uses.
         /// </summary>
-        public override Fe nii(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override VisuRectangle nii(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            Fe rect = new Fe(GlobalContext);
+            VisuRectangle rect = new VisuRectangle(GlobalContext);
             rect = nnw(nme(GlobalContext), nog(GlobalContext), GlobalContext);
             return rect;
         }
@@ -865,10 +865,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// Positions and updates the element of row nin minus ngj inside the cell area jsv. The
         /// area is copied first so the caller's rectangle stays unchanged.
         /// </summary>
-        public override bool nlm(Em jsv, short nin, short ngj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool nlm(ChildSlots jsv, short nin, short ngj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext CSI_GlobalContext = (__GlobalContext)GlobalContext;
-            jsv = (Em)jsv.__getDeepCopy(GlobalContext);
+            jsv = (ChildSlots)jsv.__getDeepCopy(GlobalContext);
             bool output = false;
             short index;
             Ai savedValue;
@@ -882,13 +882,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 index = (short)(nin - ngj);
                 if (index < nog(GlobalContext))
                 {
-                    visualelements[index].amg.vf = jsv.ahu[CSI_GlobalContext.Visuelembase.E.apr].vf;
-                    visualelements[index].amg.vg = jsv.ahu[CSI_GlobalContext.Visuelembase.E.apr].vg;
+                    visualelements[index].amg.vf = jsv.Items[CSI_GlobalContext.Visuelembase.E.apr].vf;
+                    visualelements[index].amg.vg = jsv.Items[CSI_GlobalContext.Visuelembase.E.apr].vg;
                     // Width is the difference between the two horizontal corners, and height the
                     // difference between the two vertical ones. For example, corners at x 10 and
                     // 110 and y 40 and 60 give a width of 100 and a height of 20.
-                    visualelements[index].amg.uc = (short)(jsv.ahu[CSI_GlobalContext.Visuelembase.E.aps].vf - jsv.ahu[CSI_GlobalContext.Visuelembase.E.apr].vf);
-                    visualelements[index].amg.ud = (short)(jsv.ahu[CSI_GlobalContext.Visuelembase.E.apu].vg - jsv.ahu[CSI_GlobalContext.Visuelembase.E.apr].vg);
+                    visualelements[index].amg.uc = (short)(jsv.Items[CSI_GlobalContext.Visuelembase.E.aps].vf - jsv.Items[CSI_GlobalContext.Visuelembase.E.apr].vf);
+                    visualelements[index].amg.ud = (short)(jsv.Items[CSI_GlobalContext.Visuelembase.E.apu].vg - jsv.Items[CSI_GlobalContext.Visuelembase.E.apr].vg);
                     // njr is attached only for the duration of this update and detached again at
                     // the end.
                     visualelements[index].ipp = njr;

@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Ots source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Ots)(obj);
       this.nkd = source.nkd;
-      this.nke = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(source.nke.__getDeepCopy(GlobalContext));
+      this.nke = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(source.nke.__getDeepCopy(GlobalContext));
       this.nkf = source.nkf;
       this.nkg = source.nkg;
       this.lil = source.lil;
@@ -84,9 +84,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       this.nkr = source.nkr;
       this.nks = source.nks;
       this.nkt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(source.nkt.__getDeepCopy(GlobalContext));
-      this.mjm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(source.mjm.__getDeepCopy(GlobalContext));
-      this.nku = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(source.nku.__getDeepCopy(GlobalContext));
-      this.nkv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(source.nkv.__getDeepCopy(GlobalContext));
+      this.mjm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.mjm.__getDeepCopy(GlobalContext));
+      this.nku = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.nku.__getDeepCopy(GlobalContext));
+      this.nkv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(source.nkv.__getDeepCopy(GlobalContext));
       this.nla = source.nla;
       this.njp.__MOVE(source.njp);
       this.njq.__MOVE(source.njq);
@@ -604,7 +604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       this.oar = (Oas)(source.oar.__getDeepCopy(GlobalContext));
       this.oaz = source.oaz;
       this.oba = source.oba;
-      this.obb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(source.obb.__getDeepCopy(GlobalContext));
+      this.obb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(source.obb.__getDeepCopy(GlobalContext));
       __ArrayCopy.__MOVE(source.ekz, this.ekz, GlobalContext);
       __ArrayCopy.__MOVE(source.ela, this.ela, GlobalContext);
       this.ouq = source.ouq;

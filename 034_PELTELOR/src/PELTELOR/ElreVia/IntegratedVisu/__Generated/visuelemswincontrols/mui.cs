@@ -20,8 +20,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag mux;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag muy;
 		public  short muz;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em mva;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em mvb;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots mva;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots mvb;
 		public  Mvc bff;
 		public  Mxg jrs;
 		public  int jtl;
@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu mys;
 		public  short myt;
 		public  short myu;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em myv;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots myv;
 		public  bool myw;
 		public  bool myx;
 		public  short myy;
@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  short ncy;
 		public  short mxl;
 		public  short ncz;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em amh;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots amh;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey izu;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea gqg;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed gqf;
@@ -134,8 +134,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(mux)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag(GlobalContext));
 			(muy)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag(GlobalContext));
 			(muz)=((short)1);
-			(mva)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext));
-			(mvb)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext));
+			(mva)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext));
+			(mvb)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext));
 			(bff)=(new Mvc(GlobalContext));
 			(jrs)=(new Mxg(GlobalContext));
 			(jtl)=(-1);
@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(mys)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu(GlobalContext));
 			(myt)=((short)0);
 			(myu)=((short)0);
-			(myv)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext));
+			(myv)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext));
 			(myw)=(false);
 			(myx)=(false);
 			(myy)=((short)0);
@@ -217,7 +217,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(ncy)=((short)0);
 			(mxl)=((short)0);
 			(ncz)=((short)0);
-			(amh)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext));
+			(amh)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext));
 			(izu)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext));
 			(gqg)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext));
 			(gqf)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext));
@@ -258,8 +258,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.mux)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag)((source.mux.__getDeepCopy(GlobalContext))));
 			(this.muy)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag)((source.muy.__getDeepCopy(GlobalContext))));
 			(this.muz)=(source.muz);
-			(this.mva)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)((source.mva.__getDeepCopy(GlobalContext))));
-			(this.mvb)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)((source.mvb.__getDeepCopy(GlobalContext))));
+			(this.mva)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)((source.mva.__getDeepCopy(GlobalContext))));
+			(this.mvb)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)((source.mvb.__getDeepCopy(GlobalContext))));
 			(this.bff)=((Mvc)((source.bff.__getDeepCopy(GlobalContext))));
 			(this.jrs)=(source.jrs);
 			(this.jtl)=(source.jtl);
@@ -272,7 +272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.mys)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu)((source.mys.__getDeepCopy(GlobalContext))));
 			(this.myt)=(source.myt);
 			(this.myu)=(source.myu);
-			(this.myv)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)((source.myv.__getDeepCopy(GlobalContext))));
+			(this.myv)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)((source.myv.__getDeepCopy(GlobalContext))));
 			(this.myw)=(source.myw);
 			(this.myx)=(source.myx);
 			(this.myy)=(source.myy);
@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.ncy)=(source.ncy);
 			(this.mxl)=(source.mxl);
 			(this.ncz)=(source.ncz);
-			(this.amh)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)((source.amh.__getDeepCopy(GlobalContext))));
+			(this.amh)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)((source.amh.__getDeepCopy(GlobalContext))));
 			(this.izu)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)((source.izu.__getDeepCopy(GlobalContext))));
 			(this.gqg)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)((source.gqg.__getDeepCopy(GlobalContext))));
 			(this.gqf)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)((source.gqf.__getDeepCopy(GlobalContext))));
@@ -408,10 +408,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(TTTretValue)=(arm);
 			return (TTTretValue);
 		}
-		public virtual void ndc(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V hwg,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void ndc(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint hwg,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext ƒ=((__GlobalContext)GlobalContext);
 			// Works on a deep copy of hwg, so nothing done here changes the caller's object.
-			hwg=((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((hwg.__getDeepCopy(GlobalContext))));
+			hwg=((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((hwg.__getDeepCopy(GlobalContext))));
 			short DCN=((short)0);
 			short rv=((short)0);
 			// The cast to object makes this a reference comparison with ƒ.Visuelembase.E.yd. When
@@ -420,9 +420,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// The first offset (mxn, moved by vf) changes only while mut is true. The second
 				// offset (mxo, moved by vg) always follows the drag.
 				if (mut == true){
-					(jrs.mxn)=(((short)System.Math.Max(((short)0), ((short)jrs.mxn + hwg.vf))));
+					(jrs.mxn)=(((short)System.Math.Max(((short)0), ((short)jrs.mxn + hwg.X))));
 				}
-				(jrs.mxo)=(((short)System.Math.Max(((short)0), ((short)jrs.mxo + hwg.vg))));
+				(jrs.mxo)=(((short)System.Math.Max(((short)0), ((short)jrs.mxo + hwg.Y))));
 				// mup and mul are updated before nkp receives the new offsets, so both see the
 				// changed state when the table is repositioned.
 				mup.ban(true,(GlobalContext));
@@ -511,8 +511,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		/// <summary>
 		/// Copies sz and then returns false without using it.
 		/// </summary>
-		public virtual bool ndl(short nek,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V sz,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			sz=((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)((sz.__getDeepCopy(GlobalContext))));
+		public virtual bool ndl(short nek,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			sz=((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((sz.__getDeepCopy(GlobalContext))));
 			bool TTTretValue=default(bool);
 			return (TTTretValue);
 		}

@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       this.giz = (short) 1;
       this.gja = (bool) false;
       this.gjb = (long) 0;
-      this.gjc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+      this.gjc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       this.gfm = (long) 0;
       this.gjd = (long) 0;
       this.gje = (bool) false;
@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       this.giz = source.giz;
       this.gja = source.gja;
       this.gjb = source.gjb;
-      this.gjc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) source.gjc.__getDeepCopy(
+      this.gjc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.gjc.__getDeepCopy(
         GlobalContext);
       this.gfm = source.gfm;
       this.gjd = source.gjd;
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     public bool gja;
     public long gjb;
 
-    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em gjc;
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gjc;
 
     public long gfm;
     public long gjd;

@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         public Gt exy ;
 
-        public Em fac ;
+        public ChildSlots fac ;
 
         public short gex ;
 
@@ -113,7 +113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.evm = new Abi(GlobalContext);
             this.esu = new Gt(GlobalContext);
             this.exy = new Gt(GlobalContext);
-            this.fac = new Em(GlobalContext);
+            this.fac = new ChildSlots(GlobalContext);
             this.gex = (short)0;
             this.gey = 0L;
             this.gez = null;
@@ -185,11 +185,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.amn = abh.amn;
             this.amo = abh.amo;
             this.amg = (Eo)abh.amg.__getDeepCopy(GlobalContext);
-            this.amh = (Em)abh.amh.__getDeepCopy(GlobalContext);
+            this.amh = (ChildSlots)abh.amh.__getDeepCopy(GlobalContext);
             this.evm = (Abi)abh.evm.__getDeepCopy(GlobalContext);
             this.esu = (Gt)abh.esu.__getDeepCopy(GlobalContext);
             this.exy = (Gt)abh.exy.__getDeepCopy(GlobalContext);
-            this.fac = (Em)abh.fac.__getDeepCopy(GlobalContext);
+            this.fac = (ChildSlots)abh.fac.__getDeepCopy(GlobalContext);
             this.gex = abh.gex;
             this.gey = abh.gey;
             this.gez = abh.gez;
@@ -1133,7 +1133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// the cursor is shown after column 0, the text is drawn in two parts so the cursor bar can
         /// be drawn between them.
         /// </summary>
-        public virtual void gmn(short fdg, char[] gpg, Em gph, Ea on, long gpl, Ed qm, bool rh, short gpn, IGlobalContext GlobalContext)
+        public virtual void gmn(short fdg, char[] gpg, ChildSlots gph, Ea on, long gpl, Ed qm, bool rh, short gpn, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             bool splitAtCursor;
@@ -1542,22 +1542,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             short corner;
-            Em scaled;
-            Em unscaled;
+            ChildSlots scaled;
+            ChildSlots unscaled;
             short cursorWidth;
             short leftMargin = 2;
             corner = 0;
-            scaled = new Em(GlobalContext);
-            unscaled = new Em(GlobalContext);
+            scaled = new ChildSlots(GlobalContext);
+            unscaled = new ChildSlots(GlobalContext);
             // At column 0 the unscaled element rectangle is used, moved right by a 2 pixel margin,
             // and made glj wide.
             if (0 == this.eth.giz)
             {
-                this.eth.gjc = (Em)this.amh.__getDeepCopy(GlobalContext);
-                this.eth.gjc.ahu[context.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT((short)(this.eth.gjc.ahu[context.Visuelembase.E.apr].vf + leftMargin));
-                this.eth.gjc.ahu[context.Visuelembase.E.apu].vf = this.eth.gjc.ahu[context.Visuelembase.E.apr].vf;
-                this.eth.gjc.ahu[context.Visuelembase.E.aps].vf = (short)(this.eth.gjc.ahu[context.Visuelembase.E.apr].vf + this.glj);
-                this.eth.gjc.ahu[context.Visuelembase.E.apt].vf = this.eth.gjc.ahu[context.Visuelembase.E.aps].vf;
+                this.eth.gjc = (ChildSlots)this.amh.__getDeepCopy(GlobalContext);
+                this.eth.gjc.Items[context.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT((short)(this.eth.gjc.Items[context.Visuelembase.E.apr].vf + leftMargin));
+                this.eth.gjc.Items[context.Visuelembase.E.apu].vf = this.eth.gjc.Items[context.Visuelembase.E.apr].vf;
+                this.eth.gjc.Items[context.Visuelembase.E.aps].vf = (short)(this.eth.gjc.Items[context.Visuelembase.E.apr].vf + this.glj);
+                this.eth.gjc.Items[context.Visuelembase.E.apt].vf = this.eth.gjc.Items[context.Visuelembase.E.aps].vf;
             }
             else
             {
@@ -1566,27 +1566,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // the scaled text.
                 cursorWidth = this.ami.agg.ahg.auv(this.glj, GlobalContext);
                 scaled = this.ami.agg.ahg.re(this.amh, GlobalContext);
-                scaled.ahu[context.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT((float)(scaled.ahu[context.Visuelembase.E.apr].vf + this.eth.giz * this.eth.gjs));
-                scaled.ahu[context.Visuelembase.E.apu].vf = scaled.ahu[context.Visuelembase.E.apr].vf;
-                scaled.ahu[context.Visuelembase.E.aps].vf = (short)(scaled.ahu[context.Visuelembase.E.apr].vf + cursorWidth);
-                scaled.ahu[context.Visuelembase.E.apt].vf = scaled.ahu[context.Visuelembase.E.aps].vf;
+                scaled.Items[context.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT((float)(scaled.Items[context.Visuelembase.E.apr].vf + this.eth.giz * this.eth.gjs));
+                scaled.Items[context.Visuelembase.E.apu].vf = scaled.Items[context.Visuelembase.E.apr].vf;
+                scaled.Items[context.Visuelembase.E.aps].vf = (short)(scaled.Items[context.Visuelembase.E.apr].vf + cursorWidth);
+                scaled.Items[context.Visuelembase.E.apt].vf = scaled.Items[context.Visuelembase.E.aps].vf;
                 corner = 0;
                 for (; !(corner > 3); corner++)
                 {
-                    unscaled.ahu[corner] = this.ami.agg.ahg.sy(scaled.ahu[corner], GlobalContext);
+                    unscaled.Items[corner] = this.ami.agg.ahg.sy(scaled.Items[corner], GlobalContext);
                 }
 
-                this.eth.gjc = (Em)unscaled.__getDeepCopy(GlobalContext);
+                this.eth.gjc = (ChildSlots)unscaled.__getDeepCopy(GlobalContext);
             }
 
             // The vertical position adds giy times the line height plus glk, and the next line
             // adds glk again. Example: giy=3, height 16 and glk=1 put the top 50 pixels down. The
             // bottom is the top plus the line height minus glk.
-            this.eth.gjc.ahu[context.Visuelembase.E.apr].vg = (short)(this.eth.gjc.ahu[context.Visuelembase.E.apr].vg + this.eth.giy * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glk);
-            this.eth.gjc.ahu[context.Visuelembase.E.apr].vg = (short)(this.eth.gjc.ahu[context.Visuelembase.E.apr].vg + this.glk);
-            this.eth.gjc.ahu[context.Visuelembase.E.aps].vg = this.eth.gjc.ahu[context.Visuelembase.E.apr].vg;
-            this.eth.gjc.ahu[context.Visuelembase.E.apu].vg = __ConversionFunctions.REAL_TO_INT((float)(this.eth.gjc.ahu[context.Visuelembase.E.apr].vg + this.eth.gjt - this.glk));
-            this.eth.gjc.ahu[context.Visuelembase.E.apt].vg = this.eth.gjc.ahu[context.Visuelembase.E.apu].vg;
+            this.eth.gjc.Items[context.Visuelembase.E.apr].vg = (short)(this.eth.gjc.Items[context.Visuelembase.E.apr].vg + this.eth.giy * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glk);
+            this.eth.gjc.Items[context.Visuelembase.E.apr].vg = (short)(this.eth.gjc.Items[context.Visuelembase.E.apr].vg + this.glk);
+            this.eth.gjc.Items[context.Visuelembase.E.aps].vg = this.eth.gjc.Items[context.Visuelembase.E.apr].vg;
+            this.eth.gjc.Items[context.Visuelembase.E.apu].vg = __ConversionFunctions.REAL_TO_INT((float)(this.eth.gjc.Items[context.Visuelembase.E.apr].vg + this.eth.gjt - this.glk));
+            this.eth.gjc.Items[context.Visuelembase.E.apt].vg = this.eth.gjc.Items[context.Visuelembase.E.apu].vg;
         }
 
         /// <summary>
@@ -1649,13 +1649,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void goj(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            Em area;
-            Em scrollArea;
+            ChildSlots area;
+            ChildSlots scrollArea;
             if (this.eth.gjs > 0.001)
             {
                 area = this.ami.agg.ahg.re(this.amh, GlobalContext);
                 scrollArea = this.ami.agg.ahg.re(this.esu.amh, GlobalContext);
-                this.eth.gjv = __ConversionFunctions.REAL_TO_INT((float)((area.ahu[context.Visuelembase.E.aps].vf - area.ahu[context.Visuelembase.E.apr].vf - scrollArea.ahu[context.Visuelembase.E.aps].vf + scrollArea.ahu[context.Visuelembase.E.apr].vf) / this.eth.gjs));
+                this.eth.gjv = __ConversionFunctions.REAL_TO_INT((float)((area.Items[context.Visuelembase.E.aps].vf - area.Items[context.Visuelembase.E.apr].vf - scrollArea.Items[context.Visuelembase.E.aps].vf + scrollArea.Items[context.Visuelembase.E.apr].vf) / this.eth.gjs));
             }
 
             // Largest first visible column, which is also the horizontal scrollbar's maximum.
@@ -1733,7 +1733,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     uy.afw = true;
                     this.gkz = true;
                     this.gri(true, GlobalContext);
-                    result = context.Visuelembase.Bq(this.ami, uy, (Fe)(object)this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295L;
+                    result = context.Visuelembase.Bq(this.ami, uy, (VisuRectangle)(object)this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295L;
                 }
             }
 
@@ -1772,10 +1772,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             add = (Ea)add.__getDeepCopy(GlobalContext);
             ade = (Ed)ade.__getDeepCopy(GlobalContext);
             bool result = false;
-            Em frame;
-            Em clipArea;
-            clipArea = (Em)this.amh.__getDeepCopy(GlobalContext);
-            frame = (Em)clipArea.__getDeepCopy(GlobalContext);
+            ChildSlots frame;
+            ChildSlots clipArea;
+            clipArea = (ChildSlots)this.amh.__getDeepCopy(GlobalContext);
+            frame = (ChildSlots)clipArea.__getDeepCopy(GlobalContext);
             context.Visuelembase.Bt(clipArea, ade.vi, GlobalContext);
             context.Visuelembase.Bi(frame, adf, adf, adf, adf, GlobalContext);
             if (this.ami.agg.ahg.rb(clipArea, this.ami, GlobalContext))
@@ -1856,14 +1856,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext context = (__GlobalContext)GlobalContext;
             bool result = false;
             S cache;
-            Fe rect;
+            VisuRectangle rect;
             bool hasClip;
-            Fe clip;
+            VisuRectangle clip;
             long checksum;
             cache = null;
-            rect = new Fe(GlobalContext);
+            rect = new VisuRectangle(GlobalContext);
             hasClip = false;
-            clip = new Fe(GlobalContext);
+            clip = new VisuRectangle(GlobalContext);
             checksum = 0L;
             if (!context.Visuelembase.ald(acb, context.Visuelembase.Ct.bw, GlobalContext))
             {
@@ -1921,7 +1921,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.eth.gjj.gfm = this.eth.gfm & 4294967295L;
             this.eth.gjj.giy = this.eth.giy;
             this.eth.gjj.giz = this.eth.giz;
-            this.eth.gjj.gjc = (Em)this.eth.gjc.__getDeepCopy(GlobalContext);
+            this.eth.gjj.gjc = (ChildSlots)this.eth.gjc.__getDeepCopy(GlobalContext);
             this.eth.gjj.gjf = this.eth.gjf & 4294967295L;
             this.eth.gjj.gjg = this.eth.gjg & 4294967295L;
             this.eth.gjj.gjh = this.eth.gjh & 4294967295L;
@@ -2195,7 +2195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// parts: before, selected and after. The end is terminated temporarily each time and
         /// restored before the next draw, because the buffer is shared.
         /// </summary>
-        public virtual bool gqt(short fdg, char[] gpg, Em gph, Ea on, long gpl, Ed qm, bool rh, short gpo, short gpp, IGlobalContext GlobalContext)
+        public virtual bool gqt(short fdg, char[] gpg, ChildSlots gph, Ea on, long gpl, Ed qm, bool rh, short gpo, short gpp, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             bool result = false;
@@ -2252,28 +2252,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// widths on each side, and moved up by 4 and down by 2 pixels. A rectangle with zero or
         /// inverted height is skipped.
         /// </summary>
-        public virtual void gqy(Em gwn, IGlobalContext GlobalContext)
+        public virtual void gqy(ChildSlots gwn, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            gwn = (Em)gwn.__getDeepCopy(GlobalContext);
-            Fe rect;
-            V topLeft;
-            V bottomRight;
+            gwn = (ChildSlots)gwn.__getDeepCopy(GlobalContext);
+            VisuRectangle rect;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight;
             short charWidth;
             short halfWidth;
-            rect = new Fe(GlobalContext);
-            topLeft = (V)gwn.ahu[context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-            bottomRight = (V)gwn.ahu[context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-            if (topLeft.vg < bottomRight.vg)
+            rect = new VisuRectangle(GlobalContext);
+            topLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gwn.Items[context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+            bottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gwn.Items[context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+            if (topLeft.Y < bottomRight.Y)
             {
-                rect.vn = (V)topLeft.__getDeepCopy(GlobalContext);
-                rect.vo = (V)bottomRight.__getDeepCopy(GlobalContext);
+                rect.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)topLeft.__getDeepCopy(GlobalContext);
+                rect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)bottomRight.__getDeepCopy(GlobalContext);
                 charWidth = __ConversionFunctions.REAL_TO_INT((float)this.eth.gjs);
                 halfWidth = (short)(charWidth / 2);
-                rect.vn.vf = (short)(rect.vn.vf - charWidth + halfWidth);
-                rect.vo.vf = (short)(rect.vo.vf + charWidth + halfWidth);
-                rect.vn.vg = (short)(rect.vn.vg - 4);
-                rect.vo.vg = (short)(rect.vo.vg + 2);
+                rect.TopLeft.X = (short)(rect.TopLeft.X - charWidth + halfWidth);
+                rect.BottomRight.X = (short)(rect.BottomRight.X + charWidth + halfWidth);
+                rect.TopLeft.Y = (short)(rect.TopLeft.Y - 4);
+                rect.BottomRight.Y = (short)(rect.BottomRight.Y + 2);
                 rect = this.ami.agg.ahg.sw(rect, GlobalContext);
                 this.ami.agg.bx.tf(rect, GlobalContext);
             }
@@ -2321,10 +2321,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// rectangle itself. Otherwise the fill starts at the current drawing position with the
         /// row's width and height, and gqs is passed through.
         /// </summary>
-        public virtual void grf(Em gph, bool gmm, bool gvw, short gqs, IGlobalContext GlobalContext)
+        public virtual void grf(ChildSlots gph, bool gmm, bool gvw, short gqs, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            gph = (Em)gph.__getDeepCopy(GlobalContext);
+            gph = (ChildSlots)gph.__getDeepCopy(GlobalContext);
             Ea fill;
             Ed line;
             fill = new Ea(GlobalContext);
@@ -2352,7 +2352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             else
             {
-                this.ami.agg.ahg.aud((short)(gph.ahu[context.Visuelembase.E.aps].vf - gph.ahu[context.Visuelembase.E.apr].vf), (short)(gph.ahu[context.Visuelembase.E.apu].vg - gph.ahu[context.Visuelembase.E.apr].vg), gqs, 0, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.cb, GlobalContext);
+                this.ami.agg.ahg.aud((short)(gph.Items[context.Visuelembase.E.aps].vf - gph.Items[context.Visuelembase.E.apr].vf), (short)(gph.Items[context.Visuelembase.E.apu].vg - gph.Items[context.Visuelembase.E.apr].vg), gqs, 0, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.cb, GlobalContext);
             }
         }
 
@@ -2459,16 +2459,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void gsr(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            V bottomRight;
-            V topLeft;
-            bottomRight = new V(GlobalContext);
-            topLeft = new V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft;
+            bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             if (!(0 == this.amg.ud))
             {
-                topLeft.vf = this.amg.vf;
-                topLeft.vg = this.amg.vg;
-                bottomRight.vf = (short)(this.amg.vf + this.amg.uc);
-                bottomRight.vg = (short)(this.amg.vg + this.amg.ud);
+                topLeft.X = this.amg.vf;
+                topLeft.Y = this.amg.vg;
+                bottomRight.X = (short)(this.amg.vf + this.amg.uc);
+                bottomRight.Y = (short)(this.amg.vg + this.amg.ud);
                 context.Visuelembase.Cq(topLeft, bottomRight, this.amh, GlobalContext);
                 this.esu.bad.bbs = (short)1;
                 this.esu.bad.bbu = (short)0;
@@ -2486,15 +2486,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 this.exy.amg.uc = (short)(this.amh.ahu[context.Visuelembase.E.apt].vf - this.amh.ahu[context.Visuelembase.E.apu].vf - 4);
                 this.exy.amg.uc = (short)(this.exy.amg.uc - this.glx);
                 this.exy.Initialize(this.amm, GlobalContext);
-                this.fac = (Em)this.amh.__getDeepCopy(GlobalContext);
-                this.fac.ahu[context.Visuelembase.E.apr].vf = (short)(this.fac.ahu[context.Visuelembase.E.aps].vf - this.glx - 2);
-                this.fac.ahu[context.Visuelembase.E.apr].vg = (short)(this.fac.ahu[context.Visuelembase.E.apu].vg - this.glx - 2);
-                this.fac.ahu[context.Visuelembase.E.apu].vf = this.fac.ahu[context.Visuelembase.E.apr].vf;
-                this.fac.ahu[context.Visuelembase.E.apu].vg = (short)(this.fac.ahu[context.Visuelembase.E.apu].vg - 1);
-                this.fac.ahu[context.Visuelembase.E.aps].vf = (short)(this.fac.ahu[context.Visuelembase.E.aps].vf - 1);
-                this.fac.ahu[context.Visuelembase.E.aps].vg = this.fac.ahu[context.Visuelembase.E.apr].vg;
-                this.fac.ahu[context.Visuelembase.E.apt].vf = (short)(this.fac.ahu[context.Visuelembase.E.apt].vf - 1);
-                this.fac.ahu[context.Visuelembase.E.apt].vg = (short)(this.fac.ahu[context.Visuelembase.E.apt].vg - 1);
+                this.fac = (ChildSlots)this.amh.__getDeepCopy(GlobalContext);
+                this.fac.Items[context.Visuelembase.E.apr].vf = (short)(this.fac.Items[context.Visuelembase.E.aps].vf - this.glx - 2);
+                this.fac.Items[context.Visuelembase.E.apr].vg = (short)(this.fac.Items[context.Visuelembase.E.apu].vg - this.glx - 2);
+                this.fac.Items[context.Visuelembase.E.apu].vf = this.fac.Items[context.Visuelembase.E.apr].vf;
+                this.fac.Items[context.Visuelembase.E.apu].vg = (short)(this.fac.Items[context.Visuelembase.E.apu].vg - 1);
+                this.fac.Items[context.Visuelembase.E.aps].vf = (short)(this.fac.Items[context.Visuelembase.E.aps].vf - 1);
+                this.fac.Items[context.Visuelembase.E.aps].vg = this.fac.Items[context.Visuelembase.E.apr].vg;
+                this.fac.Items[context.Visuelembase.E.apt].vf = (short)(this.fac.Items[context.Visuelembase.E.apt].vf - 1);
+                this.fac.Items[context.Visuelembase.E.apt].vg = (short)(this.fac.Items[context.Visuelembase.E.apt].vg - 1);
             }
         }
 
@@ -2774,9 +2774,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext context = (__GlobalContext)GlobalContext;
             short firstLine;
             short lastLine;
-            Fe rect;
+            VisuRectangle rect;
             short offset;
-            rect = new Fe(GlobalContext);
+            rect = new VisuRectangle(GlobalContext);
             if (0L != gwo || 0L != gwp)
             {
                 firstLine = this.gqa(gwo, true, GlobalContext);
@@ -2784,12 +2784,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (!(firstLine > lastLine))
                 {
                     lastLine++;
-                    rect.vn = (V)this.amh.ahu[context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-                    rect.vo = (V)this.amh.ahu[context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+                    rect.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+                    rect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
                     offset = (short)(firstLine * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt));
-                    rect.vn.vg = (short)(this.amh.ahu[context.Visuelembase.E.apr].vg + offset);
+                    rect.TopLeft.Y = (short)(this.amh.ahu[context.Visuelembase.E.apr].vg + offset);
                     offset = (short)(lastLine * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glh + this.gli);
-                    rect.vo.vg = (short)(this.amh.ahu[context.Visuelembase.E.apr].vg + offset);
+                    rect.BottomRight.Y = (short)(this.amh.ahu[context.Visuelembase.E.apr].vg + offset);
                     context.Visuelembase.Bu(rect, 2, GlobalContext);
                     rect = this.ami.agg.ahg.sw(rect, GlobalContext);
                     this.ami.agg.bx.tf(rect, GlobalContext);
@@ -2823,25 +2823,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Draws a line from vn to vm as a degenerate four-corner shape. The corner order depends
         /// on whether the line is vertical.
         /// </summary>
-        public virtual void gtq(Bf qp, Ed pm, Ea gwt, V vn, V vo, IGlobalContext GlobalContext)
+        public virtual void gtq(Bf qp, Ed pm, Ea gwt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint vn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint vo, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            vn = (V)vn.__getDeepCopy(GlobalContext);
-            vo = (V)vo.__getDeepCopy(GlobalContext);
-            Em shape;
-            shape = new Em(GlobalContext);
-            shape.ahu[context.Visuelembase.E.apr] = (V)vn.__getDeepCopy(GlobalContext);
-            if (vn.vf == vo.vf)
+            vn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
+            vo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
+            ChildSlots shape;
+            shape = new ChildSlots(GlobalContext);
+            shape.Items[context.Visuelembase.E.apr] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
+            if (vn.X == vo.X)
             {
-                shape.ahu[context.Visuelembase.E.aps] = (V)vn.__getDeepCopy(GlobalContext);
-                shape.ahu[context.Visuelembase.E.apu] = (V)vo.__getDeepCopy(GlobalContext);
-                shape.ahu[context.Visuelembase.E.apt] = (V)vo.__getDeepCopy(GlobalContext);
+                shape.Items[context.Visuelembase.E.aps] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
+                shape.Items[context.Visuelembase.E.apu] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
+                shape.Items[context.Visuelembase.E.apt] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
             }
             else
             {
-                shape.ahu[context.Visuelembase.E.apu] = (V)vn.__getDeepCopy(GlobalContext);
-                shape.ahu[context.Visuelembase.E.aps] = (V)vo.__getDeepCopy(GlobalContext);
-                shape.ahu[context.Visuelembase.E.apt] = (V)vo.__getDeepCopy(GlobalContext);
+                shape.Items[context.Visuelembase.E.apu] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
+                shape.Items[context.Visuelembase.E.aps] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
+                shape.Items[context.Visuelembase.E.apt] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
             }
 
             this.ami.agg.ahg.rv(shape, context.Visuelemtexteditor.Yn.gin, pm, gwt, this.ami, qp, GlobalContext);
@@ -2902,7 +2902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Draws a row selected from its start up to column gpp, then the rest unselected. The
         /// cursor bar goes at the boundary when this is the cursor row.
         /// </summary>
-        public virtual bool gty(short fdg, char[] gpg, Em gph, Ea on, long gpl, Ed qm, bool rh, short gpp, IGlobalContext GlobalContext)
+        public virtual bool gty(short fdg, char[] gpg, ChildSlots gph, Ea on, long gpl, Ed qm, bool rh, short gpp, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             bool result = false;
@@ -2979,8 +2979,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             Bf clip;
             Ed line;
             Ea fill;
-            V from;
-            V to;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint from;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint to;
             line = new Ed(GlobalContext);
             fill = new Ea(GlobalContext);
             clip = this.ami.cb;
@@ -3005,17 +3005,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.E.apr], this.amh.ahu[context.Visuelembase.E.aps], GlobalContext);
             fill.agp = this.evm.@get(GlobalContext) & 4294967295L;
             fill.qv = this.evm.@get(GlobalContext) & 4294967295L;
-            from = (V)this.amh.ahu[context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-            to = (V)this.amh.ahu[context.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-            from.vf = (short)(from.vf + 1);
-            from.vg = (short)(from.vg + 1);
-            to.vf = (short)(to.vf + 1);
+            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
+            from.X = (short)(from.X + 1);
+            from.Y = (short)(from.Y + 1);
+            to.X = (short)(to.X + 1);
             this.gtq(clip, line, fill, from, to, GlobalContext);
-            from = (V)this.amh.ahu[context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-            to = (V)this.amh.ahu[context.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-            from.vf = (short)(from.vf + 1);
-            from.vg = (short)(from.vg + 1);
-            to.vg = (short)(to.vg + 1);
+            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+            from.X = (short)(from.X + 1);
+            from.Y = (short)(from.Y + 1);
+            to.Y = (short)(to.Y + 1);
             this.gtq(clip, line, fill, from, to, GlobalContext);
             fill.agp = this.evm.gev(GlobalContext) & 4294967295L;
             fill.qv = this.evm.gev(GlobalContext) & 4294967295L;
@@ -3023,19 +3023,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.E.aps], this.amh.ahu[context.Visuelembase.E.apt], GlobalContext);
             fill.agp = this.evm.gel(GlobalContext) & 4294967295L;
             fill.qv = this.evm.gel(GlobalContext) & 4294967295L;
-            from = (V)this.amh.ahu[context.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-            to = (V)this.amh.ahu[context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-            from.vf = (short)(from.vf + 1);
-            from.vg = (short)(from.vg - 1);
-            to.vf = (short)(to.vf - 1);
-            to.vg = (short)(to.vg - 1);
+            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
+            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+            from.X = (short)(from.X + 1);
+            from.Y = (short)(from.Y - 1);
+            to.X = (short)(to.X - 1);
+            to.Y = (short)(to.Y - 1);
             this.gtq(clip, line, fill, from, to, GlobalContext);
-            from = (V)this.amh.ahu[context.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-            to = (V)this.amh.ahu[context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-            from.vf = (short)(from.vf - 1);
-            from.vg = (short)(from.vg + 1);
-            to.vf = (short)(to.vf - 1);
-            to.vg = (short)(to.vg - 1);
+            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+            from.X = (short)(from.X - 1);
+            from.Y = (short)(from.Y + 1);
+            to.X = (short)(to.X - 1);
+            to.Y = (short)(to.Y - 1);
             this.gtq(clip, line, fill, from, to, GlobalContext);
         }
 
@@ -3193,7 +3193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Draws a row selected from column gpo to its end: the unselected part first, then the
         /// highlighted rest.
         /// </summary>
-        public virtual void guo(short fdg, char[] gpg, Em gph, Ea on, long gpl, Ed qm, bool rh, short gpo, IGlobalContext GlobalContext)
+        public virtual void guo(short fdg, char[] gpg, ChildSlots gph, Ea on, long gpl, Ed qm, bool rh, short gpo, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             int savedChar;

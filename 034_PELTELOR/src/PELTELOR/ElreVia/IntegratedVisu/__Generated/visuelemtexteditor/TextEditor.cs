@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 		public bool old;
 		public long nae;
 		public long ole;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em olf;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots olf;
 		public long ogo;
 		public long olg;
 		public bool olh;
@@ -77,7 +77,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 			old =  (bool)false;
 			nae =  (long)0;
 			ole =  (long)0;
-			olf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			olf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			ogo =  (long)0;
 			olg =  (long)0;
 			olh =  (bool)false;
@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 			old = (bool)source.old;
 			nae = (long)source.nae;
 			ole = (long)source.ole;
-			olf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) source.olf.__getDeepCopy(GlobalContext);
+			olf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.olf.__getDeepCopy(GlobalContext);
 			ogo = (long)source.ogo;
 			olg = (long)source.olg;
 			olh = (bool)source.olh;
@@ -265,7 +265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 		public long ogo;
 		public short ola;
 		public short olb;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em olf;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots olf;
 		public long oli;
 		public long olj;
 		public long olk;
@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 			ogo =  (long)0;
 			ola =  (short)-1;
 			olb =  (short)-1;
-			olf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			olf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			oli =  (long)0;
 			olj =  (long)0;
 			olk =  (long)0;
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 			ogo = (long)source.ogo;
 			ola = (short)source.ola;
 			olb = (short)source.olb;
-			olf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em) source.olf.__getDeepCopy(GlobalContext);
+			olf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.olf.__getDeepCopy(GlobalContext);
 			oli = (long)source.oli;
 			olj = (long)source.olj;
 			olk = (long)source.olk;

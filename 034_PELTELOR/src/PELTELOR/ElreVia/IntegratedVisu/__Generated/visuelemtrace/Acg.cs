@@ -51,14 +51,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			hng = null; 
 			hnh = new __IecString(512); 
 			cvh = __ctxt.Visuinputs.Pw.czj; 
-			hnj = new V(GlobalContext); 
-			hnk = new V(GlobalContext); 
+			hnj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
+			hnk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 			hnl = 0; 
 			hnm = false; 
 			hnn = null; 
 			amg = new Eo(GlobalContext); 
 			hno = false; 
-			amh = new Em(GlobalContext); 
+			amh = new ChildSlots(GlobalContext); 
 			cwd = new Ey(GlobalContext); 
 			cwg = new Ef(GlobalContext); 
 			dgs = 0; 
@@ -109,14 +109,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.hng = source.hng; 
 			this.hnh.__MOVE(source.hnh); 
 			this.cvh = source.cvh; 
-			this.hnj = ((V)(source.hnj.__getDeepCopy(GlobalContext))); 
-			this.hnk = ((V)(source.hnk.__getDeepCopy(GlobalContext))); 
+			this.hnj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.hnj.__getDeepCopy(GlobalContext))); 
+			this.hnk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.hnk.__getDeepCopy(GlobalContext))); 
 			this.hnl = source.hnl; 
 			this.hnm = source.hnm; 
 			this.hnn = source.hnn; 
 			this.amg = ((Eo)(source.amg.__getDeepCopy(GlobalContext))); 
 			this.hno = source.hno; 
-			this.amh = ((Em)(source.amh.__getDeepCopy(GlobalContext))); 
+			this.amh = ((ChildSlots)(source.amh.__getDeepCopy(GlobalContext))); 
 			this.cwd = ((Ey)(source.cwd.__getDeepCopy(GlobalContext))); 
 			this.cwg = ((Ef)(source.cwg.__getDeepCopy(GlobalContext))); 
 			this.dgs = source.dgs; 
@@ -319,8 +319,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		System.Boolean ret = false;
 		
 		/* Initialization: */ 
-		V __VISU_outRect = new V(GlobalContext); 
-		V __VISU_updateRect1 = new V(GlobalContext); 
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_outRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_updateRect1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 		He __VISU_pLib = null; 
 		Ho __VISU_structLogRect = new Ho(GlobalContext); 
 			// cwg is a copy taken each cycle, so Paint, HandleInput and ElementInfo all see the
@@ -328,12 +328,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.cwg = ((Ef)(this.cuj.__getDeepCopy(GlobalContext))); 
 			
 			/* Assignments: */
-			__VISU_updateRect1.vf = this.amg.vf; 
-			__VISU_updateRect1.vg = this.amg.vg; 
+			__VISU_updateRect1.X = this.amg.vf; 
+			__VISU_updateRect1.Y = this.amg.vg; 
 			// The rectangle's far corner is inclusive, hence the -1: a box at x=10 with width 100
 			// ends at x=109.
-			__VISU_outRect.vf = ((System.Int16) (this.amg.vf + this.amg.uc - 1));   
-			__VISU_outRect.vg = ((System.Int16) (this.amg.vg + this.amg.ud - 1));   
+			__VISU_outRect.X = ((System.Int16) (this.amg.vf + this.amg.uc - 1));   
+			__VISU_outRect.Y = ((System.Int16) (this.amg.vg + this.amg.ud - 1));   
 			__ctxt.Visuelembase.Cq(__VISU_updateRect1, __VISU_outRect, this.amh,GlobalContext); 
 			this.hnm = true; 
 			// When a complex element call is set, its answer decides whether the plot is drawn in
@@ -345,14 +345,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			
 			// The trace is reread only once a trigger time is set and the cursor X has moved since
 			// the last Update; hnk holds the X seen on the previous pass.
-			if(this.hnc != 0 && this.hnj.vf != this.hnk.vf)
+			if(this.hnc != 0 && this.hnj.X != this.hnk.X)
 			{
 				// The cursor time is looked up only when the cursor display is on; otherwise hnl
 				// keeps its last value and the tooltip built below leaves out the cursor part.
 				if(this.hno)
 				{
 					__VISU_pLib = this.guz.hft(GlobalContext); 
-					__VISU_structLogRect.gxm = this.hnj.vf; 
+					__VISU_structLogRect.gxm = this.hnj.X; 
 					__VISU_pLib.gxk(__VISU_structLogRect, this.guz, GlobalContext); 
 					// The logical X from gxk is taken as a time and kept as a 32-bit value, so a
 					// negative or very large position is cut to DWORD range.
@@ -384,7 +384,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// These copies must come after the checks above, which compare against the previous
 			// values; storing them sooner would hide every change.
 			this.hnd = this.hnc & (unchecked((UInt32)(0xFFFFFFFF))); 
-			this.hnk = ((V)(this.hnj.__getDeepCopy(GlobalContext)));
+			this.hnk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hnj.__getDeepCopy(GlobalContext)));
 			this.guz.Update(GlobalContext); 
 		
 		return ret;
@@ -440,13 +440,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		System.Boolean ret = false;
 		
 		/* Initialization: */ 
-		Em __VISU_updateRect = new Em(GlobalContext); 
-		Fe __VISU_viewTransformedTarget = new Fe(GlobalContext); 
+		ChildSlots __VISU_updateRect = new ChildSlots(GlobalContext); 
+		VisuRectangle __VISU_viewTransformedTarget = new VisuRectangle(GlobalContext); 
 		Bf __VISU_pLib = null; 
 			if(!(this.cwg.ue))
 			{
 				__VISU_pLib = this.ami.cb; 
-				__VISU_updateRect = ((Em)(this.amh.__getDeepCopy(GlobalContext)));
+				__VISU_updateRect = ((ChildSlots)(this.amh.__getDeepCopy(GlobalContext)));
 				// The update rectangle is grown by dgt before the visibility test, so a border
 				// reaching past the frame still gets its repaint.
 				__ctxt.Visuelembase.Bt(__VISU_updateRect, this.dgt, GlobalContext); 
@@ -485,7 +485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 	public virtual IVisuStructSimpleRectangle GetSurroundingRect(IGlobalContext GlobalContext)
 	{
 		__GlobalContext __ctxt = (__GlobalContext)(GlobalContext);
-		IVisuStructSimpleRectangle ret = new Fe(GlobalContext);
+		IVisuStructSimpleRectangle ret = new VisuRectangle(GlobalContext);
 		
 		ret = __ctxt.Visuelembase.Cg(this.amh, GlobalContext);
 		return ret;
@@ -497,8 +497,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		System.Boolean ret = false;
 		
 		/* Initialization: */ 
-		V __VISU_updateRect = new V(GlobalContext); 
-		V __VISU_updateRect1 = new V(GlobalContext); 
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_updateRect1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 		Ff __VISU_pLib = this.cvh; 
 			if(!(this.cwg.ue))
 			{
@@ -515,12 +515,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					// move; points outside the client rectangle leave the cursor where it was.
 					if(((Fc)((Fc)(vk))).ajk == __ctxt.Cmpvisuhandler.Fd.akj)
 					{
-						this.hnk = ((V)(this.hnj.__getDeepCopy(GlobalContext)));
+						this.hnk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hnj.__getDeepCopy(GlobalContext)));
 						__VISU_updateRect = __ctxt.Visuelembase.Bv((Fc)((Fc)(vk)), GlobalContext); 
-						__VISU_updateRect1 = ((V)(__VISU_updateRect.__getDeepCopy(GlobalContext)));
+						__VISU_updateRect1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(__VISU_updateRect.__getDeepCopy(GlobalContext)));
 						if(ContainsPoint(__VISU_updateRect1, GlobalContext))
 						{
-							this.hnj = ((V)(__VISU_updateRect1.__getDeepCopy(GlobalContext)));
+							this.hnj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(__VISU_updateRect1.__getDeepCopy(GlobalContext)));
 						}
 					}
 				}
@@ -536,8 +536,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		
 		/* Initialization: */ 
 		S __VISU_pState = null; 
-		Fe __VISU_clientUpdateRect = new Fe(GlobalContext); 
-		Fe __VISU_updateRect = new Fe(GlobalContext); 
+		VisuRectangle __VISU_clientUpdateRect = new VisuRectangle(GlobalContext); 
+		VisuRectangle __VISU_updateRect = new VisuRectangle(GlobalContext); 
 		System.Boolean __VISU_bAdd = false; 
 		System.Int64 __VISU_dwChecksum = 0; 
 			__VISU_dwChecksum = this.cs(GlobalContext) & (unchecked((UInt32)(0xFFFFFFFF))); 
@@ -595,7 +595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		
 		/* Initialization: */ 
 		Acg __VISU_pSelf = null; 
-		V __VISU_structPOSITION = new V(GlobalContext); 
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_structPOSITION = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 		Eo __VISU_structSIZE = new Eo(GlobalContext); 
 		Ea __VISU_defTextProps = new Ea(GlobalContext); 
 			__VISU_defTextProps.qv = 12632256; 
@@ -605,11 +605,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.guz.Initialize(__VISU_structSIZE, GlobalContext); 
 			// The plot sits 60 units right of and 10 below the element origin and is 80 narrower
 			// and 25 shorter: a 400x300 element yields a 320x275 plot.
-			__VISU_structPOSITION.vf = ((System.Int16) (this.amg.vf + 60));   
-			__VISU_structPOSITION.vg = ((System.Int16) (this.amg.vg + 10));   
+			__VISU_structPOSITION.X = ((System.Int16) (this.amg.vf + 60));   
+			__VISU_structPOSITION.Y = ((System.Int16) (this.amg.vg + 10));   
 			this.guz.hkr(__VISU_structPOSITION, GlobalContext); 
-			__VISU_structSIZE.vf = __VISU_structPOSITION.vf; 
-			__VISU_structSIZE.vg = __VISU_structPOSITION.vg; 
+			__VISU_structSIZE.vf = __VISU_structPOSITION.X; 
+			__VISU_structSIZE.vg = __VISU_structPOSITION.Y; 
 			__VISU_structSIZE.uc = ((System.Int16) (this.amg.uc - 80));   
 			__VISU_structSIZE.ud = ((System.Int16) (this.amg.ud - 25));   
 			this.guz.gwb(__VISU_structSIZE, GlobalContext); 
@@ -777,12 +777,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 	public virtual System.Boolean ContainsPoint(IVisuStructPoint sz, IGlobalContext GlobalContext)
 	{
 		__GlobalContext __ctxt = (__GlobalContext)(GlobalContext);
-		sz = ((V)(((V)(sz)).__getDeepCopy(GlobalContext)));
+		sz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz)).__getDeepCopy(GlobalContext)));
 		System.Boolean ret = false;
 		
-		Em clientRect = new Em(GlobalContext); 
+		ChildSlots clientRect = new ChildSlots(GlobalContext); 
 			clientRect = this.ami.agg.ahg.re(this.amh, GlobalContext); 
-			ret = __ctxt.Visuelembase.Cl(((V) (sz)), clientRect, GlobalContext);
+			ret = __ctxt.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (sz)), clientRect, GlobalContext);
 		
 		return ret;
 	}
@@ -824,14 +824,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public Hs hng;
 		public __Generated.__Predefined.__IecString hnh;
 		public Ff cvh;
-		public V hnj;
-		public V hnk;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint hnj;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint hnk;
 		public System.Int64 hnl;
 		public System.Boolean hnm;
 		public IComplexElementCall hnn;
 		public Eo amg;
 		public System.Boolean hno;
-		public Em amh;
+		public ChildSlots amh;
 		public Ey cwd;
 		public Ef cwg;
 		public System.Int64 dgs;

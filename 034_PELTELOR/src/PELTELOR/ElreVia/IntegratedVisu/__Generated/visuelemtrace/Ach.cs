@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea gvc;
         public bool gvd;
         public Hp gve;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V dwg;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dwg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo gvf;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea gvg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea gvh;
@@ -37,9 +37,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             this.gvc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
             this.gvd = false;
             this.gve = new Hp(GlobalContext);
-            this.dwg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            this.dwg.vf = 0;
-            this.dwg.vg = 0;
+            this.dwg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            this.dwg.X = 0;
+            this.dwg.Y = 0;
             this.gvf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
             this.gvg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
             this.gvh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
@@ -77,7 +77,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             this.gvc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(h.gvc.__getDeepCopy(GlobalContext)));
             this.gvd = h.gvd;
             this.gve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hp)(h.gve.__getDeepCopy(GlobalContext)));
-            this.dwg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(h.dwg.__getDeepCopy(GlobalContext)));
+            this.dwg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(h.dwg.__getDeepCopy(GlobalContext)));
             this.gvf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(h.gvf.__getDeepCopy(GlobalContext)));
             this.gvg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(h.gvg.__getDeepCopy(GlobalContext)));
             this.gvh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(h.gvh.__getDeepCopy(GlobalContext)));
@@ -141,13 +141,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         /// <summary>
         /// Stores the position (hkw) as a copy, and stores hkx and hky as the uc and ud of amg.
         /// </summary>
-        public virtual bool gwa(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V hkw, short hkx, short hky, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            hkw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(hkw.__getDeepCopy(GlobalContext)));
+        public virtual bool gwa(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint hkw, short hkx, short hky, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            hkw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hkw.__getDeepCopy(GlobalContext)));
             bool h;
             h = false;
             this.amg.vf = hkx;
             this.amg.vg = hky;
-            this.dwg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(hkw.__getDeepCopy(GlobalContext)));
+            this.dwg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hkw.__getDeepCopy(GlobalContext)));
             return h;
         }
         
@@ -216,13 +216,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         /// Returns a copy of the position, so changes made by the caller do not affect this
         /// element.
         /// </summary>
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V hds(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V h;
-            h = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V i;
-            i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            i = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(this.dwg.__getDeepCopy(GlobalContext)));
-            h = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(i.__getDeepCopy(GlobalContext)));
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint hds(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint h;
+            h = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint i;
+            i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            i = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.dwg.__getDeepCopy(GlobalContext)));
+            h = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(i.__getDeepCopy(GlobalContext)));
             return h;
         }
         
@@ -395,14 +395,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             m = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
             int n;
             n = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em o;
-            o = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots o;
+            o = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.He p;
             p = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hq q;
             q = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe r;
-            r = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle r;
+            r = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             // While gvd is set (by hjp, cleared by hkm), painting is skipped entirely.
             if (this.gvd) {
                 return i;
@@ -419,27 +419,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // taller than the size in gvf. For dwg at (100,100) and gvf sized 100x100 this gives a
             // frame at (40,90) sized 179x124. The sums are cast to short, so values near the short
             // range wrap.
-            this.gvb.vf = ((short)((this.dwg.vf - 60)));
-            this.gvb.vg = ((short)((this.dwg.vg - 10)));
+            this.gvb.vf = ((short)((this.dwg.X - 60)));
+            this.gvb.vg = ((short)((this.dwg.Y - 10)));
             this.gvb.uc = ((short)((this.gvf.uc + 79)));
             this.gvb.ud = ((short)((this.gvf.ud + 24)));
-            r.vn.vf = this.gvb.vf;
-            r.vn.vg = this.gvb.vg;
+            r.TopLeft.X = this.gvb.vf;
+            r.TopLeft.Y = this.gvb.vg;
             // The clip rectangle reaches 2 pixels past the frame's far edges so the frame line
             // itself is not cut off. For gvb at (40,90) sized 179x124 the clip runs from (40,90)
             // to (221,216).
-            r.vo.vf = ((short)((((this.gvb.vf + this.gvb.uc) 
+            r.BottomRight.X = ((short)((((this.gvb.vf + this.gvb.uc) 
                         + 2))));
-            r.vo.vg = ((short)((((this.gvb.vg + this.gvb.ud) 
+            r.BottomRight.Y = ((short)((((this.gvb.vg + this.gvb.ud) 
                         + 2))));
-            o.ahu[0].vf = this.gvb.vf;
-            o.ahu[0].vg = this.gvb.vg;
-            o.ahu[1].vf = ((short)((this.gvb.vf + this.gvb.uc)));
-            o.ahu[1].vg = this.gvb.vg;
-            o.ahu[2].vf = ((short)((this.gvb.vf + this.gvb.uc)));
-            o.ahu[2].vg = ((short)((this.gvb.vg + this.gvb.ud)));
-            o.ahu[3].vf = this.gvb.vf;
-            o.ahu[3].vg = ((short)((this.gvb.ud + this.gvb.vg)));
+            o.Items[0].vf = this.gvb.vf;
+            o.Items[0].vg = this.gvb.vg;
+            o.Items[1].vf = ((short)((this.gvb.vf + this.gvb.uc)));
+            o.Items[1].vg = this.gvb.vg;
+            o.Items[2].vf = ((short)((this.gvb.vf + this.gvb.uc)));
+            o.Items[2].vg = ((short)((this.gvb.vg + this.gvb.ud)));
+            o.Items[3].vf = this.gvb.vf;
+            o.Items[3].vg = ((short)((this.gvb.ud + this.gvb.vg)));
             // The four corners run clockwise from top-left: (x,y), (x+w,y), (x+w,y+h), (x,y+h).
             // For gvb at (40,90) sized 179x124 they are (40,90), (219,90), (219,214), (40,214).
             qo.agg.ahg.rv(o, 0, this.gvn, this.gvc, qo, qp, GlobalContext);
@@ -582,8 +582,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // REAL_TO_INT is applied to values that are already integers.
             mr.ud = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(this.gvf.ud);
             mr.uc = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(this.gvf.uc);
-            mr.vf = this.dwg.vf;
-            mr.vg = this.dwg.vg;
+            mr.vf = this.dwg.X;
+            mr.vg = this.dwg.Y;
             this.gdg = true;
             return h;
         }
@@ -728,11 +728,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return h;
         }
         
-        public virtual bool hkr(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V gvu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            gvu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(gvu.__getDeepCopy(GlobalContext)));
+        public virtual bool hkr(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gvu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            gvu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(gvu.__getDeepCopy(GlobalContext)));
             bool h;
             h = false;
-            this.dwg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(gvu.__getDeepCopy(GlobalContext)));
+            this.dwg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(gvu.__getDeepCopy(GlobalContext)));
             return h;
         }
         

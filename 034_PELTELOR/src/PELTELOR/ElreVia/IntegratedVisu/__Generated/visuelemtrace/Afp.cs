@@ -36,8 +36,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public Act hsx;    
     public __IecString hsy;    
     public Ff cxc;    
-    public V hta;    
-    public V htb;    
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint hta;    
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint htb;    
     public long htc;    
     public bool htd;    
     public IErrorContainer hte;    
@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public bool hth;    
     public bool hti;    
     public Agp htj;    
-    public Em amh;    
+    public ChildSlots amh;    
     public Ey cxy;    
     public Ef cyb;    
     
@@ -87,8 +87,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       hsx = new Act(GlobalContext);
       hsy = new __IecString(512);
       cxc = __Global.Visuinputs.Qj.dbx;
-      hta = new V(GlobalContext);
-      htb = new V(GlobalContext);
+      hta = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      htb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       htc = 0;
       htd = false;
       hte = null;
@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       hth = false;
       hti = true;
       htj = new Agp(GlobalContext);
-      amh = new Em(GlobalContext);
+      amh = new ChildSlots(GlobalContext);
       cxy = new Ey(GlobalContext);
       cyb = new Ef(GlobalContext);
       
@@ -147,8 +147,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // capacity that hvc relies on.
       this.hsy.__MOVE(_.hsy);
       this.cxc = _.cxc;
-      this.hta = (V)_.hta.__getDeepCopy(GlobalContext);
-      this.htb = (V)_.htb.__getDeepCopy(GlobalContext);
+      this.hta = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)_.hta.__getDeepCopy(GlobalContext);
+      this.htb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)_.htb.__getDeepCopy(GlobalContext);
       this.htc = _.htc;
       this.htd = _.htd;
       this.hte = _.hte;
@@ -158,7 +158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       this.hth = _.hth;
       this.hti = _.hti;
       this.htj = (Agp)_.htj.__getDeepCopy(GlobalContext);
-      this.amh = (Em)_.amh.__getDeepCopy(GlobalContext);
+      this.amh = (ChildSlots)_.amh.__getDeepCopy(GlobalContext);
       this.cxy = (Ey)_.cxy.__getDeepCopy(GlobalContext);
       this.cyb = (Ef)_.cyb.__getDeepCopy(GlobalContext);
       
@@ -535,7 +535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     
       // hta differs from htb only when HandleInput accepted a new click since the last Update,
       // because htb is refreshed at the end of each Update.
-      if ((hsu != ((long)(0))) && ((hta).vf != htb.vf))
+      if ((hsu != ((long)(0))) && ((hta).X != htb.X))
       {
         //  When releasing the left mouse button in the trigger time cursor mode the trigger time cursor
         //  is set to the correct position and the variable is available.
@@ -547,12 +547,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           //  left side of the current cursor 
           locAxis = hsr.GetAxisX(GlobalContext);
-          locMouseX.gxr = hta.vf;
+          locMouseX.gxr = hta.X;
           locPos = (float)locAxis.GlobalToAxis(locMouseX, GlobalContext);
           // The axis position is converted to a DWORD time value. It is passed to the trigger call
           // in eyl.hpw and also used as the cursor time in the tooltip.
           htc = (__ConversionFunctions.REAL_TO_DWORD(locPos)) & 4294967295;
-          hsx.MoveCursor(hta.vf, GlobalContext);
+          hsx.MoveCursor(hta.X, GlobalContext);
         }
       }
       // From here on, Paint draws the plot.
@@ -619,7 +619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (hth)
           {
-            hsr.hpf(hsx, hta.vf, GlobalContext);
+            hsr.hpf(hsx, hta.X, GlobalContext);
           }
           hsr.hpf(hsw, System.Convert.ToInt32(0), GlobalContext);
           hsr.hph(hsw, GlobalContext);
@@ -630,7 +630,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         locMouseX = (Acu)locAxis.AxisToGlobal((float)(hsu), GlobalContext);
         hsw.MoveCursor(__ConversionFunctions.REAL_TO_DINT(locMouseX.gxr), GlobalContext);
         //  Cursor Value change
-        if (hta.vf != htb.vf)
+        if (hta.X != htb.X)
         {
           ami.agk.aey.Reset(ami.agk, GlobalContext);
           cvs.agz = hvc(hsu, htc, hth, GlobalContext);
@@ -645,7 +645,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // Both snapshots must be taken last. The next Update compares against them to detect a new
       // timestamp and a cursor move.
       hsv = (hsu) & 4294967295;
-      htb = (V)hta.__getDeepCopy(GlobalContext);
+      htb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)hta.__getDeepCopy(GlobalContext);
       return ret;
     }
 
@@ -791,13 +791,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       // The point is copied, so the caller's point is not changed by the check.
-      point = (V)((V)point).__getDeepCopy(GlobalContext);
+      point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point).__getDeepCopy(GlobalContext);
       bool ret = false;
-      Em locGeom = new Em(GlobalContext);
+      ChildSlots locGeom = new ChildSlots(GlobalContext);
     
-      locGeom = (Em)(ami.agg.ahg.re(amh, GlobalContext));
+      locGeom = (ChildSlots)(ami.agg.ahg.re(amh, GlobalContext));
 
-      ret = _.Visuelembase.Cl((V)point, locGeom, GlobalContext);
+      ret = _.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, locGeom, GlobalContext);
       return ret;
     }
 
@@ -819,7 +819,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       bool locRetVal = false;
       Eh locFText = new Eh(GlobalContext);
-      Em locTextGeom = new Em(GlobalContext);
+      ChildSlots locTextGeom = new ChildSlots(GlobalContext);
       short locGeomH = System.Convert.ToInt16(20);
       short locOffsetH = System.Convert.ToInt16(0);
       short locYStart = System.Convert.ToInt16(0);
@@ -827,13 +827,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       if (!"".Equals(errorText))
       {
         locFText.ahd = (_.Visuelembase.E.aqa) & 4294967295;
-        locTextGeom = (Em)(amh.__getDeepCopy(GlobalContext));
-        locOffsetH = (short)((int)(locTextGeom.ahu[(int)_.Visuelembase.E.apu].vg - locTextGeom.ahu[(int)_.Visuelembase.E.apr].vg));
-        locYStart = (short)(locTextGeom.ahu[(int)_.Visuelembase.E.apr].vg + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));
-        locTextGeom.ahu[(int)_.Visuelembase.E.apr].vg = (short)(locYStart + (lineIndex * locGeomH));
+        locTextGeom = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
+        locOffsetH = (short)((int)(locTextGeom.Items[(int)_.Visuelembase.E.apu].vg - locTextGeom.Items[(int)_.Visuelembase.E.apr].vg));
+        locYStart = (short)(locTextGeom.Items[(int)_.Visuelembase.E.apr].vg + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));
+        locTextGeom.Items[(int)_.Visuelembase.E.apr].vg = (short)(locYStart + (lineIndex * locGeomH));
         // The rectangle is collapsed to a single y, so the text is placed by its line position and
         // not by the element's height.
-        locTextGeom.ahu[(int)_.Visuelembase.E.aps].vg = locTextGeom.ahu[(int)_.Visuelembase.E.apr].vg;
+        locTextGeom.Items[(int)_.Visuelembase.E.aps].vg = locTextGeom.Items[(int)_.Visuelembase.E.apr].vg;
         ami.agg.ahg.DrawText(locTextGeom, locFText, errorText.value, false, 1, ami, ami.cb, GlobalContext);
       }
       return locRetVal;
@@ -851,8 +851,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       locBackground.qv = 12632256;
       locBackground.agp = 12632256;
       short locDatalistIndex = _.Visuelemtrace.Agq.hwk;
-      V locLowerRight = new V(GlobalContext);
-      V locUpperLeft = new V(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locLowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locUpperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
     
       amm = visualisation;
       hsr.fna = (Eo)(amg.__getDeepCopy(GlobalContext));
@@ -867,11 +867,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       cvs.agz = null;
       cyb = (Ef)(cwe.__getDeepCopy(GlobalContext));
       
-      locUpperLeft.vf = amg.vf;
-      locUpperLeft.vg = amg.vg;
+      locUpperLeft.X = amg.vf;
+      locUpperLeft.Y = amg.vg;
       // The rectangle is inclusive: x 10 with width 100 gives a right edge of 109.
-      locLowerRight.vf = (short)((amg.vf + amg.uc) - 1);
-      locLowerRight.vg = (short)((amg.vg + amg.ud) - 1);
+      locLowerRight.X = (short)((amg.vf + amg.uc) - 1);
+      locLowerRight.Y = (short)((amg.vg + amg.ud) - 1);
       _.Visuelembase.Cq(locUpperLeft, locLowerRight, amh, GlobalContext);
       return ret;
     }
@@ -927,8 +927,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public virtual IVisuStructSimpleRectangle GetSurroundingRect(IGlobalContext GlobalContext)
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
-      IVisuStructSimpleRectangle fe = new Fe(GlobalContext);
-      fe = (Fe)(_.Visuelembase.Cg(amh, GlobalContext));
+      IVisuStructSimpleRectangle fe = new VisuRectangle(GlobalContext);
+      fe = (VisuRectangle)(_.Visuelembase.Cg(amh, GlobalContext));
       return fe;
     }
 
@@ -968,8 +968,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       bool bVal = false;
-      Em geometry = new Em(GlobalContext);
-      Fe rect = new Fe(GlobalContext);
+      ChildSlots geometry = new ChildSlots(GlobalContext);
+      VisuRectangle rect = new VisuRectangle(GlobalContext);
       Bf gs = null;
     
       // Nothing is drawn while cyb.ue is set or when Cf rejects paintParam. The error text check
@@ -977,11 +977,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       if ((cyb.ue == false) && _.Visuelembase.Cf(paintParam, false, GlobalContext))
       {
         gs = ami.cb;
-        geometry = (Em)(amh.__getDeepCopy(GlobalContext));
+        geometry = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
         _.Visuelembase.Bt(geometry, dis, GlobalContext);
         if (ami.agg.ahg.rb(geometry, ami, GlobalContext))
         {
-          rect = (Fe)(_.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext));
+          rect = (VisuRectangle)(_.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext));
           if (htg != _.Visuelembase.E.yd)
           {
             // The plot drawing is wrapped in gs.of/gs.ps over the element rectangle, but only when
@@ -1012,8 +1012,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       bool ret = false;
-      V locRefDiff = new V(GlobalContext);
-      V locDiff = new V(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locRefDiff = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locDiff = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       Ff locInputsElm = cxc;
       // Handle notifications
       if (cyb.ue == false)
@@ -1031,12 +1031,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           {
             // htb is saved before hta changes, so Update sees that the cursor moved. Clicks
             // outside the element leave hta unchanged.
-            htb = (V)hta.__getDeepCopy(GlobalContext);
+            htb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)hta.__getDeepCopy(GlobalContext);
             locRefDiff = _.Visuelembase.Bv((Fc)inputEvent, GlobalContext);
-            locDiff = (V)locRefDiff.__getDeepCopy(GlobalContext);
+            locDiff = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)locRefDiff.__getDeepCopy(GlobalContext);
             if (ContainsPoint(locDiff, GlobalContext))
             {
-              hta = (V)locDiff.__getDeepCopy(GlobalContext);
+              hta = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)locDiff.__getDeepCopy(GlobalContext);
             }
           }
         }
@@ -1067,8 +1067,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       bool ret = false;
       S locRec = null;
-      Fe locRect = new Fe(GlobalContext);
-      Fe locUpdateRegion = new Fe(GlobalContext);
+      VisuRectangle locRect = new VisuRectangle(GlobalContext);
+      VisuRectangle locUpdateRegion = new VisuRectangle(GlobalContext);
       bool bClipType = false;
       long locChecksum = 0;
     
@@ -1082,10 +1082,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           bClipType = true;
         }
-        locRect = (Fe)(_.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext));
+        locRect = (VisuRectangle)(_.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext));
         if (bClipType)
         {
-          locRect = (Fe)(_.Visuelembase.Cd(locRect, locUpdateRegion, GlobalContext));
+          locRect = (VisuRectangle)(_.Visuelembase.Cd(locRect, locUpdateRegion, GlobalContext));
         }
         ami.agg.bx.tf(locRect, GlobalContext);
         locRec.agu = (locChecksum) & 4294967295;

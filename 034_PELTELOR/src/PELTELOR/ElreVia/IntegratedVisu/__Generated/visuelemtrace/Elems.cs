@@ -379,20 +379,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		/// corner 3 is (left, bottom). Coordinates are rounded to short integers.
 		/// </summary>
 		public virtual void DrawRectangle(FloatWrapper left,FloatWrapper top,FloatWrapper right,FloatWrapper bottom,Aae style,IGlobalContext GlobalContext){
-			Em polygon = new Em(GlobalContext);
+			ChildSlots polygon = new ChildSlots(GlobalContext);
 			short pointCount=0;
-			polygon.ahu[0].vf=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)left.value);
-			polygon.ahu[0].vg=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)top.value);
-			polygon.ahu[2].vf=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)right.value);
-			polygon.ahu[2].vg=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)bottom.value);
-			polygon.ahu[1].vf=polygon.ahu[2].vf;
-			polygon.ahu[1].vg=polygon.ahu[0].vg;
-			polygon.ahu[3].vf=polygon.ahu[0].vf;
-			polygon.ahu[3].vg=polygon.ahu[2].vg;
+			polygon.Items[0].vf=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)left.value);
+			polygon.Items[0].vg=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)top.value);
+			polygon.Items[2].vf=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)right.value);
+			polygon.Items[2].vg=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)bottom.value);
+			polygon.Items[1].vf=polygon.Items[2].vf;
+			polygon.Items[1].vg=polygon.Items[0].vg;
+			polygon.Items[3].vf=polygon.Items[0].vf;
+			polygon.Items[3].vg=polygon.Items[2].vg;
 			// When the rectangle has no extent in either direction, or is given reversed on both
 			// axes, only three points are sent. Example: left=right=10 and top=bottom=5 gives
 			// three points.
-			if(polygon.ahu[0].vg < polygon.ahu[2].vg||polygon.ahu[0].vf < polygon.ahu[2].vf)
+			if(polygon.Items[0].vg < polygon.Items[2].vg||polygon.Items[0].vf < polygon.Items[2].vf)
 			{
 				pointCount=4;
 			}

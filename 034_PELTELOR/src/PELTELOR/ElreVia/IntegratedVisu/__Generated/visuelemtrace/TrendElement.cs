@@ -124,8 +124,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			amn = f.amn;
 			qvm = (Phe)f.qvm.__getDeepCopy( GlobalContext);
 			iae = f.iae;
-			qvn = (PointValue)f.qvn.__getDeepCopy( GlobalContext);
-			qvo = (PointValue)f.qvo.__getDeepCopy( GlobalContext);
+			qvn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)f.qvn.__getDeepCopy( GlobalContext);
+			qvo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)f.qvo.__getDeepCopy( GlobalContext);
 			qvp = f.qvp;
 			qvq = f.qvq;
 			ipx = f.ipx;
@@ -400,8 +400,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			bool result = false;
-			cmpvisuhandler.ElementHandle nd1 = new cmpvisuhandler.ElementHandle(GlobalContext);
-			cmpvisuhandler.ElementHandle nd2 = new cmpvisuhandler.ElementHandle(GlobalContext);
+			cmpvisuhandler.VisuRectangle nd1 = new cmpvisuhandler.VisuRectangle(GlobalContext);
+			cmpvisuhandler.VisuRectangle nd2 = new cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool xRectChanged = false;
 			long lorg;
 			ElementData ce;
@@ -421,8 +421,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				// The far corner vo is pushed out by one in x and y. If rt reported a rectangle
 				// change, nd2 is merged in through Cd.
 				nd1 = f.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext);
-				nd1.vo.vf = (short)(nd1.vo.vf + 1);
-				nd1.vo.vg = (short)(nd1.vo.vg + 1);
+				nd1.BottomRight.X = (short)(nd1.BottomRight.X + 1);
+				nd1.BottomRight.Y = (short)(nd1.BottomRight.Y + 1);
 				if (xRectChanged)
 				{
 					nd1 = f.Visuelembase.Cd(nd1, nd2, GlobalContext);
@@ -434,7 +434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// other states the next comparison still sees the older values.
 			if (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 2 || TraceData.rup == 6 || TraceData.rup == 9)
 			{
-				qvo = (PointValue)(qvn.__getDeepCopy(GlobalContext));
+				qvo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(qvn.__getDeepCopy(GlobalContext));
 				PreviousViewRange.rvv = ViewRange.rvv;
 				PreviousViewRange.rvw = ViewRange.rvw;
 				PreviousViewRange.rvz = ViewRange.rvz;
@@ -617,7 +617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			RenderState.mzm = (ViewRange)(RenderState.mzd.__getDeepCopy(GlobalContext));
 			if (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 2 || TraceData.rup == 6 || TraceData.rup == 9)
 			{
-				qvo = (PointValue)(qvn.__getDeepCopy(GlobalContext));
+				qvo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(qvn.__getDeepCopy(GlobalContext));
 				PreviousViewRange.rvv = ViewRange.rvv;
 				PreviousViewRange.rvw = ViewRange.rvw;
 				PreviousViewRange.rvz = ViewRange.rvz;
@@ -633,19 +633,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 
 			short result = 0;
             short lright;
-            cmpvisuhandler.ElementHandle labelRect = new cmpvisuhandler.ElementHandle(GlobalContext);
+            cmpvisuhandler.VisuRectangle labelRect = new cmpvisuhandler.VisuRectangle(GlobalContext);
             lright = (short)(amg.Left + amg.Width);
             // The default right end is amg.Left + amg.Width. A bound rvp with bkq 3 takes
             // precedence over rvq. The left edge uses the same precedence with bkq 2.
             if (3 == ElementBindings.rvp.bkq && ElementBindings.rvp.bkp)
             {
                 labelRect = f.Visuelembase.sdb(ChildElements.rzz.rtl(GlobalContext), GlobalContext);
-                lright = labelRect.vo.vf;
+                lright = labelRect.BottomRight.X;
             }
             else if (3 == ElementBindings.rvq.bkq && ElementBindings.rvq.bkp)
             {
                 labelRect = f.Visuelembase.sdb(ChildElements.sae.rtl(GlobalContext), GlobalContext);
-                lright = labelRect.vo.vf;
+                lright = labelRect.BottomRight.X;
             }
             result = lright;
 			return result;
@@ -865,17 +865,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 
 			short result = 0;
 			short lleft;
-            cmpvisuhandler.ElementHandle labelRect = new cmpvisuhandler.ElementHandle(GlobalContext);
+            cmpvisuhandler.VisuRectangle labelRect = new cmpvisuhandler.VisuRectangle(GlobalContext);
 			lleft = amg.Left;
 			if (2 == ElementBindings.rvp.bkq && ElementBindings.rvp.bkp)
 			{
 				labelRect = f.Visuelembase.sdb(ChildElements.rzz.rtl(GlobalContext), GlobalContext);
-				lleft = labelRect.vn.vf;
+				lleft = labelRect.TopLeft.X;
 			}
 			else if (2 == ElementBindings.rvq.bkq && ElementBindings.rvq.bkp)
 			{
 				labelRect = f.Visuelembase.sdb(ChildElements.sae.rtl(GlobalContext), GlobalContext);
-				lleft = labelRect.vn.vf;
+				lleft = labelRect.TopLeft.X;
 			}
 			result = lleft;
 			return result;
@@ -1324,20 +1324,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 
-            PointValue[] verts = __ArrayCopy.__CREATE_0(new int[]{6}, GlobalContext);
-            verts[0] = new PointValue(GlobalContext);
-            verts[1] = new PointValue(GlobalContext);
-            verts[2] = new PointValue(GlobalContext);
-            verts[3] = new PointValue(GlobalContext);
-            verts[4] = new PointValue(GlobalContext);
-            verts[5] = new PointValue(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] verts = __ArrayCopy.__CREATE_0(new int[]{6}, GlobalContext);
+            verts[0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            verts[1] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            verts[2] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            verts[3] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            verts[4] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            verts[5] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             ValueRow mce = new ValueRow(GlobalContext);
             short w1x;
             short w2y;
             short x1x;
             short w2x;
-            cmpvisuhandler.ElementHandle posRect;
-            cmpvisuhandler.ElementHandle posRect2;
+            cmpvisuhandler.VisuRectangle posRect;
+            cmpvisuhandler.VisuRectangle posRect2;
             // A six-point outline is drawn around the parts when rvo is bound. rvo.bkq 1 or 4
             // selects which edge the outline starts from. Without rvo the plain amh rectangle is
             // drawn.
@@ -1348,41 +1348,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 mce.Entries = verts;
                 if (ElementBindings.rvo.bkq == 1)
                 {
-                    verts[0].vf = posRect.vn.vf;
-                    verts[0].vg = amg.Top;
+                    verts[0].X = posRect.TopLeft.X;
+                    verts[0].Y = amg.Top;
                     w1x = this.GetLeftBorderPosition(GlobalContext);
-                    verts[1].vf = w1x;
-                    verts[1].vg = verts[0].vg;
+                    verts[1].X = w1x;
+                    verts[1].Y = verts[0].Y;
                     if (4 == ElementBindings.rvp.bkq && ElementBindings.rvo.bkp)
                     {
                         posRect2 = f.Visuelembase.sdb(ChildElements.rzz.rtl(GlobalContext), GlobalContext);
-                        w2y = posRect2.vo.vg;
+                        w2y = posRect2.BottomRight.Y;
                     }
                     else
                     {
                         w2y = (short)(amg.Top + amg.Height);
                     }
-                    verts[2].vf = w1x;
-                    verts[2].vg = w2y;
+                    verts[2].X = w1x;
+                    verts[2].Y = w2y;
                     x1x = this.GetAxisEndPosition(GlobalContext);
-                    verts[3].vf = x1x;
-                    verts[3].vg = w2y;
-                    verts[4].vf = x1x;
-                    verts[4].vg = amg.Top;
-                    verts[5].vf = posRect.vo.vf;
-                    verts[5].vg = amg.Top;
+                    verts[3].X = x1x;
+                    verts[3].Y = w2y;
+                    verts[4].X = x1x;
+                    verts[4].Y = amg.Top;
+                    verts[5].X = posRect.BottomRight.X;
+                    verts[5].Y = amg.Top;
                 }
                 else if (ElementBindings.rvo.bkq == 4)
                 {
-                    verts[0].vf = posRect.vn.vf;
-                    verts[0].vg = (short)(amg.Top + amg.Height);
+                    verts[0].X = posRect.TopLeft.X;
+                    verts[0].Y = (short)(amg.Top + amg.Height);
                     w1x = this.GetLeftBorderPosition(GlobalContext);
-                    verts[1].vf = w1x;
-                    verts[1].vg = verts[0].vg;
+                    verts[1].X = w1x;
+                    verts[1].Y = verts[0].Y;
                     if (1 == ElementBindings.rvp.bkq && ElementBindings.rvo.bkp)
                     {
                         posRect2 = f.Visuelembase.sdb(ChildElements.rzz.rtl(GlobalContext), GlobalContext);
-                        w2x = posRect2.vn.vg;
+                        w2x = posRect2.TopLeft.Y;
                         if (1 == ElementBindings.rvq.bkq)
                         {
                             x1x = f.Visuelembase.sdb(ChildElements.sae.rtl(GlobalContext), GlobalContext).vn.vg;
@@ -1395,15 +1395,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     {
                         w2x = amg.Top;
                     }
-                    verts[2].vf = w1x;
-                    verts[2].vg = w2x;
+                    verts[2].X = w1x;
+                    verts[2].Y = w2x;
                     x1x = this.GetAxisEndPosition(GlobalContext);
-                    verts[3].vf = x1x;
-                    verts[3].vg = w2x;
-                    verts[4].vf = x1x;
-                    verts[4].vg = verts[0].vg;
-                    verts[5].vf = posRect.vo.vf;
-                    verts[5].vg = verts[0].vg;
+                    verts[3].X = x1x;
+                    verts[3].Y = w2x;
+                    verts[4].X = x1x;
+                    verts[4].Y = verts[0].Y;
+                    verts[5].X = posRect.BottomRight.X;
+                    verts[5].Y = verts[0].Y;
                 }
                 ami.agg.ahg.DrawPolygon(mce, 1, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.cb, GlobalContext);
             }

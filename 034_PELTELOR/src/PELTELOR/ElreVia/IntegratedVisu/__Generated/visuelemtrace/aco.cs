@@ -15,8 +15,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisSystemConfig {
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl gwr;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl gws;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V fkj;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V gwt;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fkj;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gwt;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hf gwu;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hf gwv;
 	public System.Int16 gww;
@@ -39,8 +39,8 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 		__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 		gwr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
 		gws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
-		fkj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-		gwt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+		fkj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+		gwt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		gwu = null;
 		gwv = null;
 		gww = 0;
@@ -68,8 +68,8 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 		// resources, points or lists with its source.
 		gwr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)__in.gwr.__getDeepCopy(GlobalContext);
 		gws = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)__in.gws.__getDeepCopy(GlobalContext);
-		fkj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)__in.fkj.__getDeepCopy(GlobalContext);
-		gwt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)__in.gwt.__getDeepCopy(GlobalContext);
+		fkj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__in.fkj.__getDeepCopy(GlobalContext);
+		gwt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__in.gwt.__getDeepCopy(GlobalContext);
 		gwu = __in.gwu;
 		gwv = __in.gwv;
 		gww = __in.gww;
@@ -155,10 +155,10 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 		gwx.vi = 1;
 		gww = (Int16)(1);
 		// gwt and fkj get mirrored unit offsets: gwt is (1, -1) and fkj is (-1, 1).
-		gwt.vf = 1;
-		gwt.vg = -1;
-		fkj.vf = -1;
-		fkj.vg = 1;
+		gwt.X = 1;
+		gwt.Y = -1;
+		fkj.X = -1;
+		fkj.Y = 1;
 		Initialize = true;
 		return Initialize;
 	}

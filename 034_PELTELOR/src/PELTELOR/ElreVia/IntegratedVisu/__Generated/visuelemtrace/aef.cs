@@ -61,22 +61,22 @@ public class Aef {
 	public virtual void hiy( PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper hiz,  PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper hja,  PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper hjb,  PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper hjc,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn gwx, IGlobalContext GlobalContext) {
 		// Em has at least four points in ahu; corners 0 and 2 come from the arguments, and corners
 		// 1 and 3 are derived from them.
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em _lLine = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots _lLine = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		System.Int16 _lLineType = 0;
 		// REAL_TO_INT converts the float coordinates to integers before drawing.
-		_lLine.ahu[(System.Int32)0].vf = __ConversionFunctions.REAL_TO_INT((float)(hiz.value));
-		_lLine.ahu[(System.Int32)0].vg = __ConversionFunctions.REAL_TO_INT((float)(hja.value));
-		_lLine.ahu[(System.Int32)2].vf = __ConversionFunctions.REAL_TO_INT((float)(hjb.value));
-		_lLine.ahu[(System.Int32)2].vg = __ConversionFunctions.REAL_TO_INT((float)(hjc.value));
+		_lLine.Items[(System.Int32)0].vf = __ConversionFunctions.REAL_TO_INT((float)(hiz.value));
+		_lLine.Items[(System.Int32)0].vg = __ConversionFunctions.REAL_TO_INT((float)(hja.value));
+		_lLine.Items[(System.Int32)2].vf = __ConversionFunctions.REAL_TO_INT((float)(hjb.value));
+		_lLine.Items[(System.Int32)2].vg = __ConversionFunctions.REAL_TO_INT((float)(hjc.value));
 		// Corner 1 takes x from corner 2 and y from corner 0, and corner 3 takes the opposite,
 		// which walks the rectangle. For example, (0,0) and (10,5) give (10,0) and (0,5).
-		_lLine.ahu[(System.Int32)1].vf = _lLine.ahu[(System.Int32)2].vf;
-		_lLine.ahu[(System.Int32)1].vg = _lLine.ahu[(System.Int32)0].vg;
-		_lLine.ahu[(System.Int32)3].vf = _lLine.ahu[(System.Int32)0].vf;
-		_lLine.ahu[(System.Int32)3].vg = _lLine.ahu[(System.Int32)2].vg;
+		_lLine.Items[(System.Int32)1].vf = _lLine.Items[(System.Int32)2].vf;
+		_lLine.Items[(System.Int32)1].vg = _lLine.Items[(System.Int32)0].vg;
+		_lLine.Items[(System.Int32)3].vf = _lLine.Items[(System.Int32)0].vf;
+		_lLine.Items[(System.Int32)3].vg = _lLine.Items[(System.Int32)2].vg;
 		// The value passed as line type depends on whether corner 0 is below or left of corner 2
 		// in either coordinate.
-		if (_lLine.ahu[(System.Int32)0].vg < _lLine.ahu[(System.Int32)2].vg || _lLine.ahu[(System.Int32)0].vf < _lLine.ahu[(System.Int32)2].vf) {
+		if (_lLine.Items[(System.Int32)0].vg < _lLine.Items[(System.Int32)2].vg || _lLine.Items[(System.Int32)0].vf < _lLine.Items[(System.Int32)2].vf) {
 			_lLineType = (System.Int16)(4);
 		} 
 		else {

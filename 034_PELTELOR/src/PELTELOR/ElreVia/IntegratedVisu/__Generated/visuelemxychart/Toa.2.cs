@@ -26,7 +26,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 		Int16 textWidth =0;
 		Int16 textHeight =0;
 		bool rotated =false;
-		Fe labelRect =new Fe (GlobalContext);
+		VisuRectangle labelRect =new VisuRectangle (GlobalContext);
 		Int64 drawFlags =0;
 		Int16 rectWidth =0;
 		Int16 rectHeight =0;
@@ -34,12 +34,12 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 		Int16 heightPadding =0;
 		Ukz labelElement =null;
 		Ucl scale =null;
-		Em labelPolygon =new Em (GlobalContext);
+		ChildSlots labelPolygon =new ChildSlots (GlobalContext);
 		Eh labelFont =new Eh (GlobalContext);
-		V swapPoint =new V (GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint swapPoint =new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint (GlobalContext);
 		bool hasLabel =false;
 		Ufb axisData =null;
-		Fe limitRect =new Fe (GlobalContext);
+		VisuRectangle limitRect =new VisuRectangle (GlobalContext);
 		
 		// Axis tui supplies limitRect, the bound for ticks on the other axes.
 		axisData = (Ufb)tra . GetPntWorkingDataAxis ( tui , GlobalContext );
@@ -114,7 +114,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 							// A tick outside the range gets x = -1, which the label step below
 							// treats as "no label". The upper bound is the left edge of limitRect
 							// from axis tui, not the plot area's right edge.
-							if ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg < gxj . tou . vn . vg | gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg > limitRect . vn . vg ) 
+							if ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg < gxj . tou . vn . vg | gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg > limitRect . TopLeft . Y ) 
 							{
 								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg = (Int16) (-1);
 							}
@@ -135,12 +135,12 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 										// Per-label uff chooses the anchor: 0 centres the box on
 										// the tick, 1 puts it left of the tick and 2 right of it,
 										// with a 4-pixel gap.
-										labelRect . vn . vg = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg - rectWidth / 2 );
-										labelRect . vo . vg = (Int16)( labelRect . vn . vg + rectWidth + widthPadding );
+										labelRect . TopLeft . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg - rectWidth / 2 );
+										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth + widthPadding );
 										if ( axisData . ufc . uff == 2 ) 
 										{
-											labelRect . vn . vf = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf;
-											labelRect . vo . vf = (Int16)( labelRect . vn . vf + rectHeight + heightPadding );
+											labelRect . TopLeft . X = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf;
+											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + rectHeight + heightPadding );
 											// Axis-level uff 2 puts the label at the top of the
 											// tick line and moves the line's start below it. For
 											// example, start 20 and rectHeight 12 give a label
@@ -155,51 +155,51 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 											// 300 and rectHeight 12 end the line at 284, with the
 											// label from 286 to 300.
 											gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - rectHeight - 4 );
-											labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf + 2 );
-											labelRect . vo . vf = (Int16)( labelRect . vn . vf + rectHeight + heightPadding );
+											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf + 2 );
+											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + rectHeight + heightPadding );
 										}
 									}
 									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 1 ) 
 									{
-										labelRect . vn . vg = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg - rectWidth - 4 );
-										labelRect . vo . vg = (Int16)( labelRect . vn . vg + rectWidth + widthPadding );
+										labelRect . TopLeft . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg - rectWidth - 4 );
+										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth + widthPadding );
 										if ( axisData . ufc . uff == 2 ) 
 										{
-											labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + 2 );
-											labelRect . vo . vf = (Int16)( labelRect . vn . vf + textHeight + heightPadding );
+											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + 2 );
+											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + textHeight + heightPadding );
 										}
 										else
 										{
-											labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - textHeight - 2 );
-											labelRect . vo . vf = (Int16)( labelRect . vn . vf + textHeight + heightPadding );
+											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - textHeight - 2 );
+											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + textHeight + heightPadding );
 										}
 									}
 									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 2 ) 
 									{
-										labelRect . vo . vg = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg + rectWidth + 4 );
-										labelRect . vn . vg = (Int16)( labelRect . vo . vg - rectWidth - widthPadding );
+										labelRect . BottomRight . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg + rectWidth + 4 );
+										labelRect . TopLeft . Y = (Int16)( labelRect . BottomRight . Y - rectWidth - widthPadding );
 										if ( axisData . ufc . uff == 2 ) 
 										{
-											labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + 2 );
-											labelRect . vo . vf = (Int16)( labelRect . vn . vf + textHeight + heightPadding );
+											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + 2 );
+											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + textHeight + heightPadding );
 										}
 										else
 										{
-											labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - textHeight - 2 );
-											labelRect . vo . vf = (Int16)( labelRect . vn . vf + textHeight + heightPadding );
+											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - textHeight - 2 );
+											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + textHeight + heightPadding );
 										}
 									}
 									// Keeps the box inside the plot area's right edge by moving it
 									// left. The padding is dropped when it moves.
-									if ( labelRect . vo . vg > gxj . tou . vo . vg ) 
+									if ( labelRect . BottomRight . Y > gxj . tou . vo . vg ) 
 									{
-										labelRect . vo . vg = gxj . tou . vo . vg;
-										labelRect . vn . vg = (Int16)( labelRect . vo . vg - rectWidth );
+										labelRect . BottomRight . Y = gxj . tou . vo . vg;
+										labelRect . TopLeft . Y = (Int16)( labelRect . BottomRight . Y - rectWidth );
 									}
-									if ( labelRect . vn . vg <= gxj . tou . vn . vg ) 
+									if ( labelRect . TopLeft . Y <= gxj . tou . vn . vg ) 
 									{
-										labelRect . vn . vg = gxj . tou . vn . vg;
-										labelRect . vo . vg = (Int16)( labelRect . vo . vg + rectWidth );
+										labelRect . TopLeft . Y = gxj . tou . vn . vg;
+										labelRect . BottomRight . Y = (Int16)( labelRect . BottomRight . Y + rectWidth );
 									}
 									hasLabel = true ;
 								}
@@ -221,10 +221,10 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 								{
 									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 0 ) 
 									{
-										labelRect . vn . vg = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
-										labelRect . vo . vg = (Int16)( labelRect . vn . vg + rectWidth + widthPadding );
-										labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf - rectHeight / 2 );
-										labelRect . vo . vf = (Int16)( labelRect . vn . vf + rectHeight + heightPadding );
+										labelRect . TopLeft . Y = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
+										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth + widthPadding );
+										labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf - rectHeight / 2 );
+										labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + rectHeight + heightPadding );
 										// On a vertical axis, mode 0 centres the label on the tick
 										// and moves the tick line's start right by rectWidth + 4,
 										// so the line begins past the label.
@@ -232,27 +232,27 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 									}
 									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 3 ) 
 									{
-										labelRect . vn . vg = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
-										labelRect . vo . vg = (Int16)( labelRect . vn . vg + rectWidth + widthPadding );
-										labelRect . vn . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf - rectHeight - 4 );
-										labelRect . vo . vf = (Int16)( labelRect . vn . vf + rectHeight + heightPadding );
+										labelRect . TopLeft . Y = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
+										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth + widthPadding );
+										labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf - rectHeight - 4 );
+										labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + rectHeight + heightPadding );
 									}
 									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 4 ) 
 									{
-										labelRect . vn . vg = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
-										labelRect . vo . vg = (Int16)( labelRect . vn . vg + rectWidth + widthPadding );
-										labelRect . vo . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + rectHeight + 4 );
-										labelRect . vn . vf = (Int16)( labelRect . vo . vf - rectHeight - heightPadding );
+										labelRect . TopLeft . Y = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
+										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth + widthPadding );
+										labelRect . BottomRight . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + rectHeight + 4 );
+										labelRect . TopLeft . X = (Int16)( labelRect . BottomRight . X - rectHeight - heightPadding );
 									}
-									if ( labelRect . vo . vf > gxj . tou . vo . vf ) 
+									if ( labelRect . BottomRight . X > gxj . tou . vo . vf ) 
 									{
-										labelRect . vo . vf = gxj . tou . vo . vf;
-										labelRect . vn . vf = (Int16)( labelRect . vo . vf - rectWidth );
+										labelRect . BottomRight . X = gxj . tou . vo . vf;
+										labelRect . TopLeft . X = (Int16)( labelRect . BottomRight . X - rectWidth );
 									}
-									if ( labelRect . vn . vf <= gxj . tou . vn . vf ) 
+									if ( labelRect . TopLeft . X <= gxj . tou . vn . vf ) 
 									{
-										labelRect . vn . vf = gxj . tou . vn . vf;
-										labelRect . vo . vf = (Int16)( labelRect . vo . vf + rectWidth );
+										labelRect . TopLeft . X = gxj . tou . vn . vf;
+										labelRect . BottomRight . X = (Int16)( labelRect . BottomRight . X + rectWidth );
 									}
 									hasLabel = true ;
 								}
@@ -284,25 +284,25 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 							labelElement . SetColor ( 1 , gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqi , GlobalContext );
 							labelElement . SetColor ( 2 , tzf , GlobalContext );
 							labelElement . ulc ( true , GlobalContext );
-							globals . Visuelembase.Cq ( labelRect . vn , labelRect . vo , labelPolygon , GlobalContext );
+							globals . Visuelembase.Cq ( labelRect . TopLeft , labelRect . BottomRight , labelPolygon , GlobalContext );
 							// At 270 degrees each corner takes the next one's point (apu from apt
 							// and so on); 90 degrees shifts them the other way. Any other angle
 							// keeps the order and is drawn at 0.
 							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 270 ) 
 							{
-								swapPoint = (V)labelPolygon . ahu[ globals.Visuelembase.E.apu ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . ahu[ globals.Visuelembase.E.apu ] = (V)labelPolygon . ahu[ globals.Visuelembase.E.apt ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . ahu[ globals.Visuelembase.E.apt ] = (V)labelPolygon . ahu[ globals.Visuelembase.E.aps ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . ahu[ globals.Visuelembase.E.aps ] = (V)labelPolygon . ahu[ globals.Visuelembase.E.apr ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . ahu[ globals.Visuelembase.E.apr ] = (V)swapPoint . __getDeepCopy ( GlobalContext );
+								swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.apu ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.E.apu ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.apt ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.E.apt ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.aps ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.E.aps ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.apr ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.E.apr ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swapPoint . __getDeepCopy ( GlobalContext );
 							}
 							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 90 ) 
 							{
-								swapPoint = (V)labelPolygon . ahu[ globals.Visuelembase.E.apu ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . ahu[ globals.Visuelembase.E.apu ] = (V)labelPolygon . ahu[ globals.Visuelembase.E.apr ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . ahu[ globals.Visuelembase.E.apr ] = (V)labelPolygon . ahu[ globals.Visuelembase.E.aps ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . ahu[ globals.Visuelembase.E.aps ] = (V)labelPolygon . ahu[ globals.Visuelembase.E.apt ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . ahu[ globals.Visuelembase.E.apt ] = (V)swapPoint . __getDeepCopy ( GlobalContext );
+								swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.apu ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.E.apu ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.apr ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.E.apr ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.aps ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.E.aps ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.apt ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.E.apt ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swapPoint . __getDeepCopy ( GlobalContext );
 							}
 							labelElement . nex ( labelPolygon , GlobalContext );
 							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 90 | axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 270 ) 
@@ -496,7 +496,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 				uy . afw = true ;
 				lxp = true ;
 				ksq ( true , GlobalContext );
-				result = (Int64)( (UInt32)( globals.Visuelembase.Bq ( ami , uy , (Fe)GetSurroundingRect ( GlobalContext ) , ada , adb , adc , GlobalContext ) ) & 4294967295 );
+				result = (Int64)( (UInt32)( globals.Visuelembase.Bq ( ami , uy , (VisuRectangle)GetSurroundingRect ( GlobalContext ) , ada , adb , adc , GlobalContext ) ) & 4294967295 );
 			}
 		}
 		
@@ -542,10 +542,10 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 		__GlobalContext globals = (__GlobalContext) GlobalContext;
 		bool result =false;
 		S state =null;
-		Fe updateRect =new Fe (GlobalContext);
+		VisuRectangle updateRect =new VisuRectangle (GlobalContext);
 		Int64 checksum =0;
-		Fe clipRect =new Fe (GlobalContext);
-		Em polygon =new Em (GlobalContext);
+		VisuRectangle clipRect =new VisuRectangle (GlobalContext);
+		ChildSlots polygon =new ChildSlots (GlobalContext);
 		bool clipped =false;
 		Int16 curveIndex =0;
 		bool curveChanged =false;
@@ -573,7 +573,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 			state . agu = (Int64)( (UInt32)( checksum ) & 4294967295 );
 			invalidate = true ;
 			recalculate = true ;
-			polygon = (Em)amh . __getDeepCopy ( GlobalContext );
+			polygon = (ChildSlots)amh . __getDeepCopy ( GlobalContext );
 			// The value is read from tyr only when tyn is 0 and tyr exists. Otherwise the stored
 			// tow is reused, so it cannot count as a change.
 			if ( tyn == 0 ) 
@@ -645,7 +645,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 			invalidate = true ;
 			// This replaces the polygon set above, so while ton is set the invalidated area is
 			// tom, passed to Bi with -1 per side.
-			polygon = (Em)gxj . tom . __getDeepCopy ( GlobalContext );
+			polygon = (ChildSlots)gxj . tom . __getDeepCopy ( GlobalContext );
 			globals . Visuelembase.Bi ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
 			gxj . ton = false ;
 		}
@@ -670,7 +670,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 		if ( gxj . toy ) 
 		{
 			gxj . toy = false ;
-			polygon = (Em)gxj . tpg . __getDeepCopy ( GlobalContext );
+			polygon = (ChildSlots)gxj . tpg . __getDeepCopy ( GlobalContext );
 			globals . Visuelembase.Bi ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
 			updateRect = globals . Visuelembase.Cg ( ami . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
 			ami . agg . bx . tf ( updateRect , GlobalContext );

@@ -341,11 +341,11 @@ Boolean n= false;
 Boolean o= false;
 Single p= 0;
 Single q= 0;
-V r= new V(GlobalContext);
-V s= new V(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint r= new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint s= new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 Int16 t= 0;
 Ufb u= null;
-Fe v= new Fe(GlobalContext);
+VisuRectangle v= new VisuRectangle(GlobalContext);
 Int16 w= 0;
 Int16 x= 0;
 // Needs both a non-zero grid mode and a curve name.
@@ -371,8 +371,8 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
         {
             v= l.udq( 1, GlobalContext);
             t= this.usu( this.tyu.tww, GlobalContext);
-            w= v.vn.vf;
-            x= v.vo.vf;
+            w= v.TopLeft.X;
+            x= v.BottomRight.X;
             // If ueh is false, the X-limits w and x are widened by 1 on each side.
             if (!this.ueh)
             {
@@ -386,13 +386,13 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
                 {
                     o= true;
                 }
-                r.vf= v.vn.vf;
-                s.vf= v.vo.vf;
+                r.X= v.TopLeft.X;
+                s.X= v.BottomRight.X;
                 // If ueh is true, the horizontal line is shortened by one pixel at each end.
                 if (this.ueh)
                 {
-                    r.vf+= 1;
-                    s.vf-= 1;
+                    r.X+= 1;
+                    s.X-= 1;
                 }
                 m= true;
                 // udb is called with m = true for the first position and false after that. A
@@ -405,22 +405,22 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
                     {
                         break;
                     }
-                    r.vg= __ConversionFunctions.REAL_TO_INT( (Single)p);
-                    if (r.vg< this.gxj.tou.vn.vg)
+                    r.Y= __ConversionFunctions.REAL_TO_INT( (Single)p);
+                    if (r.Y< this.gxj.tou.vn.vg)
                     {
                         break;
                     }
-                    s.vg= r.vg;
+                    s.Y= r.Y;
                     // Only lines strictly above the lower edge of the axis rectangle are drawn, so
                     // no line lies on top of the axis.
-                    if (r.vg< v.vn.vg)
+                    if (r.Y< v.TopLeft.Y)
                     {
                         f.Visufplot.uay( tzr,r,s,this.tzl,(Int16)1,t, tzs, GlobalContext);
                     }
                     m= false;
                 }
-                r.vg= this.gxj.tou.vn.vg;
-                s.vg= this.gxj.tou.vo.vg;
+                r.Y= this.gxj.tou.vn.vg;
+                s.Y= this.gxj.tou.vo.vg;
                 m= true;
                 while (true)
                 {
@@ -429,15 +429,15 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
                     {
                         break;
                     }
-                    r.vf= __ConversionFunctions.REAL_TO_INT( (Single)p);
-                    if (!(r.vf< this.gxj.tou.vo.vf))
+                    r.X= __ConversionFunctions.REAL_TO_INT( (Single)p);
+                    if (!(r.X< this.gxj.tou.vo.vf))
                     {
                         break;
                     }
-                    s.vf= r.vf;
+                    s.X= r.X;
                     // Vertical lines are only drawn strictly between w and x, which leaves out the
                     // axis borders themselves.
-                    if ((r.vf> w)& (r.vf< x))
+                    if ((r.X> w)& (r.X< x))
                     {
                         f.Visufplot.uay( tzr,r,s,this.tzl,(Int16)1,t, tzs, GlobalContext);
                     }
@@ -462,12 +462,12 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
                         break;
                     }
                     
-                    r.vg= __ConversionFunctions.REAL_TO_INT( (Single)p);
-                    if (r.vg< this.gxj.tou.vn.vg)
+                    r.Y= __ConversionFunctions.REAL_TO_INT( (Single)p);
+                    if (r.Y< this.gxj.tou.vn.vg)
                     {
                         break;
                     }
-                    s.vg= r.vg;
+                    s.Y= r.Y;
                     n= true;
                     // Point grid: every Y position is combined with every X position, and the X
                     // sequence is restarted with n = true for each row.
@@ -478,15 +478,15 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
                         {
                             break;
                         }
-                        r.vf= __ConversionFunctions.REAL_TO_INT( (Single)q);
-                        if (!(r.vf< this.gxj.tou.vo.vf))
+                        r.X= __ConversionFunctions.REAL_TO_INT( (Single)q);
+                        if (!(r.X< this.gxj.tou.vo.vf))
                         {
                             break;
                         }
-                        s.vf= r.vf;
-                        if (r.vg< v.vn.vg)
+                        s.X= r.X;
+                        if (r.Y< v.TopLeft.Y)
                         {
-                            if ((r.vf> w)& (r.vf< x))
+                            if ((r.X> w)& (r.X< x))
                             {
                                 f.Visufplot.uxd( tzr,r,this.tzl, tzs, GlobalContext);
                             }
@@ -709,11 +709,11 @@ return i;
 /// fill toq. Axes with uff 2 take space from the right and fill tor. tou and tov are derived from
 /// those.
 /// </summary>
-public virtual void ure(Fe uwy,IGlobalContext GlobalContext)
+public virtual void ure(VisuRectangle uwy,IGlobalContext GlobalContext)
 {__GlobalContext f= (__GlobalContext)GlobalContext;
 
 // uwy is replaced by a deep copy, so the caller's rectangle is never changed.
-uwy= (Fe)uwy.__getDeepCopy( GlobalContext);
+uwy= (VisuRectangle)uwy.__getDeepCopy( GlobalContext);
 
 Int16 i= 0;
 Boolean j= false;
@@ -773,8 +773,8 @@ if (!( m==f.Visuelembase.E.yd))
     }
 }
 
-this.gxj.too= uwy.vn.vf;
-this.gxj.top= uwy.vo.vf;
+this.gxj.too= uwy.TopLeft.X;
+this.gxj.top= uwy.BottomRight.X;
 
 i= 0;
 while (!(i > this.tuh - 1))
@@ -860,9 +860,9 @@ if (!(l== -1))
 if (this.gxj.toq.vn.vf== 9999)
 {
     this.gxj.toq.vn.vf= this.gxj.too;
-    this.gxj.toq.vn.vg= uwy.vn.vg;
+    this.gxj.toq.vn.vg= uwy.TopLeft.Y;
     this.gxj.toq.vo.vf= this.gxj.too;
-    this.gxj.toq.vo.vg= uwy.vo.vg;
+    this.gxj.toq.vo.vg= uwy.BottomRight.Y;
 }
 this.gxj.tor.vn.vf= 9999;
 this.gxj.tor.vn.vg= 0;
@@ -904,9 +904,9 @@ if (!(l== -1))
 if (this.gxj.tor.vn.vf== 9999)
 {
     this.gxj.tor.vn.vf= this.gxj.top;
-    this.gxj.tor.vn.vg= uwy.vn.vg;
+    this.gxj.tor.vn.vg= uwy.TopLeft.Y;
     this.gxj.tor.vo.vf= this.gxj.top;
-    this.gxj.tor.vo.vg= uwy.vo.vg;
+    this.gxj.tor.vo.vg= uwy.BottomRight.Y;
 }
 
 if (!(k== -1)& (this.tyu.txq== 2| this.tyu.txq== 3))
@@ -939,7 +939,7 @@ if (!( m==f.Visuelembase.E.yd))
     {
         this.gxj.tou.vn.vf= this.gxj.tot.vn.vf;
         this.gxj.tou.vo.vf= (Int16)(this.gxj.tot.vo.vf + 1);
-        this.gxj.tou.vn.vg= uwy.vn.vg;
+        this.gxj.tou.vn.vg= uwy.TopLeft.Y;
         if (m.ufc.uff!= 0)
         {
             this.gxj.tou.vo.vg= (Int16)(this.gxj.tot.vn.vg - 1);
@@ -947,19 +947,19 @@ if (!( m==f.Visuelembase.E.yd))
         else
         {
             // If uff is 0, the plot ends tug above the bottom.
-            this.gxj.tou.vo.vg= (Int16)(uwy.vo.vg - this.tug);
+            this.gxj.tou.vo.vg= (Int16)(uwy.BottomRight.Y - this.tug);
         }
     }
     else
     {
         this.gxj.tou.vn.vf= this.gxj.toq.vn.vf;
         this.gxj.tou.vo.vf= this.gxj.tor.vo.vf;
-        this.gxj.tou.vo.vg= uwy.vo.vg;
-        this.gxj.tou.vn.vg= uwy.vn.vg;
+        this.gxj.tou.vo.vg= uwy.BottomRight.Y;
+        this.gxj.tou.vn.vg= uwy.TopLeft.Y;
     }
 }
 
-this.gxj.tov= (Fe)this.gxj.tou.__getDeepCopy( GlobalContext);
+this.gxj.tov= (VisuRectangle)this.gxj.tou.__getDeepCopy( GlobalContext);
 // tov is tou grown by one pixel to the right and bottom, for example so that the frame includes
 // the outer edge.
 this.gxj.tov.vo.vf= (Int16)(this.gxj.tov.vo.vf + 1);

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
 	{
 		
 		// Methods
- public virtual void usf(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe uwy, short vf, bool uyc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+ public virtual void usf(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle uwy, short vf, bool uyc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             // Lays out axis vf inside uwy and updates the shared layout state in gxj so the next
             // axis is placed after it. The steps are: optional autorange, snapping the range to
@@ -20,16 +20,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // equal.
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             // Parameter initialization
-            uwy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(uwy.__getDeepCopy(GlobalContext)));
+            uwy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(uwy.__getDeepCopy(GlobalContext)));
             // Variables initialization
             global::System.Boolean isXAxis = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe axisRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe structRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe plotRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe savedLeftArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe savedRightArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em structPolygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V swapPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle axisRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle structRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle plotRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle savedLeftArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle savedRightArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots structPolygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint swapPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             global::System.Int16 savedRightPos = 0;
             global::System.Int16 savedLeftPos = 0;
             global::System.Double rangeStart = 0;
@@ -68,11 +68,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 isXAxis = true;
             }
             // end if
-            savedLeftArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(gxj.tor.__getDeepCopy(GlobalContext)));
+            savedLeftArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(gxj.tor.__getDeepCopy(GlobalContext)));
             // The collected y-axis areas and the next free positions are saved here. For uff 0
             // they are put back at the end, so that axis leaves the layout unchanged for the axes
             // that follow.
-            savedRightArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(gxj.toq.__getDeepCopy(GlobalContext)));
+            savedRightArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(gxj.toq.__getDeepCopy(GlobalContext)));
             savedRightPos = gxj.too;
             savedLeftPos = gxj.top;
             // section 'Set up data & get data provider'
@@ -262,7 +262,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             structWidth = 0;
             if ((gxj.toz[((int)(vf))].tqb.toh > 0))
             {
-                structRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(uwy.__getDeepCopy(GlobalContext)));
+                structRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(uwy.__getDeepCopy(GlobalContext)));
                 // ---- Create sizes of diagrams
                 if ((isXAxis == false))
                 {
@@ -398,36 +398,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     // Starts as a 10 wide placeholder at the next free position. Once udk has
                     // reported the caption width, the edge opposite the free position is
                     // recomputed.
-                    axisRect.vo.vf = gxj.top;
-                    axisRect.vn.vf = ((global::System.Int16)((axisRect.vo.vf - 10)));
+                    axisRect.BottomRight.X = gxj.top;
+                    axisRect.TopLeft.X = ((global::System.Int16)((axisRect.BottomRight.X - 10)));
                 }
                 else
                 {
                     // Default right
-                    axisRect.vn.vf = gxj.too;
-                    axisRect.vo.vf = ((global::System.Int16)((axisRect.vn.vf + 10)));
+                    axisRect.TopLeft.X = gxj.too;
+                    axisRect.BottomRight.X = ((global::System.Int16)((axisRect.TopLeft.X + 10)));
                 }
                 // end if
-                axisRect.vo.vg = ((global::System.Int16)((uwy.vo.vg - tug)));
-                axisRect.vn.vg = uwy.vn.vg;
-                plotRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(axisRect.__getDeepCopy(GlobalContext)));
+                axisRect.BottomRight.Y = ((global::System.Int16)((uwy.BottomRight.Y - tug)));
+                axisRect.TopLeft.Y = uwy.TopLeft.Y;
+                plotRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(axisRect.__getDeepCopy(GlobalContext)));
                 // vn.vg of the plot area is moved past this y-axis by three amounts. The first is
                 // tuf. The second is half the text height, unless uyc is set. The third is the
                 // structure height, or only 2 when rotated, because the structure then lies beside
                 // the axis instead.
-                plotRect.vn.vg = ((global::System.Int16)((plotRect.vn.vg + tuf)));
+                plotRect.TopLeft.Y = ((global::System.Int16)((plotRect.TopLeft.Y + tuf)));
                 if ((uyc == false))
                 {
-                    plotRect.vn.vg = ((global::System.Int16)((plotRect.vn.vg + (textHeight / 2))));
+                    plotRect.TopLeft.Y = ((global::System.Int16)((plotRect.TopLeft.Y + (textHeight / 2))));
                 }
                 // end if
                 if ((rotated == false))
                 {
-                    plotRect.vn.vg = ((global::System.Int16)((plotRect.vn.vg + structHeight)));
+                    plotRect.TopLeft.Y = ((global::System.Int16)((plotRect.TopLeft.Y + structHeight)));
                 }
                 else
                 {
-                    plotRect.vn.vg = ((global::System.Int16)((plotRect.vn.vg + 2)));
+                    plotRect.TopLeft.Y = ((global::System.Int16)((plotRect.TopLeft.Y + 2)));
                 }
                 // end if
             }
@@ -435,68 +435,68 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             {
                 // X-Axis, Vertically
                 // Set up main coordinates
-                axisRect.vn.vf = gxj.toq.vn.vf;
-                axisRect.vo.vf = gxj.tor.vo.vf;
+                axisRect.TopLeft.X = gxj.toq.vn.vf;
+                axisRect.BottomRight.X = gxj.tor.vo.vf;
                 if ((gxj.toq.vn.vf != gxj.toq.vo.vf))
                 {
                     // The x-axis starts one past vo.vg of the first y-axis area that has a nonzero
                     // width. The order is toq, then tor, then tos when neither coordinate holds
                     // the 9999 marker.
-                    axisRect.vn.vg = ((global::System.Int16)((gxj.toq.vo.vg + 1)));
+                    axisRect.TopLeft.Y = ((global::System.Int16)((gxj.toq.vo.vg + 1)));
                 }
                 else
                 {
                     if ((gxj.tor.vn.vf != gxj.tor.vo.vf))
                     {
-                        axisRect.vn.vg = ((global::System.Int16)((gxj.tor.vo.vg + 1)));
+                        axisRect.TopLeft.Y = ((global::System.Int16)((gxj.tor.vo.vg + 1)));
                     }
                     else
                     {
                         if (((gxj.tos.vn.vg != 9999) 
                                     && (gxj.tos.vo.vg != 9999)))
                         {
-                            axisRect.vn.vg = ((global::System.Int16)((gxj.tos.vo.vg + 1)));
+                            axisRect.TopLeft.Y = ((global::System.Int16)((gxj.tos.vo.vg + 1)));
                         }
                         else
                         {
                             // Without any y-axis area, the height is reserved up from the vo.vg of
                             // uwy: the text, the structure, zoomStart and 6 more. Bottom 400, text
                             // 12, structure 26 and zoom 0 give 356.
-                            axisRect.vn.vg = ((global::System.Int16)((((uwy.vo.vg - textHeight) 
+                            axisRect.TopLeft.Y = ((global::System.Int16)((((uwy.BottomRight.Y - textHeight) 
                                             - structHeight) 
                                             - zoomStart) 
                                             - 6));
                         }
                     }
                 }
-                axisRect.vo.vg = uwy.vo.vg;
+                axisRect.BottomRight.Y = uwy.BottomRight.Y;
                 // Set up sub-element coordinates
-                plotRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(axisRect.__getDeepCopy(GlobalContext)));
+                plotRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(axisRect.__getDeepCopy(GlobalContext)));
                 // With ueh set the plot reaches one further along vg, and the one-pixel insets
                 // below are skipped.
                 if ((ueh == true))
                 {
-                    plotRect.vn.vg = ((global::System.Int16)((plotRect.vn.vg - 1)));
+                    plotRect.TopLeft.Y = ((global::System.Int16)((plotRect.TopLeft.Y - 1)));
                 }
                 // end if
-                plotRect.vn.vf = gxj.toq.vo.vf;
+                plotRect.TopLeft.X = gxj.toq.vo.vf;
                 // The plot spans from toq's vo.vf to tor's vn.vf. It starts one pixel inside each
                 // area that has a nonzero width, unless ueh is set.
                 if ((gxj.toq.vn.vf != gxj.toq.vo.vf))
                 {
                     if ((ueh == false))
                     {
-                        plotRect.vn.vf = ((global::System.Int16)((plotRect.vn.vf + 1)));
+                        plotRect.TopLeft.X = ((global::System.Int16)((plotRect.TopLeft.X + 1)));
                     }
                     // end if
                 }
                 // end if
-                plotRect.vo.vf = gxj.tor.vn.vf;
+                plotRect.BottomRight.X = gxj.tor.vn.vf;
                 if ((gxj.tor.vn.vf != gxj.tor.vo.vf))
                 {
                     if ((ueh == false))
                     {
-                        plotRect.vo.vf = ((global::System.Int16)((plotRect.vo.vf - 1)));
+                        plotRect.BottomRight.X = ((global::System.Int16)((plotRect.BottomRight.X - 1)));
                     }
                     // end if
                 }
@@ -687,11 +687,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     // Leaves a 3 px gap, plus 1 more when ueh is clear. The edge at the free
                     // position stays fixed. Example: tpx 30, zoomStart 0 and structWidth 20 give
                     // temp 30 and an axis 34 wide.
-                    axisRect.vn.vf = ((global::System.Int16)((((axisRect.vo.vf - temp) - 3) - border)));
+                    axisRect.TopLeft.X = ((global::System.Int16)((((axisRect.BottomRight.X - temp) - 3) - border)));
                 }
                 else
                 {
-                    axisRect.vo.vf = ((global::System.Int16)((((axisRect.vn.vf + temp) + 3) + border)));
+                    axisRect.BottomRight.X = ((global::System.Int16)((((axisRect.TopLeft.X + temp) + 3) + border)));
                 }
                 // end if
                 axis.nex(axisRect, GlobalContext);
@@ -706,7 +706,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     if ((gxj.tor.vn.vf == gxj.tor.vo.vf))
                     {
                         // Bottom axis without captions
-                        plotRect.vo.vf = ((global::System.Int16)((plotRect.vo.vf - axisInfo.tpx)));
+                        plotRect.BottomRight.X = ((global::System.Int16)((plotRect.BottomRight.X - axisInfo.tpx)));
                         axis.ucp(1, plotRect, GlobalContext);
                         axis.udl(rangeStart, rangeEnd, GlobalContext);
                     }
@@ -714,7 +714,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     if ((gxj.toq.vn.vf == gxj.toq.vo.vf))
                     {
                         // Top axis without captions
-                        plotRect.vn.vf = ((global::System.Int16)((plotRect.vn.vf + axisInfo.tpx)));
+                        plotRect.TopLeft.X = ((global::System.Int16)((plotRect.TopLeft.X + axisInfo.tpx)));
                         axis.ucp(1, plotRect, GlobalContext);
                         axis.udl(rangeStart, rangeEnd, GlobalContext);
                     }
@@ -756,83 +756,83 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 if ((isXAxis == false))
                 {
                     // Y-Axis
-                    structRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(axisRect.__getDeepCopy(GlobalContext)));
+                    structRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(axisRect.__getDeepCopy(GlobalContext)));
                     if ((rotated == true))
                     {
                         if ((axisData.ufc.uff == 1))
                         {
-                            structRect.vn.vf = axisRect.vn.vf;
-                            structRect.vo.vf = ((global::System.Int16)((structRect.vn.vf + structHeight)));
+                            structRect.TopLeft.X = axisRect.TopLeft.X;
+                            structRect.BottomRight.X = ((global::System.Int16)((structRect.TopLeft.X + structHeight)));
                             // When rotated, structHeight is the extent in vf and structWidth plus
                             // 4 the extent in vg. The rectangle is set against the axis edge that
                             // uff selects, and the whole rectangle is then moved 4 along vg.
-                            structRect.vo.vg = ((global::System.Int16)(((structRect.vn.vg + structWidth) 
+                            structRect.BottomRight.Y = ((global::System.Int16)(((structRect.TopLeft.Y + structWidth) 
                                             + 4)));
                         }
                         else
                         {
-                            structRect.vn.vf = ((global::System.Int16)((axisRect.vo.vf - structHeight)));
-                            structRect.vo.vf = ((global::System.Int16)((structRect.vn.vf + structHeight)));
-                            structRect.vo.vg = ((global::System.Int16)(((structRect.vn.vg + structWidth) 
+                            structRect.TopLeft.X = ((global::System.Int16)((axisRect.BottomRight.X - structHeight)));
+                            structRect.BottomRight.X = ((global::System.Int16)((structRect.TopLeft.X + structHeight)));
+                            structRect.BottomRight.Y = ((global::System.Int16)(((structRect.TopLeft.Y + structWidth) 
                                             + 4)));
                         }
                         // end if
-                        structRect.vo.vg = ((global::System.Int16)((structRect.vo.vg + 4)));
-                        structRect.vn.vg = ((global::System.Int16)((structRect.vn.vg + 4)));
-                        globals.Visuelembase.Cq(structRect.vn, structRect.vo, structPolygon, GlobalContext);
+                        structRect.BottomRight.Y = ((global::System.Int16)((structRect.BottomRight.Y + 4)));
+                        structRect.TopLeft.Y = ((global::System.Int16)((structRect.TopLeft.Y + 4)));
+                        globals.Visuelembase.Cq(structRect.TopLeft, structRect.BottomRight, structPolygon, GlobalContext);
                         // The four corners from Cq are shifted one place. For 270 the order is apu
                         // from apt, apt from aps, aps from apr, and apr from the old apu. For 90
                         // the shift runs the other way.
                         if ((axisData.ufc.ufm == 270))
                         {
                             // Mirror bottom, left & right
-                            swapPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(structPolygon.ahu[((int)(globals.Visuelembase.E.apu))].__getDeepCopy(GlobalContext)));
-                            structPolygon.ahu[((int)(globals.Visuelembase.E.apu))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(structPolygon.ahu[((int)(globals.Visuelembase.E.apt))].__getDeepCopy(GlobalContext)));
-                            structPolygon.ahu[((int)(globals.Visuelembase.E.apt))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(structPolygon.ahu[((int)(globals.Visuelembase.E.aps))].__getDeepCopy(GlobalContext)));
-                            structPolygon.ahu[((int)(globals.Visuelembase.E.aps))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(structPolygon.ahu[((int)(globals.Visuelembase.E.apr))].__getDeepCopy(GlobalContext)));
-                            structPolygon.ahu[((int)(globals.Visuelembase.E.apr))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(swapPoint.__getDeepCopy(GlobalContext)));
+                            swapPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.apu))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.E.apu))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.apt))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.E.apt))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.aps))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.E.aps))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.apr))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.E.apr))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(swapPoint.__getDeepCopy(GlobalContext)));
                         }
                         else
                         {
                             // Mirror bottom, left & right
-                            swapPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(structPolygon.ahu[((int)(globals.Visuelembase.E.apu))].__getDeepCopy(GlobalContext)));
-                            structPolygon.ahu[((int)(globals.Visuelembase.E.apu))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(structPolygon.ahu[((int)(globals.Visuelembase.E.apr))].__getDeepCopy(GlobalContext)));
-                            structPolygon.ahu[((int)(globals.Visuelembase.E.apr))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(structPolygon.ahu[((int)(globals.Visuelembase.E.aps))].__getDeepCopy(GlobalContext)));
-                            structPolygon.ahu[((int)(globals.Visuelembase.E.aps))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(structPolygon.ahu[((int)(globals.Visuelembase.E.apt))].__getDeepCopy(GlobalContext)));
-                            structPolygon.ahu[((int)(globals.Visuelembase.E.apt))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(swapPoint.__getDeepCopy(GlobalContext)));
+                            swapPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.apu))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.E.apu))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.apr))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.E.apr))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.aps))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.E.aps))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.apt))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.E.apt))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(swapPoint.__getDeepCopy(GlobalContext)));
                         }
                         // end if
                     }
                     else
                     {
-                        structRect.vo.vg = ((global::System.Int16)((structRect.vn.vg + structHeight)));
-                        globals.Visuelembase.Cq(structRect.vn, structRect.vo, structPolygon, GlobalContext);
+                        structRect.BottomRight.Y = ((global::System.Int16)((structRect.TopLeft.Y + structHeight)));
+                        globals.Visuelembase.Cq(structRect.TopLeft, structRect.BottomRight, structPolygon, GlobalContext);
                     }
                     // end if
                 }
                 else
                 {
                     // --- X-Axis
-                    structRect.vn.vg = ((global::System.Int16)((axisRect.vo.vg - structHeight)));
-                    structRect.vo.vg = axisRect.vo.vg;
+                    structRect.TopLeft.Y = ((global::System.Int16)((axisRect.BottomRight.Y - structHeight)));
+                    structRect.BottomRight.Y = axisRect.BottomRight.Y;
                     // The structure is placed at the vo.vf end of the plot for an ascending range
                     // and at the vn.vf end for an inverted one. It is structWidth plus 4 wide and
                     // its bottom lines up with the axis rectangle.
                     if ((rangeStart < rangeEnd))
                     {
                         // Normal time axis
-                        structRect.vo.vf = plotRect.vo.vf;
-                        structRect.vn.vf = ((global::System.Int16)((plotRect.vo.vf 
+                        structRect.BottomRight.X = plotRect.BottomRight.X;
+                        structRect.TopLeft.X = ((global::System.Int16)((plotRect.BottomRight.X 
                                         - (structWidth + 4))));
-                        globals.Visuelembase.Cq(structRect.vn, structRect.vo, structPolygon, GlobalContext);
+                        globals.Visuelembase.Cq(structRect.TopLeft, structRect.BottomRight, structPolygon, GlobalContext);
                     }
                     else
                     {
                         // Inverted time axis
-                        structRect.vn.vf = plotRect.vn.vf;
-                        structRect.vo.vf = ((global::System.Int16)((plotRect.vn.vf 
+                        structRect.TopLeft.X = plotRect.TopLeft.X;
+                        structRect.BottomRight.X = ((global::System.Int16)((plotRect.TopLeft.X 
                                         + (structWidth + 4))));
-                        globals.Visuelembase.Cq(structRect.vn, structRect.vo, structPolygon, GlobalContext);
+                        globals.Visuelembase.Cq(structRect.TopLeft, structRect.BottomRight, structPolygon, GlobalContext);
                     }
                 }
                 // end if
@@ -861,57 +861,57 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 if ((axisData.ufc.uff == 2))
                 {
                     // Left
-                    gxj.top = ((global::System.Int16)((axisRect.vn.vf - 1)));
+                    gxj.top = ((global::System.Int16)((axisRect.TopLeft.X - 1)));
                 }
                 else
                 {
                     // Right
-                    gxj.too = ((global::System.Int16)((axisRect.vo.vf + 1)));
+                    gxj.too = ((global::System.Int16)((axisRect.BottomRight.X + 1)));
                 }
                 // end if
                 if ((axisData.ufc.uff == 2))
                 {
                     // Left
-                    if ((axisRect.vn.vf < gxj.tor.vn.vf))
+                    if ((axisRect.TopLeft.X < gxj.tor.vn.vf))
                     {
                         // tor only grows in x, to cover every axis on this side. Its vg extent is
                         // replaced by the current axis each time, so the last axis laid out sets
                         // it. toq below follows the same rule.
-                        gxj.tor.vn.vf = axisRect.vn.vf;
+                        gxj.tor.vn.vf = axisRect.TopLeft.X;
                     }
                     // end if
-                    if ((axisRect.vo.vf > gxj.tor.vo.vf))
+                    if ((axisRect.BottomRight.X > gxj.tor.vo.vf))
                     {
-                        gxj.tor.vo.vf = axisRect.vo.vf;
+                        gxj.tor.vo.vf = axisRect.BottomRight.X;
                     }
                     // end if
-                    gxj.tor.vn.vg = axisRect.vn.vg;
-                    gxj.tor.vo.vg = axisRect.vo.vg;
+                    gxj.tor.vn.vg = axisRect.TopLeft.Y;
+                    gxj.tor.vo.vg = axisRect.BottomRight.Y;
                 }
                 else
                 {
                     if ((axisData.ufc.uff == 1))
                     {
                         // Right
-                        if ((axisRect.vn.vf < gxj.toq.vn.vf))
+                        if ((axisRect.TopLeft.X < gxj.toq.vn.vf))
                         {
-                            gxj.toq.vn.vf = axisRect.vn.vf;
+                            gxj.toq.vn.vf = axisRect.TopLeft.X;
                         }
                         // end if
-                        if ((axisRect.vo.vf > gxj.toq.vo.vf))
+                        if ((axisRect.BottomRight.X > gxj.toq.vo.vf))
                         {
-                            gxj.toq.vo.vf = axisRect.vo.vf;
+                            gxj.toq.vo.vf = axisRect.BottomRight.X;
                         }
                         // end if
-                        gxj.toq.vn.vg = axisRect.vn.vg;
-                        gxj.toq.vo.vg = axisRect.vo.vg;
+                        gxj.toq.vn.vg = axisRect.TopLeft.Y;
+                        gxj.toq.vo.vg = axisRect.BottomRight.Y;
                     }
                     else
                     {
                         // Any uff other than 1 or 2, including 0, records only the vg extent in
                         // tos. The x-axis reads it when both y-axis areas have zero width.
-                        gxj.tos.vn.vg = axisRect.vn.vg;
-                        gxj.tos.vo.vg = axisRect.vo.vg;
+                        gxj.tos.vn.vg = axisRect.TopLeft.Y;
+                        gxj.tos.vo.vg = axisRect.BottomRight.Y;
                     }
                     // end if
                 }
@@ -920,7 +920,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             else
             {
                 // X-Axis
-                gxj.tot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(plotRect.__getDeepCopy(GlobalContext)));
+                gxj.tot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(plotRect.__getDeepCopy(GlobalContext)));
             }
             // end if
             if ((axisData.ufc.uff == 0))
@@ -928,8 +928,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 // For uff 0 this restores the state saved at the start, so this axis takes no room
                 // from the next ones. gxj.tos, written above for every uff other than 1 and 2, is
                 // not part of this restore.
-                gxj.tor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(savedLeftArea.__getDeepCopy(GlobalContext)));
-                gxj.toq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(savedRightArea.__getDeepCopy(GlobalContext)));
+                gxj.tor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(savedLeftArea.__getDeepCopy(GlobalContext)));
+                gxj.toq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(savedRightArea.__getDeepCopy(GlobalContext)));
                 gxj.too = savedRightPos;
                 gxj.top = savedLeftPos;
                 // Hide axis structure and hence increase invisible size
@@ -974,13 +974,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             global::System.Int16 curveIndex = 0;
             global::System.Int16 lineIndex = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf painter = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz curve = null;
             painter = tzr.ttl(GlobalContext);
             clipRect = ami.agg.ahg.sw(gxj.tou, GlobalContext);
             if ((ueh == true))
             {
-                clipRect.vo.vg = ((global::System.Int16)((clipRect.vo.vg + 1)));
+                clipRect.BottomRight.Y = ((global::System.Int16)((clipRect.BottomRight.Y + 1)));
             }
             // end if
             painter.of(clipRect, GlobalContext);
@@ -1059,11 +1059,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axisData = null;
             global::System.Boolean firstPass = false;
             global::System.Single position = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe lineRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lineRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             global::System.Int16 lastPos = 0;
             global::System.Int16 pos = 0;
             global::System.Int64 color = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe xArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle xArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             // section 'Work ?'
             if (((((tyu.tul == 4) 
                         && (tyu.txp.Equals("") == false)) 
@@ -1109,17 +1109,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // section 'Draw grid'
             // --- Limits
             xArea = xAxis.udq(1, GlobalContext);
-            lineRect.vn.vf = xArea.vn.vf;
-            lineRect.vo.vf = xArea.vo.vf;
+            lineRect.TopLeft.X = xArea.TopLeft.X;
+            lineRect.BottomRight.X = xArea.BottomRight.X;
             // With ueh set the band is inset by one pixel on each side.
             if ((ueh == true))
             {
                 // Looses one 'pixel'
-                lineRect.vn.vf = ((global::System.Int16)((lineRect.vn.vf + 1)));
-                lineRect.vo.vf = ((global::System.Int16)((lineRect.vo.vf - 1)));
+                lineRect.TopLeft.X = ((global::System.Int16)((lineRect.TopLeft.X + 1)));
+                lineRect.BottomRight.X = ((global::System.Int16)((lineRect.BottomRight.X - 1)));
             }
             // end if
-            lastPos = xArea.vn.vg;
+            lastPos = xArea.TopLeft.Y;
             // --- Loop: Get their values and draw lines
             firstPass = true;
             // Bands start with tzf and are filled only while the color is tzg, so the first band
@@ -1154,11 +1154,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     }
                     // end if
                     // Check for more...
-                    if ((lastPos >= xArea.vn.vg))
+                    if ((lastPos >= xArea.TopLeft.Y))
                     {
                         // lastPos starts at xArea.vn.vg, so the first band ends one pixel before
                         // it.
-                        lastPos = ((global::System.Int16)((xArea.vn.vg - 1)));
+                        lastPos = ((global::System.Int16)((xArea.TopLeft.Y - 1)));
                     }
                     // end if
                     // Second draw line
@@ -1169,8 +1169,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         if ((color == tzg))
                         {
                             // Grid line
-                            lineRect.vn.vg = pos;
-                            lineRect.vo.vg = lastPos;
+                            lineRect.TopLeft.Y = pos;
+                            lineRect.BottomRight.Y = lastPos;
                             globals.Visufplot.ukj(tzr, lineRect, 1, color, color, null, tzs, GlobalContext);
                         }
                         // end if

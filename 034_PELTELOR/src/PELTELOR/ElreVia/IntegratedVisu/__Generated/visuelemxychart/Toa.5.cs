@@ -141,24 +141,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             bool Result = default(bool);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea sizeInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed el_col_back = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em innerInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots innerInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ttj transformation = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V entryOffset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V pntCrsshBackTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint entryOffset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pntCrsshBackTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             short workingIndex = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe displayAreaRectangles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em rechtsOben = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle displayAreaRectangles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rechtsOben = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short itemIndex;
             bool isChartOnly = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb currentAxis = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe prevDisplayAreaRectangles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle prevDisplayAreaRectangles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf clippingRegion = null;
             this.ttf.obw(this.ami.agg.ahg, this.ami, this.ami.cb, GlobalContext);
             isChartOnly = ((bool)(false));
             // When Ct.zl is false, the layout is recomputed with ure, ulo, upb and urq before
             // painting, and the elements below are told to draw the chart only.
             if ((_globalContext.Visuelembase.Ct.zl != true)) {
-                this.ure(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(this.tyv)), GlobalContext);
+                this.ure(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.tyv)), GlobalContext);
                 this.ulo(GlobalContext);
                 this.upb(GlobalContext);
                 this.urq(GlobalContext);
@@ -185,12 +185,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 }
             }
             this.ubg.tzt(((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)(this.tzh)), ((short)(workingIndex)), this.tyu.twh, this.gxj.tov, GlobalContext);
-            displayAreaRectangles.vn.vf = this.amh.ahu[_globalContext.Visuelembase.E.apr].vf;
-            displayAreaRectangles.vn.vg = this.amh.ahu[_globalContext.Visuelembase.E.apr].vg;
+            displayAreaRectangles.TopLeft.X = this.amh.ahu[_globalContext.Visuelembase.E.apr].vf;
+            displayAreaRectangles.TopLeft.Y = this.amh.ahu[_globalContext.Visuelembase.E.apr].vg;
             // The display area is inclusive in ahu but exclusive in Fe, hence +1. For example,
             // corners 10..109 give an area that ends at 110.
-            displayAreaRectangles.vo.vf = ((short)((this.amh.ahu[_globalContext.Visuelembase.E.apt].vf + 1)));
-            displayAreaRectangles.vo.vg = ((short)((this.amh.ahu[_globalContext.Visuelembase.E.apt].vg + 1)));
+            displayAreaRectangles.BottomRight.X = ((short)((this.amh.ahu[_globalContext.Visuelembase.E.apt].vf + 1)));
+            displayAreaRectangles.BottomRight.Y = ((short)((this.amh.ahu[_globalContext.Visuelembase.E.apt].vg + 1)));
             transformation = this.ttf.ttx(displayAreaRectangles, GlobalContext);
             this.ubg.Paint(transformation, isChartOnly, GlobalContext);
             clippingRegion = transformation.ttl(GlobalContext);
@@ -658,7 +658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             bool Result = default(bool);
             char[] trcs = null;
             long state = 0L;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em elmInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots elmInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo occupDinmics = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
             if ((gjr.ue != true)) {
                 occupDinmics.vf = this.amh.ahu[0].vf;
@@ -670,7 +670,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 _globalContext.Visufplot.uyg(occupDinmics, elmInfo, GlobalContext);
                 // gxj.tom holds a copy of the area that is independent of elmInfo, because Bt
                 // changes elmInfo afterwards.
-                this.gxj.tom = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)elmInfo.__getDeepCopy(GlobalContext);
+                this.gxj.tom = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)elmInfo.__getDeepCopy(GlobalContext);
                 _globalContext.Visuelembase.Bt(elmInfo, ade.vi, GlobalContext);
                 _globalContext.Visuelembase.Bi(this.gxj.tom, adf, adf, adf, adf, GlobalContext);
                 // qj only draws when rb accepts the shifted area for this element.
@@ -695,12 +695,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             short maxDelta = 0;
             short value = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString nomText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em el = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em elcrsh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots el = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots elcrsh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short i1 = 0;
             short i2 = 0;
             short zm = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cpb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff refBarGraph = this.gio;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz pntWDC = null;
@@ -789,8 +789,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             // both start and end of the drag, and the event goes to upk.
                             if (((ubu != 0) 
                                         && (udx == ami))) {
-                                ubi = ((short)(cpb.vf));
-                                ubj = ((short)(cpb.vg));
+                                ubi = ((short)(cpb.X));
+                                ubj = ((short)(cpb.Y));
                                 ubm = ((short)(ubi));
                                 ubn = ((short)(ubj));
                                 this.upk(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk, GlobalContext);
@@ -809,12 +809,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                             // moves.
                                             if (((tyu.txi == 0) 
                                                         || (tyu.twy == 1))) {
-                                                ubi = ((short)(cpb.vf));
-                                                ubj = ((short)(cpb.vg));
+                                                ubi = ((short)(cpb.X));
+                                                ubj = ((short)(cpb.Y));
                                             }
                                             else {
-                                                ubk = ((short)(cpb.vf));
-                                                ubl = ((short)(cpb.vg));
+                                                ubk = ((short)(cpb.X));
+                                                ubl = ((short)(cpb.Y));
                                             }
                                             zm = mode_orau;
                                             placed = ((bool)(true));
@@ -828,12 +828,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                             if ((tyu.twy != 0)) {
                                                 if (((tyu.txi == 0) 
                                                             || (tyu.twy == 1))) {
-                                                    ubi = ((short)(cpb.vf));
-                                                    ubj = ((short)(cpb.vg));
+                                                    ubi = ((short)(cpb.X));
+                                                    ubj = ((short)(cpb.Y));
                                                 }
                                                 else {
-                                                    ubk = ((short)(cpb.vf));
-                                                    ubl = ((short)(cpb.vg));
+                                                    ubk = ((short)(cpb.X));
+                                                    ubl = ((short)(cpb.Y));
                                                 }
                                                 zm = mode_orau;
                                             }

@@ -13,11 +13,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
   /// </summary>
   public class Vdb : IXYChartStructAxisClientSpecific
   {
-    public Fe vdc;
-    public Fe vdd;
+    public VisuRectangle vdc;
+    public VisuRectangle vdd;
     public Vdf vde;
     public bool vdr, vdt, vdw;
-    public Em vds;
+    public ChildSlots vds;
     public float vdu, vdv;
     public Vat vdx;
     public Vat[] vdy;
@@ -36,11 +36,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     public virtual void __init(IGlobalContext GlobalContext)
     {
       __GlobalContext _glob = (__GlobalContext) GlobalContext;
-      vdc = new Fe(GlobalContext);
-      vdd = new Fe(GlobalContext);
+      vdc = new VisuRectangle(GlobalContext);
+      vdd = new VisuRectangle(GlobalContext);
       vde = new Vdf(GlobalContext);
       vdr = false;
-      vds = new Em(GlobalContext);
+      vds = new ChildSlots(GlobalContext);
       vdt = false;
       vdu = 0;
       vdv = 0;
@@ -85,11 +85,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     virtual public void __MOVE(object obj, IGlobalContext GlobalContext)
     {
       Vdb _from = (Vdb)obj;
-      vdc = (Fe)_from.vdc.__getDeepCopy(GlobalContext);
-      vdd = (Fe)_from.vdd.__getDeepCopy(GlobalContext);
+      vdc = (VisuRectangle)_from.vdc.__getDeepCopy(GlobalContext);
+      vdd = (VisuRectangle)_from.vdd.__getDeepCopy(GlobalContext);
       vde = (Vdf)_from.vde.__getDeepCopy(GlobalContext);
       vdr = _from.vdr;
-      vds = (Em)_from.vds.__getDeepCopy(GlobalContext);
+      vds = (ChildSlots)_from.vds.__getDeepCopy(GlobalContext);
       vdt = _from.vdt;
       vdu = _from.vdu;
       vdv = _from.vdv;

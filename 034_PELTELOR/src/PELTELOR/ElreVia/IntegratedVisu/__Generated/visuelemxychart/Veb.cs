@@ -12,10 +12,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
   /// </summary>
   public class Veb
   {
-    public V vec, ved;
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint vec, ved;
     public short vi;
     public long ane, vee;
-    public Em vds;
+    public ChildSlots vds;
     public bool vdt;
   
     public Veb(IGlobalContext GlobalContext)
@@ -28,12 +28,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     {
       __GlobalContext _glob = (__GlobalContext) GlobalContext;
       // Two separate V instances are created, so vec and ved never start out as the same object.
-      vec = new V(GlobalContext);
-      ved = new V(GlobalContext);
+      vec = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      ved = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       vi = 0;
       ane = 0;
       vee = 0;
-      vds = new Em(GlobalContext);
+      vds = new ChildSlots(GlobalContext);
       vdt = false;
     }
 
@@ -52,12 +52,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     virtual public void __MOVE(object obj, IGlobalContext GlobalContext)
     {
       Veb _from = (Veb)obj;
-      vec = (V)_from.vec.__getDeepCopy(GlobalContext);
-      ved = (V)_from.ved.__getDeepCopy(GlobalContext);
+      vec = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)_from.vec.__getDeepCopy(GlobalContext);
+      ved = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)_from.ved.__getDeepCopy(GlobalContext);
       vi = _from.vi;
       ane = _from.ane;
       vee = _from.vee;
-      vds = (Em)_from.vds.__getDeepCopy(GlobalContext);
+      vds = (ChildSlots)_from.vds.__getDeepCopy(GlobalContext);
       vdt = _from.vdt;
     }
 

@@ -9,7 +9,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 
 	short index;
 	short levelIndex;
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V centerPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint centerPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Yoa axis = null;
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Zdb workingAxis = null;
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ysh curve = null;
@@ -97,8 +97,8 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	{
 	// Center of the element rectangle: origin plus half the size, using integer division. Example:
 	// vf 10, uc 41 gives 10 + 20 = 30; an odd width rounds the center toward the origin.
-	centerPoint.vf = (short)((this.amg.vf + (this.amg.uc / 2)));
-	centerPoint.vg = (short)((this.amg.vg + (this.amg.ud / 2)));
+	centerPoint.X = (short)((this.amg.vf + (this.amg.uc / 2)));
+	centerPoint.Y = (short)((this.amg.vg + (this.amg.ud / 2)));
 	if((this.iul.fj.ahs <= 0))
 	{
 	// A non-positive value here is replaced with 1000 before fk runs, so fk never receives zero or
@@ -119,7 +119,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	if( ctx.Visufplot.aaaf(this.jlf.ynj,GlobalContext) )
 	{
 	this.jlf.ynj =
-	(__Generated.visuelembase.Em)
+	(__Generated.visuelembase.ChildSlots)
 	this.amh.__getDeepCopy(GlobalContext);
 	}else{
 	// The hotspot is shifted only when ywu.yql is non-zero; otherwise only the stored outlines are
@@ -140,9 +140,9 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	// The order matters: ynj must be saved into ynk before it is overwritten with the current
 	// outline, or the previous outline is lost.
 	this.jlf.ynk =
-	(__Generated.visuelembase.Em)this.jlf.ynj.__getDeepCopy(GlobalContext);
+	(__Generated.visuelembase.ChildSlots)this.jlf.ynj.__getDeepCopy(GlobalContext);
 	this.jlf.ynj =
-	(__Generated.visuelembase.Em)this.amh.__getDeepCopy(GlobalContext);
+	(__Generated.visuelembase.ChildSlots)this.amh.__getDeepCopy(GlobalContext);
 	// Both flags are raised only on the path that moved the outline, which tells later processing
 	// that a change happened.
 	this.jlf.rwx = true;
@@ -391,7 +391,7 @@ public bool rww;
 
 public bool rwv;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em yjz;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots yjz;
 
 public bool yka;
 
@@ -399,17 +399,17 @@ public short ykb;
 
 public short ykc;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ykd;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ykd;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe yke;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle yke;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ykf;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ykf;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ykg;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ykg;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ykh;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ykh;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe yki;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle yki;
 
 public long ykj;
 
@@ -425,13 +425,13 @@ public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Yko[] ykn;
 
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ymf[] yme;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ymn;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ymn;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ymo;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ymo;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ymp;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ymp;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V ymq;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ymq;
 
 public short ymr;
 
@@ -487,9 +487,9 @@ public short yni;
 
 public bool syi;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ynj;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ynj;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ynk;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ynk;
 
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ynl;
 
@@ -519,16 +519,16 @@ public Yjo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 		this.nzw = false;
 		this.rww = false;
 		this.rwv = false;
-		this.yjz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+		this.yjz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		this.yka = false;
 		this.ykb = 0;
 		this.ykc = 0;
-		this.ykd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-		this.yke = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-		this.ykf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-		this.ykg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-		this.ykh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-		this.yki = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+		this.ykd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+		this.yke = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+		this.ykf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+		this.ykg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+		this.ykh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+		this.yki = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		this.ykj = 0;
 		this.rwx = false;
 		this.ykk = false;
@@ -536,10 +536,10 @@ public Yjo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 		this.ykm = false;
 		this.ykn = null;
 		this.yme = null;
-		this.ymn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-		this.ymo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-		this.ymp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-		this.ymq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+		this.ymn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+		this.ymo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+		this.ymp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+		this.ymq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		this.ymr = 0;
 		this.yms = 0;
 		this.ymt = 0;
@@ -567,8 +567,8 @@ public Yjo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 		this.ynh = 0;
 		this.yni = 0;
 		this.syi = false;
-		this.ynj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
-		this.ynk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+		this.ynj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+		this.ynk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		this.ynl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 		this.ynm = false;
 	}
@@ -598,16 +598,16 @@ public Yjo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 		this.nzw = val.nzw;
 		this.rww = val.rww;
 		this.rwv = val.rwv;
-		this.yjz = (__Generated.visuelembase.Em)val.yjz.__getDeepCopy(GlobalContext);
+		this.yjz = (__Generated.visuelembase.ChildSlots)val.yjz.__getDeepCopy(GlobalContext);
 		this.yka = val.yka;
 		this.ykb = val.ykb;
 		this.ykc = val.ykc;
-		this.ykd = (__Generated.cmpvisuhandler.Fe)val.ykd.__getDeepCopy(GlobalContext);
-		this.yke = (__Generated.cmpvisuhandler.Fe)val.yke.__getDeepCopy(GlobalContext);
-		this.ykf = (__Generated.cmpvisuhandler.Fe)val.ykf.__getDeepCopy(GlobalContext);
-		this.ykg = (__Generated.cmpvisuhandler.Fe)val.ykg.__getDeepCopy(GlobalContext);
-		this.ykh = (__Generated.cmpvisuhandler.Fe)val.ykh.__getDeepCopy(GlobalContext);
-		this.yki = (__Generated.cmpvisuhandler.Fe)val.yki.__getDeepCopy(GlobalContext);
+		this.ykd = (__Generated.cmpvisuhandler.VisuRectangle)val.ykd.__getDeepCopy(GlobalContext);
+		this.yke = (__Generated.cmpvisuhandler.VisuRectangle)val.yke.__getDeepCopy(GlobalContext);
+		this.ykf = (__Generated.cmpvisuhandler.VisuRectangle)val.ykf.__getDeepCopy(GlobalContext);
+		this.ykg = (__Generated.cmpvisuhandler.VisuRectangle)val.ykg.__getDeepCopy(GlobalContext);
+		this.ykh = (__Generated.cmpvisuhandler.VisuRectangle)val.ykh.__getDeepCopy(GlobalContext);
+		this.yki = (__Generated.cmpvisuhandler.VisuRectangle)val.yki.__getDeepCopy(GlobalContext);
 		this.ykj = val.ykj;
 		this.rwx = val.rwx;
 		this.ykk = val.ykk;
@@ -615,10 +615,10 @@ public Yjo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 		this.ykm = val.ykm;
 		this.ykn = val.ykn;
 		this.yme = val.yme;
-		this.ymn = (__Generated.cmpvisuhandler.V)val.ymn.__getDeepCopy(GlobalContext);
-		this.ymo = (__Generated.cmpvisuhandler.V)val.ymo.__getDeepCopy(GlobalContext);
-		this.ymp = (__Generated.cmpvisuhandler.V)val.ymp.__getDeepCopy(GlobalContext);
-		this.ymq = (__Generated.cmpvisuhandler.V)val.ymq.__getDeepCopy(GlobalContext);
+		this.ymn = (__Generated.cmpvisuhandler.VisuPoint)val.ymn.__getDeepCopy(GlobalContext);
+		this.ymo = (__Generated.cmpvisuhandler.VisuPoint)val.ymo.__getDeepCopy(GlobalContext);
+		this.ymp = (__Generated.cmpvisuhandler.VisuPoint)val.ymp.__getDeepCopy(GlobalContext);
+		this.ymq = (__Generated.cmpvisuhandler.VisuPoint)val.ymq.__getDeepCopy(GlobalContext);
 		this.ymr = val.ymr;
 		this.yms = val.yms;
 		this.ymt = val.ymt;
@@ -646,8 +646,8 @@ public Yjo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 		this.ynh = val.ynh;
 		this.yni = val.yni;
 		this.syi = val.syi;
-		this.ynj = (__Generated.visuelembase.Em)val.ynj.__getDeepCopy(GlobalContext);
-		this.ynk = (__Generated.visuelembase.Em)val.ynk.__getDeepCopy(GlobalContext);
+		this.ynj = (__Generated.visuelembase.ChildSlots)val.ynj.__getDeepCopy(GlobalContext);
+		this.ynk = (__Generated.visuelembase.ChildSlots)val.ynk.__getDeepCopy(GlobalContext);
 		this.ynl.__MOVE(val.ynl);
 		this.ynm = val.ynm;
 	}
@@ -731,15 +731,15 @@ public Yjr(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 /// </summary>
 public class Yko : PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartStructAxisClientSpecific {
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ykp;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ykp;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ykq;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ykq;
 
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Yks ykr;
 
 public bool ylj;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em ylk;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ylk;
 
 public bool yll;
 
@@ -771,11 +771,11 @@ public Yko(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 
 	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 	__Generated.__GlobalContext ctx = (__Generated.__GlobalContext)GlobalContext;
-		this.ykp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-		this.ykq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+		this.ykp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+		this.ykq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		this.ykr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Yks(GlobalContext);
 		this.ylj = false;
-		this.ylk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+		this.ylk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		this.yll = false;
 		this.ylm = 0;
 		this.yln = 0;
@@ -822,11 +822,11 @@ public Yko(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 
 	public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 	Yko val = (Yko)obj;
-		this.ykp = (__Generated.cmpvisuhandler.Fe)val.ykp.__getDeepCopy(GlobalContext);
-		this.ykq = (__Generated.cmpvisuhandler.Fe)val.ykq.__getDeepCopy(GlobalContext);
+		this.ykp = (__Generated.cmpvisuhandler.VisuRectangle)val.ykp.__getDeepCopy(GlobalContext);
+		this.ykq = (__Generated.cmpvisuhandler.VisuRectangle)val.ykq.__getDeepCopy(GlobalContext);
 		this.ykr = (__Generated.visufplot.Yks)val.ykr.__getDeepCopy(GlobalContext);
 		this.ylj = val.ylj;
-		this.ylk = (__Generated.visuelembase.Em)val.ylk.__getDeepCopy(GlobalContext);
+		this.ylk = (__Generated.visuelembase.ChildSlots)val.ylk.__getDeepCopy(GlobalContext);
 		this.yll = val.yll;
 		this.ylm = val.ylm;
 		this.yln = val.yln;

@@ -580,14 +580,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				if (axisIndex == ActiveAxisIndex)
 				{
 					extent = __GC.Visufplot.tut(rect, GlobalContext);
-					startPixel = (short)(startPixel - rect.TopLeft.vf);
-					endPixel = (short)(endPixel - rect.TopLeft.vf);
+					startPixel = (short)(startPixel - rect.TopLeft.X);
+					endPixel = (short)(endPixel - rect.TopLeft.X);
 				}
 				else
 				{
 					extent = __GC.Visufplot.tuu(rect, GlobalContext);
-					startPixel = (short)(rect.BottomRight.vg - startPixel);
-					endPixel = (short)(rect.BottomRight.vg - endPixel);
+					startPixel = (short)(rect.BottomRight.Y - startPixel);
+					endPixel = (short)(rect.BottomRight.Y - endPixel);
 				}
 				pixelRange = endPixel - startPixel;
 				slope = (end - start) / pixelRange;

@@ -636,8 +636,8 @@ public virtual void FillPlotDescriptor(PELTELOR.ElreVia.IntegratedVisu.__Generat
 	color = __ConversionFunctions.DINT_TO_DWORD(gradient.Color2) & 16777215L & 4294967295L;
 	target.StartColor = (color | ExpandByteToDword(gradient.TransparencyColor2,GlobalContext)) & 4294967295L;
 	target.Steps = gradient.Angle;
-	target.Handler.vf = gradient.CenterX;
-	target.Handler.vg = gradient.CenterY;
+	target.Handler.X = gradient.CenterX;
+	target.Handler.Y = gradient.CenterY;
 	// Gradient types 0 to 2 map one to one onto Offset. Any other type leaves Offset as it was
 	// before this call.
 	if (gradient.GradientType == 0)

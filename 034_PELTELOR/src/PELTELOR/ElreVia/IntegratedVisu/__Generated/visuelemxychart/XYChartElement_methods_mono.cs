@@ -315,18 +315,18 @@ using System.Drawing;
                                 // lies inside the plot area spanned by TooltipHandle.vn and vo,
                                 // and otherwise -1 hides the line.
                                 this.ChartState.MinY.Y = plot.GetIndexAt(0F, GlobalContext);
-                                if (((this.ChartState.MinY.Y < this.ChartState.TooltipHandle.vn.Y) 
-                                            | (this.ChartState.MinY.Y > this.ChartState.TooltipHandle.vo.Y)))
+                                if (((this.ChartState.MinY.Y < this.ChartState.TooltipHandle.TopLeft.Y) 
+                                            | (this.ChartState.MinY.Y > this.ChartState.TooltipHandle.BottomRight.Y)))
                                 {
                                     this.ChartState.MinY.Y = (-1);
                                 }
                                 else
                                 {
-                                    this.ChartState.MinY.X = this.ChartState.TooltipHandle.vn.X;
+                                    this.ChartState.MinY.X = this.ChartState.TooltipHandle.TopLeft.X;
                                     this.ChartState.MaxY.Y = this.ChartState.MinY.Y;
                                     // The horizontal line runs from the left edge of the plot area
                                     // to one pixel before its right edge.
-                                    this.ChartState.MaxY.X = ((short)((this.ChartState.TooltipHandle.vo.X - 1)));
+                                    this.ChartState.MaxY.X = ((short)((this.ChartState.TooltipHandle.BottomRight.X - 1)));
                                 }
                             }
                         }
@@ -342,8 +342,8 @@ using System.Drawing;
                             if ((plot != __applContext.Visuelembase.E.yd))
                             {
                                 this.ChartState.MinX.X = plot.GetIndexAt(0F, GlobalContext);
-                                if (((this.ChartState.MinX.X < this.ChartState.TooltipHandle.vn.X) 
-                                            | (this.ChartState.MinX.X > this.ChartState.TooltipHandle.vo.X)))
+                                if (((this.ChartState.MinX.X < this.ChartState.TooltipHandle.TopLeft.X) 
+                                            | (this.ChartState.MinX.X > this.ChartState.TooltipHandle.BottomRight.X)))
                                 {
                                     this.ChartState.MinX.X = (-1);
                                 }
@@ -351,9 +351,9 @@ using System.Drawing;
                                 {
                                     // The vertical line starts two pixels below the top of the
                                     // plot area and runs to its bottom edge.
-                                    this.ChartState.MinX.Y = ((short)((this.ChartState.TooltipHandle.vn.Y + 2)));
+                                    this.ChartState.MinX.Y = ((short)((this.ChartState.TooltipHandle.TopLeft.Y + 2)));
                                     this.ChartState.MaxX.X = this.ChartState.MinX.X;
-                                    this.ChartState.MaxX.Y = this.ChartState.TooltipHandle.vo.Y;
+                                    this.ChartState.MaxX.Y = this.ChartState.TooltipHandle.BottomRight.Y;
                                 }
                             }
                         }

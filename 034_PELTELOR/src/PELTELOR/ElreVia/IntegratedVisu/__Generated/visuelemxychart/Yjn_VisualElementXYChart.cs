@@ -370,7 +370,7 @@ public virtual void zqv(Qld hzo, Yop zxz, IGlobalContext GlobalContext) {
 public virtual void zqx(Sxa tei, short vf, bool thp, IGlobalContext GlobalContext) {
     var ctx = ((__GlobalContext)GlobalContext);
     short index = 0;
-    var rect = new Em(GlobalContext);
+    var rect = new ChildSlots(GlobalContext);
     short color = 0;
     Sxa surface = null;
     Zdb axisData = null;
@@ -441,7 +441,7 @@ public virtual bool acc(Du ux, Ea add, Ed ade, short adf, short adc, long wa, IG
     var result = false;
 
     Eo bounds = new Eo(GlobalContext);
-    var rect = new Em(GlobalContext);
+    var rect = new ChildSlots(GlobalContext);
 
     if (!iwi.ue) {
         bounds.vf = amh.ahu[((int)(ctx.Visuelembase.E.apr))].vf;
@@ -452,7 +452,7 @@ public virtual bool acc(Du ux, Ea add, Ed ade, short adf, short adc, long wa, IG
         bounds.ud = ((short)(amh.ahu[((int)(ctx.Visuelembase.E.apu))].vg - amh.ahu[((int)(ctx.Visuelembase.E.apr))].vg + 1));
         ctx.Visufplot.zzc(bounds, rect, GlobalContext);
         if (!(jlf == ctx.Visuelembase.E.yd)) {
-            jlf.yjz = ((Em)(rect.__getDeepCopy(GlobalContext)));
+            jlf.yjz = ((ChildSlots)(rect.__getDeepCopy(GlobalContext)));
         }
         ctx.Visuelembase.Bt(rect, ade.vi, GlobalContext);
         // jlf is read here before the null check that follows it.

@@ -13,12 +13,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     /// </summary>
     public class Tqf
     {
-        public V tqg = default(V);
-        public V tqh = default(V);
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tqg = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint);
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tqh = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint);
         public System.Int16 vi = 0;
         public System.Int64 ane = 0;
         public System.Int64 tqi = 0;
-        public Em tpz = default(Em);
+        public ChildSlots tpz = default(ChildSlots);
         public System.Boolean tqa = false;
         /// <summary>
         /// Construction runs arm, which calls __init, so every field gets its default value and the
@@ -33,12 +33,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext _context = (__GlobalContext)GlobalContext;
-            tqg = new V(GlobalContext);
-            tqh = new V(GlobalContext);
+            tqg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            tqh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             vi = 0;
             ane = 0;
             tqi = 0;
-            tpz = new Em(GlobalContext);
+            tpz = new ChildSlots(GlobalContext);
             tqa = false;
         }
 
@@ -57,12 +57,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         public virtual void __MOVE(System.Object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             Tqf _MOVE_S = (Tqf)(obj);
-            tqg = (V)_MOVE_S.tqg.__getDeepCopy(GlobalContext);
-            tqh = (V)_MOVE_S.tqh.__getDeepCopy(GlobalContext);
+            tqg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)_MOVE_S.tqg.__getDeepCopy(GlobalContext);
+            tqh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)_MOVE_S.tqh.__getDeepCopy(GlobalContext);
             vi = _MOVE_S.vi;
             ane = _MOVE_S.ane;
             tqi = _MOVE_S.tqi;
-            tpz = (Em)_MOVE_S.tpz.__getDeepCopy(GlobalContext);
+            tpz = (ChildSlots)_MOVE_S.tpz.__getDeepCopy(GlobalContext);
             tqa = _MOVE_S.tqa;
         }
 

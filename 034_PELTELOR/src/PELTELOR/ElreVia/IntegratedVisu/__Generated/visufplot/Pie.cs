@@ -469,7 +469,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public visuelembase.Ea asp;
         public long ean;
         public short wr;
-        public cmpvisuhandler.V ws;
+        public cmpvisuhandler.VisuPoint ws;
         public short pky;
         public short asc;
         public short asd;
@@ -485,7 +485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.asp = new visuelembase.Ea(GlobalContext);
             this.ean = (0L);
             this.wr = ((short)(0));
-            this.ws = new cmpvisuhandler.V(GlobalContext);
+            this.ws = new cmpvisuhandler.VisuPoint(GlobalContext);
             this.pky = ((short)(0));
             this.asc = ((short)(0));
             this.asd = ((short)(0));
@@ -504,7 +504,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.asp = ((visuelembase.Ea)(cast.asp.__getDeepCopy(GlobalContext)));
             this.ean = ((long)(cast.ean));
             this.wr = ((short)(cast.wr));
-            this.ws = ((cmpvisuhandler.V)(cast.ws.__getDeepCopy(GlobalContext)));
+            this.ws = ((cmpvisuhandler.VisuPoint)(cast.ws.__getDeepCopy(GlobalContext)));
             this.pky = ((short)(cast.pky));
             this.asc = ((short)(cast.asc));
             this.asd = ((short)(cast.asd));

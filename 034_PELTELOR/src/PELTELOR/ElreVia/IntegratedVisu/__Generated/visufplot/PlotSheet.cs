@@ -271,11 +271,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 // The clip rectangle is the diagram's area rounded to INT pixels, e.g. corner
                 // (10.4, 20.6) and size (100, 50) give (10, 21) to (110, 71), so plots cannot draw
                 // outside their diagram.
-                clipRect.TopLeft.vf = __ConversionFunctions.REAL_TO_INT(((float)(minCorner.X)));
-                clipRect.TopLeft.vg = __ConversionFunctions.REAL_TO_INT(((float)(minCorner.Y)));
-                clipRect.BottomRight.vf = ((short)((clipRect.TopLeft.vf 
+                clipRect.TopLeft.X = __ConversionFunctions.REAL_TO_INT(((float)(minCorner.X)));
+                clipRect.TopLeft.Y = __ConversionFunctions.REAL_TO_INT(((float)(minCorner.Y)));
+                clipRect.BottomRight.X = ((short)((clipRect.TopLeft.X 
                                 + __ConversionFunctions.REAL_TO_INT(((float)(diagramSize.X))))));
-                clipRect.BottomRight.vg = ((short)((clipRect.TopLeft.vg 
+                clipRect.BottomRight.Y = ((short)((clipRect.TopLeft.Y 
                                 + __ConversionFunctions.REAL_TO_INT(((float)(diagramSize.Y))))));
                 // Clip and unclip calls are paired around each DrawPlots so that one diagram's
                 // clip does not apply to the next.

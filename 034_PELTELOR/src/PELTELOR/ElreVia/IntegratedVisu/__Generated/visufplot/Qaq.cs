@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 {
 	public class Qaq:IDrawContext2,IDrawContext3,IDrawContext4,IDrawContext5,IDrawContext
 	{
-		public V[] qaw;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] qaw;
 		public __I pov;
 		public Bg qax;
 		public Dz qay;
@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			self.qaw = __ArrayCopy.__CREATE_0(new int[] {101},GlobalContext);
 			for (index=0; index<=101-1; index++)
 			{
-				qaw[index] = new V(GlobalContext);
+				qaw[index] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			}
 			
 			pov = 100;
@@ -101,19 +101,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			rect = (Pyp) ((Pyp) rect).__getDeepCopy( GlobalContext);
-			Em corners = new Em( GlobalContext);
+			ChildSlots corners = new ChildSlots( GlobalContext);
 			Ea fillAttributes = new Ea( GlobalContext);
 			Ed lineAttributes = new Ed( GlobalContext);
 			// The corners are filled from the rectangle origin (pyq) and origin plus extent (pyr);
 			// the other two corners are taken from these.
-			corners.ahu[globals.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pif);
-			corners.ahu[globals.Visuelembase.E.apr].vg = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pig);
-			corners.ahu[globals.Visuelembase.E.apt].vf = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pif+((Pyp) rect).pyr.pif);
-			corners.ahu[globals.Visuelembase.E.apt].vg = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pig+((Pyp) rect).pyr.pig);
-			corners.ahu[globals.Visuelembase.E.aps].vf = corners.ahu[globals.Visuelembase.E.apt].vf;
-			corners.ahu[globals.Visuelembase.E.aps].vg = corners.ahu[globals.Visuelembase.E.apr].vg;
-			corners.ahu[globals.Visuelembase.E.apu].vf = corners.ahu[globals.Visuelembase.E.apr].vf;
-			corners.ahu[globals.Visuelembase.E.apu].vg = corners.ahu[globals.Visuelembase.E.apt].vg;
+			corners.Items[globals.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pif);
+			corners.Items[globals.Visuelembase.E.apr].vg = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pig);
+			corners.Items[globals.Visuelembase.E.apt].vf = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pif+((Pyp) rect).pyr.pif);
+			corners.Items[globals.Visuelembase.E.apt].vg = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pig+((Pyp) rect).pyr.pig);
+			corners.Items[globals.Visuelembase.E.aps].vf = corners.Items[globals.Visuelembase.E.apt].vf;
+			corners.Items[globals.Visuelembase.E.aps].vg = corners.Items[globals.Visuelembase.E.apr].vg;
+			corners.Items[globals.Visuelembase.E.apu].vf = corners.Items[globals.Visuelembase.E.apr].vf;
+			corners.Items[globals.Visuelembase.E.apu].vg = corners.Items[globals.Visuelembase.E.apt].vg;
 			// Colours and style values are masked to their low 32 bits before they are stored.
 			fillAttributes.agp = brush.GetColor( GlobalContext)&4294967295L;
 			fillAttributes.qv = fillAttributes.agp&4294967295L;
@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			En polygon = new En( GlobalContext);
 			Ed lineAttributes = new Ed( GlobalContext);
 			Ea fillAttributes = new Ea( GlobalContext);
-			Fe clipRect = new Fe( GlobalContext);
+			VisuRectangle clipRect = new VisuRectangle( GlobalContext);
 			__I minY = 0;
 			__I maxY = 0;
 			__B clipped = false;
@@ -151,24 +151,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			maxY = __ConversionFunctions.REAL_TO_INT((float) 0 );
 			for (index = 0; index < pointCount; index++)
 			{
-				qaw[index].vf = __ConversionFunctions.REAL_TO_INT(points[index].pif);
+				qaw[index].X = __ConversionFunctions.REAL_TO_INT(points[index].pif);
 				// Y values for which ppk returns true are drawn at 0 instead of their own value,
 				// and that 0 also takes part in the minY/maxY range.
 				if(globals.Visufplot.Pls.ppo.ppk(points[index].pig, GlobalContext))
 				{
-					qaw[index].vg = __ConversionFunctions.REAL_TO_INT((float) 0 );
+					qaw[index].Y = __ConversionFunctions.REAL_TO_INT((float) 0 );
 				}
 				else
 				{
-					qaw[index].vg = __ConversionFunctions.REAL_TO_INT(points[index].pig);
+					qaw[index].Y = __ConversionFunctions.REAL_TO_INT(points[index].pig);
 				}
-				if(qaw[index].vg<minY)
+				if(qaw[index].Y<minY)
 				{
-					minY = qaw[index].vg;
+					minY = qaw[index].Y;
 				}
-				if(qaw[index].vg>maxY)
+				if(qaw[index].Y>maxY)
 				{
-					maxY = qaw[index].vg;
+					maxY = qaw[index].Y;
 				}
 			}
 			
@@ -181,10 +181,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			{
 				// Left edge starts one unit right of the first point. Example: first x 10, last
 				// curve point x 200, minY 40, maxY 120 gives clip (11,40)-(200,120).
-				clipRect.vn.vf = __ConversionFunctions.REAL_TO_INT((__I) (qaw[0].vf+1));
-				clipRect.vn.vg = __ConversionFunctions.REAL_TO_INT((__I) (minY));
-				clipRect.vo.vf = qaw[pointCount-2].vf;
-				clipRect.vo.vg = maxY;
+				clipRect.TopLeft.X = __ConversionFunctions.REAL_TO_INT((__I) (qaw[0].X+1));
+				clipRect.TopLeft.Y = __ConversionFunctions.REAL_TO_INT((__I) (minY));
+				clipRect.BottomRight.X = qaw[pointCount-2].X;
+				clipRect.BottomRight.Y = maxY;
 				offset = 1;
 				// Both branches set the same offset of 1, so gradient fills are widened exactly
 				// like plain fills.
@@ -194,12 +194,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				}
 				// Both baseline closers move to clip left minus offset. With the example above
 				// they land at x 10, one unit outside the clip.
-				qaw[0].vf = __ConversionFunctions.REAL_TO_INT((__I) (clipRect.vn.vf-offset));
-				qaw[pointCount-1].vf = __ConversionFunctions.REAL_TO_INT((__I) (clipRect.vn.vf-offset));
+				qaw[0].X = __ConversionFunctions.REAL_TO_INT((__I) (clipRect.TopLeft.X-offset));
+				qaw[pointCount-1].X = __ConversionFunctions.REAL_TO_INT((__I) (clipRect.TopLeft.X-offset));
 				// The two closers at the right end move to clip right plus offset, x 201 in the
 				// example, so their vertical edge lies outside the clip.
-				qaw[pointCount-3].vf = __ConversionFunctions.REAL_TO_INT((__I) (clipRect.vo.vf+offset));
-				qaw[pointCount-2].vf = __ConversionFunctions.REAL_TO_INT((__I) (clipRect.vo.vf+offset));
+				qaw[pointCount-3].X = __ConversionFunctions.REAL_TO_INT((__I) (clipRect.BottomRight.X+offset));
+				qaw[pointCount-2].X = __ConversionFunctions.REAL_TO_INT((__I) (clipRect.BottomRight.X+offset));
 				// The clip is pushed before drawing and popped by AddUnclipRect after drawing; the
 				// pair must stay balanced on every path that sets clipped.
 				AddClipRect(clipRect,GlobalContext);
@@ -254,9 +254,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		}
 		public virtual void AddClipRect(IVisuStructSimpleRectangle rect,IGlobalContext GlobalContext)
 		{
-			Fe clip = (Fe) rect;
+			VisuRectangle clip = (VisuRectangle) rect;
 			qax.sx(clip,GlobalContext);
-			qaz.of(((Fe) rect),GlobalContext);
+			qaz.of(((VisuRectangle) rect),GlobalContext);
 		}
 		public virtual void FillPolygon2(__I fillType,IBrush brush,__X lineType,__X lineStyle,IVisuStructGradientColor gradient,IVisuStructVector[] points,__I pointCount,__I lineWidth,__B clip,IGlobalContext GlobalContext)
 		{
@@ -266,11 +266,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			position = (Pie) ((Pie) position).__getDeepCopy( GlobalContext);
-			Em textRect = new Em( GlobalContext);
+			ChildSlots textRect = new ChildSlots( GlobalContext);
 			Eh fontInfo = new Eh( GlobalContext);
 			__I fontSize = 0;
 			__I textLength = 0;
-			V center = new V( GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint( GlobalContext);
 			__I height = 0;
 			__X rotationFlag = 0L;
 			fontSize = __ConversionFunctions.REAL_TO_INT(font.GetSize( GlobalContext));
@@ -282,37 +282,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			{
 				textLength = __ConversionFunctions.DINT_TO_INT(globals.Stringutils.ebm(text,GlobalContext));
 			}
-			textRect.ahu[globals.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT((float) ((Pie) position).pif );
-			textRect.ahu[globals.Visuelembase.E.apr].vg = __ConversionFunctions.REAL_TO_INT((float) ((Pie) position).pig );
+			textRect.Items[globals.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT((float) ((Pie) position).pif );
+			textRect.Items[globals.Visuelembase.E.apr].vg = __ConversionFunctions.REAL_TO_INT((float) ((Pie) position).pig );
 			// Horizontal flag 2 makes the right edge the given x and the left edge qba, so the
 			// text box runs from that stored left edge to the point.
 			if(2==horizontalFlags)
 			{
-				textRect.ahu[globals.Visuelembase.E.apt].vf = textRect.ahu[globals.Visuelembase.E.apr].vf;
-				textRect.ahu[globals.Visuelembase.E.apr].vf = __ConversionFunctions.DINT_TO_INT(qba);
+				textRect.Items[globals.Visuelembase.E.apt].vf = textRect.Items[globals.Visuelembase.E.apr].vf;
+				textRect.Items[globals.Visuelembase.E.apr].vf = __ConversionFunctions.DINT_TO_INT(qba);
 			}
 			else
 			{
 				// Text width is estimated as characters times font size, and the height as two
 				// times font size per line. Example: 5 characters at size 12 over 2 lines gives a
 				// 60 by 48 box.
-				textRect.ahu[globals.Visuelembase.E.apt].vf = __ConversionFunctions.REAL_TO_INT((__I) (textRect.ahu[globals.Visuelembase.E.apr].vf+textLength*fontSize));
+				textRect.Items[globals.Visuelembase.E.apt].vf = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.E.apr].vf+textLength*fontSize));
 			}
-			textRect.ahu[globals.Visuelembase.E.apt].vg = __ConversionFunctions.REAL_TO_INT((__I) (textRect.ahu[globals.Visuelembase.E.apr].vg+2*fontSize*lineCount));
+			textRect.Items[globals.Visuelembase.E.apt].vg = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.E.apr].vg+2*fontSize*lineCount));
 			// Flag 1 moves the box so that it ends at the given x instead of starting there.
 			if(1==horizontalFlags)
 			{
-				textRect.ahu[globals.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT((__I) (textRect.ahu[globals.Visuelembase.E.apr].vf-textLength*fontSize));
+				textRect.Items[globals.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.E.apr].vf-textLength*fontSize));
 			}
 			// Flag 4 lifts the box by one line height (2 times font size) above the given y.
 			if(4==verticalFlags)
 			{
-				textRect.ahu[globals.Visuelembase.E.apr].vg = __ConversionFunctions.REAL_TO_INT((__I) (textRect.ahu[globals.Visuelembase.E.apr].vg-2*fontSize));
+				textRect.Items[globals.Visuelembase.E.apr].vg = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.E.apr].vg-2*fontSize));
 			}
-			textRect.ahu[globals.Visuelembase.E.aps].vf = textRect.ahu[globals.Visuelembase.E.apt].vf;
-			textRect.ahu[globals.Visuelembase.E.aps].vg = textRect.ahu[globals.Visuelembase.E.apr].vg;
-			textRect.ahu[globals.Visuelembase.E.apu].vf = textRect.ahu[globals.Visuelembase.E.apr].vf;
-			textRect.ahu[globals.Visuelembase.E.apu].vg = textRect.ahu[globals.Visuelembase.E.apt].vg;
+			textRect.Items[globals.Visuelembase.E.aps].vf = textRect.Items[globals.Visuelembase.E.apt].vf;
+			textRect.Items[globals.Visuelembase.E.aps].vg = textRect.Items[globals.Visuelembase.E.apr].vg;
+			textRect.Items[globals.Visuelembase.E.apu].vf = textRect.Items[globals.Visuelembase.E.apr].vf;
+			textRect.Items[globals.Visuelembase.E.apu].vg = textRect.Items[globals.Visuelembase.E.apt].vg;
 			
 			fontInfo.aha.__MOVE(font.GetName( GlobalContext));
 			fontInfo.ahb = fontSize;
@@ -323,9 +323,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// replaced.
 			if((rotated))
 			{
-				height = __ConversionFunctions.REAL_TO_INT((__I) (textRect.ahu[globals.Visuelembase.E.apu].vg-textRect.ahu[globals.Visuelembase.E.apr].vg));
-				center.vf = __ConversionFunctions.REAL_TO_INT((__I) (textRect.ahu[globals.Visuelembase.E.apr].vf+height/2));
-				center.vg = __ConversionFunctions.REAL_TO_INT((__I) (textRect.ahu[globals.Visuelembase.E.apr].vg+height/2));
+				height = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.E.apu].vg-textRect.Items[globals.Visuelembase.E.apr].vg));
+				center.X = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.E.apr].vf+height/2));
+				center.Y = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.E.apr].vg+height/2));
 				globals.Visuelembase.Cn(textRect,90,center,GlobalContext);
 				rotationFlag = globals.Visuelembase.E.biy&4294967295L;
 				verticalFlags = 8;
@@ -363,28 +363,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			Ed lineAttributes = new Ed( GlobalContext);
 			Ea fillAttributes = new Ea( GlobalContext);
-			Em bounds = new Em( GlobalContext);
-			V center = new V( GlobalContext);
-			V radiusVector = new V( GlobalContext);
+			ChildSlots bounds = new ChildSlots( GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint( GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint radiusVector = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint( GlobalContext);
 			// A radius of zero or less draws nothing.
 			if(radius>0)
 			{
-				center.vf = __ConversionFunctions.DINT_TO_INT(centerX);
-				center.vg = __ConversionFunctions.DINT_TO_INT(centerY);
+				center.X = __ConversionFunctions.DINT_TO_INT(centerX);
+				center.Y = __ConversionFunctions.DINT_TO_INT(centerY);
 				// The centre is passed through azu before the bounds are built from it; the radius
 				// does not go through azu.
 				qax.azu(center,GlobalContext);
-				radiusVector.vf = __ConversionFunctions.DINT_TO_INT(radius);
-				radiusVector.vg = __ConversionFunctions.DINT_TO_INT(0);
-				radius = radiusVector.vf;
-				bounds.ahu[globals.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT((__I) (center.vf-radius));
-				bounds.ahu[globals.Visuelembase.E.apr].vg = __ConversionFunctions.REAL_TO_INT((__I) (center.vg-radius));
-				bounds.ahu[globals.Visuelembase.E.aps].vf = __ConversionFunctions.REAL_TO_INT((__I) (center.vf+radius));
-				bounds.ahu[globals.Visuelembase.E.aps].vg = __ConversionFunctions.REAL_TO_INT((__I) (center.vg-radius));
-				bounds.ahu[globals.Visuelembase.E.apt].vf = __ConversionFunctions.REAL_TO_INT((__I) (center.vf+radius));
-				bounds.ahu[globals.Visuelembase.E.apt].vg = __ConversionFunctions.REAL_TO_INT((__I) (center.vg+radius));
-				bounds.ahu[globals.Visuelembase.E.apu].vf = __ConversionFunctions.REAL_TO_INT((__I) (center.vf-radius));
-				bounds.ahu[globals.Visuelembase.E.apu].vg = __ConversionFunctions.REAL_TO_INT((__I) (center.vg+radius));
+				radiusVector.X = __ConversionFunctions.DINT_TO_INT(radius);
+				radiusVector.Y = __ConversionFunctions.DINT_TO_INT(0);
+				radius = radiusVector.X;
+				bounds.Items[globals.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT((__I) (center.X-radius));
+				bounds.Items[globals.Visuelembase.E.apr].vg = __ConversionFunctions.REAL_TO_INT((__I) (center.Y-radius));
+				bounds.Items[globals.Visuelembase.E.aps].vf = __ConversionFunctions.REAL_TO_INT((__I) (center.X+radius));
+				bounds.Items[globals.Visuelembase.E.aps].vg = __ConversionFunctions.REAL_TO_INT((__I) (center.Y-radius));
+				bounds.Items[globals.Visuelembase.E.apt].vf = __ConversionFunctions.REAL_TO_INT((__I) (center.X+radius));
+				bounds.Items[globals.Visuelembase.E.apt].vg = __ConversionFunctions.REAL_TO_INT((__I) (center.Y+radius));
+				bounds.Items[globals.Visuelembase.E.apu].vf = __ConversionFunctions.REAL_TO_INT((__I) (center.X-radius));
+				bounds.Items[globals.Visuelembase.E.apu].vg = __ConversionFunctions.REAL_TO_INT((__I) (center.Y+radius));
 				fillAttributes.agp = color&4294967295L;
 				fillAttributes.qv = fillAttributes.agp&4294967295L;
 				lineAttributes.agx = lineStyle&4294967295L;
@@ -395,7 +395,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		}
 		public virtual void AddUnclipRect(IVisuStructSimpleRectangle rect,IGlobalContext GlobalContext)
 		{
-			qaz.ps(((Fe) rect),GlobalContext);
+			qaz.ps(((VisuRectangle) rect),GlobalContext);
 		}
 		public virtual void DrawLine2(IPen pen,IVisuStructVector start,IVisuStructVector end,__I lineWidth,IGlobalContext GlobalContext)
 		{

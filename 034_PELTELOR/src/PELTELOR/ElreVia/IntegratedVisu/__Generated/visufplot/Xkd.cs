@@ -14,8 +14,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         /// </summary>
         void SetColor(short bid, long ahd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         short xki(short ud, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void xkj(short bid, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void cqw(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe xkn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void xkj(short bid, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void cqw(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle xkn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void xko(short xkp, short xkq, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void sq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void xkr(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
@@ -43,6 +43,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         /// <summary>
         /// Takes a short argument named bid, like SetColor and xkj.
         /// </summary>
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe xlh(short bid, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle xlh(short bid, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
 }

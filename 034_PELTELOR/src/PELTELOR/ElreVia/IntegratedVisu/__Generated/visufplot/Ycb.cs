@@ -48,8 +48,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     public bool ydv;
     public bool pvs;
     public short ydw;
-    public Fe ydx;
-    public Fe ydy;
+    public VisuRectangle ydx;
+    public VisuRectangle ydy;
     public long ydz;
     public Eh pbj;
     
@@ -106,8 +106,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       this.ydv = false;
       this.pvs = false;
       this.ydw = ((short)(200));
-      this.ydx = new Fe(GlobalContext);
-      this.ydy = new Fe(GlobalContext);
+      this.ydx = new VisuRectangle(GlobalContext);
+      this.ydy = new VisuRectangle(GlobalContext);
       this.ydz = ((long)(0));
       this.pbj = new Eh(GlobalContext);
     }
@@ -160,8 +160,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       this.ydv = source.ydv;
       this.pvs = source.pvs;
       this.ydw = source.ydw;
-      this.ydx = ((Fe)(source.ydx.__getDeepCopy(GlobalContext)));
-      this.ydy = ((Fe)(source.ydy.__getDeepCopy(GlobalContext)));
+      this.ydx = ((VisuRectangle)(source.ydx.__getDeepCopy(GlobalContext)));
+      this.ydy = ((VisuRectangle)(source.ydy.__getDeepCopy(GlobalContext)));
       this.ydz = source.ydz;
       this.pbj = ((Eh)(source.pbj.__getDeepCopy(GlobalContext)));
     }
@@ -176,25 +176,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     /// Index 0 sets the outer rectangle ydx and 1 the plot area ydy; other indices are ignored.
     /// Stored as copies.
     /// </summary>
-    public virtual void xxp(short bid, Fe rd, IGlobalContext GlobalContext) {
-      rd = ((Fe)(rd.__getDeepCopy(GlobalContext)));
+    public virtual void xxp(short bid, VisuRectangle rd, IGlobalContext GlobalContext) {
+      rd = ((VisuRectangle)(rd.__getDeepCopy(GlobalContext)));
       if ((bid == 0)) {
-        this.ydx = ((Fe)(rd.__getDeepCopy(GlobalContext)));
+        this.ydx = ((VisuRectangle)(rd.__getDeepCopy(GlobalContext)));
       }
       else if ((bid == 1)) {
-        this.ydy = ((Fe)(rd.__getDeepCopy(GlobalContext)));
+        this.ydy = ((VisuRectangle)(rd.__getDeepCopy(GlobalContext)));
       }
       else {
       }
     }
     
-    public virtual Fe xyo(short bid, IGlobalContext GlobalContext) {
-      Fe result = new Fe(GlobalContext);
+    public virtual VisuRectangle xyo(short bid, IGlobalContext GlobalContext) {
+      VisuRectangle result = new VisuRectangle(GlobalContext);
       if ((bid == 0)) {
-        result = ((Fe)(this.ydx.__getDeepCopy(GlobalContext)));
+        result = ((VisuRectangle)(this.ydx.__getDeepCopy(GlobalContext)));
       }
       else if ((bid == 1)) {
-        result = ((Fe)(this.ydy.__getDeepCopy(GlobalContext)));
+        result = ((VisuRectangle)(this.ydy.__getDeepCopy(GlobalContext)));
       }
       else {
       }
@@ -231,10 +231,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     public virtual void jyo(Xsy xvc, __IecString ow, Psj yfo, short qlk, IPen yfp, IPen yfq, bool xyf, bool xvd, IGlobalContext GlobalContext)  {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
       yfo = ((Psj)(yfo.__getDeepCopy(GlobalContext)));
-      Em textRect = new Em(GlobalContext);
+      ChildSlots textRect = new ChildSlots(GlobalContext);
       Qis backgroundRect = new Qis(GlobalContext);
-      V bottomRight = new V(GlobalContext);
-      V topLeft = new V(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       Eh font = new Eh(GlobalContext);
       Bg renderer = null;
       IDrawContext drawContext = null;
@@ -242,10 +242,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       short textHeight = ((short)(0));
       if ((((object)(ow)) != globals.Visuelembase.E.yd)) {
         textHeight = this.xym(this.pbj.ahb, GlobalContext);
-        topLeft.vf = __ConversionFunctions.REAL_TO_INT(((float)(yfo.psk)));
-        topLeft.vg = __ConversionFunctions.REAL_TO_INT(((float)(yfo.psl)));
-        bottomRight.vf = ((short)((topLeft.vf + qlk)));
-        bottomRight.vg = ((short)(((topLeft.vg + textHeight) 
+        topLeft.X = __ConversionFunctions.REAL_TO_INT(((float)(yfo.psk)));
+        topLeft.Y = __ConversionFunctions.REAL_TO_INT(((float)(yfo.psl)));
+        bottomRight.X = ((short)((topLeft.X + qlk)));
+        bottomRight.Y = ((short)(((topLeft.Y + textHeight) 
                         + 1)));
         globals.Visuelembase.Cq(topLeft, bottomRight, textRect, GlobalContext);
         font = ((Eh)(this.pbj.__getDeepCopy(GlobalContext)));
@@ -398,13 +398,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       if ((this.ydz & globals.Visufplot.yca.axb) != 0) {
         offset = (((dx - this.ydd) 
               / this.ydf) + this.ydn);
-        pixel = (this.ydy.vn.vf + ((float)(offset)));
+        pixel = (this.ydy.TopLeft.X + ((float)(offset)));
       }
       // When both orientation flags are set, this vertical result replaces the horizontal one.
       if ((this.ydz & globals.Visufplot.yca.ygc) != 0) {
         offset = (((dx - this.ydd) 
               / this.ydf) + this.ydn);
-        pixel = (this.ydy.vo.vg - ((float)(offset)));
+        pixel = (this.ydy.BottomRight.Y - ((float)(offset)));
       }
       result = ((float)(pixel));
       return result;
@@ -425,7 +425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
       Ea fill = new Ea(GlobalContext);
       Ed line = new Ed(GlobalContext);
-      Em polygon = new Em(GlobalContext);
+      ChildSlots polygon = new ChildSlots(GlobalContext);
       Bg renderer = null;
       line.agw = ((long)(0));
       line.agx = ((long)(0));
@@ -433,36 +433,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       fill.qv = ((long)((globals.Visuelembase.E.apv & 4294967295)));
       if ((ygf == 0)) {
         fill.agp = ((long)(4290773184));
-        polygon.ahu[0].vf = ((short)(10));
-        polygon.ahu[0].vg = ((short)(10));
-        polygon.ahu[1].vf = ((short)(100));
-        polygon.ahu[1].vg = ((short)(10));
-        polygon.ahu[2].vf = ((short)(100));
-        polygon.ahu[2].vg = ((short)(100));
-        polygon.ahu[3].vf = ((short)(10));
-        polygon.ahu[3].vg = ((short)(100));
+        polygon.Items[0].vf = ((short)(10));
+        polygon.Items[0].vg = ((short)(10));
+        polygon.Items[1].vf = ((short)(100));
+        polygon.Items[1].vg = ((short)(10));
+        polygon.Items[2].vf = ((short)(100));
+        polygon.Items[2].vg = ((short)(100));
+        polygon.Items[3].vf = ((short)(10));
+        polygon.Items[3].vg = ((short)(100));
       }
       if ((ygf == 1)) {
         fill.agp = ((long)(4290822144));
-        polygon.ahu[0].vf = ((short)(20));
-        polygon.ahu[0].vg = ((short)(20));
-        polygon.ahu[1].vf = ((short)(120));
-        polygon.ahu[1].vg = ((short)(20));
-        polygon.ahu[2].vf = ((short)(120));
-        polygon.ahu[2].vg = ((short)(120));
-        polygon.ahu[3].vf = ((short)(20));
-        polygon.ahu[3].vg = ((short)(120));
+        polygon.Items[0].vf = ((short)(20));
+        polygon.Items[0].vg = ((short)(20));
+        polygon.Items[1].vf = ((short)(120));
+        polygon.Items[1].vg = ((short)(20));
+        polygon.Items[2].vf = ((short)(120));
+        polygon.Items[2].vg = ((short)(120));
+        polygon.Items[3].vf = ((short)(20));
+        polygon.Items[3].vg = ((short)(120));
       }
       if ((ygf == 2)) {
         fill.agp = ((long)(4290772992));
-        polygon.ahu[0].vf = ((short)(30));
-        polygon.ahu[0].vg = ((short)(30));
-        polygon.ahu[1].vf = ((short)(130));
-        polygon.ahu[1].vg = ((short)(30));
-        polygon.ahu[2].vf = ((short)(130));
-        polygon.ahu[2].vg = ((short)(130));
-        polygon.ahu[3].vf = ((short)(30));
-        polygon.ahu[3].vg = ((short)(130));
+        polygon.Items[0].vf = ((short)(30));
+        polygon.Items[0].vg = ((short)(30));
+        polygon.Items[1].vf = ((short)(130));
+        polygon.Items[1].vg = ((short)(30));
+        polygon.Items[2].vf = ((short)(130));
+        polygon.Items[2].vg = ((short)(130));
+        polygon.Items[3].vf = ((short)(30));
+        polygon.Items[3].vg = ((short)(130));
       }
       renderer = xvc.xte(GlobalContext);
       renderer.qj(polygon, 0, line, fill, true, xvc.xsz(GlobalContext), xvc.xta(GlobalContext), GlobalContext);
@@ -491,10 +491,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       short pixelOffset = ((short)(0));
       double steps = ((double)(0));
       if ((this.ydz & globals.Visufplot.yca.axb) != 0) {
-        pixelOffset = ((short)((awm - this.ydy.vn.vf)));
+        pixelOffset = ((short)((awm - this.ydy.TopLeft.X)));
       }
       if ((this.ydz & globals.Visufplot.yca.ygc) != 0) {
-        pixelOffset = ((short)((this.ydy.vo.vg - awm)));
+        pixelOffset = ((short)((this.ydy.BottomRight.Y - awm)));
       }
       // If neither orientation flag is set, the offset stays 0 and the result is ydd - ydf * ydn.
       steps = (pixelOffset - this.ydn);
@@ -504,9 +504,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     
     public virtual void yei(Xsy xvc, short cbt, long ane, Pvc qlo, bool xvd, IGlobalContext GlobalContext)  {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
-      Fe rect = new Fe(GlobalContext);
+      VisuRectangle rect = new VisuRectangle(GlobalContext);
       Pwe brush = new Pwe(GlobalContext);
-      rect = ((Fe)(this.ydx.__getDeepCopy(GlobalContext)));
+      rect = ((VisuRectangle)(this.ydx.__getDeepCopy(GlobalContext)));
       globals.Visufplot.ygg(xvc, rect, cbt, ane, ane, qlo, xvd, GlobalContext);
     }
     
@@ -538,8 +538,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     /// </summary>
     public virtual void yfa(Xsy xvc, bool yfr, bool xvd, IGlobalContext GlobalContext)  {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
-      V axisStart = new V(GlobalContext);
-      V axisEnd = new V(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint axisStart = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint axisEnd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       Psj labelPos = new Psj(GlobalContext);
       float posX = ((float)(0));
       float tickEnd = ((float)(0));
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       __IecString sample = new __IecString();
       __IecString label = null;
       short measured = ((short)(0));
-      Fe titleRect = new Fe(GlobalContext);
+      VisuRectangle titleRect = new VisuRectangle(GlobalContext);
       long titleFlags = ((long)(0));
       long titleColor = ((long)(0));
       double epsilon = ((double)(1.0E-06));
@@ -617,34 +617,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             titleColor = ((long)((__ConversionFunctions.DINT_TO_DWORD(this.xvo) & 4294967295)));
             titleFlags = ((long)(((titleFlags | globals.Visuelembase.E.yc) & 4294967295)));
           }
-          titleRect = ((Fe)(this.ydx.__getDeepCopy(GlobalContext)));
+          titleRect = ((VisuRectangle)(this.ydx.__getDeepCopy(GlobalContext)));
           // The title rectangle grows by one pixel at the bottom right before drawing.
-          titleRect.vo.vf = ((short)((titleRect.vo.vf + 1)));
-          titleRect.vo.vg = ((short)((titleRect.vo.vg + 1)));
+          titleRect.BottomRight.X = ((short)((titleRect.BottomRight.X + 1)));
+          titleRect.BottomRight.Y = ((short)((titleRect.BottomRight.Y + 1)));
           globals.Visufplot.xwk(xvc, this.xvn, titleRect, titleFlags, titleColor, 
             xvd, GlobalContext);
         }
         // Axis line placement: along the top edge of ydy when horizontal, along the left edge when
         // ygd is set, otherwise along the right edge.
         if ((this.ydz & globals.Visufplot.yca.axb) != 0) {
-          axisStart = ((V)(this.ydy.vn.__getDeepCopy(GlobalContext)));
-          axisEnd.vf = this.ydy.vo.vf;
-          axisEnd.vg = this.ydy.vn.vg;
+          axisStart = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.ydy.TopLeft.__getDeepCopy(GlobalContext)));
+          axisEnd.X = this.ydy.BottomRight.X;
+          axisEnd.Y = this.ydy.TopLeft.Y;
         }
         else {
           if ((this.ydz & globals.Visufplot.yca.ygd) != 0) {
-            axisStart = ((V)(this.ydy.vn.__getDeepCopy(GlobalContext)));
-            axisEnd.vf = this.ydy.vn.vf;
-            axisEnd.vg = this.ydy.vo.vg;
+            axisStart = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.ydy.TopLeft.__getDeepCopy(GlobalContext)));
+            axisEnd.X = this.ydy.TopLeft.X;
+            axisEnd.Y = this.ydy.BottomRight.Y;
           }
           else {
-            axisStart.vf = this.ydy.vo.vf;
-            axisStart.vg = this.ydy.vn.vg;
-            axisEnd = ((V)(this.ydy.vo.__getDeepCopy(GlobalContext)));
+            axisStart.X = this.ydy.BottomRight.X;
+            axisStart.Y = this.ydy.TopLeft.Y;
+            axisEnd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.ydy.BottomRight.__getDeepCopy(GlobalContext)));
           }
         }
         if ((this.ydz & globals.Visufplot.yca.ygb) != 0) {
-          this.pnr(xvc, ((float)(axisStart.vf)), ((float)(axisStart.vg)), ((float)(axisEnd.vf)), ((float)(axisEnd.vg)), this.ycg, xvd, GlobalContext);
+          this.pnr(xvc, ((float)(axisStart.X)), ((float)(axisStart.Y)), ((float)(axisEnd.X)), ((float)(axisEnd.Y)), this.ycg, xvd, GlobalContext);
         }
       }
       // With yfu set the tick length is ycz, otherwise yda; Initialize defaults them to 8 and 4.
@@ -659,9 +659,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         lastLabelEnd = ((float)(0));
         this.ydr = ((short)(0));
         this.ydt = ((short)(0));
-        labelLimit = ((float)(this.ydy.vn.vf));
-        firstLabelEnd = ((float)(this.ydy.vn.vf));
-        posY = ((float)(this.ydy.vn.vg));
+        labelLimit = ((float)(this.ydy.TopLeft.X));
+        firstLabelEnd = ((float)(this.ydy.TopLeft.X));
+        posY = ((float)(this.ydy.TopLeft.Y));
         tickEndY = ((float)((posY + tickEndY)));
         majorTickEndY = ((float)(tickEndY));
         work = this.ydd;
@@ -684,7 +684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         // The start of the range is recorded as the first major position, ahead of any computed
         // tick.
-        posX = ((float)((this.ydy.vn.vf + ((float)(this.ydn)))));
+        posX = ((float)((this.ydy.TopLeft.X + ((float)(this.ydn)))));
         this.yed(((float)(posX)), false, GlobalContext);
         if ((yfr == false)) {
           if ((((this.ydz & globals.Visufplot.yca.yfu)) != 0)) {
@@ -697,8 +697,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           // The start label is drawn only when both yfy and yfv are set. It is clamped so it does
           // not start left of ydx.
           if (!(((this.ydz & globals.Visufplot.yca.yfy) == 0))&!(((this.ydz & globals.Visufplot.yca.yfv) == 0))) {
-            if ((__ConversionFunctions.REAL_TO_INT(((float)(labelPos.psk))) < this.ydx.vn.vf)) {
-              labelPos.psk = ((float)(this.ydx.vn.vf));
+            if ((__ConversionFunctions.REAL_TO_INT(((float)(labelPos.psk))) < this.ydx.TopLeft.X)) {
+              labelPos.psk = ((float)(this.ydx.TopLeft.X));
             }
             this.jyo(xvc, label, labelPos, __ConversionFunctions.REAL_TO_INT(((float)((labelWidth + padding)))), this.yci, this.yce, this.ydv, xvd, GlobalContext);
             firstLabelEnd = ((float)((labelPos.psk + labelWidth)));
@@ -717,10 +717,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     | ((((limit - value) < epsilon) & (this.ydh < ((double)(0))))))) {
           work = (((value - this.ydd) 
                 / this.ydf) + this.ydn);
-          posX = ((float)((this.ydy.vn.vf + ((float)(work)))));
+          posX = ((float)((this.ydy.TopLeft.X + ((float)(work)))));
           // Drawing stops at the right edge of ydy. The loop after this one keeps recording
           // positions up to the edge of ydx.
-          if ((__ConversionFunctions.REAL_TO_INT(((float)(posX))) > this.ydy.vo.vf)) {
+          if ((__ConversionFunctions.REAL_TO_INT(((float)(posX))) > this.ydy.BottomRight.X)) {
             break;
           }
           this.yed(((float)(posX)), false, GlobalContext);
@@ -761,8 +761,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             show = false;
             // Unless yfx is set, a label must lie fully inside ydy horizontally.
             if ((((this.ydz & globals.Visufplot.yca.yfx)) == 0)) {
-              if ((((__ConversionFunctions.REAL_TO_INT(((float)((posX - (labelWidth / ((float)(2))))))) > this.ydy.vn.vf) 
-                              & (__ConversionFunctions.REAL_TO_INT(((float)((posX + (labelWidth / ((float)(2))))))) <= this.ydy.vo.vf)))) {
+              if ((((__ConversionFunctions.REAL_TO_INT(((float)((posX - (labelWidth / ((float)(2))))))) > this.ydy.TopLeft.X) 
+                              & (__ConversionFunctions.REAL_TO_INT(((float)((posX + (labelWidth / ((float)(2))))))) <= this.ydy.BottomRight.X)))) {
                 show = true;
               }
             }
@@ -788,10 +788,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     show = true;
                     // A label running past the right edge of ydx is shifted left to fit. With yfw
                     // set it is dropped if the shift would overlap the previous label.
-                    if ((__ConversionFunctions.REAL_TO_INT(((float)((labelPos.psk + labelWidth)))) > this.ydx.vo.vf)) {
+                    if ((__ConversionFunctions.REAL_TO_INT(((float)((labelPos.psk + labelWidth)))) > this.ydx.BottomRight.X)) {
                       labelPos.psk = ((float)((labelPos.psk 
                                 - ((labelPos.psk + labelWidth) 
-                                - this.ydx.vo.vf))));
+                                - this.ydx.BottomRight.X))));
                       if ((labelPos.psk < lastLabelEnd)) {
                         if ((((this.ydz & globals.Visufplot.yca.yfw)) != 0)) {
                           show = false;
@@ -834,8 +834,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         for (  ; true;  ) {
           work = (((value - this.ydd) 
                 / this.ydf) + this.ydn);
-          posX = ((float)((this.ydy.vn.vf + ((float)(work)))));
-          if ((__ConversionFunctions.REAL_TO_INT(((float)(posX))) > this.ydx.vo.vf)) {
+          posX = ((float)((this.ydy.TopLeft.X + ((float)(work)))));
+          if ((__ConversionFunctions.REAL_TO_INT(((float)(posX))) > this.ydx.BottomRight.X)) {
             break;
           }
           this.yed(((float)(posX)), false, GlobalContext);
@@ -845,13 +845,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         tickEndY = ((float)((posY + this.yda)));
         value = this.ydi;
         lastMinorValue = (value * this.ydk);
-        labelPos.psk = ((float)(this.ydy.vn.vf));
+        labelPos.psk = ((float)(this.ydy.TopLeft.X));
         for (  ; (((((value - limit) < epsilon) & (this.ydj > ((double)(0))))) 
                     | ((((limit - value) < epsilon) & (this.ydj < ((double)(0)))))); value = (value + this.ydj)) {
           work = (((value - this.ydd) 
                 / this.ydf) + this.ydn);
-          posX = ((float)((this.ydy.vn.vf + ((float)(work)))));
-          if ((__ConversionFunctions.REAL_TO_INT(((float)(posX))) > this.ydy.vo.vf)) {
+          posX = ((float)((this.ydy.TopLeft.X + ((float)(work)))));
+          if ((__ConversionFunctions.REAL_TO_INT(((float)(posX))) > this.ydy.BottomRight.X)) {
             break;
           }
           lastMinorValue = (value * this.ydk);
@@ -868,8 +868,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         for (  ; true;  ) {
           work = (((value - this.ydd) 
                 / this.ydf) + this.ydn);
-          posX = ((float)((this.ydy.vn.vf + ((float)(work)))));
-          if ((__ConversionFunctions.REAL_TO_INT(((float)(posX))) > this.ydx.vo.vf)) {
+          posX = ((float)((this.ydy.TopLeft.X + ((float)(work)))));
+          if ((__ConversionFunctions.REAL_TO_INT(((float)(posX))) > this.ydx.BottomRight.X)) {
             break;
           }
           this.yed(((float)(posX)), true, GlobalContext);
@@ -890,10 +890,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
               labelPos.psl = ((float)((majorTickEndY + ((float)(2)))));
               // The end label is shifted left to fit inside ydx and suppressed with yfw when it
               // would overlap the last drawn label.
-              if ((__ConversionFunctions.REAL_TO_INT(((float)((labelPos.psk + labelWidth)))) > this.ydx.vo.vf)) {
+              if ((__ConversionFunctions.REAL_TO_INT(((float)((labelPos.psk + labelWidth)))) > this.ydx.BottomRight.X)) {
                 labelPos.psk = ((float)((labelPos.psk 
                           - ((labelPos.psk + labelWidth) 
-                          - this.ydx.vo.vf))));
+                          - this.ydx.BottomRight.X))));
               }
               if ((labelPos.psk < lastLabelEnd)) {
                 if ((((this.ydz & globals.Visufplot.yca.yfw)) == 0)) {
@@ -912,15 +912,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         this.ydt = ((short)(0));
         // The vertical axis walks upward, so labelLimit starts 200 pixels below the plot and moves
         // toward smaller y.
-        labelLimit = ((float)((this.ydy.vo.vg + 200)));
+        labelLimit = ((float)((this.ydy.BottomRight.Y + 200)));
         // Ticks grow to the left of the right edge, or to the right of the left edge when ygd is
         // set. The one-pixel inset keeps them off the border.
         if ((((this.ydz & globals.Visufplot.yca.ygd)) == 0)) {
-          posX = ((float)((this.ydy.vo.vf - 1)));
+          posX = ((float)((this.ydy.BottomRight.X - 1)));
           tickEnd = ((float)((posX - tickEnd)));
         }
         else {
-          posX = ((float)((this.ydy.vn.vf + 1)));
+          posX = ((float)((this.ydy.TopLeft.X + 1)));
           tickEnd = ((float)((posX + tickEnd)));
         }
         majorTickEnd = ((float)(tickEnd));
@@ -941,7 +941,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.ydp = ((float)(labelWidth));
           }
         }
-        posY = ((float)((this.ydy.vo.vg - ((float)(this.ydn)))));
+        posY = ((float)((this.ydy.BottomRight.Y - ((float)(this.ydn)))));
         this.yed(((float)(posY)), false, GlobalContext);
         if ((yfr == false)) {
           if ((((this.ydz & globals.Visufplot.yca.yfu)) != 0)) {
@@ -951,7 +951,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           }
           // If ydx has less room below ydy than half a label height, the start label is raised a
           // full label height so it stays inside.
-          if (((this.ydx.vo.vg - this.ydy.vo.vg) 
+          if (((this.ydx.BottomRight.Y - this.ydy.BottomRight.Y) 
                 < __ConversionFunctions.REAL_TO_INT(((float)(halfHeight))))) {
             labelOffset = ((float)((halfHeight * ((float)(2)))));
           }
@@ -979,8 +979,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     | ((((limit - value) < epsilon) & (this.ydh < ((double)(0))))))) {
           work = (((value - this.ydd) 
                 / this.ydf) + this.ydn);
-          posY = ((float)((this.ydy.vo.vg - ((float)(work)))));
-          if ((__ConversionFunctions.REAL_TO_INT(((float)(posY))) < this.ydy.vn.vg)) {
+          posY = ((float)((this.ydy.BottomRight.Y - ((float)(work)))));
+          if ((__ConversionFunctions.REAL_TO_INT(((float)(posY))) < this.ydy.TopLeft.Y)) {
             break;
           }
           this.yed(((float)(posY)), false, GlobalContext);
@@ -1015,7 +1015,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             show = false;
             if ((((this.ydz & globals.Visufplot.yca.yfx)) == 0)) {
               // Unless yfx is set, a label must end above the bottom of ydy.
-              if ((__ConversionFunctions.REAL_TO_INT(((float)((posY + halfHeight)))) < this.ydy.vo.vg)) {
+              if ((__ConversionFunctions.REAL_TO_INT(((float)((posY + halfHeight)))) < this.ydy.BottomRight.Y)) {
                 show = true;
               }
             }
@@ -1067,8 +1067,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         for (  ; true;  ) {
           work = (((value - this.ydd) 
                 / this.ydf) + this.ydn);
-          posY = ((float)((this.ydy.vo.vg - ((float)(work)))));
-          if ((__ConversionFunctions.REAL_TO_INT(((float)(posY))) < this.ydx.vo.vg)) {
+          posY = ((float)((this.ydy.BottomRight.Y - ((float)(work)))));
+          if ((__ConversionFunctions.REAL_TO_INT(((float)(posY))) < this.ydx.BottomRight.Y)) {
             break;
           }
           this.yed(((float)(posY)), false, GlobalContext);
@@ -1082,13 +1082,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         value = this.ydi;
         lastMinorValue = (value * this.ydk);
-        labelPos.psl = ((float)(this.ydy.vo.vg));
+        labelPos.psl = ((float)(this.ydy.BottomRight.Y));
         for (  ; (((((value - limit) < epsilon) & (this.ydj > ((double)(0))))) 
                     | ((((limit - value) < epsilon) & (this.ydj < ((double)(0)))))); value = (value + this.ydj)) {
           work = (((value - this.ydd) 
                 / this.ydf) + this.ydn);
-          posY = ((float)((this.ydy.vo.vg - ((float)(work)))));
-          if ((__ConversionFunctions.REAL_TO_INT(((float)(posY))) < this.ydy.vn.vg)) {
+          posY = ((float)((this.ydy.BottomRight.Y - ((float)(work)))));
+          if ((__ConversionFunctions.REAL_TO_INT(((float)(posY))) < this.ydy.TopLeft.Y)) {
             break;
           }
           this.yed(((float)(posY)), true, GlobalContext);
@@ -1105,8 +1105,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         for (  ; true;  ) {
           work = (((value - this.ydd) 
                 / this.ydf) + this.ydn);
-          posY = ((float)((this.ydy.vo.vg - ((float)(work)))));
-          if ((__ConversionFunctions.REAL_TO_INT(((float)(posY))) < this.ydx.vn.vg)) {
+          posY = ((float)((this.ydy.BottomRight.Y - ((float)(work)))));
+          if ((__ConversionFunctions.REAL_TO_INT(((float)(posY))) < this.ydx.TopLeft.Y)) {
             break;
           }
           this.yed(((float)(posY)), true, GlobalContext);
@@ -1123,7 +1123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
               }
               show = false;
               if ((((this.ydz & globals.Visufplot.yca.yfx)) == 0)) {
-                if ((__ConversionFunctions.REAL_TO_INT(((float)((labelPos.psl + halfHeight)))) < this.ydy.vo.vg)) {
+                if ((__ConversionFunctions.REAL_TO_INT(((float)((labelPos.psl + halfHeight)))) < this.ydy.BottomRight.Y)) {
                   show = true;
                 }
               }
@@ -1183,21 +1183,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     /// Moves the outer rectangle ydx to xxt and shifts each edge of the inner plot area ydy by the
     /// same delta, so the margins between them are kept.
     /// </summary>
-    public virtual void cqw(Fe xxt, IGlobalContext GlobalContext)  {
-      xxt = ((Fe)(xxt.__getDeepCopy(GlobalContext)));
+    public virtual void cqw(VisuRectangle xxt, IGlobalContext GlobalContext)  {
+      xxt = ((VisuRectangle)(xxt.__getDeepCopy(GlobalContext)));
       short deltaLeft = ((short)(0));
       short deltaRight = ((short)(0));
       short deltaTop = ((short)(0));
       short deltaBottom = ((short)(0));
-      deltaLeft = ((short)((xxt.vn.vf - this.ydx.vn.vf)));
-      deltaRight = ((short)((xxt.vo.vf - this.ydx.vo.vf)));
-      deltaTop = ((short)((xxt.vn.vg - this.ydx.vn.vg)));
-      deltaBottom = ((short)((xxt.vo.vg - this.ydx.vo.vg)));
-      this.ydy.vn.vf = ((short)((this.ydy.vn.vf + deltaLeft)));
-      this.ydy.vo.vf = ((short)((this.ydy.vo.vf + deltaRight)));
-      this.ydy.vn.vg = ((short)((this.ydy.vn.vg + deltaTop)));
-      this.ydy.vo.vg = ((short)((this.ydy.vo.vg + deltaBottom)));
-      this.ydx = ((Fe)(xxt.__getDeepCopy(GlobalContext)));
+      deltaLeft = ((short)((xxt.TopLeft.X - this.ydx.TopLeft.X)));
+      deltaRight = ((short)((xxt.BottomRight.X - this.ydx.BottomRight.X)));
+      deltaTop = ((short)((xxt.TopLeft.Y - this.ydx.TopLeft.Y)));
+      deltaBottom = ((short)((xxt.BottomRight.Y - this.ydx.BottomRight.Y)));
+      this.ydy.TopLeft.X = ((short)((this.ydy.TopLeft.X + deltaLeft)));
+      this.ydy.BottomRight.X = ((short)((this.ydy.BottomRight.X + deltaRight)));
+      this.ydy.TopLeft.Y = ((short)((this.ydy.TopLeft.Y + deltaTop)));
+      this.ydy.BottomRight.Y = ((short)((this.ydy.BottomRight.Y + deltaBottom)));
+      this.ydx = ((VisuRectangle)(xxt.__getDeepCopy(GlobalContext)));
     }
     
     public virtual void xxu(short xxv, short xxw, IGlobalContext GlobalContext) {
@@ -1383,13 +1383,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     /// </summary>
     public virtual void pnr(Xsy xvc, float ygm, float ygn, float ygo, float ygp, IPen ptb, bool xvd, IGlobalContext GlobalContext)  {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
-      V start = new V(GlobalContext);
-      V end = new V(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint start = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint end = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       short dashing = ((short)(0));
-      start.vf = __ConversionFunctions.REAL_TO_INT(((float)(ygm)));
-      start.vg = __ConversionFunctions.REAL_TO_INT(((float)(ygn)));
-      end.vf = __ConversionFunctions.REAL_TO_INT(((float)(ygo)));
-      end.vg = __ConversionFunctions.REAL_TO_INT(((float)(ygp)));
+      start.X = __ConversionFunctions.REAL_TO_INT(((float)(ygm)));
+      start.Y = __ConversionFunctions.REAL_TO_INT(((float)(ygn)));
+      end.X = __ConversionFunctions.REAL_TO_INT(((float)(ygo)));
+      end.Y = __ConversionFunctions.REAL_TO_INT(((float)(ygp)));
       if ((ptb.GetDashing(GlobalContext) == 0)) {
         dashing = ((short)(0));
       }

@@ -71,30 +71,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			ton.see = rpw;
 		}
 
-		public virtual Top tpc(Em rd, IGlobalContext GlobalContext) {
+		public virtual Top tpc(ChildSlots rd, IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
 			// Works on a deep copy of rd, so reading its corners never touches the caller's value.
-			rd = (Em) rd.__getDeepCopy(GlobalContext);
+			rd = (ChildSlots) rd.__getDeepCopy(GlobalContext);
 			Top result = null;
-			Fe area = new Fe(GlobalContext);
+			VisuRectangle area = new VisuRectangle(GlobalContext);
 			// Corner apr gives the top-left point of the area and corner apt the second point;
 			// only these two entries of ahu are read.
-			area.vn.vf = rd.ahu[(int) f.Visuelembase.E.apr].vf;
-			area.vn.vg = rd.ahu[(int) f.Visuelembase.E.apr].vg;
-			area.vo.vf = rd.ahu[(int) f.Visuelembase.E.apt].vf;
-			area.vo.vg = rd.ahu[(int) f.Visuelembase.E.apt].vg;
+			area.TopLeft.X = rd.Items[(int) f.Visuelembase.E.apr].vf;
+			area.TopLeft.Y = rd.Items[(int) f.Visuelembase.E.apr].vg;
+			area.BottomRight.X = rd.Items[(int) f.Visuelembase.E.apt].vf;
+			area.BottomRight.Y = rd.Items[(int) f.Visuelembase.E.apt].vg;
 			// Drawing starts at the first corner, and the two sizes come from tpf and tpg applied
 			// to the area built above.
-			result = this.BeginDrawing(area.vn.vf, area.vn.vg, f.Visufplot.tpf(area, GlobalContext), f.Visufplot.tpg(area, GlobalContext), GlobalContext);
+			result = this.BeginDrawing(area.TopLeft.X, area.TopLeft.Y, f.Visufplot.tpf(area, GlobalContext), f.Visufplot.tpg(area, GlobalContext), GlobalContext);
 			return result;
 		}
 
-		public virtual Top tpd(Fe rd, IGlobalContext GlobalContext) {
+		public virtual Top tpd(VisuRectangle rd, IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
 			// Copies rd first so the caller's rectangle stays as it was.
-			rd = (Fe) rd.__getDeepCopy(GlobalContext);
+			rd = (VisuRectangle) rd.__getDeepCopy(GlobalContext);
 			Top result = null;
-			result = this.BeginDrawing(rd.vn.vf, rd.vn.vg, f.Visufplot.tpf(rd, GlobalContext), f.Visufplot.tpg(rd, GlobalContext), GlobalContext);
+			result = this.BeginDrawing(rd.TopLeft.X, rd.TopLeft.Y, f.Visufplot.tpf(rd, GlobalContext), f.Visufplot.tpg(rd, GlobalContext), GlobalContext);
 			return result;
 		}
 

@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             IPlotDiagram3 diagram3 = null;
             IPlotAxis axis = null;
             int diagramCount = 0;
-            cmpvisuhandler.Fe clipRect = new cmpvisuhandler.Fe(GlobalContext);
+            cmpvisuhandler.VisuRectangle clipRect = new cmpvisuhandler.VisuRectangle(GlobalContext);
             Qcr minCorner = new Qcr(GlobalContext);
             Qcr diagramSize = new Qcr(GlobalContext);
             Qth state = new Qth(GlobalContext);
@@ -210,10 +210,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 // The clip rectangle runs from the diagram's min corner to that corner plus its
                 // size, with each value rounded to INT. For example, corner (10.4, 20.6) and size
                 // (100, 50) give (10, 21) to (110, 71).
-                clipRect.vn.vf = __ConversionFunctions.REAL_TO_INT((System.Single)(minCorner.qcs));
-                clipRect.vn.vg = __ConversionFunctions.REAL_TO_INT((System.Single)(minCorner.qct));
-                clipRect.vo.vf = (short)(clipRect.vn.vf + __ConversionFunctions.REAL_TO_INT((System.Single)(diagramSize.qcs)));
-                clipRect.vo.vg = (short)(clipRect.vn.vg + __ConversionFunctions.REAL_TO_INT((System.Single)(diagramSize.qct)));
+                clipRect.TopLeft.X = __ConversionFunctions.REAL_TO_INT((System.Single)(minCorner.qcs));
+                clipRect.TopLeft.Y = __ConversionFunctions.REAL_TO_INT((System.Single)(minCorner.qct));
+                clipRect.BottomRight.X = (short)(clipRect.TopLeft.X + __ConversionFunctions.REAL_TO_INT((System.Single)(diagramSize.qcs)));
+                clipRect.BottomRight.Y = (short)(clipRect.TopLeft.Y + __ConversionFunctions.REAL_TO_INT((System.Single)(diagramSize.qct)));
                 // Plot lines are clipped to their diagram's area, and the clip is removed again
                 // straight after, so the axes and labels drawn later are not clipped.
                 drawContext.AddClipRect(clipRect, GlobalContext);

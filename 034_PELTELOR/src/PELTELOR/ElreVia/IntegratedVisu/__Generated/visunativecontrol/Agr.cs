@@ -77,7 +77,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			amn = tmp.amn;
 			amo = tmp.amo;
 			amg = (__Generated.visuelembase.Eo)tmp.amg.__getDeepCopy(GlobalContext);
-			amh = (__Generated.visuelembase.Em)tmp.amh.__getDeepCopy(GlobalContext);
+			amh = (__Generated.visuelembase.ChildSlots)tmp.amh.__getDeepCopy(GlobalContext);
 			hwq = tmp.hwq;
 			hwr = tmp.hwr;
 			hws = tmp.hws;
@@ -294,7 +294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		{
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _Paintret = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em refRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots refRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
@@ -304,7 +304,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			{
 				if (glctx.Visuelembase.Cf(nb, amj,GlobalContext) == true)
 				{
-					refRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)amh.__getDeepCopy(GlobalContext);
+					refRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
 					glctx.Visuelembase.Bt(refRect,aml,GlobalContext);
 					if (ami.agg.ahg.rb(refRect, ami, GlobalContext))
 					{
@@ -344,14 +344,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fillAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey fontInfo  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe clientRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em refRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots refRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			bool clipRectIsValid = false;
 			long color = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fp textFormat  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fp(GlobalContext);
 			device = ami.cb;
 			painter = ami.agg.ahg;
-			clientRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)GetSurroundingRect(GlobalContext);
+			clientRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext);
 			clientRect = ami.agg.ahg.sw(clientRect,GlobalContext);
 			if (glctx.Visuelembase.Ct.zl == true)
 			{
@@ -468,9 +468,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		{
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _amwret = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tempRect1  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V tempRect2  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V colorizeRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tempRect1  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tempRect2  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint colorizeRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			bool checkVisibility = false;
 			// The visibility animation works on a copy of cwe, so the base state is not changed by
 			// an evaluation.
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _GetUpdateRectsret = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S clientSlot = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe updateRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			long stateChecksum = 0;
 			if (amj == false)
 			{
@@ -539,28 +539,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 					clientSlot.agu = stateChecksum & 4294967295L;
 					if (clientSlot.ce != glctx.Visuelembase.E.yd)
 					{
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)clientSlot.ce;
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)updateRect;
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientSlot.ce;
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect;
 						bool rectsEqual = glctx.Visuelembase.Ca(oldRect,newRect,GlobalContext);
 						if (rectsEqual == false)
 						{
 							ami.agg.bx.tf(clientSlot.ce,GlobalContext);
 						}
-						clientSlot.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)updateRect.__getDeepCopy(GlobalContext);
+						clientSlot.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
 					}
 				}
 			}
 			return _GetUpdateRectsret;
 		} // GetUpdateRects
 		
-		public virtual  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe hxy(short acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle hxy(short acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe _hxyret = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle _hxyret = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S clientSlot = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe rect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe readRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle readRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool rectReadLoaded = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
@@ -579,15 +579,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			// geometry to the native renderer.
 			if (clientSlot.ce != glctx.Visuelembase.E.yd)
 			{
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)clientSlot.ce;
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)rect;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientSlot.ce;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect;
 				bool rectsEqual = glctx.Visuelembase.Ca(oldRect,newRect,GlobalContext);
 				if (rectsEqual == false)
 				{
 					hws = true;
 				}
 			}
-_hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)rect.__getDeepCopy(GlobalContext);
+_hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext);
 			return _hxyret;
 		} // hxy
 	

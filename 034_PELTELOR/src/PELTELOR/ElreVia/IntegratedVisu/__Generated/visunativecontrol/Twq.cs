@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			this.amn = source.amn;
 			this.amo = source.amo;
 			this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(source.amg.__getDeepCopy(GlobalContext)));
-			this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)(source.amh.__getDeepCopy(GlobalContext)));
+			this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(source.amh.__getDeepCopy(GlobalContext)));
 			this.tws = source.tws;
 			this.twt = source.twt;
 			this.twu = source.twu;
@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			this.txi = source.txi;
 			this.txj = source.txj;
 			this.txk = source.txk;
-			this.ixc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(source.ixc.__getDeepCopy(GlobalContext)));
+			this.ixc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.ixc.__getDeepCopy(GlobalContext)));
 			this.ixk = source.ixk;
 			this.ixt = source.ixt;
 			this.izh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(source.izh.__getDeepCopy(GlobalContext)));
@@ -588,7 +588,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		public override void tyu(bool flag, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		}
 		
-		public override void tym(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf paintContext, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public override void tym(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf paintContext, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey fontInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			fontInfo.rg.aha.__MOVE(__GlobalContext.__lit3);

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		
 		public long agu;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe jsp;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle jsp;
 		
 		public bool txc;
 		
@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			this.txa = false;
 			this.txb = 0L;
 			this.agu = 0L;
-			this.jsp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+			this.jsp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			this.txc = false;
 		}
 		
@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			this.agu = source.agu;
 			// jsp is rebuilt through __getDeepCopy, so the copy does not share it with the source.
 			// The other fields are plain values.
-			this.jsp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)(source.jsp.__getDeepCopy(GlobalContext)));
+			this.jsp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(source.jsp.__getDeepCopy(GlobalContext)));
 			this.txc = source.txc;
 		}
 		

@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             this.amn = lvar.amn;
             this.amo = lvar.amo;
             this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)lvar.amg.__getDeepCopy(GlobalContext);
-            this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)lvar.amh.__getDeepCopy(GlobalContext);
+            this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)lvar.amh.__getDeepCopy(GlobalContext);
             this.ssd = lvar.ssd;
             this.sse = lvar.sse;
             this.ssf = lvar.ssf;
@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             this.ssr = lvar.ssr;
             this.sss = lvar.sss;
             this.sst = lvar.sst;
-            this.ijb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)lvar.ijb.__getDeepCopy(GlobalContext);
+            this.ijb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)lvar.ijb.__getDeepCopy(GlobalContext);
             this.ijj = lvar.ijj;
             this.ijs = lvar.ijs;
             this.ilf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)lvar.ilf.__getDeepCopy(GlobalContext);
@@ -613,7 +613,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         /// <summary>
         /// Draws the label from sue with format size 12.
         /// </summary>
-        public override void stv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg oks, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe ayv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void stv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg oks, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ayv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey lvarTfFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString lvarText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
@@ -749,7 +749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         public System.Boolean ssl;
         public System.Int64 ssm;
         public System.Int64 agu;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe jap;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle jap;
         public System.Boolean ssn;
 
         public Ssj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -765,7 +765,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             this.ssl = false;
             this.ssm = 0L;
             this.agu = 0L;
-            this.jap = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+            this.jap = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             this.ssn = false;
         }
 
@@ -787,7 +787,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             this.ssl = lvar.ssl;
             this.ssm = lvar.ssm;
             this.agu = lvar.agu;
-            this.jap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)lvar.jap.__getDeepCopy(GlobalContext);
+            this.jap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)lvar.jap.__getDeepCopy(GlobalContext);
             this.ssn = lvar.ssn;
         }
 
