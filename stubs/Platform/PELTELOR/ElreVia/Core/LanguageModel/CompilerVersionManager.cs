@@ -21,6 +21,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             }
         }
 
+        public Version CompilerVersionToUse() => Version;
+
         public bool CompilerVersionGreaterEq(int nMajor, int nMinor, int nServicePack, int nPatch)
         {
             return Version >= new Version(nMajor, nMinor, nServicePack, nPatch);
