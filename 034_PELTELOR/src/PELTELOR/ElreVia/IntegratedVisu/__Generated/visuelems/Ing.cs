@@ -1,7 +1,6 @@
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using IGlobalContext=PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext;
-using IProgContext=PELTELOR.ElreVia.ConvertedIECCode.IProgContext;
 
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {

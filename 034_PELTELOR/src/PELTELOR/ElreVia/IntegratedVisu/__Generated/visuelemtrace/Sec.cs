@@ -4,8 +4,6 @@ using PELTELOR.ElreVia.ConvertedIECCode;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 {
-using __GlobalContext = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.visuelemtrace_GlobalContext;
-using __IGlobalContext = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.visuelemtrace_IGlobalContext;
 
 /// <summary>
 /// A pair of ints that holds sed 1 and see 2 when built with a context.

@@ -4,8 +4,6 @@ using PELTELOR.ElreVia.ConvertedIECCode;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 {
-using __GlobalContext = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.visuelemxychart_GlobalContext;
-using __IGlobalContext = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.visuelemxychart_IGlobalContext;
 
 public class Lpx {
 	public short yfk;
