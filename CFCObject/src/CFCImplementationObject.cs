@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.TextDocument;
 
 namespace PELTELOR.ElreVia.CFCObject
 {
@@ -11,7 +13,7 @@ namespace PELTELOR.ElreVia.CFCObject
     /// part in the execution order is their execution order.
     /// </summary>
     [TypeGuid("{32D3375E-C010-41e2-9E43-B2FBF4F2B374}")]
-    public class CFCImplementationObject : GenericObject2, ICFCImplementationObject2, ICFCRoutingImplementationObject, ICloneable
+    public class CFCImplementationObject : GenericObject2, ICFCImplementationObject2, ICFCRoutingImplementationObject, ICloneable, ILanguageModelProvider
     {
         [DefaultSerialization("Items")]
         private CFCItemList _items = new CFCItemList();
@@ -46,6 +48,18 @@ namespace PELTELOR.ElreVia.CFCObject
         }
 
         public IObject OwnerObject { get; set; }
+
+        /// <summary>A body is renamed with its POU.</summary>
+        public bool CanRename
+        {
+            get { return false; }
+        }
+
+        /// <summary>What the language model (a build) reads of the chart: its statements as ST text.</summary>
+        public ITextDocument[] GetSourceDocuments()
+        {
+            return new ITextDocument[] { new TextDocument.TextDocument(new UniqueIdGenerator(), GetImplementationSnippet()) };
+        }
 
         public ICFCItemList Items
         {

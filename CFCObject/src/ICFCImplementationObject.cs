@@ -3,11 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.ImplementationObject;
 
 namespace PELTELOR.ElreVia.CFCObject
 {
     /// <summary>The CFC body of a POU, action, method, property accessor or transition.</summary>
-    public interface ICFCImplementationObject : IEmbeddedObject
+    public interface ICFCImplementationObject : IEmbeddedObject, IImplementationObject
     {
         ICFCItemList Items { get; }
 
