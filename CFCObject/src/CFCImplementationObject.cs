@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.CFCObject
         public IObject OwnerObject { get; set; }
 
         /// <summary>A body is renamed with its POU.</summary>
-        public bool CanRename
+        public override bool CanRename
         {
             get { return false; }
         }

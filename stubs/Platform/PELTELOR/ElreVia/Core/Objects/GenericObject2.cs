@@ -10,6 +10,12 @@ namespace PELTELOR.ElreVia.Core.Objects
         /// <summary>The meta object that holds this object in a project, when it is the content of one.</summary>
         public IMetaObject MetaObject { get; set; }
 
+        /// <summary>Whether the user may rename the object; yes unless the object says otherwise.</summary>
+        public virtual bool CanRename
+        {
+            get { return true; }
+        }
+
         public virtual void AfterDeserialize()
         {
         }
