@@ -182,14 +182,28 @@ namespace PELTELOR.ElreVia.Controls.Controls
             return new Size(Math.Max(text.Width, _bounds.Width), Math.Max(text.Height, _bounds.Height));
         }
 
+        /// <summary>Told when the text of the cell changes.</summary>
+        public event EventHandler<GfxCellTextChangedEventArgs> TextChanged;
+
         public virtual string Text
         {
             get { return _stText; }
             set
             {
+                string stOld = _stText;
                 _stText = value ?? string.Empty;
+                if (stOld != _stText)
+                    TextChanged?.Invoke(this, new GfxCellTextChangedEventArgs(this, stOld, _stText));
                 Control?.OnCellChanged(this);
             }
+        }
+
+        /// <summary>Paints the cell anew.</summary>
+        public void Invalidate()
+        {
+            GfxEdControl control = Control;
+            if (control != null)
+                control.Invalidate(control.RectangleToControl(AbsoluteBounds));
         }
 
         public bool LocalEnabled
