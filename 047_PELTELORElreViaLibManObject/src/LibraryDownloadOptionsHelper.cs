@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.LibManObject
 {
     /// <summary>
     /// The not-supported flag and the default server are read from the machine root, and the server
-    /// list from the Windows root, all under the same fixed sub key.
+    /// list from the user root, all under the same fixed sub key.
     /// </summary>
     internal static class LibraryDownloadOptionsHelper
     {
@@ -62,14 +62,14 @@ namespace PELTELOR.ElreVia.LibManObject
 
             set
             {
-                // Writes to the Windows root only; the machine default is never changed here.
+                // Writes to the user root only; the machine default is never changed here.
                 OptionKey[LIBRARY_DOWNLOAD_SERVERS] = value;
             }
         }
 
         private static IOptionKey OptionKey
         {
-            get { return APEnvironment.OptionStorage.GetRootKey(OptionRoot.Windows).CreateSubKey(SUB_KEY); }
+            get { return APEnvironment.OptionStorage.GetRootKey(OptionRoot.User).CreateSubKey(SUB_KEY); }
         }
 
         private static IOptionKey MachineOptionKey
