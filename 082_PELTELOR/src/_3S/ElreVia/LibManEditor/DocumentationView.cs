@@ -4,17 +4,17 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using _3S.ELREVIA.WebBrowserIntegration;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.LibManObject;
+using PELTELOR.ELREVIA.WebBrowserIntegration;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.LibManObject;
 
 using System.Xml;
 
 using System.Security.Permissions;
-namespace _3S.ElreVia.LibManEditor
+namespace PELTELOR.ElreVia.LibManEditor
 {
 
 	public class DocumentationView : UserControl, ILibManEditorViewHasExtendedFunctions, IGenericInterfaceExtensionProvider

@@ -1,11 +1,11 @@
 #region Using directives
 using System;
-using _3S.ElreVia;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.LibManObject;
-using _3S.ElreVia.Core.TargetSettings;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.Core.TargetSettings;
 #endregion
-namespace _3S.ElreVia.LibManEditor
+namespace PELTELOR.ElreVia.LibManEditor
 {
   /// <summary>
   /// This implementation of the LibraryManagerFilter defines filter entries based on library information.

@@ -5,15 +5,15 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 
-using _3S.ElreVia.LibManObject;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.ProjectInfoObject;
+using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.ProjectInfoObject;
 
 
-namespace _3S.ElreVia.LibManEditor
+namespace PELTELOR.ElreVia.LibManEditor
 {
     [TypeGuid("{881AEB4E-87AD-46e8-AEC5-486B81054262}")]
     public class LibraryUIServices : ILibraryUIServices3, ILibraryUIServices2, ILibraryUIServices

@@ -4,17 +4,17 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-using _3S.ElreVia;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Application;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Core.Object;
-using _3S.ElreVia.Core.Project;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Application;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Object;
+using PELTELOR.ElreVia.Core.Project;
 
-using _3S.ElreVia.LibManEditor.Templates;
-using _3S.ElreVia.LibManEditor.LanguageModelMgt;
+using PELTELOR.ElreVia.LibManEditor.Templates;
+using PELTELOR.ElreVia.LibManEditor.LanguageModelMgt;
 
-namespace _3S.ElreVia.LibManEditor.InputsOutputsView
+namespace PELTELOR.ElreVia.LibManEditor.InputsOutputsView
 {
     #region helper classes
 
@@ -22,7 +22,7 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
     /// Link token that carries its target signature, so a click navigates without resolving any
     /// name.
     /// </summary>
-    internal class SignatureAttributedString : _3S.ElreVia.Controls.Controls.AttributedString
+    internal class SignatureAttributedString : PELTELOR.ElreVia.Controls.Controls.AttributedString
     {
         internal SignatureAttributedString(ISignature sign, string stTextualRepresentation)
             : base(stTextualRepresentation, true)
@@ -33,10 +33,10 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
         internal ISignature Signature { get; private set; }
     }
 
-    internal class LinkLabelControlContentProvider : _3S.ElreVia.Controls.Controls.ILinkLabelControlContentProvider
+    internal class LinkLabelControlContentProvider : PELTELOR.ElreVia.Controls.Controls.ILinkLabelControlContentProvider
     {
         private InputsOutputsController _controller;
-        private IEnumerable<_3S.ElreVia.Controls.Controls.AttributedString> _tokens;
+        private IEnumerable<PELTELOR.ElreVia.Controls.Controls.AttributedString> _tokens;
 
         /// <summary>
         /// Editable is true when at least one token is an expression or a user-defined type, that
@@ -61,7 +61,7 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
         internal LinkLabelControlContentProvider(InputsOutputsController controller, VariableInfo variableInfo)
         {
             _controller = controller;
-            List<_3S.ElreVia.Controls.Controls.AttributedString> attributedStrings = new List<_3S.ElreVia.Controls.Controls.AttributedString>();
+            List<PELTELOR.ElreVia.Controls.Controls.AttributedString> attributedStrings = new List<PELTELOR.ElreVia.Controls.Controls.AttributedString>();
 
             string stInheritedFrom = variableInfo.InheritedFrom;
             bool bInheritedFrom = !string.IsNullOrEmpty(stInheritedFrom);
@@ -71,7 +71,7 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
             }
             else
             {
-                attributedStrings.Add(_3S.ElreVia.Controls.Controls.AttributedString.CreateNormalString(string.Empty));
+                attributedStrings.Add(PELTELOR.ElreVia.Controls.Controls.AttributedString.CreateNormalString(string.Empty));
             }
 
             _tokens = attributedStrings;
@@ -83,12 +83,12 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
 
         #region ILinkLabelControlContentProvider Members
 
-        public IEnumerable<_3S.ElreVia.Controls.Controls.AttributedString> GetStringTokens()
+        public IEnumerable<PELTELOR.ElreVia.Controls.Controls.AttributedString> GetStringTokens()
         {
             return _tokens;
         }
 
-        public void LinkLabelClicked(_3S.ElreVia.Controls.Controls.AttributedString attributedString)
+        public void LinkLabelClicked(PELTELOR.ElreVia.Controls.Controls.AttributedString attributedString)
         {
             _controller.LinkLabelClicked(attributedString);
         }
@@ -100,7 +100,7 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
     /// Keeps the expression so LinkLabelClicked can resolve it in the library scope.
     /// </summary>
     [DebuggerDisplay("({Text}, {Expression}")]
-    public class ExpressionAttributedString : _3S.ElreVia.Controls.Controls.AttributedString
+    public class ExpressionAttributedString : PELTELOR.ElreVia.Controls.Controls.AttributedString
     {
         internal IExpression Expression { get; private set; }
         
@@ -115,7 +115,7 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
     /// Keeps the user-defined type so LinkLabelClicked can navigate by its signature ID.
     /// </summary>
     [DebuggerDisplay("({Text}, {UserdefType}")]
-    public class UserdefTypeAttributedString : _3S.ElreVia.Controls.Controls.AttributedString
+    public class UserdefTypeAttributedString : PELTELOR.ElreVia.Controls.Controls.AttributedString
     {
         internal IUserdefType UserdefType { get; private set; }
 
@@ -132,7 +132,7 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
     /// Builds the variable table and the declaration caption for a signature or property. It also
     /// turns clicks on caption or cell links into navigation.
     /// </summary>
-    internal sealed class InputsOutputsController : IInputsOutputsViewListener, _3S.ElreVia.Controls.Controls.ILinkLabelControlContentProvider
+    internal sealed class InputsOutputsController : IInputsOutputsViewListener, PELTELOR.ElreVia.Controls.Controls.ILinkLabelControlContentProvider
     {
         private const Operator POUTYPE_SCOPE = (Operator)109;
         private const SignatureFlag SIGNATUREFLAG_ENUM = (SignatureFlag)2L;
@@ -140,7 +140,7 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
         private IInputsOutputsModelListener _inputsOutputsModelListener;
         private INavigator _navigator;
         private InputsOutputsTreeTableModel _inputsOutputsTreeTableModel;
-        private IEnumerable<_3S.ElreVia.Controls.Controls.AttributedString> _captionTokens;
+        private IEnumerable<PELTELOR.ElreVia.Controls.Controls.AttributedString> _captionTokens;
         private string _stLibraryPath;
         private ISignature _signatureForCreatingScope;
 
@@ -221,7 +221,7 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
 
         #region ILinkLabelControlContentProvider Members
 
-        public IEnumerable<_3S.ElreVia.Controls.Controls.AttributedString> GetStringTokens()
+        public IEnumerable<PELTELOR.ElreVia.Controls.Controls.AttributedString> GetStringTokens()
         {
             return _captionTokens;
         }
@@ -231,7 +231,7 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
         /// precompile ID and falls back to its name expression when that ID has no signature. An
         /// expression is looked up in the library scope below.
         /// </summary>
-        public void LinkLabelClicked(_3S.ElreVia.Controls.Controls.AttributedString attributedString)
+        public void LinkLabelClicked(PELTELOR.ElreVia.Controls.Controls.AttributedString attributedString)
         {
             IExpression expr = null;
             ExpressionAttributedString exprAttrString = attributedString as ExpressionAttributedString;
@@ -292,7 +292,7 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
         /// Maps declaration tokens to display tokens. With no primary project it yields nothing.
         /// Token types other than plain text, expression and user type are dropped.
         /// </summary>
-        internal IEnumerable<_3S.ElreVia.Controls.Controls.AttributedString> ConvertTokens(IEnumerable<LanguageModelUtilities.IAttributedString> declTokens)
+        internal IEnumerable<PELTELOR.ElreVia.Controls.Controls.AttributedString> ConvertTokens(IEnumerable<LanguageModelUtilities.IAttributedString> declTokens)
         {
             // Don't initialize unhandled types if all projects are closed.
             if (APEnvironment.Engine.Projects.PrimaryProject == null)
@@ -307,7 +307,7 @@ namespace _3S.ElreVia.LibManEditor.InputsOutputsView
                 // target to navigate to.
                 if (declToken is LanguageModelUtilities.IPlainTextAttributedString || null == _navigator)
                 {
-                    yield return _3S.ElreVia.Controls.Controls.AttributedString.CreateNormalString(declToken.Text);
+                    yield return PELTELOR.ElreVia.Controls.Controls.AttributedString.CreateNormalString(declToken.Text);
                 }
                 else if (exprAttrString != null)
                 {
