@@ -12,7 +12,8 @@ namespace PELTELOR.ElreVia.ProjectInfoEditor
 	/// <summary>
 	/// The editor of the project-information object: one row a key (the well-known keys first, then
 	/// the others that the object holds) with its value. An edited value is stored in the object, as
-	/// the type of the value it replaces (text, yes/no, number).
+	/// the type of the value it replaces, or, for a new value, as the type the library manager reads
+	/// under that key (text, yes/no, number).
 	/// </summary>
 	public class ProjectInfoEditorView : UserControl, IEditorView, IEditor
 	{
@@ -22,6 +23,11 @@ namespace PELTELOR.ElreVia.ProjectInfoEditor
 			AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, RowHeadersVisible = false
 		};
 		private bool _bFilling;
+
+		/// <summary>The well-known keys whose values the library manager reads as yes/no and as numbers.</summary>
+		private static readonly string[] s_booleanKeys = { WellknownProperties.RELEASED, WellknownProperties.ACTIVATEDONGLELICENSING,
+			WellknownProperties.ACTIVATEOEMLICENSING, WellknownProperties.ACTIVATESIGNING };
+		private static readonly string[] s_numberKeys = { WellknownProperties.FIRMCODE, WellknownProperties.PRODUCTCODE };
 
 		public ProjectInfoEditorView()
 		{
@@ -87,9 +93,9 @@ namespace PELTELOR.ElreVia.ProjectInfoEditor
 			object value = stText;
 			if (string.IsNullOrEmpty(stText))
 				value = null;
-			else if (old is bool)
+			else if (old is bool || (old == null && s_booleanKeys.Contains(stKey)))
 				value = bool.Parse(stText);
-			else if (old is int)
+			else if (old is int || (old == null && s_numberKeys.Contains(stKey)))
 				value = int.Parse(stText);
 			info.PutValue(stKey, value);
 			Save(true);
@@ -107,7 +113,8 @@ namespace PELTELOR.ElreVia.ProjectInfoEditor
 			catch (FormatException ex)
 			{
 				APEnvironment.MessageService.Error(ex.Message);
-				Reload();
+				// The grid is still committing the edit: show the stored value again once it is done.
+				BeginInvoke(new Action(Reload));
 			}
 		}
 	}

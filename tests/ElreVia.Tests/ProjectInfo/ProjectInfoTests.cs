@@ -43,7 +43,7 @@ namespace ElreVia.Tests.ProjectInfo
                     Assert.Equal(2, frame.EditorArea.TabPages.Count);
                     Assert.Same(info, SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, ProjectInfoGuid).Object);
                     Assert.Equal("Mixer", info.GetValue("Title"));
-                    Assert.Equal("true", info.GetValue("Released"));
+                    Assert.Equal(true, info.GetValue("Released"));
                     Assert.Contains("ActivateSigning", ProjectInfoEditorView.WellknownKeys);
                 }
                 finally
@@ -73,6 +73,10 @@ namespace ElreVia.Tests.ProjectInfo
             view.SetObject(project.Handle, guid);
             view.SetValue("ActivateSigning", "True");
             Assert.Equal(true, info.GetValue("ActivateSigning"));
+            view.SetValue("FirmCode", "5001");
+            Assert.Equal(5001, info.GetValue("FirmCode"));
+            view.SetValue("Author", "12");
+            Assert.Equal("12", info.GetValue("Author"));
             Assert.Throws<FormatException>(() => view.SetValue("ActivateSigning", "maybe"));
             view.SetValue("ActivateSigning", "");
             Assert.False(info.ContainsValue("ActivateSigning"));
