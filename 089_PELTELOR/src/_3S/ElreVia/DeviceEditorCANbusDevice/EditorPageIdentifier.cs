@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 {
     //ID of editor pages for SafetyCANbus master
     public enum EditorPageIdentifier

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 {
     /// <summary>
     /// The Can properties report whether SelectAll and DeleteSelectedItems may currently run.

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 {
     public enum ObjectRelatedParamType : int
     {

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Utilities;
 using System.ComponentModel;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Controls
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 {
     /// <summary>
     /// Error provider with a second provider for warnings. An error takes precedence over a warning

@@ -1,6 +1,6 @@
 using System;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Controls
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 {
     /// <summary>
     /// Handlers receive plain EventArgs, so no change details are passed.

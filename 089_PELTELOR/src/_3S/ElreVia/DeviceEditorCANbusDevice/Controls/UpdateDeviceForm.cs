@@ -1,10 +1,10 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.DeviceEditorCANbusDevice.UpdateDevice;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.UpdateDevice;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Controls
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 {
     /// <summary>
     /// Dialog that lists device update information. The Update button closes it with
@@ -12,7 +12,7 @@ namespace _3S.ElreVia.DeviceEditorCANbusDevice.Controls
     /// </summary>
     public class UpdateDeviceForm : Form
     {
-        private _3S.ElreVia.Controls.Controls.TreeTableView _UpdateDeviceView;
+        private PELTELOR.ElreVia.Controls.Controls.TreeTableView _UpdateDeviceView;
         private Button _btUpdate;
         private Button _btCancel;
         private Label label1;
@@ -64,7 +64,7 @@ namespace _3S.ElreVia.DeviceEditorCANbusDevice.Controls
             this._btUpdate = new System.Windows.Forms.Button();
             this._btCancel = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
-            this._UpdateDeviceView = new _3S.ElreVia.Controls.Controls.TreeTableView();
+            this._UpdateDeviceView = new PELTELOR.ElreVia.Controls.Controls.TreeTableView();
             this.SuspendLayout();
             // 
             // _btUpdate

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.EditorPages
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages
 {
     /// <summary>
     /// The PDO view items show transmission types 252 and 253 differently for each direction.

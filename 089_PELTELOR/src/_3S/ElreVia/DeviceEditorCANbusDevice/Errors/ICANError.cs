@@ -1,8 +1,8 @@
 using System.Windows.Forms;
-using _3S.ElreVia.Core.Messages;
-using _3S.ElreVia.Core.Engine;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Engine;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Errors
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Errors
 {
 	public interface ICANError : IMessage4
 	{

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.IoRanges
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges
 {
     /// <summary>
     /// Input is 0 and Output is 1 by declaration order.

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.MathFunctions
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.MathFunctions
 {
 /// <summary>
     /// Univ. Parameters of math function

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 {
 	/// <summary>
 	/// Enumeration of the possible object access types
@@ -17,7 +17,7 @@ namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 	}
 }
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 {
 	/// <summary>
 	/// Access types for SDO access

@@ -1,9 +1,9 @@
-using _3S.ElreVia.Core.Engine;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.IniFiles;
+using PELTELOR.ElreVia.Core.Engine;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.IniFiles;
 using System;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 {
     /// <summary>
     /// An object dictionary entry addressed by Index and SubIndex. SubIndex is int here, while

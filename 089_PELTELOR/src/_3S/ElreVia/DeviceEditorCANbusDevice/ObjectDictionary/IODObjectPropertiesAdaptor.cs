@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 
-using _3S.ElreVia.DeviceEditorCANbusDevice.Controls;
-using _3S.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 {
     /// <summary>
     /// Internal strategy. TestObjectChange collects conflicts for a proposed change, and

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 
-using _3S.ElreVia.DeviceEditorCANbusDevice.Controls;
-using _3S.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper;
-using _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 {
     /// <summary>
     /// Holds one object and its properties. The test-then-apply change methods mirror the adaptor

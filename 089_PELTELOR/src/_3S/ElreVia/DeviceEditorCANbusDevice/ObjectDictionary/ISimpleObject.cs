@@ -1,7 +1,7 @@
-using _3S.ElreVia.CanEdsFile;
+using PELTELOR.ElreVia.CanEdsFile;
 using System;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 {
     /// <summary>
     /// A single-value entry; ParentObject links it to the structured object that holds it.
@@ -29,6 +29,6 @@ namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
         /// <summary>
         /// Creates an IO channel description with the given channel type and safety flag.
         /// </summary>
-        void CreateDefaultIoChannel(_3S.ElreVia.DeviceObject.ChannelType IoChannelType, bool bSafety);
+        void CreateDefaultIoChannel(PELTELOR.ElreVia.DeviceObject.ChannelType IoChannelType, bool bSafety);
     }
 }

@@ -1,6 +1,6 @@
 using System;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 {
 	/// <summary>
 	/// Values combine bitwise, e.g. both set gives 0x03; zero means neither.

@@ -1,6 +1,6 @@
 using System;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 {
     /// <summary>
     /// Possible object owners. The owner defines some properties of

@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.DeviceEditorCANbusDevice.EditorPages;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.DeviceEditorCANbusDevice.Errors.PDOErrors;
-using _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.CODB;
-using _3S.ElreVia.DeviceEditorCANbusDevice.Errors;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Errors.PDOErrors;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.CODB;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Errors;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 {
     #region PDOMappingEntry class
 
@@ -850,7 +850,7 @@ namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
                 if (string.IsNullOrEmpty(stValue))
                     return true;
                 bool bNeedsCalculation;
-                bool bIsFormula = _3S.ElreVia.DeviceEditorCANbusDevice.MathFunctions.COBIDFormulaParser.NeedsCalculation(stValue, out bNeedsCalculation);
+                bool bIsFormula = PELTELOR.ElreVia.DeviceEditorCANbusDevice.MathFunctions.COBIDFormulaParser.NeedsCalculation(stValue, out bNeedsCalculation);
 
                 if ((bIsFormula && !bFormulaAllowed) || bNeedsCalculation)
                     return false;

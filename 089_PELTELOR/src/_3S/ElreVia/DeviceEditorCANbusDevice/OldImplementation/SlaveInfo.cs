@@ -1,6 +1,6 @@
 using System;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.OldImplementation
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
 {
     /// <summary>
     /// Slave information structure

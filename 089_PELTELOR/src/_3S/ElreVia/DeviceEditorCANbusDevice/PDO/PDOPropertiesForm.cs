@@ -1,18 +1,18 @@
 using System;
 using System.Windows.Forms;
 
-using _3S.ElreVia.ComponentModel;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
-using _3S.ElreVia.DeviceEditorCANbusDevice.IEC61131;
-using _3S.ElreVia.DeviceEditorCANbusDevice.CanOpenManager;
-using _3S.ElreVia.DeviceEditorCANbusDevice.MathFunctions;
-using _3S.ElreVia.DeviceEditorCANbusDevice.EditorPages;
-using EPDOType = _3S.ElreVia.DeviceEditorCANbusDevice.EditorPages.PDOType;
+using PELTELOR.ElreVia.ComponentModel;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.IEC61131;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.CanOpenManager;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.MathFunctions;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages;
+using EPDOType = PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages.PDOType;
 
-using _3S.ElreVia.DeviceEditorCANbusDevice.Controls;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.PDO
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.PDO
 {
     /// <summary>
     /// Dialog for one PDO. SetFormData fills the controls from a PDO, and GetFormData writes them
@@ -105,7 +105,7 @@ namespace _3S.ElreVia.DeviceEditorCANbusDevice.PDO
             this._lblCOBIDResult = new System.Windows.Forms.Label();
             this._chkEventTimeSupported = new System.Windows.Forms.CheckBox();
             this._chkInhibitTimeSupported = new System.Windows.Forms.CheckBox();
-            this.errorProvider1 = new _3S.ElreVia.DeviceEditorCANbusDevice.Controls.ExtendedErrorProvider();
+            this.errorProvider1 = new PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.ExtendedErrorProvider();
             ((System.ComponentModel.ISupportInitialize)(this._numNumberOfSyncs)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._numEventTime)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._numInhibitTime)).BeginInit();

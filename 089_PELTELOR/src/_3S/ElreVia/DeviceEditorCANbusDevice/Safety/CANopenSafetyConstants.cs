@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Safety
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
 {
     public abstract class CANopenSafetyConstants
     {

@@ -1,8 +1,8 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Safety
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
 {
     using System.Collections.Generic;
-    using _3S.ElreVia.LibManObject;
-    using _3S.ElreVia.Core.Objects;
+    using PELTELOR.ElreVia.LibManObject;
+    using PELTELOR.ElreVia.Core.Objects;
 
     public class CANopenSafetyEvents
     {

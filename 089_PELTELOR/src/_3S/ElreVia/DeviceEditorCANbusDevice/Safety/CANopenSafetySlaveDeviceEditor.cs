@@ -1,12 +1,12 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Safety
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
 {
     using System.ComponentModel;
-    using _3S.ElreVia.Core.RepositoryManagerObject;
-    using _3S.ElreVia.Core.UIObject;
-    using _3S.ElreVia.DeviceEditor;
-    using _3S.ElreVia.DeviceEditorCANbusDevice.Safety.EditorPages;
-    using _3S.ElreVia.DeviceObject;
-    using _3S.ElreVia.LibManObject;
+    using PELTELOR.ElreVia.Core.RepositoryManagerObject;
+    using PELTELOR.ElreVia.Core.UIObject;
+    using PELTELOR.ElreVia.DeviceEditor;
+    using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.EditorPages;
+    using PELTELOR.ElreVia.DeviceObject;
+    using PELTELOR.ElreVia.LibManObject;
 
     /// <summary>
     /// The safety editor owns no slave parameters of its own. It borrows them from the matching

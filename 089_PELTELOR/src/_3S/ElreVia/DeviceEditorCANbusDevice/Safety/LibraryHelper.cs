@@ -1,10 +1,10 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Safety
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
 {
     using System;
-    using _3S.ElreVia.Core.LanguageModel;
-    using _3S.ElreVia.Core.Objects;
-    using _3S.ElreVia.Core.RepositoryManagerObject;
-    using _3S.ElreVia.LibManObject;
+    using PELTELOR.ElreVia.Core.LanguageModel;
+    using PELTELOR.ElreVia.Core.Objects;
+    using PELTELOR.ElreVia.Core.RepositoryManagerObject;
+    using PELTELOR.ElreVia.LibManObject;
 
     public class LibraryHelper
     {

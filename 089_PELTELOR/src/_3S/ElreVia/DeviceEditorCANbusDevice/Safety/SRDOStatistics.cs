@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
-using _3S.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
+using PELTELOR.ElreVia.DeviceObject;
 using Math = System.Math;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Safety
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
 {
     public class SRDOStatistics
     {

@@ -1,11 +1,11 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Safety
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
 {
-    using _3S.ElreVia.Core.LanguageModel;
-    using _3S.ElreVia.Core.RepositoryManagerObject;
-    using _3S.ElreVia.DeviceObject;
-    using _3S.ElreVia.LibManObject;
-    using _3S.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary;
-    using _3S.ElreVia.Core.Objects;
+    using PELTELOR.ElreVia.Core.LanguageModel;
+    using PELTELOR.ElreVia.Core.RepositoryManagerObject;
+    using PELTELOR.ElreVia.DeviceObject;
+    using PELTELOR.ElreVia.LibManObject;
+    using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary;
+    using PELTELOR.ElreVia.Core.Objects;
 
     /// <summary>
     /// Slave parameters for a safety device. A safety connector loads and saves its OD together

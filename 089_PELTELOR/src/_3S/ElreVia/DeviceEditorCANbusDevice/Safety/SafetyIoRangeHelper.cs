@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.DeviceEditorCANbusDevice.IoRanges;
-using _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
-using _3S.ElreVia.DeviceEditorCANbusDevice.Safety.IoRanges;
-using _3S.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary;
-using _3S.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.IoRanges;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary;
+using PELTELOR.ElreVia.DeviceObject;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Safety
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
 {
     public partial class SafetyIoRangeHelper
     {

@@ -2,10 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
-using _3S.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
+using PELTELOR.ElreVia.Core.LanguageModel;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
 {
     /// <summary>
     /// Child row for one PDO mapping entry. Its columns are the object name, the mapped

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
 {
     partial class PDOSplitView
     {
@@ -85,7 +85,7 @@ namespace _3S.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
             this._TPDOEditor.Name = "_TPDOEditor";
             this._TPDOEditor.NodeID = ((uint)(0u));
             this._TPDOEditor.PDOInfo = null;
-            this._TPDOEditor.PDOType = _3S.ElreVia.DeviceEditorCANbusDevice.EditorPages.PDOType.TPDO;
+            this._TPDOEditor.PDOType = PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages.PDOType.TPDO;
             this._TPDOEditor.ReadOnly = false;
             // 
             // PDOSplitView

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
 {
     public partial class PDOSplitView : UserControl
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.CODB
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.CODB
 {
     /// <summary>
     /// Same signature as EventHandler but a distinct delegate type, so the two are not

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.CODB
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.CODB
 {
     /// <summary>
     /// Enumeration of the different value attributes

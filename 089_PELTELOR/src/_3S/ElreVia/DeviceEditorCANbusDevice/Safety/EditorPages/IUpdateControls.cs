@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Safety.EditorPages
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.EditorPages
 {
     public interface IUpdateControls
     {

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary
 {
     public enum InformationDirection
     {
