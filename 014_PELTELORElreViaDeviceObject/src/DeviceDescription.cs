@@ -49,6 +49,21 @@ namespace PELTELOR.ElreVia.DeviceObject
             return new DeviceDescription(doc.DocumentElement, Path.GetFileName(stFile));
         }
 
+        /// <summary>Reads a description from a stream; stName names it in messages.</summary>
+        public static DeviceDescription Load(Stream stream, string stName)
+        {
+            XmlDocument doc = new XmlDocument();
+            try
+            {
+                doc.Load(stream);
+            }
+            catch (XmlException e)
+            {
+                throw new FormatException(stName + ": " + e.Message, e);
+            }
+            return new DeviceDescription(doc.DocumentElement, stName);
+        }
+
         private static string Text(XmlElement parent, string stName)
         {
             XmlElement e = parent[stName];

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Device;
@@ -18,5 +19,11 @@ namespace PELTELOR.ElreVia.DeviceObject
         IDeviceDescription GetDevice(IDeviceIdentification identification);
 
         IDeviceDescription[] GetAllDevices();
+
+        /// <summary>
+        /// Installs the device description that the stream holds in the source; stPath is where its
+        /// files came from. Returns the identification of the installed device.
+        /// </summary>
+        IDeviceIdentification ImportDevice(Stream stream, IRepositorySource source, string stPath);
     }
 }

@@ -57,5 +57,15 @@ namespace PELTELOR.ElreVia.DeviceRepository
         {
             return _devices.ToArray<IDeviceDescription>();
         }
+
+        /// <summary>Installs the description in memory; a device that is installed already is refused.</summary>
+        public IDeviceIdentification ImportDevice(Stream stream, IRepositorySource source, string stPath)
+        {
+            DeviceDescription description = DeviceDescription.Load(stream, stPath);
+            if (GetDevice(description.DeviceIdentification) != null)
+                throw new InvalidOperationException("The device " + description.DeviceIdentification + " is installed already.");
+            _devices.Add(description);
+            return description.DeviceIdentification;
+        }
     }
 }
