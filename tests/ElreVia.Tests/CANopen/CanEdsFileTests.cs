@@ -61,9 +61,12 @@ namespace ElreVia.Tests.CANopen
         [Fact]
         public void ABrokenFileIsRefused()
         {
+            // A broken section header.
+            string stBroken = EdsFiles.Drive.Replace("[DeviceInfo]", "[DeviceInfo");
+            Assert.Contains("no INI entry: [DeviceInfo", Assert.Throws<FormatException>(() => new CanEdsFile(EdsFiles.Save("broken.eds", stBroken))).Message);
             // No [DeviceInfo] section: no CANopen device description.
-            string stNoDeviceInfo = EdsFiles.Drive.Replace("[DeviceInfo]", "[DeviceInfo");
-            var ex = Assert.Throws<Exception>(() => new CanEdsFile(EdsFiles.Save("broken.eds", stNoDeviceInfo)));
+            string stNoDeviceInfo = EdsFiles.Drive.Replace("[DeviceInfo]", "[Device]");
+            var ex = Assert.Throws<Exception>(() => new CanEdsFile(EdsFiles.Save("nodeviceinfo.eds", stNoDeviceInfo)));
             Assert.Contains("no CANopen device description", ex.Message);
             // Fewer than two mandatory objects.
             string stFewObjects = EdsFiles.Drive.Replace("[MandatoryObjects]\r\nSupportedObjects=3", "[MandatoryObjects]\r\nSupportedObjects=1")

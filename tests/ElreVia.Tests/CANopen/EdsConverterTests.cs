@@ -1,6 +1,8 @@
+using System;
+using System.IO;
 using System.Linq;
-using ElreVia.Tests.Devices;
 using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.EdsDeviceDescriptionConverter;
 using Xunit;
@@ -28,8 +30,18 @@ namespace ElreVia.Tests.CANopen
         [Fact]
         public void TheDeviceHoldsTheObjectsAndCapabilitiesOfItsEds()
         {
-            Host.Batch("device install " + EdsFiles.Save("drive.eds", EdsFiles.Drive));
-            DeviceObject device = Devices.Devices.Add("\"Test Drive\"");
+            // Converted as the repository's install does, without installing it in the shared repository.
+            Host.Start();
+            IDeviceDescriptionConverter converter = ComponentManager.Singleton
+                .CreateInstance<IDeviceDescriptionConverterFactory>(new Guid("{1ce4a9c1-37d3-496c-9e80-cd99ad3807ee}")).Create();
+            string stFile = EdsFiles.Save("drive.eds", EdsFiles.Drive);
+            using (FileStream stream = File.OpenRead(stFile))
+                Assert.True(converter.Import(stream, stFile));
+            Assert.Equal(1, converter.DeviceDescriptionCount);
+            var description = new MemoryStream();
+            Assert.Equal("Test Drive", converter.GetDeviceDescription(0, description));
+            description.Position = 0;
+            DeviceObject device = DeviceDescription.Load(description, "drive.eds").CreateDevice();
             Assert.Equal("Test Vendor", device.DeviceInfo.Vendor);
             Assert.Equal("CANopen EDS, baud rates 125/250/500 kbit/s, 2 RX PDOs, 1 TX PDOs, SYNC, EMCY, heartbeat producer", device.DeviceInfo.Description);
             IConnector can = Assert.Single(device.Connectors.Cast<IConnector>());
