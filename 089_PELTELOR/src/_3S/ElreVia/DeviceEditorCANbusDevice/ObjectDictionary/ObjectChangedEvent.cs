@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
+namespace _3S.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 {
     /// <summary>
     /// All six delegates share one signature, so the same handler method can subscribe to any of

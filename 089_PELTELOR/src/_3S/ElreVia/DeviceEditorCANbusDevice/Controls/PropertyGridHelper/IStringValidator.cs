@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper
+namespace _3S.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper
 {
     /// <summary>
     /// Validation hook for string input; the null-or-error contract is stated on CheckString.
