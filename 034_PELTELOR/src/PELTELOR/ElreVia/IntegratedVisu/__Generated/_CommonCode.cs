@@ -718,21 +718,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					raw = __globctx.Visuelembase.fby(__param_in_0, GlobalContext);
 					buffer.Initialize(info.Data, raw, mode, GlobalContext);
 					IsBusy = (bool)(true);
-					if(info.Source == __globctx.Cmpvisuhandler.Fd.bks)
+					if(info.Source == __globctx.Cmpvisuhandler.EventKind.bks)
 					{
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ByteBuffer reader = buffer;
 						ReadScale(reader, GlobalContext);
 					}
 					else
 					{
-						if(info.Source == __globctx.Cmpvisuhandler.Fd.bkt)
+						if(info.Source == __globctx.Cmpvisuhandler.EventKind.bkt)
 						{
 							PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ByteBuffer reader_0 = buffer;
 							ReadMove(reader_0, GlobalContext);
 						}
 						else
 						{
-							if(info.Source == __globctx.Cmpvisuhandler.Fd.bku)
+							if(info.Source == __globctx.Cmpvisuhandler.EventKind.bku)
 							{
 								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ByteBuffer reader_1 = buffer;
 								ReadPoint(reader_1, GlobalContext);
@@ -740,7 +740,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 							}
 							else
 							{
-								if(info.Source == __globctx.Cmpvisuhandler.Fd.bno || info.Source == __globctx.Cmpvisuhandler.Fd.bnp)
+								if(info.Source == __globctx.Cmpvisuhandler.EventKind.bno || info.Source == __globctx.Cmpvisuhandler.EventKind.bnp)
 								{
 									PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ByteBuffer reader_2 = buffer;
 									ReadHeader(info.Sequence, reader_2, GlobalContext);
@@ -749,7 +749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 								}
 								else
 								{
-									if(info.Source == __globctx.Cmpvisuhandler.Fd.bnq || info.Source == __globctx.Cmpvisuhandler.Fd.bnr)
+									if(info.Source == __globctx.Cmpvisuhandler.EventKind.bnq || info.Source == __globctx.Cmpvisuhandler.EventKind.bnr)
 									{
 										PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ByteBuffer reader_3 = buffer;
 										ReadHeader(info.Sequence, reader_3, GlobalContext);

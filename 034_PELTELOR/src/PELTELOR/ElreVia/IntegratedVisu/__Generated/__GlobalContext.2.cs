@@ -445,15 +445,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
                 
-                if (((elementEvent.ajk == context.Cmpvisuhandler.Fd.akj) 
-                            | ((elementEvent.ajk == context.Cmpvisuhandler.Fd.akh) 
-                            | (elementEvent.ajk == context.Cmpvisuhandler.Fd.akg)))) {
+                if (((elementEvent.ajk == context.Cmpvisuhandler.EventKind.akj) 
+                            | ((elementEvent.ajk == context.Cmpvisuhandler.EventKind.akh) 
+                            | (elementEvent.ajk == context.Cmpvisuhandler.EventKind.akg)))) {
                     result = true;
                     return result;
                 }
                 
-                if (((elementEvent.ajk == context.Cmpvisuhandler.Fd.akn) 
-                            | (elementEvent.ajk == context.Cmpvisuhandler.Fd.akm))) {
+                if (((elementEvent.ajk == context.Cmpvisuhandler.EventKind.akn) 
+                            | (elementEvent.ajk == context.Cmpvisuhandler.EventKind.akm))) {
                     result = ((elementEvent.afg == 0)
                                 & !((elementEvent.aff >= 112)
                                 & (elementEvent.aff <= 141)));
@@ -467,7 +467,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public   bool HasAllFlags(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
-                result = ((elementEvent.ajk & context.Cmpvisuhandler.Fd.bkr) == context.Cmpvisuhandler.Fd.bkr);
+                result = ((elementEvent.ajk & context.Cmpvisuhandler.EventKind.bkr) == context.Cmpvisuhandler.EventKind.bkr);
                 return result;
             }
             /// <summary>
@@ -525,13 +525,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 
                 // Only akm and akn events are considered; anything else returns false with nothing
                 // changed.
-                if (((keyEvent.ajk != context.Cmpvisuhandler.Fd.akm) 
-                            & (keyEvent.ajk != context.Cmpvisuhandler.Fd.akn))) {
+                if (((keyEvent.ajk != context.Cmpvisuhandler.EventKind.akm) 
+                            & (keyEvent.ajk != context.Cmpvisuhandler.EventKind.akn))) {
                     return result;
                 }
                 // acu gets the event first; when it returns true the method stops before gje is
                 // told and before cub or the modifier bits are touched.
-                if (context.Visuelembase.DebugFlags.flx.acu((keyEvent.ajk == context.Cmpvisuhandler.Fd.akn), keyEvent.aff, keyEvent.afg, clientData, GlobalContext)) {
+                if (context.Visuelembase.DebugFlags.flx.acu((keyEvent.ajk == context.Cmpvisuhandler.EventKind.akn), keyEvent.aff, keyEvent.afg, clientData, GlobalContext)) {
                     result = true;
                     return result;
                 }
@@ -564,14 +564,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 // Only an akm event with code 9 and afg 0 (after yh was stripped) sets agk.cub;
                 // the akm branch below does not act on code 9 itself.
-                if (((keyEvent.ajk == context.Cmpvisuhandler.Fd.akm)
+                if (((keyEvent.ajk == context.Cmpvisuhandler.EventKind.akm)
                             && ((keyEvent.afg == 0)) && ((keyEvent.aff == 9))))  {
                     clientData.agk.cub = true;
                 }
                 // Read after the set above, and cub is kept in clientData across calls, so an akn
                 // code-9 event reaches ads only if an akm code-9 event came before it.
                 tabPressed = clientData.agk.cub;
-                if ((keyEvent.ajk == context.Cmpvisuhandler.Fd.akn)) {
+                if ((keyEvent.ajk == context.Cmpvisuhandler.EventKind.akn)) {
                     if ((keyEvent.afg == 0)) {
                         handled = true;
                         if ((keyEvent.aff == 9)) {

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 cmpvisuhandler.VisuRectangle bounds = new cmpvisuhandler.VisuRectangle(GlobalContext);
                 visuelembase.StepCommand step = new visuelembase.StepCommand(GlobalContext);
                 cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
-                if ((visuEvent.Source == context.Cmpvisuhandler.Fd.akg) | (visuEvent.Source == context.Cmpvisuhandler.Fd.akh)) {
+                if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == context.Cmpvisuhandler.EventKind.akh)) {
                     point = context.Visuelembase.Bv(visuEvent, GlobalContext);
                 }
                 bool isTextInput = context.Visuelembase.IsTextInputEvent(visuEvent, GlobalContext);
@@ -56,10 +56,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         // listed sources. If that element consumes it, layout is not committed.
                         if (!handled && !ReferenceEquals(clientData.InputData.afe.Element, context.Visuelembase.Constants2.NullObject) && clientData.InputData.afe.IsLocked) {
                             forwardToElement = false;
-                            if (visuEvent.Source == context.Cmpvisuhandler.Fd.akm | visuEvent.Source == context.Cmpvisuhandler.Fd.akn) {
+                            if (visuEvent.Source == context.Cmpvisuhandler.EventKind.akm | visuEvent.Source == context.Cmpvisuhandler.EventKind.akn) {
                                 forwardToElement = true;
                             }
-                            else if (visuEvent.Source == context.Cmpvisuhandler.Fd.awh) {
+                            else if (visuEvent.Source == context.Cmpvisuhandler.EventKind.awh) {
                                 forwardToElement = true;
                             }
                             if (forwardToElement) {
@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         clientData.InputData.bni.gat(GlobalContext);
                         // Set before the layout commit and read again after handling, where a
                         // cleared flag triggers the reset below.
-                        clientData.InputData.bbv = !(visuEvent.Source == context.Cmpvisuhandler.Fd.akj) & !(visuEvent.Source == context.Cmpvisuhandler.Fd.bnp);
+                        clientData.InputData.bbv = !(visuEvent.Source == context.Cmpvisuhandler.EventKind.akj) & !(visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp);
                         context.Visuelembase.CommitElementLayout(visualisation, clientData, clientData.IsPending, bounds, GlobalContext);
                         // Visual processing runs only if nothing has claimed the event and the
                         // command does not report it.
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         if (!handled) {
                             // The special dispatch passes handled through a wrapper so the callee
                             // can set it.
-                            if (visuEvent.Source != context.Cmpvisuhandler.Fd.akp && context.Visuelembase.TryHandleSpecialEvent(command, GlobalContext)) {
+                            if (visuEvent.Source != context.Cmpvisuhandler.EventKind.akp && context.Visuelembase.TryHandleSpecialEvent(command, GlobalContext)) {
                                 BoolWrapper handledWrapper = new BoolWrapper(handled);
                                 context.Visuelembase.DispatchElementEvent(clientData, visuEvent, handledWrapper, GlobalContext);
                                 handled = handledWrapper.value;
@@ -103,13 +103,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                                 context.Visuelembase.CommitElementDirect(visualisation, clientData, true, bounds, GlobalContext);
                             }
                         }
-                        if ((visuEvent.Source == context.Cmpvisuhandler.Fd.akj | visuEvent.Source == context.Cmpvisuhandler.Fd.bnp) & !clientData.InputData.bbv) {
+                        if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.akj | visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp) & !clientData.InputData.bbv) {
                             // Resets input state when the flag set above was cleared during
                             // handling.
                             clientData.InputData.aez = 1;
                             clientData.InputData.crn = null;
                         }
-                        if (visuEvent.Source == context.Cmpvisuhandler.Fd.akn) {
+                        if (visuEvent.Source == context.Cmpvisuhandler.EventKind.akn) {
                             clientData.InputData.bni.bmg(GlobalContext);
                             clientData.InputData.bnh.bmd(GlobalContext);
                         }
@@ -125,13 +125,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             {
                 __GlobalContext context = (__GlobalContext)(GlobalContext);
                 bool result = false;
-                if (visuEvent.Source == context.Cmpvisuhandler.Fd.akh) {
+                if (visuEvent.Source == context.Cmpvisuhandler.EventKind.akh) {
                     context.Visuelembase.EventFlags.IsLocked = true;
                 }
                 result = context.Visuelembase.HandleInputEvent(visualisation, clientData, visuEvent, command, eventParameter, GlobalContext);
                 context.Visuelembase.EventFlags.IsLocked = false;
                 // This follow-up runs after the handling and the unlock.
-                if (visuEvent.Source == context.Cmpvisuhandler.Fd.bve) {
+                if (visuEvent.Source == context.Cmpvisuhandler.EventKind.bve) {
                     clientData.GlobalData.ahg.dhh(clientData, GlobalContext);
                 }
                 return result;
@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 bool result = false;
                 visuelembase.IElementLayoutHandler handler = null;
                 bool redrawn = false;
-                if ((visuEvent.Source == context.Cmpvisuhandler.Fd.akg) | (visuEvent.Source == context.Cmpvisuhandler.Fd.akh)) {
+                if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == context.Cmpvisuhandler.EventKind.akh)) {
                     redrawn = false;
                     if (!(ReferenceEquals(clientData.InputData.bni.gao, context.Visuelembase.Constants2.NullObject))) {
                         if ((handler = (clientData.InputData.bni.gao as visuelembase.IElementLayoutHandler)) != null) {

@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				short VisuErrorReturn = (short) (0);
 				__Generated.cmpvisuhandler.VisuRectangle iResultHandle = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 				
-				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.ako))
+				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.ako))
 				{
 					return Visu_HandleEditboxResult;
 				}
@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 #pragma warning restore 219
 				bool Visu_HandleEditboxResult = false;
 				
-				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akq))
+				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akq))
 				{
 					return Visu_HandleEditboxResult;
 				}
@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				short activeScreenCounter = (short) (0);
 				IClientManager4 meUpWin = null;
 				
-				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akr))
+				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akr))
 				{
 					return Visu_HandleEditboxResult;
 				}
@@ -473,24 +473,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// aof goes to btr.gce only outside HandleInput. With isHandleInput set, an aof
 				// event falls through to the standard branch.
-				if ((elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.aof) & !isHandleInput)
+				if ((elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.aof) & !isHandleInput)
 				{
 					ctxt.Visuelembase.Actions.btr.gce(clientData, elementEvent, GlobalContext);
 					return Visu_HandleInput;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.ako)
+				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.ako)
 				{
 					// edit box was left, the user input is now part of the structure
 					ctxt.Visuelembase.HandleEditboxResult(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akq)
+				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akq)
 				{
 					// a file selection dialog was used and an open or save result is in the event structure
 					ctxt.Visuelembase.HandleFileDialogResult(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akr)
+				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akr)
 				{
 					// the client reports a changed window position or size
 					ctxt.Visuelembase.HandleClientSizeEvent(clientData, elementEvent, GlobalContext);
@@ -526,7 +526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					ctxt.Visuelembase.HandleKeyEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akh & clientData.agk.cuf)
+				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akh & clientData.agk.cuf)
 				{
 					// the createmode-flag was set for this instance of the visu element;
 					// after the first HandleInput, the missing initialization reset is done
@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					if (notDispatched)
 					{
 						meVisuparent = ((__Generated.visuelembase.IVisualisationSelector) ctxt.Visuelembase.Actions.aab).GetDialogs(GlobalContext);
-						if (!resultModified & (elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akg))
+						if (!resultModified & (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akg))
 						{
 							// first try: send event for actual edited value with callback
 							resultModified = ctxt.Visuelembase.TryHandleAsEditor(meVisuparent, elementEvent, GlobalContext);
@@ -627,7 +627,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				// When the event was dispatched, meVisuparent is still null here and is passed as
 				// such.
-				if (!resultModified & (elementEvent.ajk == ctxt.Cmpvisuhandler.Fd.akg))
+				if (!resultModified & (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akg))
 				{
 					// second try: when event was not resolved, send callback event for edited value again
 					resultModified = ctxt.Visuelembase.CheckEditableInput(meVisuparent, GlobalContext);

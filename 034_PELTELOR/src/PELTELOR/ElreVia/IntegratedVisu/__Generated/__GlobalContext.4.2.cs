@@ -434,7 +434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				short value = 0;
 				// An event from another source returns false before the client's exe counter is
 				// touched.
-				if ((!(visuEvent.Source == __globalcontext.Cmpvisuhandler.Fd.bve))) {
+				if ((!(visuEvent.Source == __globalcontext.Cmpvisuhandler.EventKind.bve))) {
 					return success;
 				}
 				// Length check in 32-bit unsigned arithmetic: offset + 2 * count. Example: offset

@@ -17,8 +17,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         
         public __Stringutils Stringutils;
         
-        public __Cmpvisuhandler Cmpvisuhandler;
-        
         public __Cmplog Cmplog;
         
         public __Visuinterfaces Visuinterfaces;

@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle savedHandle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs changeArgs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs(GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-				if (evt.ajk == GK.Cmpvisuhandler.Fd.akg | evt.ajk == GK.Cmpvisuhandler.Fd.akh)
+				if (evt.ajk == GK.Cmpvisuhandler.EventKind.akg | evt.ajk == GK.Cmpvisuhandler.EventKind.akh)
 				{
 					point = GK.Visuelembase.Bv(evt, GlobalContext);
 				}
@@ -72,11 +72,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if (!processed && clientData.agk.afe.afq != GK.Visuelembase.Constants.yd && clientData.agk.afe.afw)
 				{
 					bool isKeyEvent = false;
-					if (evt.ajk == GK.Cmpvisuhandler.Fd.akm | evt.ajk == GK.Cmpvisuhandler.Fd.akn)
+					if (evt.ajk == GK.Cmpvisuhandler.EventKind.akm | evt.ajk == GK.Cmpvisuhandler.EventKind.akn)
 					{
 						isKeyEvent = true;
 					}
-					else if (evt.ajk == GK.Cmpvisuhandler.Fd.awh)
+					else if (evt.ajk == GK.Cmpvisuhandler.EventKind.awh)
 					{
 						isKeyEvent = true;
 					}
@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				clientData.agk.bni.fed(GlobalContext);
-				clientData.agk.bbv = !(evt.ajk == GK.Cmpvisuhandler.Fd.akj);
+				clientData.agk.bbv = !(evt.ajk == GK.Cmpvisuhandler.EventKind.akj);
 				GK.Visuelembase.ApplyLayoutCore(visualisation, clientData, clientData.cjk, savedHandle, GlobalContext);
 				// filter.acd runs even when processed is already true.
 				if (!processed & !filter.acd(evt, GlobalContext))
@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if (!processed)
 				{
 					// akp events always take the fallback path instead of element dispatch.
-					if (evt.ajk != GK.Cmpvisuhandler.Fd.akp && GK.Visuelembase.IsHandledByIv(filter, GlobalContext))
+					if (evt.ajk != GK.Cmpvisuhandler.EventKind.akp && GK.Visuelembase.IsHandledByIv(filter, GlobalContext))
 					{
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 dispatchData = clientData;
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent dispatchEvt = evt;
@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				// Reached only when bbv is still false after processing an akj event.
-				if (evt.ajk == GK.Cmpvisuhandler.Fd.akj && !clientData.agk.bbv)
+				if (evt.ajk == GK.Cmpvisuhandler.EventKind.akj && !clientData.agk.bbv)
 				{
 					clientData.agk.aez = 1;
 					clientData.agk.crn = null;
@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				bool result = default(bool);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler layoutHandler = null;
 				bool handled = default(bool);
-				if (evt.ajk == GK.Cmpvisuhandler.Fd.akg | evt.ajk == GK.Cmpvisuhandler.Fd.akh)
+				if (evt.ajk == GK.Cmpvisuhandler.EventKind.akg | evt.ajk == GK.Cmpvisuhandler.EventKind.akh)
 				{
 					handled = false;
 					if (clientData.agk.bni.fdq != GK.Visuelembase.Constants.yd)

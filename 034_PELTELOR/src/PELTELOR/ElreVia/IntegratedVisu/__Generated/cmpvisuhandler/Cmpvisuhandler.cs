@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
 		public virtual void __init(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GlobalFinder = (__GlobalContext)GlobalContext;
-			this.Source = __GlobalFinder.Cmpvisuhandler.Fd.akf;
+			this.Source = __GlobalFinder.Cmpvisuhandler.EventKind.akf;
 			this.Flags = 0;
 			this.Sequence = 0;
 			this.ClientId = 4294967295 /*16#FFFFFFFF*/;

@@ -940,11 +940,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         && ((this.bwd.vf <= this.amg.uc) 
                         && ((this.bwd.vg >= 0) 
                         && (this.bwd.vg <= this.amg.ud))))) {
-                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __Cntxt0_1.Cmpvisuhandler.Fd.akg)) {
+                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __Cntxt0_1.Cmpvisuhandler.EventKind.akg)) {
                     this.bwc = true;
                 }
                 else {
-                    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __Cntxt0_1.Cmpvisuhandler.Fd.akh)) {
+                    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __Cntxt0_1.Cmpvisuhandler.EventKind.akh)) {
                         this.bwc = false;
                     }
                 }
@@ -952,7 +952,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             else {
                 // A release outside the element still clears the pressed state, so the button does
                 // not stay pressed after dragging out.
-                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __Cntxt0_1.Cmpvisuhandler.Fd.akh)) {
+                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __Cntxt0_1.Cmpvisuhandler.EventKind.akh)) {
                     this.bwc = false;
                 }
             }

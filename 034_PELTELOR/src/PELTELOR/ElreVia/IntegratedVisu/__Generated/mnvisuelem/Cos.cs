@@ -480,7 +480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			if ((this.bxm.ue || this.bxm.agy)) return HandleInput_ret;
 			// A release event clears the pressed flag and resets the bound pressed variable to 0
 			// before any area check, so releasing outside the element still ends the press.
-			if ((((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.Fd.akh))
+			if ((((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.EventKind.akh))
 			{
 				bwc = (bool)false;
 				if (!((object) this.cqz == (object) __globalcontext.Visuelembase.E.yd))
@@ -511,7 +511,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				}
 				// Pressing sets the pressed flag only when the point lies inside the area, so a
 				// press started outside never activates the element.
-				if ((((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.Fd.akg))
+				if ((((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.EventKind.akg))
 				{
 					bwc = (bool)true;
 					if (!((object) this.cqz == (object) __globalcontext.Visuelembase.E.yd))
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				// Position is reported while pressed, including on the event that sets the pressed
 				// flag; the release event never updates it, so the last values before release stay
 				// visible.
-				if (!(((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.Fd.akh) & bwc)
+				if (!(((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.EventKind.akh) & bwc)
 				{
 					if (!((object) this.cra[0].cro == (object) __globalcontext.Visuelembase.E.yd))
 					{

@@ -795,7 +795,7 @@ public void SetErrorText(string stError)
             this.bwd.vg = ((short)((position.Y - this.amg.vg)));
             // Release (akh) always springs back: the drag ends and x, y and distance are reported
             // as 0. The angle is written from cwi, which has just been reset to 0.
-            check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.Fd.akh);
+            check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.EventKind.akh);
             if(check) {
                 this.bwc = false;
                 this.cwd.vf = 0;
@@ -822,7 +822,7 @@ public void SetErrorText(string stError)
                 }
             }
             else {
-                check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.Fd.akg);
+                check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.EventKind.akg);
                 if(check) {
                     // A press only starts a drag when it lands inside the handle rectangle byi
                     // from the last paint. Presses elsewhere are ignored. cwc stores the grab
@@ -835,7 +835,7 @@ public void SetErrorText(string stError)
                 }
                 else {
                     // Moves only count while a drag started by a hit on the handle is active.
-                    check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.Fd.akj && this.bwc);
+                    check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.EventKind.akj && this.bwc);
                     if(check) {
                         // The travel square cwu is shifted by the grab offset relative to the
                         // element centre. The pointer is then tested against that square, which is

@@ -229,7 +229,7 @@ public class Fbc
 		__oevctx.Visuelembase.fdg(eventCrit, GlobalContext);
 		// bnq and bnr criteria are split into per-touch mouse events by fbr; every other criterion
 		// goes straight to fcb. dwj runs in both cases.
-		if (eventCrit.ajk == __oevctx.Cmpvisuhandler.Fd.bnq | eventCrit.ajk == __oevctx.Cmpvisuhandler.Fd.bnr) {
+		if (eventCrit.ajk == __oevctx.Cmpvisuhandler.EventKind.bnq | eventCrit.ajk == __oevctx.Cmpvisuhandler.EventKind.bnr) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = eventCrit;
 			fbr(path, param, oEvCrit1, GlobalContext);
 			bGoodEvent = true;
@@ -250,21 +250,21 @@ public class Fbc
 		fbv(fbe, path, param, GlobalContext);
 		// For akg or akh, and again for akm, dwg fills a fresh criterion, which is handled here
 		// only when it has the expected follow-up type and this element's client data.
-		if (fbe.ajk == __oevctx.Cmpvisuhandler.Fd.akg | fbe.ajk == __oevctx.Cmpvisuhandler.Fd.akh) {
+		if (fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.akg | fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.akh) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = oEvCrit1out;
 			ShortWrapper nUpperElemIndex = new ShortWrapper((Int16)(0));
 			Dz upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
 			piUpperElem = upperElem;
-			if (oEvCrit1out.ajk == __oevctx.Cmpvisuhandler.Fd.akj & (Object)piUpperElem == (Object)this.evh) {
+			if (oEvCrit1out.ajk == __oevctx.Cmpvisuhandler.EventKind.akj & (Object)piUpperElem == (Object)this.evh) {
 				fbv(oEvCrit1out, path, param, GlobalContext);
 			}
 		}
-		if (__oevctx.Cmpvisuhandler.Fd.akm == fbe.ajk) {
+		if (__oevctx.Cmpvisuhandler.EventKind.akm == fbe.ajk) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = oEvCrit1out;
 			ShortWrapper nUpperElemIndex = new ShortWrapper((Int16)(0));
 			Dz upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
 			piUpperElem = upperElem;
-			if (__oevctx.Cmpvisuhandler.Fd.awh == oEvCrit1out.ajk & (Object)piUpperElem == (Object)this.evh) {
+			if (__oevctx.Cmpvisuhandler.EventKind.awh == oEvCrit1out.ajk & (Object)piUpperElem == (Object)this.evh) {
 				fbv(oEvCrit1out, path, param, GlobalContext);
 			}
 		}
@@ -291,10 +291,10 @@ public class Fbc
 		}
 		// A bpm event gets a second dispatch: a deep copy with position fdx(cState) and type akh,
 		// so the original criterion keeps its fields for dkn.
-		if (eventCrit.ajk == __oevctx.Cmpvisuhandler.Fd.bpm) {
+		if (eventCrit.ajk == __oevctx.Cmpvisuhandler.EventKind.bpm) {
 			FEvCritDblClk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)eventCrit.__getDeepCopy(GlobalContext);
 			FEvCritDblClk.aff = __oevctx.Visuelembase.fdx(cState, GlobalContext) & 0xffffffff;
-			FEvCritDblClk.ajk = __oevctx.Cmpvisuhandler.Fd.akh & 0xffffffff;
+			FEvCritDblClk.ajk = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
 			__oevctx.Visuelembase.fdk(fbd, evh, FEvCritDblClk, path, param, GlobalContext);
 		}
 		evh.agg.dke.dkn(eventCrit, GlobalContext);
@@ -311,13 +311,13 @@ public class Fbc
 		// States 1, 2 and 3 map to akg, akj and akh. Any other state leaves ajk at the value from
 		// the constructor while the other fields are still filled.
 		if (touchEvent.ei == 1) {
-			EvCrit.ajk = __oevctx.Cmpvisuhandler.Fd.akg & 0xffffffff;
+			EvCrit.ajk = __oevctx.Cmpvisuhandler.EventKind.akg & 0xffffffff;
 		} else {
 			if (touchEvent.ei == 2) {
-				EvCrit.ajk = __oevctx.Cmpvisuhandler.Fd.akj & 0xffffffff;
+				EvCrit.ajk = __oevctx.Cmpvisuhandler.EventKind.akj & 0xffffffff;
 			} else {
 				if (touchEvent.ei == 3) {
-					EvCrit.ajk = __oevctx.Cmpvisuhandler.Fd.akh & 0xffffffff;
+					EvCrit.ajk = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
 				}
 			}
 		}
@@ -465,7 +465,7 @@ public class Fbc
 					if ((Object)fbe == __oevctx.Visuelembase.E.yd) {
 						bSkipBackGround = true;
 					} else {
-						if (!(fbe.ajk == __oevctx.Cmpvisuhandler.Fd.awi)) {
+						if (!(fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.awi)) {
 							bSkipBackGround = true;
 						} else {
 							evh.agg.awg = false;

@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 						else
 						{
-							if (!(gkq.ajk == global.Cmpvisuhandler.Fd.awi))
+							if (!(gkq.ajk == global.Cmpvisuhandler.EventKind.awi))
 							{
 								paintSkipped = true;
 							}
@@ -739,11 +739,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// An event of kind bpm is followed by a copy of kind akh at the point (-32768,
 			// -32768), so the press is closed at a point outside any element.
-			if (bls.ajk == global.Cmpvisuhandler.Fd.bpm)
+			if (bls.ajk == global.Cmpvisuhandler.EventKind.bpm)
 			{
 				followUpEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)bls.__getDeepCopy(GlobalContext);
 				followUpEvent.aff = global.Visuelembase.gqj( invalidPoint, GlobalContext) & 4294967295;
-				followUpEvent.ajk = global.Cmpvisuhandler.Fd.akh & 4294967295;
+				followUpEvent.ajk = global.Cmpvisuhandler.EventKind.akh & 4294967295;
 				global.Visuelembase.gol( gkp, euo, followUpEvent, epk, gmn, GlobalContext);
 			}
 			
@@ -771,22 +771,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// After an akg or akh event, a queued akj event for this same info object is handled
 			// right away; after akm, a queued awh event.
-			if (gkq.ajk == global.Cmpvisuhandler.Fd.akg | gkq.ajk == global.Cmpvisuhandler.Fd.akh)
+			if (gkq.ajk == global.Cmpvisuhandler.EventKind.akg | gkq.ajk == global.Cmpvisuhandler.EventKind.akh)
 			{
 				if (queuedEvent.fgz(GlobalContext))
 				{
-					if (queuedEvent.vk.ajk == global.Cmpvisuhandler.Fd.akj & (object)queuedEvent.qo == (object)euo)
+					if (queuedEvent.vk.ajk == global.Cmpvisuhandler.EventKind.akj & (object)queuedEvent.qo == (object)euo)
 					{
 						gmg( queuedEvent.vk, epk, gmn, GlobalContext);
 					}
 				}
 			}
 			
-			if (global.Cmpvisuhandler.Fd.akm == gkq.ajk)
+			if (global.Cmpvisuhandler.EventKind.akm == gkq.ajk)
 			{
 				if (queuedEvent.fgz(GlobalContext))
 				{
-					if (global.Cmpvisuhandler.Fd.awh == queuedEvent.vk.ajk & (object)queuedEvent.qo == (object)euo)
+					if (global.Cmpvisuhandler.EventKind.awh == queuedEvent.vk.ajk & (object)queuedEvent.qo == (object)euo)
 					{
 						gmg( queuedEvent.vk, epk, gmn, GlobalContext);
 					}
@@ -805,19 +805,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// its default.
 			if (gof.ei == 1)
 			{
-				result.ajk = global.Cmpvisuhandler.Fd.akg & 4294967295;
+				result.ajk = global.Cmpvisuhandler.EventKind.akg & 4294967295;
 			}
 			else
 			{
 				if (gof.ei == 2)
 				{
-					result.ajk = global.Cmpvisuhandler.Fd.akj & 4294967295;
+					result.ajk = global.Cmpvisuhandler.EventKind.akj & 4294967295;
 				}
 				else
 				{
 					if (gof.ei == 3)
 					{
-						result.ajk = global.Cmpvisuhandler.Fd.akh & 4294967295;
+						result.ajk = global.Cmpvisuhandler.EventKind.akh & 4294967295;
 					}
 				}
 			}
@@ -935,7 +935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// Touch events of kind bnq or bnr are split into mouse events; every other event is
 			// handled directly.
-			if (vk.ajk == global.Cmpvisuhandler.Fd.bnq | vk.ajk == global.Cmpvisuhandler.Fd.bnr)
+			if (vk.ajk == global.Cmpvisuhandler.EventKind.bnq | vk.ajk == global.Cmpvisuhandler.EventKind.bnr)
 			{
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc touchEvent = vk;
 				glr( epk, gmn, touchEvent, GlobalContext);

@@ -234,7 +234,7 @@ public  virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.Elre
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent previous = null;
             // Events whose source equals Fd.akf are dropped without logging and without changing
             // the queue.
-            if (!(source == __global.Cmpvisuhandler.Fd.akf))
+            if (!(source == __global.Cmpvisuhandler.EventKind.akf))
             {
                 // An insert is allowed only while Count is below Capacity + 1, that is, below 51.
                 if (Count < Capacity + 1)
@@ -309,7 +309,7 @@ public  virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.Elre
                 if (canInsert)
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent __result;
-                    if (previousIndex >= 0 && (source == __global.Cmpvisuhandler.Fd.akj || source == __global.Cmpvisuhandler.Fd.akr))
+                    if (previousIndex >= 0 && (source == __global.Cmpvisuhandler.EventKind.akj || source == __global.Cmpvisuhandler.EventKind.akr))
                     {
                         previous = Items[previousIndex];
                         // A merge happens only when the previous entry has the same client and the
@@ -319,7 +319,7 @@ public  virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.Elre
                             // A repeated akj event with empty data replaces the previous entry's
                             // fields and rectangle in place, and clears its payload. Count and
                             // WriteIndex stay unchanged.
-                            if (previous.Source == __global.Cmpvisuhandler.Fd.akj && data == __global.Visuelembase.E.yd)
+                            if (previous.Source == __global.Cmpvisuhandler.EventKind.akj && data == __global.Visuelembase.E.yd)
                             {
                                 // The mask keeps the low 32 bits. For example, -1 is stored as
                                 // 4294967295.
@@ -334,7 +334,7 @@ public  virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.Elre
                             
                             // A repeated akr event overwrites the previous entry's flags, sequence
                             // and client, and replaces its payload. Its Area is left as it was.
-                            if (previous.Source == __global.Cmpvisuhandler.Fd.akr)
+                            if (previous.Source == __global.Cmpvisuhandler.EventKind.akr)
                             {
                                 previous.Flags = flags & 4294967295;
                                 previous.Sequence = sequence & 4294967295;

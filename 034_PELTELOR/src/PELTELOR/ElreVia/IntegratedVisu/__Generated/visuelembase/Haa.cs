@@ -126,7 +126,7 @@ public virtual bool ProcessPending(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCont
     this.Current = __global.Visuelembase.Ear.gut.GetCurrent(GlobalContext);
     // This loop consumes every leading event whose source is bkv. It hands each one to gqb.bkj
     // only when a client was found for it, then advances with guy.
-    while (!(this.Current == __global.Visuelembase.E.yd) && this.Current.Source == __global.Cmpvisuhandler.Fd.bkv)
+    while (!(this.Current == __global.Visuelembase.E.yd) && this.Current.Source == __global.Cmpvisuhandler.EventKind.bkv)
     {
         RefreshClient(GlobalContext);
         if (!(this.Client == __global.Visuelembase.E.yd))

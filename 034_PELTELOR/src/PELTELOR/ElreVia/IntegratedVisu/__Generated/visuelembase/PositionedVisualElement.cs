@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #region Implementation
       startPoint.X = Position.X;
       startPoint.Y = Position.Y;
-      if (Data.GlobalData.aho < __globalContext.Cmpvisuhandler.Fd.ala) {
+      if (Data.GlobalData.aho < __globalContext.Cmpvisuhandler.EventKind.ala) {
         endPoint.X = (short)(Position.X + Position.Extra1 - 1);
         endPoint.Y = (short)(Position.Y + Position.Extra2 - 1);
       } else {

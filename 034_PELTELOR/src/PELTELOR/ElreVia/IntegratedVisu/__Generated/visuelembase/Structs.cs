@@ -290,25 +290,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool __retval = default(bool);
-			if (message.Source == __globalContext.Cmpvisuhandler.Fd.akg || message.Source == __globalContext.Cmpvisuhandler.Fd.akh)
+			if (message.Source == __globalContext.Cmpvisuhandler.EventKind.akg || message.Source == __globalContext.Cmpvisuhandler.EventKind.akh)
 			{
 				__retval = true;
 				return __retval;
 			}
 			else
-				if (message.Source == __globalContext.Cmpvisuhandler.Fd.akm || message.Source == __globalContext.Cmpvisuhandler.Fd.akm)
+				if (message.Source == __globalContext.Cmpvisuhandler.EventKind.akm || message.Source == __globalContext.Cmpvisuhandler.EventKind.akm)
 			{
 				__retval = true;
 				return __retval;
 			}
 			else
-				if (message.Source == __globalContext.Cmpvisuhandler.Fd.bks || message.Source == __globalContext.Cmpvisuhandler.Fd.bkt || message.Source == __globalContext.Cmpvisuhandler.Fd.bku)
+				if (message.Source == __globalContext.Cmpvisuhandler.EventKind.bks || message.Source == __globalContext.Cmpvisuhandler.EventKind.bkt || message.Source == __globalContext.Cmpvisuhandler.EventKind.bku)
 			{
 				__retval = true;
 				return __retval;
 			}
 			else
-				if (message.Source == __globalContext.Cmpvisuhandler.Fd.bno || message.Source == __globalContext.Cmpvisuhandler.Fd.bkt || message.Source == __globalContext.Cmpvisuhandler.Fd.bnp)
+				if (message.Source == __globalContext.Cmpvisuhandler.EventKind.bno || message.Source == __globalContext.Cmpvisuhandler.EventKind.bkt || message.Source == __globalContext.Cmpvisuhandler.EventKind.bnp)
 			{
 				__retval = true;
 				return __retval;
@@ -384,15 +384,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool __retval = default(bool);
-			if ((object)command != __globalContext.Visuelembase.E.yd && command.Source == __globalContext.Cmpvisuhandler.Fd.aog)
+			if ((object)command != __globalContext.Visuelembase.E.yd && command.Source == __globalContext.Cmpvisuhandler.EventKind.aog)
 			{
 				HasEvent = true;
-				if (command.Flags == __globalContext.Cmpvisuhandler.Fd.aoh)
+				if (command.Flags == __globalContext.Cmpvisuhandler.EventKind.aoh)
 				{
 					CyclicState.IsFlagged = true;
 				}
 				else
-					if (command.Flags == __globalContext.Cmpvisuhandler.Fd.aoi)
+					if (command.Flags == __globalContext.Cmpvisuhandler.EventKind.aoi)
 				{
 					OnSuspend(GlobalContext);
 				}
@@ -666,7 +666,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				{
 					if (__globalContext.Visuelembase.gwr(client.Flags, 4, GlobalContext))
 					{
-						if (command.Source == __globalContext.Cmpvisuhandler.Fd.akr)
+						if (command.Source == __globalContext.Cmpvisuhandler.EventKind.akr)
 						{
 							__globalContext.Visuelembase.hqw(client, command, GlobalContext);
 						}

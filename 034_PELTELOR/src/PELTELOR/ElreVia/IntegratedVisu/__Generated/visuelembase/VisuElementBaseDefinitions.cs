@@ -871,7 +871,7 @@ public class TooltipController
 		// when ajk equals akp and agc is not E.yd.
 		if   (
 		      false
-		      || elementEvent.ajk == __globalcontext.Cmpvisuhandler.Fd.akp
+		      || elementEvent.ajk == __globalcontext.Cmpvisuhandler.EventKind.akp
 		      && !(elementEvent.agc == __globalcontext.Visuelembase.E.yd)
 		     )
 		{

@@ -137,7 +137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
 			
-			if(inputEvent.Source == __globalContext.Cmpvisuhandler.Fd.akg)
+			if(inputEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akg)
 			{
 				if(forwardEvent)
 				{
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					State.IsDropPending=false;
 				}
 			}
-			else if(inputEvent.Source == __globalContext.Cmpvisuhandler.Fd.akh)
+			else if(inputEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akh)
 			{
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent releaseEvent;
 				releaseEvent=inputEvent;
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 				}
 			}
-			else if(inputEvent.Source == __globalContext.Cmpvisuhandler.Fd.akj & State.HitTarget)
+			else if(inputEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akj & State.HitTarget)
 			{
 				ResetFlags(GlobalContext);
 				State.DragActive=true;

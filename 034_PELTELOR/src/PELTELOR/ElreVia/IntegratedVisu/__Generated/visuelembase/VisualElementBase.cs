@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             
             // An akp event that carries data shows the tooltip and returns without evaluating exs.
             // Every other event refreshes only when exs accepts it.
-            if (((visuEvent.Source == __global.Cmpvisuhandler.Fd.akp) && (visuEvent.Data != __global.Visuelembase.E.yd)))
+            if (((visuEvent.Source == __global.Cmpvisuhandler.EventKind.akp) && (visuEvent.Data != __global.Visuelembase.E.yd)))
             {
             this.ShowTooltip(visuEvent, GlobalContext);
             }

@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
-			result = (eventType == __globalContext.Cmpvisuhandler.Fd.akg || eventType == __globalContext.Cmpvisuhandler.Fd.akh);
+			result = (eventType == __globalContext.Cmpvisuhandler.EventKind.akg || eventType == __globalContext.Cmpvisuhandler.EventKind.akh);
 			return result;
 		} //end of IsTouchEvent
 		public virtual bool ForwardToVisuElement(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, long eventMask, int argument, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
 			// Counts as pending only for the akm source with nonzero Flags.
-			if (visuEvent.Source == __globalContext.Cmpvisuhandler.Fd.akm && visuEvent.Flags > 0)
+			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akm && visuEvent.Flags > 0)
 			{
 				result = true;
 			}
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				queued_event = candidate.hbw(GlobalContext);
 				// A queued event from the awi source ends dispatch and stays in the store, because
 				// hdh below is never reached.
-				if (queued_event.Source == __globalContext.Cmpvisuhandler.Fd.awi)
+				if (queued_event.Source == __globalContext.Cmpvisuhandler.EventKind.awi)
 				{
 					return result;
 				}
@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							opt_click_from_runtime = true;
 						}
-						else if (!(PendingEvent.Source == __globalContext.Cmpvisuhandler.Fd.awi))
+						else if (!(PendingEvent.Source == __globalContext.Cmpvisuhandler.EventKind.awi))
 						{
 							opt_click_from_runtime = true;
 						}
@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
-			result = (PendingEvent.Source == __globalContext.Cmpvisuhandler.Fd.bvf);
+			result = (PendingEvent.Source == __globalContext.Cmpvisuhandler.EventKind.bvf);
 			return result;
 		} //end of HasPendingTouch
 		public virtual void SyncVisuState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -674,7 +674,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			pt_fake.X = -32768;
 			pt_fake.Y = -32768;
 			ClientData.GlobalData.fhx.fia = false;
-			if (visuEvent.Source == __globalContext.Cmpvisuhandler.Fd.bpm)
+			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.bpm)
 			{
 				visuEvent.Flags = (uint)__globalContext.Visuelembase.hpl(pt_fake, GlobalContext);
 			}
@@ -685,11 +685,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			} //end of if 
 			// An event from the bpm source is followed at once by a copy with source akh and the
 			// same fake-point flags, so each such event reaches the visualisation as a pair.
-			if (visuEvent.Source == __globalContext.Cmpvisuhandler.Fd.bpm)
+			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.bpm)
 			{
 				up_event = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent.__getDeepCopy(GlobalContext);
 				up_event.Flags = (uint)__globalContext.Visuelembase.hpl(pt_fake, GlobalContext);
-				up_event.Source = (uint)__globalContext.Cmpvisuhandler.Fd.akh;
+				up_event.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.akh;
 				__globalContext.Visuelembase.hpm(Visualisation, ClientData, up_event, command, commandParam, GlobalContext);
 			} //end of if 
 			ClientData.GlobalData.exf.exp(visuEvent, GlobalContext);
@@ -749,7 +749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							mouse_did_leave = true;
 						}
-						if (up_event.Source == __globalContext.Cmpvisuhandler.Fd.akn && up_event.Flags > 0 && mouse_did_leave)
+						if (up_event.Source == __globalContext.Cmpvisuhandler.EventKind.akn && up_event.Flags > 0 && mouse_did_leave)
 						{
 							return;
 						}
@@ -785,10 +785,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 					}
 				}
-				if (__globalContext.Cmpvisuhandler.Fd.akm == event_up)
+				if (__globalContext.Cmpvisuhandler.EventKind.akm == event_up)
 				{
 					PELTELOR.ElreVia.ConvertedIECCode.LongWrapper leaveSourceWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0L);
-					DispatchEvent(command, commandParam, false, __globalContext.Cmpvisuhandler.Fd.awh, leaveSourceWrapper, GlobalContext);
+					DispatchEvent(command, commandParam, false, __globalContext.Cmpvisuhandler.EventKind.awh, leaveSourceWrapper, GlobalContext);
 				}
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper queueWrapper = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
 				bool hasQueueEntry = TryGetStoreEntry(queueWrapper, GlobalContext);
@@ -809,7 +809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 				PELTELOR.ElreVia.ConvertedIECCode.LongWrapper finalSourceWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0L);
 				// A final non-forced dispatch takes the head entry only if its source equals bvg.
-				DispatchEvent(command, commandParam, false, __globalContext.Cmpvisuhandler.Fd.bvg, finalSourceWrapper, GlobalContext);
+				DispatchEvent(command, commandParam, false, __globalContext.Cmpvisuhandler.EventKind.bvg, finalSourceWrapper, GlobalContext);
 			}
 		} //end of DispatchPendingEvents
 		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent BuildEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4 state, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper timestamp, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper coordinateA, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper coordinateB, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -820,15 +820,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// with.
 			if (state.Index == 1)
 			{
-				result.Source = (uint)__globalContext.Cmpvisuhandler.Fd.akg;
+				result.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.akg;
 			}
 			else if (state.Index == 2)
 			{
-				result.Source = (uint)__globalContext.Cmpvisuhandler.Fd.akj;
+				result.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.akj;
 			}
 			else if (state.Index == 3)
 			{
-				result.Source = (uint)__globalContext.Cmpvisuhandler.Fd.akh;
+				result.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.akh;
 			}
 			result.IsActive = true;
 			result.Flags = (uint)__globalContext.Visuelembase.hpl(state.Origin, GlobalContext);
@@ -953,7 +953,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			// Uses | and not ||, so both comparisons are evaluated. Events that match neither
 			// source fall back to the contact-kind test.
-			if (visuEvent.Source == __globalContext.Visuelembase.E.deu | visuEvent.Source == __globalContext.Cmpvisuhandler.Fd.akj)
+			if (visuEvent.Source == __globalContext.Visuelembase.E.deu | visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akj)
 			{
 				result = true;
 			}
@@ -980,16 +980,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			bool repeat = false;
 			__globalContext.Visuelembase.hsd(visuEvent, GlobalContext);
-			if (visuEvent.Source == __globalContext.Cmpvisuhandler.Fd.bnq || visuEvent.Source == __globalContext.Cmpvisuhandler.Fd.bnr)
+			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.bnq || visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.bnr)
 			{
 				ExecuteTouchToMouse(command, commandParam, visuEvent, GlobalContext);
 				repeat = true;
 			}
-			if (visuEvent.Source == __globalContext.Cmpvisuhandler.Fd.akg || visuEvent.Source == __globalContext.Cmpvisuhandler.Fd.akm)
+			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akg || visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akm)
 			{
 				ClientData.GlobalData.fih = ClientData.GlobalData.fig;
 			}
-			else if (visuEvent.Source == __globalContext.Cmpvisuhandler.Fd.akh || visuEvent.Source == __globalContext.Cmpvisuhandler.Fd.akn)
+			else if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akh || visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akn)
 			{
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper positionWrapper = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
 				bool isInside = ClientData.InputData.bnh.blw(visuEvent, positionWrapper, GlobalContext);

@@ -223,9 +223,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             if (object.ReferenceEquals(this.ParentLink, __globalContext.Visuelembase.E.yd) == false)
             {
                 // The event kind is matched by equality against three values from
-                // Cmpvisuhandler.Fd. Any other kind falls through and returns false without
+                // Cmpvisuhandler.EventKind. Any other kind falls through and returns false without
                 // resolving a position.
-                if (elementEvent.ajk == __globalContext.Cmpvisuhandler.Fd.akj)
+                if (elementEvent.ajk == __globalContext.Cmpvisuhandler.EventKind.akj)
                 {
                     // The position is resolved inside each branch, so ResolveValue runs only for a
                     // recognised kind and clientData is read only then.
@@ -236,13 +236,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     // This branch and the next both call aoa and differ only in the first
                     // argument, false here and true there, so swapping the branches flips that
                     // flag.
-                    if (elementEvent.ajk == __globalContext.Cmpvisuhandler.Fd.akg)
+                    if (elementEvent.ajk == __globalContext.Cmpvisuhandler.EventKind.akg)
                     {
                         rtrn = this.ParentLink.aoa(false, 0, this.ResolveValue(elementEvent, clientData, GlobalContext), clientData, GlobalContext);
                     }
                     else
                     {
-                        if (elementEvent.ajk == __globalContext.Cmpvisuhandler.Fd.akh)
+                        if (elementEvent.ajk == __globalContext.Cmpvisuhandler.EventKind.akh)
                         {
                             rtrn = this.ParentLink.aoa(true, 0, this.ResolveValue(elementEvent, clientData, GlobalContext), clientData, GlobalContext);
                         }

@@ -676,7 +676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual void fwt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc dyl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gcd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			dyl.__aff = gcd;
-			dyl.ajk = ((__global.Cmpvisuhandler.Fd.aks & 4294967295));
+			dyl.ajk = ((__global.Cmpvisuhandler.EventKind.aks & 4294967295));
 		}
 		
 		/// <summary>
@@ -1083,10 +1083,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				if (seo.dxl.abw) {
 					ux = true;
-					if ((vk.ajk == __global.Cmpvisuhandler.Fd.awi)) {
+					if ((vk.ajk == __global.Cmpvisuhandler.EventKind.awi)) {
 						ux = false;
 					}
-					if ((vk.ajk == __global.Cmpvisuhandler.Fd.akp)) {
+					if ((vk.ajk == __global.Cmpvisuhandler.EventKind.akp)) {
 						ux = false;
 					}
 					return ux;
@@ -1256,7 +1256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
 					if (seo.dxl.abw) {
 						ux = true;
-						if ((vk.ajk == __global.Cmpvisuhandler.Fd.awi)) {
+						if ((vk.ajk == __global.Cmpvisuhandler.EventKind.awi)) {
 							ux = false;
 						}
 						return ux;
@@ -1265,7 +1265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				qca = this.cpy(GlobalContext);
 				if (((qca != __global.Visuelembase.E.yd) 
-							&& (vk.ajk == __global.Cmpvisuhandler.Fd.akg))) {
+							&& (vk.ajk == __global.Cmpvisuhandler.EventKind.akg))) {
 					this.cpz(qca, GlobalContext);
 					ux = true;
 					return ux;

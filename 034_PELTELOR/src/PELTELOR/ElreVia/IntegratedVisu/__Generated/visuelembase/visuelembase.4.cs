@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// the position stays as it is. Later events measure the drag from this point. The
 			// values are stored as Int16, so Convert.ToInt16 throws if a converted coordinate
 			// falls outside the Int16 range.
-			if ( ( inputEvent.ajk == InternalContext.Cmpvisuhandler.Fd.bvf ) )
+			if ( ( inputEvent.ajk == InternalContext.Cmpvisuhandler.EventKind.bvf ) )
 			{
 				this.ieb.ied = Convert.ToInt16( this.htd.agg.ahg.bzj( position.X, GlobalContext ) );
 				this.ieb.iee = Convert.ToInt16( this.htd.agg.ahg.cgf( position.Y, GlobalContext ) );

@@ -478,7 +478,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// returns 0.
 				if ( ! (clientData.GlobalData.fiq) )
 				{
-					if (((paintEvent.Source == globals.Cmpvisuhandler.Fd.akn)) | ((paintEvent.Source == globals.Cmpvisuhandler.Fd.akh)))
+					if (((paintEvent.Source == globals.Cmpvisuhandler.EventKind.akn)) | ((paintEvent.Source == globals.Cmpvisuhandler.EventKind.akh)))
 					{
 						clientData.GlobalData.fis = true;
 					}
@@ -494,13 +494,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// back with its original source even though it is rewritten below; cxn is true
 				// only for the duration of that processing.
 				savedSource = paintEvent.Source & 4294967295L;
-				if (paintEvent.Source == globals.Cmpvisuhandler.Fd.akn )
+				if (paintEvent.Source == globals.Cmpvisuhandler.EventKind.akn )
 				{
-					paintEvent.Source = globals.Cmpvisuhandler.Fd.akh & 4294967295L; 
+					paintEvent.Source = globals.Cmpvisuhandler.EventKind.akh & 4294967295L; 
 				}
 				else
 				{
-					paintEvent.Source = globals.Cmpvisuhandler.Fd.akg & 4294967295L; 
+					paintEvent.Source = globals.Cmpvisuhandler.EventKind.akg & 4294967295L; 
 				}
 				clientData.InputData.cxn = true;
 				// Painting is skipped when the rewritten source already equals currentMode.
@@ -514,11 +514,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					paintEvent.Sequence = ((paintEvent.Sequence | globals.Visuelembase.E.ctq) & 4294967295L);
 					// For an akg source, hpm is called first with the akj source and then again
 					// with akg, so the element is painted in both modes.
-					if (paintEvent.Source == globals.Cmpvisuhandler.Fd.akg )
+					if (paintEvent.Source == globals.Cmpvisuhandler.EventKind.akg )
 					{
-						paintEvent.Source = globals.Cmpvisuhandler.Fd.akj & 4294967295L; 
+						paintEvent.Source = globals.Cmpvisuhandler.EventKind.akj & 4294967295L; 
 						globals.Visuelembase.hpm(visualisation, clientData, paintEvent, command, 0, GlobalContext);
-						paintEvent.Source = globals.Cmpvisuhandler.Fd.akg & 4294967295L; 
+						paintEvent.Source = globals.Cmpvisuhandler.EventKind.akg & 4294967295L; 
 					}
 					globals.Visuelembase.hpm(visualisation, clientData, paintEvent, command, 0, GlobalContext);
 					if (clientData.InputData.afc.fte(GlobalContext))

@@ -1063,7 +1063,7 @@ else
                     // Outside a drag, only this event source is forwarded with its point resolved
                     // against the element bounds. Nothing here sets isDragging or
                     // selectedPointIndex.
-                    if (inputEvent.Source == __GlobalContext.Cmpvisuhandler.Fd.akg)
+                    if (inputEvent.Source == __GlobalContext.Cmpvisuhandler.EventKind.akg)
                     {
                         point = __GlobalContext.Visuelembase.Bv(inputEvent, GlobalContext);
                         point = Data.GlobalData.ahg.ResolveVisuHandle(point, GlobalContext);
@@ -1075,7 +1075,7 @@ else
                 }
                 // Without explicit parentheses, & binds tighter than |. A release ends a drag only
                 // while dragging, but leaving the area ends it in any case.
-                if (inputEvent.Source == __GlobalContext.Cmpvisuhandler.Fd.akh & isDragging | leftArea)
+                if (inputEvent.Source == __GlobalContext.Cmpvisuhandler.EventKind.akh & isDragging | leftArea)
                 {
                     // A zero timestamp marks the series as changed by this element.
                     dataSeries.Timestamp = 0L;

@@ -2597,7 +2597,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		// Events of these two sources go straight to the input owner and never reach the child
 		// screen.
 		if ((! ((Object)Owner2 == __globalContext.Visuelembase.E.yd)) &&((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.E.dew)
-				 || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.Fd.aks))) {
+				 || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.aks))) {
 			__result = Owner2.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), Data, this, LastIndex, GlobalContext);
 			return __result;
 		} // if
@@ -2607,8 +2607,8 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		// Focused or enabled-toggle frames pass no input to the active screen.
 		if ((! Toggle.IsEnabled) && (! (Toggle.IsFocused))) {
     			tastNotThrough = (IsActive6) & 
-    					 ((((__globalContext.Visuelembase.exs(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), GlobalContext)) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.Fd.bvf))));
-    			lockedVp = IsActive(GlobalContext)&!((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.Fd.bvf) | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.Fd.akg));
+    					 ((((__globalContext.Visuelembase.exs(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), GlobalContext)) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.bvf))));
+    			lockedVp = IsActive(GlobalContext)&!((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.bvf) | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.akg));
     			keyNotLegal = (lockedVp) | 
     						!(((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Sequence&__globalContext.Visuelembase.E.ctp) == 0));
 

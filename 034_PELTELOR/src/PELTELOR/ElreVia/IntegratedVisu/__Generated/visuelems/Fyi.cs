@@ -2499,7 +2499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (((this.frp.ue == false) && (this.frp.agy == false)))
             {
                 /* ReduceRect */
-                reduceRect = this.ggv & (__globalContext.Visuelembase.dfb((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk, GlobalContext) | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.Fd.bvf);
+                reduceRect = this.ggv & (__globalContext.Visuelembase.dfb((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk, GlobalContext) | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvf);
                 // With a reduced hit area (ggv), pointer events outside the frame rectangle are
                 // dropped before anything else sees them.
                 if (reduceRect)
@@ -2576,20 +2576,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.gmi(null, GlobalContext);
 
                 }
-                if (((retVal == false) && ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk).ajk == __globalContext.Cmpvisuhandler.Fd.bvf) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk).ajk == __globalContext.Cmpvisuhandler.Fd.bvg))))
+                if (((retVal == false) && ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvf) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvg))))
                 {
                     rect = this.gjs(GlobalContext);
                     p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).aff, GlobalContext);
                     p2 = this.ami.agg.ahg.sy(p1, GlobalContext);
                     // A drag starts only on pointer-down inside the frame rectangle. A pointer-up
                     // ends an active drag.
-                    if ((((this.fyq != __globalContext.Visuelembase.E.yd) && __globalContext.Visuelembase.Cj(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.Fd.bvf)))
+                    if ((((this.fyq != __globalContext.Visuelembase.E.yd) && __globalContext.Visuelembase.Cj(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvf)))
                     {
                         retVal = this.gje(p1, GlobalContext);
                     }
                     else
                     {
-                        if ((((this.fyq != __globalContext.Visuelembase.E.yd) && this.fyq.fyx) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.Fd.bvg)))
+                        if ((((this.fyq != __globalContext.Visuelembase.E.yd) && this.fyq.fyx) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvg)))
                         {
                             this.giu(GlobalContext);
                         }

@@ -731,7 +731,7 @@ this.LastIndex = lastIndex.value;
 						// Row selection by point is tried only inside the element bounds, while
 						// scrolling, and for events from source akg. If no row is selected that
 						// way, an alarm row lookup is tried next.
-						if (Global.Visuelembase.Cl(eventPoint,area,GlobalContext) & this.IsScrolling(GlobalContext) && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == Global.Cmpvisuhandler.Fd.akg)
+						if (Global.Visuelembase.Cl(eventPoint,area,GlobalContext) & this.IsScrolling(GlobalContext) && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == Global.Cmpvisuhandler.EventKind.akg)
 						{
 							localPoint = this.Data.GlobalData.ChartMath.CloneVisual(eventPoint,GlobalContext);
 							if (this.TrySelectRowAt(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source,localPoint,GlobalContext))

@@ -3023,7 +3023,7 @@ public void SetErrorText(string stError)
 				result = true;
 				return result;
 			}
-			else if ( ! result & (visuEvent.Source == globals.Cmpvisuhandler.Fd.bvf | visuEvent.Source == globals.Cmpvisuhandler.Fd.bvg) ) {
+			else if ( ! result & (visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvf | visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvg) ) {
 				oldVirtualFrame = globals.Visuelembase.Cg( this.amh, GlobalContext);
 				
 				movement = globals.Visuelembase.ext( visuEvent.Flags, GlobalContext);
@@ -3032,12 +3032,12 @@ public void SetErrorText(string stError)
 				
 				// bvf inside the frame starts a copy, and bvg while vfm is set ends it through
 				// ResetSelection.
-				if ( globals.Visuelembase.Cj(movement, oldVirtualFrame, GlobalContext) & visuEvent.Source == globals.Cmpvisuhandler.Fd.bvf ) {
+				if ( globals.Visuelembase.Cj(movement, oldVirtualFrame, GlobalContext) & visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvf ) {
 					this.SelectionState.vfk.veb = true;
 					
 					result = this.TryCopyElement(movement, GlobalContext);
 				}
-				else if ( this.SelectionState.vfk.vfm & visuEvent.Source == globals.Cmpvisuhandler.Fd.bvg ) {
+				else if ( this.SelectionState.vfk.vfm & visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvg ) {
 					this.SelectionState.vfk.veb = false;
 					
 					this.ResetSelection(GlobalContext);

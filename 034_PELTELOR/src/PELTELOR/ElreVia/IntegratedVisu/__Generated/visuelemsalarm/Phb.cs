@@ -2531,20 +2531,20 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
           return handled;
         }
 
-        if (!handled & (vk.ajk == context.Cmpvisuhandler.Fd.bvf | vk.ajk == context.Cmpvisuhandler.Fd.bvg))
+        if (!handled & (vk.ajk == context.Cmpvisuhandler.EventKind.bvf | vk.ajk == context.Cmpvisuhandler.EventKind.bvg))
         {
           bounds = context.Visuelembase.Cg(amh, GlobalContext);
           position = context.Visuelembase.diz(vk.aff, GlobalContext);
           position = ami.agg.ahg.sy(position, GlobalContext);
           // A press (bvf) inside the element builds the fixed-area layout. A bvg event outside it
           // releases the layout when pml is set.
-          if (context.Visuelembase.Cj(position, bounds, GlobalContext) & vk.ajk == context.Cmpvisuhandler.Fd.bvf)
+          if (context.Visuelembase.Cj(position, bounds, GlobalContext) & vk.ajk == context.Cmpvisuhandler.EventKind.bvf)
           {
             handled = qwh(position, GlobalContext);
           }
           else
           {
-            if (gox.pnq.pml & vk.ajk == context.Cmpvisuhandler.Fd.bvg)
+            if (gox.pnq.pml & vk.ajk == context.Cmpvisuhandler.EventKind.bvg)
             {
               qwp (GlobalContext);
             }

@@ -2121,16 +2121,16 @@ this.tmn(vk, GlobalContext);
 retValue = (bool)(true);
 return retValue;
 }
-if((!retValue) & ((vk.ajk == f.Cmpvisuhandler.Fd.bvf) | (vk.ajk == f.Cmpvisuhandler.Fd.bvg))) {
+if((!retValue) & ((vk.ajk == f.Cmpvisuhandler.EventKind.bvf) | (vk.ajk == f.Cmpvisuhandler.EventKind.bvg))) {
 frame = f.Visuelembase.Cg(amh, GlobalContext);
 point = f.Visuelembase.dvl(vk.aff, GlobalContext);
 // The point is converted into element coordinates before the hit test against the unscaled frame.
 point = ami.agg.ahg.sy(point, GlobalContext);
-if((f.Visuelembase.Cj(point, frame, GlobalContext)) & (vk.ajk == f.Cmpvisuhandler.Fd.bvf))
+if((f.Visuelembase.Cj(point, frame, GlobalContext)) & (vk.ajk == f.Cmpvisuhandler.EventKind.bvf))
 {
 retValue = (bool)(this.tmm(point, GlobalContext));
 } else {
-if((hvc.ryl.rxd) & (vk.ajk == f.Cmpvisuhandler.Fd.bvg)) {
+if((hvc.ryl.rxd) & (vk.ajk == f.Cmpvisuhandler.EventKind.bvg)) {
 tlh(GlobalContext);
 }
 }

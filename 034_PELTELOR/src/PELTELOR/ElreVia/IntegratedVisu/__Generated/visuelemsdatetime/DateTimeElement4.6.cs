@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 globals.Visuelembase.mth(this.Data, GlobalContext);
                 // (* --- release variables ---- *)
                 HasHit = false;
-                if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.Fd.akg)) {
+                if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.akg)) {
                     // (* --- get the bounding box of platform/pc specific mouse coordinates of the event ---- *)
                     point = globals.Visuelembase.Bv(((VisuEvent)(structEvent)), GlobalContext);
                     // (* --- convert into logical system ---- *)
@@ -413,7 +413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                 }
                 else {
-                    if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.Fd.akh)) {
+                    if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.akh)) {
                         Calendar.LeftArrowPressed = false;
                         Calendar.RightArrowPressed = false;
                         Calendar.Focus = -1;
@@ -425,7 +425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         }
                     }
                     else {
-                        if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.Fd.akj)) {
+                        if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.akj)) {
                             point = globals.Visuelembase.Bv(((VisuEvent)(structEvent)), GlobalContext);
                             point = global::ami.agg.ChartMath.sy(point, GlobalContext);
                             if (globals.Visuelemsdatetime.zdv(point, this.Position, GlobalContext)) {

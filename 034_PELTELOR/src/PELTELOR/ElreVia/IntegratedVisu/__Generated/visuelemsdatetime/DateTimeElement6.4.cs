@@ -269,17 +269,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			VisuPoint point;
 
 			if (IsDropdownOpen(GlobalContext)) { 
-				if (visuEvent.Source == __global.Cmpvisuhandler.Fd.awh) { 
+				if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.awh) { 
 					result = true;
 					return result;
 				}
 
-				if ((visuEvent.Source == __global.Cmpvisuhandler.Fd.bvf) | (visuEvent.Source == __global.Cmpvisuhandler.Fd.bvg)) { 
+				if ((visuEvent.Source == __global.Cmpvisuhandler.EventKind.bvf) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.bvg)) { 
 					result = true;
 					return result;
 				}
 
-				if ((visuEvent.Source == __global.Cmpvisuhandler.Fd.akg) | (visuEvent.Source == __global.Cmpvisuhandler.Fd.akh) | (visuEvent.Source == __global.Cmpvisuhandler.Fd.akj)) { 
+				if ((visuEvent.Source == __global.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akh) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akj)) { 
 					point = __global.Visuelembase.Bv(visuEvent, GlobalContext);
 					point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
 					// A pointer inside the footer goes to the calendar; a press outside it closes
@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 									}
 								}
 							}
-						} else if (visuEvent.Source == __global.Cmpvisuhandler.Fd.akg) { 
+						} else if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akg) { 
 							if (Host.Footer.ywr(GlobalContext)) { 
 								IsVisible(GlobalContext);
 								if (IsReadOnly) { 
@@ -327,7 +327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							}
 						}
 					} else { 
-						if (visuEvent.Source == __global.Cmpvisuhandler.Fd.akg) { 
+						if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akg) { 
 							IsVisible(GlobalContext);
 							__global.Visuelembase.kiy(true, visuEvent, Data, this, GlobalContext);
 							if (IsReadOnly) { 
@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							}
 							State.SelectedItem = (short) (Column - 1);
 							result = true;
-						} else if (visuEvent.Source == __global.Cmpvisuhandler.Fd.akh) { 
+						} else if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akh) { 
 							// Release outside the footer is consumed only once after a change,
 							// because the dirty flag is cleared here.
 							if (State.IsDirty) { 

@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						ami.agg.ahg.ss(rag.jvx, GlobalContext);
 					}
 				}
-				if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.Fd.awh)
+				if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.awh)
 				{
 					{
 						handled = true;
@@ -47,12 +47,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						return handled;
 					}
 				}
-				if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.Fd.akg | vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.Fd.akh | vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.Fd.akj)
+				if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg | vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akh | vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akj)
 				{
 					{
 						point = PELTELOR_OPER.Visuelembase.Bv(vk, GlobalContext);
 						point = ami.agg.ahg.sy(point, GlobalContext);
-						if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.Fd.akg)
+						if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 						{
 							{
 								// On the first press, while rno is 0, the popup rectangle is
@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								else
 								{
 									{
-										if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.Fd.akg)
+										if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 										{
 											{
 												if (rlk.rlv.rcu(GlobalContext)) 
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							{
 								// A press outside the popup closes it and resets the field
 								// selection, and counts as handled.
-								if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.Fd.akg)
+								if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 								{
 									{
 										if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) != 0)

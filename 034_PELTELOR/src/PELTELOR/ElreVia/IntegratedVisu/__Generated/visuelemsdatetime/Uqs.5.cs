@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Boolean isActive = false;
             Fx self = this;
             handled = false;
-            if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.Fd.awi)
+            if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.awi)
             {
                 if (context.Visuelembase.Gh((Fc)inputEvent, ust, resizePoint, GlobalContext))
                 {
@@ -349,7 +349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             if (!(gxr.ue | gxr.agy))
             {
                 isActive = ami.agg.dsz;
-                if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.Fd.akm)
+                if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.akm)
                 {
                     // Up and Down keys change the value only while a part is selected, that is,
                     // while utd is not -1.
@@ -380,7 +380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 else
                 {
-                    if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.Fd.awh)
+                    if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.awh)
                     {
                         if (uwr(GlobalContext) | uxf(GlobalContext))
                         {
@@ -404,13 +404,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     else
                     {
-                        if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.Fd.akg)
+                        if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.akg)
                         {
                             handled = uwb((Fc)inputEvent, isActive, GlobalContext);
                         }
                         else
                         {
-                            if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.Fd.akh)
+                            if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.akh)
                             {
                                 if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) == 0)
                                 {

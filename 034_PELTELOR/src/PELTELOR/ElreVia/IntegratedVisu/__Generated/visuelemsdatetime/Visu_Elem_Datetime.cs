@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             RETVAL0 = false;
             // Events of type awi always return false. After a hit found by Gh they set the unit
             // rkx and relayout. The button part also receives them when hwe.baq is set.
-            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.Fd.awi)) {
+            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.EventKind.awi)) {
                 if (_Global.Visuelembase.Gh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)), this.rkw, position, GlobalContext)) {
                     this.rkw = -1;
                     this.rky = false;
@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // All other events are ignored while fpn.ue or fpn.agy is set.
             if ((!this.fpn.ue && !this.fpn.agy)) {
                 clientFlag = this.ami.agg.deg;
-                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.Fd.akm)) {
+                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.EventKind.akm)) {
                     // Codes 38 and 40 reach rqf and rpq only while a part is selected, meaning rlg
                     // is not -1. Codes 37, 39 and 9 reach rob only while the rre bit is set.
                     if ((this.rag.rlg != -1)) {
@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                 }
                 else {
-                    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.Fd.awh)) {
+                    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.EventKind.awh)) {
                         // Here too the single | always calls both rpw and rqk.
                         if ((this.rpw(GlobalContext) | this.rqk(GlobalContext))) {
                             // With rre clear, codes 13, 37, 39 and 9 end in rpt and report not
@@ -172,11 +172,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         }
                     }
                     else {
-                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.Fd.akg)) {
+                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.EventKind.akg)) {
                             RETVAL0 = this.ron(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)), clientFlag, GlobalContext);
                         }
                         else {
-                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.Fd.akh)) {
+                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.EventKind.akh)) {
                                 if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rrg) == 0)) {
                                     // bbn runs only when rrg is clear and this element is the one
                                     // held in agg.bcb.

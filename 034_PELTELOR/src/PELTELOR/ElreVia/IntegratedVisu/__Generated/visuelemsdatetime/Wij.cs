@@ -12,12 +12,12 @@ bool handled=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw selectedDate=new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw(GlobalContext);
 if (wnd(GlobalContext)){
-if (vk.ajk==__globalContext__.Cmpvisuhandler.Fd.awh){
+if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.awh){
 handled=true;
 return handled;}
-if (vk.ajk==__globalContext__.Cmpvisuhandler.Fd.akg
-   | vk.ajk==__globalContext__.Cmpvisuhandler.Fd.akh
-   | vk.ajk==__globalContext__.Cmpvisuhandler.Fd.akj){
+if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akg
+   | vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akh
+   | vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akj){
 position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
 position=ami.agg.ahg.sy(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, wkz.wlf.amg, GlobalContext)){
@@ -46,20 +46,20 @@ wmx(vym.wku, vym.wkv, vym.wkw, GlobalContext);
 wnx(vym.wku, vym.wkv, vym.wkw, GlobalContext);
 if (wli){
 woh(GlobalContext);}}}}
-else{if (vk.ajk==__globalContext__.Cmpvisuhandler.Fd.akg){if (wkz.wlf.wbj(GlobalContext)){
+else{if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akg){if (wkz.wlf.wbj(GlobalContext)){
 cqs(GlobalContext);
 if (wli){
 woh(GlobalContext);}
 vym.wkx=(short)(wkm-1);
 }}}}
-else{if (vk.ajk==__globalContext__.Cmpvisuhandler.Fd.akg){
+else{if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akg){
 cqs(GlobalContext);
 __globalContext__.Visuelembase.ixd(true, vk, ami, this, GlobalContext);
 if (wli){
 woh(GlobalContext);}
 vym.wkx=(short)(wkm-1);
 handled=true;}
-else{if (vk.ajk==__globalContext__.Cmpvisuhandler.Fd.akh){if (vym.lhd){
+else{if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akh){if (vym.lhd){
 handled=true;
 vym.lhd=false;}}}}}}
 return handled;} 

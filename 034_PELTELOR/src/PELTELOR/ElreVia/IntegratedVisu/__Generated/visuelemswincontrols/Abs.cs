@@ -431,16 +431,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public virtual short ggi(long dqr, IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;short 			Result=((short)(0));
 			short 			flu=((short)(0));
-			if(((dqr))==h.Cmpvisuhandler.Fd.akg){
+			if(((dqr))==h.Cmpvisuhandler.EventKind.akg){
 				flu=h.Visuelemswincontrols.Abv.gck;
 			}
-			else if(((dqr))==h.Cmpvisuhandler.Fd.akh){
+			else if(((dqr))==h.Cmpvisuhandler.EventKind.akh){
 				flu=h.Visuelemswincontrols.Abv.gco;
 			}
-			else if(((dqr))==h.Cmpvisuhandler.Fd.aks){
+			else if(((dqr))==h.Cmpvisuhandler.EventKind.aks){
 				flu=h.Visuelemswincontrols.Abv.gci;
 			}
-			else if(((dqr))==h.Cmpvisuhandler.Fd.akj){
+			else if(((dqr))==h.Cmpvisuhandler.EventKind.akj){
 				flu=h.Visuelemswincontrols.Abv.gcn;
 			}
 			else{
@@ -633,7 +633,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fmu=((short)(0));
 			short 			fmv=((short)(0));
 			if(ghb(GlobalContext)){
-				if((dqr)==h.Cmpvisuhandler.Fd.akg){
+				if((dqr)==h.Cmpvisuhandler.EventKind.akg){
 					if(gfy(GlobalContext)){
 						fms=glb(GlobalContext);
 					}
@@ -1428,12 +1428,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			ChildSlots 			fzc=new ChildSlots(GlobalContext);
 			IVisualElementIEC 			fzd=((IVisualElementIEC)null);
 			IVisualElementIEC 			fze=((IVisualElementIEC)null);
-			if(((vk.ajk))==h.Cmpvisuhandler.Fd.akg){
+			if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akg){
 				gdk.gdv=gbu.X;
 				gdk.gdw=gbu.Y;
 			}
 			else{
-				if(((vk.ajk))==h.Cmpvisuhandler.Fd.akj){
+				if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akj){
 					if(gdk.gdt!=h.Visuelemswincontrols.Abv.gck || ((gdk.gdv!=gbu.X) || ((gdk.gdw!=gbu.Y)))){
 						
 						gdk.gdv=0;
@@ -1441,13 +1441,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					}
 				}
 			}
-			if(((vk.ajk))==h.Cmpvisuhandler.Fd.akl){
+			if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akl){
 				gbu.X=gdk.gdv;
 				gbu.Y=gdk.gdw;
 				gke.__MOVE(ami.agg.ahg.sy(gbu,GlobalContext),GlobalContext);
-				vk.ajk=((h.Cmpvisuhandler.Fd.akh)&4294967295);
+				vk.ajk=((h.Cmpvisuhandler.EventKind.akh)&4294967295);
 			}
-			if(((vk.ajk))==h.Cmpvisuhandler.Fd.akj){
+			if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akj){
 				gdk.gdx=gbu.X;
 				gdk.gdy=gbu.Y;
 			}
@@ -1458,7 +1458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				return Result;
 			}
 			else{
-				if(h.Visuelembase.Cl(gbu,fzc,GlobalContext)&&((vk.ajk)!=h.Cmpvisuhandler.Fd.akg)){
+				if(h.Visuelembase.Cl(gbu,fzc,GlobalContext)&&((vk.ajk)!=h.Cmpvisuhandler.EventKind.akg)){
 					Fc 			fzh=vk;
 					ami.agk.bnh.blv(this,fzh,GlobalContext);
 					Fc 			fzi=vk;
@@ -1597,7 +1597,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fho=((short)(0));
 			short 			fhp=((short)(0));
 			if(gjb(GlobalContext)){
-				if((dqr)==h.Cmpvisuhandler.Fd.akg){
+				if((dqr)==h.Cmpvisuhandler.EventKind.akg){
 					fhm=glr(gbe,GlobalContext);
 					fhn=(ChildSlots)fhm.amh.__getDeepCopy(GlobalContext);
 					fho=fhn.Items[h.Visuelembase.E.apr].vg;
@@ -2096,7 +2096,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(h.Visuelembase.Cl(fml,fmn,GlobalContext) &&goj(GlobalContext)&& !(fmo)){
 					fmm=ami.agg.ahg.sy(fml,GlobalContext);
 					get=((bool)(true));
-					if(((vk.ajk))==h.Cmpvisuhandler.Fd.akg){
+					if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akg){
 						
 						IntWrapper fmy=new IntWrapper();
 						fmy.value=fmw;
@@ -2118,11 +2118,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fms=ggi(vk.ajk,GlobalContext);
 						// A release on the same cell that was pressed is ignored. The press
 						// already produced the callbacks.
-						if(((gdk.gdt)==h.Visuelemswincontrols.Abv.gck) && ((vk.ajk)==h.Cmpvisuhandler.Fd.akj) &&fmq==gdk.gdr &&fmr==gdk.gds){
+						if(((gdk.gdt)==h.Visuelemswincontrols.Abv.gck) && ((vk.ajk)==h.Cmpvisuhandler.EventKind.akj) &&fmq==gdk.gdr &&fmr==gdk.gds){
 							
 							return Result;
 						}
-						if(((vk.ajk))==h.Cmpvisuhandler.Fd.akj){
+						if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akj){
 							
 							fmx=(Dz)fmu.GetClientData(GlobalContext);
 							if(((fmx))!=h.Visuelembase.E.yd){
@@ -2147,7 +2147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						else{
 							// A press followed by a release on the same cell, and not on a
 							// scrollbar, sends both the release and the click code.
-							if((gdk.gdt)==h.Visuelemswincontrols.Abv.gck &&(vk.ajk)==h.Cmpvisuhandler.Fd.akh){
+							if((gdk.gdt)==h.Visuelemswincontrols.Abv.gck &&(vk.ajk)==h.Cmpvisuhandler.EventKind.akh){
 								
 								if(!(fmo)&&!((gbc.dvv.ue))){
 									fmn=ami.agg.ahg.re(gbc.amh,GlobalContext);
@@ -2176,7 +2176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								}
 							}
 						}
-						if(!(fmo)&&((((vk.ajk))==h.Cmpvisuhandler.Fd.akg))){
+						if(!(fmo)&&((((vk.ajk))==h.Cmpvisuhandler.EventKind.akg))){
 							
 							gmb(((bool)(true)),fmq,GlobalContext);
 							gma(((bool)(true)),fmr,GlobalContext);
@@ -2193,13 +2193,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								
 								fmp=ghi(vk.ajk,fml,fmm,GlobalContext);
 							}
-							if(!(fmp)&&((((vk.ajk))==h.Cmpvisuhandler.Fd.akg))){
+							if(!(fmp)&&((((vk.ajk))==h.Cmpvisuhandler.EventKind.akg))){
 								
 								gmb(((bool)(true)),fmq,GlobalContext);
 								gma(((bool)(true)),fmr,GlobalContext);
 							}
 						}
-						if(((vk.ajk))==h.Cmpvisuhandler.Fd.akj){
+						if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akj){
 							
 							IntWrapper fne=new IntWrapper();
 							fne.value=fmw;
@@ -2212,7 +2212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					// clears the selection.
 					if(!(fmp)){
 						
-						if(!(fmo)&&((((vk.ajk))==h.Cmpvisuhandler.Fd.akg))){
+						if(!(fmo)&&((((vk.ajk))==h.Cmpvisuhandler.EventKind.akg))){
 							
 							fmn=ami.agg.ahg.re(amh,GlobalContext);
 							if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){

@@ -2375,7 +2375,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// flags, and only while the drop-down is shown (ItemData.pff).
 			if(!this.Toggle.IsEnabled&!this.Toggle.IsFocused&this.ItemData.pff)
 			{
-				if(visuEvent.Source == global.Cmpvisuhandler.Fd.akn && visuEvent.Sequence == 0L)
+				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akn && visuEvent.Sequence == 0L)
 				{
 					// With source akn, sequence 0 and flags 27, the event closes the list and
 					// resets the selection state. It is reported as handled so it is not processed
@@ -2405,7 +2405,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if(!result)
 				{
-					if(visuEvent.Source == global.Cmpvisuhandler.Fd.akg)
+					if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
 					{
 						if(!(this.ValueSource == global.Visuelembase.E.yd))
 						{
@@ -2487,7 +2487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				// Events from bvf and bvg sources are always claimed while the list is open, so
 				// nothing under the list reacts to them.
-				if(this.State.pff && (visuEvent.Source == global.Cmpvisuhandler.Fd.bvf|visuEvent.Source == global.Cmpvisuhandler.Fd.bvg))
+				if(this.State.pff && (visuEvent.Source == global.Cmpvisuhandler.EventKind.bvf|visuEvent.Source == global.Cmpvisuhandler.EventKind.bvg))
 				{
 					result=true;
 				}
@@ -2669,7 +2669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				point=global.Visuelembase.Bv(visuEvent,GlobalContext);
 				point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
 				global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
-				if(visuEvent.Source == global.Cmpvisuhandler.Fd.akg)
+				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
 				{
 					// A press inside the closed box opens the list. The order matters: the items
 					// are synced before the visible region is computed, and the position is
@@ -2708,7 +2708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
 					}
 				}
-				else if(visuEvent.Source == global.Cmpvisuhandler.Fd.akh)
+				else if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akh)
 				{
 					if(this.Data.InputData.bnh.bma(this.Core.ContentElement,visuEvent,GlobalContext))
 					{
@@ -2851,7 +2851,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			// Older client versions (aho below ala) use inclusive bottom-right corners, so 1 is
 			// subtracted. For example, X 100 and width 50 give 149 instead of 150.
-			if(this.Data.GlobalData.aho < global.Cmpvisuhandler.Fd.ala)
+			if(this.Data.GlobalData.aho < global.Cmpvisuhandler.EventKind.ala)
 			{
 				bottomRight.X=(short)(this.Position.X+this.Position.Extra1-1);
 				bottomRight.Y=(short)(this.Position.Y+this.Position.Extra2-1);

@@ -2997,7 +2997,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					
 					point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
 					
-					if (visuEvent.Source == globals.Cmpvisuhandler.Fd.akn && visuEvent.Sequence == 0)
+					if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akn && visuEvent.Sequence == 0)
 					{
 							// Source akn with sequence 0 and flags 27 closes the list without
 							// choosing a value.
@@ -3033,13 +3033,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 					}
 					
-					if ((visuEvent.Source == globals.Cmpvisuhandler.Fd.bvf) | (visuEvent.Source == globals.Cmpvisuhandler.Fd.bvg))
+					if ((visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvf) | (visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvg))
 					{
 							result = true;
 					}
 					if (!result)
 					{
-							if ((visuEvent.Source == globals.Cmpvisuhandler.Fd.akg))
+							if ((visuEvent.Source == globals.Cmpvisuhandler.EventKind.akg))
 							{
 									if (!((Object)ValueBinding == globals.Visuelembase.E.yd) & !(IsListBoxActive(GlobalContext) & globals.Visuelembase.Cl(point, ListBox2.Bounds, GlobalContext)))
 									{
@@ -4137,7 +4137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if (!Toggle.IsFocused)
 			{
 			point = globals.Visuelembase.Bv((VisuEvent)visuEvent, GlobalContext);
-					if ((((VisuEvent)visuEvent).Source == globals.Cmpvisuhandler.Fd.akg))
+					if ((((VisuEvent)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akg))
 					{
 							point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
 							
@@ -4162,7 +4162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 							}
 					}
-					else if((((VisuEvent)visuEvent).Source == globals.Cmpvisuhandler.Fd.akh))
+					else if((((VisuEvent)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akh))
 					{
 					VisuEvent mouseEvent = (VisuEvent)visuEvent;
 					
@@ -4496,7 +4496,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				DropDownRect.Y = ComputeItemOffset(DropDownRect.Extra2, ItemRect.Extra2, GlobalContext);
 			}
-			if (Data.GlobalData.aho < globals.Cmpvisuhandler.Fd.ala)
+			if (Data.GlobalData.aho < globals.Cmpvisuhandler.EventKind.ala)
 			{
 				DropDownRect.Extra1 = (short)((short)(DropDownRect.Extra1 - ((short) (1))));
 				DropDownRect.Extra2 = (short)((short)(DropDownRect.Extra2 - ((short) (1))));

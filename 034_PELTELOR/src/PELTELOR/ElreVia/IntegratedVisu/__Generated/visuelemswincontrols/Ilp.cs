@@ -1377,7 +1377,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             __Generated.cmpvisuhandler.Fc inputEvent = (__Generated.cmpvisuhandler.Fc)(object)vk;
             bool handled = base.HandleInput(inputEvent, GlobalContext);
-            if (!handled && inputEvent.ajk == context.Cmpvisuhandler.Fd.aks)
+            if (!handled && inputEvent.ajk == context.Cmpvisuhandler.EventKind.aks)
             {
                 Dzh eventData = (Dzh)inputEvent.__aff;
                 if ((object)eventData != context.Visuelembase.E.yd)

@@ -2458,7 +2458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    result = base.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
    if ((result == false))
    {
-    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __global.Cmpvisuhandler.Fd.aks))
+    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __global.Cmpvisuhandler.EventKind.aks))
     {
      pes = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eas)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).__aff));
      if ((pes != __global.Visuelembase.E.yd))

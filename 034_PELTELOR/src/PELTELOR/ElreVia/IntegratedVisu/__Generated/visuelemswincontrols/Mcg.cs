@@ -2299,13 +2299,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					return bRet;
 				}
 			}
-			if (vk.ajk == g.Cmpvisuhandler.Fd.bvf | vk.ajk == g.Cmpvisuhandler.Fd.bvg)
+			if (vk.ajk == g.Cmpvisuhandler.EventKind.bvf | vk.ajk == g.Cmpvisuhandler.EventKind.bvg)
 			{
 				bRet = (IECBOOL)true;
 			}
 			if (!bRet)
 			{
-				if (vk.ajk == g.Cmpvisuhandler.Fd.akg)
+				if (vk.ajk == g.Cmpvisuhandler.EventKind.akg)
 				{
 					// A click on the scroll bar is excluded from row selection.
 					if (!(jag == g.Visuelembase.E.yd) & !(mkf(GlobalContext) & g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, mgf.amh, GlobalContext)))
@@ -2374,7 +2374,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				else
 				{
-					if (vk.ajk == g.Cmpvisuhandler.Fd.akh)
+					if (vk.ajk == g.Cmpvisuhandler.EventKind.akh)
 					{
 						// kby swallows the matching mouse-up after an open or close, so it does
 						// not reach other handlers.
@@ -2659,7 +2659,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		if (!gxr.ue & !gxr.agy)
 		{
 			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv((VisuHandler.Fc)vk, GlobalContext);
-			if (((VisuHandler.Fc)vk).ajk == g.Cmpvisuhandler.Fd.akg)
+			if (((VisuHandler.Fc)vk).ajk == g.Cmpvisuhandler.EventKind.akg)
 			{
 				i_offsetTopLeftRelativeVisuRoot = ami.agg.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
@@ -2684,7 +2684,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			else
 			{
-				if (((VisuHandler.Fc)vk).ajk == g.Cmpvisuhandler.Fd.akh)
+				if (((VisuHandler.Fc)vk).ajk == g.Cmpvisuhandler.EventKind.akh)
 				{
 					if (hll.kby)
 					{
@@ -2852,7 +2852,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			mcj.vg = mfu(mcj.ud, mci.ud, GlobalContext);
 		}
-		if (ami.agg.aho < g.Cmpvisuhandler.Fd.ala)
+		if (ami.agg.aho < g.Cmpvisuhandler.EventKind.ala)
 		{
 			mcj.uc = (IECINT)((IECINT)mcj.uc - (IECINT)1);
 			mcj.ud = (IECINT)((IECINT)mcj.ud - 1);

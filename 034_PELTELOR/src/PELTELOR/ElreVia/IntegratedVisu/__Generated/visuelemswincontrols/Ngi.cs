@@ -1664,7 +1664,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      return mry;
     }
     if(!mry) {
-     if(vk.ajk == __GlobVarAccess.Cmpvisuhandler.Fd.akg) {
+     if(vk.ajk == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
       point = ami.agg.ahg.sy(point,GlobalContext);
       if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd)) {
        ngl.HandleInput(vk,GlobalContext);
@@ -1703,7 +1703,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        mry = true;
       }
      }
-     else  if(vk.ajk == __GlobVarAccess.Cmpvisuhandler.Fd.akh) {
+     else  if(vk.ajk == __GlobVarAccess.Cmpvisuhandler.EventKind.akh) {
       ngl.HandleInput(vk,GlobalContext);
       if(nhn.kmj) {
        mry = true;
@@ -1718,7 +1718,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     // Operator precedence makes this (open && bvf) | bvg, so a bvg event is claimed even while the
     // list is closed.
-    if(nhn.mnl &&  vk.ajk==__GlobVarAccess.Cmpvisuhandler.Fd.bvf|vk.ajk==__GlobVarAccess.Cmpvisuhandler.Fd.bvg) {
+    if(nhn.mnl &&  vk.ajk==__GlobVarAccess.Cmpvisuhandler.EventKind.bvf|vk.ajk==__GlobVarAccess.Cmpvisuhandler.EventKind.bvg) {
      mry = true;
     }
    }
@@ -1892,7 +1892,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     __GlobVarAccess.Visuelembase.Hj(mng,outerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,innerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-    if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobVarAccess.Cmpvisuhandler.Fd.akg) {
+    if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
      if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext) &  !nhn.mnl) {
       nhn.mnl = true;
       mrw(GlobalContext);
@@ -1920,7 +1920,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       HandleInput = true;
      }
     }
-    else  if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobVarAccess.Cmpvisuhandler.Fd.akh) {
+    else  if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobVarAccess.Cmpvisuhandler.EventKind.akh) {
      if(nhn.kmj) {
       HandleInput = true;
       nhn.kmj = false;
@@ -1991,7 +1991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    // Older client types use an inclusive bottom-right corner, 1 pixel inside, while newer ones use
    // the exclusive edge.
-   if(ami.agg.aho<__GlobVarAccess.Cmpvisuhandler.Fd.ala) {
+   if(ami.agg.aho<__GlobVarAccess.Cmpvisuhandler.EventKind.ala) {
     bottomRight.X = (short)(amg.vf + amg.uc - 1);
     bottomRight.Y = (short)(amg.vg + amg.ud - 1);
    }

@@ -481,7 +481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			position = (VisuPoint)position.__getDeepCopy(GlobalContext);
 			
-			if (HasSelection(GlobalContext) & eventId == GlobContext.Cmpvisuhandler.Fd.akg)
+			if (HasSelection(GlobalContext) & eventId == GlobContext.Cmpvisuhandler.EventKind.akg)
 			{
 				layout = GetLayout(ofn(GlobalContext), GlobalContext);
 				bounds = (ChildSlots)layout.Bounds.__getDeepCopy(GlobalContext);

@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pointerPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			if (!this.Toggle.ue) {
 				scrollHit = false;
-				if (evt.Source == ctx.Cmpvisuhandler.Fd.akj) {
+				if (evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
 					// Pointer-Status holen
 					pointerPoint = ctx.Visuelembase.Bv(evt, GlobalContext);
 					if (this.Owner.ContainsPoint((PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint) pointerPoint, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)) {
@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// processing; no pointer logic runs for it.
 						return handled;
 					}
-					if (!handled && (evt.Source == ctx.Cmpvisuhandler.Fd.bvf || evt.Source == ctx.Cmpvisuhandler.Fd.bvg)) {
+					if (!handled && (evt.Source == ctx.Cmpvisuhandler.EventKind.bvf || evt.Source == ctx.Cmpvisuhandler.EventKind.bvg)) {
 						frontRect = this.oge(false, GlobalContext);
 						// Pointer-Status holen
 						point = ctx.Visuelembase.ext(evt.Flags, GlobalContext);
@@ -59,11 +59,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// The page layout applies only when a cursor exists, the pointer lies
 						// inside the front rectangle and the event is of the first of the two
 						// sources.
-						if ((this.Cursor != ctx.Visuelembase.E.yd && ctx.Visuelembase.Cj(relativePoint, frontRect, GlobalContext)) && (evt.Source == ctx.Cmpvisuhandler.Fd.bvf)) {
+						if ((this.Cursor != ctx.Visuelembase.E.yd && ctx.Visuelembase.Cj(relativePoint, frontRect, GlobalContext)) && (evt.Source == ctx.Cmpvisuhandler.EventKind.bvf)) {
 							handled = this.LayoutPages(point, GlobalContext);
 							return handled;
 						}
-						if ((this.Cursor != ctx.Visuelembase.E.yd && this.Cursor.nlr) && evt.Source == ctx.Cmpvisuhandler.Fd.bvg) {
+						if ((this.Cursor != ctx.Visuelembase.E.yd && this.Cursor.nlr) && evt.Source == ctx.Cmpvisuhandler.EventKind.bvg) {
 							this.CommitPendingItems(GlobalContext);
 							return handled;
 						}
@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if (this.IsScrollable(GlobalContext)) {
 					}
 					this.IsDisabled = true;
-					if (evt.Source == ctx.Cmpvisuhandler.Fd.akg) {
+					if (evt.Source == ctx.Cmpvisuhandler.EventKind.akg) {
 						this.Data.InputData.aez = activeFlag;
 						this.Data.InputData.bbv = true;
 					}
@@ -138,12 +138,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// A repeated event of the same source on the same cell that already holds
 						// the stored state is swallowed here, before focus or item events run
 						// again.
-						if (this.LastState.nnj == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.Fd.akj && primaryIndex == this.LastState.nnh && secondaryIndex == this.LastState.nni) {
+						if (this.LastState.nnj == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akj && primaryIndex == this.LastState.nnh && secondaryIndex == this.LastState.nni) {
 							return handled;
 						}
 						// Focus eintrag
 						// alten Focus loeschen falls neues Element (focus durch border_width)
-						if (evt.Source == ctx.Cmpvisuhandler.Fd.akj) {
+						if (evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
 							clientData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) element.GetClientData((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
 							if (!(clientData == ctx.Visuelembase.E.yd)) {
 								PELTELOR.ElreVia.ConvertedIECCode.IntWrapper focusWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper();
@@ -159,12 +159,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if (!silent) {
 								this.RaiseItemEvent(this.LastState.nni, this.LastState.nnh, ctx.Visuelemswincontrols.Njq.nkj, element, GlobalContext);
 								this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.Njq.nki, element, GlobalContext);
-								handled = (evt.Source == ctx.Cmpvisuhandler.Fd.akj);
+								handled = (evt.Source == ctx.Cmpvisuhandler.EventKind.akj);
 							}
 						}
 						// When the stored state matches this source, the scrollbar and slider
 						// areas are re-tested so a release over them does not fire item events.
-						if ((this.LastState.nnj == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.Fd.akh)) {
+						if ((this.LastState.nnj == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akh)) {
 							if (!scrollHit & !this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
 								area = this.Data.GlobalData.ahg.re(this.ContentElement.amh, GlobalContext);
 								if (ctx.Visuelembase.Cl(point, area, GlobalContext)) {
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								}
 							}
 						} else {
-							if (evt.Source == ctx.Cmpvisuhandler.Fd.akg || evt.Source == ctx.Cmpvisuhandler.Fd.akh || evt.Source == ctx.Cmpvisuhandler.Fd.aks || evt.Source == ctx.Cmpvisuhandler.Fd.akj) {
+							if (evt.Source == ctx.Cmpvisuhandler.EventKind.akg || evt.Source == ctx.Cmpvisuhandler.EventKind.akh || evt.Source == ctx.Cmpvisuhandler.EventKind.aks || evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
 								if (!silent) {
 									this.RaiseItemEvent(secondaryIndex, primaryIndex, command, element, GlobalContext);
 									handled = true;
@@ -193,7 +193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 						}
 						// Scrollbar zeichnen bei Overlay
-						if (!scrollHit && evt.Source == ctx.Cmpvisuhandler.Fd.akg) {
+						if (!scrollHit && evt.Source == ctx.Cmpvisuhandler.EventKind.akg) {
 							this.UpdateScrollPosition(true, primaryIndex, GlobalContext);
 							this.SetRowOffset(true, secondaryIndex, GlobalContext);
 						}
@@ -209,12 +209,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								itemFound = this.TryHitPage(evt.Source, point, appPoint, GlobalContext);
 							}
 							// Scrollbar zeichnen bei Overlay
-							if (!itemFound && evt.Source == ctx.Cmpvisuhandler.Fd.akg) {
+							if (!itemFound && evt.Source == ctx.Cmpvisuhandler.EventKind.akg) {
 								this.UpdateScrollPosition(true, primaryIndex, GlobalContext);
 								this.SetRowOffset(true, secondaryIndex, GlobalContext);
 							}
 						}
-						if (evt.Source == ctx.Cmpvisuhandler.Fd.akj) {
+						if (evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
 							this.Data.InputData.aez = activeFlag;
 							this.Data.InputData.bbv = true;
 						}
@@ -222,7 +222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// no client found
 					if (!itemFound) {
 						// Scrollbar zeichnen bei Underlay
-						if (!scrollHit && evt.Source == ctx.Cmpvisuhandler.Fd.akg) {
+						if (!scrollHit && evt.Source == ctx.Cmpvisuhandler.EventKind.akg) {
 							area = this.Data.GlobalData.ahg.re(this.Bounds, GlobalContext);
 							// reset drawing index
 							if (ctx.Visuelembase.Cl(point, area, GlobalContext)) {
@@ -256,7 +256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				// Handled events of these two sources commit pending items last, after focus and
 				// fallback handling.
-				if ((handled && (evt.Source == ctx.Cmpvisuhandler.Fd.akg || evt.Source == ctx.Cmpvisuhandler.Fd.akh))) {
+				if ((handled && (evt.Source == ctx.Cmpvisuhandler.EventKind.akg || evt.Source == ctx.Cmpvisuhandler.EventKind.akh))) {
 					this.CommitPendingItems(GlobalContext);
 				}
 			}

@@ -300,13 +300,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        IVisualElementIEC content = null, endColumn = null;
 	        bool specialRelease = false;
 	        VisuEvent eventCopy = new VisuEvent(GlobalContext);
-	        if (evt.Source == context.Cmpvisuhandler.Fd.akg)
+	        if (evt.Source == context.Cmpvisuhandler.EventKind.akg)
 	        {
 	            // The akg position is remembered so that a later akl event can be replayed at it.
 	            LastState.nnk = point.X;
 	            LastState.nnl = point.Y;
 	        }
-	        else if (evt.Source == context.Cmpvisuhandler.Fd.akj)
+	        else if (evt.Source == context.Cmpvisuhandler.EventKind.akj)
 	        {
 	            // On akj the stored point is kept only if the state is nkh and the point is
 	            // unchanged. Otherwise it is reset to (0,0).
@@ -320,8 +320,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	
 	        // This is captured before the source is rewritten below, because afterwards akl can no
 	        // longer be recognised.
-	        specialRelease = (evt.Source == context.Cmpvisuhandler.Fd.akl) & (evt.Flags == context.Visuelembase.Dri.dvn);
-	        if (evt.Source == context.Cmpvisuhandler.Fd.akl)
+	        specialRelease = (evt.Source == context.Cmpvisuhandler.EventKind.akl) & (evt.Flags == context.Visuelembase.Dri.dvn);
+	        if (evt.Source == context.Cmpvisuhandler.EventKind.akl)
 	        {
 	            point.X = LastState.nnk;
 	            point.Y = LastState.nnl;
@@ -330,10 +330,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            // its akl source.
 	            eventCopy = (VisuEvent)((VisuEvent)evt.__getDeepCopy(GlobalContext));
 	            evt = eventCopy;
-	            evt.Source = context.Cmpvisuhandler.Fd.akh & 0xFFFFFFFFL;
+	            evt.Source = context.Cmpvisuhandler.EventKind.akh & 0xFFFFFFFFL;
 	        }
 	
-	        if (evt.Source == context.Cmpvisuhandler.Fd.akj)
+	        if (evt.Source == context.Cmpvisuhandler.EventKind.akj)
 	        {
 	            LastState.nnm = point.X;
 	            LastState.nnn = point.Y;
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        {
 	            // A press inside the bounds that is neither akg nor the special release starts
 	            // capture and resets the input bindings.
-	            if ((context.Visuelembase.Cl(point, bounds, GlobalContext) & !(evt.Source == context.Cmpvisuhandler.Fd.akg) & !specialRelease))
+	            if ((context.Visuelembase.Cl(point, bounds, GlobalContext) & !(evt.Source == context.Cmpvisuhandler.EventKind.akg) & !specialRelease))
 	            {
 	                VisuEvent pressed = evt;
 	                Data.InputData.Timers.bme(this, pressed, GlobalContext);

@@ -1844,7 +1844,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public virtual bool HandleStepKey(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent evt, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (evt.Source == context.Cmpvisuhandler.Fd.akm) {
+			if (evt.Source == context.Cmpvisuhandler.EventKind.akm) {
 				if (SliderConfigValue.bbs == 0 && SliderConfigValue.bbt == 0) {
 					if (evt.Flags == 37) {
 						// Each branch holds two identical clamped steps, so one key press moves
@@ -2423,7 +2423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Offsets textSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Offsets(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent mouseEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)evt;
-			if (mouseEvent.Source == context.Cmpvisuhandler.Fd.awi) {
+			if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.awi) {
 				if (Geometry.avh != -1) {
 					// A pending measurement handle avh is cleared only when Gh reports a result.
 					// Steps are then recalculated, because label size psj feeds the label spacing
@@ -2457,7 +2457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					bool captured = Data.InputData.bnh.bma(this, mouseEvent, GlobalContext);
 					if (context.Visuelembase.Cl(pointer, area, GlobalContext) || captured) {
 						PointerPosition = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)pointer.__getDeepCopy(GlobalContext);
-						if (mouseEvent.Source == context.Cmpvisuhandler.Fd.akg) {
+						if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.akg) {
 							this.ResetDirection(GlobalContext);
 							// psk means the press landed in the thumb hit area, that is, a drag. A
 							// read-only slider treats any press as a drag, so the value follows
@@ -2475,7 +2475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							element = this;
 							Data.InputData.bnh.blv(element, mouseEvent, GlobalContext);
 							context.Visuelembase.kiy(true, mouseEvent, Data, this, GlobalContext);
-						} else if (mouseEvent.Source == context.Cmpvisuhandler.Fd.akh) {
+						} else if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.akh) {
 							// Drag state is cleared before ApplyValueChange. As a result,
 							// RefreshContent no longer derives the value from the pointer once the
 							// release has been applied.
@@ -2486,7 +2486,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 								this.ApplyValueChange(GlobalContext);
 								context.Visuelembase.kiy(true, mouseEvent, Data, this, GlobalContext);
 							}
-						} else if (Geometry.psk && mouseEvent.Source == context.Cmpvisuhandler.Fd.akj) {
+						} else if (Geometry.psk && mouseEvent.Source == context.Cmpvisuhandler.EventKind.akj) {
 							// During a drag, mouse-move events write the value that RefreshContent
 							// last derived from the pointer, so the bound variable follows the
 							// thumb live.
@@ -2496,7 +2496,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// A release outside the element still ends a captured drag. psl is cleared
 						// on every event outside, so the highlighted SnapRect disappears once the
 						// pointer leaves.
-						if (mouseEvent.Source == context.Cmpvisuhandler.Fd.akh) {
+						if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.akh) {
 							bool released = Data.InputData.bnh.blt(this, mouseEvent, GlobalContext);
 							if (released) {
 								Geometry.psk = false;

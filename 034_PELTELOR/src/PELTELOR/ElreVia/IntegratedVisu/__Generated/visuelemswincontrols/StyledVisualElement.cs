@@ -953,7 +953,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             cpLeft.Y = Position.Y;
             // When the handler level is below the threshold, the right and bottom edges are
             // inclusive (x + width - 1). Otherwise they are exclusive.
-            if (Data.GlobalData.aho < pvSelf.Cmpvisuhandler.Fd.ala)
+            if (Data.GlobalData.aho < pvSelf.Cmpvisuhandler.EventKind.ala)
             {
                 cpRight.X = (System.Int16)(Position.X + Position.Extra1 - 1);
                 cpRight.Y = (System.Int16)(Position.Y + Position.Extra2 - 1);
@@ -1057,7 +1057,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     point = pvSelf.Visuelembase.Bv(((VisuEvent)visuEvent), GlobalContext);
                     point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                     ComputeRegion(Position, TRANS15, GlobalContext);
-                    if (((VisuEvent)visuEvent).Source == pvSelf.Cmpvisuhandler.Fd.akh)
+                    if (((VisuEvent)visuEvent).Source == pvSelf.Cmpvisuhandler.EventKind.akh)
                     {
                         if (pvSelf.Visuelembase.Cl(point, TRANS15, GlobalContext))
                         {

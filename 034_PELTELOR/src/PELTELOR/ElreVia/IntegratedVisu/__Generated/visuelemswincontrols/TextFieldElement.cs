@@ -2427,7 +2427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (includeBorder)
             {
                 // Older handler versions draw the inclusive rectangle one pixel smaller.
-                if (Data.GlobalData.aho < _globalcontext.Cmpvisuhandler.Fd.ala)
+                if (Data.GlobalData.aho < _globalcontext.Cmpvisuhandler.EventKind.ala)
                 {
                     bottomRight.X = (short)(qk.X + qk.Extra1 - 1);
                     bottomRight.Y = (short)(qk.Y + qk.Extra2 - 1);
@@ -2749,7 +2749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short caretOffset = 0;
             // A pending text-measure result is consumed once. Flags is then reset to -1 and
             // IsDirty is cleared, so that Paint transforms the new offsets.
-            if (visuEvent.Source == _globalcontext.Cmpvisuhandler.Fd.bve && CursorState.IsPressed)
+            if (visuEvent.Source == _globalcontext.Cmpvisuhandler.EventKind.bve && CursorState.IsPressed)
             {
                 _globalcontext.Visuelembase.Cao(Data, visuEvent, CursorState.Flags, CursorState.Values, CursorState.Rotation, GlobalContext);
                 CursorState.Flags = -1;
@@ -2758,7 +2758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             // When an input element is bound, mouse sources go straight to it and skip caret
             // handling entirely.
-            if ((object)InputElement != _globalcontext.Visuelembase.E.yd && (visuEvent.Source == _globalcontext.Visuelembase.E.dew || visuEvent.Source == _globalcontext.Cmpvisuhandler.Fd.aks))
+            if ((object)InputElement != _globalcontext.Visuelembase.E.yd && (visuEvent.Source == _globalcontext.Visuelembase.E.dew || visuEvent.Source == _globalcontext.Cmpvisuhandler.EventKind.aks))
             {
                 handled = InputElement.DispatchMouseEvent(visuEvent, Data, this, SelectedIndex, GlobalContext);
                 return handled;
@@ -2773,7 +2773,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         insideElement = TryGetEventPoint(visuEvent, eventPoint, elementRect, GlobalContext);
                         caretOffset = ComputeCaretX(elementRect, GlobalContext);
-                        if (_globalcontext.Cmpvisuhandler.Fd.akg == visuEvent.Source)
+                        if (_globalcontext.Cmpvisuhandler.EventKind.akg == visuEvent.Source)
                         {
                             if (insideElement)
                             {
@@ -2783,14 +2783,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                 handled = ProcessCursorInput(eventPoint, caretOffset, 1, GlobalContext);
                             }
                         }
-                        else if (_globalcontext.Cmpvisuhandler.Fd.akj == visuEvent.Source)
+                        else if (_globalcontext.Cmpvisuhandler.EventKind.akj == visuEvent.Source)
                         {
                             if (CursorState.IsEnabled)
                             {
                                 handled = ProcessCursorInput(eventPoint, caretOffset, 2, GlobalContext);
                             }
                         }
-                        else if (_globalcontext.Cmpvisuhandler.Fd.akh == visuEvent.Source)
+                        else if (_globalcontext.Cmpvisuhandler.EventKind.akh == visuEvent.Source)
                         {
                             if (CursorState.IsEnabled)
                             {
@@ -2813,14 +2813,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                 }
                             }
                         }
-                        else if (_globalcontext.Cmpvisuhandler.Fd.akn == visuEvent.Source & IsOwnerActive(GlobalContext))
+                        else if (_globalcontext.Cmpvisuhandler.EventKind.akn == visuEvent.Source & IsOwnerActive(GlobalContext))
                         {
                             // The width passed in is the visible text width, measured from the
                             // caret X to the right edge.
                             handled = HandleMouseClick(visuEvent, (short)(elementRect.Items[(int)_globalcontext.Visuelembase.E.aps].X - caretOffset), GlobalContext);
                         }
                     }
-                    if (!handled && _globalcontext.Cmpvisuhandler.Fd.akn == visuEvent.Source && IsOwnerActive(GlobalContext))
+                    if (!handled && _globalcontext.Cmpvisuhandler.EventKind.akn == visuEvent.Source && IsOwnerActive(GlobalContext))
                     {
                         // Escape, the arrows, Enter and Tab release the field's global focus and
                         // unlock input, handing the keys back to the screen.

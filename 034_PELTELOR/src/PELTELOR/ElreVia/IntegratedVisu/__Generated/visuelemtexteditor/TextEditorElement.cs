@@ -2247,11 +2247,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             else
             {
-                if (inputEvent.Source == Temp.Cmpvisuhandler.Fd.akg)
+                if (inputEvent.Source == Temp.Cmpvisuhandler.EventKind.akg)
                 {
                     SetFocus(false, Data.InputData.afe, GlobalContext);
                 }
-                else if (inputEvent.Source == Temp.Cmpvisuhandler.Fd.akj)
+                else if (inputEvent.Source == Temp.Cmpvisuhandler.EventKind.akj)
                 {
                     // A press below the text rows but within its width places the caret half a
                     // line above the text bottom, which is on the last row.
@@ -2565,7 +2565,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             result = false;
             // A copy command is Ctrl+C or Ctrl+X, or Shift+Delete, on a key event of the checked
             // type; cut is counted as a copy too.
-            result = ((((Temp.Cmpvisuhandler.Fd.akm == eventType) && (((Temp.Visuelembase.E.yh == modifiers) && (((keyCopy == key) || (keyCut == key))) || (Temp.Visuelembase.E.yf == modifiers) && (46 == key))))));
+            result = ((((Temp.Cmpvisuhandler.EventKind.akm == eventType) && (((Temp.Visuelembase.E.yh == modifiers) && (((keyCopy == key) || (keyCut == key))) || (Temp.Visuelembase.E.yf == modifiers) && (46 == key))))));
             return result;
         }
 
@@ -3234,14 +3234,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             EnsureColumnVisible(lineLength, GlobalContext);
             state.qit = (GetCaretOffset(true, GlobalContext) & 4294967295);
             shiftPressed = (!((inputEvent.Sequence & Temp.Visuelembase.E.ctq) == 0));
-            if (Temp.Cmpvisuhandler.Fd.akh == inputEvent.Source && shiftPressed)
+            if (Temp.Cmpvisuhandler.EventKind.akh == inputEvent.Source && shiftPressed)
             {
                 bindings.ErrorHandling.qbu(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
                 RequestFocus(GlobalContext);
             }
             // Only a plain press sets the selection anchor qiu; a shifted event keeps the old
             // anchor, so the selection extends from it.
-            if (Temp.Cmpvisuhandler.Fd.akg == inputEvent.Source && !shiftPressed)
+            if (Temp.Cmpvisuhandler.EventKind.akg == inputEvent.Source && !shiftPressed)
             {
                 state.qiu = (state.qit & 4294967295);
                 state.qjt = true;

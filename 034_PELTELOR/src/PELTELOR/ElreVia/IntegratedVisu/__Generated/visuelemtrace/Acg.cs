@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					
 					// The previous position is saved before the new one is taken, so Update sees a
 					// move; points outside the client rectangle leave the cursor where it was.
-					if(((Fc)((Fc)(vk))).ajk == __ctxt.Cmpvisuhandler.Fd.akj)
+					if(((Fc)((Fc)(vk))).ajk == __ctxt.Cmpvisuhandler.EventKind.akj)
 					{
 						this.hnk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hnj.__getDeepCopy(GlobalContext)));
 						__VISU_updateRect = __ctxt.Visuelembase.Bv((Fc)((Fc)(vk)), GlobalContext); 

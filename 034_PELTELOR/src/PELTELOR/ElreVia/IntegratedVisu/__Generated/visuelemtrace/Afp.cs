@@ -1027,7 +1027,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           }
           
           //  Offset
-          if (((Fc)inputEvent).ajk == _.Cmpvisuhandler.Fd.akj)
+          if (((Fc)inputEvent).ajk == _.Cmpvisuhandler.EventKind.akj)
           {
             // htb is saved before hta changes, so Update sees that the cursor moved. Clicks
             // outside the element leave hta unchanged.

@@ -300,7 +300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // other elements never see the replaced value. All three values are kept to their low 32
       // bits.
       savedState = (this.Data.GlobalData.aho & 4294967295);
-      this.Data.GlobalData.aho = (context.Cmpvisuhandler.Fd.akz & 4294967295);
+      this.Data.GlobalData.aho = (context.Cmpvisuhandler.EventKind.akz & 4294967295);
       base.Update(GlobalContext);
       this.Data.GlobalData.aho = (savedState & 4294967295);
       return result;
@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           }
           // For this event source the hover point is updated only while the pointer lies inside
           // the working rectangle. Otherwise the last hover point is kept.
-          if ((((VisuEvent)(inputEvent)).Source == context.Cmpvisuhandler.Fd.akj))
+          if ((((VisuEvent)(inputEvent)).Source == context.Cmpvisuhandler.EventKind.akj))
           {
             point = context.Visuelembase.Bv(((VisuEvent)(inputEvent)), GlobalContext);
             if (this.ContainsPoint(point, GlobalContext))
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
               this.hoverPoint = zoom.CloneVisual(point, GlobalContext);
             }
           }
-          else if ((((VisuEvent)(inputEvent)).Source == context.Cmpvisuhandler.Fd.akg))
+          else if ((((VisuEvent)(inputEvent)).Source == context.Cmpvisuhandler.EventKind.akg))
           {
             eventPoint = context.Visuelembase.Bv(((VisuEvent)(inputEvent)), GlobalContext);
             // The event point is converted to chart coordinates before its X value is passed on as

@@ -714,7 +714,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             if ((gxj != _globalContext.Visuelembase.E.yd)) {
                 // A bve event while kpl is pending finishes the pending Cao exchange. kpm goes
                 // back to -1 and kpl is cleared whether or not Cao succeeded.
-                if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.bve) 
+                if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.bve) 
                             && (bool)(gxj.kpl))) {
                     b = ((bool)(_globalContext.Visuelembase.Cao(ami, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), gxj.kpm, gxj.toi, gxj.kpp, GlobalContext)));
                     gxj.kpm = ((short)(-1));
@@ -772,9 +772,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             if (((gjr.ue != true) 
                         && (gjr.agy != true))) {
-                if (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akg) 
-                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akh)) 
-                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akj)) 
+                if (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg) 
+                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akh)) 
+                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akj)) 
                             == true)) {
                     if ((gxj != _globalContext.Visuelembase.E.yd)) {
                         placed = ((bool)(false));
@@ -798,7 +798,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                 placed = ((bool)(true));
                             }
                             else {
-                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akg)) {
+                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg)) {
                                     ksq(true, GlobalContext);
                                     gxj.kph = ((bool)(true));
                                     Result = ((bool)(true));
@@ -821,7 +821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                         }
                                     }
                                 }
-                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akj)) {
+                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akj)) {
                                     if ((bool)(gxj.kph)) {
                                         Result = ((bool)(true));
                                         if ((gxj.tok == true)) {
@@ -843,7 +843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             }
                         }
                         else {
-                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akg)) {
+                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg)) {
                                 b = ((bool)(false));
                                 // A press outside the plot area selects the first visible curve
                                 // bound to an axis whose tpj box contains the point. The curve
@@ -881,7 +881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                 }
                             }
                         }
-                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akh)) {
+                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akh)) {
                             if ((bool)(gxj.kph)) {
                                 gxj.kph = ((bool)(false));
                                 Result = ((bool)(true));
@@ -891,7 +891,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // layout dirty when it has changed. A handled press makes it the ubs
                         // element without that mark.
                         if (((placed != true) 
-                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akg))) {
+                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg))) {
                             if ((ubs == _globalContext.Visuelembase.E.yd)) {
                                 ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(ami));
                             }
@@ -903,7 +903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             }
                         }
                         if (((placed == true) 
-                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.Fd.akg))) {
+                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg))) {
                             ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(ami));
                         }
                     }

@@ -111,11 +111,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             __GlobalContext ocGlobalContext = (__GlobalContext) GlobalContext;
             bool ogReturn = false;
             // Events from this source are always refused, whatever their flags.
-            if (visuEvent.Source == ocGlobalContext.Cmpvisuhandler.Fd.akh)
+            if (visuEvent.Source == ocGlobalContext.Cmpvisuhandler.EventKind.akh)
             {
                 ogReturn = false;
             }
-            else if(visuEvent.Source == ocGlobalContext.Cmpvisuhandler.Fd.akl & visuEvent.Flags == ocGlobalContext.Visuelembase.Dri.dvn)
+            else if(visuEvent.Source == ocGlobalContext.Cmpvisuhandler.EventKind.akl & visuEvent.Flags == ocGlobalContext.Visuelembase.Dri.dvn)
             {
                 ogReturn = false;
             }

@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 this.HandleNoOp(clientData, element, elementId, GlobalContext);
                 return handled;
             }
-            else if (visuEvent.Source == globals.Cmpvisuhandler.Fd.aks)
+            else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.aks)
             {
                 dialogState = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState)visuEvent.__aff;
                 if (!((object)dialogState == (object)globals.Visuelembase.E.yd))
@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             }
             canReceive = this.CanReceiveInput(clientData, element, elementId, GlobalContext);
             this.ResetMouseState(clientData, elementId, GlobalContext);
-            if (visuEvent.Source == globals.Cmpvisuhandler.Fd.akg)
+            if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akg)
             {
                 if (this.ExecuteMouseDown(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext))
                 {
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 }
                 handled = !canReceive;
             }
-            else if (visuEvent.Source == globals.Cmpvisuhandler.Fd.akh)
+            else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akh)
             {
                 if (this.ExecuteMouseUp(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext))
                 {
@@ -188,12 +188,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 }
                 handled = !canReceive;
             }
-            else if (visuEvent.Source == globals.Cmpvisuhandler.Fd.aki)
+            else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.aki)
             {
                 this.ExecuteMouseDblClick(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext);
                 handled = !canReceive;
             }
-            else if (visuEvent.Source == globals.Cmpvisuhandler.Fd.akj)
+            else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akj)
             {
                 if (this.ExecuteMouseMove(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext))
                 {
@@ -276,7 +276,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             short key = 0;
             bool notFound = false;
             bool flagSet = false;
-            if (visuEvent.Source == globals.Cmpvisuhandler.Fd.akj)
+            if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akj)
             {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent firstEvent = visuEvent;
                 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper firstValue = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(0);
@@ -343,12 +343,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
         {
             __GlobalContext globals = (__GlobalContext)GlobalContext;
             bool handled = false;
-            if (visuEvent.Source == globals.Cmpvisuhandler.Fd.akm)
+            if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akm)
             {
                 this.HandleEventStart(clientData, visuEvent.Flags, visuEvent.Sequence, GlobalContext);
                 handled = true;
             }
-            else if (visuEvent.Source == globals.Cmpvisuhandler.Fd.akn)
+            else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akn)
             {
                 this.HandleEventEnd(clientData, visuEvent.Flags, visuEvent.Sequence, GlobalContext);
                 handled = true;
@@ -390,7 +390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
         {
             __GlobalContext globals = (__GlobalContext)GlobalContext;
             bool handled = false;
-            if (visuEvent.Source == globals.Cmpvisuhandler.Fd.akl)
+            if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akl)
             {
                 if (visuEvent.Flags == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_DWORD(globals.Visuelembase.Dri.dvo))
                 {

@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             // Implementation of method 'UpdateBounds':
             topLeft.X = Position.X;
             topLeft.Y = Position.Y;
-            if (Data.GlobalData.aho < LocalContext.Cmpvisuhandler.Fd.ala)
+            if (Data.GlobalData.aho < LocalContext.Cmpvisuhandler.EventKind.ala)
             {
                 // Below the handler version threshold, the corner is inclusive (origin + size - 1)
                 // and the offsets are ignored. Otherwise the offsets set by SetPosition2 are
