@@ -325,7 +325,7 @@ namespace __Generated.visuelemsalarm
         /// Each coordinate is filled in only when its scroll bar is visible; otherwise it stays at
         /// the VisuPoint default.
         /// </summary>
-        public virtual VisuPoint GetScrollExtent(IGlobalContext GlobalContext)
+        public virtual cmpvisuhandler.VisuPoint GetScrollExtent(IGlobalContext GlobalContext)
         {
             VisuPoint __RESULT = new VisuPoint(GlobalContext);
             if( this.ColumnScrollBarVisible ) {
@@ -905,7 +905,7 @@ namespace __Generated.visuelemsalarm
         /// result is returned. A hit in the corner box always returns true, so clicks there go no
         /// further, and this check runs even when the element is not visible.
         /// </summary>
-        public virtual bool HandleInput(VisuEvent visuEvent, ClientData2 clientData, ChildSlots rect, VisuPoint point, IGlobalContext GlobalContext)
+        public virtual bool HandleInput(VisuEvent visuEvent, ClientData2 clientData, ChildSlots rect, cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
         {
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             bool __RESULT = false;

@@ -74,7 +74,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         public MeterReading ValueSource;
         public short SpareSelector;
         public ShapePoint ElementBounds;
-        public VisuPoint AnchorPoint;
+        public cmpvisuhandler.VisuPoint AnchorPoint;
         public MeterMargins MeterConfig;
         public MeterScale ScaleRange;
         public MeterElement3 StyleSettings;
@@ -434,7 +434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             return ret;
         }
         
-        public virtual bool ApplyFrameBounds(RenderTarget target, VisuRectangle bounds, VisuPoint size, IGlobalContext GlobalContext)
+        public virtual bool ApplyFrameBounds(RenderTarget target, VisuRectangle bounds, cmpvisuhandler.VisuPoint size, IGlobalContext GlobalContext)
         {
             bool  ret = default(bool);  
             bounds.TopLeft.X = (short)(this.ElementBounds.X);
@@ -511,7 +511,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.TextHandler = observer;
         }
         
-        public virtual bool SetFrameRects(RenderTarget target, VisuRectangle bounds, VisuPoint size, IGlobalContext GlobalContext)
+        public virtual bool SetFrameRects(RenderTarget target, VisuRectangle bounds, cmpvisuhandler.VisuPoint size, IGlobalContext GlobalContext)
         {
             bool  ret = default(bool);  
             // The outline starts one pixel outside the element's top-left, unlike

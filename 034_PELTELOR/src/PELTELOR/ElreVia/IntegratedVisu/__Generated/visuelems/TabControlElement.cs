@@ -1644,7 +1644,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		result = (VisuRectangle) rect.__getDeepCopy( GlobalContext ); 
 		return result;
 	}
-	public virtual bool ValidateBounds( VisuPoint minPoint, VisuPoint maxPoint, long checksum, ClientData2 clientData, IGlobalContext GlobalContext )
+	public virtual bool ValidateBounds( cmpvisuhandler.VisuPoint minPoint, cmpvisuhandler.VisuPoint maxPoint, long checksum, ClientData2 clientData, IGlobalContext GlobalContext )
 	{
 		minPoint = (VisuPoint) minPoint.__getDeepCopy( GlobalContext ); 
 		maxPoint = (VisuPoint) maxPoint.__getDeepCopy( GlobalContext ); 

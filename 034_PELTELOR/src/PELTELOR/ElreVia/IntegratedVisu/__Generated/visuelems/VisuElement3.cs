@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		    return Activate;
 	    }
 
-	    public override VisuPoint ComputeMaxOffset(
+	    public override cmpvisuhandler.VisuPoint ComputeMaxOffset(
 		    IGlobalContext __GLOBAL)
 	    {
 		    VisuPoint ComputeMaxOffset = new VisuPoint(__GLOBAL);

@@ -33,7 +33,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
         public short DisplayMode;
         public ShapePoint GeometryData;
         public RangeLimits ValueSource;
-        public VisuPoint AnchorPoint;
+        public cmpvisuhandler.VisuPoint AnchorPoint;
         public StyleSet ValueSnapshot;
         public bool UsesDynamicValues;
         public BarSettings DynamicData;
@@ -1735,7 +1735,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             }
             return retVal__;
         }
-        public virtual VisuPoint GetVisuState(IGlobalContext GlobalContext)
+        public virtual cmpvisuhandler.VisuPoint GetVisuState(IGlobalContext GlobalContext)
         {
             VisuPoint i_dereferenced = new VisuPoint(GlobalContext);
             VisuPoint retVal__8 = new VisuPoint(GlobalContext);
@@ -1772,7 +1772,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             retVal__ = ON;
             return retVal__;
         }
-        public virtual bool SetVisuHandle(VisuPoint point, IGlobalContext GlobalContext)
+        public virtual bool SetVisuHandle(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
 

@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
         /// <summary>
         /// This always returns false, so the element never reports a hit.
         /// </summary>
-        public virtual System.Boolean HitTest(VisuPoint point, VisuPoint start, VisuPoint end, IGlobalContext GlobalContext) {
+        public virtual System.Boolean HitTest(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuPoint start, cmpvisuhandler.VisuPoint end, IGlobalContext GlobalContext) {
             System.Boolean hit = false;
 
             return hit;

@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// Writes the four corners of the selection rectangle from origin and size. The corners are
 		/// origin, origin plus width, Bsx(origin, size) and origin plus height.
 		/// </summary>
-		public virtual bool SetSelectionBounds(VisuPoint origin, VisuPoint size, IGlobalContext GlobalContext)
+		public virtual bool SetSelectionBounds(cmpvisuhandler.VisuPoint origin, cmpvisuhandler.VisuPoint size, IGlobalContext GlobalContext)
 		{
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			bool result = false;

@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
         }
         
-        public virtual bool TryCopyElement(VisuPoint stPoint, IGlobalContext GlobalContext)
+        public virtual bool TryCopyElement(cmpvisuhandler.VisuPoint stPoint, IGlobalContext GlobalContext)
         {
             stPoint = ((VisuPoint)stPoint.__getDeepCopy( GlobalContext ));
             bool TC_AlarmTable = false;
@@ -623,7 +623,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// gives a width of 40. When ActiveIndex is 10, the height is reduced by the auu(3) value
         /// less 2.
         /// </summary>
-        public virtual VisuPoint ComputeAlarmBounds(bool bAbsolute, IGlobalContext GlobalContext)
+        public virtual cmpvisuhandler.VisuPoint ComputeAlarmBounds(bool bAbsolute, IGlobalContext GlobalContext)
         {
             __GlobalContext stGlobalContext = (__GlobalContext)GlobalContext;
             VisuPoint TC_AlarmTable = new VisuPoint(GlobalContext);

@@ -321,7 +321,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			return COMPUTEHITMASK;
 		}
 		
-		public virtual bool CheckToggleInput(VisuEvent visuEvent, ChildSlots bounds, VisuPoint point, IGlobalContext GlobalContext)
+		public virtual bool CheckToggleInput(VisuEvent visuEvent, ChildSlots bounds, cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			bounds = ((ChildSlots)(bounds.__getDeepCopy(GlobalContext)));

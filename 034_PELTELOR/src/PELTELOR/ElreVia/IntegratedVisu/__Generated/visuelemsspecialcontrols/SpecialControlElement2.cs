@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 		public __IecString AltText;
 		public short OffsetX;
 		public short OffsetY;
-		public VisuPoint ViewState;
+		public cmpvisuhandler.VisuPoint ViewState;
 		public SpecialControlElement2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
 		{
 			__GlobalContext __FileScope = (__GlobalContext)GlobalContext;

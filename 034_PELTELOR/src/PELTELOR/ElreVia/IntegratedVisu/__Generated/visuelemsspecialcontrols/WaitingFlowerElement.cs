@@ -29,8 +29,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
     /// StartPoints[i] and EndPoints[i] are the two reference points of petal i. AttachVisualisation
     /// fills them once, and the resulting polygon is stored in SegmentStyles[i].
     /// </summary>
-    public VisuPoint[] StartPoints;
-    public VisuPoint[] EndPoints;
+    public cmpvisuhandler.VisuPoint[] StartPoints;
+    public cmpvisuhandler.VisuPoint[] EndPoints;
     /// <summary>
     /// Index i is the petal number from 0 to 11. DrawPetals and DrawSegmentRing index this array
     /// directly, so every index they compute must stay in that range.
@@ -653,7 +653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
     /// (30,40) give (30,20), (10,20), (10,40), (30,40). The points are copied first, so the
     /// caller's points are not aliased into mr.
     /// </summary>
-    public virtual bool FillSegmentVertices(VisuPoint ndu,VisuPoint ndv,ChildSlots mr,IGlobalContext GlobalContext)
+    public virtual bool FillSegmentVertices(cmpvisuhandler.VisuPoint ndu,cmpvisuhandler.VisuPoint ndv,ChildSlots mr,IGlobalContext GlobalContext)
     {
       ndu = (VisuPoint)ndu.__getDeepCopy(GlobalContext);
       ndv = (VisuPoint)ndv.__getDeepCopy(GlobalContext);
@@ -1035,7 +1035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
     /// Same as FillSegmentVertices with the other winding. For example, vn (10,20) and vo (30,40)
     /// give (10,20), (30,20), (30,40), (10,40).
     /// </summary>
-    public virtual bool FillSegmentVerticesReversed(VisuPoint vn,VisuPoint vo,ChildSlots mr,IGlobalContext GlobalContext)
+    public virtual bool FillSegmentVerticesReversed(cmpvisuhandler.VisuPoint vn,cmpvisuhandler.VisuPoint vo,ChildSlots mr,IGlobalContext GlobalContext)
     {
       vn = (VisuPoint)vn.__getDeepCopy(GlobalContext);
       vo = (VisuPoint)vo.__getDeepCopy(GlobalContext);

@@ -2323,7 +2323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		/// diagonally where both moves have the same sign. The two mixed diagonals (+1,-1) and
 		/// (-1,+1) return false.
 		/// </summary>
-		public virtual bool IsNeighbourCell(VisuPoint point, IGlobalContext GlobalContext)
+		public virtual bool IsNeighbourCell(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			result = ((ComboState.pkz.X == point.X));
@@ -2546,7 +2546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			return result;
 		}
-		public override VisuPoint GetContentPoint(IGlobalContext GlobalContext)
+		public override cmpvisuhandler.VisuPoint GetContentPoint(IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			VisuPoint result = new VisuPoint(GlobalContext);

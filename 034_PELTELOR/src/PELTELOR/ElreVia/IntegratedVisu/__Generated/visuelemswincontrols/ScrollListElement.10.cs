@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 	public partial class ScrollListElement : StatefulVisualElement, IVisualElementIEC2, IElementLayoutHandler, IElementCheck, IItemHandler, IElementHost, IItemsAcceptor, ISubscriber, IAlarmScrollable, IVariableOwner
 	{
-		public virtual VisuPoint CreateRenderInfo (IGlobalContext GlobalContext) 
+		public virtual cmpvisuhandler.VisuPoint CreateRenderInfo (IGlobalContext GlobalContext) 
 		{
 			VisuPoint offset;
 
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			return value;
 		}
 
-		public virtual bool TrySelectByValue (long eventId, VisuPoint position, IGlobalContext GlobalContext) 
+		public virtual bool TrySelectByValue (long eventId, cmpvisuhandler.VisuPoint position, IGlobalContext GlobalContext) 
 		{
 			__GlobalContext GlobContext = (__GlobalContext)GlobalContext;
 			bool result;
@@ -658,7 +658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			return result;
 		}
 
-		public virtual VisuPoint CreateFrameBounds (bool includeBorder, IGlobalContext GlobalContext) 
+		public virtual cmpvisuhandler.VisuPoint CreateFrameBounds (bool includeBorder, IGlobalContext GlobalContext) 
 		{
 			VisuPoint frame;
 			
@@ -694,7 +694,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 		}
 
-		public virtual VisuPoint ComputeItemBounds (bool transform, IGlobalContext GlobalContext) 
+		public virtual cmpvisuhandler.VisuPoint ComputeItemBounds (bool transform, IGlobalContext GlobalContext) 
 		{
 			__GlobalContext GlobContext = (__GlobalContext)GlobalContext;
 			VisuPoint size;

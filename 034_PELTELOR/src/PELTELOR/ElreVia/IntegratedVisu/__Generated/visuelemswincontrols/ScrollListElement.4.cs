@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 
         #region Methods
 
-public virtual bool LayoutPages(VisuPoint position, IGlobalContext GlobalContext){
+public virtual bool LayoutPages(cmpvisuhandler.VisuPoint position, IGlobalContext GlobalContext){
 __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
 position=(VisuPoint)position.__getDeepCopy(GlobalContext);
 bool result=false;
@@ -180,7 +180,7 @@ GetItemAt(itemIndex, GlobalContext).ReleaseState(GlobalContext);
 }
 }
 
-public virtual VisuPoint MapRectangle( VisuPoint point, short index, IGlobalContext GlobalContext){
+public virtual cmpvisuhandler.VisuPoint MapRectangle( cmpvisuhandler.VisuPoint point, short index, IGlobalContext GlobalContext){
 point=(VisuPoint)point.__getDeepCopy(GlobalContext);
 VisuPoint result = new VisuPoint(GlobalContext);
 
@@ -314,7 +314,7 @@ ContentElement.UpdateLayout(GlobalContext);
 }
 }
 
-public virtual bool TryHitPage( long eventType, VisuPoint hitPoint, VisuPoint scrollPoint, IGlobalContext GlobalContext){
+public virtual bool TryHitPage( long eventType, cmpvisuhandler.VisuPoint hitPoint, cmpvisuhandler.VisuPoint scrollPoint, IGlobalContext GlobalContext){
 __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
 hitPoint=(VisuPoint)hitPoint.__getDeepCopy(GlobalContext);
 scrollPoint=(VisuPoint)scrollPoint.__getDeepCopy(GlobalContext);
@@ -530,7 +530,7 @@ return result;
 /// Segment 0 scrolls on both axes. Segment 1 is fixed in Y, segment 2 is fixed in X, and segment 3,
 /// the corner, is fixed in both with no offset.
 /// </summary>
-public virtual void UpdatePageRegions( VisuPoint pageSize, IGlobalContext GlobalContext){
+public virtual void UpdatePageRegions( cmpvisuhandler.VisuPoint pageSize, IGlobalContext GlobalContext){
 pageSize=(VisuPoint)pageSize.__getDeepCopy(GlobalContext);
 VisuPoint frame = new VisuPoint(GlobalContext);
 VisuPoint itemBounds = new VisuPoint(GlobalContext);

@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    /// Tracks press and release positions in LastState, replays the stored point on an akl
 	    /// event, and either forwards the event or handles capture itself. It always returns false.
 	    /// </summary>
-	    public virtual bool HandleMouseEvent(VisuEvent evt, VisuPoint point, VisuPoint mappedPoint, IGlobalContext GlobalContext)
+	    public virtual bool HandleMouseEvent(VisuEvent evt, cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuPoint mappedPoint, IGlobalContext GlobalContext)
 	    {
 	        __GlobalContext context = (__GlobalContext)GlobalContext;
 	        bool result = false;
@@ -668,7 +668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    }
 	    
 	    
-	    public virtual bool ItemContainsPoint(short index, short column, VisuPoint point, IGlobalContext GlobalContext)
+	    public virtual bool ItemContainsPoint(short index, short column, cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
 	    {
 	        // The point is copied first, so the caller's point is never changed by ContainsPoint.
 	        point = (VisuPoint)((VisuPoint)point.__getDeepCopy(GlobalContext));
@@ -752,7 +752,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    /// X is the sum of the column widths plus 1. Y is nme rows of ColumnCount2 plus 1. For
 	    /// example, widths of 40 and 60 with 5 rows of 20 give (101, 101).
 	    /// </summary>
-	    public virtual VisuPoint GetContentSize(IGlobalContext GlobalContext)
+	    public virtual cmpvisuhandler.VisuPoint GetContentSize(IGlobalContext GlobalContext)
 	    {
 	        VisuPoint size = new VisuPoint(GlobalContext);
 	        short index = 0;

@@ -1381,7 +1381,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             this.IsPendingRefresh = false;
             return setstaticstate;
         }
-        public virtual bool ProcessCursorInput(VisuPoint njf, short ozk, short pac, IGlobalContext GlobalContext)
+        public virtual bool ProcessCursorInput(cmpvisuhandler.VisuPoint njf, short ozk, short pac, IGlobalContext GlobalContext)
         {
             njf = (VisuPoint)njf.__getDeepCopy(GlobalContext);
             bool processed = false;
@@ -2475,7 +2475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             clamped = position;
             return clamped;
         }
-        public virtual bool TryGetEventPoint(VisuEvent vk, VisuPoint njf, ChildSlots esh, IGlobalContext GlobalContext)
+        public virtual bool TryGetEventPoint(VisuEvent vk, cmpvisuhandler.VisuPoint njf, ChildSlots esh, IGlobalContext GlobalContext)
         {
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             bool inside = false;
@@ -2900,7 +2900,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             return result;
         }
-        public virtual short FindCharIndexAt(VisuPoint njf, short ozk, IGlobalContext GlobalContext)
+        public virtual short FindCharIndexAt(cmpvisuhandler.VisuPoint njf, short ozk, IGlobalContext GlobalContext)
         {
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             njf = (VisuPoint)njf.__getDeepCopy(GlobalContext);

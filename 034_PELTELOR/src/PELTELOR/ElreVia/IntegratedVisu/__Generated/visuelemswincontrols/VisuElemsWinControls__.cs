@@ -14,7 +14,7 @@ public interface IWinControl : IWinControlBase {
 	/// The mode argument picks how the point is tested against the control, so one point may give
 	/// different results per mode.
 	/// </summary>
-	bool ContainsPoint(short mode, VisuPoint point, IGlobalContext GlobalContext);
+	bool ContainsPoint(short mode, cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext);
 	/// <summary>
 	/// Region, client region and content region are three separate rectangles, each with its own
 	/// getter.
@@ -34,7 +34,7 @@ public interface IWinControlBase {
 	/// </summary>
 	bool TrySetEnabled(short enabled, IGlobalContext GlobalContext);
 	bool TryMoveTo(ValueWinControl target, IGlobalContext GlobalContext);
-	bool TryFocus(VisuPoint point, IGlobalContext GlobalContext);
+	bool TryFocus(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext);
 	bool SetClientData(ClientData2 clientData, IGlobalContext GlobalContext);
 	bool TrySetZOrder(short zOrder, IGlobalContext GlobalContext);
 	short GetZOrder(IGlobalContext GlobalContext);

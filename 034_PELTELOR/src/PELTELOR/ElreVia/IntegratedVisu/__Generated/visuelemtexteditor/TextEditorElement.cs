@@ -3171,7 +3171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             GoTo(column, line, GlobalContext);
         }
 
-        public virtual void DrawLine(RenderTarget target, ElementLook look, FilledColorScheme colors, VisuPoint from, VisuPoint to, IGlobalContext GlobalContext)
+        public virtual void DrawLine(RenderTarget target, ElementLook look, FilledColorScheme colors, cmpvisuhandler.VisuPoint from, cmpvisuhandler.VisuPoint to, IGlobalContext GlobalContext)
         {
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
             from = (VisuPoint)from.__getDeepCopy(GlobalContext);

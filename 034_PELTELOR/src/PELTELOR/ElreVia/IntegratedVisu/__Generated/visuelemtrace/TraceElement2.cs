@@ -17,8 +17,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public ElementTexts tooltip;
     public PlotCursor marker;
     public VisuFbInputBase inputHandler;
-    public VisuPoint hoverPoint;
-    public VisuPoint defaultPoint;
+    public cmpvisuhandler.VisuPoint hoverPoint;
+    public cmpvisuhandler.VisuPoint defaultPoint;
     public bool ShowGraph;
     public IErrorContainer errorSource;
     public TraceElementState measureState;

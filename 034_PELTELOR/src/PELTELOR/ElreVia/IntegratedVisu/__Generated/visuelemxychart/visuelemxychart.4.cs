@@ -169,8 +169,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 	/// </summary>
 	public class ChartSeriesPoint
 	{
-		public VisuPoint MinPoint;
-		public VisuPoint MaxPoint;
+		public cmpvisuhandler.VisuPoint MinPoint;
+		public cmpvisuhandler.VisuPoint MaxPoint;
 		public short Width;
 		public long Ordinal;
 		public long Timestamp;
