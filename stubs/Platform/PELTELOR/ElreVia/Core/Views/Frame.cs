@@ -50,6 +50,7 @@ namespace PELTELOR.ElreVia.Core.Views
                 AddObjectList.Items.Add(new FactoryItem(factory));
             AddObjectList.DoubleClick += (s, e) => AddSelectedObject();
             ProjectTree.DoubleClick += (s, e) => OpenEditor(ProjectTree.SelectedNode);
+            EditorArea.SelectedIndexChanged += (s, e) => EditorViews.ActiveView = EditorArea.SelectedTab?.Tag as IEditorView;
             IObjectManager om = SystemInstances.ObjectMgr;
             if (om != null)
             {
@@ -68,6 +69,19 @@ namespace PELTELOR.ElreVia.Core.Views
         public ListBox AddObjectList { get; }
 
         public TabControl EditorArea { get; }
+
+        public IEditorView OpenEditorView(IMetaObjectStub stub, Guid editorFactoryGuid, string stParameters)
+        {
+            IEditorView view = EditorViews.Open(stub.ProjectHandle, stub.ObjectGuid);
+            if (view == null)
+                return null;
+            TabPage page = new TabPage(view.Caption);
+            view.Control.Dock = DockStyle.Fill;
+            page.Controls.Add(view.Control);
+            EditorArea.TabPages.Add(page);
+            EditorArea.SelectedTab = page;
+            return view;
+        }
 
         private void BuildMenus()
         {
@@ -153,8 +167,10 @@ namespace PELTELOR.ElreVia.Core.Views
             TabPage page = new TabPage(view.Caption);
             view.Control.Dock = DockStyle.Fill;
             page.Controls.Add(view.Control);
+            page.Tag = view;
             EditorArea.TabPages.Add(page);
             EditorArea.SelectedTab = page;
+            EditorViews.ActiveView = view;
         }
 
         /// <summary>Runs a command as chosen in a menu; a failure is shown to the user.</summary>
