@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using CodeMeter;
 using CodeMeter.Managing;
 
-namespace _3S.ElreVia.CodeMeter
+namespace PELTELOR.ElreVia.CodeMeter
 {
     /// <summary>
     /// Represents a product item of a CodeMeter dongle

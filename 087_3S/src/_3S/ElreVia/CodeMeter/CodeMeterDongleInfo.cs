@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace _3S.ElreVia.CodeMeter
+namespace PELTELOR.ElreVia.CodeMeter
 {
     /// <summary>
     /// Describes a CodeMeter dongle by its box mask, serial number and ID

@@ -1,6 +1,6 @@
 using System;
 
-namespace _3S.ElreVia.CodeMeter
+namespace PELTELOR.ElreVia.CodeMeter
 {
     /// <summary>
     /// Error reported by the CodeMeter API

@@ -2,7 +2,7 @@ using System;
 
 using CodeMeter;
 
-namespace _3S.ElreVia.CodeMeter
+namespace PELTELOR.ElreVia.CodeMeter
 {
 	/// <summary>
 	/// Represents an access to a PELTELOR protected area

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 
-namespace _3S.ElreVia.CodeMeter
+namespace PELTELOR.ElreVia.CodeMeter
 {
     /// <summary>
     /// Represents an access to the CodeMeter SubSystem

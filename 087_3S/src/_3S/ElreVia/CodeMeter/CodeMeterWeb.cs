@@ -2,7 +2,7 @@ using System.Net;
 using System.IO;
 using System.Text;
 
-namespace _3S.ElreVia.CodeMeter
+namespace PELTELOR.ElreVia.CodeMeter
 {
     /// <summary>
     /// Static functions for accessing the CodeMeter WebService
