@@ -1,8 +1,7 @@
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Device;
-using _3S.ElreVia.Core.Engine;
-using _3S.ElreVia.Core.Security;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Device;
+using PELTELOR.ElreVia.Core.Security;
+using PELTELOR.ElreVia.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +9,7 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 
-namespace _3S.ElreVia.SecurityManager
+namespace PELTELOR.ElreVia.SecurityManager
 {
     public class DefaultTlsCommunicationValidator : ITlsCommunicationValidator3
     {

@@ -1,0 +1,9 @@
+// Stand-in for the IDE platform: what a certificate is used for.
+namespace PELTELOR.ElreVia.Core.Security
+{
+    public enum X509UseCase
+    {
+        IsdSecureCommunication,
+        UserAuthentication
+    }
+}
