@@ -1,5 +1,5 @@
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.LicenseManagement;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.LicenseManagement;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -7,6 +8,7 @@ using LicenseServer;
 using PELTELOR.ElreVia.CodeMeter;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Views;
 using Xunit;
 
@@ -102,6 +104,35 @@ namespace ElreVia.Tests.Licensing
                 Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)refused.Response).StatusCode);
                 Assert.Equal("/gateways/getFirstLicense.php ticketidentification=T-1%2F2&firmcode=5000123&context=ctx%2Ba%3Ab", stRequest);
             }
+        }
+
+        [Fact]
+        public void LicenceRepositoryAsksTheLicenceServerForTheTicketAndPicksNothingWhenRefused()
+        {
+            List<string> messages = new List<string>();
+            MessageEventHandler onMessage = (category, message) => messages.Add(message.Text);
+            using (var server = new RefusingLicenseServer(0))
+            {
+                string stRequest = null;
+                server.RequestReceived += s => stRequest = s;
+                Host.Start();
+                SystemInstances.MessageStorage.MessageAdded += onMessage;
+                WithDialog(() => Host.Batch("licensing repository"), dialog =>
+                {
+                    Assert.Equal("http://127.0.0.1:8090/", Field<TextBox>(dialog, "_serverTextBox").Text);
+                    Field<Button>(dialog, "_showButton").PerformClick();
+                    Assert.Equal("Type the ID of a ticket.", Field<Label>(dialog, "_messageLabel").Text);
+                    Field<TextBox>(dialog, "_serverTextBox").Text = server.Url;
+                    Field<TextBox>(dialog, "_ticketTextBox").Text = "ABCDE-12345";
+                    Field<Button>(dialog, "_showButton").PerformClick();
+                    Assert.Equal(RefusingLicenseServer.REFUSAL, Field<Label>(dialog, "_messageLabel").Text);
+                    Assert.Empty(Field<CheckedListBox>(dialog, "_licenseList").Items);
+                    Assert.False(Field<Button>(dialog, "_okButton").Enabled);
+                });
+                SystemInstances.MessageStorage.MessageAdded -= onMessage;
+                Assert.Equal("/getTicketInformation.php ticketidentification=ABCDE-12345", stRequest);
+            }
+            Assert.Contains("No licence was picked.", messages);
         }
     }
 }

@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Xml.Serialization;
+
+namespace PELTELOR.ElreVia.LicenseManagement
+{
+    /// <summary>
+    /// The client of the licence server's gateway: form posts, answered with the ticket's
+    /// information as XML; a refusal comes as the server's text.
+    /// </summary>
+    public static class CodeMeterWebCommunicationManager
+    {
+        private static string s_stUrl;
+
+        /// <summary>Sets the gateway's address; temporary files would be named by getTemporaryFile.</summary>
+        public static void Initialize(string stUrl, Func<string, string> getTemporaryFile)
+        {
+            s_stUrl = stUrl.EndsWith("/") ? stUrl : stUrl + "/";
+        }
+
+        public static TicketInformation GetTicketInformation(string stTicketId)
+        {
+            string stAnswer = Post("getTicketInformation.php", "ticketidentification=" + Uri.EscapeDataString(stTicketId));
+            using (var reader = new StringReader(stAnswer))
+                return (TicketInformation)new XmlSerializer(typeof(TicketInformation)).Deserialize(reader);
+        }
+
+        private static string Post(string stPage, string stForm)
+        {
+            if (s_stUrl == null)
+                throw new InvalidOperationException("No licence server is set.");
+            var request = (HttpWebRequest)WebRequest.Create(s_stUrl + stPage);
+            request.Method = "POST";
+            request.ContentType = "application/x-www-form-urlencoded";
+            byte[] body = Encoding.ASCII.GetBytes(stForm);
+            request.ContentLength = body.Length;
+            try
+            {
+                using (var stream = request.GetRequestStream())
+                    stream.Write(body, 0, body.Length);
+                using (var response = request.GetResponse())
+                using (var reader = new StreamReader(response.GetResponseStream()))
+                    return reader.ReadToEnd();
+            }
+            catch (WebException ex) when (ex.Response != null)
+            {
+                using (var reader = new StreamReader(ex.Response.GetResponseStream()))
+                    throw new WebException(reader.ReadToEnd(), ex, ex.Status, ex.Response);
+            }
+        }
+    }
+}
