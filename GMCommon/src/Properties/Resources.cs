@@ -45,5 +45,8 @@ namespace Lorvolin.GMProgrammer.GMCommon.Properties
 
 		public static Icon Ico_GM { get { return GetIcon("Ico_GM"); } }
 		public static Icon Ico_Panaterm { get { return GetIcon("Ico_Panaterm"); } }
+		public static Icon COM_SET_GM { get { return GetIcon("COM_SET_GM"); } }
+		public static Icon COM_SET_GW { get { return GetIcon("COM_SET_GW"); } }
+		public static Icon COM_SET_PC { get { return GetIcon("COM_SET_PC"); } }
 	}
 }

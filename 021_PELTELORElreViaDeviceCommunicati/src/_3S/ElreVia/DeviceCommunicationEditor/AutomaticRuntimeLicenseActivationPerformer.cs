@@ -2,18 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Online;
-using _3S.ElreVia.CodeMeter;
-using _3S.ElreVia.LicenseManagement;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Online;
+using PELTELOR.ElreVia.CodeMeter;
+using PELTELOR.ElreVia.LicenseManagement;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.DeviceCommunicationEditor
+namespace PELTELOR.ElreVia.DeviceCommunicationEditor
 {
     [TypeGuid("{7F313A53-17A3-4F7F-A62A-E1F756523F38}")]
     class AutomaticRuntimeLicenseActivationPerformer : ILicenseActivationPerformer
     {
-        public void ActivateLicense(_3S.ElreVia.Core.Online.IOnlineDevice5 onlineDevice, string stTicket, string stUrl, params string[] licenseNames)
+        public void ActivateLicense(PELTELOR.ElreVia.Core.Online.IOnlineDevice5 onlineDevice, string stTicket, string stUrl, params string[] licenseNames)
         {
             if (onlineDevice == null)
                 throw new ArgumentException("onlineDevice");
@@ -123,7 +123,7 @@ namespace _3S.ElreVia.DeviceCommunicationEditor
         /// This works like the overload above, but it applies each update file independently and
         /// backs each one up through container when container is not null.
         /// </summary>
-        internal static void ActiveRegularTicket(long nContainerHanlde, string stTicketId, IEnumerable<int> licenseIds, IEnumerable<UInt32> firmCodes, RTSCommunicationManager rtsCm, CmCommunicationManager cm, _3S.ElreVia.Core.Online.IOnlineDevice device, ILicenseContainer container)
+        internal static void ActiveRegularTicket(long nContainerHanlde, string stTicketId, IEnumerable<int> licenseIds, IEnumerable<UInt32> firmCodes, RTSCommunicationManager rtsCm, CmCommunicationManager cm, PELTELOR.ElreVia.Core.Online.IOnlineDevice device, ILicenseContainer container)
         {
             string stContextFile = null;
             IList<string> updateFiles = null;
@@ -224,7 +224,7 @@ namespace _3S.ElreVia.DeviceCommunicationEditor
             {
                 foreach (DongleItem di in allAvailableDongles.Where(containerSelectorExpression))
                 {
-                    ILicenseContainer container = new DeviceLicenseContainer(di, context.OnlineDevice as _3S.ElreVia.Core.Online.IOnlineDevice5);
+                    ILicenseContainer container = new DeviceLicenseContainer(di, context.OnlineDevice as PELTELOR.ElreVia.Core.Online.IOnlineDevice5);
                     bool bPatched = false;
                     IList<LicenseItem> lics = rtsCommunicationManager.ReadLicenses(container.Handle, out bOk);
                     if (lics != null && lics.Count > 0)
@@ -287,7 +287,7 @@ namespace _3S.ElreVia.DeviceCommunicationEditor
                 get { return LicenseContainer.SoftDongle; }
             }
 
-            public _3S.ElreVia.Core.Online.IOnlineDevice OnlineDevice
+            public PELTELOR.ElreVia.Core.Online.IOnlineDevice OnlineDevice
             {
                 get;
                 private set;

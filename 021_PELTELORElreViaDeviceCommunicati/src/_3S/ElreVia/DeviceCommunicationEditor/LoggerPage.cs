@@ -11,32 +11,32 @@ using System.Diagnostics;
 
 using System.Threading;
 
-using _3S.ElreVia;
+using PELTELOR.ElreVia;
 
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.PlcLogicObject;
-using _3S.ElreVia.PlcLogicObject.Resources;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.PlcLogicObject;
+using PELTELOR.ElreVia.PlcLogicObject.Resources;
 
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.OnlineHelp;
-using _3S.ElreVia.Core.Application;
-using _3S.ElreVia.Core.Online;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.OnlineHelp;
+using PELTELOR.ElreVia.Core.Application;
+using PELTELOR.ElreVia.Core.Online;
 
-using _3S.ElreVia.Controls;
-using _3S.ElreVia.Controls.Common;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Controls.Common;
+using PELTELOR.ElreVia.Controls.Controls;
 
-using _3S.ElreVia.DeviceEditor;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.Utilities;
 using System.Xml.Serialization;
 using System.Xml;
 using System.Runtime.InteropServices;
 
-using _3S.ElreVia.UserManagement;
-using _3S.ElreVia.ApplicationObject;
+using PELTELOR.ElreVia.UserManagement;
+using PELTELOR.ElreVia.ApplicationObject;
 
-namespace _3S.ElreVia.DeviceCommunicationEditor
+namespace PELTELOR.ElreVia.DeviceCommunicationEditor
 {
     [AssociatedOnlineHelpTopic("elrevia.chm::/_fenvavel_edt_device_log.htm")]
     [AssociatedOnlineHelpTopic("elrevia.chm::/Log_device.htm")]
@@ -1176,7 +1176,7 @@ namespace _3S.ElreVia.DeviceCommunicationEditor
 			this._importLogEntries = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
 			this._clearLogEntries = new System.Windows.Forms.ToolStripButton();
-			this._loggerTreeTableView = new _3S.ElreVia.Controls.Controls.TreeTableView();
+			this._loggerTreeTableView = new PELTELOR.ElreVia.Controls.Controls.TreeTableView();
 			this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
 			this._toolBar.SuspendLayout();
 			this.flowLayoutPanel1.SuspendLayout();
@@ -1398,7 +1398,7 @@ namespace _3S.ElreVia.DeviceCommunicationEditor
         private ToolStrip _toolBar;
         private ToolStripButton _showMessagesButton;
         private ToolStripButton _showDebugButton;
-        private _3S.ElreVia.Controls.Controls.TreeTableView _loggerTreeTableView;
+        private PELTELOR.ElreVia.Controls.Controls.TreeTableView _loggerTreeTableView;
         private ToolStripComboBox _cmpIdComboBox;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripLabel _LoggerComboLabel;

@@ -1,0 +1,8 @@
+// Stand-in for the IDE platform: the online layer's connection to a controller, as the device
+// communication editor's backup/restore contract names it.
+namespace PELTELOR.ElreVia.Core.Online
+{
+    public interface IOnlineDevice10
+    {
+    }
+}
