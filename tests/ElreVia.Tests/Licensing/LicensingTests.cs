@@ -73,7 +73,7 @@ namespace ElreVia.Tests.Licensing
             WithDialog(() => dialog.ShowDialog(), shown =>
             {
                 TreeTableView view = Field<TreeTableView>(shown, "_productView");
-                Assert.Equal(new[] { "Motion (Missing)", "Visu (Missing)" }, view.Nodes.Select(n => n.Text));
+                Assert.Equal(new[] { "Motion (Missing)", "Visu (Missing)" }, view.Nodes.Select(n => n.CellValues[0]));
                 Assert.Equal("Motion", Field<TextBox>(shown, "_nameTextBox").Text);
                 Assert.Equal("5000123", Field<TextBox>(shown, "_firmCodeTextBox").Text);
                 Assert.Equal("Motion library", Field<TextBox>(shown, "_descriptionTextBox").Text);

@@ -1,17 +1,31 @@
-// Stand-in for the IDE platform's controls: base of the plug-ins' tree-table models, which fill the
-// underlying model.
+// Stand-in for the IDE platform: base of the tree table models of the plug-ins. It holds the plain
+// model (columns, root nodes) and raises the changes that the view shows.
+using System;
+using System.Collections.Generic;
+
 namespace PELTELOR.ElreVia.Controls.Controls
 {
     public abstract class AbstractTreeTableModel : ITreeTableModel
     {
-        protected DefaultTreeTableModel UnderlyingModel { get; } = new DefaultTreeTableModel();
+        protected AbstractTreeTableModel()
+        {
+            UnderlyingModel.Changed += (s, e) => Changed?.Invoke(this, e);
+        }
 
-        public int ColumnCount => UnderlyingModel.ColumnCount;
+        public DefaultTreeTableModel UnderlyingModel { get; } = new DefaultTreeTableModel();
 
-        public string GetColumnName(int nColumnIndex) => UnderlyingModel.GetColumnName(nColumnIndex);
+        public IList<TreeTableColumn> Columns => UnderlyingModel.Columns;
 
-        public int RootCount => UnderlyingModel.RootCount;
+        public ITreeTableNode Sentinel => UnderlyingModel.Sentinel;
 
-        public ITreeTableNode GetRoot(int nIndex) => UnderlyingModel.GetRoot(nIndex);
+        public event EventHandler<TreeTableModelEventArgs> Changed;
+
+        public void RaiseChanged(TreeTableModelEventArgs e) => UnderlyingModel.Raise(e);
+
+        public void RaiseInserted(TreeTableModelEventArgs e) => UnderlyingModel.Raise(e);
+
+        public void RaiseRemoved(TreeTableModelEventArgs e) => UnderlyingModel.Raise(e);
+
+        public void RaiseStructureChanged(TreeTableModelEventArgs e) => UnderlyingModel.Raise(e);
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the IDE platform's controls: a tree-table model that holds its columns and root nodes.
+// Stand-in for the IDE platform: the plain tree table model: columns and a list of root nodes.
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -6,25 +7,63 @@ namespace PELTELOR.ElreVia.Controls.Controls
 {
     public class DefaultTreeTableModel : ITreeTableModel
     {
-        private readonly List<string> _columns = new List<string>();
-        private readonly List<ITreeTableNode> _roots = new List<ITreeTableNode>();
+        private readonly List<TreeTableColumn> _columns = new List<TreeTableColumn>();
+        private readonly SentinelNode _sentinel = new SentinelNode();
 
-        public void AddColumn(string stName, HorizontalAlignment alignment, IconLabelTreeTableViewRenderer renderer, TextBoxTreeTableViewEditor editor, bool bEditable)
+        public IList<TreeTableColumn> Columns => _columns;
+
+        public ITreeTableNode Sentinel => _sentinel;
+
+        public event EventHandler<TreeTableModelEventArgs> Changed;
+
+        public void AddColumn(string stText, HorizontalAlignment alignment, object renderer, ITreeTableViewEditor editor, bool bTree)
         {
-            _columns.Add(stName);
+            _columns.Add(new TreeTableColumn(stText, alignment, renderer, editor, bTree));
         }
 
         public void AddRootNode(ITreeTableNode node)
         {
-            _roots.Add(node);
+            _sentinel.Children.Add(node);
+            Raise(new TreeTableModelEventArgs(null, _sentinel.Children.Count - 1, node));
         }
 
-        public int ColumnCount => _columns.Count;
+        public void RemoveRootNode(ITreeTableNode node)
+        {
+            int nIndex = _sentinel.Children.IndexOf(node);
+            if (nIndex < 0)
+                return;
+            _sentinel.Children.RemoveAt(nIndex);
+            Raise(new TreeTableModelEventArgs(null, nIndex, node));
+        }
 
-        public string GetColumnName(int nColumnIndex) => _columns[nColumnIndex];
+        public void ClearRootNodes()
+        {
+            _sentinel.Children.Clear();
+            Raise(new TreeTableModelEventArgs(null, -1, null));
+        }
 
-        public int RootCount => _roots.Count;
+        internal void Raise(TreeTableModelEventArgs e)
+        {
+            Changed?.Invoke(this, e);
+        }
 
-        public ITreeTableNode GetRoot(int nIndex) => _roots[nIndex];
+        private class SentinelNode : ITreeTableNode
+        {
+            public readonly List<ITreeTableNode> Children = new List<ITreeTableNode>();
+            public int ChildCount => Children.Count;
+            public ITreeTableNode GetChild(int nIndex) => Children[nIndex];
+            public int GetIndex(ITreeTableNode node) => Children.IndexOf(node);
+            public object GetValue(int nColumnIndex) => null;
+            public bool HasChildren => Children.Count > 0;
+            public bool IsEditable(int nColumnIndex) => false;
+            public ITreeTableNode Parent => null;
+            public void SetValue(int nColumnIndex, object value) { }
+            public void SwapChildren(int nIndex1, int nIndex2)
+            {
+                ITreeTableNode node = Children[nIndex1];
+                Children[nIndex1] = Children[nIndex2];
+                Children[nIndex2] = node;
+            }
+        }
     }
 }

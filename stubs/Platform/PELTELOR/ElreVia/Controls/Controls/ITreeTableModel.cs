@@ -1,11 +1,15 @@
-// Stand-in for the IDE platform's controls: what a tree-table view shows (columns and root nodes).
+// Stand-in for the IDE platform: what a tree table view shows: columns, root nodes and change events.
+using System;
+using System.Collections.Generic;
+
 namespace PELTELOR.ElreVia.Controls.Controls
 {
     public interface ITreeTableModel
     {
-        int ColumnCount { get; }
-        string GetColumnName(int nColumnIndex);
-        int RootCount { get; }
-        ITreeTableNode GetRoot(int nIndex);
+        IList<TreeTableColumn> Columns { get; }
+
+        ITreeTableNode Sentinel { get; }
+
+        event EventHandler<TreeTableModelEventArgs> Changed;
     }
 }

@@ -1,19 +1,9 @@
-// Stand-in for the IDE platform's controls: the cell renderer of a tree-table column (the view
-// shows a cell's value as text).
-using System.Drawing;
-
+// Stand-in for the IDE platform: shows a cell as icon and label (the view draws the icon of an
+// IconLabelTreeTableViewCellData and its label).
 namespace PELTELOR.ElreVia.Controls.Controls
 {
     public class IconLabelTreeTableViewRenderer
     {
-        public static readonly IconLabelTreeTableViewRenderer NormalString = new IconLabelTreeTableViewRenderer(false);
-
-        public IconLabelTreeTableViewRenderer(bool bBold)
-        {
-        }
-
-        public virtual void DrawCell(TreeTableViewNode node, int nColumnIndex, Graphics g)
-        {
-        }
+        public static readonly IconLabelTreeTableViewRenderer NormalString = new IconLabelTreeTableViewRenderer();
     }
 }
