@@ -21,13 +21,19 @@ namespace ElreVia.Tests.Security
     public class TlsValidatorTests
     {
         /// <summary>A self-signed controller certificate with its key, made with openssl; days &lt; 0: expired.</summary>
-        private static X509Certificate2 MakeCertificate(string stName, int nDays)
+        private static X509Certificate2 MakeCertificate(string stName, int nDays, string stKeyUsage = null)
         {
             string dir = Path.Combine(Path.GetTempPath(), "tls-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Func<string, string> f = s => Path.Combine(dir, s);
             Run("req -new -newkey rsa:2048 -nodes -keyout " + f("k.pem") + " -out " + f("c.csr") + " -subj /CN=" + stName);
-            Run("x509 -req -in " + f("c.csr") + " -signkey " + f("k.pem") + " -days " + nDays + " -out " + f("c.pem"));
+            string stExtensions = string.Empty;
+            if (stKeyUsage != null)
+            {
+                File.WriteAllText(f("ext.cnf"), "keyUsage=" + stKeyUsage + "\n");
+                stExtensions = " -extfile " + f("ext.cnf");
+            }
+            Run("x509 -req -in " + f("c.csr") + " -signkey " + f("k.pem") + " -days " + nDays + stExtensions + " -out " + f("c.pem"));
             Run("pkcs12 -export -in " + f("c.pem") + " -inkey " + f("k.pem") + " -out " + f("c.pfx") + " -passout pass:pw -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
             var certificate = new X509Certificate2(f("c.pfx"), "pw", X509KeyStorageFlags.Exportable);
             Directory.Delete(dir, true);
@@ -132,6 +138,17 @@ namespace ElreVia.Tests.Security
                 Prompts second = WithFrame(() => Host.Batch("online tls 127.0.0.1 " + Serve(certificate) + " plc-first-use"));
                 Assert.Empty(second.Asked);
                 SystemInstances.MessageStorage.MessageAdded -= onMessage;
+                var securityManager = (PELTELOR.ElreVia.SecurityManager.SecurityManager)ComponentManager.Singleton.GetSystemInstance(typeof(ISecurityManager).FullName);
+                securityManager.TlsCommunicationSupport = TlsVersion.NoTLS;
+                try
+                {
+                    var off = Assert.Throws<TlsCommunicationException>(() => WithFrame(() => Host.Batch("online tls 127.0.0.1 " + Serve(certificate) + " plc-first-use")));
+                    Assert.Contains("not encrypted", off.Message);
+                }
+                finally
+                {
+                    securityManager.TlsCommunicationSupport = TlsVersion.TLS12;
+                }
                 Assert.Equal(2, messages.FindAll(m => m.StartsWith("Encrypted connection to plc-first-use") && m.Contains("CN=plc-first-use")).Count);
             }
             finally
@@ -167,12 +184,15 @@ namespace ElreVia.Tests.Security
         }
 
         [Fact]
-        public void ACertificateOfAnotherControllerIsRefusedForItsName()
+        public void ACertificateOfAnotherControllerOrUseIsRefusedForItsNameOrKeyUsage()
         {
             X509Certificate2 certificate = MakeCertificate("plc1", 30);
             var wrongName = Assert.Throws<TlsCommunicationException>(() => Validator.ValidateServerCert("plc2", certificate, null, SslPolicyErrors.RemoteCertificateNameMismatch));
             Assert.Contains("name mismatch", wrongName.Message);
             Assert.Contains("CN=plc1", wrongName.Message);
+            X509Certificate2 signing = MakeCertificate("plc1", 30, "cRLSign");
+            var wrongUse = Assert.Throws<TlsCommunicationException>(() => Validator.ValidateServerCert("plc1", signing, null, SslPolicyErrors.None));
+            Assert.Contains("key usage", wrongUse.Message);
         }
     }
 }
