@@ -8,8 +8,8 @@ using PELTELOR.ElreVia.Utilities;
 
 namespace PELTELOR.ElreVia.CFCEditor
 {
-    /// <summary>The graphical CFC editor, as other plug-ins find it.</summary>
-    public interface ICFCEditor
+    /// <summary>The graphical CFC editor, as other plug-ins find it: an editor of a CFC body.</summary>
+    public interface ICFCEditor : PELTELOR.ElreVia.Core.Objects.IEditor
     {
     }
 }
