@@ -1,4 +1,6 @@
 using System;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.DeviceObject
 {
@@ -6,7 +8,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A connector of a device: a bus interface that the device offers (Parent) or plugs into (Child),
     /// with the parameters of its host.
     /// </summary>
-    public class Connector : IConnector
+    public class Connector : IConnector5
     {
         private readonly DeviceObject _device;
 
@@ -47,6 +49,25 @@ namespace PELTELOR.ElreVia.DeviceObject
         public bool NeedsBusCycle { get; set; }
 
         public Guid BusCycleTaskGuid { get; set; }
+
+        /// <summary>The descriptions read here name no driver.</summary>
+        public IDriverInfo DriverInfo => null;
+        public string IoUpdateTask { get; set; }
+
+        /// <summary>The device that this connector's device is plugged into: the device object above it in the project.</summary>
+        public IDeviceObject GetHost()
+        {
+            IMetaObject meta = _device.MetaObject;
+            if (meta == null || meta.ParentObjectGuid == Guid.Empty)
+                return null;
+            return SystemInstances.ObjectMgr.GetObjectToRead(meta.ProjectHandle, meta.ParentObjectGuid).Object as IDeviceObject;
+        }
+
+        /// <summary>The device's I/O modules are not iterated here.</summary>
+        public IIoModuleIterator CreateModuleIterator()
+        {
+            return null;
+        }
 
         public IDeviceObject GetDeviceObject()
         {

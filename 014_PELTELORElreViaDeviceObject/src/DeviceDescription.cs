@@ -11,10 +11,12 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// <code>
     /// &lt;DeviceDescription&gt;
     ///   &lt;Device type="4096" id="..." version="..."&gt;&lt;Name/&gt;&lt;Vendor/&gt;&lt;OrderNumber/&gt;&lt;Description/&gt;&lt;/Device&gt;
-    ///   &lt;DeviceParameterSet&gt;&lt;Parameter id="1" name="..." type="UINT" default="..." min="..." max="..." unit="..." access="ReadWrite" channel="None"/&gt;&lt;/DeviceParameterSet&gt;
+    ///   &lt;DeviceParameterSet&gt;&lt;Parameter id="1" name="..." type="UINT" default="..." min="..." max="..." unit="..." access="ReadWrite" channel="None" online="..."/&gt;&lt;/DeviceParameterSet&gt;
     ///   &lt;Connector id="1" role="Parent" interface="..." moduleType="..." name="..." hostpath="-1"&gt;&lt;Parameter .../&gt;&lt;/Connector&gt;
     /// &lt;/DeviceDescription&gt;
     /// </code>
+    /// A parameter's "online" names the parameter (of the same set) whose value the device reports as
+    /// its online value.
     /// </summary>
     public class DeviceDescription : IDeviceDescription
     {
@@ -96,6 +98,9 @@ namespace PELTELOR.ElreVia.DeviceObject
                 ChannelType channel = p.HasAttribute("channel") ? (ChannelType)Enum.Parse(typeof(ChannelType), p.GetAttribute("channel")) : ChannelType.None;
                 Parameter parameter = (Parameter)set.AddParameter(lId, p.GetAttribute("name"), access, access, channel, p.GetAttribute("type"));
                 parameter.Describe(p.GetAttribute("description"), p.GetAttribute("unit"), Attr(p, "min"), Attr(p, "max"), Attr(p, "default"));
+                long lSource;
+                if (long.TryParse(p.GetAttribute("online"), out lSource))
+                    parameter.OnlineSourceId = lSource;
             }
         }
 

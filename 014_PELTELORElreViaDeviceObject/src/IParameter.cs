@@ -16,5 +16,7 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         /// <summary>Access rights online (true) or while editing (false).</summary>
         AccessRight GetAccessRight(bool bOnline);
+        /// <summary>The section that holds the parameter; null when it stands in none.</summary>
+        IParameterSection Section { get; }
     }
 }

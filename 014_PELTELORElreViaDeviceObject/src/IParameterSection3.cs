@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A named group of parameters in a parameter set.
     /// </summary>
     [ReleasedInterface]
-    public interface IParameterSection3
+    public interface IParameterSection3 : IParameterSection
     {
         string Name { get; }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text.RegularExpressions;
+using PELTELOR.ElreVia.Core.Online;
 
 namespace PELTELOR.ElreVia.DeviceObject
 {
@@ -9,7 +10,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A parameter of a device or connector. Its value is kept as IEC literal text; a new value must
     /// be writable offline, fit the parameter's IEC type and lie in its range where it has one.
     /// </summary>
-    internal class Parameter : IParameter
+    internal class Parameter : IParameter, IDataElement2
     {
         private static readonly Dictionary<string, decimal[]> s_integerRanges = new Dictionary<string, decimal[]>(StringComparer.OrdinalIgnoreCase)
         {
@@ -70,6 +71,17 @@ namespace PELTELOR.ElreVia.DeviceObject
         }
 
         public string Identifier { get; }
+        public IParameterSection Section { get; internal set; }
+        /// <summary>The id of the parameter whose value the device reports as this one's online value; null: its own.</summary>
+        internal long? OnlineSourceId { get; set; }
+        public bool CanWatch => true;
+        public IOnlineVarRef CreateWatch()
+        {
+            return new ParameterWatch(this, OnlineSourceId == null ? this : _set.GetParameter(OnlineSourceId.Value) as Parameter, _set.Device);
+        }
+        public long LanguageModelPositionId => -1;
+        public long EditorPositionId => -1;
+        public bool HasBaseType => true;
 
         public string VisibleName => Identifier;
 

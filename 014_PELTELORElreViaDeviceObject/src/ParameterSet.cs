@@ -8,9 +8,10 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// <summary>
     /// The parameters of a device or of a connector's host, in the order they were added.
     /// </summary>
-    internal class ParameterSet : IParameterSet
+    internal class ParameterSet : IParameterSet2
     {
         private readonly List<Parameter> _parameters = new List<Parameter>();
+        private readonly List<ParameterSection> _sections = new List<ParameterSection>();
 
         internal ParameterSet(DeviceObject device, int nConnectorId)
         {
@@ -39,6 +40,28 @@ namespace PELTELOR.ElreVia.DeviceObject
             Parameter parameter = new Parameter(this, lParameterId, stName, onlineAccess, offlineAccess, channelType, stType);
             _parameters.Add(parameter);
             return parameter;
+        }
+
+        public IStringTable StringTable { get; } = new StringTable();
+
+        public IParameter AddParameter(long lParameterId, IStringRef name, IStringRef description, AccessRight onlineAccess, AccessRight offlineAccess, ChannelType channelType, string stType, IParameterSection section)
+        {
+            Parameter parameter = (Parameter)AddParameter(lParameterId, StringRef.TextOf(name), onlineAccess, offlineAccess, channelType, stType);
+            parameter.Describe(StringRef.TextOf(description), null, null, null, null);
+            parameter.Section = section;
+            return parameter;
+        }
+
+        public IParameterSection[] GetTopLevelSections()
+        {
+            return _sections.ToArray();
+        }
+
+        public IParameterSection AddParameterSection(IStringRef name, IStringRef description, int nParentSectionIndex)
+        {
+            ParameterSection section = new ParameterSection(StringRef.TextOf(name), StringRef.TextOf(description));
+            _sections.Add(section);
+            return section;
         }
 
         public void RemoveParameter(long lParameterId)

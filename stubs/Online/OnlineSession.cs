@@ -30,6 +30,10 @@ namespace ElreVia.OnlineStandIn
 
         public static event EventHandler<Guid> LoggedIn;
         public static event EventHandler<Guid> LoggedOut;
+        /// <summary>Before a logout is sent to the controller.</summary>
+        public static event EventHandler<Guid> LoggingOut;
+        /// <summary>After a request that may have started or stopped applications (SendRaw).</summary>
+        public static event EventHandler RequestSent;
         public static event EventHandler CodeChanged;
 
         private static IOptionKey OnlineKey => SystemInstances.OptionStorage.GetRootKey(OptionRoot.Project).CreateSubKey("Online");
@@ -116,7 +120,9 @@ namespace ElreVia.OnlineStandIn
         {
             if (s_device == null)
                 Connect();
-            return s_client.SendRequest(s_hChannel, stRequest);
+            string stAnswer = s_client.SendRequest(s_hChannel, stRequest);
+            RequestSent?.Invoke(null, EventArgs.Empty);
+            return stAnswer;
         }
 
         public static Guid ApplicationGuid(string stName)
@@ -179,8 +185,10 @@ namespace ElreVia.OnlineStandIn
 
         public static void Logout(Guid app)
         {
-            if (!s_loggedIn.Remove(app))
+            if (!s_loggedIn.Contains(app))
                 return;
+            LoggingOut?.Invoke(null, app);
+            s_loggedIn.Remove(app);
             DeviceConnection.Execute("LOGOUT " + ApplicationName(app));
             LoggedOut?.Invoke(null, app);
         }

@@ -8,6 +8,7 @@ namespace PELTELOR.ElreVia.DeviceEditorEthernetIPSlave
     using PELTELOR.ElreVia.DeviceObject;
 
     using PELTELOR.ElreVia.DeviceEditor.Util;
+    using DeviceObjectManager = PELTELOR.ElreVia.DeviceEditor.Util.DeviceObjectManager;
 
     [TypeGuid("{16F2A4B5-450D-42a2-9101-867226B69C85}")]
     [SystemInterface("PELTELOR.ElreVia.DeviceEditorEthernetIPSlave.IEthernetIPSlaveInitializer")]

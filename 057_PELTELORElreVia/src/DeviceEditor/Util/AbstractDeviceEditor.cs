@@ -2,14 +2,8 @@ namespace PELTELOR.ElreVia.DeviceEditor.Util
 {
     using PELTELOR.ElreVia.Core.Commands;
     using PELTELOR.ElreVia.Core.Components;
-    using PELTELOR.ElreVia.Core.Dialog;
-    using PELTELOR.ElreVia.Core.Engine;
-    using PELTELOR.ElreVia.Core.MethodShell;
     using PELTELOR.ElreVia.Core.Objects;
     using PELTELOR.ElreVia.Core.OnlineHelp;
-    using PELTELOR.ElreVia.Core.OnlineManager;
-    using PELTELOR.ElreVia.Core.ProjectStorage;
-    using PELTELOR.ElreVia.Core.Reporting;
     using PELTELOR.ElreVia.DeviceObject;    
 
     /// <summary>

@@ -46,11 +46,11 @@ namespace PELTELOR.ElreVia.DeviceEditorEthernetIPSlave.EditorPages
             //config
             this.configModel = new EthernetIPSlaveModel();
             //bind model
-            this.ethernetIPSlaveModelBindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.ethernetIPSlaveModelBindingSource).BeginInit();
             // The designer bound this source to the model type; pointing it at the instance lets
             // the controls edit the model directly.
             this.ethernetIPSlaveModelBindingSource.DataSource = this.configModel;
-            this.ethernetIPSlaveModelBindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.ethernetIPSlaveModelBindingSource).EndInit();
             //create status model
             this.statusModel = new EthernetIPSlaveStatusModel();
             //create update handler

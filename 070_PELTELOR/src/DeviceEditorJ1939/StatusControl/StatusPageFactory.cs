@@ -1,12 +1,12 @@
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.DeviceEditor;
-using _3S.ElreVia.DeviceEditorJ1939;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.DeviceEditorJ1939;
 
 namespace DeviceEditorJ1939.StatusControl
 {
     [TypeGuid("{5E28FC7D-FB0D-4345-9E25-127D39388436}")]
-    public class J1939StatusPageFactory : _3S.ElreVia.DeviceEditor.IStatusPageAdditionalControlFactory
+    public class J1939StatusPageFactory : PELTELOR.ElreVia.DeviceEditor.IStatusPageAdditionalControlFactory
     {
         #region IStatusPageAdditionalControlFactory Members
 
@@ -30,7 +30,7 @@ namespace DeviceEditorJ1939.StatusControl
         #endregion
     }
 
-    public class J1939StatusPage : _3S.ElreVia.DeviceEditor.IStatusPageAdditionalControl
+    public class J1939StatusPage : PELTELOR.ElreVia.DeviceEditor.IStatusPageAdditionalControl
     {
         private IConnectorEditorFrame _ParentFrame = null;
         private int _ConnectorId;

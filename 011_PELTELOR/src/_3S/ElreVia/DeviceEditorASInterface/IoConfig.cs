@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace _3S.ElreVia.DeviceEditorASInterface
+namespace PELTELOR.ElreVia.DeviceEditorASInterface
 {
     /// <summary>
     /// Lookup tables that map a slave's 4-bit IO code (0..15) to the role of each of its four data

@@ -1,12 +1,12 @@
 using System;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.DeviceEditorASInterface.Util;
-using _3S.ElreVia.DeviceEditorASInterface.Tags;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Configuration;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.DeviceEditorASInterface.Util;
+using PELTELOR.ElreVia.DeviceEditorASInterface.Tags;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Configuration;
 using System.ComponentModel;
 
-namespace _3S.ElreVia.DeviceEditorASInterface
+namespace PELTELOR.ElreVia.DeviceEditorASInterface
 {
     /// <summary>
     /// Edits the master's host parameters. Its range rule is reported through IDataErrorInfo, and

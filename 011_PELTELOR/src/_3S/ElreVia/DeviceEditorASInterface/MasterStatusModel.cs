@@ -1,13 +1,13 @@
 using System;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.DeviceEditor;
-using _3S.ElreVia.DeviceEditorASInterface.Tags;
-using _3S.ElreVia.DeviceEditorASInterface.Util;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Online;
-using _3S.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.DeviceEditorASInterface.Tags;
+using PELTELOR.ElreVia.DeviceEditorASInterface.Util;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Online;
+using PELTELOR.ElreVia.Core.Objects;
 
-namespace _3S.ElreVia.DeviceEditorASInterface
+namespace PELTELOR.ElreVia.DeviceEditorASInterface
 {
     /// <summary>
     /// Read-only view of the master's live status word, filled from an online watch on the function

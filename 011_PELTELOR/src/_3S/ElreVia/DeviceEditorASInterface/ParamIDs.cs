@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DeviceEditorASInterface
+namespace PELTELOR.ElreVia.DeviceEditorASInterface
 {
     class ParamIDs
     {

@@ -10,6 +10,9 @@ namespace PELTELOR.ElreVia.Core
         /// <summary>The folder of the project file.</summary>
         string Location { get; }
 
+        /// <summary>The application of the project that is online (the online layer sets it at a login); Guid.Empty before.</summary>
+        System.Guid ActiveApplication { get; set; }
+
         /// <summary>Closes the project: it leaves the open projects, its objects are dropped.</summary>
         void Close();
     }

@@ -16,6 +16,8 @@ namespace PELTELOR.ElreVia.Core
 
         public string Location { get; }
 
+        public System.Guid ActiveApplication { get; set; }
+
         public void Close()
         {
             ((Projects)SystemInstances.Engine.Projects).Remove(this);

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
-using _3S.ElreVia.DeviceScan;
+using PELTELOR.ElreVia.DeviceScan;
 using System.Windows.Forms;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Online;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Online;
+using PELTELOR.ElreVia.Core.Components;
 
-namespace _3S.ElreVia.DeviceEditorASInterface.Scan
+namespace PELTELOR.ElreVia.DeviceEditorASInterface.Scan
 {
     class DefaultDeviceScannerFactory : IDeviceScannerFactory
     {
@@ -37,17 +37,17 @@ namespace _3S.ElreVia.DeviceEditorASInterface.Scan
             return false;
         }
 
-        public bool NominateButtonClicked(List<DeviceScanAdditionalParameters> paramlist, _3S.ElreVia.DeviceObject.IDeviceDescription devdesc)
+        public bool NominateButtonClicked(List<DeviceScanAdditionalParameters> paramlist, PELTELOR.ElreVia.DeviceObject.IDeviceDescription devdesc)
         {
             return false;
         }
 
-        public bool IdentifyButtonClicked(List<DeviceScanAdditionalParameters> paramlist, _3S.ElreVia.DeviceObject.IDeviceDescription devdesc)
+        public bool IdentifyButtonClicked(List<DeviceScanAdditionalParameters> paramlist, PELTELOR.ElreVia.DeviceObject.IDeviceDescription devdesc)
         {
             return true;
         }
 
-        public void UploadButtonClicked(List<DeviceScanAdditionalParameters> paramlist, _3S.ElreVia.DeviceObject.IDeviceDescription devdesc)
+        public void UploadButtonClicked(List<DeviceScanAdditionalParameters> paramlist, PELTELOR.ElreVia.DeviceObject.IDeviceDescription devdesc)
         {
         }
 

@@ -1,7 +1,7 @@
 using System.Drawing;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 
-namespace _3S.ElreVia.DeviceEditorASInterface.Scan
+namespace PELTELOR.ElreVia.DeviceEditorASInterface.Scan
 {
     internal class ASiSlaveNode : AbstractTreeNode
     {

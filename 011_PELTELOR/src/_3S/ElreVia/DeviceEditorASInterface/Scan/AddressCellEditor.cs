@@ -1,10 +1,10 @@
 using System;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 using System.Windows.Forms;
 using System.Drawing;
-using _3S.ElreVia.DeviceEditorASInterface.EditorPages;
+using PELTELOR.ElreVia.DeviceEditorASInterface.EditorPages;
 
-namespace _3S.ElreVia.DeviceEditorASInterface.Scan
+namespace PELTELOR.ElreVia.DeviceEditorASInterface.Scan
 {
     internal class AddressCellEditor : ITreeTableViewEditor
     {

@@ -1,7 +1,7 @@
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 using System.Drawing;
 
-namespace _3S.ElreVia.DeviceEditorASInterface.Scan
+namespace PELTELOR.ElreVia.DeviceEditorASInterface.Scan
 {
     public class AddressCellRenderer : LabelTreeTableViewRenderer
     {

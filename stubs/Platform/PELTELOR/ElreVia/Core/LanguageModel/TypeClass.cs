@@ -5,7 +5,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public enum TypeClass
     {
         NONE = 0,
-        BOOL, Bool = BOOL,
+        /// <summary>Any type: what a type that is not known here is taken for.</summary>
+        ANY, TYPE_ANY = ANY,
+        BOOL, Bool = BOOL, TYPE_BOOL = BOOL,
         BIT, Bit = BIT,
         VBIT,
         BYTE, Byte = BYTE,
@@ -22,7 +24,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         ULINT, ULInt = ULINT,
         REAL, Real = REAL, real32 = REAL,
         LREAL, LReal = LREAL, real64 = LREAL,
-        STRING,
+        STRING, TYPE_STRING = STRING,
         WSTRING,
         TIME, Time = TIME,
         TIME_OF_DAY, TimeOfDay = TIME_OF_DAY,

@@ -16,5 +16,8 @@ namespace PELTELOR.ElreVia.Core.Objects
         string Name { get; }
 
         IObject Object { get; }
+
+        /// <summary>Whether the object may be changed and stored (SetObject).</summary>
+        bool IsToModify { get; }
     }
 }

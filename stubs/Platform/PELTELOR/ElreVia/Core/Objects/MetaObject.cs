@@ -31,5 +31,8 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public Type ObjectType => Object.GetType();
 
+        /// <summary>The object manager here keeps one copy of an object in memory, for reading and for changing.</summary>
+        public bool IsToModify => true;
+
     }
 }

@@ -3,5 +3,14 @@ namespace PELTELOR.ElreVia.Core.Online
 {
     public interface IOnlineVarRef
     {
+        event OnlineVarRefEventHandler Changed;
+
+        VarRefState State { get; }
+
+        /// <summary>The value read last, as a .NET value of the variable's type; null unless State is OK.</summary>
+        object Value { get; }
+
+        /// <summary>Ends the watch.</summary>
+        void Release();
     }
 }

@@ -1,0 +1,14 @@
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// A named group of parameters in a parameter set; sections may hold sections.
+    /// </summary>
+    [ReleasedInterface]
+    public interface IParameterSection
+    {
+        string Name { get; }
+        string Description { get; }
+    }
+}

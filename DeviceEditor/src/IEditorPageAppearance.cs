@@ -1,0 +1,14 @@
+using System.Drawing;
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.DeviceEditor
+{
+    /// <summary>
+    /// How an editor page looks on its tab.
+    /// </summary>
+    [ReleasedInterface]
+    public interface IEditorPageAppearance
+    {
+        Icon Icon { get; }
+    }
+}

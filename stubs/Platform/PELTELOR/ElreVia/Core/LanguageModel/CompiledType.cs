@@ -1,0 +1,50 @@
+// Stand-in for the IDE platform: a type as the parser resolved it: the elementary types,
+// STRING(n)/WSTRING(n) and the subranges T(a..b); an array or another type is no type known here.
+using System;
+using System.Text.RegularExpressions;
+
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    internal class CompiledType : ICompiledType
+    {
+        private CompiledType(TypeClass typeClass)
+        {
+            Class = typeClass;
+        }
+
+        public TypeClass Class { get; }
+
+        public bool IsInteger
+        {
+            get
+            {
+                switch (Class)
+                {
+                    case TypeClass.SINT: case TypeClass.USINT: case TypeClass.BYTE:
+                    case TypeClass.INT: case TypeClass.UINT: case TypeClass.WORD:
+                    case TypeClass.DINT: case TypeClass.UDINT: case TypeClass.DWORD:
+                    case TypeClass.LINT: case TypeClass.ULINT: case TypeClass.LWORD:
+                        return true;
+                    default:
+                        return false;
+                }
+            }
+        }
+
+        internal static CompiledType Parse(string stText)
+        {
+            string stType = stText.Trim();
+            if (Regex.IsMatch(stType, @"^ARRAY\s*\[.*\]\s*OF\s+\S", RegexOptions.IgnoreCase))
+                throw new FormatException("An array has no elementary type class: " + stType);
+            Match m = Regex.Match(stType, @"^(W?STRING)\s*(\(\s*\d+\s*\))?$", RegexOptions.IgnoreCase);
+            if (m.Success)
+                return new CompiledType(m.Groups[1].Value.Length == 7 ? TypeClass.WSTRING : TypeClass.STRING);
+            m = Regex.Match(stType, @"^(\w+)\s*(\(\s*-?\d+\s*\.\.\s*-?\d+\s*\))?$");
+            TypeClass typeClass;
+            if (m.Success && Enum.TryParse(m.Groups[1].Value.ToUpperInvariant(), false, out typeClass) && typeClass != TypeClass.NONE && typeClass != TypeClass.ANY
+                && m.Groups[1].Value.ToUpperInvariant() == typeClass.ToString())
+                return new CompiledType(typeClass);
+            throw new FormatException("Not an IEC type known here: " + stType);
+        }
+    }
+}

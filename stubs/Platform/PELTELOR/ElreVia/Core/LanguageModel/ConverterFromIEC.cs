@@ -1,0 +1,61 @@
+// Stand-in for the IDE platform: reads IEC literals: integers (decimal, 2#, 8#, 16#, '_' between
+// digits, an optional type prefix such as BYTE#) and booleans.
+using System;
+using System.Globalization;
+
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    internal class ConverterFromIEC : IConverterFromIEC
+    {
+        public void GetInteger(string stLiteral, ref object value, ref TypeClass typeClass)
+        {
+            string stText = (stLiteral ?? throw new FormatException("No integer literal.")).Trim().Replace("_", string.Empty);
+            int nHash = stText.IndexOf('#');
+            TypeClass prefix;
+            if (nHash > 0 && Enum.TryParse(stText.Substring(0, nHash).ToUpperInvariant(), false, out prefix) && !char.IsDigit(stText[0]))
+            {
+                typeClass = prefix;
+                stText = stText.Substring(nHash + 1);
+                nHash = stText.IndexOf('#');
+            }
+            bool bNegative = stText.StartsWith("-");
+            if (bNegative || stText.StartsWith("+"))
+                stText = stText.Substring(1);
+            int nBase = 10;
+            if (nHash >= 0)
+            {
+                if (!int.TryParse(stText.Substring(0, nHash), NumberStyles.None, CultureInfo.InvariantCulture, out nBase) || (nBase != 2 && nBase != 8 && nBase != 16))
+                    throw new FormatException("Not an IEC integer literal: " + stLiteral);
+                stText = stText.Substring(nHash + 1);
+            }
+            if (stText.Length == 0)
+                throw new FormatException("Not an IEC integer literal: " + stLiteral);
+            decimal number = 0;
+            foreach (char c in stText.ToUpperInvariant())
+            {
+                int nDigit = "0123456789ABCDEF".IndexOf(c);
+                if (nDigit < 0 || nDigit >= nBase)
+                    throw new FormatException("Not an IEC integer literal: " + stLiteral);
+                number = number * nBase + nDigit;
+            }
+            if (bNegative)
+                value = (long)-number;
+            else if (number <= long.MaxValue)
+                value = (long)number;
+            else
+                value = (ulong)number;
+        }
+
+        public bool GetBoolean(string stLiteral)
+        {
+            string stText = (stLiteral ?? string.Empty).Trim().ToUpperInvariant();
+            if (stText.StartsWith("BOOL#"))
+                stText = stText.Substring(5);
+            if (stText == "TRUE")
+                return true;
+            if (stText == "FALSE")
+                return false;
+            throw new FormatException("Not an IEC boolean literal: " + stLiteral);
+        }
+    }
+}

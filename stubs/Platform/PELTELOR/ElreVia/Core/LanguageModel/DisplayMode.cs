@@ -1,0 +1,10 @@
+// Stand-in for the IDE platform: how numbers are shown.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public enum DisplayMode
+    {
+        Binary,
+        Decimal,
+        Hexadecimal,
+    }
+}

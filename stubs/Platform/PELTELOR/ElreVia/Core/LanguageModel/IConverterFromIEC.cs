@@ -1,0 +1,12 @@
+// Stand-in for the IDE platform: reads IEC literals into .NET values.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface IConverterFromIEC
+    {
+        /// <summary>Reads an integer literal (e.g. "42", "16#FF", "BYTE#2#1010"); throws a FormatException on other text.</summary>
+        void GetInteger(string stLiteral, ref object value, ref TypeClass typeClass);
+
+        /// <summary>Reads TRUE or FALSE (also with the BOOL# prefix); throws a FormatException on other text.</summary>
+        bool GetBoolean(string stLiteral);
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the IDE platform: writes .NET values as IEC literals.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface IConverterToIEC
+    {
+        /// <summary>The text as an IEC STRING literal in single quotes.</summary>
+        string GetSingleByteString(string stValue);
+
+        string GetBoolean(bool bValue);
+    }
+}

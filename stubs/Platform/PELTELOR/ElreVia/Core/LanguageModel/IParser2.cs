@@ -1,0 +1,9 @@
+// Stand-in for the IDE platform: a later version of the parser, which reads a type declaration.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface IParser2 : IParser
+    {
+        /// <summary>The type that the scanned text declares; throws a FormatException when it declares none known.</summary>
+        ICompiledType ParseTypeDeclaration();
+    }
+}

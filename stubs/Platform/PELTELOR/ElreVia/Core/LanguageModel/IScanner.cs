@@ -1,0 +1,7 @@
+// Stand-in for the IDE platform: the scanner of IEC text.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface IScanner
+    {
+    }
+}

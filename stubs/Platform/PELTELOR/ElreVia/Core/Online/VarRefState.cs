@@ -1,0 +1,10 @@
+// Stand-in for the IDE platform: whether a watched value could be read.
+namespace PELTELOR.ElreVia.Core.Online
+{
+    public enum VarRefState
+    {
+        /// <summary>Not logged in, or the controller does not know the variable.</summary>
+        NOT_AVAILABLE,
+        OK,
+    }
+}
