@@ -8,7 +8,11 @@ namespace PELTELOR.ElreVia.Core
             Handle = nHandle;
             Location = stLocation;
             Name = stName;
+            string stProfile = Components.ComponentManager.Singleton?.ActiveProfileName;
+            _profile = stProfile == null ? null : System.Linq.Enumerable.FirstOrDefault(Components.ComponentManager.Singleton.Profiles, p => p.Name == stProfile);
         }
+
+        private readonly Components.Profile _profile;
 
         public int Handle { get; }
 
@@ -17,6 +21,13 @@ namespace PELTELOR.ElreVia.Core
         public string Location { get; }
 
         public System.Guid ActiveApplication { get; set; }
+
+        public bool GetProfile(out Components.Profile profile, out string stCompileVersion)
+        {
+            profile = _profile;
+            stCompileVersion = _profile?.Name;
+            return _profile != null;
+        }
 
         public void Close()
         {

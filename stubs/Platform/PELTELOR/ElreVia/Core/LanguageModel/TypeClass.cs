@@ -5,9 +5,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public enum TypeClass
     {
         NONE = 0,
-        /// <summary>Any type: what a type that is not known here is taken for.</summary>
-        ANY, TYPE_ANY = ANY,
-        BOOL, Bool = BOOL, TYPE_BOOL = BOOL,
+        BOOL, Bool = BOOL,
         BIT, Bit = BIT,
         VBIT,
         BYTE, Byte = BYTE,
@@ -24,7 +22,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         ULINT, ULInt = ULINT,
         REAL, Real = REAL, real32 = REAL,
         LREAL, LReal = LREAL, real64 = LREAL,
-        STRING, TYPE_STRING = STRING,
+        STRING,
         WSTRING,
         TIME, Time = TIME,
         TIME_OF_DAY, TimeOfDay = TIME_OF_DAY,
@@ -35,5 +33,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Subrange,
         POINTER,
         REFERENCE,
+        Userdef, TYPE_USERDEF = Userdef,
+        Array, TYPE_ARRAY = Array,
+        TYPE_ALIAS,
+        /// <summary>Any type: what a type that is not known here is taken for.</summary>
+        ANY, TYPE_ANY = ANY,
+        TYPE_ENUM = ENUM, TYPE_BOOL = BOOL, TYPE_DINT = DINT, TYPE_UINT = UINT, TYPE_STRING = STRING, TYPE_NONE = NONE,
     }
 }

@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         IObject Object { get; }
 
-        /// <summary>Whether the object may be changed and stored (SetObject).</summary>
+        /// <summary>Whether it was got to be modified (all are, here).</summary>
         bool IsToModify { get; }
     }
 }

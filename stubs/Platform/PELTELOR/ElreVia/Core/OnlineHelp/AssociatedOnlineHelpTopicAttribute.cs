@@ -1,10 +1,9 @@
-// Stand-in for the IDE platform: names the help topic of a view (help file::/page); the platform
-// here has no help viewer.
+// Stand-in for the IDE platform: names a help topic ("file.chm::/page.htm") that belongs to a class.
 using System;
 
 namespace PELTELOR.ElreVia.Core.OnlineHelp
 {
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class AssociatedOnlineHelpTopicAttribute : Attribute
     {
         public AssociatedOnlineHelpTopicAttribute(string stTopic)
