@@ -7,16 +7,6 @@ using System.Collections.Generic;
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 {
     //****************************************************************
-    public class ODObjectEventArgs : EventArgs
-    {
-        public IODObject Object;
-        public ODObjectEventArgs(IODObject obj)
-        {
-            Object = obj;
-        }
-    }
-
-    //****************************************************************
     class ObjectOfflineInfo
     {
         public string stParameterName;
