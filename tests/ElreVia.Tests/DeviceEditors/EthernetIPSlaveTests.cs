@@ -56,6 +56,22 @@ namespace ElreVia.Tests.DeviceEditors
         }
 
         [Fact]
+        public void AdaptersReadIecLiteralsWithinTheirTypeAndWriteBooleansAsIec()
+        {
+            DeviceObject controller = Devices.Add("\"Demo Controller\"");
+            ParameterSetAdapter adapter = new ParameterSetAdapter((IParameterSet2)controller.DeviceParameterSet);
+            RangeParameter<uint> cycle = adapter.readRange<uint>(1);
+            Assert.Equal((1u, 1000u), (cycle.Minimum, cycle.Maximum));
+            controller.DeviceParameterSet.GetParameter(1).Value = "16#3E8";
+            Assert.Equal((ushort)1000, adapter.readNumber<ushort>(1).NumericValue);
+            Assert.Equal((byte)0, adapter.readNumber<byte>(1).NumericValue);
+            Assert.True(adapter.readBool(2).BooleanValue);
+            adapter.write(2, false);
+            Assert.Equal("FALSE", controller.DeviceParameterSet.GetParameter(2).Value);
+            Assert.False(adapter.readBool(2).BooleanValue);
+        }
+
+        [Fact]
         public void IPAddressParameterReadsFourBytesAndRefusesAPartAbove255()
         {
             DeviceObject module = Devices.Add("\"Demo IO Module\"");

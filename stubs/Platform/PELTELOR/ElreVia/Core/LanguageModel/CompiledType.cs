@@ -40,10 +40,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             if (m.Success)
                 return new CompiledType(m.Groups[1].Value.Length == 7 ? TypeClass.WSTRING : TypeClass.STRING);
             m = Regex.Match(stType, @"^(\w+)\s*(\(\s*-?\d+\s*\.\.\s*-?\d+\s*\))?$");
-            TypeClass typeClass;
-            if (m.Success && Enum.TryParse(m.Groups[1].Value.ToUpperInvariant(), false, out typeClass) && typeClass != TypeClass.NONE && typeClass != TypeClass.ANY
-                && m.Groups[1].Value.ToUpperInvariant() == typeClass.ToString())
-                return new CompiledType(typeClass);
+            string stName = m.Success ? m.Groups[1].Value.ToUpperInvariant() : null;
+            if (stName != null && Enum.IsDefined(typeof(TypeClass), stName) && stName != "NONE" && stName != "ANY")
+                return new CompiledType((TypeClass)Enum.Parse(typeof(TypeClass), stName));
             throw new FormatException("Not an IEC type known here: " + stType);
         }
     }
