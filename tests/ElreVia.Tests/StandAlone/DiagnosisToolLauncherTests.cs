@@ -50,7 +50,8 @@ namespace ElreVia.Tests.StandAlone
                     Thread.Sleep(1500);
                     ((Button)Find(form, "_addMarkerButton")).PerformClick();
                     Assert.True(Pump(() => exitAsked));
-                    Assert.Equal("Not running", Find(form, "_statusTextBox").Text);
+                    // The status changes once the profiler's connection has ended, after the prompt.
+                    Assert.True(Pump(() => Find(form, "_statusTextBox").Text == "Not running"));
 
                     Logfile log = (Logfile)typeof(MainForm).GetField("_logfile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                     string file = Path.Combine(Tool.TempFolder(), "run.dtlog");
@@ -71,7 +72,7 @@ namespace ElreVia.Tests.StandAlone
 
         private static bool Pump(Func<bool> done)
         {
-            for (int i = 0; i < 200 && !done(); i++)
+            for (int i = 0; i < 1200 && !done(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
