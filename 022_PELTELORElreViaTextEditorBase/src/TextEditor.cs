@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.TextEditorBase
             SplitContainer split = documents.Length > 1 ? new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal } : null;
             for (int i = 0; i < documents.Length; i++)
             {
-                SynEdControl control = new SynEdControl { Dock = DockStyle.Fill, Buffer = documents[i] };
+                SynEdControl control = new SynEdControl { Dock = DockStyle.Fill, Buffer = documents[i], TabIndex = i };
                 control.ContentInserted += (s, e) => Save(true);
                 control.ContentRemoved += (s, e) => Save(true);
                 control.Activated += (s, e) => FocusedControl = control;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Refactoring;
 using PELTELOR.ElreVia.ImplementationObject;
 using PELTELOR.ElreVia.STObject;
 using PELTELOR.ElreVia.TextDocument;
@@ -14,7 +15,7 @@ namespace PELTELOR.ElreVia.POUObject
     /// from one generator, so a position names its line in either.
     /// </summary>
     [TypeGuid("{6F9DAC99-8DE1-4efc-8465-68AC443B7D08}")]
-    public class POUObject : IPOUObject
+    public class POUObject : IPOUObject, ISupportRefactoring
     {
         private readonly IUniqueIdGenerator _idGen = new UniqueIdGenerator();
 
@@ -35,6 +36,9 @@ namespace PELTELOR.ElreVia.POUObject
         public IMetaObject MetaObject { get; set; }
 
         public bool CanRename => true;
+
+        /// <summary>Renames are made in the texts (see the refactoring service).</summary>
+        public bool Supports(System.Type operation) => typeof(IRefactoringRenameOperation).IsAssignableFrom(operation);
 
         public IVarDeclObject Interface { get; }
 

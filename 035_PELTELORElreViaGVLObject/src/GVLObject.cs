@@ -1,5 +1,6 @@
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Refactoring;
 using PELTELOR.ElreVia.TextDocument;
 using PELTELOR.ElreVia.VarDeclObject;
 
@@ -7,7 +8,7 @@ namespace PELTELOR.ElreVia.GVLObject
 {
     /// <summary>A global variable list kept as declaration text.</summary>
     [TypeGuid("{FFBFA93A-B94D-45fc-A329-229860183B1D}")]
-    public class GVLObject : IGVLObject
+    public class GVLObject : IGVLObject, ISupportRefactoring
     {
         public GVLObject()
             : this(string.Empty)
@@ -22,6 +23,9 @@ namespace PELTELOR.ElreVia.GVLObject
         public IMetaObject MetaObject { get; set; }
 
         public bool CanRename => true;
+
+        /// <summary>Renames are made in the texts (see the refactoring service).</summary>
+        public bool Supports(System.Type operation) => typeof(IRefactoringRenameOperation).IsAssignableFrom(operation);
 
         public IVarDeclObject Interface { get; }
 

@@ -3,8 +3,6 @@ using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.UI;
-using PELTELOR.ElreVia.PropertyObject;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.Refactoring.Rename;
 using System;

@@ -1,4 +1,3 @@
-using PELTELOR.ElreVia.Core.UI;
 using PELTELOR.ElreVia.Refactoring;
 using System;
 using System.Windows.Forms;
@@ -12,6 +11,13 @@ namespace PELTELOR.ElreVia.Refactoring.Rename
         public QueryAutomaticRenameDialog()
         {
             InitializeComponent();
+            // The resources hold the texts only; the places are set here.
+            ClientSize = new System.Drawing.Size(400, 117);
+            _messageLabel.SetBounds(12, 9, 375, 60);
+            _configureButton.SetBounds(12, 80, 90, 25);
+            _yesButton.SetBounds(150, 80, 75, 25);
+            _noButton.SetBounds(231, 80, 75, 25);
+            _cancelButton.SetBounds(312, 80, 75, 25);
         }
 
         #endregion

@@ -27,6 +27,16 @@ namespace PELTELOR.ElreVia.TextDocument
             Text = stText;
         }
 
+        /// <summary>A document of the given lines with the given ids.</summary>
+        public TextDocument(long[] lineIds, string[] lines)
+        {
+            _lines.Clear();
+            _tags.Clear();
+            _lines.AddRange(lines.Length == 0 ? new[] { string.Empty } : lines);
+            _ids.AddRange(lines.Length == 0 ? new[] { _idGen.GetNext() } : lineIds);
+            _tags.AddRange(new IArchivable[_lines.Count]);
+        }
+
         public event EventHandler Changed;
 
         public void SetUniqueIdGenerator(IUniqueIdGenerator idGen)

@@ -51,12 +51,12 @@ namespace PELTELOR.ElreVia.Core.Commands
             IEditorView view = EditorViews.ActiveView;
             if (view == null)
                 throw new InvalidOperationException("No editor is open.");
-            SynEdControl[] controls = Find(view.Control).ToArray();
+            SynEdControl[] controls = Find(view.Control).OrderBy(c => c.TabIndex).ToArray();
             if (nText < 0 || nText >= controls.Length)
                 throw new ArgumentException("The editor has no text " + nText + ".");
             SynEdControl control = controls[nText];
             if (nLine < 1 || nLine > control.Buffer.LineCount || nColumn < 1 || nColumn > control.Buffer.GetLineLength(nLine - 1) + 1)
-                throw new ArgumentException("The text has no line " + nLine + " with a column " + nColumn + ".");
+                throw new ArgumentException("The text has no line " + nLine + " with a column " + nColumn + " (it has " + control.Buffer.LineCount + " lines).");
             control.CaretOffset = control.Buffer.GetLineStartOffset(nLine - 1) + nColumn - 1;
         }
 

@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.Refactoring
+{
+    /// <summary>The rename of a variable.</summary>
+    public interface IRefactoringRenameVariableOperation : IRefactoringRenameOperation
+    {
+    }
+}

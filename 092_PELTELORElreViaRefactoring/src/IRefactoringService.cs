@@ -1,0 +1,10 @@
+namespace PELTELOR.ElreVia.Refactoring
+{
+    /// <summary>Runs refactorings over the project.</summary>
+    public interface IRefactoringService
+    {
+        IRefactoringHelper Helper { get; }
+
+        void PerformRefactoring(IRefactoringOperation operation, object context);
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for the IDE platform: one cross reference.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface ICrossReferenceNode
+    {
+        string Name { get; }
+
+        IAccessInfo AccessInfo { get; }
+
+        IVariable Variable { get; }
+
+        ISignature Signature { get; }
+
+        CrossRefSearchType SearchType { get; }
+
+        CrossRefOccurence Occurence { get; }
+
+        CrossReferenceMatchType MatchType { get; }
+    }
+}
