@@ -4,18 +4,12 @@ using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.OnlineHelp;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.Core.OnlineUI;
-using PELTELOR.ElreVia.Core.Documents;
 using PELTELOR.ElreVia.Core.Resources;
-using PELTELOR.ElreVia.Core.UI;
 using System.Drawing;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.PlcLogicObject;
 using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.LanguageModelUtilities;
-using PELTELOR.ElreVia.WatchList;
-using PELTELOR.ElreVia.IECTextEditorPlugin;
 
 namespace PELTELOR.ElreVia.CrossReferenceView
 {

@@ -50,7 +50,12 @@ namespace PELTELOR.ElreVia.Core.Views
                 AddObjectList.Items.Add(new FactoryItem(factory));
             AddObjectList.DoubleClick += (s, e) => AddSelectedObject();
             ProjectTree.DoubleClick += (s, e) => OpenEditor(ProjectTree.SelectedNode);
-            EditorArea.SelectedIndexChanged += (s, e) => EditorViews.ActiveView = EditorArea.SelectedTab?.Tag as IEditorView;
+            // A view (cross references, ...) leaves the editor that the user worked in as it is.
+            EditorArea.SelectedIndexChanged += (s, e) =>
+            {
+                if (EditorArea.SelectedTab == null || EditorArea.SelectedTab.Tag is IEditorView)
+                    EditorViews.ActiveView = EditorArea.SelectedTab?.Tag as IEditorView;
+            };
             IObjectManager om = SystemInstances.ObjectMgr;
             if (om != null)
             {
@@ -63,6 +68,23 @@ namespace PELTELOR.ElreVia.Core.Views
         }
 
         public Form Form => this;
+
+        public object OpenView(Guid viewTypeGuid, string stParameter)
+        {
+            foreach (TabPage open in EditorArea.TabPages)
+                if (open.Tag != null && TypeGuidAttribute.FromObject(open.Tag)?.Guid == viewTypeGuid)
+                {
+                    EditorArea.SelectedTab = open;
+                    return open.Tag;
+                }
+            Control view = (Control)ComponentManager.Singleton.CreateInstance(viewTypeGuid);
+            TabPage page = new TabPage(view.Text) { Tag = view };
+            view.Dock = DockStyle.Fill;
+            page.Controls.Add(view);
+            EditorArea.TabPages.Add(page);
+            EditorArea.SelectedTab = page;
+            return view;
+        }
 
         public TreeView ProjectTree { get; }
 

@@ -6,5 +6,8 @@ namespace PELTELOR.ElreVia.Core.Views
     public interface IFrame
     {
         Form Form { get; }
+
+        /// <summary>Shows the view of the type Guid (a control) in the window, once; returns it.</summary>
+        object OpenView(System.Guid viewTypeGuid, string stParameter);
     }
 }

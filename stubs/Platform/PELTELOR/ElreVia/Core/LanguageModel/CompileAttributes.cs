@@ -1,0 +1,9 @@
+// Stand-in for the IDE platform: the names of compiler attributes ({attribute '...'}).
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public static class CompileAttributes
+    {
+        public const string ATTRIBUTE_HIDE = "hide";
+        public const string ATTRIBUTE_QUALIFIED_ONLY = "qualified_only";
+    }
+}

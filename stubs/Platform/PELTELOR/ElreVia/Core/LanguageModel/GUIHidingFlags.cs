@@ -1,0 +1,13 @@
+// Stand-in for the IDE platform: the views in which a signature may be hidden.
+using System;
+
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    [Flags]
+    public enum GUIHidingFlags
+    {
+        None = 0,
+        CrossReferenceView = 1,
+        InputAssistant = 2,
+    }
+}
