@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 {
                     string stPrev = tokens[i - 1].Text;
                     bool bGlue = st == "]" || st == ")" || st == "," || st == ".." || st == "." || stPrev == "[" || stPrev == "(" || stPrev == ".." || stPrev == "."
-                        || (st == "(" && tokens[i - 1].Kind == LexTokenKind.Identifier) || (st == "[" && tokens[i - 1].Kind == LexTokenKind.Identifier)
+                        || (st == "(" && tokens[i - 1].Kind == LexTokenKind.Identifier) || (st == "[" && tokens[i - 1].Kind == LexTokenKind.Identifier && !tokens[i - 1].Is("ARRAY"))
                         || (stPrev == "-" && (i == 1 || tokens[i - 2].Kind == LexTokenKind.Operator));
                     if (!bGlue)
                         sb.Append(' ');

@@ -9,9 +9,14 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         private static readonly string[] s_operators = { ":=", "=>", "..", "<=", ">=", "<>", "**", "^" };
 
+        /// <summary>Scans a text of its own; its lines have the ids 1, 2, ... so the same text gives the same positions.</summary>
         public Scanner(string stText)
         {
-            Document = new PELTELOR.ElreVia.TextDocument.TextDocument(new Objects.UniqueIdGenerator(), stText);
+            string[] lines = stText.Replace("\r\n", "\n").Split('\n');
+            long[] ids = new long[lines.Length];
+            for (int i = 0; i < ids.Length; i++)
+                ids[i] = i + 1;
+            Document = new PELTELOR.ElreVia.TextDocument.TextDocument(ids, lines);
         }
 
         public Scanner(ITextDocument document)
