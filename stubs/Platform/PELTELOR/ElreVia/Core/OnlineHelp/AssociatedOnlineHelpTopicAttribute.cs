@@ -1,4 +1,4 @@
-// Stand-in for the IDE platform: names the help topic of a command (the stand-in has no help viewer).
+// Stand-in for the IDE platform: names a help topic ("file.chm::/page.htm") that belongs to a class.
 using System;
 
 namespace PELTELOR.ElreVia.Core.OnlineHelp
