@@ -10,8 +10,10 @@ namespace ElreVia.Tests.TextEditing
 {
     /// <summary>The browse commands of 007 from an open editor, with the trace's cross references (133).</summary>
     [Collection("TextEditing")]
-    public class CrossReferenceTests
+    public class CrossReferenceTests : IDisposable
     {
+        public void Dispose() => Ide.CloseWindow();
+
         private const string CROSSREFERENCES = "{2D499D13-AF93-43b4-AFDA-E98349935B51}";
         private const string DECLARATION = "{DA4F9F18-E708-412D-8FB0-A8BBD6BD242F}";
         private const string CALLTREE = "{3F4567D6-13E3-463C-8C7C-6EDFEFE488A4}";

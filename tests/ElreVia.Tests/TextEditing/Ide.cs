@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.LanguageModel;
@@ -23,6 +24,15 @@ namespace ElreVia.Tests.TextEditing
             if (bWindow && SystemInstances.Engine.Frame == null)
                 SystemInstances.Engine.Frame = new Frame();
             EditorViews.ActiveView = null;
+        }
+
+        /// <summary>Closes the window that Start opened, so later tests find the platform without one.</summary>
+        public static void CloseWindow()
+        {
+            Form frame = SystemInstances.Engine.Frame?.Form;
+            SystemInstances.Engine.Frame = null;
+            EditorViews.ActiveView = null;
+            frame?.Dispose();
         }
 
         /// <summary>What the jobs told the user since the test started.</summary>

@@ -12,8 +12,10 @@ namespace ElreVia.Tests.TextEditing
 {
     /// <summary>Refactor > Rename (092) with the task (132) and trace (133) supporters, from an open editor.</summary>
     [Collection("TextEditing")]
-    public class RefactoringTests
+    public class RefactoringTests : IDisposable
     {
+        public void Dispose() => Ide.CloseWindow();
+
         private const string RENAME = "{EEA6D3F9-7B35-4843-8D5B-911B5E6D2DAB}";
 
         private static string _stAnswer;
