@@ -51,6 +51,8 @@ namespace PELTELOR.ElreVia.TextEditorBase
 
         public void SetObject(int nProjectHandle, Guid objectGuid)
         {
+            if (ObjectGuid == Guid.Empty)
+                SystemInstances.ObjectMgr.ObjectModified += OnObjectModified;
             ProjectHandle = nProjectHandle;
             ObjectGuid = objectGuid;
             Controls.Clear();
@@ -72,6 +74,20 @@ namespace PELTELOR.ElreVia.TextEditorBase
             if (split != null)
                 Controls.Add(split);
             FocusedControl = _controls.Length > 0 ? _controls[_controls.Length - 1] : null;
+        }
+
+        /// <summary>A change made elsewhere (a rename, another editor) is shown.</summary>
+        private void OnObjectModified(object sender, ObjectModifiedEventArgs e)
+        {
+            if (e.ProjectHandle == ProjectHandle && e.ObjectGuid == ObjectGuid && !IsDisposed)
+                Reload();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && ObjectGuid != Guid.Empty)
+                SystemInstances.ObjectMgr.ObjectModified -= OnObjectModified;
+            base.Dispose(disposing);
         }
 
         public void Reload()

@@ -61,6 +61,8 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>Shows the buffer's text anew (after it was changed elsewhere).</summary>
         public void ReloadFromBuffer()
         {
+            if (_stShown == _buffer.Text && _textBox.Text.Length > 0)
+                return;
             _bUpdating = true;
             try
             {

@@ -61,6 +61,7 @@ namespace PELTELOR.ElreVia.Core.Views
             {
                 om.ObjectAdded += (s, e) => FillProjectTree();
                 om.ObjectRemoved += (s, e) => FillProjectTree();
+                om.ObjectModified += (s, e) => RenameNode(ProjectTree.Nodes, e.ObjectGuid);
             }
             IMessageStorage storage = SystemInstances.MessageStorage;
             if (storage != null)
@@ -114,15 +115,19 @@ namespace PELTELOR.ElreVia.Core.Views
                 foreach (ICommand command in group.OrderBy(c => c.Name))
                 {
                     ICommand cmd = command;
-                    ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { ToolTipText = cmd.ToolTipText, Image = cmd.SmallIcon?.ToBitmap() };
+                    ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { ToolTipText = cmd.ToolTipText, Image = cmd.SmallIcon?.ToBitmap(), Tag = cmd };
                     item.Click += (s, e) => Run(cmd);
                     menu.DropDownItems.Add(item);
                     cmd.AddedToUI();
                 }
                 menu.DropDownOpening += (s, e) =>
                 {
+                    // A command may name what it works on (the symbol at the cursor), so its name is asked anew.
                     foreach (ToolStripMenuItem item in menu.DropDownItems.OfType<ToolStripMenuItem>())
-                        item.Enabled = group.First(c => c.Name == item.Text).Enabled;
+                    {
+                        item.Text = ((ICommand)item.Tag).Name;
+                        item.Enabled = ((ICommand)item.Tag).Enabled;
+                    }
                 };
                 _menu.Items.Add(menu);
             }
@@ -154,6 +159,17 @@ namespace PELTELOR.ElreVia.Core.Views
             catch (Exception e)
             {
                 SystemInstances.MessageService.Error(e.Message);
+            }
+        }
+
+        /// <summary>Shows the object's name anew (it may have been renamed).</summary>
+        private void RenameNode(TreeNodeCollection nodes, Guid objectGuid)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (node.Tag is Guid && (Guid)node.Tag == objectGuid)
+                    node.Text = SystemInstances.ObjectMgr.GetMetaObjectStub(SystemInstances.Engine.Projects.PrimaryProject.Handle, objectGuid).Name;
+                RenameNode(node.Nodes, objectGuid);
             }
         }
 
