@@ -9,7 +9,7 @@ using PELTELOR.ElreVia.Utilities;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class Parser : IParser3
+    public class Parser : IParser3, IParser2
     {
         private static readonly string[] s_pouKeywords = { "PROGRAM", "FUNCTION_BLOCK", "FUNCTION", "METHOD", "ACTION", "PROPERTY", "INTERFACE" };
 
@@ -21,6 +21,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public Parser(Scanner scanner)
         {
             _scanner = scanner;
+        }
+
+        /// <summary>The type that the whole text declares (CompiledType).</summary>
+        public ICompiledType ParseTypeDeclaration()
+        {
+            return CompiledType.Parse(_scanner.Document.Text);
         }
 
         public ISignature ParseGlobalVarlist(string stName)
