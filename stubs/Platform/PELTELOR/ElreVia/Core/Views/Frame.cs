@@ -50,12 +50,18 @@ namespace PELTELOR.ElreVia.Core.Views
                 AddObjectList.Items.Add(new FactoryItem(factory));
             AddObjectList.DoubleClick += (s, e) => AddSelectedObject();
             ProjectTree.DoubleClick += (s, e) => OpenEditor(ProjectTree.SelectedNode);
-            EditorArea.SelectedIndexChanged += (s, e) => EditorViews.ActiveView = EditorArea.SelectedTab?.Tag as IEditorView;
+            // A view (cross references, ...) leaves the editor that the user worked in as it is.
+            EditorArea.SelectedIndexChanged += (s, e) =>
+            {
+                if (EditorArea.SelectedTab == null || EditorArea.SelectedTab.Tag is IEditorView)
+                    EditorViews.ActiveView = EditorArea.SelectedTab?.Tag as IEditorView;
+            };
             IObjectManager om = SystemInstances.ObjectMgr;
             if (om != null)
             {
                 om.ObjectAdded += (s, e) => FillProjectTree();
                 om.ObjectRemoved += (s, e) => FillProjectTree();
+                om.ObjectModified += (s, e) => RenameNode(ProjectTree.Nodes, e.ObjectGuid);
             }
             IMessageStorage storage = SystemInstances.MessageStorage;
             if (storage != null)
@@ -63,6 +69,23 @@ namespace PELTELOR.ElreVia.Core.Views
         }
 
         public Form Form => this;
+
+        public object OpenView(Guid viewTypeGuid, string stParameter)
+        {
+            foreach (TabPage open in EditorArea.TabPages)
+                if (open.Tag != null && TypeGuidAttribute.FromObject(open.Tag)?.Guid == viewTypeGuid)
+                {
+                    EditorArea.SelectedTab = open;
+                    return open.Tag;
+                }
+            Control view = (Control)ComponentManager.Singleton.CreateInstance(viewTypeGuid);
+            TabPage page = new TabPage(view.Text) { Tag = view };
+            view.Dock = DockStyle.Fill;
+            page.Controls.Add(view);
+            EditorArea.TabPages.Add(page);
+            EditorArea.SelectedTab = page;
+            return view;
+        }
 
         public TreeView ProjectTree { get; }
 
@@ -92,15 +115,19 @@ namespace PELTELOR.ElreVia.Core.Views
                 foreach (ICommand command in group.OrderBy(c => c.Name))
                 {
                     ICommand cmd = command;
-                    ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { ToolTipText = cmd.ToolTipText, Image = cmd.SmallIcon?.ToBitmap() };
+                    ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { ToolTipText = cmd.ToolTipText, Image = cmd.SmallIcon?.ToBitmap(), Tag = cmd };
                     item.Click += (s, e) => Run(cmd);
                     menu.DropDownItems.Add(item);
                     cmd.AddedToUI();
                 }
                 menu.DropDownOpening += (s, e) =>
                 {
+                    // A command may name what it works on (the symbol at the cursor), so its name is asked anew.
                     foreach (ToolStripMenuItem item in menu.DropDownItems.OfType<ToolStripMenuItem>())
-                        item.Enabled = group.First(c => c.Name == item.Text).Enabled;
+                    {
+                        item.Text = ((ICommand)item.Tag).Name;
+                        item.Enabled = ((ICommand)item.Tag).Enabled;
+                    }
                 };
                 _menu.Items.Add(menu);
             }
@@ -132,6 +159,17 @@ namespace PELTELOR.ElreVia.Core.Views
             catch (Exception e)
             {
                 SystemInstances.MessageService.Error(e.Message);
+            }
+        }
+
+        /// <summary>Shows the object's name anew (it may have been renamed).</summary>
+        private void RenameNode(TreeNodeCollection nodes, Guid objectGuid)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (node.Tag is Guid && (Guid)node.Tag == objectGuid)
+                    node.Text = SystemInstances.ObjectMgr.GetMetaObjectStub(SystemInstances.Engine.Projects.PrimaryProject.Handle, objectGuid).Name;
+                RenameNode(node.Nodes, objectGuid);
             }
         }
 
