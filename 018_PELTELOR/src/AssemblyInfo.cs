@@ -1,1 +1,1 @@
-using _3S.ElreVia.Core;
+using PELTELOR.ElreVia.Core;

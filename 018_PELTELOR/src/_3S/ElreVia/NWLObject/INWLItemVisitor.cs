@@ -1,8 +1,8 @@
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.CoreObject;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.CoreObject;
 
-namespace _3S.ElreVia.NWLObject
+namespace PELTELOR.ElreVia.NWLObject
 {
     /// <summary>
     /// Receives every item a NetworkItemProcessor reaches, in walk order.

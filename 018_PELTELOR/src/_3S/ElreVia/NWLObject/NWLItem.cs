@@ -1,9 +1,9 @@
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core;
 
-namespace _3S.ElreVia.NWLObject
+namespace PELTELOR.ElreVia.NWLObject
 {
-    public class NWLItem : _3S.ElreVia.Core.Objects.GenericObject2, INWLItem, IModification
+    public class NWLItem : PELTELOR.ElreVia.Core.Objects.GenericObject2, INWLItem, IModification
     {
         #region fields
 

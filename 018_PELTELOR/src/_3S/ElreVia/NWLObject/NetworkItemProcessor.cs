@@ -1,9 +1,9 @@
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.CoreObject;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.CoreObject;
 using System.Collections.Generic;
 
-namespace _3S.ElreVia.NWLObject
+namespace PELTELOR.ElreVia.NWLObject
 {
     /// <summary>
     /// Walks a box tree depth first, passing each node and each output operand to the wrapped

@@ -1,13 +1,13 @@
-namespace _3S.ElreVia.NWLObject.PLCopenXML
+namespace PELTELOR.ElreVia.NWLObject.PLCopenXML
 {
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Xml;
-    using _3S.ElreVia.Core.LanguageModel;
-    using _3S.ElreVia.Core.Objects;
-    using _3S.ElreVia.PLCopenXML;
-    using _3S.ElreVia.Utilities;
+    using PELTELOR.ElreVia.Core.LanguageModel;
+    using PELTELOR.ElreVia.Core.Objects;
+    using PELTELOR.ElreVia.PLCopenXML;
+    using PELTELOR.ElreVia.Utilities;
 
     using ELREVIA.PLCopenXMLCommon;
 
