@@ -1,3 +1,4 @@
+using System.IO;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Device;
@@ -19,8 +20,10 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         IDeviceDescription[] GetAllDevices();
 
-        event DescriptionEventHandler DescriptionInstalled;
-
-        event DescriptionEventHandler DescriptionUninstalled;
+        /// <summary>
+        /// Installs the device description that the stream holds in the source; stPath is where its
+        /// files came from. Returns the identification of the installed device.
+        /// </summary>
+        IDeviceIdentification ImportDevice(Stream stream, IRepositorySource source, string stPath);
     }
 }

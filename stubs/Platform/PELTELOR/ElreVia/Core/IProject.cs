@@ -9,5 +9,11 @@ namespace PELTELOR.ElreVia.Core
 
         /// <summary>The folder of the project file.</summary>
         string Location { get; }
+
+        /// <summary>Closes the project: it leaves the open projects, its objects are dropped.</summary>
+        void Close();
+
+        /// <summary>The profile that the project was created with, and its name as the compatibility version.</summary>
+        bool GetProfile(out Components.Profile profile, out string stCompileVersion);
     }
 }

@@ -26,6 +26,12 @@ namespace PELTELOR.ElreVia.Core.Objects
             _topObjects[nProjectHandle] = new List<Guid>();
         }
 
+        internal void RemoveProject(int nProjectHandle)
+        {
+            _projects.Remove(nProjectHandle);
+            _topObjects.Remove(nProjectHandle);
+        }
+
         private Dictionary<Guid, MetaObject> Objects(int nProjectHandle)
         {
             Dictionary<Guid, MetaObject> objects;
@@ -66,6 +72,12 @@ namespace PELTELOR.ElreVia.Core.Objects
             Objects(nProjectHandle).Remove(objectGuid);
             (mo.ParentObjectGuid == Guid.Empty ? _topObjects[nProjectHandle] : Get(nProjectHandle, mo.ParentObjectGuid).SubObjects).Remove(objectGuid);
             ObjectRemoved?.Invoke(this, new ObjectRemovedEventArgs(nProjectHandle, objectGuid, mo));
+        }
+
+        public void RenameObject(int nProjectHandle, Guid objectGuid, string stNewName)
+        {
+            Get(nProjectHandle, objectGuid).Name = stNewName;
+            ObjectModified?.Invoke(this, new ObjectModifiedEventArgs(nProjectHandle, objectGuid, null));
         }
 
         public bool ExistsObject(int nProjectHandle, Guid objectGuid)

@@ -229,7 +229,7 @@ public class Fbc
 		__oevctx.Visuelembase.fdg(eventCrit, GlobalContext);
 		// bnq and bnr criteria are split into per-touch mouse events by fbr; every other criterion
 		// goes straight to fcb. dwj runs in both cases.
-		if (eventCrit.ajk == __oevctx.Cmpvisuhandler.Fd.bnq | eventCrit.ajk == __oevctx.Cmpvisuhandler.Fd.bnr) {
+		if (eventCrit.ajk == __oevctx.Cmpvisuhandler.EventKind.bnq | eventCrit.ajk == __oevctx.Cmpvisuhandler.EventKind.bnr) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = eventCrit;
 			fbr(path, param, oEvCrit1, GlobalContext);
 			bGoodEvent = true;
@@ -250,21 +250,21 @@ public class Fbc
 		fbv(fbe, path, param, GlobalContext);
 		// For akg or akh, and again for akm, dwg fills a fresh criterion, which is handled here
 		// only when it has the expected follow-up type and this element's client data.
-		if (fbe.ajk == __oevctx.Cmpvisuhandler.Fd.akg | fbe.ajk == __oevctx.Cmpvisuhandler.Fd.akh) {
+		if (fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.akg | fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.akh) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = oEvCrit1out;
 			ShortWrapper nUpperElemIndex = new ShortWrapper((Int16)(0));
 			Dz upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
 			piUpperElem = upperElem;
-			if (oEvCrit1out.ajk == __oevctx.Cmpvisuhandler.Fd.akj & (Object)piUpperElem == (Object)this.evh) {
+			if (oEvCrit1out.ajk == __oevctx.Cmpvisuhandler.EventKind.akj & (Object)piUpperElem == (Object)this.evh) {
 				fbv(oEvCrit1out, path, param, GlobalContext);
 			}
 		}
-		if (__oevctx.Cmpvisuhandler.Fd.akm == fbe.ajk) {
+		if (__oevctx.Cmpvisuhandler.EventKind.akm == fbe.ajk) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = oEvCrit1out;
 			ShortWrapper nUpperElemIndex = new ShortWrapper((Int16)(0));
 			Dz upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
 			piUpperElem = upperElem;
-			if (__oevctx.Cmpvisuhandler.Fd.awh == oEvCrit1out.ajk & (Object)piUpperElem == (Object)this.evh) {
+			if (__oevctx.Cmpvisuhandler.EventKind.awh == oEvCrit1out.ajk & (Object)piUpperElem == (Object)this.evh) {
 				fbv(oEvCrit1out, path, param, GlobalContext);
 			}
 		}
@@ -279,10 +279,10 @@ public class Fbc
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc FEvCritDblClk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V cState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		// -32768 is the Int16 minimum, set in both coordinates of cState before fdx reads it.
-		cState.vf = -32768;
-		cState.vg = -32768;
+		cState.X = -32768;
+		cState.Y = -32768;
 		evh.agg.dqh.dqk = false;
 		__oevctx.Visuelembase.fdk(fbd, evh, eventCrit, path, param, GlobalContext);
 		// fdv runs only when adm reports abg or abi.
@@ -291,10 +291,10 @@ public class Fbc
 		}
 		// A bpm event gets a second dispatch: a deep copy with position fdx(cState) and type akh,
 		// so the original criterion keeps its fields for dkn.
-		if (eventCrit.ajk == __oevctx.Cmpvisuhandler.Fd.bpm) {
+		if (eventCrit.ajk == __oevctx.Cmpvisuhandler.EventKind.bpm) {
 			FEvCritDblClk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)eventCrit.__getDeepCopy(GlobalContext);
 			FEvCritDblClk.aff = __oevctx.Visuelembase.fdx(cState, GlobalContext) & 0xffffffff;
-			FEvCritDblClk.ajk = __oevctx.Cmpvisuhandler.Fd.akh & 0xffffffff;
+			FEvCritDblClk.ajk = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
 			__oevctx.Visuelembase.fdk(fbd, evh, FEvCritDblClk, path, param, GlobalContext);
 		}
 		evh.agg.dke.dkn(eventCrit, GlobalContext);
@@ -311,13 +311,13 @@ public class Fbc
 		// States 1, 2 and 3 map to akg, akj and akh. Any other state leaves ajk at the value from
 		// the constructor while the other fields are still filled.
 		if (touchEvent.ei == 1) {
-			EvCrit.ajk = __oevctx.Cmpvisuhandler.Fd.akg & 0xffffffff;
+			EvCrit.ajk = __oevctx.Cmpvisuhandler.EventKind.akg & 0xffffffff;
 		} else {
 			if (touchEvent.ei == 2) {
-				EvCrit.ajk = __oevctx.Cmpvisuhandler.Fd.akj & 0xffffffff;
+				EvCrit.ajk = __oevctx.Cmpvisuhandler.EventKind.akj & 0xffffffff;
 			} else {
 				if (touchEvent.ei == 3) {
-					EvCrit.ajk = __oevctx.Cmpvisuhandler.Fd.akh & 0xffffffff;
+					EvCrit.ajk = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
 				}
 			}
 		}
@@ -346,7 +346,7 @@ public class Fbc
 		Cx PiPth = null;
 		Cia piHdlTchPth = null;
 		Int16 i = 0;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe eStruct = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle eStruct = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		Ed upperRect = new Ed(GlobalContext);
 		Boolean isPercent = false;
 		Boolean bStatusLineChange = false;
@@ -354,8 +354,8 @@ public class Fbc
 		Boolean mustRepaintStatusLine = false;
 		Ea BckCol = new Ea(GlobalContext);
 		Ed frameStyle = new Ed(GlobalContext);
-		Em UpperRectArr = new Em(GlobalContext);
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe visuRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext);
+		ChildSlots UpperRectArr = new ChildSlots(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle visuRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		Int64 currentTick = new Int64();
 		this.evh.agg.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
 		PiPth = ((Dk)__oevctx.Visuelembase.Ct.aab).aeg(GlobalContext);
@@ -448,10 +448,10 @@ public class Fbc
 					if (__oevctx.Visuelembase.Ct.aac.adi(GlobalContext) < 0) {
 						i -= __oevctx.Visuelembase.Ct.aac.adi(GlobalContext);
 					}
-					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)evh.agk.afe.afs.__getDeepCopy(GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.agk.afe.afs.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.agg.bx.tf(eStruct, GlobalContext);
-					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)evh.agk.afe.aft.__getDeepCopy(GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.agk.afe.aft.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.agg.bx.tf(eStruct, GlobalContext);
 					// afu is cleared only after both rectangles have been passed to tf, so each
@@ -465,7 +465,7 @@ public class Fbc
 					if ((Object)fbe == __oevctx.Visuelembase.E.yd) {
 						bSkipBackGround = true;
 					} else {
-						if (!(fbe.ajk == __oevctx.Cmpvisuhandler.Fd.awi)) {
+						if (!(fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.awi)) {
 							bSkipBackGround = true;
 						} else {
 							evh.agg.awg = false;
@@ -502,21 +502,21 @@ public class Fbc
 						frameStyle.vi = 0;
 						frameStyle.agw = 0;
 						frameStyle.agx = 0;
-						visuRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)evh.ago.__getDeepCopy(GlobalContext);
+						visuRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.ago.__getDeepCopy(GlobalContext);
 						BoolWrapper isPerc = new BoolWrapper(false);
-						__oevctx.Visuelembase.fcz(evh, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)(Object)fbd.GetSize(GlobalContext), visuRect, isPerc, GlobalContext);
+						__oevctx.Visuelembase.fcz(evh, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Object)fbd.GetSize(GlobalContext), visuRect, isPerc, GlobalContext);
 						isPercent = isPerc.value;
 						// In percent mode the extra pixel goes to vf and vg is cleared; otherwise
 						// vg gets it and vf is cleared. Example: vf = 99 in percent mode becomes
 						// 100.
 						if (isPercent) {
-							visuRect.vo.vg = 0;
-							visuRect.vo.vf = (Int16)(visuRect.vo.vf + 1);
+							visuRect.BottomRight.Y = 0;
+							visuRect.BottomRight.X = (Int16)(visuRect.BottomRight.X + 1);
 						} else {
-							visuRect.vo.vf = 0;
-							visuRect.vo.vg = (Int16)(visuRect.vo.vg + 1);
+							visuRect.BottomRight.X = 0;
+							visuRect.BottomRight.Y = (Int16)(visuRect.BottomRight.Y + 1);
 						}
-						__oevctx.Visuelembase.Cq(visuRect.vo, evh.ago.vo, UpperRectArr, GlobalContext);
+						__oevctx.Visuelembase.Cq(visuRect.BottomRight, evh.ago.vo, UpperRectArr, GlobalContext);
 						// The -10 arguments are applied to the rectangle array Cq just filled,
 						// before it is handed to bop as the fill area.
 						__oevctx.Visuelembase.Bi(UpperRectArr, 0, 0, -10, -10, GlobalContext);

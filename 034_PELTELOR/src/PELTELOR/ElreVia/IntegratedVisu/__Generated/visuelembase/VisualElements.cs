@@ -2,7 +2,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-	using PELTELOR.ElreVia.IntegratedVisu.__Generated.basics;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 	using PELTELOR.ElreVia.VisuGenerated;
 	/// <summary>
@@ -633,8 +632,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// All three conditions are required: client data differing from yd, auto positioning
 			// still on, and not a dialog.
 			if ((clientData != @__cGlobalContext.Visuelembase.E.yd) && (IsAutoPosition) && (!IsDialog)) {
-				PosX = clientData.PrimaryStore.vo.X;
-				PosY = clientData.PrimaryStore.vo.Y;
+				PosX = clientData.PrimaryStore.BottomRight.X;
+				PosY = clientData.PrimaryStore.BottomRight.Y;
 			}
 			return _RETVAL;
 		}

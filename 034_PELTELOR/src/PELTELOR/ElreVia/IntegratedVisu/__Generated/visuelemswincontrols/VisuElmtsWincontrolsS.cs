@@ -1,11 +1,9 @@
 using System;
 using PELTELOR.ElreVia.ConvertedIECCode ;
-using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.IntegratedVisu;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsbasictypes;
 
 #pragma warning disable 219
 

@@ -4,7 +4,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.VisuGenerated;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelementlist;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
     /// <summary>
     /// Visual element that forwards mouse events to a plain ToggleInput behaviour, which it owns.
@@ -112,11 +111,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             __GlobalContext ocGlobalContext = (__GlobalContext) GlobalContext;
             bool ogReturn = false;
             // Events from this source are always refused, whatever their flags.
-            if (visuEvent.Source == ocGlobalContext.Cmpvisuhandler.Fd.akh)
+            if (visuEvent.Source == ocGlobalContext.Cmpvisuhandler.EventKind.akh)
             {
                 ogReturn = false;
             }
-            else if(visuEvent.Source == ocGlobalContext.Cmpvisuhandler.Fd.akl & visuEvent.Flags == ocGlobalContext.Visuelembase.Dri.dvn)
+            else if(visuEvent.Source == ocGlobalContext.Cmpvisuhandler.EventKind.akl & visuEvent.Flags == ocGlobalContext.Visuelembase.Dri.dvn)
             {
                 ogReturn = false;
             }

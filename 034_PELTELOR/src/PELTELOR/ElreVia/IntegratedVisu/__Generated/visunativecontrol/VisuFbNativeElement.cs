@@ -1,7 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 {
     using System;
-    using PELTELOR.ElreVia.StandardEnum;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
     using PELTELOR.ElreVia.VisuGenerated;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
@@ -443,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             // Implementation of method 'UpdateBounds':
             topLeft.X = Position.X;
             topLeft.Y = Position.Y;
-            if (Data.GlobalData.aho < LocalContext.Cmpvisuhandler.Fd.ala)
+            if (Data.GlobalData.aho < LocalContext.Cmpvisuhandler.EventKind.ala)
             {
                 // Below the handler version threshold, the corner is inclusive (origin + size - 1)
                 // and the offsets are ignored. Otherwise the offsets set by SetPosition2 are
