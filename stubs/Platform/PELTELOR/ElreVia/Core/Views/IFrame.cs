@@ -7,6 +7,9 @@ namespace PELTELOR.ElreVia.Core.Views
     {
         Form Form { get; }
 
+        /// <summary>Shows the view of the type Guid (a control) in the window, once; returns it.</summary>
+        object OpenView(System.Guid viewTypeGuid, string stParameter);
+
         /// <summary>Opens the editor of the object in the editor area; null when no editor accepts it.</summary>
         IEditorView OpenEditorView(Objects.IMetaObjectStub stub, System.Guid editorFactoryGuid, string stParameters);
     }
