@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Objects;
 
 namespace PELTELOR.ElreVia.NWLObject
 {

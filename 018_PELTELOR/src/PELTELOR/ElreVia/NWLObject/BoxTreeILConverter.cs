@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.Objects;
 using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.NWLObject

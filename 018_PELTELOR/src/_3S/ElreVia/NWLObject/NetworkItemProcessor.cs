@@ -1,6 +1,4 @@
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.CoreObject;
 using System.Collections.Generic;
 
 namespace PELTELOR.ElreVia.NWLObject

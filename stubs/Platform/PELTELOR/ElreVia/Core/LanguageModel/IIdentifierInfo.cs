@@ -7,5 +7,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>Null when the identifier names the signature itself.</summary>
         IVariable Variable { get; }
+
+        /// <summary>The type of the variable; null when the identifier names no variable.</summary>
+        IType Type { get; }
     }
 }

@@ -11,5 +11,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         ISignature GetSignature(Guid objectGuid);
 
         ISignature[] AllSignatures { get; }
+
+        /// <summary>What an expression names in the scope of the object's signature; empty when nothing.</summary>
+        IIdentifierInfo[] GetIdentifierInfo(Guid objectGuid, string stExpression);
     }
 }

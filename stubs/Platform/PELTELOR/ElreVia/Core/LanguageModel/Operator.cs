@@ -61,5 +61,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         PROGRAM, FUNCTION_BLOCK, FUNCTION, METHOD, ACTION, PROPERTY, TYPE,
         VAR_GLOBAL, VAR_ACCESS, VAR_CONFIG,
         FB_SEPARATOR,
+        operAND = AND, operOR = OR, operXOR = XOR, operSEL = SEL,
+        operMOVE, operLIMIT,
+        Variable, Call,
+        FunctionCall, operFUNCTIONCALL = FunctionCall,
+        operOPERATORCALL, InstanceCall, ActionCall, MethodCall,
     }
 }

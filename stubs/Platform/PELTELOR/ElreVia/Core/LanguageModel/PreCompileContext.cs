@@ -67,6 +67,13 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 ?? Signatures.FirstOrDefault(s => s.ObjectGuid == objectGuid);
         }
 
+        public IIdentifierInfo[] GetIdentifierInfo(Guid objectGuid, string stExpression)
+        {
+            ISignature signature = GetSignature(objectGuid);
+            IVariable variable = signature == null || stExpression == null ? null : signature[stExpression.Trim()];
+            return variable == null ? new IIdentifierInfo[0] : new IIdentifierInfo[] { new IdentifierInfo(signature, variable) };
+        }
+
         public void CalculateVariableSizes(List<ISignature> signatures, List<IVariable> variables, ref List<int> sizes)
         {
             if (sizes == null)

@@ -2,7 +2,7 @@
 // marked [DefaultSerialization] and call AfterDeserialize once an object is read.
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public abstract class GenericObject2
+    public abstract class GenericObject2 : GenericObject
     {
         public virtual void AfterDeserialize()
         {

@@ -1,0 +1,13 @@
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.LanguageModel;
+
+namespace PELTELOR.ElreVia.NWLObject
+{
+    /// <summary>The platform services that the network-language object uses.</summary>
+    internal static class APEnvironment
+    {
+        public static IEngine Engine => SystemInstances.Engine;
+
+        public static ILanguageModelManager LanguageModelMgr => SystemInstances.LanguageModelMgr;
+    }
+}

@@ -1,0 +1,153 @@
+using PELTELOR.ElreVia.Core.LanguageModel;
+
+namespace PELTELOR.ElreVia.NWLObject
+{
+    // The network language (NWL): a network holds a box tree (operands, boxes, assignments and
+    // branches) or IL lines. Only the members that this assembly's callers use.
+
+    public interface INWLItem
+    {
+        long Id { get; set; }
+    }
+
+    public interface IModification
+    {
+        bool Added { get; set; }
+        bool Deleted { get; set; }
+        bool Changed { get; set; }
+        bool Accepted { get; set; }
+        bool DeletedAfter { get; set; }
+        bool DeletedBefore { get; set; }
+    }
+
+    public interface IFlags
+    {
+        bool Rtrig { get; set; }
+        bool Ftrig { get; set; }
+        bool Jump { get; set; }
+        bool Return { get; set; }
+    }
+
+    public interface IFlags2 : IFlags
+    {
+        bool Negation2 { get; set; }
+        bool Set2 { get; set; }
+        bool Reset { get; set; }
+    }
+
+    public interface IOperand : INWLItem
+    {
+        string OperandExpr { get; set; }
+        string Comment { get; set; }
+        IFlags Flags { get; }
+    }
+
+    public interface IOperandList
+    {
+        IOperand[] List { get; }
+    }
+
+    public interface IParamList
+    {
+        string[] Names { get; }
+    }
+
+    public interface IBoxTree : INWLItem
+    {
+        IFlags Flags { get; }
+        bool IsOperand();
+        void Visit(IBoxTreeVisitor visitor);
+    }
+
+    public interface IBoxTreeOperand : IBoxTree
+    {
+        IOperand Operand { get; }
+    }
+
+    public interface IBoxTreeBox : IBoxTree
+    {
+        string BoxType { get; set; }
+        Operator CallType { get; }
+        /// <summary>The instance of a function block call; its expression is empty otherwise.</summary>
+        IOperand Instance { get; }
+        IBoxTree[] InputItemList { get; }
+        IParamList InputParams { get; }
+        IParamList OutputParams { get; }
+        IOperandList Outputs { get; }
+    }
+
+    public interface IBoxTreeBox6 : IBoxTreeBox
+    {
+        /// <summary>The negation and edge flags of each input pin.</summary>
+        IFlags2[] InputFlags { get; }
+    }
+
+    public interface IBoxTreeAssign : IBoxTree
+    {
+        IBoxTree RValue { get; }
+        IOperandList Outputs { get; }
+    }
+
+    public interface IBoxTreeDemux : IBoxTree
+    {
+        IBoxTree Input { get; }
+    }
+
+    public interface IBoxTreeMux : IBoxTree
+    {
+    }
+
+    public interface IBoxTreeParallel : IBoxTree
+    {
+    }
+
+    public interface IBoxTreeTerminator : IBoxTree
+    {
+        IBoxTree Input { get; }
+    }
+
+    public interface IBoxTreeVisitor
+    {
+        void VisitOperand(IBoxTreeOperand ibto);
+        void VisitBox(IBoxTreeBox ibtb);
+        void VisitAssign(IBoxTreeAssign ibta);
+    }
+
+    public interface IBoxTreeVisitor2 : IBoxTreeVisitor
+    {
+        void VisitDemux(IBoxTreeDemux ibtdm);
+        void VisitMux(IBoxTreeMux ibtm);
+    }
+
+    public interface IBoxTreeVisitor3 : IBoxTreeVisitor2
+    {
+        void Visit(IBoxTreeParallel ibtp);
+    }
+
+    public interface IBoxTreeVisitor4 : IBoxTreeVisitor3
+    {
+        void Visit(IBoxTreeTerminator ibtt);
+    }
+
+    public interface IILStatement : INWLItem
+    {
+        string Operator { get; set; }
+        string PreFix { get; set; }
+        IOperand Operand { get; set; }
+        string PostFix { get; set; }
+    }
+
+    public interface INetwork : INWLItem
+    {
+        string Title { get; set; }
+        string Comment { get; set; }
+        string Label { get; set; }
+    }
+
+    public interface INetworkWithIL : INetwork
+    {
+        int ILLineCount { get; }
+        IILStatement GetILLine(int i);
+        void AppendILLine(IILStatement line);
+    }
+}

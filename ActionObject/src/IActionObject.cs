@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.ActionObject
+{
+    /// <summary>An action of a POU: an object whose implementation object runs as a named action.</summary>
+    public interface IActionObject
+    {
+    }
+}
