@@ -1,4 +1,5 @@
 using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace PELTELOR.ElreVia.NWLObject
@@ -9,5 +10,7 @@ namespace PELTELOR.ElreVia.NWLObject
         public static IEngine Engine => SystemInstances.Engine;
 
         public static ILanguageModelManager LanguageModelMgr => SystemInstances.LanguageModelMgr;
+
+        public static ICompilerVersionManager CompilerVersionMgr => (ICompilerVersionManager)ComponentManager.Singleton.GetSystemInstance(typeof(ICompilerVersionManager).FullName);
     }
 }

@@ -6,6 +6,44 @@ namespace PELTELOR.ElreVia.NWLObject
     /// <summary>Helpers shared by the network-language visitors.</summary>
     internal static class Common
     {
+        /// <summary>The deepest nesting of brackets that an IL network may have.</summary>
+        public const int MaximalNestingLevel = 64;
+
+        /// <summary>
+        /// Whether an operand must be put in brackets before it is spliced into an expression: it
+        /// holds a blank or an operator outside brackets and quotes ("a + b", "x = 1").
+        /// </summary>
+        public static bool BracketsRequired(string stExpr)
+        {
+            int nDepth = 0;
+            char quote = '\0';
+            foreach (char c in stExpr ?? "")
+            {
+                if (quote != '\0')
+                {
+                    if (c == quote)
+                        quote = '\0';
+                }
+                else if (c == '\'' || c == '"')
+                    quote = c;
+                else if (c == '(' || c == '[')
+                    nDepth++;
+                else if (c == ')' || c == ']')
+                    nDepth--;
+                else if (nDepth == 0 && (char.IsWhiteSpace(c) || "+-*/=<>&".IndexOf(c) >= 0))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>An IL line with neither operator, operand nor brackets.</summary>
+        public static bool IsEmptyStatement(IILStatement statement)
+        {
+            return string.IsNullOrWhiteSpace(statement.Operator)
+                && (statement.Operand == null || string.IsNullOrWhiteSpace(statement.Operand.OperandExpr))
+                && string.IsNullOrWhiteSpace(statement.PreFix) && string.IsNullOrWhiteSpace(statement.PostFix);
+        }
+
         /// <summary>Whether the IL conversion uses the current semantics of negated assignments.</summary>
         public static bool NewSemantics = true;
 

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.NWLObject;
+using PELTELOR.ElreVia.Utilities;
 using Xunit;
 
 namespace ElreVia.Tests.NetworkLanguage
@@ -45,6 +46,35 @@ namespace ElreVia.Tests.NetworkLanguage
             ((IFlags2)or.Flags).Negation2 = true;
             BoxTreeBox and = new BoxTreeBox("AND", Operator.operOPERATORCALL, new IBoxTree[] { Contact("a"), or }, new[] { "IN1", "IN2" }, new[] { "OUT" });
             Assert.Equal(new[] { "LD a", "AND (c", "OR d", "NOT", ")", "ST q" }, Convert(new BoxTreeAssign(and, new Operand("q"))));
+        }
+
+        private static string ToST(Network network, long nId)
+        {
+            Host.Start();
+            network.Id = nId;
+            LStringBuilder sb = new LStringBuilder();
+            new ILLanguageSnippetProvider(sb, network, null, false, false).GenerateSnippet();
+            return sb.ToString();
+        }
+
+        [Fact]
+        public void TheILOfARungBecomesStructuredText()
+        {
+            Network network = new Network();
+            Rung(out _).Visit(new BoxTreeILConverter(network));
+            string stST = ToST(network, 7);
+            Assert.Equal("y S= x := (a AND NOT(b));\r\n", stST);
+        }
+
+        [Fact]
+        public void AnUnstoredResultAndAStrayBracketAreReported()
+        {
+            Network network = new Network();
+            foreach (string[] line in new[] { new[] { "LD", "", "a", "" }, new[] { "AND", "", "b", ")" } })
+                network.AppendILLine(new ILStatement { Operator = line[0], PreFix = line[1], Operand = new Operand(line[2]), PostFix = line[3] });
+            string stST = ToST(network, 8);
+            Assert.Contains("{ error 'A closing bracket is only allowed after a call'}", stST);
+            Assert.Contains("{ warning 'The result has no effect'}", stST);
         }
 
         [Fact]

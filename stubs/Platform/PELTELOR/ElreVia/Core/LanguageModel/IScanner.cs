@@ -4,5 +4,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public interface IScanner
     {
         string GetOperatorText(Operator op);
+
+        /// <summary>Starts handing out the tokens of the text, one by one.</summary>
+        void Initialize(string stText);
+
+        /// <summary>The next token and its type; EOF at the end.</summary>
+        TokenType GetNext(out IToken token);
     }
 }

@@ -28,6 +28,45 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public string GetOperatorText(Operator op) => op == Operator.FB_SEPARATOR ? "." : op.ToString();
 
+        private static readonly HashSet<string> s_standardFunctions = new HashSet<string>(System.StringComparer.OrdinalIgnoreCase)
+        {
+            "ABS", "SQRT", "LN", "LOG", "EXP", "SIN", "COS", "TAN", "ASIN", "ACOS", "ATAN", "EXPT", "MOVE", "SHL", "SHR",
+            "ROL", "ROR", "SEL", "MAX", "MIN", "LIMIT", "MUX", "LEN", "LEFT", "RIGHT", "MID", "CONCAT", "INSERT",
+            "DELETE", "REPLACE", "FIND", "TRUNC",
+        };
+
+        private Queue<LexToken> _pending;
+
+        public void Initialize(string stText)
+        {
+            _pending = new Queue<LexToken>(new Scanner(stText ?? "").Scan(false));
+        }
+
+        public TokenType GetNext(out IToken token)
+        {
+            if (_pending == null)
+                _pending = new Queue<LexToken>(Scan(false));
+            if (_pending.Count == 0)
+            {
+                token = new Token(TokenType.EOF, "");
+                return TokenType.EOF;
+            }
+            LexToken t = _pending.Dequeue();
+            TokenType type;
+            switch (t.Kind)
+            {
+                case LexTokenKind.Identifier:
+                    type = s_standardFunctions.Contains(t.Text) ? TokenType.FUNC_FUNCS_AND_ACTIONS : TokenType.Identifier;
+                    break;
+                case LexTokenKind.Number: type = TokenType.Number; break;
+                case LexTokenKind.String: type = TokenType.String; break;
+                case LexTokenKind.Address: type = TokenType.Address; break;
+                default: type = t.Text == ":" ? TokenType.Colon : TokenType.Operator; break;
+            }
+            token = new Token(type, t.Text);
+            return type;
+        }
+
         /// <summary>All tokens of the text; comments are kept only when asked.</summary>
         public List<LexToken> Scan(bool bKeepComments)
         {
