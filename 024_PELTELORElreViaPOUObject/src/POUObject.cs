@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Refactoring;
 using PELTELOR.ElreVia.ImplementationObject;
@@ -52,6 +53,8 @@ namespace PELTELOR.ElreVia.POUObject
             ISTImplementationObject st = Implementation as ISTImplementationObject;
             if (st != null)
                 documents.Add(st.TextDocument);
+            else if (Implementation is ILanguageModelProvider)
+                documents.AddRange(((ILanguageModelProvider)Implementation).GetSourceDocuments());
             return documents.ToArray();
         }
     }
