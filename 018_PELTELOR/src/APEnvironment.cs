@@ -1,0 +1,16 @@
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
+
+namespace PELTELOR.ElreVia.NWLObject
+{
+    /// <summary>The platform services that the network-language object uses.</summary>
+    internal static class APEnvironment
+    {
+        public static IEngine Engine => SystemInstances.Engine;
+
+        public static ILanguageModelManager LanguageModelMgr => SystemInstances.LanguageModelMgr;
+
+        public static ICompilerVersionManager CompilerVersionMgr => (ICompilerVersionManager)ComponentManager.Singleton.GetSystemInstance(typeof(ICompilerVersionManager).FullName);
+    }
+}

@@ -1,0 +1,95 @@
+using System;
+using PELTELOR.ElreVia.Core.LanguageModel;
+
+namespace PELTELOR.ElreVia.NWLObject
+{
+    /// <summary>Helpers shared by the network-language visitors.</summary>
+    internal static class Common
+    {
+        /// <summary>The deepest nesting of brackets that an IL network may have.</summary>
+        public const int MaximalNestingLevel = 64;
+
+        /// <summary>
+        /// Whether an operand must be put in brackets before it is spliced into an expression: it
+        /// holds a blank or an operator outside brackets and quotes ("a + b", "x = 1").
+        /// </summary>
+        public static bool BracketsRequired(string stExpr)
+        {
+            int nDepth = 0;
+            char quote = '\0';
+            foreach (char c in stExpr ?? "")
+            {
+                if (quote != '\0')
+                {
+                    if (c == quote)
+                        quote = '\0';
+                }
+                else if (c == '\'' || c == '"')
+                    quote = c;
+                else if (c == '(' || c == '[')
+                    nDepth++;
+                else if (c == ')' || c == ']')
+                    nDepth--;
+                else if (nDepth == 0 && (char.IsWhiteSpace(c) || "+-*/=<>&".IndexOf(c) >= 0))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>An IL line with neither operator, operand nor brackets.</summary>
+        public static bool IsEmptyStatement(IILStatement statement)
+        {
+            return string.IsNullOrWhiteSpace(statement.Operator)
+                && (statement.Operand == null || string.IsNullOrWhiteSpace(statement.Operand.OperandExpr))
+                && string.IsNullOrWhiteSpace(statement.PreFix) && string.IsNullOrWhiteSpace(statement.PostFix);
+        }
+
+        /// <summary>Whether the IL conversion uses the current semantics of negated assignments.</summary>
+        public static bool NewSemantics = true;
+
+        /// <summary>The IEC operator that a box type names; NOP when it names none.</summary>
+        public static Operator GetOperator(string stBoxType)
+        {
+            switch ((stBoxType ?? "").Trim().ToUpperInvariant())
+            {
+                case "AND": return Operator.operAND;
+                case "OR": return Operator.operOR;
+                case "XOR": return Operator.operXOR;
+                case "NOT": return Operator.NOT;
+                case "ADD": return Operator.Add;
+                case "SUB": return Operator.Sub;
+                case "MUL": return Operator.Mul;
+                case "DIV": return Operator.Div;
+                case "MOD": return Operator.Mod;
+                case "GT": return Operator.GT;
+                case "GE": return Operator.GE;
+                case "EQ": return Operator.EQ;
+                case "NE": return Operator.NE;
+                case "LE": return Operator.LE;
+                case "LT": return Operator.LT;
+                case "MAX": return Operator.MAX;
+                case "MIN": return Operator.MIN;
+                case "SEL": return Operator.operSEL;
+                case "MOVE": return Operator.operMOVE;
+                case "LIMIT": return Operator.operLIMIT;
+                default: return Operator.NOP;
+            }
+        }
+
+        /// <summary>A box that calls an IEC operator, which IL writes as an operator line.</summary>
+        public static bool OperatorLikeCall(IBoxTreeBox box)
+        {
+            return box.CallType == Operator.operOPERATORCALL;
+        }
+
+        public static bool GetEnByPropertyOrParam(IBoxTreeBox box)
+        {
+            return Array.Exists(box.InputParams.Names, n => string.Equals((n ?? "").Trim(), "EN", StringComparison.OrdinalIgnoreCase));
+        }
+
+        public static bool GetEnoByPropertyOrParam(IBoxTreeBox box)
+        {
+            return Array.Exists(box.OutputParams.Names, n => string.Equals((n ?? "").Trim(), "ENO", StringComparison.OrdinalIgnoreCase));
+        }
+    }
+}
