@@ -1,0 +1,9 @@
+namespace PELTELOR.ElreVia.ScriptEngine
+{
+    /// <summary>
+    /// A project as the scripts see it.
+    /// </summary>
+    public interface IScriptProject : IScriptTreeObject, IBaseObject<IScriptProject>
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace PELTELOR.ElreVia.ScriptEngine
+{
+    public delegate bool NativeImportFilter(string stName);
+}

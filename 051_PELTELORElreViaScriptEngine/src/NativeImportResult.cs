@@ -1,0 +1,6 @@
+namespace PELTELOR.ElreVia.ScriptEngine
+{
+    public class NativeImportResult
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace PELTELOR.ElreVia.ScriptEngine.BasicFunctionality
+{
+    public interface IScriptPermission
+    {
+    }
+}
