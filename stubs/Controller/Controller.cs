@@ -10,6 +10,7 @@
 //   LOGIN app | LOGOUT app | DOWNLOAD app codeid | ONLINECHANGE app codeid | STATUS app |
 //   START app | STOP app |
 //   READ app var | WRITE app var value | FORCE app var value | UNFORCE app var
+//   RESETORIGIN (every application stopped, without code and values)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -120,6 +121,17 @@ namespace ElreViaController
 
         private string Service(string[] w)
         {
+            if (w[0] == "RESETORIGIN")
+            {
+                foreach (App each in _apps.Values)
+                {
+                    each.Running = false;
+                    each.CodeId = "";
+                    each.Values.Clear();
+                    each.Forced.Clear();
+                }
+                return "0 reset";
+            }
             if (w.Length < 2)
                 return "49 unknown service";
             App app;

@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.Core
                 throw new ArgumentException("A project needs a name.");
             if (_projects.Any(p => string.Equals(p.Name, stName, StringComparison.OrdinalIgnoreCase)))
                 throw new ArgumentException("A project named '" + stName + "' is open already.");
-            Project project = new Project(_nNextHandle++, stLocation, stName);
+            OpenProject project = new OpenProject(_nNextHandle++, stLocation, stName);
             ((ObjectManager)SystemInstances.ObjectMgr).AddProject(project.Handle);
             _projects.Add(project);
             return project;

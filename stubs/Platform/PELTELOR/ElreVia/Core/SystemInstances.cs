@@ -18,6 +18,8 @@ namespace PELTELOR.ElreVia.Core
 
         public static LanguageModel.ILanguageModelManager LanguageModelMgr => (LanguageModel.ILanguageModelManager)Get("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager");
 
+        public static Online.IOnlineManager OnlineMgr => (Online.IOnlineManager)Get("PELTELOR.ElreVia.Core.Online.IOnlineManager");
+
         public static IMessageService MessageService => Engine?.MessageService;
 
         public static Form FrameForm => Engine?.Frame?.Form;

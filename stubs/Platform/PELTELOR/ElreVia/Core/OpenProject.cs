@@ -1,9 +1,9 @@
 // Stand-in for the IDE platform: an open project, held in memory by the object manager.
 namespace PELTELOR.ElreVia.Core
 {
-    internal class Project : IProject
+    internal class OpenProject : IProject
     {
-        internal Project(int nHandle, string stLocation, string stName)
+        internal OpenProject(int nHandle, string stLocation, string stName)
         {
             Handle = nHandle;
             Location = stLocation;

@@ -1,0 +1,47 @@
+// Stand-in for the platform's online device of a device object: the connection of the online
+// session, opened for the first user and closed when the last one leaves (if this device opened it).
+using System;
+using System.Collections.Generic;
+using PELTELOR.ElreVia.Core.Online;
+
+namespace ElreVia.OnlineStandIn
+{
+    public class SharedOnlineDevice : IOnlineDevice10
+    {
+        private readonly HashSet<object> _users = new HashSet<object>();
+        private bool _bOpened;
+
+        public SharedOnlineDevice(Guid deviceObjectGuid)
+        {
+            DeviceObjectGuid = deviceObjectGuid;
+        }
+
+        public Guid DeviceObjectGuid { get; }
+
+        public void SharedConnect(object user)
+        {
+            if (_users.Count == 0 && !OnlineSession.IsConnected)
+            {
+                OnlineSession.Connect();
+                _bOpened = true;
+            }
+            _users.Add(user);
+        }
+
+        public void SharedDisconnect(object user)
+        {
+            if (_users.Remove(user) && _users.Count == 0 && _bOpened)
+            {
+                OnlineSession.Disconnect();
+                _bOpened = false;
+            }
+        }
+
+        public void ResetOrigin()
+        {
+            if (_users.Count == 0)
+                throw new DeviceNotConnectedException("The device is not connected.");
+            OnlineSession.DeviceConnection.Execute("RESETORIGIN");
+        }
+    }
+}
