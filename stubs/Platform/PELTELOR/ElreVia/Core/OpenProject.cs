@@ -20,6 +20,8 @@ namespace PELTELOR.ElreVia.Core
 
         public string Location { get; }
 
+        public System.Guid ActiveApplication { get; set; }
+
         public bool GetProfile(out Components.Profile profile, out string stCompileVersion)
         {
             profile = _profile;

@@ -59,5 +59,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public IScanner CreateScanner(string stText, bool b1, bool b2, bool b3, bool b4) => new Scanner(stText);
 
         public IParser CreateParser(IScanner scanner) => new Parser((Scanner)scanner);
+
+        public IConverterFromIEC GetConverterFromIEC() => new ConverterFromIEC();
+
+        public IConverterToIEC GetConverterToIEC(bool bWithTypePrefix, bool bShortForm, DisplayMode displayMode) => new ConverterToIEC();
     }
 }
