@@ -1,8 +1,10 @@
 // Stand-in for the platform's online manager (system interface Core.Online.IOnlineManager): the
 // applications as the online session logs in to them on the controller stand-in. A login makes the
 // application the primary project's active one; a request sent to the controller (online send
-// START|STOP ...) may change the operating state of the logged-in applications.
+// START|STOP ...) may change the operating state of the logged-in applications. Each device object of
+// the open projects has one online device (SharedOnlineDevice), all reaching the one controller.
 using System;
+using System.Collections.Generic;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Online;
@@ -40,6 +42,25 @@ namespace ElreVia.OnlineStandIn
         public IOnlineApplication GetApplication(Guid applicationGuid)
         {
             return OnlineSession.IsLoggedIn(applicationGuid) ? new Application(OnlineSession.ApplicationName(applicationGuid)) : null;
+        }
+
+        private readonly Dictionary<Guid, SharedOnlineDevice> _devices = new Dictionary<Guid, SharedOnlineDevice>();
+
+        public IOnlineDevice GetOnlineDevice(Guid deviceObjectGuid)
+        {
+            SharedOnlineDevice device;
+            if (_devices.TryGetValue(deviceObjectGuid, out device))
+                return device;
+            foreach (IProject project in SystemInstances.Engine.Projects.Projects)
+            {
+                if (SystemInstances.ObjectMgr.ExistsObject(project.Handle, deviceObjectGuid))
+                {
+                    device = new SharedOnlineDevice(deviceObjectGuid);
+                    _devices[deviceObjectGuid] = device;
+                    return device;
+                }
+            }
+            return null;
         }
 
         private class Application : IOnlineApplication

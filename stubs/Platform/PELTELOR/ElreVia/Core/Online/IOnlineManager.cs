@@ -1,5 +1,5 @@
 // Stand-in for the IDE platform: the online manager: the applications of the projects as the
-// controllers run them.
+// controllers run them, and the online devices of the device objects.
 using System;
 
 namespace PELTELOR.ElreVia.Core.Online
@@ -8,5 +8,8 @@ namespace PELTELOR.ElreVia.Core.Online
     {
         /// <summary>The online application of the application object; null when it was never logged in.</summary>
         IOnlineApplication GetApplication(Guid applicationGuid);
+
+        /// <summary>The online device of the device object; null when no device object has this guid.</summary>
+        IOnlineDevice GetOnlineDevice(Guid deviceObjectGuid);
     }
 }
