@@ -7,5 +7,11 @@ namespace Lorvolin.GMProgrammer.GMCommon
 	{
 		/// <summary>Starts the servo setup tool.</summary>
 		public static readonly string[] COMMANDPANATERM = new string[] { "gm", "panaterm" };
+
+		/// <summary>Opens the PDF manual.</summary>
+		public static readonly string[] COMMANDONLINEHELP = new string[] { "gm", "guide" };
+
+		/// <summary>Shows the product's About dialog.</summary>
+		public static readonly string[] COMMANDABOUTDIALOG = new string[] { "gm", "about" };
 	}
 }

@@ -15,5 +15,17 @@ namespace Lorvolin.GMProgrammer.GMCommon
 		/// The product names none yet.
 		/// </summary>
 		public static readonly string[] OPTIONBLACKLIST = new string[0];
+
+		/// <summary>The platform's "Help > Contents" command, renamed to the manual (111).</summary>
+		public static readonly Guid GUIDHELPCONTENTSCOMMAND = new Guid("{0C8E5B3A-71D4-4A26-9F1E-6B2D8C4A5E13}");
+
+		/// <summary>The platform's "Help > About" command, replaced by the product's About dialog (111).</summary>
+		public static readonly Guid GUIDABOUTCOMMAND = new Guid("{9A4F2D61-E3B8-4C07-8A5D-1F6E9B2C7D38}");
+
+		/// <summary>The platform's "Window > Reset window layout" command, asked first (111).</summary>
+		public static readonly Guid GUIDRESETWINDOWLAYOUT = new Guid("{D2E6A8F3-4B19-4C7E-B05A-7E3C9F1D2B86}");
+
+		/// <summary>The product's online-help service that opens the PDF manual (111, OnlineHelpService).</summary>
+		public static readonly Guid GUIDGM1ONLINEHELPSERVICE = new Guid("{6F1B3D85-2C47-4E9A-B8D0-5A7C3E1F9B24}");
 	}
 }

@@ -3,8 +3,8 @@ using System.Drawing;
 using Lorvolin.GMProgrammer.GMCommon;
 using Lorvolin.GMProgrammer.GMCommon.Properties;
 using Lorvolin.GMProgrammer.GMVersionHelp.AP;
-using _3S.ElreVia.Core.Commands;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
 
 namespace Lorvolin.GMProgrammer.GMVersionHelp.Help
 {

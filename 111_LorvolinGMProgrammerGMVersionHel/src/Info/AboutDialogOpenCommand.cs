@@ -1,7 +1,7 @@
 using System;
 using Lorvolin.GMProgrammer.GMCommon;
-using _3S.ElreVia.Core.Commands;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
 using System.Drawing;
 using Lorvolin.GMProgrammer.GMCommon.Properties;
 

@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
-using _3S.ElreVia.Core.Commands;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Views;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Views;
 using Lorvolin.GMProgrammer.GMCommon;
 using Lorvolin.GMProgrammer.GMCommon.Properties;
 

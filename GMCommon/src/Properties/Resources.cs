@@ -43,6 +43,16 @@ namespace Lorvolin.GMProgrammer.GMCommon.Properties
 		public static string COMMON_PRODUCT_PATH_COMPONENT { get { return GetString("COMMON_PRODUCT_PATH_COMPONENT"); } }
 		public static string NAVIGATOR_TEXT_PLC_LOGIC { get { return GetString("NAVIGATOR_TEXT_PLC_LOGIC"); } }
 
+		public static string MANUAL_COMMAND_NAME { get { return GetString("MANUAL_COMMAND_NAME"); } }
+		public static string MANUAL_COMMAND_DESCRIPTION { get { return GetString("MANUAL_COMMAND_DESCRIPTION"); } }
+		public static string GUIDE_COMMAND_NAME { get { return GetString("GUIDE_COMMAND_NAME"); } }
+		public static string GUIDE_FILE_NAME { get { return GetString("GUIDE_FILE_NAME"); } }
+		public static string GUIDE_FILE_NOT_FOUND { get { return GetString("GUIDE_FILE_NOT_FOUND"); } }
+		public static string VersionHelpResetWindowLayout { get { return GetString("VersionHelpResetWindowLayout"); } }
+		public static string ABOUT_TITLE { get { return GetString("ABOUT_TITLE"); } }
+		public static string ABOUT_VERSION { get { return GetString("ABOUT_VERSION"); } }
+
+		public static Icon HelpSmall { get { return GetIcon("HelpSmall"); } }
 		public static Icon Ico_GM { get { return GetIcon("Ico_GM"); } }
 		public static Icon Ico_Panaterm { get { return GetIcon("Ico_Panaterm"); } }
 	}

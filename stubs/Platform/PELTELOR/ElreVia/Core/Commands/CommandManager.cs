@@ -1,5 +1,6 @@
 // Stand-in for the IDE platform: creates each command class of the loaded plug-ins once, finds a
-// command by its batch words and runs it.
+// command by its batch words and runs it. A plug-in's ICustomizedStandardCommand wraps the original
+// command that it names.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +22,14 @@ namespace PELTELOR.ElreVia.Core.Commands
                     continue;
                 ICommand command = cm.CreateInstance<ICommand>(typeGuid);
                 _commands[typeGuid] = command;
+            }
+            // A plug-in's customisation takes the place of the original command it names.
+            foreach (Guid typeGuid in cm.GetTypeGuids(typeof(ICustomizedStandardCommand)))
+            {
+                ICustomizedStandardCommand customization = cm.CreateInstance<ICustomizedStandardCommand>(typeGuid);
+                IStandardCommand original = GetCommand(customization.OriginalCommandGuid) as IStandardCommand;
+                if (original != null && !(original is CustomizedStandardCommand))
+                    _commands[customization.OriginalCommandGuid] = new CustomizedStandardCommand(customization, original);
             }
         }
 

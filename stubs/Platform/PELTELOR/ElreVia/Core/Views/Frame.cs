@@ -11,7 +11,7 @@ using PELTELOR.ElreVia.Core.Objects;
 namespace PELTELOR.ElreVia.Core.Views
 {
     [TypeGuid("{F9E83065-701C-4cb4-90D4-DDC4C1FB8EB6}")]
-    public class Frame : Form, IFrame
+    public class Frame : Form, IFrame7
     {
         private readonly MenuStrip _menu = new MenuStrip();
         private readonly ListBox _messages = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
@@ -25,10 +25,10 @@ namespace PELTELOR.ElreVia.Core.Views
             Width = 1000;
             Height = 700;
 
-            SplitContainer outer = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
-            SplitContainer main = new SplitContainer { Dock = DockStyle.Fill };
-            SplitContainer left = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
-            Load += (s, e) => { outer.SplitterDistance = ClientSize.Height * 3 / 4; main.SplitterDistance = 250; left.SplitterDistance = outer.SplitterDistance / 2; };
+            outer = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
+            main = new SplitContainer { Dock = DockStyle.Fill };
+            left = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
+            Load += (s, e) => LayOutPanes();
             ProjectTree = new TreeView { Dock = DockStyle.Fill };
             AddObjectList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
             EditorArea = new TabControl { Dock = DockStyle.Fill };
@@ -63,6 +63,23 @@ namespace PELTELOR.ElreVia.Core.Views
         }
 
         public Form Form => this;
+
+        private readonly SplitContainer outer, main, left;
+
+        private void LayOutPanes()
+        {
+            outer.SplitterDistance = ClientSize.Height * 3 / 4;
+            main.SplitterDistance = 250;
+            left.SplitterDistance = outer.SplitterDistance / 2;
+        }
+
+        /// <summary>Puts the window back to its first size and its panes to their first places.</summary>
+        public void ResetWindowLayout()
+        {
+            WindowState = FormWindowState.Normal;
+            Size = new System.Drawing.Size(1000, 700);
+            LayOutPanes();
+        }
 
         public TreeView ProjectTree { get; }
 
