@@ -12,6 +12,15 @@ namespace PELTELOR.ElreVia.CFCEditor
 		private SetResetRef _oldSetResetRef;
 		private SetResetRef _newSetResetRef;
 		//---------------------------------------------------------------------------
+		public SetResetRefAction(IHost host, long nItemId, SetResetRef newSetResetRef) : base(host)
+		{
+			ICFCPin pin = host.ImplementationObject.Find(nItemId) as ICFCPin;
+			Debug.Assert(pin != null);
+			_nItemId = nItemId;
+			_oldSetResetRef = pin is ICFCPin2 ? ((ICFCPin2)pin).SetResetRef : (SetResetRef)pin.SetReset;
+			_newSetResetRef = newSetResetRef;
+		}
+		//---------------------------------------------------------------------------
 		public override string Description
 		{
 			get
@@ -58,7 +67,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 				// Older pins have no representation for NotSupported, so that value is skipped and
 				// the pin keeps what it had.
 				if (ssr != SetResetRef.NotSupported)	//support NotSupported, but don't set this value!
-					pin.SetReset				= ssr;
+					pin.SetReset				= (SetReset)ssr;
 			}
 		}
 		//---------------------------------------------------------------------------

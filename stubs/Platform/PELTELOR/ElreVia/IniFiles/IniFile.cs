@@ -10,7 +10,35 @@ namespace PELTELOR.ElreVia.IniFiles
     {
         private readonly List<IniSection> _sections = new List<IniSection>();
 
-        public IEnumerable<IniSection> Sections => _sections;
+        public IniSection[] Sections => _sections.ToArray();
+
+        private string _stFileName = string.Empty;
+
+        /// <summary>Kept for the callers that clear it before they write; names are written as given.</summary>
+        public bool Normalize { get; set; } = true;
+
+        /// <summary>Reads the file and remembers its name.</summary>
+        public void Load(string stFileName)
+        {
+            using (StreamReader reader = new StreamReader(stFileName, true))
+                Load(reader);
+            _stFileName = stFileName;
+        }
+
+        public void Write(string stFileName)
+        {
+            using (StreamWriter writer = new StreamWriter(stFileName, false))
+                Write(writer);
+        }
+
+        /// <summary>Sets the name of the file that this content belongs to.</summary>
+        public void WriteFileName(string stFileName)
+        {
+            _stFileName = stFileName ?? string.Empty;
+        }
+
+        /// <summary>The name of the file (set by Load or WriteFileName), with or without its folder.</summary>
+        public string ReadFileName(bool bWithPath) => bWithPath ? _stFileName : Path.GetFileName(_stFileName);
 
         /// <summary>Reads the sections of the text; a line outside a section or without "=" is a format error.</summary>
         public void Load(TextReader reader)
