@@ -1,7 +1,7 @@
 using System.Diagnostics;
 using System.Collections;
 
-namespace _3S.ElreVia.DiffUtilities
+namespace PELTELOR.ElreVia.DiffUtilities
 {
     public class DiffHelper
     {

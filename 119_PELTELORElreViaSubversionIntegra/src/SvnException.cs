@@ -1,7 +1,6 @@
 using System;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.Extensions;
 
 namespace PELTELOR.ElreVia.SubversionIntegration
 {

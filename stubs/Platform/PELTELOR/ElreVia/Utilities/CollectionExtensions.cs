@@ -1,0 +1,20 @@
+// Stand-in for the IDE platform: collection helpers of the utilities library.
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace PELTELOR.ElreVia.Utilities
+{
+    public static class CollectionExtensions
+    {
+        /// <summary>A read-only list of the items of the list, seen as their base type.</summary>
+        public static IList<TBase> ToReadonlyList<TBase, T>(this IList<T> list) where T : TBase
+        {
+            List<TBase> items = new List<TBase>(list.Count);
+            foreach (T item in list)
+            {
+                items.Add(item);
+            }
+            return new ReadOnlyCollection<TBase>(items);
+        }
+    }
+}
