@@ -9,7 +9,9 @@ namespace PELTELOR.ElreVia.ProjectInfoObject
 	/// </summary>
 	public class ProjectInfoObject : GenericObject2, IObject, IProjectInfoObject
 	{
+		[DefaultSerialization("Keys")]
 		private readonly List<string> _keys = new List<string>();
+		[DefaultSerialization("Values")]
 		private readonly Dictionary<string, object> _values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
 		public IMetaObject MetaObject { get; set; }

@@ -1,6 +1,6 @@
-using Core = _3S.ElreVia.Core;
+using Core = PELTELOR.ElreVia.Core;
 
-namespace _3S.ElreVia.RepTool
+namespace PELTELOR.ElreVia.RepTool
 {
     /// <summary>
     /// Discards every message, and every prompt answers with the caller's default, so no dialog is
@@ -22,12 +22,12 @@ namespace _3S.ElreVia.RepTool
         {            
         }
 
-        public _3S.ElreVia.Core.PromptResult Prompt(string stMessage, _3S.ElreVia.Core.PromptChoice choice, _3S.ElreVia.Core.PromptResult defaultResult)
+        public PELTELOR.ElreVia.Core.PromptResult Prompt(string stMessage, PELTELOR.ElreVia.Core.PromptChoice choice, PELTELOR.ElreVia.Core.PromptResult defaultResult)
         {
             return defaultResult;
         }
 
-        public _3S.ElreVia.Core.PromptResult Prompt(string stMessage, object[] items, _3S.ElreVia.Core.PromptChoice choice, _3S.ElreVia.Core.PromptResult defaultResult, out bool[] selection)
+        public PELTELOR.ElreVia.Core.PromptResult Prompt(string stMessage, object[] items, PELTELOR.ElreVia.Core.PromptChoice choice, PELTELOR.ElreVia.Core.PromptResult defaultResult, out bool[] selection)
         {
             // Every item is marked selected. items must not be null.
             selection = new bool[items.Length];

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.RepTool
+namespace PELTELOR.ElreVia.RepTool
 {
     partial class ReleaseLibSettings
     {

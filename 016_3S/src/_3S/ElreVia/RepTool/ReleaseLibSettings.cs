@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace _3S.ElreVia.RepTool
+namespace PELTELOR.ElreVia.RepTool
 {
     public partial class ReleaseLibSettings : Form
     {

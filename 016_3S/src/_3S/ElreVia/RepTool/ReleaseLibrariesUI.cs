@@ -4,10 +4,10 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-using Core = _3S.ElreVia.Core;
-using AppObj = _3S.ElreVia.ProjectInfoObject;
+using Core = PELTELOR.ElreVia.Core;
+using AppObj = PELTELOR.ElreVia.ProjectInfoObject;
 
-namespace _3S.ElreVia.RepTool
+namespace PELTELOR.ElreVia.RepTool
 {
     public partial class ReleaseLibrariesUI : Form
     {
@@ -78,7 +78,7 @@ namespace _3S.ElreVia.RepTool
         {
             // Only libraries under branches\CurrentDeliveryVersion are treated as the working
             // copy; tags and trunk are siblings of "branches" under the base path.
-            SubversionOptions subversionOptions = new SubversionOptions(_stSVNRepository, _stSVNUser, _stSVNPwd, Path.Combine(_stLibrariesBasePath, @"branches\CurrentDeliveryVersion"), Path.Combine(_stLibrariesBasePath, @"tags"), Path.Combine(_stLibrariesBasePath, @"trunk"));
+            SubversionOptions subversionOptions = new SubversionOptions(_stSVNRepository, _stSVNUser, _stSVNPwd, Path.Combine(_stLibrariesBasePath, "branches", "CurrentDeliveryVersion"), Path.Combine(_stLibrariesBasePath, @"tags"), Path.Combine(_stLibrariesBasePath, @"trunk"));
 
             LibraryIdentification libraryIdentification = null;
 
@@ -105,7 +105,7 @@ namespace _3S.ElreVia.RepTool
                 // This is the folder above the library's own folder, relative to the working copy.
                 // Substring(1) drops the leading separator. Example: <wc>\A\B\Util.library gives
                 // "A". The file must lie at least one folder below the working copy.
-                stRelativeFolder = format3Info.Directory.Parent.FullName.Replace(Path.Combine(_stLibrariesBasePath, @"branches\CurrentDeliveryVersion"), "").Substring(1);
+                stRelativeFolder = format3Info.Directory.Parent.FullName.Replace(Path.Combine(_stLibrariesBasePath, "branches", "CurrentDeliveryVersion"), "").Substring(1);
 
                 Core.IProject proj = Core.SystemInstances.Engine.Projects.OpenProject(stFileName, new Guid[] { Core.ProjectAttributes.Primary });
 

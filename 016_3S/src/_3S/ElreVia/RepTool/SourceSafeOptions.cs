@@ -1,9 +1,9 @@
 using System;
 using System.Diagnostics;
 
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.RepTool
+namespace PELTELOR.ElreVia.RepTool
 {
     /// <summary>
     /// Every value must be non-null. Empty strings are accepted.

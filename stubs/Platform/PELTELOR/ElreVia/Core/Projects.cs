@@ -1,6 +1,8 @@
 // Stand-in for the IDE platform: the open projects. A project lives in the object manager's memory;
 // the attributes that a caller passes are not kept.
 using System;
+using System.Collections;
+using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using PELTELOR.ElreVia.Core.Objects;
@@ -30,6 +32,26 @@ namespace PELTELOR.ElreVia.Core
             Project project = new Project(_nNextHandle++, stLocation, stName);
             ((ObjectManager)SystemInstances.ObjectMgr).AddProject(project.Handle);
             _projects.Add(project);
+            return project;
+        }
+
+        public IProject OpenProject(string stPath, Guid[] attributes)
+        {
+            IDictionary objects;
+            using (Stream stream = File.OpenRead(stPath))
+            {
+                XmlArchiveReader reader = new XmlArchiveReader();
+                reader.Initialize(stream);
+                objects = reader.Load() as IDictionary;
+            }
+            if (objects == null)
+                throw new FormatException("'" + stPath + "' holds no objects of a project.");
+            IProject project = CreateProject(Path.GetDirectoryName(Path.GetFullPath(stPath)), Path.GetFileNameWithoutExtension(stPath), attributes);
+            foreach (DictionaryEntry entry in objects)
+            {
+                if (entry.Value is IObject obj)
+                    SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), obj, entry.Key.ToString(), -1);
+            }
             return project;
         }
 
