@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.PackageManagement
+namespace PELTELOR.ElreVia.PackageManagement
 {
 	using System;
 	using System.IO;
@@ -6,9 +6,9 @@ namespace _3S.ElreVia.PackageManagement
 	using System.Collections.Generic;
 	using System.Drawing;
 	using System.Globalization;
-	using _3S.ElreVia.SQLite3;
-	using _3S.ElreVia.Compression;
-	using _3S.ElreVia.PackageManagement.Properties;
+	using PELTELOR.ElreVia.SQLite3;
+	using PELTELOR.ElreVia.Compression;
+	using PELTELOR.ElreVia.PackageManagement.Properties;
 	
 	/// <summary>
 	/// Keeps installed-package records in a SQLite file plus a folder of stored files named by

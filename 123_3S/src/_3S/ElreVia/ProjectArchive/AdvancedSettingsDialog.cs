@@ -3,11 +3,11 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.LibManObject;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.LibManObject;
 #endregion
 
-namespace _3S.ElreVia.ProjectArchive
+namespace PELTELOR.ElreVia.ProjectArchive
 {
     /// <summary>
     /// Advanced dialog for special settings during the extraction of a project.

@@ -2,10 +2,10 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using _3S.ElreVia.Core.OnlineHelp;
+using PELTELOR.ElreVia.Core.OnlineHelp;
 #endregion
 
-namespace _3S.ElreVia.ProjectArchive
+namespace PELTELOR.ElreVia.ProjectArchive
 {
     /// <summary>
     /// Dialog to display the description for a ProjectArchive.

@@ -5,13 +5,13 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.Core.OnlineHelp;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core.OnlineHelp;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Utilities;
 #endregion
 
-namespace _3S.ElreVia.ProjectArchive
+namespace PELTELOR.ElreVia.ProjectArchive
 {
     /// <summary>
     /// Dialog to select additional files for a project archive for extraction.
