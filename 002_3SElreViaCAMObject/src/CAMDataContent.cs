@@ -1,13 +1,13 @@
 using System;
 using System.Collections;
 
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.SourceEmbedding;
-using _3S.ElreVia.Core.Compiler;
-using _3S.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.SourceEmbedding;
+using PELTELOR.ElreVia.Core.Compiler;
+using PELTELOR.ElreVia.Core.LanguageModel;
 
 
-namespace _3S.ElreVia.CAMObject
+namespace PELTELOR.ElreVia.CAMObject
 {
 	/// <summary>
 	/// Holds the constructor arguments by reference. The ArrayLists are shared with the caller, not

@@ -1,8 +1,8 @@
 using System.Drawing;
-using _3S.ElreVia.Core.Messages;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Components;
 
-namespace _3S.ElreVia.CAMObject
+namespace PELTELOR.ElreVia.CAMObject
 {
     /// <summary>
     /// The 'Cam' message category which provides the 'Cam' error category in the error list.

@@ -1,14 +1,14 @@
 using System;
 
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.CAMObject
+namespace PELTELOR.ElreVia.CAMObject
 {
 	[TypeGuid("{8E1732EB-19E7-4EDC-86BC-027A33D94AE4}")]
-	[SystemInterface("_3S.ElreVia.CAMObject.ICAMObjectPermission")]
+	[SystemInterface("PELTELOR.ElreVia.CAMObject.ICAMObjectPermission")]
 	public class CAMObjectPermissionSM : ICAMObjectPermission
 	{
 

@@ -1,8 +1,8 @@
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Components;
 
-namespace _3S.ElreVia.CAMObject
+namespace PELTELOR.ElreVia.CAMObject
 {
 	/// <summary>
 	/// A cam point: position X, Y with derivatives V, A, J, each with its own editable flag. By

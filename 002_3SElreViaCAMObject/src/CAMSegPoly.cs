@@ -2,17 +2,17 @@ using System;
 using System.Linq;
 using System.Text;
 
-using _3S.ElreVia;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.CodeGenerator;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.ApplicationObject;
-using _3S.ElreVia.Core.Compiler;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.CodeGenerator;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.ApplicationObject;
+using PELTELOR.ElreVia.Core.Compiler;
 
-namespace _3S.ElreVia.CAMObject
+namespace PELTELOR.ElreVia.CAMObject
 {
 	/// <summary>
 	/// Polynomial segment. GetLanguageModel renders it as a structured initializer of

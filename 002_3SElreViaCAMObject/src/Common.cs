@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Diagnostics;
 
-namespace _3S.ElreVia.CAMObject
+namespace PELTELOR.ElreVia.CAMObject
 {
 	
 	internal static class Common

@@ -1,6 +1,6 @@
 using System;
 
-namespace _3S.ElreVia.CAMObject
+namespace PELTELOR.ElreVia.CAMObject
 {
 	internal class Msg
 	{

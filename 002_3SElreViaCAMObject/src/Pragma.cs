@@ -3,7 +3,7 @@ using System.Text;
 using System.Diagnostics;
 using System.Globalization;
 
-namespace _3S.ElreVia.CAMObject
+namespace PELTELOR.ElreVia.CAMObject
 {
 	internal static class Pragma
 	{

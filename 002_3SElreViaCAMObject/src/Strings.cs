@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.CAMObject
+namespace PELTELOR.ElreVia.CAMObject
 {
 	internal class Strings
 	{

@@ -1,11 +1,11 @@
-using _3S.ElreVia.CAMObject;
+using PELTELOR.ElreVia.CAMObject;
 
 namespace Lorvolin.GMCProgrammer.GM.GMCAMObject
 {
     /// <summary>
     /// Marked as a released interface, so members should not change shape.
     /// </summary>
-    [_3S.ElreVia.Core.Components.ReleasedInterface]
+    [PELTELOR.ElreVia.Core.Components.ReleasedInterface]
     public interface IGMCAMPoint : ICAMPoint2 
     {
         bool IsYautomatic { get; set; }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using _3S.ElreVia.CAMObject;
+using PELTELOR.ElreVia.CAMObject;
 
 namespace Lorvolin.GMCProgrammer.GM.GMCAMObject
 {

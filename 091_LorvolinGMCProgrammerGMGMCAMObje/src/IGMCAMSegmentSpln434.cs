@@ -1,4 +1,4 @@
-using _3S.ElreVia.CAMObject;
+using PELTELOR.ElreVia.CAMObject;
 using System.Collections;
 
 namespace Lorvolin.GMCProgrammer.GM.GMCAMObject

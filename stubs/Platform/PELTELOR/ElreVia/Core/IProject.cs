@@ -10,6 +10,9 @@ namespace PELTELOR.ElreVia.Core
         /// <summary>The folder of the project file.</summary>
         string Location { get; }
 
+        /// <summary>The project's file path: its location and name.</summary>
+        string Path { get; }
+
         /// <summary>Closes the project: it leaves the open projects, its objects are dropped.</summary>
         void Close();
 

@@ -20,6 +20,8 @@ namespace PELTELOR.ElreVia.Core
 
         public string Location { get; }
 
+        public string Path => System.IO.Path.Combine(Location ?? string.Empty, Name);
+
         public bool GetProfile(out Components.Profile profile, out string stCompileVersion)
         {
             profile = _profile;

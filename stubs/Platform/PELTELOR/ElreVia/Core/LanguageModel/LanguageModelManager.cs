@@ -58,6 +58,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public IScanner CreateScanner(string stText, bool b1, bool b2, bool b3, bool b4) => new Scanner(stText);
 
+        public IConverterToIEC GetConverterToIEC(bool b1, bool b2, DisplayMode displayMode) => new ConverterToIEC();
+
         public IParser CreateParser(IScanner scanner) => new Parser((Scanner)scanner);
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the IDE platform: a token that the scanner found in an object's text.
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class LexToken
+    public class LexToken : IToken
     {
         public LexTokenKind Kind;
         public string Text;

@@ -23,6 +23,16 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public string GetOperatorText(Operator op) => op == Operator.FB_SEPARATOR ? "." : op.ToString();
 
+        public int Match(TokenType type, bool bWhole, out IToken token)
+        {
+            List<LexToken> tokens = Scan(false);
+            token = null;
+            if (tokens.Count == 0 || tokens[0].Kind != LexTokenKind.Identifier || (bWhole && tokens.Count != 1))
+                return 0;
+            token = tokens[0];
+            return tokens[0].Text.Length;
+        }
+
         /// <summary>All tokens of the text; comments are kept only when asked.</summary>
         public List<LexToken> Scan(bool bKeepComments)
         {

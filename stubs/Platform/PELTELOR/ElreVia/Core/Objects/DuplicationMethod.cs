@@ -5,6 +5,8 @@ namespace PELTELOR.ElreVia.Core.Objects
     {
         Shallow,
         Deep,
-        Reference
+        Reference,
+        Copy,
+        CreateNew
     }
 }

@@ -1,0 +1,95 @@
+using System;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.CAMObject
+{
+	/// <summary>
+	/// A polynomial of degree 5 that meets position, velocity and acceleration of both end points.
+	/// </summary>
+	[TypeGuid("{A3D5C1E7-6F02-4B98-9C1D-2E7F4A8B6C53}")]
+	[StorageVersion("4.17.0.0")]
+	public class CAMSegPoly5 : CamSegPoly
+	{
+		double[] _c = new double[6];
+
+		public CAMSegPoly5()
+		{
+		}
+
+		public CAMSegPoly5(ICAMPoint start, ICAMPoint end)
+		{
+			SetPoints(start, end);
+		}
+
+		public CAMSegPoly5(CAMSegPoly5 c)
+			: base(c)
+		{
+			CalcParams();
+		}
+
+		public override CAMSegmentType Type => CAMSegmentType.Poly5;
+
+		public override string SegmentType => "Poly5";
+
+		public override int Degree => 5;
+
+		public override double[] GetCoefficients() => (double[])_c.Clone();
+
+		public override bool DeterminesY => true;
+		public override bool DeterminesV => true;
+		public override bool DeterminesA => true;
+		public override bool DeterminesJ => false;
+
+		/// <summary>
+		/// The coefficients in t of the quintic with the end values (the derivatives scaled to t).
+		/// </summary>
+		public override bool CalcParams()
+		{
+			double w = _cp1.X - _cp0.X;
+			if (!(w > _cEpsilon))
+				return false;
+			double dy = _cp1.Y - _cp0.Y;
+			double v0 = _cp0.V * w, v1 = _cp1.V * w;
+			double a0 = _cp0.A * w * w, a1 = _cp1.A * w * w;
+			_c[0] = _cp0.Y;
+			_c[1] = v0;
+			_c[2] = a0 / 2;
+			_c[3] = 10 * dy - 6 * v0 - 4 * v1 - (3 * a0 - a1) / 2;
+			_c[4] = -15 * dy + 8 * v0 + 7 * v1 + (3 * a0 - 2 * a1) / 2;
+			_c[5] = 6 * dy - 3 * v0 - 3 * v1 - (a0 - a1) / 2;
+			return true;
+		}
+
+		/// <summary>
+		/// The extreme values, sampled over the segment.
+		/// </summary>
+		public override bool CalcMinMax()
+		{
+			if (_cp0 == null || _cp1 == null || !(_cp1.X - _cp0.X > _cEpsilon))
+				return false;
+			_dMinY = _dMinV = _dMinA = _dMinJ = double.MaxValue;
+			_dMaxY = _dMaxV = _dMaxA = _dMaxJ = double.MinValue;
+			for (int i = 0; i <= 100; i++)
+			{
+				double x = _cp0.X + (_cp1.X - _cp0.X) * i / 100;
+				double y = GetY(x), v = GetV(x), a = GetA(x), j = GetJ(x);
+				_dMinY = Math.Min(_dMinY, y); _dMaxY = Math.Max(_dMaxY, y);
+				_dMinV = Math.Min(_dMinV, v); _dMaxV = Math.Max(_dMaxV, v);
+				_dMinA = Math.Min(_dMinA, a); _dMaxA = Math.Max(_dMaxA, a);
+				_dMinJ = Math.Min(_dMinJ, j); _dMaxJ = Math.Max(_dMaxJ, j);
+			}
+			return true;
+		}
+
+		public override double GetYStandard(double t) => _c[0] + t * (_c[1] + t * (_c[2] + t * (_c[3] + t * (_c[4] + t * _c[5]))));
+
+		public override double GetVStandard(double t) => _c[1] + t * (2 * _c[2] + t * (3 * _c[3] + t * (4 * _c[4] + t * 5 * _c[5])));
+
+		public override double GetAStandard(double t) => 2 * _c[2] + t * (6 * _c[3] + t * (12 * _c[4] + t * 20 * _c[5]));
+
+		public override double GetJStandard(double t) => 6 * _c[3] + t * (24 * _c[4] + t * 60 * _c[5]);
+
+		public override object Clone() => new CAMSegPoly5(this);
+	}
+}
