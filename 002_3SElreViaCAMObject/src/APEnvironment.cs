@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.CAMObject
 
 		public static IObjectManager ObjectMgr => SystemInstances.ObjectMgr;
 
-		public static ILanguageModelManager21 LanguageModelMgr => (ILanguageModelManager21)SystemInstances.LanguageModelMgr;
+		public static ILanguageModelManager LanguageModelMgr => SystemInstances.LanguageModelMgr;
 
 		public static ISoftMotionPLCSettings SoftMotionPLCSettings => (ISoftMotionPLCSettings)ComponentManager.Singleton.GetSystemInstance(typeof(ISoftMotionPLCSettings).FullName);
 

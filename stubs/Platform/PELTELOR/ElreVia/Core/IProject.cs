@@ -13,6 +13,9 @@ namespace PELTELOR.ElreVia.Core
         /// <summary>The project's file path: its location and name.</summary>
         string Path { get; }
 
+        /// <summary>The application of the project that is online (the online layer sets it at a login); Guid.Empty before.</summary>
+        System.Guid ActiveApplication { get; set; }
+
         /// <summary>Closes the project: it leaves the open projects, its objects are dropped.</summary>
         void Close();
 

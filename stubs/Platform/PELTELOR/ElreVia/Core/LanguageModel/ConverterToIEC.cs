@@ -1,10 +1,21 @@
-// Stand-in for the IDE platform: writes real values as IEC literals (always with a decimal point).
+// Stand-in for the IDE platform: writes IEC literals; in a STRING literal '$' and the quote are
+// escaped with '$'; a real always has a decimal point.
 using System.Globalization;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     internal class ConverterToIEC : IConverterToIEC
     {
+        public string GetSingleByteString(string stValue)
+        {
+            return "'" + stValue.Replace("$", "$$").Replace("'", "$'") + "'";
+        }
+
+        public string GetBoolean(bool bValue)
+        {
+            return bValue ? "TRUE" : "FALSE";
+        }
+
         public string GetReal(double dValue, TypeClass typeClass)
         {
             string st = (typeClass == TypeClass.Real ? ((float)dValue).ToString("R", CultureInfo.InvariantCulture) : dValue.ToString("R", CultureInfo.InvariantCulture));

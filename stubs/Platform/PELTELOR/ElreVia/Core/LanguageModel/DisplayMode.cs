@@ -1,8 +1,9 @@
-// Stand-in for the IDE platform: how numbers are written as IEC literals.
+// Stand-in for the IDE platform: how numbers are shown.
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public enum DisplayMode
     {
+        Binary,
         Decimal,
         Hexadecimal,
         FormattedBestNotation

@@ -1,8 +1,13 @@
-// Stand-in for the IDE platform: writes values as IEC literals.
+// Stand-in for the IDE platform: writes .NET values as IEC literals.
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface IConverterToIEC
     {
+        /// <summary>The text as an IEC STRING literal in single quotes.</summary>
+        string GetSingleByteString(string stValue);
+
+        string GetBoolean(bool bValue);
+
         string GetReal(double dValue, TypeClass typeClass);
     }
 }
