@@ -97,3 +97,31 @@ namespace ElreVia.Tests.CAM
         }
     }
 }
+
+namespace ElreVia.Tests.CAM
+{
+    /// <summary>The cam's properties page (002's factory), as "object properties" makes it.</summary>
+    public class CamPropertiesTests
+    {
+        [Fact]
+        public void ThePropertiesPageShowsAndSavesTheCompileType()
+        {
+            Host.Start();
+            IProject project = SystemInstances.Engine.Projects.PrimaryProject;
+            if (project == null)
+            {
+                Host.Batch("project new CamProperties");
+                project = SystemInstances.Engine.Projects.PrimaryProject;
+            }
+            CAMObject cam = (CAMObject)new CAMObjectFactory().Create(new[] { "0:0", "360:360" });
+            Guid guid = SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), cam, "CamProps", -1);
+            PELTELOR.ElreVia.Core.Views.PropertiesEditor page = PELTELOR.ElreVia.Core.Commands.ObjectPropertiesCommand.CreatePages(project.Handle, guid).Single();
+            Assert.Equal("Cam", page.Name);
+            CAMPropertiesControl control = (CAMPropertiesControl)page.View;
+            control.SelectCompileType(CAMCompileType.XYVA);
+            page.Save(true);
+            Assert.Equal(CAMCompileType.XYVA, ((CAMObject)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, guid).Object).Properties.CompileType);
+            SystemInstances.ObjectMgr.RemoveObject(project.Handle, guid);
+        }
+    }
+}
