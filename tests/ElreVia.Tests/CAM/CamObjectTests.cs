@@ -125,3 +125,35 @@ namespace ElreVia.Tests.CAM
         }
     }
 }
+
+namespace ElreVia.Tests.CAM
+{
+    /// <summary>The cam editor (002), opened on a cam as the window opens it.</summary>
+    public class CamEditorTests
+    {
+        [Fact]
+        public void TheEditorStoresItsPointsAndRefusesABadRow()
+        {
+            Host.Start();
+            if (SystemInstances.Engine.Projects.PrimaryProject == null)
+                Host.Batch("project new CamEditor");
+            IProject project = SystemInstances.Engine.Projects.PrimaryProject;
+            CAMObject cam = (CAMObject)new CAMObjectFactory().Create(new[] { "0:0", "360:360" });
+            Guid guid = SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), cam, "CamEdit", -1);
+            using (CAMEditor editor = (CAMEditor)PELTELOR.ElreVia.Core.Views.EditorViews.Open(project.Handle, guid))
+            {
+                editor.SetCell(2, 0, "180");
+                editor.SetCell(2, 1, "90");
+                editor.Save(true);
+                Assert.Equal(new[] { 0.0, 180.0, 360.0 }, Enumerable.Range(0, 3).Select(i => cam.GetPoint(i).X));
+                Assert.Equal(2, cam.NumberOfSegments);
+                editor.SetCell(1, 0, "x");
+                Assert.Throws<ArgumentException>(() => editor.Save(true));
+                editor.SetCell(1, 0, "360");
+                Assert.Throws<ArgumentException>(() => editor.Save(true));
+                Assert.Equal(3, cam.NumberOfPoints);
+            }
+            SystemInstances.ObjectMgr.RemoveObject(project.Handle, guid);
+        }
+    }
+}
