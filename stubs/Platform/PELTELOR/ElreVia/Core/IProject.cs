@@ -10,6 +10,9 @@ namespace PELTELOR.ElreVia.Core
         /// <summary>The folder of the project file.</summary>
         string Location { get; }
 
+        /// <summary>The project's file path: its location and name.</summary>
+        string Path { get; }
+
         /// <summary>The application of the project that is online (the online layer sets it at a login); Guid.Empty before.</summary>
         System.Guid ActiveApplication { get; set; }
 

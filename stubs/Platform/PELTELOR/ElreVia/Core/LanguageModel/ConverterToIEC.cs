@@ -1,5 +1,7 @@
 // Stand-in for the IDE platform: writes IEC literals; in a STRING literal '$' and the quote are
-// escaped with '$'.
+// escaped with '$'; a real always has a decimal point.
+using System.Globalization;
+
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     internal class ConverterToIEC : IConverterToIEC
@@ -12,6 +14,15 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public string GetBoolean(bool bValue)
         {
             return bValue ? "TRUE" : "FALSE";
+        }
+
+        public string GetReal(double dValue, TypeClass typeClass)
+        {
+            string st = (typeClass == TypeClass.Real ? ((float)dValue).ToString("R", CultureInfo.InvariantCulture) : dValue.ToString("R", CultureInfo.InvariantCulture));
+            if (st.IndexOf('.') >= 0 || double.IsNaN(dValue) || double.IsInfinity(dValue))
+                return st;
+            int nExp = st.IndexOf('E');
+            return nExp < 0 ? st + ".0" : st.Substring(0, nExp) + ".0" + st.Substring(nExp);
         }
     }
 }

@@ -6,5 +6,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Binary,
         Decimal,
         Hexadecimal,
+        FormattedBestNotation
     }
 }

@@ -7,5 +7,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         string GetSingleByteString(string stValue);
 
         string GetBoolean(bool bValue);
+
+        string GetReal(double dValue, TypeClass typeClass);
     }
 }

@@ -10,5 +10,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The next token and its type; EOF at the end.</summary>
         TokenType GetNext(out IToken token);
+
+        /// <summary>Matches a token of the type at the start (with bWhole: the whole text); its length, 0 when none.</summary>
+        int Match(TokenType type, bool bWhole, out IToken token);
     }
 }

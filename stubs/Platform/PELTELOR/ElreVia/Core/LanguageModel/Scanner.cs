@@ -67,6 +67,16 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return type;
         }
 
+        public int Match(TokenType type, bool bWhole, out IToken token)
+        {
+            List<LexToken> tokens = Scan(false);
+            token = null;
+            if (tokens.Count == 0 || tokens[0].Kind != LexTokenKind.Identifier || (bWhole && tokens.Count != 1))
+                return 0;
+            token = new Token(TokenType.Identifier, tokens[0].Text);
+            return tokens[0].Text.Length;
+        }
+
         /// <summary>All tokens of the text; comments are kept only when asked.</summary>
         public List<LexToken> Scan(bool bKeepComments)
         {

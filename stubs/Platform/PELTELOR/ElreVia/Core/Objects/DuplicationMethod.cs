@@ -7,6 +7,7 @@ namespace PELTELOR.ElreVia.Core.Objects
         Deep,
         Reference,
         Copy,
-        Ignore
+        Ignore,
+        CreateNew
     }
 }
