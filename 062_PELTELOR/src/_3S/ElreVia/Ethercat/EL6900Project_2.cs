@@ -1,16 +1,16 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.DeviceEditorEthercat;
-using _3S.ElreVia.DeviceEditor;
-using _3S.ElreVia.Ethercat.Safety;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.DeviceEditorEthercat;
+using PELTELOR.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.Ethercat.Safety;
 using System.Collections.Generic;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.ApplicationObject;
-using _3S.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.ApplicationObject;
+using PELTELOR.ElreVia.Core;
 
-namespace _3S.ElreVia.Ethercat
+namespace PELTELOR.ElreVia.Ethercat
 {
 	public partial class EL6900Project
 	{
@@ -145,7 +145,7 @@ namespace _3S.ElreVia.Ethercat
 			return null;
 		}
 
-		private void CoeWriter(_3S.ElreVia.Core.Online.IDataNodeWriter writer, _3S.ElreVia.DeviceEditorEthercat.IETCOnlineService etcService)
+		private void CoeWriter(PELTELOR.ElreVia.Core.Online.IDataNodeWriter writer, PELTELOR.ElreVia.DeviceEditorEthercat.IETCOnlineService etcService)
 		{
             ETCCoERequestResponse coeCommand = etcService.Service as ETCCoERequestResponse;
             if (coeCommand != null && writer != null)
@@ -176,7 +176,7 @@ namespace _3S.ElreVia.Ethercat
 					writer.Write((byte)0);
 			}
 		}
-		private bool CoeReader(_3S.ElreVia.Core.Online.IServiceTagReader reader, _3S.ElreVia.DeviceEditorEthercat.IETCOnlineService etcService)
+		private bool CoeReader(PELTELOR.ElreVia.Core.Online.IServiceTagReader reader, PELTELOR.ElreVia.DeviceEditorEthercat.IETCOnlineService etcService)
 		{
             ETCCoERequestResponse coeCommand = etcService.Service as ETCCoERequestResponse;
             
@@ -328,7 +328,7 @@ namespace _3S.ElreVia.Ethercat
                                     // The resource name is built from the object type and the
                                     // detail byte in hex; if no such resource exists a generic
                                     // message is shown.
-                                    string stErrorFB = _3S.ElreVia.Core.SystemInstances.Engine.ResourceManager.GetString(typeof(SafetyStrings), "ErrorFB_" + byType.ToString() + "_0x" + byCommand.ToString("X"));
+                                    string stErrorFB = PELTELOR.ElreVia.Core.SystemInstances.Engine.ResourceManager.GetString(typeof(SafetyStrings), "ErrorFB_" + byType.ToString() + "_0x" + byCommand.ToString("X"));
                                     if (stErrorFB != null)
                                         Core.SystemInstances.MessageService.Error(string.Format(SafetyStrings.ErrorDownload, stErrorFB), "ErrorDownload");
                                     else

@@ -1,12 +1,12 @@
-using _3S.ElreVia.Core.Options;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Compiler;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.Core.Online;
-using _3S.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.Core.Options;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Compiler;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Core.Online;
+using PELTELOR.ElreVia.DeviceEditor;
 
-namespace _3S.ElreVia.Ethercat
+namespace PELTELOR.ElreVia.Ethercat
 {
     [TypeGuid("{90FE9ADD-6CBF-41B6-A1F7-CD71A8F20380}")]
     public class EtherCATLoggerPage: ILoggerPageFilterFactory

@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Core.Options;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Options;
 
-namespace _3S.ElreVia.Ethercat
+namespace PELTELOR.ElreVia.Ethercat
 {
     /// <summary>
     /// Tree table model for object dictionary rows. Column positions must match the COLUMN_

@@ -5,18 +5,18 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Xml.Serialization;
 
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.DeviceEditor;
-using _3S.ElreVia.Controls;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Online;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.EthercatModular;
-using _3S.ElreVia.Ethercat.Controls;
-using _3S.ElreVia.Core.OnlineHelp;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Online;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.EthercatModular;
+using PELTELOR.ElreVia.Ethercat.Controls;
+using PELTELOR.ElreVia.Core.OnlineHelp;
 
-namespace _3S.ElreVia.Ethercat
+namespace PELTELOR.ElreVia.Ethercat
 {
 	#region help topic identifier
 	[AssociatedOnlineHelpTopic(@"core_EtherCAT_Configuration_Editor.chm::/_ecat_edt_slave_slave.htm")]
@@ -188,16 +188,16 @@ namespace _3S.ElreVia.Ethercat
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
-            this.groupBox1 = new _3S.ElreVia.Controls.Controls.ExpandableGroupBox();
-            this._numAutoIncAdr = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
-            this._numETCAdr = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
-            this._grpDistributedClock = new _3S.ElreVia.Controls.Controls.ExpandableGroupBox();
+            this.groupBox1 = new PELTELOR.ElreVia.Controls.Controls.ExpandableGroupBox();
+            this._numAutoIncAdr = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._numETCAdr = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._grpDistributedClock = new PELTELOR.ElreVia.Controls.Controls.ExpandableGroupBox();
             this.label7 = new System.Windows.Forms.Label();
             this._cbSelectDC = new System.Windows.Forms.ComboBox();
-            this._grpSync1 = new _3S.ElreVia.Controls.Controls.ExpandableGroupBox();
-            this._numShiftTime1 = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._grpSync1 = new PELTELOR.ElreVia.Controls.Controls.ExpandableGroupBox();
+            this._numShiftTime1 = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
             this.label9 = new System.Windows.Forms.Label();
-            this._numCycleTimeSync1 = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._numCycleTimeSync1 = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
             this._cbSync1UnitCycle = new System.Windows.Forms.ComboBox();
             this._rbSync1UserDefined = new System.Windows.Forms.RadioButton();
             this._rbSync1UnitCycle = new System.Windows.Forms.RadioButton();
@@ -206,10 +206,10 @@ namespace _3S.ElreVia.Ethercat
             this.label6 = new System.Windows.Forms.Label();
             this._tbCycleTime = new System.Windows.Forms.TextBox();
             this._ckbDCEnable = new System.Windows.Forms.CheckBox();
-            this._grpSync0 = new _3S.ElreVia.Controls.Controls.ExpandableGroupBox();
-            this._numShiftTime0 = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._grpSync0 = new PELTELOR.ElreVia.Controls.Controls.ExpandableGroupBox();
+            this._numShiftTime0 = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
             this.label8 = new System.Windows.Forms.Label();
-            this._numCycleTimeSync0 = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._numCycleTimeSync0 = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
             this._cbSync0UnitCycle = new System.Windows.Forms.ComboBox();
             this._rbSync0UserDefined = new System.Windows.Forms.RadioButton();
             this._rbSync0UnitCycle = new System.Windows.Forms.RadioButton();
@@ -217,59 +217,59 @@ namespace _3S.ElreVia.Ethercat
             this._ckBSync0 = new System.Windows.Forms.CheckBox();
             this._tbSlaveState = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
-            this.groupBox3 = new _3S.ElreVia.Controls.Controls.ExpandableGroupBox();
+            this.groupBox3 = new PELTELOR.ElreVia.Controls.Controls.ExpandableGroupBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this._ckbExpert = new System.Windows.Forms.CheckBox();
-            this.groupBox5 = new _3S.ElreVia.Controls.Controls.ExpandableGroupBox();
+            this.groupBox5 = new PELTELOR.ElreVia.Controls.Controls.ExpandableGroupBox();
             this._ckbOptional = new System.Windows.Forms.CheckBox();
             this._ckbProductID = new System.Windows.Forms.CheckBox();
             this._ckbVendorID = new System.Windows.Forms.CheckBox();
-            this._gbStartCheck = new _3S.ElreVia.Controls.Controls.ExpandableGroupBox();
+            this._gbStartCheck = new PELTELOR.ElreVia.Controls.Controls.ExpandableGroupBox();
             this._ckbSlotConfiguration = new System.Windows.Forms.CheckBox();
             this._cbRevisionNbr = new System.Windows.Forms.ComboBox();
             this._ckbRevisionNbr = new System.Windows.Forms.CheckBox();
-            this._gBTimeouts = new _3S.ElreVia.Controls.Controls.ExpandableGroupBox();
+            this._gBTimeouts = new PELTELOR.ElreVia.Controls.Controls.ExpandableGroupBox();
             this._lblms3 = new System.Windows.Forms.Label();
             this._lblPreop = new System.Windows.Forms.Label();
-            this._numPreopSafe = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._numPreopSafe = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
             this._lblms2 = new System.Windows.Forms.Label();
             this._lblInit = new System.Windows.Forms.Label();
-            this._numInitPreop = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._numInitPreop = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
             this._lblms1 = new System.Windows.Forms.Label();
             this._lblSDO = new System.Windows.Forms.Label();
-            this._numSDOAccess = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
-            this._gbCyclicUnitControl = new _3S.ElreVia.Controls.Controls.ExpandableGroupBox();
+            this._numSDOAccess = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._gbCyclicUnitControl = new PELTELOR.ElreVia.Controls.Controls.ExpandableGroupBox();
             this._ckbLatchUnit1 = new System.Windows.Forms.CheckBox();
             this._ckbLatchUnit0 = new System.Windows.Forms.CheckBox();
             this._ckbCyclicUnit = new System.Windows.Forms.CheckBox();
             this.panel3 = new System.Windows.Forms.Panel();
             this._panelStationAlias = new System.Windows.Forms.Panel();
-            this._grpStationAlias = new _3S.ElreVia.Controls.Controls.ExpandableGroupBox();
+            this._grpStationAlias = new PELTELOR.ElreVia.Controls.Controls.ExpandableGroupBox();
             this._rbDataWord = new System.Windows.Forms.RadioButton();
             this.label15 = new System.Windows.Forms.Label();
             this.label14 = new System.Windows.Forms.Label();
-            this._numAdo = new _3S.ElreVia.Ethercat.Controls.NumericalHexControl();
+            this._numAdo = new PELTELOR.ElreVia.Ethercat.Controls.NumericalHexControl();
             this._rbExplicitDevice = new System.Windows.Forms.RadioButton();
             this._lblActualAddress = new System.Windows.Forms.Label();
             this._rbStationAlias = new System.Windows.Forms.RadioButton();
             this._rbIdentDisabled = new System.Windows.Forms.RadioButton();
             this._tbActualAddress = new System.Windows.Forms.TextBox();
             this._btWriteEEprom = new System.Windows.Forms.Button();
-            this._numStationAlias = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._numStationAlias = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
             this._panelExpert = new System.Windows.Forms.Panel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this._grpWatchdog = new _3S.ElreVia.Controls.Controls.ExpandableGroupBox();
+            this._grpWatchdog = new PELTELOR.ElreVia.Controls.Controls.ExpandableGroupBox();
             this.label13 = new System.Windows.Forms.Label();
             this.label12 = new System.Windows.Forms.Label();
             this._tbReg420 = new System.Windows.Forms.TextBox();
             this.label11 = new System.Windows.Forms.Label();
             this._tbReg410 = new System.Windows.Forms.TextBox();
             this.label10 = new System.Windows.Forms.Label();
-            this._numReg420 = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._numReg420 = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
             this._ckbRegister420 = new System.Windows.Forms.CheckBox();
-            this._numReg410 = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._numReg410 = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
             this._ckbRegister410 = new System.Windows.Forms.CheckBox();
-            this._numReg400 = new _3S.ElreVia.Ethercat.Controls.NumericUpDownWarning();
+            this._numReg400 = new PELTELOR.ElreVia.Ethercat.Controls.NumericUpDownWarning();
             this._ckbRegister400 = new System.Windows.Forms.CheckBox();
             this.panel2 = new System.Windows.Forms.Panel();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -581,7 +581,7 @@ namespace _3S.ElreVia.Ethercat
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = global::_3S.ElreVia.Ethercat.Strings.logo;
+            this.pictureBox1.Image = global::PELTELOR.ElreVia.Ethercat.Strings.logo;
             resources.ApplyResources(this.pictureBox1, "pictureBox1");
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.TabStop = false;
@@ -1206,7 +1206,7 @@ namespace _3S.ElreVia.Ethercat
 			IMetaObject metaObject = _editor.GetHost();
 			if (metaObject != null)
 			{
-				IDeviceObject2 devObj = metaObject.Object as _3S.ElreVia.DeviceObject.IDeviceObject2;
+				IDeviceObject2 devObj = metaObject.Object as PELTELOR.ElreVia.DeviceObject.IDeviceObject2;
 				if (devObj != null)
 				{
 					guidIoApplication = (devObj.DriverInfo as IDriverInfo2).IoApplication;
@@ -2440,11 +2440,11 @@ namespace _3S.ElreVia.Ethercat
 			set
 			{
                 if (value == null && _ParentFrame != null)
-                    _ParentFrame.ParameterChanged -= new _3S.ElreVia.DeviceObject.ParameterChangedEventHandler(_ehParameterChanged);
+                    _ParentFrame.ParameterChanged -= new PELTELOR.ElreVia.DeviceObject.ParameterChangedEventHandler(_ehParameterChanged);
                 else
                 {
                     _ParentFrame = value;
-                    _ParentFrame.ParameterChanged += new _3S.ElreVia.DeviceObject.ParameterChangedEventHandler(_ehParameterChanged);
+                    _ParentFrame.ParameterChanged += new PELTELOR.ElreVia.DeviceObject.ParameterChangedEventHandler(_ehParameterChanged);
                 }
 			}
 		}
@@ -2506,7 +2506,7 @@ namespace _3S.ElreVia.Ethercat
 		/// A change to any connector parameter only schedules a reload. The page is rebuilt at the
 		/// next paint.
 		/// </summary>
-		private void _ehParameterChanged(object sender, _3S.ElreVia.DeviceObject.ParameterChangedEventArgs e)
+		private void _ehParameterChanged(object sender, PELTELOR.ElreVia.DeviceObject.ParameterChangedEventArgs e)
 		{
 			_bReload = true;
 		}
@@ -2998,7 +2998,7 @@ namespace _3S.ElreVia.Ethercat
         /// Adds a read/write parameter to the "Distributed_Clocks" section, creating the section if
         /// needed. Returns null when the section cannot be obtained.
         /// </summary>
-        private _3S.ElreVia.DeviceObject.IParameter CreateSyncParameter(IConnector con, long lId, string stName, string stType)
+        private PELTELOR.ElreVia.DeviceObject.IParameter CreateSyncParameter(IConnector con, long lId, string stName, string stType)
         {
             IParameterSection2 section = null;
             IParameterSet2 set = null;
@@ -3468,7 +3468,7 @@ namespace _3S.ElreVia.Ethercat
 				ArrayList rxSync = new ArrayList();
 				ArrayList txSync = new ArrayList();
 
-				_3S.ElreVia.DeviceObject.IConnector conHost = ConnectorEditorFrame.GetConnector(ConnectorId, true);
+				PELTELOR.ElreVia.DeviceObject.IConnector conHost = ConnectorEditorFrame.GetConnector(ConnectorId, true);
 				SlaveData.LoadDataFromConfig(arrPdoItemsHost, conHost);
 				ETCStructSyncChannel[] arrSyncMans = SyncManager.GetSyncManagersFromDevice(conHost);
 				foreach (ETCStructSyncChannel syncMan in arrSyncMans)

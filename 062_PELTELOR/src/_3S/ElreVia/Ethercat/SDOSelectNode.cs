@@ -4,13 +4,13 @@ using System.Collections.Generic;
 using System.Text;
 
 //controlslib
-using _3S.ElreVia.Controls.Controls; //TreeTableView-Control
+using PELTELOR.ElreVia.Controls.Controls; //TreeTableView-Control
 
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Utilities;
 
 
-namespace _3S.ElreVia.Ethercat
+namespace PELTELOR.ElreVia.Ethercat
 {
     /// <summary>
     /// Row wrapping one SDOITEM. It holds the live value read from the device, a pending write

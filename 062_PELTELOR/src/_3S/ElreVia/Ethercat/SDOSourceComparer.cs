@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace _3S.ElreVia.Ethercat
+namespace PELTELOR.ElreVia.Ethercat
 {
     /// <summary>
     /// Orders nodes by ascending object index only. Entries sharing an index, and null nodes,

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace _3S.ElreVia.DeviceEditorCIP
+namespace PELTELOR.ElreVia.DeviceEditorCIP
 {
     /// <summary>
     /// Holds the current and default parameter images, keyed by int, plus the raw or engineering

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 
-namespace _3S.ElreVia.DeviceEditorCIP
+namespace PELTELOR.ElreVia.DeviceEditorCIP
 {
     /// <summary>
     /// Grouping row in the parameter tree. It shows only its name and cannot be edited.

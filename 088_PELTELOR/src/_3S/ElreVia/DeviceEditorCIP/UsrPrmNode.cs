@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.DeviceEditorCIP.Controls;
-using _3S.ElreVia.DeviceEditorCIP.EtherNetIP;
-using _3S.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.DeviceEditorCIP.Controls;
+using PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP;
+using PELTELOR.ElreVia.DeviceEditor;
 
-namespace _3S.ElreVia.DeviceEditorCIP
+namespace PELTELOR.ElreVia.DeviceEditorCIP
 {
     /// <summary>
     /// One editable row for a single CIP parameter. It maps columns to name, range, value, units,

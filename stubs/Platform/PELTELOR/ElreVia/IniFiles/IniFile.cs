@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IniFiles
             {
                 writer.WriteLine("[" + section.Name + "]");
                 foreach (IniSectionEntry entry in section.Entries)
-                    writer.WriteLine(entry.GetKey() + "=" + entry.GetValue());
+                    writer.WriteLine(entry.Key + "=" + entry.GetValue());
                 writer.WriteLine();
             }
         }
@@ -52,6 +52,10 @@ namespace PELTELOR.ElreVia.IniFiles
         /// <summary>The section of the name, or null.</summary>
         public IniSection ReadSection(string stName) =>
             _sections.Find(s => string.Equals(s.Name, stName, StringComparison.OrdinalIgnoreCase));
+
+        /// <summary>The section of the name (any case, surrounding blanks ignored), or null.</summary>
+        public IniSection Find(string stName) =>
+            _sections.Find(s => string.Equals(s.Name.Trim(), stName, StringComparison.OrdinalIgnoreCase));
 
         public void AddSection(IniSection section)
         {

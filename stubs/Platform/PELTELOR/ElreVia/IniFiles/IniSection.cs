@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IniFiles
 {
     public class IniSection
     {
-        private readonly string _stName;
+        private string _stName;
         private readonly List<IniSectionEntry> _entries = new List<IniSectionEntry>();
 
         public IniSection(string stName)
@@ -15,11 +15,20 @@ namespace PELTELOR.ElreVia.IniFiles
             _stName = stName ?? throw new ArgumentNullException(nameof(stName));
         }
 
+        /// <summary>A section without a name yet (SetSectionName gives it one).</summary>
+        public IniSection() : this(string.Empty)
+        {
+        }
+
+        public void SetSectionName(string stName) => _stName = stName ?? throw new ArgumentNullException(nameof(stName));
+
         internal string Name => _stName;
 
         public string GetSectionName() => _stName.ToLowerInvariant();
 
         public int CountEntry() => _entries.Count;
+
+        public int GetCount() => _entries.Count;
 
         /// <summary>The entry of the key, or null.</summary>
         public IniSectionEntry GetSectionEntry(string stKey) =>

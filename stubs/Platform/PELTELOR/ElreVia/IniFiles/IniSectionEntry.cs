@@ -12,7 +12,10 @@ namespace PELTELOR.ElreVia.IniFiles
             _stValue = stValue;
         }
 
-        public string GetKey() => _stKey;
+        /// <summary>The key as the platform compares it: without surrounding blanks, in lower case.</summary>
+        public string GetKey() => _stKey.Trim().ToLowerInvariant();
+
+        internal string Key => _stKey;
 
         public string GetValue() => _stValue;
 

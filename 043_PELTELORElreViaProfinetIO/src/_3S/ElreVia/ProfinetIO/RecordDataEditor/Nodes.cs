@@ -1,11 +1,11 @@
-using _3S.ElreVia.ProfinetIO.ConfigControls;
-using _3S.ElreVia.ProfinetIO.Data;
-using _3S.ElreVia.ProfinetIO.GSDML;
+using PELTELOR.ElreVia.ProfinetIO.ConfigControls;
+using PELTELOR.ElreVia.ProfinetIO.Data;
+using PELTELOR.ElreVia.ProfinetIO.GSDML;
 using System;
 using System.Collections.Generic;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 
-namespace _3S.ElreVia.ProfinetIO.RecordDataEditor
+namespace PELTELOR.ElreVia.ProfinetIO.RecordDataEditor
 {
   
   /// <summary>

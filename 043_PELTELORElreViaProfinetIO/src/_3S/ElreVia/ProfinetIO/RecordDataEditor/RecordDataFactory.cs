@@ -1,10 +1,10 @@
-using _3S.ElreVia.ProfinetIO.Data;
-using _3S.ElreVia.ProfinetIO.Import;
-using _3S.ElreVia.ProfinetIO.GSDML;
+using PELTELOR.ElreVia.ProfinetIO.Data;
+using PELTELOR.ElreVia.ProfinetIO.Import;
+using PELTELOR.ElreVia.ProfinetIO.GSDML;
 using System.Collections.Generic;
 using System;
 
-namespace _3S.ElreVia.ProfinetIO.RecordDataEditor
+namespace PELTELOR.ElreVia.ProfinetIO.RecordDataEditor
 {
   
   internal class RecordDataFactory

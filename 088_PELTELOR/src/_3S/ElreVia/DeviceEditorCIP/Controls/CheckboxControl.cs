@@ -4,14 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Controls;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.DeviceObject;
 using System.Linq;
 
-namespace _3S.ElreVia.DeviceEditorCIP.Controls
+namespace PELTELOR.ElreVia.DeviceEditorCIP.Controls
 {
     /// <summary>
     /// Borderless popup that edits a bit-field parameter as one checkbox per named bit, with a text

@@ -1,7 +1,7 @@
 using System.ComponentModel;
-using _3S.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.DeviceObject;
 
-namespace _3S.ElreVia.DeviceEditorCIP.Parameters
+namespace PELTELOR.ElreVia.DeviceEditorCIP.Parameters
 {
     public abstract class AbstractViewModel : INotifyPropertyChanged, IParameterDataModel
     {

@@ -1,8 +1,8 @@
 using System;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.DeviceObject;
 
-namespace _3S.ElreVia.DeviceEditorCIP.Parameters
+namespace PELTELOR.ElreVia.DeviceEditorCIP.Parameters
 {
     /// <summary>
     /// IEC text conversion helpers. The two converters are created once, on first use of the class.

@@ -1,10 +1,10 @@
 using System;
-using _3S.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.DeviceObject;
 using System.Windows.Forms;
-using _3S.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.DeviceEditor;
 using System.ComponentModel;
 
-namespace _3S.ElreVia.DeviceEditorCIP.Parameters
+namespace PELTELOR.ElreVia.DeviceEditorCIP.Parameters
 {
     /// <summary>
     /// Links a parameter view model to the editor's connector. It loads on external changes and

@@ -1,8 +1,8 @@
 using System.Windows.Forms;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.DeviceEditorCIP.UpdateDevice
+namespace PELTELOR.ElreVia.DeviceEditorCIP.UpdateDevice
 {
     /// <summary>
     /// Table of devices offered for update, one checkbox row per device.

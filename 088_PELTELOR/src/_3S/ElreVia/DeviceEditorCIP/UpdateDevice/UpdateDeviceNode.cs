@@ -1,7 +1,7 @@
 using System;
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 
-namespace _3S.ElreVia.DeviceEditorCIP.UpdateDevice
+namespace PELTELOR.ElreVia.DeviceEditorCIP.UpdateDevice
 {
     /// <summary>
     /// One row of the update list. Only the Update checkbox can be changed.

@@ -1,7 +1,7 @@
-using _3S.ElreVia.Core.Device;
-using _3S.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Device;
+using PELTELOR.ElreVia.Core.Objects;
 
-namespace _3S.ElreVia.DeviceEditorCIP.UpdateDevice
+namespace PELTELOR.ElreVia.DeviceEditorCIP.UpdateDevice
 {
     /// <summary>
     /// Pairs a device with its current and target identification. The device and identification are

@@ -1,0 +1,20 @@
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Messages;
+
+namespace PELTELOR.ElreVia.DeviceEditorCIP
+{
+    /// <summary>
+    /// The platform's services as this plug-in reaches them.
+    /// </summary>
+    internal static class APEnvironment
+    {
+        public static IMessageService MessageService => SystemInstances.MessageService;
+
+        public static IMessageStorage MessageStorage => SystemInstances.MessageStorage;
+
+        public static ILanguageModelManager LanguageModelMgr =>
+            (ILanguageModelManager)ComponentManager.Singleton.GetSystemInstance("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager");
+    }
+}
