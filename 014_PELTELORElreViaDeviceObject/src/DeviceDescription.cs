@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// and its connectors with their host parameters. A new device object is made from it.
     /// <code>
     /// &lt;DeviceDescription&gt;
-    ///   &lt;Device type="4096" id="..." version="..."&gt;&lt;Name/&gt;&lt;Vendor/&gt;&lt;OrderNumber/&gt;&lt;Description/&gt;&lt;/Device&gt;
+    ///   &lt;Device type="4096" id="..." version="..."&gt;&lt;Name/&gt;&lt;Vendor/&gt;&lt;OrderNumber/&gt;&lt;Description/&gt;&lt;File key="..." path="(beside the description)"/&gt;&lt;/Device&gt;
     ///   &lt;DeviceParameterSet&gt;&lt;Parameter id="1" name="..." type="UINT" default="..." min="..." max="..." unit="..." access="ReadWrite" channel="None"/&gt;&lt;/DeviceParameterSet&gt;
     ///   &lt;Connector id="1" role="Parent" interface="..." moduleType="..." name="..." hostpath="-1"&gt;&lt;Parameter .../&gt;&lt;/Connector&gt;
     /// &lt;/DeviceDescription&gt;
@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     {
         private readonly XmlElement _root;
 
-        private DeviceDescription(XmlElement root, string stFile)
+        private DeviceDescription(XmlElement root, string stFile, string stFolder = null)
         {
             _root = root;
             FileName = stFile;
@@ -31,7 +31,10 @@ namespace PELTELOR.ElreVia.DeviceObject
             if (!int.TryParse(device.GetAttribute("type"), out nType) || device.GetAttribute("id").Length == 0)
                 throw new FormatException(stFile + ": the device needs a numeric type and an id.");
             DeviceIdentification = new DeviceIdentification(nType, device.GetAttribute("id"), device.GetAttribute("version"));
-            DeviceInfo = new DeviceInfo(Text(device, "Name"), Text(device, "Vendor"), Text(device, "OrderNumber"), Text(device, "Description"));
+            DeviceInfo info = new DeviceInfo(Text(device, "Name"), Text(device, "Vendor"), Text(device, "OrderNumber"), Text(device, "Description"));
+            foreach (XmlElement file in device.GetElementsByTagName("File"))
+                info.AdditionalFiles.Add(new RepositoryFileReference(file.GetAttribute("key"), Path.Combine(stFolder ?? string.Empty, file.GetAttribute("path"))));
+            DeviceInfo = info;
         }
 
         /// <summary>Reads a description file; a file that is not one throws a FormatException.</summary>
@@ -46,7 +49,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             {
                 throw new FormatException(Path.GetFileName(stFile) + ": " + e.Message, e);
             }
-            return new DeviceDescription(doc.DocumentElement, Path.GetFileName(stFile));
+            return new DeviceDescription(doc.DocumentElement, Path.GetFileName(stFile), Path.GetDirectoryName(Path.GetFullPath(stFile)));
         }
 
         private static string Text(XmlElement parent, string stName)
@@ -96,6 +99,7 @@ namespace PELTELOR.ElreVia.DeviceObject
                 ChannelType channel = p.HasAttribute("channel") ? (ChannelType)Enum.Parse(typeof(ChannelType), p.GetAttribute("channel")) : ChannelType.None;
                 Parameter parameter = (Parameter)set.AddParameter(lId, p.GetAttribute("name"), access, access, channel, p.GetAttribute("type"));
                 parameter.Describe(p.GetAttribute("description"), p.GetAttribute("unit"), Attr(p, "min"), Attr(p, "max"), Attr(p, "default"));
+                parameter.DriverSpecific = p.GetAttribute("driverSpecific");
             }
         }
 

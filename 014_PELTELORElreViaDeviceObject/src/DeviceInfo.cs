@@ -20,5 +20,7 @@ namespace PELTELOR.ElreVia.DeviceObject
         public string OrderNumber { get; }
 
         public string Description { get; }
+
+        public AdditionalFiles AdditionalFiles { get; } = new AdditionalFiles();
     }
 }

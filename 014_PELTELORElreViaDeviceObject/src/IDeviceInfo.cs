@@ -15,5 +15,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         string OrderNumber { get; }
 
         string Description { get; }
+
+        /// <summary>The files that the description brings along (EDS files and the like).</summary>
+        AdditionalFiles AdditionalFiles { get; }
     }
 }

@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
         /// <summary>
         /// The size of one value in bits (a string counts its length prefix only; BOOL is one bit).
         /// </summary>
-        public static uint GetBitSize(this CIPDataType type)
+        public static int GetBitSize(this CIPDataType type)
         {
             switch (type)
             {
@@ -46,6 +46,12 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 case CIPDataType.LINT: case CIPDataType.ULINT: case CIPDataType.LWORD: case CIPDataType.LREAL: return 64;
                 default: return 0;
             }
+        }
+
+        /// <summary>The name of the type as the EDS file and the IEC code write it ("DINT").</summary>
+        public static string ToDataTypeString(this CIPDataType type)
+        {
+            return type.ToString();
         }
 
         public static TypeClass GetTypeClass(this CIPDataType type)

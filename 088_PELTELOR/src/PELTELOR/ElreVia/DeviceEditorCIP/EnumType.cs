@@ -9,6 +9,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 
         public string stEnumString;
 
+        /// <summary>Whether the bit is fixed ("FixedN" line of the EDS file) and its fixed value.</summary>
+        public bool bFixed;
+
+        public bool bFixedValue;
+
         public override string ToString()
         {
             return stEnumString;

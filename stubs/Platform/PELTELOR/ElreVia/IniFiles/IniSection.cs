@@ -32,14 +32,16 @@ namespace PELTELOR.ElreVia.IniFiles
 
         /// <summary>The entry of the key, or null.</summary>
         public IniSectionEntry GetSectionEntry(string stKey) =>
-            _entries.Find(e => string.Equals(e.GetKey(), stKey, StringComparison.OrdinalIgnoreCase));
+            _entries.Find(e => string.Equals(e.GetKey(), stKey?.Trim(), StringComparison.OrdinalIgnoreCase));
 
         /// <summary>The entry at a position counted from 1.</summary>
         public IniSectionEntry GetSectionEntry(int nPosition) => _entries[nPosition - 1];
 
-        /// <summary>Sets the value of the key, adding the entry when the section does not hold it.</summary>
+        /// <summary>Sets the value of the key, adding the entry when the section does not hold it; the
+        /// value is kept without surrounding blanks.</summary>
         public void AddSectionEntry(string stKey, string stValue)
         {
+            stValue = stValue?.Trim();
             IniSectionEntry entry = GetSectionEntry(stKey);
             if (entry != null)
                 entry.SetValue(stValue);

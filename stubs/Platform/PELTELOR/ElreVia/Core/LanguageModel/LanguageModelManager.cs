@@ -1,15 +1,92 @@
-// Stand-in for the IDE platform: the language model manager (system instance), as far as the
-// device editors call it: it hands out the IEC literal converter.
+// Stand-in for the IDE platform: the language model manager. It builds a precompile context anew
+// from the objects' texts whenever one is asked for, so it always shows the current declarations.
+// It also hands out the reader of IEC literals.
+// The application of an object is its nearest ancestor that the application test names (set by
+// the plug-in that knows the application objects); without one the top object of its tree.
+using System;
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     [TypeGuid("{C1D0A6E2-54B7-4F38-9E21-7A8B9C0D1E35}")]
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager")]
-    public class LanguageModelManager : ILanguageModelManager
+    public class LanguageModelManager : ILanguageModelManager21
     {
-        private readonly IecLiteralConverter _converter = new IecLiteralConverter();
+        /// <summary>Whether an object is an application (its precompile contexts start there).</summary>
+        public static Func<IMetaObjectStub, bool> IsApplication { get; set; } = stub => false;
 
-        public IConverterFromIEC GetConverterFromIEC() => _converter;
+        internal static int FindProject(Guid objectGuid)
+        {
+            IObjectManager om = SystemInstances.ObjectMgr;
+            foreach (IProject project in SystemInstances.Engine.Projects.Projects)
+                if (om.ExistsObject(project.Handle, objectGuid))
+                    return project.Handle;
+            return -1;
+        }
+
+        public IPreCompileContext GetPrecompileContext(Guid applicationGuid)
+        {
+            int nProject = FindProject(applicationGuid);
+            return nProject < 0 ? null : new PreCompileContext(nProject, applicationGuid);
+        }
+
+        /// <summary>The application of the object (see IsApplication), else the top of its tree.</summary>
+        public static Guid GetApplicationGuid(int nProject, Guid objectGuid)
+        {
+            IObjectManager om = SystemInstances.ObjectMgr;
+            Guid top = objectGuid;
+            for (Guid g = objectGuid; g != Guid.Empty;)
+            {
+                IMetaObjectStub stub = om.GetMetaObjectStub(nProject, g);
+                if (IsApplication(stub))
+                    return g;
+                top = g;
+                g = stub.ParentObjectGuid;
+            }
+            return top;
+        }
+
+        public ISignature FindSignature(Guid objectGuid, out IPreCompileContext preCompileContext)
+        {
+            preCompileContext = null;
+            int nProject = FindProject(objectGuid);
+            if (nProject < 0)
+                return null;
+            preCompileContext = new PreCompileContext(nProject, GetApplicationGuid(nProject, objectGuid));
+            return preCompileContext.GetSignature(objectGuid);
+        }
+
+        public IScanner CreateScanner(string stText, bool b1, bool b2, bool b3, bool b4) => new Scanner(stText);
+
+        public IParser CreateParser(IScanner scanner) => new Parser((Scanner)scanner);
+
+        private readonly IecLiteralConverter _converterFromIEC = new IecLiteralConverter();
+
+        public IConverterFromIEC GetConverterFromIEC() => _converterFromIEC;
+
+        public object ConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder)
+        {
+            int nSize = type.Size(null);
+            byte[] raw = new byte[Math.Max(nSize, 8)];
+            Array.Copy(data, raw, Math.Min(data.Length, nSize));
+            if (byteOrder == ByteOrder.BigEndian)
+                Array.Reverse(raw, 0, nSize);
+            switch (type.Class)
+            {
+                case TypeClass.BOOL: return raw[0] != 0;
+                case TypeClass.SINT: return (sbyte)raw[0];
+                case TypeClass.USINT: case TypeClass.BYTE: return raw[0];
+                case TypeClass.INT: return BitConverter.ToInt16(raw, 0);
+                case TypeClass.UINT: case TypeClass.WORD: return BitConverter.ToUInt16(raw, 0);
+                case TypeClass.DINT: return BitConverter.ToInt32(raw, 0);
+                case TypeClass.UDINT: case TypeClass.DWORD: return BitConverter.ToUInt32(raw, 0);
+                case TypeClass.LINT: return BitConverter.ToInt64(raw, 0);
+                case TypeClass.ULINT: case TypeClass.LWORD: return BitConverter.ToUInt64(raw, 0);
+                case TypeClass.REAL: return BitConverter.ToSingle(raw, 0);
+                case TypeClass.LREAL: return BitConverter.ToDouble(raw, 0);
+                default: throw new NotSupportedException("No raw conversion for " + type);
+            }
+        }
     }
 }

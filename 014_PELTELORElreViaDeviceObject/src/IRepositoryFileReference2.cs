@@ -1,0 +1,17 @@
+using System.IO;
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// A repository file with its place on the disk.
+    /// </summary>
+    [ReleasedInterface]
+    public interface IRepositoryFileReference2 : IRepositoryFileReference
+    {
+        string GetFilePath { get; }
+
+        /// <summary>Opens the file for reading.</summary>
+        Stream OpenFileStream();
+    }
+}
