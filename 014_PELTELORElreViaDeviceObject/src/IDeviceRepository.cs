@@ -18,5 +18,12 @@ namespace PELTELOR.ElreVia.DeviceObject
         IDeviceDescription GetDevice(IDeviceIdentification identification);
 
         IDeviceDescription[] GetAllDevices();
+
+        /// <summary>A description was installed, updated or removed (plug-ins drop what they derived from it).</summary>
+        event DescriptionEventHandler DescriptionInstalled;
+
+        event DescriptionEventHandler DescriptionUpdated;
+
+        event DescriptionEventHandler DescriptionUninstalled;
     }
 }

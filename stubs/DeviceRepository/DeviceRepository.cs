@@ -57,5 +57,13 @@ namespace PELTELOR.ElreVia.DeviceRepository
         {
             return _devices.ToArray<IDeviceDescription>();
         }
+
+#pragma warning disable CS0067 // this stand-in installs its descriptions at start only
+        public event DescriptionEventHandler DescriptionInstalled;
+
+        public event DescriptionEventHandler DescriptionUpdated;
+
+        public event DescriptionEventHandler DescriptionUninstalled;
+#pragma warning restore CS0067
     }
 }

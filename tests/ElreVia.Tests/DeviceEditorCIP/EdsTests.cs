@@ -129,6 +129,21 @@ CfgAssembly = 0x66;
         }
 
         [Fact]
+        public void ReadsTheEdsFileThatTheDeviceDescriptionBringsOnceWhileCached()
+        {
+            PELTELOR.ElreVia.DeviceObject.DeviceObject device = ElreVia.Tests.Devices.Devices.Add("\"Demo IO Module\"");
+            PELTELOR.ElreVia.DeviceObject.IConnector connector = device.Connectors[0];
+            Assert.True(EDSHelper.HasEDSFile(connector));
+            CIPEDSFile eds = EDSHelper.LoadEDSFile(connector);
+            Assert.Equal("Demo IO Module", eds.Device.ProductName);
+            Assert.Equal(new[] { "Exclusive Owner", "Input Only" }, eds.ConnectionManager.Connections.Select(c => c.stConnectionName));
+            Assert.Same(eds.GetAssembly("Assem102"), eds.ConnectionManager.Connections[0].ConfigAssembly);
+            Assert.Equal(new[] { "Off", "3 ms", "10 ms" }, eds.GetParam("Param4").EnumtypeList.Select(e => e.stEnumString));
+            Assert.Same(eds, EDSHelper.LoadEDSFile(connector));
+            Assert.False(EDSHelper.HasEDSFile(ElreVia.Tests.Devices.Devices.Add("\"Demo Controller\"").Connectors[0]));
+        }
+
+        [Fact]
         public void AMissingFileIsMarkedAndLeavesTheSectionsEmpty()
         {
             Host.Start();

@@ -2,6 +2,7 @@ using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.DeviceObject;
 
 namespace PELTELOR.ElreVia.DeviceEditorCIP
 {
@@ -13,6 +14,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
         public static IMessageService MessageService => SystemInstances.MessageService;
 
         public static IMessageStorage MessageStorage => SystemInstances.MessageStorage;
+
+        public static IDeviceRepository DeviceRepository =>
+            (IDeviceRepository)ComponentManager.Singleton.GetSystemInstance("PELTELOR.ElreVia.DeviceObject.IDeviceRepository");
 
         public static ILanguageModelManager LanguageModelMgr =>
             (ILanguageModelManager)ComponentManager.Singleton.GetSystemInstance("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager");
