@@ -1,0 +1,32 @@
+using System;
+using PELTELOR.ElreVia.Core.LanguageModel;
+
+namespace PELTELOR.ElreVia.Ethercat
+{
+    /// <summary>
+    /// Reads numbers that stand as IEC literals in texts.
+    /// </summary>
+    internal static class ConvertHelper
+    {
+        /// <summary>
+        /// The literal ("16#8130", "33072", "UDINT#5") as a UDINT; false and 0 when it is none or
+        /// does not fit.
+        /// </summary>
+        public static bool ConvertToUInt32(IConverterFromIEC converter, string stValue, out uint uiValue)
+        {
+            uiValue = 0;
+            try
+            {
+                object value;
+                TypeClass typeClass;
+                converter.GetLiteralValue(stValue, out value, out typeClass);
+                uiValue = Convert.ToUInt32(value);
+                return true;
+            }
+            catch (Exception e) when (e is FormatException || e is OverflowException || e is InvalidCastException)
+            {
+                return false;
+            }
+        }
+    }
+}
