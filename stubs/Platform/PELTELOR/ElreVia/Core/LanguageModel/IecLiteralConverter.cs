@@ -8,7 +8,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public class IecLiteralConverter : IConverterFromIEC2
     {
-        public void GetInteger(string stLiteral, out object value, out TypeClass typeClass)
+        void IConverterFromIEC2.GetInteger(string stLiteral, out object value, out TypeClass typeClass)
+        {
+            ReadInteger(stLiteral, out value, out typeClass);
+        }
+
+        private static void ReadInteger(string stLiteral, out object value, out TypeClass typeClass)
         {
             string st = StripType(stLiteral, out typeClass);
             bool bNegative = st.StartsWith("-");
@@ -63,7 +68,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 return;
             }
             TypeClass typed = typeClass;
-            GetInteger(st, out value, out typeClass);
+            ReadInteger(st, out value, out typeClass);
             if (typed != TypeClass.NONE)
                 typeClass = typed;
         }
