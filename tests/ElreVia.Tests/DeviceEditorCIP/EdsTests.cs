@@ -92,7 +92,12 @@ connection3 = broken, 0x44640305, Param1;
             Assert.Equal(RealTimeFormatType.RUN_IDLE_32BIT, owner.OTRealTimeFormat);
             Assert.Equal(RealTimeFormatType.HEARTBEAT, eds.ConnectionManager.Connections[1].OTRealTimeFormat);
             Assert.Equal(10000u, owner.uiRPI);
+            Assert.True(owner.bOTSizeValid);
             Assert.Equal(4u, owner.uiOTSize);
+            // Input only: no O->T size is a size of 0, and no O->T format.
+            Assert.Equal(0u, eds.ConnectionManager.Connections[1].uiOTSize);
+            Assert.Equal(string.Empty, eds.ConnectionManager.Connections[1].stOTFormat);
+            Assert.Equal("Assem101", eds.ConnectionManager.Connections[1].stTOFormat);
             Assert.Equal(ChannelTypeOf(eds, "Assem101"), PELTELOR.ElreVia.DeviceObject.ChannelType.Output);
         }
 
@@ -137,7 +142,8 @@ CfgAssembly = 0x66;
             CIPEDSFile eds = EDSHelper.LoadEDSFile(connector);
             Assert.Equal("Demo IO Module", eds.Device.ProductName);
             Assert.Equal(new[] { "Exclusive Owner", "Input Only" }, eds.ConnectionManager.Connections.Select(c => c.stConnectionName));
-            Assert.Same(eds.GetAssembly("Assem102"), eds.ConnectionManager.Connections[0].ConfigAssembly);
+            Assert.Same(eds.GetAssembly("Assem102"), eds.ConnectionManager.Connections[0].targetConfigAssembly);
+            Assert.Null(eds.ConnectionManager.Connections[0].proxyConfigAssembly);
             Assert.Equal(new[] { "Off", "3 ms", "10 ms" }, eds.GetParam("Param4").EnumtypeList.Select(e => e.stEnumString));
             Assert.Same(eds, EDSHelper.LoadEDSFile(connector));
             Assert.False(EDSHelper.HasEDSFile(ElreVia.Tests.Devices.Devices.Add("\"Demo Controller\"").Connectors[0]));

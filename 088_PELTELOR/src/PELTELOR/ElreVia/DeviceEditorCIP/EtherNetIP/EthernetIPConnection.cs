@@ -16,13 +16,48 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public uint uiConnectionParameters;
 
+        /// <summary>The RPI in microseconds: the mean of both directions' when the file gives both.</summary>
         public uint uiRPI;
+
+        public uint uiOTRPI;
+
+        public uint uiTORPI;
+
+        public bool bOTRPIValid;
+
+        public bool bTORPIValid;
 
         public uint uiOTSize;
 
         public uint uiTOSize;
 
-        public uint uiConfigSize;
+        /// <summary>Whether the file gives the size of the direction (a number or a parameter).</summary>
+        public bool bOTSizeValid;
+
+        public bool bTOSizeValid;
+
+        /// <summary>The parameter that gives the size of the direction, when the file names one.</summary>
+        public CIPParameter OTParameter;
+
+        public CIPParameter TOParameter;
+
+        /// <summary>The format items of the directions (the keys of their assemblies).</summary>
+        public string stOTFormat = string.Empty;
+
+        public string stTOFormat = string.Empty;
+
+        /// <summary>The configuration parts: part 1 for the proxy (scanner), part 2 for the target.</summary>
+        public uint uiProxyConfigSize;
+
+        public uint uiTargetConfigSize;
+
+        public CIPParameter proxyConfigParameterSize;
+
+        public CIPParameter targetConfigParameterSize;
+
+        public CIPAssembly proxyConfigAssembly;
+
+        public CIPAssembly targetConfigAssembly;
 
         public string stConnectionName = string.Empty;
 
@@ -30,28 +65,13 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public string stConnectionTag = string.Empty;
 
-        /// <summary>The EDS items in the order of the file (size or format items of the directions and configuration parts).</summary>
-        public string OTParameter = string.Empty;
+        private CIPParameter _otRPIParameter;
 
-        public string TOParameter = string.Empty;
-
-        public string stOTRPIParameter = string.Empty;
-
-        public string stTORPIParameter = string.Empty;
-
-        public string stConfig1Size = string.Empty;
-
-        public string stConfig1Format = string.Empty;
-
-        public string stConfig2Size = string.Empty;
-
-        public string stConfig2Format = string.Empty;
+        private CIPParameter _toRPIParameter;
 
         public CIPAssembly ConsumingAssembly { get; set; }
 
         public CIPAssembly ProducingAssembly { get; set; }
-
-        public CIPAssembly ConfigAssembly { get; set; }
 
         public EPath ConnectionPath { get; set; } = new EPath();
 
@@ -123,13 +143,13 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public bool OTMulticastSupported => (uiConnectionParameters & 0x20000) != 0;
 
-        public bool OTPoint => (uiConnectionParameters & 0x40000) != 0;
+        public bool OTPoint2PointSupported => (uiConnectionParameters & 0x40000) != 0;
 
         public bool TONullSupported => (uiConnectionParameters & 0x100000) != 0;
 
         public bool TOMulticastSupported => (uiConnectionParameters & 0x200000) != 0;
 
-        public bool TOPoint => (uiConnectionParameters & 0x400000) != 0;
+        public bool TOPoint2PointSupported => (uiConnectionParameters & 0x400000) != 0;
 
         public ConnectionType OTConnectionType { get; set; }
 
@@ -155,40 +175,31 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
                 return false;
             if (!DeviceNetIOEntry.TryParseNumber(items[0], out uiTriggerAndTransport) || !DeviceNetIOEntry.TryParseNumber(items[1], out uiConnectionParameters))
                 return false;
-            stOTRPIParameter = items[2];
-            OTParameter = items[3];
-            ConsumingAssembly = edsFile.GetAssembly(items[4]);
-            stTORPIParameter = items[5];
-            TOParameter = items[6];
-            ProducingAssembly = edsFile.GetAssembly(items[7]);
-            stConfig1Size = items[8];
-            stConfig1Format = items[9];
-            stConfig2Size = items[10];
-            stConfig2Format = items[11];
-            ConfigAssembly = edsFile.GetAssembly(items[9]) ?? edsFile.GetAssembly(items[11]);
+            bOTRPIValid = ReadNumber(edsFile, items[2], out uiOTRPI, out _otRPIParameter);
+            bOTSizeValid = ReadNumber(edsFile, items[3], out uiOTSize, out OTParameter);
+            stOTFormat = items[4];
+            ConsumingAssembly = edsFile.GetAssembly(stOTFormat);
+            bTORPIValid = ReadNumber(edsFile, items[5], out uiTORPI, out _toRPIParameter);
+            bTOSizeValid = ReadNumber(edsFile, items[6], out uiTOSize, out TOParameter);
+            stTOFormat = items[7];
+            ProducingAssembly = edsFile.GetAssembly(stTOFormat);
+            ReadNumber(edsFile, items[8], out uiProxyConfigSize, out proxyConfigParameterSize);
+            proxyConfigAssembly = edsFile.GetAssembly(items[9]);
+            ReadNumber(edsFile, items[10], out uiTargetConfigSize, out targetConfigParameterSize);
+            targetConfigAssembly = edsFile.GetAssembly(items[11]);
             stConnectionName = DeviceNetIOEntry.Unquote(items[12]);
             stHelp = DeviceNetIOEntry.Unquote(items[13]);
             DefaultEDSPath = DeviceNetIOEntry.Unquote(string.Join(",", items, 14, items.Length - 14));
-
-            uint uiValue = 0;
-            CIPParameter param = null;
-            if (edsFile.TryParseValue(stOTRPIParameter, NumberStyles.Integer, ref uiValue, ref param))
-                uiRPI = uiValue;
-            uiValue = 0;
-            if (edsFile.TryParseValue(OTParameter, NumberStyles.Integer, ref uiValue))
-                uiOTSize = uiValue;
-            else if (ConsumingAssembly != null)
+            // Without a size item the size is the assembly's.
+            if (!bOTSizeValid && ConsumingAssembly != null)
                 uiOTSize = (uint)ConsumingAssembly.Size;
-            uiValue = 0;
-            if (edsFile.TryParseValue(TOParameter, NumberStyles.Integer, ref uiValue))
-                uiTOSize = uiValue;
-            else if (ProducingAssembly != null)
+            if (!bTOSizeValid && ProducingAssembly != null)
                 uiTOSize = (uint)ProducingAssembly.Size;
-            uiValue = 0;
-            if (edsFile.TryParseValue(stConfig1Size, NumberStyles.Integer, ref uiValue))
-                uiConfigSize = uiValue;
-            else if (ConfigAssembly != null)
-                uiConfigSize = (uint)ConfigAssembly.Size;
+            if (proxyConfigAssembly != null && uiProxyConfigSize == 0)
+                uiProxyConfigSize = (uint)proxyConfigAssembly.Size;
+            if (targetConfigAssembly != null && uiTargetConfigSize == 0)
+                uiTargetConfigSize = (uint)targetConfigAssembly.Size;
+            uiRPI = bOTRPIValid && bTORPIValid ? (uiOTRPI + uiTORPI) / 2 : bOTRPIValid ? uiOTRPI : uiTORPI;
 
             ConnectionPath = new EPath();
             if (!ConnectionPath.SetEPath(DefaultEDSPath, true))
@@ -215,10 +226,38 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
         {
             sb.AppendFormat(CultureInfo.InvariantCulture, "Connection{0} =\r\n", uiNumber);
             sb.AppendFormat(CultureInfo.InvariantCulture, "\t0x{0:X8},\r\n\t0x{1:X8},\r\n", uiTriggerAndTransport, uiConnectionParameters);
-            sb.AppendFormat("\t{0},{1},{2},\r\n", stOTRPIParameter, OTParameter, ConsumingAssembly?.AssemblyKey ?? string.Empty);
-            sb.AppendFormat("\t{0},{1},{2},\r\n", stTORPIParameter, TOParameter, ProducingAssembly?.AssemblyKey ?? string.Empty);
-            sb.AppendFormat("\t{0},{1},\r\n\t{2},{3},\r\n", stConfig1Size, stConfig1Format, stConfig2Size, stConfig2Format);
+            sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bOTRPIValid, uiOTRPI, _otRPIParameter), Item(bOTSizeValid, uiOTSize, OTParameter), stOTFormat);
+            sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bTORPIValid, uiTORPI, _toRPIParameter), Item(bTOSizeValid, uiTOSize, TOParameter), stTOFormat);
+            sb.AppendFormat("\t{0},{1},\r\n", Item(proxyConfigParameterSize != null, uiProxyConfigSize, proxyConfigParameterSize), proxyConfigAssembly?.AssemblyKey ?? string.Empty);
+            sb.AppendFormat("\t{0},{1},\r\n", Item(targetConfigParameterSize != null, uiTargetConfigSize, targetConfigParameterSize), targetConfigAssembly?.AssemblyKey ?? string.Empty);
             sb.AppendFormat("\t\"{0}\",\r\n\t\"{1}\",\r\n\t\"{2}\";\r\n", stConnectionName, stHelp, DefaultEDSPath);
+        }
+
+        /// <summary>A number item as the file writes it: the parameter's key, the number, or empty.</summary>
+        private static string Item(bool bValid, uint uiValue, CIPParameter parameter)
+        {
+            if (parameter != null)
+                return parameter.ParamKey;
+            return bValid ? uiValue.ToString(CultureInfo.InvariantCulture) : string.Empty;
+        }
+
+        /// <summary>A number item: a number, or a parameter (its default) or an assembly (its size).</summary>
+        private static bool ReadNumber(CIPEDSFile edsFile, string stItem, out uint uiValue, out CIPParameter parameter)
+        {
+            uiValue = 0;
+            parameter = null;
+            string st = stItem.Trim();
+            NumberStyles style = NumberStyles.Integer;
+            if (st.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+            {
+                st = st.Substring(2);
+                style = NumberStyles.HexNumber;
+            }
+            bool bValid = edsFile.TryParseValue(st, style, ref uiValue, ref parameter);
+            // A zero number is a valid size, though TryParseValue counts it as none.
+            if (!bValid && parameter == null && st == "0")
+                bValid = true;
+            return bValid;
         }
 
         public EthernetIPConnection Clone()
