@@ -25,7 +25,7 @@ ProdName = ""Demo Adapter"";
 Class1 = EtherNetIP;
 
 [Params]
-Param1 = 0, ,, 0x0000, ""RPI"", ""microsecond"", """", 0xC8, 4, 2000, 1000000, 10000, , , , , , , , ;
+Param1 = 0, ,, 0x0000, 0xC8, 4, ""RPI"", ""microsecond"", """", 2000, 1000000, 10000, , , , , , , , ;
 Param2 =
     0,,,
     0x0010,
@@ -33,7 +33,7 @@ Param2 =
     ""Speed"", ""rpm"", ""Motor speed"",
     0, 3000, 0x64,
     ,,,,,,,,;
-Param3 = 0, , , 0x0000, ""Mode"", """", """", 0xC6, 1, 0, 2, 1, , , , , , , , ;
+Param3 = 0, , , 0x0000, 0xC6, 1, ""Mode"", """", """", 0, 2, 1, , , , , , , , ;
 Enum3 = 0, ""Off"", 1, ""Slow"", 2, ""Fast"";
 
 [Assembly]

@@ -86,22 +86,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public bool SupportsTriggerApplication => (uiTriggerAndTransport & 0x40000) != 0;
 
-        public TransportClasses SupportedTransportClasses
-        {
-            get
-            {
-                TransportClasses classes = new TransportClasses();
-                classes.CLASS_0 = (uiTriggerAndTransport & 0x1) != 0;
-                classes.CLASS_1 = (uiTriggerAndTransport & 0x2) != 0;
-                classes.CLASS_2 = (uiTriggerAndTransport & 0x4) != 0;
-                classes.CLASS_3 = (uiTriggerAndTransport & 0x8) != 0;
-                classes.CLASS_4 = (uiTriggerAndTransport & 0x10) != 0;
-                classes.CLASS_5 = (uiTriggerAndTransport & 0x20) != 0;
-                classes.CLASS_6 = (uiTriggerAndTransport & 0x40) != 0;
-                return classes;
-            }
-        }
-
         /// <summary>The application type that the EDS file gives (bits 24-27 of the trigger and transport word).</summary>
         public ApplicationType EDSConnectionApplicationType
         {
@@ -119,7 +103,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public ApplicationType ApplicationType { get; set; }
 
-        public ConnectionDirection Direction => (uiTriggerAndTransport & 0x80000000) != 0 ? ConnectionDirection.SERVER : ConnectionDirection.CLIENT;
+        /// <summary>The direction that the EDS file gives (bit 31 of the trigger and transport word).</summary>
+        public ConnectionDirection EDSConnectionDirection => (uiTriggerAndTransport & 0x80000000) != 0 ? ConnectionDirection.SERVER : ConnectionDirection.CLIENT;
+
+        public ConnectionDirection Direction { get; set; }
 
         public TransmissionTriggerType ProductionTriggerType { get; set; }
 
@@ -207,6 +194,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             ConnectionPath.ResolvePlaceholders(edsFile);
 
             ApplicationType = EDSConnectionApplicationType;
+            Direction = EDSConnectionDirection;
             ProductionTriggerType = SupportsTriggerCyclic ? TransmissionTriggerType.CYCLIC : SupportsTriggerCoS ? TransmissionTriggerType.CHANGEOFSTATE : TransmissionTriggerType.APPLICATION;
             OTRealTimeFormat = OTRealTimeFormatEDS;
             TORealTimeFormat = TORealTimeFormatEDS;
