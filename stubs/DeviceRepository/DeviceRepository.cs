@@ -58,9 +58,20 @@ namespace PELTELOR.ElreVia.DeviceRepository
             return _devices.ToArray<IDeviceDescription>();
         }
 
-#pragma warning disable CS0067 // this stand-in installs its descriptions at start only
+        /// <summary>Installs the description in memory; a device that is installed already is refused.</summary>
+        public IDeviceIdentification ImportDevice(Stream stream, IRepositorySource source, string stPath)
+        {
+            DeviceDescription description = DeviceDescription.Load(stream, stPath);
+            if (GetDevice(description.DeviceIdentification) != null)
+                throw new InvalidOperationException("The device " + description.DeviceIdentification + " is installed already.");
+            _devices.Add(description);
+            DescriptionInstalled?.Invoke(this, new DeviceRepositoryEventArgs(source, description.DeviceIdentification));
+            return description.DeviceIdentification;
+        }
+
         public event DescriptionEventHandler DescriptionInstalled;
 
+#pragma warning disable CS0067 // this stand-in updates and removes no description
         public event DescriptionEventHandler DescriptionUpdated;
 
         public event DescriptionEventHandler DescriptionUninstalled;

@@ -37,6 +37,8 @@ namespace PELTELOR.ElreVia.Controls.Controls
 
         public bool DoNotShrinkColumnsAutomatically { get; set; }
 
+        public bool ForceFocusOnClick { get; set; }
+
         public bool ImmediateEdit { get; set; }
 
         public int Indent { get; set; } = 20;
@@ -72,6 +74,9 @@ namespace PELTELOR.ElreVia.Controls.Controls
                 Refill();
             }
         }
+
+        /// <summary>The rows of the root nodes.</summary>
+        public IList<TreeTableViewNode> Nodes => _rows.Where(r => r.Level == 0).ToList();
 
         public IList<TreeTableViewNode> SelectedNodes =>
             SelectedIndices.Cast<int>().Where(i => i < _rows.Count).Select(i => _rows[i]).ToList();

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class DeclaredType : IType, ICompiledType
+    public class DeclaredType : IType
     {
         private readonly string _stText;
 
@@ -66,22 +66,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public List<string[]> Dimensions { get; } = new List<string[]>();
 
         public int StringLength { get; }
-
-        /// <summary>The size in bytes; a user-defined type needs the precompile context that declares it as scope.</summary>
-        public int Size(IScope scope)
-        {
-            PreCompileContext context = scope as PreCompileContext;
-            if (context != null)
-                return context.GetSize(this);
-            int n;
-            if (PreCompileContext.s_sizes.TryGetValue(Class, out n))
-                return n;
-            if (Class == TypeClass.STRING)
-                return StringLength + 1;
-            if (Class == TypeClass.WSTRING)
-                return 2 * (StringLength + 1);
-            return 0;
-        }
 
         /// <summary>The name of a user-defined type.</summary>
         public string Name => _stText;

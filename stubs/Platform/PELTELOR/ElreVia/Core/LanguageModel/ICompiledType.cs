@@ -1,9 +1,12 @@
-// Stand-in for the IDE platform: a data type as the compiler knows it, with its size.
+// Stand-in for the IDE platform: a data type as the compiler resolved it.
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public interface ICompiledType : IType
+    public interface ICompiledType
     {
-        /// <summary>The size in bytes; scope may be null for elementary types.</summary>
+        TypeClass Class { get; }
+        bool IsInteger { get; }
+
+        /// <summary>The size in bytes (a string one byte more than its length, a WSTRING two); scope may be null.</summary>
         int Size(IScope scope);
     }
 }

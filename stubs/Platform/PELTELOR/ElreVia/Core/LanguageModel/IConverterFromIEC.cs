@@ -1,9 +1,15 @@
-// Stand-in for the IDE platform: reads IEC 61131-3 literals into values.
+// Stand-in for the IDE platform: reads IEC literals into .NET values.
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface IConverterFromIEC
     {
-        /// <summary>The value of a literal (number with base or type prefix, TRUE/FALSE, real, string) and its type class; throws FormatException when it is none.</summary>
+        /// <summary>Reads an integer literal (e.g. "42", "16#FF", "BYTE#2#1010"); throws a FormatException on other text.</summary>
+        void GetInteger(string stLiteral, ref object value, ref TypeClass typeClass);
+
+        /// <summary>Reads TRUE or FALSE (also with the BOOL# prefix); throws a FormatException on other text.</summary>
+        bool GetBoolean(string stLiteral);
+
+        /// <summary>The value of a literal (integer, TRUE/FALSE, real, quoted string) and its type class; throws a FormatException when it is none.</summary>
         void GetLiteralValue(string stLiteral, out object value, out TypeClass typeClass);
     }
 }

@@ -15,7 +15,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         IParser CreateParser(IScanner scanner);
 
+        /// <summary>Reads IEC literals into .NET values.</summary>
         IConverterFromIEC GetConverterFromIEC();
+
+        /// <summary>Writes .NET values as IEC literals; numbers in the display mode.</summary>
+        IConverterToIEC GetConverterToIEC(bool bWithTypePrefix, bool bShortForm, DisplayMode displayMode);
 
         /// <summary>The value that the raw bytes hold as the type (elementary types); the Guid names the application (unused here).</summary>
         object ConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder);

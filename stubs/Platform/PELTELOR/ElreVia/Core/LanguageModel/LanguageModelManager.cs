@@ -1,6 +1,6 @@
 // Stand-in for the IDE platform: the language model manager. It builds a precompile context anew
 // from the objects' texts whenever one is asked for, so it always shows the current declarations.
-// It also hands out the reader of IEC literals.
+// It also hands out the readers and writers of IEC literals and converts raw data.
 // The application of an object is its nearest ancestor that the application test names (set by
 // the plug-in that knows the application objects); without one the top object of its tree.
 using System;
@@ -61,9 +61,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public IParser CreateParser(IScanner scanner) => new Parser((Scanner)scanner);
 
-        private readonly IecLiteralConverter _converterFromIEC = new IecLiteralConverter();
+        public IConverterFromIEC GetConverterFromIEC() => new ConverterFromIEC();
 
-        public IConverterFromIEC GetConverterFromIEC() => _converterFromIEC;
+        public IConverterToIEC GetConverterToIEC(bool bWithTypePrefix, bool bShortForm, DisplayMode displayMode) => new ConverterToIEC();
 
         public object ConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder)
         {

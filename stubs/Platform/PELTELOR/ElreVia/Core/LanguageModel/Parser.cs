@@ -23,15 +23,15 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             _scanner = scanner;
         }
 
+        /// <summary>The type that the whole text declares (CompiledType).</summary>
+        public ICompiledType ParseTypeDeclaration()
+        {
+            return CompiledType.Parse(_scanner.Document.Text);
+        }
+
         public ISignature ParseGlobalVarlist(string stName)
         {
             return Parse(stName, Guid.Empty, -1).FirstOrDefault(s => s.POUType == Operator.VAR_GLOBAL);
-        }
-
-        /// <summary>The text as one data type ("DINT", "STRING(20)", "ARRAY [0..3] OF INT").</summary>
-        public ICompiledType ParseTypeDeclaration()
-        {
-            return new DeclaredType(_scanner.Scan(false));
         }
 
         private LexToken Peek(int n = 0) => _i + n < _tokens.Count ? _tokens[_i + n] : null;

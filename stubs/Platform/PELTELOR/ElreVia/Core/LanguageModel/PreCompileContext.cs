@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public class PreCompileContext : IPreCompileContext9
     {
-        internal static readonly Dictionary<TypeClass, int> s_sizes = new Dictionary<TypeClass, int>
+        private static readonly Dictionary<TypeClass, int> s_sizes = new Dictionary<TypeClass, int>
         {
             { TypeClass.BOOL, 1 }, { TypeClass.BIT, 1 }, { TypeClass.BYTE, 1 }, { TypeClass.SINT, 1 }, { TypeClass.USINT, 1 },
             { TypeClass.WORD, 2 }, { TypeClass.INT, 2 }, { TypeClass.UINT, 2 },

@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    /// Tracks press and release positions in LastState, replays the stored point on an akl
 	    /// event, and either forwards the event or handles capture itself. It always returns false.
 	    /// </summary>
-	    public virtual bool HandleMouseEvent(VisuEvent evt, VisuPoint point, VisuPoint mappedPoint, IGlobalContext GlobalContext)
+	    public virtual bool HandleMouseEvent(VisuEvent evt, cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuPoint mappedPoint, IGlobalContext GlobalContext)
 	    {
 	        __GlobalContext context = (__GlobalContext)GlobalContext;
 	        bool result = false;
@@ -300,13 +300,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        IVisualElementIEC content = null, endColumn = null;
 	        bool specialRelease = false;
 	        VisuEvent eventCopy = new VisuEvent(GlobalContext);
-	        if (evt.Source == context.Cmpvisuhandler.Fd.akg)
+	        if (evt.Source == context.Cmpvisuhandler.EventKind.akg)
 	        {
 	            // The akg position is remembered so that a later akl event can be replayed at it.
 	            LastState.nnk = point.X;
 	            LastState.nnl = point.Y;
 	        }
-	        else if (evt.Source == context.Cmpvisuhandler.Fd.akj)
+	        else if (evt.Source == context.Cmpvisuhandler.EventKind.akj)
 	        {
 	            // On akj the stored point is kept only if the state is nkh and the point is
 	            // unchanged. Otherwise it is reset to (0,0).
@@ -320,8 +320,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	
 	        // This is captured before the source is rewritten below, because afterwards akl can no
 	        // longer be recognised.
-	        specialRelease = (evt.Source == context.Cmpvisuhandler.Fd.akl) & (evt.Flags == context.Visuelembase.Dri.dvn);
-	        if (evt.Source == context.Cmpvisuhandler.Fd.akl)
+	        specialRelease = (evt.Source == context.Cmpvisuhandler.EventKind.akl) & (evt.Flags == context.Visuelembase.Dri.dvn);
+	        if (evt.Source == context.Cmpvisuhandler.EventKind.akl)
 	        {
 	            point.X = LastState.nnk;
 	            point.Y = LastState.nnl;
@@ -330,10 +330,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            // its akl source.
 	            eventCopy = (VisuEvent)((VisuEvent)evt.__getDeepCopy(GlobalContext));
 	            evt = eventCopy;
-	            evt.Source = context.Cmpvisuhandler.Fd.akh & 0xFFFFFFFFL;
+	            evt.Source = context.Cmpvisuhandler.EventKind.akh & 0xFFFFFFFFL;
 	        }
 	
-	        if (evt.Source == context.Cmpvisuhandler.Fd.akj)
+	        if (evt.Source == context.Cmpvisuhandler.EventKind.akj)
 	        {
 	            LastState.nnm = point.X;
 	            LastState.nnn = point.Y;
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        {
 	            // A press inside the bounds that is neither akg nor the special release starts
 	            // capture and resets the input bindings.
-	            if ((context.Visuelembase.Cl(point, bounds, GlobalContext) & !(evt.Source == context.Cmpvisuhandler.Fd.akg) & !specialRelease))
+	            if ((context.Visuelembase.Cl(point, bounds, GlobalContext) & !(evt.Source == context.Cmpvisuhandler.EventKind.akg) & !specialRelease))
 	            {
 	                VisuEvent pressed = evt;
 	                Data.InputData.Timers.bme(this, pressed, GlobalContext);
@@ -668,7 +668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    }
 	    
 	    
-	    public virtual bool ItemContainsPoint(short index, short column, VisuPoint point, IGlobalContext GlobalContext)
+	    public virtual bool ItemContainsPoint(short index, short column, cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
 	    {
 	        // The point is copied first, so the caller's point is never changed by ContainsPoint.
 	        point = (VisuPoint)((VisuPoint)point.__getDeepCopy(GlobalContext));
@@ -752,7 +752,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    /// X is the sum of the column widths plus 1. Y is nme rows of ColumnCount2 plus 1. For
 	    /// example, widths of 40 and 60 with 5 rows of 20 give (101, 101).
 	    /// </summary>
-	    public virtual VisuPoint GetContentSize(IGlobalContext GlobalContext)
+	    public virtual cmpvisuhandler.VisuPoint GetContentSize(IGlobalContext GlobalContext)
 	    {
 	        VisuPoint size = new VisuPoint(GlobalContext);
 	        short index = 0;
