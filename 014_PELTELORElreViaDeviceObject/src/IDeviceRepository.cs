@@ -25,5 +25,12 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// files came from. Returns the identification of the installed device.
         /// </summary>
         IDeviceIdentification ImportDevice(Stream stream, IRepositorySource source, string stPath);
+
+        /// <summary>A description was installed, updated or removed (plug-ins drop what they derived from it).</summary>
+        event DescriptionEventHandler DescriptionInstalled;
+
+        event DescriptionEventHandler DescriptionUpdated;
+
+        event DescriptionEventHandler DescriptionUninstalled;
     }
 }

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A parameter of a device or connector. Its value is kept as IEC literal text; a new value must
     /// be writable offline, fit the parameter's IEC type and lie in its range where it has one.
     /// </summary>
-    internal class Parameter : IParameter, IDataElement2
+    internal class Parameter : IParameter16, IDataElement2
     {
         private static readonly Dictionary<string, decimal[]> s_integerRanges = new Dictionary<string, decimal[]>(StringComparer.OrdinalIgnoreCase)
         {
@@ -47,6 +47,9 @@ namespace PELTELOR.ElreVia.DeviceObject
         }
 
         /// <summary>Sets what the description tells besides name and type; the default becomes the value.</summary>
+        /// <summary>The text for the device's driver ("driverSpecific" in the description), empty when none.</summary>
+        public string DriverSpecific { get; set; } = string.Empty;
+
         internal void Describe(string stDescription, string stUnit, string stMin, string stMax, string stDefault)
         {
             Description = stDescription ?? string.Empty;

@@ -65,7 +65,16 @@ namespace PELTELOR.ElreVia.DeviceRepository
             if (GetDevice(description.DeviceIdentification) != null)
                 throw new InvalidOperationException("The device " + description.DeviceIdentification + " is installed already.");
             _devices.Add(description);
+            DescriptionInstalled?.Invoke(this, new DeviceRepositoryEventArgs(source, description.DeviceIdentification));
             return description.DeviceIdentification;
         }
+
+        public event DescriptionEventHandler DescriptionInstalled;
+
+#pragma warning disable CS0067 // this stand-in updates and removes no description
+        public event DescriptionEventHandler DescriptionUpdated;
+
+        public event DescriptionEventHandler DescriptionUninstalled;
+#pragma warning restore CS0067
     }
 }

@@ -1007,7 +1007,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                     // enumeration order.
                     foreach (var assem in this.Assemblies.Values)
                     {
-                        if (assem.Type == AssemblyType.Assembly)
+                        if (assem.Type == AssemblyType.Assem)
                         {
                             if (assem.ContainsMemberReference(proxyAssem.AssemblyKey))
                             {

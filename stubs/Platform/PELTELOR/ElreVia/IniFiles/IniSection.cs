@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IniFiles
 {
     public class IniSection
     {
-        private readonly string _stName;
+        private string _stName;
         private readonly List<IniSectionEntry> _entries = new List<IniSectionEntry>();
 
         public IniSection(string stName)
@@ -15,22 +15,33 @@ namespace PELTELOR.ElreVia.IniFiles
             _stName = stName ?? throw new ArgumentNullException(nameof(stName));
         }
 
+        /// <summary>A section without a name yet (SetSectionName gives it one).</summary>
+        public IniSection() : this(string.Empty)
+        {
+        }
+
+        public void SetSectionName(string stName) => _stName = stName ?? throw new ArgumentNullException(nameof(stName));
+
         internal string Name => _stName;
 
         public string GetSectionName() => _stName.ToLowerInvariant();
 
         public int CountEntry() => _entries.Count;
 
+        public int GetCount() => _entries.Count;
+
         /// <summary>The entry of the key, or null.</summary>
         public IniSectionEntry GetSectionEntry(string stKey) =>
-            _entries.Find(e => string.Equals(e.GetKey(), stKey, StringComparison.OrdinalIgnoreCase));
+            _entries.Find(e => string.Equals(e.GetKey(), stKey?.Trim(), StringComparison.OrdinalIgnoreCase));
 
         /// <summary>The entry at a position counted from 1.</summary>
         public IniSectionEntry GetSectionEntry(int nPosition) => _entries[nPosition - 1];
 
-        /// <summary>Sets the value of the key, adding the entry when the section does not hold it.</summary>
+        /// <summary>Sets the value of the key, adding the entry when the section does not hold it; the
+        /// value is kept without surrounding blanks.</summary>
         public void AddSectionEntry(string stKey, string stValue)
         {
+            stValue = stValue?.Trim();
             IniSectionEntry entry = GetSectionEntry(stKey);
             if (entry != null)
                 entry.SetValue(stValue);

@@ -5,6 +5,11 @@ namespace PELTELOR.ElreVia.Utilities
 {
     public class AuthFileStream : FileStream
     {
+        public AuthFileStream(string stPath, FileMode mode)
+            : base(stPath, mode)
+        {
+        }
+
         public AuthFileStream(string stPath, FileMode mode, FileAccess access, FileShare share)
             : base(stPath, mode, access, share)
         {

@@ -1,11 +1,11 @@
 // Stand-in for the IDE platform: reads IEC literals: integers (decimal, 2#, 8#, 16#, '_' between
-// digits, an optional type prefix such as BYTE#) and booleans.
+// digits, an optional type prefix such as BYTE#) and booleans; reals and quoted strings as literals.
 using System;
 using System.Globalization;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    internal class ConverterFromIEC : IConverterFromIEC
+    internal class ConverterFromIEC : IConverterFromIEC2
     {
         public void GetInteger(string stLiteral, ref object value, ref TypeClass typeClass)
         {
@@ -56,6 +56,42 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             if (stText == "FALSE")
                 return false;
             throw new FormatException("Not an IEC boolean literal: " + stLiteral);
+        }
+
+        /// <summary>TRUE/FALSE, a quoted string ('...' STRING, "..." WSTRING), a real (with '.' or
+        /// an exponent, no base) or else an integer.</summary>
+        public void GetLiteralValue(string stLiteral, out object value, out TypeClass typeClass)
+        {
+            string stText = (stLiteral ?? throw new FormatException("No literal.")).Trim();
+            string stUpper = stText.ToUpperInvariant();
+            value = null;
+            typeClass = TypeClass.NONE;
+            if (stUpper == "TRUE" || stUpper == "FALSE" || stUpper.StartsWith("BOOL#"))
+            {
+                value = GetBoolean(stText);
+                typeClass = TypeClass.BOOL;
+            }
+            else if (stText.Length >= 2 && (stText[0] == '\'' || stText[0] == '"') && stText[stText.Length - 1] == stText[0])
+            {
+                value = stText.Substring(1, stText.Length - 2);
+                typeClass = stText[0] == '"' ? TypeClass.WSTRING : TypeClass.STRING;
+            }
+            else if (stText.IndexOf('#') < 0 && (stText.IndexOf('.') >= 0 || stUpper.IndexOf('E') >= 0))
+            {
+                value = double.Parse(stText.Replace("_", string.Empty), NumberStyles.Float, CultureInfo.InvariantCulture);
+                typeClass = TypeClass.LREAL;
+            }
+            else
+            {
+                GetInteger(stText, ref value, ref typeClass);
+            }
+        }
+
+        void IConverterFromIEC2.GetInteger(string stLiteral, out object value, out TypeClass typeClass)
+        {
+            value = null;
+            typeClass = TypeClass.NONE;
+            GetInteger(stLiteral, ref value, ref typeClass);
         }
     }
 }

@@ -5,5 +5,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         TypeClass Class { get; }
         bool IsInteger { get; }
+
+        /// <summary>The size in bytes (a string one byte more than its length, a WSTRING two); scope may be null.</summary>
+        int Size(IScope scope);
     }
 }

@@ -8,5 +8,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>Reads TRUE or FALSE (also with the BOOL# prefix); throws a FormatException on other text.</summary>
         bool GetBoolean(string stLiteral);
+
+        /// <summary>The value of a literal (integer, TRUE/FALSE, real, quoted string) and its type class; throws a FormatException when it is none.</summary>
+        void GetLiteralValue(string stLiteral, out object value, out TypeClass typeClass);
     }
 }

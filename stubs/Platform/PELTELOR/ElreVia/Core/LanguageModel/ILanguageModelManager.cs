@@ -20,5 +20,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>Writes .NET values as IEC literals; numbers in the display mode.</summary>
         IConverterToIEC GetConverterToIEC(bool bWithTypePrefix, bool bShortForm, DisplayMode displayMode);
+
+        /// <summary>The value that the raw bytes hold as the type (elementary types); the Guid names the application (unused here).</summary>
+        object ConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder);
     }
 }

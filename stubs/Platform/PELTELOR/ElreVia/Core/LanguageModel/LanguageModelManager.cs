@@ -1,5 +1,6 @@
 // Stand-in for the IDE platform: the language model manager. It builds a precompile context anew
 // from the objects' texts whenever one is asked for, so it always shows the current declarations.
+// It also hands out the readers and writers of IEC literals and converts raw data.
 // The application of an object is its nearest ancestor that the application test names (set by
 // the plug-in that knows the application objects); without one the top object of its tree.
 using System;
@@ -63,5 +64,29 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public IConverterFromIEC GetConverterFromIEC() => new ConverterFromIEC();
 
         public IConverterToIEC GetConverterToIEC(bool bWithTypePrefix, bool bShortForm, DisplayMode displayMode) => new ConverterToIEC();
+
+        public object ConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder)
+        {
+            int nSize = type.Size(null);
+            byte[] raw = new byte[Math.Max(nSize, 8)];
+            Array.Copy(data, raw, Math.Min(data.Length, nSize));
+            if (byteOrder == ByteOrder.BigEndian)
+                Array.Reverse(raw, 0, nSize);
+            switch (type.Class)
+            {
+                case TypeClass.BOOL: return raw[0] != 0;
+                case TypeClass.SINT: return (sbyte)raw[0];
+                case TypeClass.USINT: case TypeClass.BYTE: return raw[0];
+                case TypeClass.INT: return BitConverter.ToInt16(raw, 0);
+                case TypeClass.UINT: case TypeClass.WORD: return BitConverter.ToUInt16(raw, 0);
+                case TypeClass.DINT: return BitConverter.ToInt32(raw, 0);
+                case TypeClass.UDINT: case TypeClass.DWORD: return BitConverter.ToUInt32(raw, 0);
+                case TypeClass.LINT: return BitConverter.ToInt64(raw, 0);
+                case TypeClass.ULINT: case TypeClass.LWORD: return BitConverter.ToUInt64(raw, 0);
+                case TypeClass.REAL: return BitConverter.ToSingle(raw, 0);
+                case TypeClass.LREAL: return BitConverter.ToDouble(raw, 0);
+                default: throw new NotSupportedException("No raw conversion for " + type);
+            }
+        }
     }
 }

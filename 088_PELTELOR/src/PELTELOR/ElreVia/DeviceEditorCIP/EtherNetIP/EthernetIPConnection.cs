@@ -1,0 +1,296 @@
+using System;
+using System.Globalization;
+using System.Text;
+using PELTELOR.ElreVia.DeviceEditorCIP.DeviceNet;
+
+namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
+{
+    /// <summary>
+    /// A "ConnectionN" entry of the Connection Manager section of an EtherNet/IP EDS file:
+    /// trigger and transport word, connection parameters word, RPI, size and format of both
+    /// directions, the configuration parts, name, help and connection path.
+    /// </summary>
+    public class EthernetIPConnection
+    {
+        public uint uiTriggerAndTransport;
+
+        public uint uiConnectionParameters;
+
+        /// <summary>The RPI in microseconds: the mean of both directions' when the file gives both.</summary>
+        public uint uiRPI;
+
+        public uint uiOTRPI;
+
+        public uint uiTORPI;
+
+        public bool bOTRPIValid;
+
+        public bool bTORPIValid;
+
+        public uint uiOTSize;
+
+        public uint uiTOSize;
+
+        /// <summary>Whether the file gives the size of the direction (a number or a parameter).</summary>
+        public bool bOTSizeValid;
+
+        public bool bTOSizeValid;
+
+        /// <summary>The parameter that gives the size of the direction, when the file names one.</summary>
+        public CIPParameter OTParameter;
+
+        public CIPParameter TOParameter;
+
+        /// <summary>The format items of the directions (the keys of their assemblies).</summary>
+        public string stOTFormat = string.Empty;
+
+        public string stTOFormat = string.Empty;
+
+        /// <summary>The configuration parts: part 1 for the proxy (scanner), part 2 for the target.</summary>
+        public uint uiProxyConfigSize;
+
+        public uint uiTargetConfigSize;
+
+        public CIPParameter proxyConfigParameterSize;
+
+        public CIPParameter targetConfigParameterSize;
+
+        public CIPAssembly proxyConfigAssembly;
+
+        public CIPAssembly targetConfigAssembly;
+
+        public string stConnectionName = string.Empty;
+
+        public string stHelp = string.Empty;
+
+        public string stConnectionTag = string.Empty;
+
+        private CIPParameter _otRPIParameter;
+
+        private CIPParameter _toRPIParameter;
+
+        public CIPAssembly ConsumingAssembly { get; set; }
+
+        public CIPAssembly ProducingAssembly { get; set; }
+
+        public EPath ConnectionPath { get; set; } = new EPath();
+
+        /// <summary>The connection path as the EDS file writes it (placeholders not resolved).</summary>
+        public string DefaultEDSPath { get; set; } = string.Empty;
+
+        public bool IsGenericConnection { get; set; }
+
+        public bool SupportsTriggerCyclic => (uiTriggerAndTransport & 0x10000) != 0;
+
+        public bool SupportsTriggerCoS => (uiTriggerAndTransport & 0x20000) != 0;
+
+        public bool SupportsTriggerApplication => (uiTriggerAndTransport & 0x40000) != 0;
+
+        /// <summary>The application type that the EDS file gives (bits 24-27 of the trigger and transport word).</summary>
+        public ApplicationType EDSConnectionApplicationType
+        {
+            get
+            {
+                if ((uiTriggerAndTransport & 0x04000000) != 0)
+                    return ApplicationType.EXCLUSIVEOWNER;
+                if ((uiTriggerAndTransport & 0x08000000) != 0)
+                    return ApplicationType.REDUNDANTOWNER;
+                if ((uiTriggerAndTransport & 0x02000000) != 0)
+                    return ApplicationType.INPUTONLY;
+                return ApplicationType.LISTENONLY;
+            }
+        }
+
+        public ApplicationType ApplicationType { get; set; }
+
+        /// <summary>The direction that the EDS file gives (bit 31 of the trigger and transport word).</summary>
+        public ConnectionDirection EDSConnectionDirection => (uiTriggerAndTransport & 0x80000000) != 0 ? ConnectionDirection.SERVER : ConnectionDirection.CLIENT;
+
+        public ConnectionDirection Direction { get; set; }
+
+        public TransmissionTriggerType ProductionTriggerType { get; set; }
+
+        public bool OTFixedSizeSupported => (uiConnectionParameters & 0x1) != 0;
+
+        public bool OTVariableSizeSupported => (uiConnectionParameters & 0x2) != 0;
+
+        public bool TOFixedSizeSupported => (uiConnectionParameters & 0x4) != 0;
+
+        public bool TOVariableSizeSupported => (uiConnectionParameters & 0x8) != 0;
+
+        public RealTimeFormatType OTRealTimeFormatEDS => ToRealTimeFormat((uiConnectionParameters >> 8) & 0xF);
+
+        public RealTimeFormatType TORealTimeFormatEDS => ToRealTimeFormat((uiConnectionParameters >> 12) & 0xF);
+
+        public RealTimeFormatType OTRealTimeFormat { get; set; }
+
+        public RealTimeFormatType TORealTimeFormat { get; set; }
+
+        public bool OTNullSupported => (uiConnectionParameters & 0x10000) != 0;
+
+        public bool OTMulticastSupported => (uiConnectionParameters & 0x20000) != 0;
+
+        public bool OTPoint2PointSupported => (uiConnectionParameters & 0x40000) != 0;
+
+        public bool TONullSupported => (uiConnectionParameters & 0x100000) != 0;
+
+        public bool TOMulticastSupported => (uiConnectionParameters & 0x200000) != 0;
+
+        public bool TOPoint2PointSupported => (uiConnectionParameters & 0x400000) != 0;
+
+        public ConnectionType OTConnectionType { get; set; }
+
+        public ConnectionType TOConnectionType { get; set; }
+
+        public TransmissionType OTTransmissionType { get; set; }
+
+        public TransmissionType TOTransmissionType { get; set; }
+
+        public ConnectionPriority OTPriority { get; set; }
+
+        public ConnectionPriority TOPriority { get; set; }
+
+        /// <summary>
+        /// Reads the entry. False when the two words are no numbers or the line has fewer than the
+        /// 15 items of a connection entry. The selected settings start at the first that the EDS
+        /// file allows.
+        /// </summary>
+        public bool ParseConnectionLine(string stLine, CIPEDSFile edsFile)
+        {
+            string[] items = CIPHelper.SplitLine(stLine);
+            if (items.Length < 15)
+                return false;
+            if (!DeviceNetIOEntry.TryParseNumber(items[0], out uiTriggerAndTransport) || !DeviceNetIOEntry.TryParseNumber(items[1], out uiConnectionParameters))
+                return false;
+            bOTRPIValid = ReadNumber(edsFile, items[2], out uiOTRPI, out _otRPIParameter);
+            bOTSizeValid = ReadNumber(edsFile, items[3], out uiOTSize, out OTParameter);
+            stOTFormat = items[4];
+            ConsumingAssembly = edsFile.GetAssembly(stOTFormat);
+            bTORPIValid = ReadNumber(edsFile, items[5], out uiTORPI, out _toRPIParameter);
+            bTOSizeValid = ReadNumber(edsFile, items[6], out uiTOSize, out TOParameter);
+            stTOFormat = items[7];
+            ProducingAssembly = edsFile.GetAssembly(stTOFormat);
+            ReadNumber(edsFile, items[8], out uiProxyConfigSize, out proxyConfigParameterSize);
+            proxyConfigAssembly = edsFile.GetAssembly(items[9]);
+            ReadNumber(edsFile, items[10], out uiTargetConfigSize, out targetConfigParameterSize);
+            targetConfigAssembly = edsFile.GetAssembly(items[11]);
+            stConnectionName = DeviceNetIOEntry.Unquote(items[12]);
+            stHelp = DeviceNetIOEntry.Unquote(items[13]);
+            DefaultEDSPath = DeviceNetIOEntry.Unquote(string.Join(",", items, 14, items.Length - 14));
+            // Without a size item the size is the assembly's.
+            if (!bOTSizeValid && ConsumingAssembly != null)
+                uiOTSize = (uint)ConsumingAssembly.Size;
+            if (!bTOSizeValid && ProducingAssembly != null)
+                uiTOSize = (uint)ProducingAssembly.Size;
+            if (proxyConfigAssembly != null && uiProxyConfigSize == 0)
+                uiProxyConfigSize = (uint)proxyConfigAssembly.Size;
+            if (targetConfigAssembly != null && uiTargetConfigSize == 0)
+                uiTargetConfigSize = (uint)targetConfigAssembly.Size;
+            uiRPI = bOTRPIValid && bTORPIValid ? (uiOTRPI + uiTORPI) / 2 : bOTRPIValid ? uiOTRPI : uiTORPI;
+
+            ConnectionPath = new EPath();
+            if (!ConnectionPath.SetEPath(DefaultEDSPath, true))
+                return false;
+            ConnectionPath.ResolvePlaceholders(edsFile);
+
+            ApplicationType = EDSConnectionApplicationType;
+            Direction = EDSConnectionDirection;
+            ProductionTriggerType = SupportsTriggerCyclic ? TransmissionTriggerType.CYCLIC : SupportsTriggerCoS ? TransmissionTriggerType.CHANGEOFSTATE : TransmissionTriggerType.APPLICATION;
+            OTRealTimeFormat = OTRealTimeFormatEDS;
+            TORealTimeFormat = TORealTimeFormatEDS;
+            OTConnectionType = FirstConnectionType(uiConnectionParameters >> 16);
+            TOConnectionType = FirstConnectionType(uiConnectionParameters >> 20);
+            OTTransmissionType = OTFixedSizeSupported || !OTVariableSizeSupported ? TransmissionType.FIXED : TransmissionType.VARIABLE;
+            TOTransmissionType = TOFixedSizeSupported || !TOVariableSizeSupported ? TransmissionType.FIXED : TransmissionType.VARIABLE;
+            OTPriority = FirstPriority(uiConnectionParameters >> 24);
+            TOPriority = FirstPriority(uiConnectionParameters >> 28);
+            return true;
+        }
+
+        /// <summary>
+        /// Writes the entry as "ConnectionN" of a Connection Manager section.
+        /// </summary>
+        public void GetEdsContent(uint uiNumber, StringBuilder sb)
+        {
+            sb.AppendFormat(CultureInfo.InvariantCulture, "Connection{0} =\r\n", uiNumber);
+            sb.AppendFormat(CultureInfo.InvariantCulture, "\t0x{0:X8},\r\n\t0x{1:X8},\r\n", uiTriggerAndTransport, uiConnectionParameters);
+            sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bOTRPIValid, uiOTRPI, _otRPIParameter), Item(bOTSizeValid, uiOTSize, OTParameter), stOTFormat);
+            sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bTORPIValid, uiTORPI, _toRPIParameter), Item(bTOSizeValid, uiTOSize, TOParameter), stTOFormat);
+            sb.AppendFormat("\t{0},{1},\r\n", Item(proxyConfigParameterSize != null, uiProxyConfigSize, proxyConfigParameterSize), proxyConfigAssembly?.AssemblyKey ?? string.Empty);
+            sb.AppendFormat("\t{0},{1},\r\n", Item(targetConfigParameterSize != null, uiTargetConfigSize, targetConfigParameterSize), targetConfigAssembly?.AssemblyKey ?? string.Empty);
+            sb.AppendFormat("\t\"{0}\",\r\n\t\"{1}\",\r\n\t\"{2}\";\r\n", stConnectionName, stHelp, DefaultEDSPath);
+        }
+
+        /// <summary>A number item as the file writes it: the parameter's key, the number, or empty.</summary>
+        private static string Item(bool bValid, uint uiValue, CIPParameter parameter)
+        {
+            if (parameter != null)
+                return parameter.ParamKey;
+            return bValid ? uiValue.ToString(CultureInfo.InvariantCulture) : string.Empty;
+        }
+
+        /// <summary>A number item: a number, or a parameter (its default) or an assembly (its size).</summary>
+        private static bool ReadNumber(CIPEDSFile edsFile, string stItem, out uint uiValue, out CIPParameter parameter)
+        {
+            uiValue = 0;
+            parameter = null;
+            string st = stItem.Trim();
+            NumberStyles style = NumberStyles.Integer;
+            if (st.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+            {
+                st = st.Substring(2);
+                style = NumberStyles.HexNumber;
+            }
+            bool bValid = edsFile.TryParseValue(st, style, ref uiValue, ref parameter);
+            // A zero number is a valid size, though TryParseValue counts it as none.
+            if (!bValid && parameter == null && st == "0")
+                bValid = true;
+            return bValid;
+        }
+
+        public EthernetIPConnection Clone()
+        {
+            EthernetIPConnection clone = (EthernetIPConnection)MemberwiseClone();
+            clone.ConnectionPath = new EPath();
+            clone.ConnectionPath.Clone(ConnectionPath);
+            return clone;
+        }
+
+        public override string ToString()
+        {
+            return stConnectionName;
+        }
+
+        private static RealTimeFormatType ToRealTimeFormat(uint uiFormat)
+        {
+            switch (uiFormat)
+            {
+                case 1: return RealTimeFormatType.IDLE_WITH_ZERO_LENGTH_PACKET;
+                case 3: return RealTimeFormatType.HEARTBEAT;
+                case 4: return RealTimeFormatType.RUN_IDLE_32BIT;
+                case 5: return RealTimeFormatType.SAFETY;
+                default: return RealTimeFormatType.PURE_DATA;
+            }
+        }
+
+        private static ConnectionType FirstConnectionType(uint uiBits)
+        {
+            if ((uiBits & 0x4) != 0)
+                return ConnectionType.POINT2POINT;
+            if ((uiBits & 0x2) != 0)
+                return ConnectionType.MULTICAST;
+            return ConnectionType.NULL;
+        }
+
+        private static ConnectionPriority FirstPriority(uint uiBits)
+        {
+            if ((uiBits & 0x1) != 0)
+                return ConnectionPriority.LOW_PRIORITY;
+            if ((uiBits & 0x2) != 0)
+                return ConnectionPriority.HIGH_PRIORITY;
+            if ((uiBits & 0x4) != 0)
+                return ConnectionPriority.SCHEDULED;
+            return ConnectionPriority.URGENT;
+        }
+    }
+}
