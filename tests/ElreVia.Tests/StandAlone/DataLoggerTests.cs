@@ -34,8 +34,12 @@ namespace ElreVia.Tests.StandAlone
 
         public void Dispose()
         {
-            _device.Kill();
-            _web.Kill();
+            // Each helper process ends even if the other has ended by itself already.
+            foreach (Process process in new[] { _device, _web })
+            {
+                try { if (!process.HasExited) process.Kill(); process.WaitForExit(5000); }
+                catch (InvalidOperationException) { }
+            }
         }
 
         private static Configure_Storage Open(string wget, string destination)
