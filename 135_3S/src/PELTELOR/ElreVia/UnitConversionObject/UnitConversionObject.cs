@@ -828,6 +828,12 @@ namespace PELTELOR.ElreVia.UnitConversionObject
             return string.Empty;
         }
 
+        /// <summary>The conversions are no IEC texts: the model comes from GetStructuredLanguageModel.</summary>
+        public PELTELOR.ElreVia.TextDocument.ITextDocument[] GetSourceDocuments()
+        {
+            return new PELTELOR.ElreVia.TextDocument.ITextDocument[0];
+        }
+
         public ILanguageModel GetStructuredLanguageModel(ILanguageModelBuilder lmbuilder)
         {
             if (this._metaObject == null)
@@ -1214,7 +1220,7 @@ namespace PELTELOR.ElreVia.UnitConversionObject
             message = null;
             List<string> lstAsisgnmentValues = new List<string>();
             string stConvert = ConvType.GetConversionExpression("rValue", conversion, this._metaObject.ProjectHandle,
-                this._metaObject.ObjectGuid, ref message, ref lstAsisgnmentValues);
+                this._metaObject.ObjectGuid, out message, out lstAsisgnmentValues);
             IExpression exConvert = lmbuilder.ParseExpression(stConvert);
             IExpressionStatement expSatement = lmbuilder.CreateAssignmentStatement(null, VariableExpressionConvert, exConvert);
 
@@ -1238,7 +1244,7 @@ namespace PELTELOR.ElreVia.UnitConversionObject
             IExpression VariableExpressionReverse = lmbuilder.CreateVariableExpression(null, "Reverse");
             message = null;
             string stReverse = ConvType.GetRevertExpression("rValue", conversion,
-                this._metaObject.ProjectHandle, this._metaObject.ObjectGuid, ref message);
+                this._metaObject.ProjectHandle, this._metaObject.ObjectGuid, out message);
             IExpression exReverse = lmbuilder.ParseExpression(stReverse);
             IExpressionStatement expSatement = lmbuilder.CreateAssignmentStatement(null, VariableExpressionReverse, exReverse);
 

@@ -1,10 +1,10 @@
 using System;
 using System.Collections;
 
-namespace _3S.ElreVia.UnitConversionObject
+namespace PELTELOR.ElreVia.UnitConversionObject
 {
-    [_3S.ElreVia.Core.Components.TypeGuid("{BFDABC0D-D153-4D05-9CCB-802B7D1C112B}")]
-    [_3S.ElreVia.Core.StorageVersion("3.5.4.0")]
+    [PELTELOR.ElreVia.Core.Components.TypeGuid("{BFDABC0D-D153-4D05-9CCB-802B7D1C112B}")]
+    [PELTELOR.ElreVia.Core.StorageVersion("3.5.4.0")]
     public class CaseInsensitiveHashtable : Hashtable
     {
         /// <summary>

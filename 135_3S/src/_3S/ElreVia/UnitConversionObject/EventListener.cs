@@ -1,24 +1,24 @@
 #region Using directives
 
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Core.Messages;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Online;
-using _3S.ElreVia.Core.SystemInstances;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Online;
+using static PELTELOR.ElreVia.Core.SystemInstances;
 using System;
 
 #endregion
 
-namespace _3S.ElreVia.UnitConversionObject
+namespace PELTELOR.ElreVia.UnitConversionObject
 {
     /// <summary>
     /// Registers for object-added and compiler-version events once the object manager, online
     /// manager, engine and compiler version manager all exist.
     /// </summary>
     [TypeGuid("{21286264-4C2E-454F-8505-99DACF44BE7F}")]
-    [SystemInterface("_3S.ElreVia.UnitConversionObject.EventListener")]
+    [SystemInterface("PELTELOR.ElreVia.UnitConversionObject.EventListener")]
     internal class EventListener
     {
         #region Constructors
@@ -115,7 +115,7 @@ namespace _3S.ElreVia.UnitConversionObject
             bool updateGuid = new Version(3, 5, 5, 0) <= args.NewCompilerVersion && new Version(3, 5, 5, 0) > args.PreviousCompilerVersion;
             if (updateGuid)
             {
-                int projectHandle = Engine.Projects.PrimaryProject.Handle;
+                int projectHandle = SystemInstances.Engine.Projects.PrimaryProject.Handle;
 
                 foreach (Guid objectGuid in ObjectMgr.GetAllObjects(projectHandle))
                 {
@@ -170,7 +170,7 @@ namespace _3S.ElreVia.UnitConversionObject
                             {
                                 // add message
                                 UnitConversionMessageCategory messageCategory = new UnitConversionMessageCategory();
-                                MessageStorage.AddMessage(
+                                SystemInstances.MessageStorage.AddMessage(
                                         messageCategory,
                                         new UnitConversionMessage(
                                             Strings.UpdateError,

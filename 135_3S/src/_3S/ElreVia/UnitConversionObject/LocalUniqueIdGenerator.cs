@@ -1,7 +1,7 @@
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core.Objects;
 
-namespace _3S.ElreVia.UnitConversionObject
+namespace PELTELOR.ElreVia.UnitConversionObject
 {
     /// <summary>
     /// Re-implements IUniqueIdGenerator explicitly; every member forwards to

@@ -1,10 +1,10 @@
-using _3S.ElreVia.ApplicationObject;
-using _3S.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.ApplicationObject;
+using PELTELOR.ElreVia.Core.Objects;
 
 using System;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.UnitConversionObject
+namespace PELTELOR.ElreVia.UnitConversionObject
 {
 	/// <summary>
 	/// Placement rules for the unit conversion object: any child type is accepted, and parents are

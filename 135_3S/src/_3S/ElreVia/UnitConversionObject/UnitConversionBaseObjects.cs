@@ -1,14 +1,14 @@
 using System;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core;
 
-namespace _3S.ElreVia.UnitConversionObject
+namespace PELTELOR.ElreVia.UnitConversionObject
 {
     /// <summary>
     /// Instances are stored with this type GUID and storage version; existing data depends on both
     /// staying the same.
     /// </summary>
-    [_3S.ElreVia.Core.Components.TypeGuid("{67A80FE1-F960-4052-B2D1-B59286C6FEE8}")]
+    [PELTELOR.ElreVia.Core.Components.TypeGuid("{67A80FE1-F960-4052-B2D1-B59286C6FEE8}")]
     [StorageVersion("3.5.4.0")]
     class UnitConversionBaseObjects : GenericObject2, IUnitConversionBase
     {

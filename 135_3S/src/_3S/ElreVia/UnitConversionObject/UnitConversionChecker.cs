@@ -1,8 +1,8 @@
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.SystemInstances;
+using PELTELOR.ElreVia.Core.Objects;
+using static PELTELOR.ElreVia.Core.SystemInstances;
 
 
-namespace _3S.ElreVia.UnitConversionObject
+namespace PELTELOR.ElreVia.UnitConversionObject
 {
     /// <summary>
     /// Has no members and does nothing.

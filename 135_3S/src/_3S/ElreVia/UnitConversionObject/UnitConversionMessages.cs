@@ -1,10 +1,10 @@
 using System;
 using System.Resources;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Messages;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.UnitConversionObject
+namespace PELTELOR.ElreVia.UnitConversionObject
 {
     [TypeGuid("{C742F80E-C663-4CF2-936B-978666811DD7}")]
     public class UnitConversionMessageCategory : IMessageCategory
@@ -18,7 +18,7 @@ namespace _3S.ElreVia.UnitConversionObject
 
         public System.Drawing.Icon Icon
         {
-            get { return Core.SystemInstances.Engine.ResourceManager.GetIcon(this.GetType(), "_3S.ElreVia.UnitConversionObject.Resources.UnitConversion_Editor.ico"); }
+            get { return Core.SystemInstances.Engine.ResourceManager.GetIcon(this.GetType(), "PELTELOR.ElreVia.UnitConversionObject.Resources.UnitConversion_Editor.ico"); }
         }
 
         public string Text

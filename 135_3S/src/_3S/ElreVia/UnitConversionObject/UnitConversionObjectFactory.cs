@@ -1,23 +1,20 @@
 using System;
 using System.Collections.Generic;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Plugins;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Progress;
-using _3S.ElreVia.ApplicationObject;
-using _3S.ElreVia.Core.Projects;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.ApplicationObject;
 using System.Windows.Forms;
 using System.Drawing;
-using _3S.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Messages;
 
-namespace _3S.ElreVia.UnitConversionObject
+namespace PELTELOR.ElreVia.UnitConversionObject
 {
     /// <summary>
     /// This type GUID identifies the factory; changing it makes it a different component.
     /// </summary>
-    [_3S.ElreVia.Core.Components.TypeGuid("{3017336F-46C2-4D41-B1B6-6D15D5EC4C1E}")]
+    [PELTELOR.ElreVia.Core.Components.TypeGuid("{3017336F-46C2-4D41-B1B6-6D15D5EC4C1E}")]
     class UnitConversionObjectFactory : IObjectFactory
     {
         /// <summary>
@@ -48,14 +45,14 @@ namespace _3S.ElreVia.UnitConversionObject
             // The resource name must match the embedded icon's full name exactly, including the
             // namespace.
             get
-            { return Core.SystemInstances.Engine.ResourceManager.GetIcon(this.GetType(), "_3S.ElreVia.UnitConversionObject.Resources.UnitConversion_Editor.ico"); }
+            { return Core.SystemInstances.Engine.ResourceManager.GetIcon(this.GetType(), "PELTELOR.ElreVia.UnitConversionObject.Resources.UnitConversion_Editor.ico"); }
                
         }
 
         public Icon LargeIcon
         {
             get 
-            { return Core.SystemInstances.Engine.ResourceManager.GetIcon(this.GetType(), "_3S.ElreVia.UnitConversionObject.Resources.UnitConversion_EditorLarge.ico"); }
+            { return Core.SystemInstances.Engine.ResourceManager.GetIcon(this.GetType(), "PELTELOR.ElreVia.UnitConversionObject.Resources.UnitConversion_EditorLarge.ico"); }
         }
 
 

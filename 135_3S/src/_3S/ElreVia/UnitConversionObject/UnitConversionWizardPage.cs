@@ -5,11 +5,11 @@ using System.Data;
 using System.Windows.Forms;
 using System.Resources;
 
-using _3S.ElreVia.Core.Views;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.UnitConversionObject
+namespace PELTELOR.ElreVia.UnitConversionObject
 {
 	/// <summary>
     /// Summary description for WizardPage.
@@ -24,7 +24,7 @@ namespace _3S.ElreVia.UnitConversionObject
 		private System.Windows.Forms.TextBox _nameTextBox;
 
 		private System.ComponentModel.Container components;
-		ResourceManager _resourceMgr = new ResourceManager(typeof(_3S.ElreVia.UnitConversionObject.Strings));
+		ResourceManager _resourceMgr = new ResourceManager(typeof(PELTELOR.ElreVia.UnitConversionObject.Strings));
 		
         public UnitConversionWizardPage()
 		{

@@ -1,11 +1,11 @@
 using System;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.ApplicationObject;
-using _3S.ElreVia.LibManObject;
-using _3S.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.ApplicationObject;
+using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.LanguageModelUtilities;
 
-namespace _3S.ElreVia.UnitConversionObject
+namespace PELTELOR.ElreVia.UnitConversionObject
 {
     abstract class Common
     {
@@ -15,13 +15,13 @@ namespace _3S.ElreVia.UnitConversionObject
         /// </summary>
         public const string DataServerInstance = "DataServerInstance";
         public static string GVL_DATASERVERINTERN = "__GVL_DataServer";
-        public static _3S.ElreVia.LibManObject.ILibraryLoader LibraryLoader
+        public static PELTELOR.ElreVia.LibManObject.ILibraryLoader LibraryLoader
         {
             get
             {
                 // Looked up again on every access; can be null if no such system instance is
                 // registered.
-                return (ILibraryLoader)_3S.ElreVia.Core.Components.ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(ILibraryLoader).FullName);
+                return (ILibraryLoader)PELTELOR.ElreVia.Core.Components.ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(ILibraryLoader).FullName);
             }
         }
         public static Core.LanguageModel.ICompilerVersionManager6 CompilerVersionManager
@@ -92,9 +92,9 @@ namespace _3S.ElreVia.UnitConversionObject
         {
             // Returns the first application in the order given by GetAllObjects, or Guid.Empty
             // when the project has none.
-            foreach (Guid guidObject in _3S.ElreVia.Core.SystemInstances.ObjectMgr.GetAllObjects(nProjectHandle))
+            foreach (Guid guidObject in PELTELOR.ElreVia.Core.SystemInstances.ObjectMgr.GetAllObjects(nProjectHandle))
             {
-                IMetaObjectStub objStub = _3S.ElreVia.Core.SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, guidObject);
+                IMetaObjectStub objStub = PELTELOR.ElreVia.Core.SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, guidObject);
                 if (typeof(IApplicationObject).IsAssignableFrom(objStub.ObjectType))
                 {
                     return guidObject;

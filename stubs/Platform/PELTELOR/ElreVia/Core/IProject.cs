@@ -16,6 +16,12 @@ namespace PELTELOR.ElreVia.Core
         /// <summary>The application of the project that is online (the online layer sets it at a login); Guid.Empty before.</summary>
         System.Guid ActiveApplication { get; set; }
 
+        /// <summary>Whether the project is a library (its file ends with .library).</summary>
+        bool Library { get; }
+
+        /// <summary>The project's id: its name without the file extension.</summary>
+        string Id { get; }
+
         /// <summary>Closes the project: it leaves the open projects, its objects are dropped.</summary>
         void Close();
 

@@ -24,6 +24,10 @@ namespace PELTELOR.ElreVia.Core
 
         public System.Guid ActiveApplication { get; set; }
 
+        public bool Library => Name != null && Name.EndsWith(".library", System.StringComparison.OrdinalIgnoreCase);
+
+        public string Id => System.IO.Path.GetFileNameWithoutExtension(Name ?? string.Empty);
+
         public bool GetProfile(out Components.Profile profile, out string stCompileVersion)
         {
             profile = _profile;

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.SystemInstances;
-using _3S.ElreVia.LanguageModelUtilities;
-using _3S.ElreVia.Refactoring;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Objects;
+using static PELTELOR.ElreVia.Core.SystemInstances;
+using PELTELOR.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.Refactoring;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
 
-namespace _3S.ElreVia.UnitConversionObject.Refactoring
+namespace PELTELOR.ElreVia.UnitConversionObject.Refactoring
 {
     [TypeGuid("{B411F518-8F78-41ED-8066-7BF6732993FC}")]
     public class ConversionSupportExternalRefactoring : ISupportExternalRefactoring, IProvideDependentRefactorings

@@ -8,8 +8,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     [TypeGuid("{C1D84E27-5A93-4B6F-8E02-7F3B9A1D6C40}")]
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ICompilerVersionManager")]
-    public class CompilerVersionManager : ICompilerVersionManager
+    public class CompilerVersionManager : ICompilerVersionManager6
     {
+        public event EventHandler<CompilerVersionChangedEventArgs> CompilerVersionChanged;
+
         private static readonly Version s_default = new Version(3, 5, 19, 0);
 
         public Version Version

@@ -5,5 +5,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         ExactMatch,
         PartialMatch,
+        Reference,
+        Path,
     }
 }

@@ -66,5 +66,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Variable, Call,
         FunctionCall, operFUNCTIONCALL = FunctionCall,
         operOPERATORCALL, InstanceCall, ActionCall, MethodCall,
+        Method, VarDeclaration, VarAccess, Ref, Extends, Attribute,
     }
 }

@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 foreach (Guid sub in mo.SubObjectGuids.Reverse())
                     pending.Push(sub);
                 ILanguageModelProvider provider = mo.Object as ILanguageModelProvider;
-                if (provider == null)
+                if (provider == null || provider.GetSourceDocuments().Length == 0)
                     continue;
                 ITextDocument[] documents = provider.GetSourceDocuments();
                 Documents[mo.ObjectGuid] = documents;

@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Array, TYPE_ARRAY = Array,
         TYPE_ALIAS,
         /// <summary>Any type: what a type that is not known here is taken for.</summary>
-        ANY, TYPE_ANY = ANY,
+        ANY, TYPE_ANY = ANY, Any = ANY,
         TYPE_ENUM = ENUM, TYPE_BOOL = BOOL, TYPE_DINT = DINT, TYPE_UINT = UINT, TYPE_STRING = STRING, TYPE_NONE = NONE,
     }
 }

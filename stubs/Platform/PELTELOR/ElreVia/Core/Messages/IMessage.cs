@@ -6,5 +6,15 @@ namespace PELTELOR.ElreVia.Core.Messages
         string Text { get; }
 
         Severity Severity { get; }
+
+        int ProjectHandle { get; }
+
+        System.Guid ObjectGuid { get; }
+
+        long Position { get; }
+
+        short PositionOffset { get; }
+
+        short Length { get; }
     }
 }

@@ -18,5 +18,15 @@ namespace PELTELOR.ElreVia.Core.Messages
         public string Prefix { get; }
 
         public int? Number { get; }
+
+        public int ProjectHandle { get; set; } = -1;
+
+        public System.Guid ObjectGuid { get; set; }
+
+        public long Position { get; set; }
+
+        public short PositionOffset { get; set; }
+
+        public short Length { get; set; }
     }
 }

@@ -8,6 +8,8 @@ namespace PELTELOR.ElreVia.Core.Objects
         Reference,
         Copy,
         Ignore,
-        CreateNew
+        CreateNew,
+        Clone,
+        None
     }
 }

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public abstract class GenericObject2 : GenericObject
+    public abstract class GenericObject2 : GenericObject, System.ICloneable
     {
         /// <summary>The meta object that holds this object in a project, when it is the content of one.</summary>
         public IMetaObject MetaObject { get; set; }

@@ -27,6 +27,8 @@ namespace PELTELOR.ElreVia.Core.Objects
         /// <summary>Stores a changed object; bCommit false keeps the change silent.</summary>
         void SetObject(IMetaObject metaObject, bool bCommit, object hint);
 
+        event ObjectAddingEventHandler ObjectAdding;
+
         event ObjectEventHandler ObjectAdded;
 
         event ObjectModifiedEventHandler ObjectModified;

@@ -4,5 +4,17 @@ namespace PELTELOR.ElreVia.Core.Objects
     public interface IUniqueIdGenerator
     {
         long GetNext();
+
+        void Reset();
+
+        long GetNext(bool bUse);
+
+        void Use(long nId);
+
+        bool IsUsed(long nId);
+
+        void RestoreFromString(string st);
+
+        string StoreToString();
     }
 }

@@ -14,6 +14,8 @@ namespace PELTELOR.ElreVia.Core.Objects
         private readonly Dictionary<int, Dictionary<Guid, MetaObject>> _projects = new Dictionary<int, Dictionary<Guid, MetaObject>>();
         private readonly Dictionary<int, List<Guid>> _topObjects = new Dictionary<int, List<Guid>>();
 
+        public event ObjectAddingEventHandler ObjectAdding;
+
         public event ObjectEventHandler ObjectAdded;
 
         public event ObjectModifiedEventHandler ObjectModified;
@@ -55,6 +57,7 @@ namespace PELTELOR.ElreVia.Core.Objects
             Dictionary<Guid, MetaObject> objects = Objects(nProjectHandle);
             if (objects.ContainsKey(objectGuid))
                 throw new ArgumentException("The project already has an object " + objectGuid.ToString("B") + ".");
+            ObjectAdding?.Invoke(this, new ObjectAddingEventArgs(nProjectHandle, parentGuid, obj));
             List<Guid> siblings = parentGuid == Guid.Empty ? _topObjects[nProjectHandle] : Get(nProjectHandle, parentGuid).SubObjects;
             MetaObject mo = new MetaObject(nProjectHandle, parentGuid, objectGuid, obj, stName);
             objects[objectGuid] = mo;

@@ -2,11 +2,11 @@
 // of all texts of an object differ.
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public class UniqueIdGenerator : IUniqueIdGenerator
+    public class UniqueIdGenerator : DefaultUniqueIdGenerator, IUniqueIdGenerator
     {
         private static long s_nLast;
 
-        public long GetNext()
+        public new long GetNext()
         {
             return System.Threading.Interlocked.Increment(ref s_nLast);
         }

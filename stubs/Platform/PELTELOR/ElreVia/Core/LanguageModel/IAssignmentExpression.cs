@@ -1,0 +1,7 @@
+// Stand-in for the IDE platform: an assignment inside a call's argument list.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface IAssignmentExpression : IExpression
+    {
+    }
+}

@@ -1,0 +1,60 @@
+// Stand-in for the IDE platform: builds the language model of an object for the compiler; the compiler hands it in.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface ILanguageModelBuilder
+    {
+        ILanguageModel CreateLanguageModel(System.Guid applicationGuid, System.Guid plcLogicGuid, System.Guid objectGuid, string stLibraryId);
+
+        ILMGlobVarlist CreateGlobVarlist(string stName, System.Guid objectGuid);
+
+        ILMPOU CreatePou(string stName, System.Guid pouGuid);
+
+        ISequenceStatement2 CreateSequenceStatement(IExprementPosition position);
+
+        ISequenceStatement2 CreateSequenceStatement(IExprementPosition position, System.Collections.Generic.List<IStatement> statements);
+
+        ICompiledType CreateComplexType(string stName, ref PELTELOR.ElreVia.Core.Messages.IMessage message);
+
+        ICompiledType CreateSimpleType(TypeClass typeClass);
+
+        IExprementPosition CreateExprementPosition(long lPosition);
+
+        IVariableDeclarationStatement CreateSimpleVariableDeclarationStatement(IExprementPosition position, string stName, ICompiledType type);
+
+        IVariableDeclarationListStatement CreateVariableDeclarationListStatement(IExprementPosition position, VarFlag flag, ISequenceStatement declarations);
+
+        IPOUDeclarationStatement CreatePOUDeclarationStatement(IExprementPosition position, Operator op, string stName);
+
+        IExpression CreateVariableExpression(IExprementPosition position, string stName);
+
+        IExpression CreateCompoAccessExpression(IExprementPosition position, IExpression left, IExpression right);
+
+        IExprement DuplicateExprement(IExprement exprement);
+
+        IVariableReference CreateVariableReference(IExprementPosition position, IExpression expression);
+
+        IExpression CreateDefinedExpression(IExprementPosition position, IVariableReference reference);
+
+        IExpression CreateHasAttributeExpression(IExprementPosition position, IVariableReference reference, string stAttribute);
+
+        IExpression CreatePragmaOperatorExpression(IExprementPosition position, Operator op, IExpression left, IExpression right);
+
+        IExpression CreateOperatorExpression(IExprementPosition position, Operator op, IExpression operand);
+
+        IExpression CreateLiteralExpression(IExprementPosition position, object value);
+
+        IExpression ParseExpression(string stExpression);
+
+        ISequenceStatement ParseSTSnippet(string stCode);
+
+        IExpressionStatement CreateAssignmentStatement(IExprementPosition position, IExpression left, IExpression right);
+
+        IStatement CreateEmptyStatement(IExprementPosition position);
+
+        void CreateCompilerMessage(IExprementPosition position, IStatement statement, string stText, PELTELOR.ElreVia.Core.Messages.Severity severity, ShowAttribute show);
+
+        IIfStatement CreateIfStatement(IExprementPosition position, IExpression condition, ISequenceStatement statementsTrue, ISequenceStatement statementsFalse);
+
+        IStatement CreatePragmaIfStatement(IExprementPosition position, IExpression condition, ISequenceStatement statementsTrue, ISequenceStatement statementsElse);
+    }
+}

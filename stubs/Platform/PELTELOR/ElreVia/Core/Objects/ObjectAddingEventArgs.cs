@@ -1,0 +1,19 @@
+// Stand-in for the IDE platform: tells that an object is about to be added to a project.
+namespace PELTELOR.ElreVia.Core.Objects
+{
+    public class ObjectAddingEventArgs : System.EventArgs
+    {
+        public ObjectAddingEventArgs(int nProjectHandle, System.Guid parentGuid, IObject obj)
+        {
+            ProjectHandle = nProjectHandle;
+            ParentObjectGuid = parentGuid;
+            Object = obj;
+        }
+
+        public int ProjectHandle { get; }
+
+        public System.Guid ParentObjectGuid { get; }
+
+        public IObject Object { get; }
+    }
+}
