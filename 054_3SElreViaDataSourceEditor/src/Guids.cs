@@ -1,6 +1,6 @@
 using System;
 
-namespace _3S.ElreVia.DataSourceEditor
+namespace PELTELOR.ElreVia.DataSourceEditor
 {
     /// <summary>
     /// Fixed identifiers; changing a value breaks matching with already registered entries.
