@@ -19,7 +19,7 @@ namespace ElreVia.Tests.Scripting
         {
             Host.Start();
             if (SystemInstances.Engine.Projects.PrimaryProject == null)
-                Host.Batch("project new Scripted");
+                Host.Batch("project new ScriptedOnline");
             int nHandle = SystemInstances.Engine.Projects.PrimaryProject.Handle;
             HashSet<Guid> before = new HashSet<Guid>(SystemInstances.ObjectMgr.GetAllObjects(nHandle));
             Host.Batch("object add Device \"Demo Controller\"");
