@@ -86,11 +86,11 @@ namespace PELTELOR.ElreVia.VisualElem
         {
             get
             {
-                return assignType;
+                return (GlobalAssignType)assignType;
             }
             set
             {
-                assignType = value;
+                assignType = (AssignType)value;
             }
         }
 
