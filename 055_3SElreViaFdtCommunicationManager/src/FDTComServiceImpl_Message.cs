@@ -1,9 +1,9 @@
 using System.Drawing;
 
-using _3S.ElreVia.Core.Messages;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Components;
 
-namespace _3S.ElreVia.FdtCommunicationManager
+namespace PELTELOR.ElreVia.FdtCommunicationManager
 {
     /// <summary>
     /// Definition of the ElreVia message category for FDT communication
@@ -46,7 +46,7 @@ namespace _3S.ElreVia.FdtCommunicationManager
         /// </summary>
         /// <param name="stMethod">name of method</param>
         /// <param name="methodParams">parameters of methods</param>
-        internal FdtCommunicationMessage(string stMethod, string[] methodParams)
+        internal FdtCommunicationMessage(string stMethod, params string[] methodParams)
         {
             _stMethod = stMethod;
             _methodParams = methodParams;

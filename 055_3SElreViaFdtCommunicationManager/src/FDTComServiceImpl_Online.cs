@@ -1,13 +1,13 @@
 using System;
 using System.Threading;
 
-using _3S.ElreVia.Core.Online;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Online;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
 
 
 // OEM Service request and response headers
-namespace _3S.ElreVia.FdtCommunicationManager
+namespace PELTELOR.ElreVia.FdtCommunicationManager
 {
     /// <summary>
     /// Constants for communication with ComServiceFacilities
@@ -148,7 +148,7 @@ namespace _3S.ElreVia.FdtCommunicationManager
                         System.Windows.Forms.Application.DoEvents();
                         // When called off the UI thread and threaded execution is available, the
                         // calling thread's ID is passed along with the service.
-                        if ((onlineDevice12 != null) && (_3S.ElreVia.Core.SystemInstances.FrameForm != null) && (_3S.ElreVia.Core.SystemInstances.FrameForm.InvokeRequired))
+                        if ((onlineDevice12 != null) && (PELTELOR.ElreVia.Core.SystemInstances.FrameForm != null) && (PELTELOR.ElreVia.Core.SystemInstances.FrameForm.InvokeRequired))
                         {
                             result = ((IOnlineDevice12)_onlineDevice).BeginExecuteThreadedService(service, fdtCallback, fdtservice, Thread.CurrentThread.ManagedThreadId);
                         }

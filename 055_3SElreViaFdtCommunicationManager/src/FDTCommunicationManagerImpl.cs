@@ -3,9 +3,9 @@ using System.Diagnostics;
 
 using OEMFDTContainer.Runtime;
 
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Components;
 
-namespace _3S.ElreVia.FdtCommunicationManager
+namespace PELTELOR.ElreVia.FdtCommunicationManager
 {
     /// <summary>
     /// Class to store AsyncComService instances so that the callback can be found

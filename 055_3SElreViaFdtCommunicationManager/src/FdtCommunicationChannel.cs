@@ -5,17 +5,16 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.IO;
 using System.Xml;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Messages;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Online;
-using _3S.ElreVia.Core.Project;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.FdtCommunicationManager;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Online;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.FdtCommunicationManager;
 using Jigfdt.Fdt100;
 
-namespace _3S.ElreVia.FdtCommunicationManager
+namespace PELTELOR.ElreVia.FdtCommunicationManager
 {
     /// <summary>
     /// Channel object handed to device components. It forwards their requests to the protocol

@@ -1,16 +1,16 @@
 using System.Collections.Generic;
 
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Components;
 
 using OEMFDTContainer.Runtime.Callbacks;
 
-namespace _3S.ElreVia.FdtCommunicationManager 
+namespace PELTELOR.ElreVia.FdtCommunicationManager 
 {
     /// <summary>
     /// Plugin to provide a FDT communication manager
     /// </summary>
     [TypeGuid("{6A6E8514-C71F-4891-B1DE-3CD17CAEA591}")]
-    [SystemInterface("_3S.ElreVia.FdtCommunicationManager.IFdtCommunicationManager")]
+    [SystemInterface("PELTELOR.ElreVia.FdtCommunicationManager.IFdtCommunicationManager")]
     public class FdtCommunicationManager 
         : IFdtCommunicationManager, IEnvironmentCommChannels
     {

@@ -1,6 +1,6 @@
-using _3S.ElreVia.Core;
+using PELTELOR.ElreVia.Core;
 
-namespace _3S.ElreVia.FdtCommunicationManager
+namespace PELTELOR.ElreVia.FdtCommunicationManager
 {
     /// <summary>
     /// Helper class for fdt options
@@ -28,11 +28,11 @@ namespace _3S.ElreVia.FdtCommunicationManager
         /// Gets the option key.
         /// </summary>
         /// <value>The option key.</value>
-        private static _3S.ElreVia.Core.Options.IOptionKey OptionKeyUser
+        private static PELTELOR.ElreVia.Core.Options.IOptionKey OptionKeyUser
         {
             // CreateSubKey runs on every read, so the user subkey exists after the first query
             // even if nothing was ever written.
-            get { return _3S.ElreVia.Core.SystemInstances.OptionStorage.GetRootKey(_3S.ElreVia.Core.Options.OptionRoot.User).CreateSubKey(FDT_KEY); }
+            get { return PELTELOR.ElreVia.Core.SystemInstances.OptionStorage.GetRootKey(PELTELOR.ElreVia.Core.Options.OptionRoot.User).CreateSubKey(FDT_KEY); }
         }
     }
 }

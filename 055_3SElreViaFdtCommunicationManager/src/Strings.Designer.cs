@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.FdtCommunicationManager
+namespace PELTELOR.ElreVia.FdtCommunicationManager
 {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
@@ -24,7 +24,7 @@ namespace _3S.ElreVia.FdtCommunicationManager
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("_3S.ElreVia.FdtCommunicationManager.Strings", typeof(Strings).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("PELTELOR.ElreVia.FdtCommunicationManager.Strings", typeof(Strings).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -7,6 +7,7 @@ namespace PELTELOR.ElreVia.Core.Messages
         Error,
         Warning,
         Information,
-        Text
+        Text,
+        LogInternal
     }
 }
