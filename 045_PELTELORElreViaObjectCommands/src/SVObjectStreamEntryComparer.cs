@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using PELTELOR.ElreVia.ObjectCommands;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Application;
 using System;
-using PELTELOR.ElreVia.Core.LogicalObjects;
 
 namespace PELTELOR.ElreVia.ObjectCommands
 {

@@ -1,6 +1,6 @@
 using System;
 
-namespace _3S.ElreVia.TaskConfigUtilities
+namespace PELTELOR.ElreVia.TaskConfigUtilities
 {
     /// <summary>
     /// Fixed identifiers must match the values the environment uses; changing one breaks

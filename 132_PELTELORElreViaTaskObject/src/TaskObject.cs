@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.TaskObject
     /// ("  NAME();", the name after a lead of two characters) whose line id is the id of the call, so
     /// the cross references of a POU find the calls.
     /// </summary>
-    [TypeGuid("{98A2B4D1-8A3E-4C27-B1F6-5E0D9C3A7B42}")]
+    [TypeGuid("{98A2708A-9B18-4f31-82ED-A1465B24FA2D}")]
     public class TaskObject : ITaskObject, ILanguageModelProvider
     {
         private readonly PouObjectList _pous = new PouObjectList();

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.ObjectCommands;
+using PELTELOR.ElreVia.TaskConfigUtilities;
+using ElreVia.Tests.TextEditing;
+using Xunit;
+
+namespace ElreVia.Tests.TaskConfiguration
+{
+    /// <summary>The small helpers of the task configuration and the object commands (131, 045).</summary>
+    [Collection("TextEditing")]
+    public class ObjectHelperTests
+    {
+        [Fact]
+        public void ATaskAddedToAnApplicationCarriesTheTaskGuidOfTheUtilities()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stTask = Ide.Unique("Task");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Task " + stTask + " PLC_PRG");
+            Assert.Equal(Guids.TaskObject, TypeGuidAttribute.FromObject(Ide.Object(stApp + "/" + stTask)).Guid);
+        }
+
+        [Fact]
+        public void PastedEntriesOfTheSameObjectCountOnce()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stA = Ide.Unique("Gvl"), stB = Ide.Unique("Gvl");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " GVL " + stA);
+            Host.Batch("object addbelow " + stApp + " GVL " + stB);
+            Func<string, ISVObjectStreamEntry> entry = st => new SVObjectStreamEntry(SystemInstances.ObjectMgr.GetObjectToRead(Ide.Project, Ide.Find(stApp + "/" + st)));
+            var entries = new[] { entry(stA), entry(stB), entry(stA) };
+            Assert.Equal(2, new HashSet<ISVObjectStreamEntry>(entries, SVObjectStreamEntryComparer.Singleton).Count);
+            Assert.False(SVObjectStreamEntryComparer.Singleton.Equals(entries[0], null));
+            Assert.True(SVObjectStreamEntryComparer.Singleton.Equals(null, null));
+        }
+    }
+}
