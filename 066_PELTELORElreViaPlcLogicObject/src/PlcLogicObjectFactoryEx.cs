@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Navigators;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.ApplicationObject;

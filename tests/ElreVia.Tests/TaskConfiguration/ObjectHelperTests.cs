@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
@@ -37,6 +38,20 @@ namespace ElreVia.Tests.TaskConfiguration
             Assert.Equal(2, new HashSet<ISVObjectStreamEntry>(entries, SVObjectStreamEntryComparer.Singleton).Count);
             Assert.False(SVObjectStreamEntryComparer.Singleton.Equals(entries[0], null));
             Assert.True(SVObjectStreamEntryComparer.Singleton.Equals(null, null));
+        }
+
+        [Fact]
+        public void OnePlcLogicPerDeviceAndItBringsTheDeviceApplication()
+        {
+            Ide.Start();
+            IObjectFactory device = ObjectFactories.All.Single(f => f.Name == "Device");
+            IObjectFactory plcLogic = ObjectFactories.All.Single(f => f.Name == "Plc Logic");
+            IMetaObject dev = ObjectFactories.Add(device, Guid.Empty, new[] { "Demo Motion Controller" });
+            IMetaObject logic = ObjectFactories.Add(plcLogic, dev.ObjectGuid, new string[0]);
+            IMetaObjectStub app = SystemInstances.ObjectMgr.GetMetaObjectStub(Ide.Project, logic.SubObjectGuids.Single());
+            Assert.Equal("DeviceApplication", app.Name);
+            Assert.Throws<InvalidOperationException>(() => ObjectFactories.Add(plcLogic, dev.ObjectGuid, new string[0]));
+            Assert.Throws<InvalidOperationException>(() => ObjectFactories.Add(plcLogic, Guid.Empty, new string[0]));
         }
     }
 }
