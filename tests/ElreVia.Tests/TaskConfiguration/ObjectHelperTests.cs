@@ -5,13 +5,14 @@ using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.ObjectCommands;
+using PELTELOR.ElreVia.ObjectManager;
 using PELTELOR.ElreVia.TaskConfigUtilities;
 using ElreVia.Tests.TextEditing;
 using Xunit;
 
 namespace ElreVia.Tests.TaskConfiguration
 {
-    /// <summary>The small helpers of the task configuration and the object commands (131, 045).</summary>
+    /// <summary>The small helpers of the task configuration, the object commands and the object manager (131, 045, 066, 071).</summary>
     [Collection("TextEditing")]
     public class ObjectHelperTests
     {
@@ -52,6 +53,33 @@ namespace ElreVia.Tests.TaskConfiguration
             Assert.Equal("DeviceApplication", app.Name);
             Assert.Throws<InvalidOperationException>(() => ObjectFactories.Add(plcLogic, dev.ObjectGuid, new string[0]));
             Assert.Throws<InvalidOperationException>(() => ObjectFactories.Add(plcLogic, Guid.Empty, new string[0]));
+        }
+
+        [Fact]
+        public void NodesSortStablyByLevelAndByIndexAmongSiblings()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stA = Ide.Unique("Gvl"), stB = Ide.Unique("Gvl");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " GVL " + stA);
+            Host.Batch("object addbelow " + stApp + " GVL " + stB);
+            Func<string, ISVNode> node = st => new SVNode(Ide.Project, Ide.Find(st));
+            ISVNode[] nodes = { node(stApp + "/" + stA), node(stApp), node(stApp + "/" + stB) };
+            Assert.Equal(new[] { stApp, stA, stB }, StableSortSVNodeComparer.Sort(nodes, new NodeLevelComparer()).Select(n => n.GetMetaObjectStub().Name));
+            Assert.Equal(new[] { stB, stA }, StableSortSVNodeComparer.Sort(new[] { nodes[0], nodes[2] }, new IndexComparerForSVNodes(true)).Select(n => n.GetMetaObjectStub().Name));
+        }
+
+        [Fact]
+        public void ThePastedListKeepsPastedObjectsAndRefusesForeignOnesWhenRead()
+        {
+            var list = new PastedObjectList();
+            var a = new PastedObject(Guid.NewGuid());
+            list.Add(a);
+            list.Add(new PastedObject(Guid.NewGuid()));
+            Assert.True(list.Remove(a));
+            Assert.False(list.Remove(a));
+            list.Inner.Add("foreign");
+            Assert.Throws<InvalidCastException>(() => list.ToList());
         }
     }
 }

@@ -13,5 +13,10 @@ namespace PELTELOR.ElreVia.Utilities
             : base(collection)
         {
         }
+
+        public new LList<TOutput> ConvertAll<TOutput>(System.Converter<T, TOutput> converter)
+        {
+            return new LList<TOutput>(base.ConvertAll(converter));
+        }
     }
 }

@@ -1,0 +1,15 @@
+using System;
+
+namespace PELTELOR.ElreVia.ObjectManager
+{
+    /// <summary>An object that a paste operation added to a project.</summary>
+    class PastedObject
+    {
+        public PastedObject(Guid objectGuid)
+        {
+            ObjectGuid = objectGuid;
+        }
+
+        public Guid ObjectGuid { get; }
+    }
+}

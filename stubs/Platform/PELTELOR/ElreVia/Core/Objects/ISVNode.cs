@@ -1,0 +1,20 @@
+// Stand-in for the IDE platform: a node of the structured view of a project (an object in the tree).
+using System;
+
+namespace PELTELOR.ElreVia.Core.Objects
+{
+    public interface ISVNode
+    {
+        Guid ObjectGuid { get; }
+
+        /// <summary>null at the top of the project.</summary>
+        ISVNode Parent { get; }
+
+        ISVNode[] Children { get; }
+
+        /// <summary>The position among the siblings.</summary>
+        int Index { get; }
+
+        IMetaObjectStub GetMetaObjectStub();
+    }
+}
