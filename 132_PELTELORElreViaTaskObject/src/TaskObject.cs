@@ -57,6 +57,8 @@ namespace PELTELOR.ElreVia.TaskObject
             public long Id { get; }
 
             public string Name { get; set; }
+
+            public string Comment { get; set; }
         }
     }
 }

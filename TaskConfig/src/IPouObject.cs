@@ -7,5 +7,7 @@ namespace PELTELOR.ElreVia.TaskConfig
         long Id { get; }
 
         string Name { get; set; }
+
+        string Comment { get; set; }
     }
 }

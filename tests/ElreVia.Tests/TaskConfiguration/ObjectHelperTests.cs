@@ -7,12 +7,13 @@ using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.ObjectCommands;
 using PELTELOR.ElreVia.ObjectManager;
 using PELTELOR.ElreVia.TaskConfigUtilities;
+using PELTELOR.ElreVia.TaskEditor;
 using ElreVia.Tests.TextEditing;
 using Xunit;
 
 namespace ElreVia.Tests.TaskConfiguration
 {
-    /// <summary>The small helpers of the task configuration, the object commands and the object manager (131, 045, 066, 071).</summary>
+    /// <summary>The small helpers of the task configuration, the object commands and the object manager (131, 045, 066, 071, 046).</summary>
     [Collection("TextEditing")]
     public class ObjectHelperTests
     {
@@ -80,6 +81,25 @@ namespace ElreVia.Tests.TaskConfiguration
             Assert.False(list.Remove(a));
             list.Inner.Add("foreign");
             Assert.Throws<InvalidCastException>(() => list.ToList());
+        }
+
+        [Fact]
+        public void TheTaskEditorListsTheCallsOfATaskAndRenamesThem()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stTask = Ide.Unique("Task");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Task " + stTask + " PrgA PrgB");
+            var model = new POUModel { taskConfigWindow = new TaskConfigWindow(Ide.Project, Ide.Find(stApp + "/" + stTask)) };
+            model.Refill();
+            Assert.Equal(new[] { "POU", "Comment" }, model.Columns.Select(c => c.Text));
+            Assert.Equal(new object[] { "PrgA", "PrgB" }, Enumerable.Range(0, 2).Select(i => model.Sentinel.GetChild(i).GetValue(0)));
+            model.Sentinel.GetChild(1).SetValue(0, "PrgC");
+            model.Sentinel.GetChild(1).SetValue(1, "renamed");
+            var task = (PELTELOR.ElreVia.TaskConfig.ITaskObject)Ide.Object(stApp + "/" + stTask);
+            Assert.Equal("PrgC", task.POUs[1].Name);
+            Assert.Equal("renamed", task.POUs[1].Comment);
+            Assert.Equal("Freewheeling", new CBTypeItem(PELTELOR.ElreVia.TaskConfig.KindOfTask.Freewheeling).ToString());
         }
     }
 }
