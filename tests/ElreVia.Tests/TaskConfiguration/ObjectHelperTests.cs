@@ -6,6 +6,7 @@ using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.ObjectCommands;
 using PELTELOR.ElreVia.ObjectManager;
+using PELTELOR.ElreVia.NavigatorControl;
 using PELTELOR.ElreVia.TaskConfigUtilities;
 using PELTELOR.ElreVia.TaskEditor;
 using ElreVia.Tests.TextEditing;
@@ -13,7 +14,7 @@ using Xunit;
 
 namespace ElreVia.Tests.TaskConfiguration
 {
-    /// <summary>The small helpers of the task configuration, the object commands and the object manager (131, 045, 066, 071, 046).</summary>
+    /// <summary>The small helpers of the task configuration, the object commands and the object manager (131, 045, 066, 071, 046, 102).</summary>
     [Collection("TextEditing")]
     public class ObjectHelperTests
     {
@@ -100,6 +101,23 @@ namespace ElreVia.Tests.TaskConfiguration
             Assert.Equal("PrgC", task.POUs[1].Name);
             Assert.Equal("renamed", task.POUs[1].Comment);
             Assert.Equal("Freewheeling", new CBTypeItem(PELTELOR.ElreVia.TaskConfig.KindOfTask.Freewheeling).ToString());
+        }
+
+        [Fact]
+        public void NavigatorNodesSortByTypeThenNameAndFindResultsLikewise()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stGvlB = Ide.Unique("B"), stPouA = Ide.Unique("A"), stGvlC = Ide.Unique("C");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " GVL " + stGvlB);
+            Host.Batch("object addbelow " + stApp + " POU " + stPouA);
+            Host.Batch("object addbelow " + stApp + " GVL " + stGvlC);
+            var nodes = new List<ObjectNode> { new ObjectNode(Ide.Project, Ide.Find(stApp + "/" + stGvlC)), new ObjectNode(Ide.Project, Ide.Find(stApp + "/" + stPouA)), new ObjectNode(Ide.Project, Ide.Find(stApp + "/" + stGvlB)) };
+            nodes.Sort(new ObjectComparer { ProjectHandle = Ide.Project });
+            Assert.Equal(new[] { stGvlB, stGvlC, stPouA }, nodes.Select(n => n.OrgName));
+            var found = nodes.Select(n => new FindResultObjectNode(n)).ToList();
+            found.Sort(new FindResultObjectComparer(false, false, Ide.Project));
+            Assert.Equal(new[] { stGvlC, stGvlB, stPouA }, found.Select(n => n.ObjectNode.OrgName));
         }
     }
 }

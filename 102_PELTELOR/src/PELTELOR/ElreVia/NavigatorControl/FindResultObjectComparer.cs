@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Collections;
-using PELTELOR.ElreVia.Core.Object;
-using PELTELOR.ElreVia.Core.Project;
 
 namespace PELTELOR.ElreVia.NavigatorControl
 {

@@ -21,5 +21,11 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         /// <summary>The classes of the objects embedded in the object's content (none here).</summary>
         Type[] EmbeddedObjectTypes { get; }
+
+        /// <summary>Whether the object keeps its children in an order of its own (else they are sorted).</summary>
+        bool OrderedSubObjects { get; }
+
+        /// <summary>The position among the siblings.</summary>
+        int Index { get; }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the IDE platform: the object manager's entry for one object of a project.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
@@ -34,6 +35,21 @@ namespace PELTELOR.ElreVia.Core.Objects
         public Type[] EmbeddedObjectTypes => Type.EmptyTypes;
 
         public bool IsToModify => true;
+
+        /// <summary>No object of the stand-in keeps its own order of children: the navigator sorts them.</summary>
+        public bool OrderedSubObjects => false;
+
+        /// <summary>The position among the siblings.</summary>
+        public int Index
+        {
+            get
+            {
+                IObjectManager om = SystemInstances.ObjectMgr;
+                if (ParentObjectGuid != Guid.Empty)
+                    return Array.IndexOf(om.GetMetaObjectStub(ProjectHandle, ParentObjectGuid).SubObjectGuids, ObjectGuid);
+                return Array.FindAll(om.GetAllObjects(ProjectHandle), g => om.GetMetaObjectStub(ProjectHandle, g).ParentObjectGuid == Guid.Empty).ToList().IndexOf(ObjectGuid);
+            }
+        }
 
     }
 }
