@@ -2,10 +2,7 @@ using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.PlcLogicObject
 {
-    /// <summary>
-    /// The PLC logic object, parent of a device's applications (the unit-conversion object asks
-    /// for it to find where its language model belongs).
-    /// </summary>
+    /// <summary>The "PLC logic" node of a device: the applications of the device sit below it.</summary>
     public interface IPlcLogicObject : IObject
     {
     }
