@@ -35,6 +35,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public IParameterSet DeviceParameterSet { get; }
 
+        public ICommunicationSettings CommunicationSettings { get; } = new CommunicationSettings();
+
         public event ParameterChangedEventHandler ParameterChanged;
 
         internal void AddConnector(Connector connector)

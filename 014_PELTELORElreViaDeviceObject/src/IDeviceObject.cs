@@ -23,6 +23,9 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>The parameters of the device that belong to no connector.</summary>
         IParameterSet DeviceParameterSet { get; }
 
+        /// <summary>The active path to the device's controller.</summary>
+        ICommunicationSettings CommunicationSettings { get; }
+
         /// <summary>Raised after the value of one of the device's parameters has changed.</summary>
         event ParameterChangedEventHandler ParameterChanged;
     }

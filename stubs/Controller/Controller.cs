@@ -1,6 +1,8 @@
 // Stand-in for a controller (PLC) behind its communication gateway, on this machine (loopback).
 // It stands in for the device and the gateway server, which are not rebuilt. Start:
-//   mono ElreViaController.exe [--port N] [--app NAME]...   (default port 11740, app "Application")
+//   mono ElreViaController.exe [--port N] [--app NAME]... [--node NAME]...
+//   (default port 11740, app "Application", one node "PLC1"; the nodes are 0001.002A, 0001.002B, ...
+//   behind the one gateway, and they share the applications)
 // Gateway protocol, one line a request, one answer a line (RESOLVE: lines up to "END"):
 //   HELLO | RESOLVE | OPEN <node address> | REQ <channel> <request as hex> | CLOSE <channel>
 //   answers "OK ..." or "ERR <gateway result code>".
@@ -24,7 +26,7 @@ namespace ElreViaController
 {
     public class Controller
     {
-        private const string NodeAddress = "0001.002A";
+        private readonly List<string> _nodes = new List<string>();
         private const int MaxChannels = 4;
         private readonly Dictionary<string, App> _apps = new Dictionary<string, App>(StringComparer.OrdinalIgnoreCase);
         private int _nChannels;
@@ -42,12 +44,15 @@ namespace ElreViaController
         {
             int nPort = 11740;
             List<string> apps = new List<string>();
+            List<string> nodes = new List<string>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port") nPort = int.Parse(args[i + 1]);
                 else if (args[i] == "--app") apps.Add(args[i + 1]);
+                else if (args[i] == "--node") nodes.Add(args[i + 1]);
             }
             Controller controller = new Controller(apps.Count == 0 ? new[] { "Application" } : apps.ToArray());
+            controller._nodes.AddRange(nodes.Count == 0 ? new[] { "PLC1" } : nodes.ToArray());
             TcpListener listener = new TcpListener(IPAddress.Loopback, nPort);
             listener.Start();
             Console.WriteLine("ElreVia controller listening on " + listener.LocalEndpoint);
@@ -94,9 +99,9 @@ namespace ElreViaController
                     case "HELLO":
                         return "OK ElreViaController";
                     case "RESOLVE":
-                        return "NODE " + NodeAddress + " " + MaxChannels + " 4102 1 50528256 PLC1|ElreVia SoftPLC|ElreVia\nEND";
+                        return string.Concat(_nodes.Select((stNode, i) => "NODE " + NodeAddress(i) + " " + MaxChannels + " 4102 1 50528256 " + stNode + "|ElreVia SoftPLC|ElreVia\n")) + "END";
                     case "OPEN":
-                        if (words.Length < 2 || words[1] != NodeAddress)
+                        if (words.Length < 2 || !Enumerable.Range(0, _nodes.Count).Any(i => words[1] == NodeAddress(i)))
                             return "ERR " + 0x205; // target unreachable
                         if (_nChannels >= MaxChannels)
                             return "ERR " + 0x206; // no more channels
@@ -118,6 +123,8 @@ namespace ElreViaController
                 }
             }
         }
+
+        private static string NodeAddress(int nIndex) => "0001." + (0x2A + nIndex).ToString("X4");
 
         private string Service(string[] w)
         {

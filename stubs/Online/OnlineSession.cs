@@ -1,7 +1,8 @@
 // Stand-in for the platform's online layer: the one connection of the IDE to the controller. The
 // gateway (a GatewayNode with its GatewayParams) and the controller found (DeviceDescription with its
 // TargetIdent) are kept in the project's options (key "Online"); without a gateway there, it is
-// localhost:11740, where the controller stand-in listens. Applications are named; the GUID of an
+// localhost:11740, where the controller stand-in listens. The controller connected to is the active
+// path of a device of the primary project (its communication settings' address), else the first found. Applications are named; the GUID of an
 // application is made from its name. The project's code of an application is the option
 // Online/Applications/<name>:CodeId.
 using System;
@@ -66,19 +67,45 @@ namespace ElreVia.OnlineStandIn
 
         public static bool IsConnected => s_device != null;
 
-        /// <summary>Connects to the gateway, takes the first controller it finds and opens a channel to it.</summary>
+        private static GatewayClient ConnectGateway()
+        {
+            IGatewayParams parameters = Gateway.DriverParams;
+            return GatewayClient.Connect((string)parameters[PARAM_ADDRESS], (int)Convert.ToInt64(parameters[PARAM_PORT]));
+        }
+
+        /// <summary>The controllers that the gateway finds (the device scan).</summary>
+        public static IList<NodeInfo> Scan()
+        {
+            using (GatewayClient client = ConnectGateway())
+                return client.ResolveAllNodes();
+        }
+
+        /// <summary>The active path set on a device of the primary project; null when none is set.</summary>
+        private static IDeviceAddress ActivePath()
+        {
+            IProject project = SystemInstances.Engine.Projects.PrimaryProject;
+            if (project == null)
+                return null;
+            return SystemInstances.ObjectMgr.GetAllObjects(project.Handle)
+                .Select(guid => SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, guid).Object as PELTELOR.ElreVia.DeviceObject.IDeviceObject)
+                .Select(device => device?.CommunicationSettings.Address).FirstOrDefault(address => address != null);
+        }
+
+        /// <summary>Connects to the gateway, takes the controller of the active path (else the first it finds) and opens a channel to it.</summary>
         public static IList<NodeInfo> Connect()
         {
             if (s_device != null)
                 return new NodeInfo[0];
-            IGatewayParams parameters = Gateway.DriverParams;
-            GatewayClient client = GatewayClient.Connect((string)parameters[PARAM_ADDRESS], (int)Convert.ToInt64(parameters[PARAM_PORT]));
+            GatewayClient client = ConnectGateway();
             try
             {
                 IList<NodeInfo> nodes = client.ResolveAllNodes();
                 if (nodes.Count == 0)
                     throw new DeviceNotConnectedException("The gateway found no controller.");
-                NodeInfo node = nodes[0];
+                IDeviceAddress activePath = ActivePath();
+                NodeInfo node = activePath == null ? nodes[0] : nodes.FirstOrDefault(n => n.Address.Equals(activePath));
+                if (node == null)
+                    throw new DeviceNotConnectedException("The gateway finds no controller at the active path " + activePath + ".");
                 OnlineKey["Device"] = new DeviceDescription(node.Address, null, new TargetIdent(node.TargetType, node.TargetId, node.TargetVersion), node.Name, node.DeviceName, node.VendorName);
                 s_hChannel = client.OpenChannel(node.Address);
                 s_client = client;

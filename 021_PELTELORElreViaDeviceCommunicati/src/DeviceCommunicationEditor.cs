@@ -1,0 +1,56 @@
+using PELTELOR.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.DeviceObject;
+
+namespace PELTELOR.ElreVia.DeviceCommunicationEditor
+{
+    /// <summary>
+    /// The communication editor of a controller device: its pages stand in the device editor beside
+    /// the generic ones. The communication settings page (ClassicComPage) scans the gateway for
+    /// controllers and sets the device's active path; the editor passes on the page's events.
+    /// </summary>
+    public class DeviceCommunicationEditor : IConnectorEditor, IDeviceCommunicationEditor
+    {
+        private readonly ClassicComPage _classicComPage;
+
+        public DeviceCommunicationEditor()
+        {
+            _classicComPage = new ClassicComPage(this);
+        }
+
+        public event BeforeActivePathChangedEventHandler BeforeActivePathChanged
+        {
+            add { _classicComPage.BeforeActivePathChanged += value; }
+            remove { _classicComPage.BeforeActivePathChanged -= value; }
+        }
+
+        public event ActivePathChangedEventHandler ActivePathChanged
+        {
+            add { _classicComPage.ActivePathChanged += value; }
+            remove { _classicComPage.ActivePathChanged -= value; }
+        }
+
+        public ClassicComPage ClassicComPage => _classicComPage;
+
+        public int ConnectorId { get; set; }
+
+        public IConnectorEditorFrame ConnectorEditorFrame { get; set; }
+
+        public bool HideGenericEditor => false;
+
+        public IEditorPage[] Pages => new IEditorPage[] { _classicComPage };
+
+        public HideParameterDelegate GetParameterFilter() => null;
+
+        /// <summary>The device that the editor is open on.</summary>
+        public IDeviceObject GetDeviceObject(bool bToModify) => ConnectorEditorFrame.GetAssociatedDeviceObject(bToModify);
+
+        public void Reload()
+        {
+            _classicComPage.ShowActivePath();
+        }
+
+        public void Save(bool bCommit)
+        {
+        }
+    }
+}

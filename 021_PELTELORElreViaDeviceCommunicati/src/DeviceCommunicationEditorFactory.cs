@@ -1,0 +1,27 @@
+using System.Linq;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.DeviceObject;
+
+namespace PELTELOR.ElreVia.DeviceCommunicationEditor
+{
+    /// <summary>
+    /// Gives controller devices (the PLC categories) their communication editor, on their first
+    /// connector, so that its pages stand once in the device editor.
+    /// </summary>
+    [TypeGuid("{3C7A1E54-9B2D-4F80-A6C3-D1E8F25B7094}")]
+    public class DeviceCommunicationEditorFactory : IConnectorEditorFactory
+    {
+        public int GetMatch(IDeviceObject deviceObject, IConnector connector)
+        {
+            if (deviceObject.DeviceIdentification.Type >= DeviceCategoryIds.PLC && connector == deviceObject.Connectors.Cast<IConnector>().First())
+                return 100;
+            return -1;
+        }
+
+        public IConnectorEditor Create(IDeviceObject deviceObject, IConnector connector, HideParameterDelegate paramFilter)
+        {
+            return new DeviceCommunicationEditor();
+        }
+    }
+}

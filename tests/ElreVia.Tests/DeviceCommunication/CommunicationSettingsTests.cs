@@ -1,0 +1,79 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using ElreVia.OnlineStandIn;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.DeviceCommunicationEditor;
+using PELTELOR.ElreVia.DeviceEditor;
+using Xunit;
+
+namespace ElreVia.Tests.DeviceCommunication
+{
+    /// <summary>The communication settings page of the device communication editor, opened on a controller device of a project, over the controller stand-in with two controllers behind its gateway.</summary>
+    [Collection("Options")]
+    public class CommunicationSettingsTests : IDisposable
+    {
+        private readonly Process _controller;
+        private readonly ClassicComPage _page;
+
+        public CommunicationSettingsTests()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int nPort = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string stExe = Path.Combine(Launcher.Root, "stubs", "Controller", "bin", "Debug", "ElreViaController.exe");
+            _controller = Process.Start(new ProcessStartInfo("mono", "\"" + stExe + "\" --port " + nPort + " --node PLC_North --node PLC_South") { UseShellExecute = false, RedirectStandardOutput = true });
+            _controller.StandardOutput.ReadLine();
+            OnlineSession.Disconnect();
+            Host.Batch("project new CommunicationSettings" + Guid.NewGuid().ToString("N"));
+            Host.Batch("online gateway GW-comm localhost " + nPort);
+            Host.Batch("object add Device \"Demo Controller\"");
+            Host.Batch("editor open Device");
+            _page = ((GenericDeviceEditor)EditorViews.ActiveView).Pages.OfType<ClassicComPage>().Single();
+        }
+
+        public void Dispose()
+        {
+            OnlineSession.Disconnect();
+            // Other online tests connect in this project: the device leaves it without an active path.
+            IMetaObject device = SystemInstances.ObjectMgr.GetObjectToModify(SystemInstances.Engine.Projects.PrimaryProject.Handle, ObjectPaths.Find("Device"));
+            ((IDeviceObject)device.Object).CommunicationSettings.Address = null;
+            _controller.Kill();
+        }
+
+        private string[] Listed() => _page.Devices.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text).ToArray();
+
+        [Fact]
+        public void TheScanListsTheControllersAndTheActivePathIsTheOneTheOnlineLayerConnectsTo()
+        {
+            _page.ScanNetwork();
+            Assert.Equal(new[] { "PLC_North 0001.002A", "PLC_South 0001.002B" }, Listed());
+            _page.Devices.Items[1].Selected = true;
+            _page.SetActivePath();
+            Host.Batch("online connect");
+            Assert.Equal("PLC_South", OnlineSession.Device.Name);
+            Assert.Equal("0001.002B", OnlineSession.Device.Address.ToString());
+        }
+
+        [Fact]
+        public void AnActivePathIsOnlySetFromAScanAndNotWhenAHandlerCancelsIt()
+        {
+            _page.SetActivePath();
+            Assert.Equal("Select a device of the scan first.", _page.Status);
+            _page.BeforeActivePathChanged += (s, e) => e.Cancel(new InvalidOperationException("logged in"));
+            _page.ScanNetwork();
+            _page.Devices.Items[0].Selected = true;
+            _page.SetActivePath();
+            Assert.Equal("The active path was not changed: logged in", _page.Status);
+            Host.Batch("online connect");
+            Assert.Equal("PLC_North", OnlineSession.Device.Name);
+        }
+    }
+}
