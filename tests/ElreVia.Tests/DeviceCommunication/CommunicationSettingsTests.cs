@@ -21,19 +21,20 @@ namespace ElreVia.Tests.DeviceCommunication
     {
         private readonly Process _controller;
         private readonly ClassicComPage _page;
+        private readonly int _nPort;
 
         public CommunicationSettingsTests()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            int nPort = ((IPEndPoint)probe.LocalEndpoint).Port;
+            _nPort = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             string stExe = Path.Combine(Launcher.Root, "stubs", "Controller", "bin", "Debug", "ElreViaController.exe");
-            _controller = Process.Start(new ProcessStartInfo("mono", "\"" + stExe + "\" --port " + nPort + " --node PLC_North --node PLC_South") { UseShellExecute = false, RedirectStandardOutput = true });
+            _controller = Process.Start(new ProcessStartInfo("mono", "\"" + stExe + "\" --port " + _nPort + " --node PLC_North --node PLC_South") { UseShellExecute = false, RedirectStandardOutput = true });
             _controller.StandardOutput.ReadLine();
             OnlineSession.Disconnect();
             Host.Batch("project new CommunicationSettings" + Guid.NewGuid().ToString("N"));
-            Host.Batch("online gateway GW-comm localhost " + nPort);
+            Host.Batch("online gateway GW-comm localhost " + _nPort);
             Host.Batch("object add Device \"Demo Controller\"");
             Host.Batch("editor open Device");
             _page = ((GenericDeviceEditor)EditorViews.ActiveView).Pages.OfType<ClassicComPage>().Single();
@@ -67,6 +68,11 @@ namespace ElreVia.Tests.DeviceCommunication
         {
             _page.SetActivePath();
             Assert.Equal("Select a device of the scan first.", _page.Status);
+            Host.Batch("online gateway GW-none localhost 1");
+            _page.ScanNetwork();
+            Assert.StartsWith("The scan failed: ", _page.Status);
+            Assert.Empty(_page.Devices.Items);
+            Host.Batch("online gateway GW-comm localhost " + _nPort);
             _page.BeforeActivePathChanged += (s, e) => e.Cancel(new InvalidOperationException("logged in"));
             _page.ScanNetwork();
             _page.Devices.Items[0].Selected = true;
