@@ -1,6 +1,8 @@
 // Stand-in for the IDE platform: the device repository's "Install" (batch "device install FILE",
 // menu Tools): the converters of the plug-ins (IDeviceDescriptionConverterFactory) are asked in turn
-// to read the file, and the descriptions of the first that reads it are installed.
+// to read the file, and the descriptions of the first that reads it are installed. It is the
+// repository's dialog: the menu shows it where the feature settings enable that dialog
+// (device-management/enable-repository-dialog; on without a feature settings manager).
 using System;
 using System.Drawing;
 using System.IO;
@@ -10,6 +12,7 @@ using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Device;
 using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Options;
 using PELTELOR.ElreVia.DeviceObject;
 
 namespace PELTELOR.ElreVia.DeviceRepository
@@ -33,7 +36,11 @@ namespace PELTELOR.ElreVia.DeviceRepository
 
         public bool Enabled => true;
 
-        public bool IsVisible(bool bContextMenu) => !bContextMenu;
+        public bool IsVisible(bool bContextMenu)
+        {
+            IFeatureSettingsManager features = ComponentManager.Singleton.GetSystemInstance(typeof(IFeatureSettingsManager).FullName) as IFeatureSettingsManager;
+            return !bContextMenu && (features == null || features.GetFeatureSettingValue("device-management", "enable-repository-dialog", true));
+        }
 
         public void AddedToUI()
         {

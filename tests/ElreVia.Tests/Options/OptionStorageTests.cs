@@ -172,16 +172,17 @@ namespace ElreVia.Tests.Options
         }
 
         [Fact]
-        public void TheFeatureSettingsProfileChosenSwitchesFeatures()
+        public void TheFeatureSettingsProfileChosenChangesWhatTheFrameShows()
         {
             Host.Start();
             var features = (FeatureSettingsManager)PELTELOR.ElreVia.Core.Components.ComponentManager.Singleton.GetSystemInstance(typeof(IFeatureSettingsManager).FullName);
             try
             {
                 Host.Batch("features use Professional");
-                Assert.True(features.GetFeatureSettingValue("device-management", "enable-repository-dialog", false));
+                Assert.Contains("Install device...", ToolsMenu());
                 Host.Batch("features use Standard");
-                Assert.False(features.GetFeatureSettingValue("device-management", "enable-repository-dialog", true));
+                Assert.DoesNotContain("Install device...", ToolsMenu());
+                Assert.Contains("Options", ToolsMenu());
                 Assert.True(features.GetFeatureSettingValue("no-such-group", "x", true));
                 Assert.Throws<ArgumentException>(() => Host.Batch("features use Expert"));
                 Assert.Equal("Standard", features.ActiveProfile.Name);
@@ -190,6 +191,14 @@ namespace ElreVia.Tests.Options
             {
                 Host.Batch("features use Standard");
             }
+        }
+
+        /// <summary>The items of the "Tools" menu of a main window opened now.</summary>
+        private static string[] ToolsMenu()
+        {
+            using (PELTELOR.ElreVia.Core.Views.Frame frame = new PELTELOR.ElreVia.Core.Views.Frame())
+                return frame.MainMenuStrip.Items.Cast<System.Windows.Forms.ToolStripMenuItem>().Single(m => m.Text == "Tools")
+                    .DropDownItems.Cast<System.Windows.Forms.ToolStripItem>().Select(i => i.Text).ToArray();
         }
 
         [Fact]
