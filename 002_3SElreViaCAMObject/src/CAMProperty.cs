@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.CAMObject
 	/// </summary>
 	[TypeGuid("{7E4B2A91-3C58-4D0F-A6B7-9F1E2D3C4B85}")]
 	[StorageVersion("3.3.0.0")]
-	public class CAMProperty : GenericObject2
+	public class CAMProperty : GenericObject2, ICAMProperty2
 	{
 		[DefaultSerialization("CompileType")]
 		[StorageVersion("3.3.0.0")]

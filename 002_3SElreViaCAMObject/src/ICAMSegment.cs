@@ -22,11 +22,11 @@ namespace PELTELOR.ElreVia.CAMObject
 		double GetA(double x);
 		double GetJ(double x);
 		bool SetPoints(ICAMPoint start, ICAMPoint end);
+		CAMSegmentType Type { get; }
 	}
 
 	public interface ICAMSegment2 : ICAMSegment
 	{
-		CAMSegmentType Type { get; }
 		bool UpdateParams();
 	}
 
@@ -55,7 +55,8 @@ namespace PELTELOR.ElreVia.CAMObject
 	public enum CAMSegmentType
 	{
 		Unknown,
-		Poly5
+		Poly5,
+		Line
 	}
 
 	/// <summary>

@@ -6,16 +6,16 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Core.Messages;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.CAMObject;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.CAMObject;
+using PELTELOR.ElreVia.Utilities;
 using Lorvolin.GMProgrammer.GMCAMObject.Properties;
 using Lorvolin.GMCProgrammer.GM.GMCAMObject;
-using _3S.ElreVia.SoftMotion;
+using PELTELOR.ElreVia.SoftMotion;
 
 
 namespace Lorvolin.GMProgrammer.GMCAMObject
@@ -25,7 +25,7 @@ namespace Lorvolin.GMProgrammer.GMCAMObject
 	/// </summary>
 	[StorageVersion("1.0.0.0")]
 	[TypeGuidAttribute("{6275E4DE-132D-4F39-A3FC-4962044604C4}")]
-	public class GMCAMObject : GenericObject2, IGMCAMObject, ICAMObject3, ILanguageModelProvider, ILanguageModelProviderBuildPropertiesControl, IObject2, _3S.ElreVia.Refactoring.IRefactoringCommandContext, _3S.ElreVia.Refactoring.ISupportRefactoring, ISoftMotionObject
+	public partial class GMCAMObject : GenericObject2, IGMCAMObject, ICAMObject3, ILanguageModelProvider, ILanguageModelProviderBuildPropertiesControl, IObject2, PELTELOR.ElreVia.Refactoring.IRefactoringCommandContext, PELTELOR.ElreVia.Refactoring.ISupportRefactoring, ISoftMotionObject
 	{
         private static readonly Guid GUID_POUNAMESPACE = new Guid("{E5B60C93-5445-4e40-ADA9-CD9C005549B4}");
         private static readonly double _cEpsilon = 0.000001;
@@ -778,9 +778,9 @@ namespace Lorvolin.GMProgrammer.GMCAMObject
 				IMetaObject objParent = APEnvironment.ObjectMgr.GetObjectToRead(_metaObject.ProjectHandle, _metaObject.ParentObjectGuid);
 				System.Diagnostics.Debug.Assert(objParent != null, "object is null");
 
-				if (objParent.Object is _3S.ElreVia.ApplicationObject.IApplicationObject)
+				if (objParent.Object is PELTELOR.ElreVia.ApplicationObject.IApplicationObject)
 					stAppGUID = objParent.ObjectGuid;
-				else if (objParent.Object is _3S.ElreVia.PlcLogicObject.IPlcLogicObject)
+				else if (objParent.Object is PELTELOR.ElreVia.PlcLogicObject.IPlcLogicObject)
 					stPLCGUID = objParent.ObjectGuid;
 			}
 
@@ -794,7 +794,7 @@ namespace Lorvolin.GMProgrammer.GMCAMObject
 				xmlWriter.WriteAttributeString("plclogic-id", stPLCGUID.ToString());
 			xmlWriter.WriteAttributeString("object-id", XmlConvert.ToString(_metaObject.ObjectGuid));
 
-			_3S.ElreVia.Core.IProject stProject = APEnvironment.Engine.Projects.GetProjectByHandle(_metaObject.ProjectHandle);
+			PELTELOR.ElreVia.Core.IProject stProject = APEnvironment.Engine.Projects.GetProjectByHandle(_metaObject.ProjectHandle);
 			System.Diagnostics.Debug.Assert(stProject != null, "projectByHandle is null");
 			if (stProject.Library)
 				xmlWriter.WriteAttributeString("library-id", stProject.Id);
@@ -1329,7 +1329,7 @@ _metaObject.Name);
             {
                 CAMSegUnknown cs = new CAMSegUnknown(co, cp);
 
-                _segments.Insert(nNewPointIndex, cs);
+                _segments.Insert((nNewPointIndex + 1) / 2, cs);
                 return true;
             }
             return false;
@@ -1712,31 +1712,31 @@ _metaObject.Name);
             return false;
         }
 
-        public _3S.ElreVia.Refactoring.RefactoringContextType GetRefactoringContext(out Guid signatureGuid, out string stDescription)
+        public PELTELOR.ElreVia.Refactoring.RefactoringContextType GetRefactoringContext(out Guid signatureGuid, out string stDescription)
         {
             if (MetaObject != null)
             {
                 signatureGuid = MetaObject.ObjectGuid;
                 stDescription = MetaObject.Name;
-                return _3S.ElreVia.Refactoring.RefactoringContextType.Declaration;
+                return PELTELOR.ElreVia.Refactoring.RefactoringContextType.Declaration;
             }
             else
             {
                 signatureGuid = Guid.Empty;
                 stDescription = string.Empty;
-                return _3S.ElreVia.Refactoring.RefactoringContextType.None;
+                return PELTELOR.ElreVia.Refactoring.RefactoringContextType.None;
             }
         }
 
         public bool Supports(Type operation)
         {
             // Renaming is only supported while a meta object is attached.
-            return (typeof(_3S.ElreVia.Refactoring.IRefactoringRenameLanguageModelProvidingObjectOperation).IsAssignableFrom(operation) ||
-                   typeof(_3S.ElreVia.Refactoring.IRefactoringRenameSignatureOperation).IsAssignableFrom(operation) ||
-                   typeof(_3S.ElreVia.Refactoring.IRefactoringRenameVariableOperation).IsAssignableFrom(operation)) && MetaObject != null;
+            return (typeof(PELTELOR.ElreVia.Refactoring.IRefactoringRenameLanguageModelProvidingObjectOperation).IsAssignableFrom(operation) ||
+                   typeof(PELTELOR.ElreVia.Refactoring.IRefactoringRenameSignatureOperation).IsAssignableFrom(operation) ||
+                   typeof(PELTELOR.ElreVia.Refactoring.IRefactoringRenameVariableOperation).IsAssignableFrom(operation)) && MetaObject != null;
         }
 
-        public bool Perform(_3S.ElreVia.Refactoring.RefactoringExecutionPerformerEventArgs refactoringEvent, _3S.ElreVia.Refactoring.ICrossRefCollection crossReferences)
+        public bool Perform(PELTELOR.ElreVia.Refactoring.RefactoringExecutionPerformerEventArgs refactoringEvent, PELTELOR.ElreVia.Refactoring.ICrossRefCollection crossReferences)
         {
             return false;
         }

@@ -25,6 +25,9 @@ namespace Lorvolin.GMCProgrammer.GM.GMCAMObject
         Start,
         End,
         TypeChang,
-        Unknown
+        Unknown,
+        START = Start,
+        END = End,
+        TrapezoidData
     } 
 }

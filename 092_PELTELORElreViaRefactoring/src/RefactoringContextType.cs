@@ -12,5 +12,9 @@ namespace PELTELOR.ElreVia.Refactoring
         VarDecInVarDecEditor,
         /// <summary>A property in a declaration editor.</summary>
         PropertyDecInPropertyDecEditor,
+        /// <summary>Nothing that can be refactored.</summary>
+        None,
+        /// <summary>The declaration that an object (a cam) makes in the language model.</summary>
+        Declaration,
     }
 }

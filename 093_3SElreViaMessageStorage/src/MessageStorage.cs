@@ -40,6 +40,12 @@ namespace PELTELOR.ElreVia.MessageStorage
             MessageAdded?.Invoke(category, message);
         }
 
+        public void ClearMessages(IMessageCategory category)
+        {
+            lock (_messages)
+                _messages[GetGuid(category)]?.Clear();
+        }
+
         public IMessage[] GetMessages(IMessageCategory category)
         {
             lock (_messages)

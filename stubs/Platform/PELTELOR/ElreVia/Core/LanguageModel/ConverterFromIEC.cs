@@ -87,6 +87,18 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             }
         }
 
+        public void GetReal(string stLiteral, out object value, out TypeClass typeClass)
+        {
+            string stText = (stLiteral ?? throw new FormatException("No literal.")).Trim();
+            typeClass = stText.StartsWith("REAL#", StringComparison.OrdinalIgnoreCase) ? TypeClass.REAL : TypeClass.LREAL;
+            if (stText.IndexOf('#') >= 0)
+                stText = stText.Substring(stText.IndexOf('#') + 1);
+            double d;
+            if (!double.TryParse(stText.Replace("_", string.Empty), NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+                throw new FormatException("Not an IEC real literal: " + stLiteral);
+            value = d;
+        }
+
         void IConverterFromIEC2.GetInteger(string stLiteral, out object value, out TypeClass typeClass)
         {
             value = null;

@@ -10,5 +10,7 @@ namespace PELTELOR.ElreVia.Core.Messages
         void AddMessage(IMessageCategory category, IMessage message);
 
         IMessage[] GetMessages(IMessageCategory category);
+
+        void ClearMessages(IMessageCategory category);
     }
 }

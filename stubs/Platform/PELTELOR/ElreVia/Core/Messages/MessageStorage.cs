@@ -24,6 +24,12 @@ namespace PELTELOR.ElreVia.Core.Messages
             MessageAdded?.Invoke(category, message);
         }
 
+        public void ClearMessages(IMessageCategory category)
+        {
+            lock (_messages)
+                _messages.Remove(category);
+        }
+
         public IMessage[] GetMessages(IMessageCategory category)
         {
             lock (_messages)

@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.Refactoring
+{
+    /// <summary>The rename of an object that provides declarations to the language model (a cam).</summary>
+    public interface IRefactoringRenameLanguageModelProvidingObjectOperation : IRefactoringRenameOperation
+    {
+    }
+}
