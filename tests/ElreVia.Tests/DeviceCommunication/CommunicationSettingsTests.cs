@@ -5,9 +5,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using ElreVia.OnlineStandIn;
-using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.OnlineManager;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.DeviceCommunicationEditor;
 using PELTELOR.ElreVia.DeviceEditor;
@@ -21,6 +20,8 @@ namespace ElreVia.Tests.DeviceCommunication
     {
         private readonly Process _controller;
         private readonly ClassicComPage _page;
+        private readonly DeviceObject _device;
+        private readonly GatewayNode _gatewayBefore;
         private readonly int _nPort;
 
         public CommunicationSettingsTests()
@@ -32,20 +33,21 @@ namespace ElreVia.Tests.DeviceCommunication
             string stExe = Path.Combine(Launcher.Root, "stubs", "Controller", "bin", "Debug", "ElreViaController.exe");
             _controller = Process.Start(new ProcessStartInfo("mono", "\"" + stExe + "\" --port " + _nPort + " --node PLC_North --node PLC_South") { UseShellExecute = false, RedirectStandardOutput = true });
             _controller.StandardOutput.ReadLine();
+            Host.Start();
+            _gatewayBefore = OnlineSession.Gateway;
             OnlineSession.Disconnect();
-            Host.Batch("project new CommunicationSettings" + Guid.NewGuid().ToString("N"));
             Host.Batch("online gateway GW-comm localhost " + _nPort);
-            Host.Batch("object add Device \"Demo Controller\"");
-            Host.Batch("editor open Device");
-            _page = ((GenericDeviceEditor)EditorViews.ActiveView).Pages.OfType<ClassicComPage>().Single();
+            _device = Devices.Devices.Add("\"Demo Controller\"");
+            GenericDeviceEditor editor = (GenericDeviceEditor)EditorViews.Open(_device.MetaObject.ProjectHandle, _device.MetaObject.ObjectGuid);
+            _page = editor.Pages.OfType<ClassicComPage>().Single();
         }
 
         public void Dispose()
         {
             OnlineSession.Disconnect();
-            // Other online tests connect in this project: the device leaves it without an active path.
-            IMetaObject device = SystemInstances.ObjectMgr.GetObjectToModify(SystemInstances.Engine.Projects.PrimaryProject.Handle, ObjectPaths.Find("Device"));
-            ((IDeviceObject)device.Object).CommunicationSettings.Address = null;
+            // The other online tests share the project: it gets its gateway back, the device loses its active path.
+            _device.CommunicationSettings.Address = null;
+            OnlineSession.SetGateway(_gatewayBefore.Name, (string)_gatewayBefore.DriverParams[OnlineSession.PARAM_ADDRESS], (int)Convert.ToInt64(_gatewayBefore.DriverParams[OnlineSession.PARAM_PORT]));
             _controller.Kill();
         }
 
