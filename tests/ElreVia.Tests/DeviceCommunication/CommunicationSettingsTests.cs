@@ -30,9 +30,6 @@ namespace ElreVia.Tests.DeviceCommunication
             probe.Start();
             _nPort = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string stExe = Path.Combine(Launcher.Root, "stubs", "Controller", "bin", "Debug", "ElreViaController.exe");
-            _controller = Process.Start(new ProcessStartInfo("mono", "\"" + stExe + "\" --port " + _nPort + " --node PLC_North --node PLC_South") { UseShellExecute = false, RedirectStandardOutput = true });
-            _controller.StandardOutput.ReadLine();
             Host.Start();
             _gatewayBefore = OnlineSession.Gateway;
             OnlineSession.Disconnect();
@@ -40,6 +37,9 @@ namespace ElreVia.Tests.DeviceCommunication
             _device = Devices.Devices.Add("\"Demo Controller\"");
             GenericDeviceEditor editor = (GenericDeviceEditor)EditorViews.Open(_device.MetaObject.ProjectHandle, _device.MetaObject.ObjectGuid);
             _page = editor.Pages.OfType<ClassicComPage>().Single();
+            string stExe = Path.Combine(Launcher.Root, "stubs", "Controller", "bin", "Debug", "ElreViaController.exe");
+            _controller = Process.Start(new ProcessStartInfo("mono", "\"" + stExe + "\" --port " + _nPort + " --node PLC_North --node PLC_South") { UseShellExecute = false, RedirectStandardOutput = true });
+            _controller.StandardOutput.ReadLine();
         }
 
         public void Dispose()
