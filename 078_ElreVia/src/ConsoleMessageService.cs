@@ -8,8 +8,9 @@ namespace ElreVia
   /// The message service of console mode. Errors, warnings and information go to standard error.
   /// A prompt is answered with its default unless text prompts are on (--textPrompts): then it is
   /// asked on the console and answered by typing the key of a choice, or Enter for the default.
+  /// A message with a key keeps it and its arguments after the text.
   /// </summary>
-  internal class ConsoleMessageService : IMessageService
+  internal class ConsoleMessageService : IMessageService3
   {
     private readonly bool _bAnswerWithDefault;
 
@@ -20,11 +21,11 @@ namespace ElreVia
 
     public void Error(string stMessage) { Write(Properties.Resources.Error, stMessage); }
 
-    public void Error(string stMessage, string stMessageKey, params object[] messageArguments) { Error(stMessage); }
+    public void Error(string stMessage, string stMessageKey, params object[] messageArguments) { Error(MessageService.WithKey(stMessage, stMessageKey, messageArguments)); }
 
     public void Warning(string stMessage) { Write(Properties.Resources.Warning, stMessage); }
 
-    public void Warning(string stMessage, string stMessageKey, params object[] messageArguments) { Warning(stMessage); }
+    public void Warning(string stMessage, string stMessageKey, params object[] messageArguments) { Warning(MessageService.WithKey(stMessage, stMessageKey, messageArguments)); }
 
     public void Information(string stMessage)
     {
@@ -36,7 +37,7 @@ namespace ElreVia
       }
     }
 
-    public void Information(string stMessage, string stMessageKey, params object[] messageArguments) { Information(stMessage); }
+    public void Information(string stMessage, string stMessageKey, params object[] messageArguments) { Information(MessageService.WithKey(stMessage, stMessageKey, messageArguments)); }
 
     public PromptResult Prompt(string stMessage, PromptChoice choice, PromptResult defaultResult, string stMessageKey, params object[] messageArguments)
     {

@@ -22,11 +22,7 @@ namespace ElreVia.Tests.Scripting
             public PromptResult Prompt(string stMessage, PromptChoice choice, PromptResult defaultResult, string stMessageKey, params object[] messageArguments) => defaultResult;
         }
 
-        private class KeyedMessages : Messages, IMessageService3
-        {
-        }
-
-        private static List<string> ReportError(Messages messages)
+        private static void ReportError(IMessageService messages)
         {
             Host.Start();
             var engine = (Engine)SystemInstances.Engine;
@@ -34,19 +30,25 @@ namespace ElreVia.Tests.Scripting
             engine.SetMessageService(messages);
             try { Common.Error("No device PLC1", "DeviceNotFound", "PLC1", 2); }
             finally { engine.SetMessageService(saved); }
-            return messages.Errors;
         }
 
         [Fact]
-        public void ScriptErrorGoesToTheEngineServiceWithKeyAndArguments()
+        public void ScriptErrorReachesTheConsoleServiceOfTheLauncherWithKeyAndArguments()
         {
-            Assert.Equal(new[] { "No device PLC1|DeviceNotFound|PLC1,2" }, ReportError(new KeyedMessages()));
+            System.IO.TextWriter saved = System.Console.Error;
+            var written = new System.IO.StringWriter();
+            System.Console.SetError(written);
+            try { ReportError(new global::ElreVia.ConsoleMessageService(true)); }
+            finally { System.Console.SetError(saved); }
+            Assert.EndsWith(": No device PLC1 [DeviceNotFound: PLC1, 2]", written.ToString().TrimEnd());
         }
 
         [Fact]
         public void ServiceWithoutKeysGetsTheTextAlone()
         {
-            Assert.Equal(new[] { "No device PLC1" }, ReportError(new Messages()));
+            var messages = new Messages();
+            ReportError(messages);
+            Assert.Equal(new[] { "No device PLC1" }, messages.Errors);
         }
 
         [Fact]

@@ -1,23 +1,24 @@
-// Stand-in for the IDE platform: the message service of the windowed IDE, with message boxes.
+// Stand-in for the IDE platform: the message service of the windowed IDE, with message boxes; a
+// message with a key shows the key and its arguments after the text.
 using System.Windows.Forms;
 
 namespace PELTELOR.ElreVia.Core
 {
-    public class MessageService : IMessageService
+    public class MessageService : IMessageService3
     {
         private const string Caption = "ElreVia";
 
         public void Error(string stMessage) => Show(stMessage, MessageBoxIcon.Error);
 
-        public void Error(string stMessage, string stMessageKey, params object[] messageArguments) => Error(stMessage);
+        public void Error(string stMessage, string stMessageKey, params object[] messageArguments) => Error(WithKey(stMessage, stMessageKey, messageArguments));
 
         public void Warning(string stMessage) => Show(stMessage, MessageBoxIcon.Warning);
 
-        public void Warning(string stMessage, string stMessageKey, params object[] messageArguments) => Warning(stMessage);
+        public void Warning(string stMessage, string stMessageKey, params object[] messageArguments) => Warning(WithKey(stMessage, stMessageKey, messageArguments));
 
         public void Information(string stMessage) => Show(stMessage, MessageBoxIcon.Information);
 
-        public void Information(string stMessage, string stMessageKey, params object[] messageArguments) => Information(stMessage);
+        public void Information(string stMessage, string stMessageKey, params object[] messageArguments) => Information(WithKey(stMessage, stMessageKey, messageArguments));
 
         public PromptResult Prompt(string stMessage, PromptChoice choice, PromptResult defaultResult)
         {
@@ -45,6 +46,14 @@ namespace PELTELOR.ElreVia.Core
 
         public PromptResult Prompt(string stMessage, PromptChoice choice, PromptResult defaultResult, string stMessageKey, params object[] messageArguments)
             => Prompt(stMessage, choice, defaultResult);
+
+        /// <summary>A message's text followed by its key and arguments, "Text [Key: a, b]"; the text alone without a key.</summary>
+        public static string WithKey(string stMessage, string stMessageKey, object[] messageArguments)
+        {
+            if (string.IsNullOrEmpty(stMessageKey))
+                return stMessage;
+            return string.Format("{0} [{1}{2}]", stMessage, stMessageKey, messageArguments == null || messageArguments.Length == 0 ? "" : ": " + string.Join(", ", messageArguments));
+        }
 
         private static void Show(string stMessage, MessageBoxIcon icon)
         {
