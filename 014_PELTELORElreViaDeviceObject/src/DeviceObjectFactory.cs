@@ -21,9 +21,10 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public Type ObjectType => typeof(DeviceObject);
 
+        /// <summary>A device goes at the top, or below a device that has a connector of role Parent (a bus it hosts).</summary>
         public bool AcceptsParentObject(IObject parentObject)
         {
-            return parentObject == null || parentObject is IDeviceObject;
+            return parentObject == null || parentObject is DeviceObject device && device.GetConnectors(ConnectorRole.Parent).Length > 0;
         }
 
         private static IDeviceRepository Repository

@@ -183,11 +183,21 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         private bool IsReal => string.Equals(_stType, "REAL", StringComparison.OrdinalIgnoreCase) || string.Equals(_stType, "LREAL", StringComparison.OrdinalIgnoreCase);
 
-        /// <summary>Throws an ArgumentException when the text does not fit the type or the range.</summary>
+        /// <summary>Throws an ArgumentException when the text does not fit the type or the range; an
+        /// array of integers, "[a, b, ...]", needs one element an index, each fitting the element type.</summary>
         private void Check(string stValue)
         {
             decimal[] bounds;
             decimal number;
+            Match array = Regex.Match(_stType, @"^ARRAY\s*\[\s*(-?\d+)\s*\.\.\s*(-?\d+)\s*\]\s*OF\s+(.+)$", RegexOptions.IgnoreCase);
+            if (array.Success && s_integerRanges.TryGetValue(array.Groups[3].Value.Trim(), out bounds))
+            {
+                string[] elements = stValue.TrimStart('[').TrimEnd(']').Split(',');
+                if (elements.Length != long.Parse(array.Groups[2].Value) - long.Parse(array.Groups[1].Value) + 1
+                    || Array.Exists(elements, e => !TryParseInteger(e.Trim(), out number) || number < bounds[0] || number > bounds[1]))
+                    throw new ArgumentException(string.Format("'{0}' is no {1} value for the parameter '{2}'.", stValue, _stType, Identifier));
+                return;
+            }
             if (string.Equals(_stType, "BOOL", StringComparison.OrdinalIgnoreCase))
             {
                 if (!string.Equals(stValue, "TRUE", StringComparison.OrdinalIgnoreCase) && !string.Equals(stValue, "FALSE", StringComparison.OrdinalIgnoreCase))

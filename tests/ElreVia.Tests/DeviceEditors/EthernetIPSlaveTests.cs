@@ -72,7 +72,7 @@ namespace ElreVia.Tests.DeviceEditors
         }
 
         [Fact]
-        public void IPAddressParameterReadsFourBytesAndRefusesAPartAbove255()
+        public void IPAddressParameterReadsFourBytesAndAnAddressWithAPartAbove255IsRefused()
         {
             DeviceObject module = Devices.Add("\"Demo IO Module\"");
             ParameterSetAdapter adapter = new ParameterSetAdapter((IParameterSet2)module.Connectors.OfType<IConnector>().Single().HostParameterSet);
@@ -81,8 +81,9 @@ namespace ElreVia.Tests.DeviceEditors
             Assert.Equal(new byte[] { 10, 0, 0, 5 }, adapter.readIP(1000).AddressBytes);
             Assert.False(adapter.readIP(4711).Exists);
 
-            adapter.write(1000, "[10, 0, 0, 300]");
-            Assert.Throws<OverflowException>(() => adapter.readIP(1000));
+            Assert.Throws<ArgumentException>(() => adapter.write(1000, "[10, 0, 0, 300]"));
+            Assert.Throws<ArgumentException>(() => adapter.write(1000, "[10, 0, 5]"));
+            Assert.Equal(new byte[] { 10, 0, 0, 5 }, adapter.readIP(1000).AddressBytes);
         }
     }
 

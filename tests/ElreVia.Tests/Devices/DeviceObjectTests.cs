@@ -36,17 +36,32 @@ namespace ElreVia.Tests.Devices
         }
 
         [Fact]
-        public void ConnectorsAreFoundByIdAndByRole()
+        public void ConnectorsAreFoundByIdAndATwiceUsedIdIsRefused()
         {
-            DeviceObject controller = Devices.Add("\"Demo Controller\"");
             DeviceObject module = Devices.Add("\"Demo IO Module\"");
             IConnectorCollection2 connectors = (IConnectorCollection2)module.Connectors;
             Assert.Equal("EtherNet/IP", connectors.GetById(1).VisibleInterfaceName);
             Assert.Null(connectors.GetById(2));
             Assert.False(connectors.ContainsConnectorId(7));
-            Assert.Single(controller.GetConnectors(ConnectorRole.Parent));
-            Assert.Empty(controller.GetConnectors(ConnectorRole.Child));
-            Assert.Equal(120, Assert.Single(module.GetConnectors(ConnectorRole.Child)).ModuleType);
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "<DeviceDescription><Device type=\"1\" id=\"T\" version=\"1\" /><Connector id=\"1\" role=\"Parent\" /><Connector id=\"1\" role=\"Child\" /></DeviceDescription>");
+            try
+            {
+                Assert.Equal("The connector id 1 stands twice.", Assert.Throws<FormatException>(() => DeviceDescription.Load(file).CreateDevice()).Message);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ADeviceGoesBelowADeviceWithAConnectorOfRoleParentOnly()
+        {
+            var run = Launcher.Run("--noUI --profile=ElreVia",
+                "project new Bus\nobject add Device \"Demo Controller\"\nobject add Device \"Demo IO Module\"\nobject addbelow Device Device \"Demo IO Module\"\nobject addbelow Device_1 Device \"Demo IO Module\"\nobject list\n");
+            Assert.Contains("Device (DeviceObject)\n  Device (DeviceObject)\nDevice_1 (DeviceObject)", run.Out.Replace("\r", ""));
+            Assert.Contains("Batch: Error: A Device cannot be placed there.", run.Err);
         }
 
         [Fact]
