@@ -1,4 +1,4 @@
-// Stand-in for the IDE platform: the device repository. At start it reads the device descriptions
+// Stand-in for the IDE platform: the device repository. On first use it reads the device descriptions
 // (*.xml) of the folder Devices beside the launcher; a file that is no description is reported as a
 // warning and skipped.
 using System;
@@ -17,27 +17,39 @@ namespace PELTELOR.ElreVia.DeviceRepository
     [SystemInterface("PELTELOR.ElreVia.DeviceObject.IDeviceRepository")]
     public class DeviceRepository : IDeviceRepository
     {
-        private readonly List<DeviceDescription> _devices = new List<DeviceDescription>();
+        private List<DeviceDescription> _devices;
 
         public DeviceRepository()
         {
-            RepositorySource source = new RepositorySource("Devices", Path.Combine(ComponentManager.Singleton.RootFolder, "Devices"));
-            Sources = new List<IRepositorySource> { source };
-            if (!Directory.Exists(source.Folder))
-                return;
-            foreach (string stFile in Directory.GetFiles(source.Folder, "*.xml").OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
+            Sources = new List<IRepositorySource> { new RepositorySource("Devices", Path.Combine(ComponentManager.Singleton.RootFolder, "Devices")) };
+        }
+
+        /// <summary>The descriptions, read on first use, when the message storage and its listeners are there to take the warnings.</summary>
+        private List<DeviceDescription> Devices
+        {
+            get
             {
-                try
+                if (_devices != null)
+                    return _devices;
+                _devices = new List<DeviceDescription>();
+                string stFolder = ((RepositorySource)Sources[0]).Folder;
+                if (!Directory.Exists(stFolder))
+                    return _devices;
+                foreach (string stFile in Directory.GetFiles(stFolder, "*.xml").OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
                 {
-                    DeviceDescription description = DeviceDescription.Load(stFile);
-                    if (GetDevice(description.DeviceIdentification) != null)
-                        throw new FormatException(Path.GetFileName(stFile) + ": the device " + description.DeviceIdentification + " is installed already.");
-                    _devices.Add(description);
+                    try
+                    {
+                        DeviceDescription description = DeviceDescription.Load(stFile);
+                        if (GetDevice(description.DeviceIdentification) != null)
+                            throw new FormatException(Path.GetFileName(stFile) + ": the device " + description.DeviceIdentification + " is installed already.");
+                        _devices.Add(description);
+                    }
+                    catch (FormatException e)
+                    {
+                        SystemInstances.MessageStorage?.AddMessage(BatchMessageCategory.Instance, new Message(e.Message, Severity.Warning));
+                    }
                 }
-                catch (FormatException e)
-                {
-                    SystemInstances.MessageStorage?.AddMessage(BatchMessageCategory.Instance, new Message(e.Message, Severity.Warning));
-                }
+                return _devices;
             }
         }
 
@@ -50,12 +62,12 @@ namespace PELTELOR.ElreVia.DeviceRepository
 
         public IDeviceDescription GetDevice(IDeviceIdentification identification)
         {
-            return _devices.FirstOrDefault(d => d.DeviceIdentification.Equals(identification));
+            return Devices.FirstOrDefault(d => d.DeviceIdentification.Equals(identification));
         }
 
         public IDeviceDescription[] GetAllDevices()
         {
-            return _devices.ToArray<IDeviceDescription>();
+            return Devices.ToArray<IDeviceDescription>();
         }
 
         /// <summary>Installs the description in memory; a device that is installed already is refused.</summary>
@@ -64,7 +76,7 @@ namespace PELTELOR.ElreVia.DeviceRepository
             DeviceDescription description = DeviceDescription.Load(stream, stPath);
             if (GetDevice(description.DeviceIdentification) != null)
                 throw new InvalidOperationException("The device " + description.DeviceIdentification + " is installed already.");
-            _devices.Add(description);
+            Devices.Add(description);
             DescriptionInstalled?.Invoke(this, new DeviceRepositoryEventArgs(source, description.DeviceIdentification));
             return description.DeviceIdentification;
         }

@@ -23,6 +23,23 @@ namespace ElreVia.Tests.Devices
         }
 
         [Fact]
+        public void TwiceInstalledDescriptionIsReportedWhenTheRepositoryIsFirstUsed()
+        {
+            string copy = System.IO.Path.Combine(Launcher.BinFolder, "Devices", "zzDemoControllerCopy.xml");
+            System.IO.File.Copy(System.IO.Path.Combine(Launcher.BinFolder, "Devices", "DemoController.xml"), copy);
+            try
+            {
+                var run = Launcher.Run("--noUI --profile=ElreVia", "project new Plant\nobject add Device \"Demo Controller\"\n");
+                Assert.Contains("Added 'Device'.", run.Out);
+                Assert.Contains("Batch: Warning: zzDemoControllerCopy.xml: the device 4096 0EA1 1001 1.0.0.0 is installed already.", run.Err);
+            }
+            finally
+            {
+                System.IO.File.Delete(copy);
+            }
+        }
+
+        [Fact]
         public void TargetSettingsKeepsTheSameRepository()
         {
             Host.Start();
