@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.Diagnostics;
 using System.Text;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.CodePPC
+namespace PELTELOR.ElreVia.CodePPC
 {
 	/// <summary>
 	/// A normal instruction entry

@@ -17,7 +17,7 @@ namespace ElreVia.Tests.CodeGenerators
         private const string Callee = "FUNCTION Scale\nVAR_INPUT n : DINT; END_VAR\nVAR r : DINT; END_VAR\nr := n * 3 + 7;\nEND_FUNCTION\n";
 
         /// <summary>Builds the project text and gives what the build printed.</summary>
-        private static string Build(string stProject)
+        internal static string Build(string stProject)
         {
             string stFile = Path.GetTempFileName();
             File.WriteAllText(stFile, stProject);

@@ -21,6 +21,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         private static readonly Dictionary<string, Guid> s_backEnds = new Dictionary<string, Guid>(StringComparer.OrdinalIgnoreCase)
         {
             { "ARM64", new Guid("{A371AE3C-17DA-4847-AE8B-E9EC561C936C}") },
+            { "PPC", new Guid("{7D2B5E90-3C41-4A86-9F17-B05C62E4A3D8}") },
         };
 
         private const uint CodeAreaStart = 0x10000;
@@ -74,7 +75,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
             return _adapter.Errors.Count == 0;
         }
 
-        /// <summary>The listing of the built POUs: address, size, relocations and disassembly.</summary>
+        /// <summary>The listing of the built POUs: address, size, relocations, disassembly and the code bytes.</summary>
         public string Listing()
         {
             StringBuilder sb = new StringBuilder();
@@ -84,6 +85,9 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
                 foreach (KeyValuePair<int, int> rel in pou.Code.Relocations.Relocations)
                     sb.AppendFormat(", relocation area {0} at +{1:X}", rel.Key, rel.Value);
                 sb.Append('\n').Append(pou.Code.Disassemble(pou.CodeAddress));
+                // The bytes as written, in the byte order of the target, 16 a line.
+                for (int i = 0; i < pou.Code.Code.Length; i += 16)
+                    sb.AppendFormat(";code {0:X8}  {1}\n", pou.CodeAddress + i, BitConverter.ToString(pou.Code.Code, i, Math.Min(16, pou.Code.Code.Length - i)).Replace('-', ' '));
             }
             return sb.ToString();
         }
