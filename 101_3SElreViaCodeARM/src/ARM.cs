@@ -1,10 +1,9 @@
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Core.Core;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
 
-namespace _3S.ElreVia.CodeARM
+namespace PELTELOR.ElreVia.CodeARM
 {
 	#region Codegenerator
 

@@ -22,6 +22,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         {
             { "ARM64", new Guid("{A371AE3C-17DA-4847-AE8B-E9EC561C936C}") },
             { "PPC", new Guid("{7D2B5E90-3C41-4A86-9F17-B05C62E4A3D8}") },
+            { "ARM", new Guid("{3A6F0C1D-92E4-4B57-8D3A-61C7E2B950F4}") },
         };
 
         private const uint CodeAreaStart = 0x10000;

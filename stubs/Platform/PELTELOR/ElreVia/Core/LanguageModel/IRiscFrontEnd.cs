@@ -5,5 +5,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         IRegisterManager3 CreateDefaultRegisterManager();
         IRiscCompiledCode CreateDefaultCompiledCode();
+        void CodeStringCompare(Operator op, TypeClass tc, IRegister reg1, IRegister reg2, ref IRegister regDest);
+        void CodeMinMax(Operator op, TypeClass tc, IRegister reg1, IRegister reg2);
     }
 }

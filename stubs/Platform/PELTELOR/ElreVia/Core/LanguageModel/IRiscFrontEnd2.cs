@@ -5,7 +5,5 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         void CodeMemcopy(IRegister regSrc, IRegister regDest, uint uiCount);
         void CodeStringCopy(IRegister regSrc, IRegister regDest, uint uiSize, TypeClass tc);
-        void CodeStringCompare(Operator op, TypeClass tc, IRegister reg1, IRegister reg2, ref IRegister regDest);
-        void CodeMinMax(Operator op, TypeClass tc, IRegister reg1, IRegister reg2);
     }
 }
