@@ -12,6 +12,8 @@ namespace PELTELOR.ElreVia.CodeARM
 	public class InstructionEntry : IRiscCompiledCodeEntry
 	{
 		private int m_iArea = -1;
+		/// <summary>The distance of a branch to its label, once resolved.</summary>
+		private int? m_nDistance;
 
 		public InstructionEntry(uint uiInstruction)
 		{
@@ -63,10 +65,13 @@ namespace PELTELOR.ElreVia.CodeARM
 				rl.AddRelocation(m_iArea, nCurrentOffset);
 		}
 
-		/// <summary>A branch goes on to its target as well, unless it is taken always.</summary>
+		/// <summary>A branch goes on to its target, and to the next word unless it is taken always.</summary>
 		public void AddBreakpointSuccessors(int nCurrentOffset, IRiscCompiledCode rcc)
 		{
-			Breakpoint.AddAssemblySuccessor(nCurrentOffset + 4);
+			if (m_nDistance == null || (Instruction >> 28) != ARM.SA_COP_AL)
+				Breakpoint.AddAssemblySuccessor(nCurrentOffset + 4);
+			if (m_nDistance != null)
+				Breakpoint.AddAssemblySuccessor(nCurrentOffset + 4 + m_nDistance.Value);
 		}
 
 		/// <summary>
@@ -76,6 +81,7 @@ namespace PELTELOR.ElreVia.CodeARM
 		public bool ResolveLabel(int nDistance, string stLabel, IRiscBackEnd BackEnd)
 		{
 			BackEnd.Assert(nDistance % 4 == 0, "Jump to unaligned address");
+			m_nDistance = nDistance;
 			Instruction = (Instruction & 0xFF000000) | ((uint)((nDistance - 4) >> 2) & 0x00FFFFFF);
 			return true;
 		}
