@@ -10,7 +10,6 @@ using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.LibManObject;
 using PELTELOR.ElreVia.POUObject;
 
 /// <summary>

@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace PELTELOR.ElreVia.LanguageModelUtilities
@@ -13,6 +16,13 @@ namespace PELTELOR.ElreVia.LanguageModelUtilities
             IPrecompileScope5 scope = new PrecompileScope(context, signature);
             foreach (VariableExpression variable in parsed.Variables)
                 visitor.visit(variable, AccessFlag.Read, scope);
+        }
+
+        /// <summary>The evaluation context of the application, seen from the scope object (Guid.Empty: the globals only).</summary>
+        public IEvaluationContext2 CreateContext(Guid applicationGuid, Guid scopeGuid)
+        {
+            IProject project = SystemInstances.Engine.Projects.Projects.FirstOrDefault(p => SystemInstances.ObjectMgr.ExistsObject(p.Handle, applicationGuid));
+            return new EvaluationContext2(project?.Handle ?? -1, applicationGuid, scopeGuid);
         }
     }
 }

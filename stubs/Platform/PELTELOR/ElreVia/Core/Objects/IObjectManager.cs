@@ -18,6 +18,9 @@ namespace PELTELOR.ElreVia.Core.Objects
         /// <summary>The guids of all objects of the project, parents before their children.</summary>
         Guid[] GetAllObjects(int nProjectHandle);
 
+        /// <summary>The guids of the objects of the project that have this name, ignoring case.</summary>
+        Guid[] GetAllObjects(int nProjectHandle, string stObjectName);
+
         IMetaObjectStub GetMetaObjectStub(int nProjectHandle, Guid objectGuid);
 
         IMetaObject GetObjectToRead(int nProjectHandle, Guid objectGuid);

@@ -103,6 +103,11 @@ namespace PELTELOR.ElreVia.Core.Objects
             return all.ToArray();
         }
 
+        public Guid[] GetAllObjects(int nProjectHandle, string stObjectName)
+        {
+            return GetAllObjects(nProjectHandle).Where(g => string.Equals(Get(nProjectHandle, g).Name, stObjectName, StringComparison.OrdinalIgnoreCase)).ToArray();
+        }
+
         public IMetaObjectStub GetMetaObjectStub(int nProjectHandle, Guid objectGuid)
         {
             return Get(nProjectHandle, objectGuid);

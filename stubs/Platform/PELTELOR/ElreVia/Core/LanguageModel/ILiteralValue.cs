@@ -1,0 +1,9 @@
+// Stand-in for the IDE platform: a literal value of the IEC compiler (the result of a constant evaluation).
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface ILiteralValue
+    {
+        /// <summary>The value as a signed 64-bit integer.</summary>
+        long SignedLong { get; }
+    }
+}
