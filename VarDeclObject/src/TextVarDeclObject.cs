@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.VarDeclObject
 
         public string GetDeclarationSnippet() => TextDocument.Text;
 
-        internal static string SectionKeyword(VarDeclarationScope scope)
+        public static string SectionKeyword(VarDeclarationScope scope)
         {
             switch (scope)
             {

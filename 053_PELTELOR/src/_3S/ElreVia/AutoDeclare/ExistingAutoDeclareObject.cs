@@ -4,7 +4,6 @@ using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.Core.Log;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.VarDeclObject;
@@ -12,7 +11,6 @@ using System.Windows.Forms;
 using PELTELOR.ElreVia.MethodObject;
 using PELTELOR.ElreVia.GVLObject;
 using PELTELOR.ElreVia.Core.Pou;
-using PELTELOR.ElreVia.Core.ObjectManager;
 using PELTELOR.ElreVia.PropertyObject;
 using PELTELOR.ElreVia.POUObject;
 using PELTELOR.ElreVia.Utilities;
@@ -24,8 +22,6 @@ using PELTELOR.ElreVia.ActionObject;
 using PELTELOR.ElreVia.TransitionObject;
 using PELTELOR.ElreVia.Core.Commands;
 using System.Reflection;
-using PELTELOR.ElreVia.IECTextEditor;
-using PELTELOR.ElreVia.Utilities.Messaging;
 using PELTELOR.ElreVia.Controls.AdvancedTypeDialog;
 using System.Drawing;
 
@@ -591,6 +587,25 @@ namespace PELTELOR.ElreVia.AutoDeclare
     [TypeGuid("{F05E594C-121E-47EF-B770-E30C0D6F8A5E}")]
     public class AutoDeclareSmartTagProvider : ISmartTagsProvider
     {
+        /// <summary>
+        /// The auto-declare tag when the caret is in an identifier, or just behind one, that the
+        /// auto-declare command can declare; else none.
+        /// </summary>
+        public ISmartTag[] GetSmartTags(ISmartTagContext context, Control control, int nCaretOffset)
+        {
+            byte tokenId;
+            int nOffset, nLength;
+            SmartTagPosition position = SmartTagPosition.Inside;
+            if (GetControlDataViaReflection(control, nCaretOffset, out tokenId, out nOffset, out nLength) && tokenId != IDENTIFIER && nCaretOffset > 0
+                && GetControlDataViaReflection(control, nCaretOffset - 1, out tokenId, out nOffset, out nLength))
+                position = SmartTagPosition.Tail;
+            AutoDeclareCommand command = APEnvironment.Engine.CommandManager.GetCommand(AutoDeclareCommand.TypeGuid) as AutoDeclareCommand;
+            string[] arguments = position == SmartTagPosition.Tail ? command?.ConsiderAfterWordBatchArguments() : command?.CreateBatchArguments();
+            if (tokenId != IDENTIFIER || arguments == null)
+                return new ISmartTag[0];
+            return new ISmartTag[] { new AutoDeclareSmartTag(context, position, nOffset, nLength) };
+        }
+
         /// <summary>
         /// Returns true if the control is an SmartTagsAware and if the method was found using reflection.
         /// </summary>

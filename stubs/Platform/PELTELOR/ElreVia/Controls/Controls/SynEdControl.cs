@@ -4,7 +4,11 @@
 // line break is one character.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.TextDocument;
 
 namespace PELTELOR.ElreVia.Controls.Controls
@@ -30,6 +34,96 @@ namespace PELTELOR.ElreVia.Controls.Controls
             Controls.Add(_textBox);
             _textBox.TextChanged += OnTextBoxChanged;
             _textBox.Enter += (s, e) => Activated?.Invoke(this, EventArgs.Empty);
+            Activated += (s, e) => Active = this;
+            _textBox.ContextMenuStrip = new ContextMenuStrip();
+            _textBox.ContextMenuStrip.Opening += OnContextMenuOpening;
+        }
+
+        /// <summary>The control that the user went into last.</summary>
+        public static SynEdControl Active { get; private set; }
+
+        /// <summary>The editor that the smart tags of this control work for; null: the control offers none.</summary>
+        public ISmartTagContext SmartTagContext { get; set; }
+
+        /// <summary>The smart tags that the plug-ins offer at the caret.</summary>
+        public ISmartTag[] GetSmartTags()
+        {
+            if (SmartTagContext == null)
+                return new ISmartTag[0];
+            ComponentManager cm = ComponentManager.Singleton;
+            return cm.GetTypeGuids(typeof(ISmartTagsProvider)).SelectMany(g => cm.CreateInstance<ISmartTagsProvider>(g).GetSmartTags(SmartTagContext, this, CaretOffset)).ToArray();
+        }
+
+        /// <summary>The context menu of the text shows the smart tags at the caret.</summary>
+        private void OnContextMenuOpening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            ContextMenuStrip menu = _textBox.ContextMenuStrip;
+            menu.Items.Clear();
+            foreach (ISmartTag tag in GetSmartTags())
+            {
+                ISmartTag t = tag;
+                menu.Items.Add(tag.Text, null, (s, a) => t.ExecuteAction());
+            }
+            e.Cancel = menu.Items.Count == 0;
+        }
+
+        /// <summary>The token at the offset of the text (a chunk: class id, offset in the text, length); whitespace and line ends are WHITESPACE chunks.</summary>
+        public _3S.ElreVia.Controls.Controls.Chunk GetToken(int nOffset)
+        {
+            if (nOffset < 0 || nOffset > _buffer.Length)
+                return null;
+            int nLine = _buffer.FindLineByOffset(nOffset);
+            int nStart = _buffer.GetLineStartOffset(nLine);
+            for (Token token = GetToken(nLine, 0); token != null; token = token.Next)
+                if (token.Offset <= nOffset - nStart && nOffset - nStart < token.Offset + token.Length)
+                    return new _3S.ElreVia.Controls.Controls.Chunk(token.Id, nStart + token.Offset, token.Length);
+            return new _3S.ElreVia.Controls.Controls.Chunk(Token.WHITESPACE, nOffset, 0);
+        }
+
+        /// <summary>The tokens of the line from the column on, chained; offsets are those in the line. Null when there are none.</summary>
+        public Token GetToken(int nLine, int nColumn)
+        {
+            string stLine = _buffer.GetLineText(nLine);
+            Token first = null, last = null;
+            int nEnd = 0;
+            foreach (LexToken t in new Scanner(stLine).Scan(true))
+            {
+                if (t.Column > nEnd)
+                    Append(ref first, ref last, new Token(Token.WHITESPACE, nEnd, t.Column - nEnd), nColumn);
+                int nLength = t.Kind == LexTokenKind.Comment ? stLine.Length - t.Column : t.Text.Length;
+                Append(ref first, ref last, new Token(Id(t), t.Column, nLength), nColumn);
+                nEnd = t.Column + nLength;
+            }
+            if (nEnd < stLine.Length)
+                Append(ref first, ref last, new Token(Token.WHITESPACE, nEnd, stLine.Length - nEnd), nColumn);
+            return first;
+        }
+
+        private static void Append(ref Token first, ref Token last, Token token, int nColumn)
+        {
+            if (token.Offset + token.Length <= nColumn && token.Length > 0)
+                return;
+            if (last == null)
+                first = token;
+            else
+                last.Next = token;
+            last = token;
+        }
+
+        private static byte Id(LexToken t)
+        {
+            switch (t.Kind)
+            {
+                case LexTokenKind.Identifier:
+                    return new[] { "AND", "OR", "XOR", "NOT", "MOD" }.Any(o => t.Is(o)) ? AbstractTokenMarker.OPERATOR
+                        : t.Is("TRUE") || t.Is("FALSE") ? AbstractTokenMarker.BOOLEAN : AbstractTokenMarker.IDENTIFIER;
+                case LexTokenKind.Number: return t.Text.Contains("#") && !char.IsDigit(t.Text[0]) ? AbstractTokenMarker.DURATION : t.Text.Contains(".") ? AbstractTokenMarker.REAL : AbstractTokenMarker.INTEGER;
+                case LexTokenKind.String: return t.Text.StartsWith("\"") ? AbstractTokenMarker.DOUBLE_BYTE_STRING : AbstractTokenMarker.SINGLE_BYTE_STRING;
+                case LexTokenKind.Comment: return AbstractTokenMarker.COMMENT;
+                case LexTokenKind.Pragma: return AbstractTokenMarker.PRAGMA;
+                case LexTokenKind.Address: return AbstractTokenMarker.DIRECT_VARIABLE;
+                default: return AbstractTokenMarker.OPERATOR;
+            }
         }
 
         /// <summary>The user went into the control (or the caret was put there).</summary>

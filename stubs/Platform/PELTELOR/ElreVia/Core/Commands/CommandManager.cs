@@ -9,7 +9,7 @@ using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.Core.Commands
 {
-    public class CommandManager : ICommandManager7
+    public class CommandManager : ICommandManager7, ICommandManager3
     {
         private readonly Dictionary<Guid, ICommand> _commands = new Dictionary<Guid, ICommand>();
 
@@ -59,6 +59,21 @@ namespace PELTELOR.ElreVia.Core.Commands
                 if (!args.MessageSuppressed)
                     SystemInstances.MessageService?.Error(e.Message);
             }
+        }
+
+        public string[] CreateStandardCommandBatchArguments(Guid commandGuid, bool bContextMenu)
+        {
+            return (GetCommand(commandGuid) as IStandardCommand)?.CreateBatchArguments();
+        }
+
+        public bool IsCommandVisible(Guid commandGuid, bool bContextMenu)
+        {
+            return GetCommand(commandGuid)?.IsVisible(bContextMenu) == true;
+        }
+
+        public bool GetCommandEnabled(Guid commandGuid)
+        {
+            return GetCommand(commandGuid)?.Enabled == true;
         }
 
         public ICommandCategory GetCategory(Guid category)

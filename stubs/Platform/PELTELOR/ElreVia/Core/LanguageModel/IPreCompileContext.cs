@@ -14,5 +14,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>What an expression names in the scope of the object's signature; empty when nothing.</summary>
         IIdentifierInfo[] GetIdentifierInfo(Guid objectGuid, string stExpression);
+
+        /// <summary>The identifiers of the text that nothing declares, seen from the POU (and its action); each once, in order.</summary>
+        IDeclarationInfo[] ParseForUnknownIdentifiers(string stContent, string stPOU, string stAction);
+
+        /// <summary>The subelements of the type (the values of an enumeration); bFailed when the type is not declared.</summary>
+        IIdentifierInfo[] FindSubelements(Guid signatureGuid, string stType, FindSubelementsFlags flags, out bool bFailed);
     }
 }

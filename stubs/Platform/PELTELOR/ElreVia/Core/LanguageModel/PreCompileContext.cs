@@ -74,6 +74,73 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return variable == null ? new IIdentifierInfo[0] : new IIdentifierInfo[] { new IdentifierInfo(signature, variable) };
         }
 
+        private static readonly HashSet<string> s_keywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        {
+            "IF", "THEN", "ELSIF", "ELSE", "END_IF", "CASE", "OF", "END_CASE", "FOR", "TO", "BY", "DO", "END_FOR", "WHILE", "END_WHILE",
+            "REPEAT", "UNTIL", "END_REPEAT", "RETURN", "EXIT", "CONTINUE", "AND", "OR", "XOR", "NOT", "MOD", "TRUE", "FALSE", "AND_THEN", "OR_ELSE",
+            "SUPER", "THIS", "ADR", "SIZEOF", "REF", "JMP",
+        };
+
+        public IDeclarationInfo[] ParseForUnknownIdentifiers(string stContent, string stPOU, string stAction)
+        {
+            Signature pou = Signatures.FirstOrDefault(s => s.POUType != Operator.TYPE && string.Equals(s.OrgName, stPOU, StringComparison.OrdinalIgnoreCase));
+            List<LexToken> tokens = new Scanner(stContent ?? string.Empty).Scan(false);
+            List<IDeclarationInfo> unknown = new List<IDeclarationInfo>();
+            for (int i = 0; i < tokens.Count; i++)
+            {
+                LexToken t = tokens[i];
+                if (t.Kind != LexTokenKind.Identifier || (i > 0 && tokens[i - 1].Is(".")) || s_keywords.Contains(t.Text)
+                    || new Scanner(t.Text).GetNext(out IToken _) == TokenType.FUNC_FUNCS_AND_ACTIONS || TypeOf(pou, t.Text) != null || IsKnownName(t.Text)
+                    || unknown.Any(d => string.Equals(d.Name, t.Text, StringComparison.OrdinalIgnoreCase)))
+                    continue;
+                unknown.Add(new DeclarationInfo(t.Text, DeriveType(pou, tokens, i)));
+            }
+            return unknown.ToArray();
+        }
+
+        /// <summary>The type of a variable of the POU (or of a block it extends) or of a global variable; null when none.</summary>
+        private IType TypeOf(Signature pou, string stName)
+        {
+            for (Signature sig = pou; sig != null; sig = sig.Extends == null ? null : Signatures.FirstOrDefault(s => string.Equals(s.OrgName, sig.Extends, StringComparison.OrdinalIgnoreCase)))
+                if (sig[stName] != null)
+                    return sig[stName].Type;
+            return Signatures.Where(s => s.POUType == Operator.VAR_GLOBAL).Select(s => s[stName]).FirstOrDefault(v => v != null)?.Type;
+        }
+
+        /// <summary>A POU, type or list name, an elementary type or an enumeration value.</summary>
+        private bool IsKnownName(string stName)
+        {
+            TypeClass tc;
+            return Signatures.Any(s => string.Equals(s.OrgName, stName, StringComparison.OrdinalIgnoreCase) || (s.GetFlag(SignatureFlag.SIG_FLAGS_ENUM) && s[stName] != null))
+                || (Enum.TryParse(stName.ToUpperInvariant(), out tc) && tc <= TypeClass.LTIME && tc != TypeClass.NONE);
+        }
+
+        /// <summary>The type of the token on the other side of ":=", "=", "<", ... (a variable or a literal), else BOOL.</summary>
+        private IType DeriveType(Signature pou, List<LexToken> tokens, int i)
+        {
+            string[] operators = { ":=", "=", "<>", "<", ">", "<=", ">=", "+", "-", "*", "/" };
+            LexToken other = i + 2 < tokens.Count && operators.Any(o => tokens[i + 1].Is(o)) ? tokens[i + 2]
+                : i >= 2 && operators.Any(o => tokens[i - 1].Is(o)) ? tokens[i - 2] : null;
+            string stType = "BOOL";
+            if (other?.Kind == LexTokenKind.Identifier && TypeOf(pou, other.Text) != null)
+                return TypeOf(pou, other.Text);
+            if (other?.Kind == LexTokenKind.Number)
+                stType = other.Text.Contains("#") && char.IsLetter(other.Text[0]) ? other.Text.Substring(0, other.Text.IndexOf('#'))
+                    : other.Text.Contains(".") ? "REAL" : "INT";
+            else if (other?.Kind == LexTokenKind.String)
+                stType = other.Text.StartsWith("\"") ? "WSTRING" : "STRING";
+            return new DeclaredType(new Scanner(stType).Scan(false));
+        }
+
+        public IIdentifierInfo[] FindSubelements(Guid signatureGuid, string stType, FindSubelementsFlags flags, out bool bFailed)
+        {
+            Signature type = Signatures.FirstOrDefault(s => s.POUType == Operator.TYPE && string.Equals(s.OrgName, stType, StringComparison.OrdinalIgnoreCase));
+            bFailed = type == null;
+            if (type == null || !type.GetFlag(SignatureFlag.SIG_FLAGS_ENUM))
+                return new IIdentifierInfo[0];
+            return type.Variables.Select(v => (IIdentifierInfo)new IdentifierInfo(type, v)).ToArray();
+        }
+
         public void CalculateVariableSizes(List<ISignature> signatures, List<IVariable> variables, ref List<int> sizes)
         {
             if (sizes == null)
