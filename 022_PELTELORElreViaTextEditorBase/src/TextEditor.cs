@@ -66,6 +66,7 @@ namespace PELTELOR.ElreVia.TextEditorBase
                 control.ContentRemoved += (s, e) => Save(true);
                 control.Activated += (s, e) => FocusedControl = control;
                 _controls[i] = control;
+                TextControlCreated(control, i);
                 if (split == null)
                     Controls.Add(control);
                 else
@@ -74,6 +75,11 @@ namespace PELTELOR.ElreVia.TextEditorBase
             if (split != null)
                 Controls.Add(split);
             FocusedControl = _controls.Length > 0 ? _controls[_controls.Length - 1] : null;
+        }
+
+        /// <summary>Tells a derived editor of each text control made for the object (n: the number of its text, 0 the declaration).</summary>
+        protected virtual void TextControlCreated(SynEdControl control, int n)
+        {
         }
 
         /// <summary>A change made elsewhere (a rename, another editor) is shown.</summary>

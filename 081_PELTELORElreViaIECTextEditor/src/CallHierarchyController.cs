@@ -8,7 +8,6 @@ using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.LanguageModelUtilities;
-using PELTELOR.ElreVia.ProjectLocalization;
 using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.VarDeclObject;
 

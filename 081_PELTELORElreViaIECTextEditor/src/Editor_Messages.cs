@@ -330,11 +330,10 @@ namespace PELTELOR.ElreVia.IECTextEditor
 	{
 		#region Private members
 		/// <summary>
-		/// True for every severity except the info kinds, so Create returns null for warnings and
-		/// errors as well.
+		/// True for the info kinds, which get no indication; warnings and errors do.
 		/// </summary>
 		private static readonly Predicate<IMessage> _declineMessagePredicate = 
-			p => p.Severity != Severity.Info && p.Severity != Severity.VerboseInfo && p.Severity != Severity.PreInfo;
+			p => p.Severity == Severity.Info || p.Severity == Severity.VerboseInfo || p.Severity == Severity.PreInfo;
 		#endregion
 
 		#region Properties

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 
+using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.LanguageModelUtilities;
 
 namespace PELTELOR.ElreVia.IECTextEditor

@@ -40,6 +40,43 @@ namespace PELTELOR.ElreVia.MessageStorage
             MessageAdded?.Invoke(category, message);
         }
 
+        public event EventHandler<MessagesRemovedEventArgs> MessagesRemoved;
+
+        public event MessagesClearedEventHandler MessagesCleared;
+
+        public IMessageCategory[] Categories
+        {
+            get
+            {
+                lock (_messages)
+                {
+                    IMessageCategory[] result = new IMessageCategory[_categories.Count];
+                    for (int i = 0; i < result.Length; i++)
+                        result[i] = _categories[i];
+                    return result;
+                }
+            }
+        }
+
+        public void RemoveMessages(IMessageCategory category, Predicate<IMessage> match)
+        {
+            lock (_messages)
+            {
+                MessageCollection messages = _messages[GetGuid(category)];
+                for (int i = messages == null ? -1 : messages.Count - 1; i >= 0; i--)
+                    if (match(messages[i]))
+                        messages.RemoveAt(i);
+            }
+            MessagesRemoved?.Invoke(this, new MessagesRemovedEventArgs(category, match));
+        }
+
+        public void ClearMessages(IMessageCategory category)
+        {
+            lock (_messages)
+                _messages[GetGuid(category)]?.Clear();
+            MessagesCleared?.Invoke(category);
+        }
+
         public IMessage[] GetMessages(IMessageCategory category)
         {
             lock (_messages)

@@ -1,3 +1,4 @@
+using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.TextDocument;
@@ -10,6 +11,12 @@ namespace PELTELOR.ElreVia.STEditor
         protected override ITextDocument[] GetTextDocuments(IObject obj)
         {
             return ((ILanguageModelProvider)obj).GetSourceDocuments();
+        }
+
+        /// <summary>Each text is edited by an IEC text editor: the declaration, then the implementation.</summary>
+        protected override void TextControlCreated(SynEdControl control, int n)
+        {
+            new IECTextEditor.IECTextEditor(control, ProjectHandle, ObjectGuid, n == 0);
         }
     }
 }

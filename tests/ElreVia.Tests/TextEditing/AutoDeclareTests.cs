@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Controls.AdvancedTypeDialog;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using Xunit;
 
@@ -82,6 +84,31 @@ namespace ElreVia.Tests.TextEditing
             }
             string stNew = Ide.Messages.Last().Split('\'')[3];
             Assert.Equal("VAR_GLOBAL\n\tnCount : ARRAY [1..3] OF INT := [1, 2, 3];\nEND_VAR", Ide.Text(stApp + "/" + stNew, 0));
+        }
+
+        [Fact]
+        public void TheSmartTagStandsAtAnUnknownIdentifierAndOpensTheDialog()
+        {
+            string stApp = Build();
+            string stPrg = stApp + "/" + stApp + "_Prg";
+            Ide.Start(true);
+            try
+            {
+                Host.Batch("editor open " + stPrg);
+                Host.Batch("editor caret 1 1 1");
+                Assert.Empty(SynEdControl.Active.GetSmartTags());
+                Host.Batch("editor caret 1 2 10");
+                ISmartTag tag = Assert.Single(SynEdControl.Active.GetSmartTags());
+                Assert.Equal(SmartTagPosition.Tail, tag.Position);
+                Assert.Equal("Auto Declare...", tag.Text);
+                WhenShown<Form>(dialog => ((TextBox)dialog.Controls.Find("Type", true)[0]).Text = "WORD", DialogResult.OK);
+                Host.Batch("editor smarttag 1");
+            }
+            finally
+            {
+                Ide.CloseWindow();
+            }
+            Assert.Contains("\tbStart : WORD;", Ide.Text(stPrg, 0));
         }
 
         [Fact]

@@ -32,6 +32,8 @@ namespace PELTELOR.ElreVia.Core
 
         public Resources.IResourceManager ResourceManager { get; } = new Resources.ResourceManager();
 
+        public Views.IEditorManager EditorManager { get; } = new Views.EditorManager();
+
         public ICommandLineManager CommandLineManager => _commandLineManager;
 
         public IOEMCustomization OEMCustomization { get; } = new OEMCustomization();

@@ -19,6 +19,9 @@ namespace PELTELOR.ElreVia.Core
 
         Resources.IResourceManager ResourceManager { get; }
 
+        /// <summary>The open editors.</summary>
+        Views.IEditorManager EditorManager { get; }
+
         object InvokeInPrimaryThread(Delegate method, object[] arguments, bool bAsynchronous);
 
         void Shutdown();

@@ -39,6 +39,29 @@ namespace PELTELOR.ElreVia.TextDocument
 
         public event EventHandler Changed;
 
+        private int _nCompoundDepth;
+        private bool _bChangedInCompound;
+
+        private void OnChanged()
+        {
+            if (_nCompoundDepth > 0)
+                _bChangedInCompound = true;
+            else
+                Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Changes up to the matching EndCompoundAction are one change: Changed is told once, at the end.</summary>
+        public void BeginCompoundAction() => _nCompoundDepth++;
+
+        public void EndCompoundAction()
+        {
+            if (--_nCompoundDepth == 0 && _bChangedInCompound)
+            {
+                _bChangedInCompound = false;
+                Changed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
         public void SetUniqueIdGenerator(IUniqueIdGenerator idGen)
         {
             _idGen = idGen;
@@ -93,7 +116,7 @@ namespace PELTELOR.ElreVia.TextDocument
                 _ids.Insert(nLine + i, _idGen.GetNext());
                 _tags.Insert(nLine + i, null);
             }
-            Changed?.Invoke(this, EventArgs.Empty);
+            OnChanged();
         }
 
         public void Remove(int nOffset, int nLength)
@@ -107,7 +130,7 @@ namespace PELTELOR.ElreVia.TextDocument
             _lines.RemoveRange(nFirst + 1, nCount);
             _ids.RemoveRange(nFirst + 1, nCount);
             _tags.RemoveRange(nFirst + 1, nCount);
-            Changed?.Invoke(this, EventArgs.Empty);
+            OnChanged();
         }
 
         public void AppendEmptyLine(long nLineId)
@@ -130,7 +153,7 @@ namespace PELTELOR.ElreVia.TextDocument
                 _ids.RemoveRange(parts.Length, _ids.Count - parts.Length);
                 _tags.Clear();
                 _tags.AddRange(new IArchivable[parts.Length]);
-                Changed?.Invoke(this, EventArgs.Empty);
+                OnChanged();
             }
         }
 

@@ -29,14 +29,83 @@ namespace PELTELOR.ElreVia.Controls.Controls
         private string _stShown = string.Empty;
         private bool _bUpdating;
 
+        private readonly Panel _margin = new Panel { Dock = DockStyle.Left, Width = 14, BackColor = SystemColors.Control };
+        private readonly ToolTip _toolTip = new ToolTip();
+
         public SynEdControl()
         {
             Controls.Add(_textBox);
+            Controls.Add(_margin);
+            _margin.Paint += OnMarginPaint;
+            _margin.MouseMove += (s, e) => _toolTip.SetToolTip(_margin, MarginProvider?.Invoke(LineAtY(e.Y)) ?? string.Empty);
+            _textBox.Invalidated += (s, e) => _margin.Invalidate();
+            _textBox.MouseMove += OnTextMouseMove;
+            _textBox.KeyUp += OnTextKeyUp;
             _textBox.TextChanged += OnTextBoxChanged;
             _textBox.Enter += (s, e) => Activated?.Invoke(this, EventArgs.Empty);
             Activated += (s, e) => Active = this;
             _textBox.ContextMenuStrip = new ContextMenuStrip();
             _textBox.ContextMenuStrip.Opening += OnContextMenuOpening;
+        }
+
+        /// <summary>The quick tip at an offset of the text (shown when the mouse rests there); null: none.</summary>
+        public Func<int, string> QuickTipProvider { get; set; }
+
+        /// <summary>The IntelliSense entries at the caret (shown on "(" and Ctrl+Space); null or empty: none.</summary>
+        public Func<int, IntelliSenseItem[]> IntelliSenseProvider { get; set; }
+
+        /// <summary>The mark of a line in the margin (its text; null: no mark).</summary>
+        public Func<int, string> MarginProvider { get; set; }
+
+        /// <summary>What prints the text (File > Print); null: the text cannot be printed.</summary>
+        public Func<Core.Printing.IPrintPainter> PrintPainterProvider { get; set; }
+
+        /// <summary>The line whose top the y of the text area lies in.</summary>
+        private int LineAtY(int y)
+        {
+            for (int i = _buffer.LineCount - 1; i > 0; i--)
+                if (_textBox.GetPositionFromCharIndex(ToBox(_buffer.GetLineStartOffset(i))).Y <= y)
+                    return i;
+            return 0;
+        }
+
+        private void OnMarginPaint(object sender, PaintEventArgs e)
+        {
+            if (MarginProvider == null)
+                return;
+            int nHeight = _textBox.Font.Height;
+            for (int i = 0; i < _buffer.LineCount; i++)
+                if (MarginProvider(i) != null)
+                {
+                    int y = _textBox.GetPositionFromCharIndex(ToBox(_buffer.GetLineStartOffset(i))).Y;
+                    e.Graphics.FillRectangle(Brushes.Red, 2, y + 2, _margin.Width - 4, nHeight - 4);
+                }
+        }
+
+        private int _nLastTipOffset = -1;
+
+        private void OnTextMouseMove(object sender, MouseEventArgs e)
+        {
+            int nOffset = ToBuffer(_textBox.Text, _textBox.GetCharIndexFromPosition(e.Location));
+            if (nOffset == _nLastTipOffset)
+                return;
+            _nLastTipOffset = nOffset;
+            _toolTip.SetToolTip(_textBox, QuickTipProvider?.Invoke(nOffset) ?? string.Empty);
+        }
+
+        private void OnTextKeyUp(object sender, KeyEventArgs e)
+        {
+            bool bOpen = e.KeyCode == Keys.D8 && e.Shift || e.KeyCode == Keys.Space && e.Control;
+            IntelliSenseItem[] items = bOpen ? IntelliSenseProvider?.Invoke(CaretOffset) : null;
+            if (items == null || items.Length == 0)
+                return;
+            ContextMenuStrip list = new ContextMenuStrip();
+            foreach (IntelliSenseItem item in items)
+            {
+                IntelliSenseItem chosen = item;
+                list.Items.Add(item.Text, item.Image, (s, a) => InsertText(CaretOffset, chosen.Text + " := "));
+            }
+            list.Show(_textBox, _textBox.GetPositionFromCharIndex(_textBox.SelectionStart));
         }
 
         /// <summary>The control that the user went into last.</summary>

@@ -11,6 +11,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>The signature that the object declares, with the context of its application.</summary>
         ISignature FindSignature(Guid objectGuid, out IPreCompileContext preCompileContext);
 
+        /// <summary>The statement at the position of an object's text (its tokens from one ';' to the next); null when there is none.</summary>
+        IExprement FindExpressionAtSourcePosition(ISourcePosition position, WhatToFind whatToFind, out IPreCompileContext preCompileContext);
+
         IScanner CreateScanner(string stText, bool b1, bool b2, bool b3, bool b4);
 
         IParser CreateParser(IScanner scanner);

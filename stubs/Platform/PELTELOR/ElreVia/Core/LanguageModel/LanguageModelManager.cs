@@ -57,6 +57,29 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return preCompileContext.GetSignature(objectGuid);
         }
 
+        public IExprement FindExpressionAtSourcePosition(ISourcePosition position, WhatToFind whatToFind, out IPreCompileContext preCompileContext)
+        {
+            FindSignature(position.ObjectGuid, out preCompileContext);
+            PreCompileContext context = preCompileContext as PreCompileContext;
+            TextDocument.ITextDocument[] documents;
+            if (context == null || !context.Documents.TryGetValue(position.ObjectGuid, out documents))
+                return null;
+            foreach (TextDocument.ITextDocument document in documents)
+            {
+                int nLine = document.FindLineById(position.Position);
+                if (nLine < 0)
+                    continue;
+                System.Collections.Generic.List<LexToken> tokens = new Scanner(document).Scan(false);
+                int i = tokens.FindIndex(t => t.Line > nLine || (t.Line == nLine && t.Column >= position.PositionOffset));
+                if (i < 0)
+                    return null;
+                int nStart = tokens.FindLastIndex(i, t => t.Is(";")) + 1;
+                int nEnd = tokens.FindIndex(i, t => t.Is(";"));
+                return new TextExpression(tokens.GetRange(nStart, (nEnd < 0 ? tokens.Count - 1 : nEnd) - nStart + 1));
+            }
+            return null;
+        }
+
         public IScanner CreateScanner(string stText, bool b1, bool b2, bool b3, bool b4) => new Scanner(stText);
 
         public IParser CreateParser(IScanner scanner) => new Parser((Scanner)scanner);

@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                     if (At(":"))
                     {
                         _i++;
-                        List<LexToken> type = ReadUntil(false, ";");
+                        List<LexToken> type = ReadUntil(false, ";", "VAR", "VAR_INPUT", "VAR_OUTPUT", "VAR_IN_OUT", "VAR_TEMP", "VAR_STAT", "VAR_INST", "END_FUNCTION", "END_METHOD");
                         current.ReturnType = new DeclaredType(type);
                         if (op == Operator.FUNCTION || op == Operator.METHOD)
                             current.Variables.Add(new Variable(name.Text, current.ReturnType, VarFlag.Output));

@@ -89,7 +89,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             for (int i = 0; i < tokens.Count; i++)
             {
                 LexToken t = tokens[i];
-                if (t.Kind != LexTokenKind.Identifier || (i > 0 && tokens[i - 1].Is(".")) || s_keywords.Contains(t.Text)
+                bool bNamedArgument = i > 0 && (tokens[i - 1].Is("(") || tokens[i - 1].Is(",")) && i + 1 < tokens.Count && (tokens[i + 1].Is(":=") || tokens[i + 1].Is("=>"));
+                if (t.Kind != LexTokenKind.Identifier || bNamedArgument || (i > 0 && tokens[i - 1].Is(".")) || s_keywords.Contains(t.Text)
                     || new Scanner(t.Text).GetNext(out IToken _) == TokenType.FUNC_FUNCS_AND_ACTIONS || TypeOf(pou, t.Text) != null || IsKnownName(t.Text)
                     || unknown.Any(d => string.Equals(d.Name, t.Text, StringComparison.OrdinalIgnoreCase)))
                     continue;

@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 _pending = new Queue<LexToken>(Scan(false));
             if (_pending.Count == 0)
             {
-                token = new Token(TokenType.EOF, "");
+                token = new ScannerToken(TokenType.EOF, "");
                 return TokenType.EOF;
             }
             LexToken t = _pending.Dequeue();
@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 case LexTokenKind.Address: type = TokenType.Address; break;
                 default: type = t.Text == ":" ? TokenType.Colon : TokenType.Operator; break;
             }
-            token = new Token(type, t.Text);
+            token = new ScannerToken(type, t.Text);
             return type;
         }
 
@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             token = null;
             if (tokens.Count == 0 || tokens[0].Kind != LexTokenKind.Identifier || (bWhole && tokens.Count != 1))
                 return 0;
-            token = new Token(TokenType.Identifier, tokens[0].Text);
+            token = new ScannerToken(TokenType.Identifier, tokens[0].Text);
             return tokens[0].Text.Length;
         }
 

@@ -24,6 +24,37 @@ namespace PELTELOR.ElreVia.Core.Messages
             MessageAdded?.Invoke(category, message);
         }
 
+        public event System.EventHandler<MessagesRemovedEventArgs> MessagesRemoved;
+
+        public event MessagesClearedEventHandler MessagesCleared;
+
+        public IMessageCategory[] Categories
+        {
+            get
+            {
+                lock (_messages)
+                    return new List<IMessageCategory>(_messages.Keys).ToArray();
+            }
+        }
+
+        public void RemoveMessages(IMessageCategory category, System.Predicate<IMessage> match)
+        {
+            lock (_messages)
+            {
+                List<IMessage> list;
+                if (_messages.TryGetValue(category, out list))
+                    list.RemoveAll(match);
+            }
+            MessagesRemoved?.Invoke(this, new MessagesRemovedEventArgs(category, match));
+        }
+
+        public void ClearMessages(IMessageCategory category)
+        {
+            lock (_messages)
+                _messages.Remove(category);
+            MessagesCleared?.Invoke(category);
+        }
+
         public IMessage[] GetMessages(IMessageCategory category)
         {
             lock (_messages)

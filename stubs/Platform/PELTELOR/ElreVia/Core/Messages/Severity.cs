@@ -8,6 +8,9 @@ namespace PELTELOR.ElreVia.Core.Messages
         Warning,
         Information,
         Text,
-        LogInternal
+        LogInternal,
+        Info,
+        VerboseInfo,
+        PreInfo,
     }
 }

@@ -21,6 +21,7 @@ namespace PELTELOR.ElreVia.Core.Views
                 return null;
             IEditorView view = factory.Create();
             view.Editor.SetObject(nProjectHandle, objectGuid);
+            LanguageModel.PrecompileCheck.Check(nProjectHandle, objectGuid);
             return view;
         }
     }

@@ -1,9 +1,9 @@
 // Stand-in for the IDE platform: a token that the scanner hands out one by one.
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class Token : IToken
+    public class ScannerToken : IToken
     {
-        public Token(TokenType type, string stText)
+        public ScannerToken(TokenType type, string stText)
         {
             Type = type;
             Text = stText;

@@ -1,0 +1,91 @@
+// Stand-in for the IDE platform: "File > Print..." prints the text that the user is in. In the
+// window it shows the print preview; in batch ("file print FILE") it writes the pages as PNG
+// images (A4 at 100 dots per inch): FILE, then FILE with _2, _3, ... before the extension.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Printing;
+
+namespace PELTELOR.ElreVia.Core.Commands
+{
+    [TypeGuid("{4C8D2E7F-1A93-4B60-B5E2-7F0D3C9A1B64}")]
+    public class PrintCommand : IStandardCommand
+    {
+        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+
+        public string[] BatchCommand => new[] { "file", "print" };
+
+        public string Name => "Print...";
+
+        public string Description => "Prints the text that the caret is in.";
+
+        public string ToolTipText => Description;
+
+        public Icon SmallIcon => null;
+
+        public Icon LargeIcon => null;
+
+        public bool Enabled => SynEdControl.Active?.PrintPainterProvider != null;
+
+        public bool IsVisible(bool bContextMenu) => !bContextMenu;
+
+        public void AddedToUI()
+        {
+        }
+
+        public void RemovedFromUI()
+        {
+        }
+
+        public string[] CreateBatchArguments() => new string[0];
+
+        public void ExecuteBatch(string[] arguments)
+        {
+            IPrintPainter painter = SynEdControl.Active?.PrintPainterProvider?.Invoke();
+            if (painter == null)
+                throw new InvalidOperationException("The text that the caret is in cannot be printed.");
+            if (arguments.Length == 0)
+            {
+                using (System.Drawing.Printing.PrintDocument document = new System.Drawing.Printing.PrintDocument())
+                using (PrintPreviewDialog preview = new PrintPreviewDialog { Document = document })
+                {
+                    document.PrintPage += (s, e) =>
+                    {
+                        int nHeight;
+                        e.HasMorePages = painter.PrintPage(e.Graphics, e.MarginBounds, out nHeight);
+                    };
+                    preview.ShowDialog(SystemInstances.Engine.Frame?.Form);
+                }
+                return;
+            }
+            if (arguments.Length > 1)
+                throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 1);
+            List<string> files = new List<string>();
+            bool bMore = true;
+            for (int nPage = 1; bMore; nPage++)
+            {
+                string stFile = nPage == 1 ? arguments[0] : Path.Combine(Path.GetDirectoryName(Path.GetFullPath(arguments[0])), Path.GetFileNameWithoutExtension(arguments[0]) + "_" + nPage + Path.GetExtension(arguments[0]));
+                using (Bitmap page = new Bitmap(827, 1169))
+                {
+                    using (Graphics g = Graphics.FromImage(page))
+                    {
+                        g.Clear(Color.White);
+                        int nHeight;
+                        bMore = painter.PrintPage(g, new Rectangle(50, 50, 727, 1069), out nHeight);
+                        if (nHeight == 0)
+                            bMore = false;
+                    }
+                    page.Save(stFile, ImageFormat.Png);
+                }
+                files.Add(stFile);
+            }
+            SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Messages.Message("Printed " + files.Count + " page(s): " + string.Join(", ", files), Severity.Text));
+        }
+    }
+}
