@@ -4,6 +4,7 @@ using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Refactoring;
 using PELTELOR.ElreVia.SoftMotion;
 
 namespace PELTELOR.ElreVia.CAMObject
@@ -18,6 +19,8 @@ namespace PELTELOR.ElreVia.CAMObject
 		public static IObjectManager ObjectMgr => SystemInstances.ObjectMgr;
 
 		public static ILanguageModelManager LanguageModelMgr => SystemInstances.LanguageModelMgr;
+
+		public static IRefactoringService RefactoringService => (IRefactoringService)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IRefactoringService).FullName);
 
 		public static ISoftMotionPLCSettings SoftMotionPLCSettings => (ISoftMotionPLCSettings)ComponentManager.Singleton.GetSystemInstance(typeof(ISoftMotionPLCSettings).FullName);
 

@@ -1,10 +1,10 @@
 using System;
 
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Refactoring;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Refactoring;
 
-namespace _3S.ElreVia.CAMObject
+namespace PELTELOR.ElreVia.CAMObject
 {
 	[TypeGuid("{078079F7-2989-461C-B6E7-EDDDC48392E0}")]
 	public partial class ProvideCamVariableNameRefactoring : IProvideDependentRefactorings

@@ -7,5 +7,11 @@ namespace PELTELOR.ElreVia.Refactoring
     public interface ICrossRefCollection : IEnumerable<ICrossReferenceNode>
     {
         int Count { get; }
+
+        /// <summary>The operation that changes the name at the cross reference.</summary>
+        IRefactoringOperation this[ICrossReferenceNode node] { get; }
+
+        /// <summary>The cross references by their position id (ICrossReferenceNode.Position).</summary>
+        IDictionary<long, ICrossRefCollection> SplitByPositionId();
     }
 }

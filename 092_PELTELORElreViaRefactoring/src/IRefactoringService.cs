@@ -5,6 +5,8 @@ namespace PELTELOR.ElreVia.Refactoring
     {
         IRefactoringHelper Helper { get; }
 
+        RefactoringOperationFactories Factories { get; }
+
         void PerformRefactoring(IRefactoringOperation operation, object context);
     }
 }

@@ -24,24 +24,24 @@ namespace PELTELOR.ElreVia.Refactoring
             return variable;
         }
 
-        public IRefactoringRenameOperation CreateRenameSignatureOperation(Guid objectGuid, string stNewName, string stReason)
+        public IRefactoringRenameOperation CreateRenameSignatureOperation(Guid objectGuid, string stReason, string stNewName)
         {
             return new RenameSignatureOperation(Signature(objectGuid), stNewName, stReason);
         }
 
-        public IRefactoringRenameOperation CreateRenameVariableOperation(Guid objectGuid, string stVariableName, string stNewName, string stReason)
+        public IRefactoringRenameOperation CreateRenameVariableOperation(Guid objectGuid, string stVariableName, string stReason, string stNewName)
         {
             ISignature sig = Signature(objectGuid);
             return new RenameVariableOperation(sig, Variable(sig, stVariableName), stNewName, stReason);
         }
 
-        public IRefactoringRenameOperation CreateRenamePropertyOperation(Guid objectGuid, string stPropertyName, string stNewName, string stReason)
+        public IRefactoringRenameOperation CreateRenamePropertyOperation(Guid objectGuid, string stPropertyName, string stReason, string stNewName)
         {
             ISignature sig = Signature(objectGuid);
             return new RenamePropertyOperation(sig, Variable(sig, stPropertyName), stNewName, stReason);
         }
 
-        public IRefactoringRenameOperation CreateRenameLanguageModelProvidingObjectOperation(int nProjectHandle, Guid objectGuid, string stNewName, string stReason)
+        public IRefactoringRenameOperation CreateRenameLanguageModelProvidingObjectOperation(int nProjectHandle, Guid objectGuid, string stReason, string stNewName)
         {
             if (!Core.SystemInstances.ObjectMgr.ExistsObject(nProjectHandle, objectGuid))
                 throw new ArgumentException("The project has no object " + objectGuid.ToString("B") + ".");

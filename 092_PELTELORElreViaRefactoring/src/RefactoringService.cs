@@ -15,6 +15,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// finds the cross references, asks whether the references beside the declaration are renamed
     /// too (unless configured not to ask), and changes each object: through the plug-in that
     /// supports its type, else in its own texts. A renamed POU or list object gets the new name too.
+    /// The providers of dependent refactorings add what follows from the rename, performed after it.
     /// </summary>
     [TypeGuid("{9C4E2A71-3B58-4F06-8D19-E5A7C0B3F284}")]
     [SystemInterface("PELTELOR.ElreVia.Refactoring.IRefactoringService")]
@@ -22,7 +23,11 @@ namespace PELTELOR.ElreVia.Refactoring
     {
         private readonly RefactoringHelper _helper = new RefactoringHelper();
 
+        private readonly ImplementationCollection<IProvideDependentRefactorings> _dependentProviders = new ImplementationCollection<IProvideDependentRefactorings>();
+
         public IRefactoringHelper Helper => _helper;
+
+        public RefactoringOperationFactories Factories => Common.Factories;
 
         /// <summary>Asks the user for the new name; null when cancelled.</summary>
         public static Func<IRefactoringRenameOperation, string> AskNewName = op =>
@@ -51,10 +56,48 @@ namespace PELTELOR.ElreVia.Refactoring
                 if (rename.NewName == null)
                     return;
             }
+            IList<ICrossReferenceNode> references = FindReferences(rename);
+            if (references == null)
+                return;
+            List<ICrossReferenceNode> others = references.Where(r => r.AccessInfo.Access != AccessFlag.Declaration).ToList();
+            if (others.Count > 0 && Common.Configuration.AskBeforeAutomaticRename)
+            {
+                string stMessage = string.Format("Rename the {0} use(s) of '{1}' in {2} object(s) to '{3}' as well?", others.Count,
+                    ((AbstractRenameOperation)rename).QualifiedName, others.Select(r => r.AccessInfo.ObjectGuid).Distinct().Count(), rename.NewName);
+                DialogResult answer = AskAutomaticRename(stMessage);
+                if (answer == DialogResult.Cancel)
+                    return;
+                if (answer == DialogResult.No)
+                    references = references.Where(r => r.AccessInfo.Access == AccessFlag.Declaration).ToList();
+            }
+
+            // The refactorings that follow from this one (a cam renamed with its variable, ...).
+            RefactoringCollectDependingRefactoringsEventArgs args = new RefactoringCollectDependingRefactoringsEventArgs(new[] { operation });
+            foreach (IProvideDependentRefactorings provider in _dependentProviders)
+                provider.ProvideDependentRefactorings(args);
+            List<IRefactoringRenameOperation> dependents = args.Operation.Skip(1).Cast<IRefactoringRenameOperation>().ToList();
+            // An object that a dependent refactoring renames as a whole gives its declarations anew from its name.
+            HashSet<Guid> renamedObjects = new HashSet<Guid>(dependents.OfType<IRefactoringRenameObjectOperation>().Select(o => o.Signature.ObjectGuid));
+
+            Perform(rename, references, renamedObjects);
+            foreach (IRefactoringRenameOperation dependent in dependents)
+            {
+                IList<ICrossReferenceNode> dependentReferences = FindReferences(dependent);
+                if (dependentReferences != null)
+                    Perform(dependent, dependentReferences, renamedObjects);
+            }
+        }
+
+        /// <summary>
+        /// The cross references of the renamed name, declarations first; null when the name stays. A new
+        /// name that is no identifier or that is taken is refused.
+        /// </summary>
+        private static IList<ICrossReferenceNode> FindReferences(IRefactoringRenameOperation rename)
+        {
             if (!IsIdentifier(rename.NewName))
                 throw new ArgumentException("'" + rename.NewName + "' is no identifier.");
             if (string.Equals(rename.NewName, rename.OldName, StringComparison.Ordinal))
-                return;
+                return null;
 
             IPreCompileContext pcc;
             ISignature sig = Common.LMM.FindSignature(rename.Signature.ObjectGuid, out pcc);
@@ -73,36 +116,35 @@ namespace PELTELOR.ElreVia.Refactoring
             if (takenSig != null)
                 throw new UnresolvableShadowingConflictException("'" + takenSig.OrgName + "' is already declared.", xref.FindReferences(pcc, takenSig, null).FirstOrDefault());
 
-            IList<ICrossReferenceNode> references = xref.FindReferences(pcc, sig, variable);
-            List<ICrossReferenceNode> others = references.Where(r => r.AccessInfo.Access != AccessFlag.Declaration).ToList();
-            if (others.Count > 0 && Common.Configuration.AskBeforeAutomaticRename)
-            {
-                string stMessage = string.Format("Rename the {0} use(s) of '{1}' in {2} object(s) to '{3}' as well?", others.Count,
-                    ((AbstractRenameOperation)rename).QualifiedName, others.Select(r => r.AccessInfo.ObjectGuid).Distinct().Count(), rename.NewName);
-                DialogResult answer = AskAutomaticRename(stMessage);
-                if (answer == DialogResult.Cancel)
-                    return;
-                if (answer == DialogResult.No)
-                    references = references.Where(r => r.AccessInfo.Access == AccessFlag.Declaration).ToList();
-            }
+            return xref.FindReferences(pcc, sig, variable);
+        }
 
+        /// <summary>
+        /// Changes each object at the cross references: through the plug-in that supports its type, else
+        /// in its own texts; the objects that a dependent refactoring renames are left to it. A renamed
+        /// POU or list object gets the new name too.
+        /// </summary>
+        private void Perform(IRefactoringRenameOperation rename, IList<ICrossReferenceNode> references, HashSet<Guid> renamedObjects)
+        {
             _helper.CurrentRename = rename;
             try
             {
-                RefactoringExecutionPerformerEventArgs e = new RefactoringExecutionPerformerEventArgs(new[] { operation });
+                RefactoringExecutionPerformerEventArgs e = new RefactoringExecutionPerformerEventArgs(new[] { rename });
                 IObjectManager om = SystemInstances.ObjectMgr;
-                int nProject = FindProject(sig.ObjectGuid);
+                int nProject = FindProject(rename.Signature.ObjectGuid);
                 foreach (IGrouping<Guid, ICrossReferenceNode> group in references.GroupBy(r => r.AccessInfo.ObjectGuid))
                 {
+                    if (renamedObjects.Contains(group.Key))
+                        continue;
                     IMetaObject mo = om.GetObjectToModify(nProject, group.Key);
-                    ICrossRefCollection refs = new CrossRefCollection(group);
+                    ICrossRefCollection refs = new CrossRefCollection(group, rename);
                     ISupportExternalRefactoring supporter;
-                    if (_helper.FindExternalRefactoringSupporterFor(operation.GetType(), mo.Object.GetType(), om.GetMetaObjectStub(nProject, group.Key).EmbeddedObjectTypes, out supporter))
+                    if (_helper.FindExternalRefactoringSupporterFor(rename.GetType(), mo.Object.GetType(), om.GetMetaObjectStub(nProject, group.Key).EmbeddedObjectTypes, out supporter))
                     {
                         if (!supporter.Perform(e, mo, refs))
                             throw new InvalidOperationException("'" + mo.Name + "' could not be changed.");
                     }
-                    else if ((mo.Object as ISupportRefactoring)?.Supports(operation.GetType()) == true && mo.Object is ILanguageModelProvider)
+                    else if ((mo.Object as ISupportRefactoring)?.Supports(rename.GetType()) == true && mo.Object is ILanguageModelProvider)
                     {
                         foreach (PELTELOR.ElreVia.TextDocument.ITextDocument document in ((ILanguageModelProvider)mo.Object).GetSourceDocuments())
                             _helper.PerformRenameInText(refs, document, document);
@@ -111,8 +153,8 @@ namespace PELTELOR.ElreVia.Refactoring
                         throw new InvalidOperationException("Nothing can rename in '" + mo.Name + "'.");
                     om.SetObject(mo, true, null);
                 }
-                if (variable == null && om.GetMetaObjectStub(nProject, sig.ObjectGuid).Name == rename.OldName)
-                    om.RenameObject(nProject, sig.ObjectGuid, rename.NewName);
+                if (rename.Variable == null && om.GetMetaObjectStub(nProject, rename.Signature.ObjectGuid).Name == rename.OldName)
+                    om.RenameObject(nProject, rename.Signature.ObjectGuid, rename.NewName);
                 SystemInstances.MessageService.Information(string.Format("Renamed '{0}' to '{1}' at {2} place(s).", ((AbstractRenameOperation)rename).QualifiedName, rename.NewName, references.Count));
             }
             finally

@@ -1,11 +1,14 @@
 // Stand-in for the IDE platform: how exactly a cross reference matched the searched name.
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
+    [System.Flags]
     public enum CrossReferenceMatchType
     {
-        ExactMatch,
-        PartialMatch,
-        Reference,
-        Path,
+        /// <summary>The place names the searched symbol.</summary>
+        Reference = 1,
+        ExactMatch = Reference | 2,
+        PartialMatch = 4,
+        /// <summary>The place names the symbol through a path whose shadowed texts change (ICrossReferenceNode2).</summary>
+        Path = 8,
     }
 }

@@ -29,6 +29,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public CrossReferenceMatchType MatchType { get; }
 
+        public long Position => AccessInfo.Position.Position >> 16;
+
+        public short PositionOffset => AccessInfo.Position.PositionOffset;
+
         public override string ToString() => Name + " (" + AccessInfo.Access + ")";
     }
 }

@@ -16,5 +16,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         CrossRefOccurence Occurence { get; }
 
         CrossReferenceMatchType MatchType { get; }
+
+        /// <summary>The position id of the place (its line id), without the offset.</summary>
+        long Position { get; }
+
+        /// <summary>The offset of the place within its position id.</summary>
+        short PositionOffset { get; }
     }
 }
