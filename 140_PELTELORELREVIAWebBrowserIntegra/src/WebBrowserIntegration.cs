@@ -69,10 +69,10 @@ namespace PELTELOR.ELREVIA.WebBrowserIntegration
             {
                 newBrowserSettings = new BrowserSettings()
                 {
-                    WebSecurity = wbiBrowserSettings.WebSecurity,
-                    Javascript = wbiBrowserSettings.Javascript,
-                    Plugins = wbiBrowserSettings.Plugins,
-                    FileAccessFromFileUrls = wbiBrowserSettings.FileAccessFromFileUrls
+                    WebSecurity = (CefState)wbiBrowserSettings.WebSecurity,
+                    Javascript = (CefState)wbiBrowserSettings.Javascript,
+                    Plugins = (CefState)wbiBrowserSettings.Plugins,
+                    FileAccessFromFileUrls = (CefState)wbiBrowserSettings.FileAccessFromFileUrls
                 };
             }
 

@@ -36,6 +36,10 @@ namespace PELTELOR.ElreVia.Core
 
         public ICommandLineManager CommandLineManager => _commandLineManager;
 
+        public event EngineStateHandler Exiting;
+
+        public ITemporaryFileService TemporaryFileService { get; } = new TemporaryFileService();
+
         public IOEMCustomization OEMCustomization { get; } = new OEMCustomization();
 
         /// <summary>Where console mode reads its batch commands; standard input unless set.</summary>
@@ -158,6 +162,7 @@ namespace PELTELOR.ElreVia.Core
             if (_bShutDown)
                 return;
             _bShutDown = true;
+            Exiting?.Invoke();
             SaveOptions();
             foreach (ICommand command in _commandManager.Commands)
                 if (Frame != null)

@@ -25,5 +25,10 @@ namespace PELTELOR.ElreVia.Core
         object InvokeInPrimaryThread(Delegate method, object[] arguments, bool bAsynchronous);
 
         void Shutdown();
+
+        /// <summary>The engine is shutting down.</summary>
+        event EngineStateHandler Exiting;
+
+        ITemporaryFileService TemporaryFileService { get; }
     }
 }
