@@ -29,11 +29,15 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public IDeviceIdentification DeviceIdentification { get; }
 
+        public IDeviceIdentification DeviceIdentificationNoSimulation => DeviceIdentification;
+
         public IDeviceInfo DeviceInfo { get; }
 
         public IConnectorCollection Connectors => _connectors;
 
         public IParameterSet DeviceParameterSet { get; }
+
+        public IDriverInfo DriverInfo { get; } = new DriverInfo();
 
         public event ParameterChangedEventHandler ParameterChanged;
 

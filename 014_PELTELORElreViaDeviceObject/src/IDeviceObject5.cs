@@ -1,4 +1,5 @@
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Device;
 
 namespace PELTELOR.ElreVia.DeviceObject
 {
@@ -6,7 +7,9 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A later version of the device object, as the motion plug-ins ask for it.
     /// </summary>
     [ReleasedInterface]
-    public interface IDeviceObject5 : IDeviceObject
+    public interface IDeviceObject5 : IDeviceObject2
     {
+        /// <summary>The identification of the real device, also while the device is simulated.</summary>
+        IDeviceIdentification DeviceIdentificationNoSimulation { get; }
     }
 }

@@ -1,9 +1,9 @@
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Commands;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.DeviceEditor;
-using _3S.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.DeviceObject;
 using Lorvolin.GMProgrammer.GMCommon;
 using System;
 using System.Collections.Generic;

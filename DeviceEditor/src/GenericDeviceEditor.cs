@@ -14,7 +14,8 @@ namespace PELTELOR.ElreVia.DeviceEditor
     /// The editor of a device object: an overview page, the device's parameters, and for each
     /// connector the pages of the connector editor that matches it best (IConnectorEditorFactory)
     /// and, unless that editor hides it, the generic page of the connector's parameters. Connectors
-    /// with additional status controls (IStatusPageAdditionalControlFactory) get a status page.
+    /// with additional status controls (IStatusPageAdditionalControlFactory) get a status page. The
+    /// appearance factories of the plug-ins hide and order the pages.
     /// A changed parameter is passed on to the pages (ParameterChanged) and stored (SetObject).
     /// </summary>
     public class GenericDeviceEditor : UserControl, IEditor, IEditorView, IConnectorEditorFrame
@@ -70,6 +71,10 @@ namespace PELTELOR.ElreVia.DeviceEditor
             ComponentManager cm = ComponentManager.Singleton;
             List<IConnectorEditorFactory> factories = cm.GetTypeGuids(typeof(IConnectorEditorFactory)).Select(g => cm.CreateInstance<IConnectorEditorFactory>(g)).ToList();
             List<IStatusPageAdditionalControlFactory> statusFactories = cm.GetTypeGuids(typeof(IStatusPageAdditionalControlFactory)).Select(g => cm.CreateInstance<IStatusPageAdditionalControlFactory>(g)).ToList();
+            Dictionary<IEditorPage, IConnector> owners = new Dictionary<IEditorPage, IConnector>();
+            IConnector first = device.Connectors.Cast<IConnector>().FirstOrDefault();
+            foreach (IEditorPage page in _pages)
+                owners[page] = first;
             foreach (IConnector connector in device.Connectors)
             {
                 IConnectorEditor editor = CreateConnectorEditor(factories, connector);
@@ -84,7 +89,10 @@ namespace PELTELOR.ElreVia.DeviceEditor
                 if (editor == null || !editor.HideGenericEditor)
                     _pages.Add(new ParameterPage(connector.VisibleInterfaceName, connector.HostParameterSet, editor?.GetParameterFilter()));
                 AddStatusPage(statusFactories, connector);
+                foreach (IEditorPage page in _pages.Where(p => !owners.ContainsKey(p)).ToList())
+                    owners[page] = connector;
             }
+            ApplyAppearanceFactories(cm, owners);
             _tabs.TabPages.Clear();
             foreach (IEditorPage page in _pages)
             {
@@ -92,6 +100,30 @@ namespace PELTELOR.ElreVia.DeviceEditor
                 page.Control.Dock = DockStyle.Fill;
                 tab.Controls.Add(page.Control);
                 _tabs.TabPages.Add(tab);
+            }
+        }
+
+        /// <summary>
+        /// Drops the pages that an appearance factory (IAppearancePageFactory) hides, asked with the
+        /// connector of each page; a factory that also orders pages (IAppearancePageFactory2) orders the rest.
+        /// </summary>
+        private void ApplyAppearanceFactories(ComponentManager cm, Dictionary<IEditorPage, IConnector> owners)
+        {
+            foreach (IAppearancePageFactory factory in cm.GetTypeGuids(typeof(IAppearancePageFactory)).Select(g => cm.CreateInstance<IAppearancePageFactory>(g)).ToList())
+            {
+                _pages.RemoveAll(page =>
+                {
+                    bool bShow = true;
+                    if (owners[page] != null)
+                        factory.ShowEditor(ProjectHandle, ObjectGuid, owners[page], page, out bShow);
+                    return !bShow;
+                });
+                List<IEditorPage> sorted;
+                if (factory is IAppearancePageFactory2 factory2 && factory2.SortPages(ProjectHandle, ObjectGuid, new List<IEditorPage>(_pages), out sorted) >= 0)
+                {
+                    _pages.Clear();
+                    _pages.AddRange(sorted);
+                }
             }
         }
 

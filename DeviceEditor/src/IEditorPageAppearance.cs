@@ -10,5 +10,8 @@ namespace PELTELOR.ElreVia.DeviceEditor
     public interface IEditorPageAppearance
     {
         Icon Icon { get; }
+
+        /// <summary>The kind of page, the same in every language (for example "ParameterEditor").</summary>
+        string PageIdentifier { get; }
     }
 }

@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.DeviceEditor
     /// edited in place. A value that the parameter refuses is reported and the cell shows the
     /// parameter's value again.
     /// </summary>
-    internal class ParameterPage : UserControl, IEditorPage
+    internal class ParameterPage : UserControl, IEditorPage, IEditorPageAppearance
     {
         private readonly IParameterSet _parameters;
         private bool _bFilling;
@@ -43,6 +43,8 @@ namespace PELTELOR.ElreVia.DeviceEditor
         public string PageName { get; }
 
         public Icon Icon => null;
+
+        public string PageIdentifier => "ParameterEditor";
 
         public Control Control => this;
 

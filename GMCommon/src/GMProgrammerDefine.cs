@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace Lorvolin.GMProgrammer.GMCommon
 {
 	/// <summary>
@@ -13,5 +16,25 @@ namespace Lorvolin.GMProgrammer.GMCommon
 
 		/// <summary>Shows the product's About dialog.</summary>
 		public static readonly string[] COMMANDABOUTDIALOG = new string[] { "gm", "about" };
+	
+		/// <summary>
+		/// The slot modules of the PLC's bus (device type and ID), with their model names: their
+		/// parameters are set by the PLC, so the device editor hides their parameter page.
+		/// </summary>
+		public static readonly Dictionary<Tuple<int, string>, string> SLOTDEVICEPARAMETERIDDICTIONARY = new Dictionary<Tuple<int, string>, string>()
+		{
+			{ Tuple.Create(40000, "16A9 0200"), "AGM1X64D2" },
+			{ Tuple.Create(40000, "16A9 0202"), "AGM1Y64T" },
+			{ Tuple.Create(40000, "16A9 0203"), "AGM1Y64P" },
+			{ Tuple.Create(40000, "16A9 0206"), "AGM1XY64D2T" },
+			{ Tuple.Create(40000, "16A9 0207"), "AGM1XY64D2P" },
+			{ Tuple.Create(40000, "16A9 0400"), "AGM1AD8" },
+			{ Tuple.Create(40000, "16A9 0500"), "AGM1DA4" },
+			{ Tuple.Create(40000, "16A9 0600"), "AGM1PG04T" },
+			{ Tuple.Create(40000, "16A9 0601"), "AGM1PG04L" },
+			{ Tuple.Create(40000, "16A9 0801"), "AGM1NSCS1M1" },
+			{ Tuple.Create(40000, "16A9 0804"), "AGM1NSCM2" },
+			{ Tuple.Create(40000, "16A9 0805"), "AGM1NSCS2" },
+		};
 	}
 }

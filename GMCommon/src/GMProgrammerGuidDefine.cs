@@ -27,5 +27,11 @@ namespace Lorvolin.GMProgrammer.GMCommon
 
 		/// <summary>The product's online-help service that opens the PDF manual (111, OnlineHelpService).</summary>
 		public static readonly Guid GUIDGM1ONLINEHELPSERVICE = new Guid("{6F1B3D85-2C47-4E9A-B8D0-5A7C3E1F9B24}");
+	
+		/// <summary>The platform's "File > New" command (the stand-in's "project new").</summary>
+		public static readonly Guid GUIDFILENEWCOMMAND = new Guid("{5B7C2E11-94A3-4F0D-8C6E-1D2A3B4C5E61}");
+
+		/// <summary>The platform's "Scan network" command of the communication settings page.</summary>
+		public static readonly Guid GUIDSCANNETWORKCOMMAND = new Guid("{3A9D5E27-B6C1-4F08-9E42-D7A1C5F3B860}");
 	}
 }

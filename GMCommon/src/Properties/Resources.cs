@@ -52,6 +52,15 @@ namespace Lorvolin.GMProgrammer.GMCommon.Properties
 		public static string ABOUT_TITLE { get { return GetString("ABOUT_TITLE"); } }
 		public static string ABOUT_VERSION { get { return GetString("ABOUT_VERSION"); } }
 
+		public static string PAGE_NAME_UINT_IEC_OBJECT { get { return GetString("PAGE_NAME_UINT_IEC_OBJECT"); } }
+		public static string TTIM_TITLE_PAGE_NAME { get { return GetString("TTIM_TITLE_PAGE_NAME"); } }
+		public static string LANPortPageName { get { return GetString("LANPortPageName"); } }
+		public static string CommissioningPageName { get { return GetString("CommissioningPageName"); } }
+		public static string HomingEditorPageName { get { return GetString("HomingEditorPageName"); } }
+		public static string PAGE_NAME_PLC_SHELL { get { return GetString("PAGE_NAME_PLC_SHELL"); } }
+		public static string COMMON_IO_MAPPING { get { return GetString("COMMON_IO_MAPPING"); } }
+		public static string ToolStripBtnScanNetwork { get { return GetString("ToolStripBtnScanNetwork"); } }
+
 		public static Icon HelpSmall { get { return GetIcon("HelpSmall"); } }
 		public static Icon Ico_GM { get { return GetIcon("Ico_GM"); } }
 		public static Icon Ico_Panaterm { get { return GetIcon("Ico_Panaterm"); } }

@@ -5,7 +5,7 @@ using PELTELOR.ElreVia.Core.Commands;
 
 namespace PELTELOR.ElreVia.Core
 {
-    public interface ICommandManager7 : ICommandManager
+    public interface ICommandManager7 : ICommandManager3
     {
         /// <summary>
         /// Runs the command with the batch arguments. An exception of the command is not thrown: it

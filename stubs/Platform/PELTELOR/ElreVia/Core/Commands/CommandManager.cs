@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.Core.Commands
                 throw new ArgumentException("No command has the type GUID " + commandGuid.ToString("B") + ".");
             try
             {
-                command.ExecuteBatch(batchArguments ?? new string[0]);
+                Execute(commandGuid, command, batchArguments ?? new string[0]);
             }
             catch (Exception e)
             {
@@ -86,7 +86,33 @@ namespace PELTELOR.ElreVia.Core.Commands
             }
             if (best == null)
                 throw new ArgumentException("Unknown batch command: " + stLine);
-            best.ExecuteBatch(words.Skip(best.BatchCommand.Length).ToArray());
+            Execute(GuidOf(best), best, words.Skip(best.BatchCommand.Length).ToArray());
+        }
+
+        public event EventHandler<CommandExecutingEventArgs> CommandExecuting;
+
+        public event EventHandler<CommandExecutedEventArgs> CommandExecuted;
+
+        /// <summary>Runs the command between CommandExecuting and CommandExecuted; an exception is passed on.</summary>
+        internal void Execute(Guid commandGuid, ICommand command, string[] arguments)
+        {
+            CommandExecuting?.Invoke(this, new CommandExecutingEventArgs(commandGuid));
+            bool bCancelled = true;
+            try
+            {
+                command.ExecuteBatch(arguments);
+                bCancelled = false;
+            }
+            finally
+            {
+                CommandExecuted?.Invoke(this, new CommandExecutedEventArgs(commandGuid, bCancelled));
+            }
+        }
+
+        /// <summary>The type GUID under which the command is held.</summary>
+        internal Guid GuidOf(ICommand command)
+        {
+            return _commands.FirstOrDefault(pair => pair.Value == command).Key;
         }
 
         /// <summary>Splits a batch line into words; a word in double quotes may hold blanks.</summary>

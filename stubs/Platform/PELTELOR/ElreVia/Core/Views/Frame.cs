@@ -234,7 +234,8 @@ namespace PELTELOR.ElreVia.Core.Views
             try
             {
                 IStandardCommand standard = command as IStandardCommand;
-                command.ExecuteBatch(standard != null ? standard.CreateBatchArguments() : new string[0]);
+                CommandManager manager = (CommandManager)SystemInstances.Engine.CommandManager;
+                manager.Execute(manager.GuidOf(command), command, standard != null ? standard.CreateBatchArguments() : new string[0]);
             }
             catch (Exception e)
             {
