@@ -39,6 +39,9 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public IDriverInfo DriverInfo { get; } = new DriverInfo();
 
+        /// <summary>No device of the project is simulated here: each is reached online.</summary>
+        public bool SimulationMode => false;
+
         public event ParameterChangedEventHandler ParameterChanged;
 
         internal void AddConnector(Connector connector)

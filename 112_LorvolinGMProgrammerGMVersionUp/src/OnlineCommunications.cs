@@ -1,10 +1,10 @@
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Device;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Online;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Device;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Online;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.DeviceEditor;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -920,8 +920,8 @@ namespace Lorvolin.GMProgrammer.GMVersionUp
                             long totalBytes = -1;
                             long errPosition = 0;
 
-                            // Polls every 10 ms until the download finishes. returnValue becomes
-                            // true only if EndDownload progress is seen during the polling.
+                            // Polls every 10 ms until the download finishes; returnValue becomes
+                            // true when EndDownload progress is seen, also after the last poll.
                             while (!asyncResult.AsyncWaitHandle.WaitOne(10, false))
                             {
                                 fileDownload.GetProgress(asyncResult, ref downloadProgress, ref sendBytes, ref totalBytes);
@@ -940,6 +940,8 @@ namespace Lorvolin.GMProgrammer.GMVersionUp
                                 // blocks the UI thread.
                                 Application.DoEvents();
                             }
+                            fileDownload.GetProgress(asyncResult, ref downloadProgress, ref sendBytes, ref totalBytes);
+                            returnValue |= downloadProgress == DownloadProgress.EndDownload;
                         }
                         catch (Exception ex)
                         {

@@ -16,6 +16,9 @@ namespace Lorvolin.GMProgrammer.GMCommon
 
 		/// <summary>Shows the product's About dialog.</summary>
 		public static readonly string[] COMMANDABOUTDIALOG = new string[] { "gm", "about" };
+
+		/// <summary>Updates the controller's firmware.</summary>
+		public static readonly string[] COMMANDVERSIONUP = new string[] { "gm", "versionup" };
 	
 		/// <summary>
 		/// The slot modules of the PLC's bus (device type and ID), with their model names: their
@@ -35,6 +38,26 @@ namespace Lorvolin.GMProgrammer.GMCommon
 			{ Tuple.Create(40000, "16A9 0801"), "AGM1NSCS1M1" },
 			{ Tuple.Create(40000, "16A9 0804"), "AGM1NSCM2" },
 			{ Tuple.Create(40000, "16A9 0805"), "AGM1NSCS2" },
+		};
+	
+		/// <summary>
+		/// The name that the firmware update shows for a slot module (device type and ID), after
+		/// "Slot&lt;n&gt;_".
+		/// </summary>
+		public static readonly Dictionary<Tuple<int, string>, string> SLOTDEVICENAMEDICTIONARY = new Dictionary<Tuple<int, string>, string>()
+		{
+			{ Tuple.Create(40000, "16A9 0200"), "64IN" },
+			{ Tuple.Create(40000, "16A9 0202"), "64OUT" },
+			{ Tuple.Create(40000, "16A9 0203"), "64OUT" },
+			{ Tuple.Create(40000, "16A9 0206"), "32IN_32OUT" },
+			{ Tuple.Create(40000, "16A9 0207"), "32IN_32OUT" },
+			{ Tuple.Create(40000, "16A9 0400"), "Analog_8IN" },
+			{ Tuple.Create(40000, "16A9 0500"), "Analog_4OUT" },
+			{ Tuple.Create(40000, "16A9 0600"), "Pulse_4Axes" },
+			{ Tuple.Create(40000, "16A9 0601"), "Pulse_4Axes" },
+			{ Tuple.Create(40000, "16A9 0801"), "Serial_Com" },
+			{ Tuple.Create(40000, "16A9 0804"), "Serial_Com" },
+			{ Tuple.Create(40000, "16A9 0805"), "Serial_Com" },
 		};
 	}
 }

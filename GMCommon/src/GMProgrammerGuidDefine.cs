@@ -33,5 +33,8 @@ namespace Lorvolin.GMProgrammer.GMCommon
 
 		/// <summary>The platform's "Scan network" command of the communication settings page.</summary>
 		public static readonly Guid GUIDSCANNETWORKCOMMAND = new Guid("{3A9D5E27-B6C1-4F08-9E42-D7A1C5F3B860}");
+	
+		/// <summary>The platform's dialog that scans the network for a controller (ISelectDeviceService3).</summary>
+		public static readonly Guid GUIDSELECTDEVICESERVICE = new Guid("{E4B7C2A9-6D31-4F85-A0C6-2B9E8D4F1A73}");
 	}
 }

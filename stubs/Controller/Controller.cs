@@ -11,6 +11,10 @@
 //   START app | STOP app |
 //   READ app var | WRITE app var value | FORCE app var value | UNFORCE app var
 //   RESETORIGIN (every application stopped, without code and values)
+// Firmware update ("--module CODE:VERSION" adds a unit, the first is the CPU, the others its slots):
+//   SERVICE <group> <command> <tag>:<hex>...  (the vendor's tagged services, answered
+//   "0 <reply group> <command> <tag>:<hex>...": unit list, run/stop/update mode and update status,
+//   update mode and reboot, update start) | FILEOPEN path | FILEWRITE path offset hex | FILECLOSE path
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +32,18 @@ namespace ElreViaController
         private const int MaxChannels = 4;
         private readonly Dictionary<string, App> _apps = new Dictionary<string, App>(StringComparer.OrdinalIgnoreCase);
         private int _nChannels;
+        private readonly List<Unit> _units = new List<Unit>();
+        private readonly Dictionary<string, List<byte>> _openFiles = new Dictionary<string, List<byte>>();
+        private readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
+        private bool _bUpdateMode;
+
+        private class Unit
+        {
+            public int Code;
+            public uint Version;
+            public uint PendingVersion;
+            public bool Updated;
+        }
 
         private class App
         {
@@ -42,12 +58,19 @@ namespace ElreViaController
         {
             int nPort = 11740;
             List<string> apps = new List<string>();
+            List<string> units = new List<string>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port") nPort = int.Parse(args[i + 1]);
                 else if (args[i] == "--app") apps.Add(args[i + 1]);
+                else if (args[i] == "--module") units.Add(args[i + 1]);
             }
             Controller controller = new Controller(apps.Count == 0 ? new[] { "Application" } : apps.ToArray());
+            foreach (string stUnit in units.Count == 0 ? new[] { "16A90001:1.0.0.0" } : units.ToArray())
+            {
+                string[] parts = stUnit.Split(':');
+                controller._units.Add(new Unit { Code = Convert.ToInt32(parts[0], 16), Version = PackVersion(parts[1]) });
+            }
             TcpListener listener = new TcpListener(IPAddress.Loopback, nPort);
             listener.Start();
             Console.WriteLine("ElreVia controller listening on " + listener.LocalEndpoint);
@@ -132,6 +155,26 @@ namespace ElreViaController
                 }
                 return "0 reset";
             }
+            switch (w[0])
+            {
+                case "SERVICE":
+                    return VendorService(w);
+                case "FILEOPEN":
+                    _openFiles[w[1]] = new List<byte>();
+                    return "0 open " + w[1];
+                case "FILEWRITE":
+                    if (!_openFiles.ContainsKey(w[1]) || long.Parse(w[2]) != _openFiles[w[1]].Count)
+                        return "1 the file is not open at that offset";
+                    _openFiles[w[1]].AddRange(FromHex(w[3]));
+                    return "0 written";
+                case "FILECLOSE":
+                    if (!_openFiles.ContainsKey(w[1]))
+                        return "1 the file is not open";
+                    _files[w[1]] = _openFiles[w[1]].ToArray();
+                    _openFiles.Remove(w[1]);
+                    Console.WriteLine("File received: " + w[1] + ", " + _files[w[1]].Length + " bytes");
+                    return "0 closed";
+            }
             if (w.Length < 2)
                 return "49 unknown service";
             App app;
@@ -183,6 +226,108 @@ namespace ElreViaController
                     return "49 unknown service " + w[0];
             }
         }
+
+        private const long Vendor = 5801, UnitGroup = 258, ModeGroup = 261;
+        private const uint ResultOk = 0, ResultFailed = 1, ResultParameter = 2, ResultModeError = 0x27;
+
+        /// <summary>
+        /// The vendor's services: unit list (unit group, command 1), mode or update status (mode group,
+        /// command 3, data 1 or 2), update mode or reboot (command 1, data 1 or 2), update start (command 2).
+        /// </summary>
+        private string VendorService(string[] w)
+        {
+            long lGroup = long.Parse(w[1]);
+            int nCommand = int.Parse(w[2]);
+            Dictionary<int, byte[]> tags = w.Skip(3).ToDictionary(t => int.Parse(t.Substring(0, t.IndexOf(':'))), t => FromHex(t.Substring(t.IndexOf(':') + 1)));
+            byte[] data;
+            int nData = tags.TryGetValue(1, out data) && data.Length >= 4 ? BitConverter.ToInt32(data, 0) : 0;
+            bool bRunning = _apps.Values.Any(a => a.Running);
+            if (lGroup == (Vendor << 16) + UnitGroup && nCommand == 1)
+            {
+                // 32 bytes a unit: state, code, version, hardware version; the CPU first, three
+                // reserved records, then the slots.
+                byte[] units = new byte[32 * (_units.Count + (_units.Count > 1 ? 3 : 0))];
+                for (int i = 0; i < _units.Count; i++)
+                {
+                    int nOffset = 32 * (i == 0 ? 0 : i + 3);
+                    Array.Copy(BitConverter.GetBytes(1), 0, units, nOffset, 4);
+                    Array.Copy(BitConverter.GetBytes(_units[i].Code), 0, units, nOffset + 4, 4);
+                    Array.Copy(BitConverter.GetBytes(_units[i].Version), 0, units, nOffset + 8, 4);
+                    Array.Copy(BitConverter.GetBytes(1), 0, units, nOffset + 12, 4);
+                }
+                return Reply(UnitGroup, nCommand, Tag(1, ResultOk), Tag(3, units));
+            }
+            if (lGroup != (Vendor << 16) + ModeGroup)
+                return "49 unknown service group " + lGroup;
+            switch (nCommand)
+            {
+                case 3 when nData == 1:
+                    return Reply(ModeGroup, nCommand, Tag(1, ResultOk), Tag(2, _bUpdateMode ? 3u : bRunning ? 2u : 1u));
+                case 3 when nData == 2:
+                    // Each question updates the next unit with a pending version; 2: updated.
+                    Unit unit = _units.FirstOrDefault(u => u.PendingVersion != 0 && !u.Updated) ?? _units.LastOrDefault(u => u.Updated);
+                    if (unit == null)
+                        return Reply(ModeGroup, nCommand, Tag(1, ResultOk), Tag(2, 0u), Tag(3, new byte[8]));
+                    unit.Updated = true;
+                    return Reply(ModeGroup, nCommand, Tag(1, ResultOk), Tag(2, 0u), Tag(3, BitConverter.GetBytes(unit.Code).Concat(BitConverter.GetBytes(2)).ToArray()));
+                case 1 when nData == 1:
+                    if (bRunning)
+                        return Reply(ModeGroup, nCommand, Tag(1, ResultModeError));
+                    _bUpdateMode = true;
+                    Console.WriteLine("Update mode");
+                    return Reply(ModeGroup, nCommand, Tag(1, ResultOk));
+                case 1 when nData == 2:
+                    if (!_bUpdateMode)
+                        return Reply(ModeGroup, nCommand, Tag(1, ResultModeError));
+                    foreach (Unit each in _units.Where(u => u.Updated))
+                        each.Version = each.PendingVersion;
+                    foreach (Unit each in _units)
+                    {
+                        each.PendingVersion = 0;
+                        each.Updated = false;
+                    }
+                    _bUpdateMode = false;
+                    Console.WriteLine("Rebooted: " + string.Join(", ", _units.Select(u => u.Code.ToString("X8") + " " + UnpackVersion(u.Version))));
+                    return Reply(ModeGroup, nCommand, Tag(1, ResultOk));
+                case 1:
+                    return Reply(ModeGroup, nCommand, Tag(1, ResultParameter));
+                case 2:
+                    if (!_bUpdateMode)
+                        return Reply(ModeGroup, nCommand, Tag(1, ResultModeError));
+                    byte[] records;
+                    if (!tags.TryGetValue(2, out records))
+                        return Reply(ModeGroup, nCommand, Tag(1, ResultParameter));
+                    // 8 bytes a unit: code, version to update to (0: no change); an empty record is skipped.
+                    for (int i = 0; i + 8 <= records.Length; i += 8)
+                    {
+                        if (BitConverter.ToInt32(records, i) == 0)
+                            continue;
+                        Unit target = _units.FirstOrDefault(u => u.Code == BitConverter.ToInt32(records, i));
+                        if (target == null)
+                            return Reply(ModeGroup, nCommand, Tag(1, ResultFailed));
+                        target.PendingVersion = BitConverter.ToUInt32(records, i + 4);
+                        target.Updated = false;
+                    }
+                    Console.WriteLine("Update started: " + string.Join(", ", _units.Where(u => u.PendingVersion != 0).Select(u => u.Code.ToString("X8") + " to " + UnpackVersion(u.PendingVersion))));
+                    return Reply(ModeGroup, nCommand, Tag(1, ResultOk));
+                default:
+                    return "49 unknown command " + nCommand;
+            }
+        }
+
+        private static string Reply(long lGroup, int nCommand, params string[] tags) => "0 " + (lGroup + 128) + " " + nCommand + string.Concat(tags.Select(t => " " + t));
+
+        private static string Tag(int nTag, uint nValue) => Tag(nTag, BitConverter.GetBytes(nValue));
+
+        private static string Tag(int nTag, byte[] data) => nTag + ":" + ToHex(data);
+
+        private static uint PackVersion(string stVersion)
+        {
+            string[] parts = (stVersion + ".0.0.0").Split('.');
+            return (uint.Parse(parts[0]) << 24) | (uint.Parse(parts[1]) << 16) | (uint.Parse(parts[2]) << 8) | uint.Parse(parts[3]);
+        }
+
+        private static string UnpackVersion(uint nVersion) => (nVersion >> 24) + "." + ((nVersion >> 16) & 0xFF) + "." + ((nVersion >> 8) & 0xFF) + "." + (nVersion & 0xFF);
 
         private static string ToHex(byte[] data) => data.Length == 0 ? "-" : BitConverter.ToString(data).Replace("-", "");
 

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Online;
+using PELTELOR.ElreVia.OnlineManager;
 
 namespace ElreVia.OnlineStandIn
 {
@@ -61,6 +62,45 @@ namespace ElreVia.OnlineStandIn
                 }
             }
             return null;
+        }
+
+        public IGatewayDriver[] GetGatewayDrivers() => new IGatewayDriver[] { new TcpIpDriver() };
+
+        /// <summary>The one gateway of the project options (localhost:11740 until one is set).</summary>
+        public IGateway[] GetGateways() => new IGateway[] { new Gateway(OnlineSession.Gateway.Name) };
+
+        /// <summary>Sets the gateway of the project options; only the TCP/IP driver is known.</summary>
+        public IGateway AddGateway(string stName, Guid driverGuid, IGatewayParams parameters)
+        {
+            if (driverGuid != OnlineSession.TcpIpDriver)
+                throw new ArgumentException("No gateway driver has the GUID " + driverGuid.ToString("B") + ".");
+            OnlineSession.SetGateway(stName, (string)parameters[OnlineSession.PARAM_ADDRESS], (int)Convert.ToInt64(parameters[OnlineSession.PARAM_PORT]));
+            return new Gateway(stName);
+        }
+
+        private class TcpIpDriver : IGatewayDriver
+        {
+            public Guid DriverGuid => OnlineSession.TcpIpDriver;
+
+            public IGatewayParams CreateParams()
+            {
+                GatewayParams parameters = new GatewayParams();
+                parameters[OnlineSession.PARAM_ADDRESS] = "localhost";
+                parameters[OnlineSession.PARAM_PORT] = 11740L;
+                return parameters;
+            }
+        }
+
+        private class Gateway : IGateway
+        {
+            internal Gateway(string stName)
+            {
+                Name = stName;
+            }
+
+            public string Name { get; }
+
+            public string DriverName => "TCP/IP";
         }
 
         private class Application : IOnlineApplication

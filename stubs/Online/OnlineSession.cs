@@ -52,7 +52,7 @@ namespace ElreVia.OnlineStandIn
             }
         }
 
-        private static readonly Guid TcpIpDriver = new Guid("1A8061B1-CBEF-4374-910E-34758A8B914C");
+        internal static readonly Guid TcpIpDriver = new Guid("1A8061B1-CBEF-4374-910E-34758A8B914C");
 
         public static void SetGateway(string stName, string stHost, int nPort)
         {

@@ -2,11 +2,12 @@
 // session, opened for the first user and closed when the last one leaves (if this device opened it).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using PELTELOR.ElreVia.Core.Online;
 
 namespace ElreVia.OnlineStandIn
 {
-    public class SharedOnlineDevice : IOnlineDevice10
+    public class SharedOnlineDevice : IOnlineDevice10, IOnlineDevice3
     {
         private readonly HashSet<object> _users = new HashSet<object>();
         private bool _bOpened;
@@ -36,6 +37,26 @@ namespace ElreVia.OnlineStandIn
                 _bOpened = false;
             }
         }
+
+        /// <summary>Whether this device has users and the session's connection is open.</summary>
+        public bool IsConnected => _users.Count > 0 && OnlineSession.IsConnected;
+
+        public ITaggedServiceWriter CreateService(long lServiceGroup, int nCommand) => new TaggedService(lServiceGroup, nCommand);
+
+        public IServiceReader ExecuteService(ITaggedServiceWriter service)
+        {
+            if (!IsConnected)
+                throw new DeviceNotConnectedException("The device is not connected.");
+            return new ServiceReply(OnlineSession.DeviceConnection.Execute(((TaggedService)service).ToRequest()));
+        }
+
+        public void CreateDirFunctionService()
+        {
+            if (!IsConnected)
+                throw new DeviceNotConnectedException("The device is not connected.");
+        }
+
+        public IFileDownload CreateFileDownload(Stream stream, string stDestination) => new FileDownload(stream, stDestination);
 
         public void ResetOrigin()
         {

@@ -61,6 +61,26 @@ namespace Lorvolin.GMProgrammer.GMCommon.Properties
 		public static string COMMON_IO_MAPPING { get { return GetString("COMMON_IO_MAPPING"); } }
 		public static string ToolStripBtnScanNetwork { get { return GetString("ToolStripBtnScanNetwork"); } }
 
+		public static string VersionUp_DownloadFailed { get { return GetString("VersionUp_DownloadFailed"); } }
+		public static string VersionUp_ModeSwitchMessage { get { return GetString("VersionUp_ModeSwitchMessage"); } }
+		public static string VersionUp_ModechangeFailed { get { return GetString("VersionUp_ModechangeFailed"); } }
+		public static string VersionUp_NoChange { get { return GetString("VersionUp_NoChange"); } }
+		public static string VersionUp_Stategetfailed { get { return GetString("VersionUp_Stategetfailed"); } }
+		public static string VersionUp_StategetfailedOrUnregistered { get { return GetString("VersionUp_StategetfailedOrUnregistered"); } }
+
+		public static string VersionUp_CommandName { get { return GetString("VersionUp_CommandName"); } }
+		public static string VersionUp_CommandDescription { get { return GetString("VersionUp_CommandDescription"); } }
+		public static string VersionUp_NoDevice { get { return GetString("VersionUp_NoDevice"); } }
+		public static string VersionUp_State { get { return GetString("VersionUp_State"); } }
+		public static string VersionUp_ModeChanged { get { return GetString("VersionUp_ModeChanged"); } }
+		public static string VersionUp_Downloaded { get { return GetString("VersionUp_Downloaded"); } }
+		public static string VersionUp_NotDownloaded { get { return GetString("VersionUp_NotDownloaded"); } }
+		public static string VersionUp_Started { get { return GetString("VersionUp_Started"); } }
+		public static string VersionUp_NotStarted { get { return GetString("VersionUp_NotStarted"); } }
+		public static string VersionUp_Status { get { return GetString("VersionUp_Status"); } }
+		public static string VersionUp_Rebooted { get { return GetString("VersionUp_Rebooted"); } }
+		public static string VersionUp_UnknownVerb { get { return GetString("VersionUp_UnknownVerb"); } }
+
 		public static Icon HelpSmall { get { return GetIcon("HelpSmall"); } }
 		public static Icon Ico_GM { get { return GetIcon("Ico_GM"); } }
 		public static Icon Ico_Panaterm { get { return GetIcon("Ico_Panaterm"); } }

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
@@ -9,9 +11,8 @@ namespace ElreVia.Tests.OEM
     /// <summary>The GM device editor's page rules (107) as the device editor asks them.</summary>
     public class GMDeviceEditorTests
     {
-        private static string[] PagesOf(string stDevice)
+        private static string[] PagesOf(DeviceObject device)
         {
-            DeviceObject device = Devices.Devices.Add("\"" + stDevice + "\"");
             GenericDeviceEditor editor = (GenericDeviceEditor)EditorViews.Open(device.MetaObject.ProjectHandle, device.MetaObject.ObjectGuid);
             return editor.Pages.Select(p => p.PageName).ToArray();
         }
@@ -19,10 +20,32 @@ namespace ElreVia.Tests.OEM
         [Fact]
         public void ParameterPagesAreHiddenForListedDevicesOnly()
         {
-            GMDevices.Install("GM Unit 92", 92, "0000 0001");
-            GMDevices.Install("GM Unit 93", 93, "0000 0001");
-            Assert.Equal(new[] { "Overview" }, PagesOf("GM Unit 92"));
-            Assert.Equal(new[] { "Overview", "Device parameters", "Ethernet" }, PagesOf("GM Unit 93"));
+            Assert.Equal(new[] { "Overview" }, PagesOf(GMDevices.Add("GM Unit 92", 92, "0000 0001")));
+            Assert.Equal(new[] { "Overview", "Device parameters", "Ethernet" }, PagesOf(GMDevices.Add("GM Unit 93", 93, "0000 0001")));
+        }
+
+        [Fact]
+        public void FileNewSetsTheMappingDefaultsOfTheActiveApplicationsTopDevice()
+        {
+            DeviceObject device = GMDevices.Add("GM Init PLC", 4102, "16A9 0001");
+            IProject project = SystemInstances.Engine.Projects.PrimaryProject;
+            Guid before = project.ActiveApplication;
+            Host.Batch("object addbelow \"GM Init PLC\" Application");
+            Guid application = SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, device.MetaObject.ObjectGuid).SubObjectGuids.Single();
+            try
+            {
+                project.ActiveApplication = application;
+                IDriverInfo12 driver = (IDriverInfo12)device.DriverInfo;
+                driver.PlcCreateWarningsAsErros = true;
+                Host.Batch("project new GMInitNew");
+                Assert.True(driver.PlcAlwaysMapping);
+                Assert.Equal(AlwaysMappingMode.AlwaysInBusCycle, driver.PlcAlwaysMappingMode);
+                Assert.False(driver.PlcCreateWarningsAsErros);
+            }
+            finally
+            {
+                project.ActiveApplication = before;
+            }
         }
     }
 }

@@ -4,5 +4,9 @@ namespace PELTELOR.ElreVia.Core.Online
 {
     public interface IGateway
     {
+        string Name { get; }
+
+        /// <summary>The name of the driver through which the gateway is reached (for example "TCP/IP").</summary>
+        string DriverName { get; }
     }
 }

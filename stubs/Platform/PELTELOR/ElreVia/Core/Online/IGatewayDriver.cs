@@ -4,5 +4,9 @@ namespace PELTELOR.ElreVia.Core.Online
 {
     public interface IGatewayDriver
     {
+        System.Guid DriverGuid { get; }
+
+        /// <summary>New connection parameters of this driver, with its defaults.</summary>
+        IGatewayParams CreateParams();
     }
 }

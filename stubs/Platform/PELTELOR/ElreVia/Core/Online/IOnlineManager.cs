@@ -11,5 +11,14 @@ namespace PELTELOR.ElreVia.Core.Online
 
         /// <summary>The online device of the device object; null when no device object has this guid.</summary>
         IOnlineDevice GetOnlineDevice(Guid deviceObjectGuid);
+
+        /// <summary>The drivers through which gateways are reached.</summary>
+        IGatewayDriver[] GetGatewayDrivers();
+
+        /// <summary>The gateways that the online layer knows.</summary>
+        IGateway[] GetGateways();
+
+        /// <summary>Adds a gateway of that name, reached through the driver with those parameters.</summary>
+        IGateway AddGateway(string stName, Guid driverGuid, IGatewayParams parameters);
     }
 }

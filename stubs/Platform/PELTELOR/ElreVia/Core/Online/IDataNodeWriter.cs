@@ -1,0 +1,8 @@
+// Stand-in for the IDE platform: a tag of a service that holds data.
+namespace PELTELOR.ElreVia.Core.Online
+{
+    public interface IDataNodeWriter
+    {
+        void Write(byte[] data);
+    }
+}

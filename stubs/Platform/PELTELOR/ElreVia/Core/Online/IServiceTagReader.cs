@@ -1,0 +1,12 @@
+// Stand-in for the IDE platform: a tag of a service reply.
+namespace PELTELOR.ElreVia.Core.Online
+{
+    public interface IServiceTagReader
+    {
+        int TagId { get; }
+
+        uint ReadUInt();
+
+        byte[] ReadBytes();
+    }
+}
