@@ -4,8 +4,8 @@ namespace Lorvolin.GMProgrammer.GMProjectSettings.SoftMotionOptionEditor
     using System.Collections;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using _3S.ElreVia.Core.Components;
-    using _3S.ElreVia.SoftMotion;
+    using PELTELOR.ElreVia.Core.Components;
+    using PELTELOR.ElreVia.SoftMotion;
     using GMCommon;
 
     /// <summary>

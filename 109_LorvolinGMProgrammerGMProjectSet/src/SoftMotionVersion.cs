@@ -1,13 +1,13 @@
 namespace Lorvolin.GMProgrammer.GMProjectSettings.SoftMotionOptionEditor
 {
     using System;
-    using _3S.ElreVia.Core.Commands;
-    using _3S.ElreVia.Core.Objects;
-    using _3S.ElreVia.Core.Options;
-    using _3S.ElreVia.Utilities;
-    using _3S.ElreVia.WorkspaceObject;
+    using PELTELOR.ElreVia.Core.Commands;
+    using PELTELOR.ElreVia.Core.Objects;
+    using PELTELOR.ElreVia.Core.Options;
+    using PELTELOR.ElreVia.Utilities;
+    using PELTELOR.ElreVia.WorkspaceObject;
     using GMCommon;
-    using Core = _3S.ElreVia.Core;
+    using Core = PELTELOR.ElreVia.Core;
 
 
 

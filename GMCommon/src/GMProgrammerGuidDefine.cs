@@ -36,5 +36,11 @@ namespace Lorvolin.GMProgrammer.GMCommon
 	
 		/// <summary>The platform's dialog that scans the network for a controller (ISelectDeviceService3).</summary>
 		public static readonly Guid GUIDSELECTDEVICESERVICE = new Guid("{E4B7C2A9-6D31-4F85-A0C6-2B9E8D4F1A73}");
+	
+		/// <summary>The soft-motion package's profile manager (ISoftMotionProfileMgr): the installed versions.</summary>
+		public static readonly Guid GUIDSOFTMOTIONOPTIONEDITOR = new Guid("{9D3E7B21-4C86-4A5F-B1E0-2F8C6A4D7E39}");
+
+		/// <summary>The object GUID of each project's workspace object (the project options).</summary>
+		public static readonly Guid GUIDWORKSPACEOBJECT = new Guid("{0B9E4D27-C6A1-4F38-9E52-7D3A1C8F6B05}");
 	}
 }

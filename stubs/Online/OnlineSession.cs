@@ -149,6 +149,18 @@ namespace ElreVia.OnlineStandIn
             return key.HasValue("CodeId", typeof(string)) ? (string)key["CodeId"] : string.Empty;
         }
 
+        /// <summary>Drops the code of every application of the project; gives how many had code.</summary>
+        public static int CleanAll()
+        {
+            if (!OnlineKey.HasSubKey("Applications"))
+                return 0;
+            IOptionKey applications = OnlineKey.OpenSubKey("Applications");
+            int nCleaned = applications.SubKeyNames.Count(key => applications.OpenSubKey(key).HasValue("CodeId", typeof(string)));
+            OnlineKey.DeleteSubKey("Applications");
+            CodeChanged?.Invoke(null, EventArgs.Empty);
+            return nCleaned;
+        }
+
         public static void SetProjectCode(string stApp, string stCodeId)
         {
             OnlineKey.CreateSubKey("Applications").CreateSubKey(stApp)["CodeId"] = stCodeId;

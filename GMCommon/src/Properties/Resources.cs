@@ -81,6 +81,13 @@ namespace Lorvolin.GMProgrammer.GMCommon.Properties
 		public static string VersionUp_Rebooted { get { return GetString("VersionUp_Rebooted"); } }
 		public static string VersionUp_UnknownVerb { get { return GetString("VersionUp_UnknownVerb"); } }
 
+		public static string SettingsSoftMotionPageName { get { return GetString("SettingsSoftMotionPageName"); } }
+		public static string SettingsVersionNotAvailable { get { return GetString("SettingsVersionNotAvailable"); } }
+		public static string SettingsVersionUnexpectedError { get { return GetString("SettingsVersionUnexpectedError"); } }
+		public static string SettignsVersionInvalid { get { return GetString("SettignsVersionInvalid"); } }
+		public static string SettingsVersionEmpty { get { return GetString("SettingsVersionEmpty"); } }
+		public static string InfoVersionNotAvailable { get { return GetString("InfoVersionNotAvailable"); } }
+
 		public static Icon HelpSmall { get { return GetIcon("HelpSmall"); } }
 		public static Icon Ico_GM { get { return GetIcon("Ico_GM"); } }
 		public static Icon Ico_Panaterm { get { return GetIcon("Ico_Panaterm"); } }

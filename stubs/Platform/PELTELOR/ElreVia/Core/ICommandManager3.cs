@@ -4,7 +4,7 @@ using PELTELOR.ElreVia.Core.Commands;
 
 namespace PELTELOR.ElreVia.Core
 {
-    public interface ICommandManager3 : ICommandManager
+    public interface ICommandManager3 : ICommandManager2
     {
         /// <summary>Raised before a command runs (from a menu, a batch line or by its GUID).</summary>
         event EventHandler<CommandExecutingEventArgs> CommandExecuting;

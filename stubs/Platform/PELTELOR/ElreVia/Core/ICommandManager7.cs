@@ -1,5 +1,4 @@
-// Stand-in for the IDE platform: a command manager that runs a command by its type GUID and tells
-// about the exceptions that commands raise.
+// Stand-in for the IDE platform: a command manager that tells about the exceptions that commands raise.
 using System;
 using PELTELOR.ElreVia.Core.Commands;
 
@@ -7,13 +6,6 @@ namespace PELTELOR.ElreVia.Core
 {
     public interface ICommandManager7 : ICommandManager3
     {
-        /// <summary>
-        /// Runs the command with the batch arguments. An exception of the command is not thrown: it
-        /// is passed to CommandRaisedException and, unless a handler suppresses it, reported as an
-        /// error message.
-        /// </summary>
-        void ExecuteCommand(Guid commandGuid, string[] batchArguments);
-
         event EventHandler<CommandExceptionEventArgs> CommandRaisedException;
     }
 }

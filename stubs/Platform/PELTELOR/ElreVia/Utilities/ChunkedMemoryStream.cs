@@ -52,6 +52,15 @@ namespace PELTELOR.ElreVia.Utilities
 			return result;
 		}
 
+		/// <summary>The content in one array; also after the stream is closed.</summary>
+		public byte[] ToArray()
+		{
+			byte[] content = new byte[_length];
+			for (long lStart = 0; lStart < _length; lStart += CHUNK_SIZE)
+				Array.Copy(_chunks[(int)(lStart / CHUNK_SIZE)], 0, content, lStart, Math.Min(CHUNK_SIZE, _length - lStart));
+			return content;
+		}
+
 		public override bool CanRead { get { return true; } }
 		public override bool CanSeek { get { return true; } }
 		public override bool CanWrite { get { return true; } }

@@ -1,5 +1,6 @@
 // Stand-in for the IDE platform: the object manager. Keeps the objects of each project in memory, as
-// a tree below the project, and raises the object events. Nothing is written to disk.
+// a tree below the project, and raises the object events. Nothing is written to disk. Each project
+// also holds its workspace object, outside the tree.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,10 +23,23 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public event ObjectRemovedEventHandler ObjectRemoved;
 
+        /// <summary>The object GUID of each project's workspace object (the project's options), in no project tree.</summary>
+        public static readonly Guid WorkspaceObjectGuid = new Guid("{0B9E4D27-C6A1-4F38-9E52-7D3A1C8F6B05}");
+
+        /// <summary>The type of the workspace object, where a plug-in provides it.</summary>
+        private static readonly Guid WorkspaceObjectType = new Guid("{F7C2A6D4-3B58-4E19-8D07-6A1E5C9B2F43}");
+
         internal void AddProject(int nProjectHandle)
         {
             _projects[nProjectHandle] = new Dictionary<Guid, MetaObject>();
             _topObjects[nProjectHandle] = new List<Guid>();
+            if (ComponentManager.Singleton.GetType(WorkspaceObjectType) != null)
+            {
+                IObject workspace = ComponentManager.Singleton.CreateInstance<IObject>(WorkspaceObjectType);
+                MetaObject mo = new MetaObject(nProjectHandle, Guid.Empty, WorkspaceObjectGuid, workspace, "Workspace");
+                _projects[nProjectHandle][WorkspaceObjectGuid] = mo;
+                workspace.MetaObject = mo;
+            }
         }
 
         internal void RemoveProject(int nProjectHandle)
