@@ -1,5 +1,6 @@
 // Stand-in for the platform's online device of a device object: the connection of the online
 // session, opened for the first user and closed when the last one leaves (if this device opened it).
+// Over it run the vendor's tagged services (TaggedService, ServiceReply) and file downloads (FileDownload).
 using System;
 using System.Collections.Generic;
 using System.IO;
