@@ -42,6 +42,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>No device of the project is simulated here: each is reached online.</summary>
         public bool SimulationMode => false;
 
+        public ICommunicationSettings CommunicationSettings { get; } = new CommunicationSettings();
+
         public event ParameterChangedEventHandler ParameterChanged;
 
         internal void AddConnector(Connector connector)
