@@ -29,11 +29,18 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public IDeviceIdentification DeviceIdentification { get; }
 
+        public IDeviceIdentification DeviceIdentificationNoSimulation => DeviceIdentification;
+
         public IDeviceInfo DeviceInfo { get; }
 
         public IConnectorCollection Connectors => _connectors;
 
         public IParameterSet DeviceParameterSet { get; }
+
+        public IDriverInfo DriverInfo { get; } = new DriverInfo();
+
+        /// <summary>No device of the project is simulated here: each is reached online.</summary>
+        public bool SimulationMode => false;
 
         public ICommunicationSettings CommunicationSettings { get; } = new CommunicationSettings();
 
