@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.Core
 {
     public class MessageService : IMessageService3
     {
-        private const string Caption = "ElreVia";
+        protected virtual string Caption => "ElreVia";
 
         public void Error(string stMessage) => Show(stMessage, MessageBoxIcon.Error);
 
@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.Core
             return string.Format("{0} [{1}{2}]", stMessage, stMessageKey, messageArguments == null || messageArguments.Length == 0 ? "" : ": " + string.Join(", ", messageArguments));
         }
 
-        private static void Show(string stMessage, MessageBoxIcon icon)
+        private void Show(string stMessage, MessageBoxIcon icon)
         {
             MessageBox.Show(stMessage, Caption, MessageBoxButtons.OK, icon);
         }

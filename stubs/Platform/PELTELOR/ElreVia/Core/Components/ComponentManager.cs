@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.Core.Components
         private readonly HashSet<PlugInName> _unlicensed = new HashSet<PlugInName>();
         private string _activeProfileName;
 
-        protected ComponentManager()
+        public ComponentManager()
         {
             s_singleton = this;
             RootFolder = AppDomain.CurrentDomain.BaseDirectory;
@@ -81,6 +81,12 @@ namespace PELTELOR.ElreVia.Core.Components
             }
             foreach (Profile profile in _profiles)
                 AddToCache(profile, reporter);
+        }
+
+        /// <summary>Fills the plug-in cache from the launcher's folder.</summary>
+        public void InitializePlugInCache(ILicensingInitializationReporter reporter, out bool bRestartRequired)
+        {
+            InitializePlugInCache(null, reporter, out bRestartRequired);
         }
 
         private void AddToCache(Profile profile, ILicensingInitializationReporter reporter)

@@ -20,6 +20,14 @@ namespace PELTELOR.ElreVia.Core.Components
 
         public IList<ProfilePlugIn> PlugIns => _plugIns;
 
+        /// <summary>The version each plug-in (by its Guid) is bound to.</summary>
+        public IDictionary<Guid, VersionConstraint> VersionConstraints { get; } = new Dictionary<Guid, VersionConstraint>();
+
+        public void SetVersionConstraint(Guid plugInGuid, VersionConstraint constraint)
+        {
+            VersionConstraints[plugInGuid] = constraint;
+        }
+
         public static Profile FromStream(Stream stream)
         {
             XmlDocument doc = new XmlDocument();
