@@ -7,6 +7,12 @@ namespace PELTELOR.ElreVia.Core.Objects
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property, Inherited = false)]
     public class StorageSaveAsNonGenericCollectionAttribute : Attribute
     {
+        /// <summary>In every storage version.</summary>
+        public StorageSaveAsNonGenericCollectionAttribute()
+            : this(null)
+        {
+        }
+
         public StorageSaveAsNonGenericCollectionAttribute(string stVersionRange)
         {
             VersionRange = stVersionRange;
