@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace PELTELOR.ElreVia.LibManObject
 {
@@ -7,12 +9,75 @@ namespace PELTELOR.ElreVia.LibManObject
 	{
 		/// <summary>The display name of the referenced library ("Title, Version (Company)").</summary>
 		string Name { get; }
+
+		/// <summary>The id of the reference, unique in its library manager.</summary>
+		long Id { get; }
+
+		/// <summary>The namespace under which the library's declarations are reached.</summary>
+		string Namespace { get; }
+
+		/// <summary>Loads the referenced library into the project (throws where it cannot).</summary>
+		void Load();
+
+		/// <summary>Lets the loaded library go, once the reference is removed.</summary>
+		void Release();
+
+		/// <summary>The library references of the referenced library.</summary>
+		ILibManItem[] GetDependencies();
+
+		/// <summary>The state, version or file time of the reference has changed.</summary>
+		event EventHandler Changed;
+
+		/// <summary>The content of the referenced library has changed.</summary>
+		event EventHandler ContentChanged;
+	}
+
+	public interface ILibManItem2 : ILibManItem
+	{
+		/// <summary>Loads the library; null when it is loaded, else why not.</summary>
+		Exception TryLoad();
+	}
+
+	public interface ILibManItem3 : ILibManItem2
+	{
+		/// <summary>The values given to the library's parameters, by parameter name.</summary>
+		Dictionary<string, IExpression> GetParameterValues();
+	}
+
+	public interface ILibManItem4 : ILibManItem3
+	{
+		Exception TryLoad(ILibraryResolutionContext ctx);
+
+		Dictionary<string, IExpression> GetParameterValues(ILibraryResolutionContext ctx);
+	}
+
+	public interface ILibManItem5 : ILibManItem4
+	{
+		ILibManItem[] GetDependencies(ILibraryResolutionContext ctx);
+	}
+
+	/// <summary>A reference to a library installed in a repository.</summary>
+	public interface IManagedLibManItem : ILibManItem
+	{
+		/// <summary>The installed library, or null where none of that name is installed.</summary>
+		IManagedLibrary ManagedLibrary { get; }
+	}
+
+	public interface IManagedLibManItem2 : IManagedLibManItem
+	{
+		IManagedLibrary GetManagedLibrary(ILibraryResolutionContext ctx);
 	}
 
 	/// <summary>A reference to a library placeholder, resolved to a library by the device or the project.</summary>
 	public interface IPlaceholderLibManItem : ILibManItem
 	{
 		string PlaceholderName { get; }
+
+		/// <summary>The library that the placeholder resolves to where nothing else resolves it.</summary>
+		string DefaultResolution { get; set; }
+
+		/// <summary>The library that the placeholder resolves to now, or null.</summary>
+		IManagedLibrary EffectiveResolution { get; }
 	}
 
 	public class LibManItemEventArgs : EventArgs
