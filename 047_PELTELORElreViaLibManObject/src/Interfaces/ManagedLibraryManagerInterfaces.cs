@@ -1,0 +1,85 @@
+using System;
+using System.Globalization;
+
+namespace PELTELOR.ElreVia.LibManObject
+{
+	/// <summary>
+	/// The repositories of installed libraries and the look-up of a library in them
+	/// (UnderlyingManagedLibraryManager implements it; 082, 123 and the core call it).
+	/// </summary>
+	public interface IManagedLibraryManager
+	{
+		/// <summary>The enabled repositories, in the order in which they are searched.</summary>
+		IManagedLibraryRepository[] GetAllRepositories();
+
+		/// <summary>The libraries of every enabled repository; a version shadowed by an earlier repository once only where <paramref name="bExcludeShadowedLibs"/>.</summary>
+		IManagedLibrary[] GetAllLibraries(bool bExcludeShadowedLibs);
+
+		IManagedLibrary[] GetAllLibraries(IManagedLibraryRepository repos);
+
+		/// <summary>The library of that display name ("Title, Version (Company)", a version "*" for the newest), or null.</summary>
+		IManagedLibrary FindLibrary(string stDisplayName, out IManagedLibraryRepository repos);
+
+		IManagedLibrary FindLibrary(ILibraryResolutionContext ctx, string displayName, out IManagedLibraryRepository repos);
+
+		/// <summary>The file of an installed library.</summary>
+		string GetFilePath(IManagedLibrary managedLibrary);
+
+		ILibraryCategory GetLibraryCategory(Guid categoryId);
+	}
+
+	public interface IManagedLibraryManager2 : IManagedLibraryManager
+	{
+	}
+
+	public interface IManagedLibraryManager3 : IManagedLibraryManager2
+	{
+	}
+
+	public interface IManagedLibraryManager4 : IManagedLibraryManager3
+	{
+	}
+
+	public interface IManagedLibraryManager5 : IManagedLibraryManager4
+	{
+	}
+
+	public interface IManagedLibraryManager6 : IManagedLibraryManager5
+	{
+	}
+
+	public interface IManagedLibraryManager7 : IManagedLibraryManager6
+	{
+	}
+
+	public interface IManagedLibraryManager8 : IManagedLibraryManager7
+	{
+		/// <summary>A library was installed into one of the repositories (also by another instance of the program).</summary>
+		event EventHandler<GlobalManagedLibraryEventArgs> Installed;
+
+		event EventHandler<GlobalManagedLibraryEventArgs> Uninstalled;
+	}
+
+	/// <summary>A library category that the repositories' libraries name, in a tree of categories.</summary>
+	public interface ILibraryCategory
+	{
+		/// <summary>Guid.Empty for a top-level category.</summary>
+		Guid ParentCategoryId { get; }
+
+		string GetLocalizedName(CultureInfo culture, bool bFallbackToDefault);
+	}
+
+	/// <summary>A library was installed or uninstalled: its display name and its repository (null where none holds its file).</summary>
+	public class GlobalManagedLibraryEventArgs : EventArgs
+	{
+		public GlobalManagedLibraryEventArgs(string stDisplayName, IManagedLibraryRepository repository)
+		{
+			DisplayName = stDisplayName;
+			Repository = repository;
+		}
+
+		public string DisplayName { get; }
+
+		public IManagedLibraryRepository Repository { get; }
+	}
+}
