@@ -115,6 +115,26 @@ namespace PELTELOR.ElreVia.UnitConversionEditor
             }
             #endregion
         }
+
+        /// <summary>
+        /// The text with nLength characters from nPositionOffset on replaced by stReplacement (a find
+        /// and replace or a rename inside one field of a conversion type). iPosition names the field.
+        /// </summary>
+        internal static string Replace(string stText, int iPosition, short nPositionOffset, int nLength, string stReplacement)
+        {
+            if (stText == null || nPositionOffset < 0 || nPositionOffset + nLength > stText.Length)
+                return stText;
+            return stText.Substring(0, nPositionOffset) + stReplacement + stText.Substring(nPositionOffset + nLength);
+        }
+
+        /// <summary>
+        /// As Replace, for an offset into the generated code, where the field's text stands in
+        /// brackets: the opening bracket is not part of the field.
+        /// </summary>
+        internal static string ReplaceConsideringBrackets(string stText, int iPosition, short nPositionOffset, int nLength, string stReplacement)
+        {
+            return Replace(stText, iPosition, (short)(nPositionOffset - 1), nLength, stReplacement);
+        }
     }
 
     /// <summary>
@@ -132,6 +152,18 @@ namespace PELTELOR.ElreVia.UnitConversionEditor
             get
             {
                 return CompilerVersionManager.CompilerVersionGreaterEq(3, 5, 5, 0);
+            }
+        }
+
+        /// <summary>
+        /// Compiler version >= 3.5.13: the generated revert expressions put the factor and offset in
+        /// brackets.
+        /// </summary>
+        public static bool GE_V35_13
+        {
+            get
+            {
+                return CompilerVersionManager.CompilerVersionGreaterEq(3, 5, 13, 0);
             }
         }
 

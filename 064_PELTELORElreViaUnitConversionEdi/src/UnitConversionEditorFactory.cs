@@ -1,8 +1,7 @@
 using System;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.SystemInstances;
+using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Views;
-using PELTELOR.ElreVia.Core.Components.Hooking;
 
 using PELTELOR.ElreVia.UnitConversionObject;
 

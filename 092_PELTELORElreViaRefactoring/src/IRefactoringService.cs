@@ -5,6 +5,10 @@ namespace PELTELOR.ElreVia.Refactoring
     {
         IRefactoringHelper Helper { get; }
 
+        RefactoringConfiguration Configuration { get; }
+
+        IAutomaticRefactoringHelper2 AutomaticRefactoringHelper { get; }
+
         void PerformRefactoring(IRefactoringOperation operation, object context);
     }
 }

@@ -1,4 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
+using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.Refactoring
 {
@@ -6,6 +10,29 @@ namespace PELTELOR.ElreVia.Refactoring
     public class RefactoringConfiguration
     {
         public bool AskBeforeAutomaticRename { get; set; } = true;
+
+        private class Entry : IAutomaticRefactoringOperationContext, IAutomaticRefactoringOperationInfo
+        {
+            public Guid Guid { get; set; }
+        }
+
+        /// <summary>The pairs of context and operation that the loaded plug-ins offer.</summary>
+        private static IEnumerable<KeyValuePair<Guid, Guid>> Available()
+        {
+            ComponentManager cm = ComponentManager.Singleton;
+            return cm.GetTypeGuids(typeof(IAutomaticRefactoringOperationDefiner))
+                .SelectMany(g => cm.CreateInstance<IAutomaticRefactoringOperationDefiner>(g).AvailableOperations);
+        }
+
+        public IAutomaticRefactoringOperationContext ContextByGuid(Guid guid) =>
+            Available().Any(p => p.Key == guid) ? new Entry { Guid = guid } : null;
+
+        public IAutomaticRefactoringOperationInfo OperationByGuid(Guid guid) =>
+            Available().Any(p => p.Value == guid) ? new Entry { Guid = guid } : null;
+
+        /// <summary>An offered pair is enabled.</summary>
+        public bool IsEnabled(IAutomaticRefactoringOperationContext context, IAutomaticRefactoringOperationInfo operation) =>
+            context != null && operation != null && Available().Any(p => p.Key == context.Guid && p.Value == operation.Guid);
 
         public void ShowConfigurationDialog()
         {

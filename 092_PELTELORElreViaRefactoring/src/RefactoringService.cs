@@ -24,6 +24,11 @@ namespace PELTELOR.ElreVia.Refactoring
 
         public IRefactoringHelper Helper => _helper;
 
+        public RefactoringConfiguration Configuration => Common.Configuration;
+
+        /// <summary>None: no plug-in in the tree renames variables automatically, so editors rename without it.</summary>
+        public IAutomaticRefactoringHelper2 AutomaticRefactoringHelper => null;
+
         /// <summary>Asks the user for the new name; null when cancelled.</summary>
         public static Func<IRefactoringRenameOperation, string> AskNewName = op =>
         {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using PELTELOR.ElreVia.UnitConversionObject;
+using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 
 using PELTELOR.ElreVia.UnitConversionEditor.Common;

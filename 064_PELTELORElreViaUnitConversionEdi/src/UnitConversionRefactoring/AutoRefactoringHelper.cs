@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.SystemInstances;
+using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Refactoring;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.LanguageModel;

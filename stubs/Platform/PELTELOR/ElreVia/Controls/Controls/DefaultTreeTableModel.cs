@@ -27,6 +27,12 @@ namespace PELTELOR.ElreVia.Controls.Controls
             Raise(new TreeTableModelEventArgs(null, _sentinel.Children.Count - 1, node));
         }
 
+        public void InsertRootNode(int nIndex, ITreeTableNode node)
+        {
+            _sentinel.Children.Insert(nIndex, node);
+            Raise(new TreeTableModelEventArgs(null, nIndex, node));
+        }
+
         public void RemoveRootNode(ITreeTableNode node)
         {
             int nIndex = _sentinel.Children.IndexOf(node);
@@ -45,6 +51,12 @@ namespace PELTELOR.ElreVia.Controls.Controls
         internal void Raise(TreeTableModelEventArgs e)
         {
             Changed?.Invoke(this, e);
+        }
+
+        /// <summary>Tells the views that a node changed.</summary>
+        protected void RaiseChanged(TreeTableModelEventArgs e)
+        {
+            Raise(e);
         }
 
         private class SentinelNode : ITreeTableNode

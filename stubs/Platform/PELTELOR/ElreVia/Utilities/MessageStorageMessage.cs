@@ -1,7 +1,7 @@
 // Stand-in for the IDE platform: a message as the message storage keeps it (project, object, position).
 using System;
 
-namespace PELTELOR.ElreVia.Core.Messages
+namespace PELTELOR.ElreVia.Utilities
 {
     public class MessageStorageMessage
     {

@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.ProjectCompare
+{
+    /// <summary>Compares two objects node by node.</summary>
+    public interface IDiffGenericComparisonService
+    {
+    }
+}
