@@ -18,7 +18,7 @@ namespace ElreVia.Tests.UnitConversion
     [Collection("TextEditing")]
     public class UnitConversionEditorTests : IDisposable
     {
-        private const int OnlyFactor = 20, OffsetAndFactor = 30;
+        private const int OnlyFactor = 20, OffsetAndFactor = 30, Range = 40;
         private const int Name = 0, TypeColumn = 1, Setting = 2;
 
         private readonly UnitConversionEditor _editor;
@@ -91,6 +91,24 @@ namespace ElreVia.Tests.UnitConversion
             Assert.NotNull(Stored.GetConversion("Flow"));
             press.SetValue(Name, "");
             Assert.Equal(new[] { "Temp" }, Stored.ConversionList.Select(c => c.ConversionName));
+        }
+    
+        [Fact]
+        public void ARangeWithAnEmptyBoundGivesTheRangeMessageAtThatBound()
+        {
+            Add("Level", Range);
+            _editor.SelectConversion("Level");
+            TypeBaseAndTargetRangeControl range = (TypeBaseAndTargetRangeControl)_editor.TypeControl;
+            range.BaseEnd = "";
+            range.TargetEnd = "100";
+            IUnitConversionBase level = Stored.GetConversion("Level");
+            Assert.Equal("[0,] -> [0, 100]", level.ConversionSetting);
+            IMessage message;
+            List<string> variables;
+            string stCode = ((IConversionTypeGeneratesSTCode)level.ConversionType).GetConversionExpression("rValue", level, Ide.Project, Guid.Empty, out message, out variables);
+            Assert.Equal("rValue", stCode);
+            Assert.Equal("A value of the base or target range is empty", message.Text);
+            Assert.Equal("Conversion: Level, Setting: Base end value", ((IUnitConversionObject2)Stored).GetPositionText(message.Position << 16));
         }
     }
 }
