@@ -3,20 +3,36 @@
 // application the primary project's active one; a request sent to the controller (online send
 // START|STOP ...) may change the operating state of the logged-in applications. Each device object of
 // the open projects has one online device (SharedOnlineDevice), all reaching the one controller.
+// A compile of an application object sets the application's project code (from its checksums); a
+// download of it makes the compiled code the reference of the language model manager.
 using System;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Online;
 
 namespace ElreVia.OnlineStandIn
 {
     [TypeGuid("{8D3F5A21-6B4C-4E97-A1D2-0C5E7F9B3A48}")]
     [SystemInterface("PELTELOR.ElreVia.Core.Online.IOnlineManager")]
-    public class ApplicationOnlineManager : IOnlineManager5
+    public class ApplicationOnlineManager : IOnlineManager5, IOnlineManager2
     {
         public ApplicationOnlineManager()
         {
+            LanguageModelManager lmm = SystemInstances.LanguageModelMgr as LanguageModelManager;
+            if (lmm != null)
+                lmm.AfterCompile += (s, e) =>
+                {
+                    int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+                    string stApp = SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, e.ApplicationGuid).Name;
+                    OnlineSession.SetProjectCode(stApp, ((CompileContext)lmm.GetCompileContext(e.ApplicationGuid)).CodeId);
+                };
+            OnlineSession.Downloaded += (s, app) =>
+            {
+                lmm?.Downloaded(app);
+                AfterApplicationDownload?.Invoke(this, new OnlineEventArgs(app));
+            };
             OnlineSession.LoggedIn += (s, app) =>
             {
                 IProject project = SystemInstances.Engine?.Projects?.PrimaryProject;
@@ -37,6 +53,7 @@ namespace ElreVia.OnlineStandIn
         public event OnlineCancelEventHandler BeforeApplicationLogout;
         public event OnlineEventHandler OperatingStateChanged;
         public event OnlineEventHandler AfterDeviceLogout;
+        public event AfterApplicationDownloadEventHandler AfterApplicationDownload;
 
         /// <summary>The application as the controller runs it; null when it is not logged in.</summary>
         public IOnlineApplication GetApplication(Guid applicationGuid)

@@ -112,12 +112,14 @@ namespace ElreVia.OnlineStandIn
                         return false;
                     case PromptOnlineChangeResult.LoginWithOnlineChange when state == OnlineCodeState.ONLINECHANGE_NEEDED:
                         OnlineSession.DeviceConnection.Execute("ONLINECHANGE " + stApp + " " + stCode);
+                        OnlineSession.OnDownloaded(app);
                         break;
                     case PromptOnlineChangeResult.LoginWithOnlineChange:
                     case PromptOnlineChangeResult.LoginWithDownload:
                         if (bRunning)
                             OnlineSession.DeviceConnection.Execute("STOP " + stApp);
                         OnlineSession.DeviceConnection.Execute("DOWNLOAD " + stApp + " " + stCode);
+                        OnlineSession.OnDownloaded(app);
                         break;
                 }
             }

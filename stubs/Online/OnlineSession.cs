@@ -2,8 +2,9 @@
 // gateway (a GatewayNode with its GatewayParams) and the controller found (DeviceDescription with its
 // TargetIdent) are kept in the project's options (key "Online"); without a gateway there, it is
 // localhost:11740, where the controller stand-in listens. Applications are named; the GUID of an
-// application is made from its name. The project's code of an application is the option
-// Online/Applications/<name>:CodeId.
+// application is that of the primary project's application object of that name, else made from its
+// name. The project's code of an application is the option Online/Applications/<name>:CodeId; a
+// compile of an application object sets it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,6 +36,11 @@ namespace ElreVia.OnlineStandIn
         /// <summary>After a request that may have started or stopped applications (SendRaw).</summary>
         public static event EventHandler RequestSent;
         public static event EventHandler CodeChanged;
+
+        /// <summary>The controller got the project's code of an application (download or online change).</summary>
+        public static event EventHandler<Guid> Downloaded;
+
+        internal static void OnDownloaded(Guid app) => Downloaded?.Invoke(null, app);
 
         private static IOptionKey OnlineKey => SystemInstances.OptionStorage.GetRootKey(OptionRoot.Project).CreateSubKey("Online");
 
@@ -127,12 +133,25 @@ namespace ElreVia.OnlineStandIn
 
         public static Guid ApplicationGuid(string stName)
         {
-            using (MD5 md5 = MD5.Create())
-            {
-                Guid guid = new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(stName.ToLowerInvariant())));
-                s_apps[guid] = stName;
-                return guid;
-            }
+            Guid guid = ProjectApplication(stName);
+            if (guid == Guid.Empty)
+                using (MD5 md5 = MD5.Create())
+                    guid = new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(stName.ToLowerInvariant())));
+            s_apps[guid] = stName;
+            return guid;
+        }
+
+        /// <summary>The application object of that name in the primary project; empty for none.</summary>
+        private static Guid ProjectApplication(string stName)
+        {
+            IProject project = SystemInstances.Engine?.Projects?.PrimaryProject;
+            if (project == null)
+                return Guid.Empty;
+            return SystemInstances.ObjectMgr.GetAllObjects(project.Handle)
+                .Select(g => SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, g))
+                .Where(stub => string.Equals(stub.Name, stName, StringComparison.OrdinalIgnoreCase)
+                    && PELTELOR.ElreVia.Core.LanguageModel.LanguageModelManager.IsApplication(stub))
+                .Select(stub => stub.ObjectGuid).FirstOrDefault();
         }
 
         public static string ApplicationName(Guid guid)

@@ -5,7 +5,7 @@ using PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace PELTELOR.ElreVia.CompilerBackEnd
 {
-    public class CompiledPOU : ICompiledPOU5, ISignature
+    public class CompiledPOU : ICompiledPOU5, ICompiledPOU3, ISignature
     {
         public CompiledPOU(string stName)
         {
@@ -15,6 +15,9 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         public string Name { get; }
 
         public int CodeGeneratorStackSize { get; set; }
+
+        /// <summary>The checksum of the POU's code (of its texts, where a project's application is compiled).</summary>
+        public uint Checksum { get; set; }
 
         /// <summary>The variables by name, the inputs first in their order.</summary>
         public Dictionary<string, SourceVariable> Variables { get; } = new Dictionary<string, SourceVariable>(System.StringComparer.OrdinalIgnoreCase);

@@ -16,6 +16,8 @@ namespace PELTELOR.ElreVia.Core
         /// <summary>The application of the project that is online (the online layer sets it at a login); Guid.Empty before.</summary>
         System.Guid ActiveApplication { get; set; }
 
+        event ProjectChangedEventHandler ActiveApplicationChanged;
+
         /// <summary>Whether the project is a library (its file ends with .library).</summary>
         bool Library { get; }
 

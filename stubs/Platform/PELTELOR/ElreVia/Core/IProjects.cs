@@ -16,5 +16,7 @@ namespace PELTELOR.ElreVia.Core
         /// <summary>Opens a project file: an XML archive of a dictionary from object name to object,
         /// whose objects are added at the project's top. The project is named after the file.</summary>
         IProject OpenProject(string stPath, Guid[] attributes);
+
+        event PrimaryProjectSwitchedEventHandler PrimaryProjectSwitched;
     }
 }

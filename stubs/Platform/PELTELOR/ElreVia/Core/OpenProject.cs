@@ -22,7 +22,21 @@ namespace PELTELOR.ElreVia.Core
 
         public string Path => System.IO.Path.Combine(Location ?? string.Empty, Name);
 
-        public System.Guid ActiveApplication { get; set; }
+        private System.Guid _activeApplication;
+
+        public System.Guid ActiveApplication
+        {
+            get { return _activeApplication; }
+            set
+            {
+                if (value == _activeApplication)
+                    return;
+                _activeApplication = value;
+                ActiveApplicationChanged?.Invoke(this);
+            }
+        }
+
+        public event ProjectChangedEventHandler ActiveApplicationChanged;
 
         public bool Library => Name != null && Name.EndsWith(".library", System.StringComparison.OrdinalIgnoreCase);
 

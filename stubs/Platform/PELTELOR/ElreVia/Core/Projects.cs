@@ -16,6 +16,8 @@ namespace PELTELOR.ElreVia.Core
 
         public IProject PrimaryProject => _projects.FirstOrDefault();
 
+        public event PrimaryProjectSwitchedEventHandler PrimaryProjectSwitched;
+
         IProject[] IProjects.Projects => _projects.ToArray();
 
         public IProject GetProjectByHandle(int nHandle)
@@ -32,6 +34,8 @@ namespace PELTELOR.ElreVia.Core
             OpenProject project = new OpenProject(_nNextHandle++, stLocation, stName);
             ((ObjectManager)SystemInstances.ObjectMgr).AddProject(project.Handle);
             _projects.Add(project);
+            if (_projects.Count == 1)
+                PrimaryProjectSwitched?.Invoke(null, project);
             return project;
         }
 
@@ -57,8 +61,13 @@ namespace PELTELOR.ElreVia.Core
 
         internal void Remove(IProject project)
         {
+            bool bPrimary = project == PrimaryProject;
             if (_projects.Remove(project))
+            {
                 ((ObjectManager)SystemInstances.ObjectMgr).RemoveProject(project.Handle);
+                if (bPrimary)
+                    PrimaryProjectSwitched?.Invoke(project, PrimaryProject);
+            }
         }
     }
 }

@@ -51,7 +51,8 @@ namespace PELTELOR.ElreVia.Core.Commands
                 IMetaObjectStub stub = om.GetMetaObjectStub(project.Handle, guid);
                 for (Guid parent = stub.ParentObjectGuid; parent != Guid.Empty; parent = om.GetMetaObjectStub(project.Handle, parent).ParentObjectGuid)
                     nDepth++;
-                SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message(new string(' ', 2 * nDepth) + stub.Name + " (" + stub.ObjectType.Name + ")", Severity.Text));
+                SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message(new string(' ', 2 * nDepth) + stub.Name + " (" + stub.ObjectType.Name + ")"
+                    + Navigation.AbstractNavigatorFactory.Decorations(stub), Severity.Text));
             }
         }
     }

@@ -218,6 +218,7 @@ namespace PELTELOR.ElreVia.Core.Components
             AllSystemInstancesCreated = true;
             foreach (ISystemInstanceRequiresInitialization instance in _systemInstances.Values.OfType<ISystemInstanceRequiresInitialization>().ToList())
                 instance.OnAllSystemInstancesAvailable();
+            Navigation.AbstractNavigatorFactory.CreateAll();
         }
 
         /// <summary>The system instance served under the full name of an interface, or null.</summary>

@@ -23,5 +23,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The value that the raw bytes hold as the type (elementary types); the Guid names the application (unused here).</summary>
         object ConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder);
+
+        /// <summary>The compile context of the application's last compile; null before one.</summary>
+        ICompileContext GetCompileContext(Guid applicationGuid);
+
+        event CompileEventHandler AfterCompile;
     }
 }

@@ -11,8 +11,45 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     [TypeGuid("{C1D0A6E2-54B7-4F38-9E21-7A8B9C0D1E35}")]
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager")]
-    public class LanguageModelManager : ILanguageModelManager21
+    public class LanguageModelManager : ILanguageModelManager21, ILanguageModelManager2
     {
+        private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _compiled = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
+        private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _downloaded = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
+
+        public event CompileEventHandler AfterCompile;
+
+        /// <summary>Compiles the POUs of the application (see CompileContext) and tells so.</summary>
+        public ICompileContext Compile(Guid applicationGuid)
+        {
+            int nProject = FindProject(applicationGuid);
+            if (nProject < 0)
+                throw new ArgumentException("No open project holds the application " + applicationGuid.ToString("B") + ".");
+            CompileContext context = new CompileContext(nProject, applicationGuid);
+            _compiled[applicationGuid] = context;
+            AfterCompile?.Invoke(this, new CompileEventArgs(applicationGuid));
+            return context;
+        }
+
+        public ICompileContext GetCompileContext(Guid applicationGuid)
+        {
+            ICompileContext context;
+            return _compiled.TryGetValue(applicationGuid, out context) ? context : null;
+        }
+
+        /// <summary>The code of the application's last compile is now on the controller.</summary>
+        public void Downloaded(Guid applicationGuid)
+        {
+            ICompileContext context;
+            if (_compiled.TryGetValue(applicationGuid, out context))
+                _downloaded[applicationGuid] = context;
+        }
+
+        public ICompileContext GetReferenceContextIfAvailable(Guid applicationGuid)
+        {
+            ICompileContext context;
+            return _downloaded.TryGetValue(applicationGuid, out context) ? context : null;
+        }
+
         /// <summary>Whether an object is an application (its precompile contexts start there).</summary>
         public static Func<IMetaObjectStub, bool> IsApplication { get; set; } = stub => false;
 

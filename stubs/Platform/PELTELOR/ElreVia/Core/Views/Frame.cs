@@ -63,6 +63,13 @@ namespace PELTELOR.ElreVia.Core.Views
                 om.ObjectRemoved += (s, e) => FillProjectTree();
                 om.ObjectModified += (s, e) => RenameNode(ProjectTree.Nodes, e.ObjectGuid);
             }
+            Action<int, Guid[]> redraw = (nProject, objects) =>
+            {
+                foreach (Guid guid in objects)
+                    RenameNode(ProjectTree.Nodes, guid);
+            };
+            Navigation.AbstractNavigatorFactory.DecorationsUpdated += redraw;
+            Disposed += (s, e) => Navigation.AbstractNavigatorFactory.DecorationsUpdated -= redraw;
             IMessageStorage storage = SystemInstances.MessageStorage;
             if (storage != null)
                 storage.MessageAdded += OnMessageAdded;
@@ -185,10 +192,13 @@ namespace PELTELOR.ElreVia.Core.Views
             foreach (TreeNode node in nodes)
             {
                 if (node.Tag is Guid && (Guid)node.Tag == objectGuid)
-                    node.Text = SystemInstances.ObjectMgr.GetMetaObjectStub(SystemInstances.Engine.Projects.PrimaryProject.Handle, objectGuid).Name;
+                    node.Text = NodeText(SystemInstances.ObjectMgr.GetMetaObjectStub(SystemInstances.Engine.Projects.PrimaryProject.Handle, objectGuid));
                 RenameNode(node.Nodes, objectGuid);
             }
         }
+
+        /// <summary>The object's name with the marks of the navigator factories.</summary>
+        private static string NodeText(IMetaObjectStub stub) => stub.Name + Navigation.AbstractNavigatorFactory.Decorations(stub);
 
         private void FillProjectTree()
         {
@@ -201,7 +211,7 @@ namespace PELTELOR.ElreVia.Core.Views
             foreach (Guid guid in om.GetAllObjects(project.Handle))
             {
                 IMetaObjectStub stub = om.GetMetaObjectStub(project.Handle, guid);
-                TreeNode node = new TreeNode(stub.Name) { Tag = guid };
+                TreeNode node = new TreeNode(NodeText(stub)) { Tag = guid };
                 nodes[guid] = node;
                 (stub.ParentObjectGuid == Guid.Empty ? ProjectTree.Nodes : nodes[stub.ParentObjectGuid].Nodes).Add(node);
             }

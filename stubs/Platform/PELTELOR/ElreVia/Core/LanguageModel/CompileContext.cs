@@ -1,0 +1,70 @@
+// Stand-in for the IDE platform: a compile of an application. Each object with texts below the
+// application (POUs, actions, methods, variable lists) becomes a compiled POU whose checksum is that
+// of its texts, so a changed text gives a changed checksum.
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
+using PELTELOR.ElreVia.CompilerBackEnd;
+using PELTELOR.ElreVia.Core.Objects;
+
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public class CompileContext : ICompileContext
+    {
+        private readonly Dictionary<Guid, ICompiledPOU> _pous = new Dictionary<Guid, ICompiledPOU>();
+
+        public CompileContext(int nProjectHandle, Guid applicationGuid)
+        {
+            ApplicationGuid = applicationGuid;
+            Add(nProjectHandle, applicationGuid);
+        }
+
+        public Guid ApplicationGuid { get; }
+
+        public int Count => _pous.Count;
+
+        /// <summary>The code as one number (eight hex digits) of the checksums of the compiled POUs.</summary>
+        public string CodeId
+        {
+            get
+            {
+                uint nCode = 0;
+                foreach (KeyValuePair<Guid, ICompiledPOU> pou in _pous)
+                    nCode = (nCode * 31) ^ ((CompiledPOU)pou.Value).Checksum ^ (uint)pou.Key.GetHashCode();
+                return nCode.ToString("X8");
+            }
+        }
+
+        private void Add(int nProjectHandle, Guid parentGuid)
+        {
+            IObjectManager om = SystemInstances.ObjectMgr;
+            foreach (Guid guid in om.GetAllObjects(nProjectHandle))
+            {
+                IMetaObjectStub stub = om.GetMetaObjectStub(nProjectHandle, guid);
+                if (stub.ParentObjectGuid != parentGuid)
+                    continue;
+                if (typeof(ILanguageModelProvider).IsAssignableFrom(stub.ObjectType))
+                    _pous[guid] = new CompiledPOU(stub.Name) { Checksum = Checksum(om.GetObjectToRead(nProjectHandle, guid).Object) };
+                Add(nProjectHandle, guid);
+            }
+        }
+
+        private static uint Checksum(IObject obj)
+        {
+            StringBuilder text = new StringBuilder();
+            ILanguageModelProvider provider = obj as ILanguageModelProvider;
+            if (provider != null)
+                foreach (var document in provider.GetSourceDocuments())
+                    text.Append(document.Text).Append('\0');
+            using (MD5 md5 = MD5.Create())
+                return BitConverter.ToUInt32(md5.ComputeHash(Encoding.UTF8.GetBytes(text.ToString())), 0);
+        }
+
+        public ICompiledPOU GetCompiledPOU(Guid objectGuid)
+        {
+            ICompiledPOU pou;
+            return _pous.TryGetValue(objectGuid, out pou) ? pou : null;
+        }
+    }
+}
