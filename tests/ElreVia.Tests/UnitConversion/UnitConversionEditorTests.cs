@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ElreVia.Tests.TextEditing;
 using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.UnitConversionEditor;
@@ -93,22 +94,34 @@ namespace ElreVia.Tests.UnitConversion
             Assert.Equal(new[] { "Temp" }, Stored.ConversionList.Select(c => c.ConversionName));
         }
     
-        [Fact]
-        public void ARangeWithAnEmptyBoundGivesTheRangeMessageAtThatBound()
+        /// <summary>Runs the batch command and returns the lines that it printed.</summary>
+        private static string Printed(string stCommand)
         {
+            int nBefore = SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance).Length;
+            Host.Batch(stCommand);
+            return string.Join("\n", SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance).Skip(nBefore).Select(m => m.Text));
+        }
+
+        [Fact]
+        public void TheBuildGeneratesTheConversionBlocksAndReportsAnEmptyRange()
+        {
+            Add("Temp", OnlyFactor);
+            _editor.SelectConversion("Temp");
+            ((TypeOnlyFactorControl)_editor.TypeControl).Factor = "2.5";
             Add("Level", Range);
+
+            string stShown = Printed("object show " + _stPath);
+            Assert.Contains("VAR_GLOBAL RETAIN\n    Temp : Temp_Impl;\n    Level : Level_Impl;\nEND_VAR", stShown);
+            Assert.Contains("FUNCTION_BLOCK Temp_Impl IMPLEMENTS UC.IUnitConversion", stShown);
+            Assert.Contains("METHOD Convert", stShown);
+            Assert.Contains("Convert := rValue * (2.5);", stShown);
+            Assert.Contains("Reverse := rValue / (2.5);", stShown);
+
             _editor.SelectConversion("Level");
-            TypeBaseAndTargetRangeControl range = (TypeBaseAndTargetRangeControl)_editor.TypeControl;
-            range.BaseEnd = "";
-            range.TargetEnd = "100";
-            IUnitConversionBase level = Stored.GetConversion("Level");
-            Assert.Equal("[0,] -> [0, 100]", level.ConversionSetting);
-            IMessage message;
-            List<string> variables;
-            string stCode = ((IConversionTypeGeneratesSTCode)level.ConversionType).GetConversionExpression("rValue", level, Ide.Project, Guid.Empty, out message, out variables);
-            Assert.Equal("rValue", stCode);
-            Assert.Equal("A value of the base or target range is empty", message.Text);
-            Assert.Equal("Conversion: Level, Setting: Base end value", ((IUnitConversionObject2)Stored).GetPositionText(message.Position << 16));
+            ((TypeBaseAndTargetRangeControl)_editor.TypeControl).TargetEnd = "";
+            Assert.Equal("[0, 0] -> [0,]", Stored.GetConversion("Level").ConversionSetting);
+            string stBuild = Printed("build application " + _stPath.Split('/')[0]);
+            Assert.Contains("A value of the base or target range is empty (Conversion: Level, Setting: Target end value)", stBuild);
         }
     }
 }

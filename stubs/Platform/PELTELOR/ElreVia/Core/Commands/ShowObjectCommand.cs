@@ -49,6 +49,11 @@ namespace PELTELOR.ElreVia.Core.Commands
             foreach (ITextDocument document in provider.GetSourceDocuments())
                 for (int i = 0; i < document.LineCount; i++)
                     SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message(document.GetLineText(i), Severity.Text));
+            IStructuredLanguageModelProvider structured = mo.Object as IStructuredLanguageModelProvider;
+            ILanguageModel model = structured?.GetStructuredLanguageModel(new LanguageModelBuilder(mo.ProjectHandle, mo.ObjectGuid));
+            if (model != null)
+                foreach (string stLine in model.ToString().Split('\n'))
+                    SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message(stLine, Severity.Text));
         }
     }
 }

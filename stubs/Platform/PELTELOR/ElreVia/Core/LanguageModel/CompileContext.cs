@@ -1,6 +1,8 @@
 // Stand-in for the IDE platform: a compile of an application. Each object with texts below the
 // application (POUs, actions, methods, variable lists) becomes a compiled POU whose checksum is that
-// of its texts, so a changed text gives a changed checksum.
+// of its texts, so a changed text gives a changed checksum; an object that gives its code as a
+// language model is built with the stand-in's builder (its messages go to the message storage), and
+// the checksum is that of the model's text.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -45,18 +47,21 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 if (stub.ParentObjectGuid != parentGuid)
                     continue;
                 if (typeof(ILanguageModelProvider).IsAssignableFrom(stub.ObjectType))
-                    _pous[guid] = new CompiledPOU(stub.Name) { Checksum = Checksum(om.GetObjectToRead(nProjectHandle, guid).Object) };
+                    _pous[guid] = new CompiledPOU(stub.Name) { Checksum = Checksum(nProjectHandle, guid, om.GetObjectToRead(nProjectHandle, guid).Object) };
                 Add(nProjectHandle, guid);
             }
         }
 
-        private static uint Checksum(IObject obj)
+        private static uint Checksum(int nProjectHandle, Guid objectGuid, IObject obj)
         {
             StringBuilder text = new StringBuilder();
             ILanguageModelProvider provider = obj as ILanguageModelProvider;
             if (provider != null)
                 foreach (var document in provider.GetSourceDocuments())
                     text.Append(document.Text).Append('\0');
+            IStructuredLanguageModelProvider structured = obj as IStructuredLanguageModelProvider;
+            if (structured != null)
+                text.Append(structured.GetStructuredLanguageModel(new LanguageModelBuilder(nProjectHandle, objectGuid)));
             using (MD5 md5 = MD5.Create())
                 return BitConverter.ToUInt32(md5.ComputeHash(Encoding.UTF8.GetBytes(text.ToString())), 0);
         }

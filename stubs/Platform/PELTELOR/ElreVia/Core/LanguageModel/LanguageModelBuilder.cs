@@ -1,0 +1,147 @@
+// Stand-in for the IDE platform: the compiler's language model builder, as the compile of the
+// stand-in hands it to an object that gives its code as a language model
+// (IStructuredLanguageModelProvider). It builds the model as ST text; the position marks ({p N})
+// of parsed expressions are left out of the text. A compiler message goes to the message storage
+// with its object and position, and the object's text of that position.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Utilities;
+
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public class LanguageModelBuilder : ILanguageModelBuilder3
+    {
+        private readonly int _nProjectHandle;
+        private readonly Guid _objectGuid;
+
+        public LanguageModelBuilder(int nProjectHandle, Guid objectGuid)
+        {
+            _nProjectHandle = nProjectHandle;
+            _objectGuid = objectGuid;
+        }
+
+        /// <summary>The compiler messages given while the model was built.</summary>
+        public List<Message> Messages { get; } = new List<Message>();
+
+        private static LanguageModelNode Node(Func<LanguageModelNode, string> render) => new LanguageModelNode(render);
+
+        private static LanguageModelNode Sequence() => Node(n => n.StatementsText);
+
+        public ILanguageModel CreateLanguageModel(Guid applicationGuid, Guid plcLogicGuid, Guid objectGuid, string stLibraryId) =>
+            new LanguageModelText(applicationGuid, objectGuid);
+
+        public ILMGlobVarlist CreateGlobVarlist(string stName, Guid objectGuid) => new LMGlobVarlistText(stName, objectGuid);
+
+        public ILMPOU CreatePou(string stName, Guid pouGuid) => new LMPOUText(stName, pouGuid);
+
+        public ISequenceStatement2 CreateSequenceStatement(IExprementPosition position) => Sequence();
+
+        public ISequenceStatement2 CreateSequenceStatement(IExprementPosition position, List<IStatement> statements)
+        {
+            LanguageModelNode sequence = Sequence();
+            sequence.Statements.AddRange(statements);
+            return sequence;
+        }
+
+        public ICompiledType CreateComplexType(string stName, ref IMessage message) => new NamedCompiledType(stName, TypeClass.Userdef);
+
+        public ICompiledType CreateSimpleType(TypeClass typeClass) => new NamedCompiledType(typeClass.ToString().ToUpperInvariant(), typeClass);
+
+        public IExprementPosition CreateExprementPosition(long lPosition) => new ExprementPosition(lPosition);
+
+        public IVariableDeclarationStatement CreateSimpleVariableDeclarationStatement(IExprementPosition position, string stName, ICompiledType type) =>
+            new LanguageModelNode(stName + " : " + type + ";");
+
+        public IVariableDeclarationListStatement CreateVariableDeclarationListStatement(IExprementPosition position, VarFlag flag, ISequenceStatement declarations)
+        {
+            return new LanguageModelNode(n => n.VarListText(false), ((LanguageModelNode)declarations).Statements) { Flags = flag };
+        }
+
+        public IPOUDeclarationStatement CreatePOUDeclarationStatement(IExprementPosition position, Operator op, string stName)
+        {
+            return new LanguageModelNode(n => (n.PouKind == Operator.VarDeclaration ? "PROGRAM " : n.PouKind == Operator.Method ? "METHOD " : "FUNCTION_BLOCK ")
+                + n.PouName + (n.ImplementsList != null && n.ImplementsList.Count > 0 ? " IMPLEMENTS " + string.Join(", ", n.ImplementsList) : string.Empty))
+            { PouKind = op, PouName = stName };
+        }
+
+        public IExpression CreateVariableExpression(IExprementPosition position, string stName) => new LanguageModelNode(stName);
+
+        public IExpression CreateCompoAccessExpression(IExprementPosition position, IExpression left, IExpression right) =>
+            new LanguageModelNode(left + "." + right);
+
+        /// <summary>The nodes never change once made, so a duplicate is the node itself.</summary>
+        public IExprement DuplicateExprement(IExprement exprement) => exprement;
+
+        public IVariableReference CreateVariableReference(IExprementPosition position, IExpression expression) => new LanguageModelNode(expression.ToString());
+
+        public IExpression CreateDefinedExpression(IExprementPosition position, IVariableReference reference) =>
+            new LanguageModelNode("defined (variable: " + reference + ")");
+
+        public IExpression CreateHasAttributeExpression(IExprementPosition position, IVariableReference reference, string stAttribute) =>
+            new LanguageModelNode("hasattribute (variable: " + reference + ", '" + stAttribute + "')");
+
+        public IExpression CreatePragmaOperatorExpression(IExprementPosition position, Operator op, IExpression left, IExpression right) =>
+            new LanguageModelNode(left + " AND " + right);
+
+        public IExpression CreateOperatorExpression(IExprementPosition position, Operator op, IExpression operand) =>
+            new LanguageModelNode(op.ToString().ToUpperInvariant() + "(" + operand + ")");
+
+        public IExpression CreateLiteralExpression(IExprementPosition position, object value)
+        {
+            string stText = value is bool ? ((bool)value ? "TRUE" : "FALSE")
+                : value is string ? "'" + value + "'"
+                : Convert.ToString(value, CultureInfo.InvariantCulture);
+            return new LanguageModelNode(stText);
+        }
+
+        public IExpression ParseExpression(string stExpression) => new LanguageModelNode(Regex.Replace(stExpression, @"\{p -?\d+\}", string.Empty));
+
+        public ISequenceStatement ParseSTSnippet(string stCode)
+        {
+            LanguageModelNode sequence = Sequence();
+            sequence.AddStatement(new LanguageModelNode(Regex.Replace(stCode, @"\{p -?\d+\}", string.Empty)));
+            return sequence;
+        }
+
+        public IExpressionStatement CreateAssignmentStatement(IExprementPosition position, IExpression left, IExpression right) =>
+            new LanguageModelNode(left + " := " + right + ";");
+
+        public IStatement CreateEmptyStatement(IExprementPosition position) => new LanguageModelNode(";");
+
+        /// <summary>Adds the message to the message storage, with the object's text of the position.</summary>
+        public void CreateCompilerMessage(IExprementPosition position, IStatement statement, string stText, Severity severity, ShowAttribute show)
+        {
+            long lPosition = position == null ? 0 : position.Position;
+            IFindReplace2 positions = SystemInstances.ObjectMgr.GetObjectToRead(_nProjectHandle, _objectGuid).Object as IFindReplace2;
+            string stPosition = position == null || positions == null ? null : positions.GetPositionText(PositionHelper.CombinePosition(lPosition, 0));
+            Message message = new Message(string.IsNullOrEmpty(stPosition) ? stText : stText + " (" + stPosition + ")", severity)
+            {
+                ProjectHandle = _nProjectHandle, ObjectGuid = _objectGuid, Position = lPosition
+            };
+            Messages.Add(message);
+            SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, message);
+        }
+
+        public IIfStatement CreateIfStatement(IExprementPosition position, IExpression condition, ISequenceStatement statementsTrue, ISequenceStatement statementsFalse) =>
+            Node(n => "IF " + condition + " THEN\n" + Indent(statementsTrue)
+                + (statementsFalse == null ? string.Empty : "\nELSE\n" + Indent(statementsFalse)) + "\nEND_IF;");
+
+        public IStatement CreatePragmaIfStatement(IExprementPosition position, IExpression condition, ISequenceStatement statementsTrue, ISequenceStatement statementsElse) =>
+            Node(n => "{IF " + condition + "}\n" + Indent(statementsTrue)
+                + (statementsElse == null ? string.Empty : "\n{ELSE}\n" + Indent(statementsElse)) + "\n{END_IF}");
+
+        public IStatement CreatePragmaStatement2(IExprementPosition position, string stPragma) => new LanguageModelNode("{" + stPragma + "}");
+
+        public IStatement CreateNonFormalCallStatement(IExprementPosition position, IExpression callee, IExpression result, IExpression instance,
+            IEnumerable<IExpression> arguments, List<IAssignmentExpression> outputs) =>
+            new LanguageModelNode((result == null ? string.Empty : result + " := ") + callee + "(" + string.Join(", ", arguments) + ");");
+
+        private static string Indent(ISequenceStatement statements) =>
+            string.Join("\n", statements.ToString().Split('\n').Select(l => "    " + l));
+    }
+}
