@@ -123,5 +123,24 @@ namespace ElreVia.Tests.UnitConversion
             string stBuild = Printed("build application " + _stPath.Split('/')[0]);
             Assert.Contains("A value of the base or target range is empty (Conversion: Level, Setting: Target end value)", stBuild);
         }
+    
+        [Fact]
+        public void FindAndReplaceReachTheFieldsOfTheConversionTypes()
+        {
+            string stOld = Ide.Unique("kScale"), stNew = Ide.Unique("kGain");
+            Add("Temp", OnlyFactor);
+            _editor.SelectConversion("Temp");
+            ((TypeOnlyFactorControl)_editor.TypeControl).Factor = stOld + " * 2";
+            Add("Press", OffsetAndFactor);
+            _editor.SelectConversion("Press");
+            ((TypeOffsetAndFactorControl)_editor.TypeControl).Offset = "1 + " + stOld;
+
+            Assert.Equal("UnitConversion: Conversion: Press, Setting: Offset\nUnitConversion: Conversion: Temp, Setting: Factor\nFound 2 times.", Printed("find " + stOld));
+            Printed("replace " + stOld + " " + stNew);
+            Assert.Equal("* " + stNew + " * 2", Stored.GetConversion("Temp").ConversionSetting);
+            Assert.EndsWith("+ 1 + " + stNew, Stored.GetConversion("Press").ConversionSetting);
+            Assert.Equal("Found 0 times.", Printed("find " + stOld));
+            Assert.Throws<ArgumentException>(() => Host.Batch("replace " + stNew));
+        }
     }
 }
