@@ -49,6 +49,16 @@ namespace PELTELOR.ElreVia.UnitConversionEditor
             get { return ResourceManager.GetString("ColumnCondBase", Culture); }
         }
 
+        internal static string ConditionLanguage
+        {
+            get { return ResourceManager.GetString("ConditionLanguage", Culture); }
+        }
+
+        internal static string ConditionVariable
+        {
+            get { return ResourceManager.GetString("ConditionVariable", Culture); }
+        }
+
         internal static string ColumnCondValue
         {
             get { return ResourceManager.GetString("ColumnCondValue", Culture); }

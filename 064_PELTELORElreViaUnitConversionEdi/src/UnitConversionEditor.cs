@@ -14,13 +14,20 @@ namespace PELTELOR.ElreVia.UnitConversionEditor
 {
     /// <summary>
     /// The editor of a unit-conversion object: the table of its conversions (name, type, setting,
-    /// condition, condition value; the last row takes a new name) and, below it, the control of the
-    /// selected conversion's type. Changes in the table and in the control are stored in the object.
+    /// condition, condition value; the last row takes a new name) and, below it, the condition of the
+    /// selected conversion (the languages, or a variable and the value it is compared with) and the
+    /// control of its type. Changes in the table and below it are stored in the object.
     /// </summary>
     public class UnitConversionEditor : UserControl, IEditorView, IEditor, IConversionTypeControlHost
     {
         private readonly TreeTableView _table = new TreeTableView { Dock = DockStyle.Fill };
         private readonly Panel _typePanel = new Panel { Dock = DockStyle.Bottom, Height = 120, AutoScroll = true };
+        private readonly Panel _conditionPanel = new Panel { Dock = DockStyle.Bottom, Height = 30, Visible = false };
+        private readonly Label _conditionLabel = new Label { Left = 8, Top = 8, Width = 120 };
+        private readonly TextBox _conditionBase = new TextBox { Name = "ConditionBase", Left = 132, Top = 5, Width = 150 };
+        private readonly Label _conditionEquals = new Label { Text = "=", Left = 288, Top = 8, Width = 16 };
+        private readonly TextBox _conditionValue = new TextBox { Name = "ConditionValue", Left = 306, Top = 5, Width = 150 };
+        private bool _bLoadingCondition;
         private ConversionTableModel _model;
         private IConversionTypeFactory[] _factories;
         private Control _typeControl;
@@ -29,7 +36,11 @@ namespace PELTELOR.ElreVia.UnitConversionEditor
         public UnitConversionEditor()
         {
             Controls.Add(_table);
+            Controls.Add(_conditionPanel);
             Controls.Add(_typePanel);
+            _conditionPanel.Controls.AddRange(new Control[] { _conditionLabel, _conditionBase, _conditionEquals, _conditionValue });
+            _conditionBase.TextChanged += (s, e) => StoreCondition();
+            _conditionValue.TextChanged += (s, e) => StoreCondition();
             _table.SelectionChanged += (s, e) => ShowTypeControl();
         }
 
@@ -205,6 +216,7 @@ namespace PELTELOR.ElreVia.UnitConversionEditor
             ConversionTableNode[] selection = SelectedNodes;
             IUnitConversionBase conversion = selection.Length == 0 || selection[0].IsEmpty ? null
                 : GetConversionObject(false).GetConversion(selection[0].Conversion.ConversionName);
+            ShowCondition(conversion);
             string stName = conversion?.ConversionType == null ? null : conversion.ConversionName;
             if (stName != null && stName == _stTypeControlConversion)
                 return;
@@ -218,6 +230,39 @@ namespace PELTELOR.ElreVia.UnitConversionEditor
             _typePanel.Controls.Add(_typeControl);
             Guid owner = APEnvironment.ObjectMgr.GetMetaObjectStub(ProjectHandle, ObjectGuid).ParentObjectGuid;
             conversion.ConversionType.Load(_typeControl, ProjectHandle, owner, conversion);
+        }
+
+        /// <summary>
+        /// Shows the condition of the conversion: the languages ("de; en") of a language condition,
+        /// or the variable and its value ("bMetric==TRUE") of a variable condition; nothing else.
+        /// </summary>
+        private void ShowCondition(IUnitConversionBase conversion)
+        {
+            ConversionCondition condition = conversion == null ? ConversionCondition.ConversionAlways : conversion.ConversionCondition;
+            _conditionPanel.Visible = condition != ConversionCondition.ConversionAlways;
+            _conditionEquals.Visible = _conditionValue.Visible = condition == ConversionCondition.Variable;
+            _conditionLabel.Text = condition == ConversionCondition.Variable ? Strings.ConditionVariable + ":" : Strings.ConditionLanguage + ":";
+            string stValue = conversion?.ConditionValue ?? string.Empty;
+            int nEquals = stValue.IndexOf("==", StringComparison.Ordinal);
+            _bLoadingCondition = true;
+            _conditionBase.Text = condition == ConversionCondition.Variable && nEquals >= 0 ? stValue.Substring(0, nEquals) : stValue;
+            _conditionValue.Text = condition == ConversionCondition.Variable && nEquals >= 0 ? stValue.Substring(nEquals + 2) : string.Empty;
+            _bLoadingCondition = false;
+        }
+
+        /// <summary>Stores the condition typed below the table in the selected conversion.</summary>
+        private void StoreCondition()
+        {
+            ConversionTableNode[] selection = SelectedNodes;
+            if (_bLoadingCondition || selection.Length == 0 || selection[0].IsEmpty)
+                return;
+            IUnitConversionBase conversion = GetConversionObject(true).GetConversion(selection[0].Conversion.ConversionName);
+            if (conversion == null)
+                return;
+            conversion.ConditionValue = conversion.ConversionCondition == ConversionCondition.Variable
+                ? _conditionBase.Text + "==" + _conditionValue.Text : _conditionBase.Text;
+            Save(true);
+            RefreshNode(conversion);
         }
 
         #endregion

@@ -20,7 +20,7 @@ namespace ElreVia.Tests.UnitConversion
     public class UnitConversionEditorTests : IDisposable
     {
         private const int OnlyFactor = 20, OffsetAndFactor = 30, Range = 40;
-        private const int Name = 0, TypeColumn = 1, Setting = 2;
+        private const int Name = 0, TypeColumn = 1, Setting = 2, Condition = 3, ConditionValue = 4;
 
         private readonly UnitConversionEditor _editor;
         private readonly string _stPath;
@@ -141,6 +141,24 @@ namespace ElreVia.Tests.UnitConversion
             Assert.EndsWith("+ 1 + " + stNew, Stored.GetConversion("Press").ConversionSetting);
             Assert.Equal("Found 0 times.", Printed("find " + stOld));
             Assert.Throws<ArgumentException>(() => Host.Batch("replace " + stNew));
+        }
+    
+        [Fact]
+        public void AConditionChosenInTheTableIsTypedBelowItAndGuardsTheGeneratedConversion()
+        {
+            ConversionTableNode temp = Add("Temp", OnlyFactor);
+            _editor.SelectConversion("Temp");
+            temp.SetValue(Condition, 2);
+            _editor.Controls.Find("ConditionBase", true)[0].Text = "bMetric";
+            _editor.Controls.Find("ConditionValue", true)[0].Text = "TRUE";
+            Assert.Equal(ConversionCondition.Variable, Stored.GetConversion("Temp").ConversionCondition);
+            Assert.Equal("bMetric==TRUE", temp.GetValue(ConditionValue));
+            Assert.Contains("IF (bMetric) = (TRUE) THEN\n    Convert := rValue * (1);\nELSE\n    Convert := rValue;\nEND_IF;", Printed("object show " + _stPath));
+
+            temp.SetValue(Condition, 1);
+            _editor.Controls.Find("ConditionBase", true)[0].Text = "de; en";
+            Assert.Equal("de; en", Stored.GetConversion("Temp").ConditionValue);
+            Assert.Contains("IF VisuElems.CURRENTLANGUAGE = 'de' OR VisuElems.CURRENTLANGUAGE = 'en'  THEN", Printed("object show " + _stPath));
         }
     }
 }

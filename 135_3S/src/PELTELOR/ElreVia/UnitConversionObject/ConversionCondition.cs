@@ -7,12 +7,16 @@ using PELTELOR.ElreVia.Core.Messages;
 
 namespace PELTELOR.ElreVia.UnitConversionObject
 {
-    /// <summary>When a conversion applies: always, by a variable, by the language, or by the conversion variable.</summary>
+    /// <summary>
+    /// When a conversion applies: always, by the language (ConversionVar, also named Language) or by a
+    /// variable. The values are the positions of the editor's condition choices (TRUE, language,
+    /// variable).
+    /// </summary>
     public enum ConversionCondition
     {
-        ConversionAlways,
-        Variable,
-        Language,
-        ConversionVar
+        ConversionAlways = 0,
+        ConversionVar = 1,
+        Language = ConversionVar,
+        Variable = 2
     }
 }
