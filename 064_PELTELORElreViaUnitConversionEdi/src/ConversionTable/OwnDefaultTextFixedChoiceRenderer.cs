@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTable
 
         public int Width { get; }
 
-        public string GetText(object value)
+        public override string GetText(object value)
         {
             if (value is int && (int)value >= 0 && (int)value < _choices.Count)
                 return _choices[(int)value].ToString();

@@ -159,11 +159,11 @@ namespace PELTELOR.ElreVia.Controls.Controls
             foreach (TreeTableViewNode row in _rows)
             {
                 object[] values = row.CellValues;
-                ListViewItem item = new ListViewItem(Prefix(row) + CellText(values.Length > 0 ? values[0] : null));
+                ListViewItem item = new ListViewItem(Prefix(row) + CellText(values.Length > 0 ? values[0] : null, 0));
                 if (values.Length > 0 && values[0] is IconLabelTreeTableViewCellData data && data.Image != null)
                     item.ImageIndex = ImageIndex(data.Image);
                 for (int i = 1; i < values.Length; i++)
-                    item.SubItems.Add(CellText(values[i]));
+                    item.SubItems.Add(CellText(values[i], i));
                 row.Item = item;
                 Items.Add(item);
                 item.Selected = selected.Contains(row.ModelNode);
@@ -205,7 +205,9 @@ namespace PELTELOR.ElreVia.Controls.Controls
             return stIndent + (_expanded.Contains(row.ModelNode) ? "- " : "+ ");
         }
 
-        private static string CellText(object value) => value?.ToString() ?? string.Empty;
+        /// <summary>The cell's text as the column's renderer gives it.</summary>
+        private string CellText(object value, int nColumn) =>
+            (_model.Columns[nColumn].Renderer as LabelTreeTableViewRenderer)?.GetText(value) ?? value?.ToString() ?? string.Empty;
 
         private int ImageIndex(Image image)
         {
