@@ -133,5 +133,25 @@ namespace PELTELOR.ElreVia.UnitConversionEditor
         {
             get { return ResourceManager.GetString("message_range", Culture); }
         }
+
+        internal static string Switchable
+        {
+            get { return ResourceManager.GetString("Switchable", Culture); }
+        }
+
+        internal static string ColumnConversion
+        {
+            get { return ResourceManager.GetString("ColumnConversion", Culture); }
+        }
+
+        internal static string message_switchable
+        {
+            get { return ResourceManager.GetString("message_switchable", Culture); }
+        }
+
+        internal static string message_switchcondition
+        {
+            get { return ResourceManager.GetString("message_switchcondition", Culture); }
+        }
     }
 }

@@ -238,7 +238,9 @@ namespace PELTELOR.ElreVia.UnitConversionEditor
         /// </summary>
         private void ShowCondition(IUnitConversionBase conversion)
         {
-            ConversionCondition condition = conversion == null ? ConversionCondition.ConversionAlways : conversion.ConversionCondition;
+            // A type with conditions of its own (switchable) keeps them in its entries.
+            ConversionCondition condition = conversion == null || conversion.ConversionType is IConversionTypeUsesConditionSetting
+                ? ConversionCondition.ConversionAlways : conversion.ConversionCondition;
             _conditionPanel.Visible = condition != ConversionCondition.ConversionAlways;
             _conditionEquals.Visible = _conditionValue.Visible = condition == ConversionCondition.Variable;
             _conditionLabel.Text = condition == ConversionCondition.Variable ? Strings.ConditionVariable + ":" : Strings.ConditionLanguage + ":";

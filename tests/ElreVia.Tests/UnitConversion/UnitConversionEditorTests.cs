@@ -10,6 +10,7 @@ using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.UnitConversionEditor;
 using PELTELOR.ElreVia.UnitConversionEditor.ConversionTable;
 using PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls;
+using PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls.TypeSwitchable;
 using PELTELOR.ElreVia.UnitConversionObject;
 using Xunit;
 
@@ -19,7 +20,7 @@ namespace ElreVia.Tests.UnitConversion
     [Collection("TextEditing")]
     public class UnitConversionEditorTests : IDisposable
     {
-        private const int OnlyFactor = 20, OffsetAndFactor = 30, Range = 40;
+        private const int OnlyFactor = 20, OffsetAndFactor = 30, Range = 40, Switchable = 50;
         private const int Name = 0, TypeColumn = 1, Setting = 2, Condition = 3, ConditionValue = 4;
 
         private readonly UnitConversionEditor _editor;
@@ -159,6 +160,31 @@ namespace ElreVia.Tests.UnitConversion
             _editor.Controls.Find("ConditionBase", true)[0].Text = "de; en";
             Assert.Equal("de; en", Stored.GetConversion("Temp").ConditionValue);
             Assert.Contains("IF VisuElems.CURRENTLANGUAGE = 'de' OR VisuElems.CURRENTLANGUAGE = 'en'  THEN", Printed("object show " + _stPath));
+        }
+    
+        [Fact]
+        public void ASwitchableConversionCallsTheConversionOfTheLanguageOrReportsAnEntryThatIsNoComparison()
+        {
+            Add("Celsius", OnlyFactor);
+            Add("Fahrenheit", OffsetAndFactor);
+            ConversionTableNode temp = Add("Temp", Switchable);
+            temp.SetValue(Condition, 1);
+            _editor.SelectConversion("Temp");
+            TypeSwitchableControl control = (TypeSwitchableControl)_editor.TypeControl;
+            foreach (var entry in new[] { new[] { "Celsius", "de" }, new[] { "Fahrenheit", "en; fr" } })
+            {
+                ITreeTableNode empty = control.Model.Sentinel.GetChild(control.Model.Sentinel.ChildCount - 1);
+                empty.SetValue(0, control.Model.GetComboBoxIndexByRefConvName(entry[0]));
+                control.SelectEntry(control.Model.Sentinel.ChildCount - 2);
+                control.Controls.Find("SwitchConditionValue", true)[0].Text = entry[1];
+            }
+            Assert.Equal("Celsius: de; Fahrenheit: en; fr", Stored.GetConversion("Temp").ConversionSetting);
+            Assert.Contains("IF VisuElems.CURRENTLANGUAGE = 'de' THEN\n        Convert := UnitConversion.Celsius.Convert(rValue);\n"
+                + "    ELSIF VisuElems.CURRENTLANGUAGE = 'en' OR VisuElems.CURRENTLANGUAGE = 'fr' THEN\n        Convert := UnitConversion.Fahrenheit.Convert(rValue);\n"
+                + "    ELSE\n        Convert := rValue;\n    END_IF;", Printed("object show " + _stPath));
+
+            temp.SetValue(Condition, 2);
+            Assert.Contains("The condition value of the entry is no comparison (variable==value)", Printed("build application " + _stPath.Split('/')[0]));
         }
     }
 }

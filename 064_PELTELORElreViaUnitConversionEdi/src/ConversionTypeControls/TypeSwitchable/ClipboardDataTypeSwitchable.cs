@@ -2,7 +2,6 @@ using System;
 
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.StringTable;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Commands;
 

@@ -469,7 +469,8 @@ namespace PELTELOR.ElreVia.UnitConversionObject
             if (!string.IsNullOrEmpty(stConditionValue))
             {
                 int idx = stConditionValue.IndexOf('=');
-                stConditionValue = stConditionValue.Remove(idx, 1);
+                if (idx >= 0)
+                    stConditionValue = stConditionValue.Remove(idx, 1);
                 values = stConditionValue.Split(new char[] { '=' });
             }
         }

@@ -10,6 +10,7 @@ namespace PELTELOR.ElreVia.Core.Objects
         Ignore,
         CreateNew,
         Clone,
-        None
+        None,
+        AssignReferenceAfterDuplication
     }
 }
