@@ -162,6 +162,21 @@ namespace ElreVia.Tests.UnitConversion
             Assert.Contains("IF VisuElems.CURRENTLANGUAGE = 'de' OR VisuElems.CURRENTLANGUAGE = 'en'  THEN", Printed("object show " + _stPath));
         }
     
+        /// <summary>Chooses each conversion in the empty last row of the switchable conversion's table and types its condition value.</summary>
+        private TypeSwitchableControl AddEntries(string stConversion, params string[][] entries)
+        {
+            _editor.SelectConversion(stConversion);
+            TypeSwitchableControl control = (TypeSwitchableControl)_editor.TypeControl;
+            foreach (string[] entry in entries)
+            {
+                ITreeTableNode empty = control.Model.Sentinel.GetChild(control.Model.Sentinel.ChildCount - 1);
+                empty.SetValue(0, control.Model.GetComboBoxIndexByRefConvName(entry[0]));
+                control.SelectEntry(control.Model.Sentinel.ChildCount - 2);
+                control.Controls.Find("SwitchConditionValue", true)[0].Text = entry[1];
+            }
+            return control;
+        }
+
         [Fact]
         public void ASwitchableConversionCallsTheConversionOfTheLanguageOrReportsAnEntryThatIsNoComparison()
         {
@@ -169,15 +184,7 @@ namespace ElreVia.Tests.UnitConversion
             Add("Fahrenheit", OffsetAndFactor);
             ConversionTableNode temp = Add("Temp", Switchable);
             temp.SetValue(Condition, 1);
-            _editor.SelectConversion("Temp");
-            TypeSwitchableControl control = (TypeSwitchableControl)_editor.TypeControl;
-            foreach (var entry in new[] { new[] { "Celsius", "de" }, new[] { "Fahrenheit", "en; fr" } })
-            {
-                ITreeTableNode empty = control.Model.Sentinel.GetChild(control.Model.Sentinel.ChildCount - 1);
-                empty.SetValue(0, control.Model.GetComboBoxIndexByRefConvName(entry[0]));
-                control.SelectEntry(control.Model.Sentinel.ChildCount - 2);
-                control.Controls.Find("SwitchConditionValue", true)[0].Text = entry[1];
-            }
+            AddEntries("Temp", new[] { "Celsius", "de" }, new[] { "Fahrenheit", "en; fr" });
             Assert.Equal("Celsius: de; Fahrenheit: en; fr", Stored.GetConversion("Temp").ConversionSetting);
             Assert.Contains("IF VisuElems.CURRENTLANGUAGE = 'de' THEN\n        Convert := UnitConversion.Celsius.Convert(rValue);\n"
                 + "    ELSIF VisuElems.CURRENTLANGUAGE = 'en' OR VisuElems.CURRENTLANGUAGE = 'fr' THEN\n        Convert := UnitConversion.Fahrenheit.Convert(rValue);\n"
@@ -185,6 +192,23 @@ namespace ElreVia.Tests.UnitConversion
 
             temp.SetValue(Condition, 2);
             Assert.Contains("The condition value of the entry is no comparison (variable==value)", Printed("build application " + _stPath.Split('/')[0]));
+        }
+    
+        [Fact]
+        public void SwitchableEntriesCopiedFromOneConversionArePastedIntoAnother()
+        {
+            Add("Celsius", OnlyFactor);
+            Add("Fahrenheit", OffsetAndFactor);
+            Add("Temp", Switchable).SetValue(Condition, 1);
+            Add("Display", Switchable).SetValue(Condition, 1);
+            TypeSwitchableControl temp = AddEntries("Temp", new[] { "Celsius", "de" }, new[] { "Fahrenheit", "en" });
+            temp.SelectEntry(0, 1);
+            temp.Copy();
+
+            _editor.SelectConversion("Display");
+            ((TypeSwitchableControl)_editor.TypeControl).Paste();
+            Assert.Equal("Celsius: de; Fahrenheit: en", Stored.GetConversion("Display").ConversionSetting);
+            Assert.Equal(new[] { 1, 2 }, ((TypeSwitchableObject)Stored.GetConversion("Display").ConversionType).Entries.Select(e => e.EntryId));
         }
     }
 }

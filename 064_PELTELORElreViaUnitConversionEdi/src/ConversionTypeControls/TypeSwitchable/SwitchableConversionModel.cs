@@ -38,6 +38,15 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls.TypeSwitc
             AddRootNode(new SwitchableConversionNode(this));
         }
 
+        /// <summary>A row for a pasted entry, before the empty row; false when the object has no such conversion to refer to.</summary>
+        public bool InsertEntry(string stRefConversionName, string stSwitchConditionValue)
+        {
+            if (!_conversionNames.Contains(stRefConversionName))
+                return false;
+            InsertRootNode(Sentinel.ChildCount - 1, new SwitchableConversionNode(stRefConversionName, stSwitchConditionValue, -1, this));
+            return true;
+        }
+
         public int GetComboBoxIndexByRefConvName(string stName) => _conversionNames.IndexOf(stName);
 
         public string GetConversionNameByComboIndex(int nIndex) => _conversionNames[nIndex];

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
+using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.UnitConversionEditor.ConversionTable;
 using PELTELOR.ElreVia.UnitConversionObject;
@@ -11,7 +14,8 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls.TypeSwitc
     /// <summary>
     /// GUI of conversion type "Switchable": the table of its entries (choose a conversion in the
     /// last row to add one) and the condition value of the selected entry. Each change is an
-    /// undoable change of the conversion's type.
+    /// undoable change of the conversion's type. Ctrl+C copies the selected entries to the
+    /// clipboard, Ctrl+V adds the entries there.
     /// </summary>
     public class TypeSwitchableControl : UserControl
     {
@@ -32,6 +36,49 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls.TypeSwitc
             Controls.Add(_valuePanel);
             _table.SelectionChanged += (s, e) => ShowSelectedValue();
             _value.TextChanged += (s, e) => StoreSelectedValue();
+            _table.KeyDown += (s, e) =>
+            {
+                if (e.Control && e.KeyCode == Keys.C)
+                    Copy();
+                else if (e.Control && e.KeyCode == Keys.V)
+                    Paste();
+            };
+        }
+
+        /// <summary>Puts the selected entries on the clipboard.</summary>
+        public void Copy()
+        {
+            ISwitchableTypeEntry[] entries = _table.SelectedNodes.Select(n => _table.GetModelNode(n)).OfType<SwitchableConversionNode>()
+                .Where(n => !n.IsEmpty)
+                .Select(n => (ISwitchableTypeEntry)new SwitchableTypeEntry { EntryId = n.GetCurrentIndex, RefConversionName = n.GetCurrentName, SwitchConditionValue = n.GetCurrentCondSetting })
+                .ToArray();
+            if (entries.Length == 0)
+                return;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                XmlArchiveWriter writer = new XmlArchiveWriter();
+                writer.Initialize(stream, Encoding.UTF8);
+                writer.Save(new ClipboardDataTypeSwitchable(entries));
+                Clipboard.SetData(ClipboardDataTypeSwitchable.KeyWord, Encoding.UTF8.GetString(stream.ToArray()));
+            }
+        }
+
+        /// <summary>Adds the entries on the clipboard (those that refer to a conversion of this object).</summary>
+        public void Paste()
+        {
+            string stData = Clipboard.GetData(ClipboardDataTypeSwitchable.KeyWord) as string;
+            if (stData == null || _model == null)
+                return;
+            XmlArchiveReader reader = new XmlArchiveReader();
+            reader.Initialize(new MemoryStream(Encoding.UTF8.GetBytes(stData)));
+            ClipboardDataTypeSwitchable data = reader.Load() as ClipboardDataTypeSwitchable;
+            if (data == null)
+                return;
+            bool bAdded = false;
+            foreach (ISwitchableTypeEntry entry in data.Entries)
+                bAdded |= _model.InsertEntry(entry.RefConversionName, entry.SwitchConditionValue);
+            if (bAdded)
+                Store();
         }
 
         private UnitConversionEditor Editor => (UnitConversionEditor)_Hosteditor;
@@ -60,11 +107,12 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls.TypeSwitc
             ShowSelectedValue();
         }
 
-        /// <summary>Selects the row of the entry (as a click does).</summary>
-        public void SelectEntry(int nRow)
+        /// <summary>Selects the rows of the entries (as clicks do).</summary>
+        public void SelectEntry(params int[] nRows)
         {
             _table.DeselectAll();
-            _table.GetViewNode(_model.Sentinel.GetChild(nRow)).Selected = true;
+            foreach (int nRow in nRows)
+                _table.GetViewNode(_model.Sentinel.GetChild(nRow)).Selected = true;
             ShowSelectedValue();
         }
 

@@ -24,6 +24,20 @@ namespace PELTELOR.ElreVia.Core.Objects
             }
         }
 
+        /// <summary>The properties that a class stores ([DefaultSerialization] on a property with get and set), by stored name.</summary>
+        internal static IEnumerable<KeyValuePair<string, PropertyInfo>> StoredProperties(Type type)
+        {
+            for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
+            {
+                foreach (PropertyInfo property in t.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    DefaultSerializationAttribute attr = (DefaultSerializationAttribute)Attribute.GetCustomAttribute(property, typeof(DefaultSerializationAttribute));
+                    if (attr != null && property.CanRead && property.CanWrite)
+                        yield return new KeyValuePair<string, PropertyInfo>(attr.Name, property);
+                }
+            }
+        }
+
         /// <summary>Finds a type by its assembly-qualified name among the loaded assemblies (plug-ins included).</summary>
         internal static Type FindType(string stName)
         {

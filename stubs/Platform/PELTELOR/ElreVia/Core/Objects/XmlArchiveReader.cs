@@ -108,12 +108,16 @@ namespace PELTELOR.ElreVia.Core.Objects
                         return null;
                     object obj = Activator.CreateInstance(type, true);
                     Dictionary<string, FieldInfo> fields = XmlArchive.StoredFields(type).GroupBy(f => f.Key).ToDictionary(g => g.Key, g => g.First().Value);
+                    Dictionary<string, PropertyInfo> properties = XmlArchive.StoredProperties(type).GroupBy(p => p.Key).ToDictionary(g => g.Key, g => g.First().Value);
                     foreach (XmlElement field in children)
                     {
                         FieldInfo info;
+                        PropertyInfo property;
                         XmlElement value = field.ChildNodes.OfType<XmlElement>().FirstOrDefault();
                         if (fields.TryGetValue(field.GetAttribute("name"), out info) && value != null)
                             info.SetValue(obj, ReadValue(value));
+                        else if (properties.TryGetValue(field.GetAttribute("name"), out property) && value != null)
+                            property.SetValue(obj, ReadValue(value), null);
                     }
                     (obj as GenericObject2)?.AfterDeserialize();
                     return obj;

@@ -90,6 +90,13 @@ namespace PELTELOR.ElreVia.Core.Objects
                     WriteValue(writer, field.Value.GetValue(value));
                     writer.WriteEndElement();
                 }
+                foreach (KeyValuePair<string, PropertyInfo> property in XmlArchive.StoredProperties(type))
+                {
+                    writer.WriteStartElement("Field");
+                    writer.WriteAttributeString("name", property.Key);
+                    WriteValue(writer, property.Value.GetValue(value, null));
+                    writer.WriteEndElement();
+                }
                 writer.WriteEndElement();
             }
         }
