@@ -7,6 +7,8 @@ namespace PELTELOR.ElreVia.Refactoring
 
         RefactoringConfiguration Configuration { get; }
 
+        RefactoringOperationFactories Factories { get; }
+
         IAutomaticRefactoringHelper2 AutomaticRefactoringHelper { get; }
 
         void PerformRefactoring(IRefactoringOperation operation, object context);

@@ -26,6 +26,8 @@ namespace PELTELOR.ElreVia.Refactoring
 
         public RefactoringConfiguration Configuration => Common.Configuration;
 
+        public RefactoringOperationFactories Factories => Common.Factories;
+
         /// <summary>None: no plug-in in the tree renames variables automatically, so editors rename without it.</summary>
         public IAutomaticRefactoringHelper2 AutomaticRefactoringHelper => null;
 
@@ -91,6 +93,12 @@ namespace PELTELOR.ElreVia.Refactoring
                     references = references.Where(r => r.AccessInfo.Access == AccessFlag.Declaration).ToList();
             }
 
+            // The plug-ins add the renames that this one makes necessary; they run after it.
+            RefactoringCollectDependingRefactoringsEventArgs dependent = new RefactoringCollectDependingRefactoringsEventArgs(new[] { operation });
+            ComponentManager cm = ComponentManager.Singleton;
+            foreach (Guid guid in cm.GetTypeGuids(typeof(IProvideDependentRefactorings)))
+                cm.CreateInstance<IProvideDependentRefactorings>(guid).ProvideDependentRefactorings(dependent);
+
             _helper.CurrentRename = rename;
             try
             {
@@ -100,7 +108,7 @@ namespace PELTELOR.ElreVia.Refactoring
                 foreach (IGrouping<Guid, ICrossReferenceNode> group in references.GroupBy(r => r.AccessInfo.ObjectGuid))
                 {
                     IMetaObject mo = om.GetObjectToModify(nProject, group.Key);
-                    ICrossRefCollection refs = new CrossRefCollection(group);
+                    ICrossRefCollection refs = new CrossRefCollection(group, operation);
                     ISupportExternalRefactoring supporter;
                     if (_helper.FindExternalRefactoringSupporterFor(operation.GetType(), mo.Object.GetType(), om.GetMetaObjectStub(nProject, group.Key).EmbeddedObjectTypes, out supporter))
                     {
@@ -124,6 +132,8 @@ namespace PELTELOR.ElreVia.Refactoring
             {
                 _helper.CurrentRename = null;
             }
+            foreach (IRefactoringOperation next in dependent.Operation.Skip(1))
+                PerformRefactoring(next, context);
         }
 
         private static int FindProject(Guid objectGuid)

@@ -210,5 +210,32 @@ namespace ElreVia.Tests.UnitConversion
             Assert.Equal("Celsius: de; Fahrenheit: en", Stored.GetConversion("Display").ConversionSetting);
             Assert.Equal(new[] { 1, 2 }, ((TypeSwitchableObject)Stored.GetConversion("Display").ConversionType).Entries.Select(e => e.EntryId));
         }
+    
+        [Fact]
+        public void RenamingAGlobalVariableRenamesItInTheConversions()
+        {
+            string stApp = _stPath.Split('/')[0], stGvl = Ide.Unique("Gvl");
+            Add("Temp", OnlyFactor);
+            _editor.SelectConversion("Temp");
+            ((TypeOnlyFactorControl)_editor.TypeControl).Factor = "gScale * 2";
+            Host.Batch("object addbelow " + stApp + " GVL " + stGvl + " \"VAR_GLOBAL\\n  gScale : REAL;\\nEND_VAR\"");
+            var askName = PELTELOR.ElreVia.Refactoring.RefactoringService.AskNewName;
+            var askAutomatic = PELTELOR.ElreVia.Refactoring.RefactoringService.AskAutomaticRename;
+            PELTELOR.ElreVia.Refactoring.RefactoringService.AskNewName = op => "gGain";
+            PELTELOR.ElreVia.Refactoring.RefactoringService.AskAutomaticRename = st => DialogResult.Yes;
+            try
+            {
+                Host.Batch("editor open " + stGvl);
+                Host.Batch("editor caret 0 2 3");
+                Ide.Click("{EEA6D3F9-7B35-4843-8D5B-911B5E6D2DAB}");
+            }
+            finally
+            {
+                PELTELOR.ElreVia.Refactoring.RefactoringService.AskNewName = askName;
+                PELTELOR.ElreVia.Refactoring.RefactoringService.AskAutomaticRename = askAutomatic;
+            }
+            Assert.Contains("gGain : REAL;", Ide.Text(stGvl, 0));
+            Assert.Equal("* gGain * 2", Stored.GetConversion("Temp").ConversionSetting);
+        }
     }
 }

@@ -29,6 +29,19 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public CrossReferenceMatchType MatchType { get; }
 
+        public long Position
+        {
+            get
+            {
+                long nLineId;
+                short nOffset;
+                PELTELOR.ElreVia.Utilities.PositionHelper.SplitPosition(AccessInfo.Position.Position, out nLineId, out nOffset);
+                return nLineId;
+            }
+        }
+
+        public short PositionOffset => AccessInfo.Position.PositionOffset;
+
         public override string ToString() => Name + " (" + AccessInfo.Access + ")";
     }
 }

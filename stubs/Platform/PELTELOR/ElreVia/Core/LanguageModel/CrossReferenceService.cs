@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.TextDocument;
 using PELTELOR.ElreVia.Utilities;
@@ -58,7 +59,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                     ISourcePosition pos = new SourcePosition(ctx.ProjectHandle, objectGuid, PositionHelper.CombinePosition(tokens[k].LineId, (short)tokens[k].Column), (short)tokens[k].Text.Length);
                     result.Add(new CrossReferenceNode(tokens[k].Text, new AccessInfo(pos, access, parentGuid, objectGuid), foundVar, foundSig,
                         foundVar != null ? CrossRefSearchType.Variable : CrossRefSearchType.Signature,
-                        objectGuid == signature.ObjectGuid ? CrossRefOccurence.Local : CrossRefOccurence.Global, CrossReferenceMatchType.ExactMatch));
+                        objectGuid == signature.ObjectGuid ? CrossRefOccurence.Local : CrossRefOccurence.Global, CrossReferenceMatchType.ExactMatch | CrossReferenceMatchType.Reference));
                 }
             });
             ComponentManager cm = ComponentManager.Singleton;
@@ -172,7 +173,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return (Variable)list?[stName];
         }
 
-        /// <summary>Walks the texts of the objects of a context.</summary>
+        /// <summary>
+        /// Walks the texts of the objects of a context; then the language models of its objects that
+        /// give their code as one (IStructuredLanguageModelProvider, for example unit conversions),
+        /// each token placed at the position mark before it.
+        /// </summary>
         private static class IObjects
         {
             internal static void ForEach(PreCompileContext ctx, Action<Guid, Guid, ITextDocument, List<LexToken>> action)
@@ -182,6 +187,32 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                     Guid parent = SystemInstances.ObjectMgr.GetMetaObjectStub(ctx.ProjectHandle, kv.Key).ParentObjectGuid;
                     foreach (ITextDocument document in kv.Value)
                         action(kv.Key, parent, document, new Scanner(document).Scan(false));
+                }
+                foreach (Guid guid in SystemInstances.ObjectMgr.GetAllObjects(ctx.ProjectHandle))
+                {
+                    ITextDocument[] documents;
+                    if ((ctx.Documents.TryGetValue(guid, out documents) && documents.Length > 0)
+                        || LanguageModelManager.GetApplicationGuid(ctx.ProjectHandle, guid) != ctx.ApplicationGuid)
+                        continue;
+                    Objects.IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToRead(ctx.ProjectHandle, guid);
+                    IStructuredLanguageModelProvider structured = mo.Object as IStructuredLanguageModelProvider;
+                    ILanguageModel model = structured?.GetStructuredLanguageModel(new LanguageModelBuilder(ctx.ProjectHandle, guid, true));
+                    if (model == null)
+                        continue;
+                    // The text after each position mark, up to the next mark or the end of its line, stands at that position.
+                    foreach (string stLine in model.ToString().Split('\n'))
+                    {
+                        MatchCollection marks = Regex.Matches(stLine, @"\{p (-?\d+)\}");
+                        for (int i = 0; i < marks.Count; i++)
+                        {
+                            int nStart = marks[i].Index + marks[i].Length;
+                            int nEnd = i + 1 < marks.Count ? marks[i + 1].Index : stLine.Length;
+                            List<LexToken> tokens = new Scanner(stLine.Substring(nStart, nEnd - nStart)).Scan(false);
+                            foreach (LexToken token in tokens)
+                                token.LineId = long.Parse(marks[i].Groups[1].Value);
+                            action(guid, mo.ParentObjectGuid, null, tokens);
+                        }
+                    }
                 }
             }
         }

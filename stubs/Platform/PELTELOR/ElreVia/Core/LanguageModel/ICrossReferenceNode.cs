@@ -16,5 +16,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         CrossRefOccurence Occurence { get; }
 
         CrossReferenceMatchType MatchType { get; }
+
+        /// <summary>The line id (position id) of the reference, without the offset.</summary>
+        long Position { get; }
+
+        /// <summary>The offset of the reference in its line.</summary>
+        short PositionOffset { get; }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the IDE platform: the compiler's language model builder, as the compile of the
 // stand-in hands it to an object that gives its code as a language model
 // (IStructuredLanguageModelProvider). It builds the model as ST text; the position marks ({p N})
-// of parsed expressions are left out of the text. A compiler message goes to the message storage
+// of parsed expressions are left out of the text, or kept for the cross references. A compiler message goes to the message storage
 // with its object and position, and the object's text of that position.
 using System;
 using System.Collections.Generic;
@@ -19,11 +19,21 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         private readonly int _nProjectHandle;
         private readonly Guid _objectGuid;
 
-        public LanguageModelBuilder(int nProjectHandle, Guid objectGuid)
+        private readonly bool _bKeepPositions;
+
+        public LanguageModelBuilder(int nProjectHandle, Guid objectGuid) : this(nProjectHandle, objectGuid, false)
+        {
+        }
+
+        /// <summary>With bKeepPositions the text keeps the position marks and no message is stored (for the cross references).</summary>
+        public LanguageModelBuilder(int nProjectHandle, Guid objectGuid, bool bKeepPositions)
         {
             _nProjectHandle = nProjectHandle;
             _objectGuid = objectGuid;
+            _bKeepPositions = bKeepPositions;
         }
+
+        private string Text(string stCode) => _bKeepPositions ? stCode : Regex.Replace(stCode, @"\{p -?\d+\}", string.Empty);
 
         /// <summary>The compiler messages given while the model was built.</summary>
         public List<Message> Messages { get; } = new List<Message>();
@@ -99,12 +109,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return new LanguageModelNode(stText);
         }
 
-        public IExpression ParseExpression(string stExpression) => new LanguageModelNode(Regex.Replace(stExpression, @"\{p -?\d+\}", string.Empty));
+        public IExpression ParseExpression(string stExpression) => new LanguageModelNode(Text(stExpression));
 
         public ISequenceStatement ParseSTSnippet(string stCode)
         {
             LanguageModelNode sequence = Sequence();
-            sequence.AddStatement(new LanguageModelNode(Regex.Replace(stCode, @"\{p -?\d+\}", string.Empty)));
+            sequence.AddStatement(new LanguageModelNode(Text(stCode)));
             return sequence;
         }
 
@@ -124,7 +134,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 ProjectHandle = _nProjectHandle, ObjectGuid = _objectGuid, Position = lPosition
             };
             Messages.Add(message);
-            SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, message);
+            if (!_bKeepPositions)
+                SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, message);
         }
 
         public IIfStatement CreateIfStatement(IExprementPosition position, IExpression condition, ISequenceStatement statementsTrue, ISequenceStatement statementsFalse) =>
