@@ -8,21 +8,33 @@ namespace PELTELOR.ElreVia.Refactoring
     class CrossRefCollection : ICrossRefCollection
     {
         private readonly List<ICrossReferenceNode> _nodes;
-        private readonly IRefactoringOperation _operation;
+        private readonly Dictionary<ICrossReferenceNode, IRefactoringOperation> _operations;
 
-        /// <summary>The references that the operation changes.</summary>
         public CrossRefCollection(IEnumerable<ICrossReferenceNode> nodes, IRefactoringOperation operation)
         {
             _nodes = new List<ICrossReferenceNode>(nodes);
-            _operation = operation;
+            _operations = _nodes.ToDictionary(n => n, n => operation);
+        }
+
+        private CrossRefCollection(IEnumerable<ICrossReferenceNode> nodes, Dictionary<ICrossReferenceNode, IRefactoringOperation> operations)
+        {
+            _nodes = new List<ICrossReferenceNode>(nodes);
+            _operations = operations;
         }
 
         public int Count => _nodes.Count;
 
-        public object this[ICrossReferenceNode node] => _nodes.Contains(node) ? _operation : null;
+        public IRefactoringOperation this[ICrossReferenceNode node] => _operations.TryGetValue(node, out IRefactoringOperation operation) ? operation : null;
 
-        public IDictionary<long, ICrossRefCollection> SplitByPositionId() =>
-            _nodes.GroupBy(n => n.Position).ToDictionary(g => g.Key, g => (ICrossRefCollection)new CrossRefCollection(g, _operation));
+        /// <summary>
+        /// Within one position id the places come from the last offset to the first, so a place
+        /// that is changed leaves the offsets of those still to come.
+        /// </summary>
+        public IDictionary<long, ICrossRefCollection> SplitByPositionId()
+        {
+            return _nodes.GroupBy(n => n.Position).ToDictionary(g => g.Key,
+                g => (ICrossRefCollection)new CrossRefCollection(g.OrderByDescending(n => n.PositionOffset), _operations));
+        }
 
         public IEnumerator<ICrossReferenceNode> GetEnumerator() => _nodes.GetEnumerator();
 

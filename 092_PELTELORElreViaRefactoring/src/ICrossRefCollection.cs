@@ -8,10 +8,10 @@ namespace PELTELOR.ElreVia.Refactoring
     {
         int Count { get; }
 
-        /// <summary>The operation that a reference is to be changed by.</summary>
-        object this[ICrossReferenceNode node] { get; }
+        /// <summary>The operation that changes the name at the cross reference.</summary>
+        IRefactoringOperation this[ICrossReferenceNode node] { get; }
 
-        /// <summary>The references grouped by their position id (the line id without the offset).</summary>
+        /// <summary>The cross references by their position id (ICrossReferenceNode.Position).</summary>
         IDictionary<long, ICrossRefCollection> SplitByPositionId();
     }
 }

@@ -5,9 +5,9 @@ namespace PELTELOR.ElreVia.Refactoring
     {
         IRefactoringHelper Helper { get; }
 
-        RefactoringConfiguration Configuration { get; }
-
         RefactoringOperationFactories Factories { get; }
+
+        RefactoringConfiguration Configuration { get; }
 
         IAutomaticRefactoringHelper2 AutomaticRefactoringHelper { get; }
 

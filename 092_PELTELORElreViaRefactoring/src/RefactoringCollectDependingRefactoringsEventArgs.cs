@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace PELTELOR.ElreVia.Refactoring
 {
-    /// <summary>The operations of a refactoring, to which the plug-ins add those that depend on them.</summary>
+    /// <summary>The operations of a refactoring, to which the providers add those that depend on them.</summary>
     public class RefactoringCollectDependingRefactoringsEventArgs : EventArgs
     {
         private readonly List<IRefactoringOperation> _operations;
@@ -13,12 +13,12 @@ namespace PELTELOR.ElreVia.Refactoring
             _operations = new List<IRefactoringOperation>(operations);
         }
 
-        /// <summary>The operations, the added ones last.</summary>
-        public IList<IRefactoringOperation> Operation => _operations;
+        /// <summary>The operations so far, those added included.</summary>
+        public IEnumerable<IRefactoringOperation> Operation => _operations;
 
         public void AddOperation(IRefactoringOperation operation)
         {
-            _operations.Add(operation);
+            _operations.Add(operation ?? throw new ArgumentNullException(nameof(operation)));
         }
     }
 }

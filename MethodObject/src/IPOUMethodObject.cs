@@ -1,6 +1,6 @@
 namespace PELTELOR.ElreVia.MethodObject
 {
-    /// <summary>A method of a POU: a code object below a function block or program.</summary>
+    /// <summary>A method of a function block: an object below the POU that declares and implements it.</summary>
     public interface IPOUMethodObject
     {
     }

@@ -4,11 +4,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     [System.Flags]
     public enum CrossReferenceMatchType
     {
-        ExactMatch = 1,
-        PartialMatch = 2,
-        /// <summary>The name stands for the searched variable or signature.</summary>
-        Reference = 4,
-        /// <summary>The name is part of a path (shadowed texts say what stands there).</summary>
+        /// <summary>The place names the searched symbol.</summary>
+        Reference = 1,
+        ExactMatch = Reference | 2,
+        PartialMatch = 4,
+        /// <summary>The place names the symbol through a path whose shadowed texts change (ICrossReferenceNode2).</summary>
         Path = 8,
     }
 }

@@ -29,16 +29,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public CrossReferenceMatchType MatchType { get; }
 
-        public long Position
-        {
-            get
-            {
-                long nLineId;
-                short nOffset;
-                PELTELOR.ElreVia.Utilities.PositionHelper.SplitPosition(AccessInfo.Position.Position, out nLineId, out nOffset);
-                return nLineId;
-            }
-        }
+        public long Position => AccessInfo.Position.Position >> 16;
 
         public short PositionOffset => AccessInfo.Position.PositionOffset;
 

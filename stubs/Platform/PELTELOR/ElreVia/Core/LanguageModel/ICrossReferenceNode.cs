@@ -17,10 +17,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         CrossReferenceMatchType MatchType { get; }
 
-        /// <summary>The line id (position id) of the reference, without the offset.</summary>
+        /// <summary>The position id of the place (its line id), without the offset.</summary>
         long Position { get; }
 
-        /// <summary>The offset of the reference in its line.</summary>
+        /// <summary>The offset of the place within its position id.</summary>
         short PositionOffset { get; }
     }
 }
