@@ -10,7 +10,6 @@ using PELTELOR.ElreVia.Breakpoints;
 using PELTELOR.ElreVia.CFCObject;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.Dialogs;
 using PELTELOR.ElreVia.InputAssistant;
 using PELTELOR.ElreVia.POUObject;
 using PELTELOR.ElreVia.Utilities;

@@ -7,7 +7,6 @@ using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.CFCObject;
 using PELTELOR.ElreVia.Utilities;
-using PELTELOR.ElreVia.Core.LanguageItems;
 
 namespace PELTELOR.ElreVia.CFCEditor
 {

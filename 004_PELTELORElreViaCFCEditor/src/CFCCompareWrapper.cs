@@ -3,7 +3,6 @@ using PELTELOR.ElreVia.CFCObject;
 using System.ComponentModel.Design;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.ProjectCompare;
-using PELTELOR.ElreVia.Core.Object;
 using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.CFCEditor

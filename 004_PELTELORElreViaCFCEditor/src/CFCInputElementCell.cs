@@ -6,7 +6,6 @@ using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.Dialogs;
 using PELTELOR.ElreVia.InputAssistant;
 using PELTELOR.ElreVia.CFCObject;
 using PELTELOR.ElreVia.ImplementationObject;

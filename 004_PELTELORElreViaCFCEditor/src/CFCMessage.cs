@@ -24,5 +24,10 @@ namespace PELTELOR.ElreVia.CFCEditor
 		public int ProjectHandle { get; }
 
 		public long Position { get; }
+
+		/// <summary>A message of the chart names a whole item: no offset, no length.</summary>
+		public short PositionOffset { get; }
+
+		public short Length { get; }
 	}
 }

@@ -8,13 +8,9 @@ namespace PELTELOR.ElreVia.CFCEditor
     using PELTELOR.ElreVia;
     using PELTELOR.ElreVia.Controls;
     using PELTELOR.ElreVia.Controls.Controls;
-    using PELTELOR.ElreVia.DeclarationEditor;
-    using PELTELOR.ElreVia.IECTextEditorEx;
     using PELTELOR.ElreVia.CFCObject;
-    using PELTELOR.ElreVia.Core.Commanding;
     using PELTELOR.ElreVia.Core;
 
-    using FenvavelTypes = Elements;
     using PELTELOR.ElreVia.Core.Messages;
 
     /// <summary>

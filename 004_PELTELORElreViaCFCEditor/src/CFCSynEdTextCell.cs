@@ -14,7 +14,7 @@ using PELTELOR.ElreVia.IECTextEditor;
 using System.Diagnostics;
 using System.Linq;
 using PELTELOR.ElreVia.InputAssistant;
-using PELTELOR.ElreVia.Core.SystemInstances;
+using static PELTELOR.ElreVia.Core.SystemInstances;
 using PELTELOR.ElreVia.Utilities;
 
 namespace PELTELOR.ElreVia.CFCEditor

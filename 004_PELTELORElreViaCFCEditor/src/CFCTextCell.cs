@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.Controls.Controls;
-using PELTELOR.ElreVia.DeclarationEditor;
 using PELTELOR.ElreVia.Core.Messages;
 
 namespace PELTELOR.ElreVia.CFCEditor

@@ -1,7 +1,5 @@
 using PELTELOR.ElreVia.CFCObject;
-using PELTELOR.ElreVia.Controls.RingBuffers;
 using PELTELOR.ElreVia.Utilities;
-using PELTELOR.ElreVia.POUImage;
 
 
 namespace PELTELOR.ElreVia.CFCEditor

@@ -10,12 +10,10 @@ namespace PELTELOR.ElreVia.CFCEditor
 	using System.Linq;
 	using System.Windows.Forms;
 
-	using PELTELOR.ElreVia.Connectivity.ApplicationObject.LanguageModel;
 	using PELTELOR.ElreVia.Controls;
 	using PELTELOR.ElreVia.Core;
 	using PELTELOR.ElreVia.Core.Commands;
 	using PELTELOR.ElreVia.Core.Components;
-    using PELTELOR.ElreVia.Core.Gui.Presentation.Command;
     using PELTELOR.ElreVia.Core.LanguageModel;
 	using PELTELOR.ElreVia.Core.Objects;
 	using PELTELOR.ElreVia.Core.Online;
@@ -25,11 +23,9 @@ namespace PELTELOR.ElreVia.CFCEditor
 	using PELTELOR.ElreVia.Utilities;
 	using PELTELOR.ElreVia.OnlineUI;
 
-    using PELTELOR.ElreVia.POUImage;
 
     #endregion
 
-    using PELTELOR.ElreVia.Core.RevisionManagement;
 
 	/// <summary>
 	/// This class implements a namespace for common constants and static methods.

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PELTELOR.ElreVia.CFCObject;
-using PELTELOR.ElreVia.Controls.RingBuffers;
 using PELTELOR.ElreVia.Utilities;
-using PELTELOR.ElreVia.POUImage;
 
 
 namespace PELTELOR.ElreVia.CFCEditor

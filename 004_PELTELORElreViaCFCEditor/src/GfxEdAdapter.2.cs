@@ -2,27 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using PELTELOR.ElreVia.Core.Services;
 using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.Controls.Controls;
-using PELTELOR.ElreVia.Core.RenderEngine;
-using PELTELOR.ElreVia.Core.RenderEngine.Controls;
 using PELTELOR.ElreVia.CFCObject;
-using PELTELOR.ElreVia.Core.PropertyWindow;
 using System.Windows.Forms;
-using PELTELOR.ElreVia.Recman.Report;
-using PELTELOR.ElreVia.Core.Object;
-using PELTELOR.ElreVia.CFCEditor.Dialogs;
-using PELTELOR.ElreVia.Core.Dialogs;
 using System.Drawing;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.AutoDeclare;
-using PELTELOR.ElreVia.POUImage;
 using PELTELOR.ElreVia.ApplicationObject;
-using PELTELOR.ElreVia.Core.Utilities;
-using PELTELOR.ElreVia.PropertyEditor.Controls;
 
 namespace PELTELOR.ElreVia.CFCEditor
 {    

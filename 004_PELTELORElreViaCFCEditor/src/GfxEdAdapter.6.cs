@@ -12,7 +12,6 @@ using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Messages;
 using System.Drawing;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.SystemInstances;
 using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.CFCEditor

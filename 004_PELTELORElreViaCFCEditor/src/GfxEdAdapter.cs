@@ -1,27 +1,13 @@
 namespace PELTELOR.ElreVia.CFCEditor {
 	using PELTELOR.ElreVia.Utilities;
 	using PELTELOR.ElreVia.Core;
-	using PELTELOR.ElreVia.Core.Application.CommandMessaging;
-	using PELTELOR.ElreVia.Core.Application.DocumentHandling;
-	using PELTELOR.ElreVia.Core.NetworkAccessMgr;
 	using PELTELOR.ElreVia.Core.Objects;
 	using PELTELOR.ElreVia.Core.LanguageModel;
 	using PELTELOR.ElreVia.Core.Options;
-	using PELTELOR.ElreVia.Core.Project;
-	using PELTELOR.ElreVia.Core.Target;
 	using PELTELOR.ElreVia.CFCObject;
 	using PELTELOR.ElreVia.Controls.Controls;
-	using PELTELOR.ElreVia.Controls.SynEdit;
-	using PELTELOR.ElreVia.Controls.SynEdit.Features;
-	using PELTELOR.ElreVia.Controls.SynEdit.Selection;
-	using PELTELOR.ElreVia.Controls.SynEdit.AdditionalElements;
 	using PELTELOR.ElreVia.Controls.CommandBar;
-	using PELTELOR.ElreVia.Controls.Commands;
-	using PELTELOR.ElreVia.CodeReference;
-	using PELTELOR.ElreVia.Core.Attributes;
-	using PELTELOR.ElreVia.Controls.SynEdit.Actions;
 	using System.Media;
-	using PELTELOR.ElreVia.BreakpointsPlugin;
 	using PELTELOR.ElreVia.CFCEditor.RoutingMatrix;
 	using System.Collections.Generic;
 	using System;
@@ -29,7 +15,6 @@ namespace PELTELOR.ElreVia.CFCEditor {
 	using System.Drawing;
 	using System.Windows.Forms;
 
-	using PELTELOR.ElreVia.Core.StatusBarMgr;
 	using PELTELOR.ElreVia.Controls;
 	using PELTELOR.ElreVia.OnlineUI;
 

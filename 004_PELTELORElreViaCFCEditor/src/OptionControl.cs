@@ -5,8 +5,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Text;
 
-using PELTELOR.ElreVia.Core.SystemFile;
-using PELTELOR.ElreVia.Core.StandardFile;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;

@@ -1,5 +1,4 @@
 using PELTELOR.ElreVia.Core.Options;
-using PELTELOR.ElreVia.Core.SystemFile;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;

@@ -1,11 +1,8 @@
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.Compile;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.Workspace;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.CFCObject;
-using PELTELOR.ElreVia.CFCCommand;
 using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.InputAssistant;
 using PELTELOR.ElreVia.OnlineUI;
@@ -19,8 +16,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using PELTELOR.ElreVia.Core.Options.UI;
-using PELTELOR.ElreVia.Controls.Common;
 
 
 

@@ -6,8 +6,6 @@ using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Views;
-using PELTELOR.ElreVia.Core.MessageHandling;
-using PELTELOR.ElreVia.Core.SettingsHandling;
 using PELTELOR.ElreVia.ApplicationObject;
 using PELTELOR.ElreVia.CFCObject;
  

@@ -6,7 +6,6 @@ using System.Reflection;
 using PELTELOR.ElreVia.CFCObject;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Utilities;
-using PELTELOR.ElreVia.POUImage;
 
 
 namespace PELTELOR.ElreVia.CFCEditor

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using PELTELOR.ElreVia.CFCObject;
-using PELTELOR.ElreVia.Controls.RingBuffers;
 using PELTELOR.ElreVia.Utilities;
-using PELTELOR.ElreVia.POUImage;
 
 
 namespace PELTELOR.ElreVia.CFCEditor

@@ -7,7 +7,6 @@ namespace PELTELOR.ElreVia.CFCObject
     public enum PageArea
     {
         None = 0,
-        FreeText = None,
         Page = 1,
         Header = Page,
         Content = Page,
@@ -25,6 +24,8 @@ namespace PELTELOR.ElreVia.CFCObject
         EnableInput = Input,
         PageHead = Input,
         Output = 5,
-        PageFoot = Output
+        PageFoot = Output,
+        /// <summary>Free text outside the page's parts (the editor lays it out as an element of no part).</summary>
+        FreeText = 6
     }
 }

@@ -1,3 +1,5 @@
+using PELTELOR.ElreVia.ImplementationObject;
+
 namespace PELTELOR.ElreVia.PropertyObject
 {
     /// <summary>The Get or Set accessor of a property: an object below the property.</summary>
@@ -5,5 +7,7 @@ namespace PELTELOR.ElreVia.PropertyObject
     {
         /// <summary>True for the Get accessor, false for the Set accessor.</summary>
         bool IsGetAccessor { get; }
+
+        IImplementationObject Implementation { get; }
     }
 }

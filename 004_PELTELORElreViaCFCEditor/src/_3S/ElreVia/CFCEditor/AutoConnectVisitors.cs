@@ -5,7 +5,6 @@ using System.Diagnostics;
 using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.CFCObject;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.CFCEditor.Helper;
 using PELTELOR.ElreVia.Controls.Controls;
 
 using System.Drawing;

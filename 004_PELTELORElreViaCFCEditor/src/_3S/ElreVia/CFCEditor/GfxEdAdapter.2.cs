@@ -7,11 +7,9 @@ using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.CFCObject;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.DragDrop;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Utilities;
 using System.Linq;
-using PELTELOR.ElreVia.Core.SystemInstances;
 
 namespace PELTELOR.ElreVia.CFCEditor
 {

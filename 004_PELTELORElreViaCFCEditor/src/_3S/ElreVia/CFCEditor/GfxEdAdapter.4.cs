@@ -11,14 +11,12 @@ using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.Parameters;
 using PELTELOR.ElreVia.IECTextEditor;
 using PELTELOR.ElreVia.ImplementationObject;
 using PELTELOR.ElreVia.MethodEditor;
 using PELTELOR.ElreVia.MethodObject;
 using PELTELOR.ElreVia.OnlineUI;
 using PELTELOR.ElreVia.POUEditor;
-using PELTELOR.ElreVia.POUImage;
 using PELTELOR.ElreVia.POUObject;
 using PELTELOR.ElreVia.PropertyObject;
 using PELTELOR.ElreVia.TransitionEditor;
@@ -579,9 +577,9 @@ namespace PELTELOR.ElreVia.CFCEditor {
 						ICFCItem item = _adapter.Host.ImplementationObject.Find(id);
 						Debug.Assert(item != null);
 						Guid typeID = TypeGuidAttribute.FromObject(item).Guid;
-						if (typeID == CFCEditor.Common.GUID_CFCBOXELEMENT
-							|| typeID == CFCEditor.Common.GUID_CFCCOMPOSERELEMENT
-							|| typeID == CFCEditor.Common.GUID_CFCSELECTORELEMENT) {
+						if (typeID == Common.GUID_CFCBOXELEMENT
+							|| typeID == Common.GUID_CFCCOMPOSERELEMENT
+							|| typeID == Common.GUID_CFCSELECTORELEMENT) {
 							return true;
 						}
 					}
@@ -614,9 +612,9 @@ namespace PELTELOR.ElreVia.CFCEditor {
 						PromptResult.Yes, "CFCEditorPromptToResetPinsForMultipleItems", null) == PromptResult.Yes) {
 						foreach (ICFCItem item in _adapter.Host.ImplementationObject.Items) {
 							Guid typeID = TypeGuidAttribute.FromObject(item).Guid;
-							if (typeID == CFCEditor.Common.GUID_CFCBOXELEMENT
-								|| typeID == CFCEditor.Common.GUID_CFCCOMPOSERELEMENT
-								|| typeID == CFCEditor.Common.GUID_CFCSELECTORELEMENT) {
+							if (typeID == Common.GUID_CFCBOXELEMENT
+								|| typeID == Common.GUID_CFCCOMPOSERELEMENT
+								|| typeID == Common.GUID_CFCSELECTORELEMENT) {
 								_adapter.Select(item.Id, true);
 							}
 						}
@@ -630,13 +628,13 @@ namespace PELTELOR.ElreVia.CFCEditor {
 					ICFCItem item = _adapter.Host.ImplementationObject.Find(id);
 					if (item != null){
 						Guid typeID = TypeGuidAttribute.FromObject(item).Guid;
-						if (typeID == CFCEditor.Common.GUID_CFCBOXELEMENT){
+						if (typeID == Common.GUID_CFCBOXELEMENT){
 							_adapter.HandleBoxTypeChanged(item.Id);
 						}
-						else if (typeID == CFCEditor.Common.GUID_CFCCOMPOSERELEMENT){
+						else if (typeID == Common.GUID_CFCCOMPOSERELEMENT){
 							_adapter.HandleComposerTypeChanged(item.Id);
 						}
-						else if (typeID == CFCEditor.Common.GUID_CFCSELECTORELEMENT) {
+						else if (typeID == Common.GUID_CFCSELECTORELEMENT) {
 							_adapter.HandleSelectorTypeChanged(item.Id);
 						}
 					}
@@ -664,9 +662,9 @@ namespace PELTELOR.ElreVia.CFCEditor {
 						ICFCItem item = _adapter.Host.ImplementationObject.Find(id);
 						Debug.Assert(item != null);
 						Guid typeID = TypeGuidAttribute.FromObject(item).Guid;
-						if (typeID == CFCEditor.Common.GUID_CFCBOXELEMENT
-							|| typeID == CFCEditor.Common.GUID_CFCCOMPOSERELEMENT
-							|| typeID == CFCEditor.Common.GUID_CFCSELECTORELEMENT) {
+						if (typeID == Common.GUID_CFCBOXELEMENT
+							|| typeID == Common.GUID_CFCCOMPOSERELEMENT
+							|| typeID == Common.GUID_CFCSELECTORELEMENT) {
 							return true;
 						}
 					}
@@ -695,9 +693,9 @@ namespace PELTELOR.ElreVia.CFCEditor {
 						PromptResult.Yes, "CFCEditorPrompToRemoveUnusedPinsForMultipleItems", null) == PromptResult.Yes) {
 						foreach (ICFCItem item in _adapter.Host.ImplementationObject.Items) {
 							Guid typeID = TypeGuidAttribute.FromObject(item).Guid;
-							if (typeID == CFCEditor.Common.GUID_CFCBOXELEMENT
-								|| typeID == CFCEditor.Common.GUID_CFCCOMPOSERELEMENT
-								|| typeID == CFCEditor.Common.GUID_CFCSELECTORELEMENT) {
+							if (typeID == Common.GUID_CFCBOXELEMENT
+								|| typeID == Common.GUID_CFCCOMPOSERELEMENT
+								|| typeID == Common.GUID_CFCSELECTORELEMENT) {
 								_adapter.Select(item.Id, true);
 							}
 						}
@@ -712,7 +710,7 @@ namespace PELTELOR.ElreVia.CFCEditor {
 						bool removeInputs = false;
 						bool removeOutputs = false;
 						Guid typeID = TypeGuidAttribute.FromObject(item).Guid;
-						if (typeID == CFCEditor.Common.GUID_CFCBOXELEMENT) {
+						if (typeID == Common.GUID_CFCBOXELEMENT) {
 							// For operators and properties only outputs are pruned, and other
 							// kinds of call are left alone. Composer elements only lose inputs,
 							// and selector elements only lose outputs.
@@ -733,10 +731,10 @@ namespace PELTELOR.ElreVia.CFCEditor {
 									break;
 							}
 						}
-						else if (typeID == CFCEditor.Common.GUID_CFCCOMPOSERELEMENT) {
+						else if (typeID == Common.GUID_CFCCOMPOSERELEMENT) {
 							removeInputs = true;
 						}
-						else if (typeID == CFCEditor.Common.GUID_CFCSELECTORELEMENT) {
+						else if (typeID == Common.GUID_CFCSELECTORELEMENT) {
 							removeOutputs = true;
 						}
 						ICFCElement element = item as ICFCElement;
@@ -747,7 +745,7 @@ namespace PELTELOR.ElreVia.CFCEditor {
 								// always kept. The loop stops once removing another pin would drop
 								// the count below the element's minimum.
 								for (int i = element.Inputs.Count - 1; i >= (element.EnEno ? 1 : 0); i--) {
-									if (!CFCEditor.Common.IsConnected(_adapter.Host.ImplementationObject, (ICFCPin)element.Inputs[i])) {
+									if (!Common.IsConnected(_adapter.Host.ImplementationObject, (ICFCPin)element.Inputs[i])) {
 										if (element.Inputs.Count - 1 < element.MinInputPinCount) {
 											break;
 										}
@@ -757,7 +755,7 @@ namespace PELTELOR.ElreVia.CFCEditor {
 							}
 							if (removeOutputs) {
 								for (int i = element.Outputs.Count - 1; i >= (element.EnEno ? 1 : 0); i--) {
-									if (!CFCEditor.Common.IsConnected(_adapter.Host.ImplementationObject, (ICFCPin)element.Outputs[i])) {
+									if (!Common.IsConnected(_adapter.Host.ImplementationObject, (ICFCPin)element.Outputs[i])) {
 										if (element.Outputs.Count - 1 < element.MinOutputPinCount) {
 											break;
 										}

@@ -11,16 +11,9 @@ using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.Projects;
-using PELTELOR.ElreVia.Core.Parameters;
-using PELTELOR.ElreVia.Core.Configuration;
 using PELTELOR.ElreVia.Core.Messages;
-using PELTELOR.ElreVia.Core.Dialogs;
-using PELTELOR.ElreVia.Core.DataObjects;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.Core.Manager;
 using PELTELOR.ElreVia.Core.Views;
-using PELTELOR.ElreVia.Controls.Implementation;
 
 
 namespace PELTELOR.ElreVia.CFCEditor

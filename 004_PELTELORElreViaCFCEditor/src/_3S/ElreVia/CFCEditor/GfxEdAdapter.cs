@@ -12,7 +12,6 @@ using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.CFCObject;
 using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.Controls.Controls;
-using PELTELOR.ElreVia.IECTextEditor.OnlineUI;
 using PELTELOR.ElreVia.POUObject;
 using PELTELOR.ElreVia.Utilities;
 

@@ -46,5 +46,15 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         string ISignature.GetAttributeValue(string stAttribute) => null;
         bool ISignature.GetFlag(SignatureFlag flag) => false;
         IVariable ISignature.this[string stName] => null;
+
+        IVariable[] ISignature.Inputs => new IVariable[0];
+
+        IVariable[] ISignature.Outputs => new IVariable[0];
+
+        IVariable[] ISignature.InOuts => new IVariable[0];
+
+        IVariable[] ISignature.AllInputs => new IVariable[0];
+
+        ISignature[] ISignature.SubSignatures => new ISignature[0];
     }
 }

@@ -30,5 +30,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         public TypeClass Class { get; set; }
 
         public IType DeRefType => this;
+
+        IType IType.BaseType => null;
     }
 }

@@ -10,5 +10,7 @@ namespace PELTELOR.ElreVia.Core
         bool GetBoolValue(string stSection, string stKey);
 
         string GetStringValue(string stSection, string stKey);
+
+        int GetIntValue(string stSection, string stKey);
     }
 }

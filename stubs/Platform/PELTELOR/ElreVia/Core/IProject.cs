@@ -29,5 +29,7 @@ namespace PELTELOR.ElreVia.Core
 
         /// <summary>The profile that the project was created with, and its name as the compatibility version.</summary>
         bool GetProfile(out Components.Profile profile, out string stCompileVersion);
+
+        bool Primary { get; }
     }
 }

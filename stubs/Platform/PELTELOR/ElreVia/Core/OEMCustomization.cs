@@ -35,5 +35,7 @@ namespace PELTELOR.ElreVia.Core
         public bool GetBoolValue(string stSection, string stKey) => GetValue(stSection, stKey) is bool b && b;
 
         public string GetStringValue(string stSection, string stKey) => GetValue(stSection, stKey) as string;
+
+        public int GetIntValue(string stSection, string stKey) => GetValue(stSection, stKey) is int n ? n : 0;
     }
 }

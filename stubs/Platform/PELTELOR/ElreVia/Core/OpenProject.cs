@@ -53,5 +53,8 @@ namespace PELTELOR.ElreVia.Core
         {
             ((Projects)SystemInstances.Engine.Projects).Remove(this);
         }
+
+        /// <summary>True for the project opened first (the one the user works on), false for the others.</summary>
+        public bool Primary => SystemInstances.Engine.Projects.PrimaryProject == this;
     }
 }

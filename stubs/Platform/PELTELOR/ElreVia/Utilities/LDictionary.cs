@@ -5,5 +5,26 @@ namespace PELTELOR.ElreVia.Utilities
 {
     public class LDictionary<TKey, TValue> : Dictionary<TKey, TValue>
     {
+        public LDictionary()
+        {
+        }
+
+        public LDictionary(IEqualityComparer<TKey> comparer)
+            : base(comparer)
+        {
+        }
+
+        public LDictionary(IDictionary<TKey, TValue> dictionary)
+            : base(dictionary)
+        {
+        }
+
+        /// <summary>Moves the value of the old key to the new key.</summary>
+        public void ChangeKey(TKey oldKey, TKey newKey)
+        {
+            TValue value = this[oldKey];
+            Remove(oldKey);
+            Add(newKey, value);
+        }
     }
 }

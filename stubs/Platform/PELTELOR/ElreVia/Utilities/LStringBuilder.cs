@@ -5,13 +5,29 @@ namespace PELTELOR.ElreVia.Utilities
 {
     public class LStringBuilder
     {
-        private readonly StringBuilder _sb = new StringBuilder();
+        private readonly StringBuilder _sb;
+
+        public LStringBuilder()
+        {
+            _sb = new StringBuilder();
+        }
+
+        public LStringBuilder(string st)
+        {
+            _sb = new StringBuilder(st);
+        }
 
         public int Length => _sb.Length;
 
         public LStringBuilder Append(object value)
         {
             _sb.Append(value);
+            return this;
+        }
+
+        public LStringBuilder AppendLine(string st)
+        {
+            _sb.AppendLine(st);
             return this;
         }
 

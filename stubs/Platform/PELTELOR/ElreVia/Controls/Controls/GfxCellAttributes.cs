@@ -30,5 +30,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
                 return value;
             return _base?.Get(stKey);
         }
+
+        public object this[string stKey] => Get(stKey);
     }
 }

@@ -12,5 +12,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         bool Enabled { get; }
 
         bool Visible { get; }
+
+        GfxCellCollection Cells { get; }
     }
 }

@@ -272,7 +272,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
             return -1;
         }
 
-        private void BeginEdit(TreeTableViewNode row, int nColumn)
+        internal void BeginEdit(TreeTableViewNode row, int nColumn)
         {
             if (ReadOnly || nColumn < 0 || nColumn >= _model.Columns.Count || !row.ModelNode.IsEditable(nColumn))
                 return;
@@ -320,6 +320,30 @@ namespace PELTELOR.ElreVia.Controls.Controls
             _editControl = null;
             Controls.Remove(control);
             control.Dispose();
+        }
+
+        /// <summary>Whether a double click opens or closes a node; a double click of this view only edits.</summary>
+        public bool ToggleOnDblClk { get; set; }
+
+        /// <summary>Shares the client width among the columns by the percentages.</summary>
+        public void DistributeColumnWidths(int[] percentages)
+        {
+            for (int i = 0; i < percentages.Length && i < Columns.Count; i++)
+                Columns[i].Width = ClientSize.Width * percentages[i] / 100;
+        }
+
+        /// <summary>Widens or narrows the last column so that the columns fill the client width.</summary>
+        public void FitToControl(bool bWiden, bool bNarrow)
+        {
+            if (Columns.Count == 0)
+                return;
+            int nOthers = 0;
+            for (int i = 0; i < Columns.Count - 1; i++)
+                nOthers += Columns[i].Width;
+            int nWidth = ClientSize.Width - nOthers;
+            ColumnHeader last = Columns[Columns.Count - 1];
+            if ((nWidth > last.Width && bWiden) || (nWidth < last.Width && bNarrow))
+                last.Width = System.Math.Max(nWidth, 0);
         }
     }
 }

@@ -65,5 +65,11 @@ namespace PELTELOR.ElreVia.Controls.Controls
         {
             Item?.EnsureVisible();
         }
+
+        /// <summary>Opens the editor of the cell in the column.</summary>
+        public void BeginEdit(int nColumnIndex)
+        {
+            View.BeginEdit(this, nColumnIndex);
+        }
     }
 }

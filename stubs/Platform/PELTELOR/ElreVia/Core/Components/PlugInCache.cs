@@ -28,6 +28,12 @@ namespace PELTELOR.ElreVia.Core.Components
             return ComponentManager.Singleton.GetTypeGuids(stInterfaceName);
         }
 
+        /// <summary>The type GUIDs of the loaded classes that implement the interface of the full name.</summary>
+        public System.Collections.Generic.IEnumerable<Guid> GetTypes(string stInterfaceName)
+        {
+            return ComponentManager.Singleton.GetTypeGuids(stInterfaceName);
+        }
+
         public bool Contains(PlugInName name)
         {
             return name != null && _plugIns.ContainsKey(name);

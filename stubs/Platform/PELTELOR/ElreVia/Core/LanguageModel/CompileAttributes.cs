@@ -6,5 +6,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public const string ATTRIBUTE_HIDE = "hide";
         public const string ATTRIBUTE_SIGNATURE_FLAG = "signatureflag";
         public const string ATTRIBUTE_QUALIFIED_ONLY = "qualified_only";
+        public const string ATTRIBUTE_PROPERTY = "property";
+        public const string ATTRIBUTE_TRANSITION = "transition";
     }
 }

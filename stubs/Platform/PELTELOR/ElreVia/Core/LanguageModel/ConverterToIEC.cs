@@ -24,5 +24,17 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             int nExp = st.IndexOf('E');
             return nExp < 0 ? st + ".0" : st.Substring(0, nExp) + ".0" + st.Substring(nExp);
         }
+
+        /// <summary>The literal of a value of the type class: strings quoted, booleans TRUE/FALSE, reals with a point.</summary>
+        public string GetLiteralText(object value, TypeClass typeClass)
+        {
+            if (value is string)
+                return GetSingleByteString((string)value);
+            if (value is bool)
+                return GetBoolean((bool)value);
+            if (value is float || value is double)
+                return GetReal(System.Convert.ToDouble(value, CultureInfo.InvariantCulture), typeClass);
+            return System.Convert.ToString(value, CultureInfo.InvariantCulture);
+        }
     }
 }

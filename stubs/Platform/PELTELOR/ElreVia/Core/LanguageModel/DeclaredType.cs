@@ -92,5 +92,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             }
             return sb.ToString();
         }
+
+        IType IType.BaseType => BaseType;
     }
 }

@@ -6,5 +6,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         /// <summary>The values of an enumeration.</summary>
         Enumerator = 1,
+        PublicAccess = 2,
     }
 }

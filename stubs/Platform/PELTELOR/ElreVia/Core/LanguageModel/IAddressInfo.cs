@@ -3,5 +3,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface IAddressInfo
     {
+        int Size { get; }
     }
 }

@@ -9,5 +9,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         string GetBoolean(bool bValue);
 
         string GetReal(double dValue, TypeClass typeClass);
+
+        string GetLiteralText(object value, TypeClass typeClass);
     }
 }

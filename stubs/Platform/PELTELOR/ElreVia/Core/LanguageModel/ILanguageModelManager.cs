@@ -31,5 +31,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         ICompileContext GetCompileContext(Guid applicationGuid);
 
         event CompileEventHandler AfterCompile;
+
+        /// <summary>The signatures of the name that the object sees (those of its application).</summary>
+        ISignature[] FindSignaturesByName(int nProjectHandle, Guid objectGuid, string stName);
     }
 }

@@ -20,5 +20,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The subelements of the type (the values of an enumeration); bFailed when the type is not declared.</summary>
         IIdentifierInfo[] FindSubelements(Guid signatureGuid, string stType, FindSubelementsFlags flags, out bool bFailed);
+
+        string LibraryPath { get; }
     }
 }

@@ -13,5 +13,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>Matches a token of the type at the start (with bWhole: the whole text); its length, 0 when none.</summary>
         int Match(TokenType type, bool bWhole, out IToken token);
+
+        Operator GetOperator(IToken token);
     }
 }

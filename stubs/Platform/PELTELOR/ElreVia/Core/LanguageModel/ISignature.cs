@@ -37,5 +37,15 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The variable of the name, case-insensitive; null when there is none.</summary>
         IVariable this[string stName] { get; }
+
+        IVariable[] Inputs { get; }
+
+        IVariable[] Outputs { get; }
+
+        IVariable[] InOuts { get; }
+
+        IVariable[] AllInputs { get; }
+
+        ISignature[] SubSignatures { get; }
     }
 }

@@ -6,5 +6,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         TypeClass Class { get; }
         IType DeRefType { get; }
+
+        IType BaseType { get; }
     }
 }

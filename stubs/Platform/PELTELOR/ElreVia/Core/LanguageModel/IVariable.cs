@@ -27,5 +27,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         ISourcePosition SourcePosition { get; }
 
         bool GetFlag(VarFlag flag);
+
+        IType OriginalType { get; }
     }
 }

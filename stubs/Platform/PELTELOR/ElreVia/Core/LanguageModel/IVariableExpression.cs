@@ -5,5 +5,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         /// <summary>Where it stands; PositionOffset is its offset in the expression's text.</summary>
         ISourcePosition Position { get; }
+
+        string Name { get; }
     }
 }

@@ -4,6 +4,7 @@
 // The application of an object is its nearest ancestor that the application test names (set by
 // the plug-in that knows the application objects); without one the top object of its tree.
 using System;
+using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
 
@@ -11,7 +12,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     [TypeGuid("{C1D0A6E2-54B7-4F38-9E21-7A8B9C0D1E35}")]
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager")]
-    public class LanguageModelManager : ILanguageModelManager21, ILanguageModelManager2
+    public class LanguageModelManager : ILanguageModelManager21, ILanguageModelManager2, ILanguageModelManager9
     {
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _compiled = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _downloaded = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
@@ -147,6 +148,24 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 case TypeClass.LREAL: return BitConverter.ToDouble(raw, 0);
                 default: throw new NotSupportedException("No raw conversion for " + type);
             }
+        }
+
+        public ISignature[] FindSignaturesByName(int nProjectHandle, Guid objectGuid, string stName)
+        {
+            IPreCompileContext context = GetPrecompileContext(GetApplicationGuid(nProjectHandle, objectGuid));
+            if (context == null)
+                return new ISignature[0];
+            return context.AllSignatures.Where(s => string.Equals(s.OrgName, stName, StringComparison.OrdinalIgnoreCase)).ToArray();
+        }
+
+        public ISignature[] FindSignaturesByName(int nProjectHandle, Guid applicationGuid, Guid callingObjectGuid, string stName)
+        {
+            return FindSignaturesByName(nProjectHandle, callingObjectGuid, stName);
+        }
+
+        /// <summary>Signatures are made when they are asked for: no library contexts wait in a queue.</summary>
+        public void ProcessQueuedLibraryPreCompileContexts(bool bWait)
+        {
         }
     }
 }

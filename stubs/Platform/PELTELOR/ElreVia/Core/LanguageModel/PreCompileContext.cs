@@ -195,5 +195,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 .FirstOrDefault(v => v.GetFlag(VarFlag.Constant) && string.Equals(v.OrgName, stBound, StringComparison.OrdinalIgnoreCase));
             return constant?.Initial != null && long.TryParse(constant.Initial.ToString(), out n) ? n : 0;
         }
+
+        /// <summary>The library that the context belongs to; empty for the project's own application.</summary>
+        public string LibraryPath { get; set; } = string.Empty;
     }
 }

@@ -195,5 +195,16 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             }
             return tokens;
         }
+
+        /// <summary>The operator of an operator token: "." is the member access, "(" a call; NOP for others.</summary>
+        public Operator GetOperator(IToken token)
+        {
+            switch (token.Text)
+            {
+                case ".": return Operator.FB_SEPARATOR;
+                case "(": return Operator.Call;
+                default: return Operator.NOP;
+            }
+        }
     }
 }

@@ -62,5 +62,19 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public IVariable this[string stName] => Variables.FirstOrDefault(v => string.Equals(v.OrgName, stName, StringComparison.OrdinalIgnoreCase));
 
         public override string ToString() => OrgName;
+
+        public IVariable[] Inputs => Variables.Where(v => v.GetFlag(VarFlag.Input)).ToArray<IVariable>();
+
+        public IVariable[] Outputs => Variables.Where(v => v.GetFlag(VarFlag.Output)).ToArray<IVariable>();
+
+        public IVariable[] InOuts => Variables.Where(v => v.GetFlag(VarFlag.InOut)).ToArray<IVariable>();
+
+        /// <summary>What a call passes in: the inputs and the in-outs, in declaration order.</summary>
+        public IVariable[] AllInputs => Variables.Where(v => v.GetFlag(VarFlag.Input) || v.GetFlag(VarFlag.InOut)).ToArray<IVariable>();
+
+        /// <summary>The signatures of the actions and methods of a POU.</summary>
+        public List<Signature> SubSignatureList { get; } = new List<Signature>();
+
+        public ISignature[] SubSignatures => SubSignatureList.ToArray<ISignature>();
     }
 }

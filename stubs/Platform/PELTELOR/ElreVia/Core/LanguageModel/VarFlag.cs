@@ -16,5 +16,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Persistent = 64,
         Retain = 128,
         Temp = 256,
+        Static = 512,
+        Implicit = 1024,
+        GlobalVar = 2048,
+        GlobalEnumConst = 4096,
     }
 }

@@ -46,5 +46,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public bool GetFlag(VarFlag flag) => (Flags & flag) != 0;
 
         public override string ToString() => OrgName;
+
+        /// <summary>The type as declared, before any alias is resolved.</summary>
+        public IType OriginalType => DeclaredType;
     }
 }

@@ -69,5 +69,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             Resolve(scope, out sig, out var);
             return sig;
         }
+
+        public string Name => ToString();
     }
 }

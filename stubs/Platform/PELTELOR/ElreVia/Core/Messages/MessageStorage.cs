@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.Core.Messages
 {
     [TypeGuid("{0F0E1C43-6C1B-4E7C-9E3A-3B1F5C2D7A10}")]
     [SystemInterface("PELTELOR.ElreVia.Core.Messages.IMessageStorage")]
-    public class MessageStorage : IMessageStorage
+    public class MessageStorage : IMessageStorage, IMessageStorage2
     {
         private readonly Dictionary<IMessageCategory, List<IMessage>> _messages = new Dictionary<IMessageCategory, List<IMessage>>();
 

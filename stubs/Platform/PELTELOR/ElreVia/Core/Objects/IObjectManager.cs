@@ -37,5 +37,7 @@ namespace PELTELOR.ElreVia.Core.Objects
         event ObjectModifiedEventHandler ObjectModified;
 
         event ObjectRemovedEventHandler ObjectRemoved;
+
+        void FinishLoadProject(int nProjectHandle);
     }
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
@@ -51,5 +52,12 @@ namespace PELTELOR.ElreVia.Core.Objects
             }
         }
 
+
+        /// <summary>The properties of the object (its settings kept beside it), by their type GUID.</summary>
+        public List<IObjectProperty> PropertyList { get; } = new List<IObjectProperty>();
+
+        public IObjectProperty[] Properties => PropertyList.ToArray();
+
+        public IObjectProperty GetProperty(Guid propertyTypeGuid) => PropertyList.FirstOrDefault(p => TypeGuidAttribute.FromObject(p).Guid == propertyTypeGuid);
     }
 }

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     [TypeGuid("{3C1E0F0A-6B2D-4A47-9E51-2F8D7C4B5A10}")]
     [SystemInterface("PELTELOR.ElreVia.Core.Objects.IObjectManager")]
-    public class ObjectManager : IObjectManager
+    public class ObjectManager : IObjectManager, IObjectManager6
     {
         private readonly Dictionary<int, Dictionary<Guid, MetaObject>> _projects = new Dictionary<int, Dictionary<Guid, MetaObject>>();
         private readonly Dictionary<int, List<Guid>> _topObjects = new Dictionary<int, List<Guid>>();
@@ -142,6 +142,14 @@ namespace PELTELOR.ElreVia.Core.Objects
             Get(metaObject.ProjectHandle, metaObject.ObjectGuid);
             if (bCommit)
                 ObjectModified?.Invoke(this, new ObjectModifiedEventArgs(metaObject.ProjectHandle, metaObject.ObjectGuid, hint));
+        }
+
+        public event ProjectLoadFinishedEventHandler ProjectLoadFinished;
+
+        /// <summary>Tells that all objects of the project are loaded.</summary>
+        public void FinishLoadProject(int nProjectHandle)
+        {
+            ProjectLoadFinished?.Invoke(this, new ProjectLoadFinishedEventArgs(nProjectHandle));
         }
     }
 }

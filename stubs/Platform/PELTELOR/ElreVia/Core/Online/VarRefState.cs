@@ -6,5 +6,6 @@ namespace PELTELOR.ElreVia.Core.Online
         /// <summary>Not logged in, or the controller does not know the variable.</summary>
         NOT_AVAILABLE,
         OK,
+        Blocked,
     }
 }

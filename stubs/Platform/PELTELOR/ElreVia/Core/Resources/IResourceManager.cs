@@ -11,5 +11,7 @@ namespace PELTELOR.ElreVia.Core.Resources
 
         /// <summary>The icon embedded in the type's assembly under the name; null when there is none.</summary>
         Icon GetIcon(Type type, string stResourceName);
+
+        System.Drawing.Bitmap GetBitmap(System.Type type, string stResourceName);
     }
 }

@@ -17,5 +17,11 @@ namespace PELTELOR.ElreVia.Core.Resources
             Stream stream = type.Assembly.GetManifestResourceStream(stResourceName);
             return stream == null ? null : new Icon(stream);
         }
+
+        public Bitmap GetBitmap(Type type, string stResourceName)
+        {
+            Stream stream = type.Assembly.GetManifestResourceStream(stResourceName);
+            return stream == null ? null : new Bitmap(stream);
+        }
     }
 }

@@ -32,6 +32,11 @@ namespace PELTELOR.ElreVia.Core.Views
             ProjectTree = new TreeView { Dock = DockStyle.Fill };
             AddObjectList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
             EditorArea = new TabControl { Dock = DockStyle.Fill };
+            EditorArea.ControlRemoved += (sender, e) =>
+            {
+                if (e.Control is TabPage page && page.Tag != null)
+                    ViewClosed?.Invoke(this, new ViewEventArgs(page.Tag));
+            };
             left.Panel1.Controls.Add(ProjectTree);
             left.Panel2.Controls.Add(AddObjectList);
             left.Panel2.Controls.Add(new Label { Text = "Add object", Dock = DockStyle.Top });
@@ -91,8 +96,18 @@ namespace PELTELOR.ElreVia.Core.Views
             page.Controls.Add(view);
             EditorArea.TabPages.Add(page);
             EditorArea.SelectedTab = page;
+            ViewOpened?.Invoke(this, new ViewEventArgs(view));
             return view;
         }
+
+        public object OpenView(Guid viewTypeGuid) => OpenView(viewTypeGuid, null);
+
+        public event ViewEventHandler ViewOpened;
+
+        public event ViewEventHandler ViewClosed;
+
+        /// <summary>The editor of the tab in front; null when another view or none is in front.</summary>
+        public IEditorView EditorViewInFront => EditorArea.SelectedTab?.Tag as IEditorView;
 
         private readonly SplitContainer outer, main, left;
 
@@ -122,7 +137,7 @@ namespace PELTELOR.ElreVia.Core.Views
             IEditorView view = EditorViews.Open(stub.ProjectHandle, stub.ObjectGuid);
             if (view == null)
                 return null;
-            TabPage page = new TabPage(view.Caption);
+            TabPage page = new TabPage(view.Caption) { Tag = view };
             view.Control.Dock = DockStyle.Fill;
             page.Controls.Add(view.Control);
             EditorArea.TabPages.Add(page);

@@ -12,5 +12,13 @@ namespace PELTELOR.ElreVia.Core.Views
 
         /// <summary>Opens the editor of the object in the editor area; null when no editor accepts it.</summary>
         IEditorView OpenEditorView(Objects.IMetaObjectStub stub, System.Guid editorFactoryGuid, string stParameters);
+
+        object OpenView(System.Guid viewTypeGuid);
+
+        event ViewEventHandler ViewOpened;
+
+        event ViewEventHandler ViewClosed;
+
+        IEditorView EditorViewInFront { get; }
     }
 }

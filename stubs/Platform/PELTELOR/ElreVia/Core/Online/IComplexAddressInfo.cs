@@ -1,0 +1,7 @@
+// Stand-in for the IDE platform: the address of a variable made of several parts.
+namespace PELTELOR.ElreVia.Core.Online
+{
+    public interface IComplexAddressInfo
+    {
+    }
+}

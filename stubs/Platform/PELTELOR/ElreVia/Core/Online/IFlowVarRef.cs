@@ -1,0 +1,7 @@
+// Stand-in for the IDE platform: a variable reference of flow control.
+namespace PELTELOR.ElreVia.Core.Online
+{
+    public interface IFlowVarRef
+    {
+    }
+}
