@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 
 			// The mouse position is turned into canvas coordinates because ParametersButtonBounds
 			// is built from AbsoluteBounds, not from control client coordinates.
-			Point pos = Control.PointToClient( Control.MousePosition );
+			Point pos = Control.PointToClient( System.Windows.Forms.Control.MousePosition );
 			Point canvasPos = Control.PointToCanvas( pos );
 			
 			// Only a click inside the button starts the parameter command. Any other click is left

@@ -21,6 +21,9 @@ namespace PELTELOR.ElreVia.VarDeclObject
 
         public string GetDeclarationSnippet() => TextDocument.Text;
 
+        /// <summary>A declaration holds no statements.</summary>
+        public string GetImplementationSnippet() => string.Empty;
+
         public static string SectionKeyword(VarDeclarationScope scope)
         {
             switch (scope)

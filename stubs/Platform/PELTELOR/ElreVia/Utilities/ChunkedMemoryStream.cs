@@ -27,6 +27,12 @@ namespace PELTELOR.ElreVia.Utilities
 			_position = 0;
 		}
 
+		/// <summary>A stream holding the bytes, positioned at the start.</summary>
+		public ChunkedMemoryStream(byte[] data)
+			: this(new List<byte[]> { data })
+		{
+		}
+
 		/// <summary>A stream holding what the source holds from its current position to its end.</summary>
 		public ChunkedMemoryStream(Stream source)
 		{
