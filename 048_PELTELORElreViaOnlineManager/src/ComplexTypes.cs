@@ -5,7 +5,6 @@ using PELTELOR.ElreVia.Core.DeviceObject;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.Core.Online.GwClient;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.LanguageModel;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Utilities;

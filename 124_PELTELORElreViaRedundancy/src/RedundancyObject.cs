@@ -4,6 +4,7 @@ using System.Text;
 using PELTELOR.ElreVia.Compression.Checksums;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.GVLObject;
@@ -18,7 +19,7 @@ namespace PELTELOR.ElreVia.Redundancy
 	/// </summary>
 	[TypeGuid("{756037C5-9627-47c1-8A26-39D1543FA569}")]
 	[StorageVersion("3.4.0.0")]
-	public class RedundancyObject : GenericObject2, IRedundancyObject5, LanguageModel.ILanguageModelProvider, IHasLocalizedDisplayName
+	public partial class RedundancyObject : GenericObject2, IRedundancyObject5, LanguageModel.ILanguageModelProvider, IHasLocalizedDisplayName
 	{
 		// MEMBERS
 

@@ -1,7 +1,7 @@
 // Stand-in for the IDE platform: a later version of the precompile context.
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public interface IPreCompileContext9 : IPreCompileContext4
+    public interface IPreCompileContext9 : IPreCompileContext5
     {
     }
 }

@@ -47,6 +47,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return top;
         }
 
+        public ICompileContext GetCompileContext(Guid applicationGuid) => (ICompileContext)GetPrecompileContext(applicationGuid);
+
         public ISignature FindSignature(Guid objectGuid, out IPreCompileContext preCompileContext)
         {
             preCompileContext = null;

@@ -67,5 +67,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         FunctionCall, operFUNCTIONCALL = FunctionCall,
         operOPERATORCALL, InstanceCall, ActionCall, MethodCall,
         Method, VarDeclaration, VarAccess, Ref, Extends, Attribute,
+        KwPROGRAM = PROGRAM, FunctionBlock = FUNCTION_BLOCK,
     }
 }

@@ -8,7 +8,7 @@ using PELTELOR.ElreVia.TextDocument;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class PreCompileContext : IPreCompileContext9
+    public class PreCompileContext : IPreCompileContext9, ICompileContext
     {
         private static readonly Dictionary<TypeClass, int> s_sizes = new Dictionary<TypeClass, int>
         {
@@ -59,6 +59,26 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public ISignature[] FindSignature(string stName)
         {
             return Signatures.Where(s => string.Equals(s.OrgName, stName, StringComparison.OrdinalIgnoreCase)).ToArray<ISignature>();
+        }
+
+        public IPrecompileScope5 CreatePrecompileScope(Guid signatureGuid) => new PrecompileScope(this, signatureGuid == Guid.Empty ? null : GetSignature(signatureGuid));
+
+        /// <summary>The variables of the programs and global variable lists whose type is the signature, as OWNER.VARIABLE.</summary>
+        public string[] InstancePaths(ISignature signature, ref IVariable[] variables, ref ISignature[] owners)
+        {
+            List<string> paths = new List<string>();
+            List<IVariable> found = new List<IVariable>();
+            List<ISignature> foundOwners = new List<ISignature>();
+            foreach (Signature owner in Signatures.Where(s => s.POUType == Operator.PROGRAM || s.POUType == Operator.VAR_GLOBAL))
+                foreach (IVariable variable in owner.All.Where(v => string.Equals(v.Type.ToString(), signature.OrgName, StringComparison.OrdinalIgnoreCase)))
+                {
+                    paths.Add(owner.OrgName + "." + variable.OrgName);
+                    found.Add(variable);
+                    foundOwners.Add(owner);
+                }
+            variables = found.ToArray();
+            owners = foundOwners.ToArray();
+            return paths.ToArray();
         }
 
         public ISignature GetSignature(Guid objectGuid)

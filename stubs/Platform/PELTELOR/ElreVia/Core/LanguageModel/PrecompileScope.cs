@@ -1,7 +1,7 @@
 // Stand-in for the IDE platform: a scope of a precompile context.
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class PrecompileScope : IPrecompileScope5
+    public class PrecompileScope : IPrecompileScope5, IPrecompileScope2
     {
         public PrecompileScope(IPreCompileContext context, ISignature signature)
         {
@@ -12,5 +12,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public IPreCompileContext Context { get; }
 
         public ISignature Signature { get; }
+
+        public ISignature FindSignatureGlobal(string stName) => System.Array.Find(Context.AllSignatures, s => string.Equals(s.OrgName, stName, System.StringComparison.OrdinalIgnoreCase));
     }
 }

@@ -35,6 +35,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             "DELETE", "REPLACE", "FIND", "TRUNC",
         };
 
+        /// <summary>The keywords that begin a POU: operators, as the compiler scans them.</summary>
+        private static readonly HashSet<string> s_pouKeywords = new HashSet<string>(System.StringComparer.OrdinalIgnoreCase) { "PROGRAM", "FUNCTION_BLOCK", "FUNCTION" };
+
         private Queue<LexToken> _pending;
 
         public void Initialize(string stText)
@@ -56,7 +59,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             switch (t.Kind)
             {
                 case LexTokenKind.Identifier:
-                    type = s_standardFunctions.Contains(t.Text) ? TokenType.FUNC_FUNCS_AND_ACTIONS : TokenType.Identifier;
+                    type = s_standardFunctions.Contains(t.Text) ? TokenType.FUNC_FUNCS_AND_ACTIONS : s_pouKeywords.Contains(t.Text) ? TokenType.Operator : TokenType.Identifier;
                     break;
                 case LexTokenKind.Number: type = TokenType.Number; break;
                 case LexTokenKind.String: type = TokenType.String; break;

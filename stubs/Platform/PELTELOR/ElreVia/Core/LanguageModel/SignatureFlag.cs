@@ -10,5 +10,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         SIG_FLAGS_ENUM = 1,
         ShowInCrossReference = 2,
         SIG_FLAGS_STRUCT = 4,
+        /// <summary>A function block whose instances need an initialisation of their own (__vfinit).</summary>
+        NeedSpecialInit = 8,
     }
 }

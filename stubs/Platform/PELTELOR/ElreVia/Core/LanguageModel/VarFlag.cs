@@ -16,5 +16,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Persistent = 64,
         Retain = 128,
         Temp = 256,
+        /// <summary>A variable that the compiler adds and that takes no memory of its own.</summary>
+        Pseudo = 512,
     }
 }

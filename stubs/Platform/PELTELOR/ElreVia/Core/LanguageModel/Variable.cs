@@ -23,6 +23,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public IType Type => DeclaredType;
 
+        public IType OriginalType => DeclaredType;
+
         public IExpression Initial { get; set; }
 
         public IDirectVariable Address { get; set; }
