@@ -27,5 +27,20 @@ namespace Lorvolin.GMProgrammer.GMCommon
 
 		/// <summary>The product's online-help service that opens the PDF manual (111, OnlineHelpService).</summary>
 		public static readonly Guid GUIDGM1ONLINEHELPSERVICE = new Guid("{6F1B3D85-2C47-4E9A-B8D0-5A7C3E1F9B24}");
+	
+		/// <summary>The platform's "File > New" command (the stand-in's "project new").</summary>
+		public static readonly Guid GUIDFILENEWCOMMAND = new Guid("{5B7C2E11-94A3-4F0D-8C6E-1D2A3B4C5E61}");
+
+		/// <summary>The platform's "Scan network" command of the communication settings page.</summary>
+		public static readonly Guid GUIDSCANNETWORKCOMMAND = new Guid("{3A9D5E27-B6C1-4F08-9E42-D7A1C5F3B860}");
+	
+		/// <summary>The platform's dialog that scans the network for a controller (ISelectDeviceService3).</summary>
+		public static readonly Guid GUIDSELECTDEVICESERVICE = new Guid("{E4B7C2A9-6D31-4F85-A0C6-2B9E8D4F1A73}");
+	
+		/// <summary>The soft-motion package's profile manager (ISoftMotionProfileMgr): the installed versions.</summary>
+		public static readonly Guid GUIDSOFTMOTIONOPTIONEDITOR = new Guid("{9D3E7B21-4C86-4A5F-B1E0-2F8C6A4D7E39}");
+
+		/// <summary>The object GUID of each project's workspace object (the project options).</summary>
+		public static readonly Guid GUIDWORKSPACEOBJECT = new Guid("{0B9E4D27-C6A1-4F38-9E52-7D3A1C8F6B05}");
 	}
 }
