@@ -6,13 +6,13 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using _3S.ElreVia;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.SymbolConfigObject.NewCodeGen
+namespace PELTELOR.ElreVia.SymbolConfigObject.NewCodeGen
 	{
 	/// <summary>
 	/// Visits exported type signatures to build the TypeList and namespace nodes to build the
@@ -648,7 +648,7 @@ namespace _3S.ElreVia.SymbolConfigObject.NewCodeGen
 			_xmlwriterExport.WriteStartElement("Comment");
 			if (_writeCommentType)
 				{
-				string type = comment.Name == _3S.ElreVia.Core.LanguageModel.CompileAttributes.ATTRIBUTE_COMMENT
+				string type = comment.Name == PELTELOR.ElreVia.Core.LanguageModel.CompileAttributes.ATTRIBUTE_COMMENT
 					              ? "NormalComment"
 					              : "DocumentationComment";
 				_xmlwriterExport.WriteAttributeString("type", type);
