@@ -33,11 +33,12 @@ namespace ElreVia.Tests.Redundancy
         }
 
         [Fact]
-        public void AnAreaIsRegisteredOnceAndItsIdIsNotTakenAgain()
+        public void AnAreaIsRegisteredOnceItsIdIsNotTakenAgainAndTheObjectNeedsAPlcLogic()
         {
             var run = Launcher.Run("--noUI --profile=ElreVia", Session
                 + Red + "add %MB0 64\n" + Red + "add %MB100 16\n" + Red + "add %MB0 64\n" + Red + "remove 2\n" + Red + "add %MB200 8\n"
-                + Red + "add %MB300 0\n" + Red + "exclude " + App + "/Scale\"\n" + Red + "include " + App + "/GVL_Local\"\n" + Red + "list\n");
+                + Red + "add %MB300 0\n" + Red + "exclude " + App + "/Scale\"\n" + Red + "include " + App + "/GVL_Local\"\n" + Red + "list\n"
+                + "object addbelow Device Application\nobject addbelow Device/Application \"Redundancy Configuration\"\n");
             Assert.Equal(new[] { "Redundant area 1", "Redundant area 2", "Redundant area 1", "Redundant area 3" },
                 run.Out.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("Redundant area")).ToArray());
             Assert.Contains("redundant 3: %MB200, 8 bytes", run.Out);
@@ -45,6 +46,7 @@ namespace ElreVia.Tests.Redundancy
             Assert.Contains("a number above 0", run.Err);
             Assert.Contains("is no GVL or program of the application", run.Err);
             Assert.Contains("is not registered as non-redundant", run.Err);
+            Assert.Contains("A Redundancy Configuration cannot be placed there.", run.Err);
         }
     }
 }
