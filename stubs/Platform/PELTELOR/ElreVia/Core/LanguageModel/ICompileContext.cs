@@ -1,9 +1,16 @@
-// Stand-in for the IDE platform: the compiled declarations of an application, with the places of the
-// instances of a function block.
+// Stand-in for the IDE platform: what a compile of an application made: its compiled POUs, its
+// declarations, and the places of the instances of a function block.
+using System;
+
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface ICompileContext
     {
+        Guid ApplicationGuid { get; }
+
+        /// <summary>The compiled POU of the object; null when the application holds none of it.</summary>
+        ICompiledPOU GetCompiledPOU(Guid objectGuid);
+
         ISignature[] AllSignatures { get; }
 
         /// <summary>The paths of the instances of the signature, with the variable and the signature each stands in.</summary>

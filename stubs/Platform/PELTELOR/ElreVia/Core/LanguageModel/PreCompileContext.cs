@@ -8,7 +8,7 @@ using PELTELOR.ElreVia.TextDocument;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class PreCompileContext : IPreCompileContext9, ICompileContext
+    public class PreCompileContext : IPreCompileContext9
     {
         private static readonly Dictionary<TypeClass, int> s_sizes = new Dictionary<TypeClass, int>
         {
