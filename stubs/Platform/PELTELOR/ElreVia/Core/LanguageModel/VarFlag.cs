@@ -20,5 +20,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Implicit = 1024,
         GlobalVar = 2048,
         GlobalEnumConst = 4096,
+        /// <summary>A variable that the compiler adds and that takes no memory of its own.</summary>
+        Pseudo = 8192,
     }
 }
