@@ -199,14 +199,16 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return tokens;
         }
 
-        /// <summary>The operator of an operator token: "." is the member access, "(" a call; NOP for others.</summary>
+        /// <summary>The operator of an operator token: "." is the member access, "(" a call, a keyword
+        /// its own operator (PROGRAM is KwPROGRAM); NOP for others.</summary>
         public Operator GetOperator(IToken token)
         {
+            Operator op;
             switch (token.Text)
             {
                 case ".": return Operator.FB_SEPARATOR;
                 case "(": return Operator.Call;
-                default: return Operator.NOP;
+                default: return s_pouKeywords.Contains(token.Text) && System.Enum.TryParse(token.Text, true, out op) ? op : Operator.NOP;
             }
         }
     }

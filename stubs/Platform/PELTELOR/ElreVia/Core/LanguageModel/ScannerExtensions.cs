@@ -10,13 +10,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return type == TokenType.EOF ? TokenType.ERROR : type;
         }
 
-        /// <summary>The operator or keyword that an operator token stands for.</summary>
-        public static Operator GetOperator(this IScanner scanner, IToken token)
-        {
-            Operator op;
-            return System.Enum.TryParse(token?.Text, true, out op) ? op : Operator.Variable;
-        }
-
         public static string GetTokenText(this IScanner scanner, IToken token) => token?.Text;
     }
 }
