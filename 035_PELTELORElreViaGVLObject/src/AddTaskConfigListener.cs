@@ -297,7 +297,8 @@ namespace PELTELOR.ElreVia.GVLObject
 
 
                                 // At array we must check the size
-                                if (intVarOld.TypeUserdef == "Userdef" || intVarOld.TypeUserdef.StartsWith("Array"))
+                                TypeClass storedClass;
+                                if (Enum.TryParse(intVarOld.TypeUserdef, out storedClass) && (storedClass == TypeClass.Userdef || storedClass == TypeClass.Array))
                                 {
                                     CRC = 0;
                                     CRCCalculation.BuildCRC(variable.Type, PreContext, out CRC);

@@ -89,6 +89,13 @@ namespace PELTELOR.ElreVia.Controls.Controls
             return _rows.FirstOrDefault(r => r.ModelNode == node);
         }
 
+        /// <summary>Fits the column to its cells (and its header, when asked).</summary>
+        public void AdjustColumnWidth(int nColumnIndex, bool bIncludeHeader)
+        {
+            if (nColumnIndex >= 0 && nColumnIndex < Columns.Count)
+                Columns[nColumnIndex].Width = bIncludeHeader ? -2 : -1;
+        }
+
         public void DeselectAll()
         {
             foreach (ListViewItem item in Items)

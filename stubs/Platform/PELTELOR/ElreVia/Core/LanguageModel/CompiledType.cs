@@ -1,5 +1,6 @@
 // Stand-in for the IDE platform: a type as the parser resolved it: the elementary types,
-// STRING(n)/WSTRING(n) and the subranges T(a..b); an array or another type is no type known here.
+// STRING(n)/WSTRING(n), the subranges T(a..b) and ARRAY[a..b] OF such a type; another type is no
+// type known here. It prints as its name (the element type's name for BaseType).
 using System;
 using System.Text.RegularExpressions;
 
@@ -19,6 +20,21 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             _nStringLength = nStringLength;
         }
 
+        private CompiledType(CompiledType elementType, int nCount, string stText) : this(TypeClass.Array)
+        {
+            _elementType = elementType;
+            _nCount = nCount;
+            _stText = stText;
+        }
+
+        private readonly CompiledType _elementType;
+        private readonly int _nCount;
+        private string _stText;
+
+        public ICompiledType BaseType => _elementType ?? this;
+
+        public override string ToString() => _stText;
+
         public int Size(IScope scope)
         {
             switch (Class)
@@ -36,6 +52,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                     return _nStringLength + 1;
                 case TypeClass.WSTRING:
                     return 2 * (_nStringLength + 1);
+                case TypeClass.Array:
+                    return _nCount * _elementType.Size(scope);
                 default:
                     return 0;
             }
@@ -63,16 +81,19 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         internal static CompiledType Parse(string stText)
         {
             string stType = stText.Trim();
+            Match m = Regex.Match(stType, @"^ARRAY\s*\[\s*(-?\d+)\s*\.\.\s*(-?\d+)\s*\]\s*OF\s+(.+)$", RegexOptions.IgnoreCase);
+            if (m.Success && int.Parse(m.Groups[2].Value) >= int.Parse(m.Groups[1].Value))
+                return new CompiledType(Parse(m.Groups[3].Value), int.Parse(m.Groups[2].Value) - int.Parse(m.Groups[1].Value) + 1, stType);
             if (Regex.IsMatch(stType, @"^ARRAY\s*\[.*\]\s*OF\s+\S", RegexOptions.IgnoreCase))
                 throw new FormatException("An array has no elementary type class: " + stType);
-            Match m = Regex.Match(stType, @"^(W?STRING)\s*(\(\s*\d+\s*\))?$", RegexOptions.IgnoreCase);
+            m = Regex.Match(stType, @"^(W?STRING)\s*(\(\s*\d+\s*\))?$", RegexOptions.IgnoreCase);
             if (m.Success)
                 return new CompiledType(m.Groups[1].Value.Length == 7 ? TypeClass.WSTRING : TypeClass.STRING,
-                    m.Groups[2].Success ? int.Parse(m.Groups[2].Value.Trim('(', ')', ' ')) : 80);
+                    m.Groups[2].Success ? int.Parse(m.Groups[2].Value.Trim('(', ')', ' ')) : 80) { _stText = m.Groups[1].Value.ToUpperInvariant() };
             m = Regex.Match(stType, @"^(\w+)\s*(\(\s*-?\d+\s*\.\.\s*-?\d+\s*\))?$");
             string stName = m.Success ? m.Groups[1].Value.ToUpperInvariant() : null;
             if (stName != null && Enum.IsDefined(typeof(TypeClass), stName) && stName != "NONE" && stName != "ANY")
-                return new CompiledType((TypeClass)Enum.Parse(typeof(TypeClass), stName));
+                return new CompiledType((TypeClass)Enum.Parse(typeof(TypeClass), stName)) { _stText = stName };
             throw new FormatException("Not an IEC type known here: " + stType);
         }
     }

@@ -8,5 +8,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The size in bytes (a string one byte more than its length, a WSTRING two); scope may be null.</summary>
         int Size(IScope scope);
+
+        /// <summary>The element type of an array; an elementary type is its own base type.</summary>
+        ICompiledType BaseType { get; }
     }
 }

@@ -22,6 +22,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         IConverterToIEC GetConverterToIEC(bool bWithTypePrefix, bool bShortForm, DisplayMode displayMode);
 
         /// <summary>The value that the raw bytes hold as the type (elementary types); the Guid names the application (unused here).</summary>
+        /// <summary>The raw bytes of a value as the type (elementary types), the reverse of ConvertRaw.</summary>
+        byte[] ConvertToRaw(object value, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder);
+
         object ConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder);
     }
 }

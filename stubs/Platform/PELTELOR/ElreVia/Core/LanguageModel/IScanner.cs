@@ -13,5 +13,13 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>Matches a token of the type at the start (with bWhole: the whole text); its length, 0 when none.</summary>
         int Match(TokenType type, bool bWhole, out IToken token);
+
+        /// <summary>The value of an integer literal token; op is the type of its prefix (NOP without
+        /// one), bOverflow tells that the value does not fit that type.</summary>
+        void GetInteger(IToken token, out ulong nValue, out bool bNarrowing, out Operator op, out bool bOverflow);
+
+        bool GetBoolean(IToken token);
+
+        void GetReal(IToken token, out double dValue, out Operator op, out bool bOverflow);
     }
 }

@@ -65,6 +65,29 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public IConverterToIEC GetConverterToIEC(bool bWithTypePrefix, bool bShortForm, DisplayMode displayMode) => new ConverterToIEC();
 
+        public byte[] ConvertToRaw(object value, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder)
+        {
+            byte[] raw;
+            switch (type.Class)
+            {
+                case TypeClass.BOOL: raw = new[] { (byte)(Convert.ToBoolean(value) ? 1 : 0) }; break;
+                case TypeClass.SINT: raw = new[] { unchecked((byte)Convert.ToSByte(value)) }; break;
+                case TypeClass.USINT: case TypeClass.BYTE: raw = new[] { Convert.ToByte(value) }; break;
+                case TypeClass.INT: raw = BitConverter.GetBytes(Convert.ToInt16(value)); break;
+                case TypeClass.UINT: case TypeClass.WORD: raw = BitConverter.GetBytes(Convert.ToUInt16(value)); break;
+                case TypeClass.DINT: raw = BitConverter.GetBytes(Convert.ToInt32(value)); break;
+                case TypeClass.UDINT: case TypeClass.DWORD: raw = BitConverter.GetBytes(Convert.ToUInt32(value)); break;
+                case TypeClass.LINT: raw = BitConverter.GetBytes(Convert.ToInt64(value)); break;
+                case TypeClass.ULINT: case TypeClass.LWORD: raw = BitConverter.GetBytes(Convert.ToUInt64(value)); break;
+                case TypeClass.REAL: raw = BitConverter.GetBytes(Convert.ToSingle(value)); break;
+                case TypeClass.LREAL: raw = BitConverter.GetBytes(Convert.ToDouble(value)); break;
+                default: throw new NotSupportedException("No raw conversion for " + type);
+            }
+            if (byteOrder == ByteOrder.BigEndian)
+                Array.Reverse(raw);
+            return raw;
+        }
+
         public object ConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder)
         {
             int nSize = type.Size(null);

@@ -1,6 +1,9 @@
 // Stand-in for the IDE platform: the scanner of IEC text. It splits lines into identifiers, numbers,
-// strings, direct addresses (%IX0.0), operators, pragmas ({...}) and comments ((* *), //).
+// strings, direct addresses (%IX0.0), operators, pragmas ({...}) and comments ((* *), //). One by one
+// (GetNext) it hands out literals as integer, real, boolean (TRUE, FALSE, BOOL#...) or string literals.
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using PELTELOR.ElreVia.TextDocument;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
@@ -55,16 +58,81 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             TokenType type;
             switch (t.Kind)
             {
+                case LexTokenKind.Identifier when t.Text.Equals("TRUE", StringComparison.OrdinalIgnoreCase) || t.Text.Equals("FALSE", StringComparison.OrdinalIgnoreCase):
+                    type = TokenType.BooleanLiteral;
+                    break;
                 case LexTokenKind.Identifier:
                     type = s_standardFunctions.Contains(t.Text) ? TokenType.FUNC_FUNCS_AND_ACTIONS : TokenType.Identifier;
                     break;
-                case LexTokenKind.Number: type = TokenType.Number; break;
-                case LexTokenKind.String: type = TokenType.String; break;
+                case LexTokenKind.Number: type = LiteralType(t.Text); break;
+                case LexTokenKind.String: type = TokenType.StringLiteral; break;
                 case LexTokenKind.Address: type = TokenType.Address; break;
                 default: type = t.Text == ":" ? TokenType.Colon : TokenType.Operator; break;
             }
             token = new Token(type, t.Text);
             return type;
+        }
+
+        private static TokenType LiteralType(string stText)
+        {
+            string stPrefix = TypePrefix(stText, out string stValue);
+            if (stPrefix == "BOOL" || stValue.Equals("TRUE", StringComparison.OrdinalIgnoreCase) || stValue.Equals("FALSE", StringComparison.OrdinalIgnoreCase))
+                return TokenType.BooleanLiteral;
+            if (stPrefix != null && !Enum.TryParse(stPrefix, out TypeClass _))
+                return TokenType.Number;
+            if (stValue.IndexOf('#') < 0 && (stValue.IndexOf('.') >= 0 || stValue.IndexOf('E') >= 0 || stValue.IndexOf('e') >= 0))
+                return TokenType.RealLiteral;
+            return TokenType.IntegerLiteral;
+        }
+
+        /// <summary>The type prefix of a typed literal (INT#5 gives INT), null without one.</summary>
+        private static string TypePrefix(string stText, out string stValue)
+        {
+            int nHash = stText.IndexOf('#');
+            stValue = stText;
+            if (nHash <= 0 || !char.IsLetter(stText[0]))
+                return null;
+            stValue = stText.Substring(nHash + 1);
+            return stText.Substring(0, nHash).ToUpperInvariant();
+        }
+
+        public void GetInteger(IToken token, out ulong nValue, out bool bNarrowing, out Operator op, out bool bOverflow)
+        {
+            object value = null;
+            TypeClass typeClass = TypeClass.NONE;
+            new ConverterFromIEC().GetInteger(token.Text, ref value, ref typeClass);
+            string stPrefix = TypePrefix(token.Text, out string _);
+            op = Operator.NOP;
+            if (stPrefix != null)
+                Enum.TryParse(stPrefix, out op);
+            bNarrowing = false;
+            decimal number = value is ulong ? (ulong)value : (long)value;
+            nValue = value is ulong ? (ulong)value : unchecked((ulong)(long)value);
+            decimal min, max;
+            switch (typeClass)
+            {
+                case TypeClass.SINT: min = sbyte.MinValue; max = sbyte.MaxValue; break;
+                case TypeClass.USINT: case TypeClass.BYTE: min = 0; max = byte.MaxValue; break;
+                case TypeClass.INT: min = short.MinValue; max = short.MaxValue; break;
+                case TypeClass.UINT: case TypeClass.WORD: min = 0; max = ushort.MaxValue; break;
+                case TypeClass.DINT: min = int.MinValue; max = int.MaxValue; break;
+                case TypeClass.UDINT: case TypeClass.DWORD: min = 0; max = uint.MaxValue; break;
+                case TypeClass.LINT: min = long.MinValue; max = long.MaxValue; break;
+                default: min = 0; max = ulong.MaxValue; break;
+            }
+            bOverflow = number < min || number > max;
+        }
+
+        public bool GetBoolean(IToken token) => new ConverterFromIEC().GetBoolean(token.Text);
+
+        public void GetReal(IToken token, out double dValue, out Operator op, out bool bOverflow)
+        {
+            string stPrefix = TypePrefix(token.Text, out string stValue);
+            op = Operator.NOP;
+            if (stPrefix != null)
+                Enum.TryParse(stPrefix, out op);
+            dValue = double.Parse(stValue.Replace("_", string.Empty), NumberStyles.Float, CultureInfo.InvariantCulture);
+            bOverflow = double.IsInfinity(dValue) || (stPrefix == "REAL" && Math.Abs(dValue) > float.MaxValue);
         }
 
         public int Match(TokenType type, bool bWhole, out IToken token)
@@ -133,7 +201,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                         if (j < st.Length && st[j] == '#')
                         {
                             j++;
-                            while (j < st.Length && (char.IsLetterOrDigit(st[j]) || st[j] == '_' || st[j] == '.' || st[j] == ':' || st[j] == '-'))
+                            while (j < st.Length && (char.IsLetterOrDigit(st[j]) || st[j] == '_' || st[j] == '.' || st[j] == ':' || st[j] == '-' || st[j] == '#'))
                                 j++;
                             t.Kind = LexTokenKind.Number;
                         }

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public enum TokenType
     {
-        EOF,
+        EOF, Eof = EOF,
         Identifier,
         /// <summary>The name of a standard function of IEC 61131-3 (ABS, MAX, SEL, ...).</summary>
         FUNC_FUNCS_AND_ACTIONS,
@@ -12,5 +12,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Colon,
         Operator,
         Address,
+        IntegerLiteral,
+        RealLiteral,
+        BooleanLiteral,
+        StringLiteral,
     }
 }
