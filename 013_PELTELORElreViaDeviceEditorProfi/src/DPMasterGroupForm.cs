@@ -169,7 +169,7 @@ namespace PELTELOR.ElreVia.DeviceEditorProfibus
 
             foreach (IConnector connector in masterdevice.Connectors)
             {
-                if (connector.ConnectorRole == ConnectorRole.Master)
+                if (connector.ConnectorRole == ConnectorRole.Parent)
                 {
                     // Exactly eight groups are produced for each connector with the master role.
                     // Group numbers are 1..8, and parameter ids are GroupPrm.Id+0 ..
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.DeviceEditorProfibus
         {
             foreach (IConnector connector in masterdevice.Connectors)
             {
-                if (connector.ConnectorRole == ConnectorRole.Master)
+                if (connector.ConnectorRole == ConnectorRole.Parent)
                 {
                     foreach (ProfibusGroup group in globalgroup)
                     {

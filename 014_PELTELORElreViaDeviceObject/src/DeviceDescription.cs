@@ -117,6 +117,8 @@ namespace PELTELOR.ElreVia.DeviceObject
                 Parameter parameter = (Parameter)set.AddParameter(lId, p.GetAttribute("name"), access, access, channel, p.GetAttribute("type"));
                 parameter.Describe(p.GetAttribute("description"), p.GetAttribute("unit"), Attr(p, "min"), Attr(p, "max"), Attr(p, "default"));
                 parameter.DriverSpecific = p.GetAttribute("driverSpecific");
+                foreach (XmlElement c in p.SelectNodes("Component"))
+                    parameter.AddComponent(c.GetAttribute("name"), c.GetAttribute("type")).Describe(c.GetAttribute("description"), c.GetAttribute("unit"), Attr(c, "min"), Attr(c, "max"), Attr(c, "default"));
                 long lSource;
                 if (long.TryParse(p.GetAttribute("online"), out lSource))
                     parameter.OnlineSourceId = lSource;

@@ -27,9 +27,9 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public bool CanRename => true;
 
-        public IDeviceIdentification DeviceIdentification { get; }
+        public IDeviceIdentification DeviceIdentification { get; private set; }
 
-        public IDeviceInfo DeviceInfo { get; }
+        public IDeviceInfo DeviceInfo { get; private set; }
 
         public IConnectorCollection Connectors => _connectors;
 
@@ -48,6 +48,26 @@ namespace PELTELOR.ElreVia.DeviceObject
         public Connector[] GetConnectors(ConnectorRole role)
         {
             return ConnectorSearch.FindAll(_connectors, ConnectorSearch.CheckRole(role)).ToArray();
+        }
+
+        /// <summary>
+        /// Updates the device in place to the description (another version of it, for example), its
+        /// connectors matched by id: a parameter that the device has keeps its value when merge says
+        /// so (else it takes the description's), one that it lacks is added when add says so, and
+        /// the parameters that the description no longer names stay.
+        /// </summary>
+        public void Update(DeviceDescription description, Func<IParameterSet, IParameter, IParameter, bool> merge, Func<IParameterSet, IParameter, bool> add)
+        {
+            DeviceObject updated = description.CreateDevice();
+            DeviceIdentification = updated.DeviceIdentification;
+            DeviceInfo = updated.DeviceInfo;
+            ((ParameterSet)DeviceParameterSet).Update((ParameterSet)updated.DeviceParameterSet, merge, add);
+            foreach (Connector connector in updated.Connectors)
+            {
+                Connector own = _connectors.GetById(connector.ConnectorId) as Connector;
+                if (own != null)
+                    ((ParameterSet)own.HostParameterSet).Update((ParameterSet)connector.HostParameterSet, merge, add);
+            }
         }
 
         internal void OnParameterChanged(int nConnectorId, Parameter parameter)

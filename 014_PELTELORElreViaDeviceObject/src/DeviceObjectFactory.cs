@@ -61,6 +61,12 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>Arguments: the device name of a description, or its type, id and version.</summary>
         public IObject Create(string[] stBatchArguments)
         {
+            return Create(FindDescription(stBatchArguments));
+        }
+
+        /// <summary>The installed description that the arguments name: its device name, or its type, id and version.</summary>
+        public static IDeviceDescription FindDescription(string[] stBatchArguments)
+        {
             IDeviceRepository repository = Repository;
             IDeviceDescription description;
             if (stBatchArguments.Length == 1)
@@ -80,7 +86,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             }
             if (description == null)
                 throw new ArgumentException("No device description '" + string.Join(" ", stBatchArguments) + "' is installed.");
-            return Create(description);
+            return description;
         }
 
         private static IObject Create(IDeviceDescription description)

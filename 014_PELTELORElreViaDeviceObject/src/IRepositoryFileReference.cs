@@ -1,3 +1,4 @@
+using System.IO;
 using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.DeviceObject
@@ -11,5 +12,10 @@ namespace PELTELOR.ElreVia.DeviceObject
     {
         /// <summary>The key under which the description names the file.</summary>
         string Key { get; }
+
+        /// <summary>The file's name.</summary>
+        string Name { get; }
+
+        Stream OpenFileStream();
     }
 }

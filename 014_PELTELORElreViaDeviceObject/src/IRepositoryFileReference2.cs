@@ -10,8 +10,5 @@ namespace PELTELOR.ElreVia.DeviceObject
     public interface IRepositoryFileReference2 : IRepositoryFileReference
     {
         string GetFilePath { get; }
-
-        /// <summary>Opens the file for reading.</summary>
-        Stream OpenFileStream();
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text.RegularExpressions;
 using PELTELOR.ElreVia.Core.Online;
 
@@ -10,7 +11,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A parameter of a device or connector. Its value is kept as IEC literal text; a new value must
     /// be writable offline, fit the parameter's IEC type and lie in its range where it has one.
     /// </summary>
-    internal class Parameter : IParameter16, IDataElement2
+    internal class Parameter : IParameter16, IParameter5, IDataElement2
     {
         private static readonly Dictionary<string, decimal[]> s_integerRanges = new Dictionary<string, decimal[]>(StringComparer.OrdinalIgnoreCase)
         {
@@ -28,11 +29,13 @@ namespace PELTELOR.ElreVia.DeviceObject
             { "LWORD", new decimal[] { 0, ulong.MaxValue } },
         };
 
-        private readonly ParameterSet _set;
+        private ParameterSet _set;
         private readonly string _stType;
         private readonly AccessRight _onlineAccess;
         private readonly AccessRight _offlineAccess;
         private string _stValue;
+        private List<Parameter> _components = new List<Parameter>();
+        private Parameter _parent;
 
         internal Parameter(ParameterSet set, long lId, string stName, AccessRight onlineAccess, AccessRight offlineAccess, ChannelType channelType, string stType)
         {
@@ -49,6 +52,14 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>Sets what the description tells besides name and type; the default becomes the value.</summary>
         /// <summary>The text for the device's driver ("driverSpecific" in the description), empty when none.</summary>
         public string DriverSpecific { get; set; } = string.Empty;
+
+        /// <summary>Whether the parameter goes to the device with the download.</summary>
+        public bool Download { get; private set; } = true;
+
+        public void SetDownload(bool bDownload)
+        {
+            Download = bDownload;
+        }
 
         internal void Describe(string stDescription, string stUnit, string stMin, string stMax, string stDefault)
         {
@@ -77,6 +88,25 @@ namespace PELTELOR.ElreVia.DeviceObject
         public IParameterSection Section { get; internal set; }
         /// <summary>The id of the parameter whose value the device reports as this one's online value; null: its own.</summary>
         internal long? OnlineSourceId { get; set; }
+
+        /// <summary>A copy of this parameter (description, value, section) that belongs to the set.</summary>
+        internal Parameter CopyTo(ParameterSet set)
+        {
+            Parameter copy = (Parameter)MemberwiseClone();
+            copy._set = set;
+            copy._components = _components.Select(c => c.CopyTo(set)).ToList();
+            copy._components.ForEach(c => c._parent = copy);
+            return copy;
+        }
+
+        /// <summary>Adds a component of a structured parameter; its changes are changes of this parameter.</summary>
+        internal Parameter AddComponent(string stName, string stType)
+        {
+            Parameter component = new Parameter(_set, Id, stName, _onlineAccess, _offlineAccess, ChannelType.None, stType) { _parent = this };
+            _components.Add(component);
+            return component;
+        }
+
         public bool CanWatch => true;
         public IOnlineVarRef CreateWatch()
         {
@@ -96,16 +126,16 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public string UserComment { get; set; }
 
-        public bool HasSubElements => false;
+        public bool HasSubElements => _components.Count > 0;
 
         public bool IsRangeType => MinValue != null && MaxValue != null;
 
         public bool IsEnumeration => false;
 
-        public IDataElementCollection SubElements => null;
+        public IDataElementCollection SubElements => HasSubElements ? new DataElementCollection(_components.ToArray<IDataElement>()) : null;
 
-        /// <summary>A parameter of a basic type has no sub-elements: only its own identifier finds it.</summary>
-        public IDataElement this[string stIdentifier] => stIdentifier == Identifier ? this : null;
+        /// <summary>Its own identifier finds the parameter itself, a component's identifier that component.</summary>
+        public IDataElement this[string stIdentifier] => stIdentifier == Identifier ? this : _components.FirstOrDefault(c => c.Identifier == stIdentifier);
 
         public string MinValue { get; private set; }
 
@@ -120,14 +150,16 @@ namespace PELTELOR.ElreVia.DeviceObject
             {
                 if (value == null)
                     throw new ArgumentNullException(nameof(value));
-                if ((_offlineAccess & AccessRight.Write) == 0)
+                // Read only for the user; a parameter without any offline access is the plug-ins'
+                // own (a DP master's group names, for example), which they set themselves.
+                if ((_offlineAccess & AccessRight.Write) == 0 && _offlineAccess != AccessRight.None)
                     throw new InvalidOperationException(string.Format("The parameter '{0}' is read-only.", Identifier));
                 value = value.Trim();
                 Check(value);
                 if (value == _stValue)
                     return;
                 _stValue = value;
-                _set.Device.OnParameterChanged(_set.ConnectorId, this);
+                _set.Device.OnParameterChanged(_set.ConnectorId, _parent ?? this);
             }
         }
 
@@ -150,6 +182,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public long GetBitSize()
         {
+            if (HasSubElements)
+                return _components.Sum(c => c.GetBitSize());
             return BitSize(_stType);
         }
 

@@ -42,6 +42,24 @@ namespace PELTELOR.ElreVia.DeviceObject
             return parameter;
         }
 
+        /// <summary>Takes the parameters of the other set as DeviceObject.Update says.</summary>
+        internal void Update(ParameterSet other, Func<IParameterSet, IParameter, IParameter, bool> merge, Func<IParameterSet, IParameter, bool> add)
+        {
+            foreach (Parameter parameter in other._parameters)
+            {
+                // A parameter keeps its value only where the user could set it; what the device
+                // fixes (read only) comes from the new description.
+                Parameter own = (Parameter)GetParameter(parameter.Id);
+                if (own != null ? !merge(this, own, parameter) || (own.GetAccessRight(false) & AccessRight.Write) == 0 : add(this, parameter))
+                {
+                    if (own != null)
+                        _parameters[_parameters.IndexOf(own)] = parameter.CopyTo(this);
+                    else
+                        _parameters.Add(parameter.CopyTo(this));
+                }
+            }
+        }
+
         public IStringTable StringTable { get; } = new StringTable();
 
         public IParameter AddParameter(long lParameterId, IStringRef name, IStringRef description, AccessRight onlineAccess, AccessRight offlineAccess, ChannelType channelType, string stType, IParameterSection section)

@@ -14,6 +14,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public string GetFilePath { get; }
 
+        public string Name => Path.GetFileName(GetFilePath);
+
         public Stream OpenFileStream() => new FileStream(GetFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
     }
 }

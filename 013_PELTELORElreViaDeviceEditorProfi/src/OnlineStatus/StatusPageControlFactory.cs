@@ -1,9 +1,11 @@
+using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
 using System;
 
 namespace PELTELOR.ElreVia.DeviceEditorProfibus.OnlineStatus
 {
+	[TypeGuid("{5E2B7D41-93A6-4C8F-B1D7-0F4A6C29E835}")]
 	class StatusPageControlFactory : IStatusPageAdditionalControlFactory
 	{
 		/// <summary>

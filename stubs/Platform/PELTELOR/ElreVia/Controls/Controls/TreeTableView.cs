@@ -35,6 +35,9 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>Raised before a node's children are shown, so that they can be filled.</summary>
         public event EventHandler<TreeTableViewNodeEventArgs> Expanding;
 
+        /// <summary>Raised before a cell is edited; a handler may cancel the edit.</summary>
+        public event TreeTableViewEditEventHandler BeforeEdit;
+
         public bool DoNotShrinkColumnsAutomatically { get; set; }
 
         public bool ForceFocusOnClick { get; set; }
@@ -277,12 +280,17 @@ namespace PELTELOR.ElreVia.Controls.Controls
             return -1;
         }
 
-        private void BeginEdit(TreeTableViewNode row, int nColumn)
+        /// <summary>Edits the cell as a double click on it does.</summary>
+        public void BeginEdit(TreeTableViewNode row, int nColumn)
         {
             if (ReadOnly || nColumn < 0 || nColumn >= _model.Columns.Count || !row.ModelNode.IsEditable(nColumn))
                 return;
             ITreeTableViewEditor editor = _model.Columns[nColumn].Editor;
             if (editor == null)
+                return;
+            TreeTableViewEditEventArgs e = new TreeTableViewEditEventArgs(row, nColumn);
+            BeforeEdit?.Invoke(this, e);
+            if (e.Cancel)
                 return;
             bool bComplete = false;
             Control control = editor.BeginEdit(row, nColumn, '\0', ref bComplete);

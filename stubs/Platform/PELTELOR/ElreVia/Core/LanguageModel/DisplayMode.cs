@@ -6,6 +6,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Binary,
         Decimal,
         Hexadecimal,
-        FormattedBestNotation
+        FormattedBestNotation,
+        PrefixedWithClass
     }
 }

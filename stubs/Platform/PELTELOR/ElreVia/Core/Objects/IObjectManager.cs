@@ -24,6 +24,9 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         IMetaObject GetObjectToModify(int nProjectHandle, Guid objectGuid);
 
+        /// <summary>The object of the meta object (as read before), to modify.</summary>
+        IMetaObject GetObjectToModify(IMetaObject metaObject);
+
         /// <summary>Stores a changed object; bCommit false keeps the change silent.</summary>
         void SetObject(IMetaObject metaObject, bool bCommit, object hint);
 

@@ -118,6 +118,11 @@ namespace PELTELOR.ElreVia.Core.Objects
             return Get(nProjectHandle, objectGuid);
         }
 
+        public IMetaObject GetObjectToModify(IMetaObject metaObject)
+        {
+            return Get(metaObject.ProjectHandle, metaObject.ObjectGuid);
+        }
+
         public void SetObject(IMetaObject metaObject, bool bCommit, object hint)
         {
             Get(metaObject.ProjectHandle, metaObject.ObjectGuid);

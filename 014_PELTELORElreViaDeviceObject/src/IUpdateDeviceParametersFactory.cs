@@ -1,7 +1,6 @@
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.DeviceObject;
 
-namespace PELTELOR.ElreVia.DeviceEditor
+namespace PELTELOR.ElreVia.DeviceObject
 {
     /// <summary>
     /// Takes part when a device is updated to another version of its description: keeps or merges
