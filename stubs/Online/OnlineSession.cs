@@ -53,7 +53,7 @@ namespace ElreVia.OnlineStandIn
             }
         }
 
-        private static readonly Guid TcpIpDriver = new Guid("1A8061B1-CBEF-4374-910E-34758A8B914C");
+        internal static readonly Guid TcpIpDriver = new Guid("1A8061B1-CBEF-4374-910E-34758A8B914C");
 
         public static void SetGateway(string stName, string stHost, int nPort)
         {
@@ -174,6 +174,18 @@ namespace ElreVia.OnlineStandIn
         {
             IOptionKey key = OnlineKey.CreateSubKey("Applications").CreateSubKey(stApp);
             return key.HasValue("CodeId", typeof(string)) ? (string)key["CodeId"] : string.Empty;
+        }
+
+        /// <summary>Drops the code of every application of the project; gives how many had code.</summary>
+        public static int CleanAll()
+        {
+            if (!OnlineKey.HasSubKey("Applications"))
+                return 0;
+            IOptionKey applications = OnlineKey.OpenSubKey("Applications");
+            int nCleaned = applications.SubKeyNames.Count(key => applications.OpenSubKey(key).HasValue("CodeId", typeof(string)));
+            OnlineKey.DeleteSubKey("Applications");
+            CodeChanged?.Invoke(null, EventArgs.Empty);
+            return nCleaned;
         }
 
         public static void SetProjectCode(string stApp, string stCodeId)
