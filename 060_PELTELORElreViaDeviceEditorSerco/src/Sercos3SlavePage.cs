@@ -14,8 +14,8 @@ namespace PELTELOR.ElreVia.DeviceEditorSercos3
     public class Sercos3SlavePage : UserControl, IEditorPage
     {
         private readonly ComboBox _comboPhase = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Name = "_comboPhase", Location = new Point(90, 8), Width = 70 };
-        private readonly ListView _lvStartup = NewList("_lvStartup", 40);
-        private readonly ListView _lvCyclic = NewList("_lvCyclic", 260);
+        private readonly ListView _lvStartup = NewList("_lvStartup", 40, strings.ColumnValue);
+        private readonly ListView _lvCyclic = NewList("_lvCyclic", 260, strings.ColumnBits);
         private readonly CheckBox _ckbOutput = new CheckBox { Name = "_ckbOutput", Text = strings.OutputMDT, Location = new Point(330, 232), Width = 150, Checked = true };
 
         public Sercos3SlavePage()
@@ -93,10 +93,10 @@ namespace PELTELOR.ElreVia.DeviceEditorSercos3
             }
         }
 
-        private static ListView NewList(string stName, int nTop)
+        private static ListView NewList(string stName, int nTop, string stFourthColumn)
         {
             ListView list = new ListView { Name = stName, View = View.Details, FullRowSelect = true, Location = new Point(10, nTop), Size = new Size(620, 180) };
-            foreach (string stColumn in new[] { strings.ColumnIDN, strings.ColumnName, strings.ColumnDataType, strings.ColumnValue, strings.ColumnKind })
+            foreach (string stColumn in new[] { strings.ColumnIDN, strings.ColumnName, strings.ColumnDataType, stFourthColumn, strings.ColumnKind })
             {
                 list.Columns.Add(stColumn, 120);
             }

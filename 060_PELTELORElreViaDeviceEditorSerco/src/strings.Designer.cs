@@ -34,5 +34,6 @@ namespace PELTELOR.ElreVia.DeviceEditorSercos3 {
         internal static string AddCyclicData => ResourceManager.GetString("AddCyclicData", Culture);
         internal static string OutputMDT => ResourceManager.GetString("OutputMDT", Culture);
         internal static string ColumnKind => ResourceManager.GetString("ColumnKind", Culture);
+        internal static string ColumnBits => ResourceManager.GetString("ColumnBits", Culture);
     }
 }
