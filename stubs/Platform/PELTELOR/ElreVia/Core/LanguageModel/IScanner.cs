@@ -21,5 +21,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         bool GetBoolean(IToken token);
 
         void GetReal(IToken token, out double dValue, out Operator op, out bool bOverflow);
+
+        Operator GetOperator(IToken token);
     }
 }
