@@ -35,6 +35,9 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>Raised before a node's children are shown, so that they can be filled.</summary>
         public event EventHandler<TreeTableViewNodeEventArgs> Expanding;
 
+        /// <summary>Raised before a cell is edited; a handler may cancel the edit.</summary>
+        public event TreeTableViewEditEventHandler BeforeEdit;
+
         public bool DoNotShrinkColumnsAutomatically { get; set; }
 
         public bool ForceFocusOnClick { get; set; }
@@ -87,6 +90,13 @@ namespace PELTELOR.ElreVia.Controls.Controls
         {
             ExpandParents(node);
             return _rows.FirstOrDefault(r => r.ModelNode == node);
+        }
+
+        /// <summary>Fits the column to its cells (and its header, when asked).</summary>
+        public void AdjustColumnWidth(int nColumnIndex, bool bIncludeHeader)
+        {
+            if (nColumnIndex >= 0 && nColumnIndex < Columns.Count)
+                Columns[nColumnIndex].Width = bIncludeHeader ? -2 : -1;
         }
 
         public void DeselectAll()
@@ -272,12 +282,17 @@ namespace PELTELOR.ElreVia.Controls.Controls
             return -1;
         }
 
-        internal void BeginEdit(TreeTableViewNode row, int nColumn)
+        /// <summary>Edits the cell as a double click on it does.</summary>
+        public void BeginEdit(TreeTableViewNode row, int nColumn)
         {
             if (ReadOnly || nColumn < 0 || nColumn >= _model.Columns.Count || !row.ModelNode.IsEditable(nColumn))
                 return;
             ITreeTableViewEditor editor = _model.Columns[nColumn].Editor;
             if (editor == null)
+                return;
+            TreeTableViewEditEventArgs e = new TreeTableViewEditEventArgs(row, nColumn);
+            BeforeEdit?.Invoke(this, e);
+            if (e.Cancel)
                 return;
             bool bComplete = false;
             Control control = editor.BeginEdit(row, nColumn, '\0', ref bComplete);
