@@ -22,7 +22,21 @@ namespace PELTELOR.ElreVia.Core
 
         public string Path => System.IO.Path.Combine(Location ?? string.Empty, Name);
 
-        public System.Guid ActiveApplication { get; set; }
+        private System.Guid _activeApplication;
+
+        public System.Guid ActiveApplication
+        {
+            get { return _activeApplication; }
+            set
+            {
+                if (value == _activeApplication)
+                    return;
+                _activeApplication = value;
+                ActiveApplicationChanged?.Invoke(this);
+            }
+        }
+
+        public event ProjectChangedEventHandler ActiveApplicationChanged;
 
         public bool Library => Name != null && Name.EndsWith(".library", System.StringComparison.OrdinalIgnoreCase);
 
@@ -39,5 +53,8 @@ namespace PELTELOR.ElreVia.Core
         {
             ((Projects)SystemInstances.Engine.Projects).Remove(this);
         }
+
+        /// <summary>True for the project opened first (the one the user works on), false for the others.</summary>
+        public bool Primary => SystemInstances.Engine.Projects.PrimaryProject == this;
     }
 }

@@ -26,5 +26,13 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The value that the raw bytes hold as the type (elementary types); the Guid names the application (unused here).</summary>
         object ConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder);
+
+        /// <summary>The compile context of the application's last compile; null before one.</summary>
+        ICompileContext GetCompileContext(Guid applicationGuid);
+
+        event CompileEventHandler AfterCompile;
+
+        /// <summary>The signatures of the name that the object sees (those of its application).</summary>
+        ISignature[] FindSignaturesByName(int nProjectHandle, Guid objectGuid, string stName);
     }
 }

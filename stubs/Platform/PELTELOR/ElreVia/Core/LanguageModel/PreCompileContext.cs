@@ -61,6 +61,26 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return Signatures.Where(s => string.Equals(s.OrgName, stName, StringComparison.OrdinalIgnoreCase)).ToArray<ISignature>();
         }
 
+        public IPrecompileScope5 CreatePrecompileScope(Guid signatureGuid) => new PrecompileScope(this, signatureGuid == Guid.Empty ? null : GetSignature(signatureGuid));
+
+        /// <summary>The variables of the programs and global variable lists whose type is the signature, as OWNER.VARIABLE.</summary>
+        public string[] InstancePaths(ISignature signature, ref IVariable[] variables, ref ISignature[] owners)
+        {
+            List<string> paths = new List<string>();
+            List<IVariable> found = new List<IVariable>();
+            List<ISignature> foundOwners = new List<ISignature>();
+            foreach (Signature owner in Signatures.Where(s => s.POUType == Operator.PROGRAM || s.POUType == Operator.VAR_GLOBAL))
+                foreach (IVariable variable in owner.All.Where(v => string.Equals(v.Type.ToString(), signature.OrgName, StringComparison.OrdinalIgnoreCase)))
+                {
+                    paths.Add(owner.OrgName + "." + variable.OrgName);
+                    found.Add(variable);
+                    foundOwners.Add(owner);
+                }
+            variables = found.ToArray();
+            owners = foundOwners.ToArray();
+            return paths.ToArray();
+        }
+
         public ISignature GetSignature(Guid objectGuid)
         {
             return Signatures.FirstOrDefault(s => s.ObjectGuid == objectGuid && s.POUType != Operator.TYPE)
@@ -195,5 +215,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 .FirstOrDefault(v => v.GetFlag(VarFlag.Constant) && string.Equals(v.OrgName, stBound, StringComparison.OrdinalIgnoreCase));
             return constant?.Initial != null && long.TryParse(constant.Initial.ToString(), out n) ? n : 0;
         }
+
+        /// <summary>The library that the context belongs to; empty for the project's own application.</summary>
+        public string LibraryPath { get; set; } = string.Empty;
     }
 }

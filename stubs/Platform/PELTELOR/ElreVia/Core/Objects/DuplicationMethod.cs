@@ -11,6 +11,7 @@ namespace PELTELOR.ElreVia.Core.Objects
         CreateNew,
         Clone,
         None,
-        CloneObject
+        CloneObject,
+        AssignReferenceAfterDuplication
     }
 }

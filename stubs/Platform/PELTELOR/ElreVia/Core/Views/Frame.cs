@@ -32,6 +32,11 @@ namespace PELTELOR.ElreVia.Core.Views
             ProjectTree = new TreeView { Dock = DockStyle.Fill };
             AddObjectList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
             EditorArea = new TabControl { Dock = DockStyle.Fill };
+            EditorArea.ControlRemoved += (sender, e) =>
+            {
+                if (e.Control is TabPage page && page.Tag != null)
+                    ViewClosed?.Invoke(this, new ViewEventArgs(page.Tag));
+            };
             left.Panel1.Controls.Add(ProjectTree);
             left.Panel2.Controls.Add(AddObjectList);
             left.Panel2.Controls.Add(new Label { Text = "Add object", Dock = DockStyle.Top });
@@ -63,6 +68,13 @@ namespace PELTELOR.ElreVia.Core.Views
                 om.ObjectRemoved += (s, e) => FillProjectTree();
                 om.ObjectModified += (s, e) => RenameNode(ProjectTree.Nodes, e.ObjectGuid);
             }
+            Action<int, Guid[]> redraw = (nProject, objects) =>
+            {
+                foreach (Guid guid in objects)
+                    RenameNode(ProjectTree.Nodes, guid);
+            };
+            Navigation.AbstractNavigatorFactory.DecorationsUpdated += redraw;
+            Disposed += (s, e) => Navigation.AbstractNavigatorFactory.DecorationsUpdated -= redraw;
             IMessageStorage storage = SystemInstances.MessageStorage;
             if (storage != null)
                 storage.MessageAdded += OnMessageAdded;
@@ -84,8 +96,18 @@ namespace PELTELOR.ElreVia.Core.Views
             page.Controls.Add(view);
             EditorArea.TabPages.Add(page);
             EditorArea.SelectedTab = page;
+            ViewOpened?.Invoke(this, new ViewEventArgs(view));
             return view;
         }
+
+        public object OpenView(Guid viewTypeGuid) => OpenView(viewTypeGuid, null);
+
+        public event ViewEventHandler ViewOpened;
+
+        public event ViewEventHandler ViewClosed;
+
+        /// <summary>The editor of the tab in front; null when another view or none is in front.</summary>
+        public IEditorView EditorViewInFront => EditorArea.SelectedTab?.Tag as IEditorView;
 
         private readonly SplitContainer outer, main, left;
 
@@ -115,7 +137,7 @@ namespace PELTELOR.ElreVia.Core.Views
             IEditorView view = EditorViews.Open(stub.ProjectHandle, stub.ObjectGuid);
             if (view == null)
                 return null;
-            TabPage page = new TabPage(view.Caption);
+            TabPage page = new TabPage(view.Caption) { Tag = view };
             view.Control.Dock = DockStyle.Fill;
             page.Controls.Add(view.Control);
             EditorArea.TabPages.Add(page);
@@ -185,10 +207,13 @@ namespace PELTELOR.ElreVia.Core.Views
             foreach (TreeNode node in nodes)
             {
                 if (node.Tag is Guid && (Guid)node.Tag == objectGuid)
-                    node.Text = SystemInstances.ObjectMgr.GetMetaObjectStub(SystemInstances.Engine.Projects.PrimaryProject.Handle, objectGuid).Name;
+                    node.Text = NodeText(SystemInstances.ObjectMgr.GetMetaObjectStub(SystemInstances.Engine.Projects.PrimaryProject.Handle, objectGuid));
                 RenameNode(node.Nodes, objectGuid);
             }
         }
+
+        /// <summary>The object's name with the marks of the navigator factories.</summary>
+        private static string NodeText(IMetaObjectStub stub) => stub.Name + Navigation.AbstractNavigatorFactory.Decorations(stub);
 
         private void FillProjectTree()
         {
@@ -201,7 +226,7 @@ namespace PELTELOR.ElreVia.Core.Views
             foreach (Guid guid in om.GetAllObjects(project.Handle))
             {
                 IMetaObjectStub stub = om.GetMetaObjectStub(project.Handle, guid);
-                TreeNode node = new TreeNode(stub.Name) { Tag = guid };
+                TreeNode node = new TreeNode(NodeText(stub)) { Tag = guid };
                 nodes[guid] = node;
                 (stub.ParentObjectGuid == Guid.Empty ? ProjectTree.Nodes : nodes[stub.ParentObjectGuid].Nodes).Add(node);
             }
