@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public enum TokenType
     {
-        EOF,
+        EOF, Eof = EOF,
         Identifier,
         /// <summary>The name of a standard function of IEC 61131-3 (ABS, MAX, SEL, ...).</summary>
         FUNC_FUNCS_AND_ACTIONS,
@@ -14,6 +14,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Address,
         /// <summary>The kinds of the line scanner (and ERROR: the end of the text, for the scanner's GetNext(ref)).</summary>
         ERROR,
+        /// <summary>The end of the text in the form where the token is passed by ref (see ScannerExtensions).</summary>
+        EndOfFile = ERROR,
         IDENTIFIER = Identifier,
         OPERATOR = Operator,
         INTEGER = Number,
@@ -35,5 +37,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         WHITESPACE,
         NEWLINE,
         UNKNOWN,
+        /// <summary>The literals as GetNext tells them apart.</summary>
+        IntegerLiteral = Number,
+        RealLiteral = REAL,
+        BooleanLiteral = BOOLEAN,
+        StringLiteral = String,
     }
 }
