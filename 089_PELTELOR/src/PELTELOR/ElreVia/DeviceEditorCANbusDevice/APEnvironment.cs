@@ -5,7 +5,6 @@ using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Helpers;
 using System;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.IECTextEditor;

@@ -1,6 +1,5 @@
 using System;
 
-using PELTELOR.ElreVia.ControlsContrib;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;

@@ -1,5 +1,4 @@
 using System;
-using PELTELOR.GlobalInterface.Core;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.Core.Database;
 using PELTELOR.ElreVia.DeviceObject;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice

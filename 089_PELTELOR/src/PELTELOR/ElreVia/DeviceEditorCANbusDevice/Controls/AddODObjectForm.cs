@@ -5,7 +5,6 @@ using System.Drawing;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.CODB;
 using PELTELOR.ElreVia.Controls.Controls;
-using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.Controls;
 using System.Resources;
 using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.Controls;

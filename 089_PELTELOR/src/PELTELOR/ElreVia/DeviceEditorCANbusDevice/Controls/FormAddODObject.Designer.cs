@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls {
 
         private System.Windows.Forms.Label label3;
 
-        private PELTELOR.ElreVia.DeviceEditorCANbusDevice.ExtendedErrorProvider _ErrorProvider;
+        private PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.ExtendedErrorProvider _ErrorProvider;
         
         /// <summary>
         /// Clean up any resources being used.
@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls {
             this._numIndex = new System.Windows.Forms.NumericUpDown();
             this.label3 = new System.Windows.Forms.Label();
             this._templateTree = new PELTELOR.ElreVia.Controls.Controls.TreeTableView();
-            this._ErrorProvider = new PELTELOR.ElreVia.DeviceEditorCANbusDevice.ExtendedErrorProvider();
+            this._ErrorProvider = new PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.ExtendedErrorProvider();
             ((System.ComponentModel.ISupportInitialize)(this._numIndex)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._ErrorProvider)).BeginInit();
             this.SuspendLayout();

@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 			this._btCancel = new System.Windows.Forms.Button();
 			this._numSubindex = new System.Windows.Forms.NumericUpDown();
 			this.label2 = new System.Windows.Forms.Label();
-			this._ErrorProvider = new PELTELOR.ElreVia.DeviceEditorCANbusDevice.ExtendedErrorProvider();
+			this._ErrorProvider = new PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.ExtendedErrorProvider();
 			this._numSubCount = new System.Windows.Forms.NumericUpDown();
 			this.label3 = new System.Windows.Forms.Label();
 			((System.ComponentModel.ISupportInitialize)(this._numSubindex)).BeginInit();

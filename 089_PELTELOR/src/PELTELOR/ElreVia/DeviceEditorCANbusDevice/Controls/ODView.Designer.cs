@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using PELTELOR.ElreVia.Controls.Common;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper;
 using PELTELOR.ElreVia.Controls.Controls;
 using System.Drawing;

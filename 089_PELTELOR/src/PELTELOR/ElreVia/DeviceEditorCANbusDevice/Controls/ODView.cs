@@ -9,13 +9,10 @@ using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.CODB;
 using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.Controls.Controls;
-using PELTELOR.ElreVia.Controls.Common;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper;
 using System.ComponentModel;
 using PELTELOR.ElreVia.Controls;
-using PELTELOR.ElreVia.Controls.Collections;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.DeviceEditor.IecTextEditor;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 {

@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
         #endregion
 
         private System.Windows.Forms.Label _lblOverview;
-        private Controls.Controls.TreeTableView _treeOverview;
+        private ElreVia.Controls.Controls.TreeTableView _treeOverview;
         private System.Windows.Forms.Button _btAddArea;
         private System.Windows.Forms.Button _btDelete;
         private System.Windows.Forms.Button _btOk;

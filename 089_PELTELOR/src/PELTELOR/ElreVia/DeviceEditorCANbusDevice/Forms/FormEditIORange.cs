@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             PromptResult result = SystemInstances.Engine.MessageService.Prompt(Strings.DeleteData, PromptChoice.YesNo, PromptResult.Yes);
             if (result == PromptResult.Yes)
             {
-                foreach (Controls.Controls.TreeTableViewNode modelNode in _treeOverview.SelectedNodes)
+                foreach (ElreVia.Controls.Controls.TreeTableViewNode modelNode in _treeOverview.SelectedNodes)
                 {
                     IoRangeSelectNode tsm = _treeOverview.GetModelNode(modelNode) as IoRangeSelectNode;
                     if (tsm == null)
@@ -158,18 +158,18 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
     /// This is a flat, read-only table model with one root node per range. Its columns must keep
     /// the order of the COLUMN_ constants in IoRangeSelectNode.
     /// </summary>
-    class IoRangeSelectModel : Controls.Controls.AbstractTreeTableModel
+    class IoRangeSelectModel : ElreVia.Controls.Controls.AbstractTreeTableModel
     {
-        Controls.Controls.TreeTableView _view;
+        ElreVia.Controls.Controls.TreeTableView _view;
 
-        public IoRangeSelectModel(Controls.Controls.TreeTableView view)
+        public IoRangeSelectModel(ElreVia.Controls.Controls.TreeTableView view)
         {
             _view = view;
-            this.UnderlyingModel.AddColumn(Strings.TreetableColumnRangeName, HorizontalAlignment.Left, Controls.Controls.LabelTreeTableViewRenderer.NormalString, Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
-            this.UnderlyingModel.AddColumn(Strings.TreetableColumnCount, HorizontalAlignment.Left, Controls.Controls.LabelTreeTableViewRenderer.NormalString, Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
-            this.UnderlyingModel.AddColumn(Strings.TreetableColumnDatatype, HorizontalAlignment.Left, Controls.Controls.LabelTreeTableViewRenderer.NormalString, Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
-            this.UnderlyingModel.AddColumn(Strings.TreetableColumnIndex, HorizontalAlignment.Right, Controls.Controls.LabelTreeTableViewRenderer.NormalString, Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
-            this.UnderlyingModel.AddColumn(Strings.TreetableColumnForceNewPdo, HorizontalAlignment.Right, Controls.Controls.CheckBoxTreeTableViewRenderer.CheckBox, Controls.Controls.CheckBoxTreeTableViewEditor.CheckBox, false);
+            this.UnderlyingModel.AddColumn(Strings.TreetableColumnRangeName, HorizontalAlignment.Left, ElreVia.Controls.Controls.LabelTreeTableViewRenderer.NormalString, ElreVia.Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
+            this.UnderlyingModel.AddColumn(Strings.TreetableColumnCount, HorizontalAlignment.Left, ElreVia.Controls.Controls.LabelTreeTableViewRenderer.NormalString, ElreVia.Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
+            this.UnderlyingModel.AddColumn(Strings.TreetableColumnDatatype, HorizontalAlignment.Left, ElreVia.Controls.Controls.LabelTreeTableViewRenderer.NormalString, ElreVia.Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
+            this.UnderlyingModel.AddColumn(Strings.TreetableColumnIndex, HorizontalAlignment.Right, ElreVia.Controls.Controls.LabelTreeTableViewRenderer.NormalString, ElreVia.Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
+            this.UnderlyingModel.AddColumn(Strings.TreetableColumnForceNewPdo, HorizontalAlignment.Right, ElreVia.Controls.Controls.CheckBoxTreeTableViewRenderer.CheckBox, ElreVia.Controls.Controls.CheckBoxTreeTableViewEditor.CheckBox, false);
         }
 
         public IoRangeSelectNode AddSDONode(IORange item)
@@ -193,7 +193,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             return tns;
         }
 
-        public Controls.Controls.TreeTableView View
+        public ElreVia.Controls.Controls.TreeTableView View
         {
             get { return _view; }
         }
@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
     /// This is a leaf row that wraps one IORange. It has no children and no parent, and all of its
     /// cells are read-only.
     /// </summary>
-    class IoRangeSelectNode : Controls.Controls.ITreeTableNode
+    class IoRangeSelectNode : ElreVia.Controls.Controls.ITreeTableNode
     {
         private const int COLUMN_RANGENAME = 0;
         private const int COLUMN_COUNT = 1;
@@ -265,7 +265,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             throw new InvalidOperationException("This cell is read-only.");
         }
 
-        public int GetIndex(Controls.Controls.ITreeTableNode node)
+        public int GetIndex(ElreVia.Controls.Controls.ITreeTableNode node)
         {
             return 0;
         }
@@ -275,7 +275,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             
         }
 
-        public Controls.Controls.ITreeTableNode GetChild(int nIndex)
+        public ElreVia.Controls.Controls.ITreeTableNode GetChild(int nIndex)
         {
             return null;
         }
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             return false;
         }
 
-        public Controls.Controls.ITreeTableNode Parent
+        public ElreVia.Controls.Controls.ITreeTableNode Parent
         {
             get { return null; }
         }

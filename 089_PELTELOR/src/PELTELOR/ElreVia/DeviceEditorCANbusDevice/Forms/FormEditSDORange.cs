@@ -6,7 +6,6 @@ using PELTELOR.ElreVia.Controls.Controls;
 
 using PELTELOR.ElreVia.DeviceObject;
 
-using PELTELOR.GlobalInterface.Core;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 {

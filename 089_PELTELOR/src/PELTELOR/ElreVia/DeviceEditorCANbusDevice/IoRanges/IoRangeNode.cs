@@ -1,7 +1,6 @@
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
 using System;
-using CHelper = PELTELOR.ElreVia.Core.Helper;
 using LM = PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges

@@ -1,5 +1,4 @@
 using PELTELOR.ElreVia;
-using PELTELOR.ElreVia.Core.Component;
 using PELTELOR.ElreVia.DeviceObject;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using PELTELOR.ElreVia.Utilities;
-using PELTELOR.ElreVia.DeviceEditorCANbusDevice.UpdateDevice;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core.Messages;
-using PELTELOR.ElreVia.Core.Engine;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Errors
 {

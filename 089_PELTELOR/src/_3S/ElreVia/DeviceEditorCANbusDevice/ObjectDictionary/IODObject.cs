@@ -1,4 +1,3 @@
-using PELTELOR.ElreVia.Core.Engine;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.IniFiles;
 using System;

@@ -1,4 +1,3 @@
-using PELTELOR.ElreVia.CanEdsFile;
 using System;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary

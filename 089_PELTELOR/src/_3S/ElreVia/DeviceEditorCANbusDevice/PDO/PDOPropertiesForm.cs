@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using PELTELOR.ElreVia.ComponentModel;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
-using PELTELOR.ElreVia.DeviceEditorCANbusDevice.IEC61131;
-using PELTELOR.ElreVia.DeviceEditorCANbusDevice.CanOpenManager;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.MathFunctions;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages;
 using EPDOType = PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages.PDOType;

@@ -1,7 +1,6 @@
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
 {
     using System.Collections.Generic;
-    using PELTELOR.ElreVia.LibManObject;
     using PELTELOR.ElreVia.Core.Objects;
 
     public class CANopenSafetyEvents

@@ -1,12 +1,9 @@
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
 {
     using System.ComponentModel;
-    using PELTELOR.ElreVia.Core.RepositoryManagerObject;
-    using PELTELOR.ElreVia.Core.UIObject;
     using PELTELOR.ElreVia.DeviceEditor;
     using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.EditorPages;
     using PELTELOR.ElreVia.DeviceObject;
-    using PELTELOR.ElreVia.LibManObject;
 
     /// <summary>
     /// The safety editor owns no slave parameters of its own. It borrows them from the matching

@@ -3,8 +3,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
     using System;
     using PELTELOR.ElreVia.Core.LanguageModel;
     using PELTELOR.ElreVia.Core.Objects;
-    using PELTELOR.ElreVia.Core.RepositoryManagerObject;
-    using PELTELOR.ElreVia.LibManObject;
 
     public class LibraryHelper
     {

@@ -1,9 +1,7 @@
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
 {
     using PELTELOR.ElreVia.Core.LanguageModel;
-    using PELTELOR.ElreVia.Core.RepositoryManagerObject;
     using PELTELOR.ElreVia.DeviceObject;
-    using PELTELOR.ElreVia.LibManObject;
     using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary;
     using PELTELOR.ElreVia.Core.Objects;
 

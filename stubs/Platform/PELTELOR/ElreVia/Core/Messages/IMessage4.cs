@@ -5,6 +5,6 @@ namespace PELTELOR.ElreVia.Core.Messages
     {
         string Prefix { get; }
 
-        int? Number { get; }
+        uint? Number { get; }
     }
 }

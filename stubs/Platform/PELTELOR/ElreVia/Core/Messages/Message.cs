@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.Core.Messages
 {
     public class Message : IMessage4
     {
-        public Message(string stText, Severity severity, string stPrefix = null, int? nNumber = null)
+        public Message(string stText, Severity severity, string stPrefix = null, uint? nNumber = null)
         {
             Text = stText;
             Severity = severity;
@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.Core.Messages
 
         public string Prefix { get; }
 
-        public int? Number { get; }
+        public uint? Number { get; }
 
         public int ProjectHandle { get; set; } = -1;
 

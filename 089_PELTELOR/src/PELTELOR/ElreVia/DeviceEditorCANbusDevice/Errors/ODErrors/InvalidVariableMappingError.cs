@@ -1,5 +1,4 @@
 using System;
-using PELTELOR.ElreVia.Core.CodeGeneration.Compilation;
 using PELTELOR.ElreVia.Core.Messages;
 
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;

@@ -7,7 +7,6 @@ using PELTELOR.ElreVia.Core.OnlineHelp;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
-using PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation.Controls;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges;
 
 

@@ -1,6 +1,5 @@
 using System;
 
-using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Objects;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary;

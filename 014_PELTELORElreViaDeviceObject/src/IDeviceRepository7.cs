@@ -1,0 +1,12 @@
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// The device repository, version 7.
+    /// </summary>
+    [ReleasedInterface]
+    public interface IDeviceRepository7 : IDeviceRepository
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// A parameter, version 8.
+    /// </summary>
+    [ReleasedInterface]
+    public interface IParameter8 : IParameter
+    {
+    }
+}

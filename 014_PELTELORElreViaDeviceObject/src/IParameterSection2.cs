@@ -1,0 +1,12 @@
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>
+    /// A parameter section, version 2.
+    /// </summary>
+    [ReleasedInterface]
+    public interface IParameterSection2 : IParameterSection
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.DeviceEditor
+{
+    /// <summary>
+    /// How an editor page looks on its tab, version 3.
+    /// </summary>
+    [ReleasedInterface]
+    public interface IEditorPageAppearance3 : IEditorPageAppearance
+    {
+    }
+}

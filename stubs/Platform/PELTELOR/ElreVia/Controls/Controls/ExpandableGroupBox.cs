@@ -1,0 +1,7 @@
+// Stand-in for the IDE platform: a group box whose content folds away.
+namespace PELTELOR.ElreVia.Controls.Controls
+{
+    public class ExpandableGroupBox : System.Windows.Forms.GroupBox
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the IDE platform: the precompile scope, version 6.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface IPrecompileScope6 : IPrecompileScope5
+    {
+    }
+}
