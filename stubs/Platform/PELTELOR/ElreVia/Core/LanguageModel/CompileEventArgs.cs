@@ -1,7 +1,15 @@
-// Stand-in for the IDE platform: the arguments of the language model's compile events.
+// Stand-in for the IDE platform: names the application that was compiled.
+using System;
+
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class CompileEventArgs : System.EventArgs
+    public class CompileEventArgs : EventArgs
     {
+        public CompileEventArgs(Guid applicationGuid)
+        {
+            ApplicationGuid = applicationGuid;
+        }
+
+        public Guid ApplicationGuid { get; }
     }
 }

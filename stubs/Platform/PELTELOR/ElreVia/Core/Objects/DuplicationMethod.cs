@@ -10,6 +10,8 @@ namespace PELTELOR.ElreVia.Core.Objects
         Ignore,
         CreateNew,
         Clone,
-        None
+        None,
+        CloneObject,
+        AssignReferenceAfterDuplication
     }
 }
