@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.UpdateDevice;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 {

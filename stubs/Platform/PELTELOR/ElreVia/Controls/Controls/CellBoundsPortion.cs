@@ -4,5 +4,6 @@ namespace PELTELOR.ElreVia.Controls.Controls
     public enum CellBoundsPortion
     {
         Whole,
+        CELL_CONTENT_AND_EDITOR_AND_LABEL,
     }
 }

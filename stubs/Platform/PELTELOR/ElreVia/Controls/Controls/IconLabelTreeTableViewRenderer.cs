@@ -2,7 +2,7 @@
 // IconLabelTreeTableViewCellData and its label).
 namespace PELTELOR.ElreVia.Controls.Controls
 {
-    public class IconLabelTreeTableViewRenderer
+    public class IconLabelTreeTableViewRenderer : LabelTreeTableViewRenderer
     {
         public static readonly IconLabelTreeTableViewRenderer NormalString = new IconLabelTreeTableViewRenderer();
     }

@@ -1,11 +1,43 @@
-// Stand-in for the IDE platform: shows a cell's value as text.
+// Stand-in for the IDE platform: shows a cell's value as text, in the colour and font style that
+// the renderer gives for the node (the view applies them to its rows).
+using System.Drawing;
+
 namespace PELTELOR.ElreVia.Controls.Controls
 {
-    public class LabelTreeTableViewRenderer
+    public class LabelTreeTableViewRenderer : ITreeTableViewRenderer
     {
         public static readonly LabelTreeTableViewRenderer NormalString = new LabelTreeTableViewRenderer();
 
+        public LabelTreeTableViewRenderer()
+        {
+        }
+
+        public LabelTreeTableViewRenderer(bool bPathEllipses)
+        {
+        }
+
         /// <summary>The text that the view shows for a cell's value.</summary>
         public virtual string GetText(object value) => value?.ToString() ?? string.Empty;
+
+        protected virtual Brush GetForeColorBrush(TreeTableViewNode node, int nColumnIndex) => new SolidBrush(node.View.ForeColor);
+
+        protected virtual FontStyle GetFontStyle(TreeTableViewNode node, int nColumnIndex) => FontStyle.Regular;
+
+        /// <summary>Draws the cell's text into its bounds with the node's colour and font style.</summary>
+        public virtual void DrawCell(TreeTableViewNode node, int nModelColumnIndex, Graphics g)
+        {
+            using (Brush brush = GetForeColorBrush(node, nModelColumnIndex))
+            using (Font font = new Font(node.View.Font, GetFontStyle(node, nModelColumnIndex)))
+                g.DrawString(GetText(node.CellValues[nModelColumnIndex]), font, brush, node.GetBounds(nModelColumnIndex, CellBoundsPortion.CELL_CONTENT_AND_EDITOR_AND_LABEL));
+        }
+
+        /// <summary>The colour of the cell's text, for the view's rows.</summary>
+        internal Color ForeColorOf(TreeTableViewNode node, int nColumnIndex)
+        {
+            using (Brush brush = GetForeColorBrush(node, nColumnIndex))
+                return (brush as SolidBrush)?.Color ?? node.View.ForeColor;
+        }
+
+        internal FontStyle FontStyleOf(TreeTableViewNode node, int nColumnIndex) => GetFontStyle(node, nColumnIndex);
     }
 }

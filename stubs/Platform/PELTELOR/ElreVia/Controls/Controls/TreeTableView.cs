@@ -165,6 +165,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
                 for (int i = 1; i < values.Length; i++)
                     item.SubItems.Add(CellText(values[i], i));
                 row.Item = item;
+                ApplyRendererStyle(row, item);
                 Items.Add(item);
                 item.Selected = selected.Contains(row.ModelNode);
             }
@@ -203,6 +204,22 @@ namespace PELTELOR.ElreVia.Controls.Controls
             if (!row.ModelNode.HasChildren)
                 return stIndent;
             return stIndent + (_expanded.Contains(row.ModelNode) ? "- " : "+ ");
+        }
+
+        /// <summary>Each cell takes the colour and font style that its column's renderer gives.</summary>
+        private void ApplyRendererStyle(TreeTableViewNode row, ListViewItem item)
+        {
+            item.UseItemStyleForSubItems = false;
+            for (int i = 0; i < item.SubItems.Count && i < _model.Columns.Count; i++)
+            {
+                if (_model.Columns[i].Renderer is LabelTreeTableViewRenderer renderer)
+                {
+                    item.SubItems[i].ForeColor = renderer.ForeColorOf(row, i);
+                    FontStyle style = renderer.FontStyleOf(row, i);
+                    if (style != FontStyle.Regular)
+                        item.SubItems[i].Font = new Font(Font, style);
+                }
+            }
         }
 
         /// <summary>The cell's text as the column's renderer gives it.</summary>
