@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
                             {
                                 int iType;
                                 int.TryParse(p0.SubElements[CANConstantsOld.STRUCT_IORANGE_IOTYPE].Value, out iType);
-                                ioRange.IOType = (PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges.IORangeEnum)iType;
+                                ioRange.IOType = (PELTELOR.ElreVia.DeviceEditorCANbusDevice.IORangeEnum)iType;
                             }
                             if (p0.SubElements.Contains(CANConstantsOld.STRUCT_IORANGE_FORCENEWPDO))
                             {
@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
             foreach (PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges.IoRange ioRange in SlaveParameter.IoRangeMgr.IoRanges)
             {
                 bool bForceNewTelegram = ioRange.bForceNewTelegram;
-                if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges.IORangeEnum.Input)
+                if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IORangeEnum.Input)
                 {
                     // Ranges get consecutive object indices in list order: inputs from 0x3800 and
                     // outputs from 0x3000. Reordering IoRanges therefore renumbers the objects.
@@ -301,14 +301,14 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
                     pdoMapEntry.uiLength = CompilerHelper.GetSizeOfDataType(ioRange.stDatatype) * 8;
 
                     uint uiMappingSize = 0;
-                    if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges.IORangeEnum.Output)
+                    if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IORangeEnum.Output)
                     {
                         if (prevRXEntry != null)
                         {
                             uiMappingSize = prevRXEntry.GetMappingSize;
                         }
                     }
-                    else if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges.IORangeEnum.Input)
+                    else if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IORangeEnum.Input)
                     {
                         if (prevTXEntry != null)
                         {
@@ -324,11 +324,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
                     }
                     // With no open telegram of this direction there is nothing to append to, so a
                     // new telegram is always started.
-                    if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges.IORangeEnum.Output && prevRXEntry == null)
+                    if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IORangeEnum.Output && prevRXEntry == null)
                     {
                         bForceNewTelegram = true;
                     }
-                    else if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges.IORangeEnum.Input && prevTXEntry == null)
+                    else if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IORangeEnum.Input && prevTXEntry == null)
                     {
                         bForceNewTelegram = true;
                     }
@@ -338,13 +338,13 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
                     // other direction stays open, so input and output ranges can interleave.
                     if (bForceNewTelegram)
                     {
-                        if (prevRXEntry != null && ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges.IORangeEnum.Output)
+                        if (prevRXEntry != null && ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IORangeEnum.Output)
                         {
                             prevRXEntry.uiNumberOfPdoMapping = (uint)prevRXEntry.pdomapping.Count;
                             arPDOOutputs.Add(prevRXEntry);
                             prevRXEntry = null;
                         }
-                        if (prevTXEntry != null && ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges.IORangeEnum.Input)
+                        if (prevTXEntry != null && ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IORangeEnum.Input)
                         {
                             prevTXEntry.uiNumberOfPdoMapping = (uint)prevTXEntry.pdomapping.Count;
                             arPDOInputs.Add(prevTXEntry);
@@ -357,7 +357,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
                         string stGenericCobID = String.Empty;
                         PDOEntry pdoEntry = new PDOEntry();
                         pdoEntry.pdodata = new PDOData();
-                        if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges.IORangeEnum.Output)
+                        if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IORangeEnum.Output)
                         {
                             // Output ranges count under the Tx counter but are stored in
                             // prevRXEntry, arPDOOutputs and the 0x1400 index block. The names
@@ -463,7 +463,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
                         pdoEntry.pdodata.uiCobID = uiPDOObject;
                         pdoEntry.stGenericCobID = "'" + stGenericCobID + "'";
 
-                        if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges.IORangeEnum.Output)
+                        if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IORangeEnum.Output)
                         {
                             prevRXEntry = pdoEntry;
                         }
@@ -474,7 +474,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
                     }
                     // At this point an open telegram of this direction always exists, because a
                     // null previous entry forces creation above.
-                    if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges.IORangeEnum.Output)
+                    if (ioRange.IOType == PELTELOR.ElreVia.DeviceEditorCANbusDevice.IORangeEnum.Output)
                     {
                         prevRXEntry.pdomapping.Add(pdoMapEntry);
                     }
