@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
         /// The BeginUpdate/EndUpdate pair is closed in finally, so the view is unlocked even if
         /// adding the node throws.
         /// </summary>
-        public IoRangeSelectNode AddSDONode(IORange item)
+        public IoRangeSelectNode AddSDONode(IoRanges.IoRange item)
         {
             IoRangeSelectNode rootNode = null;
             try

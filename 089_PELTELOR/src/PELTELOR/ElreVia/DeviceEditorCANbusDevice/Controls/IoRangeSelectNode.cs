@@ -19,10 +19,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
         private const int COLUMN_INDEX = 3;
         private const int COLUMN_NEWPDO = 4;
 
-        private IORange _node;
+        private IoRanges.IoRange _node;
         private IoRangeSelectModel _model;
 
-        public IORange ItemData
+        public IoRanges.IoRange ItemData
         {
             get
             {
@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
             }
         }
 
-        public IoRangeSelectNode(IORange item, IoRangeSelectModel model)
+        public IoRangeSelectNode(IoRanges.IoRange item, IoRangeSelectModel model)
         {
             _node = item;
             _model = model;

@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 {
 	public partial class FormAddIORange : Form
 	{
-		private List<IORange> _liIoRange = new List<IORange>();
+		private List<IoRanges.IoRange> _liIoRange = new List<IoRanges.IoRange>();
 
         public FormAddIORange()
 		{
@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 			errorProvider1.SetError(_tbRangeName, null);
 		}
 
-		public List<IORange> IoRangeList
+		public List<IoRanges.IoRange> IoRangeList
 		{
 			set
 			{
@@ -50,9 +50,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 		}
 
 
-		public void GetForm(out IORange ioRange)
+		public void GetForm(out IoRanges.IoRange ioRange)
 		{
-			ioRange = new IORange();
+			ioRange = new IoRanges.IoRange();
 			ioRange.bForceNewPdo = _ckbForceNewPDO.Checked;
 			ioRange.IOType = (_rbInput.Checked ? IORangeEnum.Input : IORangeEnum.Output);
 			ioRange.nCount = (int)_numCount.Value;
@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 
 		private bool checkRangeName(string stRangeName)
 		{
-			foreach (IORange item in _liIoRange)
+			foreach (IoRanges.IoRange item in _liIoRange)
 			{
 				if (item.stRangeName.ToLowerInvariant() == stRangeName.ToLowerInvariant())
 					return false;
@@ -211,7 +211,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 			{
 				siNumberIO = ((siNumberIO + 7) / 8) * 8;
 			}
-			IORange ioRange;
+			IoRanges.IoRange ioRange;
 			// Uses the current datatype and name from the form, with only the PDO flag and count
 			// varied.
 			GetForm(out ioRange);

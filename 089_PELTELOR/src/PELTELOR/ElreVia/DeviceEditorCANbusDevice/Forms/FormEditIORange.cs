@@ -11,14 +11,14 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
         /// This is rebuilt by ShowConfig. It stays null until the form is first shown.
         /// </summary>
         private IoRangeSelectModel _model;
-        private List<IORange> _liIoRange = new List<IORange>();
+        private List<IoRanges.IoRange> _liIoRange = new List<IoRanges.IoRange>();
 
         public FormEditIORange()
         {
             InitializeComponent();
         }
 
-        public List<IORange> IoRangeList
+        public List<IoRanges.IoRange> IoRangeList
         {
             // The caller's list is used directly. Adding, deleting and index assignment change it
             // even if the dialog is cancelled.
@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             dlg.IoRangeList = _liIoRange;
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                IORange ioRange;
+                IoRanges.IoRange ioRange;
                 dlg.GetForm(out ioRange);
                 _liIoRange.Add(ioRange);
                 ShowConfig();
@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             // list order decides each range's index.
             UInt32 nextInputIndex = 0x3000;
             UInt32 nextOutputIndex = 0x3800;
-            foreach (IORange ioRange in _liIoRange)
+            foreach (IoRanges.IoRange ioRange in _liIoRange)
             {
                 // assign index
                 if (ioRange.IOType == IoRangeType.OUTPUT)
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             this.UnderlyingModel.AddColumn(Strings.TreetableColumnForceNewPdo, HorizontalAlignment.Right, ElreVia.Controls.Controls.CheckBoxTreeTableViewRenderer.CheckBox, ElreVia.Controls.Controls.CheckBoxTreeTableViewEditor.CheckBox, false);
         }
 
-        public IoRangeSelectNode AddSDONode(IORange item)
+        public IoRangeSelectNode AddSDONode(IoRanges.IoRange item)
         {
             IoRangeSelectNode tns = null;
 
@@ -211,15 +211,15 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
         private const int COLUMN_INDEX = 3;
         private const int COLUMN_NEWPDO = 4;
 
-        IORange _node;
+        IoRanges.IoRange _node;
         IoRangeSelectModel _model;
 
-        public IORange ItemData
+        public IoRanges.IoRange ItemData
         {
             get { return _node; }
         }
 
-        public IoRangeSelectNode(IORange item, IoRangeSelectModel model)
+        public IoRangeSelectNode(IoRanges.IoRange item, IoRangeSelectModel model)
         {
             _node = item;
             _model = model;
