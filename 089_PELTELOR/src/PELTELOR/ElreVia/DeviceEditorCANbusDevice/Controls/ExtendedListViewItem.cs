@@ -1,0 +1,26 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
+{
+    /// <summary>
+    /// A row of the extended list view (a PDO or SRDO); its mapping rows are child items shown under it. The list
+    /// draws each cell with the font style and text brush that the item gives for its column.
+    /// </summary>
+    public class ExtendedListViewItem : ListViewItem
+    {
+        public virtual bool ReadOnly { get; set; }
+
+        /// <summary>False where the column keeps the list's font; else the style in fontstyle.</summary>
+        public virtual bool GetCustomFontStyle(int iColumn, out FontStyle fontstyle)
+        {
+            fontstyle = FontStyle.Regular;
+            return false;
+        }
+
+        public virtual Brush GetCustomTextBrush(int iColumn)
+        {
+            return SystemBrushes.WindowText;
+        }
+    }
+}
