@@ -66,6 +66,15 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 return BitConverter.ToUInt32(md5.ComputeHash(Encoding.UTF8.GetBytes(text.ToString())), 0);
         }
 
+        private PreCompileContext _declarations;
+
+        /// <summary>The declarations of the application, read once they are asked for.</summary>
+        private PreCompileContext Declarations => _declarations ?? (_declarations = new PreCompileContext(LanguageModelManager.FindProject(ApplicationGuid), ApplicationGuid));
+
+        public ISignature[] AllSignatures => Declarations.AllSignatures;
+
+        public string[] InstancePaths(ISignature signature, ref IVariable[] variables, ref ISignature[] owners) => Declarations.InstancePaths(signature, ref variables, ref owners);
+
         public ICompiledPOU GetCompiledPOU(Guid objectGuid)
         {
             ICompiledPOU pou;

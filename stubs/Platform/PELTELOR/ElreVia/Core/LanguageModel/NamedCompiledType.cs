@@ -18,6 +18,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public int Size(IScope scope) => 0;
 
+        public ICompiledType BaseType => this;
+
         public override string ToString() => Name;
     }
 }
