@@ -11,14 +11,14 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
         /// This is rebuilt by ShowConfig. It stays null until the form is first shown.
         /// </summary>
         private IoRangeSelectModel _model;
-        private List<IORange> _liIoRange = new List<IORange>();
+        private List<IoRanges.IoRange> _liIoRange = new List<IoRanges.IoRange>();
 
         public FormEditIORange()
         {
             InitializeComponent();
         }
 
-        public List<IORange> IoRangeList
+        public List<IoRanges.IoRange> IoRangeList
         {
             // The caller's list is used directly. Adding, deleting and index assignment change it
             // even if the dialog is cancelled.
@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             dlg.IoRangeList = _liIoRange;
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                IORange ioRange;
+                IoRanges.IoRange ioRange;
                 dlg.GetForm(out ioRange);
                 _liIoRange.Add(ioRange);
                 ShowConfig();
@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             PromptResult result = SystemInstances.Engine.MessageService.Prompt(Strings.DeleteData, PromptChoice.YesNo, PromptResult.Yes);
             if (result == PromptResult.Yes)
             {
-                foreach (Controls.Controls.TreeTableViewNode modelNode in _treeOverview.SelectedNodes)
+                foreach (ElreVia.Controls.Controls.TreeTableViewNode modelNode in _treeOverview.SelectedNodes)
                 {
                     IoRangeSelectNode tsm = _treeOverview.GetModelNode(modelNode) as IoRangeSelectNode;
                     if (tsm == null)
@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             // list order decides each range's index.
             UInt32 nextInputIndex = 0x3000;
             UInt32 nextOutputIndex = 0x3800;
-            foreach (IORange ioRange in _liIoRange)
+            foreach (IoRanges.IoRange ioRange in _liIoRange)
             {
                 // assign index
                 if (ioRange.IOType == IoRangeType.OUTPUT)
@@ -158,21 +158,21 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
     /// This is a flat, read-only table model with one root node per range. Its columns must keep
     /// the order of the COLUMN_ constants in IoRangeSelectNode.
     /// </summary>
-    class IoRangeSelectModel : Controls.Controls.AbstractTreeTableModel
+    class IoRangeSelectModel : ElreVia.Controls.Controls.AbstractTreeTableModel
     {
-        Controls.Controls.TreeTableView _view;
+        ElreVia.Controls.Controls.TreeTableView _view;
 
-        public IoRangeSelectModel(Controls.Controls.TreeTableView view)
+        public IoRangeSelectModel(ElreVia.Controls.Controls.TreeTableView view)
         {
             _view = view;
-            this.UnderlyingModel.AddColumn(Strings.TreetableColumnRangeName, HorizontalAlignment.Left, Controls.Controls.LabelTreeTableViewRenderer.NormalString, Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
-            this.UnderlyingModel.AddColumn(Strings.TreetableColumnCount, HorizontalAlignment.Left, Controls.Controls.LabelTreeTableViewRenderer.NormalString, Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
-            this.UnderlyingModel.AddColumn(Strings.TreetableColumnDatatype, HorizontalAlignment.Left, Controls.Controls.LabelTreeTableViewRenderer.NormalString, Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
-            this.UnderlyingModel.AddColumn(Strings.TreetableColumnIndex, HorizontalAlignment.Right, Controls.Controls.LabelTreeTableViewRenderer.NormalString, Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
-            this.UnderlyingModel.AddColumn(Strings.TreetableColumnForceNewPdo, HorizontalAlignment.Right, Controls.Controls.CheckBoxTreeTableViewRenderer.CheckBox, Controls.Controls.CheckBoxTreeTableViewEditor.CheckBox, false);
+            this.UnderlyingModel.AddColumn(Strings.TreetableColumnRangeName, HorizontalAlignment.Left, ElreVia.Controls.Controls.LabelTreeTableViewRenderer.NormalString, ElreVia.Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
+            this.UnderlyingModel.AddColumn(Strings.TreetableColumnCount, HorizontalAlignment.Left, ElreVia.Controls.Controls.LabelTreeTableViewRenderer.NormalString, ElreVia.Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
+            this.UnderlyingModel.AddColumn(Strings.TreetableColumnDatatype, HorizontalAlignment.Left, ElreVia.Controls.Controls.LabelTreeTableViewRenderer.NormalString, ElreVia.Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
+            this.UnderlyingModel.AddColumn(Strings.TreetableColumnIndex, HorizontalAlignment.Right, ElreVia.Controls.Controls.LabelTreeTableViewRenderer.NormalString, ElreVia.Controls.Controls.TextBoxTreeTableViewEditor.TextBox, false);
+            this.UnderlyingModel.AddColumn(Strings.TreetableColumnForceNewPdo, HorizontalAlignment.Right, ElreVia.Controls.Controls.CheckBoxTreeTableViewRenderer.CheckBox, ElreVia.Controls.Controls.CheckBoxTreeTableViewEditor.CheckBox, false);
         }
 
-        public IoRangeSelectNode AddSDONode(IORange item)
+        public IoRangeSelectNode AddSDONode(IoRanges.IoRange item)
         {
             IoRangeSelectNode tns = null;
 
@@ -193,7 +193,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             return tns;
         }
 
-        public Controls.Controls.TreeTableView View
+        public ElreVia.Controls.Controls.TreeTableView View
         {
             get { return _view; }
         }
@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
     /// This is a leaf row that wraps one IORange. It has no children and no parent, and all of its
     /// cells are read-only.
     /// </summary>
-    class IoRangeSelectNode : Controls.Controls.ITreeTableNode
+    class IoRangeSelectNode : ElreVia.Controls.Controls.ITreeTableNode
     {
         private const int COLUMN_RANGENAME = 0;
         private const int COLUMN_COUNT = 1;
@@ -211,15 +211,15 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
         private const int COLUMN_INDEX = 3;
         private const int COLUMN_NEWPDO = 4;
 
-        IORange _node;
+        IoRanges.IoRange _node;
         IoRangeSelectModel _model;
 
-        public IORange ItemData
+        public IoRanges.IoRange ItemData
         {
             get { return _node; }
         }
 
-        public IoRangeSelectNode(IORange item, IoRangeSelectModel model)
+        public IoRangeSelectNode(IoRanges.IoRange item, IoRangeSelectModel model)
         {
             _node = item;
             _model = model;
@@ -265,7 +265,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             throw new InvalidOperationException("This cell is read-only.");
         }
 
-        public int GetIndex(Controls.Controls.ITreeTableNode node)
+        public int GetIndex(ElreVia.Controls.Controls.ITreeTableNode node)
         {
             return 0;
         }
@@ -275,7 +275,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             
         }
 
-        public Controls.Controls.ITreeTableNode GetChild(int nIndex)
+        public ElreVia.Controls.Controls.ITreeTableNode GetChild(int nIndex)
         {
             return null;
         }
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             return false;
         }
 
-        public Controls.Controls.ITreeTableNode Parent
+        public ElreVia.Controls.Controls.ITreeTableNode Parent
         {
             get { return null; }
         }
