@@ -710,7 +710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				while ((!((index>lastIndex)))) {
 					// Returns on the first entry for which the comparison gives 0. Since only
 					// equality matters, the order of the list does not change the result.
-					if ((__globalcontext.Stringutils.isf(token.value, placeholders[index - 0].value, GlobalContext) == 0)) {
+					if ((__globalcontext.Stringutils.CompareChars(token.value, placeholders[index - 0].value, GlobalContext) == 0)) {
 						isPlaceholder = true;
 						return isPlaceholder;
 					}

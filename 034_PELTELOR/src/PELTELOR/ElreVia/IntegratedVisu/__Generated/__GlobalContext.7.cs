@@ -15,8 +15,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         
         public __Visuelembase Visuelembase;
         
-        public __Stringutils Stringutils;
-        
         public __Cmplog Cmplog;
         
         public __Visuinterfaces Visuinterfaces;

@@ -269,15 +269,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             {
                 __GlobalContext context = ((__GlobalContext)(GlobalContext));
                 int result = default(int);
-                if ((value.qft(GlobalContext) != context.Stringutils.ObjectContainer.Payload))
+                if ((value.GetChars(GlobalContext) != context.Stringutils.ObjectContainer.Payload))
                 {
                     if ((value.__getStringType(GlobalContext) == 17))
                     {
-                        result = (int)((context.Stringutils.esg(value.qft(GlobalContext), GlobalContext)));
+                        result = (int)((context.Stringutils.esg(value.GetChars(GlobalContext), GlobalContext)));
                     }
                     else
                     {
-                        result = (int)((context.Stringutils.eba(value.qft(GlobalContext), GlobalContext)));
+                        result = (int)((context.Stringutils.eba(value.GetChars(GlobalContext), GlobalContext)));
                     }
                 }
                 else
@@ -425,15 +425,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 __GlobalContext context = ((__GlobalContext)(GlobalContext));
                 short destinationLength = default(short);
                 short insertionLength = default(short);
-                insertionLength = (short)((__ConversionFunctions.DINT_TO_INT(insertion.qfr(GlobalContext))));
-                destinationLength = (short)((__ConversionFunctions.DINT_TO_INT(destination.qfr(GlobalContext))));
+                insertionLength = (short)((__ConversionFunctions.DINT_TO_INT(insertion.GetLength(GlobalContext))));
+                destinationLength = (short)((__ConversionFunctions.DINT_TO_INT(destination.GetLength(GlobalContext))));
                 if ((destination.__getStringType(GlobalContext) == 17))
                 {
-                    context.Stringutils.InsertChars(destination.qft(GlobalContext), destination.czp(GlobalContext), insertion.qft(GlobalContext), destinationLength, replaceCount, insertionLength, position, GlobalContext);
+                    context.Stringutils.InsertChars(destination.GetChars(GlobalContext), destination.GetCapacity(GlobalContext), insertion.GetChars(GlobalContext), destinationLength, replaceCount, insertionLength, position, GlobalContext);
                 }
                 else
                 {
-                    context.Stringutils.InsertIecString(new __IecString(destination.qft(GlobalContext)), destination.czp(GlobalContext), new __IecString(insertion.qft(GlobalContext)), destinationLength, replaceCount, insertionLength, position, GlobalContext);
+                    context.Stringutils.InsertIecString(new __IecString(destination.GetChars(GlobalContext)), destination.GetCapacity(GlobalContext), new __IecString(insertion.GetChars(GlobalContext)), destinationLength, replaceCount, insertionLength, position, GlobalContext);
                 }
             }
             
@@ -472,8 +472,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     sourceOffset = (int)(sourcePosition);
                     destinationOffset = (int)(destinationPosition);
                 }
-                char[] sourceChars = (char[])(source.qft(GlobalContext));
-                char[] destinationChars = (char[])(destination.qft(GlobalContext));
+                char[] sourceChars = (char[])(source.GetChars(GlobalContext));
+                char[] destinationChars = (char[])(destination.GetChars(GlobalContext));
                 index = 0;
                 for (; (index <= (byteCount - 1)); index++)
                 {
@@ -539,11 +539,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 short result = default(short);
                 if ((text.__getStringType(GlobalContext) == 17))
                 {
-                    result = (short)((context.Stringutils.FindInChars(text.qft(GlobalContext), pattern.qft(GlobalContext), startPos, GlobalContext)));
+                    result = (short)((context.Stringutils.FindInChars(text.GetChars(GlobalContext), pattern.GetChars(GlobalContext), startPos, GlobalContext)));
                 }
                 else
                 {
-                    result = (short)((context.Stringutils.FindString(new __IecString(text.qft(GlobalContext)), new __IecString(pattern.qft(GlobalContext)), startPos, GlobalContext)));
+                    result = (short)((context.Stringutils.FindString(new __IecString(text.GetChars(GlobalContext)), new __IecString(pattern.GetChars(GlobalContext)), startPos, GlobalContext)));
                 }
                 return result;
             }
@@ -558,7 +558,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 character = character.__getDeepCopy();
                 bool result = default(bool);
                 position--;
-                if ((((0 <= position) & __ConversionFunctions.INT_TO_UINT(position) < text.czp(GlobalContext)) && ((text.qft(GlobalContext))[position] == character.value[0])))
+                if ((((0 <= position) & __ConversionFunctions.INT_TO_UINT(position) < text.GetCapacity(GlobalContext)) && ((text.GetChars(GlobalContext))[position] == character.value[0])))
                 {
                     result = true;
                 }
@@ -632,11 +632,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 __GlobalContext context = ((__GlobalContext)(GlobalContext));
                 if ((text.__getStringType(GlobalContext) == 17))
                 {
-                    context.Stringutils.DeleteWideChars(text.qft(GlobalContext), count, position, GlobalContext);
+                    context.Stringutils.DeleteWideChars(text.GetChars(GlobalContext), count, position, GlobalContext);
                 }
                 else
                 {
-                    context.Stringutils.DeleteChars(text.qft(GlobalContext), count, position, GlobalContext);
+                    context.Stringutils.DeleteChars(text.GetChars(GlobalContext), count, position, GlobalContext);
                 }
             }
             
@@ -708,11 +708,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 int result = default(int);
                 if ((source.__getStringType(GlobalContext) == 17))
                 {
-                    result = (int)((context.Stringutils.CopyStringChars(destination.qft(GlobalContext), destination.czp(GlobalContext), source.qft(GlobalContext), GlobalContext)));
+                    result = (int)((context.Stringutils.CopyStringChars(destination.GetChars(GlobalContext), destination.GetCapacity(GlobalContext), source.GetChars(GlobalContext), GlobalContext)));
                 }
                 else
                 {
-                    result = (int)((context.Stringutils.ffh(destination.qft(GlobalContext), destination.czp(GlobalContext), source.qft(GlobalContext), GlobalContext)));
+                    result = (int)((context.Stringutils.ffh(destination.GetChars(GlobalContext), destination.GetCapacity(GlobalContext), source.GetChars(GlobalContext), GlobalContext)));
                 }
                 return result;
             }
@@ -751,7 +751,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     requiredSize = (int)((context.Stringutils.AssignString(target, buffer, GlobalContext)));
                     // requiredSize is the count AssignString reports, including the terminator,
                     // measured against target.czp.
-                    result = (bool)((requiredSize <= target.czp(GlobalContext)));
+                    result = (bool)((requiredSize <= target.GetCapacity(GlobalContext)));
                 }
                 return result;
             }
@@ -842,11 +842,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 __GlobalContext context = ((__GlobalContext)(GlobalContext));
                 if ((source.__getStringType(GlobalContext) == 17))
                 {
-                    context.Stringutils.MidWideChars(source.qft(GlobalContext), source.czp(GlobalContext), count, position, destination.qft(GlobalContext), destination.czp(GlobalContext), GlobalContext);
+                    context.Stringutils.MidWideChars(source.GetChars(GlobalContext), source.GetCapacity(GlobalContext), count, position, destination.GetChars(GlobalContext), destination.GetCapacity(GlobalContext), GlobalContext);
                 }
                 else
                 {
-                    context.Stringutils.MidChars(source.qft(GlobalContext), source.czp(GlobalContext), count, position, destination.qft(GlobalContext), destination.czp(GlobalContext), GlobalContext);
+                    context.Stringutils.MidChars(source.GetChars(GlobalContext), source.GetCapacity(GlobalContext), count, position, destination.GetChars(GlobalContext), destination.GetCapacity(GlobalContext), GlobalContext);
                 }
             }
             
@@ -858,7 +858,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public void Printf(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString destination, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString format, object arguments, long argumentCount, IGlobalContext GlobalContext)
             {
                 __GlobalContext context = ((__GlobalContext)(GlobalContext));
-                context.Stringutils.FormatText(destination.qft(GlobalContext), destination.czp(GlobalContext), destination.__getStringType(GlobalContext), format.qft(GlobalContext), arguments, argumentCount, GlobalContext);
+                context.Stringutils.FormatText(destination.GetChars(GlobalContext), destination.GetCapacity(GlobalContext), destination.__getStringType(GlobalContext), format.GetChars(GlobalContext), arguments, argumentCount, GlobalContext);
             }
             
             /// <summary>

@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
             __GlobalContext __gctx = ((__GlobalContext)(GlobalContext));
             System.Int32 length = default(System.Int32);
             System.Int32 ReturnValue = default(System.Int32);
-            ReturnValue = __gctx.Stringutils.sej(this, GlobalContext);
+            ReturnValue = __gctx.Stringutils.GetLength(this, GlobalContext);
             length = ReturnValue;
             return length;
         }
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
             __GlobalContext __gctx = ((__GlobalContext)(GlobalContext));
             // One is added to length before the helper is called, so the count passed on is one
             // larger than the caller's argument.
-            __gctx.Stringutils.sem(this, source, ((short)((length + 1))), GlobalContext);
+            __gctx.Stringutils.AppendString(this, source, ((short)((length + 1))), GlobalContext);
         }
         
         public virtual bool InitConverted(System.Char[] buffer, System.Int32 size, IGlobalContext GlobalContext) {
@@ -268,10 +268,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
             // narrow form; both arguments are deep-copied first, so the caller's strings are never
             // changed.
             if ((this.stringType == 17)) {
-                ReturnValue = (0 == __gctx.Stringutils.sgb(wideText.value, this.chars, GlobalContext));
+                ReturnValue = (0 == __gctx.Stringutils.CompareStrings(wideText.value, this.chars, GlobalContext));
             }
             else {
-                ReturnValue = (0 == __gctx.Stringutils.isf(text.value, this.chars, GlobalContext));
+                ReturnValue = (0 == __gctx.Stringutils.CompareChars(text.value, this.chars, GlobalContext));
             }
             return ReturnValue;
         }
@@ -292,14 +292,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
         public virtual System.Int32 Copy(ICharBufferString source, IGlobalContext GlobalContext) {
             __GlobalContext __gctx = ((__GlobalContext)(GlobalContext));
             System.Int32 ReturnValue = default(System.Int32);
-            ReturnValue = __gctx.Stringutils.sgd(this, ((CharBufferString)(source)), GlobalContext);
+            ReturnValue = __gctx.Stringutils.AssignString(this, ((CharBufferString)(source)), GlobalContext);
             return ReturnValue;
         }
         
         public virtual bool FromString(string text, IGlobalContext GlobalContext) {
             __GlobalContext __gctx = ((__GlobalContext)(GlobalContext));
             bool ReturnValue = default(bool);
-            ReturnValue = __gctx.Stringutils.sgg(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255, text), this, GlobalContext);
+            ReturnValue = __gctx.Stringutils.FitsInString(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255, text), this, GlobalContext);
             return ReturnValue;
         }
         
@@ -391,12 +391,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
         
         public virtual void CopyRangeTo(System.Int16 start, System.Int16 length, CharBufferString target, IGlobalContext GlobalContext) {
             __GlobalContext __gctx = ((__GlobalContext)(GlobalContext));
-            __gctx.Stringutils.sgl(this, start, length, target, GlobalContext);
+            __gctx.Stringutils.MidString(this, start, length, target, GlobalContext);
         }
         
         public virtual void OverlayFrom(CharBufferString source, System.Int16 start, System.Int16 length, IGlobalContext GlobalContext) {
             __GlobalContext __gctx = ((__GlobalContext)(GlobalContext));
-            __gctx.Stringutils.seo(this, source, start, length, GlobalContext);
+            __gctx.Stringutils.InsertString(this, source, start, length, GlobalContext);
         }
     }
     

@@ -216,14 +216,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             // A label below the first entry fails fast with the same code as the invalid-input
             // case, while one above the last uses the not-found code.
-            if (__Global.Stringutils.isf(label.value, SortedEntries[0].Label.value, GlobalContext) < 0)
+            if (__Global.Stringutils.CompareChars(label.value, SortedEntries[0].Label.value, GlobalContext) < 0)
             {
                 // too small
                 BinarySearchEntry = null;
                 errorCode.value = (long)(__Global.Cmperrors2interfaces.Hjm.hjp & 4294967295);
                 return BinarySearchEntry;
             }
-            if (__Global.Stringutils.isf(label.value, SortedEntries[EntryCount - 1].Label.value, GlobalContext) > 0)
+            if (__Global.Stringutils.CompareChars(label.value, SortedEntries[EntryCount - 1].Label.value, GlobalContext) > 0)
             {
                 // too large
                 BinarySearchEntry = null;
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     BinarySearchEntry = null;
                     break;
                 }
-                comparison = (short)(__Global.Stringutils.isf(label.value, SortedEntries[middle].Label.value, GlobalContext));
+                comparison = (short)(__Global.Stringutils.CompareChars(label.value, SortedEntries[middle].Label.value, GlobalContext));
                 if (comparison == 0)
                 {
                     // found

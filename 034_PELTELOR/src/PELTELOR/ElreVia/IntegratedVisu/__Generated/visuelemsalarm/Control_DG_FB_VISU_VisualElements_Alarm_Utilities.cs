@@ -91,7 +91,7 @@ firstKey.__MOVE(BuildSortKey(firstAlarm, GlobalContext) );
 secondKey.__MOVE(BuildSortKey(secondAlarm, GlobalContext) );
 // The two keys are compared as strings. The result is expected in the Less/Equal/Greater range
 // that the other comparers return.
-fb_result = _G.Stringutils.isf(firstKey.value,secondKey.value, GlobalContext);
+fb_result = _G.Stringutils.CompareChars(firstKey.value,secondKey.value, GlobalContext);
    return fb_result;
 }
 public virtual  Int16 Compare(IAlarmMetaObjectStub3 firstAlarm, IAlarmMetaObjectStub3 secondAlarm, ConvertedIECCode.IGlobalContext GlobalContext)
@@ -279,7 +279,7 @@ if ( ((Object)(secondText) != _G.Visuelembase.E.yd))
 secondValue.__MOVE(secondText);
 // Text compares first. Only equal texts go on to the chosen timestamp and then the later
 // tie-breaks.
-fb_result = _G.Stringutils.sgb(firstValue.value,secondValue.value, GlobalContext);
+fb_result = _G.Stringutils.CompareStrings(firstValue.value,secondValue.value, GlobalContext);
 if ( fb_result == _G.Visuelemsalarm.Vlo.Equal) {
 fb_result = base.Compare(firstAlarm, secondAlarm, GlobalContext);
 };
@@ -681,7 +681,7 @@ secondText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.Sxq.vac, secondA
 if ( ((Object)(secondText) != _G.Visuelembase.E.yd))
 secondValue.__MOVE(secondText);
 // The string comparison decides first, and only an Equal result goes on to base.Compare.
-fb_result = _G.Stringutils.sgb(firstValue.value,secondValue.value, GlobalContext);
+fb_result = _G.Stringutils.CompareStrings(firstValue.value,secondValue.value, GlobalContext);
 if ( fb_result == _G.Visuelemsalarm.Vlo.Equal) {
 fb_result = base.Compare(firstAlarm, secondAlarm, GlobalContext);
 };

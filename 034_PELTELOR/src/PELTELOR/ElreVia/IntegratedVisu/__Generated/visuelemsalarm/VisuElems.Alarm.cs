@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				tempRight.__MOVE(right);
 			}
-			result = __globCtx.Stringutils.sgb(tempLeft.value, tempRight.value, GlobalContext);
+			result = __globCtx.Stringutils.CompareStrings(tempLeft.value, tempRight.value, GlobalContext);
 			// Texts that compare as equal (the Vlo.vma result) are ordered by the inherited
 			// timestamp comparison.
 			if (result == __globCtx.Visuelemsalarm.Vlo.vma)

@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     // A result of zero from sgb is taken as a match. On the first match the month
                     // is written and the method returns at once.
-                    if ((0 == context.Stringutils.sgb(buffer,  monthText.value, GlobalContext)))
+                    if ((0 == context.Stringutils.CompareStrings(buffer,  monthText.value, GlobalContext)))
                     {
                         monthIndex.value = month;
                         found = true;
@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             }
                         }
                     }
-                    if ((0 == context.Stringutils.sgb(buffer,  monthText.value, GlobalContext)))
+                    if ((0 == context.Stringutils.CompareStrings(buffer,  monthText.value, GlobalContext)))
                     {
                         monthIndex.value = month;
                         found = true;
@@ -499,7 +499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     // A result of zero from sgb counts as a match, and the method returns at the
                     // first matching day.
-                    if ((0 == context.Stringutils.sgb(buffer,  dayText.value, GlobalContext)))
+                    if ((0 == context.Stringutils.CompareStrings(buffer,  dayText.value, GlobalContext)))
                     {
                         dayIndex.value = day;
                         found = true;
@@ -572,7 +572,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             }
                         }
                     }
-                    if ((0 == context.Stringutils.sgb(buffer,  dayText.value, GlobalContext)))
+                    if ((0 == context.Stringutils.CompareStrings(buffer,  dayText.value, GlobalContext)))
                     {
                         dayIndex.value = day;
                         found = true;

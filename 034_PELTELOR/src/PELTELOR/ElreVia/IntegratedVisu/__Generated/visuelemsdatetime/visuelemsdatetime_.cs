@@ -576,7 +576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         format.__MOVE(ctx.Visuelembase.ukw(this.FormatString, GlobalContext));
                         // The format is rebuilt when it differs from the current one and is not
                         // empty, or when the zly bit shows the element has not been set up yet.
-                        if (((!((ctx.Stringutils.isf(format.value, this.State.Format.value, GlobalContext) == 0)) 
+                        if (((!((ctx.Stringutils.CompareChars(format.value, this.State.Format.value, GlobalContext) == 0)) 
                                     & !((this.FormatString.getCharacter(0) == 0))) 
                                     | ((this.State.Index & ctx.Visuelemsdatetime.Zlt.zly) == 0))) {
                             this.State.Format.__MOVE(format);

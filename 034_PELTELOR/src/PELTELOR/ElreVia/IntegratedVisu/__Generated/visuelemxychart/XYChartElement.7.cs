@@ -94,7 +94,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
     public virtual void MergeEntry(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings target, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings source, ConvertedIECCode.IGlobalContext GlobalContext) {
         __GlobalContext globals = ( __GlobalContext )GlobalContext;
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings defaults = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings( GlobalContext );
-        if ( globals.Stringutils.isf( target.FaceName.value, defaults.FaceName.value, GlobalContext ) == 0 ) {
+        if ( globals.Stringutils.CompareChars( target.FaceName.value, defaults.FaceName.value, GlobalContext ) == 0 ) {
             // The face name is copied with a limit of 81-1 = 80 characters.
             globals.Stringutils.gjy( target.FaceName.value, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT( 81 ) - 1, source.FaceName.value, GlobalContext );
         }
@@ -153,7 +153,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
             target.LabelRotation = source.LabelRotation;
         }
 
-        if ( globals.Stringutils.sgb( __IecString.__toCharArray( target.TlLabel ), __IecString.__toCharArray( defaults.TlLabel ), GlobalContext ) == 0 ) {
+        if ( globals.Stringutils.CompareStrings( __IecString.__toCharArray( target.TlLabel ), __IecString.__toCharArray( defaults.TlLabel ), GlobalContext ) == 0 ) {
             // The label is copied with a limit of 81-2 = 79 characters.
             globals.Stringutils.iuu( __IecString.__toCharArray( target.TlLabel ), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_DINT( 81 ) - 2, __IecString.__toCharArray( source.TlLabel ), GlobalContext );
         }

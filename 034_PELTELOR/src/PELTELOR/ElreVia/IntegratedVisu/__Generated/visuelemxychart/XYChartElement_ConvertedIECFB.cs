@@ -269,7 +269,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 					target.SecondBackgroundColor = source.SecondBackgroundColor;
 				}
 				MergeAxisSettings(target.BackgroundGradient,source.BackgroundGradient,GlobalContext);
-				if (__gctx.Stringutils.sgb(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(target.ImagePath),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blank.ImagePath),GlobalContext) == 0)
+				if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(target.ImagePath),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blank.ImagePath),GlobalContext) == 0)
 				{
 					// The copy length is 81 - 2 = 79 characters, the limit used for every string
 					// copy in this method.
@@ -339,7 +339,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 				{
 					target.aale = source.aale;
 				}
-				if (__gctx.Stringutils.sgb(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(target.FocusName),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blank.FocusName),GlobalContext) == 0)
+				if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(target.FocusName),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blank.FocusName),GlobalContext) == 0)
 				{
 					__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(target.FocusName),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(source.FocusName),GlobalContext);
 				}
@@ -428,7 +428,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 					{
 						targetCurve.IndexMax = sourceCurve.IndexMax;
 					}
-					if (__gctx.Stringutils.sgb(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetCurve.RefCurve),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blankCurve.RefCurve),GlobalContext) == 0)
+					if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetCurve.RefCurve),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blankCurve.RefCurve),GlobalContext) == 0)
 					{
 						__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetCurve.RefCurve),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceCurve.RefCurve),GlobalContext);
 					}
@@ -479,11 +479,11 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 						targetAxis.BackgroundTransparency = (short)(sourceAxis.BackgroundTransparency & 255);
 					}
 					MergeAxisSettings(targetAxis.BackgroundGradient,sourceAxis.BackgroundGradient,GlobalContext);
-					if (__gctx.Stringutils.sgb(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.ImagePath),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blankAxis.ImagePath),GlobalContext) == 0)
+					if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.ImagePath),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blankAxis.ImagePath),GlobalContext) == 0)
 					{
 						__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.ImagePath),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceAxis.ImagePath),GlobalContext);
 					}
-					if (__gctx.Stringutils.sgb(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.TlLabel),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blankAxis.TlLabel),GlobalContext) == 0)
+					if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.TlLabel),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blankAxis.TlLabel),GlobalContext) == 0)
 					{
 						__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.TlLabel),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceAxis.TlLabel),GlobalContext);
 					}
@@ -511,7 +511,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 					{
 						targetAxis.NumberRotationAlignToMark = sourceAxis.NumberRotationAlignToMark;
 					}
-					if (__gctx.Stringutils.sgb(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.NumberReplace),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blankAxis.NumberReplace),GlobalContext) == 0)
+					if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.NumberReplace),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blankAxis.NumberReplace),GlobalContext) == 0)
 					{
 						__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.NumberReplace),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceAxis.NumberReplace),GlobalContext);
 					}

@@ -2388,7 +2388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 index = (short)0;
                 while (!((int)index > (int)LegendCount - 1))
                 {
-                    if (f.Stringutils.isf(Legend[(int)index].Title.value, formatted, GlobalContext) == 0)
+                    if (f.Stringutils.CompareChars(Legend[(int)index].Title.value, formatted, GlobalContext) == 0)
                     {
                         width.value = (short)Legend[(int)index].Index;
                         measure = (bool)false;

@@ -1,0 +1,63 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+    using PELTELOR.ElreVia.ConvertedIECCode;
+
+    public partial class __GlobalContext
+    {
+        public __Stringutils Stringutils;
+
+        /// <summary>
+        /// The string utilities' character routines that their callers in __Stringutils.cs name
+        /// (eba/esg: length of a terminated STRING/WSTRING buffer; ffh: the STRING copy beside
+        /// CopyStringChars; ffu: the upper-case fold that FindIgnoreCase compares through).
+        /// </summary>
+        public partial class __Stringutils
+        {
+            /// <summary>Characters before the first terminator (the whole buffer if there is none).</summary>
+            public int eba(char[] text, IGlobalContext GlobalContext)
+            {
+                int length = 0;
+                while (length < text.Length && text[length] != '\0')
+                {
+                    length++;
+                }
+                return length;
+            }
+
+            /// <summary>The WSTRING form of eba.</summary>
+            public int esg(char[] text, IGlobalContext GlobalContext)
+            {
+                return eba(text, GlobalContext);
+            }
+
+            /// <summary>
+            /// Copies source into destination, truncating to destinationSize - 1 characters of
+            /// 8 bits each, and always terminates. Returns the characters written with the terminator.
+            /// </summary>
+            public int ffh(char[] destination, int destinationSize, char[] source, IGlobalContext GlobalContext)
+            {
+                int count = System.Math.Min(destinationSize - 1, eba(source, GlobalContext));
+                int index = 0;
+                for (; index < count; index++)
+                {
+                    destination[index] = (char)(source[index] & 255);
+                }
+                destination[index] = '\0';
+                return count + 1;
+            }
+
+            /// <summary>
+            /// The upper-case partner of a-z, ä, ö and ü (32 code points below, as
+            /// EqualsIgnoreCaseChar pairs them); any other character is returned as it is.
+            /// </summary>
+            public short ffu(short character, IGlobalContext GlobalContext)
+            {
+                if ((character > '`' && character < '{') || character == '\u00e4' || character == '\u00f6' || character == '\u00fc')
+                {
+                    return (short)(character - 32);
+                }
+                return character;
+            }
+        }
+    }
+}
