@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
             param56006[0] = 2;
             // The array is sized from the single dimension in param56006, which gives two entries,
             // one for each of the indexes tei and tej set below.
-            __ref_this.qsv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_49(param56006, GlobalContext);
+            __ref_this.qsv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_75(param56006, GlobalContext);
             // The entries are created here because sil and arm index them directly and expect them
             // to be present.
             this.qsv[0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanagerinternalinterfaces.Sim(GlobalContext);

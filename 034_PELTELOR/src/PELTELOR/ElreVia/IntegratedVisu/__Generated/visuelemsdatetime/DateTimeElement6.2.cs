@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	/// exist when it is called. If one is null, every entry aimed at it throws inside its own block
 	/// and is dropped without a log line.
 	/// </summary>
-	public class DateTimeElement6 : visuelembase.PositionedVisualElement, visuelembase.IVisibilityHandler, visuelembase.IElementLayoutHandler, visuelembase.IDialogLayoutHandler, visuelembase.IModelProvider, visuelembase.IShortProvider, visuelembase.IElementLayout, visuelembase.IReadyState, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
+	public partial class DateTimeElement6 : visuelembase.PositionedVisualElement, visuelembase.IVisibilityHandler, visuelembase.IElementLayoutHandler, visuelembase.IDialogLayoutHandler, visuelembase.IModelProvider, visuelembase.IShortProvider, visuelembase.IElementLayout, visuelembase.IReadyState, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
 	{
 		/// <summary>
 		/// Applies each recognised entry of values to this element, in the fixed order below. A key

@@ -46,7 +46,7 @@ public class Stk : IVariableOwner //monthlist_components
     stu = 0;
     // Allocates twelve slots and then fills each one, so no entry of stv is null after __init.
     Stk monthOwner;int monthIndex;int[] monthDimensions=new int[1]; monthDimensions[0]=12;monthOwner = this;
-    monthOwner.stv = __ArrayCopy.__CREATE_50(monthDimensions,GlobalContext);//Anzahl Elemente: 12 BaseOffset: 0 
+    monthOwner.stv = __ArrayCopy.__CREATE_76(monthDimensions,GlobalContext);//Anzahl Elemente: 12 BaseOffset: 0 
     // The array helper may leave the slots empty, so each month gets its own new Suc.
     monthIndex=0;for(;monthIndex<12;monthIndex++){stv[monthIndex] = new Suc(GlobalContext);}
     stw = -1;
@@ -54,7 +54,7 @@ public class Stk : IVariableOwner //monthlist_components
     sty = false;
     // Fifteen INT slots.
     Stk shortTextOwner;int[] shortTextDimensions=new int[1]; shortTextDimensions[0]=15;shortTextOwner = this;
-    shortTextOwner.stz = __ArrayCopy.__CREATE_2(shortTextDimensions,GlobalContext);//Anzahl Elemente: 15 BaseOffset: 0 
+    shortTextOwner.stz = __ArrayCopy.__CREATE_1(shortTextDimensions,GlobalContext);//Anzahl Elemente: 15 BaseOffset: 0 
     odg = false;
     odh = false;
     sua = false;

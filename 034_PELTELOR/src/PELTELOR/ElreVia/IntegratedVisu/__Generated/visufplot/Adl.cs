@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             __GlobalContext h = (__GlobalContext)GlobalContext;
             
             Adl ln_this = (Adl)this;
-            ln_this.gzm = __ArrayCopy.__CREATE_23(new System.Int32[]{4},GlobalContext);
+            ln_this.gzm = __ArrayCopy.__CREATE_12(new System.Int32[]{4},GlobalContext);
         }
         
         public virtual object __getDeepCopy(IGlobalContext GlobalContext) 
