@@ -276,7 +276,7 @@ namespace PELTELOR.ElreVia
                         r = null;
                         s = null;
                         t = null;
-                        if ((object)pmb == f.Visuelembase.E.yd)
+                        if ((object)pmb == f.Visuelembase.Constants2.NullObject)
                         {
                             return ;
                         }
@@ -367,7 +367,7 @@ namespace PELTELOR.ElreVia
                         short j = 0;
                         short k = 0;
                         Alarmtable.IAlarmMetaObjectStub3 l = null;
-                        if (((object)bff.opw != f.Visuelembase.E.yd) & irl.ozy != f.Visuelembase.E.yd)
+                        if (((object)bff.opw != f.Visuelembase.Constants2.NullObject) & irl.ozy != f.Visuelembase.Constants2.NullObject)
                         {
                             if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
                             {
@@ -588,7 +588,7 @@ namespace PELTELOR.ElreVia
                             }
                             else
                             {
-                                __vo = !(((object)oxn[(int)(pmc)]) == f.Visuelembase.E.yd);
+                                __vo = !(((object)oxn[(int)(pmc)]) == f.Visuelembase.Constants2.NullObject);
                             }
                         }
                         return __vo;
@@ -792,7 +792,7 @@ namespace PELTELOR.ElreVia
                                 l = r.value;
                                 k = s.value;
                                 o = ivn(GlobalContext);
-                                if (((object)bff.opw != f.Visuelembase.E.yd))
+                                if (((object)bff.opw != f.Visuelembase.Constants2.NullObject))
                                 {
                                     p = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetCountRows(GlobalContext);
                                 }
@@ -951,9 +951,9 @@ namespace PELTELOR.ElreVia
                                 pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
                                 mem = bff.vh;
                                 pf = (short)0;
-                                if (!((mem == f.Visuelembase.E.yd)))
+                                if (!((mem == f.Visuelembase.Constants2.NullObject)))
                                 {
-                                    if ((((object)bff.mem != f.Visuelembase.E.yd)) & (pli(GlobalContext)))
+                                    if ((((object)bff.mem != f.Visuelembase.Constants2.NullObject)) & (pli(GlobalContext)))
                                     {
                                         // A width of 0 means pcm has not measured this column yet,
                                         // so pf stays 0 and the column counts as one line.
@@ -1165,7 +1165,7 @@ namespace PELTELOR.ElreVia
                         w = (long)0;
                         tj = (long)0;
                         y = (short)160;
-                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        if (((object)bff.opw != f.Visuelembase.Constants2.NullObject))
                         {
                             t = false;
                             if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
@@ -1190,7 +1190,7 @@ namespace PELTELOR.ElreVia
                                         aa = new LongWrapper((long)0);
                                         pfv(((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetAlarmMetaObjectStub(k, otd.__getFirstVisibleRow(GlobalContext), GlobalContext), z, aa, GlobalContext);
                                         r = aa.value;
-                                        s = gcj.owo(r, (short)(k + otd.__getFirstVisibleRow(GlobalContext)), (((object)bff.opz != f.Visuelembase.E.yd)), GlobalContext);
+                                        s = gcj.owo(r, (short)(k + otd.__getFirstVisibleRow(GlobalContext)), (((object)bff.opz != f.Visuelembase.Constants2.NullObject)), GlobalContext);
                                         v = true;
                                         if ((k == u) & pgw(GlobalContext))
                                         {
@@ -1231,7 +1231,7 @@ namespace PELTELOR.ElreVia
                                                         ami.agg.ahg.rv(n, (short)0, gcj.owg(GlobalContext), s, ami, ami.cb, GlobalContext);
                                                     }
                                                     i = pjr(k, j, o, q, GlobalContext);
-                                                    if (!(i == f.Visuelembase.E.yd))
+                                                    if (!(i == f.Visuelembase.Constants2.NullObject))
                                                     {
                                                         ami.agg.ahg.DrawText(m, q, i, (oxm == 17), (4 | jfo(j, GlobalContext)), ami, ami.cb, GlobalContext);
                                                     }
@@ -1292,7 +1292,7 @@ namespace PELTELOR.ElreVia
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         short __vo = (short)0;
                         Peb j = null;
-                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        if (((object)bff.opw != f.Visuelembase.Constants2.NullObject))
                         {
                             if ((j = (bff.opw as Peb)) != null)
                             {
@@ -1319,7 +1319,7 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         Peb j = null;
-                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        if (((object)bff.opw != f.Visuelembase.Constants2.NullObject))
                         {
                             if ((j = (bff.opw as Peb)) != null)
                             {
@@ -1652,7 +1652,7 @@ namespace PELTELOR.ElreVia
                         pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
                         pdb.__MOVE(fqd.rg, GlobalContext);
                         pdc.value = (long)0xffffffff;
-                        if (((object)bff.opz != f.Visuelembase.E.yd))
+                        if (((object)bff.opz != f.Visuelembase.Constants2.NullObject))
                         {
                             pdb.aha.__MOVE(bff.opz.oqb);
                             pdb.ahb = bff.opz.oqc;
@@ -1682,9 +1682,9 @@ namespace PELTELOR.ElreVia
                         short fff = (short)0;
                         short tk = (short)0;
                         short fh = (short)0;
-                        if (((object)bff.opw != f.Visuelembase.E.yd) && ((j = (bff.opw as Peb)) != null))
+                        if (((object)bff.opw != f.Visuelembase.Constants2.NullObject) && ((j = (bff.opw as Peb)) != null))
                         {
-                            if ((((Alarmtable.IAlarmDataBlockBase2)j).HasAlarms(GlobalContext)) & (!(((object)bff.oqu) == f.Visuelembase.E.yd)))
+                            if ((((Alarmtable.IAlarmDataBlockBase2)j).HasAlarms(GlobalContext)) & (!(((object)bff.oqu) == f.Visuelembase.Constants2.NullObject)))
                             {
                                 fff = j.pec(GlobalContext);
                                 hq = otd.__getFirstVisibleRow(GlobalContext) >= (fff - pid(GlobalContext));
@@ -1801,7 +1801,7 @@ namespace PELTELOR.ElreVia
                         // Must come after pel and before ly, so that header captions and the
                         // string builders use the wide width.
                         oxm = (long)17;
-                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.E.yd))))
+                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             bff.ioj = f.Visuelemsalarm.Ngq.ioz;
                             pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
@@ -1957,7 +1957,7 @@ namespace PELTELOR.ElreVia
                         short qj = (short)0;
                         long e;
                         bool jm = false;
-                        if ((((object)bff.opw != f.Visuelembase.E.yd)) && ((irl.ozy != f.Visuelembase.E.yd)))
+                        if ((((object)bff.opw != f.Visuelembase.Constants2.NullObject)) && ((irl.ozy != f.Visuelembase.Constants2.NullObject)))
                         {
                             if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
                             {
@@ -2105,7 +2105,7 @@ namespace PELTELOR.ElreVia
                         Pha n = null;
                         bool o = false;
                         Opu p = new Opu(GlobalContext);
-                        if (f.Visuelembase.Ct.zl & ((object)pft(GlobalContext) != f.Visuelembase.E.yd))
+                        if (f.Visuelembase.Ct.zl & ((object)pft(GlobalContext) != f.Visuelembase.Constants2.NullObject))
                         {
                             if (!pik(GlobalContext))
                             {
@@ -2164,7 +2164,7 @@ namespace PELTELOR.ElreVia
                         short m = (short)0;
                         short n = (short)0;
                         short o = (short)0;
-                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        if (((object)bff.opw != f.Visuelembase.Constants2.NullObject))
                         {
                             if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
                             {
@@ -2286,7 +2286,7 @@ namespace PELTELOR.ElreVia
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         bool __vo = false;
                         short j = (short)0;
-                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        if (((object)bff.opw != f.Visuelembase.Constants2.NullObject))
                         {
                             j = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetCountRows(GlobalContext);
                             if (j > 0)
@@ -2699,7 +2699,7 @@ namespace PELTELOR.ElreVia
                         {
                             azh = true;
                         }
-                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.E.yd))))
+                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             bn = pik(GlobalContext);
                             e = (long)((uint)(cs(GlobalContext)));
@@ -2812,7 +2812,7 @@ namespace PELTELOR.ElreVia
                         fzt.ktw.oty = fzt.oty;
                         fzt.ktw.otz = fzt.otz;
                         fzt.ktw.oud = fzt.oud;
-                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        if (((object)bff.opw != f.Visuelembase.Constants2.NullObject))
                         {
                             dbl = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext);
                         }
@@ -2904,7 +2904,7 @@ namespace PELTELOR.ElreVia
                         long __vo = (long)0;
                         long qk = (long)0;
                         long tk = (long)0;
-                        if (((object)opz) == f.Visuelembase.E.yd)
+                        if (((object)opz) == f.Visuelembase.Constants2.NullObject)
                         {
                             qk = (long)0;
                         }
@@ -3201,7 +3201,7 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         bool __vo = false;
-                        if ((0 != (nb & 4)) && (((object)bff.mem != f.Visuelembase.E.yd)))
+                        if ((0 != (nb & 4)) && (((object)bff.mem != f.Visuelembase.Constants2.NullObject)))
                         {
                             if (!((fzt.ncm | fzt.ncn)))
                             {
@@ -3406,7 +3406,7 @@ namespace PELTELOR.ElreVia
                                     v = df.value;
                                     if (pd)
                                     {
-                                        if ((((object)bff.mem != f.Visuelembase.E.yd)) & (fzt.ovm[(int)(v)] > 0) & (pli(GlobalContext)))
+                                        if ((((object)bff.mem != f.Visuelembase.Constants2.NullObject)) & (fzt.ovm[(int)(v)] > 0) & (pli(GlobalContext)))
                                         {
                                             ShortWrapper pe = new ShortWrapper((short)0);
                                             ShortWrapper ph = new ShortWrapper((short)0);
@@ -3453,7 +3453,7 @@ namespace PELTELOR.ElreVia
                         Oxy di = null;
                         visuelembase.Gt scrollbar = null;
                         int wvr = (int)0;
-                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.E.yd))))
+                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             bff.ioj = f.Visuelemsalarm.Ngq.ori;
                             pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
@@ -3513,7 +3513,7 @@ namespace PELTELOR.ElreVia
                             piv((short)0, GlobalContext);
                             fzt.ovj = (short)0;
                         }
-                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.E.yd))))
+                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             if (dc == 1)
                             {
@@ -3590,7 +3590,7 @@ namespace PELTELOR.ElreVia
                                 bff.ioj = f.Visuelemsalarm.Ngq.orm;
                                 pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
                             }
-                            if ((((object)bff.opw != f.Visuelembase.E.yd) && (!(pik(GlobalContext)))))
+                            if ((((object)bff.opw != f.Visuelembase.Constants2.NullObject) && (!(pik(GlobalContext)))))
                             {
                                 j = ((Alarmtable.IAlarmDataBlockBase2)bff.opw).GetCountRows(GlobalContext);
                                 if (j > 0)
@@ -3608,7 +3608,7 @@ namespace PELTELOR.ElreVia
                                     {
                                         di = oxn[(int)(fzt.oty)];
                                     }
-                                    if (!(((object)di) == f.Visuelembase.E.yd))
+                                    if (!(((object)di) == f.Visuelembase.Constants2.NullObject))
                                     {
                                         // Sorts all rows; j is reused as the row count and then
                                         // passed to pgy below.
@@ -3628,7 +3628,7 @@ namespace PELTELOR.ElreVia
                         // a placeholder.
                         iri = (((otd.oxb(GlobalContext)) | (otd.oxf(GlobalContext)))) & ((((2 * otu(GlobalContext)) > amg.ud) | ((2 * otu(GlobalContext)) > amg.uc)));
                         peh(GlobalContext);
-                        if ((((object)bff.opw != f.Visuelembase.E.yd) && (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))))
+                        if ((((object)bff.opw != f.Visuelembase.Constants2.NullObject) && (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))))
                         {
                             if ((gq = bff.opw as Peb) != null)
                             {
@@ -3671,7 +3671,7 @@ namespace PELTELOR.ElreVia
                                 {
                                     if ((jbo(l, GlobalContext) & (jds(l, jfj.X, GlobalContext))))
                                     {
-                                        if (!(((object)bff.opw == f.Visuelembase.E.yd)))
+                                        if (!(((object)bff.opw == f.Visuelembase.Constants2.NullObject)))
                                         {
                                             if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
                                             {
@@ -3712,11 +3712,11 @@ namespace PELTELOR.ElreVia
                         short r = (short)0;
                         short s = (short)0;
                         __vo = pid(GlobalContext);
-                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        if (((object)bff.opw != f.Visuelembase.Constants2.NullObject))
                         {
                             if ((j = (bff.opw as Peb)) != null)
                             {
-                                if ((!(bff.oqu == f.Visuelembase.E.yd)))
+                                if ((!(bff.oqu == f.Visuelembase.Constants2.NullObject)))
                                 {
                                     r = otd.__getFirstVisibleRow(GlobalContext);
                                     s = otd.oxi(GlobalContext);
@@ -3973,7 +3973,7 @@ namespace PELTELOR.ElreVia
                         cmpvisuhandler.VisuPoint j = new cmpvisuhandler.VisuPoint(GlobalContext);
                         cmpvisuhandler.VisuPoint k = new cmpvisuhandler.VisuPoint(GlobalContext);
                         visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
-                        if (((object)bff.mem != f.Visuelembase.E.yd))
+                        if (((object)bff.mem != f.Visuelembase.Constants2.NullObject))
                         {
                             if (!(pad))
                             {
@@ -4034,7 +4034,7 @@ namespace PELTELOR.ElreVia
                         short t = (short)0;
                         if (((pku(ixb, GlobalContext)) == 0))
                         {
-                            if (!(((object)bff.opz) == f.Visuelembase.E.yd))
+                            if (!(((object)bff.opz) == f.Visuelembase.Constants2.NullObject))
                             {
                                 if (!bff.opz.oqf.Equals(""))
                                 {
@@ -4134,7 +4134,7 @@ namespace PELTELOR.ElreVia
                         pdb = new visuelembase.Ea(GlobalContext);
                         pfj = new visuelembase.Ed(GlobalContext);
                         pca = (short)160;
-                        if (((object)bff.opw != f.Visuelembase.E.yd))
+                        if (((object)bff.opw != f.Visuelembase.Constants2.NullObject))
                         {
                             if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
                             {
@@ -4156,12 +4156,12 @@ namespace PELTELOR.ElreVia
                                         pgt = (visuelembase.Ds)gcj.owk(GlobalContext).__getDeepCopy(GlobalContext);
                                         if ((isr == 8))
                                         {
-                                            pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.E.yd)), GlobalContext);
+                                            pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.Constants2.NullObject)), GlobalContext);
                                             pgt.tw = (long)((uint)(pdb.agp));
                                         }
                                         if (((isr == 9) | (isr == 10)))
                                         {
-                                            pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.E.yd)), GlobalContext);
+                                            pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.Constants2.NullObject)), GlobalContext);
                                             ami.agg.ahg.rv(j, (short)0, pfj, pdb, ami, ami.cb, GlobalContext);
                                         }
                                         else

@@ -18,7 +18,7 @@ namespace __Generated.visuelemsalarm
     /// Keeps the row and column scroll bars of an alarm table in step with the table state: it
     /// decides when each bar is shown, places both bars, paints them with the corner box and the
     /// separator lines, and routes input to them. Most table state reads and writes go through
-    /// TableStateValue and are skipped when it equals __ctxt.Visuelembase.E.yd.
+    /// TableStateValue and are skipped when it equals __ctxt.Visuelembase.Constants2.NullObject.
     /// </summary>
     public class AlarmScrollBox : IAlarmScrollingHelper3, IVariableOwner {
         public ClientData2 Client;
@@ -278,7 +278,7 @@ namespace __Generated.visuelemsalarm
                 // zero. For example, columns 100 + 120 + 80 = 300 in a view of 250 give an offset
                 // of 50.
                 newoffset = System.Math.Max( 0, sumbefore - ixtotal );
-                if( !( this.TableStateValue == __ctxt.Visuelembase.E.yd ) ) {
+                if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                     this.TableStateValue.Layout.nln = newoffset;
                 } // if
             } else {
@@ -344,7 +344,7 @@ namespace __Generated.visuelemsalarm
         {
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             bool __RESULT = false;
-            if( !( this.TableStateValue == __ctxt.Visuelembase.E.yd ) ) {
+            if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 if( this.TableStateValue.ListControl.vfm ) {
                     this.TableStateValue.ListControl.vfr = offset;
                 } else {
@@ -362,7 +362,7 @@ namespace __Generated.visuelemsalarm
             short __RESULT = 0;
             short __temp_0 = 0;
             short return_0 = 0;
-            if( !( this.TableStateValue == __ctxt.Visuelembase.E.yd ) ) {
+            if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 if( this.TableStateValue.ListControl.vfm ) {
                     __temp_0 = this.TableStateValue.ListControl.nlu;
                 } else {
@@ -446,7 +446,7 @@ namespace __Generated.visuelemsalarm
         {
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             int ubound = 0;
-            if( !( this.TableStateValue == __ctxt.Visuelembase.E.yd ) ) {
+            if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 ubound = this.Rows.GetVisibleRows( GlobalContext );
                 this.TableStateValue.Layout.vds = System.Math.Max( 0, ubound - pageHeight );
                 if( this.TableStateValue.Layout.nlm > this.TableStateValue.Layout.vds ) {
@@ -523,7 +523,7 @@ namespace __Generated.visuelemsalarm
             int __RESULT = 0;
             int __temp_0 = 0;
             int return_0 = 0;
-            if( !( this.TableStateValue == __ctxt.Visuelembase.E.yd ) ) {
+            if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 if( this.TableStateValue.ListControl.vfm ) {
                     __temp_0 = this.TableStateValue.ListControl.vfr;
                 } else {
@@ -599,7 +599,7 @@ namespace __Generated.visuelemsalarm
             short widthsum = 0;
             bool colfound = false;
             short colwidth = 0;
-            if( !( this.TableStateValue == __ctxt.Visuelembase.E.yd ) ) {
+            if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 if( this.TableStateValue.Layout.vdr ) {
                     if( !( this.TableStateValue.Layout.nll == this.TableStateValue.RowState.nll ) ) {
                         ixsteps = this.Rows.GetSelectedRow( GlobalContext );
@@ -684,7 +684,7 @@ namespace __Generated.visuelemsalarm
         {
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             bool __RESULT = false;
-            if( !( this.TableStateValue == __ctxt.Visuelembase.E.yd ) ) {
+            if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 if( this.TableStateValue.ListControl.vfm ) {
                 } else {
                     this.TableStateValue.PageSize = offset;
@@ -699,7 +699,7 @@ namespace __Generated.visuelemsalarm
             int count = 0;
             almdb = this.Rows.GetTableData( GlobalContext );
             // Without table data, or with no alarms, the current range stays as it is.
-            if( almdb == __ctxt.Visuelembase.E.yd || !almdb.HasAlarms( GlobalContext ) ) {
+            if( almdb == __ctxt.Visuelembase.Constants2.NullObject || !almdb.HasAlarms( GlobalContext ) ) {
                 return;
             }
             count = almdb.GetDataCount( GlobalContext );
@@ -709,7 +709,7 @@ namespace __Generated.visuelemsalarm
         {
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             bool __RESULT = false;
-            if( !( this.TableStateValue == __ctxt.Visuelembase.E.yd ) ) {
+            if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 if( this.TableStateValue.ListControl.vfm ) {
                     this.TableStateValue.ListControl.nlu = row;
                 } else {
@@ -736,7 +736,7 @@ namespace __Generated.visuelemsalarm
             int __RESULT = 0;
             int __temp_0 = 0;
             int return_0 = 0;
-            if( !( this.TableStateValue == __ctxt.Visuelembase.E.yd ) ) {
+            if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 if( this.TableStateValue.ListControl.vfm ) {
                     __temp_0 = this.Rows.GetAlarmState( GlobalContext );
                 } else {
@@ -798,7 +798,7 @@ namespace __Generated.visuelemsalarm
             int __RESULT = 0;
             int __temp_0 = 0;
             int return_0 = 0;
-            if( !( this.TableStateValue == __ctxt.Visuelembase.E.yd ) ) {
+            if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 if( this.TableStateValue.ListControl.vfm ) {
                     __temp_0 = this.TableStateValue.ListControl.vfo;
                 } else {
@@ -821,7 +821,7 @@ namespace __Generated.visuelemsalarm
             if( __ctxt.Visuelembase.Daq( GlobalContext ) ) {
                 return_0 = true;
             } else {
-                return_0 = !( this.Client != __ctxt.Visuelembase.E.yd && this.Client.GlobalData.eym ) || !__ctxt.Visuelembase.Cdz( GlobalContext );
+                return_0 = !( this.Client != __ctxt.Visuelembase.Constants2.NullObject && this.Client.GlobalData.eym ) || !__ctxt.Visuelembase.Cdz( GlobalContext );
             }
             __RESULT = return_0; //RET_VAL//
             return __RESULT;
@@ -888,7 +888,7 @@ namespace __Generated.visuelemsalarm
             int ncount = 0;
             int ubound = 0;
             almdb = this.Rows.GetTableData( GlobalContext );
-            if( almdb == __ctxt.Visuelembase.E.yd || !almdb.HasAlarms( GlobalContext ) ) {
+            if( almdb == __ctxt.Visuelembase.Constants2.NullObject || !almdb.HasAlarms( GlobalContext ) ) {
                 return;
             } // if
             ncount = almdb.GetDataCount( GlobalContext );
@@ -1018,7 +1018,7 @@ namespace __Generated.visuelemsalarm
         {
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             bool __RESULT = false;
-            if( !( this.TableStateValue == __ctxt.Visuelembase.E.yd ) ) {
+            if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 if( this.TableStateValue.ListControl.vfm ) {
                     this.TableStateValue.ListControl.vfo = row;
                 } else {

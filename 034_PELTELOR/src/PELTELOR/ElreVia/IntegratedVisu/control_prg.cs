@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu
                 __GlobalContext __gc__ = (__GlobalContext)GlobalContext;
                 // ogf takes the array held by the global context rather than a new one, so every
                 // Prp reset here refers to that same array.
-                ogf = (__Generated.visuelemswincontrols.Prq[])__gc__.Visuelembase.E.yd;
+                ogf = (__Generated.visuelemswincontrols.Prq[])__gc__.Visuelembase.Constants2.NullObject;
                 lgi = 0;
             }
 

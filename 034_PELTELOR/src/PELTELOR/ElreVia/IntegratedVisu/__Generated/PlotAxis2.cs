@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 // Nothing is drawn for a zero-length axis, an empty range, a non-positive spacing
                 // or limits equal to E.yd. The zero-spacing check also keeps ComputeTickStep from
                 // dividing by zero.
-                if ((provider.GetLength(GlobalContext) == 0f || range == 0 || config.Spacing <= 0f) || ((object)limits == context.Visuelembase.E.yd))
+                if ((provider.GetLength(GlobalContext) == 0f || range == 0 || config.Spacing <= 0f) || ((object)limits == context.Visuelembase.Constants2.NullObject))
                 {
                     return ;
                 }
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 scale.Initialize(provider.GetMinVal2(GlobalContext), provider.GetMaxVal2(GlobalContext), tickStep, tickCount, GlobalContext) /* FUNCTION CALL */;
                 // Tick distance classes reach the formatter only when one is set and the scale
                 // supports the extended interface. Otherwise maximumClass stays 0 for DrawMarker.
-                if (((object)formatter != context.Visuelembase.E.yd) && ((extendedScale = scale as IPlotAxisScaleExtended) != null))
+                if (((object)formatter != context.Visuelembase.Constants2.NullObject) && ((extendedScale = scale as IPlotAxisScaleExtended) != null))
                 {
                     maximumClass = extendedScale.GetMaximum(GlobalContext) /* FUNCTION CALL */;
                     formatter.SetTickMarkDistances(extendedScale.GetMinimum(GlobalContext) /* FUNCTION CALL */, maximumClass, GlobalContext);
@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     direction.Y = (float)(0f);
                 }
                 graphics.DrawMarker(maximumClass, tickStep, range, UseMilliseconds, GlobalContext) /* FUNCTION CALL */;
-                if ((object)defaultLimits != context.Visuelembase.E.yd)
+                if ((object)defaultLimits != context.Visuelembase.Constants2.NullObject)
                 {
                     graphics.DrawAxisLine(scale, delta, direction, GlobalContext) /* FUNCTION CALL */;
                 }
@@ -252,7 +252,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     graphics.FillRectangle(labelPosition, context.Visufplot.rjs(labelPosition, context.Visufplot.skw((float)limits.Padding, direction, GlobalContext), GlobalContext), GlobalContext) /* FUNCTION CALL */;
                     // The final index gets no tick label, so stepCount values yield stepCount-1
                     // labels.
-                    if (((object)defaultLimits != context.Visuelembase.E.yd) && (index + 1 != stepCount))
+                    if (((object)defaultLimits != context.Visuelembase.Constants2.NullObject) && (index + 1 != stepCount))
                     {
                         graphics.DrawTickLabel(index, scale, delta, direction, GlobalContext) /* FUNCTION CALL */;
                     }
@@ -298,7 +298,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     }
                 }
                 // The grid is drawn after all ticks and labels, so it appears over them.
-                if ((object)defaultLimits != context.Visuelembase.E.yd)
+                if ((object)defaultLimits != context.Visuelembase.Constants2.NullObject)
                 {
                     graphics.DrawGridLine(scale, delta, direction, GlobalContext) /* FUNCTION CALL */;
                 }

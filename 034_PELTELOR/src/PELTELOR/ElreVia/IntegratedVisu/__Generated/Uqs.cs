@@ -74,7 +74,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
         date = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Gth)date.__getDeepCopy(GlobalContext);
         // The non-short-circuit & evaluates both operands; the provider is contacted only when the
         // connection is set and the element is initialized.
-        if (!object.ReferenceEquals(jag  /* Connection to DiagramProvider */, globals.Visuelembase.E.yd  /* Constant for a parameter reference */) & usw  /* bIsInitialized */)
+        if (!object.ReferenceEquals(jag  /* Connection to DiagramProvider */, globals.Visuelembase.Constants2.NullObject  /* Constant for a parameter reference */) & usw  /* bIsInitialized */)
         {
             // Masking with 4294967295 keeps only the low 32 bits of the provider value before it
             // is stored.
@@ -90,7 +90,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
         // With no visualisation reference nothing changes; with one, setting always claims the
         // active slot, while clearing only takes effect if this instance is the active one, so one
         // picker cannot clear another's registration.
-        if (object.ReferenceEquals(ami, globals.Visuelembase.E.yd  /* Constant for a parameter reference */))
+        if (object.ReferenceEquals(ami, globals.Visuelembase.Constants2.NullObject  /* Constant for a parameter reference */))
         {
         }
         else if (isSet)

@@ -702,7 +702,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				short mode = 0;
 				
 				Value = __ConversionFunctions.DWORD_TO_DINT(info.Flags);
-				if(!(info.Data == __globctx.Visuelembase.E.yd))
+				if(!(info.Data == __globctx.Visuelembase.Constants2.NullObject))
 				{
 					if(index == 4)
 					{

@@ -13,8 +13,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess.__VisualizationInstanceClass __theglobalvisualizationinstance__;
         
-        public __Visuelembase Visuelembase;
-        
         public __Cmplog Cmplog;
         
         public __Visuinterfaces Visuinterfaces;

@@ -838,26 +838,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(this.bwc) & 4294967295), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(this.bwf), GlobalContext) & 4294967295);
             // Each optional animation instance adds to the checksum only when it was created; a
             // null instance contributes nothing.
-            if ((this.bws != __Cntxt0_1.Visuelembase.E.yd)) {
+            if ((this.bws != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                 result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bws.cs(GlobalContext), GlobalContext) & 4294967295);
             }
-            if ((this.bwt != __Cntxt0_1.Visuelembase.E.yd)) {
+            if ((this.bwt != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                 result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bwt.cs(GlobalContext), GlobalContext) & 4294967295);
             }
-            if ((this.bxl != __Cntxt0_1.Visuelembase.E.yd)) {
+            if ((this.bxl != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                 result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxl.cs(GlobalContext), GlobalContext) & 4294967295);
             }
-            if ((this.bxi != __Cntxt0_1.Visuelembase.E.yd)) {
+            if ((this.bxi != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                 result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxi.cs(GlobalContext), GlobalContext) & 4294967295);
             }
-            if ((this.bxg != __Cntxt0_1.Visuelembase.E.yd)) {
+            if ((this.bxg != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                 result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)).cs(GlobalContext), GlobalContext) & 4294967295);
             }
             // The text property group and its formatting are reduced to one value before being
             // folded in, so a changed text or language causes a redraw.
             Checksum1 = (__Cntxt0_1.Visuelembase.Bn(this.bxh, this.bwj, GlobalContext) & 4294967295);
             result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, Checksum1, GlobalContext) & 4294967295);
-            if ((this.bxa != __Cntxt0_1.Visuelembase.E.yd)) {
+            if ((this.bxa != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                 result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxa.cs(GlobalContext), GlobalContext) & 4294967295);
             }
             // The error state is folded in last and without the 32-bit mask that every other step
@@ -892,7 +892,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // non-empty.
                     if ((ade.agw != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))) {
                         if ((__Cntxt0_1.Visuelembase.Bs(this.bwj.np, GlobalContext) > 0)) {
-                            if ((this.bxg != __Cntxt0_1.Visuelembase.E.yd)) {
+                            if ((this.bxg != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak AnPropertyGroup = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg));
                                 AnPropertyGroup.ev = this.bwj;
                                 AnPropertyGroup.ew = __Cntxt0_1.Visuelembase.Ct.zt;
@@ -922,7 +922,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // Check, if implicit inputs available 
             if (((this.bxm.ue == false) 
                         || (this.bxm.agy == false))) {
-                if ((this.bxk != __Cntxt0_1.Visuelembase.E.yd)) {
+                if ((this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                     if ((this.amn >= 0)) {
                         result = handlerInstance.alg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), this.ami, this, this.amn, GlobalContext);
                     }
@@ -977,8 +977,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if ((__Cntxt0_1.Visuelembase.ald(((int)(acb)), __Cntxt0_1.Visuelembase.Ct.bw, GlobalContext) == false)) {
                     return result;
                 }
-                if ((((this.bws != __Cntxt0_1.Visuelembase.E.yd) 
-                            && (this.bwt != __Cntxt0_1.Visuelembase.E.yd)) 
+                if ((((this.bws != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
+                            && (this.bwt != __Cntxt0_1.Visuelembase.Constants2.NullObject)) 
                             == true)) {
                     // check, if changing of display is necessary 
                     msElapsedTime = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TIME_TO_INT(((long)(global::System.Environment.TickCount)));
@@ -1037,7 +1037,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     }
                     this.ami.agg.bx.tf(MoveRect, GlobalContext);
                     Offscreen.agu = (wStaticState & 4294967295);
-                    if ((Offscreen.ce != __Cntxt0_1.Visuelembase.E.yd)) {
+                    if ((Offscreen.ce != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                         // Area of element, which was visible at last call 
                         rectTemp = Offscreen.ce;
                         // If the old visible area is not covered by the new one, it is invalidated
@@ -1060,14 +1060,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short result = ((short)(0));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff handlerInstance = this.bxk;
             bool visibleToChild = false;
-            if (((handlerInstance != __Cntxt0_1.Visuelembase.E.yd) 
+            if (((handlerInstance != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
                         && (this.amn >= 0))) {
                 visibleToChild = (handlerInstance.GetElementInfo(this.ami, this, this.amn, GlobalContext) == __Cntxt0_1.Visuinputs.Fg.ali);
             }
             // The wrapper lets Bl update amn, which is written back after the call.
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper currentInstance = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo Hull1 = this.amg;
-            result = __Cntxt0_1.Visuelembase.Bl(nd, this.bxm.ue, this.bxm.agy, (((this.bxk != __Cntxt0_1.Visuelembase.E.yd) 
+            result = __Cntxt0_1.Visuelembase.Bl(nd, this.bxm.ue, this.bxm.agy, (((this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
                             && (visibleToChild == false)) == true), currentInstance, Hull1, GlobalContext);
             this.amn = currentInstance.value;
             return result;
@@ -1085,7 +1085,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bwj.np = this.bxd.np;
             this.bwj.agz = this.bxd.agz;
             if ((this.amj == false)) {
-                if ((this.bxl != __Cntxt0_1.Visuelembase.E.yd)) {
+                if ((this.bxl != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                     this.bxl.ek = this.bxm;
                     this.bxl.alb(GlobalContext);
                     // The state group result replaces bxm, which drives visibility and input for
@@ -1097,7 +1097,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     _MnElement = this.amm.GetTranslator(GlobalContext);
                     // Language texts are fetched only while bxm.ue is false.
                     _MnElement.GetLanguageText(this.bwj, this.bxh, this.amm.GetNamespace(GlobalContext), this.bxb, this.bxc, GlobalContext);
-                    if ((this.bxi != __Cntxt0_1.Visuelembase.E.yd)) {
+                    if ((this.bxi != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                         this.bxi.en = this.bwk;
                         this.bxi.alb(GlobalContext);
                         this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(this.bxi.en.__getDeepCopy(GlobalContext)));
@@ -1121,8 +1121,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // exists; with no valid index, result is true.
             if (((this.bxm.ue == false)
                         && ((this.bxm.agy == false)
-                        && (this.bxk != __Cntxt0_1.Visuelembase.E.yd)))) {
-                if (((handlerInstance != __Cntxt0_1.Visuelembase.E.yd) 
+                        && (this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject)))) {
+                if (((handlerInstance != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
                             && (this.amn >= 0))) {
                     result = (handlerInstance.GetElementInfo(this.ami, this, this.amn, GlobalContext) 
                                 != __Cntxt0_1.Visuinputs.Fg.ali);
@@ -1220,7 +1220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         }
                         // When bxa exists it overrides all of the above, choosing bwq when cz is
                         // set.
-                        if ((this.bxa != __Cntxt0_1.Visuelembase.E.yd)) {
+                        if ((this.bxa != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                             if ((this.bxa.cz == true)) {
                                 ShowText.__MOVE(this.bwq);
                             }
@@ -1238,7 +1238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     && (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwu.bwq) > 0))) {
                             ShowText.__MOVE(this.bwu.bwq);
                         }
-                        if ((this.bxa != __Cntxt0_1.Visuelembase.E.yd)) {
+                        if ((this.bxa != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                             if (((this.bxa.cz == true) 
                                         && (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwu.bwq) > 0))) {
                                 ShowText.__MOVE(this.bwu.bwq);
@@ -1311,10 +1311,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             bool result = false;
             // Any of the text, tooltip, state or multiple-use instances makes the element dynamic;
             // amj is true only when none of them exists.
-            if ((((((this.bxg != __Cntxt0_1.Visuelembase.E.yd) 
-                            || (this.bxi != __Cntxt0_1.Visuelembase.E.yd)) 
-                            || (this.bxl != __Cntxt0_1.Visuelembase.E.yd)) 
-                            || (this.bxh != __Cntxt0_1.Visuelembase.E.yd)) 
+            if ((((((this.bxg != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
+                            || (this.bxi != __Cntxt0_1.Visuelembase.Constants2.NullObject)) 
+                            || (this.bxl != __Cntxt0_1.Visuelembase.Constants2.NullObject)) 
+                            || (this.bxh != __Cntxt0_1.Visuelembase.Constants2.NullObject)) 
                             == true)) {
                 this.amj = false;
             }

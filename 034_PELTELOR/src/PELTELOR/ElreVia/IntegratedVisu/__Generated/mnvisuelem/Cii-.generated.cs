@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 VisuElem.agu = ((ChecksumOld) & (4294967295L));
                 
                 // IF VisuElem.OldBounds <> NULL THEN
-                if(((object)VisuElem.ce != (object)__global.Visuelembase.E.yd)) {
+                if(((object)VisuElem.ce != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // Redraw marking only happens when the style checksum differs from the one
                     // stored at the last pass, so a change that does not alter the checksum never
@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             _cs = (0L);
             
             // IF cii.StyleBackColor <> NULL THEN
-            if(((object)ckb.ckd != (object)__global.Visuelembase.E.yd)) {
+            if(((object)ckb.ckd != (object)__global.Visuelembase.Constants2.NullObject)) {
                 
                 // _cs := VisuFctAddChecksum( _cs, cii.StyleBackColor.CheckSumEx());
                 _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ckb.ckd.cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             
             // IF cii.StyleBorderColor <> NULL	THEN
-            if(((object)ckb.cke != (object)__global.Visuelembase.E.yd)) {
+            if(((object)ckb.cke != (object)__global.Visuelembase.Constants2.NullObject)) {
                 
                 // _cs := VisuFctAddChecksum( _cs, cii.StyleBorderColor.CheckSumEx());
                 _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ckb.cke.cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             
             // IF cii.StyleGradient <> NULL THEN
-            if(((object)cjn.cjp != (object)__global.Visuelembase.E.yd)) {
+            if(((object)cjn.cjp != (object)__global.Visuelembase.Constants2.NullObject)) {
                 
                 // _cs := VisuFctAddChecksum( _cs, cii.StyleGradient.CheckSumEx());
                 _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, cjn.cjp.cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             
             // IF cii.StyleIndicator <> NULL THEN
-            if(((object)cjn.cjq != (object)__global.Visuelembase.E.yd)) {
+            if(((object)cjn.cjq != (object)__global.Visuelembase.Constants2.NullObject)) {
                 
                 // _cs := VisuFctAddChecksum( _cs, cii.StyleIndicator.CheckSumEx) ;
                 _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, cjn.cjq.cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             
             // IF cii.TextConfig <> NULL THEN
-            if(((object)bxl != (object)__global.Visuelembase.E.yd)) {
+            if(((object)bxl != (object)__global.Visuelembase.Constants2.NullObject)) {
                 
                 // _cs := VisuFctAddChecksum( _cs, cii.TextConfig.CheckSumEx );
                 _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, bxl.cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if((cki)) {
                 
                 // IF cii.PointerStyle.BackColor <> NULL THEN
-                if(((object)cda != (object)__global.Visuelembase.E.yd)) {
+                if(((object)cda != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.PointerStyle.BackColor.CheckSumEx());
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(cda)).cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             {
                 
                 // IF cii.RangeRenderData.StyleGradient <> NULL THEN
-                if(((object)ckj.ckl != (object)__global.Visuelembase.E.yd)) {
+                if(((object)ckj.ckl != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.StyleGradient.CheckSumEx());
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckl)).cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 
                 // IF cii.RangeRenderData.StyleIndicator <> NULL THEN
-                if(((object)ckj.ckm != (object)__global.Visuelembase.E.yd)) {
+                if(((object)ckj.ckm != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.StyleIndicator.CheckSumEx());
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckm)).cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 
                 // IF cii.RangeRenderData.ArcStyleFill <> NULL THEN
-                if(((object)ckj.ckn != (object)__global.Visuelembase.E.yd)) {
+                if(((object)ckj.ckn != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.ArcStyleFill.CheckSumEx() );
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckn)).cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -191,7 +191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 
                 // IF cii.RangeRenderData.ArcStyleIndicator <> NULL THEN
-                if(((object)ckj.cko != (object)__global.Visuelembase.E.yd)) {
+                if(((object)ckj.cko != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.ArcStyleIndicator.CheckSumEx() );
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.cko)).cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -199,7 +199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 
                 // IF cii.RangeRenderData.ArcStyleTick <> NULL THEN
-                if(((object)ckj.ckp != (object)__global.Visuelembase.E.yd)) {
+                if(((object)ckj.ckp != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.ArcStyleTick.CheckSumEx() );
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckp)).cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 
                 // IF cii.RangeRenderData.AlarmStyleFill <> NULL THEN
-                if(((object)ckj.ckq != (object)__global.Visuelembase.E.yd)) {
+                if(((object)ckj.ckq != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.AlarmStyleFill.CheckSumEx() );
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckq)).cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 
                 // IF cii.RangeRenderData.AlarmStyleIndicator <> NULL THEN
-                if(((object)ckj.ckr != (object)__global.Visuelembase.E.yd)) {
+                if(((object)ckj.ckr != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.AlarmStyleIndicator.CheckSumEx() );
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckr)).cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 
                 // IF cii.RangeRenderData.WarningStyleFill <> NULL THEN
-                if(((object)ckj.cks != (object)__global.Visuelembase.E.yd)) {
+                if(((object)ckj.cks != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.WarningStyleFill.CheckSumEx() );
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.cks)).cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -231,7 +231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 
                 // IF cii.RangeRenderData.WarningStyleIndicator <> NULL THEN
-                if(((object)ckj.ckt != (object)__global.Visuelembase.E.yd)) {
+                if(((object)ckj.ckt != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.WarningStyleIndicator.CheckSumEx() );
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckt)).cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -239,7 +239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 
                 // IF cii.RangeRenderData.InUseStyleFill <> NULL THEN
-                if(((object)ckj.cku != (object)__global.Visuelembase.E.yd)) {
+                if(((object)ckj.cku != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.InUseStyleFill.CheckSumEx() );
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.cku)).cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 
                 // IF cii.RangeRenderData.InUseStyleIndicator <> NULL THEN
-                if(((object)ckj.ckv != (object)__global.Visuelembase.E.yd)) {
+                if(((object)ckj.ckv != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.InUseStyleIndicator.CheckSumEx() );
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckv)).cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -260,7 +260,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             for(i = ((short)(0)); i <= (ckw.cky.cem - 1); i++) {
                 
                 // IF cii.RangeRenderData.RangeArc[ i ].TextConfig <> NULL THEN
-                if(((object)ckw.cky.cel[i].bxl != (object)__global.Visuelembase.E.yd)) {
+                if(((object)ckw.cky.cel[i].bxl != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.RangeArc[ i ].TextConfig.CheckSumEx() );
                     _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ckw.cky.cel[i].bxl.cs(GlobalContext), GlobalContext)) & (4294967295L));
@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             System.Int16 iSwap = default(System.Int16);
             
             // IF cii.RangeRenderData.RangeArc[byRangeIndex].TextConfig <> NULL AND cii.RangeRenderData.RangeArc[byRangeIndex].TextConfig.GetHideTextState() THEN
-            if(((object)ckw.cky.cel[byr].bxl != (object)__global.Visuelembase.E.yd) && (ckw.cky.cel[byr].bxl.ei.ue)) {
+            if(((object)ckw.cky.cel[byr].bxl != (object)__global.Visuelembase.Constants2.NullObject) && (ckw.cky.cel[byr].bxl.ei.ue)) {
                 
                 // RETURN;
                 return Res;
@@ -897,7 +897,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if((!amj)) {
                 
                 // IF cii.TextConfig <> NULL THEN
-                if(((object)bxl != (object)__global.Visuelembase.E.yd)) {
+                if(((object)bxl != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // cii.TextConfig.TextProperties := typTextPropsOld;
                     bxl.ek = bxm;

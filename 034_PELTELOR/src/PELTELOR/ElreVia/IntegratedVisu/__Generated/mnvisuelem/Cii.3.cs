@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             lineStyle.agw = 1;
             // Returns early when the element has a bound reference that is not the shared default
             // instance and that reference's ue flag is set.
-            if ((object)ckw.cky.cel[((int)(byr))].bxl != (object)__GlobalContext.Visuelembase.E.yd && ckw.cky.cel[((int)(byr))].bxl.ei.ue) return result;
+            if ((object)ckw.cky.cel[((int)(byr))].bxl != (object)__GlobalContext.Visuelembase.Constants2.NullObject && ckw.cky.cel[((int)(byr))].bxl.ei.ue) return result;
             // Nothing is drawn when either count is zero or negative; this also keeps the slot
             // division below away from zero.
             if (cnt(byr, GlobalContext) <= 0 | cnv(byr, GlobalContext) <= 0) return result;
@@ -201,8 +201,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             bool result = default(bool);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint upperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            if ((object)ckb.ckd != (object)__GlobalContext.Visuelembase.E.yd) ciu = ckb.ckd.de;
-            if ((object)ckb.cke != (object)__GlobalContext.Visuelembase.E.yd) civ = ckb.cke.de;
+            if ((object)ckb.ckd != (object)__GlobalContext.Visuelembase.Constants2.NullObject) ciu = ckb.ckd.de;
+            if ((object)ckb.cke != (object)__GlobalContext.Visuelembase.Constants2.NullObject) civ = ckb.cke.de;
             upperLeft.X = amg.vf;
             upperLeft.Y = amg.vg;
             lowerRight.X = (short)(amg.vf + amg.uc);
@@ -312,8 +312,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // bound. Otherwise it runs from 0 to the value count of series 0.
             if (__GlobalContext.Visuelembase.Ct.zl)
             {
-                if ((object)cjn.cjp != (object)__GlobalContext.Visuelembase.E.yd) ciw = cjn.cjp.de;
-                if ((object)cjn.cjq != (object)__GlobalContext.Visuelembase.E.yd) cix = cjn.cjq.de;
+                if ((object)cjn.cjp != (object)__GlobalContext.Visuelembase.Constants2.NullObject) ciw = cjn.cjp.de;
+                if ((object)cjn.cjq != (object)__GlobalContext.Visuelembase.Constants2.NullObject) cix = cjn.cjq.de;
             }
             else
             {

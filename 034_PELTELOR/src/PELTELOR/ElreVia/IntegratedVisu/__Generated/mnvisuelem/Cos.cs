@@ -468,7 +468,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// Refreshes the state record through the attached state object: it is handed the
 			// current copy, updated by alb, and a deep copy is kept, so the element never shares
 			// the record with that object.
-			if (!((object) this.bxl == (object) __globalcontext.Visuelembase.E.yd))
+			if (!((object) this.bxl == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 			{
 				this.bxl.ek = this.bxm;
 				this.bxl.alb(GlobalContext);
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			if ((((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.EventKind.akh))
 			{
 				bwc = (bool)false;
-				if (!((object) this.cqz == (object) __globalcontext.Visuelembase.E.yd))
+				if (!((object) this.cqz == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 				{
 					((__Generated.visuelembase.Ae)this.cqz).SetValue(((float)0), GlobalContext);
 				}
@@ -500,7 +500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// operators evaluate every operand, which here only costs extra comparisons.
 			if (((eventPoint.X >= 0) & eventPoint.X <= amg.uc) & ((int)eventPoint.Y >= 0) & eventPoint.Y <= amg.ud)
 			{
-				if (!((object) this.bxk == (object) __globalcontext.Visuelembase.E.yd))
+				if (!((object) this.bxk == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 				{
 					// Input is only forwarded when the element has a non-negative id; a negative
 					// value skips the handler but still lets the pressed and position logic run.
@@ -514,7 +514,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				if ((((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.EventKind.akg))
 				{
 					bwc = (bool)true;
-					if (!((object) this.cqz == (object) __globalcontext.Visuelembase.E.yd))
+					if (!((object) this.cqz == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 					{
 						((__Generated.visuelembase.Ae)this.cqz).SetValue(((float)1), GlobalContext);
 					}
@@ -524,11 +524,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				// visible.
 				if (!(((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.EventKind.akh) & bwc)
 				{
-					if (!((object) this.cra[0].cro == (object) __globalcontext.Visuelembase.E.yd))
+					if (!((object) this.cra[0].cro == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 					{
 						((__Generated.visuelembase.Ae)this.cra[0].cro).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.X / (float)this.amg.uc * 100.0f)), GlobalContext);
 					}
-					if (!((object) this.cra[0].crp == (object) __globalcontext.Visuelembase.E.yd))
+					if (!((object) this.cra[0].crp == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 					{
 						((__Generated.visuelembase.Ae)this.cra[0].crp).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.Y / (float)this.amg.ud * 100.0f)), GlobalContext);
 					}

@@ -535,7 +535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             cs = ((__dummyGlobalContext.Visuelembase.VisuFctAddChecksum(cs, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(this.crv), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))
                         & 4294967295));
             // Without a linked value object, crv keeps whatever the last drag or amv set.
-            if ((this.csc != __dummyGlobalContext.Visuelembase.E.yd)) {
+            if ((this.csc != __dummyGlobalContext.Visuelembase.Constants2.NullObject)) {
                 cs = ((__dummyGlobalContext.Visuelembase.VisuFctAddChecksum(cs, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).cs(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))
                             , ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))
                             & 4294967295));
@@ -948,7 +948,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // The checksum is stored only after the area is queued, so a changed state is
                 // reported once per change.
                 tmpCache.agu = ((long)(newChecksum));
-                if ((tmpCache.ce != __dummyGlobalContext.Visuelembase.E.yd)) {
+                if ((tmpCache.ce != __dummyGlobalContext.Visuelembase.Constants2.NullObject)) {
                     tR = tmpCache.ce;
                     tempCacheRect = uRect;
                     // The old area is queued as well unless Ca reports a relation between the old
@@ -1020,7 +1020,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             }
                         }
                         if ((this.bwc == true)) {
-                            if ((this.csc != __dummyGlobalContext.Visuelembase.E.yd)) {
+                            if ((this.csc != __dummyGlobalContext.Visuelembase.Constants2.NullObject)) {
                                 // Converts the offset into a percentage of the element height.
                                 // Example: ud = 200 and vg = 50 gives 25. Offsets beyond either
                                 // end are written as 0 or 100.
@@ -1075,7 +1075,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             }
                         }
                         if ((this.bwc == true)) {
-                            if ((this.csc != __dummyGlobalContext.Visuelembase.E.yd)) {
+                            if ((this.csc != __dummyGlobalContext.Visuelembase.Constants2.NullObject)) {
                                 if ((tPoint.X >= 0) 
                                             && (tPoint.X <= this.amg.uc)) {
                                     ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.X) / (float)(this.amg.uc)) 

@@ -457,13 +457,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // long.
             ReturnValue = __Predefined.__ConversionFunctions.INT_TO_UDINT(cuc)&4294967295L;
             ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,__Predefined.__ConversionFunctions.BOOL_TO_UDINT(bwc),GlobalContext)&4294967295L;
-            if (cjq != __GlobalContext.Visuelembase.E.yd) {
+            if (cjq != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,cjq.cs(GlobalContext),GlobalContext)&4294967295L;
             }
-            if (cda != __GlobalContext.Visuelembase.E.yd) {
+            if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).cs(GlobalContext),GlobalContext)&4294967295L;
             }
-            if (cdz != __GlobalContext.Visuelembase.E.yd) {
+            if (cdz != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)cdz).cs(GlobalContext),GlobalContext)&4294967295L;
             }
             
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // cub remembers the bound value last applied. The scroll position is recomputed only
             // when the variable was changed from outside. Example: with 20-pixel rows, a value of
             // 3 sets cuc to -60.
-            if (cdz != __GlobalContext.Visuelembase.E.yd) {
+            if (cdz != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 if (cub != __Predefined.__ConversionFunctions.REAL_TO_INT((float)((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)cdz).GetValue(GlobalContext))) {
                     cty = __Predefined.__ConversionFunctions.REAL_TO_INT((float)((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)cdz).GetValue(GlobalContext));
                     cuc = (short)(rowHeight*cty*-1);
@@ -576,7 +576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             colorInfo.agp = __GlobalContext.Visuelembase.E.apw&4294967295L;
             colorInfo.qv = __GlobalContext.Visuelembase.E.apv&4294967295L;
             
-            if (cda != __GlobalContext.Visuelembase.E.yd) {
+            if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 // Without a list object there are no values to count, so the count is zero.
                 valueCount =  __Predefined.__ConversionFunctions.DINT_TO_INT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).bfw(GlobalContext));
             } else {
@@ -586,7 +586,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // total scroll height in pixels. Example: 7 values with 20-pixel rows give cud 8 and
             // cue 160.
             if (__GlobalContext.Visuelembase.Ct.zl == true) {
-                if (cjq != __GlobalContext.Visuelembase.E.yd) {
+                if (cjq != __GlobalContext.Visuelembase.Constants2.NullObject) {
                     valueCount = (short)(cjq.de);
                 }
                 cud = (short)(valueCount+1);
@@ -625,7 +625,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 
                 // The snapped index is written back to the bound variable on every draw in list
                 // mode. This write is how a release selects a value.
-                if (cdz != __GlobalContext.Visuelembase.E.yd) {
+                if (cdz != __GlobalContext.Visuelembase.Constants2.NullObject) {
                     ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)cdz).SetValue((float)cty, GlobalContext);
                 }
             } else {
@@ -655,7 +655,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     } else if (__GlobalContext.Visuelembase.Ct.zl == false) {
                         text.__MOVE(defaultTexts[0]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[0]));
-                    } else if (cda != __GlobalContext.Visuelembase.E.yd) {
+                    } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper errorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                         PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
                         __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValueAsString(0, 0, errorWrapper, flagWrapper, GlobalContext);
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     } else if (__GlobalContext.Visuelembase.Ct.zl == false) {
                         text.__MOVE(defaultTexts[rowIndex-3]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[rowIndex-3]));
-                    } else if (cda != __GlobalContext.Visuelembase.E.yd) {
+                    } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper errorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                         PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
                         __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValueAsString(0, rowIndex-3, errorWrapper, flagWrapper, GlobalContext);
@@ -720,7 +720,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     } else if (__GlobalContext.Visuelembase.Ct.zl == false) {
                         text.__MOVE(defaultTexts[rowIndex-2]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[rowIndex-2]));
-                    } else if (cda != __GlobalContext.Visuelembase.E.yd) {
+                    } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper errorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                         PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
                         __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValueAsString(0, rowIndex-2, errorWrapper, flagWrapper, GlobalContext);
@@ -750,7 +750,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     } else if (__GlobalContext.Visuelembase.Ct.zl == false) {
                         text.__MOVE(defaultTexts[rowIndex-1]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[rowIndex-1]));
-                    } else if (cda != __GlobalContext.Visuelembase.E.yd) {
+                    } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper errorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                         PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
                         __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValueAsString(0, rowIndex-1, errorWrapper, flagWrapper, GlobalContext);
@@ -778,7 +778,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     if (__GlobalContext.Visuelembase.Ct.zl == false) {
                         text.__MOVE(defaultTexts[rowIndex+rowOffset-2]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[rowIndex+rowOffset-2]));
-                    } else if (cda != __GlobalContext.Visuelembase.E.yd) {
+                    } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper errorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                         PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
                         __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValueAsString(0, rowIndex+rowOffset-2, errorWrapper, flagWrapper, GlobalContext);
@@ -818,7 +818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 } else {
                     byk(rowRect, drawRect, GlobalContext);
                     useWideText = false;
-                    if (cda != __GlobalContext.Visuelembase.E.yd) {
+                    if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                         // This uses the error code left by the current row's lookup. Code 17 means
                         // the value is drawn from the wide text.
                         useWideText = errorCode == 17;
@@ -878,7 +878,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 updateRect = ami.agg.ahg.sw(updateRect,GlobalContext);
                 ami.agg.bx.tf(updateRect,GlobalContext);
                 updateEntry.agu = checksum&4294967295L;
-                if (updateEntry.ce != __GlobalContext.Visuelembase.E.yd) {
+                if (updateEntry.ce != __GlobalContext.Visuelembase.Constants2.NullObject) {
                     previousRect = updateEntry.ce;
                     newRect = updateRect;
                     isCovered = __GlobalContext.Visuelembase.Ca(previousRect, newRect, GlobalContext);
@@ -961,7 +961,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             
             bool ReturnValue = false;
             
-            if (cda != __GlobalContext.Visuelembase.E.yd) {
+            if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).Initialize((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, (PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)adv, GlobalContext);
             }
             return ReturnValue;

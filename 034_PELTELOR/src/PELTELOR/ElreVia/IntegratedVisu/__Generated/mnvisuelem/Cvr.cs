@@ -528,19 +528,19 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         ret = 0;
         // Each animation source is included only when it differs from E.yd. In this class those
         // members start null and are created on demand.
-        if (this.cvs!=____global__context.Visuelembase.E.yd)
+        if (this.cvs!=____global__context.Visuelembase.Constants2.NullObject)
         {
              ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, cvs.cs(GlobalContext), GlobalContext) & (4294967295);
         }
-        if (this.cvt!=____global__context.Visuelembase.E.yd)
+        if (this.cvt!=____global__context.Visuelembase.Constants2.NullObject)
         {
              ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, cvt.cs(GlobalContext), GlobalContext) & (4294967295);
         }
-        if (this.bxl!=____global__context.Visuelembase.E.yd)
+        if (this.bxl!=____global__context.Visuelembase.Constants2.NullObject)
         {
              ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, bxl.cs(GlobalContext), GlobalContext) & (4294967295);
         }
-        if (this.bxg!=____global__context.Visuelembase.E.yd)
+        if (this.bxg!=____global__context.Visuelembase.Constants2.NullObject)
         {
              ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).cs(GlobalContext), GlobalContext) & (4294967295);
         }
@@ -587,7 +587,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         {
             // This uses the non-short-circuit &. Both comparisons are only reference checks, so
             // evaluating both has no side effects.
-            if((this.cvs!=____global__context.Visuelembase.E.yd) & (this.cvt!=____global__context.Visuelembase.E.yd))
+            if((this.cvs!=____global__context.Visuelembase.Constants2.NullObject) & (this.cvt!=____global__context.Visuelembase.Constants2.NullObject))
             {
                 if (cvt.de != 0)
                 {
@@ -649,7 +649,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         if (____global__context.Visuelembase.Bs(bwj.np, GlobalContext) > 0)
         {
             //Text mit Parametersubstitution
-            if (this.bxg!=____global__context.Visuelembase.E.yd)
+            if (this.bxg!=____global__context.Visuelembase.Constants2.NullObject)
             {
                 // The substitution object receives bwj together with a scratch string and id. bwj
                 // is then replaced by a deep copy of its result, so bwj does not stay shared with
@@ -723,7 +723,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             // The last reported rectangle is only replaced when one is already stored. If Ca
             // reports that the old rectangle differs from the new one, the old area is invalidated
             // too, so no stale pixels remain where the gauge was.
-            if ( abUpdateRects.ce !=____global__context.Visuelembase.E.yd )
+            if ( abUpdateRects.ce !=____global__context.Visuelembase.Constants2.NullObject )
             {
                 TempOREqualVar16 = abUpdateRects.ce;
                 TempOREqualVar17 = stUpdateRect;

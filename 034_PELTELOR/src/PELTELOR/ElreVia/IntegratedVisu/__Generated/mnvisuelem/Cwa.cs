@@ -430,7 +430,7 @@ public void SetErrorText(string stError)
             }
             // bxl is compared by reference with the shared E.yd instance, not with null. Its own
             // checksum is only folded in when it is a distinct object.
-            if((object)this.bxl != (object)cGlobalContext.Visuelembase.E.yd)
+            if((object)this.bxl != (object)cGlobalContext.Visuelembase.Constants2.NullObject)
                 vid =
                 cGlobalContext.Visuelembase.VisuFctAddChecksum(
                 vid, 
@@ -733,7 +733,7 @@ public void SetErrorText(string stError)
                     this.ccr = this.ami.agg.ahg.sw(this.ccr, GlobalContext);
                     this.ami.agg.bx.tf(this.ccr, GlobalContext);
                     state.agu = flags & 0xFFFFFFFF;
-                    cond = ((object)state.ce == (object)cGlobalContext.Visuelembase.E.yd);
+                    cond = ((object)state.ce == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                     if(!cond) {
                         previousRect = state.ce;
                         currentRect = this.ccr;
@@ -759,7 +759,7 @@ public void SetErrorText(string stError)
                 // bxl is the optional state binding. The E.yd sentinel means none is configured.
                 // When one exists, it updates bxm, which is copied back, so that input gating
                 // works on its own copy.
-                cond = ((object)this.bxl == (object)cGlobalContext.Visuelembase.E.yd);
+                cond = ((object)this.bxl == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!cond) {
                     this.bxl.ek = this.bxm;
                     this.bxl.alb(GlobalContext);
@@ -801,21 +801,21 @@ public void SetErrorText(string stError)
                 this.cwd.vf = 0;
                 this.cwd.vg = 0;
                 this.cwi = 0;
-                check = ((object)this.cww == (object)cGlobalContext.Visuelembase.E.yd);
+                check = ((object)this.cww == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
                     magnitude = 0;
                     ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cww)).SetValue(((float)(magnitude)), GlobalContext);
                 }
-                check = ((object)this.cwx == (object)cGlobalContext.Visuelembase.E.yd);
+                check = ((object)this.cwx == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
                     magnitude = 0;
                     ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwx)).SetValue(((float)(magnitude)), GlobalContext);
                 }
-                check = ((object)this.cwz == (object)cGlobalContext.Visuelembase.E.yd);
+                check = ((object)this.cwz == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
                     ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwz)).SetValue(((float)(this.cwi)), GlobalContext);
                 }
-                check = ((object)this.cwy == (object)cGlobalContext.Visuelembase.E.yd);
+                check = ((object)this.cwy == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
                     magnitude = 0;
                     ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwy)).SetValue(((float)(magnitude)), GlobalContext);
@@ -888,20 +888,20 @@ public void SetErrorText(string stError)
                         // px gives 100. Example: cwv = 36 and an offset of 18 give 50. A cwv of 0
                         // would make this a division by zero in float, giving infinity or NaN.
                         xPercent = ((float)((((float)(100) / this.cwv) * this.cwd.vf)));
-                        check = ((object)this.cww == (object)cGlobalContext.Visuelembase.E.yd);
+                        check = ((object)this.cww == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
                             ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cww)).SetValue(((float)(xPercent)), GlobalContext);
                         }
                         yPercent = ((float)((((float)(100) / this.cwv) * this.cwd.vg)));
-                        check = ((object)this.cwx == (object)cGlobalContext.Visuelembase.E.yd);
+                        check = ((object)this.cwx == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
                             ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwx)).SetValue(((float)(yPercent)), GlobalContext);
                         }
-                        check = ((object)this.cwz == (object)cGlobalContext.Visuelembase.E.yd);
+                        check = ((object)this.cwz == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
                             ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwz)).SetValue(((float)(this.cwi)), GlobalContext);
                         }
-                        check = ((object)this.cwy == (object)cGlobalContext.Visuelembase.E.yd);
+                        check = ((object)this.cwy == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
                             // The distance is the Euclidean norm of the two percentages, clamped
                             // to 0..100. Any value from 99 upward is reported as 100, so 99 itself

@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // yd acts as the "no data source" marker. For a channel without a source,
                         // cjc is reset to 0 so a value from the previous channel does not carry
                         // over.
-                        if ((object)dataSource != (object)context.Visuelembase.E.yd) {
+                        if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
                             cjc = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(dataSource.bfe);
                         } else {
                             cjc = 0;
@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     }
                     for (index = 0; index <= ckw.cky.cem - 1; index++) {
                         dataSource = cod(index, false, GlobalContext);
-                        if ((object)dataSource != (object)context.Visuelembase.E.yd) {
+                        if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
                             cjc = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(dataSource.bfe);
                         } else {
                             cjc = 0;
@@ -231,9 +231,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         dataSource = cod(0, true, GlobalContext);
                         // A data-source label is used only when a source exists and the tick value
                         // is below cjg. Otherwise the plain number is printed.
-                        if ((object)dataSource != (object)context.Visuelembase.E.yd & global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DWORD(value) < cjg) {
+                        if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject & global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DWORD(value) < cjg) {
                             if (context.Visuelembase.Ct.zl) {
-                                if ((object)dataSource != (object)context.Visuelembase.E.yd) {
+                                if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
                                     global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper typeWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                                     global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper statusWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
                                     global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = dataSource.GetValueAsString(dataSource.bfb, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(value), typeWrapper, statusWrapper, GlobalContext);
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             wideLabel.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_STRING(value));
                         }
                         useWideLabel = false;
-                        if ((object)dataSource != (object)context.Visuelembase.E.yd) {
+                        if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
                             useWideLabel = valueType == 17;
                         }
                         if (useWideLabel) {
@@ -303,7 +303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short yOffset = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn dataSource = null;
             short channel = 0;
-            if ((object)ckw.cky.cel[channelIndex].bxl != (object)context.Visuelembase.E.yd) {
+            if ((object)ckw.cky.cel[channelIndex].bxl != (object)context.Visuelembase.Constants2.NullObject) {
                 if (ckw.cky.cel[channelIndex].bxl.ei.ue) {
                     return result;
                 }
@@ -328,12 +328,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if (step < 1d) {
                 step = 1f;
             }
-            if ((object)ckb.cke != (object)context.Visuelembase.E.yd) {
+            if ((object)ckb.cke != (object)context.Visuelembase.Constants2.NullObject) {
                 cjd = (float)ckb.cke.de;
             } else {
                 cjd = (float)civ;
             }
-            if ((object)ckb.ckd != (object)context.Visuelembase.E.yd) {
+            if ((object)ckb.ckd != (object)context.Visuelembase.Constants2.NullObject) {
                 cje = (float)ckb.ckd.de;
             } else {
                 cjd = (float)civ;
@@ -349,8 +349,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // are written; cir must hold at least cnt(channelIndex) + 1 points.
             for (pointIndex = 0; pointIndex <= lastPoint; pointIndex++) {
                 if (context.Visuelembase.Ct.zl) {
-                    if ((object)cjn.cjp != (object)context.Visuelembase.E.yd) {
-                        if ((object)dataSource != (object)context.Visuelembase.E.yd) {
+                    if ((object)cjn.cjp != (object)context.Visuelembase.Constants2.NullObject) {
+                        if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
                             // When cjn.cjp is set, its value shifts the sample index, so point 0
                             // reads sample cjp.de.
                             sampleValue = dataSource.bgp(channel + 1, pointIndex + cjn.cjp.de, new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0), new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false), GlobalContext);
@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             sampleValue = 0f;
                         }
                     } else {
-                        if ((object)dataSource != (object)context.Visuelembase.E.yd) {
+                        if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
                             sampleValue = dataSource.bgp(channel + 1, (int)pointIndex, new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0), new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false), GlobalContext);
                         } else {
                             sampleValue = 0f;
@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectangle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short gap = 0;
-            if ((object)text != (object)context.Visuelembase.E.yd) {
+            if ((object)text != (object)context.Visuelembase.Constants2.NullObject) {
                 // The gap between a label and the plot is twice the tick length plus 2 pixels, so
                 // the text clears the ticks.
                 gap = (short)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(0.01 * cip)) * 2 + 2);

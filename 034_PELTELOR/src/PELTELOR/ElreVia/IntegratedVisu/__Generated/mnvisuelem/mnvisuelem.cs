@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			// Every new instance starts with the same shared array taken from the context, not
 			// with its own copy.
-			cel = (Cla[])context.Visuelembase.E.yd;
+			cel = (Cla[])context.Visuelembase.Constants2.NullObject;
 			cem = 0;
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -436,7 +436,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
             // Takes the array reference from the global table, so every freshly initialised
             // instance shares that one array. Writing an element changes it for all of them.
-            this.cel = ((Cen[])(@__GlobalContext.Visuelembase.E.yd));
+            this.cel = ((Cen[])(@__GlobalContext.Visuelembase.Constants2.NullObject));
             this.cem = ((short)(0));
         }
         

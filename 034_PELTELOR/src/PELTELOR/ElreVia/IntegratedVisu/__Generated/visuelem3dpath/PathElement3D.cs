@@ -461,11 +461,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.xrv(GlobalContext).xqw[5] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
 			// E.yd is the framework's empty reference. Comparing as object uses reference
 			// identity, so only that exact instance counts as not assigned.
-			if((object) this.PathData.xtk != g.Visuelembase.E.yd)
+			if((object) this.PathData.xtk != g.Visuelembase.Constants2.NullObject)
 			{
 				checksum = g.Visuelembase.VisuFctAddChecksum(this.PathData.xtk.xtq, checksum, GlobalContext) & 0xFFFFFFFF;
 				checksum = g.Visuelembase.VisuFctAddChecksum(this.PathData.xtk.xtr, checksum, GlobalContext) & 0xFFFFFFFF;
-				if((object) this.PathData.xtk.nd != g.Visuelembase.E.yd)
+				if((object) this.PathData.xtk.nd != g.Visuelembase.Constants2.NullObject)
 				{
 					// Samples the first, middle and last node of the window. The indices wrap
 					// modulo xtp. Example: xtq = 90, xtr = 20 and xtp = 100 give the nodes 90, 0
@@ -475,12 +475,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.PathData.xtk.nd[(int) ((this.PathData.xtk.xtq + this.PathData.xtk.xtr) % this.PathData.xtk.xtp)].xpc.Length(GlobalContext)), checksum, GlobalContext) & 0xFFFFFFFF;
 				}
 			}
-			if((object) this.SecondaryPath.xug != g.Visuelembase.E.yd)
+			if((object) this.SecondaryPath.xug != g.Visuelembase.Constants2.NullObject)
 			{
 				checksum = g.Visuelembase.VisuFctAddChecksum(this.SecondaryPath.xug.xtq, checksum, GlobalContext) & 0xFFFFFFFF;
 				checksum = g.Visuelembase.VisuFctAddChecksum(this.SecondaryPath.xug.xtr, checksum, GlobalContext) & 0xFFFFFFFF;
 			}
-			if((object) this.Display.xvf != g.Visuelembase.E.yd)
+			if((object) this.Display.xvf != g.Visuelembase.Constants2.NullObject)
 			{
 				// The live value is converted from REAL exactly as DrawPathElement converts it, so
 				// the checksum changes whenever the active section can change.
@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				polygon.Points[(int) polygon.Count].Y = __ConversionFunctions.LREAL_TO_INT(projected.epz);
 				polygon.Count = (Int16) (polygon.Count + 1);
 				
-				if((object) this.Display.xvf != g.Visuelembase.E.yd)
+				if((object) this.Display.xvf != g.Visuelembase.Constants2.NullObject)
 				{
 					// When xvb is 0, only nodes whose xtn equals the live value are active.
 					// Otherwise every node with a smaller xtn is active. Example: with a value of
@@ -777,7 +777,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					painter.ReadElementValue(viewRect, target, GlobalContext);
 					// The grid and axes are drawn when at least one path is assigned, and only if
 					// the frame was not clipped.
-					if((((object) this.PathData.xtk != g.Visuelembase.E.yd) | ((object) this.SecondaryPath.xug != g.Visuelembase.E.yd)) & !(clipped))
+					if((((object) this.PathData.xtk != g.Visuelembase.Constants2.NullObject) | ((object) this.SecondaryPath.xug != g.Visuelembase.Constants2.NullObject)) & !(clipped))
 					{
 						if(this.Options.xux)
 						{
@@ -787,7 +787,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 						{
 							DrawAxes(GlobalContext);
 						}
-						if((object) this.PathData.xtk != g.Visuelembase.E.yd)
+						if((object) this.PathData.xtk != g.Visuelembase.Constants2.NullObject)
 						{
 							// The path takes the current Model3D before drawing. The same is done
 							// for the second trace.
@@ -795,7 +795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 							DrawPathElement(GlobalContext);
 						}
 					}
-					if((object) this.SecondaryPath.xug != g.Visuelembase.E.yd)
+					if((object) this.SecondaryPath.xug != g.Visuelembase.Constants2.NullObject)
 					{
 						this.SecondaryPath.xug.xts = this.Model3D;
 						// The second trace is drawn even when clipped, so that it can resume from
@@ -911,7 +911,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			
 			result = false;
 			
-			if((object) this.InputState.xul != g.Visuelembase.E.yd)
+			if((object) this.InputState.xul != g.Visuelembase.Constants2.NullObject)
 			{
 				if(Math.Abs(this.InputState.xul.vf) > 10)
 				{
@@ -946,13 +946,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				// paths in a fixed pair of axes. xur takes precedence over xus, and xus over xut.
 				if(this.InputState.xul.xur | this.InputState.xul.xus | this.InputState.xul.xut)
 				{
-					if((object) this.PathData.xtk != g.Visuelembase.E.yd)
+					if((object) this.PathData.xtk != g.Visuelembase.Constants2.NullObject)
 					{
 						// limits is new and is not reset with eqh here, unlike in DrawGrid. It
 						// starts from its default values before the paths widen it.
 						this.PathData.xtk.xtu(limits, GlobalContext);
 					}
-					if((object) this.SecondaryPath.xug != g.Visuelembase.E.yd)
+					if((object) this.SecondaryPath.xug != g.Visuelembase.Constants2.NullObject)
 					{
 						this.SecondaryPath.xug.xtu(limits, GlobalContext);
 					}
@@ -1106,7 +1106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			
 			handled = false;
 			
-			if((object) (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent != g.Visuelembase.E.yd)
+			if((object) (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent != g.Visuelembase.Constants2.NullObject)
 			{
 				
 				// Source akg starts a drag only when Cl finds the point inside Bounds. A press
@@ -1355,12 +1355,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			// the limits keep the reset values.
 			limits.eqh(GlobalContext);
 			path = this.PathData.xtk;
-			if((object) path != g.Visuelembase.E.yd)
+			if((object) path != g.Visuelembase.Constants2.NullObject)
 			{
 				path.xtu(limits, GlobalContext);
 			}
 			path = this.SecondaryPath.xug;
-			if((object) path != g.Visuelembase.E.yd)
+			if((object) path != g.Visuelembase.Constants2.NullObject)
 			{
 				path.xtu(limits, GlobalContext);
 			}
@@ -1481,7 +1481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			// window. When xqn lies before xtq, the index is taken as wrapped and one length xtp
 			// is subtracted. Example: xtq = 90, xtr = 20, xtp = 100 and xqn = 5 give 90+20-1-5 =
 			// 104, minus 100 = 4 steps from node 5.
-			if(isClipped && ((object) this.DashState != g.Visuelembase.E.yd))
+			if(isClipped && ((object) this.DashState != g.Visuelembase.Constants2.NullObject))
 			{
 				nodeIndex = (Int32) this.DashState.xqn;
 				stepCount = __ConversionFunctions.UDINT_TO_DINT(this.SecondaryPath.xug.xtq) + __ConversionFunctions.UDINT_TO_DINT(this.SecondaryPath.xug.xtr) - 1 - this.DashState.xqn;
@@ -1519,7 +1519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 						polygon.Count = (Int16) 1;
 					}
 				}
-				if((object) this.DashState != g.Visuelembase.E.yd)
+				if((object) this.DashState != g.Visuelembase.Constants2.NullObject)
 				{
 					// Records the node just visited, not the next one, so a resume starts by
 					// projecting it again.

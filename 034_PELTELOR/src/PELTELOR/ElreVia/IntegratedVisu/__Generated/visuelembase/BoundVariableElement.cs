@@ -227,7 +227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void EnsureVariable(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext OBJECT_GlobalContext = (__GlobalContext)GlobalContext;
-			if( this.OnlineVariable == OBJECT_GlobalContext.Visuelembase.E.yd)
+			if( this.OnlineVariable == OBJECT_GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				this.OnlineVariable = (PELTELOR.ElreVia.VisuGenerated.IVisuOnlineVariable)OBJECT_GlobalContext.Visuelembase.Fpv.fqo
 					.RegisterVariable(this.Element, this.VariableName, GlobalContext);

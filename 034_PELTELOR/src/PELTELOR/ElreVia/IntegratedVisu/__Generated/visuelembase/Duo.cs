@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				doc = context.Visuinterfaces.Doj.don.doe(fq, GlobalContext);
 				// Entries equal to E.yd are skipped, so dum counts only accepted plug-ins and each
 				// fills the next Dup slot.
-				if ((object)doc != context.Visuelembase.E.yd)
+				if ((object)doc != context.Visuelembase.Constants2.NullObject)
 				{
 					duj[(int)dum].dut(doc, GlobalContext);
 					dun++;

@@ -158,13 +158,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			Locked = true /*BOOL*/;
 			
 			// Release the already registered variable
-			if( !Object.ReferenceEquals(OnlineVariable, f.Visuelembase.E.yd) ) {
+			if( !Object.ReferenceEquals(OnlineVariable, f.Visuelembase.Constants2.NullObject) ) {
 				OnlineVariable.Release(GlobalContext);
 			}
 			
 			// A non-empty conversion needs the manager to support IVisuOnlineManager2. Without
 			// that support OnlineVariable keeps the old reference that was just released.
-			if( !Object.ReferenceEquals(conversion, f.Visuelembase.E.yd) && !conversion.Equals("") ) {
+			if( !Object.ReferenceEquals(conversion, f.Visuelembase.Constants2.NullObject) && !conversion.Equals("") ) {
 				if( (manager2 = f.Visuelembase.Gvb.gvu as IVisuOnlineManager2) != null ) {
 					OnlineVariable = manager2.RegisterVariableAndConversion(element,expression,conversion,GlobalContext);
 					OnlineVariable.Resume(GlobalContext);
@@ -188,14 +188,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			
 			// With no input or shadow expression, the buffer is reset instead of left bound to an
 			// old variable.
-			if( Object.ReferenceEquals(inputExpression, f.Visuelembase.E.yd) ) {
+			if( Object.ReferenceEquals(inputExpression, f.Visuelembase.Constants2.NullObject) ) {
 				InputBuffer.Reset(GlobalContext);
 			}
 			else {
 				InputBuffer.BindVariable(element,inputExpression,GlobalContext);
 			}
 			
-			if( Object.ReferenceEquals(shadowExpression, f.Visuelembase.E.yd) ) {
+			if( Object.ReferenceEquals(shadowExpression, f.Visuelembase.Constants2.NullObject) ) {
 				ShadowBuffer.Reset(GlobalContext);
 			}
 			else {
@@ -227,7 +227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool _ret = false;
 			// Enabled means a variable is bound, which is the case between SetVariables2 and
 			// OnDialogReset.
-			_ret /*BOOL*/ = !Object.ReferenceEquals(OnlineVariable, f.Visuelembase.E.yd);
+			_ret /*BOOL*/ = !Object.ReferenceEquals(OnlineVariable, f.Visuelembase.Constants2.NullObject);
 			return _ret;
 		}
 		

@@ -901,7 +901,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext gctx=(__GlobalContext)GlobalContext;
 			bool result=(Boolean)false;
-			if(!((object)this.qo == gctx.Visuelembase.E.yd))
+			if(!((object)this.qo == gctx.Visuelembase.Constants2.NullObject))
 			{
 				this.qo.agg.ahg.ctc(this.csh, this.csi, this.csj, this.qo.cb, GlobalContext);
 				this.qo = null;

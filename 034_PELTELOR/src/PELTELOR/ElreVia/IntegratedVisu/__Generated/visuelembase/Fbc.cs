@@ -90,7 +90,7 @@ public class Fbc
 		((IVisualElementIEC)fbd).SetClientData((IVisuStructClientData)this.evh, GlobalContext);
 		// A dum other than yd is called with the current awf and ahn, then receives the result
 		// through dus, before the path gets the client data.
-		if (!((Object)__oevctx.Visuinterfaces.Duh.dum == __oevctx.Visuelembase.E.yd)) {
+		if (!((Object)__oevctx.Visuinterfaces.Duh.dum == __oevctx.Visuelembase.Constants2.NullObject)) {
 			i = this.evh.agg.ahn;
 			this.evh.agg.awf = __oevctx.Visuinterfaces.Duh.dum.duo(this.evh.agg.awf, i, GlobalContext);
 			__oevctx.Visuinterfaces.Duh.dum.dus(this.evh.agg.awf, GlobalContext);
@@ -132,7 +132,7 @@ public class Fbc
 			return VisuElement_CheckVisibility;
 		}
 		// For ahn == 4 with no event criterion, dks must also report visible.
-		if ((Object)fbe == __oevctx.Visuelembase.E.yd & this.evh.agg.ahn == 4) {
+		if ((Object)fbe == __oevctx.Visuelembase.Constants2.NullObject & this.evh.agg.ahn == 4) {
 			if (!evh.agg.dks.p(GlobalContext)) {
 				return VisuElement_CheckVisibility;
 			}
@@ -394,7 +394,7 @@ public class Fbc
 					evh.agg.bx.Addinfinite(GlobalContext);
 					evh.aoj = fbf;
 				}
-				if (!((Object)fbe == __oevctx.Visuelembase.E.yd)) {
+				if (!((Object)fbe == __oevctx.Visuelembase.Constants2.NullObject)) {
 					fbx(PiPth, 0, GlobalContext);
 				}
 				if (evh.agk.afc.eqg(GlobalContext)) {
@@ -462,7 +462,7 @@ public class Fbc
 				// When awg is set, the background paint is skipped unless an event criterion is
 				// present whose ajk equals awi; that case clears awg and calls Addinfinite on bx.
 				if (evh.agg.awg) {
-					if ((Object)fbe == __oevctx.Visuelembase.E.yd) {
+					if ((Object)fbe == __oevctx.Visuelembase.Constants2.NullObject) {
 						bSkipBackGround = true;
 					} else {
 						if (!(fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.awi)) {
@@ -543,7 +543,7 @@ public class Fbc
 					if (__oevctx.Visuelembase.Ct.aqh.bbq(evh, GlobalContext)) {
 						mustRepaintStatusLine = true;
 					}
-					if (!((Object)evh.agk.afe.afr == __oevctx.Visuelembase.E.yd) & (Object)evh.agk.afe.afr == (Object)fbd) {
+					if (!((Object)evh.agk.afe.afr == __oevctx.Visuelembase.Constants2.NullObject) & (Object)evh.agk.afe.afr == (Object)fbd) {
 						__oevctx.Visuelembase.ewt(fbd, evh, GlobalContext);
 					}
 				}

@@ -313,13 +313,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			ffm(true, GlobalContext);
 			for (index = 0; (index <= (this.fdf.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
-				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modelessEntry.dld.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);
 				}
 			}
 			for (index = 0; (index <= (this.fdf.dpo.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modalEntry = this.fdf.dpo.clc(index, GlobalContext);
-				if (((object)modalEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modalEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);
 				}
 			}
@@ -434,7 +434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					for (index = (this.fdf.dpp.cmi(GlobalContext) - 1); (index >= 0); index = (index - 1)) {
 						modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
 						dialog = modelessEntry.dld.abv;
-						if ((__GC.Visuelembase.E.yd != (object)dialog)) {
+						if ((__GC.Visuelembase.Constants2.NullObject != (object)dialog)) {
 							((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(qo)), GlobalContext);
 							this.fdw(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 							ux = qo.agk.afe;
@@ -524,7 +524,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.dio.agg.dqq.dqu = previousFlag;
 			for (index = 0; (index <= (this.fdf.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
-				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					this.fdw(null, modelessEntry.dld.abv, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modelessEntry.dld.abv)).GetUpdateRects(acb, GlobalContext);
 					this.ffq(null, modelessEntry.dld.abv, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			for (index = 0; (index <= (this.fdf.dpo.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modalEntry = this.fdf.dpo.clc(index, GlobalContext);
-				if (((object)modalEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modalEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					this.fdw(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 					// dqu is set only around the topmost modal dialog.
 					if ((index == (this.fdf.dpo.cmi(GlobalContext) - 1))) {
@@ -581,9 +581,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Clf modelessEntry = null;
 			for (index = 0; (index <= (this.fdf.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
-				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					dialog = modelessEntry.dld.abv;
-					if ((((object)this.dio.agk.afe.afr != __GC.Visuelembase.E.yd) 
+					if ((((object)this.dio.agk.afe.afr != __GC.Visuelembase.Constants2.NullObject) 
 								&& ((object)this.dio.agk.afe.afr == (object)dialog))) {
 						this.fdw(this.dio.cb, modelessEntry.dld.abv, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 						__GC.Visuelembase.fiu(modelessEntry.dld.abv, this.dio, GlobalContext);
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			for (index = 0; (index <= (this.fdf.dpo.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modalEntry = this.fdf.dpo.clc(index, GlobalContext);
 				dialog = modalEntry.dld.abv;
-				if ((((object)this.dio.agk.afe.afr != __GC.Visuelembase.E.yd) 
+				if ((((object)this.dio.agk.afe.afr != __GC.Visuelembase.Constants2.NullObject) 
 							&& ((object)this.dio.agk.afe.afr == (object)dialog))) {
 					this.fdw(this.dio.cb, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 					__GC.Visuelembase.fiu(this.fdf.dpo.clc(index, GlobalContext).dld.abv, this.dio, GlobalContext);
@@ -706,7 +706,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				else {
 					placed.TopLeft.X = fgw.TopLeft.X;
 					placed.BottomRight.X = fgw.BottomRight.X;
-					if (((object)fgx != __GC.Visuelembase.E.yd)) {
+					if (((object)fgx != __GC.Visuelembase.Constants2.NullObject)) {
 						fgx.value = false;
 					}
 					widthClipped = true;
@@ -727,7 +727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						placed.TopLeft.X = ((short)((((available.X - bzg.X) / 2) + fgw.TopLeft.X)));
 						placed.BottomRight.X = ((short)((placed.TopLeft.X + bzg.X)));
 					}
-					if (((object)fgx != __GC.Visuelembase.E.yd)) {
+					if (((object)fgx != __GC.Visuelembase.Constants2.NullObject)) {
 						fgx.value = false;
 					}
 					heightClipped = true;
@@ -805,7 +805,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			long lowestCounter = 0L;
 			((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__GC.Visuelembase.Ct.aae)).BeginIteration(GlobalContext);
 			client = ((Dz)((object)((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__GC.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
-			while (((object)client != __GC.Visuelembase.E.yd)) {
+			while (((object)client != __GC.Visuelembase.Constants2.NullObject)) {
 				if ((lowestCounter == 0L)) {
 					lowestCounter = (client.agg.dpi.dpn & 4294967295L);
 				}
@@ -823,7 +823,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC result = null;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu = null;
 			visu = this.fdc.GetVisualization(ls, GlobalContext);
-			if (((object)visu != __GC.Visuelembase.E.yd)) {
+			if (((object)visu != __GC.Visuelembase.Constants2.NullObject)) {
 				result = visu as PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC;
 			}
 			return result;
@@ -843,7 +843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				if ((this.fdl[slot].bin == false)) {
 					this.fdl[slot].abv = bcx;
 					this.fdl[slot].abs = abs;
-					if (((object)og != __GC.Visuelembase.E.yd)) {
+					if (((object)og != __GC.Visuelembase.Constants2.NullObject)) {
 						this.fdl[slot].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og.__getDeepCopy(GlobalContext)));
 					}
 					else {
@@ -920,10 +920,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Dt info = new Dt(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface dialogInterface = null;
 			info.afl = __GC.Visuelembase.Cs.bje;
-			if (((object)abv != __GC.Visuelembase.E.yd)) {
+			if (((object)abv != __GC.Visuelembase.Constants2.NullObject)) {
 				info.__aff = bjn;
 				dialogInterface = this.GetClientInterface(abv, this.dio, GlobalContext);
-				if (((object)dialogInterface != __GC.Visuelembase.E.yd)) {
+				if (((object)dialogInterface != __GC.Visuelembase.Constants2.NullObject)) {
 					abv.SetDialogInterface(dialogInterface, GlobalContext);
 				}
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(info)), GlobalContext);
@@ -946,11 +946,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Clf modelessEntry = null;
 			for (index = 0; (index <= (this.fdf.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
-				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					dialog = modelessEntry.dld.abv;
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);
 					dialogInterface = this.GetClientInterface(dialog, this.dio, GlobalContext);
-					if (((object)dialogInterface != __GC.Visuelembase.E.yd)) {
+					if (((object)dialogInterface != __GC.Visuelembase.Constants2.NullObject)) {
 						if (bin) {
 							dialog.SetDialogInterface(dialogInterface, GlobalContext);
 						}
@@ -962,11 +962,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			for (index = 0; (index <= (this.fdf.dpo.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modalEntry = this.fdf.dpo.clc(index, GlobalContext);
-				if (((object)modalEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modalEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					dialog = modalEntry.dld.abv;
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);
 					dialogInterface = this.GetClientInterface(dialog, this.dio, GlobalContext);
-					if (((object)dialogInterface != __GC.Visuelembase.E.yd)) {
+					if (((object)dialogInterface != __GC.Visuelembase.Constants2.NullObject)) {
 						if (bin) {
 							dialog.SetDialogInterface(dialogInterface, GlobalContext);
 						}
@@ -1037,7 +1037,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			int index = 0;
 			Cla modalEntry = null;
 			Clf modelessEntry = null;
-			if (((object)qo == __GC.Visuelembase.E.yd)) {
+			if (((object)qo == __GC.Visuelembase.Constants2.NullObject)) {
 				result = false;
 				return result;
 			}
@@ -1045,7 +1045,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			result = false;
 			for (index = 0; (index <= (dialogLists.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = dialogLists.dpp.clc(index, GlobalContext);
-				if ((((object)modelessEntry != __GC.Visuelembase.E.yd) 
+				if ((((object)modelessEntry != __GC.Visuelembase.Constants2.NullObject) 
 							&& ((object)modelessEntry.dld.abv == (object)abv))) {
 					result = true;
 					return result;
@@ -1053,7 +1053,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			for (index = 0; (index <= (dialogLists.dpo.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modalEntry = dialogLists.dpo.clc(index, GlobalContext);
-				if ((((object)modalEntry != __GC.Visuelembase.E.yd) 
+				if ((((object)modalEntry != __GC.Visuelembase.Constants2.NullObject) 
 							&& ((object)modalEntry.dld.abv == (object)abv))) {
 					result = true;
 					bou.value = true;
@@ -1142,13 +1142,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			for (index = 0; (index <= (this.fdf.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
-				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					this.CloseDialog(modelessEntry.dld.abv, qo, GlobalContext);
 				}
 			}
 			for (index = 0; (index <= (this.fdf.dpo.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modalEntry = this.fdf.dpo.clc(index, GlobalContext);
-				if (((object)modalEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modalEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					this.CloseDialog(modalEntry.dld.abv, qo, GlobalContext);
 				}
 			}
@@ -1213,7 +1213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface result = null;
 			if (((abv.GetDialogInterfaceSize(GlobalContext) == 0) 
-						| ((object)((Dz)((object)abs)) == __GC.Visuelembase.E.yd))) {
+						| ((object)((Dz)((object)abs)) == __GC.Visuelembase.Constants2.NullObject))) {
 				result = null;
 				return result;
 			}
@@ -1243,7 +1243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			paintTarget = this.dio.cb;
 			for (index = 0; (index <= (this.fdf.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
-				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					this.fdw(paintTarget, modelessEntry.dld.abv, modelessEntry.dld.rd, 0L, nb, GlobalContext);
 					// With bit 65536 set, a dialog is painted only when rb reports that its area,
 					// from rd plus its size, needs drawing.
@@ -1265,7 +1265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			for (index = 0; (index <= (this.fdf.dpo.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modalEntry = this.fdf.dpo.clc(index, GlobalContext);
-				if (((object)modalEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modalEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					this.fdw(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
 					if ((65536L == (nb & 65536L))) {
 						visible = false;
@@ -1413,13 +1413,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Clf modelessEntry = null;
 			for (index = 0; (index <= (this.fdf.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
-				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modelessEntry.dld.abv)).Update(GlobalContext);
 				}
 			}
 			for (index = 0; (index <= (this.fdf.dpo.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modalEntry = this.fdf.dpo.clc(index, GlobalContext);
-				if (((object)modalEntry.dld.abv != __GC.Visuelembase.E.yd)) {
+				if (((object)modalEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).Update(GlobalContext);
 				}
 			}
@@ -1479,7 +1479,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			short result = 0;
 			int index = 0;
-			if ((((object)aca == __GC.Visuelembase.E.yd) 
+			if ((((object)aca == __GC.Visuelembase.Constants2.NullObject) 
 						|| (ey == 0))) {
 				result = 0;
 				return result;
@@ -1604,7 +1604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					for (index = (this.fdf.dpp.cmi(GlobalContext) - 1); (index >= 0); index = (index - 1)) {
 						modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
 						dialog = modelessEntry.dld.abv;
-						if ((__GC.Visuelembase.E.yd != (object)dialog)) {
+						if ((__GC.Visuelembase.Constants2.NullObject != (object)dialog)) {
 							((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);
 							savedClip = this.dio.agg.ahg.rw(GlobalContext);
 							hasClip = savedClip.dgd(GlobalContext);
@@ -1644,7 +1644,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			short result = 0;
 			int index = 0;
-			if ((((object)aca == __GC.Visuelembase.E.yd) 
+			if ((((object)aca == __GC.Visuelembase.Constants2.NullObject) 
 						|| (ey == 0))) {
 				result = 0;
 				return result;
@@ -1700,7 +1700,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			// Requests are only applied once a visualisation (fdh) is attached, which
 			// SetClientData provides.
-			if (((object)this.fdh != __GC.Visuelembase.E.yd)) {
+			if (((object)this.fdh != __GC.Visuelembase.Constants2.NullObject)) {
 				for (slot = 0; (slot <= (__GC.Visuelembase.Fhc.fhf - 1)); slot = ((short)((slot + 1)))) {
 					if ((this.fdl[slot].bin == true)) {
 						// Requests are taken in slot order, so with several pending requests the
@@ -1725,7 +1725,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							// Copying the request's counter into the client is what stops a
 							// flag-64 request from being applied twice to the same client.
 							this.dio.agg.dpi.dpn = (this.fdl[slot].dpn & 4294967295L);
-							if (((object)this.fdl[slot].fds != __GC.Visuelembase.E.yd)) {
+							if (((object)this.fdl[slot].fds != __GC.Visuelembase.Constants2.NullObject)) {
 								// If an fds object was given at open time, it is told the client
 								// and the dialog name.
 								this.fdl[slot].fds.cht(1, this.fdl[slot].abs, GlobalContext);
@@ -1810,12 +1810,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 									// Without a bum callback, the close is reported as an input
 									// event through fet. A Chx callback that also has chz data
 									// receives that data. Any other callback gets buf.
-									if (((object)this.fdl[slot].bum == __GC.Visuelembase.E.yd)) {
+									if (((object)this.fdl[slot].bum == __GC.Visuelembase.Constants2.NullObject)) {
 										this.fdx(closeEvent, this.fdl[slot], GlobalContext);
 										this.fet(closeEvent, GlobalContext);
 									}
 									else if ((((callbackWithData = ((object)this.fdl[slot].bum) as Chx) != null) 
-												&& ((object)this.fdl[slot].chz != __GC.Visuelembase.E.yd))) {
+												&& ((object)this.fdl[slot].chz != __GC.Visuelembase.Constants2.NullObject))) {
 										callbackWithData.chy(this.fdl[slot].abv, this.fdl[slot].abs, this.fdl[slot].chz, GlobalContext);
 									}
 									else {
@@ -1858,12 +1858,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 									this.fdl[slot].bow = openModeless.dld.bow;
 									this.fdl[slot].bum = openModeless.dld.bum;
 									this.fdl[slot].chz = openModeless.dld.chz;
-									if (((object)this.fdl[slot].bum == __GC.Visuelembase.E.yd)) {
+									if (((object)this.fdl[slot].bum == __GC.Visuelembase.Constants2.NullObject)) {
 										this.fdx(closeEvent, this.fdl[slot], GlobalContext);
 										this.fet(closeEvent, GlobalContext);
 									}
 									else if ((((callbackWithData = ((object)this.fdl[slot].bum) as Chx) != null) 
-												&& ((object)this.fdl[slot].chz != __GC.Visuelembase.E.yd))) {
+												&& ((object)this.fdl[slot].chz != __GC.Visuelembase.Constants2.NullObject))) {
 										callbackWithData.chy(this.fdl[slot].abv, this.fdl[slot].abs, this.fdl[slot].chz, GlobalContext);
 									}
 									else {

@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
       VisualElementBaseCys found = FindElement(frameName, frameIndex, GlobalContext);
       frame = found;
-      if (frame == p.Visuelembase.E.yd)
+      if (frame == p.Visuelembase.Constants2.NullObject)
       {
         RESULT = -1;
         return RESULT;
@@ -104,7 +104,7 @@ return RESULT;
       VisualElementBaseCys frame = null;
 
       frame = FindElement(frameName, frameIndex, GlobalContext);
-      if (frame == p.Visuelembase.E.yd)
+      if (frame == p.Visuelembase.Constants2.NullObject)
       {
         RESULT = p.Visuelembase.Got.NotFound;
         return RESULT;
@@ -149,7 +149,7 @@ return RESULT;
       iteration = ((IClientManager)p.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
       ((IClientManager)p.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
       client = (ClientData2)((IClientManager)p.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
-      while (!(client == p.Visuelembase.E.yd))
+      while (!(client == p.Visuelembase.Constants2.NullObject))
       {
         if ((__ConversionFunctions.INT_TO_DWORD(clientMask) & __ConversionFunctions.INT_TO_DWORD(client.agg.ahn)) != 0)
         {
@@ -171,7 +171,7 @@ return RESULT;
       __GlobalContext p = (__GlobalContext)GlobalContext;
   short RESULT = 0;
       short frameIndex = 0;
-      if ((ClientData2)clientData == p.Visuelembase.E.yd)
+      if ((ClientData2)clientData == p.Visuelembase.Constants2.NullObject)
       {
         RESULT = p.Visuelembase.Got.NullClient;
         return RESULT;
@@ -205,7 +205,7 @@ return RESULT;
       ShortWrapper frameIndex = new ShortWrapper((short)0);
       VisualElementBaseCys found = FindElement(frameName, frameIndex, GlobalContext);
       frame = found;
-      if (frame == p.Visuelembase.E.yd)
+      if (frame == p.Visuelembase.Constants2.NullObject)
       {
         RESULT.__MOVE(__GlobalContext.FrameNotFoundMessage);
         return RESULT;
@@ -233,7 +233,7 @@ return RESULT;
       int elementIndex = 0;
       VisualElementBaseCys element = null;
 
-      if (target == p.Visuelembase.E.yd || maxCount == 0)
+      if (target == p.Visuelembase.Constants2.NullObject || maxCount == 0)
       {
         RESULT = 0;
         return RESULT;
@@ -322,8 +322,8 @@ return RESULT;
       elementName = elementName.__getDeepCopy();
   short RESULT = 0;
       // EmptyName is returned both for a name dki rejects and for an element equal to
-      // p.Visuelembase.E.yd.
-      if (p.Stringutils.dki(elementName.value, GlobalContext) || element == p.Visuelembase.E.yd)
+      // p.Visuelembase.Constants2.NullObject.
+      if (p.Stringutils.dki(elementName.value, GlobalContext) || element == p.Visuelembase.Constants2.NullObject)
       {
         RESULT = p.Visuelembase.Got.EmptyName;
         return RESULT;
@@ -390,7 +390,7 @@ return RESULT;
       ShortWrapper frameIndex = new ShortWrapper((short)0);
       VisualElementBaseCys found = FindElement(frameName, frameIndex, GlobalContext);
       frame = found;
-      if (frame == p.Visuelembase.E.yd)
+      if (frame == p.Visuelembase.Constants2.NullObject)
       {
         RESULT = -1;
         return RESULT;

@@ -328,7 +328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             var __CurrentContext = (__GlobalContext) GlobalContext;
             Je st_time = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Je(GlobalContext);
             enz = gcf;
-            if (!(enz == __CurrentContext.Visuelembase.E.yd) & !((object)us ==  __CurrentContext.Visuelembase.E.yd))
+            if (!(enz == __CurrentContext.Visuelembase.Constants2.NullObject) & !((object)us ==  __CurrentContext.Visuelembase.Constants2.NullObject))
             {
                 eoa = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.Bs(enz, GlobalContext));
                 st_time = us.bnx(GlobalContext);
@@ -356,7 +356,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual void gbf(IGlobalContext GlobalContext)
         {
             var __CurrentContext = (__GlobalContext) GlobalContext;
-            if (!(__CurrentContext.Visuelembase.Ct.btp == __CurrentContext.Visuelembase.E.yd))
+            if (!(__CurrentContext.Visuelembase.Ct.btp == __CurrentContext.Visuelembase.Constants2.NullObject))
             {
                 gax = __CurrentContext.Visuelembase.Ct.btq;
             }
@@ -383,7 +383,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool inFormat = false;
             bool done = false;
             // With no text there is nothing to scan, and both flags are left unchanged.
-            if (enz == __CurrentContext.Visuelembase.E.yd)
+            if (enz == __CurrentContext.Visuelembase.Constants2.NullObject)
             {
                 return _RETVAL;
             }
@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             var __CurrentContext = (__GlobalContext) GlobalContext;
             enz = qa;
-            if (!(enz ==  __CurrentContext.Visuelembase.E.yd))
+            if (!(enz ==  __CurrentContext.Visuelembase.Constants2.NullObject))
             {
                 // eoa is the text length. eog treats every index beyond it as the end of the text.
                 eoa = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.Bs(enz, GlobalContext));
@@ -794,7 +794,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             var __CurrentContext = (__GlobalContext) GlobalContext;
             bool _RETVAL = false;
-            if (qa ==  __CurrentContext.Visuelembase.E.yd)
+            if (qa ==  __CurrentContext.Visuelembase.Constants2.NullObject)
             {
                 return _RETVAL;
             }
@@ -860,7 +860,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool done = false;
             char[] buffer = null;
             // With no text, the result is null.
-            if (enz == __CurrentContext.Visuelembase.E.yd)
+            if (enz == __CurrentContext.Visuelembase.Constants2.NullObject)
             {
                 return _RETVAL;
             }
@@ -868,7 +868,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // The output buffer and its limit are chosen together, so gax always matches the
                 // buffer that receives the writes.
-                if (!(__CurrentContext.Visuelembase.Ct.btp ==  __CurrentContext.Visuelembase.E.yd))
+                if (!(__CurrentContext.Visuelembase.Ct.btp ==  __CurrentContext.Visuelembase.Constants2.NullObject))
                 {
                     buffer = __CurrentContext.Visuelembase.Ct.btp;
                     gax = __CurrentContext.Visuelembase.Ct.btq;
@@ -1121,7 +1121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool _RETVAL = false;
             char[] source, target = null;
             short index = 0;
-            if (fim ==  __CurrentContext.Visuelembase.E.yd | fin == __CurrentContext.Visuelembase.E.yd)
+            if (fim ==  __CurrentContext.Visuelembase.Constants2.NullObject | fin == __CurrentContext.Visuelembase.Constants2.NullObject)
             {
                 return _RETVAL;
             }
@@ -1361,7 +1361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             var __CurrentContext = (__GlobalContext) GlobalContext;
             short _RETVAL = 0;
-            if (enz ==  __CurrentContext.Visuelembase.E.yd)
+            if (enz ==  __CurrentContext.Visuelembase.Constants2.NullObject)
             {
                 return _RETVAL;
             }

@@ -94,12 +94,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// A null visualisation skips only its own paint, so one call can paint just the
 			// visualisation or just the element, as fk does with two separate calls.
-			if (!(gmi == global.Visuelembase.E.yd))
+			if (!(gmi == global.Visuelembase.Constants2.NullObject))
 			{
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gmi).Paint( nb, GlobalContext);
 			}
 			
-			if (!(gmj == global.Visuelembase.E.yd))
+			if (!(gmj == global.Visuelembase.Constants2.NullObject))
 			{
 				gmj.Paint( nb, GlobalContext);
 			}
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// The client kind is merged into awf only when an Ffc.ffh handler is installed;
 			// without one awf stays unchanged.
-			if (!(global.Visuinterfaces.Ffc.ffh == global.Visuelembase.E.yd))
+			if (!(global.Visuinterfaces.Ffc.ffh == global.Visuelembase.Constants2.NullObject))
 			{
 				clientKind = euo.agg.ahn;
 				euo.agg.awf = global.Visuinterfaces.Ffc.ffh.ffj( euo.agg.awf, clientKind, GlobalContext);
@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// Client kind 4 with no pending mouse event needs the extra dvk readiness check as
 				// well; any other kind is ready once cb.p succeeds.
-				if (gkq == global.Visuelembase.E.yd & euo.agg.ahn == 4)
+				if (gkq == global.Visuelembase.Constants2.NullObject & euo.agg.ahn == 4)
 				{
 					if (!euo.agg.dvk.p(GlobalContext))
 					{
@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					
 					// If the element handles it itself (bmx true or a pending item exists) it gets
 					// bmw and the shared dwf.bmw is skipped.
-					if (((Iv)target).bmx(GlobalContext) | !(pending == global.Visuelembase.E.yd))
+					if (((Iv)target).bmx(GlobalContext) | !(pending == global.Visuelembase.Constants2.NullObject))
 					{
 						((Iv)target).bmw( GlobalContext);
 						return;
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						euo.aoj = gkr;
 					}
 					
-					if (!(gkq == global.Visuelembase.E.yd))
+					if (!(gkq == global.Visuelembase.Constants2.NullObject))
 					{
 						glx( element, 0, GlobalContext);
 					}
@@ -363,7 +363,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// arrives; that event clears awg and painting resumes.
 					if (euo.agg.awg)
 					{
-						if (gkq == global.Visuelembase.E.yd)
+						if (gkq == global.Visuelembase.Constants2.NullObject)
 						{
 							paintSkipped = true;
 						}
@@ -492,7 +492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							refreshFlag = true;
 						}
 						
-						if (!((object)euo.agk.afe.afr == global.Visuelembase.E.yd) & (object)euo.agk.afe.afr == (object)gkp)
+						if (!((object)euo.agk.afe.afr == global.Visuelembase.Constants2.NullObject) & (object)euo.agk.afe.afr == (object)gkp)
 						{
 							global.Visuelembase.gns( gkp, euo, GlobalContext);
 						}
@@ -914,7 +914,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gkp).Update( GlobalContext);
 			}
 			
-			if (!(gmu == global.Visuelembase.E.yd))
+			if (!(gmu == global.Visuelembase.Constants2.NullObject))
 			{
 				gmu.Update( GlobalContext);
 			}

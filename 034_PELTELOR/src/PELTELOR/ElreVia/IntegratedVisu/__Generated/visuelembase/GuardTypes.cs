@@ -319,7 +319,7 @@ public  virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.Elre
                             // A repeated akj event with empty data replaces the previous entry's
                             // fields and rectangle in place, and clears its payload. Count and
                             // WriteIndex stay unchanged.
-                            if (previous.Source == __global.Cmpvisuhandler.EventKind.akj && data == __global.Visuelembase.E.yd)
+                            if (previous.Source == __global.Cmpvisuhandler.EventKind.akj && data == __global.Visuelembase.Constants2.NullObject)
                             {
                                 // The mask keeps the low 32 bits. For example, -1 is stored as
                                 // 4294967295.
@@ -436,7 +436,7 @@ public  virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.Elre
             __GlobalContext __global = (__GlobalContext)GlobalContext;
             // A data value equal to E.yd clears the payload. Any other value is stored by
             // reference, not copied.
-            if (!(data == __global.Visuelembase.E.yd))
+            if (!(data == __global.Visuelembase.Constants2.NullObject))
             {
                 target.Data = data;
                 // The count is converted to an unsigned 32-bit value and masked to the low 32

@@ -94,7 +94,7 @@ public virtual void RefreshClient(PELTELOR.ElreVia.ConvertedIECCode.IGlobalConte
 {
     __GlobalContext @__global = (__GlobalContext)GlobalContext;
     // When there is no current event, Client is cleared and the handle is set to -1.
-    if (!(Current == __global.Visuelembase.E.yd))
+    if (!(Current == __global.Visuelembase.Constants2.NullObject))
     {
         // The client data is fetched only when hae accepts the handle. Otherwise Client becomes
         // null, but the handle is kept.
@@ -126,10 +126,10 @@ public virtual bool ProcessPending(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCont
     this.Current = __global.Visuelembase.Ear.gut.GetCurrent(GlobalContext);
     // This loop consumes every leading event whose source is bkv. It hands each one to gqb.bkj
     // only when a client was found for it, then advances with guy.
-    while (!(this.Current == __global.Visuelembase.E.yd) && this.Current.Source == __global.Cmpvisuhandler.EventKind.bkv)
+    while (!(this.Current == __global.Visuelembase.Constants2.NullObject) && this.Current.Source == __global.Cmpvisuhandler.EventKind.bkv)
     {
         RefreshClient(GlobalContext);
-        if (!(this.Client == __global.Visuelembase.E.yd))
+        if (!(this.Client == __global.Visuelembase.Constants2.NullObject))
         {
             __global.Visuelembase.Ear.gqb.bkj(this.Current, this.Client, GlobalContext);
         }
@@ -142,7 +142,7 @@ public virtual bool ProcessPending(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCont
     // left.
     RefreshClient(GlobalContext);
     // The result is true when an event of another source is waiting after the loop.
-    __result = !(this.Current == __global.Visuelembase.E.yd);
+    __result = !(this.Current == __global.Visuelembase.Constants2.NullObject);
     return __result;
 }
     }

@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 			Dic __FC_RESULT = this.hmk(aql, byd, GlobalContext);
 			fr = __FC_RESULT;
-			if ( fr == ConvertedGlobalContext.Visuelembase.E.yd ) {
+			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				// -1 marks an unknown frame name. Otherwise the result is the number of
 				// visualisations the frame holds.
 				hlv = -1;
@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __FC_RESULT = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			Dic fr = null;
 			fr = this.hmb(byd, GlobalContext);
-			if ( fr == ConvertedGlobalContext.Visuelembase.E.yd ) {
+			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				// An unknown position yields the fixed text __lit0 instead of a name.
 				__FC_RESULT.__MOVE(__GlobalContext.__lit0);
 				return __FC_RESULT;
@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short hvq = 0;
 			Dic fr = null;
 			fr = this.hmk(aql, hmm, GlobalContext);
-			if ( fr == ConvertedGlobalContext.Visuelembase.E.yd ) {
+			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmn;
 				return __FC_RESULT;
 			}
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			hvr = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
 			((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
 			aap = (Dz)((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
-			while ( aap != ConvertedGlobalContext.Visuelembase.E.yd ) {
+			while ( aap != ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				// A client takes part only when it shares at least one flag bit with aef. For
 				// example, aef 5 matches a client whose flags are 4, but not one whose flags are
 				// 2.
@@ -142,18 +142,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short __FC_RESULT = 0;
 			Dic fr = null;
 			fr = this.hmb(byd, GlobalContext);
-			if ( fr == ConvertedGlobalContext.Visuelembase.E.yd ) {
+			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = -1;
 				return __FC_RESULT;
 			}
-			else if ( fr.aqs == ConvertedGlobalContext.Visuelembase.E.yd ) {
+			else if ( fr.aqs == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = -1;
 				return __FC_RESULT;
 			}
 			// -1 stays the result unless the client is known to the client manager. In that case
 			// the frame's own index for that client is returned.
 			__FC_RESULT = -1;
-			if ( !( qo == ConvertedGlobalContext.Visuelembase.E.yd ) ) {
+			if ( !( qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) ) {
 				if ( !( ConvertedGlobalContext.Visuelembase.Ct.aad.getClientId(qo, GlobalContext) == -1 ) ) {
 					__FC_RESULT = fr.aqs.GetVisuIndex(qo, GlobalContext);
 				}
@@ -176,7 +176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short hmi = 0;
 			// A missing client and a client the manager does not know both give hmw, and no frame
 			// is looked up in either case.
-			if ( (Dz)qo == ConvertedGlobalContext.Visuelembase.E.yd ) {
+			if ( (Dz)qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 			Dic __FC_RESULT1 = this.hmk(aql, byd, GlobalContext);
 			fr = __FC_RESULT1;
-			if ( fr == ConvertedGlobalContext.Visuelembase.E.yd ) {
+			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				// An unknown frame name and a bad index each return their own fixed text, __lit4
 				// and __lit5.
 				__FC_RESULT.__MOVE(__GlobalContext.__lit4);
@@ -229,7 +229,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// hmm is passed straight to the frame list without the range check that hmb does, so
 			// callers are expected to pass a position they have already checked.
 			fr = this.eom.dht(hmm, GlobalContext);
-			if ( fr == ConvertedGlobalContext.Visuelembase.E.yd ) {
+			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmv;
 				return __FC_RESULT;
 			}
@@ -256,7 +256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int hvv = 0;
 			Dic fr = null;
 			// A missing array or ey of 0 returns 0 with nothing written.
-			if ( aca == ConvertedGlobalContext.Visuelembase.E.yd || ey == 0 ) {
+			if ( aca == ConvertedGlobalContext.Visuelembase.Constants2.NullObject || ey == 0 ) {
 				__FC_RESULT = 0;
 				return __FC_RESULT;
 			}
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					break;
 				}
 				fr = this.eom.dht(hvv, GlobalContext);
-				if ( !( fr == ConvertedGlobalContext.Visuelembase.E.yd ) ) {
+				if ( !( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) ) {
 					aca[__FC_RESULT].__MOVE(fr.aqr);
 					__FC_RESULT += (short) 1;
 				}
@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			hvv = 0;
 			for(; hvv <= this.eom.dix(GlobalContext) - 1; hvv++){
 				fr = this.eom.dht(hvv, GlobalContext);
-				if ( !( fr == ConvertedGlobalContext.Visuelembase.E.yd ) ) {
+				if ( !( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) ) {
 					// hne returning 0 is taken as equal names.
 					if ( ConvertedGlobalContext.Visuelembase.hne(fr.aqr, aqr, GlobalContext) == 0 ) {
 						byd.value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvv);
@@ -310,7 +310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual short dbl(short dbm, Dz qo, short mm, bool dbj, bool dbk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
-			if ( (Dz)qo == ConvertedGlobalContext.Visuelembase.E.yd ) {
+			if ( (Dz)qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// An empty name or a missing element is rejected with hmu before anything is added.
 			// hmr is returned only when the list reports gzz, and every other list result maps to
 			// hmx.
-			if ( ConvertedGlobalContext.Stringutils.dvc(aqr.value, GlobalContext) || aqs == ConvertedGlobalContext.Visuelembase.E.yd ) {
+			if ( ConvertedGlobalContext.Stringutils.dvc(aqr.value, GlobalContext) || aqs == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmu;
 				return __FC_RESULT;
 			}
@@ -370,7 +370,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
 			short hmi = 0;
-			if ( (Dz)qo == ConvertedGlobalContext.Visuelembase.E.yd ) {
+			if ( (Dz)qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
@@ -396,7 +396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 			Dic __FC_RESULT1 = this.hmk(aql, byd, GlobalContext);
 			fr = __FC_RESULT1;
-			if ( fr == ConvertedGlobalContext.Visuelembase.E.yd ) {
+			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = -1;
 				return __FC_RESULT;
 			}

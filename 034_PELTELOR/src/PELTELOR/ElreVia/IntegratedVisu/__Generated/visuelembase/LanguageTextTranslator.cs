@@ -67,7 +67,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             if ((__globalcontext.Stringutils.eap(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) & (__globalcontext.Visuelembase.Ear.UseFallbackText == true))) {
                 textListPrefix = __globalcontext.Visuelembase.Ear.FallbackText.GetString();
             }
-            if ((dynamicTexts != ((IVisuStructDynamicTexts)(__globalcontext.Visuelembase.E.NullObject)))) {
+            if ((dynamicTexts != ((IVisuStructDynamicTexts)(__globalcontext.Visuelembase.Constants2.NullObject)))) {
                 if ((__globalcontext.Stringutils.eap(((DynamicTexts)(dynamicTexts)).Text.value, GlobalContext) == false)) {
                     // The prefix is joined as "prefix.text" only when the text does not begin with
                     // the fnp marker. Marked or unprefixed texts are handled in the else branch
@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         textKey = keyBuffer;
                         icoident = identBuffer;
                     }
-                    if ((((object)(icoident)) != __globalcontext.Visuelembase.E.NullObject)) {
+                    if ((((object)(icoident)) != __globalcontext.Visuelembase.Constants2.NullObject)) {
                         translated = __globalcontext.Visuelembase.fsa(textKey.value, icoident.value, GlobalContext);
                     }
                     // Only a non-empty translation counts as a result. hasResmsg then stops the
@@ -145,7 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         textKey = keyBuffer;
                         icoident = identBuffer;
                     }
-                    if ((((object)(icoident)) != __globalcontext.Visuelembase.E.NullObject)) {
+                    if ((((object)(icoident)) != __globalcontext.Visuelembase.Constants2.NullObject)) {
                         translated = __globalcontext.Visuelembase.fsa(textKey.value, icoident.value, GlobalContext);
                     }
                     // The same rule applies to the hint: a non-empty result sets hasResico, which
@@ -159,7 +159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             // Falls back to the default caption only if no dynamic caption resolved and a default
             // was supplied.
             if (((hasResmsg == false) 
-                        && (defaultCaption != __globalcontext.Visuelembase.E.NullObject))) {
+                        && (defaultCaption != __globalcontext.Visuelembase.Constants2.NullObject))) {
                 // The list key is "prefix." followed by zo; without a prefix, zo alone is the list
                 // key.
                 if ((__globalcontext.Stringutils.eap(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) == false)) {
@@ -178,7 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 }
             }
             if (((hasResico == false) 
-                        && (defaultHint != __globalcontext.Visuelembase.E.NullObject))) {
+                        && (defaultHint != __globalcontext.Visuelembase.Constants2.NullObject))) {
                 if ((__globalcontext.Stringutils.eap(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) == false)) {
                     keyBuffer.setCharacter(0, ((char)(0)));
                     __globalcontext.Stringutils.gnd(__Predefined.__IecString.__toCharArray(textListPrefix), keyBuffer.value, ((int)(256)), GlobalContext);

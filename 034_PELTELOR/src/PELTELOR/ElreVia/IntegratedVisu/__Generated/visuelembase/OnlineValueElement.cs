@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void EnsureVariable(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext OBJECT_GlobalContext = (__GlobalContext)GlobalContext;
-			if( this.OnlineVariable == OBJECT_GlobalContext.Visuelembase.E.yd)
+			if( this.OnlineVariable == OBJECT_GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				// Same registration rule as in BoundVariableElement: it happens only while
 				// OnlineVariable equals E.yd.

@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       __GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
       // Registers and resumes the variable only while the field still holds the unregistered
       // marker; later calls reuse the same handle.
-      if (((object)this.onlineVariable == __globalcontext.Visuelembase.E.yd))
+      if (((object)this.onlineVariable == __globalcontext.Visuelembase.Constants2.NullObject))
       {
         this.onlineVariable = __globalcontext.Visuelembase.Gvb.gvu.RegisterVariable(this.visualElement, this.variableName, GlobalContext);
         this.onlineVariable.Resume(GlobalContext);

@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext GlobalContextImpl = (__GlobalContext)GlobalContext;
 
-            if ((object)this.Variable == GlobalContextImpl.Visuelembase.E.yd)
+            if ((object)this.Variable == GlobalContextImpl.Visuelembase.Constants2.NullObject)
             {
                 // Registration happens only once. Changing VariableName or Element afterwards does
                 // not rebind the variable unless Variable is set back to E.yd.

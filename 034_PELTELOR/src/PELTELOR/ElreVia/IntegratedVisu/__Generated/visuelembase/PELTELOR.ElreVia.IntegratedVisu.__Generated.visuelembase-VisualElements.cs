@@ -683,10 +683,10 @@ else if (pointerType== 2) { DrawArcArrow(points, element, target, client, vertic
 else if (pointerType== 3) { DrawArcWedge(points, element, target, client, vertices, length, radius, angle, innerRadius, outerRadius, collectOnly, drawTail, colors, shapeMode, origin, scale, GlobalContext); }
 else if (pointerType== 4) { DrawArcSegments(points, element, target, client, vertices, length, baseLength, radius, angle, innerRadius, outerRadius, collectOnly, drawTail, colors, shapeMode, origin, scale, GlobalContext); }
 else if (pointerType== 5) { DrawCurvedTrack(points, element, target, client, vertices, length, radius, angle, innerRadius, outerRadius, collectOnly, drawTail, colors, shapeMode, origin, scale, GlobalContext); }
-// The final polygon is drawn only when target is a different object from Visuelembase.E.yd; this
+// The final polygon is drawn only when target is a different object from Visuelembase.Constants2.NullObject; this
 // is a reference comparison, not a value comparison. With collectOnly set, nothing is drawn here
 // and the collected vertices stay in points for the caller.
-if (!collectOnly) { if (!(__globalcontext.Visuelembase.E.yd == (object)target)) { element.DrawPolygonEdges(points, 0, look, colors, true, false, client, target, GlobalContext); }
+if (!collectOnly) { if (!(__globalcontext.Visuelembase.Constants2.NullObject == (object)target)) { element.DrawPolygonEdges(points, 0, look, colors, true, false, client, target, GlobalContext); }
 if (drawConnectors) { DrawConnectors(element, target, client, connectorColors, pointerType, shapeMode, outerRegion, innerRegion, GlobalContext); } }
 }
 

@@ -245,7 +245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           clientElement.agu = updateCounter & 4294967295L;
           // The previous rectangle is compared only if one was stored. The new one is stored as a
           // copy so later changes to updateRect do not reach it.
-          if (!((object)clientElement.ce == __globalContext.Visuelembase.E.yd)) {
+          if (!((object)clientElement.ce == __globalContext.Visuelembase.Constants2.NullObject)) {
             cmpvisuhandler.VisuRectangle returnvar = clientElement.ce;
             cmpvisuhandler.VisuRectangle paramvar = updateRect;
             bool returnvalue = __globalContext.Visuelembase.Ca(returnvar, paramvar, GlobalContext);

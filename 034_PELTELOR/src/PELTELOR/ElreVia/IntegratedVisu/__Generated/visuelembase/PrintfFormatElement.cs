@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short typeCode = (short)0;
 			// When info is the E.yd reference, Time is left unchanged and typeCode stays 0. Assign
 			// is still called with the format.
-			if( !Object.ReferenceEquals(info, f.Visuelembase.E.yd) ){
+			if( !Object.ReferenceEquals(info, f.Visuelembase.Constants2.NullObject) ){
 				Time = info.ConvertToDateTime(GlobalContext);
 				typeCode = info.GetType(GlobalContext);
 			}

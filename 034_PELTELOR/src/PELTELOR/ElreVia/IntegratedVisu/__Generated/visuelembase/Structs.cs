@@ -384,7 +384,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool __retval = default(bool);
-			if ((object)command != __globalContext.Visuelembase.E.yd && command.Source == __globalContext.Cmpvisuhandler.EventKind.aog)
+			if ((object)command != __globalContext.Visuelembase.Constants2.NullObject && command.Source == __globalContext.Cmpvisuhandler.EventKind.aog)
 			{
 				HasEvent = true;
 				if (command.Flags == __globalContext.Cmpvisuhandler.EventKind.aoh)
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				if (__globalContext.Visuelembase.hae(cursor.ClientHandle, GlobalContext))
 				{
-					if (!((object)cursor.Client == __globalContext.Visuelembase.E.yd))
+					if (!((object)cursor.Client == __globalContext.Visuelembase.Constants2.NullObject))
 					{
 						DispatchEvent(cursor.ClientHandle, cursor.Current, cursor.Client, null, null, GlobalContext);
 					}
@@ -508,7 +508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				ProcessNextClient(GlobalContext);
 			}
-			if (!((object)__globalContext.Visuelembase.Ct.chl == __globalContext.Visuelembase.E.yd))
+			if (!((object)__globalContext.Visuelembase.Ct.chl == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				__globalContext.Visuelembase.Ct.chl.chw(GlobalContext);
 			}
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void StartVisu(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			if ((object)__globalContext.Visuelembase.Ct.bz == __globalContext.Visuelembase.E.yd)
+			if ((object)__globalContext.Visuelembase.Ct.bz == __globalContext.Visuelembase.Constants2.NullObject)
 			{
 				IsStopped = true;
 				__globalContext.Visuelembase.Gb(new __IecString(48 , "Visuinitialization failed, no settings available"), __globalContext.Cmplog.Evw.ewa, GlobalContext);
@@ -576,7 +576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			ActiveClient = (ClientData2)(object)((VisuGenerated.IClientManager)__globalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
 			// GetNextClient returns the sentinel E.yd when the iteration is done. BeginIteration
 			// must come first to restart from the first client.
-			while (!((object)ActiveClient == __globalContext.Visuelembase.E.yd))
+			while (!((object)ActiveClient == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				if (cursor.ProcessPending(GlobalContext))
 				{
@@ -652,12 +652,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__globalContext.Visuelembase.iqk(commandArg, redrawRequestedArg, clientArg, GlobalContext);
 			redrawRequested = (bool)redrawRequestedArg.value;
 			currentVisu = ((IVisuManager)__globalContext.Visuelembase.Ct.aab).GetCurrentVisu(client, GlobalContext);
-			if (!((object)currentVisu == __globalContext.Visuelembase.E.yd))
+			if (!((object)currentVisu == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				if (__globalContext.Visuelembase.iqy(currentVisu, client, command, GlobalContext))
 				{
 					HasEvent = true;
-					if ((object)watcherList != __globalContext.Visuelembase.E.yd && (object)watcher != __globalContext.Visuelembase.E.yd)
+					if ((object)watcherList != __globalContext.Visuelembase.Constants2.NullObject && (object)watcher != __globalContext.Visuelembase.Constants2.NullObject)
 					{
 						watcherList.RemoveElement(watcher, GlobalContext);
 					}
@@ -670,7 +670,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							__globalContext.Visuelembase.hqw(client, command, GlobalContext);
 						}
-						if ((object)watcherList != __globalContext.Visuelembase.E.yd && (object)watcher != __globalContext.Visuelembase.E.yd)
+						if ((object)watcherList != __globalContext.Visuelembase.Constants2.NullObject && (object)watcher != __globalContext.Visuelembase.Constants2.NullObject)
 						{
 							watcherList.RemoveElement(watcher, GlobalContext);
 						}
@@ -790,7 +790,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			VisuEvent current = null;
 			VisuEvent scratch = new VisuEvent(GlobalContext);
 			current = __globalContext.Visuelembase.Gvb.gvc.guz(GlobalContext);
-			if (!((object)current == __globalContext.Visuelembase.E.yd))
+			if (!((object)current == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				VisuEvent candidate = current;
 				if (!__globalContext.Visuelembase.gxk(candidate, GlobalContext))

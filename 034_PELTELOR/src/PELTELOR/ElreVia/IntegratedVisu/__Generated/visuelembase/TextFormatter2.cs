@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             char[] __pn__source     = null;
             char[] __pn__target     = null;
             short __loc = 0;
-            if ((source == __Global.Visuelembase.E.yd) | (target == __Global.Visuelembase.E.yd))
+            if ((source == __Global.Visuelembase.Constants2.NullObject) | (target == __Global.Visuelembase.Constants2.NullObject))
             {
                 return AppendChars;
             }
@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __Global;
             __Global = (__GlobalContext)GlobalContext;
-            if (__Global.Visuelembase.Ct.btp != __Global.Visuelembase.E.yd)
+            if (__Global.Visuelembase.Ct.btp != __Global.Visuelembase.Constants2.NullObject)
             {
                 // Taking the active buffer size
                 MaxLength = (short)(__Global.Visuelembase.Ct.btq);

@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   RegisterVariables(GlobalContext);
   // Translation needs both the text list and the value variable; if either is missing nothing is
   // changed and texts keep their earlier contents.
-  if( (! (this.TextListVariable == context.Visuelembase.E.yd)) & (! (this.ValueVariable == context.Visuelembase.E.yd))) { 
+  if( (! (this.TextListVariable == context.Visuelembase.Constants2.NullObject)) & (! (this.ValueVariable == context.Visuelembase.Constants2.NullObject))) { 
   if( (this.TextListVariable.IsGood(GlobalContext) & this.ValueVariable.IsGood(GlobalContext))) { 
   dynamicTexts.Text.__MOVE(this.TextListVariable.GetValueAsString(GlobalContext));
   // The value is rounded to a whole number and passed as text, so a value of 3.7 is looked up as
@@ -254,15 +254,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
  /// </summary>
  public virtual void ResetVariables(IGlobalContext GlobalContext) {
   __GlobalContext context = (__GlobalContext)GlobalContext;
-  if( ! (this.ValueVariable == context.Visuelembase.E.yd)) {
+  if( ! (this.ValueVariable == context.Visuelembase.Constants2.NullObject)) {
    this.ValueVariable.Release(GlobalContext);
    this.ValueVariable = null;
   }
-  if( ! (this.TooltipVariable == context.Visuelembase.E.yd)) {
+  if( ! (this.TooltipVariable == context.Visuelembase.Constants2.NullObject)) {
    this.TooltipVariable.Release(GlobalContext);
    this.TooltipVariable = null;
   }
-  if( ! (this.TextListVariable == context.Visuelembase.E.yd)) {
+  if( ! (this.TextListVariable == context.Visuelembase.Constants2.NullObject)) {
    this.TextListVariable.Release(GlobalContext);
    this.TextListVariable = null;
   }
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
  public virtual void Seteffectivetext(char[] caption, IGlobalContext GlobalContext) {
   __GlobalContext context = (__GlobalContext)GlobalContext;
   this.Buffer.Caption = caption;
-  if( (! (context.Visuelembase.Ct.btp == context.Visuelembase.E.yd))) { 
+  if( (! (context.Visuelembase.Ct.btp == context.Visuelembase.Constants2.NullObject))) { 
    this.Characters = context.Visuelembase.Ct.btp;
    this.Length = __ConversionFunctions.INT_TO_DWORD(context.Visuelembase.Ct.btq);
   } else {
@@ -327,11 +327,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   if( ! (this.IsRegistered)) { 
   // A null or empty name means no binding; these flags are computed only on first registration and
   // are not refreshed when names change later.
-  this.HasValueVariable = this.VarText != context.Visuelembase.E.yd && !this.VarText .Equals("");
-  this.HasTooltipVariable = this.VarTooltip != context.Visuelembase.E.yd && !this.VarTooltip .Equals("");
-  this.HasTextList = this.TextListName != context.Visuelembase.E.yd && !this.TextListName .Equals("");
+  this.HasValueVariable = this.VarText != context.Visuelembase.Constants2.NullObject && !this.VarText .Equals("");
+  this.HasTooltipVariable = this.VarTooltip != context.Visuelembase.Constants2.NullObject && !this.VarTooltip .Equals("");
+  this.HasTextList = this.TextListName != context.Visuelembase.Constants2.NullObject && !this.TextListName .Equals("");
   if( this.HasValueVariable ) { 
-  if( (! (this.TextConversion == context.Visuelembase.E.yd)) && !this.TextConversion .Equals("")) { 
+  if( (! (this.TextConversion == context.Visuelembase.Constants2.NullObject)) && !this.TextConversion .Equals("")) { 
   // Conversion needs IVisuOnlineManager2; if the manager lacks it the flag stays true but the
   // variable stays null.
   if((onlineManager = context.Visuelembase.Gvb.gvu as IVisuOnlineManager2) != null) {
@@ -344,7 +344,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   }
   } 
   if( this.HasTooltipVariable ) { 
-  if( (! (this.TooltipConversion == context.Visuelembase.E.yd)) && !this.TooltipConversion .Equals("")) { 
+  if( (! (this.TooltipConversion == context.Visuelembase.Constants2.NullObject)) && !this.TooltipConversion .Equals("")) { 
   if((onlineManager = context.Visuelembase.Gvb.gvu as IVisuOnlineManager2) != null) {
   TooltipVariable = onlineManager.RegisterVariableAndConversion(OwningElement, VarTooltip, TooltipConversion, GlobalContext);
   TooltipVariable.Resume(GlobalContext);

@@ -673,7 +673,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             bool hasRange = false;
             // Uses the Ct buffer unless it equals E.yd. In that case it falls back to Ct.zt with
             // the capacity E.ye.
-            if ((__GlobalOperators.Visuelembase.Ct.btp != __GlobalOperators.Visuelembase.E.yd)) {
+            if ((__GlobalOperators.Visuelembase.Ct.btp != __GlobalOperators.Visuelembase.Constants2.NullObject)) {
                 this.Buffer = __GlobalOperators.Visuelembase.Ct.btp;
                 this.Capacity = __GlobalOperators.Visuelembase.Ct.btq;
             }

@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams parsed = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams parsedResult = parsed;
-            if ((text == __FBContext.Visuelembase.E.yd)) {
+            if ((text == __FBContext.Visuelembase.Constants2.NullObject)) {
                 return result;
             }
             // State left by an earlier call is reset here. Slots must be emptied before reading,

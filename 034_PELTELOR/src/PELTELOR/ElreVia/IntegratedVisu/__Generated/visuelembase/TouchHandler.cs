@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			result = true;
 			// When scrollState is E.yd, nothing is updated and true is returned. Otherwise the
 			// result is true only if both bars report true.
-			if (!((object)this.scrollState == __global.Visuelembase.E.yd))
+			if (!((object)this.scrollState == __global.Visuelembase.Constants2.NullObject))
 			{
 				result &= this.horizontalScrollBar.Update(GlobalContext);
 				result &= this.verticalScrollBar.Update(GlobalContext);
@@ -477,7 +477,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// positions.
 			if (0 <= segmentIndex && segmentIndex < this.segmentCount)
 			{
-				if (!((object)this.scrollState == __global.Visuelembase.E.yd))
+				if (!((object)this.scrollState == __global.Visuelembase.Constants2.NullObject))
 				{
 					if (!result)
 					{
@@ -564,7 +564,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __global = (__GlobalContext)GlobalContext;
 			
-			if (!((object)this.scrollState == __global.Visuelembase.E.yd))
+			if (!((object)this.scrollState == __global.Visuelembase.Constants2.NullObject))
 			{
 				// Negative sizes are clamped to zero, and a size of zero hides that bar below.
 				this.scrollState.iog.ios(Math.Max(0, width), GlobalContext);
@@ -663,7 +663,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler previousTransform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
 			bool fillFlag = false;
 			bool paintCorner = true;
-			if (!((object)this.scrollState == __global.Visuelembase.E.yd) && !this.scrollState.ioa)
+			if (!((object)this.scrollState == __global.Visuelembase.Constants2.NullObject) && !this.scrollState.ioa)
 			{
 				// Bars are drawn in the coordinate system set up by PushClientArea. The transform
 				// it returned is handed back to ss at the end, so painting leaves the transform as
@@ -728,7 +728,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			short verticalPosition = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle horizontalRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle verticalRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			if (!((object)this.scrollState == __global.Visuelembase.E.yd))
+			if (!((object)this.scrollState == __global.Visuelembase.Constants2.NullObject))
 			{
 				// HasBoundsChanged must stay the first operand. It also refreshes the bounds
 				// snapshot, and moving it behind the visibility tests would let the short-circuit
@@ -880,7 +880,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cornerArea = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler previousTransform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
-			if (!((object)this.scrollState == __global.Visuelembase.E.yd))
+			if (!((object)this.scrollState == __global.Visuelembase.Constants2.NullObject))
 			{
 				if (!this.scrollState.ioa)
 				{
@@ -977,7 +977,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			bool result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			if (!((object)this.scrollState == __global.Visuelembase.E.yd))
+			if (!((object)this.scrollState == __global.Visuelembase.Constants2.NullObject))
 			{
 				// iiq applies the segment translation and this call undoes it, so the two bracket
 				// each segment.
@@ -1093,7 +1093,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			bool result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			if (!((object)this.scrollState == __global.Visuelembase.E.yd))
+			if (!((object)this.scrollState == __global.Visuelembase.Constants2.NullObject))
 			{
 				clientRect = this.GetClientRect(GlobalContext);
 				this.clientData.cb.of(clientRect, GlobalContext);

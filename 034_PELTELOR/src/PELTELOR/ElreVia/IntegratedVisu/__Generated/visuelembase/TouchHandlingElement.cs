@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         // CheckBoundsChanged is only evaluated here, and it updates PreviousBounds as a side
         // effect. The early return then skips relayout when neither the bounds nor the bar
         // visibility has changed.
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (! CheckBoundsChanged(GlobalContext)) {
                 if ((showHorizontal == View.PrimaryScroll.kap(GlobalContext)) && 
                       (showVertical == View.SecondaryScroll.kap(GlobalContext))) {
@@ -281,8 +281,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         cmpvisuhandler.VisuRectangle rect = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
         VAR_OUTPUT = true;
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
-            if (!(Position == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
+            if (!(Position == LocalContext.Visuelembase.Constants2.NullObject)) {
                 HorizontalBar.SetOffsetFromPosition(Position.X, GlobalContext);
                 VerticalBar.SetOffsetFromPosition(Position.Y, GlobalContext);
             }
@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
             Redraw(false, GlobalContext);
             VAR_OUTPUT = true;
@@ -610,7 +610,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         ZoomableElement saved = new ZoomableElement(GlobalContext);
         // Input is only routed while View is set and not dirty. The element is repositioned in
         // every case, so the translation stays consistent for the caller.
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (!(View.IsDirty)) {
                 // The current drawing context is saved and then restored once the bar handlers
                 // have run, so their coordinate changes do not leak out.
@@ -698,7 +698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuRectangle bounds = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
             bounds = 
               ComputeBounds(
@@ -768,7 +768,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         bool skip = false;
         if ((((int) 0) <= segmentIndex) & 
               (segmentIndex < SegmentCount)) {
-            if (!(View == LocalContext.Visuelembase.E.yd)) {
+            if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
                 if (!(skip)) {
                     cmpvisuhandler.VisuRectangle bounds = Bounds;
                     cmpvisuhandler.VisuRectangle rect = 
@@ -822,7 +822,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              int offsetX, int offsetY, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
             View.PrimaryScroll.kaq(
               System.Math.Max(0, offsetX),
@@ -1053,7 +1053,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         bool showCorner = true;
         bool paintHorizontal = true;
         bool paintVertical = true;
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (IsActive4(GlobalContext)) {
                 saved = 
                     BuildDrawContext(GlobalContext);
@@ -1115,7 +1115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             VAR_OUTPUT = true;
         }
         else {
-            if (!(View == LocalContext.Visuelembase.E.yd)) {
+            if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
                 VAR_OUTPUT = !(View.IsDirty);
             }
         }
@@ -1218,7 +1218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         cmpvisuhandler.VisuRectangle bounds = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
         bool skip = false;
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
             if (skip) {
                 // skip is always false here, so only the else branch runs.
@@ -1409,7 +1409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         cmpvisuhandler.VisuRectangle rect = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
         bool useOffset = false;
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
             if (useOffset) {
                 PositionElement(

@@ -717,13 +717,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool IsLinked = false;
 			// The comparison uses object reference equality against the context's marker value. It
 			// is the same test the other methods use for "no target".
-			IsLinked = (object)this.Link != __globalContext.Visuelembase.E.yd;
+			IsLinked = (object)this.Link != __globalContext.Visuelembase.Constants2.NullObject;
 			return IsLinked;
 		}
 		public virtual void NotifyTarget(long time, ClientData2 clientData, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			if (((object)clientData.GlobalData.bcb != __globalContext.Visuelembase.E.yd))
+			if (((object)clientData.GlobalData.bcb != __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				clientData.GlobalData.bcb.aqv(time, GlobalContext);
 			}
@@ -733,7 +733,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool TryHandle = false;
 			IFocusHandler focusHandler = null;
-			if (((object)clientData.GlobalData.bcb != __globalContext.Visuelembase.E.yd))
+			if (((object)clientData.GlobalData.bcb != __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				if ((focusHandler = clientData.GlobalData.bcb as IFocusHandler) != null)
 				{
@@ -753,7 +753,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void Notify(long time, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			if (((object)this.Link != __globalContext.Visuelembase.E.yd))
+			if (((object)this.Link != __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				this.Link.aqv(time, GlobalContext);
 				this.Link = null;
@@ -763,7 +763,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool HasTarget = false;
-			HasTarget = (object)clientData.GlobalData.bcb != __globalContext.Visuelembase.E.yd;
+			HasTarget = (object)clientData.GlobalData.bcb != __globalContext.Visuelembase.Constants2.NullObject;
 			return HasTarget;
 		}
 		/// <summary>
@@ -774,7 +774,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool hadTarget = false;
-			hadTarget = (object)clientData.GlobalData.bcb != __globalContext.Visuelembase.E.yd;
+			hadTarget = (object)clientData.GlobalData.bcb != __globalContext.Visuelembase.Constants2.NullObject;
 			clientData.GlobalData.bcb = null;
 			if (hadTarget)
 			{

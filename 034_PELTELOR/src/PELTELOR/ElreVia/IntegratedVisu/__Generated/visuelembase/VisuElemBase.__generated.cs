@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				f __GLOBAL = (f)GlobalContext;
 				// After Release the reference is cleared, so the next EnsureVariable registers the
 				// variable again.
-				if (this.OnlineVariable != __GLOBAL.Visuelembase.E.yd) {
+				if (this.OnlineVariable != __GLOBAL.Visuelembase.Constants2.NullObject) {
 					this.OnlineVariable.Release(GlobalContext);
 					this.OnlineVariable = null;
 				}
@@ -228,7 +228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				f __GLOBAL = (f)GlobalContext;
 				this.EnsureVariable(GlobalContext);
 				// Writes are dropped without notice while the variable is not good.
-				if (this.OnlineVariable != __GLOBAL.Visuelembase.E.yd) {
+				if (this.OnlineVariable != __GLOBAL.Visuelembase.Constants2.NullObject) {
 					if (this.OnlineVariable.IsGood(GlobalContext)) {
 						this.OnlineVariable.WriteValue(value, GlobalContext);
 					}
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				IVisuOnlineVariable result = default;
 
 				this.EnsureVariable(GlobalContext);
-				if (this.OnlineVariable != __GLOBAL.Visuelembase.E.yd) {
+				if (this.OnlineVariable != __GLOBAL.Visuelembase.Constants2.NullObject) {
 					result = this.OnlineVariable;
 				} else {
 					result = null;
@@ -273,7 +273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				result = null;
 				// Null is returned both when there is no variable and when IsGood is false, so
 				// callers cannot tell these two cases apart.
-				if (this.OnlineVariable != __GLOBAL.Visuelembase.E.yd) {
+				if (this.OnlineVariable != __GLOBAL.Visuelembase.Constants2.NullObject) {
 					if (this.OnlineVariable.IsGood(GlobalContext)) {
 						result = this.OnlineVariable.GetValue(GlobalContext);
 					}
@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				f __GLOBAL = (f)GlobalContext;
 				// Resume is called only right after registration, so each registered variable is
 				// resumed once until it is released.
-				if (this.OnlineVariable == __GLOBAL.Visuelembase.E.yd) {
+				if (this.OnlineVariable == __GLOBAL.Visuelembase.Constants2.NullObject) {
 					this.OnlineVariable = __GLOBAL.Visuelembase.Gvb.gvu.RegisterVariable(OwningElement, VariableName, GlobalContext);
 					this.OnlineVariable.Resume(GlobalContext);
 				}
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		        /// </summary>
 		        public override void Reset(IGlobalContext GlobalContext) {
 				f __GLOBAL = (f)GlobalContext;
-				if (OnlineVariable != __GLOBAL.Visuelembase.E.yd) {
+				if (OnlineVariable != __GLOBAL.Visuelembase.Constants2.NullObject) {
 					OnlineVariable.Release(GlobalContext);
 				}
 				OnlineVariable = null;
@@ -432,7 +432,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		            public virtual void Initialize(char[] source, IGlobalContext GlobalContext) {
 				f __GLOBAL = (f)GlobalContext;
 				this.Source = source;
-				if (this.Source != __GLOBAL.Visuelembase.E.yd) {
+				if (this.Source != __GLOBAL.Visuelembase.Constants2.NullObject) {
 					// Length is set only when a source is given. With a null source it keeps its
 					// earlier value, and CharAt and ReadToken return 0 or empty instead of
 					// reading.
@@ -445,7 +445,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 
 				short result = default;
 
-				if (this.Source == __GLOBAL.Visuelembase.E.yd) {
+				if (this.Source == __GLOBAL.Visuelembase.Constants2.NullObject) {
 					return result;
 				}
 				// Only an index strictly greater than Length returns 0. An index equal to Length
@@ -493,7 +493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				aConv[13] = __GLOBAL.Visuelembase.Fnl.CharUpperX;
 				short swTmp = 0;
 
-				if (this.Source == __GLOBAL.Visuelembase.E.yd) {
+				if (this.Source == __GLOBAL.Visuelembase.Constants2.NullObject) {
 					return result;
 				}
 				ch = (short)(CharAt((short)(w), GlobalContext) & 0xFF);

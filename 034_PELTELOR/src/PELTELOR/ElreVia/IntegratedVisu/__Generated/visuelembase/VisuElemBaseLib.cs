@@ -176,7 +176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 AttrData.agu = EntryBefore & 0xFFFFFFFF;
                 // With no earlier rectangle stored for this owner, nothing is queued for the old
                 // area and AttrData.ce stays as it was.
-                if (!((object)AttrData.ce == __Global.Visuelembase.E.yd))
+                if (!((object)AttrData.ce == __Global.Visuelembase.Constants2.NullObject))
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle A = AttrData.ce;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle B = NewRect;
@@ -206,17 +206,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         long retVal = 0;
 
         retVal = 0;
-        if (!((object)PrimaryLink == __Global.Visuelembase.E.yd))
+        if (!((object)PrimaryLink == __Global.Visuelembase.Constants2.NullObject))
         {
             retVal = __Global.Visuelembase.VisuFctAddChecksum(retVal, PrimaryLink.GetChecksum(GlobalContext)
             , GlobalContext) & 0xFFFFFFFF;
         }
-        if (!((object)SecondaryLink == __Global.Visuelembase.E.yd))
+        if (!((object)SecondaryLink == __Global.Visuelembase.Constants2.NullObject))
         {
             retVal = __Global.Visuelembase.VisuFctAddChecksum(retVal, SecondaryLink.GetChecksum(GlobalContext)
             , GlobalContext) & 0xFFFFFFFF;
         }
-        if (!((object)Offset == __Global.Visuelembase.E.yd))
+        if (!((object)Offset == __Global.Visuelembase.Constants2.NullObject))
         {
             // The offsets are added X before Y; swapping the order would change the checksum and
             // force or hide redraws.
@@ -264,7 +264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         // The position is recomputed before the links run, since both transform WorkingRect in
         // place.
         ComputeNewPosition(GlobalContext);
-        if (!((object)PrimaryLink == __Global.Visuelembase.E.yd))
+        if (!((object)PrimaryLink == __Global.Visuelembase.Constants2.NullObject))
         {
             // Extra3 is added to aht only for the TransformPoints call and subtracted straight
             // after, leaving the link's setting as it was; an early exit between the two would
@@ -276,7 +276,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
             PrimaryLink.Effect.aht = (short)(PrimaryLink.Effect.aht - Bounds.Extra3);
         }
-        if (!((object)SecondaryLink == __Global.Visuelembase.E.yd))
+        if (!((object)SecondaryLink == __Global.Visuelembase.Constants2.NullObject))
         {
             // The secondary link works on WorkingRect and the result is copied back, so
             // WorkingRect does not share an object with the link afterwards.
@@ -356,7 +356,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             BottomRight.X = (short)(Bounds.X + Bounds.Extra1);
             BottomRight.Y = (short)(Bounds.Y + Bounds.Extra2);
         }
-        if (!((object)Offset == __Global.Visuelembase.E.yd))
+        if (!((object)Offset == __Global.Visuelembase.Constants2.NullObject))
         {
             BottomRight.X = (short)(BottomRight.X + Offset.OffsetX);
             BottomRight.Y = (short)(BottomRight.Y + Offset.OffsetY);
@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     {
         __GlobalContext __Global = (__GlobalContext)GlobalContext;
 
-        if (!((object)Offset == __Global.Visuelembase.E.yd))
+        if (!((object)Offset == __Global.Visuelembase.Constants2.NullObject))
         {
             if (!(Offset.OffsetX == New_offX) || !(Offset.OffsetY == New_offY))
             {

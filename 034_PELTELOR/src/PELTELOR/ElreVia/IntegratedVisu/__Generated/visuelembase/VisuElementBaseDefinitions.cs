@@ -838,7 +838,7 @@ public class TooltipController
 		bool result = false;
 		// The object cast makes this a reference comparison, so any user-defined == on the element
 		// type is not used.
-		result = !((object)element == __globalcontext.Visuelembase.E.yd);
+		result = !((object)element == __globalcontext.Visuelembase.Constants2.NullObject);
 		return result;
 	}
 	
@@ -872,7 +872,7 @@ public class TooltipController
 		if   (
 		      false
 		      || elementEvent.ajk == __globalcontext.Cmpvisuhandler.EventKind.akp
-		      && !(elementEvent.agc == __globalcontext.Visuelembase.E.yd)
+		      && !(elementEvent.agc == __globalcontext.Visuelembase.Constants2.NullObject)
 		     )
 		{
 			UpdateSnapshot(elementEvent, GlobalContext);

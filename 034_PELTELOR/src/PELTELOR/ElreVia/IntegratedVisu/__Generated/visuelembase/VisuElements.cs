@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			long @value=0L;
 			/* END_VAR */
 			
-			if(!(State == __globalContext.Visuelembase.E.yd))
+			if(!(State == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				// Each flag adds one of two different constants, so a flip in any flag changes the
 				// sum even when the flags around it keep their values.
@@ -275,7 +275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			bool IsActive=false;
 			bool @value=false;
-			if(!(State == __globalContext.Visuelembase.E.yd))
+			if(!(State == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				@value=(HasMoved(GlobalContext) & State.IsPressed);
 			}
@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			bool HasMoved=false;
 			bool @value=false;
-			if(!(State == __globalContext.Visuelembase.E.yd))
+			if(!(State == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				@value=(State.MovedForward | State.MovedBackward);
 			}
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			bool UpdateStateCode=false;
 			bool @value=false;
-			if(!(State == __globalContext.Visuelembase.E.yd))
+			if(!(State == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				if(State.HorizontalStartHit)
 				{
@@ -815,7 +815,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// E.yd is compared by reference as a sentinel, and arm runs only when Data is not
 				// the sentinel and ila is not set.
-				if((Data != __globalContext.Visuelembase.E.yd && !Data.Bounds.ila))
+				if((Data != __globalContext.Visuelembase.Constants2.NullObject && !Data.Bounds.ila))
 				{
 					Data.Bounds.arm(true, false,GlobalContext);
 				}

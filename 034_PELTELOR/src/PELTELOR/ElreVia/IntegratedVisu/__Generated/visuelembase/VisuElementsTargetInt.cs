@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             FrameEntry tmp0 = this.FindElementByName(elementName, foundIndex, ((IGlobalContext)(GlobalContext)));
             entry = ((FrameEntry)(tmp0));
             // An unknown name gives -1 instead of a screen count.
-            if ((entry == __globalContext.Visuelembase.E.yd))
+            if ((entry == __globalContext.Visuelembase.Constants2.NullObject))
             {
                 result = ((short)(-1));
                 return result;
@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             FrameEntry entry = ((FrameEntry)(null));
             entry = ((FrameEntry)(this.FindElementByIndex(index, GlobalContext)));
             // An unknown index gives the empty text instead of a path.
-            if ((entry == __globalContext.Visuelembase.E.yd))
+            if ((entry == __globalContext.Visuelembase.Constants2.NullObject))
             {
                 result.__MOVE(__GlobalContext.EmptyText);
                 return result;
@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // FindElementByName writes the position into elementIndex, or -1 when the name is
             // absent, so callers must not use that value unless Success is returned.
             entry = ((FrameEntry)(this.FindElementByName(elementName, elementIndex, GlobalContext)));
-            if ((entry == __globalContext.Visuelembase.E.yd))
+            if ((entry == __globalContext.Visuelembase.Constants2.NullObject))
             {
                 result = ((short)(__globalContext.Visuelembase.Hvz.NotFound));
                 return result;
@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 savedIteration = ((short)(__globalContext.Visuelembase.Ct.aae.SaveIteration(((IGlobalContext)(GlobalContext)))));
                 __globalContext.Visuelembase.Ct.aae.BeginIteration(((IGlobalContext)(GlobalContext)));
                 client = ((ClientData2)(__globalContext.Visuelembase.Ct.aae.GetNextClient(((IGlobalContext)(GlobalContext)))));
-                for (; (client != __globalContext.Visuelembase.E.yd); )
+                for (; (client != __globalContext.Visuelembase.Constants2.NullObject); )
                 {
                     // A client is switched when its mask value shares at least one set bit with
                     // clientMask, both widened to DWORD first. Example: clientMask 6 (binary 110)
@@ -191,14 +191,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short result = ((short)(0));
             FrameEntry entry = ((FrameEntry)(null));
             entry = ((FrameEntry)(this.FindElementByIndex(index, GlobalContext)));
-            if ((entry == __globalContext.Visuelembase.E.yd))
+            if ((entry == __globalContext.Visuelembase.Constants2.NullObject))
             {
                 result = ((short)(-1));
                 return result;
             }
             else
             {
-                if ((entry.Frame == __globalContext.Visuelembase.E.yd))
+                if ((entry.Frame == __globalContext.Visuelembase.Constants2.NullObject))
                 {
                     result = ((short)(-1));
                     return result;
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     // Starts at -1 so that a null client, or one with no client id, yields -1
                     // instead of a screen index.
                     result = ((short)(-1));
-                    if ((client != __globalContext.Visuelembase.E.yd))
+                    if ((client != __globalContext.Visuelembase.Constants2.NullObject))
                     {
                         if ((__globalContext.Visuelembase.Ct.aad.getClientId(client, GlobalContext) != -1))
                         {
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short elementIndex = 0;
             // A null client and a client with no id (-1) are both rejected as InvalidClient before
             // any element lookup.
-            if ((((ClientData2)(client)) == __globalContext.Visuelembase.E.yd))
+            if ((((ClientData2)(client)) == __globalContext.Visuelembase.Constants2.NullObject))
             {
                 tmp1 = ((short)(__globalContext.Visuelembase.Hvz.InvalidClient));
                 return tmp1;
@@ -284,7 +284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             ShortWrapper foundIndex = ((ShortWrapper)(new ShortWrapper(((short)(0)))));
             FrameEntry tmp0 = this.FindElementByName(elementName, foundIndex, GlobalContext);
             entry = ((FrameEntry)(tmp0));
-            if ((entry == __globalContext.Visuelembase.E.yd))
+            if ((entry == __globalContext.Visuelembase.Constants2.NullObject))
             {
                 result.__MOVE(__GlobalContext.FrameNotFoundError);
                 return result;
@@ -318,7 +318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // Elements.GetAt is called with no bounds check here; callers are expected to pass an
             // index already obtained from FindElementByName.
             entry = ((FrameEntry)(this.Elements.GetAt(elementIndex, GlobalContext)));
-            if ((entry == __globalContext.Visuelembase.E.yd))
+            if ((entry == __globalContext.Visuelembase.Constants2.NullObject))
             {
                 result = ((short)(__globalContext.Visuelembase.Hvz.InvalidIndex));
                 return result;
@@ -359,7 +359,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             int i = 0;
             FrameEntry entry = ((FrameEntry)(null));
             // A null array or a zero maxCount returns 0 before the list is read.
-            if (((names == __globalContext.Visuelembase.E.yd) 
+            if (((names == __globalContext.Visuelembase.Constants2.NullObject) 
                         | (maxCount == 0)))
             {
                 count = ((short)(0));
@@ -378,7 +378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                         break;
                     }
                     entry = ((FrameEntry)(this.Elements.GetAt(i, GlobalContext)));
-                    if ((entry != __globalContext.Visuelembase.E.yd))
+                    if ((entry != __globalContext.Visuelembase.Constants2.NullObject))
                     {
                         names[((int)(count))].__MOVE(entry.Path);
                         count = ((short)((count + 1)));
@@ -408,7 +408,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             for (; !((i > (this.Elements.GetCount(GlobalContext) - 1))); i = ((int)((i + 1))))
             {
                 entry = ((FrameEntry)(this.Elements.GetAt(i, GlobalContext)));
-                if ((entry != __globalContext.Visuelembase.E.yd))
+                if ((entry != __globalContext.Visuelembase.Constants2.NullObject))
                 {
                     // The first entry whose path compares equal wins; with duplicate paths later
                     // entries are never found by name.
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
             short result = ((short)(0));
-            if ((client == __globalContext.Visuelembase.E.yd))
+            if ((client == __globalContext.Visuelembase.Constants2.NullObject))
             {
                 result = ((short)(__globalContext.Visuelembase.Hvz.InvalidClient));
                 return result;
@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // An empty path or a null frame is rejected as InvalidArgument before the list is
             // touched.
             if ((__globalContext.Stringutils.eap(path.value, GlobalContext) 
-                        | (frame == __globalContext.Visuelembase.E.yd)))
+                        | (frame == __globalContext.Visuelembase.Constants2.NullObject)))
             {
                 result = ((short)(__globalContext.Visuelembase.Hvz.InvalidArgument));
                 return result;
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
             short result = ((short)(0));
             short elementIndex = ((short)(0));
-            if ((client == __globalContext.Visuelembase.E.yd))
+            if ((client == __globalContext.Visuelembase.Constants2.NullObject))
             {
                 result = ((short)(__globalContext.Visuelembase.Hvz.InvalidClient));
                 return result;
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             ShortWrapper foundIndex = ((ShortWrapper)(new ShortWrapper(((short)(0)))));
             FrameEntry tmp0 = this.FindElementByName(elementName, foundIndex, GlobalContext);
             entry = ((FrameEntry)(tmp0));
-            if ((entry == __globalContext.Visuelembase.E.yd))
+            if ((entry == __globalContext.Visuelembase.Constants2.NullObject))
             {
                 result = ((short)(-1));
                 return result;

@@ -151,7 +151,7 @@ public virtual Int16 SetMainVisuByMask(Int16 clientMask, __Predefined.__IecStrin
 	((VisuGenerated.IClientManager)__GLOBALS.Visuelembase.Ct.aae).BeginIteration((IGlobalContext)GlobalContext);
 
 	client = (ClientData2)((VisuGenerated.IClientManager)__GLOBALS.Visuelembase.Ct.aae).GetNextClient((IGlobalContext)GlobalContext);
-	while (!(client == __GLOBALS.Visuelembase.E.yd))
+	while (!(client == __GLOBALS.Visuelembase.Constants2.NullObject))
 	{
 		// A client is changed only when its bits share at least one bit with the mask; a mask of
 		// zero changes no client.
@@ -208,7 +208,7 @@ public virtual Int16 InsertVisualisations(VisuGenerated.IVisualisationIEC[] buff
 	Int32 i = 0; //CONVERTER: initialize For_Loop
 
 	// A missing buffer or a zero count returns 0 at once, before anything is read from the list.
-	if ( (buffer == __GLOBALS.Visuelembase.E.yd | ((Int32)maxCount) == 0) )
+	if ( (buffer == __GLOBALS.Visuelembase.Constants2.NullObject | ((Int32)maxCount) == 0) )
 	{
 		result = 0;
 		return result;
@@ -271,13 +271,13 @@ public virtual void RefreshNames(ClientData2 clientData, IGlobalContext GlobalCo
 	// An out-of-range index falls back to the first view, so names are only left unchanged when
 	// that lookup returns nothing.
 	currentVisu = this.GetVisualisationOrDefault(clientData, clientData.GlobalData.by.cpe(GlobalContext), GlobalContext);
-	if ((currentVisu != __GLOBALS.Visuelembase.E.yd))
+	if ((currentVisu != __GLOBALS.Visuelembase.Constants2.NullObject))
 	{
 		clientData.GlobalData.ahg.ru(GlobalContext);
 		this.CurrentName.__MOVE(currentVisu.GetName(true, (IGlobalContext)GlobalContext));
 		this.IsReady = true;
 		mainVisu = this.GetClientVisu(clientData, GlobalContext);
-		if ((mainVisu != __GLOBALS.Visuelembase.E.yd))
+		if ((mainVisu != __GLOBALS.Visuelembase.Constants2.NullObject))
 		{
 			this.MainName.__MOVE(mainVisu.GetName(true, (IGlobalContext)GlobalContext));
 		}; // end_if
@@ -333,7 +333,7 @@ public virtual Int16 FillVisualisations(VisuGenerated.IVisualisationIEC[] buffer
 	Int16 result = 0;
 	Int32 i = 0; //CONVERTER: initialize For_Loop
 
-	if ( (buffer == __GLOBALS.Visuelembase.E.yd | ((Int32)maxCount) == 0) )
+	if ( (buffer == __GLOBALS.Visuelembase.Constants2.NullObject | ((Int32)maxCount) == 0) )
 	{
 		result = 0;
 		return result;
@@ -390,7 +390,7 @@ public virtual VisuGenerated.IVisualisationIEC GetCurrentVisu(ClientData2 client
 	VisuGenerated.IVisualisationIEC result = null;
 	Int16 index = 0;
 
-	if ((clientData != __GLOBALS.Visuelembase.E.yd))
+	if ((clientData != __GLOBALS.Visuelembase.Constants2.NullObject))
 	{
 		if ((__GLOBALS.Visuelembase.Ct.aad.getClientId(clientData, GlobalContext) != -1))
 		{
@@ -423,7 +423,7 @@ public virtual Int16 SetMainVisu(VisuGenerated.IVisuStructClientData clientData,
 	// client, an unknown client or an unknown name.
 	if ((__GLOBALS.Visuelembase.Ear.hsi == false))
 	{
-		if ((((ClientData2)clientData) != __GLOBALS.Visuelembase.E.yd))
+		if ((((ClientData2)clientData) != __GLOBALS.Visuelembase.Constants2.NullObject))
 		{
 			if ((__GLOBALS.Visuelembase.Ct.aad.getClientId(((ClientData2)clientData), GlobalContext) != -1))
 			{
@@ -576,7 +576,7 @@ public virtual Boolean RemoveVisu(VisuGenerated.IVisualisationIEC visualisation,
 	Boolean result = false;
 	Int32 position = 0;
 
-	if ((visualisation != __GLOBALS.Visuelembase.E.yd))
+	if ((visualisation != __GLOBALS.Visuelembase.Constants2.NullObject))
 	{
 		position = this.VisuList.IndexOf(visualisation, GlobalContext);
 		if ((position >= 0))

@@ -141,7 +141,7 @@ return RESULT;
       iteration = ((IClientManager)p.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
       ((IClientManager)p.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
       client = (ClientData2)((IClientManager)p.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
-      while (!(client == p.Visuelembase.E.yd))
+      while (!(client == p.Visuelembase.Constants2.NullObject))
       {
         if ((__ConversionFunctions.INT_TO_DWORD(clientMask) & __ConversionFunctions.INT_TO_DWORD(client.agg.ahn)) != 0)
         {
@@ -198,7 +198,7 @@ return RESULT;
   short RESULT = 0;
       int visuIndex = 0;
 
-      if (target == p.Visuelembase.E.yd || maxCount == 0)
+      if (target == p.Visuelembase.Constants2.NullObject || maxCount == 0)
       {
         RESULT = 0;
         return RESULT;
@@ -252,7 +252,7 @@ return RESULT;
   IVisualisationIEC mainVisu = null;
 
       mainVisu = GetVisuByIndex(clientData, clientData.agg.by.cpe(GlobalContext), GlobalContext);
-      if (mainVisu != p.Visuelembase.E.yd)
+      if (mainVisu != p.Visuelembase.Constants2.NullObject)
       {
         clientData.agg.ahg.ru(GlobalContext);
 
@@ -261,7 +261,7 @@ return RESULT;
         MainChanged = true;
 
         currentVisu = GetVisuForClient(clientData, GlobalContext);
-        if (currentVisu != p.Visuelembase.E.yd)
+        if (currentVisu != p.Visuelembase.Constants2.NullObject)
         {
           CurrentVisuName.__MOVE(currentVisu.GetName(true, GlobalContext));
         }
@@ -354,7 +354,7 @@ return RESULT;
   short RESULT = 0;
       int visuIndex = 0;
 
-      if (target == p.Visuelembase.E.yd || maxCount == 0)
+      if (target == p.Visuelembase.Constants2.NullObject || maxCount == 0)
       {
         RESULT = 0;
         return RESULT;
@@ -385,7 +385,7 @@ return RESULT;
   bool RESULT = false;
       int visuIndex = 0;
 
-      if (visu != p.Visuelembase.E.yd)
+      if (visu != p.Visuelembase.Constants2.NullObject)
       {
         visuIndex = Visualisations.czf(visu, GlobalContext);
         if (!(visuIndex < 0))

@@ -95,7 +95,7 @@ public virtual void Initialize(IGlobalContext GlobalContext)
 
 		// Empty entries are skipped, so slots and elements stay packed: five entries with one
 		// empty give four slots at elements 14 to 17.
-		if (this.Current != __GLOBALS.Visuelembase.E.yd)
+		if (this.Current != __GLOBALS.Visuelembase.Constants2.NullObject)
 		{
 			this.Slots[this.VisibleCount].SetVisualisation(this.Current, GlobalContext);
 

@@ -95,7 +95,7 @@ public virtual long ComputeResult(CommandParameters parameters, IGlobalContext G
 
 	// With no visualisation set, the command is answered with a fixed code instead of being
 	// forwarded.
-	if ( (this.Visualisation == __GLOBALS.Visuelembase.E.yd) )  // if there is no target, dispatcher shoud not forward this command
+	if ( (this.Visualisation == __GLOBALS.Visuelembase.Constants2.NullObject) )  // if there is no target, dispatcher shoud not forward this command
 	{
 		result = __GLOBALS.Visuelembase.Gys.gza & 0xFFFFFFFFL;
 		return result;

@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #region Implementation
       // Uses non-short-circuit &, so both comparisons are always evaluated; both operands are
       // plain reference compares, so this has no side effects.
-      if (!((object)Visualisation == __globalContext.Visuelembase.E.yd) & !((object)Owner == __globalContext.Visuelembase.E.yd))
+      if (!((object)Visualisation == __globalContext.Visuelembase.Constants2.NullObject) & !((object)Owner == __globalContext.Visuelembase.Constants2.NullObject))
       {
         if ((textProvider = (object)Visualisation as IElementTextProvider) != null)
         {

@@ -86,7 +86,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 				for (; !(i > (context.Visuelembase.Gys.gyt)); i++)
 				{
 // Slots that hold the E.yd marker are free and are skipped before GetName is called on them.
-if (!(object.ReferenceEquals(Slots[i], context.Visuelembase.E.yd)))
+if (!(object.ReferenceEquals(Slots[i], context.Visuelembase.Constants2.NullObject)))
 {
 // The first slot whose name matches wins. If two elements share a name, the one in the lower slot
 // shadows the other.
@@ -126,7 +126,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 				{
 			// An entry equal to the E.yd marker inside the valid range gets the same gyv code as
 			// an out-of-range tag, so the caller cannot tell the two apart.
-			if (object.ReferenceEquals(Elements[tag], context.Visuelembase.E.yd))
+			if (object.ReferenceEquals(Elements[tag], context.Visuelembase.Constants2.NullObject))
 			{
 				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyv & 4294967295L));
 				return result;
@@ -188,7 +188,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 				// The element goes into the first free slot, one holding the E.yd marker. Nothing
 				// prevents the same element from being registered twice. When all slots through
 				// gyt are taken, the gyw code is returned and nothing is stored.
-				if (Slots[i] == context.Visuelembase.E.yd)
+				if (Slots[i] == context.Visuelembase.Constants2.NullObject)
 				{
 					Slots[i] = element;
 					return result;
@@ -248,7 +248,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
             // The checks run in a fixed order. A missing target gives gyy, a missing first text
             // gives gyz, and only then is the second text read. Reordering them changes which code
             // a caller sees when several inputs are missing.
-            if ((object.ReferenceEquals(parameters.Target, context.Visuelembase.E.yd)))
+            if ((object.ReferenceEquals(parameters.Target, context.Visuelembase.Constants2.NullObject)))
             {
                 result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyy & 4294967295L));
                 return result;
@@ -256,7 +256,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
             // DwParam1Object must be a string or null. Any other type throws InvalidCastException
             // here, before the missing-text check.
             first = (System.String)((System.String)parameters.DwParam1Object);
-			if (object.ReferenceEquals(first, context.Visuelembase.E.yd))
+			if (object.ReferenceEquals(first, context.Visuelembase.Constants2.NullObject))
 			{
 				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyz & 4294967295L));
 				return result;
@@ -264,7 +264,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			second = (System.String)((System.String)parameters.DwParam2Object);
 			// A missing second text is not an error. It is compared as empty text, whereas a
 			// missing first text is rejected.
-			if (object.ReferenceEquals(second, context.Visuelembase.E.yd))
+			if (object.ReferenceEquals(second, context.Visuelembase.Constants2.NullObject))
 			{
 				second = (System.String)(emptyText.GetString());
 			}
@@ -784,7 +784,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			System.Int64 result = (System.Int64)(0L);
 			System.String first = (System.String)("");
 			System.String second = (System.String)("");
-            if ((object.ReferenceEquals(parameters.Target, context.Visuelembase.E.yd)))
+            if ((object.ReferenceEquals(parameters.Target, context.Visuelembase.Constants2.NullObject)))
             {
                 result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyy & 4294967295L));
                 return result;
@@ -793,7 +793,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			second = (System.String)((System.String)parameters.DwParam2Object);
             // A missing text on either side returns gyx, the same code a failed dld call returns,
             // so the caller cannot tell missing input from a negative result.
-            if ((object.ReferenceEquals(first, context.Visuelembase.E.yd)) | (object.ReferenceEquals(second, context.Visuelembase.E.yd)))
+            if ((object.ReferenceEquals(first, context.Visuelembase.Constants2.NullObject)) | (object.ReferenceEquals(second, context.Visuelembase.Constants2.NullObject)))
 			{
 				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyx & 4294967295L));
 				return result;

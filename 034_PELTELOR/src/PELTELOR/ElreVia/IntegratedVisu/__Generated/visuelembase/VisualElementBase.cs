@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             forceSend = true;
             // The element is adopted only while nothing is tracked. Once an element is tracked,
             // the wrapper's element does not replace it.
-            if (this.CurrentElement == ((IVisualElementIEC)(__global.Visuelembase.E.yd)))
+            if (this.CurrentElement == ((IVisualElementIEC)(__global.Visuelembase.Constants2.NullObject)))
             {
             //  assume, that wrapper is always valid
             this.CurrentElement = ((IVisualElementIEC)(element.value));
@@ -193,7 +193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             
             // When nothing is tracked, any element counts as tracked, which lets a new hover start
             // the timer and then take over.
-            if (this.CurrentElement == __global.Visuelembase.E.yd)
+            if (this.CurrentElement == __global.Visuelembase.Constants2.NullObject)
             {
                 __ret = true;
             }
@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             
             // An akp event that carries data shows the tooltip and returns without evaluating exs.
             // Every other event refreshes only when exs accepts it.
-            if (((visuEvent.Source == __global.Cmpvisuhandler.EventKind.akp) && (visuEvent.Data != __global.Visuelembase.E.yd)))
+            if (((visuEvent.Source == __global.Cmpvisuhandler.EventKind.akp) && (visuEvent.Data != __global.Visuelembase.Constants2.NullObject)))
             {
             this.ShowTooltip(visuEvent, GlobalContext);
             }
@@ -322,7 +322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             // tracked yet), and must have hovered past the timeout. Only when all three hold is
             // the tooltip activated or updated; in every other case the else branch clears an
             // active tooltip.
-            if (element != __global.Visuelembase.E.yd && this.IsElementTracked(element, GlobalContext) && this.HasTimedOut(this.Client.InputData.Timers.gam, GlobalContext))
+            if (element != __global.Visuelembase.Constants2.NullObject && this.IsElementTracked(element, GlobalContext) && this.HasTimedOut(this.Client.InputData.Timers.gam, GlobalContext))
             {
             // An empty tooltip text (length 0) shows nothing and keeps the current state, and it
             // does not clear the tooltip either.

@@ -248,7 +248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					{
 						ClientData.GlobalData.bx.Addinfinite(GlobalContext);
 					}
-					if (!(PendingEvent == __globalContext.Visuelembase.E.yd))
+					if (!(PendingEvent == __globalContext.Visuelembase.Constants2.NullObject))
 					{
 						DispatchPendingEvents(dialog_host, 0, GlobalContext);
 					}
@@ -344,7 +344,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// the awi source.
 					if (ClientData.GlobalData.awg)
 					{
-						if (PendingEvent == __globalContext.Visuelembase.E.yd)
+						if (PendingEvent == __globalContext.Visuelembase.Constants2.NullObject)
 						{
 							opt_click_from_runtime = true;
 						}
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							results_have_to_be_updated = true;
 						}
-						if (!((object)ClientData.InputData.afe.afr == __globalContext.Visuelembase.E.yd) & (object)ClientData.InputData.afe.afr == (object)Visualisation)
+						if (!((object)ClientData.InputData.afe.afr == __globalContext.Visuelembase.Constants2.NullObject) & (object)ClientData.InputData.afe.afr == (object)Visualisation)
 						{
 							__globalContext.Visuelembase.hoq(Visualisation, ClientData, GlobalContext);
 						}
@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			short old_id = 0;
 			result = true;
-			if (!(__globalContext.Visuinterfaces.Gyf.gyk == __globalContext.Visuelembase.E.yd))
+			if (!(__globalContext.Visuinterfaces.Gyf.gyk == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				old_id = ClientData.GlobalData.ahn;
 				// gym maps the stored client id against ahn. A result equal to gok counts as an
@@ -627,7 +627,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				owner = parent.cpy(GlobalContext);
 				// A blocking dialog, or any owner, closes the dialog and stops routing for this
 				// cycle.
-				if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IDialogProvider)parent).HasBlockingDialog(GlobalContext) || !(owner == __globalContext.Visuelembase.E.yd))
+				if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IDialogProvider)parent).HasBlockingDialog(GlobalContext) || !(owner == __globalContext.Visuelembase.Constants2.NullObject))
 				{
 					((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IDialogProvider)parent).ProcessDialogClose(GlobalContext);
 					return result;
@@ -723,7 +723,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// The pending event is always processed first, before anything queued in Store, and
 			// even when Store.Elements is unset.
 			ProcessEvent(PendingEvent, command, commandParam, GlobalContext);
-			if (!(Store.Elements == __globalContext.Visuelembase.E.yd))
+			if (!(Store.Elements == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				// A positive fiu selects this drain-only path. The touch, leave and final
 				// dispatches further down are skipped for this call.
@@ -937,7 +937,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)Visualisation).Update((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			}
-			if (!(command == __globalContext.Visuelembase.E.yd))
+			if (!(command == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				command.Update(GlobalContext);
 			}
@@ -1007,7 +1007,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			// Any held Store.State entry is removed from the store after every processed event,
 			// whatever its source.
-			if (!(Store.Elements == __globalContext.Visuelembase.E.yd) && !(Store.State == __globalContext.Visuelembase.E.yd))
+			if (!(Store.Elements == __globalContext.Visuelembase.Constants2.NullObject) && !(Store.State == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				Store.Elements.hdh(Store.State, GlobalContext);
 				Store.State = null;

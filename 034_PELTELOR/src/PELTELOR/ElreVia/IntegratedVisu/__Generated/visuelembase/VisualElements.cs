@@ -284,7 +284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
 			// Registers only while the handle still equals the context's yd value; after that the
 			// stored handle is reused.
-			if (OnlineHandle == @__cGlobalContext.Visuelembase.E.yd) {
+			if (OnlineHandle == @__cGlobalContext.Visuelembase.Constants2.NullObject) {
 				OnlineHandle = @__cGlobalContext.Visuelembase.Gvb.gvu.RegisterVariable(Element, VariableName, GlobalContext);
 				OnlineHandle.Resume(GlobalContext);
 			}
@@ -631,7 +631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool _RETVAL = false;
 			// All three conditions are required: client data differing from yd, auto positioning
 			// still on, and not a dialog.
-			if ((clientData != @__cGlobalContext.Visuelembase.E.yd) && (IsAutoPosition) && (!IsDialog)) {
+			if ((clientData != @__cGlobalContext.Visuelembase.Constants2.NullObject) && (IsAutoPosition) && (!IsDialog)) {
 				PosX = clientData.PrimaryStore.BottomRight.X;
 				PosY = clientData.PrimaryStore.BottomRight.Y;
 			}
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			short coordinate = 0;
 			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
 			// With no visualisation (equal to yd) the method returns 0 without calling gwx.
-			if (Visualisation == @__cGlobalContext.Visuelembase.E.yd) {
+			if (Visualisation == @__cGlobalContext.Visuelembase.Constants2.NullObject) {
 				coordinate = (short) 0;
 				return _RETVAL;
 			}
@@ -708,7 +708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			short result = 0;
 			short coordinate = 0;
 			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
-			if (Visualisation == @__cGlobalContext.Visuelembase.E.yd) {
+			if (Visualisation == @__cGlobalContext.Visuelembase.Constants2.NullObject) {
 				coordinate = (short) 0;
 				return _RETVAL;
 			}

@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 result.value = __result__LOCAL__.value;
             }
             __pn__entry = (ConfigEntry)__entry__LOCAL__;
-            if (__pn__entry != __Global.Visuelembase.E.yd)
+            if (__pn__entry != __Global.Visuelembase.Constants2.NullObject)
             {
                 // The 32-bit mask keeps colour values within unsigned 32-bit range even if the
                 // stored long is wider or negative.
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 result.value = __result__LOCAL__.value;
             }
             __pn__entry = (ConfigEntry)__entry__LOCAL__;
-            if (__pn__entry != __Global.Visuelembase.E.yd)
+            if (__pn__entry != __Global.Visuelembase.Constants2.NullObject)
             {
                 GetDINT = __pn__entry.Detail.irv;
             }
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short comparison = 0;
             // Non-short-circuit | evaluates all three tests, which is harmless here because none
             // of them dereferences anything.
-            if ((SortedEntries == __Global.Visuelembase.E.yd) | (EntryCount <= 0) | (label == __Global.Visuelembase.E.yd))
+            if ((SortedEntries == __Global.Visuelembase.Constants2.NullObject) | (EntryCount <= 0) | (label == __Global.Visuelembase.Constants2.NullObject))
             {
                 // error, ignore
                 BinarySearchEntry = null;
@@ -300,11 +300,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 result.value = __result__LOCAL__.value;
             }
             __pn__entry = (ConfigEntry)__entry__LOCAL__;
-            if (__pn__entry != __Global.Visuelembase.E.yd)
+            if (__pn__entry != __Global.Visuelembase.Constants2.NullObject)
             {
                 // An entry whose font detail is null falls back to the default font, but result
                 // still reports success.
-                if (__pn__entry.Detail.nk != __Global.Visuelembase.E.yd)
+                if (__pn__entry.Detail.nk != __Global.Visuelembase.Constants2.NullObject)
                 {
                     GetFontWithColor = (IVisuStructFont)((FontSettings)__pn__entry.Detail.nk).__getDeepCopy(GlobalContext);
                 }
@@ -322,7 +322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             long __loc = GetColor(colorName, defaultColor, __colorResult__LOCAL__, GlobalContext);
             colorResult = (long)(__colorResult__LOCAL__.value);
             ((FontSettings)(GetFontWithColor)).Color = __loc & 4294967295;
-            if (!(result == __Global.Visuelembase.E.yd))
+            if (!(result == __Global.Visuelembase.Constants2.NullObject))
             {
                 if (result.value == __Global.Cmperrors2interfaces.Hjm.hjn & !(colorResult == __Global.Cmperrors2interfaces.Hjm.hjn))
                 {
@@ -356,7 +356,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 result.value = __result__LOCAL__.value;
             }
             __pn__entry = (ConfigEntry)__entry__LOCAL__;
-            if (__pn__entry != __Global.Visuelembase.E.yd)
+            if (__pn__entry != __Global.Visuelembase.Constants2.NullObject)
             {
                 GetString = __pn__entry.Detail.irx;
             }
@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 GetString = defaultValue;
             }
-            if (GetString == __Global.Visuelembase.E.yd)
+            if (GetString == __Global.Visuelembase.Constants2.NullObject)
             {
                 GetString = "";
             }
@@ -408,7 +408,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __Global;
             __Global = (__GlobalContext)GlobalContext;
-            if (result != __Global.Visuelembase.E.yd)
+            if (result != __Global.Visuelembase.Constants2.NullObject)
             {
                 result.value = (long)(errorCode & 4294967295);
             }
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 result.value = __result__LOCAL__.value;
             }
             __pn__entry = (ConfigEntry)__entry__LOCAL__;
-            if (__pn__entry != __Global.Visuelembase.E.yd)
+            if (__pn__entry != __Global.Visuelembase.Constants2.NullObject)
             {
                 GetUDINT = (long)(__pn__entry.Detail.irw & 4294967295);
             }

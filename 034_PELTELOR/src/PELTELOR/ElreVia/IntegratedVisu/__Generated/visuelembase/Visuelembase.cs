@@ -220,7 +220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool rtrn = false;
             // Events are routed only when a parent subscriber is attached. Without one, every
             // event kind returns false, the same as an unhandled kind.
-            if (object.ReferenceEquals(this.ParentLink, __globalContext.Visuelembase.E.yd) == false)
+            if (object.ReferenceEquals(this.ParentLink, __globalContext.Visuelembase.Constants2.NullObject) == false)
             {
                 // The event kind is matched by equality against three values from
                 // Cmpvisuhandler.EventKind. Any other kind falls through and returns false without
@@ -257,9 +257,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool rtrn = false;
             // True means a container was already attached before this call. The check compares by
-            // reference with __globalContext.Visuelembase.E.yd, not with null, so a field that
+            // reference with __globalContext.Visuelembase.Constants2.NullObject, not with null, so a field that
             // __init left at null counts as attached unless E.yd is itself null.
-            rtrn = !(object.ReferenceEquals(this.Container, __globalContext.Visuelembase.E.yd));
+            rtrn = !(object.ReferenceEquals(this.Container, __globalContext.Visuelembase.Constants2.NullObject));
             // The new container always replaces the old one, even when the return value is true,
             // so callers that must not overwrite should test the result of an earlier call rather
             // than rely on this one.
@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool rtrn = false;
-            if (object.ReferenceEquals(this.Container, __globalContext.Visuelembase.E.yd) == false)
+            if (object.ReferenceEquals(this.Container, __globalContext.Visuelembase.Constants2.NullObject) == false)
             {
                 rtrn = this.Container.bus(clientData, GlobalContext);
             }
@@ -282,7 +282,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool rtrn = false;
-            rtrn = !(object.ReferenceEquals(this.SiblingLink, __globalContext.Visuelembase.E.yd));
+            rtrn = !(object.ReferenceEquals(this.SiblingLink, __globalContext.Visuelembase.Constants2.NullObject));
             this.SiblingLink = handler;
             return rtrn;
         }
@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual void ForwardToFirst(ShortWrapper value, short first, short second, ClientData2 clientData, IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-            if (object.ReferenceEquals(this.FirstLink, __globalContext.Visuelembase.E.yd) == false)
+            if (object.ReferenceEquals(this.FirstLink, __globalContext.Visuelembase.Constants2.NullObject) == false)
             {
                 // The helper gets a fresh wrapper, not the caller's, and the result is copied back
                 // afterwards. This makes the parameter in/out, and a null value is allowed: the
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool rtrn = false;
-            if (object.ReferenceEquals(this.SecondLink, __globalContext.Visuelembase.E.yd) == false)
+            if (object.ReferenceEquals(this.SecondLink, __globalContext.Visuelembase.Constants2.NullObject) == false)
             {
                 rtrn = this.SecondLink.acu(flag, first, second, clientData, GlobalContext);
             }
@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool rtrn = false;
-            rtrn = !(object.ReferenceEquals(this.FirstLink, __globalContext.Visuelembase.E.yd));
+            rtrn = !(object.ReferenceEquals(this.FirstLink, __globalContext.Visuelembase.Constants2.NullObject));
             this.FirstLink = link;
             return rtrn;
         }
@@ -349,7 +349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool rtrn = false;
-            if (object.ReferenceEquals(this.Container, __globalContext.Visuelembase.E.yd) == false)
+            if (object.ReferenceEquals(this.Container, __globalContext.Visuelembase.Constants2.NullObject) == false)
             {
                 // primary selects buo and false selects bur. Both return false when no container
                 // is attached.
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool rtrn = false;
-            if (object.ReferenceEquals(this.Container, __globalContext.Visuelembase.E.yd) == false)
+            if (object.ReferenceEquals(this.Container, __globalContext.Visuelembase.Constants2.NullObject) == false)
             {
                 rtrn = this.Container.bup(value, clientData, GlobalContext);
             }
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool hasSibling = false;
             // Uses the same E.yd comparison as SetSibling, so it reports true exactly when
             // SetSibling would.
-            hasSibling = !(object.ReferenceEquals(this.SiblingLink, __globalContext.Visuelembase.E.yd));
+            hasSibling = !(object.ReferenceEquals(this.SiblingLink, __globalContext.Visuelembase.Constants2.NullObject));
             rtrn = hasSibling;
             return rtrn;
         }
@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool rtrn = false;
-            rtrn = !(object.ReferenceEquals(this.ParentLink, __globalContext.Visuelembase.E.yd));
+            rtrn = !(object.ReferenceEquals(this.ParentLink, __globalContext.Visuelembase.Constants2.NullObject));
             this.ParentLink = link;
             return rtrn;
         }
@@ -410,7 +410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool rtrn = false;
-            rtrn = !(object.ReferenceEquals(this.Owner, __globalContext.Visuelembase.E.yd));
+            rtrn = !(object.ReferenceEquals(this.Owner, __globalContext.Visuelembase.Constants2.NullObject));
             this.Owner = owner;
             return rtrn;
         }
@@ -419,7 +419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool rtrn = false;
-            rtrn = !(object.ReferenceEquals(this.ChildLink, __globalContext.Visuelembase.E.yd));
+            rtrn = !(object.ReferenceEquals(this.ChildLink, __globalContext.Visuelembase.Constants2.NullObject));
             this.ChildLink = link;
             return rtrn;
         }
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool rtrn = false;
             // Without an owner, nothing is forwarded, result is left untouched and false is
             // returned.
-            if (object.ReferenceEquals(this.Owner, __globalContext.Visuelembase.E.yd) == false)
+            if (object.ReferenceEquals(this.Owner, __globalContext.Visuelembase.Constants2.NullObject) == false)
             {
                 // Same in/out copy as in ForwardToFirst. A null result is allowed, and cbw's
                 // output is then discarded while its success flag is still returned.
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool rtrn = false;
-            rtrn = !(object.ReferenceEquals(this.SecondLink, __globalContext.Visuelembase.E.yd));
+            rtrn = !(object.ReferenceEquals(this.SecondLink, __globalContext.Visuelembase.Constants2.NullObject));
             this.SecondLink = link;
             return rtrn;
         }
@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual void NotifyChild(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-            if (object.ReferenceEquals(this.ChildLink, __globalContext.Visuelembase.E.yd) == false)
+            if (object.ReferenceEquals(this.ChildLink, __globalContext.Visuelembase.Constants2.NullObject) == false)
             {
                 this.ChildLink.bkj(elementEvent, clientData, GlobalContext);
             }

@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.SetClientData(ana, GlobalContext);
             if (((bool) mrk))
             {
-               if (((object) this.mpy != (object) __globalContext.Visuelembase.E.yd))
+               if (((object) this.mpy != (object) __globalContext.Visuelembase.Constants2.NullObject))
                {
                   this.mpy.mqd = ((bool) true);
                }
@@ -228,7 +228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.mqk = this.mpx.agg.ahg.rw(GlobalContext);
             // A non-null mrj replaces the mask as the element reported by GetElementArray. mpw
             // still holds the mask for painting and input.
-            if (((object) mrj != (object) __globalContext.Visuelembase.E.yd))
+            if (((object) mrj != (object) __globalContext.Visuelembase.Constants2.NullObject))
             {
                this.mpu[((int) (short) 0)] = mrj;
             }
@@ -549,7 +549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             bool __result = false;
-            if ((object) this.mpy != (object) __globalContext.Visuelembase.E.yd)
+            if ((object) this.mpy != (object) __globalContext.Visuelembase.Constants2.NullObject)
             {
                this.mpy.mqc = ((bool) false);
                this.mpy.mqb = ((bool) false);
@@ -798,7 +798,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             char[] _prj_visuelembase_Uzt_2_uzv_src_0;
             char[] _prj_visuelembase_Uzt_2_uzv_dest_0;
             short _prj_visuelembase_Uzt_2_uzv_i_0 = 0;
-            if ((object) gvg == (object) __globalContext.Visuelembase.E.yd | (object) gvh == (object) __globalContext.Visuelembase.E.yd)
+            if ((object) gvg == (object) __globalContext.Visuelembase.Constants2.NullObject | (object) gvh == (object) __globalContext.Visuelembase.Constants2.NullObject)
             {
                return __result;
             }
@@ -836,7 +836,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public virtual void uzw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            if (!((object) __globalContext.Visuelembase.Ct.btp == (object) __globalContext.Visuelembase.E.yd))
+            if (!((object) __globalContext.Visuelembase.Ct.btp == (object) __globalContext.Visuelembase.Constants2.NullObject))
             {
                this.uzu = __globalContext.Visuelembase.Ct.btq;
             }

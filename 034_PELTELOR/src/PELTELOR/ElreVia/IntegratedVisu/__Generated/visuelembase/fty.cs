@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = 0;
 			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
 				xa = this.fuu.ecg.cuk(mk, GlobalContext);
-				if ((xa.dxl.abv != __global.Visuelembase.E.yd)) {
+				if ((xa.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
 						this.csd.agg.edx.eeb = true;
 					}
@@ -361,7 +361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = 0;
 			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
 				fwl = this.fuu.ecg.cuk(mk, GlobalContext);
-				if ((fwl.dxl.abv != __global.Visuelembase.E.yd)) {
+				if ((fwl.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fwl.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 				}
 				mk = ((int)((mk + 1)));
@@ -474,7 +474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				short[] tmp7 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetElementIdArray(tmp6, GlobalContext);
 				fwj = tmp6.value;
 				fwq = tmp7;
-				if ((this.fvd != __global.Visuelembase.E.yd)) {
+				if ((this.fvd != __global.Visuelembase.Constants2.NullObject)) {
 					result = (this.fvd.ctu(qo, ux, uy, acf, acg, ach, aci, ux.afo[((int)(ux.afv))], ux.afp[((int)(ux.afv))], ux.afv, GlobalContext) & 4294967295);
 					if (((result == __global.Visuelembase.Cv.abd) 
 								|| (result == __global.Visuelembase.Cv.aay))) {
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = 0;
 			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
 				fbf = this.fuu.ecg.cuk(mk, GlobalContext);
-				if ((fbf.dxl.abv != __global.Visuelembase.E.yd)) {
+				if ((fbf.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					this.fvu(null, fbf.dxl.abv, fbf.dxl.rd, fbf.dxl.agl, ((long)(0)), GlobalContext);
 					if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
 						this.csd.agg.edx.eeb = true;
@@ -640,7 +640,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
 				seo = this.fuu.ecg.cuk(mk, GlobalContext);
 				rd = seo.dxl.abv;
-				if ((seo.dxl.abv != __global.Visuelembase.E.yd)) {
+				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					if ((this.csd.agk.afe.afr == rd)) {
 						this.fvu(this.csd.cb, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 						__global.Visuelembase.gca(seo.dxl.abv, this.csd, GlobalContext);
@@ -769,7 +769,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								// event through fwr to the root visualisation and to every open
 								// dialog. Otherwise the callback is invoked, using chy when it is
 								// a Chx and chz is set.
-								if ((this.fva[ls].bum == __global.Visuelembase.E.yd)) {
+								if ((this.fva[ls].bum == __global.Visuelembase.Constants2.NullObject)) {
 									PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc tmp6 = stx;
 									PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp7 = this.fva[ls];
 									this.fwt(tmp6, tmp7, GlobalContext);
@@ -777,7 +777,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								}
 								else {
 									if ((((qqq = (this.fva[ls].bum as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx)) != null) 
-												&& (this.fva[ls].chz != __global.Visuelembase.E.yd))) {
+												&& (this.fva[ls].chz != __global.Visuelembase.Constants2.NullObject))) {
 										qqq.chy(this.fva[ls].abv, this.fva[ls].abs, this.fva[ls].chz, GlobalContext);
 									}
 									else {
@@ -874,7 +874,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					fxm.TopLeft.X = ((short)(fyt.TopLeft.X));
 					fxm.BottomRight.X = ((short)(fyt.BottomRight.X));
 					// The caller's flag is cleared whenever the dialog has to be shrunk to fit.
-					if ((fzw != __global.Visuelembase.E.yd)) {
+					if ((fzw != __global.Visuelembase.Constants2.NullObject)) {
 						fzw.value = false;
 					}
 					fxo = true;
@@ -898,7 +898,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 												/ 2)))) + fyt.TopLeft.X)));
 						fxm.BottomRight.X = ((short)((fxm.TopLeft.X + bzg.X)));
 					}
-					if ((fzw != __global.Visuelembase.E.yd)) {
+					if ((fzw != __global.Visuelembase.Constants2.NullObject)) {
 						fzw.value = false;
 					}
 					fxp = true;
@@ -1033,7 +1033,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fir = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).BeginIteration(GlobalContext);
 			abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
-			while ((abs != __global.Visuelembase.E.yd)) {
+			while ((abs != __global.Visuelembase.Constants2.NullObject)) {
 				if ((ssx == ((long)(0)))) {
 					ssx = ((abs.agg.eca.ecf & 4294967295));
 				}
@@ -1104,7 +1104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC ux = null;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC ji = null;
 			ji = this.fur.GetVisualization(ls, GlobalContext);
-			if ((ji != __global.Visuelembase.E.yd)) {
+			if ((ji != __global.Visuelembase.Constants2.NullObject)) {
 				ux = ji as PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC;
 			}
 			return ux;
@@ -1133,7 +1133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					long wyq = __global.Visuelembase.Ct.aad.cza(fut, GlobalContext);
 					fql = ((wyq & 4294967295));
 					this.fva[ls].fvh = ((fql & 4294967295));
-					if ((og != __global.Visuelembase.E.yd)) {
+					if ((og != __global.Visuelembase.Constants2.NullObject)) {
 						this.fva[ls].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og.__getDeepCopy(GlobalContext)));
 					}
 					else {
@@ -1154,7 +1154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					ux = ls;
 					// With no fvd set, the client is flagged through aac.ado so that it processes
 					// the queued request.
-					if ((this.fvd == __global.Visuelembase.E.yd)) {
+					if ((this.fvd == __global.Visuelembase.Constants2.NullObject)) {
 						__global.Visuelembase.Ct.aac.ado(abs, GlobalContext);
 					}
 					return ux;
@@ -1264,7 +1264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					return ux;
 				}
 				qca = this.cpy(GlobalContext);
-				if (((qca != __global.Visuelembase.E.yd) 
+				if (((qca != __global.Visuelembase.Constants2.NullObject) 
 							&& (vk.ajk == __global.Cmpvisuhandler.EventKind.akg))) {
 					this.cpz(qca, GlobalContext);
 					ux = true;
@@ -1281,10 +1281,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
 			lt.afl = __global.Visuelembase.Cs.bje;
-			if ((abv != __global.Visuelembase.E.yd)) {
+			if ((abv != __global.Visuelembase.Constants2.NullObject)) {
 				lt.__aff = bjn;
 				gai = this.GetClientInterface(abv, this.csd, GlobalContext);
-				if ((gai != __global.Visuelembase.E.yd)) {
+				if ((gai != __global.Visuelembase.Constants2.NullObject)) {
 					abv.SetDialogInterface(gai, GlobalContext);
 				}
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext);
@@ -1313,11 +1313,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = 0;
 			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
 				seo = this.fuu.ecg.cuk(mk, GlobalContext);
-				if ((seo.dxl.abv != __global.Visuelembase.E.yd)) {
+				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					abv = seo.dxl.abv;
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 					gai = this.GetClientInterface(abv, this.csd, GlobalContext);
-					if ((gai != __global.Visuelembase.E.yd)) {
+					if ((gai != __global.Visuelembase.Constants2.NullObject)) {
 						if (bin) {
 							abv.SetDialogInterface(gai, GlobalContext);
 						}
@@ -1385,7 +1385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ecb gbt = null;
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
-			if ((qo == __global.Visuelembase.E.yd)) {
+			if ((qo == __global.Visuelembase.Constants2.NullObject)) {
 				ux = false;
 				return ux;
 			}
@@ -1393,7 +1393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = 0;
 			while ((mk <= (gbt.ecg.cvs(GlobalContext) - 1))) {
 				seo = gbt.ecg.cuk(mk, GlobalContext);
-				if (((seo != __global.Visuelembase.E.yd) 
+				if (((seo != __global.Visuelembase.Constants2.NullObject) 
 							&& (seo.dxl.abv == abv))) {
 					ux = true;
 					bou.value = seo.dxl.abw;
@@ -1538,7 +1538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			if (this.fux) {
 				__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext);
 			}
-			if ((this.fuw != __global.Visuelembase.E.yd)) {
+			if ((this.fuw != __global.Visuelembase.Constants2.NullObject)) {
 				this.fzu(GlobalContext);
 				this.fyq(true, GlobalContext);
 				this.fxa(GlobalContext);
@@ -1579,7 +1579,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = 0;
 			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
 				seo = this.fuu.ecg.cuk(mk, GlobalContext);
-				if ((seo.dxl.abv != __global.Visuelembase.E.yd)) {
+				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					this.CloseDialog(seo.dxl.abv, qo, GlobalContext);
 				}
 				mk = ((int)((mk + 1)));
@@ -1654,7 +1654,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fma = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fnk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			if (((abv.GetDialogInterfaceSize(GlobalContext) == 0) 
-						|| ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs) == __global.Visuelembase.E.yd))) {
+						|| ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs) == __global.Visuelembase.Constants2.NullObject))) {
 				ux = null;
 				return ux;
 			}
@@ -1669,9 +1669,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			int bh = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
-			if ((this.fvd != __global.Visuelembase.E.yd)) {
+			if ((this.fvd != __global.Visuelembase.Constants2.NullObject)) {
 				seo = this.fvd as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC;
-				if ((seo != __global.Visuelembase.E.yd)) {
+				if ((seo != __global.Visuelembase.Constants2.NullObject)) {
 					ux = seo.HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 				}
 			}
@@ -1750,7 +1750,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = 0;
 			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
 				seo = this.fuu.ecg.cuk(mk, GlobalContext);
-				if ((seo.dxl.abv != __global.Visuelembase.E.yd)) {
+				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).Update(GlobalContext);
 				}
 				mk = ((int)((mk + 1)));
@@ -1884,7 +1884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			short ux = 0;
 			int mk = 0;
-			if (((aca == __global.Visuelembase.E.yd) 
+			if (((aca == __global.Visuelembase.Constants2.NullObject) 
 						|| (ey == 0))) {
 				ux = 0;
 				return ux;
@@ -1980,7 +1980,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			short ux = 0;
 			int mk = 0;
-			if (((aca == __global.Visuelembase.E.yd) 
+			if (((aca == __global.Visuelembase.Constants2.NullObject) 
 						|| (ey == 0))) {
 				ux = 0;
 				return ux;
@@ -2080,7 +2080,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						}
 						this.csd.agg.edx.eed = true;
 						this.csd.agg.eca.ecf = ((this.fva[ls].ecf & 4294967295));
-						if ((this.fva[ls].fvk != __global.Visuelembase.E.yd)) {
+						if ((this.fva[ls].fvk != __global.Visuelembase.Constants2.NullObject)) {
 							this.fva[ls].fvk.cht(1, this.fva[ls].abs, GlobalContext);
 							this.fva[ls].fvk.cig(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext)), GlobalContext);
 						}

@@ -159,7 +159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // The item goes into the first slot equal to E.yd. If the table is full, the
                 // method returns false and nothing changes.
-                if (Items[index] == __global.Visuelembase.E.yd)
+                if (Items[index] == __global.Visuelembase.Constants2.NullObject)
                 {
                     Items[index] = item;
                     __result = true;
@@ -197,7 +197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             while (!(ScanIndex > __global.Visuelembase.Gys.MaxItems - 1))
             {
                 // The method returns the count of occupied slots, not a position.
-                if (!(Items[ScanIndex] == __global.Visuelembase.E.yd))
+                if (!(Items[ScanIndex] == __global.Visuelembase.Constants2.NullObject))
                 {
                     count++;
                 }

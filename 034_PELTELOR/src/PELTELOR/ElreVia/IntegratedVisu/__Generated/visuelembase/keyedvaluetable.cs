@@ -72,7 +72,7 @@ public class KeyedValueTable
 		key = key.__getDeepCopy();
 		bool result = false;
 		int index = 0;
-		if ((Entries == __ctx.Visuelembase.E.yd))
+		if ((Entries == __ctx.Visuelembase.Constants2.NullObject))
 		{
 			return result;
 		}
@@ -127,7 +127,7 @@ public class KeyedValueTable
 	{
 		__GlobalContext __ctx = (__GlobalContext)GlobalContext;
 		bool result = false;
-		if ((entry != __ctx.Visuelembase.E.yd))
+		if ((entry != __ctx.Visuelembase.Constants2.NullObject))
 		{
 			entry.Value = 0;
 			entry.Key.__MOVE(__GlobalContext.EmptyText);
@@ -142,7 +142,7 @@ public class KeyedValueTable
 		__GlobalContext __ctx = (__GlobalContext)GlobalContext;
 		bool result = false;
 		short index = 0;
-		if ((Entries == __ctx.Visuelembase.E.yd))
+		if ((Entries == __ctx.Visuelembase.Constants2.NullObject))
 		{
 			return result;
 		}
@@ -172,7 +172,7 @@ public class KeyedValueTable
 		bool result = false;
 		int index = 0;
 		int position = 0;
-		if ((Entries == __ctx.Visuelembase.E.yd))
+		if ((Entries == __ctx.Visuelembase.Constants2.NullObject))
 		{
 			return result;
 		}
@@ -204,7 +204,7 @@ public class KeyedValueTable
 	{
 		__GlobalContext __ctx = (__GlobalContext)GlobalContext;
 		long index = 0;
-		if ((Entries == __ctx.Visuelembase.E.yd))
+		if ((Entries == __ctx.Visuelembase.Constants2.NullObject))
 		{
 			return index;
 		}
@@ -283,7 +283,7 @@ public class KeyedValueTable
 		__GlobalContext __ctx = (__GlobalContext)GlobalContext;
 		key = key.__getDeepCopy();
 		bool result = false;
-		if ((Entries == __ctx.Visuelembase.E.yd))
+		if ((Entries == __ctx.Visuelembase.Constants2.NullObject))
 		{
 			return result;
 		}
@@ -299,7 +299,7 @@ public class KeyedValueTable
 		key = key.__getDeepCopy();
 		long result = 0;
 		int index = 0;
-		if ((Entries == __ctx.Visuelembase.E.yd))
+		if ((Entries == __ctx.Visuelembase.Constants2.NullObject))
 		{
 			return result;
 		}

@@ -264,12 +264,12 @@ public class VisuBoolOnlineBinding : VisuOnlineBase
 		{
 			// A name counts as missing when it is null or empty; its variable then stays null and
 			// every access is guarded by the matching Has flag.
-			HasFirstName = ((FirstVariableName != __ctx.Visuelembase.E.yd) && !(FirstVariableName.Equals("")));
-			HasSecondName = ((SecondVariableName != __ctx.Visuelembase.E.yd) && !(SecondVariableName.Equals("")));
-			HasThirdName = ((ThirdVariableName != __ctx.Visuelembase.E.yd) && !(ThirdVariableName.Equals("")));
-			HasFourthName = ((FourthVariableName != __ctx.Visuelembase.E.yd) && !(FourthVariableName.Equals("")));
-			HasFifthName = ((FifthVariableName != __ctx.Visuelembase.E.yd) && !(FifthVariableName.Equals("")));
-			HasSixthName = ((SixthVariableName != __ctx.Visuelembase.E.yd) && !(SixthVariableName.Equals("")));
+			HasFirstName = ((FirstVariableName != __ctx.Visuelembase.Constants2.NullObject) && !(FirstVariableName.Equals("")));
+			HasSecondName = ((SecondVariableName != __ctx.Visuelembase.Constants2.NullObject) && !(SecondVariableName.Equals("")));
+			HasThirdName = ((ThirdVariableName != __ctx.Visuelembase.Constants2.NullObject) && !(ThirdVariableName.Equals("")));
+			HasFourthName = ((FourthVariableName != __ctx.Visuelembase.Constants2.NullObject) && !(FourthVariableName.Equals("")));
+			HasFifthName = ((FifthVariableName != __ctx.Visuelembase.Constants2.NullObject) && !(FifthVariableName.Equals("")));
+			HasSixthName = ((SixthVariableName != __ctx.Visuelembase.Constants2.NullObject) && !(SixthVariableName.Equals("")));
 			if ((HasFirstName))
 			{
 				FirstVariable = __ctx.Visuelembase.Gvb.gvu.RegisterVariable(VisualElement, FirstVariableName, GlobalContext);

@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// Items equal to E.yd yields the fixed result 12345; otherwise the result of lae is
 			// masked to its low 32 bits, so a result of -1 comes back as 4294967295 and the value
 			// is never negative.
-			if (Items != GC.Visuelembase.E.yd)
+			if (Items != GC.Visuelembase.Constants2.NullObject)
 			{
 				FUNCCALL = GC.Visuelembase.lae(Items, Index, GlobalContext) & 0xFFFFFFFF;
 			}
@@ -725,7 +725,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// A position out of range, or Slots equal to E.yd, returns 0 and leaves index
 			// untouched. Otherwise index holds the slot found or -1, which is how a missing entry
 			// is told apart from a stored 0.
-			if (position < 0 | position >= Bits.GetBitCount(GlobalContext) | Slots == GC.Visuelembase.E.yd)
+			if (position < 0 | position >= Bits.GetBitCount(GlobalContext) | Slots == GC.Visuelembase.Constants2.NullObject)
 			{
 				FUNCCALL = (int)0;
 				return FUNCCALL;
@@ -765,7 +765,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext GC = (__GlobalContext)GlobalContext;
 			bool FUNCCALL = false;
-			if (index >= 0 & index < Bits.GetBitCount(GlobalContext) & Slots != GC.Visuelembase.E.yd)
+			if (index >= 0 & index < Bits.GetBitCount(GlobalContext) & Slots != GC.Visuelembase.Constants2.NullObject)
 			{
 				// After any release the pool leaves simple mode for good, until ResetState runs.
 				// From then on FindFree, FindIndex and CountUsed scan the bit map, because

@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			
-			if ( this.ieb != InternalContext.Visuelembase.E.yd )
+			if ( this.ieb != InternalContext.Visuelembase.Constants2.NullObject )
 			{
 				this.ieb.cms = MinValue;
 				this.ieb.cmu = MaxValue;
@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			
-			if ( this.ieb != InternalContext.Visuelembase.E.yd )
+			if ( this.ieb != InternalContext.Visuelembase.Constants2.NullObject )
 			{
 				this.ieb.cmt = MinValue;
 				this.ieb.cmv = MaxValue;
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// E.yd is compared as the "no element" value. Without a target, the drag still updates
 			// the position and nothing is notified.
-			if ( this.iei != InternalContext.Visuelembase.E.yd )
+			if ( this.iei != InternalContext.Visuelembase.Constants2.NullObject )
 			{
 				notify = true;
 				

@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			// For this event kind, the previous area is invalidated first and then the new area is
 			// stored. dsr remembers that dsn holds an area still to be redrawn.
-			if (vk.ajk == __local__.Cmpvisuhandler.EventKind.akp & vk.agc != __local__.Visuelembase.E.yd) {
+			if (vk.ajk == __local__.Cmpvisuhandler.EventKind.akp & vk.agc != __local__.Visuelembase.Constants2.NullObject) {
 				__local__.Visuelembase.ehc(vk, (short)mode, area, GlobalContext);
 				if (this.dsr) {
 					eha.tf(this.dsn, GlobalContext);
@@ -558,7 +558,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			// A tooltip is shown only when an element is hovered and the hover time, in TickCount
 			// milliseconds, has exceeded the configured delay.
-			if (agk.bni.ehf != __local__.Visuelembase.E.yd && Environment.TickCount - agk.bni.ehg > __local__.Visuelembase.Cxy.ehh) {
+			if (agk.bni.ehf != __local__.Visuelembase.Constants2.NullObject && Environment.TickCount - agk.bni.ehg > __local__.Visuelembase.Cxy.ehh) {
 				// The tooltip is opened the first time, or refreshed only while tk accepts the
 				// stored area dsn.
 				if (!this.dsp | this.dsp & ehe.tk(this.dsn, GlobalContext)) {
@@ -635,7 +635,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual void Initialize(char[] qa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			this.dvd = qa;
-			if (this.dvd != __local__.Visuelembase.E.yd) {
+			if (this.dvd != __local__.Visuelembase.Constants2.NullObject) {
 				// dve caches the text length so that dvk does not have to rescan the text on every
 				// call.
 				this.dve = __local__.Visuelembase.Bs(this.dvd, GlobalContext);
@@ -645,7 +645,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual short dvk(short mm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			short value = 0;
-			if (this.dvd == __local__.Visuelembase.E.yd) {
+			if (this.dvd == __local__.Visuelembase.Constants2.NullObject) {
 				return value;
 			}
 			// Any index past dve yields 0, which ends the scan loop in dvq. A char above 255 is
@@ -691,7 +691,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			terminators[12] = __local__.Visuelembase.Dvs.dwe;
 			terminators[13] = __local__.Visuelembase.Dvs.dwf;
 			short index = 0;
-			if (this.dvd == __local__.Visuelembase.E.yd) {
+			if (this.dvd == __local__.Visuelembase.Constants2.NullObject) {
 				return format;
 			}
 			ch = (short)((int)this.dvk(position, GlobalContext) & 255);

@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __IecString str = new __IecString();
             // Registers only once: when a name is set and the array is still absent; an empty name
             // check in eap can also skip it.
-            if ((VariableName != globals.Visuelembase.E.yd) & (Variables == globals.Visuelembase.E.yd)) {
+            if ((VariableName != globals.Visuelembase.Constants2.NullObject) & (Variables == globals.Visuelembase.Constants2.NullObject)) {
                 if (!globals.Stringutils.eap(__IecString.__toCharArray(VariableName), GlobalContext)) {
                     // One slot per index in the inclusive range, e.g. start 3 and end 7 gives 5
                     // slots.
@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             break;
                         }
                         //IF 
-                        if (Variables[i - StartIndex] == globals.Visuelembase.E.yd) {
+                        if (Variables[i - StartIndex] == globals.Visuelembase.Constants2.NullObject) {
                             // Each element is registered as Name[i], e.g. Name[3], using its
                             // absolute index.
                             str.__MOVE(__IecString.__CONCAT(VariableName, "["));
@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     break;
                 }
                 //IF 
-                if (Variables != globals.Visuelembase.E.yd && Variables[i - StartIndex] != globals.Visuelembase.E.yd) {
+                if (Variables != globals.Visuelembase.Constants2.NullObject && Variables[i - StartIndex] != globals.Visuelembase.Constants2.NullObject) {
                     //IF 
                     if ((!IsFaulted && !Variables[i - StartIndex].IsGood(GlobalContext)) & (RFactor > 1)) {
                         IsFaulted = true;
@@ -189,15 +189,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             EnsureVariablesRegistered(GlobalContext);
             // Returns zero when nothing is registered, or when the requested variable exists but
             // is not good.
-            if (!(Variables == globals.Visuelembase.E.yd)) {
+            if (!(Variables == globals.Visuelembase.Constants2.NullObject)) {
                 online_var = GetVariable(index, GlobalContext);
-                if ((online_var != globals.Visuelembase.E.yd) && online_var.IsGood(GlobalContext)) {
+                if ((online_var != globals.Visuelembase.Constants2.NullObject) && online_var.IsGood(GlobalContext)) {
                     ret = (float)((float)online_var.GetValueAsDouble(GlobalContext));
                 }
                 else {
                     // A released slot falls back to the nearest good neighbour, trying index-i
                     // before index+i, up to half the range away.
-                    if (online_var == globals.Visuelembase.E.yd) {
+                    if (online_var == globals.Visuelembase.Constants2.NullObject) {
                         i = 1;
                         for (;;) {
                             // With range 0..10 the search reaches at most 5 steps out, e.g. index
@@ -207,14 +207,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             }
                             if (!((index - i) < StartIndex)) {
                                 online_var = GetVariableIfGood((short)(index - i), GlobalContext);
-                                if (!(online_var == globals.Visuelembase.E.yd)) {
+                                if (!(online_var == globals.Visuelembase.Constants2.NullObject)) {
                                     ret = (float)((float)online_var.GetValueAsDouble(GlobalContext));
                                     return ret;
                                 }
                             }
                             if (!((index + i) > EndIndex)) {
                                 online_var = GetVariableIfGood((short)(index + i), GlobalContext);
-                                if (!(online_var == globals.Visuelembase.E.yd)) {
+                                if (!(online_var == globals.Visuelembase.Constants2.NullObject)) {
                                     ret = (float)((float)online_var.GetValueAsDouble(GlobalContext));
                                     return ret;
                                 }
@@ -266,7 +266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             ret = Variables[index - StartIndex];
             // Null slots pass through as null; present but bad variables are also turned into
             // null.
-            if ((ret != globals.Visuelembase.E.yd) && !ret.IsGood(GlobalContext)) {
+            if ((ret != globals.Visuelembase.Constants2.NullObject) && !ret.IsGood(GlobalContext)) {
                 ret = null;
             }
             return ret;

@@ -395,7 +395,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// use, and registering the same handler twice fills two slots.
 			while ((index <= this.lastHandlerIndex))
 			{
-				if (this.handlers[index] == globals.Visuelembase.E.yd )
+				if (this.handlers[index] == globals.Visuelembase.Constants2.NullObject )
 				{
 					{
 						this.handlers[index] = handler; 
@@ -471,7 +471,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			long savedSource = 0;
 			VisuRectangle rect = new VisuRectangle(GlobalContext);
 			// A paint request is only handled while the state has a current element.
-			if ( ! (clientData.InputData.afe.Element == globals.Visuelembase.E.yd) )
+			if ( ! (clientData.InputData.afe.Element == globals.Visuelembase.Constants2.NullObject) )
 			{
 				// While the global fiq flag is clear the request is not painted; it only records a
 				// pending flag, fis for akn or akh sources and fir for every other source, and
@@ -545,7 +545,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			short index = 0;
 			ElementContext context = new ElementContext(GlobalContext);
 			// With neither element set there is nothing to report and no listener is called.
-			if ((primaryElement == globals.Visuelembase.E.yd) & ( secondaryElement == globals.Visuelembase.E.yd))
+			if ((primaryElement == globals.Visuelembase.Constants2.NullObject) & ( secondaryElement == globals.Visuelembase.Constants2.NullObject))
 			{
 				return result;
 			}
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// the same context object.
 			while ((index <= this.lastHandlerIndex))
 			{
-				if ( ! (this.handlers[index] == globals.Visuelembase.E.yd) )
+				if ( ! (this.handlers[index] == globals.Visuelembase.Constants2.NullObject) )
 				{
 					{
 						this.handlers[index].dmj(context, GlobalContext);

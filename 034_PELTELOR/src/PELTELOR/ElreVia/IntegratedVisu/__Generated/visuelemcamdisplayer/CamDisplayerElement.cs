@@ -637,32 +637,32 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
         // a repaint. The error code is folded in last, so a change in error state also repaints.
         __retVal=(long)  ((((long)(base.GetUpdateCounter(GlobalContext))))) & ((long)(4294967295L));
         //! Include optional animations
-        if (!(bindings.Owner==((object)__GlobalContext.Visuelembase.E.yd)))
+        if (!(bindings.Owner==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
             __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.Owner.GetChecksum(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
         }
         //! Include optional animations
-        if (!(bindings.Footer==((object)__GlobalContext.Visuelembase.E.yd)))
+        if (!(bindings.Footer==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
             __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.Footer.GetChecksum(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
         }
         //! Include optional animations
-        if (!(bindings.Header==((object)__GlobalContext.Visuelembase.E.yd)))
+        if (!(bindings.Header==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
             __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.Header.GetChecksum(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
         }
         //! Include optional animations
-        if (!(bindings.LeftPart==((object)__GlobalContext.Visuelembase.E.yd)))
+        if (!(bindings.LeftPart==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
             __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.LeftPart.GetChecksum(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
         }
         //! Include optional animations
-        if (!(bindings.Body==((object)__GlobalContext.Visuelembase.E.yd)))
+        if (!(bindings.Body==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
             __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.Body.GetChecksum(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
         }
         //! Include optional animations
-        if (!(animator==((object)__GlobalContext.Visuelembase.E.yd)))
+        if (!(animator==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
             __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( animator.GetChecksum(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
         }
@@ -730,9 +730,9 @@ else
             renderer.DrawElementFrame( bounds, ((short)(0)), look, colors, Data, renderTarget, GlobalContext);
             //! 
             //! draw the curves only when data is present
-            if ((__GlobalContext.Visuelembase.Ct.zl) && (!(dataSeries==((object)__GlobalContext.Visuelembase.E.yd))))
+            if ((__GlobalContext.Visuelembase.Ct.zl) && (!(dataSeries==((object)__GlobalContext.Visuelembase.Constants2.NullObject))))
             {
-                if (!(dataSeries.Points==((object)__GlobalContext.Visuelembase.E.yd)))
+                if (!(dataSeries.Points==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
                 {
                     frameRect.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)  ((bounds.Items[(int)(0)].__getDeepCopy(GlobalContext)));
                     frameRect.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)  ((bounds.Items[(int)(2)].__getDeepCopy(GlobalContext)));
@@ -970,7 +970,7 @@ else
         bool enabled = false;
         // A missing binding means the curve is shown, so an unbound element draws all three curves
         // and the markers.
-        if (!(bindings.Header==((object)__GlobalContext.Visuelembase.E.yd)))
+        if (!(bindings.Header==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
             enabled = bindings.Header.GetValue(GlobalContext);
         }
@@ -999,11 +999,11 @@ else
         bool notified = false;
         // Non-short-circuit & is used here, so all three operands are evaluated even when the
         // event is missing.
-        if (!((object)inputEvent == (object)__GlobalContext.Visuelembase.E.yd) & !((object)dataSeries == (object)__GlobalContext.Visuelembase.E.yd) & isVisible)
+        if (!((object)inputEvent == (object)__GlobalContext.Visuelembase.Constants2.NullObject) & !((object)dataSeries == (object)__GlobalContext.Visuelembase.Constants2.NullObject) & isVisible)
         {
-            if (!(dataSeries.Points == __GlobalContext.Visuelembase.E.yd))
+            if (!(dataSeries.Points == __GlobalContext.Visuelembase.Constants2.NullObject))
             {
-                if (isDragging & !(dataSeries.Points == __GlobalContext.Visuelembase.E.yd))
+                if (isDragging & !(dataSeries.Points == __GlobalContext.Visuelembase.Constants2.NullObject))
                 {
                     // After an input, further drag moves are ignored for 500 ms. This is measured
                     // against lastInputTime using Environment.TickCount, which wraps roughly every
@@ -1358,7 +1358,7 @@ else
     {
         __GlobalContext __GlobalContext=(__GlobalContext) GlobalContext;
         bool changed = false;
-        if (!(bindings.RightPart==((object)__GlobalContext.Visuelembase.E.yd)))
+        if (!(bindings.RightPart==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
             changed |= bindings.RightPart.GetValue(GlobalContext);
             // The bound flag acts as a one-shot: reading it resets it to false, so each raise
@@ -1546,7 +1546,7 @@ else
     {
         __GlobalContext __GlobalContext=(__GlobalContext) GlobalContext;
         bool enabled = false;
-        if (!(bindings.LeftPart==((object)__GlobalContext.Visuelembase.E.yd)))
+        if (!(bindings.LeftPart==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
             enabled = bindings.LeftPart.GetValue(GlobalContext);
         }
@@ -1565,7 +1565,7 @@ else
     {
         __GlobalContext __GlobalContext=(__GlobalContext) GlobalContext;
         bool enabled = false;
-        if (!(bindings.Body==((object)__GlobalContext.Visuelembase.E.yd)))
+        if (!(bindings.Body==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
             enabled = bindings.Body.GetValue(GlobalContext);
         }
@@ -1832,7 +1832,7 @@ else
     {
         __GlobalContext __GlobalContext=(__GlobalContext) GlobalContext;
         bool enabled = false;
-        if (!(bindings.Footer==((object)__GlobalContext.Visuelembase.E.yd)))
+        if (!(bindings.Footer==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
             enabled = bindings.Footer.GetValue(GlobalContext);
         }
@@ -2000,7 +2000,7 @@ else
     {
         __GlobalContext __GlobalContext=(__GlobalContext) GlobalContext;
         bool __retVal = false;
-        if (!(animator==((object)__GlobalContext.Visuelembase.E.yd)))
+        if (!(animator==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
             // The animator works on the element flags in place, and the result is copied back. The
             // set flags are inverted: IsFocused hides the element and IsEnabled disables it.

@@ -995,7 +995,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			bool result = false;
 			bool Temp18 = false;
 			
-			Temp18 = (!System.Object.ReferenceEquals(this.lle, GC.Visuelembase.E.yd));
+			Temp18 = (!System.Object.ReferenceEquals(this.lle, GC.Visuelembase.Constants2.NullObject));
 			
 			result = Temp18;
 			

@@ -1017,7 +1017,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				// If the area differs from the one invalidated last time for this client, the old
 				// area is invalidated too, so stale pixels are cleared. A deep copy is stored so
 				// later edits to ScratchRect do not change the saved area.
-				if(!(state.ce == globals.Visuelembase.E.yd))
+				if(!(state.ce == globals.Visuelembase.Constants2.NullObject))
 				{
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = state.ce;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = this.ScratchRect;
@@ -1091,7 +1091,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// element call, with code 3, is made.
 			this.LabelText.Caption = this.LabelStyle.Label.lwd;
 			this.ValueText.Caption = this.LabelStyle.Caption.lwg;
-			if(!(this.ElementCaller == globals.Visuelembase.E.yd))
+			if(!(this.ElementCaller == globals.Visuelembase.Constants2.NullObject))
 			{
 				this.ElementCaller.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) (this)), ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC) (null)), 3, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext)));
 			}
@@ -1122,7 +1122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			bool result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			if(!(text == globals.Visuelembase.E.yd))
+			if(!(text == globals.Visuelembase.Constants2.NullObject))
 			{
 				rect.TopLeft.X = 0;
 				rect.TopLeft.Y = ((short) ((position - (this.LabelStyle.Height / 2))));
@@ -1427,7 +1427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		{
 			__GlobalContext globals = (__GlobalContext) (GlobalContext);
 			bool result = false;
-			if(!(this.ElementCaller == globals.Visuelembase.E.yd))
+			if(!(this.ElementCaller == globals.Visuelembase.Constants2.NullObject))
 			{
 				this.ElementCaller.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) (this)), ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC) (visualisation)), 0, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext)));
 			}
@@ -2127,7 +2127,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			char[] text;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			if(!(this.LabelStyle.Label.lwd == globals.Visuelembase.E.yd))
+			if(!(this.LabelStyle.Label.lwd == globals.Visuelembase.Constants2.NullObject))
 			{
 				text = this.LabelStyle.Label.lwd;
 				// Written out, this is InnerLeft + 2. The title starts 2 pixels inside the frame

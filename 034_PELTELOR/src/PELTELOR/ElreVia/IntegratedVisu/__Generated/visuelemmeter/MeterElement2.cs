@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }; 
             }
             // The linked element's checksum is folded in only when it is set.
-            if(!((object)this.LinkedElement == f.Visuelembase.E.yd))
+            if(!((object)this.LinkedElement == f.Visuelembase.Constants2.NullObject))
             {
                 ret = f.Visuelembase.VisuFctAddChecksum(ret, this.LinkedElement.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
@@ -676,7 +676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             float  ret = default(float);  
             // A live value inside the range limits the fill to the current value. In every other
             // case the range is filled to its upper bound.
-            if(!((object)this.ValueSource == f.Visuelembase.E.yd) & f.Visuelembase.Ct.zl & this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue & this.CurrentValue <= this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc)
+            if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Ct.zl & this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue & this.CurrentValue <= this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc)
             {
                 ret = (float)(this.CurrentValue);
             }
@@ -1173,7 +1173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             if(inRange)
             {
-                if(!((object)this.ValueSource == f.Visuelembase.E.yd) & f.Visuelembase.Ct.zl)
+                if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Ct.zl)
                 {
                     inRange = (bool)(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue);
                 }
@@ -1397,7 +1397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.ElementKind = f.Visuelembase.Gi(GlobalContext);
             // A caption counts as custom whenever the label reference is set. That reserves double
             // label space in the layout.
-            if(!(this.StyleSettings.Label.lwd == f.Visuelembase.E.yd))
+            if(!(this.StyleSettings.Label.lwd == f.Visuelembase.Constants2.NullObject))
             {
                 this.HasCustomLabel = (bool)(true); 
             }
@@ -1450,13 +1450,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext f = (__GlobalContext)GlobalContext;
             long  ret = default(long);  
             ret = (long)(0);
-            if(!((object)this.ValueSource == f.Visuelembase.E.yd))
+            if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject))
             {
                 // The update counter reflects the value source and the linked element, not the
                 // layout. Layout changes are tracked separately by ComputeChecksum.
                 ret = this.ValueSource.GetScaledChecksum(GlobalContext) & 4294967295L;
             }
-            if(!((object)this.LinkedElement == f.Visuelembase.E.yd))
+            if(!((object)this.LinkedElement == f.Visuelembase.Constants2.NullObject))
             {
                 ret = f.Visuelembase.VisuFctAddChecksum(ret, this.LinkedElement.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
@@ -1647,7 +1647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             invalid = (bool)(false);
             // Data is invalid when the enabled state stored for the client differs from the
             // current toggle. That forces a full repaint.
-            if(!((object)this.LinkedElement == f.Visuelembase.E.yd) & this.HasSelectedClient(GlobalContext)){
+            if(!((object)this.LinkedElement == f.Visuelembase.Constants2.NullObject) & this.HasSelectedClient(GlobalContext)){
                 if(!(this.DataConnection.Enabled == this.Toggle.IsEnabled))
                 {
                     invalid = (bool)(true); 
@@ -1665,7 +1665,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // A slot of -1 means no client data was registered.
             if(!(this.ClientDataSlot == -(int)(1)))
             {
-                ret = (bool)(!((object)this.DataConnection == f.Visuelembase.E.yd));
+                ret = (bool)(!((object)this.DataConnection == f.Visuelembase.Constants2.NullObject));
             }
             return ret;
         }
@@ -1812,7 +1812,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             {
                 oldLength = (short)(newLength);
             }
-            if(!((object)this.DataConnection == f.Visuelembase.E.yd))
+            if(!((object)this.DataConnection == f.Visuelembase.Constants2.NullObject))
             {
                 if(this.DataConnection.IsActive)
                 {
@@ -2801,7 +2801,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             // Without a live value source (editor preview) a placeholder value is shown. It is the
             // scale maximum when static ranges are drawn, and the midpoint otherwise.
-            if(((object)this.ValueSource == f.Visuelembase.E.yd) | !f.Visuelembase.Ct.zl)
+            if(((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) | !f.Visuelembase.Ct.zl)
             {
                 if(this.DataSet.lwx.lxd > (short)(0) & !this.DataSet.Blink)
                 {
@@ -2817,7 +2817,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             {
                 this.CurrentValue = (float)(this.ValueSource.Reading);
             }
-            if(!((object)this.LinkedElement == f.Visuelembase.E.yd) & this.HasSelectedClient(GlobalContext))
+            if(!((object)this.LinkedElement == f.Visuelembase.Constants2.NullObject) & this.HasSelectedClient(GlobalContext))
             {
                 this.DataConnection.Enabled = this.Toggle.IsEnabled;
                 this.LinkedElement.Target = this.Toggle;

@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			result = base.GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
 			// Comparing against E.yd by reference is how "no child linked" is tested. When there
 			// is no child, only the base counter is returned.
-			if (! ((object) Child == context.Visuelembase.E.yd))
+			if (! ((object) Child == context.Visuelembase.Constants2.NullObject))
 			{
 				result = context.Visuelembase.VisuFctAddChecksum(result, Child.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 			}
@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			base.Update(GlobalContext);
 			// The single '&' evaluates HasValidChild even when Child is the E.yd sentinel;
 			// HasValidChild reads only ClientDataIndex and AlarmState, so it does not touch Child.
-			if (! ((object) Child == context.Visuelembase.E.yd) & HasValidChild(GlobalContext))
+			if (! ((object) Child == context.Visuelembase.Constants2.NullObject) & HasValidChild(GlobalContext))
 			{
 				// AlarmState.lui is set from Toggle before the commit, so it holds the enable flag
 				// as it was ahead of any change Child makes.
@@ -277,7 +277,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// without checking AlarmState.
 			if (ClientDataIndex != -1)
 			{
-				result = ! ((object) AlarmState == context.Visuelembase.E.yd);
+				result = ! ((object) AlarmState == context.Visuelembase.Constants2.NullObject);
 			}
 			return result;
 		}
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// Child's checksum only when a child is linked, and is re-masked to 32 bits after each
 			// step.
 			result = base.ComputeRangeChecksum(GlobalContext) & 0xFFFFFFFF;
-			if (! ((object) Child == context.Visuelembase.E.yd))
+			if (! ((object) Child == context.Visuelembase.Constants2.NullObject))
 			{
 				result = context.Visuelembase.VisuFctAddChecksum(result, Child.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 			}
@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			bool result = false;
 			// Alarms are enabled whenever State.luy is a real object rather than the E.yd
 			// sentinel.
-			result = ! ((object) State.luy == context.Visuelembase.E.yd);
+			result = ! ((object) State.luy == context.Visuelembase.Constants2.NullObject);
 			return result;
 		}
 	}

@@ -808,7 +808,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 // The previous needle rect of this client is invalidated only when the new one
                 // differs, so the old needle position is erased. The new rect is then stored for
                 // the next comparison.
-                if (!(ReferenceEquals(element.ce, globalContext.Visuelembase.E.yd))) {
+                if (!(ReferenceEquals(element.ce, globalContext.Visuelembase.Constants2.NullObject))) {
                     bool sameRect = globalContext.Visuelembase.Ca(element.ce, updated, GlobalContext);
                     if (!(sameRect)) {
                         rect = Data.GlobalData.ChartMath.CloneBounds(element.ce, GlobalContext);
@@ -1284,7 +1284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __Predefined.__IecString key = new __Predefined.__IecString();
             short labelSize = 0;
             int settings = 0;
-            if (!(ReferenceEquals(visualisation, globalContext.Visuelembase.E.yd))) {
+            if (!(ReferenceEquals(visualisation, globalContext.Visuelembase.Constants2.NullObject))) {
                 Visualisation = visualisation;
             }
             // Bit 2 of the runtime setting switches on floating-point (high precision) drawing.
@@ -1423,7 +1423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 UpdateState = 2;
                 relayout = true;
             }
-            if (!(ReferenceEquals(origin, globalContext.Visuelembase.E.yd))) {
+            if (!(ReferenceEquals(origin, globalContext.Visuelembase.Constants2.NullObject))) {
                 BaseRect.X = (short)(origin.X + OffsetX);
                 BaseRect.Y = (short)(origin.Y + OffsetY);
             }
@@ -1480,7 +1480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // The relayout pass paints once off-screen through Source, then marks Source as
             // bounded and returns UpdateState to 0. Later layouts therefore use the measured
             // Source size. This only happens when client data is already attached.
-            if (relayout & !(ReferenceEquals(Data, globalContext.Visuelembase.E.yd))) {
+            if (relayout & !(ReferenceEquals(Data, globalContext.Visuelembase.Constants2.NullObject))) {
                 Update(GlobalContext);
                 DrawElement((long) 3, true, GlobalContext);
                 Source.IsBounded = true;
@@ -2195,7 +2195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             short spanY = ((short) (Layout.Height / 2));
             visuelembase.ChildSlots area = new visuelembase.ChildSlots(GlobalContext);
             // Skipped when no caption text is set.
-            if (!(ReferenceEquals(globalContext.Visuelembase.E.yd, ScaleLabelOne.Caption))) {
+            if (!(ReferenceEquals(globalContext.Visuelembase.Constants2.NullObject, ScaleLabelOne.Caption))) {
                 size = GetTickSize(GlobalContext);
                 offset = (short)((GetMidPercent(GlobalContext) - 50) * size / 100);
                 centerX = __Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetX(GlobalContext));

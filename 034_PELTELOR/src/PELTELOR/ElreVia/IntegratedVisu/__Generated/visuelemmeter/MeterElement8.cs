@@ -1303,10 +1303,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             bool retVal = false;
             bool result = false;
             // Scale display is enabled only while Needle is a different object from
-            // _global.Visuelembase.E.yd. This is a reference comparison through object, not a
+            // _global.Visuelembase.Constants2.NullObject. This is a reference comparison through object, not a
             // value comparison. After __init, Needle is null, so the result depends on whether yd
             // is null.
-            result = !((object)Needle == _global.Visuelembase.E.yd);
+            result = !((object)Needle == _global.Visuelembase.Constants2.NullObject);
             retVal = result;
             return retVal;
         }

@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             long checksum = 0L;
             checksum = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(CurrentAngle) & 4294967295L;
-            if (!((object)Child == context.Visuelembase.E.yd)) {
+            if (!((object)Child == context.Visuelembase.Constants2.NullObject)) {
                 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, Child.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
             return checksum;
@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             base.Update(GlobalContext);
             // The child works on this element's flags. They are handed over, committed, and then
             // copied back, so this element's Toggle is never shared with the child.
-            if (!((object)Child == context.Visuelembase.E.yd)) {
+            if (!((object)Child == context.Visuelembase.Constants2.NullObject)) {
                 Child.Target = Toggle;
                 Child.Commit(GlobalContext);
                 Toggle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)Child.Target.__getDeepCopy(GlobalContext);
@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bool inside = false;
             // Mouse events from the source tested here go straight to ActionHandler and skip the
             // drag logic below. The check against E.yd keeps a missing handler from being called.
-            if ((object)ActionHandler != context.Visuelembase.E.yd && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == context.Visuelembase.E.dew) {
+            if ((object)ActionHandler != context.Visuelembase.Constants2.NullObject && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == context.Visuelembase.E.dew) {
                 result = ActionHandler.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, ClientIndex, GlobalContext);
                 return result;
             } else {
@@ -374,7 +374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     }
                     // The value is written only when the watch reports Armed and a binding exists.
                     // Without a binding, IsScaleEnabled also reports false.
-                    if (result & PointerInput.Armed & !((object)ValueBinding == context.Visuelembase.E.yd)) {
+                    if (result & PointerInput.Armed & !((object)ValueBinding == context.Visuelembase.Constants2.NullObject)) {
                         angle = (float)ComputeAngle(position, GlobalContext);
                         // For a dial whose start angle is 360 or more, pointer angles just above 0
                         // are really past the start. They are moved up by 360 so they sit in one
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         public override bool IsScaleEnabled(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             bool result = false;
-            result = !((object)ValueBinding == context.Visuelembase.E.yd);
+            result = !((object)ValueBinding == context.Visuelembase.Constants2.NullObject);
             return result;
         }
         public override short GetEndAngle(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

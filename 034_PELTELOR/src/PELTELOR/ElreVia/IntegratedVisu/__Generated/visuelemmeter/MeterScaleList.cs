@@ -29,7 +29,7 @@ public class MeterScaleList
 	public virtual void __init(IGlobalContext GlobalContext)
 	{
 		__GlobalContext __gcontext = (__GlobalContext) GlobalContext;
-		this.Segments = (MeterSegment[]) __gcontext.Visuelembase.E.yd;
+		this.Segments = (MeterSegment[]) __gcontext.Visuelembase.Constants2.NullObject;
 		this.Index = ((short) (0));
 	}
 	

@@ -914,7 +914,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 	{
 		__GlobalContext context = (__GlobalContext)GlobalContext;
 		bool result = false;
-		result = kfk != context.Visuelembase.E.yd;
+		result = kfk != context.Visuelembase.Constants2.NullObject;
 		return result;
 	}
 

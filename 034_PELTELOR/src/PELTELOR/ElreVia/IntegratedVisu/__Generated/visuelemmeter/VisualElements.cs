@@ -1203,7 +1203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		System.Boolean __Result = false;
 		// The casts to object make this a reference comparison, so only the very same instance as
 		// E.yd counts as equal. A null lle gives true unless E.yd is also null.
-		__Result = ((object)lle != __globalContext.Visuelembase.E.yd);
+		__Result = ((object)lle != __globalContext.Visuelembase.Constants2.NullObject);
 		return __Result;
 	}
 	

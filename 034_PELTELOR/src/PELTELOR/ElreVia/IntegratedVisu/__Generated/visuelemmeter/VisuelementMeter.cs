@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
 			// Every Lne built here refers to the same array held in the global context, not to its
 			// own copy.
-			lnf = (Lng[]) (f.Visuelembase.E.yd);
+			lnf = (Lng[]) (f.Visuelembase.Constants2.NullObject);
 			lnj = 0;
 		}
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {

@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
       __GlobalContext __gc = (__GlobalContext)GlobalContext;
       // Every new instance takes the array held in the global context instead of allocating its
       // own, so instances share that array until areas is reassigned.
-      areas = ((ColorArea[])(__gc.Visuelembase.E.yd));
+      areas = ((ColorArea[])(__gc.Visuelembase.Constants2.NullObject));
       count = (short)0;
     }
 

@@ -1650,37 +1650,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             // Every part that is present adds its checksum. The total is kept masked to 32 bits,
             // so the counter behaves as an unsigned 32-bit value.
-            if (!(FillAnimation== Global.Visuelembase.E.yd))
+            if (!(FillAnimation== Global.Visuelembase.Constants2.NullObject))
             {
                 cs1= Global.Visuelembase.VisuFctAddChecksum(cs,
                 FillAnimation.GetChecksum(GlobalContext) & (long)(4294967295),GlobalContext) & (long)(4294967295);
             }
-            if (!(StrokeAnimation== Global.Visuelembase.E.yd))
+            if (!(StrokeAnimation== Global.Visuelembase.Constants2.NullObject))
             {
                 cs1= Global.Visuelembase.VisuFctAddChecksum(cs1,
                 StrokeAnimation.GetChecksum(GlobalContext),GlobalContext) & (long)(4294967295);
             }
-            if (!(Checkbox== Global.Visuelembase.E.yd))
+            if (!(Checkbox== Global.Visuelembase.Constants2.NullObject))
             {
                 cs1= Global.Visuelembase.VisuFctAddChecksum(cs1,
                 Checkbox.cs(GlobalContext),GlobalContext) & (long)(4294967295);
             }
-            if (!(Action== Global.Visuelembase.E.yd))
+            if (!(Action== Global.Visuelembase.Constants2.NullObject))
             {
                 cs1= Global.Visuelembase.VisuFctAddChecksum(cs1,
                 Action.GetChecksum(GlobalContext),GlobalContext) & (long)(4294967295);
             }
-            if (!(ValueSource== Global.Visuelembase.E.yd))
+            if (!(ValueSource== Global.Visuelembase.Constants2.NullObject))
             {
                 cs1= Global.Visuelembase.VisuFctAddChecksum(cs1,
                 ValueSource.GetChecksum(GlobalContext),GlobalContext) & (long)(4294967295);
             }
-            if (!(Tooltip== Global.Visuelembase.E.yd))
+            if (!(Tooltip== Global.Visuelembase.Constants2.NullObject))
             {
                 cs1= Global.Visuelembase.VisuFctAddChecksum(cs1,
                 Tooltip.GetChecksum(GlobalContext),GlobalContext) & (long)(4294967295);
             }
-            if (!(ButtonInfo== Global.Visuelembase.E.yd))
+            if (!(ButtonInfo== Global.Visuelembase.Constants2.NullObject))
             {
                 cs1= Global.Visuelembase.VisuFctAddChecksum(cs1,
                 ButtonInfo.GetChecksum(GlobalContext),GlobalContext) & (long)(4294967295);
@@ -1696,7 +1696,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             cs= Global.Visuelembase.VisuFctAddChecksum(cs1,
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(IsPressed) & (long)(4294967295),
             GlobalContext) & (long)(4294967295);
-            if (!(Label== Global.Visuelembase.E.yd))
+            if (!(Label== Global.Visuelembase.Constants2.NullObject))
             {
                 cs= Global.Visuelembase.VisuFctAddChecksum(cs,
                 Label.Checksum(GlobalContext),GlobalContext) & (long)(4294967295);
@@ -1739,7 +1739,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Any one of these optional parts being set, including IndexSelection.Reference, makes
             // the element non-static. A part counts as absent only when it equals the shared null
             // sentinel E.yd.
-            if ((!(FillAnimation== Global.Visuelembase.E.yd) | !(Action== Global.Visuelembase.E.yd) | !(StrokeAnimation== Global.Visuelembase.E.yd) | !(ButtonInfo== Global.Visuelembase.E.yd) | !(Tooltip== Global.Visuelembase.E.yd) | !(ValueSource== Global.Visuelembase.E.yd) | !(Label== Global.Visuelembase.E.yd) | !(Checkbox== Global.Visuelembase.E.yd) | !(IndexSelection.Reference== Global.Visuelembase.E.yd) | !(BindingInfo== Global.Visuelembase.E.yd)))
+            if ((!(FillAnimation== Global.Visuelembase.Constants2.NullObject) | !(Action== Global.Visuelembase.Constants2.NullObject) | !(StrokeAnimation== Global.Visuelembase.Constants2.NullObject) | !(ButtonInfo== Global.Visuelembase.Constants2.NullObject) | !(Tooltip== Global.Visuelembase.Constants2.NullObject) | !(ValueSource== Global.Visuelembase.Constants2.NullObject) | !(Label== Global.Visuelembase.Constants2.NullObject) | !(Checkbox== Global.Visuelembase.Constants2.NullObject) | !(IndexSelection.Reference== Global.Visuelembase.Constants2.NullObject) | !(BindingInfo== Global.Visuelembase.Constants2.NullObject)))
             {
                 IsStaticState=false;
             }
@@ -1806,7 +1806,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // set the flag again so the next update rebuilds Bounds from the base geometry.
                 NeedsRefresh=false;
             }
-            if (!(Checkbox== Global.Visuelembase.E.yd))
+            if (!(Checkbox== Global.Visuelembase.Constants2.NullObject))
             {
                 // The checkbox is seeded with the cleared press state, alb runs, and the press
                 // state is read back. When a checkbox is present, it alone decides IsPressed.
@@ -1817,7 +1817,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             else
             {
-                if (!(ConfirmState== Global.Visuelembase.E.yd))
+                if (!(ConfirmState== Global.Visuelembase.Constants2.NullObject))
                 {
                     IsPressed= (bool)(ConfirmState.Armed);
                 }
@@ -1827,7 +1827,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Visualisation,GlobalContext);
             if (!IsStaticState)
             {
-                if (!(ButtonInfo== Global.Visuelembase.E.yd))
+                if (!(ButtonInfo== Global.Visuelembase.Constants2.NullObject))
                 {
                     Global.Visuelems.jkn(this,
                     InputElement,
@@ -1839,14 +1839,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 if (!Toggle.IsEnabled)
                 {
-                    if (!(Label== Global.Visuelembase.E.yd))
+                    if (!(Label== Global.Visuelembase.Constants2.NullObject))
                     {
                         Label.Backup.__MOVE((CurrentText));
                         Label.Snapshot(GlobalContext);
                         CurrentText.__MOVE(Label.Backup);
                         NeedsRefresh=true;
                     }
-                    if (!(Action== Global.Visuelembase.E.yd))
+                    if (!(Action== Global.Visuelembase.Constants2.NullObject))
                     {
                         // readFlags is a local that is never changed from 0, so Action.ReadValue
                         // runs on every update that reaches this point.
@@ -1884,7 +1884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         }
                         NeedsRefresh=true;
                     }
-                    if (!(FillAnimation== Global.Visuelembase.E.yd))
+                    if (!(FillAnimation== Global.Visuelembase.Constants2.NullObject))
                     {
                         // Geometry.Extra3 is added to the fill transform's aht only while
                         // TransformPoints runs and is then taken off again. This keeps the stored
@@ -1896,7 +1896,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         FillAnimation.Effect.aht= (short)(FillAnimation.Effect.aht - Geometry.Extra3);
                         NeedsRefresh=true;
                     }
-                    if (!(StrokeAnimation== Global.Visuelembase.E.yd))
+                    if (!(StrokeAnimation== Global.Visuelembase.Constants2.NullObject))
                     {
                         StrokeAnimation.Geometry= Bounds;
                         StrokeAnimation.Refresh(GlobalContext);
@@ -1964,7 +1964,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // Cn applies the static rotation Extra3 to Bounds. It runs when Ct.zl is false, or
                 // when there is no fill animation and Extra3 is not 0. When a fill animation is
                 // present, the rotation is applied in Update instead.
-                if (!Global.Visuelembase.Ct.zl | (FillAnimation== Global.Visuelembase.E.yd & !(Geometry.Extra3 == 0)))
+                if (!Global.Visuelembase.Ct.zl | (FillAnimation== Global.Visuelembase.Constants2.NullObject & !(Geometry.Extra3 == 0)))
                 {
                     Global.Visuelembase.Cn(Bounds,
                     Geometry.Extra3,AnchorPoint,GlobalContext);
@@ -2927,9 +2927,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             // ElementInfo is asked only when the element is enabled and not focused, has an input
             // and has a valid index. Otherwise the answer is true.
-            if (!(Toggle.IsEnabled) & !(Toggle.IsFocused) & !(InputElement== Global.Visuelembase.E.yd))
+            if (!(Toggle.IsEnabled) & !(Toggle.IsFocused) & !(InputElement== Global.Visuelembase.Constants2.NullObject))
             {
-                if (!(input== Global.Visuelembase.E.yd) & ElementIndex >= 0)
+                if (!(input== Global.Visuelembase.Constants2.NullObject) & ElementIndex >= 0)
                 {
                     ShouldRedraw= (bool)(!((input.GetElementInfo(
                     Data,
@@ -2972,7 +2972,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             
             ProcessMultipleUsage= false;
-            if (!(IndexSelection.Reference== Global.Visuelembase.E.yd))
+            if (!(IndexSelection.Reference== Global.Visuelembase.Constants2.NullObject))
             {
                 // Negative counts are clamped to 0, and a count of 0 skips the two-pass drawing.
                 count = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(System.Math.Max((short)0,IndexSelection.Reference.CurrentValue)) & (long)(4294967295);
@@ -3026,7 +3026,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Events whose source is E.dew or Fd.aks go only to InputElement and return at once.
             // Other events go to InputElement when ElementIndex is 0 or more, and always to
             // DefaultInput. This happens only while Toggle.IsEnabled is false.
-            if (InputElement != Global.Visuelembase.E.yd &&
+            if (InputElement != Global.Visuelembase.Constants2.NullObject &&
             (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == Global.Visuelembase.E.dew ||
             (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == Global.Cmpvisuhandler.EventKind.aks)))
             {
@@ -3043,7 +3043,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (!(Toggle.IsEnabled))
                 {
-                    if (!(InputElement== Global.Visuelembase.E.yd))
+                    if (!(InputElement== Global.Visuelembase.Constants2.NullObject))
                     {
                         if (!(ElementIndex < 0))
                         {

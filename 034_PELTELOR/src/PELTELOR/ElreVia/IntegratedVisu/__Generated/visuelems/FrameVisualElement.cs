@@ -260,7 +260,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
     	__result= false;
     	// A null client gives -1 for both indices, which marks "no screen". Otherwise the frame
     	// resolves one index, and both outputs receive it.
-    	if ((Object)clientData == __globalContext.Visuelembase.E.yd) {
+    	if ((Object)clientData == __globalContext.Visuelembase.Constants2.NullObject) {
     		first.value = ((short)-1);
     		second.value = ((short)-1);
     		return __result;
@@ -316,7 +316,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 	
     CopySurroundingRect(recVirt, GlobalContext);
     pCb=Data.PaintBuffer;
-    if ((! ((Object)pCb == __globalContext.Visuelembase.E.yd)) && (((IsOnlineMode(GlobalContext))))) {
+    if ((! ((Object)pCb == __globalContext.Visuelembase.Constants2.NullObject)) && (((IsOnlineMode(GlobalContext))))) {
     	surroundingRec = renderer.CloneBounds(recVirt, GlobalContext);
     	if (invalidate) {
     		/* Add the visu-area to the area which will be partially repainted later */
@@ -347,10 +347,10 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		bool __result = false;
 	long cs = 0;
 	
-	if (!((Object)ScrollState == __globalContext.Visuelembase.E.yd)) {
+	if (!((Object)ScrollState == __globalContext.Visuelembase.Constants2.NullObject)) {
 		__result = this.ScrollState.IsLocked;
 		flag.value = this.ScrollState.IsLocked;
-		if (((Object)LayoutHandler != __globalContext.Visuelembase.E.yd) && (! __result)) {
+		if (((Object)LayoutHandler != __globalContext.Visuelembase.Constants2.NullObject) && (! __result)) {
 			// Timestamps and checksums are compared as unsigned 32-bit values, which is why each
 			// one is masked with 4294967295.
 			cs = LayoutHandler.GetTimestamp(GlobalContext)&4294967295L;
@@ -364,7 +364,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			cs = GetLayoutChecksum(GlobalContext)&4294967295L;
 			__result = cs != this.ScrollState.FirstValue;
 		} // if
-		if ((! __result) && ((Object)OwnerFrame != __globalContext.Visuelembase.E.yd)) {
+		if ((! __result) && ((Object)OwnerFrame != __globalContext.Visuelembase.Constants2.NullObject)) {
 			cs = OwnerFrame.GetChecksum(GlobalContext)&4294967295L;
 			__result = cs != this.ScrollState.SecondValue;
 		}; // if
@@ -436,7 +436,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 	// calls, or between the root-region refreshes, and the method returns without touching
 	// NeedsRepaint.
 	if ((flags&4L) == 4L) {
-		if (!((Object)LayoutHandler == __globalContext.Visuelembase.E.yd) & (LayoutHandle != -1)) {
+		if (!((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject) & (LayoutHandle != -1)) {
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flagsVirt = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(flags);
 			LayoutHandler.TryGetValue(LayoutHandle, flagsVirt, GlobalContext);
 			flags = flagsVirt.value;
@@ -444,11 +444,11 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			RefreshRootRegion(true, GlobalContext);
 		} // if
 		
-		if (! (((Object)ChildElements.Elements == __globalContext.Visuelembase.E.yd))) {
+		if (! (((Object)ChildElements.Elements == __globalContext.Visuelembase.Constants2.NullObject))) {
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)]).Paint(flags, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 		} // if
 		
-		if (!((Object)LayoutHandler == __globalContext.Visuelembase.E.yd) & (LayoutHandle != -1)) {
+		if (!((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject) & (LayoutHandle != -1)) {
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flagsVirt = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(flags);
 			LayoutHandler.TryRead(LayoutHandle, flagsVirt, GlobalContext);
 			flags = flagsVirt.value;
@@ -481,7 +481,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			Data.GlobalData.ChartMath.DrawPixel(0, Data, GlobalContext);
 		} // if
 		
-		if (!((Object)LayoutHandler == __globalContext.Visuelembase.E.yd) & (LayoutHandle != -1)) {
+		if (!((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject) & (LayoutHandle != -1)) {
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flagsVirt = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(flags);
 			LayoutHandler.TryGetValue(LayoutHandle, flagsVirt, GlobalContext);
 			flags = flagsVirt.value;
@@ -514,7 +514,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)]).Paint(nbUpdate, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 		} // if
 		
-		if (!((Object)LayoutHandler== __globalContext.Visuelembase.E.yd) & (LayoutHandle != -1)) {
+		if (!((Object)LayoutHandler== __globalContext.Visuelembase.Constants2.NullObject) & (LayoutHandle != -1)) {
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flagsVirt = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(flags);
 			LayoutHandler.TryRead(LayoutHandle, flagsVirt, GlobalContext);
 			flags = flagsVirt.value;
@@ -531,7 +531,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 	public virtual void Subscribe(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IObserver observer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		__GlobalContext __globalContext = (__GlobalContext) GlobalContext;
 		
-		if (! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd)) {
+		if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) {
 			LayoutHandler.SetOwner(observer, GlobalContext);
 		} // if
 	}
@@ -569,7 +569,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		
 		// A newly registered client starts on the screen stored in its start index, and
 		// PreviousIndex is aligned so that no switch is detected at once.
-		if ((Object)ins != __globalContext.Visuelembase.E.yd) {
+		if ((Object)ins != __globalContext.Visuelembase.Constants2.NullObject) {
 			SetSelectedIndex(ins.StartIndex, GlobalContext);
 			PreviousIndex = SelectedIndex;
 		} // if
@@ -597,7 +597,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		public virtual void ApplyTo(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IItemsSink sink, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __globalContext = (__GlobalContext) GlobalContext;
 			
-			if (! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd)) {
+			if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) {
 				LayoutHandler.SetCallback(sink, GlobalContext);
 			} else {
 				// Templates are offered to the sink only when there is no layout handler and there
@@ -842,7 +842,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			__GlobalContext __globalContext = (__GlobalContext) GlobalContext;
 			
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementView __result = null;
-	if (! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd)) {
+	if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) {
 		__result = LayoutHandler.GetChild(GlobalContext);
 	} // if
 	
@@ -871,7 +871,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				// second call does nothing.
 				if (! __globalContext.Stringutils.eap(FrameName.value, GlobalContext)) {
 					reg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Ct.aab).GetFrameState(GlobalContext);
-					if (! ((Object)reg == __globalContext.Visuelembase.E.yd)) {
+					if (! ((Object)reg == __globalContext.Visuelembase.Constants2.NullObject)) {
 						erg = reg.RemoveElement(FrameName, GlobalContext);
 						if (erg != __globalContext.Visuelembase.Hvz.hwc) {
 							LogFrameError(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(40, "Unregistering the frame failed, reason: "), erg, GlobalContext);
@@ -1176,7 +1176,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				// between would cause a repaint on the next pass rather than a missed one.
 				sPtr.agu = cs&4294967295L;
 				
-				if ((Object)sPtr.ce != __globalContext.Visuelembase.E.yd) {
+				if ((Object)sPtr.ce != __globalContext.Visuelembase.Constants2.NullObject) {
 					// When the previous region is not covered by the new one, the old area is
 					// invalidated too, so that no stale pixels remain after the frame shrinks or
 					// moves.
@@ -1199,7 +1199,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					Data.Flags = flagsVirt.value;
 					Data.GlobalData.eys.bkg(GlobalContext);
 
-					if (! ((Object)__globalContext.Visuelems.Kvc.kvb == __globalContext.Visuelembase.E.yd)) {
+					if (! ((Object)__globalContext.Visuelems.Kvc.kvb == __globalContext.Visuelembase.Constants2.NullObject)) {
 						__globalContext.Visuelems.Kvc.kvb.kxc(true, GlobalContext);
 					} // if
 					
@@ -1256,7 +1256,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					
 					ChildElements.Elements[GetCurrentElementIndex(GlobalContext)].SetVisuFlagsInternal(__globalContext.Visuelembase.E.yl, 1L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 					SetElementVisibility(GetCurrentIndex(GlobalContext), true, false, GlobalContext);
-					if (! ((Object)__globalContext.Visuelems.Kvc.kvb == __globalContext.Visuelembase.E.yd)) {
+					if (! ((Object)__globalContext.Visuelems.Kvc.kvb == __globalContext.Visuelembase.Constants2.NullObject)) {
 						__globalContext.Visuelems.Kvc.kvb.kxa(GlobalContext);
 					} // if
 
@@ -1274,14 +1274,14 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				// When Toggle.IsEnabled is set, the active child gets no update rectangles at all
 				// on this pass.
 				if (! (Toggle.IsEnabled)) {
-					if (! (((Object)LayoutHandler == __globalContext.Visuelembase.E.yd))) {
+					if (! (((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject))) {
 						LayoutHandler.SetPriority(LayoutHandle, GlobalContext);
 					} else {
 						RefreshRootRegion(false, GlobalContext);
 					} // if
 
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)]).GetUpdateRects((short)(depth+1), (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-					if (! (((Object)LayoutHandler == __globalContext.Visuelembase.E.yd))) {
+					if (! (((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject))) {
 						LayoutHandler.SetMode(LayoutHandle, GlobalContext);
 					} else {
 						RefreshRootRegionFlags(false, GlobalContext);
@@ -1301,7 +1301,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 	
 			// The per-client stored index is used only when client data is registered and there is
 			// more than one screen. In every other case it is 0, the first screen.
-			if ((RegistrationId != -1) && (! ((Object)ClientData == __globalContext.Visuelembase.E.yd)) && (ChildElements.Level > 1)) {
+			if ((RegistrationId != -1) && (! ((Object)ClientData == __globalContext.Visuelembase.Constants2.NullObject)) && (ChildElements.Level > 1)) {
 				ksVirt = ClientData.EndIndex;
 			} // if
 			__result = ksVirt;
@@ -1348,7 +1348,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 						// Only a child at the next path level that supports layout handling
 						// receives the text call, one level deeper.
 						if ((state.PrimarySlots[level+1] >= 0) && (state.PrimarySlots[level+1] < (elemCnt)) && ((rFrm = (Object)elem[state.PrimarySlots[level+1]] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) != null)) {
-							if (! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd) & (LayoutHandle != -1)) {
+							if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject) & (LayoutHandle != -1)) {
 								PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flagsVirt = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(flags);
 								LayoutHandler.TryGetValue(LayoutHandle, flagsVirt, GlobalContext);
 								flags = flagsVirt.value;
@@ -1356,7 +1356,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 								RefreshRootRegion(true, GlobalContext);
 							} // if
 							rFrm.ProcessText(state, colors, look, inset, (short)(level + 1), 0, GlobalContext);
-							if (! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd) & (LayoutHandle != -1)) {
+							if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject) & (LayoutHandle != -1)) {
 								PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flagsVirt = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(flags);
 								LayoutHandler.TryRead(LayoutHandle, flagsVirt, GlobalContext);
 								flags = flagsVirt.value;
@@ -1392,7 +1392,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 	
     CopySurroundingRect(recVirt, GlobalContext);
     pCb=Data.PaintBuffer;
-    if ((! ((Object)pCb == __globalContext.Visuelembase.E.yd)) && (((IsOnlineMode(GlobalContext))))) {
+    if ((! ((Object)pCb == __globalContext.Visuelembase.Constants2.NullObject)) && (((IsOnlineMode(GlobalContext))))) {
     	surroundingRec = renderer.CloneBounds(recVirt, GlobalContext);
     	if (invalidate) {
     		// Add the visu-area to the area which will be partially repainted later
@@ -1434,7 +1434,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 	
 			// This is the same guard as in GetCurrentIndex. With a single screen the write is
 			// dropped, so GetCurrentIndex keeps returning 0.
-			if ((RegistrationId != -1) && (! ((Object)ClientData == __globalContext.Visuelembase.E.yd)) && (ChildElements.Level > 1)) {
+			if ((RegistrationId != -1) && (! ((Object)ClientData == __globalContext.Visuelembase.Constants2.NullObject)) && (ChildElements.Level > 1)) {
 				ClientData.EndIndex = index;
 			} // if
 			return __result;
@@ -1449,14 +1449,14 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 
 		// A null client or an out-of-range index is rejected before any state changes. The result
 		// false tells callers such as ApplyVisuIndex that nothing was switched.
-		if (((Object)(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)clientData == __globalContext.Visuelembase.E.yd) | (index < 0) | (index >= ChildElements.Level)) {
+		if (((Object)(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)clientData == __globalContext.Visuelembase.Constants2.NullObject) | (index < 0) | (index >= ChildElements.Level)) {
 			__result = false;
 			return __result;
 		} // if
 		
 		if ((RegistrationId != -1) && (ChildElements.Level > 1)) {
 			RegisterClientData(ins, GlobalContext);
-			if (! ((Object)ins == __globalContext.Visuelembase.E.yd)) {
+			if (! ((Object)ins == __globalContext.Visuelembase.Constants2.NullObject)) {
 				// The old screen is told that it is inactive before StartIndex is overwritten.
 				// After the assignment, the previous index can no longer be found.
 				if (ins.StartIndex != index) {
@@ -1500,7 +1500,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			bool __result = false;
 			IndexedVisuElement ins=null;
 		
-			if (! ((Object)flags == __globalContext.Visuelembase.E.yd)) {
+			if (! ((Object)flags == __globalContext.Visuelembase.Constants2.NullObject)) {
 				// IsHidden serves as an "already initialised" marker, so repeated calls keep the
 				// client's stored indices instead of resetting them to 0.
 				if (! flags.IsHidden) {
@@ -1526,7 +1526,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			
 			bool __result = false;
 	// Client data goes to the layout handler only when both the handler and the child array exist.
-	if ((! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd)) && (! ((Object)ChildElements.Elements == __globalContext.Visuelembase.E.yd))) {
+	if ((! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) && (! ((Object)ChildElements.Elements == __globalContext.Visuelembase.Constants2.NullObject))) {
 		LayoutHandler.SetClientData(clientData, OwnerFrame, GlobalContext);
 	} // if
 	return __result;
@@ -1547,7 +1547,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			if (IsOnlineMode(GlobalContext)) {
 				newComponent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TouchHandlingElement(GlobalContext);
 
-				if (! ((Object)newComponent == __globalContext.Visuelembase.E.yd)) {
+				if (! ((Object)newComponent == __globalContext.Visuelembase.Constants2.NullObject)) {
 					LayoutHandler = newComponent;
 					// The configured value, including the sentinels -1 and -2, is kept in
 					// MarginSize before SizeSource.Index may be replaced with a configured
@@ -1611,7 +1611,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		IndexedVisuElement ins = ClientData;
 		short ix=0;
 
-    if ((Object)(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)clientData == __globalContext.Visuelembase.E.yd) {
+    if ((Object)(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)clientData == __globalContext.Visuelembase.Constants2.NullObject) {
     	__result = -1;
     	return __result;
     } // if
@@ -1619,7 +1619,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
     __result = -1;
 
     if ((RegistrationId != -1) && (ChildElements.Level > 1)) {
-    	if (! ((Object)ValueBinding == __globalContext.Visuelembase.E.yd) && (! ((Object)ins == __globalContext.Visuelembase.E.yd))) {
+    	if (! ((Object)ValueBinding == __globalContext.Visuelembase.Constants2.NullObject) && (! ((Object)ins == __globalContext.Visuelembase.Constants2.NullObject))) {
     		ix = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)ValueBinding.GetValue(GlobalContext)));
     		// A bound variable is honoured only when it holds a valid screen index that differs
     		// from the current one. For example, a value of 2.6 rounds to 3 and is used only if
@@ -1628,7 +1628,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
     			this.SetVisuIndex(Data, ix, GlobalContext);
     		} // if
 		} // if
-		if (! ((Object)ins == __globalContext.Visuelembase.E.yd)) {
+		if (! ((Object)ins == __globalContext.Visuelembase.Constants2.NullObject)) {
     		ix = GetCurrentElementIndex(GlobalContext);
     		SetSelectedIndex(ins.StartIndex, GlobalContext);
     		// PreviousIndex records the mapped index after the selection is applied, so that later
@@ -1655,7 +1655,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 	
 	__result = 0;
 	
-	if (! ((Object)ScrollState == __globalContext.Visuelembase.E.yd)) {
+	if (! ((Object)ScrollState == __globalContext.Visuelembase.Constants2.NullObject)) {
 		// The checksum covers only the scroll state's Low and High values. Other scroll fields do
 		// not mark the layout as changed.
 		__result = __globalContext.Visuelembase.VisuFctAddChecksum(__result, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(ScrollState.Low), GlobalContext)&4294967295L;
@@ -1685,7 +1685,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			
 			long val2=0;
 
-	if (((Object)OwnerFrame != __globalContext.Visuelembase.E.yd)) {
+	if (((Object)OwnerFrame != __globalContext.Visuelembase.Constants2.NullObject)) {
 		__result = __globalContext.Visuelembase.VisuFctAddChecksum(__result, OwnerFrame.GetChecksum(GlobalContext), GlobalContext)&4294967295L;
 	}
 	
@@ -1694,7 +1694,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 	
 	// The layout handler's timestamp counts only in online mode, so scrolling in that mode changes
 	// the counter.
-	if (IsOnlineMode(GlobalContext) && (! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd))) {
+	if (IsOnlineMode(GlobalContext) && (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject))) {
 		__result = __globalContext.Visuelembase.VisuFctAddChecksum(__result, LayoutHandler.GetTimestamp(GlobalContext), GlobalContext)&4294967295L;
 	}; // if
 	
@@ -1727,7 +1727,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		
 		// Only an enabled frame with a valid current screen renders its children.
 		if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level) && (IsEnabled)) {
-			if ((IsOnlineMode(GlobalContext)) && (! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd))) {
+			if ((IsOnlineMode(GlobalContext)) && (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject))) {
 				LayoutHandler.Leave(this, batch, GlobalContext);
 			} else {
 				if (!(__globalContext.Visuelembase.kus(this, GlobalContext)) && (HasScrollableChildren(GlobalContext))) {
@@ -1758,7 +1758,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				
 			// In online mode the handler's leave and enter calls bracket the child rendering.
 			// Otherwise the root-region refreshes do.
-			if ((IsOnlineMode(GlobalContext)) && (! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd))) {
+			if ((IsOnlineMode(GlobalContext)) && (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject))) {
 				LayoutHandler.TryEnter(this, batch, GlobalContext);
 			} else {
 				RefreshRootRegionFlags(false, GlobalContext);
@@ -1800,7 +1800,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			int val = 0;
 		int val2 = 0;
 		
-		if (! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd)) {
+		if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) {
 
 			PELTELOR.ElreVia.ConvertedIECCode.IntWrapper val_virt = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(val);
 			PELTELOR.ElreVia.ConvertedIECCode.IntWrapper val2_virt = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(val2);
@@ -1835,7 +1835,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		int oldHorizontal = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint scrollAmount = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 	
-	if (! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd)) {
+	if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) {
 		CopySurroundingRect(frameSrouRect, GlobalContext);
 		FrameBounds.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) frameSrouRect.TopLeft.__getDeepCopy(GlobalContext));
 		FrameBounds.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) frameSrouRect.BottomRight.__getDeepCopy(GlobalContext));
@@ -1933,7 +1933,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		} // if
 
 		regist = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Ct.aab).GetFrameState(GlobalContext);
-		if (((Object)regist == __globalContext.Visuelembase.E.yd)) {
+		if (((Object)regist == __globalContext.Visuelembase.Constants2.NullObject)) {
 			__result = __globalContext.Visuelembase.Cs.zg;
 			return __result;
 		} // if
@@ -2128,7 +2128,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		public virtual void PushClientData(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __globalContext = (__GlobalContext) GlobalContext;
 			
-			if (! ((Object)ClientData == __globalContext.Visuelembase.E.yd)) {
+			if (! ((Object)ClientData == __globalContext.Visuelembase.Constants2.NullObject)) {
 				// Only a valid current child is updated, and the layout handler follows it.
 				if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)]).SetClientData((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)Data, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
@@ -2153,7 +2153,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			elemCnt=elemCnt_1_virt.value;
 			elems=elems_virt;
 
-			if (! ((Object)elems == __globalContext.Visuelembase.E.yd)) {
+			if (! ((Object)elems == __globalContext.Visuelembase.Constants2.NullObject)) {
 				for(i=0; i<=(elemCnt-1); i++) {
 					elems[i].ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo) info, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				} // for
@@ -2171,7 +2171,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 
 		// A static state is possible only without bound variables and without an owner frame.
 		// Online mode always clears it.
-		if ((Object)ValueBinding == __globalContext.Visuelembase.E.yd && (Object)OwnerFrame == __globalContext.Visuelembase.E.yd) {
+		if ((Object)ValueBinding == __globalContext.Visuelembase.Constants2.NullObject && (Object)OwnerFrame == __globalContext.Visuelembase.Constants2.NullObject) {
 			StaticStateSet = true;
 		} else {
 			StaticStateSet = false;
@@ -2223,9 +2223,9 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			if (setEnd) {
 				// The end index is written only for a valid client and index on a registered
 				// multi-screen frame.
-				if ((! ((Object)clientData == __globalContext.Visuelembase.E.yd)) && (index >= 0) && (index < ChildElements.Level)) {
-					if (((RegistrationId != -1) && !((Object)clientData.ItemStore.agc == (Object)(__globalContext.Visuelembase.E.yd))) && (ChildElements.Level > 1)) {
-						if (! ((Object)ins == __globalContext.Visuelembase.E.yd)) {
+				if ((! ((Object)clientData == __globalContext.Visuelembase.Constants2.NullObject)) && (index >= 0) && (index < ChildElements.Level)) {
+					if (((RegistrationId != -1) && !((Object)clientData.ItemStore.agc == (Object)(__globalContext.Visuelembase.Constants2.NullObject))) && (ChildElements.Level > 1)) {
+						if (! ((Object)ins == __globalContext.Visuelembase.Constants2.NullObject)) {
 							ins.EndIndex = index;
 						} // if
 					} // if
@@ -2244,7 +2244,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // if
 			} // if
 			
-    		if (writeValue && (! ((Object)ValueBinding == __globalContext.Visuelembase.E.yd))) {
+    		if (writeValue && (! ((Object)ValueBinding == __globalContext.Visuelembase.Constants2.NullObject))) {
     				// The index is written as a float, and GetVisuIndex rounds it back when
     				// reading.
     				ValueBinding.SetValue((float)(index), GlobalContext);
@@ -2374,7 +2374,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // if
 			} // if
 
-			if (! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd) && (( __globalContext.Visuelembase.Ct.zl))) {
+			if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject) && (( __globalContext.Visuelembase.Ct.zl))) {
 				// The dirty state is saved here so that SyncFrameLayout can handle the change on
 				// the next GetUpdateRects even if the input state is cleared in between.
 				PendingRefresh = Data.InputData.afe.IsDirty;
@@ -2397,14 +2397,14 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				// Arrow-driven scrolling uses the same clamped range as its upper limit.
 				ApplyScrollOffset(val, val2, GlobalContext);
 
-				if (! ((Object)SizeSource.First == __globalContext.Visuelembase.E.yd)) {
+				if (! ((Object)SizeSource.First == __globalContext.Visuelembase.Constants2.NullObject)) {
 					// Bound scroll variables are written to the handler and then read back. The
 					// variable then holds the value the handler actually accepted, for example
 					// after clamping.
 					LayoutHandler.CheckFlag(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(SizeSource.First.GetValue(GlobalContext)), GlobalContext);
 					SizeSource.First.SetValue((float)(LayoutHandler.GetMode(GlobalContext)), GlobalContext);
 				} // if
-				if (! ((Object)SizeSource.Second == __globalContext.Visuelembase.E.yd)) {
+				if (! ((Object)SizeSource.Second == __globalContext.Visuelembase.Constants2.NullObject)) {
 					LayoutHandler.CheckState(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(SizeSource.Second.GetValue(GlobalContext)), GlobalContext);
 					SizeSource.Second.SetValue((float)(LayoutHandler.GetCount(GlobalContext)), GlobalContext);
 				} // if
@@ -2455,7 +2455,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		public virtual void ForwardLayoutSource(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementVisitor visitor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __globalContext = (__GlobalContext) GlobalContext;
 			
-			if (! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd)) {
+			if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) {
 				LayoutHandler.Accept(visitor, GlobalContext);
 			} // if
 		}
@@ -2596,7 +2596,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 
 		// Events of these two sources go straight to the input owner and never reach the child
 		// screen.
-		if ((! ((Object)Owner2 == __globalContext.Visuelembase.E.yd)) &&((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.E.dew)
+		if ((! ((Object)Owner2 == __globalContext.Visuelembase.Constants2.NullObject)) &&((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.E.dew)
 				 || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.aks))) {
 			__result = Owner2.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), Data, this, LastIndex, GlobalContext);
 			return __result;
@@ -2625,7 +2625,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // if
 			} // if
     			
-    			if (! ((Object)Owner2 == __globalContext.Visuelembase.E.yd)) {
+    			if (! ((Object)Owner2 == __globalContext.Visuelembase.Constants2.NullObject)) {
 				if (LastIndex >= 0) {
 					__result = vepBehavior.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), Data, this, LastIndex, GlobalContext);
 				} // if
@@ -2645,7 +2645,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				
 				// The layout handler receives the key before the child, and a handled key is not
 				// passed on. Events from the first source are excluded.
-				if ((! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd)) && (!(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.E.dew))) {
+				if ((! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) && (!(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.E.dew))) {
 					if (! frameIsSelected) {
 						isInputEvent = LayoutHandler.HandleKey(LayoutHandle, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), GlobalContext);
 					}; // if
@@ -2665,7 +2665,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					SetInputScope(false, inputBlocker, true, GlobalContext);
 				} // if
 				
-				if ((! ((Object)LayoutHandler == __globalContext.Visuelembase.E.yd)) && (!(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.E.dew))) {
+				if ((! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) && (!(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.E.dew))) {
 					if (! frameIsSelected) {
 						// The handler sees the event after the child as well, together with the
 						// child's result, and can mark it as handled.
@@ -2737,8 +2737,8 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			__result = false;
 			if (! (Toggle.IsEnabled)) {
     			 	if (! (Toggle.IsFocused)) {
-    			 		if (! ((Object)Owner2 == __globalContext.Visuelembase.E.yd)) {
-    			 			if (! ((Object)pBeh == __globalContext.Visuelembase.E.yd) && (LastIndex >= 0)) {
+    			 		if (! ((Object)Owner2 == __globalContext.Visuelembase.Constants2.NullObject)) {
+    			 			if (! ((Object)pBeh == __globalContext.Visuelembase.Constants2.NullObject) && (LastIndex >= 0)) {
     			 				__result = pBeh.GetElementInfo(Data, this, LastIndex, GlobalContext) != __globalContext.Visuelembase.Fg.ali;
     					} else {
     						__result = true;
@@ -2756,7 +2756,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
     
 	VisuElementFlags ins = null; 
 
-	if (! ((Object)ClientData == __globalContext.Visuelembase.E.yd)) {
+	if (! ((Object)ClientData == __globalContext.Visuelembase.Constants2.NullObject)) {
 		ins = ClientData;
 		// Visibility is propagated only when the enabled state actually changed for this client.
 		// This avoids a recursive walk over the children on every cycle.
@@ -2779,7 +2779,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			bool __result = false;
 		short i=0;
 		
-    		if (! ((Object)OwnerFrame == __globalContext.Visuelembase.E.yd)) {
+    		if (! ((Object)OwnerFrame == __globalContext.Visuelembase.Constants2.NullObject)) {
 	   		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 dkXVirt=Toggle;
 		    	__globalContext.Visuelems.jkn(this, Owner2, LastIndex, Data, OwnerFrame, dkXVirt, GlobalContext);
     		} // if
@@ -2793,7 +2793,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		SyncClientFlags(GlobalContext);
 		
 		if (IsEnabled) {
-    		if (! ((Object)ValueBinding == __globalContext.Visuelembase.E.yd)) {
+    		if (! ((Object)ValueBinding == __globalContext.Visuelembase.Constants2.NullObject)) {
     			i = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)ValueBinding.GetValue(GlobalContext)));
 				// Only values within range switch the screen. Negative values and values greater
 				// than or equal to Level are ignored silently.

@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // Sets up the scrollbars once for mode 3, and only when fzb exists. ggv and ghe
                 // are set whatever happens, and turn on the reduced hit area and the rb-based
                 // redraw for this mode.
-                if (this.fzb != __globalContext.Visuelembase.E.yd)
+                if (this.fzb != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     this.gli(GlobalContext);
                     this.fzb.fzd.Initialize(adv, GlobalContext);
@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __elemArray_tmp = this.ghf.ahx[(int) this.fyk].GetElementArray(__elemCnt_tmp, GlobalContext);
                 elemCnt = __elemCnt_tmp.value;
                 elemArray = __elemArray_tmp;
-                if (elemArray != __globalContext.Visuelembase.E.yd)
+                if (elemArray != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     for (
                         i = (short) 0;
@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
 
-            if ((qp != __globalContext.Visuelembase.E.yd) && (this.fzb != __globalContext.Visuelembase.E.yd) && this.fyq.fyx)
+            if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
                 this.ami.agg.ahg.ru(GlobalContext);
                 qp.byg(this.fyq.fyy, GlobalContext);
@@ -354,7 +354,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // selected screen get the client data, so that a pending switch is ready.
             if (this.fyl != (int) -1)
             {
-                if (visuFbFrameClientData != __globalContext.Visuelembase.E.yd)
+                if (visuFbFrameClientData != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     this.fyk = visuFbFrameClientData.ahe;
                     this.ghh = this.fyk;
@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.gjr(GlobalContext);
             }
-            if (this.fzb != __globalContext.Visuelembase.E.yd)
+            if (this.fzb != __globalContext.Visuelembase.Constants2.NullObject)
             {
                 this.fzb.fzd.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)qo, GlobalContext);
                 this.fzb.gfw.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)qo, GlobalContext);
@@ -419,7 +419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
 
-            if ((this.fzb != __globalContext.Visuelembase.E.yd) && this.fzb.ggd)
+            if ((this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fzb.ggd)
             {
                 this.ami.agg.bx.bzv(GlobalContext);
             }
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Boolean inputManaged = false;
 
             retVal = __globalContext.Visuelembase.Cs.zi;
-            if ((input != __globalContext.Visuelembase.E.yd) && (this.amn >= 0))
+            if ((input != __globalContext.Visuelembase.Constants2.NullObject) && (this.amn >= 0))
             {
                 // inputManaged is true when the input service reports ali. Bl is then told not to
                 // take over the input itself.
@@ -494,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                         {
                                             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper __inputSelfPtr_tmp = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
                                             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo pointer = this.amg;
-                                            Int16 __retVal_tmp = __globalContext.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), this.frp.ue, this.frp.agy, (((input != __globalContext.Visuelembase.E.yd) && (inputManaged == false))), __inputSelfPtr_tmp, pointer, GlobalContext);
+                                            Int16 __retVal_tmp = __globalContext.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), this.frp.ue, this.frp.agy, (((input != __globalContext.Visuelembase.Constants2.NullObject) && (inputManaged == false))), __inputSelfPtr_tmp, pointer, GlobalContext);
                                             this.amn = __inputSelfPtr_tmp.value;
                                             retVal = __retVal_tmp;
                                         }
@@ -570,7 +570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
 
-            if (this.fyq != __globalContext.Visuelembase.E.yd)
+            if (this.fyq != __globalContext.Visuelembase.Constants2.NullObject)
             {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc checkedEvent = vk;
                 Boolean isScrollEvent = __globalContext.Visuelembase.ews(this.fyq.fyw, checkedEvent, GlobalContext);
@@ -615,7 +615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (__globalContext.Stringutils.czt(this.fym.value, GlobalContext) == false)
                 {
                     cidVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Ct.aab).aei(GlobalContext);
-                    if (cidVisu != __globalContext.Visuelembase.E.yd)
+                    if (cidVisu != __globalContext.Visuelembase.Constants2.NullObject)
                     {
                         cidRet = (short) cidVisu.aqt(this.fym, GlobalContext);
                         if (cidRet != __globalContext.Visuelembase.Dvt.dvw)
@@ -902,7 +902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // the frame area extended by the size of ami.ago on each side and clamped to the
             // screen size. For example, a frame at 100 with an overhang of 50 starts at 50. The
             // width is min(screen width, 100 + 50) - 50.
-            if ((this.fyq != __globalContext.Visuelembase.E.yd) && this.fyq.fyx == false)
+            if ((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx == false)
             {
                 this.fyq.fyy = this.ami.cdc.ddw(GlobalContext);
                 this.gjq(null, GlobalContext);
@@ -956,7 +956,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if ((nb & 4L) == 4L)
             {
                 this.gla(qp, GlobalContext);
-                if (this.ghf.ahx != __globalContext.Visuelembase.E.yd)
+                if (this.ghf.ahx != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(nb, GlobalContext);
                 }
@@ -1086,11 +1086,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.fyq.fyu = (float)(this.fyq.fyu + gng.Y);
             this.fyo.fxu(this.fyk, (float)(this.fyo.fxp(this.fyk, GlobalContext) + gng.X), GlobalContext);
             this.fyo.fxs(this.fyk, (float)(this.fyo.fxv(this.fyk, GlobalContext) + gng.Y), GlobalContext);
-            if (this.gha.ghd != __globalContext.Visuelembase.E.yd)
+            if (this.gha.ghd != __globalContext.Visuelembase.Constants2.NullObject)
             {
                 this.gha.ghd.SetValue((float)this.fyo.fxv(this.fyk, GlobalContext), GlobalContext);
             }
-            if (this.gha.ghc != __globalContext.Visuelembase.E.yd)
+            if (this.gha.ghc != __globalContext.Visuelembase.Constants2.NullObject)
             {
                 this.gha.ghc.SetValue((float)this.fyo.fxp(this.fyk, GlobalContext), GlobalContext);
             }
@@ -1128,14 +1128,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei visuFbFrameClientData = this.fyj; /* VisuElemDataFbFrame  */
 
             // wenn der Zielindex ausserhalb der Elemente liegt und fehlerhaft ist, SetVisuIndex nicht ausführen 
-            if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) qo) == __globalContext.Visuelembase.E.yd) | (mm < 0)) | (mm >= this.ghf.wn))
+            if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) qo) == __globalContext.Visuelembase.Constants2.NullObject) | (mm < 0)) | (mm >= this.ghf.wn))
             {
                 retVal = false;
                 return retVal;
             }
             if (this.fyl != (int) -1)
             {
-                if (visuFbFrameClientData != __globalContext.Visuelembase.E.yd)
+                if (visuFbFrameClientData != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     visuFbFrameClientData.ahe = mm;
                     retVal = true;
@@ -1181,7 +1181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Only with a device context and afi 3 is clipping pushed. When dkr is set, the
             // line-width-adjusted rectangle from gln is used. gmi undoes the push, so gjq and gmi
             // must always come in pairs around drawing or calling into children.
-            if ((qp != __globalContext.Visuelembase.E.yd) && (this.afi == (int) 3))
+            if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.afi == (int) 3))
             {
                 if (this.ami.agg.dkr)
                 {
@@ -1279,7 +1279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Returns -1 when there is no client data or slot, and 0 when there is no slot (fyl is
             // -1). Otherwise it returns the new shown index. glh runs only when the index has
             // actually changed.
-            if (qo == __globalContext.Visuelembase.E.yd)
+            if (qo == __globalContext.Visuelembase.Constants2.NullObject)
             {
                 retVal = (short) -1;
                 return retVal;
@@ -1287,7 +1287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             retVal = (short) -1;
             if (this.fyl != (int) -1)
             {
-                if (this.ghg != __globalContext.Visuelembase.E.yd)
+                if (this.ghg != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     indexOld = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.ghg.GetValue(GlobalContext));
                     // A valid value of the index variable ghg is written to the client before the
@@ -1299,7 +1299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         this.SetVisuIndex(this.ami, indexOld, GlobalContext);
                     }
                 }
-                if (visuFbFrameClientData != __globalContext.Visuelembase.E.yd)
+                if (visuFbFrameClientData != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     indexOld = this.fyk;
                     this.fyk = visuFbFrameClientData.ahe;
@@ -1361,7 +1361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Checksum over the inputs, the base element and, with afi 3, the four scrollbars and
             // the bound offset variables. A change in any of them makes GetUpdateRects redraw the
             // frame.
-            if (this.fqn != __globalContext.Visuelembase.E.yd)
+            if (this.fqn != __globalContext.Visuelembase.Constants2.NullObject)
             {
                 // Berechnen des Inputchecksummen
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, this.fqn.cs(GlobalContext), GlobalContext) & 4294967295;
@@ -1376,11 +1376,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, this.fzb.gfx.cs(GlobalContext), GlobalContext) & 4294967295;
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, this.fzb.gfy.cs(GlobalContext), GlobalContext) & 4294967295;
 
-                if (this.gha.ghc != __globalContext.Visuelembase.E.yd)
+                if (this.gha.ghc != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, this.gha.ghc.cs(GlobalContext), GlobalContext) & 4294967295;
                 }
-                if (this.gha.ghd != __globalContext.Visuelembase.E.yd)
+                if (this.gha.ghd != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, this.gha.ghd.cs(GlobalContext), GlobalContext) & 4294967295;
                 }
@@ -1414,7 +1414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
             {
                 subVisualization = this.ghf.ahx[(int) this.fyk];
-                if (((this.afi == (int) 3) && (this.fyq != __globalContext.Visuelembase.E.yd)))
+                if (((this.afi == (int) 3) && (this.fyq != __globalContext.Visuelembase.Constants2.NullObject)))
                 {
                     // For backends that support it (Ccc), a scroll region is created over the full
                     // frame with the border adjustment, and the drawing rectangle is then swapped
@@ -1448,7 +1448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     coordTrans.bjq.vg = (short) (coordTrans.bjq.vg * -1);
                     coordTrans.bjv = (float)this.fyo.fxt(this.fyk, GlobalContext);
                     bki.bjz(rect, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) subVisualization.GetSize(GlobalContext), coordTrans, GlobalContext);
-                    if ((this.fyq != __globalContext.Visuelembase.E.yd) && this.fyq.fyx && ((pntBCD = bki as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ccc) != null))
+                    if ((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx && ((pntBCD = bki as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ccc) != null))
                     {
                         delta = this.gig(GlobalContext);
                         pntBCD.ccd(0, this.fyq.fyy, false, false, delta.X, delta.Y, GlobalContext);
@@ -1490,7 +1490,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
-            if (this.fyq != __globalContext.Visuelembase.E.yd)
+            if (this.fyq != __globalContext.Visuelembase.Constants2.NullObject)
             {
                 // aktuelle Werte weitersetzen
                 this.fzb.gfz.SetVariable("m_scrollbarvertcurrentvalue", this.fyq, GlobalContext);
@@ -1538,7 +1538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             // A frame with an index variable or input configuration is never static. With afi 3
             // the result is always false, because the scrollbars can change.
-            if ((this.ghg != __globalContext.Visuelembase.E.yd) || (this.fqn != __globalContext.Visuelembase.E.yd))
+            if ((this.ghg != __globalContext.Visuelembase.Constants2.NullObject) || (this.fqn != __globalContext.Visuelembase.Constants2.NullObject))
             {
                 this.amj = false;
             }
@@ -1596,7 +1596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 return retVal;
             }
             clientData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Ct.aab).aei(GlobalContext);
-            if (clientData == __globalContext.Visuelembase.E.yd)
+            if (clientData == __globalContext.Visuelembase.Constants2.NullObject)
             {
                 retVal = __globalContext.Visuelembase.Cs.zg;
                 return retVal;
@@ -1666,13 +1666,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             // While a drag is active, the clip is the drag rectangle from 0,0 and the transform is
             // moved by -fyz. The previous transform is kept in gge so that gmj can restore it.
-            if ((this.fyq != __globalContext.Visuelembase.E.yd) && this.fyq.fyx)
+            if ((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
                 rect.TopLeft.X = 0;
                 rect.TopLeft.Y = 0;
                 rect.BottomRight.X = this.fyq.fyz.uc;
                 rect.BottomRight.Y = this.fyq.fyz.ud;
-                if (qp != __globalContext.Visuelembase.E.yd)
+                if (qp != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     qp.of(rect, GlobalContext);
                     this.ami.agg.ahg.bzi(rect, GlobalContext);
@@ -1745,7 +1745,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (this.fzb.fzd.bam(GlobalContext) != 0)
                 {
                     this.fyo.fxs(ahe, (float) this.fzb.fzd.azx.GetValue(GlobalContext), GlobalContext);
-                    if (this.gha.ghd != __globalContext.Visuelembase.E.yd)
+                    if (this.gha.ghd != __globalContext.Visuelembase.Constants2.NullObject)
                     {
                         this.gha.ghd.SetValue((float) this.fyo.fxv(ahe, GlobalContext), GlobalContext);
                     }
@@ -1754,7 +1754,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // Only when both bars are shown, the vertical axis is handled before the
                 // horizontal one. A change on both axes in the same cycle is picked up over two
                 // cycles.
-                if ((this.gha.ghd != __globalContext.Visuelembase.E.yd) && (this.fzb.fzd.azx.GetValue(GlobalContext) != this.gha.ghd.GetValue(GlobalContext)))
+                if ((this.gha.ghd != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb.fzd.azx.GetValue(GlobalContext) != this.gha.ghd.GetValue(GlobalContext)))
                 {
                     this.fzb.fzd.azx.SetValue((float) this.gha.ghd.GetValue(GlobalContext), GlobalContext);
                     this.fyo.fxs(ahe, (float) this.fzb.fzd.azx.GetValue(GlobalContext), GlobalContext);
@@ -1763,13 +1763,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (this.fzb.gfw.bam(GlobalContext) != 0)
                 {
                     this.fyo.fxu(ahe, (float) this.fzb.gfw.azx.GetValue(GlobalContext), GlobalContext);
-                    if (this.gha.ghc != __globalContext.Visuelembase.E.yd)
+                    if (this.gha.ghc != __globalContext.Visuelembase.Constants2.NullObject)
                     {
                         this.gha.ghc.SetValue((float) this.fyo.fxp(ahe, GlobalContext), GlobalContext);
                     }
                     return;
                 }
-                if ((this.gha.ghc != __globalContext.Visuelembase.E.yd) && (this.fzb.gfw.azx.GetValue(GlobalContext) != this.gha.ghc.GetValue(GlobalContext)))
+                if ((this.gha.ghc != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb.gfw.azx.GetValue(GlobalContext) != this.gha.ghc.GetValue(GlobalContext)))
                 {
                     this.fzb.gfw.azx.SetValue((float) this.gha.ghc.GetValue(GlobalContext), GlobalContext);
                     this.fyo.fxu(ahe, (float) this.fzb.gfw.azx.GetValue(GlobalContext), GlobalContext);
@@ -1777,11 +1777,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 this.fzb.fzd.azx.SetValue((float) this.fyo.fxv(ahe, GlobalContext), GlobalContext);
                 this.fzb.gfw.azx.SetValue((float) this.fyo.fxp(ahe, GlobalContext), GlobalContext);
-                if ((this.gha.ghc != __globalContext.Visuelembase.E.yd) && (this.gha.ghc.GetValue(GlobalContext) != this.fyo.fxp(ahe, GlobalContext)))
+                if ((this.gha.ghc != __globalContext.Visuelembase.Constants2.NullObject) && (this.gha.ghc.GetValue(GlobalContext) != this.fyo.fxp(ahe, GlobalContext)))
                 {
                     this.gha.ghc.SetValue((float) this.fyo.fxp(ahe, GlobalContext), GlobalContext);
                 }
-                if ((this.gha.ghd != __globalContext.Visuelembase.E.yd) && (this.gha.ghd.GetValue(GlobalContext) != this.fyo.fxv(ahe, GlobalContext)))
+                if ((this.gha.ghd != __globalContext.Visuelembase.Constants2.NullObject) && (this.gha.ghd.GetValue(GlobalContext) != this.fyo.fxv(ahe, GlobalContext)))
                 {
                     this.gha.ghd.SetValue((float) this.fyo.fxv(ahe, GlobalContext), GlobalContext);
                 }
@@ -1796,20 +1796,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (this.fzb.gfx.bam(GlobalContext) != 0)
                 {
                     this.fyo.fxs(ahe, (float) this.fzb.gfx.azx.GetValue(GlobalContext), GlobalContext);
-                    if (this.gha.ghd != __globalContext.Visuelembase.E.yd)
+                    if (this.gha.ghd != __globalContext.Visuelembase.Constants2.NullObject)
                     {
                         this.gha.ghd.SetValue((float) this.fyo.fxv(ahe, GlobalContext), GlobalContext);
                     }
                     return;
                 }
-                if ((this.gha.ghd != __globalContext.Visuelembase.E.yd) && (this.fzb.gfx.azx.GetValue(GlobalContext) != this.gha.ghd.GetValue(GlobalContext)))
+                if ((this.gha.ghd != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb.gfx.azx.GetValue(GlobalContext) != this.gha.ghd.GetValue(GlobalContext)))
                 {
                     this.fzb.gfx.azx.SetValue((float) this.gha.ghd.GetValue(GlobalContext), GlobalContext);
                     this.fyo.fxs(ahe, (float) this.fzb.gfx.azx.GetValue(GlobalContext), GlobalContext);
                     return;
                 }
                 this.fzb.gfx.azx.SetValue((float) this.fyo.fxv(ahe, GlobalContext), GlobalContext);
-                if ((this.gha.ghd != __globalContext.Visuelembase.E.yd) && (this.gha.ghd.GetValue(GlobalContext) != this.fyo.fxv(ahe, GlobalContext)))
+                if ((this.gha.ghd != __globalContext.Visuelembase.Constants2.NullObject) && (this.gha.ghd.GetValue(GlobalContext) != this.fyo.fxv(ahe, GlobalContext)))
                 {
                     this.gha.ghd.SetValue((float) this.fyo.fxv(ahe, GlobalContext), GlobalContext);
                 }
@@ -1824,20 +1824,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (this.fzb.gfy.bam(GlobalContext) != 0)
                 {
                     this.fyo.fxu(ahe, (float) this.fzb.gfy.azx.GetValue(GlobalContext), GlobalContext);
-                    if (this.gha.ghc != __globalContext.Visuelembase.E.yd)
+                    if (this.gha.ghc != __globalContext.Visuelembase.Constants2.NullObject)
                     {
                         this.gha.ghc.SetValue((float) this.fyo.fxp(ahe, GlobalContext), GlobalContext);
                     }
                     return;
                 }
-                if ((this.gha.ghc != __globalContext.Visuelembase.E.yd) && (this.fzb.gfy.azx.GetValue(GlobalContext) != this.gha.ghc.GetValue(GlobalContext)))
+                if ((this.gha.ghc != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb.gfy.azx.GetValue(GlobalContext) != this.gha.ghc.GetValue(GlobalContext)))
                 {
                     this.fzb.gfy.azx.SetValue((float) this.gha.ghc.GetValue(GlobalContext), GlobalContext);
                     this.fyo.fxu(ahe, (float) this.fzb.gfy.azx.GetValue(GlobalContext), GlobalContext);
                     return;
                 }
                 this.fzb.gfy.azx.SetValue((float) this.fyo.fxp(ahe, GlobalContext), GlobalContext);
-                if ((this.gha.ghc != __globalContext.Visuelembase.E.yd) && (this.gha.ghc.GetValue(GlobalContext) != this.fyo.fxp(ahe, GlobalContext)))
+                if ((this.gha.ghc != __globalContext.Visuelembase.Constants2.NullObject) && (this.gha.ghc.GetValue(GlobalContext) != this.fyo.fxp(ahe, GlobalContext)))
                 {
                     this.gha.ghc.SetValue((float) this.fyo.fxp(ahe, GlobalContext), GlobalContext);
                 }
@@ -1858,7 +1858,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)nd), GlobalContext);
             }
             // A yy request also ends a drag that is still active.
-            if ((this.fyq != __globalContext.Visuelembase.E.yd) && this.fyq.fyx)
+            if ((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
                 this.giu(GlobalContext);
             }
@@ -1928,7 +1928,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
 
-            if (this.fyj != __globalContext.Visuelembase.E.yd)
+            if (this.fyj != __globalContext.Visuelembase.Constants2.NullObject)
             {
                 if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
                 {
@@ -2095,7 +2095,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             // The drag region is unset before ru runs, and the flag is reset once more when the
             // drag is still pending.
-            if ((qp != __globalContext.Visuelembase.E.yd) && (this.fzb != __globalContext.Visuelembase.E.yd) && this.fyq.fyx)
+            if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
                 this.ami.agg.bx.bzw(GlobalContext);
                 qp.byh(this.fyq.fyy, GlobalContext);
@@ -2352,7 +2352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle surroundingrect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             
             rect = this.gjs(GlobalContext);
-            if (((qp != __globalContext.Visuelembase.E.yd) && (this.afi == (int) 3)))
+            if (((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.afi == (int) 3)))
             {
                 surroundingrect = this.ami.agg.ahg.sw(rect, GlobalContext);
                 qp.ps(surroundingrect, GlobalContext);
@@ -2380,7 +2380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Boolean retVal = false; // 返回值初始化
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); // 局部变量初始化
 
-            if ((this.fyq != __globalContext.Visuelembase.E.yd) && this.fyq.fyx)
+            if ((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
                 rect.TopLeft.X = 0;
                 rect.TopLeft.Y = 0;
@@ -2388,7 +2388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // inclusive corners.
                 rect.BottomRight.X = (short)(this.fyq.fyz.uc - 1);
                 rect.BottomRight.Y = (short)(this.fyq.fyz.ud - 1);
-                if (qp != __globalContext.Visuelembase.E.yd)
+                if (qp != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     qp.ps(rect, GlobalContext);
                     this.ami.agg.ahg.bzh(GlobalContext);
@@ -2469,7 +2469,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             // The drag region is handed to the host only once after gje, and ggd is cleared
             // afterwards.
-            if ((this.fzb != __globalContext.Visuelembase.E.yd) && this.fzb.ggd)
+            if ((this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fzb.ggd)
             {
                 delta = this.gig(GlobalContext);
                 qp.byi(this.fyq.fyw, 0, this.fyq.fyy, false, false, delta.X, delta.Y, GlobalContext);
@@ -2522,7 +2522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     return retVal;
                 }
                 /* Input-Service */
-                if (!(input == __globalContext.Visuelembase.E.yd))
+                if (!(input == __globalContext.Visuelembase.Constants2.NullObject))
                 {
                     if (!(this.amn < 0))
                     {
@@ -2583,13 +2583,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     p2 = this.ami.agg.ahg.sy(p1, GlobalContext);
                     // A drag starts only on pointer-down inside the frame rectangle. A pointer-up
                     // ends an active drag.
-                    if ((((this.fyq != __globalContext.Visuelembase.E.yd) && __globalContext.Visuelembase.Cj(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvf)))
+                    if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && __globalContext.Visuelembase.Cj(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvf)))
                     {
                         retVal = this.gje(p1, GlobalContext);
                     }
                     else
                     {
-                        if ((((this.fyq != __globalContext.Visuelembase.E.yd) && this.fyq.fyx) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvg)))
+                        if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvg)))
                         {
                             this.giu(GlobalContext);
                         }
@@ -2608,9 +2608,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The frame only accepts input when it is enabled and has an input configuration.
             // Without a valid input slot (amn < 0) it accepts it at once. Otherwise the input
             // service decides.
-            if (((this.frp.ue == false) && (this.frp.agy == false) && (this.fqo != __globalContext.Visuelembase.E.yd)))
+            if (((this.frp.ue == false) && (this.frp.agy == false) && (this.fqo != __globalContext.Visuelembase.Constants2.NullObject)))
             {
-                if (!(input == __globalContext.Visuelembase.E.yd)
+                if (!(input == __globalContext.Visuelembase.Constants2.NullObject)
                     && (this.amn >= 0))
                 {
                     retVal = (input.GetElementInfo(this.ami, this, this.amn, GlobalContext) != __globalContext.Visuinputs.Fg.ali);
@@ -2720,7 +2720,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // The checksum is stored only after invalidating, so a frame that does not change
                 // causes no further redraws.
                 gurect.agu = csum & 4294967295;
-                if (gurect.ce != __globalContext.Visuelembase.E.yd)
+                if (gurect.ce != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Intersect_in1 = gurect.ce;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Intersect_in2 = derivedRect;
@@ -2820,7 +2820,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // it, but only when fuu allows it, so changes do not add up over cycles.
             this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.fpm.__getDeepCopy ( GlobalContext );
 
-            if (this.fqn != __globalContext.Visuelembase.E.yd)
+            if (this.fqn != __globalContext.Visuelembase.Constants2.NullObject)
             {
                 if (((__globalContext.Visuinputs.fuu(this, this.fqo, this.amn, this.ami, GlobalContext))))
                 {
@@ -2843,7 +2843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // A connected index variable (ghg) overrides the client's index, but only within 0
                 // to wn - 1. With afi 3, the scrollbars are synced for the requested index when it
                 // differs, even if that index is out of range. gld ignores an out-of-range index.
-                if (this.ghg != __globalContext.Visuelembase.E.yd)
+                if (this.ghg != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     activeIndexLoc = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.ghg.GetValue(GlobalContext));
                     if (!(activeIndexLoc == this.fyk))
@@ -2873,7 +2873,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // The scrollbars share the input configuration fqn with the frame. Bars that the
                 // current mode does not use are hidden here, so that only the right combination
                 // can be seen.
-                if (!(this.fqn == __globalContext.Visuelembase.E.yd))
+                if (!(this.fqn == __globalContext.Visuelembase.Constants2.NullObject))
                 {
                     this.fzb.fzd.fqn = this.fqn;
                     this.fzb.gfw.fqn = this.fqn;

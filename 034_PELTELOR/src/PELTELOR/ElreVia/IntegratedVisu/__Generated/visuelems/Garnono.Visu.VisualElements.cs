@@ -244,7 +244,7 @@ public class ChildElementHolder : PELTELOR.ElreVia.VisuGenerated.IVisualElementI
 		bool ret = false; 
 		// Input is forwarded only when Child differs from E.yd. The event must be a VisuEvent, or
 		// the cast throws.
-		if ((object)Child != __globalcontext.Visuelembase.E.yd) {
+		if ((object)Child != __globalcontext.Visuelembase.Constants2.NullObject) {
 		   ret = Child.HandleTabInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, true, GlobalContext);
 		}
 		return ret;
@@ -260,7 +260,7 @@ public class ChildElementHolder : PELTELOR.ElreVia.VisuGenerated.IVisualElementI
 	public virtual bool Paint(long offset, IGlobalContext GlobalContext) {
 		__GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
 		bool ret = false; 
-		if ((object)Child != __globalcontext.Visuelembase.E.yd) {
+		if ((object)Child != __globalcontext.Visuelembase.Constants2.NullObject) {
 		   Child.SetOffset(offset, GlobalContext);
 		   ret = true;
 		}
@@ -271,7 +271,7 @@ public class ChildElementHolder : PELTELOR.ElreVia.VisuGenerated.IVisualElementI
 		__GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ret = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(  GlobalContext);
 		// With no child, a freshly constructed rectangle is returned, not the child's.
-		if ((object)Child != __globalcontext.Visuelembase.E.yd) {
+		if ((object)Child != __globalcontext.Visuelembase.Constants2.NullObject) {
 		   ret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)Child.GetSurroundingRect(GlobalContext);
 		}
 		return ret;
@@ -315,7 +315,7 @@ public class ChildElementHolder : PELTELOR.ElreVia.VisuGenerated.IVisualElementI
 	public virtual  PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetCompleteSurroundingRect(IGlobalContext GlobalContext) {
 		__GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ret = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(  GlobalContext);
-		if ((object)Child != __globalcontext.Visuelembase.E.yd) {
+		if ((object)Child != __globalcontext.Visuelembase.Constants2.NullObject) {
 		   ret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)Child.GetCompleteSurroundingRect(GlobalContext);
 		}
 		return ret;
@@ -340,7 +340,7 @@ public class ChildElementHolder : PELTELOR.ElreVia.VisuGenerated.IVisualElementI
 		// Cs.zi is the result unless one of the two requests below is answered.
 		ret = (short)__globalcontext.Visuelembase.Cs.zi;
 		if ( ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == __globalcontext.Visuelembase.Cs.bjf ) {
-		   if ((object)Child != __globalcontext.Visuelembase.E.yd) {
+		   if ((object)Child != __globalcontext.Visuelembase.Constants2.NullObject) {
 		      ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1 = __ConversionFunctions.BOOL_TO_DWORD(Child.Toggle.agy) & (long)4294967295;
 		      ret = (short)__globalcontext.Visuelembase.Cs.zf;
 		   }
@@ -384,7 +384,7 @@ public class ItemList {
 	public virtual void __init(IGlobalContext GlobalContext) {
 		__GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
 		// Items starts as E.yd, cast to the array type, and ItemCount starts at 0.
-		Items = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.TextImageItem[])__globalcontext.Visuelembase.E.yd;
+		Items = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.TextImageItem[])__globalcontext.Visuelembase.Constants2.NullObject;
 		ItemCount = (short)0;
 	}
 

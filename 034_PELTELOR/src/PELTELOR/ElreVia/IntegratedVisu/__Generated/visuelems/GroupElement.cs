@@ -1524,7 +1524,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				// The new checksum is cached only after the new area has been reported, so a later
 				// call with the same state does nothing.
 				cacheEntry.agu = (checksum & 0xFFFFFFFFL);
-				if (!((object)cacheEntry.ce == (object)globals.Visuelembase.E.yd))
+				if (!((object)cacheEntry.ce == (object)globals.Visuelembase.Constants2.NullObject))
 				{
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldArea = cacheEntry.ce;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newArea = area;
@@ -1584,31 +1584,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			System.Int64 checksum = (long) 0;
 			System.Int64 textChecksum = (long) 0;
-			if (!((object)PositionAnimation == (object)globals.Visuelembase.E.yd))
+			if (!((object)PositionAnimation == (object)globals.Visuelembase.Constants2.NullObject))
 			{
 				checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, PositionAnimation.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFFL;
 			}
-			if (!((object)ColorAnimation == (object)globals.Visuelembase.E.yd))
+			if (!((object)ColorAnimation == (object)globals.Visuelembase.Constants2.NullObject))
 			{
 				checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, ColorAnimation.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFFL;
 			}
-			if (!((object)this.TimedAnimation == (object)globals.Visuelembase.E.yd))
+			if (!((object)this.TimedAnimation == (object)globals.Visuelembase.Constants2.NullObject))
 			{
 				checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, this.TimedAnimation.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFFL;
 			}
-			if (!((object)this.EventDispatch == (object)globals.Visuelembase.E.yd))
+			if (!((object)this.EventDispatch == (object)globals.Visuelembase.Constants2.NullObject))
 			{
 				checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, this.EventDispatch.cs(GlobalContext), GlobalContext) & 0xFFFFFFFFL;
 			}
-			if (!((object)this.StateHandler == (object)globals.Visuelembase.E.yd))
+			if (!((object)this.StateHandler == (object)globals.Visuelembase.Constants2.NullObject))
 			{
 				checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, this.StateHandler.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFFL;
 			}
-			if (!((object)this.ValueBinding == (object)globals.Visuelembase.E.yd))
+			if (!((object)this.ValueBinding == (object)globals.Visuelembase.Constants2.NullObject))
 			{
 				checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, this.ValueBinding.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFFL;
 			}
-			if (!((object)this.Tooltip == (object)globals.Visuelembase.E.yd))
+			if (!((object)this.Tooltip == (object)globals.Visuelembase.Constants2.NullObject))
 			{
 				checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, this.Tooltip.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFFL;
 			}
@@ -1677,7 +1677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			System.Int16 childIndex = (short) 0;
 			// Non-short-circuit OR. All operands are reference comparisons, so evaluating each of
 			// them has no side effects.
-			if (!((object)PositionAnimation == (object)globals.Visuelembase.E.yd) | !((object)this.TimedAnimation == (object)globals.Visuelembase.E.yd) | !((object)this.EventDispatch == (object)globals.Visuelembase.E.yd) | !((object)ColorAnimation == (object)globals.Visuelembase.E.yd) | !((object)this.StateHandler == (object)globals.Visuelembase.E.yd) | !((object)this.Tooltip == (object)globals.Visuelembase.E.yd) | !((object)this.ValueBinding == (object)globals.Visuelembase.E.yd) | !((object)this.LabelData == (object)globals.Visuelembase.E.yd))
+			if (!((object)PositionAnimation == (object)globals.Visuelembase.Constants2.NullObject) | !((object)this.TimedAnimation == (object)globals.Visuelembase.Constants2.NullObject) | !((object)this.EventDispatch == (object)globals.Visuelembase.Constants2.NullObject) | !((object)ColorAnimation == (object)globals.Visuelembase.Constants2.NullObject) | !((object)this.StateHandler == (object)globals.Visuelembase.Constants2.NullObject) | !((object)this.Tooltip == (object)globals.Visuelembase.Constants2.NullObject) | !((object)this.ValueBinding == (object)globals.Visuelembase.Constants2.NullObject) | !((object)this.LabelData == (object)globals.Visuelembase.Constants2.NullObject))
 			{
 				IsStatic = false;
 			}
@@ -1726,7 +1726,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			globals.Visuelembase.jkf(TextState, this.LabelData, PrimaryText, SecondaryText, Visualisation, GlobalContext);
 			if (!IsStatic)
 			{
-				if (!((object)this.StateHandler == (object)globals.Visuelembase.E.yd))
+				if (!((object)this.StateHandler == (object)globals.Visuelembase.Constants2.NullObject))
 				{
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 flags = Toggle;
 					globals.Visuelems.jkn(this, InputHandler, SelectedIndex, Data, this.StateHandler, flags, GlobalContext);
@@ -1744,7 +1744,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				{
 					return result;
 				}
-				if (!((object)this.EventDispatch == (object)globals.Visuelembase.E.yd))
+				if (!((object)this.EventDispatch == (object)globals.Visuelembase.Constants2.NullObject))
 				{
 					EventDispatch.dd = LayoutState;
 					EventDispatch.alb(GlobalContext);
@@ -1752,7 +1752,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					// dispatcher keeps no reference into this element's layout.
 					LayoutState = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer) EventDispatch.dd.__getDeepCopy(GlobalContext);
 				}
-				if (!((object)this.TimedAnimation == (object)globals.Visuelembase.E.yd))
+				if (!((object)this.TimedAnimation == (object)globals.Visuelembase.Constants2.NullObject))
 				{
 					// The animated color starts from the configured low mask as default and from
 					// the current high color as value. The result then becomes the color Paint
@@ -1763,7 +1763,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					LastChecksum = TimedAnimation.OutputValue;
 					LastChecksum = TimedAnimation.OutputValue;
 				}
-				if (!((object)PositionAnimation == (object)globals.Visuelembase.E.yd))
+				if (!((object)PositionAnimation == (object)globals.Visuelembase.Constants2.NullObject))
 				{
 					// Extra3 is added only for the duration of the transform and subtracted right
 					// after, so the stored aht value stays as configured. For example, aht 10 with
@@ -1774,7 +1774,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					PositionAnimation.TransformPoints(4, Bounds.Items, OffsetVector, GlobalContext);
 					PositionAnimation.Effect.aht = (System.Int16) (PositionAnimation.Effect.aht - Placement.Extra3);
 				}
-				if (!((object)ColorAnimation == (object)globals.Visuelembase.E.yd))
+				if (!((object)ColorAnimation == (object)globals.Visuelembase.Constants2.NullObject))
 				{
 					ColorAnimation.Geometry = Bounds;
 					ColorAnimation.Refresh(GlobalContext);
@@ -1886,7 +1886,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			System.Int16[] indices = null;
 			// Non-short-circuit AND. The Flags and toggle conditions are evaluated even when
 			// Elements is missing. They only read fields, so this has no side effect.
-			if (!(this.ChildElements.Elements == (object)globals.Visuelembase.E.yd) & this.ChildElements.Flags > 0 & !this.Toggle.IsEnabled)
+			if (!(this.ChildElements.Elements == (object)globals.Visuelembase.Constants2.NullObject) & this.ChildElements.Flags > 0 & !this.Toggle.IsEnabled)
 			{
 				// The input notification and EndDrag bracket the child rendering and are both
 				// controlled by the same enabled flag, so they occur as a matched pair.
@@ -2566,9 +2566,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			// Only a visible, unfocused element with an input handler may need redrawing. With no
 			// selection (negative index) it always does. Otherwise the handler's answer for the
 			// selected index decides.
-			if (!Toggle.IsEnabled & !Toggle.IsFocused & !((object)InputHandler == (object)globals.Visuelembase.E.yd))
+			if (!Toggle.IsEnabled & !Toggle.IsFocused & !((object)InputHandler == (object)globals.Visuelembase.Constants2.NullObject))
 			{
-				if (!((object)handler == (object)globals.Visuelembase.E.yd) & SelectedIndex >= 0)
+				if (!((object)handler == (object)globals.Visuelembase.Constants2.NullObject) & SelectedIndex >= 0)
 				{
 					result = !(handler.GetElementInfo(Data, (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this, SelectedIndex, GlobalContext) == globals.Visuelembase.Fg.ali);
 				}
@@ -2615,7 +2615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			handled = false;
 			// Events from these two sources go straight to the input handler and return its
 			// result, whatever the toggle state. The children never see them.
-			if (!((object)InputHandler == (object)globals.Visuelembase.E.yd) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source == globals.Visuelembase.E.dew || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source == globals.Cmpvisuhandler.EventKind.aks))
+			if (!((object)InputHandler == (object)globals.Visuelembase.Constants2.NullObject) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source == globals.Visuelembase.E.dew || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source == globals.Cmpvisuhandler.EventKind.aks))
 			{
 				handled = InputHandler.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, Data, (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this, SelectedIndex, GlobalContext);
 				return handled;
@@ -2628,7 +2628,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				{
 					return handled;
 				}
-				if (!((object)InputHandler == (object)globals.Visuelembase.E.yd))
+				if (!((object)InputHandler == (object)globals.Visuelembase.Constants2.NullObject))
 				{
 					if (!(SelectedIndex < 0))
 					{

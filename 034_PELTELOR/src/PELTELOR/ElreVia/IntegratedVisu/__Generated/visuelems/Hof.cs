@@ -685,7 +685,7 @@ clientEntry.agu = checksum & 0xFFFFFFFF;
 // When the earlier rectangle is not fully inside the new one, it is invalidated as well, so that
 // pixels left over after a move or shrink get repainted. The stored rectangle is a copy, so later
 // edits to updateRect cannot change it.
-if (!((bool) ((object) clientEntry.ce == context.Visuelembase.E.yd)))
+if (!((bool) ((object) clientEntry.ce == context.Visuelembase.Constants2.NullObject)))
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect;
@@ -710,40 +710,40 @@ public  virtual long cs (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 __GlobalContext context = (__GlobalContext) GlobalContext;
 long checksum = (long) 0;
 long partial = (long) 0;
-if (!((bool) ((object) this.gie == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.gie == context.Visuelembase.Constants2.NullObject)))
 {
 partial = this.gie.cs(GlobalContext) & 0xFFFFFFFF;
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, partial, GlobalContext) & 0xFFFFFFFF;
 }
-if (!((bool) ((object) this.gih == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.gih == context.Visuelembase.Constants2.NullObject)))
 {
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gih.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
-if (!((bool) ((object) this.gil == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.gil == context.Visuelembase.Constants2.NullObject)))
 {
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gil.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
-if (!((bool) ((object) this.gin == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.gin == context.Visuelembase.Constants2.NullObject)))
 {
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gin.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
-if (!((bool) ((object) this.gik == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.gik == context.Visuelembase.Constants2.NullObject)))
 {
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gik.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
-if (!((bool) ((object) this.gii == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.gii == context.Visuelembase.Constants2.NullObject)))
 {
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gii.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
-if (!((bool) ((object) this.hoo == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.hoo == context.Visuelembase.Constants2.NullObject)))
 {
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.hoo.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
-if (!((bool) ((object) this.hom == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.hom == context.Visuelembase.Constants2.NullObject)))
 {
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.hom.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
-if (!((bool) ((object) this.hon == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.hon == context.Visuelembase.Constants2.NullObject)))
 {
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.hon.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
@@ -840,7 +840,7 @@ public  virtual bool SetStaticState (PELTELOR.ElreVia.ConvertedIECCode.IGlobalCo
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
 // The element counts as static only when no animation instance exists at all.
-if (((bool) (((object) this.gie != context.Visuelembase.E.yd) || ((object) this.gil != context.Visuelembase.E.yd) || ((object) this.gih != context.Visuelembase.E.yd) || ((object) this.gin != context.Visuelembase.E.yd) || ((object) this.gii != context.Visuelembase.E.yd) || ((object) this.gik != context.Visuelembase.E.yd) || ((object) this.gij != context.Visuelembase.E.yd) || ((object) this.hom != context.Visuelembase.E.yd) || ((object) this.hon != context.Visuelembase.E.yd) || ((object) this.hoo != context.Visuelembase.E.yd))))
+if (((bool) (((object) this.gie != context.Visuelembase.Constants2.NullObject) || ((object) this.gil != context.Visuelembase.Constants2.NullObject) || ((object) this.gih != context.Visuelembase.Constants2.NullObject) || ((object) this.gin != context.Visuelembase.Constants2.NullObject) || ((object) this.gii != context.Visuelembase.Constants2.NullObject) || ((object) this.gik != context.Visuelembase.Constants2.NullObject) || ((object) this.gij != context.Visuelembase.Constants2.NullObject) || ((object) this.hom != context.Visuelembase.Constants2.NullObject) || ((object) this.hon != context.Visuelembase.Constants2.NullObject) || ((object) this.hoo != context.Visuelembase.Constants2.NullObject))))
 {
 this.amj = false;
 }
@@ -901,7 +901,7 @@ translator = (PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator) this.amm.GetTr
 translator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts) this.bwu, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts) this.gij, this.amm.GetNamespace(GlobalContext), this.gia, this.gib, GlobalContext);
 if (!((bool) this.amj))
 {
-if (!((bool) ((object) this.gin == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.gin == context.Visuelembase.Constants2.NullObject)))
 {
 // gin runs only when glg accepts the current input handler and index. Its result becomes this
 // cycle's gjr.
@@ -915,14 +915,14 @@ this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.gi
 // When gjr.ue is set, all movement, colour and visibility animations are skipped for this cycle.
 if (!((bool) this.gjr.ue))
 {
-if (!((bool) ((object) this.gik == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.gik == context.Visuelembase.Constants2.NullObject)))
 {
 this.gik.en = this.gjq;
 this.gik.alb(GlobalContext);
 this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey) this.gik.en.__getDeepCopy(GlobalContext);
 this.ghl = (bool) true;
 }
-if (!((bool) ((object) this.gil == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.gil == context.Visuelembase.Constants2.NullObject)))
 {
 this.gil.eg = this.bae.afy;
 this.gil.eh = this.hop;
@@ -932,7 +932,7 @@ this.hop = this.gil.eh;
 this.hop = this.gil.eh;
 this.ghl = (bool) true;
 }
-if (!((bool) ((object) this.hoo == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.hoo == context.Visuelembase.Constants2.NullObject)))
 {
 this.hoo.da = (bool) this.hos;
 this.hoo.alb(GlobalContext);
@@ -940,7 +940,7 @@ this.hos = (bool) this.hoo.da;
 this.hos = (bool) this.hoo.da;
 this.ghl = (bool) true;
 }
-if (!((bool) ((object) this.hom == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.hom == context.Visuelembase.Constants2.NullObject)))
 {
 this.hom.da = (short) ((int) this.hoq);
 this.hom.alb(GlobalContext);
@@ -948,7 +948,7 @@ this.hoq = (short) ((int) this.hom.da);
 this.hoq = (short) ((int) this.hom.da);
 this.ghl = (bool) true;
 }
-if (!((bool) ((object) this.hon == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.hon == context.Visuelembase.Constants2.NullObject)))
 {
 this.hon.da = (short) ((int) lineStyleValue);
 this.hon.alb(GlobalContext);
@@ -958,7 +958,7 @@ lineStyleValue = (short) ((int) this.hon.da);
 this.hor = (long) ((int) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(lineStyleValue)) & 0xFFFFFFFF;
 this.ghl = (bool) true;
 }
-if (!((bool) ((object) this.gie == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.gie == context.Visuelembase.Constants2.NullObject)))
 {
 this.gie.fj.aht = (short) ((int) this.gie.fj.aht);
 // Always true, so fk always runs on all four corners of amh.
@@ -970,7 +970,7 @@ this.gie.fk(4, this.amh.Items, this.ghw, GlobalContext);
 this.gie.fj.aht = (short) ((int) this.gie.fj.aht);
 this.ghl = (bool) true;
 }
-if (!((bool) ((object) this.gih == context.Visuelembase.E.yd)))
+if (!((bool) ((object) this.gih == context.Visuelembase.Constants2.NullObject)))
 {
 this.gih.ft = this.amh;
 this.gih.alb(GlobalContext);
@@ -983,7 +983,7 @@ this.ghl = (bool) true;
 }
 // When no hoo instance exists, hoh holds exactly two points and ahw is zero, how recomputes hos
 // every cycle from the current corner layout, because nothing else would refresh it.
-if (((bool) (((bool) (((bool) ((object) this.hoo == context.Visuelembase.E.yd)) && ((int) this.hoh.fl) == ((int) (short) 2))) && ((int) this.ahw) == ((int) (short) 0))))
+if (((bool) (((bool) (((bool) ((object) this.hoo == context.Visuelembase.Constants2.NullObject)) && ((int) this.hoh.fl) == ((int) (short) 2))) && ((int) this.ahw) == ((int) (short) 0))))
 {
 this.how(GlobalContext);
 }
@@ -1218,7 +1218,7 @@ public  virtual bool hpa (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Globa
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
 bool isLine = (bool) false;
-isLine = (bool) (((bool) (((int) this.ahw) != ((int) (short) 0))) || ((bool) (((bool) ((object) this.gie != context.Visuelembase.E.yd)) && ((int) this.gie.fj.aht) != ((int) (short) 0))));
+isLine = (bool) (((bool) (((int) this.ahw) != ((int) (short) 0))) || ((bool) (((bool) ((object) this.gie != context.Visuelembase.Constants2.NullObject)) && ((int) this.gie.fj.aht) != ((int) (short) 0))));
 result = (bool) isLine;
 return result;
 }
@@ -1260,7 +1260,7 @@ __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
 short swap = (short) 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-if ((bool) ((object) rect == context.Visuelembase.E.yd))
+if ((bool) ((object) rect == context.Visuelembase.Constants2.NullObject))
 {
 return result;
 }
@@ -1300,7 +1300,7 @@ __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
 float swap = (float) 0.0f;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdn bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdn(GlobalContext);
-if ((bool) ((object) rect == context.Visuelembase.E.yd))
+if ((bool) ((object) rect == context.Visuelembase.Constants2.NullObject))
 {
 return result;
 }
@@ -1333,9 +1333,9 @@ bool result = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) this.gio;
 // Input is available only when the element is neither hidden (ue) nor disabled (agy) and has an
 // input handler. When the index is negative, the result is true without asking the handler.
-if ((bool) (((bool) (((bool) !((bool) this.gjr.ue)) && ((bool) !((bool) this.gjr.agy)))) && ((bool) !((bool) ((object) this.gio == context.Visuelembase.E.yd)))))
+if ((bool) (((bool) (((bool) !((bool) this.gjr.ue)) && ((bool) !((bool) this.gjr.agy)))) && ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullObject)))))
 {
-if (((bool) ((bool) (((object) inputHandler != context.Visuelembase.E.yd)) && ((int) this.amn) >= ((int) (short) 0))))
+if (((bool) ((bool) (((object) inputHandler != context.Visuelembase.Constants2.NullObject)) && ((int) this.amn) >= ((int) (short) 0))))
 {
 result = (bool) (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Fg) inputHandler.GetElementInfo(this.ami, this, this.amn, GlobalContext) != (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Fg) context.Visuinputs.Fg.ali));
 }
@@ -1356,7 +1356,7 @@ bool result = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) this.gio;
 if ((bool) !((bool) this.gjr.ue))
 {
-if ((bool) !((bool) ((object) this.gio == context.Visuelembase.E.yd)))
+if ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullObject)))
 {
 // Events are forwarded only when the index is zero or more. The handler's result is passed back as
 // the return value.
@@ -1398,7 +1398,7 @@ __GlobalContext context = (__GlobalContext) GlobalContext;
 short result = (short) 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) this.gio;
 bool inputDisabled = (bool) false;
-if (((bool) ((bool) !((object) inputHandler == context.Visuelembase.E.yd)) && ((int) this.amn) >= ((int) (short) 0)))
+if (((bool) ((bool) !((object) inputHandler == context.Visuelembase.Constants2.NullObject)) && ((int) this.amn) >= ((int) (short) 0)))
 {
 inputDisabled = (bool) (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Fg) inputHandler.GetElementInfo(this.ami, this, this.amn, GlobalContext) == (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Fg) context.Visuinputs.Fg.ali));
 }
@@ -1413,7 +1413,7 @@ return result;
 // Bl can change the index through the wrapper, and the new value is written back to amn.
 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo position = this.amg;
-short status = (short) ((int) context.Visuelembase.Bl((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info, (bool) this.gjr.ue, (bool) this.gjr.agy, (bool) (((bool) !((object) this.gio == context.Visuelembase.E.yd)) && ((bool) !((bool) inputDisabled))), indexWrapper, position, GlobalContext));
+short status = (short) ((int) context.Visuelembase.Bl((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info, (bool) this.gjr.ue, (bool) this.gjr.agy, (bool) (((bool) !((object) this.gio == context.Visuelembase.Constants2.NullObject)) && ((bool) !((bool) inputDisabled))), indexWrapper, position, GlobalContext));
 this.amn = (int) indexWrapper.value;
 result = (short) status;
 return result;

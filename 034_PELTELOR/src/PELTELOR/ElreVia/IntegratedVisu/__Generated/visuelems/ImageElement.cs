@@ -1271,37 +1271,37 @@ using PELTELOR.ElreVia.VisuGenerated;
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             long f__tmp1 = 0;
             long tmp = 0;
-            if ((this.FillAnimation != context.Visuelembase.E.yd)) {
+            if ((this.FillAnimation != context.Visuelembase.Constants2.NullObject)) {
                 // Each intermediate sum is masked to the low 32 bits. For example, a result of
                 // 4294967296 becomes 0.
                 tmp = (this.FillAnimation.GetChecksum(GlobalContext) & 4294967295);
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, tmp, GlobalContext) & 4294967295);
             }
-            if ((this.MoveAnimation != context.Visuelembase.E.yd)) {
+            if ((this.MoveAnimation != context.Visuelembase.Constants2.NullObject)) {
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.MoveAnimation.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
-            if ((this.Condition != context.Visuelembase.E.yd)) {
+            if ((this.Condition != context.Visuelembase.Constants2.NullObject)) {
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.Condition.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
-            if ((this.ValueSource != context.Visuelembase.E.yd)) {
+            if ((this.ValueSource != context.Visuelembase.Constants2.NullObject)) {
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.ValueSource.cs(GlobalContext), GlobalContext) & 4294967295);
             }
-            if ((this.StatusFlags != context.Visuelembase.E.yd)) {
+            if ((this.StatusFlags != context.Visuelembase.Constants2.NullObject)) {
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.StatusFlags.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
-            if ((this.Binding != context.Visuelembase.E.yd)) {
+            if ((this.Binding != context.Visuelembase.Constants2.NullObject)) {
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.Binding.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
-            if ((this.Tooltip != context.Visuelembase.E.yd)) {
+            if ((this.Tooltip != context.Visuelembase.Constants2.NullObject)) {
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.Tooltip.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
             // Descriptions is passed whether or not it was created.
             tmp = (context.Visuelembase.Bn(this.Descriptions, this.ElementText, GlobalContext) & 4294967295);
             f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, tmp, GlobalContext) & 4294967295);
-            if ((this.TextAnimation != context.Visuelembase.E.yd)) {
+            if ((this.TextAnimation != context.Visuelembase.Constants2.NullObject)) {
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.TextAnimation.Checksum(GlobalContext), GlobalContext) & 4294967295);
             }
-            if ((this.ValueAnimation != context.Visuelembase.E.yd)) {
+            if ((this.ValueAnimation != context.Visuelembase.Constants2.NullObject)) {
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.ValueAnimation.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
             f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.HorizontalAlignment, GlobalContext) & 4294967295);
@@ -1336,16 +1336,16 @@ using PELTELOR.ElreVia.VisuGenerated;
         public override bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             bool f__tmp1 = false;
-            if (((((((((((this.FillAnimation != context.Visuelembase.E.yd) 
-                        | (this.Condition != context.Visuelembase.E.yd)) 
-                        | (this.ValueSource != context.Visuelembase.E.yd)) 
-                        | (this.TextAnimation != context.Visuelembase.E.yd)) 
-                        | (this.ValueAnimation != context.Visuelembase.E.yd)) 
-                        | (this.MoveAnimation != context.Visuelembase.E.yd)) 
-                        | (this.StatusFlags != context.Visuelembase.E.yd)) 
-                        | (this.Tooltip != context.Visuelembase.E.yd)) 
-                        | (this.Binding != context.Visuelembase.E.yd)) 
-                        | (this.Descriptions != context.Visuelembase.E.yd))) {
+            if (((((((((((this.FillAnimation != context.Visuelembase.Constants2.NullObject) 
+                        | (this.Condition != context.Visuelembase.Constants2.NullObject)) 
+                        | (this.ValueSource != context.Visuelembase.Constants2.NullObject)) 
+                        | (this.TextAnimation != context.Visuelembase.Constants2.NullObject)) 
+                        | (this.ValueAnimation != context.Visuelembase.Constants2.NullObject)) 
+                        | (this.MoveAnimation != context.Visuelembase.Constants2.NullObject)) 
+                        | (this.StatusFlags != context.Visuelembase.Constants2.NullObject)) 
+                        | (this.Tooltip != context.Visuelembase.Constants2.NullObject)) 
+                        | (this.Binding != context.Visuelembase.Constants2.NullObject)) 
+                        | (this.Descriptions != context.Visuelembase.Constants2.NullObject))) {
                 this.IsStatic = false;
             }
             else {
@@ -1408,12 +1408,12 @@ using PELTELOR.ElreVia.VisuGenerated;
             // Animations are skipped for static elements and whenever Toggle.IsEnabled is true.
             // The StatusFlags call runs before that check, so it can change Toggle first.
             if ((this.IsStatic == false)) {
-                if ((this.StatusFlags != context.Visuelembase.E.yd)) {
+                if ((this.StatusFlags != context.Visuelembase.Constants2.NullObject)) {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 tmp2 = this.Toggle;
                     context.Visuelems.jkn(this, this.InputHandler, this.ElementIndex, this.Data, this.StatusFlags, tmp2, GlobalContext);
                 }
                 if ((this.Toggle.IsEnabled == false)) {
-                    if ((this.TextAnimation != context.Visuelembase.E.yd)) {
+                    if ((this.TextAnimation != context.Visuelembase.Constants2.NullObject)) {
                         // The current display text is handed in through Backup, Snapshot runs, and
                         // the result is read back from Backup.
                         this.TextAnimation.Backup.__MOVE(this.DisplayText);
@@ -1421,14 +1421,14 @@ using PELTELOR.ElreVia.VisuGenerated;
                         this.DisplayText.__MOVE(this.TextAnimation.Backup);
                         this.TextChanged = true;
                     }
-                    if ((this.ValueAnimation != context.Visuelembase.E.yd)) {
+                    if ((this.ValueAnimation != context.Visuelembase.Constants2.NullObject)) {
                         this.ValueAnimation.SavedValue = this.AnimationValue;
                         this.ValueAnimation.Commit(GlobalContext);
                         this.AnimationValue = this.ValueAnimation.SavedValue;
                         this.AnimationValue = this.ValueAnimation.SavedValue;
                         this.TextChanged = true;
                     }
-                    if ((this.ValueSource != context.Visuelembase.E.yd)) {
+                    if ((this.ValueSource != context.Visuelembase.Constants2.NullObject)) {
                         // ValueSource works on Location in place, then a deep copy is taken. Later
                         // changes to ValueSource.dd then cannot alter this element's Location.
                         this.ValueSource.dd = this.Location;
@@ -1436,7 +1436,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                         this.Location = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer)(this.ValueSource.dd.__getDeepCopy(GlobalContext)));
                         this.IsDirty = true;
                     }
-                    if ((this.Condition != context.Visuelembase.E.yd)) {
+                    if ((this.Condition != context.Visuelembase.Constants2.NullObject)) {
                         this.Condition.DefaultValue = this.Colors.ColorMaskLow;
                         this.Condition.OutputValue = this.StateValue;
                         this.Condition.Commit(GlobalContext);
@@ -1444,14 +1444,14 @@ using PELTELOR.ElreVia.VisuGenerated;
                         this.StateValue = this.Condition.OutputValue;
                         this.IsDirty = true;
                     }
-                    if ((this.FillAnimation != context.Visuelembase.E.yd)) {
+                    if ((this.FillAnimation != context.Visuelembase.Constants2.NullObject)) {
                         this.FillAnimation.Effect.aht = this.FillAnimation.Effect.aht;
                         // Transforms the four corner points of Region around Origin in place.
                         this.FillAnimation.TransformPoints(4, this.Region.Items, this.Origin, GlobalContext);
                         this.FillAnimation.Effect.aht = this.FillAnimation.Effect.aht;
                         this.IsDirty = true;
                     }
-                    if ((this.MoveAnimation != context.Visuelembase.E.yd)) {
+                    if ((this.MoveAnimation != context.Visuelembase.Constants2.NullObject)) {
                         // MoveAnimation is given the live Region and then a deep copy of its
                         // result is kept, so the two no longer share the ChildSlots object.
                         this.MoveAnimation.Geometry = this.Region;
@@ -1509,8 +1509,8 @@ using PELTELOR.ElreVia.VisuGenerated;
                 // no fill or move animation exists, Extra3 is non-zero and the geometry is still
                 // dirty.
                 if (((context.Visuelembase.Ct.zl == false) 
-                            | ((this.FillAnimation == context.Visuelembase.E.yd) 
-                            & (this.MoveAnimation == context.Visuelembase.E.yd) 
+                            | ((this.FillAnimation == context.Visuelembase.Constants2.NullObject) 
+                            & (this.MoveAnimation == context.Visuelembase.Constants2.NullObject) 
                             & (this.Geometry.Extra3 != 0) 
                             & this.IsDirty))) {
                     context.Visuelembase.Cn(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
@@ -1533,7 +1533,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 // Stored only after the rectangle was registered, so the next call with the same
                 // checksum skips all of this.
                 elementState.agu = (checksum & 4294967295);
-                if ((elementState.ce != context.Visuelembase.E.yd)) {
+                if ((elementState.ce != context.Visuelembase.Constants2.NullObject)) {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = elementState.ce;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp4 = updateRect;
                     bool tmp5 = context.Visuelembase.Ca(tmp3, tmp4, GlobalContext);
@@ -1556,8 +1556,8 @@ using PELTELOR.ElreVia.VisuGenerated;
         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString BuildDisplayName(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString visuNamespace, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString f__tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            if (((visuNamespace != context.Visuelembase.E.yd) 
-                        & (text != context.Visuelembase.E.yd))) {
+            if (((visuNamespace != context.Visuelembase.Constants2.NullObject) 
+                        & (text != context.Visuelembase.Constants2.NullObject))) {
                 f__tmp1.__MOVE(visuNamespace);
                 if ((context.Stringutils.ioc(text, visuNamespace, 0, GlobalContext) == 1)) {
                     f__tmp1.__MOVE(__GlobalContext.EmptyText);
@@ -1639,7 +1639,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             // the step differs from PreviousState.StepIndex, which is then updated. A second call
             // in the same cycle therefore no longer reports the change. PreviousState is shared
             // with copies made by __MOVE.
-            if ((this.ValueAnimation != context.Visuelembase.E.yd)) {
+            if ((this.ValueAnimation != context.Visuelembase.Constants2.NullObject)) {
                 this.ValueAnimation.SavedValue = this.AnimationValue;
                 this.ValueAnimation.Commit(GlobalContext);
                 this.AnimationValue = this.ValueAnimation.SavedValue;
@@ -1904,8 +1904,8 @@ using PELTELOR.ElreVia.VisuGenerated;
             if (((this.Toggle.IsEnabled == false) 
                         & (this.Toggle.IsFocused == false) 
                         & (((object)(this.InputHandler)) 
-                        != ((object)(context.Visuelembase.E.yd))))) {
-                if ((((object)(inputHandler)) != ((object)(context.Visuelembase.E.yd))) 
+                        != ((object)(context.Visuelembase.Constants2.NullObject))))) {
+                if ((((object)(inputHandler)) != ((object)(context.Visuelembase.Constants2.NullObject))) 
                             & (this.ElementIndex >= 0)) {
                     f__tmp1 = (inputHandler.GetElementInfo(this.Data, this, this.ElementIndex, GlobalContext) != context.Visuelembase.Fg.ali);
                 }
@@ -1928,7 +1928,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer layer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
             context.Visuelembase.Cll(this.Geometry, tmp, GlobalContext);
             layer.Layer = this.ItemData.vi;
-            if ((this.ValueSource != context.Visuelembase.E.yd)) {
+            if ((this.ValueSource != context.Visuelembase.Constants2.NullObject)) {
                 layer = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer)(this.Location.__getDeepCopy(GlobalContext)));
             }
             if ((this.IsActive == false)) {
@@ -1953,7 +1953,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             bool f__tmp1 = false;
             bool useDefaultHandling = false;
             if ((((object)(this.InputHandler)) 
-                        != ((object)(context.Visuelembase.E.yd))) 
+                        != ((object)(context.Visuelembase.Constants2.NullObject))) 
                         && ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source 
                         == context.Visuelembase.E.dew) 
                         || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source 
@@ -1963,7 +1963,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             }
             if ((this.Toggle.IsEnabled == false)) {
                 if ((((object)(this.InputHandler)) 
-                            != ((object)(context.Visuelembase.E.yd))) 
+                            != ((object)(context.Visuelembase.Constants2.NullObject))) 
                             && (this.ElementIndex >= 0)) {
                     // GetElementInfo is queried before dispatching. When it reports Fg.ali, the
                     // default handler Gv runs after InputHandler and its result replaces the
@@ -1975,7 +1975,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 // ElementIndex is negative and a handler is set, only if useDefaultHandling was
                 // set, which it is not then.
                 if ((((object)(this.InputHandler)) 
-                            == ((object)(context.Visuelembase.E.yd))) 
+                            == ((object)(context.Visuelembase.Constants2.NullObject))) 
                             | (useDefaultHandling == true)) {
                     f__tmp1 = context.Visuelembase.Gv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, GlobalContext);
                 }

@@ -682,7 +682,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		__GlobalContext lg = (__GlobalContext) GlobalContext;
 		bool result = false;
 		short selected = ((short) (0));
-		if (!(((Object) (SelectedIndexBinding)) == lg.Visuelembase.E.yd)) 
+		if (!(((Object) (SelectedIndexBinding)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
 			selected = __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext ));
 			// Only indices of existing child visualisations are applied, so an index out of range
@@ -733,13 +733,13 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		// The update counter mixes the binding, toggle, base state, scroll state, hidden flags and
 		// error code. A change in any of them triggers a redraw in GetUpdateRects.
 		result = lg.Visuelembase.VisuFctAddChecksum( result, SelectedIndexBinding.GetChecksum( GlobalContext ), GlobalContext ) & ((long) (4294967295));
-		if (!(((Object) (ToggleState)) == lg.Visuelembase.E.yd)) 
+		if (!(((Object) (ToggleState)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
 			result = lg.Visuelembase.VisuFctAddChecksum( result, ToggleState.GetChecksum( GlobalContext ), GlobalContext ) & ((long) (4294967295));
 		}
 		part = base.GetUpdateCounter( GlobalContext ) & ((long) (4294967295));
 		result = lg.Visuelembase.VisuFctAddChecksum( result, part, GlobalContext ) & ((long) (4294967295));
-		if (!(((Object) (CurrentTabState)) == lg.Visuelembase.E.yd)) 
+		if (!(((Object) (CurrentTabState)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
 			// The state is copied first, so the checksum is taken over a snapshot and not over the
 			// live object.
@@ -802,7 +802,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			flags.IsEnabled = false;
 		}
-		if (!(((Object) (InnerFrame.OwnerFrame)) == lg.Visuelembase.E.yd)) 
+		if (!(((Object) (InnerFrame.OwnerFrame)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
 			InnerFrame.OwnerFrame.ChangeMask = lg.Visuelembase.Dri.dvl & ((int) (0xFFFF));
 			InnerFrame.OwnerFrame.Target = InnerFrame.Toggle;
@@ -1056,7 +1056,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			lg.Visuelembase.Bu( updateRect, Spacing.Layer, GlobalContext );
 			Data.GlobalData.bx.tf( updateRect, GlobalContext );
 			element.agu = checksum & ((long) (4294967295));
-			if (!(((Object) (element.ce)) == lg.Visuelembase.E.yd)) 
+			if (!(((Object) (element.ce)) == lg.Visuelembase.Constants2.NullObject)) 
 			{
 				VisuRectangle previousRect = element.ce;
 				VisuRectangle currentRect = updateRect;
@@ -1198,7 +1198,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		}
 		lg.Visuelembase.Ct.aqe.amx( slots, false, true, false, true, Data, style, false, GlobalContext );
 		imageName = GetPageTitle( index, GlobalContext );
-		if (!(((Object) (imageName)) == lg.Visuelembase.E.yd)) 
+		if (!(((Object) (imageName)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
 			imageFlags = lg.Visuelembase.E.xx & ((long) (4294967295));
 			imageSlots = (ChildSlots) slots.__getDeepCopy( GlobalContext ); 
@@ -1212,7 +1212,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			slots.Items[3].X = System.Convert.ToInt16( ((int) (((int) (imageSlots.Items[3].X)) + ((int) (((int) (imageSlots.Items[3].Y)) * ((int) (1)))))) - ((int) (((int) (imageSlots.Items[0].Y)) * ((int) (1)))) );
 		}
 		text = GetPageText( index, GlobalContext );
-		if (!(((Object) (text)) == lg.Visuelembase.E.yd)) 
+		if (!(((Object) (text)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
 			lg.Visuelembase.Bi( slots, ((int) (2)), ((int) (2)), ((int) (2)), ((int) (2)), GlobalContext );
 			Data.GlobalData.ChartMath.dfz( slots, textStyle.Font, text, lg.Visuelembase.Ct.zm, ( ( ( ItemText.Style | ItemText.Size ) | lg.Visuelembase.E.avn ) | ItemText.Alignment ), true, Data, target, true, GlobalContext );
@@ -1341,7 +1341,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		InnerFrame.SetOnlineFlag( false, GlobalContext );
 		// With no variable bound, the element's own SelectedFrameVariable serves as the selection
 		// store, and the inner frame is put in online mode.
-		if (((Object) (SelectedIndexBinding)) == lg.Visuelembase.E.yd) 
+		if (((Object) (SelectedIndexBinding)) == lg.Visuelembase.Constants2.NullObject) 
 		{
 			SelectedIndexBinding = SelectedFrameVariable;
 			InnerFrame.SetOnlineFlag( true, GlobalContext );
@@ -1492,7 +1492,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			StaticStateSet = false;
 		}
-		if (!(((Object) (SelectedIndexBinding)) == lg.Visuelembase.E.yd)) 
+		if (!(((Object) (SelectedIndexBinding)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
 			StaticStateSet = false;
 		}
@@ -2159,7 +2159,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			{
 				return result;
 			}
-			if (!(((Object) (SelectedIndexBinding)) == lg.Visuelembase.E.yd)) 
+			if (!(((Object) (SelectedIndexBinding)) == lg.Visuelembase.Constants2.NullObject)) 
 			{
 				index = __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext ));
 				if( (index >= ((short) (0))) & (index<ChildElements.Level) )
@@ -2385,7 +2385,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 					result = HandleInnerInput( visuEvent, GlobalContext );
 				}
 			}
-			if( ( ! result & (((Object) (Owner2)) == lg.Visuelembase.E.yd) ) )
+			if( ( ! result & (((Object) (Owner2)) == lg.Visuelembase.Constants2.NullObject) ) )
 			{
 				result = lg.Visuelembase.Gv( visuEvent, Data, Owner, GlobalContext );
 			}

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			__GlobalContext __GlobalContext = (__GlobalContext)GlobalContext;
 			// Every control initialised here shares the array held by the global context, so a
 			// change through one control shows in all of them.
-			tabs = (VisuTabControlTab[])__GlobalContext.Visuelembase.E.yd;
+			tabs = (VisuTabControlTab[])__GlobalContext.Visuelembase.Constants2.NullObject;
 			selectedTab = 0;
 		}
 

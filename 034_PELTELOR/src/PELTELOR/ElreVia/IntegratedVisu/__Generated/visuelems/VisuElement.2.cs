@@ -1443,27 +1443,27 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     __GlobalContext f_Context = (__GlobalContext)GlobalContext;
     System.Int64 f_cs = 0;
     System.Int64 f_csm = 0;
-    if ((System.Object)Transform != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)Transform != f_Context.Visuelembase.Constants2.NullObject) {
       // Each step is masked to the low 32 bits, so the counter stays within DWORD range even
       // though it is held in an Int64.
       f_cs = (f_Context.Visuelembase.VisuFctAddChecksum(f_cs, Transform.GetChecksum(GlobalContext), GlobalContext)) & 0x00000000FFFFFFFF;
     }
-    if ((System.Object)Rotation != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)Rotation != f_Context.Visuelembase.Constants2.NullObject) {
       f_cs = (f_Context.Visuelembase.VisuFctAddChecksum(f_cs, Rotation.GetChecksum(GlobalContext), GlobalContext)) & 0x00000000FFFFFFFF;
     }
-    if ((System.Object)ColorAnimation != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)ColorAnimation != f_Context.Visuelembase.Constants2.NullObject) {
       f_cs = (f_Context.Visuelembase.VisuFctAddChecksum(f_cs, ColorAnimation.GetChecksum(GlobalContext), GlobalContext)) & 0x00000000FFFFFFFF;
     }
-    if ((System.Object)LayerDispatcher != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)LayerDispatcher != f_Context.Visuelembase.Constants2.NullObject) {
       f_cs = (f_Context.Visuelembase.VisuFctAddChecksum(f_cs, LayerDispatcher.GetChecksum(GlobalContext), GlobalContext)) & 0x00000000FFFFFFFF;
     }
-    if ((System.Object)OwnerFrame != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)OwnerFrame != f_Context.Visuelembase.Constants2.NullObject) {
       f_cs = (f_Context.Visuelembase.VisuFctAddChecksum(f_cs, OwnerFrame.GetChecksum(GlobalContext), GlobalContext)) & 0x00000000FFFFFFFF;
     }
-    if ((System.Object)DynamicFont != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)DynamicFont != f_Context.Visuelembase.Constants2.NullObject) {
       f_cs = (f_Context.Visuelembase.VisuFctAddChecksum(f_cs, DynamicFont.GetChecksum(GlobalContext), GlobalContext)) & 0x00000000FFFFFFFF;
     }
-    if ((System.Object)TextVariable != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)TextVariable != f_Context.Visuelembase.Constants2.NullObject) {
       f_cs = (f_Context.Visuelembase.VisuFctAddChecksum(f_cs, TextVariable.GetChecksum(GlobalContext), GlobalContext)) & 0x00000000FFFFFFFF;
     }
     f_csm = (f_Context.Visuelembase.Bn(DynamicText, Texts, GlobalContext)) & 0x00000000FFFFFFFF;
@@ -1483,7 +1483,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     __GlobalContext f_Context = (__GlobalContext)GlobalContext;
     System.Boolean f_SetStaticState = false;
     System.Int16 f_i = 0;
-    if ((System.Object)Transform != f_Context.Visuelembase.E.yd | (System.Object)ColorAnimation != f_Context.Visuelembase.E.yd | (System.Object)LayerDispatcher != f_Context.Visuelembase.E.yd | (System.Object)Rotation != f_Context.Visuelembase.E.yd | (System.Object)OwnerFrame != f_Context.Visuelembase.E.yd | (System.Object)TextVariable != f_Context.Visuelembase.E.yd | (System.Object)DynamicFont != f_Context.Visuelembase.E.yd | (System.Object)DynamicText != f_Context.Visuelembase.E.yd | TextFormat != f_Context.Visuelembase.E.yd | TooltipFormat != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)Transform != f_Context.Visuelembase.Constants2.NullObject | (System.Object)ColorAnimation != f_Context.Visuelembase.Constants2.NullObject | (System.Object)LayerDispatcher != f_Context.Visuelembase.Constants2.NullObject | (System.Object)Rotation != f_Context.Visuelembase.Constants2.NullObject | (System.Object)OwnerFrame != f_Context.Visuelembase.Constants2.NullObject | (System.Object)TextVariable != f_Context.Visuelembase.Constants2.NullObject | (System.Object)DynamicFont != f_Context.Visuelembase.Constants2.NullObject | (System.Object)DynamicText != f_Context.Visuelembase.Constants2.NullObject | TextFormat != f_Context.Visuelembase.Constants2.NullObject | TooltipFormat != f_Context.Visuelembase.Constants2.NullObject) {
       StaticStateSet = false;
     }
     else {
@@ -1501,7 +1501,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       StaticStateSet = false;
     }
     // A static caption text also makes the element non-static.
-    if (StaticStateSet & StaticTexts.np != f_Context.Visuelembase.E.yd) {
+    if (StaticStateSet & StaticTexts.np != f_Context.Visuelembase.Constants2.NullObject) {
       StaticStateSet = false;
     }
     f_SetStaticState = StaticStateSet;
@@ -1544,7 +1544,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       f_homeTo.Y = (System.Int16)(Position.Y + Position.Extra2);
       // From the threshold upward, the scroll offset is added to the far corner only, so scrolling
       // grows the area instead of moving it.
-      if ((System.Object)ScrollState != f_Context.Visuelembase.E.yd) {
+      if ((System.Object)ScrollState != f_Context.Visuelembase.Constants2.NullObject) {
         f_homeTo.X = (System.Int16)(f_homeTo.X + ScrollState.dkp);
         f_homeTo.Y = (System.Int16)(f_homeTo.Y + ScrollState.dkq);
       }
@@ -1620,8 +1620,8 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           // The frame region is entered before the child is handled and left afterwards (Contains
           // then IsEmpty, or the RefreshRootRegion pair). Both calls must stay paired around the
           // child dispatch.
-          if ((System.Object)LayoutHandler != f_Context.Visuelembase.E.yd & LayoutHandle != -1) {
-            if ((System.Object)f_FrameLink != f_Context.Visuelembase.E.yd) {
+          if ((System.Object)LayoutHandler != f_Context.Visuelembase.Constants2.NullObject & LayoutHandle != -1) {
+            if ((System.Object)f_FrameLink != f_Context.Visuelembase.Constants2.NullObject) {
               f_FrameLink.Contains(LayoutHandle, GlobalContext);
             }
           }
@@ -1660,8 +1660,8 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           }
           f_acz = f_Context.Visuelembase.iif(Data, f_ChildArray, f_ChildIdArray, f_ChildCountWrap, oldState, newState, eventType, eventParam, elementPath, sourceElement, primaryId, secondaryId, (System.Int16)(depth + 1), ChildElements.Elements[GetCurrentElementIndex(GlobalContext)], false, f_scrollArray, f_cnt, GlobalContext) & 0x00000000FFFFFFFF;
           SetInputScope(false, f_acttabelem, false, GlobalContext);
-          if ((System.Object)LayoutHandler != f_Context.Visuelembase.E.yd & LayoutHandle != -1) {
-            if ((System.Object)f_FrameLink != f_Context.Visuelembase.E.yd) {
+          if ((System.Object)LayoutHandler != f_Context.Visuelembase.Constants2.NullObject & LayoutHandle != -1) {
+            if ((System.Object)f_FrameLink != f_Context.Visuelembase.Constants2.NullObject) {
               f_FrameLink.IsEmpty(GlobalContext);
             }
           }
@@ -1712,7 +1712,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     if (Toggle.IsEnabled ==     false) { 
       // Painting stops here when the shown child reports itself valid, so its drawing is not
       // covered.
-      if ((ChildElements.Elements != f_Context.Visuelembase.E.yd) && ((System.Object)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)] != f_Context.Visuelembase.E.yd) && (f_FrameChildComponent = ChildElements.Elements[GetCurrentElementIndex(GlobalContext)] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IValidatable) != null) {
+      if ((ChildElements.Elements != f_Context.Visuelembase.Constants2.NullObject) && ((System.Object)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)] != f_Context.Visuelembase.Constants2.NullObject) && (f_FrameChildComponent = ChildElements.Elements[GetCurrentElementIndex(GlobalContext)] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IValidatable) != null) {
         if (f_FrameChildComponent.IsValid(GlobalContext)) {
           return f_Paint;
         }
@@ -1794,7 +1794,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     System.Boolean f_Initialize = false;
     base.Initialize(visualisation, GlobalContext);
     // Any part that moves or changes the frame marks it as captured.
-    if ((System.Object)Transform != f_Context.Visuelembase.E.yd | (System.Object)Rotation != f_Context.Visuelembase.E.yd | (System.Object)OwnerFrame != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)Transform != f_Context.Visuelembase.Constants2.NullObject | (System.Object)Rotation != f_Context.Visuelembase.Constants2.NullObject | (System.Object)OwnerFrame != f_Context.Visuelembase.Constants2.NullObject) {
       IsCaptured = true;
     }
     if (f_Context.Visuelembase.Ct.zl) {
@@ -1878,7 +1878,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
   /// </summary>
   public virtual void SetPosition2(System.Int16 x, System.Int16 y, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
     __GlobalContext f_Context = (__GlobalContext)GlobalContext;
-    if ((System.Object)ScrollState != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)ScrollState != f_Context.Visuelembase.Constants2.NullObject) {
       if ((ScrollState.dkp != x) | (ScrollState.dkq != y)) {
         ScrollState.dkp = x;
         ScrollState.dkq = y;
@@ -1937,7 +1937,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     f_Context.Visuelembase.Cll(f_PaintStructure, f_PaintData, GlobalContext);
     f_visAttr.Layer = LayerSettings.vi;
     // With a LayerDispatcher present, the live ActiveLayer is used in place of the designer layer.
-    if ((System.Object)LayerDispatcher != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)LayerDispatcher != f_Context.Visuelembase.Constants2.NullObject) {
       f_visAttr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer)ActiveLayer.__getDeepCopy(GlobalContext);
     }
     if (LayoutMode != 1) {
@@ -1971,7 +1971,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     ActiveLayer.Layer = LayerSettings.vi;
     ActiveLayer.Offset = (System.Int64)(LayerSettings.agx) & 0x00000000FFFFFFFF;
     FillColor = (System.Int64)(ColorSettings.ColorMaskHigh) & 0x00000000FFFFFFFF;
-    if ((System.Object)Transform != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)Transform != f_Context.Visuelembase.Constants2.NullObject) {
       // Extra3 is added only while the points are transformed, then removed, so the stored
       // transform value stays the same between refreshes.
       Transform.Effect.aht = (System.Int16)(Transform.Effect.aht + Position.Extra3);
@@ -1979,7 +1979,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       Transform.Effect.aht = (System.Int16)(Transform.Effect.aht - Position.Extra3);
       f_tempResult2 = true;
     }
-    if ((System.Object)Rotation != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)Rotation != f_Context.Visuelembase.Constants2.NullObject) {
       Rotation.Geometry = Bounds;
       Rotation.Refresh(GlobalContext);
       // The rotated corners are copied back into Bounds, so the next steps work on the rotated
@@ -1993,7 +1993,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       return f_CopyToAsynchronous;
     }
     f_Context.Visuelembase.jkf(Texts, DynamicText, TextFormat, TooltipFormat, Visualisation, GlobalContext);
-    if ((System.Object)LayerDispatcher != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)LayerDispatcher != f_Context.Visuelembase.Constants2.NullObject) {
       // The dispatcher writes into the layer it is given. The result is copied back so ActiveLayer
       // does not share the dispatcher's object.
       LayerDispatcher.dd = ActiveLayer;
@@ -2001,7 +2001,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       ActiveLayer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer)LayerDispatcher.dd.__getDeepCopy(GlobalContext);
     }
     LineWidth = ActiveLayer.Layer;
-    if ((System.Object)ColorAnimation != f_Context.Visuelembase.E.yd) {
+    if ((System.Object)ColorAnimation != f_Context.Visuelembase.Constants2.NullObject) {
       // The colour animation falls back to the low mask and starts from the current FillColor. Its
       // output becomes the new fill.
       ColorAnimation.DefaultValue = ColorSettings.ColorMaskLow;

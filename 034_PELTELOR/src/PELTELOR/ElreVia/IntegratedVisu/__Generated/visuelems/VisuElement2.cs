@@ -1814,7 +1814,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // The previous rectangle is invalidated, grown by the border margin, only when
                     // it differs from the new one. This clears the old position after a move. The
                     // new area is then remembered for the next comparison.
-                    if ((!((__r0.ce) == (__globalcontext.Visuelembase.E.yd))))
+                    if ((!((__r0.ce) == (__globalcontext.Visuelembase.Constants2.NullObject))))
                     {
                         cmpvisuhandler.VisuRectangle __expr0 = __r0.ce;
                         cmpvisuhandler.VisuRectangle __expr1 = xrcArea;
@@ -1845,40 +1845,40 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Each optional animation object contributes only when it differs from the E.yd
             // sentinel. Absent animations add nothing, so the result does not depend on which
             // optional parts are present except through their own values.
-            if ((!((this.Transform) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.Transform) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 uiBackgroundChecksum = ((this.Transform.GetChecksum(GlobalContext)) & (4294967295L));
                 __result = ((__globalcontext.Visuelembase.VisuFctAddChecksum(__result, uiBackgroundChecksum, GlobalContext)) & (4294967295L));
             }
-            if ((!((this.LayoutAnimation) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.LayoutAnimation) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 __result = ((__globalcontext.Visuelembase.VisuFctAddChecksum(__result, this.LayoutAnimation.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
             }
-            if ((!((this.ColorVariable) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.ColorVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 __result = ((__globalcontext.Visuelembase.VisuFctAddChecksum(__result, this.ColorVariable.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
             }
-            if ((!((this.InputSettings) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.InputSettings) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 __result = ((__globalcontext.Visuelembase.VisuFctAddChecksum(__result, this.InputSettings.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
             }
-            if ((!((this.FontVariable) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.FontVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 __result = ((__globalcontext.Visuelembase.VisuFctAddChecksum(__result, this.FontVariable.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
             }
-            if ((!((this.TextVariable) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.TextVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 __result = ((__globalcontext.Visuelembase.VisuFctAddChecksum(__result, this.TextVariable.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
             }
-            if ((!((this.LoweredVariable) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.LoweredVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 __result = ((__globalcontext.Visuelembase.VisuFctAddChecksum(__result, this.LoweredVariable.cs(GlobalContext), GlobalContext)) & (4294967295L));
             }
-            if ((!((this.LineWidthVariable) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.LineWidthVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 __result = ((__globalcontext.Visuelembase.VisuFctAddChecksum(__result, this.LineWidthVariable.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
             }
-            if ((!((this.LineColorVariable) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.LineColorVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 __result = ((__globalcontext.Visuelembase.VisuFctAddChecksum(__result, this.LineColorVariable.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
             }
@@ -1950,7 +1950,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
             bool __result = default(bool);
-            if (((!((this.Transform) == (__globalcontext.Visuelembase.E.yd))) || (!((this.ColorVariable) == (__globalcontext.Visuelembase.E.yd))) || (!((this.LayoutAnimation) == (__globalcontext.Visuelembase.E.yd))) || (!((this.InputSettings) == (__globalcontext.Visuelembase.E.yd))) || (!((this.TextVariable) == (__globalcontext.Visuelembase.E.yd))) || (!((this.FontVariable) == (__globalcontext.Visuelembase.E.yd))) || (!((this.DynamicText) == (__globalcontext.Visuelembase.E.yd))) || (!((this.LineWidthVariable) == (__globalcontext.Visuelembase.E.yd))) || (!((this.LineColorVariable) == (__globalcontext.Visuelembase.E.yd))) || (!((this.CountReference.Reference) == (__globalcontext.Visuelembase.E.yd))) || (!((this.LoweredVariable) == (__globalcontext.Visuelembase.E.yd)))))
+            if (((!((this.Transform) == (__globalcontext.Visuelembase.Constants2.NullObject))) || (!((this.ColorVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))) || (!((this.LayoutAnimation) == (__globalcontext.Visuelembase.Constants2.NullObject))) || (!((this.InputSettings) == (__globalcontext.Visuelembase.Constants2.NullObject))) || (!((this.TextVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))) || (!((this.FontVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))) || (!((this.DynamicText) == (__globalcontext.Visuelembase.Constants2.NullObject))) || (!((this.LineWidthVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))) || (!((this.LineColorVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))) || (!((this.CountReference.Reference) == (__globalcontext.Visuelembase.Constants2.NullObject))) || (!((this.LoweredVariable) == (__globalcontext.Visuelembase.Constants2.NullObject)))))
             {
                 this.IsStatic = false;
             }
@@ -1992,7 +1992,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __globalcontext.Visuelembase.jkf(this.TextState, this.DynamicText, this.TextListId, this.TextFormat, this.Visualisation, GlobalContext);
             if ((!this.IsStatic))
             {
-                if ((!((this.InputSettings) == (__globalcontext.Visuelembase.E.yd))))
+                if ((!((this.InputSettings) == (__globalcontext.Visuelembase.Constants2.NullObject))))
                 {
                     visuelembase.ElementFlags2 tempAnimInpPar = this.Toggle;
                     __globalcontext.Visuelems.jkn(this, this.InputHandler, this.InputIndex, this.Data, this.InputSettings, tempAnimInpPar, GlobalContext);
@@ -2003,7 +2003,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // configured values are therefore reseeded each update before the variables
                     // override them, and no live value carries over between updates.
                     this.FirstUpdate = true;
-                    if ((!((this.ColorVariable) == (__globalcontext.Visuelembase.E.yd))))
+                    if ((!((this.ColorVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))))
                     {
                         // TempToAdd is still 0 here, so the colour variable is always read when it
                         // exists.
@@ -2016,21 +2016,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             this.IsSecondState=__temp3.value;
                         }
                     }
-                    if ((!((this.LoweredVariable) == (__globalcontext.Visuelembase.E.yd))))
+                    if ((!((this.LoweredVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))))
                     {
                         this.LoweredVariable.da = this.IsLowered;
                         this.LoweredVariable.alb(GlobalContext);
                         this.IsLowered = this.LoweredVariable.da;
                         this.IsLowered = this.LoweredVariable.da;
                     }
-                    if ((!((this.LineWidthVariable) == (__globalcontext.Visuelembase.E.yd))))
+                    if ((!((this.LineWidthVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))))
                     {
                         this.LineWidthVariable.SavedValue = this.LineWidth;
                         this.LineWidthVariable.Commit(GlobalContext);
                         this.LineWidth = this.LineWidthVariable.SavedValue;
                         this.LineWidth = this.LineWidthVariable.SavedValue;
                     }
-                    if ((!((this.LineColorVariable) == (__globalcontext.Visuelembase.E.yd))))
+                    if ((!((this.LineColorVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))))
                     {
                         // The line colour variable is seeded with 0 from wBorderOffet, not with
                         // the current LineColor. Its result is widened from INT to DWORD.
@@ -2453,7 +2453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public virtual void SetRectangle(visuelembase.IRectangleHandler rectangle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
-            if ((!((this.LayoutAnimation) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.LayoutAnimation) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 this.LayoutAnimation.SetParent(rectangle, GlobalContext);
             }
@@ -2498,7 +2498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public virtual void SetPosition2(short row, short column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
-            if ((!((this.Offset) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.Offset) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 if (((!((this.Offset.Row) == (row))) | (!((this.Offset.Column) == (column)))))
                 {
@@ -2513,7 +2513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
             short __result = default(short);
-            if ((!((this.LineWidthVariable) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.LineWidthVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 __result = this.LineWidthVariable.CurrentValue;
             }
@@ -2540,7 +2540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             bool doTransform =  default(bool);
             doTransform = false;
             __result = ((visuelembase.ChildSlots)(rect.__getDeepCopy(GlobalContext)));
-            if ((!((this.LayoutAnimation) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.LayoutAnimation) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 if ((this.PointData.Count == ((short)(2))))
                 {
@@ -2562,7 +2562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 __result=__temp19;
             }
             doTransform = true;
-            if ((doTransform && (!((this.Transform) == (__globalcontext.Visuelembase.E.yd)))))
+            if ((doTransform && (!((this.Transform) == (__globalcontext.Visuelembase.Constants2.NullObject)))))
             {
                 cmpvisuhandler.VisuPoint[] __temp20=__result.Items;
                 this.Transform.TransformPoints(4, __temp20, this.Position, GlobalContext);
@@ -2649,9 +2649,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             refVisObjectSelector = this.InputHandler;
             if ((!this.Toggle.IsEnabled))
             {
-                if ((((!this.Toggle.IsFocused)) && ((!((this.InputHandler) == (__globalcontext.Visuelembase.E.yd))))))
+                if ((((!this.Toggle.IsFocused)) && ((!((this.InputHandler) == (__globalcontext.Visuelembase.Constants2.NullObject))))))
                 {
-                    if (((!((refVisObjectSelector) == (__globalcontext.Visuelembase.E.yd))) && ((this.InputIndex) >= (((int)(0))))))
+                    if (((!((refVisObjectSelector) == (__globalcontext.Visuelembase.Constants2.NullObject))) && ((this.InputIndex) >= (((int)(0))))))
                     {
                         __result = ((refVisObjectSelector.GetElementInfo(this.Data, this, this.InputIndex, GlobalContext)) != (__globalcontext.Visuelembase.Fg.ali));
                     }
@@ -2700,7 +2700,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.RecalculateGeometry(GlobalContext);
             }
-            if ((!((this.Offset) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.Offset) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 // The offset is subtracted from the Y of whichever end matches the current
                 // diagonal, and from the X of end 1. This changes LinePoints in place until the
@@ -2720,7 +2720,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Virt is never set in this method, so the polyline branch below is the one that runs.
             if (Virt)
             {
-                if ((!((this.Transform) == (__globalcontext.Visuelembase.E.yd))))
+                if ((!((this.Transform) == (__globalcontext.Visuelembase.Constants2.NullObject))))
                 {
                 }
                 else
@@ -2735,7 +2735,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             else
             {
-                if ((!((this.Transform) == (__globalcontext.Visuelembase.E.yd))))
+                if ((!((this.Transform) == (__globalcontext.Visuelembase.Constants2.NullObject))))
                 {
                     cmpvisuhandler.VisuPoint[] __temp22=StartEnd;
                     this.Transform.TransformPoints(2, __temp22, this.Position, GlobalContext);
@@ -2750,7 +2750,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.LineStyle.Width = ((short)(1));
             }
             look.Version = this.LineStyle.Width;
-            if ((!((this.LineWidthVariable) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.LineWidthVariable) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 look.Version = this.LineWidthVariable.CurrentValue;
             }
@@ -2780,7 +2780,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             long CalcDexToDex =  default(long);
             bool OldMpDbl =  default(bool);
             __result = false;
-            if ((!((this.CountReference.Reference) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.CountReference.Reference) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 // A negative count is clamped to 0 before the conversion to UDINT, so it cannot
                 // wrap to a large unsigned value. Example: -5 gives 0 and no redraw.
@@ -2824,7 +2824,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             bool __result = default(bool);
             visuinputs.VisuFbInputBase refVisObjectSelector;
             refVisObjectSelector = this.InputHandler;
-            if ((!((this.InputHandler) == (__globalcontext.Visuelembase.E.yd)) && ((((((cmpvisuhandler.VisuEvent)(visuEvent)).Source) == (__globalcontext.Visuelembase.E.dew)) || (((((cmpvisuhandler.VisuEvent)(visuEvent)).Source) == (__globalcontext.Cmpvisuhandler.EventKind.aks)))))))
+            if ((!((this.InputHandler) == (__globalcontext.Visuelembase.Constants2.NullObject)) && ((((((cmpvisuhandler.VisuEvent)(visuEvent)).Source) == (__globalcontext.Visuelembase.E.dew)) || (((((cmpvisuhandler.VisuEvent)(visuEvent)).Source) == (__globalcontext.Cmpvisuhandler.EventKind.aks)))))))
             {
                 __result = this.InputHandler.DispatchMouseEvent(((cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, this.InputIndex, GlobalContext);
                 return __result;
@@ -2833,7 +2833,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if ((!this.Toggle.IsEnabled))
                 {
-                    if ((!((this.InputHandler) == (__globalcontext.Visuelembase.E.yd))))
+                    if ((!((this.InputHandler) == (__globalcontext.Visuelembase.Constants2.NullObject))))
                     {
                         if ((this.InputIndex >= (((int)(0)))))
                         {
@@ -2904,7 +2904,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             short UpdateBaseFine =  0;
             bool doTransform =  default(bool);
             doTransform = false;
-            if ((!((this.Transform) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.Transform) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 doTransform = true;
                 if (doTransform)
@@ -2918,10 +2918,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.Bounds=__temp31;
                 }
             }
-            if ((!((this.LayoutAnimation) == (__globalcontext.Visuelembase.E.yd))))
+            if ((!((this.LayoutAnimation) == (__globalcontext.Visuelembase.Constants2.NullObject))))
             {
                 UpdateBaseFine = this.Angle;
-                if ((!((this.Transform) == (__globalcontext.Visuelembase.E.yd))))
+                if ((!((this.Transform) == (__globalcontext.Visuelembase.Constants2.NullObject))))
                 {
                     // The layout animation gets the static angle plus the transform's rotation
                     // offset when a transform exists.

@@ -1492,7 +1492,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     
                     //the cpVisuElem needs to be copied in the rectangle 
                     //such that the (last) rectangle (of the previous run (of this function (of this element))) can be invalidated in the method after GetDirtyRects has been called
-                    if (!(pRInst.ce == __globalcontext.Visuelembase.E.yd)) {
+                    if (!(pRInst.ce == __globalcontext.Visuelembase.Constants2.NullObject)) {
                         VisuRectangle ON1 = pRInst.ce;
                         VisuRectangle ON2 = RectElement;
                         bool bREq = __globalcontext.Visuelembase.Ca(ON1, ON2, GlobalContext);
@@ -1519,32 +1519,32 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             
             long retVal__ = 0;
             long tmpChecksum = 0;
-            if (!(SlideAnimation == __globalcontext.Visuelembase.E.yd)) {
+            if (!(SlideAnimation == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 tmpChecksum = (long)(SlideAnimation.GetChecksum(GlobalContext)) & 0xFFFFFFFF;
                 
                 retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, tmpChecksum, GlobalContext) & 0xFFFFFFFF;
             }
-            if (!(FadeAnimation == __globalcontext.Visuelembase.E.yd)) {
+            if (!(FadeAnimation == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, FadeAnimation.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
             }
-            if (!(ValueSet == __globalcontext.Visuelembase.E.yd)) {
+            if (!(ValueSet == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, ValueSet.Checksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
             }
-            if (!(ScrollState == __globalcontext.Visuelembase.E.yd)) {
+            if (!(ScrollState == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, ScrollState.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
             }
-            if (!(ChoiceState == __globalcontext.Visuelembase.E.yd)) {
+            if (!(ChoiceState == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, ChoiceState.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
             }
-            if (!(RangeInfo == __globalcontext.Visuelembase.E.yd)) {
+            if (!(RangeInfo == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, RangeInfo.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
             }
-            if (!(EventHandler == __globalcontext.Visuelembase.E.yd)) {
+            if (!(EventHandler == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, EventHandler.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
             }
             // The resolved text checksum is computed when the text check is not required or no
             // text handler exists.
-            if (!RequiresTextCheck | (EventHandler == __globalcontext.Visuelembase.E.yd)) {
+            if (!RequiresTextCheck | (EventHandler == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 tmpChecksum = __globalcontext.Visuelembase.Bn(ResourceText, ElementState, GlobalContext) & 0xFFFFFFFF;
             }
             retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, tmpChecksum, GlobalContext) & 0xFFFFFFFF;
@@ -1602,7 +1602,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 
             
             bool retVal__ = false;
-            if (!(SlideAnimation == __globalcontext.Visuelembase.E.yd) | !(ValueSet == __globalcontext.Visuelembase.E.yd) | !(ScrollState == __globalcontext.Visuelembase.E.yd) | !(FadeAnimation == __globalcontext.Visuelembase.E.yd) | !(ChoiceState == __globalcontext.Visuelembase.E.yd) | !(EventHandler == __globalcontext.Visuelembase.E.yd) | !(RangeInfo == __globalcontext.Visuelembase.E.yd) | !(DataSelector.Reference == __globalcontext.Visuelembase.E.yd) | !(ResourceText == __globalcontext.Visuelembase.E.yd)) {
+            if (!(SlideAnimation == __globalcontext.Visuelembase.Constants2.NullObject) | !(ValueSet == __globalcontext.Visuelembase.Constants2.NullObject) | !(ScrollState == __globalcontext.Visuelembase.Constants2.NullObject) | !(FadeAnimation == __globalcontext.Visuelembase.Constants2.NullObject) | !(ChoiceState == __globalcontext.Visuelembase.Constants2.NullObject) | !(EventHandler == __globalcontext.Visuelembase.Constants2.NullObject) | !(RangeInfo == __globalcontext.Visuelembase.Constants2.NullObject) | !(DataSelector.Reference == __globalcontext.Visuelembase.Constants2.NullObject) | !(ResourceText == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 IsStatic = false;
             } else {
                 IsStatic = true;
@@ -1655,7 +1655,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 	        
 			//get resolved accessor
 			if (!IsStatic) {
-				if (!(ChoiceState == __globalcontext.Visuelembase.E.yd)) {
+				if (!(ChoiceState == __globalcontext.Visuelembase.Constants2.NullObject)) {
 					ElementFlags2 ON = Toggle;
 					__globalcontext.Visuelems.jkn(this, InputHandler, ElementIndex, Data, ChoiceState, ON, GlobalContext);
 				}
@@ -1664,7 +1664,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				// base layout and colours afresh before the dynamic values are applied on top, so
 				// effects never stack from cycle to cycle.
 				if (!Toggle.IsEnabled) {
-                    if (!(ScrollState == __globalcontext.Visuelembase.E.yd)) {
+                    if (!(ScrollState == __globalcontext.Visuelembase.Constants2.NullObject)) {
                         ScrollState.Previous = PlacementInfo;
                         ScrollState.Commit(GlobalContext);
                         // A copy is taken back so PlacementInfo does not stay the same object as
@@ -1673,7 +1673,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                         NeedsInit = true;
                     }
 
-                    if (!(ValueSet == __globalcontext.Visuelembase.E.yd)) {
+                    if (!(ValueSet == __globalcontext.Visuelembase.Constants2.NullObject)) {
                                             
                         if (hlp == 0) {
                             OutlinedColorScheme ON2 = LastValue;
@@ -1696,7 +1696,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                         NeedsInit = true;
                     }	
 
-                    if (!(SlideAnimation == __globalcontext.Visuelembase.E.yd)) {
+                    if (!(SlideAnimation == __globalcontext.Visuelembase.Constants2.NullObject)) {
 						SlideAnimation.Effect.aht = SlideAnimation.Effect.aht;
                         callInit = true;
                         if (callInit) {
@@ -1705,7 +1705,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                         SlideAnimation.Effect.aht = SlideAnimation.Effect.aht;
                         NeedsInit = true;
                     }
-                    if (!(FadeAnimation == __globalcontext.Visuelembase.E.yd)) {
+                    if (!(FadeAnimation == __globalcontext.Visuelembase.Constants2.NullObject)) {
                         // The animation works on CurrentRect and its result is copied back, so
                         // CurrentRect does not share its object with the animation.
                         FadeAnimation.Geometry = CurrentRect;
@@ -1851,7 +1851,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             ElementLook TextStyle = new ElementLook(GlobalContext);
             VisuFctGetCompleteRect.Handler = ((VisuRectangle)(GetCompleteSurroundingRect(GlobalContext)));
             TextStyle.Version = LayoutMetrics.vi;
-            if (!(ScrollState == __globalcontext.Visuelembase.E.yd)) {
+            if (!(ScrollState == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 TextStyle = ((ElementLook)(PlacementInfo.__getDeepCopy(GlobalContext)));
             }
             if ((LayoutMetrics.agx != 5 & !GetLockState(GlobalContext))) {
@@ -2040,7 +2040,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             
             bool retVal__ = false;
             Visualisation = visualisation;
-            if (!(TextData.np == __globalcontext.Visuelembase.E.yd)) {
+            if (!(TextData.np == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 if (__globalcontext.Visuelembase.Hk(TextData.np, GlobalContext)) {
                     RequiresTextCheck = true;
                 }
@@ -2099,7 +2099,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             long retVal__ = 0;
             FilledColorScheme dwSafeStyle__ = new FilledColorScheme(GlobalContext);
             bool bOpaque = false;
-            if (DisplayMode == 0 & PlacementInfo.ValueA == __ConversionFunctions.DINT_TO_DWORD(0) & PlacementInfo.ValueB == __ConversionFunctions.DINT_TO_DWORD(0) & !Toggle.IsEnabled & GeometryData.Extra3 % 90 == 0 & PlacementInfo.Version <= 1 & SlideAnimation == __globalcontext.Visuelembase.E.yd) {
+            if (DisplayMode == 0 & PlacementInfo.ValueA == __ConversionFunctions.DINT_TO_DWORD(0) & PlacementInfo.ValueB == __ConversionFunctions.DINT_TO_DWORD(0) & !Toggle.IsEnabled & GeometryData.Extra3 % 90 == 0 & PlacementInfo.Version <= 1 & SlideAnimation == __globalcontext.Visuelembase.Constants2.NullObject) {
                 bOpaque = !((__ConversionFunctions.DINT_TO_UDINT(__globalcontext.Visuelembase.Ct.bz.GetDintValue(__globalcontext.Visuelembase.Dri.dww.GetString(), 0, GlobalContext)) & 1) == 0);
                 if (bOpaque) {
                     if (UsesDynamicValues) {
@@ -2219,9 +2219,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             
             bool retVal__ = false;
             VisuFbInputBase LCursor = InputHandler;
-            if ((!Toggle.IsEnabled & !Toggle.IsFocused & !(InputHandler == __globalcontext.Visuelembase.E.yd))) {
+            if ((!Toggle.IsEnabled & !Toggle.IsFocused & !(InputHandler == __globalcontext.Visuelembase.Constants2.NullObject))) {
                 //we are InitRun => add the cursor even if check fails
-                if (!(LCursor == __globalcontext.Visuelembase.E.yd) & ElementIndex >= 0) {
+                if (!(LCursor == __globalcontext.Visuelembase.Constants2.NullObject) & ElementIndex >= 0) {
                     retVal__ = !(LCursor.GetElementInfo(Data, this, ElementIndex, GlobalContext) == __globalcontext.Visuelembase.Fg.ali);
                 } else {
                     retVal__ = true;
@@ -2248,7 +2248,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             short rounding = 0;
             __globalcontext.Visuelembase.Cll(GeometryData, InputRect, GlobalContext);
             TextStyle.Version = (short)(LayoutMetrics.vi);
-            if (!(ScrollState == __globalcontext.Visuelembase.E.yd)) {
+            if (!(ScrollState == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 TextStyle = ((ElementLook)(PlacementInfo.__getDeepCopy(GlobalContext)));
             }
             __globalcontext.Visuelems.jlo(TextStyle.Version, InputRect, LayoutMetrics.agx, GlobalContext);
@@ -2294,7 +2294,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             FilledColorScheme tempStyle = new FilledColorScheme(GlobalContext);
             long minIndex = 0;
             retVal__ = false;
-            if (!(DataSelector.Reference == __globalcontext.Visuelembase.E.yd)) {
+            if (!(DataSelector.Reference == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 minIndex = __ConversionFunctions.INT_TO_UDINT(System.Math.Max((short)0, (short)(DataSelector.Reference.CurrentValue))) & 0xFFFFFFFF;
                 Data.GlobalData.ahg.dle((long)(minIndex), Data.PaintBuffer, GlobalContext);
             }
@@ -2332,13 +2332,13 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             bool retVal__ = false;
             VisuFbInputBase LCursor = InputHandler;
             bool tempCheckPass = false;
-            if (((!(InputHandler == __globalcontext.Visuelembase.E.yd)) && ((((VisuEvent)ev).Source == __globalcontext.Visuelembase.E.dew) | (((VisuEvent)ev).Source == __globalcontext.Cmpvisuhandler.EventKind.aks))) ) {
+            if (((!(InputHandler == __globalcontext.Visuelembase.Constants2.NullObject)) && ((((VisuEvent)ev).Source == __globalcontext.Visuelembase.E.dew) | (((VisuEvent)ev).Source == __globalcontext.Cmpvisuhandler.EventKind.aks))) ) {
                 //we always have to check the cursor as the element position might be changed dynamically
                 retVal__ = InputHandler.DispatchMouseEvent(((VisuEvent)ev), Data, this, ElementIndex, GlobalContext);
             } else {
 	            if (!Toggle.IsEnabled)
 				{
-					if (!(InputHandler == __globalcontext.Visuelembase.E.yd)) 
+					if (!(InputHandler == __globalcontext.Visuelembase.Constants2.NullObject)) 
 					{
 						if (!(ElementIndex < 0)) 
 						{
@@ -2346,7 +2346,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 							retVal__ = InputHandler.DispatchMouseEvent(((VisuEvent)ev), Data, this, ElementIndex, GlobalContext);
 						}
 					}
-					if ( (InputHandler == __globalcontext.Visuelembase.E.yd) | tempCheckPass ) 
+					if ( (InputHandler == __globalcontext.Visuelembase.Constants2.NullObject) | tempCheckPass ) 
 					{
 						if (PlacementInfo.ValueA == __ConversionFunctions.DINT_TO_DWORD(0)) 
 						{

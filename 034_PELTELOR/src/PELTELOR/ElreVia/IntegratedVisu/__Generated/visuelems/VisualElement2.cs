@@ -1824,7 +1824,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // value stored in sw.agu.
                 dwFlags = (GetUpdateCounter(GlobalContext) & 4294967295L);
                 sw = Data.Info.cc[(int)clientIndex];
-                if (ScreenPolygon.Points != Context.Visuelembase.E.yd)
+                if (ScreenPolygon.Points != Context.Visuelembase.Constants2.NullObject)
                 {
                     Context.Visuelembase.Cb(ScreenPolygon, this.ScratchPoints, GlobalContext);
                     Data.GlobalData.ChartMath.su(this.ScratchPoints, GlobalContext);
@@ -1837,7 +1837,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         renewBackground = true;
                     }
-                    if (ScreenPolygon.Points != Context.Visuelembase.E.yd)
+                    if (ScreenPolygon.Points != Context.Visuelembase.Constants2.NullObject)
                     {
                         haveToSkipLoad = true;
                         if (haveToSkipLoad)
@@ -1860,7 +1860,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // The new checksum is stored before the old rectangle is handled, so a repeat
                     // call with the same state adds no regions.
                     sw.agu = (dwFlags & 4294967295L);
-                    if (!object.ReferenceEquals(sw.ce, Context.Visuelembase.E.yd))
+                    if (!object.ReferenceEquals(sw.ce, Context.Visuelembase.Constants2.NullObject))
                     {
                         if (renewBackground)
                         {
@@ -1921,7 +1921,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The point is copied so that the caller's point is never changed.
             point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point).__getDeepCopy(GlobalContext);
             bool ret = false;
-            if (ScreenPolygon.Points != Context.Visuelembase.E.yd)
+            if (ScreenPolygon.Points != Context.Visuelembase.Constants2.NullObject)
             {
                 Context.Visuelembase.Cb(ScreenPolygon, this.ScratchPoints, GlobalContext);
                 Data.GlobalData.ChartMath.su(this.ScratchPoints, GlobalContext);
@@ -1961,7 +1961,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool ret = false;
-            if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.E.yd) | !object.ReferenceEquals(ToggleInfo, Context.Visuelembase.E.yd) | !object.ReferenceEquals(DigitalInfo, Context.Visuelembase.E.yd) | !object.ReferenceEquals(PolygonAnimation, Context.Visuelembase.E.yd) | !object.ReferenceEquals(ChangeFlags, Context.Visuelembase.E.yd) | !object.ReferenceEquals(TooltipElement, Context.Visuelembase.E.yd) | !object.ReferenceEquals(RangeInfo, Context.Visuelembase.E.yd) | !object.ReferenceEquals(LimitInfo.Reference, Context.Visuelembase.E.yd) | !object.ReferenceEquals(ActionInfo, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) | !object.ReferenceEquals(ToggleInfo, Context.Visuelembase.Constants2.NullObject) | !object.ReferenceEquals(DigitalInfo, Context.Visuelembase.Constants2.NullObject) | !object.ReferenceEquals(PolygonAnimation, Context.Visuelembase.Constants2.NullObject) | !object.ReferenceEquals(ChangeFlags, Context.Visuelembase.Constants2.NullObject) | !object.ReferenceEquals(TooltipElement, Context.Visuelembase.Constants2.NullObject) | !object.ReferenceEquals(RangeInfo, Context.Visuelembase.Constants2.NullObject) | !object.ReferenceEquals(LimitInfo.Reference, Context.Visuelembase.Constants2.NullObject) | !object.ReferenceEquals(ActionInfo, Context.Visuelembase.Constants2.NullObject))
             {
                 this.IsStatic = false;
             }
@@ -2004,7 +2004,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // BarEnd is taken once, as the first point that has a screen polygon. It is the base
             // point for the motion transform below, and PendingInitialLayout stops it from being
             // moved on later cycles.
-            if (PendingInitialLayout & !(ScreenPolygon.Points == Context.Visuelembase.E.yd))
+            if (PendingInitialLayout & !(ScreenPolygon.Points == Context.Visuelembase.Constants2.NullObject))
             {
                 BarEnd.X = this.StartXOfBar(GlobalContext);
                 BarEnd.Y = this.StartYOfBar(GlobalContext);
@@ -2013,16 +2013,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Context.Visuelembase.jkf(TextState, ActionInfo, this.TextValue, this.TextValueAlt, Visualisation, GlobalContext);
             if (!IsStatic)
             {
-                if (!object.ReferenceEquals(ChangeFlags, Context.Visuelembase.E.yd))
+                if (!object.ReferenceEquals(ChangeFlags, Context.Visuelembase.Constants2.NullObject))
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 Reference1 = Toggle;
                     Context.Visuelems.jkn(this, this.InputHandler, ElementIndex, Data, ChangeFlags, Reference1, GlobalContext);
                 }
                 // Animations are applied only while Toggle.IsEnabled is false, and only for an
                 // element with points or a polygon animation.
-                if (!Toggle.IsEnabled & (BaseRect.Count > (short)0 | !object.ReferenceEquals(PolygonAnimation, Context.Visuelembase.E.yd)))
+                if (!Toggle.IsEnabled & (BaseRect.Count > (short)0 | !object.ReferenceEquals(PolygonAnimation, Context.Visuelembase.Constants2.NullObject)))
                 {
-                    if (!object.ReferenceEquals(DigitalInfo, Context.Visuelembase.E.yd))
+                    if (!object.ReferenceEquals(DigitalInfo, Context.Visuelembase.Constants2.NullObject))
                     {
                         // DigitalInfo commits against the current look, and the result is copied
                         // back so that DigitalInfo.Previous and ElementRect do not share an
@@ -2032,7 +2032,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         ElementRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)DigitalInfo.Previous.__getDeepCopy(GlobalContext);
                         NeedsRefresh = true;
                     }
-                    if (!object.ReferenceEquals(ToggleInfo, Context.Visuelembase.E.yd))
+                    if (!object.ReferenceEquals(ToggleInfo, Context.Visuelembase.Constants2.NullObject))
                     {
                         // tempUDInt is always 0 here, so the toggle colors are applied on every
                         // cycle.
@@ -2061,7 +2061,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         }
                         NeedsRefresh = true;
                     }
-                    if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.E.yd))
+                    if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject))
                     {
                         if (RotateAnimation.Effect.aht != (short)0)
                         {
@@ -2140,14 +2140,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ret = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             // || keeps RotateAnimation.Effect from being read when RotateAnimation is null.
-            if ((object.ReferenceEquals(RotateAnimation, Context.Visuelembase.E.yd) || RotateAnimation.Effect.aht == (short)0) & Rotation % 360 == (short)0)
+            if ((object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) || RotateAnimation.Effect.aht == (short)0) & Rotation % 360 == (short)0)
             {
                 ret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)CurrentPoints.__getDeepCopy(GlobalContext);
                 return ret;
             }
             ret = Context.Visuelembase.Bx(BaseRect, GlobalContext);
             Context.Visuelembase.Cn(ret, Rotation, RotationCenter, GlobalContext);
-            if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.E.yd) && RotateAnimation.Effect.aht != (short)0)
+            if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) && RotateAnimation.Effect.aht != (short)0)
             {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Reference1 = RotationCenter;
                 RotateAnimation.TransformPoints(4, ret.Items, Reference1, GlobalContext);
@@ -2258,7 +2258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         {
                             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle Reference1 = currI18n;
                             Context.Visuelembase.jkt(LayoutInfo, RangeInfo, CursorPosition.IsFilled, Reference1, GlobalContext);
-                            if (!object.ReferenceEquals(TooltipElement, Context.Visuelembase.E.yd))
+                            if (!object.ReferenceEquals(TooltipElement, Context.Visuelembase.Constants2.NullObject))
                             {
                                 ways = Context.Visuelembase.Ct.zt;
                                 dwFlags = (Context.Visuelembase.E.ye & 4294967295L);
@@ -2396,7 +2396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 return ret;
             }
-            if (ScreenPolygon.Points != Context.Visuelembase.E.yd)
+            if (ScreenPolygon.Points != Context.Visuelembase.Constants2.NullObject)
             {
                 CurrentPoints = Context.Visuelembase.Bx(ScreenPolygon, GlobalContext);
                 if (!Toggle.IsEnabled)
@@ -2431,7 +2431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Context.Visuelembase.Cgy(ScreenPolygon, this.Rotation, this.RotationCenter, GlobalContext);
             if (!IsStatic)
             {
-                if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.E.yd))
+                if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject))
                 {
                     newUpdate = true;
                     if (newUpdate)
@@ -2455,7 +2455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
             if (this.NeedsRefresh || force)
             {
-                if (!object.ReferenceEquals(PolygonAnimation, Context.Visuelembase.E.yd))
+                if (!object.ReferenceEquals(PolygonAnimation, Context.Visuelembase.Constants2.NullObject))
                 {
                     this.PolygonAnimation.State = tmp;
                     PolygonAnimation.Update(GlobalContext);
@@ -2483,7 +2483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ret = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tempPoly = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointQuad tPath = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointQuad(GlobalContext);
-            if (!object.ReferenceEquals(ActiveData, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(ActiveData, Context.Visuelembase.Constants2.NullObject))
             {
                 // A nonzero parameter means the sub-transforms apply on top of the rotated base
                 // shape. Otherwise, the transform copy or the current points are used.
@@ -2498,7 +2498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     return ret;
                 }
             }
-            if (!object.ReferenceEquals(ActiveData, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(ActiveData, Context.Visuelembase.Constants2.NullObject))
             {
                 ret = Context.Visuelembase.Cac(ActiveData.GetTransformCopy(GlobalContext), GlobalContext);
             }
@@ -2725,7 +2725,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public virtual void SetPosition2(short row, short column, IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            if (!object.ReferenceEquals(PositionCache, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(PositionCache, Context.Visuelembase.Constants2.NullObject))
             {
                 if (PositionCache.Row != row || PositionCache.Column != column)
                 {
@@ -2817,9 +2817,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool ret = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase pInput = InputHandler;
-            if (!Toggle.IsEnabled & !Toggle.IsFocused & !object.ReferenceEquals(InputHandler, Context.Visuelembase.E.yd))
+            if (!Toggle.IsEnabled & !Toggle.IsFocused & !object.ReferenceEquals(InputHandler, Context.Visuelembase.Constants2.NullObject))
             {
-                if (!object.ReferenceEquals(pInput, Context.Visuelembase.E.yd) & ElementIndex >= 0)
+                if (!object.ReferenceEquals(pInput, Context.Visuelembase.Constants2.NullObject) & ElementIndex >= 0)
                 {
                     ret = !(pInput.GetElementInfo(Data, this, ElementIndex, GlobalContext) == Context.Visuelembase.Fg.ali);
                 }
@@ -2861,11 +2861,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList Reference2 = clkbrect;
             Context.Visuelembase.Ear.iws.Copy(Reference1, Reference2, GlobalContext);
             tempLook.Version = this.SliderSettings.vi;
-            if (!object.ReferenceEquals(DigitalInfo, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(DigitalInfo, Context.Visuelembase.Constants2.NullObject))
             {
                 tempLook = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ElementRect.__getDeepCopy(GlobalContext);
             }
-            if (!object.ReferenceEquals(Data, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(Data, Context.Visuelembase.Constants2.NullObject))
             {
                 lineWidth = (float)Context.Visuelembase.gnk(Data, GlobalContext);
             }
@@ -2923,7 +2923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme tempList2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             long listnameui = 0L;
             ret = false;
-            if (!object.ReferenceEquals(LimitInfo.Reference, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(LimitInfo.Reference, Context.Visuelembase.Constants2.NullObject))
             {
                 // A negative limit is clamped to 0, and 0 skips the dual drawing.
                 listnameui = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(System.Math.Max((short)0, this.LimitInfo.Reference.CurrentValue)) & 4294967295L);
@@ -2963,14 +2963,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             bool bDrawProtectedTextAnyway = false;
             // Events from the two listed sources go straight to the input handler, even while the
             // element is toggled.
-            if (!object.ReferenceEquals(InputHandler, Context.Visuelembase.E.yd) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == Context.Visuelembase.E.dew | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == Context.Cmpvisuhandler.EventKind.aks))
+            if (!object.ReferenceEquals(InputHandler, Context.Visuelembase.Constants2.NullObject) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == Context.Visuelembase.E.dew | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == Context.Cmpvisuhandler.EventKind.aks))
             {
                 ret = InputHandler.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, Data, this, ElementIndex, GlobalContext);
                 return ret;
             }
             if (!Toggle.IsEnabled)
             {
-                if (!object.ReferenceEquals(pInput, Context.Visuelembase.E.yd))
+                if (!object.ReferenceEquals(pInput, Context.Visuelembase.Constants2.NullObject))
                 {
                     if (ElementIndex >= 0)
                     {
@@ -2978,7 +2978,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         ret = pInput.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, ElementIndex, GlobalContext);
                     }
                 }
-                if (object.ReferenceEquals(pInput, Context.Visuelembase.E.yd) | bDrawProtectedTextAnyway)
+                if (object.ReferenceEquals(pInput, Context.Visuelembase.Constants2.NullObject) | bDrawProtectedTextAnyway)
                 {
                     // The default handling applies only in state 0 with ValueA 0, either when no
                     // input handler exists or when the handler reports ali.
@@ -2999,7 +2999,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             bool ret = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PolygonShape pl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PolygonShape(GlobalContext);
             short i = (short)0;
-            if (this.ReverseDirection & !object.ReferenceEquals(ActiveData, Context.Visuelembase.E.yd))
+            if (this.ReverseDirection & !object.ReferenceEquals(ActiveData, Context.Visuelembase.Constants2.NullObject))
             {
                 Context.Visuelembase.Cai(ActiveData.GetTransformCopy(GlobalContext), pl, GlobalContext);
                 i = (short)0;
@@ -3087,31 +3087,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             long ret = 0L;
             long tempChecksum = 0L;
-            if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject))
             {
                 ret = Context.Visuelembase.VisuFctAddChecksum(ret, RotateAnimation.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!object.ReferenceEquals(ToggleInfo, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(ToggleInfo, Context.Visuelembase.Constants2.NullObject))
             {
                 ret = Context.Visuelembase.VisuFctAddChecksum(ret, ToggleInfo.Checksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!object.ReferenceEquals(PolygonAnimation, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(PolygonAnimation, Context.Visuelembase.Constants2.NullObject))
             {
                 ret = Context.Visuelembase.VisuFctAddChecksum(ret, PolygonAnimation.ComputeValue(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!object.ReferenceEquals(DigitalInfo, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(DigitalInfo, Context.Visuelembase.Constants2.NullObject))
             {
                 ret = Context.Visuelembase.VisuFctAddChecksum(ret, DigitalInfo.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!object.ReferenceEquals(ChangeFlags, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(ChangeFlags, Context.Visuelembase.Constants2.NullObject))
             {
                 ret = Context.Visuelembase.VisuFctAddChecksum(ret, ChangeFlags.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!object.ReferenceEquals(RangeInfo, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(RangeInfo, Context.Visuelembase.Constants2.NullObject))
             {
                 ret = Context.Visuelembase.VisuFctAddChecksum(ret, RangeInfo.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!object.ReferenceEquals(TooltipElement, Context.Visuelembase.E.yd))
+            if (!object.ReferenceEquals(TooltipElement, Context.Visuelembase.Constants2.NullObject))
             {
                 ret = Context.Visuelembase.VisuFctAddChecksum(ret, TooltipElement.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }

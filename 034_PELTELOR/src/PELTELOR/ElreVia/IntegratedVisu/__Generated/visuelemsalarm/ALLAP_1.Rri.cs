@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             int lastVisibleRow = 0;
             dataBlock = sjr(GlobalContext);
             result = snw(GlobalContext);
-            if ((dataBlock != globals.Visuelembase.E.yd))
+            if ((dataBlock != globals.Visuelembase.Constants2.NullObject))
             {
                 firstVisibleRow = rvb.__getFirstVisibleRow2(GlobalContext);
                 lastVisibleRow = rvb.mwh(GlobalContext);
@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short rowCount = 0;
             Sgs dataBlock = null;
             dataBlock = sjr(GlobalContext);
-            if ((dataBlock != globals.Visuelembase.E.yd))
+            if ((dataBlock != globals.Visuelembase.Constants2.NullObject))
             {
                 // The cast throws InvalidCastException if dataBlock does not implement
                 // IAlarmDataBlockBase2.

@@ -755,7 +755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean output = false;
 			// Compares array references, not contents. The result is true for any ejn other than
 			// the very object E.yd, including a different array with equal elements.
-			output = !(this.ejm.ejn == myIecSfcGlobalContext.Visuelembase.E.yd);
+			output = !(this.ejm.ejn == myIecSfcGlobalContext.Visuelembase.Constants2.NullObject);
 			result = output;
 			return result;
 		}

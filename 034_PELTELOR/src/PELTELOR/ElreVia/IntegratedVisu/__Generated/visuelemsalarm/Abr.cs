@@ -147,7 +147,7 @@ public virtual void gfc(IGlobalContext GlobalContext)
 public virtual void gfd(IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_4 = (__GlobalContext)GlobalContext;
-if (this.ehh.fxn != GLOBAL_ARM_unique_4.Visuelembase.E.yd)
+if (this.ehh.fxn != GLOBAL_ARM_unique_4.Visuelembase.Constants2.NullObject)
 {this.dzj.evh = this.ehh.fxn.GetLastVisibleRow((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmScrollingHelper)( this.fys),GlobalContext);}
 
 }
@@ -183,7 +183,7 @@ ehl = wEhl.value;
 iMaxRow = erl;
 numRows = ehl;
 __GDrowHeight = this.fzn(GlobalContext);
-if (this.ehh.fxn != GLOBAL_ARM_unique_5.Visuelembase.E.yd)
+if (this.ehh.fxn != GLOBAL_ARM_unique_5.Visuelembase.Constants2.NullObject)
 {lastVisibleRow = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetCountRows(GlobalContext);}
 
 // The click is accepted only when the row index is below the data block's row count and the column
@@ -435,7 +435,7 @@ while (!bCellFound && iCell < this.enm)
 nVal = this.gkg(iCell,GlobalContext);
 // Sorting by a column needs a comparer in gcp. Clicking the current sort column toggles the
 // direction, and a new column starts descending (fzv true).
-if (this.gcp[nVal] != GLOBAL_ARM_unique_10.Visuelembase.E.yd)
+if (this.gcp[nVal] != GLOBAL_ARM_unique_10.Visuelembase.Constants2.NullObject)
 {if (this.dzj.fzu == nVal)
 {this.dzj.fzv =  !this.dzj.fzv;}
 
@@ -481,7 +481,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextCell =
 PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl(80,this.gco,GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh StructTextProps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
 long nBkCol = 0;
-if (this.ehh.fxn != GLOBAL_ARM_unique_11.Visuelembase.E.yd)
+if (this.ehh.fxn != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
 {if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
 {this.dzj.fzz = -1;
 iRow = this.fys.gcm(GlobalContext);
@@ -497,7 +497,7 @@ this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualEleme
 StructTextProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) this.cim.rg.__getDeepCopy(GlobalContext));
 // The default background is 0xffffff unless the element call supplies colours.
 nBkCol = 0xffffff;
-if (this.ehh.fxq != GLOBAL_ARM_unique_11.Visuelembase.E.yd)
+if (this.ehh.fxq != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
 {StructTextProps.aha.__MOVE(this.ehh.fxq.fxr);
 StructTextProps.ahb = this.ehh.fxq.fxs;
 StructTextProps.agl = (long) this.ehh.fxq.fxt & 0xffffffff;
@@ -525,7 +525,7 @@ rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apt].vg = (short) (rcT
 this.ami.agg.ahg.rv( rcTextRow,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.cb,GlobalContext);}
 
 szLine = this.glv(iColCounter,iRow,sTmp,GlobalContext);
-if (szLine != GLOBAL_ARM_unique_11.Visuelembase.E.yd)
+if (szLine != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
 {this.ami.agg.ahg.rf( rcTextCell,StructTextProps,szLine,false,this.gjn(iRow,GlobalContext),this.ami,this.ami.cb,GlobalContext);}
 
 this.gma(iRow,rcTextCell,GlobalContext);
@@ -671,7 +671,7 @@ short iColCounter = 0;
 short nY = 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szNum = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl(80,this.gco,GlobalContext);
-if (this.ehh.fxn != GLOBAL_ARM_unique_14.Visuelembase.E.yd)
+if (this.ehh.fxn != GLOBAL_ARM_unique_14.Visuelembase.Constants2.NullObject)
 {if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
 {iColCounter = 0;
 // Row numbers are shown 0-based, as the absolute row index.
@@ -846,7 +846,7 @@ this.eqr(nTopBorderForUpdate,wErl,wEhl,GlobalContext);
 erl = wErl.value;
 ehl = wEhl.value;
 lastVisibleRow = this.fzn(GlobalContext);
-if (this.ehh.fxn != GLOBAL_ARM_unique_17.Visuelembase.E.yd)
+if (this.ehh.fxn != GLOBAL_ARM_unique_17.Visuelembase.Constants2.NullObject)
 {numRows = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetCountRows(GlobalContext);}
 
 iEnd = this.epo(GlobalContext);
@@ -1379,7 +1379,7 @@ __GlobalContext GLOBAL_ARM_unique_25 = (__GlobalContext)GlobalContext;
 short iRow = 0;
 short iColCounter = 0;
 PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub pStub = null;
-if (this.ehh.fxn != GLOBAL_ARM_unique_25.Visuelembase.E.yd && this.eid.geh != GLOBAL_ARM_unique_25.Visuelembase.E.yd)
+if (this.ehh.fxn != GLOBAL_ARM_unique_25.Visuelembase.Constants2.NullObject && this.eid.geh != GLOBAL_ARM_unique_25.Visuelembase.Constants2.NullObject)
 {if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
 {iColCounter = 0;
 iRow = this.fys.__getFirstVisibleRow(GlobalContext);
@@ -1443,7 +1443,7 @@ short iColCounter = 0;
 PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub pStub = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szCheckID = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szCheckGroup = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-if (this.ehh.fxn != GLOBAL_ARM_unique_27.Visuelembase.E.yd)
+if (this.ehh.fxn != GLOBAL_ARM_unique_27.Visuelembase.Constants2.NullObject)
 {if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
 {iColCounter = 0;
 iRow = this.fys.__getFirstVisibleRow(GlobalContext);
@@ -1482,7 +1482,7 @@ __GlobalContext GLOBAL_ARM_unique_28 = (__GlobalContext)GlobalContext;
 short iRow = 0;
 short iColCounter = 0;
 PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub pStub = null;
-if (GLOBAL_ARM_unique_28.Visuelembase.Ct.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_28.Visuelembase.E.yd && !this.gmn(GlobalContext))
+if (GLOBAL_ARM_unique_28.Visuelembase.Ct.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_28.Visuelembase.Constants2.NullObject && !this.gmn(GlobalContext))
 {if (this.gjf(GlobalContext))
 {if (!(this.dzj.fzz == -1 || !glj))
 {pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(this.dzj.fzz,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
@@ -1543,7 +1543,7 @@ if (iCount < this.fys.__getCountVisibleRowsForChecksum(GlobalContext))
 {iRow = this.fys.gcm(GlobalContext);
 for (; iRow <= this.enm - 1; iRow++)
 {if (this.gkk(iRow,GlobalContext) && this.glh(iRow,eqb.X,GlobalContext))
-{if (!(this.ehh.fxn == GLOBAL_ARM_unique_30.Visuelembase.E.yd))
+{if (!(this.ehh.fxn == GLOBAL_ARM_unique_30.Visuelembase.Constants2.NullObject))
 {if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
 {pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(iCount,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
 szID.__MOVE(pStub.GetID(GlobalContext));
@@ -1644,7 +1644,7 @@ iMaxRow = wMaxRow.value;
 // A row below the last visible row is clamped to evh. An empty table clears the stored selection
 // to -1/-1 and skips drawing.
 if (iMaxRow > this.dzj.evh)
-{if (this.ehh.fxn != GLOBAL_ARM_unique_33.Visuelembase.E.yd)
+{if (this.ehh.fxn != GLOBAL_ARM_unique_33.Visuelembase.Constants2.NullObject)
 {numRows = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetCountRows(GlobalContext);}
 
 if (numRows == 0)
@@ -1731,7 +1731,7 @@ this.dzj.gap = 0;
 this.fys.__setFirstVisibleRow(0,GlobalContext);
 this.dzj.gaq = 0;}
 
-if (GLOBAL_ARM_unique_35.Visuelembase.Ct.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_35.Visuelembase.E.yd)
+if (GLOBAL_ARM_unique_35.Visuelembase.Ct.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_35.Visuelembase.Constants2.NullObject)
 {if (resetPos == 1)
 {this.ehh.ehi = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.fyj;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.amm,(object) this.ehh,GlobalContext);
@@ -1770,7 +1770,7 @@ this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualEleme
 this.dzj.gam = this.ehh.fye;
 this.dzj.gal = this.ehh.fyd;}
 
-if (this.ehh.fxn != GLOBAL_ARM_unique_35.Visuelembase.E.yd && !this.gmn(GlobalContext))
+if (this.ehh.fxn != GLOBAL_ARM_unique_35.Visuelembase.Constants2.NullObject && !this.gmn(GlobalContext))
 {iAlarmInfoRow = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetCountRows(GlobalContext);
 if (iAlarmInfoRow > 0)
 {this.gmm(0,(short) (iAlarmInfoRow - 1),this.gcp[ (int) this.dzj.fzu],GlobalContext);}
@@ -1929,7 +1929,7 @@ bool __RESULT = false;
 this.amm = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC) adv);
 this.gfp(GlobalContext);
 this.gco = 0x11;
-if (GLOBAL_ARM_unique_40.Visuelembase.Ct.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_40.Visuelembase.E.yd)
+if (GLOBAL_ARM_unique_40.Visuelembase.Ct.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_40.Visuelembase.Constants2.NullObject)
 {this.ehh.ehi = GLOBAL_ARM_unique_40.Visuelemsalarm.Abw.een;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.amm,(object) this.ehh,GlobalContext);}
 
@@ -2129,7 +2129,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectLocal = 
 short nMiddleWidth = 0;
 short xr = 0;
 if (this.gkg(erl,GlobalContext) == 0)
-{if (!(this.ehh.fxq == GLOBAL_ARM_unique_45.Visuelembase.E.yd))
+{if (!(this.ehh.fxq == GLOBAL_ARM_unique_45.Visuelembase.Constants2.NullObject))
 {if (!this.ehh.fxq.fxw.Equals(""))
 {rectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) gft.__getDeepCopy(GlobalContext));
 GLOBAL_ARM_unique_45.Visuelembase.Bi(rectLocal,1,1,0,0,GlobalContext);
@@ -2194,7 +2194,7 @@ PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub pO = nu
 // With no comparer registered for the current sort column nothing is sorted. gcp only receives
 // entries in ly for column types 1 to 5 and 7 to 10, so type 0 and type 6 always arrive here as
 // empty.
-if ((gqd == GLOBAL_ARM_unique_46.Visuelembase.E.yd))
+if ((gqd == GLOBAL_ARM_unique_46.Visuelembase.Constants2.NullObject))
 {return ;}
 
 done = false;
@@ -2281,7 +2281,7 @@ short colType = 0;
 // The visible rows are repainted only where the row checksum changed. Within such rows only
 // columns of type 7 and 6 are invalidated, because the other columns are taken to stay fixed for a
 // given alarm.
-if (this.ehh.fxn != GLOBAL_ARM_unique_47.Visuelembase.E.yd && this.eid.geh != GLOBAL_ARM_unique_47.Visuelembase.E.yd)
+if (this.ehh.fxn != GLOBAL_ARM_unique_47.Visuelembase.Constants2.NullObject && this.eid.geh != GLOBAL_ARM_unique_47.Visuelembase.Constants2.NullObject)
 {if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
 {iColCounter = 0;
 iRow = this.fys.__getFirstVisibleRow(GlobalContext);
@@ -2396,7 +2396,7 @@ short iPrevRow = 0;
 bool bFoundAlarm = false;
 PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub pStub = null;
 short nCount = 0;
-if (this.ehh.fxn != GLOBAL_ARM_unique_49.Visuelembase.E.yd)
+if (this.ehh.fxn != GLOBAL_ARM_unique_49.Visuelembase.Constants2.NullObject)
 {nCount = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetCountRows(GlobalContext);
 if (nCount > 0)
 {while (iPrevRow < nCount && !bFoundAlarm)
@@ -2457,7 +2457,7 @@ if (!GLOBAL_ARM_unique_50.Visuelembase.ald(acb,GLOBAL_ARM_unique_50.Visuelembase
 if (this.ami.agg.ahg.rt(newRect,GlobalContext))
 {thisChanged = true;}
 
-if (GLOBAL_ARM_unique_50.Visuelembase.Ct.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_50.Visuelembase.E.yd)
+if (GLOBAL_ARM_unique_50.Visuelembase.Ct.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_50.Visuelembase.Constants2.NullObject)
 {this.ehh.ehi = GLOBAL_ARM_unique_50.Visuelemsalarm.Abw.fyi;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.amm,(object) this.ehh,GlobalContext);
 bIndLoadMode = this.gmn(GlobalContext);

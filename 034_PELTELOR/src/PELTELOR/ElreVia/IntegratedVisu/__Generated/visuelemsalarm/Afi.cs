@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub alarmObj = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString alarmId = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString alarmGroup = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-			if  ((object)(ehh.fxn)  != (object)(_GlobalContext.Visuelembase.E.yd))
+			if  ((object)(ehh.fxn)  != (object)(_GlobalContext.Visuelembase.Constants2.NullObject))
 			{   if  (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)(ehh.fxn)).HasAlarms(GlobalContext))
 				{   if  (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)(ehh.fxn)).GetCountRows(GlobalContext) > 0)
 					{   alarmObj = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)(ehh.fxn)).GetAlarmMetaObjectStub((System.Int16)(0), (System.Int16)(0), GlobalContext);
@@ -532,7 +532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean value = new System.Boolean();
 			System.Boolean temp = new System.Boolean();
 			
-			temp = !(ejm.ejn  == _GlobalContext.Visuelembase.E.yd);
+			temp = !(ejm.ejn  == _GlobalContext.Visuelembase.Constants2.NullObject);
 			value = temp;
 			result = value;
 			
@@ -728,7 +728,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		}
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   __GlobalContext _GlobalContext = (__GlobalContext)(GlobalContext);
-			ejn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Afo[])(_GlobalContext.Visuelembase.E.yd);
+			ejn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Afo[])(_GlobalContext.Visuelembase.Constants2.NullObject);
 			ejo = 0;
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -491,7 +491,7 @@ public virtual  bool HasAlarms(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext 
     {
    __GlobalContext VisuGlobalContext = (__GlobalContext)(object)GlobalContext;
       bool HasAlarms__tmp = false;
-    HasAlarms__tmp  =  !(this.gjw == VisuGlobalContext.Visuelembase.E.yd);
+    HasAlarms__tmp  =  !(this.gjw == VisuGlobalContext.Visuelembase.Constants2.NullObject);
     return HasAlarms__tmp;
     }
 public virtual  void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

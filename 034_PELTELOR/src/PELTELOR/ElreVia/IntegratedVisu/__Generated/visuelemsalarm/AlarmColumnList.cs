@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext _GC = (__GlobalContext) GlobalContext;
 			// Columns starts as a shared value taken from the global context, not as a new array.
-			this.Columns = (AlarmTableHeaderColumn[]) _GC.Visuelembase.E.yd;
+			this.Columns = (AlarmTableHeaderColumn[]) _GC.Visuelembase.Constants2.NullObject;
 			this.SelectedIndex = (short) 0;
 		}
 

@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 short visibleRowCount = ComputeVisibleRowCount(visible, GlobalContext);
                 Rows.UpdateScrollState(tableData.GetDataCount(GlobalContext), visibleRowCount, GlobalContext);
             }
-            if ((___GlobalContext.Visuelembase.Ct.zl & (GetComplexCall(GlobalContext) != ___GlobalContext.Visuelembase.E.yd))) {
+            if ((___GlobalContext.Visuelembase.Ct.zl & (GetComplexCall(GlobalContext) != ___GlobalContext.Visuelembase.Constants2.NullObject))) {
                 NotifyStateChanged(GlobalContext);
                 CallData.CallType = ((___GlobalContext.Visuelemsalarm.Sxq.uzk));
                 GetComplexCall(GlobalContext).ElementCall(((IVisualElementIEC)(this)), Visualisation, CallData, GlobalContext);
@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 SelectionState.ListControl.nlp.vg = 0;
             }
             tableData = GetTableData(GlobalContext);
-            if ((tableData != ___GlobalContext.Visuelembase.E.yd)) {
+            if ((tableData != ___GlobalContext.Visuelembase.Constants2.NullObject)) {
                 dataCount = tableData.GetDataCount(GlobalContext);
                 // If the first visible row is past the end of the data, for example after entries
                 // were removed, the rows are refitted. A first row of 0 is never refitted, and
@@ -203,8 +203,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     if ((inputState == 0)) {
                         tableData = GetTableData(GlobalContext);
                         scroller = (tableData as IAlarmScroller);
-                        if (((tableData != ___GlobalContext.Visuelembase.E.yd) 
-                                        & (scroller != ___GlobalContext.Visuelembase.E.yd))) {
+                        if (((tableData != ___GlobalContext.Visuelembase.Constants2.NullObject) 
+                                        & (scroller != ___GlobalContext.Visuelembase.Constants2.NullObject))) {
                             if ((((IAlarmDataBlockBase2)(tableData)).HasAlarms(GlobalContext))) {
                                 // The alarms are flushed only when the scroller's row count
                                 // differs from the stored count, which avoids a flush on every
@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 SetFirstVisibleRow(0, GlobalContext);
                 SelectionState.FilterState.vex = 0;
             }
-            if ((___GlobalContext.Visuelembase.Ct.zl & (GetComplexCall(GlobalContext) != ___GlobalContext.Visuelembase.E.yd))) {
+            if ((___GlobalContext.Visuelembase.Ct.zl & (GetComplexCall(GlobalContext) != ___GlobalContext.Visuelembase.Constants2.NullObject))) {
                 if ((inputState == 1)) {
                     CallData.CallType = ((___GlobalContext.Visuelemsalarm.Sxq.uzl));
                     GetComplexCall(GlobalContext).ElementCall(((IVisualElementIEC)(this)), Visualisation, CallData, GlobalContext);
@@ -400,8 +400,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 }
                 tableData = GetTableData(GlobalContext);
                 scroller = (tableData as IAlarmScroller);
-                if (((tableData != ___GlobalContext.Visuelembase.E.yd) 
-                                & (scroller != ___GlobalContext.Visuelembase.E.yd))) {
+                if (((tableData != ___GlobalContext.Visuelembase.Constants2.NullObject) 
+                                & (scroller != ___GlobalContext.Visuelembase.Constants2.NullObject))) {
                     if ((!IsEditable(GlobalContext))) {
                         rowCount = scroller.GetRowCount(GlobalContext);
                         if ((rowCount > 0)) {
@@ -422,7 +422,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                                 }
                             }
                             // Without a comparer, the rows are not passed to ShowDetails.
-                            if ((comparer != ___GlobalContext.Visuelembase.E.yd)) {
+                            if ((comparer != ___GlobalContext.Visuelembase.Constants2.NullObject)) {
                                 ShowDetails(0, (rowCount - 1), comparer, GlobalContext);
                             }
                         }
@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // The visibility is applied a second time with the live data count, but only when the
             // data block reports alarms.
             if (((tableData
-                        != ___GlobalContext.Visuelembase.E.yd) 
+                        != ___GlobalContext.Visuelembase.Constants2.NullObject) 
                         && ((IAlarmDataBlockBase2)(tableData)).HasAlarms(GlobalContext))
                         ) {
                 ApplyRowVisibility(tableData.GetDataCount(GlobalContext), GlobalContext);
@@ -479,7 +479,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             IAlarmTableData tableData = default(IAlarmTableData);
 
             IAlarmTableData candidate = default(IAlarmTableData);
-            if (((CallData.AlarmDataBlock != ___GlobalContext.Visuelembase.E.yd) 
+            if (((CallData.AlarmDataBlock != ___GlobalContext.Visuelembase.Constants2.NullObject) 
                         && ((candidate = (CallData.AlarmDataBlock as IAlarmTableData)) != null))) {
                 tableData = candidate;
             }
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             __GlobalContext ___GlobalContext = ((__GlobalContext)(GlobalContext));
             System.Int64 checksum = default;
             System.Int64 imageChecksum = default;
-            if ((options == ___GlobalContext.Visuelembase.E.yd)) {
+            if ((options == ___GlobalContext.Visuelembase.Constants2.NullObject)) {
                 checksum = 0;
             }
             else {
@@ -724,10 +724,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     GetComplexCall(GlobalContext).ElementCall(((IVisualElementIEC)(this)), Visualisation, CallData, GlobalContext);
                     text = CallData.PstData;
                     lines = 0;
-                    if ((text != ___GlobalContext.Visuelembase.E.yd)) {
+                    if ((text != ___GlobalContext.Visuelembase.Constants2.NullObject)) {
                         // The approximate measurer is used only when it exists and the alarm is
                         // acknowledged. Otherwise the text's own lines are counted.
-                        if (((CallData.StringApproxMeasurer != ___GlobalContext.Visuelembase.E.yd) 
+                        if (((CallData.StringApproxMeasurer != ___GlobalContext.Visuelembase.Constants2.NullObject) 
                                     & IsAcknowledged(GlobalContext))) {
                             // Measuring happens only for a positive width at this row index. With
                             // zero, the line count stays 0.

@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int64 updateCounter = new System.Int64();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData tableData = null;
 			tableData = this.GetTableData(GlobalContext);
-			if (Global.Visuelembase.Ct.zl & ((object)this.GetComplexCall(GlobalContext) != Global.Visuelembase.E.yd))
+			if (Global.Visuelembase.Ct.zl & ((object)this.GetComplexCall(GlobalContext) != Global.Visuelembase.Constants2.NullObject))
 			{
 				editable = this.IsEditable(GlobalContext);
 				updateCounter = this.GetUpdateCounter(GlobalContext) & 4294967295L;
@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// A negative row count skips the layout pass only while the zl flag is set.
 			if (rowCount >= 0 | !Global.Visuelembase.Ct.zl)
 			{
-				if ((object)this.SelectionState != Global.Visuelembase.E.yd && Global.Visuelembase.Ct.zl)
+				if ((object)this.SelectionState != Global.Visuelembase.Constants2.NullObject && Global.Visuelembase.Ct.zl)
 				{
 					this.UpdateRowSpans(GlobalContext);
 				}
@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 count = new System.Int16();
 			// In list-control mode the stored count is used instead of the count measured by the
 			// rows.
-			if ((object)this.SelectionState != Global.Visuelembase.E.yd && this.SelectionState.ListControl.vfm)
+			if ((object)this.SelectionState != Global.Visuelembase.Constants2.NullObject && this.SelectionState.ListControl.vfm)
 			{
 				count = this.SelectionState.ListControl.vfp;
 			}
@@ -677,7 +677,7 @@ this.LastIndex = lastIndex.value;
 							// The measured text replaces the element call's result only when a
 							// measurer exists, the width entry is positive and IsAcknowledged
 							// returns true.
-							if ((object)this.CallData.StringApproxMeasurer != Global.Visuelembase.E.yd & this.SelectionState.Sound.vff[charWidthIndex] > 0 & this.IsAcknowledged(GlobalContext))
+							if ((object)this.CallData.StringApproxMeasurer != Global.Visuelembase.Constants2.NullObject & this.SelectionState.Sound.vff[charWidthIndex] > 0 & this.IsAcknowledged(GlobalContext))
 							{
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper measuredWidth = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper measuredHeight = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
@@ -704,7 +704,7 @@ this.LastIndex = lastIndex.value;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement zoom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement ( GlobalContext );
 			if (!this.Toggle.IsEnabled)
 			{
-				if ((object)this.CallData.StringApproxMeasurer != Global.Visuelembase.E.yd)
+				if ((object)this.CallData.StringApproxMeasurer != Global.Visuelembase.Constants2.NullObject)
 				{
 					// Finishing the representative-character measurement is retried on each event
 					// until it reports success. After that, row heights are recomputed on every

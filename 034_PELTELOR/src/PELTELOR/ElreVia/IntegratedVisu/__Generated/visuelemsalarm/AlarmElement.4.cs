@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int newFirstRow = 0;
 			int pageSize = 0;
 			// Only acts when the Ct.zl flag is set and GetComplexCall differs from E.yd.
-			if (instanceGlobalContext.Visuelembase.Ct.zl & !((object)GetComplexCall(GlobalContext) == instanceGlobalContext.Visuelembase.E.yd)) {
+			if (instanceGlobalContext.Visuelembase.Ct.zl & !((object)GetComplexCall(GlobalContext) == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
 				if (IsHeaderVisible(GlobalContext)) {
 					Rows.__setFirstVisibleRow2(0, GlobalContext);
 					OnRefresh2(GlobalContext);
@@ -145,7 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			short result = 0;
 			short rowCount = 0;
-			if ((object)SelectionState != instanceGlobalContext.Visuelembase.E.yd && SelectionState.ListControl.vfm) {
+			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
 				rowCount = SelectionState.ListControl.nlw;
 			}
 			else {
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				else
 				{
-					assigned = !((object)ColumnCells[(int)index] == instanceGlobalContext.Visuelembase.E.yd);
+					assigned = !((object)ColumnCells[(int)index] == instanceGlobalContext.Visuelembase.Constants2.NullObject);
 				}
 			}
 			return assigned;
@@ -370,7 +370,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool result = false;
 			// Character widths are measured once, on the first paint that has flag 4 and a
 			// measurer. Setting Sound.str blocks repeated measuring. Sound.stq also blocks it.
-			if (!(0L == (paintFlags & 4L)) & !((object)CallData.StringApproxMeasurer == instanceGlobalContext.Visuelembase.E.yd)) {
+			if (!(0L == (paintFlags & 4L)) & !((object)CallData.StringApproxMeasurer == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
 				if (!SelectionState.Sound.stq & !SelectionState.Sound.str) {
 					CallData.StringApproxMeasurer.MeasureRepresentativeCharacters(GetCharWidths(GlobalContext), (IVisuStructClientData)Data, GlobalContext);
 					SelectionState.Sound.str = true;
@@ -379,12 +379,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// In list mode, bit 16 is set only for base.Paint and is cleared right after. bzv and
 			// bzw bracket that call, so the caller's flags stay unchanged. vfn is cleared once
 			// painting is done.
-			if ((object)SelectionState != instanceGlobalContext.Visuelembase.E.yd && SelectionState.ListControl.vfm) {
+			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
 				GetBaseElement(GlobalContext).bzv(GlobalContext);
 				paintFlags = (paintFlags | 16L) & 4294967295L;
 			}
 			base.Paint(paintFlags, GlobalContext);
-			if ((object)SelectionState != instanceGlobalContext.Visuelembase.E.yd && SelectionState.ListControl.vfm) {
+			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
 				paintFlags = paintFlags & -17L & 4294967295L;
 				GetBaseElement(GlobalContext).bzw(GlobalContext);
 				SelectionState.ListControl.vfn = false;
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int count = 0;
 			IAlarmTableData tableData = null;
 			tableData = GetTableData(GlobalContext);
-			if (!((object)tableData == instanceGlobalContext.Visuelembase.E.yd)) {
+			if (!((object)tableData == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
 				count = tableData.GetDataCount(GlobalContext);
 			}
 			return count;
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			rowBounds = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
 			bool result = false;
-			if ((object)SelectionState != instanceGlobalContext.Visuelembase.E.yd && SelectionState.ListControl.vfm) {
+			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
 				SelectionState.ListControl.nlz = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
 			}
 			else {
@@ -538,7 +538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			long checksum = 0;
 			checksum = 0L;
-			if (!((object)SelectionState == instanceGlobalContext.Visuelembase.E.yd)) {
+			if (!((object)SelectionState == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
 				checksum = instanceGlobalContext.Visuelembase.VisuFctAddChecksum(checksum, __ConversionFunctions.INT_TO_UDINT(SelectionState.TextAlign), GlobalContext) & 4294967295L;
 				checksum = instanceGlobalContext.Visuelembase.VisuFctAddChecksum(checksum, __ConversionFunctions.DINT_TO_UDINT(SelectionState.Padding), GlobalContext) & 4294967295L;
 			}
@@ -618,7 +618,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			IAlarmTableData tableData = null;
 			bool pending = false;
 			tableData = GetTableData(GlobalContext);
-			if (!((object)tableData == instanceGlobalContext.Visuelembase.E.yd)) {
+			if (!((object)tableData == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
 				if (!IsAcknowledged(GlobalContext) | !pending) {
 					Rows.SetVerticalOffset(tableData.GetScrolledIndex(Rows, SelectionState.Threshold, GlobalContext), GlobalContext);
 					// When the column scroll bar is shown and the offset lands on the
@@ -708,7 +708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			LongWrapper stateWrapper;
 			tableData = GetTableData(GlobalContext);
 			scroller = tableData as IAlarmScroller;
-			if (!((object)tableData == instanceGlobalContext.Visuelembase.E.yd) & !((object)scroller == instanceGlobalContext.Visuelembase.E.yd)) {
+			if (!((object)tableData == instanceGlobalContext.Visuelembase.Constants2.NullObject) & !((object)scroller == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
 				anyRow = false;
 				if (((IAlarmDataBlockBase2)tableData).HasAlarms(GlobalContext)) {
 					target = Data.cb;
@@ -726,7 +726,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							stateWrapper = new LongWrapper(0L);
 							FillAlarmInfo(scroller.GetAlarmAt(rowOffset, Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext), rowFont, stateWrapper, GlobalContext);
 							alarmState = stateWrapper.value;
-							colors = BorderProvider.MakeBlinkElement(alarmState, rowOffset + Rows.__getFirstVisibleRow2(GlobalContext), !((object)CallData.DisplayOptions == instanceGlobalContext.Visuelembase.E.yd), GlobalContext);
+							colors = BorderProvider.MakeBlinkElement(alarmState, rowOffset + Rows.__getFirstVisibleRow2(GlobalContext), !((object)CallData.DisplayOptions == instanceGlobalContext.Visuelembase.Constants2.NullObject), GlobalContext);
 							useColumnColors = true;
 							// The focused row uses the cursor colours, and these replace the
 							// per-column colours for the whole row.
@@ -763,7 +763,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											ChartMath.qj(focusBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.cb, GlobalContext);
 										}
 										text = GetDisplayText(rowOffset, column, textBuffer, font, GlobalContext);
-										if (!((object)text == instanceGlobalContext.Visuelembase.E.yd)) {
+										if (!((object)text == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
 											ChartMath.dfz(cellBounds, font, text, textBuffer.__getStringType(GlobalContext) == 17L, GetFirstRow(column, GlobalContext) | 4, filled, Data, Data.cb, true, GlobalContext);
 										}
 										RefreshBounds(column, cellBounds, GlobalContext);

@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
 			// Both the table data and its scroller view must differ from the sentinel. A data
 			// source that is not an IAlarmScroller leaves the layout unchanged.
-			if (((Object)tableData != context.Visuelembase.E.yd) & ((Object)scroller != context.Visuelembase.E.yd)) {
+			if (((Object)tableData != context.Visuelembase.Constants2.NullObject) & ((Object)scroller != context.Visuelembase.Constants2.NullObject)) {
 				// Starts at the last row so that the tail of the list fills the view.
 				rowIndex = scroller.GetRowCount(GlobalContext) - 1;
 				Rows.SetVerticalOffset(rowIndex, GlobalContext);
@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					lineOffset = lineWrapper.value;
 					rowIndex = rowWrapper.value;
 					selectedRow = GetSelectedRow(GlobalContext);
-					if (!((Object)tableData == context.Visuelembase.E.yd)) {
+					if (!((Object)tableData == context.Visuelembase.Constants2.NullObject)) {
 						tableRowCount = ((IAlarmDataBlockBase2)tableData).GetCountRows(GlobalContext);
 					}
 					// A tableRowCount of 0 (sentinel data) rejects every hit.

@@ -332,7 +332,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			long checksum = -1;
 			{
 				checksum = 0L;
-				if(SelectionState != globals.Visuelembase.E.yd)
+				if(SelectionState != globals.Visuelembase.Constants2.NullObject)
 				{
 					// The two layout values are included only while vdr is set, so changes to them
 					// do not affect the checksum otherwise.
@@ -353,11 +353,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, __ConversionFunctions.BOOL_TO_UDINT(Rows.IsRowScrollBarVisible(GlobalContext)), GlobalContext) & 4294967295L;
 				// Scroll bars may be absent. Their update counters are added only when the bar
 				// exists, so a missing bar contributes nothing to the checksum.
-				if(Rows.GetRowScrollBar(GlobalContext) != globals.Visuelembase.E.yd)
+				if(Rows.GetRowScrollBar(GlobalContext) != globals.Visuelembase.Constants2.NullObject)
 				{
 					checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, Rows.GetRowScrollBar(GlobalContext).GetUpdateCounter(GlobalContext), GlobalContext) & 4294967295L;
 				}
-				if(Rows.GetColumnScrollBar(GlobalContext) != globals.Visuelembase.E.yd)
+				if(Rows.GetColumnScrollBar(GlobalContext) != globals.Visuelembase.Constants2.NullObject)
 				{
 					checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, Rows.GetColumnScrollBar(GlobalContext).GetUpdateCounter(GlobalContext), GlobalContext) & 4294967295L;
 				}
@@ -378,7 +378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				__GetAlarmCount2__ = 0;
 				tableData = GetTableData(GlobalContext);
-				if(tableData != globals.Visuelembase.E.yd)
+				if(tableData != globals.Visuelembase.Constants2.NullObject)
 				{
 					__GetAlarmCount2__ = tableData.GetDataCount(GlobalContext);
 				}
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ChildSlots source = default(ChildSlots);
 			{
 				source = new ChildSlots(GlobalContext);
-				if((SelectionState != globals.Visuelembase.E.yd) && SelectionState.ListControl.vfm)
+				if((SelectionState != globals.Visuelembase.Constants2.NullObject) && SelectionState.ListControl.vfm)
 				{
 					source = (ChildSlots)SelectionState.ListControl.nlz.__getDeepCopy(GlobalContext);
 				}
@@ -550,7 +550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			GetComplexCall(GlobalContext).ElementCall(this,Visualisation,CallData,GlobalContext);
 			font.__MOVE(DefaultState.Font,GlobalContext);
 			fillColor.value = 4294967295L;
-			if(CallData.DisplayOptions != globals.Visuelembase.E.yd)
+			if(CallData.DisplayOptions != globals.Visuelembase.Constants2.NullObject)
 			{
 				font.FaceName.__MOVE(CallData.DisplayOptions.uxx);
 				font.Height = CallData.DisplayOptions.uxy;
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			bool __TryShowRow__ = default(bool);
 			{
-				if(SelectionState != globals.Visuelembase.E.yd)
+				if(SelectionState != globals.Visuelembase.Constants2.NullObject)
 				{
 					SelectionState.ListControl.nlp.X = row;
 				}
@@ -631,7 +631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					{
 						tableData = GetTableData(GlobalContext);
 						scroller = tableData as IAlarmScroller;
-						if((tableData != globals.Visuelembase.E.yd) && (scroller != globals.Visuelembase.E.yd))
+						if((tableData != globals.Visuelembase.Constants2.NullObject) && (scroller != globals.Visuelembase.Constants2.NullObject))
 						{
 							if(((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)tableData).HasAlarms(GlobalContext))
 							{
@@ -756,7 +756,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short columns = -1;
 			{
 				columns = 0;
-				if(SelectionState != globals.Visuelembase.E.yd)
+				if(SelectionState != globals.Visuelembase.Constants2.NullObject)
 				{
 					columns = SelectionState.ListControl.nlp.Y;
 				}

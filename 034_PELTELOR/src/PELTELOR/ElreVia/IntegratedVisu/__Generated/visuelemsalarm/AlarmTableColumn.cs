@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool __0ACT19 = (bool) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.FALSE;
 			// This compares Bounds by reference with the shared value from the global context. If
 			// they match, the result is false.
-			if(!((object) this.Bounds == _GC.Visuelembase.E.yd))
+			if(!((object) this.Bounds == _GC.Visuelembase.Constants2.NullObject))
 			{
 				__0ACT19 = (bool) this.Bounds.IsEnabled;
 			}
@@ -319,7 +319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				top = (short) ((int) this.Bounds.Header.Items[(int) _GC.Visuelembase.E.apu].vg + (int) offset);
 				// This guard only protects the shift. The next line reads ClientData without any
 				// check.
-				if(!((object) this.ClientData == _GC.Visuelembase.E.yd))
+				if(!((object) this.ClientData == _GC.Visuelembase.Constants2.NullObject))
 				{
 					shift = (short) this.ClientData.ListControl.nlp.vf;
 				}

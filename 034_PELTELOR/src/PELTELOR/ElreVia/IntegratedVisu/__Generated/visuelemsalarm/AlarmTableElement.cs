@@ -1210,7 +1210,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint helpVec2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		if ( this.Rows.IsColumnScrollBarVisible(GlobalContext) | this.Rows.IsRowScrollBarVisible(GlobalContext) ) { 
 			
-			if ( this.SelectionState != globals.Visuelembase.E.yd && ! this.SelectionState.vfk.vfm ) {
+			if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && ! this.SelectionState.vfk.vfm ) {
 				this.HitTest(position, helpVec1, helpVec2, GlobalContext);
 				this.SetSelectionBounds(helpVec1, helpVec2, GlobalContext);
 				this.ComputeItemFrames(helpVec2, GlobalContext);
@@ -1242,15 +1242,15 @@ public void SetErrorText(string stError)
 		// Expects RowCount to be at most the length of Columns. xbo always takes this element as
 		// owner; xbp and xbq only when uxl holds.
 		for (; ! ( i > this.RowCount - 1 ); i ++ ) { 
-			if ( this.ItemCollection.Columns[i].ColorSettings.xbo != globals.Visuelembase.E.yd ) { 
+			if ( this.ItemCollection.Columns[i].ColorSettings.xbo != globals.Visuelembase.Constants2.NullObject ) { 
 				this.ItemCollection.Columns[i].ColorSettings.xbo.SetOwningElement(this, GlobalContext);
 			}
 			
-			if ( this.ItemCollection.Columns[i].ColorSettings.xbp != globals.Visuelembase.E.yd && this.ItemCollection.Columns[i].ColorSettings.xbp.uxl(GlobalContext) ) { 
+			if ( this.ItemCollection.Columns[i].ColorSettings.xbp != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.xbp.uxl(GlobalContext) ) { 
 				this.ItemCollection.Columns[i].ColorSettings.xbp.SetOwningElement(this, GlobalContext);
 			}
 			
-			if ( this.ItemCollection.Columns[i].ColorSettings.xbq != globals.Visuelembase.E.yd && this.ItemCollection.Columns[i].ColorSettings.xbq.uxl(GlobalContext) ) { 
+			if ( this.ItemCollection.Columns[i].ColorSettings.xbq != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.xbq.uxl(GlobalContext) ) { 
 				this.ItemCollection.Columns[i].ColorSettings.xbq.SetOwningElement(this, GlobalContext);
 			}
 		}
@@ -1321,7 +1321,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData alarmTable = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData);
 		if ( this.IsPagingEnabled(GlobalContext) ) {
 			alarmTable = GetTableData(GlobalContext);
-			if ( alarmTable != globals.Visuelembase.E.yd && ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)alarmTable).HasAlarms((ConvertedIECCode.IGlobalContext) GlobalContext) ) {
+			if ( alarmTable != globals.Visuelembase.Constants2.NullObject && ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)alarmTable).HasAlarms((ConvertedIECCode.IGlobalContext) GlobalContext) ) {
 				this.SelectionState.vfk.vfs = startY;
 				alarmCount = offset;
 				row.value = startRow;
@@ -1381,7 +1381,7 @@ public void SetErrorText(string stError)
 			else {
 				metaObject = alarmTable2.vqi(alarmNumberVisible, Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext);
 				
-				if ( metaObject == globals.Visuelembase.E.yd ) {
+				if ( metaObject == globals.Visuelembase.Constants2.NullObject ) {
 					flag = false;
 				}
 				else {
@@ -1574,7 +1574,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		bool result = false;
 		bool value = false;
-		value = ! ( this.ItemCollection.Columns == globals.Visuelembase.E.yd );
+		value = ! ( this.ItemCollection.Columns == globals.Visuelembase.Constants2.NullObject );
 		result = value;
 		return result;
 		}
@@ -1590,7 +1590,7 @@ public void SetErrorText(string stError)
 		public override void OnOwnerChanged(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
-		if ( ! ( target == globals.Visuelembase.E.yd ) & ! ( this.SelectionState == globals.Visuelembase.E.yd ) && this.SelectionState.vfk.vfm ) {
+		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.vfk.vfm ) {
 			this.PrepareDraw( target, GlobalContext);
 			
 			target.byh(this.SelectionState.vfk.nma[index].byd, GlobalContext);
@@ -1633,8 +1633,8 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanagerinternalinterfaces.AlarmTextPair) source.__getDeepCopy(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString emptyText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("");
-		if ( ! ( target.Title == globals.Visuelembase.E.yd ) ) {
-			if ( ! ( source.Title == globals.Visuelembase.E.yd ) ) {
+		if ( ! ( target.Title == globals.Visuelembase.Constants2.NullObject ) ) {
+			if ( ! ( source.Title == globals.Visuelembase.Constants2.NullObject ) ) {
 				globals.Stringutils.iuu(target.Title.value, titleLength, source.Title.value, GlobalContext);
 			}
 			else {
@@ -1642,8 +1642,8 @@ public void SetErrorText(string stError)
 			}
 		}
 		
-		if ( ! ( target.Description == globals.Visuelembase.E.yd ) ) {
-			if ( ! ( source.Description == globals.Visuelembase.E.yd ) ) {
+		if ( ! ( target.Description == globals.Visuelembase.Constants2.NullObject ) ) {
+			if ( ! ( source.Description == globals.Visuelembase.Constants2.NullObject ) ) {
 				globals.Stringutils.iuu(target.Description.value, descriptionLength, source.Description.value, GlobalContext);
 			}
 			else {
@@ -1695,7 +1695,7 @@ public void SetErrorText(string stError)
 							Bound.Items[globals.Visuelembase.E.apu].Y = this.amh.Items[globals.Visuelembase.E.apt].Y;
 						}
 						
-						this.ami.GlobalData.ChartMath.rv( Bound, 0, this.BorderProvider.GetLimitElementCopy(GlobalContext), this.BorderProvider.MakeBlinkElement( colors, st, ! ( this.CallData.DisplayOptions == globals.Visuelembase.E.yd ), GlobalContext), this.ami, this.ami.PaintBuffer, GlobalContext);
+						this.ami.GlobalData.ChartMath.rv( Bound, 0, this.BorderProvider.GetLimitElementCopy(GlobalContext), this.BorderProvider.MakeBlinkElement( colors, st, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext), this.ami, this.ami.PaintBuffer, GlobalContext);
 						cnt++;
 					}
 					
@@ -1871,7 +1871,7 @@ public void SetErrorText(string stError)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			delta = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) delta.__getDeepCopy(GlobalContext);
-		if ( ! ( this.SelectionState == globals.Visuelembase.E.yd ) ) {
+		if ( ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) ) {
 			this.SelectionState.vdp.nll = System.Math.Max(0, this.SelectionState.vdp.nll + delta.X);
 			
 			this.SelectionState.vdp.nlm = System.Math.Max(0, this.SelectionState.vdp.nlm + delta.Y);
@@ -1974,7 +1974,7 @@ public void SetErrorText(string stError)
 		int selected = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintBuffer = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle itemRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-		if ( (this.SelectionState != globals.Visuelembase.E.yd) && this.SelectionState.vfk.vfm ) {
+		if ( (this.SelectionState != globals.Visuelembase.Constants2.NullObject) && this.SelectionState.vfk.vfm ) {
 			paintBuffer = this.ami.PaintBuffer;
 			selected = 0;
 			for (; ! ( selected > 3 ); selected ++ ) {
@@ -2161,7 +2161,7 @@ public void SetErrorText(string stError)
 					
 				}
 				
-				if ( ! ( alarmTable2phData == globals.Visuelembase.E.yd ) ) {
+				if ( ! ( alarmTable2phData == globals.Visuelembase.Constants2.NullObject ) ) {
 					// OnScrollChanged runs only when the scroller accepted the move. The arguments
 					// are relative to the first visible row.
 					if ( scrollingTriggered & alarmTable2phData.TryScrollTo(maxRow - this.Rows.__getFirstVisibleRow2(GlobalContext), this.Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext) ) {
@@ -2195,7 +2195,7 @@ public void SetErrorText(string stError)
 					if ( 0 < PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(mltextIdDef) ) {
 						visuTextTranslator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts) visuStructElementTexts, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts) null, this.amm.GetNamespace((ConvertedIECCode.IGlobalContext) GlobalContext), mltextIdDef.value, (char[]) null, (ConvertedIECCode.IGlobalContext) GlobalContext);
 						
-						if ( ! ( visuStructElementTexts.Caption == globals.Visuelembase.E.yd ) ) {
+						if ( ! ( visuStructElementTexts.Caption == globals.Visuelembase.Constants2.NullObject ) ) {
 							this.ItemCollection.Columns[(int) hashTableIndex].HeaderControl.osx = visuStructElementTexts.Caption;
 						}
 						
@@ -2250,14 +2250,14 @@ public void SetErrorText(string stError)
 		bool oldVirtualLoop = false;
 		// twf -1 means no draw result; TryHandleEvent later passes twf to hpz.
 		if ( (globals.Visuelembase.kus(this, GlobalContext) || ! this.CanHandleInput(GlobalContext)) ) {
-			if ( this.SelectionState != globals.Visuelembase.E.yd ) {
+			if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject ) {
 				this.SelectionState.vfk.twf = -1;
 			}
 			
 			return result;
 		}
 		
-		if ( this.SelectionState != globals.Visuelembase.E.yd ) {
+		if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject ) {
 			itemRect = GetItemRectPair( true, GlobalContext);
 			
 			if (batch is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IRenderHandler)  { 
@@ -2407,7 +2407,7 @@ public void SetErrorText(string stError)
 		result = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData alarmTable = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData);
 		alarmTable = GetTableData(GlobalContext);
-		if ( ! ( alarmTable == globals.Visuelembase.E.yd ) ) {
+		if ( ! ( alarmTable == globals.Visuelembase.Constants2.NullObject ) ) {
 			result = alarmTable.GetDataCount(GlobalContext);
 		}
 		
@@ -2427,15 +2427,15 @@ public void SetErrorText(string stError)
 		hashTableIndex = this.Rows.GetSelectedRow(GlobalContext);
 		for (; ! ( hashTableIndex > RowCount - 1 ); hashTableIndex ++ ) {
 			if ( this.IsRowVisible(hashTableIndex, GlobalContext) ) {
-				if ( ! ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbo == globals.Visuelembase.E.yd ) ) {
+				if ( ! ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbo == globals.Visuelembase.Constants2.NullObject ) ) {
 					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbo.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
-				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbp != globals.Visuelembase.E.yd && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbp.uxl(GlobalContext) ) {
+				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbp != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbp.uxl(GlobalContext) ) {
 					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbp.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
-				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbq != globals.Visuelembase.E.yd && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbq.uxl(GlobalContext) ) {
+				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbq != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbq.uxl(GlobalContext) ) {
 					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbq.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
@@ -2498,7 +2498,7 @@ public void SetErrorText(string stError)
 		public virtual void PrepareDraw(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
-		if ( this.SelectionState != globals.Visuelembase.E.yd && this.SelectionState.vfk.vfm ) {
+		if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && this.SelectionState.vfk.vfm ) {
 			ami.GlobalData.ChartMath.ss( this.SelectionState.vfk.nly, GlobalContext);
 		}
 		
@@ -2524,7 +2524,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		bool result = false;
 		result = false;
-		if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbo != globals.Visuelembase.E.yd && this.ItemCollection.Columns[(int) index].ColorSettings.xbo.IsGood(GlobalContext) ) {
+		if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbo != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbo.IsGood(GlobalContext) ) {
 			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbo.GetValue(GlobalContext) ) {
 				result = true;
 			}
@@ -2578,7 +2578,7 @@ public void SetErrorText(string stError)
 		}
 		
 		alarmTable = GetTableData(GlobalContext);
-		if ( ! ( alarmTable == globals.Visuelembase.E.yd ) ) { 
+		if ( ! ( alarmTable == globals.Visuelembase.Constants2.NullObject ) ) { 
 			alarmMeta = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)alarmTable).GetAlarmMetaObjectStub( GetFirstRow(GlobalContext), (short)(0), (ConvertedIECCode.IGlobalContext) GlobalContext);
 			
 			this.RetryCount = (int) (alarmMeta.GetID((ConvertedIECCode.IGlobalContext) GlobalContext) & 65535L);
@@ -2653,7 +2653,7 @@ public void SetErrorText(string stError)
 		bool result = false;
 		result = false;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbp != globals.Visuelembase.E.yd && this.ItemCollection.Columns[(int) index].ColorSettings.xbp.uxl(GlobalContext) ) {
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbp != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbp.uxl(GlobalContext) ) {
 				result = this.ItemCollection.Columns[(int) index].ColorSettings.xbp.uxk(GlobalContext);
 			}
 			
@@ -2706,7 +2706,7 @@ public void SetErrorText(string stError)
 		bool result = false;
 		result = false;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbq != globals.Visuelembase.E.yd && this.ItemCollection.Columns[(int) index].ColorSettings.xbq.uxl(GlobalContext) ) {
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbq != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbq.uxl(GlobalContext) ) {
 				result = this.ItemCollection.Columns[(int) index].ColorSettings.xbq.uxk(GlobalContext);
 			}
 			
@@ -2729,7 +2729,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmScroller alarmTable2 = null;
 		alarmTable = GetTableData(GlobalContext);
 		alarmTable2 = alarmTable as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmScroller;
-		if ( ! ( alarmTable == globals.Visuelembase.E.yd ) & ! ( alarmTable2 == globals.Visuelembase.E.yd ) ) {
+		if ( ! ( alarmTable == globals.Visuelembase.Constants2.NullObject ) & ! ( alarmTable2 == globals.Visuelembase.Constants2.NullObject ) ) {
 			if ( ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)alarmTable).HasAlarms((ConvertedIECCode.IGlobalContext) GlobalContext) ) {
 				localAlarms = alarmTable2.GetRowCount(GlobalContext) - 1;
 				localIndex = 0;
@@ -2905,7 +2905,7 @@ public void SetErrorText(string stError)
 		long h2 = 0L;
 		result = value & 4294967295L;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbq != globals.Visuelembase.E.yd && this.ItemCollection.Columns[(int) index].ColorSettings.xbq.uxl(GlobalContext) ) {
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbq != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbq.uxl(GlobalContext) ) {
 				h2 = value & 4294967295L;
 				this.ItemCollection.Columns[(int) index].ColorSettings.xbq.eh = h2;
 				
@@ -2964,7 +2964,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement newInvalidateBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 		short boundRight = 0;
 		short boundBottom = 0;
-		if ( ! ( this.SelectionState == globals.Visuelembase.E.yd ) && this.SelectionState.vfk.vfm ) {
+		if ( ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.vfk.vfm ) {
 			this.SelectionState.vfk.nly = ami.GlobalData.ChartMath.rw(GlobalContext);
 			
 			newInvalidBound = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.CloneCurrentState(GlobalContext).__getDeepCopy(GlobalContext);
@@ -3060,7 +3060,7 @@ public void SetErrorText(string stError)
 		long h2 = 0L;
 		result = value & 4294967295L;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbp != globals.Visuelembase.E.yd && this.ItemCollection.Columns[(int) index].ColorSettings.xbp.uxl(GlobalContext) ) {
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbp != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbp.uxl(GlobalContext) ) {
 				h2 = value & 4294967295L;
 				this.ItemCollection.Columns[(int) index].ColorSettings.xbp.eh = h2;
 				
@@ -3108,7 +3108,7 @@ public void SetErrorText(string stError)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint virtualFrame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-		if ( ! ( target == globals.Visuelembase.E.yd ) & ! ( this.SelectionState == globals.Visuelembase.E.yd ) && this.SelectionState.vfk.vfm ) {
+		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.vfk.vfm ) {
 			this.ami.GlobalData.ChartMath.ru(GlobalContext);
 			
 			target.byg(this.SelectionState.vfk.nma[index].byd, GlobalContext);
@@ -3574,13 +3574,13 @@ public void SetErrorText(string stError)
 					// through qj, and any other value paints through amx. GetMargin returns 0 for
 					// exactly these three values.
 					if ( this.ActiveIndex == 8 ) {
-						colorScheme = this.BorderProvider.MakeBlinkElement( timeValues.StartTicks, mcnt, ! ( this.CallData.DisplayOptions == globals.Visuelembase.E.yd ), GlobalContext);
+						colorScheme = this.BorderProvider.MakeBlinkElement( timeValues.StartTicks, mcnt, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext);
 						
 						timeValues.StartTicks = colorScheme.SecondaryColor & 4294967295L;
 					}
 					
 					if ( this.ActiveIndex == 9 | this.ActiveIndex == 10 ) {
-						colorScheme = this.BorderProvider.MakeBlinkElement( timeValues.StartTicks, mcnt, ! ( this.CallData.DisplayOptions == globals.Visuelembase.E.yd ), GlobalContext);
+						colorScheme = this.BorderProvider.MakeBlinkElement( timeValues.StartTicks, mcnt, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext);
 						
 						this.ami.GlobalData.ChartMath.qj( cellBounds, 0, look, colorScheme, clipped, ami, this.ami.PaintBuffer, GlobalContext);
 					}

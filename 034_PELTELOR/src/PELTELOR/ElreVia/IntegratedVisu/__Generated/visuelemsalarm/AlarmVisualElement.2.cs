@@ -993,7 +993,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       // Only when the table data is present, also serves as a scroller, and reports alarms is the
       // row count read. Otherwise rowCount stays 0 and the selection mode stays at -1 from the
       // line above.
-      if ((object)tableData != gc.Visuelembase.E.yd & (object)scroller != gc.Visuelembase.E.yd && ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) tableData).HasAlarms((IGlobalContext) GlobalContext))
+      if ((object)tableData != gc.Visuelembase.Constants2.NullObject & (object)scroller != gc.Visuelembase.Constants2.NullObject && ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) tableData).HasAlarms((IGlobalContext) GlobalContext))
       {
         rowCount = scroller.GetRowCount(GlobalContext);
         this.SetSelectionMode((short)0, GlobalContext);
@@ -1230,9 +1230,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
       // Prepared-value use is switched on only for inputs that exist. Inputs that
       // CreateAnimationInstances did not create stay equal to the shared null marker.
-      if (gc.Visuelembase.E.yd != (object)this.BannerInputs.AckInput)
+      if (gc.Visuelembase.Constants2.NullObject != (object)this.BannerInputs.AckInput)
         this.BannerInputs.AckInput.SetUsePreparedValue(true, GlobalContext);
-      if (gc.Visuelembase.E.yd != (object)this.BannerInputs.ResetInput)
+      if (gc.Visuelembase.Constants2.NullObject != (object)this.BannerInputs.ResetInput)
         this.BannerInputs.ResetInput.SetUsePreparedValue(true, GlobalContext);
       return;
     }
@@ -1283,7 +1283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
       bool result = false;
       // This returns true whenever a column list exists, whatever the scroll state.
-      result = (object)this.Columns.Items != gc.Visuelembase.E.yd;
+      result = (object)this.Columns.Items != gc.Visuelembase.Constants2.NullObject;
       return result;
     }
 

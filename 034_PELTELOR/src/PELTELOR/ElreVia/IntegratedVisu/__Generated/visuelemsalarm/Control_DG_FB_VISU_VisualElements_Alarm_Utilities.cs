@@ -272,10 +272,10 @@ secondValue.__MOVE(new __IecString(255,"") );
 // If the column has no text, the comparison uses an empty string, so all alarms without text sort
 // together. The check is a reference comparison against E.yd, not a content comparison.
 firstText = new __IecString(RequestAlarmText(ColumnIndex , firstAlarm, GlobalContext));
-if ( ((Object)(firstText) != _G.Visuelembase.E.yd))
+if ( ((Object)(firstText) != _G.Visuelembase.Constants2.NullObject))
 firstValue.__MOVE(firstText);
 secondText = new __IecString(RequestAlarmText(ColumnIndex , secondAlarm, GlobalContext));
-if ( ((Object)(secondText) != _G.Visuelembase.E.yd))
+if ( ((Object)(secondText) != _G.Visuelembase.Constants2.NullObject))
 secondValue.__MOVE(secondText);
 // Text compares first. Only equal texts go on to the chosen timestamp and then the later
 // tie-breaks.
@@ -595,10 +595,10 @@ Int16 secondPriority=0;
 firstValue.__MOVE(new __IecString(3,"0") );
 secondValue.__MOVE(new __IecString(3,"0") );
 firstText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.Sxq.vab, firstAlarm, GlobalContext));
-if ( ((Object)(firstText) != _G.Visuelembase.E.yd))
+if ( ((Object)(firstText) != _G.Visuelembase.Constants2.NullObject))
 firstValue.__MOVE(firstText);
 secondText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.Sxq.vab, secondAlarm, GlobalContext));
-if ( ((Object)(secondText) != _G.Visuelembase.E.yd))
+if ( ((Object)(secondText) != _G.Visuelembase.Constants2.NullObject))
 secondValue.__MOVE(secondText);
 // The text is converted to a byte and masked to 0..255 before widening. Priorities are therefore
 // compared as unsigned numbers, not as text, so 9 comes before 10.
@@ -675,10 +675,10 @@ __IecString secondValue = new __IecString();
 firstValue.__MOVE(__GlobalContext.EmptyText);
 secondValue.__MOVE(__GlobalContext.EmptyText);
 firstText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.Sxq.vac, firstAlarm, GlobalContext));
-if ( ((Object)(firstText) != _G.Visuelembase.E.yd))
+if ( ((Object)(firstText) != _G.Visuelembase.Constants2.NullObject))
 firstValue.__MOVE(firstText);
 secondText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.Sxq.vac, secondAlarm, GlobalContext));
-if ( ((Object)(secondText) != _G.Visuelembase.E.yd))
+if ( ((Object)(secondText) != _G.Visuelembase.Constants2.NullObject))
 secondValue.__MOVE(secondText);
 // The string comparison decides first, and only an Equal result goes on to base.Compare.
 fb_result = _G.Stringutils.CompareStrings(firstValue.value,secondValue.value, GlobalContext);

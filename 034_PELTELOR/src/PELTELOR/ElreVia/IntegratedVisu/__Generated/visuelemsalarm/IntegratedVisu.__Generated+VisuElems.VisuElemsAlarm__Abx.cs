@@ -265,7 +265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext __globctx = (__GlobalContext)GlobalContext;
             bool __result = false;
             // Without a first-row holder this method does nothing.
-            if(dzj!=__globctx.Visuelembase.E.yd)
+            if(dzj!=__globctx.Visuelembase.Constants2.NullObject)
             {
                 dzj.egv = fyw;
             }
@@ -289,7 +289,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short firstVisibleRow;
 
             firstVisibleRow = 0;
-            if(dzj!=__globctx.Visuelembase.E.yd)
+            if(dzj!=__globctx.Visuelembase.Constants2.NullObject)
             {
                 firstVisibleRow = dzj.eio;
             }
@@ -593,7 +593,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short firstVisibleColumn;
 
             firstVisibleColumn = 0;
-            if(dzj!=__globctx.Visuelembase.E.yd)
+            if(dzj!=__globctx.Visuelembase.Constants2.NullObject)
             {
                 firstVisibleColumn = dzj.egv;
             }
@@ -605,7 +605,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             __GlobalContext __globctx = (__GlobalContext)GlobalContext;
             bool __result = false;
-            if(dzj!=__globctx.Visuelembase.E.yd)
+            if(dzj!=__globctx.Visuelembase.Constants2.NullObject)
             {
                 dzj.eio = fyx;
             }

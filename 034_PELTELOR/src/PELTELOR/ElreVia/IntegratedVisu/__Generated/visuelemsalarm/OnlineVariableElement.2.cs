@@ -101,7 +101,7 @@ public  class OnlineVariableElement : BaseVisualElement {
     if (!this.IsInitialized) {
       // A name equal to E.yd or an empty string counts as unregistered, which keeps the
       // dereference of PrimaryVariable in the readers guarded.
-      this.IsRegistered = (!object.ReferenceEquals(this.VariableName, __gtemp.Visuelembase.E.yd)) && (!this.VariableName.Equals(""));
+      this.IsRegistered = (!object.ReferenceEquals(this.VariableName, __gtemp.Visuelembase.Constants2.NullObject)) && (!this.VariableName.Equals(""));
       if (this.IsRegistered) {
         this.PrimaryVariable = __gtemp.Visuelembase.Gvb.gvu.RegisterVariable(this.VisualElement, this.VariableName,(IGlobalContext)GlobalContext);
         // Registration is followed by Resume, and IsGood is checked before every read and write.

@@ -834,16 +834,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             for (
             ; (vVAR4_810_33 <= (this.iuh - 1));
             vVAR4_810_33 = ((short)((vVAR4_810_33 + 1)))) {
-                if ((this.jig.jii[vVAR4_810_33].pxm.pxo != vInstance.Visuelembase.E.yd)) {
+                if ((this.jig.jii[vVAR4_810_33].pxm.pxo != vInstance.Visuelembase.Constants2.NullObject)) {
                     this.jig.jii[vVAR4_810_33].pxm.pxo.alv(this, GlobalContext);
                 }
                 
-                if (((this.jig.jii[vVAR4_810_33].pxm.pxp != vInstance.Visuelembase.E.yd) 
+                if (((this.jig.jii[vVAR4_810_33].pxm.pxp != vInstance.Visuelembase.Constants2.NullObject) 
                             && this.jig.jii[vVAR4_810_33].pxm.pxp.opq(GlobalContext))) {
                     this.jig.jii[vVAR4_810_33].pxm.pxp.alv(this, GlobalContext);
                 }
                 
-                if (((this.jig.jii[vVAR4_810_33].pxm.pxq != vInstance.Visuelembase.E.yd) 
+                if (((this.jig.jii[vVAR4_810_33].pxm.pxq != vInstance.Visuelembase.Constants2.NullObject) 
                             && this.jig.jii[vVAR4_810_33].pxm.pxq.opq(GlobalContext))) {
                     this.jig.jii[vVAR4_810_33].pxm.pxq.alv(this, GlobalContext);
                 }
@@ -881,7 +881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // row 14 with first visible row 10 gives 4.
                 vVAR9_863_13 = ((short)((pki - this.otd.__getFirstVisibleRow(GlobalContext))));
                 vVAR10_863_17 = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(this.bff.opw)).GetAlarmMetaObjectStub(vVAR9_863_13, this.otd.__getFirstVisibleRow(GlobalContext), GlobalContext);
-                if ((vInstance.Visuelembase.E.yd == vVAR10_863_17)) {
+                if ((vInstance.Visuelembase.Constants2.NullObject == vVAR10_863_17)) {
                     vVAR7_863_5 = 0;
                     // A row with no alarm is published as ID 0 with the literal __lit3 as group,
                     // and marked not valid.
@@ -914,7 +914,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             vInstance = ((__GlobalContext)(GlobalContext));
             short vRETVAL_1008_1 = 0;
             Peb vVAR11_1008_5 = null;
-            if ((this.bff.opw != vInstance.Visuelembase.E.yd)) {
+            if ((this.bff.opw != vInstance.Visuelembase.Constants2.NullObject)) {
                 if ((vVAR11_1008_5 = ((object)(this.bff.opw)) as Peb) != null) {
                     vRETVAL_1008_1 = vVAR11_1008_5.pec(GlobalContext);
                 }
@@ -958,7 +958,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             
             
-            if ((this.bff.opw != vInstance.Visuelembase.E.yd)) {
+            if ((this.bff.opw != vInstance.Visuelembase.Constants2.NullObject)) {
                 // oud is used with a first-row argument of 0, so it is passed to the data block as
                 // an absolute index here.
                 vVAR12_970_5 = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(this.bff.opw)).GetAlarmMetaObjectStub(this.fzt.oud, 0, GlobalContext);
@@ -1011,7 +1011,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             bool vRETVAL_883_1 = false;
             vRETVAL_883_1 = false;
             if (this.qam(ixb, GlobalContext)) {
-                if (((this.jig.jii[ixb].pxm.pxp != vInstance.Visuelembase.E.yd) 
+                if (((this.jig.jii[ixb].pxm.pxp != vInstance.Visuelembase.Constants2.NullObject) 
                             && this.jig.jii[ixb].pxm.pxp.opq(GlobalContext))) {
                     vRETVAL_883_1 = this.jig.jii[ixb].pxm.pxp.opp(GlobalContext);
                 }
@@ -1061,7 +1061,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             
                             // The opz flag tells owo whether that member is present. The row index
                             // lets owo vary the cell per row.
-                            this.ami.agg.ahg.rv(vVAR19_822_97, 0, this.gcj.owg(GlobalContext), this.gcj.owo(vVAR20_822_101, vVAR18_822_93, (this.bff.opz != vInstance.Visuelembase.E.yd), GlobalContext), this.ami, this.ami.cb, GlobalContext);
+                            this.ami.agg.ahg.rv(vVAR19_822_97, 0, this.gcj.owg(GlobalContext), this.gcj.owo(vVAR20_822_101, vVAR18_822_93, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext), this.ami, this.ami.cb, GlobalContext);
                             vVAR17_822_89 = ((short)((vVAR17_822_89 + 1)));
                         }
                     }
@@ -1281,7 +1281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         // text.
                         if ((0 < PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(vVAR33_845_33))) {
                             vVAR31_845_25.GetLanguageText(vVAR34_845_37, null, this.amm.GetNamespace(GlobalContext), vVAR33_845_33.value, null, GlobalContext);
-                            if ((vVAR34_845_37.np != vInstance.Visuelembase.E.yd)) {
+                            if ((vVAR34_845_37.np != vInstance.Visuelembase.Constants2.NullObject)) {
                                 // The text is replaced only when a translation object came back. A
                                 // failed lookup leaves the previous header in place.
                                 this.jig.jii[vVAR32_845_29].jmb.jmd = vVAR34_845_37.np;
@@ -1331,7 +1331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             vInstance = ((__GlobalContext)(GlobalContext));
             bool vRETVAL_898_1 = false;
             vRETVAL_898_1 = false;
-            if (((this.jig.jii[ixb].pxm.pxo != vInstance.Visuelembase.E.yd) 
+            if (((this.jig.jii[ixb].pxm.pxo != vInstance.Visuelembase.Constants2.NullObject) 
                         && this.jig.jii[ixb].pxm.pxo.bpq(GlobalContext))) {
                 if (this.jig.jii[ixb].pxm.pxo.GetValue(GlobalContext)) {
                     vRETVAL_898_1 = true;
@@ -1362,16 +1362,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             ; (vVAR36_810_3 <= (this.iuh - 1));
             vVAR36_810_3 = ((short)((vVAR36_810_3 + 1)))) {
                 if (this.jbo(vVAR36_810_3, GlobalContext)) {
-                    if ((this.jig.jii[vVAR36_810_3].pxm.pxo != vInstance.Visuelembase.E.yd)) {
+                    if ((this.jig.jii[vVAR36_810_3].pxm.pxo != vInstance.Visuelembase.Constants2.NullObject)) {
                         vRETVAL_391_1 = (vInstance.Visuelembase.VisuFctAddChecksum(vRETVAL_391_1, this.jig.jii[vVAR36_810_3].pxm.pxo.cs(GlobalContext), GlobalContext) & 4294967295);
                     }
                     
-                    if (((this.jig.jii[vVAR36_810_3].pxm.pxp != vInstance.Visuelembase.E.yd) 
+                    if (((this.jig.jii[vVAR36_810_3].pxm.pxp != vInstance.Visuelembase.Constants2.NullObject) 
                                 && this.jig.jii[vVAR36_810_3].pxm.pxp.opq(GlobalContext))) {
                         vRETVAL_391_1 = (vInstance.Visuelembase.VisuFctAddChecksum(vRETVAL_391_1, this.jig.jii[vVAR36_810_3].pxm.pxp.cs(GlobalContext), GlobalContext) & 4294967295);
                     }
                     
-                    if (((this.jig.jii[vVAR36_810_3].pxm.pxq != vInstance.Visuelembase.E.yd) 
+                    if (((this.jig.jii[vVAR36_810_3].pxm.pxq != vInstance.Visuelembase.Constants2.NullObject) 
                                 && this.jig.jii[vVAR36_810_3].pxm.pxq.opq(GlobalContext))) {
                         vRETVAL_391_1 = (vInstance.Visuelembase.VisuFctAddChecksum(vRETVAL_391_1, this.jig.jii[vVAR36_810_3].pxm.pxq.cs(GlobalContext), GlobalContext) & 4294967295);
                     }
@@ -1450,7 +1450,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             bool vRETVAL_885_1 = false;
             vRETVAL_885_1 = false;
             if (this.qam(ixb, GlobalContext)) {
-                if (((this.jig.jii[ixb].pxm.pxq != vInstance.Visuelembase.E.yd) 
+                if (((this.jig.jii[ixb].pxm.pxq != vInstance.Visuelembase.Constants2.NullObject) 
                             && this.jig.jii[ixb].pxm.pxq.opq(GlobalContext))) {
                     vRETVAL_885_1 = this.jig.jii[ixb].pxm.pxq.opp(GlobalContext);
                 }
@@ -1489,7 +1489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             vInstance = ((__GlobalContext)(GlobalContext));
             bool vRETVAL_387_1 = false;
             bool vVAR41_387_5 = false;
-            vVAR41_387_5 = (this.jig.jii != vInstance.Visuelembase.E.yd);
+            vVAR41_387_5 = (this.jig.jii != vInstance.Visuelembase.Constants2.NullObject);
             vRETVAL_387_1 = vVAR41_387_5;
             return vRETVAL_387_1;
         }
@@ -1531,7 +1531,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             long vVAR44_892_9 = 0;
             vVAR43_892_5 = (hxy & 4294967295);
             if (this.qam(ixb, GlobalContext)) {
-                if (((this.jig.jii[ixb].pxm.pxq != vInstance.Visuelembase.E.yd) 
+                if (((this.jig.jii[ixb].pxm.pxq != vInstance.Visuelembase.Constants2.NullObject) 
                             && this.jig.jii[ixb].pxm.pxq.opq(GlobalContext))) {
                     vVAR44_892_9 = (hxy & 4294967295);
                     this.jig.jii[ixb].pxm.pxq.eh = vVAR44_892_9;
@@ -1771,7 +1771,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             long vVAR61_816_9 = 0;
             vVAR60_816_5 = (hxy & 4294967295);
             if (this.qam(ixb, GlobalContext)) {
-                if (((this.jig.jii[ixb].pxm.pxp != vInstance.Visuelembase.E.yd) 
+                if (((this.jig.jii[ixb].pxm.pxp != vInstance.Visuelembase.Constants2.NullObject) 
                             && this.jig.jii[ixb].pxm.pxp.opq(GlobalContext))) {
                     vVAR61_816_9 = (hxy & 4294967295);
                     this.jig.jii[ixb].pxm.pxp.eh = vVAR61_816_9;
@@ -1834,7 +1834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             else {
                 // The row count stays 0 when there is no data block. The loop still runs once with
                 // index 0 and fetches through bff.opw.
-                if ((this.bff.opw != vInstance.Visuelembase.E.yd)) {
+                if ((this.bff.opw != vInstance.Visuelembase.Constants2.NullObject)) {
                     vVAR65_836_5 = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(this.bff.opw)).GetCountRows(GlobalContext);
                 }
 
@@ -1971,14 +1971,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     // modes 9 and 10 the whole cell is drawn from owo's result by rv. In every
                     // other mode amx draws with the copied style.
                     if ((this.isr == 8)) {
-                        vVAR77_812_37 = this.gcj.owo(vVAR76_812_33.tw, vVAR71_812_13, (this.bff.opz != vInstance.Visuelembase.E.yd), GlobalContext);
+                        vVAR77_812_37 = this.gcj.owo(vVAR76_812_33.tw, vVAR71_812_13, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext);
                         // tw is kept to 32 bits.
                         vVAR76_812_33.tw = vVAR77_812_37.agp & 4294967295;
                     }
 
                     if ((this.isr == 9 
                                 | this.isr == 10)) {
-                        vVAR77_812_37 = this.gcj.owo(vVAR76_812_33.tw, vVAR71_812_13, (this.bff.opz != vInstance.Visuelembase.E.yd), GlobalContext);
+                        vVAR77_812_37 = this.gcj.owo(vVAR76_812_33.tw, vVAR71_812_13, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext);
                         this.ami.agg.ahg.rv(vVAR69_812_5, 0, vVAR78_812_41, vVAR77_812_37, this.ami, this.ami.cb, GlobalContext);
                     }
                     else {

@@ -912,7 +912,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     short newRowOffset = 0;
     if (pkm.pqc(GlobalContext) | pkm.ppz(GlobalContext))
     {
-      if (!(gox == context.Visuelembase.E.yd) && !(gox.pnq.pml))
+      if (!(gox == context.Visuelembase.Constants2.NullObject) && !(gox.pnq.pml))
       {
         firstRow = pkm.__getFirstVisibleRow2(GlobalContext);
         // These flags are set before the sizes are measured, because jnj, jlv, jmk and pun all
@@ -1011,19 +1011,19 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     // entries.
     for (; !(column > jgq - 1); column++)
     {
-      if (jxz.jyb[(int) column].qtf.qth != context.Visuelembase.E.yd)
+      if (jxz.jyb[(int) column].qtf.qth != context.Visuelembase.Constants2.NullObject)
       {
         jxz.jyb[(int) column].qtf.qth.alv(this, GlobalContext);
       }
 
       // The colour animations qti and qtj are used only when pgz reports them active. qth needs
       // only to exist.
-      if (jxz.jyb[(int) column].qtf.qti != context.Visuelembase.E.yd && jxz.jyb[(int) column].qtf.qti.pgz(GlobalContext))
+      if (jxz.jyb[(int) column].qtf.qti != context.Visuelembase.Constants2.NullObject && jxz.jyb[(int) column].qtf.qti.pgz(GlobalContext))
       {
         jxz.jyb[(int) column].qtf.qti.alv(this, GlobalContext);
       }
 
-      if (jxz.jyb[(int) column].qtf.qtj != context.Visuelembase.E.yd && jxz.jyb[(int) column].qtf.qtj.pgz(GlobalContext))
+      if (jxz.jyb[(int) column].qtf.qtj != context.Visuelembase.Constants2.NullObject && jxz.jyb[(int) column].qtf.qtj.pgz(GlobalContext))
       {
         jxz.jyb[(int) column].qtf.qtj.alv(this, GlobalContext);
       }
@@ -1062,7 +1062,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       if (pxz(GlobalContext))
       {
         dataBlock = pwn(GlobalContext);
-        if (dataBlock != context.Visuelembase.E.yd && ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).HasAlarms(GlobalContext))
+        if (dataBlock != context.Visuelembase.Constants2.NullObject && ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).HasAlarms(GlobalContext))
         {
           // With variable row heights, starts at row qyj with qyi pixels and walks rows upward,
           // subtracting each height, until row 0 or the remainder falls below qyh.
@@ -1129,7 +1129,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     bool value = false;
 
     value = qrz.kdq;
-    if (gox != context.Visuelembase.E.yd && gox.pnq.pml & !value)
+    if (gox != context.Visuelembase.Constants2.NullObject && gox.pnq.pml & !value)
     {
       value = true;
     }
@@ -1147,7 +1147,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     Pui dataBlock = null;
 
     dataBlock = pwn(GlobalContext);
-    if (dataBlock != context.Visuelembase.E.yd)
+    if (dataBlock != context.Visuelembase.Constants2.NullObject)
     {
       result = dataBlock.puj(GlobalContext);
     }
@@ -1194,7 +1194,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     else
     {
       dataBlock = pwn(GlobalContext);
-      if (dataBlock != context.Visuelembase.E.yd)
+      if (dataBlock != context.Visuelembase.Constants2.NullObject)
       {
         // Row qcl is looked up with 0 as the second argument.
         stub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).GetAlarmMetaObjectStub(qcl(GlobalContext), (short) 0, GlobalContext);
@@ -1218,7 +1218,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     // Uses & and then &&: the first two tests are both evaluated, and pnq is read only when gox is
     // not yd.
-    if (!(qp == context.Visuelembase.E.yd) & !(gox == context.Visuelembase.E.yd) && gox.pnq.pml)
+    if (!(qp == context.Visuelembase.Constants2.NullObject) & !(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
       eiw(qp, GlobalContext);
       qp.byh(gox.pnq.jdh[qhp].byd, GlobalContext);
@@ -1286,7 +1286,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     result = false;
     if (qxf(jjy, GlobalContext))
     {
-      if (jxz.jyb[(int) jjy].qtf.qti != context.Visuelembase.E.yd && jxz.jyb[(int) jjy].qtf.qti.pgz(GlobalContext))
+      if (jxz.jyb[(int) jjy].qtf.qti != context.Visuelembase.Constants2.NullObject && jxz.jyb[(int) jjy].qtf.qti.pgz(GlobalContext))
       {
         result = jxz.jyb[(int) jjy].qtf.qti.pgy(GlobalContext);
       }
@@ -1334,7 +1334,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
               cellRect.Items[(int) context.Visuelembase.E.apu].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
             }
 
-            ami.agg.ahg.rv(cellRect, 0, grm.por(GlobalContext), grm.poy(color, line, !(bff.phi == context.Visuelembase.E.yd), GlobalContext), ami, ami.cb, GlobalContext);
+            ami.agg.ahg.rv(cellRect, 0, grm.por(GlobalContext), grm.poy(color, line, !(bff.phi == context.Visuelembase.Constants2.NullObject), GlobalContext), ami, ami.cb, GlobalContext);
             rowIndex++;
           }
         }
@@ -1587,7 +1587,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     __Generated.cmpvisuhandler.VisuRectangle rect = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
     // Releases the four areas 0..3 and leaves pml mode. This is the reverse of qwh.
-    if (!(gox == context.Visuelembase.E.yd) && gox.pnq.pml)
+    if (!(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
       device = ami.cb;
       index = 0;
@@ -1681,7 +1681,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       else
       {
         stub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).GetAlarmMetaObjectStub(rowIndex, pkm.__getFirstVisibleRow(GlobalContext), GlobalContext);
-        if (context.Visuelembase.E.yd == (object) stub)
+        if (context.Visuelembase.Constants2.NullObject == (object) stub)
         {
           alarmId = 0;
           alarmGroup.__MOVE(__GlobalContext.__lit3);
@@ -1876,7 +1876,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
           if (0 < __Generated.__Predefined.__IecString.__LEN (textId))
           {
             translator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts) texts, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts) null, amm.GetNamespace (GlobalContext), textId.value, (char[]) null, GlobalContext);
-            if (!(texts.np == context.Visuelembase.E.yd))
+            if (!(texts.np == context.Visuelembase.Constants2.NullObject))
             {
               jxz.jyb[(int) column].kdd.kdf = texts.np;
             }
@@ -1910,7 +1910,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     // When jwd holds or qbq is false, pns = -1 marks that no client area exists.
     if (context.Visuelembase.jwd(this, GlobalContext) || !qbq(GlobalContext))
     {
-      if (!(gox == context.Visuelembase.E.yd))
+      if (!(gox == context.Visuelembase.Constants2.NullObject))
       {
         gox.pnq.pns = -1;
       }
@@ -1919,7 +1919,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     }
     else
     {
-      if (!(gox == context.Visuelembase.E.yd))
+      if (!(gox == context.Visuelembase.Constants2.NullObject))
       {
         rect = qxp(true, GlobalContext);
         if ((client = (object) bki as __Generated.visuelembase.Ceg) != null)
@@ -2048,19 +2048,19 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     {
       if (jpb(column, GlobalContext))
       {
-        if (jxz.jyb[(int) column].qtf.qth != context.Visuelembase.E.yd)
+        if (jxz.jyb[(int) column].qtf.qth != context.Visuelembase.Constants2.NullObject)
         {
           // Each sum is kept to 32 bits. Columns are checked from ppr on and only when jpb allows
           // them.
           checksum = context.Visuelembase.VisuFctAddChecksum(checksum, jxz.jyb[(int) column].qtf.qth.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
         }
 
-        if (jxz.jyb[(int) column].qtf.qti != context.Visuelembase.E.yd && jxz.jyb[(int) column].qtf.qti.pgz(GlobalContext))
+        if (jxz.jyb[(int) column].qtf.qti != context.Visuelembase.Constants2.NullObject && jxz.jyb[(int) column].qtf.qti.pgz(GlobalContext))
         {
           checksum = context.Visuelembase.VisuFctAddChecksum(checksum, jxz.jyb[(int) column].qtf.qti.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
         }
 
-        if (jxz.jyb[(int) column].qtf.qtj != context.Visuelembase.E.yd && jxz.jyb[(int) column].qtf.qtj.pgz(GlobalContext))
+        if (jxz.jyb[(int) column].qtf.qtj != context.Visuelembase.Constants2.NullObject && jxz.jyb[(int) column].qtf.qtj.pgz(GlobalContext))
         {
           checksum = context.Visuelembase.VisuFctAddChecksum(checksum, jxz.jyb[(int) column].qtf.qtj.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
         }
@@ -2079,7 +2079,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     height = pli(GlobalContext);
     // The header takes no height when pml is set without a configured header.
-    if (gox != context.Visuelembase.E.yd && gox.pnq.pml & !qrz.kdq)
+    if (gox != context.Visuelembase.Constants2.NullObject && gox.pnq.pml & !qrz.kdq)
     {
       height = 0;
     }
@@ -2093,7 +2093,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     glc = (__Generated.cmpvisuhandler.VisuPoint) glc.__getDeepCopy(GlobalContext);
-    if (!(gox == context.Visuelembase.E.yd))
+    if (!(gox == context.Visuelembase.Constants2.NullObject))
     {
       // Scroll positions are clamped at 0. There is no upper clamp here.
       gox.pmb.jcs = System.Math.Max(0, gox.pmb.jcs + glc.X);
@@ -2143,7 +2143,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     __Generated.cmpvisuhandler.VisuRectangle rect = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-    if (!(gox == context.Visuelembase.E.yd) && gox.pnq.pml)
+    if (!(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
       ami.agg.ahg.ss(gox.pnq.jdf, GlobalContext);
       rect = jnn(GlobalContext);
@@ -2160,7 +2160,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     result = false;
     // A column without qth, or whose qth does not report bpq, always counts as enabled. Otherwise
     // the value of qth decides.
-    if (jxz.jyb[(int) jjy].qtf.qth != context.Visuelembase.E.yd && jxz.jyb[(int) jjy].qtf.qth.bpq(GlobalContext))
+    if (jxz.jyb[(int) jjy].qtf.qth != context.Visuelembase.Constants2.NullObject && jxz.jyb[(int) jjy].qtf.qth.bpq(GlobalContext))
     {
       if (jxz.jyb[(int) jjy].qtf.qth.GetValue(GlobalContext))
       {
@@ -2266,7 +2266,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     result = false;
     if (qxf(jjy, GlobalContext))
     {
-      if (jxz.jyb[(int) jjy].qtf.qtj != context.Visuelembase.E.yd && jxz.jyb[(int) jjy].qtf.qtj.pgz(GlobalContext))
+      if (jxz.jyb[(int) jjy].qtf.qtj != context.Visuelembase.Constants2.NullObject && jxz.jyb[(int) jjy].qtf.qtj.pgz(GlobalContext))
       {
         result = jxz.jyb[(int) jjy].qtf.qtj.pgy(GlobalContext);
       }
@@ -2328,7 +2328,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     bool value = false;
 
-    value = jxz.jyb != context.Visuelembase.E.yd;
+    value = jxz.jyb != context.Visuelembase.Constants2.NullObject;
 
     result = value;
 
@@ -2446,7 +2446,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     // through eh.
     if (qxf(jjy, GlobalContext))
     {
-      if (jxz.jyb[(int) jjy].qtf.qtj != context.Visuelembase.E.yd && jxz.jyb[(int) jjy].qtf.qtj.pgz(GlobalContext))
+      if (jxz.jyb[(int) jjy].qtf.qtj != context.Visuelembase.Constants2.NullObject && jxz.jyb[(int) jjy].qtf.qtj.pgz(GlobalContext))
       {
         color = ijv & 0xFFFFFFFF;
         jxz.jyb[(int) jjy].qtf.qtj.eh = color;
@@ -2492,7 +2492,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     __Generated.cmpvisuhandler.VisuRectangle rect = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-    if (!(gox == context.Visuelembase.E.yd) && gox.pnq.pml)
+    if (!(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
       gox.pnq.jdf = ami.agg.ahg.rw(GlobalContext);
       // First draws at zero translation inside the clip rectangle, then applies the translation
@@ -2566,7 +2566,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     result = ijv & 0xFFFFFFFF;
     if (qxf(jjy, GlobalContext))
     {
-      if (jxz.jyb[(int) jjy].qtf.qti != context.Visuelembase.E.yd && jxz.jyb[(int) jjy].qtf.qti.pgz(GlobalContext))
+      if (jxz.jyb[(int) jjy].qtf.qti != context.Visuelembase.Constants2.NullObject && jxz.jyb[(int) jjy].qtf.qti.pgz(GlobalContext))
       {
         color = ijv & 0xFFFFFFFF;
         jxz.jyb[(int) jjy].qtf.qti.eh = color;
@@ -2598,7 +2598,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     __Generated.cmpvisuhandler.VisuPoint offset = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
-    if (!(qp == context.Visuelembase.E.yd) & !(gox == context.Visuelembase.E.yd) && gox.pnq.pml)
+    if (!(qp == context.Visuelembase.Constants2.NullObject) & !(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
       ami.agg.ahg.ru(GlobalContext);
       qp.byg(gox.pnq.jdh[qhp].byd, GlobalContext);
@@ -2718,7 +2718,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     dataBlock = pwn(GlobalContext);
     if (!pzw(GlobalContext))
     {
-      if (dataBlock != context.Visuelembase.E.yd)
+      if (dataBlock != context.Visuelembase.Constants2.NullObject)
       {
         rowCount = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).GetCountRows(GlobalContext);
       }
@@ -3051,13 +3051,13 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         // instead of drawing the frame.
         if (jfa == 8)
         {
-          fill = grm.poy(style.tw, line, !(bff.phi == context.Visuelembase.E.yd), GlobalContext);
+          fill = grm.poy(style.tw, line, !(bff.phi == context.Visuelembase.Constants2.NullObject), GlobalContext);
           style.tw = fill.agp & 0xFFFFFFFF;
         }
 
         if (jfa == 9 | jfa == 10)
         {
-          fill = grm.poy(style.tw, line, !(bff.phi == context.Visuelembase.E.yd), GlobalContext);
+          fill = grm.poy(style.tw, line, !(bff.phi == context.Visuelembase.Constants2.NullObject), GlobalContext);
           ami.agg.ahg.rv(rect, 0, fillStyle, fill, ami, ami.cb, GlobalContext);
         }
         else
@@ -3082,7 +3082,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     // True when ami is missing, ami.agg.dle is false, or Cdz is false. Pqh.pqv forces true in
     // every case.
-    value = !(ami != context.Visuelembase.E.yd && ami.agg.dle) || !context.Visuelembase.Cdz(GlobalContext);
+    value = !(ami != context.Visuelembase.Constants2.NullObject && ami.agg.dle) || !context.Visuelembase.Cdz(GlobalContext);
     if (context.Visuelemsalarm.Pqh.pqv)
     {
       value = true;

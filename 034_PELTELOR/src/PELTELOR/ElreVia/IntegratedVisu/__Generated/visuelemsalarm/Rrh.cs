@@ -777,13 +777,13 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 short index = (short)0;
 index = (short)(int)(0);
 while(!(index > (short)((short)(ldl - (short)1)))){
-if(!((lxe.lxg[(int)index].tik.tim) == (f.Visuelembase.E.yd))) {
+if(!((lxe.lxg[(int)index].tik.tim) == (f.Visuelembase.Constants2.NullObject))) {
     lxe.lxg[(int)index].tik.tim.alv(this, GlobalContext);
 }
-if((!((lxe.lxg[(int)index].tik.tin) == (f.Visuelembase.E.yd))) && (lxe.lxg[(int)index].tik.tin.rrf(GlobalContext))) {
+if((!((lxe.lxg[(int)index].tik.tin) == (f.Visuelembase.Constants2.NullObject))) && (lxe.lxg[(int)index].tik.tin.rrf(GlobalContext))) {
     lxe.lxg[(int)index].tik.tin.alv(this, GlobalContext);
 }
-if((!((lxe.lxg[(int)index].tik.tio) == (f.Visuelembase.E.yd))) && (lxe.lxg[(int)index].tik.tio.rrf(GlobalContext))) {
+if((!((lxe.lxg[(int)index].tik.tio) == (f.Visuelembase.Constants2.NullObject))) && (lxe.lxg[(int)index].tik.tio.rrf(GlobalContext))) {
     lxe.lxg[(int)index].tik.tio.alv(this, GlobalContext);
 }
 index++;
@@ -833,7 +833,7 @@ short rowHeight = (short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sgs dataBlock = null;
 if((f.Visuelembase.Cdz(GlobalContext)) & (msg(GlobalContext))) {
 dataBlock = sjr(GlobalContext);
-if(((dataBlock) != (f.Visuelembase.E.yd)) && (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(dataBlock)).HasAlarms(GlobalContext)))
+if(((dataBlock) != (f.Visuelembase.Constants2.NullObject)) && (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(dataBlock)).HasAlarms(GlobalContext)))
 {
 hvc.ryl.ryt = tnn;
 position = (int)(tnl);
@@ -869,7 +869,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 bool showColumnHeader = (bool)false;
 showColumnHeader = (bool)(thd.mde);
-if((((hvc) != (f.Visuelembase.E.yd)) && (hvc.ryl.rxd)) && (!showColumnHeader)) {
+if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd)) && (!showColumnHeader)) {
     showColumnHeader = (bool)true;
 }
 retValue = (bool)(showColumnHeader);
@@ -882,7 +882,7 @@ public override bool lpu(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContex
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 bool result = (bool)false;
-result = (bool)(!(((ami) != (f.Visuelembase.E.yd)) && (ami.agg.dwe)) || (!f.Visuelembase.Cdz(GlobalContext)));
+result = (bool)(!(((ami) != (f.Visuelembase.Constants2.NullObject)) && (ami.agg.dwe)) || (!f.Visuelembase.Cdz(GlobalContext)));
 retValue = (bool)(result);
 return retValue;
 }
@@ -894,7 +894,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 int retValue = (int)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sgs dataBlock = null;
 dataBlock = sjr(GlobalContext);
-if(!((dataBlock) == (f.Visuelembase.E.yd))) {
+if(!((dataBlock) == (f.Visuelembase.Constants2.NullObject))) {
     retValue = (int)(dataBlock.sgt(GlobalContext));
 }
 return retValue;
@@ -933,7 +933,7 @@ if(mdf.tiu(GlobalContext)) {
     return retValue;
 }
 dataBlock = sjr(GlobalContext);
-if(!((dataBlock) == (f.Visuelembase.E.yd))) {
+if(!((dataBlock) == (f.Visuelembase.Constants2.NullObject))) {
     alarmStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(dataBlock)).GetAlarmMetaObjectStub((short)(sqb(GlobalContext)), (short)0, GlobalContext);
 sel = (int)(alarmStub.GetID(GlobalContext) & 65535L);
 sem.__MOVE(alarmStub.GetAlarmGroup(GlobalContext));
@@ -970,7 +970,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 short index = (short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf buffer = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-if((((hvc) != (f.Visuelembase.E.yd)) && (hvc.ryl.rxd))) {
+if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
 buffer = ami.cb;
 index = (short)(int)(0);
 // All four slots are released even when a header is hidden and its slot was never allocated.
@@ -989,7 +989,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 retValue = (bool)((bool)false);
 if((tme(ldy, GlobalContext))) {
-if((!((lxe.lxg[(int)ldy].tik.tin) == (f.Visuelembase.E.yd))) && (lxe.lxg[(int)ldy].tik.tin.rrf(GlobalContext))) {
+if((!((lxe.lxg[(int)ldy].tik.tin) == (f.Visuelembase.Constants2.NullObject))) && (lxe.lxg[(int)ldy].tik.tin.rrf(GlobalContext))) {
     retValue = (bool)(lxe.lxg[(int)ldy].tik.tin.rre(GlobalContext));
 }
 }
@@ -1026,7 +1026,7 @@ if(!((cell.Items[(int)f.Visuelembase.E.apt]).vg < (amh.ahu[(int)f.Visuelembase.E
 (cell.Items[(int)f.Visuelembase.E.apt]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
 (cell.Items[(int)f.Visuelembase.E.apu]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
 }
-ami.agg.ahg.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.E.yd))), GlobalContext), ami, ami.cb, GlobalContext);
+ami.agg.ahg.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), ami, ami.cb, GlobalContext);
 rowIndex = (short)(rowIndex + (short)1);
 }
 }
@@ -1148,7 +1148,7 @@ return retValue;
 /// </summary>
 public override void spj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, short swh, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-if((((!((qp) == (f.Visuelembase.E.yd))) && (!((hvc) == (f.Visuelembase.E.yd)))) && (hvc.ryl.rxd))) {
+if((((!((qp) == (f.Visuelembase.Constants2.NullObject))) && (!((hvc) == (f.Visuelembase.Constants2.NullObject)))) && (hvc.ryl.rxd))) {
 fzb(qp, GlobalContext);
 qp.byh(hvc.ryl.kzg[(int)swh].byd, GlobalContext);
 ami.agg.ahg.ru(GlobalContext);
@@ -1279,7 +1279,7 @@ alarmGroup.__MOVE(__GlobalContext.__lit0);
 valid = (bool)(false);
 } else {
 alarmStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(dataBlock)).GetAlarmMetaObjectStub(rowIndex, (short)(rvb.__getFirstVisibleRow(GlobalContext)), GlobalContext);
-if((f.Visuelembase.E.yd) == (alarmStub))
+if((f.Visuelembase.Constants2.NullObject) == (alarmStub))
 {
 alarmId = (int)(0);
 alarmGroup.__MOVE(__GlobalContext.__lit0);
@@ -1311,7 +1311,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new P
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz transform = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
 short originX = (short)0;
 short originY = (short)0;
-if((((hvc) != (f.Visuelembase.E.yd)) && (hvc.ryl.rxd))) {
+if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
 hvc.ryl.kze = ami.agg.ahg.rw(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
 if(tnr == 0) {
@@ -1444,7 +1444,7 @@ textId.__MOVE(lxe.lxg[(int)column].mcr.jcx);
 if(0 < PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(textId))
 {
 translator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts)texts, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts) null, amm.GetNamespace(GlobalContext), textId.value, (char[]) null, GlobalContext);
-if(!((texts.np) == (f.Visuelembase.E.yd))) {
+if(!((texts.np) == (f.Visuelembase.Constants2.NullObject))) {
 lxe.lxg[(int)column].mcr.mct = (char[])(texts.np);
 }
 }
@@ -1482,12 +1482,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame =
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 bool savedScrolling = (bool)false;
 if(((f.Visuelembase.lws(this, GlobalContext)) || (!msg(GlobalContext)))) {
-    if(!((hvc) == (f.Visuelembase.E.yd))) {
+    if(!((hvc) == (f.Visuelembase.Constants2.NullObject))) {
         hvc.ryl.ryn = (int)(-1);
 }
 return retValue;
 }
-if(!((hvc) == (f.Visuelembase.E.yd))) {
+if(!((hvc) == (f.Visuelembase.Constants2.NullObject))) {
 bounds = tni((bool)(true), GlobalContext);
 if((scrollElement = bki as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ceg)  != null)
 {
@@ -1593,15 +1593,15 @@ while(!(index > (short)((short)(ldl - (short)1))))
 {
 if(lmp(index, GlobalContext))
 {
-if(!(lxe.lxg[(int)index].tik.tim == (f.Visuelembase.E.yd)))
+if(!(lxe.lxg[(int)index].tik.tim == (f.Visuelembase.Constants2.NullObject)))
 {
 retValue = (long)(f.Visuelembase.VisuFctAddChecksum(retValue, lxe.lxg[(int)index].tik.tim.cs(GlobalContext), GlobalContext) & 4294967295L);
 }
-if(((!(lxe.lxg[(int)index].tik.tin == (f.Visuelembase.E.yd))) && (lxe.lxg[(int)index].tik.tin.rrf(GlobalContext))))
+if(((!(lxe.lxg[(int)index].tik.tin == (f.Visuelembase.Constants2.NullObject))) && (lxe.lxg[(int)index].tik.tin.rrf(GlobalContext))))
 {
 retValue = (long)(f.Visuelembase.VisuFctAddChecksum(retValue, lxe.lxg[(int)index].tik.tin.cs(GlobalContext), GlobalContext) & 4294967295L);
 }
-if(((!(lxe.lxg[(int)index].tik.tio == (f.Visuelembase.E.yd))) && (lxe.lxg[(int)index].tik.tio.rrf(GlobalContext))))
+if(((!(lxe.lxg[(int)index].tik.tio == (f.Visuelembase.Constants2.NullObject))) && (lxe.lxg[(int)index].tik.tio.rrf(GlobalContext))))
 {
 retValue = (long)(f.Visuelembase.VisuFctAddChecksum(retValue, lxe.lxg[(int)index].tik.tio.cs(GlobalContext), GlobalContext) & 4294967295L);
 }
@@ -1618,7 +1618,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 short retValue = (short)0;
 short rowHeight = (short)0;
 rowHeight = (short)(rvy(GlobalContext));
-if((((hvc) != (f.Visuelembase.E.yd)) && (hvc.ryl.rxd)) && (!thd.mde)) {
+if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd)) && (!thd.mde)) {
     rowHeight = (short)0;
 }
 retValue = (short)(rowHeight);
@@ -1632,7 +1632,7 @@ return retValue;
 public virtual void tmd(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyr, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 fyr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(fyr.__getDeepCopy(GlobalContext));
-if(!((hvc) == (f.Visuelembase.E.yd))) {
+if(!((hvc) == (f.Visuelembase.Constants2.NullObject))) {
 hvc.rws.kyr = Math.Max(0, hvc.rws.kyr + fyr.X);
 hvc.rws.kys = Math.Max(0, hvc.rws.kys + fyr.Y);
 rvb.sal(GlobalContext);
@@ -1654,7 +1654,7 @@ return retValue;
 /// </summary>
 public virtual void fzb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-if((((hvc) != (f.Visuelembase.E.yd)) && (hvc.ryl.rxd))) {
+if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
 ami.agg.ahg.ss(hvc.ryl.kze, GlobalContext);
 }
 if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(ami, GlobalContext))) {
@@ -1668,7 +1668,7 @@ public virtual bool tme(short ldy, global::PELTELOR.ElreVia.ConvertedIECCode.IGl
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 retValue = (bool)((bool)false);
-if((!((lxe.lxg[(int)ldy].tik.tim) == (f.Visuelembase.E.yd))) && (lxe.lxg[(int)ldy].tik.tim.bpq(GlobalContext))) {
+if((!((lxe.lxg[(int)ldy].tik.tim) == (f.Visuelembase.Constants2.NullObject))) && (lxe.lxg[(int)ldy].tik.tim.bpq(GlobalContext))) {
 if(lxe.lxg[(int)ldy].tik.tim.GetValue(GlobalContext)) {
     retValue = (bool)(true);
 }
@@ -1725,7 +1725,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 retValue = (bool)((bool)false);
 if((tme(ldy, GlobalContext))) {
-if((!((lxe.lxg[(int)ldy].tik.tio) == (f.Visuelembase.E.yd))) && (lxe.lxg[(int)ldy].tik.tio.rrf(GlobalContext))) {
+if((!((lxe.lxg[(int)ldy].tik.tio) == (f.Visuelembase.Constants2.NullObject))) && (lxe.lxg[(int)ldy].tik.tio.rrf(GlobalContext))) {
     retValue = (bool)(lxe.lxg[(int)ldy].tik.tio.rre(GlobalContext));
 }
 }
@@ -1742,7 +1742,7 @@ short lastRow = (short)0;
 short index = (short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sgs dataBlock = null;
 dataBlock = sjr(GlobalContext);
-if((((dataBlock) != (f.Visuelembase.E.yd)) && (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(dataBlock)).HasAlarms(GlobalContext))))
+if((((dataBlock) != (f.Visuelembase.Constants2.NullObject)) && (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(dataBlock)).HasAlarms(GlobalContext))))
 {
 lastRow = (short)((short)((((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(dataBlock)).GetCountRows(GlobalContext) - (short)1)));
 for(index = (short)(0); !(index > lastRow); index = (short)(index + (short)1))
@@ -1786,7 +1786,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame =
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint elementSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint margin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 if((rvb.saj(GlobalContext)) | (rvb.sbd(GlobalContext))) {
-if(((hvc) != (f.Visuelembase.E.yd)) && (!(hvc.ryl.rxd))) {
+if(((hvc) != (f.Visuelembase.Constants2.NullObject)) && (!(hvc.ryl.rxd))) {
 // The first visible row and its first cell are captured before svs moves the view. lhz below needs
 // the old values to measure how far the view moved.
 firstRow = (int)(rvb.__getFirstVisibleRow2(GlobalContext));
@@ -1873,7 +1873,7 @@ public override bool ltb(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContex
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 bool result = (bool)false;
-result = (bool)(!((lxe.lxg) == (f.Visuelembase.E.yd)));
+result = (bool)(!((lxe.lxg) == (f.Visuelembase.Constants2.NullObject)));
 retValue = (bool)(result);
 return retValue;
 }
@@ -1925,7 +1925,7 @@ long retValue = (long)0;
 long value = (long)0;
 retValue = (long)((kfl) & 4294967295L);
 if((tme(ldy, GlobalContext))) {
-if((!((lxe.lxg[(int)ldy].tik.tio) == (f.Visuelembase.E.yd))) && (lxe.lxg[(int)ldy].tik.tio.rrf(GlobalContext))) {
+if((!((lxe.lxg[(int)ldy].tik.tio) == (f.Visuelembase.Constants2.NullObject))) && (lxe.lxg[(int)ldy].tik.tio.rrf(GlobalContext))) {
 value = (long)((kfl) & 4294967295L);
 lxe.lxg[(int)ldy].tik.tio.eh = value;
 lxe.lxg[(int)ldy].tik.tio.alb(GlobalContext);
@@ -2147,7 +2147,7 @@ long retValue = (long)0;
 long value = (long)0;
 retValue = (long)((kfl) & 4294967295L);
 if((tme(ldy, GlobalContext))) {
-if((!((lxe.lxg[(int)ldy].tik.tin) == (f.Visuelembase.E.yd))) && (lxe.lxg[(int)ldy].tik.tin.rrf(GlobalContext))) {
+if((!((lxe.lxg[(int)ldy].tik.tin) == (f.Visuelembase.Constants2.NullObject))) && (lxe.lxg[(int)ldy].tik.tin.rrf(GlobalContext))) {
 value = (long)((kfl) & 4294967295L);
 lxe.lxg[(int)ldy].tik.tin.eh = value;
 lxe.lxg[(int)ldy].tik.tin.alb(GlobalContext);
@@ -2182,7 +2182,7 @@ return retValue;
 public override void shp(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, short swh, long nb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-if((((!((qp) == (f.Visuelembase.E.yd))) && (!((hvc) == (f.Visuelembase.E.yd)))) && (hvc.ryl.rxd)))
+if((((!((qp) == (f.Visuelembase.Constants2.NullObject))) && (!((hvc) == (f.Visuelembase.Constants2.NullObject)))) && (hvc.ryl.rxd)))
 {
 ami.agg.ahg.ru(GlobalContext);
 qp.byg(hvc.ryl.kzg[(int)(swh)].byd, GlobalContext);
@@ -2327,7 +2327,7 @@ if(rwb(GlobalContext))
 else
 {
 
-if(!((dataBlock) == (f.Visuelembase.E.yd)))
+if(!((dataBlock) == (f.Visuelembase.Constants2.NullObject)))
 {
 rowCount = (short)(((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(dataBlock)).GetCountRows(GlobalContext));
 }
@@ -2435,12 +2435,12 @@ textStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)(hxq.id
 // other values draw a plain box. The same three values also select a zero border in lqc.
 if(kvr == 8)
 {
-colors = hxq.saf(textStyle.tw, line, (!((bff.rrp) == (f.Visuelembase.E.yd))), GlobalContext);
+colors = hxq.saf(textStyle.tw, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext);
 textStyle.tw = (long)(colors.agp & 4294967295L);
 }
 if((kvr == 9) | (kvr == 10))
 {
-colors = hxq.saf(textStyle.tw, line, (!((bff.rrp) == (f.Visuelembase.E.yd))), GlobalContext);
+colors = hxq.saf(textStyle.tw, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext);
 ami.agg.ahg.qj(rect, 0, style, colors, noClip, ami, ami.cb, GlobalContext);
 }
 else

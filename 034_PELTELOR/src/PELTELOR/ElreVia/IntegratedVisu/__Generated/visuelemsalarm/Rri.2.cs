@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short cutOff = 0;
 			short neededHeight = 0;
 			dataBlock = this.sjr(GlobalContext);
-			if (!object.ReferenceEquals(dataBlock, context.Visuelembase.E.yd))
+			if (!object.ReferenceEquals(dataBlock, context.Visuelembase.Constants2.NullObject))
 			{
 				// Taken before srq runs, so it reflects the row count and the sqb value on entry.
 				// It stays false when sjr returns the E.yd reference.
@@ -252,7 +252,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			short result = 0;
 			short value = 0;
-			if (!object.ReferenceEquals(this.hvc, context.Visuelembase.E.yd) && this.hvc.ryl.rxd)
+			if (!object.ReferenceEquals(this.hvc, context.Visuelembase.Constants2.NullObject) && this.hvc.ryl.rxd)
 			{
 				value = this.hvc.ryl.ryq;
 			}
@@ -505,7 +505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// columnIndex even when pcz is the yd reference. slz returns false
 								// in this class, so measured text is used only when an override
 								// returns true.
-								if (!object.ReferenceEquals(this.bff.pcz, context.Visuelembase.E.yd) & this.hvc.rye.ryg[(int) (columnIndex)] > 0 & this.slz(GlobalContext))
+								if (!object.ReferenceEquals(this.bff.pcz, context.Visuelembase.Constants2.NullObject) & this.hvc.rye.ryg[(int) (columnIndex)] > 0 & this.slz(GlobalContext))
 								{
 									PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper widthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) (0));
 									PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper heightWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) (0));
@@ -528,7 +528,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			// FinishMeasureRepresentativeCharacters is retried on each event until it reports
 			// true. From then on spc runs on every event.
-			if (!object.ReferenceEquals(this.bff.pcz, context.Visuelembase.E.yd))
+			if (!object.ReferenceEquals(this.bff.pcz, context.Visuelembase.Constants2.NullObject))
 			{
 				if (!this.hvc.rye.ryh)
 				{
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool transparent = false;
 			short maxLength = 160;
 			dataBlock = this.sjr(GlobalContext);
-			if (!object.ReferenceEquals(dataBlock, context.Visuelembase.E.yd))
+			if (!object.ReferenceEquals(dataBlock, context.Visuelembase.Constants2.NullObject))
 			{
 				if (((global::PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).HasAlarms(GlobalContext))
 				{
@@ -631,12 +631,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// computed colours, and every other value draws with amx.
 								if (this.kvr == 8)
 								{
-									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.E.yd), GlobalContext);
+									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.Constants2.NullObject), GlobalContext);
 									style.tw = colors.agp & 4294967295L;
 								}
 								if (this.kvr == 9 | this.kvr == 10)
 								{
-									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.E.yd), GlobalContext);
+									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.Constants2.NullObject), GlobalContext);
 									this.ami.agg.ahg.qj(rect, 0, imageInfo, colors, transparent, this.ami, this.ami.cb, GlobalContext);
 								}
 								else
@@ -686,7 +686,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (!object.ReferenceEquals(this.hvc, context.Visuelembase.E.yd))
+			if (!object.ReferenceEquals(this.hvc, context.Visuelembase.Constants2.NullObject))
 			{
 				this.hvc.ryl.kyv.vg = offset;
 			}
@@ -724,7 +724,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (!object.ReferenceEquals(this.hvc, context.Visuelembase.E.yd) && this.hvc.ryl.rxd)
+			if (!object.ReferenceEquals(this.hvc, context.Visuelembase.Constants2.NullObject) && this.hvc.ryl.rxd)
 			{
 				this.hvc.ryl.ryq = count;
 			}
@@ -749,7 +749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.sud(GlobalContext);
 			checksum = 0L;
 			dataBlock = this.sjr(GlobalContext);
-			if (!object.ReferenceEquals(dataBlock, context.Visuelembase.E.yd) & !object.ReferenceEquals(this.lac.sej, context.Visuelembase.E.yd))
+			if (!object.ReferenceEquals(dataBlock, context.Visuelembase.Constants2.NullObject) & !object.ReferenceEquals(this.lac.sej, context.Visuelembase.Constants2.NullObject))
 			{
 				if (((global::PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).HasAlarms(GlobalContext))
 				{

@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             l ++;
                             continue;
                         }
-                        if ( ! ( (object) n == f.Visuelembase.E.yd ) )
+                        if ( ! ( (object) n == f.Visuelembase.Constants2.NullObject ) )
                         {
                             if ( ( (VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) n ).HasAlarms ( GlobalContext ) )
                             {
@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             else if ( ! ( 201 <= tfx & tfx <= 210 ) )
             {
-                i = ! ( (object) sbt[tfx] == f.Visuelembase.E.yd );
+                i = ! ( (object) sbt[tfx] == f.Visuelembase.Constants2.NullObject );
             }
             return i;
         }
@@ -553,7 +553,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext f = (__GlobalContext) GlobalContext;
             sfs = (visuelembase.ChildSlots) sfs.__getDeepCopy ( GlobalContext );
             bool i = false;
-            if ( ! ( (object) hvc == f.Visuelembase.E.yd ) && hvc.ryl.rxd )
+            if ( ! ( (object) hvc == f.Visuelembase.Constants2.NullObject ) && hvc.ryl.rxd )
             {
                 hvc.ryl.kzf = (visuelembase.ChildSlots) sfs.__getDeepCopy ( GlobalContext );
             }
@@ -580,7 +580,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             __GlobalContext f = (__GlobalContext) GlobalContext;
             bool i = false;
-            if ( ! ( 0 == ( nb & 4 ) ) & ! ( (object) bff.pcz == f.Visuelembase.E.yd ) )
+            if ( ! ( 0 == ( nb & 4 ) ) & ! ( (object) bff.pcz == f.Visuelembase.Constants2.NullObject ) )
             {
                 if ( ! hvc.rye.qbf & ! hvc.rye.qbg )
                 {
@@ -588,13 +588,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     hvc.rye.qbg = true;
                 }
             }
-            if ( ! ( (object) hvc == f.Visuelembase.E.yd ) && hvc.ryl.rxd )
+            if ( ! ( (object) hvc == f.Visuelembase.Constants2.NullObject ) && hvc.ryl.rxd )
             {
                 spd ( GlobalContext ).bzv ( GlobalContext );
                 nb = (long) ( ( nb | 16 ) & 4294967295 );
             }
             base.Paint ( nb , GlobalContext );
-            if ( ! ( (object) hvc == f.Visuelembase.E.yd ) && hvc.ryl.rxd )
+            if ( ! ( (object) hvc == f.Visuelembase.Constants2.NullObject ) && hvc.ryl.rxd )
             {
                 nb = (long) ( ( nb & ~16 ) & 4294967295 );
                 spd ( GlobalContext ).bzw ( GlobalContext );
@@ -670,7 +670,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             bool i = false;
             bool j = false;
             // && keeps ami.agg from being read when ami is E.yd.
-            j = ( (object) ami != f.Visuelembase.E.yd && ami.agg.dwe );
+            j = ( (object) ami != f.Visuelembase.Constants2.NullObject && ami.agg.dwe );
             i = j;
             return i;
         }
@@ -732,7 +732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext f = (__GlobalContext) GlobalContext;
             long i = 0;
             i = 0;
-            if ( ! ( (object) hvc == f.Visuelembase.E.yd ) )
+            if ( ! ( (object) hvc == f.Visuelembase.Constants2.NullObject ) )
             {
                 i = (long) ( ( f.Visuelembase.VisuFctAddChecksum ( i , __ConversionFunctions.INT_TO_UDINT ( hvc.rwy ) , GlobalContext ) & 4294967295 ) );
                 i = (long) ( ( f.Visuelembase.VisuFctAddChecksum ( i , __ConversionFunctions.DINT_TO_UDINT ( hvc.rwz ) , GlobalContext ) & 4294967295 ) );
@@ -773,7 +773,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext f = (__GlobalContext) GlobalContext;
             Sgs i = null;
             i = sjr ( GlobalContext );
-            if ( ! ( (object) i == f.Visuelembase.E.yd ) )
+            if ( ! ( (object) i == f.Visuelembase.Constants2.NullObject ) )
             {
                 rvb.sbf ( i.sgu ( rvb , hvc.ryd , GlobalContext ) , GlobalContext );
                 if ( rvb.saj ( GlobalContext ) & rvb.mwh ( GlobalContext ) == i.sgt ( GlobalContext ) - 2 )

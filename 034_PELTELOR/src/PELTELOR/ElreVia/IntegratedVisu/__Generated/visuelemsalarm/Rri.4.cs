@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean isBlocking = false;
 			System.Int16 bufferLength = 160;
 			dataBlock = sjr(GlobalContext);
-			if (dataBlock != __gCtx.Visuelembase.E.yd)
+			if (dataBlock != __gCtx.Visuelembase.Constants2.NullObject)
 			{
 				anyRowVisible = false;
 				if (((IAlarmDataBlockBase2) dataBlock).HasAlarms(GlobalContext))
@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							LongWrapper alarmStateWrapper = new LongWrapper(0);
 							shq(((IAlarmDataBlockBase2) dataBlock).GetAlarmMetaObjectStub(row, rvb.__getFirstVisibleRow(GlobalContext), GlobalContext), textColor, alarmStateWrapper, GlobalContext);
 							alarmState = alarmStateWrapper.value;
-							fillColor = hxq.saf(alarmState, row + rvb.__getFirstVisibleRow2(GlobalContext), bff.rrp != __gCtx.Visuelembase.E.yd, GlobalContext);
+							fillColor = hxq.saf(alarmState, row + rvb.__getFirstVisibleRow2(GlobalContext), bff.rrp != __gCtx.Visuelembase.Constants2.NullObject, GlobalContext);
 							useColumnColors = true;
 							// The selected row uses the highlight colours for every cell and skips
 							// the per-column colours.
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											ami.agg.ahg.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.cb, GlobalContext);
 										}
 										cellText = snk(row, column, textBuffer, textColor, GlobalContext);
-										if (cellText != __gCtx.Visuelembase.E.yd)
+										if (cellText != __gCtx.Visuelembase.Constants2.NullObject)
 										{
 											ami.agg.ahg.rz(cellRect, textColor, cellText, sbs == 17, lse(column, GlobalContext) | 4, isBlocking, ami, ami.cb, GlobalContext);
 										}
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// A button is drawn only when ssn returns 0, rrp is set and rrv is not empty.
 			if (ssn(ldy, GlobalContext) == 0)
 			{
-				if (bff.rrp != __gCtx.Visuelembase.E.yd)
+				if (bff.rrp != __gCtx.Visuelembase.Constants2.NullObject)
 				{
 					if (!bff.rrp.rrv.Equals(""))
 					{
@@ -341,7 +341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Boolean retVal = new System.Boolean();
-			if (hvc != __gCtx.Visuelembase.E.yd && hvc.ryl.rxd)
+			if (hvc != __gCtx.Visuelembase.Constants2.NullObject && hvc.ryl.rxd)
 			{
 				hvc.ryl.kzc = sfr;
 			}
@@ -361,7 +361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			visuelembase.ChildSlots retVal = new visuelembase.ChildSlots(GlobalContext);
 			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
-			if (hvc != __gCtx.Visuelembase.E.yd && hvc.ryl.rxd)
+			if (hvc != __gCtx.Visuelembase.Constants2.NullObject && hvc.ryl.rxd)
 			{
 				rect = (visuelembase.ChildSlots) hvc.ryl.kzf.__getDeepCopy(GlobalContext);
 			}
@@ -400,7 +400,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Int16 retVal = new System.Int16();
 			System.Int16 offset = 0;
-			if (hvc != __gCtx.Visuelembase.E.yd)
+			if (hvc != __gCtx.Visuelembase.Constants2.NullObject)
 			{
 				// Gives 0 when hvc is not set.
 				offset = hvc.ryl.kyv.vf;
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						row = rowWrapper.value;
 						/*so oft wird in einer Alarmzeile maximal Info angezeigt*/
 						columnCount = ler(GlobalContext);
-						if (dataBlock != __gCtx.Visuelembase.E.yd)
+						if (dataBlock != __gCtx.Visuelembase.Constants2.NullObject)
 						{
 							// With no data block, rowCount stays 0, so no click can select a cell.
 							rowCount = ((IAlarmDataBlockBase2) dataBlock).GetCountRows(GlobalContext);
@@ -552,7 +552,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short retVal = new short();
 			short visiblePart = 0;
 			System.Int16 ScrollingRange = 0;
-			if (tga != __gCtx.Visuelembase.E.yd)
+			if (tga != __gCtx.Visuelembase.Constants2.NullObject)
 			{
 				ScrollingRange = (short) (tga.Items[__gCtx.Visuelembase.E.apu].vg - tga.Items[__gCtx.Visuelembase.E.apr].vg);
 				if (0 != ScrollingRange)

@@ -38,7 +38,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			dataBlock = (Sgs)(sjr(GlobalContext));
 			// Nothing is drawn without an alarm data block and the per-row state array, because
 			// each row's stored hash is read and written below.
-			if (! (object.ReferenceEquals(dataBlock, __globalContext.Visuelembase.E.yd)) && (lac.sej != __globalContext.Visuelembase.E.yd))
+			if (! (object.ReferenceEquals(dataBlock, __globalContext.Visuelembase.Constants2.NullObject)) && (lac.sej != __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				if (((IAlarmDataBlockBase2)(dataBlock)).HasAlarms(GlobalContext))
 				{
@@ -406,7 +406,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			dataBlock = (Sgs)(sjr(GlobalContext));
 			// This is the same row walk as in the update method, so both use the same row and hash
 			// index for each visible alarm.
-			if (! (object.ReferenceEquals(dataBlock, __globalContext.Visuelembase.E.yd)) && ! (lac.sej == __globalContext.Visuelembase.E.yd))
+			if (! (object.ReferenceEquals(dataBlock, __globalContext.Visuelembase.Constants2.NullObject)) && ! (lac.sej == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				if (((IAlarmDataBlockBase2)(dataBlock)).HasAlarms(GlobalContext))
 				{
@@ -485,7 +485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			
 			// Without a parent element the background render element is added on its own.
-			if (! (object.ReferenceEquals(parentElement, __globalContext.Visuelembase.E.yd)))
+			if (! (object.ReferenceEquals(parentElement, __globalContext.Visuelembase.Constants2.NullObject)))
 			{
 				renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cd(renderElement, parentElement, GlobalContext));
 			}
@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int markedRow = (int)(0);
 			Sgs dataBlock = null;
 			dataBlock = (Sgs)(sjr(GlobalContext));
-			if (! (object.ReferenceEquals(dataBlock, __globalContext.Visuelembase.E.yd)))
+			if (! (object.ReferenceEquals(dataBlock, __globalContext.Visuelembase.Constants2.NullObject)))
 			{
 				if (((IAlarmDataBlockBase2)(dataBlock)).HasAlarms(GlobalContext))
 				{
@@ -569,7 +569,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int lastRow = (int)(0);
 			
 			dataBlock = (Sgs)(sjr(GlobalContext));
-			if (! (object.ReferenceEquals(dataBlock, __globalContext.Visuelembase.E.yd)))
+			if (! (object.ReferenceEquals(dataBlock, __globalContext.Visuelembase.Constants2.NullObject)))
 			{
 				if (((IAlarmDataBlockBase2)(dataBlock)).HasAlarms(GlobalContext))
 				{
@@ -680,7 +680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The wide string mode is set before the calls to shr so any text handled during those
 			// calls is already treated as wide.
 			sbs = (long)(17L);
-			if (__globalContext.Visuelembase.Ct.zl & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.E.yd)))
+			if (__globalContext.Visuelembase.Ct.zl & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.Constants2.NullObject)))
 			{
 				bff.kwh = (int)(__globalContext.Visuelemsalarm.Qfk.kwy);
 				shr(GlobalContext).ElementCall(this, amm, bff, GlobalContext);
@@ -781,7 +781,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The leftover partial-line offset is added, so scrolling adds to any lines that were
 			// already cut off.
 			remaining = (short)(lines + (rwd(GlobalContext)));
-			if (! (object.ReferenceEquals(hvc, __globalContext.Visuelembase.E.yd)))
+			if (! (object.ReferenceEquals(hvc, __globalContext.Visuelembase.Constants2.NullObject)))
 			{
 				firstRow = (short)(__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kyr));
 			}
@@ -831,7 +831,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				
 			}
 			
-			if (! (object.ReferenceEquals(hvc, __globalContext.Visuelembase.E.yd)))
+			if (! (object.ReferenceEquals(hvc, __globalContext.Visuelembase.Constants2.NullObject)))
 			{
 				// The row delta is added to the stored first row, not assigned, so the position is
 				// moved relative to where it was.
@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int firstAcknowledgedRow = (int)(0);
 			
 			dataBlock = (Sgs)(sjr(GlobalContext));
-			if (__globalContext.Visuelembase.Ct.zl & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.E.yd)))
+			if (__globalContext.Visuelembase.Ct.zl & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.Constants2.NullObject)))
 			{
 				if (! (rwb(GlobalContext)))
 				{

@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
            hvc.nqw.rwn = sqb(GlobalContext);
            // Asks for alarms only when the block differs from the shared empty value in E.yd;
            // otherwise hasAlarms stays false.
-           if ((object)dataBlock != context.Visuelembase.E.yd) {
+           if ((object)dataBlock != context.Visuelembase.Constants2.NullObject) {
              hasAlarms = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).HasAlarms(GlobalContext);
            }
            // Non-short-circuit &: rwp is copied only when rwq is false and alarms exist, so a
@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
            System.Int16 value = 0;
            // Uses the row height from ryl only when hvc is set and rxd is on; otherwise falls back
            // to lab.
-           if ((object)hvc!=context.Visuelembase.E.yd&&hvc.ryl.rxd) {
+           if ((object)hvc!=context.Visuelembase.Constants2.NullObject&&hvc.ryl.rxd) {
              value = hvc.ryl.kzc;
            } else {
              value = hvc.lab;

@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// ElementCall only runs when the Ct.zl flag is set and shr returns something other
 			// than E.yd. The kwh command is set on bff before each call. The other ElementCall
 			// blocks below use the same guard.
-			if(___globalContext.Visuelembase.Ct.zl & !(shr(GlobalContext) == ___globalContext.Visuelembase.E.yd))
+			if(___globalContext.Visuelembase.Ct.zl & !(shr(GlobalContext) == ___globalContext.Visuelembase.Constants2.NullObject))
 			{
 				(bff.kwh) = ___globalContext.Visuelemsalarm.Qfk.rtd;
 				(shr(GlobalContext)).ElementCall(this, amm, bff, GlobalContext);
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			
 			alarmDataBlock = sjr(GlobalContext);
-			if(!(alarmDataBlock == ___globalContext.Visuelembase.E.yd))
+			if(!(alarmDataBlock == ___globalContext.Visuelembase.Constants2.NullObject))
 			{
 				nRows = alarmDataBlock.sgt(GlobalContext);
 				// This clamps the first visible row after rows are removed. For example, with 5
@@ -477,7 +477,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			else if(nProcessedUserInput == 0)
 			{
 				alarmDataBlock = sjr(GlobalContext);
-				if((!(alarmDataBlock == ___globalContext.Visuelembase.E.yd)) && (alarmDataBlock as IAlarmDataBlockBase2).HasAlarms(GlobalContext))
+				if((!(alarmDataBlock == ___globalContext.Visuelembase.Constants2.NullObject)) && (alarmDataBlock as IAlarmDataBlockBase2).HasAlarms(GlobalContext))
 				{
 					if(!((hvc.ryl.ryx == ((alarmDataBlock as IAlarmDataBlockBase2).GetCountRows(GlobalContext)))))
 					{
@@ -498,7 +498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				hvc.rxs.rxy = (short)(0);
 			}
 			
-			if(___globalContext.Visuelembase.Ct.zl & !(shr(GlobalContext) == ___globalContext.Visuelembase.E.yd))
+			if(___globalContext.Visuelembase.Ct.zl & !(shr(GlobalContext) == ___globalContext.Visuelembase.Constants2.NullObject))
 			{
 				if(nProcessedUserInput == 1)
 				{
@@ -666,7 +666,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				
 				alarmDataBlock = sjr(GlobalContext);
-				if(!(alarmDataBlock == ___globalContext.Visuelembase.E.yd) && !(rwb(GlobalContext)))
+				if(!(alarmDataBlock == ___globalContext.Visuelembase.Constants2.NullObject) && !(rwb(GlobalContext)))
 				{
 					nCountRows = __ConversionFunctions.INT_TO_DINT(((alarmDataBlock as IAlarmDataBlockBase2).GetCountRows(GlobalContext)));
 					if(nCountRows > 0)
@@ -686,7 +686,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							alarmTableCellConfig = sbt[(int)(hvc.rwi)];
 						}
 						
-						if(!(alarmTableCellConfig == ___globalContext.Visuelembase.E.yd))
+						if(!(alarmTableCellConfig == ___globalContext.Visuelembase.Constants2.NullObject))
 						{
 							sjo((int)(0), __ConversionFunctions.DINT_TO_INT((nCountRows - 1)), alarmTableCellConfig, GlobalContext);
 						}
@@ -720,7 +720,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			spo(GlobalContext);
 			
 			alarmDataBlock = sjr(GlobalContext);
-			if(!(alarmDataBlock == ___globalContext.Visuelembase.E.yd) && (alarmDataBlock as IAlarmDataBlockBase2).HasAlarms(GlobalContext))
+			if(!(alarmDataBlock == ___globalContext.Visuelembase.Constants2.NullObject) && (alarmDataBlock as IAlarmDataBlockBase2).HasAlarms(GlobalContext))
 			{
 				smc((alarmDataBlock).sgt(GlobalContext), GlobalContext);
 			}
@@ -752,7 +752,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			alarmDataBlock = sjr(GlobalContext);
 			
-			if(___globalContext.Visuelembase.Ct.zl & !(shr(GlobalContext) == ___globalContext.Visuelembase.E.yd))
+			if(___globalContext.Visuelembase.Ct.zl & !(shr(GlobalContext) == ___globalContext.Visuelembase.Constants2.NullObject))
 			{
 				bWithoutCsAlarms = rwb(GlobalContext);
 				nNewTOfs = (long)(((uint)(cs(GlobalContext))));

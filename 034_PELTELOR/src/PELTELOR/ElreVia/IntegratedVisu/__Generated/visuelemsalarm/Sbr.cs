@@ -64,13 +64,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(sby(sdd, scd, GlobalContext));
             // The check compares object references, not text content. Only the exact E.yd instance
             // is replaced by the empty default.
-            if (!((object)text == context.Visuelembase.E.yd))
+            if (!((object)text == context.Visuelembase.Constants2.NullObject))
             {
                 firstText.__MOVE(text);
             }
 
             text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(sby(sdd, sce, GlobalContext));
-            if (!((object)text == context.Visuelembase.E.yd))
+            if (!((object)text == context.Visuelembase.Constants2.NullObject))
             {
                 secondText.__MOVE(text);
             }

@@ -95,7 +95,7 @@ public class Snm : Fo, IVisualElementIEC, IVisualElementIEC2, Cqb, Df, Srw, Ix, 
         iqn.olo.ssx = tqi(GlobalContext);
         // Without a data source hasAlarms stays false, and the alarm count sud keeps its previous
         // value.
-        if ((object)alarmDataSource != context.Visuelembase.E.yd) {
+        if ((object)alarmDataSource != context.Visuelembase.Constants2.NullObject) {
             hasAlarms = ((IAlarmDataBlockBase2)alarmDataSource).HasAlarms(GlobalContext);
             iqn.olo.sud = alarmDataSource.tfb(GlobalContext);
         }
@@ -123,7 +123,7 @@ public class Snm : Fo, IVisualElementIEC, IVisualElementIEC2, Cqb, Df, Srw, Ix, 
         Tff sm = null;
         
         sm = tez as Tff;
-        if ((object)tez != context.Visuelembase.E.yd & (object)sm != context.Visuelembase.E.yd) {
+        if ((object)tez != context.Visuelembase.Constants2.NullObject & (object)sm != context.Visuelembase.Constants2.NullObject) {
             // Starts at the last row and walks upward, summing row heights until the visible
             // height tnw is filled.
             rowIndex = sm.tfm(GlobalContext) - 1;
@@ -161,7 +161,7 @@ public class Snm : Fo, IVisualElementIEC, IVisualElementIEC2, Cqb, Df, Srw, Ix, 
         
         // The value from sux is used only when iqn is set and sva is true; otherwise ltv is
         // returned.
-        if ((object)iqn != context.Visuelembase.E.yd && iqn.sux.sva) {
+        if ((object)iqn != context.Visuelembase.Constants2.NullObject && iqn.sux.sva) {
             k = iqn.sux.lsv;
         } else {
             k = iqn.ltv;

@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             bool result = false;
-            result = !(std == context.Visuelembase.E.yd);
+            result = !(std == context.Visuelembase.Constants2.NullObject);
             return result;
         }
     }

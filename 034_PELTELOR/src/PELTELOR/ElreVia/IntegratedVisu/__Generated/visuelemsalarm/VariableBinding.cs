@@ -95,7 +95,7 @@ public  class VariableBinding  {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
     __IecString result = new __IecString();
     // When TextValue matches E.yd the result is a new, empty __IecString rather than null.
-    if (!(this.TextValue == __gtemp.Visuelembase.E.yd)) {
+    if (!(this.TextValue == __gtemp.Visuelembase.Constants2.NullObject)) {
       result.__MOVE(this.TextValue.GetValue( GlobalContext));
     }
     return result;
@@ -106,7 +106,7 @@ public  class VariableBinding  {
   public virtual int GetUintValue( IGlobalContext GlobalContext) {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
     int result = 0;
-    if (!(this.NumericValue == __gtemp.Visuelembase.E.yd)) {
+    if (!(this.NumericValue == __gtemp.Visuelembase.Constants2.NullObject)) {
       // The REAL is converted to UINT and then masked to 16 bits, so the result always lies in
       // 0..65535.
       result = (__ConversionFunctions.REAL_TO_UINT((float)this.NumericValue.GetValue( GlobalContext)) & 0xFFFF);
@@ -118,7 +118,7 @@ public  class VariableBinding  {
 
   public virtual void SetUintValue(int value,  IGlobalContext GlobalContext) {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
-    if (!(this.NumericValue == __gtemp.Visuelembase.E.yd)) {
+    if (!(this.NumericValue == __gtemp.Visuelembase.Constants2.NullObject)) {
       // Writes go out tagged with ClientData, so SetClientData should run before any write.
       this.NumericValue.WriteValue((float)value, this.ClientData, (int)10, GlobalContext);
     }
@@ -131,7 +131,7 @@ public  class VariableBinding  {
 
   public virtual void SetBoolValue(bool value,  IGlobalContext GlobalContext) {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
-    if (!(this.BoolValue == __gtemp.Visuelembase.E.yd)) {
+    if (!(this.BoolValue == __gtemp.Visuelembase.Constants2.NullObject)) {
       // Bool writes pass 11 where the numeric and text writes pass 10.
       this.BoolValue.bvl(value, this.ClientData, (int)11, GlobalContext);
     }
@@ -142,7 +142,7 @@ public  class VariableBinding  {
   public virtual bool HasAltText( IGlobalContext GlobalContext) {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
     bool result = false;
-    result = !(this.AltTextValue == __gtemp.Visuelembase.E.yd);
+    result = !(this.AltTextValue == __gtemp.Visuelembase.Constants2.NullObject);
     return result;
   }
 
@@ -153,7 +153,7 @@ public  class VariableBinding  {
   /// </summary>
   public virtual void SetAltNumericValue(int value,  IGlobalContext GlobalContext) {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
-    if (!(this.AltNumericValue == __gtemp.Visuelembase.E.yd)) {
+    if (!(this.AltNumericValue == __gtemp.Visuelembase.Constants2.NullObject)) {
       this.AltNumericValue.WriteValue((float)value, this.ClientData, (int)10, GlobalContext);
     }
   }
@@ -165,7 +165,7 @@ public  class VariableBinding  {
   public virtual __IecString GetAltTextValue( IGlobalContext GlobalContext) {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
     __IecString result = new __IecString();
-    if (!(this.AltTextValue == __gtemp.Visuelembase.E.yd)) {
+    if (!(this.AltTextValue == __gtemp.Visuelembase.Constants2.NullObject)) {
       result.__MOVE(this.AltTextValue.GetValue( GlobalContext));
     }
     return result;
@@ -176,7 +176,7 @@ public  class VariableBinding  {
     // The caller's string is copied before it is written, so later changes to the argument do not
     // reach the pending write.
     value = value.__getDeepCopy();
-    if (!(this.TextValue == __gtemp.Visuelembase.E.yd)) {
+    if (!(this.TextValue == __gtemp.Visuelembase.Constants2.NullObject)) {
       this.TextValue.WriteValue(value, this.ClientData, (int)10, GlobalContext);
     }
   }
@@ -186,7 +186,7 @@ public  class VariableBinding  {
   public virtual bool HasTextValue( IGlobalContext GlobalContext) {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
     bool result = false;
-    result = !(this.TextValue == __gtemp.Visuelembase.E.yd);
+    result = !(this.TextValue == __gtemp.Visuelembase.Constants2.NullObject);
     return result;
   }
 
@@ -195,7 +195,7 @@ public  class VariableBinding  {
   public virtual bool HasNumericValue( IGlobalContext GlobalContext) {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
     bool result = false;
-    result = !(this.NumericValue == __gtemp.Visuelembase.E.yd);
+    result = !(this.NumericValue == __gtemp.Visuelembase.Constants2.NullObject);
     return result;
   }
 
@@ -211,7 +211,7 @@ public  class VariableBinding  {
   public virtual void SetAltTextValue( __IecString value,  IGlobalContext GlobalContext) {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
     value = value.__getDeepCopy();
-    if (!(this.AltTextValue == __gtemp.Visuelembase.E.yd)) {
+    if (!(this.AltTextValue == __gtemp.Visuelembase.Constants2.NullObject)) {
       this.AltTextValue.WriteValue(value, this.ClientData, (int)10, GlobalContext);
     }
   }
@@ -227,7 +227,7 @@ public  class VariableBinding  {
   public virtual int GetDintValue( IGlobalContext GlobalContext) {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
     int result = 0;
-    if (!(this.AltNumericValue == __gtemp.Visuelembase.E.yd)) {
+    if (!(this.AltNumericValue == __gtemp.Visuelembase.Constants2.NullObject)) {
       result = __ConversionFunctions.REAL_TO_DINT((float)this.AltNumericValue.GetValue( GlobalContext));
     }
     return result;
@@ -240,7 +240,7 @@ public  class VariableBinding  {
   public virtual bool HasAltNumericValue( IGlobalContext GlobalContext) {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
     bool result = false;
-    result = !(this.AltNumericValue == __gtemp.Visuelembase.E.yd);
+    result = !(this.AltNumericValue == __gtemp.Visuelembase.Constants2.NullObject);
     return result;
   }
 
@@ -251,7 +251,7 @@ public  class VariableBinding  {
   public virtual bool GetBoolValue( IGlobalContext GlobalContext) {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
     bool result = false;
-    if (!(this.BoolValue == __gtemp.Visuelembase.E.yd)) {
+    if (!(this.BoolValue == __gtemp.Visuelembase.Constants2.NullObject)) {
       result = this.BoolValue.GetValue( GlobalContext);
     }
     return result;

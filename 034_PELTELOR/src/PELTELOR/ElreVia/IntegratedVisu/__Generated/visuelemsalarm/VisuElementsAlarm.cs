@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			bool result = false;
 			// ktt is only read when it differs from the shared unbound marker; otherwise the
 			// result stays false, so an unbound flag reads as off rather than failing.
-			if (!(ktt == context.Visuelembase.E.yd)) {
+			if (!(ktt == context.Visuelembase.Constants2.NullObject)) {
 				result = ktt.GetValue(GlobalContext);
 			}
 
@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		public virtual int tis(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			int result = 0;
-			if (!(tir == context.Visuelembase.E.yd)) {
+			if (!(tir == context.Visuelembase.Constants2.NullObject)) {
 				// The converted value is masked to its low 16 bits, so the result always falls in
 				// 0..65535, and a conversion result of 65536 comes back as 0.
 				result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_UINT(tir.GetValue(GlobalContext)) & 65535;
@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 
 		public virtual void tit(int value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
-			if (!(tir == context.Visuelembase.E.yd)) {
+			if (!(tir == context.Visuelembase.Constants2.NullObject)) {
 				// The int is widened to float before the write, so large magnitudes can lose low
 				// digits; a value of 16777217 is stored as 16777216.
 				tir.bvl((float) value, ami, 10, GlobalContext);
@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 
 		public virtual void ktz(bool value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
-			if (!(ktt == context.Visuelembase.E.yd)) {
+			if (!(ktt == context.Visuelembase.Constants2.NullObject)) {
 				ktt.bvl(value, ami, 11, GlobalContext);
 			}
 		}
@@ -99,13 +99,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		public virtual bool tiu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			bool result = false;
-			result = !(tir == context.Visuelembase.E.yd);
+			result = !(tir == context.Visuelembase.Constants2.NullObject);
 			return result;
 		}
 
 		public virtual void ktx(int value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
-			if (!(ktr == context.Visuelembase.E.yd)) {
+			if (!(ktr == context.Visuelembase.Constants2.NullObject)) {
 				ktr.bvl((float) value, ami, 10, GlobalContext);
 			}
 		}
@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			// The text is copied before it is handed on, so the caller's string and the bound
 			// value never share one instance.
 			text = text.__getDeepCopy();
-			if (!(tiq == context.Visuelembase.E.yd)) {
+			if (!(tiq == context.Visuelembase.Constants2.NullObject)) {
 				tiq.bvl(text, ami, 10, GlobalContext);
 			}
 		}
@@ -123,14 +123,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		public virtual bool tiw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			bool result = false;
-			result = !(tiq == context.Visuelembase.E.yd);
+			result = !(tiq == context.Visuelembase.Constants2.NullObject);
 			return result;
 		}
 
 		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tix(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-			if (!(tiq == context.Visuelembase.E.yd)) {
+			if (!(tiq == context.Visuelembase.Constants2.NullObject)) {
 				// With no binding the fresh, unfilled string is returned instead of null.
 				result.__MOVE(tiq.GetValue(GlobalContext));
 			}
@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		public virtual int kuf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			int result = 0;
-			if (!(ktr == context.Visuelembase.E.yd)) {
+			if (!(ktr == context.Visuelembase.Constants2.NullObject)) {
 				// Unlike the masked read above, this conversion keeps the sign and the full DINT
 				// range.
 				result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(ktr.GetValue(GlobalContext));
@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		public virtual bool kug(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			bool result = false;
-			result = !(ktr == context.Visuelembase.E.yd);
+			result = !(ktr == context.Visuelembase.Constants2.NullObject);
 			return result;
 		}
 	} 
@@ -224,7 +224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			if (!ff) {
 				// A null or empty name leaves rqn false, and rqi is then never touched by the
 				// reads and writes below.
-				rqn = !(rqr == context.Visuelembase.E.yd) && !rqr.Equals("");
+				rqn = !(rqr == context.Visuelembase.Constants2.NullObject) && !rqr.Equals("");
 				if (rqn) {
 					rqi = context.Visuelembase.Fhn.fih.RegisterVariable(ea, rqr, GlobalContext);
 					// The variable is resumed right after registering, before any read checks its

@@ -78,12 +78,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			tempLeft.__MOVE(__GlobalContext.EmptyText);
 			tempRight.__MOVE(__GlobalContext.EmptyText);
 			left = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.RequestAlarmText(__globCtx.Visuelemsalarm.Sxq.vad, leftAlarm, GlobalContext));
-			if (!((object)left == __globCtx.Visuelembase.E.yd))
+			if (!((object)left == __globCtx.Visuelembase.Constants2.NullObject))
 			{
 				tempLeft.__MOVE(left);
 			}
 			right = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.RequestAlarmText(__globCtx.Visuelemsalarm.Sxq.vad, rightAlarm, GlobalContext));
-			if (!((object)right == __globCtx.Visuelembase.E.yd))
+			if (!((object)right == __globCtx.Visuelembase.Constants2.NullObject))
 			{
 				tempRight.__MOVE(right);
 			}
@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// Rows must also implement IAlarmScroller; if it does not, or no Comparer is set,
 			// nothing is sorted.
 			this.Source = this.Rows as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmScroller;
-			if ((object)this.Comparer == __globCtx.Visuelembase.E.yd || (object)this.Source == __globCtx.Visuelembase.E.yd)
+			if ((object)this.Comparer == __globCtx.Visuelembase.Constants2.NullObject || (object)this.Source == __globCtx.Visuelembase.Constants2.NullObject)
 			{
 				return Ret;
 			}
@@ -625,7 +625,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				partitionBuffer = this.Source.GetAlarmAt(Ret, 0, GlobalContext);
 				// GetAlarmAt returns null outside 0..AlarmCount-1; such elements are not moved,
 				// and so end up after the pivot.
-				if ((object)rightBuffer == __globCtx.Visuelembase.E.yd || (object)partitionBuffer == __globCtx.Visuelembase.E.yd)
+				if ((object)rightBuffer == __globCtx.Visuelembase.Constants2.NullObject || (object)partitionBuffer == __globCtx.Visuelembase.Constants2.NullObject)
 				{
 					// programmer error. Both params have to be valid
 				}
@@ -821,7 +821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			 {
 				// Only tells whether an array is set; an array with no entries, or an AlarmCount
 				// of 0, still counts as having alarms.
-				Ret =  !( this.Alarms == __globCtx.Visuelembase.E.yd ) ;
+				Ret =  !( this.Alarms == __globCtx.Visuelembase.Constants2.NullObject ) ;
 			}
 			return Ret;
 		}

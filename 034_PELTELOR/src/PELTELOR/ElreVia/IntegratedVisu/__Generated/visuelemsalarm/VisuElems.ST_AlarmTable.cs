@@ -74,7 +74,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             bool bRet = false;
             if(GetRowState(nColumn, GlobalContext) == 0)
             {
-                if(CallData.DisplayOptions != stGlobalContext.Visuelembase.E.yd)
+                if(CallData.DisplayOptions != stGlobalContext.Visuelembase.Constants2.NullObject)
                 {
                     if(! CallData.DisplayOptions.uyb.Equals(""))
                     {
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             __GlobalContext stGlobalContext = (__GlobalContext)GlobalContext;
             bool TC_AlarmTable = false;
-            if(SelectionState != stGlobalContext.Visuelembase.E.yd)
+            if(SelectionState != stGlobalContext.Visuelembase.Constants2.NullObject)
             {
                 if(SelectionState.ListControl.vfm)
                 {
@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext stGlobalContext = (__GlobalContext)GlobalContext;
             short nResult = 0;
             short indexOffs = 0;
-            if(SelectionState != stGlobalContext.Visuelembase.E.yd)
+            if(SelectionState != stGlobalContext.Visuelembase.Constants2.NullObject)
             {
                 indexOffs = SelectionState.ListControl.nlp.X;
             }
@@ -399,7 +399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __IecString sCaption = null;
             sEmptyText = GetEmptyText( GlobalContext );
             sCaption = GetCaption2( GlobalContext );
-            if(sEmptyText != stGlobalContext.Visuelembase.E.yd)
+            if(sEmptyText != stGlobalContext.Visuelembase.Constants2.NullObject)
             {
                 stIAlarmMetaObjectStub = alarmMetaObject as IAlarmCollection;
                 if(stIAlarmMetaObjectStub != null)
@@ -460,7 +460,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short TC_AlarmTable = 0;
             short iOldLength = 0;
             short iNewLength = 0;
-            if(stRect != stGlobalContext.Visuelembase.E.yd)
+            if(stRect != stGlobalContext.Visuelembase.Constants2.NullObject)
             {
                 iOldLength = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.E.apu].Y - stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y)));
                 // A rectangle with zero height returns 0 rather than dividing by zero.
@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.BOOL_TO_UDINT( IsEditable( GlobalContext ) ), GlobalContext)) & 4294967295L;
             TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, CallData.CallError.swj, GlobalContext)) & 4294967295L;
             TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.DINT_TO_UDINT( CallData.AlarmStateTransitionCounter ), GlobalContext)) & 4294967295L;
-            if(SelectionState != stGlobalContext.Visuelembase.E.yd)
+            if(SelectionState != stGlobalContext.Visuelembase.Constants2.NullObject)
             {
                 TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.BOOL_TO_UDINT( SelectionState.IsLatched ), GlobalContext)) & 4294967295L;
                 TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.BOOL_TO_UDINT( SelectionState.IsActive ), GlobalContext)) & 4294967295L;
@@ -681,7 +681,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             int iLastPossible = 0;
             lVis = GetTableData(GlobalContext);
             TC_AlarmTable = GetVisibleOffset(GlobalContext);
-            if(lVis != stGlobalContext.Visuelembase.E.yd)
+            if(lVis != stGlobalContext.Visuelembase.Constants2.NullObject)
             {
                 iFirstVisible = Rows.__getFirstVisibleRow2(GlobalContext);
                 iLastPossible = Rows.GetVerticalOffset(GlobalContext);

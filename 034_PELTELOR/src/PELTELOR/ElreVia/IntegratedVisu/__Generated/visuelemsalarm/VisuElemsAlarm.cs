@@ -24,9 +24,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			isFocusedAndRow = false;
 			// Both the table data and its scroller view must be present, because rows are fetched
 			// through the scroller while the alarm count comes from the table data.
-			if (!((alarmdt == OwnGlobalContext.Visuelembase.E.yd))&!((ah == OwnGlobalContext.Visuelembase.E.yd)))
+			if (!((alarmdt == OwnGlobalContext.Visuelembase.Constants2.NullObject))&!((ah == OwnGlobalContext.Visuelembase.Constants2.NullObject)))
 			{
-				if (Behavior.Values != OwnGlobalContext.Visuelembase.E.yd)
+				if (Behavior.Values != OwnGlobalContext.Visuelembase.Constants2.NullObject)
 				{
 					if (alarmdt.HasAlarms(GlobalContext))
 					{
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ah = alarmdt as IAlarmScroller;
 			i = 0;
 			isFound = false;
-			if (!((alarmdt == OwnGlobalContext.Visuelembase.E.yd))&!((ah == OwnGlobalContext.Visuelembase.E.yd)))
+			if (!((alarmdt == OwnGlobalContext.Visuelembase.Constants2.NullObject))&!((ah == OwnGlobalContext.Visuelembase.Constants2.NullObject)))
 			{
 				rowCount = ah.GetRowCount(GlobalContext);
 				// Each alarm subtracts rowHeight times its line span, as reported by wvm, from the
@@ -232,11 +232,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			isFocusedAndRow = false;
 			focusRow = 0;
 			callParam = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableElementCallParam(GlobalContext);
-			if (OwnGlobalContext.Visuelembase.Ct.zl & (GetComplexCall(GlobalContext) != OwnGlobalContext.Visuelembase.E.yd))
+			if (OwnGlobalContext.Visuelembase.Ct.zl & (GetComplexCall(GlobalContext) != OwnGlobalContext.Visuelembase.Constants2.NullObject))
 			{
 				alarmdt = GetTableData(GlobalContext);
 				ah = alarmdt as IAlarmScroller;
-				if (!((alarmdt == OwnGlobalContext.Visuelembase.E.yd))&!((ah == OwnGlobalContext.Visuelembase.E.yd)))
+				if (!((alarmdt == OwnGlobalContext.Visuelembase.Constants2.NullObject))&!((ah == OwnGlobalContext.Visuelembase.Constants2.NullObject)))
 				{
 					if (!(IsEditable(GlobalContext)))
 					{
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ah = alarmdt as IAlarmScroller;
 			// Beyond the data checks, the checksum array must also exist before anything is
 			// written to it.
-			if (!((alarmdt == OwnGlobalContext.Visuelembase.E.yd))&!((ah == OwnGlobalContext.Visuelembase.E.yd))&!((Behavior.Values == OwnGlobalContext.Visuelembase.E.yd)))
+			if (!((alarmdt == OwnGlobalContext.Visuelembase.Constants2.NullObject))&!((ah == OwnGlobalContext.Visuelembase.Constants2.NullObject))&!((Behavior.Values == OwnGlobalContext.Visuelembase.Constants2.NullObject)))
 			{
 				if (alarmdt.HasAlarms(GlobalContext))
 				{
@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			extraValueEm = new visuelembase.ChildSlots(GlobalContext);
 			pnt = new cmpvisuhandler.VisuRectangle(GlobalContext);
 			alarmdt = GetTableData(GlobalContext);
-			if (!(alarmdt == OwnGlobalContext.Visuelembase.E.yd))
+			if (!(alarmdt == OwnGlobalContext.Visuelembase.Constants2.NullObject))
 			{
 				// only if there are alarms available
 				if (alarmdt.HasAlarms(GlobalContext))
@@ -580,7 +580,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int temp3;
 			alarmdb = GetTableData(GlobalContext);
 			alarmholder = alarmdb as IAlarmScroller;
-			if (!(alarmdb == OwnGlobalContext.Visuelembase.E.yd)&(alarmholder != OwnGlobalContext.Visuelembase.E.yd))
+			if (!(alarmdb == OwnGlobalContext.Visuelembase.Constants2.NullObject)&(alarmholder != OwnGlobalContext.Visuelembase.Constants2.NullObject))
 			{
 				if (alarmdb.HasAlarms(GlobalContext))
 				{
@@ -668,7 +668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			CompactRows(GlobalContext);
 			// The alarm class id is fixed at 17 for this element.
 			AlarmClassId = (long)(17);
-			if (OwnGlobalContext.Visuelembase.Ct.zl & (GetComplexCall(GlobalContext) != OwnGlobalContext.Visuelembase.E.yd))
+			if (OwnGlobalContext.Visuelembase.Ct.zl & (GetComplexCall(GlobalContext) != OwnGlobalContext.Visuelembase.Constants2.NullObject))
 			{
 				CallData.CallType = OwnGlobalContext.Visuelemsalarm.Sxq.njs;
 				GetComplexCall(GlobalContext).ElementCall(this, Visualisation, CallData, GlobalContext);
@@ -797,7 +797,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			SelectionState.RowState.vdf = SelectionState.SortOrder;
 			SelectionState.RowState.vdg = SelectionState.IsSorted;
 			SelectionState.RowState.vdk = GetFirstRow(GlobalContext);
-			if (!(alarmdt == OwnGlobalContext.Visuelembase.E.yd))
+			if (!(alarmdt == OwnGlobalContext.Visuelembase.Constants2.NullObject))
 			{
 				HasAlarms = alarmdt.HasAlarms(GlobalContext);
 				SelectionState.RowState.veq = alarmdt.GetDataCount(GlobalContext);

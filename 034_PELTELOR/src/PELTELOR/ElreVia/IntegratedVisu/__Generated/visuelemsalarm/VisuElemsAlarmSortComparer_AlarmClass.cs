@@ -76,11 +76,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			srcv.__MOVE(__GlobalContext.__lit0);
 			// The class text is read through the Qfk.rtv index for each alarm.
 			text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(scc(__TemporaryFunctions.Visuelemsalarm.Qfk.rtv, alarm1, GlobalContext));
-			if (!object.ReferenceEquals(text, __TemporaryFunctions.Visuelembase.E.yd)) {
+			if (!object.ReferenceEquals(text, __TemporaryFunctions.Visuelembase.Constants2.NullObject)) {
 				srcu.__MOVE(text);
 			}
 			text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(scc(__TemporaryFunctions.Visuelemsalarm.Qfk.rtv, alarm2, GlobalContext));
-			if (!object.ReferenceEquals(text, __TemporaryFunctions.Visuelembase.E.yd)) {
+			if (!object.ReferenceEquals(text, __TemporaryFunctions.Visuelembase.Constants2.NullObject)) {
 				srcv.__MOVE(text);
 			}
 			// pnv compares the two class texts; only an equal result passes on to the base

@@ -82,11 +82,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The text selected by TextIndex is read for each alarm; a result that is the same
 			// reference as E.yd leaves the empty default in place.
 			text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(scc(this.TextIndex, alarm1, GlobalContext));
-			if (!object.ReferenceEquals(text, __TemporaryFunctions.Visuelembase.E.yd)) {
+			if (!object.ReferenceEquals(text, __TemporaryFunctions.Visuelembase.Constants2.NullObject)) {
 				text1.__MOVE(text);
 			}
 			text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(scc(this.TextIndex, alarm2, GlobalContext));
-			if (!object.ReferenceEquals(text, __TemporaryFunctions.Visuelembase.E.yd)) {
+			if (!object.ReferenceEquals(text, __TemporaryFunctions.Visuelembase.Constants2.NullObject)) {
 				text2.__MOVE(text);
 			}
 			// pnv compares the two texts; only an equal result passes the comparison on to the

@@ -78,11 +78,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			text1.__MOVE(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(3, "0"));
 			text2.__MOVE(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(3, "0"));
 			text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(scc(__TemporaryFunctions.Visuelemsalarm.Qfk.rtu, alarm1, GlobalContext));
-			if (!object.ReferenceEquals(text, __TemporaryFunctions.Visuelembase.E.yd)) {
+			if (!object.ReferenceEquals(text, __TemporaryFunctions.Visuelembase.Constants2.NullObject)) {
 				text1.__MOVE(text);
 			}
 			text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(scc(__TemporaryFunctions.Visuelemsalarm.Qfk.rtu, alarm2, GlobalContext));
-			if (!object.ReferenceEquals(text, __TemporaryFunctions.Visuelembase.E.yd)) {
+			if (!object.ReferenceEquals(text, __TemporaryFunctions.Visuelembase.Constants2.NullObject)) {
 				text2.__MOVE(text);
 			}
 			// Masking with 255 keeps the converted byte in 0..255, so "200" compares as 200 and

@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			__GlobalContext __ctx = (__GlobalContext)GlobalContext;
 			// Items starts as the shared sentinel from the context, not as an array of its own, so
 			// code must treat that value as "no items" before indexing.
-			this.Items = (AlarmListItem[])__ctx.Visuelembase.E.yd;
+			this.Items = (AlarmListItem[])__ctx.Visuelembase.Constants2.NullObject;
 			this.SelectedIndex = 0;
 		}
 
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			// Each input may be absent; it is compared against the shared sentinel from the
 			// context, and when it matches, the method reports false instead of reading the
 			// variable.
-			if (!(this.AckInput == __ctx.Visuelembase.E.yd)) {
+			if (!(this.AckInput == __ctx.Visuelembase.Constants2.NullObject)) {
 				__result = this.AckInput.GetValue(GlobalContext);
 			}
 			return __result;
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			bool __result = false;
 			// Acknowledge is a one-shot signal: after the caller has handled it, the bound
 			// variable is written back to false so the same press is not seen twice.
-			if (!(this.AckInput == __ctx.Visuelembase.E.yd)) {
+			if (!(this.AckInput == __ctx.Visuelembase.Constants2.NullObject)) {
 				__result = this.AckInput.GetValue(GlobalContext);
 				this.AckInput.SetValue(false, GlobalContext);
 			}
@@ -245,7 +245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			bool __result = false;
 			// Unlike acknowledge and reset, silence is written with the caller's value, so it can
 			// be set as well as cleared; with no bound variable the call does nothing.
-			if (!(this.SilenceInput == __ctx.Visuelembase.E.yd)) {
+			if (!(this.SilenceInput == __ctx.Visuelembase.Constants2.NullObject)) {
 				__result = this.SilenceInput.GetValue(GlobalContext);
 				this.SilenceInput.SetValue(silence, GlobalContext);
 			}
@@ -254,7 +254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		public virtual bool GetResetInput(IGlobalContext GlobalContext) {
 			__GlobalContext __ctx = (__GlobalContext)GlobalContext;
 			bool __result = false;
-			if (!(this.ResetInput == __ctx.Visuelembase.E.yd)) {
+			if (!(this.ResetInput == __ctx.Visuelembase.Constants2.NullObject)) {
 				__result = this.ResetInput.GetValue(GlobalContext);
 			}
 			return __result;
@@ -265,7 +265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			bool __result = false;
 			// Reset input is cleared the same way as the acknowledge input, so a reset request is
 			// consumed once per rising value.
-			if (!(this.ResetInput == __ctx.Visuelembase.E.yd)) {
+			if (!(this.ResetInput == __ctx.Visuelembase.Constants2.NullObject)) {
 				__result = this.ResetInput.GetValue(GlobalContext);
 				this.ResetInput.SetValue(false, GlobalContext);
 			}
@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		public virtual System.Int16 GetPriorityValue(IGlobalContext GlobalContext) {
 			__GlobalContext __ctx = (__GlobalContext)GlobalContext;
 			System.Int16 __result = 0;
-			if (!(this.Priority == __ctx.Visuelembase.E.yd)) {
+			if (!(this.Priority == __ctx.Visuelembase.Constants2.NullObject)) {
 				// Negative priorities clamp to 0, and so does an unset Priority, so 0 also means
 				// "no priority source". The value is read as an object and cast to float, then
 				// converted by REAL_TO_INT before the clamp.

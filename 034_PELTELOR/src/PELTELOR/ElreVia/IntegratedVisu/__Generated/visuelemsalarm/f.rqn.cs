@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             huq.nqb.rvn = huq.rvn;
             huq.nqb.rvo = huq.rvo;
             huq.nqb.rvs = spg(GlobalContext);
-            if (!(((object)loc_CV8585c21c0a15494a95ec387616ddf3f6) == ((object)((__GlobalContext)GlobalContext).Visuelembase.E.yd)))
+            if (!(((object)loc_CV8585c21c0a15494a95ec387616ddf3f6) == ((object)((__GlobalContext)GlobalContext).Visuelembase.Constants2.NullObject)))
             {
                 loc_CV358fc70039f2409eb9fdbfc38ffb2b48 = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)loc_CV8585c21c0a15494a95ec387616ddf3f6).HasAlarms(GlobalContext);
             }
@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             short result = 0;
             short loc_CV0e299d2ae2cf45c2be6fd9fd124b7af0 = 0;
-            if ((((object)huq) != ((object)((__GlobalContext)GlobalContext).Visuelembase.E.yd) && huq.rxq.rwi))
+            if ((((object)huq) != ((object)((__GlobalContext)GlobalContext).Visuelembase.Constants2.NullObject) && huq.rxq.rwi))
             {
                 loc_CV0e299d2ae2cf45c2be6fd9fd124b7af0 = huq.rxq.kyi;
             }

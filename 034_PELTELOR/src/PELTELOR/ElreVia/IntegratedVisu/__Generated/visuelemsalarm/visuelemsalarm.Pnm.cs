@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// jfa starts out as the shared E.yd value cast to an array, not as a freshly allocated
 			// array, so code that checks it by reference against E.yd can tell it has not been set
 			// yet.
-			jfa = (visuelembase.Pnn[]) __gc__.Visuelembase.E.yd;
+			jfa = (visuelembase.Pnn[]) __gc__.Visuelembase.Constants2.NullObject;
 			gud = 0;
 		}
 		

@@ -127,7 +127,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			// Returns a new string that holds the value, so a change to the result does not reach
 			// back into the linked variable.
-			if (!System.Object.ReferenceEquals(this.commentVariable, __gc__.Visuelembase.E.yd))
+			if (!System.Object.ReferenceEquals(this.commentVariable, __gc__.Visuelembase.Constants2.NullObject))
 			{
 				retVal.__MOVE(((__IecString) this.commentVariable.GetValue(GlobalContext)));
 			}
@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext __gc__ = (__GlobalContext) GlobalContext;
 			int retVal = 0;
 			
-			if (!System.Object.ReferenceEquals(this.positionVariable, __gc__.Visuelembase.E.yd))
+			if (!System.Object.ReferenceEquals(this.positionVariable, __gc__.Visuelembase.Constants2.NullObject))
 			{
 				// The linked value is read as float, converted with REAL_TO_UINT, then cut to
 				// ushort, so the result always lies in 0..65535.
@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext __gc__ = (__GlobalContext) GlobalContext;
 			
-			if (!System.Object.ReferenceEquals(this.positionVariable, __gc__.Visuelembase.E.yd))
+			if (!System.Object.ReferenceEquals(this.positionVariable, __gc__.Visuelembase.Constants2.NullObject))
 			{
 				// The position goes out as float and passes the client data ami along with the
 				// code 10. The flag setter passes 11 instead.
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext __gc__ = (__GlobalContext) GlobalContext;
 			
-			if (!System.Object.ReferenceEquals(this.flagVariable, __gc__.Visuelembase.E.yd))
+			if (!System.Object.ReferenceEquals(this.flagVariable, __gc__.Visuelembase.Constants2.NullObject))
 			{
 				this.flagVariable.bvl(value, this.ami, ((short) (11)), GlobalContext);
 			}
@@ -193,7 +193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext __gc__ = (__GlobalContext) GlobalContext;
 			
-			if (!System.Object.ReferenceEquals(this.numberVariable, __gc__.Visuelembase.E.yd))
+			if (!System.Object.ReferenceEquals(this.numberVariable, __gc__.Visuelembase.Constants2.NullObject))
 			{
 				this.numberVariable.bvl(((float) number), this.ami, ((short) (10)), GlobalContext);
 			}
@@ -211,7 +211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// string cannot reach the value that was written.
 			comment = ((__IecString) comment.__getDeepCopy());
 			
-			if (!System.Object.ReferenceEquals(this.commentVariable, __gc__.Visuelembase.E.yd))
+			if (!System.Object.ReferenceEquals(this.commentVariable, __gc__.Visuelembase.Constants2.NullObject))
 			{
 				this.commentVariable.bvl(comment, this.ami, ((short) (10)), GlobalContext);
 			}
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			// True only when a comment link is set. pow does the same check for position and ikj
 			// for number.
-			retVal = !System.Object.ReferenceEquals(this.commentVariable, __gc__.Visuelembase.E.yd);
+			retVal = !System.Object.ReferenceEquals(this.commentVariable, __gc__.Visuelembase.Constants2.NullObject);
 			
 			return retVal;
 		}
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext __gc__ = (__GlobalContext) GlobalContext;
 			bool retVal = false;
 			
-			retVal = !System.Object.ReferenceEquals(this.positionVariable, __gc__.Visuelembase.E.yd);
+			retVal = !System.Object.ReferenceEquals(this.positionVariable, __gc__.Visuelembase.Constants2.NullObject);
 			
 			return retVal;
 		}
@@ -266,7 +266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext __gc__ = (__GlobalContext) GlobalContext;
 			short retVal = 0;
 			
-			if (!System.Object.ReferenceEquals(this.numberVariable, __gc__.Visuelembase.E.yd))
+			if (!System.Object.ReferenceEquals(this.numberVariable, __gc__.Visuelembase.Constants2.NullObject))
 			{
 				// The value is rounded with REAL_TO_INT and then cut to short, so a value outside
 				// the short range wraps around rather than clamping.
@@ -282,7 +282,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext __gc__ = (__GlobalContext) GlobalContext;
 			bool retVal = false;
 			
-			retVal = !System.Object.ReferenceEquals(this.numberVariable, __gc__.Visuelembase.E.yd);
+			retVal = !System.Object.ReferenceEquals(this.numberVariable, __gc__.Visuelembase.Constants2.NullObject);
 			
 			return retVal;
 		}
@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext __gc__ = (__GlobalContext) GlobalContext;
 			bool retVal = false;
 			
-			if (!System.Object.ReferenceEquals(this.flagVariable, __gc__.Visuelembase.E.yd))
+			if (!System.Object.ReferenceEquals(this.flagVariable, __gc__.Visuelembase.Constants2.NullObject))
 			{
 				retVal = ((bool) (this.flagVariable.GetValue(GlobalContext)));
 			}

@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				// A name that is the same reference as E.yd or is empty counts as "not set". In
 				// that case nothing gets registered and every read returns false.
-				this.ojr = !System.Object.ReferenceEquals(this.ojv, __gc__.Visuelembase.E.yd) && !this.ojv.Equals("");
+				this.ojr = !System.Object.ReferenceEquals(this.ojv, __gc__.Visuelembase.Constants2.NullObject) && !this.ojv.Equals("");
 				
 				if (this.ojr)
 				{

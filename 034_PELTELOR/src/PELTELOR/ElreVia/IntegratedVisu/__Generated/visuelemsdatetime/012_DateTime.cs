@@ -334,9 +334,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // a later change to qwc has no effect until __init clears ff again.
             if (!ff) {
                 // The first test compares references, not text. It is false only when qwc is the
-                // very same string instance as context.Visuelembase.E.yd, so a different string
+                // very same string instance as context.Visuelembase.Constants2.NullObject, so a different string
                 // with equal contents still counts as a link. An empty qwc never links.
-                qwb = !((object)qwc == context.Visuelembase.E.yd) & !qwc.Equals("");
+                qwb = !((object)qwc == context.Visuelembase.Constants2.NullObject) & !qwc.Equals("");
                 if (qwb) {
                     // This is the only place qwa is registered and resumed, so qwa is null
                     // whenever qwb is false.

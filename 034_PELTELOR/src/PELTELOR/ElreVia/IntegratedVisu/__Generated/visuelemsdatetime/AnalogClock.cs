@@ -1097,7 +1097,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 clientElement.agu = (counter & 4294967295L);
                 // The previous rectangle is only compared and invalidated when one was stored
                 // before. The placeholder object marks "no previous rectangle".
-                if ((!(((object)(clientElement.ce)) == __globalcontext.Visuelembase.E.yd)))
+                if ((!(((object)(clientElement.ce)) == __globalcontext.Visuelembase.Constants2.NullObject)))
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = clientElement.ce;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = updateRect;
@@ -1191,7 +1191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             else
             {
-                if ((!(((object)(this.timeSource.Reference)) == __globalcontext.Visuelembase.E.yd)))
+                if ((!(((object)(this.timeSource.Reference)) == __globalcontext.Visuelembase.Constants2.NullObject)))
                 {
                     // With a bound variable, the variable's checksum is used. A repaint then
                     // follows every change of the value, not just each new second.
@@ -1402,7 +1402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     // A reference equal to the shared placeholder object means no variable is
                     // bound. The fixed default time is shown instead.
-                    if ((!(((object)(this.timeSource.Reference)) == __globalcontext.Visuelembase.E.yd)))
+                    if ((!(((object)(this.timeSource.Reference)) == __globalcontext.Visuelembase.Constants2.NullObject)))
                     {
                         this.timeSource.Reference.Convert(GlobalContext);
                         this.valueType = this.timeSource.Reference.IntValue;

@@ -1026,7 +1026,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // The handles are ShortValue1 tall and centred vertically in the element.
             topLeft.Y = (short)(middle - plotModel.ShortValue1 / 2);
             bottomRight.Y = (short)(middle + plotModel.ShortValue1 / 2);
-            if (!((object)state == globals.Visuelembase.E.yd)) {
+            if (!((object)state == globals.Visuelembase.Constants2.NullObject)) {
                 if (showStart) {
                     topLeft.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apr].X - plotModel.ShortValue2 / 2);
                     bottomRight.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apr].X + plotModel.ShortValue2 / 2);
@@ -1492,7 +1492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short savedLeft = 0;
             // Must run first; the axis configuration built below depends on the time unit.
             SetAbsolute(timeScale == 1, GlobalContext);
-            if ((object)linkedElement == globals.Visuelembase.E.yd) {
+            if ((object)linkedElement == globals.Visuelembase.Constants2.NullObject) {
                 SetTimeMode(isInteractive, globals.Visuelembase.umg(valueProvider.CloneBaseColors(GlobalContext), GlobalContext), globals.Visuelembase.umh(valueProvider.CloneYearStyle(GlobalContext), GlobalContext), GlobalContext);
             }
             topLeft.X = bounds.X;
@@ -2101,7 +2101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual void NotifyRangeChanged(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
             // Without a linked element the change stays local.
-            if (!((object)linkedElement == globals.Visuelembase.E.yd)) {
+            if (!((object)linkedElement == globals.Visuelembase.Constants2.NullObject)) {
                 linkedElement.SetRange(rangeModel.LowerBound.yeu, rangeModel.LowerBound.yev, GlobalContext);
             }
         }

@@ -479,7 +479,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 clientElement.agu = counter & 4294967295;
                 // If the element's previous rectangle differs from the new one, the old area is
                 // queued too, so stale pixels get repainted.
-                if (!(clientElement.ce == __GlobalContext.Visuelembase.E.yd))
+                if (!(clientElement.ce == __GlobalContext.Visuelembase.Constants2.NullObject))
                 {
                     VisuRectangle previousRect = clientElement.ce;
                     VisuRectangle currentRect = rect;
@@ -531,7 +531,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Int16 index = 0;
             SystemTimeDateValues today = new SystemTimeDateValues(GlobalContext);
             // Without a time source no entry is updated, and the earlier offsets remain.
-            if (!((object)TimeSource == __GlobalContext.Visuelembase.E.yd))
+            if (!((object)TimeSource == __GlobalContext.Visuelembase.Constants2.NullObject))
             {
                 today = ToDateTimeValue(__ConversionFunctions.LWORD_TO_LDATE(GetCurrentTicks(GlobalContext)), GlobalContext);
                 index = 0;

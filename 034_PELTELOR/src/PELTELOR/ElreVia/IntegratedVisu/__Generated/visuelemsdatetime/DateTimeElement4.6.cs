@@ -266,7 +266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                     }
                                                 }
                                                 //	 rise event
-                                                if ((!(((object)(this.TimeSource)) == globals.Visuelembase.E.yd))) {
+                                                if ((!(((object)(this.TimeSource)) == globals.Visuelembase.Constants2.NullObject))) {
                                                     date = this.GetSelectedDateInfo(GlobalContext);
                                                     newValue = globals.Visuelemsdatetime.zdw(date, DisplayYear, GlobalContext);
                                                     this.CachedDate = __ConversionFunctions.LWORD_TO_LDATE(this.GetCurrentTicks(GlobalContext));
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase);
             if ((( !Toggle.ue ) 
                         & ( !Toggle.agy ))) {
-                if ((!((((object)(input)) == globals.Visuelembase.E.yd)) 
+                if ((!((((object)(input)) == globals.Visuelembase.Constants2.NullObject)) 
                             && (this.LastIndex >= 0))) {
                     redraw = (!((input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == globals.Visuelembase.Fg.ali)));
                 }

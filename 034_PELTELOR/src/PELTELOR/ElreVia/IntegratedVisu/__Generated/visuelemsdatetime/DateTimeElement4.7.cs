@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			if ((this.Calendar.Elapsed == 0))
 			{
 				j = 0;
-				if ((this.TimeSource != f.Visuelembase.E.yd))
+				if ((this.TimeSource != f.Visuelembase.Constants2.NullObject))
 				{
 					j = GetCurrentTicks(GlobalContext);
 					this.Calendar.Total = __Predefined.__ConversionFunctions.LWORD_TO_LDATE(j);
@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				this.DateValue.Marker = __Predefined.__ConversionFunctions.ULINT_TO_UDINT(j / 86400) & 4294967295;
 				SetDateFromTimestamp(this.DateValue, j, GlobalContext);
 			}
-			if ((this.Parent != f.Visuelembase.E.yd))
+			if ((this.Parent != f.Visuelembase.Constants2.NullObject))
 			{
 				// The parent's flags are written, committed and read back as a deep copy so this
 				// element holds its own state, not a shared reference.
@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				this.Toggle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)Parent.Target.__getDeepCopy(GlobalContext);
 				this.IsEnabled = !(this.Toggle.IsEnabled);
 			}
-			if ((this.TimeSource != f.Visuelembase.E.yd))
+			if ((this.TimeSource != f.Visuelembase.Constants2.NullObject))
 			{
 				m = __Predefined.__ConversionFunctions.LWORD_TO_LDATE(GetCurrentTicks(GlobalContext));
 				// A zero reading from the linked variable is ignored, so the grid keeps its last

@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bool MarkDataChanged = default(bool);
 		
 		    // The flag is set only on a real Calendar, never on the shared empty reference.
-		    if ((object)Calendar != (object)GlobalContextLocal.Visuelembase.E.yd)
+		    if ((object)Calendar != (object)GlobalContextLocal.Visuelembase.Constants2.NullObject)
 		    {
 		        Calendar.IsPending = true;
 		    } 
@@ -361,11 +361,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		    // TimeSource and Parent are optional. They add their own checksum only when they
 		    // differ from the shared empty reference, so a change in them also marks this element
 		    // for redraw.
-		    if ((object)TimeSource != (object)GlobalContextLocal.Visuelembase.E.yd)
+		    if ((object)TimeSource != (object)GlobalContextLocal.Visuelembase.Constants2.NullObject)
 		    {
 		        chkValue = GlobalContextLocal.Visuelembase.VisuFctAddChecksum( chkValue,  TimeSource.GetChecksum(GlobalContext), GlobalContext) & (long)4294967295;
 		    } 				
-		    if ((object)Parent != (object)GlobalContextLocal.Visuelembase.E.yd)
+		    if ((object)Parent != (object)GlobalContextLocal.Visuelembase.Constants2.NullObject)
 		    {
 		        chkValue = GlobalContextLocal.Visuelembase.VisuFctAddChecksum( chkValue,  Parent.GetChecksum(GlobalContext), GlobalContext) & (long)4294967295;
 		    } 				
@@ -553,7 +553,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext GlobalContextLocal = (__GlobalContext)GlobalContext;
 			bool ConsumeDataChanged = default(bool);
 		    // Reading the flag also clears it, so each change is reported once.
-		    if ((object)Calendar != (object)GlobalContextLocal.Visuelembase.E.yd)
+		    if ((object)Calendar != (object)GlobalContextLocal.Visuelembase.Constants2.NullObject)
 		    {
 		        if (Calendar.IsPending)
 		        {

@@ -793,7 +793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             global::System.Boolean RETVAL = (global::System.Boolean) false;
             
             // When State is the shared E.yd instance, the element is treated as inactive.
-            if ((!((object) this.State == __CONTEXT.Visuelembase.E.yd)))
+            if ((!((object) this.State == __CONTEXT.Visuelembase.Constants2.NullObject)))
             {
                 RETVAL = (global::System.Boolean) this.State.IsReadOnly;
             }
@@ -834,7 +834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             
             // Returns early when Data is the shared E.yd instance. In that case focus is not
             // touched.
-            if (((object) this.Data == __CONTEXT.Visuelembase.E.yd))
+            if (((object) this.Data == __CONTEXT.Visuelembase.Constants2.NullObject))
             {
                 return;
             }

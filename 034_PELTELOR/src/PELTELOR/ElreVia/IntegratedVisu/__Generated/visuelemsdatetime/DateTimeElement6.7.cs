@@ -730,7 +730,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			if(this.CurrentValue == 0)
 			{
 				this.CurrentValue = 2105;
-				if(!ReferenceEquals(this.Animator, __defaultGlobContext.Visuelembase.E.yd))
+				if(!ReferenceEquals(this.Animator, __defaultGlobContext.Visuelembase.Constants2.NullObject))
 				{
 					if(__defaultGlobContext.Visuelembase.Ct.zl)
 					{

@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
 
 
-            if ((object)this.State != globalContext.Visuelembase.E.yd)
+            if ((object)this.State != globalContext.Visuelembase.Constants2.NullObject)
             {
                 // With the dxw style, d and dd take five characters instead of two.
                 if (this.State.Style == globalContext.Visuelembase.Dri.dxw)
@@ -398,11 +398,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
             System.Boolean result = false;
 
-            if ((object)this.State != globalContext.Visuelembase.E.yd)
+            if ((object)this.State != globalContext.Visuelembase.Constants2.NullObject)
             {
                 // Editing needs an Animator and a Delay other than 29; without a State the result
                 // is false.
-                result = ((object)this.Animator != globalContext.Visuelembase.E.yd && this.State.Delay != 29);
+                result = ((object)this.Animator != globalContext.Visuelembase.Constants2.NullObject && this.State.Delay != 29);
             }
             return result;
         }
@@ -658,7 +658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             lastIndex = this.Data.agk.bxw.eul;
             // The entry is copied only when eug exists and eul is below euh, so the array is never
             // read out of range.
-            if (this.Data.agk.bxw.eug != globalContext.Visuelembase.E.yd & this.Data.agk.bxw.euh > lastIndex)
+            if (this.Data.agk.bxw.eug != globalContext.Visuelembase.Constants2.NullObject & this.Data.agk.bxw.euh > lastIndex)
             {
                 this.Data.agk.bxw.eui[this.Data.agk.bxw.euk] = this.Data.agk.bxw.eug[lastIndex];
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.Data.agk.bxw.eui, this.State.Items, GlobalContext);

@@ -79,14 +79,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 		/// <summary>
 		/// Registration is attempted at most once until Reset. A name that is empty or equal to
-		/// context.Visuelembase.E.yd leaves the element unbound, and that is not retried.
+		/// context.Visuelembase.Constants2.NullObject leaves the element unbound, and that is not retried.
 		/// </summary>
 		public virtual void EnsureRegistered(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			if (!isRegistered)
 			{
-				isBound = variableName != context.Visuelembase.E.yd && !variableName.Equals("");
+				isBound = variableName != context.Visuelembase.Constants2.NullObject && !variableName.Equals("");
 				if (isBound)
 				{
 					// element is passed in here, so it has to be set before the first read, write

@@ -45,11 +45,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,partChecksum, GlobalContext) & 4294967295L;
             }
             // fok and hds contribute only when they are not E.yd.
-            if (!(this.fok == __glob.Visuelembase.E.yd))
+            if (!(this.fok == __glob.Visuelembase.Constants2.NullObject))
             {
                 checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,fok.cs(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!(this.hds == __glob.Visuelembase.E.yd))
+            if (!(this.hds == __glob.Visuelembase.Constants2.NullObject))
             {
                 checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,hds.cs(GlobalContext), GlobalContext) & 4294967295L;
             }
@@ -544,7 +544,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 this.rlk.rlv.rgd(this.rag.rld.bpb,this.rag.rld.bpc,this.rag.rld.bpd, GlobalContext);
                             }
                             this.rpt(GlobalContext);
-                            if (!(this.rag == __glob.Visuelembase.E.yd))
+                            if (!(this.rag == __glob.Visuelembase.Constants2.NullObject))
                             {
                                 if (__glob.Visuelembase.Ct.zl)
                                 {

@@ -340,7 +340,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual void rpu(PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn rrr, int rmy, int rmz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext lc_GlobalContext = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn dateCopy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn)(rrr.__getDeepCopy(GlobalContext)));
-            if ((!(((object)(this.hds)) == lc_GlobalContext.Visuelembase.E.yd) 
+            if ((!(((object)(this.hds)) == lc_GlobalContext.Visuelembase.Constants2.NullObject) 
                         && this.rkz)) {
                 this.rcc = (this.hds.bvw(GlobalContext) & 4294967295L);
                 this.hds.bwk(dateCopy, rmy, rmz, GlobalContext);
@@ -631,7 +631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// </summary>
         public virtual void rpv(bool lis, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext lc_GlobalContext = ((__GlobalContext)(GlobalContext));
-            if ((((object)(this.ami)) == lc_GlobalContext.Visuelembase.E.yd)) {
+            if ((((object)(this.ami)) == lc_GlobalContext.Visuelembase.Constants2.NullObject)) {
             }
             else {
                 if (lis) {

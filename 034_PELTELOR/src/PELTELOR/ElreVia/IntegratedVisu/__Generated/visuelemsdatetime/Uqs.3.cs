@@ -103,11 +103,11 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			m = utf.utq.cs( GlobalContext ) & 4294967295L;
 			i = GF.Visuelembase.VisuFctAddChecksum( i, m, GlobalContext ) & 4294967295L;
 		}
-		if (  !( gwe == GF.Visuelembase.E.yd ) )
+		if (  !( gwe == GF.Visuelembase.Constants2.NullObject ) )
 		{
 			i = GF.Visuelembase.VisuFctAddChecksum( i, gwe.cs( GlobalContext ), GlobalContext ) & 4294967295L;
 		}
-		if (  !( jag == GF.Visuelembase.E.yd ) )
+		if (  !( jag == GF.Visuelembase.Constants2.NullObject ) )
 		{
 			i = GF.Visuelembase.VisuFctAddChecksum( i, jag.cs( GlobalContext ), GlobalContext ) & 4294967295L;
 		}

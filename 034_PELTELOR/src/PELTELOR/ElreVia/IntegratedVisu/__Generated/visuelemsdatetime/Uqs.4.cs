@@ -630,7 +630,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 }
                                 this.uwo(GlobalContext);
                                 // Registers with bbp only under Ct.zl and when ugv is not E.yd.
-                                if ((object)this.ugv != g.Visuelembase.E.yd) {
+                                if ((object)this.ugv != g.Visuelembase.Constants2.NullObject) {
                                     if (g.Visuelembase.Ct.zl) 
                                     {
                                         g.Visuelembase.Ct.aqh.bbp(this, this.ami, GlobalContext);

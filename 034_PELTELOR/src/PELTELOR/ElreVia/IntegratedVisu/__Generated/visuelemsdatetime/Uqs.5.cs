@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // inputHandler starts as null here, so the result depends on how it compares with
                 // yd.
-                if (!(inputHandler == context.Visuelembase.E.yd) & amn >= (Int16)0)
+                if (!(inputHandler == context.Visuelembase.Constants2.NullObject) & amn >= (Int16)0)
                 {
                     isInputEnabled = !(inputHandler.GetElementInfo(ami, this, amn, GlobalContext) == context.Visuinputs.Fg.ali);
                 }

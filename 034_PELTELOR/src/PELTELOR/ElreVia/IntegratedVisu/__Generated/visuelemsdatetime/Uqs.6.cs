@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     visuelembase.Dna savedSelector = new visuelembase.Dna(GlobalContext);
                     // This runs only while urj is 29 and jag is set. The element type is taken
                     // from jag.bvq and mapped to a new urj.
-                    if (((object)jag != __globalContext.Visuelembase.E.yd)  & (urj == (long)29)) {
+                    if (((object)jag != __globalContext.Visuelembase.Constants2.NullObject)  & (urj == (long)29)) {
                         accessState = jag.bvz(GlobalContext);
                         // While bvz still reports 29, the whole cycle is skipped, not just this
                         // block.
@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // cleared at the end. The child's bounds are updated even when Ct.zl is false.
                     if (((amg.uc != 0)  | (amg.ud != 0) )  & usx) {
                         if (__globalContext.Visuelembase.Ct.zl) {
-                            if (((object)jag != __globalContext.Visuelembase.E.yd)) {
+                            if (((object)jag != __globalContext.Visuelembase.Constants2.NullObject)) {
                                 // A default format is filled in only when uqy is empty, so a
                                 // configured format is never overwritten. Types 7 and 32 share "dd
                                 // HH:mm:ss". Any other type leaves uqy empty.
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // clear. XOR sets the bit, and & 255 keeps usz within one byte.
                     if (__globalContext.Visuelembase.Ct.zl  & ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyf) == 0) ) {
                         ugv.usz = (short)((short)((ugv.usz ^  __globalContext.Visuelemsdatetime.Uyc.uyf))  & 255);
-                        if (((object)jag != __globalContext.Visuelembase.E.yd)  & usw) {
+                        if (((object)jag != __globalContext.Visuelembase.Constants2.NullObject)  & usw) {
                             // The stamp is kept as an unsigned 32-bit value. Zero means no value,
                             // and timeValue is then not read from jag.
                             currentStamp = (long)(jag.bvw(GlobalContext) & (long)4294967295L /*UDINT_2_ULINT_STDOP*/);
@@ -182,7 +182,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         // converted back to a stamp: types 32, 7 and 19 use uyu with the type, and
                         // the others use uqe with uiy. jag is reread only if that stamp differs.
                         if ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyb) == 0) {
-                            if (((object)jag != __globalContext.Visuelembase.E.yd)  & usw) {
+                            if (((object)jag != __globalContext.Visuelembase.Constants2.NullObject)  & usw) {
                                 currentStamp = (long)(jag.bvw(GlobalContext) & (long)4294967295L /*UDINT_2_ULINT_STDOP*/);
                                 if (((currentStamp != (long)0)  & (uja != currentStamp) )) {
                                     currentStamp = (long)(jag.bvw(GlobalContext) & (long)4294967295L /*UDINT_2_ULINT_STDOP*/);
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     // gxr is handed to gwe, which updates it, and a deep copy is kept. amk is the
                     // inverse of gxr.ue.
-                    if (((object)gwe != __globalContext.Visuelembase.E.yd)) {
+                    if (((object)gwe != __globalContext.Visuelembase.Constants2.NullObject)) {
                         gwe.ek = gxr;
                         gwe.alb(GlobalContext);
                         gxr =  (visuelembase.Ef)gwe.ek.__getDeepCopy(GlobalContext);

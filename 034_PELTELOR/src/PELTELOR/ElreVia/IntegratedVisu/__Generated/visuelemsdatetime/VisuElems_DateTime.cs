@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 			// A wwi of 29 marks an element whose data type has not been resolved yet. Once it is
 			// mapped to a display code below, this block does not run again.
-			if ((!(kpa==f_IecContext.Visuelembase.E.yd))&(wwi==(int) 29))
+			if ((!(kpa==f_IecContext.Visuelembase.Constants2.NullObject))&(wwi==(int) 29))
 			{
 				if (f_IecContext.Visuelembase.Ct.zl)
 				{
@@ -492,7 +492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				if (f_IecContext.Visuelembase.Ct.zl)
 				{
-					if ((!(kpa==f_IecContext.Visuelembase.E.yd)))
+					if ((!(kpa==f_IecContext.Visuelembase.Constants2.NullObject)))
 					{
 						// A default pattern is written only when no format was configured. The
 						// target string holds 49 characters, which fits the longest default,
@@ -542,7 +542,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			if (f_IecContext.Visuelembase.Ct.zl&((wlq.wye&f_IecContext.Visuelemsdatetime.Xcy.xdb)==0))
 			{
 				wlq.wye = (short)((wlq.wye ^ f_IecContext.Visuelemsdatetime.Xcy.xdb)&((short) 255));
-				if (!(kpa==f_IecContext.Visuelembase.E.yd)&wyb)
+				if (!(kpa==f_IecContext.Visuelembase.Constants2.NullObject)&wyb)
 				{
 					currentValue = wqy(GlobalContext);
 					// A value of zero is not decoded. For types other than 7 and doe, dateTime is
@@ -643,7 +643,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// overwritten.
 				if ((wlq.wye&f_IecContext.Visuelemsdatetime.Xcy.xcx)==0)
 				{
-					if (!(kpa==f_IecContext.Visuelembase.E.yd)&wyb)
+					if (!(kpa==f_IecContext.Visuelembase.Constants2.NullObject)&wyb)
 					{
 						currentValue = wqy(GlobalContext);
 						// A zero value, or one equal to wnv, is left alone. Otherwise the value
@@ -679,7 +679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			// The state from the previous cycle is handed to ijs before alb and a deep copy is
 			// taken after, so ilf carries the result into the next cycle.
-			if (!(ijs==f_IecContext.Visuelembase.E.yd))
+			if (!(ijs==f_IecContext.Visuelembase.Constants2.NullObject))
 			{
 				ijs.ek = ilf;
 				ijs.alb(GlobalContext);

@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff inputConfig = null;
             // Returns false whenever fpn.ue or fpn.agy is set.
             if ((!this.fpn.ue && !this.fpn.agy)) {
-                if ((!((object)inputConfig == _Global.Visuelembase.E.yd) && (this.amn >= 0))) {
+                if ((!((object)inputConfig == _Global.Visuelembase.Constants2.NullObject) && (this.amn >= 0))) {
                     RETVAL0 = !(inputConfig.GetElementInfo(this.ami, this, this.amn, GlobalContext) == _Global.Visuinputs.Fg.ali);
                 }
                 else {
@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // While rks is 29 the type is unresolved, and each call leaves at once while bvz still
             // reports 29. An unlisted rkr clears rkz, which stops value reads below. It also
             // leaves rks at 29, so this block runs again next call.
-            if ((!((object)this.hds == _Global.Visuelembase.E.yd) && (this.rks == 29))) {
+            if ((!((object)this.hds == _Global.Visuelembase.Constants2.NullObject) && (this.rks == 29))) {
                 status = this.hds.bvz(GlobalContext);
                 if ((status == 29)) {
                     return RETVAL0;
@@ -550,7 +550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         || (this.amg.ud != 0)) 
                         && this.rla)) {
                 if (_Global.Visuelembase.Ct.zl) {
-                    if (!((object)this.hds == _Global.Visuelembase.E.yd)) {
+                    if (!((object)this.hds == _Global.Visuelembase.Constants2.NullObject)) {
                         // An empty format gets a default chosen by the variable type in rkr.
                         if ((this.rkh.getCharacter(0) == 0)) {
                             if ((this.rkr == 7)) {
@@ -593,7 +593,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // is clear.
             if ((_Global.Visuelembase.Ct.zl && ((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rri) == 0))) {
                 this.rag.rlc = ((short)(((short)((this.rag.rlc ^ _Global.Visuelemsdatetime.Rrf.rri)) & ((short)(255)))));
-                if ((!((object)this.hds == _Global.Visuelembase.E.yd) && this.rkz)) {
+                if ((!((object)this.hds == _Global.Visuelembase.Constants2.NullObject) && this.rkz)) {
                     currentValue = (this.hds.bvw(GlobalContext) & 4294967295);
                     // A raw value of 0 is not decoded. rcc keeps the raw value read here.
                     if ((currentValue != 0)) {
@@ -672,7 +672,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 // Outside changes replace the shown value only while rre is clear, so a part being
                 // edited is not overwritten.
                 if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rre) == 0)) {
-                    if ((!((object)this.hds == _Global.Visuelembase.E.yd) && this.rkz)) {
+                    if ((!((object)this.hds == _Global.Visuelembase.Constants2.NullObject) && this.rkz)) {
                         currentValue = (this.hds.bvw(GlobalContext) & 4294967295);
                         // rcc is set only in the one-time block above. Any nonzero value different
                         // from that first reading is therefore compared on every call.
@@ -706,7 +706,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             // fpn goes out through fok.ek and comes back as a deep copy after fok.alb, so later
             // changes to fok.ek do not reach fpn.
-            if (!((object)this.fok == _Global.Visuelembase.E.yd)) {
+            if (!((object)this.fok == _Global.Visuelembase.Constants2.NullObject)) {
                 this.fok.ek = this.fpn;
                 this.fok.alb(GlobalContext);
                 this.fpn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.fok.ek.__getDeepCopy(GlobalContext)));

@@ -66,9 +66,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public virtual void WriteBinding(bool value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			// The write happens only when binding differs from context.Visuelembase.E.yd.
+			// The write happens only when binding differs from context.Visuelembase.Constants2.NullObject.
 			// Otherwise the call does nothing.
-			if (!(binding == context.Visuelembase.E.yd))
+			if (!(binding == context.Visuelembase.Constants2.NullObject))
 			{
 				// clientData is handed over with every write, so SetClientData must already have
 				// run if the write depends on it.
@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool HasBinding = false;
-			HasBinding = binding != context.Visuelembase.E.yd;
+			HasBinding = binding != context.Visuelembase.Constants2.NullObject;
 			return HasBinding;
 		}
 
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool ReadValue = false;
-			if (!(binding == context.Visuelembase.E.yd))
+			if (!(binding == context.Visuelembase.Constants2.NullObject))
 			{
 				ReadValue = binding.GetValue(GlobalContext);
 			}

@@ -26,7 +26,7 @@ PELTELOR.ElreVia.ConvertedIECCode.LongWrapper timeWrapper;
 // to 0.
 if (vym.vyp == 0) {
 dword = 0;
-if ((object)waw != globals.Visuelembase.E.yd) {
+if ((object)waw != globals.Visuelembase.Constants2.NullObject) {
 // The mask keeps the value within 32 bits, as a DWORD.
 dword = (long)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DATE_TO_DWORD(waw.GetValue(GlobalContext)) & 0xFFFFFFFF;
 vym.vyx = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DATE(dword);
@@ -58,13 +58,13 @@ wbl(vzo, dword, GlobalContext);
 }
 // The style is refreshed by iat, then a deep copy is kept so later changes to iat.ek do not reach
 // icg.
-if ((object)iat != globals.Visuelembase.E.yd) {
+if ((object)iat != globals.Visuelembase.Constants2.NullObject) {
 iat.ek = icg;
 iat.alb(GlobalContext);
 icg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)iat.ek.__getDeepCopy(GlobalContext);
 amk = !icg.ue;
 }
-if ((object)waw != globals.Visuelembase.E.yd) {
+if ((object)waw != globals.Visuelembase.Constants2.NullObject) {
 boundDate = waw.GetValue(GlobalContext);
 // A bound value of 0 is ignored, so an unset binding never overwrites the displayed date.
 if (!(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DATE_TO_DWORD(vym.vyx) == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DATE_TO_DWORD(boundDate)) && !(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DATE_TO_DWORD(boundDate) == 0)) {

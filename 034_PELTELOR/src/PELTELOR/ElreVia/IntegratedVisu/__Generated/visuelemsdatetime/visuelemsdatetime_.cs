@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             this.HandleOpen(GlobalContext);
             // When an InputHandler is attached, events with this Source go to it with LastIndex
             // and skip the element's own segment editing.
-            if (((this.InputHandler != ctx.Visuelembase.E.yd) 
+            if (((this.InputHandler != ctx.Visuelembase.Constants2.NullObject) 
                         && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Visuelembase.E.dew))) {
                 handled = InputHandler.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, this.LastIndex, GlobalContext);
                 return handled;
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bool redraw = default(bool);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = null;
             if (((!(Toggle.IsEnabled) & !(Toggle.IsFocused)))) {
-                if ((!(((object)(input)) == ctx.Visuelembase.E.yd) 
+                if ((!(((object)(input)) == ctx.Visuelembase.Constants2.NullObject) 
                             & (this.LastIndex >= 0))) {
                     redraw = !(input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == ctx.Visuelembase.Fg.ali);
                 }
@@ -492,7 +492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short dayOfWeek = default(short);
             short width = default(short);
             __IecString format = new __IecString();
-            if ((((object)(this.Animator)) != ctx.Visuelembase.E.yd)) {
+            if ((((object)(this.Animator)) != ctx.Visuelembase.Constants2.NullObject)) {
                 if ((ctx.Visuelembase.Ct.zl && (this.State.IsReadOnly == false))) {
                     if ((this.GetScaledValue(GlobalContext) != 0)) {
                         this.State.IsReadOnly = true;
@@ -774,7 +774,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             // The animation result replaces Toggle. Disabling the element while the drop-down is
             // open calls IsVisible.
-            if ((((object)(this.Animation)) != ctx.Visuelembase.E.yd)) {
+            if ((((object)(this.Animation)) != ctx.Visuelembase.Constants2.NullObject)) {
                 this.Animation.Target = this.Toggle;
                 this.Animation.Commit(GlobalContext);
                 this.Toggle = ((ElementFlags2)(this.Animation.Target.__getDeepCopy(GlobalContext)));

@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             textFormat.agx = (long)0;
             // kco returns default here, so the caption is set only where an override supplies kco.
             // kch is used when on and kci when off.
-            if (!((object)kco(GlobalContext) == __globalContext.Visuelembase.E.yd)) {
+            if (!((object)kco(GlobalContext) == __globalContext.Visuelembase.Constants2.NullObject)) {
                 if (kco(GlobalContext).GetValue(GlobalContext)) {
                     izm.__MOVE((__Predefined.__IecString)(kch));
                 } else {

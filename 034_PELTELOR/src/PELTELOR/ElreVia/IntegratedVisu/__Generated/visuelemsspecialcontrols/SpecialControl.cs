@@ -309,11 +309,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			long nb = 0L;
 			// Comparing against E.yd is how this code tests for "no child". Without the check,
 			// GetChecksum would run on that object.
-			if (! ((object)this.ChildElement == __globctx.Visuelembase.E.yd))
+			if (! ((object)this.ChildElement == __globctx.Visuelembase.Constants2.NullObject))
 			{
 				nb = __globctx.Visuelembase.VisuFctAddChecksum(nb,this.ChildElement.GetChecksum(GlobalContext),GlobalContext) & 0xFFFFFFFF;
 			}
-			if (! ((object)this.GetCurrentFrame(GlobalContext) == __globctx.Visuelembase.E.yd))
+			if (! ((object)this.GetCurrentFrame(GlobalContext) == __globctx.Visuelembase.Constants2.NullObject))
 			{
 				nb = __globctx.Visuelembase.VisuFctAddChecksum(nb,this.GetCurrentFrame(GlobalContext).ReadValue(GlobalContext),GlobalContext) & 0xFFFFFFFF;
 			}
@@ -380,7 +380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			// recomputed from the existing Toggle.
 			if (! this.StaticStateSet)
 			{
-				if (!((object)this.ChildElement == __globctx.Visuelembase.E.yd) && !((object)this.ToggleState == __globctx.Visuelembase.E.yd))
+				if (!((object)this.ChildElement == __globctx.Visuelembase.Constants2.NullObject) && !((object)this.ToggleState == __globctx.Visuelembase.Constants2.NullObject))
 				{
 					if (!((this.GetLevel(GlobalContext) == (short) 1) && (bool)this.ToggleState.myb))
 					{
@@ -395,7 +395,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			}
 			// __lokret is always 0 here, so only the binding check decides. With no binding,
 			// ActiveText keeps its previous content.
-			if (! ((object)this.GetCurrentFrame(GlobalContext) == __globctx.Visuelembase.E.yd) && (__lokret == 0L))
+			if (! ((object)this.GetCurrentFrame(GlobalContext) == __globctx.Visuelembase.Constants2.NullObject) && (__lokret == 0L))
 			{
 				if (this.GetCurrentFrame(GlobalContext).GetValue(GlobalContext))
 				{

@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			// With a null frame, which is what this class's GetCurrentFrame returns, this
 			// comparison decides whether GetValue is reached. When the frame equals E.yd,
 			// ActiveText keeps its previous content.
-			if (GetCurrentFrame(GlobalContext) != __FileScope.Visuelembase.E.yd)
+			if (GetCurrentFrame(GlobalContext) != __FileScope.Visuelembase.Constants2.NullObject)
 			{
 				if (GetCurrentFrame(GlobalContext).GetValue(GlobalContext))
 				{

@@ -95,13 +95,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             Int64 fcall_retVal = 0;
             // A missing child element or frame adds nothing, so a switch with neither yields 0.
-            if ((this.childElement != __globalContext.Visuelembase.E.yd))
+            if ((this.childElement != __globalContext.Visuelembase.Constants2.NullObject))
             {
                 // Each checksum step is masked to 32 bits, so the running total stays in the
                 // unsigned 32-bit range however many parts are added.
                 fcall_retVal = (__globalContext.Visuelembase.VisuFctAddChecksum(fcall_retVal, this.childElement.GetChecksum(GlobalContext), GlobalContext) & 4294967295L);
             }
-            if ((this.GetCurrentFrame(GlobalContext) != __globalContext.Visuelembase.E.yd))
+            if ((this.GetCurrentFrame(GlobalContext) != __globalContext.Visuelembase.Constants2.NullObject))
             {
                 fcall_retVal = (__globalContext.Visuelembase.VisuFctAddChecksum(fcall_retVal, this.GetCurrentFrame(GlobalContext).cs(GlobalContext), GlobalContext) & 4294967295L);
             }
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // AttachVisualisation both clear StaticStateSet so that this path runs.
             if ((this.StaticStateSet == false))
             {
-                if ((this.childElement != __globalContext.Visuelembase.E.yd))
+                if ((this.childElement != __globalContext.Visuelembase.Constants2.NullObject))
                 {
                     // The child works on Toggle through Target, and the result is copied back so
                     // that Toggle does not share an instance with the child.
@@ -200,7 +200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // false.
             if ((this.Toggle.IsEnabled == false))
             {
-                if ((input != __globalContext.Visuelembase.E.yd))
+                if ((input != __globalContext.Visuelembase.Constants2.NullObject))
                 {
                     // A negative LastIndex skips the toggle handler. With an input element
                     // present, useDefaultHandling then stays false, so no handler runs.
@@ -212,7 +212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                 }
                 // The default handler Gv runs when there is no input element, or when the input
                 // element reports ali for this element, which defers to the default handling.
-                if (((input == __globalContext.Visuelembase.E.yd)
+                if (((input == __globalContext.Visuelembase.Constants2.NullObject)
                             | useDefaultHandling))
                 {
                     fcall_retVal = __globalContext.Visuelembase.Gv((VisuEvent)visuEvent, this.Data, this.Owner, GlobalContext);
@@ -360,7 +360,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                 // When a previous rectangle exists and differs from the new one, the old area is
                 // queued as well, so a moved or resized switch clears the area it left. The stored
                 // rectangle is a deep copy, so later changes to updateRect do not alter it.
-                if ((element.ce != __globalContext.Visuelembase.E.yd))
+                if ((element.ce != __globalContext.Visuelembase.Constants2.NullObject))
                 {
                     VisuRectangle previousRect = element.ce;
                     VisuRectangle currentRect = updateRect;

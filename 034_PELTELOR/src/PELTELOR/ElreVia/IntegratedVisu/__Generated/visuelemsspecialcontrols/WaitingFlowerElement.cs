@@ -456,7 +456,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
         // Including the ring head position makes each spinner step produce a different counter.
         vc = (__Global.Visuelembase.VisuFctAddChecksum(vc, Iec.__ConversionFunctions.DINT_TO_DWORD(Spinner.IntValue), GlobalContext) & 4294967295);
       }
-      if ((Animation != __Global.Visuelembase.E.yd))
+      if ((Animation != __Global.Visuelembase.Constants2.NullObject))
       {
         vc = (__Global.Visuelembase.VisuFctAddChecksum(vc, Animation.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
       }
@@ -542,7 +542,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       // colour.
       OriginPoint.SecondaryColor = (ColorValue & 4294967295);
       OriginPoint.PrimaryColor = (ColorValue & 4294967295);
-      if ((Animation != __Global.Visuelembase.E.yd))
+      if ((Animation != __Global.Visuelembase.Constants2.NullObject))
       {
         Animation.Target = Toggle;
         Animation.Commit(GlobalContext);

@@ -410,7 +410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				flk=fln.value;
 				if(0 <= flk && 0 <= fll){
 					flo=gmw(((short)(gbe+fll)),flk,GlobalContext);
-					if(((flo))!=h.Visuelembase.E.yd){
+					if(((flo))!=h.Visuelembase.Constants2.NullObject){
 						
 						if((flp=flo as Df)!=null){
 							
@@ -716,14 +716,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fpm=((short)(0));
 			bool 			fpo=((bool)(false));
 			short 			fpp=((short)(0));
-			if(((duv))!=h.Visuelembase.E.yd || ((duw))!=h.Visuelembase.E.yd || ((dur))!=h.Visuelembase.E.yd ){
+			if(((duv))!=h.Visuelembase.Constants2.NullObject || ((duw))!=h.Visuelembase.Constants2.NullObject || ((dur))!=h.Visuelembase.Constants2.NullObject ){
 				amj=((bool)(false));
 			}
 			else{
 				amj=((bool)(true));
 			}
 			gbc.SetStaticState(GlobalContext);
-			fpo=!(((gfn))==h.Visuelembase.E.yd);
+			fpo=!(((gfn))==h.Visuelembase.Constants2.NullObject);
 			if(!(fpo)){
 				ShortWrapper fpn=new ShortWrapper((short)0);
 				ghl(fpn,GlobalContext);
@@ -853,7 +853,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			// reports visibility changes. The dvv copy taken after that is what the later steps
 			// and the hidden check (ue) use.
 			gjp(GlobalContext);
-			if(((gfo))!=h.Visuelembase.E.yd && goj(GlobalContext)){
+			if(((gfo))!=h.Visuelembase.Constants2.NullObject && goj(GlobalContext)){
 				fte=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(gfo.GetValue(GlobalContext))));
 				// The row count comes from the external value, converted to an integer and offset
 				// by the index base gfs, then capped at the configured maximum ges. Example: value
@@ -890,22 +890,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			// When amj is set (no handlers bound, see SetStaticState), the handlers and scroll
 			// updates below are skipped completely.
 			if(!amj){
-				if(((duw))!=h.Visuelembase.E.yd){
+				if(((duw))!=h.Visuelembase.Constants2.NullObject){
 					duw.ek=dvv;
 					duw.alb(GlobalContext);
 					dvv=(Ef)duw.ek.__getDeepCopy(GlobalContext);
 				}
 				if(!dvv.ue){
-					if(((gfn))!=h.Visuelembase.E.yd){
+					if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 						bff.gbq=h.Visuelemswincontrols.Abv.gbz;
 						gfn.ElementCall(((IVisualElementIEC)(this)),amm,((object)(bff)),GlobalContext);
 					}
-					if(((duv))!=h.Visuelembase.E.yd){
+					if(((duv))!=h.Visuelembase.Constants2.NullObject){
 						duv.dd=dtg;
 						duv.alb(GlobalContext);
 						dtg=(Ed)duv.dd.__getDeepCopy(GlobalContext);
 					}
-					if(((duu))!=h.Visuelembase.E.yd){
+					if(((duu))!=h.Visuelembase.Constants2.NullObject){
 						duu.cv=(Ea)bae.cv.__getDeepCopy(GlobalContext);
 						duu.cx=dth;
 						duu.alb(GlobalContext);
@@ -1225,7 +1225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(ami.agg.ahg.rt(fvp,GlobalContext)){
 					fvq=((bool)(true));
 				}
-				if(((gfn))!=h.Visuelembase.E.yd && ((ggy(GlobalContext)>0)) &&h.Visuelembase.Ct.zl){
+				if(((gfn))!=h.Visuelembase.Constants2.NullObject && ((ggy(GlobalContext)>0)) &&h.Visuelembase.Ct.zl){
 					fvr=gbd.cs(GlobalContext)&4294967295;
 					fvs=gbc.cs(GlobalContext)&4294967295;
 					// A change in column scroll forces gdi to be found again on the next pass,
@@ -1308,7 +1308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;short 			Result=((short)(0));
 			Ff 			fzg=dux;
 			bool 			fzh=((bool)(false));
-			if(((fzg))!=h.Visuelembase.E.yd && amn>=0){
+			if(((fzg))!=h.Visuelembase.Constants2.NullObject && amn>=0){
 				fzh=((fzg.GetElementInfo(ami,this,amn,GlobalContext))==h.Visuinputs.Fg.ali);
 			}
 			if(h.Visuelembase.Cs.bjf==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)).afl){
@@ -1319,7 +1319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			else{
 				IntWrapper fzi=new IntWrapper(amn);
 				Eo fzj=((Eo)(amg));
-				Result=h.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)),dvv.ue,dvv.agy,((((((Ff)(dux))!=h.Visuelembase.E.yd) && ((!(fzh)))))),fzi,fzj,GlobalContext);
+				Result=h.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)),dvv.ue,dvv.agy,((((((Ff)(dux))!=h.Visuelembase.Constants2.NullObject) && ((!(fzh)))))),fzi,fzj,GlobalContext);
 				amn=fzi.value;
 				if(h.Visuelembase.Cs.zd==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)).afl){
 					ly(GlobalContext);
@@ -1357,7 +1357,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fxn=((short)(0));
 			if(!((gdk.gdu==gdu))){
 				
-				if(((gfn))!=h.Visuelembase.E.yd){
+				if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 					bff.gbv=gdu;
 					bff.gbq=h.Visuelemswincontrols.Abv.gce;
 					gfn.ElementCall(((IVisualElementIEC)(this)),amm,((object)(bff)),GlobalContext);
@@ -1395,7 +1395,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						}
 					}
 				}
-				if(((gfn))!=h.Visuelembase.E.yd){
+				if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 					bff.gbq=h.Visuelemswincontrols.Abv.gcd;
 					if(!(gdk.gdu<0)){
 						bff.gbv=fxm;
@@ -1674,7 +1674,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;bool 			Result=((bool)(false));
 			__Predefined.__IecString 			fil=new __Predefined.__IecString();
 			bool 			fim=((bool)(true));
-			if(!((gfn)==h.Visuelembase.E.yd) && ghz!=h.Visuelemswincontrols.Abv.gcq && ghf!=h.Visuelemswincontrols.Abv.gcp && !(dvv.agy)){
+			if(!((gfn)==h.Visuelembase.Constants2.NullObject) && ghz!=h.Visuelemswincontrols.Abv.gcq && ghf!=h.Visuelemswincontrols.Abv.gcp && !(dvv.agy)){
 				if(giq(ghz,ghf,GlobalContext)){
 					fim=!(gnv(ghz,ghf,GlobalContext));
 				}
@@ -1738,7 +1738,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			ami.agg.ahg.ss(fli,GlobalContext);
 			if(flh){
 				Result=gja(fle,flf,GlobalContext);
-				flh=!(((Result)==h.Visuelembase.E.yd));
+				flh=!(((Result)==h.Visuelembase.Constants2.NullObject));
 			}
 			if(!(flh)){
 				Result=h.Visuelembase.Bm(dur,dtw.agz,GlobalContext);
@@ -1799,7 +1799,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							return Result;
 						}
 						gmo(((bool)(false)),GlobalContext);
-						if(((gfn))!=h.Visuelembase.E.yd){
+						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 							
 							flu=(ChildSlots)ami.agg.ahg.re(gbo,GlobalContext);
 							flq.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
@@ -1827,7 +1827,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 									// When a column is not visible and a callback exists, the loop
 									// bound grows by one, so the same number of visible columns is
 									// still drawn.
-									if(((gfn))!=h.Visuelembase.E.yd){
+									if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 										flr=((short)(flr+1));
 									}
 								}
@@ -1836,7 +1836,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						}
 						if(h.Visuelembase.Bs(dtw.np,GlobalContext)> 0){
 							
-							if(((dur))!=h.Visuelembase.E.yd){
+							if(((dur))!=h.Visuelembase.Constants2.NullObject){
 								
 								fls=h.Visuelembase.Ct.zt;
 								flt=h.Visuelembase.E.ye&4294967295;
@@ -1853,7 +1853,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							ami.agg.ahg.rz(amh,gnh(GlobalContext).rg,dtw.np,h.Visuelembase.Ct.zm,((gnh(GlobalContext).ahz|((long)(gnh(GlobalContext).aia)))),((bool)(true)),ami,((Bf)flx),GlobalContext);
 						}
 						gmp(nb,GlobalContext);
-						if(((gfn))!=h.Visuelembase.E.yd){
+						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 							flx.ps(flq,GlobalContext);
 						}
 						// The outer border is drawn after the contents so cells cannot cover it.
@@ -2125,7 +2125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akj){
 							
 							fmx=(Dz)fmu.GetClientData(GlobalContext);
-							if(((fmx))!=h.Visuelembase.E.yd){
+							if(((fmx))!=h.Visuelembase.Constants2.NullObject){
 								
 								IntWrapper fnd=new IntWrapper();
 								fnd.value=fmx.agk.afa;
@@ -2494,7 +2494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				h.Visuelembase.Bq(ami,uy,((VisuRectangle)(GetSurroundingRect(GlobalContext))),ada,adb,adc,GlobalContext);
 				fqn=gkc(fqm,fql,GlobalContext);
 				fqp=gmw(((short)(((gbe+fqm)))),fql,GlobalContext);
-				if(((fqp))!=h.Visuelembase.E.yd){
+				if(((fqp))!=h.Visuelembase.Constants2.NullObject){
 					uy.afq=this;
 					h.Visuelembase.Bq(ami,uy,((VisuRectangle)(fqp.GetSurroundingRect(GlobalContext))),fqn,fqn,((short)(adc+1)),GlobalContext);
 					gde=((short)(fqm));
@@ -2679,7 +2679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					
 					// A hidden column with a callback present extends the loop bound by one, the
 					// same as in Paint.
-					if(((gfn))!=h.Visuelembase.E.yd){
+					if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 						
 						fxh=((short)(fxh+1));
 					}
@@ -2968,16 +2968,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			long 			fur=((long)(0));
 			short 			fus=((short)(0));
 			short 			fut=((short)(0));
-			if(((duu))!=h.Visuelembase.E.yd){
+			if(((duu))!=h.Visuelembase.Constants2.NullObject){
 				Result=((long)(((long)(h.Visuelembase.VisuFctAddChecksum(Result,duu.cs(GlobalContext),GlobalContext)))))&4294967295;
 			}
-			if(((duv))!=h.Visuelembase.E.yd){
+			if(((duv))!=h.Visuelembase.Constants2.NullObject){
 				Result=((long)(((long)(h.Visuelembase.VisuFctAddChecksum(Result,duv.cs(GlobalContext),GlobalContext)))))&4294967295;
 			}
-			if(((duw))!=h.Visuelembase.E.yd){
+			if(((duw))!=h.Visuelembase.Constants2.NullObject){
 				Result=((long)(((long)(h.Visuelembase.VisuFctAddChecksum(Result,duw.cs(GlobalContext),GlobalContext)))))&4294967295;
 			}
-			if(((dur))!=h.Visuelembase.E.yd){
+			if(((dur))!=h.Visuelembase.Constants2.NullObject){
 				Result=((long)(((long)(h.Visuelembase.VisuFctAddChecksum(Result,dur.cs(GlobalContext),GlobalContext)))))&4294967295;
 			}
 			if(!((gbc.dvv.ue))){
@@ -3068,7 +3068,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		public virtual char[] gng(short mm, short gbs,char[] uu,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;char[] 			Result=null;
-			if(((gfn))!=h.Visuelembase.E.yd){
+			if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 				bff.gbx=mm;
 				bff.gbs=gbs;
 				bff.gby=uu;
@@ -3265,13 +3265,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			gbf=ggy(GlobalContext);
 			// Without a callback and with no preset column count, the column count falls back to
 			// gbf.
-			if((gfn)==h.Visuelembase.E.yd &&gfp==0){
+			if((gfn)==h.Visuelembase.Constants2.NullObject &&gfp==0){
 				
 				gfp=gbf;
 			}
 			gib(gfp,GlobalContext);
 			gbb.agp=gem&4294967295;
-			if(((gfn))!=h.Visuelembase.E.yd){
+			if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 				bff.gbq=h.Visuelemswincontrols.Abv.gcb;
 				gfn.ElementCall(((IVisualElementIEC)(this)),amm,((object)(bff)),GlobalContext);
 				if(ggy(GlobalContext)>0){

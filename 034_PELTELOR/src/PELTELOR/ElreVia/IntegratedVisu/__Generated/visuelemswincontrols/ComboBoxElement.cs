@@ -1289,7 +1289,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// 32-bit value the redraw logic compares against.
 			result=(long)(base.GetUpdateCounter(GlobalContext)&0xFFFFFFFF);
 			result=(long)(global.Visuelembase.VisuFctAddChecksum(result,ComputeColumnChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
-			if(!(this.ItemValue == global.Visuelembase.E.yd))
+			if(!(this.ItemValue == global.Visuelembase.Constants2.NullObject))
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.ItemValue.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
 			}
@@ -1297,25 +1297,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,(long)(1),GlobalContext)&0xFFFFFFFF);
 			}
-			if(!(this.Data3.jkv == global.Visuelembase.E.yd))
+			if(!(this.Data3.jkv == global.Visuelembase.Constants2.NullObject))
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.jkv.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
 			}
 			// The per-column text checksums only count when a call handler is bound. Otherwise no
 			// column text can change between redraws.
-			if(!(this.Core.CallHandler == global.Visuelembase.E.yd))
+			if(!(this.Core.CallHandler == global.Visuelembase.Constants2.NullObject))
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Core.ComputeChecksum5(GlobalContext),GlobalContext)&0xFFFFFFFF);
 				// While EditMode is 0 and the value variable is valid, the checksum follows the
 				// focused columns' cell handlers. If the variable is not yet valid, its own
 				// checksum is added instead, so the box redraws once it becomes valid.
-				if(!(this.ValueSource == global.Visuelembase.E.yd)&this.EditMode == (int)(0))
+				if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject)&this.EditMode == (int)(0))
 				{
 					if(this.ValueSource.IsGood(GlobalContext))
 					{
 						// Column 0 stands in for all columns: if its first child has no valid
 						// handler, no column's text is added.
-						if(!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.E.yd))
+						if(!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
 						{
 							if(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.IsValid(GlobalContext))
 							{
@@ -1327,7 +1327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								{
 									if(this.Core.elements.onk[(int)column].IsFocused)
 									{
-										if(!(this.Core.elements.onk[(int)column].Children[(int)childIndex].EventHandler == global.Visuelembase.E.yd))
+										if(!(this.Core.elements.onk[(int)column].Children[(int)childIndex].EventHandler == global.Visuelembase.Constants2.NullObject))
 										{
 											childChecksum=(long)(this.Core.elements.onk[(int)column].Children[(int)childIndex].EventHandler.GetChecksum(GlobalContext)&0xFFFFFFFF);
 											result=(long)(global.Visuelembase.VisuFctAddChecksum(result,childChecksum,GlobalContext)&0xFFFFFFFF);
@@ -1397,7 +1397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// A bound value variable, dynamic style slots (jkv or pmw) or a child element make the
 			// element dynamic. StaticStateSet then stays false, and RefreshContent re-evaluates
 			// the toggle every cycle.
-			if(!(this.ValueSource == global.Visuelembase.E.yd)|!(this.Data3.jkv == global.Visuelembase.E.yd)|!(this.Data3.pmw == global.Visuelembase.E.yd)|!(this.ChildElement == global.Visuelembase.E.yd))
+			if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject)|!(this.Data3.jkv == global.Visuelembase.Constants2.NullObject)|!(this.Data3.pmw == global.Visuelembase.Constants2.NullObject)|!(this.ChildElement == global.Visuelembase.Constants2.NullObject))
 			{
 				this.StaticStateSet=false;
 			}
@@ -1521,7 +1521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// top at 0 and DropDownRect following it.
 			if(!this.State.pfi)
 			{
-				if(!(this.Data == global.Visuelembase.E.yd))
+				if(!(this.Data == global.Visuelembase.Constants2.NullObject))
 				{
 					this.State.pfg=this.ClipDropDownItems(this.Data,this.Core.BaseState.Extra2,this.State.pfk,GlobalContext);
 					this.IsExpanded=(Boolean)(this.State.pfg);
@@ -1541,7 +1541,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			cell=(visuelembase.ShapePoint)(this.ItemRect.__getDeepCopy(GlobalContext));
 			// Cells are drawn only when a value variable is bound and the zl mode is on. Otherwise
 			// only the header placeholders further down are painted.
-			if(!(this.ValueSource == global.Visuelembase.E.yd)&global.Visuelembase.Ct.zl)
+			if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject)&global.Visuelembase.Ct.zl)
 			{
 				// If Core has no pending redraw, the box shows the "No selection" text and skips
 				// the cell loop.
@@ -1561,7 +1561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						if(this.ValueSource.IsGood(GlobalContext))
 						{
-							if(!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.E.yd))
+							if(!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
 							{
 								if(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.IsValid(GlobalContext))
 								{
@@ -1618,7 +1618,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 										}
 										global.Visuelembase.Hj(cell,rect,GlobalContext);
 										cellText.Caption=(char[])(this.Core.elements.onk[(int)column].Children[(int)0].GetText(GlobalContext));
-										if(!(cellText.Caption == global.Visuelembase.E.yd))
+										if(!(cellText.Caption == global.Visuelembase.Constants2.NullObject))
 										{
 											if(global.Visuelembase.Bs(cellText.Caption,GlobalContext) > 0)
 											{
@@ -1631,7 +1631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 										}
 										// Columns with a text override format their text through
 										// the column handler, using "%s", before drawing.
-										if(this.Core.elements.onk[(int)column].HasTextOverride&!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.E.yd))
+										if(this.Core.elements.onk[(int)column].HasTextOverride&!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
 										{
 											text=(char[])(global.Visuelembase.Ct.zt);
 											textLength=(long)(global.Visuelembase.E.ye&0xFFFFFFFF);
@@ -1964,7 +1964,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// the drop-down is open, it positions the list so the controller's current
 					// value is visible and enters row selection (state 2). Otherwise it stays on
 					// the closed box (state 0).
-					if(!(this.ValueSource == global.Visuelembase.E.yd))
+					if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject))
 					{
 						if(this.State.pff&selectionState == 0)
 						{
@@ -2126,7 +2126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			this.Core.SetDirty(this.IsDirtyFlagSet(GlobalContext),GlobalContext);
 			this.Core.SetClientData((visuelembase.ClientData2)(object)clientData,GlobalContext);
-			if(!(this.State == global.Visuelembase.E.yd))
+			if(!(this.State == global.Visuelembase.Constants2.NullObject))
 			{
 				// The selection flag and value are passed through Core and copied back, so this
 				// element and Core hold the same qai and qaj afterwards.
@@ -2211,7 +2211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result=false;
 			bool isOpen=false;
-			if(!(this.State == global.Visuelembase.E.yd))
+			if(!(this.State == global.Visuelembase.Constants2.NullObject))
 			{
 				isOpen=(bool)(this.State.pff);
 			}
@@ -2242,7 +2242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if(value >= this.Core.BaseRow&value < this.Core.BaseRow+this.Core.GetItemSpacing(0,GlobalContext))
 			{
 				result=(bool)(true);
-				if(!(this.State == global.Visuelembase.E.yd))
+				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
 					this.State.qai=(bool)(true);
 					this.Core.SetClientFlag(this.State.qai,GlobalContext);
@@ -2252,7 +2252,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				if(!(this.State == global.Visuelembase.E.yd))
+				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
 					this.State.qai=(bool)(false);
 					this.Core.SetClientFlag(this.State.qai,GlobalContext);
@@ -2407,7 +2407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
 					{
-						if(!(this.ValueSource == global.Visuelembase.E.yd))
+						if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject))
 						{
 							this.Core.HandleInput(visuEvent,GlobalContext);
 							// Core may have passed the capture to a child during HandleInput. In
@@ -2417,7 +2417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 								focusMoved=true;
 							}
-							if(!focusMoved&!(this.State == global.Visuelembase.E.yd))
+							if(!focusMoved&!(this.State == global.Visuelembase.Constants2.NullObject))
 							{
 								this.State.qai=this.Core.NeedsRedraw(GlobalContext);
 								topRow=(short)(this.Core.GetTopOffset(GlobalContext));
@@ -2478,7 +2478,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// Events other than a mouse release are forwarded to Core only while the
 						// list is open, bound to a client and has a value variable. Any other case
 						// would make Core act on a list the operator cannot see.
-						if(this.State.pff&!(this.ValueSource == global.Visuelembase.E.yd)&this.Core.GetClientBound(GlobalContext)&!result)
+						if(this.State.pff&!(this.ValueSource == global.Visuelembase.Constants2.NullObject)&this.Core.GetClientBound(GlobalContext)&!result)
 						{
 							result=this.Core.HandleInput(visuEvent,GlobalContext);
 							global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
@@ -2578,11 +2578,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,(long)(1),GlobalContext)&0xFFFFFFFF);
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Core.GetUpdateCounter(GlobalContext),GlobalContext)&0xFFFFFFFF);
-				if(!(this.Data3.jkv == global.Visuelembase.E.yd))
+				if(!(this.Data3.jkv == global.Visuelembase.Constants2.NullObject))
 				{
 					result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.jkv.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
 				}
-				if(!(this.Data3.pmw == global.Visuelembase.E.yd))
+				if(!(this.Data3.pmw == global.Visuelembase.Constants2.NullObject))
 				{
 					result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.pmw.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
 				}
@@ -2658,7 +2658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool showAbove=false;
 			// When an input binding exists, events from source dew go straight to it with the
 			// owner. The drop-down logic is bypassed entirely.
-			if(this.InputBinding != global.Visuelembase.E.yd && visuEvent.Source == global.Visuelembase.E.dew)
+			if(this.InputBinding != global.Visuelembase.Constants2.NullObject && visuEvent.Source == global.Visuelembase.E.dew)
 			{
 				result=this.InputBinding.DispatchMouseEvent(visuEvent,this.Data,this.Owner,this.LastIndex,GlobalContext);
 				return result;
@@ -2729,7 +2729,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
 					if(global.Visuelembase.Cl(point,rect,GlobalContext))
 					{
-						if(!(this.InputBinding == global.Visuelembase.E.yd))
+						if(!(this.InputBinding == global.Visuelembase.Constants2.NullObject))
 						{
 							if(!(this.LastIndex < 0))
 							{
@@ -2777,7 +2777,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					this.VisibleCount=(short)(this.VisibleRowCount);
 				}
-				if(!(this.State == global.Visuelembase.E.yd))
+				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
 					this.State.qak=(short)(this.VisibleCount);
 				}
@@ -2866,7 +2866,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			global.Visuelembase.Cq(topLeft,bottomRight,this.Bounds,GlobalContext);
 			if(!this.StaticStateSet)
 			{
-				if(!(this.ChildElement == global.Visuelembase.E.yd))
+				if(!(this.ChildElement == global.Visuelembase.Constants2.NullObject))
 				{
 					this.ChildElement.Target=this.Toggle;
 					this.ChildElement.Commit(GlobalContext);
@@ -2885,7 +2885,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			// In display mode 8, the open direction is re-checked every refresh. DropDownRect
 			// follows the side chosen.
-			if(this.Data != global.Visuelembase.E.yd && this.Data.GlobalData.ahn == 8)
+			if(this.Data != global.Visuelembase.Constants2.NullObject && this.Data.GlobalData.ahn == 8)
 			{
 				this.State.pfg=this.ClipDropDownItems(this.Data,this.Core.BaseState.Extra2,this.State.pfk,GlobalContext);
 				if(!this.IsDirectionMatched(GlobalContext))
@@ -2902,12 +2902,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					this.IsExpanded=this.State.pfg;
 				}
 			}
-			if(this.ValueSource != global.Visuelembase.E.yd && global.Visuelembase.Ct.zl)
+			if(this.ValueSource != global.Visuelembase.Constants2.NullObject && global.Visuelembase.Ct.zl)
 			{
 				this.TrySelectByValue(GlobalContext);
 			}
 			this.Core.Update(GlobalContext);
-			if(!(this.State == global.Visuelembase.E.yd))
+			if(!(this.State == global.Visuelembase.Constants2.NullObject))
 			{
 				BoolWrapper hasSelection=new BoolWrapper();
 				hasSelection.value=this.State.qai;
@@ -2920,9 +2920,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			if(this.EditMode == 0)
 			{
-				if(this.ValueSource != global.Visuelembase.E.yd && this.ValueSource.IsGood(GlobalContext) && global.Visuelembase.Ct.zl && this.Core.HasElements(GlobalContext))
+				if(this.ValueSource != global.Visuelembase.Constants2.NullObject && this.ValueSource.IsGood(GlobalContext) && global.Visuelembase.Ct.zl && this.Core.HasElements(GlobalContext))
 				{
-					if(!(this.Core.elements.onk[(int)column].Children[0].EventHandler == global.Visuelembase.E.yd))
+					if(!(this.Core.elements.onk[(int)column].Children[0].EventHandler == global.Visuelembase.Constants2.NullObject))
 					{
 						if(this.Core.elements.onk[(int)column].Children[0].EventHandler.IsValid(GlobalContext))
 						{
@@ -2949,9 +2949,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				column=(short)(0);
 				while(!(column > this.Core.elements.lmn-1))
 				{
-					if(!(this.Core.elements.onk[(int)column].Children == global.Visuelembase.E.yd))
+					if(!(this.Core.elements.onk[(int)column].Children == global.Visuelembase.Constants2.NullObject))
 					{
-						if(!(this.Core.elements.onk[(int)column].Children[0].EventHandler == global.Visuelembase.E.yd))
+						if(!(this.Core.elements.onk[(int)column].Children[0].EventHandler == global.Visuelembase.Constants2.NullObject))
 						{
 							this.Core.elements.onk[(int)column].Children[0].EventHandler.AssignString(this.Core.elements.onk[(int)column].pzi,GlobalContext);
 							this.ColumnsPending=false;
@@ -2980,7 +2980,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					this.State.qag=true;
 					this.Core.ResetLayout(GlobalContext);
 				}
-				if(!(this.ValueSource == global.Visuelembase.E.yd))
+				if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject))
 				{
 					this.Core.AcceptPageOutput(__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(this.ValueSource.GetValue(GlobalContext))),GlobalContext);
 					this.Core.UpdateState(this.SelectionChanged,GlobalContext);
@@ -3001,7 +3001,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result=false;
-			if(this.State != global.Visuelembase.E.yd && this.State.pff && this.CanShowDropDown(GlobalContext))
+			if(this.State != global.Visuelembase.Constants2.NullObject && this.State.pff && this.CanShowDropDown(GlobalContext))
 			{
 				this.Core.AttachContent(batch,GlobalContext);
 			}
@@ -3020,7 +3020,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			int defaultRows=0;
 			// Initial setup runs once (IsEnabled7 is cleared at the end), only for a visualisation
 			// and a box with non-zero width and height.
-			if(this.IsEnabled7&!(visualisation == global.Visuelembase.E.yd)&!(this.Position.Extra2 == 0)&!(this.Position.Extra1 == 0))
+			if(this.IsEnabled7&!(visualisation == global.Visuelembase.Constants2.NullObject)&!(this.Position.Extra2 == 0)&!(this.Position.Extra1 == 0))
 			{
 				this.Visualisation=visualisation;
 				tooltipText=this.Tooltip;
@@ -3146,7 +3146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				this.Core.ColumnCount2=(short)(this.RowHeight);
 				this.Core.ElementBinding=this.ItemValue;
 				this.Core.BaseRow=(short)(this.ScrollOffset);
-				if(!(this.State == global.Visuelembase.E.yd))
+				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
 					BoolWrapper hasSelection=new BoolWrapper();
 					hasSelection.value=this.State.qai;
@@ -3183,7 +3183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					this.UpdateFirstVisibleRow(GlobalContext);
 				}
-				if(!(this.State == global.Visuelembase.E.yd))
+				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
 					BoolWrapper hasSelection=new BoolWrapper();
 					hasSelection.value=this.State.qai;

@@ -1631,7 +1631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				result = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)result, (System.Int64)((System.Int64) (1)), GlobalContext) & 0xFFFFFFFF);
 			}
-			if (!((Object)Bindings.jkv == globals.Visuelembase.E.yd))
+			if (!((Object)Bindings.jkv == globals.Visuelembase.Constants2.NullObject))
 			{
 				result = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)result, (System.Int64)Bindings.jkv.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF);
 			}
@@ -1703,14 +1703,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					// The first text id is used only when the list reports at least one entry, so
 					// GetTextId(0) is not read on an empty list.
-					if (!((Object)ValueList == globals.Visuelembase.E.yd) && ValueList.GetStatus(GlobalContext) > ((short) (0)))
+					if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) && ValueList.GetStatus(GlobalContext) > ((short) (0)))
 					{
 						ComboState.pkv = (short)(__ConversionFunctions.LINT_TO_INT(ValueList.GetTextId((System.Int16)((System.Int16) (0)), GlobalContext)));
 					}
 					else
 					{
 						// When the array is empty or missing, the start row falls back to 0.
-						if (!(ValueArray == globals.Visuelembase.E.yd) & ValueCount > ((short) (0)))
+						if (!(ValueArray == globals.Visuelembase.Constants2.NullObject) & ValueCount > ((short) (0)))
 						{
 							ComboState.pkv = (short)(__ConversionFunctions.LINT_TO_INT(((long) (ValueArray.GetValue((System.Int32)((System.Int16) (0)))))));
 						}
@@ -1791,7 +1791,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if ((!((Object)ItemData == globals.Visuelembase.E.yd)) && (ItemData.pfl.pfn && !(ItemData.pfl.klq == -1))) 
+			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && (ItemData.pfl.pfn && !(ItemData.pfl.klq == -1))) 
 				{
 					Data.PaintBuffer.byf(ItemData.pfl.klq, GlobalContext);
 					Data.Timer.evf(ItemData.pfl.klq, GlobalContext);
@@ -1864,7 +1864,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			long upperValue = 0;
-			if (!((Object)ValueList == globals.Visuelembase.E.yd) && ValueList.GetStatus(GlobalContext) > ((short) (0)))
+			if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) && ValueList.GetStatus(GlobalContext) > ((short) (0)))
 			{
 				MinIndex = (short)(System.Math.Max((short)(__ConversionFunctions.LINT_TO_INT(ValueList.GetTextId((System.Int16)((System.Int16) (0)), GlobalContext))), (short)((short) (0))));
 				upperValue = ((long) (ValueList.GetTextId((short)(ValueList.GetStatus(GlobalContext) - ((short) (1))), GlobalContext)));
@@ -1888,7 +1888,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-					if (!(ValueArray == globals.Visuelembase.E.yd))
+					if (!(ValueArray == globals.Visuelembase.Constants2.NullObject))
 					{
 							MinIndex = (short)((short) (0));
 							// ValueCount must be at least 1 whenever ValueArray is set, or index
@@ -1931,7 +1931,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			short result = 0;
 			short lastRow = 0;
-			if ((!((Object)ItemData == globals.Visuelembase.E.yd)) && ItemData.pfl.pfn)
+			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && ItemData.pfl.pfn)
 			{
 				lastRow = (short)(ItemData.pfl.pfs);
 			}
@@ -1968,7 +1968,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			SavedClipRegion = Data.GlobalData.ChartMath.rw(GlobalContext);
 			UsesSavedClip = true;
 			SyncItemsFromBuffer(GlobalContext);
-			if (!((Object)Data == globals.Visuelembase.E.yd))
+			if (!((Object)Data == globals.Visuelembase.Constants2.NullObject))
 			{
 					ItemData.pfg = ClipDropDownItems(Data, (short)((short)(VisibleCount * ScrollIndex)), ItemData.pfk, GlobalContext);
 					if (ComboState.pld)
@@ -2156,9 +2156,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			
 			text = LabelText.Caption;
-			if (!((Object)ValueBinding == globals.Visuelembase.E.yd) & globals.Visuelembase.Ct.zl)
+			if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject) & globals.Visuelembase.Ct.zl)
 			{
-					hasText = !((Object)text == globals.Visuelembase.E.yd);
+					hasText = !((Object)text == globals.Visuelembase.Constants2.NullObject);
 					LongWrapper rawValueWrapper = new LongWrapper(rawValue);
 					
 					BoolWrapper outOfRangeWrapper = new BoolWrapper(outOfRange);
@@ -2193,7 +2193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 							// When no translation exists, the text falls back to the value rounded
 							// to an integer.
-							if (text == globals.Visuelembase.E.yd)
+							if (text == globals.Visuelembase.Constants2.NullObject)
 							{
 									if (!globals.Visuelembase.Ct.zm)
 									{
@@ -2554,7 +2554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			point = GetVisuHandle(GlobalContext);
 			
-			if ((!((Object)ItemData == globals.Visuelembase.E.yd)) && ItemData.pfl.pfn)
+			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && ItemData.pfl.pfn)
 			{
 					point.Y = (short)(ItemData.pfl.pfp.Extra2);
 			}
@@ -2578,15 +2578,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if (ItemData.pff)
 			{
 					checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)((System.Int64) (1)), GlobalContext) & 0xFFFFFFFF);
-					if (!((Object)ComboState == globals.Visuelembase.E.yd))
+					if (!((Object)ComboState == globals.Visuelembase.Constants2.NullObject))
 					{
 							checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)(__ConversionFunctions.INT_TO_DWORD((System.Int16)ComboState.pla)), GlobalContext) & 0xFFFFFFFF);
 					}
-					if (!((Object)Bindings.jkv == globals.Visuelembase.E.yd))
+					if (!((Object)Bindings.jkv == globals.Visuelembase.Constants2.NullObject))
 					{
 							checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)Bindings.jkv.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF);
 					}
-					if (!((Object)Bindings.pmw == globals.Visuelembase.E.yd))
+					if (!((Object)Bindings.pmw == globals.Visuelembase.Constants2.NullObject))
 					{
 							checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)Bindings.pmw.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF);
 					}
@@ -2625,7 +2625,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			short bottomOffset = 0;
 			short firstValue = 0;
 			short lastRow = 0;
-			if (!((Object)ItemData == globals.Visuelembase.E.yd) && !ItemData.pfl.pfn)
+			if (!((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && !ItemData.pfl.pfn)
 			{
 					if (ItemData.pfl.klq == -1)
 					{
@@ -2720,7 +2720,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			ZoomableElement zoom = new ZoomableElement(GlobalContext);
 			
-			if ((!((Object)target == globals.Visuelembase.E.yd) & !((Object)ItemData == globals.Visuelembase.E.yd)) && ItemData.pfl.pfn)
+			if ((!((Object)target == globals.Visuelembase.Constants2.NullObject) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && ItemData.pfl.pfn)
 			{
 					zoom.SetWithDivisors(((float) (0)), ((float) (0)), (float)(ItemData.pfk.ScaleX), (float)(ItemData.pfk.ScaleY), (float)(ItemData.pfk.GainX), (float)(ItemData.pfk.GainY), GlobalContext);
 					
@@ -2741,7 +2741,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (!((Object)ValueBinding == globals.Visuelembase.E.yd) | !((Object)TextBinding == globals.Visuelembase.E.yd) | !((Object)Bindings.jkv == globals.Visuelembase.E.yd) | !((Object)Bindings.pmw == globals.Visuelembase.E.yd) | !((Object)ChildElement == globals.Visuelembase.E.yd))
+			if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject) | !((Object)TextBinding == globals.Visuelembase.Constants2.NullObject) | !((Object)Bindings.jkv == globals.Visuelembase.Constants2.NullObject) | !((Object)Bindings.pmw == globals.Visuelembase.Constants2.NullObject) | !((Object)ChildElement == globals.Visuelembase.Constants2.NullObject))
 			{
 					StaticStateSet = false;
 			}
@@ -2801,7 +2801,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 			
 					Data.GlobalData.bx.tf(region, GlobalContext);
-					if (!((Object)ItemData == globals.Visuelembase.E.yd))
+					if (!((Object)ItemData == globals.Visuelembase.Constants2.NullObject))
 					{
 							VisuRectangle previousRegion = ItemData.pfv;
 							VisuRectangle currentRegion = region;
@@ -2848,7 +2848,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			short lastMatch = 0;
 			bool found = false;
 			VisibleItemCount = (short)((short) (0));
-			if (!((Object)ValueList == globals.Visuelembase.E.yd))
+			if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject))
 			{
 					firstIndex = (short)((short) (0));
 					lastIndex = (short)((short)(ValueList.GetStatus(GlobalContext) - ((short) (1))));
@@ -2879,7 +2879,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-					if (!(ValueArray == globals.Visuelembase.E.yd))
+					if (!(ValueArray == globals.Visuelembase.Constants2.NullObject))
 					{
 							firstIndex = (short)((short) (0));
 							lastIndex = (short)((short)(ValueCount - ((short) (1))));
@@ -3041,7 +3041,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 							if ((visuEvent.Source == globals.Cmpvisuhandler.EventKind.akg))
 							{
-									if (!((Object)ValueBinding == globals.Visuelembase.E.yd) & !(IsListBoxActive(GlobalContext) & globals.Visuelembase.Cl(point, ListBox2.Bounds, GlobalContext)))
+									if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject) & !(IsListBoxActive(GlobalContext) & globals.Visuelembase.Cl(point, ListBox2.Bounds, GlobalContext)))
 									{
 											rowRect = (ShapePoint)(ItemRect.__getDeepCopy(GlobalContext));
 											rowRect.X = (short)((short) (0));
@@ -3052,7 +3052,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													rowRect.Extra1 = (short)((short)(rowRect.Extra1 - (ItemRect.Extra2 - ((short) (4)))));
 											}
 									
-											if (!((Object)ItemData == globals.Visuelembase.E.yd))
+											if (!((Object)ItemData == globals.Visuelembase.Constants2.NullObject))
 											{
 													rowRect.Y = (short)((short)(rowRect.Y - ItemData.pfl.pfq));
 													// A partly scrolled list shows one extra partial
@@ -3081,13 +3081,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 															// written as the value.
 															if (Selection.pmt)
 															{
-																	if (!((Object)ValueList == globals.Visuelembase.E.yd))
+																	if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject))
 																	{
 																			itemValue = ValueList.GetTextId(index, GlobalContext);
 																	}
 																	else
 																	{
-																			if (!(ValueArray == globals.Visuelembase.E.yd))
+																			if (!(ValueArray == globals.Visuelembase.Constants2.NullObject))
 																			{
 																					itemValue = ValueArray[(int)index];
 																			}
@@ -3136,7 +3136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			VisuRectangle bounds = new VisuRectangle(GlobalContext);
 			ZoomableElement savedZoom = new ZoomableElement(GlobalContext);
 
-			if ((ItemData.pff & ComboState.pld) & !((Object)ItemData == globals.Visuelembase.E.yd) && !IsListBoxActive(GlobalContext))
+			if ((ItemData.pff & ComboState.pld) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && !IsListBoxActive(GlobalContext))
 			{
 					if (globals.Visuelembase.kus(this, GlobalContext))
 					{
@@ -3291,7 +3291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			long lastValue = 0;
-			if (!((Object)ValueList == globals.Visuelembase.E.yd))
+			if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject))
 			{
 					MinIndex = (short)((short) (0));
 					lastValue = ((long) (ValueList.GetTextId((short)(ValueList.GetStatus(GlobalContext) - ((short) (1))), GlobalContext)));
@@ -3314,7 +3314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-					if (!(ValueArray == globals.Visuelembase.E.yd))
+					if (!(ValueArray == globals.Visuelembase.Constants2.NullObject))
 					{
 							MinIndex = (short)((short) (0));
 							MaxIndex = (short)(ValueCount - ((short) (1)));
@@ -3431,7 +3431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			font = (FontSettings)(TextBox.Font.__getDeepCopy(GlobalContext));
 			fontColor = (long)(font.Color & 0xFFFFFFFF);
 			DrawOverlay(target, flags, GlobalContext);
-			if (!((Object)ItemData == globals.Visuelembase.E.yd))
+			if (!((Object)ItemData == globals.Visuelembase.Constants2.NullObject))
 			{
 					// Rows are shifted up by the sub-row remainder pfr, so a list cut partway
 					// through a row lines up with the overlay.
@@ -3443,13 +3443,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			for (; !(row > GetLastVisibleRow(GlobalContext)); row++)
 			{
-					if ((Selection.pmt & !((Object)ValueList == globals.Visuelembase.E.yd)))
+					if ((Selection.pmt & !((Object)ValueList == globals.Visuelembase.Constants2.NullObject)))
 					{
 							itemValue = ((long) (ValueList.GetTextId(row, GlobalContext)));
 					}
 					else
 					{
-							if ((Selection.pmt & !(ValueArray == globals.Visuelembase.E.yd)))
+							if ((Selection.pmt & !(ValueArray == globals.Visuelembase.Constants2.NullObject)))
 							{
 									itemValue = ((long) (ValueArray.GetValue((System.Int32)(row))));
 							}
@@ -3485,13 +3485,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					globals.Visuelembase.Hj(rowRect, area, GlobalContext);
 					Data.GlobalData.ChartMath.qj(area, (short)((short) (0)), look, fill, true, Data, target, GlobalContext);
-					if (!((Object)ValueBinding == globals.Visuelembase.E.yd))
+					if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject))
 					{
 							isSelected = false;
 							// With a text list or array, a row is selected when its value equals
 							// the raw bound value. Otherwise it is selected when the row index
 							// equals the numeric value.
-							if ((Selection.pmt & (!((Object)ValueList == globals.Visuelembase.E.yd) | !(ValueArray == globals.Visuelembase.E.yd))))
+							if ((Selection.pmt & (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) | !(ValueArray == globals.Visuelembase.Constants2.NullObject))))
 							{
 									if (itemValue == ValueBinding.GetRawValue(GlobalContext))
 									{
@@ -3546,13 +3546,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 							}
 					}
-					if ((Selection.pmt & !((Object)ValueList == globals.Visuelembase.E.yd)))
+					if ((Selection.pmt & !((Object)ValueList == globals.Visuelembase.Constants2.NullObject)))
 					{
 							TextBinding.BoolTextFalse.__MOVE(__ConversionFunctions.LINT_TO_STRING(itemValue));
 					}
 					else
 					{
-							if ((Selection.pmt & !(ValueArray == globals.Visuelembase.E.yd)))
+							if ((Selection.pmt & !(ValueArray == globals.Visuelembase.Constants2.NullObject)))
 							{
 									TextBinding.BoolTextFalse.__MOVE(__ConversionFunctions.LINT_TO_STRING(itemValue));
 							}
@@ -3568,7 +3568,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					text = texts.Caption;
 					// In index mode a missing translation falls back to the row number. In value
 					// mode a missing translation leaves the row without text.
-					if ((text == globals.Visuelembase.E.yd & !Selection.pmt))
+					if ((text == globals.Visuelembase.Constants2.NullObject & !Selection.pmt))
 					{
 							if (!globals.Visuelembase.Ct.zm)
 							{
@@ -3583,17 +3583,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					else
 					{
-							if ((text == globals.Visuelembase.E.yd & Selection.pmt))
+							if ((text == globals.Visuelembase.Constants2.NullObject & Selection.pmt))
 							{
 									text = null;
 							}
 					}
-					if (!(text == globals.Visuelembase.E.yd))
+					if (!(text == globals.Visuelembase.Constants2.NullObject))
 					{
 							if (HasPrefixText)
 							{
 									prefixText.__MOVE(__IecString.__CONCAT(PrefixBinding.Text, "."));
-									if ((Selection.pmt & !((Object)ValueList == globals.Visuelembase.E.yd)))
+									if ((Selection.pmt & !((Object)ValueList == globals.Visuelembase.Constants2.NullObject)))
 									{
 											prefixText.__MOVE(__IecString.__CONCAT(prefixText, __ConversionFunctions.LINT_TO_STRING(itemValue)));
 									}
@@ -3660,7 +3660,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			short rows = 0;
 			
 			
-			if (!((Object)ItemData == ((__GlobalContext)GlobalContext).Visuelembase.E.yd))
+			if (!((Object)ItemData == ((__GlobalContext)GlobalContext).Visuelembase.Constants2.NullObject))
 			{
 					offset = (short)((short)(ItemData.pfl.pfq + delta));
 					
@@ -3715,7 +3715,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (!((Object)ItemData == globals.Visuelembase.E.yd))
+			if (!((Object)ItemData == globals.Visuelembase.Constants2.NullObject))
 			{
 					ItemData.pfl.pfn = false;
 					
@@ -3959,7 +3959,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public virtual void EndOverlay(RenderTarget target, IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
-			if (!((Object)target == globals.Visuelembase.E.yd) & !((Object)ItemData == globals.Visuelembase.E.yd) && ItemData.pfl.pfn)
+			if (!((Object)target == globals.Visuelembase.Constants2.NullObject) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && ItemData.pfl.pfn)
 			{
 					Data.GlobalData.ChartMath.ss(ClipRegion, GlobalContext);
 					target.byh(ItemData.pfl.klq, GlobalContext);
@@ -3976,7 +3976,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			short result = 0;
 			short firstRow = 0;
-			if ((!((Object)ItemData == globals.Visuelembase.E.yd)) && ItemData.pfl.pfn)
+			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && ItemData.pfl.pfn)
 			{
 					firstRow = (short)(ItemData.pfl.nsu);
 			}
@@ -4126,7 +4126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			// An event from the E.dew source goes straight to InputBinding and nothing else
 			// handles it.
-			if (!((Object)InputBinding == globals.Visuelembase.E.yd) && (((VisuEvent)visuEvent).Source == globals.Visuelembase.E.dew))
+			if (!((Object)InputBinding == globals.Visuelembase.Constants2.NullObject) && (((VisuEvent)visuEvent).Source == globals.Visuelembase.E.dew))
 			{
 					result = InputBinding.DispatchMouseEvent((VisuEvent)visuEvent, Data, Owner, LastIndex, GlobalContext);
 				
@@ -4186,7 +4186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									// When nothing else handled the event, a click on the box is
 									// forwarded to InputBinding, but only when LastIndex is 0 or
 									// more.
-									if (!((Object)InputBinding == globals.Visuelembase.E.yd))
+									if (!((Object)InputBinding == globals.Visuelembase.Constants2.NullObject))
 									{
 											if (!(LastIndex < ((short) (0))))
 											{
@@ -4262,18 +4262,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				if (SourceMode == 1)
 				{
-					if (!((Object)ValueList == globals.Visuelembase.E.yd))
+					if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject))
 					{
 						value.value = ValueBinding.GetRawValue(GlobalContext);
 					}
 					else
 					{
-						if (!(ValueArray == globals.Visuelembase.E.yd))
+						if (!(ValueArray == globals.Visuelembase.Constants2.NullObject))
 						{
 							value.value = ValueBinding.GetRawValue(GlobalContext);
 						}
 					}
-					if (!((Object)ValueList == globals.Visuelembase.E.yd) | !(ValueArray == globals.Visuelembase.E.yd))
+					if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) | !(ValueArray == globals.Visuelembase.Constants2.NullObject))
 					{
 						// In mode 1, a value with no matching text also counts as out of range.
 						if (value.value < Selection.awj | value.value > Selection.awk | !hasText.value)
@@ -4302,7 +4302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else if(SourceMode == 4)
 				{
-					if (!((Object)ValueList == globals.Visuelembase.E.yd))
+					if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject))
 					{
 						// Each limit is tested only when it is a valid position in the list or
 						// array, so a bad index is never read.
@@ -4313,7 +4313,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					else
 					{
-						if (!(ValueArray == globals.Visuelembase.E.yd))
+						if (!(ValueArray == globals.Visuelembase.Constants2.NullObject))
 						{
 							if ((MinIndex < ValueCount && ValueBinding.GetValue(GlobalContext) < ValueArray[(int)MinIndex]) | (MaxIndex < ValueCount && ValueBinding.GetValue(GlobalContext) > ValueArray[(int)MaxIndex]))
 							{
@@ -4385,15 +4385,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			if (!StaticStateSet)
 			{
-				if (!((Object)ChildElement == globals.Visuelembase.E.yd))
+				if (!((Object)ChildElement == globals.Visuelembase.Constants2.NullObject))
 				{
 					ChildElement.Target = Toggle;
 					ChildElement.Commit(GlobalContext);
 					Toggle = (ElementFlags2)(ChildElement.Target.__getDeepCopy(GlobalContext));
 				}
-				if (globals.Visuelembase.Ct.zl & !((Object)ValueBinding == globals.Visuelembase.E.yd))
+				if (globals.Visuelembase.Ct.zl & !((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject))
 				{
-					if (Selection.pmt & (!((Object)ValueList == globals.Visuelembase.E.yd) | !(ValueArray == globals.Visuelembase.E.yd)))
+					if (Selection.pmt & (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) | !(ValueArray == globals.Visuelembase.Constants2.NullObject)))
 					{
 						TextBinding.BoolTextFalse.__MOVE(__ConversionFunctions.LINT_TO_STRING(ValueBinding.GetRawValue(GlobalContext)));
 					}
@@ -4422,7 +4422,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						ItemListName.__MOVE(TextBinding.Text);
 						ComboState.pkx = true;
-						if (!((Object)Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == globals.Visuelembase.E.yd))
+						if (!((Object)Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == globals.Visuelembase.Constants2.NullObject))
 						{
 							namespaceText.__MOVE(Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 							if (!namespaceText.Equals((Object)""))
@@ -4550,7 +4550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					else if(SourceMode == 4)
 					{
-						if (!((Object)ValueList == globals.Visuelembase.E.yd) && ValueList.GetStatus(GlobalContext) > ((short) (0)))
+						if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) && ValueList.GetStatus(GlobalContext) > ((short) (0)))
 						{
 							ListBox2.baa = __ConversionFunctions.LINT_TO_INT(ValueList.GetTextId((System.Int16)((System.Int16) (0)), GlobalContext));
 							ListBox2.bab = (float)(MaxIndex + 1 - VisibleCount);
@@ -4559,7 +4559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						{
 							// The array's last value is indexed only when MaxIndex is inside the
 							// array. Otherwise the scroll bar falls back to 0-based limits.
-							if (!(ValueArray == globals.Visuelembase.E.yd) & MaxIndex < ValueCount & ValueCount > ((short) (0)))
+							if (!(ValueArray == globals.Visuelembase.Constants2.NullObject) & MaxIndex < ValueCount & ValueCount > ((short) (0)))
 							{
 								ListBox2.baa = __ConversionFunctions.LINT_TO_INT(ValueArray[0]);
 								ListBox2.bab = (float)(__ConversionFunctions.LINT_TO_INT(ValueArray[(int)MaxIndex]) + 1 - VisibleCount);

@@ -70,9 +70,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     public virtual void __init(IGlobalContext GlobalContext)   {
       __GlobalContext context = (__GlobalContext)GlobalContext;
-      // jci starts as the array held in context.Visuelembase.E.yd, so every new Mat shares that
+      // jci starts as the array held in context.Visuelembase.Constants2.NullObject, so every new Mat shares that
       // same array.
-      jci = (Mau[])context.Visuelembase.E.yd;
+      jci = (Mau[])context.Visuelembase.Constants2.NullObject;
       jcj = 0;
     }
     public virtual object __getDeepCopy(IGlobalContext GlobalContext)   {

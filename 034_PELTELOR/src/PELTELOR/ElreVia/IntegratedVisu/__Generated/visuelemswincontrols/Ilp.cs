@@ -498,7 +498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool jcg(short iuo, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
-            return !(jey.jfa[iuo].jiv == context.Visuelembase.E.yd);
+            return !(jey.jfa[iuo].jiv == context.Visuelembase.Constants2.NullObject);
         }
 
         public override bool iwl(Ea on, IGlobalContext GlobalContext)
@@ -578,7 +578,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool isn(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
-            if ((object)fxr != context.Visuelembase.E.yd && fxr.fwv)
+            if ((object)fxr != context.Visuelembase.Constants2.NullObject && fxr.fwv)
             {
                 Bf buffers = ami.cb;
                 // Frees all four buffers set up by ixz, in the same order both in ami.cb and in
@@ -607,7 +607,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override short jci(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
-            if ((object)fxr != context.Visuelembase.E.yd && fxr.fwv)
+            if ((object)fxr != context.Visuelembase.Constants2.NullObject && fxr.fwv)
                 return fxr.ioo;
             return ipb;
         }
@@ -654,18 +654,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (column.jio)
             {
                 int flags;
-                if ((object)column.jiq.foj != context.Visuelembase.E.yd)
+                if ((object)column.jiq.foj != context.Visuelembase.Constants2.NullObject)
                 {
                     // Only the low 16 bits of the flag word are compared against the flag masks.
                     flags = column.jiq.foj.dc & 65535;
                     result = (flags & context.Visuelembase.Cih.clp) != 0 || (flags & context.Visuelembase.Cih.cln) != 0;
                 }
-                if ((object)column.jiq.foi != context.Visuelembase.E.yd && !result)
+                if ((object)column.jiq.foi != context.Visuelembase.Constants2.NullObject && !result)
                 {
                     flags = column.jiq.foi.cw & 65535;
                     result = (flags & context.Visuelembase.Cih.clk) != 0 || (flags & context.Visuelembase.Cih.cli) != 0;
                 }
-                if ((object)column.jiv[0].fok != context.Visuelembase.E.yd && !result)
+                if ((object)column.jiv[0].fok != context.Visuelembase.Constants2.NullObject && !result)
                 {
                     result = true;
                 }
@@ -680,7 +680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool ivt(short iuo, short imk, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
-            return (object)jey.jfa[iuo].jiv[imk].fok != context.Visuelembase.E.yd;
+            return (object)jey.jfa[iuo].jiv[imk].fok != context.Visuelembase.Constants2.NullObject;
         }
 
         public override bool ivh(IGlobalContext GlobalContext)
@@ -762,7 +762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool jbo(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
-            return !(jkc.jiv == context.Visuelembase.E.yd);
+            return !(jkc.jiv == context.Visuelembase.Constants2.NullObject);
         }
 
         public override short ixi(IGlobalContext GlobalContext)
@@ -1009,7 +1009,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __Generated.cmpvisuhandler.VisuPoint size = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             // The buffers are prepared only once per scroll session: fwv marks them as set up, and
             // isn releases them and clears the flag again.
-            if ((object)fxr != context.Visuelembase.E.yd && !fxr.fwv)
+            if ((object)fxr != context.Visuelembase.Constants2.NullObject && !fxr.fwv)
             {
                 // Both flags are set before any size is computed, so jci and izb read and write
                 // fxr.ioo instead of ipb from this point on.
@@ -1151,14 +1151,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool SetStaticState(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
-            amj = (object)foi == context.Visuelembase.E.yd
-                && (object)foj == context.Visuelembase.E.yd
-                && (object)fok == context.Visuelembase.E.yd
-                && (object)fof == context.Visuelembase.E.yd
-                && (object)foh == context.Visuelembase.E.yd
-                && (object)fog == context.Visuelembase.E.yd;
+            amj = (object)foi == context.Visuelembase.Constants2.NullObject
+                && (object)foj == context.Visuelembase.Constants2.NullObject
+                && (object)fok == context.Visuelembase.Constants2.NullObject
+                && (object)fof == context.Visuelembase.Constants2.NullObject
+                && (object)foh == context.Visuelembase.Constants2.NullObject
+                && (object)fog == context.Visuelembase.Constants2.NullObject;
             ils.SetStaticState(GlobalContext);
-            bool hasElementCall = (object)irw != context.Visuelembase.E.yd;
+            bool hasElementCall = (object)irw != context.Visuelembase.Constants2.NullObject;
             short rowCount = 0;
             // Without a complex element call every column gets the body row height irz and the row
             // count from itx; with one, only jgl is told about it.
@@ -1168,7 +1168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 itx(count, GlobalContext);
                 rowCount = count.value;
             }
-            if (!(jey.jfa == context.Visuelembase.E.yd))
+            if (!(jey.jfa == context.Visuelembase.Constants2.NullObject))
             {
                 // This loops up to ilu, not up to jey.gud as jky and jlc do.
                 for (short column = 0; column < ilu; column++)
@@ -1199,7 +1199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool jcr(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
-            return !(jey.jfa == context.Visuelembase.E.yd);
+            return !(jey.jfa == context.Visuelembase.Constants2.NullObject);
         }
 
         public override bool jbe(short iuo, short jcz, IGlobalContext GlobalContext)
@@ -1257,7 +1257,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool izb(short ird, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
-            if ((object)fxr != context.Visuelembase.E.yd && fxr.fwv)
+            if ((object)fxr != context.Visuelembase.Constants2.NullObject && fxr.fwv)
             {
                 fxr.ioo = ird;
             }
@@ -1380,10 +1380,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (!handled && inputEvent.ajk == context.Cmpvisuhandler.EventKind.aks)
             {
                 Dzh eventData = (Dzh)inputEvent.__aff;
-                if ((object)eventData != context.Visuelembase.E.yd)
+                if ((object)eventData != context.Visuelembase.Constants2.NullObject)
                 {
                     IVisualElementIEC target = eventData.bow;
-                    if ((object)target != context.Visuelembase.E.yd)
+                    if ((object)target != context.Visuelembase.Constants2.NullObject)
                     {
                         short columnCount = jey.gud;
                         short column = 0;

@@ -1253,7 +1253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __global = ((__GlobalContext)(GlobalContext));
    bool result = false;
-   result = (jig.jii[ixb].jmp != __global.Visuelembase.E.yd);
+   result = (jig.jii[ixb].jmp != __global.Visuelembase.Constants2.NullObject);
    return result;
   }
   
@@ -1377,7 +1377,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short ___iut_i = 0;
    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf ___iut_pP = null;
    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ___iut_Dummy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-   if (((fzt != __global.Visuelembase.E.yd) 
+   if (((fzt != __global.Visuelembase.Constants2.NullObject) 
                && (fzt.fyx == true)))
    {
     ___iut_pP = ami.cb;
@@ -1407,7 +1407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short ___jft_nRetVal = 0;
    // While the layout is active, the count is kept in fzt.iqx. Otherwise it is kept in irk. jbv
    // writes to the same two places, so these two methods must keep the same condition.
-   if (((fzt != __global.Visuelembase.E.yd) 
+   if (((fzt != __global.Visuelembase.Constants2.NullObject) 
                && (fzt.fyx == true)))
    {
     ___jft_nRetVal = (fzt.iqx);
@@ -1486,7 +1486,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    result = false;
    if ((jig.jii[ixb].jmk == true))
    {
-    if ((jig.jii[ixb].jmm.fqm != __global.Visuelembase.E.yd))
+    if ((jig.jii[ixb].jmm.fqm != __global.Visuelembase.Constants2.NullObject))
     {
      // Only the low 16 bits of the flag words are tested against the known bit masks.
      jua = ((int)((jig.jii[ixb].jmm.fqm.dc & 65535)));
@@ -1497,7 +1497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                  & __global.Visuelembase.Ciw.cmh) 
                 != 0)));
     }
-    if (((jig.jii[ixb].jmm.fql != __global.Visuelembase.E.yd) 
+    if (((jig.jii[ixb].jmm.fql != __global.Visuelembase.Constants2.NullObject) 
                 && (result == false)))
     {
      jua = ((int)((jig.jii[ixb].jmm.fql.cw & 65535)));
@@ -1509,7 +1509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 != 0)));
     }
     // Only cell 0 of the column is inspected. The column array must contain at least one cell.
-    if (((jig.jii[ixb].jmp[0].fqn != __global.Visuelembase.E.yd) 
+    if (((jig.jii[ixb].jmp[0].fqn != __global.Visuelembase.Constants2.NullObject) 
                 && (result == false)))
     {
      result = true;
@@ -1530,7 +1530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __global = ((__GlobalContext)(GlobalContext));
    bool result = false;
-   result = (jig.jii[ixb].jmp[iom].fqn != __global.Visuelembase.E.yd);
+   result = (jig.jii[ixb].jmp[iom].fqn != __global.Visuelembase.Constants2.NullObject);
    return result;
   }
   
@@ -1650,7 +1650,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __global = ((__GlobalContext)(GlobalContext));
    bool result = false;
    bool __jeu_ret = false;
-   __jeu_ret = (jou.jmp != __global.Visuelembase.E.yd);
+   __jeu_ret = (jou.jmp != __global.Visuelembase.Constants2.NullObject);
    result = (__jeu_ret);
    return result;
   }
@@ -2020,7 +2020,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if (((inz == true) 
                || (ioa == true)))
    {
-    if (((fzt != __global.Visuelembase.E.yd) 
+    if (((fzt != __global.Visuelembase.Constants2.NullObject) 
                 && (fzt.fyx == false)))
     {
      // Both flags are set before layout starts so that jbv and jft, which run during this method,
@@ -2155,12 +2155,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short ___SetStaticState_nValY = 0;
    // amj is true only when all six animation parts equal E.yd. If any one of them is set, amj is
    // false.
-   if ((((((((!(fql == __global.Visuelembase.E.yd)) 
-                   || (!(fqm == __global.Visuelembase.E.yd))) 
-                  || (!(fqn == __global.Visuelembase.E.yd))) 
-                 || (!(fqi == __global.Visuelembase.E.yd))) 
-                || (!(fqk == __global.Visuelembase.E.yd))) 
-               || (!(fqj == __global.Visuelembase.E.yd)))))
+   if ((((((((!(fql == __global.Visuelembase.Constants2.NullObject)) 
+                   || (!(fqm == __global.Visuelembase.Constants2.NullObject))) 
+                  || (!(fqn == __global.Visuelembase.Constants2.NullObject))) 
+                 || (!(fqi == __global.Visuelembase.Constants2.NullObject))) 
+                || (!(fqk == __global.Visuelembase.Constants2.NullObject))) 
+               || (!(fqj == __global.Visuelembase.Constants2.NullObject)))))
    {
     amj = (false);
    }
@@ -2170,14 +2170,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    inu.SetStaticState(GlobalContext);
    // When no callback is set, the count from iwj is stored into every column below.
-   ___SetStaticState_bValX = !(iuf == __global.Visuelembase.E.yd);
+   ___SetStaticState_bValX = !(iuf == __global.Visuelembase.Constants2.NullObject);
    if ((___SetStaticState_bValX == false))
    {
     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __iwj_retVal_write = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
     iwj(__iwj_retVal_write, GlobalContext);
     ___SetStaticState_nValY = __iwj_retVal_write.value;
    }
-   if ((jig.jii != __global.Visuelembase.E.yd))
+   if ((jig.jii != __global.Visuelembase.Constants2.NullObject))
    {
     ___SetStaticState_i = 0;
     // Loops over inw columns, not gwf. Both values must stay within the length of jii.
@@ -2215,7 +2215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __global = ((__GlobalContext)(GlobalContext));
    bool result = false;
    bool jfx = false;
-   jfx = (jig.jii != __global.Visuelembase.E.yd);
+   jfx = (jig.jii != __global.Visuelembase.Constants2.NullObject);
    result = (jfx);
    return result;
   }
@@ -2290,7 +2290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool result = false;
    // Must use the same condition as jft, or a stored value would be read back from the other
    // field.
-   if (((fzt != __global.Visuelembase.E.yd) 
+   if (((fzt != __global.Visuelembase.Constants2.NullObject) 
                && (fzt.fyx == true)))
    {
     fzt.iqx = (itl);
@@ -2390,8 +2390,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __global = ((__GlobalContext)(GlobalContext));
    // The callback runs only when the column has a jlg with a jlj. After the call, the column's jon
    // is called.
-   if (((jig.jii[iol].jlg != __global.Visuelembase.E.yd) 
-               && (jig.jii[iol].jlg.jlj != __global.Visuelembase.E.yd)))
+   if (((jig.jii[iol].jlg != __global.Visuelembase.Constants2.NullObject) 
+               && (jig.jii[iol].jlg.jlj != __global.Visuelembase.Constants2.NullObject)))
    {
     bff.iol = iol;
     bff.ioj = __global.Visuelemswincontrols.Iox.ipf;
@@ -2461,10 +2461,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __global.Cmpvisuhandler.EventKind.aks))
     {
      pes = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eas)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).__aff));
-     if ((pes != __global.Visuelembase.E.yd))
+     if ((pes != __global.Visuelembase.Constants2.NullObject))
      {
       ap = pes.bow;
-      if ((ap != __global.Visuelembase.E.yd))
+      if ((ap != __global.Visuelembase.Constants2.NullObject))
       {
        ___HandleInput_nScrollbars = (jig.gwf);
        ___HandleInput_i = 0;

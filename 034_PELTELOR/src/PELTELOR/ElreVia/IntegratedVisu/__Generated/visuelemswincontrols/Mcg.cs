@@ -712,7 +712,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		// mgw is the count of list entries, so the last valid index is mgw - 1.
 		i_iLowerLimitValueIndex = (IECINT)(mgw - 1);
 		mhb = (IECINT)0;
-		if (!(mgu == g.Visuelembase.E.yd))
+		if (!(mgu == g.Visuelembase.Constants2.NullObject))
 		{
 			i_iLastCandidate = (IECINT)i_iCandidate;
 			while (!(i_iLastCandidate > i_iLowerLimitValueIndex))
@@ -786,7 +786,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	public virtual void mik(Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
-		if (!(qp == g.Visuelembase.E.yd) & !(hll == g.Visuelembase.E.yd) && hll.mcr.mct)
+		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
 			ami.agg.ahg.ss(mhj, GlobalContext);
 			qp.byh(hll.mcr.huv, GlobalContext);
@@ -810,7 +810,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL rslt = false;
 		// The element counts as static only when no text, value or state animation is bound.
-		if (!(jag == g.Visuelembase.E.yd) | !(gwa == g.Visuelembase.E.yd) | !(gwe == g.Visuelembase.E.yd))
+		if (!(jag == g.Visuelembase.Constants2.NullObject) | !(gwa == g.Visuelembase.Constants2.NullObject) | !(gwe == g.Visuelembase.Constants2.NullObject))
 		{
 			amj = (IECBOOL)false;
 		}
@@ -841,7 +841,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				hll.mcr.mcu = (BOOL)true;
 			}
 		}
-		if (!(ami == g.Visuelembase.E.yd))
+		if (!(ami == g.Visuelembase.Constants2.NullObject))
 		{
 			hll.mco = (BOOL)mfg(ami, (IECINT)(mdo * lmb), hll.mcq, GlobalContext);
 			if (mgg)
@@ -1076,7 +1076,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		else
 		{
-			if (!(ami == g.Visuelembase.E.yd))
+			if (!(ami == g.Visuelembase.Constants2.NullObject))
 			{
 				hll.mco = (BOOL)mfg(ami, (IECINT)(mdo * lmb), hll.mcq, GlobalContext);
 				mgf.amg.vg = (IECINT)((IECINT)1);
@@ -1118,9 +1118,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			i_rCaptBorder.uc = (IECINT)(i_rCaptBorder.uc - i_recArea.uc - mge - 4);
 		}
 		sTxtActual = bwu.np;
-		if (!(jag == g.Visuelembase.E.yd) & g.Visuelembase.Ct.zl)
+		if (!(jag == g.Visuelembase.Constants2.NullObject) & g.Visuelembase.Ct.zl)
 		{
-			bCurrentValueValid = (IECBOOL)(!(sTxtActual == g.Visuelembase.E.yd));
+			bCurrentValueValid = (IECBOOL)(!(sTxtActual == g.Visuelembase.Constants2.NullObject));
 			LongWrapper l_rdwTextKey = new LongWrapper(l_Save);
 			BoolWrapper bValid = new BoolWrapper(bDraw);
 			BoolWrapper bBreakForNullT = new BoolWrapper(bCurrentValueValid);
@@ -1151,7 +1151,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			else
 			{
 				// If the translator returned no text, the raw integer value is shown in its place.
-				if (sTxtActual == g.Visuelembase.E.yd)
+				if (sTxtActual == g.Visuelembase.Constants2.NullObject)
 				{
 					if (!g.Visuelembase.Ct.zm)
 					{
@@ -1610,7 +1610,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		i_recordStringFont = (Eh)gxq.rg.__getDeepCopy(GlobalContext);
 		l_BackupBackgndColor = (IECDWORD)(i_recordStringFont.ahd & 4294967295L);
 		mkx(qp, GlobalContext);
-		if (!(hll == g.Visuelembase.E.yd))
+		if (!(hll == g.Visuelembase.Constants2.NullObject))
 		{
 			// All row rectangles move up by mcx, so a capped scroll offset still keeps rows
 			// aligned.
@@ -1621,7 +1621,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		i = (IECINT)__getFirstVisibleRow(GlobalContext);
 		while (!(i > mks(GlobalContext)))
 		{
-			if (mhx.mhz & !(mgu == g.Visuelembase.E.yd))
+			if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
 			{
 				toffset = mgu[i];
 			}
@@ -1650,10 +1650,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				g.Visuelembase.Hj(mko, amq, GlobalContext);
 				ami.agg.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
 			}
-			if (!(jag == g.Visuelembase.E.yd))
+			if (!(jag == g.Visuelembase.Constants2.NullObject))
 			{
 				bSelected = (IECBOOL)false;
-				if (mhx.mhz & !(mgu == g.Visuelembase.E.yd))
+				if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
 				{
 					// In list mode the selection is found by comparing the list value with the
 					// variable. Without a list, the row index itself is the value.
@@ -1705,7 +1705,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					}
 				}
 			}
-			if (mhx.mhz & !(mgu == g.Visuelembase.E.yd))
+			if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
 			{
 				gwa.agr.__MOVE(__ConversionFunctions.LINT_TO_STRING(toffset));
 			}
@@ -1719,7 +1719,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			nxt = l_txt.np;
 			// When no translation exists, the row shows its index. In list mode such rows are
 			// skipped, and then the row rectangles do not advance.
-			if (nxt == g.Visuelembase.E.yd & !mhx.mhz)
+			if (nxt == g.Visuelembase.Constants2.NullObject & !mhx.mhz)
 			{
 				if (!g.Visuelembase.Ct.zm)
 				{
@@ -1734,17 +1734,17 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			else
 			{
-				if (nxt == g.Visuelembase.E.yd & mhx.mhz)
+				if (nxt == g.Visuelembase.Constants2.NullObject & mhx.mhz)
 				{
 					nxt = null;
 				}
 			}
-			if (!(nxt == g.Visuelembase.E.yd))
+			if (!(nxt == g.Visuelembase.Constants2.NullObject))
 			{
 				if (mgb)
 				{
 					tl.__MOVE(__IecString.__CONCAT(mhp.bca, "."));
-					if (mhx.mhz & !(mgu == g.Visuelembase.E.yd))
+					if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
 					{
 						tl.__MOVE(__IecString.__CONCAT(tl, __ConversionFunctions.LINT_TO_STRING(toffset)));
 					}
@@ -1785,7 +1785,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			if (mhf == 1)
 			{
-				if (!(mgu == g.Visuelembase.E.yd))
+				if (!(mgu == g.Visuelembase.Constants2.NullObject))
 				{
 					miv.value = (IECLONGINT)jag.cen(GlobalContext);
 					if ((miv.value < mhx.awj | miv.value > mhx.awk) | !mio.value)
@@ -1820,7 +1820,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					{
 						if (mhf == 4)
 						{
-							if (!(mgu == g.Visuelembase.E.yd))
+							if (!(mgu == g.Visuelembase.Constants2.NullObject))
 							{
 								// The mgh < mgw and mgi < mgw checks keep the index into mgu
 								// within bounds.
@@ -1884,7 +1884,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECINT iOffsetBottom = (IECINT)0;
 		IECINT iMinValue = (IECINT)0;
 		IECINT iLastVisibleRow = (IECINT)0;
-		if (!(hll == g.Visuelembase.E.yd) && !hll.mcr.mct)
+		if (!(hll == g.Visuelembase.Constants2.NullObject) && !hll.mcr.mct)
 		{
 			// -1 means no layer handle exists yet. A handle is requested only in that case, so a
 			// live layer is never requested again.
@@ -1951,7 +1951,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECINT bar = (IECINT)0;
 		IECINT rows = (IECINT)0;
-		if (!(hll == g.Visuelembase.E.yd))
+		if (!(hll == g.Visuelembase.Constants2.NullObject))
 		{
 			// mcw is kept in the range 0..lmb-1 and whole rows go into mgn. With lmb 21, mcw 5 and
 			// mlk -10, bar is -5 and rows is 0. Since C# % keeps the sign, mcw becomes -5, and the
@@ -2006,7 +2006,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL bRet = (IECBOOL)false;
-		if (!(hll == g.Visuelembase.E.yd))
+		if (!(hll == g.Visuelembase.Constants2.NullObject))
 		{
 			hll.mcr.mct = (IECBOOL)false;
 			ami.cb.byf(hll.mcr.huv, GlobalContext);
@@ -2044,7 +2044,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				i_rcFromWindowRoot = g.Visuelembase.Cd(i_rcFromWindowRoot, i_rcActual, GlobalContext);
 			}
 			ami.agg.bx.tf(i_rcFromWindowRoot, GlobalContext);
-			if (!(hll == g.Visuelembase.E.yd))
+			if (!(hll == g.Visuelembase.Constants2.NullObject))
 			{
 				// If the new frame does not cover the old one, the old frame is invalidated as
 				// well, so no stale popup pixels stay on screen.
@@ -2130,7 +2130,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	public virtual void mki(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
-		if (!(mgu == g.Visuelembase.E.yd))
+		if (!(mgu == g.Visuelembase.Constants2.NullObject))
 		{
 			mgh = (IECINT)0;
 			mgi = (IECINT)(mgw - 1);
@@ -2172,7 +2172,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL bRet = (IECBOOL)false;
-		if ((hll != g.Visuelembase.E.yd) && hll.mcr.mct && hll.mcr.huv != -1)
+		if ((hll != g.Visuelembase.Constants2.NullObject) && hll.mcr.mct && hll.mcr.huv != -1)
 		{
 			ami.cb.byf(hll.mcr.huv, GlobalContext);
 			ami.cdc.dqj(hll.mcr.huv, GlobalContext);
@@ -2235,7 +2235,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					{
 						if (mhf == 4)
 						{
-							if (!(mgu == g.Visuelembase.E.yd) & mgw > 0)
+							if (!(mgu == g.Visuelembase.Constants2.NullObject) & mgw > 0)
 							{
 								mgl.mgn = (IECINT)__ConversionFunctions.LINT_TO_INT(((IECLONGINT)mgu[0]));
 							}
@@ -2308,7 +2308,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				if (vk.ajk == g.Cmpvisuhandler.EventKind.akg)
 				{
 					// A click on the scroll bar is excluded from row selection.
-					if (!(jag == g.Visuelembase.E.yd) & !(mkf(GlobalContext) & g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, mgf.amh, GlobalContext)))
+					if (!(jag == g.Visuelembase.Constants2.NullObject) & !(mkf(GlobalContext) & g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, mgf.amh, GlobalContext)))
 					{
 						i_msRect = (Eo)mci.__getDeepCopy(GlobalContext);
 						i_msRect.vf = (IECINT)0;
@@ -2318,7 +2318,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						{
 							i_msRect.uc = (IECINT)((IECINT)i_msRect.uc - (IECINT)((IECINT)mci.ud - (IECINT)4));
 						}
-						if (!(hll == g.Visuelembase.E.yd))
+						if (!(hll == g.Visuelembase.Constants2.NullObject))
 						{
 							i_msRect.vg = (IECINT)((IECINT)i_msRect.vg - (IECINT)hll.mcr.mcw);
 							if (hll.mcr.mcw != 0)
@@ -2342,7 +2342,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, rcTemp, GlobalContext))
 							{
 								mfo(GlobalContext);
-								if (mhx.mhz & !(mgu == g.Visuelembase.E.yd))
+								if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
 								{
 									// In list mode the written value is the list entry at the row
 									// index, not the row index itself.
@@ -2398,7 +2398,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECINT rslt = 0;
 		IECINT b1 = 0;
-		if ((hll != g.Visuelembase.E.yd) && hll.mcr.mct)
+		if ((hll != g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
 			b1 = (IECINT)hll.mcr.mcy;
 		}
@@ -2503,7 +2503,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	public virtual void mku(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
-		if (!(mgu == g.Visuelembase.E.yd))
+		if (!(mgu == g.Visuelembase.Constants2.NullObject))
 		{
 			mgh = (IECINT)0;
 			mgi = (IECINT)(mgw - 1);
@@ -2568,7 +2568,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		Dna fmm_elmid = new Dna(GlobalContext);
-		if (!(qp == g.Visuelembase.E.yd) & !(hll == g.Visuelembase.E.yd) && hll.mcr.mct)
+		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
 			fmm_elmid.dnt((float)0, (float)0, (float)hll.mcq.dne, (float)hll.mcq.dnf, (float)hll.mcq.dng, (float)hll.mcq.dnh, GlobalContext);
 			mhj = ami.agg.ahg.ss(fmm_elmid, GlobalContext);
@@ -2699,7 +2699,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				i_offsetTopLeftRelativeVisuRoot = ami.agg.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
 				{
-					if (!(gwf == g.Visuelembase.E.yd))
+					if (!(gwf == g.Visuelembase.Constants2.NullObject))
 					{
 						if (!(amn < 0))
 						{
@@ -2751,15 +2751,15 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		if (!amj)
 		{
-			if (!(gwe == g.Visuelembase.E.yd))
+			if (!(gwe == g.Visuelembase.Constants2.NullObject))
 			{
 				gwe.ek = gxr;
 				gwe.alb(GlobalContext);
 				gxr = (Ef)gwe.ek.__getDeepCopy(GlobalContext);
 			}
-			if (g.Visuelembase.Ct.zl & !(jag == g.Visuelembase.E.yd))
+			if (g.Visuelembase.Ct.zl & !(jag == g.Visuelembase.Constants2.NullObject))
 			{
-				if (mhx.mhz & !(mgu == g.Visuelembase.E.yd))
+				if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
 				{
 					gwa.agr.__MOVE(__ConversionFunctions.LINT_TO_STRING(jag.cen(GlobalContext)));
 				}
@@ -2788,7 +2788,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					mgx.__MOVE(gwa.agq);
 					mgl.hdo = (IECBOOL)true;
-					if (!(amm.GetNamespace(GlobalContext) == g.Visuelembase.E.yd))
+					if (!(amm.GetNamespace(GlobalContext) == g.Visuelembase.Constants2.NullObject))
 					{
 						str_NamespaceLang.__MOVE(amm.GetNamespace(GlobalContext));
 						if (!str_NamespaceLang.Equals(""))
@@ -2900,7 +2900,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						if (mhf == 3)
 						{
 							mgf.baa = (float)mgh;
-							if (!(mgu == g.Visuelembase.E.yd) & mgi < mgw)
+							if (!(mgu == g.Visuelembase.Constants2.NullObject) & mgi < mgw)
 							{
 								mgf.bab = (float)((IECINT)((IECINT)((IECINT)__ConversionFunctions.LINT_TO_INT(mgu[mgi]) + (IECINT)1) - (IECINT)mdo));
 							}
@@ -2913,7 +2913,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						{
 							if (mhf == 4)
 							{
-								if (!(mgu == g.Visuelembase.E.yd) & mgi < mgw & mgw > 0)
+								if (!(mgu == g.Visuelembase.Constants2.NullObject) & mgi < mgw & mgw > 0)
 								{
 									mgf.baa = (float)__ConversionFunctions.LINT_TO_INT(mgu[0]);
 									mgf.bab = (float)((IECINT)((IECINT)((IECINT)__ConversionFunctions.LINT_TO_INT(mgu[mgi]) + (IECINT)1) - (IECINT)mdo));
@@ -3124,7 +3124,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		VisuHandler.VisuPoint i_offset = new VisuHandler.VisuPoint(GlobalContext);
 		VisuHandler.VisuRectangle i_rcFr = new VisuHandler.VisuRectangle(GlobalContext);
 		Dna fmm_elmid = new Dna(GlobalContext);
-		if (hll.mcn & mgg & !(hll == g.Visuelembase.E.yd))
+		if (hll.mcn & mgg & !(hll == g.Visuelembase.Constants2.NullObject))
 		{
 			if (g.Visuelembase.lhl(this, GlobalContext))
 			{
@@ -3384,7 +3384,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECINT rslt = 0;
 		IECINT b1 = 0;
-		if ((hll != g.Visuelembase.E.yd) && hll.mcr.mct)
+		if ((hll != g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
 			// While the layer is open, its first row follows hvb's clamped range.
 			b1 = (IECINT)hll.mcr.lhy;

@@ -132,13 +132,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool callElement = true;
             nww(GlobalContext);
             // The source values are read only when jwx exists and nfk is not set.
-            if (!ReferenceEquals(jwx, context.Visuelembase.E.yd) && !jwx.nfk)
+            if (!ReferenceEquals(jwx, context.Visuelembase.Constants2.NullObject) && !jwx.nfk)
             {
                 nsj(jwx.nfe, jwx.nff, GlobalContext);
             }
             jwx.nfx = nib;
             nra(GlobalContext);
-            if (!ReferenceEquals(nkl, context.Visuelembase.E.yd) && nyg(GlobalContext))
+            if (!ReferenceEquals(nkl, context.Visuelembase.Constants2.NullObject) && nyg(GlobalContext))
             {
                 limit =
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             grg.agx = jat.agx & 4294967295L;
             if (!amj)
             {
-                if (!ReferenceEquals(jbq, context.Visuelembase.E.yd))
+                if (!ReferenceEquals(jbq, context.Visuelembase.Constants2.NullObject))
                 {
                     // The modifier writes its result into ek, and the copy taken afterwards
                     // becomes the active state for this cycle.
@@ -197,9 +197,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // still reset below.
                 if (izd.ue == false)
                 {
-                    if (!ReferenceEquals(nkk, context.Visuelembase.E.yd))
+                    if (!ReferenceEquals(nkk, context.Visuelembase.Constants2.NullObject))
                     {
-                        if (!ReferenceEquals(jwx, context.Visuelembase.E.yd))
+                        if (!ReferenceEquals(jwx, context.Visuelembase.Constants2.NullObject))
                         {
                             nfc = jwx.nfc;
                         }
@@ -209,13 +209,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             nkk.ElementCall(this, amm, bff, GlobalContext);
                         }
                     }
-                    if (!ReferenceEquals(jbp, context.Visuelembase.E.yd))
+                    if (!ReferenceEquals(jbp, context.Visuelembase.Constants2.NullObject))
                     {
                         jbp.dd = grg;
                         jbp.alb(GlobalContext);
                         grg = (visuelembase.Ed)jbp.dd.__getDeepCopy(GlobalContext);
                     }
-                    if (!ReferenceEquals(jbf, context.Visuelembase.E.yd))
+                    if (!ReferenceEquals(jbf, context.Visuelembase.Constants2.NullObject))
                     {
                         jbf.cv = (visuelembase.Ea)bae.cv.__getDeepCopy(GlobalContext);
                         jbf.cx = grh;
@@ -406,7 +406,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             char[] udResult = null;
-            if (!ReferenceEquals(nkk, context.Visuelembase.E.yd))
+            if (!ReferenceEquals(nkk, context.Visuelembase.Constants2.NullObject))
             {
                 bff.nda = mm;
                 bff.ncv = ncv;

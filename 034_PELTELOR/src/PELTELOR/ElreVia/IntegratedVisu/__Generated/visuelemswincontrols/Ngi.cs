@@ -651,29 +651,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short column = 0;
    short row = 0;
    cs = base.cs(GlobalContext)&  0xFFFFFFFF;
-   if(!object.ReferenceEquals(lck,__GlobVarAccess.Visuelembase.E.yd)) {
+   if(!object.ReferenceEquals(lck,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
     cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,lck.cs(GlobalContext),GlobalContext)&  0xFFFFFFFF;
    }
    if(hug.mnl) {
     cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,1,GlobalContext)&  0xFFFFFFFF;
    }
-   if(!object.ReferenceEquals(ngl.lcj,__GlobVarAccess.Visuelembase.E.yd)) {
+   if(!object.ReferenceEquals(ngl.lcj,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
     cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,ngl.ngu(GlobalContext),GlobalContext)&  0xFFFFFFFF;
     // The single & operator evaluates both sides. nhi == 0 means the list has not been opened yet
     // (HandleInput and mry set it to 1); only then is the per-column text of row 0 folded into the
     // checksum.
-    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd) &  nhi == 0) {
+    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  nhi == 0) {
      if(jko.bpq(GlobalContext)) {
       // column is still 0 here, so this check uses the first column's row 0 before the loop walks
       // every visible column.
-      if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.E.yd)) {
+      if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        if(ngl.lwe.lwg[column].lyw[0].het.bpq(GlobalContext)) {
         row = 0;
         // For example, with jbu = 3 the loop runs for columns 0, 1 and 2, and only columns whose
         // lys flag is set contribute.
         for (column=0; !(column>ngl.lwe.jbu-1); column++) {
          if(ngl.lwe.lwg[column].lys) {
-          if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[row].het,__GlobVarAccess.Visuelembase.E.yd)) {
+          if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[row].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
            columnChecksum = ngl.lwe.lwg[column].lyw[row].het.cs(GlobalContext)&  0xFFFFFFFF;
            cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,columnChecksum,GlobalContext)&  0xFFFFFFFF;
           }
@@ -726,7 +726,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool SetStaticState = false;
-   if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd) ||!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.E.yd)) {
+   if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) ||!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
     amj = false;
    }
    else  {
@@ -752,7 +752,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    Eh font = new Eh(GlobalContext);
    int defaultRows = 0;
    // The single & operators evaluate every operand, so amg is read even when adv is null.
-   if(kml&  !object.ReferenceEquals(adv,__GlobVarAccess.Visuelembase.E.yd) &  amg.ud!=0 &  amg.uc!=0) {
+   if(kml&  !object.ReferenceEquals(adv,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  amg.ud!=0 &  amg.uc!=0) {
     amm = adv;
     baseName = jah;
     kur = __GlobVarAccess.Visuelembase.Gi(GlobalContext);
@@ -1013,7 +1013,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    // Whether the popup opens upward is decided only once, through nhn.mno, on the first paint that
    // has an ami.
    if(!nhn.mno) {
-    if(!object.ReferenceEquals(ami,__GlobVarAccess.Visuelembase.E.yd)) {
+    if(!object.ReferenceEquals(ami,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
      nhn.mnm = mrm(ami,ngl.amg.ud,nhn.mnq,GlobalContext);
      mni = nhn.mnm;
      if(nhn.mnm) {
@@ -1034,7 +1034,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    mrz(rect,buttonRect,GlobalContext);
    axf(buttonRect,GlobalContext);
    columnRect = (Eo)mng.__getDeepCopy(GlobalContext);
-   if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd) &  __GlobVarAccess.Visuelembase.Ct.zl) {
+   if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  __GlobVarAccess.Visuelembase.Ct.zl) {
     nii(GlobalContext);
     if(!ngl.lmn(GlobalContext)) {
      hasSelection = false;
@@ -1049,7 +1049,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      drawSelection = false;
      if(nhi == 0) {
       if(jko.bpq(GlobalContext)) {
-       if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.E.yd)) {
+       if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
         if(ngl.lwe.lwg[column].lyw[0].het.bpq(GlobalContext)) {
          drawSelection = true;
         }
@@ -1090,7 +1090,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
           elementTexts.np = format.value;
           elementTexts.np = ngl.lwe.lwg[column].lyw[0].GetText(GlobalContext);
-          if(!object.ReferenceEquals(elementTexts.np,__GlobVarAccess.Visuelembase.E.yd)) {
+          if(!object.ReferenceEquals(elementTexts.np,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
            if(__GlobVarAccess.Visuelembase.Bs(elementTexts.np,GlobalContext)>0) {
             ngl.lwe.lwg[column].lyw[0].het.ckz(mde,GlobalContext);
             Eg VAR_tmp_52;
@@ -1111,7 +1111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ami.agg.ahg.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
            }
           }
-          if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.E.yd)) {
+          if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
            text = __GlobVarAccess.Visuelembase.Ct.zt;
            imageColor = __GlobVarAccess.Visuelembase.E.ye&  0xFFFFFFFF;
            imageTextProps.agx = 5;
@@ -1460,7 +1460,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      nhn.nhp = true;
      ngl.lsb(GlobalContext);
     }
-    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd)) {
+    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
      ngl.liw(__ConversionFunctions.REAL_TO_INT((float)jko.GetValue(GlobalContext)),GlobalContext);
      // ngk is set when the popup opens and is used only once here, then cleared.
      ngl.loe(ngk,GlobalContext);
@@ -1501,7 +1501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool mrg = false;
    bool open = false;
-   if(!object.ReferenceEquals(nhn,__GlobVarAccess.Visuelembase.E.yd)) {
+   if(!object.ReferenceEquals(nhn,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
     open = nhn.mnl;
    }
    else  {
@@ -1666,7 +1666,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if(!mry) {
      if(vk.ajk == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
       point = ami.agg.ahg.sy(point,GlobalContext);
-      if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd)) {
+      if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        ngl.HandleInput(vk,GlobalContext);
        if(ami.agk.bnh.blx(firstChild,GlobalContext) |ami.agk.bnh.blx(secondChild,GlobalContext)) {
         childActive = true;
@@ -1711,7 +1711,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
      }
      else  {
-      if(nhn.mnl &  !object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd) &  ngl.ljl(GlobalContext) &  !mry) {
+      if(nhn.mnl &  !object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  ngl.ljl(GlobalContext) &  !mry) {
        mry = ngl.HandleInput(vk,GlobalContext);
       }
      }
@@ -1933,7 +1933,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
      point = ami.agg.ahg.sy(point,GlobalContext);
      if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext)) {
-      if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.E.yd)) {
+      if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        if(!(amn < 0)) {
         inputHandler.alg(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk),ami,this,amn,GlobalContext);
        }
@@ -2003,14 +2003,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    topLeft.Y = amg.vg;
    __GlobVarAccess.Visuelembase.Cq(topLeft,bottomRight,amh,GlobalContext);
    if(!amj) {
-    if(!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.E.yd)) {
+    if(!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
      hey.ek = hgm;
      hey.alb(GlobalContext);
      hgm = (Ef)hey.ek.__getDeepCopy(GlobalContext);
     }
     amk = !hgm.ue;
    }
-   if(!object.ReferenceEquals(ami,__GlobVarAccess.Visuelembase.E.yd) &&  ami.agg.ahn==8) {
+   if(!object.ReferenceEquals(ami,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  ami.agg.ahn==8) {
     nhn.mnm = mrm(ami,ngl.amg.ud,nhn.mnq,GlobalContext);
     if(!nik(GlobalContext)) {
      if(nhn.mnm) {
@@ -2036,8 +2036,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    nhh = VAR_nhh_c.value;
    
    if(nhi == 0) {
-    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.E.yd) &&  jko.bpq(GlobalContext)) {
-     if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.E.yd)) {
+    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  jko.bpq(GlobalContext)) {
+     if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
       if(ngl.lwe.lwg[column].lyw[0].het.bpq(GlobalContext)) {
        selected = __ConversionFunctions.REAL_TO_INT((float)jko.GetValue(GlobalContext));
        // When the selected index is beyond the visible row count moo, the text of each column is
@@ -2058,7 +2058,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool cqu = false;
-   if(!object.ReferenceEquals(nhn,__GlobVarAccess.Visuelembase.E.yd) &&  nhn.mnl) {
+   if(!object.ReferenceEquals(nhn,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  nhn.mnl) {
     ngl.lfc(bki,GlobalContext);
    }
    return cqu;

@@ -169,7 +169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // which is 0 here, so by default no row qualifies.
             if (0 <= mhb & mhb < nog(GlobalContext))
             {
-                if (visualelements != CSI_GlobalContext.Visuelembase.E.yd && visualelements[mhb].ipt != CSI_GlobalContext.Visuelembase.E.yd)
+                if (visualelements != CSI_GlobalContext.Visuelembase.Constants2.NullObject && visualelements[mhb].ipt != CSI_GlobalContext.Visuelembase.Constants2.NullObject)
                 {
                     // Each partial sum is masked to 32 bits. For example, a running value of
                     // 0x1_0000_0005 is kept as 5.
@@ -366,7 +366,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short index;
             Mtp data;
             base.SetClientData(qo, GlobalContext);
-            if (nma != CSI_GlobalContext.Visuelembase.E.yd)
+            if (nma != CSI_GlobalContext.Visuelembase.Constants2.NullObject)
             {
                 index = 0;
                 // Loops over indexes 0 to nmb-1. With nmb = 0 the body never runs.
@@ -377,7 +377,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
             }
             data = nie(GlobalContext);
-            if (data != CSI_GlobalContext.Visuelembase.E.yd && data.mtq && data.mtr != CSI_GlobalContext.Visuelembase.E.yd)
+            if (data != CSI_GlobalContext.Visuelembase.Constants2.NullObject && data.mtq && data.mtr != CSI_GlobalContext.Visuelembase.Constants2.NullObject)
             {
                 index = 0;
                 while (!(index > data.mts - 1))
@@ -579,7 +579,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             Ak[] output = null;
             Mtp data;
             data = nie(GlobalContext);
-            if (data != CSI_GlobalContext.Visuelembase.E.yd && data.mtq)
+            if (data != CSI_GlobalContext.Visuelembase.Constants2.NullObject && data.mtq)
             {
                 output = data.mtt;
             }
@@ -637,9 +637,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     flags = (flags | CSI_GlobalContext.Visuelembase.E.yc) & 4294967295;
                 }
             }
-            if (index < nog(GlobalContext) & visualelements != CSI_GlobalContext.Visuelembase.E.yd)
+            if (index < nog(GlobalContext) & visualelements != CSI_GlobalContext.Visuelembase.Constants2.NullObject)
             {
-                if (visualelements[index].ipt != CSI_GlobalContext.Visuelembase.E.yd)
+                if (visualelements[index].ipt != CSI_GlobalContext.Visuelembase.Constants2.NullObject)
                 {
                     // Row painting through nle is wrapped in isp(true) and isp(false). The second
                     // call must follow the first so the element returns to its normal state.
@@ -734,7 +734,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             localArea = (ChildSlots)nke.__getDeepCopy(GlobalContext);
             CSI_GlobalContext.Visuelembase.Br(localArea, (short)(-mjm.vf), 0, GlobalContext);
             rect = CSI_GlobalContext.Visuelembase.Cg(this.ami.agg.ahg.re(localArea, GlobalContext), GlobalContext);
-            if (mhh != CSI_GlobalContext.Visuelembase.E.yd & mhi > 0)
+            if (mhh != CSI_GlobalContext.Visuelembase.Constants2.NullObject & mhi > 0)
             {
                 CSI_GlobalContext.Visuelembase.Bu(rect, mhh[0].geg.vi, GlobalContext);
             }
@@ -776,7 +776,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool CSI_ReturnValue = false;
             short index;
             base.Initialize(adv, nfl, nfm, nfn, nfo, nfp, nfq, GlobalContext);
-            if (nma != CSI_GlobalContext.Visuelembase.E.yd)
+            if (nma != CSI_GlobalContext.Visuelembase.Constants2.NullObject)
             {
                 index = 0;
                 while (!(index > nmb - 1))
@@ -877,7 +877,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             Ak[] cellData;
             visualelements = nme(GlobalContext);
             cellData = nnm(GlobalContext);
-            if (amk & visualelements != CSI_GlobalContext.Visuelembase.E.yd)
+            if (amk & visualelements != CSI_GlobalContext.Visuelembase.Constants2.NullObject)
             {
                 index = (short)(nin - ngj);
                 if (index < nog(GlobalContext))

@@ -287,7 +287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			offset = 0;
 			
 			// Without a cursor the leading offset is zero.
-			offset = (Cursor != GlobContext.Visuelembase.E.yd ? Cursor.nlp.vf : offset);
+			offset = (Cursor != GlobContext.Visuelembase.Constants2.NullObject ? Cursor.nlp.vf : offset);
 			result = offset;
 			
 			return result;
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// The visible column count comes from the cursor when it is present and active,
 			// otherwise from ChildIndex; SetPendingValue and CloneDefaultBounds pick between
 			// cursor and ClipRect by the same test and must stay in step with it.
-			if (Cursor != GlobContext.Visuelembase.E.yd && Cursor.nlr)
+			if (Cursor != GlobContext.Visuelembase.Constants2.NullObject && Cursor.nlr)
 			{
 				count = Cursor.nlv;
 			}
@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			slots = (ChildSlots)slots.__getDeepCopy(GlobalContext);
 			result = false;
 			
-			if (Cursor != GlobContext.Visuelembase.E.yd && Cursor.nlr)
+			if (Cursor != GlobContext.Visuelembase.Constants2.NullObject && Cursor.nlr)
 			{
 				Cursor.nlz = (ChildSlots)slots.__getDeepCopy(GlobalContext);
 			}
@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			// With an active cursor the slot indexes Cursor.nma directly, so slot must be a valid
 			// index into that array.
-			if (!(target == GlobContext.Visuelembase.E.yd) & !(Cursor == GlobContext.Visuelembase.E.yd) && Cursor.nlr)
+			if (!(target == GlobContext.Visuelembase.Constants2.NullObject) & !(Cursor == GlobContext.Visuelembase.Constants2.NullObject) && Cursor.nlr)
 			{
 				ResetSelection(target, GlobalContext);
 				target.byh(Cursor.nma[(int)slot].byd, GlobalContext);
@@ -683,7 +683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result = new ChildSlots(GlobalContext);
 			source = new ChildSlots(GlobalContext);
 			
-			source = (Cursor != GlobContext.Visuelembase.E.yd && Cursor.nlr ? (ChildSlots)Cursor.nlz.__getDeepCopy(GlobalContext) : (ChildSlots)ClipRect.__getDeepCopy(GlobalContext));
+			source = (Cursor != GlobContext.Visuelembase.Constants2.NullObject && Cursor.nlr ? (ChildSlots)Cursor.nlz.__getDeepCopy(GlobalContext) : (ChildSlots)ClipRect.__getDeepCopy(GlobalContext));
 			
 			result = (ChildSlots)source.__getDeepCopy(GlobalContext);
 			
@@ -758,7 +758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			itemBounds = GetItemBounds(row, GlobalContext);
 			
-			if (!(SelectionState == GlobContext.Visuelembase.E.yd))
+			if (!(SelectionState == GlobContext.Visuelembase.Constants2.NullObject))
 			{
 				accessor = SelectionState.jre[column + 1];
 				accessor.SetMask(128L, GlobalContext);

@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				}
 				// A redraw only happens when a call handler exists, there is at least one item and
 				// the global flag checked here is set.
-				if (((((((object)(CallHandler)) != context.Visuelembase.E.yd)) & ((GetItemCount2(GlobalContext) > ((short)(0))))) & context.Visuelembase.Ct.zl)) {
+				if (((((((object)(CallHandler)) != context.Visuelembase.Constants2.NullObject)) & ((GetItemCount2(GlobalContext) > ((short)(0))))) & context.Visuelembase.Ct.zl)) {
 					frameOffset = CreateFrameBounds(true, GlobalContext);
 					// The frame offset is negated so the highlight is drawn in coordinates
 					// relative to the element frame.
@@ -250,12 +250,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool callElement = true;
 			oft(GlobalContext);
 			// The cursor is only moved when it exists and the flag checked here is not set.
-			if ((((((object)(Cursor)) != context.Visuelembase.E.yd)) && (Cursor.nlr == false))) {
+			if ((((((object)(Cursor)) != context.Visuelembase.Constants2.NullObject)) && (Cursor.nlr == false))) {
 				MoveCursor(Cursor.nll, Cursor.nlm, GlobalContext);
 			}
 			Cursor.nme = DefaultSelection;
 			ProcessScrolling(GlobalContext);
-			if ((((((object)(ElementBinding)) != context.Visuelembase.E.yd)) && HasElements(GlobalContext))) {
+			if ((((((object)(ElementBinding)) != context.Visuelembase.Constants2.NullObject)) && HasElements(GlobalContext))) {
 				value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(ElementBinding.GetValue(GlobalContext))));
 				// The default selection is capped at the bound value converted to a row number
 				// relative to BaseRow. Example: a value of 5 with BaseRow 1 allows at most 5.
@@ -273,7 +273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			BackgroundBrush.ValueA = ((long)((BoundsData.agw & 4294967295L)));
 			BackgroundBrush.ValueB = ((long)((BoundsData.agx & 4294967295L)));
 			if ((HasUnboundBindings == false)) {
-				if ((((object)(DataBinder)) != context.Visuelembase.E.yd)) {
+				if ((((object)(DataBinder)) != context.Visuelembase.Constants2.NullObject)) {
 					DataBinder.Target = Toggle;
 					DataBinder.Commit(GlobalContext);
 					Toggle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(DataBinder.Target.__getDeepCopy(GlobalContext)));
@@ -281,8 +281,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// The rest of the cycle only runs while the toggle is not enabled. HasChanged and
 				// IsDisabled are still cleared on every cycle where no binding is unbound.
 				if ((Toggle.IsEnabled == false)) {
-					if ((((object)(CallHandler)) != context.Visuelembase.E.yd)) {
-						if ((((object)(Cursor)) != context.Visuelembase.E.yd)) {
+					if ((((object)(CallHandler)) != context.Visuelembase.Constants2.NullObject)) {
+						if ((((object)(Cursor)) != context.Visuelembase.Constants2.NullObject)) {
 							CurrentValue2 = Cursor.nlj;
 						}
 						if (callElement) {
@@ -290,12 +290,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							CallHandler.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), Visualisation, ((object)(CallArgs)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
 						}
 					}
-					if ((((object)(HelpElement)) != context.Visuelembase.E.yd)) {
+					if ((((object)(HelpElement)) != context.Visuelembase.Constants2.NullObject)) {
 						HelpElement.Previous = BackgroundBrush;
 						HelpElement.Commit(GlobalContext);
 						BackgroundBrush = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(HelpElement.Previous.__getDeepCopy(GlobalContext)));
 					}
-					if ((((object)(OverlayPen)) != context.Visuelembase.E.yd)) {
+					if ((((object)(OverlayPen)) != context.Visuelembase.Constants2.NullObject)) {
 						OverlayPen.Target = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(PointerState.cv.__getDeepCopy(GlobalContext)));
 						OverlayPen.Buffer = BackgroundRect;
 						OverlayPen.Flush(GlobalContext);
@@ -424,7 +424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
 			char[] result = default(char[]);
 			// Without a call handler the result is null and the given text buffer is left unused.
-			if ((((object)(CallHandler)) != context.Visuelembase.E.yd)) {
+			if ((((object)(CallHandler)) != context.Visuelembase.Constants2.NullObject)) {
 				CallArgs.nji = column;
 				CallArgs.njd = rowIndex;
 				CallArgs.njj = text;

@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             ColumnCount = GetItemCount2(GlobalContext);
             // When there is no call handler and no default index was given, all columns count as
             // the default.
-            if ((object)CallHandler == context.Visuelembase.E.yd & DefaultIndex == 0) {
+            if ((object)CallHandler == context.Visuelembase.Constants2.NullObject & DefaultIndex == 0) {
                 DefaultIndex = ColumnCount;
             }
             ogv(DefaultIndex, GlobalContext);
@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             Indicator.SecondaryColor = BackColor & 4294967295L;
             // The call handler may change the item count, so GetItemCount2 is read again
             // afterwards rather than relying on ColumnCount.
-            if (!((object)CallHandler == context.Visuelembase.E.yd)) {
+            if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
                 CallArgs.njb = context.Visuelemswincontrols.Njq.njs;
                 CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 if (GetItemCount2(GlobalContext) > 0) {
@@ -118,16 +118,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         public override long GetUpdateCounter(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             long checksum = 0L;
-            if (!((object)OverlayPen == context.Visuelembase.E.yd)) {
+            if (!((object)OverlayPen == context.Visuelembase.Constants2.NullObject)) {
                 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, OverlayPen.Checksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!((object)HelpElement == context.Visuelembase.E.yd)) {
+            if (!((object)HelpElement == context.Visuelembase.Constants2.NullObject)) {
                 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, HelpElement.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!((object)DataBinder == context.Visuelembase.E.yd)) {
+            if (!((object)DataBinder == context.Visuelembase.Constants2.NullObject)) {
                 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, DataBinder.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!((object)ClickBinding == context.Visuelembase.E.yd)) {
+            if (!((object)ClickBinding == context.Visuelembase.Constants2.NullObject)) {
                 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, ClickBinding.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
             if (!ContentElement.Toggle.ue) {
@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // If no element exists at the target cell, the move is rejected with the same
                     // status used for a blocked move, and the cursor and offsets keep their
                     // previous values.
-                    if (!((object)element == context.Visuelembase.E.yd)) {
+                    if (!((object)element == context.Visuelembase.Constants2.NullObject)) {
                         context.Visuelembase.Dak(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), position, position, (short)(level + 1), this, GlobalContext);
                         ColumnOffset = columnOffset;
                         RowOffset = rowOffset;

@@ -59,11 +59,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// The page layout applies only when a cursor exists, the pointer lies
 						// inside the front rectangle and the event is of the first of the two
 						// sources.
-						if ((this.Cursor != ctx.Visuelembase.E.yd && ctx.Visuelembase.Cj(relativePoint, frontRect, GlobalContext)) && (evt.Source == ctx.Cmpvisuhandler.EventKind.bvf)) {
+						if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && ctx.Visuelembase.Cj(relativePoint, frontRect, GlobalContext)) && (evt.Source == ctx.Cmpvisuhandler.EventKind.bvf)) {
 							handled = this.LayoutPages(point, GlobalContext);
 							return handled;
 						}
-						if ((this.Cursor != ctx.Visuelembase.E.yd && this.Cursor.nlr) && evt.Source == ctx.Cmpvisuhandler.EventKind.bvg) {
+						if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && this.Cursor.nlr) && evt.Source == ctx.Cmpvisuhandler.EventKind.bvg) {
 							this.CommitPendingItems(GlobalContext);
 							return handled;
 						}
@@ -145,7 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// alten Focus loeschen falls neues Element (focus durch border_width)
 						if (evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
 							clientData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) element.GetClientData((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
-							if (!(clientData == ctx.Visuelembase.E.yd)) {
+							if (!(clientData == ctx.Visuelembase.Constants2.NullObject)) {
 								PELTELOR.ElreVia.ConvertedIECCode.IntWrapper focusWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper();
 								focusWrapper.value = clientData.InputData.afa;
 								this.Data.PaintBuffer.nt(focusWrapper, GlobalContext);
@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result = default (bool);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			// check WinVar
-			if ((this.Cursor != ctx.Visuelembase.E.yd && this.Cursor.nlr)) {
+			if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && this.Cursor.nlr)) {
 				this.Data.GlobalData.ahg.ss(this.Cursor.nly, GlobalContext);
 			}
 			if (this.IsScrollable(GlobalContext)) {
@@ -436,7 +436,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						highlight = this.NewBoundsCopy(column, GlobalContext);
 					} else {
 						element = this.GetElementInstance((short) (this.ofn(GlobalContext) + row), column, GlobalContext);
-						if (!(element == ctx.Visuelembase.E.yd)) {
+						if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
 							highlight = ctx.Visuelembase.Cgp((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext), GlobalContext);
 						}
 					}

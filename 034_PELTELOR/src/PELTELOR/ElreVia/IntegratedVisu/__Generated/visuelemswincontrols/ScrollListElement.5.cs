@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           idx = (short) (idxrows*this.GetVisibleCount(GlobalContext)+idxcols);
           npg[(int) idx] = this.ReadCellValue(idxrows, idxcols, GlobalContext) & 0xFFFFFFFF;
           //checksum calculated for blinktest
-          if (!(checksum== temp.Visuelembase.E.yd))
+          if (!(checksum== temp.Visuelembase.Constants2.NullObject))
           {
             // Each sum is masked to 32 bits, so the checksum wraps like an unsigned double word
             // instead of growing past that range.
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       short sellayer = 0;
       // Bindings count as unbound only when all three references are empty; any one set clears the
       // flag.
-      if (!(this.HelpElement== temp.Visuelembase.E.yd) | !(this.DataBinder== temp.Visuelembase.E.yd) | !(this.ClickBinding== temp.Visuelembase.E.yd))
+      if (!(this.HelpElement== temp.Visuelembase.Constants2.NullObject) | !(this.DataBinder== temp.Visuelembase.Constants2.NullObject) | !(this.ClickBinding== temp.Visuelembase.Constants2.NullObject))
       {
         this.HasUnboundBindings = false;
       }
@@ -412,7 +412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
 
       this.ContentElement.SetStaticState(GlobalContext);
-      valueconnected = !(this.CallHandler== temp.Visuelembase.E.yd);
+      valueconnected = !(this.CallHandler== temp.Visuelembase.Constants2.NullObject);
       // Without a connected call handler the row count is computed here and applied to each row
       // below as its selection range.
       if (!valueconnected)
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     public virtual void SetOwnerOnce(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IItemsSink owner, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
       __GlobalContext temp = (__GlobalContext) GlobalContext;
-      if (this.DragSource== temp.Visuelembase.E.yd)
+      if (this.DragSource== temp.Visuelembase.Constants2.NullObject)
       {
         this.DragSource = owner;
       }
@@ -848,7 +848,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       chkval = ticks & (long) 4294967295L;
       this.LastUpdateTicks = ticks & (long) 4294967295L;
       lineanoffset = this.CreateFrameBounds(true, GlobalContext);
-      if (!(target== temp.Visuelembase.E.yd) & !(this.Cursor== temp.Visuelembase.E.yd) && this.Cursor.nlr)
+      if (!(target== temp.Visuelembase.Constants2.NullObject) & !(this.Cursor== temp.Visuelembase.Constants2.NullObject) && this.Cursor.nlr)
       {
         if (this.BorderStyle==8)
         {

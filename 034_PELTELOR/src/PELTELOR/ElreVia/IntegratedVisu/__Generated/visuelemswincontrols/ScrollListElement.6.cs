@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short row = 0;
             // The scroll state is only recomputed when the element scrolls and a cursor object is
             // present; otherwise both flags are ignored.
-            if (IsScrollable(GlobalContext) & !((object)Cursor == context.Visuelembase.E.yd)) {
+            if (IsScrollable(GlobalContext) & !((object)Cursor == context.Visuelembase.Constants2.NullObject)) {
                 if (vertical) {
                     total = 0;
                     row = 0;
@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short oldFrom = 0;
             short oldTo = 0;
             if (!(LastState.nlj == ogh(GlobalContext))) {
-                if (!((object)CallHandler == context.Visuelembase.E.yd)) {
+                if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
                     CallArgs.njg = ogh(GlobalContext);
                     CallArgs.njb = context.Visuelemswincontrols.Njq.njv;
                     CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
@@ -330,7 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         }
                     }
                 }
-                if (!((object)CallHandler == context.Visuelembase.E.yd)) {
+                if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
                     CallArgs.njb = context.Visuelemswincontrols.Njq.nju;
                     if (!(LastState.nlj < 0)) {
                         CallArgs.njg = oldFrom;
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short index = 0;
             // When the cursor is present and active, its index takes priority over the element's
             // own SelectedIndex.
-            if ((object)Cursor != context.Visuelembase.E.yd && Cursor.nlr) {
+            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.nlr) {
                 index = Cursor.nlw;
             } else {
                 index = SelectedIndex;
@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement zoom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            if ((object)Cursor != context.Visuelembase.E.yd && Cursor.nlr) {
+            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.nlr) {
                 Cursor.nly = Data.GlobalData.ChartMath.rw(GlobalContext);
                 bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)CloneDefaultBounds(GlobalContext).__getDeepCopy(GlobalContext);
                 // The corner picks which edges come from the default bounds and which from
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool result = false;
             // Items go to the cursor while it is active, otherwise to the saved state. The array
             // is stored as the reference, not as a copy.
-            if ((object)Cursor != context.Visuelembase.E.yd && Cursor.nlr) {
+            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.nlr) {
                 Cursor.nmc = items;
             } else {
                 LastState.nnu = items;

@@ -386,14 +386,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					k-=ColumnCount2;
 				}
-				if (!((object)Cursor==f.Visuelembase.E.yd))
+				if (!((object)Cursor==f.Visuelembase.Constants2.NullObject))
 				{
 					// The scroll range is total content height minus visible height, and never
 					// drops below zero.
 					Cursor.nlo=System.Math.Max(0, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT(j)*ColumnCount2 - k);
 				}
 			} else {
-				if (!((object)Cursor==f.Visuelembase.E.yd))
+				if (!((object)Cursor==f.Visuelembase.Constants2.NullObject))
 				{
 					// Without scrolling, the range is counted in rows: rows minus the page index,
 					// plus one when there is a header.
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext f=(__GlobalContext)GlobalContext;
 			bool i=false;
 			
-			if (!((object)Cursor==f.Visuelembase.E.yd))
+			if (!((object)Cursor==f.Visuelembase.Constants2.NullObject))
 			{
 				if (Cursor.nlr)
 				{
@@ -468,7 +468,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Int64 [] j=null;
 			// Cursor.nmc is used only when a cursor exists and Cursor.nlr is set; otherwise the
 			// LastState buffer is used.
-			if ((object)Cursor!=f.Visuelembase.E.yd&&Cursor.nlr)
+			if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.nlr)
 			{
 				j=Cursor.nmc;
 			}
@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				i=n.GetTooltip((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				// An element that returns no tooltip counts as a miss, so the element's own hint
 				// is used instead.
-				o=!((object)i==f.Visuelembase.E.yd);
+				o=!((object)i==f.Visuelembase.Constants2.NullObject);
 			}
 			
 			// if we don't obtain a value, then use our default tooltip
@@ -558,7 +558,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if (!((Toggle.ue)))
 				{
-					if ((object)Cursor!=f.Visuelembase.E.yd&&Cursor.nls)
+					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.nls)
 					{
 						Data.agg.bx.bzv(GlobalContext);
 						// Flag bit 16 is set while the cursor requests it, and cleared again at
@@ -582,7 +582,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						{
 							DrawBackground(GlobalContext);
 						}
-						if (!((object)CallHandler==f.Visuelembase.E.yd)&((object)Cursor==f.Visuelembase.E.yd||!Cursor.nlr))
+						if (!((object)CallHandler==f.Visuelembase.Constants2.NullObject)&((object)Cursor==f.Visuelembase.Constants2.NullObject||!Cursor.nlr))
 						{
 							k=GetDrawFrame(true,GlobalContext);
 							// The frame is shrunk by one pixel on the right and bottom edges, and
@@ -631,7 +631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 						if (f.Visuelembase.Bs(Binding.Caption,GlobalContext)>0)
 						{
-							if (!((object)ClickBinding==f.Visuelembase.E.yd))
+							if (!((object)ClickBinding==f.Visuelembase.Constants2.NullObject))
 							{
 								m=f.Visuelembase.Ct.zt;
 								n=((System.Convert.ToInt64(f.Visuelembase.E.ye))) & 4294967295;
@@ -654,7 +654,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						{
 							PaintContents(nb,GlobalContext);
 						}
-						if (!((object)CallHandler==f.Visuelembase.E.yd)&((object)Cursor==f.Visuelembase.E.yd||!Cursor.nlr))
+						if (!((object)CallHandler==f.Visuelembase.Constants2.NullObject)&((object)Cursor==f.Visuelembase.Constants2.NullObject||!Cursor.nlr))
 						{
 							r.ps(k,GlobalContext);
 						}
@@ -664,7 +664,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 					}
 					
-					if ((object)Cursor!=f.Visuelembase.E.yd&&Cursor.nls)
+					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.nls)
 					{
 						nb=nb&(16L^4294967295);
 						Data.agg.bx.bzw(GlobalContext);

@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        index = GetFirstVisibleColumn(GlobalContext);
 	        while ((index < count))
 	        {
-	            if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)))
+	            if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	            {
 	                // Visibility is decided from the column's start position, before its width is
 	                // added. With a cursor present, the leading offset is taken off first, so a
@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            }
 	            else
 	            {
-	                if (!(Object.ReferenceEquals(CallHandler, context.Visuelembase.E.yd)))
+	                if (!(Object.ReferenceEquals(CallHandler, context.Visuelembase.Constants2.NullObject)))
 	                {
 	                    // A column that cannot be scrolled to adds no width. Raising count extends
 	                    // the loop by one, so the number of columns handled does not shrink.
@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                CloneStates(index, CachedParams, ElementData, GlobalContext);
 	                CanStartDrag(index, GetPageIndex(GlobalContext), GlobalContext);
 	                IsRangeValid(index, GetFirstVisibleRow(GlobalContext), GlobalContext);
-	                if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)) && Cursor.nlr)
+	                if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && Cursor.nlr)
 	                {
 	                    // The element call is dispatched only when the cursor exists and nlr is
 	                    // set.
@@ -204,7 +204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        short result = 0;
 	        short column = 0;
 	        column = -1;
-	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)))
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	        {
 	            if (Cursor.nlr)
 	            {
@@ -419,7 +419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        // attached. The method then returns false.
 	        if (context.Visuelembase.kus(this, GlobalContext))
 	        {
-	            if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)))
+	            if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	            {
 	                Cursor.nlq = -1;
 	            }
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	
 	        }
 	
-	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)))
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	        {
 	            Cursor.nln = maxScroll;
 	        }
@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        __GlobalContext context = (__GlobalContext)GlobalContext;
 	        // The cursor is moved before layout, so UpdateLayout sees the new first row and
 	        // column. Layout is skipped while HasUnboundBindings is set.
-	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)) && !Cursor.nlr)
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && !Cursor.nlr)
 	        {
 	            MoveCursor(Cursor.nll, Cursor.nlm, GlobalContext);
 	        }
@@ -642,7 +642,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        short result = 0;
 	        short row = 0;
 	        row = -1;
-	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)))
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	        {
 	            if (Cursor.nlr)
 	            {
@@ -827,7 +827,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        bool result = false;
 	        // With a cursor in nlr mode the index goes to the cursor. Otherwise it is stored on
 	        // the element.
-	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.E.yd)) && Cursor.nlr)
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && Cursor.nlr)
 	        {
 	            Cursor.nlv = childIndex;
 	        }

@@ -614,7 +614,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			short g = 0;
 			// When there is no real cursor (it equals the shared placeholder), the plain
 			// VisibleRowCount is returned.
-			if ((!(Cursor == f.Visuelembase.E.yd)))
+			if ((!(Cursor == f.Visuelembase.Constants2.NullObject)))
 			{
 				// With this cursor flag set, the cursor supplies the count directly; otherwise its
 				// adjustment is added to VisibleRowCount.
@@ -706,7 +706,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			delta = (__Generated.cmpvisuhandler.VisuPoint)delta.__getDeepCopy(GlobalContext);
 			// A cursor equal to the shared placeholder held in the global context counts as no
 			// cursor, and the drag is then ignored.
-			if ((!(Cursor == f.Visuelembase.E.yd)))
+			if ((!(Cursor == f.Visuelembase.Constants2.NullObject)))
 			{
 				if (HasScrollbar)
 				{

@@ -220,7 +220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					this.ListPanel.Layout = this.ActionHandler;
 					this.ListPanel.Layout.Style = this.GetZOrder( GlobalContext);
 					style = this.GetStyle( GlobalContext);
-					if ( ! (style == __globalContext.Visuelembase.E.yd))
+					if ( ! (style == __globalContext.Visuelembase.Constants2.NullObject))
 					{
 						this.ListPanel.Layout = style;
 					}

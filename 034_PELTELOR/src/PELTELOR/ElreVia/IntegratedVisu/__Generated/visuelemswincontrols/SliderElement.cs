@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// The previous rectangle is only compared when the client slot already has one.
 				// The slot then keeps its own copy, so later changes to rect do not alter the
 				// stored value.
-				if ((object)clientSlot.ce != context.Visuelembase.E.yd) {
+				if ((object)clientSlot.ce != context.Visuelembase.Constants2.NullObject) {
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previous = clientSlot.ce;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = rect;
 					bool same = context.Visuelembase.Ca(previous, current, GlobalContext);
@@ -550,14 +550,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			checksum = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(ComputeThumbPosition(GlobalContext)) & 4294967295);
 			checksum = (context.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(Geometry.psk), GlobalContext) & 4294967295);
 			checksum = (context.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(Geometry.psl), GlobalContext) & 4294967295);
-			if ((object)ConnectorBinding != context.Visuelembase.E.yd) {
+			if ((object)ConnectorBinding != context.Visuelembase.Constants2.NullObject) {
 				checksum = (context.Visuelembase.VisuFctAddChecksum(checksum, ConnectorBinding.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
 			}
-			if ((object)PrimaryVariable != context.Visuelembase.E.yd) {
+			if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 				checksum = (context.Visuelembase.VisuFctAddChecksum(checksum, PrimaryVariable.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
 			}
 			checksum = (context.Visuelembase.VisuFctAddChecksum(checksum, Revision, GlobalContext) & 4294967295);
-			if ((object)Geometry != context.Visuelembase.E.yd) {
+			if ((object)Geometry != context.Visuelembase.Constants2.NullObject) {
 				checksum = (context.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(Geometry.psj.X), GlobalContext) & 4294967295);
 				checksum = (context.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(Geometry.psj.Y), GlobalContext) & 4294967295);
 			}
@@ -1099,7 +1099,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
 			result = base.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(object)clientData, GlobalContext);
-			if ((object)Geometry != context.Visuelembase.E.yd && !Geometry.crg) {
+			if ((object)Geometry != context.Visuelembase.Constants2.NullObject && !Geometry.crg) {
 				Geometry.crg = true;
 				Geometry.avh = -1;
 				if (RangeSettingsValue.pte) {
@@ -1156,7 +1156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (SliderConfigValue.bbs == 0 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					status = context.Visuelembase.Cv.aaz & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
-						if ((object)PrimaryVariable != context.Visuelembase.E.yd) {
+						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbt == 0) {
 								// Steps are applied only while strictly inside the range, so a
 								// value already at a bound is left untouched. A value of lvp + 0.5
@@ -1188,7 +1188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (SliderConfigValue.bbs == 0 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					status = context.Visuelembase.Cv.aaz & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
-						if ((object)PrimaryVariable != context.Visuelembase.E.yd) {
+						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbt == 0) {
 								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
@@ -1217,7 +1217,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (SliderConfigValue.bbs == 1 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					status = context.Visuelembase.Cv.aaz & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
-						if ((object)PrimaryVariable != context.Visuelembase.E.yd) {
+						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbu == 1) {
 								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
@@ -1246,7 +1246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (SliderConfigValue.bbs == 1 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					status = context.Visuelembase.Cv.aaz & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
-						if ((object)PrimaryVariable != context.Visuelembase.E.yd) {
+						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbu == 1) {
 								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
@@ -1726,7 +1726,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			short thumbWidth = 0;
 			this.UpdateThumbPosition(GlobalContext);
 			Geometry.psy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Geometry.psx.__getDeepCopy(GlobalContext);
-			if ((object)PrimaryVariable != context.Visuelembase.E.yd) {
+			if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 				if (IsReadOnly) {
 					return ;
 				}
@@ -2138,8 +2138,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handler = InputHandler;
-			if (!Toggle.IsEnabled && !Toggle.IsFocused && (object)InputHandler != context.Visuelembase.E.yd) {
-				if ((object)handler != context.Visuelembase.E.yd && LastIndex >= 0) {
+			if (!Toggle.IsEnabled && !Toggle.IsFocused && (object)InputHandler != context.Visuelembase.Constants2.NullObject) {
+				if ((object)handler != context.Visuelembase.Constants2.NullObject && LastIndex >= 0) {
 					result = !(handler.GetElementInfo(Data, this, LastIndex, GlobalContext) == context.Visuelembase.Fg.ali);
 				} else {
 					result = true;
@@ -2437,12 +2437,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				}
 				return result;
 			}
-			if ((object)InputHandler != context.Visuelembase.E.yd && mouseEvent.Source == context.Visuelembase.E.dew) {
+			if ((object)InputHandler != context.Visuelembase.Constants2.NullObject && mouseEvent.Source == context.Visuelembase.E.dew) {
 				result = InputHandler.DispatchMouseEvent(mouseEvent, Data, Owner, LastIndex, GlobalContext);
 				return result;
 			}
 			if (!Toggle.IsFocused && !Toggle.IsEnabled) {
-				if ((object)PrimaryVariable != context.Visuelembase.E.yd) {
+				if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 					context.Visuelembase.mth(Data, GlobalContext);
 					size.Extra2 = Position.Extra2;
 					size.Extra1 = Position.Extra1;
@@ -2576,7 +2576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				}
 				Geometry.myc = false;
 			}
-			if ((object)ConnectorBinding != context.Visuelembase.E.yd) {
+			if ((object)ConnectorBinding != context.Visuelembase.Constants2.NullObject) {
 				// The connector writes its state into Toggle. Toggle is then replaced by a copy of
 				// the connector target, so the element does not keep sharing the object the
 				// binding holds.
@@ -2590,7 +2590,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			translator = Visualisation.GetTranslator((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			LabelText.Caption = RangeSettingsValue.lwe.lwg;
 			translator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts)LabelText, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts)null, Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), RangeSettingsValue.lwe.lml.value, (char[])null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-			if ((object)SecondaryVariable != context.Visuelembase.E.yd) {
+			if ((object)SecondaryVariable != context.Visuelembase.Constants2.NullObject) {
 				ThresholdValue = (float)SecondaryVariable.GetValue(GlobalContext);
 				// The step threshold is capped at range + 1, so one click step can always cross
 				// the whole range. Example: range 0..10 caps 50 at 11. Negative thresholds are not
@@ -2601,7 +2601,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			// Without a bound variable, or when Ct.zl is false, the slider shows the midpoint of
 			// the range. Example: 0..100 shows 50.
-			if ((object)PrimaryVariable == context.Visuelembase.E.yd || !context.Visuelembase.Ct.zl) {
+			if ((object)PrimaryVariable == context.Visuelembase.Constants2.NullObject || !context.Visuelembase.Ct.zl) {
 				CurrentValue = (float)((RangeSettingsValue.lvq + RangeSettingsValue.lvp) / 2);
 			} else {
 				// While dragging, the value is taken from the pointer position rather than from

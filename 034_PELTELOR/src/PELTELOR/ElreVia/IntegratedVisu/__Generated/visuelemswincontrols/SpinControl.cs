@@ -1124,7 +1124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				clientElement.agu = counter & 4294967295L;
 				// When the element has moved or resized, the area where it was drawn before is
 				// also invalidated, so no stale pixels are left behind.
-				if ((object)clientElement.ce != __GlobalContext.Visuelembase.E.yd)
+				if ((object)clientElement.ce != __GlobalContext.Visuelembase.Constants2.NullObject)
 				{
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = clientElement.ce;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = updateRect;
@@ -1146,27 +1146,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long result = 0L;
 			// A null animation or variable adds nothing to the checksum. The order of the terms
 			// matters only if VisuFctAddChecksum is order dependent.
-			if ((object)StateAnimation != __GlobalContext.Visuelembase.E.yd)
+			if ((object)StateAnimation != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				result = __GlobalContext.Visuelembase.VisuFctAddChecksum(result, StateAnimation.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 			}
-			if ((object)Variable != __GlobalContext.Visuelembase.E.yd)
+			if ((object)Variable != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				result = __GlobalContext.Visuelembase.VisuFctAddChecksum(result, Variable.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 			}
-			if ((object)Increment != __GlobalContext.Visuelembase.E.yd)
+			if ((object)Increment != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				result = __GlobalContext.Visuelembase.VisuFctAddChecksum(result, Increment.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 			}
-			if ((object)Limits.SecondElement != __GlobalContext.Visuelembase.E.yd)
+			if ((object)Limits.SecondElement != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				result = __GlobalContext.Visuelembase.VisuFctAddChecksum(result, Limits.SecondElement.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 			}
-			if ((object)Limits.FirstElement != __GlobalContext.Visuelembase.E.yd)
+			if ((object)Limits.FirstElement != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				result = __GlobalContext.Visuelembase.VisuFctAddChecksum(result, Limits.FirstElement.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 			}
-			if ((object)ColorAnimation != __GlobalContext.Visuelembase.E.yd)
+			if ((object)ColorAnimation != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				result = __GlobalContext.Visuelembase.VisuFctAddChecksum(result, ColorAnimation.Checksum(GlobalContext), GlobalContext) & 4294967295L;
 			}
@@ -1254,7 +1254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				__GlobalContext.Visuelembase.Ct.aqe.cmf(region, false, ArrowColors, 1, Data, highlighted, GlobalContext);
 			}
-			if ((object)Variable != __GlobalContext.Visuelembase.E.yd)
+			if ((object)Variable != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				ToRegion(Regions[0], textRegion, GlobalContext);
 				// A value outside the limits is shown as "--" instead of being formatted.
@@ -1262,7 +1262,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					// When no format is given, a default "%s" format is stored in FormatBuffer,
 					// and TextFormat points at that buffer from then on.
-					if ((object)TextFormat == __GlobalContext.Visuelembase.E.yd)
+					if ((object)TextFormat == __GlobalContext.Visuelembase.Constants2.NullObject)
 					{
 						FormatBuffer.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.PercentS);
 						TextFormat = FormatBuffer.value;
@@ -1294,7 +1294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(object)GlobalContext;
 			bool result = false;
 			result = true;
-			if ((object)Limits.FirstElement != __GlobalContext.Visuelembase.E.yd)
+			if ((object)Limits.FirstElement != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				// With no Variable this throws, so it may only be called when Variable is set.
 				// PaintContent checks that before calling it.
@@ -1304,7 +1304,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					return result;
 				}
 			}
-			if ((object)Limits.SecondElement != __GlobalContext.Visuelembase.E.yd)
+			if ((object)Limits.SecondElement != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				if (Variable.GetValue(GlobalContext) > Limits.SecondElement.Value)
 				{
@@ -1324,7 +1324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots focusRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			if (!Toggle.IsEnabled)
 			{
-				if ((object)InputHandler == __GlobalContext.Visuelembase.E.yd)
+				if ((object)InputHandler == __GlobalContext.Visuelembase.Constants2.NullObject)
 				{
 					// Without an input handler the focus cycle never visits the value field, so
 					// Settings.Index is shifted by one onto the buttons. An index of -1 then lands
@@ -1433,7 +1433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			short lastStep = 3;
 			bool entered = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC self = null;
-			if ((object)Settings == __GlobalContext.Visuelembase.E.yd)
+			if ((object)Settings == __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				result = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
 				return result;
@@ -1442,7 +1442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				step = Settings.Priority;
 				entered = false;
-				if ((object)InputHandler == __GlobalContext.Visuelembase.E.yd)
+				if ((object)InputHandler == __GlobalContext.Visuelembase.Constants2.NullObject)
 				{
 					lastStep = 2;
 				}
@@ -1539,7 +1539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if (hitResult == __GlobalContext.Visuelembase.Cv.aay | hitResult == __GlobalContext.Visuelembase.Cv.abd)
 			{
 				__GlobalContext.Visuelembase.Dak(Data, nextState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), level, index, depth, this, GlobalContext);
-				if ((object)InputHandler == __GlobalContext.Visuelembase.E.yd)
+				if ((object)InputHandler == __GlobalContext.Visuelembase.Constants2.NullObject)
 				{
 					ToRegion(Regions[Settings.Priority + 1], focusRegion, GlobalContext);
 				}
@@ -1680,7 +1680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(object)GlobalContext;
 			bool result = false;
 			result = true;
-			if ((object)Limits.FirstElement != __GlobalContext.Visuelembase.E.yd)
+			if ((object)Limits.FirstElement != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				if (value < Limits.FirstElement.Value)
 				{
@@ -1688,7 +1688,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					return result;
 				}
 			}
-			if ((object)Limits.SecondElement != __GlobalContext.Visuelembase.E.yd)
+			if ((object)Limits.SecondElement != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
 				if (value > Limits.SecondElement.Value)
 				{
@@ -1739,9 +1739,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handler = InputHandler;
 			if (!Toggle.IsEnabled & !Toggle.IsFocused)
 			{
-				if ((object)InputHandler != __GlobalContext.Visuelembase.E.yd)
+				if ((object)InputHandler != __GlobalContext.Visuelembase.Constants2.NullObject)
 				{
-					if ((object)handler != __GlobalContext.Visuelembase.E.yd & LastIndex >= 0)
+					if ((object)handler != __GlobalContext.Visuelembase.Constants2.NullObject & LastIndex >= 0)
 					{
 						result = !(handler.GetElementInfo(Data, this, LastIndex, GlobalContext) == __GlobalContext.Visuelembase.Fg.ali);
 					}
@@ -1785,7 +1785,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result = false;
 			// Events from these two sources are passed to the input handler whole, before any
 			// button hit test takes place.
-			if ((object)InputHandler != __GlobalContext.Visuelembase.E.yd && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Visuelembase.E.dew || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.aks))
+			if ((object)InputHandler != __GlobalContext.Visuelembase.Constants2.NullObject && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Visuelembase.E.dew || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.aks))
 			{
 				result = InputHandler.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, Owner, LastIndex, GlobalContext);
 				return result;
@@ -1807,9 +1807,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if (__GlobalContext.Visuelembase.Cl(point, upRegion, GlobalContext))
 						{
 							Settings.IsActive = true;
-							if ((object)Variable != __GlobalContext.Visuelembase.E.yd)
+							if ((object)Variable != __GlobalContext.Visuelembase.Constants2.NullObject)
 							{
-								if ((object)Increment != __GlobalContext.Visuelembase.E.yd)
+								if ((object)Increment != __GlobalContext.Visuelembase.Constants2.NullObject)
 								{
 									// The sum is computed before it is narrowed to float, so large
 									// values or fine steps can lose precision.
@@ -1825,9 +1825,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						else if (__GlobalContext.Visuelembase.Cl(point, downRegion, GlobalContext))
 						{
 							Settings.IsLocked = true;
-							if ((object)Variable != __GlobalContext.Visuelembase.E.yd)
+							if ((object)Variable != __GlobalContext.Visuelembase.Constants2.NullObject)
 							{
-								if ((object)Increment != __GlobalContext.Visuelembase.E.yd)
+								if ((object)Increment != __GlobalContext.Visuelembase.Constants2.NullObject)
 								{
 									newValue = (float)(Variable.GetValue(GlobalContext) - Increment.GetValue(GlobalContext));
 									if (IsInRange(newValue, GlobalContext))
@@ -1869,7 +1869,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						{
 							if (__GlobalContext.Visuelembase.Cl(point, valueRegion, GlobalContext))
 							{
-								if ((object)InputHandler != __GlobalContext.Visuelembase.E.yd)
+								if ((object)InputHandler != __GlobalContext.Visuelembase.Constants2.NullObject)
 								{
 									if (!(LastIndex < 0))
 									{
@@ -1880,7 +1880,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 						else
 						{
-							if ((object)InputHandler != __GlobalContext.Visuelembase.E.yd)
+							if ((object)InputHandler != __GlobalContext.Visuelembase.Constants2.NullObject)
 							{
 								if (!(LastIndex < 0))
 								{
@@ -1914,7 +1914,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result = false;
 			if (!StaticStateSet)
 			{
-				if ((object)StateAnimation != __GlobalContext.Visuelembase.E.yd)
+				if ((object)StateAnimation != __GlobalContext.Visuelembase.Constants2.NullObject)
 				{
 					// The state animation works on Toggle directly and a copy of its result
 					// replaces Toggle. Code holding the old Toggle reference will not see the
@@ -1925,7 +1925,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if (!Toggle.IsEnabled)
 				{
-					if ((object)ColorAnimation != __GlobalContext.Visuelembase.E.yd)
+					if ((object)ColorAnimation != __GlobalContext.Visuelembase.Constants2.NullObject)
 					{
 						// The background is reset to the defaults on every refresh before the
 						// color animation runs, so an alarm color never stays once the animation

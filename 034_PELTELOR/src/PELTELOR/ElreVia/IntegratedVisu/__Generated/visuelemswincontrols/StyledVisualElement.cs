@@ -764,7 +764,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             __GlobalContext pvSelf = (__GlobalContext)GlobalContext;
             System.Int64 nNewChecksum = 0;
-            if (!(AnimationInstance == pvSelf.Visuelembase.E.yd))
+            if (!(AnimationInstance == pvSelf.Visuelembase.Constants2.NullObject))
             {
                 nNewChecksum = AnimationInstance.GetChecksum(GlobalContext) & (System.Int64)4294967295;
             }
@@ -901,7 +901,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // The old rectangle is tracked only when a stored rectangle object already exists
                 // for the client. The new rectangle is deep-copied so that later changes to
                 // newRect do not alias it.
-                if (!(rcbDataElement.ce == pvSelf.Visuelembase.E.yd))
+                if (!(rcbDataElement.ce == pvSelf.Visuelembase.Constants2.NullObject))
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS10 = rcbDataElement.ce;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS9 = newRect;
@@ -989,14 +989,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // animation do not alias it.
             if (!StaticStateSet)
             {
-                if (!(AnimationInstance == pvSelf.Visuelembase.E.yd))
+                if (!(AnimationInstance == pvSelf.Visuelembase.Constants2.NullObject))
                 {
                     AnimationInstance.Target = Toggle;
                     AnimationInstance.Commit(GlobalContext);
                     Toggle = (ElementFlags2) AnimationInstance.Target.__getDeepCopy(GlobalContext);
                 }
             }
-            if (!(HighlightAnimation == pvSelf.Visuelembase.E.yd))
+            if (!(HighlightAnimation == pvSelf.Visuelembase.Constants2.NullObject))
             {
                 IsHighlighted = HighlightAnimation.GetValue(GlobalContext);
             }
@@ -1014,7 +1014,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             if (!StaticStateSet)
             {
-                if (!(AnimationInstance == pvSelf.Visuelembase.E.yd))
+                if (!(AnimationInstance == pvSelf.Visuelembase.Constants2.NullObject))
                 {
                     AnimationInstance.Target = Toggle;
                     AnimationInstance.Commit(GlobalContext);
@@ -1044,7 +1044,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots TRANS15 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             var nextelem = InputHandler;
-            if (InputHandler != pvSelf.Visuelembase.E.yd && ((VisuEvent)visuEvent).Source == pvSelf.Visuelembase.E.dew)
+            if (InputHandler != pvSelf.Visuelembase.Constants2.NullObject && ((VisuEvent)visuEvent).Source == pvSelf.Visuelembase.E.dew)
             {
                 retval = InputHandler.DispatchMouseEvent(((VisuEvent)visuEvent), Data, Owner, LastIndex, GlobalContext);
                 return retval;
@@ -1061,7 +1061,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         if (pvSelf.Visuelembase.Cl(point, TRANS15, GlobalContext))
                         {
-                            if (!(HighlightAnimation == pvSelf.Visuelembase.E.yd))
+                            if (!(HighlightAnimation == pvSelf.Visuelembase.Constants2.NullObject))
                             {
                                 // The click writes the negated current value back through the
                                 // variable, so the bound value flips on each click inside the
@@ -1072,7 +1072,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             }
                         }
                     }
-                    if (!(InputHandler == pvSelf.Visuelembase.E.yd))
+                    if (!(InputHandler == pvSelf.Visuelembase.Constants2.NullObject))
                     {
                         if (!(LastIndex < 0))
                         {
@@ -1137,9 +1137,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext pvSelf = (__GlobalContext)GlobalContext;
             System.Boolean retval = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handler = InputHandler;
-            if (!Toggle.IsEnabled && !Toggle.IsFocused && !(InputHandler == pvSelf.Visuelembase.E.yd))
+            if (!Toggle.IsEnabled && !Toggle.IsFocused && !(InputHandler == pvSelf.Visuelembase.Constants2.NullObject))
             {
-                if (!(handler == pvSelf.Visuelembase.E.yd) && LastIndex >= 0)
+                if (!(handler == pvSelf.Visuelembase.Constants2.NullObject) && LastIndex >= 0)
                 {
                     retval = !(handler.GetElementInfo(Data, this, LastIndex, GlobalContext) == pvSelf.Visuelembase.Fg.ali);
                 }

@@ -1137,7 +1137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     updateEntry.agu = loAdapt & 4294967295L;
                     // The previous rectangle is also invalidated when it differs from the new one,
                     // so that a moved or resized element leaves no stale pixels behind.
-                    if (!((object)updateEntry.ce == _globalcontext.Visuelembase.E.yd))
+                    if (!((object)updateEntry.ce == _globalcontext.Visuelembase.Constants2.NullObject))
                     {
                         VisuRectangle va = updateEntry.ce;
                         VisuRectangle vb = updateRect;
@@ -1246,7 +1246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             this.CursorState.Values = (short[])(object)((VisuGenerated.IClientManager5)_globalcontext.Visuelembase.Ct.aae).AllocateMemory2(this.Owner, (VisuGenerated.IVisuStructClientData)this.Data, tlCol, 7L, GlobalContext);
                             // If the allocation fails, Scale is reset to 0 so that the next render
                             // retries the allocation instead of trusting a null buffer.
-                            if (_globalcontext.Visuelembase.E.yd == this.CursorState.Values) this.CursorState.Scale = 0;
+                            if (_globalcontext.Visuelembase.Constants2.NullObject == this.CursorState.Values) this.CursorState.Scale = 0;
                         }
                         this.CursorState.Rotation = actPos;
                         this.CursorState.Flags = this.Data.GlobalData.ahg.AppendTextRecord(textStyle.Font, charBuff, _globalcontext.Visuelembase.Ct.zm, this.Data, GlobalContext);
@@ -1485,7 +1485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             CursorState.IsFocused = false;
             if (!this.IsPendingRefresh)
             {
-                if (!((object)this.InputStateBinding == _globalcontext.Visuelembase.E.yd))
+                if (!((object)this.InputStateBinding == _globalcontext.Visuelembase.Constants2.NullObject))
                 {
                     InputStateBinding.Target = Toggle;
                     InputStateBinding.Commit(GlobalContext);
@@ -1494,7 +1494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (!this.Toggle.IsEnabled)
                 {
                     _globalcontext.Visuelembase.jkf(Text, TextSourceBinding, ValueText, DefaultText, Visualisation, GlobalContext);
-                    if (!((object)this.ValueBinding == _globalcontext.Visuelembase.E.yd))
+                    if (!((object)this.ValueBinding == _globalcontext.Visuelembase.Constants2.NullObject))
                     {
                         if (0 == status)
                         {
@@ -1506,7 +1506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // Each output variable is written from the caret state while the user edits, and
                 // read back into it otherwise. Values read back are snapped forward past
                 // continuation bytes by ClampCursorPosition.
-                if (!((object)this.OutputGroup.Footer == _globalcontext.Visuelembase.E.yd))
+                if (!((object)this.OutputGroup.Footer == _globalcontext.Visuelembase.Constants2.NullObject))
                 {
                     if (this.CursorState.IsVisible)
                     {
@@ -1518,7 +1518,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         this.CursorState.Position.Top = ClampCursorPosition(this.CursorState.Position.Top, GlobalContext);
                     }
                 }
-                if (!((object)this.OutputGroup.Body == _globalcontext.Visuelembase.E.yd))
+                if (!((object)this.OutputGroup.Body == _globalcontext.Visuelembase.Constants2.NullObject))
                 {
                     if (this.CursorState.IsVisible)
                     {
@@ -1530,7 +1530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         this.CursorState.Position.Width = ClampCursorPosition(this.CursorState.Position.Width, GlobalContext);
                     }
                 }
-                if (!((object)this.OutputGroup.Header == _globalcontext.Visuelembase.E.yd))
+                if (!((object)this.OutputGroup.Header == _globalcontext.Visuelembase.Constants2.NullObject))
                 {
                     if (this.CursorState.IsVisible)
                     {
@@ -1542,7 +1542,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         this.CursorState.Position.Left = ClampCursorPosition(this.CursorState.Position.Left, GlobalContext);
                     }
                 }
-                if (!((object)this.OutputGroup.Layout == _globalcontext.Visuelembase.E.yd))
+                if (!((object)this.OutputGroup.Layout == _globalcontext.Visuelembase.Constants2.NullObject))
                 {
                     if (this.CursorState.IsVisible)
                     {
@@ -1617,7 +1617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool hasOutputs = false;
             // Outputs exist when any caret variable or the Layout flag is bound, and only then is
             // the caret drawn.
-            hasOutputs = !((object)OutputGroup.Header == _globalcontext.Visuelembase.E.yd && (object)OutputGroup.Footer == _globalcontext.Visuelembase.E.yd && (object)OutputGroup.Body == _globalcontext.Visuelembase.E.yd) || !((object)OutputGroup.Layout == _globalcontext.Visuelembase.E.yd);
+            hasOutputs = !((object)OutputGroup.Header == _globalcontext.Visuelembase.Constants2.NullObject && (object)OutputGroup.Footer == _globalcontext.Visuelembase.Constants2.NullObject && (object)OutputGroup.Body == _globalcontext.Visuelembase.Constants2.NullObject) || !((object)OutputGroup.Layout == _globalcontext.Visuelembase.Constants2.NullObject);
             return hasOutputs;
         }
         public virtual void SplitTextForRender(short selectionFlags, __IecString beforeSelection, __IecString selection, __IecString afterSelection, long bzb, ChildSlots jja, TextStyle jim, IGlobalContext GlobalContext)
@@ -1683,7 +1683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         if (_globalcontext.Visuelembase.Bs(Text.Caption, GlobalContext) > 0)
                         {
                             _globalcontext.Visuelembase.jkt(LayoutBinding, BoundsBinding, Animation.IsFilled, textStyle, GlobalContext);
-                            if (!((object)AnimationBinding == _globalcontext.Visuelembase.E.yd))
+                            if (!((object)AnimationBinding == _globalcontext.Visuelembase.Constants2.NullObject))
                             {
                                 tmpText = _globalcontext.Visuelembase.Ct.zt;
                                 lTextLen = _globalcontext.Visuelembase.E.ye & 4294967295L;
@@ -2004,7 +2004,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         // Offsets are transformed in place only once per measurement, which
                         // IsDirty guards. Opacity becomes the last offset, which is the full text
                         // width.
-                        if (!(_globalcontext.Visuelembase.E.yd == CursorState.Values) & 1 < CursorState.Rotation)
+                        if (!(_globalcontext.Visuelembase.Constants2.NullObject == CursorState.Values) & 1 < CursorState.Rotation)
                         {
                             index = 0;
                             for (; !(index > CursorState.Rotation - 2); index++)
@@ -2345,7 +2345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // Enter locks input to this element, but only if the element already holds input
                 // focus and is not yet locked.
                 self = this;
-                if ((object)Data != _globalcontext.Visuelembase.E.yd && (object)Data.InputData.afe.Element == (object)self && !Data.InputData.afe.IsLocked)
+                if ((object)Data != _globalcontext.Visuelembase.Constants2.NullObject && (object)Data.InputData.afe.Element == (object)self && !Data.InputData.afe.IsLocked)
                 {
                     Data.InputData.afe.IsLocked = true;
                     handled = true;
@@ -2635,9 +2635,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             VisuFbInputBase inputElement = InputElement;
             // A redraw is needed only when the element is enabled, not focused, and has an input
             // element or outputs. The input element can veto the redraw through its info result.
-            if (!Toggle.IsEnabled & !Toggle.IsFocused & (!((object)InputElement == _globalcontext.Visuelembase.E.yd) | HasOutputs(GlobalContext)))
+            if (!Toggle.IsEnabled & !Toggle.IsFocused & (!((object)InputElement == _globalcontext.Visuelembase.Constants2.NullObject) | HasOutputs(GlobalContext)))
             {
-                if (!((object)inputElement == _globalcontext.Visuelembase.E.yd) & SelectedIndex >= 0)
+                if (!((object)inputElement == _globalcontext.Visuelembase.Constants2.NullObject) & SelectedIndex >= 0)
                 {
                     redraw = !(inputElement.GetElementInfo(Data, this, SelectedIndex, GlobalContext) == _globalcontext.Visuelembase.Fg.ali);
                 }
@@ -2680,7 +2680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             FilledColorScheme normalColors = new FilledColorScheme(GlobalContext);
             FilledColorScheme filledColors = new FilledColorScheme(GlobalContext);
             long slotCount = 0L;
-            if (!((object)StyleBinding.Reference == _globalcontext.Visuelembase.E.yd))
+            if (!((object)StyleBinding.Reference == _globalcontext.Visuelembase.Constants2.NullObject))
             {
                 // Negative slot values clamp to 0, which skips the variant rendering.
                 slotCount = __ConversionFunctions.INT_TO_UDINT(System.Math.Max((short)0, StyleBinding.Reference.CurrentValue)) & 4294967295L;
@@ -2758,7 +2758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             // When an input element is bound, mouse sources go straight to it and skip caret
             // handling entirely.
-            if ((object)InputElement != _globalcontext.Visuelembase.E.yd && (visuEvent.Source == _globalcontext.Visuelembase.E.dew || visuEvent.Source == _globalcontext.Cmpvisuhandler.EventKind.aks))
+            if ((object)InputElement != _globalcontext.Visuelembase.Constants2.NullObject && (visuEvent.Source == _globalcontext.Visuelembase.E.dew || visuEvent.Source == _globalcontext.Cmpvisuhandler.EventKind.aks))
             {
                 handled = InputElement.DispatchMouseEvent(visuEvent, Data, this, SelectedIndex, GlobalContext);
                 return handled;
@@ -2769,7 +2769,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 {
                     // Caret hit-testing needs the offset table. Until RenderText allocates it,
                     // pointer events fall through to the input handlers.
-                    if (!(CursorState.Values == _globalcontext.Visuelembase.E.yd))
+                    if (!(CursorState.Values == _globalcontext.Visuelembase.Constants2.NullObject))
                     {
                         insideElement = TryGetEventPoint(visuEvent, eventPoint, elementRect, GlobalContext);
                         caretOffset = ComputeCaretX(elementRect, GlobalContext);
@@ -2794,7 +2794,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         {
                             if (CursorState.IsEnabled)
                             {
-                                if (insideElement && (object)Data != _globalcontext.Visuelembase.E.yd)
+                                if (insideElement && (object)Data != _globalcontext.Visuelembase.Constants2.NullObject)
                                 {
                                     SetOwnerFocus(true, Data.InputData.afe, GlobalContext);
                                 }
@@ -2824,7 +2824,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         // Escape, the arrows, Enter and Tab release the field's global focus and
                         // unlock input, handing the keys back to the screen.
-                        if (27L == visuEvent.Flags | 38L == visuEvent.Flags | 13L == visuEvent.Flags | 9L == visuEvent.Flags | 38L == visuEvent.Flags | 40L == visuEvent.Flags && (object)Data != _globalcontext.Visuelembase.E.yd)
+                        if (27L == visuEvent.Flags | 38L == visuEvent.Flags | 13L == visuEvent.Flags | 9L == visuEvent.Flags | 38L == visuEvent.Flags | 40L == visuEvent.Flags && (object)Data != _globalcontext.Visuelembase.Constants2.NullObject)
                         {
                             _globalcontext.Visuelemswincontrols.__Ovc__owu = null;
                             Data.InputData.afe.IsLocked = false;
@@ -2834,7 +2834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
                 if (!handled)
                 {
-                    if (!((object)InputElement == _globalcontext.Visuelembase.E.yd))
+                    if (!((object)InputElement == _globalcontext.Visuelembase.Constants2.NullObject))
                     {
                         if (!(SelectedIndex < 0))
                         {
@@ -2889,9 +2889,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // Param1 values 3 and 1 in a dialog give this field focus when it has outputs.
                 if (3L == info.Param1 | 1L == info.Param1)
                 {
-                    if ((object)Visualisation != _globalcontext.Visuelembase.E.yd && (dialog = Visualisation as VisuGenerated.IVisualisationDialogIEC) != null)
+                    if ((object)Visualisation != _globalcontext.Visuelembase.Constants2.NullObject && (dialog = Visualisation as VisuGenerated.IVisualisationDialogIEC) != null)
                     {
-                        if ((object)Data != _globalcontext.Visuelembase.E.yd && HasOutputs(GlobalContext))
+                        if ((object)Data != _globalcontext.Visuelembase.Constants2.NullObject && HasOutputs(GlobalContext))
                         {
                             SetOwnerFocus(true, Data.InputData.afe, GlobalContext);
                         }
@@ -2999,7 +2999,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public virtual void SetOwnerFocus(bool focused, VisualElementState der, IGlobalContext GlobalContext)
         {
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
-            if ((object)der == _globalcontext.Visuelembase.E.yd)
+            if ((object)der == _globalcontext.Visuelembase.Constants2.NullObject)
             {
                 return;
             }
@@ -3040,17 +3040,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             long loAdapt = (long)0;
             long alAdapt = (long)0;
             bool ownerActive = false;
-            if (!((object)this.InputStateBinding == _globalcontext.Visuelembase.E.yd))
+            if (!((object)this.InputStateBinding == _globalcontext.Visuelembase.Constants2.NullObject))
             {
                 cs = _globalcontext.Visuelembase.VisuFctAddChecksum(cs, this.InputStateBinding.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!((object)this.BoundsBinding == _globalcontext.Visuelembase.E.yd))
+            if (!((object)this.BoundsBinding == _globalcontext.Visuelembase.Constants2.NullObject))
             {
                 cs = _globalcontext.Visuelembase.VisuFctAddChecksum(cs, this.BoundsBinding.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
             // Without an animation binding, a fixed value stands in for the text checksum so that
             // the stale-layout comparison stays stable.
-            if ((object)this.AnimationBinding == _globalcontext.Visuelembase.E.yd)
+            if ((object)this.AnimationBinding == _globalcontext.Visuelembase.Constants2.NullObject)
             {
                 this.CursorState.Position.Color = 3410968L;
             }
@@ -3060,7 +3060,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 this.CursorState.Position.Color = alAdapt & 4294967295L;
                 cs = _globalcontext.Visuelembase.VisuFctAddChecksum(cs, alAdapt, GlobalContext) & 4294967295L;
             }
-            if (!((object)this.ValueBinding == _globalcontext.Visuelembase.E.yd))
+            if (!((object)this.ValueBinding == _globalcontext.Visuelembase.Constants2.NullObject))
             {
                 cs = _globalcontext.Visuelembase.VisuFctAddChecksum(cs, this.ValueBinding.Checksum(GlobalContext), GlobalContext) & 4294967295L;
             }

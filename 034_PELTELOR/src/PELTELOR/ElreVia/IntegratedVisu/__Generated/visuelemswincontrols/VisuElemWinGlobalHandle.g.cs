@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext globals = (__GlobalContext)GlobalContext;
-            Children = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.TableColumnControl[])globals.Visuelembase.E.yd;
+            Children = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.TableColumnControl[])globals.Visuelembase.Constants2.NullObject;
             Level = 0;
         }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
           mwh.ipk.vi = (short)(context.Visuelemswincontrols.Mhn.mil);
         } // End If
-        if (!object.ReferenceEquals(this.otp, context.Visuelembase.E.yd))
+        if (!object.ReferenceEquals(this.otp, context.Visuelembase.Constants2.NullObject))
         {
           mwh.ipo = this.otp;
         } // End If
@@ -220,7 +220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       __GlobalContext context = (__GlobalContext)(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.Inv[] result = null;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.Inv[] cells = null;
-      if (!object.ReferenceEquals(this.@not, context.Visuelembase.E.yd) && (this.@not.mtq))
+      if (!object.ReferenceEquals(this.@not, context.Visuelembase.Constants2.NullObject) && (this.@not.mtq))
       {
         cells = this.@not.mtr;
       } // End If
@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       __GlobalContext context = (__GlobalContext)(GlobalContext);
       short result = (short)(0);
       short count = (short)(0);
-      if (!object.ReferenceEquals(this.@not, context.Visuelembase.E.yd) && (this.@not.mtq))
+      if (!object.ReferenceEquals(this.@not, context.Visuelembase.Constants2.NullObject) && (this.@not.mtq))
       {
         count = this.@not.mts;
       } // End If
@@ -261,7 +261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       bool result = false;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.Inv[] cells = null;
       cells = this.nme(GlobalContext);
-      if (!object.ReferenceEquals(cells[mhb].ipy, context.Visuelembase.E.yd))
+      if (!object.ReferenceEquals(cells[mhb].ipy, context.Visuelembase.Constants2.NullObject))
       {
         result = cells[mhb].ipy.ei.agy;
       } // End If
@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       bool selected = false;
       bool rowSelected = false;
       bool columnSelected = false;
-      if (!object.ReferenceEquals(this.nkn, context.Visuelembase.E.yd))
+      if (!object.ReferenceEquals(this.nkn, context.Visuelembase.Constants2.NullObject))
       {
         rowSelected = (nin == this.nkn.met(GlobalContext)) & this.nkn.mek(GlobalContext);
         columnSelected = (this.nko == this.nkn.meu(GlobalContext)) & this.nkn.mel(GlobalContext);

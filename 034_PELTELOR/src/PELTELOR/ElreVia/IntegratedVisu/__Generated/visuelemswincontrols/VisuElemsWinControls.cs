@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool result = false;
             // Both checks are needed: the reference comparison against E.yd and the comparison
             // with the empty string. A name that matches either one counts as unbound.
-            result = ((object)(this.IntVariableName) != globals.Visuelembase.E.yd) 
+            result = ((object)(this.IntVariableName) != globals.Visuelembase.Constants2.NullObject) 
                         && (!this.IntVariableName.Equals(""));
             return result;
         }
@@ -287,9 +287,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // HasTextBinding or HasSecondaryText changes which variables get registered.
                 this.HasIntValue = this.HasTextBinding(GlobalContext);
                 this.HasSecondIntValue = this.HasSecondaryText(GlobalContext);
-                this.HasBoolValue = ((object)(this.BoolVariableName) != globals.Visuelembase.E.yd) 
+                this.HasBoolValue = ((object)(this.BoolVariableName) != globals.Visuelembase.Constants2.NullObject) 
                             && (!this.BoolVariableName.Equals(""));
-                this.HasSecondBoolValue = ((object)(this.SecondBoolVariableName) != globals.Visuelembase.E.yd) 
+                this.HasSecondBoolValue = ((object)(this.SecondBoolVariableName) != globals.Visuelembase.Constants2.NullObject) 
                             && (!this.SecondBoolVariableName.Equals(""));
                 if (this.HasIntValue) {
                     this.IntValueVariable = globals.Visuelembase.Gvb.gvu.RegisterVariable(this.VisualElement, this.IntVariableName, GlobalContext);
@@ -352,7 +352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         public override bool HasSecondaryText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
             bool result = false;
-            result = ((object)(this.SecondIntVariableName) != globals.Visuelembase.E.yd) 
+            result = ((object)(this.SecondIntVariableName) != globals.Visuelembase.Constants2.NullObject) 
                         && (!this.SecondIntVariableName.Equals(""));
             return result;
         }

@@ -545,7 +545,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
     // false.
     if (!StaticStateSet) 
     { 
-      if (!(Animation == GlobalDeviceContext.Visuelembase.E.yd)) 
+      if (!(Animation == GlobalDeviceContext.Visuelembase.Constants2.NullObject)) 
       { 
         // The animation works on Toggle as its target. Toggle is then replaced by a deep copy of
         // the committed target, so Toggle and Animation.Target do not share one object afterwards.
@@ -586,7 +586,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
       { 
         result = GlobalDeviceContext.Visuelembase.Cs.zf;
         info.Param2 = 0; 
-        if (!(InputHandler == GlobalDeviceContext.Visuelembase.E.yd)) 
+        if (!(InputHandler == GlobalDeviceContext.Visuelembase.Constants2.NullObject)) 
         { 
           info.Param2 = 1; 
         } 
@@ -612,7 +612,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
     visuinputs.VisuFbInputBase X = InputHandler;
     // Events from these two sources go to the handler no matter what the focus or LastIndex is,
     // and they return at once.
-    if (!(InputHandler == GlobalDeviceContext.Visuelembase.E.yd) && (
+    if (!(InputHandler == GlobalDeviceContext.Visuelembase.Constants2.NullObject) && (
   ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent)).Source == GlobalDeviceContext.Visuelembase.E.dew ||
     ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent)).Source == GlobalDeviceContext.Cmpvisuhandler.EventKind.aks)
       ) 
@@ -624,7 +624,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
     // LastIndex is not negative. Otherwise the result is false.
     if (!(Toggle.IsFocused)) 
     { 
-      if (!(InputHandler == GlobalDeviceContext.Visuelembase.E.yd)) 
+      if (!(InputHandler == GlobalDeviceContext.Visuelembase.Constants2.NullObject)) 
       { 
         if (!(LastIndex < 0)) 
         { 
@@ -648,9 +648,9 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
     visuinputs.VisuFbInputBase X = InputHandler;
     if (!(Toggle.IsFocused)) 
     { 
-      if (!(InputHandler == GlobalDeviceContext.Visuelembase.E.yd)) 
+      if (!(InputHandler == GlobalDeviceContext.Visuelembase.Constants2.NullObject)) 
       { 
-        if (!(X == GlobalDeviceContext.Visuelembase.E.yd)  && LastIndex >= 0) 
+        if (!(X == GlobalDeviceContext.Visuelembase.Constants2.NullObject)  && LastIndex >= 0) 
         { 
           result = !(X.GetElementInfo(Data, this, LastIndex, GlobalContext) == GlobalDeviceContext.Visuelembase.Fg.ali);
         } 

@@ -693,7 +693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globalContext = (__GlobalContext)GlobalContext;
 			long GetUpdateCounter = (long)(0);
-			if (!(Animation == globalContext.Visuelembase.E.yd))
+			if (!(Animation == globalContext.Visuelembase.Constants2.NullObject))
 			{
 				// Masked to 32 bits so the value matches the masked counter stored per client.
 				GetUpdateCounter = globalContext.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, Animation.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
@@ -831,7 +831,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					clientSlot.agu = updateCounter & 0xFFFFFFFF;
 					// The region drawn last time is reported too unless the new region already
 					// covers it, so the old position is cleared after a move or resize.
-					if (!(clientSlot.ce == globalContext.Visuelembase.E.yd))
+					if (!(clientSlot.ce == globalContext.Visuelembase.Constants2.NullObject))
 					{
 						if (!(globalContext.Visuelembase.Ca(clientSlot.ce, updateRect, GlobalContext)))
 						{
@@ -934,7 +934,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				bottomRight.Y = (short)(Bounds.Y+Bounds.Extra2);
 			}
 			globalContext.Visuelembase.Cq(topLeft, bottomRight, Extent, GlobalContext);
-			if (!(Animation == globalContext.Visuelembase.E.yd))
+			if (!(Animation == globalContext.Visuelembase.Constants2.NullObject))
 			{
 				// The animation writes into Toggle, and a copy of its result is taken back so
 				// later changes inside the animation do not alias Toggle.
@@ -1015,7 +1015,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globalContext = (__GlobalContext)GlobalContext;
 			bool SetStaticState = (bool)(false);
-			if (!(Animation == globalContext.Visuelembase.E.yd))
+			if (!(Animation == globalContext.Visuelembase.Constants2.NullObject))
 			{
 				IsStatic = false;
 			}

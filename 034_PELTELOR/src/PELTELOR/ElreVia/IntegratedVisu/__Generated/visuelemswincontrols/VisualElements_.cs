@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			// The cast throws InvalidCastException unless the shared table is an Ngo array.
-			kgt = (Ngo[])__globalContext.Visuelembase.E.yd;
+			kgt = (Ngo[])__globalContext.Visuelembase.Constants2.NullObject;
 			kgx = 0;
 			//Code End of __init() for Type 'visu_typ'
 		}

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext f = (__GlobalContext) GlobalContext;
 			// Every instance starts on the array held by the global context rather than a fresh
 			// one, with Count reset to zero.
-			Entries = (Lkv[]) f.Visuelembase.E.yd;
+			Entries = (Lkv[]) f.Visuelembase.Constants2.NullObject;
 			Count = 0;
 		}
 		

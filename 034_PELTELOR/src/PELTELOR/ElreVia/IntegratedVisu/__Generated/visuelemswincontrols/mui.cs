@@ -414,9 +414,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			hwg=((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((hwg.__getDeepCopy(GlobalContext))));
 			short DCN=((short)0);
 			short rv=((short)0);
-			// The cast to object makes this a reference comparison with ƒ.Visuelembase.E.yd. When
+			// The cast to object makes this a reference comparison with ƒ.Visuelembase.Constants2.NullObject. When
 			// jrs is that object, no scroll position is changed and nothing is redrawn.
-			if (!((object)jrs==ƒ.Visuelembase.E.yd)){
+			if (!((object)jrs==ƒ.Visuelembase.Constants2.NullObject)){
 				// The first offset (mxn, moved by vf) changes only while mut is true. The second
 				// offset (mxo, moved by vg) always follows the drag.
 				if (mut == true){
@@ -474,7 +474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			short nsy=((short)0);
 			bool coe=false;
 			short xn=((short)0);
-			if (!((object)jrs==ƒ.Visuelembase.E.yd)){
+			if (!((object)jrs==ƒ.Visuelembase.Constants2.NullObject)){
 				if (jrs.mxt == true){
 					(nsy)=(jrs.mxx);
 				}

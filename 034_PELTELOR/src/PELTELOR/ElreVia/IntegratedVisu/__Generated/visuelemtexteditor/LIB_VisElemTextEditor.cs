@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
     /// <summary>
     /// Holds links for the text input: a client data reference (ami), a string link (kzq) and four
-    /// boolean links. Every reader checks its link against l.Visuelembase.E.yd and falls back to a
+    /// boolean links. Every reader checks its link against l.Visuelembase.Constants2.NullObject and falls back to a
     /// default when they are equal.
     /// </summary>
     public class Kzp
@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool l0 = false;
             // IF
 
-            if (this.kzv != l.Visuelembase.E.yd)
+            if (this.kzv != l.Visuelembase.Constants2.NullObject)
                 { 
                 l0 = this.kzv.GetValue(GlobalContext);
                 }
@@ -200,7 +200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool l0 = false;
             // IF
 
-            if (this.kzw != l.Visuelembase.E.yd)
+            if (this.kzw != l.Visuelembase.Constants2.NullObject)
                 { 
                 l0 = this.kzw.GetValue(GlobalContext);
                 }
@@ -212,7 +212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool l0 = false;
             // IF
 
-            if (this.kzx != l.Visuelembase.E.yd)
+            if (this.kzx != l.Visuelembase.Constants2.NullObject)
                 { 
                 l0 = this.kzx.GetValue(GlobalContext);
                 }
@@ -224,7 +224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool l0 = false;
             // IF
 
-            if (this.kzu != l.Visuelembase.E.yd)
+            if (this.kzu != l.Visuelembase.Constants2.NullObject)
                 { 
                 l0 = this.kzu.GetValue(GlobalContext);
                 }
@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool l0 = false;
             // IF
 
-            if (this.kzw != l.Visuelembase.E.yd)
+            if (this.kzw != l.Visuelembase.Constants2.NullObject)
                 { 
                 this.kzw.bvl(false, this.ami, (short)8, GlobalContext);
                 }
@@ -265,7 +265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
             // IF
 
-            if (this.kzq != l.Visuelembase.E.yd)
+            if (this.kzq != l.Visuelembase.Constants2.NullObject)
                 { 
                 l0.__MOVE(this.kzq.GetValue(GlobalContext));
                 }
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool l0 = false;
             // IF
 
-            if (this.lai != l.Visuelembase.E.yd)
+            if (this.lai != l.Visuelembase.Constants2.NullObject)
                 { 
                 l0 = this.lai.GetValue(GlobalContext);
                 }
@@ -332,7 +332,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool l0 = false;
             // IF
 
-            if (this.lah != l.Visuelembase.E.yd)
+            if (this.lah != l.Visuelembase.Constants2.NullObject)
                 { 
                 l0 = this.lah.GetValue(GlobalContext);
                 }
@@ -347,7 +347,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             // IF
 
-            if (this.lag != l.Visuelembase.E.yd)
+            if (this.lag != l.Visuelembase.Constants2.NullObject)
                 { 
                 l0.__MOVE(this.lag.GetValue(GlobalContext));
                 }
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext l = (__GlobalContext)GlobalContext;
             // IF
 
-            if (this.lao != l.Visuelembase.E.yd)
+            if (this.lao != l.Visuelembase.Constants2.NullObject)
                 { 
                 this.lao.bvl((float)kqa, this.ami, (short)5, GlobalContext);
                 }
@@ -424,7 +424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext l = (__GlobalContext)GlobalContext;
             // IF
 
-            if (this.lap != l.Visuelembase.E.yd)
+            if (this.lap != l.Visuelembase.Constants2.NullObject)
                 { 
                 this.lap.bvl(jhq, this.ami, (short)5, GlobalContext);
                 }
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             short l0 = (short)0;
             // IF
 
-            if (l.Visuelembase.E.yd != this.lap)
+            if (l.Visuelembase.Constants2.NullObject != this.lap)
                 { 
                 l0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(this.lap.GetValue(GlobalContext));
                 }
@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext l = (__GlobalContext)GlobalContext;
             // IF
 
-            if (this.laq != l.Visuelembase.E.yd)
+            if (this.laq != l.Visuelembase.Constants2.NullObject)
                 { 
                 this.laq.bvl((float)kpo, this.ami, (short)5, GlobalContext);
                 }
@@ -472,7 +472,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             int l0 = 0;
             // IF
 
-            if (l.Visuelembase.E.yd != this.lao)
+            if (l.Visuelembase.Constants2.NullObject != this.lao)
                 { 
                 l0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(this.lao.GetValue(GlobalContext));
                 }
@@ -488,7 +488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool l0 = false;
             // IF
 
-            if (l.Visuelembase.E.yd != this.lar & l.Visuelembase.E.yd != this.lao & l.Visuelembase.E.yd != this.lap)
+            if (l.Visuelembase.Constants2.NullObject != this.lar & l.Visuelembase.Constants2.NullObject != this.lao & l.Visuelembase.Constants2.NullObject != this.lap)
                 { 
                 l0 = this.lar.GetValue(GlobalContext);
                 }
@@ -634,7 +634,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext l = (__GlobalContext)GlobalContext;
             // IF
 
-            if (this.lbr != l.Visuelembase.E.yd)
+            if (this.lbr != l.Visuelembase.Constants2.NullObject)
                 { 
                 this.lbr.bvl((float)kmt, qo, (short)5, GlobalContext);
                 }

@@ -1222,7 +1222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             result = context.Visuelembase.VisuFctAddChecksum(result, __ConversionFunctions.BOOL_TO_UDINT(this.eth.gje), GlobalContext) & 4294967295L;
             // The extra flag is included only when its animation source exists, which avoids
             // reading a missing source.
-            if (!(context.Visuelembase.E.yd == (object)this.glm.gls))
+            if (!(context.Visuelembase.Constants2.NullObject == (object)this.glm.gls))
             {
                 result = context.Visuelembase.VisuFctAddChecksum(result, __ConversionFunctions.BOOL_TO_UDINT(this.glm.gls.GetValue(GlobalContext)), GlobalContext) & 4294967295L;
             }
@@ -1441,7 +1441,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.glm.glq.gcc(column, GlobalContext);
             // The flag is written only when its output exists. It is true when the file is marked
             // changed or a numbered variant (gjz > 0) is open.
-            if (!(context.Visuelembase.E.yd == (object)this.glm.glr))
+            if (!(context.Visuelembase.Constants2.NullObject == (object)this.glm.glr))
             {
                 if (!this.gtp(GlobalContext))
                 {
@@ -2379,7 +2379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void gri(bool gwm, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            if ((object)this.ami == context.Visuelembase.E.yd)
+            if ((object)this.ami == context.Visuelembase.Constants2.NullObject)
             {
             }
             else if (gwm)
@@ -2695,7 +2695,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 this.eth.gkc = !(this.eth.gjj.giy == this.eth.giy && this.eth.gjj.giz == this.eth.giz) ? true : scrolled;
                 this.eth.gjh = this.gsx(true, GlobalContext) & 4294967295L;
                 // When that input exists, glu follows its inverse.
-                if (!(context.Visuelembase.E.yd == (object)this.glm.gls))
+                if (!(context.Visuelembase.Constants2.NullObject == (object)this.glm.gls))
                 {
                     if (this.glm.gls.GetValue(GlobalContext))
                     {

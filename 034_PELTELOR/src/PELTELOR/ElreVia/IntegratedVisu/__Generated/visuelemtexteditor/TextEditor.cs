@@ -617,7 +617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 			// Clearing a slot below the current free hint moves the hint down to it.
 			// Non-short-circuit & is used, so mm < ons is evaluated even when the slot is not
 			// being cleared.
-			if(context.Visuelembase.E.yd == (object)ool & context.Visuelembase.E.yd == (object)qo  & mm < ons ){
+			if(context.Visuelembase.Constants2.NullObject == (object)ool & context.Visuelembase.Constants2.NullObject == (object)qo  & mm < ons ){
 				ons = mm;
 			}
 			else{
@@ -628,7 +628,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 				// Runs while index <= onv-1. With onv = 0 the loop body never runs and ons keeps
 				// its value.
 				for (; !( index > (onv - 1) );index  += 1) {
-					if(context.Visuelembase.E.yd == (object)ont[(int) index] & context.Visuelembase.E.yd == (object)onu[(int) index] ){
+					if(context.Visuelembase.Constants2.NullObject == (object)ont[(int) index] & context.Visuelembase.Constants2.NullObject == (object)onu[(int) index] ){
 						break;
 					}
 				}
@@ -672,7 +672,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 				// Non-short-circuit &: both reference tests always run, but Equals is only reached
 				// when neither side is the empty marker, so an empty slot name is never
 				// dereferenced.
-				if(!(context.Visuelembase.E.yd == (object)ool) & !(context.Visuelembase.E.yd == (object)ont[(int) index]) ){
+				if(!(context.Visuelembase.Constants2.NullObject == (object)ool) & !(context.Visuelembase.Constants2.NullObject == (object)ont[(int) index]) ){
 					if(ont[(int) index].Equals((object)ool) ){
 						result = index;
 						return result;
@@ -733,7 +733,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 				client =  oof(index,GlobalContext);
 				// Uses & rather than &&, so both comparisons always run. client may be null here
 				// only if the slot was cleared.
-				result = !(context.Visuelembase.E.yd == (object)client) & !((object)client == (object)ana);
+				result = !(context.Visuelembase.Constants2.NullObject == (object)client) & !((object)client == (object)ana);
 			}
 			return result;
 		}

@@ -705,8 +705,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.Clients[index] = client;
             // Both name and client must be empty for a slot to count as freed. A slot with only
             // one of them cleared never lowers CurrentIndex.
-            if ((((context.Visuelembase.E.yd == name) 
-                        && ((context.Visuelembase.E.yd == client) 
+            if ((((context.Visuelembase.Constants2.NullObject == name) 
+                        && ((context.Visuelembase.Constants2.NullObject == client) 
                         && (index < this.CurrentIndex))))) {
                 this.CurrentIndex = index;
             }
@@ -716,8 +716,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // treats the table as full unless CanGrow allows more.
                 for (; (slot <= ((short)((this.Count - ((short)(1)))))); slot = ((short)(((short)((slot + ((short)(1))))))))
                 {
-                    if ((((context.Visuelembase.E.yd == this.Names[slot]) 
-                                && (context.Visuelembase.E.yd == this.Clients[slot]))))
+                    if ((((context.Visuelembase.Constants2.NullObject == this.Names[slot]) 
+                                && (context.Visuelembase.Constants2.NullObject == this.Clients[slot]))))
                     {
                         break;
                     }
@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 current = this.GetClientAt(index, GlobalContext);
                 // Non-short-circuit & is used here, but both operands are plain comparisons, so
                 // the result is the same as &&.
-                result = ((context.Visuelembase.E.yd != current) & (current != client));
+                result = ((context.Visuelembase.Constants2.NullObject != current) & (current != client));
             }
             return result;
         }
@@ -784,8 +784,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             index = ((short)(((ushort)(0))));
             for (; (index <= ((short)((this.Count - ((short)(1)))))); index = ((short)(((short)((index + ((short)(1))))))))
             {
-                if (((context.Visuelembase.E.yd != name) 
-                            & (context.Visuelembase.E.yd != this.Names[index]))) {
+                if (((context.Visuelembase.Constants2.NullObject != name) 
+                            & (context.Visuelembase.Constants2.NullObject != this.Names[index]))) {
                     if (this.Names[index].Equals(name))
                     {
                         result = ((short)(index));

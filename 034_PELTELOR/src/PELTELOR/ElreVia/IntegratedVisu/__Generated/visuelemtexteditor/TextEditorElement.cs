@@ -1150,7 +1150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
             // The null-state sentinel is ignored entirely.
-            if ((object)elementState == Temp.Visuelembase.E.yd)
+            if ((object)elementState == Temp.Visuelembase.Constants2.NullObject)
             {
             }
             else if (focus)
@@ -2735,7 +2735,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             handle = (clientRegistry.GetVariableHandle(state.Content.qka, GlobalContext) & 4294967295);
             result = (Temp.Visuelembase.VisuFctAddChecksum(result, __ConversionFunctions.DWORD_TO_UDINT(handle), GlobalContext) & 4294967295);
             result = (Temp.Visuelembase.VisuFctAddChecksum(result, __ConversionFunctions.BOOL_TO_UDINT(state.qiq), GlobalContext) & 4294967295);
-            if (!(Temp.Visuelembase.E.yd == (object)bindings.SecondaryFlag))
+            if (!(Temp.Visuelembase.Constants2.NullObject == (object)bindings.SecondaryFlag))
             {
                 result = (Temp.Visuelembase.VisuFctAddChecksum(result, __ConversionFunctions.BOOL_TO_UDINT(bindings.SecondaryFlag.GetValue(GlobalContext)), GlobalContext) & 4294967295);
             }
@@ -2977,7 +2977,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // variable writes down.
                 state.qkg = !(state.Selection.SelectionStartRow == state.SelectionStartRow) | !(state.Selection.SelectionStartColumn == state.SelectionStartColumn) | positionChanged;
                 state.qit = (GetCaretOffset(true, GlobalContext) & 4294967295);
-                if (!(Temp.Visuelembase.E.yd == (object)bindings.SecondaryFlag))
+                if (!(Temp.Visuelembase.Constants2.NullObject == (object)bindings.SecondaryFlag))
                 {
                     // SecondaryFlag true selects input mode 0, false selects 1.
                     if (bindings.SecondaryFlag.GetValue(GlobalContext))
@@ -3618,7 +3618,7 @@ linesRead;
             column = (GetColumnInLine(state.qis, line, GlobalContext));
             bindings.EventBinding.qql(line + state.FirstVisibleRow, GlobalContext);
             bindings.EventBinding.qqs(column, GlobalContext);
-            if (!(Temp.Visuelembase.E.yd == (object)bindings.PrimaryFlag))
+            if (!(Temp.Visuelembase.Constants2.NullObject == (object)bindings.PrimaryFlag))
             {
                 if (!IsDisabled(GlobalContext))
                 {
@@ -3704,7 +3704,7 @@ linesRead;
         public virtual void StoreScrollPosition(IGlobalContext GlobalContext)
         {
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
-            if (!((object)state == Temp.Visuelembase.E.yd))
+            if (!((object)state == Temp.Visuelembase.Constants2.NullObject))
             {
                 state.CursorRow = state.FirstVisibleRow;
                 state.CursorColumn = state.FirstVisibleColumn;

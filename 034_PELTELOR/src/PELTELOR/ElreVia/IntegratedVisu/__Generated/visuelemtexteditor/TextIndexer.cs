@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             this.Text = ((char[])(text));
-            if ((this.Text == __context.Visuelembase.E.yd))
+            if ((this.Text == __context.Visuelembase.Constants2.NullObject))
             {
                 this.Length = ((short)(0));
             }

@@ -409,7 +409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
             bool ignored__RETURN = false;
             // The object cast makes this a plain reference comparison, so any equality operator
             // defined on Fj is bypassed.
-            if ((((object)(this.gym)) != __GlobalContextHandle.Visuelembase.E.yd)) {
+            if ((((object)(this.gym)) != __GlobalContextHandle.Visuelembase.Constants2.NullObject)) {
                 ignored__RETURN = this.gym.GetValue(GlobalContext);
             }
             return ignored__RETURN;
@@ -420,7 +420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
         public virtual bool gyr(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             bool ignored__RETURN = false;
-            if ((((object)(this.gyo)) != __GlobalContextHandle.Visuelembase.E.yd)) {
+            if ((((object)(this.gyo)) != __GlobalContextHandle.Visuelembase.Constants2.NullObject)) {
                 ignored__RETURN = this.gyo.GetValue(GlobalContext);
             }
             return ignored__RETURN;
@@ -440,7 +440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
         public virtual bool gyt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             bool ignored__RETURN = false;
-            if ((((object)(this.gyp)) != __GlobalContextHandle.Visuelembase.E.yd)) {
+            if ((((object)(this.gyp)) != __GlobalContextHandle.Visuelembase.Constants2.NullObject)) {
                 this.gyp.SetValue(false, GlobalContext);
             }
             return ignored__RETURN;
@@ -451,7 +451,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
         public virtual bool gyu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             bool ignored__RETURN = false;
-            if ((((object)(this.gyo)) != __GlobalContextHandle.Visuelembase.E.yd)) {
+            if ((((object)(this.gyo)) != __GlobalContextHandle.Visuelembase.Constants2.NullObject)) {
                 this.gyo.SetValue(false, GlobalContext);
             }
             return ignored__RETURN;
@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
         public virtual bool gyv(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             bool ignored__RETURN = false;
-            if ((((object)(this.gyn)) != __GlobalContextHandle.Visuelembase.E.yd)) {
+            if ((((object)(this.gyn)) != __GlobalContextHandle.Visuelembase.Constants2.NullObject)) {
                 this.gyn.SetValue(false, GlobalContext);
             }
             return ignored__RETURN;
@@ -473,7 +473,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
         public virtual bool gyw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             bool ignored__RETURN = false;
-            if ((((object)(this.gym)) != __GlobalContextHandle.Visuelembase.E.yd)) {
+            if ((((object)(this.gym)) != __GlobalContextHandle.Visuelembase.Constants2.NullObject)) {
                 this.gym.SetValue(false, GlobalContext);
             }
             return ignored__RETURN;
@@ -486,7 +486,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
         public virtual bool gyx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             bool ignored__RETURN = false;
-            if ((((object)(this.gyn)) != __GlobalContextHandle.Visuelembase.E.yd)) {
+            if ((((object)(this.gyn)) != __GlobalContextHandle.Visuelembase.Constants2.NullObject)) {
                 ignored__RETURN = this.gyn.GetValue(GlobalContext);
             }
             return ignored__RETURN;
@@ -497,7 +497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
         public virtual bool gyy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             bool ignored__RETURN = false;
-            if ((((object)(this.gyp)) != __GlobalContextHandle.Visuelembase.E.yd)) {
+            if ((((object)(this.gyp)) != __GlobalContextHandle.Visuelembase.Constants2.NullObject)) {
                 ignored__RETURN = this.gyp.GetValue(GlobalContext);
             }
             return ignored__RETURN;
@@ -595,7 +595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
         public virtual bool gze(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             bool ignored__RETURN = false;
-            if ((((object)(this.gzd)) != __GlobalContextHandle.Visuelembase.E.yd)) {
+            if ((((object)(this.gzd)) != __GlobalContextHandle.Visuelembase.Constants2.NullObject)) {
                 ignored__RETURN = this.gzd.GetValue(GlobalContext);
             }
             return ignored__RETURN;
@@ -613,7 +613,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
         public virtual bool gzg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             bool ignored__RETURN = false;
-            if ((((object)(this.gzc)) != __GlobalContextHandle.Visuelembase.E.yd)) {
+            if ((((object)(this.gzc)) != __GlobalContextHandle.Visuelembase.Constants2.NullObject)) {
                 this.gzc.SetValue(false, GlobalContext);
             }
             return ignored__RETURN;
@@ -624,7 +624,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
         public virtual bool gzh(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             bool ignored__RETURN = false;
-            if ((((object)(this.gzc)) != __GlobalContextHandle.Visuelembase.E.yd)) {
+            if ((((object)(this.gzc)) != __GlobalContextHandle.Visuelembase.Constants2.NullObject)) {
                 ignored__RETURN = this.gzc.GetValue(GlobalContext);
             }
             return ignored__RETURN;

@@ -270,7 +270,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     public virtual bool IsVisible(IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       bool Result = false;
-      if ((this.VisibleFlag != __cp0.Visuelembase.E.yd)) {
+      if ((this.VisibleFlag != __cp0.Visuelembase.Constants2.NullObject)) {
         Result = VisibleFlag.GetValue(GlobalContext);
       }
       return Result;
@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     public virtual bool IsActive(IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       bool Result = false;
-      if ((this.ActiveFlag != __cp0.Visuelembase.E.yd)) {
+      if ((this.ActiveFlag != __cp0.Visuelembase.Constants2.NullObject)) {
         Result = ActiveFlag.GetValue(GlobalContext);
       }
       return Result;
@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     public virtual bool IsLocked(IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       bool Result = false;
-      if ((this.LockedFlag != __cp0.Visuelembase.E.yd)) {
+      if ((this.LockedFlag != __cp0.Visuelembase.Constants2.NullObject)) {
         Result = LockedFlag.GetValue(GlobalContext);
       }
       return Result;
@@ -303,7 +303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     public virtual bool IsEnabled(IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       bool Result = false;
-      if ((this.EnabledFlag != __cp0.Visuelembase.E.yd)) {
+      if ((this.EnabledFlag != __cp0.Visuelembase.Constants2.NullObject)) {
         Result = EnabledFlag.GetValue(GlobalContext);
       }
       return Result;
@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     public virtual bool Activate(IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       bool Result = false;
-      if ((this.ActiveFlag != __cp0.Visuelembase.E.yd)) {
+      if ((this.ActiveFlag != __cp0.Visuelembase.Constants2.NullObject)) {
         ActiveFlag.bvl(false, this.ClientData, 8, GlobalContext);
       }
       return Result;
@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     public virtual __IecString GetText(IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       __IecString Result = new __IecString(255);
-      if ((this.TextValue != __cp0.Visuelembase.E.yd)) {
+      if ((this.TextValue != __cp0.Visuelembase.Constants2.NullObject)) {
         Result.__MOVE(TextValue.GetValue(GlobalContext));
       }
       return Result;
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     public virtual bool IsEnabled(IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       bool Result = false;
-      if ((this.EnabledFlag != __cp0.Visuelembase.E.yd)) {
+      if ((this.EnabledFlag != __cp0.Visuelembase.Constants2.NullObject)) {
         Result = EnabledFlag.GetValue(GlobalContext);
       }
       return Result;
@@ -400,7 +400,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     public virtual bool IsReady(IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       bool Result = false;
-      if ((this.ReadyFlag != __cp0.Visuelembase.E.yd)) {
+      if ((this.ReadyFlag != __cp0.Visuelembase.Constants2.NullObject)) {
         Result = ReadyFlag.GetValue(GlobalContext);
       }
       return Result;
@@ -413,7 +413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     public virtual __IecString GetText(IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       __IecString Result = new __IecString();
-      if ((this.TextValue != __cp0.Visuelembase.E.yd)) {
+      if ((this.TextValue != __cp0.Visuelembase.Constants2.NullObject)) {
         Result.__MOVE(TextValue.GetValue(GlobalContext));
       }
       return Result;
@@ -479,14 +479,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     /// </summary>
     public virtual void SetReal(int value, IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
-      if ((this.RealValue != __cp0.Visuelembase.E.yd)) {
+      if ((this.RealValue != __cp0.Visuelembase.Constants2.NullObject)) {
         RealValue.WriteValue(((float)(value)), this.ClientData, 5, GlobalContext);
       }
     }
     
     public virtual void SetInt(short value, IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
-      if ((this.IntValue != __cp0.Visuelembase.E.yd)) {
+      if ((this.IntValue != __cp0.Visuelembase.Constants2.NullObject)) {
         IntValue.WriteValue(value, this.ClientData, 5, GlobalContext);
       }
     }
@@ -498,7 +498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     public virtual short GetInt(IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       short Result = 0;
-      if ((__cp0.Visuelembase.E.yd != this.IntValue)) {
+      if ((__cp0.Visuelembase.Constants2.NullObject != this.IntValue)) {
         Result = __ConversionFunctions.REAL_TO_INT(((float)(IntValue.GetValue(GlobalContext))));
       }
       return Result;
@@ -506,7 +506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     
     public virtual void SetLong(long value, IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
-      if ((this.LongValue != __cp0.Visuelembase.E.yd)) {
+      if ((this.LongValue != __cp0.Visuelembase.Constants2.NullObject)) {
         LongValue.WriteValue(value, this.ClientData, 5, GlobalContext);
       }
     }
@@ -524,7 +524,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     public virtual int GetReal(IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       int Result = 0;
-      if ((__cp0.Visuelembase.E.yd != this.RealValue)) {
+      if ((__cp0.Visuelembase.Constants2.NullObject != this.RealValue)) {
         Result = __ConversionFunctions.REAL_TO_DINT(((float)(RealValue.GetValue(GlobalContext))));
       }
       return Result;
@@ -537,9 +537,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     public virtual bool GetFlag(IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       bool Result = false;
-      if ((((__cp0.Visuelembase.E.yd != this.BoolFlag) 
-            && (__cp0.Visuelembase.E.yd != this.RealValue)) 
-            && (__cp0.Visuelembase.E.yd != this.IntValue))) {
+      if ((((__cp0.Visuelembase.Constants2.NullObject != this.BoolFlag) 
+            && (__cp0.Visuelembase.Constants2.NullObject != this.RealValue)) 
+            && (__cp0.Visuelembase.Constants2.NullObject != this.IntValue))) {
         Result = BoolFlag.GetValue(GlobalContext);
       }
       return Result;
@@ -695,7 +695,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     /// </summary>
     public virtual void SetValue(short errorCode, ClientData2 clientData, IGlobalContext GlobalContext) {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
-      if ((this.ValueRef != __cp0.Visuelembase.E.yd)) {
+      if ((this.ValueRef != __cp0.Visuelembase.Constants2.NullObject)) {
         ValueRef.WriteValue(errorCode, clientData, 5, GlobalContext);
       }
     }
@@ -808,7 +808,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
       short Result = 0;
       short depth = 0;
       depth = 0;
-      if ((Child != __cp0.Visuelembase.E.yd)) {
+      if ((Child != __cp0.Visuelembase.Constants2.NullObject)) {
         depth = Child.GetState(GlobalContext);
       }
       Result = depth;

@@ -591,10 +591,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			if (!(context.Cmperrors2interfaces.Foy.foz == this.rby.qdp))
 			{
 				showError = true;
-				// Only a checker other than context.Visuelembase.E.yd can filter; a null checker
+				// Only a checker other than context.Visuelembase.Constants2.NullObject can filter; a null checker
 				// from GetErrorCount counts as that default only if yd is null, and otherwise
 				// IsErrorToVisualize is called on null.
-				if (!(errorChecker == context.Visuelembase.E.yd))
+				if (!(errorChecker == context.Visuelembase.Constants2.NullObject))
 				{
 					showError = errorChecker.IsErrorToVisualize(this.rby.qdp, GlobalContext);
 				}

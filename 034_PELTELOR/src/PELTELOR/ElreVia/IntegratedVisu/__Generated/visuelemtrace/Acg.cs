@@ -338,7 +338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.hnm = true; 
 			// When a complex element call is set, its answer decides whether the plot is drawn in
 			// Paint; without one, hnm stays true.
-			if(!(this.hnn == __ctxt.Visuelembase.E.yd))
+			if(!(this.hnn == __ctxt.Visuelembase.Constants2.NullObject))
 			{
 				this.hnm = hnn.ElementCall(this, null, __ctxt.Visuelembase.E.yn,GlobalContext);   
 			}
@@ -456,7 +456,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					// When a complex element call is set, the plot drawing between of and ps is
 					// bracketed by these two calls on the transformed client rectangle; the two
 					// tests must stay matched.
-					if(!(this.hnn == __ctxt.Visuelembase.E.yd))
+					if(!(this.hnn == __ctxt.Visuelembase.Constants2.NullObject))
 					{
 						__VISU_pLib.of(__VISU_viewTransformedTarget, GlobalContext); 
 					}
@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					{
 						this.guz.hkg(this.ami, __VISU_pLib, GlobalContext); 
 					}
-					if(!(this.hnn == __ctxt.Visuelembase.E.yd))
+					if(!(this.hnn == __ctxt.Visuelembase.Constants2.NullObject))
 					{
 						__VISU_pLib.ps(__VISU_viewTransformedTarget, GlobalContext); 
 					}
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		Ff __VISU_pLib = this.cvh; 
 			if(!(this.cwg.ue))
 			{
-				if(!(this.cvh == __ctxt.Visuelembase.E.yd))
+				if(!(this.cvh == __ctxt.Visuelembase.Constants2.NullObject))
 				{
 					// amn is set by ElementInfo; a negative value means no input index was given,
 					// so generic input handling is skipped.
@@ -615,7 +615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.guz.gwb(__VISU_structSIZE, GlobalContext); 
 			
 			/* Do init accorting to configuration: */ 
-			if(!(this.hnn == __ctxt.Visuelembase.E.yd))
+			if(!(this.hnn == __ctxt.Visuelembase.Constants2.NullObject))
 			{
 				this.hnn.ElementCall(this, adv, __ctxt.Visuelembase.E.ym, GlobalContext); 
 				this.hll.guu = this.guu; 
@@ -684,7 +684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				varValue = this.hll.hls(varIndex, hly, valueBuffer, GlobalContext); 
 				// Variables whose name lookup returns nothing are skipped entirely; no line and no
 				// line break is added for them.
-				if(!(varName == __ctxt.Visuelembase.E.yd))
+				if(!(varName == __ctxt.Visuelembase.Constants2.NullObject))
 				{
 					hnr.value = __ctxt.Visuelembase.hof(cy, varName, hnr.value, 512, GlobalContext);  
 					hnr.value = __ctxt.Visuelembase.hof(cy, new __IecString(3, " : "), hnr.value, 512, GlobalContext);  
@@ -745,7 +745,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		char[] ret = null;
 		
 		
-		if(!(this.ctx.agz == __ctxt.Visuelembase.E.yd))
+		if(!(this.ctx.agz == __ctxt.Visuelembase.Constants2.NullObject))
 		{
 			ret = this.ctx.agz; 
 		}

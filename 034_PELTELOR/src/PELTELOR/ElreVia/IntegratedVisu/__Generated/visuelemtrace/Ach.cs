@@ -488,7 +488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // Axis system 0 was painted above, so this loop paints only the rest, starting at 1.
             // After it, p holds the last axis system painted, and the online clip below is taken
             // from that one.
-            if ((this.gvx.bcc(0, GlobalContext) != h.Visuelembase.E.yd)) {
+            if ((this.gvx.bcc(0, GlobalContext) != h.Visuelembase.Constants2.NullObject)) {
                 n = 1;
                 for (; (n <= (this.gvx.bcf(GlobalContext) - 1)); n = (n + 1)) {
                     p = this.gvx.bcc(n, GlobalContext);
@@ -499,7 +499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // if p is set, or else from the frame rectangle r. The matching auw call after the
             // graph loop has to stay paired with this auk call.
             if (this.flg) {
-                if ((p != h.Visuelembase.E.yd)) {
+                if ((p != h.Visuelembase.Constants2.NullObject)) {
                     r = p.hcx(GlobalContext);
                 }
                 qo.agg.ahg.auk(r, qp, GlobalContext);

@@ -493,7 +493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __IecString locCurrentElmName= null;
       bool locHasSched = false;
     
-      if (htg != _.Visuelembase.E.yd)
+      if (htg != _.Visuelembase.Constants2.NullObject)
       {
         // The command travels in eyl, so every other input the call needs must already be set in
         // eyl before this line.
@@ -557,7 +557,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       }
       // From here on, Paint draws the plot.
       htd = true;
-      if (htg != _.Visuelembase.E.yd)
+      if (htg != _.Visuelembase.Constants2.NullObject)
       {
         // eyl.hpw is both the input and the output of this call. The cursor value goes in, and the
         // trigger timestamp comes back into hsu.
@@ -656,7 +656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       char[] retval = null;
-      if (cvs.agz != _.Visuelembase.E.yd)
+      if (cvs.agz != _.Visuelembase.Constants2.NullObject)
       {
         retval = cvs.agz;
       }
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __IecString retval = new __IecString();
       __IecString locStrValue = null;		 
      
-      if (htg != _.Visuelembase.E.yd)
+      if (htg != _.Visuelembase.Constants2.NullObject)
       {
         eyl.hpv = (varIndex) & 4294967295;
         if (hus(_.Visuelemtrace.Afu.hqi, GlobalContext))
@@ -857,7 +857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       amm = visualisation;
       hsr.fna = (Eo)(amg.__getDeepCopy(GlobalContext));
       hsr.Initialize(GlobalContext);
-      if (htg != _.Visuelembase.E.yd)
+      if (htg != _.Visuelembase.Constants2.NullObject)
       {
         eyl.hqf = hqo;
         eyl.hpu = _.Visuelembase.Ct.zl;
@@ -899,7 +899,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __IecString locError = new __IecString();
       short locIdx = 0;
       
-      if (hte != _.Visuelembase.E.yd)
+      if (hte != _.Visuelembase.Constants2.NullObject)
       {
         locIdx = 0;
         locErrorCount = hte.GetErrorCount(GlobalContext);
@@ -938,7 +938,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __IecString retval = new __IecString();
       __IecString locStrValue = null;		 
  
-      if (htg != _.Visuelembase.E.yd)
+      if (htg != _.Visuelembase.Constants2.NullObject)
       {
         eyl.hpv = (varIndex) & 4294967295;
         eyl.hpx = isTrigger;
@@ -982,7 +982,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         if (ami.agg.ahg.rb(geometry, ami, GlobalContext))
         {
           rect = (VisuRectangle)(_.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext));
-          if (htg != _.Visuelembase.E.yd)
+          if (htg != _.Visuelembase.Constants2.NullObject)
           {
             // The plot drawing is wrapped in gs.of/gs.ps over the element rectangle, but only when
             // a call target exists.
@@ -993,7 +993,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             hsr.hpb(ami.agg.ahg, ami, ami.cb, GlobalContext);
             hsr.Paint(GlobalContext);
           }
-          if (htg != _.Visuelembase.E.yd)
+          if (htg != _.Visuelembase.Constants2.NullObject)
           {
             gs.ps(rect, GlobalContext);
           }
@@ -1018,7 +1018,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // Handle notifications
       if (cyb.ue == false)
       {
-        if (!System.Object.ReferenceEquals(cxc, _.Visuelembase.E.yd))
+        if (!System.Object.ReferenceEquals(cxc, _.Visuelembase.Constants2.NullObject))
         {
           // A negative amn, which __init sets to -1, means no input index has been assigned yet,
           // so the inputs element is not called.

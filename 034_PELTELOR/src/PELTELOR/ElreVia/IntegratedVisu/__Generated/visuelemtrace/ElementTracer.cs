@@ -195,8 +195,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 
 			delay = Delay;
 
-			// The value in Visuelembase.E.yd lets any client through, as does the current owner.
-			if ((Owner == __global.Visuelembase.E.yd || Owner == client) && State != (short)0)
+			// The value in Visuelembase.Constants2.NullObject lets any client through, as does the current owner.
+			if ((Owner == __global.Visuelembase.Constants2.NullObject || Owner == client) && State != (short)0)
 			{
 
 				// Outputs and spans are updated only when the current and previous spans have the
@@ -448,14 +448,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     
 	
 		/// <summary>
-		/// True only when the owner slot holds the value in Visuelembase.E.yd and no trace is
+		/// True only when the owner slot holds the value in Visuelembase.Constants2.NullObject and no trace is
 		/// active.
 		/// </summary>
 		public virtual bool IsIdle(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __global = (__GlobalContext)GlobalContext;
 			bool __result = false;
-			__result = Owner == __global.Visuelembase.E.yd && State == (short)0;
+			__result = Owner == __global.Visuelembase.Constants2.NullObject && State == (short)0;
 			return __result;
 		}
     
@@ -468,7 +468,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext __global = (__GlobalContext)GlobalContext;
 			bool __result = false;
 
-			if (Owner == __global.Visuelembase.E.yd || Owner == client)
+			if (Owner == __global.Visuelembase.Constants2.NullObject || Owner == client)
 			{
 
 				Owner = null;
@@ -492,7 +492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			segment = (Segment) segment.__getDeepCopy(GlobalContext);
 			bool __result = false;
 
-			if ((Owner == __global.Visuelembase.E.yd || Owner == client) && State != (short)0)
+			if ((Owner == __global.Visuelembase.Constants2.NullObject || Owner == client) && State != (short)0)
 			{
 
 				if (State == (short)1)
@@ -526,7 +526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			segment = (Segment) segment.__getDeepCopy(GlobalContext);
 			bool __result = false;
 
-			if (Owner == __global.Visuelembase.E.yd || Owner == client)
+			if (Owner == __global.Visuelembase.Constants2.NullObject || Owner == client)
 			{
 
 				State = (short)1;

@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.needsRedraw=true;
 			// The axis system only gets the new range when it is not the shared reference held in
 			// the global context, which appears to stand for an unset axis.
-			if((object)this.axisSystem!=ec.Visuelembase.E.yd)
+			if((object)this.axisSystem!=ec.Visuelembase.Constants2.NullObject)
 			{
 				// Passes the range objects themselves, not copies, so later changes to minimum or
 				// maximum are seen through the same instances.

@@ -1386,7 +1386,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // When PrimaryValue equals the sentinel reference compared here, no read happens and
             // the method returns false. So false means either an unbound variable or a bound
             // variable holding false.
-            if (!(this.PrimaryValue == oGlobalContext.Visuelembase.E.yd))
+            if (!(this.PrimaryValue == oGlobalContext.Visuelembase.Constants2.NullObject))
             {
             	result = this.PrimaryValue.GetValue(GlobalContext);
             }
@@ -1403,7 +1403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             Boolean result = false;
             // When SecondaryValue equals the compared sentinel, no read happens and the result is
             // false, the same as a bound variable holding false.
-            if (!(this.SecondaryValue == oGlobalContext.Visuelembase.E.yd))
+            if (!(this.SecondaryValue == oGlobalContext.Visuelembase.Constants2.NullObject))
             {
             	result = this.SecondaryValue.GetValue(GlobalContext);
             }
@@ -1418,7 +1418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
             __GlobalContext oGlobalContext = (__GlobalContext)GlobalContext;
             Boolean result = false;
-            if (!(this.PrimaryValue == oGlobalContext.Visuelembase.E.yd))
+            if (!(this.PrimaryValue == oGlobalContext.Visuelembase.Constants2.NullObject))
             {
             	// The value written is always false, with the stored ClientElement and the
             	// constant 13 passed on unchanged. The method returns false whether or not a write
@@ -1436,7 +1436,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
             __GlobalContext oGlobalContext = (__GlobalContext)GlobalContext;
             Boolean result = false;
-            if (!(this.SecondaryValue == oGlobalContext.Visuelembase.E.yd))
+            if (!(this.SecondaryValue == oGlobalContext.Visuelembase.Constants2.NullObject))
             {
             	// The value written is always false, and the return value is always false. Callers
             	// cannot tell from the result whether SecondaryValue was bound.
@@ -1453,7 +1453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
             __GlobalContext oGlobalContext = (__GlobalContext)GlobalContext;
             Boolean result = false;
-            if (!(this.TertiaryValue == oGlobalContext.Visuelembase.E.yd))
+            if (!(this.TertiaryValue == oGlobalContext.Visuelembase.Constants2.NullObject))
             {
             	// The value written is always false, and the return value is always false. Callers
             	// cannot tell from the result whether TertiaryValue was bound.
@@ -1472,7 +1472,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             Boolean result = false;
             // When TertiaryValue equals the compared sentinel, no read happens and the result is
             // false, the same as a bound variable holding false.
-            if (!(this.TertiaryValue == oGlobalContext.Visuelembase.E.yd))
+            if (!(this.TertiaryValue == oGlobalContext.Visuelembase.Constants2.NullObject))
             {
             	result = this.TertiaryValue.GetValue(GlobalContext);
             }
@@ -1642,7 +1642,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
             __GlobalContext oGlobalContext = (__GlobalContext)GlobalContext;
             Boolean result = false;
-            if (!(this.ValueElement == oGlobalContext.Visuelembase.E.yd))
+            if (!(this.ValueElement == oGlobalContext.Visuelembase.Constants2.NullObject))
             {
             	// The value written is always false, with this binding's own ClientElement. The
             	// result is false in every case.
@@ -1694,7 +1694,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             Boolean result = false;
             // When ValueElement equals the compared sentinel, no read happens and the method
             // returns false.
-            if (!(this.ValueElement == oGlobalContext.Visuelembase.E.yd))
+            if (!(this.ValueElement == oGlobalContext.Visuelembase.Constants2.NullObject))
             {
             	result = this.ValueElement.GetValue(GlobalContext);
             }
@@ -1712,7 +1712,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // TextElement equals the compared sentinel, an empty default string is returned rather
             // than null.
             __IecString result = new __IecString();
-            if (!(this.TextElement == oGlobalContext.Visuelembase.E.yd))
+            if (!(this.TextElement == oGlobalContext.Visuelembase.Constants2.NullObject))
             {
             	// __MOVE copies the variable's value into the new string, so later changes to the
             	// bound variable do not alter a result already returned.

@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{
 				visualize=true;
 				// When scf equals E.yd the filter is skipped and every non-matching code is shown.
-				if((((object)(scf)==__globalContext.Visuelembase.E.yd)!=true)){
+				if((((object)(scf)==__globalContext.Visuelembase.Constants2.NullObject)!=true)){
 					visualize=(scf.IsErrorToVisualize(suu.rzk,GlobalContext));
 				}
 				if((visualize)==true)

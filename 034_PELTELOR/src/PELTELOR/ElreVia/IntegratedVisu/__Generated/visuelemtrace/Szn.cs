@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			delay=(tao);
 			// Only the owner, or anyone while nothing owns it, may evaluate, and only after tbm
 			// set a phase other than 0.
-			if(((((object)(tak)==(__globalContext.Visuelembase.E.yd)) | ((object)(tak)==(object)(qo))) & (tal!=0))){
+			if(((((object)(tak)==(__globalContext.Visuelembase.Constants2.NullObject)) | ((object)(tak)==(object)(qo))) & (tal!=0))){
 				// The box is normalised so the low corner comes first; when start and current
 				// disagree in direction, the values stay as on the previous call.
 				if((szw.szy.bnm.vf<=szw.szz.bnm.vf)){
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			bool __result = false;
 			bool isFree = false;
 			// Free means no owner and phase 0.
-			isFree=(((object)(tak)==(__globalContext.Visuelembase.E.yd)) & ((System.Int16)(tal)==((System.Int16)(0))));
+			isFree=(((object)(tak)==(__globalContext.Visuelembase.Constants2.NullObject)) & ((System.Int16)(tal)==((System.Int16)(0))));
 			__result=(isFree);
 			return __result;
 		}
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		    __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
 			bool __result = false;
 			bool released = false;
-			if(((((object)(tak)==(__globalContext.Visuelembase.E.yd)) | ((object)(tak)==(object)(qo)))==true)){
+			if(((((object)(tak)==(__globalContext.Visuelembase.Constants2.NullObject)) | ((object)(tak)==(object)(qo)))==true)){
 				tak=(null);
 				tal=(0);
 				released=(true);
@@ -385,7 +385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// reach this object.
 			tbs=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Szx)tbs.__getDeepCopy(GlobalContext));
 			bool __result = false;
-			if(((((object)(tak)==(__globalContext.Visuelembase.E.yd)) | ((object)(tak)==(object)(qo))) & (tal!=0)))
+			if(((((object)(tak)==(__globalContext.Visuelembase.Constants2.NullObject)) | ((object)(tak)==(object)(qo))) & (tal!=0)))
 			{
 				// Phase 1 (just started) moves to 2 on the first update; tam counts the updates.
 				if((tal==1)){
@@ -407,7 +407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		    __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
 			tbs=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Szx)tbs.__getDeepCopy(GlobalContext));
 			bool __result = false;
-			if(((((object)(tak)==(__globalContext.Visuelembase.E.yd)) | ((object)(tak)==(object)(qo)))==true)){
+			if(((((object)(tak)==(__globalContext.Visuelembase.Constants2.NullObject)) | ((object)(tak)==(object)(qo)))==true)){
 				tal=(1);
 				szs=(tan);
 				szt=(tan);

@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __IecString error = new __IecString();
       short line = 0;
       IErrorContainer2 container = null;
-      if ((this.errorSource != context.Visuelembase.E.yd))
+      if ((this.errorSource != context.Visuelembase.Constants2.NullObject))
       {
         line = 0;
         // A source that also implements the extended interface gets this element passed in, so it
@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __GlobalContext context = ((__GlobalContext)(GlobalContext));
       char[] result = null;
       // The non-short-circuit & always calls HasTooltip, even when there is no hint.
-      if (((this.tooltip.Hint != context.Visuelembase.E.yd) & this.HasTooltip(GlobalContext)))
+      if (((this.tooltip.Hint != context.Visuelembase.Constants2.NullObject) & this.HasTooltip(GlobalContext)))
       {
         result = this.tooltip.Hint;
       }
@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         this.measureState.IsArmed = false;
         this.measureState.str = false;
       }
-      if ((context.Visuelembase.Cxl(paintFlags, GlobalContext) && (measurer != context.Visuelembase.E.yd)))
+      if ((context.Visuelembase.Cxl(paintFlags, GlobalContext) && (measurer != context.Visuelembase.Constants2.NullObject)))
       {
         // A measurement is requested only once. str marks it as pending until HandleInput finishes
         // it and sets IsArmed.
@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           complexCall = this.GetComplexCall(GlobalContext);
           // The clip region is pushed and popped around the graph only when a complex call exists.
           // The two checks must stay paired so the paint buffer's clip stack stays balanced.
-          if ((complexCall != context.Visuelembase.E.yd))
+          if ((complexCall != context.Visuelembase.Constants2.NullObject))
           {
             target.of(clipRect, GlobalContext);
           }
@@ -265,7 +265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             this.Graph.Paint(GlobalContext);
             this.EndPaint(GlobalContext);
           }
-          if ((complexCall != context.Visuelembase.E.yd))
+          if ((complexCall != context.Visuelembase.Constants2.NullObject))
           {
             target.ps(clipRect, GlobalContext);
           }
@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       bool result = false;
       // The hint is replaced only when one already exists. After Initialize it is null, so this
       // does nothing until a hint has been set.
-      if ((this.tooltip.Hint != context.Visuelembase.E.yd))
+      if ((this.tooltip.Hint != context.Visuelembase.Constants2.NullObject))
       {
         traceElement.Text.__MOVE(new __IecString(4096, ""));
         this.tooltip.Hint = traceElement.Text.value;
@@ -530,7 +530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       if ((!this.Toggle.IsEnabled))
       {
         measurer = this.GetTextMeasurer(GlobalContext);
-        if ((measurer != context.Visuelembase.E.yd))
+        if ((measurer != context.Visuelembase.Constants2.NullObject))
         {
           // Finishing the measurement arms the state and clears the pending flag. Paint does not
           // request another one until flags 2 or 32 reset it.
@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
           }
         }
-        if ((this.inputHandler != context.Visuelembase.E.yd))
+        if ((this.inputHandler != context.Visuelembase.Constants2.NullObject))
         {
           // A negative InfoIndex means the element has no info slot yet, so mouse events are not
           // dispatched for it.

@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 visualize = true;
                 // An errorChecker that matches the compared context value is skipped, and the
                 // error is shown.
-                if ((((object)(errorChecker)) != context.Visuelembase.E.yd)) {
+                if ((((object)(errorChecker)) != context.Visuelembase.Constants2.NullObject)) {
                     visualize = errorChecker.IsErrorToVisualize(this.ErrorState.ErrorCode, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 }
                 if (visualize) {

@@ -581,7 +581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             long showName = 0;
             tempVal = ((__Predefined.__ConversionFunctions.INT_TO_UDINT(this.TraceData.Count) & 4294967295));
             _GetUpdateCounter = ((TargetGlobalContext.Visuelembase.VisuFctAddChecksum(_GetUpdateCounter, tempVal, GlobalContext) & 4294967295));
-            if ((this.TraceData.Values != TargetGlobalContext.Visuelembase.E.yd)) {
+            if ((this.TraceData.Values != TargetGlobalContext.Visuelembase.Constants2.NullObject)) {
                 ictr0 = ((short)(0));
                 for (; (ictr0 <= (this.TraceData.Count - 1)); ictr0 = ((short)((ictr0 + 1)))) {
                     // Each sample is folded in as a truncated unsigned integer, so changes smaller
@@ -592,7 +592,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             ictr0 = ((short)(0));
             for (; (ictr0 <= (this.TraceData.Count - 1)); ictr0 = ((short)((ictr0 + 1)))) {
-                if ((this.TraceData.Handles != TargetGlobalContext.Visuelembase.E.yd)) {
+                if ((this.TraceData.Handles != TargetGlobalContext.Visuelembase.Constants2.NullObject)) {
                     tempVal = ((__Predefined.__ConversionFunctions.DINT_TO_UDINT(this.TraceData.Handles[ictr0].GetGraphColor(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))) 
                                 & 4294967295));
                     _GetUpdateCounter = ((TargetGlobalContext.Visuelembase.VisuFctAddChecksum(_GetUpdateCounter, tempVal, GlobalContext) & 4294967295));
@@ -617,7 +617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     }
                     _GetUpdateCounter = ((TargetGlobalContext.Visuelembase.VisuFctAddChecksum(_GetUpdateCounter, showName, GlobalContext) & 4294967295));
                 }
-                if ((this.TraceData.Flags != TargetGlobalContext.Visuelembase.E.yd)) {
+                if ((this.TraceData.Flags != TargetGlobalContext.Visuelembase.Constants2.NullObject)) {
                     isVisible = this.TraceData.Flags[ictr0];
                     if (isVisible) {
                         showName = ((__Predefined.__ConversionFunctions.INT_TO_UDINT(((short)((ictr0 + 17000)))) 
@@ -965,7 +965,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                             // The current value is appended only while samples
                                             // exist and tracing is active; values that fail the
                                             // check below are left off, so only the name is shown.
-                                            if (((this.TraceData.Values != TargetGlobalContext.Visuelembase.E.yd) 
+                                            if (((this.TraceData.Values != TargetGlobalContext.Visuelembase.Constants2.NullObject) 
                                                         && this.TraceData.Active)) {
                                                 if ((!(TargetGlobalContext.Visufplot.Rjc.rmy.rmu(this.TraceData.Values[k], GlobalContext)))) {
                                                     dst.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(TargetGlobalContext.Visuelemtrace.umy(this.TraceData.Values[k], FormatText, GlobalContext)));
@@ -1007,7 +1007,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                             top = ((short)((valueLocationLowerLeft.X + ((valueLocationUpperRight.X - valueLocationLowerLeft.X) 
                                                             / 2))));
                                             look = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(Style.CopyOutput(GlobalContext).__getDeepCopy(GlobalContext)));
-                                            if ((this.TraceData.Handles != TargetGlobalContext.Visuelembase.E.yd)) {
+                                            if ((this.TraceData.Handles != TargetGlobalContext.Visuelembase.Constants2.NullObject)) {
                                                 if (((fwVariable = (this.TraceData.Handles[k] as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable5)) != null)) {
                                                     look.Version = __Predefined.__ConversionFunctions.USINT_TO_INT(fwVariable.GetLineWidth(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))));
                                                     look.ValueB = ((__Predefined.__ConversionFunctions.INT_TO_DWORD(fwVariable.GetLineStyle(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))) 

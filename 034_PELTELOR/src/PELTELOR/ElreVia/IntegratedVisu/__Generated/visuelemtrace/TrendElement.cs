@@ -456,7 +456,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             __IecString nbuf = null;
             VisuInterfaceExtensions.Trace.ITraceMgrVariable2 ivx = null;
             lnext = 0;
-            if(f.Visuelembase.E.yd != Trace)
+            if(f.Visuelembase.Constants2.NullObject != Trace)
             {
                 // The checksum is built only in rup 8, 4 or 9. rah refreshes pwa and qsi first.
                 // Each variable's qzr answer is then folded in as 0 or 1. With pwa 0 the loop does
@@ -527,14 +527,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             {
                 xnewtimeline = TraceData.rup == 2;
                 // The window snaps to the data end and takes DefaultWidth. This happens on a new
-                // timeline (rup 2), or when rzi is f.Visuelembase.E.yd and no zoom is pending.
+                // timeline (rup 2), or when rzi is f.Visuelembase.Constants2.NullObject and no zoom is pending.
                 // Example: rvz 30,000,000 and DefaultWidth 10,000,000 give rvv 20,000,000 and rvw
                 // 30,000,000.
-                if (xnewtimeline || (f.Visuelembase.E.yd == ChildElements.rzi && !HasPendingZoom))
+                if (xnewtimeline || (f.Visuelembase.Constants2.NullObject == ChildElements.rzi && !HasPendingZoom))
                 {
                     ViewRange.rvw = ViewRange.rvz;
                     ViewRange.rvv = ViewRange.rvw - DefaultWidth;
-                    if (f.Visuelembase.E.yd != ChildElements.rzz && xnewtimeline)
+                    if (f.Visuelembase.Constants2.NullObject != ChildElements.rzz && xnewtimeline)
                     {
                         lnewy = ViewRange.rvw - ViewRange.rvv;
                         if (2 == TimeUnitMode)
@@ -565,7 +565,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                         xmzextended = true;
                     }
                 }
-                if(f.Visuelembase.E.yd != ChildElements.rzi)
+                if(f.Visuelembase.Constants2.NullObject != ChildElements.rzi)
                 {
                     // IsNotifyingCurve is true only while rzi is handed the new data and window
                     // ranges. rto is called only when this pass actually moved the window.
@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             else
             {
-                if (f.Visuelembase.E.yd == ChildElements.rzi)
+                if (f.Visuelembase.Constants2.NullObject == ChildElements.rzi)
                 {
                     ApplyTraceAction(7, GlobalContext);
                 }
@@ -703,11 +703,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             short c6 = 5;
             short c7 = 6;
             short off = 7;
-			if (!(f.Visuelembase.E.yd == TraceData.rum))
+			if (!(f.Visuelembase.Constants2.NullObject == TraceData.rum))
 			{
 				otime = TraceData.rum.GetPacketFlags(GlobalContext);
 				// flags is set only from bit 32 of the packet flags, and only when rum is not
-				// f.Visuelembase.E.yd.
+				// f.Visuelembase.Constants2.NullObject.
 				flags = !(0 == (otime & (short)32));
 			}
 			// amg.Width must be non-zero, because integer division throws otherwise. Example: a
@@ -825,7 +825,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 
-            if (!(f.Visuelembase.E.yd == Trace))
+            if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
                 // qzv must be set before ram is sent. rdv is what HasStateChanged compares against
                 // PreviousViewRange.
@@ -846,9 +846,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 
 			__IecString result = new __IecString();
 			__IecString nbuf = null;
-			// qxu must be below qvl. Out of range, or with run equal to f.Visuelembase.E.yd, the
+			// qxu must be below qvl. Out of range, or with run equal to f.Visuelembase.Constants2.NullObject, the
 			// text stays empty and qxm is set to true.
-			if ((!(f.Visuelembase.E.yd == TraceData.run) && (qxu < qvl)))
+			if ((!(f.Visuelembase.Constants2.NullObject == TraceData.run) && (qxu < qvl)))
 			{
                 result.__MOVE(f.Visuelemtrace.sde((float)TraceData.run[qxu], ValueBuffer, GlobalContext));
 				qxm.value = f.Visufplot.Pkz.pov.por((float)(TraceData.run[qxu]), GlobalContext);
@@ -916,7 +916,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 
 			bool result = false;
-			if (!(f.Visuelembase.E.yd == Trace))
+			if (!(f.Visuelembase.Constants2.NullObject == Trace))
 			{
                 TraceData.lpj = lpj;
                 result = Trace.ElementCall(this, amm, TraceData, GlobalContext);
@@ -957,7 +957,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 qvk.mrx = (Rect)(qvy.__getDeepCopy(GlobalContext));
             }
             qvp = true;
-            if (!(f.Visuelembase.E.yd == Trace))
+            if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
                 if (!f.Visuelembase.Ct.zl)
                 {
@@ -1017,7 +1017,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     }
                     else
                     {
-                        if (f.Visuelembase.E.yd == ChildElements.rzi)
+                        if (f.Visuelembase.Constants2.NullObject == ChildElements.rzi)
                         {
                             f.Visuelemtrace.scv(TraceData, 5, GlobalContext);
                             NotifyTraceElement(f.Visuelemtrace.Qzz.rai, GlobalContext);
@@ -1104,7 +1104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             if (!(ViewRange.rvw == PreviousViewRange.rvw) && (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 9))
             {
                 NotifyTraceElement(f.Visuelemtrace.Qzz.rah, GlobalContext);
-                if (f.Visuelembase.E.yd != ChildElements.sae)
+                if (f.Visuelembase.Constants2.NullObject != ChildElements.sae)
                 {
                     ChildElements.sae.sai(TraceData.qsi, TraceData.ruo, TraceData.pwa, GlobalContext);
                     UpdateTraceValues(GlobalContext);
@@ -1121,7 +1121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     UpdateTraceValues(GlobalContext);
                 }
             }
-            if (f.Visuelembase.E.yd != ChildElements.rzi)
+            if (f.Visuelembase.Constants2.NullObject != ChildElements.rzi)
             {
                 ChildElements.rzi.rzk(10 < TraceData.rva, GlobalContext);
             }
@@ -1153,7 +1153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{
 				ClientDataIndex = 0;
 			}
-			if (!(f.Visuelembase.E.yd == Trace))
+			if (!(f.Visuelembase.Constants2.NullObject == Trace))
 			{
 				// qyz and qyo must be set before lqa is sent, and qyx before raf. qvq then refers
 				// to the same TraceManagerState object.
@@ -1183,19 +1183,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				qvm.MoveCursor(qvn.vf, GlobalContext);
             }
 			qxd( GlobalContext);
-            if (f.Visuelembase.E.yd != ChildElements.rzi)
+            if (f.Visuelembase.Constants2.NullObject != ChildElements.rzi)
 			{
 				ChildElements.rzi.rzm(ElementSink, GlobalContext);
 				ChildElements.rzi.rzq(true, GlobalContext);
 				ChildElements.rzi.SetAbsoluteTimestamps(1 == TimeSettings.ryv, GlobalContext);
 				ChildElements.rzi.rzt(ShowTimeStamps, f.Visuelembase.sdh(AxisGeometry.rvk(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.rvl(GlobalContext), GlobalContext), GlobalContext);
 			}
-			if (f.Visuelembase.E.yd != ChildElements.rzz )
+			if (f.Visuelembase.Constants2.NullObject != ChildElements.rzz )
 			{
 				ChildElements.rzz.sac(TimeSource, GlobalContext);
 				ChildElements.rzz.rzt(false, f.Visuelembase.sdh(AxisGeometry.rvk(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.rvl(GlobalContext), GlobalContext), GlobalContext);
 			}
-			if (f.Visuelembase.E.yd != ChildElements.sae)
+			if (f.Visuelembase.Constants2.NullObject != ChildElements.sae)
 			{
 				if ((txa = ChildElements.sae as ConnectedSeries) != null)
 				{
@@ -1238,10 +1238,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				TraceData.rtd = ViewRange.rvw;
 				f.Visuelemtrace.scv(TraceData, sda, GlobalContext);
 				NotifyTraceElement(f.Visuelemtrace.Qzz.lpx, GlobalContext);
-				if (f.Visuelembase.E.yd != ChildElements.rzz)
+				if (f.Visuelembase.Constants2.NullObject != ChildElements.rzz)
 				{
 					same = false;
-					if (f.Visuelembase.E.yd != ChildElements.rzi)
+					if (f.Visuelembase.Constants2.NullObject != ChildElements.rzi)
 					{
 						lActX = ChildElements.rzi.rzx(GlobalContext);
 						lActEndX = ChildElements.rzi.rzy(GlobalContext);
@@ -1250,7 +1250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 						// TimeUnitMode 2.
 						same = lActX == ViewRange.rvv && lActEndX == ViewRange.rvw;
 					}
-					if (f.Visuelembase.E.yd != ChildElements.rzi && f.Visuelembase.E.yd != ChildElements.rzz)
+					if (f.Visuelembase.Constants2.NullObject != ChildElements.rzi && f.Visuelembase.Constants2.NullObject != ChildElements.rzz)
 					{
 						lyrange = ViewRange.rvw - ViewRange.rvv;
 						if (2 == TimeUnitMode)
@@ -1281,14 +1281,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             bool xflag = false;
             bool xv = false;
             VisuInterfaceExtensions.Trace.ITraceMgrVariable3 ct = null;
-            if (!(f.Visuelembase.E.yd == TraceData.ruo))
+            if (!(f.Visuelembase.Constants2.NullObject == TraceData.ruo))
             {
                 // A variable counts as visible only when its ruo flag is set and, if it implements
                 // ITraceMgrVariable3, IsVisible also agrees. Without ruo the result is false.
                 xflag = TraceData.ruo[qxu];
             }
             xv = true;
-            if (!(f.Visuelembase.E.yd == TraceData.qsi))
+            if (!(f.Visuelembase.Constants2.NullObject == TraceData.qsi))
             {
                 if ((ct = TraceData.qsi[qxu] as VisuInterfaceExtensions.Trace.ITraceMgrVariable3) != null)
                 {
@@ -1308,14 +1308,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// window ends before the data end.
 			if (HasLiveData && ViewRange.rwa)
 			{
-				if (f.Visuelembase.E.yd != ami)
+				if (f.Visuelembase.Constants2.NullObject != ami)
 				{
 					AnimationState jg = ami.agk;
 					ami.agk.aey.Reset( jg, GlobalContext);
 				}
 				bwu.agz = BuildCursorChars(ViewRange.rvx, qwa, GlobalContext);
 			}
-			if (f.Visuelembase.E.yd != ChildElements.sae && qwa)
+			if (f.Visuelembase.Constants2.NullObject != ChildElements.sae && qwa)
 			{
 				ChildElements.sae.sag(TraceData.run, __ConversionFunctions.UINT_TO_INT(qvl), ViewRange.rwa, GlobalContext);
 			}
@@ -1418,7 +1418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             __IecString nbuf = new __IecString(255);
             __IecString wbuf = null;
 
-            if (!(f.Visuelembase.E.yd == Trace))
+            if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
                 // If the qxz notify fails, the empty 255-character buffer is returned.
                 TraceData.qyp = qxu & (0xFFFFFFFF);
@@ -1499,7 +1499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public override void UpdatePlot( IGlobalContext GlobalContext)
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
-			if (f.Visuelembase.E.yd != ami){f.Visufplot.rhx(qvk, TraceData.pxb, qwv(GlobalContext), ami, GlobalContext);}
+			if (f.Visuelembase.Constants2.NullObject != ami){f.Visufplot.rhx(qvk, TraceData.pxb, qwv(GlobalContext), ami, GlobalContext);}
 		}
 		public virtual void SyncTraceVisibility(IGlobalContext GlobalContext)
 		{
@@ -1514,7 +1514,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             VisuInterfaceExtensions.Trace.ITraceMgrVariable2 ivx = null;
             VisuInterfaceExtensions.Trace.ITraceMgrVariable6 l2a = null;
             bool xchanged = false;
-            if (!(f.Visuelembase.E.yd == Trace))
+            if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
                 param.lpj = f.Visuelemtrace.Qzz.rah;
                 Trace.ElementCall(this, amm, param, GlobalContext);
@@ -1579,7 +1579,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// 40,000,000.
 			if (rtv)
 			{
-				if (f.Visuelembase.E.yd != ChildElements.rzi)
+				if (f.Visuelembase.Constants2.NullObject != ChildElements.rzi)
 				{
 					lactX = ChildElements.rzi.rzx(GlobalContext);
 					lactEndX = ChildElements.rzi.rzy(GlobalContext);
@@ -1592,14 +1592,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			else
 			{
 				ViewRange.rvv = ViewRange.rvw - rtu;
-				if (f.Visuelembase.E.yd != ChildElements.rzi)
+				if (f.Visuelembase.Constants2.NullObject != ChildElements.rzi)
 				{
 					ChildElements.rzi.rto(ViewRange.rvv, ViewRange.rvw, false, GlobalContext);
 				}
 			}
-			// DefaultWidth changes only when rzi is f.Visuelembase.E.yd. With rtv it becomes the
+			// DefaultWidth changes only when rzi is f.Visuelembase.Constants2.NullObject. With rtv it becomes the
 			// whole span rvz - rvy, otherwise rtu.
-			if (f.Visuelembase.E.yd == ChildElements.rzi)
+			if (f.Visuelembase.Constants2.NullObject == ChildElements.rzi)
 			{
 				if (rtv)
 				{

@@ -192,7 +192,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			holdCycles=tui;
 			// Runs only while a drag is active (tuf nonzero) and the holder is E.yd or the element
 			// qo; otherwise every step is skipped and the result stays 0, meaning no redraw.
-			if( ( (object)tue==__IECGlobalContext.Visuelembase.E.yd || tue==qo )  && tuf!= 0 ) {
+			if( ( (object)tue==__IECGlobalContext.Visuelembase.Constants2.NullObject || tue==qo )  && tuf!= 0 ) {
 				// The X rectangle is normalized only when the start box (ttq) and the current box
 				// (ttu) are ordered the same way; if one runs forward and the other backward,
 				// tti/ttj and minX/maxX keep their old values and spanX stays 0.
@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			bool __CurrentMethod_tvd = false;
 			// True only while the shared holder E.yd owns the selection and no drag is active; a
 			// specific element that holds it gives false.
-			__CurrentMethod_tvd= (object)tue==__IECGlobalContext.Visuelembase.E.yd && tuf== 0;
+			__CurrentMethod_tvd= (object)tue==__IECGlobalContext.Visuelembase.Constants2.NullObject && tuf== 0;
 			return __CurrentMethod_tvd;
 		}
 		public virtual bool tve(Dz qo, IGlobalContext GlobalContext) {
@@ -372,7 +372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			bool __CurrentMethod_tve = false;
 			// Releasing the selection is refused when another element holds it; on success the
 			// drag state returns to idle (0).
-			if( (object)tue==__IECGlobalContext.Visuelembase.E.yd || tue==qo ) {
+			if( (object)tue==__IECGlobalContext.Visuelembase.Constants2.NullObject || tue==qo ) {
 				tue=null;
 				tuf= 0;
 				__CurrentMethod_tve= true;
@@ -388,7 +388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			bool __CurrentMethod_tvf = false;
 			// Move updates are taken only after tvg has started a drag. State 1 moves to 2 on the
 			// first move, and state 2 stays at 2.
-			if( ( (object)tue==__IECGlobalContext.Visuelembase.E.yd || tue==qo )  && tuf!= 0 ) {
+			if( ( (object)tue==__IECGlobalContext.Visuelembase.Constants2.NullObject || tue==qo )  && tuf!= 0 ) {
 				if( tuf== 1 ) {
 					tuf= 2;
 				}
@@ -412,7 +412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
 			tvm = (Ttr)tvm.__getDeepCopy(GlobalContext);
 			bool __CurrentMethod_tvg = false;
-			if( (object)tue==__IECGlobalContext.Visuelembase.E.yd || tue==qo ) {
+			if( (object)tue==__IECGlobalContext.Visuelembase.Constants2.NullObject || tue==qo ) {
 				// State 1 means the drag has started but no move has been applied yet.
 				tuf= 1;
 				ttm=tuh;

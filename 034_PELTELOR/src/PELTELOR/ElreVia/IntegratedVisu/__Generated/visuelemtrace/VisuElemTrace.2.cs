@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{ 
 				// Registration happens only for a non-empty name that is not the same string
 				// object as E.yd (a reference comparison, not a value comparison).
-				this.gxi = ((System.Object)(this.gxj)) != (__globalContext.Visuelembase.E.yd) && (!this.gxj.Equals(""));
+				this.gxi = ((System.Object)(this.gxj)) != (__globalContext.Visuelembase.Constants2.NullObject) && (!this.gxj.Equals(""));
 				if((this.gxi != false))
 				{ 
 					this.gxh = __globalContext.Visuelembase.Ip.bii.RegisterVariable(this.ea, this.gxj, GlobalContext);

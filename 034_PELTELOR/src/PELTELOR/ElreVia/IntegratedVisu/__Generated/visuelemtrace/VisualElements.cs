@@ -862,7 +862,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			bool result = false;
 			// The flag is left untouched when htm is the same reference as E.yd. Every clear
 			// method returns false either way.
-			if (!object.ReferenceEquals(htm, __globCtx.Visuelembase.E.yd)) {
+			if (!object.ReferenceEquals(htm, __globCtx.Visuelembase.Constants2.NullObject)) {
 				htm.SetValue(false, GlobalContext);
 			}
 			return result;
@@ -873,7 +873,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext __globCtx = (__GlobalContext)GlobalContext;
 			bool result = false;
 			// Reports false when htm is the same reference as E.yd, rather than reading it.
-			if (!object.ReferenceEquals(htm, __globCtx.Visuelembase.E.yd)) {
+			if (!object.ReferenceEquals(htm, __globCtx.Visuelembase.Constants2.NullObject)) {
 				result = htm.GetValue(GlobalContext);
 			}
 			return result;
@@ -884,7 +884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext __globCtx = (__GlobalContext)GlobalContext;
 			bool result = false;
 			// Same guard as for htm, applied to htk.
-			if (!object.ReferenceEquals(htk, __globCtx.Visuelembase.E.yd)) {
+			if (!object.ReferenceEquals(htk, __globCtx.Visuelembase.Constants2.NullObject)) {
 				result = htk.GetValue(GlobalContext);
 			}
 			return result;
@@ -894,7 +894,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		{
 			__GlobalContext __globCtx = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (!object.ReferenceEquals(htk, __globCtx.Visuelembase.E.yd)) {
+			if (!object.ReferenceEquals(htk, __globCtx.Visuelembase.Constants2.NullObject)) {
 				htk.SetValue(false, GlobalContext);
 			}
 			return result;
@@ -905,7 +905,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext __globCtx = (__GlobalContext)GlobalContext;
 			bool result = false;
 			// Same guard as for htm, applied to htl.
-			if (!object.ReferenceEquals(htl, __globCtx.Visuelembase.E.yd)) {
+			if (!object.ReferenceEquals(htl, __globCtx.Visuelembase.Constants2.NullObject)) {
 				result = htl.GetValue(GlobalContext);
 			}
 			return result;
@@ -919,7 +919,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		{
 			__GlobalContext __globCtx = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (!object.ReferenceEquals(htl, __globCtx.Visuelembase.E.yd)) {
+			if (!object.ReferenceEquals(htl, __globCtx.Visuelembase.Constants2.NullObject)) {
 				htl.SetValue(false, GlobalContext);
 			}
 			return result;

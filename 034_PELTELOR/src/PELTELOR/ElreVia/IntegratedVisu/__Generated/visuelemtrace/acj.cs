@@ -242,7 +242,7 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 		hfh = true;
 		// The bounds are reported only when an axis system is set other than the shared default
 		// instance; hfl is passed as minimum and hfm as maximum.
-		if (!( ReferenceEquals(gvx, __globalContext.Visuelembase.E.yd))) { gvx.hbg((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)(hfl),(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)(hfm),GlobalContext); }
+		if (!( ReferenceEquals(gvx, __globalContext.Visuelembase.Constants2.NullObject))) { gvx.hbg((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)(hfl),(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)(hfm),GlobalContext); }
 		FillData = true;
 		return FillData;
 	}

@@ -197,7 +197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 				
 				// When onm is the same object as yd, every error other than fbe is shown.
 				// Otherwise onm decides.
-				if (((object)onm != __globalVar.Visuelembase.E.yd)) {
+				if (((object)onm != __globalVar.Visuelembase.Constants2.NullObject)) {
 					
 					showError = onm.IsErrorToVisualize( pmh.onz, GlobalContext ) ;
 					

@@ -43,10 +43,10 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 		
 		// Axis tui supplies limitRect, the bound for ticks on the other axes.
 		axisData = (Ufb)tra . GetPntWorkingDataAxis ( tui , GlobalContext );
-		if ( ! ( axisData == globals.Visuelembase.E.yd ) ) 
+		if ( ! ( axisData == globals.Visuelembase.Constants2.NullObject ) ) 
 		{
 			scale = axisData . uez;
-			if ( scale == globals.Visuelembase.E.yd ) 
+			if ( scale == globals.Visuelembase.Constants2.NullObject ) 
 			{
 				return ;
 			}
@@ -55,10 +55,10 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 		for ( axisIndex = 0 ; ! ( axisIndex > tuh ) ; axisIndex++ ) 
 		{
 			axisData = (Ufb)tra . GetPntWorkingDataAxis ( axisIndex , GlobalContext );
-			if ( ! ( axisData == globals.Visuelembase.E.yd ) ) 
+			if ( ! ( axisData == globals.Visuelembase.Constants2.NullObject ) ) 
 			{
 				scale = axisData . uez;
-				if ( scale == globals.Visuelembase.E.yd ) 
+				if ( scale == globals.Visuelembase.Constants2.NullObject ) 
 				{
 					continue;
 				}
@@ -279,7 +279,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 						axisData . ull[ ( labelIndex ) - 1 ] . ukx . alb ( GlobalContext );
 						gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . kqv = (Int16)axisData . ull[ ( labelIndex ) - 1 ] . ukx . uli;
 						labelElement = axisData . ull[ ( labelIndex ) - 1 ] . ulj;
-						if ( ! ( labelElement == globals.Visuelembase.E.yd ) ) 
+						if ( ! ( labelElement == globals.Visuelembase.Constants2.NullObject ) ) 
 						{
 							labelElement . SetColor ( 1 , gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqi , GlobalContext );
 							labelElement . SetColor ( 2 , tzf , GlobalContext );
@@ -317,7 +317,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 					}
 					// This runs for every label that has a label element, including ones without a
 					// box, storing its udq result in tpz and setting tqa.
-					if ( ! ( axisData . ull[ ( labelIndex ) - 1 ] . ulj == globals.Visuelembase.E.yd ) ) 
+					if ( ! ( axisData . ull[ ( labelIndex ) - 1 ] . ulj == globals.Visuelembase.Constants2.NullObject ) ) 
 					{
 						gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tpz = axisData . ull[ ( labelIndex ) - 1 ] . ulj . udq ( GlobalContext );
 						gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqa = true ;
@@ -355,7 +355,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 		__IecString argument =new __IecString ();
 		Int16 textId =0;
 		
-		if ( ! ( uer == globals.Visuelembase.E.yd ) ) 
+		if ( ! ( uer == globals.Visuelembase.Constants2.NullObject ) ) 
 		{
 			bff . jjl = jjl ;
 			handled = uer . ElementCall ( this , amm , bff , GlobalContext );
@@ -517,14 +517,14 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 		if ( tqv >= 0 & tqv <= tuj ) 
 		{
 			curve = (Ulz)tra . GetPntWorkingDataCurve ( tqv , GlobalContext );
-			if ( ! ( curve == globals.Visuelembase.E.yd ) ) 
+			if ( ! ( curve == globals.Visuelembase.Constants2.NullObject ) ) 
 			{
 				if ( uvt >= 0 & uvt < curve . unj ) 
 				{
-					if ( ! ( gxj . tpa[ tqv ] . tqn == globals.Visuelembase.E.yd ) ) 
+					if ( ! ( gxj . tpa[ tqv ] . tqn == globals.Visuelembase.Constants2.NullObject ) ) 
 					{
 						point = gxj . tpa[ tqv ] . tqn[ uvt ];
-						if ( ! ( point . azb == globals.Visuelembase.E.yd ) ) 
+						if ( ! ( point . azb == globals.Visuelembase.Constants2.NullObject ) ) 
 						{
 							point . tqr = ecb;
 						}
@@ -559,7 +559,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 		{
 			return result;
 		}
-		if ( gxj == globals.Visuelembase.E.yd ) 
+		if ( gxj == globals.Visuelembase.Constants2.NullObject ) 
 		{
 			return result;
 		}
@@ -578,7 +578,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 			// tow is reused, so it cannot count as a change.
 			if ( tyn == 0 ) 
 			{
-				if ( ! ( tyr == globals.Visuelembase.E.yd ) ) 
+				if ( ! ( tyr == globals.Visuelembase.Constants2.NullObject ) ) 
 				{
 					newValue = (Int64)( (UInt32)( tyr . GetValueUDINT ( GlobalContext ) ) & 4294967295 );
 				}
@@ -604,7 +604,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 				while ( ! (	curveIndex > tuj - 1 ) ) 
 				{
 					curve = (Ulz)tra . GetPntWorkingDataCurve ( curveIndex , GlobalContext );
-					if ( ! ( curve == globals.Visuelembase.E.yd ) ) 
+					if ( ! ( curve == globals.Visuelembase.Constants2.NullObject ) ) 
 					{
 						// Only visible curves whose tqk differs count as changed, and tqk is
 						// stored as its low 16 bits. Any change redraws just the plot area tou,

@@ -70,7 +70,7 @@ Int32 ay= 0;
 for (j= 0; !(j > this.tuj - 1); j++)
 {
     at= (Ulz)this.tra.GetPntWorkingDataCurve( j, GlobalContext);
-    if (!( at==f.Visuelembase.E.yd))
+    if (!( at==f.Visuelembase.Constants2.NullObject))
     {
         // The index range is reset before any check, so a curve that is skipped further down keeps
         // an empty range of 0..0.
@@ -103,7 +103,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                 {
                     
                     au= (Ufb)this.tra.GetPntWorkingDataAxis( q, GlobalContext);
-                    if (!( au==f.Visuelembase.E.yd))
+                    if (!( au==f.Visuelembase.Constants2.NullObject))
                     {
                         if (!(Boolean)au.bgs)
                         {
@@ -116,14 +116,14 @@ for (j= 0; !(j > this.tuj - 1); j++)
                     
                     // Axis tui is the last axis and is used as the shared X axis for every curve.
                     au= (Ufb)this.tra.GetPntWorkingDataAxis( this.tui, GlobalContext);
-                    if (!( au==f.Visuelembase.E.yd))
+                    if (!( au==f.Visuelembase.Constants2.NullObject))
                     {
                         ah= au.uez;
                     }
                     
                     // Both axis objects are needed, because X is scaled through ah and Y through
                     // ag. If either is missing, the curve gets zero points.
-                    if (( ag==f.Visuelembase.E.yd | ah==f.Visuelembase.E.yd))
+                    if (( ag==f.Visuelembase.Constants2.NullObject | ah==f.Visuelembase.Constants2.NullObject))
                     {
                         this.upo(0,j,(UInt32)0U, GlobalContext);
                     }
@@ -173,7 +173,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                 
                                 // Buffers are only allocated while tqn is still unset, so later
                                 // calls reuse the arrays allocated here.
-                                if (this.gxj.tpa[j].tqn== f.Visuelembase.E.yd)
+                                if (this.gxj.tpa[j].tqn== f.Visuelembase.Constants2.NullObject)
                                 {
                                     // unj is the number of buffers per curve. It is at least 1
                                     // when ums is zero or negative.
@@ -196,7 +196,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                     
                                     
                                     
-                                    if (this.gxj.tpa[j].tqn!= f.Visuelembase.E.yd)
+                                    if (this.gxj.tpa[j].tqn!= f.Visuelembase.Constants2.NullObject)
                                     {
                                         o= 0;
                                         while (!(o > at.unj - 1))
@@ -209,7 +209,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                             y= __ConversionFunctions.UDINT_TO_DINT( x)+ __ConversionFunctions.UDINT_TO_DINT( x);
                                             z= __ConversionFunctions.DINT_TO_UDINT( y)& 0xFFFFFFFF;
                                             an.azb= (Int16[])f.Visuelembase.Ct.aae.AllocateMemory2( this.amo, (PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.ami, z, (UInt32)2UL, GlobalContext);
-                                            if (an.azb== f.Visuelembase.E.yd)
+                                            if (an.azb== f.Visuelembase.Constants2.NullObject)
                                             {
                                                 // The curve number is passed as text for the error
                                                 // message. Here it is zero-based, while Initialize
@@ -242,7 +242,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                 aj = ao.azb;
                                 // With no buffer available, the curve is shown empty. Nothing is
                                 // written.
-                                if (aj== f.Visuelembase.E.yd)
+                                if (aj== f.Visuelembase.Constants2.NullObject)
                                 {
                                     this.upo(0,j,(UInt32)0U, GlobalContext);
                                 }
@@ -356,18 +356,18 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
     if (!( i== -1))
     {
         u= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
-        if (!( u==f.Visuelembase.E.yd))
+        if (!( u==f.Visuelembase.Constants2.NullObject))
         {
             k= u.uez;
         }
         
         u= (Ufb)this.tra.GetPntWorkingDataAxis( this.tui, GlobalContext);
-        if (!( u==f.Visuelembase.E.yd))
+        if (!( u==f.Visuelembase.Constants2.NullObject))
         {
             l= u.uez;
         }
         
-        if (!( k==f.Visuelembase.E.yd)& !( l==f.Visuelembase.E.yd))
+        if (!( k==f.Visuelembase.Constants2.NullObject)& !( l==f.Visuelembase.Constants2.NullObject))
         {
             v= l.udq( 1, GlobalContext);
             t= this.usu( this.tyu.tww, GlobalContext);
@@ -512,7 +512,7 @@ public virtual Int16 uqr(Int16 uey,IGlobalContext GlobalContext)
 Int16 i= 0;
 Int16 j= -1;
 Ulz k= null;
-if (!( this.tra==f.Visuelembase.E.yd))
+if (!( this.tra==f.Visuelembase.Constants2.NullObject))
 {
     // Converting to UInt32 makes a negative uey a very large value, so it fails the upper bound.
     // The >= 0 part of the check is always true.
@@ -549,7 +549,7 @@ while (!(i > this.tuj - 1))
 {
     j= (Uma)this.tra.GetPntCurve( i, GlobalContext);
     k= (Ulz)this.tra.GetPntWorkingDataCurve( i, GlobalContext);
-    if (!( k==f.Visuelembase.E.yd)& !( j==f.Visuelembase.E.yd))
+    if (!( k==f.Visuelembase.Constants2.NullObject)& !( j==f.Visuelembase.Constants2.NullObject))
     {
         k.bgs= (Boolean)false;
         k.ung= -1;
@@ -572,8 +572,8 @@ while (!(i > this.tuh))
     
     l= (Ufd)this.tra.GetPntAxis( i, GlobalContext);
     m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
-    if (!( m==f.Visuelembase.E.yd)&
-        !( l==f.Visuelembase.E.yd))
+    if (!( m==f.Visuelembase.Constants2.NullObject)&
+        !( l==f.Visuelembase.Constants2.NullObject))
     {
         m.ufc.ehk= 0F;
         m.ufc.ehl= 0F;
@@ -645,7 +645,7 @@ while (!(j > this.tuj - 1))
 {
     o= (Ulz)this.tra.GetPntWorkingDataCurve( j, GlobalContext);
     q= true;
-    if (!( o==f.Visuelembase.E.yd))
+    if (!( o==f.Visuelembase.Constants2.NullObject))
     {
         // A curve counts as drawable (bgs) only when ly or ust gave it an axis and a data
         // provider. Otherwise an error naming curve j + 1 is reported.
@@ -653,7 +653,7 @@ while (!(j > this.tuj - 1))
         {
             q= false;
         }
-        if (( o.unh==f.Visuelembase.E.yd))
+        if (( o.unh==f.Visuelembase.Constants2.NullObject))
         {
             q= false;
         }
@@ -728,7 +728,7 @@ i= 0;
 while (!(i > this.tuh))
 {
     m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
-    if (!( m==f.Visuelembase.E.yd))
+    if (!( m==f.Visuelembase.Constants2.NullObject))
     {
         if ((m.ufc.nb& f.Visuelemxychart.Uxt.uyb)!= 0)
         {
@@ -745,7 +745,7 @@ this.tug= this.ueo;
 i= this.tui;
 
 m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
-if (!( m==f.Visuelembase.E.yd))
+if (!( m==f.Visuelembase.Constants2.NullObject))
 {
     if (m.ufc.uff!= 0)
     {
@@ -780,7 +780,7 @@ i= 0;
 while (!(i > this.tuh - 1))
 {
     m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
-    if (!( m==f.Visuelembase.E.yd))
+    if (!( m==f.Visuelembase.Constants2.NullObject))
     {
         m.bgs= (Boolean)false;
         m.ukq= (Boolean)false;
@@ -793,7 +793,7 @@ i= 0;
 while (!(i > this.tuh - 1))
 {
     m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
-    if (!( m==f.Visuelembase.E.yd))
+    if (!( m==f.Visuelembase.Constants2.NullObject))
     {
         if (m.ufc.uff!= 0)
         {
@@ -831,7 +831,7 @@ l= -1;
 for (i= 0; !(i > this.tuh - 1); i+= 1)
 {
     m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
-    if (!( m==f.Visuelembase.E.yd))
+    if (!( m==f.Visuelembase.Constants2.NullObject))
     {
         if (m.ufc.uff== 0| m.ufc.uff== 1)
         {
@@ -875,7 +875,7 @@ for (i= (Int16)(this.tuh - 1); !(i < 0); i--)
 {
     
     m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
-    if (!( m==f.Visuelembase.E.yd))
+    if (!( m==f.Visuelembase.Constants2.NullObject))
     {
         if (m.ufc.uff== 2)
         {
@@ -912,7 +912,7 @@ if (this.gxj.tor.vn.vf== 9999)
 if (!(k== -1)& (this.tyu.txq== 2| this.tyu.txq== 3))
 {
     m= (Ufb)this.tra.GetPntWorkingDataAxis( k, GlobalContext);
-    if (!( m==f.Visuelembase.E.yd))
+    if (!( m==f.Visuelembase.Constants2.NullObject))
     {
         if (m.bgs)
         {
@@ -924,7 +924,7 @@ if (!(k== -1)& (this.tyu.txq== 2| this.tyu.txq== 3))
 i= this.tui;
 
 m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
-if (!( m==f.Visuelembase.E.yd))
+if (!( m==f.Visuelembase.Constants2.NullObject))
 {
     m.bgs= (Boolean)false;
     m.ukq= (Boolean)false;
@@ -933,7 +933,7 @@ if (!( m==f.Visuelembase.E.yd))
 this.usf(uwy, i, false, GlobalContext);
 
 m= (Ufb)this.tra.GetPntWorkingDataAxis( this.tui, GlobalContext);
-if (!( m==f.Visuelembase.E.yd))
+if (!( m==f.Visuelembase.Constants2.NullObject))
 {
     if (m.ukq)
     {

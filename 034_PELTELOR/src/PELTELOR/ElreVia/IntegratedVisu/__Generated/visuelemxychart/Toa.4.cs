@@ -77,13 +77,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             savedLeftPos = gxj.top;
             // section 'Set up data & get data provider'
             axisData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(vf, GlobalContext)));
-            if ((axisData == globals.Visuelembase.E.yd))
+            if ((axisData == globals.Visuelembase.Constants2.NullObject))
             {
                 return ;
             }
             // end if
             axis = axisData.uez;
-            if ((axis == globals.Visuelembase.E.yd))
+            if ((axis == globals.Visuelembase.Constants2.NullObject))
             {
                 return ;
             }
@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 {
                     // section 'Autorange' of 'Variant'
                     curve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(temp, GlobalContext)));
-                    if ((curve == globals.Visuelembase.E.yd))
+                    if ((curve == globals.Visuelembase.Constants2.NullObject))
                     {
                         continue;
                     }
@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 // carries over to the next layout.
                 gxj.toz[((int)(vf))].tqb.kqv = axisData.ukx.uli;
                 structAxis = axisData.ulj;
-                if ((structAxis != globals.Visuelembase.E.yd))
+                if ((structAxis != globals.Visuelembase.Constants2.NullObject))
                 {
                     rotated = false;
                     if ((isXAxis == false))
@@ -837,7 +837,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 }
                 // end if
                 // ---- Draw axis
-                if ((axisData.ulj != globals.Visuelembase.E.yd))
+                if ((axisData.ulj != globals.Visuelembase.Constants2.NullObject))
                 {
                     axisData.ulj.nex(structPolygon, GlobalContext);
                     if (((axisData.ufc.ufm == 90) 
@@ -933,7 +933,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 gxj.too = savedRightPos;
                 gxj.top = savedLeftPos;
                 // Hide axis structure and hence increase invisible size
-                if ((axisData.uez != globals.Visuelembase.E.yd))
+                if ((axisData.uez != globals.Visuelembase.Constants2.NullObject))
                 {
                     axisData.uez.SetVisible(false, GlobalContext);
                 }
@@ -941,7 +941,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // end if
             // section 'Register axis structure without call back for recalc. of sizes'
-            if ((axisData.uez != globals.Visuelembase.E.yd))
+            if ((axisData.uez != globals.Visuelembase.Constants2.NullObject))
             {
                 // Stores both rectangles and the axis info in toz[vf]. tpy and tqa mark the stored
                 // entries as set.
@@ -951,7 +951,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 gxj.toz[((int)(vf))].tpy = true;
             }
             // end if
-            if ((axisData.ulj != globals.Visuelembase.E.yd))
+            if ((axisData.ulj != globals.Visuelembase.Constants2.NullObject))
             {
                 gxj.toz[((int)(vf))].tpz = axisData.ulj.udq(GlobalContext);
                 gxj.toz[((int)(vf))].tqa = true;
@@ -1001,7 +1001,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         {
                             // Get curve
                             curve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(curveIndex, GlobalContext)));
-                            if ((curve == globals.Visuelembase.E.yd))
+                            if ((curve == globals.Visuelembase.Constants2.NullObject))
                             {
                                 // A missing curve is skipped without being marked.
                                 continue;
@@ -1087,21 +1087,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             axisData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
             // gridAxis and xAxis stay null when their data is missing; the check below covers
             // both.
-            if ((axisData != globals.Visuelembase.E.yd))
+            if ((axisData != globals.Visuelembase.Constants2.NullObject))
             {
                 gridAxis = axisData.uez;
             }
             // end if
             // ---- Get x axis
             axisData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(tui, GlobalContext)));
-            if ((axisData != globals.Visuelembase.E.yd))
+            if ((axisData != globals.Visuelembase.Constants2.NullObject))
             {
                 xAxis = axisData.uez;
             }
             // end if
             // ---- Got both axis ?
-            if (((gridAxis == globals.Visuelembase.E.yd) 
-                        || (xAxis == globals.Visuelembase.E.yd)))
+            if (((gridAxis == globals.Visuelembase.Constants2.NullObject) 
+                        || (xAxis == globals.Visuelembase.Constants2.NullObject)))
             {
                 return ;
             }

@@ -32,9 +32,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb workingDataAxis = null;
             
             workingDataAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(vf, GlobalContext)));
-            if ((workingDataAxis != _globalContext.Visuelembase.E.yd)) {
+            if ((workingDataAxis != _globalContext.Visuelembase.Constants2.NullObject)) {
                 axis = workingDataAxis.uez;
-                if ((axis != _globalContext.Visuelembase.E.yd)) {
+                if ((axis != _globalContext.Visuelembase.Constants2.NullObject)) {
                     axis.ucp(((short)(0)), gxj.toz[vf].tpj, GlobalContext);
                     axis.ucp(((short)(1)), gxj.toz[vf].tpk, GlobalContext);
                     axis.ucz(GlobalContext);
@@ -58,13 +58,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             if (((tqv >= 0) 
                         & (tqv <= tuj))) {
                 workingDataCurve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
-                if (((workingDataCurve != _globalContext.Visuelembase.E.yd) 
-                            && (lyw != _globalContext.Visuelembase.E.yd))) {
+                if (((workingDataCurve != _globalContext.Visuelembase.Constants2.NullObject) 
+                            && (lyw != _globalContext.Visuelembase.Constants2.NullObject))) {
                     if (((uvt >= 0) 
                                 & (uvt < workingDataCurve.unj))) {
-                        if ((lyw.tpa[tqv].tqn != _globalContext.Visuelembase.E.yd)) {
+                        if ((lyw.tpa[tqv].tqn != _globalContext.Visuelembase.Constants2.NullObject)) {
                             enumEntry = lyw.tpa[tqv].tqn[uvt];
-                            if ((enumEntry.azb != _globalContext.Visuelembase.E.yd)) {
+                            if ((enumEntry.azb != _globalContext.Visuelembase.Constants2.NullObject)) {
                                 ret = enumEntry.tqr;
                             }
                         }
@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
         public virtual void uss(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd etq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd original = new Ufd(GlobalContext);
-            if ((etq != _globalContext.Visuelembase.E.yd)) {
+            if ((etq != _globalContext.Visuelembase.Constants2.NullObject)) {
                 etq.__MOVE(original, GlobalContext);
             }
         }
@@ -101,15 +101,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             bool found = false;
             PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartDataProviderCurve idp_curve = default(PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartDataProviderCurve);
             workingDataCurve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
-            if ((workingDataCurve != _globalContext.Visuelembase.E.yd)) {
+            if ((workingDataCurve != _globalContext.Visuelembase.Constants2.NullObject)) {
                 found = false;
                 index = ((short)(0));
                 // Only axes 0 to tuh - 1 are searched here, while the paint loops go up to tuh.
                 for (; (index <= (tuh - 1)); index = ((short)((index + 1)))) {
                     curveConfiguration = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uma)(tra.GetPntCurve(tqv, GlobalContext)));
                     curveAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd)(tra.GetPntAxis(index, GlobalContext)));
-                    if (((curveConfiguration != _globalContext.Visuelembase.E.yd) 
-                                & (curveAxis != _globalContext.Visuelembase.E.yd))) {
+                    if (((curveConfiguration != _globalContext.Visuelembase.Constants2.NullObject) 
+                                & (curveAxis != _globalContext.Visuelembase.Constants2.NullObject))) {
                         if ((_globalContext.Visuelemxychart.uvz(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, curveConfiguration.umd), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, curveAxis.ufe), GlobalContext) == 0)) {
                             found = true;
                             break;
@@ -197,7 +197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // The previous clip area is saved here and restored at the end of the method. Every
             // change between these two points must keep both ends, or the clip area will leak into
             // the next element.
-            if ((clippingRegion != _globalContext.Visuelembase.E.yd)) {
+            if ((clippingRegion != _globalContext.Visuelembase.Constants2.NullObject)) {
                 prevDisplayAreaRectangles = this.ami.agg.ahg.sw(displayAreaRectangles, GlobalContext);
                 clippingRegion.of(prevDisplayAreaRectangles, GlobalContext);
             }
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // The loop bound is inclusive, so tuh + 1 slots are visited. Null entries are skipped.
             for (; (itemIndex <= this.tuh); itemIndex = ((short)((itemIndex + 1)))) {
                 currentAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(itemIndex, GlobalContext)));
-                if ((currentAxis != _globalContext.Visuelembase.E.yd)) {
+                if ((currentAxis != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if (currentAxis.bgs) {
                         displayAreaRectangles = currentAxis.uez.udq(((short)(0)), GlobalContext);
                         transformation = this.ttf.ttx(displayAreaRectangles, GlobalContext);
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             itemIndex = ((short)(0));
             for (; (itemIndex <= this.tuh); itemIndex = ((short)((itemIndex + 1)))) {
                 currentAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(itemIndex, GlobalContext)));
-                if ((currentAxis != _globalContext.Visuelembase.E.yd)) {
+                if ((currentAxis != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if (currentAxis.bgs) {
                         displayAreaRectangles = currentAxis.uez.udq(((short)(0)), GlobalContext);
                         transformation = this.ttf.ttx(displayAreaRectangles, GlobalContext);
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             transformation = this.ttf.ttx(gxj.tou, GlobalContext);
             this.uuj(transformation, isChartOnly, GlobalContext);
-            if ((clippingRegion != _globalContext.Visuelembase.E.yd)) {
+            if ((clippingRegion != _globalContext.Visuelembase.Constants2.NullObject)) {
                 clippingRegion.ps(prevDisplayAreaRectangles, GlobalContext);
             }
             Result = ((bool)(true));
@@ -311,7 +311,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             int bitOffset = 0;
             csum = ((long)(0));
             Out = ((long)(0));
-            if ((uly != _globalContext.Visuelembase.E.yd)) {
+            if ((uly != _globalContext.Visuelembase.Constants2.NullObject)) {
                 // A curve that is hidden or has the umb flag set always gets checksum 0, so
                 // switching it on or off shows up as changed data.
                 if (((uly.bgs != true) 
@@ -378,7 +378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // Buffering and painting are skipped entirely when gjr.ue is set. The redraw check
             // after this block still runs in that case.
             if ((this.gjr.ue != true)) {
-                if ((gxj != _globalContext.Visuelembase.E.yd)) {
+                if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if ((gxj.odh != true)) {
                         // When cdd is 0 while kpl is set, the pending kpl state is cleared and
                         // gxj.tod is dropped before anything is buffered.
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             jndx = 0;
                             for (; (jndx <= tuh); jndx = ((short)((jndx + 1)))) {
                                 axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(jndx, GlobalContext)));
-                                if ((axis != _globalContext.Visuelembase.E.yd)) {
+                                if ((axis != _globalContext.Visuelembase.Constants2.NullObject)) {
                                     // A toh of -1 marks an axis entry whose size has not been
                                     // measured yet. ulx measures it using the element's font info.
                                     // If that info has an empty aha, the fallback entry tud[uek]
@@ -511,7 +511,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             end = ((int)(0));
             nixCommonTime = ((bool)(true));
             pntWrkData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
-            if ((pntWrkData != _globalContext.Visuelembase.E.yd)) {
+            if ((pntWrkData != _globalContext.Visuelembase.Constants2.NullObject)) {
                 nixCommonTime = ((bool)(false));
                 dss = pntWrkData.unh.GetLowerBorder(((short)(0)), GlobalContext);
                 dse = pntWrkData.unh.GetUpperBorder(((short)(0)), GlobalContext);
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             index = ((short)(0));
             for (; (index <= (tuj - 1)); index = ((short)((index + 1)))) {
                 cfg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uma)(tra.GetPntCurve(index, GlobalContext)));
-                if ((cfg != _globalContext.Visuelembase.E.yd)) {
+                if ((cfg != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if ((_globalContext.Visuelemxychart.uvz(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, cfg.umc), uuq, GlobalContext) == 0)) {
                         idx = ((short)(index));
                         break;
@@ -711,7 +711,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             base.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
             Result = ((bool)(false));
             zm = z3;
-            if ((gxj != _globalContext.Visuelembase.E.yd)) {
+            if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                 // A bve event while kpl is pending finishes the pending Cao exchange. kpm goes
                 // back to -1 and kpl is cleared whether or not Cao succeeded.
                 if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.bve) 
@@ -719,7 +719,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     b = ((bool)(_globalContext.Visuelembase.Cao(ami, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), gxj.kpm, gxj.toi, gxj.kpp, GlobalContext)));
                     gxj.kpm = ((short)(-1));
                     gxj.kpl = ((bool)(false));
-                    if ((gxj.tod != _globalContext.Visuelembase.E.yd)) {
+                    if ((gxj.tod != _globalContext.Visuelembase.Constants2.NullObject)) {
                         entry = gxj.tod;
                         if ((bool)(b)) {
                             entry.ifj = ((short)(gxj.toi[entry.kqy]));
@@ -776,7 +776,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                 | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akh)) 
                                 | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akj)) 
                             == true)) {
-                    if ((gxj != _globalContext.Visuelembase.E.yd)) {
+                    if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                         placed = ((bool)(false));
                         cpb = _globalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
                         cpb = ami.agg.ahg.sy(cpb, GlobalContext);
@@ -850,17 +850,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                 // name is mirrored into ial when that is present.
                                 for (i1 = 0; (i1 <= (tuh - 1)); i1 = ((short)((i1 + 1)))) {
                                     axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(i1, GlobalContext)));
-                                    if ((axis != _globalContext.Visuelembase.E.yd)) {
+                                    if ((axis != _globalContext.Visuelembase.Constants2.NullObject)) {
                                         if ((bool)(axis.bgs)) {
                                             _globalContext.Visuelembase.Cq(gxj.toz[i1].tpj.vn, gxj.toz[i1].tpj.vo, elcrsh, GlobalContext);
                                             if (_globalContext.Visuelembase.Cl(cpb, elcrsh, GlobalContext)) {
                                                 i2 = 0;
                                                 for (; (i2 <= (tuj - 1)); i2 = ((short)((i2 + 1)))) {
                                                     pntWDC = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(i2, GlobalContext)));
-                                                    if ((pntWDC != _globalContext.Visuelembase.E.yd)) {
+                                                    if ((pntWDC != _globalContext.Visuelembase.Constants2.NullObject)) {
                                                         if ((pntWDC.ung == i1)) {
                                                             tyu.txp = pntWDC.ufc.umc;
-                                                            if ((ial != _globalContext.Visuelembase.E.yd)) {
+                                                            if ((ial != _globalContext.Visuelembase.Constants2.NullObject)) {
                                                                 ial.txp = tyu.txp;
                                                             }
                                                             gxj.kph = ((bool)(true));
@@ -892,7 +892,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // element without that mark.
                         if (((placed != true) 
                                     && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg))) {
-                            if ((ubs == _globalContext.Visuelembase.E.yd)) {
+                            if ((ubs == _globalContext.Visuelembase.Constants2.NullObject)) {
                                 ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(ami));
                             }
                             else {
@@ -912,7 +912,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // After a cursor move, urp runs and the current cursor positions are copied to
             // ubm..ubp, so the next move is compared against them.
             if ((zm == mode_orau)) {
-                if ((gxj != _globalContext.Visuelembase.E.yd)) {
+                if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                     gxj.tol = ((bool)(true));
                     this.urp(GlobalContext);
                     ubm = ((short)(ubi));
@@ -924,8 +924,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // Events the chart did not use are forwarded: to the bar graph gio when one exists and
             // amn is not negative, and otherwise to Gv.
             if ((((bool)(Result)) != true)) {
-                if ((gxj != _globalContext.Visuelembase.E.yd)) {
-                    if ((gio != _globalContext.Visuelembase.E.yd)) {
+                if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
+                    if ((gio != _globalContext.Visuelembase.Constants2.NullObject)) {
                         if ((amn >= 0)) {
                             Result = ((bool)(refBarGraph.alg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), ami, ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), amn, GlobalContext)));
                         }

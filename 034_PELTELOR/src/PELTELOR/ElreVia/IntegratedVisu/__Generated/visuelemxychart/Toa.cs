@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			// Nothing below runs when tra equals E.yd, including the ial update. The reset above
 			// has already happened by then.
-			if (tra == globals.Visuelembase.E.yd) return;
+			if (tra == globals.Visuelembase.Constants2.NullObject) return;
 			sourceChanged = (bool)false;
 			// When ami.agg.ahj differs from the stored copy, sourceChanged forces every axis and
 			// marker label source below to be parsed again, even if its own text is unchanged.
@@ -96,11 +96,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// The bound is inclusive, so tuh+1 axes with indices 0 to tuh are processed.
 			for (i = (short)0; i <= tuh; i++)
 			{
-			if (this.gxj.toz == globals.Visuelembase.E.yd) continue;
+			if (this.gxj.toz == globals.Visuelembase.Constants2.NullObject) continue;
 			axis = (Ufb)tra.GetPntWorkingDataAxis(i, GlobalContext);
 			if (uql)
 			{
-			if (axis != globals.Visuelembase.E.yd)
+			if (axis != globals.Visuelembase.Constants2.NullObject)
 			{
 			// 999999f marks the range as unknown, so the comparisons below copy ehk and ehl into
 			// ukr/ukt and uks/uku on the first cycle after a reset, unless a configured limit is
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			gxj.toz[(int)i].tqc[j-1].toh = (short)0;
 			}
 			}
-			if (axis != globals.Visuelembase.E.yd)
+			if (axis != globals.Visuelembase.Constants2.NullObject)
 			{
 			if (axis.ufc.ufk == globals.Visufplot.ahd.tvd)
 			{
@@ -297,7 +297,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			for(i=(short)0; i<=tuj-1; i++)
 			{
 			curve = (Ulz)tra.GetPntWorkingDataCurve(i, GlobalContext);
-			if (curve != globals.Visuelembase.E.yd)
+			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
 			if (curve.ufc.ufk == globals.Visufplot.ahd.tvd)
 			{
@@ -367,7 +367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if ((i >= 0) & (i <= tuj-1))
 			{
 			curve = (Ulz)tra.GetPntWorkingDataCurve(i, GlobalContext);
-			if (curve != globals.Visuelembase.E.yd)
+			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
 			color = curve.ane & 16777215L & 4294967295L;
 			}
@@ -388,7 +388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if ((i >= 0) & (i <= tuj-1))
 			{
 			curve = (Ulz)tra.GetPntWorkingDataCurve(i, GlobalContext);
-			if (curve != globals.Visuelembase.E.yd)
+			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
 			color = curve.ane & 16777215L & 4294967295L;
 			}
@@ -407,7 +407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if ((i >= 0) & (i <= tuj-1))
 			{
 			curve = (Ulz)tra.GetPntWorkingDataCurve(i, GlobalContext);
-			if (curve != globals.Visuelembase.E.yd)
+			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
 			color = curve.ane & 16777215L & 4294967295L;
 			}
@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if ((i >= 0) & (i <= tuj-1))
 			{
 			curve = (Ulz)tra.GetPntWorkingDataCurve(i, GlobalContext);
-			if (curve != globals.Visuelembase.E.yd)
+			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
 			// A curve at the default colour is followed through its axis, as in the curve loop.
 			if (curve.ufc.ufk == globals.Visufplot.ahd.tvd)
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if (j != -1)
 			{
 			axis = (Ufb)tra.GetPntWorkingDataAxis(j, GlobalContext);
-			if (axis != globals.Visuelembase.E.yd)
+			if (axis != globals.Visuelembase.Constants2.NullObject)
 			{
 			color = axis.ane & 16777215L & 4294967295L;
 			}
@@ -453,13 +453,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			color = (__ConversionFunctions.DINT_TO_DWORD(tyu.twx) & 16777215L) & 4294967295L;
 			}
 			tzl = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
-			if (ial != globals.Visuelembase.E.yd)
+			if (ial != globals.Visuelembase.Constants2.NullObject)
 			{
 			// When ubu is non-zero but udx equals E.yd, tyh keeps its previous value.
 			if (ubu != (short)0)
 			{
 			ial.tyg = (bool)true;
-			if (udx != globals.Visuelembase.E.yd)
+			if (udx != globals.Visuelembase.Constants2.NullObject)
 			{
 			ial.tyh = (int)udx.agg.ahn;
 			}

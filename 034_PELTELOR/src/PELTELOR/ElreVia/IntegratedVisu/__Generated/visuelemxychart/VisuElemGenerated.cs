@@ -50,13 +50,13 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	curveValid = true;
 	// Each curve is checked only on the first pass. A curve is valid when its working data is
 	// absent, or when zld is not -1 and zle is set.
-	if( !Equals(workingCurve,ctx.Visuelembase.E.yd) )
+	if( !Equals(workingCurve,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	if( workingCurve.zld == (-1) )
 	{
 	curveValid = false;
 	}
-	if( Equals(workingCurve.zle,ctx.Visuelembase.E.yd) )
+	if( Equals(workingCurve.zle,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	curveValid = false;
 	}
@@ -93,7 +93,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	}
 
 	if( !
-	Equals(this.iul,ctx.Visuelembase.E.yd) )
+	Equals(this.iul,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	// Center of the element rectangle: origin plus half the size, using integer division. Example:
 	// vf 10, uc 41 gives 10 + 20 = 30; an odd width rounds the center toward the origin.
@@ -109,7 +109,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	}
 
 	if( !
-	Equals(this.jlf,ctx.Visuelembase.E.yd) )
+	Equals(this.jlf,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	if( !
 	ctx.Visufplot.aaae(this.jlf.ynj, this.amh,GlobalContext))
@@ -174,7 +174,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	this.aml = this.yww.vi;
 
 	if( !
-	Equals(this.iuu,ctx.Visuelembase.E.yd) )
+	Equals(this.iuu,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	// iuu works on iwi through ek, and the result is deep-copied back so iwi does not share state
 	// with iuu.
@@ -188,7 +188,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 
 	// Objekt zuweisen
 	if( !
-	Equals(this.lbk,ctx.Visuelembase.E.yd) )
+	Equals(this.lbk,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	// ywu is replaced with a deep copy of lbk only when lbk is set; otherwise it keeps its last
 	// value.
@@ -198,7 +198,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 
 	// Kurven und Achsen OHNE ChartSpecificTarget holen
 	if( !
-	Equals(this.ynv,ctx.Visuelembase.E.yd) )
+	Equals(this.ynv,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	index = (short)(0);
 	// The bound is inclusive, so ywk + 1 axes are visited, indices 0 to ywk. The curve loops below
@@ -210,26 +210,26 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	workingAxis = 
 	(__Generated.visuelemxychart.Zdb)(this.ynv.GetPntWorkingDataAxis(index, GlobalContext));
 	if( !
-	Equals(axis,ctx.Visuelembase.E.yd) & !
-	Equals(workingAxis,ctx.Visuelembase.E.yd) )
+	Equals(axis,ctx.Visuelembase.Constants2.NullObject) & !
+	Equals(workingAxis,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	axis.yob = workingAxis.zdd;
 	if( !
-	Equals(workingAxis.zde,ctx.Visuelembase.E.yd) )
+	Equals(workingAxis.zde,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	// Variable 0 feeds fwc and variable 1 feeds fwd. A missing variable leaves the previous value
 	// of that field untouched.
 	variable2 = 
 	workingAxis.zde.GetVariableItf((short)(0), GlobalContext);
 	if( !
-	Equals(variable2,ctx.Visuelembase.E.yd) )
+	Equals(variable2,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	axis.fwc = (float)(((PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable)variable2).GetValueREAL(GlobalContext));
 	}
 	variable2 = 
 	workingAxis.zde.GetVariableItf((short)(1), GlobalContext);
 	if( !
-	Equals(variable2,ctx.Visuelembase.E.yd) )
+	Equals(variable2,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	axis.fwd = (float)(((PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable)variable2).GetValueREAL(GlobalContext));
 	}
@@ -246,7 +246,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	font = 
 	(__Generated.visuelemxychart.Zcd)(this.ynv.GetAxisFontLabel(index, GlobalContext));
 	if( !
-	Equals(font,ctx.Visuelembase.E.yd) )
+	Equals(font,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	workingAxis.zdc.rg.aha.__MOVE(font.aha);
 	workingAxis.zdc.rg.ahb = font.ahb;
@@ -262,7 +262,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	lineLevel = 
 	(__Generated.visuelemxychart.Ype)(this.ynv.GetLineLevelStruct(index, (short)((levelIndex - 1)), GlobalContext));
 	if( !
-	Equals(lineLevel,ctx.Visuelembase.E.yd) )
+	Equals(lineLevel,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	workingAxis.zdc.ypd[levelIndex - 1].bgs = lineLevel.bgs;
 	workingAxis.zdc.ypd[levelIndex - 1].dx = (float)(lineLevel.dx);
@@ -277,7 +277,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	font = 
 	(__Generated.visuelemxychart.Zcd)this.ynv.GetLineLevelFont(index, (short)((levelIndex - 1)), GlobalContext);
 	if( !
-	Equals(font,ctx.Visuelembase.E.yd) )
+	Equals(font,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	workingAxis.zdc.ypd[levelIndex - 1].rg.aha.__MOVE(font.aha);
 	workingAxis.zdc.ypd[levelIndex - 1].rg.ahb = font.ahb;
@@ -300,15 +300,15 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	workingCurve = 
 	(__Generated.visuelemxychart.Zla)(this.ynv.GetPntWorkingDataCurve(index, GlobalContext));
 	if( !
-	Equals(curve,ctx.Visuelembase.E.yd) & !
-	Equals(workingCurve,ctx.Visuelembase.E.yd) )
+	Equals(curve,ctx.Visuelembase.Constants2.NullObject) & !
+	Equals(workingCurve,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	curve.ysj = workingCurve.zlb;
 	curve.ysk = workingCurve.zlc;
 	variable = 
 	workingCurve.zle.GetVariableItf((short)(1), GlobalContext);
 	if( !
-	Equals(variable,ctx.Visuelembase.E.yd) )
+	Equals(variable,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	// Values are read only through IXYChartGenericVariable2. A variable that implements only the
 	// base interface leaves yto or ytp unchanged.
@@ -320,7 +320,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	variable = 
 	workingCurve.zle.GetVariableItf((short)(2), GlobalContext);
 	if( !
-	Equals(variable,ctx.Visuelembase.E.yd) )
+	Equals(variable,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	if( (variable2 = variable as PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable2) != null )
 	{

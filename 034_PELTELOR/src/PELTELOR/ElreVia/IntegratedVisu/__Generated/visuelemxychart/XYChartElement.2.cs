@@ -18,11 +18,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			VisuInterfaceExtensions.XYChart.IXYChartGenericVariable variable = null;
 			// Method implementation
 			checksum = base.GetUpdateCounter(GlobalContext) & 4294967295L;
-			if (!(DataBinding == __GC.Visuelembase.E.yd))
+			if (!(DataBinding == __GC.Visuelembase.Constants2.NullObject))
 			{
 				checksum = __GC.Visuelembase.VisuFctAddChecksum(checksum, DataBinding.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 			}
-			if (!(PrimaryLink == __GC.Visuelembase.E.yd))
+			if (!(PrimaryLink == __GC.Visuelembase.Constants2.NullObject))
 			{
 				checksum = __GC.Visuelembase.VisuFctAddChecksum(checksum, PrimaryLink.GetUpdateCounter(GlobalContext), GlobalContext) & 4294967295L;
 			}
@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if (DataProvider.GetUpdateType(GlobalContext) == ((__Predefined.__Standard.XYChart.UpdateTypeEnum)(VisuInterfaceExtensions.XYChart1.UpdateTypeEnum.SingleElement)).Value())
 			{
 				variable = DataProvider.GetVariableItf((short)(0), GlobalContext);
-				if (!(variable == __GC.Visuelembase.E.yd))
+				if (!(variable == __GC.Visuelembase.Constants2.NullObject))
 				{
 					value = variable.GetValueUDINT(GlobalContext) & 4294967295L;
 					checksum = __GC.Visuelembase.VisuFctAddChecksum(checksum, value, GlobalContext) & 4294967295L;
@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				while (i <= AxisCount)
 				{
 					axis = (XyChartAxisWorkingData)(object)DataProvider.GetPntWorkingDataAxis(i, GlobalContext);
-					if (!(axis == __GC.Visuelembase.E.yd))
+					if (!(axis == __GC.Visuelembase.Constants2.NullObject))
 					{
 						value = CalcAxisFlags(axis.VisuSettings, GlobalContext) & 4294967295L;
 						checksum = __GC.Visuelembase.VisuFctAddChecksum(checksum, value, GlobalContext) & 4294967295L;
@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				while (i <= CurveCount - 1)
 				{
 					curveData = (CurveWorkingData)(object)DataProvider.GetPntWorkingDataCurve(i, GlobalContext);
-					if (!(curveData == __GC.Visuelembase.E.yd))
+					if (!(curveData == __GC.Visuelembase.Constants2.NullObject))
 					{
 						value = GetStatusFlags(curveData.VisuData, GlobalContext) & 4294967295L;
 						checksum = __GC.Visuelembase.VisuFctAddChecksum(checksum, value, GlobalContext) & 4294967295L;
@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			while (i <= CurveCount - 1)
 			{
 				curve = (CurveVisuData)(object)DataProvider.GetPntCurve(i, GlobalContext);
-				if (!(curve == __GC.Visuelembase.E.yd))
+				if (!(curve == __GC.Visuelembase.Constants2.NullObject))
 				{
 					checksum = __GC.Visuelembase.VisuFctAddChecksum(checksum, __Generated.__Predefined.__ConversionFunctions.UINT_TO_UDINT(curve.Id), GlobalContext) & 4294967295L;
 				}
@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if (axisIndex >= 0 & axisIndex <= AxisCount)
 			{
 				axis = (XyChartAxisWorkingData)(object)DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext);
-				if (!(axis == __GC.Visuelembase.E.yd))
+				if (!(axis == __GC.Visuelembase.Constants2.NullObject))
 				{
 					if (axis.IsEnabled)
 					{
@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			iteration = __GC.Visuelembase.Ct.aae.SaveIteration(GlobalContext);
 			__GC.Visuelembase.Ct.aae.BeginIteration(GlobalContext);
 			client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Ct.aae.GetNextClient(GlobalContext);
-			while (!(client == __GC.Visuelembase.E.yd))
+			while (!(client == __GC.Visuelembase.Constants2.NullObject))
 			{
 				// Clients are matched by reference. A client that is not registered leaves the
 				// method returning false before any state changes.
@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						if (!(ListenerHandle == -1))
 						{
 							client = ClientSlots[i].abs;
-							if (!(state == __GC.Visuelembase.E.yd))
+							if (!(state == __GC.Visuelembase.Constants2.NullObject))
 							{
 								state.SampleCount = LastError & 65535;
 								HandleClientChange(client, state, GlobalContext);
@@ -241,12 +241,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			// A chart state without axis settings has not been set up for this client yet, so it
 			// is built and reset before the axes use it.
-			if (ChartState.AxisSettings == __GC.Visuelembase.E.yd)
+			if (ChartState.AxisSettings == __GC.Visuelembase.Constants2.NullObject)
 			{
 				HandleClientChange((visuelembase.ClientData2)(object)clientData, ChartState, GlobalContext);
 				ResetChartData(ChartState, GlobalContext);
 			}
-			if (!(Axes == __GC.Visuelembase.E.yd))
+			if (!(Axes == __GC.Visuelembase.Constants2.NullObject))
 			{
 				Axes.SetDataSet((visuelembase.ClientData2)(object)clientData, ChartState, NeedsRedraw(GlobalContext), GlobalContext);
 			}
@@ -265,25 +265,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			if (update)
 			{
-				if (!(DataProvider == __GC.Visuelembase.E.yd))
+				if (!(DataProvider == __GC.Visuelembase.Constants2.NullObject))
 				{
 					i = 0;
 					while (i <= AxisCount)
 					{
 						axis = (XyChartAxisWorkingData)(object)DataProvider.GetPntWorkingDataAxis(i, GlobalContext);
-						if (!(axis == __GC.Visuelembase.E.yd))
+						if (!(axis == __GC.Visuelembase.Constants2.NullObject))
 						{
 							if (axis.IsActive)
 							{
 								// The axis settings are indexed with the same index as the axis
 								// working data, so both arrays must cover 0..AxisCount.
-								if (!(axis.CurrentPlotSettings == __GC.Visuelembase.E.yd) & ChartState.AxisSettings[i].zre)
+								if (!(axis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].zre)
 								{
 									axis.CurrentPlotSettings.SetEventHandler(0, ChartState.AxisSettings[i].zqk, GlobalContext);
 									axis.CurrentPlotSettings.SetEventHandler(1, ChartState.AxisSettings[i].zql, GlobalContext);
 									axis.CurrentPlotSettings.SetElementHandle(ChartState.AxisSettings[i].zqm, GlobalContext);
 								}
-								if (!(axis.GridDescriptor == __GC.Visuelembase.E.yd) & ChartState.AxisSettings[i].zrg)
+								if (!(axis.GridDescriptor == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].zrg)
 								{
 									axis.GridDescriptor.SetHandler(ChartState.AxisSettings[i].zrf, GlobalContext);
 								}
@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								// Label slots are numbered from 1 to abhc and stored at j - 1.
 								while (j <= __GC.Visuelemxychart.Njq.abhc)
 								{
-									if (!(axis.aags[j - 1].aagq == __GC.Visuelembase.E.yd) & ChartState.AxisSettings[i].zrm[j - 1].zrg)
+									if (!(axis.aags[j - 1].aagq == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].zrm[j - 1].zrg)
 									{
 										axis.aags[j - 1].aagq.SetHandler(ChartState.AxisSettings[i].zrm[j - 1].zrf, GlobalContext);
 									}
@@ -303,17 +303,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					}
 				}
 			}
-			if (!(DataProvider == __GC.Visuelembase.E.yd))
+			if (!(DataProvider == __GC.Visuelembase.Constants2.NullObject))
 			{
 				i = 0;
 				while (i <= AxisCount)
 				{
 					axis = (XyChartAxisWorkingData)(object)DataProvider.GetPntWorkingDataAxis(i, GlobalContext);
-					if (!(axis == __GC.Visuelembase.E.yd))
+					if (!(axis == __GC.Visuelembase.Constants2.NullObject))
 					{
 						if (axis.IsActive)
 						{
-							if (!(axis.CurrentPlotSettings == __GC.Visuelembase.E.yd) & ChartState.AxisSettings[i].zre)
+							if (!(axis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].zre)
 							{
 								if ((valueElement = axis.CurrentPlotSettings as __Generated.visufplot.IVisuValueElement) != null)
 								{
@@ -337,14 +337,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			// The rescan runs only if a client is held. Any held client that is no longer
 			// registered is dropped.
-			if (!(ActiveClient == __GC.Visuelembase.E.yd) | !(ZAxisLabel == __GC.Visuelembase.E.yd))
+			if (!(ActiveClient == __GC.Visuelembase.Constants2.NullObject) | !(ZAxisLabel == __GC.Visuelembase.Constants2.NullObject))
 			{
 				i = 0;
 				j = 0;
 				iteration = __GC.Visuelembase.Ct.aae.SaveIteration(GlobalContext);
 				__GC.Visuelembase.Ct.aae.BeginIteration(GlobalContext);
 				client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Ct.aae.GetNextClient(GlobalContext);
-				while (!(client == __GC.Visuelembase.E.yd))
+				while (!(client == __GC.Visuelembase.Constants2.NullObject))
 				{
 					if (ActiveClient == client)
 					{
@@ -370,7 +370,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// other element.
 			if (ChartState.ShowLegend)
 			{
-				if (!(Data.InputData.afe.afq == Owner) & !(Data.InputData.afe.afq == __GC.Visuelembase.E.yd))
+				if (!(Data.InputData.afe.afq == Owner) & !(Data.InputData.afe.afq == __GC.Visuelembase.Constants2.NullObject))
 				{
 					SetActiveClient(false, GlobalContext);
 				}
@@ -409,13 +409,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			while (axisIndex <= AxisCount - 1)
 			{
 				otherAxis = (XyChartAxisWorkingData)(object)DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext);
-				if (!(otherAxis == __GC.Visuelembase.E.yd) & otherAxis.IsActive & !(otherAxis.CurrentPlotSettings == __GC.Visuelembase.E.yd))
+				if (!(otherAxis == __GC.Visuelembase.Constants2.NullObject) & otherAxis.IsActive & !(otherAxis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject))
 				{
 					break;
 				}
 				axisIndex = (short)(axisIndex + 1);
 			}
-			if (!(activeAxis == __GC.Visuelembase.E.yd) & activeAxis.IsActive & !(activeAxis.CurrentPlotSettings == __GC.Visuelembase.E.yd) & !(otherAxis == __GC.Visuelembase.E.yd))
+			if (!(activeAxis == __GC.Visuelembase.Constants2.NullObject) & activeAxis.IsActive & !(activeAxis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & !(otherAxis == __GC.Visuelembase.Constants2.NullObject))
 			{
 				if (!(ListenerHandle == -1))
 				{
@@ -429,11 +429,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					iteration = __GC.Visuelembase.Ct.aae.SaveIteration(GlobalContext);
 					__GC.Visuelembase.Ct.aae.BeginIteration(GlobalContext);
 					client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Ct.aae.GetNextClient(GlobalContext);
-					while (!(client == __GC.Visuelembase.E.yd))
+					while (!(client == __GC.Visuelembase.Constants2.NullObject))
 					{
-						if (!(state == __GC.Visuelembase.E.yd) & !(state == ChartState))
+						if (!(state == __GC.Visuelembase.Constants2.NullObject) & !(state == ChartState))
 						{
-							if (!(state.AxisSettings == __GC.Visuelembase.E.yd))
+							if (!(state.AxisSettings == __GC.Visuelembase.Constants2.NullObject))
 							{
 								if (state.AxisSettings[ActiveAxisIndex].zre)
 								{
@@ -459,13 +459,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					__GC.Visuelembase.Ct.aae.RestoreIteration(iteration, GlobalContext);
 					// The handlers of this chart's own state are applied last, so the shared plot
 					// objects are left set up for this chart and not for the last client visited.
-					if (!(activeAxis.CurrentPlotSettings == __GC.Visuelembase.E.yd) & ChartState.AxisSettings[ActiveAxisIndex].zre)
+					if (!(activeAxis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[ActiveAxisIndex].zre)
 					{
 						activeAxis.CurrentPlotSettings.SetEventHandler(0, ChartState.AxisSettings[ActiveAxisIndex].zqk, GlobalContext);
 						activeAxis.CurrentPlotSettings.SetEventHandler(1, ChartState.AxisSettings[ActiveAxisIndex].zql, GlobalContext);
 						activeAxis.CurrentPlotSettings.SetElementHandle(ChartState.AxisSettings[ActiveAxisIndex].zqm, GlobalContext);
 					}
-					if (!(otherAxis.CurrentPlotSettings == __GC.Visuelembase.E.yd) & ChartState.AxisSettings[axisIndex].zre)
+					if (!(otherAxis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[axisIndex].zre)
 					{
 						otherAxis.CurrentPlotSettings.SetEventHandler(0, ChartState.AxisSettings[axisIndex].zqk, GlobalContext);
 						otherAxis.CurrentPlotSettings.SetEventHandler(1, ChartState.AxisSettings[axisIndex].zql, GlobalContext);
@@ -492,7 +492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			short i = 0;
 			short j = 0;
 			// Method implementation
-			if (!(state == __GC.Visuelembase.E.yd))
+			if (!(state == __GC.Visuelembase.Constants2.NullObject))
 			{
 				state.AutoScale = false;
 				i = 0;
@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				ResetCursorState(state, GlobalContext);
 				state.IsAnimated = false;
 				ResetChartState(state, GlobalContext);
-				if (!(state.AxisSettings == __GC.Visuelembase.E.yd))
+				if (!(state.AxisSettings == __GC.Visuelembase.Constants2.NullObject))
 				{
 					i = 0;
 					while (i <= AxisCount)
@@ -535,7 +535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						i = (short)(i + 1);
 					}
 				}
-				if (!(state.SeriesSettings == __GC.Visuelembase.E.yd))
+				if (!(state.SeriesSettings == __GC.Visuelembase.Constants2.NullObject))
 				{
 					i = 0;
 					while (i <= CurveCount - 1)

@@ -55,8 +55,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             iterationState = ctx.Visuelembase.Ct.aae.SaveIteration( GlobalContext );
             ctx.Visuelembase.Ct.aae.BeginIteration( GlobalContext );
             client = (ClientData2)ctx.Visuelembase.Ct.aae.GetNextClient( GlobalContext );
-            while ( !ReferenceEquals(client,ctx.Visuelembase.E.yd) ) {
-               if ( !ReferenceEquals(clientState,ctx.Visuelembase.E.yd) ) {
+            while ( !ReferenceEquals(client,ctx.Visuelembase.Constants2.NullObject) ) {
+               if ( !ReferenceEquals(clientState,ctx.Visuelembase.Constants2.NullObject) ) {
                   clientState.HasSelection = true;
                   // IsDragging is only ever set here, never cleared, so a data change seen earlier
                   // in the cycle is not lost when a later pass reports none.
@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
          // stored timestamp, so no new timestamp is seen on that path.
          if ( DataProvider.GetUpdateType( GlobalContext )==0 ) {
             variable = DataProvider.GetVariableItf( (short)0, GlobalContext );
-            if ( !ReferenceEquals(variable,ctx.Visuelembase.E.yd) ) {
+            if ( !ReferenceEquals(variable,ctx.Visuelembase.Constants2.NullObject) ) {
                timestamp = variable.GetValueUDINT( GlobalContext )&4294967295;
             }
             else {
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                // Loops curveIndex from 0 to CurveCount-1. With CurveCount 0 the body never runs.
                while ( !(curveIndex>CurveCount-1) ) {
                   curve = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve( curveIndex, GlobalContext );
-                  if ( !ReferenceEquals(curve,ctx.Visuelembase.E.yd) ) {
+                  if ( !ReferenceEquals(curve,ctx.Visuelembase.Constants2.NullObject) ) {
                      // Only enabled curves whose zsb differs from the cached value count as
                      // changed. The cache is updated so the same difference is not reported again
                      // next cycle.
@@ -206,14 +206,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
          // leaves otherAxis as the last axis fetched, and the null check further down rejects it.
          while ( !(otherIndex>AxisCount-1) ) {
             otherAxis = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis( otherIndex, GlobalContext );
-            if ( !ReferenceEquals(otherAxis,ctx.Visuelembase.E.yd) & otherAxis.IsActive & !ReferenceEquals(otherAxis.CurrentPlotSettings,ctx.Visuelembase.E.yd) ) {
+            if ( !ReferenceEquals(otherAxis,ctx.Visuelembase.Constants2.NullObject) & otherAxis.IsActive & !ReferenceEquals(otherAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) ) {
                break;
             }
 
             otherIndex++;
          }
 
-         if ( !ReferenceEquals(activeAxis,ctx.Visuelembase.E.yd) & activeAxis.IsActive & !ReferenceEquals(activeAxis.CurrentPlotSettings,ctx.Visuelembase.E.yd) & !ReferenceEquals(otherAxis,ctx.Visuelembase.E.yd) ) {
+         if ( !ReferenceEquals(activeAxis,ctx.Visuelembase.Constants2.NullObject) & activeAxis.IsActive & !ReferenceEquals(activeAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) & !ReferenceEquals(otherAxis,ctx.Visuelembase.Constants2.NullObject) ) {
             if ( !(ListenerHandle==-1) ) {
                // Offsets and deltas are converted to axis values before the loop, so every client
                // is scaled from the same source values.
@@ -224,11 +224,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                iterationState = ctx.Visuelembase.Ct.aae.SaveIteration( GlobalContext );
                ctx.Visuelembase.Ct.aae.BeginIteration( GlobalContext );
                client = (ClientData2)ctx.Visuelembase.Ct.aae.GetNextClient( GlobalContext );
-               while ( !ReferenceEquals(client,ctx.Visuelembase.E.yd) ) {
+               while ( !ReferenceEquals(client,ctx.Visuelembase.Constants2.NullObject) ) {
                   // The current client's own state is skipped, because its values are already the
                   // source.
-                  if ( !ReferenceEquals(clientState,ctx.Visuelembase.E.yd) & !ReferenceEquals(clientState,ChartState) ) {
-                     if ( !ReferenceEquals(clientState.AxisSettings,ctx.Visuelembase.E.yd) ) {
+                  if ( !ReferenceEquals(clientState,ctx.Visuelembase.Constants2.NullObject) & !ReferenceEquals(clientState,ChartState) ) {
+                     if ( !ReferenceEquals(clientState.AxisSettings,ctx.Visuelembase.Constants2.NullObject) ) {
                         if ( clientState.AxisSettings[ActiveAxisIndex].zre ) {
                            // The shared plot settings are briefly loaded with each client's range
                            // so kzn converts the values in that client's scale.
@@ -259,13 +259,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                ctx.Visuelembase.Ct.aae.RestoreIteration( iterationState, GlobalContext );
                // Puts this client's own range back on the shared axis objects, which the loop
                // above changed for other clients.
-               if ( !ReferenceEquals(activeAxis.CurrentPlotSettings,ctx.Visuelembase.E.yd) & ChartState.AxisSettings[ActiveAxisIndex].zre ) {
+               if ( !ReferenceEquals(activeAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[ActiveAxisIndex].zre ) {
                   activeAxis.CurrentPlotSettings.zvn( 0, ChartState.AxisSettings[ActiveAxisIndex].zqk, GlobalContext );
                   activeAxis.CurrentPlotSettings.zvn( 1, ChartState.AxisSettings[ActiveAxisIndex].zql, GlobalContext );
                   activeAxis.CurrentPlotSettings.zwi( ChartState.AxisSettings[ActiveAxisIndex].zqm, GlobalContext );
                }
 
-               if ( !ReferenceEquals(otherAxis.CurrentPlotSettings,ctx.Visuelembase.E.yd) & ChartState.AxisSettings[otherIndex].zre ) {
+               if ( !ReferenceEquals(otherAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[otherIndex].zre ) {
                   otherAxis.CurrentPlotSettings.zvn( 0, ChartState.AxisSettings[otherIndex].zqk, GlobalContext );
                   otherAxis.CurrentPlotSettings.zvn( 1, ChartState.AxisSettings[otherIndex].zql, GlobalContext );
                   otherAxis.CurrentPlotSettings.zwi( ChartState.AxisSettings[otherIndex].zqm, GlobalContext );
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       segment = new CurveSegment( GlobalContext );
       curve = null;
       curve = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve( curveIndex, GlobalContext );
-      if ( !ReferenceEquals(curve,ctx.Visuelembase.E.yd) ) {
+      if ( !ReferenceEquals(curve,ctx.Visuelembase.Constants2.NullObject) ) {
          if ( curve.Enabled & (curve.VisuData.aahb==0|curve.VisuData.aahb==1|curve.VisuData.aahb==2) ) {
             if ( curve.VisuData.aahz==1 ) {
                startSegment = (short)(curve.SampleCount-1);
@@ -360,7 +360,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                if ( pointCount>0 ) {
                   segment = GetCurveSegment( curveIndex, segmentIndex, GlobalContext );
                   values = segment.Values;
-                  if ( !ReferenceEquals(values,ctx.Visuelembase.E.yd) ) {
+                  if ( !ReferenceEquals(values,ctx.Visuelembase.Constants2.NullObject) ) {
                      lineStyle = NormalizeMode( curve.VisuData.rkj, GlobalContext );
                      lineWidth = curve.VisuData.vi;
                      color = curve.MinX&4294967295;
@@ -581,11 +581,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       // UpdateState.
       if ( curveIndex>=0 & curveIndex<=CurveCount ) {
          curve = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve( curveIndex, GlobalContext );
-         if ( !ReferenceEquals(curve,ctx.Visuelembase.E.yd) ) {
+         if ( !ReferenceEquals(curve,ctx.Visuelembase.Constants2.NullObject) ) {
             if ( segmentIndex>=0 & segmentIndex<curve.SampleCount ) {
-               if ( !ReferenceEquals(ChartState.SeriesSettings[curveIndex].zse,ctx.Visuelembase.E.yd) ) {
+               if ( !ReferenceEquals(ChartState.SeriesSettings[curveIndex].zse,ctx.Visuelembase.Constants2.NullObject) ) {
                   segment = ChartState.SeriesSettings[curveIndex].zse[segmentIndex];
-                  if ( !ReferenceEquals(segment.Values,ctx.Visuelembase.E.yd) ) {
+                  if ( !ReferenceEquals(segment.Values,ctx.Visuelembase.Constants2.NullObject) ) {
                      segment.Count = count;
                   }
                }
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       paint = Plot.BeginDrawingFromHandler( area, GlobalContext );
       DefaultStyle.Paint( paint, recalculated, GlobalContext );
       target = paint.GetBrush( GlobalContext );
-      if ( !ReferenceEquals(target,ctx.Visuelembase.E.yd) ) {
+      if ( !ReferenceEquals(target,ctx.Visuelembase.Constants2.NullObject) ) {
          clipRect = Data.GlobalData.ChartMath.sw( area, GlobalContext );
          // Clipping opened here is closed after the second curve pass, so the chart area painted
          // after it is not clipped.
@@ -659,7 +659,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       // UpdateAxisLayout.
       while ( !(axisIndex>AxisCount) ) {
          axis = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis( axisIndex, GlobalContext );
-         if ( !ReferenceEquals(axis,ctx.Visuelembase.E.yd) ) {
+         if ( !ReferenceEquals(axis,ctx.Visuelembase.Constants2.NullObject) ) {
             if ( axis.IsEnabled ) {
                area = axis.CurrentPlotSettings.zwr( 0, GlobalContext );
                paint = Plot.BeginDrawingFromHandler( area, GlobalContext );
@@ -691,7 +691,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       axisIndex = 0;
       while ( !(axisIndex>AxisCount) ) {
          axis = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis( axisIndex, GlobalContext );
-         if ( !ReferenceEquals(axis,ctx.Visuelembase.E.yd) ) {
+         if ( !ReferenceEquals(axis,ctx.Visuelembase.Constants2.NullObject) ) {
             if ( axis.IsEnabled ) {
                area = axis.CurrentPlotSettings.zwr( 0, GlobalContext );
                paint = Plot.BeginDrawingFromHandler( area, GlobalContext );
@@ -714,7 +714,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
 
       paint = Plot.BeginDrawingFromHandler( ChartState.TooltipHandle, GlobalContext );
       DrawCurves2( paint, recalculated, GlobalContext );
-      if ( !ReferenceEquals(target,ctx.Visuelembase.E.yd) ) {
+      if ( !ReferenceEquals(target,ctx.Visuelembase.Constants2.NullObject) ) {
          target.ps( clipRect, GlobalContext );
       }
 

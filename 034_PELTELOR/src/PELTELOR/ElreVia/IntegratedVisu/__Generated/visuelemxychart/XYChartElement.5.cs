@@ -43,16 +43,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				// in that case.
 				if (!(axisIndex == -1)) {
 					workingData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)this.DataProvider.GetPntWorkingDataAxis((short)axisIndex,GlobalContext);
-					if (!(workingData == globals.Visuelembase.E.yd)) {
+					if (!(workingData == globals.Visuelembase.Constants2.NullObject)) {
 						focusPlot = workingData.CurrentPlotSettings;
 					}
 					workingData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)this.DataProvider.GetPntWorkingDataAxis((short)this.ActiveAxisIndex,GlobalContext);
-					if (!(workingData == globals.Visuelembase.E.yd)) {
+					if (!(workingData == globals.Visuelembase.Constants2.NullObject)) {
 						activePlot = workingData.CurrentPlotSettings;
 					}
 					// Both plots are needed: the active plot gives the horizontal extent and the
 					// top edge, and the focus plot gives the band positions.
-					if (!(focusPlot == globals.Visuelembase.E.yd) & !(activePlot == globals.Visuelembase.E.yd)) {
+					if (!(focusPlot == globals.Visuelembase.Constants2.NullObject) & !(activePlot == globals.Visuelembase.Constants2.NullObject)) {
 						activeArea = activePlot.GetEventHandler((short)1, GlobalContext);
 						focusArea = focusPlot.GetEventHandler((short)1, GlobalContext);
 						band.TopLeft.X = activeArea.TopLeft.X;
@@ -194,9 +194,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// The active axis plot area is needed for the vertical range check below. If the
 			// active axis has working data but no plot, nothing is laid out.
 			workingData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XYChartElement)this).DataProvider.GetPntWorkingDataAxis((short)this.ActiveAxisIndex,GlobalContext);
-			if (workingData != globals.Visuelembase.E.yd) {
+			if (workingData != globals.Visuelembase.Constants2.NullObject) {
 				plot = workingData.CurrentPlotSettings;
-				if (plot == globals.Visuelembase.E.yd) {
+				if (plot == globals.Visuelembase.Constants2.NullObject) {
 					return;
 				}
 				activeArea = plot.GetEventHandler((short)1, GlobalContext);
@@ -208,9 +208,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					break;
 				}
 				workingData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)this.DataProvider.GetPntWorkingDataAxis((short)axisIndex,GlobalContext);
-				if (workingData != globals.Visuelembase.E.yd) {
+				if (workingData != globals.Visuelembase.Constants2.NullObject) {
 					plot = workingData.CurrentPlotSettings;
-					if (plot == globals.Visuelembase.E.yd) {
+					if (plot == globals.Visuelembase.Constants2.NullObject) {
 						// An axis without a plot is skipped. The index must be advanced here
 						// because continue bypasses the increment at the bottom of the loop.
 						axisIndex = (short)((int)axisIndex + (int)1);
@@ -406,7 +406,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							workingData.aags[(int)level - 1].aage.Deactivate(GlobalContext);
 							this.ChartState.AxisSettings[(int)axisIndex].zrl[(int)level - 1].oyd = workingData.aags[(int)level - 1].aage.aagp;
 							labelText = workingData.aags[(int)level - 1].aagq;
-							if (!(labelText == globals.Visuelembase.E.yd)) {
+							if (!(labelText == globals.Visuelembase.Constants2.NullObject)) {
 								labelText.SetColor((short)1, this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrq, GlobalContext);
 								labelText.SetColor((short)2, this.aapt, GlobalContext);
 								labelText.SetRotationLocked((bool)true,GlobalContext);
@@ -439,7 +439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}
 						// The base element is stored back whenever a text object exists, even when
 						// the label was not laid out in this pass, and zrg marks the entry as set.
-						if (!(workingData.aags[(int)level - 1].aagq == globals.Visuelembase.E.yd)) {
+						if (!(workingData.aags[(int)level - 1].aagq == globals.Visuelembase.Constants2.NullObject)) {
 							this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrf = workingData.aags[(int)level - 1].aagq.GetBaseElement(GlobalContext);
 							this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrg = (bool)true;
 						}
@@ -468,9 +468,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			iteration = (short)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
 			((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
 			client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
-			while (!(client == globals.Visuelembase.E.yd)) {
+			while (!(client == globals.Visuelembase.Constants2.NullObject)) {
 				if (!(this.ListenerHandle == -1)) {
-					if (!(state == globals.Visuelembase.E.yd)) {
+					if (!(state == globals.Visuelembase.Constants2.NullObject)) {
 						if (state.ShowLegend) {
 							result = state;
 							break;
@@ -553,7 +553,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					this.ChartState.DeltaY = (short)((int)this.ChartState.TooltipHandle.BottomRight.Y - (int)index);
 				}
 			}
-			if (!(style == globals.Visuelembase.E.yd)) {
+			if (!(style == globals.Visuelembase.Constants2.NullObject)) {
 				// AxisColor and AxisStyle hold a pending Y and X move. They are cleared after use
 				// so each move is applied only once. Positive Y moves up, because screen Y grows
 				// downward.
@@ -582,12 +582,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				}
 				axisSettings = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings)this.DataProvider.GetPntAxis((short)index,GlobalContext);
 				workingData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)this.DataProvider.GetPntWorkingDataAxis((short)index,GlobalContext);
-				if (!((axisSettings == globals.Visuelembase.E.yd) | (workingData == globals.Visuelembase.E.yd))) {
+				if (!((axisSettings == globals.Visuelembase.Constants2.NullObject) | (workingData == globals.Visuelembase.Constants2.NullObject))) {
 					if (!(workingData.Padding == axisSettings.Padding) | !(workingData.Margin == axisSettings.Margin)) {
 						workingData.Padding = (float)axisSettings.Padding;
 						workingData.Margin = (float)axisSettings.Margin;
 						plot = workingData.CurrentPlotSettings;
-						if (!(plot == globals.Visuelembase.E.yd)) {
+						if (!(plot == globals.Visuelembase.Constants2.NullObject)) {
 							if ((int)index == (int)this.AxisCount) {
 								this.ChartState.OffsetX = (short)plot.GetIndexAt((float)workingData.Padding,GlobalContext);
 								this.ChartState.DeltaX = (short)plot.GetIndexAt((float)workingData.Margin,GlobalContext);
@@ -613,7 +613,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				}
 				axisSettings = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings)this.DataProvider.GetPntAxis((short)index,GlobalContext);
 				workingData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)this.DataProvider.GetPntWorkingDataAxis((short)index,GlobalContext);
-				if (!((axisSettings == globals.Visuelembase.E.yd) | (workingData == globals.Visuelembase.E.yd))) {
+				if (!((axisSettings == globals.Visuelembase.Constants2.NullObject) | (workingData == globals.Visuelembase.Constants2.NullObject))) {
 					workingData.Padding = (float)axisSettings.Padding;
 					workingData.Margin = (float)axisSettings.Margin;
 				}
@@ -696,9 +696,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			segment.Values = null;
 			if ((((int)curveIndex >= (int)((short)0)) & ((int)curveIndex <= (int)this.CurveCount))) {
 				curve = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)this.DataProvider.GetPntWorkingDataCurve((short)curveIndex,GlobalContext);
-				if (curve != globals.Visuelembase.E.yd) {
+				if (curve != globals.Visuelembase.Constants2.NullObject) {
 					if ((((int)segmentIndex >= (int)((short)0)) & ((int)segmentIndex < (int)curve.SampleCount))) {
-						if (((this.ChartState != globals.Visuelembase.E.yd) & (this.ChartState.SeriesSettings != globals.Visuelembase.E.yd)) & (this.ChartState.SeriesSettings[(int)curveIndex].zse != globals.Visuelembase.E.yd)) {
+						if (((this.ChartState != globals.Visuelembase.Constants2.NullObject) & (this.ChartState.SeriesSettings != globals.Visuelembase.Constants2.NullObject)) & (this.ChartState.SeriesSettings[(int)curveIndex].zse != globals.Visuelembase.Constants2.NullObject)) {
 							segment = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment)this.ChartState.SeriesSettings[(int)curveIndex].zse[(int)segmentIndex].__getDeepCopy(GlobalContext);
 						}
 					}

@@ -81,9 +81,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       axisData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext);
       plotElement = axisData.CurrentPlotSettings;
       axis = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings)this.DataProvider.GetPntAxis(axisIndex, GlobalContext);
-      if (!(axisData == globals.Visuelembase.E.yd || axis == globals.Visuelembase.E.yd)) {
+      if (!(axisData == globals.Visuelembase.Constants2.NullObject || axis == globals.Visuelembase.Constants2.NullObject)) {
         plotElement = axisData.CurrentPlotSettings;
-        if (plotElement != globals.Visuelembase.E.yd) {
+        if (plotElement != globals.Visuelembase.Constants2.NullObject) {
           if (!globals.Visuelemxychart.abiu(axisData.MinLimit, GlobalContext) || !globals.Visuelemxychart.abiu(axisData.MaxLimit, GlobalContext)) {
             return;
           }
@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           curveIndex = (short)0;
           for (; !(curveIndex > this.CurveCount - 1); curveIndex = (short)(curveIndex + 1)) {
             curve = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)this.DataProvider.GetPntWorkingDataCurve(curveIndex, GlobalContext);
-            if (!(curve == globals.Visuelembase.E.yd)) {
+            if (!(curve == globals.Visuelembase.Constants2.NullObject)) {
               if (curve.Enabled) {
                 if (isXAxis) {
                   dataVariable = this.DataProvider.GetDataProviderCurve(curveIndex, GlobalContext).GetFirstDataXItf(GlobalContext);
@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             curveIndex = (short)0;
             for (; !(curveIndex > this.CurveCount - 1); curveIndex = (short)(curveIndex + 1)) {
               curve = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)this.DataProvider.GetPntWorkingDataCurve(curveIndex, GlobalContext);
-              if (!(curve == globals.Visuelembase.E.yd)) {
+              if (!(curve == globals.Visuelembase.Constants2.NullObject)) {
                 if (curve.Enabled) {
                   if (isXAxis) {
                     dataVariable = this.DataProvider.GetDataProviderCurve(curveIndex, GlobalContext).GetFirstDataXItf(GlobalContext);
@@ -256,7 +256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             axisData.aage.Deactivate(GlobalContext);
             this.ChartState.zqi[axisIndex].zrk.oyd = axisData.aage.aagp;
             labelElement = axisData.GridDescriptor;
-            if (!(labelElement == globals.Visuelembase.E.yd)) {
+            if (!(labelElement == globals.Visuelembase.Constants2.NullObject)) {
               labelRotated = false;
               if (!isXAxis) {
                 // Only a Y axis rotates its label, and only at 90 or 270 degrees; any other angle
@@ -441,7 +441,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // meaning of gnd is not shown here.
             if (!numberFormat.Equals("")) {
               namespaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext));
-              if (!(namespaceName == globals.Visuelembase.E.yd)) {
+              if (!(namespaceName == globals.Visuelembase.Constants2.NullObject)) {
                 if (!namespaceName.Equals("")) {
                   namespacePrefix.__MOVE(namespaceName);
                   dotText.__MOVE(__GlobalContext.DotText);
@@ -674,7 +674,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
               }
               globals.Visuelembase.Cq(labelRect.TopLeft, labelRect.BottomRight, labelSlots, GlobalContext);
             }
-            if (!(axisData.GridDescriptor == globals.Visuelembase.E.yd)) {
+            if (!(axisData.GridDescriptor == globals.Visuelembase.Constants2.NullObject)) {
               axisData.GridDescriptor.SetBaseElement(labelSlots, GlobalContext);
               if (axisData.VisuSettings.LabelRotation == 90 || axisData.VisuSettings.LabelRotation == 270) {
                 axisData.GridDescriptor.SetAngle(axisData.VisuSettings.LabelRotation, GlobalContext);
@@ -732,19 +732,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             this.ChartState.zpx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)savedLeftArea.__getDeepCopy(GlobalContext);
             this.ChartState.zpv = savedLeft;
             this.ChartState.zpw = savedRight;
-            if (!(axisData.CurrentPlotSettings == globals.Visuelembase.E.yd)) {
+            if (!(axisData.CurrentPlotSettings == globals.Visuelembase.Constants2.NullObject)) {
               axisData.CurrentPlotSettings.SetVisible(false, GlobalContext);
             }
           }
           // The final rectangles and viewport are stored per axis, and the zre and zrg flags are
           // set to show they are valid.
-          if (!(axisData.CurrentPlotSettings == globals.Visuelembase.E.yd)) {
+          if (!(axisData.CurrentPlotSettings == globals.Visuelembase.Constants2.NullObject)) {
             this.ChartState.zqi[axisIndex].zqk = axisData.CurrentPlotSettings.GetEventHandler(0, GlobalContext);
             this.ChartState.zqi[axisIndex].zql = axisData.CurrentPlotSettings.GetEventHandler(1, GlobalContext);
             this.ChartState.zqi[axisIndex].zqm = plotElement.GetElementHandle(GlobalContext);
             this.ChartState.zqi[axisIndex].zre = true;
           }
-          if (!(axisData.GridDescriptor == globals.Visuelembase.E.yd)) {
+          if (!(axisData.GridDescriptor == globals.Visuelembase.Constants2.NullObject)) {
             this.ChartState.zqi[axisIndex].zrf = axisData.GridDescriptor.GetBaseElement(GlobalContext);
             this.ChartState.zqi[axisIndex].zrg = true;
           }

@@ -59,7 +59,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                 if ( ( drawAll || ChartState.SeriesSettings[curveIndex].zsc ) ) {
                     if ( ! ChartState.SeriesSettings[curveIndex].zsd ) {
                         curve = ( visuelemxychart.CurveWorkingData ) DataProvider.GetPntWorkingDataCurve( curveIndex, GlobalContext );
-                        if ( ! ( curve == globals.Visuelembase.E.yd ) ) {
+                        if ( ! ( curve == globals.Visuelembase.Constants2.NullObject ) ) {
                             if ( curve.VisuData.Priority == priority ) {
                                 DrawCurve( curveIndex, paintContext, forceRedraw, GlobalContext );
                                 ChartState.SeriesSettings[curveIndex].zsd = true;
@@ -169,14 +169,14 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
     public virtual void SetPointValues(visuelemxychart.XyChartAxisWorkingData axis, float rangeMin, float rangeMax, ConvertedIECCode.IGlobalContext GlobalContext) {
         __GlobalContext globals = ( __GlobalContext )GlobalContext;
         PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable2 variable = null;
-        if ( ! ( axis.DataProvider == globals.Visuelembase.E.yd ) ) {
+        if ( ! ( axis.DataProvider == globals.Visuelembase.Constants2.NullObject ) ) {
             variable = ( PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable2 ) axis.DataProvider.GetVariableItf( ( short ) ( 0 ), GlobalContext );
-            if ( ! ( variable == globals.Visuelembase.E.yd ) ) {
+            if ( ! ( variable == globals.Visuelembase.Constants2.NullObject ) ) {
                 ((PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable)variable).SetValueREAL( ( float ) ( rangeMin ), GlobalContext );
             }
 
             variable = ( PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable2 ) axis.DataProvider.GetVariableItf( ( short ) ( 1 ), GlobalContext );
-            if ( ! ( variable == globals.Visuelembase.E.yd ) ) {
+            if ( ! ( variable == globals.Visuelembase.Constants2.NullObject ) ) {
                 ((PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable)variable).SetValueREAL( ( float ) ( rangeMax ), GlobalContext );
             }
 
@@ -209,7 +209,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         if ( ! globals.Visuelembase.ald( clientId, globals.Visuelembase.Ct.bw, GlobalContext ) ) {
             return result;
         }
-        else if ( ChartState == globals.Visuelembase.E.yd ) {
+        else if ( ChartState == globals.Visuelembase.Constants2.NullObject ) {
             return result;
         }
         else {
@@ -266,11 +266,11 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
             curve = ( visuelemxychart.CurveWorkingData ) DataProvider.GetPntWorkingDataCurve( curveIndex, GlobalContext );
             // The result is 0 unless the curve exists, the state exists, segmentIndex lies in [0,
             // SampleCount), and both the segment array and that segment's Values are present.
-            if ( ! ( curve == globals.Visuelembase.E.yd ) & ! ( state == globals.Visuelembase.E.yd ) ) {
+            if ( ! ( curve == globals.Visuelembase.Constants2.NullObject ) & ! ( state == globals.Visuelembase.Constants2.NullObject ) ) {
                 if ( segmentIndex >= 0 & segmentIndex < curve.SampleCount ) {
-                    if ( ! ( state.SeriesSettings[curveIndex].zse == globals.Visuelembase.E.yd ) ) {
+                    if ( ! ( state.SeriesSettings[curveIndex].zse == globals.Visuelembase.Constants2.NullObject ) ) {
                         segment = state.SeriesSettings[curveIndex].zse[segmentIndex];
-                        if ( ! ( segment.Values == globals.Visuelembase.E.yd ) ) {
+                        if ( ! ( segment.Values == globals.Visuelembase.Constants2.NullObject ) ) {
                             count = segment.Count;
                         }
 
@@ -301,7 +301,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         savedIteration = ( ( IClientManager ) globals.Visuelembase.Ct.aae ).SaveIteration( GlobalContext );
         ( ( IClientManager ) globals.Visuelembase.Ct.aae ).BeginIteration( GlobalContext );
         client = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) ( ( IClientManager ) globals.Visuelembase.Ct.aae ).GetNextClient( GlobalContext );
-        while (!( client == globals.Visuelembase.E.yd )) {
+        while (!( client == globals.Visuelembase.Constants2.NullObject )) {
             count++;
             client = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) ( ( IClientManager ) globals.Visuelembase.Ct.aae ).GetNextClient( GlobalContext );
         }
@@ -323,12 +323,12 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         short axisIndex = -1;
         bool found = false;
         curve = ( visuelemxychart.CurveWorkingData ) DataProvider.GetPntWorkingDataCurve( curveIndex, GlobalContext );
-        if ( ! ( curve == globals.Visuelembase.E.yd ) ) {
+        if ( ! ( curve == globals.Visuelembase.Constants2.NullObject ) ) {
             found = false;
             for (axisIndex = 0; axisIndex <= AxisCount-1; axisIndex++) {
                 curveVisu = ( visuelemxychart.CurveVisuData ) DataProvider.GetPntCurve( curveIndex, GlobalContext );
                 axis = ( visuelemxychart.XyChartAxisVisuSettings ) DataProvider.GetPntAxis( axisIndex, GlobalContext );
-                if ( ! ( curveVisu == globals.Visuelembase.E.yd ) & ! ( axis == globals.Visuelembase.E.yd ) ) {
+                if ( ! ( curveVisu == globals.Visuelembase.Constants2.NullObject ) & ! ( axis == globals.Visuelembase.Constants2.NullObject ) ) {
                     if ( globals.Visuelemxychart.abhj( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 80, curveVisu.AxisName ), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 80, axis.AxisName ), GlobalContext ) == 0 ) {
                         found = true;
                         break;
@@ -501,11 +501,11 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuElement plot = null;
         visuelemxychart.XyChartAxisWorkingData axis = null;
         axis = ( visuelemxychart.XyChartAxisWorkingData ) DataProvider.GetPntWorkingDataAxis( axisIndex, GlobalContext );
-        if ( ( axis == globals.Visuelembase.E.yd ) ) {
+        if ( ( axis == globals.Visuelembase.Constants2.NullObject ) ) {
             return;
         }
         plot = axis.CurrentPlotSettings;
-        if (plot == globals.Visuelembase.E.yd) {
+        if (plot == globals.Visuelembase.Constants2.NullObject) {
             return;
         }
 
@@ -642,7 +642,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         int shift = 0;
         hash = 0;
         result = 0;
-        if ( ! ( curve == globals.Visuelembase.E.yd ) ) {
+        if ( ! ( curve == globals.Visuelembase.Constants2.NullObject ) ) {
             if ( ! curve.Enabled | curve.VisuData.Filled ) {
                 return result;
             }
@@ -704,7 +704,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings font = null;
         visuelemxychart.XyChartAxisWorkingData axis = null;
         if ( ! Toggle.ue ) {
-            if ( ! ( ChartState == globals.Visuelembase.E.yd ) ) {
+            if ( ! ( ChartState == globals.Visuelembase.Constants2.NullObject ) ) {
                 if ( ! ChartState.str ) {
                     // When cdd is 0, the dirty and grid flags and the label are cleared, which
                     // lets measurement run during this paint.
@@ -719,7 +719,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                         // are skipped because their lookup yields no axis.
                         for (axisIndex = 0; axisIndex <= AxisCount; axisIndex++) {
                             axis = ( visuelemxychart.XyChartAxisWorkingData ) DataProvider.GetPntWorkingDataAxis( axisIndex, GlobalContext );
-                            if ( ! ( axis == globals.Visuelembase.E.yd ) ) {
+                            if ( ! ( axis == globals.Visuelembase.Constants2.NullObject ) ) {
                                 if ( ChartState.AxisSettings[axisIndex].zrk.zpo == -1 ) {
                                     font = axis.VisuSettings.Region;
                                     // If the font has an empty face name, the chart's current axis
@@ -768,7 +768,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
 
                         for (axisIndex = 0; axisIndex <= AxisCount; axisIndex++) {
                             axis = ( visuelemxychart.XyChartAxisWorkingData ) DataProvider.GetPntWorkingDataAxis( axisIndex, GlobalContext );
-                            if ( ! ( axis == globals.Visuelembase.E.yd ) ) {
+                            if ( ! ( axis == globals.Visuelembase.Constants2.NullObject ) ) {
                                 font = AxisStyles[AxisStyleIndex];
                                 for (levelIndex = 1; levelIndex <= globals.Visuelemxychart.Njq.abhe; levelIndex++) {
                                     if ( ChartState.AxisSettings[axisIndex].zru[levelIndex - 1].zpo == -1 ) {

@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				for (; !((axisIndex > this.AxisCount)); axisIndex = ((short)(axisIndex + 1)))
 				{
 					axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
-					if ((axis != globals.Visuelembase.E.yd))
+					if ((axis != globals.Visuelembase.Constants2.NullObject))
 					{
 						if ((axis.IsEnabled && axis.IsActive))
 						{
@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				for (; !((axisIndex > this.AxisCount)); axisIndex = ((short)(axisIndex + 1)))
 				{
 					axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
-					if ((axis != globals.Visuelembase.E.yd))
+					if ((axis != globals.Visuelembase.Constants2.NullObject))
 					{
 						if (((axis.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjw) != 0L))
 						{
@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				{
 					this.HasUnit = true;
 				}
-				if ((axis != globals.Visuelembase.E.yd))
+				if ((axis != globals.Visuelembase.Constants2.NullObject))
 				{
 					if ((axis.VisuSettings.Position != 0))
 					{
@@ -91,8 +91,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							}
 							// The axis is fetched again before its plot settings are read.
 							axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
-							if (((axis != globals.Visuelembase.E.yd) 
-										&& (!((axis.CurrentPlotSettings == globals.Visuelembase.E.yd)) 
+							if (((axis != globals.Visuelembase.Constants2.NullObject) 
+										&& (!((axis.CurrentPlotSettings == globals.Visuelembase.Constants2.NullObject)) 
 											&& (axis.VisuSettings.NumberRotationAngle != ((float)(0))))))
 							{
 								// The active axis is laid out early here only to measure its
@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				for (; !((axisIndex > ((short)((this.AxisCount - 1))))); axisIndex = ((short)(axisIndex + 1)))
 				{
 					axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
-					if ((axis != globals.Visuelembase.E.yd))
+					if ((axis != globals.Visuelembase.Constants2.NullObject))
 					{
 						axis.IsEnabled = false;
 						axis.IsActive = false;
@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				for (; !((axisIndex > ((short)((this.AxisCount - 1))))); axisIndex = ((short)(axisIndex + 1)))
 				{
 					axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
-					if ((axis != globals.Visuelembase.E.yd))
+					if ((axis != globals.Visuelembase.Constants2.NullObject))
 					{
 						if ((axis.VisuSettings.Position != 0))
 						{
@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				for (; !((axisIndex > ((short)((this.AxisCount - 1))))); axisIndex = ((short)(axisIndex + 1)))
 				{
 					axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
-					if ((axis != globals.Visuelembase.E.yd))
+					if ((axis != globals.Visuelembase.Constants2.NullObject))
 					{
 						if (((axis.VisuSettings.Position == ((short)(0))) 
 									|| (axis.VisuSettings.Position == ((short)(1)))))
@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				for (; !((axisIndex < ((short)(0)))); axisIndex = ((short)(axisIndex - 1)))
 				{
 					axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
-					if ((axis != globals.Visuelembase.E.yd))
+					if ((axis != globals.Visuelembase.Constants2.NullObject))
 					{
 						if ((axis.VisuSettings.Position == ((short)(2))))
 						{
@@ -270,7 +270,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								|| (this.AxisConfig.LabelStyle == ((short)(3))))))
 				{
 					axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(focusAxisIndex, GlobalContext)));
-					if ((axis != globals.Visuelembase.E.yd))
+					if ((axis != globals.Visuelembase.Constants2.NullObject))
 					{
 						if (axis.IsEnabled)
 						{
@@ -283,14 +283,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				// decides IsActive.
 				axisIndex = this.ActiveAxisIndex;
 				axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
-				if ((axis != globals.Visuelembase.E.yd))
+				if ((axis != globals.Visuelembase.Constants2.NullObject))
 				{
 					axis.IsEnabled = false;
 					axis.IsActive = false;
 				}
 				this.LayoutChartAxis(bounds, axisIndex, false, GlobalContext);
 				axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(this.ActiveAxisIndex, GlobalContext)));
-				if ((axis != globals.Visuelembase.E.yd))
+				if ((axis != globals.Visuelembase.Constants2.NullObject))
 				{
 					if (axis.IsActive)
 					{
@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			for (; !((axisIndex > this.AxisCount)); axisIndex = ((short)(axisIndex + 1)))
 			{
 				axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
-				if ((axis != globals.Visuelembase.E.yd))
+				if ((axis != globals.Visuelembase.Constants2.NullObject))
 				{
 					// Before initialisation, ScaleFactor and Origin are seeded from the current
 					// limits.
@@ -432,7 +432,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			upper = 0;
 			outOfRange = true;
 			curve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(this.DataProvider.GetPntWorkingDataCurve(curveIndex, GlobalContext)));
-			if ((curve != globals.Visuelembase.E.yd))
+			if ((curve != globals.Visuelembase.Constants2.NullObject))
 			{
 				outOfRange = false;
 				firstLower = curve.DataProvider.GetLowerBorder(((short)(0)), GlobalContext);
@@ -822,7 +822,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			for (; !((curveIndex > this.CurveCount - 1)); curveIndex = ((short)((curveIndex + 1))))
 			{
 				curve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveVisuData)(this.DataProvider.GetPntCurve(curveIndex, GlobalContext)));
-				if ((curve != globals.Visuelembase.E.yd))
+				if ((curve != globals.Visuelembase.Constants2.NullObject))
 				{
 					if ((globals.Visuelemxychart.abhj(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((short)(80)), curve.CurveName), curveName, GlobalContext) == 0))
 					{
@@ -864,7 +864,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
             {
                 enabled = true;
                 variable = this.DataProvider.GetVariableItf(((short)(1)), GlobalContext);
-                if ((variable != globals.Visuelembase.E.yd))
+                if ((variable != globals.Visuelembase.Constants2.NullObject))
                 {
                     enabled = variable.GetValueBOOL(GlobalContext);
                 }
@@ -874,7 +874,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
                     for (; !((curveIndex > this.CurveCount - 1)); curveIndex = ((short)((curveIndex + 1))))
                     {
                         curve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(this.DataProvider.GetPntWorkingDataCurve(curveIndex, GlobalContext)));
-                        if ((curve != globals.Visuelembase.E.yd))
+                        if ((curve != globals.Visuelembase.Constants2.NullObject))
                         {
                             hash = this.ComputeHash(curveIndex, curve, GlobalContext);
                             if ((curve.Tick != hash))

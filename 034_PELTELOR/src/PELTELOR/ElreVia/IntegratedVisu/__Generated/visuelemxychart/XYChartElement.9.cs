@@ -68,11 +68,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // A curve whose working data is missing is still counted as valid here and
                         // gets Enabled set below, where a null curveData would throw. Only present
                         // data is checked for category -1 or a missing provider.
-                        if ((curveData != context.Visuelembase.E.yd)) {
+                        if ((curveData != context.Visuelembase.Constants2.NullObject)) {
                             if ((curveData.Category == ((short)(-1)))) {
                                 curveValid = false;
                             }
-                            if ((curveData.DataProvider == context.Visuelembase.E.yd)) {
+                            if ((curveData.DataProvider == context.Visuelembase.Constants2.NullObject)) {
                                 curveValid = false;
                             }
                         }
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // Read before the null check on DataProvider further down, so a null provider throws
             // here first.
             chartStyle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartStyle)(DataProvider.GetPntData(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            if ((ChartState != context.Visuelembase.E.yd)) {
+            if ((ChartState != context.Visuelembase.Constants2.NullObject)) {
                 // Bounds follow the element only when they differ from WorkingRect. abkk decides
                 // whether the stored bounds are just overwritten, for example when there are none
                 // yet; otherwise the move is treated as a shift.
@@ -148,20 +148,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         + ((short)(1)))));
             Plot.Element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(plotArea.__getDeepCopy(GlobalContext)));
             Priority = Layout.Alpha;
-            if ((DataBinding != context.Visuelembase.E.yd)) {
+            if ((DataBinding != context.Visuelembase.Constants2.NullObject)) {
                 // Toggle goes through the binding and is read back as a copy, so Toggle never
                 // shares an instance with DataBinding.Target.
                 DataBinding.Target = Toggle;
                 DataBinding.Commit(GlobalContext);
                 Toggle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(DataBinding.Target.__getDeepCopy(GlobalContext)));
             }
-            if ((chartStyle != context.Visuelembase.E.yd)) {
+            if ((chartStyle != context.Visuelembase.Constants2.NullObject)) {
                 // This is a copy of the provider's style, so a null style leaves the previous
                 // AxisConfig in place. The cursor check above used the AxisConfig from the
                 // previous pass.
                 AxisConfig = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartStyle)(chartStyle.__getDeepCopy(GlobalContext)));
             }
-            if ((DataProvider != context.Visuelembase.E.yd)) {
+            if ((DataProvider != context.Visuelembase.Constants2.NullObject)) {
                 index = ((short)(0));
                 // The bound is <=, so this visits AxisCount + 1 axes, indexes 0 through AxisCount.
                 for (; (index <= AxisCount);) {
@@ -169,19 +169,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     axisData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(DataProvider.GetPntWorkingDataAxis(index, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     // Both operands are always evaluated because & does not short-circuit; that is
                     // harmless here, since both are plain comparisons.
-                    if ((axis != context.Visuelembase.E.yd) 
-                                & (axisData != context.Visuelembase.E.yd)) {
+                    if ((axis != context.Visuelembase.Constants2.NullObject) 
+                                & (axisData != context.Visuelembase.Constants2.NullObject)) {
                         axis.AxisName = axisData.Caption;
-                        if ((axisData.DataProvider != context.Visuelembase.E.yd)) {
+                        if ((axisData.DataProvider != context.Visuelembase.Constants2.NullObject)) {
                             // Variable slot 0 supplies RangeMin and slot 1 supplies RangeMax. If a
                             // slot has no variable, the earlier value in the provider's axis
                             // settings is kept.
                             variable2 = axisData.DataProvider.GetVariableItf(((short)(0)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-                            if ((variable2 != context.Visuelembase.E.yd)) {
+                            if ((variable2 != context.Visuelembase.Constants2.NullObject)) {
                                 axis.RangeMin = ((float)(((PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable)(variable2)).GetValueREAL(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                             }
                             variable2 = axisData.DataProvider.GetVariableItf(((short)(1)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-                            if ((variable2 != context.Visuelembase.E.yd)) {
+                            if ((variable2 != context.Visuelembase.Constants2.NullObject)) {
                                 axis.RangeMax = ((float)(((PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable)(variable2)).GetValueREAL(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                             }
                         }
@@ -192,7 +192,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // Fonts and level lines are copied only while Ct.zl is false.
                         if (context.Visuelembase.Ct.zl == false) {
                             font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartFont)(DataProvider.GetAxisFontLabel(index, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                            if ((font != context.Visuelembase.E.yd)) {
+                            if ((font != context.Visuelembase.Constants2.NullObject)) {
                                 axisData.VisuSettings.Region.FaceName.__MOVE(font.Name);
                                 axisData.VisuSettings.Region.Height = font.Height;
                                 axisData.VisuSettings.Region.Style = 
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             // Levels array are indexed with level - 1.
                             for (; (level <= context.Visuelemxychart.Njq.abhc);) {
                                 levelLine = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine)(DataProvider.GetLineLevelStruct(index, ((short)((level - ((short)(1))))), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                                if ((levelLine != context.Visuelembase.E.yd)) {
+                                if ((levelLine != context.Visuelembase.Constants2.NullObject)) {
                                     axisData.VisuSettings.Levels[((int)((level - 1)))].IsEnabled = levelLine.IsEnabled;
                                     axisData.VisuSettings.Levels[((int)((level - 1)))].Value = 
                                         ((float)(levelLine.Value));
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                     axisData.VisuSettings.Levels[((int)((level - 1)))].TlLabel = levelLine.TlLabel;
                                     axisData.VisuSettings.Levels[((int)((level - 1)))].LabelRotation = levelLine.LabelRotation;
                                     font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartFont)(DataProvider.GetLineLevelFont(index, ((short)((level - ((short)(1))))), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                                    if ((font != context.Visuelembase.E.yd)) {
+                                    if ((font != context.Visuelembase.Constants2.NullObject)) {
                                         axisData.VisuSettings.Levels[((int)((level - 1)))].Region.FaceName.__MOVE(font.Name);
                                         axisData.VisuSettings.Levels[((int)((level - 1)))].Region.Height = font.Height;
                                         axisData.VisuSettings.Levels[((int)((level - 1)))].Region.Style = ((long)((font.Flags & 4294967295)));
@@ -233,8 +233,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 for (; (index <= ((short)((CurveCount - ((short)(1))))));) {
                     curve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveVisuData)(DataProvider.GetPntCurve(index, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     curveData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(DataProvider.GetPntWorkingDataCurve(index, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                    if ((curve != context.Visuelembase.E.yd) 
-                                & (curveData != context.Visuelembase.E.yd)) {
+                    if ((curve != context.Visuelembase.Constants2.NullObject) 
+                                & (curveData != context.Visuelembase.Constants2.NullObject)) {
                         curve.CurveName = curveData.Name;
                         curve.AxisName = curveData.Description;
                         // Slots 1 and 2 are read as DINT only if the variable also implements
@@ -242,13 +242,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // This assumes curveData.DataProvider is not null, since it is used
                         // without a check.
                         variable = curveData.DataProvider.GetVariableItf(((short)(1)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-                        if ((variable != context.Visuelembase.E.yd)) {
+                        if ((variable != context.Visuelembase.Constants2.NullObject)) {
                             if ((variable2 = (variable as PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable2)) != null) {
                                 curve.aaie = ((int)(variable2.GetValueDINT(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                             }
                         }
                         variable = curveData.DataProvider.GetVariableItf(((short)(2)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-                        if ((variable != context.Visuelembase.E.yd)) {
+                        if ((variable != context.Visuelembase.Constants2.NullObject)) {
                             if ((variable2 = (variable as PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable2)) != null) {
                                 curve.IndexMax = ((int)(variable2.GetValueDINT(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                             }

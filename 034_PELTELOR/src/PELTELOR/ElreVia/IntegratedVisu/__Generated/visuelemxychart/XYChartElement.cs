@@ -749,7 +749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			ActiveClient = null;
 			// The default client is shared from the global context rather than created per
 			// element.
-			DefaultClient = (ClientData2)gc.Visuelembase.E.yd;
+			DefaultClient = (ClientData2)gc.Visuelembase.Constants2.NullObject;
 			SlotIndex = 0;
 			SlotCount = 0;
 			ShowGrid = false;

@@ -37,7 +37,7 @@ public virtual void UpdateChartValues(IGlobalContext GlobalContext)
 		firstOffset = (short)(-10000);
 		secondOffset = (short)(-10000);
 		curve = (CurveVisuData)(object)DataProvider.GetPntCurve(i,GlobalContext);
-		if ((object)curve != __gctx.Visuelembase.E.yd)
+		if ((object)curve != __gctx.Visuelembase.Constants2.NullObject)
 		{
 			// With CursorEnabled 1 only the first cursor is set. With 2 a second cursor at DeltaX
 			// is set too. Any other value leaves both unset, so ScaleX and ScaleY become 0.
@@ -62,10 +62,10 @@ public virtual void UpdateChartValues(IGlobalContext GlobalContext)
 			// variable always mirrors ScaleX.
 			curve.ScaleX = value;
 			curveData = (CurveWorkingData)(object)DataProvider.GetPntWorkingDataCurve(i,GlobalContext);
-			if ((object)curveData != __gctx.Visuelembase.E.yd)
+			if ((object)curveData != __gctx.Visuelembase.Constants2.NullObject)
 			{
 				curveVariable = curveData.DataProvider.GetVariableItf((short)0,GlobalContext);
-				if ((object)curveVariable != __gctx.Visuelembase.E.yd)
+				if ((object)curveVariable != __gctx.Visuelembase.Constants2.NullObject)
 				{
 					curveVariable.SetValueREAL(value,GlobalContext);
 				}
@@ -88,7 +88,7 @@ public virtual void UpdateChartValues(IGlobalContext GlobalContext)
 		axis = (XyChartAxisVisuSettings)(object)DataProvider.GetPntAxis(i,GlobalContext);
 		axisData = (XyChartAxisWorkingData)(object)DataProvider.GetPntWorkingDataAxis(i,GlobalContext);
 		// Both the settings and the working data must exist, since each value is written to both.
-		if ((object)axis != __gctx.Visuelembase.E.yd & (object)axisData != __gctx.Visuelembase.E.yd)
+		if ((object)axis != __gctx.Visuelembase.Constants2.NullObject & (object)axisData != __gctx.Visuelembase.Constants2.NullObject)
 		{
 			if (AxisConfig.CursorEnabled != 0)
 			{
@@ -134,7 +134,7 @@ public virtual void UpdateChartValues(IGlobalContext GlobalContext)
 			if (i == ActiveAxisIndex)
 			{
 				cursorVariable = DataProvider.GetVariableItf((short)2,GlobalContext);
-				if ((object)cursorVariable != __gctx.Visuelembase.E.yd)
+				if ((object)cursorVariable != __gctx.Visuelembase.Constants2.NullObject)
 				{
 					cursorVariable.SetValueREAL(value,GlobalContext);
 				}
@@ -241,7 +241,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 	XyChartAxisVisuSettings targetAxis = default(XyChartAxisVisuSettings);
 	XyChartAxisVisuSettings sourceAxis = default(XyChartAxisVisuSettings);
 	XyChartAxisVisuSettings blankAxis = new XyChartAxisVisuSettings(GlobalContext);
-	if ((object)Axes != __gctx.Visuelembase.E.yd)
+	if ((object)Axes != __gctx.Visuelembase.Constants2.NullObject)
 	{
 		// Chart-level styles are merged only when the element variable is not local. The curve and
 		// axis loops below run in either case, as long as Axes exists.
@@ -249,7 +249,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 		{
 			target = (ChartStyle)(object)((IXYChartDataProvider)Axes).GetPntData(GlobalContext);
 			source = Axes.GetDataRange(GlobalContext);
-			if ((object)target != __gctx.Visuelembase.E.yd & (object)source != __gctx.Visuelembase.E.yd)
+			if ((object)target != __gctx.Visuelembase.Constants2.NullObject & (object)source != __gctx.Visuelembase.Constants2.NullObject)
 			{
 				if (target.BackgroundType == blank.BackgroundType)
 				{
@@ -353,7 +353,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 			{
 				targetCurve = (CurveVisuData)(object)((IXYChartDataProvider)Axes).GetPntCurve(i,GlobalContext);
 				sourceCurve = Axes.GetAxisInfo(i,GlobalContext);
-				if ((object)targetCurve != __gctx.Visuelembase.E.yd & (object)sourceCurve != __gctx.Visuelembase.E.yd)
+				if ((object)targetCurve != __gctx.Visuelembase.Constants2.NullObject & (object)sourceCurve != __gctx.Visuelembase.Constants2.NullObject)
 				{
 					// Curve and axis names are copied every time, with no default check, so the
 					// source always wins for names.
@@ -443,7 +443,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 			{
 				targetAxis = (XyChartAxisVisuSettings)(object)((IXYChartDataProvider)Axes).GetPntAxis(i,GlobalContext);
 				sourceAxis = Axes.GetSeries(i,GlobalContext);
-				if ((object)targetAxis != __gctx.Visuelembase.E.yd & (object)sourceAxis != __gctx.Visuelembase.E.yd)
+				if ((object)targetAxis != __gctx.Visuelembase.Constants2.NullObject & (object)sourceAxis != __gctx.Visuelembase.Constants2.NullObject)
 				{
 					__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.AxisName),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceAxis.AxisName),GlobalContext);
 					if (targetAxis.RangeMin == blankAxis.RangeMin)
@@ -594,7 +594,7 @@ public virtual bool CheckCurveFilters(IGlobalContext GlobalContext)
 	while (!(i > CurveCount - 1))
 	{
 		curveData = (CurveWorkingData)(object)DataProvider.GetPntWorkingDataCurve(i,GlobalContext);
-		if ((object)curveData != __gctx.Visuelembase.E.yd && !(!curveData.Enabled | curveData.VisuData.Filled))
+		if ((object)curveData != __gctx.Visuelembase.Constants2.NullObject && !(!curveData.Enabled | curveData.VisuData.Filled))
 		{
 			filter = (object)curveData.DataProvider as IXYChartFilter;
 			if (filter != null)
@@ -683,7 +683,7 @@ public virtual void PaintAxisCurves(PELTELOR.ElreVia.IntegratedVisu.__Generated.
 	{
 		// The axis data does not depend on i, so the same lookup repeats on every level pass.
 		axisData = (XyChartAxisWorkingData)(object)DataProvider.GetPntWorkingDataAxis(axisIndex,GlobalContext);
-		if ((object)axisData != __gctx.Visuelembase.E.yd)
+		if ((object)axisData != __gctx.Visuelembase.Constants2.NullObject)
 		{
 			if (axisData.VisuSettings.Levels[i - 1].bgs)
 			{

@@ -302,14 +302,14 @@ using System.Drawing;
                 if ((axisIndex != (-1)))
                 {
                     axisData = ((XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                    if ((axisData != __applContext.Visuelembase.E.yd))
+                    if ((axisData != __applContext.Visuelembase.Constants2.NullObject))
                     {
                         // An axis whose MinLimit or MaxLimit is exactly 0 is skipped. A range such
                         // as 0..100 therefore never gets a zero line.
                         if (((axisData.MinLimit != 0F) & (axisData.MaxLimit != 0F)))
                         {
                             plot = axisData.CurrentPlotSettings;
-                            if ((plot != __applContext.Visuelembase.E.yd))
+                            if ((plot != __applContext.Visuelembase.Constants2.NullObject))
                             {
                                 // The pixel row of the value 0 is looked up. It is kept only if it
                                 // lies inside the plot area spanned by TooltipHandle.vn and vo,
@@ -334,12 +334,12 @@ using System.Drawing;
                     // The vertical line uses ActiveAxisIndex rather than the focus curve's axis.
                     // It is evaluated only when the focus curve resolved to an axis.
                     axisData = ((XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(this.ActiveAxisIndex, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                    if ((axisData != __applContext.Visuelembase.E.yd))
+                    if ((axisData != __applContext.Visuelembase.Constants2.NullObject))
                     {
                         if (((axisData.MinLimit != 0F) & (axisData.MaxLimit != 0F)))
                         {
                             plot = axisData.CurrentPlotSettings;
-                            if ((plot != __applContext.Visuelembase.E.yd))
+                            if ((plot != __applContext.Visuelembase.Constants2.NullObject))
                             {
                                 this.ChartState.MinX.X = plot.GetIndexAt(0F, GlobalContext);
                                 if (((this.ChartState.MinX.X < this.ChartState.TooltipHandle.TopLeft.X) 
@@ -379,7 +379,7 @@ using System.Drawing;
             iteration = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).SaveIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).BeginIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            while ((client != __applContext.Visuelembase.E.yd))
+            while ((client != __applContext.Visuelembase.Constants2.NullObject))
             {
                 client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 clientCount = ((short)((clientCount + 1)));
@@ -388,7 +388,7 @@ using System.Drawing;
             iteration = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).SaveIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).BeginIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            while ((client != __applContext.Visuelembase.E.yd))
+            while ((client != __applContext.Visuelembase.Constants2.NullObject))
             {
                 if ((this.ListenerHandle != (-1)))
                 {
@@ -434,12 +434,12 @@ using System.Drawing;
                         & (axisIndex <= this.AxisCount)))
             {
                 axisData = ((XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                if ((axisData != __applContext.Visuelembase.E.yd))
+                if ((axisData != __applContext.Visuelembase.Constants2.NullObject))
                 {
                     if (axisData.IsEnabled)
                     {
                         plot = axisData.CurrentPlotSettings;
-                        if ((plot != __applContext.Visuelembase.E.yd))
+                        if ((plot != __applContext.Visuelembase.Constants2.NullObject))
                         {
                             result = ((float)(plot.GetValue(position, GlobalContext)));
                         }
@@ -545,7 +545,7 @@ using System.Drawing;
             short messageId = 0;
             // Without a ComplexCall nothing is forwarded, nothing is reported and the method
             // returns false.
-            if ((this.ComplexCall != __applContext.Visuelembase.E.yd))
+            if ((this.ComplexCall != __applContext.Visuelembase.Constants2.NullObject))
             {
                 // CallType is written into the shared CallData before the call, and the error
                 // branches below read it back from there.
@@ -599,13 +599,13 @@ using System.Drawing;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartState state = null;
             // If Data is missing, the focus is neither taken nor released, and the method returns
             // false.
-            if ((this.Data != __applContext.Visuelembase.E.yd))
+            if ((this.Data != __applContext.Visuelembase.Constants2.NullObject))
             {
                 if (activate)
                 {
                     // The previous focus holder is released first, so that only one client's input
                     // data points at this element's Owner at a time.
-                    if ((this.ActiveClient != __applContext.Visuelembase.E.yd))
+                    if ((this.ActiveClient != __applContext.Visuelembase.Constants2.NullObject))
                     {
                         this.ActiveClient.InputData.afe.afq = null;
                         this.ActiveClient.InputData.afe.afw = false;
@@ -630,7 +630,7 @@ using System.Drawing;
                     {
                         this.ActiveClient = null;
                     }
-                    if ((this.ActiveClient == __applContext.Visuelembase.E.yd))
+                    if ((this.ActiveClient == __applContext.Visuelembase.Constants2.NullObject))
                     {
                         this.Data.InputData.afe.afw = false;
                         this.ChartState.ShowLegend = false;
@@ -657,7 +657,7 @@ using System.Drawing;
             // grid was enabled, -2 means the measurement was rejected, and -3 means an approximate
             // measure was used. -1 is also returned when neither path below applies.
             status = (-1);
-            if ((label != __applContext.Visuelembase.E.yd))
+            if ((label != __applContext.Visuelembase.Constants2.NullObject))
             {
                 textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__applContext.Stringutils.fnj(label.Text, GlobalContext));
                 if ((textLength <= 0))
@@ -692,7 +692,7 @@ using System.Drawing;
                     }
                     else
                     {
-                        if ((this.StringMeasure != __applContext.Visuelembase.E.yd))
+                        if ((this.StringMeasure != __applContext.Visuelembase.Constants2.NullObject))
                         {
                             ShortWrapper widthValue = new ShortWrapper(0);
                             ShortWrapper heightValue = new ShortWrapper(0);
@@ -810,9 +810,9 @@ using System.Drawing;
             iteration = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).SaveIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).BeginIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            while ((client != __applContext.Visuelembase.E.yd))
+            while ((client != __applContext.Visuelembase.Constants2.NullObject))
             {
-                if ((state != __applContext.Visuelembase.E.yd))
+                if ((state != __applContext.Visuelembase.Constants2.NullObject))
                 {
                     state.ShowAxisLabels = false;
                     this.ResetLayout(state, GlobalContext);

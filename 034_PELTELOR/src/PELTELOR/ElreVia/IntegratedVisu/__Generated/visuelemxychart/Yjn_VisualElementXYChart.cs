@@ -28,14 +28,14 @@ public virtual void zqo(IGlobalContext GlobalContext) {
     // then every axis) that is not stored locally, settings still equal to a freshly built default
     // instance are filled from the source; settings already changed away from the default are
     // kept.
-    if (!(ynx == ctx.Visuelembase.E.yd)) {
+    if (!(ynx == ctx.Visuelembase.Constants2.NullObject)) {
         if (!((IXYChartDataProvider)ynx).IsElementVarLocal(GlobalContext)) {
             data = (Ypn)((IXYChartDataProvider)ynx).GetPntData(GlobalContext);
             dataSource = ynx.ypm(GlobalContext);
             // Both sides must be present, because every field below is read from dataSource and
             // written to data. The non-short-circuit & evaluates both comparisons, which is
             // harmless here since they are plain reference checks.
-            if (!(data == ctx.Visuelembase.E.yd) & !(dataSource == ctx.Visuelembase.E.yd)) {
+            if (!(data == ctx.Visuelembase.Constants2.NullObject) & !(dataSource == ctx.Visuelembase.Constants2.NullObject)) {
                 // A field counts as unset when it equals the value in a new Ypn, so a value
                 // deliberately set to that same default is still overwritten from the source.
                 if (data.yoj == dataDefaults.yoj) {
@@ -121,7 +121,7 @@ public virtual void zqo(IGlobalContext GlobalContext) {
             if (!((IXYChartDataProvider)ynx).IsCurveVarLocal(index, GlobalContext)) {
                 curve = (Ysh)((IXYChartDataProvider)ynx).GetPntCurve(index, GlobalContext);
                 curveSource = ynx.ysg(index, GlobalContext);
-                if (!(curve == ctx.Visuelembase.E.yd) & !(curveSource == ctx.Visuelembase.E.yd)) {
+                if (!(curve == ctx.Visuelembase.Constants2.NullObject) & !(curveSource == ctx.Visuelembase.Constants2.NullObject)) {
                     // Both curve strings are always copied from the source with no default check,
                     // so any local text in them is replaced on every call.
                     ctx.Stringutils.ijj(__IecString.__toCharArray(curve.ysj), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(curveSource.ysj), GlobalContext);
@@ -193,7 +193,7 @@ public virtual void zqo(IGlobalContext GlobalContext) {
             if (!((IXYChartDataProvider)ynx).IsAxisVarLocal(index, GlobalContext)) {
                 axis = (Yoa)((IXYChartDataProvider)ynx).GetPntAxis(index, GlobalContext);
                 axisSource = ynx.ynz(index, GlobalContext);
-                if (!(axis == ctx.Visuelembase.E.yd) & !(axisSource == ctx.Visuelembase.E.yd)) {
+                if (!(axis == ctx.Visuelembase.Constants2.NullObject) & !(axisSource == ctx.Visuelembase.Constants2.NullObject)) {
                     ctx.Stringutils.ijj(__IecString.__toCharArray(axis.yob), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(axisSource.yob), GlobalContext);
                     if (axis.fwc == axisDefaults.fwc) {
                         // The source value is cast to float before it is stored.
@@ -313,7 +313,7 @@ public virtual bool zqu(IGlobalContext GlobalContext) {
     index = 0;
     while (!(index > ywm - 1)) {
         curve = (Zla)ynv.GetPntWorkingDataCurve(index, GlobalContext);
-        if (!(curve == ctx.Visuelembase.E.yd)) {
+        if (!(curve == ctx.Visuelembase.Constants2.NullObject)) {
             if (curve.bgs & !curve.zdc.ysi) {
                 if ((variable = ((object)curve.zle) as Zqq) != null) {
                     if (variable.zqr(true, GlobalContext)) {
@@ -379,7 +379,7 @@ public virtual void zqx(Sxa tei, short vf, bool thp, IGlobalContext GlobalContex
     while (!(index > ctx.Visuelemxychart.Mos.zxf)) {
         // The same axis data is fetched again on every pass because the lookup depends only on vf.
         axisData = (Zdb)ynv.GetPntWorkingDataAxis(vf, GlobalContext);
-        if (!(axisData == ctx.Visuelembase.E.yd)) {
+        if (!(axisData == ctx.Visuelembase.Constants2.NullObject)) {
             if (axisData.zdc.ypd[((int)(index)) - 1].bgs) {
                 if (!(jlf.ykn[((int)(vf))].ylr[((int)(index)) - 1].ylt.vg == -1) & !(jlf.ykn[((int)(vf))].ylr[((int)(index)) - 1].ylu.vg == -1) & !(jlf.ykn[((int)(vf))].ylr[((int)(index)) - 1].ylt.vf == -1) & !(jlf.ykn[((int)(vf))].ylr[((int)(index)) - 1].ylu.vf == -1)) {
                     color = ztu(axisData.zdc.ypd[((int)(index)) - 1].qnf, GlobalContext);
@@ -418,13 +418,13 @@ public virtual void zqz(int igk, short ynq, short zyg, IGlobalContext GlobalCont
     // entry, or GetPntWorkingDataCurve must return the null sentinel for it.
     if (ynq >= ((short)(0)) & ynq <= ywm) {
         curve = (Zla)ynv.GetPntWorkingDataCurve(ynq, GlobalContext);
-        if (!(curve == ctx.Visuelembase.E.yd)) {
+        if (!(curve == ctx.Visuelembase.Constants2.NullObject)) {
             // zyg must be a valid point index, 0 <= zyg < zlg.
             if (zyg >= ((short)(0)) & zyg < curve.zlg) {
-                if (!(jlf.yme[((int)(ynq))].ymj == ctx.Visuelembase.E.yd)) {
+                if (!(jlf.yme[((int)(ynq))].ymj == ctx.Visuelembase.Constants2.NullObject)) {
                     point = jlf.yme[((int)(ynq))].ymj[((int)(zyg))];
                     // The value is written only to points that have azb set.
-                    if (!(point.azb == ctx.Visuelembase.E.yd)) {
+                    if (!(point.azb == ctx.Visuelembase.Constants2.NullObject)) {
                         point.yml = igk;
                     }
                 }
@@ -451,13 +451,13 @@ public virtual bool acc(Du ux, Ea add, Ed ade, short adf, short adc, long wa, IG
         bounds.uc = ((short)(amh.ahu[((int)(ctx.Visuelembase.E.aps))].vf - amh.ahu[((int)(ctx.Visuelembase.E.apr))].vf + 1));
         bounds.ud = ((short)(amh.ahu[((int)(ctx.Visuelembase.E.apu))].vg - amh.ahu[((int)(ctx.Visuelembase.E.apr))].vg + 1));
         ctx.Visufplot.zzc(bounds, rect, GlobalContext);
-        if (!(jlf == ctx.Visuelembase.E.yd)) {
+        if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
             jlf.yjz = ((ChildSlots)(rect.__getDeepCopy(GlobalContext)));
         }
         ctx.Visuelembase.Bt(rect, ade.vi, GlobalContext);
         // jlf is read here before the null check that follows it.
         ctx.Visuelembase.Bi(jlf.yjz, adf, adf, adf, adf, GlobalContext);
-        if (!(jlf == ctx.Visuelembase.E.yd)) {
+        if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
             if (ctx.Visuelembase.jrr(ami, rect, GlobalContext)) {
                 ami.agg.ahg.qj(jlf.yjz, 0, ade, add, true, ami, ami.cb, GlobalContext);
             }
@@ -504,7 +504,7 @@ public virtual void zre(IGlobalContext GlobalContext) {
         first = -10000;
         second = -10000;
         curve = (Ysh)ynv.GetPntCurve(index, GlobalContext);
-        if (!(curve == ctx.Visuelembase.E.yd)) {
+        if (!(curve == ctx.Visuelembase.Constants2.NullObject)) {
             // yql gives the number of cursors in use: 1 uses ymr only, and 2 uses ymr and ymt. Any
             // other value leaves both cursors unset.
             if (ywu.yql == 1) {
@@ -521,10 +521,10 @@ public virtual void zre(IGlobalContext GlobalContext) {
             }
             curve.ypi = value;
             curveData = (Zla)ynv.GetPntWorkingDataCurve(index, GlobalContext);
-            if (!(curveData == ctx.Visuelembase.E.yd)) {
+            if (!(curveData == ctx.Visuelembase.Constants2.NullObject)) {
                 // Only the first cursor value is written back to the curve's variable at slot 0.
                 variable = curveData.zle.GetVariableItf(((short)(0)), GlobalContext);
-                if (!(variable == ctx.Visuelembase.E.yd)) {
+                if (!(variable == ctx.Visuelembase.Constants2.NullObject)) {
                     variable.SetValueREAL(value, GlobalContext);
                 }
             }
@@ -543,7 +543,7 @@ public virtual void zre(IGlobalContext GlobalContext) {
         second = -10000;
         axis = (Yoa)ynv.GetPntAxis(index, GlobalContext);
         axisData = (Zdb)ynv.GetPntWorkingDataAxis(index, GlobalContext);
-        if (!(axis == ctx.Visuelembase.E.yd) & !(axisData == ctx.Visuelembase.E.yd)) {
+        if (!(axis == ctx.Visuelembase.Constants2.NullObject) & !(axisData == ctx.Visuelembase.Constants2.NullObject)) {
             if (ywu.yql != 0) {
                 // Axis ywl uses the ymr and ymt cursors. The other axes use yms and ymu, and only
                 // when yqp is 1 or 2.
@@ -573,7 +573,7 @@ public virtual void zre(IGlobalContext GlobalContext) {
             axisData.ypi = value;
             // The first cursor value of axis ywl is also written to the yws variable.
             if (index == ywl) {
-                if (!(yws == ctx.Visuelembase.E.yd)) {
+                if (!(yws == ctx.Visuelembase.Constants2.NullObject)) {
                     yws.SetValueREAL(value, GlobalContext);
                 }
             }
@@ -601,9 +601,9 @@ public virtual Yjo zrf(IGlobalContext GlobalContext) {
     savedIteration = ((IClientManager)ctx.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
     ((IClientManager)ctx.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
     client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(((IClientManager)ctx.Visuelembase.Ct.aae).GetNextClient(GlobalContext)));
-    while (!(client == ctx.Visuelembase.E.yd)) {
+    while (!(client == ctx.Visuelembase.Constants2.NullObject)) {
         if (!(jmy == -1)) {
-            if (!(candidate == ctx.Visuelembase.E.yd)) {
+            if (!(candidate == ctx.Visuelembase.Constants2.NullObject)) {
                 if (candidate.yjy) {
                     result = candidate;
                     break;
@@ -627,10 +627,10 @@ public virtual float zrg(short zcx, short awm, IGlobalContext GlobalContext) {
     // has no scale, the result is 0.
     if (zcx >= ((short)(0)) & zcx <= ywk) {
         axisData = (Zdb)ynv.GetPntWorkingDataAxis(zcx, GlobalContext);
-        if (!(axisData == ctx.Visuelembase.E.yd)) {
+        if (!(axisData == ctx.Visuelembase.Constants2.NullObject)) {
             if (axisData.bgs) {
                 scale = axisData.zcz;
-                if (!(scale == ctx.Visuelembase.E.yd)) {
+                if (!(scale == ctx.Visuelembase.Constants2.NullObject)) {
                     result = (float)scale.GetValue(awm, GlobalContext);
                 }
             }

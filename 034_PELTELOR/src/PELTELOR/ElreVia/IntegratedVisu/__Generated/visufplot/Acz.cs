@@ -90,8 +90,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             gzk = (Adk)((Adk)gzk).__getDeepCopy(GlobalContext);
             
             // gzj is re-initialised with the stored helper and driver unless it equals the value
-            // in h.Visuelembase.E.yd.
-            if (!((object)this.gzj==h.Visuelembase.E.yd))
+            // in h.Visuelembase.Constants2.NullObject.
+            if (!((object)this.gzj==h.Visuelembase.Constants2.NullObject))
             {
                 this.gzj.Initialize(this.gzz,this.haa,GlobalContext);
             }

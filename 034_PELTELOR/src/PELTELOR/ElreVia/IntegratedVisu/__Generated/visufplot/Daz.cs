@@ -300,7 +300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          minorTicks = (Pzd)((Pza)qca).pzh;
          // Nothing is visited when the axis has no length, min is not below max, the base distance
          // is not positive, or no major tick config is set.
-         if (((float)0.0f == (float)GetLength(GlobalContext) || ((float)range <= (float)0.0f || (((Pza)qca).pzi <= 0f || !((bool)((object)majorTicks != context.Visuelembase.E.yd)))))) {
+         if (((float)0.0f == (float)GetLength(GlobalContext) || ((float)range <= (float)0.0f || (((Pza)qca).pzi <= 0f || !((bool)((object)majorTicks != context.Visuelembase.Constants2.NullObject)))))) {
          } else {
             // Scale is the screen vector for one value unit: axis delta divided by range.
             scale = (Pie)context.Visufplot.qjv((Pie)GetDelta(GlobalContext), (float)range, GlobalContext);
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                visitor.qkh(GlobalContext);
             }
             visitor.qkd(GlobalContext);
-            if (!(!((bool)((object)minorTicks != context.Visuelembase.E.yd)))) {
+            if (!(!((bool)((object)minorTicks != context.Visuelembase.Constants2.NullObject)))) {
                // Minor ticks before the first major tick are stepped backwards from it, which is
                // why the step passed is negated. Example: min 3, first 4, minor 0.5 give floor(2)
                // = 2 ticks, at 3.5 and 3.
@@ -373,7 +373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                // Between two major ticks there are subdivisions - 1 minor ticks. None are drawn
                // after the last major tick, because the trailing block handles that stretch only
                // up to max.
-               if (!(!((bool)((object)minorTicks != context.Visuelembase.E.yd))) && (int)(index + 1) != (int)(tickCount)) {
+               if (!(!((bool)((object)minorTicks != context.Visuelembase.Constants2.NullObject))) && (int)(index + 1) != (int)(tickCount)) {
                   visitor.qke((float)tickValue, (float)minorDistance, (int)(__ConversionFunctions.UDINT_TO_INT(subdivisions - 1L)), scale, tickDirection, GlobalContext);
                }
                if (((bool)(((Pza)qca).pzn))) {
@@ -384,7 +384,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   visitor.qkg((char[])label, (bool)labelFlag, tickPos, tickDirection, context.Visufplot.qkm(scale, GlobalContext), GlobalContext);
                }
             }
-            if (!(!((bool)((object)minorTicks != context.Visuelembase.E.yd)))) {
+            if (!(!((bool)((object)minorTicks != context.Visuelembase.Constants2.NullObject)))) {
                // Trailing minor ticks fill from the last major tick to max. Example: last 10, max
                // 11, minor 0.5 give 2 ticks.
                temp = (float)((((float)qce - (float)tickValue) / (float)minorDistance));
@@ -672,10 +672,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // The horizontal caption pzv is used when pzw is not set, or when the context lacks
             // IDrawContext2. When both pzv and pzw are set on an IDrawContext2 context, nothing is
             // drawn.
-            if ((!(((Pza)qca).pzv.Equals("") == true) && (((Pza)qca).pzw == context.Visuelembase.E.yd)) || hasDrawContext2 == false) {
+            if ((!(((Pza)qca).pzv.Equals("") == true) && (((Pza)qca).pzw == context.Visuelembase.Constants2.NullObject)) || hasDrawContext2 == false) {
                drawContext.DrawText((__IecString)(((Pza)qca).pzv.GetString()), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
             } else {
-               if (((((Pza)qca).pzv.Equals("") == true) && (((Pza)qca).pzw != context.Visuelembase.E.yd) && ((bool)(hasDrawContext2)))) {
+               if (((((Pza)qca).pzv.Equals("") == true) && (((Pza)qca).pzw != context.Visuelembase.Constants2.NullObject) && ((bool)(hasDrawContext2)))) {
                   vertical = true;
                   // With variables attached, qjo draws pzw, rotated or line by line. Without
                   // variables, pzw is drawn in one DrawText2 call.
@@ -865,7 +865,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          char[] buffer;
          int[] dimensions = {4};
          buffer = __Generated.__Predefined.__ArrayCopy.__CREATE_25(dimensions, GlobalContext);
-         if ((object)(drawContext4) != context.Visuelembase.E.yd && drawContext4.IsTextRotationSupported(GlobalContext)) {
+         if ((object)(drawContext4) != context.Visuelembase.Constants2.NullObject && drawContext4.IsTextRotationSupported(GlobalContext)) {
             drawContext4.DrawText4(((Pza)qca).pzw, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, (short)1, true, GlobalContext);
          } else {
             if (vertical) {

@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __GlobalContext  LOC_globals/*VAR*/ = (__GlobalContext) (object) GlobalContext;
             // Extra axes are assigned only when the diagram has them and the plot array is not the
             // global sentinel E.yd.
-            if (this.MultiYAxisDiagram.HasAdditionalYAxes(GlobalContext) && (object) sqg != (object) LOC_globals.Visuelembase.E.yd) {
+            if (this.MultiYAxisDiagram.HasAdditionalYAxes(GlobalContext) && (object) sqg != (object) LOC_globals.Visuelembase.Constants2.NullObject) {
                 this.MultiYAxisDiagram.AssignPlotsToAdditionalYAxes(sqf, sqg, rue, GlobalContext);
             }
         }
@@ -564,7 +564,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // The observer is told about the default Y axis's X position only when it differs
                 // from the global sentinel E.yd. This lets extra Y axes be placed relative to the
                 // default one.
-                if ((object) this.AdditionalYAxisObserver != (object) LOC_globals.Visuelembase.E.yd) {
+                if ((object) this.AdditionalYAxisObserver != (object) LOC_globals.Visuelembase.Constants2.NullObject) {
                     this.AdditionalYAxisObserver.DefaultYAxisXPositionCalculated(__ConversionFunctions.REAL_TO_INT(LOC_pos2.X), GlobalContext);
                 }
                 // Extra Y axes take their positions from the label widths in rvl, of which rvm

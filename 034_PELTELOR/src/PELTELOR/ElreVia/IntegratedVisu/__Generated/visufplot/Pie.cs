@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // Initialize runs on plc on every draw, so the marker drawer and driver in use are the
             // ones current at draw time and not those from plp. Comparing against E.yd gates only
             // this call, and Draw below still goes ahead.
-            if (((object)(this.plc) != g.Visuelembase.E.yd)) {
+            if (((object)(this.plc) != g.Visuelembase.Constants2.NullObject)) {
                 this.plc.Initialize(this.pll, this.plm, GlobalContext);
             }
             // Visibility only suppresses drawing; configuration and initialisation above still run

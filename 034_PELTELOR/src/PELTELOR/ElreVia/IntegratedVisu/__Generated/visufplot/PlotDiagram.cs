@@ -192,7 +192,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     if (((plot3 = (plot as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot3)) != null)) {
                         plotYAxis = plot3.GetYAxis(GlobalContext);
                         // A plot whose axis equals yd keeps the main Y axis.
-                        if ((((object)(plotYAxis)) != _GlobalContext.Visuelembase.E.yd)) {
+                        if ((((object)(plotYAxis)) != _GlobalContext.Visuelembase.Constants2.NullObject)) {
                             axisFound = false;
                             axisIndex = 0;
                             // A do-while runs the lookup at least once; this is only reached when
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // array.
             axisCount = (System.Math.Min(axisCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(offsetCount)) & 4294967295L);
             if ((0 < axisCount)) {
-                if (!(((object)(AdditionalYAxisObserver)) == _GlobalContext.Visuelembase.E.yd)) {
+                if (!(((object)(AdditionalYAxisObserver)) == _GlobalContext.Visuelembase.Constants2.NullObject)) {
                     AdditionalYAxisObserver.BeforePositionCalculation(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(axisCount), GlobalContext);
                 }
                 axisIndex = 0;
@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                         axisPosition.X = (axisPosition.X + offsets[offsetIndex]);
                         axis.SetPos(axisPosition, GlobalContext);
                         axis.SetLength(length, GlobalContext);
-                        if ((((object)(AdditionalYAxisObserver)) != _GlobalContext.Visuelembase.E.yd)) {
+                        if ((((object)(AdditionalYAxisObserver)) != _GlobalContext.Visuelembase.Constants2.NullObject)) {
                             // The observer gets the X position converted to INT, not the float
                             // value.
                             xPosition = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(axisPosition.X);
@@ -482,7 +482,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual void AddPlot(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot plot, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _GlobalContext = ((__GlobalContext)(GlobalContext));
             config = ((PlotConfig)(((PlotConfig)(config)).__getDeepCopy(GlobalContext)));
-            if ((plot == _GlobalContext.Visuelembase.E.yd)) {
+            if ((plot == _GlobalContext.Visuelembase.Constants2.NullObject)) {
                 _GlobalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(38, "VisuFbPlotDigram.AddPlot IPlot is NULL"), _GlobalContext.Cmplog.Evw.ewa, GlobalContext);
                 return;
             }
@@ -497,8 +497,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual void Initialize(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPlotDiagramConfig config, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis xAxis, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis yAxis, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _GlobalContext = ((__GlobalContext)(GlobalContext));
             config = ((PlotDiagramConfig)(((PlotDiagramConfig)(config)).__getDeepCopy(GlobalContext)));
-            if (((xAxis == _GlobalContext.Visuelembase.E.yd) 
-                        | (yAxis == _GlobalContext.Visuelembase.E.yd))) {
+            if (((xAxis == _GlobalContext.Visuelembase.Constants2.NullObject) 
+                        | (yAxis == _GlobalContext.Visuelembase.Constants2.NullObject))) {
                 _GlobalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(56, "VisuFbPlotDiagram.Initialize: IPlotAxis instance is NULL"), _GlobalContext.Cmplog.Evw.ewa, GlobalContext);
             }
             // The non-short-circuit | evaluates both GetAxisType calls.

@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 clipRect.BottomRight.Y = maxY;
                 inset = 1;
                 if (((fillMode == 2)
-                            && (gradient != _GlobalContext.Visuelembase.E.yd))) {
+                            && (gradient != _GlobalContext.Visuelembase.Constants2.NullObject))) {
                     inset = 1;
                 }
                 // The outer closing points are pushed one pixel beyond the clip on each side, so
@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // over it.
             this.Renderer.DrawPolyline(pointList, GlobalContext);
             if (((fillMode == 2)
-                        && (gradient != _GlobalContext.Visuelembase.E.yd))) {
+                        && (gradient != _GlobalContext.Visuelembase.Constants2.NullObject))) {
                 // These look values apply only to the gradient pass; the edge pass keeps the
                 // caller's line width and style.
                 look.ValueA = ((uint)(0));

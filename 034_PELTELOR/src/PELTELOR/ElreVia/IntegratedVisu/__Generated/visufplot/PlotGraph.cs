@@ -374,7 +374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             visuelembase.FilledColorScheme colors = new visuelembase.FilledColorScheme(GlobalContext);
             long wideFlag = (long)0L;
             short margin = (short)5;
-            if (text != f.Visuelembase.E.yd)
+            if (text != f.Visuelembase.Constants2.NullObject)
             {
                 if (CompactLayout)
                 {
@@ -611,7 +611,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 {
                     font = (visuelembase.FontSettings)LabelStyle.__getDeepCopy(GlobalContext);
                     element = paintContext.GetPen(GlobalContext);
-                    if ((object)element != f.Visuelembase.E.yd)
+                    if ((object)element != f.Visuelembase.Constants2.NullObject)
                     {
                         // A filled label paints its background with the tertiary colour and its
                         // text with the primary colour. An unfilled label uses the tertiary colour
@@ -715,7 +715,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             short[] indexes = null;
             bool noError = false;
             stringApproxMeasurer = paintContext.GetTextMeasurer(GlobalContext);
-            if ((object)stringApproxMeasurer != f.Visuelembase.E.yd)
+            if ((object)stringApproxMeasurer != f.Visuelembase.Constants2.NullObject)
             {
                 indexes = paintContext.GetIndexes(GlobalContext);
                 noError = true;
@@ -2383,7 +2383,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             {
                 text = formatted;
             }
-            else if (Legend != f.Visuelembase.E.yd && (int)LegendCount > 0)
+            else if (Legend != f.Visuelembase.Constants2.NullObject && (int)LegendCount > 0)
             {
                 index = (short)0;
                 while (!((int)index > (int)LegendCount - 1))

@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     __GlobalContext __gCtx = ((__GlobalContext)(GlobalContext));
             // Null is detected by comparing against the runtime's null constant; the axis is
             // logged and dropped, not thrown.
-            if ((axis == __gCtx.Visuelembase.E.yd))
+            if ((axis == __gCtx.Visuelembase.Constants2.NullObject))
             {
                 __gCtx.Visuelembase.Gb(new __IecString(42, "VisuFbPlotSheet.AddAxis: IPlotAxis is NULL"), __gCtx.Cmplog.Evw.ewa, 
                             GlobalContext);
@@ -386,7 +386,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         {
     __GlobalContext __gCtx = ((__GlobalContext)(GlobalContext));
             size = ((PlotVector)(size.__getDeepCopy(GlobalContext)));
-            if ((scaler == __gCtx.Visuelembase.E.yd))
+            if ((scaler == __gCtx.Visuelembase.Constants2.NullObject))
             {
                 __gCtx.Visuelembase.Gb(new __IecString(47, "VisuFbPlotSheet.Initialize: IAxisScaler is NULL"), __gCtx.Cmplog.Evw.ewa, 
                             GlobalContext);
@@ -409,7 +409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     __GlobalContext __gCtx = ((__GlobalContext)(GlobalContext));
             // A null scaler is logged but assigned anyway, so later ScaleAxes calls will use it as
             // stored.
-            if ((scaler == __gCtx.Visuelembase.E.yd))
+            if ((scaler == __gCtx.Visuelembase.Constants2.NullObject))
             {
                 __gCtx.Visuelembase.Gb(new __IecString(49, "VisuFbPlotSheet.ChangeScaler: IAxisScaler is NULL"), __gCtx.Cmplog.Evw.ewa, 
                             GlobalContext);
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     IGlobalContext GlobalContext)
         {
     __GlobalContext __gCtx = ((__GlobalContext)(GlobalContext));
-            if ((diagram == __gCtx.Visuelembase.E.yd))
+            if ((diagram == __gCtx.Visuelembase.Constants2.NullObject))
             {
                 __gCtx.Visuelembase.Gb(new __IecString(48, "VisuFbPlotSheet.AddDiagram: IPlotDiagram is NULL"), __gCtx.Cmplog.Evw.ewa, 
                             GlobalContext);

@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				offset = 1;
 				// Both branches set the same offset of 1, so gradient fills are widened exactly
 				// like plain fills.
-				if(fillType==2&!((gradient==globals.Visuelembase.E.yd)))
+				if(fillType==2&!((gradient==globals.Visuelembase.Constants2.NullObject)))
 				{
 					offset = 1;
 				}
@@ -217,7 +217,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			qax.su( polygon ,GlobalContext);
 			// The gradient path is taken only for fillType 2 with a gradient other than E.yd; its
 			// own line attributes override those set above.
-			if(fillType==2&!((gradient==globals.Visuelembase.E.yd)))
+			if(fillType==2&!((gradient==globals.Visuelembase.Constants2.NullObject)))
 			{
 				lineAttributes.agw = 0L;
 				lineAttributes.agx = 5L;

@@ -551,11 +551,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // whenever the context is not an IDrawContext2. The DrawText2 call with rhk is
                 // used only when the string is empty, rhk differs from E.yd and IDrawContext2 is
                 // available. Any other combination draws nothing.
-                if (((!this.rjo.rhj.Equals(((object)(""))) & (this.rjo.rhk == __context.Visuelembase.E.yd)) | !hasDrawContext2)) {
+                if (((!this.rjo.rhj.Equals(((object)(""))) & (this.rjo.rhk == __context.Visuelembase.Constants2.NullObject)) | !hasDrawContext2)) {
                     qqd.DrawText(this.rjo.rhj.GetString(), ((IVisuStructVector)(textPos)), this.rkk, this.rkj, ((short)(0)), ((short)(0)), GlobalContext);
                 }
                 else {
-                    if ((this.rjo.rhj.Equals(((object)(""))) & !(this.rjo.rhk == __context.Visuelembase.E.yd) 
+                    if ((this.rjo.rhj.Equals(((object)(""))) & !(this.rjo.rhk == __context.Visuelembase.Constants2.NullObject) 
                                 && hasDrawContext2)) {
                         textFlag = true;
                         drawContext2.DrawText2(this.rjo.rhk, textFlag, ((IVisuStructVector)(textPos)), this.rkk, this.rkj, ((short)(0)), ((short)(0)), GlobalContext);

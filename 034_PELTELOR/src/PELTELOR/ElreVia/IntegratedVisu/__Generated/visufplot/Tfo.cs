@@ -522,10 +522,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // constant yd, or whenever the context has no IDrawContext2. The list-based
                 // DrawText2 is used only for an empty text, a list field other than yd, and an
                 // IDrawContext2 context; any other combination draws nothing.
-                if (((!this.rwf.rua.Equals("") & (this.rwf.rub == context.Visuelembase.E.yd)) | hasDrawContext2 == false)) {
+                if (((!this.rwf.rua.Equals("") & (this.rwf.rub == context.Visuelembase.Constants2.NullObject)) | hasDrawContext2 == false)) {
                     drawContext.DrawText(this.rwf.rua.GetString(), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(textPos)), this.rxb, this.rxa, ((short)(0)), ((short)(0)), GlobalContext);
                 }
-                else if ((this.rwf.rua.Equals("") & ((this.rwf.rub == context.Visuelembase.E.yd) == false) & hasDrawContext2)) {
+                else if ((this.rwf.rua.Equals("") & ((this.rwf.rub == context.Visuelembase.Constants2.NullObject) == false) & hasDrawContext2)) {
                     drawFlag = true;
                     drawContext2.DrawText2(this.rwf.rub, drawFlag, ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(textPos)), this.rxb, this.rxa, ((short)(0)), ((short)(0)), GlobalContext);
                 }

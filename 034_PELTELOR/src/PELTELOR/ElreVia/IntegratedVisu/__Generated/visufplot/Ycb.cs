@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       IDrawContext drawContext = null;
       Pwe brush = new Pwe(GlobalContext);
       short textHeight = ((short)(0));
-      if ((((object)(ow)) != globals.Visuelembase.E.yd)) {
+      if ((((object)(ow)) != globals.Visuelembase.Constants2.NullObject)) {
         textHeight = this.xym(this.pbj.ahb, GlobalContext);
         topLeft.X = __ConversionFunctions.REAL_TO_INT(((float)(yfo.psk)));
         topLeft.Y = __ConversionFunctions.REAL_TO_INT(((float)(yfo.psl)));
@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           font.ahd = ((long)((yfp.GetColor(GlobalContext) & 4294967295)));
         }
         renderer = xvc.xte(GlobalContext);
-        if ((((object)(renderer)) != globals.Visuelembase.E.yd)) {
+        if ((((object)(renderer)) != globals.Visuelembase.Constants2.NullObject)) {
           renderer.rz(textRect, font, ow.value, false, (__ConversionFunctions.INT_TO_DWORD(0) | __ConversionFunctions.INT_TO_DWORD(0)), 
               xvd, xvc.xsz(GlobalContext), xvc.xta(GlobalContext), GlobalContext);
         }
@@ -303,7 +303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       short[] fontData = null;
       bool measure = false;
       measurer = xvc.xtc(GlobalContext);
-      if ((((object)(measurer)) != globals.Visuelembase.E.yd)) {
+      if ((((object)(measurer)) != globals.Visuelembase.Constants2.NullObject)) {
         fontData = xvc.xtb(GlobalContext);
         measure = true;
         if (measure) {

@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 						plotYAxis = (IAdditionalYAxis) plot3.GetYAxis (GlobalContext);
 						// A plot that returns E.yd as its axis has no axis of its own and stays on
 						// the main Y axis.
-						if (!(plotYAxis == globals.Visuelembase.E.yd))
+						if (!(plotYAxis == globals.Visuelembase.Constants2.NullObject))
 						{
 							found = (bool) false;
 							axisIndex = (long) (long) 0;
@@ -410,7 +410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			{
 				// The observer is optional. It is told the count before any axis is placed, and
 				// then each slot's rounded X position after that axis is placed.
-				if (!(this.rrv == globals.Visuelembase.E.yd))
+				if (!(this.rrv == globals.Visuelembase.Constants2.NullObject))
 				{
 					this.rrv.BeforePositionCalculation (__ConversionFunctions.UDINT_TO_INT (axisCount), GlobalContext);
 				}
@@ -429,7 +429,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 						axisPos.qil = (float) (float) (axisPos.qil + offsets[slot]);
 						axis.SetPos ((IVisuStructVector) axisPos, GlobalContext);
 						axis.SetLength ((float) length, GlobalContext);
-						if (!(this.rrv == globals.Visuelembase.E.yd))
+						if (!(this.rrv == globals.Visuelembase.Constants2.NullObject))
 						{
 							xPos = (short) __ConversionFunctions.REAL_TO_INT (axisPos.qil);
 							this.rrv.XPositionCalculated (slot, xPos, GlobalContext);
@@ -446,7 +446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext; 
 			plotConfig = (Qkb) ((Qkb) (object) plotConfig).__getDeepCopy (GlobalContext);
-			if (plot == globals.Visuelembase.E.yd)
+			if (plot == globals.Visuelembase.Constants2.NullObject)
 			{
 				globals.Visuelembase.Gb ((__IecString) (__IecString) new __IecString (38, "VisuFbPlotDigram.AddPlot IPlot is NULL"), globals.Cmplog.Epp.ept, GlobalContext);
 				return ;
@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext; 
 			config = (Qzf) ((Qzf) (object) config).__getDeepCopy (GlobalContext);
-			if (axisX == globals.Visuelembase.E.yd || axisY == globals.Visuelembase.E.yd)
+			if (axisX == globals.Visuelembase.Constants2.NullObject || axisY == globals.Visuelembase.Constants2.NullObject)
 			{
 				globals.Visuelembase.Gb ((__IecString) (__IecString) new __IecString (56, "VisuFbPlotDiagram.Initialize: IPlotAxis instance is NULL"), globals.Cmplog.Epp.ept, GlobalContext);
 			} 

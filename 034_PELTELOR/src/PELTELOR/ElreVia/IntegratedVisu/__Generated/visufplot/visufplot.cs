@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             Single coordinate = ((Single)(0));
             // With no usable axis the cursor keeps its previous XPosition, so a cursor whose Axis
             // was never set stays at 0 rather than being clamped.
-            if ((this.Axis != __globalcontext.Visuelembase.E.yd))
+            if ((this.Axis != __globalcontext.Visuelembase.Constants2.NullObject))
             {
                 position = ((PlotVector)(this.Axis.GetPos(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 coordinate = ((Single)(position.X));
@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         public virtual void Draw2(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext drawContext, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D transform, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis axis, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
-            if ((this.Painter != __globalcontext.Visuelembase.E.yd))
+            if ((this.Painter != __globalcontext.Visuelembase.Constants2.NullObject))
             {
                 // The painter is re-bound to the current renderer and display on every draw, so a
                 // renderer change made by ApplyConfig takes effect at the next draw.

@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         // Public Funktionen und Methoden
         public virtual void AddAxis (IPlotAxis axis, IGlobalContext GlobalContext) {
             __GlobalContext c = (__GlobalContext)GlobalContext;
-            if (axis == c.Visuelembase.E.yd) {
+            if (axis == c.Visuelembase.Constants2.NullObject) {
                 c.Visuelembase.Gb(new __IecString((short)42, "VisuFbPlotSheet.AddAxis: IPlotAxis is NULL"), c.Cmplog.Eoc.eog, GlobalContext);
             } else {
                 this.qsw.diy(axis, GlobalContext);
@@ -309,7 +309,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             size = (Qcr)(size.__getDeepCopy(GlobalContext));
             // A null scaler is only logged and is stored anyway. ScaleAxes then calls into qsy, so
             // it relies on a scaler being set.
-            if (scaler == c.Visuelembase.E.yd) {
+            if (scaler == c.Visuelembase.Constants2.NullObject) {
                 c.Visuelembase.Gb(new __IecString((short)47, "VisuFbPlotSheet.Initialize: IAxisScaler is NULL"), c.Cmplog.Eoc.eog, GlobalContext);
             }
             // An invalid size is logged but still stored.
@@ -324,7 +324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         
         public virtual void ChangeScaler (IAxisScaler scaler, IGlobalContext GlobalContext) {
             __GlobalContext c = (__GlobalContext)GlobalContext;
-            if (scaler == c.Visuelembase.E.yd) {
+            if (scaler == c.Visuelembase.Constants2.NullObject) {
                 c.Visuelembase.Gb(new __IecString((short)49, "VisuFbPlotSheet.ChangeScaler: IAxisScaler is NULL"), c.Cmplog.Eoc.eog, GlobalContext);
             }
             this.qsy = scaler;
@@ -356,7 +356,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         
         public virtual void qsj (IPlotDiagram diagram, IGlobalContext GlobalContext) {
             __GlobalContext c = (__GlobalContext)GlobalContext;
-            if (diagram == c.Visuelembase.E.yd) {
+            if (diagram == c.Visuelembase.Constants2.NullObject) {
                 c.Visuelembase.Gb(new __IecString((short)48, "VisuFbPlotSheet.AddDiagram: IPlotDiagram is NULL"), c.Cmplog.Eoc.eog, GlobalContext);
             } else {
                 this.qsx.dit(diagram, GlobalContext);

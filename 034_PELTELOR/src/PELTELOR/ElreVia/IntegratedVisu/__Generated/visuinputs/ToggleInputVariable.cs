@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             __GlobalContext ocGlobalContext = (__GlobalContext) GlobalContext;
             // Release is called only when a variable was bound. The field is cleared afterwards in
             // every case, so a second call does nothing.
-            if (!(this.OnlineVariable == ocGlobalContext.Visuelembase.E.yd))
+            if (!(this.OnlineVariable == ocGlobalContext.Visuelembase.Constants2.NullObject))
             {
                 this.OnlineVariable.Release((IGlobalContext)GlobalContext);
             }
@@ -220,7 +220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
         public virtual void BindVariable(IGlobalContext GlobalContext)
         {
             __GlobalContext ocGlobalContext = (__GlobalContext) GlobalContext;
-            if (this.OnlineVariable == ocGlobalContext.Visuelembase.E.yd)
+            if (this.OnlineVariable == ocGlobalContext.Visuelembase.Constants2.NullObject)
             {
                 // VariableName is used exactly as set. An empty name from __init is passed on to
                 // RegisterVariable without checking.

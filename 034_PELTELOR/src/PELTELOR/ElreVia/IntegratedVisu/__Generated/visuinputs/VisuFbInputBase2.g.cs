@@ -66,9 +66,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.aks)
             {
                 dialogState = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState)visuEvent.__aff;
-                if (!((object)dialogState == (object)globals.Visuelembase.E.yd))
+                if (!((object)dialogState == (object)globals.Visuelembase.Constants2.NullObject))
                 {
-                    if ((object)dialogState.Element == (object)globals.Visuelembase.E.yd)
+                    if ((object)dialogState.Element == (object)globals.Visuelembase.Constants2.NullObject)
                     {
                         isTarget = true;
                     }
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 }
                 if (canReceive)
                 {
-                    if (!((object)element == (object)globals.Visuelembase.E.yd))
+                    if (!((object)element == (object)globals.Visuelembase.Constants2.NullObject))
                     {
                         if (globals.Visuelembase.Bs(element.GetTooltip((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), GlobalContext) > 0)
                         {

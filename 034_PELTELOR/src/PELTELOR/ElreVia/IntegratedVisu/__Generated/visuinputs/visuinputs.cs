@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 		public virtual void ResetVariables( IGlobalContext GlobalContext )
 		{ 			__GlobalContext __glob = (__GlobalContext)GlobalContext;
 
-			if (!(OnlineVariable==__glob.Visuelembase.E.yd))
+			if (!(OnlineVariable==__glob.Visuelembase.Constants2.NullObject))
 			{
 				OnlineVariable.Release(GlobalContext);
 			}
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 			// Registration happens lazily on first write and uses the current Owner and
 			// VariableName. Changing VariableName later has no effect until ResetVariables clears
 			// the binding.
-			if (OnlineVariable==__glob.Visuelembase.E.yd)
+			if (OnlineVariable==__glob.Visuelembase.Constants2.NullObject)
 			{
 				OnlineVariable = __glob.Visuelembase.Gvb.gvu.RegisterVariable( Owner, VariableName, GlobalContext);
 				OnlineVariable.Resume(GlobalContext);
@@ -334,7 +334,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 			BindVariable( GlobalContext);
 			// The & operator evaluates both sides, so IsGood is called even when OnlineVariable
 			// equals the E.yd value.
-			if (!(OnlineVariable==__glob.Visuelembase.E.yd) & OnlineVariable.IsGood(GlobalContext))
+			if (!(OnlineVariable==__glob.Visuelembase.Constants2.NullObject) & OnlineVariable.IsGood(GlobalContext))
 			{
 				// WrittenValue records the last value sent, as text from BOOL_TO_STRING.
 				WrittenValue = Value;
@@ -360,7 +360,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 			bool result = false;
 			__IecString text = new __IecString();
 			BindVariable( GlobalContext);
-			if (!(OnlineVariable==__glob.Visuelembase.E.yd) & OnlineVariable.IsGood(GlobalContext))
+			if (!(OnlineVariable==__glob.Visuelembase.Constants2.NullObject) & OnlineVariable.IsGood(GlobalContext))
 			{
 				// Writes the inverse of Value, so a press shows the opposite of the resting state.
 				WrittenValue = !Value;

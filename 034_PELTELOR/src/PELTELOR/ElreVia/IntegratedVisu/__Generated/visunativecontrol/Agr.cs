@@ -234,11 +234,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			long _csret = 0;
 			long __ret = 0;
 			bool clientDepsAreRelevantForCheckSum = false;
-			if (cwp != glctx.Visuelembase.E.yd)		// normal ActVar
+			if (cwp != glctx.Visuelembase.Constants2.NullObject)		// normal ActVar
 			{
 				_csret = cwp.cs(GlobalContext) & 4294967295L;
 			}
-			if (cxb != glctx.Visuelembase.E.yd)		// normal ActVar
+			if (cxb != glctx.Visuelembase.Constants2.NullObject)		// normal ActVar
 			{
 				_csret = glctx.Visuelembase.VisuFctAddChecksum(_csret,cxb.cs(GlobalContext),GlobalContext) & 4294967295L;
 			}
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			}
 			// Hiding is done here, not in amv, because amv runs only while the element is visible;
 			// hwq is cleared only when a native renderer exists, so it waits for one.
-			if ((native != glctx.Visuelembase.E.yd) && (hwq == true))
+			if ((native != glctx.Visuelembase.Constants2.NullObject) && (hwq == true))
 			{
 				native.ans(hwv,glctx.Visuelembase.Ii.bks,device,GlobalContext);
 				hwq = false;
@@ -357,7 +357,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
 				clipRectIsValid = true;
-				if (native != glctx.Visuelembase.E.yd)
+				if (native != glctx.Visuelembase.Constants2.NullObject)
 				{
 					// A dirty method info is signalled to the native side before the new method
 					// string is sent.
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 					// flag is sent once; clearing earlier would suppress the send.
 					while (! (I > (short)(hxp.hxh.hxj - 1)))
 					{
-						if (hxp.hxh.hxi[(int)((I))].hxl != glctx.Visuelembase.E.yd)
+						if (hxp.hxh.hxi[(int)((I))].hxl != glctx.Visuelembase.Constants2.NullObject)
 						{
 							if (hxp.hxh.hxi[(int)((I))].hxl.GetValue(GlobalContext) == true)
 							{
@@ -433,7 +433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			short I = 0;
 			long color = 0;
 			bool colorized = true;
-			if ((hyc == glctx.Visuelembase.E.yd) || (qp == glctx.Visuelembase.E.yd) || (hxr == glctx.Visuelembase.E.yd))
+			if ((hyc == glctx.Visuelembase.Constants2.NullObject) || (qp == glctx.Visuelembase.Constants2.NullObject) || (hxr == glctx.Visuelembase.Constants2.NullObject))
 			{
 				return _hxvret;
 			}
@@ -445,7 +445,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				if (hyd == true)
 				{
 					colorized = false;
-					if (hyc.hxh.hxi[(int)((I))].hxl != glctx.Visuelembase.E.yd)
+					if (hyc.hxh.hxi[(int)((I))].hxl != glctx.Visuelembase.Constants2.NullObject)
 					{
 						if (hyc.hxh.hxi[(int)((I))].hxl.GetValue(GlobalContext) == true)
 						{
@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			// The visibility animation works on a copy of cwe, so the base state is not changed by
 			// an evaluation.
 			cyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)cwe.__getDeepCopy(GlobalContext);
-			if (cxb != glctx.Visuelembase.E.yd)
+			if (cxb != glctx.Visuelembase.Constants2.NullObject)
 			{
 				cxb.ek = cyb;
 				cxb.alb(GlobalContext);
@@ -503,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			{
 				return _amwret;
 			}
-			if (cwp != glctx.Visuelembase.E.yd)
+			if (cwp != glctx.Visuelembase.Constants2.NullObject)
 			{
 				// The offset amg.ahw is added only while the colour animation runs and is
 				// subtracted afterwards, so aht keeps its stored value between calls.
@@ -537,7 +537,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 					updateRect = hxy(acb,GlobalContext);
 					ami.agg.bx.tf(updateRect,GlobalContext);
 					clientSlot.agu = stateChecksum & 4294967295L;
-					if (clientSlot.ce != glctx.Visuelembase.E.yd)
+					if (clientSlot.ce != glctx.Visuelembase.Constants2.NullObject)
 					{
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientSlot.ce;
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect;
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			}
 			// A changed rect against the cached one marks the scene dirty so amv sends the new
 			// geometry to the native renderer.
-			if (clientSlot.ce != glctx.Visuelembase.E.yd)
+			if (clientSlot.ce != glctx.Visuelembase.Constants2.NullObject)
 			{
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientSlot.ce;
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect;
@@ -639,7 +639,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			// element; flag tokens exist only in the third group.
 			while (! (I > (short)(hxg.hxh.hxj - 1)))
 			{
-				if (hxg.hxh.hxi[(int)((I))].hxn != glctx.Visuelembase.E.yd)
+				if (hxg.hxh.hxi[(int)((I))].hxn != glctx.Visuelembase.Constants2.NullObject)
 				{
 					hxg.hxh.hxi[(int)((I))].hxn.alv(this,GlobalContext);
 				}
@@ -654,7 +654,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			I = (short)(0);
 			while (! (I > (short)(hxo.hxh.hxj - 1)))
 			{
-				if (hxo.hxh.hxi[(int)((I))].hxn != glctx.Visuelembase.E.yd)
+				if (hxo.hxh.hxi[(int)((I))].hxn != glctx.Visuelembase.Constants2.NullObject)
 				{
 					hxo.hxh.hxi[(int)((I))].hxn.alv(this,GlobalContext);
 				}
@@ -669,11 +669,11 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			I = (short)(0);
 			while (! (I > (short)(hxp.hxh.hxj - 1)))
 			{
-				if (hxp.hxh.hxi[(int)((I))].hxn != glctx.Visuelembase.E.yd)
+				if (hxp.hxh.hxi[(int)((I))].hxn != glctx.Visuelembase.Constants2.NullObject)
 				{
 					hxp.hxh.hxi[(int)((I))].hxn.alv(this,GlobalContext);
 				}
-				if (hxp.hxh.hxi[(int)((I))].hxl != glctx.Visuelembase.E.yd)
+				if (hxp.hxh.hxi[(int)((I))].hxl != glctx.Visuelembase.Constants2.NullObject)
 				{
 					hxp.hxh.hxi[(int)((I))].hxl.alv(this,GlobalContext);
 				}
@@ -694,7 +694,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			bool _SetStaticStateret = false;
 			// Any colour or visibility animation makes the element dynamic; only otherwise can the
 			// base class decide it is static.
-			if ((cwp != glctx.Visuelembase.E.yd) || ((cxb != glctx.Visuelembase.E.yd)))
+			if ((cwp != glctx.Visuelembase.Constants2.NullObject) || ((cxb != glctx.Visuelembase.Constants2.NullObject)))
 			{
 				amj = false;
 			}
@@ -714,14 +714,14 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _hyaret = false;
 			short I = 0;
-			if (hyc == glctx.Visuelembase.E.yd)
+			if (hyc == glctx.Visuelembase.Constants2.NullObject)
 			{
 				return _hyaret;
 			}
 			I = (short)(0);
 			while (!(I > (short)(hyc.hxh.hxj - 1)))
 			{
-				if (hyc.hxh.hxi[(int)((I))].hxl != glctx.Visuelembase.E.yd)
+				if (hyc.hxh.hxi[(int)((I))].hxl != glctx.Visuelembase.Constants2.NullObject)
 				{
 					if (hyc.hxh.hxi[(int)((I))].hxl.GetValue(GlobalContext) == true)
 					{

@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             __Predefined.__IecString rop = new __Predefined.__IecString(255);
             // A text source equal to the shared marker in the global context counts as unset and
             // yields the empty string.
-            if (rol != context.Visuelembase.E.yd)
+            if (rol != context.Visuelembase.Constants2.NullObject)
             {
                 {
                     rop.__MOVE(rol.GetValue(GlobalContext));

@@ -441,7 +441,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			checksum = (base.cs(GlobalContext) & 4294967295L);
 			// On the first pass this runs tyq for every method. A rising request therefore both
 			// fires the call and changes the checksum.
-			if ( ! (tze == context.Visuelembase.E.yd)) {
+			if ( ! (tze == context.Visuelembase.Constants2.NullObject)) {
 				index = 0;
 				for (; ! (index > (tzi - 1)); index = (short)(index + 1)) {
 					// The current request state is copied into the previous-state slot before tyq
@@ -557,7 +557,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 					context.Visuelembase.Ct.aqj.ml(tzh, GlobalContext);
 					tzh = 0;
 				}
-				if ( ! (tzc == context.Visuelembase.E.yd)) {
+				if ( ! (tzc == context.Visuelembase.Constants2.NullObject)) {
 					tzc = null;
 				}
 			}
@@ -572,7 +572,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		public override bool tyq(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
 			bool result = false;
-			if ( ! ((object)tzo.txq.txs[index].txv == context.Visuelembase.E.yd)) {
+			if ( ! ((object)tzo.txq.txs[index].txv == context.Visuelembase.Constants2.NullObject)) {
 				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper previousState = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 				previousState.value = tze[((2 * index) + 1)];
 				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper currentState = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
@@ -618,10 +618,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
 			bool result = false;
 			long interval = 200L;
-			if ( ! ((object)tzn.txq.txs[index].txw == context.Visuelembase.E.yd)) {
+			if ( ! ((object)tzn.txq.txs[index].txw == context.Visuelembase.Constants2.NullObject)) {
 				interval = tzn.txq.txs[index].txw.GetValue(GlobalContext);
 			}
-			if ( ! (tzg == context.Visuelembase.E.yd)) {
+			if ( ! (tzg == context.Visuelembase.Constants2.NullObject)) {
 				// TickCount is an int that wraps around. The difference is taken in long, so right
 				// after a wrap the first difference is negative and no call fires until the stamp
 				// is reset by a later pass.

@@ -497,7 +497,7 @@ public override bool Activate(
 				// The base counter and every partial sum are masked to 32 bits, so the checksum
 				// stays within UDINT range even though it is held in a long.
 				dwChecksum = base.GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
-				if ((object)ValueSlots != globalContext.Visuelembase.E.yd)
+				if ((object)ValueSlots != globalContext.Visuelembase.Constants2.NullObject)
 				{
 					// ReadState is copied into WriteState before the three channels are evaluated.
 					// This makes WriteState hold the previous run's values, so IsItemChanged
@@ -730,7 +730,7 @@ public override bool Activate(
 			// goes forward. The previous and current flag values are passed in wrappers so
 			// ResolveBoolChannel can update them, and the results are written back into
 			// ValueSlots. The write-back keeps the edge state for the next run.
-			if ((object)ActionItems[(int)(index)].urd != globalContext.Visuelembase.E.yd)
+			if ((object)ActionItems[(int)(index)].urd != globalContext.Visuelembase.Constants2.NullObject)
 			{
 				nr = index;
 				if (nr == 0)
@@ -964,7 +964,7 @@ public override bool Activate(
 			{
 				// The address text is cached for list element 0 only, and only when a value source
 				// is bound.
-				if ((object)DataBinding.ValueSource != globalContext.Visuelembase.E.yd)
+				if ((object)DataBinding.ValueSource != globalContext.Visuelembase.Constants2.NullObject)
 				{
 					LastText.__MOVE(DataBinding.GetText(GlobalContext));
 				}

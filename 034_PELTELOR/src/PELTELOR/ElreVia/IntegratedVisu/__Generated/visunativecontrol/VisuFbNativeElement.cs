@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                     // The previous rectangle is invalidated only when it differs from the new one,
                     // so an unchanged area is not repainted twice; the stored copy is a deep copy,
                     // so later edits to rect do not alter it.
-                    if (!((object)element.ce == LocalContext.Visuelembase.E.yd))
+                    if (!((object)element.ce == LocalContext.Visuelembase.Constants2.NullObject))
                     {
                         if (!LocalContext.Visuelembase.Ca(element.ce, rect, LocalContext))
                         {
@@ -198,14 +198,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             PortContainer secondary;
 
             // Implementation of method 'GetUpdateCounter':
-            if (!((object)ParentLink == LocalContext.Visuelembase.E.yd))
+            if (!((object)ParentLink == LocalContext.Visuelembase.Constants2.NullObject))
             {
                 // Every term is masked to 32 bits (UDINT range, 0 to 4294967295), so the counter
                 // compares equal to the stored value only when the same inputs produce the same
                 // sum.
                 returnValue_02 = ((ParentLink.GetChecksum(LocalContext) & 4294967295L));
             }
-            if (!((object)ChildElement == LocalContext.Visuelembase.E.yd))
+            if (!((object)ChildElement == LocalContext.Visuelembase.Constants2.NullObject))
             {
                 returnValue_02 = ((LocalContext.Visuelembase.VisuFctAddChecksum(returnValue_02, ChildElement.GetChecksum(LocalContext), LocalContext) & 4294967295L));
             }
@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             CountErrors(secondary, (LocalContext));
             // Uses the non-short-circuit "&", so trackPriority is evaluated even when leading is
             // the null marker; the inner test still only runs when leading is set.
-            if (!((object)leading == LocalContext.Visuelembase.E.yd) & trackPriority)
+            if (!((object)leading == LocalContext.Visuelembase.Constants2.NullObject) & trackPriority)
             {
                 // Counts one extra error per call while the leading container has ports and more
                 // than TimeoutTicks milliseconds (200 by default) have passed since
@@ -277,7 +277,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             // dynamic, because those inputs can change its look at runtime. The non-short-circuit
             // "|" reads leading.Ports and secondary.Ports even when they are null, so both getters
             // must return a container whenever this runs.
-            if (((!((object)ParentLink == LocalContext.Visuelembase.E.yd) | !((object)ChildElement == LocalContext.Visuelembase.E.yd)) | (leading.Ports.uri > 0)) | (secondary
+            if (((!((object)ParentLink == LocalContext.Visuelembase.Constants2.NullObject) | !((object)ChildElement == LocalContext.Visuelembase.Constants2.NullObject)) | (leading.Ports.uri > 0)) | (secondary
                         .Ports.uri > 0))
             {
                 StaticStateSet = false;
@@ -335,9 +335,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 
             // Every one of the five objects has to be present; the non-short-circuit "&" means all
             // of the getters run even when an earlier check fails.
-            if ((!((object)renderer == LocalContext.Visuelembase.E.yd) & !((object)paintBuffer == LocalContext.Visuelembase.E.yd)) & (!((
-                        object)primary == LocalContext.Visuelembase.E.yd) & (!((object)leading == LocalContext.Visuelembase.E.yd
-                        ) & !((object)secondary == LocalContext.Visuelembase.E.yd))))
+            if ((!((object)renderer == LocalContext.Visuelembase.Constants2.NullObject) & !((object)paintBuffer == LocalContext.Visuelembase.Constants2.NullObject)) & (!((
+                        object)primary == LocalContext.Visuelembase.Constants2.NullObject) & (!((object)leading == LocalContext.Visuelembase.Constants2.NullObject
+                        ) & !((object)secondary == LocalContext.Visuelembase.Constants2.NullObject))))
             {
                 // With the client flag set, values are sent to the remote client through the
                 // binder; otherwise only the frame is drawn locally.
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.E.bto, (LocalContext))));
                     canWrite = true;
-                    if (!((object)binder == LocalContext.Visuelembase.E.yd))
+                    if (!((object)binder == LocalContext.Visuelembase.Constants2.NullObject))
                     {
                         if (TextChanged)
                         {
@@ -495,13 +495,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             short last;
 
             // Implementation of method 'CountErrors':
-            if (!((object)container == LocalContext.Visuelembase.E.yd))
+            if (!((object)container == LocalContext.Visuelembase.Constants2.NullObject))
             {
                 // An empty container gives last = -1, so the loop body never runs.
                 last = ((short)((container.Ports.uri - 1)));
                 for (i = 0; i <= last; i++)
                 {
-                    if (!((object)container.Ports.ura[((int)(i))].urd == LocalContext.Visuelembase.E.yd))
+                    if (!((object)container.Ports.ura[((int)(i))].urd == LocalContext.Visuelembase.Constants2.NullObject))
                     {
                         if ((container.Ports.ura[((int)(i))].urd.GetValue((LocalContext))))
                         {
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             // The non-short-circuit "&" evaluates RedrawPending even when the binder is the null
             // marker. The redraw message is sent even when the element is disabled or nothing was
             // painted, so a deactivation reaches the client.
-            if (!((object)binder == LocalContext.Visuelembase.E.yd) & RedrawPending)
+            if (!((object)binder == LocalContext.Visuelembase.Constants2.NullObject) & RedrawPending)
             {
                 binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.E.btm, paintBuffer, (LocalContext));
                 RedrawPending = false;
@@ -584,8 +584,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             short last;
 
             // Implementation of method 'PaintItems':
-            if (!((object)container == LocalContext.Visuelembase.E.yd) & (!((object)target == LocalContext.Visuelembase.E.yd) & !((
-                        object)binder == LocalContext.Visuelembase.E.yd)))
+            if (!((object)container == LocalContext.Visuelembase.Constants2.NullObject) & (!((object)target == LocalContext.Visuelembase.Constants2.NullObject) & !((
+                        object)binder == LocalContext.Visuelembase.Constants2.NullObject)))
             {
                 last = ((short)((container.Ports.uri - 1)));
                 for (i = 0; i <= last; i++)
@@ -658,7 +658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 
             // A region that differs from the one stored last makes the next paint send a
             // render-mode update.
-            if (!((object)element.ce == LocalContext.Visuelembase.E.yd))
+            if (!((object)element.ce == LocalContext.Visuelembase.Constants2.NullObject))
             {
                 if (!LocalContext.Visuelembase.Ca(element.ce, rect, LocalContext))
                 {
@@ -727,7 +727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             last = ((short)((primary.Ports.uri - 1)));
             for (i = 0; i <= last; i++)
             {
-                if (!((object)primary.Ports.ura[((int)(i))].urh == LocalContext.Visuelembase.E.yd))
+                if (!((object)primary.Ports.ura[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
                 {
                     primary.Ports.ura[((int)(i))].urh.alv(this, (LocalContext));
                 }
@@ -739,7 +739,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             last = ((short)((leading.Ports.uri - 1)));
             for (i = 0; i <= last; i++)
             {
-                if (!((object)leading.Ports.ura[((int)(i))].urh == LocalContext.Visuelembase.E.yd))
+                if (!((object)leading.Ports.ura[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
                 {
                     leading.Ports.ura[((int)(i))].urh.alv(this, (LocalContext));
                 }
@@ -751,11 +751,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             last = ((short)((secondary.Ports.uri - 1)));
             for (i = 0; i <= last; i++)
             {
-                if (!((object)secondary.Ports.ura[((int)(i))].urh == LocalContext.Visuelembase.E.yd))
+                if (!((object)secondary.Ports.ura[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
                 {
                     secondary.Ports.ura[((int)(i))].urh.alv(this, (LocalContext));
                 }
-                if (!((object)secondary.Ports.ura[((int)(i))].urd == LocalContext.Visuelembase.E.yd))
+                if (!((object)secondary.Ports.ura[((int)(i))].urd == LocalContext.Visuelembase.Constants2.NullObject))
                 {
                     secondary.Ports.ura[((int)(i))].urd.alv(this, (LocalContext));
                 }
@@ -868,7 +868,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 
             // Implementation of method 'RefreshContent'
             Toggle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(DefaultData.__getDeepCopy(GlobalContext)));
-            if (!((object)ChildElement == LocalContext.Visuelembase.E.yd))
+            if (!((object)ChildElement == LocalContext.Visuelembase.Constants2.NullObject))
             {
                 ChildElement.Target = Toggle;
                 ChildElement.Commit((LocalContext));
@@ -893,7 +893,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             }
             if (!Toggle.IsEnabled)
             {
-                if (!((object)ParentLink == LocalContext.Visuelembase.E.yd))
+                if (!((object)ParentLink == LocalContext.Visuelembase.Constants2.NullObject))
                 {
                     // Extra3 is added only for the transform call and then taken away again, so
                     // ParentLink.Effect.aht ends unchanged.

@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             checksum = base.GetUpdateCounter(GlobalContext) & 4294967295L;
             // Per-item trigger processing runs only once FlagStates differs from the shared
             // sentinel. Until then only the base counter and the error code feed the result.
-            if (this.FlagStates != context.Visuelembase.E.yd) {
+            if (this.FlagStates != context.Visuelembase.Constants2.NullObject) {
                 index = (short)0;
                 // The loop runs index from 0 to ElementCount - 1. With ElementCount 0 the bound is
                 // -1, so the body never runs and no item is touched.
@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                     context.Visuelembase.Ct.aqj.ml((long)this.TimestampHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                     this.TimestampHandle = (int)0;
                 }
-                if (this.Elements != context.Visuelembase.E.yd) {
+                if (this.Elements != context.Visuelembase.Constants2.NullObject) {
                     this.Elements = null;
                 }
             }
@@ -613,7 +613,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
         public override bool IsItemChanged(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             bool result = false;
-            if (this.ConfigPorts.Ports.Items[(int)(index)].urd != context.Visuelembase.E.yd) {
+            if (this.ConfigPorts.Ports.Items[(int)(index)].urd != context.Visuelembase.Constants2.NullObject) {
                 // The flags are passed in wrappers so ResolveFlags can change them. Both are
                 // stored back afterwards, in the same slots they were read from.
                 PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper previous = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
@@ -703,13 +703,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             // Environment.TickCount. It is 200 ms unless the item's timeout port has a bound
             // value; in that case the port value replaces it, even if it is zero or negative.
             long timeout = (long)200L;
-            if (this.TimeoutPorts.Ports.Items[(int)(index)].ure != context.Visuelembase.E.yd) {
+            if (this.TimeoutPorts.Ports.Items[(int)(index)].ure != context.Visuelembase.Constants2.NullObject) {
                 timeout = this.TimeoutPorts.Ports.Items[(int)(index)].ure.GetValue((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             }
             // When per-item timestamps exist, each index keeps its own clock and index must be
             // below TimestampCount. Otherwise all items share State.LastTick, so the first item to
             // time out resets the interval for the others as well.
-            if (this.Timestamps != context.Visuelembase.E.yd) {
+            if (this.Timestamps != context.Visuelembase.Constants2.NullObject) {
                 // Example: with a stored tick of 10000 and TickCount at 10250, 250 > 200 makes the
                 // item dirty and stores 10250. With a stored tick of 0 (fresh array) the first
                 // check is dirty as soon as TickCount exceeds the timeout.

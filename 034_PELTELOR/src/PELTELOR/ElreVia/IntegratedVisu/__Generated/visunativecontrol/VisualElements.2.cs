@@ -413,7 +413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             System.Int16 lvarI = 0;
             lvarCS = (base.cs(GlobalContext)) & 4294967295L;
             // The per-entry loop runs only after sun has been replaced by the real array.
-            if (this.sun != lcontext.Visuelembase.E.yd)
+            if (this.sun != lcontext.Visuelembase.Constants2.NullObject)
             {
                 lvarI = 0;
                 // This loop runs for i = 0 through sur-1. When sur is 0 or negative it does
@@ -574,7 +574,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                     lcontext.Visuelembase.Ct.aqj.ml(this.suq, GlobalContext);
                     this.suq = 0;
                 }
-                if (this.sul != lcontext.Visuelembase.E.yd)
+                if (this.sul != lcontext.Visuelembase.Constants2.NullObject)
                 {
                     this.sul = null;
                 }
@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         {
             __GlobalContext lcontext = (__GlobalContext)GlobalContext;
             System.Boolean RETVAL = false;
-            if ((object)this.sux.ssz.stb[mm].ste != lcontext.Visuelembase.E.yd)
+            if ((object)this.sux.ssz.stb[mm].ste != lcontext.Visuelembase.Constants2.NullObject)
             {
                 PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper lvarActValue = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
                 lvarActValue.value = this.sun[(2 * mm) + 1];
@@ -696,12 +696,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             System.Boolean RETVAL = false;
             System.Int64 lvarCPeriod = 200L;
             // mm must be a valid index into suw.ssz.stb.
-            if ((object)this.suw.ssz.stb[mm].stf != lcontext.Visuelembase.E.yd)
+            if ((object)this.suw.ssz.stb[mm].stf != lcontext.Visuelembase.Constants2.NullObject)
             {
                 lvarCPeriod = this.suw.ssz.stb[mm].stf.GetValue(GlobalContext);
             }
             // Before Initialize allocates sup, all entries share the single timestamp izs.ssm.
-            if (this.sup != lcontext.Visuelembase.E.yd)
+            if (this.sup != lcontext.Visuelembase.Constants2.NullObject)
             {
                 if (((System.Int64)(System.Environment.TickCount)) - this.sup[mm] > lvarCPeriod)
                 {

@@ -143,8 +143,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			
 			text = new __IecString (255);
 			// The text buffer holds up to 255 characters; when ValueSource compares equal to
-			// c.Visuelembase.E.yd, the empty buffer is returned and GetValue is not called.
-			if ((object) this.ValueSource != c.Visuelembase.E.yd)
+			// c.Visuelembase.Constants2.NullObject, the empty buffer is returned and GetValue is not called.
+			if ((object) this.ValueSource != c.Visuelembase.Constants2.NullObject)
 			{
 				text.__MOVE (this.ValueSource.GetValue(GlobalContext)) ;
 			}

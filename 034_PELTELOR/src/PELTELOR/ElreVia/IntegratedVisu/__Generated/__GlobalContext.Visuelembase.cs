@@ -1,0 +1,16 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+    public partial class __GlobalContext
+    {
+        public __Visuelembase Visuelembase;
+
+        /// <summary>
+        /// The element base library's globals that the constructor creates; Constants2 holds the
+        /// null object (NullObject, the callers' old E.yd) that references are compared with.
+        /// </summary>
+        public partial class __Visuelembase
+        {
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants Constants2;
+        }
+    }
+}
