@@ -2,11 +2,16 @@
 // implement them; members are declared where a caller in the build calls them.
 namespace PELTELOR.ElreVia.VisuGenerated
 {
+    public interface IAnyObject { }
     public interface IArrayContentForPrimitiveTypeReadAccess { }
     public interface IArrayForPrimitiveTypeReadAccess { }
     public interface IArrayForPrimitiveTypeWriteAccess { }
     public interface IClientManager { }
     public interface IClientManager2 { }
+    public interface IClientManager3 { }
+    public interface IClientManager4 { }
+    public interface IClientManager5 { }
+    public interface IClientManager6 { }
     public interface IClientManagerListener { }
     public interface IComplexElementCall { }
     public interface IComplexInputGenericAccess { }
@@ -21,14 +26,20 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IFrameElement { }
     public interface IFrameElementBase { }
     public interface IFrameManagerBase { }
+    public interface IGeneratedElementObjectFactory { }
+    public interface IGeneratedElementObjectFactory2 { }
     public interface IGeneratedPaintResult { }
     public interface IGeneratedPaintResult2 { }
+    public interface IGeneratedVisualizationInstance2 { }
     public interface IGenericAccess { }
     public interface IInputDelegate { }
     public interface IInternCommandManagerBase { }
+    public interface IRequiredExternalMethods { }
     public interface IStringApproxMeasurer { }
     public interface IStringApproxMeasurer2 { }
     public interface ISysTimeDate4 { }
+    public interface IVisu_EditboxInput2 { }
+    public interface IVisualizationData { }
     public interface IVisuFbInputBase2 { }
     public interface IVisuGeneratedAssemblyObjectFactory { }
     public interface IVisuGlobalContextAccess7 { }
@@ -38,6 +49,8 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisuOnlineVariable2 { }
     public interface IVisuOnlineVariable3 { }
     public interface IVisuStructClientData { }
+    public interface IVisuStructClientData2 { }
+    public interface IVisuStructClientTagData { }
     public interface IVisuStructColors { }
     public interface IVisuStructDialogOutputInfo { }
     public interface IVisuStructDialogOutputInfoList { }
@@ -45,6 +58,7 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisuStructElementLook { }
     public interface IVisuStructElementTexts { }
     public interface IVisuStructFont { }
+    public interface IVisuStructGlobalClientData { }
     public interface IVisuStructTextProperties { }
     public interface IVisuTextTranslator { }
     public interface IVisu_EditboxInput { }

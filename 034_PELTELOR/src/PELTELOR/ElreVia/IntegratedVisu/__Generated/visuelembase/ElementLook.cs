@@ -1,5 +1,4 @@
 using System;
-using __Functions = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Functions;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.VisuGenerated;
 using __Predefined = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;

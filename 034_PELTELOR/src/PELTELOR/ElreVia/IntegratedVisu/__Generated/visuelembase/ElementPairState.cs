@@ -1,4 +1,3 @@
-using __Functions = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Functions;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using __Predefined = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using ScriptComponent = PELTELOR.ElreVia.VisuComponent.ScriptComponent;
-using __Functions = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Functions;
 using __Predefined = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// <summary>

@@ -1,11 +1,8 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 {
     using __GlobalContext = PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext;
-    using __SfcVariantNames = PELTELOR.ElreVia.IntegratedVisu.__Generated.__SfcVariantNames;
-    using __CalleeInfo = PELTELOR.ElreVia.IntegratedVisu.__Generated.__CalleeInfo;
     using __Predefined = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
     using __ConversionFunctions = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions;
-    using __CommonFunctions = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__CommonFunctions;
     public class VisuFbInputBase : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IMouseHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementInfoProvider2, PELTELOR.ElreVia.VisuGenerated.IVisuFbInputBase2
     {
         private PELTELOR.ElreVia.VisuGenerated.IInputDelegate m_pInputDelegate;
