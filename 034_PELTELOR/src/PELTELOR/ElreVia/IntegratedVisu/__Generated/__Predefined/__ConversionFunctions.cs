@@ -13,6 +13,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
 /// </summary>
 public sealed class __ConversionFunctions
 {
+	/// <summary>The IEC literals FALSE and TRUE, as the generated code names them.</summary>
+	public const bool FALSE = false;
+	public const bool TRUE = true;
   
 	//-------------------------------------------------------------------------
 	// Conversion Functions
