@@ -7,6 +7,10 @@ namespace PELTELOR.ElreVia.Refactoring
 
         RefactoringOperationFactories Factories { get; }
 
+        RefactoringConfiguration Configuration { get; }
+
+        IAutomaticRefactoringHelper2 AutomaticRefactoringHelper { get; }
+
         void PerformRefactoring(IRefactoringOperation operation, object context);
     }
 }

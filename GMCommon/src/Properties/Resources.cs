@@ -52,6 +52,42 @@ namespace Lorvolin.GMProgrammer.GMCommon.Properties
 		public static string ABOUT_TITLE { get { return GetString("ABOUT_TITLE"); } }
 		public static string ABOUT_VERSION { get { return GetString("ABOUT_VERSION"); } }
 
+		public static string PAGE_NAME_UINT_IEC_OBJECT { get { return GetString("PAGE_NAME_UINT_IEC_OBJECT"); } }
+		public static string TTIM_TITLE_PAGE_NAME { get { return GetString("TTIM_TITLE_PAGE_NAME"); } }
+		public static string LANPortPageName { get { return GetString("LANPortPageName"); } }
+		public static string CommissioningPageName { get { return GetString("CommissioningPageName"); } }
+		public static string HomingEditorPageName { get { return GetString("HomingEditorPageName"); } }
+		public static string PAGE_NAME_PLC_SHELL { get { return GetString("PAGE_NAME_PLC_SHELL"); } }
+		public static string COMMON_IO_MAPPING { get { return GetString("COMMON_IO_MAPPING"); } }
+		public static string ToolStripBtnScanNetwork { get { return GetString("ToolStripBtnScanNetwork"); } }
+
+		public static string VersionUp_DownloadFailed { get { return GetString("VersionUp_DownloadFailed"); } }
+		public static string VersionUp_ModeSwitchMessage { get { return GetString("VersionUp_ModeSwitchMessage"); } }
+		public static string VersionUp_ModechangeFailed { get { return GetString("VersionUp_ModechangeFailed"); } }
+		public static string VersionUp_NoChange { get { return GetString("VersionUp_NoChange"); } }
+		public static string VersionUp_Stategetfailed { get { return GetString("VersionUp_Stategetfailed"); } }
+		public static string VersionUp_StategetfailedOrUnregistered { get { return GetString("VersionUp_StategetfailedOrUnregistered"); } }
+
+		public static string VersionUp_CommandName { get { return GetString("VersionUp_CommandName"); } }
+		public static string VersionUp_CommandDescription { get { return GetString("VersionUp_CommandDescription"); } }
+		public static string VersionUp_NoDevice { get { return GetString("VersionUp_NoDevice"); } }
+		public static string VersionUp_State { get { return GetString("VersionUp_State"); } }
+		public static string VersionUp_ModeChanged { get { return GetString("VersionUp_ModeChanged"); } }
+		public static string VersionUp_Downloaded { get { return GetString("VersionUp_Downloaded"); } }
+		public static string VersionUp_NotDownloaded { get { return GetString("VersionUp_NotDownloaded"); } }
+		public static string VersionUp_Started { get { return GetString("VersionUp_Started"); } }
+		public static string VersionUp_NotStarted { get { return GetString("VersionUp_NotStarted"); } }
+		public static string VersionUp_Status { get { return GetString("VersionUp_Status"); } }
+		public static string VersionUp_Rebooted { get { return GetString("VersionUp_Rebooted"); } }
+		public static string VersionUp_UnknownVerb { get { return GetString("VersionUp_UnknownVerb"); } }
+
+		public static string SettingsSoftMotionPageName { get { return GetString("SettingsSoftMotionPageName"); } }
+		public static string SettingsVersionNotAvailable { get { return GetString("SettingsVersionNotAvailable"); } }
+		public static string SettingsVersionUnexpectedError { get { return GetString("SettingsVersionUnexpectedError"); } }
+		public static string SettignsVersionInvalid { get { return GetString("SettignsVersionInvalid"); } }
+		public static string SettingsVersionEmpty { get { return GetString("SettingsVersionEmpty"); } }
+		public static string InfoVersionNotAvailable { get { return GetString("InfoVersionNotAvailable"); } }
+
 		public static Icon HelpSmall { get { return GetIcon("HelpSmall"); } }
 		public static Icon Ico_GM { get { return GetIcon("Ico_GM"); } }
 		public static Icon Ico_Panaterm { get { return GetIcon("Ico_Panaterm"); } }

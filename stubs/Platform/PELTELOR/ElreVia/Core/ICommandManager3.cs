@@ -1,10 +1,11 @@
-// Stand-in for the IDE platform: the command manager as a menu uses it: arguments, visibility and state of a command.
+// Stand-in for the IDE platform: the command manager as a menu uses it: arguments, visibility and
+// state of a command; it tells before and after it runs a command.
 using System;
 using PELTELOR.ElreVia.Core.Commands;
 
 namespace PELTELOR.ElreVia.Core
 {
-    public interface ICommandManager3 : ICommandManager
+    public interface ICommandManager3 : ICommandManager2
     {
         /// <summary>The batch arguments that the standard command makes from the UI's state; null when it has none.</summary>
         string[] CreateStandardCommandBatchArguments(Guid commandGuid, bool bContextMenu);
@@ -13,6 +14,10 @@ namespace PELTELOR.ElreVia.Core
 
         bool GetCommandEnabled(Guid commandGuid);
 
-        void ExecuteCommand(Guid commandGuid, string[] batchArguments);
+        /// <summary>Raised before a command runs (from a menu, a batch line or by its GUID).</summary>
+        event EventHandler<CommandExecutingEventArgs> CommandExecuting;
+
+        /// <summary>Raised after the command has returned, also when it failed.</summary>
+        event EventHandler<CommandExecutedEventArgs> CommandExecuted;
     }
 }

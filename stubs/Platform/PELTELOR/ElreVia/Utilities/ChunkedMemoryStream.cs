@@ -27,6 +27,12 @@ namespace PELTELOR.ElreVia.Utilities
 			_position = 0;
 		}
 
+		/// <summary>A stream holding the bytes, positioned at the start.</summary>
+		public ChunkedMemoryStream(byte[] data)
+			: this(new List<byte[]> { data })
+		{
+		}
+
 		/// <summary>A stream holding what the source holds from its current position to its end.</summary>
 		public ChunkedMemoryStream(Stream source)
 		{
@@ -50,6 +56,15 @@ namespace PELTELOR.ElreVia.Utilities
 				result.Add(chunk);
 			}
 			return result;
+		}
+
+		/// <summary>The content in one array; also after the stream is closed.</summary>
+		public byte[] ToArray()
+		{
+			byte[] content = new byte[_length];
+			for (long lStart = 0; lStart < _length; lStart += CHUNK_SIZE)
+				Array.Copy(_chunks[(int)(lStart / CHUNK_SIZE)], 0, content, lStart, Math.Min(CHUNK_SIZE, _length - lStart));
+			return content;
 		}
 
 		public override bool CanRead { get { return true; } }
