@@ -37,10 +37,10 @@ public class VisuHandlerItem
         public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuHandlerItem source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuHandlerItem)obj;
-                // vn and vo are deep-copied, so the copy does not share these objects with the
+                // TopLeft and BottomRight are deep-copied, so the copy does not share these objects with the
                 // source.
-                this.vn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)(source.vn.__getDeepCopy(GlobalContext)));
-                this.vo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)(source.vo.__getDeepCopy(GlobalContext)));
+                this.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)(source.TopLeft.__getDeepCopy(GlobalContext)));
+                this.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)(source.BottomRight.__getDeepCopy(GlobalContext)));
                 this.Level = (short)source.Level;
                 this.IsActive = source.IsActive;
         }

@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// overwrites the flag.
         /// </summary>
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.__GlobalContext f = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext f = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Roc i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Roc();
             i.__MOVE(this, GlobalContext);
             return i;

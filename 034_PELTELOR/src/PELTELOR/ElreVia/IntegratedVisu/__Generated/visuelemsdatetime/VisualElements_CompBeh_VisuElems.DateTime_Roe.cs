@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// __MOVE then overwrites both fields.
         /// </summary>
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.__GlobalContext f = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext f = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Roe i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Roe(GlobalContext);
             i.__MOVE(this, GlobalContext);
             return i;

@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         }
         
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.__GlobalContext f = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext f = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             // The context constructor first builds a full set of default children, and __MOVE then
             // replaces each of them with copies.
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Rom i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Rom(GlobalContext);

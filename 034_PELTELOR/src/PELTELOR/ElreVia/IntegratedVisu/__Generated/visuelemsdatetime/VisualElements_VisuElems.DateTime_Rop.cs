@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         }
         
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.__GlobalContext f = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext f = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Rop i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Rop(GlobalContext);
             i.__MOVE(this, GlobalContext);
             return i;

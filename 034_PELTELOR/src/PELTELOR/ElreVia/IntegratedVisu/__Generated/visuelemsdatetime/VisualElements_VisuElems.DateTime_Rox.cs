@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// shared with the source.
         /// </summary>
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.__GlobalContext f = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext f = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Rox i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Rox(GlobalContext);
             i.__MOVE(this, GlobalContext);
             return i;
