@@ -26,11 +26,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public IObserver LayoutParent;
     public IPaintable[] RenderItems;
     public TouchHandlingElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         Arm(false, false, GlobalContext);
     }
     public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         Bounds = null;
         Position = null;
         PreviousBounds = new HandlerState(GlobalContext);
@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
           );
     }
     public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         TouchHandlingElement cpy = new TouchHandlingElement(GlobalContext);
         cpy.__MOVE(this, GlobalContext);
         return cpy;
@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// stays between 0 and 4294967295.
     /// </summary>
     public virtual long GetTimestamp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         long VAR_OUTPUT = (long)0;
         VAR_OUTPUT = 
           (LocalContext.Visuelembase.VisuFctAddChecksum(VAR_OUTPUT, HorizontalBar.GetChecksum(GlobalContext), GlobalContext) & 
@@ -161,7 +161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual void ApplyScrollOffsets(
              bool showHorizontal, bool showVertical, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         short horizontalMode = (short)0;
         short verticalMode = (short)0;
         cmpvisuhandler.VisuRectangle horizontalRect = 
@@ -276,7 +276,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
     }
     public virtual bool Update(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuRectangle rect = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -294,7 +294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     }
     public virtual bool PaintFrame(
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
@@ -461,7 +461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     }
     public virtual bool CheckBoundsChanged(
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuRectangle current = Bounds;
         cmpvisuhandler.VisuRectangle previous = PreviousBounds;
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual void SetClientData(
              ClientData2 client, DualElement element, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         Client = client;
         ClientData = element;
         // The bars are bound to the client only after a registration. While RegistrationId is -1,
@@ -566,7 +566,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              bool scrollX, bool scrollY, 
              short width, short height, short offsetX, short offsetY, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         short VAR_OUTPUT = (short)0;
         VAR_OUTPUT = (short)(-1);
         // Segments has five slots. SegmentCount only grows, and a full table returns -1 without
@@ -601,7 +601,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              short index, 
              cmpvisuhandler.VisuEvent evt, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuRectangle clientRect = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -694,7 +694,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual bool PaintTo(
              short index, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuRectangle bounds = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              IIndexedAccessor accessor, bool scrollX, bool scrollY, short rowCount, short columnCount, 
              short offsetX, short offsetY, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         short VAR_OUTPUT = (short)0;
         short index = (short)0;
         short segment = (short)0;
@@ -763,7 +763,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              short segmentIndex, 
              cmpvisuhandler.VisuRectangle result, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         bool skip = false;
         if ((((int) 0) <= segmentIndex) & 
@@ -821,7 +821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual void SetScrollOffsets(
              int offsetX, int offsetY, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
             View.PrimaryScroll.kaq(
@@ -977,7 +977,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              short startX, 
              short startY, short margin, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         Bounds = bounds;
         Position = position;
         Margin = margin;
@@ -1014,7 +1014,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual bool Deactivate(
              bool inCopyCode, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         // Copy code skips the reset entirely. Afterwards RegistrationId is 0, not -1, so
         // SetClientData still binds the bars.
@@ -1043,7 +1043,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual bool PaintElements(
              long flags, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         ElementLook look = new ElementLook(GlobalContext);
         FilledColorScheme colors = new FilledColorScheme(GlobalContext);
@@ -1109,7 +1109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// </summary>
     public virtual bool IsActive4(
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         if (LocalContext.Visuelembase.Daq(GlobalContext)) {
             VAR_OUTPUT = true;
@@ -1213,7 +1213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              short index, 
              PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flags, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuRectangle bounds = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -1244,7 +1244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     }
     public virtual cmpvisuhandler.VisuRectangle ComputeBounds(
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         cmpvisuhandler.VisuRectangle VAR_OUTPUT = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
         short inner = (short)0;
@@ -1349,7 +1349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     }
     public virtual void ResetScrollState(
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         short slot = (short)0;
         // When Daq is true, View is never marked dirty. Otherwise the dirty state comes from kpr
         // for this client.
@@ -1400,7 +1400,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              short index, 
              PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flags, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuPoint point = 
           new cmpvisuhandler.VisuPoint(GlobalContext);

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	
 
 
-	using __GlobalContext = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext;
+	using __GlobalContext = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext;
 
 	/// <summary>
 	/// Scroll value holder for a view: keeps horizontal and vertical ranges and positions in ieb,

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
         /// </summary>
         public Kii(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             arm(false, false, GlobalContext);
         }
  
@@ -29,13 +29,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
  
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             kij = false;
         }
  
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             // Built with the parameterless constructor, which skips __init, so the flag comes only
             // from the __MOVE below.
             Kii RES = new Kii();

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		
 		public VisualElementSet(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.ConvertedIECCode.Runtime.__GlobalContext gcx = (PELTELOR.ElreVia.ConvertedIECCode.Runtime.__GlobalContext)GlobalContext;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gcx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
 			
 			// The constructor starts every set empty: null arrays, Flags and Count zero.
 			this.Reset(false,false,GlobalContext);
@@ -25,7 +25,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
 		{
-			PELTELOR.ElreVia.ConvertedIECCode.Runtime.__GlobalContext gcx = (PELTELOR.ElreVia.ConvertedIECCode.Runtime.__GlobalContext)GlobalContext;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gcx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
 			
 			Elements = null;
 			Indices = null;
@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		/// </summary>
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
 		{
-			PELTELOR.ElreVia.ConvertedIECCode.Runtime.__GlobalContext gcx = (PELTELOR.ElreVia.ConvertedIECCode.Runtime.__GlobalContext)GlobalContext;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gcx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
 			
 			VisualElementSet _e2 = new VisualElementSet(GlobalContext);
 			_e2.__MOVE(this,GlobalContext);

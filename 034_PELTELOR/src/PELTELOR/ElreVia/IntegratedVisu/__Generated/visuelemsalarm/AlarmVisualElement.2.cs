@@ -18,8 +18,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
     public AlarmVisualElement(IGlobalContext GlobalContext)
       : base(GlobalContext)
     {
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc;
-      gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc;
+      gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       this.Activate(false, false, GlobalContext);
       return;
     }
@@ -27,8 +27,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
     public override void __init(IGlobalContext GlobalContext)
     {
       base.__init(GlobalContext);
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc;
-      gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc;
+      gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       this.ComplexElementCall = null;
       this.AlarmState = new AlarmState2(GlobalContext);
       this.Columns = new AlarmList(GlobalContext);
@@ -43,8 +43,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
     /// </summary>
     public override object __getDeepCopy(IGlobalContext GlobalContext)
     {
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc;
-      gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc;
+      gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmVisualElement copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmVisualElement(GlobalContext);
       copy.__MOVE((object)this, GlobalContext);
       return (object)copy;
@@ -862,8 +862,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
     public override short GetFirstVisibleRow(IGlobalContext GlobalContext)
     {
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc;
-      gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc;
+      gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       short result = 0;
       // The result is the difference in Y between two bounds slots, cast to short.
       short height = (short)((int)this.Bounds.Items[(int)gc.Visuelembase.E.apu].Y - (int)this.Bounds.Items[(int)gc.Visuelembase.E.apr].Y);
@@ -934,8 +934,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
     public override bool IsFiltered(IGlobalContext GlobalContext)
     {
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc;
-      gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc;
+      gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       bool result = false;
       result = !gc.Visuelembase.Ct.zl;
       return result;
@@ -978,7 +978,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
     public override void OnAfterUpdate(IGlobalContext GlobalContext)
     {
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData tableData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData)null;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmScroller scroller = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmScroller)null;
       int rowCount = 0;
@@ -1191,7 +1191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
     public override PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetCaption3(IGlobalContext GlobalContext)
     {
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
       text.__MOVE(gc.Visuelembase.ukw(this.AlarmState.Data.tzt, GlobalContext));
@@ -1220,14 +1220,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
     public override char[] GetEmptyText(short index, IGlobalContext GlobalContext)
     {
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       char[] chArray = (char[])null;
       return chArray;
     }
 
     public override void OnLoaded(IGlobalContext GlobalContext)
     {
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       // Prepared-value use is switched on only for inputs that exist. Inputs that
       // CreateAnimationInstances did not create stay equal to the shared null marker.
       if (gc.Visuelembase.Constants2.NullObject != (object)this.BannerInputs.AckInput)
@@ -1280,7 +1280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
     public override bool IsScrolling(IGlobalContext GlobalContext)
     {
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       bool result = false;
       // This returns true whenever a column list exists, whatever the scroll state.
       result = (object)this.Columns.Items != gc.Visuelembase.Constants2.NullObject;
@@ -1358,7 +1358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
     public override PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetDisplayText(IGlobalContext GlobalContext)
     {
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GlobalContext)GlobalContext;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
       text.__MOVE(gc.Visuelembase.ukw(this.AlarmState.Data.tzu, GlobalContext));

@@ -16,12 +16,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget ClipStack;
         
         public PlotDisplayDriver(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             this.Configure(false, false, GlobalContext);
         }
         
         public virtual void __init(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             // One draw context is made here and reused by every BeginDrawing call, so its point
             // buffer is allocated once and not per frame.
             this.DrawContext = new PlotDrawContext(GlobalContext);
@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         public virtual object __getDeepCopy(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PlotDisplayDriver copy = new PlotDisplayDriver(GlobalContext);
             copy.__MOVE(this, GlobalContext);
             return copy;

@@ -26,19 +26,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public int RectBottom;
         
         public PlotDrawContext(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             this.Configure(false, false, GlobalContext);
         }
         
         public virtual void __init(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PlotDrawContext this_ = this;
             int _temp_2;
             int[] _temp_1 = new int[1];
             // The buffer gets 101 slots against a MaxPoints of 100, so the clamp in RenderPolygon
             // never indexes past the array.
             _temp_1[0] = 101;
-            this_.Points = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(_temp_1, (global::PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext)(GlobalContext));
+            this_.Points = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(_temp_1, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             _temp_2 = 0;
             for (; (_temp_2 < 101); _temp_2 = (_temp_2 + 1)) {
                 this.Points[_temp_2] = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         public virtual object __getDeepCopy(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PlotDrawContext copy = new PlotDrawContext(GlobalContext);
             copy.__MOVE(this, GlobalContext);
             return copy;
@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual void __MOVE(object obj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PlotDrawContext source = ((PlotDrawContext)(obj));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.Points, this.Points, (global::PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext)(GlobalContext));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.Points, this.Points, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             this.MaxPoints = source.MaxPoints;
             this.Renderer = source.Renderer;
             this.Resources = source.Resources;
@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// rounded to short integers.
         /// </summary>
         public virtual void RenderPolygon(short fillMode, long color, long lineWidth, long lineStyle, GradientColor gradient, PlotVector[] vectors, short count, short shapeType, short version, bool clipToBounds, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             short index = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList pointList = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // Excess points are logged and dropped rather than rejected, so an oversized shape is
             // drawn truncated to its first MaxPoints points.
             if ((count > this.MaxPoints)) {
-                _GlobalContext.Visuelembase.Gb(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(59, "VisuFbDrawContext.prvDrawPolygon: Too many points specified"), _GlobalContext.Cmplog.Evw.ewa, ((ConvertedIECCode.__GlobalContext)(GlobalContext)));
+                _GlobalContext.Visuelembase.Gb(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(59, "VisuFbDrawContext.prvDrawPolygon: Too many points specified"), _GlobalContext.Cmplog.Evw.ewa, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext)));
                 count = this.MaxPoints;
             }
             // minY starts high and maxY at zero, so the vertical clip range ends up as the actual
@@ -191,7 +191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// two corners are built from these.
         /// </summary>
         public virtual void FillRect(global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IBrush brush, global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructRect rect, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             // Inputs are deep-copied first, so the caller's structure is never changed by this
             // call.
             rect = ((DrawRect)(((DrawRect)(rect)).__getDeepCopy(GlobalContext)));
@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         public virtual void FillPolygon(global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IBrush brush, global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[] vectors, short count, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             // Fills never clip and always use fill mode 1, so no gradient is applied here.
             this.RenderPolygon(1, brush.GetColor(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), 0, 0, null, ((PlotVector[])(vectors)), count, 0, 1, false, GlobalContext);
         }
@@ -246,7 +246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// 12 on one line give a box of 60 by 24.
         /// </summary>
         public virtual void DrawText4(char[] text, bool isWide, global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector position, global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IFont font, global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IBrush brush, short horizontalAlign, short verticalAlign, short lineCount, bool rotate, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             position = ((PlotVector)(((PlotVector)(position)).__getDeepCopy(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings fontSettings = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
@@ -336,13 +336,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         public virtual void DrawLine3(global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPen pen, global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector from, global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector to, short version, short lineStyle, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             from = ((PlotVector)(((PlotVector)(from)).__getDeepCopy(GlobalContext)));
             to = ((PlotVector)(((PlotVector)(to)).__getDeepCopy(GlobalContext)));
             PlotVector[] _temp_1;
             int[] _temp_2 = new int[1];
             _temp_2[0] = 2;
-            _temp_1 = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_44(_temp_2, (global::PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext)(GlobalContext));
+            _temp_1 = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_44(_temp_2, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             _temp_1[0] = new PlotVector(GlobalContext);
             _temp_1[1] = new PlotVector(GlobalContext);
             _temp_1[0] = ((PlotVector)(((PlotVector)(from)).__getDeepCopy(GlobalContext)));
@@ -354,7 +354,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// A radius of zero or less draws nothing.
         /// </summary>
         public virtual void DrawCircle(short centerX, short centerY, short radius, long color, short version, short lineStyle, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
@@ -398,7 +398,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             PlotVector[] _temp_1;
             int[] _temp_2 = new int[1];
             _temp_2[0] = 2;
-            _temp_1 = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_44(_temp_2, (global::PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext)(GlobalContext));
+            _temp_1 = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_44(_temp_2, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             _temp_1[0] = new PlotVector(GlobalContext);
             _temp_1[1] = new PlotVector(GlobalContext);
             _temp_1[0] = ((PlotVector)(((PlotVector)(from)).__getDeepCopy(GlobalContext)));
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         public virtual void DrawPolygon2(global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPen pen, global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[] vectors, short count, short version, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            ConvertedIECCode.__GlobalContext _GlobalContext = ((ConvertedIECCode.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             long dashing = 0;
             // Only dashing values 0, 1 and 2 are passed through; any other value falls back to
             // solid (0).
