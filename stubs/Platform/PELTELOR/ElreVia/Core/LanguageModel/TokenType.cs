@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public enum TokenType
     {
-        EOF,
+        EOF, Eof = EOF,
         Identifier,
         /// <summary>The name of a standard function of IEC 61131-3 (ABS, MAX, SEL, ...).</summary>
         FUNC_FUNCS_AND_ACTIONS,
@@ -37,5 +37,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         WHITESPACE,
         NEWLINE,
         UNKNOWN,
+        /// <summary>The literals as GetNext tells them apart.</summary>
+        IntegerLiteral = Number,
+        RealLiteral = REAL,
+        BooleanLiteral = BOOLEAN,
+        StringLiteral = String,
     }
 }
