@@ -26,11 +26,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public IObserver LayoutParent;
     public IPaintable[] RenderItems;
     public TouchHandlingElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         Arm(false, false, GlobalContext);
     }
     public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         Bounds = null;
         Position = null;
         PreviousBounds = new HandlerState(GlobalContext);
@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
           );
     }
     public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         TouchHandlingElement cpy = new TouchHandlingElement(GlobalContext);
         cpy.__MOVE(this, GlobalContext);
         return cpy;
@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// stays between 0 and 4294967295.
     /// </summary>
     public virtual long GetTimestamp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         long VAR_OUTPUT = (long)0;
         VAR_OUTPUT = 
           (LocalContext.Visuelembase.VisuFctAddChecksum(VAR_OUTPUT, HorizontalBar.GetChecksum(GlobalContext), GlobalContext) & 
@@ -161,7 +161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual void ApplyScrollOffsets(
              bool showHorizontal, bool showVertical, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         short horizontalMode = (short)0;
         short verticalMode = (short)0;
         cmpvisuhandler.VisuRectangle horizontalRect = 
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         // CheckBoundsChanged is only evaluated here, and it updates PreviousBounds as a side
         // effect. The early return then skips relayout when neither the bounds nor the bar
         // visibility has changed.
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (! CheckBoundsChanged(GlobalContext)) {
                 if ((showHorizontal == View.PrimaryScroll.kap(GlobalContext)) && 
                       (showVertical == View.SecondaryScroll.kap(GlobalContext))) {
@@ -276,13 +276,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
     }
     public virtual bool Update(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuRectangle rect = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
         VAR_OUTPUT = true;
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
-            if (!(Position == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
+            if (!(Position == LocalContext.Visuelembase.Constants2.NullObject)) {
                 HorizontalBar.SetOffsetFromPosition(Position.X, GlobalContext);
                 VerticalBar.SetOffsetFromPosition(Position.Y, GlobalContext);
             }
@@ -294,9 +294,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     }
     public virtual bool PaintFrame(
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
             Redraw(false, GlobalContext);
             VAR_OUTPUT = true;
@@ -461,7 +461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     }
     public virtual bool CheckBoundsChanged(
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuRectangle current = Bounds;
         cmpvisuhandler.VisuRectangle previous = PreviousBounds;
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual void SetClientData(
              ClientData2 client, DualElement element, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         Client = client;
         ClientData = element;
         // The bars are bound to the client only after a registration. While RegistrationId is -1,
@@ -566,7 +566,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              bool scrollX, bool scrollY, 
              short width, short height, short offsetX, short offsetY, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         short VAR_OUTPUT = (short)0;
         VAR_OUTPUT = (short)(-1);
         // Segments has five slots. SegmentCount only grows, and a full table returns -1 without
@@ -601,7 +601,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              short index, 
              cmpvisuhandler.VisuEvent evt, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuRectangle clientRect = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -610,7 +610,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         ZoomableElement saved = new ZoomableElement(GlobalContext);
         // Input is only routed while View is set and not dirty. The element is repositioned in
         // every case, so the translation stays consistent for the caller.
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (!(View.IsDirty)) {
                 // The current drawing context is saved and then restored once the bar handlers
                 // have run, so their coordinate changes do not leak out.
@@ -694,11 +694,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual bool PaintTo(
              short index, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuRectangle bounds = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
             bounds = 
               ComputeBounds(
@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              IIndexedAccessor accessor, bool scrollX, bool scrollY, short rowCount, short columnCount, 
              short offsetX, short offsetY, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         short VAR_OUTPUT = (short)0;
         short index = (short)0;
         short segment = (short)0;
@@ -763,12 +763,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              short segmentIndex, 
              cmpvisuhandler.VisuRectangle result, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         bool skip = false;
         if ((((int) 0) <= segmentIndex) & 
               (segmentIndex < SegmentCount)) {
-            if (!(View == LocalContext.Visuelembase.E.yd)) {
+            if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
                 if (!(skip)) {
                     cmpvisuhandler.VisuRectangle bounds = Bounds;
                     cmpvisuhandler.VisuRectangle rect = 
@@ -821,8 +821,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual void SetScrollOffsets(
              int offsetX, int offsetY, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
             View.PrimaryScroll.kaq(
               System.Math.Max(0, offsetX),
@@ -977,7 +977,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              short startX, 
              short startY, short margin, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         Bounds = bounds;
         Position = position;
         Margin = margin;
@@ -1014,7 +1014,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual bool Deactivate(
              bool inCopyCode, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         // Copy code skips the reset entirely. Afterwards RegistrationId is 0, not -1, so
         // SetClientData still binds the bars.
@@ -1043,7 +1043,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual bool PaintElements(
              long flags, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         ElementLook look = new ElementLook(GlobalContext);
         FilledColorScheme colors = new FilledColorScheme(GlobalContext);
@@ -1053,7 +1053,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         bool showCorner = true;
         bool paintHorizontal = true;
         bool paintVertical = true;
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (IsActive4(GlobalContext)) {
                 saved = 
                     BuildDrawContext(GlobalContext);
@@ -1109,13 +1109,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// </summary>
     public virtual bool IsActive4(
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         if (LocalContext.Visuelembase.Daq(GlobalContext)) {
             VAR_OUTPUT = true;
         }
         else {
-            if (!(View == LocalContext.Visuelembase.E.yd)) {
+            if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
                 VAR_OUTPUT = !(View.IsDirty);
             }
         }
@@ -1213,12 +1213,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              short index, 
              PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flags, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuRectangle bounds = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
         bool skip = false;
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
             if (skip) {
                 // skip is always false here, so only the else branch runs.
@@ -1244,7 +1244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     }
     public virtual cmpvisuhandler.VisuRectangle ComputeBounds(
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         cmpvisuhandler.VisuRectangle VAR_OUTPUT = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
         short inner = (short)0;
@@ -1349,7 +1349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     }
     public virtual void ResetScrollState(
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         short slot = (short)0;
         // When Daq is true, View is never marked dirty. Otherwise the dirty state comes from kpr
         // for this client.
@@ -1400,7 +1400,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              short index, 
              PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flags, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        visuelembase.__GlobalContext LocalContext = (visuelembase.__GlobalContext) GlobalContext;
+        __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
         cmpvisuhandler.VisuPoint point = 
           new cmpvisuhandler.VisuPoint(GlobalContext);
@@ -1409,7 +1409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         cmpvisuhandler.VisuRectangle rect = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
         bool useOffset = false;
-        if (!(View == LocalContext.Visuelembase.E.yd)) {
+        if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
             if (useOffset) {
                 PositionElement(
