@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Drawing;
-using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.ProjectCompare
 {
@@ -14,6 +13,5 @@ namespace PELTELOR.ElreVia.ProjectCompare
         bool EqualsFlat(IDiffGenericNode other);
         Icon Icon { get; }
         string GetString();
-        void AssignValue(IObject modifiableObject, object value);
     }
 }

@@ -68,7 +68,12 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.UnitConversionCompare
             }
             foreach (IUnitConversionBase c in virtIndex2Conversion.Values)
             {
-                convObj.AddConversion(c);
+                IUnitConversionBase added = convObj.AddConversion(c);
+                // A conversion of the other object may bring an id that a conversion here already has.
+                if (convObj.GetConversion(added.ConversionId) == added) continue;
+                int id;
+                do id = ((IUnitConversionObject2)convObj).GetNextId(); while (convObj.GetConversion(id) != null);
+                convObj.SetConversionId(added, id);
             }
         }
 

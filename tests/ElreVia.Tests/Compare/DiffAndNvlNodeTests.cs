@@ -47,7 +47,7 @@ namespace ElreVia.Tests.Compare
             Assert.IsAssignableFrom<IDiffGenericNodeShowOnlyIfDifferent>(l.ChildNodes[1]);
             Assert.True(l.ChildNodes[1].EqualsFlat(r.ChildNodes[1]));
             Assert.True(l.EqualsFlat(r));
-            Assert.Throws<NotImplementedException>(() => l.AssignValue(null, 1));
+            Assert.Throws<NotImplementedException>(() => left.AssignValue(null, 1));
         }
     }
 }

@@ -1,0 +1,93 @@
+// Stand-in for the IDE platform: "compare LEFT RIGHT [accept all|N...]" compares two objects of
+// the primary project in the compare view that an embedded diff viewer factory makes for their
+// type, prints the rows and the differences, and with "accept" takes the named differences (or
+// all) from the right object into the left one.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Objects;
+
+namespace PELTELOR.ElreVia.ProjectCompare.Contents.Impl
+{
+    [TypeGuid("{3B7E2D91-6C4A-4F85-A1D3-9E0C5B28F417}")]
+    public class CompareObjectsCommand : ICommand
+    {
+        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+
+        public string[] BatchCommand => new[] { "compare" };
+
+        public string Name => "Compare objects";
+
+        public string Description => "Compares two objects and takes differences from the right one into the left one.";
+
+        public string ToolTipText => Description;
+
+        public Icon SmallIcon => null;
+
+        public Icon LargeIcon => null;
+
+        public bool Enabled => true;
+
+        public bool IsVisible(bool bContextMenu) => false;
+
+        public void AddedToUI()
+        {
+        }
+
+        public void RemovedFromUI()
+        {
+        }
+
+        public void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length < 2 || (arguments.Length > 2 && !string.Equals(arguments[2], "accept", StringComparison.OrdinalIgnoreCase)))
+                throw new ArgumentException("Give the left and the right object, then optionally: accept all|N...");
+            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            IMetaObject left = SystemInstances.ObjectMgr.GetObjectToRead(nProject, ObjectPaths.Find(arguments[0]));
+            IMetaObject right = SystemInstances.ObjectMgr.GetObjectToRead(nProject, ObjectPaths.Find(arguments[1]));
+            if (left.Object.GetType() != right.Object.GetType())
+                throw new ArgumentException("'" + left.Name + "' and '" + right.Name + "' are objects of different types.");
+            IEmbeddedDiffViewerFactory factory = ComponentManager.Singleton.GetTypeGuids(typeof(IEmbeddedDiffViewerFactory))
+                .Select(g => (IEmbeddedDiffViewerFactory)ComponentManager.Singleton.CreateInstance(g))
+                .FirstOrDefault(f => f.AcceptsObjectType(left.Object.GetType(), new Type[0]));
+            if (factory == null)
+                throw new ArgumentException("No compare view compares objects like '" + left.Name + "'.");
+            IEmbeddedDiffViewer viewer = factory.Create(nProject, left.ObjectGuid, nProject, right.ObjectGuid, false, false, false, left.Name, right.Name);
+            viewer.UpdateContents(false);
+            if (arguments.Length > 2)
+            {
+                HashSet<int> wanted = new HashSet<int>(arguments.Skip(3).Where(a => a != "all").Select(int.Parse));
+                for (int n = 1; viewer.CanNextDiff; n++)
+                {
+                    viewer.NextDiff();
+                    if (arguments.Contains("all") || wanted.Contains(n))
+                    {
+                        if (viewer.CanAcceptBlock)
+                            viewer.AcceptBlock();
+                        else if (viewer.CanAcceptSingle)
+                            viewer.AcceptSingle();
+                    }
+                }
+            }
+            Print(viewer.LeftLabel + " | " + viewer.RightLabel);
+            if (viewer is GenericDiffViewer generic)
+                foreach (string stLine in generic.Lines)
+                    Print(stLine);
+            Print(string.Format("{0} only left, {1} only right, {2} changed.", viewer.AdditionsCount, viewer.DeletionsCount, viewer.ChangesCount));
+            bool bDirty = viewer.IsDirty();
+            viewer.Finish(bDirty);
+            if (bDirty)
+                Print("Merged into '" + left.Name + "'.");
+        }
+
+        private static void Print(string stText)
+        {
+            SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message(stText, Severity.Text));
+        }
+    }
+}
