@@ -4,6 +4,7 @@
 // The application of an object is its nearest ancestor that the application test names (set by
 // the plug-in that knows the application objects); without one the top object of its tree.
 using System;
+using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
 
@@ -11,7 +12,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     [TypeGuid("{C1D0A6E2-54B7-4F38-9E21-7A8B9C0D1E35}")]
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager")]
-    public class LanguageModelManager : ILanguageModelManager21, ILanguageModelManager2
+    public class LanguageModelManager : ILanguageModelManager21, ILanguageModelManager2, ILanguageModelManager9
     {
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _compiled = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _downloaded = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
@@ -125,6 +126,29 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public IConverterToIEC GetConverterToIEC(bool bWithTypePrefix, bool bShortForm, DisplayMode displayMode) => new ConverterToIEC();
 
+        public byte[] ConvertToRaw(object value, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder)
+        {
+            byte[] raw;
+            switch (type.Class)
+            {
+                case TypeClass.BOOL: raw = new[] { (byte)(Convert.ToBoolean(value) ? 1 : 0) }; break;
+                case TypeClass.SINT: raw = new[] { unchecked((byte)Convert.ToSByte(value)) }; break;
+                case TypeClass.USINT: case TypeClass.BYTE: raw = new[] { Convert.ToByte(value) }; break;
+                case TypeClass.INT: raw = BitConverter.GetBytes(Convert.ToInt16(value)); break;
+                case TypeClass.UINT: case TypeClass.WORD: raw = BitConverter.GetBytes(Convert.ToUInt16(value)); break;
+                case TypeClass.DINT: raw = BitConverter.GetBytes(Convert.ToInt32(value)); break;
+                case TypeClass.UDINT: case TypeClass.DWORD: raw = BitConverter.GetBytes(Convert.ToUInt32(value)); break;
+                case TypeClass.LINT: raw = BitConverter.GetBytes(Convert.ToInt64(value)); break;
+                case TypeClass.ULINT: case TypeClass.LWORD: raw = BitConverter.GetBytes(Convert.ToUInt64(value)); break;
+                case TypeClass.REAL: raw = BitConverter.GetBytes(Convert.ToSingle(value)); break;
+                case TypeClass.LREAL: raw = BitConverter.GetBytes(Convert.ToDouble(value)); break;
+                default: throw new NotSupportedException("No raw conversion for " + type);
+            }
+            if (byteOrder == ByteOrder.BigEndian)
+                Array.Reverse(raw);
+            return raw;
+        }
+
         public object ConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder)
         {
             int nSize = type.Size(null);
@@ -147,6 +171,24 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 case TypeClass.LREAL: return BitConverter.ToDouble(raw, 0);
                 default: throw new NotSupportedException("No raw conversion for " + type);
             }
+        }
+
+        public ISignature[] FindSignaturesByName(int nProjectHandle, Guid objectGuid, string stName)
+        {
+            IPreCompileContext context = GetPrecompileContext(GetApplicationGuid(nProjectHandle, objectGuid));
+            if (context == null)
+                return new ISignature[0];
+            return context.AllSignatures.Where(s => string.Equals(s.OrgName, stName, StringComparison.OrdinalIgnoreCase)).ToArray();
+        }
+
+        public ISignature[] FindSignaturesByName(int nProjectHandle, Guid applicationGuid, Guid callingObjectGuid, string stName)
+        {
+            return FindSignaturesByName(nProjectHandle, callingObjectGuid, stName);
+        }
+
+        /// <summary>Signatures are made when they are asked for: no library contexts wait in a queue.</summary>
+        public void ProcessQueuedLibraryPreCompileContexts(bool bWait)
+        {
         }
     }
 }
