@@ -544,26 +544,18 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
             return left;
         }
 
-        private SourceNode Additive()
-        {
-            SourceNode node = Multiplicative();
-            Operator op;
-            while (s_additive.TryGetValue(Peek(), out op))
-            {
-                Next();
-                node = new SourceNode { Code = op, Left = node, Right = Multiplicative() };
-            }
-            return node;
-        }
+        private SourceNode Additive() => LeftAssociative(s_additive, Multiplicative);
 
-        private SourceNode Multiplicative()
+        private SourceNode Multiplicative() => LeftAssociative(s_multiplicative, Primary);
+
+        private SourceNode LeftAssociative(Dictionary<string, Operator> operators, Func<SourceNode> operand)
         {
-            SourceNode node = Primary();
+            SourceNode node = operand();
             Operator op;
-            while (s_multiplicative.TryGetValue(Peek(), out op))
+            while (operators.TryGetValue(Peek(), out op))
             {
                 Next();
-                node = new SourceNode { Code = op, Left = node, Right = Primary() };
+                node = new SourceNode { Code = op, Left = node, Right = operand() };
             }
             return node;
         }

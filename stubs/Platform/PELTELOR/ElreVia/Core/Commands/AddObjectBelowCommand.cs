@@ -2,7 +2,6 @@
 // named object factory creates below the object PARENT (a path such as "Device/Application"), as
 // "Add object" does with an object selected in the project tree.
 using System;
-using System.Drawing;
 using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
@@ -11,35 +10,15 @@ using PELTELOR.ElreVia.Core.Objects;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{D3E8A4C1-52B6-47F9-8A0D-6C1E2B3F4A95}")]
-    public class AddObjectBelowCommand : ICommand
+    public class AddObjectBelowCommand : BatchOnlyCommand
     {
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override string[] BatchCommand => new[] { "object", "addbelow" };
 
-        public string[] BatchCommand => new[] { "object", "addbelow" };
+        public override string Name => "Add object below";
 
-        public string Name => "Add object below";
+        public override string Description => "Adds an object that an object factory creates below another object.";
 
-        public string Description => "Adds an object that an object factory creates below another object.";
-
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => false;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length < 2)
                 throw new BatchTooFewArgumentsException(BatchCommand, arguments.Length, 2);

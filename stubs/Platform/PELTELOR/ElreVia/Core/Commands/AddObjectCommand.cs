@@ -2,7 +2,6 @@
 // factory creates from the arguments to the top of the primary project (the "Add object" list in
 // the window).
 using System;
-using System.Drawing;
 using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
@@ -11,35 +10,15 @@ using PELTELOR.ElreVia.Core.Objects;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{9A4D6F20-3C1B-4E8A-B7D5-6E0F1A2B3C72}")]
-    public class AddObjectCommand : ICommand
+    public class AddObjectCommand : BatchOnlyCommand
     {
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override string[] BatchCommand => new[] { "object", "add" };
 
-        public string[] BatchCommand => new[] { "object", "add" };
+        public override string Name => "Add object";
 
-        public string Name => "Add object";
+        public override string Description => "Adds an object that an object factory creates.";
 
-        public string Description => "Adds an object that an object factory creates.";
-
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => false;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length == 0)
                 throw new ArgumentException("Name the object factory: " + string.Join(", ", ObjectFactories.All.Select(f => f.Name)) + ".");

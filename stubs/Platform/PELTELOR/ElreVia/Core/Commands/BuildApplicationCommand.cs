@@ -1,7 +1,6 @@
 // Stand-in for the IDE platform: "build application APP" compiles an application of the primary
 // project (see CompileContext) and makes it the active one.
 using System;
-using System.Drawing;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Messages;
@@ -10,35 +9,17 @@ using PELTELOR.ElreVia.Core.Objects;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{6B1E9D47-2C8A-4F53-B0E6-91D7A3C45F28}")]
-    public class BuildApplicationCommand : ICommand
+    public class BuildApplicationCommand : BatchOnlyCommand
     {
-        public Guid Category => new Guid("{8F1C3D5E-6B27-4A90-9D4E-2C7A5B3F1E86}");
+        public override Guid Category => new Guid("{8F1C3D5E-6B27-4A90-9D4E-2C7A5B3F1E86}");
 
-        public string[] BatchCommand => new[] { "build", "application" };
+        public override string[] BatchCommand => new[] { "build", "application" };
 
-        public string Name => "Build application";
+        public override string Name => "Build application";
 
-        public string Description => "Compiles an application of the project.";
+        public override string Description => "Compiles an application of the project.";
 
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => false;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length != 1)
                 throw new ArgumentException("Give the application.");

@@ -2,7 +2,6 @@
 // besides its text: the marks of its margin (line: text), the quick tip that the mouse gets at the
 // caret, and the IntelliSense entries that "(" at the caret offers.
 using System;
-using System.Drawing;
 using System.Linq;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core.Components;
@@ -11,35 +10,15 @@ using PELTELOR.ElreVia.Core.Messages;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{E7A1C9D3-5B46-4E82-9F10-2D3C4B5A6E78}")]
-    public class EditorHintsCommand : ICommand
+    public class EditorHintsCommand : BatchOnlyCommand
     {
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override string[] BatchCommand => new[] { "editor", "hints" };
 
-        public string[] BatchCommand => new[] { "editor", "hints" };
+        public override string Name => "Editor hints";
 
-        public string Name => "Editor hints";
+        public override string Description => "Tells the margin marks, the quick tip and the IntelliSense entries at the caret.";
 
-        public string Description => "Tells the margin marks, the quick tip and the IntelliSense entries at the caret.";
-
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => false;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length > 0)
                 throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 0);

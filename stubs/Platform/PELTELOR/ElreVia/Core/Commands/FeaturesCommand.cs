@@ -2,7 +2,6 @@
 // no arguments list the profiles (the one in use marked *); "use NAME" chooses one; "get GROUP
 // FEATURE" tells whether a feature is on or off in the profile in use.
 using System;
-using System.Drawing;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Options;
@@ -10,37 +9,17 @@ using PELTELOR.ElreVia.Core.Options;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{C3A8E0D2-5B19-4F7E-A64C-0D2B9E8F1A75}")]
-    public class FeaturesCommand : IStandardCommand
+    public class FeaturesCommand : MenuCommand
     {
-        public Guid Category => new Guid("{8F1C2A57-4D3E-4B6A-9E07-C5D8A1B2F364}");
+        public override Guid Category => new Guid("{8F1C2A57-4D3E-4B6A-9E07-C5D8A1B2F364}");
 
-        public string[] BatchCommand => new[] { "features" };
+        public override string[] BatchCommand => new[] { "features" };
 
-        public string Name => "Feature sets";
+        public override string Name => "Feature sets";
 
-        public string Description => "Lists and chooses the feature settings profiles";
+        public override string Description => "Lists and chooses the feature settings profiles";
 
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => !bContextMenu;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public string[] CreateBatchArguments() => new string[0];
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             FeatureSettingsManager manager = (FeatureSettingsManager)ComponentManager.Singleton.GetSystemInstance(typeof(IFeatureSettingsManager).FullName);
             if (arguments.Length >= 2 && arguments[0] == "use")

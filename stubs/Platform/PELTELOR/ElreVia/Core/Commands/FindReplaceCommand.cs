@@ -4,7 +4,6 @@
 // the places.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
@@ -13,7 +12,7 @@ using PELTELOR.ElreVia.Utilities;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{2D8F4B16-7A3C-4E95-B1D0-6C9E2F47A853}")]
-    public class FindReplaceCommand : ICommand
+    public class FindReplaceCommand : BatchOnlyCommand
     {
         private readonly bool _bReplace;
 
@@ -26,33 +25,13 @@ namespace PELTELOR.ElreVia.Core.Commands
             _bReplace = bReplace;
         }
 
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override string[] BatchCommand => new[] { _bReplace ? "replace" : "find" };
 
-        public string[] BatchCommand => new[] { _bReplace ? "replace" : "find" };
+        public override string Name => _bReplace ? "Replace" : "Find";
 
-        public string Name => _bReplace ? "Replace" : "Find";
+        public override string Description => _bReplace ? "Replaces a text in the objects of the project." : "Finds a text in the objects of the project.";
 
-        public string Description => _bReplace ? "Replaces a text in the objects of the project." : "Finds a text in the objects of the project.";
-
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => false;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length != (_bReplace ? 2 : 1) || arguments[0].Length == 0)
                 throw new ArgumentException(_bReplace ? "Give the text and its replacement." : "Give the text.");

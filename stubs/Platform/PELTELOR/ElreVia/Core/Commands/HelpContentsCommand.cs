@@ -1,7 +1,6 @@
 // Stand-in for the IDE platform: "Help > Contents" opens the help file that the OEM settings name
 // (section "OnlineHelp", key "ChmName"), found beside the program.
 using System;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core.Components;
@@ -9,37 +8,17 @@ using PELTELOR.ElreVia.Core.Components;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{0C8E5B3A-71D4-4A26-9F1E-6B2D8C4A5E13}")]
-    public class HelpContentsCommand : IStandardCommand
+    public class HelpContentsCommand : MenuCommand
     {
-        public Guid Category => new Guid("{5E3A7C21-9B84-4D16-A0F2-3C6B8D1E4A97}");
+        public override Guid Category => new Guid("{5E3A7C21-9B84-4D16-A0F2-3C6B8D1E4A97}");
 
-        public string[] BatchCommand => new[] { "help", "contents" };
+        public override string[] BatchCommand => new[] { "help", "contents" };
 
-        public string Name => "Contents";
+        public override string Name => "Contents";
 
-        public string Description => "Opens the help";
+        public override string Description => "Opens the help";
 
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => !bContextMenu;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public string[] CreateBatchArguments() => new string[0];
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             IOEMCustomization oem = ((IEngine3)SystemInstances.Engine).OEMCustomization;
             string stName = oem.HasValue("OnlineHelp", "ChmName") ? oem.GetStringValue("OnlineHelp", "ChmName") : "ElreVia.chm";

@@ -1,46 +1,27 @@
 // Stand-in for the IDE platform: "Tools > License Manager..." opens the licence-manager dialog of
 // the licensing library (PELTELOR.ElreVia.CodeMeter) when a profile loads it; it needs the window.
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{5B0E7C29-3F61-4A8D-B2C4-7D9E1F0A6C35}")]
-    public class LicenseManagerCommand : IStandardCommand
+    public class LicenseManagerCommand : MenuCommand
     {
         private const string DIALOG_TYPE = "PELTELOR.ElreVia.CodeMeter.LicenseManagerDialog, PELTELOR.ElreVia.CodeMeter";
 
-        public Guid Category => TypeGuidAttribute.FromType(typeof(ToolsCommandCategory)).Guid;
+        public override Guid Category => TypeGuidAttribute.FromType(typeof(ToolsCommandCategory)).Guid;
 
-        public string[] BatchCommand => new[] { "licensing", "manager" };
+        public override string[] BatchCommand => new[] { "licensing", "manager" };
 
-        public string Name => "License Manager...";
+        public override string Name => "License Manager...";
 
-        public string Description => "Shows the licences of the dongles and licence servers.";
+        public override string Description => "Shows the licences of the dongles and licence servers.";
 
-        public string ToolTipText => Description;
+        public override bool Enabled => Type.GetType(DIALOG_TYPE) != null;
 
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => Type.GetType(DIALOG_TYPE) != null;
-
-        public bool IsVisible(bool bContextMenu) => !bContextMenu;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public string[] CreateBatchArguments() => new string[0];
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length != 0)
                 throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 0);

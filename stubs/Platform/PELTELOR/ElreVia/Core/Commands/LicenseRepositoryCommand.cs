@@ -2,7 +2,6 @@
 // ticket through the licence-repository service (the component of TypeGuid D08F44F0) and lists the
 // choice; it needs the window.
 using System;
-using System.Drawing;
 using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
@@ -11,39 +10,21 @@ using PELTELOR.ElreVia.LicenseManagement;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{8D2F6A40-1C95-4E7B-A3D8-5F0B9C6E2A17}")]
-    public class LicenseRepositoryCommand : IStandardCommand
+    public class LicenseRepositoryCommand : MenuCommand
     {
         private static readonly Guid REPOSITORY_SERVICE = new Guid("{D08F44F0-2832-4D92-A074-C03FF4893BCA}");
 
-        public Guid Category => TypeGuidAttribute.FromType(typeof(ToolsCommandCategory)).Guid;
+        public override Guid Category => TypeGuidAttribute.FromType(typeof(ToolsCommandCategory)).Guid;
 
-        public string[] BatchCommand => new[] { "licensing", "repository" };
+        public override string[] BatchCommand => new[] { "licensing", "repository" };
 
-        public string Name => "License Repository...";
+        public override string Name => "License Repository...";
 
-        public string Description => "Picks licences of a ticket from the licence repository.";
+        public override string Description => "Picks licences of a ticket from the licence repository.";
 
-        public string ToolTipText => Description;
+        public override bool Enabled => ComponentManager.Singleton.GetType(REPOSITORY_SERVICE) != null;
 
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => ComponentManager.Singleton.GetType(REPOSITORY_SERVICE) != null;
-
-        public bool IsVisible(bool bContextMenu) => !bContextMenu;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public string[] CreateBatchArguments() => new string[0];
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length != 0)
                 throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 0);

@@ -1,7 +1,6 @@
 // Stand-in for the IDE platform: "object list" prints the objects of the primary project as a tree
 // (the project tree of the window).
 using System;
-using System.Drawing;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
@@ -9,35 +8,15 @@ using PELTELOR.ElreVia.Core.Objects;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{2E8B5C31-7D4A-4F96-A0B1-C3D4E5F60783}")]
-    public class ListObjectsCommand : ICommand
+    public class ListObjectsCommand : BatchOnlyCommand
     {
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override string[] BatchCommand => new[] { "object", "list" };
 
-        public string[] BatchCommand => new[] { "object", "list" };
+        public override string Name => "List objects";
 
-        public string Name => "List objects";
+        public override string Description => "Prints the objects of the primary project.";
 
-        public string Description => "Prints the objects of the primary project.";
-
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => false;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length != 0)
                 throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 0);

@@ -1,47 +1,28 @@
 // Stand-in for the IDE platform: "project new NAME" creates an empty project in memory; the first
 // one is the primary project.
 using System;
-using System.Drawing;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
 
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{5B7C2E11-94A3-4F0D-8C6E-1D2A3B4C5E61}")]
-    public class NewProjectCommand : IStandardCommand
+    public class NewProjectCommand : MenuCommand
     {
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
 
-        public string[] BatchCommand => new[] { "project", "new" };
+        public override string[] BatchCommand => new[] { "project", "new" };
 
-        public string Name => "New project";
+        public override string Name => "New project";
 
-        public string Description => "Creates an empty project.";
+        public override string Description => "Creates an empty project.";
 
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => !bContextMenu;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public string[] CreateBatchArguments()
+        public override string[] CreateBatchArguments()
         {
             return new[] { "Project" + ((SystemInstances.Engine.Projects.Projects.Length) + 1) };
         }
 
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length != 1)
                 throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 1);

@@ -1,7 +1,6 @@
 // Stand-in for the IDE platform: "object properties OBJECT" shows the properties pages of an object
 // in a dialog (the window is needed); OK saves them into the object.
 using System;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core.Components;
@@ -11,33 +10,13 @@ using PELTELOR.ElreVia.Core.Views;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{4D7A1F93-2C6B-4E85-9A30-B1E8C5D27F46}")]
-    public class ObjectPropertiesCommand : ICommand
+    public class ObjectPropertiesCommand : BatchOnlyCommand
     {
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override string[] BatchCommand => new[] { "object", "properties" };
 
-        public string[] BatchCommand => new[] { "object", "properties" };
+        public override string Name => "Properties";
 
-        public string Name => "Properties";
-
-        public string Description => "Shows the properties pages of an object.";
-
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => false;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
+        public override string Description => "Shows the properties pages of an object.";
 
         /// <summary>The pages of the factories that accept the object's type, each bound to the object.</summary>
         public static PropertiesEditor[] CreatePages(int nProjectHandle, Guid objectGuid)
@@ -49,7 +28,7 @@ namespace PELTELOR.ElreVia.Core.Commands
                 .Select(f => new PropertiesEditor(f.Name, f.Create(stub), nProjectHandle, objectGuid)).ToArray();
         }
 
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length != 1)
                 throw new ArgumentException("Give the object.");

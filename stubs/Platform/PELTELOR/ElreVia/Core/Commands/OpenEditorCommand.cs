@@ -1,7 +1,6 @@
 // Stand-in for the IDE platform: "editor open OBJECT" opens the editor of an object and makes it
 // the one the user works in, as a double click in the project tree does (in the window, in a tab).
 using System;
-using System.Drawing;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Messages;
@@ -14,35 +13,15 @@ using PELTELOR.ElreVia.Core.Views;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{E9B4C7A2-1D6F-4380-A5E2-8C3D9F0B7A64}")]
-    public class OpenEditorCommand : ICommand
+    public class OpenEditorCommand : BatchOnlyCommand
     {
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override string[] BatchCommand => new[] { "editor", "open" };
 
-        public string[] BatchCommand => new[] { "editor", "open" };
+        public override string Name => "Open editor";
 
-        public string Name => "Open editor";
+        public override string Description => "Opens the editor of an object.";
 
-        public string Description => "Opens the editor of an object.";
-
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => false;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length != 1)
                 throw new ArgumentException("Give the object.");

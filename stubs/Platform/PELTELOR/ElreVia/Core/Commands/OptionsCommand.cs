@@ -6,7 +6,6 @@
 // reads as a whole number or true/false is stored as such. The key events raised meanwhile are listed.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -17,37 +16,21 @@ using PELTELOR.ElreVia.Core.Options;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{2D6E9B14-7A05-4C3F-8B1D-E4F0A9C6B758}")]
-    public class OptionsCommand : IStandardCommand
+    public class OptionsCommand : MenuCommand
     {
-        public Guid Category => new Guid("{8F1C2A57-4D3E-4B6A-9E07-C5D8A1B2F364}");
+        public override Guid Category => new Guid("{8F1C2A57-4D3E-4B6A-9E07-C5D8A1B2F364}");
 
-        public string[] BatchCommand => new[] { "options" };
+        public override string[] BatchCommand => new[] { "options" };
 
-        public string Name => "Options";
+        public override string Name => "Options";
 
-        public string Description => "Shows, sets, saves, loads, merges, exports and imports options";
+        public override string Description => "Shows, sets, saves, loads, merges, exports and imports options";
 
-        public string ToolTipText => Description;
+        public override bool Enabled => SystemInstances.OptionStorage != null;
 
-        public Icon SmallIcon => null;
+        public override string[] CreateBatchArguments() => new[] { "get", OptionRoot.User.ToString() };
 
-        public Icon LargeIcon => null;
-
-        public bool Enabled => SystemInstances.OptionStorage != null;
-
-        public bool IsVisible(bool bContextMenu) => !bContextMenu;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public string[] CreateBatchArguments() => new[] { "get", OptionRoot.User.ToString() };
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             IOptionStorage3 storage = SystemInstances.OptionStorage as IOptionStorage3;
             if (storage == null)

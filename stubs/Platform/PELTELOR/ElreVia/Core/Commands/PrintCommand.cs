@@ -15,37 +15,19 @@ using PELTELOR.ElreVia.Core.Printing;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{4C8D2E7F-1A93-4B60-B5E2-7F0D3C9A1B64}")]
-    public class PrintCommand : IStandardCommand
+    public class PrintCommand : MenuCommand
     {
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
 
-        public string[] BatchCommand => new[] { "file", "print" };
+        public override string[] BatchCommand => new[] { "file", "print" };
 
-        public string Name => "Print...";
+        public override string Name => "Print...";
 
-        public string Description => "Prints the text that the caret is in.";
+        public override string Description => "Prints the text that the caret is in.";
 
-        public string ToolTipText => Description;
+        public override bool Enabled => SynEdControl.Active?.PrintPainterProvider != null;
 
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => SynEdControl.Active?.PrintPainterProvider != null;
-
-        public bool IsVisible(bool bContextMenu) => !bContextMenu;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public string[] CreateBatchArguments() => new string[0];
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             IPrintPainter painter = SynEdControl.Active?.PrintPainterProvider?.Invoke();
             if (painter == null)

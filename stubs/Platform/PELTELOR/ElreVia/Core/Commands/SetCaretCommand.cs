@@ -2,7 +2,6 @@
 // into its N-th text (0: the declaration, 1: the implementation) at the line and column (both from 1),
 // as a click there does.
 using System;
-using System.Drawing;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Messages;
@@ -15,35 +14,15 @@ using PELTELOR.ElreVia.Core.Views;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{5A8D2F19-C6E3-4B70-9D14-7E2A0B6C8F35}")]
-    public class SetCaretCommand : ICommand
+    public class SetCaretCommand : BatchOnlyCommand
     {
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override string[] BatchCommand => new[] { "editor", "caret" };
 
-        public string[] BatchCommand => new[] { "editor", "caret" };
+        public override string Name => "Set caret";
 
-        public string Name => "Set caret";
+        public override string Description => "Puts the caret of the open editor.";
 
-        public string Description => "Puts the caret of the open editor.";
-
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => false;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             int nText, nLine, nColumn;
             if (arguments.Length != 3 || !int.TryParse(arguments[0], out nText) || !int.TryParse(arguments[1], out nLine) || !int.TryParse(arguments[2], out nColumn))

@@ -2,7 +2,6 @@
 // break) into the N-th text of a language-model object (0: the declaration, 1: the implementation)
 // and stores the change, as typing in its editor does; "object show OBJECT" prints its texts.
 using System;
-using System.Drawing;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Messages;
@@ -11,35 +10,15 @@ using PELTELOR.ElreVia.Core.Objects;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{7F2A9D64-0C3B-4E15-B8A7-91D6E5C4F203}")]
-    public class SetObjectTextCommand : ICommand
+    public class SetObjectTextCommand : BatchOnlyCommand
     {
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override string[] BatchCommand => new[] { "object", "settext" };
 
-        public string[] BatchCommand => new[] { "object", "settext" };
+        public override string Name => "Set object text";
 
-        public string Name => "Set object text";
+        public override string Description => "Sets a text of a POU or variable list.";
 
-        public string Description => "Sets a text of a POU or variable list.";
-
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => false;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length != 3)
                 throw new ArgumentException("Give the object, the number of its text and the text.");

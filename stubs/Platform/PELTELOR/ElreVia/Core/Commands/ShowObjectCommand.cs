@@ -1,6 +1,5 @@
 // Stand-in for the IDE platform: "object show OBJECT" prints the texts of a POU or variable list.
 using System;
-using System.Drawing;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Messages;
@@ -10,35 +9,15 @@ using PELTELOR.ElreVia.TextDocument;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{A6C1E3F8-2B49-4D07-9E5A-3F8B7C6D1E42}")]
-    public class ShowObjectCommand : ICommand
+    public class ShowObjectCommand : BatchOnlyCommand
     {
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override string[] BatchCommand => new[] { "object", "show" };
 
-        public string[] BatchCommand => new[] { "object", "show" };
+        public override string Name => "Show object";
 
-        public string Name => "Show object";
+        public override string Description => "Prints the texts of a POU or variable list.";
 
-        public string Description => "Prints the texts of a POU or variable list.";
-
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => false;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length != 1)
                 throw new ArgumentException("Give the object.");

@@ -2,7 +2,6 @@
 // that the user is in (as the text's context menu shows them), or runs the N-th (from 1), as a
 // click on it does.
 using System;
-using System.Drawing;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
@@ -10,35 +9,15 @@ using PELTELOR.ElreVia.Core.Messages;
 namespace PELTELOR.ElreVia.Core.Commands
 {
     [TypeGuid("{C3E4A6B1-7D28-4F95-8A0C-1B2E3D4F5A67}")]
-    public class SmartTagCommand : ICommand
+    public class SmartTagCommand : BatchOnlyCommand
     {
-        public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+        public override string[] BatchCommand => new[] { "editor", "smarttag" };
 
-        public string[] BatchCommand => new[] { "editor", "smarttag" };
+        public override string Name => "Smart tags";
 
-        public string Name => "Smart tags";
+        public override string Description => "Lists or runs the smart tags at the caret.";
 
-        public string Description => "Lists or runs the smart tags at the caret.";
-
-        public string ToolTipText => Description;
-
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public bool IsVisible(bool bContextMenu) => false;
-
-        public void AddedToUI()
-        {
-        }
-
-        public void RemovedFromUI()
-        {
-        }
-
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             int n = 0;
             if (arguments.Length > 1 || (arguments.Length == 1 && !int.TryParse(arguments[0], out n)))
