@@ -278,6 +278,11 @@ namespace PELTELOR.ElreVia.CFCEditor
             {
             }
 
+            public override bool Can()
+            {
+                return Can(true);
+            }
+
             /// <summary>Whether there are items with an execution order: among the selected ones, or in the chart.</summary>
             protected bool Can(bool bSelectedOnly)
             {
@@ -297,11 +302,6 @@ namespace PELTELOR.ElreVia.CFCEditor
             {
             }
 
-            public override bool Can()
-            {
-                return Can(true);
-            }
-
             public override void Do(Action<IUndoableAction> action)
             {
                 action(new MoveUpAction(_adapter.Host, _adapter.SelectedItems, SelectedPageId));
@@ -312,11 +312,6 @@ namespace PELTELOR.ElreVia.CFCEditor
         {
             internal MoveDownExecutorImpl(GfxEdAdapter adapter) : base(adapter)
             {
-            }
-
-            public override bool Can()
-            {
-                return Can(true);
             }
 
             public override void Do(Action<IUndoableAction> action)
@@ -331,11 +326,6 @@ namespace PELTELOR.ElreVia.CFCEditor
             {
             }
 
-            public override bool Can()
-            {
-                return Can(true);
-            }
-
             public override void Do(Action<IUndoableAction> action)
             {
                 action(new SendToFrontAction(_adapter.Host, _adapter.SelectedItems, SelectedPageId));
@@ -346,11 +336,6 @@ namespace PELTELOR.ElreVia.CFCEditor
         {
             internal SendToBackExecutorImpl(GfxEdAdapter adapter) : base(adapter)
             {
-            }
-
-            public override bool Can()
-            {
-                return Can(true);
             }
 
             public override void Do(Action<IUndoableAction> action)
