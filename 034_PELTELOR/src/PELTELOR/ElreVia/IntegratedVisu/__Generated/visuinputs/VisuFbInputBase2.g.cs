@@ -1,11 +1,8 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 {
     using __GlobalContext = PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext;
-    using __SfcVariantNames = PELTELOR.ElreVia.IntegratedVisu.__Generated.__SfcVariantNames;
-    using __CalleeInfo = PELTELOR.ElreVia.IntegratedVisu.__Generated.__CalleeInfo;
     using __Predefined = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
     using __ConversionFunctions = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions;
-    using __CommonFunctions = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__CommonFunctions;
     public class VisuFbInputBase : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IMouseHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementInfoProvider2, PELTELOR.ElreVia.VisuGenerated.IVisuFbInputBase2
     {
         private PELTELOR.ElreVia.VisuGenerated.IInputDelegate m_pInputDelegate;
@@ -66,9 +63,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.aks)
             {
                 dialogState = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState)visuEvent.__aff;
-                if (!((object)dialogState == (object)globals.Visuelembase.E.yd))
+                if (!((object)dialogState == (object)globals.Visuelembase.Constants2.NullObject))
                 {
-                    if ((object)dialogState.Element == (object)globals.Visuelembase.E.yd)
+                    if ((object)dialogState.Element == (object)globals.Visuelembase.Constants2.NullObject)
                     {
                         isTarget = true;
                     }
@@ -201,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 }
                 if (canReceive)
                 {
-                    if (!((object)element == (object)globals.Visuelembase.E.yd))
+                    if (!((object)element == (object)globals.Visuelembase.Constants2.NullObject))
                     {
                         if (globals.Visuelembase.Bs(element.GetTooltip((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), GlobalContext) > 0)
                         {
