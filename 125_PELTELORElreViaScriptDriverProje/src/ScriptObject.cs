@@ -38,17 +38,7 @@ namespace PELTELOR.ElreVia.ScriptDriverProjects
 
         public void rename(string stNewName) => SystemInstances.ObjectMgr.RenameObject(_nProjectHandle, _guid, stNewName);
 
-        public int index
-        {
-            get
-            {
-                Guid parent = Stub.ParentObjectGuid;
-                IEnumerable<Guid> siblings = parent == Guid.Empty
-                    ? SystemInstances.ObjectMgr.GetAllObjects(_nProjectHandle).Where(g => SystemInstances.ObjectMgr.GetMetaObjectStub(_nProjectHandle, g).ParentObjectGuid == Guid.Empty)
-                    : SystemInstances.ObjectMgr.GetMetaObjectStub(_nProjectHandle, parent).SubObjectGuids;
-                return siblings.ToList().IndexOf(_guid);
-            }
-        }
+        public int index => Stub.Index;
 
         // The object manager of the platform holds no folders.
         public bool is_folder => false;
