@@ -30,6 +30,15 @@ namespace ElreVia.Tests
             }
         }
 
+        /// <summary>The primary project, made by "project new" if no test has made one yet.</summary>
+        public static IProject PrimaryProject()
+        {
+            Start();
+            if (SystemInstances.Engine.Projects.PrimaryProject == null)
+                Batch("project new Tests");
+            return SystemInstances.Engine.Projects.PrimaryProject;
+        }
+
         /// <summary>Runs one batch line as the console mode does.</summary>
         public static void Batch(string stLine)
         {

@@ -106,13 +106,7 @@ namespace ElreVia.Tests.CAM
         [Fact]
         public void ThePropertiesPageShowsAndSavesTheCompileType()
         {
-            Host.Start();
-            IProject project = SystemInstances.Engine.Projects.PrimaryProject;
-            if (project == null)
-            {
-                Host.Batch("project new CamProperties");
-                project = SystemInstances.Engine.Projects.PrimaryProject;
-            }
+            IProject project = Host.PrimaryProject();
             CAMObject cam = (CAMObject)new CAMObjectFactory().Create(new[] { "0:0", "360:360" });
             Guid guid = SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), cam, "CamProps", -1);
             PELTELOR.ElreVia.Core.Views.PropertiesEditor page = PELTELOR.ElreVia.Core.Commands.ObjectPropertiesCommand.CreatePages(project.Handle, guid).Single();
@@ -134,10 +128,7 @@ namespace ElreVia.Tests.CAM
         [Fact]
         public void TheEditorStoresItsPointsAndRefusesABadRow()
         {
-            Host.Start();
-            if (SystemInstances.Engine.Projects.PrimaryProject == null)
-                Host.Batch("project new CamEditor");
-            IProject project = SystemInstances.Engine.Projects.PrimaryProject;
+            IProject project = Host.PrimaryProject();
             CAMObject cam = (CAMObject)new CAMObjectFactory().Create(new[] { "0:0", "360:360" });
             Guid guid = SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), cam, "CamEdit", -1);
             using (CAMEditor editor = (CAMEditor)PELTELOR.ElreVia.Core.Views.EditorViews.Open(project.Handle, guid))

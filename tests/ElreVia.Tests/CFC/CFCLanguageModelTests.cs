@@ -80,12 +80,9 @@ namespace ElreVia.Tests.CFC
         /// <summary>Adds a CFC POU, lets the test build its chart, and returns what "object show" prints of it.</summary>
         private static string ShowNewCfcPou(Action<ICFCImplementationObject> build)
         {
-            Host.Start();
-            if (SystemInstances.Engine.Projects.PrimaryProject == null)
-                Host.Batch("project new CfcTests");
+            int nProject = Host.PrimaryProject().Handle;
             string stName = "Cfc" + Guid.NewGuid().ToString("N").Substring(0, 8);
             Host.Batch("object add CFC " + stName + " FUNCTION_BLOCK");
-            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
             IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(nProject, ObjectPaths.Find(stName));
             ICFCImplementationObject impl = (ICFCImplementationObject)((IPOUObject)mo.Object).Implementation;
             build(impl);

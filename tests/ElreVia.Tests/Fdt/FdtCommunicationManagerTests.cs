@@ -32,8 +32,7 @@ namespace ElreVia.Tests.Fdt
         public void ConnectRequestIsReportedOnlyInVerboseModeAndFailsWithoutAServiceFactory()
         {
             IFdtCommunicationManager manager = Manager();
-            if (SystemInstances.Engine.Projects.PrimaryProject == null)
-                Host.Batch("project new FdtTests");
+            Host.PrimaryProject();
             string stProtocol = Guid.NewGuid().ToString();
             var channel = (IFdtCommunication)manager.GetChannelReference(Guid.NewGuid().ToString());
 

@@ -12,9 +12,7 @@ namespace ElreVia.Tests.OEM
         /// <summary>Adds a PLC of that type, ID and version (a device parameter and an Ethernet connector) at the top of the primary project.</summary>
         public static DeviceObject Add(string stName, int nType, string stId, string stVersion = "1.0.0.0")
         {
-            Host.Start();
-            if (SystemInstances.Engine.Projects.PrimaryProject == null)
-                Host.Batch("project new GMDevices");
+            int nProject = Host.PrimaryProject().Handle;
             string stXml = "<DeviceDescription><Device type=\"" + nType + "\" id=\"" + stId + "\" version=\"" + stVersion + "\"><Name>" + stName + "</Name><Vendor>Test</Vendor></Device>"
                 + "<DeviceParameterSet><Parameter id=\"1\" name=\"CycleTime\" type=\"UDINT\" default=\"10\" /></DeviceParameterSet>"
                 + "<Connector id=\"1\" role=\"Parent\" interface=\"Common.Ethernet\" moduleType=\"110\" name=\"Ethernet\">"
@@ -22,7 +20,7 @@ namespace ElreVia.Tests.OEM
             DeviceObject device;
             using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(stXml)))
                 device = DeviceDescription.Load(stream, stName + ".xml").CreateDevice();
-            SystemInstances.ObjectMgr.AddObject(SystemInstances.Engine.Projects.PrimaryProject.Handle, Guid.Empty, Guid.NewGuid(), device, stName, -1);
+            SystemInstances.ObjectMgr.AddObject(nProject, Guid.Empty, Guid.NewGuid(), device, stName, -1);
             return device;
         }
     }

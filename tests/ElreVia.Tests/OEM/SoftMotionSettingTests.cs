@@ -22,9 +22,7 @@ namespace ElreVia.Tests.OEM
 
         public SoftMotionSettingTests()
         {
-            Host.Start();
-            if (SystemInstances.Engine.Projects.PrimaryProject == null)
-                Host.Batch("project new SoftMotionTest");
+            Host.PrimaryProject();
             Directory.CreateDirectory(Path.Combine(_stInstalled, "4.6.3.0"));
             Directory.CreateDirectory(Path.Combine(_stInstalled, "4.10.0.0"));
         }

@@ -14,18 +14,10 @@ namespace ElreVia.Tests.ProjectInfo
     {
         private static readonly Guid ProjectInfoGuid = new Guid("{11C0FC3A-9BCF-4dd8-AC38-EFB93363E521}");
 
-        private static IProject PrimaryProject()
-        {
-            Host.Start();
-            if (SystemInstances.Engine.Projects.PrimaryProject == null)
-                Host.Batch("project new InfoProject");
-            return SystemInstances.Engine.Projects.PrimaryProject;
-        }
-
         [Fact]
         public void ProjectInformationCreatesTheObjectOnceAndOpensItsEditor()
         {
-            IProject project = PrimaryProject();
+            IProject project = Host.PrimaryProject();
             using (Frame frame = new Frame())
             {
                 SystemInstances.Engine.Frame = frame;
@@ -56,7 +48,7 @@ namespace ElreVia.Tests.ProjectInfo
         [Fact]
         public void ProjectInformationNeedsTheWindowAndNoArguments()
         {
-            PrimaryProject();
+            Host.PrimaryProject();
             ProjectInfoCommand command = new ProjectInfoCommand();
             Assert.Throws<BatchInteractiveException>(() => command.ExecuteBatch(new string[0]));
             Assert.Throws<BatchTooManyArgumentsException>(() => command.ExecuteBatch(new[] { "x" }));
@@ -65,7 +57,7 @@ namespace ElreVia.Tests.ProjectInfo
         [Fact]
         public void EditorKeepsTheTypeOfAValueAndRefusesAWrongOne()
         {
-            IProject project = PrimaryProject();
+            IProject project = Host.PrimaryProject();
             ProjectInfoObject info = new ProjectInfoObject();
             info.PutValue("ActivateSigning", false);
             Guid guid = SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), info, "Info copy", -1);

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using ElreVia.OnlineStandIn;
 using ElreVia.Tests.Online;
 using PELTELOR.ElreVia.Core;
@@ -15,16 +13,7 @@ namespace ElreVia.Tests.Scripting
     [Collection("Options")]
     public class OnlineDeviceTests : IClassFixture<ControllerFixture>
     {
-        private static Guid AddDevice()
-        {
-            Host.Start();
-            if (SystemInstances.Engine.Projects.PrimaryProject == null)
-                Host.Batch("project new ScriptedOnline");
-            int nHandle = SystemInstances.Engine.Projects.PrimaryProject.Handle;
-            HashSet<Guid> before = new HashSet<Guid>(SystemInstances.ObjectMgr.GetAllObjects(nHandle));
-            Host.Batch("object add Device \"Demo Controller\"");
-            return SystemInstances.ObjectMgr.GetAllObjects(nHandle).Single(g => !before.Contains(g));
-        }
+        private static Guid AddDevice() => Devices.Devices.Add("\"Demo Controller\"").MetaObject.ObjectGuid;
 
         [Fact]
         public void ResetOriginConnectsOnceAndClearsTheController()

@@ -15,9 +15,7 @@ namespace ElreVia.Tests.TextEditing
     {
         public static void Start(bool bWindow = false)
         {
-            Host.Start();
-            if (SystemInstances.Engine.Projects.PrimaryProject == null)
-                Host.Batch("project new TextEditingTests");
+            Host.PrimaryProject();
             if (!(SystemInstances.MessageService is RecordingMessageService))
                 ((IEngine2)SystemInstances.Engine).SetMessageService(new RecordingMessageService());
             Messages.Clear();
