@@ -24,16 +24,11 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
-        public void ChecksumRotatesEachMemberSoTheOrderCounts()
+        public void ChecksumRotatesEachMemberWithinThirtyTwoBitsSoTheOrderCounts()
         {
             Assert.Equal(0L, PointChecksum(0, 0));
             Assert.Equal(67108864L, PointChecksum(4, 0));
             Assert.Equal(536870912L, PointChecksum(0, 4));
-        }
-
-        [Fact]
-        public void ChecksumKeepsOnlyThirtyTwoBitsOfANegativeMember()
-        {
             Assert.Equal(4294967295L, PointChecksum(-1, 0));
         }
     }
