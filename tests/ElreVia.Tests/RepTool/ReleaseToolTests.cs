@@ -60,9 +60,8 @@ namespace ElreVia.Tests.RepTool
         public void ListsTheLibrariesOfTheBranchesAndTagsTheCheckedOnes()
         {
             Host.Start();
-            string stRoot = Path.Combine(Path.GetTempPath(), "reptool-" + Guid.NewGuid().ToString("N"));
+            string stRoot = StandAlone.Tool.TempFolder();
             string stRepo = Path.Combine(stRoot, "repo"), stBase = Path.Combine(stRoot, "wc");
-            Directory.CreateDirectory(stRoot);
             Svn(stRoot, "svnadmin", "create", stRepo);
             Svn(stRoot, "svn", "checkout", "file://" + stRepo, stBase);
             string stDelivery = Path.Combine(stBase, "branches", "CurrentDeliveryVersion");
@@ -107,7 +106,7 @@ namespace ElreVia.Tests.RepTool
         [Fact]
         public void ConnectionCreatesChecksOutInAndSharesItemsOfTheDatabase()
         {
-            string stRoot = Path.Combine(Path.GetTempPath(), "vss-" + Guid.NewGuid().ToString("N"));
+            string stRoot = StandAlone.Tool.TempFolder();
             string stWork = Path.Combine(stRoot, "work");
             Directory.CreateDirectory(Path.Combine(stRoot, "db", "data", "Libs"));
             File.WriteAllText(Path.Combine(stRoot, "db", "srcsafe.ini"), "");

@@ -23,8 +23,7 @@ namespace ElreVia.Tests.Security
         /// <summary>A self-signed controller certificate with its key, made with openssl; days &lt; 0: expired.</summary>
         private static X509Certificate2 MakeCertificate(string stName, int nDays, string stKeyUsage = null)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "tls-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            string dir = StandAlone.Tool.TempFolder();
             Func<string, string> f = s => Path.Combine(dir, s);
             Run("req -new -newkey rsa:2048 -nodes -keyout " + f("k.pem") + " -out " + f("c.csr") + " -subj /CN=" + stName);
             string stExtensions = string.Empty;
