@@ -108,7 +108,10 @@ namespace PELTELOR.ElreVia.CFCEditor
 				if (path == null)
 					continue;
 				if (entry.Start != entry.SourcePin)
-					path.InsertRange(0, Line(entry.SourcePin, entry.Start).Take(Math.Max(0, Line(entry.SourcePin, entry.Start).Count - 1)));
+				{
+					List<Point> lead = Line(entry.SourcePin, entry.Start);
+					path.InsertRange(0, lead.Take(lead.Count - 1));
+				}
 				if (entry.End != entry.DestinationPin)
 					path.AddRange(Line(entry.End, entry.DestinationPin).Skip(1));
 				ClearConnection(entry.Id);
@@ -209,8 +212,9 @@ namespace PELTELOR.ElreVia.CFCEditor
 			{
 				Point p = path[i];
 				bool bEnd = i == 0 || i == path.Count - 1;
-				if (bEnd || IsJoint(p.X, p.Y) || IsBend(p.X, p.Y, GetDirection(path[i - 1], p), connectionId) || IsControlpoint(p.X, p.Y))
-					table.AddPoint(routing, p, GetPointFlags(p), IsJoint(p.X, p.Y), false);
+				bool bJoint = IsJoint(p.X, p.Y);
+				if (bEnd || bJoint || IsBend(p.X, p.Y, GetDirection(path[i - 1], p), connectionId) || IsControlpoint(p.X, p.Y))
+					table.AddPoint(routing, p, GetPointFlags(p), bJoint, false);
 			}
 		}
 
