@@ -216,6 +216,27 @@ namespace PELTELOR.ElreVia.CAMObject
 			return x >= this._cp0.X && x <= this._cp1.X;
 		}
 
+		/// <summary>
+		/// The extreme values, sampled over the segment.
+		/// </summary>
+		protected bool SampleMinMax()
+		{
+			if (_cp0 == null || _cp1 == null || !(_cp1.X - _cp0.X > _cEpsilon))
+				return false;
+			_dMinY = _dMinV = _dMinA = _dMinJ = double.MaxValue;
+			_dMaxY = _dMaxV = _dMaxA = _dMaxJ = double.MinValue;
+			for (int i = 0; i <= 100; i++)
+			{
+				double x = _cp0.X + (_cp1.X - _cp0.X) * i / 100;
+				double y = GetY(x), v = GetV(x), a = GetA(x), j = GetJ(x);
+				_dMinY = Math.Min(_dMinY, y); _dMaxY = Math.Max(_dMaxY, y);
+				_dMinV = Math.Min(_dMinV, v); _dMaxV = Math.Max(_dMaxV, v);
+				_dMinA = Math.Min(_dMinA, a); _dMaxA = Math.Max(_dMaxA, a);
+				_dMinJ = Math.Min(_dMinJ, j); _dMaxJ = Math.Max(_dMaxJ, j);
+			}
+			return true;
+		}
+
 		bool UpdateMinMax()
 		{
 			_minMaxComputed = CalcMinMax();

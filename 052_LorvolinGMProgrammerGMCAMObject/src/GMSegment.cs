@@ -73,7 +73,7 @@ namespace Lorvolin.GMProgrammer.GMCAMObject
 		}
 
 		/// <summary>The extreme values, sampled over the segment.</summary>
-		public override bool CalcMinMax() => SampleMinMax(this, ref _dMinY, ref _dMaxY, ref _dMinV, ref _dMaxV, ref _dMinA, ref _dMaxA, ref _dMinJ, ref _dMaxJ);
+		public override bool CalcMinMax() => SampleMinMax();
 
 		internal static bool IsCompleted(ICAMSegment cs)
 		{
@@ -86,24 +86,6 @@ namespace Lorvolin.GMProgrammer.GMCAMObject
 			if (start == null || end == null)
 				return false;
 			cs.SetPointsWithoutUpdatingParams(start, end);
-			return true;
-		}
-
-		internal static bool SampleMinMax(ICAMSegment cs, ref double minY, ref double maxY, ref double minV, ref double maxV, ref double minA, ref double maxA, ref double minJ, ref double maxJ)
-		{
-			if (cs.StartPoint == null || cs.EndPoint == null || !(cs.EndPoint.X - cs.StartPoint.X > _cEpsilon))
-				return false;
-			minY = minV = minA = minJ = double.MaxValue;
-			maxY = maxV = maxA = maxJ = double.MinValue;
-			for (int i = 0; i <= 100; i++)
-			{
-				double x = cs.StartPoint.X + (cs.EndPoint.X - cs.StartPoint.X) * i / 100;
-				double y = cs.GetY(x), v = cs.GetV(x), a = cs.GetA(x), j = cs.GetJ(x);
-				minY = Math.Min(minY, y); maxY = Math.Max(maxY, y);
-				minV = Math.Min(minV, v); maxV = Math.Max(maxV, v);
-				minA = Math.Min(minA, a); maxA = Math.Max(maxA, a);
-				minJ = Math.Min(minJ, j); maxJ = Math.Max(maxJ, j);
-			}
 			return true;
 		}
 
