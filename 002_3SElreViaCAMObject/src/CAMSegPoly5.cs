@@ -49,16 +49,24 @@ namespace PELTELOR.ElreVia.CAMObject
 			double w = _cp1.X - _cp0.X;
 			if (!(w > _cEpsilon))
 				return false;
-			double dy = _cp1.Y - _cp0.Y;
-			double v0 = _cp0.V * w, v1 = _cp1.V * w;
-			double a0 = _cp0.A * w * w, a1 = _cp1.A * w * w;
-			_c[0] = _cp0.Y;
-			_c[1] = v0;
-			_c[2] = a0 / 2;
-			_c[3] = 10 * dy - 6 * v0 - 4 * v1 - (3 * a0 - a1) / 2;
-			_c[4] = -15 * dy + 8 * v0 + 7 * v1 + (3 * a0 - 2 * a1) / 2;
-			_c[5] = 6 * dy - 3 * v0 - 3 * v1 - (a0 - a1) / 2;
+			_c = Quintic(_cp0.Y, _cp0.V * w, _cp0.A * w * w, _cp1.Y, _cp1.V * w, _cp1.A * w * w);
 			return true;
+		}
+
+		/// <summary>
+		/// The coefficients in t of the quintic from (y0, v0, a0) to (y1, v1, a1), the derivatives
+		/// scaled to t.
+		/// </summary>
+		public static double[] Quintic(double y0, double v0, double a0, double y1, double v1, double a1)
+		{
+			double dy = y1 - y0;
+			return new[]
+			{
+				y0, v0, a0 / 2,
+				10 * dy - 6 * v0 - 4 * v1 - (3 * a0 - a1) / 2,
+				-15 * dy + 8 * v0 + 7 * v1 + (3 * a0 - 2 * a1) / 2,
+				6 * dy - 3 * v0 - 3 * v1 - (a0 - a1) / 2
+			};
 		}
 
 		public override bool CalcMinMax() => SampleMinMax();

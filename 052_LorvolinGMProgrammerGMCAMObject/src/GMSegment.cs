@@ -98,13 +98,7 @@ namespace Lorvolin.GMProgrammer.GMCAMObject
 			double dy = y1 - y0;
 			if (bCubic)
 				return new[] { y0, v0, 3 * dy - 2 * v0 - v1, -2 * dy + v0 + v1, 0, 0 };
-			return new[]
-			{
-				y0, v0, a0 / 2,
-				10 * dy - 6 * v0 - 4 * v1 - (3 * a0 - a1) / 2,
-				-15 * dy + 8 * v0 + 7 * v1 + (3 * a0 - 2 * a1) / 2,
-				6 * dy - 3 * v0 - 3 * v1 - (a0 - a1) / 2
-			};
+			return PELTELOR.ElreVia.CAMObject.CAMSegPoly5.Quintic(y0, v0, a0, y1, v1, a1);
 		}
 
 		internal static double Poly(double[] c, double t, int nDerivative)
