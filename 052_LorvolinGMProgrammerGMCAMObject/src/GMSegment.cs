@@ -73,7 +73,7 @@ namespace Lorvolin.GMProgrammer.GMCAMObject
 		}
 
 		/// <summary>The extreme values, sampled over the segment.</summary>
-		public override bool CalcMinMax() => SampleMinMax(this, ref _dMinY, ref _dMaxY, ref _dMinV, ref _dMaxV, ref _dMinA, ref _dMaxA, ref _dMinJ, ref _dMaxJ);
+		public override bool CalcMinMax() => SampleMinMax();
 
 		internal static bool IsCompleted(ICAMSegment cs)
 		{
@@ -89,24 +89,6 @@ namespace Lorvolin.GMProgrammer.GMCAMObject
 			return true;
 		}
 
-		internal static bool SampleMinMax(ICAMSegment cs, ref double minY, ref double maxY, ref double minV, ref double maxV, ref double minA, ref double maxA, ref double minJ, ref double maxJ)
-		{
-			if (cs.StartPoint == null || cs.EndPoint == null || !(cs.EndPoint.X - cs.StartPoint.X > _cEpsilon))
-				return false;
-			minY = minV = minA = minJ = double.MaxValue;
-			maxY = maxV = maxA = maxJ = double.MinValue;
-			for (int i = 0; i <= 100; i++)
-			{
-				double x = cs.StartPoint.X + (cs.EndPoint.X - cs.StartPoint.X) * i / 100;
-				double y = cs.GetY(x), v = cs.GetV(x), a = cs.GetA(x), j = cs.GetJ(x);
-				minY = Math.Min(minY, y); maxY = Math.Max(maxY, y);
-				minV = Math.Min(minV, v); maxV = Math.Max(maxV, v);
-				minA = Math.Min(minA, a); maxA = Math.Max(maxA, a);
-				minJ = Math.Min(minJ, j); maxJ = Math.Max(maxJ, j);
-			}
-			return true;
-		}
-
 		/// <summary>
 		/// The coefficients in t of the quintic from (y0, v0, a0) to (y1, v1, a1), the derivatives
 		/// scaled to t; with bCubic, the cubic from (y0, v0) to (y1, v1).
@@ -116,13 +98,7 @@ namespace Lorvolin.GMProgrammer.GMCAMObject
 			double dy = y1 - y0;
 			if (bCubic)
 				return new[] { y0, v0, 3 * dy - 2 * v0 - v1, -2 * dy + v0 + v1, 0, 0 };
-			return new[]
-			{
-				y0, v0, a0 / 2,
-				10 * dy - 6 * v0 - 4 * v1 - (3 * a0 - a1) / 2,
-				-15 * dy + 8 * v0 + 7 * v1 + (3 * a0 - 2 * a1) / 2,
-				6 * dy - 3 * v0 - 3 * v1 - (a0 - a1) / 2
-			};
+			return PELTELOR.ElreVia.CAMObject.CAMSegPoly5.Quintic(y0, v0, a0, y1, v1, a1);
 		}
 
 		internal static double Poly(double[] c, double t, int nDerivative)
