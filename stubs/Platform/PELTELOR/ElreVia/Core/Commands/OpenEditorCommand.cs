@@ -28,15 +28,7 @@ namespace PELTELOR.ElreVia.Core.Commands
             IEditorView view = EditorViews.Open(SystemInstances.Engine.Projects.PrimaryProject.Handle, ObjectPaths.Find(arguments[0]));
             if (view == null)
                 throw new ArgumentException("No editor is loaded for '" + arguments[0] + "'.");
-            Frame frame = SystemInstances.Engine.Frame as Frame;
-            if (frame != null)
-            {
-                TabPage page = new TabPage(view.Caption) { Tag = view };
-                view.Control.Dock = DockStyle.Fill;
-                page.Controls.Add(view.Control);
-                frame.EditorArea.TabPages.Add(page);
-                frame.EditorArea.SelectedTab = page;
-            }
+            (SystemInstances.Engine.Frame as Frame)?.ShowEditor(view);
             EditorViews.ActiveView = view;
         }
     }

@@ -135,14 +135,20 @@ namespace PELTELOR.ElreVia.Core.Views
         public IEditorView OpenEditorView(IMetaObjectStub stub, Guid editorFactoryGuid, string stParameters)
         {
             IEditorView view = EditorViews.Open(stub.ProjectHandle, stub.ObjectGuid);
-            if (view == null)
-                return null;
+            if (view != null)
+                ShowEditor(view);
+            return view;
+        }
+
+        /// <summary>Shows the editor in a new tab in front and makes it the one the user works in.</summary>
+        internal void ShowEditor(IEditorView view)
+        {
             TabPage page = new TabPage(view.Caption) { Tag = view };
             view.Control.Dock = DockStyle.Fill;
             page.Controls.Add(view.Control);
             EditorArea.TabPages.Add(page);
             EditorArea.SelectedTab = page;
-            return view;
+            EditorViews.ActiveView = view;
         }
 
         private void BuildMenus()
@@ -244,13 +250,7 @@ namespace PELTELOR.ElreVia.Core.Views
                 SystemInstances.MessageService.Error("No editor is loaded for '" + node.Text + "'.");
                 return;
             }
-            TabPage page = new TabPage(view.Caption);
-            view.Control.Dock = DockStyle.Fill;
-            page.Controls.Add(view.Control);
-            page.Tag = view;
-            EditorArea.TabPages.Add(page);
-            EditorArea.SelectedTab = page;
-            EditorViews.ActiveView = view;
+            ShowEditor(view);
         }
 
         /// <summary>Runs a command as chosen in a menu; a failure is shown to the user.</summary>
