@@ -31,10 +31,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 IMetaObject mo = om.GetObjectToRead(nProjectHandle, pending.Pop());
                 foreach (Guid sub in mo.SubObjectGuids.Reverse())
                     pending.Push(sub);
-                ILanguageModelProvider provider = mo.Object as ILanguageModelProvider;
-                if (provider == null || provider.GetSourceDocuments().Length == 0)
+                ITextDocument[] documents = (mo.Object as ILanguageModelProvider)?.GetSourceDocuments();
+                if (documents == null || documents.Length == 0)
                     continue;
-                ITextDocument[] documents = provider.GetSourceDocuments();
                 Documents[mo.ObjectGuid] = documents;
                 Guid parentPou = Signatures.FirstOrDefault(s => s.ObjectGuid == mo.ParentObjectGuid)?.ObjectGuid ?? Guid.Empty;
                 foreach (Signature sig in new Parser(new Scanner(documents[0])).Parse(mo.Name, mo.ObjectGuid, nProjectHandle))
