@@ -49,7 +49,6 @@ namespace PELTELOR.ElreVia.DeviceObject
             _stValue = TypeDefault();
         }
 
-        /// <summary>Sets what the description tells besides name and type; the default becomes the value.</summary>
         /// <summary>The text for the device's driver ("driverSpecific" in the description), empty when none.</summary>
         public string DriverSpecific { get; set; } = string.Empty;
 
@@ -61,6 +60,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             Download = bDownload;
         }
 
+        /// <summary>Sets what the description tells besides name and type; the default becomes the value.</summary>
         internal void Describe(string stDescription, string stUnit, string stMin, string stMax, string stDefault)
         {
             Description = stDescription ?? string.Empty;
