@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.CodeARM
 		}
 
 		/// <summary>VLDR or VSTR of a single (REAL) or double (LREAL) register.</summary>
-		private void CodeVFPTransfer(bool bLoad, TypeClass tc, IRegister reg, uint rBase, int nOffset)
+		private InstructionEntry CodeVFPTransfer(bool bLoad, TypeClass tc, IRegister reg, uint rBase, int nOffset)
 		{
 			bool bDouble = tc == TypeClass.LREAL;
 			uint uiD = bDouble ? reg.Num : Single(reg);
@@ -467,7 +467,7 @@ namespace PELTELOR.ElreVia.CodeARM
 			ui |= bDouble ? uiD << 12 : ((uiD >> 1) << 12) | ((uiD & 1) << 22);
 			if (nOffset >= 0) ui |= 1u << 23;
 			if (bLoad) ui |= 1u << 20;
-			AppendInstruction(ui);
+			return AppendInstruction(ui);
 		}
 
 		public void CodeLoad(TypeClass tc, IRegister regBase, IRegister regIndex, int nOffset, IRegister regDest, int nScale)
@@ -558,11 +558,8 @@ namespace PELTELOR.ElreVia.CodeARM
 			if (Adapter.IsReal(tc))
 			{
 				Assert(bFPU(tc), "Constant needs FPU");
-				bool bDouble = tc == TypeClass.LREAL;
-				uint uiD = bDouble ? regDest.Num : Single(regDest);
-				uint ui = 0xED9F0A00 | (bDouble ? 0x100u : 0u) | (bDouble ? uiD << 12 : ((uiD >> 1) << 12) | ((uiD & 1) << 22));
-				InstructionEntry ie = AppendInstruction(ui, bDouble ? 2 : 1);					// VLDR, [PC, #pool]
-				InsertConstantReference(ie, tc, bDouble ? l : (l & 0xFFFFFFFFL), false, -1, -1);
+				InstructionEntry ie = CodeVFPTransfer(true, tc, regDest, R_PC.Num, 0);			// VLDR, [PC, #pool]
+				InsertConstantReference(ie, tc, tc == TypeClass.LREAL ? l : (l & 0xFFFFFFFFL), false, -1, -1);
 			}
 			else if (Adapter.IsLType(tc))
 			{
