@@ -11,7 +11,6 @@ namespace PELTELOR.ElreVia.CodeMeter
     /// </summary>
     public class CodeMeterLicenseInfo : ILicenseInfo2
     {
-        private readonly uint _nQuantity;
         private readonly bool _bHasQuantity;
 
         internal CodeMeterLicenseInfo(CmBoxEntry entry, CmEntryData[] entryData, bool bValid)
@@ -26,7 +25,7 @@ namespace PELTELOR.ElreVia.CodeMeter
                 {
                     case CmEntryData.Option.ProductName: Name = Text(data); break;
                     case CmEntryData.Option.Text: Description = Text(data); break;
-                    case CmEntryData.Option.UnitCounter: _nQuantity = UnitCounter = Number(data); _bHasQuantity = true; break;
+                    case CmEntryData.Option.UnitCounter: UnitCounter = Number(data); _bHasQuantity = true; break;
                     case CmEntryData.Option.UsagePeriod: UsagePeriod = Number(data); break;
                     case CmEntryData.Option.FeatureMap: FeatureMap = Number(data); break;
                     case CmEntryData.Option.ActivationTime: ActivationTime = Time(data); break;
@@ -62,7 +61,7 @@ namespace PELTELOR.ElreVia.CodeMeter
 
         public bool GetQuantity(out uint nQuantity, out string stAddition)
         {
-            nQuantity = _nQuantity;
+            nQuantity = UnitCounter;
             stAddition = string.Empty;
             return _bHasQuantity;
         }
