@@ -151,19 +151,17 @@ namespace ElreViaController
 
         private string Service(string[] w)
         {
-            if (w[0] == "RESETORIGIN")
-            {
-                foreach (App each in _apps.Values)
-                {
-                    each.Running = false;
-                    each.CodeId = "";
-                    each.Values.Clear();
-                    each.Forced.Clear();
-                }
-                return "0 reset";
-            }
             switch (w[0])
             {
+                case "RESETORIGIN":
+                    foreach (App each in _apps.Values)
+                    {
+                        each.Running = false;
+                        each.CodeId = "";
+                        each.Values.Clear();
+                        each.Forced.Clear();
+                    }
+                    return "0 reset";
                 case "SERVICE":
                     return VendorService(w);
                 case "FILEOPEN":
