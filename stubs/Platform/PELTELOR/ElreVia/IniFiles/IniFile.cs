@@ -54,9 +54,8 @@ namespace PELTELOR.ElreVia.IniFiles
                     continue;
                 if (stTrimmed.StartsWith("[") && stTrimmed.EndsWith("]"))
                 {
-                    current = ReadSection(stTrimmed.Substring(1, stTrimmed.Length - 2).Trim());
-                    if (current == null)
-                        current = AddSection(stTrimmed.Substring(1, stTrimmed.Length - 2).Trim());
+                    string stSection = stTrimmed.Substring(1, stTrimmed.Length - 2).Trim();
+                    current = ReadSection(stSection) ?? AddSection(stSection);
                     continue;
                 }
                 int nEquals = stTrimmed.IndexOf('=');
