@@ -316,8 +316,9 @@ namespace PELTELOR.ElreVia.Controls.Controls
         public void InsertText(int nOffset, string stText)
         {
             int nBox = ToBox(nOffset);
-            _textBox.Text = _textBox.Text.Insert(nBox, stText.Replace("\n", "\r\n"));
-            _textBox.SelectionStart = nBox + stText.Replace("\n", "\r\n").Length;
+            string stBoxText = stText.Replace("\n", "\r\n");
+            _textBox.Text = _textBox.Text.Insert(nBox, stBoxText);
+            _textBox.SelectionStart = nBox + stBoxText.Length;
         }
     }
 }
