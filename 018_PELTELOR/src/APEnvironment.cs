@@ -11,6 +11,13 @@ namespace PELTELOR.ElreVia.NWLObject
 
         public static ILanguageModelManager LanguageModelMgr => SystemInstances.LanguageModelMgr;
 
+        public static Core.Objects.IObjectManager6 ObjectMgr => (Core.Objects.IObjectManager6)SystemInstances.ObjectMgr;
+
+        public static Refactoring.IRefactoringService RefactoringService => (Refactoring.IRefactoringService)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(Refactoring.IRefactoringService).FullName);
+
+        /// <summary>The project localization; the platform has none.</summary>
+        public static ProjectLocalization.ILocalizationManager LocalizationManagerOrNull => null;
+
         public static ICompilerVersionManager CompilerVersionMgr => (ICompilerVersionManager)ComponentManager.Singleton.GetSystemInstance(typeof(ICompilerVersionManager).FullName);
     }
 }

@@ -15,6 +15,21 @@ namespace PELTELOR.ElreVia.NWLObject
         public static string NWLILErrParamsOnlyInCall => Get(nameof(NWLILErrParamsOnlyInCall));
         public static string NWLILWarnNoEffect => Get(nameof(NWLILWarnNoEffect));
         public static string NWLShortCircuitingOperatorNotSupported => Get(nameof(NWLShortCircuitingOperatorNotSupported));
+        public static string NWLOperand => Get(nameof(NWLOperand));
+        public static string NWLFunctionBlock => Get(nameof(NWLFunctionBlock));
+        public static string NWLOperator => Get(nameof(NWLOperator));
+        public static string NWLFunction => Get(nameof(NWLFunction));
+        public static string NWLProgram => Get(nameof(NWLProgram));
+        public static string NWLAction => Get(nameof(NWLAction));
+        public static string NWLMethod => Get(nameof(NWLMethod));
+        public static string NWLBox => Get(nameof(NWLBox));
+        public static string NWLEnEnoAssignment => Get(nameof(NWLEnEnoAssignment));
+        public static string NWLAssignment => Get(nameof(NWLAssignment));
+        public static string NWLBranch => Get(nameof(NWLBranch));
+        public static string NWLStatement => Get(nameof(NWLStatement));
+        public static string NWLWarnSemanticsChange => Get(nameof(NWLWarnSemanticsChange));
+        public static string NWLErrInconsistencyDetected => Get(nameof(NWLErrInconsistencyDetected));
+        public static string RepairCommand_Name => Get(nameof(RepairCommand_Name));
         public static string NWLWarnStatementEmptyNoEffect => Get(nameof(NWLWarnStatementEmptyNoEffect));
     }
 }

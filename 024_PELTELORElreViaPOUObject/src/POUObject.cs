@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.POUObject
     /// from one generator, so a position names its line in either.
     /// </summary>
     [TypeGuid("{6F9DAC99-8DE1-4efc-8465-68AC443B7D08}")]
-    public class POUObject : IPOUObject, ISupportRefactoring
+    public class POUObject : IPOUObject, IObject2, ISupportRefactoring, IFindReplace2
     {
         private readonly IUniqueIdGenerator _idGen = new UniqueIdGenerator();
 
@@ -38,6 +38,8 @@ namespace PELTELOR.ElreVia.POUObject
 
         public bool CanRename => true;
 
+        public IUniqueIdGenerator UniqueIdGenerator => _idGen;
+
         /// <summary>Renames are made in the texts (see the refactoring service).</summary>
         public bool Supports(System.Type operation) => typeof(IRefactoringRenameOperation).IsAssignableFrom(operation);
 
@@ -55,7 +57,32 @@ namespace PELTELOR.ElreVia.POUObject
                 documents.Add(st.TextDocument);
             else if (Implementation is ILanguageModelProvider)
                 documents.AddRange(((ILanguageModelProvider)Implementation).GetSourceDocuments());
+            else if (Implementation is ILanguageModelSnippetProvider)
+            {
+                // A body of networks gives its code and its implicit declarations as snippets.
+                ILanguageModelSnippetProvider snippets = (ILanguageModelSnippetProvider)Implementation;
+                documents.Add(new TextDocument.TextDocument(new UniqueIdGenerator(), snippets.GetImplementationSnippet() ?? string.Empty));
+                string stDeclaration = snippets.GetDeclarationSnippet();
+                if (stDeclaration != null)
+                    documents.Add(new TextDocument.TextDocument(new UniqueIdGenerator(), stDeclaration));
+            }
             return documents.ToArray();
+        }
+
+        // Find and replace reach the texts of a body that offers them (a body of networks).
+        private IFindReplace2 BodyTexts => Implementation as IFindReplace2;
+
+        public SearchableTextBlock[] GetSearchableTextBlocks() => BodyTexts?.GetSearchableTextBlocks() ?? new SearchableTextBlock[0];
+
+        public SearchableTextBlock[] GetSearchableTextBlocks(long nPosition, int nLength) => BodyTexts?.GetSearchableTextBlocks(nPosition, nLength) ?? new SearchableTextBlock[0];
+
+        public void Replace(long nPosition, int nLength, string stReplacement) => BodyTexts?.Replace(nPosition, nLength, stReplacement);
+
+        public string GetPositionText(long nPosition) => BodyTexts?.GetPositionText(nPosition);
+
+        public string GetContentString(ref long nPosition, ref int nLength, bool bWord)
+        {
+            return BodyTexts == null ? null : BodyTexts.GetContentString(ref nPosition, ref nLength, bWord);
         }
     }
 }

@@ -7,6 +7,7 @@ using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Refactoring.Rename;
+using PELTELOR.ElreVia.Utilities;
 
 namespace PELTELOR.ElreVia.Refactoring
 {
@@ -153,6 +154,9 @@ namespace PELTELOR.ElreVia.Refactoring
                     {
                         foreach (PELTELOR.ElreVia.TextDocument.ITextDocument document in ((ILanguageModelProvider)mo.Object).GetSourceDocuments())
                             _helper.PerformRenameInText(refs, document, document);
+                        // A body that offers its texts (networks) makes its source from them: the uses are renamed there.
+                        if (mo.Object is IFindReplace2)
+                            RenameInTexts((IFindReplace2)mo.Object, rename);
                     }
                     else
                         throw new InvalidOperationException("Nothing can rename in '" + mo.Name + "'.");
@@ -166,6 +170,23 @@ namespace PELTELOR.ElreVia.Refactoring
             {
                 _helper.CurrentRename = null;
             }
+        }
+
+        /// <summary>Renames each whole word of the old name in the object's searchable texts, the last first.</summary>
+        private static void RenameInTexts(IFindReplace2 texts, IRefactoringRenameOperation rename)
+        {
+            Func<string, int, bool> isWordChar = (st, i) => i >= 0 && i < st.Length && (char.IsLetterOrDigit(st[i]) || st[i] == '_');
+            List<long> places = new List<long>();
+            foreach (SearchableTextBlock block in texts.GetSearchableTextBlocks())
+                for (int i = block.Text.IndexOf(rename.OldName, StringComparison.OrdinalIgnoreCase); i >= 0; i = block.Text.IndexOf(rename.OldName, i + 1, StringComparison.OrdinalIgnoreCase))
+                    if (!isWordChar(block.Text, i - 1) && !isWordChar(block.Text, i + rename.OldName.Length))
+                    {
+                        bool bPerCharacter = block.PositionIds.Length == block.Text.Length;
+                        places.Insert(0, PositionHelper.CombinePosition(block.PositionIds[bPerCharacter ? i : 0],
+                            (short)(block.PositionOffsets[bPerCharacter ? i : 0] + (bPerCharacter ? 0 : i))));
+                    }
+            foreach (long lPosition in places)
+                texts.Replace(lPosition, rename.OldName.Length, rename.NewName);
         }
 
         private static int FindProject(Guid objectGuid)

@@ -91,6 +91,8 @@ namespace PELTELOR.ElreVia.NWLObject
     public interface IBoxTreeDemux : IBoxTree
     {
         IBoxTree Input { get; }
+        /// <summary>The number of the branch variable that keeps the branch's value.</summary>
+        int VarId { get; set; }
     }
 
     public interface IBoxTreeMux : IBoxTree
@@ -142,10 +144,33 @@ namespace PELTELOR.ElreVia.NWLObject
         string Title { get; set; }
         string Comment { get; set; }
         string Label { get; set; }
+        bool OutCommented { get; set; }
+        /// <summary>The number of rungs (box trees) of the network.</summary>
+        int NetworkItemCount { get; }
+        IBoxTree GetTree(int i);
+        /// <summary>The text split point before the i-th tree, or null.</summary>
+        IOperand GetSplitPoint(int i);
+        void AppendTree(IBoxTree tree);
+        INWLItem GetItemById(long nId);
+    }
+
+    /// <summary>A network that knows the implementation object that holds it.</summary>
+    public interface INetwork3 : INetwork
+    {
+        INWLImplementationObject ImplObj { get; set; }
+    }
+
+    public interface INetwork4 : INetwork3
+    {
+        void Accept(NWLItemVisitor visitor);
     }
 
     public interface INetworkWithIL : INetwork
     {
+        /// <summary>Whether the network is shown and compiled as IL lines instead of its box trees.</summary>
+        bool ILActive { get; set; }
+        bool ILValid { get; set; }
+        bool FBDValid { get; set; }
         int ILLineCount { get; }
         IILStatement GetILLine(int i);
         void AppendILLine(IILStatement line);

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.ProjectLocalization;
 using PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace PELTELOR.ElreVia.NWLObject
@@ -73,6 +76,62 @@ namespace PELTELOR.ElreVia.NWLObject
                 case "MOVE": return Operator.operMOVE;
                 case "LIMIT": return Operator.operLIMIT;
                 default: return Operator.NOP;
+            }
+        }
+
+        /// <summary>The IEC operator of a box's type.</summary>
+        public static Operator GetOperator(IBoxTreeBox box)
+        {
+            return GetOperator(box.BoxType);
+        }
+
+        /// <summary>Whether a network's source holds a statement: something beside blanks and pragmas.</summary>
+        public static bool ContainsCode(string stSource)
+        {
+            bool bPragma = false;
+            foreach (char c in stSource ?? "")
+            {
+                if (bPragma)
+                    bPragma = c != '}';
+                else if (c == '{')
+                    bPragma = true;
+                else if (!char.IsWhiteSpace(c))
+                    return true;
+            }
+            return false;
+        }
+
+        public static PromptResult ShowPrompt(string stMessage, PromptChoice choice, PromptResult defaultResult, string stMessageKey)
+        {
+            return SystemInstances.MessageService.Prompt(stMessage, choice, defaultResult, stMessageKey);
+        }
+
+        public static readonly LocalizationTexts TranslationHelper = new LocalizationTexts();
+
+        /// <summary>Makes the localizable texts of the networks and adds each once.</summary>
+        public class LocalizationTexts
+        {
+            public ILocalizableText CreateText(string stText)
+            {
+                return new LocalizableText(stText);
+            }
+
+            public void AddToResultWithPositionCheck(LocalizationEventArgs args, Guid objectGuid, ILocalizableText text, int nPosition, IList<ILocalizableText> result)
+            {
+                foreach (ILocalizableText other in result)
+                    if (other.Text == text.Text)
+                        return;
+                result.Add(text);
+            }
+
+            private class LocalizableText : ILocalizableText
+            {
+                public LocalizableText(string stText)
+                {
+                    Text = stText;
+                }
+
+                public string Text { get; }
             }
         }
 

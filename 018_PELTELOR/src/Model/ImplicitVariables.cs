@@ -7,6 +7,23 @@ namespace PELTELOR.ElreVia.NWLObject
     public interface INWLImplementationObject
     {
         IObject OwnerObject { get; set; }
+        string NWLComment { get; set; }
+        string DefaultViewMode { get; set; }
+        INetwork[] NetworkList { get; }
+        INetwork GetNetwork(int i);
+        void AppendNetwork(INetwork inw);
+        void InsertNetwork(int i, INetwork inw);
+        void ReplaceNetwork(int i, INetwork inw);
+        void RemoveNetwork(int i);
+        int GetNextBranchCounter();
+        event NetworkEventHandler Changed;
+    }
+
+    public interface INWLImplementationObject2 : INWLImplementationObject
+    {
+        /// <summary>The attributes that the owner's implicit declarations need.</summary>
+        string SignatureAttributes { get; }
+        bool IsConsistent { get; }
     }
 
     /// <summary>One entry of the IL-to-ST stack: the state that an opening bracket saves.</summary>
@@ -79,6 +96,11 @@ namespace PELTELOR.ElreVia.NWLObject
             IObject owner = implObj?.OwnerObject;
             string stActionName = owner is ActionObject.IActionObject ? owner.MetaObject.Name : null;
             Vars.List.Add(new ImplicitVariable(stActionName, inwil.Id, 0));
+        }
+
+        /// <summary>A box tree keeps each of its results in a variable that it names: it needs none.</summary>
+        public NWLImplicitVariablesGenerator(IBoxTree tree, INWLImplementationObject implObj)
+        {
         }
 
         public ImplicitVariableList Vars { get; } = new ImplicitVariableList();

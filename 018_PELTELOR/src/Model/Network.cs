@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Utilities;
 
 namespace PELTELOR.ElreVia.NWLObject
 {
@@ -159,6 +160,8 @@ namespace PELTELOR.ElreVia.NWLObject
 
         public IBoxTree Input { get; set; }
 
+        public int VarId { get; set; }
+
         public override void Visit(IBoxTreeVisitor visitor)
         {
             (visitor as IBoxTreeVisitor2)?.VisitDemux(this);
@@ -194,15 +197,49 @@ namespace PELTELOR.ElreVia.NWLObject
         }
     }
 
-    /// <summary>A network: title, comment, label, its box tree and its IL lines.</summary>
-    public class Network : NWLItem, INetworkWithIL
+    /// <summary>A network: title, comment, label, its box trees (rungs) and its IL lines.</summary>
+    public class Network : NWLItem, INetworkWithIL, INetwork4
     {
         private readonly List<IILStatement> _ilLines = new List<IILStatement>();
+        private readonly List<IBoxTree> _trees = new List<IBoxTree>();
 
         public string Title { get; set; } = "";
         public string Comment { get; set; } = "";
         public string Label { get; set; } = "";
-        public IBoxTree BoxTree { get; set; }
+        public bool OutCommented { get; set; }
+        public bool ILActive { get; set; }
+        public bool ILValid { get; set; }
+        public bool FBDValid { get; set; } = true;
+        public INWLImplementationObject ImplObj { get; set; }
+
+        public int NetworkItemCount { get { return _trees.Count; } }
+
+        public IBoxTree GetTree(int i)
+        {
+            return _trees[i];
+        }
+
+        public IOperand GetSplitPoint(int i)
+        {
+            return null;
+        }
+
+        public void AppendTree(IBoxTree tree)
+        {
+            _trees.Add(tree);
+        }
+
+        public INWLItem GetItemById(long nId)
+        {
+            NWLItemFinder finder = new NWLItemFinder(nId);
+            Accept(new NWLItemVisitor(finder));
+            return finder.Item;
+        }
+
+        public void Accept(NWLItemVisitor visitor)
+        {
+            visitor.VisitNetwork(this);
+        }
 
         public int ILLineCount { get { return _ilLines.Count; } }
 
@@ -214,6 +251,12 @@ namespace PELTELOR.ElreVia.NWLObject
         public void AppendILLine(IILStatement line)
         {
             _ilLines.Add(line);
+        }
+
+        /// <summary>The Structured Text of the network's IL lines, appended to the snippet.</summary>
+        public void GetImplementationSnippetFromIL(LStringBuilder sb, bool bPositionPragmas, bool bImplicitVars)
+        {
+            new ILLanguageSnippetProvider(sb, this, ImplObj, bPositionPragmas, bImplicitVars).GenerateSnippet();
         }
     }
 }

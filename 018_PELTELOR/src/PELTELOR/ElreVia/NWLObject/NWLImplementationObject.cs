@@ -305,7 +305,7 @@ namespace PELTELOR.ElreVia.NWLObject{
 					this.Accept(new NWLItemVisitor(verifier));
 					if (verifier.Corrupted) 
 						_bValidIds = false;
-                    _idGenerator = _ownerObject.UniqueIdGenerator;
+                    _idGenerator = ((IObject2)_ownerObject).UniqueIdGenerator;
 					// Invalid ids are replaced from the owner's generator. Valid ids are kept, and
 					// the generator is handed to an initializer visitor instead.
 					if (!_bValidIds)

@@ -8,5 +8,8 @@ namespace PELTELOR.ElreVia.NWLObject
     public interface INWLItemVisitor
     {
         void VisitItem(INWLItem inwlItem);
+
+        /// <summary>Walks the implementation object (NWLImplementationObject.Accept).</summary>
+        void Visit(NWLImplementationObject implObj);
     }
 }

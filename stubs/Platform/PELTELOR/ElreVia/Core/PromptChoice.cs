@@ -4,6 +4,7 @@ namespace PELTELOR.ElreVia.Core
     public enum PromptChoice
     {
         OK,
+        Ok = OK,
         OKCancel,
         YesNo,
         YesNoCancel,

@@ -4,6 +4,7 @@ namespace PELTELOR.ElreVia.Core
     public enum PromptResult
     {
         OK,
+        Ok = OK,
         Cancel,
         Yes,
         No,

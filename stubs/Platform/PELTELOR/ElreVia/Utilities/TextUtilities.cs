@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.Utilities
     {
         private static bool IsWordChar(char c, char[] extra) => char.IsLetterOrDigit(c) || c == '_' || (extra != null && System.Array.IndexOf(extra, c) >= 0);
 
-        public static int FindWordStart(string stLine, int nOffset, char[] extra)
+        public static int FindWordStart(string stLine, int nOffset, char[] extra = null)
         {
             int i = System.Math.Min(nOffset, stLine.Length);
             while (i > 0 && IsWordChar(stLine[i - 1], extra))
@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.Utilities
             return i;
         }
 
-        public static int FindWordEnd(string stLine, int nOffset, char[] extra)
+        public static int FindWordEnd(string stLine, int nOffset, char[] extra = null)
         {
             int i = System.Math.Max(0, nOffset);
             while (i < stLine.Length && IsWordChar(stLine[i], extra))

@@ -16,6 +16,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         IScanner CreateScanner(string stText, bool b1, bool b2, bool b3, bool b4);
 
+        /// <summary>Takes the language model of the object anew (the next compile reads it again).</summary>
+        void PutLanguageModel(ILanguageModelProvider provider, bool bForce);
+
         IParser CreateParser(IScanner scanner);
 
         /// <summary>Reads IEC literals into .NET values.</summary>

@@ -63,6 +63,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return -1;
         }
 
+        /// <summary>The pre-compile contexts are made anew from the objects on each request: only the compiled contexts are dropped.</summary>
+        public void PutLanguageModel(ILanguageModelProvider provider, bool bForce)
+        {
+            _compiled.Clear();
+        }
+
         public IPreCompileContext GetPrecompileContext(Guid applicationGuid)
         {
             int nProject = FindProject(applicationGuid);

@@ -16,6 +16,14 @@ namespace PELTELOR.ElreVia.Core.Objects
             get { return true; }
         }
 
+        private IUniqueIdGenerator _idGen;
+
+        /// <summary>One generator for the object, made on first use (not stored).</summary>
+        public virtual IUniqueIdGenerator UniqueIdGenerator
+        {
+            get { return _idGen ?? (_idGen = new UniqueIdGenerator()); }
+        }
+
         public virtual void AfterDeserialize()
         {
         }

@@ -3,5 +3,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     public interface IObject2 : IObject
     {
+        /// <summary>Hands out the ids of the object's parts (lines, network elements).</summary>
+        IUniqueIdGenerator UniqueIdGenerator { get; }
     }
 }

@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.Refactoring
+{
+    /// <summary>The insertion of a variable into a declaration.</summary>
+    public interface IRefactoringAddVariableOperation : IRefactoringOperation
+    {
+    }
+}
