@@ -6,30 +6,18 @@ using System.Windows.Forms;
 using PELTELOR.ElreVia.AlarmConfigurationObjects;
 using PELTELOR.ElreVia.AlarmConfigurationObjects.RemoteAlarms;
 using PELTELOR.ElreVia.AlarmConfigurationEditors.Common;
-using PELTELOR.ElreVia.ComponentModel;
 using PELTELOR.ElreVia.Controls;
-using PELTELOR.ElreVia.Controls.ActiproTabbedDocument;
 using PELTELOR.ElreVia.Controls.Controls;
-using PELTELOR.ElreVia.Controls.PropertyGrid.Controls.Editors;
-using PELTELOR.ElreVia.Controls.PropertyGrid.Controls.Editors.Component;
 using PELTELOR.ElreVia.DataSourcesObject;
 using PELTELOR.ElreVia.DataSourcesObject.Provider;
-using PELTELOR.ElreVia.Compiler;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
-using PELTELOR.ElreVia.Core.Engine;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.Objects.Connectivity;
-using PELTELOR.ElreVia.Core.Objects.Engine;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.Core.Views;
-using PELTELOR.ElreVia.Core.Workspace;
-using PELTELOR.ElreVia.Engine;
 using PELTELOR.ElreVia.MessageStorage;
 using PELTELOR.ElreVia.ObjectManager;
-using PELTELOR.ElreVia.ObjectManager.Views;
 using PELTELOR.ElreVia.ProjectCompare;
-using PELTELOR.ElreVia.TextList;
 using UtilLib = PELTELOR.ElreVia.Utilities;
 
 namespace PELTELOR.ElreVia.AlarmConfigurationEditors.RemoteAlarms
@@ -104,6 +92,8 @@ namespace PELTELOR.ElreVia.AlarmConfigurationEditors.RemoteAlarms
 						// with the same name.
 						RemoteDeviceTreeTableNode rdtNode = _editor.RemoteAlarmsModel.InsertNode(_nodesToDelete[index].Index, remoteDevice, dataSourceObject == null);
 						IAlarmConfigInfo aci = null;
+						IAlarmClassInfo[] alarmClasses = null;
+						IAlarmGroupInfo[] alarmGroups = null;
 						// Only the first IAlarmConfigInfo in the last browse result is used.
 						if (dataSourceObject != null && dataSourceObject.LastAdditionalBrowseInfoResult != null)
 						{
@@ -112,8 +102,8 @@ namespace PELTELOR.ElreVia.AlarmConfigurationEditors.RemoteAlarms
 								if (alarmBrowseInfo is IAlarmConfigInfo)
 								{
 									aci = (IAlarmConfigInfo)alarmBrowseInfo;
-									aci.GetAlarmClasses();
-									aci.GetAlarmGroups();
+									alarmClasses = aci.GetAlarmClasses();
+									alarmGroups = aci.GetAlarmGroups();
 									break;
 								}
 							}
@@ -121,6 +111,17 @@ namespace PELTELOR.ElreVia.AlarmConfigurationEditors.RemoteAlarms
 						// The application node is unavailable when no browse info exists or its
 						// application differs from the stored one.
 						RemoteApplicationTreeTableNode appNode = rdtNode.AddChild(remoteDevice.AlarmConfiguration, aci == null || aci.Application != remoteDevice.AlarmConfiguration.Application);
+						/* Restore the alarm classes and groups of the deleted device */
+						foreach (var alarmClass in ((RemoteDeviceTreeTableNode)_nodesToDelete[index].Node).RemoteDevice.AlarmConfiguration.AlarmClasses)
+						{
+							var remoteAlarmClass = remoteDevice.AlarmConfiguration.AddAlarmClass(alarmClass.Name, alarmClass.MappedLocalAlarmClass);
+							appNode.AddChild(remoteAlarmClass, appNode.Unavailable || alarmClasses == null || !alarmClasses.Any(x => x.Name == remoteAlarmClass.Name));
+						}
+						foreach (var alarmGroup in ((RemoteDeviceTreeTableNode)_nodesToDelete[index].Node).RemoteDevice.AlarmConfiguration.AlarmGroups)
+						{
+							var remoteAlarmGroup = remoteDevice.AlarmConfiguration.AddAlarmGroup(alarmGroup.Name, alarmGroup.CountAlarms);
+							appNode.AddChild(remoteAlarmGroup, appNode.Unavailable || alarmGroups == null || !alarmGroups.Any(x => x.Name == remoteAlarmGroup.Name));
+						}
 						_editor.RemoteAlarmsView.GetViewNode(rdtNode).Expand();
 						_editor.RemoteAlarmsView.GetViewNode(appNode).Expand();
 					}

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 
 using PELTELOR.ElreVia.AlarmConfigurationObjects.RemoteAlarms;
-using PELTELOR.ElreVia.ComponentModel;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.DataSourcesObject;
 using PELTELOR.ElreVia.DataSourcesObject.Provider;
 using PELTELOR.ElreVia.ObjectManager;
-using PELTELOR.ElreVia.ObjectManager.Views;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 using UtilLib = PELTELOR.ElreVia.Utilities;

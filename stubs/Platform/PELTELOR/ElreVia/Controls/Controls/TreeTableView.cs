@@ -20,6 +20,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         private TreeTableViewNode _editNode;
         private int _nEditColumn;
         private int _nUpdating;
+        private bool _bChangedWhileUpdating;
         private int _nLastWidth;
 
         public TreeTableView()
@@ -79,7 +80,14 @@ namespace PELTELOR.ElreVia.Controls.Controls
         }
 
         /// <summary>The rows of the root nodes.</summary>
-        public IList<TreeTableViewNode> Nodes => _rows.Where(r => r.Level == 0).ToList();
+        public IList<TreeTableViewNode> Nodes
+        {
+            get
+            {
+                RefillIfChanged();
+                return _rows.Where(r => r.Level == 0).ToList();
+            }
+        }
 
         public IList<TreeTableViewNode> SelectedNodes =>
             SelectedIndices.Cast<int>().Where(i => i < _rows.Count).Select(i => _rows[i]).ToList();
@@ -88,6 +96,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
 
         public TreeTableViewNode GetViewNode(ITreeTableNode node)
         {
+            RefillIfChanged();
             ExpandParents(node);
             return _rows.FirstOrDefault(r => r.ModelNode == node);
         }
@@ -152,6 +161,15 @@ namespace PELTELOR.ElreVia.Controls.Controls
                 BeginInvoke(new Action(() => OnModelChanged(sender, e)));
             else if (_nUpdating == 0)
                 Refill();
+            else
+                _bChangedWhileUpdating = true;
+        }
+
+        /// <summary>Between BeginUpdate and EndUpdate the rows follow the model only when they are asked for.</summary>
+        private void RefillIfChanged()
+        {
+            if (_bChangedWhileUpdating)
+                Refill();
         }
 
         /// <summary>Builds the rows anew from the model, keeping the selected nodes selected.</summary>
@@ -160,6 +178,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
             if (IsDisposed || Disposing)
                 return;
             CancelEdit();
+            _bChangedWhileUpdating = false;
             HashSet<ITreeTableNode> selected = new HashSet<ITreeTableNode>(SelectedNodes.Select(n => n.ModelNode));
             base.BeginUpdate();
             Items.Clear();

@@ -39,6 +39,11 @@ namespace PELTELOR.ElreVia.Controls.Controls
             set { View.SetExpanded(this, value); }
         }
 
+        public void Expand()
+        {
+            Expanded = true;
+        }
+
         public bool Selected
         {
             get { return Item != null && Item.Selected; }

@@ -1,0 +1,76 @@
+// Stand-in for the browse of a data source's remote device (no remote controller here): batch
+// "datasource browse DATASOURCE APPLICATION [class NAME]... [group NAME COUNT]..." keeps the
+// alarm configuration that the device would send as the data source's last browse result;
+// "datasource browse DATASOURCE" alone: the device sent no alarm configuration.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DataSourcesObject.AdditionalBrowseInfo;
+using PELTELOR.ElreVia.DataSourcesObject.Provider;
+
+namespace PELTELOR.ElreVia.DataSourcesObject
+{
+	[TypeGuid("{90C4E2B7-3A6D-4F18-B5E9-2D7C41A08F63}")]
+	public class DataSourceBrowseCommand : IStandardCommand
+	{
+		public Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+
+		public string Name => "Browse data source";
+
+		public string Description => "Keeps the alarm configuration that the remote device of a data source sends";
+
+		public string ToolTipText => Description;
+
+		public Icon SmallIcon => null;
+
+		public Icon LargeIcon => null;
+
+		public bool Enabled => true;
+
+		public string[] BatchCommand => new[] { "datasource", "browse" };
+
+		public bool IsVisible(bool bContextMenu) => false;
+
+		public void AddedToUI() { }
+
+		public void RemovedFromUI() { }
+
+		public string[] CreateBatchArguments() => null;
+
+		public void ExecuteBatch(string[] arguments)
+		{
+			if (arguments == null || arguments.Length < 1)
+				throw new BatchTooFewArgumentsException(BatchCommand, arguments == null ? 0 : arguments.Length, 1);
+			int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+			DataSourceObject dataSource = SystemInstances.ObjectMgr.GetObjectToModify(nProject, ObjectPaths.Find(arguments[0])).Object as DataSourceObject;
+			if (dataSource == null)
+				throw new ArgumentException("'" + arguments[0] + "' is no data source.");
+			List<IAdditionalBrowseInfo> result = new List<IAdditionalBrowseInfo>();
+			if (arguments.Length > 1)
+			{
+				List<IAlarmClassInfo> classes = new List<IAlarmClassInfo>();
+				List<IAlarmGroupInfo> groups = new List<IAlarmGroupInfo>();
+				for (int i = 2; i < arguments.Length; i++)
+				{
+					int nCount;
+					if (arguments[i] == "class" && i + 1 < arguments.Length)
+						classes.Add(new AlarmClassInfo(arguments[++i]));
+					else if (arguments[i] == "group" && i + 2 < arguments.Length && int.TryParse(arguments[i + 2], NumberStyles.Integer, CultureInfo.InvariantCulture, out nCount))
+					{
+						groups.Add(new AlarmGroupInfo(arguments[i + 1], nCount));
+						i += 2;
+					}
+					else
+						throw new ArgumentException("Give 'class NAME' or 'group NAME COUNT', not '" + arguments[i] + "'.");
+				}
+				result.Add(new AlarmConfigInfo(arguments[1], classes.ToArray(), groups.ToArray()));
+			}
+			dataSource.LastAdditionalBrowseInfoResult = result;
+		}
+	}
+}

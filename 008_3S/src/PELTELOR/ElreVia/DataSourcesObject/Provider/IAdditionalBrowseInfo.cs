@@ -1,0 +1,10 @@
+namespace PELTELOR.ElreVia.DataSourcesObject.Provider
+{
+	/// <summary>
+	/// A piece of what a data source's last browse of its remote device brought besides the
+	/// variables (for example the remote application's alarm configuration).
+	/// </summary>
+	public interface IAdditionalBrowseInfo
+	{
+	}
+}
