@@ -4,7 +4,7 @@ namespace Lorvolin.GMProgrammer.GMCustomizationDialog
 
 	using Lorvolin.GMProgrammer.GMCommon;
 
-	using _3S.ElreVia.Core;
+	using PELTELOR.ElreVia.Core;
 
 	/// <summary>
 	/// Holds the name lists the customization dialog uses to filter categories and commands. Every

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Views;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.Controls.Collections;
-using _3S.ElreVia.VisualEditor;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls.Collections;
+using PELTELOR.ElreVia.VisualEditor;
 using Lorvolin.GMProgrammer.GMCommon;
 using Lorvolin.GMProgrammer.GMCommon.Properties;
 
@@ -133,7 +133,7 @@ namespace Lorvolin.GMProgrammer.GMCustomizationDialog
         private void GetCustomizationDialogForm(object sender, EventArgs e)
         {
             Form form = Form.ActiveForm;
-            if (form != null && form.GetType().ToString().Contains("_3S.ElreVia.Frame.CustomizationDialog2"))
+            if (form != null && form.GetType().ToString().Contains("PELTELOR.ElreVia.Frame.CustomizationDialog2"))
             {
                 // Any reflection or cast failure is swallowed so the host dialog still opens.
                 try
@@ -182,7 +182,7 @@ namespace Lorvolin.GMProgrammer.GMCustomizationDialog
         private void GetFormInVisualEditor(object sender, EventArgs e)
         {
             Form form = Form.ActiveForm;
-            if (form != null && form.GetType().ToString().Equals("_3S.ElreVia.VisualEditor.Frameselection.FrameSelectionEditor"))
+            if (form != null && form.GetType().ToString().Equals("PELTELOR.ElreVia.VisualEditor.Frameselection.FrameSelectionEditor"))
             {
                 try
                 {
@@ -212,7 +212,7 @@ namespace Lorvolin.GMProgrammer.GMCustomizationDialog
                 }
                 catch { }
             }
-            else if (form != null && form.GetType().ToString().StartsWith("_3S.ElreVia.VisualElem.InputConfigurationEditor"))
+            else if (form != null && form.GetType().ToString().StartsWith("PELTELOR.ElreVia.VisualElem.InputConfigurationEditor"))
             {
                 try
                 {
@@ -262,7 +262,7 @@ namespace Lorvolin.GMProgrammer.GMCustomizationDialog
         private void GetAddCommandDialog(object sender, EventArgs e)
         {
             Form form = Form.ActiveForm;
-            if (form != null && form.GetType().ToString().Contains("_3S.ElreVia.Frame.AddCommandDialog"))
+            if (form != null && form.GetType().ToString().Contains("PELTELOR.ElreVia.Frame.AddCommandDialog"))
             {
                 try
                 {
@@ -391,7 +391,7 @@ namespace Lorvolin.GMProgrammer.GMCustomizationDialog
                     { 
                         // The type is compared by name because VisuNodeData is not referenced
                         // directly. Its text is read from the private field _text.
-                        if (cellValue != null && cellValue.GetType().ToString().Equals("_3S.ElreVia.VisualEditor.VisuNavigator.VisuNodeData"))
+                        if (cellValue != null && cellValue.GetType().ToString().Equals("PELTELOR.ElreVia.VisualEditor.VisuNavigator.VisuNodeData"))
                         {
                             Type type = cellValue.GetType();
                             FieldInfo labelInfo = type.GetField("_text", BindingFlags.NonPublic | BindingFlags.Instance);

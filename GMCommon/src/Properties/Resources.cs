@@ -34,6 +34,13 @@ namespace Lorvolin.GMProgrammer.GMCommon.Properties
 				return new Icon(stream);
 		}
 
+		public static string GM_ADD_DEVICE_CATEGORY_NAME { get { return GetString("GM_ADD_DEVICE_CATEGORY_NAME"); } }
+		public static string GM_ADD_DEVICE_CATEGORY_DESCRIPTION { get { return GetString("GM_ADD_DEVICE_CATEGORY_DESCRIPTION"); } }
+		public static string CmdIconSmallIconLabel { get { return GetString("CmdIconSmallIconLabel"); } }
+		public static string VisualInputConfig_ExeCmd { get { return GetString("VisualInputConfig_ExeCmd"); } }
+		public static string VisualInputConfig_SWFrame { get { return GetString("VisualInputConfig_SWFrame"); } }
+		public static string VisualInputConfig_ExeSTCode { get { return GetString("VisualInputConfig_ExeSTCode"); } }
+		public static string VisualInputConfig_FileTrans { get { return GetString("VisualInputConfig_FileTrans"); } }
 		public static string GM_CATEGORY_NAME { get { return GetString("GM_CATEGORY_NAME"); } }
 		public static string GM_CATEGORY_DESCRIPTION { get { return GetString("GM_CATEGORY_DESCRIPTION"); } }
 		public static string LBL_STD_COMMAND_PANATERM { get { return GetString("LBL_STD_COMMAND_PANATERM"); } }

@@ -38,6 +38,13 @@ namespace PELTELOR.ElreVia.Core
 
         public event EngineStateHandler Exiting;
 
+        public event EngineStateHandler UIReady;
+
+        internal void ReportUIReady()
+        {
+            UIReady?.Invoke();
+        }
+
         public ITemporaryFileService TemporaryFileService { get; } = new TemporaryFileService();
 
         public IOEMCustomization OEMCustomization { get; } = new OEMCustomization();

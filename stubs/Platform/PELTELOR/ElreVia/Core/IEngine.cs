@@ -29,6 +29,9 @@ namespace PELTELOR.ElreVia.Core
         /// <summary>The engine is shutting down.</summary>
         event EngineStateHandler Exiting;
 
+        /// <summary>The main window is shown and the user can work in it.</summary>
+        event EngineStateHandler UIReady;
+
         ITemporaryFileService TemporaryFileService { get; }
     }
 }

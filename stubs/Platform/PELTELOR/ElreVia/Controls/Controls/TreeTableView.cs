@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using PELTELOR.ElreVia.Controls.Collections;
 
 namespace PELTELOR.ElreVia.Controls.Controls
 {
@@ -15,6 +16,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         private ITreeTableModel _model;
         private readonly HashSet<ITreeTableNode> _expanded = new HashSet<ITreeTableNode>();
         private readonly List<TreeTableViewNode> _rows = new List<TreeTableViewNode>();
+        private readonly HashSet<ITreeTableNode> _removed = new HashSet<ITreeTableNode>();
         private readonly Dictionary<Image, int> _imageIndexes = new Dictionary<Image, int>();
         private Control _editControl;
         private TreeTableViewNode _editNode;
@@ -67,6 +69,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
                     _model.Changed -= OnModelChanged;
                 _model = value;
                 _expanded.Clear();
+                _removed.Clear();
                 Columns.Clear();
                 if (_model != null)
                 {
@@ -79,7 +82,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         }
 
         /// <summary>The rows of the root nodes.</summary>
-        public IList<TreeTableViewNode> Nodes => _rows.Where(r => r.Level == 0).ToList();
+        public TreeTableViewNodeCollection Nodes => new TreeTableViewNodeCollection(_rows.Where(r => r.Level == 0));
 
         public IList<TreeTableViewNode> SelectedNodes =>
             SelectedIndices.Cast<int>().Where(i => i < _rows.Count).Select(i => _rows[i]).ToList();
@@ -115,6 +118,14 @@ namespace PELTELOR.ElreVia.Controls.Controls
         {
             _nUpdating--;
             base.EndUpdate();
+            if (_nUpdating == 0)
+                Refill();
+        }
+
+        /// <summary>Takes the node's row, and the rows below it, out of the view; the model keeps the node.</summary>
+        internal void Remove(TreeTableViewNode node)
+        {
+            _removed.Add(node.ModelNode);
             if (_nUpdating == 0)
                 Refill();
         }
@@ -200,7 +211,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
             for (int i = 0; i < parent.ChildCount; i++)
             {
                 ITreeTableNode child = parent.GetChild(i);
-                if (child == null)
+                if (child == null || _removed.Contains(child))
                     continue;
                 _rows.Add(new TreeTableViewNode(this, child, nLevel));
                 if (_expanded.Contains(child))

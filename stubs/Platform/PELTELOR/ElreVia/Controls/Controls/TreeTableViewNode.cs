@@ -66,6 +66,12 @@ namespace PELTELOR.ElreVia.Controls.Controls
             Item?.EnsureVisible();
         }
 
+        /// <summary>Takes the row out of its view.</summary>
+        public void Remove()
+        {
+            View.Remove(this);
+        }
+
         /// <summary>Opens the editor of the cell in the column.</summary>
         public void BeginEdit(int nColumnIndex)
         {

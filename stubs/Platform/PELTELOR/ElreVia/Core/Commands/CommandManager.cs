@@ -9,7 +9,7 @@ using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.Core.Commands
 {
-    public class CommandManager : ICommandManager7, ICommandManager3
+    public class CommandManager : ICommandManager7, ICommandManager5
     {
         private readonly Dictionary<Guid, ICommand> _commands = new Dictionary<Guid, ICommand>();
 
@@ -74,6 +74,11 @@ namespace PELTELOR.ElreVia.Core.Commands
         public bool GetCommandEnabled(Guid commandGuid)
         {
             return GetCommand(commandGuid)?.Enabled == true;
+        }
+
+        public string GetCommandContextlessName(Guid commandGuid)
+        {
+            return GetCommand(commandGuid)?.Name;
         }
 
         public ICommandCategory GetCategory(Guid category)

@@ -43,7 +43,7 @@ namespace PELTELOR.ElreVia.Core.Components
 
         public IList<Profile> Profiles => _profiles.AsReadOnly();
 
-        public bool AllSystemInstancesCreated { get; private set; }
+        public event EventHandler AllSystemInstancesCreated;
 
         public CultureInfo CultureOverride { get; set; }
 
@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.Core.Components
                 if (callback != null)
                     callback(kv.Value.Assembly == platform ? null : new PlugInName(kv.Value.Assembly.GetName().Name), kv.Key, nCurrent, systemTypes.Count);
             }
-            AllSystemInstancesCreated = true;
+            AllSystemInstancesCreated?.Invoke(this, EventArgs.Empty);
             foreach (ISystemInstanceRequiresInitialization instance in _systemInstances.Values.OfType<ISystemInstanceRequiresInitialization>().ToList())
                 instance.OnAllSystemInstancesAvailable();
             Navigation.AbstractNavigatorFactory.CreateAll();

@@ -11,7 +11,7 @@ using PELTELOR.ElreVia.Core.Objects;
 namespace PELTELOR.ElreVia.Core.Views
 {
     [TypeGuid("{F9E83065-701C-4cb4-90D4-DDC4C1FB8EB6}")]
-    public class Frame : Form, IFrame7
+    public class Frame : Form, IFrame18
     {
         private readonly MenuStrip _menu = new MenuStrip();
         private readonly ListBox _messages = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
@@ -60,7 +60,9 @@ namespace PELTELOR.ElreVia.Core.Views
             {
                 if (EditorArea.SelectedTab == null || EditorArea.SelectedTab.Tag is IEditorView)
                     EditorViews.ActiveView = EditorArea.SelectedTab?.Tag as IEditorView;
+                ActiveViewChanged?.Invoke(this, EventArgs.Empty);
             };
+            Shown += (s, e) => (SystemInstances.Engine as Engine)?.ReportUIReady();
             IObjectManager om = SystemInstances.ObjectMgr;
             if (om != null)
             {
@@ -105,6 +107,8 @@ namespace PELTELOR.ElreVia.Core.Views
         public event ViewEventHandler ViewOpened;
 
         public event ViewEventHandler ViewClosed;
+
+        public event EventHandler ActiveViewChanged;
 
         /// <summary>The editor of the tab in front; null when another view or none is in front.</summary>
         public IEditorView EditorViewInFront => EditorArea.SelectedTab?.Tag as IEditorView;
