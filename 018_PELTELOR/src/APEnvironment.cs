@@ -18,6 +18,17 @@ namespace PELTELOR.ElreVia.NWLObject
         /// <summary>The project localization; the platform has none.</summary>
         public static ProjectLocalization.ILocalizationManager LocalizationManagerOrNull => null;
 
+        /// <summary>The plug-ins that add vendor data to the elements of an exported LD body.</summary>
+        public static System.Collections.Generic.IEnumerable<IPLCopenXMLAddDataProviderNWL> AddDataProviders
+        {
+            get
+            {
+                ComponentManager cm = ComponentManager.Singleton;
+                foreach (System.Guid guid in cm.GetTypeGuids(typeof(IPLCopenXMLAddDataProviderNWL)))
+                    yield return cm.CreateInstance<IPLCopenXMLAddDataProviderNWL>(guid);
+            }
+        }
+
         public static ICompilerVersionManager CompilerVersionMgr => (ICompilerVersionManager)ComponentManager.Singleton.GetSystemInstance(typeof(ICompilerVersionManager).FullName);
     }
 }

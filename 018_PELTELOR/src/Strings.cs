@@ -30,6 +30,10 @@ namespace PELTELOR.ElreVia.NWLObject
         public static string NWLWarnSemanticsChange => Get(nameof(NWLWarnSemanticsChange));
         public static string NWLErrInconsistencyDetected => Get(nameof(NWLErrInconsistencyDetected));
         public static string RepairCommand_Name => Get(nameof(RepairCommand_Name));
+        public static string ExportVisitor_CalculateRefLocalId_The_type_0_of_the_input_is_not_supported => Get(nameof(ExportVisitor_CalculateRefLocalId_The_type_0_of_the_input_is_not_supported));
+        public static string ExportVisitor_CalculateRefLocalId_InputParameter_0_not_found_ => Get(nameof(ExportVisitor_CalculateRefLocalId_InputParameter_0_not_found_));
+        public static string The_type_0_is_not_supported => Get(nameof(The_type_0_is_not_supported));
+        public static string ExportVisitor_GenerateFBDBlock_The_localId_for_the_element_0_callType_1_instance_2_was_not_generated => Get(nameof(ExportVisitor_GenerateFBDBlock_The_localId_for_the_element_0_callType_1_instance_2_was_not_generated));
         public static string NWLWarnStatementEmptyNoEffect => Get(nameof(NWLWarnStatementEmptyNoEffect));
     }
 }

@@ -88,10 +88,15 @@ namespace NWLEditor
                 int nIndex = NetworkIndex(implObj, arguments[1]);
                 INetwork network = implObj.GetNetwork(nIndex);
                 IBoxTree rValue = Parse(arguments.Skip(3));
+                // Branches: the first rung holds the branch with its input, the others a branch of the
+                // same number without input.
                 string[] branches = arguments[2].Split('|');
-                IBoxTree input = branches.Length > 1 ? new BoxTreeDemux(rValue) : rValue;
-                foreach (string stBranch in branches)
-                    network.AppendTree(new BoxTreeAssign(input, stBranch.Split(',').Select(Coil).ToArray()));
+                int nBranch = implObj.GetNextBranchCounter();
+                for (int i = 0; i < branches.Length; i++)
+                {
+                    IBoxTree input = branches.Length == 1 ? rValue : new BoxTreeDemux(i == 0 ? rValue : null) { VarId = nBranch };
+                    network.AppendTree(new BoxTreeAssign(input, branches[i].Split(',').Select(Coil).ToArray()));
+                }
                 implObj.ReplaceNetwork(nIndex, network);
             });
         }

@@ -67,13 +67,14 @@ namespace PELTELOR.ElreVia.NWLObject
     public interface IBoxTreeBox : IBoxTree
     {
         string BoxType { get; set; }
-        Operator CallType { get; }
+        Operator CallType { get; set; }
         /// <summary>The instance of a function block call; its expression is empty otherwise.</summary>
         IOperand Instance { get; }
         IBoxTree[] InputItemList { get; }
         IParamList InputParams { get; }
         IParamList OutputParams { get; }
         IOperandList Outputs { get; }
+        void AppendInputItem(IBoxTree input);
     }
 
     public interface IBoxTreeBox6 : IBoxTreeBox
@@ -99,8 +100,20 @@ namespace PELTELOR.ElreVia.NWLObject
     {
     }
 
+    /// <summary>How the branches of a parallel node run.</summary>
+    public enum OperationMode
+    {
+        Parallel,
+        Sequential,
+        Selectiv
+    }
+
+    /// <summary>A parallel node: its input feeds branches that run side by side.</summary>
     public interface IBoxTreeParallel : IBoxTree
     {
+        IBoxTree Input { get; }
+        IBoxTree[] Trees { get; }
+        OperationMode Mode { get; }
     }
 
     public interface IBoxTreeTerminator : IBoxTree

@@ -106,6 +106,30 @@ namespace PELTELOR.ElreVia.NWLObject
             return SystemInstances.MessageService.Prompt(stMessage, choice, defaultResult, stMessageKey);
         }
 
+        /// <summary>The local id of the left power rail in a PLCopen LD body; the elements count from 1.</summary>
+        public const ulong ReservedIdLeftPowerRail = 0;
+
+        /// <summary>The PLCopen modifiers of the flags of an operand, coil or pin.</summary>
+        public static void GetFlags(IFlags flags, out bool bNegated, out PELTELOR.ELREVIA.PLCopenXMLCommon.EdgeModifier edge, out PELTELOR.ELREVIA.PLCopenXMLCommon.StorageModifier storage)
+        {
+            IFlags2 flags2 = flags as IFlags2;
+            bNegated = flags2 != null && flags2.Negation2;
+            edge = flags == null ? PELTELOR.ELREVIA.PLCopenXMLCommon.EdgeModifier.None
+                : flags.Rtrig ? PELTELOR.ELREVIA.PLCopenXMLCommon.EdgeModifier.Rising
+                : flags.Ftrig ? PELTELOR.ELREVIA.PLCopenXMLCommon.EdgeModifier.Falling : PELTELOR.ELREVIA.PLCopenXMLCommon.EdgeModifier.None;
+            storage = flags2 != null && flags2.Set2 ? PELTELOR.ELREVIA.PLCopenXMLCommon.StorageModifier.Set
+                : flags2 != null && flags2.Reset ? PELTELOR.ELREVIA.PLCopenXMLCommon.StorageModifier.Reset : PELTELOR.ELREVIA.PLCopenXMLCommon.StorageModifier.None;
+        }
+
+        /// <summary>The local ids that an input is connected to.</summary>
+        public static List<ulong> InputConnectionToRefList(PELTELOR.ELREVIA.PLCopenXMLCommon.ConnectionPointIn cpi)
+        {
+            List<ulong> refs = new List<ulong>();
+            foreach (PELTELOR.ELREVIA.PLCopenXMLCommon.Connection c in cpi.GetInputConnections())
+                refs.Add(c.RefLocalId);
+            return refs;
+        }
+
         public static readonly LocalizationTexts TranslationHelper = new LocalizationTexts();
 
         /// <summary>Makes the localizable texts of the networks and adds each once.</summary>

@@ -92,12 +92,13 @@ namespace PELTELOR.ElreVia.NWLObject
             }
             if (tree is IBoxTreeDemux)
             {
-                // A branch keeps its value in its branch variable, set by the first rung of the
-                // network that reaches it (the network's source so far tells) and read by the others.
-                string stBranch = BranchName((IBoxTreeDemux)tree, _implObj?.OwnerObject);
-                if (!_sb.ToString().Contains(stBranch + " := "))
+                // A branch keeps its value in its branch variable: the branch with the input sets
+                // it, the other branches of the same number (without input) read it.
+                IBoxTreeDemux demux = (IBoxTreeDemux)tree;
+                string stBranch = BranchName(demux, _implObj?.OwnerObject);
+                if (demux.Input != null)
                 {
-                    string stInput = Expr(((IBoxTreeDemux)tree).Input, pre);
+                    string stInput = Expr(demux.Input, pre);
                     pre.Add(stBranch + " := " + stInput + ";");
                 }
                 return stBranch;
@@ -229,8 +230,10 @@ namespace PELTELOR.ElreVia.NWLObject
 
         public void VisitDemux(IBoxTreeDemux ibtdm)
         {
+            if (ibtdm.Input == null)
+                return;
             Declare(NWLLanguageSnippetProvider.BranchName(ibtdm, _owner), "__LAZY");
-            ibtdm.Input?.Visit(this);
+            ibtdm.Input.Visit(this);
         }
 
         public void VisitMux(IBoxTreeMux ibtm)

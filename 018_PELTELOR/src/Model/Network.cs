@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Utilities;
 
@@ -70,7 +71,7 @@ namespace PELTELOR.ElreVia.NWLObject
     {
         private Flags _flags = new Flags();
 
-        public IFlags Flags { get { return _flags; } }
+        public virtual IFlags Flags { get { return _flags; } }
 
         public virtual bool IsOperand()
         {
@@ -82,12 +83,20 @@ namespace PELTELOR.ElreVia.NWLObject
 
     public class BoxTreeOperand : BoxTree, IBoxTreeOperand
     {
+        public BoxTreeOperand()
+            : this(new Operand())
+        {
+        }
+
         public BoxTreeOperand(IOperand operand)
         {
             Operand = operand;
         }
 
         public IOperand Operand { get; set; }
+
+        /// <summary>A contact's flags are its operand's.</summary>
+        public override IFlags Flags { get { return Operand.Flags; } }
 
         public override bool IsOperand()
         {
@@ -103,6 +112,11 @@ namespace PELTELOR.ElreVia.NWLObject
     /// <summary>A box: an operator, function, function block instance or program call.</summary>
     public class BoxTreeBox : BoxTree, IBoxTreeBox6
     {
+        public BoxTreeBox()
+            : this("", Operator.NOP, new IBoxTree[0], new string[0], new string[0])
+        {
+        }
+
         public BoxTreeBox(string stBoxType, Operator callType, IBoxTree[] inputs, string[] inputNames, string[] outputNames)
         {
             BoxType = stBoxType;
@@ -125,6 +139,14 @@ namespace PELTELOR.ElreVia.NWLObject
         public IParamList OutputParams { get; set; }
         public IOperandList Outputs { get; set; }
         public IFlags2[] InputFlags { get; set; }
+
+        /// <summary>Adds an input pin with the input, unnamed and without flags.</summary>
+        public void AppendInputItem(IBoxTree input)
+        {
+            InputItemList = InputItemList.Concat(new[] { input }).ToArray();
+            InputParams = new ParamList(InputParams.Names.Concat(new[] { "" }).ToArray());
+            InputFlags = InputFlags.Concat(new IFlags2[] { new Flags() }).ToArray();
+        }
 
         public override void Visit(IBoxTreeVisitor visitor)
         {

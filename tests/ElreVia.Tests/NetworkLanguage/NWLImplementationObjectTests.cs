@@ -45,7 +45,7 @@ namespace ElreVia.Tests.NetworkLanguage
             Assert.Contains("THEN alarm := FALSE; END_IF;", stCode);
             string stDeclarations = Ide.Text(stPou, 2);
             Assert.Contains(": R_TRIG;", stDeclarations);
-            Assert.Contains("{attribute 'hide'} __nwl_branch_1: __LAZY;", stDeclarations);
+            Assert.Matches(@"\{attribute 'hide'\} __nwl_branch_\d+: __LAZY;", stDeclarations);
         }
 
         [Fact]
@@ -106,6 +106,39 @@ namespace ElreVia.Tests.NetworkLanguage
             }
             Assert.Contains("  start, stop, go, alarm, low, high : BOOL;", Ide.Text(stPou, 0));
             Assert.Contains("go := ((start AND NOT(stop)) OR go);", Ide.Text(stPou, 1));
+        }
+
+        [Fact]
+        public void ThePlcOpenXmlExportWritesContactsCoilsAndBlocksConnectedByLocalIds()
+        {
+            string stPou = Pump();
+            string stFile = System.IO.Path.GetTempFileName();
+            Host.Batch("plcopenxml export " + stPou + " \"" + stFile + "\"");
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(stFile);
+            System.IO.File.Delete(stFile);
+            System.Xml.XmlNamespaceManager ns = new System.Xml.XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("p", "http://www.plcopen.org/xml/tc6_0200");
+            System.Xml.XmlNode ld = doc.SelectSingleNode("/p:project/p:types/p:pous/p:pou[@name='" + stPou + "'][@pouType='program']/p:body/p:LD", ns);
+            Func<string, string> id = st => ld.SelectSingleNode(st, ns).Attributes["localId"].Value;
+            Func<string, string[]> refs = st => ld.SelectNodes(st + "/p:connectionPointIn/p:connection/@refLocalId", ns).Cast<System.Xml.XmlNode>().Select(n => n.Value).ToArray();
+            // start and NOT stop in series from the rail, run beside them; both coils after the two.
+            Assert.Equal(new[] { "0" }, refs("p:contact[p:variable='start']"));
+            Assert.Equal("true", ld.SelectSingleNode("p:contact[p:variable='stop']/@negated", ns).Value);
+            Assert.Equal(new[] { id("p:contact[p:variable='start']") }, refs("p:contact[p:variable='stop']"));
+            string[] rung = { id("p:contact[p:variable='stop']"), id("p:contact[p:variable='run']") };
+            Assert.Equal(rung, refs("p:coil[p:variable='run']"));
+            Assert.Equal("set", ld.SelectSingleNode("p:coil[p:variable='alarm'][1]/@storage", ns).Value);
+            // One timer for both branches.
+            string stTimer = id("p:block[@typeName='TON'][@instanceName='t1']");
+            Assert.Single(ld.SelectNodes("p:block", ns).Cast<System.Xml.XmlNode>());
+            Assert.Equal(new[] { stTimer }, refs("p:coil[p:variable='high']"));
+            Assert.Equal("reset", ld.SelectSingleNode("p:coil[p:variable='alarm'][2]/@storage", ns).Value);
+            Assert.Equal("rising", ld.SelectSingleNode("p:contact[p:variable='low']/@edge", ns).Value);
+
+            Host.Batch("object add POU " + stPou + "_ST PROGRAM");
+            Exception e = Assert.Throws<ArgumentException>(() => Host.Batch("plcopenxml export " + stPou + "_ST x.xml"));
+            Assert.Equal("'" + stPou + "_ST' is no POU in LD.", e.Message);
         }
     }
 }

@@ -67,6 +67,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         FunctionCall, operFUNCTIONCALL = FunctionCall,
         operOPERATORCALL, InstanceCall, ActionCall, MethodCall,
         Method, VarDeclaration, VarAccess, Ref, Extends, Attribute,
+        SuperCall, LRET,
         KwPROGRAM = PROGRAM, FunctionBlock = FUNCTION_BLOCK,
+        // The call kinds of a box under the names that the PLCopen XML export of networks uses.
+        Program = Call, FC = InstanceCall, F = FunctionCall, Action = ActionCall,
     }
 }

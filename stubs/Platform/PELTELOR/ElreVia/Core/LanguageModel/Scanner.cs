@@ -276,7 +276,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             {
                 case ".": return Operator.FB_SEPARATOR;
                 case "(": return Operator.Call;
-                default: return s_pouKeywords.Contains(token.Text) && System.Enum.TryParse(token.Text, true, out op) ? op : Operator.NOP;
+                default: return s_pouKeywords.Contains(token.Text) && System.Enum.TryParse(token.Text.ToUpperInvariant(), out op) ? op : Operator.NOP;
             }
         }
     }
