@@ -24,5 +24,12 @@ namespace PELTELOR.ElreVia.CrossReferenceView
         public IType Type => Variable?.Type;
 
         public override string ToString() => Path;
+
+        // The code generators' view of an expression: a selection has no attributes, literal value or place in memory.
+        ICodeGeneratorAttributes IExprement.CGAttributes { get; set; }
+        void IExprement.AddError(string stError) { }
+        bool IExpression.IsLiteral => false;
+        ILiteralValue IExpression.Literal(IScope scope) => null;
+        IDataLocation IExpression.DataLocation(IScope scope) => null;
     }
 }

@@ -23,6 +23,13 @@ namespace PELTELOR.ElreVia.LanguageModelUtilities
 
             public long SignedLong { get; }
 
+            // An evaluated constant is an integer: its other views for the code generators.
+            public KindOfLiteral KindOf => KindOfLiteral.SignedLong;
+            public bool Bool => SignedLong != 0;
+            public ulong UnsignedLong => (ulong)SignedLong;
+            public string String => ToString();
+            public double Float => SignedLong;
+
             public override string ToString() => SignedLong.ToString(CultureInfo.InvariantCulture);
         }
 

@@ -7,8 +7,6 @@ using System.IO;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.Core.BreakpointManager;
-using PELTELOR.ElreVia.Core.Visitor;
 
 namespace PELTELOR.ElreVia.Codex86_64
 {

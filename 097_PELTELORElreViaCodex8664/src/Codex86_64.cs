@@ -7,21 +7,10 @@ using System.Diagnostics.CodeAnalysis;
 
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.Platform;
-using PELTELOR.ElreVia.Core.Application;
-using PELTELOR.ElreVia.Core.Log;
-using PELTELOR.ElreVia.Core.Msg;
-using PELTELOR.ElreVia.Core.Notification;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Commands;
-using PELTELOR.ElreVia.Core.Dialog;
-using PELTELOR.ElreVia.Core.Doc;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.Core.Signalling;
-using PELTELOR.ElreVia.Core.App;
 using PELTELOR.ElreVia.Core.Device;
-using PELTELOR.ElreVia.Core.Device.PlugIn;
-using PELTELOR.ElreVia.Core.Progress;
 using PELTELOR.ElreVia.Core.Resources;
 
 namespace PELTELOR.ElreVia.Codex86_64 

@@ -1,5 +1,4 @@
 using System.IO;
-using PELTELOR.ElreVia.Core.Linker;
 using PELTELOR.ElreVia.Core;
 
 namespace PELTELOR.ElreVia.Codex86_64

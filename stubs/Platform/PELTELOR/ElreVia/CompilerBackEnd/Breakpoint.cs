@@ -17,5 +17,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         public int AreaGPRegister { get; set; }
 
         public int OffsetGPRegister { get; set; }
+
+        public int Offset { get; set; }
     }
 }

@@ -88,5 +88,81 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         {
             return tc == TypeClass.STRING || tc == TypeClass.WSTRING;
         }
+
+        /// <summary>The compiler's walk of the statements and expressions, which calls the code generator for each.</summary>
+        public System.Action<IExprement> Walker { get; set; }
+
+        /// <summary>The signatures of the build by their id (the index).</summary>
+        public List<ISignature> Signatures { get; } = new List<ISignature>();
+
+        public void Generate(IExprement expr)
+        {
+            if (Walker == null)
+                throw new CompileException("No code generator walks the statements");
+            Walker(expr);
+        }
+
+        private static readonly Dictionary<Operator, string> s_operatorTexts = new Dictionary<Operator, string>
+        {
+            { Operator.EndWhile, "END_WHILE" }, { Operator.EndRepeat, "END_REPEAT" }, { Operator.EndFor, "END_FOR" },
+            { Operator.EndCase, "END_CASE" }, { Operator.CaseOf, "OF" }, { Operator.IfThen, "IF" },
+        };
+
+        public string GetOperatorText(Operator op)
+        {
+            string st;
+            return s_operatorTexts.TryGetValue(op, out st) ? st : op.ToString().ToUpperInvariant();
+        }
+
+        public Operator NegateCondition(Operator op)
+        {
+            switch (op)
+            {
+                case Operator.EQ: return Operator.NE;
+                case Operator.NE: return Operator.EQ;
+                case Operator.LT: return Operator.GE;
+                case Operator.GE: return Operator.LT;
+                case Operator.LE: return Operator.GT;
+                case Operator.GT: return Operator.LE;
+                case Operator.EQ2: return Operator.NE2;
+                case Operator.NE2: return Operator.EQ2;
+                case Operator.LT2: return Operator.GE2;
+                case Operator.GE2: return Operator.LT2;
+                case Operator.LE2: return Operator.GT2;
+                case Operator.GT2: return Operator.LE2;
+                default: throw new CompileException(op + " is no comparison");
+            }
+        }
+
+        public bool IsLikeScalar(ICompiledType type)
+        {
+            return type.Size(null) <= 8;
+        }
+
+        public IJumpTable[] MakeJumpTables(ICaseStatement casest, int nMinCount)
+        {
+            return CaseJumpTable.Make(casest, nMinCount);
+        }
+
+        public ICodeGeneratorAttributes GetCGAttributes(IExprement expr)
+        {
+            return expr.CGAttributes;
+        }
+
+        public void SetCGAttributes(IExprement expr, ICodeGeneratorAttributes attributes)
+        {
+            expr.CGAttributes = attributes;
+        }
+
+        /// <summary>One area, 0, which holds the variables.</summary>
+        public IArea[] GetAreasRecursive()
+        {
+            return new IArea[] { new DataArea(0, AreaFlags.Variables) };
+        }
+
+        public ISignature FindSignature(int nSignatureId)
+        {
+            return nSignatureId >= 0 && nSignatureId < Signatures.Count ? Signatures[nSignatureId] : null;
+        }
     }
 }

@@ -56,5 +56,22 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         IVariable[] ISignature.AllInputs => new IVariable[0];
 
         ISignature[] ISignature.SubSignatures => new ISignature[0];
+
+        /// <summary>Its index among the POUs of the build.</summary>
+        public int SignatureId { get; set; }
+
+        /// <summary>Its statements as the language model that a code generator walks.</summary>
+        public ISequenceStatement ParseTree { get; set; }
+
+        /// <summary>The code that a code generator (not a RISC back end) made for it.</summary>
+        public ICompiledCode CompiledCode { get; set; }
+
+        /// <summary>The code generator's disassembly of CompiledCode.</summary>
+        public string Disassembly { get; set; }
+
+        int ICompiledPOU.ScratchSize => 0;
+        bool ICompiledPOU.GetFlag(CompiledPOUFlags flag) => false;
+        int ISignature.Size => 0;
+        int ISignature.CalleeSize => 0;
     }
 }

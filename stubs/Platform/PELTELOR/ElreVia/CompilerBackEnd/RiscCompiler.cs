@@ -25,6 +25,12 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
             { "ARM", new Guid("{3A6F0C1D-92E4-4B57-8D3A-61C7E2B950F4}") },
         };
 
+        /// <summary>The code generators (not RISC back ends) of the processors that a device may name.</summary>
+        private static readonly Dictionary<string, Guid> s_codegenerators = new Dictionary<string, Guid>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "X86_64", new Guid("{976AE257-C47E-4874-B5E9-5090FB4B8D5B}") },
+        };
+
         private const uint CodeAreaStart = 0x10000;
         private const int DataArea = 0;
 
@@ -49,6 +55,12 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
             {
                 Parse(stProject);
                 Guid backEnd;
+                if (Processor != null && s_codegenerators.TryGetValue(Processor, out backEnd))
+                {
+                    TargetSettingsProvider.Current = _settings;
+                    new CodegeneratorDriver(_adapter, this).Build(backEnd, _settings, _pous, CodeAreaStart);
+                    return _adapter.Errors.Count == 0;
+                }
                 if (Processor == null || !s_backEnds.TryGetValue(Processor, out backEnd))
                     throw new CompileException("No code generator for the processor '" + Processor + "' of the device");
                 _backEnd = ComponentManager.Singleton.CreateInstance(backEnd) as IRiscBackEnd;
@@ -80,17 +92,33 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         public string Listing()
         {
             StringBuilder sb = new StringBuilder();
+            foreach (CompiledPOU pou in _pous.Where(p => p.Code == null && p.CompiledCode != null))
+            {
+                ICompiledCode6 code = (ICompiledCode6)pou.CompiledCode;
+                byte[] abyCode = ((System.IO.MemoryStream)code.GetCode()).ToArray();
+                sb.AppendFormat("POU {0} at {1:X8}, {2} bytes", pou.Name, pou.CodeAddress, abyCode.Length);
+                foreach (IRelocationAreaList2 area in code.RelocationList.Areas)
+                    foreach (IRelocation rel in area.Relocations)
+                        sb.AppendFormat(", relocation area {0} at +{1:X}", area.Area, rel.Offset);
+                sb.Append('\n').Append(pou.Disassembly.Replace("\r\n", "\n"));
+                AppendBytes(sb, pou.CodeAddress, abyCode);
+            }
             foreach (CompiledPOU pou in _pous.Where(p => p.Code != null))
             {
                 sb.AppendFormat("POU {0} at {1:X8}, {2} bytes", pou.Name, pou.CodeAddress, pou.Code.Code.Length);
                 foreach (KeyValuePair<int, int> rel in pou.Code.Relocations.Relocations)
                     sb.AppendFormat(", relocation area {0} at +{1:X}", rel.Key, rel.Value);
                 sb.Append('\n').Append(pou.Code.Disassemble(pou.CodeAddress));
-                // The bytes as written, in the byte order of the target, 16 a line.
-                for (int i = 0; i < pou.Code.Code.Length; i += 16)
-                    sb.AppendFormat(";code {0:X8}  {1}\n", pou.CodeAddress + i, BitConverter.ToString(pou.Code.Code, i, Math.Min(16, pou.Code.Code.Length - i)).Replace('-', ' '));
+                AppendBytes(sb, pou.CodeAddress, pou.Code.Code);
             }
             return sb.ToString();
+        }
+
+        /// <summary>The bytes as written, in the byte order of the target, 16 a line.</summary>
+        private static void AppendBytes(StringBuilder sb, uint uiAddress, byte[] abyCode)
+        {
+            for (int i = 0; i < abyCode.Length; i += 16)
+                sb.AppendFormat(";code {0:X8}  {1}\n", uiAddress + i, BitConverter.ToString(abyCode, i, Math.Min(16, abyCode.Length - i)).Replace('-', ' '));
         }
 
         #region Parsing
@@ -487,11 +515,11 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
             return IsComparison(node.Code) ? TypeClass.BOOL : OperandType(node);
         }
 
-        /// <summary>The upper-case name of an operator or type class (the enums have several names a value).</summary>
+        /// <summary>The shortest upper-case name of an operator or type class (the enums have several names a value).</summary>
         private static string Name(Enum value)
         {
             string[] names = Enum.GetNames(value.GetType()).Where(n => Enum.Parse(value.GetType(), n).Equals(value)).ToArray();
-            return names.FirstOrDefault(n => n == n.ToUpperInvariant()) ?? names[0];
+            return names.Where(n => n == n.ToUpperInvariant()).OrderBy(n => n.Length).FirstOrDefault() ?? names[0];
         }
 
         private static bool IsComparison(Operator op)
@@ -640,5 +668,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         }
 
         #endregion
+
+        ISignature IScope.this[int nSignatureId] => nSignatureId >= 0 && nSignatureId < _pous.Count ? _pous[nSignatureId] : null;
     }
 }

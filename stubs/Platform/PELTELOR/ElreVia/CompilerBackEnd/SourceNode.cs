@@ -32,5 +32,18 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         public IType DeRefType => this;
 
         IType IType.BaseType => null;
+
+        ICodeGeneratorAttributes IExprement.CGAttributes { get; set; }
+        void IExprement.AddError(string stError) { }
+        ILiteralValue IExpression.Literal(IScope scope) => null;
+        IDataLocation IExpression.DataLocation(IScope scope) => null;
+        IAssignmentExpression[] ICallExpression.InputAssigns => new IAssignmentExpression[0];
+        IAssignmentExpression[] ICallExpression.OutputAssigns => new IAssignmentExpression[0];
+        IExpression ICallExpression.Condition => null;
+        int ICallExpression.ScratchOffset => 0;
+        bool ICompiledType.IsInteger => false;
+        int ICompiledType.Size(IScope scope) => 0;
+        ICompiledType ICompiledType.BaseType => this;
+        ICompiledType ICompiledType.DeRefType => this;
     }
 }

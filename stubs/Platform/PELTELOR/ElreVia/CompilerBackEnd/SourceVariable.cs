@@ -16,5 +16,9 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         public int Area { get; set; }
 
         public long Offset { get; set; }
+
+        int IDataLocation.Offset => (int)Offset;
+
+        public bool IsRelativ => false;
     }
 }

@@ -9,6 +9,11 @@ namespace PELTELOR.ElreVia.Utilities
         {
         }
 
+        public LList(int capacity)
+            : base(capacity)
+        {
+        }
+
         public LList(IEnumerable<T> collection)
             : base(collection)
         {

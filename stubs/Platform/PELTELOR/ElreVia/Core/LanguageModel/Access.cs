@@ -7,5 +7,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         SetValue,
         SetOnBit,
         ResetOnBit,
+        None,
+        BitGet = GetValue, BitSet = SetValue, BitAdrOf = SetOnBit, BitReset = ResetOnBit,
     }
 }

@@ -7,11 +7,21 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         public const string TRG_RTS_OPERATING_SYSTEM = "codegenerator\\rts-operating-system";
         public const string TRG_BREAKPOINT_SIZE = "codegenerator\\breakpoint-size";
+        public const string TRG_OPERATING_SYSTEM = "codegenerator\\operating-system";
+        public const string TRG_WINDOWS_STACK_ALLOCATION = "codegenerator\\windows-stack-allocation";
+        public const string TRG_SSE2_UNIT = "codegenerator\\sse2-unit";
+        public const string TRG_AVX_UNIT = "codegenerator\\avx-unit";
+        public const string TRG_BREAKPOINT_MARK_AFTER_EXTERNAL_CALL = "codegenerator\\breakpoint-mark-after-external-call";
+        public const string TRG_LTICK = "codegenerator\\ltick";
 
         public const string any32_to_string = "any32_to_string";
         public const string any32_to_wstring = "any32_to_wstring";
         public const string any64_to_string = "any64_to_string";
         public const string any64_to_wstring = "any64_to_wstring";
+        public const string any32_to_real32 = "any32_to_real32";
+        public const string any32_to_real64 = "any32_to_real64";
+        public const string any64_to_real32 = "any64_to_real32";
+        public const string any64_to_real64 = "any64_to_real64";
         public const string get_ltime = "get_ltime";
         public const string get_time = "get_time";
         public const string int32_div = "int32_div";
@@ -30,6 +40,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public const string real32_log = "real32_log";
         public const string real32_sin = "real32_sin";
         public const string real32_tan = "real32_tan";
+        public const string real32_to_wstring = "real32_to_wstring";
+        public const string real32_trunc = "real32_trunc";
+        public const string real64_trunc = "real64_trunc";
         public const string real32_to_any32 = "real32_to_any32";
         public const string real32_to_any64 = "real32_to_any64";
         public const string real64_acos = "real64_acos";

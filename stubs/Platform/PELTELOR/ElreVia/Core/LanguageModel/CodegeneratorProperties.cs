@@ -6,5 +6,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         FixedByteOrder,
         AsyncAccessInProgress,
         ConstantRegisters,
+        SupportCPPCompatible,
     }
 }

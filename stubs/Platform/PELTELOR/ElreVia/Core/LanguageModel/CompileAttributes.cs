@@ -8,5 +8,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public const string ATTRIBUTE_QUALIFIED_ONLY = "qualified_only";
         public const string ATTRIBUTE_PROPERTY = "property";
         public const string ATTRIBUTE_TRANSITION = "transition";
+        public const string ATTRIBUTE_CPPCOMPATIBLE = "cppcompatible";
+        public const string ATTRIBUTE_CPPEXTERNAL = "cppexternal";
     }
 }

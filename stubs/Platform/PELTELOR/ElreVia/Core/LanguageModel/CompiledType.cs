@@ -96,5 +96,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 return new CompiledType((TypeClass)Enum.Parse(typeof(TypeClass), stName)) { _stText = stName };
             throw new FormatException("Not an IEC type known here: " + stType);
         }
+
+        public ICompiledType DeRefType => this;
     }
 }

@@ -94,5 +94,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         }
 
         IType IType.BaseType => BaseType;
+
+        ICompiledType ICompiledType.DeRefType => DeRefType;
+        ICompiledType ICompiledType.BaseType => BaseType;
+        bool ICompiledType.IsInteger => false;
+        int ICompiledType.Size(IScope scope) => 0;
     }
 }

@@ -4,5 +4,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public interface IBreakpoint
     {
         void AddAssemblySuccessor(int nOffset);
+        /// <summary>The offset of the breakpoint in the code.</summary>
+        int Offset { get; set; }
     }
 }

@@ -11,5 +11,18 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         bool IsScalar(TypeClass tc);
         bool IsSigned(TypeClass tc);
         bool IsString(TypeClass tc);
+        /// <summary>Has the code generator generate the statement or expression (the compiler's walk).</summary>
+        void Generate(IExprement expr);
+        string GetOperatorText(Operator op);
+        /// <summary>The comparison that is true where the given one is false.</summary>
+        Operator NegateCondition(Operator op);
+        /// <summary>Whether a structured type is passed like a scalar (up to eight bytes).</summary>
+        bool IsLikeScalar(ICompiledType type);
+        /// <summary>The runs of consecutive literal labels of the CASE that have at least nMinCount values.</summary>
+        IJumpTable[] MakeJumpTables(ICaseStatement casest, int nMinCount);
+        ICodeGeneratorAttributes GetCGAttributes(IExprement expr);
+        void SetCGAttributes(IExprement expr, ICodeGeneratorAttributes attributes);
+        IArea[] GetAreasRecursive();
+        ISignature FindSignature(int nSignatureId);
     }
 }

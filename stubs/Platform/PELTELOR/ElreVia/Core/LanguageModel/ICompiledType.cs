@@ -11,5 +11,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The element type of an array; an elementary type is its own base type.</summary>
         ICompiledType BaseType { get; }
+
+        /// <summary>The type that a reference or pointer points at; others are their own.</summary>
+        ICompiledType DeRefType { get; }
     }
 }

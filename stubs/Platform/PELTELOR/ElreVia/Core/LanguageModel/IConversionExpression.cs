@@ -5,5 +5,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         TypeClass From { get; }
         TypeClass To { get; }
+        IExpression Exp { get; }
+        bool Implicit { get; }
     }
 }

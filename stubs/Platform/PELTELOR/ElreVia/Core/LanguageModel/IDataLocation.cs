@@ -4,6 +4,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public interface IDataLocation
     {
         int Area { get; }
-        long Offset { get; }
+        int Offset { get; }
+        /// <summary>Whether the offset is relative to the frame of the POU instead of the area.</summary>
+        bool IsRelativ { get; }
     }
 }

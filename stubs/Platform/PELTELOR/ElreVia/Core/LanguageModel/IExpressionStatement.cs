@@ -3,5 +3,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface IExpressionStatement : IStatement
     {
+        IExpression Expr { get; }
     }
 }

@@ -5,5 +5,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         /// <summary>The value as a signed 64-bit integer.</summary>
         long SignedLong { get; }
+        KindOfLiteral KindOf { get; }
+        bool Bool { get; }
+        ulong UnsignedLong { get; }
+        string String { get; }
+        double Float { get; }
     }
 }

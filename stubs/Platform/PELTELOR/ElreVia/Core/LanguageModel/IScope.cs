@@ -4,5 +4,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public interface IScope
     {
         ISignature[] FindSignature(string stName);
+        /// <summary>The signature of the id; null when there is none.</summary>
+        ISignature this[int nSignatureId] { get; }
     }
 }

@@ -4,5 +4,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public interface ISequenceStatement : IStatement
     {
         void AddStatement(IStatement statement);
+        IStatement[] Statements { get; }
     }
 }

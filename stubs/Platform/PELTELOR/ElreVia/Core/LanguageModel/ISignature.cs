@@ -47,5 +47,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         IVariable[] AllInputs { get; }
 
         ISignature[] SubSignatures { get; }
+        /// <summary>The size of the data of a call of it (inputs, outputs, locals).</summary>
+        int Size { get; }
+        /// <summary>The size of the frame that a call of it needs.</summary>
+        int CalleeSize { get; }
     }
 }

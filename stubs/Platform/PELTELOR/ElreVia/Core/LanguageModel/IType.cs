@@ -2,11 +2,10 @@
 // the type as declared (e.g. "ARRAY [1..10] OF INT").
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public interface IType
+    public interface IType : ICompiledType
     {
-        TypeClass Class { get; }
-        IType DeRefType { get; }
+        new IType DeRefType { get; }
 
-        IType BaseType { get; }
+        new IType BaseType { get; }
     }
 }

@@ -29,5 +29,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         bool GetFlag(VarFlag flag);
 
         IType OriginalType { get; }
+        ICompiledType CompiledType { get; }
+        IDataLocation DataLocation { get; }
     }
 }

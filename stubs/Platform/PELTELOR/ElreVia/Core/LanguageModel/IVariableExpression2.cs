@@ -5,6 +5,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         /// <summary>The variable that it names in the scope; null when it names none.</summary>
         IVariable GetVariable(IPrecompileScope5 scope);
+        IVariable GetVariable(IScope scope);
 
         /// <summary>The signature that declares that variable; null when there is none.</summary>
         ISignature GetSignature(IPrecompileScope5 scope);

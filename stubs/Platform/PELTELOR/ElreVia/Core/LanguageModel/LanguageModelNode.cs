@@ -63,5 +63,16 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         }
 
         public override string ToString() => _render(this);
+
+        // The code generators' view of an expression: no attributes, no literal value, no place in memory.
+        ICodeGeneratorAttributes IExprement.CGAttributes { get; set; }
+        void IExprement.AddError(string stError) { }
+        bool IExpression.IsLiteral => false;
+        ILiteralValue IExpression.Literal(IScope scope) => null;
+        IDataLocation IExpression.DataLocation(IScope scope) => null;
+        IStatement[] ISequenceStatement.Statements => Statements.ToArray();
+        IExpression IExpressionStatement.Expr => null;
+        IExpression IAssignmentExpression.LValue => null;
+        IExpression IAssignmentExpression.RValue => null;
     }
 }

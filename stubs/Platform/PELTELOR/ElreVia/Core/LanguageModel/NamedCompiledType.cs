@@ -21,5 +21,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public ICompiledType BaseType => this;
 
         public override string ToString() => Name;
+
+        public ICompiledType DeRefType => this;
     }
 }

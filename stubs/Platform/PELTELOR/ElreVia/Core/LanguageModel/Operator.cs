@@ -67,6 +67,15 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         FunctionCall, operFUNCTIONCALL = FunctionCall,
         operOPERATORCALL, InstanceCall, ActionCall, MethodCall,
         Method, VarDeclaration, VarAccess, Ref, Extends, Attribute,
+        // operators and keywords of the x86-64 code generator, numbered apart from the values above
+        Mux = 400, Plus32, ShortCircuitAnd, ShortCircuitOr, Adr, AdrInst, Trunc, RetainTime, RetainLTime,
+        While, EndWhile, Repeat, EndRepeat, Until, For, EndFor, Case, CaseOf, EndCase, ELSE, IfThen,
+
+        // the names that the x86-64 code generator uses
+        Plus = MC_PLUS, Minus = MC_MINUS, Times = MC_MUL, Divide = MC_DIV,
+        AndBit = BIT_AND, OrBit = BIT_OR, XorBit = BIT_XOR,
+        EQ2 = Z_EQ, NE2 = Z_NE, LT2 = Z_LT, LE2 = Z_LE, GT2 = Z_GT, GE2 = Z_GE,
+        Sel = SEL, Limit = operLIMIT, Log10 = Log, Ln = LogN, Program = PROGRAM,
         KwPROGRAM = PROGRAM, FunctionBlock = FUNCTION_BLOCK,
     }
 }

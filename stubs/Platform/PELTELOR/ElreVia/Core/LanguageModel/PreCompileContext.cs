@@ -217,5 +217,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The library that the context belongs to; empty for the project's own application.</summary>
         public string LibraryPath { get; set; } = string.Empty;
+
+        ISignature IScope.this[int nSignatureId] => null;
     }
 }

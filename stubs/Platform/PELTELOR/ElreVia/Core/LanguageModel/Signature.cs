@@ -76,5 +76,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public List<Signature> SubSignatureList { get; } = new List<Signature>();
 
         public ISignature[] SubSignatures => SubSignatureList.ToArray<ISignature>();
+
+        int ISignature.Size => 0;
+        int ISignature.CalleeSize => 0;
     }
 }

@@ -12,5 +12,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         SIG_FLAGS_STRUCT = 4,
         /// <summary>A function block whose instances need an initialisation of their own (__vfinit).</summary>
         NeedSpecialInit = 8,
+        /// <summary>A POU that is called through a pointer to its code address.</summary>
+        Pointer = 16,
+        Struct = SIG_FLAGS_STRUCT,
     }
 }

@@ -16,5 +16,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public IType Type => null;
 
         public override string ToString() => DeclaredType.Join(Tokens);
+
+        // The code generators' view of an expression: no attributes, no literal value, no place in memory.
+        ICodeGeneratorAttributes IExprement.CGAttributes { get; set; }
+        void IExprement.AddError(string stError) { }
+        bool IExpression.IsLiteral => false;
+        ILiteralValue IExpression.Literal(IScope scope) => null;
+        IDataLocation IExpression.DataLocation(IScope scope) => null;
     }
 }

@@ -41,5 +41,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         TYPE_ENUM = ENUM, TYPE_BOOL = BOOL, TYPE_DINT = DINT, TYPE_UINT = UINT, TYPE_STRING = STRING, TYPE_NONE = NONE,
         /// <summary>A subrange of an unsigned type.</summary>
         Unsubrange = ANY + 1,
+        None = NONE, USERDEF = Userdef, TOD = TIME_OF_DAY,
     }
 }

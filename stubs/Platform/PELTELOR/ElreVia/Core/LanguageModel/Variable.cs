@@ -49,5 +49,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The type as declared, before any alias is resolved.</summary>
         public IType OriginalType => DeclaredType;
+
+        ICompiledType IVariable.CompiledType => Type;
+        IDataLocation IVariable.DataLocation => null;
     }
 }

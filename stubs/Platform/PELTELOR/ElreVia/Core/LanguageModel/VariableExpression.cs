@@ -71,5 +71,13 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         }
 
         public string Name => ToString();
+
+        // The code generators' view of an expression: no attributes, no literal value, no place in memory.
+        ICodeGeneratorAttributes IExprement.CGAttributes { get; set; }
+        void IExprement.AddError(string stError) { }
+        bool IExpression.IsLiteral => false;
+        ILiteralValue IExpression.Literal(IScope scope) => null;
+        IDataLocation IExpression.DataLocation(IScope scope) => null;
+        IVariable IVariableExpression2.GetVariable(IScope scope) => null;
     }
 }

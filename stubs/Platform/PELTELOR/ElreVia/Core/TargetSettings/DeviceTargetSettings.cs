@@ -13,5 +13,16 @@ namespace PELTELOR.ElreVia.Core.TargetSettings
             string st;
             return Values.TryGetValue(stName, out st) ? st : null;
         }
+
+        public bool GetBoolValue(string stName, bool bDefault)
+        {
+            bool b;
+            return bool.TryParse(GetValue(stName), out b) ? b : bDefault;
+        }
+
+        public string GetStringValue(string stName, string stDefault)
+        {
+            return GetValue(stName) ?? stDefault;
+        }
     }
 }

@@ -4,5 +4,7 @@ namespace PELTELOR.ElreVia.Core.TargetSettings
     public interface ITargetSettings
     {
         string GetValue(string stName);
+        bool GetBoolValue(string stName, bool bDefault);
+        string GetStringValue(string stName, string stDefault);
     }
 }

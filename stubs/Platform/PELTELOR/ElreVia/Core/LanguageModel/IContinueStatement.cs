@@ -1,0 +1,7 @@
+// Stand-in for the IDE platform: CONTINUE.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface IContinueStatement : IStatement
+    {
+    }
+}

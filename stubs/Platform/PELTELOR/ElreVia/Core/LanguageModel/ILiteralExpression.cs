@@ -1,0 +1,8 @@
+// Stand-in for the IDE platform: a literal in an expression.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface ILiteralExpression : IExpression
+    {
+        ILiteralValue LiteralValue { get; }
+    }
+}
