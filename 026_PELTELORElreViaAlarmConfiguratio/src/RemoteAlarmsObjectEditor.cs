@@ -30,6 +30,7 @@ namespace PELTELOR.ElreVia.AlarmConfigurationEditors.RemoteAlarms
 			_view.Dock = DockStyle.Fill;
 			_view.Model = _model;
 			_view.KeyDown += OnViewKeyDown;
+			Load += (s, e) => _view.DistributeColumnWidths(new[] { 50, 30, 20 });
 			Controls.Add(_view);
 			Controls.Add(toolStrip);
 		}
