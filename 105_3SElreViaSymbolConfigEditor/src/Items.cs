@@ -2,14 +2,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Object;
-using _3S.ElreVia.SymbolConfigObject;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.ItemSelectionEditor;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.SymbolConfigObject;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.ItemSelectionEditor;
 using System.Diagnostics;
 
-namespace _3S.ElreVia.SymbolConfigEditor
+namespace PELTELOR.ElreVia.SymbolConfigEditor
 {
     internal class SignatureCollector
     {

@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.SymbolConfigObject
+{
+	public interface ISymbolConfigObject4 : ISymbolConfigObject
+	{
+		INamespaceDerivation CreateNamespaceDerivation();
+	}
+}
