@@ -9,5 +9,8 @@ namespace PELTELOR.ElreVia.DeviceObject
     public interface IRepositorySource
     {
         string Name { get; }
+
+        /// <summary>Where the descriptions are installed, as a URL (file:// for a folder).</summary>
+        string LocationUrl { get; }
     }
 }

@@ -14,5 +14,7 @@ namespace PELTELOR.ElreVia.DeviceRepository
         public string Name { get; }
 
         internal string Folder { get; }
+
+        public string LocationUrl => new System.Uri(System.IO.Path.GetFullPath(Folder)).AbsoluteUri;
     }
 }

@@ -13,6 +13,9 @@ namespace PELTELOR.ElreVia.LibManObject
 	public interface IManagedLibraryRepository
 	{
 		string Name { get; }
+
+		/// <summary>The folder that holds the repository's library files.</summary>
+		string RootFolder { get; }
 	}
 
 	public class ManagedLibraryEventArgs : EventArgs

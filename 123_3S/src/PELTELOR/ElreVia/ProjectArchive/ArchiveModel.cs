@@ -4,10 +4,7 @@ using System.Windows.Forms;
 
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Application;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.PlugInCaches;
-using PELTELOR.ElreVia.Core.Properties;
 using PELTELOR.ElreVia.Utilities;
 
 namespace PELTELOR.ElreVia.ProjectArchive

@@ -48,6 +48,25 @@ namespace PELTELOR.ElreVia.Controls.Controls
             Raise(new TreeTableModelEventArgs(null, -1, null));
         }
 
+        /// <summary>Orders the children of the node (and, where bRecursive, theirs) by the comparer.</summary>
+        public void Sort(ITreeTableNode node, bool bRecursive, System.Collections.IComparer comparer)
+        {
+            for (int i = 0; i < node.ChildCount; i++)
+            {
+                int nMin = i;
+                for (int j = i + 1; j < node.ChildCount; j++)
+                {
+                    if (comparer.Compare(node.GetChild(j), node.GetChild(nMin)) < 0)
+                        nMin = j;
+                }
+                if (nMin != i)
+                    node.SwapChildren(i, nMin);
+                if (bRecursive)
+                    Sort(node.GetChild(i), true, comparer);
+            }
+            Raise(new TreeTableModelEventArgs(null, -1, null));
+        }
+
         internal void Raise(TreeTableModelEventArgs e)
         {
             Changed?.Invoke(this, e);

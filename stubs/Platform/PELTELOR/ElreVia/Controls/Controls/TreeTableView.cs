@@ -247,6 +247,12 @@ namespace PELTELOR.ElreVia.Controls.Controls
             return nIndex;
         }
 
+        /// <summary>The row at the point of the client area, or null.</summary>
+        public TreeTableViewNode GetNodeAt(int x, int y)
+        {
+            return RowAt(new Point(x, y), out int nColumn);
+        }
+
         private TreeTableViewNode RowAt(Point point, out int nColumn)
         {
             nColumn = -1;

@@ -28,6 +28,11 @@ namespace PELTELOR.ElreVia.Core.Components
             return ComponentManager.Singleton.GetTypeGuids(stInterfaceName);
         }
 
+        public System.Collections.Generic.IEnumerable<Guid> GetTypesFast(string stInterfaceName)
+        {
+            return GetTypesFast(stInterfaceName, null);
+        }
+
         /// <summary>The type GUIDs of the loaded classes that implement the interface of the full name.</summary>
         public System.Collections.Generic.IEnumerable<Guid> GetTypes(string stInterfaceName)
         {
