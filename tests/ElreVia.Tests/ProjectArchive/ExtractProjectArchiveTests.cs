@@ -209,5 +209,60 @@ namespace ElreVia.Tests.ProjectArchive
                 Ide.CloseWindow();
             }
         }
+
+        [TypeGuid("{0C1D2E3F-4A5B-4C6D-8E7F-9A0B1C2D3E4F}")]
+        private class Beta : IProjectArchiveCategory
+        {
+            public string Text => "beta";
+            public bool SelectByDefault => false;
+            public string[] GetArchiveItemIds(int nProjectHandle) => new string[0];
+            public string GetArchiveItemDisplayName(string stId) => stId == "bad" ? throw new FormatException() : stId;
+            public void ExtractArchiveItem(string stId, Stream data, string stDeviceRepositoryPath, string stLibraryRepositoryPath) { }
+        }
+
+        [TypeGuid("{1D2E3F4A-5B6C-4D7E-9F8A-0B1C2D3E4F5A}")]
+        private class Alpha : Beta, IProjectArchiveCategory
+        {
+            public new string Text => "Alpha";
+            public new bool SelectByDefault => true;
+        }
+
+        private class Item : IProjectArchiveItem
+        {
+            public IProjectArchiveCategory Category { get; set; }
+            public string Id { get; set; }
+        }
+
+        [Fact]
+        public void TheTreeGroupsItemsByCategoryChecksThemByDefaultAndACategoryIsCheckedWhenAllItsItemsAre()
+        {
+            Beta beta = new Beta();
+            Alpha alpha = new Alpha();
+            using (ExtractProjectArchiveDialog dlg = new ExtractProjectArchiveDialog())
+            {
+                typeof(ExtractProjectArchiveDialog).GetMethod("Initialize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[]
+                {
+                    "P.project",
+                    new IProjectArchiveItem[] { new Item { Category = beta, Id = "x" }, new Item { Category = alpha, Id = "a1" }, new Item { Category = beta, Id = "bad" }, new Item { Category = alpha, Id = "a2" } },
+                    new string[0], null, false,
+                });
+                object model = typeof(ExtractProjectArchiveDialog).GetField("_archiveModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
+                ITreeTableNode sentinel = ((DefaultTreeTableModel)model).Sentinel;
+                Func<IEnumerable<string>> itemsToExtract = () => ((IEnumerable<IProjectArchiveItem>)typeof(ExtractProjectArchiveDialog)
+                    .GetProperty("ItemsToExtract", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg)).Select(i => i.Category.Text + "/" + i.Id);
+                Func<ITreeTableNode, bool> isChecked = n => (bool)model.GetType().GetMethod("IsChecked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(model, new object[] { n });
+
+                Assert.Equal(new[] { "Alpha", "beta" }, Enumerable.Range(0, sentinel.ChildCount).Select(i => sentinel.GetChild(i).GetValue(0).ToString()));
+                Assert.Equal(1, sentinel.GetChild(1).ChildCount);
+                Assert.Equal(new[] { "Alpha/a1", "Alpha/a2" }, itemsToExtract());
+                Assert.True(isChecked(sentinel.GetChild(0)));
+                Assert.False(isChecked(sentinel.GetChild(1)));
+
+                Check(dlg, "a1", false);
+                Assert.False(isChecked(sentinel.GetChild(0)));
+                Check(dlg, "beta", true);
+                Assert.Equal(new[] { "Alpha/a2", "beta/x" }, itemsToExtract());
+            }
+        }
 }
 }
