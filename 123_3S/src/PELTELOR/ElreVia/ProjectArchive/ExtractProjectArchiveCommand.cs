@@ -40,7 +40,9 @@ namespace PELTELOR.ElreVia.ProjectArchive
 		{
 			if (arguments == null)
 				return;
-			if (arguments.Length != 1)
+			if (arguments.Length < 1)
+				throw new BatchTooFewArgumentsException(BatchCommand, arguments.Length, 1);
+			if (arguments.Length > 1)
 				throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 1);
 			using (ProjectArchiveFile archive = new ProjectArchiveFile(arguments[0]))
 			{
