@@ -10,6 +10,26 @@ namespace ElreVia.Tests.CodeGenerators
         private const ISA Mips32 = ISA.MISA_I | ISA.MISA_32;
 
         [Fact]
+        public void BuildReadsTheTargetSettingsAndShowsTheCodeAsDisassembly()
+        {
+            const string Program = "PROGRAM P\nVAR a : DINT; b : DINT; END_VAR\nIF a < b THEN a := b - a; END_IF;\nEND_PROGRAM\n";
+            string st = ARM64Tests.Build("DEVICE MIPS\n" + Program);
+            Assert.Contains("Build for MIPS: 1 POUs, 0 errors", st);
+            // The frame of 132 bytes rounded to the default alignment of 8; $25 (gp) loaded over the relocated word.
+            Assert.Contains("00010000    27BDFF78:\tADDIU  \t$sp, $sp, -136", st);
+            Assert.Contains("00010018    04110002:\tBGEZAL \t$zero, 0x10024\n0001001C    00000000:\tNOP", st);
+            Assert.Contains("relocation area 0 at +20", st);
+            // IF a < b: SLT into $1, the branch to the end when it is 0, a NOP in its delay slot.
+            Assert.Contains("00010030    0109082A:\tSLT    \t$1, $8, $9\n00010034    10200005:\tBEQ    \t$1, $zero, 0x1004C", st);
+            Assert.Contains("SUBU   \t$9, $8, $10", st);
+            // Linux reserves the callees' 16-byte argument area; the stack alignment rounds the frame.
+            st = ARM64Tests.Build("DEVICE MIPS\nSETTING codegenerator\\rts-operating-system 1\nSETTING memory-layout\\stack-alignment 32\n" + Program);
+            Assert.Contains("ADDIU  \t$sp, $sp, -160", st);
+            st = ARM64Tests.Build("DEVICE MIPS\nPROGRAM P\nVAR a : LINT; END_VAR\na := a + 1;\nEND_PROGRAM\n");
+            Assert.Contains("Error: 64-bit integers are not supported by the MIPS32 code generator", st);
+        }
+
+        [Fact]
         public void InstructionsAreDisassembledWithRegisterNames()
         {
             StringBuilder sb = new StringBuilder();

@@ -23,6 +23,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
             { "ARM64", new Guid("{A371AE3C-17DA-4847-AE8B-E9EC561C936C}") },
             { "PPC", new Guid("{7D2B5E90-3C41-4A86-9F17-B05C62E4A3D8}") },
             { "ARM", new Guid("{3A6F0C1D-92E4-4B57-8D3A-61C7E2B950F4}") },
+            { "MIPS", new Guid("{5E3C9A71-0B48-4D26-A1F3-8C27D64E9B15}") },
         };
 
         /// <summary>The code generators (not RISC back ends) of the processors that a device may name.</summary>
