@@ -652,7 +652,7 @@ namespace PELTELOR.ElreVia.Codex86_64
 		/// </summary>
 		public void CodeLoadConstant(string st, Register reg, TypeClass tc)
 		{
-			byte[] by = tc == TypeClass.WSTRING ? Encoding.Unicode.GetBytes(st + "\0") : Encoding.Default.GetBytes(st + "\0");
+			byte[] by = tc == TypeClass.WSTRING ? Encoding.Unicode.GetBytes(st + "\0") : Encoding.GetEncoding("iso-8859-1").GetBytes(st + "\0");
 			Emit(Concat(new byte[] { (byte)(byREXW_OperandSize | (Code(reg) >= 8 ? byREXR_reg : 0)), 0x8D, (byte)(0x05 | ((Code(reg) & 7) << 3)) }, BitConverter.GetBytes(5)));
 			Emit(Concat(new byte[] { 0xE9 }, BitConverter.GetBytes(by.Length)));
 			m_code.AppendEntry(new StringConstantEntry(st, by));

@@ -79,6 +79,22 @@ namespace ElreVia.Tests.CodeGenerators
         }
 
         [Fact]
+        public void StringConstantsStandInTheCodeAndStringsAreCopiedUpToTheShorterSize()
+        {
+            string st = ARM64Tests.Build("DEVICE X86_64\nPROGRAM P\nVAR s : STRING(20); t : STRING; END_VAR\ns := 'Hello';\nt := s;\nEND_PROGRAM\n");
+            Assert.Contains("Build for X86_64: 1 POUs, 0 errors", st);
+            // the constant behind a jump over it, its address taken relative to RIP
+            Assert.Contains(";s := 'Hello'\nBP " + Line("00000016", "48 8D 05 05 00 00 00", "lea rax, [rip+0x5]  (@00000022)"), st);
+            Assert.Contains(";Begin constant:\n;Hello\n00000022\t48656C6C\n00000026\t6F00\n;End constant", st);
+            // 'Hello' and its zero: 6 bytes; s into t: the 21 bytes of s
+            Assert.Contains("B9 06 00 00 00                 mov ecx, 0x6", st);
+            Assert.Contains("lea rcx, [r15+0x18]", st);
+            Assert.Contains("B9 15 00 00 00                 mov ecx, 0x15", st);
+            st = ARM64Tests.Build("DEVICE X86_64\nPROGRAM P\nVAR s : STRING; n : DINT; END_VAR\nn := s + 1;\nEND_PROGRAM\n");
+            Assert.Contains("Operators on strings need runtime functions", st);
+        }
+
+        [Fact]
         public void DisassemblerDecodesPrefixesAndSIBAndMarksUnknownBytes()
         {
             StringBuilder sb = new StringBuilder();

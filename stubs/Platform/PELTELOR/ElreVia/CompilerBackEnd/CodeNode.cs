@@ -71,6 +71,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
                 case CodeNodeKind.Conversion: return From.ToString().ToUpperInvariant() + "_TO_" + To.ToString().ToUpperInvariant() + "(" + Left + ")";
                 case CodeNodeKind.CaseRange: return Left + ".." + Right;
                 case CodeNodeKind.Call: return Text + "()";
+                case CodeNodeKind.Literal when Type.Class == TypeClass.STRING: return "'" + Text + "'";
                 case CodeNodeKind.Jump: return (Condition != null ? "IF " + Condition + " " : "") + "JMP " + Text;
                 default: return Text ?? Kind.ToString();
             }
@@ -133,6 +134,8 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
             {
                 if (Type.Class == TypeClass.BOOL)
                     return KindOfLiteral.Boolean;
+                if (Type.Class == TypeClass.STRING)
+                    return KindOfLiteral.String;
                 if (Type.Class == TypeClass.REAL || Type.Class == TypeClass.LREAL)
                     return KindOfLiteral.Float;
                 return KindOfLiteral.SignedLong;

@@ -302,7 +302,8 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         private CodeNode Assignment(SourceVariable var, CodeNode value)
         {
             CodeNode target = VariableNode(var);
-            target.Access = AccessModeFlags.Set;
+            // a STRING is copied: the generator asks both sides for their addresses
+            target.Access = var.Type == TypeClass.STRING ? AccessModeFlags.Get | AccessModeFlags.AdrOf : AccessModeFlags.Set;
             return new CodeNode(CodeNodeKind.Assignment) { Left = target, Right = Convert(value, var.Type), Type = target.Type };
         }
 
@@ -393,6 +394,11 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
             }
             if (char.IsDigit(st[0]))
                 return Literal(st, st.Contains(".") ? TypeClass.LREAL : TypeClass.DINT);
+            if (st[0] == '\'')
+            {
+                string stText = st.Substring(1, st.Length - 2);
+                return new CodeNode(CodeNodeKind.Literal) { Text = stText, Type = new ElementaryType(TypeClass.STRING, _adapter, stText.Length) };
+            }
             if (st == "TRUE" || st == "FALSE")
                 return Literal(st, TypeClass.BOOL);
             if (!Regex.IsMatch(st, "^[A-Za-z_]"))
@@ -469,6 +475,8 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         /// <summary>An operator on two operands in their common type; a comparison gives BOOL.</summary>
         private CodeNode Binary(Operator op, CodeNode left, CodeNode right)
         {
+            if (left.Type.Class == TypeClass.STRING || right.Type.Class == TypeClass.STRING)
+                throw new CompileException("Operators on strings need runtime functions, which this build does not link");
             TypeClass tc = Common(new[] { left, right });
             bool bComparison = s_comparisons.ContainsValue(op);
             if ((op == Operator.And || op == Operator.Or || op == Operator.Xor) && _adapter.IsReal(tc))
@@ -511,6 +519,8 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         {
             if (node.Type.Class == tc)
                 return node;
+            if (tc == TypeClass.STRING || node.Type.Class == TypeClass.STRING)
+                throw new CompileException(node + " of type " + node.Type + " where a " + tc + " is expected (conversions of strings need runtime functions, which this build does not link)");
             if (node.IsLiteral && !(bExplicit && node.Type.Class == TypeClass.LREAL))
             {
                 if (!_adapter.IsReal(tc) && node.Text.Contains("."))
@@ -546,7 +556,11 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
 
         private CodeNode VariableNode(SourceVariable var)
         {
-            return new CodeNode(CodeNodeKind.Variable) { Text = var.Name, Variable = var, Type = Type(var.Type) };
+            return new CodeNode(CodeNodeKind.Variable)
+            {
+                Text = var.Name, Variable = var, Type = new ElementaryType(var.Type, _adapter, var.Length),
+                Access = var.Type == TypeClass.STRING ? AccessModeFlags.Get | AccessModeFlags.AdrOf : AccessModeFlags.Get,
+            };
         }
 
         private ElementaryType Type(TypeClass tc)

@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
                     sbSource.Append(stRaw).Append('\n');
             }
             string stSource = Regex.Replace(sbSource.ToString(), @"\(\*.*?\*\)|//[^\n]*", " ", RegexOptions.Singleline);
-            _tokens = Regex.Matches(stSource, @":=|<>|<=|>=|[A-Za-z_][A-Za-z0-9_]*|\d+\.\d+(?:[eE][-+]?\d+)?|\d+|\S")
+            _tokens = Regex.Matches(stSource, @"'[^']*'|:=|<>|<=|>=|[A-Za-z_][A-Za-z0-9_]*|\d+\.\d+(?:[eE][-+]?\d+)?|\d+|\S")
                 .Cast<Match>().Select(m => m.Value).ToList();
             _pos = 0;
             while (_pos < _tokens.Count)
@@ -185,11 +185,23 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
                     stType = Next();
                 }
                 TypeClass tc;
-                if (!char.IsLetter(stType[0]) || !Enum.TryParse(stType, false, out tc) || !_adapter.IsScalar(tc))
+                if (stType == "STRING")
+                {
+                    // STRING, STRING(n) or STRING[n]: n characters and the terminating zero
+                    tc = TypeClass.STRING;
+                    var.Length = 80;
+                    if (Peek() == "(" || Peek() == "[")
+                    {
+                        string stClose = Next() == "(" ? ")" : "]";
+                        var.Length = (int)ParseInteger(Next());
+                        Expect(stClose);
+                    }
+                }
+                else if (!char.IsLetter(stType[0]) || !Enum.TryParse(stType, false, out tc) || !_adapter.IsScalar(tc))
                     throw new CompileException("Unknown type '" + stType + "' of " + var.Name);
                 var.Type = tc;
                 Expect(";");
-                int nSize = _adapter.GetTypeSize(tc) * Math.Max(1, var.Dimension);
+                int nSize = tc == TypeClass.STRING ? var.Length + 1 : _adapter.GetTypeSize(tc) * Math.Max(1, var.Dimension);
                 if (var.Offset < 0)
                 {
                     int nAlign = var.Dimension > 0 ? 16 : _adapter.GetTypeSize(tc);
@@ -392,6 +404,8 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
             SourceVariable var;
             if (!_pou.Variables.TryGetValue(stName, out var))
                 throw new CompileException("Unknown variable '" + stName + "' in " + _pou.Name);
+            if (var.Type == TypeClass.STRING)
+                throw new CompileException("Strings are not supported by this compiler");
             return var;
         }
 

@@ -13,6 +13,9 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         /// <summary>Number of elements of a vector, 0 for a scalar.</summary>
         public int Dimension { get; set; }
 
+        /// <summary>The declared length of a STRING.</summary>
+        public int Length { get; set; }
+
         public int Area { get; set; }
 
         public long Offset { get; set; }
