@@ -1027,8 +1027,6 @@ namespace PELTELOR.ElreVia.Codex86_64
 			{
 				// An unsigned DWORD is converted as a 64-bit value (its upper half is zero).
 				bool b64 = Is64(tcFrom) || !m_adapter.IsSigned(tcFrom);
-				if (!b64)
-					CodeExtend(reg, tcFrom, true);
 				if (bSSE2)
 				{
 					Register regX = m_regman.AllocateRegister(true);
@@ -1037,7 +1035,7 @@ namespace PELTELOR.ElreVia.Codex86_64
 					return regX;
 				}
 				if (!b64)
-					EmitRR(0, true, false, 0x63, reg, reg);
+					EmitRR(0, true, false, 0x63, reg, reg);                 // movsxd: FILD reads 64 bits
 				Emit(PushPop(true, reg));
 				EmitMem(0, false, false, 0xDF, 5, m_regSP, null, 0, -1);      // fild qword [rsp]
 				StackAdjust(0, 8);
