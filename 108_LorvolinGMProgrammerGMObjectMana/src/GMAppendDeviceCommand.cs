@@ -1,10 +1,10 @@
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Commands;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Projects;
-using _3S.ElreVia.Core.Template;
-using _3S.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Projects;
+using PELTELOR.ElreVia.Core.Template;
+using PELTELOR.ElreVia.DeviceObject;
 using Lorvolin.GMProgrammer.GMCommon;
 using Lorvolin.GMProgrammer.GMCommon.Properties;
 using System;

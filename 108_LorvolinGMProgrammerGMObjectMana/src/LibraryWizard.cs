@@ -1,9 +1,9 @@
 using System;
 using Lorvolin.GMProgrammer.GMCommon;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Utilities;
 using Path = System.IO.Path;
 
 namespace Lorvolin.GMProgrammer.GMObjectManagement

@@ -1,20 +1,20 @@
 using System;
 using Lorvolin.GMProgrammer.GMCommon;
-using _3S.ElreVia.ApplicationObject;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.GVLObject;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.ApplicationObject;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.GVLObject;
+using PELTELOR.ElreVia.Utilities;
 using Path = System.IO.Path;
-using _3S.ElreVia.ImplementationObject;
-using _3S.ElreVia.LibManObject;
-using _3S.ElreVia.PlcLogicObject;
-using _3S.ElreVia.POUObject;
-using _3S.ElreVia.TaskConfig;
+using PELTELOR.ElreVia.ImplementationObject;
+using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.PlcLogicObject;
+using PELTELOR.ElreVia.POUObject;
+using PELTELOR.ElreVia.TaskConfig;
 
 namespace Lorvolin.GMProgrammer.GMObjectManagement
 {
@@ -409,7 +409,7 @@ namespace Lorvolin.GMProgrammer.GMObjectManagement
 
         private void NavigatorBeginUpdate()
         {
-            var views = _3S.ElreVia.Core.SystemInstances.Engine.Frame.GetViews(GMProgrammerGuidDefine.GUIDDEVICENAVIGATORFACTORY);
+            var views = PELTELOR.ElreVia.Core.SystemInstances.Engine.Frame.GetViews(GMProgrammerGuidDefine.GUIDDEVICENAVIGATORFACTORY);
             foreach (var view in views)
             {
                 foreach (System.Windows.Forms.Control pane in view.Panes)
@@ -426,7 +426,7 @@ namespace Lorvolin.GMProgrammer.GMObjectManagement
 
         private void NavigatorEndUpdate()
         {
-            var views = _3S.ElreVia.Core.SystemInstances.Engine.Frame.GetViews(GMProgrammerGuidDefine.GUIDDEVICENAVIGATORFACTORY);
+            var views = PELTELOR.ElreVia.Core.SystemInstances.Engine.Frame.GetViews(GMProgrammerGuidDefine.GUIDDEVICENAVIGATORFACTORY);
             foreach (var view in views)
             {
                 foreach (System.Windows.Forms.Control pane in view.Panes)

@@ -1,10 +1,10 @@
 using System;
 using Lorvolin.GMProgrammer.GMCommon;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.ImplementationObject;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.ImplementationObject;
 using System.Windows.Forms;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Components;
 
 namespace Lorvolin.GMProgrammer.GMObjectManagement
 {

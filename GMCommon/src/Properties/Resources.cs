@@ -41,6 +41,7 @@ namespace Lorvolin.GMProgrammer.GMCommon.Properties
 		public static string VisualInputConfig_SWFrame { get { return GetString("VisualInputConfig_SWFrame"); } }
 		public static string VisualInputConfig_ExeSTCode { get { return GetString("VisualInputConfig_ExeSTCode"); } }
 		public static string VisualInputConfig_FileTrans { get { return GetString("VisualInputConfig_FileTrans"); } }
+		public static string MSG_PROMPT_PROJECT_EXIST { get { return GetString("MSG_PROMPT_PROJECT_EXIST"); } }
 		public static string GM_CATEGORY_NAME { get { return GetString("GM_CATEGORY_NAME"); } }
 		public static string GM_CATEGORY_DESCRIPTION { get { return GetString("GM_CATEGORY_DESCRIPTION"); } }
 		public static string LBL_STD_COMMAND_PANATERM { get { return GetString("LBL_STD_COMMAND_PANATERM"); } }

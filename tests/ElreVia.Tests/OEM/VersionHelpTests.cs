@@ -12,7 +12,7 @@ namespace ElreVia.Tests.OEM
     /// <summary>The OEM help, About and window commands (111) that wrap the platform's commands.</summary>
     public class VersionHelpTests
     {
-        private class AnsweringMessageService : IMessageService
+        internal class AnsweringMessageService : IMessageService
         {
             public PromptResult Answer;
             public readonly List<string> Texts = new List<string>();

@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.Core
 
         IProject GetProjectByHandle(int nHandle);
 
-        IProject CreateProject(string stLocation, string stName, Guid[] attributes);
+        IProject CreateProject(string stLocation, string stName, params Guid[] attributes);
 
         /// <summary>Opens a project file: an XML archive of a dictionary from object name to object,
         /// whose objects are added at the project's top. The project is named after the file.</summary>

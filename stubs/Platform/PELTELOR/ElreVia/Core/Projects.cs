@@ -9,7 +9,7 @@ using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.Core
 {
-    internal class Projects : IProjects
+    internal class Projects : IProjects4
     {
         private readonly List<IProject> _projects = new List<IProject>();
         private int _nNextHandle;
@@ -25,7 +25,7 @@ namespace PELTELOR.ElreVia.Core
             return _projects.FirstOrDefault(p => p.Handle == nHandle);
         }
 
-        public IProject CreateProject(string stLocation, string stName, Guid[] attributes)
+        public IProject CreateProject(string stLocation, string stName, params Guid[] attributes)
         {
             if (string.IsNullOrWhiteSpace(stName))
                 throw new ArgumentException("A project needs a name.");
@@ -57,6 +57,11 @@ namespace PELTELOR.ElreVia.Core
                     SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), obj, entry.Key.ToString(), -1);
             }
             return project;
+        }
+
+        public IProject OpenProject(string stPath, bool bInteractive, Guid[] attributes)
+        {
+            return OpenProject(stPath, attributes);
         }
 
         internal void Remove(IProject project)

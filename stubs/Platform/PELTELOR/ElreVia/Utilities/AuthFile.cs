@@ -10,5 +10,11 @@ namespace PELTELOR.ElreVia.Utilities
         public static void Delete(string stPath) => File.Delete(stPath);
 
         public static void WriteAllText(string stPath, string stContents) => File.WriteAllText(stPath, stContents);
+
+        public static void Copy(string stSource, string stDestination, bool bOverwrite) => File.Copy(stSource, stDestination, bOverwrite);
+
+        public static FileAttributes GetAttributes(string stPath) => File.GetAttributes(stPath);
+
+        public static void SetAttributes(string stPath, FileAttributes attributes) => File.SetAttributes(stPath, attributes);
     }
 }

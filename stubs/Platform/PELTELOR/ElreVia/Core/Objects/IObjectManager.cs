@@ -42,5 +42,8 @@ namespace PELTELOR.ElreVia.Core.Objects
         event ObjectRemovedEventHandler ObjectRemoved;
 
         void FinishLoadProject(int nProjectHandle);
+
+        /// <summary>The undo history of the project's changes.</summary>
+        IUndoManager GetUndoManager(int nProjectHandle);
     }
 }

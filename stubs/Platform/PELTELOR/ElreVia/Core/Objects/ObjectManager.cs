@@ -14,6 +14,7 @@ namespace PELTELOR.ElreVia.Core.Objects
     {
         private readonly Dictionary<int, Dictionary<Guid, MetaObject>> _projects = new Dictionary<int, Dictionary<Guid, MetaObject>>();
         private readonly Dictionary<int, List<Guid>> _topObjects = new Dictionary<int, List<Guid>>();
+        private readonly Dictionary<int, UndoManager> _undoManagers = new Dictionary<int, UndoManager>();
 
         public event ObjectAddingEventHandler ObjectAdding;
 
@@ -28,6 +29,16 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         /// <summary>The type of the workspace object, where a plug-in provides it.</summary>
         private static readonly Guid WorkspaceObjectType = new Guid("{F7C2A6D4-3B58-4E19-8D07-6A1E5C9B2F43}");
+
+        public IUndoManager GetUndoManager(int nProjectHandle)
+        {
+            if (!_projects.ContainsKey(nProjectHandle))
+                throw new ArgumentException("No open project has the handle " + nProjectHandle + ".");
+            UndoManager undo;
+            if (!_undoManagers.TryGetValue(nProjectHandle, out undo))
+                _undoManagers[nProjectHandle] = undo = new UndoManager();
+            return undo;
+        }
 
         internal void AddProject(int nProjectHandle)
         {
@@ -46,6 +57,7 @@ namespace PELTELOR.ElreVia.Core.Objects
         {
             _projects.Remove(nProjectHandle);
             _topObjects.Remove(nProjectHandle);
+            _undoManagers.Remove(nProjectHandle);
         }
 
         private Dictionary<Guid, MetaObject> Objects(int nProjectHandle)
