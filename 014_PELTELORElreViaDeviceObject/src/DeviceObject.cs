@@ -53,6 +53,17 @@ namespace PELTELOR.ElreVia.DeviceObject
             _connectors.Add(connector);
         }
 
+        public string[] GetPossibleInterfacesForInsert(int nInsertPosition)
+        {
+            System.Collections.Generic.List<string> interfaces = new System.Collections.Generic.List<string>();
+            foreach (Connector connector in GetConnectors(ConnectorRole.Parent))
+            {
+                if (!interfaces.Contains(connector.Interface))
+                    interfaces.Add(connector.Interface);
+            }
+            return interfaces.ToArray();
+        }
+
         /// <summary>The connectors of the given role (Parent: the device's own buses; Child: where it plugs in).</summary>
         public Connector[] GetConnectors(ConnectorRole role)
         {

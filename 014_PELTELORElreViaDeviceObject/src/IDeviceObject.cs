@@ -26,6 +26,12 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>The active path to the device's controller.</summary>
         ICommunicationSettings CommunicationSettings { get; }
 
+        /// <summary>
+        /// The interfaces that a device inserted among the children at that position may plug in
+        /// with: those of the device's own buses (Parent connectors); empty when it has none.
+        /// </summary>
+        string[] GetPossibleInterfacesForInsert(int nInsertPosition);
+
         /// <summary>Raised after the value of one of the device's parameters has changed.</summary>
         event ParameterChangedEventHandler ParameterChanged;
     }

@@ -11,6 +11,19 @@ namespace Lorvolin.GMProgrammer.GMCommon
 	/// </summary>
 	public static class GMCommonUtil
 	{
+		/// <summary>Whether the navigator (the project tree of the main window) has the focus.</summary>
+		public static bool IsNavigatorFocused()
+		{
+			return (SystemInstances.Engine.Frame as PELTELOR.ElreVia.Core.Views.Frame)?.ProjectTree.Focused == true;
+		}
+
+		/// <summary>Whether the active application of the primary project is logged in.</summary>
+		public static bool IsOnLine()
+		{
+			IProject project = SystemInstances.Engine.Projects.PrimaryProject;
+			return project != null && SystemInstances.OnlineMgr?.GetApplication(project.ActiveApplication)?.IsLoggedIn == true;
+		}
+
 		/// <summary>
 		/// Whether the PLC of the primary project (its top device) has at least that device version;
 		/// false without a project, a device or a readable version.

@@ -42,6 +42,8 @@ namespace Lorvolin.GMProgrammer.GMCommon.Properties
 		public static string VisualInputConfig_ExeSTCode { get { return GetString("VisualInputConfig_ExeSTCode"); } }
 		public static string VisualInputConfig_FileTrans { get { return GetString("VisualInputConfig_FileTrans"); } }
 		public static string MSG_PROMPT_PROJECT_EXIST { get { return GetString("MSG_PROMPT_PROJECT_EXIST"); } }
+		public static string COMMAND_NAME_ADD_DEVICE { get { return GetString("COMMAND_NAME_ADD_DEVICE"); } }
+		public static string COMMAND_DESCRIPTION { get { return GetString("COMMAND_DESCRIPTION"); } }
 		public static string GM_CATEGORY_NAME { get { return GetString("GM_CATEGORY_NAME"); } }
 		public static string GM_CATEGORY_DESCRIPTION { get { return GetString("GM_CATEGORY_DESCRIPTION"); } }
 		public static string LBL_STD_COMMAND_PANATERM { get { return GetString("LBL_STD_COMMAND_PANATERM"); } }

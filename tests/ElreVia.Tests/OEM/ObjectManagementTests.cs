@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Views;
 using Xunit;
 
 namespace ElreVia.Tests.OEM
@@ -54,6 +56,57 @@ namespace ElreVia.Tests.OEM
             {
                 ((Engine)SystemInstances.Engine).SetMessageService(old);
                 Directory.Delete(stFolder, true);
+            }
+        }
+
+        [Fact]
+        public void AddDeviceIsOfferedOnlyForWhitelistedDevicesAndAddsAFittingDevice()
+        {
+            IProject project = Host.PrimaryProject();
+            ICommand command = SystemInstances.Engine.CommandManager.GetCommand(new Guid("{9BC40226-8B83-41A6-BA95-A62D780AF392}"));
+            using (Frame frame = new Frame())
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                SystemInstances.Engine.Frame = frame;
+                var listed = GMDevices.Add("ListedPLC", 4102, "16A9 0001");
+                var other = GMDevices.Add("OtherPLC", 4096, "0EA1 1001");
+                try
+                {
+                    frame.Show();
+                    frame.Activate();
+                    Func<string, bool> visibleOn = stName =>
+                    {
+                        frame.ProjectTree.SelectedNode = frame.ProjectTree.Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith(stName));
+                        frame.ProjectTree.Focus();
+                        Application.DoEvents();
+                        return command.IsVisible(true) && command.Enabled;
+                    };
+                    Assert.True(visibleOn("ListedPLC"));
+                    Assert.False(visibleOn("OtherPLC"));
+                    visibleOn("ListedPLC");
+                    string[] offered = null;
+                    timer.Tick += (s, e) =>
+                    {
+                        Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "GMAppendDeviceForm");
+                        if (form == null)
+                            return;
+                        timer.Stop();
+                        ListBox list = (ListBox)form.Controls["_deviceList"];
+                        offered = list.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                        list.SelectedIndex = 0;
+                        ((Button)form.AcceptButton).PerformClick();
+                    };
+                    timer.Start();
+                    Host.Batch("gm appenddevice");
+                    Assert.Equal(new[] { "Demo EtherNet/IP Adapter (ElreVia Demo)", "Demo IO Module (ElreVia Demo)" }, offered);
+                    Assert.Equal("Demo EtherNet/IP Adapter", SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, listed.MetaObject.SubObjectGuids.Single()).Name);
+                }
+                finally
+                {
+                    SystemInstances.Engine.Frame = null;
+                    SystemInstances.ObjectMgr.RemoveObject(project.Handle, listed.MetaObject.ObjectGuid);
+                    SystemInstances.ObjectMgr.RemoveObject(project.Handle, other.MetaObject.ObjectGuid);
+                }
             }
         }
     }
