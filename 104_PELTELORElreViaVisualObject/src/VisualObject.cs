@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.VisualObject
 	/// <summary>
 	/// Specifies how visu objects are created on the client.
 	/// </summary>
-	[TypeGuid("{2DRAVEVIO5429-AE01-4f1e-B2EF-8C7B0DE49C60}")]
+	[TypeGuid("{2D005429-AE01-4f1e-B2EF-8C7B0DE49C60}")]
 	public enum VisualizationClientInstantiationBehaviour
 	{
         /// <summary>

@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.VisualObject.VisualUserManagement
 		[DefaultDuplication(DuplicationMethod.None)]
 		[DefaultSerialization("LogOffTimeUnit")]
 		[StorageVersion("3.5.2.0")]
-		private TimeUnit _iLogOffTimeUnit = TimeUnit.Minutes;
+		private TimeUnit _iLogOffTimeUnit = TimeUnit.Minute;
 
 		[StorageVersion("3.5.2.0")]
 		[DefaultDuplication(DuplicationMethod.None)]

@@ -7,7 +7,6 @@ using System.Xml.Schema;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.SystemInstances;
 
 namespace PELTELOR.ElreVia.VisualObject.VisualUserManagement
 {
@@ -78,7 +77,7 @@ namespace PELTELOR.ElreVia.VisualObject.VisualUserManagement
 			// duplicate the user is informed and nothing is added.
 			if (userMgmt.GetGroups()[group.Name] != null)
 			{
-				MessageService.Information(PELTELOR.ElreVia.VisualObject.Strings.NameAlreadyExists, "VisualObject_NameAlreadyExists_Info", new object[0]);
+				SystemInstances.MessageService.Information(PELTELOR.ElreVia.VisualObject.Strings.NameAlreadyExists, "VisualObject_NameAlreadyExists_Info", new object[0]);
 				return;
 			}
 
@@ -131,7 +130,7 @@ namespace PELTELOR.ElreVia.VisualObject.VisualUserManagement
 			// A null or empty name skips the text list and returns the empty string.
 			if (name != null && name != "")
 			{
-				myName = VisualObject.Utilities.AddTextToGlobalTextList(searchingObject, name, null);
+				myName = PELTELOR.ElreVia.VisualObject.Utilities.AddTextToGlobalTextList(searchingObject, name, null);
 			}
 			return myName;
 		}

@@ -4,11 +4,9 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Applications;
 using PELTELOR.ElreVia.Core.Commands;
-using PELTELOR.ElreVia.Core.Compression;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.SystemInstances;
+using static PELTELOR.ElreVia.Core.SystemInstances;
 
 namespace PELTELOR.ElreVia.VisualObject.VisualUserManagement
 {

@@ -5,12 +5,8 @@ using System.Drawing.Design;
 using System.IO;
 
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Applications;
 using PELTELOR.ElreVia.Core.Commands;
-using PELTELOR.ElreVia.Core.Compression;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.SystemInstances;
-using PELTELOR.ElreVia.Core.UIServices;
 
 using char_t = System.Char;
 using uchar_t = System.Char;
@@ -126,7 +122,7 @@ namespace PELTELOR.ElreVia.VisualObject.VisualUserManagement
         {
             if (null != userMgmt.GetUser()[user.Name])
             {
-                MessageService.Information(Strings.NameAlreadyExists, "VisualObject_NameAlreadyExists_Info");
+                SystemInstances.MessageService.Information(Strings.NameAlreadyExists, "VisualObject_NameAlreadyExists_Info");
                 return;
             }
             if (-1 == user.Id)

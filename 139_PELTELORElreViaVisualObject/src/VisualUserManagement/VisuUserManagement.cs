@@ -6,12 +6,8 @@ using System.Text;
 
 
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Applications;
 using PELTELOR.ElreVia.Core.Commands;
-using PELTELOR.ElreVia.Core.Compression;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.SystemInstances;
-using PELTELOR.ElreVia.Core.UIServices;
 
 using char_t = System.Char;
 using uchar_t = System.Char;

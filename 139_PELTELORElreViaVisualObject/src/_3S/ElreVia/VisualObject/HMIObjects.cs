@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.VisualObject
+namespace PELTELOR.ElreVia.VisualObject
 {
 	using System;
 	using System.Diagnostics;
@@ -6,17 +6,17 @@ namespace _3S.ElreVia.VisualObject
 	using System.Security.Cryptography;
 	using System.Text;
 
-	using _3S.ElreVia;
-	using _3S.ElreVia.DeviceObject;
-	using _3S.ElreVia.Utilities;
-	using ObjectManager = _3S.ElreVia.Core.Objects;
-	using _3S.ElreVia.Core;
-	using _3S.ElreVia.Core.Device;
-	using _3S.ElreVia.Core.Online;
-	using _3S.ElreVia.Core.Objects;
+	using PELTELOR.ElreVia;
+	using PELTELOR.ElreVia.DeviceObject;
+	using PELTELOR.ElreVia.Utilities;
+	using ObjectManager = PELTELOR.ElreVia.Core.Objects;
+	using PELTELOR.ElreVia.Core;
+	using PELTELOR.ElreVia.Core.Device;
+	using PELTELOR.ElreVia.Core.Online;
+	using PELTELOR.ElreVia.Core.Objects;
 
     [StorageVersion("3.4.3.0")]
-    [_3S.ElreVia.Core.Components.TypeGuid("{3CD53FD7-21FE-42c9-9B1B-656E5877FEBE}")]
+    [PELTELOR.ElreVia.Core.Components.TypeGuid("{3CD53FD7-21FE-42c9-9B1B-656E5877FEBE}")]
 	public class HMIVisualizationObject : HMIVisualizationClientBase, IHMIVisualizationObject2
 	{		
         #region Private Fields
@@ -181,7 +181,7 @@ namespace _3S.ElreVia.VisualObject
 	}
 
     [StorageVersion("3.4.3.0")]
-    [_3S.ElreVia.Core.Components.TypeGuid("{9E0420C8-C4D5-4472-BB6B-3B40D90207F3}")]
+    [PELTELOR.ElreVia.Core.Components.TypeGuid("{9E0420C8-C4D5-4472-BB6B-3B40D90207F3}")]
 	public class HMICommSettings : GenericObject2, ICommunicationSettings
 	{
 		[ObjectManager.DefaultSerialization("DeviceName")]
@@ -230,7 +230,7 @@ namespace _3S.ElreVia.VisualObject
     }
 
     [StorageVersion("3.4.3.0")]
-    [_3S.ElreVia.Core.Components.TypeGuid("{A5C89908-EF2D-4264-B656-E968CE6CE1F8}")]
+    [PELTELOR.ElreVia.Core.Components.TypeGuid("{A5C89908-EF2D-4264-B656-E968CE6CE1F8}")]
 	public class HMIBuildTypeInfo : GenericObject2, IHMIBuildType
 	{
 		[ObjectManager.DefaultSerialization("BuildType")]
@@ -268,7 +268,7 @@ namespace _3S.ElreVia.VisualObject
     }
     
     [StorageVersion("3.4.3.0")]
-    [_3S.ElreVia.Core.Components.TypeGuid("{46C78977-9011-41d7-B496-46734157005D}")]
+    [PELTELOR.ElreVia.Core.Components.TypeGuid("{46C78977-9011-41d7-B496-46734157005D}")]
 	public class HMISourceCommunicationNetworkScanSettings : GenericObject2, IHMISourceCommunicationNetworkScanSettings2
     {
         public HMISourceCommunicationNetworkScanSettings()
@@ -439,7 +439,7 @@ namespace _3S.ElreVia.VisualObject
 	}
 
     [StorageVersion("3.4.3.0")]
-    [_3S.ElreVia.Core.Components.TypeGuid("{E210A04A-2329-43ef-ACAB-8978D37E386B}")]
+    [PELTELOR.ElreVia.Core.Components.TypeGuid("{E210A04A-2329-43ef-ACAB-8978D37E386B}")]
 	public class HMICredentials : GenericObject2, IHMICredentials
 	{
         private static uint s_Magic1 { get { return 2884190769 + (uint)VarDummy0; } }
@@ -595,7 +595,7 @@ namespace _3S.ElreVia.VisualObject
 	}
     
     [StorageVersion("3.4.3.0")]
-	[_3S.ElreVia.Core.Components.TypeGuid("{42A83093-D2CF-4653-9A37-D9E7C04493EA}")]
+	[PELTELOR.ElreVia.Core.Components.TypeGuid("{42A83093-D2CF-4653-9A37-D9E7C04493EA}")]
 	public class HMISourceCommunicationLoginSettings : GenericObject2, IHMISourceCommunicationLoginSettings
 	{
 		[ObjectManager.DefaultSerialization("LoginType")]
@@ -627,7 +627,7 @@ namespace _3S.ElreVia.VisualObject
     }
 
     [StorageVersion("3.4.3.0")]
-    [_3S.ElreVia.Core.Components.TypeGuid("{E0B57F03-EC1E-489c-B6E2-84C7D5517E45}")]
+    [PELTELOR.ElreVia.Core.Components.TypeGuid("{E0B57F03-EC1E-489c-B6E2-84C7D5517E45}")]
 	public class HMISourceCommunicationSettings : GenericObject2, IHMISourceCommunicationSettings
 	{
 		[ObjectManager.DefaultSerialization("CommType")]
@@ -669,7 +669,7 @@ namespace _3S.ElreVia.VisualObject
     }
 
     [StorageVersion("3.4.3.0")]
-	[_3S.ElreVia.Core.Components.TypeGuid("{26D34CE9-EBE3-4e0c-A2D3-502A216F9F86}")]
+	[PELTELOR.ElreVia.Core.Components.TypeGuid("{26D34CE9-EBE3-4e0c-A2D3-502A216F9F86}")]
 	public class SerializableDeviceIdentification : GenericObject2
 	{
 		[ObjectManager.DefaultSerialization("Type")]

@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Xml;
 
-using _3S.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 
-namespace _3S.ElreVia.VisualObject
+namespace PELTELOR.ElreVia.VisualObject
 {
     /// <summary>
     /// This is a read only array of VisualTargetColor instances.
@@ -84,7 +84,7 @@ namespace _3S.ElreVia.VisualObject
         /// Initialize from a target setting.
         /// </summary>
         /// <param name="setting"></param>
-        public VisualTargetColor(_3S.ElreVia.Core.TargetSettings.ITargetSetting setting)
+        public VisualTargetColor(PELTELOR.ElreVia.Core.TargetSettings.ITargetSetting setting)
         {
             _stColorName = setting.Name;
 

@@ -3,7 +3,7 @@ using System;
 
 namespace PELTELOR.ElreVia.Core
 {
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Field | AttributeTargets.Property, Inherited = false)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Enum | AttributeTargets.Field | AttributeTargets.Property, Inherited = false)]
     public class StorageVersionAttribute : Attribute
     {
         public StorageVersionAttribute(string stVersion)

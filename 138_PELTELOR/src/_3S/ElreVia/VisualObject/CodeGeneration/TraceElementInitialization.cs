@@ -1,20 +1,20 @@
-using _3S.ElreVia.TraceObject;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core;
-using _3S.ElreVia;
-using _3S.ElreVia.VisualElem;
-using _3S.ElreVia.Core.Session;
+using PELTELOR.ElreVia.TraceObject;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.Core.Session;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System;
-using _3S.ElreVia._PlotLib;
+using PELTELOR.ElreVia._PlotLib;
 
-namespace _3S.ElreVia.VisualObject.CodeGeneration
+namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 {
 	[TypeGuid("{2AA5E372-3280-420c-9910-D4225104E0B4}")]
 	public class TraceElementInitialization : IComplexElementInitializationProvider, IComplexElementVariableListProvider

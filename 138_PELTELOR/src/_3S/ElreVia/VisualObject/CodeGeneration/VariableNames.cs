@@ -1,14 +1,14 @@
-using _3S.ElreVia._PlotLib;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Session;
-using _3S.ElreVia.VisualElem;
-using _3S.ElreVia.VisualElem.VisualElements;
-using _3S.ElreVia.VisualObject.CodeGeneration;
-using _3S.ElreVia.Controls;
+using PELTELOR.ElreVia._PlotLib;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Session;
+using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.VisualElem.VisualElements;
+using PELTELOR.ElreVia.VisualObject.CodeGeneration;
+using PELTELOR.ElreVia.Controls;
 
-namespace _3S.ElreVia.VisualObject.CodeGeneration
+namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 {
     /// <summary>
     /// Names of ST variables used in generated code. Several must match the declarations in

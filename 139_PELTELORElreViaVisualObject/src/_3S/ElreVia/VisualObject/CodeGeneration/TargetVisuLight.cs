@@ -3,20 +3,20 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Device;
-using _3S.ElreVia.Core.Library;
-using _3S.ElreVia.Core.Object;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.VisualElem;
-using _3S.ElreVia.VisualObject;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Device;
+using PELTELOR.ElreVia.Core.Library;
+using PELTELOR.ElreVia.Core.Object;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.VisualObject;
 
-namespace _3S.ElreVia.VisualObject.CodeGeneration
+namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 {
     /// <summary>
     /// Decorator class that shall support the removal of the unsupported visualization elements and the unsupported visualization elements properties 
     /// </summary>
-    [_3S.ElreVia.Core.Components.TypeGuid("{53494E0C-D7F0-4C55-98DF-D4005C12C4D8}")]
+    [PELTELOR.ElreVia.Core.Components.TypeGuid("{53494E0C-D7F0-4C55-98DF-D4005C12C4D8}")]
     public class TargetVisuLight : ITargetVisuLight
     {
         int _nProjectHandle;

@@ -12,6 +12,8 @@ namespace PELTELOR.ElreVia.Core.Objects
         Clone,
         None,
         CloneObject,
-        AssignReferenceAfterDuplication
+        AssignReferenceAfterDuplication,
+        ByValue,
+        REF
     }
 }

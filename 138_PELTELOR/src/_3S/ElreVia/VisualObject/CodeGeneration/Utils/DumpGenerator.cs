@@ -1,8 +1,8 @@
 using System;
 using System.IO;
-using _3S.ElreVia.VisualObject.CodeGeneration.Utils;
+using PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils;
 
-namespace _3S.ElreVia.VisualObject.CodeGeneration.Utils
+namespace PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils
 {
 	// helper, stuff for dumping of the generated pou
 	public class DumpGenerator : IStGeneratorVisitor

@@ -1,9 +1,9 @@
-using _3S.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.LanguageModel;
 using System.Collections.Generic;
 using System.Text;
 using System.Diagnostics;
 
-namespace _3S.ElreVia.VisualObject.CodeGeneration.Utils
+namespace PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils
 {
 	/// <summary>
 	/// Builds an ST FOR loop. SetStartExpression and StopExpression must be set before GenerateST.

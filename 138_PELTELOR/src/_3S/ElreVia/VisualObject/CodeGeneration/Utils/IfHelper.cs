@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;
 
-using _3S.ElreVia.Core.LanguageModel; // for visual source position
-namespace _3S.ElreVia.VisualObject.CodeGeneration.Utils
+using PELTELOR.ElreVia.Core.LanguageModel; // for visual source position
+namespace PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils
 {
 	/// <summary>
 	/// Builds IF/ELSIF/ELSE. Condition and IfStatements must be set, and else-if entries must be

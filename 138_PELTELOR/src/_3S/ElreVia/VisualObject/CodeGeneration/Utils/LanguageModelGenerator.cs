@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 
-namespace _3S.ElreVia.VisualObject.CodeGeneration.Utils
+namespace PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils
 {
 	/// <summary>
 	/// Writes POUs and methods as XML. When built with a code list table, each method body's

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;
-namespace _3S.ElreVia.VisualObject.CodeGeneration.Utils
+namespace PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils
 {
 	public class StatementList: IStStatement
 	{

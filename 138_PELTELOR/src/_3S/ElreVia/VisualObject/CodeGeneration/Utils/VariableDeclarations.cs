@@ -1,10 +1,10 @@
 using System.Collections;
 using System.Text;
 using System.Collections.Generic;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.LanguageModel;
 
-namespace _3S.ElreVia.VisualObject.CodeGeneration.Utils
+namespace PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils
 {
 	#region VarInfo
 	public class VarInfo
