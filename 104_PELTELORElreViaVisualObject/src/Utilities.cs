@@ -1,4 +1,7 @@
 using System;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceObject;
 
 namespace PELTELOR.ElreVia.VisualObject
 {
@@ -12,6 +15,44 @@ namespace PELTELOR.ElreVia.VisualObject
         internal static string AddTextToGlobalTextList(Guid searchingObject, string stText, object hint)
         {
             return stText;
+        }
+
+        /// <summary>The visual style that a new visualisation manager gets from its device.</summary>
+        internal static string GetStyleDefaultValue(VisualizationTargetsettings vts)
+        {
+            return vts.DefaultStyle;
+        }
+
+        /// <summary>The name of the visualisation that the manager shows first.</summary>
+        internal static string GetStartVisualization(IMetaObjectStub mosVisuMgr)
+        {
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToRead(mosVisuMgr.ProjectHandle, mosVisuMgr.ObjectGuid);
+            return ((IVisualManagerObject)mo.Object).ViewSettings.StartVisu;
+        }
+
+        /// <summary>The first object below the parent whose type is a T, or null.</summary>
+        internal static IMetaObjectStub FindFirstChildObjectStub<T>(int nProjectHandle, Guid parentGuid)
+        {
+            foreach (Guid guid in SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, parentGuid).SubObjectGuids)
+            {
+                IMetaObjectStub mos = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, guid);
+                if (typeof(T).IsAssignableFrom(mos.ObjectType))
+                    return mos;
+            }
+            return null;
+        }
+
+        /// <summary>The device that the object is below, or null.</summary>
+        internal static IDeviceObject GetParentDeviceObject(int nProjectHandle, Guid objectGuid)
+        {
+            for (Guid guid = objectGuid; guid != Guid.Empty; )
+            {
+                IMetaObjectStub mos = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, guid);
+                if (typeof(IDeviceObject).IsAssignableFrom(mos.ObjectType))
+                    return (IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProjectHandle, guid).Object;
+                guid = mos.ParentObjectGuid;
+            }
+            return null;
         }
     }
 }

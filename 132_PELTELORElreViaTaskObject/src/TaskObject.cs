@@ -31,6 +31,16 @@ namespace PELTELOR.ElreVia.TaskObject
 
         public IPouObjectList POUs => _pous;
 
+        public KindOfTask KindOf => KindOfTask.Cyclic;
+
+        public string Priority { get; set; } = "1";
+
+        public string Interval { get; set; } = "20";
+
+        public string IntervalUnit { get; set; } = "ms";
+
+        public IPouObject CreatePOU(string stName) => new PouObject(stName);
+
         public ITextDocument[] GetSourceDocuments()
         {
             return new ITextDocument[]

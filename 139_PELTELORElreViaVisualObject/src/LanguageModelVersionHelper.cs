@@ -315,7 +315,7 @@ namespace PELTELOR.ElreVia.VisualObject
         {
             get
             {
-                PELTELOR.ElreVia.Utilities.LList<string> methodNames = new Utilities.LList<string>();
+                PELTELOR.ElreVia.Utilities.LList<string> methodNames = new PELTELOR.ElreVia.Utilities.LList<string>();
 
                 methodNames.Add(_VisuFbDescription.FbName);
 
@@ -422,7 +422,7 @@ namespace PELTELOR.ElreVia.VisualObject
         {
             get
             {
-                PELTELOR.ElreVia.Utilities.LList<string> methodNames = new Utilities.LList<string>();
+                PELTELOR.ElreVia.Utilities.LList<string> methodNames = new PELTELOR.ElreVia.Utilities.LList<string>();
 
                 if (_InputFbDescription != null)
                 {

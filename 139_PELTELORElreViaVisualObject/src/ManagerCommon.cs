@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.VisualObject
 				{
 					PELTELOR.ElreVia.Core.Objects.IMetaObjectStub metaObjectStub = PELTELOR.ElreVia.Core.SystemInstances.ObjectMgr.GetMetaObjectStub(parentObject.MetaObject.ProjectHandle, guidObject);
 					Debug.Assert(metaObjectStub != null);
-					if (PELTELOR.ElreVia.Utilities.ReflectionHelper.CheckImplementsInterface(metaObjectStub.ObjectType, typeof(VisualObject.IVisualManagerObject).FullName))
+					if (PELTELOR.ElreVia.Utilities.ReflectionHelper.CheckImplementsInterface(metaObjectStub.ObjectType, typeof(IVisualManagerObject).FullName))
 					{
 						visualManagers++;
 					}

@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.VisualObject
 		/// The initializer and StorageDefaultValue are both true. Keep them equal when changing the
 		/// default.
 		/// </summary>
-		[PELTELOR.ElreVia.Core.StorageVersion("3.3.0.20"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("FileTransferMode"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.StorageDefaultValue(true)]
+		[PELTELOR.ElreVia.Core.StorageVersion("3.3.0.20"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("FileTransferMode"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.Objects.StorageDefaultValue(true)]
 		private bool _bTransferFilesToPlc = true;
 
 		/// <summary>
@@ -500,7 +500,7 @@ namespace PELTELOR.ElreVia.VisualObject
 		/// Null by default. VisualManagerObjectFactory.ObjectCreated fills it from the target
 		/// settings.
 		/// </summary>
-		[PELTELOR.ElreVia.Core.StorageVersion("3.4.4.0"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("VisuStyle"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.StorageDefaultValue(null)]
+		[PELTELOR.ElreVia.Core.StorageVersion("3.4.4.0"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("VisuStyle"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.Objects.StorageDefaultValue(null)]
 		private string _stVisualizationStyle = null;
 
 		/// <summary>
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.VisualObject
 		/// The initializer and StorageDefaultValue are both 100. Keep them equal; the setter checks
 		/// no range.
 		/// </summary>
-		[PELTELOR.ElreVia.Core.Objects.DefaultSerialization("MaxNumOfClients"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.StorageVersion("3.5.0.0"), PELTELOR.ElreVia.Core.StorageDefaultValue(100)]
+		[PELTELOR.ElreVia.Core.Objects.DefaultSerialization("MaxNumOfClients"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.StorageVersion("3.5.0.0"), PELTELOR.ElreVia.Core.Objects.StorageDefaultValue(100)]
 		private int _iMaxNumOfClients = 100;
 
 		/// <summary>
@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.VisualObject
 			}
 		}
 
-		[PELTELOR.ElreVia.Core.Objects.DefaultSerialization("Language"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.StorageVersion("3.5.2.0"), PELTELOR.ElreVia.Core.StorageDefaultValue(null)]
+		[PELTELOR.ElreVia.Core.Objects.DefaultSerialization("Language"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.StorageVersion("3.5.2.0"), PELTELOR.ElreVia.Core.Objects.StorageDefaultValue(null)]
 		private string _stLanguage = null;
 
 		/// <summary>
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia.VisualObject
 		/// <summary>
 		/// The initial dialog names match their StorageDefaultValue strings. Change both together.
 		/// </summary>
-		[PELTELOR.ElreVia.Core.StorageVersion("3.5.4.0"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("NumpadDialog"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.StorageDefaultValue("VisuDialogs.Numpad")]
+		[PELTELOR.ElreVia.Core.StorageVersion("3.5.4.0"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("NumpadDialog"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.Objects.StorageDefaultValue("VisuDialogs.Numpad")]
 		private string _stNumpadDialog = "VisuDialogs.Numpad";
 
 		public string NumpadDialog
@@ -578,7 +578,7 @@ namespace PELTELOR.ElreVia.VisualObject
 			}
 		}
 
-		[PELTELOR.ElreVia.Core.StorageVersion("3.5.4.0"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("KeypadDialog"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.StorageDefaultValue("VisuDialogs.Keypad")]
+		[PELTELOR.ElreVia.Core.StorageVersion("3.5.4.0"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("KeypadDialog"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.Objects.StorageDefaultValue("VisuDialogs.Keypad")]
 		private string _stKeypadDialog = "VisuDialogs.Keypad";
 
 		public string KeypadDialog
@@ -593,7 +593,7 @@ namespace PELTELOR.ElreVia.VisualObject
 			}
 		}
 
-		[PELTELOR.ElreVia.Core.StorageVersion("3.5.4.0"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("InputWithLimitsDialog"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.StorageDefaultValue("VisuDialogs.TextinputWithLimits")]
+		[PELTELOR.ElreVia.Core.StorageVersion("3.5.4.0"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("InputWithLimitsDialog"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.Objects.StorageDefaultValue("VisuDialogs.TextinputWithLimits")]
 		private string _stInputWithLimitsDialog = "VisuDialogs.TextinputWithLimits";
 		
 		public string InputWithLimitsDialog
@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.VisualObject
 		/// Without an initializer, false comes from the bool default, which matches
 		/// StorageDefaultValue(false).
 		/// </summary>
-		[PELTELOR.ElreVia.Core.StorageVersion("3.5.4.0"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("UseInputWithLimits"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.StorageDefaultValue(false)]
+		[PELTELOR.ElreVia.Core.StorageVersion("3.5.4.0"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("UseInputWithLimits"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.Objects.StorageDefaultValue(false)]
 		private bool _bUseInputWithLimits;
 
 		public bool UseInputWithLimits
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.VisualObject
 
 		#endregion
 
-		[PELTELOR.ElreVia.Core.StorageVersion("3.5.5.0"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("TouchHandlingActive"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.StorageDefaultValue(false)]
+		[PELTELOR.ElreVia.Core.StorageVersion("3.5.5.0"), PELTELOR.ElreVia.Core.Objects.DefaultSerialization("TouchHandlingActive"), PELTELOR.ElreVia.Core.Objects.DefaultDuplication(PELTELOR.ElreVia.Core.Objects.DuplicationMethod.Copy), PELTELOR.ElreVia.Core.Objects.StorageDefaultValue(false)]
 		private bool _touchHandlingActive;
 
 		/// <summary>

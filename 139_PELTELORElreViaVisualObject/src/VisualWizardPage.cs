@@ -4,13 +4,10 @@ using System.Windows.Forms;
 using System.Resources;
 
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.IdentifierValidation;
-using PELTELOR.ElreVia.Core.SystemInstances;
+using static PELTELOR.ElreVia.Core.SystemInstances;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.Document;
 using PELTELOR.ElreVia.Core.Commands;
-using PELTELOR.ElreVia.TextList;
 using PELTELOR.ElreVia.Core.OnlineHelp;
 
 

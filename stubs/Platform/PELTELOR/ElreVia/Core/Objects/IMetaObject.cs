@@ -1,20 +1,10 @@
-// Stand-in for the IDE platform: an object of a project with its content.
+// Stand-in for the IDE platform: an object of a project with its content (and its description).
 using System;
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public interface IMetaObject
+    public interface IMetaObject : IMetaObjectStub
     {
-        int ProjectHandle { get; }
-
-        Guid ObjectGuid { get; }
-
-        Guid ParentObjectGuid { get; }
-
-        Guid[] SubObjectGuids { get; }
-
-        string Name { get; }
-
         IObject Object { get; }
 
         /// <summary>Whether it was got to be modified (all are, here).</summary>

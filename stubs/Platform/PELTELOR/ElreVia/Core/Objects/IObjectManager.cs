@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.Core.Objects
         IMetaObject GetObjectToModify(IMetaObject metaObject);
 
         /// <summary>Stores a changed object; bCommit false keeps the change silent.</summary>
-        void SetObject(IMetaObject metaObject, bool bCommit, object hint);
+        void SetObject(IMetaObject metaObject, bool bCommit, object hint = null);
 
         event ObjectAddingEventHandler ObjectAdding;
 

@@ -1,0 +1,17 @@
+using System;
+
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>An element placed on a visualisation.</summary>
+    public interface IVisualElem
+    {
+        /// <summary>Stays the same for the life of the element.</summary>
+        Guid Identification { get; }
+
+        /// <summary>The element's name in the element repository (Rectangle, Frame, Table, Trace, ...).</summary>
+        string ElementName { get; }
+
+        /// <summary>The name of the element's function block type.</summary>
+        string TypeName { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>An element with its member values (the properties set on it).</summary>
+    public interface IVisualElem5 : IVisualElem
+    {
+        IVisualElemMemberList MemberList { get; }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>The elements of a visualisation, or the elements inside an element that holds others (a group).</summary>
+    public interface IVisualElemList : IEnumerable<IVisualElem>
+    {
+        int Count { get; }
+
+        void Remove(IVisualElem elem);
+    }
+}

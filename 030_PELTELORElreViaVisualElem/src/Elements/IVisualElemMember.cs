@@ -1,0 +1,8 @@
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>A property value of an element, by the id of the property in the element type.</summary>
+    public interface IVisualElemMember
+    {
+        long Id { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>The property values of an element.</summary>
+    public interface IVisualElemMemberList
+    {
+        int Count { get; }
+
+        IVisualElemMember this[int nIndex] { get; }
+
+        void Remove(IVisualElemMember member);
+    }
+}

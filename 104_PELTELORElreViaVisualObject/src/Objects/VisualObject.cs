@@ -1,0 +1,37 @@
+using System;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+
+namespace PELTELOR.ElreVia.VisualObject
+{
+    /// <summary>
+    /// A visualisation object. It keeps the Guids of the language model that is generated for it
+    /// (the visualisation FB, its globals, inputs and register descriptions).
+    /// </summary>
+    [TypeGuid("{6D6C7B9E-0C1F-4E55-9B8A-3F1E2D4C5A61}")]
+    [StorageVersion("3.3.0.0")]
+    public class VisualObject : GenericObject2, IVisualObject
+    {
+        [DefaultSerialization("LanguageModelEntries")]
+        [DefaultDuplication(DuplicationMethod.Deep)]
+        [StorageVersion("3.3.0.0")]
+        private GeneratedLanguageModelEntriesData _languageModelEntries = new GeneratedLanguageModelEntriesData(true);
+
+        public static Guid TypeGuid
+        {
+            get { return ((TypeGuidAttribute)typeof(VisualObject).GetCustomAttributes(typeof(TypeGuidAttribute), false)[0]).Guid; }
+        }
+
+        /// <summary>The namespace of the visualisations' generated POUs.</summary>
+        public static Guid NamespaceGuid
+        {
+            get { return Guids.VisualNamespace; }
+        }
+
+        public GeneratedLanguageModelEntriesData LanguageModelEntries
+        {
+            get { return _languageModelEntries; }
+        }
+    }
+}

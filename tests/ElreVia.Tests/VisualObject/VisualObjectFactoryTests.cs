@@ -1,0 +1,59 @@
+using System.Linq;
+using ElreVia.Tests.TextEditing;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.VisualObject;
+using Xunit;
+
+namespace ElreVia.Tests.VisualObject
+{
+    public class VisualObjectFactoryTests
+    {
+        private static IMetaObjectStub[] Below(string stPath)
+        {
+            return SystemInstances.ObjectMgr.GetMetaObjectStub(Ide.Project, Ide.Find(stPath)).SubObjectGuids
+                .Select(g => SystemInstances.ObjectMgr.GetMetaObjectStub(Ide.Project, g)).ToArray();
+        }
+
+        [Fact]
+        public void AVisualizationBringsTheOneManagerOfItsApplication()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("object addbelow " + stApp + " Visualization");
+
+            IMetaObjectStub[] below = Below(stApp);
+            Assert.Equal(2, below.Count(s => s.ObjectType == typeof(PELTELOR.ElreVia.VisualObject.VisualObject)));
+            IMetaObjectStub manager = below.Single(s => s.ObjectType == typeof(VisualManagerObject));
+            Assert.Equal("Visualization Manager", manager.Name);
+            Assert.Equal("Visualization", ((IVisualManagerObject)Ide.Object(stApp + "/" + manager.Name)).ViewSettings.StartVisu);
+
+            System.Exception e = Assert.ThrowsAny<System.Exception>(() => Host.Batch("object addbelow " + stApp + " \"Visualization Manager\""));
+            Assert.Contains("cannot be placed there", e.Message);
+            Assert.Single(Below(stApp), s => s.ObjectType == typeof(VisualManagerObject));
+        }
+
+        [Fact]
+        public void TheLanguageModelGuidsOfAVisualizationAreKeptWhenItIsStored()
+        {
+            Ide.Start();
+            var visu = new PELTELOR.ElreVia.VisualObject.VisualObject();
+            GeneratedLanguageModelEntriesData entries = visu.LanguageModelEntries;
+            entries.AssureAllNecessaryGuidsAvailable();
+            var copy = (PELTELOR.ElreVia.VisualObject.VisualObject)visu.Clone();
+
+            Assert.Equal(entries.GlobalVarList, copy.LanguageModelEntries.GlobalVarList);
+            Assert.Equal(entries.VisuFbDescription.FbGuid, copy.LanguageModelEntries.VisuFbDescription.FbGuid);
+            Assert.Equal(entries.VisuFbDescription.Methods["HasInputAccess"], copy.LanguageModelEntries.VisuFbDescription.Methods["HasInputAccess"]);
+
+            System.Guid oldFb = entries.VisuFbDescription.FbGuid;
+            object oldMethod = entries.VisuFbDescription.Methods["GetLocalUsergroup"];
+            entries.Update();
+            Assert.NotEqual(oldFb, entries.VisuFbDescription.FbGuid);
+            Assert.NotEqual(oldMethod, entries.VisuFbDescription.Methods["GetLocalUsergroup"]);
+            Assert.Equal(3, entries.VisuFbDescription.Methods.Count);
+        }
+    }
+}
