@@ -39,6 +39,11 @@ namespace PELTELOR.ElreVia.Controls.Controls
             set { View.SetExpanded(this, value); }
         }
 
+        public void Expand()
+        {
+            Expanded = true;
+        }
+
         public bool Selected
         {
             get { return Item != null && Item.Selected; }
@@ -64,6 +69,12 @@ namespace PELTELOR.ElreVia.Controls.Controls
         public void EnsureVisible(int nColumnIndex)
         {
             Item?.EnsureVisible();
+        }
+
+        /// <summary>Takes the row out of its view.</summary>
+        public void Remove()
+        {
+            View.Remove(this);
         }
 
         /// <summary>Opens the editor of the cell in the column.</summary>
