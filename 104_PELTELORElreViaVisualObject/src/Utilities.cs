@@ -17,6 +17,16 @@ namespace PELTELOR.ElreVia.VisualObject
             return stText;
         }
 
+        /// <summary>
+        /// Whether the name is an IEC identifier: a letter or an underscore, then letters, digits
+        /// and underscores, never two underscores in a row.
+        /// </summary>
+        internal static bool CheckIdentifier(string stName)
+        {
+            return !string.IsNullOrEmpty(stName) && !stName.Contains("__")
+                && System.Text.RegularExpressions.Regex.IsMatch(stName, "^[A-Za-z_][A-Za-z0-9_]*$");
+        }
+
         /// <summary>The visual style that a new visualisation manager gets from its device.</summary>
         internal static string GetStyleDefaultValue(VisualizationTargetsettings vts)
         {

@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.VisualObject
+{
+    /// <summary>How an HMI client logs in at the controller whose visualisation it shows.</summary>
+    public enum HMISourceCommunicationLoginType
+    {
+    }
+}
