@@ -8,5 +8,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     [ReleasedInterface]
     public interface IDeviceManager
     {
+        /// <summary>Raised after a device of a project was updated to another description and stored.</summary>
+        event DeviceEventHandler DeviceUpdated;
     }
 }

@@ -8,5 +8,13 @@ namespace PELTELOR.ElreVia.DeviceObject
     [ReleasedInterface]
     public interface IIoMapping
     {
+        /// <summary>Whether the IEC address is given by the device's place (true) or set by the user.</summary>
+        bool AutomaticIecAddress { get; set; }
+
+        /// <summary>The IEC address that the user set (%IW4, for example).</summary>
+        string IecAddress { get; set; }
+
+        /// <summary>The variables that the element is mapped to.</summary>
+        IVariableMappingCollection VariableMappings { get; }
     }
 }

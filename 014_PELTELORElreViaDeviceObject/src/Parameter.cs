@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A parameter of a device or connector. Its value is kept as IEC literal text; a new value must
     /// be writable offline, fit the parameter's IEC type and lie in its range where it has one.
     /// </summary>
-    internal class Parameter : IParameter16, IParameter5, IDataElement2
+    internal class Parameter : IParameter21, IParameter5, IDataElement4
     {
         private static readonly Dictionary<string, decimal[]> s_integerRanges = new Dictionary<string, decimal[]>(StringComparer.OrdinalIgnoreCase)
         {
@@ -45,9 +45,34 @@ namespace PELTELOR.ElreVia.DeviceObject
             _onlineAccess = onlineAccess;
             _offlineAccess = offlineAccess;
             ChannelType = channelType;
-            _stType = (stType ?? string.Empty).Trim();
+            // "std:" names the namespace of the IEC standard types.
+            _stType = Regex.Replace((stType ?? string.Empty).Trim(), "^std:", string.Empty);
             _stValue = TypeDefault();
+            if (channelType != ChannelType.None)
+            {
+                IoMapping = new IoMapping();
+                AddChannelElements();
+            }
         }
+
+        /// <summary>The elements of a channel, each mapped on its own: an array's elements, a bit
+        /// string's bits (BYTE, WORD, DWORD, LWORD).</summary>
+        private void AddChannelElements()
+        {
+            Match array = Regex.Match(_stType, @"^ARRAY\s*\[\s*(-?\d+)\s*\.\.\s*(-?\d+)\s*\]\s*OF\s+(.+)$", RegexOptions.IgnoreCase);
+            if (array.Success)
+            {
+                for (long i = long.Parse(array.Groups[1].Value); i <= long.Parse(array.Groups[2].Value); i++)
+                    AddComponent("[" + i + "]", array.Groups[3].Value.Trim());
+            }
+            else if (Regex.IsMatch(_stType, "^L?D?WORD$|^BYTE$", RegexOptions.IgnoreCase))
+            {
+                for (int nBit = 0; nBit < BitSize(_stType); nBit++)
+                    AddComponent("Bit" + nBit, "BOOL");
+            }
+        }
+
+        public bool BidirectionalOutput { get; set; }
 
         /// <summary>The text for the device's driver ("driverSpecific" in the description), empty when none.</summary>
         public string DriverSpecific { get; set; } = string.Empty;
@@ -84,7 +109,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             return bOnline ? _onlineAccess : _offlineAccess;
         }
 
-        public string Identifier { get; }
+        public string Identifier { get; private set; }
         public IParameterSection Section { get; internal set; }
         /// <summary>The id of the parameter whose value the device reports as this one's online value; null: its own.</summary>
         internal long? OnlineSourceId { get; set; }
@@ -96,13 +121,15 @@ namespace PELTELOR.ElreVia.DeviceObject
             copy._set = set;
             copy._components = _components.Select(c => c.CopyTo(set)).ToList();
             copy._components.ForEach(c => c._parent = copy);
+            if (IoMapping != null)
+                copy.IoMapping = new IoMapping();
             return copy;
         }
 
         /// <summary>Adds a component of a structured parameter; its changes are changes of this parameter.</summary>
         internal Parameter AddComponent(string stName, string stType)
         {
-            Parameter component = new Parameter(_set, Id, stName, _onlineAccess, _offlineAccess, ChannelType.None, stType) { _parent = this };
+            Parameter component = new Parameter(_set, Id, stName, _onlineAccess, _offlineAccess, IoMapping == null ? ChannelType.None : ChannelType, stType) { _parent = this };
             _components.Add(component);
             return component;
         }
@@ -111,6 +138,27 @@ namespace PELTELOR.ElreVia.DeviceObject
         public IOnlineVarRef CreateWatch()
         {
             return new ParameterWatch(this, OnlineSourceId == null ? this : _set.GetParameter(OnlineSourceId.Value) as Parameter, _set.Device);
+        }
+
+        public IOnlineVarRef2 CreateWatch(bool bClientControlled)
+        {
+            return (IOnlineVarRef2)CreateWatch();
+        }
+
+        public void SetName(IStringRef name)
+        {
+            Identifier = StringRef.TextOf(name);
+        }
+
+        public void SetDescription(IStringRef description)
+        {
+            Description = StringRef.TextOf(description);
+        }
+
+        /// <summary>The bit offset in the parent element: the sizes of the elements before it.</summary>
+        public long GetBitOffset()
+        {
+            return _parent == null ? 0 : _parent._components.TakeWhile(c => c != this).Sum(c => c.GetBitSize());
         }
         public long LanguageModelPositionId => -1;
         public long EditorPositionId => -1;
@@ -178,7 +226,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public ICustomItemList CustomItems => null;
 
-        public IIoMapping IoMapping => null;
+        /// <summary>The mapping of a channel and of each of its elements; null for other parameters.</summary>
+        public IIoMapping IoMapping { get; private set; }
 
         public long GetBitSize()
         {

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// names as its online source (else of the parameter itself), as a .NET value of the parameter's
     /// IEC type. Without a login the state is NOT_AVAILABLE.
     /// </summary>
-    internal class ParameterWatch : IOnlineVarRef
+    internal class ParameterWatch : IOnlineVarRef2
     {
         internal ParameterWatch(Parameter parameter, Parameter source, DeviceObject device)
         {

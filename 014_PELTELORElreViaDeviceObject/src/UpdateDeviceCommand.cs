@@ -76,6 +76,7 @@ namespace PELTELOR.ElreVia.DeviceObject
                     factory.EndUpdateParameters(device, connector);
             }
             SystemInstances.ObjectMgr.SetObject(meta, true, null);
+            (ComponentManager.Singleton.GetSystemInstance(typeof(IDeviceManager).FullName) as DeviceManager)?.OnDeviceUpdated(new DeviceEventArgs2(nProject, meta.ObjectGuid, device.DeviceIdentification, old));
             SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Updated '" + meta.Name + "' from " + old + " to " + device.DeviceIdentification + ".", Severity.Text));
         }
     }

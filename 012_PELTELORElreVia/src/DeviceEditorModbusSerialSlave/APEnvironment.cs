@@ -1,7 +1,6 @@
 using System;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.ComponentModel;
-using PELTELOR.ElreVia.Core.Extensibility;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceObject;
