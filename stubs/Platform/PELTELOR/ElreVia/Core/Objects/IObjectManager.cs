@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.Core.Objects
         IMetaObject GetObjectToModify(IMetaObject metaObject);
 
         /// <summary>Stores a changed object; bCommit false keeps the change silent.</summary>
-        void SetObject(IMetaObject metaObject, bool bCommit, object hint);
+        void SetObject(IMetaObject metaObject, bool bCommit, object hint = null);
 
         event ObjectAddingEventHandler ObjectAdding;
 
@@ -42,5 +42,8 @@ namespace PELTELOR.ElreVia.Core.Objects
         event ObjectRemovedEventHandler ObjectRemoved;
 
         void FinishLoadProject(int nProjectHandle);
+
+        /// <summary>The undo history of the project's changes.</summary>
+        IUndoManager GetUndoManager(int nProjectHandle);
     }
 }
