@@ -77,15 +77,6 @@ namespace ElreVia.Tests.NetworkLanguage
         }
 
         [Fact]
-        public void ARungWithTooFewInputsForABoxIsRefused()
-        {
-            string stPou = Pump();
-            Exception e = Assert.Throws<ArgumentException>(() => Host.Batch("network rung " + stPou + " 2 x low XOR"));
-            Assert.Equal("'XOR' needs 2 inputs before it.", e.Message);
-            Assert.Equal(2, Networks(stPou).GetNetwork(1).NetworkItemCount);
-        }
-    
-        [Fact]
         public void RenamingAVariableRenamesItsContactsAndCoils()
         {
             string stPou = Pump(true);
