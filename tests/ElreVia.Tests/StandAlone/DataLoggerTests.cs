@@ -67,13 +67,15 @@ namespace ElreVia.Tests.StandAlone
         {
             string destination = Tool.TempFolder();
             string copied = Path.Combine(destination, "127.0.0.1", "public", "elrevia", "data");
-            var form = Open("/usr/bin/wget", destination);
-            Assert.True(PumpUntil(() => form.Controls["statuslabel"].Text.StartsWith("Downloaded: data/run2/")));
-            Assert.Equal("data/run1/a.csv", File.ReadAllText(Path.Combine(copied, "run1", "a.csv")));
-            Assert.Equal(destination, File.ReadAllLines("Settings.txt")[2]);
-            ((Button)form.Controls["Stop"]).PerformClick();
-            Assert.True(PumpUntil(() => form.Controls["statuslabel"].Text == "Pmx Info: logging stopped\r\n"));
-            form.Dispose();
+            // Disposed even when an assertion fails, so its keep-alive timer cannot outlive the test.
+            using (var form = Open("/usr/bin/wget", destination))
+            {
+                Assert.True(PumpUntil(() => form.Controls["statuslabel"].Text.StartsWith("Downloaded: data/run2/")));
+                Assert.Equal("data/run1/a.csv", File.ReadAllText(Path.Combine(copied, "run1", "a.csv")));
+                Assert.Equal(destination, File.ReadAllLines("Settings.txt")[2]);
+                ((Button)form.Controls["Stop"]).PerformClick();
+                Assert.True(PumpUntil(() => form.Controls["statuslabel"].Text == "Pmx Info: logging stopped\r\n"));
+            }
         }
 
         [Fact]
