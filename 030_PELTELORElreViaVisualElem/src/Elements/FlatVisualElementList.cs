@@ -32,6 +32,11 @@ namespace PELTELOR.ElreVia.VisualElem
             get { return _entries.Count; }
         }
 
+        public FlatVisualElementEntry this[int nIndex]
+        {
+            get { return _entries[nIndex]; }
+        }
+
         public IEnumerator<FlatVisualElementEntry> GetEnumerator()
         {
             return _entries.GetEnumerator();

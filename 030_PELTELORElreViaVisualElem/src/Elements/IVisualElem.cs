@@ -13,5 +13,10 @@ namespace PELTELOR.ElreVia.VisualElem
 
         /// <summary>The name of the element's function block type.</summary>
         string TypeName { get; }
+
+        /// <summary>The description tree of the element's type.</summary>
+        ITypeNodeTree DescriptionTree { get; }
+
+        void Update(VisualUpdateFlags flags);
     }
 }

@@ -7,6 +7,8 @@ namespace PELTELOR.ElreVia.VisualElem
     {
         int Count { get; }
 
+        void Add(IVisualElem elem);
+
         void Remove(IVisualElem elem);
     }
 }

@@ -4,5 +4,8 @@ namespace PELTELOR.ElreVia.VisualElem
     public interface IVisualElemMember
     {
         long Id { get; }
+
+        /// <summary>The value: a basic value, or an ITypeNode for a structured one.</summary>
+        object Value { get; }
     }
 }

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.VisualElem
 {
     /// <summary>The property values of an element.</summary>
-    public interface IVisualElemMemberList
+    public interface IVisualElemMemberList : System.Collections.IEnumerable
     {
         int Count { get; }
 

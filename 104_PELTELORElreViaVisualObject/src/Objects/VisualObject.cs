@@ -2,6 +2,7 @@ using System;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.VisualElem;
 
 namespace PELTELOR.ElreVia.VisualObject
 {
@@ -18,6 +19,11 @@ namespace PELTELOR.ElreVia.VisualObject
         [StorageVersion("3.3.0.0")]
         private GeneratedLanguageModelEntriesData _languageModelEntries = new GeneratedLanguageModelEntriesData(true);
 
+        [DefaultSerialization("VisualElemList")]
+        [DefaultDuplication(DuplicationMethod.Deep)]
+        [StorageVersion("3.3.0.0")]
+        private VisualElemList _elements = new VisualElemList();
+
         public static Guid TypeGuid
         {
             get { return ((TypeGuidAttribute)typeof(VisualObject).GetCustomAttributes(typeof(TypeGuidAttribute), false)[0]).Guid; }
@@ -27,6 +33,11 @@ namespace PELTELOR.ElreVia.VisualObject
         public static Guid NamespaceGuid
         {
             get { return Guids.VisualNamespace; }
+        }
+
+        public IVisualElemList VisualElemList
+        {
+            get { return _elements; }
         }
 
         public GeneratedLanguageModelEntriesData LanguageModelEntries

@@ -55,5 +55,24 @@ namespace ElreVia.Tests.VisualObject
             Assert.NotEqual(oldMethod, entries.VisuFbDescription.Methods["GetLocalUsergroup"]);
             Assert.Equal(3, entries.VisuFbDescription.Methods.Count);
         }
+
+        [Fact]
+        public void AllVisualizationsOfTheProjectAreDumpedToXml()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            int nVisus = SystemInstances.ObjectMgr.GetAllObjects(Ide.Project)
+                .Count(g => SystemInstances.ObjectMgr.GetMetaObjectStub(Ide.Project, g).ObjectType == typeof(PELTELOR.ElreVia.VisualObject.VisualObject));
+
+            Host.Batch("internal dumpallvisualizations");
+
+            string stDump = System.IO.File.ReadAllText("VisualizationsDump.xml", System.Text.Encoding.Unicode);
+            System.IO.File.Delete("VisualizationsDump.xml");
+            Assert.Equal(nVisus, System.Text.RegularExpressions.Regex.Matches(stDump, "<Visualization name=").Count);
+            Assert.Contains("<Visualization name=\"Visualization_1\" />", stDump);
+        }
     }
 }

@@ -24,6 +24,8 @@ namespace PELTELOR.ElreVia.Core
 
         public IFrame Frame { get; set; }
 
+        public IProgressCallback StartLengthyOperation() => new LengthyOperation();
+
         public IMessageService MessageService => _messageService;
 
         public ICommandManager CommandManager => _commandManager;

@@ -33,5 +33,8 @@ namespace PELTELOR.ElreVia.Core
         event EngineStateHandler UIReady;
 
         ITemporaryFileService TemporaryFileService { get; }
+
+        /// <summary>Starts showing the progress of a long job.</summary>
+        IProgressCallback StartLengthyOperation();
     }
 }

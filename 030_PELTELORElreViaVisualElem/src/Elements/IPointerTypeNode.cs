@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>A node of a pointer.</summary>
+    public interface IPointerTypeNode : ITypeNode
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections;
+
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>A node of an element's description tree (a property of the element type); its sub nodes are enumerated.</summary>
+    public interface ITypeNode : IEnumerable
+    {
+        /// <summary>The path of the node from the root, e.g. "m_Columns.Column.[0].Width".</summary>
+        string CompletePath { get; }
+
+        /// <summary>The id of the property, as the element's member values name it.</summary>
+        long CRCIdNumber { get; }
+
+        void Accept(ITypeNodeVisitor visitor);
+    }
+}

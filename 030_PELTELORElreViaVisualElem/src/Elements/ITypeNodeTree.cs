@@ -1,0 +1,8 @@
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>The description tree of an element: the properties of its type.</summary>
+    public interface ITypeNodeTree
+    {
+        ITypeNode[] TypeNodes { get; }
+    }
+}
