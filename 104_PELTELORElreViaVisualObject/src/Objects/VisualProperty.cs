@@ -2,8 +2,13 @@ using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.VisualObject
 {
-    /// <summary>The property of a visualisation that holds its size; its type Guid names the visualisation settings.</summary>
-    [TypeGuid("{8A4D2C71-5E3B-4F96-A0D8-2B7C6E1F9354}")]
+    /// <summary>
+    /// The property of a visualisation that holds its size and usage; VisualManagerViewSettings.Guid
+    /// names its type Guid. The full class stands in 139's VisualPropertyDialog.cs, which is left
+    /// out of the build (it names members of VisualVisuSizeMode and VisualUsageType that 104's
+    /// released enums do not have).
+    /// </summary>
+    [TypeGuid("{477D844B-9B2A-407E-90A4-D36FD6DDE2FC}")]
     public class VisualProperty
     {
     }
