@@ -32,6 +32,7 @@ namespace ElreVia.Tests.VisualObject
 
             System.Exception e = Assert.ThrowsAny<System.Exception>(() => Host.Batch("object addbelow " + stApp + " \"Visualization Manager\""));
             Assert.Contains("cannot be placed there", e.Message);
+            Assert.ThrowsAny<System.Exception>(() => Host.Batch("object addbelow \"" + stApp + "/Visualization Manager\" Visualization"));
             Assert.Single(Below(stApp), s => s.ObjectType == typeof(VisualManagerObject));
         }
 
