@@ -63,10 +63,10 @@ namespace PELTELOR.ElreVia.DeviceObject
             return SystemInstances.ObjectMgr.GetObjectToRead(meta.ProjectHandle, meta.ParentObjectGuid).Object as IDeviceObject;
         }
 
-        /// <summary>The device's I/O modules are not iterated here.</summary>
+        /// <summary>An iterator over the device tree that starts at this connector.</summary>
         public IIoModuleIterator CreateModuleIterator()
         {
-            return null;
+            return new IoModuleIterator(this);
         }
 
         public IDeviceObject GetDeviceObject()

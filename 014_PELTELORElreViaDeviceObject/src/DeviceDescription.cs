@@ -82,6 +82,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public IDeviceInfo DeviceInfo { get; }
 
+        public IConnectorCollection Connectors => CreateDevice().Connectors;
+
         /// <summary>Creates a new device object with the parameters and connectors of this description.</summary>
         public DeviceObject CreateDevice()
         {
@@ -102,6 +104,8 @@ namespace PELTELOR.ElreVia.DeviceObject
                 ReadParameters(c, (ParameterSet)connector.HostParameterSet);
                 device.AddConnector(connector);
             }
+            foreach (XmlElement s in _root.SelectNodes("Strings/String"))
+                ((StringTable)device.StringTable).Add(s.GetAttribute("namespace"), s.GetAttribute("id"), s.InnerText);
             return device;
         }
 

@@ -1,9 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.DeviceObject
 {
     /// <summary>
-    /// The device manager: tells the plug-ins about updated devices.
+    /// The device manager: tells the plug-ins about updated devices and finds the devices of a project.
     /// </summary>
     [TypeGuid("{5B0E7A42-3C9D-4F1E-8A26-71D4C0E9B315}")]
     [SystemInterface("PELTELOR.ElreVia.DeviceObject.IDeviceManager")]
@@ -11,9 +15,65 @@ namespace PELTELOR.ElreVia.DeviceObject
     {
         public event DeviceEventHandler DeviceUpdated;
 
+        public IDeviceManagerInfo CreateInfo(int nProjectHandle, Guid objectGuid)
+        {
+            return new DeviceManagerInfo(nProjectHandle, objectGuid);
+        }
+
+        public IDeviceManagerBuffer CreateDeviceBuffer(Func<IDeviceManagerInfo, bool> predicate)
+        {
+            return new DeviceBuffer(predicate);
+        }
+
         internal void OnDeviceUpdated(DeviceEventArgs e)
         {
             DeviceUpdated?.Invoke(this, e);
+        }
+    }
+
+    /// <summary>A device object of a project and its connectors.</summary>
+    internal class DeviceManagerInfo : IDeviceManagerInfo
+    {
+        internal DeviceManagerInfo(int nProjectHandle, Guid objectGuid)
+        {
+            ProjectHandle = nProjectHandle;
+            ObjectGuid = objectGuid;
+        }
+
+        public int ProjectHandle { get; }
+
+        public Guid ObjectGuid { get; }
+
+        public object Object => SystemInstances.ObjectMgr.GetObjectToRead(ProjectHandle, ObjectGuid).Object;
+
+        private IEnumerable<IConnector> Connectors => (Object as IDeviceObject)?.Connectors.Cast<IConnector>() ?? Enumerable.Empty<IConnector>();
+
+        public IList<IConnector> FindConnectors(int nModuleType) => Connectors.Where(c => c.ModuleType == nModuleType).ToList();
+
+        public IList<IConnector> FindConnectors(int nModuleType, ConnectorRole role) => Connectors.Where(c => c.ModuleType == nModuleType && c.ConnectorRole == role).ToList();
+    }
+
+    /// <summary>The devices of the primary project that a predicate takes.</summary>
+    internal class DeviceBuffer : IDeviceManagerBuffer
+    {
+        private readonly Func<IDeviceManagerInfo, bool> _predicate;
+
+        internal DeviceBuffer(Func<IDeviceManagerInfo, bool> predicate)
+        {
+            _predicate = predicate;
+        }
+
+        public IEnumerable<Guid> DeviceGuids
+        {
+            get
+            {
+                IProject project = SystemInstances.Engine.Projects.PrimaryProject;
+                if (project == null)
+                    return new Guid[0];
+                return SystemInstances.ObjectMgr.GetAllObjects(project.Handle)
+                    .Select(g => new DeviceManagerInfo(project.Handle, g))
+                    .Where(info => info.Object is IDeviceObject && _predicate(info)).Select(info => info.ObjectGuid).ToList();
+            }
         }
     }
 }

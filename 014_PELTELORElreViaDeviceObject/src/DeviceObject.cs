@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A change of any of its parameters raises ParameterChanged with the connector's id, or -1 for
     /// the device's own parameter set.
     /// </summary>
-    public class DeviceObject : IDeviceObject5
+    public class DeviceObject : IDeviceObject6
     {
         /// <summary>The connector id that ParameterChanged reports for the device's own parameters.</summary>
         public const int DeviceParameterSetConnectorId = -1;
@@ -34,6 +34,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         public IDeviceInfo DeviceInfo { get; private set; }
 
         public IConnectorCollection Connectors => _connectors;
+
+        public IStringTable StringTable { get; } = new StringTable();
 
         public IParameterSet DeviceParameterSet { get; }
 

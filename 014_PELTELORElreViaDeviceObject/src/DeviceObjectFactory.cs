@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// "Add object" for devices: makes a device object from an installed device description. In a
     /// batch command the description is named by its device name, or by type, id and version.
     /// </summary>
-    [TypeGuid("{C4A7E2D9-1B3F-4E60-8A95-2D7C6B1E0F34}")]
+    [TypeGuid("{84d12aa5-3225-473b-9df6-18af40889bdf}")]
     public class DeviceObjectFactory : IObjectFactory
     {
         public string Name => "Device";

@@ -12,5 +12,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         IDeviceIdentification DeviceIdentification { get; }
 
         IDeviceInfo DeviceInfo { get; }
+
+        /// <summary>The connectors that a device of this description gets.</summary>
+        IConnectorCollection Connectors { get; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.DeviceObject
@@ -10,5 +11,11 @@ namespace PELTELOR.ElreVia.DeviceObject
     {
         /// <summary>Raised after a device of a project was updated to another description and stored.</summary>
         event DeviceEventHandler DeviceUpdated;
+
+        /// <summary>The device object of the project with its connectors.</summary>
+        IDeviceManagerInfo CreateInfo(int nProjectHandle, Guid objectGuid);
+
+        /// <summary>The devices of the primary project that the predicate takes, found anew on each read.</summary>
+        IDeviceManagerBuffer CreateDeviceBuffer(Func<IDeviceManagerInfo, bool> predicate);
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.DeviceObject
@@ -8,5 +10,6 @@ namespace PELTELOR.ElreVia.DeviceObject
     [ReleasedInterface]
     public interface IDeviceManagerBuffer
     {
+        IEnumerable<Guid> DeviceGuids { get; }
     }
 }

@@ -20,6 +20,9 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         IDeviceDescription[] GetAllDevices();
 
+        /// <summary>The installed descriptions that the filter matches; all of them for a null filter.</summary>
+        IDeviceCollection GetAllDevices(IDeviceCatalogueFilter filter);
+
         /// <summary>
         /// Installs the device description that the stream holds in the source; stPath is where its
         /// files came from. Returns the identification of the installed device.

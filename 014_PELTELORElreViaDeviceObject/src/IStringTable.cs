@@ -10,5 +10,8 @@ namespace PELTELOR.ElreVia.DeviceObject
     public interface IStringTable
     {
         IStringRef CreateStringRef(string stNamespace, string stIdentifier, string stDefault);
+
+        /// <summary>The text of that identifier in the namespace; false and the default when the table has none.</summary>
+        bool ResolveString(string stNamespace, string stIdentifier, string stDefault, out string stResult);
     }
 }

@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.DeviceObject
         }
 
         /// <summary>The elements of a channel, each mapped on its own: an array's elements, a bit
-        /// string's bits (BYTE, WORD, DWORD, LWORD).</summary>
+        /// string's bits (BYTE, WORD, DWORD, LWORD), the N bits of the local type TBitFieldN.</summary>
         private void AddChannelElements()
         {
             Match array = Regex.Match(_stType, @"^ARRAY\s*\[\s*(-?\d+)\s*\.\.\s*(-?\d+)\s*\]\s*OF\s+(.+)$", RegexOptions.IgnoreCase);
@@ -65,9 +65,10 @@ namespace PELTELOR.ElreVia.DeviceObject
                 for (long i = long.Parse(array.Groups[1].Value); i <= long.Parse(array.Groups[2].Value); i++)
                     AddComponent("[" + i + "]", array.Groups[3].Value.Trim());
             }
-            else if (Regex.IsMatch(_stType, "^L?D?WORD$|^BYTE$", RegexOptions.IgnoreCase))
+            else if (Regex.IsMatch(_stType, "^L?D?WORD$|^BYTE$|^localTypes:TBitField\\d+$", RegexOptions.IgnoreCase))
             {
-                for (int nBit = 0; nBit < BitSize(_stType); nBit++)
+                Match bitField = Regex.Match(_stType, "TBitField(\\d+)$");
+                for (int nBit = 0; nBit < (bitField.Success ? int.Parse(bitField.Groups[1].Value) : BitSize(_stType)); nBit++)
                     AddComponent("Bit" + nBit, "BOOL");
             }
         }

@@ -31,6 +31,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public object Value { get; private set; }
 
+        public object PreparedValue { get; set; }
+
         public void Release()
         {
             State = VarRefState.NOT_AVAILABLE;

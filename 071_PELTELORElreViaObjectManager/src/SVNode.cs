@@ -20,6 +20,8 @@ namespace PELTELOR.ElreVia.ObjectManager
 
         public IMetaObjectStub GetMetaObjectStub() => SystemInstances.ObjectMgr.GetMetaObjectStub(_nProjectHandle, ObjectGuid);
 
+        public IMetaObject GetObjectToRead() => SystemInstances.ObjectMgr.GetObjectToRead(_nProjectHandle, ObjectGuid);
+
         public ISVNode Parent
         {
             get

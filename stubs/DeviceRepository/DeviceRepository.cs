@@ -70,6 +70,11 @@ namespace PELTELOR.ElreVia.DeviceRepository
             return Devices.ToArray<IDeviceDescription>();
         }
 
+        public IDeviceCollection GetAllDevices(IDeviceCatalogueFilter filter)
+        {
+            return new DeviceCollection(GetAllDevices().Where(d => filter == null || filter.Match(d)));
+        }
+
         /// <summary>Installs the description in memory; a device that is installed already is refused.</summary>
         public IDeviceIdentification ImportDevice(Stream stream, IRepositorySource source, string stPath)
         {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Undo;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Messages;

@@ -3,7 +3,6 @@ using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.Core.Controls;
 using PELTELOR.ElreVia.Core.VariableAccess;
 
 namespace PELTELOR.ElreVia.DeviceEditorASInterface

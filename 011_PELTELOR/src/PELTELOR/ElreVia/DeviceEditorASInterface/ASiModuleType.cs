@@ -2,7 +2,6 @@ using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Controls;
-using PELTELOR.ElreVia.Core.Undo;
 using PELTELOR.ElreVia.DeviceEditor;
 
 namespace PELTELOR.ElreVia.DeviceEditorASInterface

@@ -3,7 +3,6 @@ using System;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceEditorASInterface.EditorPages;
 using PELTELOR.ElreVia.DeviceEditor.Util;
-using PELTELOR.ElreVia.Core.Undo;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.Core;
 

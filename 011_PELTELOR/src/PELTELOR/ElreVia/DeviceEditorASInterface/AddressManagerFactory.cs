@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
     /// </summary>
     [TypeGuid("{320FE522-2F17-4eda-9E96-46ACC75DD43D}")]
     [SystemInterface("PELTELOR.ElreVia.DeviceEditorASInterface.IASiAddressManagerFactory")]
-    public class AddressManagerFactory : DeviceObjectManager, IASiAddressManagerFactory, ILanguageModelProvider
+    public partial class AddressManagerFactory : DeviceEditor.Util.DeviceObjectManager, IASiAddressManagerFactory, ILanguageModelProvider
     {
         private Guid applicationGuid = Guid.Empty;
         /// <summary>

@@ -1,7 +1,6 @@
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceObject;
 using System;
-using PELTELOR.ElreVia.DeviceEditorASInterface.Profile;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 

@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
                         {
                             // Only the slave connector that links the device to its master is
                             // written; other connectors are skipped.
-                            if ( ( connector.ModuleType == ASiModuleType.SLAVE ) && ( connector.ConnectorRole == ConnectorRole.PARENT  && connector as IConnector5 != null ) )
+                            if ( ( connector.ModuleType == ASiModuleType.SLAVE ) && ( connector.ConnectorRole == ConnectorRole.Child  && connector as IConnector5 != null ) )
                             {
                                 // set slave configuration 
                                 subdevice.SaveData( connector );
@@ -405,7 +405,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
             List<SlaveConfig> result = new List<SlaveConfig>();
 
             // Only the first master child connector is read; any others are ignored.
-            foreach ( IConnector connector in rootdevice.FindConnectors( ASiModuleType.MASTER, ConnectorRole.CHILD ) )
+            foreach ( IConnector connector in rootdevice.FindConnectors( ASiModuleType.MASTER, ConnectorRole.Parent ) )
             {
                 result = LoadExistingSlaves( connector );
                 break;
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
             {
                 // Uses the first matching master connector that supports IConnector5; a device
                 // without one gives an empty list.
-                if ( ( connector.ModuleType == ASiModuleType.MASTER ) && ( connector.ConnectorRole == ConnectorRole.CHILD ) && connector as IConnector5 != null )
+                if ( ( connector.ModuleType == ASiModuleType.MASTER ) && ( connector.ConnectorRole == ConnectorRole.Parent ) && connector as IConnector5 != null )
                 {
                     result = LoadExistingSlaves( connector);
                     break;
@@ -450,7 +450,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
             {
                 foreach ( IConnector connector in rootdevice.Connectors )
                 {
-                    if ( ( connector.ModuleType == ASiModuleType.MASTER ) && ( connector.ConnectorRole == ConnectorRole.CHILD ) && connector as IConnector5 != null )
+                    if ( ( connector.ModuleType == ASiModuleType.MASTER ) && ( connector.ConnectorRole == ConnectorRole.Parent ) && connector as IConnector5 != null )
                     {
                         return connector;
                     }

@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
                 if (null != ps )
                 {
                     ps.RemoveParameter(256);
-                    p = ps.AddParameter(256, "ASISlave", AccessRight.Full, AccessRight.Full, ChannelType.None, "localTypes:ASISlaveParameters");
+                    p = ps.AddParameter(256, "ASISlave", AccessRight.ReadWrite, AccessRight.ReadWrite, ChannelType.None, "localTypes:ASISlaveParameters");
                 }
             }
 
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
             // run.
             if (null == p && bitfieldSize > 0)
             {
-                p = pset.AddParameter(paramID, strType, AccessRight.Full, AccessRight.Full, channelType, "localTypes:TBitField" + bitfieldSize.ToString());
+                p = pset.AddParameter(paramID, strType, AccessRight.ReadWrite, AccessRight.ReadWrite, channelType, "localTypes:TBitField" + bitfieldSize.ToString());
             }
             else if (null != p && bitfieldSize == 0)
             {
@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
                 if (!CheckBitElements(p, out bits) || bits != (int)bitfieldSize)
                 {
                     pset.RemoveParameter(paramID);
-                    p = pset.AddParameter(paramID, strType, AccessRight.Full, AccessRight.Full, channelType, "localTypes:TBitField" + bitfieldSize.ToString());
+                    p = pset.AddParameter(paramID, strType, AccessRight.ReadWrite, AccessRight.ReadWrite, channelType, "localTypes:TBitField" + bitfieldSize.ToString());
                 }
             }
 
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
 
             if (null != p && p.HasSubElements)
             {
-                uint bitsize = p.GetBitSize();
+                uint bitsize = (uint)p.GetBitSize();
                 foreach (IDataElement de in p.SubElements)
                 {
                     IDataElement4 de4 = de as IDataElement4;

@@ -468,8 +468,8 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
         /// </summary>
         private void CheckM3Profile ()
         {
-            if (  (MasterConfigModel.ASiMaster.M0 == _masterConfig.MasterProfile) && 
-                (CombinedTransaction.GetType(IoCode, IdCode0, IdCode2) > CombinedTransaction.CombinedTransactionType.Type1))
+            if (  (MasterProfile.M0 == _masterConfig.MasterProfile) && 
+                (CombinedTransaction.GetType(IoCode, IdCode0, IdCode2) > 1))
             {
                 _lastError = Strings.ErrorProfileNotSupported;
             }

@@ -1,9 +1,7 @@
 using System;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.DeviceEditorASInterface.Util;
-using PELTELOR.ElreVia.DeviceEditorASInterface.Tags;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Configuration;
 using System.ComponentModel;
 
 namespace PELTELOR.ElreVia.DeviceEditorASInterface

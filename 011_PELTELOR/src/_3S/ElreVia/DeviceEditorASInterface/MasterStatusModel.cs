@@ -1,7 +1,6 @@
 using System;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.DeviceEditor;
-using PELTELOR.ElreVia.DeviceEditorASInterface.Tags;
 using PELTELOR.ElreVia.DeviceEditorASInterface.Util;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Online;

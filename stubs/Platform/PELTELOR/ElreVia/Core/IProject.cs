@@ -31,5 +31,7 @@ namespace PELTELOR.ElreVia.Core
         bool GetProfile(out Components.Profile profile, out string stCompileVersion);
 
         bool Primary { get; }
+        /// <summary>The nodes selected in the project's tree.</summary>
+        Objects.ISVNode[] SelectedSVNodes { get; }
     }
 }

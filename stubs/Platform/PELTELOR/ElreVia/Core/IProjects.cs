@@ -18,5 +18,7 @@ namespace PELTELOR.ElreVia.Core
         IProject OpenProject(string stPath, Guid[] attributes);
 
         event PrimaryProjectSwitchedEventHandler PrimaryProjectSwitched;
+        /// <summary>Raised after the handlers of PrimaryProjectSwitched ran.</summary>
+        event PrimaryProjectSwitchedEventHandler AfterPrimaryProjectSwitched;
     }
 }

@@ -56,5 +56,8 @@ namespace PELTELOR.ElreVia.Core
 
         /// <summary>True for the project opened first (the one the user works on), false for the others.</summary>
         public bool Primary => SystemInstances.Engine.Projects.PrimaryProject == this;
+
+        /// <summary>The stand-in's project tree keeps no selection of its own: none.</summary>
+        public Objects.ISVNode[] SelectedSVNodes => new Objects.ISVNode[0];
     }
 }

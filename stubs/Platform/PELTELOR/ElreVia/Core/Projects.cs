@@ -18,6 +18,8 @@ namespace PELTELOR.ElreVia.Core
 
         public event PrimaryProjectSwitchedEventHandler PrimaryProjectSwitched;
 
+        public event PrimaryProjectSwitchedEventHandler AfterPrimaryProjectSwitched;
+
         IProject[] IProjects.Projects => _projects.ToArray();
 
         public IProject GetProjectByHandle(int nHandle)
@@ -36,6 +38,7 @@ namespace PELTELOR.ElreVia.Core
             _projects.Add(project);
             if (_projects.Count == 1)
                 PrimaryProjectSwitched?.Invoke(null, project);
+                AfterPrimaryProjectSwitched?.Invoke(null, project);
             return project;
         }
 
@@ -54,7 +57,7 @@ namespace PELTELOR.ElreVia.Core
             foreach (DictionaryEntry entry in objects)
             {
                 if (entry.Value is IObject obj)
-                    SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), obj, entry.Key.ToString(), -1);
+                    ((ObjectManager)SystemInstances.ObjectMgr).OnObjectLoaded(project.Handle, SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), obj, entry.Key.ToString(), -1));
             }
             return project;
         }
@@ -67,6 +70,7 @@ namespace PELTELOR.ElreVia.Core
                 ((ObjectManager)SystemInstances.ObjectMgr).RemoveProject(project.Handle);
                 if (bPrimary)
                     PrimaryProjectSwitched?.Invoke(project, PrimaryProject);
+                    AfterPrimaryProjectSwitched?.Invoke(project, PrimaryProject);
             }
         }
     }

@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface.Scan
             // Prüfen, ob der root auch einen Master enthält.
             foreach (IConnector con in rootdevice.Connectors)
             {
-                if (con.ModuleType == ASiModuleType.MASTER && con.ConnectorRole == ConnectorRole.Device)
+                if (con.ModuleType == ASiModuleType.MASTER && con.ConnectorRole == ConnectorRole.Parent)
                 {
                     return this;
                 }

@@ -5,5 +5,6 @@ namespace PELTELOR.ElreVia.Controls.Controls
     {
         Whole,
         CELL_CONTENT_AND_EDITOR_AND_LABEL,
+        All,
     }
 }

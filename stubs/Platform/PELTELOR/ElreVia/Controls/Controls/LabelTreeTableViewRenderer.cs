@@ -23,9 +23,13 @@ namespace PELTELOR.ElreVia.Controls.Controls
 
         protected virtual FontStyle GetFontStyle(TreeTableViewNode node, int nColumnIndex) => FontStyle.Regular;
 
-        /// <summary>Draws the cell's text into its bounds with the node's colour and font style.</summary>
+        protected virtual Brush GetBackColorBrush(TreeTableViewNode node, int nColumnIndex) => new SolidBrush(node.View.BackColor);
+
+        /// <summary>Fills the cell's bounds with its back colour and draws its text with the node's colour and font style.</summary>
         public virtual void DrawCell(TreeTableViewNode node, int nModelColumnIndex, Graphics g)
         {
+            using (Brush back = GetBackColorBrush(node, nModelColumnIndex))
+                g.FillRectangle(back, node.GetBounds(nModelColumnIndex, CellBoundsPortion.CELL_CONTENT_AND_EDITOR_AND_LABEL));
             using (Brush brush = GetForeColorBrush(node, nModelColumnIndex))
             using (Font font = new Font(node.View.Font, GetFontStyle(node, nModelColumnIndex)))
                 g.DrawString(GetText(node.CellValues[nModelColumnIndex]), font, brush, node.GetBounds(nModelColumnIndex, CellBoundsPortion.CELL_CONTENT_AND_EDITOR_AND_LABEL));

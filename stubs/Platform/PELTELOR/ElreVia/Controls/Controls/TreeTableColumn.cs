@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
 
         public HorizontalAlignment Alignment { get; }
 
-        public object Renderer { get; }
+        public object Renderer { get; internal set; }
 
         public ITreeTableViewEditor Editor { get; }
 

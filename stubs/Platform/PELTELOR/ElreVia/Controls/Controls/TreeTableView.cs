@@ -276,6 +276,37 @@ namespace PELTELOR.ElreVia.Controls.Controls
             return _rows[hit.Item.Index];
         }
 
+        private int _nFocusedColumn;
+
+        /// <summary>The row that has the focus and the column last clicked in; null when no row has it.</summary>
+        public TreeTableViewNode GetFocusedNode(out int nColumnIndex)
+        {
+            nColumnIndex = _nFocusedColumn;
+            return FocusedItem == null || FocusedItem.Index >= _rows.Count ? null : _rows[FocusedItem.Index];
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            RowAt(e.Location, out _nFocusedColumn);
+            base.OnMouseDown(e);
+        }
+
+        /// <summary>Draws the column's cells with the renderer given.</summary>
+        public void SetColumnRenderer(int nColumnIndex, ITreeTableViewRenderer renderer)
+        {
+            _model.Columns[nColumnIndex].Renderer = renderer;
+            Refill();
+        }
+
+        /// <summary>Fits the columns to their contents.</summary>
+        public void PerformAutoScale()
+        {
+            AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
+        }
+
+        /// <summary>Whether the view follows the size of its rows (the stand-in sizes it by Size only).</summary>
+        public AutoSizeMode AutoSizeMode { get; set; }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);

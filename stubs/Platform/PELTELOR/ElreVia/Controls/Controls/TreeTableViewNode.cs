@@ -50,6 +50,9 @@ namespace PELTELOR.ElreVia.Controls.Controls
             set { if (Item != null) Item.Selected = value; }
         }
 
+        /// <summary>The bounds of the row.</summary>
+        public Rectangle Bounds => Item?.Bounds ?? Rectangle.Empty;
+
         public Rectangle GetBounds(int nColumnIndex, CellBoundsPortion portion)
         {
             if (Item == null)

@@ -2,11 +2,13 @@
 // application (POUs, actions, methods, variable lists) becomes a compiled POU whose checksum is that
 // of its texts, so a changed text gives a changed checksum; an object that gives its code as a
 // language model is built with the stand-in's builder (its messages go to the message storage), and
-// the checksum is that of the model's text.
+// the checksum is that of the model's text. The POUs that plug-ins put into the compile are added,
+// and their {error 'TEXT'} pragmas reported as errors.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using PELTELOR.ElreVia.CompilerBackEnd;
 using PELTELOR.ElreVia.Core.Objects;
 
@@ -16,10 +18,25 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         private readonly Dictionary<Guid, ICompiledPOU> _pous = new Dictionary<Guid, ICompiledPOU>();
 
-        public CompileContext(int nProjectHandle, Guid applicationGuid)
+        public CompileContext(int nProjectHandle, Guid applicationGuid, IEnumerable<ILanguageModelProvider> put)
         {
             ApplicationGuid = applicationGuid;
             Add(nProjectHandle, applicationGuid);
+            foreach (ILanguageModelProvider provider in put)
+                AddPut(provider);
+        }
+
+        /// <summary>A POU that a plug-in put into the compile: its {error 'TEXT'} pragmas are compile errors.</summary>
+        private void AddPut(ILanguageModelProvider provider)
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (var document in provider.GetSourceDocuments())
+                text.Append(document.Text).Append('\0');
+            Match name = Regex.Match(text.ToString(), @"PROGRAM\s+(\w+)");
+            using (MD5 md5 = MD5.Create())
+                _pous[Guid.NewGuid()] = new CompiledPOU(name.Groups[1].Value) { Checksum = BitConverter.ToUInt32(md5.ComputeHash(Encoding.UTF8.GetBytes(text.ToString())), 0) };
+            foreach (Match error in Regex.Matches(text.ToString(), @"\{error '([^']*)'"))
+                SystemInstances.MessageStorage.AddMessage(Messages.BuildMessageCategory.Instance, new Messages.Message(error.Groups[1].Value, Messages.Severity.Error));
         }
 
         public Guid ApplicationGuid { get; }

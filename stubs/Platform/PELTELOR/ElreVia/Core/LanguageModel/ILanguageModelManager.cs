@@ -35,6 +35,15 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         event CompileEventHandler AfterCompile;
 
+        /// <summary>Raised before a compile; handlers may put language models into it.</summary>
+        event CompileEventHandler BeforeCompile;
+
+        /// <summary>Puts a provider's language model into the compile that starts.</summary>
+        void PutLanguageModel(ILanguageModelProvider provider, bool bLast);
+
+        /// <summary>Removes the language model that was put for that object.</summary>
+        void RemoveLanguageModelOfObject(int nProjectHandle, Guid objectGuid);
+
         /// <summary>The signatures of the name that the object sees (those of its application).</summary>
         ISignature[] FindSignaturesByName(int nProjectHandle, Guid objectGuid, string stName);
     }

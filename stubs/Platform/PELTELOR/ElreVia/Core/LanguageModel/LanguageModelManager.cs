@@ -17,18 +17,39 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _compiled = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _downloaded = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
 
+        private readonly System.Collections.Generic.List<ILanguageModelProvider> _put = new System.Collections.Generic.List<ILanguageModelProvider>();
+
         public event CompileEventHandler AfterCompile;
 
-        /// <summary>Compiles the POUs of the application (see CompileContext) and tells so.</summary>
+        /// <summary>Raised before a compile; the handlers may put language models of their own into it.</summary>
+        public event CompileEventHandler BeforeCompile;
+
+        /// <summary>Compiles the POUs of the application (see CompileContext) with the language
+        /// models that the BeforeCompile handlers put, and tells so.</summary>
         public ICompileContext Compile(Guid applicationGuid)
         {
             int nProject = FindProject(applicationGuid);
             if (nProject < 0)
                 throw new ArgumentException("No open project holds the application " + applicationGuid.ToString("B") + ".");
-            CompileContext context = new CompileContext(nProject, applicationGuid);
+            _put.Clear();
+            BeforeCompile?.Invoke(this, new CompileEventArgs(applicationGuid));
+            CompileContext context = new CompileContext(nProject, applicationGuid, _put);
             _compiled[applicationGuid] = context;
             AfterCompile?.Invoke(this, new CompileEventArgs(applicationGuid));
             return context;
+        }
+
+        /// <summary>Puts a language model (a provider's POU) into the compile that is starting.</summary>
+        public void PutLanguageModel(ILanguageModelProvider provider, bool bLast)
+        {
+            if (!_put.Contains(provider))
+                _put.Add(provider);
+        }
+
+        /// <summary>The stand-in keeps put language models for the compile that runs only, so no
+        /// older one of the object is left to remove.</summary>
+        public void RemoveLanguageModelOfObject(int nProjectHandle, Guid objectGuid)
+        {
         }
 
         public ICompileContext GetCompileContext(Guid applicationGuid)

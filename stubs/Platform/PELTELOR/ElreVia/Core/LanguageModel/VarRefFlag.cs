@@ -9,6 +9,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Constant,
         ConstantReference,
         BothParOut,
-        IsMethod
+        IsMethod,
+        IllegalPath
     }
 }

@@ -37,6 +37,12 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         event ObjectEventHandler ObjectAdded;
 
+        /// <summary>Raised for each object of a project that is opened.</summary>
+        event ObjectEventHandler ObjectLoaded;
+
+        /// <summary>The undo manager of the project's changes.</summary>
+        IUndoManager GetUndoManager(int nProjectHandle);
+
         event ObjectModifiedEventHandler ObjectModified;
 
         event ObjectRemovedEventHandler ObjectRemoved;

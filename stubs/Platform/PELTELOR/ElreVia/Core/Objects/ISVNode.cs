@@ -16,5 +16,6 @@ namespace PELTELOR.ElreVia.Core.Objects
         int Index { get; }
 
         IMetaObjectStub GetMetaObjectStub();
+        IMetaObject GetObjectToRead();
     }
 }

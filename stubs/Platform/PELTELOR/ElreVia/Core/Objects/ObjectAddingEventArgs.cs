@@ -15,5 +15,12 @@ namespace PELTELOR.ElreVia.Core.Objects
         public System.Guid ParentObjectGuid { get; }
 
         public IObject Object { get; }
+        /// <summary>Why a handler refuses the object; null while none does.</summary>
+        public System.Exception CancelReason { get; private set; }
+        /// <summary>Refuses the object: adding it throws the exception.</summary>
+        public void Cancel(System.Exception reason)
+        {
+            CancelReason = reason;
+        }
     }
 }

@@ -19,6 +19,24 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public event ObjectEventHandler ObjectAdded;
 
+        public event ObjectEventHandler ObjectLoaded;
+
+        private readonly Dictionary<int, IUndoManager> _undoManagers = new Dictionary<int, IUndoManager>();
+
+        public IUndoManager GetUndoManager(int nProjectHandle)
+        {
+            IUndoManager undo;
+            if (!_undoManagers.TryGetValue(nProjectHandle, out undo))
+                _undoManagers[nProjectHandle] = undo = new UndoManager();
+            return undo;
+        }
+
+        /// <summary>Tells that an object came into the project from a project file.</summary>
+        internal void OnObjectLoaded(int nProjectHandle, Guid objectGuid)
+        {
+            ObjectLoaded?.Invoke(this, new ObjectEventArgs(nProjectHandle, objectGuid));
+        }
+
         public event ObjectModifiedEventHandler ObjectModified;
 
         public event ObjectRemovedEventHandler ObjectRemoved;
@@ -71,7 +89,10 @@ namespace PELTELOR.ElreVia.Core.Objects
             Dictionary<Guid, MetaObject> objects = Objects(nProjectHandle);
             if (objects.ContainsKey(objectGuid))
                 throw new ArgumentException("The project already has an object " + objectGuid.ToString("B") + ".");
-            ObjectAdding?.Invoke(this, new ObjectAddingEventArgs(nProjectHandle, parentGuid, obj));
+            ObjectAddingEventArgs adding = new ObjectAddingEventArgs(nProjectHandle, parentGuid, obj);
+            ObjectAdding?.Invoke(this, adding);
+            if (adding.CancelReason != null)
+                throw adding.CancelReason;
             List<Guid> siblings = parentGuid == Guid.Empty ? _topObjects[nProjectHandle] : Get(nProjectHandle, parentGuid).SubObjects;
             MetaObject mo = new MetaObject(nProjectHandle, parentGuid, objectGuid, obj, stName);
             objects[objectGuid] = mo;

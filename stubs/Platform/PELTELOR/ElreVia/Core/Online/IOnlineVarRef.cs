@@ -10,6 +10,9 @@ namespace PELTELOR.ElreVia.Core.Online
         /// <summary>The value read last, as a .NET value of the variable's type; null unless State is OK.</summary>
         object Value { get; }
 
+        /// <summary>The value to write with the next write of the device; null: none.</summary>
+        object PreparedValue { get; set; }
+
         /// <summary>Ends the watch.</summary>
         void Release();
     }

@@ -7,5 +7,7 @@ namespace PELTELOR.ElreVia.Core.Online
         NOT_AVAILABLE,
         OK,
         Blocked,
+        /// <summary>The first value was read from the controller.</summary>
+        IntialFetched,
     }
 }

@@ -1,0 +1,60 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceObject;
+
+namespace PELTELOR.ElreVia.DeviceScan
+{
+    /// <summary>
+    /// "device scan DEVICE" scans the bus below a device of the project with the scanner of the
+    /// first bus plug-in (ICustomDeviceScannerFactory) that knows it.
+    /// </summary>
+    [TypeGuid("{9A4C1E73-5B2D-4E8F-A617-3C0D9E2B8F41}")]
+    public class ScanDeviceCommand : ICommand
+    {
+        public Guid Category => TypeGuidAttribute.FromType(typeof(ToolsCommandCategory)).Guid;
+
+        public string[] BatchCommand => new[] { "device", "scan" };
+
+        public string Name => "Scan for devices";
+
+        public string Description => "Scans the bus below a device and takes the devices found into the project.";
+
+        public string ToolTipText => Description;
+
+        public Icon SmallIcon => null;
+
+        public Icon LargeIcon => null;
+
+        public bool Enabled => true;
+
+        public bool IsVisible(bool bContextMenu) => false;
+
+        public void AddedToUI()
+        {
+        }
+
+        public void RemovedFromUI()
+        {
+        }
+
+        public void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 1)
+                throw new ArgumentException("Give the device whose bus to scan.");
+            IDeviceObject device = SystemInstances.ObjectMgr.GetObjectToRead(SystemInstances.Engine.Projects.PrimaryProject.Handle, ObjectPaths.Find(arguments[0])).Object as IDeviceObject;
+            if (device == null)
+                throw new ArgumentException("'" + arguments[0] + "' is no device.");
+            ComponentManager cm = ComponentManager.Singleton;
+            ICustomDeviceScanner scanner = cm.GetTypeGuids(typeof(ICustomDeviceScannerFactory))
+                .Select(g => cm.CreateInstance<ICustomDeviceScannerFactory>(g).CreateDeviceScanner(device)).FirstOrDefault(s => s != null);
+            if (scanner == null)
+                throw new ArgumentException("No plug-in scans the bus of '" + arguments[0] + "'.");
+            scanner.ScanDevice(device);
+        }
+    }
+}
