@@ -16,6 +16,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         IScanner CreateScanner(string stText, bool b1, bool b2, bool b3, bool b4);
 
+        /// <summary>Takes the language model of the object anew (the next compile reads it again);
+        /// one put while a compile starts (BeforeCompile) is compiled with it.</summary>
+        void PutLanguageModel(ILanguageModelProvider provider, bool bForce);
+
         IParser CreateParser(IScanner scanner);
 
         /// <summary>Reads IEC literals into .NET values.</summary>
@@ -37,9 +41,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>Raised before a compile; handlers may put language models into it.</summary>
         event CompileEventHandler BeforeCompile;
-
-        /// <summary>Puts a provider's language model into the compile that starts.</summary>
-        void PutLanguageModel(ILanguageModelProvider provider, bool bLast);
 
         /// <summary>Removes the language model that was put for that object.</summary>
         void RemoveLanguageModelOfObject(int nProjectHandle, Guid objectGuid);

@@ -39,13 +39,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return context;
         }
 
-        /// <summary>Puts a language model (a provider's POU) into the compile that is starting.</summary>
-        public void PutLanguageModel(ILanguageModelProvider provider, bool bLast)
-        {
-            if (!_put.Contains(provider))
-                _put.Add(provider);
-        }
-
         /// <summary>The stand-in keeps put language models for the compile that runs only, so no
         /// older one of the object is left to remove.</summary>
         public void RemoveLanguageModelOfObject(int nProjectHandle, Guid objectGuid)
@@ -82,6 +75,16 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 if (om.ExistsObject(project.Handle, objectGuid))
                     return project.Handle;
             return -1;
+        }
+
+        /// <summary>The pre-compile contexts are made anew from the objects on each request: only the
+        /// compiled contexts are dropped. A language model put while a compile starts (a provider's
+        /// POU, BeforeCompile) is compiled with it.</summary>
+        public void PutLanguageModel(ILanguageModelProvider provider, bool bForce)
+        {
+            _compiled.Clear();
+            if (!_put.Contains(provider))
+                _put.Add(provider);
         }
 
         public IPreCompileContext GetPrecompileContext(Guid applicationGuid)

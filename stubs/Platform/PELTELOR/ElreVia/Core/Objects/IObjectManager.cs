@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.Core.Objects
         IMetaObject GetObjectToModify(IMetaObject metaObject);
 
         /// <summary>Stores a changed object; bCommit false keeps the change silent.</summary>
-        void SetObject(IMetaObject metaObject, bool bCommit, object hint);
+        void SetObject(IMetaObject metaObject, bool bCommit, object hint = null);
 
         event ObjectAddingEventHandler ObjectAdding;
 
@@ -40,13 +40,13 @@ namespace PELTELOR.ElreVia.Core.Objects
         /// <summary>Raised for each object of a project that is opened.</summary>
         event ObjectEventHandler ObjectLoaded;
 
-        /// <summary>The undo manager of the project's changes.</summary>
-        IUndoManager GetUndoManager(int nProjectHandle);
-
         event ObjectModifiedEventHandler ObjectModified;
 
         event ObjectRemovedEventHandler ObjectRemoved;
 
         void FinishLoadProject(int nProjectHandle);
+
+        /// <summary>The undo history of the project's changes.</summary>
+        IUndoManager GetUndoManager(int nProjectHandle);
     }
 }
