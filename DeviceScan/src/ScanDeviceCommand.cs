@@ -1,20 +1,23 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.DeviceObject;
 
 namespace PELTELOR.ElreVia.DeviceScan
 {
     /// <summary>
-    /// "device scan DEVICE" scans the bus below a device of the project with the scanner of the
-    /// first bus plug-in (ICustomDeviceScannerFactory) that knows it.
+    /// "device scan DEVICE" (or Tools > Scan for devices on the device selected in the project tree)
+    /// scans the bus below a device of the project with the scanner of the first bus plug-in
+    /// (ICustomDeviceScannerFactory) that knows it.
     /// </summary>
     [TypeGuid("{9A4C1E73-5B2D-4E8F-A617-3C0D9E2B8F41}")]
-    public class ScanDeviceCommand : ICommand
+    public class ScanDeviceCommand : IStandardCommand
     {
         public Guid Category => TypeGuidAttribute.FromType(typeof(ToolsCommandCategory)).Guid;
 
@@ -32,7 +35,21 @@ namespace PELTELOR.ElreVia.DeviceScan
 
         public bool Enabled => true;
 
-        public bool IsVisible(bool bContextMenu) => false;
+        public bool IsVisible(bool bContextMenu) => true;
+
+        /// <summary>The path of the object selected in the project tree.</summary>
+        public string[] CreateBatchArguments()
+        {
+            Frame frame = SystemInstances.Engine.Frame as Frame;
+            if (!(frame?.ProjectTree.SelectedNode?.Tag is Guid))
+                throw new InvalidOperationException("Select the device whose bus to scan in the project tree.");
+            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            List<string> names = new List<string>();
+            for (IMetaObjectStub stub = SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, (Guid)frame.ProjectTree.SelectedNode.Tag); stub != null;
+                stub = stub.ParentObjectGuid == Guid.Empty ? null : SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, stub.ParentObjectGuid))
+                names.Insert(0, stub.Name);
+            return new[] { string.Join("/", names) };
+        }
 
         public void AddedToUI()
         {

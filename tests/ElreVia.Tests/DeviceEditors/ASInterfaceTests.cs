@@ -87,6 +87,17 @@ namespace ElreVia.Tests.DeviceEditors
             DeviceObject[] slaves = Slaves(master);
             Assert.Equal(new[] { "1", "2", "37" }, slaves.Select(Address).OrderBy(a => a.Length).ThenBy(a => a));
             Assert.Equal("31294", Set(existing).GetParameter(256).SubElements["Profile"].Value);
+
+            // Slave 2A gets address 3A on the bus (1A, which another slave has, is refused first).
+            foreach (TreeTableViewNode row in rows.Nodes)
+                row.Selected = row == rows.Nodes[1];
+            rows.BeginEdit(rows.Nodes[1], 0);
+            ComboBox editor = rows.Controls.OfType<ComboBox>().Single();
+            editor.Text = "1A";
+            editor.Text = "3A";
+            DeviceEditorPages.Find<Button>(dialog, "_btChangeAddress").PerformClick();
+            Assert.Equal(new[] { "1A", "3A", "5B" }, rows.Nodes.Select(n => (string)n.CellValues[0]));
+            Assert.Equal("'256:010F3E7A;256:0307F00A;256:2503FF0A'", Set(master).GetParameter(400).Value);
             dialog.Close();
         }
 

@@ -47,6 +47,8 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface.Scan
             _model.ClearRootNodes();
             foreach (SlaveConfig slave in slaves)
                 _model.AddRootNode(new ASiSlaveNode(slave, _controller, _model, _model.Sentinel));
+            for (int i = 0; i < _model.Columns.Count; i++)
+                _slaves.AdjustColumnWidth(i, true);
         }
     }
 }
