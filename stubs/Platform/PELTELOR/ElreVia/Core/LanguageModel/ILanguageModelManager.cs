@@ -16,7 +16,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         IScanner CreateScanner(string stText, bool b1, bool b2, bool b3, bool b4);
 
-        /// <summary>Takes the language model of the object anew (the next compile reads it again).</summary>
+        /// <summary>Takes the language model of the object anew (the next compile reads it again);
+        /// one put while a compile starts (BeforeCompile) is compiled with it.</summary>
         void PutLanguageModel(ILanguageModelProvider provider, bool bForce);
 
         IParser CreateParser(IScanner scanner);
@@ -37,6 +38,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         ICompileContext GetCompileContext(Guid applicationGuid);
 
         event CompileEventHandler AfterCompile;
+
+        /// <summary>Raised before a compile; handlers may put language models into it.</summary>
+        event CompileEventHandler BeforeCompile;
+
+        /// <summary>Removes the language model that was put for that object.</summary>
+        void RemoveLanguageModelOfObject(int nProjectHandle, Guid objectGuid);
 
         /// <summary>The signatures of the name that the object sees (those of its application).</summary>
         ISignature[] FindSignaturesByName(int nProjectHandle, Guid objectGuid, string stName);

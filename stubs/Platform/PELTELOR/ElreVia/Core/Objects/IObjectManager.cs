@@ -37,6 +37,9 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         event ObjectEventHandler ObjectAdded;
 
+        /// <summary>Raised for each object of a project that is opened.</summary>
+        event ObjectEventHandler ObjectLoaded;
+
         event ObjectModifiedEventHandler ObjectModified;
 
         event ObjectRemovedEventHandler ObjectRemoved;
