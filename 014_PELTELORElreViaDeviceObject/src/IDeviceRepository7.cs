@@ -8,5 +8,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     [ReleasedInterface]
     public interface IDeviceRepository7 : IDeviceRepository
     {
+        /// <summary>Keeps the descriptions installed in this session for the next start.</summary>
+        void SaveDeviceCache();
     }
 }

@@ -15,12 +15,28 @@ namespace PELTELOR.ElreVia.LibManObject
 	/// by the project information it holds ("Title, Version (Company)").
 	/// </summary>
 	[TypeGuid("{2846AD45-4AB1-4511-8FB7-FA0376C588D6}")]
-	public class ManagedLibraryManager : IManagedLibraryManager
+	public class ManagedLibraryManager : IManagedLibraryManager2
 	{
 		private readonly IManagedLibraryRepository[] _repositories =
 		{
 			new FolderLibraryRepository("System", Path.Combine(ComponentManager.Singleton.RootFolder, "Libraries"))
 		};
+
+		private static readonly HashSet<string> s_compoundOperations = new HashSet<string>();
+
+		/// <summary>The repositories in a compound operation, by their folder (for every instance of the manager).</summary>
+		public void BeginCompoundOperation(IManagedLibraryRepository repos)
+		{
+			if (!s_compoundOperations.Add(repos.RootFolder))
+				throw new InvalidOperationException("The repository '" + repos.Name + "' is in a compound operation already.");
+		}
+
+		public void EndCompoundOperation(IManagedLibraryRepository repos)
+		{
+			s_compoundOperations.Remove(repos.RootFolder);
+		}
+
+		public bool IsInCompoundOperation(IManagedLibraryRepository repos) => s_compoundOperations.Contains(repos.RootFolder);
 
 		public IManagedLibraryRepository[] GetAllRepositories() => (IManagedLibraryRepository[])_repositories.Clone();
 

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Engine;
 using PELTELOR.ElreVia.Controls.Common;
 using PELTELOR.ElreVia.PackageManagement;
 

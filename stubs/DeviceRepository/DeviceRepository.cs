@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.DeviceRepository
 {
     [TypeGuid("{7D2C9B40-5E6A-4F13-9B8C-0A1E2F3D4C95}")]
     [SystemInterface("PELTELOR.ElreVia.DeviceObject.IDeviceRepository")]
-    public class DeviceRepository : IDeviceRepository
+    public class DeviceRepository : IDeviceRepository7
     {
         private List<DeviceDescription> _devices;
 
@@ -73,12 +73,29 @@ namespace PELTELOR.ElreVia.DeviceRepository
         /// <summary>Installs the description in memory; a device that is installed already is refused.</summary>
         public IDeviceIdentification ImportDevice(Stream stream, IRepositorySource source, string stPath)
         {
-            DeviceDescription description = DeviceDescription.Load(stream, stPath);
+            MemoryStream data = new MemoryStream();
+            stream.CopyTo(data);
+            data.Position = 0;
+            DeviceDescription description = DeviceDescription.Load(data, stPath);
             if (GetDevice(description.DeviceIdentification) != null)
                 throw new InvalidOperationException("The device " + description.DeviceIdentification + " is installed already.");
             Devices.Add(description);
+            _imported.Add(Tuple.Create((RepositorySource)source, Path.GetFileName(stPath), data.ToArray()));
             DescriptionInstalled?.Invoke(this, new DeviceRepositoryEventArgs(source, description.DeviceIdentification));
             return description.DeviceIdentification;
+        }
+
+        private readonly List<Tuple<RepositorySource, string, byte[]>> _imported = new List<Tuple<RepositorySource, string, byte[]>>();
+
+        /// <summary>Writes the descriptions installed since the start (or the last save) into their source's folder, where the next start reads them.</summary>
+        public void SaveDeviceCache()
+        {
+            foreach (Tuple<RepositorySource, string, byte[]> imported in _imported)
+            {
+                Directory.CreateDirectory(imported.Item1.Folder);
+                File.WriteAllBytes(Path.Combine(imported.Item1.Folder, imported.Item2), imported.Item3);
+            }
+            _imported.Clear();
         }
 
         public event DescriptionEventHandler DescriptionInstalled;

@@ -30,6 +30,12 @@ namespace PELTELOR.ElreVia.LibManObject
 
 	public interface IManagedLibraryManager2 : IManagedLibraryManager
 	{
+		/// <summary>Starts a series of changes of the repository (an installation of several libraries), ended by EndCompoundOperation.</summary>
+		void BeginCompoundOperation(IManagedLibraryRepository repos);
+
+		void EndCompoundOperation(IManagedLibraryRepository repos);
+
+		bool IsInCompoundOperation(IManagedLibraryRepository repos);
 	}
 
 	public interface IManagedLibraryManager3 : IManagedLibraryManager2

@@ -1,11 +1,10 @@
 using PELTELOR.ElreVia.Compression.Zip;
+using ZipFile = PELTELOR.ElreVia.Compression.Zip.ZipFile;
 using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.Messaging;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.PackageManagement.Properties;
-using PELTELOR.ElreVia.PackageManagement.UI;
 using PELTELOR.ElreVia.Utilities;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.PackageManagement
         /// <summary>
         /// Creates a new instance of the type PackageImportContext.
         /// </summary>
-        public PackageImportContext(IPackageInstallationInfo5 installationInfo, ImportStatus status, string stReason)
+        public PackageImportContext(IPackageInstallationInfo5 installationInfo, ImportStatus status, string stReason = null)
         {
             // The context only carries values; all three are fixed at construction and cannot be
             // changed by the plugin callback.

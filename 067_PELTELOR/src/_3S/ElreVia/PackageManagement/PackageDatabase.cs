@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.PackageManagement
 				throw new ObjectDisposedException("PackageDatabase");
 			}
 
-			string stBaseDir = ((Package)context.Package).BaseDir;
+			string stBaseDir = ((Package)context.Package).BaseDirectory;
 			string stPackageFile = AddPackageFile(stBaseDir);
 			
 			string stSqlTimestamp = ToSql(context.Timestamp);

@@ -22,7 +22,28 @@ namespace PELTELOR.ElreVia.Core
         private IMessageService _messageService = new MessageService();
         private bool _bShutDown;
 
-        public IFrame Frame { get; set; }
+        private IFrame _frame;
+
+        public IFrame Frame
+        {
+            get { return _frame; }
+            set
+            {
+                _frame = value;
+                if (value != null)
+                    UIReady?.Invoke();
+            }
+        }
+
+        public event EngineStateHandler UIReady;
+
+        /// <summary>Whether EnterOptionProtectionMode was called.</summary>
+        public bool OptionProtectionMode { get; private set; }
+
+        public void EnterOptionProtectionMode()
+        {
+            OptionProtectionMode = true;
+        }
 
         public IMessageService MessageService => _messageService;
 

@@ -29,6 +29,12 @@ namespace PELTELOR.ElreVia.Core
         /// <summary>The engine is shutting down.</summary>
         event EngineStateHandler Exiting;
 
+        /// <summary>The main window is there (raised when the frame is set).</summary>
+        event EngineStateHandler UIReady;
+
+        /// <summary>From now on the options of this session are not written back (another process changed them).</summary>
+        void EnterOptionProtectionMode();
+
         ITemporaryFileService TemporaryFileService { get; }
     }
 }

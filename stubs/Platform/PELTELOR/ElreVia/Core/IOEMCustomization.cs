@@ -12,5 +12,8 @@ namespace PELTELOR.ElreVia.Core
         string GetStringValue(string stSection, string stKey);
 
         int GetIntValue(string stSection, string stKey);
+
+        /// <summary>The product's part of its folder and file paths.</summary>
+        string ProductPathComponent { get; }
     }
 }

@@ -37,5 +37,8 @@ namespace PELTELOR.ElreVia.Core
         public string GetStringValue(string stSection, string stKey) => GetValue(stSection, stKey) as string;
 
         public int GetIntValue(string stSection, string stKey) => GetValue(stSection, stKey) is int n ? n : 0;
+
+        /// <summary>The OEM's value [Product] PathComponent, else "ElreVia".</summary>
+        public string ProductPathComponent => GetStringValue("Product", "PathComponent") ?? "ElreVia";
     }
 }

@@ -10,5 +10,17 @@ namespace PELTELOR.ElreVia.Utilities
         public static void Delete(string stPath) => File.Delete(stPath);
 
         public static void WriteAllText(string stPath, string stContents) => File.WriteAllText(stPath, stContents);
+
+        public static string[] ReadAllLines(string stPath) => File.ReadAllLines(stPath);
+
+        public static AuthFileStream OpenRead(string stPath) => new AuthFileStream(stPath, FileMode.Open, FileAccess.Read, FileShare.Read);
+
+        public static AuthFileStream Create(string stPath) => new AuthFileStream(stPath, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
+
+        public static void SetCreationTime(string stPath, System.DateTime time) => File.SetCreationTime(stPath, time);
+
+        public static void SetLastWriteTime(string stPath, System.DateTime time) => File.SetLastWriteTime(stPath, time);
+
+        public static void SetLastAccessTime(string stPath, System.DateTime time) => File.SetLastAccessTime(stPath, time);
     }
 }

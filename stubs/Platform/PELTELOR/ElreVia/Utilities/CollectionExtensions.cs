@@ -16,5 +16,14 @@ namespace PELTELOR.ElreVia.Utilities
             }
             return new ReadOnlyCollection<TBase>(items);
         }
+
+        /// <summary>Adds the items at the end of the list.</summary>
+        public static void AddRange<T>(this IList<T> list, IEnumerable<T> items)
+        {
+            foreach (T item in items)
+            {
+                list.Add(item);
+            }
+        }
     }
 }
