@@ -22,20 +22,7 @@ namespace PELTELOR.ElreVia.Core
         private IMessageService _messageService = new MessageService();
         private bool _bShutDown;
 
-        private IFrame _frame;
-
-        public IFrame Frame
-        {
-            get { return _frame; }
-            set
-            {
-                _frame = value;
-                if (value != null)
-                    UIReady?.Invoke();
-            }
-        }
-
-        public event EngineStateHandler UIReady;
+        public IFrame Frame { get; set; }
 
         /// <summary>Whether EnterOptionProtectionMode was called.</summary>
         public bool OptionProtectionMode { get; private set; }
@@ -58,6 +45,13 @@ namespace PELTELOR.ElreVia.Core
         public ICommandLineManager CommandLineManager => _commandLineManager;
 
         public event EngineStateHandler Exiting;
+
+        public event EngineStateHandler UIReady;
+
+        internal void ReportUIReady()
+        {
+            UIReady?.Invoke();
+        }
 
         public ITemporaryFileService TemporaryFileService { get; } = new TemporaryFileService();
 

@@ -22,5 +22,11 @@ namespace PELTELOR.ElreVia.Utilities
         public static void SetLastWriteTime(string stPath, System.DateTime time) => File.SetLastWriteTime(stPath, time);
 
         public static void SetLastAccessTime(string stPath, System.DateTime time) => File.SetLastAccessTime(stPath, time);
+
+        public static void Copy(string stSource, string stDestination, bool bOverwrite) => File.Copy(stSource, stDestination, bOverwrite);
+
+        public static FileAttributes GetAttributes(string stPath) => File.GetAttributes(stPath);
+
+        public static void SetAttributes(string stPath, FileAttributes attributes) => File.SetAttributes(stPath, attributes);
     }
 }
