@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.PackageManagementUI
 		{
 			Text = Properties.Resources.PackageManagerTitle;
 			_closeButton.Text = Properties.Resources.Close;
-			ClientSize = new System.Drawing.Size(620, 470);
+			ClientSize = new System.Drawing.Size(640, 560);
 			TabPage install = new TabPage(Properties.Resources.InstallPage) { Name = "_installPage" };
 			install.Controls.Add(_installControl);
 			TabPage maintain = new TabPage(Properties.Resources.MaintainPage) { Name = "_maintainPage" };
