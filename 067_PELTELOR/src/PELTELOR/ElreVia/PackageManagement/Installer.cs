@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.PackageManagement
 			Context.AddLog(stLine);
 		}
 
-		/// <summary>The selected components and those they require, in the order of the package.</summary>
+		/// <summary>The selected components and those they require, by id.</summary>
 		internal IList<Component> GetComponentsToInstall()
 		{
 			HashSet<int> ids = new HashSet<int>();
