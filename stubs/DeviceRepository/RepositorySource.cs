@@ -16,5 +16,8 @@ namespace PELTELOR.ElreVia.DeviceRepository
         internal string Folder { get; }
 
         public string LocationUrl => new System.Uri(System.IO.Path.GetFullPath(Folder)).AbsoluteUri;
+
+        /// <summary>The name, as lists of sources show it.</summary>
+        public override string ToString() => Name;
     }
 }
