@@ -26,6 +26,14 @@ namespace PELTELOR.ElreVia.Core
 
         public IProgressCallback StartLengthyOperation() => new LengthyOperation();
 
+        /// <summary>Whether EnterOptionProtectionMode was called.</summary>
+        public bool OptionProtectionMode { get; private set; }
+
+        public void EnterOptionProtectionMode()
+        {
+            OptionProtectionMode = true;
+        }
+
         public IMessageService MessageService => _messageService;
 
         public ICommandManager CommandManager => _commandManager;
