@@ -32,6 +32,12 @@ namespace PELTELOR.ElreVia.Core
         /// <summary>The main window is shown and the user can work in it.</summary>
         event EngineStateHandler UIReady;
 
+        /// <summary>From now on the options of this session are not written back (another process changed them).</summary>
+        void EnterOptionProtectionMode();
+
         ITemporaryFileService TemporaryFileService { get; }
+
+        /// <summary>Starts showing the progress of a long job.</summary>
+        IProgressCallback StartLengthyOperation();
     }
 }

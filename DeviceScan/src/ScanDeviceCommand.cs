@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.DeviceObject;
+
+namespace PELTELOR.ElreVia.DeviceScan
+{
+    /// <summary>
+    /// "device scan DEVICE" (or Tools > Scan for devices on the device selected in the project tree)
+    /// scans the bus below a device of the project with the scanner of the first bus plug-in
+    /// (ICustomDeviceScannerFactory) that knows it.
+    /// </summary>
+    [TypeGuid("{9A4C1E73-5B2D-4E8F-A617-3C0D9E2B8F41}")]
+    public class ScanDeviceCommand : IStandardCommand
+    {
+        public Guid Category => TypeGuidAttribute.FromType(typeof(ToolsCommandCategory)).Guid;
+
+        public string[] BatchCommand => new[] { "device", "scan" };
+
+        public string Name => "Scan for devices";
+
+        public string Description => "Scans the bus below a device and takes the devices found into the project.";
+
+        public string ToolTipText => Description;
+
+        public Icon SmallIcon => null;
+
+        public Icon LargeIcon => null;
+
+        public bool Enabled => true;
+
+        public bool IsVisible(bool bContextMenu) => true;
+
+        /// <summary>The path of the object selected in the project tree.</summary>
+        public string[] CreateBatchArguments()
+        {
+            Frame frame = SystemInstances.Engine.Frame as Frame;
+            if (!(frame?.ProjectTree.SelectedNode?.Tag is Guid))
+                throw new InvalidOperationException("Select the device whose bus to scan in the project tree.");
+            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            List<string> names = new List<string>();
+            for (IMetaObjectStub stub = SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, (Guid)frame.ProjectTree.SelectedNode.Tag); stub != null;
+                stub = stub.ParentObjectGuid == Guid.Empty ? null : SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, stub.ParentObjectGuid))
+                names.Insert(0, stub.Name);
+            return new[] { string.Join("/", names) };
+        }
+
+        public void AddedToUI()
+        {
+        }
+
+        public void RemovedFromUI()
+        {
+        }
+
+        public void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 1)
+                throw new ArgumentException("Give the device whose bus to scan.");
+            IDeviceObject device = SystemInstances.ObjectMgr.GetObjectToRead(SystemInstances.Engine.Projects.PrimaryProject.Handle, ObjectPaths.Find(arguments[0])).Object as IDeviceObject;
+            if (device == null)
+                throw new ArgumentException("'" + arguments[0] + "' is no device.");
+            ComponentManager cm = ComponentManager.Singleton;
+            ICustomDeviceScanner scanner = cm.GetTypeGuids(typeof(ICustomDeviceScannerFactory))
+                .Select(g => cm.CreateInstance<ICustomDeviceScannerFactory>(g).CreateDeviceScanner(device)).FirstOrDefault(s => s != null);
+            if (scanner == null)
+                throw new ArgumentException("No plug-in scans the bus of '" + arguments[0] + "'.");
+            scanner.ScanDevice(device);
+        }
+    }
+}
