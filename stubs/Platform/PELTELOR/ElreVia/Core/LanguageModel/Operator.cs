@@ -67,6 +67,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         FunctionCall, operFUNCTIONCALL = FunctionCall,
         operOPERATORCALL, InstanceCall, ActionCall, MethodCall,
         Method, VarDeclaration, VarAccess, Ref, Extends, Attribute,
+        SuperCall, LRET,
         // operators and keywords of the x86-64 code generator, numbered apart from the values above
         Mux = 400, Plus32, ShortCircuitAnd, ShortCircuitOr, Adr, AdrInst, Trunc, RetainTime, RetainLTime,
         While, EndWhile, Repeat, EndRepeat, Until, For, EndFor, Case, CaseOf, EndCase, ELSE, IfThen,
@@ -77,5 +78,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         EQ2 = Z_EQ, NE2 = Z_NE, LT2 = Z_LT, LE2 = Z_LE, GT2 = Z_GT, GE2 = Z_GE,
         Sel = SEL, Limit = operLIMIT, Log10 = Log, Ln = LogN, Program = PROGRAM,
         KwPROGRAM = PROGRAM, FunctionBlock = FUNCTION_BLOCK,
+        // The call kinds of a box under the names that the PLCopen XML export of networks uses
+        // (Program is the x86-64 generator's name of PROGRAM, above).
+        FC = InstanceCall, F = FunctionCall, Action = ActionCall,
     }
 }
