@@ -109,5 +109,49 @@ namespace ElreVia.Tests.OEM
                 }
             }
         }
+
+        [Fact]
+        public void AddDeviceOnTheEtherCATMasterRefusesANameInUse()
+        {
+            IProject project = Host.PrimaryProject();
+            IMessageService old = SystemInstances.MessageService;
+            var messages = new VersionHelpTests.AnsweringMessageService();
+            using (Frame frame = new Frame())
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                SystemInstances.Engine.Frame = frame;
+                ((Engine)SystemInstances.Engine).SetMessageService(messages);
+                var master = GMDevices.Add("Master", 64, "0000 1002");
+                try
+                {
+                    var module = (PELTELOR.ElreVia.DeviceObject.DeviceDescription)PELTELOR.ElreVia.DeviceObject.DeviceObjectFactory.FindDescription(new[] { "Demo IO Module" });
+                    SystemInstances.ObjectMgr.AddObject(project.Handle, master.MetaObject.ObjectGuid, Guid.NewGuid(), module.CreateDevice(), "Drive1", -1);
+                    frame.ProjectTree.SelectedNode = frame.ProjectTree.Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith("Master"));
+                    timer.Tick += (s, e) =>
+                    {
+                        Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "GMAppendDeviceForm");
+                        if (form == null)
+                            return;
+                        timer.Stop();
+                        ((ListBox)form.Controls["_deviceList"]).SelectedIndex = 0;
+                        form.Controls["_name"].Text = "Drive1";
+                        ((Button)form.AcceptButton).PerformClick();
+                        form.Controls["_name"].Text = "Drive2";
+                        ((Button)form.AcceptButton).PerformClick();
+                    };
+                    timer.Start();
+                    Host.Batch("gm appenddevice");
+                    Assert.Equal("The name 'Drive1' cannot be used: choose another.", messages.Texts.Single());
+                    Assert.Equal(new[] { "Drive1", "Drive2" }, SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, master.MetaObject.ObjectGuid).SubObjectGuids
+                        .Select(g => SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, g).Name));
+                }
+                finally
+                {
+                    ((Engine)SystemInstances.Engine).SetMessageService(old);
+                    SystemInstances.Engine.Frame = null;
+                    SystemInstances.ObjectMgr.RemoveObject(project.Handle, master.MetaObject.ObjectGuid);
+                }
+            }
+        }
     }
 }

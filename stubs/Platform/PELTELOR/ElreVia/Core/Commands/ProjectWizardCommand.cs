@@ -1,8 +1,9 @@
 // Stand-in for the IDE platform: "File > New project from wizard" (batch "project wizard WIZARD NAME
 // [LOCATION]"): the plug-ins' project wizard of that class name makes the project NAME in LOCATION
-// (the current folder unless named).
+// (the current folder unless named). From the menu, a dialog asks for the three.
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
 
@@ -19,10 +20,41 @@ namespace PELTELOR.ElreVia.Core.Commands
 
         public override string Description => "Makes a project with a project wizard of the plug-ins.";
 
+        private static string[] Wizards
+        {
+            get
+            {
+                ComponentManager cm = ComponentManager.Singleton;
+                return cm.GetTypeGuids(typeof(IProjectWizard)).Select(g => cm.GetType(g).Name).OrderBy(n => n).ToArray();
+            }
+        }
+
+        /// <summary>The wizard, the name and the folder as the user gives them; null when cancelled.</summary>
+        public override string[] CreateBatchArguments()
+        {
+            using (Form form = new Form { Text = Name, Width = 420, Height = 170, StartPosition = FormStartPosition.CenterParent })
+            {
+                ComboBox wizard = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
+                wizard.Items.AddRange(Wizards);
+                if (wizard.Items.Count > 0)
+                    wizard.SelectedIndex = 0;
+                TextBox name = new TextBox { Dock = DockStyle.Top, Text = "Project" + (SystemInstances.Engine.Projects.Projects.Length + 1) };
+                TextBox folder = new TextBox { Dock = DockStyle.Top, Text = Environment.CurrentDirectory };
+                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+                form.Controls.AddRange(new Control[] { folder, name, wizard, ok });
+                form.AcceptButton = ok;
+                if (form.ShowDialog(SystemInstances.FrameForm) != DialogResult.OK || wizard.SelectedItem == null)
+                    return null;
+                return new[] { (string)wizard.SelectedItem, name.Text, folder.Text };
+            }
+        }
+
         public override void ExecuteBatch(string[] arguments)
         {
+            if (arguments == null)
+                return;
             ComponentManager cm = ComponentManager.Singleton;
-            string[] wizards = cm.GetTypeGuids(typeof(IProjectWizard)).Select(g => cm.GetType(g).Name).OrderBy(n => n).ToArray();
+            string[] wizards = Wizards;
             if (arguments.Length < 2)
                 throw new BatchTooFewArgumentsException(BatchCommand, arguments.Length, 2);
             if (arguments.Length > 3)
@@ -32,7 +64,7 @@ namespace PELTELOR.ElreVia.Core.Commands
                 throw new ArgumentException("No project wizard is named '" + arguments[0] + "': " + string.Join(", ", wizards) + ".");
             IProject project = cm.CreateInstance<IProjectWizard>(wizardGuid).Execute(arguments[1], arguments.Length > 2 ? arguments[2] : Environment.CurrentDirectory);
             if (project != null)
-                SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Project '" + project.Name + "' made by " + arguments[0] + ".", Severity.Text));
+                SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Messages.Message("Project '" + project.Name + "' made by " + arguments[0] + ".", Severity.Text));
         }
     }
 }

@@ -55,6 +55,16 @@ namespace PELTELOR.ElreVia.Core.Views
                 AddObjectList.Items.Add(new FactoryItem(factory));
             AddObjectList.DoubleClick += (s, e) => AddSelectedObject();
             ProjectTree.DoubleClick += (s, e) => OpenEditor(ProjectTree.SelectedNode);
+            // The navigator's context menu: the commands that offer themselves there for the node clicked.
+            ProjectTree.MouseDown += (s, e) =>
+            {
+                if (e.Button != MouseButtons.Right)
+                    return;
+                ProjectTree.Focus();
+                ProjectTree.SelectedNode = ProjectTree.GetNodeAt(e.Location) ?? ProjectTree.SelectedNode;
+            };
+            ProjectTree.ContextMenuStrip = new ContextMenuStrip();
+            ProjectTree.ContextMenuStrip.Opening += (s, e) => FillContextMenu(ProjectTree.ContextMenuStrip, e);
             // A view (cross references, ...) leaves the editor that the user worked in as it is.
             EditorArea.SelectedIndexChanged += (s, e) =>
             {
@@ -180,6 +190,19 @@ namespace PELTELOR.ElreVia.Core.Views
                 };
                 _menu.Items.Add(menu);
             }
+        }
+
+        private static void FillContextMenu(ContextMenuStrip menu, System.ComponentModel.CancelEventArgs e)
+        {
+            menu.Items.Clear();
+            foreach (ICommand command in SystemInstances.Engine.CommandManager.Commands.Where(c => c.IsVisible(true)).OrderBy(c => c.Name))
+            {
+                ICommand cmd = command;
+                ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { Enabled = cmd.Enabled };
+                item.Click += (s, a) => Run(cmd);
+                menu.Items.Add(item);
+            }
+            e.Cancel = menu.Items.Count == 0;
         }
 
         private class FactoryItem
