@@ -277,6 +277,12 @@ namespace PELTELOR.ElreVia.Controls.Controls
             return nIndex;
         }
 
+        /// <summary>The row at the point of the client area, or null.</summary>
+        public TreeTableViewNode GetNodeAt(int x, int y)
+        {
+            return RowAt(new Point(x, y), out int nColumn);
+        }
+
         private TreeTableViewNode RowAt(Point point, out int nColumn)
         {
             nColumn = -1;
@@ -286,6 +292,37 @@ namespace PELTELOR.ElreVia.Controls.Controls
             nColumn = hit.SubItem != null ? hit.Item.SubItems.IndexOf(hit.SubItem) : 0;
             return _rows[hit.Item.Index];
         }
+
+        private int _nFocusedColumn;
+
+        /// <summary>The row that has the focus and the column last clicked in; null when no row has it.</summary>
+        public TreeTableViewNode GetFocusedNode(out int nColumnIndex)
+        {
+            nColumnIndex = _nFocusedColumn;
+            return FocusedItem == null || FocusedItem.Index >= _rows.Count ? null : _rows[FocusedItem.Index];
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            RowAt(e.Location, out _nFocusedColumn);
+            base.OnMouseDown(e);
+        }
+
+        /// <summary>Draws the column's cells with the renderer given.</summary>
+        public void SetColumnRenderer(int nColumnIndex, ITreeTableViewRenderer renderer)
+        {
+            _model.Columns[nColumnIndex].Renderer = renderer;
+            Refill();
+        }
+
+        /// <summary>Fits the columns to their contents.</summary>
+        public void PerformAutoScale()
+        {
+            AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
+        }
+
+        /// <summary>Whether the view follows the size of its rows (the stand-in sizes it by Size only).</summary>
+        public AutoSizeMode AutoSizeMode { get; set; }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {

@@ -31,11 +31,14 @@ namespace PELTELOR.ElreVia.Core.Objects
         IMetaObject GetObjectToModify(IMetaObject metaObject);
 
         /// <summary>Stores a changed object; bCommit false keeps the change silent.</summary>
-        void SetObject(IMetaObject metaObject, bool bCommit, object hint);
+        void SetObject(IMetaObject metaObject, bool bCommit, object hint = null);
 
         event ObjectAddingEventHandler ObjectAdding;
 
         event ObjectEventHandler ObjectAdded;
+
+        /// <summary>Raised for each object of a project that is opened.</summary>
+        event ObjectEventHandler ObjectLoaded;
 
         event ObjectModifiedEventHandler ObjectModified;
 
