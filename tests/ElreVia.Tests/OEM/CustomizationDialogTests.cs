@@ -22,6 +22,7 @@ namespace ElreVia.Tests.OEM
             List<string> keyboardCategories = null, iconCategories = null, gmCommands = null;
             string stSmallIconLabel = null;
             bool bLargeIconShown = true;
+            string stForms = null;
             using (Frame frame = new Frame())
             using (Timer timer = new Timer { Interval = 100 })
             {
@@ -33,12 +34,14 @@ namespace ElreVia.Tests.OEM
                     Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "CustomizationDialog2");
                     if (dialog == null)
                         return;
-                    dialog.Activate();
+                    // The window manager gives the focus to the window under the pointer: the user's pointer is on the dialog.
+                    Cursor.Position = dialog.PointToScreen(new System.Drawing.Point(dialog.ClientSize.Width / 2, dialog.ClientSize.Height / 2));
                     stSmallIconLabel = dialog.Controls.Find("label4", true).Single().Text;
                     // The OEM layer finds the dialog through its own timer; wait for it (at most 10 s).
                     if (stSmallIconLabel == "Small icon" && ++nTicks < 100)
                         return;
                     timer.Stop();
+                    stForms = string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name)) + "; active: " + Form.ActiveForm;
                     dialog.Controls.OfType<TabControl>().Single().SelectedIndex = 1;
                     bLargeIconShown = dialog.Controls.Find("_cmdIconLargeIconLabel", true).Single().Visible;
                     Control keyboard = dialog.Controls.Find("_keyboardCommandPanel", true).Single();
@@ -58,7 +61,7 @@ namespace ElreVia.Tests.OEM
                     SystemInstances.Engine.Frame = null;
                 }
             }
-            Assert.False(bLargeIconShown);
+            Assert.False(bLargeIconShown, stForms);
             Assert.Equal("Icon", stSmallIconLabel);
             Assert.Contains("Devices", keyboardCategories);
             Assert.DoesNotContain("Data sources", keyboardCategories);

@@ -73,7 +73,7 @@ namespace ElreVia.Tests.OEM
                 try
                 {
                     frame.Show();
-                    frame.Activate();
+                    Cursor.Position = frame.PointToScreen(new System.Drawing.Point(100, 100));
                     Func<string, bool> visibleOn = stName =>
                     {
                         frame.ProjectTree.SelectedNode = frame.ProjectTree.Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith(stName));
