@@ -1,3 +1,4 @@
+using System;
 using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.DeviceObject
@@ -8,5 +9,10 @@ namespace PELTELOR.ElreVia.DeviceObject
     [ReleasedInterface]
     public interface IDeviceManager
     {
+        /// <summary>A device is about to be updated to another description.</summary>
+        event EventHandler<DeviceCancelEventArgs> DeviceUpdating;
+
+        /// <summary>A device was updated to another description.</summary>
+        event EventHandler<DeviceEventArgs> DeviceUpdated;
     }
 }

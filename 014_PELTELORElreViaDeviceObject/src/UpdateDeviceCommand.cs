@@ -57,6 +57,10 @@ namespace PELTELOR.ElreVia.DeviceObject
             if (device == null || description == null)
                 throw new ArgumentException("'" + arguments[0] + "' is no device that can be updated.");
             IDeviceIdentification old = device.DeviceIdentification;
+            DeviceManager deviceMgr = ComponentManager.Singleton.GetSystemInstance(typeof(IDeviceManager).FullName) as DeviceManager;
+            Exception cancelled = deviceMgr?.RaiseDeviceUpdating(nProject, meta.ObjectGuid, old);
+            if (cancelled != null)
+                throw cancelled;
             ComponentManager cm = ComponentManager.Singleton;
             List<IUpdateDeviceParametersFactory> factories = cm.GetTypeGuids(typeof(IUpdateDeviceParametersFactory)).Select(g => cm.CreateInstance<IUpdateDeviceParametersFactory>(g)).ToList();
             Dictionary<IParameterSet, List<IUpdateDeviceParametersFactory>> bySet = new Dictionary<IParameterSet, List<IUpdateDeviceParametersFactory>>();
@@ -76,6 +80,7 @@ namespace PELTELOR.ElreVia.DeviceObject
                     factory.EndUpdateParameters(device, connector);
             }
             SystemInstances.ObjectMgr.SetObject(meta, true, null);
+            deviceMgr?.RaiseDeviceUpdated(nProject, meta.ObjectGuid, device.DeviceIdentification, old);
             SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Updated '" + meta.Name + "' from " + old + " to " + device.DeviceIdentification + ".", Severity.Text));
         }
     }

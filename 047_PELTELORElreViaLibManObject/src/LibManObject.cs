@@ -25,7 +25,7 @@ namespace PELTELOR.ElreVia.LibManObject
 	
 	[TypeGuid("{ADB5CB65-8E1D-4a00-B70A-375EA27582F3}")]
 	[StorageVersion("3.3.0.0")]
-	public class LibManObject : GenericObject2, ILibManObject9, ILibManObject8, ILibManObject7, ILibManObject6, ILibManObject5, ILibManObject4, ILibManObject3, ILibManObject2, ILibManObject, IArchivable, IGenericObject, IObject, ICloneable, IComparable, ILanguageModelProvider, IEnumerable, ILanguageModelProvider2, IPlaceholderRedirection, IDisposable, IHasLocalizedDisplayName, IMergeableObject, IObject2, IStructuredLanguageModelProvider, ILanguageModelProviderWithDependencies, IDeferrableLanguageModelProvider
+	public partial class LibManObject : GenericObject2, ILibManObject9, ILibManObject8, ILibManObject7, ILibManObject6, ILibManObject5, ILibManObject4, ILibManObject3, ILibManObject2, ILibManObject, IArchivable, IGenericObject, IObject, ICloneable, IComparable, ILanguageModelProvider, IEnumerable, ILanguageModelProvider2, IPlaceholderRedirection, IDisposable, IHasLocalizedDisplayName, IMergeableObject, IObject2, IStructuredLanguageModelProvider, ILanguageModelProviderWithDependencies, IDeferrableLanguageModelProvider
 	{
 		#region ILibManObject.
 
@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.LibManObject
 
 	    private void ManagedLibraryMgrOnUninstalled(object sender, GlobalManagedLibraryEventArgs globalManagedLibraryEventArgs)
 	    {
-	        if (APEnvironment.CompilerVersionMgr.CompilerVersionGreaterEq(3, 5, 13, 0))
+	        if (_metaObject != null && APEnvironment.CompilerVersionMgr.CompilerVersionGreaterEq(3, 5, 13, 0))
 	        {
 	            ((IEngine2)APEnvironment.Engine).UpdateLanguageModel(_metaObject.ProjectHandle, _metaObject.ObjectGuid);
 	        }
@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.LibManObject
 
 	    private void ManagedLibraryMgrOnInstalled(object sender, GlobalManagedLibraryEventArgs globalManagedLibraryEventArgs)
 	    {
-	        if (APEnvironment.CompilerVersionMgr.CompilerVersionGreaterEq(3, 5, 13, 0))
+	        if (_metaObject != null && APEnvironment.CompilerVersionMgr.CompilerVersionGreaterEq(3, 5, 13, 0))
 	        {
 	            ((IEngine2)APEnvironment.Engine).UpdateLanguageModel(_metaObject.ProjectHandle, _metaObject.ObjectGuid);
 	        }

@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.LibManObject
                 var mo = APEnvironment.ObjectMgr.GetObjectToRead(project.Handle, libmanObjGuid);
                 var lmo = mo.Object as ILibManObject5;
 
-                foreach (var root in lmo.GetAllLibraries(top: true))
+                foreach (var root in lmo.GetAllLibraries(bRecurse: false))
                     ResolveUnboundPlaceholdersRecursively(project.Handle, libmanObjGuid, root, null);
             }
         }
@@ -2866,7 +2866,7 @@ namespace PELTELOR.ElreVia.LibManObject
             Guid _appObjectGuid = lmo.MetaObject.ParentObjectGuid;
 
             var currentLibraries = new HashSet<string>();
-            foreach (var item in lmo.GetAllLibraries(top: true))
+            foreach (var item in lmo.GetAllLibraries(bRecurse: false))
             {
                 string effectiveLibraryResolution;
                 if (item is IManagedLibManItem2 mmi2 && mmi2.GetManagedLibrary(ctx) != null)

@@ -35,6 +35,9 @@ namespace PELTELOR.ElreVia.SecurityManager
                 if (found.Count == 0)
                     return null;
                 stLocation = StoreName(useCase);
+                X509Certificate2 withKey;
+                if (!found[0].HasPrivateKey && s_privateKeys.TryGetValue(found[0].Thumbprint, out withKey))
+                    return withKey;
                 return found[0];
             }
             catch (System.Security.Cryptography.CryptographicException)
@@ -62,8 +65,38 @@ namespace PELTELOR.ElreVia.SecurityManager
         }
 
         /// <summary>Trusts the certificate for the use case from now on.</summary>
+        public void ValidateCertificates(X509UseCase useCase, X509Certificate2Collection certificates, DateTime time)
+        {
+            if (certificates == null || certificates.Count == 0 || certificates[0] == null)
+                throw new X509UsageException(Resources.NoCertificate);
+            foreach (X509Certificate2 certificate in certificates)
+            {
+                if (time < certificate.NotBefore || time > certificate.NotAfter)
+                    throw new X509UsageException(string.Format(Resources.CertificateNotValidAt, certificate.Subject, time));
+                foreach (X509Extension extension in certificate.Extensions)
+                {
+                    var keyUsage = extension as X509KeyUsageExtension;
+                    if (keyUsage != null && (keyUsage.KeyUsages & X509KeyUsageFlags.DigitalSignature) == 0)
+                        throw new X509UsageException(string.Format(Resources.CertificateNotForSigning, certificate.Subject));
+                }
+                if (useCase == X509UseCase.CompiledLibrary && !certificate.HasPrivateKey)
+                    throw new X509UsageException(string.Format(Resources.CertificateWithoutPrivateKey, certificate.Subject));
+            }
+        }
+
+        /// <summary>Compiled libraries must be signed where the user names a signature certificate.</summary>
+        public bool IsUseCaseEnforced(X509UseCase useCase)
+        {
+            return useCase == X509UseCase.CompiledLibrary && !string.IsNullOrEmpty((SecurityManager.Singleton?.CurrentUser as X509User)?.SignatureThumbprint);
+        }
+
+        /// <summary>The certificates with private keys that were added in this session, by thumbprint: Mono's store keeps the certificate but not its key.</summary>
+        private static readonly System.Collections.Generic.Dictionary<string, X509Certificate2> s_privateKeys = new System.Collections.Generic.Dictionary<string, X509Certificate2>(StringComparer.OrdinalIgnoreCase);
+
         public static void AddCertToStore(X509Certificate2 certificate, X509UseCase useCase)
         {
+            if (certificate.HasPrivateKey)
+                s_privateKeys[certificate.Thumbprint] = certificate;
             var store = new X509Store(StoreName(useCase), StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadWrite);
             try

@@ -23,5 +23,9 @@ namespace PELTELOR.ElreVia.SecurityManager
         internal static string Prompt_UntrustedServerCert => Get("Prompt_UntrustedServerCert");
         internal static string Prompt_UntrustedServerCert_InstallDirectly => Get("Prompt_UntrustedServerCert_InstallDirectly");
         internal static string Error_InvalidSslStream => Get("Error_InvalidSslStream");
+        internal static string NoCertificate => Get("NoCertificate");
+        internal static string CertificateNotValidAt => Get("CertificateNotValidAt");
+        internal static string CertificateNotForSigning => Get("CertificateNotForSigning");
+        internal static string CertificateWithoutPrivateKey => Get("CertificateWithoutPrivateKey");
     }
 }

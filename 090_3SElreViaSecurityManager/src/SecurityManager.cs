@@ -28,6 +28,8 @@ namespace PELTELOR.ElreVia.SecurityManager
         public TlsVersion TlsCommunicationSupport { get; set; } = TlsVersion.TLS12;
 
         public ITlsCommunicationValidator3 TlsCommunicationValidator => DefaultTlsCommunicationValidator.Singleton;
+
+        object ISecurityManager.CurrentUser => CurrentUser;
     }
 
     /// <summary>A user of the security manager.</summary>
@@ -45,7 +47,7 @@ namespace PELTELOR.ElreVia.SecurityManager
     }
 
     /// <summary>A user who logs in with a certificate and may have to communicate encrypted.</summary>
-    public class X509User : SecurityUser
+    public class X509User : SecurityUser, IX509CurrentUser3
     {
         public X509User(string stName)
             : base(stName)
@@ -53,5 +55,11 @@ namespace PELTELOR.ElreVia.SecurityManager
         }
 
         public bool IsCommEncryptionEnforced { get; set; }
+
+        /// <summary>The thumbprint of the certificate that signs the user's compiled libraries; null for none.</summary>
+        public string SignatureThumbprint { get; set; }
+
+        /// <summary>The timestamp server for the user's signatures; null for none.</summary>
+        public string TimestampServer { get; set; }
     }
 }

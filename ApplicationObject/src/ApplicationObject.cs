@@ -6,15 +6,11 @@ namespace PELTELOR.ElreVia.ApplicationObject
 {
     /// <summary>An application; its precompile context holds the declarations of the objects below it.</summary>
     [TypeGuid("{639B491F-5557-464C-AF91-1471BAC9F549}")]
-    public class ApplicationObject : IApplicationObject
+    public class ApplicationObject : GenericObject2, IApplicationObject
     {
         static ApplicationObject()
         {
             LanguageModelManager.IsApplication = stub => typeof(IApplicationObject).IsAssignableFrom(stub.ObjectType);
         }
-
-        public IMetaObject MetaObject { get; set; }
-
-        public bool CanRename => true;
     }
 }

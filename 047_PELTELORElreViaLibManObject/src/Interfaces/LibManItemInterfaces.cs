@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.External;
 using PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace PELTELOR.ElreVia.LibManObject
@@ -24,6 +26,12 @@ namespace PELTELOR.ElreVia.LibManObject
 
 		/// <summary>The library references of the referenced library.</summary>
 		ILibManItem[] GetDependencies();
+
+		/// <summary>Whether the library was loaded by the system (a plug-in), not by the user.</summary>
+		bool SystemLibrary { get; }
+
+		/// <summary>The file of the loaded library, or null before it is loaded.</summary>
+		IFileReference FileReference { get; }
 
 		/// <summary>The state, version or file time of the reference has changed.</summary>
 		event EventHandler Changed;
@@ -54,6 +62,9 @@ namespace PELTELOR.ElreVia.LibManObject
 	public interface ILibManItem5 : ILibManItem4
 	{
 		ILibManItem[] GetDependencies(ILibraryResolutionContext ctx);
+
+		/// <summary>A copy of the reference, resolved within the context.</summary>
+		object Clone(ILibraryResolutionContext ctx);
 	}
 
 	/// <summary>A reference to a library installed in a repository.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.LibManObject
 {
@@ -8,7 +9,7 @@ namespace PELTELOR.ElreVia.LibManObject
 	/// The library manager of an application: its list of library references. The versions are
 	/// split as their callers cast to them (LibraryLoader, 082, 085, 089); LibManObject implements all.
 	/// </summary>
-	public interface ILibManObject : IEnumerable
+	public interface ILibManObject : IEnumerable, IObject
 	{
 		int Count { get; }
 

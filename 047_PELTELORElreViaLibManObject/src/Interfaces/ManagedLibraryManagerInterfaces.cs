@@ -30,10 +30,23 @@ namespace PELTELOR.ElreVia.LibManObject
 
 	public interface IManagedLibraryManager2 : IManagedLibraryManager
 	{
+		IManagedLibrary InstallLibrary(IManagedLibraryRepository repos, string stPath, bool bOverwrite);
+
+		void UninstallLibrary(IManagedLibraryRepository repos, IManagedLibrary library);
+
+		void BeginCompoundOperation(IManagedLibraryRepository repos);
+
+		void EndCompoundOperation(IManagedLibraryRepository repos);
+
+		bool IsInCompoundOperation(IManagedLibraryRepository repos);
 	}
 
 	public interface IManagedLibraryManager3 : IManagedLibraryManager2
 	{
+		ILibraryResolutionContext CreateResolutionContext();
+
+		/// <summary>Saves the primary project as a compiled library, signed with the certificate of that thumbprint (null: the user's).</summary>
+		void SavePrimaryProjectAsCompiledLibrary(string stPath, string stSignatureThumbprint, string stTimestampingServerUrl);
 	}
 
 	public interface IManagedLibraryManager4 : IManagedLibraryManager3
@@ -42,6 +55,9 @@ namespace PELTELOR.ElreVia.LibManObject
 
 	public interface IManagedLibraryManager5 : IManagedLibraryManager4
 	{
+		ILibraryProfileManager LibraryProfileMgr { get; }
+
+		ILibraryDocumentationProvider DocumentationProvider { get; }
 	}
 
 	public interface IManagedLibraryManager6 : IManagedLibraryManager5
@@ -60,9 +76,42 @@ namespace PELTELOR.ElreVia.LibManObject
 		event EventHandler<GlobalManagedLibraryEventArgs> Uninstalled;
 	}
 
+	public interface IManagedLibraryManager9 : IManagedLibraryManager8
+	{
+		IRepositoryList AllRepositoriesIncludingDisabled { get; }
+	}
+
+	public interface IManagedLibraryManager10 : IManagedLibraryManager9
+	{
+	}
+
+	public interface IManagedLibraryManager11 : IManagedLibraryManager10
+	{
+	}
+
+	public interface IManagedLibraryManager12 : IManagedLibraryManager11
+	{
+	}
+
+	public interface IManagedLibraryManager13 : IManagedLibraryManager12
+	{
+	}
+
+	public interface IManagedLibraryManager14 : IManagedLibraryManager13
+	{
+	}
+
+	public interface IManagedLibraryManager15 : IManagedLibraryManager14
+	{
+	}
+
 	/// <summary>A library category that the repositories' libraries name, in a tree of categories.</summary>
 	public interface ILibraryCategory
 	{
+		Guid Id { get; }
+
+		PELTELOR.ElreVia.Core.IVersion Version { get; }
+
 		/// <summary>Guid.Empty for a top-level category.</summary>
 		Guid ParentCategoryId { get; }
 

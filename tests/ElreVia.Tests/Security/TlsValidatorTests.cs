@@ -21,7 +21,7 @@ namespace ElreVia.Tests.Security
     public class TlsValidatorTests
     {
         /// <summary>A self-signed controller certificate with its key, made with openssl; days &lt; 0: expired.</summary>
-        private static X509Certificate2 MakeCertificate(string stName, int nDays, string stKeyUsage = null)
+        internal static X509Certificate2 MakeCertificate(string stName, int nDays, string stKeyUsage = null)
         {
             string dir = StandAlone.Tool.TempFolder();
             Func<string, string> f = s => Path.Combine(dir, s);

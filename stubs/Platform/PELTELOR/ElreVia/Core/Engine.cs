@@ -42,6 +42,15 @@ namespace PELTELOR.ElreVia.Core
 
         public IOEMCustomization OEMCustomization { get; } = new OEMCustomization();
 
+        public IProgressCallback StartLengthyOperation() => new LengthyOperation();
+
+        public External.IFileReferenceManager FileReferenceManager { get; } = new External.FileReferenceManager();
+
+        /// <summary>The stand-in builds language models when they are asked for, from the objects as they are: there is no model kept to rebuild.</summary>
+        public void UpdateLanguageModel(int nProjectHandle, System.Guid objectGuid)
+        {
+        }
+
         /// <summary>Where console mode reads its batch commands; standard input unless set.</summary>
         public TextReader BatchInput { get; set; }
 

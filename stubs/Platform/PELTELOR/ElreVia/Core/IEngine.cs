@@ -30,5 +30,16 @@ namespace PELTELOR.ElreVia.Core
         event EngineStateHandler Exiting;
 
         ITemporaryFileService TemporaryFileService { get; }
+
+        IOEMCustomization OEMCustomization { get; }
+
+        /// <summary>Begins a long job whose progress is shown (and may be aborted where allowed).</summary>
+        IProgressCallback StartLengthyOperation();
+
+        /// <summary>Makes the references to external files (library files).</summary>
+        External.IFileReferenceManager FileReferenceManager { get; }
+
+        /// <summary>Tells that the language model of the object is to be built anew.</summary>
+        void UpdateLanguageModel(int nProjectHandle, System.Guid objectGuid);
     }
 }

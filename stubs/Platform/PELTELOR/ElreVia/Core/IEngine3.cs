@@ -3,6 +3,5 @@ namespace PELTELOR.ElreVia.Core
 {
     public interface IEngine3 : IEngine2
     {
-        IOEMCustomization OEMCustomization { get; }
     }
 }

@@ -21,8 +21,13 @@ namespace PELTELOR.ElreVia.Core
         /// <summary>Whether the project is a library (its file ends with .library).</summary>
         bool Library { get; }
 
-        /// <summary>The project's id: its name without the file extension.</summary>
-        string Id { get; }
+        /// <summary>The project's id: its name without the file extension, unless it is given another.</summary>
+        string Id { get; set; }
+
+        /// <summary>The attributes the project was opened with (ProjectAttributes).</summary>
+        System.Guid[] Attributes { get; }
+
+        bool HasAttribute(System.Guid attribute);
 
         /// <summary>Closes the project: it leaves the open projects, its objects are dropped.</summary>
         void Close();

@@ -14,9 +14,20 @@ namespace PELTELOR.ElreVia.Core
         IProject CreateProject(string stLocation, string stName, Guid[] attributes);
 
         /// <summary>Opens a project file: an XML archive of a dictionary from object name to object,
-        /// whose objects are added at the project's top. The project is named after the file.</summary>
+        /// whose objects are added at the project's top; or a compiled library, a zip of the objects
+        /// ("GUID.meta" with name and parent, "GUID.object") and auxiliaries ("NAME.auxiliary").
+        /// The project is named after the file.</summary>
         IProject OpenProject(string stPath, Guid[] attributes);
 
         event PrimaryProjectSwitchedEventHandler PrimaryProjectSwitched;
+
+        /// <summary>Told before PrimaryProjectSwitched, with the same projects.</summary>
+        event PrimaryProjectSwitchedEventHandler BeforePrimaryProjectSwitched;
+
+        /// <summary>Creates a project from a project source (its objects at the top).</summary>
+        IProject CreateProject(string stLocation, string stName, string stProfileName, Components.Profile profile, Objects.IProjectSource importFrom, Guid[] attributes);
+
+        /// <summary>Opens a project of another format through the project converter of that factory.</summary>
+        IProject ImportProject(string stPath, string stTargetPath, Guid converterFactoryGuid, Guid[] attributes);
     }
 }

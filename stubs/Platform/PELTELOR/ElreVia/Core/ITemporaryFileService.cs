@@ -5,5 +5,8 @@ namespace PELTELOR.ElreVia.Core
     {
         /// <summary>A new file path in this process's temporary folder, named after the given name.</summary>
         string GetTempFile(string stName, string stExtension);
+
+        /// <summary>A folder of that name in the temporary folder, made when missing.</summary>
+        string GetTempFolder(string stName);
     }
 }

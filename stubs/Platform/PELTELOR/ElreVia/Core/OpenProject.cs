@@ -3,8 +3,9 @@ namespace PELTELOR.ElreVia.Core
 {
     internal class OpenProject : IProject
     {
-        internal OpenProject(int nHandle, string stLocation, string stName)
+        internal OpenProject(int nHandle, string stLocation, string stName, System.Guid[] attributes = null)
         {
+            Attributes = attributes ?? new System.Guid[0];
             Handle = nHandle;
             Location = stLocation;
             Name = stName;
@@ -40,7 +41,17 @@ namespace PELTELOR.ElreVia.Core
 
         public bool Library => Name != null && Name.EndsWith(".library", System.StringComparison.OrdinalIgnoreCase);
 
-        public string Id => System.IO.Path.GetFileNameWithoutExtension(Name ?? string.Empty);
+        private string _stId;
+
+        public string Id
+        {
+            get { return _stId ?? System.IO.Path.GetFileNameWithoutExtension(Name ?? string.Empty); }
+            set { _stId = value; }
+        }
+
+        public System.Guid[] Attributes { get; }
+
+        public bool HasAttribute(System.Guid attribute) => System.Array.IndexOf(Attributes, attribute) >= 0;
 
         public bool GetProfile(out Components.Profile profile, out string stCompileVersion)
         {

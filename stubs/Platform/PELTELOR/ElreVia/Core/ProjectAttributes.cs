@@ -1,4 +1,4 @@
-// Stand-in for the IDE platform: the attributes a project is opened with (the stand-in does not keep them).
+// Stand-in for the IDE platform: the attributes a project is opened with.
 using System;
 
 namespace PELTELOR.ElreVia.Core
@@ -6,5 +6,16 @@ namespace PELTELOR.ElreVia.Core
     public static class ProjectAttributes
     {
         public static readonly Guid Primary = new Guid("{6B2F0E63-3C1A-4E0B-9D8C-2F41A7C5E901}");
+
+        /// <summary>The project is a library that another project references.</summary>
+        public static readonly Guid Library = new Guid("{1E5C8A73-2B4D-4F96-A0E1-7C3D9B6F2A58}");
+
+        public static readonly Guid ReadOnly = new Guid("{8D27F0B4-6A1C-4E53-9F82-4B0E3C7D1A69}");
+
+        /// <summary>The project's objects give their language models to the projects that reference it.</summary>
+        public static readonly Guid ProvidesLanguageModel = new Guid("{C40A9E61-7D35-4B28-8E1F-5A2C6D9B3F07}");
+
+        /// <summary>The project is a compiled library (its language model comes from an auxiliary).</summary>
+        public static readonly Guid CompiledLibrary = new Guid("{F59B3D28-0C74-4A1E-B6D3-9E8A2F1C7B40}");
     }
 }

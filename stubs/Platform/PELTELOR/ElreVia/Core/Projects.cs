@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.IO.Compression;
 using System.Collections.Generic;
 using System.Linq;
 using PELTELOR.ElreVia.Core.Objects;
@@ -18,6 +19,14 @@ namespace PELTELOR.ElreVia.Core
 
         public event PrimaryProjectSwitchedEventHandler PrimaryProjectSwitched;
 
+        public event PrimaryProjectSwitchedEventHandler BeforePrimaryProjectSwitched;
+
+        private void Switched(IProject oldProject, IProject newProject)
+        {
+            BeforePrimaryProjectSwitched?.Invoke(oldProject, newProject);
+            PrimaryProjectSwitched?.Invoke(oldProject, newProject);
+        }
+
         IProject[] IProjects.Projects => _projects.ToArray();
 
         public IProject GetProjectByHandle(int nHandle)
@@ -31,16 +40,87 @@ namespace PELTELOR.ElreVia.Core
                 throw new ArgumentException("A project needs a name.");
             if (_projects.Any(p => string.Equals(p.Name, stName, StringComparison.OrdinalIgnoreCase)))
                 throw new ArgumentException("A project named '" + stName + "' is open already.");
-            OpenProject project = new OpenProject(_nNextHandle++, stLocation, stName);
+            OpenProject project = new OpenProject(_nNextHandle++, stLocation, stName, attributes);
             ((ObjectManager)SystemInstances.ObjectMgr).AddProject(project.Handle);
             _projects.Add(project);
             if (_projects.Count == 1)
-                PrimaryProjectSwitched?.Invoke(null, project);
+                Switched(null, project);
+            return project;
+        }
+
+        public IProject CreateProject(string stLocation, string stName, string stProfileName, Components.Profile profile, IProjectSource importFrom, Guid[] attributes)
+        {
+            IProject project = CreateProject(stLocation, stName, attributes);
+            if (importFrom != null)
+                foreach (IProjectSourceNode node in importFrom.RootObjects)
+                    SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), node.GetObject(), node.ObjectType.Name, -1);
+            return project;
+        }
+
+        /// <summary>The stand-in has no project converters: a project of another format cannot be opened.</summary>
+        public IProject ImportProject(string stPath, string stTargetPath, Guid converterFactoryGuid, Guid[] attributes)
+        {
+            throw new NotSupportedException("No project converter " + converterFactoryGuid.ToString("B") + " is installed to open '" + stPath + "'.");
+        }
+
+        private static object ReadArchive(Stream stream)
+        {
+            XmlArchiveReader reader = new XmlArchiveReader();
+            reader.Initialize(stream);
+            return reader.Load();
+        }
+
+        /// <summary>Opens a compiled library: its objects, parents first, and its auxiliaries.</summary>
+        private IProject OpenZip(string stPath, Guid[] attributes)
+        {
+            IProject project = CreateProject(Path.GetDirectoryName(Path.GetFullPath(stPath)), Path.GetFileNameWithoutExtension(stPath), attributes);
+            ObjectManager om = (ObjectManager)SystemInstances.ObjectMgr;
+            using (ZipArchive zip = ZipFile.OpenRead(stPath))
+            {
+                List<KeyValuePair<IMetaObject, IObject>> objects = new List<KeyValuePair<IMetaObject, IObject>>();
+                foreach (ZipArchiveEntry entry in zip.Entries)
+                {
+                    if (entry.Name.EndsWith(".meta", StringComparison.OrdinalIgnoreCase))
+                    {
+                        ZipArchiveEntry objectEntry = zip.GetEntry(entry.FullName.Substring(0, entry.FullName.Length - 5) + ".object");
+                        if (objectEntry == null)
+                            continue;
+                        using (Stream meta = entry.Open())
+                        using (Stream obj = objectEntry.Open())
+                            objects.Add(new KeyValuePair<IMetaObject, IObject>((IMetaObject)ReadArchive(meta), (IObject)ReadArchive(obj)));
+                    }
+                    else if (entry.Name.EndsWith(".auxiliary", StringComparison.OrdinalIgnoreCase))
+                    {
+                        using (Stream aux = entry.Open())
+                        using (MemoryStream content = new MemoryStream())
+                        {
+                            aux.CopyTo(content);
+                            om.SetAuxiliaryFileEntry(project.Handle, entry.Name.Substring(0, entry.Name.Length - ".auxiliary".Length), content.ToArray());
+                        }
+                    }
+                }
+                while (objects.Count > 0)
+                {
+                    int nBefore = objects.Count;
+                    foreach (KeyValuePair<IMetaObject, IObject> entry in objects.ToList())
+                    {
+                        if (entry.Key.ParentObjectGuid != Guid.Empty && !om.ExistsObject(project.Handle, entry.Key.ParentObjectGuid))
+                            continue;
+                        om.AddObject(project.Handle, entry.Key.ParentObjectGuid, entry.Key.ObjectGuid, entry.Value, entry.Key.Name, -1);
+                        objects.Remove(entry);
+                    }
+                    if (objects.Count == nBefore)
+                        throw new FormatException("'" + stPath + "' holds objects whose parents it lacks.");
+                }
+            }
             return project;
         }
 
         public IProject OpenProject(string stPath, Guid[] attributes)
         {
+            using (Stream start = File.OpenRead(stPath))
+                if (start.ReadByte() == 'P' && start.ReadByte() == 'K')
+                    return OpenZip(stPath, attributes);
             IDictionary objects;
             using (Stream stream = File.OpenRead(stPath))
             {
@@ -66,7 +146,7 @@ namespace PELTELOR.ElreVia.Core
             {
                 ((ObjectManager)SystemInstances.ObjectMgr).RemoveProject(project.Handle);
                 if (bPrimary)
-                    PrimaryProjectSwitched?.Invoke(project, PrimaryProject);
+                    Switched(project, PrimaryProject);
             }
         }
     }

@@ -10,6 +10,13 @@ namespace PELTELOR.ElreVia.Core
         private readonly string _stFolder = Path.Combine(Path.GetTempPath(), "ElreVia", Process.GetCurrentProcess().Id.ToString());
         private int _nFiles;
 
+        public string GetTempFolder(string stName)
+        {
+            string stFolder = Path.Combine(_stFolder, stName);
+            Directory.CreateDirectory(stFolder);
+            return stFolder;
+        }
+
         public string GetTempFile(string stName, string stExtension)
         {
             Directory.CreateDirectory(_stFolder);

@@ -10,5 +10,16 @@ namespace PELTELOR.ElreVia.Utilities
         public static void Delete(string stPath) => File.Delete(stPath);
 
         public static void WriteAllText(string stPath, string stContents) => File.WriteAllText(stPath, stContents);
+
+        public static byte[] ReadAllBytes(string stPath) => File.ReadAllBytes(stPath);
+
+        public static void WriteAllBytes(string stPath, byte[] bytes) => File.WriteAllBytes(stPath, bytes);
+
+        public static System.DateTime GetLastWriteTime(string stPath) => File.GetLastWriteTime(stPath);
+
+        public static void Copy(string stSource, string stTarget, bool bOverwrite) => File.Copy(stSource, stTarget, bOverwrite);
+
+        /// <summary>Creates (or empties) the file for reading and writing.</summary>
+        public static FileStream Create(string stPath) => new FileStream(stPath, FileMode.Create, FileAccess.ReadWrite);
     }
 }

@@ -7,6 +7,16 @@ namespace PELTELOR.ElreVia.Utilities
     public static class CollectionExtensions
     {
         /// <summary>A read-only list of the items of the list, seen as their base type.</summary>
+        public static void AddRange<T>(this IList<T> list, IEnumerable<T> items)
+        {
+            foreach (T item in items)
+                list.Add(item);
+        }
+
+        public static LList<T> ToLList<T>(this IEnumerable<T> items) => new LList<T>(items);
+
+        public static T[] ToArr<T>(this IEnumerable<T> items) => System.Linq.Enumerable.ToArray(items);
+
         public static IList<TBase> ToReadonlyList<TBase, T>(this IList<T> list) where T : TBase
         {
             List<TBase> items = new List<TBase>(list.Count);

@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.Utilities
             return result._entries.Count == 0 ? null : result;
         }
 
-        public void Invoke(object[] arguments)
+        public void Invoke(params object[] arguments)
         {
             foreach (KeyValuePair<WeakReference, MethodInfo> e in _entries.ToList())
             {

@@ -1,5 +1,5 @@
 // Stand-in for the IDE platform: a profile, an XML file that names the plug-in assemblies to load:
-// <Profile name="..."><PlugIn assembly="..." title="..." licenseScheme="..."/>...</Profile>
+// <Profile name="..."><PlugIn assembly="..." title="..." licenseScheme="..."/>...<VersionConstraint plugin="GUID" version="..."/></Profile>
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +28,13 @@ namespace PELTELOR.ElreVia.Core.Components
             VersionConstraints[plugInGuid] = constraint;
         }
 
+        /// <summary>The version the plug-in is bound to, or null.</summary>
+        public VersionConstraint GetVersionConstraint(Guid plugInGuid)
+        {
+            VersionConstraint constraint;
+            return VersionConstraints.TryGetValue(plugInGuid, out constraint) ? constraint : null;
+        }
+
         public static Profile FromStream(Stream stream)
         {
             XmlDocument doc = new XmlDocument();
@@ -47,6 +54,9 @@ namespace PELTELOR.ElreVia.Core.Components
                 string stScheme = plugIn.GetAttribute("licenseScheme");
                 profile._plugIns.Add(new ProfilePlugIn(stAssembly, plugIn.GetAttribute("title"), stScheme.Length == 0 ? null : stScheme));
             }
+            // <VersionConstraint plugin="GUID" version="1.2.3.4"/>: the plug-in is bound to that exact version.
+            foreach (XmlElement constraint in root.GetElementsByTagName("VersionConstraint"))
+                profile.SetVersionConstraint(new Guid(constraint.GetAttribute("plugin")), new ExactVersionConstraint(Version.Parse(constraint.GetAttribute("version"))));
             return profile;
         }
 

@@ -6,6 +6,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public const string ATTRIBUTE_HIDE = "hide";
         public const string ATTRIBUTE_SIGNATURE_FLAG = "signatureflag";
         public const string ATTRIBUTE_QUALIFIED_ONLY = "qualified_only";
+
+        /// <summary>A library's language-model attribute: its declarations are reached through its namespace only.</summary>
+        public const string ATTRIBUTE_QUALIFIED_ACCESS_ONLY = "qualified-access-only";
         public const string ATTRIBUTE_PROPERTY = "property";
         public const string ATTRIBUTE_TRANSITION = "transition";
     }

@@ -8,5 +8,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         bool CompilerVersionGreaterEq(int nMajor, int nMinor, int nServicePack, int nPatch);
 
         Version CompilerVersionToUse();
+
+        event EventHandler<CompilerVersionChangedEventArgs> CompilerVersionChanged;
     }
 }

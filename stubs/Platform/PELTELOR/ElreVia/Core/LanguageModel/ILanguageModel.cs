@@ -6,5 +6,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         void AddGlobalVariableList(ILMGlobVarlist varlist);
 
         void AddPou(ILMPOU pou);
+
+        /// <summary>The library references of a library manager object's model.</summary>
+        ILMLibraryList LMLibraryList { get; set; }
     }
 }

@@ -3,6 +3,15 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface ILanguageModelBuilder
     {
+        /// <summary>The list of the library references of a library manager object.</summary>
+        ILMLibraryList CreateLibraryList(System.Guid libManObjectGuid);
+
+        ILMLibraryInfo CreateLibInfo(string stLibraryId, string stDefaultNamespace, string stNamespace, bool bSystemLibrary, bool bPublishSymbolsInContainer, bool bLinkAllContent, bool bLinkInSimulation, bool bQualifiedAccessOnly);
+
+        ILMPlaceholderInfo CreateLibraryPlaceholder(string stPlaceholderName, string stDefaultResolution, string stNamespace, bool bPublishSymbolsInContainer, bool bLinkAllContent, bool bLinkInSimulation, System.Guid resolverGuid);
+
+        ILibParameterTable CreateLibraryParameterTable();
+
         ILanguageModel CreateLanguageModel(System.Guid applicationGuid, System.Guid plcLogicGuid, System.Guid objectGuid, string stLibraryId);
 
         ILMGlobVarlist CreateGlobVarlist(string stName, System.Guid objectGuid);

@@ -37,5 +37,30 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The signatures of the name that the object sees (those of its application).</summary>
         ISignature[] FindSignaturesByName(int nProjectHandle, Guid objectGuid, string stName);
+
+        /// <summary>Takes the object's language model (the stand-in reads the objects when a model is asked for).</summary>
+        void PutLanguageModel(ILanguageModelProvider provider, bool bLast);
+
+        /// <summary>Reads the precompiled texts of a compiled library (its language-model auxiliary) under the library's id.</summary>
+        void SetLibraryPreCompileContextFromArchive(Objects.IArchiveReader reader, string stLibraryId);
+
+        void SetLibraryPreCompileContextFromArchive(Objects.IArchiveReader2 reader, string stLibraryId, Objects.ISharedDataStorage sharedDataStorage);
+
+        /// <summary>Reads a library's precompiled texts later; the callback is told when done.</summary>
+        void EnqueueSetLibraryPreCompileContextFromArchive(System.IO.Stream stream, Guid readerTypeGuid, string stLibraryId, Objects.ISharedDataStorage sharedDataStorage,
+            EventHandler<SetLibraryPreCompileContextCompletionEventArgs> completion, object callerData);
+
+        void ProcessQueuedLibraryPreCompileContexts(bool bWait);
+
+        /// <summary>The precompiled texts of a compiled library by object GUID ("B" form), or null.</summary>
+        System.Collections.Generic.IDictionary<string, string> GetLibraryPreCompileTexts(string stLibraryId);
+
+        void RemoveLanguageModelOfProject(string stProjectId);
+
+        void RemoveLanguageModelOfObject(int nProjectHandle, Guid objectGuid, bool bNotify);
+
+        event EventHandler AfterClearAll;
+
+        event EventHandler<SetLibraryPreCompileContextCompletionPostProcessEventArgs> SetLibraryPreCompileContextCompletionPostProcess;
     }
 }

@@ -3,5 +3,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface IPreCompileContext2 : IPreCompileContext
     {
+        ICompiledPOU GetCompiledPOU(System.Guid objectGuid);
+
     }
 }

@@ -14,7 +14,7 @@ using PELTELOR.ElreVia.Utilities;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class LanguageModelBuilder : ILanguageModelBuilder3
+    public class LanguageModelBuilder : ILanguageModelBuilder10
     {
         private readonly int _nProjectHandle;
         private readonly Guid _objectGuid;
@@ -44,6 +44,18 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public ILanguageModel CreateLanguageModel(Guid applicationGuid, Guid plcLogicGuid, Guid objectGuid, string stLibraryId) =>
             new LanguageModelText(applicationGuid, objectGuid);
+
+        public ILMLibraryList CreateLibraryList(Guid libManObjectGuid) => new LMLibraryListText(libManObjectGuid, string.Empty);
+
+        public ILMLibraryList CreateLibraryList(Guid libManObjectGuid, string stLibraryId) => new LMLibraryListText(libManObjectGuid, stLibraryId);
+
+        public ILMLibraryInfo CreateLibInfo(string stLibraryId, string stDefaultNamespace, string stNamespace, bool bSystemLibrary, bool bPublishSymbolsInContainer, bool bLinkAllContent, bool bLinkInSimulation, bool bQualifiedAccessOnly) =>
+            new LMLibraryInfoText(stLibraryId, stDefaultNamespace, stNamespace, bSystemLibrary, bPublishSymbolsInContainer, bLinkAllContent, bLinkInSimulation, bQualifiedAccessOnly);
+
+        public ILMPlaceholderInfo CreateLibraryPlaceholder(string stPlaceholderName, string stDefaultResolution, string stNamespace, bool bPublishSymbolsInContainer, bool bLinkAllContent, bool bLinkInSimulation, Guid resolverGuid) =>
+            new LMPlaceholderInfoText(stPlaceholderName, stDefaultResolution, stNamespace, resolverGuid);
+
+        public ILibParameterTable CreateLibraryParameterTable() => new LibParameterTableText();
 
         public ILMGlobVarlist CreateGlobVarlist(string stName, Guid objectGuid) => new LMGlobVarlistText(stName, objectGuid);
 

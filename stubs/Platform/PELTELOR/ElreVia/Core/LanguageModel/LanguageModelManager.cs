@@ -63,9 +63,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return -1;
         }
 
+        /// <summary>The precompile context of the application; Guid.Empty: of the whole primary project.</summary>
         public IPreCompileContext GetPrecompileContext(Guid applicationGuid)
         {
-            int nProject = FindProject(applicationGuid);
+            int nProject = applicationGuid == Guid.Empty ? SystemInstances.Engine.Projects.PrimaryProject?.Handle ?? -1 : FindProject(applicationGuid);
             return nProject < 0 ? null : new PreCompileContext(nProject, applicationGuid);
         }
 
@@ -186,9 +187,74 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return FindSignaturesByName(nProjectHandle, callingObjectGuid, stName);
         }
 
-        /// <summary>Signatures are made when they are asked for: no library contexts wait in a queue.</summary>
+        /// <summary>Runs the library contexts that wait in the queue, then tells the post-processing once per library.</summary>
         public void ProcessQueuedLibraryPreCompileContexts(bool bWait)
         {
+            while (_queue.Count > 0)
+            {
+                Tuple<System.IO.Stream, string, EventHandler<SetLibraryPreCompileContextCompletionEventArgs>, object> entry = _queue.Dequeue();
+                XmlArchiveReader reader = new XmlArchiveReader();
+                reader.Initialize(entry.Item1);
+                SetLibraryPreCompileContextFromArchive(reader, entry.Item2);
+                entry.Item3?.Invoke(this, new SetLibraryPreCompileContextCompletionEventArgs(entry.Item4));
+                SetLibraryPreCompileContextCompletionPostProcess?.Invoke(this, new SetLibraryPreCompileContextCompletionPostProcessEventArgs(entry.Item4, _queue.Count == 0));
+            }
+        }
+
+        private readonly System.Collections.Generic.Queue<Tuple<System.IO.Stream, string, EventHandler<SetLibraryPreCompileContextCompletionEventArgs>, object>> _queue =
+            new System.Collections.Generic.Queue<Tuple<System.IO.Stream, string, EventHandler<SetLibraryPreCompileContextCompletionEventArgs>, object>>();
+
+        private readonly System.Collections.Generic.Dictionary<string, System.Collections.Generic.IDictionary<string, string>> _libraryTexts =
+            new System.Collections.Generic.Dictionary<string, System.Collections.Generic.IDictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+
+        public event EventHandler AfterClearAll;
+
+        public event EventHandler<SetLibraryPreCompileContextCompletionPostProcessEventArgs> SetLibraryPreCompileContextCompletionPostProcess;
+
+        /// <summary>The stand-in reads an object's model from the object when it is asked for: nothing is kept.</summary>
+        public void PutLanguageModel(ILanguageModelProvider provider, bool bLast)
+        {
+        }
+
+        public void SetLibraryPreCompileContextFromArchive(IArchiveReader reader, string stLibraryId)
+        {
+            System.Collections.IDictionary texts = reader.Load() as System.Collections.IDictionary;
+            if (texts == null)
+                throw new FormatException("The language model of the library '" + stLibraryId + "' holds no texts.");
+            System.Collections.Generic.Dictionary<string, string> copy = new System.Collections.Generic.Dictionary<string, string>();
+            foreach (System.Collections.DictionaryEntry entry in texts)
+                copy[(string)entry.Key] = (string)entry.Value;
+            _libraryTexts[stLibraryId] = copy;
+        }
+
+        public void SetLibraryPreCompileContextFromArchive(IArchiveReader2 reader, string stLibraryId, ISharedDataStorage sharedDataStorage) =>
+            SetLibraryPreCompileContextFromArchive((IArchiveReader)reader, stLibraryId);
+
+        public void EnqueueSetLibraryPreCompileContextFromArchive(System.IO.Stream stream, Guid readerTypeGuid, string stLibraryId, ISharedDataStorage sharedDataStorage,
+            EventHandler<SetLibraryPreCompileContextCompletionEventArgs> completion, object callerData)
+        {
+            System.IO.MemoryStream copy = new System.IO.MemoryStream();
+            stream.CopyTo(copy);
+            copy.Position = 0;
+            _queue.Enqueue(Tuple.Create((System.IO.Stream)copy, stLibraryId, completion, callerData));
+        }
+
+        public System.Collections.Generic.IDictionary<string, string> GetLibraryPreCompileTexts(string stLibraryId)
+        {
+            System.Collections.Generic.IDictionary<string, string> texts;
+            return stLibraryId != null && _libraryTexts.TryGetValue(stLibraryId, out texts) ? texts : null;
+        }
+
+        public void RemoveLanguageModelOfProject(string stProjectId)
+        {
+            if (stProjectId != null)
+                _libraryTexts.Remove(stProjectId);
+        }
+
+        /// <summary>Drops the object's compiled code: its application compiles anew.</summary>
+        public void RemoveLanguageModelOfObject(int nProjectHandle, Guid objectGuid, bool bNotify)
+        {
+            _compiled.Remove(GetApplicationGuid(nProjectHandle, objectGuid));
         }
     }
 }

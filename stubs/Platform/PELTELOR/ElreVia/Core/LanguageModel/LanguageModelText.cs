@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class LanguageModelText : ILanguageModel
+    public class LanguageModelText : ILanguageModel3
     {
         private readonly List<object> _parts = new List<object>();
 
@@ -30,6 +30,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             _parts.Add(pou);
         }
 
-        public override string ToString() => string.Join("\n\n", _parts.Select(p => p.ToString()));
+        public ILMLibraryList LMLibraryList { get; set; }
+
+        /// <summary>The library lists of the project and of each library that it reaches.</summary>
+        public IEnumerable<ILMLibraryList2> LMLibraryList2 { get; set; }
+
+        public override string ToString() => string.Join("\n\n", _parts.Select(p => p.ToString())
+            .Concat(LMLibraryList2 != null ? LMLibraryList2.Select(l => l.ToString()) : LMLibraryList != null ? new[] { LMLibraryList.ToString() } : new string[0]));
     }
 }

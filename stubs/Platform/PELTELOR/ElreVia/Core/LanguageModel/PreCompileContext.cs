@@ -8,7 +8,7 @@ using PELTELOR.ElreVia.TextDocument;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class PreCompileContext : IPreCompileContext9
+    public class PreCompileContext : IPreCompileContext9, ILMPreCompileSet
     {
         private static readonly Dictionary<TypeClass, int> s_sizes = new Dictionary<TypeClass, int>
         {
@@ -25,7 +25,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             ProjectHandle = nProjectHandle;
             ApplicationGuid = applicationGuid;
             IObjectManager om = SystemInstances.ObjectMgr;
-            Stack<Guid> pending = new Stack<Guid>(new[] { applicationGuid });
+            // Guid.Empty: the whole project, from its top objects.
+            Stack<Guid> pending = new Stack<Guid>(applicationGuid != Guid.Empty ? new[] { applicationGuid }
+                : om.GetAllObjects(nProjectHandle).Where(g => om.GetMetaObjectStub(nProjectHandle, g).ParentObjectGuid == Guid.Empty).Reverse());
             while (pending.Count > 0)
             {
                 IMetaObject mo = om.GetObjectToRead(nProjectHandle, pending.Pop());
@@ -43,6 +45,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 }
             }
         }
+
+        /// <summary>The signatures of the context, as a compiled library stores them.</summary>
+        public IEnumerable<ISignature4> AllSignaturesFlat => Signatures.OfType<ISignature4>();
+
+        /// <summary>The compiled POU of the object, or null: a precompile context compiles none.</summary>
+        public ICompiledPOU GetCompiledPOU(Guid objectGuid) => null;
 
         public int ProjectHandle { get; }
 

@@ -12,5 +12,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         SIG_FLAGS_STRUCT = 4,
         /// <summary>A function block whose instances need an initialisation of their own (__vfinit).</summary>
         NeedSpecialInit = 8,
+        /// <summary>The POU's code is given outside the project (by the runtime).</summary>
+        ExternalImplementation = 16,
     }
 }

@@ -42,5 +42,26 @@ namespace PELTELOR.ElreVia.Core.Objects
         event ObjectRemovedEventHandler ObjectRemoved;
 
         void FinishLoadProject(int nProjectHandle);
+
+        /// <summary>Whether all objects of the project are loaded (nHandle: the project still loading, else -1).</summary>
+        bool IsLoadProjectFinished(int nProjectHandle, out int nHandle);
+
+        bool ExistsProject(int nProjectHandle);
+
+        /// <summary>The object's path from the top of its project, with '.' between the names.</summary>
+        string GetFullName(int nProjectHandle, Guid objectGuid);
+
+        IUndoManager GetUndoManager(int nProjectHandle);
+
+        IProjectStructure GetProjectStructure(int nProjectHandle);
+
+        /// <summary>Whether the project (a compiled library) holds the auxiliary of that name.</summary>
+        bool ExistsAuxiliaryFileEntry(int nProjectHandle, string stName);
+
+        /// <summary>Copies the auxiliary's content to the stream.</summary>
+        void GetAuxiliaryFileEntry(int nProjectHandle, string stName, System.IO.Stream stream);
+
+        /// <summary>The shared tables of the project's archives; null (the stand-in's archives share none).</summary>
+        ISharedDataStorage GetSharedDataStorage(int nProjectHandle);
     }
 }

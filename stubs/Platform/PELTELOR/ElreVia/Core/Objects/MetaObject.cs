@@ -6,7 +6,7 @@ using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    internal class MetaObject : IMetaObject, IMetaObjectStub
+    internal class MetaObject : IMetaObject, IMetaObjectStub, ICloneable
     {
         internal readonly List<Guid> SubObjects = new List<Guid>();
 
@@ -19,17 +19,28 @@ namespace PELTELOR.ElreVia.Core.Objects
             Name = stName;
         }
 
+        private MetaObject()
+        {
+        }
+
         public int ProjectHandle { get; }
 
-        public Guid ObjectGuid { get; }
+        [DefaultSerialization("ObjectGuid")]
+        public Guid ObjectGuid { get; private set; }
 
-        public Guid ParentObjectGuid { get; }
+        [DefaultSerialization("ParentObjectGuid")]
+        public Guid ParentObjectGuid { get; private set; }
 
         public Guid[] SubObjectGuids => SubObjects.ToArray();
 
+        [DefaultSerialization("Name")]
         public string Name { get; internal set; }
 
-        public IObject Object { get; }
+        /// <summary>The content; a copy of the meta object (for a compiled library) may be given another.</summary>
+        public IObject Object { get; private set; }
+
+        /// <summary>A copy holding the same object, outside the project (a compiled library writes it).</summary>
+        public object Clone() => MemberwiseClone();
 
         public Type ObjectType => Object.GetType();
 

@@ -46,6 +46,81 @@ namespace PELTELOR.ElreVia.Core.Objects
         {
             _projects.Remove(nProjectHandle);
             _topObjects.Remove(nProjectHandle);
+            _auxiliaries.Remove(nProjectHandle);
+            _structures.Remove(nProjectHandle);
+            _undoManagers.Remove(nProjectHandle);
+        }
+
+        private readonly Dictionary<int, Dictionary<string, byte[]>> _auxiliaries = new Dictionary<int, Dictionary<string, byte[]>>();
+        private readonly Dictionary<int, ProjectStructure> _structures = new Dictionary<int, ProjectStructure>();
+        private readonly Dictionary<int, UndoManager> _undoManagers = new Dictionary<int, UndoManager>();
+
+        /// <summary>Keeps an auxiliary of a project (a compiled library's), by name.</summary>
+        internal void SetAuxiliaryFileEntry(int nProjectHandle, string stName, byte[] content)
+        {
+            Dictionary<string, byte[]> entries;
+            if (!_auxiliaries.TryGetValue(nProjectHandle, out entries))
+                _auxiliaries[nProjectHandle] = entries = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
+            entries[stName] = content;
+        }
+
+        public bool ExistsAuxiliaryFileEntry(int nProjectHandle, string stName)
+        {
+            Dictionary<string, byte[]> entries;
+            return _auxiliaries.TryGetValue(nProjectHandle, out entries) && entries.ContainsKey(stName);
+        }
+
+        public void GetAuxiliaryFileEntry(int nProjectHandle, string stName, System.IO.Stream stream)
+        {
+            if (!ExistsAuxiliaryFileEntry(nProjectHandle, stName))
+                throw new ArgumentException("The project has no auxiliary '" + stName + "'.");
+            byte[] content = _auxiliaries[nProjectHandle][stName];
+            stream.Write(content, 0, content.Length);
+        }
+
+        public ISharedDataStorage GetSharedDataStorage(int nProjectHandle) => null;
+
+        public bool IsLoadProjectFinished(int nProjectHandle, out int nHandle)
+        {
+            nHandle = -1;
+            return true;
+        }
+
+        public bool ExistsProject(int nProjectHandle) => _projects.ContainsKey(nProjectHandle);
+
+        public string GetFullName(int nProjectHandle, Guid objectGuid)
+        {
+            List<string> names = new List<string>();
+            for (Guid guid = objectGuid; guid != Guid.Empty; guid = Get(nProjectHandle, guid).ParentObjectGuid)
+                names.Insert(0, Get(nProjectHandle, guid).Name);
+            return string.Join(".", names);
+        }
+
+        public IUndoManager GetUndoManager(int nProjectHandle)
+        {
+            Objects(nProjectHandle);
+            UndoManager manager;
+            if (!_undoManagers.TryGetValue(nProjectHandle, out manager))
+                _undoManagers[nProjectHandle] = manager = new UndoManager();
+            return manager;
+        }
+
+        public IProjectStructure GetProjectStructure(int nProjectHandle) => Structure(nProjectHandle);
+
+        private ProjectStructure Structure(int nProjectHandle)
+        {
+            ProjectStructure structure;
+            if (!_structures.TryGetValue(nProjectHandle, out structure))
+                _structures[nProjectHandle] = structure = new ProjectStructure();
+            return structure;
+        }
+
+        private IPSNode Node(int nProjectHandle, Guid objectGuid)
+        {
+            MetaObject mo;
+            if (objectGuid == Guid.Empty || !Objects(nProjectHandle).TryGetValue(objectGuid, out mo))
+                return null;
+            return new PSNode(nProjectHandle, objectGuid, mo.ObjectType, Node(nProjectHandle, mo.ParentObjectGuid));
         }
 
         private Dictionary<Guid, MetaObject> Objects(int nProjectHandle)
@@ -78,6 +153,7 @@ namespace PELTELOR.ElreVia.Core.Objects
             siblings.Insert(nIndex < 0 || nIndex > siblings.Count ? siblings.Count : nIndex, objectGuid);
             obj.MetaObject = mo;
             ObjectAdded?.Invoke(this, new ObjectEventArgs(nProjectHandle, objectGuid));
+            Structure(nProjectHandle).Raise(new PSChange(PSChangeAction.AddingObject, Node(nProjectHandle, objectGuid)));
             return objectGuid;
         }
 
@@ -86,6 +162,7 @@ namespace PELTELOR.ElreVia.Core.Objects
             MetaObject mo = Get(nProjectHandle, objectGuid);
             foreach (Guid sub in mo.SubObjectGuids)
                 RemoveObject(nProjectHandle, sub);
+            Structure(nProjectHandle).Raise(new PSChange(PSChangeAction.RemovingObject, Node(nProjectHandle, objectGuid)));
             Objects(nProjectHandle).Remove(objectGuid);
             (mo.ParentObjectGuid == Guid.Empty ? _topObjects[nProjectHandle] : Get(nProjectHandle, mo.ParentObjectGuid).SubObjects).Remove(objectGuid);
             ObjectRemoved?.Invoke(this, new ObjectRemovedEventArgs(nProjectHandle, objectGuid, mo));

@@ -11,7 +11,7 @@ using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public class XmlArchiveWriter : IArchiveWriter4
+    public class XmlArchiveWriter : IArchiveWriter4, IArchiveWriter2
     {
         private Stream _stream;
         private Encoding _encoding;
@@ -23,6 +23,13 @@ namespace PELTELOR.ElreVia.Core.Objects
             _stream = stream ?? throw new ArgumentNullException(nameof(stream));
             _encoding = encoding ?? Encoding.UTF8;
         }
+
+        /// <summary>XML archives write their strings and types in place: the tables they share stay empty.</summary>
+        public ISharedDataStorage CreateSharedDataStorage() => new SharedDataStorage();
+
+        public void Save(object obj, ISharedDataStorage sharedDataStorage) => Save(obj);
+
+        public void Save(IArchivable2 obj, ISharedDataStorage sharedDataStorage, Components.Profile profile, IArchiveReporter reporter) => Save((object)obj);
 
         public void Save(object obj)
         {

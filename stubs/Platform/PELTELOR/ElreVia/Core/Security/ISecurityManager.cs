@@ -5,5 +5,10 @@ namespace PELTELOR.ElreVia.Core.Security
     public interface ISecurityManager
     {
         ITlsCommunicationValidator3 TlsCommunicationValidator { get; }
+
+        /// <summary>The user logged in (an X.509 user names the certificates for signing).</summary>
+        object CurrentUser { get; }
+
+        IX509CertificateProvider X509CertificateProvider { get; }
     }
 }

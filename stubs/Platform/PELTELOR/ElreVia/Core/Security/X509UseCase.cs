@@ -4,6 +4,10 @@ namespace PELTELOR.ElreVia.Core.Security
     public enum X509UseCase
     {
         IsdSecureCommunication,
-        UserAuthentication
+        UserAuthentication,
+        /// <summary>Signing compiled libraries.</summary>
+        CompiledLibrary,
+        /// <summary>Verifying signed code (a compiled library's signature).</summary>
+        CodeSigning
     }
 }

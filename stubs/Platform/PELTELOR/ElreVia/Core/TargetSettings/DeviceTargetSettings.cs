@@ -13,5 +13,7 @@ namespace PELTELOR.ElreVia.Core.TargetSettings
             string st;
             return Values.TryGetValue(stName, out st) ? st : null;
         }
+
+        public ITargetSectionCollection Sections => new TargetSection(Values, string.Empty);
     }
 }

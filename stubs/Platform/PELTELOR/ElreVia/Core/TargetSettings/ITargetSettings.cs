@@ -4,5 +4,8 @@ namespace PELTELOR.ElreVia.Core.TargetSettings
     public interface ITargetSettings
     {
         string GetValue(string stName);
+
+        /// <summary>The settings by section (a setting's name is SECTION.SUBSECTION.NAME).</summary>
+        ITargetSectionCollection Sections { get; }
     }
 }

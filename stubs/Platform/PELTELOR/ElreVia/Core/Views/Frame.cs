@@ -132,6 +132,9 @@ namespace PELTELOR.ElreVia.Core.Views
 
         public TabControl EditorArea { get; }
 
+        public IEditorView[] GetEditorViews(int nProjectHandle, Guid objectGuid) => EditorArea.TabPages.Cast<TabPage>().Select(p => p.Tag as IEditorView)
+            .Where(v => v?.Editor != null && v.Editor.ProjectHandle == nProjectHandle && v.Editor.ObjectGuid == objectGuid).ToArray();
+
         public IEditorView OpenEditorView(IMetaObjectStub stub, Guid editorFactoryGuid, string stParameters)
         {
             IEditorView view = EditorViews.Open(stub.ProjectHandle, stub.ObjectGuid);

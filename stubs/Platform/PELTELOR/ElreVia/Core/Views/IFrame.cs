@@ -20,5 +20,8 @@ namespace PELTELOR.ElreVia.Core.Views
         event ViewEventHandler ViewClosed;
 
         IEditorView EditorViewInFront { get; }
+
+        /// <summary>The open editors of the object.</summary>
+        IEditorView[] GetEditorViews(int nProjectHandle, System.Guid objectGuid);
     }
 }

@@ -1,0 +1,7 @@
+// Stand-in for the IDE platform: the compiler's commands.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public interface ILMCommandService
+    {
+    }
+}

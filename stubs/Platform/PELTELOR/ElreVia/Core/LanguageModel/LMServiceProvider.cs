@@ -1,0 +1,36 @@
+// Stand-in for the IDE platform: the compiler's services: store a project's precompile set (the texts of its language-model objects) in a compiled library.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.TextDocument;
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    [TypeGuid("{9E4B2C70-3F15-4D8A-A6E2-1B7C5D0F3E94}")]
+    [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILMServiceProvider")]
+    public class LMServiceProvider : ILMServiceProvider, ILMCommandService2, ILMProviderService
+    {
+        public ILMCommandService CommandService => this;
+
+        public ILMProviderService LanguageModelProviderService => this;
+
+        /// <summary>No object is excluded from the build in the stand-in.</summary>
+        public bool IsExcludedFromBuild(int nProjectHandle, Guid objectGuid) => false;
+
+        /// <summary>Stores the texts of the set's language-model objects, by object GUID.</summary>
+        public void SavePreCompileSetToArchive(ILMPreCompileSet set, IArchiveWriter2 writer, ISharedDataStorage sharedDataStorage, Profile profile, IArchiveReporter reporter, PreCompileSetArchiveStorageFormat format)
+        {
+            Dictionary<string, string> texts = new Dictionary<string, string>();
+            foreach (KeyValuePair<Guid, ITextDocument[]> entry in ((PreCompileContext)set).Documents)
+                texts[entry.Key.ToString("B")] = string.Join("\n", entry.Value.Select(d => d.Text));
+            writer.Save(texts, sharedDataStorage);
+        }
+
+        /// <summary>Stores the text of the POU.</summary>
+        public void SaveParseTreeToArchive(ILMPreCompileSet set, ICompiledPOU pou, IArchiveWriter2 writer, ISharedDataStorage sharedDataStorage)
+        {
+            writer.Save(pou.ToString(), sharedDataStorage);
+        }
+    }
+}

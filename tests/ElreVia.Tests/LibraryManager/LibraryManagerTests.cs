@@ -1,0 +1,233 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Security;
+using PELTELOR.ElreVia.SecurityManager;
+using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.ProjectInfoObject;
+using Xunit;
+
+namespace ElreVia.Tests.LibraryManager
+{
+    /// <summary>
+    /// The library manager (047): references and placeholders of an application, resolved through the
+    /// repository of the program's "Libraries" folder (Standard 3.5.1.0 and 3.5.2.0, and Util, which
+    /// references the placeholder Standard); compiled libraries saved, signed and verified.
+    /// </summary>
+    public class LibraryManagerTests
+    {
+        private static readonly Guid ProjectInfoGuid = new Guid("{11C0FC3A-9BCF-4dd8-AC38-EFB93363E521}");
+
+        private static LibraryLoader Loader => (LibraryLoader)ComponentManager.Singleton.GetSystemInstance(typeof(ILibraryLoader).FullName);
+
+        /// <summary>A new application of the primary project; gives its GUID.</summary>
+        private static Guid NewApplication(string stName)
+        {
+            Host.PrimaryProject();
+            Host.Batch("object add Application " + stName);
+            return ObjectPaths.Find(stName);
+        }
+
+        private static LibManObject LibManOf(Guid appGuid)
+        {
+            int nHandle = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            Guid guid = SystemInstances.ObjectMgr.GetMetaObjectStub(nHandle, appGuid).SubObjectGuids
+                .Single(g => SystemInstances.ObjectMgr.GetMetaObjectStub(nHandle, g).ObjectType == typeof(LibManObject));
+            return (LibManObject)SystemInstances.ObjectMgr.GetObjectToRead(nHandle, guid).Object;
+        }
+
+        private static string Resolution(LibManObject lmo, string stPlaceholder) =>
+            lmo.GetAllLibraries(false).OfType<IPlaceholderLibManItem>().Single(p => p.PlaceholderName == stPlaceholder).EffectiveResolution?.DisplayName;
+
+        [Fact]
+        public void PlaceholdersResolveByVersionMappingRedirectionAndTheApplication()
+        {
+            Guid app = NewApplication("LibApp");
+            Host.Batch("library add \"Util, 1.0.0.0 (System)\" LibApp");
+            LibManObject lmo = LibManOf(app);
+            IManagedLibManItem util = (IManagedLibManItem)lmo[0];
+            Assert.Equal("Util, 1.0.0.0 (System)", util.ManagedLibrary.DisplayName);
+            // Util's own placeholder names "Standard, * (System)": the newest installed version.
+            ILibManNode node = lmo.GetLibraryHierarchyDynamic().Single();
+            IPlaceholderLibManItem inner = (IPlaceholderLibManItem)((ILibManItem5)lmo[0]).GetDependencies(null).Single();
+            Assert.Equal("Standard", inner.PlaceholderName);
+            Assert.Equal("Standard, 3.5.2.0 (System)", inner.EffectiveResolution.DisplayName);
+
+            // The application's own placeholder decides for the libraries below it too.
+            Host.Batch("library placeholder Standard \"Standard, 3.5.1.0 (System)\" LibApp");
+            Assert.Equal("Standard, 3.5.1.0 (System)", Resolution(lmo, "Standard"));
+            Assert.Equal("Standard, 3.5.1.0 (System)", ((IPlaceholderLibManItem)((ILibManItem5)lmo[0]).GetDependencies(null).Single()).EffectiveResolution.DisplayName);
+
+            Host.Batch("library redirect Standard \"Standard, 3.5.2.0 (System)\" LibApp");
+            Assert.Equal("Standard, 3.5.2.0 (System)", Resolution(lmo, "Standard"));
+            Assert.True(((IPlaceholderLibManItem4)lmo[1]).RedirectedResolution);
+
+            // The language model: the application's libraries, and those of Util.
+            string stModel = lmo.GetStructuredLanguageModel(new LanguageModelBuilder(lmo.MetaObject.ProjectHandle, lmo.MetaObject.ObjectGuid)).ToString();
+            Assert.Contains("LIBRARIES OF the project\n  library util, 1.0.0.0 (system) namespace Util\n  library standard, 3.5.2.0 (system) namespace Standard", stModel);
+            Assert.Contains("LIBRARIES OF Util, 1.0.0.0 (System)\n  library standard, 3.5.2.0 (system) namespace Standard", stModel);
+
+            // Loaded: each library is open as a project of its own.
+            string stUtilPath = APEnvironmentPath("Util, 1.0.0.0 (System)");
+            Assert.True(Loader.GetProjectHandle(stUtilPath) >= 0);
+            Host.Batch("library remove \"Util, 1.0.0.0 (System)\" LibApp");
+            Assert.Equal(new[] { "#Standard" }, lmo.GetAllLibraries(false).Select(i => i.Name).ToArray());
+        }
+
+        private static string APEnvironmentPath(string stDisplayName)
+        {
+            ManagedLibraryManager manager = new ManagedLibraryManager();
+            return manager.GetFilePath(manager.FindLibrary(stDisplayName, out _));
+        }
+
+        [Fact]
+        public void AMissingLibraryIsRefusedAndAnUnresolvablePlaceholderStaysUnresolved()
+        {
+            Guid app = NewApplication("BadApp");
+            Assert.Throws<ManagedLibraryNotInstalledException>(() => Host.Batch("library add \"Nothing, 1.0.0.0 (Nobody)\" BadApp"));
+            Host.Batch("library placeholder Missing \"Nothing, * (Nobody)\" BadApp");
+            LibManObject lmo = LibManOf(app);
+            Assert.Null(Resolution(lmo, "Missing"));
+            Exception ex = ((ILibManItem4)lmo[0]).TryLoad(null);
+            Assert.IsType<ManagedLibraryNotInstalledException>(ex);
+            string stModel = lmo.GetStructuredLanguageModel(new LanguageModelBuilder(lmo.MetaObject.ProjectHandle, lmo.MetaObject.ObjectGuid)).ToString();
+            Assert.Contains("library Nothing, * (Nobody) namespace Missing [unresolved]", stModel);
+            Assert.Throws<BatchTooFewArgumentsException>(() => Host.Batch("library placeholder Missing"));
+        }
+
+        /// <summary>The primary project's information, as a compiled library needs it.</summary>
+        private static IProjectInfoObject ProjectInfo()
+        {
+            int nHandle = Host.PrimaryProject().Handle;
+            if (!SystemInstances.ObjectMgr.ExistsObject(nHandle, ProjectInfoGuid))
+            {
+                ProjectInfoObject created = new ProjectInfoObject();
+                created.PutValue("CompiledLibraryCompatibilityVersion", "ElreVia");
+                SystemInstances.ObjectMgr.AddObject(nHandle, Guid.Empty, ProjectInfoGuid, created, "Project Information", -1);
+            }
+            return (IProjectInfoObject)SystemInstances.ObjectMgr.GetObjectToRead(nHandle, ProjectInfoGuid).Object;
+        }
+
+        private static string ModifyEntry(string stPath, string stEntryEnd)
+        {
+            string stCopy = Path.Combine(Path.GetDirectoryName(stPath), "tampered-" + Path.GetFileName(stPath));
+            File.Copy(stPath, stCopy, true);
+            using (ZipArchive zip = ZipFile.Open(stCopy, ZipArchiveMode.Update))
+            {
+                ZipArchiveEntry entry = zip.Entries.First(e => e.Name.EndsWith(stEntryEnd));
+                string stName = entry.FullName;
+                entry.Delete();
+                using (StreamWriter w = new StreamWriter(zip.CreateEntry(stName).Open()))
+                    w.Write("<Archive><String>changed</String></Archive>");
+            }
+            return stCopy;
+        }
+
+        [Fact]
+        public void TheProjectSavedAsCompiledLibraryIsSignedAndATamperedCopyDoesNotVerify()
+        {
+            string dir = StandAlone.Tool.TempFolder();
+            IProjectInfoObject info = ProjectInfo();
+            info.RemoveValue("Title");
+            string stUnsigned = Path.Combine(dir, "Mixer.compiled-library");
+            Assert.Throws<ManagedLibraryNoTitleException>(() => Host.Batch("project savecompiledlibrary " + stUnsigned));
+            info.PutValue("Title", "Mixer");
+            info.PutValue("Version", VersionValue.Parse("2.0.0.1"));
+            info.PutValue("Company", "Acme");
+
+            Host.Batch("project savecompiledlibrary " + stUnsigned);
+            ManagedLibrary unsigned = new ManagedLibrary(stUnsigned);
+            Assert.Equal("Mixer, 2.0.0.1 (Acme)", unsigned.DisplayName);
+            Assert.False(unsigned.SupportsVerification);
+
+            X509Certificate2 certificate = Security.TlsValidatorTests.MakeCertificate("LibrarySigner", 30, "digitalSignature");
+            DefaultX509CertificateProvider.AddCertToStore(certificate, X509UseCase.CompiledLibrary);
+            string stSigned = Path.Combine(dir, "Mixer.compiled-library-v3");
+            IEngine2 engine = (IEngine2)SystemInstances.Engine;
+            IMessageService saved = engine.MessageService;
+            TextEditing.RecordingMessageService messages = new TextEditing.RecordingMessageService();
+            engine.SetMessageService(messages);
+            try
+            {
+                // A certificate that the store does not hold signs nothing: the save is refused and no file stays.
+                Host.Batch("project savecompiledlibrary " + stSigned + " 00112233445566778899AABBCCDDEEFF00112233");
+                Assert.False(File.Exists(stSigned));
+                Assert.StartsWith("Error: No valid certificate for signing the compiled library was found", messages.Messages.Single());
+                Host.Batch("project savecompiledlibrary " + stSigned + " " + certificate.Thumbprint);
+                messages.Messages.Clear();
+                Verify(stSigned);
+                Assert.True(messages.Messages.Count == 0, string.Join("\n", messages.Messages));
+            }
+            finally
+            {
+                engine.SetMessageService(saved);
+            }
+        }
+
+        private static void Verify(string stSigned)
+        {
+            ManagedLibrary signed = new ManagedLibrary(stSigned);
+            Assert.True(signed.SupportsVerification);
+            Assert.True(signed.IsVerified());
+
+            ManagedLibrary tampered = new ManagedLibrary(ModifyEntry(stSigned, "__languagemodel2.auxiliary"));
+            Assert.True(tampered.SupportsVerification);
+            Assert.False(tampered.IsVerified());
+            Assert.IsType<ManagedLibraryNotVerifiedException>(Loader.TryLoadLibrary(tampered, tampered.Path, null, false));
+
+            // The signed library installs and loads as a project of the objects saved.
+            IManagedLibrary installed = new ManagedLibraryManager().InstallLibrary(new ManagedLibraryManager().GetAllRepositories()[0], stSigned, true);
+            try
+            {
+                Assert.Null(Loader.TryLoadLibrary(installed, new ManagedLibraryManager().GetFilePath(installed), null, false));
+                int nHandle = Loader.GetProjectHandle(new ManagedLibraryManager().GetFilePath(installed));
+                IProjectInfoObject info = (IProjectInfoObject)SystemInstances.ObjectMgr.GetObjectToRead(nHandle, ProjectInfoGuid).Object;
+                Assert.Equal("Mixer", info.GetValue("Title"));
+            }
+            finally
+            {
+                new ManagedLibraryManager().UninstallLibrary(new ManagedLibraryManager().GetAllRepositories()[0], installed);
+            }
+        }
+
+        [Fact]
+        public void AProtectedLibraryStaysClosedWithoutItsDongle()
+        {
+            IProjectInfoObject info = ProjectInfo();
+            info.PutValue("Title", "Secret");
+            info.PutValue("Version", VersionValue.Parse("1.0.0.0"));
+            info.PutValue("Company", "Acme");
+            info.PutValue("ActivateDongleLicensing", true);
+            info.PutValue("FirmCode", 5001);
+            info.PutValue("ProductCode", 42);
+            string dir = StandAlone.Tool.TempFolder();
+            try
+            {
+                // No dongle can encrypt the library's key, so no protected library is saved.
+                Assert.Throws<LibraryLicenseProtectionDongleException>(() => Host.Batch("project savecompiledlibrary " + Path.Combine(dir, "Secret.compiled-library")));
+                Assert.False(File.Exists(Path.Combine(dir, "Secret.compiled-library")));
+            }
+            finally
+            {
+                info.RemoveValue("ActivateDongleLicensing");
+            }
+            // A protected library (its key encrypted for firm code 5001) opens only with that dongle.
+            string stPath = Path.Combine(dir, "Secret.compiled-library");
+            Host.Batch("project savecompiledlibrary " + stPath);
+            using (ZipArchive zip = ZipFile.Open(stPath, ZipArchiveMode.Update))
+            using (StreamWriter w = new StreamWriter(zip.CreateEntry("__dongle_licensing__.auxiliary").Open()))
+                w.Write("<DongleInformation><FirmCode>5001</FirmCode><ProductCode>42</ProductCode><EncryptedPassword>AAAA</EncryptedPassword></DongleInformation>");
+            ManagedLibrary library = new ManagedLibrary(stPath);
+            Exception ex = Loader.TryLoadLibrary(library, stPath, null, false);
+            ManagedLibraryNotLicensedException notLicensed = Assert.IsType<ManagedLibraryNotLicensedException>(ex);
+            Assert.StartsWith("The library 'Secret, 1.0.0.0 (Acme)' is protected and its licence is not available", notLicensed.Message);
+        }
+    }
+}
