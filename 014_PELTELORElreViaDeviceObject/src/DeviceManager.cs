@@ -5,15 +5,15 @@ using PELTELOR.ElreVia.Core.Device;
 namespace PELTELOR.ElreVia.DeviceObject
 {
     /// <summary>
-    /// The device manager system instance: tells when a device is updated ("device update").
+    /// The device manager: tells the plug-ins about devices being updated and updated.
     /// </summary>
-    [TypeGuid("{5B0E7C21-8D3A-4F6E-A1C9-2E7D4B8F0A36}")]
+    [TypeGuid("{5B0E7A42-3C9D-4F1E-8A26-71D4C0E9B315}")]
     [SystemInterface("PELTELOR.ElreVia.DeviceObject.IDeviceManager")]
     public class DeviceManager : IDeviceManager
     {
-        public event EventHandler<DeviceCancelEventArgs> DeviceUpdating;
+        public event DeviceEventHandler DeviceUpdated;
 
-        public event EventHandler<DeviceEventArgs> DeviceUpdated;
+        public event DeviceCancelEventHandler DeviceUpdating;
 
         /// <summary>Tells that the device is about to be updated; the reason where a handler cancels, else null.</summary>
         internal Exception RaiseDeviceUpdating(int nProjectHandle, Guid objectGuid, IDeviceIdentification devId)
@@ -23,9 +23,9 @@ namespace PELTELOR.ElreVia.DeviceObject
             return e.Exception;
         }
 
-        internal void RaiseDeviceUpdated(int nProjectHandle, Guid objectGuid, IDeviceIdentification devId, IDeviceIdentification devIdOld)
+        internal void OnDeviceUpdated(DeviceEventArgs e)
         {
-            DeviceUpdated?.Invoke(this, new DeviceEventArgs2(nProjectHandle, objectGuid, devId, devIdOld));
+            DeviceUpdated?.Invoke(this, e);
         }
     }
 }

@@ -10,9 +10,9 @@ namespace PELTELOR.ElreVia.DeviceObject
     public interface IDeviceManager
     {
         /// <summary>A device is about to be updated to another description.</summary>
-        event EventHandler<DeviceCancelEventArgs> DeviceUpdating;
+        event DeviceCancelEventHandler DeviceUpdating;
 
-        /// <summary>A device was updated to another description.</summary>
-        event EventHandler<DeviceEventArgs> DeviceUpdated;
+        /// <summary>Raised after a device of a project was updated to another description and stored.</summary>
+        event DeviceEventHandler DeviceUpdated;
     }
 }

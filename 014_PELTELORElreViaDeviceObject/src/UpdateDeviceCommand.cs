@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.DeviceObject
                     factory.EndUpdateParameters(device, connector);
             }
             SystemInstances.ObjectMgr.SetObject(meta, true, null);
-            deviceMgr?.RaiseDeviceUpdated(nProject, meta.ObjectGuid, device.DeviceIdentification, old);
+            (ComponentManager.Singleton.GetSystemInstance(typeof(IDeviceManager).FullName) as DeviceManager)?.OnDeviceUpdated(new DeviceEventArgs2(nProject, meta.ObjectGuid, device.DeviceIdentification, old));
             SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Updated '" + meta.Name + "' from " + old + " to " + device.DeviceIdentification + ".", Severity.Text));
         }
     }

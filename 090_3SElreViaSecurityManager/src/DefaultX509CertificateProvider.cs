@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using PELTELOR.ElreVia.Core.Security;
 
@@ -35,9 +36,9 @@ namespace PELTELOR.ElreVia.SecurityManager
                 if (found.Count == 0)
                     return null;
                 stLocation = StoreName(useCase);
-                X509Certificate2 withKey;
-                if (!found[0].HasPrivateKey && s_privateKeys.TryGetValue(found[0].Thumbprint, out withKey))
-                    return withKey;
+                string stKeyFile = KeyFile(found[0].Thumbprint);
+                if (!found[0].HasPrivateKey && File.Exists(stKeyFile))
+                    return new X509Certificate2(stKeyFile, found[0].Thumbprint, X509KeyStorageFlags.Exportable);
                 return found[0];
             }
             catch (System.Security.Cryptography.CryptographicException)
@@ -90,13 +91,21 @@ namespace PELTELOR.ElreVia.SecurityManager
             return useCase == X509UseCase.CompiledLibrary && !string.IsNullOrEmpty((SecurityManager.Singleton?.CurrentUser as X509User)?.SignatureThumbprint);
         }
 
-        /// <summary>The certificates with private keys that were added in this session, by thumbprint: Mono's store keeps the certificate but not its key.</summary>
-        private static readonly System.Collections.Generic.Dictionary<string, X509Certificate2> s_privateKeys = new System.Collections.Generic.Dictionary<string, X509Certificate2>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>
+        /// Where the private key of a certificate of the user's store is kept: Mono's store keeps the
+        /// certificate but not its key, so the key stays beside it, in the user's profile (a PKCS#12
+        /// file, which Mono reads only with a password: the certificate's thumbprint).
+        /// </summary>
+        private static string KeyFile(string stThumbprint) =>
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ElreVia", "PrivateKeys", stThumbprint.ToUpperInvariant() + ".pfx");
 
         public static void AddCertToStore(X509Certificate2 certificate, X509UseCase useCase)
         {
             if (certificate.HasPrivateKey)
-                s_privateKeys[certificate.Thumbprint] = certificate;
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(KeyFile(certificate.Thumbprint)));
+                File.WriteAllBytes(KeyFile(certificate.Thumbprint), certificate.Export(X509ContentType.Pfx, certificate.Thumbprint));
+            }
             var store = new X509Store(StoreName(useCase), StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadWrite);
             try

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Text;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -102,17 +104,32 @@ namespace ElreVia.Tests.LibraryManager
             Assert.Throws<BatchTooFewArgumentsException>(() => Host.Batch("library placeholder Missing"));
         }
 
-        /// <summary>The primary project's information, as a compiled library needs it.</summary>
-        private static IProjectInfoObject ProjectInfo()
+        /// <summary>A project file (as "project open" reads it) holding project information with these values and a library manager that references Util.</summary>
+        private static string ProjectFile(string dir, string stName, params object[] keysAndValues)
         {
-            int nHandle = Host.PrimaryProject().Handle;
-            if (!SystemInstances.ObjectMgr.ExistsObject(nHandle, ProjectInfoGuid))
+            ProjectInfoObject info = new ProjectInfoObject();
+            info.PutValue("CompiledLibraryCompatibilityVersion", "ElreVia");
+            for (int i = 0; i < keysAndValues.Length; i += 2)
+                info.PutValue((string)keysAndValues[i], keysAndValues[i + 1]);
+            LibManObject lmo = new LibManObject();
+            lmo.Add(lmo.CreateManagedLibManItem("Util, 1.0.0.0 (System)", -1));
+            Hashtable objects = new Hashtable { { "Project Information|" + ProjectInfoGuid.ToString("B"), info }, { "Library Manager", lmo } };
+            string stPath = Path.Combine(dir, stName + ".project");
+            using (FileStream stream = File.Create(stPath))
             {
-                ProjectInfoObject created = new ProjectInfoObject();
-                created.PutValue("CompiledLibraryCompatibilityVersion", "ElreVia");
-                SystemInstances.ObjectMgr.AddObject(nHandle, Guid.Empty, ProjectInfoGuid, created, "Project Information", -1);
+                XmlArchiveWriter writer = new XmlArchiveWriter();
+                writer.Initialize(stream, Encoding.UTF8);
+                writer.Save(objects);
             }
-            return (IProjectInfoObject)SystemInstances.ObjectMgr.GetObjectToRead(nHandle, ProjectInfoGuid).Object;
+            lmo.Dispose();
+            return stPath;
+        }
+
+        /// <summary>Runs ElreVia.exe on the batch lines; gives what it printed (standard output and error).</summary>
+        private static string Run(params string[] lines)
+        {
+            var run = Launcher.Run("--noUI --profile=ElreVia", string.Join("\n", lines) + "\n");
+            return run.Out + run.Err;
         }
 
         private static string ModifyEntry(string stPath, string stEntryEnd)
@@ -133,46 +150,30 @@ namespace ElreVia.Tests.LibraryManager
         [Fact]
         public void TheProjectSavedAsCompiledLibraryIsSignedAndATamperedCopyDoesNotVerify()
         {
+            Host.PrimaryProject();
             string dir = StandAlone.Tool.TempFolder();
-            IProjectInfoObject info = ProjectInfo();
-            info.RemoveValue("Title");
-            string stUnsigned = Path.Combine(dir, "Mixer.compiled-library");
-            Assert.Throws<ManagedLibraryNoTitleException>(() => Host.Batch("project savecompiledlibrary " + stUnsigned));
-            info.PutValue("Title", "Mixer");
-            info.PutValue("Version", VersionValue.Parse("2.0.0.1"));
-            info.PutValue("Company", "Acme");
-
-            Host.Batch("project savecompiledlibrary " + stUnsigned);
-            ManagedLibrary unsigned = new ManagedLibrary(stUnsigned);
-            Assert.Equal("Mixer, 2.0.0.1 (Acme)", unsigned.DisplayName);
-            Assert.False(unsigned.SupportsVerification);
-
             X509Certificate2 certificate = Security.TlsValidatorTests.MakeCertificate("LibrarySigner", 30, "digitalSignature");
             DefaultX509CertificateProvider.AddCertToStore(certificate, X509UseCase.CompiledLibrary);
-            string stSigned = Path.Combine(dir, "Mixer.compiled-library-v3");
-            IEngine2 engine = (IEngine2)SystemInstances.Engine;
-            IMessageService saved = engine.MessageService;
-            TextEditing.RecordingMessageService messages = new TextEditing.RecordingMessageService();
-            engine.SetMessageService(messages);
-            try
-            {
-                // A certificate that the store does not hold signs nothing: the save is refused and no file stays.
-                Host.Batch("project savecompiledlibrary " + stSigned + " 00112233445566778899AABBCCDDEEFF00112233");
-                Assert.False(File.Exists(stSigned));
-                Assert.StartsWith("Error: No valid certificate for signing the compiled library was found", messages.Messages.Single());
-                Host.Batch("project savecompiledlibrary " + stSigned + " " + certificate.Thumbprint);
-                messages.Messages.Clear();
-                Verify(stSigned);
-                Assert.True(messages.Messages.Count == 0, string.Join("\n", messages.Messages));
-            }
-            finally
-            {
-                engine.SetMessageService(saved);
-            }
-        }
+            string stUnsigned = Path.Combine(dir, "Mixer.compiled-library"), stSigned = Path.Combine(dir, "Mixer.compiled-library-v3");
+            string stOut = Run("project open " + ProjectFile(dir, "Untitled", "Version", VersionValue.Parse("1.0.0.0"), "Company", "Acme"),
+                "project savecompiledlibrary " + Path.Combine(dir, "Untitled.compiled-library"));
+            Assert.Contains("The project information has no title.", stOut);
+            Assert.False(File.Exists(Path.Combine(dir, "Untitled.compiled-library")));
 
-        private static void Verify(string stSigned)
-        {
+            stOut = Run("project open " + ProjectFile(dir, "Mixer", "Title", "Mixer", "Version", VersionValue.Parse("2.0.0.1"), "Company", "Acme"),
+                "project savecompiledlibrary " + stUnsigned,
+                "project savecompiledlibrary " + Path.Combine(dir, "Other.compiled-library-v3") + " 00112233445566778899AABBCCDDEEFF00112233",
+                "project savecompiledlibrary " + stSigned + " " + certificate.Thumbprint,
+                "library verify " + stSigned);
+            // A certificate that the store does not hold signs nothing: no file stays.
+            Assert.Contains("No valid certificate for signing the compiled library was found", stOut);
+            Assert.False(File.Exists(Path.Combine(dir, "Other.compiled-library-v3")));
+            Assert.Contains("'Mixer, 2.0.0.1 (Acme)' is signed by CN=LibrarySigner (thumbprint " + certificate.Thumbprint + ").\nThe signature is verified.", stOut.Replace("\r", ""));
+
+            ManagedLibrary unsigned = new ManagedLibrary(stUnsigned);
+            Assert.Equal("Mixer, 2.0.0.1 (Acme)", unsigned.DisplayName);
+            Assert.Equal(new[] { "Util, 1.0.0.0 (System)" }, unsigned.Dependencies);
+            Assert.False(unsigned.SupportsVerification);
             ManagedLibrary signed = new ManagedLibrary(stSigned);
             Assert.True(signed.SupportsVerification);
             Assert.True(signed.IsVerified());
@@ -182,45 +183,27 @@ namespace ElreVia.Tests.LibraryManager
             Assert.False(tampered.IsVerified());
             Assert.IsType<ManagedLibraryNotVerifiedException>(Loader.TryLoadLibrary(tampered, tampered.Path, null, false));
 
-            // The signed library installs and loads as a project of the objects saved.
-            IManagedLibrary installed = new ManagedLibraryManager().InstallLibrary(new ManagedLibraryManager().GetAllRepositories()[0], stSigned, true);
-            try
-            {
-                Assert.Null(Loader.TryLoadLibrary(installed, new ManagedLibraryManager().GetFilePath(installed), null, false));
-                int nHandle = Loader.GetProjectHandle(new ManagedLibraryManager().GetFilePath(installed));
-                IProjectInfoObject info = (IProjectInfoObject)SystemInstances.ObjectMgr.GetObjectToRead(nHandle, ProjectInfoGuid).Object;
-                Assert.Equal("Mixer", info.GetValue("Title"));
-            }
-            finally
-            {
-                new ManagedLibraryManager().UninstallLibrary(new ManagedLibraryManager().GetAllRepositories()[0], installed);
-            }
+            // The signed library loads as a project of the objects saved.
+            Assert.Null(Loader.TryLoadLibrary(signed, stSigned, null, false));
+            int nHandle = Loader.GetProjectHandle(stSigned);
+            IProjectInfoObject info = (IProjectInfoObject)SystemInstances.ObjectMgr.GetObjectToRead(nHandle, ProjectInfoGuid).Object;
+            Assert.Equal("Mixer", info.GetValue("Title"));
         }
 
         [Fact]
         public void AProtectedLibraryStaysClosedWithoutItsDongle()
         {
-            IProjectInfoObject info = ProjectInfo();
-            info.PutValue("Title", "Secret");
-            info.PutValue("Version", VersionValue.Parse("1.0.0.0"));
-            info.PutValue("Company", "Acme");
-            info.PutValue("ActivateDongleLicensing", true);
-            info.PutValue("FirmCode", 5001);
-            info.PutValue("ProductCode", 42);
+            Host.PrimaryProject();
             string dir = StandAlone.Tool.TempFolder();
-            try
-            {
-                // No dongle can encrypt the library's key, so no protected library is saved.
-                Assert.Throws<LibraryLicenseProtectionDongleException>(() => Host.Batch("project savecompiledlibrary " + Path.Combine(dir, "Secret.compiled-library")));
-                Assert.False(File.Exists(Path.Combine(dir, "Secret.compiled-library")));
-            }
-            finally
-            {
-                info.RemoveValue("ActivateDongleLicensing");
-            }
-            // A protected library (its key encrypted for firm code 5001) opens only with that dongle.
             string stPath = Path.Combine(dir, "Secret.compiled-library");
-            Host.Batch("project savecompiledlibrary " + stPath);
+            // No dongle can encrypt the library's key, so no protected library is saved.
+            string stOut = Run("project open " + ProjectFile(dir, "Secret", "Title", "Secret", "Version", VersionValue.Parse("1.0.0.0"), "Company", "Acme",
+                "ActivateDongleLicensing", true, "FirmCode", 5001, "ProductCode", 42), "project savecompiledlibrary " + stPath);
+            Assert.Contains("No dongle with firm code 5001 and product code 42 is there to protect the library.", stOut);
+            Assert.False(File.Exists(stPath));
+
+            // A protected library (its key encrypted for firm code 5001) opens only with that dongle.
+            Run("project open " + ProjectFile(dir, "Secret", "Title", "Secret", "Version", VersionValue.Parse("1.0.0.0"), "Company", "Acme"), "project savecompiledlibrary " + stPath);
             using (ZipArchive zip = ZipFile.Open(stPath, ZipArchiveMode.Update))
             using (StreamWriter w = new StreamWriter(zip.CreateEntry("__dongle_licensing__.auxiliary").Open()))
                 w.Write("<DongleInformation><FirmCode>5001</FirmCode><ProductCode>42</ProductCode><EncryptedPassword>AAAA</EncryptedPassword></DongleInformation>");

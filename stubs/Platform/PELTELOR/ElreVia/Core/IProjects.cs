@@ -11,10 +11,10 @@ namespace PELTELOR.ElreVia.Core
 
         IProject GetProjectByHandle(int nHandle);
 
-        IProject CreateProject(string stLocation, string stName, Guid[] attributes);
+        IProject CreateProject(string stLocation, string stName, params Guid[] attributes);
 
-        /// <summary>Opens a project file: an XML archive of a dictionary from object name to object,
-        /// whose objects are added at the project's top; or a compiled library, a zip of the objects
+        /// <summary>Opens a project file: an XML archive of a dictionary from object name (or
+        /// "NAME|{GUID}") to object, whose objects are added at the project's top; or a compiled library, a zip of the objects
         /// ("GUID.meta" with name and parent, "GUID.object") and auxiliaries ("NAME.auxiliary").
         /// The project is named after the file.</summary>
         IProject OpenProject(string stPath, Guid[] attributes);

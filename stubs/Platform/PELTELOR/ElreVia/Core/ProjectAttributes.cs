@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.Core
         public static readonly Guid ReadOnly = new Guid("{8D27F0B4-6A1C-4E53-9F82-4B0E3C7D1A69}");
 
         /// <summary>The project's objects give their language models to the projects that reference it.</summary>
-        public static readonly Guid ProvidesLanguageModel = new Guid("{C40A9E61-7D35-4B28-8E1F-5A2C6D9B3F07}");
+        public static readonly Guid ProvidesLanguageModel = new Guid("{A3D9C471-5E28-4B6F-8C13-7F0E2B9D4A56}");
 
         /// <summary>The project is a compiled library (its language model comes from an auxiliary).</summary>
         public static readonly Guid CompiledLibrary = new Guid("{F59B3D28-0C74-4A1E-B6D3-9E8A2F1C7B40}");

@@ -10,7 +10,7 @@ using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.Core
 {
-    internal class Projects : IProjects
+    internal class Projects : IProjects4
     {
         private readonly List<IProject> _projects = new List<IProject>();
         private int _nNextHandle;
@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.Core
             return _projects.FirstOrDefault(p => p.Handle == nHandle);
         }
 
-        public IProject CreateProject(string stLocation, string stName, Guid[] attributes)
+        public IProject CreateProject(string stLocation, string stName, params Guid[] attributes)
         {
             if (string.IsNullOrWhiteSpace(stName))
                 throw new ArgumentException("A project needs a name.");
@@ -133,10 +133,17 @@ namespace PELTELOR.ElreVia.Core
             IProject project = CreateProject(Path.GetDirectoryName(Path.GetFullPath(stPath)), Path.GetFileNameWithoutExtension(stPath), attributes);
             foreach (DictionaryEntry entry in objects)
             {
+                // "NAME|{GUID}" gives the object that GUID (the project information's is fixed).
+                string[] key = entry.Key.ToString().Split('|');
                 if (entry.Value is IObject obj)
-                    SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), obj, entry.Key.ToString(), -1);
+                    SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, key.Length > 1 ? new Guid(key[1]) : Guid.NewGuid(), obj, key[0], -1);
             }
             return project;
+        }
+
+        public IProject OpenProject(string stPath, bool bInteractive, Guid[] attributes)
+        {
+            return OpenProject(stPath, attributes);
         }
 
         internal void Remove(IProject project)

@@ -17,9 +17,13 @@ namespace PELTELOR.ElreVia.Utilities
 
         public static System.DateTime GetLastWriteTime(string stPath) => File.GetLastWriteTime(stPath);
 
-        public static void Copy(string stSource, string stTarget, bool bOverwrite) => File.Copy(stSource, stTarget, bOverwrite);
-
         /// <summary>Creates (or empties) the file for reading and writing.</summary>
         public static FileStream Create(string stPath) => new FileStream(stPath, FileMode.Create, FileAccess.ReadWrite);
+
+        public static void Copy(string stSource, string stDestination, bool bOverwrite) => File.Copy(stSource, stDestination, bOverwrite);
+
+        public static FileAttributes GetAttributes(string stPath) => File.GetAttributes(stPath);
+
+        public static void SetAttributes(string stPath, FileAttributes attributes) => File.SetAttributes(stPath, attributes);
     }
 }

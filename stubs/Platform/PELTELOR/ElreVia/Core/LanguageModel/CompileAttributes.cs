@@ -11,5 +11,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public const string ATTRIBUTE_QUALIFIED_ACCESS_ONLY = "qualified-access-only";
         public const string ATTRIBUTE_PROPERTY = "property";
         public const string ATTRIBUTE_TRANSITION = "transition";
+        public const string ATTRIBUTE_CPPCOMPATIBLE = "cppcompatible";
+        public const string ATTRIBUTE_CPPEXTERNAL = "cppexternal";
     }
 }

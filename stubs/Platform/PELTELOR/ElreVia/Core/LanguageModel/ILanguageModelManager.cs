@@ -16,6 +16,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         IScanner CreateScanner(string stText, bool b1, bool b2, bool b3, bool b4);
 
+        /// <summary>Takes the language model of the object anew (the next compile reads it again).</summary>
+        void PutLanguageModel(ILanguageModelProvider provider, bool bForce);
+
         IParser CreateParser(IScanner scanner);
 
         /// <summary>Reads IEC literals into .NET values.</summary>
@@ -37,9 +40,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The signatures of the name that the object sees (those of its application).</summary>
         ISignature[] FindSignaturesByName(int nProjectHandle, Guid objectGuid, string stName);
-
-        /// <summary>Takes the object's language model (the stand-in reads the objects when a model is asked for).</summary>
-        void PutLanguageModel(ILanguageModelProvider provider, bool bLast);
 
         /// <summary>Reads the precompiled texts of a compiled library (its language-model auxiliary) under the library's id.</summary>
         void SetLibraryPreCompileContextFromArchive(Objects.IArchiveReader reader, string stLibraryId);

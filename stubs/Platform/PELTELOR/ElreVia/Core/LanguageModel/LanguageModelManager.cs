@@ -63,6 +63,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return -1;
         }
 
+        /// <summary>The pre-compile contexts are made anew from the objects on each request: only the compiled contexts are dropped.</summary>
+        public void PutLanguageModel(ILanguageModelProvider provider, bool bForce)
+        {
+            _compiled.Clear();
+        }
+
         /// <summary>The precompile context of the application; Guid.Empty: of the whole primary project.</summary>
         public IPreCompileContext GetPrecompileContext(Guid applicationGuid)
         {
@@ -210,11 +216,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public event EventHandler AfterClearAll;
 
         public event EventHandler<SetLibraryPreCompileContextCompletionPostProcessEventArgs> SetLibraryPreCompileContextCompletionPostProcess;
-
-        /// <summary>The stand-in reads an object's model from the object when it is asked for: nothing is kept.</summary>
-        public void PutLanguageModel(ILanguageModelProvider provider, bool bLast)
-        {
-        }
 
         public void SetLibraryPreCompileContextFromArchive(IArchiveReader reader, string stLibraryId)
         {

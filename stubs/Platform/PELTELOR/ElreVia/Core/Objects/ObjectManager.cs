@@ -14,6 +14,7 @@ namespace PELTELOR.ElreVia.Core.Objects
     {
         private readonly Dictionary<int, Dictionary<Guid, MetaObject>> _projects = new Dictionary<int, Dictionary<Guid, MetaObject>>();
         private readonly Dictionary<int, List<Guid>> _topObjects = new Dictionary<int, List<Guid>>();
+        private readonly Dictionary<int, UndoManager> _undoManagers = new Dictionary<int, UndoManager>();
 
         public event ObjectAddingEventHandler ObjectAdding;
 
@@ -28,6 +29,16 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         /// <summary>The type of the workspace object, where a plug-in provides it.</summary>
         private static readonly Guid WorkspaceObjectType = new Guid("{F7C2A6D4-3B58-4E19-8D07-6A1E5C9B2F43}");
+
+        public IUndoManager GetUndoManager(int nProjectHandle)
+        {
+            if (!_projects.ContainsKey(nProjectHandle))
+                throw new ArgumentException("No open project has the handle " + nProjectHandle + ".");
+            UndoManager undo;
+            if (!_undoManagers.TryGetValue(nProjectHandle, out undo))
+                _undoManagers[nProjectHandle] = undo = new UndoManager();
+            return undo;
+        }
 
         internal void AddProject(int nProjectHandle)
         {
@@ -53,7 +64,6 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         private readonly Dictionary<int, Dictionary<string, byte[]>> _auxiliaries = new Dictionary<int, Dictionary<string, byte[]>>();
         private readonly Dictionary<int, ProjectStructure> _structures = new Dictionary<int, ProjectStructure>();
-        private readonly Dictionary<int, UndoManager> _undoManagers = new Dictionary<int, UndoManager>();
 
         /// <summary>Keeps an auxiliary of a project (a compiled library's), by name.</summary>
         internal void SetAuxiliaryFileEntry(int nProjectHandle, string stName, byte[] content)
@@ -94,15 +104,6 @@ namespace PELTELOR.ElreVia.Core.Objects
             for (Guid guid = objectGuid; guid != Guid.Empty; guid = Get(nProjectHandle, guid).ParentObjectGuid)
                 names.Insert(0, Get(nProjectHandle, guid).Name);
             return string.Join(".", names);
-        }
-
-        public IUndoManager GetUndoManager(int nProjectHandle)
-        {
-            Objects(nProjectHandle);
-            UndoManager manager;
-            if (!_undoManagers.TryGetValue(nProjectHandle, out manager))
-                _undoManagers[nProjectHandle] = manager = new UndoManager();
-            return manager;
         }
 
         public IProjectStructure GetProjectStructure(int nProjectHandle) => Structure(nProjectHandle);

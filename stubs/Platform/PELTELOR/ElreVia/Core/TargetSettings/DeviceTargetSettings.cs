@@ -15,5 +15,16 @@ namespace PELTELOR.ElreVia.Core.TargetSettings
         }
 
         public ITargetSectionCollection Sections => new TargetSection(Values, string.Empty);
+
+        public bool GetBoolValue(string stName, bool bDefault)
+        {
+            bool b;
+            return bool.TryParse(GetValue(stName), out b) ? b : bDefault;
+        }
+
+        public string GetStringValue(string stName, string stDefault)
+        {
+            return GetValue(stName) ?? stDefault;
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the IDE platform: one target setting of a device: its name and value.
+// Stand-in for the IDE platform: a setting of a device description, with its name and default value.
 namespace PELTELOR.ElreVia.Core.TargetSettings
 {
     public interface ITargetSetting
