@@ -56,5 +56,7 @@ namespace PELTELOR.ElreVia.LibManObject
 		internal static string SignedBy => Get("SignedBy");
 		internal static string StrongNamed => Get("StrongNamed");
 		internal static string Unresolved => Get("Unresolved");
+		internal static string DownloadFailed => Get("DownloadFailed");
+		internal static string NoDisplayName => Get("NoDisplayName");
 	}
 }

@@ -7,6 +7,7 @@ using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.LibManEditor;
 
 namespace PELTELOR.ElreVia.LibManObject
 {
@@ -288,6 +289,75 @@ namespace PELTELOR.ElreVia.LibManObject
 			APEnvironment.ManagedLibraryMgr.SavePrimaryProjectAsCompiledLibrary(stPath, arguments.Length > 1 ? arguments[1] : null, arguments.Length > 2 ? arguments[2] : null);
 			if (File.Exists(stPath))
 				Print(string.Format(Strings.CompiledLibrarySaved, stPath));
+		}
+	}
+
+	/// <summary>
+	/// "library download "TITLE, VERSION (COMPANY)" [REPOSITORY]": downloads a missing library from the
+	/// first of its download URLs that answers (the servers of the option LibraryDownloadServers) and
+	/// installs it, as the editor's download of missing libraries does.
+	/// </summary>
+	[TypeGuid("{48C2E9A7-1B56-4D30-8F4E-6A9D0B3C7E25}")]
+	public class LibraryDownloadCommand : LibraryCommandBase
+	{
+		public override string[] BatchCommand => new[] { "library", "download" };
+
+		public override string Name => "Download library";
+
+		public override string Description => "Downloads a library from the library store and installs it.";
+
+		public override void ExecuteBatch(string[] arguments)
+		{
+			CheckArguments(arguments, 1, 2, BatchCommand);
+			if (!Common.ParseDisplayName(arguments[0], out string stTitle, out IVersion version, out string stCompany))
+				throw new ArgumentException(string.Format(Strings.NoDisplayName, arguments[0]));
+			LibraryDownloadItem item = new LibraryDownloadItem { Title = stTitle, Version = version.ToString(), Company = stCompany, Repository = LibraryInstallCommand.Repository(arguments, 1) };
+			item.DownloadState = ELibraryDownloadState.Pending;
+			Download(item);
+			if (item.DownloadState != ELibraryDownloadState.DownloadFinished)
+				throw new InvalidOperationException(string.Format(Strings.DownloadFailed, item, string.Join(", ", item.DownloadInfo.Select(i => i.DownloadUrl))));
+			Print(string.Format(Strings.LibraryInstalled, item.Library.DisplayName));
+		}
+
+		/// <summary>Fetches the library from its URLs in turn and installs the first file that comes; the item's state tells how far it came.</summary>
+		internal static void Download(LibraryDownloadItem item)
+		{
+			string stFolder = APEnvironment.Engine.TemporaryFileService.GetTempFolder(Guid.NewGuid().ToString("N"));
+			foreach (ILibraryDownloadInfo info in item.DownloadInfo)
+			{
+				item.DownloadState = ELibraryDownloadState.Downloading;
+				string stFile;
+				try
+				{
+					using (System.Net.WebClient client = new System.Net.WebClient())
+					{
+						byte[] content = client.DownloadData(info.DownloadUrl);
+						string stDisposition = client.ResponseHeaders?["Content-Disposition"];
+						string stName = stDisposition != null && stDisposition.Contains("filename=")
+							? stDisposition.Substring(stDisposition.IndexOf("filename=") + 9).Trim('"', ' ')
+							: Common.MakeValidIdentifier(item.Title) + ".library";
+						stFile = Path.Combine(stFolder, Path.GetFileName(stName));
+						File.WriteAllBytes(stFile, content);
+					}
+				}
+				catch (System.Net.WebException)
+				{
+					item.DownloadState = ELibraryDownloadState.DownloadError;
+					continue;
+				}
+				item.DownloadState = ELibraryDownloadState.Installing;
+				try
+				{
+					item.Library = APEnvironment.ManagedLibraryMgr.InstallLibrary(item.Repository, stFile, true);
+				}
+				catch (Exception)
+				{
+					item.DownloadState = ELibraryDownloadState.InstallationError;
+					continue;
+				}
+				item.DownloadState = ELibraryDownloadState.DownloadFinished;
+				return;
+			}
 		}
 	}
 }

@@ -10,6 +10,7 @@ using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Options;
 using PELTELOR.ElreVia.Core.Security;
 using PELTELOR.ElreVia.SecurityManager;
 using PELTELOR.ElreVia.LibManObject;
@@ -211,6 +212,40 @@ namespace ElreVia.Tests.LibraryManager
             Exception ex = Loader.TryLoadLibrary(library, stPath, null, false);
             ManagedLibraryNotLicensedException notLicensed = Assert.IsType<ManagedLibraryNotLicensedException>(ex);
             Assert.StartsWith("The library 'Secret, 1.0.0.0 (Acme)' is protected and its licence is not available", notLicensed.Message);
+        }
+    
+        [Fact]
+        public void AMissingLibraryIsDownloadedFromTheStoreAndInstalled()
+        {
+            Host.PrimaryProject();
+            string dir = StandAlone.Tool.TempFolder();
+            string stStoreFolder = Path.Combine(dir, "Acme", "Gadget", "1.0.0.0");
+            Directory.CreateDirectory(stStoreFolder);
+            File.Move(ProjectFile(dir, "Gadget", "Title", "Gadget", "Version", VersionValue.Parse("1.0.0.0"), "Company", "Acme"), Path.Combine(stStoreFolder, "Gadget.library"));
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int nPort = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            IOptionKey key = SystemInstances.OptionStorage.GetRootKey(OptionRoot.User).CreateSubKey("{816F0281-00D5-4d94-AF82-41F3F6A77C51}");
+            ManagedLibraryManager manager = new ManagedLibraryManager();
+            using (new LibraryStore.Store(dir, "http://127.0.0.1:" + nPort + "/libs/"))
+            {
+                key["LibraryDownloadServers"] = new ArrayList { "http://127.0.0.1:" + nPort + "/libs/" };
+                try
+                {
+                    Assert.Null(manager.FindLibrary("Gadget, 1.0.0.0 (Acme)", out _));
+                    Host.Batch("library download \"Gadget, 1.0.0.0 (Acme)\"");
+                    IManagedLibrary gadget = manager.FindLibrary("Gadget, 1.0.0.0 (Acme)", out IManagedLibraryRepository repository);
+                    Assert.Equal(new[] { "Util, 1.0.0.0 (System)" }, gadget.Dependencies);
+                    manager.UninstallLibrary(repository, gadget);
+                    InvalidOperationException ex = Assert.Throws<InvalidOperationException>(() => Host.Batch("library download \"Gadget, 2.0.0.0 (Acme)\""));
+                    Assert.Equal("The library 'Gadget, 2.0.0.0 (Acme)' could not be downloaded from http://127.0.0.1:" + nPort + "/libs/Acme/Gadget/2.0.0.0.", ex.Message);
+                }
+                finally
+                {
+                    key.DeleteValue("LibraryDownloadServers");
+                }
+            }
         }
     }
 }
