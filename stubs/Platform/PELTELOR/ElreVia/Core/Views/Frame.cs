@@ -279,7 +279,9 @@ namespace PELTELOR.ElreVia.Core.Views
         {
             if (InvokeRequired)
             {
-                BeginInvoke(new MessageEventHandler(OnMessageAdded), category, message);
+                // A message of another thread is shown once the window is there (a window closed or not yet shown has no list to show it in).
+                if (IsHandleCreated)
+                    BeginInvoke(new MessageEventHandler(OnMessageAdded), category, message);
                 return;
             }
             IMessageCategory known = _messageCategory.Items.Cast<IMessageCategory>().FirstOrDefault(c => c.GetType() == category.GetType());
