@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 using PELTELOR.ElreVia.Core.Device;
+using PELTELOR.ElreVia.Core.TargetSettings;
 
 namespace PELTELOR.ElreVia.DeviceObject
 {
@@ -37,6 +38,15 @@ namespace PELTELOR.ElreVia.DeviceObject
             foreach (XmlElement file in device.GetElementsByTagName("File"))
                 info.AdditionalFiles.Add(new RepositoryFileReference(file.GetAttribute("key"), Path.Combine(stFolder ?? string.Empty, file.GetAttribute("path"))));
             DeviceInfo = info;
+            // <TargetSettings><Setting name="SECTION.SUBSECTION.NAME">value</Setting>...: the device's target settings.
+            XmlElement targetSettings = device["TargetSettings"];
+            if (targetSettings != null)
+            {
+                DeviceTargetSettings settings = new DeviceTargetSettings();
+                foreach (XmlElement setting in targetSettings.GetElementsByTagName("Setting"))
+                    settings.Values[setting.GetAttribute("name")] = setting.InnerText.Trim();
+                TargetSettingsManager.Singleton.Register(DeviceIdentification, settings);
+            }
         }
 
         /// <summary>Reads a description file; a file that is not one throws a FormatException.</summary>

@@ -247,5 +247,21 @@ namespace ElreVia.Tests.LibraryManager
                 }
             }
         }
+    
+        [Fact]
+        public void APlaceholderOfAnApplicationOnADeviceResolvesToTheDevicesLibrary()
+        {
+            Host.PrimaryProject();
+            Host.Batch("object add Device \"Demo Controller\"");
+            string stDevice = SystemInstances.ObjectMgr.GetMetaObjectStub(Host.PrimaryProject().Handle, SystemInstances.ObjectMgr.GetAllObjects(Host.PrimaryProject().Handle).Last()).Name;
+            Host.Batch("object addbelow " + stDevice + " Application DeviceApp");
+            Guid app = ObjectPaths.Find(stDevice + "/DeviceApp");
+            Host.Batch("library placeholder Standard \"Standard, * (System)\" " + stDevice + "/DeviceApp");
+            LibManObject lmo = LibManOf(app);
+            Assert.Equal("Standard, 3.5.1.0 (System)", Resolution(lmo, "Standard"));
+            Assert.Equal("resolved by the device", ((IPlaceholderLibManItem4)lmo[0]).ResolutionInfo);
+            Assert.True(Loader.IsDevicePlaceholder(lmo.MetaObject.ProjectHandle, app, "Standard", PlaceholderResolution.TypeGuid));
+            Assert.False(Loader.IsDevicePlaceholder(lmo.MetaObject.ProjectHandle, app, "Other", PlaceholderResolution.TypeGuid));
+        }
     }
 }
