@@ -652,7 +652,7 @@ namespace PELTELOR.ElreVia.Codex86_64
 		/// </summary>
 		public void CodeLoadConstant(string st, Register reg, TypeClass tc)
 		{
-			byte[] by = tc == TypeClass.WSTRING ? Encoding.Unicode.GetBytes(st + "\0") : Encoding.Default.GetBytes(st + "\0");
+			byte[] by = tc == TypeClass.WSTRING ? Encoding.Unicode.GetBytes(st + "\0") : Encoding.GetEncoding("iso-8859-1").GetBytes(st + "\0");
 			Emit(Concat(new byte[] { (byte)(byREXW_OperandSize | (Code(reg) >= 8 ? byREXR_reg : 0)), 0x8D, (byte)(0x05 | ((Code(reg) & 7) << 3)) }, BitConverter.GetBytes(5)));
 			Emit(Concat(new byte[] { 0xE9 }, BitConverter.GetBytes(by.Length)));
 			m_code.AppendEntry(new StringConstantEntry(st, by));
@@ -1027,8 +1027,6 @@ namespace PELTELOR.ElreVia.Codex86_64
 			{
 				// An unsigned DWORD is converted as a 64-bit value (its upper half is zero).
 				bool b64 = Is64(tcFrom) || !m_adapter.IsSigned(tcFrom);
-				if (!b64)
-					CodeExtend(reg, tcFrom, true);
 				if (bSSE2)
 				{
 					Register regX = m_regman.AllocateRegister(true);
@@ -1037,7 +1035,7 @@ namespace PELTELOR.ElreVia.Codex86_64
 					return regX;
 				}
 				if (!b64)
-					EmitRR(0, true, false, 0x63, reg, reg);
+					EmitRR(0, true, false, 0x63, reg, reg);                 // movsxd: FILD reads 64 bits
 				Emit(PushPop(true, reg));
 				EmitMem(0, false, false, 0xDF, 5, m_regSP, null, 0, -1);      // fild qword [rsp]
 				StackAdjust(0, 8);

@@ -34,6 +34,7 @@ namespace PELTELOR.ElreVia.LibManObject
 
 		void UninstallLibrary(IManagedLibraryRepository repos, IManagedLibrary library);
 
+		/// <summary>Starts a series of changes of the repository (an installation of several libraries), ended by EndCompoundOperation.</summary>
 		void BeginCompoundOperation(IManagedLibraryRepository repos);
 
 		void EndCompoundOperation(IManagedLibraryRepository repos);

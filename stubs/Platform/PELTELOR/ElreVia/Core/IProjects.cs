@@ -29,5 +29,7 @@ namespace PELTELOR.ElreVia.Core
 
         /// <summary>Opens a project of another format through the project converter of that factory.</summary>
         IProject ImportProject(string stPath, string stTargetPath, Guid converterFactoryGuid, Guid[] attributes);
+        /// <summary>Raised after the handlers of PrimaryProjectSwitched ran.</summary>
+        event PrimaryProjectSwitchedEventHandler AfterPrimaryProjectSwitched;
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the IDE platform: the progress of a long job: the stand-in shows none, it keeps the task and the steps done.
+// Stand-in for the IDE platform: the progress of a long job that a plug-in started; it keeps the
+// current task and step (the window shows no progress bar here).
 namespace PELTELOR.ElreVia.Core
 {
     public class LengthyOperation : IProgressCallback2
@@ -7,18 +8,24 @@ namespace PELTELOR.ElreVia.Core
 
         public string Task { get; private set; }
 
-        public int StepsDone { get; private set; }
+        public string Step { get; private set; }
 
         public bool Finished { get; private set; }
 
         public void NextTask(string stTask, int nSteps, string stDetail)
         {
             Task = stTask;
-            StepsDone = 0;
+            Step = null;
         }
 
-        public void TaskProgress(string stStep) => StepsDone++;
+        public void TaskProgress(string stStep)
+        {
+            Step = stStep;
+        }
 
-        public void Finish() => Finished = true;
+        public void Finish()
+        {
+            Finished = true;
+        }
     }
 }

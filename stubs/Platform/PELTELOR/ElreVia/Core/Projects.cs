@@ -25,7 +25,10 @@ namespace PELTELOR.ElreVia.Core
         {
             BeforePrimaryProjectSwitched?.Invoke(oldProject, newProject);
             PrimaryProjectSwitched?.Invoke(oldProject, newProject);
+            AfterPrimaryProjectSwitched?.Invoke(oldProject, newProject);
         }
+
+        public event PrimaryProjectSwitchedEventHandler AfterPrimaryProjectSwitched;
 
         IProject[] IProjects.Projects => _projects.ToArray();
 
@@ -106,7 +109,7 @@ namespace PELTELOR.ElreVia.Core
                     {
                         if (entry.Key.ParentObjectGuid != Guid.Empty && !om.ExistsObject(project.Handle, entry.Key.ParentObjectGuid))
                             continue;
-                        om.AddObject(project.Handle, entry.Key.ParentObjectGuid, entry.Key.ObjectGuid, entry.Value, entry.Key.Name, -1);
+                        om.OnObjectLoaded(project.Handle, om.AddObject(project.Handle, entry.Key.ParentObjectGuid, entry.Key.ObjectGuid, entry.Value, entry.Key.Name, -1));
                         objects.Remove(entry);
                     }
                     if (objects.Count == nBefore)
@@ -136,7 +139,7 @@ namespace PELTELOR.ElreVia.Core
                 // "NAME|{GUID}" gives the object that GUID (the project information's is fixed).
                 string[] key = entry.Key.ToString().Split('|');
                 if (entry.Value is IObject obj)
-                    SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, key.Length > 1 ? new Guid(key[1]) : Guid.NewGuid(), obj, key[0], -1);
+                    ((ObjectManager)SystemInstances.ObjectMgr).OnObjectLoaded(project.Handle, SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, key.Length > 1 ? new Guid(key[1]) : Guid.NewGuid(), obj, key[0], -1));
             }
             return project;
         }

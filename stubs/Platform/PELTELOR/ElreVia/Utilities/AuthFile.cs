@@ -17,8 +17,18 @@ namespace PELTELOR.ElreVia.Utilities
 
         public static System.DateTime GetLastWriteTime(string stPath) => File.GetLastWriteTime(stPath);
 
-        /// <summary>Creates (or empties) the file for reading and writing.</summary>
-        public static FileStream Create(string stPath) => new FileStream(stPath, FileMode.Create, FileAccess.ReadWrite);
+
+        public static string[] ReadAllLines(string stPath) => File.ReadAllLines(stPath);
+
+        public static AuthFileStream OpenRead(string stPath) => new AuthFileStream(stPath, FileMode.Open, FileAccess.Read, FileShare.Read);
+
+        public static AuthFileStream Create(string stPath) => new AuthFileStream(stPath, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
+
+        public static void SetCreationTime(string stPath, System.DateTime time) => File.SetCreationTime(stPath, time);
+
+        public static void SetLastWriteTime(string stPath, System.DateTime time) => File.SetLastWriteTime(stPath, time);
+
+        public static void SetLastAccessTime(string stPath, System.DateTime time) => File.SetLastAccessTime(stPath, time);
 
         public static void Copy(string stSource, string stDestination, bool bOverwrite) => File.Copy(stSource, stDestination, bOverwrite);
 

@@ -20,6 +20,14 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public event ObjectEventHandler ObjectAdded;
 
+        public event ObjectEventHandler ObjectLoaded;
+
+        /// <summary>Tells that an object came into the project from a project file.</summary>
+        internal void OnObjectLoaded(int nProjectHandle, Guid objectGuid)
+        {
+            ObjectLoaded?.Invoke(this, new ObjectEventArgs(nProjectHandle, objectGuid));
+        }
+
         public event ObjectModifiedEventHandler ObjectModified;
 
         public event ObjectRemovedEventHandler ObjectRemoved;
@@ -147,7 +155,10 @@ namespace PELTELOR.ElreVia.Core.Objects
             Dictionary<Guid, MetaObject> objects = Objects(nProjectHandle);
             if (objects.ContainsKey(objectGuid))
                 throw new ArgumentException("The project already has an object " + objectGuid.ToString("B") + ".");
-            ObjectAdding?.Invoke(this, new ObjectAddingEventArgs(nProjectHandle, parentGuid, obj));
+            ObjectAddingEventArgs adding = new ObjectAddingEventArgs(nProjectHandle, parentGuid, obj);
+            ObjectAdding?.Invoke(this, adding);
+            if (adding.CancelReason != null)
+                throw adding.CancelReason;
             List<Guid> siblings = parentGuid == Guid.Empty ? _topObjects[nProjectHandle] : Get(nProjectHandle, parentGuid).SubObjects;
             MetaObject mo = new MetaObject(nProjectHandle, parentGuid, objectGuid, obj, stName);
             objects[objectGuid] = mo;
