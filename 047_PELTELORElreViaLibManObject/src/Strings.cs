@@ -58,5 +58,8 @@ namespace PELTELOR.ElreVia.LibManObject
 		internal static string Unresolved => Get("Unresolved");
 		internal static string DownloadFailed => Get("DownloadFailed");
 		internal static string NoDisplayName => Get("NoDisplayName");
+		internal static string CompiledLibraryFilter => Get("CompiledLibraryFilter");
+		internal static string SaveAsCompiledLibraryCommand => Get("SaveAsCompiledLibraryCommand");
+		internal static string SaveAsCompiledLibraryDescription => Get("SaveAsCompiledLibraryDescription");
 	}
 }

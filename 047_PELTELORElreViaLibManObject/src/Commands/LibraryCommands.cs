@@ -272,23 +272,49 @@ namespace PELTELOR.ElreVia.LibManObject
 		}
 	}
 
-	/// <summary>"project savecompiledlibrary FILE [THUMBPRINT [TIMESTAMPSERVER]]": saves the primary project as a compiled library, signed with the certificate of that thumbprint where one is given (else with the user's, where the user has one).</summary>
+	/// <summary>
+	/// File > "Save project as compiled library..." (batch: "project savecompiledlibrary FILE [THUMBPRINT
+	/// [TIMESTAMPSERVER]]"): saves the primary project as a compiled library, signed with the certificate
+	/// of that thumbprint where one is given (else with the user's, where the user has one).
+	/// </summary>
 	[TypeGuid("{3B5D8E60-1F27-4C94-A0B3-7D6E9C2F1A48}")]
-	public class SaveProjectAsCompiledLibraryCommand : LibraryCommandBase
+	public class SaveProjectAsCompiledLibraryCommand : MenuCommand
 	{
+		public override Guid Category => TypeGuidAttribute.FromType(typeof(FileCommandCategory)).Guid;
+
 		public override string[] BatchCommand => new[] { "project", "savecompiledlibrary" };
 
-		public override string Name => "Save project as compiled library";
+		public override string Name => Strings.SaveAsCompiledLibraryCommand;
 
-		public override string Description => "Saves the primary project as a compiled library (signed where a certificate is given).";
+		public override string Description => Strings.SaveAsCompiledLibraryDescription;
+
+		public override bool Enabled => APEnvironment.Engine.Projects.PrimaryProject != null;
+
+		/// <summary>Asks for the file; null where the user cancels.</summary>
+		public override string[] CreateBatchArguments()
+		{
+			using (System.Windows.Forms.SaveFileDialog dialog = new System.Windows.Forms.SaveFileDialog())
+			{
+				dialog.Filter = Strings.CompiledLibraryFilter;
+				dialog.FileName = APEnvironment.Engine.Projects.PrimaryProject?.Name;
+				return dialog.ShowDialog(APEnvironment.Engine.Frame?.Form) == System.Windows.Forms.DialogResult.OK ? new[] { dialog.FileName } : null;
+			}
+		}
 
 		public override void ExecuteBatch(string[] arguments)
 		{
-			CheckArguments(arguments, 1, 3, BatchCommand);
+			if (arguments == null)
+				return;
+			if (arguments.Length < 1)
+				throw new BatchTooFewArgumentsException(BatchCommand, arguments.Length, 1);
+			if (arguments.Length > 3)
+				throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 3);
+			if (APEnvironment.Engine.Projects.PrimaryProject == null)
+				throw new InvalidOperationException(Strings.NoPrimaryProject);
 			string stPath = Path.GetFullPath(arguments[0]);
 			APEnvironment.ManagedLibraryMgr.SavePrimaryProjectAsCompiledLibrary(stPath, arguments.Length > 1 ? arguments[1] : null, arguments.Length > 2 ? arguments[2] : null);
 			if (File.Exists(stPath))
-				Print(string.Format(Strings.CompiledLibrarySaved, stPath));
+				APEnvironment.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message(string.Format(Strings.CompiledLibrarySaved, stPath), Severity.Text));
 		}
 	}
 
