@@ -6,5 +6,8 @@ namespace PELTELOR.ElreVia.Core.TargetSettings
         string GetValue(string stName);
         bool GetBoolValue(string stName, bool bDefault);
         string GetStringValue(string stName, string stDefault);
+
+        /// <summary>The settings by section (a setting's name is SECTION.SUBSECTION.NAME).</summary>
+        ITargetSectionCollection Sections { get; }
     }
 }

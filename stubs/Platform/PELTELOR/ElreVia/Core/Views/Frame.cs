@@ -146,6 +146,9 @@ namespace PELTELOR.ElreVia.Core.Views
 
         public TabControl EditorArea { get; }
 
+        public IEditorView[] GetEditorViews(int nProjectHandle, Guid objectGuid) => EditorArea.TabPages.Cast<TabPage>().Select(p => p.Tag as IEditorView)
+            .Where(v => v?.Editor != null && v.Editor.ProjectHandle == nProjectHandle && v.Editor.ObjectGuid == objectGuid).ToArray();
+
         public IEditorView OpenEditorView(IMetaObjectStub stub, Guid editorFactoryGuid, string stParameters)
         {
             IEditorView view = EditorViews.Open(stub.ProjectHandle, stub.ObjectGuid);
@@ -299,7 +302,9 @@ namespace PELTELOR.ElreVia.Core.Views
         {
             if (InvokeRequired)
             {
-                BeginInvoke(new MessageEventHandler(OnMessageAdded), category, message);
+                // A message of another thread is shown once the window is there (a window closed or not yet shown has no list to show it in).
+                if (IsHandleCreated)
+                    BeginInvoke(new MessageEventHandler(OnMessageAdded), category, message);
                 return;
             }
             IMessageCategory known = _messageCategory.Items.Cast<IMessageCategory>().FirstOrDefault(c => c.GetType() == category.GetType());
