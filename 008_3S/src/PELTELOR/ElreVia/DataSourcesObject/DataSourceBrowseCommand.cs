@@ -1,11 +1,14 @@
 // Stand-in for the browse of a data source's remote device (no remote controller here): batch
 // "datasource browse DATASOURCE APPLICATION [class NAME]... [group NAME COUNT]..." keeps the
 // alarm configuration that the device would send as the data source's last browse result;
-// "datasource browse DATASOURCE" alone: the device sent no alarm configuration.
+// "datasource browse DATASOURCE" alone: the device sent no alarm configuration;
+// "datasource browse DATASOURCE FILE.xml..." reads what the device sends as XML (its alarm
+// configuration or trend recordings) through the browse-info helper.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.Xml;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
@@ -51,7 +54,20 @@ namespace PELTELOR.ElreVia.DataSourcesObject
 			if (dataSource == null)
 				throw new ArgumentException("'" + arguments[0] + "' is no data source.");
 			List<IAdditionalBrowseInfo> result = new List<IAdditionalBrowseInfo>();
-			if (arguments.Length > 1)
+			if (arguments.Length > 1 && arguments[1].EndsWith(".xml", StringComparison.OrdinalIgnoreCase))
+			{
+				IAdditionalBrowseInfoHelper helper = (IAdditionalBrowseInfoHelper)ComponentManager.Singleton.CreateInstance(TypeGuidAttribute.FromType(typeof(AdditionalBrowseInfoHelper)).Guid);
+				for (int i = 1; i < arguments.Length; i++)
+				{
+					XmlDocument xml = new XmlDocument();
+					xml.Load(arguments[i]);
+					IAdditionalBrowseInfo info = (IAdditionalBrowseInfo)helper.GetAlarmConfigInfo(xml) ?? helper.GetTrendRecordingInfo(xml);
+					if (info == null)
+						throw new ArgumentException("'" + arguments[i] + "' holds no alarm configuration and no trend recordings of an application.");
+					result.Add(info);
+				}
+			}
+			else if (arguments.Length > 1)
 			{
 				List<IAlarmClassInfo> classes = new List<IAlarmClassInfo>();
 				List<IAlarmGroupInfo> groups = new List<IAlarmGroupInfo>();

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DataSourcesObject
+namespace PELTELOR.ElreVia.DataSourcesObject
 {
 	/// <summary>
 	/// The numeric values are explicit, so existing members must keep their numbers when members

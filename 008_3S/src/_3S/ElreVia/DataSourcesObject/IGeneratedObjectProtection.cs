@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.DataSourcesObject
+namespace PELTELOR.ElreVia.DataSourcesObject
 {
 	/// <summary>
 	/// Iface for project object which generates code and therefore is protected against multiple generation

@@ -3,7 +3,8 @@ using PELTELOR.ElreVia.DataSourcesObject.Provider;
 namespace PELTELOR.ElreVia.DataSourcesObject.AdditionalBrowseInfo
 {
 	/// <summary>
-	/// The alarm configuration of a remote application: its alarm classes and groups.
+	/// The alarm configuration of a remote application: its alarm classes and groups, the images
+	/// and fonts that it refers to and the number of latch variables and messages of its alarms.
 	/// </summary>
 	public sealed class AlarmConfigInfo : IAlarmConfigInfo
 	{
@@ -11,13 +12,30 @@ namespace PELTELOR.ElreVia.DataSourcesObject.AdditionalBrowseInfo
 		private readonly IAlarmGroupInfo[] _alarmGroups;
 
 		public AlarmConfigInfo(string stApplication, IAlarmClassInfo[] alarmClasses, IAlarmGroupInfo[] alarmGroups)
+			: this(stApplication, alarmClasses, alarmGroups, null, null, 2, 2)
+		{
+		}
+
+		public AlarmConfigInfo(string stApplication, IAlarmClassInfo[] alarmClasses, IAlarmGroupInfo[] alarmGroups, IImagePoolInfo[] imagePools, IFontInfo[] fonts, int nCountLatchVariables, int nCountMessages)
 		{
 			Application = stApplication;
 			_alarmClasses = alarmClasses;
 			_alarmGroups = alarmGroups;
+			ImagePools = imagePools;
+			Fonts = fonts;
+			CountLatchVariables = nCountLatchVariables;
+			CountMessages = nCountMessages;
 		}
 
 		public string Application { get; }
+
+		public IImagePoolInfo[] ImagePools { get; }
+
+		public IFontInfo[] Fonts { get; }
+
+		public int CountLatchVariables { get; }
+
+		public int CountMessages { get; }
 
 		public IAlarmClassInfo[] GetAlarmClasses() => _alarmClasses;
 

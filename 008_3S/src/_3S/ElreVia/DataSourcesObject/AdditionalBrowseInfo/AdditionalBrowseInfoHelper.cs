@@ -1,19 +1,17 @@
-namespace _3S.ElreVia.DataSourcesObject.AdditionalBrowseInfo
+namespace PELTELOR.ElreVia.DataSourcesObject.AdditionalBrowseInfo
 {
 	using System;
 	using System.Collections.Generic;
 	using System.Xml;
 
-	using _3S.ElreVia.Core;
-	using _3S.ElreVia.Core.Components;
-	using _3S.ElreVia.Core.Objects;
-	using _3S.ElreVia.Core.Runtime;
+	using PELTELOR.ElreVia.Core;
+	using PELTELOR.ElreVia.Core.Components;
+	using PELTELOR.ElreVia.Core.Objects;
 
-	using _3S.ElreVia.DataSourcesObject.Provider;
+	using PELTELOR.ElreVia.DataSourcesObject.Provider;
 
-	using _3S.ElreVia.ImagePool;
-	using _3S.ElreVia.LanguageModelEngine;
-	using _3S.ElreVia.TaskConfig;
+	using PELTELOR.ElreVia.ImagePool;
+	using PELTELOR.ElreVia.TaskConfig;
 
 	[TypeGuid("{615D0706-2825-4fc8-B931-6A606F0ECCC9}")]
 	public sealed class AdditionalBrowseInfoHelper : IAdditionalBrowseInfoHelper2

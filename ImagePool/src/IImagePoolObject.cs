@@ -1,0 +1,11 @@
+using PELTELOR.ElreVia.Core.Objects;
+
+namespace PELTELOR.ElreVia.ImagePool
+{
+    /// <summary>An image pool: the images of a project or application.</summary>
+    public interface IImagePoolObject : IObject
+    {
+        /// <summary>The content of the file of an image of this pool; null when the pool has none for it.</summary>
+        byte[] GetFileContent(IImagePoolItem item);
+    }
+}
