@@ -29,7 +29,9 @@ namespace ElreVia.Tests.DataSources
             Host.Batch("object add Application " + stApp);
             Host.Batch("object addbelow " + stApp + " \"Data Source\" PlcA");
             string stAlarms = Xml("<alarmconfiguration application=\"LineApp\"><alarmclasses><alarmclass name=\"Error\"/><alarmclass/><alarmclass name=\"Warning\"/></alarmclasses>"
-                + "<alarmgroups countlatchvars=\"x\"><alarmgroup name=\"Motors\"><alarm/><alarm/><alarm/></alarmgroup><alarmgroup name=\"Valves\"/></alarmgroups></alarmconfiguration>");
+                + "<alarmgroups countlatchvars=\"x\"><alarmgroup name=\"Motors\"><alarm/><alarm/><alarm/></alarmgroup><alarmgroup name=\"Valves\"/></alarmgroups>"
+                + "<referencedimages><imagepool name=\"Icons\"><image id=\"Motor\" fileid=\"motor.png\">AQID</image><image id=\"Broken\">not-base64!</image></imagepool>"
+                + "<imagepool name=\"GlobalImagePool\"/><imagepool/></referencedimages></alarmconfiguration>");
             string stTrends = Xml("<trendrecordings application=\"LineApp\"><trendrecording name=\"Temp\"/><trendrecording/></trendrecordings>");
             Host.Batch("datasource browse " + stApp + "/PlcA " + stAlarms + " " + stTrends);
 
@@ -41,6 +43,9 @@ namespace ElreVia.Tests.DataSources
             var config = (PELTELOR.ElreVia.DataSourcesObject.AdditionalBrowseInfo.AlarmConfigInfo)alarms;
             Assert.Equal(2, config.CountLatchVariables);
             Assert.Equal(1, config.CountMessages);
+            Assert.Equal(new[] { "LineApp_Icons", "GlobalImagePool" }, config.ImagePools.Select(p => p.Name));
+            IImagePoolItemInfo image = config.ImagePools[0].GetImagePoolItems().Single();
+            Assert.Equal("Motor motor.png 1,2,3", image.ID + " " + image.FileID + " " + string.Join(",", image.FileContent));
             Assert.Equal(new[] { "Temp" }, ((ITrendRecordingManagerInfo)result[1]).GetTrendRecordings().Select(t => t.Name));
 
             string stNoApplication = Xml("<alarmconfiguration><alarmclasses><alarmclass name=\"Error\"/></alarmclasses></alarmconfiguration>");
