@@ -281,15 +281,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
             CompiledPOU callee = _pous.FirstOrDefault(p => string.Equals(p.Name, stName, StringComparison.OrdinalIgnoreCase));
             if (callee == null || callee.CompiledCode == null)
                 throw new CompileException("Unknown POU '" + stName + "' (a POU is called after its declaration)");
-            Expect("(");
-            List<CodeNode> args = new List<CodeNode>();
-            while (Peek() != ")")
-            {
-                args.Add(Expression());
-                if (Peek() != ")")
-                    Expect(",");
-            }
-            Next();
+            List<CodeNode> args = Arguments();
             if (args.Count != callee.Inputs.Count)
                 throw new CompileException(stName + " takes " + callee.Inputs.Count + " inputs");
             CodeNode call = new CodeNode(CodeNodeKind.Call) { Text = callee.Name, Callee = callee, Type = Type(TypeClass.LWORD) };
