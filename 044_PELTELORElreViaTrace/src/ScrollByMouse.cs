@@ -1,11 +1,7 @@
-using PELTELOR.ElreVia.Trace.Plotter.Commands;
 using PELTELOR.ElreVia.Trace.Plotter;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.IO;
-using PELTELOR.ElreVia.Core.Compatibility;
 using PELTELOR.ElreVia.OnlineUI;
-using PELTELOR.ElreVia.Core.Control.Attributes;
 
 namespace PELTELOR.ElreVia.Trace
 {

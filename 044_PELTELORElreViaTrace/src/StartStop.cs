@@ -3,26 +3,12 @@ using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.CoSupport;
-using PELTELOR.ElreVia.Core.Controls;
 using PELTELOR.ElreVia.Core.Device;
-using PELTELOR.ElreVia.Core.Dialogs;
-using PELTELOR.ElreVia.Core.Extensions;
-using PELTELOR.ElreVia.Core.MessageView;
-using PELTELOR.ElreVia.Core.Object;
-using PELTELOR.ElreVia.Core.ObjectContainer;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.Core.OnlineHelp;
-using PELTELOR.ElreVia.Core.Session;
-using PELTELOR.ElreVia.Core.Session.Features;
 
-using PELTELOR.ElreVia.ControlSupport;
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.NGOnline;
-using PELTELOR.ElreVia.TraceConfigInterface;
 
-using ControlRecord = PELTELOR.ElreVia.BaseControlSupport.Common.TraceOptions;
-using PELTELOR.ElreVia.BaseControlSupport.Common;
 
 namespace PELTELOR.ElreVia.Trace
 {

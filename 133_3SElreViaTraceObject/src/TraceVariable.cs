@@ -1,7 +1,9 @@
+using System;
+
 namespace PELTELOR.ElreVia.TraceObject
 {
     /// <summary>A recorded variable of a trace: its expression.</summary>
-    public class TraceVariable
+    public class TraceVariable : ITraceVariable3
     {
         public TraceVariable(string stVariableName)
         {
@@ -9,5 +11,17 @@ namespace PELTELOR.ElreVia.TraceObject
         }
 
         public string stVariableName;
+
+        public string VariableName
+        {
+            get { return stVariableName; }
+            set { stVariableName = value; }
+        }
+
+        public Guid Identification { get; } = Guid.NewGuid();
+
+        public bool Enabled { get; set; } = true;
+
+        public int GraphColor { get; set; }
     }
 }

@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         }
 
         /// <summary>Tells the views that a node changed.</summary>
-        protected void RaiseChanged(TreeTableModelEventArgs e)
+        public void RaiseChanged(TreeTableModelEventArgs e)
         {
             Raise(e);
         }

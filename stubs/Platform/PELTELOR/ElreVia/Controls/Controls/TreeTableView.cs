@@ -31,6 +31,9 @@ namespace PELTELOR.ElreVia.Controls.Controls
             FullRowSelect = true;
             SmallImageList = new ImageList();
             _nLastWidth = ClientSize.Width;
+            // The real view holds its rows in an inner control (Controls[0]), whose hit test its
+            // callers ask; here the list view is the rows, and the inner control an empty stand-in.
+            Controls.Add(new Control { Size = Size.Empty, Visible = false });
         }
 
         public event EventHandler SelectionChanged;
@@ -92,8 +95,48 @@ namespace PELTELOR.ElreVia.Controls.Controls
             }
         }
 
-        public IList<TreeTableViewNode> SelectedNodes =>
-            SelectedIndices.Cast<int>().Where(i => i < _rows.Count).Select(i => _rows[i]).ToList();
+        public SelectedTreeTableViewNodeCollection SelectedNodes =>
+            new SelectedTreeTableViewNodeCollection(SelectedIndices.Cast<int>().Where(i => i < _rows.Count).Select(i => _rows[i]));
+
+        /// <summary>Raised when a row is dragged with the mouse.</summary>
+        public event TreeTableViewDragEventHandler NodeDrag;
+
+        public bool AutoRestoreSelection { get; set; }
+
+        public bool NoSearchStrings { get; set; }
+
+        public bool OnlyWhenFocused { get; set; }
+
+        /// <summary>The first row in view.</summary>
+        public TreeTableViewNode TopNode
+        {
+            get { RefillIfChanged(); return _rows.FirstOrDefault(r => r.Item == TopItem); }
+            set { if (value?.Item != null) TopItem = value.Item; }
+        }
+
+        /// <summary>Shows the children of every node.</summary>
+        public void ExpandAll()
+        {
+            RefillIfChanged();
+            for (int i = 0; i < _rows.Count; i++)
+                if (_rows[i].ModelNode.HasChildren && !_rows[i].Expanded)
+                    _rows[i].Expanded = true;
+        }
+
+        /// <summary>The row below (+1) or above (-1) the row; null at either end.</summary>
+        internal TreeTableViewNode GetNeighbour(TreeTableViewNode node, int iOffset)
+        {
+            int i = _rows.IndexOf(node) + iOffset;
+            return i >= 0 && i < _rows.Count && _rows.IndexOf(node) >= 0 ? _rows[i] : null;
+        }
+
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            base.OnItemDrag(e);
+            TreeTableViewNode node = _rows.FirstOrDefault(r => r.Item == e.Item);
+            if (node != null)
+                NodeDrag?.Invoke(this, new TreeTableViewDragEventArgs(node, e.Button));
+        }
 
         public ITreeTableNode GetModelNode(TreeTableViewNode node) => node?.ModelNode;
 

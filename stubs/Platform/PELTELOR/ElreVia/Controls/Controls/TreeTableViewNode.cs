@@ -39,6 +39,13 @@ namespace PELTELOR.ElreVia.Controls.Controls
             set { View.SetExpanded(this, value); }
         }
 
+        public TreeTableViewNode NextNode => View.GetNeighbour(this, 1);
+
+        public TreeTableViewNode PrevNode => View.GetNeighbour(this, -1);
+
+        /// <summary>The index of the node among its parent's children.</summary>
+        public int Index => (ModelNode.Parent ?? View.Model.Sentinel).GetIndex(ModelNode);
+
         public void Expand()
         {
             Expanded = true;

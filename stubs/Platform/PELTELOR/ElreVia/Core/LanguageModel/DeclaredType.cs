@@ -98,6 +98,19 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         ICompiledType ICompiledType.DeRefType => DeRefType;
         ICompiledType ICompiledType.BaseType => BaseType;
         bool ICompiledType.IsInteger => false;
-        int ICompiledType.Size(IScope scope) => 0;
+        /// <summary>The size of an elementary type, a string or an array of them, as the parser gives it; 0 for others.</summary>
+        int ICompiledType.Size(IScope scope)
+        {
+            if (Class == TypeClass.Userdef || Class == TypeClass.POINTER || Class == TypeClass.REFERENCE || Class == TypeClass.NONE)
+                return 0;
+            try
+            {
+                return CompiledType.Parse(_stText).Size(scope);
+            }
+            catch (FormatException)
+            {
+                return 0;
+            }
+        }
     }
 }

@@ -38,6 +38,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         event CompileEventHandler AfterCompile;
 
+        /// <summary>What the compiler knows of the elementary type classes.</summary>
+        ITypeInfo TypeInfo { get; }
+
         /// <summary>The signatures of the name that the object sees (those of its application).</summary>
         ISignature[] FindSignaturesByName(int nProjectHandle, Guid objectGuid, string stName);
     }

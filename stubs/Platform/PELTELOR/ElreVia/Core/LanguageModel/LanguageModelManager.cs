@@ -14,6 +14,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager")]
     public class LanguageModelManager : ILanguageModelManager21, ILanguageModelManager2, ILanguageModelManager9
     {
+        public ITypeInfo TypeInfo { get; } = new TypeInfo();
+
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _compiled = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _downloaded = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
 

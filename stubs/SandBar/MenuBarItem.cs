@@ -1,0 +1,27 @@
+// Stand-in for the SandBar toolbar library: a menu of a menu bar; Show pops it up.
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace TD.SandBar
+{
+    public class MenuBarItem
+    {
+        public List<MenuButtonItem> Items { get; } = new List<MenuButtonItem>();
+
+        /// <summary>Pops the menu up at the point of the control; a chosen item is activated.</summary>
+        public void Show(Control control, Point point)
+        {
+            ContextMenuStrip menu = new ContextMenuStrip();
+            foreach (MenuButtonItem item in Items)
+            {
+                if (item.BeginGroup && menu.Items.Count > 0)
+                    menu.Items.Add(new ToolStripSeparator());
+                MenuButtonItem chosen = item;
+                ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Text, item.Icon?.ToBitmap(), (s, e) => chosen.PerformActivate()) { Checked = item.Checked };
+                menu.Items.Add(menuItem);
+            }
+            menu.Show(control, point);
+        }
+    }
+}
