@@ -35,6 +35,7 @@ namespace PELTELOR.ElreVia.Trace
             _plot = new PlotPane(this) { Dock = DockStyle.Fill };
             _signalPane.Dock = DockStyle.Left;
             _signalPane.Width = 200;
+            _signalPane.ViewControl.Dock = DockStyle.Fill;
             _signalPane.AddSignalRequested += (s, e) => AddSignal(e.Expression, e.DestIndex, null);
             _signalPane.AddSignalNodeRequested += (s, e) => AddSignal(e.Signal.VariableName, e.DestIndex, e.Diagram?.Name);
             _signalPane.AddSignalVariableRequested += (s, e) => AddSignal(e.Variable.VariableName, e.Index, e.Diagram?.Name);
