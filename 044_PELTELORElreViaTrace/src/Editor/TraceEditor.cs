@@ -169,11 +169,7 @@ namespace PELTELOR.ElreVia.Trace
         private void MoveSignal(int iSrc, int iDst, int iDiagramSrc, int iDiagramDst, bool bCopy)
         {
             if (iDiagramSrc < 0)
-            {
-                TraceSignal signal = Record.Signals[iSrc];
-                Record.Signals.RemoveAt(iSrc);
-                Record.Signals.Insert(Math.Min(iDst, Record.Signals.Count), signal);
-            }
+                Record.MoveSignal(iSrc, iDst);
             else if (iDiagramSrc == iDiagramDst)
                 Record.Diagrams[iDiagramSrc].ReorderReference(iSrc, iDst);
             else

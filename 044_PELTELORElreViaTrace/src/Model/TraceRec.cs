@@ -73,6 +73,17 @@ namespace PELTELOR.ElreVia.Trace
             return td;
         }
 
+        /// <summary>Moves a signal, and its variable in the trace, to another index.</summary>
+        internal void MoveSignal(int iSrc, int iDst)
+        {
+            TraceSignal signal = Signals[iSrc];
+            Signals.RemoveAt(iSrc);
+            _record.VariableList.RemoveAt(iSrc);
+            iDst = Math.Min(iDst, Signals.Count);
+            Signals.Insert(iDst, signal);
+            _record.VariableList.Insert(iDst, (TraceVariable)signal.Variable);
+        }
+
         /// <summary>A new recording: the samples of the last one are dropped.</summary>
         internal void ClearSamples()
         {
@@ -85,7 +96,7 @@ namespace PELTELOR.ElreVia.Trace
         /// <summary>Hands the samples that the controller sent to the signals of the recorded (enabled) variables.</summary>
         internal void TakeSamples()
         {
-            TraceSignal[] recorded = Signals.Where(s => s.Variable.Enabled).ToArray();
+            TraceSignal[] recorded = _record.VariableList.Where(v => v.Enabled).Select(v => Signals.First(s => s.Variable == v)).ToArray();
             foreach (var sample in _record.Samples)
             {
                 for (int i = 0; i < recorded.Length && i < sample.Value.Length; i++)
