@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.Core;
 using ElreVia.Tests.TextEditing;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.Trace;
@@ -33,12 +35,16 @@ namespace ElreVia.Tests.Trace
 
         private static TraceEditor Editor => (TraceEditor)EditorViews.ActiveView;
 
+        /// <summary>Starts the recording from the menu "Trace", sets the values on the stand-in controller, stops it from the menu.</summary>
         private static void Record(params string[] astSets)
         {
-            Host.Batch("trace startstop");
+            ToolStripMenuItem menu = SystemInstances.Engine.Frame.Form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Trace");
+            ToolStripItem startStop = menu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Start/Stop Trace");
+            startStop.PerformClick();
+            Assert.True(Editor.IsRunning());
             foreach (string st in astSets)
                 Host.Batch("trace set " + st);
-            Host.Batch("trace startstop");
+            startStop.PerformClick();
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 // Stand-in for the IDE platform: the main window. Menus of the loaded plug-ins' commands, one menu a
 // command category; a project tree, an "Add object" list and an editor area; the messages below.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core.Commands;
@@ -14,6 +15,8 @@ namespace PELTELOR.ElreVia.Core.Views
     public class Frame : Form, IFrame18
     {
         private readonly MenuStrip _menu = new MenuStrip();
+        private readonly HashSet<ICommand> _commandsInMenus = new HashSet<ICommand>();
+        private readonly Dictionary<Guid, ToolStripMenuItem> _categoryMenus = new Dictionary<Guid, ToolStripMenuItem>();
         private readonly ListBox _messages = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
         private readonly ComboBox _messageCategory = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Text" };
 
@@ -60,6 +63,7 @@ namespace PELTELOR.ElreVia.Core.Views
             {
                 if (EditorArea.SelectedTab == null || EditorArea.SelectedTab.Tag is IEditorView)
                     EditorViews.ActiveView = EditorArea.SelectedTab?.Tag as IEditorView;
+                BuildMenus();
                 ActiveViewChanged?.Invoke(this, EventArgs.Empty);
             };
             Shown += (s, e) => (SystemInstances.Engine as Engine)?.ReportUIReady();
@@ -153,22 +157,33 @@ namespace PELTELOR.ElreVia.Core.Views
             EditorArea.TabPages.Add(page);
             EditorArea.SelectedTab = page;
             EditorViews.ActiveView = view;
+            BuildMenus();
         }
 
+        /// <summary>
+        /// Adds the commands that are visible now and not yet in the menus (at the start, and when
+        /// another editor comes in front: a command may be offered only with its editor).
+        /// </summary>
         private void BuildMenus()
         {
             ICommandManager manager = SystemInstances.Engine.CommandManager;
-            foreach (IGrouping<Guid, ICommand> group in manager.Commands.Where(c => c.IsVisible(false)).GroupBy(c => c.Category))
+            foreach (IGrouping<Guid, ICommand> group in manager.Commands.Where(c => !_commandsInMenus.Contains(c) && c.IsVisible(false)).GroupBy(c => c.Category))
             {
-                ToolStripMenuItem menu = new ToolStripMenuItem(manager.GetCategory(group.Key)?.Text ?? group.Key.ToString("B"));
+                ToolStripMenuItem menu;
+                bool bNew = !_categoryMenus.TryGetValue(group.Key, out menu);
+                if (bNew)
+                    _categoryMenus[group.Key] = menu = new ToolStripMenuItem(manager.GetCategory(group.Key)?.Text ?? group.Key.ToString("B"));
                 foreach (ICommand command in group.OrderBy(c => c.Name))
                 {
                     ICommand cmd = command;
                     ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { ToolTipText = cmd.ToolTipText, Image = cmd.SmallIcon?.ToBitmap(), Tag = cmd };
                     item.Click += (s, e) => Run(cmd);
                     menu.DropDownItems.Add(item);
+                    _commandsInMenus.Add(cmd);
                     cmd.AddedToUI();
                 }
+                if (!bNew)
+                    continue;
                 menu.DropDownOpening += (s, e) =>
                 {
                     // A command may name what it works on (the symbol at the cursor), so its name is asked anew.
