@@ -53,8 +53,9 @@ namespace ElreVia.Tests.WebBrowser
                             stream.Write(answer, 0, answer.Length);
                         }
                 }
-                catch (SocketException)
+                catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
                 {
+                    // Stopping the listener ends the accept: Mono throws either of the two.
                 }
             }
 
