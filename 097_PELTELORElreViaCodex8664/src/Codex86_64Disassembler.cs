@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 using PELTELOR.ElreVia.Core.LanguageModel;
 
@@ -183,14 +186,65 @@ namespace PELTELOR.ElreVia.Codex86_64
 		public static bool DisassembleCodeBuffer(Stream stream, IBreakpointList2 bplist, ICompiledPOU5 cpou, TextWriter textwriter)
 		{
 			CompiledCode cc = cpou == null ? null : cpou.CompiledCode as CompiledCode;
-			if (cc != null)
+			if (cc != null && cc.uiCurrentOffset > 0)
 				return cc.GenerateDisassembly(textwriter);
 			byte[] by = new byte[stream.Length];
 			stream.Position = 0;
 			stream.Read(by, 0, by.Length);
-			StringBuilder sb = new StringBuilder();
-			bool bRet = DisassembleInstruction(by, 0, false, sb);
-			textwriter.WriteLine(sb.ToString());
+			return DisassembleBuffer(by, textwriter);
+		}
+
+		/// <summary>
+		/// Disassembles code without its code list (as stored). Data in the code (string constants,
+		/// jump tables) is found as the code generator lays it out: a LEA of RIP points at its start,
+		/// and a jump before it leads past its end. Data is written four bytes a line, a jump table
+		/// (behind the indirect jump through it) as its offsets.
+		/// </summary>
+		private static bool DisassembleBuffer(byte[] by, TextWriter textwriter)
+		{
+			bool bRet = true;
+			HashSet<long> dataStarts = new HashSet<long>();
+			List<long> jumpTargets = new List<long>();
+			bool bTable = false;    // a jump table stands behind the indirect jump through it
+			Decoder d = new Decoder { Code = by };
+			while (d.Pos < by.Length)
+			{
+				d.Start = d.Pos;
+				if (dataStarts.Contains(d.Pos))
+				{
+					long lEnd = jumpTargets.Where(t => t > d.Start).DefaultIfEmpty(by.Length).Min();
+					for (d.Pos = d.Start; d.Pos < lEnd; d.Pos += 4)
+					{
+						if (bTable && d.Pos + 4 <= lEnd)
+							textwriter.WriteLine("{0:X8}\t{1:X8}\t(@{2:X8})", d.Pos, BitConverter.ToInt32(by, d.Pos), d.Start + BitConverter.ToInt32(by, d.Pos));
+						else
+							textwriter.WriteLine("{0:X8}\t{1}", d.Pos, BitConverter.ToString(by, d.Pos, (int)Math.Min(4, lEnd - d.Pos)).Replace("-", ""));
+					}
+					d.Pos = (int)lEnd;
+					continue;
+				}
+				string stText;
+				try
+				{
+					stText = Decode(d);
+				}
+				catch (IndexOutOfRangeException)
+				{
+					stText = null;
+				}
+				if (stText == null)
+				{
+					d.Pos = d.Start + 1;
+					stText = string.Format("db 0x{0:X2}", by[d.Start]);
+					bRet = false;
+				}
+				Match m = Regex.Match(stText, @"^(lea .*\(@|j\w* )([0-9A-F]{8})\)?$");
+				bTable = Regex.IsMatch(stText, @"^jmp r\w+$");
+				if (m.Success)
+					(stText.StartsWith("lea") ? (ICollection<long>)dataStarts : jumpTargets).Add(Convert.ToInt64(m.Groups[2].Value, 16));
+				string stBytes = BitConverter.ToString(by, d.Start, d.Pos - d.Start).Replace('-', ' ');
+				textwriter.WriteLine("   {0:X8}  {1,-30} {2}", d.Start, stBytes, stText);
+			}
 			return bRet;
 		}
 

@@ -25,6 +25,7 @@ namespace ElreVia.Tests.CodeGenerators
             int nBefore = SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance).Length;
             Host.Batch("build \"" + stFile + "\"");
             File.Delete(stFile);
+            File.Delete(Path.ChangeExtension(stFile, ".compileinfo"));
             return string.Join("\n", SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance).Skip(nBefore).Select(m => m.Severity + ": " + m.Text));
         }
 

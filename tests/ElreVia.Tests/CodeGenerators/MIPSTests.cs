@@ -25,6 +25,11 @@ namespace ElreVia.Tests.CodeGenerators
             // Linux reserves the callees' 16-byte argument area; the stack alignment rounds the frame.
             st = ARM64Tests.Build("DEVICE MIPS\nSETTING codegenerator\\rts-operating-system 1\nSETTING memory-layout\\stack-alignment 32\n" + Program);
             Assert.Contains("ADDIU  \t$sp, $sp, -160", st);
+            // A call: the callee's 32-bit address in a register, then JALR with a NOP in its delay slot.
+            st = ARM64Tests.Build("DEVICE MIPS\nFUNCTION F\nVAR_INPUT n : DINT; END_VAR\nVAR r : DINT; END_VAR\nr := n;\nEND_FUNCTION\n" + Program.Replace("END_IF;", "END_IF;\nF(a);"));
+            Assert.Contains("Build for MIPS: 2 POUs, 0 errors", st);
+            Assert.Contains("LUI    \t$8, 0x1\n", st);
+            Assert.Contains("JALR   \t$ra, $8\n", st);
             st = ARM64Tests.Build("DEVICE MIPS\nPROGRAM P\nVAR a : LINT; END_VAR\na := a + 1;\nEND_PROGRAM\n");
             Assert.Contains("Error: 64-bit integers are not supported by the MIPS32 code generator", st);
         }

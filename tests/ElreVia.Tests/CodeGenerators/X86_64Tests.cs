@@ -1,6 +1,9 @@
+using System.IO;
 using System.Linq;
 using System.Text;
 using PELTELOR.ElreVia.Codex86_64;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Messages;
 using Xunit;
 
 namespace ElreVia.Tests.CodeGenerators
@@ -106,6 +109,47 @@ namespace ElreVia.Tests.CodeGenerators
             sb.Length = 0;
             Assert.True(Codex86_64Disassembler.DisassembleInstruction(new byte[] { 0x4A, 0x8B, 0x44, 0xA5, 0xF0 }, 0, false, sb));
             Assert.EndsWith("mov rax, qword ptr [rbp+r12*4-0x10]", sb.ToString());
+        }
+
+        private static string Batch(string stCommand)
+        {
+            int nBefore = SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance).Length;
+            Host.Batch(stCommand);
+            return string.Join("\n", SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance).Skip(nBefore).Select(m => m.Severity + ": " + m.Text));
+        }
+
+        [Fact]
+        public void TheBuildKeepsTheCompiledCodeWhichReloadsWithItsJumpTablesConstantsAndRelocations()
+        {
+            string stFile = Path.GetTempFileName();
+            File.WriteAllText(stFile, "DEVICE X86_64\n" + Callee + "PROGRAM Main\nVAR n : DINT; s : STRING; END_VAR\n"
+                + "CASE n OF 1: n := 10; 2: n := 20; 3: n := 30; 4: n := 40; 5: n := 50; END_CASE;\ns := 'hello';\nScale(n);\nEND_PROGRAM\n");
+            string stCompileInfo = Path.ChangeExtension(stFile, ".compileinfo");
+            try
+            {
+                Host.Start();
+                Assert.Contains("Error: No compile information: " + stCompileInfo, Batch("compileinfo \"" + stFile + "\""));
+                string stBuilt = Batch("build \"" + stFile + "\"");
+                Assert.Contains("Build for X86_64: 2 POUs, 0 errors", stBuilt);
+                Assert.True(File.Exists(stCompileInfo));
+                string stLoaded = Batch("compileinfo \"" + stFile + "\"");
+                Assert.Contains("Compile information for X86_64: 2 POUs", stLoaded);
+                // The same code, relocations and disassembly as built, the code list's comments
+                // and breakpoint marks aside: the jump table as its offsets, the constant as data.
+                System.Func<string, string[]> code = st => st.Split('\n').Where(l => !l.StartsWith(";") && !l.Contains("Build for") && !l.Contains("Compile information for"))
+                    .Select(l => l.StartsWith("BP ") ? "   " + l.Substring(3) : l).ToArray();
+                Assert.Equal(code(stBuilt), code(stLoaded));
+                Assert.Contains("relocation area 0 at +9", stLoaded);
+                Assert.Matches(@"\n[0-9A-F]{8}\t[0-9A-F]{8}\t\(@[0-9A-F]{8}\)\n", stLoaded);
+                Assert.Contains("\t68656C6C\n", stLoaded);
+                File.WriteAllText(stCompileInfo, "no archive");
+                Assert.Contains("Error: " + stCompileInfo + ": ", Batch("compileinfo \"" + stFile + "\""));
+            }
+            finally
+            {
+                File.Delete(stFile);
+                File.Delete(stCompileInfo);
+            }
         }
     }
 }

@@ -4,6 +4,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
@@ -48,6 +49,8 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
                 throw new BatchTooManyArgumentsException(BatchCommand, arguments == null ? 0 : arguments.Length, 1);
             RiscCompiler compiler = new RiscCompiler();
             bool bOk = compiler.Build(File.ReadAllText(arguments[0]));
+            if (bOk && compiler.POUs.Any(p => p.CompiledCode != null))
+                compiler.WriteCompileInfo(CompileInfo.FileOf(arguments[0]));
             IMessageStorage storage = SystemInstances.MessageStorage;
             string stListing = compiler.Listing();
             if (stListing.Length > 0)

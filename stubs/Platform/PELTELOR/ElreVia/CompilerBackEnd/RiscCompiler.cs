@@ -11,6 +11,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.TargetSettings;
 
 namespace PELTELOR.ElreVia.CompilerBackEnd
@@ -87,6 +88,52 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
                 TargetSettingsProvider.Current = null;
             }
             return _adapter.Errors.Count == 0;
+        }
+
+        /// <summary>Stores the compiled code of the POUs that a code generator made in the compile-information file.</summary>
+        public void WriteCompileInfo(string stFile)
+        {
+            CompileInfo info = new CompileInfo { Processor = Processor };
+            foreach (CompiledPOU pou in _pous.Where(p => p.CompiledCode != null))
+            {
+                info.Names.Add(pou.Name);
+                info.Addresses.Add(pou.CodeAddress);
+                info.Codes.Add(pou.CompiledCode);
+            }
+            using (System.IO.FileStream stream = System.IO.File.Create(stFile))
+            {
+                XmlArchiveWriter writer = new XmlArchiveWriter();
+                writer.Initialize(stream, Encoding.UTF8);
+                writer.Save(info);
+            }
+        }
+
+        /// <summary>Reads the compiled code back from a compile-information file; each POU's disassembly is made from its code bytes.</summary>
+        public void ReadCompileInfo(string stFile)
+        {
+            CompileInfo info;
+            using (System.IO.FileStream stream = System.IO.File.OpenRead(stFile))
+            {
+                XmlArchiveReader reader = new XmlArchiveReader();
+                reader.Initialize(stream);
+                info = reader.Load() as CompileInfo;
+            }
+            Guid codegenerator;
+            if (info == null || info.Processor == null || !s_codegenerators.TryGetValue(info.Processor, out codegenerator))
+                throw new CompileException("The file holds no compile information of a code generator");
+            Processor = info.Processor;
+            IDisassembler2 dis = ComponentManager.Singleton.CreateInstance(codegenerator) as IDisassembler2;
+            for (int i = 0; i < info.Names.Count; i++)
+            {
+                CompiledPOU pou = new CompiledPOU(info.Names[i]) { CodeAddress = info.Addresses[i], CompiledCode = (ICompiledCode)info.Codes[i], SignatureId = i };
+                using (System.IO.StringWriter sw = new System.IO.StringWriter())
+                {
+                    if (dis != null)
+                        dis.DisassembleCode((ICompiledCode2)pou.CompiledCode, null, null, sw);
+                    pou.Disassembly = sw.ToString();
+                }
+                _pous.Add(pou);
+            }
         }
 
         /// <summary>The listing of the built POUs: address, size, relocations, disassembly and the code bytes.</summary>
@@ -347,8 +394,10 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
                 _backEnd.FreeRegister(reg);
             }
             object o = _backEnd.PrepareCall(false);
-            IRegister regAddress = _backEnd.AllocateRegister(TypeClass.LWORD);
-            _backEnd.CodeLoadConstant(callee.CodeAddress, TypeClass.LWORD, regAddress);
+            // The callee's address has the size of the processor's pointers.
+            TypeClass tcAddress = string.Equals(Processor, "ARM64", StringComparison.OrdinalIgnoreCase) ? TypeClass.LWORD : TypeClass.DWORD;
+            IRegister regAddress = _backEnd.AllocateRegister(tcAddress);
+            _backEnd.CodeLoadConstant(callee.CodeAddress, tcAddress, regAddress);
             _backEnd.CodeCall(regAddress, false);
             _backEnd.FreeRegister(regAddress);
             _backEnd.FinishCall(false, o);
