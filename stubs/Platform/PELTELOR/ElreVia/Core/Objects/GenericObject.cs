@@ -2,7 +2,7 @@
 // field by field and then told so through AfterClone.
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public abstract class GenericObject : System.ICloneable
+    public abstract class GenericObject : System.ICloneable, IGenericObject
     {
         public virtual object Clone()
         {

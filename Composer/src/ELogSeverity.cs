@@ -1,0 +1,10 @@
+namespace PELTELOR.ElreVia.Composer
+{
+    public enum ELogSeverity
+    {
+        INFO,
+        Warning,
+        Error,
+        ERROR = Error,
+    }
+}

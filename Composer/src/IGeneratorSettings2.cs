@@ -1,0 +1,6 @@
+namespace PELTELOR.ElreVia.Composer
+{
+    public interface IGeneratorSettings2 : IGeneratorSettings
+    {
+    }
+}
