@@ -1,10 +1,10 @@
-using _3S.ElreVia.ApplicationObject;
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.VisualElem;
-using _3S.ElreVia.VisualObject;
+using PELTELOR.ElreVia.ApplicationObject;
+using PELTELOR.ElreVia.Composer;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.VisualObject;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -99,7 +99,7 @@ namespace ApplicationComposerDeviceDiagnosis
             string library = null;
             // The target is looked up by the non-simulation device identification, so the library
             // setting comes from the real device.
-            _3S.ElreVia.Core.TargetSettings.ITargetSettings target = SystemInstances.TargetSettingsMgr.Settings.GetTargetSettingsById((toplevel as IDeviceObject5).DeviceIdentificationNoSimulation);
+            PELTELOR.ElreVia.Core.TargetSettings.ITargetSettings target = SystemInstances.TargetSettingsMgr.Settings.GetTargetSettingsById((toplevel as IDeviceObject5).DeviceIdentificationNoSimulation);
             if (target != null)
             {
                 library = target.GetStringValue(@"library-management\placeholder-libraries\CAA Device Diagnosis", string.Empty);

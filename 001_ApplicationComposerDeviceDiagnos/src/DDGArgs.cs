@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.VisualObject;
-using _3S.ElreVia.VisualElem;
-using _3S.ElreVia.LibManObject;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.LanguageModelUtilities;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Composer;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.VisualObject;
+using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.Core.Components;
 
 namespace ApplicationComposerDeviceDiagnosis
 {

@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using _3S.ElreVia.LibManObject;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.LanguageModelUtilities;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.Composer;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace ApplicationComposerDeviceDiagnosis
 {

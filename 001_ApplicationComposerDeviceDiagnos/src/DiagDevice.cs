@@ -1,5 +1,5 @@
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Composer;
+using PELTELOR.ElreVia.DeviceObject;
 using System;
 
 namespace ApplicationComposerDeviceDiagnosis

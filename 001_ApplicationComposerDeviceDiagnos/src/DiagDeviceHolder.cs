@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.Composer;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Composer;
 
 namespace ApplicationComposerDeviceDiagnosis
 {

@@ -3,18 +3,18 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.VarDeclObject;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.POUObject;
-using _3S.ElreVia.GVLObject;
-using _3S.ElreVia.STObject;
-using _3S.ElreVia.TextList;
-using _3S.ElreVia.ApplicationObject;
+using PELTELOR.ElreVia.Composer;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.VarDeclObject;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.POUObject;
+using PELTELOR.ElreVia.GVLObject;
+using PELTELOR.ElreVia.STObject;
+using PELTELOR.ElreVia.TextList;
+using PELTELOR.ElreVia.ApplicationObject;
 
 namespace ApplicationComposerDeviceDiagnosis
 {

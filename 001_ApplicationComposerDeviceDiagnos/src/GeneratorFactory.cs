@@ -1,7 +1,7 @@
 using System;
 
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Composer;
+using PELTELOR.ElreVia.Utilities;
 
 namespace ApplicationComposerDeviceDiagnosis
 {

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-using _3S.ElreVia.LibManObject;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.VarDeclObject;
+using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.VarDeclObject;
 
 namespace ApplicationComposerDeviceDiagnosis
 {

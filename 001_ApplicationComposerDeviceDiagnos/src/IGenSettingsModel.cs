@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Composer;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Composer;
 using System.Collections;
 using System.Drawing;
 

@@ -1,6 +1,6 @@
 using System;
 
-using _3S.ElreVia.Composer;
+using PELTELOR.ElreVia.Composer;
 
 namespace ApplicationComposerDeviceDiagnosis
 {
@@ -14,7 +14,7 @@ namespace ApplicationComposerDeviceDiagnosis
         private Guid m_gdEditor;
         private uint m_Position;
 
-        public LoggerMIPos(Guid gdInstance, Guid gdSubeditor, uint Position)
+        public LoggerMIPos(Guid gdInstance, Guid gdSubeditor, uint Position = 0)
         {
             m_gdObj = gdInstance;
             m_gdEditor = gdSubeditor;

@@ -1,6 +1,6 @@
 using System;
 
-using _3S.ElreVia.Composer;
+using PELTELOR.ElreVia.Composer;
 
 namespace ApplicationComposerDeviceDiagnosis
 {

@@ -1,7 +1,7 @@
 using System;
 
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
 
 namespace ApplicationComposerDeviceDiagnosis
 {

@@ -1,8 +1,8 @@
 using System;
 
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Composer;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Composer;
 
 namespace ApplicationComposerDeviceDiagnosis
 {

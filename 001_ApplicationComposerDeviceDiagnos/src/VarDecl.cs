@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using _3S.ElreVia.VarDeclObject;
+using PELTELOR.ElreVia.VarDeclObject;
 
 namespace ApplicationComposerDeviceDiagnosis
 {

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A change of any of its parameters raises ParameterChanged with the connector's id, or -1 for
     /// the device's own parameter set.
     /// </summary>
-    public class DeviceObject : IDeviceObject6
+    public class DeviceObject : IDeviceObject6, IIoProvider
     {
         /// <summary>The connector id that ParameterChanged reports for the device's own parameters.</summary>
         public const int DeviceParameterSetConnectorId = -1;
@@ -24,6 +24,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         }
 
         public IMetaObject MetaObject { get; set; }
+
+        public IMetaObject GetMetaObject() => MetaObject;
 
         public bool CanRename => true;
 

@@ -3,12 +3,16 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// <summary>
     /// The driver settings that a device object holds.
     /// </summary>
-    public class DriverInfo : IDriverInfo12
+    public class DriverInfo : IDriverInfo12, IDriverInfo8
     {
         public bool PlcAlwaysMapping { get; set; }
 
         public AlwaysMappingMode PlcAlwaysMappingMode { get; set; }
 
         public bool PlcCreateWarningsAsErros { get; set; }
+
+        public bool EnableDiagnosis { get; set; }
+
+        public IRequiredLib[] RequiredLibs { get; set; } = new IRequiredLib[0];
     }
 }

@@ -2,11 +2,10 @@ using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.DeviceObject
 {
-    /// <summary>
-    /// The I/O driver settings of a connector.
-    /// </summary>
     [ReleasedInterface]
     public interface IDriverInfo
     {
+        /// <summary>The libraries that the driver needs.</summary>
+        IRequiredLib[] RequiredLibs { get; }
     }
 }

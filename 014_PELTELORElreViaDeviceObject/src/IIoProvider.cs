@@ -1,12 +1,13 @@
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.DeviceObject
 {
-    /// <summary>
-    /// A device or connector that provides I/O for address assignment.
-    /// </summary>
     [ReleasedInterface]
     public interface IIoProvider
     {
+        IDriverInfo DriverInfo { get; }
+
+        IMetaObject GetMetaObject();
     }
 }

@@ -1,12 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using PELTELOR.ElreVia.LibManObject;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace PELTELOR.ElreVia.LanguageModelUtilities
 {
     /// <summary>Helpers over the precompiled declarations.</summary>
-    public class PreCompileUtilities : IPreCompileUtilities6
+    public class PreCompileUtilities : IPreCompileUtilities6, IPreCompileUtilities4
     {
         public void VisitAllVariables(IVariableVisitor visitor, ISignature4 signature, IPreCompileContext9 context, IExpression expression)
         {
@@ -23,6 +25,28 @@ namespace PELTELOR.ElreVia.LanguageModelUtilities
         {
             IProject project = SystemInstances.Engine.Projects.Projects.FirstOrDefault(p => SystemInstances.ObjectMgr.ExistsObject(p.Handle, applicationGuid));
             return new EvaluationContext2(project?.Handle ?? -1, applicationGuid, scopeGuid);
+        }
+
+        private class BufferLibInfo : IGetLibInformation
+        {
+        }
+
+        public IGetLibInformation CreateBufferLibInfo()
+        {
+            return new BufferLibInfo();
+        }
+
+        /// <summary>The projects are looked up only among each other: a project holds no library references here.</summary>
+        public bool GetItemPathFromProjectRec(Stack<ILibManItem> itemPath, IProject proToLookIn, Guid gdApp, IProject proToLookFor, IGetLibInformation libInfo)
+        {
+            return proToLookIn != null && proToLookIn == proToLookFor;
+        }
+
+        public IVariable FindVar(ISignature2 signature, string stName, out ISignature2 foundIn)
+        {
+            IVariable variable = signature[stName];
+            foundIn = variable != null ? signature : null;
+            return variable;
         }
     }
 }

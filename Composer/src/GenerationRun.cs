@@ -27,7 +27,8 @@ namespace PELTELOR.ElreVia.Composer
                 foreach (Type type in assembly.GetTypes())
                     if (typeof(IGeneratorFactory2).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface && type.GetConstructor(Type.EmptyTypes) != null)
                         factories.Add((IGeneratorFactory2)Activator.CreateInstance(type));
-            return factories;
+            // A generator is known by its Guid: an assembly loaded twice gives it once.
+            return factories.GroupBy(f => f.Guid).Select(g => g.First()).ToList();
         }
 
         /// <summary>

@@ -10,10 +10,6 @@ namespace PELTELOR.ElreVia.Composer
     [StorageVersion("3.5.3.0")]
     public class ModuleInstanceObject : GenericObject2, IModuleInstanceObject
     {
-        [DefaultSerialization("InstanceGuid")]
-        [StorageVersion("3.5.3.0")]
-        private Guid m_gdInstance = Guid.NewGuid();
-
         [DefaultSerialization("Module")]
         [StorageVersion("3.5.3.0")]
         private string m_stModule;
@@ -27,7 +23,8 @@ namespace PELTELOR.ElreVia.Composer
             m_stModule = stModule;
         }
 
-        public Guid InstanceGuid => m_gdInstance;
+        /// <summary>The instance is the object: its Guid.</summary>
+        public Guid InstanceGuid => MetaObject?.ObjectGuid ?? Guid.Empty;
 
         /// <summary>The instance is declared under the object's name.</summary>
         public string InstanceName => MetaObject?.Name;

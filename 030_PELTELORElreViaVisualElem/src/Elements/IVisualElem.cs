@@ -11,6 +11,9 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>The element's name in the element repository (Rectangle, Frame, Table, Trace, ...).</summary>
         string ElementName { get; }
 
+        /// <summary>The name of the element's instance in its visualisation.</summary>
+        string InstanceName { get; }
+
         /// <summary>The name of the element's function block type.</summary>
         string TypeName { get; }
 

@@ -10,5 +10,9 @@ namespace PELTELOR.ElreVia.VisualElem
         void Add(IVisualElem elem);
 
         void Remove(IVisualElem elem);
+
+        IVisualElem this[int nIndex] { get; }
+
+        void Insert(int nIndex, IVisualElem elem);
     }
 }

@@ -31,6 +31,16 @@ namespace PELTELOR.ElreVia.VisualElem
             _elements.Remove(elem);
         }
 
+        public IVisualElem this[int nIndex]
+        {
+            get { return (IVisualElem)_elements[nIndex]; }
+        }
+
+        public void Insert(int nIndex, IVisualElem elem)
+        {
+            _elements.Insert(nIndex, elem);
+        }
+
         public IEnumerator<IVisualElem> GetEnumerator()
         {
             foreach (IVisualElem elem in new ArrayList(_elements))

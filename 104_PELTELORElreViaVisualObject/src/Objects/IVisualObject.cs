@@ -8,5 +8,11 @@ namespace PELTELOR.ElreVia.VisualObject
     {
         /// <summary>The elements placed on the visualisation.</summary>
         IVisualElemList VisualElemList { get; }
+
+        /// <summary>The extent of the elements (from the origin to the farthest right and bottom edge).</summary>
+        System.Drawing.Size Size { get; }
+
+        /// <summary>The interface of the visualisation as declaration text (VAR_IN_OUT ... END_VAR).</summary>
+        string Interface { get; set; }
     }
 }

@@ -24,6 +24,38 @@ namespace PELTELOR.ElreVia.VisualObject
         [StorageVersion("3.3.0.0")]
         private VisualElemList _elements = new VisualElemList();
 
+        [DefaultSerialization("Interface")]
+        [StorageVersion("3.3.0.0")]
+        private string _interface = string.Empty;
+
+        public string Interface
+        {
+            get { return _interface; }
+            set { _interface = value ?? string.Empty; }
+        }
+
+        public System.Drawing.Size Size
+        {
+            get
+            {
+                int nWidth = 0, nHeight = 0;
+                foreach (IVisualElem elem in _elements)
+                {
+                    IVisualElem15 elem15 = elem as IVisualElem15;
+                    if (elem15 == null)
+                        continue;
+                    nWidth = Math.Max(nWidth, elem15.Rect.Right);
+                    nHeight = Math.Max(nHeight, elem15.Rect.Bottom);
+                    foreach (System.Drawing.Point p in elem15.Points)
+                    {
+                        nWidth = Math.Max(nWidth, p.X);
+                        nHeight = Math.Max(nHeight, p.Y);
+                    }
+                }
+                return new System.Drawing.Size(nWidth, nHeight);
+            }
+        }
+
         public static Guid TypeGuid
         {
             get { return ((TypeGuidAttribute)typeof(VisualObject).GetCustomAttributes(typeof(TypeGuidAttribute), false)[0]).Guid; }

@@ -16,6 +16,8 @@ namespace PELTELOR.ElreVia.Core
         public static Options.IOptionStorage OptionStorage => (Options.IOptionStorage)Get("PELTELOR.ElreVia.Core.Options.IOptionStorage");
         public static Objects.IObjectManager ObjectMgr => (Objects.IObjectManager)Get("PELTELOR.ElreVia.Core.Objects.IObjectManager");
 
+        public static TargetSettings.ITargetSettingsManager TargetSettingsMgr => (TargetSettings.ITargetSettingsManager)Get("PELTELOR.ElreVia.Core.TargetSettings.ITargetSettingsManager");
+
         public static LanguageModel.ILanguageModelManager LanguageModelMgr => (LanguageModel.ILanguageModelManager)Get("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager");
 
         public static Online.IOnlineManager OnlineMgr => (Online.IOnlineManager)Get("PELTELOR.ElreVia.Core.Online.IOnlineManager");

@@ -10,5 +10,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public const string ATTRIBUTE_TRANSITION = "transition";
         public const string ATTRIBUTE_CPPCOMPATIBLE = "cppcompatible";
         public const string ATTRIBUTE_CPPEXTERNAL = "cppexternal";
+        public const string ATTRIBUTE_LINK_ALWAYS = "linkalways";
     }
 }

@@ -8,6 +8,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>The precompiled declarations below the object (an application); null when no project has it.</summary>
         IPreCompileContext GetPrecompileContext(Guid applicationGuid);
 
+        /// <summary>The precompile contexts of the applications of the open projects (of the primary one only, unless bAllProjects).</summary>
+        IPreCompileContext[] AllPreCompileContexts(bool bAllProjects, bool bLibraries);
+
         /// <summary>The signature that the object declares, with the context of its application.</summary>
         ISignature FindSignature(Guid objectGuid, out IPreCompileContext preCompileContext);
 

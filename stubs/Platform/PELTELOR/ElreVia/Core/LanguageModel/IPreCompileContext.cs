@@ -12,6 +12,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         ISignature[] AllSignatures { get; }
 
+        /// <summary>The signatures of the global variable lists.</summary>
+        ISignature[] GVLSignatures { get; }
+
         /// <summary>What an expression names in the scope of the object's signature; empty when nothing.</summary>
         IIdentifierInfo[] GetIdentifierInfo(Guid objectGuid, string stExpression);
 

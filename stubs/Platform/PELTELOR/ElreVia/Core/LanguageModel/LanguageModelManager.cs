@@ -4,6 +4,7 @@
 // The application of an object is its nearest ancestor that the application test names (set by
 // the plug-in that knows the application objects); without one the top object of its tree.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
@@ -85,6 +86,16 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             _compiled.Clear();
             if (!_put.Contains(provider))
                 _put.Add(provider);
+        }
+
+        public IPreCompileContext[] AllPreCompileContexts(bool bAllProjects, bool bLibraries)
+        {
+            IObjectManager om = SystemInstances.ObjectMgr;
+            IEnumerable<IProject> projects = bAllProjects ? SystemInstances.Engine.Projects.Projects : new[] { SystemInstances.Engine.Projects.PrimaryProject };
+            return projects.Where(p => p != null && (bLibraries || !p.Library))
+                .SelectMany(p => om.GetAllObjects(p.Handle).Where(g => IsApplication(om.GetMetaObjectStub(p.Handle, g)))
+                    .Select(g => (IPreCompileContext)new PreCompileContext(p.Handle, g)))
+                .ToArray();
         }
 
         public IPreCompileContext GetPrecompileContext(Guid applicationGuid)

@@ -55,6 +55,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public ISignature[] AllSignatures => Signatures.ToArray<ISignature>();
 
+        public ISignature[] GVLSignatures => Signatures.Where(s => s.POUType == Operator.VAR_GLOBAL).ToArray<ISignature>();
+
         public ISignature[] FindSignature(string stName)
         {
             return Signatures.Where(s => string.Equals(s.OrgName, stName, StringComparison.OrdinalIgnoreCase)).ToArray<ISignature>();

@@ -1,0 +1,11 @@
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.LibManObject;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>Names the diagnosis function block of an I/O provider (with the library that holds it), or null.</summary>
+    public interface IFbInstanceFactory
+    {
+        string FBInstanceDiagnosis(IMetaObject provider, IIoProvider ioProvider, out ILibManItem library);
+    }
+}

@@ -1,0 +1,106 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>
+    /// A visual element of a kind (its type name: Rectangle, Line, Frame, ...) with its place, its points
+    /// and, for a frame, the visualisation it shows with its interface assignments.
+    /// </summary>
+    [TypeGuid("{0A6E3F51-9C24-4D78-B1E5-2F8D7C46A903}")]
+    [StorageVersion("3.3.0.0")]
+    public class GenericVisualElem : GenericObject2, IVisualElem15
+    {
+        [DefaultSerialization("TypeName")]
+        [StorageVersion("3.3.0.0")]
+        private string _stTypeName;
+
+        [DefaultSerialization("InstanceName")]
+        [StorageVersion("3.3.0.0")]
+        private string _stInstanceName;
+
+        [DefaultSerialization("Rect")]
+        [StorageVersion("3.3.0.0")]
+        private Rectangle _rect;
+
+        [DefaultSerialization("Points")]
+        [StorageVersion("3.3.0.0")]
+        private Point[] _points = new Point[0];
+
+        [DefaultSerialization("ContainedVisu")]
+        [StorageVersion("3.3.0.0")]
+        private string _stContainedVisu;
+
+        [DefaultSerialization("InterfaceAssignments")]
+        [DefaultDuplication(DuplicationMethod.Deep)]
+        [StorageVersion("3.3.0.0")]
+        private Hashtable _assignments = new Hashtable();
+
+        public GenericVisualElem()
+        {
+        }
+
+        public GenericVisualElem(string stTypeName, string stInstanceName)
+        {
+            _stTypeName = stTypeName;
+            _stInstanceName = stInstanceName;
+        }
+
+        public Guid Identification { get; set; }
+
+        public Guid OwningObjectGuid { get; set; }
+
+        public int Id { get; set; }
+
+        public string ElementName => _stInstanceName;
+
+        public string InstanceName => _stInstanceName;
+
+        public string TypeName => _stTypeName;
+
+        public Rectangle Rect => _rect;
+
+        public Point[] Points
+        {
+            get { return _points; }
+            set { _points = value; }
+        }
+
+        /// <summary>The visualisation that a frame shows.</summary>
+        public string ContainedVisu
+        {
+            get { return _stContainedVisu; }
+            set { _stContainedVisu = value; }
+        }
+
+        /// <summary>A frame's interface variables and the expressions bound to them.</summary>
+        public Hashtable InterfaceAssignments => _assignments;
+
+        public ITypeNodeTree DescriptionTree => null;
+
+        public IVisualElemMemberList MemberList => null;
+
+        public ITypeNodeTree GetDescriptionTree(VisualTargetType targetType) => null;
+
+        public void SetRect(int nX, int nY, int nWidth, int nHeight)
+        {
+            _rect = new Rectangle(nX, nY, nWidth, nHeight);
+        }
+
+        public void Update(VisualUpdateFlags flags)
+        {
+        }
+
+        public override object Clone()
+        {
+            GenericVisualElem copy = (GenericVisualElem)base.Clone();
+            copy._points = (Point[])_points.Clone();
+            copy._assignments = new Hashtable(_assignments);
+            return copy;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>Makes visual elements of one kind.</summary>
+    public interface IVisualElemCreator
+    {
+    }
+}

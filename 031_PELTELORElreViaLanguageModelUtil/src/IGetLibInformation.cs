@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.LanguageModelUtilities
+{
+    /// <summary>A buffer of library information that repeated library lookups share.</summary>
+    public interface IGetLibInformation
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+
+namespace PELTELOR.ElreVia.VisualObject
+{
+    /// <summary>Finds visualisations of a project.</summary>
+    public interface IVisualObjectSearchAlgorithms2
+    {
+        /// <summary>The visualisations below the application (Guid.Empty: all of the project), by name.</summary>
+        IList<Tuple<string, IVisualObject>> GetVisualizations(int nProj, Guid gdApp);
+
+        /// <summary>The variables of the visualisation's interface.</summary>
+        IList<IVisualInterfaceVariable2> GetInterfaceVariables(IVisualObject visu);
+    }
+}
