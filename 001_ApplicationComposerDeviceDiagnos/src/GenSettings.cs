@@ -30,5 +30,11 @@ namespace ApplicationComposerDeviceDiagnosis
         public int WidthVisu { get { return m_WidthVisu; } set { m_WidthVisu = value; } }
         public int HeightVisu { get { return m_HeightVisu; } set { m_HeightVisu = value; } }
         public int Spacing { get { return m_Spacing; } set { m_Spacing = value; } }
+
+        /// <summary>The settings hold no searchable text.</summary>
+        public string GetContentString(ref long nPosition, ref int nLength, bool bWord)
+        {
+            return null;
+        }
     }
 }

@@ -9,6 +9,9 @@ namespace PELTELOR.ElreVia.DeviceObject
     [ReleasedInterface]
     public interface IDeviceManager
     {
+        /// <summary>A device is about to be updated to another description.</summary>
+        event DeviceCancelEventHandler DeviceUpdating;
+
         /// <summary>Raised after a device of a project was updated to another description and stored.</summary>
         event DeviceEventHandler DeviceUpdated;
 

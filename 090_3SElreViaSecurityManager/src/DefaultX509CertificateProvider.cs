@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using PELTELOR.ElreVia.Core.Security;
 
@@ -35,6 +36,9 @@ namespace PELTELOR.ElreVia.SecurityManager
                 if (found.Count == 0)
                     return null;
                 stLocation = StoreName(useCase);
+                string stKeyFile = KeyFile(found[0].Thumbprint);
+                if (!found[0].HasPrivateKey && File.Exists(stKeyFile))
+                    return new X509Certificate2(stKeyFile, found[0].Thumbprint, X509KeyStorageFlags.Exportable);
                 return found[0];
             }
             catch (System.Security.Cryptography.CryptographicException)
@@ -62,8 +66,46 @@ namespace PELTELOR.ElreVia.SecurityManager
         }
 
         /// <summary>Trusts the certificate for the use case from now on.</summary>
+        public void ValidateCertificates(X509UseCase useCase, X509Certificate2Collection certificates, DateTime time)
+        {
+            if (certificates == null || certificates.Count == 0 || certificates[0] == null)
+                throw new X509UsageException(Resources.NoCertificate);
+            foreach (X509Certificate2 certificate in certificates)
+            {
+                if (time < certificate.NotBefore || time > certificate.NotAfter)
+                    throw new X509UsageException(string.Format(Resources.CertificateNotValidAt, certificate.Subject, time));
+                foreach (X509Extension extension in certificate.Extensions)
+                {
+                    var keyUsage = extension as X509KeyUsageExtension;
+                    if (keyUsage != null && (keyUsage.KeyUsages & X509KeyUsageFlags.DigitalSignature) == 0)
+                        throw new X509UsageException(string.Format(Resources.CertificateNotForSigning, certificate.Subject));
+                }
+                if (useCase == X509UseCase.CompiledLibrary && !certificate.HasPrivateKey)
+                    throw new X509UsageException(string.Format(Resources.CertificateWithoutPrivateKey, certificate.Subject));
+            }
+        }
+
+        /// <summary>Compiled libraries must be signed where the user names a signature certificate.</summary>
+        public bool IsUseCaseEnforced(X509UseCase useCase)
+        {
+            return useCase == X509UseCase.CompiledLibrary && !string.IsNullOrEmpty((SecurityManager.Singleton?.CurrentUser as X509User)?.SignatureThumbprint);
+        }
+
+        /// <summary>
+        /// Where the private key of a certificate of the user's store is kept: Mono's store keeps the
+        /// certificate but not its key, so the key stays beside it, in the user's profile (a PKCS#12
+        /// file, which Mono reads only with a password: the certificate's thumbprint).
+        /// </summary>
+        private static string KeyFile(string stThumbprint) =>
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ElreVia", "PrivateKeys", stThumbprint.ToUpperInvariant() + ".pfx");
+
         public static void AddCertToStore(X509Certificate2 certificate, X509UseCase useCase)
         {
+            if (certificate.HasPrivateKey)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(KeyFile(certificate.Thumbprint)));
+                File.WriteAllBytes(KeyFile(certificate.Thumbprint), certificate.Export(X509ContentType.Pfx, certificate.Thumbprint));
+            }
             var store = new X509Store(StoreName(useCase), StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadWrite);
             try

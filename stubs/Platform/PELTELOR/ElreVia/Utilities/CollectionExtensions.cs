@@ -6,6 +6,10 @@ namespace PELTELOR.ElreVia.Utilities
 {
     public static class CollectionExtensions
     {
+        public static LList<T> ToLList<T>(this IEnumerable<T> items) => new LList<T>(items);
+
+        public static T[] ToArr<T>(this IEnumerable<T> items) => System.Linq.Enumerable.ToArray(items);
+
         /// <summary>A read-only list of the items of the list, seen as their base type.</summary>
         public static IList<TBase> ToReadonlyList<TBase, T>(this IList<T> list) where T : TBase
         {

@@ -15,8 +15,6 @@ namespace PELTELOR.ElreVia.Utilities
 
         public static IEnumerable<T> Tuple<T>(params T[] items) => items;
 
-        public static T[] ToArr<T>(this IEnumerable<T> items) => items.ToArray();
-
         /// <summary>The first item that the predicate accepts, or the default.</summary>
         public static T Find<T>(Fun1<T, bool> predicate, IEnumerable<T> items)
         {

@@ -15,5 +15,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>A POU that is called through a pointer to its code address.</summary>
         Pointer = 16,
         Struct = SIG_FLAGS_STRUCT,
+        /// <summary>The POU's code is given outside the project (by the runtime).</summary>
+        ExternalImplementation = 32,
     }
 }

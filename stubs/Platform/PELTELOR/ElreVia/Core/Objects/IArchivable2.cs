@@ -1,7 +1,7 @@
-// Stand-in for the IDE platform: a value that the archives can store, in its later form.
+// Stand-in for the IDE platform: an object that stores itself for a given profile.
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public interface IArchivable2 : IArchivable
+    public interface IArchivable2
     {
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the IDE platform: an object whose plug-in is not loaded (kept as it was read).
+// Stand-in for the IDE platform: an object whose type no loaded plug-in provides.
 namespace PELTELOR.ElreVia.Core.Objects
 {
     public interface IUnknownObject : IObject

@@ -14,6 +14,8 @@ namespace PELTELOR.ElreVia.Core.TargetSettings
             return Values.TryGetValue(stName, out st) ? st : null;
         }
 
+        public ITargetSectionCollection Sections => new TargetSection(Values, string.Empty);
+
         public bool GetBoolValue(string stName, bool bDefault)
         {
             bool b;

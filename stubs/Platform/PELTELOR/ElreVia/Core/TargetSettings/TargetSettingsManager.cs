@@ -1,30 +1,28 @@
-// Stand-in for the IDE platform: keeps the target settings that the device descriptions give (the
-// device repository registers them), by type, id and version.
+// Stand-in for the IDE platform: the target settings manager: keeps the target settings that the device descriptions give, by device identification.
 using System.Collections.Generic;
-using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Device;
-
 namespace PELTELOR.ElreVia.Core.TargetSettings
 {
-    [TypeGuid("{C61D8E37-4B92-4F05-A7E3-28D9B5F16C04}")]
-    [SystemInterface("PELTELOR.ElreVia.Core.TargetSettings.ITargetSettingsManager")]
-    public class TargetSettingsManager : ITargetSettingsManager, ITargetSettingsCollection
+    public class TargetSettingsManager : ITargetSettingsManager, ITargetSettingsRepository
     {
-        private readonly Dictionary<string, ITargetSettings> _settings = new Dictionary<string, ITargetSettings>(System.StringComparer.OrdinalIgnoreCase);
+        public static readonly TargetSettingsManager Singleton = new TargetSettingsManager();
 
-        private static string Key(IDeviceIdentification id) => id.Type + "/" + id.Id + "/" + id.Version;
+        private readonly Dictionary<string, DeviceTargetSettings> _settings = new Dictionary<string, DeviceTargetSettings>();
 
-        public ITargetSettingsCollection Settings => this;
+        public ITargetSettingsRepository Settings => this;
 
-        public void Register(IDeviceIdentification id, ITargetSettings settings)
+        private static string Key(IDeviceIdentification devIdent) => devIdent.Type + "/" + devIdent.Id + "/" + devIdent.Version;
+
+        /// <summary>Keeps the target settings that a device's description gives.</summary>
+        public void Register(IDeviceIdentification devIdent, DeviceTargetSettings settings)
         {
-            _settings[Key(id)] = settings;
+            _settings[Key(devIdent)] = settings;
         }
 
-        public ITargetSettings GetTargetSettingsById(IDeviceIdentification id)
+        public ITargetSettings GetTargetSettingsById(IDeviceIdentification devIdent)
         {
-            ITargetSettings settings;
-            return id != null && _settings.TryGetValue(Key(id), out settings) ? settings : null;
+            DeviceTargetSettings settings;
+            return devIdent != null && _settings.TryGetValue(Key(devIdent), out settings) ? settings : null;
         }
     }
 }

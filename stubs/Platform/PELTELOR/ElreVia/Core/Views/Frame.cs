@@ -55,6 +55,16 @@ namespace PELTELOR.ElreVia.Core.Views
                 AddObjectList.Items.Add(new FactoryItem(factory));
             AddObjectList.DoubleClick += (s, e) => AddSelectedObject();
             ProjectTree.DoubleClick += (s, e) => OpenEditor(ProjectTree.SelectedNode);
+            // The navigator's context menu: the commands that offer themselves there for the node clicked.
+            ProjectTree.MouseDown += (s, e) =>
+            {
+                if (e.Button != MouseButtons.Right)
+                    return;
+                ProjectTree.Focus();
+                ProjectTree.SelectedNode = ProjectTree.GetNodeAt(e.Location) ?? ProjectTree.SelectedNode;
+            };
+            ProjectTree.ContextMenuStrip = new ContextMenuStrip();
+            ProjectTree.ContextMenuStrip.Opening += (s, e) => FillContextMenu(ProjectTree.ContextMenuStrip, e);
             // A view (cross references, ...) leaves the editor that the user worked in as it is.
             EditorArea.SelectedIndexChanged += (s, e) =>
             {
@@ -136,6 +146,9 @@ namespace PELTELOR.ElreVia.Core.Views
 
         public TabControl EditorArea { get; }
 
+        public IEditorView[] GetEditorViews(int nProjectHandle, Guid objectGuid) => EditorArea.TabPages.Cast<TabPage>().Select(p => p.Tag as IEditorView)
+            .Where(v => v?.Editor != null && v.Editor.ProjectHandle == nProjectHandle && v.Editor.ObjectGuid == objectGuid).ToArray();
+
         public IEditorView OpenEditorView(IMetaObjectStub stub, Guid editorFactoryGuid, string stParameters)
         {
             IEditorView view = EditorViews.Open(stub.ProjectHandle, stub.ObjectGuid);
@@ -180,6 +193,19 @@ namespace PELTELOR.ElreVia.Core.Views
                 };
                 _menu.Items.Add(menu);
             }
+        }
+
+        private static void FillContextMenu(ContextMenuStrip menu, System.ComponentModel.CancelEventArgs e)
+        {
+            menu.Items.Clear();
+            foreach (ICommand command in SystemInstances.Engine.CommandManager.Commands.Where(c => c.IsVisible(true)).OrderBy(c => c.Name))
+            {
+                ICommand cmd = command;
+                ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { Enabled = cmd.Enabled };
+                item.Click += (s, a) => Run(cmd);
+                menu.Items.Add(item);
+            }
+            e.Cancel = menu.Items.Count == 0;
         }
 
         private class FactoryItem
@@ -276,7 +302,9 @@ namespace PELTELOR.ElreVia.Core.Views
         {
             if (InvokeRequired)
             {
-                BeginInvoke(new MessageEventHandler(OnMessageAdded), category, message);
+                // A message of another thread is shown once the window is there (a window closed or not yet shown has no list to show it in).
+                if (IsHandleCreated)
+                    BeginInvoke(new MessageEventHandler(OnMessageAdded), category, message);
                 return;
             }
             IMessageCategory known = _messageCategory.Items.Cast<IMessageCategory>().FirstOrDefault(c => c.GetType() == category.GetType());
