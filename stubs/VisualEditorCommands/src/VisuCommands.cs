@@ -1,0 +1,127 @@
+// Stand-in for the visual editor (not in the tree): "visu rename VISU NAME" names a visualisation, "visu interface VISU TEXT" sets a visualisation's
+// interface declaration, "visu element VISU TYPE NAME X Y W H" adds an element, "visu show VISU" prints
+// its elements (type, name, place, points, and a frame's visualisation with its assignments).
+using System;
+using System.Collections;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.VisualObject;
+
+namespace ElreVia.VisualEditorCommands
+{
+    internal static class Visu
+    {
+        public static IMetaObject ToModify(string stPath)
+        {
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(SystemInstances.Engine.Projects.PrimaryProject.Handle, ObjectPaths.Find(stPath));
+            if (!(mo.Object is IVisualObject))
+                throw new ArgumentException("'" + stPath + "' is no visualisation.");
+            return mo;
+        }
+
+        public static void Print(string stText)
+        {
+            SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message(stText, Severity.Text));
+        }
+    }
+
+    [TypeGuid("{E91B37D4-0C6A-4B58-92F1-7A3D5C8E06B9}")]
+    public class VisuRenameCommand : BatchOnlyCommand
+    {
+        public override string[] BatchCommand => new[] { "visu", "rename" };
+
+        public override string Name => "Rename visualisation";
+
+        public override string Description => "Gives a visualisation a new name.";
+
+        public override void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 2)
+                throw new ArgumentException("Give the visualisation and its new name.");
+            IMetaObject mo = Visu.ToModify(arguments[0]);
+            SystemInstances.ObjectMgr.RenameObject(mo.ProjectHandle, mo.ObjectGuid, arguments[1]);
+        }
+    }
+
+    [TypeGuid("{A4C7E913-5B2D-4F80-9E16-3D8B0C7F25E1}")]
+    public class VisuInterfaceCommand : BatchOnlyCommand
+    {
+        public override string[] BatchCommand => new[] { "visu", "interface" };
+
+        public override string Name => "Visualisation interface";
+
+        public override string Description => "Sets the interface declaration of a visualisation.";
+
+        public override void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 2)
+                throw new ArgumentException("Give the visualisation and its interface.");
+            IMetaObject mo = Visu.ToModify(arguments[0]);
+            ((IVisualObject)mo.Object).Interface = arguments[1].Replace("\\n", "\n");
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
+        }
+    }
+
+    [TypeGuid("{5D81B2E6-C39A-4E07-A4F2-8B6E1D09C3A7}")]
+    public class VisuElementCommand : BatchOnlyCommand
+    {
+        public override string[] BatchCommand => new[] { "visu", "element" };
+
+        public override string Name => "Visualisation element";
+
+        public override string Description => "Adds an element to a visualisation.";
+
+        public override void ExecuteBatch(string[] arguments)
+        {
+            int[] rect = arguments.Skip(3).Select(a => { int n; return int.TryParse(a, out n) ? n : -1; }).ToArray();
+            if (arguments.Length != 7 || rect.Any(n => n < 0))
+                throw new ArgumentException("Give the visualisation, the element's type and name, and X Y WIDTH HEIGHT.");
+            IMetaObject mo = Visu.ToModify(arguments[0]);
+            IVisualObject vo = (IVisualObject)mo.Object;
+            GenericVisualElem elem = new GenericVisualElem(arguments[1], arguments[2]);
+            elem.SetRect(rect[0], rect[1], rect[2], rect[3]);
+            elem.OwningObjectGuid = mo.ObjectGuid;
+            elem.Identification = Guid.NewGuid();
+            elem.Id = vo.VisualElemList.OfType<IVisualElem6>().Select(e => e.Id).DefaultIfEmpty(0).Max() + 1;
+            vo.VisualElemList.Add(elem);
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
+        }
+    }
+
+    [TypeGuid("{C2E6094B-7A13-4D5F-B8E0-61F3A9D4C25B}")]
+    public class VisuShowCommand : BatchOnlyCommand
+    {
+        public override string[] BatchCommand => new[] { "visu", "show" };
+
+        public override string Name => "Show visualisation";
+
+        public override string Description => "Prints the elements of a visualisation.";
+
+        public override void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 1)
+                throw new ArgumentException("Give the visualisation.");
+            IVisualObject vo = (IVisualObject)SystemInstances.ObjectMgr.GetObjectToRead(SystemInstances.Engine.Projects.PrimaryProject.Handle, ObjectPaths.Find(arguments[0])).Object;
+            Visu.Print("size " + vo.Size.Width + "x" + vo.Size.Height);
+            foreach (IVisualElem elem in vo.VisualElemList)
+            {
+                GenericVisualElem g = elem as GenericVisualElem;
+                string st = elem.TypeName + " " + elem.InstanceName;
+                if (g != null)
+                {
+                    st += " " + g.Rect.X + "," + g.Rect.Y + " " + g.Rect.Width + "x" + g.Rect.Height;
+                    if (g.Points.Length > 0)
+                        st += " " + string.Join(" ", g.Points.Select(p => "(" + p.X + "," + p.Y + ")"));
+                    if (g.ContainedVisu != null)
+                        st += " -> " + g.ContainedVisu + string.Concat(g.InterfaceAssignments.Cast<DictionaryEntry>().Select(e => " " + e.Key + ":=" + e.Value));
+                }
+                Visu.Print(st);
+            }
+        }
+    }
+}
