@@ -42,6 +42,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         event CompileEventHandler AfterCompile;
 
+        /// <summary>What the compiler knows of the elementary type classes.</summary>
+        ITypeInfo TypeInfo { get; }
+
         /// <summary>Raised before a compile; handlers may put language models into it.</summary>
         event CompileEventHandler BeforeCompile;
 
