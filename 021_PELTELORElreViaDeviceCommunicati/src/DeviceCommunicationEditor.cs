@@ -6,15 +6,18 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
     /// <summary>
     /// The communication editor of a controller device: its pages stand in the device editor beside
     /// the generic ones. The communication settings page (ClassicComPage) scans the gateway for
-    /// controllers and sets the device's active path; the editor passes on the page's events.
+    /// controllers and sets the device's active path; the editor passes on the page's events. The log
+    /// page (LoggerPage) shows the controller's log.
     /// </summary>
     public class DeviceCommunicationEditor : IConnectorEditor, IDeviceCommunicationEditor
     {
         private readonly ClassicComPage _classicComPage;
+        private readonly LoggerPage _loggerPage = new LoggerPage();
 
         public DeviceCommunicationEditor()
         {
             _classicComPage = new ClassicComPage(this);
+            _loggerPage.Initialize(this);
         }
 
         public event BeforeActivePathChangedEventHandler BeforeActivePathChanged
@@ -37,7 +40,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
 
         public bool HideGenericEditor => false;
 
-        public IEditorPage[] Pages => new IEditorPage[] { _classicComPage };
+        public IEditorPage[] Pages => new IEditorPage[] { _classicComPage, _loggerPage };
 
         public HideParameterDelegate GetParameterFilter() => null;
 

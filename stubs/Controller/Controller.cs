@@ -13,6 +13,9 @@
 //   START app | STOP app |
 //   READ app var | WRITE app var value | FORCE app var value | UNFORCE app var
 //   RESETORIGIN (every application stopped, without code and values)
+//   LOGGERS | LOG logger afterhandle | CMPNAME cmpid  (the log entries given by "--log
+//   SEVERITY:COMPONENT:TEXT", in logger "StdLogger", written at the start; LOG answers one entry a
+//   line: handle, severity, time stamp in UTC ticks, component id, error id, text id, text, tab-separated)
 // Firmware update ("--module CODE:VERSION" adds a unit, the first is the CPU, the others its slots):
 //   SERVICE <group> <command> <tag>:<hex>...  (the vendor's tagged services, answered
 //   "0 <reply group> <command> <tag>:<hex>...": unit list, run/stop/update mode and update status,
@@ -38,6 +41,9 @@ namespace ElreViaController
         private readonly Dictionary<string, List<byte>> _openFiles = new Dictionary<string, List<byte>>();
         private readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
         private bool _bUpdateMode;
+        private readonly List<string> _components = new List<string>();
+        private readonly List<string> _logEntries = new List<string>();
+        private const string StdLogger = "StdLogger";
 
         private class Unit
         {
@@ -62,12 +68,14 @@ namespace ElreViaController
             List<string> apps = new List<string>();
             List<string> units = new List<string>();
             List<string> nodes = new List<string>();
+            List<string> logs = new List<string>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port") nPort = int.Parse(args[i + 1]);
                 else if (args[i] == "--app") apps.Add(args[i + 1]);
                 else if (args[i] == "--module") units.Add(args[i + 1]);
                 else if (args[i] == "--node") nodes.Add(args[i + 1]);
+                else if (args[i] == "--log") logs.Add(args[i + 1]);
             }
             Controller controller = new Controller(apps.Count == 0 ? new[] { "Application" } : apps.ToArray());
             controller._nodes.AddRange(nodes.Count == 0 ? new[] { "PLC1" } : nodes.ToArray());
@@ -76,6 +84,8 @@ namespace ElreViaController
                 string[] parts = stUnit.Split(':');
                 controller._units.Add(new Unit { Code = Convert.ToInt32(parts[0], 16), Version = PackVersion(parts[1]) });
             }
+            foreach (string stLog in logs)
+                controller.AddLogEntry(stLog.Split(new[] { ':' }, 3));
             TcpListener listener = new TcpListener(IPAddress.Loopback, nPort);
             listener.Start();
             Console.WriteLine("ElreVia controller listening on " + listener.LocalEndpoint);
@@ -90,6 +100,17 @@ namespace ElreViaController
         {
             foreach (string stApp in apps)
                 _apps[stApp] = new App();
+        }
+
+        /// <summary>An entry of the standard logger from "SEVERITY:COMPONENT:TEXT"; components get ids from 0x1000 on.</summary>
+        public void AddLogEntry(string[] parts)
+        {
+            if (parts.Length < 3)
+                throw new ArgumentException("A log entry is SEVERITY:COMPONENT:TEXT.");
+            if (!_components.Contains(parts[1]))
+                _components.Add(parts[1]);
+            uint nCmpId = 0x1000u + (uint)_components.IndexOf(parts[1]);
+            _logEntries.Add(string.Join("\t", (_logEntries.Count + 1).ToString(), parts[0], DateTime.UtcNow.Ticks.ToString(), nCmpId.ToString(), "0", "0", parts[2]));
         }
 
         private void Serve(TcpClient client)
@@ -164,6 +185,16 @@ namespace ElreViaController
                     return "0 reset";
                 case "SERVICE":
                     return VendorService(w);
+                case "LOGGERS":
+                    return "0 " + StdLogger;
+                case "LOG":
+                    if (w.Length < 3 || w[1] != StdLogger)
+                        return "5 no logger " + (w.Length > 1 ? w[1] : "");
+                    uint nAfter = uint.Parse(w[2]);
+                    return "0 " + string.Join("\n", _logEntries.Where(stEntry => uint.Parse(stEntry.Split('\t')[0]) > nAfter));
+                case "CMPNAME":
+                    int nIndex = w.Length < 2 ? -1 : (int)(uint.Parse(w[1]) - 0x1000u);
+                    return nIndex >= 0 && nIndex < _components.Count ? "0 " + _components[nIndex] : "5 no component";
                 case "FILEOPEN":
                     _openFiles[w[1]] = new List<byte>();
                     return "0 open " + w[1];

@@ -42,7 +42,11 @@ namespace ElreVia.OnlineStandIn
                 AfterApplicationLogin?.Invoke(this, new OnlineEventArgs(app));
             };
             OnlineSession.LoggingOut += (s, app) => BeforeApplicationLogout?.Invoke(this, new OnlineCancelEventArgs(app));
-            OnlineSession.LoggedOut += (s, app) => AfterDeviceLogout?.Invoke(this, new OnlineEventArgs(app));
+            OnlineSession.LoggedOut += (s, app) =>
+            {
+                AfterDeviceLogout?.Invoke(this, new OnlineEventArgs(app));
+                AfterApplicationLogout?.Invoke(this, new OnlineEventArgs(app));
+            };
             OnlineSession.RequestSent += (s, e) =>
             {
                 foreach (Guid app in OnlineSession.LoggedInApplications)
@@ -54,6 +58,7 @@ namespace ElreVia.OnlineStandIn
         public event OnlineCancelEventHandler BeforeApplicationLogout;
         public event OnlineEventHandler OperatingStateChanged;
         public event OnlineEventHandler AfterDeviceLogout;
+        public event AfterApplicationLogoutEventHandler AfterApplicationLogout;
         public event AfterApplicationDownloadEventHandler AfterApplicationDownload;
 
         /// <summary>The application as the controller runs it; null when it is not logged in.</summary>

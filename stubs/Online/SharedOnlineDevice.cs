@@ -1,6 +1,7 @@
 // Stand-in for the platform's online device of a device object: the connection of the online
 // session, opened for the first user and closed when the last one leaves (if this device opened it).
-// Over it run the vendor's tagged services (TaggedService, ServiceReply) and file downloads (FileDownload).
+// Over it run the vendor's tagged services (TaggedService, ServiceReply) and file downloads (FileDownload),
+// and the controller's loggers are read (LoggerEntry).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,7 +9,7 @@ using PELTELOR.ElreVia.Core.Online;
 
 namespace ElreVia.OnlineStandIn
 {
-    public class SharedOnlineDevice : IOnlineDevice10, IOnlineDevice3
+    public class SharedOnlineDevice : IOnlineDevice10, IOnlineDevice3, IOnlineDeviceLogger
     {
         private readonly HashSet<object> _users = new HashSet<object>();
         private bool _bOpened;
@@ -28,7 +29,11 @@ namespace ElreVia.OnlineStandIn
                 _bOpened = true;
             }
             _users.Add(user);
+            if (_users.Count == 1)
+                AfterDeviceLogin?.Invoke(this, new OnlineEventArgs(DeviceObjectGuid));
         }
+
+        public event AfterDeviceLoginEventHandler AfterDeviceLogin;
 
         public void SharedDisconnect(object user)
         {
@@ -64,6 +69,32 @@ namespace ElreVia.OnlineStandIn
             if (_users.Count == 0)
                 throw new DeviceNotConnectedException("The device is not connected.");
             OnlineSession.DeviceConnection.Execute("RESETORIGIN");
+        }
+    
+        public string[] GetLoggerNames()
+        {
+            return Execute("LOGGERS").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        /// <summary>The answer of LOG: one entry a line, "handle severity ticks cmpid errorid infoid text" tab-separated.</summary>
+        public ILoggerEntries[] ReadLoggerEntries(string stLogger, uint nAfterHandle)
+        {
+            List<ILoggerEntries> entries = new List<ILoggerEntries>();
+            foreach (string stLine in Execute("LOG " + stLogger + " " + nAfterHandle).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                entries.Add(new LoggerEntry(stLine.Split(new[] { '\t' }, 7)));
+            return entries.ToArray();
+        }
+
+        public string GetComponentName(uint nCmpId)
+        {
+            return Execute("CMPNAME " + nCmpId);
+        }
+
+        private string Execute(string stService)
+        {
+            if (!IsConnected)
+                throw new DeviceNotConnectedException("The device is not connected.");
+            return OnlineSession.DeviceConnection.Execute(stService);
         }
     }
 }

@@ -13,6 +13,12 @@ namespace ElreVia.Tests.Ethercat
             public uint CmpID { get; set; }
             public uint ErrorID { get; set; }
             public string Info { get; set; }
+            public uint InfoID { get; set; }
+            public uint EntryHandle { get; set; }
+            public System.DateTime TimeStamp { get; set; }
+            public TimeFormat TimeFormat { get; set; }
+            public ulong TimestampTick { get; set; }
+            public LogSeverity GetSeverity() => LogSeverity.Error;
         }
 
         private static ILoggerEntriesHandler Handler()

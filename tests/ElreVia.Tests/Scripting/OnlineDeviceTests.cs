@@ -48,6 +48,8 @@ namespace ElreVia.Tests.Scripting
 
         private class OlderOnlineDevice : IOnlineDevice
         {
+            public bool IsConnected => false;
+            public event AfterDeviceLoginEventHandler AfterDeviceLogin { add { } remove { } }
         }
     }
 }

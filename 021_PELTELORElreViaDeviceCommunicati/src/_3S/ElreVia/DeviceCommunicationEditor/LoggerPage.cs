@@ -14,8 +14,6 @@ using System.Threading;
 using PELTELOR.ElreVia;
 
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.PlcLogicObject;
-using PELTELOR.ElreVia.PlcLogicObject.Resources;
 
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
@@ -246,7 +244,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
             if (_loggerModel.Sentinel.ChildCount > 0)
             {
                 LoggerErrorNode errorNode = _loggerModel.Sentinel.GetChild(0) as LoggerErrorNode;
-                if (errorNode != null && errorNode.ErrorType != enumLogger.Errorcode.NoError)
+                if (errorNode != null && errorNode.ErrorType != LoggerError.NoError)
                 {
                     this._exportLogEntries.Enabled = false;
                     this._clearLogEntries.Enabled = false;

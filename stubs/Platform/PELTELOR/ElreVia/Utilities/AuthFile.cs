@@ -15,6 +15,8 @@ namespace PELTELOR.ElreVia.Utilities
 
         public static AuthFileStream OpenRead(string stPath) => new AuthFileStream(stPath, FileMode.Open, FileAccess.Read, FileShare.Read);
 
+        public static AuthFileStream OpenWrite(string stPath) => new AuthFileStream(stPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
+
         public static AuthFileStream Create(string stPath) => new AuthFileStream(stPath, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
 
         public static void SetCreationTime(string stPath, System.DateTime time) => File.SetCreationTime(stPath, time);

@@ -424,6 +424,24 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>Whether a double click opens or closes a node; a double click of this view only edits.</summary>
         public bool ToggleOnDblClk { get; set; }
 
+        /// <summary>Whether the selection is restored after the model changed; this view keeps none.</summary>
+        public bool AutoRestoreSelection { get; set; }
+
+        /// <summary>Whether typing selects a row by its text; this view does not search.</summary>
+        public bool NoSearchStrings { get; set; }
+
+        /// <summary>Whether the selection shows only while the view has the focus.</summary>
+        public bool OnlyWhenFocused { get; set; }
+
+        /// <summary>Marks the column's header with the sort order (an arrow after its text).</summary>
+        public void SetColumnHeaderSortOrderIcon(int nColumnIndex, SortOrder order)
+        {
+            if (nColumnIndex < 0 || nColumnIndex >= Columns.Count)
+                return;
+            string stText = Columns[nColumnIndex].Text.TrimEnd(' ', '\u25B2', '\u25BC');
+            Columns[nColumnIndex].Text = order == SortOrder.Ascending ? stText + " \u25B2" : order == SortOrder.Descending ? stText + " \u25BC" : stText;
+        }
+
         /// <summary>Shares the client width among the columns by the percentages.</summary>
         public void DistributeColumnWidths(int[] percentages)
         {

@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.Core.Online
 {
     public interface IOnlineDevice3 : IOnlineDevice
     {
-        bool IsConnected { get; }
+        new bool IsConnected { get; }
 
         void SharedConnect(object user);
 

@@ -20,5 +20,8 @@ namespace PELTELOR.ElreVia.Core.Online
 
         /// <summary>Adds a gateway of that name, reached through the driver with those parameters.</summary>
         IGateway AddGateway(string stName, Guid driverGuid, IGatewayParams parameters);
+
+        /// <summary>Raised after an application has been logged out (GuidObject: the application).</summary>
+        event AfterApplicationLogoutEventHandler AfterApplicationLogout;
     }
 }
