@@ -77,6 +77,20 @@ namespace ElreVia.Tests.DeviceCommunication
         }
 
         [Fact]
+        public void AColumnClickSortsAscendingThenDescendingThenAsRead()
+        {
+            Field<ToolStripButton>("_LoggerUpdateButton").PerformClick();
+            MethodInfo click = typeof(LoggerPage).GetMethod("_loggerTreeTableView_ColumnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            ColumnClickEventArgs description = new ColumnClickEventArgs(2);
+            click.Invoke(_page, new object[] { null, description });
+            Assert.Equal(new[] { "Application started | CmpApp", "Application stopped | CmpApp", "Bus cycle exceeded | CmpIoDrv" }, Rows());
+            click.Invoke(_page, new object[] { null, description });
+            Assert.Equal(new[] { "Bus cycle exceeded | CmpIoDrv", "Application stopped | CmpApp", "Application started | CmpApp" }, Rows());
+            click.Invoke(_page, new object[] { null, description });
+            Assert.Equal(new[] { "Application stopped | CmpApp", "Bus cycle exceeded | CmpIoDrv", "Application started | CmpApp" }, Rows());
+        }
+
+        [Fact]
         public void WithoutAReachableControllerTheLogShowsTheFailureAndNothingToExport()
         {
             Host.Batch("online gateway GW-none localhost 1");
