@@ -31,6 +31,22 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public object Value { get; private set; }
 
+        public byte[] RawValue => Value == null ? new byte[0] : System.Text.Encoding.UTF8.GetBytes(Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture));
+
+        public object Tag { get; set; }
+
+        /// <summary>Parameters are written through the device's parameter set, not through their watch.</summary>
+        public object PreparedValue { get; set; }
+
+        /// <summary>The value is read once, when the watch is made: there is nothing to suspend.</summary>
+        public void SuspendMonitoring()
+        {
+        }
+
+        public void ResumeMonitoring()
+        {
+        }
+
         public void Release()
         {
             State = VarRefState.NOT_AVAILABLE;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Compile;
 using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.POUObject;
 using PELTELOR.ElreVia.Utilities;

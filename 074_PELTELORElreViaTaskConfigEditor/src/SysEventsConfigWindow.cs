@@ -10,7 +10,6 @@ using PELTELOR.ElreVia.TaskConfig;
 using PELTELOR.ElreVia.POUObject;
 using System.IO;
 using PELTELOR.ElreVia.VarDeclObject;
-using PELTELOR.ElreVia.Core.ExtensionPointModel;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.ApplicationObject;
 using PELTELOR.ElreVia.Core.TargetSettings;
@@ -818,5 +817,25 @@ namespace PELTELOR.ElreVia.TaskConfigEditor
 			this.InitButtons();
 		}
 		#endregion
+
+		private TabControl _owningTabControl;
+		private TabPage _owningTabPage;
+
+		/// <summary>The tab control of the editor and the page that shows this window.</summary>
+		public void SetOwningTabControlAndTagePage(TabControl tabControl, TabPage page)
+		{
+			_owningTabControl = tabControl;
+			_owningTabPage = page;
+		}
+
+		/// <summary>The system events take no standard command (the editor's undo and redo are the task groups').</summary>
+		public bool CanExecuteStandardCommand(Guid commandGuid)
+		{
+			return false;
+		}
+
+		public void ExecuteStandardCommand(Guid commandGuid)
+		{
+		}
 	}
 }

@@ -4,5 +4,8 @@ namespace PELTELOR.ElreVia.ImplementationObject
     public interface IImplementationObjectFactory
     {
         string Name { get; }
+
+        /// <summary>A new, empty body in the factory's language.</summary>
+        IImplementationObject Create();
     }
 }

@@ -17,7 +17,7 @@ namespace ElreVia.OnlineStandIn
 {
     [TypeGuid("{8D3F5A21-6B4C-4E97-A1D2-0C5E7F9B3A48}")]
     [SystemInterface("PELTELOR.ElreVia.Core.Online.IOnlineManager")]
-    public class ApplicationOnlineManager : IOnlineManager5, IOnlineManager2
+    public class ApplicationOnlineManager : IOnlineManager5, IOnlineManager3
     {
         public ApplicationOnlineManager()
         {
@@ -55,12 +55,17 @@ namespace ElreVia.OnlineStandIn
         public event OnlineEventHandler OperatingStateChanged;
         public event OnlineEventHandler AfterDeviceLogout;
         public event AfterApplicationDownloadEventHandler AfterApplicationDownload;
+        /// <summary>Never told: the stand-in downloads only while it logs in, before the application is online.</summary>
+        public event BeforeApplicationDownloadEventHandler BeforeApplicationDownload { add { } remove { } }
 
         /// <summary>The application as the controller runs it; null when it is not logged in.</summary>
         public IOnlineApplication GetApplication(Guid applicationGuid)
         {
             return OnlineSession.IsLoggedIn(applicationGuid) ? new Application(OnlineSession.ApplicationName(applicationGuid)) : null;
         }
+
+        /// <summary>A watch of the variable on the controller, read while its application is logged in.</summary>
+        public IOnlineVarRef CreateWatch(IVarRef varRef) => new ControllerWatch(varRef);
 
         private readonly Dictionary<Guid, SharedOnlineDevice> _devices = new Dictionary<Guid, SharedOnlineDevice>();
 
@@ -132,6 +137,13 @@ namespace ElreVia.OnlineStandIn
             public bool IsLoggedIn => true;
 
             public OperatingState OperatingState { get; }
+
+            public void WriteVariables(IOnlineVarRef[] watches)
+            {
+                foreach (IOnlineVarRef watch in watches)
+                    (watch as ControllerWatch)?.WritePrepared();
+                OnlineSession.Poll();
+            }
         }
     }
 }

@@ -64,7 +64,20 @@ namespace ElreVia.OnlineStandIn
                 throw new ArgumentException("The online command needs " + nCount + " arguments after its verb.");
         }
 
+        /// <summary>Runs the verb, then lets the watches read their values anew.</summary>
         public void ExecuteBatch(string[] arguments)
+        {
+            try
+            {
+                Run(arguments);
+            }
+            finally
+            {
+                OnlineSession.Poll();
+            }
+        }
+
+        private void Run(string[] arguments)
         {
             if (arguments.Length == 0)
                 throw new ArgumentException("The online command needs a verb: gateway, drivers, connect, send, disconnect, login, logout, code, state, read, write, force, error or legacy.");

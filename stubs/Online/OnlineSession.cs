@@ -37,6 +37,8 @@ namespace ElreVia.OnlineStandIn
         /// <summary>After a request that may have started or stopped applications (SendRaw).</summary>
         public static event EventHandler RequestSent;
         public static event EventHandler CodeChanged;
+        /// <summary>When the watches are to read their values anew (Poll).</summary>
+        public static event EventHandler Polled;
 
         /// <summary>The controller got the project's code of an application (download or online change).</summary>
         public static event EventHandler<Guid> Downloaded;
@@ -249,6 +251,13 @@ namespace ElreVia.OnlineStandIn
             s_loggedIn.Remove(app);
             DeviceConnection.Execute("LOGOUT " + ApplicationName(app));
             LoggedOut?.Invoke(null, app);
+        }
+
+        /// <summary>Lets the watches read their values anew, while connected.</summary>
+        public static void Poll()
+        {
+            if (s_device != null)
+                Polled?.Invoke(null, EventArgs.Empty);
         }
     }
 }

@@ -8,6 +8,7 @@ namespace PELTELOR.ElreVia.Core
         OKCancel,
         YesNo,
         YesNoCancel,
+        YESNOCANCEL = YesNoCancel,
         RetryCancel,
         AbortRetryIgnore
     }

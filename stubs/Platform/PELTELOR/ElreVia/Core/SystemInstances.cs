@@ -20,6 +20,8 @@ namespace PELTELOR.ElreVia.Core
 
         public static Online.IOnlineManager OnlineMgr => (Online.IOnlineManager)Get("PELTELOR.ElreVia.Core.Online.IOnlineManager");
 
+        public static TargetSettings.ITargetSettingsManager TargetSettingsMgr => (TargetSettings.ITargetSettingsManager)Get("PELTELOR.ElreVia.Core.TargetSettings.ITargetSettingsManager");
+
         public static IMessageService MessageService => Engine?.MessageService;
 
         public static Form FrameForm => Engine?.Frame?.Form;

@@ -21,6 +21,10 @@ namespace PELTELOR.ElreVia.Controls.Controls
             _columns.Add(new TreeTableColumn(stText, alignment, renderer, editor, bTree));
         }
 
+        public int ColumnCount => _columns.Count;
+
+        public void RemoveColumn(int nIndex) => _columns.RemoveAt(nIndex);
+
         public void AddRootNode(ITreeTableNode node)
         {
             _sentinel.Children.Add(node);

@@ -61,6 +61,26 @@ namespace PELTELOR.ElreVia.Controls.Controls
 
         public bool ShowRootLines { get; set; }
 
+        private readonly HashSet<int> _readOnlyColumns = new HashSet<int>();
+
+        /// <summary>Whether the cells of the column may be edited (where their nodes allow it).</summary>
+        public void SetColumnEditable(int nColumnIndex, bool bEditable)
+        {
+            if (bEditable)
+                _readOnlyColumns.Remove(nColumnIndex);
+            else
+                _readOnlyColumns.Add(nColumnIndex);
+        }
+
+        /// <summary>After the user changed the width of a column.</summary>
+        public new event EventHandler ColumnWidthChanged;
+
+        protected override void OnColumnWidthChanged(ColumnWidthChangedEventArgs e)
+        {
+            base.OnColumnWidthChanged(e);
+            ColumnWidthChanged?.Invoke(this, e);
+        }
+
         public ITreeTableModel Model
         {
             get { return _model; }
@@ -338,7 +358,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>Edits the cell as a double click on it does.</summary>
         public void BeginEdit(TreeTableViewNode row, int nColumn)
         {
-            if (ReadOnly || nColumn < 0 || nColumn >= _model.Columns.Count || !row.ModelNode.IsEditable(nColumn))
+            if (ReadOnly || _readOnlyColumns.Contains(nColumn) || nColumn < 0 || nColumn >= _model.Columns.Count || !row.ModelNode.IsEditable(nColumn))
                 return;
             ITreeTableViewEditor editor = _model.Columns[nColumn].Editor;
             if (editor == null)

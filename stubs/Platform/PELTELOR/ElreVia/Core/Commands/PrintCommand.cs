@@ -1,4 +1,5 @@
-// Stand-in for the IDE platform: "File > Print..." prints the text that the user is in. In the
+// Stand-in for the IDE platform: "File > Print..." prints the editor in front where it can be
+// printed (IPrintable), else the text that the user is in. In the
 // window it shows the print preview; in batch ("file print FILE") it writes the pages as PNG
 // images (A4 at 100 dots per inch): FILE, then FILE with _2, _3, ... before the extension.
 using System;
@@ -23,13 +24,13 @@ namespace PELTELOR.ElreVia.Core.Commands
 
         public override string Name => "Print...";
 
-        public override string Description => "Prints the text that the caret is in.";
+        public override string Description => "Prints the editor in front, or the text that the caret is in.";
 
-        public override bool Enabled => SynEdControl.Active?.PrintPainterProvider != null;
+        public override bool Enabled => Views.EditorViews.ActiveView is IPrintable || SynEdControl.Active?.PrintPainterProvider != null;
 
         public override void ExecuteBatch(string[] arguments)
         {
-            IPrintPainter painter = SynEdControl.Active?.PrintPainterProvider?.Invoke();
+            IPrintPainter painter = (Views.EditorViews.ActiveView as IPrintable)?.CreatePrintPainter(-1, 0) ?? SynEdControl.Active?.PrintPainterProvider?.Invoke();
             if (painter == null)
                 throw new InvalidOperationException("The text that the caret is in cannot be printed.");
             if (arguments.Length == 0)

@@ -10,7 +10,8 @@ namespace PELTELOR.ElreVia.Core.ComponentModel
 
         /// <summary>Injects the dependencies that type declares into target: each property marked
         /// [InjectSingleInstance] of type ISharedSingleInstanceProvider&lt;T&gt; gets the provider of
-        /// the system instance of T; then tells the target that injection is complete.</summary>
+        /// the system instance of T, one of type ISingleInstanceProvider/IMultipleInstancesProvider the
+        /// provider of new instances of the classes that serve T; then tells the target that injection is complete.</summary>
         public void InjectDependencies(object target, Type type)
         {
             foreach (PropertyInfo property in type.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
@@ -19,6 +20,10 @@ namespace PELTELOR.ElreVia.Core.ComponentModel
                 if (property.IsDefined(typeof(InjectSingleInstanceAttribute), true) && provider.IsGenericType
                     && provider.GetGenericTypeDefinition() == typeof(ISharedSingleInstanceProvider<>))
                     property.SetValue(target, Activator.CreateInstance(typeof(SharedSingleInstanceProvider<>).MakeGenericType(provider.GetGenericArguments())));
+                else if ((property.IsDefined(typeof(InjectSingleInstanceAttribute), true) || property.IsDefined(typeof(InjectMultipleInstancesAttribute), true))
+                    && provider.IsGenericType && (provider.GetGenericTypeDefinition() == typeof(ISingleInstanceProvider<>)
+                    || provider.GetGenericTypeDefinition() == typeof(IMultipleInstancesProvider<>)))
+                    property.SetValue(target, Activator.CreateInstance(typeof(InstanceProviders<>).MakeGenericType(provider.GetGenericArguments())));
             }
             (target as IDependencyInjectable)?.InjectionComplete();
         }

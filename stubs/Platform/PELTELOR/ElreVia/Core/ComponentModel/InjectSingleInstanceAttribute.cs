@@ -8,5 +8,8 @@ namespace PELTELOR.ElreVia.Core.ComponentModel
     {
         /// <summary>Whether the instance is shared: the system instance that serves the type.</summary>
         public bool Shared { get; set; }
+
+        /// <summary>Whether no instance may be there.</summary>
+        public bool Optional { get; set; }
     }
 }

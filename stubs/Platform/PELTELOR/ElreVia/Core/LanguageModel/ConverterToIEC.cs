@@ -26,6 +26,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         }
 
         /// <summary>The literal of a value of the type class: strings quoted, booleans TRUE/FALSE, reals with a point.</summary>
+        public string GetInteger(object value, TypeClass typeClass) => System.Convert.ToInt64(value).ToString(System.Globalization.CultureInfo.InvariantCulture);
+
         public string GetLiteralText(object value, TypeClass typeClass)
         {
             if (value is string)

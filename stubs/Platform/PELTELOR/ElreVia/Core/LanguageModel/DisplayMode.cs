@@ -7,6 +7,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Decimal,
         Hexadecimal,
         FormattedBestNotation,
-        PrefixedWithClass
+        PrefixedWithClass,
+        /// <summary>The value as it is, without a type prefix.</summary>
+        RAW
     }
 }

@@ -11,5 +11,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         string GetReal(double dValue, TypeClass typeClass);
 
         string GetLiteralText(object value, TypeClass typeClass);
+
+        /// <summary>The integer as a decimal literal of the type class.</summary>
+        string GetInteger(object value, TypeClass typeClass);
     }
 }

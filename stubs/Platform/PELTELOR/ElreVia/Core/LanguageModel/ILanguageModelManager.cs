@@ -8,6 +8,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>The precompiled declarations below the object (an application); null when no project has it.</summary>
         IPreCompileContext GetPrecompileContext(Guid applicationGuid);
 
+        /// <summary>The variable of the expression in the application, to watch; null when the application declares none.</summary>
+        IVarRef GetVarReference(Guid applicationGuid, string stExpression);
+
+        /// <summary>The variable of a full path (device.application.variable); null when none is declared.</summary>
+        IVarRef GetVarReference(string stExpression);
+
         /// <summary>The signature that the object declares, with the context of its application.</summary>
         ISignature FindSignature(Guid objectGuid, out IPreCompileContext preCompileContext);
 

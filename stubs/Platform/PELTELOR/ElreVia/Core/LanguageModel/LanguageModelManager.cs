@@ -69,6 +69,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             _compiled.Clear();
         }
 
+        public IVarRef GetVarReference(Guid applicationGuid, string stExpression) => ImplicitVarRef.Find(applicationGuid, stExpression);
+
+        /// <summary>Full paths are not resolved by the stand-in's compiler: always null.</summary>
+        public IVarRef GetVarReference(string stExpression) => null;
+
         public IPreCompileContext GetPrecompileContext(Guid applicationGuid)
         {
             int nProject = FindProject(applicationGuid);

@@ -5,5 +5,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public class SignatureChangedEventArgs : EventArgs
     {
+        /// <summary>The application of the signature; empty for a library's or when not known.</summary>
+        public Guid ApplicationGuid { get; set; }
     }
 }

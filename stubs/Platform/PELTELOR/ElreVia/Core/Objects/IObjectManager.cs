@@ -45,5 +45,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         /// <summary>The undo history of the project's changes.</summary>
         IUndoManager GetUndoManager(int nProjectHandle);
+
+        IObjectFactoryManager ObjectFactoryManager { get; }
     }
 }

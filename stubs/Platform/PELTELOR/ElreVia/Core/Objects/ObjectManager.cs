@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     [TypeGuid("{3C1E0F0A-6B2D-4A47-9E51-2F8D7C4B5A10}")]
     [SystemInterface("PELTELOR.ElreVia.Core.Objects.IObjectManager")]
-    public class ObjectManager : IObjectManager, IObjectManager6
+    public class ObjectManager : IObjectManager, IObjectManager6, IObjectManager8
     {
         private readonly Dictionary<int, Dictionary<Guid, MetaObject>> _projects = new Dictionary<int, Dictionary<Guid, MetaObject>>();
         private readonly Dictionary<int, List<Guid>> _topObjects = new Dictionary<int, List<Guid>>();
@@ -167,6 +167,50 @@ namespace PELTELOR.ElreVia.Core.Objects
         public void FinishLoadProject(int nProjectHandle)
         {
             ProjectLoadFinished?.Invoke(this, new ProjectLoadFinishedEventArgs(nProjectHandle));
+        }
+
+        public IObjectFactoryManager ObjectFactoryManager { get; } = new ObjectFactoryManager();
+
+        public bool IsObjectToModify(IMetaObject metaObject) => metaObject.IsToModify;
+
+        public IProjectStructure GetProjectStructure(int nProjectHandle) => new ProjectStructure(this, nProjectHandle);
+
+        public string GetFullName(int nProjectHandle, Guid objectGuid)
+        {
+            string stName = null;
+            for (Guid guid = objectGuid; guid != Guid.Empty; )
+            {
+                MetaObject mo = Get(nProjectHandle, guid);
+                stName = stName == null ? mo.Name : mo.Name + "." + stName;
+                guid = mo.ParentObjectGuid;
+            }
+            return stName;
+        }
+
+        private class ProjectStructure : IProjectStructure
+        {
+            private readonly ObjectManager _om;
+            private readonly int _nProjectHandle;
+
+            internal ProjectStructure(ObjectManager om, int nProjectHandle)
+            {
+                _om = om;
+                _nProjectHandle = nProjectHandle;
+            }
+
+            public IPSNode FindNode(Guid objectGuid, bool bRecursive) => _om.ExistsObject(_nProjectHandle, objectGuid) ? new Node(_om.Get(_nProjectHandle, objectGuid).Name) : null;
+
+            private class Node : IPSNode
+            {
+                private readonly string _stName;
+
+                internal Node(string stName)
+                {
+                    _stName = stName;
+                }
+
+                public string GetName(bool bDisplayName) => _stName;
+            }
         }
     }
 }

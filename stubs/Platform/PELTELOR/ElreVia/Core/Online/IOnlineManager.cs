@@ -12,6 +12,9 @@ namespace PELTELOR.ElreVia.Core.Online
         /// <summary>The online device of the device object; null when no device object has this guid.</summary>
         IOnlineDevice GetOnlineDevice(Guid deviceObjectGuid);
 
+        /// <summary>A watch of the variable on the controller of its application.</summary>
+        IOnlineVarRef CreateWatch(LanguageModel.IVarRef varRef);
+
         /// <summary>The drivers through which gateways are reached.</summary>
         IGatewayDriver[] GetGatewayDrivers();
 

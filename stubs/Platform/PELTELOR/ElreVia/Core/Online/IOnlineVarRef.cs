@@ -10,6 +10,17 @@ namespace PELTELOR.ElreVia.Core.Online
         /// <summary>The value read last, as a .NET value of the variable's type; null unless State is OK.</summary>
         object Value { get; }
 
+        /// <summary>The value as the controller gave it; empty while none was read.</summary>
+        byte[] RawValue { get; }
+
+        /// <summary>The value that the next write of the application writes.</summary>
+        object PreparedValue { get; set; }
+
+        /// <summary>Stops reading the value until ResumeMonitoring.</summary>
+        void SuspendMonitoring();
+
+        void ResumeMonitoring();
+
         /// <summary>Ends the watch.</summary>
         void Release();
     }

@@ -3,5 +3,7 @@ namespace PELTELOR.ElreVia.Core.Online
 {
     public interface IOnlineVarRef2 : IOnlineVarRef
     {
+        /// <summary>What the client keeps with the watch.</summary>
+        object Tag { get; set; }
     }
 }

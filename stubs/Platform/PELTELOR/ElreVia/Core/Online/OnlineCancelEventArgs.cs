@@ -11,5 +11,7 @@ namespace PELTELOR.ElreVia.Core.Online
         }
 
         public bool Cancel { get; set; }
+
+        public Guid ObjectGuid => GuidObject;
     }
 }

@@ -7,5 +7,8 @@ namespace PELTELOR.ElreVia.Core.Online
         NOT_AVAILABLE,
         OK,
         Blocked,
+        /// <summary>The watch is made and no value was read yet.</summary>
+        CREATED,
+        GOOD = OK,
     }
 }

@@ -8,6 +8,7 @@ namespace PELTELOR.ElreVia.Core.Options
         Machine,
         MachineProject,
         User,
+        USER = User,
         UserProject
     }
 }

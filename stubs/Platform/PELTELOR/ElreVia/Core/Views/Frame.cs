@@ -29,7 +29,9 @@ namespace PELTELOR.ElreVia.Core.Views
             main = new SplitContainer { Dock = DockStyle.Fill };
             left = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
             Load += (s, e) => LayOutPanes();
-            ProjectTree = new TreeView { Dock = DockStyle.Fill };
+            ProjectTree = new TreeView { Dock = DockStyle.Fill, ImageList = new ImageList() };
+            ProjectTree.ImageList.Images.Add(new System.Drawing.Bitmap(16, 16));
+            Navigator = new ProjectNavigator(guid => RenameNode(ProjectTree.Nodes, guid));
             AddObjectList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
             EditorArea = new TabControl { Dock = DockStyle.Fill };
             EditorArea.ControlRemoved += (sender, e) =>
@@ -132,6 +134,11 @@ namespace PELTELOR.ElreVia.Core.Views
 
         public TreeView ProjectTree { get; }
 
+        public IView[] GetViews() => new IView[] { Navigator }.Concat(EditorArea.TabPages.Cast<TabPage>().Select(p => p.Tag).OfType<IView>()).ToArray();
+
+        /// <summary>The project tree as the navigator that plug-ins ask to draw nodes anew.</summary>
+        public ProjectNavigator Navigator { get; }
+
         public ListBox AddObjectList { get; }
 
         public TabControl EditorArea { get; }
@@ -217,13 +224,27 @@ namespace PELTELOR.ElreVia.Core.Views
             foreach (TreeNode node in nodes)
             {
                 if (node.Tag is Guid && (Guid)node.Tag == objectGuid)
-                    node.Text = NodeText(SystemInstances.ObjectMgr.GetMetaObjectStub(SystemInstances.Engine.Projects.PrimaryProject.Handle, objectGuid));
+                    DrawNode(node, SystemInstances.ObjectMgr.GetMetaObjectStub(SystemInstances.Engine.Projects.PrimaryProject.Handle, objectGuid));
                 RenameNode(node.Nodes, objectGuid);
             }
         }
 
-        /// <summary>The object's name with the marks of the navigator factories.</summary>
-        private static string NodeText(IMetaObjectStub stub) => stub.Name + Navigation.AbstractNavigatorFactory.Decorations(stub);
+        /// <summary>The object's name as the navigator's extensions render it, with the marks of the
+        /// navigator factories; the last decorating icon of the extensions before it.</summary>
+        private void DrawNode(TreeNode node, IMetaObjectStub stub)
+        {
+            System.Drawing.Icon[] icons;
+            node.Text = Navigator.Render(stub, out icons) + Navigation.AbstractNavigatorFactory.Decorations(stub);
+            string stKey = stub.ObjectGuid.ToString();
+            if (ProjectTree.ImageList == null)
+                return;
+            ProjectTree.ImageList.Images.RemoveByKey(stKey);
+            if (icons.Length > 0)
+                ProjectTree.ImageList.Images.Add(stKey, icons[icons.Length - 1]);
+            node.ImageKey = node.SelectedImageKey = icons.Length > 0 ? stKey : null;
+            if (icons.Length == 0)
+                node.ImageIndex = node.SelectedImageIndex = 0;
+        }
 
         private void FillProjectTree()
         {
@@ -236,7 +257,8 @@ namespace PELTELOR.ElreVia.Core.Views
             foreach (Guid guid in om.GetAllObjects(project.Handle))
             {
                 IMetaObjectStub stub = om.GetMetaObjectStub(project.Handle, guid);
-                TreeNode node = new TreeNode(NodeText(stub)) { Tag = guid };
+                TreeNode node = new TreeNode { Tag = guid };
+                DrawNode(node, stub);
                 nodes[guid] = node;
                 (stub.ParentObjectGuid == Guid.Empty ? ProjectTree.Nodes : nodes[stub.ParentObjectGuid].Nodes).Add(node);
             }

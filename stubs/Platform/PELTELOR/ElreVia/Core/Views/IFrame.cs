@@ -20,5 +20,8 @@ namespace PELTELOR.ElreVia.Core.Views
         event ViewEventHandler ViewClosed;
 
         IEditorView EditorViewInFront { get; }
+
+        /// <summary>The windows that the frame shows: the navigator (the project tree), then the open editors.</summary>
+        IView[] GetViews();
     }
 }

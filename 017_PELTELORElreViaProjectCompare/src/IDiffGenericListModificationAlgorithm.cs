@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.ProjectCompare
+{
+    /// <summary>Pairs the entries of two lists of a compare (no plug-in serves one yet).</summary>
+    public interface IDiffGenericListModificationAlgorithm
+    {
+    }
+}

@@ -1,0 +1,87 @@
+// Stand-in for the platform's online layer: a watch of a variable of a logged-in application, read
+// from the controller stand-in ("READ app var"). It reads at once and again at each poll of the
+// online session (after each online command), and tells Changed when the value changed. A variable
+// that the controller does not hold yet is NOT_AVAILABLE.
+using System;
+using System.Text;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Online;
+
+namespace ElreVia.OnlineStandIn
+{
+    internal class ControllerWatch : IOnlineVarRef2
+    {
+        private readonly Guid _app;
+        private readonly string _stExpression;
+        private string _stRaw;
+
+        internal ControllerWatch(IVarRef varRef)
+        {
+            _app = varRef.ApplicationGuid;
+            _stExpression = varRef.WatchExpression.ToString();
+            Read();
+            OnlineSession.Polled += OnPolled;
+        }
+
+        public event OnlineVarRefEventHandler Changed;
+
+        public VarRefState State { get; private set; } = VarRefState.CREATED;
+
+        public object Value { get; private set; }
+
+        public byte[] RawValue => _stRaw == null ? new byte[0] : Encoding.UTF8.GetBytes(_stRaw);
+
+        public object Tag { get; set; }
+
+        public object PreparedValue { get; set; }
+
+        public void SuspendMonitoring() => OnlineSession.Polled -= OnPolled;
+
+        public void ResumeMonitoring()
+        {
+            OnlineSession.Polled -= OnPolled;
+            OnlineSession.Polled += OnPolled;
+        }
+
+        /// <summary>Writes the prepared value to the controller ("WRITE app var value").</summary>
+        internal void WritePrepared()
+        {
+            if (PreparedValue != null)
+                OnlineSession.DeviceConnection.Execute("WRITE " + OnlineSession.ApplicationName(_app) + " " + _stExpression + " " + PreparedValue);
+            PreparedValue = null;
+        }
+
+        public void Release()
+        {
+            OnlineSession.Polled -= OnPolled;
+            State = VarRefState.NOT_AVAILABLE;
+        }
+
+        private void OnPolled(object sender, EventArgs e)
+        {
+            string stOld = _stRaw;
+            Read();
+            if (stOld != _stRaw)
+                Changed?.Invoke(this);
+        }
+
+        private void Read()
+        {
+            try
+            {
+                if (!OnlineSession.IsLoggedIn(_app))
+                    throw new InvalidOperationException();
+                _stRaw = OnlineSession.DeviceConnection.Execute("READ " + OnlineSession.ApplicationName(_app) + " " + _stExpression).Split(' ')[0];
+                long nValue;
+                Value = long.TryParse(_stRaw, out nValue) ? (object)nValue : _stRaw;
+                State = VarRefState.OK;
+            }
+            catch (Exception)
+            {
+                _stRaw = null;
+                Value = null;
+                State = VarRefState.NOT_AVAILABLE;
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the IDE platform: whether an online application runs.
+namespace PELTELOR.ElreVia.Core.Online
+{
+    public enum ApplicationState
+    {
+        None,
+        Run,
+        Stop,
+    }
+}

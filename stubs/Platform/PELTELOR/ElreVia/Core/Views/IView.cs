@@ -1,0 +1,7 @@
+// Stand-in for the IDE platform: a window that the frame shows (an editor, the navigator, ...).
+namespace PELTELOR.ElreVia.Core.Views
+{
+    public interface IView
+    {
+    }
+}
