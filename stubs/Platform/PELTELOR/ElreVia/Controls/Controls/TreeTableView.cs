@@ -288,6 +288,12 @@ namespace PELTELOR.ElreVia.Controls.Controls
 
         private int ImageIndex(Image image)
         {
+            if (SmallImageList == null)
+            {
+                // The owner took the list away (SmallImageList = null): the cells' images get a new one.
+                SmallImageList = new ImageList();
+                _imageIndexes.Clear();
+            }
             if (!_imageIndexes.TryGetValue(image, out int nIndex))
             {
                 nIndex = SmallImageList.Images.Count;

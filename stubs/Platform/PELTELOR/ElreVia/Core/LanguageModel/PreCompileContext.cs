@@ -90,7 +90,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         {
             ISignature signature = GetSignature(objectGuid);
             IVariable variable = signature == null || stExpression == null ? null : signature[stExpression.Trim()];
-            return variable == null ? new IIdentifierInfo[0] : new IIdentifierInfo[] { new IdentifierInfo(signature, variable) };
+            if (variable != null)
+                return new IIdentifierInfo[] { new IdentifierInfo(signature, variable) };
+            // Not a variable of the object: the POU of that name, seen from the object.
+            ISignature pou = stExpression == null ? null : AllSignatures.FirstOrDefault(s => s.POUType != Operator.TYPE && s.POUType != Operator.VAR_GLOBAL
+                && string.Equals(s.OrgName, stExpression.Trim(), StringComparison.OrdinalIgnoreCase));
+            return pou == null ? new IIdentifierInfo[0] : new IIdentifierInfo[] { new IdentifierInfo(pou, null) };
         }
 
         private static readonly HashSet<string> s_keywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
