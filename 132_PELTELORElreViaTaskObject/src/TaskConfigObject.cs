@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using PELTELOR.ElreVia.ApplicationObject;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.TaskConfig;
@@ -108,7 +109,7 @@ namespace PELTELOR.ElreVia.TaskObject
 
         public Type ObjectType => typeof(TaskConfigObject);
 
-        public bool AcceptsParentObject(IObject parentObject) => parentObject != null && parentObject.GetType().Name.EndsWith("ApplicationObject");
+        public bool AcceptsParentObject(IObject parentObject) => parentObject is IApplicationObject;
 
         public IObject Create() => new TaskConfigObject();
 

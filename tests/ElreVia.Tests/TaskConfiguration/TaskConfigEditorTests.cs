@@ -51,6 +51,26 @@ namespace ElreVia.Tests.TaskConfiguration
                 Tab<MonitorWindow>(editor).Rows.Cast<ListViewItem>().Select(r => r.Text + "|" + r.SubItems[2].Text + "|" + r.SubItems[3].Text));
         }
 
+        [Fact]
+        public void ATaskIsEditedInItsEditorAndAnIntervalOutsideTheTargetsCycleTimesIsRefused()
+        {
+            Ide.Start();
+            string stConfig = MakeConfiguration(Ide.Unique("App"));
+            Host.Batch("editor open \"" + stConfig + "/FastTask\"");
+            var window = (PELTELOR.ElreVia.TaskEditor.TaskConfigWindow)EditorViews.ActiveView;
+            ITaskObject task = (ITaskObject)Ide.Object(stConfig + "/FastTask");
+            Assert.True(window.ApplyInterval("10"));
+            Assert.False(window.ApplyInterval("0"));
+            Assert.False(window.ApplyInterval("ten"));
+            Assert.Equal(2, Ide.Messages.Count(m => m == "Error: The interval of the task must be a whole number of milliseconds from 1 to 3600000."));
+            window.AddCall("Fast3");
+            window.RemoveCall(0);
+            Assert.Equal(2, window.Model.Sentinel.ChildCount);
+            Assert.Equal("10|Fast2, Fast3", task.Interval + "|" + string.Join(", ", task.POUs.Select(p => p.Name)));
+            // The task configuration's monitor shows the task as changed.
+            Assert.Contains("FastTask|10 ms|Fast2, Fast3", Tab<MonitorWindow>(Open(stConfig)).Rows.Cast<ListViewItem>().Select(r => r.Text + "|" + r.SubItems[2].Text + "|" + r.SubItems[3].Text));
+        }
+
         /// <summary>"Add Event Handler" with its dialog answered OK, as a user clicks it.</summary>
         private static void AddEventHandler(SysEventsConfigWindow window)
         {
