@@ -22,23 +22,32 @@ namespace PELTELOR.ElreVia.TaskEditor
         private readonly TextBox _interval = new TextBox { Left = 100, Top = 40, Width = 150 };
         private readonly Label _unit = new Label { Left = 255, Top = 43, Width = 40 };
         private readonly TextBox _priority = new TextBox { Left = 100, Top = 70, Width = 150 };
-        private readonly TreeTableView _calls = new TreeTableView { Left = 10, Top = 105, Width = 500, Height = 200, Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
+        private readonly TreeTableView _calls = new TreeTableView { Dock = DockStyle.Fill };
         private readonly POUModel _model = new POUModel();
         private readonly ControlSwitch _switch = new ControlSwitch();
 
         public TaskConfigWindow()
         {
             Func<string, string> text = st => SystemInstances.Engine.ResourceManager.GetString(typeof(Strings), st);
-            Button add = new Button { Text = text("AddCall"), Left = 10, Top = 312, Width = 120, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
-            Button remove = new Button { Text = text("RemoveCall"), Left = 140, Top = 312, Width = 120, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
-            Controls.AddRange(new Control[] { new Label { Text = text("TextKind"), Left = 10, Top = 13, Width = 85 }, _kind,
+            Button add = new Button { Text = text("AddCall"), Left = 10, Top = 5, Width = 120 };
+            Button remove = new Button { Text = text("RemoveCall"), Left = 140, Top = 5, Width = 120 };
+            Panel fields = new Panel { Dock = DockStyle.Top, Height = 100 };
+            fields.Controls.AddRange(new Control[] { new Label { Text = text("TextKind"), Left = 10, Top = 13, Width = 85 }, _kind,
                 new Label { Text = text("TextInterval"), Left = 10, Top = 43, Width = 85 }, _interval, _unit,
-                new Label { Text = text("TextPriority"), Left = 10, Top = 73, Width = 85 }, _priority, _calls, add, remove });
+                new Label { Text = text("TextPriority"), Left = 10, Top = 73, Width = 85 }, _priority });
+            Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 35 };
+            buttons.Controls.AddRange(new Control[] { add, remove });
+            Controls.AddRange(new Control[] { _calls, fields, buttons });
             _model.taskConfigWindow = this;
             _calls.Model = _model;
             _switch.AddControl(_interval);
-            _interval.Validating += (s, e) => e.Cancel = !ApplyInterval(_interval.Text);
-            _priority.Validated += (s, e) => Change(task => task.Priority = _priority.Text.Trim());
+            _interval.Leave += (s, e) => ApplyInterval(_interval.Text);
+            _interval.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == Keys.Enter)
+                    ApplyInterval(_interval.Text);
+            };
+            _priority.Leave += (s, e) => Change(task => task.Priority = _priority.Text.Trim());
             add.Click += (s, e) => AddCall(string.Empty);
             remove.Click += (s, e) =>
             {

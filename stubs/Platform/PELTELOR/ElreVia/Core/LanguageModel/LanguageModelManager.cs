@@ -3,6 +3,8 @@
 // It also hands out the readers and writers of IEC literals and converts raw data.
 // The application of an object is its nearest ancestor that the application test names (set by
 // the plug-in that knows the application objects); without one the top object of its tree.
+// A POU (an object with texts) added, changed or removed is told as its signature inserted, changed
+// or deleted (a removed one's application is not known any more).
 using System;
 using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
@@ -12,8 +14,37 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     [TypeGuid("{C1D0A6E2-54B7-4F38-9E21-7A8B9C0D1E35}")]
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager")]
-    public class LanguageModelManager : ILanguageModelManager21, ILanguageModelManager2, ILanguageModelManager9
+    public class LanguageModelManager : ILanguageModelManager21, ILanguageModelManager2, ILanguageModelManager9, ILanguageModelManager6
     {
+        public LanguageModelManager()
+        {
+            ComponentManager.Singleton.AllSystemInstancesCreated += (s, e) =>
+            {
+                IObjectManager om = SystemInstances.ObjectMgr;
+                if (om == null)
+                    return;
+                om.ObjectAdded += (sender, args) => Tell(SignatureInserted, args.ProjectHandle, args.ObjectGuid);
+                om.ObjectModified += (sender, args) => Tell(SignatureChanged, args.ProjectHandle, args.ObjectGuid);
+                om.ObjectRemoved += (sender, args) =>
+                {
+                    if (args.MetaObject?.Object is ILanguageModelProvider)
+                        SignatureDeleted?.Invoke(this, new SignatureChangedEventArgs());
+                };
+            };
+        }
+
+        private void Tell(SignatureChangedEventHandler handler, int nProject, Guid objectGuid)
+        {
+            if (handler != null && SystemInstances.ObjectMgr.GetObjectToRead(nProject, objectGuid).Object is ILanguageModelProvider)
+                handler(this, new SignatureChangedEventArgs { ApplicationGuid = GetApplicationGuid(nProject, objectGuid) });
+        }
+
+        public event SignatureChangedEventHandler SignatureChanged;
+
+        public event SignatureChangedEventHandler SignatureInserted;
+
+        public event SignatureChangedEventHandler SignatureDeleted;
+
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _compiled = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _downloaded = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
 
