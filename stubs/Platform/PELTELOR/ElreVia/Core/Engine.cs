@@ -24,6 +24,16 @@ namespace PELTELOR.ElreVia.Core
 
         public IFrame Frame { get; set; }
 
+        public IProgressCallback StartLengthyOperation() => new LengthyOperation();
+
+        /// <summary>Whether EnterOptionProtectionMode was called.</summary>
+        public bool OptionProtectionMode { get; private set; }
+
+        public void EnterOptionProtectionMode()
+        {
+            OptionProtectionMode = true;
+        }
+
         public IMessageService MessageService => _messageService;
 
         public ICommandManager CommandManager => _commandManager;

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.Core.Online
         /// <summary>The value as the controller gave it; empty while none was read.</summary>
         byte[] RawValue { get; }
 
-        /// <summary>The value that the next write of the application writes.</summary>
+        /// <summary>The value to write with the next write of the device; null: none.</summary>
         object PreparedValue { get; set; }
 
         /// <summary>Stops reading the value until ResumeMonitoring.</summary>
