@@ -17,6 +17,7 @@ using PELTELOR.ElreVia.LibManObject;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.ImplementationObject;
+using ILibraryPlaceholderResolution = PELTELOR.ElreVia.Core.LanguageModel.ILibraryPlaceholderResolution;
 
 namespace PELTELOR.ElreVia.TaskConfigEditor
 {

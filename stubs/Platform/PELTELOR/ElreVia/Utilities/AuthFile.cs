@@ -11,6 +11,13 @@ namespace PELTELOR.ElreVia.Utilities
 
         public static void WriteAllText(string stPath, string stContents) => File.WriteAllText(stPath, stContents);
 
+        public static byte[] ReadAllBytes(string stPath) => File.ReadAllBytes(stPath);
+
+        public static void WriteAllBytes(string stPath, byte[] bytes) => File.WriteAllBytes(stPath, bytes);
+
+        public static System.DateTime GetLastWriteTime(string stPath) => File.GetLastWriteTime(stPath);
+
+
         public static string[] ReadAllLines(string stPath) => File.ReadAllLines(stPath);
 
         public static AuthFileStream OpenRead(string stPath) => new AuthFileStream(stPath, FileMode.Open, FileAccess.Read, FileShare.Read);

@@ -1,4 +1,4 @@
-// Stand-in for the IDE platform: the object manager with the project's structure and full names.
+// Stand-in for the IDE platform: the object manager that tells whether an object is in edit mode.
 using System;
 
 namespace PELTELOR.ElreVia.Core.Objects
@@ -6,10 +6,5 @@ namespace PELTELOR.ElreVia.Core.Objects
     public interface IObjectManager8 : IObjectManager6
     {
         bool IsObjectToModify(IMetaObject metaObject);
-
-        IProjectStructure GetProjectStructure(int nProjectHandle);
-
-        /// <summary>The names of the object and of those above it, from the top, joined by dots.</summary>
-        string GetFullName(int nProjectHandle, Guid objectGuid);
     }
 }

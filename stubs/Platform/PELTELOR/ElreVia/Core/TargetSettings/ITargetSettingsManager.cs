@@ -1,4 +1,4 @@
-// Stand-in for the IDE platform: the target settings of the installed devices.
+// Stand-in for the IDE platform: the target settings manager: the target settings of the devices.
 namespace PELTELOR.ElreVia.Core.TargetSettings
 {
     public interface ITargetSettingsManager
