@@ -22,6 +22,7 @@ namespace PELTELOR.ElreVia.Core
 
         public static Online.IOnlineManager OnlineMgr => (Online.IOnlineManager)Get("PELTELOR.ElreVia.Core.Online.IOnlineManager");
 
+
         public static IMessageService MessageService => Engine?.MessageService;
 
         public static Form FrameForm => Engine?.Frame?.Form;

@@ -11,6 +11,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>The precompile contexts of the applications of the open projects (of the primary one only, unless bAllProjects).</summary>
         IPreCompileContext[] AllPreCompileContexts(bool bAllProjects, bool bLibraries);
 
+        /// <summary>The variable of the expression in the application, to watch; null when the application declares none.</summary>
+        IVarRef GetVarReference(Guid applicationGuid, string stExpression);
+
+        /// <summary>The variable of a full path (device.application.variable); null when none is declared.</summary>
+        IVarRef GetVarReference(string stExpression);
+
         /// <summary>The signature that the object declares, with the context of its application.</summary>
         ISignature FindSignature(Guid objectGuid, out IPreCompileContext preCompileContext);
 

@@ -5,5 +5,8 @@ namespace PELTELOR.ElreVia.Core.Objects
     public interface IProjectStructure
     {
         event EventHandler<PSChangedEventArgs> Changed;
+
+        /// <summary>The node of the object; null when the project does not hold it.</summary>
+        IPSNode FindNode(Guid objectGuid, bool bRecursive);
     }
 }

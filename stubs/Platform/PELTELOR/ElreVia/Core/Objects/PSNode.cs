@@ -19,5 +19,8 @@ namespace PELTELOR.ElreVia.Core.Objects
         public Type ObjectType { get; }
 
         public IPSNode ParentNode { get; }
+
+        /// <summary>The object's name as it is now.</summary>
+        public string GetName(bool bDisplayName) => SystemInstances.ObjectMgr.GetMetaObjectStub(ProjectHandle, ObjectGuid).Name;
     }
 }

@@ -6,6 +6,11 @@ namespace PELTELOR.ElreVia.Core.Objects
     {
         public event EventHandler<PSChangedEventArgs> Changed;
 
+        /// <summary>Gives the node of an object of the project; set by the object manager.</summary>
+        internal Func<Guid, IPSNode> Find { get; set; }
+
+        public IPSNode FindNode(Guid objectGuid, bool bRecursive) => Find?.Invoke(objectGuid);
+
         internal void Raise(PSChange change) => Changed?.Invoke(this, new PSChangedEventArgs(new[] { change }));
     }
 }

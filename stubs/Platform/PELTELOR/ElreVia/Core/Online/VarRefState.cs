@@ -9,5 +9,8 @@ namespace PELTELOR.ElreVia.Core.Online
         Blocked,
         /// <summary>The first value was read from the controller.</summary>
         IntialFetched,
+        /// <summary>The watch is made and no value was read yet.</summary>
+        CREATED,
+        GOOD = OK,
     }
 }
