@@ -45,6 +45,26 @@ namespace PELTELOR.ElreVia.POUObject
 
         public IVarDeclObject Interface { get; }
 
+        /// <summary>The declaration text, as a project or library file stores the POU.</summary>
+        [DefaultSerialization("Declaration")]
+        private string Declaration
+        {
+            get { return ((ITextVarDeclObject)Interface).TextDocument.Text; }
+            set { ((ITextVarDeclObject)Interface).TextDocument.Text = value; }
+        }
+
+        /// <summary>The Structured Text of the implementation (null for another language), as a file stores the POU.</summary>
+        [DefaultSerialization("Implementation")]
+        private string ImplementationText
+        {
+            get { return (Implementation as ISTImplementationObject)?.TextDocument.Text; }
+            set
+            {
+                if (value != null && Implementation is ISTImplementationObject st)
+                    st.TextDocument.Text = value;
+            }
+        }
+
         public IImplementationObject Implementation { get; set; }
 
         public CheckFunctionSelection CheckFunction { get; set; }

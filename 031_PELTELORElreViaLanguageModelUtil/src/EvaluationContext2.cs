@@ -75,7 +75,8 @@ namespace PELTELOR.ElreVia.LanguageModelUtilities
 
         /// <summary>
         /// The variable that the path begins with, seen from the scope: a variable of the scope, a
-        /// variable of a global list qualified with its name, or a global variable. nNext is the token after it.
+        /// variable of a global list qualified with its name, or a global variable, each also after
+        /// the namespace of the library that declares it. nNext is the token after it.
         /// </summary>
         internal Variable FindVariable(List<LexToken> path, out Signature declaring, out int nNext)
         {
@@ -83,19 +84,30 @@ namespace PELTELOR.ElreVia.LanguageModelUtilities
             nNext = 1;
             if (Context == null || path.Count == 0 || path[0].Kind != LexTokenKind.Identifier)
                 return null;
-            string stName = path[0].Text;
-            Variable v = Signature == null ? null : FindMember(Signature, stName, out declaring);
+            Variable v = Signature == null ? null : FindMember(Signature, path[0].Text, out declaring);
             if (v != null)
                 return v;
-            List<Signature> lists = Context.Signatures.Where(s => s.POUType == Operator.VAR_GLOBAL).ToList();
-            Signature list = lists.FirstOrDefault(s => string.Equals(s.OrgName, stName, StringComparison.OrdinalIgnoreCase));
-            if (list != null && path.Count > 2 && path[1].Is(".") && path[2].Kind == LexTokenKind.Identifier)
+            // A library's namespace before the name (LIB.SUBLIB.NAME) keeps to the globals of that library.
+            int nFirst = 0;
+            string stNamespace = null;
+            while (nFirst + 2 < path.Count && path[nFirst + 1].Is(".") && path[nFirst + 2].Kind == LexTokenKind.Identifier
+                && Context.Signatures.Any(s => s.Namespace != null && string.Equals(s.Namespace, (stNamespace == null ? string.Empty : stNamespace + ".") + path[nFirst].Text, StringComparison.OrdinalIgnoreCase)))
             {
-                v = list[path[2].Text] as Variable;
+                stNamespace = (stNamespace == null ? string.Empty : stNamespace + ".") + path[nFirst].Text;
+                nFirst += 2;
+            }
+            string stName = path[nFirst].Text;
+            nNext = nFirst + 1;
+            List<Signature> lists = Context.Signatures.Where(s => s.POUType == Operator.VAR_GLOBAL
+                && (stNamespace == null || string.Equals(s.Namespace, stNamespace, StringComparison.OrdinalIgnoreCase))).ToList();
+            Signature list = lists.FirstOrDefault(s => string.Equals(s.OrgName, stName, StringComparison.OrdinalIgnoreCase));
+            if (list != null && path.Count > nFirst + 2 && path[nFirst + 1].Is(".") && path[nFirst + 2].Kind == LexTokenKind.Identifier)
+            {
+                v = list[path[nFirst + 2].Text] as Variable;
                 if (v != null)
                 {
                     declaring = list;
-                    nNext = 3;
+                    nNext = nFirst + 3;
                     return v;
                 }
             }

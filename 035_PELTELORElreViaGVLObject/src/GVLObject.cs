@@ -29,6 +29,14 @@ namespace PELTELOR.ElreVia.GVLObject
 
         public IVarDeclObject Interface { get; }
 
+        /// <summary>The declaration text, as a project or library file stores the list.</summary>
+        [DefaultSerialization("Declaration")]
+        private string Declaration
+        {
+            get { return ((ITextVarDeclObject)Interface).TextDocument.Text; }
+            set { ((ITextVarDeclObject)Interface).TextDocument.Text = value; }
+        }
+
         public ITextDocument[] GetSourceDocuments() => new[] { ((ITextVarDeclObject)Interface).TextDocument };
     }
 }

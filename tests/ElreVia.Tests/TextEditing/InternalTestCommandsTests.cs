@@ -1,4 +1,14 @@
+using System;
+using System.Collections;
+using System.IO;
 using System.Linq;
+using System.Text;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.GVLObject;
+using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.POUObject;
+using PELTELOR.ElreVia.ProjectInfoObject;
 using Xunit;
 
 namespace ElreVia.Tests.TextEditing
@@ -14,7 +24,52 @@ namespace ElreVia.Tests.TextEditing
             + " g_c_IntMultiArrStruct : ARRAY[0..1, -1..0] OF ST_C := [(var1 := 1), (var3 := 1), 2((var3 := 5 + C_SEVEN - 3))];\\n"
             + " g_c_Lib1 : INT := 1;\\n C_SEVEN : INT := 3 + 4;\\nEND_VAR\"";
 
-        /// <summary>Every expression outside the libraries that the command names evaluates; the library ones are reported, as the project has no libraries.</summary>
+        /// <summary>A library file of the title (version 1.0.0.0, company AC) holding the objects, by name.</summary>
+        private static string Library(string dir, string stTitle, params object[] namesAndObjects)
+        {
+            ProjectInfoObject info = new ProjectInfoObject();
+            info.PutValue("Title", stTitle);
+            info.PutValue("Version", VersionValue.Parse("1.0.0.0"));
+            info.PutValue("Company", "AC");
+            Hashtable objects = new Hashtable { { "Project Information|{11C0FC3A-9BCF-4dd8-AC38-EFB93363E521}", info } };
+            for (int i = 0; i < namesAndObjects.Length; i += 2)
+                objects.Add(namesAndObjects[i], namesAndObjects[i + 1]);
+            string stPath = Path.Combine(dir, stTitle + ".library");
+            using (FileStream stream = File.Create(stPath))
+            {
+                XmlArchiveWriter writer = new XmlArchiveWriter();
+                writer.Initialize(stream, Encoding.UTF8);
+                writer.Save(objects);
+            }
+            return stPath;
+        }
+
+        /// <summary>AC_LIB1, which references AC_Lib1_1: the libraries whose constants the command's qualified expressions name.</summary>
+        private static void InstallLibraries()
+        {
+            string dir = StandAlone.Tool.TempFolder();
+            Host.Batch("library install " + Library(dir, "AC_Lib1_1",
+                "Types", new POUObject("TYPE\nST_LibFlex : STRUCT varflex : INT := 12567; vararrflex : ARRAY[0..2] OF INT; END_STRUCT;\n"
+                    + "ST_Lib : STRUCT var1 : INT; varflex1 : ST_LibFlex; END_STRUCT;\nEND_TYPE", ""),
+                "FB_Lib", new POUObject("FUNCTION_BLOCK FB_Lib\nVAR\n varflex : INT := 9000 + 567;\nEND_VAR", ""),
+                "Constants", new GVLObject("VAR_GLOBAL CONSTANT\n g_c_LibFB : FB_Lib;\n g_c_LibStruct : ST_Lib := (var1 := 234);\n g_c_Lib1_1 : INT := 11;\n"
+                    + " g_c_LibArr : ARRAY[0..1] OF INT := [123, 456];\n"
+                    + " g_c_LibArrStruct : ARRAY[0..1, 0..1] OF ST_LibFlex := [(varflex := 1), (vararrflex := [4, 5, 6]), (varflex := 2), (varflex := 226)];\nEND_VAR"),
+                "Parameters", new GVLObject("VAR_GLOBAL CONSTANT\n g_c_ParLib1_1 : INT := 14;\nEND_VAR")));
+            LibManObject references = new LibManObject();
+            references.Add(references.CreateManagedLibManItem("AC_Lib1_1, 1.0.0.0 (AC)", -1));
+            Host.Batch("library install " + Library(dir, "AC_LIB1", "Library Manager", references,
+                "Types", new POUObject("TYPE\nST_Lib1 : STRUCT var1 : INT; arr1 : ARRAY[0..2] OF INT; END_STRUCT;\nE_Lib1 : (e_a := 3, e_b := 17);\nEND_TYPE", ""),
+                "Constants", new GVLObject("VAR_GLOBAL CONSTANT\n g_c_Lib1 : INT := 1;\n g_c_StructArr : ARRAY[0..1] OF ST_Lib1 := [(var1 := 43), (arr1 := [11, 22, 33])];\n"
+                    + " g_c_Lib1Enum : E_Lib1 := E_Lib1.e_b;\nEND_VAR"),
+                "Parameters", new GVLObject("VAR_GLOBAL CONSTANT\n g_c_ParLib1 : INT := 2;\nEND_VAR")));
+            references.Dispose();
+        }
+
+        /// <summary>
+        /// Every expression evaluates once the application references AC_LIB1 (the library ones under its namespace and
+        /// that of AC_Lib1_1 below it); before, the library ones are reported, and those of variables that are not constant.
+        /// </summary>
         [Fact]
         public void TheConstantEvaluatorTesterReportsTheExpressionsThatDoNotEvaluate()
         {
@@ -30,10 +85,16 @@ namespace ElreVia.Tests.TextEditing
             Assert.Equal(13, wrong.Length);
             Assert.All(wrong, m => Assert.StartsWith("Error: Expression AC_LIB1.", m));
 
+            InstallLibraries();
+            Host.Batch("library add \"AC_LIB1, 1.0.0.0 (AC)\" " + stApp);
+            Ide.Messages.Clear();
+            Ide.Click(CONSTANTEVALUATORTESTER);
+            Assert.Equal(new[] { "Information: Successfully passed all tests" }, Ide.Messages.ToArray());
+
             Ide.Messages.Clear();
             Host.Batch("object settext " + stApp + "/Consts 0 " + Constants("VAR_GLOBAL"));
             Ide.Click(CONSTANTEVALUATORTESTER);
-            Assert.Equal(20, Ide.Messages.Count(m => m.EndsWith("was evaluated wrong.")));
+            Assert.Equal(7, Ide.Messages.Count(m => m.EndsWith("was evaluated wrong.")));
         }
 
         private const string InitialValueProject = "project new Plant\nobject add Device \"Demo Controller\"\nobject addbelow Device \"Plc Logic\"\n"

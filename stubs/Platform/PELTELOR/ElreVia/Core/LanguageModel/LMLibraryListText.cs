@@ -18,6 +18,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public string LibraryId { get; }
 
+        /// <summary>The library and placeholder infos, in the order added.</summary>
+        public IEnumerable<object> Entries => _entries;
+
         public void AddLibraryInfo(ILMLibraryInfo info) => _entries.Add(info);
 
         public void AddPlaceholderInfo(ILMPlaceholderInfo info) => _entries.Add(info);

@@ -28,11 +28,15 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             // Guid.Empty: the whole project, from its top objects.
             Stack<Guid> pending = new Stack<Guid>(applicationGuid != Guid.Empty ? new[] { applicationGuid }
                 : om.GetAllObjects(nProjectHandle).Where(g => om.GetMetaObjectStub(nProjectHandle, g).ParentObjectGuid == Guid.Empty).Reverse());
+            List<LMLibraryListText> libraryLists = new List<LMLibraryListText>();
             while (pending.Count > 0)
             {
                 IMetaObject mo = om.GetObjectToRead(nProjectHandle, pending.Pop());
                 foreach (Guid sub in mo.SubObjectGuids.Reverse())
                     pending.Push(sub);
+                LanguageModelText model = (mo.Object as IStructuredLanguageModelProvider)?.GetStructuredLanguageModel(new LanguageModelBuilder(nProjectHandle, mo.ObjectGuid, true)) as LanguageModelText;
+                if (model != null)
+                    libraryLists.AddRange((model.LMLibraryList2 ?? new[] { model.LMLibraryList }.OfType<ILMLibraryList2>()).OfType<LMLibraryListText>());
                 ITextDocument[] documents = (mo.Object as ILanguageModelProvider)?.GetSourceDocuments();
                 if (documents == null || documents.Length == 0)
                     continue;
@@ -44,10 +48,36 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                     Signatures.Add(sig);
                 }
             }
+            AddLibraries(libraryLists, string.Empty, null, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
         }
 
-        /// <summary>The signatures of the context, as a compiled library stores them.</summary>
-        public IEnumerable<ISignature4> AllSignaturesFlat => Signatures.OfType<ISignature4>();
+        /// <summary>
+        /// The signatures of the libraries in the list of that library (empty: the application's own list), each under its
+        /// namespace below the prefix, and those of the libraries they reference in turn. A library is one of the projects open
+        /// as a library, by its id. A library that references one of those it is reached through is not followed again.
+        /// </summary>
+        private void AddLibraries(List<LMLibraryListText> lists, string stLibraryId, string stPrefix, HashSet<string> path)
+        {
+            foreach (LMLibraryListText list in lists.Where(l => string.Equals(l.LibraryId, stLibraryId, StringComparison.OrdinalIgnoreCase)))
+                foreach (LMLibraryInfoText info in list.Entries.OfType<LMLibraryInfoText>().Where(i => !i.UnresolvedReference))
+                {
+                    string stNamespace = (stPrefix == null ? string.Empty : stPrefix + ".") + (info.Namespace ?? info.DefaultNamespace);
+                    IProject library = SystemInstances.Engine.Projects.Projects.FirstOrDefault(p => p.HasAttribute(ProjectAttributes.Library) && string.Equals(p.Id, info.LibraryId, StringComparison.OrdinalIgnoreCase));
+                    if (library == null || !path.Add(info.LibraryId))
+                        continue;
+                    foreach (Signature sig in new PreCompileContext(library.Handle, Guid.Empty).Signatures.Where(s => s.Namespace == null))
+                    {
+                        sig.Namespace = stNamespace;
+                        sig.LibraryPath = info.LibraryId;
+                        Signatures.Add(sig);
+                    }
+                    AddLibraries(lists, info.LibraryId, stNamespace, path);
+                    path.Remove(info.LibraryId);
+                }
+        }
+
+        /// <summary>The signatures of the context, as a compiled library stores them: its own, not those of its libraries.</summary>
+        public IEnumerable<ISignature4> AllSignaturesFlat => Signatures.Where(s => s.Namespace == null).OfType<ISignature4>();
 
         /// <summary>The compiled POU of the object, or null: a precompile context compiles none.</summary>
         public ICompiledPOU GetCompiledPOU(Guid objectGuid) => null;

@@ -37,6 +37,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public string LibraryPath { get; set; }
 
+        /// <summary>The namespace of the library that declares the signature, as qualified names give it ("LIB.SUBLIB"); null in the application.</summary>
+        public string Namespace { get; set; }
+
         public SignatureFlag Flags { get; set; }
 
         /// <summary>The type that a FUNCTION, METHOD or alias type has; the base of an EXTENDS.</summary>
