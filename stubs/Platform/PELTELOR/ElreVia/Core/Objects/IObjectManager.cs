@@ -66,5 +66,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         /// <summary>The shared tables of the project's archives; null (the stand-in's archives share none).</summary>
         ISharedDataStorage GetSharedDataStorage(int nProjectHandle);
+
+        IObjectFactoryManager ObjectFactoryManager { get; }
     }
 }

@@ -12,5 +12,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         /// <summary>The node of the parent object, or null at the top.</summary>
         IPSNode ParentNode { get; }
+
+        string GetName(bool bDisplayName);
     }
 }

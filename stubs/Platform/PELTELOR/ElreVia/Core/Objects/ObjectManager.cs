@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     [TypeGuid("{3C1E0F0A-6B2D-4A47-9E51-2F8D7C4B5A10}")]
     [SystemInterface("PELTELOR.ElreVia.Core.Objects.IObjectManager")]
-    public class ObjectManager : IObjectManager, IObjectManager6
+    public class ObjectManager : IObjectManager, IObjectManager6, IObjectManager8
     {
         private readonly Dictionary<int, Dictionary<Guid, MetaObject>> _projects = new Dictionary<int, Dictionary<Guid, MetaObject>>();
         private readonly Dictionary<int, List<Guid>> _topObjects = new Dictionary<int, List<Guid>>();
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.Core.Objects
         {
             ProjectStructure structure;
             if (!_structures.TryGetValue(nProjectHandle, out structure))
-                _structures[nProjectHandle] = structure = new ProjectStructure();
+                _structures[nProjectHandle] = structure = new ProjectStructure(guid => Node(nProjectHandle, guid));
             return structure;
         }
 
@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.Core.Objects
             MetaObject mo;
             if (objectGuid == Guid.Empty || !Objects(nProjectHandle).TryGetValue(objectGuid, out mo))
                 return null;
-            return new PSNode(nProjectHandle, objectGuid, mo.ObjectType, Node(nProjectHandle, mo.ParentObjectGuid));
+            return new PSNode(nProjectHandle, objectGuid, mo.ObjectType, Node(nProjectHandle, mo.ParentObjectGuid), mo.Name);
         }
 
         private Dictionary<Guid, MetaObject> Objects(int nProjectHandle)
@@ -245,5 +245,9 @@ namespace PELTELOR.ElreVia.Core.Objects
         {
             ProjectLoadFinished?.Invoke(this, new ProjectLoadFinishedEventArgs(nProjectHandle));
         }
+
+        public IObjectFactoryManager ObjectFactoryManager { get; } = new ObjectFactoryManager();
+
+        public bool IsObjectToModify(IMetaObject metaObject) => metaObject.IsToModify;
     }
 }

@@ -4,12 +4,13 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     public class PSNode : IPSNode
     {
-        public PSNode(int nProjectHandle, Guid objectGuid, Type objectType, IPSNode parentNode)
+        public PSNode(int nProjectHandle, Guid objectGuid, Type objectType, IPSNode parentNode, string stName = null)
         {
             ProjectHandle = nProjectHandle;
             ObjectGuid = objectGuid;
             ObjectType = objectType;
             ParentNode = parentNode;
+            _stName = stName;
         }
 
         public int ProjectHandle { get; }
@@ -19,5 +20,9 @@ namespace PELTELOR.ElreVia.Core.Objects
         public Type ObjectType { get; }
 
         public IPSNode ParentNode { get; }
+
+        private readonly string _stName;
+
+        public string GetName(bool bDisplayName) => _stName;
     }
 }

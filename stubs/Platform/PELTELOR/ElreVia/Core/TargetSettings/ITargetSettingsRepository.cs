@@ -1,5 +1,6 @@
 // Stand-in for the IDE platform: the target settings of the devices, by device identification.
 using PELTELOR.ElreVia.Core.Device;
+
 namespace PELTELOR.ElreVia.Core.TargetSettings
 {
     public interface ITargetSettingsRepository

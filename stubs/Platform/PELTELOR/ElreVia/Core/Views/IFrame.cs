@@ -23,5 +23,8 @@ namespace PELTELOR.ElreVia.Core.Views
 
         /// <summary>The open editors of the object.</summary>
         IEditorView[] GetEditorViews(int nProjectHandle, System.Guid objectGuid);
+
+        /// <summary>The windows that the frame shows: the navigator (the project tree), then the open editors.</summary>
+        IView[] GetViews();
     }
 }
