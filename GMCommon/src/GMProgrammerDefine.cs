@@ -17,6 +17,23 @@ namespace Lorvolin.GMProgrammer.GMCommon
 		/// <summary>Shows the product's About dialog.</summary>
 		public static readonly string[] COMMANDABOUTDIALOG = new string[] { "gm", "about" };
 
+		/// <summary>The default task that a new project's wizard puts in the Motion folder.</summary>
+		public enum TaskDefault
+		{
+			/// <summary>The motion task of a controller in automatic operation.</summary>
+			AutoMode,
+			/// <summary>The motion task of an NC controller that tunes its axes.</summary>
+			AutoTuningMode
+		}
+
+		/// <summary>The addresses that a new project gives the LAN ports (this build's own values).</summary>
+		public const string LANPORT1IPADDRESS = "[192, 168, 1, 5]";
+		public const string LANPORT1SUBNETMASK = "[255, 255, 255, 0]";
+		public const string LANPORT1GATEWAYADDRESS = "[0, 0, 0, 0]";
+		public const string LANPORT2IPADDRESS = "[192, 168, 2, 5]";
+		public const string LANPORT2SUBNETMASK = "[255, 255, 255, 0]";
+		public const string LANPORT2GATEWAYADDRESS = "[0, 0, 0, 0]";
+
 		/// <summary>Updates the controller's firmware.</summary>
 		public static readonly string[] COMMANDVERSIONUP = new string[] { "gm", "versionup" };
 	

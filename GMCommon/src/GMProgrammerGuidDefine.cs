@@ -187,6 +187,24 @@ namespace Lorvolin.GMProgrammer.GMCommon
 		public static readonly Guid COMMANDGMDEVICEMANAGEMENT = new Guid("{89CD083B-2864-4DE4-9027-22C0419097EC}");
 		public static readonly Guid COMMANDGMPLUGDEVICE = new Guid("{75BEB759-C872-4C9E-A53A-0855BEE319B0}");
 		public static readonly Guid COMMANDGMUNITMANAGEMENT = new Guid("{B54CDFC0-F32E-4A54-A700-5E400650346C}");
+		/// <summary>The compiler's service provider (ILMServiceProvider) of the platform.</summary>
+		public static readonly Guid GUIDSERVICEPROVIDER = new Guid("{9E4B2C70-3F15-4D8A-A6E2-1B7C5D0F3E94}");
+		/// <summary>The application object (ApplicationObject).</summary>
+		public static readonly Guid GUIDAPPLICATIONOBJECT = new Guid("{639B491F-5557-464C-AF91-1471BAC9F549}");
+		/// <summary>The library manager object (047).</summary>
+		public static readonly Guid GUIDLIBMANOBJECT = new Guid("{ADB5CB65-8E1D-4a00-B70A-375EA27582F3}");
+		/// <summary>The task configuration object and its factory (132).</summary>
+		public static readonly Guid GUIDTASKCONFIGOBJECT = new Guid("{AE1DE277-A207-4a28-9EFB-456C06BD52F3}");
+		public static readonly Guid GUIDTASKCONFIGOBJECTFACTORY = new Guid("{D4A1C5E3-7B62-4F09-8E1D-3C6B9A2F5E70}");
+		/// <summary>The factory of the platform's device navigator (the project tree).</summary>
+		public static readonly Guid GUIDDEVICENAVIGATORFACTORY = new Guid("{D9B2B2CC-EA99-4C3B-AA42-1E5C49E65B84}");
+		/// <summary>The PLC logic object's factory (066), the task object's factory (132), the trace object (133), the folder (platform).</summary>
+		public static readonly Guid GUIDPLCLOGICOBJECTFACTORY = new Guid("{80E6F5A1-4E23-4CB8-94F9-F3DF85899F19}");
+		public static readonly Guid GUIDTASKOBJECTFACTORY = new Guid("{C7E05A3B-2D91-4F68-A4B0-1E9F8D6C5B73}");
+		public static readonly Guid GUIDTRACEOBJECT = new Guid("{4B9E1D06-7C52-4A38-8F1E-D0A3B6C92E57}");
+		public static readonly Guid GUIDFOLDEROBJECT = new Guid("{738BEA1E-99BB-4F04-90BB-A7A567E74E3A}");
+		/// <summary>The GVL object (035).</summary>
+		public static readonly Guid GUIDGVLOBJECT = new Guid("{FFBFA93A-B94D-45fc-A329-229860183B1D}");
 		/// <summary>The platform's "Tools > Customize..." command.</summary>
 		public static readonly Guid CUSTOMIZECOMMAND = new Guid("{7C4E2A91-3B58-4D06-A1F7-9E2D5C8B3A64}");
 	}

@@ -6,6 +6,8 @@ namespace Lorvolin.GMProgrammer.GMCommon
 		/// <summary>The product's PLC at the top, or no PLC at all.</summary>
 		None,
 		/// <summary>The product's PLC below another device.</summary>
-		DevicePlusPLC
+		DevicePlusPLC,
+		/// <summary>An NC controller (its default task tunes the axes).</summary>
+		NCDevice
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for the IDE platform: "project new NAME" creates an empty project in memory; the first
-// one is the primary project.
+// one is the primary project. "project new WIZARD NAME [LOCATION]" has the plug-ins' project wizard
+// of that class name make it (as "project wizard" does).
 using System;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
@@ -24,6 +25,11 @@ namespace PELTELOR.ElreVia.Core.Commands
 
         public override void ExecuteBatch(string[] arguments)
         {
+            if (arguments.Length > 1)
+            {
+                new ProjectWizardCommand().ExecuteBatch(arguments);
+                return;
+            }
             if (arguments.Length != 1)
                 throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 1);
             IProject project = SystemInstances.Engine.Projects.CreateProject(Environment.CurrentDirectory, arguments[0], null);

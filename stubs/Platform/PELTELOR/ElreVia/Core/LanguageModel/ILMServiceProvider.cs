@@ -6,5 +6,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         ILMCommandService CommandService { get; }
 
         ILMProviderService LanguageModelProviderService { get; }
+
+        ILMConfigurationService ConfigurationService { get; }
     }
 }

@@ -9,8 +9,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     [TypeGuid("{9E4B2C70-3F15-4D8A-A6E2-1B7C5D0F3E94}")]
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILMServiceProvider")]
-    public class LMServiceProvider : ILMServiceProvider, ILMCommandService2, ILMProviderService
+    public class LMServiceProvider : ILMServiceProvider, ILMCommandService2, ILMProviderService, ILMConfigurationService
     {
+        public ILMConfigurationService ConfigurationService => this;
+
+        public ICompileOptions CompileOptions => LanguageModel.CompileOptions.Current;
+
         public ILMCommandService CommandService => this;
 
         public ILMProviderService LanguageModelProviderService => this;

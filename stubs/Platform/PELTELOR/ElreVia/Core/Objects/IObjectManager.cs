@@ -68,5 +68,8 @@ namespace PELTELOR.ElreVia.Core.Objects
         ISharedDataStorage GetSharedDataStorage(int nProjectHandle);
 
         IObjectFactoryManager ObjectFactoryManager { get; }
+
+        /// <summary>The structured view (the navigator's tree) of the project's objects.</summary>
+        IStructuredView GetStructuredView(int nProjectHandle, Guid viewFactoryGuid);
     }
 }

@@ -33,6 +33,8 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public Guid[] SubObjectGuids => SubObjects.ToArray();
 
+        internal void MoveTo(Guid parentGuid) => ParentObjectGuid = parentGuid;
+
         [DefaultSerialization("Name")]
         public string Name { get; internal set; }
 

@@ -249,5 +249,21 @@ namespace PELTELOR.ElreVia.Core.Objects
         public IObjectFactoryManager ObjectFactoryManager { get; } = new ObjectFactoryManager();
 
         public bool IsObjectToModify(IMetaObject metaObject) => metaObject.IsToModify;
+
+        public IStructuredView GetStructuredView(int nProjectHandle, Guid viewFactoryGuid) => new StructuredView(this, nProjectHandle);
+
+        /// <summary>Tells that an object moved to another parent.</summary>
+        public event ObjectEventHandler ObjectMoved;
+
+        /// <summary>Moves the object below the new parent at the index (-1: last).</summary>
+        internal void MoveObject(int nProjectHandle, Guid objectGuid, Guid newParentGuid, int nIndex)
+        {
+            MetaObject mo = Get(nProjectHandle, objectGuid);
+            (mo.ParentObjectGuid == Guid.Empty ? _topObjects[nProjectHandle] : Get(nProjectHandle, mo.ParentObjectGuid).SubObjects).Remove(objectGuid);
+            List<Guid> siblings = newParentGuid == Guid.Empty ? _topObjects[nProjectHandle] : Get(nProjectHandle, newParentGuid).SubObjects;
+            siblings.Insert(nIndex < 0 || nIndex > siblings.Count ? siblings.Count : nIndex, objectGuid);
+            mo.MoveTo(newParentGuid);
+            ObjectMoved?.Invoke(this, new ObjectEventArgs(nProjectHandle, objectGuid));
+        }
     }
 }

@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.Core.Views
             Load += (s, e) => LayOutPanes();
             ProjectTree = new TreeView { Dock = DockStyle.Fill, ImageList = new ImageList() };
             ProjectTree.ImageList.Images.Add(new System.Drawing.Bitmap(16, 16));
-            Navigator = new ProjectNavigator(guid => RenameNode(ProjectTree.Nodes, guid));
+            Navigator = new ProjectNavigator(guid => RenameNode(ProjectTree.Nodes, guid)) { Panes = new Control[] { ProjectTree } };
             AddObjectList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
             EditorArea = new TabControl { Dock = DockStyle.Fill };
             EditorArea.ControlRemoved += (sender, e) =>
@@ -80,6 +80,8 @@ namespace PELTELOR.ElreVia.Core.Views
             {
                 om.ObjectAdded += (s, e) => FillProjectTree();
                 om.ObjectRemoved += (s, e) => FillProjectTree();
+                if (om is ObjectManager)
+                    ((ObjectManager)om).ObjectMoved += (s, e) => FillProjectTree();
                 om.ObjectModified += (s, e) => RenameNode(ProjectTree.Nodes, e.ObjectGuid);
             }
             Action<int, Guid[]> redraw = (nProject, objects) =>
@@ -146,7 +148,11 @@ namespace PELTELOR.ElreVia.Core.Views
 
         public IView[] GetViews() => new IView[] { Navigator }.Concat(EditorArea.TabPages.Cast<TabPage>().Select(p => p.Tag).OfType<IView>()).ToArray();
 
-        /// <summary>The project tree as the navigator that plug-ins ask to draw nodes anew.</summary>
+        public ProjectNavigator[] GetViews(Guid viewFactoryGuid) => viewFactoryGuid == ProjectNavigator.FactoryGuid ? new[] { Navigator } : new ProjectNavigator[0];
+
+        /// <summary>Opens the node of the object in the project tree.</summary>
+        public void ExpandNode(Guid objectGuid) => ProjectTree.Nodes.Find(objectGuid.ToString(), true).FirstOrDefault()?.Expand();
+
         public ProjectNavigator Navigator { get; }
 
         public ListBox AddObjectList { get; }
@@ -283,7 +289,7 @@ namespace PELTELOR.ElreVia.Core.Views
             foreach (Guid guid in om.GetAllObjects(project.Handle))
             {
                 IMetaObjectStub stub = om.GetMetaObjectStub(project.Handle, guid);
-                TreeNode node = new TreeNode { Tag = guid };
+                TreeNode node = new TreeNode { Tag = guid, Name = guid.ToString() };
                 DrawNode(node, stub);
                 nodes[guid] = node;
                 (stub.ParentObjectGuid == Guid.Empty ? ProjectTree.Nodes : nodes[stub.ParentObjectGuid].Nodes).Add(node);

@@ -26,5 +26,8 @@ namespace PELTELOR.ElreVia.Core.Views
 
         /// <summary>The windows that the frame shows: the navigator (the project tree), then the open editors.</summary>
         IView[] GetViews();
+
+        /// <summary>The open views that the view factory made (the navigator: its factory's GUID).</summary>
+        ProjectNavigator[] GetViews(System.Guid viewFactoryGuid);
     }
 }

@@ -13,7 +13,13 @@ namespace PELTELOR.ElreVia.Core.Views
 {
     public class ProjectNavigator : IView, INavigatorControl
     {
+        /// <summary>The GUID of the factory of the device navigator (the project tree).</summary>
+        public static readonly Guid FactoryGuid = new Guid("{D9B2B2CC-EA99-4C3B-AA42-1E5C49E65B84}");
+
         private readonly Action<Guid> _redraw;
+
+        /// <summary>The controls of the view: the project tree.</summary>
+        public System.Windows.Forms.Control[] Panes { get; internal set; } = new System.Windows.Forms.Control[0];
         private List<NavigatorRenderingCallback> _callbacks;
 
         public ProjectNavigator(Action<Guid> redraw)
