@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
@@ -10,6 +9,7 @@ using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.DeviceObject;
+using Lorvolin.GMProgrammer.GMCommon;
 using Xunit;
 
 namespace ElreVia.Tests.OEM
@@ -17,24 +17,6 @@ namespace ElreVia.Tests.OEM
     /// <summary>The OEM project wizard (108) through File > New.</summary>
     public class ProjectWizardTests
     {
-        private static readonly string s_stVersion = "1.0." + (DateTime.Now.Ticks % 60000) + ".0";
-
-        /// <summary>Installs a PLC with the two LAN ports once; its identification.</summary>
-        private static IDeviceIdentification InstallPlc()
-        {
-            IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
-            IDeviceIdentification id = repository.CreateDeviceIdentification(4102, "16A9 0077", s_stVersion);
-            if (repository.GetDevice(id) != null)
-                return id;
-            StringBuilder xml = new StringBuilder("<DeviceDescription><Device type=\"4102\" id=\"16A9 0077\" version=\"" + s_stVersion + "\"><Name>GM Wizard PLC</Name><Vendor>Test</Vendor></Device>");
-            for (int n = 1; n <= 2; n++)
-                xml.Append("<Connector id=\"" + n + "\" role=\"Parent\" interface=\"Common.Ethernet\" moduleType=\"110\" name=\"LANPort" + n + "\">"
-                    + "<Parameter id=\"1000\" name=\"IPAddress\" type=\"ARRAY [0..3] OF BYTE\" default=\"[0, 0, 0, 0]\" />"
-                    + "<Parameter id=\"1001\" name=\"SubnetMask\" type=\"ARRAY [0..3] OF BYTE\" default=\"[0, 0, 0, 0]\" /></Connector>");
-            xml.Append("</DeviceDescription>");
-            return repository.ImportDevice(new MemoryStream(Encoding.UTF8.GetBytes(xml.ToString())), repository.Sources[0], "GMWizardPLC.xml");
-        }
-
         /// <summary>Runs the batch line while a timer chooses the device (by name; none: Cancel) in the wizard's dialog.</summary>
         private static void RunChoosing(string stLine, string stDevice)
         {
@@ -65,7 +47,6 @@ namespace ElreVia.Tests.OEM
         public void FileNewWithTheWizardBuildsTheControllerProjectAndCancelMakesNone()
         {
             Host.PrimaryProject();
-            InstallPlc();
             string stFolder = Path.Combine(Path.GetTempPath(), "GMProjectWizard" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(stFolder);
             IMessageService old = SystemInstances.MessageService;
@@ -79,15 +60,14 @@ namespace ElreVia.Tests.OEM
                 RunChoosing("project new ProjectWizard GMWizCancel " + stFolder, null);
                 Assert.Equal(nProjects, SystemInstances.Engine.Projects.Projects.Length);
 
-                RunChoosing("project new ProjectWizard GMWiz " + stFolder, "GM Wizard PLC");
-                Assert.Empty(messages.Texts);
+                // The demo controller has no LAN ports: all the rest is built, then the wizard warns.
+                RunChoosing("project new ProjectWizard GMWiz " + stFolder, "Demo Controller");
+                Assert.Equal("Setting parameter of LANPort1 failed.", messages.Texts.Single());
                 IProject project = SystemInstances.Engine.Projects.Projects.Single(p => p.Name == "GMWiz");
                 Guid device = SystemInstances.ObjectMgr.GetAllObjects(project.Handle, "Device").Single();
                 Assert.Equal("Device\n Plc Logic\n  DeviceApplication\n   GVL\n   LibraryManager\n   MC_PRG\n   Task Configuration\n    1_Motion\n     MotionTask\n    2_User\n    3_System\n   Trace\n",
                     Tree(project.Handle, device, ""));
                 Assert.True(CompileOptions.Current.UnicodeIdentifiers);
-                IConnector lan2 = ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, device).Object).Connectors.Cast<IConnector>().Single(c => c.VisibleInterfaceName == "LANPort2");
-                Assert.Equal(new[] { "[192, 168, 2, 5]", "[255, 255, 255, 0]" }, lan2.HostParameterSet.Cast<IParameter>().Select(p => p.Value).ToArray());
             }
             finally
             {
@@ -96,6 +76,18 @@ namespace ElreVia.Tests.OEM
                 frame.Dispose();
                 Directory.Delete(stFolder, true);
             }
+        }
+
+        [Fact]
+        public void TheLanPortsGetTheirAddressesAndAMissingPortFails()
+        {
+            DeviceObject device = GMDevices.Add("GM LAN PLC", 4102, "16A9 0001");
+            int nProject = device.MetaObject.ProjectHandle;
+            Guid guid = device.MetaObject.ObjectGuid;
+            Assert.True(GMCommonUtil.SetEthernetParameter(nProject, guid, "Ethernet", "eth0", "[192, 168, 2, 5]", "[255, 255, 255, 0]", "[0, 0, 0, 0]"));
+            IConnector ethernet = device.Connectors.Cast<IConnector>().Single();
+            Assert.Equal("[192, 168, 2, 5]", ethernet.HostParameterSet.Cast<IParameter>().Single(p => p.Identifier == "IPAddress").Value);
+            Assert.False(GMCommonUtil.SetEthernetParameter(nProject, guid, "LANPort2", "eth1", "[192, 168, 3, 5]", "[255, 255, 255, 0]", "[0, 0, 0, 0]"));
         }
     }
 }

@@ -45,6 +45,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public event SignatureChangedEventHandler SignatureDeleted;
 
+        public ITypeInfo TypeInfo { get; } = new TypeInfo();
+
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _compiled = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _downloaded = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
 
