@@ -14,10 +14,10 @@ using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.ApplicationObject;
 using PELTELOR.ElreVia.Core.TargetSettings;
 using PELTELOR.ElreVia.LibManObject;
-using ILibraryPlaceholderResolution = PELTELOR.ElreVia.Core.LanguageModel.ILibraryPlaceholderResolution;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.ImplementationObject;
+using ILibraryPlaceholderResolution = PELTELOR.ElreVia.Core.LanguageModel.ILibraryPlaceholderResolution;
 
 namespace PELTELOR.ElreVia.TaskConfigEditor
 {

@@ -6,6 +6,7 @@
 // A POU (an object with texts) added, changed or removed is told as its signature inserted, changed
 // or deleted (a removed one's application is not known any more).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
@@ -16,6 +17,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager")]
     public class LanguageModelManager : ILanguageModelManager21, ILanguageModelManager2, ILanguageModelManager9, ILanguageModelManager6
     {
+        public ITypeInfo TypeInfo { get; } = new TypeInfo();
+
         public LanguageModelManager()
         {
             ComponentManager.Singleton.AllSystemInstancesCreated += (s, e) =>
@@ -44,8 +47,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public event SignatureChangedEventHandler SignatureInserted;
 
         public event SignatureChangedEventHandler SignatureDeleted;
-
-        public ITypeInfo TypeInfo { get; } = new TypeInfo();
 
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _compiled = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
         private readonly System.Collections.Generic.Dictionary<Guid, ICompileContext> _downloaded = new System.Collections.Generic.Dictionary<Guid, ICompileContext>();
@@ -118,6 +119,16 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             _compiled.Clear();
             if (!_put.Contains(provider))
                 _put.Add(provider);
+        }
+
+        public IPreCompileContext[] AllPreCompileContexts(bool bAllProjects, bool bLibraries)
+        {
+            IObjectManager om = SystemInstances.ObjectMgr;
+            IEnumerable<IProject> projects = bAllProjects ? SystemInstances.Engine.Projects.Projects : new[] { SystemInstances.Engine.Projects.PrimaryProject };
+            return projects.Where(p => p != null && (bLibraries || !p.Library))
+                .SelectMany(p => om.GetAllObjects(p.Handle).Where(g => IsApplication(om.GetMetaObjectStub(p.Handle, g)))
+                    .Select(g => (IPreCompileContext)new PreCompileContext(p.Handle, g)))
+                .ToArray();
         }
 
         public IVarRef GetVarReference(Guid applicationGuid, string stExpression) => ImplicitVarRef.Find(applicationGuid, stExpression);

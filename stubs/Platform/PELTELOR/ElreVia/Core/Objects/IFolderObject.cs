@@ -1,4 +1,4 @@
-// Stand-in for the IDE platform: a folder of the project tree, which only groups the objects below it.
+// Stand-in for the IDE platform: a folder of a project, holding other objects.
 namespace PELTELOR.ElreVia.Core.Objects
 {
     public interface IFolderObject : IObject

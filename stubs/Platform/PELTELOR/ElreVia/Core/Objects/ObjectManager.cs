@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.Core.Objects
         {
             ProjectStructure structure;
             if (!_structures.TryGetValue(nProjectHandle, out structure))
-                _structures[nProjectHandle] = structure = new ProjectStructure(guid => Node(nProjectHandle, guid));
+                _structures[nProjectHandle] = structure = new ProjectStructure { Find = guid => Node(nProjectHandle, guid) };
             return structure;
         }
 
@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.Core.Objects
             MetaObject mo;
             if (objectGuid == Guid.Empty || !Objects(nProjectHandle).TryGetValue(objectGuid, out mo))
                 return null;
-            return new PSNode(nProjectHandle, objectGuid, mo.ObjectType, Node(nProjectHandle, mo.ParentObjectGuid), mo.Name);
+            return new PSNode(nProjectHandle, objectGuid, mo.ObjectType, Node(nProjectHandle, mo.ParentObjectGuid));
         }
 
         private Dictionary<Guid, MetaObject> Objects(int nProjectHandle)

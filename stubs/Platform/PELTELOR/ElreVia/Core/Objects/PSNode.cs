@@ -4,13 +4,12 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     public class PSNode : IPSNode
     {
-        public PSNode(int nProjectHandle, Guid objectGuid, Type objectType, IPSNode parentNode, string stName = null)
+        public PSNode(int nProjectHandle, Guid objectGuid, Type objectType, IPSNode parentNode)
         {
             ProjectHandle = nProjectHandle;
             ObjectGuid = objectGuid;
             ObjectType = objectType;
             ParentNode = parentNode;
-            _stName = stName;
         }
 
         public int ProjectHandle { get; }
@@ -21,8 +20,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public IPSNode ParentNode { get; }
 
-        private readonly string _stName;
-
-        public string GetName(bool bDisplayName) => _stName;
+        /// <summary>The object's name as it is now.</summary>
+        public string GetName(bool bDisplayName) => SystemInstances.ObjectMgr.GetMetaObjectStub(ProjectHandle, ObjectGuid).Name;
     }
 }

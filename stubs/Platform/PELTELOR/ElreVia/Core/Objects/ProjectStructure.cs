@@ -4,16 +4,12 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     public class ProjectStructure : IProjectStructure
     {
-        private readonly Func<Guid, IPSNode> _findNode;
-
-        public ProjectStructure(Func<Guid, IPSNode> findNode)
-        {
-            _findNode = findNode;
-        }
-
         public event EventHandler<PSChangedEventArgs> Changed;
 
-        public IPSNode FindNode(Guid objectGuid, bool bRecursive) => _findNode(objectGuid);
+        /// <summary>Gives the node of an object of the project; set by the object manager.</summary>
+        internal Func<Guid, IPSNode> Find { get; set; }
+
+        public IPSNode FindNode(Guid objectGuid, bool bRecursive) => Find?.Invoke(objectGuid);
 
         internal void Raise(PSChange change) => Changed?.Invoke(this, new PSChangedEventArgs(new[] { change }));
     }
