@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Device;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.DeviceObject;
+using Lorvolin.GMProgrammer.GMCommon;
+using Xunit;
+
+namespace ElreVia.Tests.OEM
+{
+    /// <summary>The OEM project wizard (108) through File > New.</summary>
+    public class ProjectWizardTests
+    {
+        /// <summary>Runs the batch line while a timer chooses the device (by name; none: Cancel) in the wizard's dialog.</summary>
+        private static void RunChoosing(string stLine, string stDevice)
+        {
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "WizardForm");
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    ListBox devices = (ListBox)form.Controls["_devices"];
+                    devices.SelectedIndex = devices.Items.Cast<object>().ToList().FindIndex(i => i.ToString().StartsWith(stDevice ?? "\0"));
+                    form.DialogResult = stDevice == null ? DialogResult.Cancel : DialogResult.OK;
+                };
+                timer.Start();
+                Host.Batch(stLine);
+            }
+        }
+
+        private static string Tree(int nProject, Guid guid, string stIndent)
+        {
+            IMetaObjectStub stub = SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, guid);
+            return stIndent + stub.Name + "\n" + string.Concat(stub.SubObjectGuids.Select(g => Tree(nProject, g, stIndent + " ")));
+        }
+
+        [Fact]
+        public void FileNewWithTheWizardBuildsTheControllerProjectAndCancelMakesNone()
+        {
+            Host.PrimaryProject();
+            string stFolder = Path.Combine(Path.GetTempPath(), "GMProjectWizard" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(stFolder);
+            IMessageService old = SystemInstances.MessageService;
+            var messages = new VersionHelpTests.AnsweringMessageService { Answer = PromptResult.No };
+            ((Engine)SystemInstances.Engine).SetMessageService(messages);
+            Frame frame = new Frame();
+            SystemInstances.Engine.Frame = frame;
+            try
+            {
+                int nProjects = SystemInstances.Engine.Projects.Projects.Length;
+                RunChoosing("project new ProjectWizard GMWizCancel " + stFolder, null);
+                Assert.Equal(nProjects, SystemInstances.Engine.Projects.Projects.Length);
+
+                // The demo controller has no LAN ports: all the rest is built, then the wizard warns.
+                RunChoosing("project new ProjectWizard GMWiz " + stFolder, "Demo Controller");
+                Assert.Equal("Setting parameter of LANPort1 failed.", messages.Texts.Single());
+                IProject project = SystemInstances.Engine.Projects.Projects.Single(p => p.Name == "GMWiz");
+                Guid device = SystemInstances.ObjectMgr.GetAllObjects(project.Handle, "Device").Single();
+                Assert.Equal("Device\n Plc Logic\n  DeviceApplication\n   GVL\n   LibraryManager\n   MC_PRG\n   Task Configuration\n    1_Motion\n     MotionTask\n    2_User\n    3_System\n   Trace\n",
+                    Tree(project.Handle, device, ""));
+                Assert.True(CompileOptions.Current.UnicodeIdentifiers);
+            }
+            finally
+            {
+                ((Engine)SystemInstances.Engine).SetMessageService(old);
+                SystemInstances.Engine.Frame = null;
+                frame.Dispose();
+                Directory.Delete(stFolder, true);
+            }
+        }
+
+        [Fact]
+        public void TheLanPortsGetTheirAddressesAndAMissingPortFails()
+        {
+            DeviceObject device = GMDevices.Add("GM LAN PLC", 4102, "16A9 0001");
+            int nProject = device.MetaObject.ProjectHandle;
+            Guid guid = device.MetaObject.ObjectGuid;
+            Assert.True(GMCommonUtil.SetEthernetParameter(nProject, guid, "Ethernet", "eth0", "[192, 168, 2, 5]", "[255, 255, 255, 0]", "[0, 0, 0, 0]"));
+            IConnector ethernet = device.Connectors.Cast<IConnector>().Single();
+            Assert.Equal("[192, 168, 2, 5]", ethernet.HostParameterSet.Cast<IParameter>().Single(p => p.Identifier == "IPAddress").Value);
+            Assert.False(GMCommonUtil.SetEthernetParameter(nProject, guid, "LANPort2", "eth1", "[192, 168, 3, 5]", "[255, 255, 255, 0]", "[0, 0, 0, 0]"));
+        }
+    }
+}
