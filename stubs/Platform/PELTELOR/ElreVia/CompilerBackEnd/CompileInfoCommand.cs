@@ -2,7 +2,6 @@
 // information that the last build of a project file kept beside it and prints each POU's compiled
 // code as reloaded: address, size, relocations, the disassembly of its code bytes and the bytes.
 using System;
-using System.Drawing;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
@@ -11,37 +10,23 @@ using PELTELOR.ElreVia.Core.Messages;
 namespace PELTELOR.ElreVia.CompilerBackEnd
 {
     [TypeGuid("{6B0E4F27-93A1-4C5D-8E62-1D7F3A9B5C08}")]
-    public class CompileInfoCommand : IStandardCommand
+    public class CompileInfoCommand : MenuCommand
     {
-        public Guid Category => new Guid("{8F1C3D5E-6B27-4A90-9D4E-2C7A5B3F1E86}");
+        public override Guid Category => new Guid("{8F1C3D5E-6B27-4A90-9D4E-2C7A5B3F1E86}");
 
-        public string Name => "Compile information";
+        public override string Name => "Compile information";
 
-        public string Description => "Shows the compiled code that the last build of a project file kept";
+        public override string Description => "Shows the compiled code that the last build of a project file kept";
 
-        public string ToolTipText => Description;
+        public override string[] BatchCommand => new[] { "compileinfo" };
 
-        public Icon SmallIcon => null;
-
-        public Icon LargeIcon => null;
-
-        public bool Enabled => true;
-
-        public string[] BatchCommand => new[] { "compileinfo" };
-
-        public bool IsVisible(bool bContextMenu) => !bContextMenu;
-
-        public void AddedToUI() { }
-
-        public void RemovedFromUI() { }
-
-        public string[] CreateBatchArguments()
+        public override string[] CreateBatchArguments()
         {
             using (System.Windows.Forms.OpenFileDialog dlg = new System.Windows.Forms.OpenFileDialog())
                 return dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK ? new[] { dlg.FileName } : null;
         }
 
-        public void ExecuteBatch(string[] arguments)
+        public override void ExecuteBatch(string[] arguments)
         {
             if (arguments == null || arguments.Length != 1)
                 throw new BatchTooManyArgumentsException(BatchCommand, arguments == null ? 0 : arguments.Length, 1);
