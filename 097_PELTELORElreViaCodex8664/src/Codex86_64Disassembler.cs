@@ -155,27 +155,32 @@ namespace PELTELOR.ElreVia.Codex86_64
 			while (d.Pos < byInstruction.Length)
 			{
 				d.Start = d.Pos;
-				string stText;
-				try
-				{
-					stText = Decode(d);
-				}
-				catch (IndexOutOfRangeException)
-				{
-					stText = null;
-				}
-				if (stText == null)
-				{
-					d.Pos = d.Start + 1;
-					stText = string.Format("db 0x{0:X2}", byInstruction[d.Start]);
+				if (!DecodeOne(d, out string stText))
 					bRet = false;
-				}
 				if (d.Start > 0)
 					sb.Append("\r\n");
 				string stBytes = BitConverter.ToString(byInstruction, d.Start, d.Pos - d.Start).Replace('-', ' ');
 				sb.AppendFormat("{0}{1:X8}  {2,-30} {3}", bBreakpoint && d.Start == 0 ? "BP " : "   ", uiStartAddress + d.Start, stBytes, stText);
 			}
 			return bRet;
+		}
+
+		/// <summary>The instruction at d.Start; when it does not decode, its first byte as "db" (false).</summary>
+		private static bool DecodeOne(Decoder d, out string stText)
+		{
+			try
+			{
+				stText = Decode(d);
+			}
+			catch (IndexOutOfRangeException)
+			{
+				stText = null;
+			}
+			if (stText != null)
+				return true;
+			d.Pos = d.Start + 1;
+			stText = string.Format("db 0x{0:X2}", d.Code[d.Start]);
+			return false;
 		}
 
 		/// <summary>
@@ -223,21 +228,8 @@ namespace PELTELOR.ElreVia.Codex86_64
 					d.Pos = (int)lEnd;
 					continue;
 				}
-				string stText;
-				try
-				{
-					stText = Decode(d);
-				}
-				catch (IndexOutOfRangeException)
-				{
-					stText = null;
-				}
-				if (stText == null)
-				{
-					d.Pos = d.Start + 1;
-					stText = string.Format("db 0x{0:X2}", by[d.Start]);
+				if (!DecodeOne(d, out string stText))
 					bRet = false;
-				}
 				Match m = Regex.Match(stText, @"^(lea .*\(@|j\w* )([0-9A-F]{8})\)?$");
 				bTable = Regex.IsMatch(stText, @"^jmp r\w+$");
 				if (m.Success)
