@@ -107,9 +107,15 @@ namespace ApplicationComposerDeviceDiagnosis
             IEnumerable<Guid> siblings = gdParent == Guid.Empty
                 ? OM.GetAllObjects(nProj).Where(gd => OM.GetMetaObjectStub(nProj, gd).ParentObjectGuid == Guid.Empty)
                 : OM.GetMetaObjectStub(nProj, gdParent).SubObjectGuids;
-            HashSet<string> names = new HashSet<string>(siblings.Select(gd => OM.GetMetaObjectStub(nProj, gd).Name), StringComparer.OrdinalIgnoreCase);
+            return FirstFreeName(stName, siblings.Select(gd => OM.GetMetaObjectStub(nProj, gd).Name));
+        }
+
+        /// <summary>The name, or the name with the first free number "_N", among the names (case ignored).</summary>
+        public static string FirstFreeName(string stName, IEnumerable<string> names)
+        {
+            HashSet<string> taken = new HashSet<string>(names, StringComparer.OrdinalIgnoreCase);
             string stUnique = stName;
-            for (int i = 1; names.Contains(stUnique); i++)
+            for (int i = 1; taken.Contains(stUnique); i++)
                 stUnique = stName + "_" + i;
             return stUnique;
         }

@@ -93,11 +93,7 @@ namespace ApplicationComposerDeviceDiagnosis
         /// <summary>The name, or the name with the first free number "_N", among the elements of the visualisation.</summary>
         public static string MakeVisuElementNameUnique(string stName, IVisualObject vo)
         {
-            HashSet<string> names = new HashSet<string>(vo.VisualElemList.Select(e => e.InstanceName), StringComparer.OrdinalIgnoreCase);
-            string stUnique = stName;
-            for (int i = 1; names.Contains(stUnique); i++)
-                stUnique = stName + "_" + i;
-            return stUnique;
+            return GH.FirstFreeName(stName, vo.VisualElemList.Select(e => e.InstanceName));
         }
 
         /// <summary>The next free element number of the visualisation.</summary>
