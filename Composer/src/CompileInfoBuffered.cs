@@ -83,10 +83,12 @@ namespace PELTELOR.ElreVia.Composer
         private static bool IsBelow(int nProj, Guid gd, Guid gdApp)
         {
             Guid parent = SystemInstances.ObjectMgr.GetMetaObjectStub(nProj, gd).ParentObjectGuid;
+            if (gdApp == Guid.Empty || parent == Guid.Empty)
+                return true;
             for (; parent != Guid.Empty; parent = SystemInstances.ObjectMgr.GetMetaObjectStub(nProj, parent).ParentObjectGuid)
                 if (parent == gdApp)
                     return true;
-            return gdApp == Guid.Empty || SystemInstances.ObjectMgr.GetMetaObjectStub(nProj, gd).ParentObjectGuid == Guid.Empty;
+            return false;
         }
     }
 }
