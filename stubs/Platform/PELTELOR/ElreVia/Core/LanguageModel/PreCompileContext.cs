@@ -20,7 +20,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             { TypeClass.POINTER, 8 }, { TypeClass.REFERENCE, 8 }, { TypeClass.ENUM, 2 },
         };
 
-        public PreCompileContext(int nProjectHandle, Guid applicationGuid)
+        public PreCompileContext(int nProjectHandle, Guid applicationGuid) : this(nProjectHandle, applicationGuid, true)
+        {
+        }
+
+        /// <summary>Without bLibraries, only the project's own signatures: a library's context as its user takes it in.</summary>
+        private PreCompileContext(int nProjectHandle, Guid applicationGuid, bool bLibraries)
         {
             ProjectHandle = nProjectHandle;
             ApplicationGuid = applicationGuid;
@@ -34,7 +39,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 IMetaObject mo = om.GetObjectToRead(nProjectHandle, pending.Pop());
                 foreach (Guid sub in mo.SubObjectGuids.Reverse())
                     pending.Push(sub);
-                LanguageModelText model = (mo.Object as IStructuredLanguageModelProvider)?.GetStructuredLanguageModel(new LanguageModelBuilder(nProjectHandle, mo.ObjectGuid, true)) as LanguageModelText;
+                LanguageModelText model = !bLibraries ? null : (mo.Object as IStructuredLanguageModelProvider)?.GetStructuredLanguageModel(new LanguageModelBuilder(nProjectHandle, mo.ObjectGuid, true)) as LanguageModelText;
                 if (model != null)
                     libraryLists.AddRange((model.LMLibraryList2 ?? new[] { model.LMLibraryList }.OfType<ILMLibraryList2>()).OfType<LMLibraryListText>());
                 ITextDocument[] documents = (mo.Object as ILanguageModelProvider)?.GetSourceDocuments();
@@ -48,7 +53,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                     Signatures.Add(sig);
                 }
             }
-            AddLibraries(libraryLists, string.Empty, null, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
+            if (bLibraries)
+                AddLibraries(libraryLists, string.Empty, null, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
         }
 
         /// <summary>
@@ -65,7 +71,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                     IProject library = SystemInstances.Engine.Projects.Projects.FirstOrDefault(p => p.HasAttribute(ProjectAttributes.Library) && string.Equals(p.Id, info.LibraryId, StringComparison.OrdinalIgnoreCase));
                     if (library == null || !path.Add(info.LibraryId))
                         continue;
-                    foreach (Signature sig in new PreCompileContext(library.Handle, Guid.Empty).Signatures.Where(s => s.Namespace == null))
+                    foreach (Signature sig in new PreCompileContext(library.Handle, Guid.Empty, false).Signatures)
                     {
                         sig.Namespace = stNamespace;
                         sig.LibraryPath = info.LibraryId;
