@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.LibManObject
     /// <summary>
     /// Collects download info from all registered providers into one list without duplicates.
     /// </summary>
-    internal class LibraryDownloadUrlProvider
+    public class LibraryDownloadUrlProvider
     {
         private static LibraryDownloadUrlProvider _instance;
         

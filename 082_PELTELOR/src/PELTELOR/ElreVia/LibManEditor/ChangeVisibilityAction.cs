@@ -1,5 +1,4 @@
 using PELTELOR.ElreVia.Utilities;
-using PELTELOR.ElreVia.Controls.Actions;
 using Ifc=PELTELOR.ElreVia.LibManObject;
 
 namespace PELTELOR.ElreVia.LibManEditor

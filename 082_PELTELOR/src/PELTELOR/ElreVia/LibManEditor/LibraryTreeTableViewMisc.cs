@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.LibManObject;
 
 namespace PELTELOR.ElreVia.LibManEditor
 {

@@ -7,5 +7,6 @@ namespace PELTELOR.ElreVia.Controls.Controls
         CELL_CONTENT_AND_EDITOR_AND_LABEL,
         All,
         EntireCell,
+        Largest,
     }
 }

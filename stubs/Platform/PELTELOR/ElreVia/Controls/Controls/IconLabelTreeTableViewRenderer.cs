@@ -5,5 +5,13 @@ namespace PELTELOR.ElreVia.Controls.Controls
     public class IconLabelTreeTableViewRenderer : LabelTreeTableViewRenderer
     {
         public static readonly IconLabelTreeTableViewRenderer NormalString = new IconLabelTreeTableViewRenderer();
+
+        public IconLabelTreeTableViewRenderer()
+        {
+        }
+
+        public IconLabelTreeTableViewRenderer(bool bPathEllipses) : base(bPathEllipses)
+        {
+        }
     }
 }

@@ -36,6 +36,12 @@ namespace PELTELOR.ElreVia.Controls.Controls
         }
 
         /// <summary>The colour of the cell's text, for the view's rows.</summary>
+        public virtual int GetPreferredWidth(TreeTableViewNode node, int nColumnIndex, Graphics g)
+        {
+            using (Font font = new Font(node.View.Font, GetFontStyle(node, nColumnIndex)))
+                return (int)g.MeasureString(GetText(node.CellValues[nColumnIndex]), font).Width;
+        }
+
         internal Color ForeColorOf(TreeTableViewNode node, int nColumnIndex)
         {
             using (Brush brush = GetForeColorBrush(node, nColumnIndex))

@@ -256,11 +256,11 @@ namespace PELTELOR.ElreVia.Controls.Controls
             foreach (TreeTableViewNode row in _rows)
             {
                 object[] values = row.CellValues;
-                ListViewItem item = new ListViewItem(Prefix(row) + CellText(values.Length > 0 ? values[0] : null, 0));
+                ListViewItem item = new ListViewItem(Prefix(row) + CellText(row, values.Length > 0 ? values[0] : null, 0));
                 if (values.Length > 0 && values[0] is IconLabelTreeTableViewCellData data && data.Image != null)
                     item.ImageIndex = ImageIndex(data.Image);
                 for (int i = 1; i < values.Length; i++)
-                    item.SubItems.Add(CellText(values[i], i));
+                    item.SubItems.Add(CellText(row, values[i], i));
                 row.Item = item;
                 ApplyRendererStyle(row, item);
                 Items.Add(item);
@@ -319,9 +319,15 @@ namespace PELTELOR.ElreVia.Controls.Controls
             }
         }
 
-        /// <summary>The cell's text as the column's renderer gives it.</summary>
-        private string CellText(object value, int nColumn) =>
-            (_model.Columns[nColumn].Renderer as LabelTreeTableViewRenderer)?.GetText(value) ?? value?.ToString() ?? string.Empty;
+        /// <summary>The cell's text as the column's renderer gives it (a renderer that draws its cells itself: its GetStringRepresentation).</summary>
+        private string CellText(TreeTableViewNode row, object value, int nColumn)
+        {
+            object renderer = _model.Columns[nColumn].Renderer;
+            if (renderer is LabelTreeTableViewRenderer label)
+                return label.GetText(value);
+            System.Reflection.MethodInfo text = renderer?.GetType().GetMethod("GetStringRepresentation", new[] { typeof(TreeTableViewNode), typeof(int) });
+            return text != null ? (string)text.Invoke(renderer, new object[] { row, nColumn }) ?? string.Empty : value?.ToString() ?? string.Empty;
+        }
 
         private int ImageIndex(Image image)
         {

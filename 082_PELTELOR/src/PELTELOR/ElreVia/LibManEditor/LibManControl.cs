@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.LibManObject;
+
+namespace PELTELOR.ElreVia.LibManEditor
+{
+	/// <summary>
+	/// The library manager editor: the references of the library manager as a tree with their state,
+	/// namespace and effective version, and the commands that add a library or a placeholder, delete
+	/// a reference and set its properties.
+	/// </summary>
+	internal class LibManControl : UserControl
+	{
+		private readonly TreeTableView _tree = new TreeTableView { Dock = DockStyle.Fill, ReadOnly = true, MultiSelect = false };
+		private readonly LibraryTreeModel _model = new LibraryTreeModel();
+		private readonly ToolStrip _toolStrip = new ToolStrip();
+
+		public LibManControl()
+		{
+			AddButton(Strings.AddLibrary, (s, e) => AddLibrary());
+			AddButton(Strings.AddPlaceholder, (s, e) => AddPlaceholder());
+			AddButton(Strings.DeleteLibrary, (s, e) => DeleteSelected());
+			AddButton(Strings.Properties, (s, e) => EditProperties());
+			_tree.Model = _model;
+			_tree.DoubleClick += (s, e) => EditProperties();
+			Load += (s, e) => _tree.DistributeColumnWidths(new[] { 50, 25, 25 });
+			Controls.Add(_tree);
+			Controls.Add(_toolStrip);
+		}
+
+		private void AddButton(string stText, EventHandler handler) => _toolStrip.Items.Add(new ToolStripButton(stText, null, handler) { Name = stText });
+
+		public int ProjectHandle { get; private set; }
+
+		public Guid ObjectGuid { get; private set; }
+
+		public LibraryTreeModel Model => _model;
+
+		public TreeTableView Tree => _tree;
+
+		/// <summary>The application whose library manager this is (Guid.Empty: the project's).</summary>
+		private Guid ApplicationGuid => APEnvironment.ObjectMgr.GetMetaObjectStub(ProjectHandle, ObjectGuid).ParentObjectGuid;
+
+		private ILibManObject LibMan => (ILibManObject)APEnvironment.ObjectMgr.GetObjectToRead(ProjectHandle, ObjectGuid).Object;
+
+		public void Initialize(int nProjectHandle, Guid objectGuid)
+		{
+			ProjectHandle = nProjectHandle;
+			ObjectGuid = objectGuid;
+			APEnvironment.ObjectMgr.ObjectModified += OnObjectModified;
+			Reload();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				APEnvironment.ObjectMgr.ObjectModified -= OnObjectModified;
+			base.Dispose(disposing);
+		}
+
+		private void OnObjectModified(object sender, ObjectModifiedEventArgs e)
+		{
+			if (e.ProjectHandle == ProjectHandle && e.ObjectGuid == ObjectGuid)
+				Reload();
+		}
+
+		public void Reload() => _model.Fill(LibMan);
+
+		/// <summary>The top-level reference that is selected, or null.</summary>
+		public ILibManItem SelectedItem
+		{
+			get
+			{
+				LibraryTreeNode node = _tree.SelectedNodes.Cast<TreeTableViewNode>().Select(n => _tree.GetModelNode(n)).OfType<LibraryTreeNode>().FirstOrDefault();
+				return node != null && node.Parent == null ? node.Item : null;
+			}
+		}
+
+		/// <summary>Runs a change of the library manager; its error is shown to the user.</summary>
+		private void Run(Action action)
+		{
+			try
+			{
+				action();
+			}
+			catch (Exception ex)
+			{
+				APEnvironment.MessageService.Error(ex.Message);
+			}
+		}
+
+		/// <summary>"Add library": one of the installed libraries (the newest of each title first).</summary>
+		private void AddLibrary()
+		{
+			string[] libraries = APEnvironment.ManagedLibraryMgr.GetAllLibraries(false).Select(l => l.DisplayName).Distinct().OrderBy(s => s).ToArray();
+			using (LibManInputDialog dialog = new LibManInputDialog(Strings.AddLibrary, libraries))
+			{
+				if (dialog.ShowDialog(this) == DialogResult.OK && dialog.Choice != null)
+					Run(() => APEnvironment.LibraryLoader.LoadLibrary(dialog.Choice, ProjectHandle, ApplicationGuid, false));
+			}
+		}
+
+		/// <summary>"Add placeholder": its name and default library.</summary>
+		private void AddPlaceholder()
+		{
+			using (LibManInputDialog dialog = new LibManInputDialog(Strings.AddPlaceholder, null, Strings.PlaceholderName, Strings.DefaultResolution))
+			{
+				if (dialog.ShowDialog(this) == DialogResult.OK)
+				{
+					string[] values = dialog.Values;
+					Run(() =>
+					{
+						if (string.IsNullOrWhiteSpace(values[0]))
+							throw new ArgumentException(Strings.PlaceholderNameMissing);
+						APEnvironment.LibraryLoader.LoadPlaceholderLibrary(values[0].Trim(), values[1].Trim(), ProjectHandle, ApplicationGuid, PlaceholderResolution.TypeGuid, false);
+					});
+				}
+			}
+		}
+
+		/// <summary>"Delete library": the selected top-level reference.</summary>
+		private void DeleteSelected()
+		{
+			ILibManItem item = SelectedItem;
+			if (item != null)
+				Run(() => APEnvironment.LibraryLoader.UnloadSystemLibrary(item.Name, ProjectHandle, ApplicationGuid));
+		}
+
+		/// <summary>"Properties": namespace, a placeholder's default library, the reference's attributes.</summary>
+		private void EditProperties()
+		{
+			ILibManItem item = SelectedItem;
+			IExtendedLibManItemAttributes5 attributes = item as IExtendedLibManItemAttributes5;
+			if (attributes == null)
+				return;
+			IPlaceholderLibManItem placeholder = item as IPlaceholderLibManItem;
+			using (LibManInputDialog dialog = new LibManInputDialog(Strings.Properties + " - " + item.Name, null, Strings.Namespace, Strings.DefaultResolution))
+			{
+				dialog.Values = new[] { item.Namespace, placeholder?.DefaultResolution ?? string.Empty };
+				dialog.SetEnabled(1, placeholder != null);
+				dialog.AddFlag(Strings.Optional, attributes.Optional);
+				dialog.AddFlag(Strings.QualifiedOnly, attributes.QualifiedOnly);
+				dialog.AddFlag(Strings.HideWhenReferencedAsDependency, attributes.HideWhenReferencedAsDependency);
+				dialog.AddFlag(Strings.PublishSymbolsInContainer, attributes.PublishSymbolsInContainer);
+				if (dialog.ShowDialog(this) != DialogResult.OK)
+					return;
+				string[] values = dialog.Values;
+				bool[] flags = dialog.Flags;
+				Run(() =>
+				{
+					ModifyItem(item.Id, modified =>
+					{
+						IExtendedLibManItemAttributes5 attr = (IExtendedLibManItemAttributes5)modified;
+						if (values[0].Trim() != modified.Namespace)
+							((AbstractLibManItem)modified).Namespace = values[0].Trim();
+						if (modified is IPlaceholderLibManItem ph)
+							ph.DefaultResolution = values[1].Trim();
+						attr.Optional = flags[0];
+						attr.QualifiedOnly = flags[1];
+					});
+					if (flags[2] != attributes.HideWhenReferencedAsDependency || flags[3] != attributes.PublishSymbolsInContainer)
+					{
+						ChangeVisibilityAction action = new ChangeVisibilityAction(this, item.Id, flags[2], flags[3]);
+						action.Redo();
+						APEnvironment.ObjectMgr.GetUndoManager(ProjectHandle).AddAction(action);
+					}
+				});
+			}
+		}
+
+		/// <summary>Changes the reference of that id in the library manager and stores it.</summary>
+		private void ModifyItem(long nItemId, Action<ILibManItem> change)
+		{
+			IMetaObject mo = APEnvironment.ObjectMgr.GetObjectToModify(ProjectHandle, ObjectGuid);
+			try
+			{
+				change(((ILibManObject)mo.Object).Find(nItemId));
+			}
+			finally
+			{
+				APEnvironment.ObjectMgr.SetObject(mo, true, null);
+			}
+		}
+
+		/// <summary>Sets the two visibility flags of a reference and gives those they replace.</summary>
+		internal void DoChangeVisibility(long nItemId, bool bHideWhenReferencedAsDependency, bool bPublishSymbolsInContainer,
+			out bool bOldHideWhenReferencedAsDependency, out bool bOldPublishSymbolsInContainer)
+		{
+			bool bOldHide = false, bOldPublish = false;
+			ModifyItem(nItemId, item =>
+			{
+				IExtendedLibManItemAttributes attributes = (IExtendedLibManItemAttributes)item;
+				bOldHide = attributes.HideWhenReferencedAsDependency;
+				bOldPublish = attributes.PublishSymbolsInContainer;
+				attributes.HideWhenReferencedAsDependency = bHideWhenReferencedAsDependency;
+				attributes.PublishSymbolsInContainer = bPublishSymbolsInContainer;
+			});
+			bOldHideWhenReferencedAsDependency = bOldHide;
+			bOldPublishSymbolsInContainer = bOldPublish;
+		}
+	}
+}

@@ -1,0 +1,33 @@
+using System.Drawing;
+
+namespace PELTELOR.ElreVia.LibManEditor
+{
+	/// <summary>
+	/// The strings of the library manager editor (Strings.resx), which the resource manager reads.
+	/// </summary>
+	internal class Strings
+	{
+		private static string Get(string stName) => APEnvironment.Engine.ResourceManager.GetString(typeof(Strings), stName);
+
+		/// <summary>The mark of a cell that has a tool tip.</summary>
+		internal static Image Info { get; } = SystemIcons.Information.ToBitmap();
+
+		internal static string AddLibrary => Get("AddLibrary");
+		internal static string AddPlaceholder => Get("AddPlaceholder");
+		internal static string ColumnEffectiveVersion => Get("ColumnEffectiveVersion");
+		internal static string ColumnName => Get("ColumnName");
+		internal static string ColumnNamespace => Get("ColumnNamespace");
+		internal static string DefaultResolution => Get("DefaultResolution");
+		internal static string DeleteLibrary => Get("DeleteLibrary");
+		internal static string HideWhenReferencedAsDependency => Get("HideWhenReferencedAsDependency");
+		internal static string LibManEditorCaption => Get("LibManEditorCaption");
+		internal static string Namespace => Get("Namespace");
+		internal static string Optional => Get("Optional");
+		internal static string PlaceholderName => Get("PlaceholderName");
+		internal static string PlaceholderNameMissing => Get("PlaceholderNameMissing");
+		internal static string Properties => Get("Properties");
+		internal static string PublishSymbolsInContainer => Get("PublishSymbolsInContainer");
+		internal static string QualifiedOnly => Get("QualifiedOnly");
+		internal static string Unresolved => Get("Unresolved");
+	}
+}
