@@ -49,6 +49,12 @@ namespace PELTELOR.ElreVia.LibManObject
         bool SupportsVerification { get; }
 
         bool IsVerified();
+
+        /// <summary>The certificate that the library is signed with (null: none, or a strong-name signature).</summary>
+        System.Security.Cryptography.X509Certificates.X509Certificate2 Certificate { get; }
+
+        /// <summary>Whether the signing certificate is not valid now.</summary>
+        bool IsCertificateExpired { get; }
     }
 
     /// <summary>A library that lives in memory only: its project is made from a project source.</summary>

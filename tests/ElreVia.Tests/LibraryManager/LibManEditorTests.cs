@@ -1,11 +1,16 @@
 using System;
+using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.Core.Security;
 using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.SecurityManager;
 using Xunit;
 
 namespace ElreVia.Tests.LibraryManager
@@ -43,6 +48,9 @@ namespace ElreVia.Tests.LibraryManager
 			tree.Items.Cast<ListViewItem>().First(i => i.Text.TrimStart(' ', '+', '-').StartsWith(stStart)).Selected = true;
 		}
 
+		private static Guid LibManOf(int nHandle, Guid app) => SystemInstances.ObjectMgr.GetMetaObjectStub(nHandle, app).SubObjectGuids
+			.Single(g => typeof(ILibManObject).IsAssignableFrom(SystemInstances.ObjectMgr.GetMetaObjectStub(nHandle, g).ObjectType));
+
 		[Fact]
 		public void TheEditorShowsTheLibrariesAndAddsDeletesAndSetsTheirProperties()
 		{
@@ -50,8 +58,7 @@ namespace ElreVia.Tests.LibraryManager
 			Host.Batch("object add Application EdApp");
 			Host.Batch("library add \"Standard, 3.5.1.0 (System)\" EdApp");
 			Guid app = ObjectPaths.Find("EdApp");
-			Guid libMan = SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, app).SubObjectGuids
-				.Single(g => typeof(ILibManObject).IsAssignableFrom(SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, g).ObjectType));
+			Guid libMan = LibManOf(project.Handle, app);
 			IMessageService old = SystemInstances.MessageService;
 			var messages = new OEM.VersionHelpTests.AnsweringMessageService();
 			IEditorView view = EditorViews.Open(project.Handle, libMan);
@@ -102,6 +109,58 @@ namespace ElreVia.Tests.LibraryManager
 					((Engine)SystemInstances.Engine).SetMessageService(old);
 					SystemInstances.ObjectMgr.RemoveObject(project.Handle, app);
 				}
+			}
+		}
+
+		/// <summary>The colour of the middle of the state icon that the name column draws for the row.</summary>
+		private static Color StateIconColour(TreeTableView tree, int nRow)
+		{
+			TreeTableViewNode node = tree.Nodes[nRow];
+			object renderer = tree.Model.Columns[0].Renderer;
+			using (Bitmap bitmap = new Bitmap(tree.Width, tree.Height))
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				renderer.GetType().GetMethod("DrawCell").Invoke(renderer, new object[] { node, 0, g });
+				Rectangle cell = node.GetBounds(0, CellBoundsPortion.Largest);
+				return bitmap.GetPixel(cell.Left + 2 + 8, cell.Top + (cell.Height - 16) / 2 + 8);
+			}
+		}
+
+		[Fact]
+		public void EachLibraryShowsTheIconOfItsStateSignedUnsignedOrMissing()
+		{
+			IProject project = Host.PrimaryProject();
+			string dir = StandAlone.Tool.TempFolder();
+			X509Certificate2 certificate = Security.TlsValidatorTests.MakeCertificate("EditorSigner", 30, "digitalSignature");
+			DefaultX509CertificateProvider.AddCertToStore(certificate, X509UseCase.CompiledLibrary);
+			string stSigned = Path.Combine(dir, "Mixer.compiled-library-v3");
+			LibraryManagerTests.Run("project open " + LibraryManagerTests.ProjectFile(dir, "Mixer", "Title", "Mixer", "Version", VersionValue.Parse("2.0.0.1"), "Company", "Acme"),
+				"project savecompiledlibrary " + stSigned + " " + certificate.Thumbprint);
+			Host.Batch("library install " + stSigned);
+			Host.Batch("object add Application IconApp");
+			Guid app = ObjectPaths.Find("IconApp");
+			try
+			{
+				Host.Batch("library add \"Mixer, 2.0.0.1 (Acme)\" IconApp");
+				Host.Batch("library add \"Standard, 3.5.1.0 (System)\" IconApp");
+				Host.Batch("library placeholder Missing \"Nothing, * (Nobody)\" IconApp");
+				IEditorView view = EditorViews.Open(project.Handle, LibManOf(project.Handle, app));
+				using (Form form = new Form())
+				{
+					form.Controls.Add(view.Control);
+					form.Show();
+					TreeTableView tree = view.Control.Controls.OfType<TreeTableView>().Single();
+					Assert.Equal(new[] { "Missing = Nothing, * (Nobody)", "Mixer, 2.0.0.1 (Acme)", "Standard, 3.5.1.0 (System)" }, tree.Items.Cast<ListViewItem>().Take(3).Select(i => i.Text.TrimStart(' ', '+')).ToArray());
+					// Missing: the unavailable icon; Mixer: signed, but its Util is not (the signed icon without its dependencies); Standard: a plain library.
+					Assert.Equal(Color.FromArgb(198, 40, 40), StateIconColour(tree, 0));
+					Assert.Equal(Color.FromArgb(21, 101, 192), StateIconColour(tree, 1));
+					Assert.Equal(Color.FromArgb(46, 125, 50), StateIconColour(tree, 2));
+				}
+			}
+			finally
+			{
+				SystemInstances.ObjectMgr.RemoveObject(project.Handle, app);
+				Host.Batch("library uninstall \"Mixer, 2.0.0.1 (Acme)\"");
 			}
 		}
 	}

@@ -106,7 +106,7 @@ namespace ElreVia.Tests.LibraryManager
         }
 
         /// <summary>A project file (as "project open" reads it) holding project information with these values and a library manager that references Util.</summary>
-        private static string ProjectFile(string dir, string stName, params object[] keysAndValues)
+        internal static string ProjectFile(string dir, string stName, params object[] keysAndValues)
         {
             ProjectInfoObject info = new ProjectInfoObject();
             info.PutValue("CompiledLibraryCompatibilityVersion", "ElreVia");
@@ -127,7 +127,7 @@ namespace ElreVia.Tests.LibraryManager
         }
 
         /// <summary>Runs ElreVia.exe on the batch lines; gives what it printed (standard output and error).</summary>
-        private static string Run(params string[] lines)
+        internal static string Run(params string[] lines)
         {
             var run = Launcher.Run("--noUI --profile=ElreVia", string.Join("\n", lines) + "\n");
             return run.Out + run.Err;

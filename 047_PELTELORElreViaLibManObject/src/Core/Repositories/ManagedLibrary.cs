@@ -150,6 +150,10 @@ namespace PELTELOR.ElreVia.LibManObject
 
 		public bool IsVerified() => SignatureInfo.IsVerified;
 
+		public System.Security.Cryptography.X509Certificates.X509Certificate2 Certificate => SignatureInfo.Certificate;
+
+		public bool IsCertificateExpired => SignatureInfo.IsExpired;
+
 		/// <summary>Reads the signature anew at the next ask (the file changed).</summary>
 		internal void InvalidateSignatureInfo() => _signatureInfo = null;
 

@@ -50,14 +50,23 @@ namespace PELTELOR.ElreVia.LibManEditor
 			Item = item;
 			_path = path;
 			Library = (item as IManagedLibManItem)?.ManagedLibrary ?? (item as IPlaceholderLibManItem)?.EffectiveResolution;
-			LibraryState state = Library != null ? LibraryState.Available
-				: (item as IExtendedLibManItemAttributes5)?.Optional == true ? LibraryState.UnavailableOptional : LibraryState.Unavailable;
+			IManagedLibrary6 signed = Library as IManagedLibrary6;
+			LibraryState state;
+			if (Library == null)
+				state = (item as IExtendedLibManItemAttributes5)?.Optional == true ? LibraryState.UnavailableOptional : LibraryState.Unavailable;
+			else if (signed != null && signed.SupportsVerification)
+				state = !signed.IsVerified() ? LibraryState.Tampered : signed.Certificate != null ? LibraryState.SignedWithCertificate : LibraryState.SignedLegacy;
+			else
+				state = LibraryState.Available;
 			string stVersion = Library?.Version?.ToString() ?? Strings.Unresolved;
 			string stText = item is IPlaceholderLibManItem ph ? ph.PlaceholderName + " = " + (Library?.DisplayName ?? ph.DefaultResolution) : item.Name;
 			LibraryInfo info = new LibraryInfo(Library?.DisplayName ?? item.Name, state, stText, stVersion, null,
 				(item as IPlaceholderLibManItem4)?.RedirectedResolution == true, false);
-			info.ErrorState = Library == null && state == LibraryState.Unavailable ? LibraryErrorState.Error : LibraryErrorState.NoError;
-			_data = new LibraryTreeNodeData(info, item.SystemLibrary, false, false, false);
+			// A library is marked for its own fault first, else for a fault below it.
+			info.ErrorState = state == LibraryState.Unavailable ? LibraryErrorState.Error : state == LibraryState.Tampered ? LibraryErrorState.Tampered
+				: Children.Any(c => c._data.Info.ErrorState != LibraryErrorState.NoError) ? LibraryErrorState.DependencyError : LibraryErrorState.NoError;
+			info.AtLeastOneUnsignedDependency = Children.Any(c => !(c.Library is IManagedLibrary6 l && l.SupportsVerification && l.Certificate != null));
+			_data = new LibraryTreeNodeData(info, item.SystemLibrary, false, false, signed?.IsCertificateExpired == true);
 		}
 
 		public ILibManItem Item { get; }

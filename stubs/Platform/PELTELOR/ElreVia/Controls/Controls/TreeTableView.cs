@@ -1,7 +1,8 @@
 // Stand-in for the IDE platform: the tree table view. A list view in details mode that shows the
 // nodes of an ITreeTableModel as rows (children indented under expanded nodes, "+"/"-" before nodes
 // with children; a click on it expands or collapses), follows the model's changes, and edits a cell
-// with its column's editor on a double click or F2 when the node allows it.
+// with its column's editor on a double click or F2 when the node allows it. The cells of a renderer
+// that draws them itself (not a label renderer) are drawn by its DrawCell.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -78,6 +79,37 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>After the user changed the width of a column.</summary>
         public new event EventHandler ColumnWidthChanged;
 
+        /// <summary>Per column, the DrawCell of a renderer that draws its cells itself (icons and marks), else null.</summary>
+        private System.Reflection.MethodInfo[] _drawCell;
+
+        protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e) => e.DrawDefault = true;
+
+        protected override void OnDrawItem(DrawListViewItemEventArgs e)
+        {
+        }
+
+        /// <summary>A cell of a renderer that draws itself: the row's indent and "+"/"-" first, then the renderer in the rest of the cell.</summary>
+        protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
+        {
+            if (e.ItemIndex < 0 || e.ItemIndex >= _rows.Count || e.ColumnIndex >= _drawCell.Length || _drawCell[e.ColumnIndex] == null)
+            {
+                e.DrawDefault = true;
+                return;
+            }
+            TreeTableViewNode row = _rows[e.ItemIndex];
+            e.Graphics.FillRectangle(e.Item.Selected ? SystemBrushes.Highlight : SystemBrushes.Window, e.Bounds);
+            int nOffset = 0;
+            if (e.ColumnIndex == 0)
+            {
+                string stPrefix = Prefix(row);
+                TextRenderer.DrawText(e.Graphics, stPrefix, Font, e.Bounds, ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+                nOffset = TextRenderer.MeasureText(e.Graphics, stPrefix.Length == 0 ? " " : stPrefix, Font).Width;
+            }
+            e.Graphics.TranslateTransform(nOffset, 0);
+            _drawCell[e.ColumnIndex].Invoke(_model.Columns[e.ColumnIndex].Renderer, new object[] { row, e.ColumnIndex, e.Graphics });
+            e.Graphics.ResetTransform();
+        }
+
         protected override void OnColumnWidthChanged(ColumnWidthChangedEventArgs e)
         {
             base.OnColumnWidthChanged(e);
@@ -101,6 +133,9 @@ namespace PELTELOR.ElreVia.Controls.Controls
                         Columns.Add(column.Text, 120, column.Alignment);
                     _model.Changed += OnModelChanged;
                 }
+                _drawCell = _model?.Columns.Select(c => c.Renderer is LabelTreeTableViewRenderer ? null
+                    : c.Renderer?.GetType().GetMethod("DrawCell", new[] { typeof(TreeTableViewNode), typeof(int), typeof(Graphics) })).ToArray();
+                OwnerDraw = _drawCell != null && _drawCell.Any(m => m != null);
                 Refill();
             }
         }
