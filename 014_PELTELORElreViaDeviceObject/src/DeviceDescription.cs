@@ -17,7 +17,8 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// &lt;/DeviceDescription&gt;
     /// </code>
     /// A parameter's "online" names the parameter (of the same set) whose value the device reports as
-    /// its online value.
+    /// its online value, or (a name) the variable of the device's instance in the application (the
+    /// instance is named like the device) that the controller holds as its online value.
     /// </summary>
     public class DeviceDescription : IDeviceDescription
     {
@@ -146,6 +147,8 @@ namespace PELTELOR.ElreVia.DeviceObject
                 long lSource;
                 if (long.TryParse(p.GetAttribute("online"), out lSource))
                     parameter.OnlineSourceId = lSource;
+                else if (p.HasAttribute("online"))
+                    parameter.OnlineVariable = p.GetAttribute("online");
             }
         }
 

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Online;
 
 namespace PELTELOR.ElreVia.DeviceObject
@@ -114,6 +116,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         public IParameterSection Section { get; internal set; }
         /// <summary>The id of the parameter whose value the device reports as this one's online value; null: its own.</summary>
         internal long? OnlineSourceId { get; set; }
+        /// <summary>The variable of the device's instance that is the online value, on the controller; null: none.</summary>
+        internal string OnlineVariable { get; set; }
 
         /// <summary>A copy of this parameter (description, value, section) that belongs to the set.</summary>
         internal Parameter CopyTo(ParameterSet set)
@@ -138,6 +142,12 @@ namespace PELTELOR.ElreVia.DeviceObject
         public bool CanWatch => true;
         public IOnlineVarRef CreateWatch()
         {
+            IMetaObject meta = _set.Device.MetaObject;
+            if (OnlineVariable != null && meta != null)
+            {
+                Guid application = SystemInstances.Engine.Projects.GetProjectByHandle(meta.ProjectHandle).ActiveApplication;
+                return SystemInstances.OnlineMgr.CreateWatch(SystemInstances.LanguageModelMgr.GetVarReference(application, meta.Name + "." + OnlineVariable));
+            }
             return new ParameterWatch(this, OnlineSourceId == null ? this : _set.GetParameter(OnlineSourceId.Value) as Parameter, _set.Device);
         }
 

@@ -143,12 +143,7 @@ namespace ElreVia.OnlineStandIn
 
             public OperatingState OperatingState { get; }
 
-            public void WriteVariables(IOnlineVarRef[] watches)
-            {
-                foreach (IOnlineVarRef watch in watches)
-                    (watch as ControllerWatch)?.WritePrepared();
-                OnlineSession.Poll();
-            }
+            public void WriteVariables(IOnlineVarRef[] watches) => ControllerWatch.Write(watches);
         }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the platform's online layer: a watch of a variable of a logged-in application, read
 // from the controller stand-in ("READ app var"). It reads at once and again at each poll of the
 // online session (after each online command), and tells Changed when the value changed. A variable
-// that the controller does not hold yet is NOT_AVAILABLE.
+// that the controller does not hold yet is NOT_AVAILABLE. A prepared value (an array as one object a
+// element) waits until a write of the application or an online device sends it ("WRITE app var value").
 using System;
 using System.Text;
 using PELTELOR.ElreVia.Core.LanguageModel;
@@ -33,7 +34,31 @@ namespace ElreVia.OnlineStandIn
 
         public object Tag { get; set; }
 
-        public object PreparedValue { get; set; }
+        private static readonly System.Collections.Generic.List<ControllerWatch> s_prepared = new System.Collections.Generic.List<ControllerWatch>();
+        private object _preparedValue;
+
+        /// <summary>The watches whose prepared value was not written yet.</summary>
+        internal static IOnlineVarRef[] Prepared => s_prepared.ToArray();
+
+        public object PreparedValue
+        {
+            get { return _preparedValue; }
+            set
+            {
+                _preparedValue = value;
+                s_prepared.Remove(this);
+                if (value != null)
+                    s_prepared.Add(this);
+            }
+        }
+
+        /// <summary>Writes the prepared values of the watches (the others are left), then lets all watches read anew.</summary>
+        internal static void Write(IOnlineVarRef[] watches)
+        {
+            foreach (IOnlineVarRef watch in watches)
+                (watch as ControllerWatch)?.WritePrepared();
+            OnlineSession.Poll();
+        }
 
         public void SuspendMonitoring() => OnlineSession.Polled -= OnPolled;
 
@@ -46,13 +71,22 @@ namespace ElreVia.OnlineStandIn
         /// <summary>Writes the prepared value to the controller ("WRITE app var value").</summary>
         internal void WritePrepared()
         {
-            if (PreparedValue != null)
-                OnlineSession.DeviceConnection.Execute("WRITE " + OnlineSession.ApplicationName(_app) + " " + _stExpression + " " + PreparedValue);
-            PreparedValue = null;
+            object[] elements = PreparedValue as object[];
+            string stValue = elements == null ? Convert.ToString(PreparedValue) : "[" + string.Join(",", elements) + "]";
+            try
+            {
+                if (PreparedValue != null)
+                    OnlineSession.DeviceConnection.Execute("WRITE " + OnlineSession.ApplicationName(_app) + " " + _stExpression + " " + stValue);
+            }
+            finally
+            {
+                PreparedValue = null;
+            }
         }
 
         public void Release()
         {
+            PreparedValue = null;
             OnlineSession.Polled -= OnPolled;
             State = VarRefState.NOT_AVAILABLE;
         }

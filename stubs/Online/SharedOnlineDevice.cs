@@ -1,7 +1,8 @@
 // Stand-in for the platform's online device of a device object: the connection of the online
 // session, opened for the first user and closed when the last one leaves (if this device opened it).
 // Over it run the vendor's tagged services (TaggedService, ServiceReply) and file downloads (FileDownload),
-// and the controller's loggers are read (LoggerEntry).
+// and the controller's loggers are read (LoggerEntry); the prepared values of watches are written to the
+// controller, which all devices share (ControllerWatch).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +10,7 @@ using PELTELOR.ElreVia.Core.Online;
 
 namespace ElreVia.OnlineStandIn
 {
-    public class SharedOnlineDevice : IOnlineDevice10, IOnlineDevice3, IOnlineDeviceLogger
+    public class SharedOnlineDevice : IOnlineDevice10, IOnlineDevice3, IOnlineDeviceLogger, PELTELOR.ElreVia.Core.VariableAccess.IOnlineDevice2
     {
         private readonly HashSet<object> _users = new HashSet<object>();
         private bool _bOpened;
@@ -46,6 +47,10 @@ namespace ElreVia.OnlineStandIn
 
         /// <summary>Whether this device has users and the session's connection is open.</summary>
         public bool IsConnected => _users.Count > 0 && OnlineSession.IsConnected;
+
+        public IOnlineVarRef[] PreparedVarRefs => ControllerWatch.Prepared;
+
+        public void WriteVariables(IOnlineVarRef[] varRefs) => ControllerWatch.Write(varRefs);
 
         public ITaggedServiceWriter CreateService(long lServiceGroup, int nCommand) => new TaggedService(lServiceGroup, nCommand);
 

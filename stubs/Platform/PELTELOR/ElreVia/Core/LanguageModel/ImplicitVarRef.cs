@@ -1,6 +1,8 @@
-// Stand-in for the IDE platform: a reference to a variable that the compiler declares by itself for
-// an application: "__TASK.wTaskStatus", the status word (WORD) of each task of the application. The
-// stand-in's compiler resolves no other expression to watch.
+// Stand-in for the IDE platform: a reference to a variable of an application. The compiler declares
+// "__TASK.wTaskStatus", the status word (WORD) of each task of the application, by itself; other
+// paths are a global variable (or a program's or list's variable, OWNER.VAR) and its members through
+// the function blocks and structures that declare them. A path that names no such variable gives a
+// reference flagged IllegalPath and Error, without a type.
 using System;
 using System.Linq;
 using PELTELOR.ElreVia.Core.Objects;
@@ -9,11 +11,34 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public class ImplicitVarRef : IVarRef, IExpression
     {
-        private ImplicitVarRef(Guid applicationGuid, string stExpression, string stType)
+        private ImplicitVarRef(Guid applicationGuid, string stExpression, IType type)
         {
             ApplicationGuid = applicationGuid;
             Expression = stExpression;
-            Type = new DeclaredType(new Scanner(stType).Scan(false));
+            Type = type;
+        }
+
+        /// <summary>The reference of the path in the application, see above; never null.</summary>
+        public static ImplicitVarRef Resolve(Guid applicationGuid, string stExpression)
+        {
+            ImplicitVarRef implicitRef = Find(applicationGuid, stExpression);
+            if (implicitRef != null)
+                return implicitRef;
+            int nProject = LanguageModelManager.FindProject(applicationGuid);
+            PreCompileContext context = nProject < 0 ? null : new PreCompileContext(nProject, applicationGuid);
+            return new ImplicitVarRef(applicationGuid, stExpression, context == null ? null : TypeOf(context, stExpression.Split('.')));
+        }
+
+        private static IType TypeOf(PreCompileContext context, string[] parts)
+        {
+            Func<string, Signature> named = stName => context.Signatures.FirstOrDefault(s => string.Equals(s.OrgName, stName, StringComparison.OrdinalIgnoreCase));
+            Signature owner = named(parts[0]);
+            int i = owner != null && (owner.POUType == Operator.PROGRAM || owner.POUType == Operator.VAR_GLOBAL) ? 1 : 0;
+            IVariable variable = i == 1 ? owner[parts.Length > 1 ? parts[1] : string.Empty]
+                : context.Signatures.Where(s => s.POUType == Operator.VAR_GLOBAL).Select(s => s[parts[0]]).FirstOrDefault(v => v != null);
+            for (i++; variable != null && i < parts.Length; i++)
+                variable = named(variable.Type.ToString())?[parts[i]];
+            return variable?.Type;
         }
 
         /// <summary>The reference of the expression in the application; null when the application declares no such variable.</summary>
@@ -30,7 +55,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 .Any(stub => string.Equals(stub.Name, parts[0].Substring(2), StringComparison.OrdinalIgnoreCase)
                     && stub.ObjectType.GetInterfaces().Any(i => i.FullName == "PELTELOR.ElreVia.TaskConfig.ITaskObject")
                     && LanguageModelManager.GetApplicationGuid(project.Handle, stub.ObjectGuid) == applicationGuid);
-            return bTask ? new ImplicitVarRef(applicationGuid, stExpression, "WORD") : null;
+            return bTask ? new ImplicitVarRef(applicationGuid, stExpression, new DeclaredType(new Scanner("WORD").Scan(false))) : null;
         }
 
         /// <summary>The expression as written, without the application.</summary>
@@ -44,7 +69,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public object ConstantValue => null;
 
-        public bool GetFlag(VarRefFlag flag) => false;
+        public bool GetFlag(VarRefFlag flag) => Type == null && (flag == VarRefFlag.IllegalPath || flag == VarRefFlag.Error);
 
         public IType Type { get; }
 

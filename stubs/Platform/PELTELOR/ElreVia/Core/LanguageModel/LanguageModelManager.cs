@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 .ToArray();
         }
 
-        public IVarRef GetVarReference(Guid applicationGuid, string stExpression) => ImplicitVarRef.Find(applicationGuid, stExpression);
+        public IVarRef GetVarReference(Guid applicationGuid, string stExpression) => ImplicitVarRef.Resolve(applicationGuid, stExpression);
 
         /// <summary>Full paths are not resolved by the stand-in's compiler: always null.</summary>
         public IVarRef GetVarReference(string stExpression) => null;

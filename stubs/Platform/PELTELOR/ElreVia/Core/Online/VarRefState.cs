@@ -7,10 +7,10 @@ namespace PELTELOR.ElreVia.Core.Online
         NOT_AVAILABLE,
         OK,
         Blocked,
-        /// <summary>The first value was read from the controller.</summary>
-        IntialFetched,
         /// <summary>The watch is made and no value was read yet.</summary>
         CREATED,
         GOOD = OK,
+        /// <summary>A value was read from the controller (OK under the name some callers use).</summary>
+        IntialFetched = OK,
     }
 }
