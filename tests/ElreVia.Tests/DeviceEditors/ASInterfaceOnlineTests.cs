@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ElreVia.OnlineStandIn;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.DeviceObject;
 using Xunit;
 
@@ -15,14 +14,14 @@ namespace ElreVia.Tests.DeviceEditors
     [Collection("Options")]
     public class ASInterfaceOnlineTests : IClassFixture<ElreVia.Tests.Online.ControllerFixture>
     {
-        /// <summary>A master with the application App2 below it, which declares the master's instance (named like the device) in a global variable list.</summary>
-        private static DeviceObject Master()
+        /// <summary>A master with the application App2 below it, which declares the master's instance (named like the device, unless another name is given) in a global variable list.</summary>
+        private static DeviceObject Master(string stInstance = null)
         {
             DeviceObject master = Devices.Add("\"Demo ASi Master\"");
             string stName = master.MetaObject.Name;
             Host.Batch("object addbelow " + stName + " Application App2");
             Host.Batch("object addbelow " + stName + "/App2 POU ASiMaster \"FUNCTION_BLOCK ASiMaster\\nVAR_INPUT Command : ARRAY[0..3] OF BYTE; END_VAR\\nVAR_OUTPUT State : WORD; END_VAR\" \"\"");
-            Host.Batch("object addbelow " + stName + "/App2 GVL IoConfig_Globals \"VAR_GLOBAL\\n " + stName + " : ASiMaster;\\nEND_VAR\"");
+            Host.Batch("object addbelow " + stName + "/App2 GVL IoConfig_Globals \"VAR_GLOBAL\\n " + (stInstance ?? stName) + " : ASiMaster;\\nEND_VAR\"");
             return master;
         }
 
@@ -94,25 +93,18 @@ namespace ElreVia.Tests.DeviceEditors
         }
 
         [Fact]
-        public void VariableReferencesFollowGlobalInstancesIntoTheirBlocksAndFlagAnUnknownPath()
+        public void AMasterWhoseInstanceTheApplicationDoesNotDeclareShowsNoStatus()
         {
-            DeviceObject master = Master();
+            DeviceObject master = Master("Other");
             string stName = master.MetaObject.Name;
-            try
+            Control page = DeviceEditorPages.Page(DeviceEditorPages.Open(master), "ASi Master").Control;
+            GroupBox status = DeviceEditorPages.Find<GroupBox>(page, "_grpStatus");
+            Online(master, page, () =>
             {
-                Guid app = SystemInstances.ObjectMgr.GetMetaObjectStub(master.MetaObject.ProjectHandle, master.MetaObject.SubObjectGuids.Single()).ObjectGuid;
-                IVarRef state = SystemInstances.LanguageModelMgr.GetVarReference(app, stName + ".State");
-                Assert.False(state.GetFlag(VarRefFlag.IllegalPath));
-                Assert.Equal("WORD", ((IExpression)state.WatchExpression).Type.ToString());
-                Assert.Equal("ARRAY [0..3] OF BYTE", ((IExpression)SystemInstances.LanguageModelMgr.GetVarReference(app, "IoConfig_Globals." + stName + ".Command").WatchExpression).Type.ToString());
-                IVarRef unknown = SystemInstances.LanguageModelMgr.GetVarReference(app, stName + ".Status");
-                Assert.True(unknown.GetFlag(VarRefFlag.IllegalPath));
-                Assert.True(unknown.GetFlag(VarRefFlag.Error));
-            }
-            finally
-            {
-                SystemInstances.ObjectMgr.RemoveObject(master.MetaObject.ProjectHandle, master.MetaObject.ObjectGuid);
-            }
+                Host.Batch("online write App2 " + stName + ".State 261");
+                Assert.True(status.Visible);
+                Assert.DoesNotContain(DeviceEditorPages.All<CheckBox>(status), c => c.Checked);
+            });
         }
     }
 }
