@@ -11,7 +11,8 @@ namespace PELTELOR.ElreVia.SymbolConfigEditor
 	/// <summary>
 	/// What the check boxes of the open symbol configuration editor do (editor open OBJECT): batch
 	/// "symbols select PATH...", "symbols deselect PATH..." (PATH: APPLICATION.Variables.SIGNATURE.VARIABLE,
-	/// as "symbols list" shows the tree) and "symbols list" ([x] a variable with symbolic access).
+	/// as "symbols list" shows the tree) and "symbols list" ([x] a variable with symbolic access), "symbols export FILE" (the configuration of the
+	/// application's last build as XML, its statistics among the build's messages).
 	/// </summary>
 	[TypeGuid("{4A9D2E61-C07B-4F85-8E3A-D16B92F04C57}")]
 	public class SymbolsCommand : IStandardCommand
@@ -62,8 +63,13 @@ namespace PELTELOR.ElreVia.SymbolConfigEditor
 				case "list":
 					List(editor, editor.Sentinel, 0);
 					break;
+				case "export":
+					if (arguments.Length < 2)
+						throw new BatchTooFewArgumentsException(BatchCommand, arguments.Length, 2);
+					((SymbolConfigObject.SymbolConfigObject)SystemInstances.ObjectMgr.GetObjectToRead(editor.ProjectHandle, editor.ObjectGuid).Object).GenerateXml(arguments[1]);
+					break;
 				default:
-					throw new ArgumentException("Give select, deselect or list.");
+					throw new ArgumentException("Give select, deselect, list or export.");
 			}
 		}
 

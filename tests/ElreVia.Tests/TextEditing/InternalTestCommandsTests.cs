@@ -25,7 +25,7 @@ namespace ElreVia.Tests.TextEditing
             + " g_c_Lib1 : INT := 1;\\n C_SEVEN : INT := 3 + 4;\\nEND_VAR\"";
 
         /// <summary>A library file of the title (version 1.0.0.0, company AC) holding the objects, by name.</summary>
-        private static string Library(string dir, string stTitle, params object[] namesAndObjects)
+        internal static string Library(string dir, string stTitle, params object[] namesAndObjects)
         {
             ProjectInfoObject info = new ProjectInfoObject();
             info.PutValue("Title", stTitle);

@@ -8,6 +8,9 @@ namespace PELTELOR.ElreVia.Utilities
     {
         public static LList<T> ToLList<T>(this IEnumerable<T> items) => new LList<T>(items);
 
+        /// <summary>The items of both, in order; a null sequence counts as empty.</summary>
+        public static IEnumerable<T> ConcatNullable<T>(this IEnumerable<T> first, IEnumerable<T> second) => System.Linq.Enumerable.Concat(first ?? new T[0], second ?? new T[0]);
+
         public static T[] ToArr<T>(this IEnumerable<T> items) => System.Linq.Enumerable.ToArray(items);
 
         /// <summary>A read-only list of the items of the list, seen as their base type.</summary>

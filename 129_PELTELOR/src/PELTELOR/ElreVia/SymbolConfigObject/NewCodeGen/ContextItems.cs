@@ -1,19 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Calculator32 = PELTELOR.ElreVia.Core.NumberUtilities.ArithmeticCalculator;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.LanguageModelUtilities;
 using PELTELOR.ElreVia.Core.Messages;
-using PELTELOR.ElreVia.Core.ExtendedTypeSystem;
 using System.Diagnostics;
 using PELTELOR.ElreVia.Utilities;
 
-using PELTELOR.ElreVia.Core.CompilationEnvironment;
-using PELTELOR.ElreVia.LanguageModelUtilities.LanguageModelConstant;
-using PELTELOR.ElreVia.LanguageModelUtilities.LanguageModelConstant.Internal;
-using PELTELOR.ElreVia.LanguageModelUtilities.LanguageModelConstant.ExtendedTypeSystem;
-using PELTELOR.ElreVia.Core.NumberUtilities;
 
 namespace PELTELOR.ElreVia.SymbolConfigObject.NewCodeGen
 {

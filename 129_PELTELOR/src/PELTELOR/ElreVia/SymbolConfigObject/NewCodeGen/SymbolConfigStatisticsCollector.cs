@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.CompilationEnvironment;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.LanguageModel;
 

@@ -495,11 +495,11 @@ namespace PELTELOR.ElreVia.SymbolConfigObject.NewCodeGen
 				{
 				_xmlwriterExport.WriteAttributeString("vartype", "VAR_OUTPUT");
 				}
-			else if (variable.Variable.GetFlag(VarFlag.Inout))
+			else if (variable.Variable.GetFlag(VarFlag.InOut))
 				{
 				_xmlwriterExport.WriteAttributeString("vartype", "VAR_IN_OUT");
 				}
-			else if (variable.Variable.GetFlag(VarFlag.Var))
+			else if (variable.Variable.GetFlag(VarFlag.Local))
 				{
 				_xmlwriterExport.WriteAttributeString("vartype", "VAR");
 				}
@@ -681,7 +681,7 @@ namespace PELTELOR.ElreVia.SymbolConfigObject.NewCodeGen
 		public void Visit(ExportedUserDefTypeSignature exportSignature)
 			{
 			string pouType;
-			if (exportSignature.Signature.POUType == Operator.Function)
+			if (exportSignature.Signature.POUType == Operator.FUNCTION)
 				{
 				pouType = "FUNCTION";
 				}
@@ -894,7 +894,7 @@ namespace PELTELOR.ElreVia.SymbolConfigObject.NewCodeGen
 					_xmlwriterExport.WriteAttributeString("offset", dl.Offset.ToString(CultureInfo.InvariantCulture));
 					}
 				}
-			if (!(node.Variable is ExportedExecutableVariable) && node.Variable.ExportedTypesSignature.TypeClass == TypeClass.Reference)
+			if (!(node.Variable is ExportedExecutableVariable) && node.Variable.ExportedTypesSignature.TypeClass == TypeClass.REFERENCE)
 				{
 				_xmlwriterExport.WriteAttributeString("referencetype", node.Variable.ExportedTypesSignature.InstanceBaseName);
 				}
@@ -972,7 +972,7 @@ namespace PELTELOR.ElreVia.SymbolConfigObject.NewCodeGen
 			                                       exportSignature.OutputDataSize.ToString(CultureInfo.InvariantCulture));
 			_xmlwriterExport.WriteAttributeString("typeclass", exportSignature.TypeClass.ToString());
 			string pouType;
-			if (exportSignature.Signature.POUType == Operator.Function)
+			if (exportSignature.Signature.POUType == Operator.FUNCTION)
 				{
 				pouType = "FUNCTION";
 				}
@@ -1043,11 +1043,11 @@ namespace PELTELOR.ElreVia.SymbolConfigObject.NewCodeGen
 					{
 					_xmlwriterExport.WriteAttributeString("vartype", "VAR_OUTPUT");
 					}
-				else if (variable.Variable.GetFlag(VarFlag.Inout))
+				else if (variable.Variable.GetFlag(VarFlag.InOut))
 					{
 					_xmlwriterExport.WriteAttributeString("vartype", "VAR_IN_OUT");
 					}
-				else if (variable.Variable.GetFlag(VarFlag.Var))
+				else if (variable.Variable.GetFlag(VarFlag.Local))
 					{
 					_xmlwriterExport.WriteAttributeString("vartype", "VAR");
 					}

@@ -14,5 +14,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public const string ATTRIBUTE_CPPCOMPATIBLE = "cppcompatible";
         public const string ATTRIBUTE_CPPEXTERNAL = "cppexternal";
         public const string ATTRIBUTE_LINK_ALWAYS = "linkalways";
+
+        /// <summary>The name under which a declaration's comment is kept.</summary>
+        public const string ATTRIBUTE_COMMENT = "comment";
     }
 }

@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         private PreCompileContext _declarations;
 
         /// <summary>The declarations of the application, read once they are asked for.</summary>
-        private PreCompileContext Declarations => _declarations ?? (_declarations = new PreCompileContext(LanguageModelManager.FindProject(ApplicationGuid), ApplicationGuid));
+        public PreCompileContext Declarations => _declarations ?? (_declarations = new PreCompileContext(LanguageModelManager.FindProject(ApplicationGuid), ApplicationGuid));
 
         public ISignature[] AllSignatures => Declarations.AllSignatures;
 

@@ -256,7 +256,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         }
 
         /// <summary>An array bound: a number, or a global constant of that name.</summary>
-        private long EvaluateBound(string stBound)
+        public long EvaluateBound(string stBound)
         {
             long n;
             if (long.TryParse(stBound, out n))

@@ -22,5 +22,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         GlobalEnumConst = 4096,
         /// <summary>A variable that the compiler adds and that takes no memory of its own.</summary>
         Pseudo = 8192,
+        /// <summary>A variable whose name the compiler made up.</summary>
+        TempName = 16384,
     }
 }
