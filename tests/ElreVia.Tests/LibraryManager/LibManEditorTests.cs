@@ -52,7 +52,7 @@ namespace ElreVia.Tests.LibraryManager
 			.Single(g => typeof(ILibManObject).IsAssignableFrom(SystemInstances.ObjectMgr.GetMetaObjectStub(nHandle, g).ObjectType));
 
 		[Fact]
-		public void TheEditorShowsTheLibrariesAndAddsDeletesAndSetsTheirProperties()
+		public void TheEditorShowsTheLibrariesAndAddsDeletesRedirectsAndSetsTheirProperties()
 		{
 			IProject project = Host.PrimaryProject();
 			Host.Batch("object add Application EdApp");
@@ -98,6 +98,11 @@ namespace ElreVia.Tests.LibraryManager
 					Assert.Contains("Standard, 3.5.1.0 (System) | Std | 3.5.1.0", Rows(tree));
 					SystemInstances.ObjectMgr.GetUndoManager(project.Handle).Undo();
 					Assert.False(((IExtendedLibManItemAttributes)lmo[lmo.IndexOf("Standard, 3.5.1.0 (System)")]).HideWhenReferencedAsDependency);
+
+					// Placeholders: the application's Standard redirected to the older version, which Util's then uses too.
+					Click(view.Control, "Placeholders...", dialog => { ((ListBox)dialog.Controls[0].Controls[0]).SelectedIndex = 0; dialog.Controls[0].Controls[2].Text = "Standard, 3.5.1.0 (System)"; });
+					Assert.Contains("Standard = Standard, 3.5.1.0 (System) | Standard | 3.5.1.0", Rows(tree));
+					Assert.Equal("Standard, 3.5.1.0 (System)", ((ILibManObject5)lmo).PlaceholderRedirection.GetRedirectedPlaceholderResolution("Standard"));
 
 					Select(tree, "Util");
 					view.Control.Controls.OfType<ToolStrip>().Single().Items["Delete library"].PerformClick();

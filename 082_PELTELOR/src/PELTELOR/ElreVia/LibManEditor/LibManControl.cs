@@ -25,6 +25,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 			AddButton(Strings.AddPlaceholder, (s, e) => AddPlaceholder());
 			AddButton(Strings.DeleteLibrary, (s, e) => DeleteSelected());
 			AddButton(Strings.Properties, (s, e) => EditProperties());
+			AddButton(Strings.Placeholders, (s, e) => RedirectPlaceholder());
 			_tree.Model = _model;
 			_tree.DoubleClick += (s, e) => EditProperties();
 			Load += (s, e) => _tree.DistributeColumnWidths(new[] { 50, 25, 25 });
@@ -167,6 +168,37 @@ namespace PELTELOR.ElreVia.LibManEditor
 						ChangeVisibilityAction action = new ChangeVisibilityAction(this, item.Id, flags[2], flags[3]);
 						action.Redo();
 						APEnvironment.ObjectMgr.GetUndoManager(ProjectHandle).AddAction(action);
+					}
+				});
+			}
+		}
+
+		/// <summary>
+		/// "Placeholders": the placeholders of the library manager and of the libraries below it, each
+		/// with the library it resolves to; the one chosen is redirected to the library given (none:
+		/// the redirection is dropped).
+		/// </summary>
+		private void RedirectPlaceholder()
+		{
+			string[] placeholders = LibMan.GetAllLibraries(true).OfType<IPlaceholderLibManItem>().GroupBy(p => p.PlaceholderName).Select(g => g.First())
+				.Select(p => p.PlaceholderName + " = " + (p.EffectiveResolution?.DisplayName ?? Strings.Unresolved) + ((p as IPlaceholderLibManItem4)?.ResolutionInfo is string stInfo ? " (" + stInfo + ")" : string.Empty))
+				.OrderBy(s => s).ToArray();
+			using (LibManInputDialog dialog = new LibManInputDialog(Strings.Placeholders, placeholders, Strings.RedirectTo))
+			{
+				if (dialog.ShowDialog(this) != DialogResult.OK || dialog.Choice == null)
+					return;
+				string stPlaceholder = dialog.Choice.Substring(0, dialog.Choice.IndexOf(" = "));
+				string stLibrary = dialog.Values[0].Trim();
+				Run(() =>
+				{
+					IMetaObject mo = APEnvironment.ObjectMgr.GetObjectToModify(ProjectHandle, ObjectGuid);
+					try
+					{
+						((ILibManObject5)mo.Object).PlaceholderRedirection.SetRedirectedPlaceholderResolution(stPlaceholder, stLibrary.Length == 0 ? null : stLibrary);
+					}
+					finally
+					{
+						APEnvironment.ObjectMgr.SetObject(mo, true, null);
 					}
 				});
 			}

@@ -25,9 +25,11 @@ namespace PELTELOR.ElreVia.LibManEditor
 		internal static string Optional => Get("Optional");
 		internal static string PlaceholderName => Get("PlaceholderName");
 		internal static string PlaceholderNameMissing => Get("PlaceholderNameMissing");
+		internal static string Placeholders => Get("Placeholders");
 		internal static string Properties => Get("Properties");
 		internal static string PublishSymbolsInContainer => Get("PublishSymbolsInContainer");
 		internal static string QualifiedOnly => Get("QualifiedOnly");
+		internal static string RedirectTo => Get("RedirectTo");
 		internal static string Unresolved => Get("Unresolved");
 	}
 }
