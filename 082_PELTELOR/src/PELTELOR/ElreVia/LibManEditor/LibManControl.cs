@@ -39,10 +39,6 @@ namespace PELTELOR.ElreVia.LibManEditor
 
 		public Guid ObjectGuid { get; private set; }
 
-		public LibraryTreeModel Model => _model;
-
-		public TreeTableView Tree => _tree;
-
 		/// <summary>The application whose library manager this is (Guid.Empty: the project's).</summary>
 		private Guid ApplicationGuid => APEnvironment.ObjectMgr.GetMetaObjectStub(ProjectHandle, ObjectGuid).ParentObjectGuid;
 

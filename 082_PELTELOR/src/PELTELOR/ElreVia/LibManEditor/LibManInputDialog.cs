@@ -47,11 +47,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 		}
 
 		/// <summary>The entry chosen in the list, or null.</summary>
-		public string Choice
-		{
-			get { return _list?.SelectedItem as string; }
-			set { _list.SelectedItem = value; }
-		}
+		public string Choice => _list?.SelectedItem as string;
 
 		public string[] Values
 		{
@@ -68,10 +64,6 @@ namespace PELTELOR.ElreVia.LibManEditor
 			_panel.Controls.Add(flag);
 		}
 
-		public bool[] Flags
-		{
-			get { return _flags.Select(f => f.Checked).ToArray(); }
-			set { for (int i = 0; i < value.Length; i++) _flags[i].Checked = value[i]; }
-		}
+		public bool[] Flags => _flags.Select(f => f.Checked).ToArray();
 	}
 }

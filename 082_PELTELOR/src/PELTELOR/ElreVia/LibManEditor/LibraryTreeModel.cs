@@ -33,8 +33,6 @@ namespace PELTELOR.ElreVia.LibManEditor
 				UnderlyingModel.AddRootNode(new LibraryTreeNode(null, lmo[i], new HashSet<string>()));
 			UnderlyingModel.Sort(Sentinel, false, LibraryTreeNodeComparer.Instance);
 		}
-
-		public IEnumerable<LibraryTreeNode> RootNodes => Enumerable.Range(0, Sentinel.ChildCount).Select(i => (LibraryTreeNode)Sentinel.GetChild(i));
 	}
 
 	/// <summary>A library reference in the tree: the library it resolves to and its state.</summary>
