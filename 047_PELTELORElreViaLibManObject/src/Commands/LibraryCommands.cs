@@ -11,9 +11,9 @@ using PELTELOR.ElreVia.LibManEditor;
 
 namespace PELTELOR.ElreVia.LibManObject
 {
-	// The library manager's commands as batch commands ("library ..."), in place of the library
-	// manager editor's buttons, which the tree does not hold. They work through the library loader
-	// and the managed library manager as the editor would.
+	// The library manager's commands as batch commands ("library ..."), beside the library manager
+	// editor's buttons (082). They work through the library loader and the managed library manager as
+	// the editor does.
 
 	/// <summary>The common part: the primary project, the application named by an argument, output lines.</summary>
 	public abstract class LibraryCommandBase : BatchOnlyCommand
