@@ -22,6 +22,16 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
             _data = data ?? new LDictionary<string, XmlDocument>();
         }
 
+        /// <summary>The data of the name, or null.</summary>
+        public XmlDocument this[string stName]
+        {
+            get
+            {
+                XmlDocument doc;
+                return _data.TryGetValue(stName, out doc) ? doc : null;
+            }
+        }
+
         public void AddNewData(string stName, string stHandleUnknown, XmlDocument content)
         {
             _data[stName] = content;

@@ -15,6 +15,8 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
 
         public ulong RefLocalId { get; }
         public string FormalParameter { get; }
+        /// <summary>The branch of an LD rung that the connection belongs to (vendor data of the connection).</summary>
+        public long BranchId { get; set; }
 
         public void WriteXml(XmlWriter w)
         {
@@ -39,15 +41,18 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
     {
         private readonly Connections _connections;
 
-        public ConnectionPointIn(object relPosition = null, Connections connections = null, object expression = null, AddData addData = null)
+        public ConnectionPointIn(object relPosition = null, Connections connections = null, object expression = null, object addData = null)
         {
             _connections = connections ?? new Connections(null);
         }
 
-        public IEnumerable<Connection> GetInputConnections()
+        public Connections GetInputConnections()
         {
             return _connections;
         }
+
+        /// <summary>What the input reads: its connections (an input of an LD body has no expression).</summary>
+        public ConnectionPointIn ConnectionsOrExpression => this;
 
         /// <summary>Writes the point as PLCopen XML (the vendor data of a parallel branch holds it so).</summary>
         public void Dump(XmlWriter w)

@@ -4,10 +4,15 @@ using System.Xml;
 
 namespace PELTELOR.ELREVIA.PLCopenXMLCommon
 {
+    /// <summary>Where an element is drawn (an import places the elements anew).</summary>
+    public class Position
+    {
+    }
+
     /// <summary>An element of a graphical body (LD, FBD): its local id, its vendor data, how it is written.</summary>
     public abstract class GraphicalObjectBase
     {
-        protected GraphicalObjectBase(object position, AddData addData, object documentation, ulong localId, int height, int width, string globalId)
+        protected GraphicalObjectBase(object position, AddData addData, object documentation, ulong localId, decimal height, decimal width, string globalId)
         {
             AddData = addData;
             LocalId = localId;
@@ -22,6 +27,12 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
         public virtual IEnumerable<Connection> GetInputConnections()
         {
             return Enumerable.Empty<Connection>();
+        }
+
+        /// <summary>Whether the element ends a rung: no element of the body but the right power rail reads it.</summary>
+        public bool IsTerminal(LD ld)
+        {
+            return !ld._objects.Any(gob => !(gob is RightPowerRail) && gob.GetInputConnections().Any(c => c.RefLocalId == LocalId));
         }
 
         protected virtual void WriteAttributes(XmlWriter w)
@@ -54,7 +65,7 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
     {
         private readonly ConnectionPointIn _in;
 
-        public Contact(object position, AddData addData, object documentation, ulong localId, int height, int width, string globalId,
+        public Contact(object position, AddData addData, object documentation, ulong localId, decimal height, decimal width, string globalId,
             ConnectionPointIn connectionPointIn, bool bNegated, string stVariable, EdgeModifier edge, StorageModifier storage)
             : base(position, addData, documentation, localId, height, width, globalId)
         {
@@ -101,6 +112,8 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
         public bool Negated { get; }
         public string Variable { get; }
         public StorageModifier Storage { get; }
+        /// <summary>Set where the rung goes on after the coil.</summary>
+        public bool Intermediate { get; set; }
 
         protected override string ElementName => "coil";
 
@@ -168,6 +181,7 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
         public bool Negated { get; }
         public EdgeModifier Edge { get; }
         public StorageModifier Storage { get; }
+        public bool Intermediate { get; set; }
 
         protected override string ElementName => "outVariable";
 
@@ -195,6 +209,7 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
         }
 
         public string Label { get; }
+        public bool Intermediate { get; set; }
 
         protected override string ElementName => "jump";
 
@@ -216,6 +231,8 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
             _in = connectionPointIn ?? new ConnectionPointIn();
         }
 
+        public bool Intermediate { get; set; }
+
         protected override string ElementName => "return";
 
         public override IEnumerable<Connection> GetInputConnections() => _in.GetInputConnections();
@@ -235,11 +252,13 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
             ConnectionPointIn = connectionPointIn ?? new ConnectionPointIn();
         }
 
-        public string FormalParameter { get; }
+        public string FormalParameter { get; set; }
         public bool Negated { get; }
         public EdgeModifier Edge { get; }
         public StorageModifier Storage { get; }
         public ConnectionPointIn ConnectionPointIn { get; }
+
+        public IEnumerable<Connection> GetInputConnections() => ConnectionPointIn.GetInputConnections();
     }
 
     /// <summary>An output pin of a block.</summary>
@@ -278,6 +297,8 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
         public IList<BoxOutputVariable> OutputVariables { get; }
         public string TypeName { get; }
         public string InstanceName { get; }
+        /// <summary>The kind of call ("function", "functionblock", "program", ...) that the vendor data names, or null.</summary>
+        public string FBDCallType => AddData?["http://www.3s-software.com/plcopenxml/fbdcalltype"]?.DocumentElement?.InnerText;
 
         protected override string ElementName => "block";
 
@@ -327,6 +348,7 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
         }
 
         public string Name { get; }
+        public string AlternativeText => Name;
 
         protected override string ElementName => "vendorElement";
 
@@ -354,5 +376,49 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
             w.WriteAttributeString("formalParameter", "none");
             w.WriteEndElement();
         }
+    }
+
+    /// <summary>The right power rail that the rungs end at.</summary>
+    public class RightPowerRail : GraphicalObjectBase
+    {
+        private readonly ConnectionPointIn _in;
+
+        public RightPowerRail(ulong localId, ConnectionPointIn connectionPointIn)
+            : base(null, null, null, localId, 0, 0, null)
+        {
+            _in = connectionPointIn ?? new ConnectionPointIn();
+        }
+
+        protected override string ElementName => "rightPowerRail";
+
+        public override IEnumerable<Connection> GetInputConnections() => _in.GetInputConnections();
+    }
+
+    /// <summary>The label of a rung (the target of jumps).</summary>
+    public class Label : GraphicalObjectBase
+    {
+        public Label(ulong localId, string stName)
+            : base(null, null, null, localId, 0, 0, null)
+        {
+            Name = stName;
+        }
+
+        public string Name { get; }
+
+        protected override string ElementName => "label";
+    }
+
+    /// <summary>A comment of the body.</summary>
+    public class Comment : GraphicalObjectBase
+    {
+        public Comment(ulong localId, string stContent)
+            : base(null, null, null, localId, 0, 0, null)
+        {
+            Content = stContent;
+        }
+
+        public string Content { get; }
+
+        protected override string ElementName => "comment";
     }
 }

@@ -51,6 +51,9 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
 
         public UniqueIdGenerator UniqueIdGenerator { get; }
 
+        /// <summary>The elements read from a body (an export keeps its own in the UniqueIdGenerator).</summary>
+        public readonly List<GraphicalObjectBase> _objects = new List<GraphicalObjectBase>();
+
         public void WriteXml(XmlWriter w, IEnumerable<GraphicalObjectBase> leading)
         {
             w.WriteStartElement("LD");

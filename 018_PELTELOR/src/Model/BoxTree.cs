@@ -26,6 +26,10 @@ namespace PELTELOR.ElreVia.NWLObject
         bool Ftrig { get; set; }
         bool Jump { get; set; }
         bool Return { get; set; }
+        /// <summary>Negated; with Set a reset (the older view of Negation2, Set2 and Reset).</summary>
+        bool Negation { get; set; }
+        /// <summary>A set or (with Negation) a reset output.</summary>
+        bool Set { get; set; }
     }
 
     public interface IFlags2 : IFlags
@@ -40,16 +44,27 @@ namespace PELTELOR.ElreVia.NWLObject
         string OperandExpr { get; set; }
         string Comment { get; set; }
         IFlags Flags { get; }
+        /// <summary>The type that the operand was made for ("BOOL" for contacts and coils), or empty.</summary>
+        string Type { get; set; }
+    }
+
+    public interface IOperand2 : IOperand
+    {
+        bool Boolean { get; set; }
     }
 
     public interface IOperandList
     {
         IOperand[] List { get; }
+        void AppendOutputItem(IOperand operand);
+        void InsertOutputItem(int i, IOperand operand);
+        void RemoveOutputItem(int i);
     }
 
     public interface IParamList
     {
         string[] Names { get; }
+        void AppendParam(string stName, string stValue);
     }
 
     public interface IBoxTree : INWLItem
@@ -57,6 +72,8 @@ namespace PELTELOR.ElreVia.NWLObject
         IFlags Flags { get; }
         bool IsOperand();
         void Visit(IBoxTreeVisitor visitor);
+        /// <summary>Puts the tree at input i (a box's pin, an assignment's or branch's input 0).</summary>
+        void SetInputTree(int i, IBoxTree input);
     }
 
     public interface IBoxTreeOperand : IBoxTree
@@ -75,17 +92,31 @@ namespace PELTELOR.ElreVia.NWLObject
         IParamList OutputParams { get; }
         IOperandList Outputs { get; }
         void AppendInputItem(IBoxTree input);
+        void InsertInputItem(int i, IBoxTree input);
+        void RemoveInputItem(int i);
+    }
+
+    public interface IBoxTreeBox2 : IBoxTreeBox
+    {
+        int MaxInputPinCount { get; }
+    }
+
+    public interface IBoxTreeBox5 : IBoxTreeBox
+    {
+        bool? En { get; set; }
+        bool? Eno { get; set; }
     }
 
     public interface IBoxTreeBox6 : IBoxTreeBox
     {
         /// <summary>The negation and edge flags of each input pin.</summary>
         IFlags2[] InputFlags { get; }
+        void SetInputFlag(int i, IFlags2 flags);
     }
 
     public interface IBoxTreeAssign : IBoxTree
     {
-        IBoxTree RValue { get; }
+        IBoxTree RValue { get; set; }
         IOperandList Outputs { get; }
     }
 
@@ -164,6 +195,12 @@ namespace PELTELOR.ElreVia.NWLObject
         /// <summary>The text split point before the i-th tree, or null.</summary>
         IOperand GetSplitPoint(int i);
         void AppendTree(IBoxTree tree);
+        void InsertTree(int i, IBoxTree tree);
+        void SetTree(int i, IBoxTree tree);
+        void RemoveNetworkItem(int i);
+        /// <summary>A split point before the tree appended next.</summary>
+        void AppendSplitPoint(IOperand splitPoint);
+        void InsertSplitPoint(int i, IOperand splitPoint);
         INWLItem GetItemById(long nId);
     }
 

@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.NWLObject
         /// <summary>A box that calls an IEC operator, which IL writes as an operator line.</summary>
         public static bool OperatorLikeCall(IBoxTreeBox box)
         {
-            return box.CallType == Operator.operOPERATORCALL;
+            return box.CallType == Operator.operOPERATORCALL || (box.CallType != Operator.NOP && box.CallType == GetOperator(box));
         }
 
         public static bool GetEnByPropertyOrParam(IBoxTreeBox box)

@@ -238,18 +238,22 @@ namespace PELTELOR.ElreVia.NWLObject
     /// <summary>Groups the branches of a box tree by their branch number.</summary>
     public class NWLBranchReferenceFinder : IBoxTreeVisitor2
     {
-        private readonly LDictionary<int, LList<long>> _lists;
+        private readonly System.Func<int, IList<long>> _listOf;
 
         public NWLBranchReferenceFinder(LDictionary<int, LList<long>> lists)
+            : this(nVarId => lists.TryGetValue(nVarId, out LList<long> ids) ? ids : lists[nVarId] = new LList<long>())
         {
-            _lists = lists;
+        }
+
+        /// <param name="listOf">The list of the ids of a branch number, made on first use.</param>
+        protected NWLBranchReferenceFinder(System.Func<int, IList<long>> listOf)
+        {
+            _listOf = listOf;
         }
 
         public void VisitDemux(IBoxTreeDemux ibtdm)
         {
-            LList<long> ids;
-            if (!_lists.TryGetValue(ibtdm.VarId, out ids))
-                _lists[ibtdm.VarId] = ids = new LList<long>();
+            IList<long> ids = _listOf(ibtdm.VarId);
             if (!ids.Contains(ibtdm.Id))
                 ids.Add(ibtdm.Id);
             ibtdm.Input?.Visit(this);
@@ -271,6 +275,15 @@ namespace PELTELOR.ElreVia.NWLObject
         }
 
         public void VisitMux(IBoxTreeMux ibtm)
+        {
+        }
+    }
+
+    /// <summary>The finder under the name that the PLCopen XML import uses, filling plain lists.</summary>
+    public class BranchReferenceFinder : NWLBranchReferenceFinder
+    {
+        public BranchReferenceFinder(Dictionary<int, List<long>> lists)
+            : base(nVarId => lists.TryGetValue(nVarId, out List<long> ids) ? ids : lists[nVarId] = new List<long>())
         {
         }
     }

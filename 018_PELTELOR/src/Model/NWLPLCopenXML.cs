@@ -19,6 +19,14 @@ namespace PELTELOR.ElreVia.NWLObject
         IData[] GetAddDataObjectLDBody(string stElement, int nProjectHandle, Guid objectGuid, INWLItem item, IPLCopenXMLExportReporter reporter);
     }
 
+    /// <summary>How a box or operand of an LD body is judged: by its wiring alone, its expression, or fully.</summary>
+    public enum TypeHandlingMode
+    {
+        IncludeOnlyWired,
+        ConsiderExpression,
+        Full
+    }
+
     /// <summary>What a Ladder Diagram body knows of the networks: which boxes are drawn as wires and which operands are boolean.</summary>
     public static class NWLLDExtensions
     {
@@ -37,6 +45,17 @@ namespace PELTELOR.ElreVia.NWLObject
         public static bool IsWired(this LD ld, IBoxTreeBox box)
         {
             return ld.IsWiredAnd(box) || ld.IsWiredOr(box);
+        }
+
+        /// <summary>As IsWired: the mode names which boxes count, and the import asks for the wired ones.</summary>
+        public static bool IsWired(this LD ld, IBoxTreeBox box, TypeHandlingMode mode)
+        {
+            return ld.IsWired(box);
+        }
+
+        public static bool IsWiredAnd(this LD ld, IBoxTreeBox box, TypeHandlingMode mode)
+        {
+            return ld.IsWiredAnd(box);
         }
 
         /// <summary>An operator box without negations or edges at its pins or its output is drawn as wires.</summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Utilities;
 
@@ -15,6 +16,35 @@ namespace PELTELOR.ElreVia.NWLObject
         public bool Set2 { get; set; }
         public bool Reset { get; set; }
 
+        public bool Negation
+        {
+            get { return Set2 || Reset ? Reset : Negation2; }
+            set
+            {
+                if (Set2 || Reset)
+                {
+                    Reset = value;
+                    Set2 = !value;
+                }
+                else
+                    Negation2 = value;
+            }
+        }
+
+        public bool Set
+        {
+            get { return Set2 || Reset; }
+            set
+            {
+                if (value == Set)
+                    return;
+                bool bNegated = Negation;
+                Negation2 = !value && bNegated;
+                Set2 = value && !bNegated;
+                Reset = value && bNegated;
+            }
+        }
+
         public Flags Copy()
         {
             return (Flags)MemberwiseClone();
@@ -22,7 +52,8 @@ namespace PELTELOR.ElreVia.NWLObject
     }
 
     /// <summary>A variable, constant or jump/return target of a network.</summary>
-    public class Operand : NWLItem, IOperand
+    [TypeGuid("{C9B2F165-48A2-4A45-8326-3952D8A3D708}")]
+    public class Operand : NWLItem, IOperand2
     {
         private Flags _flags = new Flags();
 
@@ -38,6 +69,8 @@ namespace PELTELOR.ElreVia.NWLObject
         public string OperandExpr { get; set; } = "";
         public string Comment { get; set; } = "";
         public IFlags Flags { get { return _flags; } }
+        public string Type { get; set; } = "";
+        public bool Boolean { get; set; }
 
         public override void AfterClone()
         {
@@ -54,6 +87,25 @@ namespace PELTELOR.ElreVia.NWLObject
         }
 
         public IOperand[] List { get; set; }
+
+        public void AppendOutputItem(IOperand operand)
+        {
+            InsertOutputItem(List.Length, operand);
+        }
+
+        public void InsertOutputItem(int i, IOperand operand)
+        {
+            List<IOperand> list = List.ToList();
+            list.Insert(i, operand);
+            List = list.ToArray();
+        }
+
+        public void RemoveOutputItem(int i)
+        {
+            List<IOperand> list = List.ToList();
+            list.RemoveAt(i);
+            List = list.ToArray();
+        }
     }
 
     public class ParamList : IParamList
@@ -64,6 +116,12 @@ namespace PELTELOR.ElreVia.NWLObject
         }
 
         public string[] Names { get; set; }
+
+        /// <summary>Adds a pin of the name (the value, empty at every caller, is not kept).</summary>
+        public void AppendParam(string stName, string stValue)
+        {
+            Names = Names.Concat(new[] { stName }).ToArray();
+        }
     }
 
     /// <summary>A node of a box tree; it hands itself to the visit method that fits it.</summary>
@@ -79,8 +137,14 @@ namespace PELTELOR.ElreVia.NWLObject
         }
 
         public abstract void Visit(IBoxTreeVisitor visitor);
+
+        /// <summary>An operand has no input.</summary>
+        public virtual void SetInputTree(int i, IBoxTree input)
+        {
+        }
     }
 
+    [TypeGuid("{9DE7F100-1B87-424C-A62E-45B0CFC85ED2}")]
     public class BoxTreeOperand : BoxTree, IBoxTreeOperand
     {
         public BoxTreeOperand()
@@ -110,6 +174,7 @@ namespace PELTELOR.ElreVia.NWLObject
     }
 
     /// <summary>A box: an operator, function, function block instance or program call.</summary>
+    [TypeGuid("{ACFC6F68-8E3A-4AF5-BF81-3DD512095A46}")]
     public class BoxTreeBox : BoxTree, IBoxTreeBox6
     {
         public BoxTreeBox()
@@ -143,9 +208,41 @@ namespace PELTELOR.ElreVia.NWLObject
         /// <summary>Adds an input pin with the input, unnamed and without flags.</summary>
         public void AppendInputItem(IBoxTree input)
         {
-            InputItemList = InputItemList.Concat(new[] { input }).ToArray();
-            InputParams = new ParamList(InputParams.Names.Concat(new[] { "" }).ToArray());
-            InputFlags = InputFlags.Concat(new IFlags2[] { new Flags() }).ToArray();
+            InsertInputItem(InputItemList.Length, input);
+        }
+
+        /// <summary>Puts an input pin with the input before pin i; a box that names fewer pins gets an unnamed one.</summary>
+        public void InsertInputItem(int i, IBoxTree input)
+        {
+            List<IBoxTree> inputs = InputItemList.ToList();
+            inputs.Insert(i, input);
+            InputItemList = inputs.ToArray();
+            if (InputParams.Names.Length < InputItemList.Length)
+                InputParams = new ParamList(InputParams.Names.Concat(new[] { "" }).ToArray());
+            List<IFlags2> flags = InputFlags.ToList();
+            flags.Insert(i, new Flags());
+            InputFlags = flags.ToArray();
+        }
+
+        /// <summary>Takes the input of pin i away; the pins keep their names.</summary>
+        public void RemoveInputItem(int i)
+        {
+            List<IBoxTree> inputs = InputItemList.ToList();
+            inputs.RemoveAt(i);
+            InputItemList = inputs.ToArray();
+            List<IFlags2> flags = InputFlags.ToList();
+            flags.RemoveAt(i);
+            InputFlags = flags.ToArray();
+        }
+
+        public override void SetInputTree(int i, IBoxTree input)
+        {
+            InputItemList[i] = input;
+        }
+
+        public void SetInputFlag(int i, IFlags2 flags)
+        {
+            InputFlags[i] = flags;
         }
 
         public override void Visit(IBoxTreeVisitor visitor)
@@ -155,8 +252,14 @@ namespace PELTELOR.ElreVia.NWLObject
     }
 
     /// <summary>An assignment of the value of its right-hand side to its outputs (coils in LD).</summary>
+    [TypeGuid("{9873C309-1F09-4EBF-9078-42D8057EF11B}")]
     public class BoxTreeAssign : BoxTree, IBoxTreeAssign
     {
+        public BoxTreeAssign()
+            : this(null)
+        {
+        }
+
         public BoxTreeAssign(IBoxTree rValue, params IOperand[] outputs)
         {
             RValue = rValue;
@@ -170,11 +273,21 @@ namespace PELTELOR.ElreVia.NWLObject
         {
             visitor.VisitAssign(this);
         }
+
+        public override void SetInputTree(int i, IBoxTree input)
+        {
+            RValue = input;
+        }
     }
 
     /// <summary>A branch: its input feeds several assignments.</summary>
+    [TypeGuid("{B1D55618-017C-4BC5-990A-55C2F27D9D3A}")]
     public class BoxTreeDemux : BoxTree, IBoxTreeDemux
     {
+        public BoxTreeDemux()
+        {
+        }
+
         public BoxTreeDemux(IBoxTree input)
         {
             Input = input;
@@ -187,6 +300,11 @@ namespace PELTELOR.ElreVia.NWLObject
         public override void Visit(IBoxTreeVisitor visitor)
         {
             (visitor as IBoxTreeVisitor2)?.VisitDemux(this);
+        }
+
+        public override void SetInputTree(int i, IBoxTree input)
+        {
+            Input = input;
         }
     }
 
@@ -204,8 +322,14 @@ namespace PELTELOR.ElreVia.NWLObject
         {
             (visitor as IBoxTreeVisitor4)?.Visit(this);
         }
+
+        public override void SetInputTree(int i, IBoxTree input)
+        {
+            Input = input;
+        }
     }
 
+    [TypeGuid("{6A53A656-0ED2-439D-9798-F11DA86E9F5E}")]
     public class ILStatement : NWLItem, IILStatement
     {
         public string Operator { get; set; } = "";
@@ -220,10 +344,12 @@ namespace PELTELOR.ElreVia.NWLObject
     }
 
     /// <summary>A network: title, comment, label, its box trees (rungs) and its IL lines.</summary>
+    [TypeGuid("{D9A99D73-B633-47DB-B876-A752ACB25871}")]
     public class Network : NWLItem, INetworkWithIL, INetwork4
     {
         private readonly List<IILStatement> _ilLines = new List<IILStatement>();
         private readonly List<IBoxTree> _trees = new List<IBoxTree>();
+        private readonly LDictionary<int, IOperand> _splitPoints = new LDictionary<int, IOperand>();
 
         public string Title { get; set; } = "";
         public string Comment { get; set; } = "";
@@ -243,12 +369,38 @@ namespace PELTELOR.ElreVia.NWLObject
 
         public IOperand GetSplitPoint(int i)
         {
-            return null;
+            IOperand splitPoint;
+            return _splitPoints.TryGetValue(i, out splitPoint) ? splitPoint : null;
+        }
+
+        public void AppendSplitPoint(IOperand splitPoint)
+        {
+            _splitPoints[_trees.Count] = splitPoint;
+        }
+
+        public void InsertSplitPoint(int i, IOperand splitPoint)
+        {
+            _splitPoints[i] = splitPoint;
         }
 
         public void AppendTree(IBoxTree tree)
         {
             _trees.Add(tree);
+        }
+
+        public void InsertTree(int i, IBoxTree tree)
+        {
+            _trees.Insert(i, tree);
+        }
+
+        public void SetTree(int i, IBoxTree tree)
+        {
+            _trees[i] = tree;
+        }
+
+        public void RemoveNetworkItem(int i)
+        {
+            _trees.RemoveAt(i);
         }
 
         public INWLItem GetItemById(long nId)

@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using ElreVia.Tests.TextEditing;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.NWLObject;
 using PELTELOR.ElreVia.POUObject;
@@ -130,6 +132,41 @@ namespace ElreVia.Tests.NetworkLanguage
             Host.Batch("object add POU " + stPou + "_ST PROGRAM");
             Exception e = Assert.Throws<ArgumentException>(() => Host.Batch("plcopenxml export " + stPou + "_ST x.xml"));
             Assert.Equal("'" + stPou + "_ST' is no POU in LD.", e.Message);
+        }
+    
+        [Fact]
+        public void AnExportedPouImportsBackWithTheSameNetworks()
+        {
+            string stPou = Pump();
+            string stFile = System.IO.Path.GetTempFileName();
+            Host.Batch("plcopenxml export " + stPou + " \"" + stFile + "\"");
+            Host.Batch("plcopenxml import \"" + stFile + "\"");
+            System.IO.File.Delete(stFile);
+            // The project holds the POU already, so the import is added beside it.
+            INWLImplementationObject implObj = Networks(stPou + "_1");
+            Assert.Equal(2, implObj.NetworkList.Length);
+            string stCode = Ide.Text(stPou + "_1", 1).Replace("\r", "");
+            Assert.Contains("run := ((start AND NOT(stop)) OR run);\nIF ((start AND NOT(stop)) OR run) THEN alarm := TRUE; END_IF;", stCode);
+            // The timer's two coils are one assignment now: the same code without a branch variable.
+            Assert.Matches(@"__nwl_edge_\d+\(CLK := low\);\nt1\(IN := __nwl_edge_\d+\.Q, PT := T#5s\);\nhigh := t1\.Q;\nIF t1\.Q THEN alarm := FALSE; END_IF;", stCode);
+        }
+
+        [Fact]
+        public void AMalformedFileIsReportedAndAFileWithoutLadderBodiesAddsNothing()
+        {
+            Ide.Start();
+            string stFile = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(stFile, "<project><types");
+            int nObjects = SystemInstances.ObjectMgr.GetAllObjects(Ide.Project).Length;
+            Exception e = Assert.Throws<ArgumentException>(() => Host.Batch("plcopenxml import \"" + stFile + "\""));
+            Assert.StartsWith("'" + System.IO.Path.GetFileName(stFile) + "' is no PLCopen XML: ", e.Message);
+
+            System.IO.File.WriteAllText(stFile, "<project xmlns=\"http://www.plcopen.org/xml/tc6_0200\"><types><pous><pou name=\"S\" pouType=\"program\"><body><ST/></body></pou></pous></types></project>");
+            SystemInstances.MessageStorage.ClearMessages(ScriptMessageCategory.Instance);
+            Host.Batch("plcopenxml import \"" + stFile + "\"");
+            System.IO.File.Delete(stFile);
+            Assert.Equal(new[] { "No elements to add" }, SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance).Select(m => m.Text));
+            Assert.Equal(nObjects, SystemInstances.ObjectMgr.GetAllObjects(Ide.Project).Length);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using PELTELOR.ElreVia.NWLObject;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.PLCopenXML.Ladder.Import;
+using PELTELOR.ELREVIA.PLCopenXMLCommon;
 
 namespace PELTELOR.ElreVia.PLCopenXML.Ladder
 {

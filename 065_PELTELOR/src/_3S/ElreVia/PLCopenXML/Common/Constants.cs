@@ -1,6 +1,6 @@
 using System;
 
-namespace _3S.ElreVia.PLCopenXML.Common
+namespace PELTELOR.ElreVia.PLCopenXML.Common
 {
     /// <summary>
     /// Stores the guids of all code blocks.

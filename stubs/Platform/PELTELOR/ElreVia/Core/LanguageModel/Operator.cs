@@ -81,5 +81,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         // The call kinds of a box under the names that the PLCopen XML export of networks uses
         // (Program is the x86-64 generator's name of PROGRAM, above).
         FC = InstanceCall, F = FunctionCall, Action = ActionCall,
+        // ... and under the names that the PLCopen XML import of networks uses; Undefined is the
+        // call kind of a box whose kind the file does not tell.
+        Instance = InstanceCall, New = FunctionCall, Super = SuperCall, Undefined = 500,
     }
 }

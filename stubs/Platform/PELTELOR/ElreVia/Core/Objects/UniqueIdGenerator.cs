@@ -1,5 +1,5 @@
 // Stand-in for the IDE platform: hands out line ids; one counter for the whole process, so the ids
-// of all texts of an object differ.
+// of all texts of an object differ; an id that the object already uses is skipped.
 namespace PELTELOR.ElreVia.Core.Objects
 {
     public class UniqueIdGenerator : DefaultUniqueIdGenerator, IUniqueIdGenerator
@@ -8,7 +8,12 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public new long GetNext()
         {
-            return System.Threading.Interlocked.Increment(ref s_nLast);
+            long nId;
+            do
+                nId = System.Threading.Interlocked.Increment(ref s_nLast);
+            while (IsUsed(nId));
+            Use(nId);
+            return nId;
         }
     }
 }

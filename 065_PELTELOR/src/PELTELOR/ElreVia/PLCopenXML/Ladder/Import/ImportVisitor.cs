@@ -11,6 +11,7 @@ using PELTELOR.ElreVia.NWLObject;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ELREVIA.PLCopenXMLCommon;
 
 namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
 {
