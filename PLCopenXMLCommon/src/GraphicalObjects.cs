@@ -29,6 +29,9 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
             return Enumerable.Empty<Connection>();
         }
 
+        /// <summary>An output in the middle of a rung (vendor data): the rung goes on from what the output reads.</summary>
+        protected bool IsIntermediate => AddData?["http://www.3s-software.com/plcopenxml/ldintermediate"]?.DocumentElement?.InnerText == "true";
+
         /// <summary>Whether the element ends a rung: no element of the body but the right power rail reads it.</summary>
         public bool IsTerminal(LD ld)
         {
@@ -112,8 +115,7 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
         public bool Negated { get; }
         public string Variable { get; }
         public StorageModifier Storage { get; }
-        /// <summary>Set where the rung goes on after the coil.</summary>
-        public bool Intermediate { get; set; }
+        public bool Intermediate => IsIntermediate;
 
         protected override string ElementName => "coil";
 
@@ -181,7 +183,7 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
         public bool Negated { get; }
         public EdgeModifier Edge { get; }
         public StorageModifier Storage { get; }
-        public bool Intermediate { get; set; }
+        public bool Intermediate => IsIntermediate;
 
         protected override string ElementName => "outVariable";
 
@@ -209,7 +211,7 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
         }
 
         public string Label { get; }
-        public bool Intermediate { get; set; }
+        public bool Intermediate => IsIntermediate;
 
         protected override string ElementName => "jump";
 
@@ -231,7 +233,7 @@ namespace PELTELOR.ELREVIA.PLCopenXMLCommon
             _in = connectionPointIn ?? new ConnectionPointIn();
         }
 
-        public bool Intermediate { get; set; }
+        public bool Intermediate => IsIntermediate;
 
         protected override string ElementName => "return";
 

@@ -46,30 +46,38 @@ namespace PELTELOR.ElreVia.NWLObject
             {
                 string stExpr = Expr(assign.RValue, pre);
                 Emit(pre);
-                foreach (IOperand output in assign.Outputs.List)
-                {
-                    if (output == null)
-                        continue;
-                    IFlags2 flags = output.Flags as IFlags2;
-                    if (output.Flags.Jump)
-                        _sb.Append("IF " + stExpr + " THEN JMP " + output.OperandExpr + "; END_IF;\r\n");
-                    else if (output.Flags.Return)
-                        _sb.Append("IF " + stExpr + " THEN RETURN; END_IF;\r\n");
-                    else if (flags != null && flags.Set2)
-                        _sb.Append("IF " + stExpr + " THEN " + output.OperandExpr + " := TRUE; END_IF;\r\n");
-                    else if (flags != null && flags.Reset)
-                        _sb.Append("IF " + stExpr + " THEN " + output.OperandExpr + " := FALSE; END_IF;\r\n");
-                    else if (flags != null && flags.Negation2)
-                        _sb.Append(output.OperandExpr + " := NOT(" + stExpr + ");\r\n");
-                    else
-                        _sb.Append(output.OperandExpr + " := " + stExpr + ";\r\n");
-                }
+                LList<string> assignments = new LList<string>();
+                Assignments(assign, stExpr, assignments);
+                Emit(assignments);
                 return;
             }
             IBoxTree input = tree is IBoxTreeTerminator ? ((IBoxTreeTerminator)tree).Input : tree;
             if (input != null)
                 Expr(input, pre);
             Emit(pre);
+        }
+
+        /// <summary>The statements that set the outputs of an assignment to the value.</summary>
+        private static void Assignments(IBoxTreeAssign assign, string stExpr, LList<string> statements)
+        {
+            foreach (IOperand output in assign.Outputs.List)
+            {
+                if (output == null)
+                    continue;
+                IFlags2 flags = output.Flags as IFlags2;
+                if (output.Flags.Jump)
+                    statements.Add("IF " + stExpr + " THEN JMP " + output.OperandExpr + "; END_IF;");
+                else if (output.Flags.Return)
+                    statements.Add("IF " + stExpr + " THEN RETURN; END_IF;");
+                else if (flags != null && flags.Set2)
+                    statements.Add("IF " + stExpr + " THEN " + output.OperandExpr + " := TRUE; END_IF;");
+                else if (flags != null && flags.Reset)
+                    statements.Add("IF " + stExpr + " THEN " + output.OperandExpr + " := FALSE; END_IF;");
+                else if (flags != null && flags.Negation2)
+                    statements.Add(output.OperandExpr + " := NOT(" + stExpr + ");");
+                else
+                    statements.Add(output.OperandExpr + " := " + stExpr + ";");
+            }
         }
 
         private void Emit(LList<string> pre)
@@ -89,6 +97,13 @@ namespace PELTELOR.ElreVia.NWLObject
             {
                 IOperand operand = ((IBoxTreeOperand)tree).Operand;
                 return Flagged(operand.OperandExpr, operand.Flags, operand.Id, pre);
+            }
+            if (tree is IBoxTreeAssign)
+            {
+                // An output in the middle of a rung is set first; the rung goes on with its value.
+                string stValue = Expr(((IBoxTreeAssign)tree).RValue, pre);
+                Assignments((IBoxTreeAssign)tree, stValue, pre);
+                return stValue;
             }
             if (tree is IBoxTreeDemux)
             {

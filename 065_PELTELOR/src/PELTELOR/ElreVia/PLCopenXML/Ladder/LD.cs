@@ -79,19 +79,6 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder
             }
             LD ld = new LD(implObj, objects.Count == 0 ? 1 : objects.Max(gob => gob.LocalId) + 1);
             ld._objects.AddRange(objects);
-            // A coil, jump, return or output variable that the rung goes on after sits in its middle.
-            foreach (GraphicalObjectBase gob in objects)
-            {
-                bool bIntermediate = !gob.IsTerminal(ld);
-                if (gob is Coil)
-                    ((Coil)gob).Intermediate = bIntermediate;
-                else if (gob is Jump)
-                    ((Jump)gob).Intermediate = bIntermediate;
-                else if (gob is Return)
-                    ((Return)gob).Intermediate = bIntermediate;
-                else if (gob is OutVariable)
-                    ((OutVariable)gob).Intermediate = bIntermediate;
-            }
             return ld;
         }
 
