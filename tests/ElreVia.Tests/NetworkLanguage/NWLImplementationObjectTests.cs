@@ -182,6 +182,10 @@ namespace ElreVia.Tests.NetworkLanguage
             int nObjects = SystemInstances.ObjectMgr.GetAllObjects(Ide.Project).Length;
             Exception e = Assert.Throws<ArgumentException>(() => Host.Batch("plcopenxml import \"" + stFile + "\""));
             Assert.StartsWith("'" + System.IO.Path.GetFileName(stFile) + "' is no PLCopen XML: ", e.Message);
+            System.IO.File.WriteAllText(stFile, "<project xmlns=\"http://www.plcopen.org/xml/tc6_0200\"><types><pous><pou name=\"C\" pouType=\"program\"><body><LD><leftPowerRail localId=\"0\"/>"
+                + "<coil localId=\"1\"><connectionPointIn><connection refLocalId=\"9\"/></connectionPointIn><variable>x</variable></coil></LD></body></pou></pous></types></project>");
+            e = Assert.Throws<ArgumentException>(() => Host.Batch("plcopenxml import \"" + stFile + "\""));
+            Assert.Equal("The LD body of 'C' is no PLCopen XML: The element 1 is connected to the local id 9, which the body does not hold.", e.Message);
 
             System.IO.File.WriteAllText(stFile, "<project xmlns=\"http://www.plcopen.org/xml/tc6_0200\"><types><pous><pou name=\"S\" pouType=\"program\"><body><ST/></body></pou></pous></types></project>");
             SystemInstances.MessageStorage.ClearMessages(ScriptMessageCategory.Instance);

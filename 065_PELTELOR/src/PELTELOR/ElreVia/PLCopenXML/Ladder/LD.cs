@@ -77,6 +77,10 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder
                         break;
                 }
             }
+            foreach (GraphicalObjectBase gob in objects)
+                foreach (Connection c in gob.GetInputConnections())
+                    if (!objects.Any(other => other.LocalId == c.RefLocalId))
+                        throw new FormatException("The element " + gob.LocalId + " is connected to the local id " + c.RefLocalId + ", which the body does not hold.");
             LD ld = new LD(implObj, objects.Count == 0 ? 1 : objects.Max(gob => gob.LocalId) + 1);
             ld._objects.AddRange(objects);
             return ld;
