@@ -9,6 +9,7 @@ namespace PELTELOR.ElreVia.ObjectManager
     class SVNode : ISVNode
     {
         private readonly int _nProjectHandle;
+        private readonly IMetaObjectStub _removed;
 
         public SVNode(int nProjectHandle, Guid objectGuid)
         {
@@ -16,9 +17,23 @@ namespace PELTELOR.ElreVia.ObjectManager
             ObjectGuid = objectGuid;
         }
 
+        /// <summary>The node of an object that was removed from the project, as it was.</summary>
+        internal SVNode(int nProjectHandle, IMetaObjectStub removed) : this(nProjectHandle, removed.ObjectGuid)
+        {
+            _removed = removed;
+        }
+
+        public int ProjectHandle => _nProjectHandle;
+
         public Guid ObjectGuid { get; }
 
-        public IMetaObjectStub GetMetaObjectStub() => SystemInstances.ObjectMgr.GetMetaObjectStub(_nProjectHandle, ObjectGuid);
+        public bool OrderedSubObjects => GetMetaObjectStub().OrderedSubObjects;
+
+        public IMetaObjectStub GetMetaObjectStub() => _removed ?? SystemInstances.ObjectMgr.GetMetaObjectStub(_nProjectHandle, ObjectGuid);
+
+        /// <summary>Moves the object below the object of the new parent node, at the index (-1: last).</summary>
+        public void MoveObject(IStructuredViewNode newParent, int nIndex) =>
+            ((Core.Objects.ObjectManager)SystemInstances.ObjectMgr).MoveObject(_nProjectHandle, ObjectGuid, ((ISVNode)newParent).ObjectGuid, nIndex);
 
         public IMetaObject GetObjectToRead() => SystemInstances.ObjectMgr.GetObjectToRead(_nProjectHandle, ObjectGuid);
 

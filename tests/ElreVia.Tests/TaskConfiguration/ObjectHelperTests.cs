@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.ObjectCommands;
 using PELTELOR.ElreVia.ObjectManager;
 using PELTELOR.ElreVia.NavigatorControl;
@@ -72,6 +74,34 @@ namespace ElreVia.Tests.TaskConfiguration
         }
 
         [Fact]
+        public void ObjectsPastedInTheWindowComeBelowTheSelectedObjectUniquelyNamedAndTheFirstIsSelected()
+        {
+            Ide.Start(true);
+            var frame = (Frame)SystemInstances.Engine.Frame;
+            try
+            {
+                string stApp = Ide.Unique("App"), stOther = Ide.Unique("App"), stGvl = Ide.Unique("Gvl");
+                Host.Batch("object add Application " + stApp);
+                Host.Batch("object addbelow " + stApp + " GVL " + stGvl);
+                Host.Batch("object add Application " + stOther);
+                Func<string, TreeNode> node = st => frame.ProjectTree.Nodes.Find(Ide.Find(st).ToString(), true).Single();
+                frame.ProjectTree.SelectedNode = node(stApp + "/" + stGvl);
+                Ide.Click("{1F70A431-71E8-4FDC-817A-01677178DA93}");
+                frame.ProjectTree.SelectedNode = node(stOther);
+                Ide.Click("{6EA1EE6E-2239-4C2C-B378-E855863B2230}");
+                Assert.Same(node(stOther + "/" + stGvl), frame.ProjectTree.SelectedNode);
+                frame.ProjectTree.SelectedNode = node(stOther);
+                Ide.Click("{6EA1EE6E-2239-4C2C-B378-E855863B2230}");
+                Assert.Same(node(stOther + "/" + stGvl + "_1"), frame.ProjectTree.SelectedNode);
+                Assert.Equal(new[] { stGvl, stGvl + "_1" }, node(stOther).Nodes.Cast<TreeNode>().Select(n => n.Text.Split(' ')[0]));
+            }
+            finally
+            {
+                Ide.CloseWindow();
+            }
+        }
+
+        [Fact]
         public void ThePastedListKeepsPastedObjectsAndRefusesForeignOnesWhenRead()
         {
             var list = new PastedObjectList();
@@ -104,20 +134,33 @@ namespace ElreVia.Tests.TaskConfiguration
         }
 
         [Fact]
-        public void NavigatorNodesSortByTypeThenNameAndFindResultsLikewise()
+        public void TheNavigatorFillsFromTheProjectFollowsItSortsAndFinds()
         {
             Ide.Start();
             string stApp = Ide.Unique("App"), stGvlB = Ide.Unique("B"), stPouA = Ide.Unique("A"), stGvlC = Ide.Unique("C");
             Host.Batch("object add Application " + stApp);
             Host.Batch("object addbelow " + stApp + " GVL " + stGvlB);
             Host.Batch("object addbelow " + stApp + " POU " + stPouA);
-            Host.Batch("object addbelow " + stApp + " GVL " + stGvlC);
-            var nodes = new List<ObjectNode> { new ObjectNode(Ide.Project, Ide.Find(stApp + "/" + stGvlC)), new ObjectNode(Ide.Project, Ide.Find(stApp + "/" + stPouA)), new ObjectNode(Ide.Project, Ide.Find(stApp + "/" + stGvlB)) };
-            nodes.Sort(new ObjectComparer { ProjectHandle = Ide.Project });
-            Assert.Equal(new[] { stGvlB, stGvlC, stPouA }, nodes.Select(n => n.OrgName));
-            var found = nodes.Select(n => new FindResultObjectNode(n)).ToList();
-            found.Sort(new FindResultObjectComparer(false, false, Ide.Project));
-            Assert.Equal(new[] { stGvlC, stGvlB, stPouA }, found.Select(n => n.ObjectNode.OrgName));
+            using (var navigator = new NavigatorControl())
+            {
+                ProjectModel model = navigator.ProjectModel;
+                Func<string[]> below = () =>
+                {
+                    ObjectNode app = model.GetObjectNode(Ide.Find(stApp));
+                    return Enumerable.Range(0, app.ChildCount).Select(i => ((ObjectNode)app.GetChild(i)).OrgName).ToArray();
+                };
+                Assert.Equal(new[] { stGvlB, stPouA }, below());
+                Host.Batch("object addbelow " + stApp + " GVL " + stGvlC);
+                Assert.Equal(new[] { stGvlB, stGvlC, stPouA }, below());
+                model.SortByType = false;
+                model.SortAscending = false;
+                model.Sort();
+                Assert.Equal(new[] { stGvlC, stGvlB, stPouA }, below());
+                Assert.Equal(new[] { stGvlC, stGvlB }, navigator.Find(string.Empty, SearchCriteria.MatchSubstring, "GVLObject")
+                    .Select(n => n.ObjectNode).Where(n => n.Parent == model.GetObjectNode(Ide.Find(stApp))).Select(n => n.OrgName));
+                Assert.Equal(stPouA, navigator.Find(stPouA.ToLowerInvariant(), SearchCriteria.MatchWholeName, null).Single().ObjectNode.OrgName);
+                Assert.Empty(navigator.Find(stPouA.Substring(1), SearchCriteria.MatchPrefix, null));
+            }
         }
     }
 }

@@ -4,18 +4,18 @@ using System.IO;
 using System.Text;
 using System.Runtime.InteropServices;
 
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.SystemInstances;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using static PELTELOR.ElreVia.Core.SystemInstances;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core.LanguageModel;
 
 using System.Windows.Forms;
 using System.Diagnostics;
 
-namespace _3S.ElreVia.NavigatorControl
+namespace PELTELOR.ElreVia.NavigatorControl
 {
 	public class ProjectModel : AbstractTreeTableModel
 	{
@@ -36,7 +36,7 @@ namespace _3S.ElreVia.NavigatorControl
 			if (s_allExtensions == null)
 			{
 				LList<INavigatorControlExtension> allExtensions =
-					new _3S.ElreVia.Utilities.LList<INavigatorControlExtension>();
+					new PELTELOR.ElreVia.Utilities.LList<INavigatorControlExtension>();
 				foreach (Guid guid in ComponentManager.Singleton.PlugInCache.GetTypesFast(typeof(INavigatorControlExtension).FullName, null))
 				{
 					try
@@ -99,13 +99,13 @@ namespace _3S.ElreVia.NavigatorControl
 		//------------------------------------------------------------------------
 		public void AttachToEvents()
 		{
-			Engine.Projects.PrimaryProjectSwitched += new PrimaryProjectSwitchedEventHandler(OnPrimaryProjectSwitched);
+			SystemInstances.Engine.Projects.PrimaryProjectSwitched += new PrimaryProjectSwitchedEventHandler(OnPrimaryProjectSwitched);
 			ObjectMgr.ProjectSaved += new ProjectSavedEventHandler(OnProjectSaved);
 		}
 
 		public void DetachFromEvents()
 		{
-			Engine.Projects.PrimaryProjectSwitched -= new PrimaryProjectSwitchedEventHandler(OnPrimaryProjectSwitched);
+			SystemInstances.Engine.Projects.PrimaryProjectSwitched -= new PrimaryProjectSwitchedEventHandler(OnPrimaryProjectSwitched);
 			ObjectMgr.ProjectSaved -= new ProjectSavedEventHandler(OnProjectSaved);
 		}
 
@@ -153,7 +153,7 @@ namespace _3S.ElreVia.NavigatorControl
 				return _nProjectHandle;
 			else if (_nProjectHandle == PROJECT_HANDLE_PRIMARY)
 			{
-				IProject project = Engine.Projects.PrimaryProject;
+				IProject project = SystemInstances.Engine.Projects.PrimaryProject;
 				if (project == null)
 					return INVALID_HANDLE;
 				return project.Handle;

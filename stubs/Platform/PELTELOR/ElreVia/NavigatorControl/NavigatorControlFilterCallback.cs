@@ -3,5 +3,5 @@ using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.NavigatorControl
 {
-    public delegate bool NavigatorControlFilterCallback(INavigatorControl control, IMetaObjectStub metaObject);
+    public delegate bool NavigatorControlFilterCallback(INavigatorControl control, IMetaObjectStub metaObject, object data);
 }

@@ -27,5 +27,8 @@ namespace PELTELOR.ElreVia.Controls.Controls
         public void RaiseRemoved(TreeTableModelEventArgs e) => UnderlyingModel.Raise(e);
 
         public void RaiseStructureChanged(TreeTableModelEventArgs e) => UnderlyingModel.Raise(e);
+
+        /// <summary>Orders the children of the node (and, where bRecursive, theirs) by the comparer.</summary>
+        protected void Sort(ITreeTableNode node, bool bRecursive, System.Collections.IComparer comparer) => UnderlyingModel.Sort(node, bRecursive, comparer);
     }
 }

@@ -46,6 +46,14 @@ namespace PELTELOR.ElreVia.Controls.Controls
             Raise(new TreeTableModelEventArgs(null, nIndex, node));
         }
 
+        public void RemoveRootNode(int nIndex) => RemoveRootNode(_sentinel.Children[nIndex]);
+
+        /// <summary>Tells the views that a node was inserted below its parent.</summary>
+        public void RaiseInserted(TreeTableModelEventArgs e) => Raise(e);
+
+        /// <summary>Tells the views that a node was removed from below its parent.</summary>
+        public void RaiseRemoved(TreeTableModelEventArgs e) => Raise(e);
+
         public void ClearRootNodes()
         {
             _sentinel.Children.Clear();

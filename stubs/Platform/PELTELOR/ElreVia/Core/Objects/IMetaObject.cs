@@ -11,7 +11,5 @@ namespace PELTELOR.ElreVia.Core.Objects
         bool IsToModify { get; }
 
         IObjectProperty[] Properties { get; }
-
-        IObjectProperty GetProperty(Guid propertyTypeGuid);
     }
 }

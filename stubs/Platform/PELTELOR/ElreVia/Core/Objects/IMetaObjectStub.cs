@@ -27,5 +27,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         /// <summary>The position among the siblings.</summary>
         int Index { get; }
+
+        IObjectProperty GetProperty(Guid propertyTypeGuid);
     }
 }

@@ -71,5 +71,10 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         /// <summary>The structured view (the navigator's tree) of the project's objects.</summary>
         IStructuredView GetStructuredView(int nProjectHandle, Guid viewFactoryGuid);
+
+        /// <summary>When the project's objects last changed.</summary>
+        DateTime GetLastChange(int nProjectHandle);
+
+        event ProjectSavedEventHandler ProjectSaved;
     }
 }

@@ -3,9 +3,14 @@ using System;
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public interface ISVNode
+    public interface ISVNode : IStructuredViewNode
     {
+        int ProjectHandle { get; }
+
         Guid ObjectGuid { get; }
+
+        /// <summary>Whether the object keeps its children in an order of its own.</summary>
+        bool OrderedSubObjects { get; }
 
         /// <summary>null at the top of the project.</summary>
         ISVNode Parent { get; }

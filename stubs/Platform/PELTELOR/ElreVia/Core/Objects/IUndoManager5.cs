@@ -2,7 +2,7 @@
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public interface IUndoManager5 : IUndoManager
+    public interface IUndoManager5 : IUndoManager2
     {
         event UndoEventHandler BeforeActionUndo;
 

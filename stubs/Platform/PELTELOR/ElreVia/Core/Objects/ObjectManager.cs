@@ -68,6 +68,8 @@ namespace PELTELOR.ElreVia.Core.Objects
             _auxiliaries.Remove(nProjectHandle);
             _structures.Remove(nProjectHandle);
             _undoManagers.Remove(nProjectHandle);
+            _views.Remove(nProjectHandle);
+            _lastChanges.Remove(nProjectHandle);
         }
 
         private readonly Dictionary<int, Dictionary<string, byte[]>> _auxiliaries = new Dictionary<int, Dictionary<string, byte[]>>();
@@ -164,6 +166,7 @@ namespace PELTELOR.ElreVia.Core.Objects
             objects[objectGuid] = mo;
             siblings.Insert(nIndex < 0 || nIndex > siblings.Count ? siblings.Count : nIndex, objectGuid);
             obj.MetaObject = mo;
+            Changed(nProjectHandle);
             ObjectAdded?.Invoke(this, new ObjectEventArgs(nProjectHandle, objectGuid));
             Structure(nProjectHandle).Raise(new PSChange(PSChangeAction.AddingObject, Node(nProjectHandle, objectGuid)));
             return objectGuid;
@@ -177,12 +180,14 @@ namespace PELTELOR.ElreVia.Core.Objects
             Structure(nProjectHandle).Raise(new PSChange(PSChangeAction.RemovingObject, Node(nProjectHandle, objectGuid)));
             Objects(nProjectHandle).Remove(objectGuid);
             (mo.ParentObjectGuid == Guid.Empty ? _topObjects[nProjectHandle] : Get(nProjectHandle, mo.ParentObjectGuid).SubObjects).Remove(objectGuid);
+            Changed(nProjectHandle);
             ObjectRemoved?.Invoke(this, new ObjectRemovedEventArgs(nProjectHandle, objectGuid, mo));
         }
 
         public void RenameObject(int nProjectHandle, Guid objectGuid, string stNewName)
         {
             Get(nProjectHandle, objectGuid).Name = stNewName;
+            Changed(nProjectHandle);
             ObjectModified?.Invoke(this, new ObjectModifiedEventArgs(nProjectHandle, objectGuid, null));
         }
 
@@ -234,8 +239,10 @@ namespace PELTELOR.ElreVia.Core.Objects
         public void SetObject(IMetaObject metaObject, bool bCommit, object hint)
         {
             Get(metaObject.ProjectHandle, metaObject.ObjectGuid);
-            if (bCommit)
-                ObjectModified?.Invoke(this, new ObjectModifiedEventArgs(metaObject.ProjectHandle, metaObject.ObjectGuid, hint));
+            if (!bCommit)
+                return;
+            Changed(metaObject.ProjectHandle);
+            ObjectModified?.Invoke(this, new ObjectModifiedEventArgs(metaObject.ProjectHandle, metaObject.ObjectGuid, hint));
         }
 
         public event ProjectLoadFinishedEventHandler ProjectLoadFinished;
@@ -250,14 +257,49 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public bool IsObjectToModify(IMetaObject metaObject) => metaObject.IsToModify;
 
-        public IStructuredView GetStructuredView(int nProjectHandle, Guid viewFactoryGuid) => new StructuredView(this, nProjectHandle);
+        private readonly Dictionary<int, IStructuredView> _views = new Dictionary<int, IStructuredView>();
+
+        /// <summary>The structured view of the project, made once by the loaded plug-in that implements it
+        /// (the object manager's); null when none is loaded.</summary>
+        public IStructuredView GetStructuredView(int nProjectHandle, Guid viewFactoryGuid)
+        {
+            Objects(nProjectHandle);
+            IStructuredView view;
+            if (!_views.TryGetValue(nProjectHandle, out view))
+            {
+                Guid typeGuid = ComponentManager.Singleton.GetTypeGuids(typeof(IStructuredView)).FirstOrDefault();
+                if (typeGuid == Guid.Empty)
+                    return null;
+                _views[nProjectHandle] = view = (IStructuredView)Activator.CreateInstance(ComponentManager.Singleton.GetType(typeGuid), nProjectHandle);
+            }
+            return view;
+        }
+
+        private readonly Dictionary<int, DateTime> _lastChanges = new Dictionary<int, DateTime>();
+
+        /// <summary>When the project's objects last changed (each change later than the one before).</summary>
+        public DateTime GetLastChange(int nProjectHandle)
+        {
+            DateTime last;
+            return _lastChanges.TryGetValue(nProjectHandle, out last) ? last : DateTime.MinValue;
+        }
+
+        private void Changed(int nProjectHandle)
+        {
+            DateTime now = DateTime.UtcNow, last = GetLastChange(nProjectHandle);
+            _lastChanges[nProjectHandle] = now > last ? now : last.AddTicks(1);
+        }
+
+        /// <summary>Never raised: the stand-in keeps projects in memory and saves none.</summary>
+        public event ProjectSavedEventHandler ProjectSaved;
 
         /// <summary>Tells that an object moved to another parent.</summary>
         public event ObjectEventHandler ObjectMoved;
 
         /// <summary>Moves the object below the new parent at the index (-1: last).</summary>
-        internal void MoveObject(int nProjectHandle, Guid objectGuid, Guid newParentGuid, int nIndex)
+        public void MoveObject(int nProjectHandle, Guid objectGuid, Guid newParentGuid, int nIndex)
         {
+            Changed(nProjectHandle);
             MetaObject mo = Get(nProjectHandle, objectGuid);
             (mo.ParentObjectGuid == Guid.Empty ? _topObjects[nProjectHandle] : Get(nProjectHandle, mo.ParentObjectGuid).SubObjects).Remove(objectGuid);
             List<Guid> siblings = newParentGuid == Guid.Empty ? _topObjects[nProjectHandle] : Get(nProjectHandle, newParentGuid).SubObjects;

@@ -17,6 +17,14 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public event UndoEventHandler BeforeActionRedo;
 
+        public event System.EventHandler BeforeBeginCompoundAction;
+
+        public event System.EventHandler AfterEndCompoundAction;
+
+        public event UndoEventHandler ActionUndone;
+
+        public event UndoEventHandler ActionRedone;
+
         public bool CanUndo { get { return _undo.Count > 0; } }
 
         public bool CanRedo { get { return _redo.Count > 0; } }
@@ -43,6 +51,7 @@ namespace PELTELOR.ElreVia.Core.Objects
             {
                 BeforeActionUndo?.Invoke(this, new UndoEventArgs(step[i]));
                 result = step[i].Undo();
+                ActionUndone?.Invoke(this, new UndoEventArgs(step[i]));
             }
             _redo.Push(step);
             return result;
@@ -56,6 +65,7 @@ namespace PELTELOR.ElreVia.Core.Objects
             {
                 BeforeActionRedo?.Invoke(this, new UndoEventArgs(action));
                 result = action.Redo();
+                ActionRedone?.Invoke(this, new UndoEventArgs(action));
             }
             _undo.Push(step);
             return result;
@@ -69,8 +79,10 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public void BeginCompoundAction(string stDescription)
         {
-            if (_nCompoundDepth++ == 0)
-                _compound = new List<IUndoableAction>();
+            if (_nCompoundDepth++ > 0)
+                return;
+            BeforeBeginCompoundAction?.Invoke(this, System.EventArgs.Empty);
+            _compound = new List<IUndoableAction>();
         }
 
         public void EndCompoundAction()
@@ -81,6 +93,7 @@ namespace PELTELOR.ElreVia.Core.Objects
             _compound = null;
             if (step.Count > 0)
                 _undo.Push(step);
+            AfterEndCompoundAction?.Invoke(this, System.EventArgs.Empty);
         }
     }
 }

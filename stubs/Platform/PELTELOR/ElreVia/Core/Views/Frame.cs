@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
@@ -34,7 +35,16 @@ namespace PELTELOR.ElreVia.Core.Views
             Load += (s, e) => LayOutPanes();
             ProjectTree = new TreeView { Dock = DockStyle.Fill, ImageList = new ImageList() };
             ProjectTree.ImageList.Images.Add(new System.Drawing.Bitmap(16, 16));
-            Navigator = new ProjectNavigator(guid => RenameNode(ProjectTree.Nodes, guid)) { Panes = new Control[] { ProjectTree } };
+            // The project tree shows the tree model of the loaded navigator plug-in.
+            Guid navigatorType = ComponentManager.Singleton.GetTypeGuids(typeof(ProjectNavigator)).FirstOrDefault();
+            if (navigatorType != Guid.Empty)
+            {
+                Navigator = ComponentManager.Singleton.CreateInstance<ProjectNavigator>(navigatorType);
+                Navigator.Redraw = guid => RenameNode(ProjectTree.Nodes, guid);
+                Navigator.Panes = new Control[] { ProjectTree };
+                Navigator.TreeChanged += (s, e) => FillProjectTree();
+                Disposed += (s, e) => Navigator.Dispose();
+            }
             AddObjectList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
             EditorArea = new TabControl { Dock = DockStyle.Fill };
             EditorArea.ControlRemoved += (sender, e) =>
@@ -82,10 +92,6 @@ namespace PELTELOR.ElreVia.Core.Views
             IObjectManager om = SystemInstances.ObjectMgr;
             if (om != null)
             {
-                om.ObjectAdded += (s, e) => FillProjectTree();
-                om.ObjectRemoved += (s, e) => FillProjectTree();
-                if (om is ObjectManager)
-                    ((ObjectManager)om).ObjectMoved += (s, e) => FillProjectTree();
                 om.ObjectModified += (s, e) => RenameNode(ProjectTree.Nodes, e.ObjectGuid);
             }
             Action<int, Guid[]> redraw = (nProject, objects) =>
@@ -98,6 +104,7 @@ namespace PELTELOR.ElreVia.Core.Views
             IMessageStorage storage = SystemInstances.MessageStorage;
             if (storage != null)
                 storage.MessageAdded += OnMessageAdded;
+            FillProjectTree();
         }
 
         public Form Form => this;
@@ -150,9 +157,9 @@ namespace PELTELOR.ElreVia.Core.Views
 
         public TreeView ProjectTree { get; }
 
-        public IView[] GetViews() => new IView[] { Navigator }.Concat(EditorArea.TabPages.Cast<TabPage>().Select(p => p.Tag).OfType<IView>()).ToArray();
+        public IView[] GetViews() => new IView[] { Navigator }.Where(v => v != null).Concat(EditorArea.TabPages.Cast<TabPage>().Select(p => p.Tag).OfType<IView>()).ToArray();
 
-        public ProjectNavigator[] GetViews(Guid viewFactoryGuid) => viewFactoryGuid == ProjectNavigator.FactoryGuid ? new[] { Navigator } : new ProjectNavigator[0];
+        public ProjectNavigator[] GetViews(Guid viewFactoryGuid) => viewFactoryGuid == ProjectNavigator.FactoryGuid && Navigator != null ? new[] { Navigator } : new ProjectNavigator[0];
 
         /// <summary>Opens the node of the object in the project tree.</summary>
         public void ExpandNode(Guid objectGuid) => ProjectTree.Nodes.Find(objectGuid.ToString(), true).FirstOrDefault()?.Expand();
@@ -293,23 +300,29 @@ namespace PELTELOR.ElreVia.Core.Views
                 node.ImageIndex = node.SelectedImageIndex = 0;
         }
 
+        /// <summary>Shows the navigator's tree: the objects below the project's node, in the navigator's order.</summary>
         private void FillProjectTree()
         {
-            IProject project = SystemInstances.Engine.Projects.PrimaryProject;
             ProjectTree.Nodes.Clear();
-            if (project == null)
+            if (Navigator == null)
                 return;
-            IObjectManager om = SystemInstances.ObjectMgr;
-            System.Collections.Generic.Dictionary<Guid, TreeNode> nodes = new System.Collections.Generic.Dictionary<Guid, TreeNode>();
-            foreach (Guid guid in om.GetAllObjects(project.Handle))
-            {
-                IMetaObjectStub stub = om.GetMetaObjectStub(project.Handle, guid);
-                TreeNode node = new TreeNode { Tag = guid, Name = guid.ToString() };
-                DrawNode(node, stub);
-                nodes[guid] = node;
-                (stub.ParentObjectGuid == Guid.Empty ? ProjectTree.Nodes : nodes[stub.ParentObjectGuid].Nodes).Add(node);
-            }
+            ITreeTableNode sentinel = Navigator.Model.Sentinel;
+            for (int i = 0; i < sentinel.ChildCount; i++)
+                AddNodes(sentinel.GetChild(i), ProjectTree.Nodes);
             ProjectTree.ExpandAll();
+        }
+
+        private void AddNodes(ITreeTableNode parent, TreeNodeCollection nodes)
+        {
+            for (int i = 0; i < parent.ChildCount; i++)
+            {
+                ITreeTableNode child = parent.GetChild(i);
+                IMetaObjectStub stub = (IMetaObjectStub)child.GetValue(0);
+                TreeNode node = new TreeNode { Tag = stub.ObjectGuid, Name = stub.ObjectGuid.ToString() };
+                DrawNode(node, stub);
+                nodes.Add(node);
+                AddNodes(child, node.Nodes);
+            }
         }
 
         /// <summary>Opens the editor of the object in a tab of the editor area.</summary>

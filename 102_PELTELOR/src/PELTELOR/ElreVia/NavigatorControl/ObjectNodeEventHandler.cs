@@ -1,0 +1,4 @@
+namespace PELTELOR.ElreVia.NavigatorControl
+{
+    public delegate void ObjectNodeEventHandler(object sender, ObjectNodeEventArgs e);
+}

@@ -1,0 +1,10 @@
+// Stand-in for the IDE platform: an object that a paste added to a project.
+using System;
+
+namespace PELTELOR.ElreVia.Core.Objects
+{
+    public interface IPastedObject
+    {
+        Guid ObjectGuid { get; }
+    }
+}
