@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
@@ -35,7 +34,7 @@ namespace PELTELOR.ElreVia.ObjectCommands
             Guid selected = SelectedObject();
             if (selected == Guid.Empty)
                 throw new InvalidOperationException("Select the object to copy in the project tree.");
-            return new[] { PathOf(selected) };
+            return new[] { ObjectPaths.PathOf(selected) };
         }
 
         public override void ExecuteBatch(string[] arguments)
@@ -59,16 +58,6 @@ namespace PELTELOR.ElreVia.ObjectCommands
         {
             object tag = (SystemInstances.Engine.Frame as Frame)?.ProjectTree.SelectedNode?.Tag;
             return tag is Guid ? (Guid)tag : Guid.Empty;
-        }
-
-        /// <summary>The object's path of names from the top of the primary project.</summary>
-        internal static string PathOf(Guid objectGuid)
-        {
-            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
-            List<string> names = new List<string>();
-            for (Guid guid = objectGuid; guid != Guid.Empty; guid = SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, guid).ParentObjectGuid)
-                names.Insert(0, SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, guid).Name);
-            return string.Join("/", names);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.ObjectCommands
         public override string[] CreateBatchArguments()
         {
             Guid selected = CopyObjectsCommand.SelectedObject();
-            return selected == Guid.Empty ? new string[0] : new[] { CopyObjectsCommand.PathOf(selected) };
+            return selected == Guid.Empty ? new string[0] : new[] { ObjectPaths.PathOf(selected) };
         }
 
         public override void ExecuteBatch(string[] arguments)
@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.ObjectCommands
                 view.PasteFromStream(destination, stream, pasted, null);
             Guid[] guids = pasted.Cast<IPastedObject>().Select(p => p.ObjectGuid).ToArray();
             SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Pasted " + (arguments.Length == 1 ? "below '" + arguments[0] + "'" : "at the top") + ": "
-                + string.Join(", ", guids.Select(g => "'" + CopyObjectsCommand.PathOf(g) + "'")) + ".", Severity.Text));
+                + string.Join(", ", guids.Select(g => "'" + ObjectPaths.PathOf(g) + "'")) + ".", Severity.Text));
             System.Windows.Forms.TreeView tree = (SystemInstances.Engine.Frame as Frame)?.ProjectTree;
             if (tree != null && guids.Length > 0)
                 tree.SelectedNode = tree.Nodes.Find(guids[0].ToString(), true).FirstOrDefault();

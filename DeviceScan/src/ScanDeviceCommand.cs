@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
@@ -43,12 +42,7 @@ namespace PELTELOR.ElreVia.DeviceScan
             Frame frame = SystemInstances.Engine.Frame as Frame;
             if (!(frame?.ProjectTree.SelectedNode?.Tag is Guid))
                 throw new InvalidOperationException("Select the device whose bus to scan in the project tree.");
-            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
-            List<string> names = new List<string>();
-            for (IMetaObjectStub stub = SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, (Guid)frame.ProjectTree.SelectedNode.Tag); stub != null;
-                stub = stub.ParentObjectGuid == Guid.Empty ? null : SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, stub.ParentObjectGuid))
-                names.Insert(0, stub.Name);
-            return new[] { string.Join("/", names) };
+            return new[] { ObjectPaths.PathOf((Guid)frame.ProjectTree.SelectedNode.Tag) };
         }
 
         public void AddedToUI()

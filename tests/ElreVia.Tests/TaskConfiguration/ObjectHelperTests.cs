@@ -160,6 +160,8 @@ namespace ElreVia.Tests.TaskConfiguration
                     .Select(n => n.ObjectNode).Where(n => n.Parent == model.GetObjectNode(Ide.Find(stApp))).Select(n => n.OrgName));
                 Assert.Equal(stPouA, navigator.Find(stPouA.ToLowerInvariant(), SearchCriteria.MatchWholeName, null).Single().ObjectNode.OrgName);
                 Assert.Empty(navigator.Find(stPouA.Substring(1), SearchCriteria.MatchPrefix, null));
+                SystemInstances.ObjectMgr.RemoveObject(Ide.Project, Ide.Find(stApp + "/" + stGvlB));
+                Assert.Equal(new[] { stGvlC, stPouA }, below());
             }
         }
     }

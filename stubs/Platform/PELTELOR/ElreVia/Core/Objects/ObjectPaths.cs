@@ -1,5 +1,6 @@
 // Stand-in for the IDE platform: finds an object of the primary project by its path of names
-// ("Device/Application/PLC_PRG", case-insensitive), or by its name alone when that is unique.
+// ("Device/Application/PLC_PRG", case-insensitive), or by its name alone when that is unique; and
+// gives an object's path.
 using System;
 using System.Linq;
 
@@ -30,6 +31,16 @@ namespace PELTELOR.ElreVia.Core.Objects
                 parent = stub.ObjectGuid;
             }
             return parent;
+        }
+
+        /// <summary>The object's path of names from the top of the primary project, as Find takes it.</summary>
+        public static string PathOf(Guid objectGuid)
+        {
+            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+            for (Guid guid = objectGuid; guid != Guid.Empty; guid = SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, guid).ParentObjectGuid)
+                names.Insert(0, SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, guid).Name);
+            return string.Join("/", names);
         }
     }
 }
