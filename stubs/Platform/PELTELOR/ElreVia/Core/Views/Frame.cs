@@ -42,8 +42,13 @@ namespace PELTELOR.ElreVia.Core.Views
                 Navigator = ComponentManager.Singleton.CreateInstance<ProjectNavigator>(navigatorType);
                 Navigator.Redraw = guid => RenameNode(ProjectTree.Nodes, guid);
                 Navigator.Panes = new Control[] { ProjectTree };
-                Navigator.TreeChanged += (s, e) => FillProjectTree();
-                Disposed += (s, e) => Navigator.Dispose();
+                EventHandler fill = (s, e) => FillProjectTree();
+                Navigator.TreeChanged += fill;
+                Disposed += (s, e) =>
+                {
+                    Navigator.TreeChanged -= fill;
+                    Navigator.Dispose();
+                };
             }
             AddObjectList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
             EditorArea = new TabControl { Dock = DockStyle.Fill };
