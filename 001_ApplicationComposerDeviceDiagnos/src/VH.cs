@@ -19,7 +19,7 @@ namespace ApplicationComposerDeviceDiagnosis
         public const string VISUINTERFACE_DDI = "ddi";
 
         public static readonly Guid GUID_ELEMFACTORY = new Guid("{7E2B4D19-A53C-4F86-9D01-C6E8B2F47A35}");
-        public static readonly Guid GUID_VISU_SEARCH_ALOGRITHMS = new Guid("{9B14E6C2-35D8-4A7F-8E20-D5C1F93B6A48}");
+        public static readonly Guid GUID_VISU_SEARCH_ALOGRITHMS = new Guid("{A27D413D-C3A5-4A98-8CD6-CAD2D059DA44}");
 
         public static IEnumerable<Tuple<string, IVisualObject>> GetAvailableVisualizations(DDGArgs args, int nProj, Guid gdApp)
         {

@@ -15,5 +15,12 @@ namespace PELTELOR.ElreVia.LanguageModelUtilities
 
         /// <summary>The variable of the name declared in the signature (null if none), with the signature that declares it.</summary>
         IVariable FindVar(ISignature2 signature, string stName, out ISignature2 foundIn);
+
+        IConstantEvaluator CreateConstantEvaluator(IEvaluationContext context);
+
+        /// <summary>The evaluation context of the application above the scope object of the project.</summary>
+        IEvaluationContext2 CreateContext3(int nProj, int nProjScope, Guid gdScope, IGetLibInformation libInfo);
+
+        IGetLibInformation CreateLibInfo();
     }
 }

@@ -8,7 +8,7 @@ using PELTELOR.ElreVia.Core.LanguageModel;
 namespace PELTELOR.ElreVia.LanguageModelUtilities
 {
     /// <summary>Helpers over the precompiled declarations.</summary>
-    public class PreCompileUtilities : IPreCompileUtilities6, IPreCompileUtilities4
+    public class PreCompileUtilities : IPreCompileUtilities6, IPreCompileUtilities4, IPreCompileUtilities3
     {
         public void VisitAllVariables(IVariableVisitor visitor, ISignature4 signature, IPreCompileContext9 context, IExpression expression)
         {
@@ -30,6 +30,21 @@ namespace PELTELOR.ElreVia.LanguageModelUtilities
         private class BufferLibInfo : IGetLibInformation
         {
         }
+
+        public IConstantEvaluator CreateConstantEvaluator(IEvaluationContext context) => new ConstantEvaluator(context);
+
+        public IEvaluationContext2 CreateContext3(int nProj, int nProjScope, Guid gdScope, IGetLibInformation libInfo)
+        {
+            Guid gdApp = gdScope;
+            while (gdApp != Guid.Empty && !(SystemInstances.ObjectMgr.GetObjectToRead(nProjScope, gdApp).Object is ApplicationObject.IApplicationObject))
+                gdApp = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjScope, gdApp).ParentObjectGuid;
+            return new EvaluationContext2(nProj, gdApp, gdScope);
+        }
+
+        public IGetLibInformation CreateLibInfo() => new BufferLibInfo();
+
+        /// <summary>The library that a managed item of the library manager resolves to (null for other items).</summary>
+        public IManagedLibrary GetManagedLib(ILibManItem item) => (item as IManagedLibManItem)?.ManagedLibrary;
 
         public IGetLibInformation CreateBufferLibInfo()
         {

@@ -26,6 +26,8 @@ namespace PELTELOR.ElreVia.Composer
             public int Project { get; set; }
 
             public Guid App { get; set; }
+
+            public LPos Pos { get; set; }
         }
 
         private readonly Dictionary<string, Decl> _buffer = new Dictionary<string, Decl>(StringComparer.OrdinalIgnoreCase);
@@ -52,7 +54,7 @@ namespace PELTELOR.ElreVia.Composer
                 List<string> bases = new List<string>();
                 foreach (int nGroup in new[] { 3, 4 })
                     bases.AddRange(m.Groups[nGroup].Value.Split(new[] { ',', ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries));
-                decl = new Decl { Name = m.Groups[2].Value, Implements = bases.ToArray(), Project = nProj, App = gdApp };
+                decl = new Decl { Name = m.Groups[2].Value, Implements = bases.ToArray(), Project = nProj, App = gdApp, Pos = new LPos(nProj, gd) };
                 _buffer[stKey] = decl;
                 return decl;
             }
@@ -78,6 +80,29 @@ namespace PELTELOR.ElreVia.Composer
                 }
             }
             return false;
+        }
+
+        public object FromConstantExpression(IDecl decl, string stExpr)
+        {
+            long nValue;
+            double dValue;
+            string st = (stExpr ?? string.Empty).Trim();
+            if (long.TryParse(st, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out nValue))
+                return nValue;
+            if (double.TryParse(st, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dValue))
+                return dValue;
+            Decl d = decl as Decl;
+            if (d == null)
+                return null;
+            try
+            {
+                ILiteralValue value = new LanguageModelUtilities.ConstantEvaluator(new LanguageModelUtilities.PreCompileUtilities().CreateContext(d.App, d.Pos.ObjectGuid)).Evaluate(st);
+                return value == null ? null : (object)value.SignedLong;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         private static bool IsBelow(int nProj, Guid gd, Guid gdApp)

@@ -1,4 +1,5 @@
 using System;
+using PELTELOR.ElreVia.ApplicationComposerHelper;
 using System.Collections.Generic;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
@@ -79,6 +80,26 @@ namespace PELTELOR.ElreVia.Composer
             return result;
         }
 
+        /// <summary>Checks the declarations of the modules that the instances (and the instances in their slots) are made of; false on an error.</summary>
+        public static bool CheckModules(int nProj, IEnumerable<IModuleInstance> toplevel, ILogger logger)
+        {
+            List<IModuleInstance> all = new List<IModuleInstance>(toplevel);
+            for (int i = 0; i < all.Count; i++)
+                all.AddRange(all[i].Slots.SelectMany(slot => slot.Modules).Select(con => con.Target));
+            bool bOk = true;
+            foreach (string stModule in all.Select(mi => mi.ModuleName).Where(st => st != null).Distinct(StringComparer.OrdinalIgnoreCase))
+            {
+                IList<CMsg> messages;
+                ModuleRepository.Analyze(nProj, stModule, out messages);
+                foreach (CMsg msg in messages)
+                {
+                    logger.Log(msg.Severity, msg.Pos, stModule + (msg.Pos != null && msg.Pos.Position >= 0 ? " (line " + (msg.Pos.Position + 1) + ")" : "") + ": " + msg.Text);
+                    bOk &= msg.Severity != ELogSeverity.Error;
+                }
+            }
+            return bOk;
+        }
+
         /// <summary>Runs the cleanups of the last generation.</summary>
         public static void Cleanup()
         {
@@ -104,7 +125,8 @@ namespace PELTELOR.ElreVia.Composer
                     s_settings[factory.Guid] = settings = factory.CreateDefaultSettings();
                 runs.Add(Tuple.Create(factory, factory.Create(), new GeneratorArgs(nProj, logger, settings)));
             }
-            bool bOk = true;
+            ComposerExtensions.DeclareEnvironmentExtenders(nProj, toplevel);
+            bool bOk = CheckModules(nProj, toplevel, logger);
             foreach (var run in runs)
             {
                 IGenericObject stored;

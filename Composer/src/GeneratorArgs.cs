@@ -15,5 +15,7 @@ namespace PELTELOR.ElreVia.Composer
         public ILogger Logger { get; }
 
         public IGeneratorSettings Settings { get; }
+
+        public PELTELOR.ElreVia.Core.Objects.IUndoManager UndoManager => PELTELOR.ElreVia.Core.SystemInstances.ObjectMgr.GetUndoManager(ProjectHandle);
     }
 }

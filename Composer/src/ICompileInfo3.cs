@@ -10,5 +10,8 @@ namespace PELTELOR.ElreVia.Composer
 
         /// <summary>Whether the declaration implements the interface, directly or through the interfaces it extends.</summary>
         bool ImplementsInterface(IDecl decl, IDecl itf);
+
+        /// <summary>The value of a constant expression in the scope of the declaration: a long or a double (null if it is none).</summary>
+        object FromConstantExpression(IDecl decl, string stExpr);
     }
 }

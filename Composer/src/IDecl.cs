@@ -7,5 +7,8 @@ namespace PELTELOR.ElreVia.Composer
 
         /// <summary>The interfaces that the declaration names after IMPLEMENTS.</summary>
         string[] Implements { get; }
+
+        /// <summary>The object that declares it.</summary>
+        LPos Pos { get; }
     }
 }

@@ -8,5 +8,8 @@ namespace PELTELOR.ElreVia.Composer
         ILogger Logger { get; }
 
         IGeneratorSettings Settings { get; }
+
+        /// <summary>Where the generator's undoable changes of the project go.</summary>
+        PELTELOR.ElreVia.Core.Objects.IUndoManager UndoManager { get; }
     }
 }

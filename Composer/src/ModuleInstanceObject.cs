@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
@@ -30,5 +31,52 @@ namespace PELTELOR.ElreVia.Composer
         public string InstanceName => MetaObject?.Name;
 
         public string ModuleName => m_stModule;
+
+        /// <summary>The nearest module instance above the object.</summary>
+        public IModuleInstance Parent
+        {
+            get
+            {
+                IObjectManager om = SystemInstances.ObjectMgr;
+                for (Guid gd = MetaObject == null ? Guid.Empty : om.GetMetaObjectStub(MetaObject.ProjectHandle, MetaObject.ObjectGuid).ParentObjectGuid; gd != Guid.Empty; gd = om.GetMetaObjectStub(MetaObject.ProjectHandle, gd).ParentObjectGuid)
+                {
+                    IModuleInstance mi = om.GetObjectToRead(MetaObject.ProjectHandle, gd).Object as IModuleInstance;
+                    if (mi != null)
+                        return mi;
+                }
+                return null;
+            }
+        }
+
+        /// <summary>One slot holding the module instances below the object, which it owns.</summary>
+        public System.Collections.Generic.IEnumerable<ISlot> Slots
+        {
+            get
+            {
+                if (MetaObject == null)
+                    yield break;
+                IObjectManager om = SystemInstances.ObjectMgr;
+                yield return new Slot(om.GetMetaObjectStub(MetaObject.ProjectHandle, MetaObject.ObjectGuid).SubObjectGuids
+                    .Select(gd => om.GetObjectToRead(MetaObject.ProjectHandle, gd).Object).OfType<IModuleInstance>().ToList());
+            }
+        }
+
+        private class Slot : ISlot, ISlotConnection
+        {
+            private readonly System.Collections.Generic.List<IModuleInstance> _modules;
+
+            private IModuleInstance _target;
+
+            public Slot(System.Collections.Generic.List<IModuleInstance> modules)
+            {
+                _modules = modules;
+            }
+
+            public System.Collections.Generic.IEnumerable<ISlotConnection> Modules => _modules.Select(mi => new Slot(null) { _target = mi });
+
+            public ESlotOwnership Ownership => ESlotOwnership.Outer;
+
+            public IModuleInstance Target => _target;
+        }
     }
 }

@@ -15,7 +15,42 @@ namespace PELTELOR.ElreVia.TextList
         [StorageVersion("3.3.0.0")]
         private ArrayList _rows = new ArrayList();
 
+        [DefaultSerialization("Languages")]
+        [DefaultDuplication(DuplicationMethod.Deep)]
+        [StorageVersion("3.3.0.0")]
+        private ArrayList _languages = new ArrayList();
+
+        public TextListObject()
+        {
+        }
+
+        /// <summary>A list of the rows "ID=TEXT" (the default texts).</summary>
+        public TextListObject(System.Collections.Generic.IEnumerable<string> rows)
+        {
+            foreach (string stRow in rows)
+            {
+                int nEq = stRow.IndexOf('=');
+                _rows.Add(new TextListRow { ID = nEq < 0 ? stRow : stRow.Substring(0, nEq), Default = nEq < 0 ? string.Empty : stRow.Substring(nEq + 1) });
+            }
+        }
+
         public int Count => _rows.Count;
+
+        public ArrayList Languages => _languages;
+
+        public void RemoveRow(int nIndex)
+        {
+            _rows.RemoveAt(nIndex);
+        }
+
+        public void AddLanguage(string stLanguage)
+        {
+            _languages.Add(stLanguage);
+            foreach (ITextListRow row in _rows)
+                row.LanguageTexts.Add(string.Empty);
+        }
+
+        public ITextListRow GetTextListRowAt(int nIndex) => this[nIndex];
 
         public ITextListRow this[int nIndex] => (ITextListRow)_rows[nIndex];
 

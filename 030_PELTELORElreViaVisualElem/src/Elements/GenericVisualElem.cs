@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.VisualElem
     /// A visual element of a kind (its type name: Rectangle, Line, Frame, ...) with its place, its points
     /// and, for a frame, the visualisation it shows with its interface assignments.
     /// </summary>
-    [TypeGuid("{0A6E3F51-9C24-4D78-B1E5-2F8D7C46A903}")]
+    [TypeGuid("{F86C2928-8614-4cca-824B-E819AC4D58C4}")]
     [StorageVersion("3.3.0.0")]
     public class GenericVisualElem : GenericObject2, IVisualElem15
     {
@@ -89,6 +89,51 @@ namespace PELTELOR.ElreVia.VisualElem
         public void SetRect(int nX, int nY, int nWidth, int nHeight)
         {
             _rect = new Rectangle(nX, nY, nWidth, nHeight);
+        }
+
+        public void Init(IVisualElemInitData4 initData)
+        {
+            _stTypeName = initData.TypeName;
+            _stInstanceName = initData.Identifier;
+            Id = initData.Id;
+            OwningObjectGuid = initData.OwningObjectGuid;
+        }
+
+        public void GetRect(ref Rectangle rect, bool bAbsolute, bool bWithBorder)
+        {
+            rect = _rect;
+        }
+
+        /// <summary>The members are the element's interface assignments (path to value).</summary>
+        public IVisualElemMember GetVisualElemMember(string stPath, bool bCreate, string stValue)
+        {
+            if (!_assignments.ContainsKey(stPath))
+            {
+                if (!bCreate)
+                    return null;
+                _assignments[stPath] = stValue;
+            }
+            return new Member(this, stPath);
+        }
+
+        private class Member : IVisualElemMember
+        {
+            private readonly GenericVisualElem _elem;
+            private readonly string _stPath;
+
+            public Member(GenericVisualElem elem, string stPath)
+            {
+                _elem = elem;
+                _stPath = stPath;
+            }
+
+            public long Id => _stPath.GetHashCode();
+
+            public object Value
+            {
+                get { return _elem._assignments[_stPath]; }
+                set { _elem._assignments[_stPath] = value; }
+            }
         }
 
         public void Update(VisualUpdateFlags flags)

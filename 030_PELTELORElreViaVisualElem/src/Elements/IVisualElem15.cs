@@ -16,5 +16,13 @@ namespace PELTELOR.ElreVia.VisualElem
         Point[] Points { get; set; }
 
         void SetRect(int nX, int nY, int nWidth, int nHeight);
+
+        /// <summary>Makes the element what the data says: its type, name, id and visualisation.</summary>
+        void Init(IVisualElemInitData4 initData);
+
+        void GetRect(ref Rectangle rect, bool bAbsolute, bool bWithBorder);
+
+        /// <summary>The member of the element's type at the path (a.b.c); made with the value when bCreate and it is not there yet (null otherwise).</summary>
+        IVisualElemMember GetVisualElemMember(string stPath, bool bCreate, string stValue);
     }
 }

@@ -6,6 +6,6 @@ namespace PELTELOR.ElreVia.VisualElem
         long Id { get; }
 
         /// <summary>The value: a basic value, or an ITypeNode for a structured one.</summary>
-        object Value { get; }
+        object Value { get; set; }
     }
 }

@@ -1,18 +1,18 @@
 using System;
-using _3S.ElreVia;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.ComponentModel;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.AlarmConfigurationObjects;
-using _3S.ElreVia.LibManObject;
-using _3S.ElreVia.POUObject;
-using _3S.ElreVia.LanguageModelUtilities;
-using _3S.ElreVia.STObject;
-using _3S.ElreVia.VisualObject;
-using _3S.ElreVia.VisualElem;
-using _3S.ElreVia.VarDeclObject;
-using _3S.ElreVia.GVLObject;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.ComponentModel;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.AlarmConfigurationObjects;
+using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.POUObject;
+using PELTELOR.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.STObject;
+using PELTELOR.ElreVia.VisualObject;
+using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.VarDeclObject;
+using PELTELOR.ElreVia.GVLObject;
 
 namespace ApplicationComposerAlarmGenerator
 {

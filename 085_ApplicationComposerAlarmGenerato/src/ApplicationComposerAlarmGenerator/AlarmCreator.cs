@@ -1,13 +1,13 @@
-using _3S.ElreVia;
-using _3S.ElreVia.AlarmConfigurationObjects;
-using _3S.ElreVia.ApplicationComposerAlarmGenerator;
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.LanguageModelUtilities;
-using _3S.ElreVia.TextList;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.AlarmConfigurationObjects;
+using PELTELOR.ElreVia.ApplicationComposerAlarmGenerator;
+using PELTELOR.ElreVia.Composer;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.TextList;
+using PELTELOR.ElreVia.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,7 +36,7 @@ namespace ApplicationComposerAlarmGenerator
         private Guid m_gdApp;
         private VisuCreator m_VisuCreator;
         private STCreator m_STCreator;
-        private List<_3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm> m_Alarms;
+        private List<PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm> m_Alarms;
         private AlarmCleanup m_Cleanup;
         private Guid m_gdConfig;
         private Guid m_gdStorage;
@@ -51,7 +51,7 @@ namespace ApplicationComposerAlarmGenerator
             m_Args = args;
             m_gdApp = gdApp;
             m_Cleanup = new AlarmCleanup(gdApp);
-            m_Alarms = new List<_3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm>();
+            m_Alarms = new List<PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm>();
             m_ACGD = acgd;
             m_VisuCreator = new VisuCreator(this, acgd.VisuCreatorData);
             m_STCreator = new STCreator(this);
@@ -68,7 +68,7 @@ namespace ApplicationComposerAlarmGenerator
             get { return m_STCreator; }
         }
 
-        public List<_3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm> Alarms
+        public List<PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm> Alarms
         {
             get { return m_Alarms; }
         }
@@ -178,7 +178,7 @@ namespace ApplicationComposerAlarmGenerator
         private bool FindOrCreateAlarmClasses()
         {
             Guid gdClass;
-            foreach (_3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm sa in m_Alarms)
+            foreach (PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm sa in m_Alarms)
             {
                 /* If do not know Alarm-Class or Object is wrong instance -> create new*/
                 if (!m_ACGD.AlarmClasses.TryGetValue(sa.Class.ToUpperInvariant(), out gdClass)
@@ -332,7 +332,7 @@ namespace ApplicationComposerAlarmGenerator
                 }
 
                 //now add the alarms
-                foreach (_3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm sa in m_Alarms)
+                foreach (PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm sa in m_Alarms)
                 {
                     IAlarm alarm = CreateAlarm(sa);
                     IObservationType obs = CreateOBS(sa);
@@ -343,13 +343,13 @@ namespace ApplicationComposerAlarmGenerator
             return true;
         }
 
-        private IObservationType CreateOBS(_3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm setAlarm)
+        private IObservationType CreateOBS(PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm setAlarm)
         {
             IObservationType obs = null;
 
-            _3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarmCompare sac = setAlarm as _3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarmCompare;
-            _3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarmRange sar = setAlarm as _3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarmRange;
-            _3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarmChange sach = setAlarm as _3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarmChange;
+            PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarmCompare sac = setAlarm as PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarmCompare;
+            PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarmRange sar = setAlarm as PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarmRange;
+            PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarmChange sach = setAlarm as PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarmChange;
             
             if (sac != null)
             {
@@ -420,7 +420,7 @@ namespace ApplicationComposerAlarmGenerator
             return obs;
         }
 
-        private IAlarm CreateAlarm(_3S.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm setAlarm)
+        private IAlarm CreateAlarm(PELTELOR.ElreVia.ApplicationComposerAlarmGenerator.ISetAlarm setAlarm)
         {
             
             IAlarmGroupObject agObj = GH.Resolve<IAlarmGroupObject>(ProjectHandle, m_ACGD.AlarmGroup);

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.CodeDom;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.TextList;
-using _3S.ElreVia.ApplicationComposerAlarmGenerator;
-using _3S.ElreVia.ApplicationComposerHelper;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.Composer;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.TextList;
+using PELTELOR.ElreVia.ApplicationComposerAlarmGenerator;
+using PELTELOR.ElreVia.ApplicationComposerHelper;
 
 namespace ApplicationComposerAlarmGenerator
 {
@@ -110,7 +110,7 @@ namespace ApplicationComposerAlarmGenerator
             foreach (var g in GH.OM.GetAllObjects(mdclFull.DeclSyn.Pos.ProjectHandle, new[] { clName }))
             {
                 var o = GH.OM.GetMetaObjectStub(mdclFull.DeclSyn.Pos.ProjectHandle, g);
-                if (o.ParentObjectGuid == Guid.Empty && typeof(_3S.ElreVia.AlarmConfigurationObjects.IAlarmClassTemplateObject).IsAssignableFrom(o.ObjectType))
+                if (o.ParentObjectGuid == Guid.Empty && typeof(PELTELOR.ElreVia.AlarmConfigurationObjects.IAlarmClassTemplateObject).IsAssignableFrom(o.ObjectType))
                 {
                     f = true;
                     break;
@@ -133,7 +133,7 @@ namespace ApplicationComposerAlarmGenerator
             foreach (var g in GH.OM.GetAllObjects(mdclFull.DeclSyn.Pos.ProjectHandle))
             {
                 var o = GH.OM.GetMetaObjectStub(mdclFull.DeclSyn.Pos.ProjectHandle, g);
-                if (o.ParentObjectGuid == Guid.Empty && typeof(_3S.ElreVia.AlarmConfigurationObjects.IDatabaseFileAlarmStorageTemplateObject).IsAssignableFrom(o.ObjectType))
+                if (o.ParentObjectGuid == Guid.Empty && typeof(PELTELOR.ElreVia.AlarmConfigurationObjects.IDatabaseFileAlarmStorageTemplateObject).IsAssignableFrom(o.ObjectType))
                 {
                     n++;
                 }

@@ -2,16 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.CompilerDisplay;
-using _3S.ElreVia.LanguageModelUtilities;
-using _3S.ElreVia.VarDeclObject;
-using _3S.ElreVia.VisualLogic;
-using _3S.ElreVia.Utilities;
+using PELTELOR.ElreVia.Composer;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.VarDeclObject;
+using PELTELOR.ElreVia.Utilities;
 
 namespace ApplicationComposerAlarmGenerator
 {

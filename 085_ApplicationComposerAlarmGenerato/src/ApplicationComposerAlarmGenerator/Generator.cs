@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.LibManObject;
-using _3S.ElreVia.LanguageModelUtilities;
-using _3S.ElreVia.ProjectInfoObject;
-using _3S.ElreVia.ApplicationComposerAlarmGenerator;
+using PELTELOR.ElreVia.Composer;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.ProjectInfoObject;
+using PELTELOR.ElreVia.ApplicationComposerAlarmGenerator;
 
 namespace ApplicationComposerAlarmGenerator
 {

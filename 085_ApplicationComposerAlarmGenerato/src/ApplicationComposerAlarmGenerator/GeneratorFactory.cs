@@ -1,5 +1,5 @@
 using System;
-using _3S.ElreVia.Composer;
+using PELTELOR.ElreVia.Composer;
 
 namespace ApplicationComposerAlarmGenerator
 {

@@ -1,14 +1,14 @@
-using _3S.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Objects;
 using System;
-using _3S.ElreVia.LanguageModelUtilities;
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.GVLObject;
-using _3S.ElreVia.VarDeclObject;
-using _3S.ElreVia.POUObject;
-using _3S.ElreVia.STObject;
-using _3S.ElreVia.TextDocument;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.ApplicationComposerAlarmGenerator;
+using PELTELOR.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.Composer;
+using PELTELOR.ElreVia.GVLObject;
+using PELTELOR.ElreVia.VarDeclObject;
+using PELTELOR.ElreVia.POUObject;
+using PELTELOR.ElreVia.STObject;
+using PELTELOR.ElreVia.TextDocument;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.ApplicationComposerAlarmGenerator;
 using System.Text;
 
 namespace ApplicationComposerAlarmGenerator

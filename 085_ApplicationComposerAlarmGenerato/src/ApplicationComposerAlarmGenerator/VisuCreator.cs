@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.LanguageModel;
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.ApplicationComposerAlarmGenerator;
-using _3S.ElreVia.VisualObject;
-using _3S.ElreVia.VisualElem;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Composer;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.ApplicationComposerAlarmGenerator;
+using PELTELOR.ElreVia.VisualObject;
+using PELTELOR.ElreVia.VisualElem;
 
 namespace ApplicationComposerAlarmGenerator
 {
@@ -205,7 +205,7 @@ namespace ApplicationComposerAlarmGenerator
     /// <summary>
     /// Helper class to add the visu to be created to the visu generator extension.
     /// </summary>
-    [_3S.ElreVia.Core.Components.TypeGuidAttribute("{DB7F746A-6A76-47D9-BB3B-772919B46799}")]
+    [PELTELOR.ElreVia.Core.Components.TypeGuidAttribute("{DB7F746A-6A76-47D9-BB3B-772919B46799}")]
     public class VisuGeneratorExtender : IVisuGeneratorExtender2
     {
         /// <summary>

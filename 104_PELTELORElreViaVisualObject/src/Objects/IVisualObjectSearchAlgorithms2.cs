@@ -11,5 +11,8 @@ namespace PELTELOR.ElreVia.VisualObject
 
         /// <summary>The variables of the visualisation's interface.</summary>
         IList<IVisualInterfaceVariable2> GetInterfaceVariables(IVisualObject visu);
+
+        /// <summary>The visualisation of the path: its project and Guid; false when there is none.</summary>
+        bool FindVisualization(string stPath, int nProj, Guid gdApp, out int nVisuProj, out Guid gdVisu);
     }
 }

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.VisualObject
     /// </summary>
     [TypeGuid("{6D6C7B9E-0C1F-4E55-9B8A-3F1E2D4C5A61}")]
     [StorageVersion("3.3.0.0")]
-    public class VisualObject : GenericObject2, IVisualObject
+    public class VisualObject : GenericObject2, IVisualObject5
     {
         [DefaultSerialization("LanguageModelEntries")]
         [DefaultDuplication(DuplicationMethod.Deep)]
@@ -66,6 +66,9 @@ namespace PELTELOR.ElreVia.VisualObject
         {
             get { return Guids.VisualNamespace; }
         }
+
+        /// <summary>No hotkeys are assigned here: the hotkey configuration editor is not in the tree.</summary>
+        public IHotkeysConfiguration Hotkeys => null;
 
         public IVisualElemList VisualElemList
         {

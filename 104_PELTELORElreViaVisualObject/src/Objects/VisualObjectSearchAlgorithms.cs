@@ -7,7 +7,7 @@ using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.VisualObject
 {
-    [TypeGuid("{9B14E6C2-35D8-4A7F-8E20-D5C1F93B6A48}")]
+    [TypeGuid("{A27D413D-C3A5-4A98-8CD6-CAD2D059DA44}")]
     public class VisualObjectSearchAlgorithms : IVisualObjectSearchAlgorithms2
     {
         private class InterfaceVariable : IVisualInterfaceVariable2
@@ -36,6 +36,28 @@ namespace PELTELOR.ElreVia.VisualObject
         }
 
         /// <summary>Each "NAME : TYPE;" of the interface's declaration.</summary>
+        /// <summary>
+        /// The visualisation of the path (LIBRARY.NAME or NAME; the name decides) below the application (anywhere
+        /// in the project for Guid.Empty): the project and the object; false when there is none.
+        /// </summary>
+        public bool FindVisualization(string stPath, int nProj, Guid gdApp, out int nVisuProj, out Guid gdVisu)
+        {
+            string stName = stPath.Substring(stPath.LastIndexOf('.') + 1);
+            IObjectManager om = SystemInstances.ObjectMgr;
+            foreach (Tuple<string, IVisualObject> visu in GetVisualizations(nProj, gdApp))
+            {
+                if (string.Equals(visu.Item1, stName, StringComparison.OrdinalIgnoreCase))
+                {
+                    nVisuProj = nProj;
+                    gdVisu = visu.Item2.MetaObject.ObjectGuid;
+                    return true;
+                }
+            }
+            nVisuProj = -1;
+            gdVisu = Guid.Empty;
+            return false;
+        }
+
         public IList<IVisualInterfaceVariable2> GetInterfaceVariables(IVisualObject visu)
         {
             List<IVisualInterfaceVariable2> result = new List<IVisualInterfaceVariable2>();

@@ -1,26 +1,14 @@
 using System;
 using System.Collections.Generic;
-using _3S.ElreVia.Core.Extensibility;
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Core.Object;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.LanguageModelUtilities.DeclarationFile;
-using _3S.ElreVia.Core.Application;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.ObjectManager;
-using Alarms = _3S.ElreVia.AlarmConfigurationObjects;
-using _3S.ElreVia.LanguageModelUtilities;
-using _3S.ElreVia.Core.IdentifierValidation;
-using _3S.ElreVia.Core.Extension;
-using _3S.ElreVia.LibraryManagerObject;
-using ComposerAlarmUtils = _3S.ElreVia.ApplicationComposerAlarmGenerator.Utils.ComposerAlarmUtils;
-using _3S.ElreVia.Core.Project;
-using AlarmToDoInfo = _3S.ElreVia.ApplicationComposerAlarmGenerator.MiniTodoDatabase.AlarmToDoInfo;
-using _3S.ElreVia.Utilities;
-using AlarmLibrary = _3S.ElreVia.ApplicationComposerAlarmGenerator.AlarmLibrary.AlarmComObjects;
-using _3S.ElreVia.ApplicationComposerAlarmGenerator.Utils;
+using PELTELOR.ElreVia.Composer;
+using ApplicationComposerAlarmGenerator;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core;
+using Alarms = PELTELOR.ElreVia.AlarmConfigurationObjects;
+using PELTELOR.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.Utilities;
 
-namespace _3S.ElreVia.ApplicationComposerAlarmGenerator
+namespace PELTELOR.ElreVia.ApplicationComposerAlarmGenerator
 {
     /// <summary>
     /// Composer extension for alarms. The type GUID identifies it to the composer, so changing it

@@ -1,12 +1,11 @@
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Core.Object;
-using _3S.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.Composer;
+using ApplicationComposerAlarmGenerator;
+using PELTELOR.ElreVia.LanguageModelUtilities;
 
-namespace _3S.ElreVia.ApplicationComposerAlarmGenerator
+namespace PELTELOR.ElreVia.ApplicationComposerAlarmGenerator
 {
-    using _3S.ElreVia.Core.Components;
+    using PELTELOR.ElreVia.Core.Components;
     using System;
-    using _3S.ElreVia.ApplicationComposerAlarmGenerator.ExportSetAlarm.Change;
 
     /// <summary>
     /// Change alarm declared on a module: it carries only the expression whose change is watched.

@@ -1,14 +1,13 @@
-using _3S.ElreVia.Composer;
-using _3S.ElreVia.Core.Object;
-using _3S.ElreVia.LanguageModelUtilities;
+using PELTELOR.ElreVia.Composer;
+using ApplicationComposerAlarmGenerator;
+using PELTELOR.ElreVia.LanguageModelUtilities;
 
-namespace _3S.ElreVia.ApplicationComposerAlarmGenerator
+namespace PELTELOR.ElreVia.ApplicationComposerAlarmGenerator
 {
     #region ISetAlarmRange
 
-    using _3S.ElreVia.Core.Components;
+    using PELTELOR.ElreVia.Core.Components;
     using System;
-    using _3S.ElreVia.ApplicationComposerAlarmGenerator.ExportSetAlarm.Range;
 
     /// <summary>
     /// Range alarm declared on a module: an expression checked against a low and high limit, with

@@ -9,6 +9,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         FormattedBestNotation,
         PrefixedWithClass,
         /// <summary>The value as it is, without a type prefix.</summary>
-        RAW
+        RAW,
+        /// <summary>As IEC 61131-3 writes it (the raw value).</summary>
+        IEC = RAW
     }
 }

@@ -8,5 +8,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         UnsignedLong,
         String,
         Float,
+        // the names the composer's generators use
+        BOOL = Boolean, INTEGER = SignedLong, UNSIGNED = UnsignedLong, STRING = String, REAL = Float,
     }
 }

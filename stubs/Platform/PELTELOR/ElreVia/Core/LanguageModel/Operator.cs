@@ -81,5 +81,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         // The call kinds of a box under the names that the PLCopen XML export of networks uses
         // (Program is the x86-64 generator's name of PROGRAM, above).
         FC = InstanceCall, F = FunctionCall, Action = ActionCall,
+        // the comparisons under the names of the alarm observations and the composer's alarm declarations
+        Lower = LT, LowerOrEqual = LE, LessEquals = LE, GreaterOrEqual = GE, GreaterEquals = GE, Equals = EQ, NotEquals = NE,
     }
 }

@@ -2,8 +2,11 @@
 // field by field and then told so through AfterClone.
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public abstract class GenericObject : System.ICloneable
+    public abstract class GenericObject : System.ICloneable, IGenericObject
     {
+        /// <summary>The text of the object that a search finds (null: the object holds none).</summary>
+        public virtual string GetContentString(ref long nPosition, ref int nLength, bool bWord) => null;
+
         public virtual object Clone()
         {
             GenericObject copy = (GenericObject)MemberwiseClone();

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     [TypeGuid("{3C1E0F0A-6B2D-4A47-9E51-2F8D7C4B5A10}")]
     [SystemInterface("PELTELOR.ElreVia.Core.Objects.IObjectManager")]
-    public class ObjectManager : IObjectManager, IObjectManager6, IObjectManager8
+    public class ObjectManager : IObjectManager, IObjectManager6, IObjectManager8, IObjectManager13
     {
         private readonly Dictionary<int, Dictionary<Guid, MetaObject>> _projects = new Dictionary<int, Dictionary<Guid, MetaObject>>();
         private readonly Dictionary<int, List<Guid>> _topObjects = new Dictionary<int, List<Guid>>();
@@ -209,6 +209,23 @@ namespace PELTELOR.ElreVia.Core.Objects
         public Guid[] GetAllObjects(int nProjectHandle, string stObjectName)
         {
             return GetAllObjects(nProjectHandle).Where(g => string.Equals(Get(nProjectHandle, g).Name, stObjectName, StringComparison.OrdinalIgnoreCase)).ToArray();
+        }
+
+        public Guid[] GetAllObjects(int nProjectHandle, string[] path)
+        {
+            return GetAllObjects(nProjectHandle, path[path.Length - 1]).Where(g =>
+            {
+                IMetaObjectStub mos = Get(nProjectHandle, g);
+                for (int i = path.Length - 2; i >= 0; i--)
+                {
+                    if (mos.ParentObjectGuid == Guid.Empty)
+                        return false;
+                    mos = Get(nProjectHandle, mos.ParentObjectGuid);
+                    if (!string.Equals(mos.Name, path[i], StringComparison.OrdinalIgnoreCase))
+                        return false;
+                }
+                return true;
+            }).ToArray();
         }
 
         public IMetaObjectStub GetMetaObjectStub(int nProjectHandle, Guid objectGuid)

@@ -11,6 +11,7 @@ using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
+    [TypeGuid("{786C81E3-E4AF-43b8-A8E3-C458229C1E85}")]
     public class XmlArchiveReader : IArchiveReader
     {
         private Stream _stream;

@@ -11,6 +11,7 @@ using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
+    [TypeGuid("{0AC4FA61-B0F0-45ad-AC61-149FAA314427}")]
     public class XmlArchiveWriter : IArchiveWriter4, IArchiveWriter2
     {
         private Stream _stream;

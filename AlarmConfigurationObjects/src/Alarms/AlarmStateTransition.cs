@@ -1,0 +1,11 @@
+namespace PELTELOR.ElreVia.AlarmConfigurationObjects
+{
+    /// <summary>The changes of an alarm's state that a notification action may react to.</summary>
+    public enum AlarmStateTransition
+    {
+        TransIn,
+        TransOut,
+        TransAck,
+        TransRetain,
+    }
+}

@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.AlarmConfigurationObjects
+{
+    /// <summary>What a notification action executes.</summary>
+    public interface INotifiable
+    {
+    }
+}
