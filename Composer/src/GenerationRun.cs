@@ -139,6 +139,23 @@ namespace PELTELOR.ElreVia.Composer
             }
             if (!bOk)
                 return false;
+            // What the generators record in the undo manager is undone as one step.
+            Core.Objects.IUndoManager undo = SystemInstances.ObjectMgr.GetUndoManager(nProj);
+            undo.BeginCompoundAction("Generate code");
+            try
+            {
+                bOk = Run(runs, toplevel, logger);
+            }
+            finally
+            {
+                undo.EndCompoundAction();
+            }
+            return bOk;
+        }
+
+        private static bool Run(List<Tuple<IGeneratorFactory2, IGenerator, GeneratorArgs>> runs, IList<IModuleInstance> toplevel, ILogger logger)
+        {
+            bool bOk = true;
             foreach (var run in runs)
             {
                 IGenericObject stored;

@@ -1,8 +1,8 @@
 // Stand-in for the IDE platform: the base of the objects that can be copied; a copy is made
-// field by field and then told so through AfterClone.
+// field by field and then told so through AfterClone; an archive (XmlArchiveWriter) stores it by its fields.
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public abstract class GenericObject : System.ICloneable, IGenericObject
+    public abstract class GenericObject : System.ICloneable, IGenericObject, IArchivable
     {
         /// <summary>The text of the object that a search finds (null: the object holds none).</summary>
         public virtual string GetContentString(ref long nPosition, ref int nLength, bool bWord) => null;

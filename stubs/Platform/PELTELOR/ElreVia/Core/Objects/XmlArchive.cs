@@ -1,7 +1,8 @@
 // Stand-in for the IDE platform: the element names and type lookup shared by the XML archive writer
 // and reader. An archive is <Archive> holding one value: <Null/>, <String>, <Value type=...> (numbers,
 // enums, GUIDs, dates), <List type=...>, <Dictionary type=...> of <Entry> pairs, or <Object type=...
-// guid=...> with a <Field name=...> for each field marked [DefaultSerialization].
+// guid=...> with a <Field name=...> for each field marked [DefaultSerialization] (of a structure without
+// such marks: each of its fields).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,6 +14,13 @@ namespace PELTELOR.ElreVia.Core.Objects
     {
         internal static IEnumerable<KeyValuePair<string, FieldInfo>> StoredFields(Type type)
         {
+            // a structure of the framework (Rectangle, Point, ...) has no marked fields: it is stored by all of its fields
+            if (type.IsValueType && !type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Any(f => Attribute.IsDefined(f, typeof(DefaultSerializationAttribute))))
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                    yield return new KeyValuePair<string, FieldInfo>(field.Name, field);
+                yield break;
+            }
             for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
             {
                 foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
