@@ -63,6 +63,8 @@ namespace PELTELOR.ElreVia.Composer
 
         public bool ImplementsInterface(IDecl decl, IDecl itf)
         {
+            if (itf == null)
+                return false;
             Decl d = decl as Decl;
             HashSet<string> seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             Queue<IDecl> todo = new Queue<IDecl>(new[] { decl });

@@ -79,7 +79,10 @@ namespace PELTELOR.ElreVia.Composer
             return decl;
         }
 
-        /// <summary>Matches the entries of the section to the specification, parses the values, then runs the section's check where it is sound.</summary>
+        /// <summary>
+        /// Matches the entries of the section to the specification and parses the values; where they are sound, runs the
+        /// section's check (its messages tell what else is wrong). False when the section or an entry is not sound.
+        /// </summary>
         private static bool Apply(AnalyzerArgs args, MDecl decl, ISec sec, ISecSpec spec)
         {
             bool bSound = true;
@@ -122,7 +125,7 @@ namespace PELTELOR.ElreVia.Composer
                     bSound = false;
                 }
             if (bSound && spec.Check != null)
-                bSound = spec.Check(args, decl, decl, sec, sec);
+                spec.Check(args, decl, decl, sec, sec);
             return bSound;
         }
 

@@ -74,7 +74,7 @@ namespace ElreVia.Tests.Composer
         [Fact]
         public void GenerationMakesTheDiagnosisObjectsAndRegenerationReplacesThem()
         {
-            var run = Launcher.Run("--noUI --profile=ElreVia", Tree + Templates + Declarations + "generate\ngenerate\ngenerate\nobject list\n"
+            var run = Launcher.Run("--noUI --profile=ElreVia", Tree + Templates + Declarations + AlarmGeneratorTests.Libraries() + "generate\ngenerate\ngenerate\nobject list\n"
                 + "object show Device/App/AC_DDG/AC_DDG_Globals\nobject show Device/App/AC_DDG/AC_DDGInit\nvisu show Device/App/Device_Diagnosis\n");
 
             Assert.Equal(2, Count(run.Err, "Build: Information: 'Device Diagnosis' generated."));

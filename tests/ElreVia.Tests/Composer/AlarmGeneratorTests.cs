@@ -1,0 +1,134 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Text;
+using PELTELOR.ElreVia.AlarmConfigurationObjects;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.ProjectInfoObject;
+using PELTELOR.ElreVia.TextList;
+using Xunit;
+
+namespace ElreVia.Tests.Composer
+{
+    /// <summary>The alarm generator (085) run by "generate" over module instances whose declarations hold alarm sections.</summary>
+    public class AlarmGeneratorTests
+    {
+        /// <summary>A module Pump (FB_Pump) with an upper-limit and a range alarm, the class template and texts they name, two instances.</summary>
+        private static string Project(string stApp, string stModule) => $"object addbelow {stApp} POU FB_Pump \"FUNCTION_BLOCK FB_Pump\\nVAR_INPUT\\n rTemp : REAL;\\n bOff : BOOL;\\n iLevel : INT;\\nEND_VAR\" \"\"\n"
+            + "object add \"Alarm class template\" Error\n"
+            + "object add \"Text list\" PumpTexts \"Overheat=Pump too hot\" \"Dry=Pump runs dry\"\n"
+            + $"object add \"Module declaration\" {stModule} \"MODULE {stModule} IMPLEMENTED_BY FB_Pump\\nSEC alg.Alarm\\n"
+            + "SEC SetAlarm : Overheat\\nClass := Error;\\nMessage := PumpTexts.Overheat;\\nDeactivation := bOff;\\nPendingTime := T#5s;\\n"
+            + "SEC UpperLimit\\nExpression := 'rTemp';\\nIncludeBorder := TRUE;\\nUpperExpression := '80';\\nHysteresis := 2;\\nEND_SEC\\nEND_SEC\\n"
+            + "SEC SetAlarm : Dry\\nClass := Error;\\nMessage := PumpTexts.Dry;\\nHigherPrioAlarm := Overheat;\\nModuleCalls := THIS;\\n"
+            + "SEC InsideRange\\nExpression := 'iLevel';\\nAreaLow := '0';\\nLowIncludeBorder := TRUE;\\nAreaHigh := '10';\\nHighIncludeBorder := FALSE;\\nEND_SEC\\nEND_SEC\\n"
+            + "END_SEC\"\n"
+            + $"object addbelow {stApp} \"Module instance\" Pump1 {stModule}\n"
+            + $"object addbelow {stApp} \"Module instance\" Pump2 {stModule}\n";
+
+        private const string Plc = "project new P\nobject add Device \"Demo Controller\"\nobject addbelow Device Application App\n";
+
+        /// <summary>The libraries that the alarm generator checks for (every generation needs them), installed and added to the project's library manager.</summary>
+        internal static string Libraries()
+        {
+            string dir = StandAlone.Tool.TempFolder();
+            StringBuilder batch = new StringBuilder();
+            foreach (string[] lib in new[] { new[] { "AC_ModuleBase", "AC" }, new[] { "AC_Alarming", null } })
+            {
+                ProjectInfoObject info = new ProjectInfoObject();
+                info.PutValue("Title", lib[0]);
+                info.PutValue("Version", VersionValue.Parse("3.5.4.0"));
+                info.PutValue("Company", "3S - Smart Software Solutions GmbH");
+                if (lib[1] != null)
+                    info.PutValue("DefaultNamespace", lib[1]);
+                string stPath = Path.Combine(dir, lib[0] + ".library");
+                using (FileStream stream = File.Create(stPath))
+                {
+                    XmlArchiveWriter writer = new XmlArchiveWriter();
+                    writer.Initialize(stream, Encoding.UTF8);
+                    writer.Save(new Hashtable { { "Project Information|{11C0FC3A-9BCF-4dd8-AC38-EFB93363E521}", info } });
+                }
+                batch.Append("library install " + stPath + "\nlibrary add \"" + lib[0] + ", 3.5.4.0 (3S - Smart Software Solutions GmbH)\"\n");
+            }
+            return batch.ToString();
+        }
+
+        /// <summary>The template of the alarm visualisation, with the placeholder of the alarm table.</summary>
+        private static string Visu(string stApp) => $"object addbelow {stApp} Visualization\nvisu rename {stApp}/Visualization GenAlarm_VisuTable\n"
+            + $"visu element {stApp}/GenAlarm_VisuTable Rectangle Placeholder_AlarmTable 10 20 400 300\n";
+
+        [Fact]
+        public void TheGeneratorRefusesAProjectWithoutTheModuleBaseLibrary()
+        {
+            var run = Launcher.Run("--noUI --profile=ElreVia", Plc + Project("Device/App", "Pump") + "generate\n");
+
+            Assert.Contains("Build: Error: Please add the library AC_ModuleBase 3.5.4.0 or later to the library manager of the project.", run.Err);
+            Assert.Contains("Generation failed: 2 errors.", run.Out);
+        }
+
+        [Fact]
+        public void MalformedAlarmDeclarationsAreReportedWithTheirLines()
+        {
+            var run = Launcher.Run("--noUI --profile=ElreVia", Plc + Project("Device/App", "Pump")
+                + "object add \"Module declaration\" Bad \"MODULE Bad IMPLEMENTED_BY FB_Pump\\nSEC alg.Alarm\\nSEC SetAlarm : Broken\\nClass := Error;\\nMessage := 42;\\nEND_SEC\\nEND_SEC\"\n"
+                + "object add \"Module declaration\" Wrong \"MODULE Wrong IMPLEMENTED_BY FB_Pump\\nSEC alg.Alarm\\nSEC SetAlarm : Hot\\nClass := Warning;\\nMessage := PumpTexts.Overheat;\\n"
+                + "Deactivation := bNope;\\nSEC Digital\\nExpression := 'rTemp + rNope';\\nEqual := TRUE;\\nEqualsExpression := '1';\\nEND_SEC\\nSEC Change\\nExpression := 'iLevel';\\nEND_SEC\\nEND_SEC\\nEND_SEC\"\n"
+                + "object addbelow Device/App \"Module instance\" Bad1 Bad\nobject addbelow Device/App \"Module instance\" Wrong1 Wrong\ngenerate\n");
+
+            Assert.Contains("Build: Error: Bad (line 5): 'Message': Text list entry expected, not '42'.", run.Err);
+            Assert.Contains("Build: Error: Wrong (line 3): There is no alarm class template 'Warning' at the top of the project.", run.Err);
+            Assert.Contains("Build: Error: Wrong (line 7): A SetAlarm section may hold only one of the sections", run.Err);
+            Assert.Contains("Build: Error: Wrong (line 6): The variable 'bNope' is not declared in the function block 'FB_Pump'.", run.Err);
+            Assert.Contains("Build: Error: Wrong (line 8): The alarm expression cannot be prepared: 'rNope' is neither a variable of the module nor a constant.", run.Err);
+            Assert.Contains("Build: Warning: Pump (line 15): 'Dry': the function block of the module does not implement 'AC_Alarming.IModuleAlarming', so it is not called for alarms.", run.Err);
+            Assert.DoesNotContain("Error: Pump (line", run.Err);
+        }
+
+        [Fact]
+        public void GenerationWritesTheAlarmCodeAndVisualisationAndUndoTakesTheAlarmingLibraryOut()
+        {
+            var run = Launcher.Run("--noUI --profile=ElreVia", Plc + Project("Device/App", "Pump") + Libraries() + Visu("Device/App") + "generate\ngenerate\nobject list\n"
+                + "object show Device/App/AC_Alarming/AC_AlarmingInit\nobject show Device/App/AC_Alarming/AC_Alarming_Globals\nvisu show Device/App/AC_AlarmVisu\n"
+                + "library list Device/App\nundo\nlibrary list Device/App\n");
+
+            Assert.Equal(2, run.Out.Split('\n').Count(l => l.StartsWith("Generation done.")));
+            Assert.Equal(1, run.Out.Split('\n').Count(l => l.Trim() == "AC_Alarming_Globals (GVLObject)"));
+            Assert.Contains("g_AlarmingModuleCalls[1].inst := Pump1;\ng_AlarmingModuleCalls[1].calltype := AC_Alarming.AlarmingCall.None OR AC_Alarming.AlarmingCall.Own;\n"
+                + "g_AlarmingModuleCalls[2].inst := Pump2;\ng_AlarmingModuleCalls[2].calltype := AC_Alarming.AlarmingCall.None;", run.Out.Replace("\r", ""));
+            Assert.Contains("\talarmExtender.Init(ADR(g_AlarmingModuleCalls), 4);", run.Out);
+            Assert.Contains("g_AlarmingModuleCalls : ARRAY [0..3] OF AC_Alarming.ModuleCall;", run.Out);
+            Assert.Contains("VisuFbElemAlarmTable AlarmTable 10,20 400x300", run.Out);
+            Assert.Equal(1, run.Out.Split('\n').Count(l => l.StartsWith("AC_Alarming, * (3S - Smart Software Solutions GmbH)")));
+            Assert.Contains("Undone.", run.Out);
+        }
+
+        [Fact]
+        public void TheAlarmsAreMadeFromTheDeclarationsOfEachInstanceAndMadeAgainInTheirGroup()
+        {
+            int nProj = Host.PrimaryProject().Handle;
+            foreach (string stLine in ("object add Application AlgApp\n" + Project("AlgApp", "AlgPump") + Libraries() + Visu("AlgApp")).Split('\n').Where(l => l.Length > 0))
+                Host.Batch(stLine);
+            Host.Batch("generate");
+            Host.Batch("generate");
+
+            IObjectManager om = SystemInstances.ObjectMgr;
+            IAlarmGroupObject[] groups = om.GetAllObjects(nProj).Select(gd => om.GetObjectToRead(nProj, gd).Object).OfType<IAlarmGroupObject>().ToArray();
+            IAlarmGroupObject group = Assert.Single(groups);
+            Assert.Equal(new[] { "0", "1", "2", "3" }, group.Alarms.Select(a => a.ID));
+            IUpperLimitObservation upper = Assert.IsAssignableFrom<IUpperLimitObservation>(group.Alarms[2].ObservationType);
+            Assert.Equal(("Pump2.rTemp", "80", Operator.GE, "2"), (upper.Expression, upper.ExpressionToCompare, upper.Comparison, upper.Hysteresis));
+            Assert.Equal(("Pump2.bOff", "T#5s"), (group.Alarms[2].Deactivation, group.Alarms[2].MinPendingTime));
+            IForbiddenAreaObservation inside = Assert.IsAssignableFrom<IForbiddenAreaObservation>(group.Alarms[3].ObservationType);
+            Assert.Equal(("Pump2.iLevel", "0", Operator.LE, "10", Operator.LT), (inside.Expression, inside.LowerBound, inside.ComparisonLowerBound, inside.UpperBound, inside.ComparisonUpperBound));
+            Assert.Equal("2", group.Alarms[3].HigherPrioAlarm);
+            Assert.Equal("Error", group.Alarms[0].AlarmClass.MetaObject.Name);
+            IAlarmNotificationAction action = Assert.Single(group.Alarms[0].AlarmClass.NotificationActions);
+            Assert.Equal("AC_Alarming_Globals.g_AlarmNotifier", ((ICallNotifiable)action.Executable).FunctionblockInstance);
+            ITextListObject texts = group.TextList;
+            Assert.Equal("Pump runs dry", Enumerable.Range(0, texts.Count).Select(i => texts[i]).Single(r => r.ID == "3").Default);
+        }
+    }
+}
