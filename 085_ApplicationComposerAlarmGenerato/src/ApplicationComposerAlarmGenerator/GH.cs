@@ -21,35 +21,15 @@ namespace ApplicationComposerAlarmGenerator
         public static bool StrEqIC(string a, string b) => string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
 
         /// <summary>The object to read (the default when there is none of the type).</summary>
-        public static T Resolve<T>(int nProj, Guid gd)
-        {
-            if (gd == Guid.Empty || !OM.ExistsObject(nProj, gd))
-                return default(T);
-            object obj = OM.GetObjectToRead(nProj, gd).Object;
-            return obj is T ? (T)obj : default(T);
-        }
+        public static T Resolve<T>(int nProj, Guid gd) => GeneratorObjects.Resolve<T>(nProj, gd);
 
         /// <summary>The object to modify (store it with Commit).</summary>
-        public static T ResolveW<T>(int nProj, Guid gd)
-        {
-            if (gd == Guid.Empty || !OM.ExistsObject(nProj, gd))
-                return default(T);
-            object obj = OM.GetObjectToModify(nProj, gd).Object;
-            return obj is T ? (T)obj : default(T);
-        }
+        public static T ResolveW<T>(int nProj, Guid gd) => GeneratorObjects.ResolveW<T>(nProj, gd);
 
-        public static void Commit(IObject obj)
-        {
-            if (obj != null && obj.MetaObject != null)
-                OM.SetObject(obj.MetaObject, true, null);
-        }
+        public static void Commit(IObject obj) => GeneratorObjects.Commit(obj);
 
         /// <summary>An instance of the class of the type Guid (the default when none is loaded).</summary>
-        public static T CreateInstance<T>(Guid typeGuid)
-        {
-            object obj = ComponentManager.Singleton.GetType(typeGuid) == null ? null : ComponentManager.Singleton.CreateInstance(typeGuid);
-            return obj is T ? (T)obj : default(T);
-        }
+        public static T CreateInstance<T>(Guid typeGuid) => GeneratorObjects.CreateInstance<T>(typeGuid);
 
         /// <summary>The objects of the type at the top of the project.</summary>
         public static IEnumerable<T> FindAllRootsOfType<T>(int nProj)
@@ -82,17 +62,7 @@ namespace ApplicationComposerAlarmGenerator
         }
 
         /// <summary>The name, or the name with the first free number "_N", among the objects below the parent.</summary>
-        public static string MakeNameUnique(int nProj, Guid gdParent, string stName)
-        {
-            IEnumerable<Guid> siblings = gdParent == Guid.Empty
-                ? OM.GetAllObjects(nProj).Where(gd => OM.GetMetaObjectStub(nProj, gd).ParentObjectGuid == Guid.Empty)
-                : OM.GetMetaObjectStub(nProj, gdParent).SubObjectGuids;
-            HashSet<string> taken = new HashSet<string>(siblings.Select(gd => OM.GetMetaObjectStub(nProj, gd).Name), StringComparer.OrdinalIgnoreCase);
-            string stUnique = stName;
-            for (int i = 1; taken.Contains(stUnique); i++)
-                stUnique = stName + "_" + i;
-            return stUnique;
-        }
+        public static string MakeNameUnique(int nProj, Guid gdParent, string stName) => GeneratorObjects.MakeNameUnique(nProj, gdParent, stName);
 
         /// <summary>Marks the object as generated (the generated objects are known for this session).</summary>
         public static void AddAutoGenProperty(int nProj, Guid gd)

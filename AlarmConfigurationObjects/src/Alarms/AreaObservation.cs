@@ -3,7 +3,7 @@ using PELTELOR.ElreVia.Core.LanguageModel;
 namespace PELTELOR.ElreVia.AlarmConfigurationObjects
 {
     /// <summary>An observation of the expression against an area between two bounds.</summary>
-    public abstract class AreaObservation : IObservationType
+    public abstract class AreaObservation : IAreaObservation
     {
         public string Expression { get; set; }
 
