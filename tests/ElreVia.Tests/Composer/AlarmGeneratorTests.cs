@@ -17,17 +17,17 @@ namespace ElreVia.Tests.Composer
     public class AlarmGeneratorTests
     {
         /// <summary>A module Pump (FB_Pump) with an upper-limit and a range alarm, the class template and texts they name, two instances.</summary>
-        private static string Project(string stApp, string stModule) => $"object addbelow {stApp} POU FB_Pump \"FUNCTION_BLOCK FB_Pump\\nVAR_INPUT\\n rTemp : REAL;\\n bOff : BOOL;\\n iLevel : INT;\\nEND_VAR\" \"\"\n"
+        private static string Project(string stApp, string stModule, string stParentAlarm = "Overheat", string stPump2Parent = null) => $"object addbelow {stApp} POU FB_Pump \"FUNCTION_BLOCK FB_Pump\\nVAR_INPUT\\n rTemp : REAL;\\n bOff : BOOL;\\n iLevel : INT;\\nEND_VAR\" \"\"\n"
             + "object add \"Alarm class template\" Error\n"
             + "object add \"Text list\" PumpTexts \"Overheat=Pump too hot\" \"Dry=Pump runs dry\"\n"
             + $"object add \"Module declaration\" {stModule} \"MODULE {stModule} IMPLEMENTED_BY FB_Pump\\nSEC alg.Alarm\\n"
             + "SEC SetAlarm : Overheat\\nClass := Error;\\nMessage := PumpTexts.Overheat;\\nDeactivation := bOff;\\nPendingTime := T#5s;\\n"
             + "SEC UpperLimit\\nExpression := 'rTemp';\\nIncludeBorder := TRUE;\\nUpperExpression := '80';\\nHysteresis := 2;\\nEND_SEC\\nEND_SEC\\n"
-            + "SEC SetAlarm : Dry\\nClass := Error;\\nMessage := PumpTexts.Dry;\\nHigherPrioAlarm := Overheat;\\nModuleCalls := THIS;\\n"
+            + $"SEC SetAlarm : Dry\\nClass := Error;\\nMessage := PumpTexts.Dry;\\nHigherPrioAlarm := {stParentAlarm};\\nModuleCalls := THIS;\\n"
             + "SEC InsideRange\\nExpression := 'iLevel';\\nAreaLow := '0';\\nLowIncludeBorder := TRUE;\\nAreaHigh := '10';\\nHighIncludeBorder := FALSE;\\nEND_SEC\\nEND_SEC\\n"
             + "END_SEC\"\n"
             + $"object addbelow {stApp} \"Module instance\" Pump1 {stModule}\n"
-            + $"object addbelow {stApp} \"Module instance\" Pump2 {stModule}\n";
+            + $"object addbelow {stPump2Parent ?? stApp} \"Module instance\" Pump2 {stModule}\n";
 
         private const string Plc = "project new P\nobject add Device \"Demo Controller\"\nobject addbelow Device Application App\n";
 
@@ -75,7 +75,7 @@ namespace ElreVia.Tests.Composer
             var run = Launcher.Run("--noUI --profile=ElreVia", Plc + Project("Device/App", "Pump")
                 + "object add \"Module declaration\" Bad \"MODULE Bad IMPLEMENTED_BY FB_Pump\\nSEC alg.Alarm\\nSEC SetAlarm : Broken\\nClass := Error;\\nMessage := 42;\\nEND_SEC\\nEND_SEC\"\n"
                 + "object add \"Module declaration\" Wrong \"MODULE Wrong IMPLEMENTED_BY FB_Pump\\nSEC alg.Alarm\\nSEC SetAlarm : Hot\\nClass := Warning;\\nMessage := PumpTexts.Overheat;\\n"
-                + "Deactivation := bNope;\\nSEC Digital\\nExpression := 'rTemp + rNope';\\nEqual := TRUE;\\nEqualsExpression := '1';\\nEND_SEC\\nSEC Change\\nExpression := 'iLevel';\\nEND_SEC\\nEND_SEC\\nEND_SEC\"\n"
+                + "Deactivation := bNope;\\nSEC Digital\\nExpression := 'rTemp + rNope';\\nEqual := TRUE;\\nEqualsExpression := '1';\\nEND_SEC\\nSEC Change\\nExpression := 'iLevel := 3';\\nEND_SEC\\nEND_SEC\\nEND_SEC\"\n"
                 + "object addbelow Device/App \"Module instance\" Bad1 Bad\nobject addbelow Device/App \"Module instance\" Wrong1 Wrong\ngenerate\n");
 
             Assert.Contains("Build: Error: Bad (line 5): 'Message': Text list entry expected, not '42'.", run.Err);
@@ -83,8 +83,18 @@ namespace ElreVia.Tests.Composer
             Assert.Contains("Build: Error: Wrong (line 7): A SetAlarm section may hold only one of the sections", run.Err);
             Assert.Contains("Build: Error: Wrong (line 6): The variable 'bNope' is not declared in the function block 'FB_Pump'.", run.Err);
             Assert.Contains("Build: Error: Wrong (line 8): The alarm expression cannot be prepared: 'rNope' is neither a variable of the module nor a constant.", run.Err);
+            Assert.Contains("Build: Error: Wrong (line 13): The alarm expression cannot be prepared: The alarm expression may only hold variables, constants, literals, operators and calls.", run.Err);
             Assert.Contains("Build: Warning: Pump (line 15): 'Dry': the function block of the module does not implement 'AC_Alarming.IModuleAlarming', so it is not called for alarms.", run.Err);
             Assert.DoesNotContain("Error: Pump (line", run.Err);
+        }
+
+        [Fact]
+        public void AHigherPriorityAlarmThatNoInstanceDeclaresStopsTheGeneration()
+        {
+            var run = Launcher.Run("--noUI --profile=ElreVia", Plc + Project("Device/App", "Pump", "Cooling") + Libraries() + "generate\n");
+
+            Assert.Contains("Build: Error: The higher priority alarm 'Cooling' of alarm 'Dry' in module instance 'Pump2' is not found in this instance or the instances above it.", run.Err);
+            Assert.Contains("Generation failed: ", run.Out);
         }
 
         [Fact]
@@ -106,10 +116,10 @@ namespace ElreVia.Tests.Composer
         }
 
         [Fact]
-        public void TheAlarmsAreMadeFromTheDeclarationsOfEachInstanceAndMadeAgainInTheirGroup()
+        public void TheAlarmsAreMadeFromTheDeclarationsOfEachInstanceAndThoseInItsSlotAndMadeAgainInTheirGroup()
         {
             int nProj = Host.PrimaryProject().Handle;
-            foreach (string stLine in ("object add Application AlgApp\n" + Project("AlgApp", "AlgPump") + Libraries() + Visu("AlgApp")).Split('\n').Where(l => l.Length > 0))
+            foreach (string stLine in ("object add Application AlgApp\nobject addbelow AlgApp \"Module instance\" Line1 AlgLine\n" + Project("AlgApp", "AlgPump", "Overheat", "AlgApp/Line1") + Libraries() + Visu("AlgApp")).Split('\n').Where(l => l.Length > 0))
                 Host.Batch(stLine);
             Host.Batch("generate");
             Host.Batch("generate");
@@ -118,17 +128,18 @@ namespace ElreVia.Tests.Composer
             IAlarmGroupObject[] groups = om.GetAllObjects(nProj).Select(gd => om.GetObjectToRead(nProj, gd).Object).OfType<IAlarmGroupObject>().ToArray();
             IAlarmGroupObject group = Assert.Single(groups);
             Assert.Equal(new[] { "0", "1", "2", "3" }, group.Alarms.Select(a => a.ID));
-            IUpperLimitObservation upper = Assert.IsAssignableFrom<IUpperLimitObservation>(group.Alarms[2].ObservationType);
-            Assert.Equal(("Pump2.rTemp", "80", Operator.GE, "2"), (upper.Expression, upper.ExpressionToCompare, upper.Comparison, upper.Hysteresis));
-            Assert.Equal(("Pump2.bOff", "T#5s"), (group.Alarms[2].Deactivation, group.Alarms[2].MinPendingTime));
-            IForbiddenAreaObservation inside = Assert.IsAssignableFrom<IForbiddenAreaObservation>(group.Alarms[3].ObservationType);
-            Assert.Equal(("Pump2.iLevel", "0", Operator.LE, "10", Operator.LT), (inside.Expression, inside.LowerBound, inside.ComparisonLowerBound, inside.UpperBound, inside.ComparisonUpperBound));
-            Assert.Equal("2", group.Alarms[3].HigherPrioAlarm);
+            IUpperLimitObservation upper = Assert.IsAssignableFrom<IUpperLimitObservation>(group.Alarms[0].ObservationType);
+            Assert.Equal(("Line1.Pump2.rTemp", "80", Operator.GE, "2"), (upper.Expression, upper.ExpressionToCompare, upper.Comparison, upper.Hysteresis));
+            Assert.Equal(("Line1.Pump2.bOff", "T#5s"), (group.Alarms[0].Deactivation, group.Alarms[0].MinPendingTime));
+            IForbiddenAreaObservation inside = Assert.IsAssignableFrom<IForbiddenAreaObservation>(group.Alarms[1].ObservationType);
+            Assert.Equal(("Line1.Pump2.iLevel", "0", Operator.LE, "10", Operator.LT), (inside.Expression, inside.LowerBound, inside.ComparisonLowerBound, inside.UpperBound, inside.ComparisonUpperBound));
+            Assert.Equal(("0", "2"), (group.Alarms[1].HigherPrioAlarm, group.Alarms[3].HigherPrioAlarm));
+            Assert.Equal("Pump1.rTemp", group.Alarms[2].ObservationType.Expression);
             Assert.Equal("Error", group.Alarms[0].AlarmClass.MetaObject.Name);
             IAlarmNotificationAction action = Assert.Single(group.Alarms[0].AlarmClass.NotificationActions);
             Assert.Equal("AC_Alarming_Globals.g_AlarmNotifier", ((ICallNotifiable)action.Executable).FunctionblockInstance);
             ITextListObject texts = group.TextList;
-            Assert.Equal("Pump runs dry", Enumerable.Range(0, texts.Count).Select(i => texts[i]).Single(r => r.ID == "3").Default);
+            Assert.Equal("Pump runs dry", Enumerable.Range(0, texts.Count).Select(i => texts[i]).Single(r => r.ID == "1").Default);
         }
     }
 }
