@@ -61,22 +61,28 @@ namespace PELTELOR.ElreVia.Composer
             }
         }
 
-        private class Slot : ISlot, ISlotConnection
+        private class Slot : ISlot
         {
             private readonly System.Collections.Generic.List<IModuleInstance> _modules;
-
-            private IModuleInstance _target;
 
             public Slot(System.Collections.Generic.List<IModuleInstance> modules)
             {
                 _modules = modules;
             }
 
-            public System.Collections.Generic.IEnumerable<ISlotConnection> Modules => _modules.Select(mi => new Slot(null) { _target = mi });
+            public System.Collections.Generic.IEnumerable<ISlotConnection> Modules => _modules.Select(mi => new Connection(mi));
+        }
+
+        private class Connection : ISlotConnection
+        {
+            public Connection(IModuleInstance target)
+            {
+                Target = target;
+            }
 
             public ESlotOwnership Ownership => ESlotOwnership.Outer;
 
-            public IModuleInstance Target => _target;
+            public IModuleInstance Target { get; }
         }
     }
 }

@@ -4,6 +4,5 @@ namespace PELTELOR.ElreVia.AlarmConfigurationObjects
     public enum AcknowledgeMethod
     {
         AckStateModel,
-        NoAck,
     }
 }

@@ -12,6 +12,7 @@ namespace PELTELOR.ElreVia.AlarmConfigurationObjects
     {
         private readonly List<IAlarm> _alarms = new List<IAlarm>();
 
+        /// <summary>The storage the alarms are recorded in.</summary>
         private Guid _gdStorage;
 
         public IAlarm[] Alarms => _alarms.ToArray();
@@ -28,9 +29,6 @@ namespace PELTELOR.ElreVia.AlarmConfigurationObjects
 
         public ITextListObject TextList => MetaObject == null ? null : MetaObject.SubObjectGuids
             .Select(gd => SystemInstances.ObjectMgr.GetObjectToRead(MetaObject.ProjectHandle, gd).Object).OfType<ITextListObject>().FirstOrDefault();
-
-        public IAlarmStorageObject AlarmStorage => _gdStorage == Guid.Empty || !SystemInstances.ObjectMgr.ExistsObject(MetaObject.ProjectHandle, _gdStorage)
-            ? null : SystemInstances.ObjectMgr.GetObjectToRead(MetaObject.ProjectHandle, _gdStorage).Object as IAlarmStorageObject;
 
         public void SetAlarmStorage(IAlarmStorageObject storage)
         {

@@ -4,8 +4,6 @@ namespace PELTELOR.ElreVia.AlarmConfigurationObjects
     public enum AlarmStateTransition
     {
         TransIn,
-        TransOut,
-        TransAck,
         TransRetain,
     }
 }

@@ -15,8 +15,6 @@ namespace PELTELOR.ElreVia.AlarmConfigurationObjects
         /// <summary>The text list below the group that holds a message row per alarm (by the alarm's ID).</summary>
         ITextListObject TextList { get; }
 
-        IAlarmStorageObject AlarmStorage { get; }
-
         void SetAlarmStorage(IAlarmStorageObject storage);
     }
 }
