@@ -417,8 +417,8 @@ namespace ApplicationComposerAlarmGenerator
         /// </summary>
         public void ConvertExpression(IExpression expr)
         {
-            // Replacements are done by text search on the whole expression, so every occurrence of
-            // this text is changed, including occurrences inside longer names.
+            // Every occurrence of the name in the expression is replaced where it stands as a whole
+            // name (not inside a longer name, nor after a "." of a path already written).
             string str = expr.ToString();
             IInstanceAccess var = ParseInstanceAccess(str);
             // Check environment
@@ -435,7 +435,7 @@ namespace ApplicationComposerAlarmGenerator
                     return;
                 }
                 // Replace e.g. "PI" by "3.14159265359"
-                m_stExpr = m_stExpr.Replace(expr.ToString(), stEvalConstant);
+                m_stExpr = ReplaceName(m_stExpr, expr.ToString(), stEvalConstant);
                 // A constant is inlined, so it gets no instance path prefix.
                 return;
             }
@@ -446,8 +446,13 @@ namespace ApplicationComposerAlarmGenerator
                 string stInstPath = ACH.Helpers.GeneratorHelpers.GetInstFBPath(
                     ACH.Helpers.ModuleHelpers.GetModuleRepository(), m_Inst, true);
                 // IEC 61131-3 uses the "." instance separator.
-                m_stExpr = m_stExpr.Replace(expr.ToString(), stInstPath + "." + expr.ToString());
+                m_stExpr = ReplaceName(m_stExpr, expr.ToString(), stInstPath + "." + expr.ToString());
             }
+        }
+
+        private static string ReplaceName(string stExpr, string stName, string stBy)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(stExpr, @"(?<![\w.])" + System.Text.RegularExpressions.Regex.Escape(stName) + @"(?!\w)", stBy.Replace("$", "$$"));
         }
 
         /// <summary>

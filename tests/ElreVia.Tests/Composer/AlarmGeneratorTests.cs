@@ -17,12 +17,12 @@ namespace ElreVia.Tests.Composer
     public class AlarmGeneratorTests
     {
         /// <summary>A module Pump (FB_Pump) with an upper-limit and a range alarm, the class template and texts they name, two instances.</summary>
-        private static string Project(string stApp, string stModule, string stParentAlarm = "Overheat", string stPump2Parent = null) => $"object addbelow {stApp} POU FB_Pump \"FUNCTION_BLOCK FB_Pump\\nVAR_INPUT\\n rTemp : REAL;\\n bOff : BOOL;\\n iLevel : INT;\\nEND_VAR\" \"\"\n"
+        private static string Project(string stApp, string stModule, string stParentAlarm = "Overheat", string stPump2Parent = null) => $"object addbelow {stApp} POU FB_Pump \"FUNCTION_BLOCK FB_Pump\\nVAR_INPUT\\n rTemp : REAL;\\n rTempOffset : REAL;\\n bOff : BOOL;\\n iLevel : INT;\\nEND_VAR\" \"\"\n"
             + "object add \"Alarm class template\" Error\n"
             + "object add \"Text list\" PumpTexts \"Overheat=Pump too hot\" \"Dry=Pump runs dry\"\n"
             + $"object add \"Module declaration\" {stModule} \"MODULE {stModule} IMPLEMENTED_BY FB_Pump\\nSEC alg.Alarm\\n"
             + "SEC SetAlarm : Overheat\\nClass := Error;\\nMessage := PumpTexts.Overheat;\\nDeactivation := bOff;\\nPendingTime := T#5s;\\n"
-            + "SEC UpperLimit\\nExpression := 'rTemp';\\nIncludeBorder := TRUE;\\nUpperExpression := '80';\\nHysteresis := 2;\\nEND_SEC\\nEND_SEC\\n"
+            + "SEC UpperLimit\\nExpression := 'rTemp + rTempOffset';\\nIncludeBorder := TRUE;\\nUpperExpression := '80';\\nHysteresis := 2;\\nEND_SEC\\nEND_SEC\\n"
             + $"SEC SetAlarm : Dry\\nClass := Error;\\nMessage := PumpTexts.Dry;\\nHigherPrioAlarm := {stParentAlarm};\\nModuleCalls := THIS;\\n"
             + "SEC InsideRange\\nExpression := 'iLevel';\\nAreaLow := '0';\\nLowIncludeBorder := TRUE;\\nAreaHigh := '10';\\nHighIncludeBorder := FALSE;\\nEND_SEC\\nEND_SEC\\n"
             + "END_SEC\"\n"
@@ -129,12 +129,12 @@ namespace ElreVia.Tests.Composer
             IAlarmGroupObject group = Assert.Single(groups);
             Assert.Equal(new[] { "0", "1", "2", "3" }, group.Alarms.Select(a => a.ID));
             IUpperLimitObservation upper = Assert.IsAssignableFrom<IUpperLimitObservation>(group.Alarms[0].ObservationType);
-            Assert.Equal(("Line1.Pump2.rTemp", "80", Operator.GE, "2"), (upper.Expression, upper.ExpressionToCompare, upper.Comparison, upper.Hysteresis));
+            Assert.Equal(("Line1.Pump2.rTemp + Line1.Pump2.rTempOffset", "80", Operator.GE, "2"), (upper.Expression, upper.ExpressionToCompare, upper.Comparison, upper.Hysteresis));
             Assert.Equal(("Line1.Pump2.bOff", "T#5s"), (group.Alarms[0].Deactivation, group.Alarms[0].MinPendingTime));
             IForbiddenAreaObservation inside = Assert.IsAssignableFrom<IForbiddenAreaObservation>(group.Alarms[1].ObservationType);
             Assert.Equal(("Line1.Pump2.iLevel", "0", Operator.LE, "10", Operator.LT), (inside.Expression, inside.LowerBound, inside.ComparisonLowerBound, inside.UpperBound, inside.ComparisonUpperBound));
             Assert.Equal(("0", "2"), (group.Alarms[1].HigherPrioAlarm, group.Alarms[3].HigherPrioAlarm));
-            Assert.Equal("Pump1.rTemp", group.Alarms[2].ObservationType.Expression);
+            Assert.Equal("Pump1.rTemp + Pump1.rTempOffset", group.Alarms[2].ObservationType.Expression);
             Assert.Equal("Error", group.Alarms[0].AlarmClass.MetaObject.Name);
             IAlarmNotificationAction action = Assert.Single(group.Alarms[0].AlarmClass.NotificationActions);
             Assert.Equal("AC_Alarming_Globals.g_AlarmNotifier", ((ICallNotifiable)action.Executable).FunctionblockInstance);
