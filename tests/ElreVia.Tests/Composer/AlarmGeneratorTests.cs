@@ -19,12 +19,13 @@ namespace ElreVia.Tests.Composer
         /// <summary>A module Pump (FB_Pump) with an upper-limit and a range alarm, the class template and texts they name, two instances.</summary>
         private static string Project(string stApp, string stModule, string stParentAlarm = "Overheat", string stPump2Parent = null) => $"object addbelow {stApp} POU FB_Pump \"FUNCTION_BLOCK FB_Pump\\nVAR_INPUT\\n rTemp : REAL;\\n rTempOffset : REAL;\\n bOff : BOOL;\\n iLevel : INT;\\nEND_VAR\" \"\"\n"
             + "object add \"Alarm class template\" Error\n"
-            + "object add \"Text list\" PumpTexts \"Overheat=Pump too hot\" \"Dry=Pump runs dry\"\n"
+            + "object add \"Text list\" PumpTexts \"Overheat=Pump too hot\" \"Dry=Pump runs dry\" \"Level=Level changed\"\n"
             + $"object add \"Module declaration\" {stModule} \"MODULE {stModule} IMPLEMENTED_BY FB_Pump\\nSEC alg.Alarm\\n"
             + "SEC SetAlarm : Overheat\\nClass := Error;\\nMessage := PumpTexts.Overheat;\\nDeactivation := bOff;\\nPendingTime := T#5s;\\n"
             + "SEC UpperLimit\\nExpression := 'rTemp + rTempOffset';\\nIncludeBorder := TRUE;\\nUpperExpression := '80';\\nHysteresis := 2;\\nEND_SEC\\nEND_SEC\\n"
             + $"SEC SetAlarm : Dry\\nClass := Error;\\nMessage := PumpTexts.Dry;\\nHigherPrioAlarm := {stParentAlarm};\\nModuleCalls := THIS;\\n"
             + "SEC InsideRange\\nExpression := 'iLevel';\\nAreaLow := '0';\\nLowIncludeBorder := TRUE;\\nAreaHigh := '10';\\nHighIncludeBorder := FALSE;\\nEND_SEC\\nEND_SEC\\n"
+            + "SEC SetAlarm : Level\\nClass := Error;\\nMessage := PumpTexts.Level;\\nSEC Change\\nExpression := 'iLevel';\\nEND_SEC\\nEND_SEC\\n"
             + "END_SEC\"\n"
             + $"object addbelow {stApp} \"Module instance\" Pump1 {stModule}\n"
             + $"object addbelow {stPump2Parent ?? stApp} \"Module instance\" Pump2 {stModule}\n";
@@ -107,9 +108,9 @@ namespace ElreVia.Tests.Composer
             Assert.Equal(2, run.Out.Split('\n').Count(l => l.StartsWith("Generation done.")));
             Assert.Equal(1, run.Out.Split('\n').Count(l => l.Trim() == "AC_Alarming_Globals (GVLObject)"));
             Assert.Contains("g_AlarmingModuleCalls[1].inst := Pump1;\ng_AlarmingModuleCalls[1].calltype := AC_Alarming.AlarmingCall.None OR AC_Alarming.AlarmingCall.Own;\n"
-                + "g_AlarmingModuleCalls[2].inst := Pump2;\ng_AlarmingModuleCalls[2].calltype := AC_Alarming.AlarmingCall.None;", run.Out.Replace("\r", ""));
-            Assert.Contains("\talarmExtender.Init(ADR(g_AlarmingModuleCalls), 4);", run.Out);
-            Assert.Contains("g_AlarmingModuleCalls : ARRAY [0..3] OF AC_Alarming.ModuleCall;", run.Out);
+                + "g_AlarmingModuleCalls[2].inst := Pump1;\ng_AlarmingModuleCalls[2].calltype := AC_Alarming.AlarmingCall.None;\ng_AlarmingModuleCalls[3].inst := Pump2;", run.Out.Replace("\r", ""));
+            Assert.Contains("\talarmExtender.Init(ADR(g_AlarmingModuleCalls), 6);", run.Out);
+            Assert.Contains("g_AlarmingModuleCalls : ARRAY [0..5] OF AC_Alarming.ModuleCall;", run.Out);
             Assert.Contains("VisuFbElemAlarmTable AlarmTable 10,20 400x300", run.Out);
             Assert.Equal(1, run.Out.Split('\n').Count(l => l.StartsWith("AC_Alarming, * (3S - Smart Software Solutions GmbH)")));
             Assert.Contains("Undone.", run.Out);
@@ -127,14 +128,15 @@ namespace ElreVia.Tests.Composer
             IObjectManager om = SystemInstances.ObjectMgr;
             IAlarmGroupObject[] groups = om.GetAllObjects(nProj).Select(gd => om.GetObjectToRead(nProj, gd).Object).OfType<IAlarmGroupObject>().ToArray();
             IAlarmGroupObject group = Assert.Single(groups);
-            Assert.Equal(new[] { "0", "1", "2", "3" }, group.Alarms.Select(a => a.ID));
+            Assert.Equal(new[] { "0", "1", "2", "3", "4", "5" }, group.Alarms.Select(a => a.ID));
             IUpperLimitObservation upper = Assert.IsAssignableFrom<IUpperLimitObservation>(group.Alarms[0].ObservationType);
             Assert.Equal(("Line1.Pump2.rTemp + Line1.Pump2.rTempOffset", "80", Operator.GE, "2"), (upper.Expression, upper.ExpressionToCompare, upper.Comparison, upper.Hysteresis));
             Assert.Equal(("Line1.Pump2.bOff", "T#5s"), (group.Alarms[0].Deactivation, group.Alarms[0].MinPendingTime));
             IForbiddenAreaObservation inside = Assert.IsAssignableFrom<IForbiddenAreaObservation>(group.Alarms[1].ObservationType);
             Assert.Equal(("Line1.Pump2.iLevel", "0", Operator.LE, "10", Operator.LT), (inside.Expression, inside.LowerBound, inside.ComparisonLowerBound, inside.UpperBound, inside.ComparisonUpperBound));
-            Assert.Equal(("0", "2"), (group.Alarms[1].HigherPrioAlarm, group.Alarms[3].HigherPrioAlarm));
-            Assert.Equal("Pump1.rTemp + Pump1.rTempOffset", group.Alarms[2].ObservationType.Expression);
+            Assert.Equal(("0", "3"), (group.Alarms[1].HigherPrioAlarm, group.Alarms[4].HigherPrioAlarm));
+            Assert.Equal("Line1.Pump2.iLevel", Assert.IsAssignableFrom<IChangeObservation>(group.Alarms[2].ObservationType).Expression);
+            Assert.Equal("Pump1.rTemp + Pump1.rTempOffset", group.Alarms[3].ObservationType.Expression);
             Assert.Equal("Error", group.Alarms[0].AlarmClass.MetaObject.Name);
             IAlarmNotificationAction action = Assert.Single(group.Alarms[0].AlarmClass.NotificationActions);
             Assert.Equal("AC_Alarming_Globals.g_AlarmNotifier", ((ICallNotifiable)action.Executable).FunctionblockInstance);
