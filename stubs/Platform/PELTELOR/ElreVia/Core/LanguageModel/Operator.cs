@@ -84,5 +84,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         // ... and under the names that the PLCopen XML import of networks uses; Undefined is the
         // call kind of a box whose kind the file does not tell.
         Instance = InstanceCall, New = FunctionCall, Super = SuperCall, Undefined = 500,
+        // the comparisons under the names of the alarm observations and the composer's alarm declarations
+        Lower = LT, LowerOrEqual = LE, LessEquals = LE, GreaterOrEqual = GE, GreaterEquals = GE, Equals = EQ, NotEquals = NE,
     }
 }
