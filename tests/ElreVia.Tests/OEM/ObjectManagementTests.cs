@@ -54,6 +54,8 @@ namespace ElreVia.Tests.OEM
             }
             finally
             {
+                foreach (IProject project in SystemInstances.Engine.Projects.Projects.Where(p => p.Name == "MyLib"))
+                    project.Close();
                 ((Engine)SystemInstances.Engine).SetMessageService(old);
                 Directory.Delete(stFolder, true);
             }

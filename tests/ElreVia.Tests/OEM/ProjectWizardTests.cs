@@ -17,23 +17,35 @@ namespace ElreVia.Tests.OEM
     /// <summary>The OEM project wizard (108) through File > New.</summary>
     public class ProjectWizardTests
     {
-        /// <summary>Runs the batch line while a timer chooses the device (by name; none: Cancel) in the wizard's dialog.</summary>
-        private static void RunChoosing(string stLine, string stDevice)
+        /// <summary>
+        /// Clicks File > New while a timer answers its dialog (the template, the name, the folder; no
+        /// template: Cancel) and then the wizard's dialog (the device by name; none: Cancel).
+        /// </summary>
+        private static void ClickFileNew(string stTemplate, string stName, string stFolder, string stDevice)
         {
             using (Timer timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "WizardForm");
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    ListBox devices = (ListBox)form.Controls["_devices"];
-                    devices.SelectedIndex = devices.Items.Cast<object>().ToList().FindIndex(i => i.ToString().StartsWith(stDevice ?? "\0"));
-                    form.DialogResult = stDevice == null ? DialogResult.Cancel : DialogResult.OK;
+                    // The wizard's dialog bears the title "New project" too.
+                    Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Text == "New project");
+                    if (form?.GetType().Name == "WizardForm")
+                    {
+                        timer.Stop();
+                        ListBox devices = (ListBox)form.Controls["_devices"];
+                        devices.SelectedIndex = devices.Items.Cast<object>().ToList().FindIndex(i => i.ToString().StartsWith(stDevice ?? "\0"));
+                        form.DialogResult = stDevice == null ? DialogResult.Cancel : DialogResult.OK;
+                    }
+                    else if (form != null)
+                    {
+                        ((ListBox)form.Controls["_templates"]).SelectedItem = stTemplate;
+                        form.Controls["_name"].Text = stName;
+                        form.Controls["_folder"].Text = stFolder;
+                        ((Button)(stTemplate == null ? form.CancelButton : form.AcceptButton)).PerformClick();
+                    }
                 };
                 timer.Start();
-                Host.Batch(stLine);
+                Frame.Run(SystemInstances.Engine.CommandManager.GetCommand(GMProgrammerGuidDefine.GUIDFILENEWCOMMAND));
             }
         }
 
@@ -44,9 +56,9 @@ namespace ElreVia.Tests.OEM
         }
 
         [Fact]
-        public void FileNewWithTheWizardBuildsTheControllerProjectAndCancelMakesNone()
+        public void FileNewWithTheWizardBuildsTheControllerProjectWithTheMappingDefaultsAndCancelMakesNone()
         {
-            Host.PrimaryProject();
+            IProject tests = Host.PrimaryProject();
             string stFolder = Path.Combine(Path.GetTempPath(), "GMProjectWizard" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(stFolder);
             IMessageService old = SystemInstances.MessageService;
@@ -57,20 +69,29 @@ namespace ElreVia.Tests.OEM
             try
             {
                 int nProjects = SystemInstances.Engine.Projects.Projects.Length;
-                RunChoosing("project new ProjectWizard GMWizCancel " + stFolder, null);
+                ClickFileNew(null, "GMWizNone", stFolder, null);
+                ClickFileNew("ProjectWizard", "GMWizCancel", stFolder, null);
                 Assert.Equal(nProjects, SystemInstances.Engine.Projects.Projects.Length);
+                Assert.Same(tests, SystemInstances.Engine.Projects.PrimaryProject);
 
                 // The demo controller has no LAN ports: all the rest is built, then the wizard warns.
-                RunChoosing("project new ProjectWizard GMWiz " + stFolder, "Demo Controller");
+                ClickFileNew("ProjectWizard", "GMWiz", stFolder, "Demo Controller");
                 Assert.Equal("Setting parameter of LANPort1 failed.", messages.Texts.Single());
-                IProject project = SystemInstances.Engine.Projects.Projects.Single(p => p.Name == "GMWiz");
+                IProject project = SystemInstances.Engine.Projects.PrimaryProject;
+                Assert.Equal("GMWiz", project.Name);
                 Guid device = SystemInstances.ObjectMgr.GetAllObjects(project.Handle, "Device").Single();
                 Assert.Equal("Device\n Plc Logic\n  DeviceApplication\n   GVL\n   LibraryManager\n   MC_PRG\n   Task Configuration\n    1_Motion\n     MotionTask\n    2_User\n    3_System\n   Trace\n",
                     Tree(project.Handle, device, ""));
                 Assert.True(CompileOptions.Current.UnicodeIdentifiers);
+                // 107's defaults after File > New, on the new project's top device.
+                IDriverInfo12 driver = (IDriverInfo12)((IDeviceObject2)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, device).Object).DriverInfo;
+                Assert.True(driver.PlcAlwaysMapping);
+                Assert.Equal(AlwaysMappingMode.AlwaysInBusCycle, driver.PlcAlwaysMappingMode);
             }
             finally
             {
+                foreach (IProject project in SystemInstances.Engine.Projects.Projects.Where(p => p.Name == "GMWiz"))
+                    project.Close();
                 ((Engine)SystemInstances.Engine).SetMessageService(old);
                 SystemInstances.Engine.Frame = null;
                 frame.Dispose();

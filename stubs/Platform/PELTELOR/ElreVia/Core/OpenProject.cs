@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.Core
             ((Projects)SystemInstances.Engine.Projects).Remove(this);
         }
 
-        /// <summary>True for the project opened first (the one the user works on), false for the others.</summary>
+        /// <summary>True for the primary project (the one the user works on), false for the others.</summary>
         public bool Primary => SystemInstances.Engine.Projects.PrimaryProject == this;
 
         /// <summary>The stand-in's project tree keeps no selection of its own: none.</summary>

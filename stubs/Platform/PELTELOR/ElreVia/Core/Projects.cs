@@ -1,5 +1,6 @@
 // Stand-in for the IDE platform: the open projects. A project lives in the object manager's memory;
-// the attributes that a caller passes are not kept.
+// the first one, or one made with the attribute Primary, is the primary project (the one before stays
+// open); the other attributes that a caller passes are not kept.
 using System;
 using System.Collections;
 using System.IO;
@@ -45,9 +46,13 @@ namespace PELTELOR.ElreVia.Core
                 throw new ArgumentException("A project named '" + stName + "' is open already.");
             OpenProject project = new OpenProject(_nNextHandle++, stLocation, stName, attributes);
             ((ObjectManager)SystemInstances.ObjectMgr).AddProject(project.Handle);
-            _projects.Add(project);
-            if (_projects.Count == 1)
-                Switched(null, project);
+            IProject old = PrimaryProject;
+            if (old != null && attributes != null && attributes.Contains(ProjectAttributes.Primary))
+                _projects.Insert(0, project);
+            else
+                _projects.Add(project);
+            if (PrimaryProject == project)
+                Switched(old, project);
             return project;
         }
 

@@ -113,7 +113,7 @@ namespace PELTELOR.ElreVia.Core.Commands
 
         public event EventHandler<CommandExecutedEventArgs> CommandExecuted;
 
-        /// <summary>Runs the command between CommandExecuting and CommandExecuted; an exception is passed on.</summary>
+        /// <summary>Runs the command between CommandExecuting and CommandExecuted (cancelled after an exception or without arguments); an exception is passed on.</summary>
         internal void Execute(Guid commandGuid, ICommand command, string[] arguments)
         {
             CommandExecuting?.Invoke(this, new CommandExecutingEventArgs(commandGuid));
@@ -121,7 +121,8 @@ namespace PELTELOR.ElreVia.Core.Commands
             try
             {
                 command.ExecuteBatch(arguments);
-                bCancelled = false;
+                // No arguments: the user cancelled the command's dialog.
+                bCancelled = arguments == null;
             }
             finally
             {

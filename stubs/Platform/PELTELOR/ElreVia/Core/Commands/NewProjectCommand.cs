@@ -1,6 +1,7 @@
-// Stand-in for the IDE platform: "project new NAME" creates an empty project in memory; the first
-// one is the primary project. "project new WIZARD NAME [LOCATION]" has the plug-ins' project wizard
-// of that class name make it (as "project wizard" does).
+// Stand-in for the IDE platform: "File > New" ("project new NAME") creates an empty project in memory;
+// the first one is the primary project. "project new WIZARD NAME [LOCATION]" has the plug-ins' project
+// wizard of that class name make it (as "project wizard" does). From the menu, a dialog lists the
+// empty project and the wizards.
 using System;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
@@ -18,13 +19,13 @@ namespace PELTELOR.ElreVia.Core.Commands
 
         public override string Description => "Creates an empty project.";
 
-        public override string[] CreateBatchArguments()
-        {
-            return new[] { "Project" + ((SystemInstances.Engine.Projects.Projects.Length) + 1) };
-        }
+        /// <summary>The "New project" dialog: an empty project, or one of a plug-in's project wizard.</summary>
+        public override string[] CreateBatchArguments() => ProjectWizardCommand.AskProject(Name, "Empty project");
 
         public override void ExecuteBatch(string[] arguments)
         {
+            if (arguments == null)
+                return;
             if (arguments.Length > 1)
             {
                 new ProjectWizardCommand().ExecuteBatch(arguments);

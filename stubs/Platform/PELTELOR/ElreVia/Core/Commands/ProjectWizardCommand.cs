@@ -1,6 +1,6 @@
 // Stand-in for the IDE platform: "File > New project from wizard" (batch "project wizard WIZARD NAME
 // [LOCATION]"): the plug-ins' project wizard of that class name makes the project NAME in LOCATION
-// (the current folder unless named). From the menu, a dialog asks for the three.
+// (the current folder unless named). From the menu, a dialog asks for the three (File > New's dialog).
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -30,22 +30,36 @@ namespace PELTELOR.ElreVia.Core.Commands
         }
 
         /// <summary>The wizard, the name and the folder as the user gives them; null when cancelled.</summary>
-        public override string[] CreateBatchArguments()
+        public override string[] CreateBatchArguments() => AskProject(Name, null);
+
+        /// <summary>
+        /// The modal dialog of "File > New" and of this command: the templates (stEmpty first where
+        /// given, then the plug-ins' wizards), the name and the folder. Gives the name alone for
+        /// stEmpty, else the wizard, the name and the folder; null when cancelled.
+        /// </summary>
+        internal static string[] AskProject(string stTitle, string stEmpty)
         {
-            using (Form form = new Form { Text = Name, Width = 420, Height = 170, StartPosition = FormStartPosition.CenterParent })
+            using (Form form = new Form { Text = stTitle, Width = 420, Height = 260, StartPosition = FormStartPosition.CenterParent, FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
             {
-                ComboBox wizard = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
-                wizard.Items.AddRange(Wizards);
-                if (wizard.Items.Count > 0)
-                    wizard.SelectedIndex = 0;
-                TextBox name = new TextBox { Dock = DockStyle.Top, Text = "Project" + (SystemInstances.Engine.Projects.Projects.Length + 1) };
-                TextBox folder = new TextBox { Dock = DockStyle.Top, Text = Environment.CurrentDirectory };
+                ListBox templates = new ListBox { Name = "_templates", Dock = DockStyle.Fill };
+                if (stEmpty != null)
+                    templates.Items.Add(stEmpty);
+                templates.Items.AddRange(Wizards);
+                TextBox name = new TextBox { Name = "_name", Dock = DockStyle.Bottom, Text = "Project" + (SystemInstances.Engine.Projects.Projects.Length + 1) };
+                TextBox folder = new TextBox { Name = "_folder", Dock = DockStyle.Bottom, Text = Environment.CurrentDirectory };
+                templates.SelectedIndexChanged += (s, e) => folder.Enabled = (string)templates.SelectedItem != stEmpty;
+                if (templates.Items.Count > 0)
+                    templates.SelectedIndex = 0;
                 Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
-                form.Controls.AddRange(new Control[] { folder, name, wizard, ok });
+                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
+                form.Controls.AddRange(new Control[] { templates, name, folder, ok, cancel });
                 form.AcceptButton = ok;
-                if (form.ShowDialog(SystemInstances.FrameForm) != DialogResult.OK || wizard.SelectedItem == null)
+                form.CancelButton = cancel;
+                if (form.ShowDialog(SystemInstances.FrameForm) != DialogResult.OK || templates.SelectedItem == null)
                     return null;
-                return new[] { (string)wizard.SelectedItem, name.Text, folder.Text };
+                if ((string)templates.SelectedItem == stEmpty)
+                    return new[] { name.Text };
+                return new[] { (string)templates.SelectedItem, name.Text, folder.Text };
             }
         }
 
