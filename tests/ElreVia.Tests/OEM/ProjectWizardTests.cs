@@ -87,6 +87,10 @@ namespace ElreVia.Tests.OEM
                 IDriverInfo12 driver = (IDriverInfo12)((IDeviceObject2)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, device).Object).DriverInfo;
                 Assert.True(driver.PlcAlwaysMapping);
                 Assert.Equal(AlwaysMappingMode.AlwaysInBusCycle, driver.PlcAlwaysMappingMode);
+                // A cancelled File > New leaves them.
+                driver.PlcAlwaysMapping = false;
+                ClickFileNew(null, "GMWizNone", stFolder, null);
+                Assert.False(driver.PlcAlwaysMapping);
             }
             finally
             {
