@@ -23,5 +23,10 @@ namespace PELTELOR.ElreVia.VisualObject
         {
             get { return ResourceManager.GetString("NameAlreadyExists", Culture); }
         }
+
+        internal static string StyleValueNotDefined_Warning
+        {
+            get { return ResourceManager.GetString("StyleValueNotDefined_Warning", Culture); }
+        }
     }
 }

@@ -1,5 +1,4 @@
 using PELTELOR.ElreVia.Core.Commands;
-using PELTELOR.ElreVia.Core.BatchMode;
 using PELTELOR.ElreVia.Core.Objects;
 using System;
 using PELTELOR.ElreVia.Core.Components;

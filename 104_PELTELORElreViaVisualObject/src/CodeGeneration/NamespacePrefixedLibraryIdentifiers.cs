@@ -15,6 +15,61 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
             get { return _stPrefix + "VISU_PRG"; }
         }
 
+        public string VisuStructPoint
+        {
+            get { return _stPrefix + "VisuStructPoint"; }
+        }
+
+        public string VisuStructClientData
+        {
+            get { return _stPrefix + "VisuStructClientData"; }
+        }
+
+        public string VisuStructFont
+        {
+            get { return _stPrefix + "VisuStructFont"; }
+        }
+
+        public string VisuEnumCursor
+        {
+            get { return _stPrefix + "VisuEnumCursor"; }
+        }
+
+        public string VisuStructSimpleRectangle
+        {
+            get { return _stPrefix + "VisuStructSimpleRectangle"; }
+        }
+
+        public string VisuFbCommandBuffer
+        {
+            get { return _stPrefix + "VisuFbCommandBuffer"; }
+        }
+
+        public string Visu_StructElementInfo
+        {
+            get { return _stPrefix + "Visu_StructElementInfo"; }
+        }
+
+        public string VisuStructEvent
+        {
+            get { return _stPrefix + "VisuStructEvent"; }
+        }
+
+        public string Visu_DialogResult
+        {
+            get { return _stPrefix + "Visu_DialogResult"; }
+        }
+
+        public string Visu_TypeString
+        {
+            get { return _stPrefix + "Visu_TypeString"; }
+        }
+
+        public LibraryInterfaceIdentifiers Interfaces
+        {
+            get { return new LibraryInterfaceIdentifiers(_stPrefix); }
+        }
+
         public override bool Equals(object obj)
         {
             NamespacePrefixedLibraryIdentifiers other = obj as NamespacePrefixedLibraryIdentifiers;

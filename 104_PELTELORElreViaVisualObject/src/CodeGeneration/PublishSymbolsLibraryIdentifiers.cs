@@ -1,11 +1,11 @@
 namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 {
     /// <summary>The library's POUs reached by their plain names (compilers before 3.2.1.20 publish them globally).</summary>
-    public class PublishSymbolsLibraryIdentifiers : ILibraryIdentifiers
+    public class PublishSymbolsLibraryIdentifiers : NamespacePrefixedLibraryIdentifiers
     {
-        public string Visu_Prg
+        public PublishSymbolsLibraryIdentifiers()
+            : base(string.Empty)
         {
-            get { return "VISU_PRG"; }
         }
 
         public override bool Equals(object obj)

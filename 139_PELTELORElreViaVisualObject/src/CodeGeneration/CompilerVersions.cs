@@ -170,6 +170,9 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 		public static bool GE_V35_5
 		{ get { return CompilerVersionManager.CompilerVersionGreaterEq (3, 5, 5, 0); } }
 
+		public static bool GE_V35_7
+		{ get { return CompilerVersionManager.CompilerVersionGreaterEq (3, 5, 7, 0); } }
+
 		/// <summary>
 		/// Every check above reads through this property, so all of them use the same manager.
 		/// </summary>

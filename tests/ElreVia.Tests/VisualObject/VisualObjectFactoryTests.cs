@@ -75,5 +75,23 @@ namespace ElreVia.Tests.VisualObject
             Assert.Equal(nVisus, System.Text.RegularExpressions.Regex.Matches(stDump, "<Visualization name=").Count);
             Assert.Contains("<Visualization name=\"Visualization_1\" />", stDump);
         }
+    
+        [Fact]
+        public void UpdatingTheLanguageModelGuidsGivesEveryVisualizationNewOnes()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            string[] visus = Below(stApp).Where(s => s.ObjectType == typeof(PELTELOR.ElreVia.VisualObject.VisualObject)).Select(s => stApp + "/" + s.Name).ToArray();
+            System.Guid[] before = visus.Select(v => ((PELTELOR.ElreVia.VisualObject.VisualObject)Ide.Object(v)).LanguageModelEntries.TheVisuGlobalVarList).ToArray();
+
+            Host.Batch("internal updatelmguids");
+
+            System.Guid[] after = visus.Select(v => ((PELTELOR.ElreVia.VisualObject.VisualObject)Ide.Object(v)).LanguageModelEntries.TheVisuGlobalVarList).ToArray();
+            Assert.Equal(2, after.Length);
+            Assert.All(Enumerable.Range(0, 2), i => Assert.NotEqual(before[i], after[i]));
+        }
     }
 }

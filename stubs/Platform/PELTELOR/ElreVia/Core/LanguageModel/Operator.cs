@@ -68,6 +68,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         operOPERATORCALL, InstanceCall, ActionCall, MethodCall,
         Method, VarDeclaration, VarAccess, Ref, Extends, Attribute,
         SuperCall, LRET,
+        GenericPragma,
         // operators and keywords of the x86-64 code generator, numbered apart from the values above
         Mux = 400, Plus32, ShortCircuitAnd, ShortCircuitOr, Adr, AdrInst, Trunc, RetainTime, RetainLTime,
         While, EndWhile, Repeat, EndRepeat, Until, For, EndFor, Case, CaseOf, EndCase, ELSE, IfThen,

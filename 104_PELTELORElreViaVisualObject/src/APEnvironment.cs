@@ -1,0 +1,13 @@
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.LanguageModel;
+
+namespace PELTELOR.ElreVia.VisualObject
+{
+    /// <summary>The platform services that the visualisation's code generation uses.</summary>
+    internal static class APEnvironment
+    {
+        internal static IEngine Engine => SystemInstances.Engine;
+
+        internal static ILanguageModelManager LanguageModelMgr => SystemInstances.LanguageModelMgr;
+    }
+}
