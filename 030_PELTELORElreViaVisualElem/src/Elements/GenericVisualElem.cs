@@ -80,11 +80,13 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>A frame's interface variables and the expressions bound to them.</summary>
         public Hashtable InterfaceAssignments => _assignments;
 
-        public ITypeNodeTree DescriptionTree => null;
+        /// <summary>A generic element has no type description of the element repository, so no
+        /// property nodes and no member values.</summary>
+        public ITypeNodeTree DescriptionTree => new TypeNodeTree();
 
-        public IVisualElemMemberList MemberList => null;
+        public IVisualElemMemberList MemberList => new VisualElemMemberList();
 
-        public ITypeNodeTree GetDescriptionTree(VisualTargetType targetType) => null;
+        public ITypeNodeTree GetDescriptionTree(VisualTargetType targetType) => DescriptionTree;
 
         public void SetRect(int nX, int nY, int nWidth, int nHeight)
         {

@@ -65,6 +65,8 @@ namespace ElreVia.Tests.VisualObject
             Host.Batch("object add Application " + stApp);
             Host.Batch("object addbelow " + stApp + " Visualization");
             Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization Frame F1 0 0 100 100");
+            Host.Batch("visu element " + stApp + "/Visualization Table T1 110 0 200 100");
             int nVisus = SystemInstances.ObjectMgr.GetAllObjects(Ide.Project)
                 .Count(g => SystemInstances.ObjectMgr.GetMetaObjectStub(Ide.Project, g).ObjectType == typeof(PELTELOR.ElreVia.VisualObject.VisualObject));
 
@@ -72,7 +74,9 @@ namespace ElreVia.Tests.VisualObject
 
             string stDump = System.IO.File.ReadAllText("VisualizationsDump.xml", System.Text.Encoding.Unicode);
             System.IO.File.Delete("VisualizationsDump.xml");
-            Assert.Equal(nVisus, System.Text.RegularExpressions.Regex.Matches(stDump, "<Visualization name=").Count);
+            System.Xml.Linq.XElement dump = System.Xml.Linq.XElement.Parse("<Dump>" + stDump + "</Dump>");
+            Assert.Equal(nVisus, dump.Elements("Visualization").Count());
+            Assert.Contains(dump.Elements("Visualization"), v => (string)v.Attribute("name") == "Visualization" && v.Elements("VisualElemMemberList").Count() == 2);
             Assert.Contains("<Visualization name=\"Visualization_1\" />", stDump);
         }
     

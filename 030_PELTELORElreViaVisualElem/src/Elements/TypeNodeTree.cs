@@ -1,0 +1,13 @@
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>The description tree of an element type: its top property nodes.</summary>
+    public class TypeNodeTree : ITypeNodeTree
+    {
+        public TypeNodeTree(params ITypeNode[] typeNodes)
+        {
+            TypeNodes = typeNodes;
+        }
+
+        public ITypeNode[] TypeNodes { get; }
+    }
+}
