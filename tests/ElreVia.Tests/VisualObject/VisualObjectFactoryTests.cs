@@ -65,6 +65,8 @@ namespace ElreVia.Tests.VisualObject
             Host.Batch("object add Application " + stApp);
             Host.Batch("object addbelow " + stApp + " Visualization");
             Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization Frame F1 0 0 100 100");
+            Host.Batch("visu element " + stApp + "/Visualization Table T1 110 0 200 100");
             int nVisus = SystemInstances.ObjectMgr.GetAllObjects(Ide.Project)
                 .Count(g => SystemInstances.ObjectMgr.GetMetaObjectStub(Ide.Project, g).ObjectType == typeof(PELTELOR.ElreVia.VisualObject.VisualObject));
 
@@ -72,8 +74,28 @@ namespace ElreVia.Tests.VisualObject
 
             string stDump = System.IO.File.ReadAllText("VisualizationsDump.xml", System.Text.Encoding.Unicode);
             System.IO.File.Delete("VisualizationsDump.xml");
-            Assert.Equal(nVisus, System.Text.RegularExpressions.Regex.Matches(stDump, "<Visualization name=").Count);
+            System.Xml.Linq.XElement dump = System.Xml.Linq.XElement.Parse("<Dump>" + stDump + "</Dump>");
+            Assert.Equal(nVisus, dump.Elements("Visualization").Count());
+            Assert.Contains(dump.Elements("Visualization"), v => (string)v.Attribute("name") == "Visualization" && v.Elements("VisualElemMemberList").Count() == 2);
             Assert.Contains("<Visualization name=\"Visualization_1\" />", stDump);
+        }
+    
+        [Fact]
+        public void UpdatingTheLanguageModelGuidsGivesEveryVisualizationNewOnes()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            string[] visus = Below(stApp).Where(s => s.ObjectType == typeof(PELTELOR.ElreVia.VisualObject.VisualObject)).Select(s => stApp + "/" + s.Name).ToArray();
+            System.Guid[] before = visus.Select(v => ((PELTELOR.ElreVia.VisualObject.VisualObject)Ide.Object(v)).LanguageModelEntries.TheVisuGlobalVarList).ToArray();
+
+            Host.Batch("internal updatelmguids");
+
+            System.Guid[] after = visus.Select(v => ((PELTELOR.ElreVia.VisualObject.VisualObject)Ide.Object(v)).LanguageModelEntries.TheVisuGlobalVarList).ToArray();
+            Assert.Equal(2, after.Length);
+            Assert.All(Enumerable.Range(0, 2), i => Assert.NotEqual(before[i], after[i]));
         }
     }
 }
