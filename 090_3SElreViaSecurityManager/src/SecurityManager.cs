@@ -23,6 +23,20 @@ namespace PELTELOR.ElreVia.SecurityManager
 
         public IX509CertificateProvider X509CertificateProvider { get; } = new DefaultX509CertificateProvider();
 
+        public bool IsUntrustedSelfSignedCertificate(System.Security.Cryptography.X509Certificates.X509Certificate2 certificate)
+        {
+            if (certificate.SubjectName.Name != certificate.IssuerName.Name)
+                return false;
+            foreach (System.Security.Cryptography.X509Certificates.StoreLocation location in new[] { System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser, System.Security.Cryptography.X509Certificates.StoreLocation.LocalMachine })
+                using (System.Security.Cryptography.X509Certificates.X509Store store = new System.Security.Cryptography.X509Certificates.X509Store(System.Security.Cryptography.X509Certificates.StoreName.Root, location))
+                {
+                    store.Open(System.Security.Cryptography.X509Certificates.OpenFlags.ReadOnly);
+                    if (store.Certificates.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindByThumbprint, certificate.Thumbprint, false).Count > 0)
+                        return false;
+                }
+            return true;
+        }
+
         public object X509UIProvider { get; } = new DefaultX509UIService();
 
         public TlsVersion TlsCommunicationSupport { get; set; } = TlsVersion.TLS12;

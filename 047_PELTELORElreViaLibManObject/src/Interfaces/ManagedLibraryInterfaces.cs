@@ -27,6 +27,8 @@ namespace PELTELOR.ElreVia.LibManObject
 
     public interface IManagedLibrary2 : IManagedLibrary
     {
+        /// <summary>The categories that the library belongs to (their ids); null when it names none.</summary>
+        Guid[] CategoryIds { get; }
     }
 
     public interface IManagedLibrary3 : IManagedLibrary2

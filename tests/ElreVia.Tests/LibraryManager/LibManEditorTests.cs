@@ -168,5 +168,46 @@ namespace ElreVia.Tests.LibraryManager
 				Host.Batch("library uninstall \"Mixer, 2.0.0.1 (Acme)\"");
 			}
 		}
+
+		[Fact]
+		public void AReferenceCopiedInOneEditorIsPastedIntoAnotherLibraryManagerWithItsProperties()
+		{
+			IProject project = Host.PrimaryProject();
+			Host.Batch("object add Application CopyFrom");
+			Host.Batch("object add Application CopyTo");
+			Guid from = ObjectPaths.Find("CopyFrom"), to = ObjectPaths.Find("CopyTo");
+			try
+			{
+				Host.Batch("library add \"Util, 1.0.0.0 (System)\" CopyFrom");
+				Host.Batch("library placeholder Standard \"Standard, 3.5.1.0 (System)\" CopyFrom");
+				Host.Batch("library add \"Util, 1.0.0.0 (System)\" CopyTo");
+				IEditorView source = EditorViews.Open(project.Handle, LibManOf(project.Handle, from));
+				IEditorView target = EditorViews.Open(project.Handle, LibManOf(project.Handle, to));
+				using (Form form = new Form())
+				{
+					form.Controls.Add(source.Control);
+					form.Controls.Add(target.Control);
+					form.Show();
+					TreeTableView sourceTree = source.Control.Controls.OfType<TreeTableView>().Single();
+					TreeTableView targetTree = target.Control.Controls.OfType<TreeTableView>().Single();
+					Select(sourceTree, "Standard =");
+					Click(source.Control, "Properties...", dialog => dialog.Controls[0].Controls[1].Text = "Std");
+					Select(sourceTree, "Standard =");
+					sourceTree.ContextMenuStrip.Items["Copy"].PerformClick();
+					targetTree.ContextMenuStrip.Items["Paste"].PerformClick();
+					// Pasted twice: the name is held already, so it stands once.
+					targetTree.ContextMenuStrip.Items["Paste"].PerformClick();
+					Assert.Equal(new[] { "Standard = Standard, 3.5.1.0 (System) | Std | 3.5.1.0", "+ Util, 1.0.0.0 (System) | Util | 1.0.0.0" }, Rows(targetTree));
+					ILibManObject lmo = (ILibManObject)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, LibManOf(project.Handle, to)).Object;
+					IPlaceholderLibManItem pasted = lmo.GetAllLibraries(false).OfType<IPlaceholderLibManItem>().Single();
+					Assert.Equal("Standard, 3.5.1.0 (System)", pasted.DefaultResolution);
+				}
+			}
+			finally
+			{
+				SystemInstances.ObjectMgr.RemoveObject(project.Handle, from);
+				SystemInstances.ObjectMgr.RemoveObject(project.Handle, to);
+			}
+		}
 	}
 }

@@ -120,6 +120,9 @@ namespace PELTELOR.ElreVia.LibManObject
 		/// <summary>The dongle licence that a protected library needs, or null.</summary>
 		public object RequiredLicenseInfo => null;
 
+		/// <summary>The project information's "LibraryCategories": the ids of the categories, separated by ',' or ';'.</summary>
+		public Guid[] CategoryIds => (ProjectInfo?.GetValue("LibraryCategories") as string)?.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).Select(s => Guid.Parse(s.Trim())).ToArray();
+
 		internal SignatureVerificationInfo SignatureInfo
 		{
 			get

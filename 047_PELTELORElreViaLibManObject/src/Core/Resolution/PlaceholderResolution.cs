@@ -53,6 +53,10 @@ namespace PELTELOR.ElreVia.LibManObject
 				.FirstOrDefault(p => string.Equals(p.PlaceholderName, stPlaceholderName, StringComparison.OrdinalIgnoreCase))?.DefaultResolution;
 		}
 
+		/// <summary>The names of the placeholders that the target settings resolve.</summary>
+		public string[] GetPlaceholderNames(ITargetSettings targetSettings) =>
+			targetSettings?.Sections?["library-management"]?.SubSections?["placeholder-libraries"]?.Settings.Select(s => s.Name).ToArray() ?? new string[0];
+
 		public string ResolvePlaceholder(ITargetSettings targetSettings, string stPlaceholderName, string stDefaultResolution, out string stResultOnlyRelevantForMappingResolver)
 		{
 			return ResolvePlaceholder(targetSettings, Guid.Empty, stPlaceholderName, stDefaultResolution, false, out stResultOnlyRelevantForMappingResolver, out _, out _, out _);

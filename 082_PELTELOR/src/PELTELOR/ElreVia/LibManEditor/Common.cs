@@ -10,11 +10,9 @@ using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.ApplicationObject;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Compile;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Device;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.Core.LoaderManager;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Options;
 using PELTELOR.ElreVia.Core.TargetSettings;
@@ -646,7 +644,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 				{
 					// The same variable receives the default namespace from each resolution, so it
 					// holds the value of the placeholder that matched when true is returned.
-					string stResolvedLibrary = APEnvironment.PlaceholderResolution.ResolvePlaceholder(targetSettings, stName, string.Empty, ref stDummy);
+					string stResolvedLibrary = APEnvironment.PlaceholderResolution.ResolvePlaceholder(targetSettings, stName, string.Empty, out stDummy);
 					if (string.IsNullOrEmpty(stResolvedLibrary))
 					{
 						continue;

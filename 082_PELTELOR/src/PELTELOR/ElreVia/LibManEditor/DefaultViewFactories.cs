@@ -15,7 +15,6 @@ using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.ObjectManagerUtilities;
 using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Compile;
 using PELTELOR.ElreVia.UserManagement;
 using PELTELOR.ElreVia.ProjectInfoObject;
 

@@ -28,6 +28,26 @@ namespace PELTELOR.ElreVia.LibManEditor
 			AddButton(Strings.Placeholders, (s, e) => RedirectPlaceholder());
 			_tree.Model = _model;
 			_tree.DoubleClick += (s, e) => EditProperties();
+			_tree.ContextMenuStrip = new ContextMenuStrip();
+			_tree.ContextMenuStrip.Items.Add(new ToolStripMenuItem(Strings.Copy, null, (s, e) => Copy(), Keys.Control | Keys.C) { Name = Strings.Copy });
+			_tree.ContextMenuStrip.Items.Add(new ToolStripMenuItem(Strings.Paste, null, (s, e) => Paste(Clipboard.GetDataObject()), Keys.Control | Keys.V) { Name = Strings.Paste });
+			_tree.KeyDown += (s, e) =>
+			{
+				if (e.Control && e.KeyCode == Keys.C)
+					Copy();
+				else if (e.Control && e.KeyCode == Keys.V)
+					Paste(Clipboard.GetDataObject());
+			};
+			// A reference dragged onto another library manager's editor is added there as a paste adds it.
+			_tree.AllowDrop = true;
+			_tree.ItemDrag += (s, e) =>
+			{
+				ILibManItem item = SelectedItem;
+				if (item != null)
+					_tree.DoDragDrop(ItemsData(item), DragDropEffects.Copy);
+			};
+			_tree.DragEnter += (s, e) => e.Effect = e.Data.GetDataPresent(LibManItemsFormat) ? DragDropEffects.Copy : DragDropEffects.None;
+			_tree.DragDrop += (s, e) => Paste(e.Data);
 			Load += (s, e) => _tree.DistributeColumnWidths(new[] { 50, 25, 25 });
 			Controls.Add(_tree);
 			Controls.Add(_toolStrip);
@@ -198,6 +218,40 @@ namespace PELTELOR.ElreVia.LibManEditor
 					}
 				});
 			}
+		}
+
+		/// <summary>The format of references on the clipboard and in a drag: the archive of the references.</summary>
+		internal const string LibManItemsFormat = "PELTELOR.ElreVia.LibManEditor.LibManItems";
+
+		private static DataObject ItemsData(ILibManItem item) => new DataObject(LibManItemsFormat, Common.LibManItemsToByteArray(new[] { item }));
+
+		/// <summary>"Copy": the selected top-level reference to the clipboard.</summary>
+		private void Copy()
+		{
+			ILibManItem item = SelectedItem;
+			if (item != null)
+				Clipboard.SetDataObject(ItemsData(item), true);
+		}
+
+		/// <summary>"Paste": the references of the data to this library manager (one whose name it holds already is passed by).</summary>
+		private void Paste(IDataObject data)
+		{
+			ILibManItem[] items = data?.GetData(LibManItemsFormat) is byte[] bytes ? Common.ByteArrayToLibManItems(bytes) : null;
+			if (items == null)
+				return;
+			Run(() =>
+			{
+				IMetaObject mo = APEnvironment.ObjectMgr.GetObjectToModify(ProjectHandle, ObjectGuid);
+				try
+				{
+					foreach (ILibManItem item in items)
+						((ILibManObject)mo.Object).Add(item);
+				}
+				finally
+				{
+					APEnvironment.ObjectMgr.SetObject(mo, true, null);
+				}
+			});
 		}
 
 		/// <summary>Changes the reference of that id in the library manager and stores it.</summary>

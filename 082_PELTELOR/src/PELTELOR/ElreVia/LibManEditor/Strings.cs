@@ -14,6 +14,8 @@ namespace PELTELOR.ElreVia.LibManEditor
 
 		internal static string AddLibrary => Get("AddLibrary");
 		internal static string AddPlaceholder => Get("AddPlaceholder");
+		internal static string Copy => Get("Copy");
+		internal static string Paste => Get("Paste");
 		internal static string ColumnEffectiveVersion => Get("ColumnEffectiveVersion");
 		internal static string ColumnName => Get("ColumnName");
 		internal static string ColumnNamespace => Get("ColumnNamespace");

@@ -14,5 +14,11 @@ namespace PELTELOR.ElreVia.LibManEditor
 		internal readonly string InheritedFrom;
 		internal readonly ISignature InheritedFromSignature;
 		public IExpression ExpInitialValue;
+
+		public VariableInfo(IVariable variable, string stInheritedFrom)
+		{
+			Variable = variable;
+			InheritedFrom = stInheritedFrom;
+		}
 	} //class VariableInfo
 }//namespace

@@ -5,6 +5,13 @@ namespace PELTELOR.ElreVia.Utilities
 {
     public class LDictionary<TKey, TValue> : Dictionary<TKey, TValue>
     {
+        /// <summary>Adds or replaces each entry of the other.</summary>
+        public void AddRange(IDictionary<TKey, TValue> other)
+        {
+            foreach (KeyValuePair<TKey, TValue> entry in other)
+                this[entry.Key] = entry.Value;
+        }
+
         public LDictionary()
         {
         }

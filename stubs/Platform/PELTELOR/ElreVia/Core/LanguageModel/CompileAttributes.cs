@@ -10,6 +10,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>A library's language-model attribute: its declarations are reached through its namespace only.</summary>
         public const string ATTRIBUTE_QUALIFIED_ACCESS_ONLY = "qualified-access-only";
         public const string ATTRIBUTE_PROPERTY = "property";
+
+        /// <summary>The object that a declaration's messages name (a property's own object).</summary>
+        public const string ATTRIBUTE_MESSAGE_GUID = "messageguid";
         public const string ATTRIBUTE_TRANSITION = "transition";
         public const string ATTRIBUTE_CPPCOMPATIBLE = "cppcompatible";
         public const string ATTRIBUTE_CPPEXTERNAL = "cppexternal";

@@ -8,5 +8,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         ILMProviderService LanguageModelProviderService { get; }
 
         ILMConfigurationService ConfigurationService { get; }
+
+        ILMPreCompileService PreCompileService { get; }
     }
 }

@@ -23,11 +23,17 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>The statement at the position of an object's text (its tokens from one ';' to the next); null when there is none.</summary>
         IExprement FindExpressionAtSourcePosition(ISourcePosition position, WhatToFind whatToFind, out IPreCompileContext preCompileContext);
 
+        /// <summary>The contexts of the libraries that are open (each with its library's id as LibraryPath).</summary>
+        IPreCompileContext[] LibraryContexts { get; }
+
         IScanner CreateScanner(string stText, bool b1, bool b2, bool b3, bool b4);
 
         /// <summary>Takes the language model of the object anew (the next compile reads it again);
         /// one put while a compile starts (BeforeCompile) is compiled with it.</summary>
         void PutLanguageModel(ILanguageModelProvider provider, bool bForce);
+
+        /// <summary>As PutLanguageModel; the language model is taken in at once (bSynchronous).</summary>
+        void PutLanguageModel(ILanguageModelProvider provider, bool bForce, bool bSynchronous);
 
         IParser CreateParser(IScanner scanner);
 

@@ -12,6 +12,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         ISignature[] AllSignatures { get; }
 
+        /// <summary>The signatures below the object's (its methods, actions, property accessors).</summary>
+        ISignature[] GetSubSignatures(Guid objectGuid);
+
         /// <summary>The signatures of the global variable lists.</summary>
         ISignature[] GVLSignatures { get; }
 

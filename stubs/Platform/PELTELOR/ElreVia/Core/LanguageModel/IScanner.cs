@@ -5,6 +5,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         string GetOperatorText(Operator op);
 
+        /// <summary>The keyword of the operator (bUpper: in upper case, as declared).</summary>
+        string GetOperatorText(Operator op, bool bUpper);
+
         /// <summary>Starts handing out the tokens of the text, one by one.</summary>
         void Initialize(string stText);
 

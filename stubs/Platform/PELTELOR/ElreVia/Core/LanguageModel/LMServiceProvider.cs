@@ -9,8 +9,23 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     [TypeGuid("{9E4B2C70-3F15-4D8A-A6E2-1B7C5D0F3E94}")]
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILMServiceProvider")]
-    public class LMServiceProvider : ILMServiceProvider, ILMCommandService2, ILMProviderService, ILMConfigurationService
+    public class LMServiceProvider : ILMServiceProvider, ILMCommandService2, ILMProviderService, ILMConfigurationService, ILMPreCompileService
     {
+        public ILMPreCompileService PreCompileService => this;
+
+        /// <summary>The function block that the signature extends: in its library's context, else in the application's; null when none.</summary>
+        public ISignature2 GetBaseSignature(ISignature2 signature, Guid appGuid)
+        {
+            string stExtends = (signature as Signature)?.Extends;
+            if (stExtends == null)
+                return null;
+            IEnumerable<IPreCompileContext> contexts = SystemInstances.LanguageModelMgr.LibraryContexts.Where(c => string.Equals(c.LibraryPath, signature.LibraryPath, StringComparison.OrdinalIgnoreCase));
+            if (signature.LibraryPath == null)
+                contexts = new[] { SystemInstances.LanguageModelMgr.GetPrecompileContext(appGuid) };
+            return contexts.Where(c => c != null).SelectMany(c => c.AllSignatures).OfType<ISignature2>()
+                .FirstOrDefault(s => s.POUType == Operator.FUNCTION_BLOCK && string.Equals(s.OrgName, stExtends.Substring(stExtends.LastIndexOf('.') + 1), StringComparison.OrdinalIgnoreCase));
+        }
+
         public ILMConfigurationService ConfigurationService => this;
 
         public ICompileOptions CompileOptions => LanguageModel.CompileOptions.Current;

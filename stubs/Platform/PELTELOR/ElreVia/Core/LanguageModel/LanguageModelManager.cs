@@ -114,6 +114,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>The pre-compile contexts are made anew from the objects on each request: only the
         /// compiled contexts are dropped. A language model put while a compile starts (a provider's
         /// POU, BeforeCompile) is compiled with it.</summary>
+        public void PutLanguageModel(ILanguageModelProvider provider, bool bForce, bool bSynchronous) => PutLanguageModel(provider, bForce);
+
         public void PutLanguageModel(ILanguageModelProvider provider, bool bForce)
         {
             _compiled.Clear();
@@ -130,6 +132,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                     .Select(g => (IPreCompileContext)new PreCompileContext(p.Handle, g)))
                 .ToArray();
         }
+
+        public IPreCompileContext[] LibraryContexts => SystemInstances.Engine.Projects.Projects.Where(p => p.HasAttribute(ProjectAttributes.Library))
+            .Select(p => (IPreCompileContext)PreCompileContext.CreateLibraryContext(p)).ToArray();
 
         public IVarRef GetVarReference(Guid applicationGuid, string stExpression) => ImplicitVarRef.Resolve(applicationGuid, stExpression);
 

@@ -66,6 +66,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Variable, Call,
         FunctionCall, operFUNCTIONCALL = FunctionCall,
         operOPERATORCALL, InstanceCall, ActionCall, MethodCall,
+        Declaration = TYPE, List = VAR_GLOBAL,
         Method, VarDeclaration, VarAccess, Ref, Extends, Attribute,
         SuperCall, LRET,
         // operators and keywords of the x86-64 code generator, numbered apart from the values above

@@ -126,6 +126,17 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return paths.ToArray();
         }
 
+        public ISignature[] GetSubSignatures(Guid objectGuid) => GetSignature(objectGuid)?.SubSignatures ?? new ISignature[0];
+
+        /// <summary>The context of a library open as a project: its own signatures, under its id.</summary>
+        public static PreCompileContext CreateLibraryContext(IProject library)
+        {
+            PreCompileContext context = new PreCompileContext(library.Handle, Guid.Empty, false) { LibraryPath = library.Id };
+            foreach (Signature signature in context.Signatures)
+                signature.LibraryPath = library.Id;
+            return context;
+        }
+
         public ISignature GetSignature(Guid objectGuid)
         {
             return Signatures.FirstOrDefault(s => s.ObjectGuid == objectGuid && s.POUType != Operator.TYPE)

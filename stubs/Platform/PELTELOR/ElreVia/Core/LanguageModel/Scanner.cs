@@ -31,6 +31,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public string GetOperatorText(Operator op) => op == Operator.FB_SEPARATOR ? "." : op.ToString();
 
+        public string GetOperatorText(Operator op, bool bUpper) => bUpper ? GetOperatorText(op).ToUpperInvariant() : GetOperatorText(op);
+
         private static readonly HashSet<string> s_standardFunctions = new HashSet<string>(System.StringComparer.OrdinalIgnoreCase)
         {
             "ABS", "SQRT", "LN", "LOG", "EXP", "SIN", "COS", "TAN", "ASIN", "ACOS", "ATAN", "EXPT", "MOVE", "SHL", "SHR",

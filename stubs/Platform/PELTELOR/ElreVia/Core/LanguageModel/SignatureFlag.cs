@@ -17,5 +17,13 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Struct = SIG_FLAGS_STRUCT,
         /// <summary>The POU's code is given outside the project (by the runtime).</summary>
         ExternalImplementation = 32,
+        Union = 64,
+        Alias = 128,
+        Final = 256,
+        Abstract = 512,
+        Internal = 1024,
+        Protected = 2048,
+        Private = 4096,
+        Enum = SIG_FLAGS_ENUM,
     }
 }

@@ -13,6 +13,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         InOut = 8,
         Global = 16,
         Constant = 32,
+        Const = Constant,
         Persistent = 64,
         Retain = 128,
         Temp = 256,

@@ -10,8 +10,5 @@ namespace PELTELOR.ElreVia.Core.Objects
         /// <summary>Whether it was got to be modified (all are, here).</summary>
         bool IsToModify { get; }
 
-        IObjectProperty[] Properties { get; }
-
-        IObjectProperty GetProperty(Guid propertyTypeGuid);
     }
 }

@@ -27,5 +27,9 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         /// <summary>The position among the siblings.</summary>
         int Index { get; }
+
+        IObjectProperty[] Properties { get; }
+
+        IObjectProperty GetProperty(Guid propertyTypeGuid);
     }
 }

@@ -5,6 +5,9 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     public interface IObjectManager
     {
+        /// <summary>The converters of projects and libraries of other formats.</summary>
+        IProjectConverterFactoryManager ProjectConverterFactoryManager { get; }
+
         /// <summary>Adds an object below the parent (Guid.Empty: at the top); nIndex -1 appends.</summary>
         Guid AddObject(int nProjectHandle, Guid parentGuid, Guid objectGuid, IObject obj, string stName, int nIndex);
 

@@ -191,6 +191,9 @@ namespace PELTELOR.ElreVia.Core.Objects
             return _projects.ContainsKey(nProjectHandle) && _projects[nProjectHandle].ContainsKey(objectGuid);
         }
 
+        /// <summary>None is installed: a file of another format is not converted.</summary>
+        public IProjectConverterFactoryManager ProjectConverterFactoryManager { get; } = new ProjectConverterFactoryManager();
+
         public Guid[] GetAllObjects(int nProjectHandle)
         {
             Objects(nProjectHandle);

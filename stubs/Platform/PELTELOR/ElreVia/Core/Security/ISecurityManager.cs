@@ -10,5 +10,8 @@ namespace PELTELOR.ElreVia.Core.Security
         object CurrentUser { get; }
 
         IX509CertificateProvider X509CertificateProvider { get; }
+
+        /// <summary>Whether the certificate is self-signed and the user's and the machine's trusted roots do not hold it.</summary>
+        bool IsUntrustedSelfSignedCertificate(System.Security.Cryptography.X509Certificates.X509Certificate2 certificate);
     }
 }
