@@ -156,10 +156,25 @@ namespace ElreVia.Tests.LibraryManager
 					form.Show();
 					TreeTableView tree = view.Control.Controls.OfType<TreeTableView>().Single();
 					Assert.Equal(new[] { "Missing = Nothing, * (Nobody)", "Mixer, 2.0.0.1 (Acme)", "Standard, 3.5.1.0 (System)" }, tree.Items.Cast<ListViewItem>().Take(3).Select(i => i.Text.TrimStart(' ', '+')).ToArray());
-					// Missing: the unavailable icon; Mixer: signed, but its Util is not (the signed icon without its dependencies); Standard: a plain library.
-					Assert.Equal(Color.FromArgb(198, 40, 40), StateIconColour(tree, 0));
-					Assert.Equal(Color.FromArgb(21, 101, 192), StateIconColour(tree, 1));
-					Assert.Equal(Color.FromArgb(46, 125, 50), StateIconColour(tree, 2));
+					// Mixer's certificate is self-signed and no trusted root holds it: the plain icon.
+					Assert.Equal(Color.FromArgb(46, 125, 50), StateIconColour(tree, 1));
+					using (X509Store root = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
+					{
+						root.Open(OpenFlags.ReadWrite);
+						root.Add(new X509Certificate2(certificate.RawData));
+						try
+						{
+							view.Editor.Reload();
+							// Missing: the unavailable icon; Mixer: signed, but its Util is not (the signed icon without its dependencies); Standard: a plain library.
+							Assert.Equal(Color.FromArgb(198, 40, 40), StateIconColour(tree, 0));
+							Assert.Equal(Color.FromArgb(21, 101, 192), StateIconColour(tree, 1));
+							Assert.Equal(Color.FromArgb(46, 125, 50), StateIconColour(tree, 2));
+						}
+						finally
+						{
+							root.Remove(new X509Certificate2(certificate.RawData));
+						}
+					}
 				}
 			}
 			finally

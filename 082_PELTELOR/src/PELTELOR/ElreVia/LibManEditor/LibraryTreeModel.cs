@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 			info.ErrorState = state == LibraryState.Unavailable ? LibraryErrorState.Error : state == LibraryState.Tampered ? LibraryErrorState.Tampered
 				: Children.Any(c => c._data.Info.ErrorState != LibraryErrorState.NoError) ? LibraryErrorState.DependencyError : LibraryErrorState.NoError;
 			info.AtLeastOneUnsignedDependency = Children.Any(c => !(c.Library is IManagedLibrary6 l && l.SupportsVerification && l.Certificate != null));
-			_data = new LibraryTreeNodeData(info, item.SystemLibrary, false, false, signed?.IsCertificateExpired == true);
+			_data = new LibraryTreeNodeData(info, item.SystemLibrary, false, Common.UsesUntrustedSelfSignedCertificate(Library), signed?.IsCertificateExpired == true);
 		}
 
 		public ILibManItem Item { get; }
