@@ -66,6 +66,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Variable, Call,
         FunctionCall, operFUNCTIONCALL = FunctionCall,
         operOPERATORCALL, InstanceCall, ActionCall, MethodCall,
+        Declaration = TYPE, List = VAR_GLOBAL,
         Method, VarDeclaration, VarAccess, Ref, Extends, Attribute,
         SuperCall, LRET,
         GenericPragma,
