@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
                     if (Children.Count == 2 && !char.IsLetter(Text[0]) || Text == "MOD" || Text == "AND" || Text == "OR" || Text == "XOR")
                         return "(" + Children[0] + " " + Text + " " + Children[1] + ")";
                     return Text + "(" + string.Join(", ", Children) + ")";
-                case CodeNodeKind.Conversion: return From.ToString().ToUpperInvariant() + "_TO_" + To.ToString().ToUpperInvariant() + "(" + Left + ")";
+                case CodeNodeKind.Conversion: return From.IecName() + "_TO_" + To.IecName() + "(" + Left + ")";
                 case CodeNodeKind.CaseRange: return Left + ".." + Right;
                 case CodeNodeKind.Call: return Text + "()";
                 case CodeNodeKind.Literal when Type.Class == TypeClass.STRING: return "'" + Text + "'";

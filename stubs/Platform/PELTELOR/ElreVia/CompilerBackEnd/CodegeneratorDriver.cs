@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
                         string stFunction = null;
                         TypeClass tcWith = TypeClass.NONE;
                         if (_cg.NeedsExternalFunctionCall((IConversionExpression)node, ref stFunction, ref tcWith))
-                            throw new CompileException(node.From.ToString().ToUpperInvariant() + "_TO_" + node.To.ToString().ToUpperInvariant() + " needs the runtime function " + stFunction + ", which this build does not link");
+                            throw new CompileException(node.From.IecName() + "_TO_" + node.To.IecName() + " needs the runtime function " + stFunction + ", which this build does not link");
                         _cg.Generate((IConversionExpression)node);
                         break;
                     }
