@@ -1,10 +1,10 @@
 using System;
 
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.FdtIntegration;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.FdtIntegration;
 
-namespace _3S.ElreVia.FdtIntegration
+namespace PELTELOR.ElreVia.FdtIntegration
 {
 	internal class AccessControl : IDisposable
 	{
@@ -17,12 +17,12 @@ namespace _3S.ElreVia.FdtIntegration
 		private const string Engineer = "DTM Planning Engineer";
 		private const string Admin = "DTM Administrator";
 		private const string OEM = "DTM OEM Service";
-		private _3S.ElreVia.UserManagement.IUser _currentUser;
-		private _3S.ElreVia.UserManagement.ISession _session;
+		private PELTELOR.ElreVia.UserManagement.IUser _currentUser;
+		private PELTELOR.ElreVia.UserManagement.ISession _session;
 		private int _nProjectHandle;
 		private bool _bUsersDefined;
 		private FdtIntegration _fdt;
-		private _3S.ElreVia.UserManagement.IUserManagement _userManagement;
+		private PELTELOR.ElreVia.UserManagement.IUserManagement _userManagement;
 
 		public int ProjectHandle
 		{
@@ -68,7 +68,7 @@ namespace _3S.ElreVia.FdtIntegration
 			return new OEMFDTContainer.Runtime.UserInformation();
 		}
 
-		private OEMFDTContainer.Runtime.UserInformation CreateUserInfo(_3S.ElreVia.UserManagement.IUser iUser)
+		private OEMFDTContainer.Runtime.UserInformation CreateUserInfo(PELTELOR.ElreVia.UserManagement.IUser iUser)
 		{
 			if (iUser != null)
 			{
@@ -87,9 +87,9 @@ namespace _3S.ElreVia.FdtIntegration
 		/// Checks run from the highest role down, so a user in several role groups gets the highest
 		/// one. A user in none of them, including one only in the OEM service group, gets Observer.
 		/// </summary>
-		private OEMFDTContainer.Runtime.UserRoleEnum GetUserRole(_3S.ElreVia.UserManagement.IUser iUser)
+		private OEMFDTContainer.Runtime.UserRoleEnum GetUserRole(PELTELOR.ElreVia.UserManagement.IUser iUser)
 		{
-			_3S.ElreVia.UserManagement.IGroup[] iGroups = UserManagement.GetGroupsOfUser(ProjectHandle, iUser.Id);
+			PELTELOR.ElreVia.UserManagement.IGroup[] iGroups = UserManagement.GetGroupsOfUser(ProjectHandle, iUser.Id);
 			if (CheckContainsRole(iGroups, Admin))
 			{
 				return OEMFDTContainer.Runtime.UserRoleEnum.Admin;
@@ -109,9 +109,9 @@ namespace _3S.ElreVia.FdtIntegration
 			return OEMFDTContainer.Runtime.UserRoleEnum.Observer;
 		}
 
-		private bool CheckContainsRole(_3S.ElreVia.UserManagement.IGroup[] groups, string roleName)
+		private bool CheckContainsRole(PELTELOR.ElreVia.UserManagement.IGroup[] groups, string roleName)
 		{
-			foreach (_3S.ElreVia.UserManagement.IGroup group in groups)
+			foreach (PELTELOR.ElreVia.UserManagement.IGroup group in groups)
 			{
 				if (group.Name == roleName)
 				{
@@ -131,14 +131,14 @@ namespace _3S.ElreVia.FdtIntegration
 			// without leaving handlers attached to the old session.
 			if (_session != null)
 			{
-				_session.LoggedIn -= new _3S.ElreVia.UserManagement.UserEventHandler(OnLogin);
-				_session.LoggedOut -= new _3S.ElreVia.UserManagement.UserEventHandler(OnLogout);
+				_session.LoggedIn -= new PELTELOR.ElreVia.UserManagement.UserEventHandler(OnLogin);
+				_session.LoggedOut -= new PELTELOR.ElreVia.UserManagement.UserEventHandler(OnLogout);
 			}
 			_session = UserManagement.GetSession(ProjectHandle);
-			_session.LoggedIn += new _3S.ElreVia.UserManagement.UserEventHandler(OnLogin);
-			_session.LoggedOut += new _3S.ElreVia.UserManagement.UserEventHandler(OnLogout);
+			_session.LoggedIn += new PELTELOR.ElreVia.UserManagement.UserEventHandler(OnLogin);
+			_session.LoggedOut += new PELTELOR.ElreVia.UserManagement.UserEventHandler(OnLogout);
 			string UserId = _session.LoggedOnUserId;
-			_3S.ElreVia.UserManagement.IUsers iUsers = UserManagement.GetUsers(ProjectHandle);
+			PELTELOR.ElreVia.UserManagement.IUsers iUsers = UserManagement.GetUsers(ProjectHandle);
 			_currentUser = iUsers[_session.LoggedOnUserId];
 			// Subscribers are notified before the users-defined flag is recomputed, so
 			// CurrentUserInfo in this event still sees the previous value.
@@ -155,7 +155,7 @@ namespace _3S.ElreVia.FdtIntegration
 
 		internal void UpdateGroups()
 		{
-			_3S.ElreVia.UserManagement.IGroupList2 groups = UserManagement.GetGroups(ProjectHandle) as _3S.ElreVia.UserManagement.IGroupList2;
+			PELTELOR.ElreVia.UserManagement.IGroupList2 groups = UserManagement.GetGroups(ProjectHandle) as PELTELOR.ElreVia.UserManagement.IGroupList2;
 
 			UpdateGroups(groups, Observer, Strings.FdtObserverDesc);
 			UpdateGroups(groups, Operator, Strings.FdtOperatorDesc);
@@ -171,9 +171,9 @@ namespace _3S.ElreVia.FdtIntegration
 		/// </summary>
 		internal bool CheckUsersDefined()
 		{
-			_3S.ElreVia.UserManagement.IGroupList2 groups = UserManagement.GetGroups(ProjectHandle) as _3S.ElreVia.UserManagement.IGroupList2;
+			PELTELOR.ElreVia.UserManagement.IGroupList2 groups = UserManagement.GetGroups(ProjectHandle) as PELTELOR.ElreVia.UserManagement.IGroupList2;
 
-			foreach (_3S.ElreVia.UserManagement.IGroup group in groups)
+			foreach (PELTELOR.ElreVia.UserManagement.IGroup group in groups)
 			{
 				if (group.IsOwnerGroup)
 				{
@@ -197,9 +197,9 @@ namespace _3S.ElreVia.FdtIntegration
 		/// <summary>
 		/// Only missing groups are created; an existing group keeps its description unchanged.
 		/// </summary>
-		private _3S.ElreVia.UserManagement.IGroup UpdateGroups(_3S.ElreVia.UserManagement.IGroupList groups, string groupName, string description)
+		private PELTELOR.ElreVia.UserManagement.IGroup UpdateGroups(PELTELOR.ElreVia.UserManagement.IGroupList groups, string groupName, string description)
 		{
-			_3S.ElreVia.UserManagement.IGroup group = groups[groupName];
+			PELTELOR.ElreVia.UserManagement.IGroup group = groups[groupName];
 			if (group == null)
 			{
 				group = groups.Create(groupName);
@@ -208,14 +208,14 @@ namespace _3S.ElreVia.FdtIntegration
 			return group;
 		}
 
-		private void OnLogin(object sender, _3S.ElreVia.UserManagement.UserEventArgs e)
+		private void OnLogin(object sender, PELTELOR.ElreVia.UserManagement.UserEventArgs e)
 		{
 			_currentUser = e.User;
 			string userId = e.UserId;
 			FireUserChanged();
 		}
 
-		private void OnLogout(object sender, _3S.ElreVia.UserManagement.UserEventArgs e)
+		private void OnLogout(object sender, PELTELOR.ElreVia.UserManagement.UserEventArgs e)
 		{
 			// The event is raised only when a user was actually logged on, so a repeated logout
 			// doesn't notify twice.
@@ -234,13 +234,13 @@ namespace _3S.ElreVia.FdtIntegration
 		/// The component is resolved lazily and cached. If it can't be found, every use throws
 		/// instead of returning null.
 		/// </summary>
-		private _3S.ElreVia.UserManagement.IUserManagement UserManagement
+		private PELTELOR.ElreVia.UserManagement.IUserManagement UserManagement
 		{
 			get
 			{
 				if (_userManagement == null)
 				{
-					_userManagement = (_3S.ElreVia.UserManagement.IUserManagement)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(_3S.ElreVia.UserManagement.IUserManagement).FullName);
+					_userManagement = (PELTELOR.ElreVia.UserManagement.IUserManagement)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(PELTELOR.ElreVia.UserManagement.IUserManagement).FullName);
 				}
 				if (_userManagement == null)
 				{
@@ -258,8 +258,8 @@ namespace _3S.ElreVia.FdtIntegration
 		{
 			if (_session != null)
 			{
-				_session.LoggedIn -= new _3S.ElreVia.UserManagement.UserEventHandler(OnLogin);
-				_session.LoggedOut -= new _3S.ElreVia.UserManagement.UserEventHandler(OnLogout);
+				_session.LoggedIn -= new PELTELOR.ElreVia.UserManagement.UserEventHandler(OnLogin);
+				_session.LoggedOut -= new PELTELOR.ElreVia.UserManagement.UserEventHandler(OnLogout);
 			}
 		}
 	}

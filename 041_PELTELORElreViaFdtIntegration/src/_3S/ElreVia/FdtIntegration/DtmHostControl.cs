@@ -1,15 +1,15 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using _3S.ElreVia.DeviceEditor;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Views;
-using _3S.ElreVia.Core.Components;
+using PELTELOR.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.Core.Components;
 using OEMFDTContainer.Runtime.Xml;
 using OEMFDTContainer.Runtime.Callbacks;
 using Microsoft.Win32;
 
-namespace _3S.ElreVia.FdtIntegration
+namespace PELTELOR.ElreVia.FdtIntegration
 {
     /// <exclude/>
     public partial class DtmHostControl : UserControl, IEnvironmentWindow

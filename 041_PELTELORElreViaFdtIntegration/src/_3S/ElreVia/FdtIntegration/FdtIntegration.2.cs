@@ -10,24 +10,24 @@ using System.Xml.XPath;
 using System.Resources;
 using System.Reflection;
 
-using _3S.ElreVia;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Views;
-using _3S.ElreVia.Core.Extensibility;
-using _3S.ElreVia.Core.Commands;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.DeviceObjectAPI;
-using _3S.ElreVia.FdtIntegration;
-using _3S.ElreVia.FdtCommunicationManager;
-using _3S.ElreVia.OnlineUI;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.Core.Extensibility;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.DeviceObjectAPI;
+using PELTELOR.ElreVia.FdtIntegration;
+using PELTELOR.ElreVia.FdtCommunicationManager;
+using PELTELOR.ElreVia.OnlineUI;
 
 using OEMFDTContainer.Runtime;
 using OEMFDTContainer.Runtime.Xml;
 using OEMFDTContainer.Runtime.Callbacks;
 
-namespace _3S.ElreVia.FdtIntegration
+namespace PELTELOR.ElreVia.FdtIntegration
 {
 	public partial class FdtIntegration:
 		IFdtIntegration6,

@@ -12,12 +12,12 @@ using OEMFDTContainer.Runtime;
 using OEMFDTContainer.Runtime.Xml;
 using OEMFDTContainer.Runtime.Exceptions;
 
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Core.Views;
-using _3S.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.DeviceObject;
 
-namespace _3S.ElreVia.FdtIntegration
+namespace PELTELOR.ElreVia.FdtIntegration
 {
 	public partial class FdtIntegration : IFdtIntegration6
 	{
@@ -46,7 +46,7 @@ namespace _3S.ElreVia.FdtIntegration
 					{
 						try
 						{
-							IDeviceObject dev = SystemInstances.ObjectMgr.GetObjectToRead(this._nFdtProjectHandle, objectGuid).Object as _3S.ElreVia.DeviceObject.IDeviceObject;
+							IDeviceObject dev = SystemInstances.ObjectMgr.GetObjectToRead(this._nFdtProjectHandle, objectGuid).Object as PELTELOR.ElreVia.DeviceObject.IDeviceObject;
 							CheckNodeID(objectGuid, dev.DeviceIdentification.Type);
 							proxy.GoOnline();
 						}
@@ -162,7 +162,7 @@ namespace _3S.ElreVia.FdtIntegration
 							// has been checked, before the upload is started.
 							if (!proxy.IsOnline)
 							{
-								IDeviceObject dev = SystemInstances.ObjectMgr.GetObjectToRead(this._nFdtProjectHandle, objectGuid).Object as _3S.ElreVia.DeviceObject.IDeviceObject;
+								IDeviceObject dev = SystemInstances.ObjectMgr.GetObjectToRead(this._nFdtProjectHandle, objectGuid).Object as PELTELOR.ElreVia.DeviceObject.IDeviceObject;
 								CheckNodeID(objectGuid, dev.DeviceIdentification.Type);
 								proxy.GoOnline();
 							}
@@ -212,7 +212,7 @@ namespace _3S.ElreVia.FdtIntegration
 					{
 						try
 						{
-							IDeviceObject dev = SystemInstances.ObjectMgr.GetObjectToRead(this._nFdtProjectHandle, objectGuid).Object as _3S.ElreVia.DeviceObject.IDeviceObject;
+							IDeviceObject dev = SystemInstances.ObjectMgr.GetObjectToRead(this._nFdtProjectHandle, objectGuid).Object as PELTELOR.ElreVia.DeviceObject.IDeviceObject;
 							CheckNodeID(objectGuid, dev.DeviceIdentification.Type);
 							FdtHelper.LogFdtMessage(LogEventTypeEnum.Action, ToString(), GetDtmDeviceTreeName(objectGuid, true) + Strings.OpModeDownloading);
 							// Reset before the download starts so that the result read after the
@@ -279,7 +279,7 @@ namespace _3S.ElreVia.FdtIntegration
 						{
 							if (!proxy.IsOnline)
 							{
-								IDeviceObject dev = SystemInstances.ObjectMgr.GetObjectToRead(this._nFdtProjectHandle, objectGuid).Object as _3S.ElreVia.DeviceObject.IDeviceObject;
+								IDeviceObject dev = SystemInstances.ObjectMgr.GetObjectToRead(this._nFdtProjectHandle, objectGuid).Object as PELTELOR.ElreVia.DeviceObject.IDeviceObject;
 								CheckNodeID(objectGuid, dev.DeviceIdentification.Type);
 								proxy.GoOnline();
 							}
