@@ -167,6 +167,48 @@ namespace PELTELOR.ElreVia.FdtIntegration
             return FdtIntegration.Singleton.FdtProjectHandle;
         }
 
+        static internal FdtIntegration GetFdtIntegration()
+        {
+            if (ComponentManager.Singleton.InstanceFactory.IsSystemInstanceAvailable(typeof(IFdtIntegration).FullName))
+            {
+                return (FdtIntegration)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IFdtIntegration).FullName);
+            }
+            return null;
+        }
+
+        static internal IFdtOemFrameManager GetFdtOemFrameManager()
+        {
+            if (ComponentManager.Singleton.InstanceFactory.IsSystemInstanceAvailable(typeof(IFdtOemFrameManager).FullName))
+            {
+                return ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IFdtOemFrameManager).FullName) as IFdtOemFrameManager;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// An OEM-configured FDT directory has priority and is returned without checking that it
+        /// exists; else the FDT folder below the root folder.
+        /// </summary>
+        static internal string GetFdtDirectory()
+        {
+            string stDirectory = null;
+            if (SystemInstances.Engine is IEngine3)
+            {
+                stDirectory = ((IEngine3)SystemInstances.Engine).OEMCustomization.GetStringValue("FDT", "FdtDirectory");
+                if (stDirectory != null)
+                {
+                    return stDirectory;
+                }
+            }
+            stDirectory = ComponentManager.Singleton.RootFolder;
+            if (stDirectory != null)
+            {
+                return stDirectory + "\\FDT";
+            }
+            FdtHelper.LogFdtMessage(LogEventTypeEnum.Error, typeof(FdtIntegration).ToString(), Strings.ErrorFindingFdtDirectory);
+            return string.Empty;
+        }
+
         /// <summary>
         /// Two null arrays count as equal, and one null array never equals a non-null one.
         /// Otherwise the arrays must have the same length and the same bytes in order.
