@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.CFCEditor
             {
                 // Ids come from the owner object's generator, so they are unique across the whole
                 // owner and not only within this implementation.
-                item.Id = _implObj.OwnerObject.UniqueIdGenerator.GetNext(true);
+                item.Id = ((PELTELOR.ElreVia.Core.Objects.IObject2)_implObj.OwnerObject).UniqueIdGenerator.GetNext(true);
             }
         }
         #endregion

@@ -2563,7 +2563,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 
                 // An enumeration whose monitoring expression has a constant value cannot be
                 // forced, so only an information message is shown.
-                if (((IType)onlvr.Expression.Type).Class == TypeClass.Enumeration && (onlvr as IOnlineVarRef6)!=null) // handling of enumeration: if string is complete expressen, then it cannt be forced -> no error message
+                if (((IType)onlvr.Expression.Type).Class == TypeClass.ENUM && (onlvr as IOnlineVarRef6)!=null) // handling of enumeration: if string is complete expressen, then it cannt be forced -> no error message
                 {
                     IOnlineVarRef6 onlvr6 = (onlvr as IOnlineVarRef6);
                     IMonitoringExpression monex = onlvr6.GetMonitoringExpression();
@@ -2581,7 +2581,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                     return;
                 }
 
-                if (((IType)onlvr.Expression.Type).Class == TypeClass.Boolean)
+                if (((IType)onlvr.Expression.Type).Class == TypeClass.BOOL)
                 {
                     // A forced BOOL is not toggled; it gets the same dialog as other types, so the
                     // user can also choose to unforce it.
@@ -2786,7 +2786,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                 {
                     // The selection position is passed by reference and may be changed by the
                     // call. Any failure yields null.
-                    return metaObject.Object.GetContentString(ref nSelectionPos, ref nSelectionLength, true);
+                    return ((IFindReplace2)metaObject.Object).GetContentString(ref nSelectionPos, ref nSelectionLength, true);
                 }
             }
             catch { }

@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.CFCEditor {
         /// <summary>
         /// Gets a list of all monitored connections.
         /// </summary>
-        public IEnumerable<ICFCMonitoringConnection> MonitoredConnections {
+        public LList<ICFCMonitoringConnection> MonitoredConnections {
 
             get { return _monitoredConnections; }
         }
@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.CFCEditor {
                             {
 
                                 // flow control - elementary, but address info given means no external source - so we can add a normal watch (at least I hope...)
-                                if ((varRef is IFlowVarRef) || (varRef.WatchExpression.Type.Class == TypeClass.Elementary)) {
+                                if ((varRef is IFlowVarRef) || (Common.IsElementary(varRef.WatchExpression.Type.Class))) {
 
                                     onVarRef = CreateWatchAndAdd(item, varRef);
 
@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.CFCEditor {
                                 {
 
                                     // flow control - elementary, but address info given means no external source - so we can add a normal watch (at least I hope...)
-                                    if ((varRef is IFlowVarRef) || (varRef.WatchExpression.Type.Class == TypeClass.Elementary)) {
+                                    if ((varRef is IFlowVarRef) || (Common.IsElementary(varRef.WatchExpression.Type.Class))) {
                                         onVarRef = CreateWatchAndAdd(item, varRef);                                
                                     }
                                 }
@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.CFCEditor {
                                             boolValue = !boolValue;
                                         }
 
-                                        _monitoredConnections.Add(CreateMonitoringConnection(item.Id, TypeClass.Elementary, boolValue));
+                                        _monitoredConnections.Add(CreateMonitoringConnection(item.Id, TypeClass.BOOL, boolValue));
                                     }
                                 }
                             }
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.CFCEditor {
                             {
 
                                 // flow control - elementary, but address info given means no external source - so we can add a normal watch (at least I hope...)
-                                if ((varRef is IFlowVarRef) || (varRef.WatchExpression.Type.Class == TypeClass.Elementary)) {
+                                if ((varRef is IFlowVarRef) || (Common.IsElementary(varRef.WatchExpression.Type.Class))) {
 
                                     CreateWatchAndAdd(item, varRef);
                                 }

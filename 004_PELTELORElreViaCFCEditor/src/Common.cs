@@ -19,6 +19,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 	using PELTELOR.ElreVia.Core.Online;
 	using PELTELOR.ElreVia.Core.Views;
 	using PELTELOR.ElreVia.CFCObject;
+	using KindOfCall = PELTELOR.ElreVia.CFCObject.KindOfCall;
 	using PELTELOR.ElreVia.ImplementationObject;
 	using PELTELOR.ElreVia.Utilities;
 	using PELTELOR.ElreVia.OnlineUI;
@@ -206,7 +207,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 				{
 					IMetaObject editedObj = SystemInstances.ObjectMgr.GetObjectToRead(view.Editor.ProjectHandle, view.Editor.ObjectGuid);
 					Debug.Assert(editedObj != null);
-					IEmbeddedObject[] embeddedObjs = editedObj.Object.EmbeddedObjects;
+					IEmbeddedObject[] embeddedObjs = (editedObj.Object as IObject2)?.EmbeddedObjects;
 					if (embeddedObjs != null)
 					{
 						foreach (IEmbeddedObject embObj in embeddedObjs)
@@ -245,7 +246,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 					p = new Pen(Color.Gray);
 				}
 				else if (connection.OnlineVarRef is IOnlineVarRef5 && ((IOnlineVarRef5)connection.OnlineVarRef).FlowControl && ((IOnlineVarRef5)connection.OnlineVarRef).Reached 
-					&& connection.OnlineVarRef.State == VarRefState.Valid)
+					&& connection.OnlineVarRef.State == VarRefState.OK)
 				{
 					bool b;
 					if (Boolean.TryParse(connection.OnlineVarRef.Value.ToString(), out b))
@@ -258,7 +259,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 					}
 				}
 					
-				else if (connection.TypeClass == TypeClass.CLASS_BOOL && connection.OnlineVarRef.State == VarRefState.Valid)
+				else if (connection.TypeClass == TypeClass.BOOL && connection.OnlineVarRef.State == VarRefState.OK)
 				{
 					bool b;
 					if (Boolean.TryParse(connection.OnlineVarRef.Value.ToString(), out b))
@@ -267,7 +268,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 					}
 				}
 			}
-			else if (connection.TypeClass == TypeClass.CLASS_BOOL && connection.Value != null)
+			else if (connection.TypeClass == TypeClass.BOOL && connection.Value != null)
 			{
 				bool b;
 				if (Boolean.TryParse(connection.Value.ToString(), out b))
@@ -541,6 +542,13 @@ namespace PELTELOR.ElreVia.CFCEditor
                 yield return network;
 		}
 		
+		/// <summary>Whether a value of the type class is watched as it is: BOOL to LTIME and
+		/// enumerations (the platform's type classes have no class "elementary").</summary>
+		internal static bool IsElementary(TypeClass typeClass)
+		{
+			return typeClass > TypeClass.NONE && typeClass <= TypeClass.ENUM;
+		}
+
 		/// <summary>
 		/// Returns CLASS_UNKNOWN for a missing expression or one containing "???". When the
 		/// compiler knows no type, the type is guessed by parsing the source element's statements
@@ -553,7 +561,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 
 			string stExpression = connection.GetExpression(0);
 			if (stExpression == null || stExpression.Contains("???"))
-				return TypeClass.CLASS_UNKNOWN;
+				return TypeClass.NONE;
 
 			IIdentifierInfo[] iii = pcc.GetIdentifierInfo(host.ObjectGuid, stExpression);
 			if (iii == null || (iii != null && (iii.Length == 0 || iii[0].Type == null)))
@@ -583,7 +591,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 				}
 				catch (Exception)
 				{
-					type = TypeClass.CLASS_UNKNOWN;
+					type = TypeClass.NONE;
 				}
 			}
 			else
@@ -904,12 +912,12 @@ namespace PELTELOR.ElreVia.CFCEditor
             }
             // check for operator followed by something
             if (        (tok.Type == TokenType.Operator && sc.GetOperator(tok) != Operator.Call && second != null && second.Type == TokenType.Eof)
-                ||      (tok.Type == TokenType.Operator && sc.GetOperator(tok) == Operator.Call && second != null && second.Type == TokenType.Operator && sc.GetOperator(second) == Operator.Dot && third != null && third.Type == TokenType.Eof ))
+                ||      (tok.Type == TokenType.Operator && sc.GetOperator(tok) == Operator.Call && second != null && second.Type == TokenType.Operator && sc.GetOperator(second) == Operator.FB_SEPARATOR && third != null && third.Type == TokenType.Eof ))
             {
                 return sc.GetOperator(tok);
             }
             // no operator found so return Unknown
-            return Operator.Unknown;
+            return Operator.NOP;
         }
 
 		/// <summary>
@@ -1164,7 +1172,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 					case Operator.Action:
 						sb.Append("ACTION ");
 						break;
-					case Operator.Function:
+					case Operator.FUNCTION:
 						sb.Append("FUNCTION ");
 						break;
 					case Operator.FunctionBlock:
@@ -1173,22 +1181,22 @@ namespace PELTELOR.ElreVia.CFCEditor
 					case Operator.Program:
 						sb.Append("PROGRAM ");
 						break;
-					case Operator.Type:
+					case Operator.TYPE:
 						sb.Append("TYPE ");
 						break;
-					case Operator.VarGlobal:
+					case Operator.VAR_GLOBAL:
 						sb.Append("VAR_GLOBAL ");
 						break;
 					case Operator.VarAccess:
 						sb.Append("VAR_ACCESS ");
 						break;
-					case Operator.VarConfig:
+					case Operator.VAR_CONFIG:
 						sb.Append("VAR_CONFIG ");
 						break;
 					case Operator.Method:
 						sb.Append("METHOD ");
 						break;
-					case Operator.Property:
+					case Operator.PROPERTY:
 						sb.Append("PROPERTY ");
 						break;
 					default:

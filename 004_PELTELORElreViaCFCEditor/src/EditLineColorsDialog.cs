@@ -31,13 +31,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 			_listView.FitToControl(true, true);
 
 			_exceptedTypes.Add(TypeClass.None);
-			_exceptedTypes.Add(TypeClass.Void);
 			_exceptedTypes.Add(TypeClass.Any);
-			_exceptedTypes.Add(TypeClass.AnyBit);
-			_exceptedTypes.Add(TypeClass.AnyDate);
-			_exceptedTypes.Add(TypeClass.AnyNum);
-			_exceptedTypes.Add(TypeClass.AnyInt);
-			_exceptedTypes.Add(TypeClass.AnyReal);
 		}
 
 		private void OnAddColorClick(object sender, EventArgs e)

@@ -5,6 +5,7 @@ using System.Linq;
 using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.CFCObject;
+using KindOfCall = PELTELOR.ElreVia.CFCObject.KindOfCall;
 using System.Windows.Forms;
 using System.Drawing;
 using PELTELOR.ElreVia.Core.LanguageModel;
@@ -381,7 +382,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                                     // Only function blocks pass their input_constant inputs down
                                     // as parameter defaults; other POU types leave the parameters
                                     // unchanged.
-                                    if (ioSign.POUType == Operator.function_block && ioSign.AllInputs[i].HasAttribute("input_constant"))
+                                    if (ioSign.POUType == Operator.FUNCTION_BLOCK && ioSign.AllInputs[i].HasAttribute("input_constant"))
                                     {
                                         ICFCParameter parameter = element.Parameters.Cast<ICFCParameter>().FirstOrDefault(p => p.Identifier.Equals(ioSign.Inputs[i].Name, System.StringComparison.InvariantCultureIgnoreCase));
                                         if (parameter != null)

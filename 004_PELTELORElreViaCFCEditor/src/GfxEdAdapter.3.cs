@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 				#endregion
 				
 				#region EXP
-				if (functionOperator == Core.LanguageModel.Operator.exp &&
+				if (functionOperator == Core.LanguageModel.Operator.Exp &&
 				    Common.CompilerVersionManager.CompilerVersionGreaterEq(3, 4, 1, 0))
 				{
 					SetKindOfCall(boxId, KindOfCall.ExpFunction, true);
@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 				#endregion
 				
 				#region standard function
-				else if (Common.GetOperator(functionName) != Core.LanguageModel.Operator.None)
+				else if (Common.GetOperator(functionName) != Core.LanguageModel.Operator.NOP)
 				{
 					SetKindOfCall(boxId, KindOfCall.BinaryOperation, true);
 					
@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 						
 						// An action's variables belong to the POU that declares it, so pins are
 						// built from the parent's signature.
-						if (signature.POUType == Core.LanguageModel.Operator.actionBlockAction)
+						if (signature.POUType == Core.LanguageModel.Operator.ACTION)
 						{
 							Core.LanguageModel.IPreCompileContext context;
 							dclSignature = Common.FindSignature(signature.ParentObjectGuid, out context, false);
@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 						switch (signature.POUType)
 						{
 							#region method
-							case Core.LanguageModel.Operator.method:
+							case Core.LanguageModel.Operator.METHOD:
 								hasInstance = true;
 								
 								if (Common.CompilerVersionManager.CompilerVersionGreaterEq(3, 4, 1, 0))
@@ -187,7 +187,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 										superSignature = Common.FindSignature(currentMethod.ParentObjectGuid, out context, false);
 									}
 									
-									if (currentMethod.POUType == Core.LanguageModel.Operator.functionBlock)
+									if (currentMethod.POUType == Core.LanguageModel.Operator.FUNCTION_BLOCK)
 									{
 										string functionNameUpper = functionName.ToUpperInvariant();
 										// A name like "FB.M" that starts with the current function
@@ -287,28 +287,28 @@ namespace PELTELOR.ElreVia.CFCEditor
 							#endregion
 								
 							#region program
-							case Core.LanguageModel.Operator.program:
+							case Core.LanguageModel.Operator.PROGRAM:
 								SetKindOfCall(boxId, KindOfCall.Program, true);
 								hasInstance = false;
 								break;
 							#endregion
 								
 							#region function
-							case Core.LanguageModel.Operator.function:
+							case Core.LanguageModel.Operator.FUNCTION:
 								SetKindOfCall(boxId, KindOfCall.Function, true);
 								hasInstance = false;
 								break;
 							#endregion
 								
 							#region function block
-							case Core.LanguageModel.Operator.functionBlock:
+							case Core.LanguageModel.Operator.FUNCTION_BLOCK:
 								SetKindOfCall(boxId, KindOfCall.FunctionBlock, true);
 								hasInstance = true;
 								break;
 							#endregion
 								
 							#region action
-							case Core.LanguageModel.Operator.actionBlockAction:
+							case Core.LanguageModel.Operator.ACTION:
 								
 								#region check if we actually call a local action
 								
@@ -327,12 +327,12 @@ namespace PELTELOR.ElreVia.CFCEditor
 								
 								#endregion
 								
-								else if (dclSignature.POUType == Core.LanguageModel.Operator.functionBlock)
+								else if (dclSignature.POUType == Core.LanguageModel.Operator.FUNCTION_BLOCK)
 								{
 									SetKindOfCall(boxId, KindOfCall.FunctionBlockAction, true);
 									hasInstance = true;
 								}
-								else if (dclSignature.POUType == Core.LanguageModel.Operator.program)
+								else if (dclSignature.POUType == Core.LanguageModel.Operator.PROGRAM)
 								{
 									SetKindOfCall(boxId, KindOfCall.ProgramAction, true);
 									hasInstance = false;
@@ -342,13 +342,6 @@ namespace PELTELOR.ElreVia.CFCEditor
 									SetKindOfCall(boxId, KindOfCall.Unknown, true);
 									hasInstance = false;
 								}
-								break;
-							#endregion
-								
-							#region jump
-							case Core.LanguageModel.Operator.jump:
-								System.Diagnostics.Debug.Fail("Not implemented yet.");
-								hasInstance = false;
 								break;
 							#endregion
 								
@@ -395,7 +388,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 									if (variable.GetFlag(Core.LanguageModel.VarFlag.Input))
 									{
 										//do not add THIS and &THIS of function blocks
-										if (dclSignature.POUType != Core.LanguageModel.Operator.functionBlock || !variable.GetFlag(Core.LanguageModel.VarFlag.Implicit))
+										if (dclSignature.POUType != Core.LanguageModel.Operator.FUNCTION_BLOCK || !variable.GetFlag(Core.LanguageModel.VarFlag.Implicit))
 										{
 											inputs[variable.OrgName] = variable;
 											sortedInputs.Add(variable);
@@ -426,7 +419,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 								foreach (Core.LanguageModel.IVariable variable in dclSignature.Inputs)
 								{
 									//do not add THIS of function blocks
-									if (dclSignature.POUType != Core.LanguageModel.Operator.functionBlock || !variable.GetFlag(Core.LanguageModel.VarFlag.Implicit))
+									if (dclSignature.POUType != Core.LanguageModel.Operator.FUNCTION_BLOCK || !variable.GetFlag(Core.LanguageModel.VarFlag.Implicit))
 									{
 										inputs[variable.OrgName] = variable;
 									}
@@ -519,7 +512,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 						for (int i = dclSignature.AllInputs.Length - 1; i >= 0; i--)
 						{
 							// check if input is constant via pragma attribute
-							if (dclSignature.POUType == Core.LanguageModel.Operator.functionBlock &&
+							if (dclSignature.POUType == Core.LanguageModel.Operator.FUNCTION_BLOCK &&
 							    dclSignature.AllInputs[i].HasAttribute("input_constant"))
 							{
 								ICFCParameter param = (ICFCParameter) Core.Components.ComponentManager.Singleton.CreateInstance(Common.GUID_CFCPARAMETER);

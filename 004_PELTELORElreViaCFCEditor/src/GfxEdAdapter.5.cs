@@ -9,6 +9,7 @@ using System.Collections;
 using System.Drawing.Drawing2D;
 
 using PELTELOR.ElreVia.CFCObject;
+using KindOfCall = PELTELOR.ElreVia.CFCObject.KindOfCall;
 using PELTELOR.ElreVia.POUObject;
 using PELTELOR.ElreVia.ImplementationObject;
 using PELTELOR.ElreVia.ActionObject;
@@ -699,7 +700,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 					TokenType tt = scanner.GetNext(out tokenAct);
 					// An expression is accepted only if it scans to exactly one known token
 					// followed by end of input.
-					if (tt == TokenType.Unknown || scanner.GetNext(out tokenAct) != TokenType.Eof) 
+					if (tt == TokenType.UNKNOWN || scanner.GetNext(out tokenAct) != TokenType.Eof) 
 						dea.Effect = DragDropEffects.None;
 					else if (cell is CFCSynEdTextCell)
 					{

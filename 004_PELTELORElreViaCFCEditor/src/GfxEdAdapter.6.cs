@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 		private void SelectConnectedOutputPinSinkConnectionMark()
 		{
 			// Drop earlier location messages so only the current lookup is listed.
-			MessageStorage.ClearMessages(CFCMessageCategory.Singleton);
+			SystemInstances.MessageStorage.ClearMessages(CFCMessageCategory.Singleton);
 
 			ICFCElement sourcePin = null;
 			foreach (long itemId in SelectedItems)
@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 							// assemble message
 							string msg = string.Format(Strings.ConnectedPinInfoMessage, connectionMarkName, pinName, pageNumber.ToString());
 							// send message to tool window 'List of messages' ('build')
-							MessageStorage.AddMessage(CFCMessageCategory.Singleton,
+							SystemInstances.MessageStorage.AddMessage(CFCMessageCategory.Singleton,
 								new CFCMessage(Severity.Information, msg, this.Host.ObjectGuid, this.Host.ProjectHandle, connections[0].SourcePinId));
 						}
 						else
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 		// selection of connected item in case of selected connection mark input pins
 		private void SelectConnectedInputPinsSourceConnectionMark()
 		{
-			MessageStorage.ClearMessages(CFCMessageCategory.Singleton);
+			SystemInstances.MessageStorage.ClearMessages(CFCMessageCategory.Singleton);
 
 			ICFCElement sourcePin = null;
 			foreach (long itemId in SelectedItems)
@@ -200,7 +200,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 							// assemble message
 							string msg = string.Format(Strings.ConnectedPinInfoMessage, connectionMarkName, pinName, pageNumber.ToString());
 							// send message to tool window 'List of messages' ('build')
-							MessageStorage.AddMessage(CFCMessageCategory.Singleton,
+							SystemInstances.MessageStorage.AddMessage(CFCMessageCategory.Singleton,
 								new CFCMessage(Severity.Information, msg, this.Host.ObjectGuid, this.Host.ProjectHandle, connections[0].DestinationPinId));
 						}
 						else
@@ -730,11 +730,11 @@ namespace PELTELOR.ElreVia.CFCEditor
                     {
                         if (GetCollisionsInElementGroups() == 1)
                         {
-                            MessageService.Error(string.Format(Strings.ErrorCollisionInGroupSingle,GetCollisionsInElementGroups()), "ErrorCollisionInGroupSingle");
+                            SystemInstances.MessageService.Error(string.Format(Strings.ErrorCollisionInGroupSingle,GetCollisionsInElementGroups()), "ErrorCollisionInGroupSingle");
                         }
                         else
                         {
-                            MessageService.Error(string.Format(Strings.ErrorCollisionInGroupMultiple, GetCollisionsInElementGroups()), "ErrorCollisionInGroupMultiple");
+                            SystemInstances.MessageService.Error(string.Format(Strings.ErrorCollisionInGroupMultiple, GetCollisionsInElementGroups()), "ErrorCollisionInGroupMultiple");
                         }
 
                     }

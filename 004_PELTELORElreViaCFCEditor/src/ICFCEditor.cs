@@ -9,7 +9,7 @@ using PELTELOR.ElreVia.Utilities;
 namespace PELTELOR.ElreVia.CFCEditor
 {
     /// <summary>The graphical CFC editor, as other plug-ins find it: an editor of a CFC body.</summary>
-    public interface ICFCEditor : PELTELOR.ElreVia.Core.Objects.IEditor
+    public interface ICFCEditor : PELTELOR.ElreVia.Core.Objects.IEditor, PELTELOR.ElreVia.Core.Views.IEditorView
     {
     }
 }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.CFCObject;
+using KindOfCall = PELTELOR.ElreVia.CFCObject.KindOfCall;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.Core.LanguageModel;
@@ -238,7 +239,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                             // when that operand is the whole text. For "a + b" the next token is
                             // "+", not end of stream, so no watch box is created; literals such as
                             // "5" are skipped too.
-                            bool isLastToken = (scanner.GetNext(out nextToken) == TokenType.EOS);
+                            bool isLastToken = (scanner.GetNext(out nextToken) == TokenType.EOF);
 
 
                             if (expr != null && !expr.IsLiteral)
@@ -462,21 +463,11 @@ namespace PELTELOR.ElreVia.CFCEditor
                 return;
             }
 
-            // Method references are watched only when their watch type is a method reference
-            // itself.
-            if (varRef.GetFlag(VarRefFlag.IsMethod) && varRef.WatchExpression.Type.Class != TypeClass.MethodRef)
+            // Method references are not watched (the platform's types have no class of a method
+            // reference).
+            if (varRef.GetFlag(VarRefFlag.IsMethod))
             {
                 return;
-            }
-
-            // cfctext has no flow control mark
-            if (item is ICFCText && varRef.WatchExpression.Type.Class == TypeClass.Var)
-            {
-                // A connected pin parameter whose type class is Var gets no box.
-                if (bConnected)
-                {
-                    return;
-                }
             }
 
             if (_bFlowControlEnabled)

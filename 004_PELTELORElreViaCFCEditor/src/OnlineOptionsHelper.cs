@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.CFCEditor
             get
             {
                 // The user project root, so each project keeps its own display mode.
-                return SystemInstances.OptionStorage.GetRootKey(OptionRoot.CurrentUserProject).CreateSubKey(SUB_KEY);
+                return SystemInstances.OptionStorage.GetRootKey(OptionRoot.UserProject).CreateSubKey(SUB_KEY);
             }
         }
     }

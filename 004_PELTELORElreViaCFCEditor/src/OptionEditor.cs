@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 		/// Gets the option root.
 		/// </summary>
 		/// <value>The option root.</value>
-		public OptionRoot OptionRoot { get { return OptionRoot.EditorExtensions; } }
+		public OptionRoot OptionRoot { get { return OptionRoot.User; } }
 		/// <summary>
 		/// Gets the name.
 		/// </summary>

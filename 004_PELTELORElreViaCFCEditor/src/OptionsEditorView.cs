@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.CFCEditor
         {
             get
             {
-                return SystemInstances.OptionStorage.GetRootKey(OptionRoot.CurrentUserProject).CreateSubKey(SUB_KEY);
+                return SystemInstances.OptionStorage.GetRootKey(OptionRoot.UserProject).CreateSubKey(SUB_KEY);
             }
         }
 

@@ -502,14 +502,14 @@ namespace PELTELOR.ElreVia.CFCEditor
 			{
 				// Per user and shared by all projects, in contrast to UserProjectOptionKey, which
 				// uses the same sub key name under the user project root.
-				return SystemInstances.OptionStorage.GetRootKey( OptionRoot.CurrentUser ).CreateSubKey( SUB_KEY );
+				return SystemInstances.OptionStorage.GetRootKey( OptionRoot.User ).CreateSubKey( SUB_KEY );
 			}
         }
         private static IOptionKey UserProjectOptionKey
         {
             get
             {
-                return SystemInstances.OptionStorage.GetRootKey( OptionRoot.CurrentUserProject ).CreateSubKey( SUB_KEY );
+                return SystemInstances.OptionStorage.GetRootKey( OptionRoot.UserProject ).CreateSubKey( SUB_KEY );
             }
         }
 
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.CFCEditor
             {
                 // Points at the IEC text editor's sub key, so the monitoring and flow control
                 // settings are the same ones that editor reads and writes.
-                return SystemInstances.OptionStorage.GetRootKey( OptionRoot.CurrentUser ).CreateSubKey( IEC_TEXTEDIT_SUB_KEY );
+                return SystemInstances.OptionStorage.GetRootKey( OptionRoot.User ).CreateSubKey( IEC_TEXTEDIT_SUB_KEY );
             }
         }
         

@@ -510,7 +510,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 			// use a wavy line, compile messages a straight one. Warnings draw nothing.
 			if(message.Precompile)
 			{
-				if (message.Severity == Core.Messages.Severity.Error || message.Severity == Core.Messages.Severity.Critical)
+				if (message.Severity == Core.Messages.Severity.Error || message.Severity == Core.Messages.Severity.FatalError)
 				{
 					Common.DrawWavyMessageIndication(g, Pens.Red, measuredTextBounds); // precompile error
 					return;
@@ -518,7 +518,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 			}
 			if(!message.Precompile)
 			{
-				if (message.Severity == Core.Messages.Severity.Error || message.Severity == Core.Messages.Severity.Critical)
+				if (message.Severity == Core.Messages.Severity.Error || message.Severity == Core.Messages.Severity.FatalError)
 				{
 					Common.DrawLineMessageIndication(g, Pens.Red, measuredTextBounds); // compile error
 					return;

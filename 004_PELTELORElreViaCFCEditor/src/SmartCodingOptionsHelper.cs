@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.CFCEditor
         {
             get
             {
-                return SystemInstances.OptionStorage.GetRootKey(OptionRoot.CurrentUser).CreateSubKey( SUB_KEY );
+                return SystemInstances.OptionStorage.GetRootKey(OptionRoot.User).CreateSubKey( SUB_KEY );
             }
         }
     }

@@ -267,9 +267,9 @@ namespace PELTELOR.ElreVia.CFCEditor
         {
             try
             {
-                if (_onlineVarRef != null && _onlineVarRef.State == VarRefState.Normal &&
+                if (_onlineVarRef != null && _onlineVarRef.State == VarRefState.OK &&
                     _varRef != null && _varRef.WatchExpression != null && _varRef.WatchExpression.Type != null &&
-                    _varRef.WatchExpression.Type.Class == TypeClass.EnumerationType && _varRef.WatchExpression.Type.BaseType != null)
+                    _varRef.WatchExpression.Type.Class == TypeClass.ENUM && _varRef.WatchExpression.Type.BaseType != null)
                 {
                     long integerValue = 0;
                     ulong unsignedValue = 0;
@@ -321,7 +321,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                 bForced = _onlineVarRef.Forced;
                 bLocked = _varRef.GetFlag(VarRefFlag.Locked);
 
-                if (_onlineVarRef.State == VarRefState.Normal)
+                if (_onlineVarRef.State == VarRefState.OK)
                 {
                     valueString = GetTextDisplay(_onlineVarRef.Value, _onlineVarRef.Expression.Type, out _bMonitoringValueShortened);
                     // Rebuilds the GDI objects on every paint of a live value, so font and colour
@@ -400,17 +400,17 @@ namespace PELTELOR.ElreVia.CFCEditor
             {
                 TypeClass typeClass = type.Class;
 
-                if (typeClass == TypeClass.Subrange || typeClass == TypeClass.ReferenceTo)
+                if (typeClass == TypeClass.Subrange || typeClass == TypeClass.REFERENCE)
                     typeClass = type.DeRefType.Class;
 
                 switch (typeClass)
                 {
-                    case TypeClass.String:
-                    case TypeClass.WString:
+                    case TypeClass.STRING:
+                    case TypeClass.WSTRING:
                         text = (string)value;
                         // The quote character is chosen from the undereferenced type class, so a
                         // subrange or reference to STRING gets double quotes.
-                        char chText = (type.Class == TypeClass.String) ? '\'' : '"';
+                        char chText = (type.Class == TypeClass.STRING) ? '\'' : '"';
 
                         if (text.Length > 10)
                         {
@@ -473,7 +473,7 @@ namespace PELTELOR.ElreVia.CFCEditor
             if ((_size == Size.Empty && _varRef != null) || (_size != Size.Empty && _varRef != null && _onlineVarRef != null))
             {
                 TypeClass typeClass = _varRef.WatchExpression.Type.Class;
-                if (typeClass == TypeClass.Subrange || typeClass == TypeClass.ReferenceTo)
+                if (typeClass == TypeClass.Subrange || typeClass == TypeClass.REFERENCE)
                     typeClass = _varRef.WatchExpression.Type.DeRefType.Class;
 
                 int maxLength = 0;
@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                                 break;
                         }
                         break;
-                    case TypeClass.EnumerationType:
+                    case TypeClass.ENUM:
                         // Enumerations get a fixed 10 characters. Longer names overrun the box
                         // because of NoClip.
                         maxLength = 5 * 2;                                                  // setup for long enum names - 
@@ -565,8 +565,8 @@ namespace PELTELOR.ElreVia.CFCEditor
                             maxLength = (3 + "-.E-308 ".Length);  // e.g. 899.765
                         }
                         break;
-                    case TypeClass.Pointer:
-                    case TypeClass.ReferenceTo:
+                    case TypeClass.POINTER:
+                    case TypeClass.REFERENCE:
                         {
                             maxLength = "16#FFFFFFFF".Length;
                         }
@@ -586,8 +586,8 @@ namespace PELTELOR.ElreVia.CFCEditor
                                 break;
                         }
                         break;
-                    case TypeClass.String:		// 'xxxx <1234>'
-                    case TypeClass.WString:		// "xxxx <1234>"
+                    case TypeClass.STRING:		// 'xxxx <1234>'
+                    case TypeClass.WSTRING:		// "xxxx <1234>"
                         {
                             // 10 visible characters plus two quotes and a space, which gives 13,
                             // matching the cut made in GetTextDisplay.
@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                     case TypeClass.LTime:
                         maxLength = "LTIME#1000d15h23m12s34ms2us44ns".Length;  //1000d15h23m12s34ms2us44ns
                         break;
-                    case TypeClass.Time_Of_Day:
+                    case TypeClass.TIME_OF_DAY:
                         maxLength = "TOD#23:59:59.999".Length;
                         break;
                     case TypeClass.UDInt:
@@ -702,7 +702,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                     return globalDisplayMode;
 
                 string sDisplayMode = variable.GetAttributeValue("displaymode");
-                if (sDisplayMode == null && variable.OriginalType != null && variable.OriginalType.Class == TypeClass.UserDef)
+                if (sDisplayMode == null && variable.OriginalType != null && variable.OriginalType.Class == TypeClass.Userdef)
                 {
                     IUserdefType udtType = variable.OriginalType as IUserdefType;
                     ISignature sig = scope[udtType.SignatureId];
@@ -837,7 +837,7 @@ namespace PELTELOR.ElreVia.CFCEditor
         {
             try
             {
-                if (_onlineVarRef.State == VarRefState.Normal)
+                if (_onlineVarRef.State == VarRefState.OK)
                     return _onlineVarRef.Value;
             }
             catch { }

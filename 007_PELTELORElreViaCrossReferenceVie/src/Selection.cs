@@ -6,22 +6,15 @@ using PELTELOR.ElreVia.Core.LanguageModel;
 namespace PELTELOR.ElreVia.CrossReferenceView
 {
     /// <summary>The identifier at the caret of an editor: its path as written, and what it names.</summary>
-    internal class Selection : IExpression6, IIdentifierInfo
+    internal class Selection : IdentifierInfo, IExpression6
     {
         public Selection(string stPath, ISignature signature, IVariable variable)
+            : base(signature, variable)
         {
             Path = stPath;
-            Signature = signature;
-            Variable = variable;
         }
 
         public string Path { get; }
-
-        public ISignature Signature { get; }
-
-        public IVariable Variable { get; }
-
-        public IType Type => Variable?.Type;
 
         public override string ToString() => Path;
 

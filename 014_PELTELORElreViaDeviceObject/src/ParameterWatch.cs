@@ -35,6 +35,12 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public object Tag { get; set; }
 
+        /// <summary>A device parameter is no expression of the language.</summary>
+        public PELTELOR.ElreVia.Core.LanguageModel.IExpression Expression => null;
+
+        /// <summary>Device parameters are not forced.</summary>
+        public bool Forced => false;
+
         /// <summary>Parameters are written through the device's parameter set, not through their watch.</summary>
         public object PreparedValue { get; set; }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
@@ -66,6 +67,9 @@ namespace PELTELOR.ElreVia.POUObject
         }
 
         public IImplementationObject Implementation { get; set; }
+
+        /// <summary>The declaration, then the implementation when it is an embedded object (a chart).</summary>
+        public IEmbeddedObject[] EmbeddedObjects => new[] { Interface as IEmbeddedObject, Implementation as IEmbeddedObject }.Where(o => o != null).ToArray();
 
         public CheckFunctionSelection CheckFunction { get; set; }
 

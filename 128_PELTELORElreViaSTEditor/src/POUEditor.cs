@@ -1,16 +1,50 @@
+using System.Linq;
+using System.Windows.Forms;
 using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.POUEditor;
 using PELTELOR.ElreVia.TextDocument;
 
 namespace PELTELOR.ElreVia.STEditor
 {
-    /// <summary>The editor of a POU in Structured Text: its declaration above, its body below.</summary>
-    public class POUEditor : TextEditorBase.TextEditor
+    /// <summary>
+    /// The editor of a POU: its declaration above, its body below: the Structured Text, or the
+    /// editor of the implementation that a graphical editor hands in (Initialize). Its type Guid is
+    /// Common.GUID_POUEDITOR.
+    /// </summary>
+    [TypeGuid("{2901B2C5-E7FE-4c1d-942A-14B41ED5B3F3}")]
+    public class POUEditor : TextEditorBase.TextEditor, IPOUEditor, IEditor
     {
+        private IEditorView _implementationEditor;
+
+        public void Initialize(IEditorView implementationEditor)
+        {
+            _implementationEditor = implementationEditor;
+        }
+
+        /// <summary>Shows the texts, and puts the implementation editor below the declaration.</summary>
+        public new void SetObject(int nProjectHandle, System.Guid objectGuid)
+        {
+            base.SetObject(nProjectHandle, objectGuid);
+            if (_implementationEditor == null)
+                return;
+            SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
+            foreach (Control control in Controls.Cast<Control>().ToArray())
+                split.Panel1.Controls.Add(control);
+            _implementationEditor.Control.Dock = DockStyle.Fill;
+            split.Panel2.Controls.Add(_implementationEditor.Control);
+            Controls.Add(split);
+            _implementationEditor.Editor.SetObject(nProjectHandle, objectGuid);
+        }
+
+        /// <summary>The declaration and the Structured Text; only the declaration when an implementation editor shows the body.</summary>
         protected override ITextDocument[] GetTextDocuments(IObject obj)
         {
-            return ((ILanguageModelProvider)obj).GetSourceDocuments();
+            ITextDocument[] documents = ((ILanguageModelProvider)obj).GetSourceDocuments();
+            return _implementationEditor == null ? documents : documents.Take(1).ToArray();
         }
 
         /// <summary>Each text is edited by an IEC text editor: the declaration, then the implementation.</summary>

@@ -19,6 +19,13 @@ namespace PELTELOR.ElreVia.VarDeclObject
 
         public ITextDocument TextDocument { get; }
 
+        /// <summary>The POU that holds the declaration.</summary>
+        public IObject OwnerObject { get; set; }
+
+        public IMetaObject MetaObject { get; set; }
+
+        public bool CanRename => false;
+
         public string GetDeclarationSnippet() => TextDocument.Text;
 
         /// <summary>A declaration holds no statements.</summary>

@@ -18,6 +18,7 @@ namespace ElreVia.OnlineStandIn
         internal ControllerWatch(IVarRef varRef)
         {
             _app = varRef.ApplicationGuid;
+            Expression = varRef.WatchExpression;
             _stExpression = varRef.WatchExpression.ToString();
             Read();
             OnlineSession.Polled += OnPolled;
@@ -28,6 +29,11 @@ namespace ElreVia.OnlineStandIn
         public VarRefState State { get; private set; } = VarRefState.CREATED;
 
         public object Value { get; private set; }
+
+        public IExpression Expression { get; }
+
+        /// <summary>Whether the controller's last answer marked the value forced.</summary>
+        public bool Forced { get; private set; }
 
         public byte[] RawValue => _stRaw == null ? new byte[0] : Encoding.UTF8.GetBytes(_stRaw);
 
@@ -71,7 +77,9 @@ namespace ElreVia.OnlineStandIn
             {
                 if (!OnlineSession.IsLoggedIn(_app))
                     throw new InvalidOperationException();
-                _stRaw = OnlineSession.DeviceConnection.Execute("READ " + OnlineSession.ApplicationName(_app) + " " + _stExpression).Split(' ')[0];
+                string[] answer = OnlineSession.DeviceConnection.Execute("READ " + OnlineSession.ApplicationName(_app) + " " + _stExpression).Split(' ');
+                _stRaw = answer[0];
+                Forced = answer.Length > 1 && answer[1] == "forced";
                 long nValue;
                 Value = long.TryParse(_stRaw, out nValue) ? (object)nValue : _stRaw;
                 State = VarRefState.OK;

@@ -21,9 +21,7 @@ namespace ElreVia.Tests.TextEditing
             Host.Batch("editor open " + stPou);
             Type common = Type.GetType("PELTELOR.ElreVia.STEditor.Common, PELTELOR.ElreVia.STEditor");
             Guid guid = (Guid)common.GetField("GUID_POUEDITOR").GetValue(null);
-            Type factory = ComponentManager.Singleton.GetType(guid);
-            Assert.True(((IEditorViewFactory)ComponentManager.Singleton.CreateInstance(guid)).AcceptsObjectType(Ide.Object(stPou).GetType(), new Type[0]));
-            Assert.Equal(factory.Assembly, EditorViews.ActiveView.GetType().Assembly);
+            Assert.Equal(ComponentManager.Singleton.GetType(guid), EditorViews.ActiveView.GetType());
             Assert.Equal("FUNCTION_BLOCK " + stPou + "\nVAR\nEND_VAR", Ide.Text(stPou, 0));
         }
 

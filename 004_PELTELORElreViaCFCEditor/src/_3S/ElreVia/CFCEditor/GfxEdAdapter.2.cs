@@ -243,7 +243,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 							// user is told to fill it, and nothing is inserted.
 							if (routingImplObj != null && routingImplObj.RoutingPaths.Count == 0)
 							{
-                                MessageService.Information(Strings.FillTheRoutingTableFirst_Text, "CFCEditorInfoToFillRoutingTableFirstTime");
+                                SystemInstances.MessageService.Information(Strings.FillTheRoutingTableFirst_Text, "CFCEditorInfoToFillRoutingTableFirstTime");
 								break;
 							}
 
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                     {
                         // A function block instance dropped on empty canvas creates a box. A
                         // declarable type dropped onto an existing cell does nothing.
-                        if (declareType.Class == TypeClass.FB_Instance && droppedCell == null)
+                        if (declareType.Class == TypeClass.Userdef && droppedCell == null)
                         {
                             // only case when dropped into the editor and when box doesn't exist yet
                             try

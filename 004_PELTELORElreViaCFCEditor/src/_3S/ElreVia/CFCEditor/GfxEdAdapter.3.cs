@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 				IToken tkn;
 				// Continues only when the pin name scans as an IEC identifier, going by the
 				// negative result of Match.
-				if ( scanner.Match ( TokenType.IECIdentifier, true, out tkn ) < 0 )
+				if ( scanner.Match ( TokenType.Identifier, true, out tkn ) < 0 )
 				{
 					ISignature[] sigs = Common.FindSignaturesByName(Host.ProjectHandle, Host.ObjectGuid, pinName, true);
 					Debug.Assert ( sigs != null );
@@ -566,7 +566,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 							Debug.Assert ( sInfos != null );
 							foreach ( IVariable2 i in sInfos )
 							{
-								if ( i.GetFlag ( VarFlag.IN ) || i.GetFlag ( VarFlag.INOUT ) )
+								if ( i.GetFlag ( VarFlag.Input ) || i.GetFlag ( VarFlag.InOut ) )
 								{
 									allIOs [ i.OrgName ] = i;
 								}
@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 							if ( allIOs.ContainsKey ( sIn ) )
 							{
 								IVariable fi = allIOs[sIn];
-								MaybeChangeInputTypeOfComplexElement ( boxId, i, fi.GetFlag ( VarFlag.INOUT ), true );
+								MaybeChangeInputTypeOfComplexElement ( boxId, i, fi.GetFlag ( VarFlag.InOut ), true );
 							}
 						}
                     }

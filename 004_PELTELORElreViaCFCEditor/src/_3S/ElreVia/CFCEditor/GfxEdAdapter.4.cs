@@ -3,6 +3,7 @@ using PELTELOR.ElreVia.AutoDeclare;
 using PELTELOR.ElreVia.ActionEditor;
 using PELTELOR.ElreVia.Bookmarks;
 using PELTELOR.ElreVia.CFCObject;
+using KindOfCall = PELTELOR.ElreVia.CFCObject.KindOfCall;
 using PELTELOR.ElreVia.PropertyEditor;
 using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.Controls.Controls;

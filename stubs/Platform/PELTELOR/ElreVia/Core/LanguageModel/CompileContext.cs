@@ -18,6 +18,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         private readonly Dictionary<Guid, ICompiledPOU> _pous = new Dictionary<Guid, ICompiledPOU>();
 
+        public IScope CreateGlobalIScope() => null;
+
         public CompileContext(int nProjectHandle, Guid applicationGuid, IEnumerable<ILanguageModelProvider> put)
         {
             ApplicationGuid = applicationGuid;

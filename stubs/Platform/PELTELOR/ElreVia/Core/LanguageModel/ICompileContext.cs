@@ -13,6 +13,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         ISignature[] AllSignatures { get; }
 
+        /// <summary>The scope of the application's global names; null: the stand-in's compile keeps no scopes.</summary>
+        IScope CreateGlobalIScope();
+
         /// <summary>The paths of the instances of the signature, with the variable and the signature each stands in.</summary>
         string[] InstancePaths(ISignature signature, ref IVariable[] variables, ref ISignature[] owners);
     }

@@ -10,5 +10,13 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The type of the variable; null when the identifier names no variable.</summary>
         IType Type { get; }
+
+        /// <summary>The name of the variable, else of the signature.</summary>
+        string Name { get; }
+
+        /// <summary>The comment of the variable, else of the signature; null when none.</summary>
+        string Comment { get; }
+
+        IdentifierFlags Flags { get; }
     }
 }

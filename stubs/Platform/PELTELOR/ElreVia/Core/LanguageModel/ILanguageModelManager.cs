@@ -43,6 +43,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         object ConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder);
 
+        /// <summary>Whether ConvertRaw reads the bytes as the type: an elementary type that the bytes fill.</summary>
+        bool CanConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder);
+
         /// <summary>The compile context of the application's last compile; null before one.</summary>
         ICompileContext GetCompileContext(Guid applicationGuid);
 

@@ -3,5 +3,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface IParser
     {
+        /// <summary>One operand at the scanner's place (a literal, or a variable with its "." path); the scanner goes on after it.</summary>
+        IExpression ParseOperand();
     }
 }

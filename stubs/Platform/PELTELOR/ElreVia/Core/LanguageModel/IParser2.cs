@@ -5,5 +5,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         /// <summary>The type that the scanned text declares; throws a FormatException when it declares none known.</summary>
         ICompiledType ParseTypeDeclaration();
+
+        /// <summary>The expression at the scanner's place: a variable access, else the operand as it is.</summary>
+        IExpression ParseExpression();
     }
 }

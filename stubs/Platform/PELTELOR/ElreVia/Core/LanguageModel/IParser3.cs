@@ -5,5 +5,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         /// <summary>The signature of the list's VAR_GLOBAL sections, named as given; null when the text is none.</summary>
         ISignature ParseGlobalVarlist(string stName);
+
+        /// <summary>The declarations of the text ("a, b : INT; c : BOOL;"), a sequence of one declaration statement each.</summary>
+        IStatement ParseVariableDeclarationList();
     }
 }

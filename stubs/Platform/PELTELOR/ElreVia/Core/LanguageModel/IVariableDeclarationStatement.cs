@@ -3,5 +3,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface IVariableDeclarationStatement : IStatement
     {
+        IType DeclaredType { get; }
+
+        /// <summary>The names that the declaration declares, as variable expressions.</summary>
+        IExpression[] VariableNames { get; }
     }
 }

@@ -14,5 +14,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public IVariable Variable { get; }
 
         public IType Type => Variable?.Type;
+
+        public string Name => Variable != null ? Variable.Name : Signature?.Name;
+
+        public string Comment => Variable != null ? Variable.Comment : (Signature as ISignature3)?.Comment;
+
+        public IdentifierFlags Flags => Variable != null ? IdentifierFlags.IsVariable : Signature != null ? IdentifierFlags.IsSignature : IdentifierFlags.None;
     }
 }

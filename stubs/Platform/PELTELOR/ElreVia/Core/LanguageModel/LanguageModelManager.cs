@@ -223,6 +223,20 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return raw;
         }
 
+        public bool CanConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder)
+        {
+            if (data == null || type == null)
+                return false;
+            try
+            {
+                return data.Length >= type.Size(null) && ConvertRaw(data, type, applicationGuid, byteOrder) != null;
+            }
+            catch (NotSupportedException)
+            {
+                return false;
+            }
+        }
+
         public object ConvertRaw(byte[] data, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder)
         {
             int nSize = type.Size(null);

@@ -42,6 +42,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public IType Type => null;
 
+        /// <summary>The type and the names of a variable declaration.</summary>
+        public IType DeclaredType { get; set; }
+
+        public IExpression[] VariableNames { get; set; }
+
         public void AddStatement(IStatement statement)
         {
             Statements.Add(statement);

@@ -34,6 +34,42 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return Parse(stName, Guid.Empty, -1).FirstOrDefault(s => s.POUType == Operator.VAR_GLOBAL);
         }
 
+        public IExpression ParseOperand()
+        {
+            Queue<LexToken> pending = _scanner.Pending;
+            if (pending.Count == 0)
+                return null;
+            if (pending.Peek().Kind != LexTokenKind.Identifier)
+                return new TextExpression(new List<LexToken> { pending.Dequeue() });
+            List<LexToken> names = new List<LexToken> { pending.Dequeue() };
+            while (pending.Count > 1 && pending.Peek().Is(".") && pending.ElementAt(1).Kind == LexTokenKind.Identifier)
+            {
+                pending.Dequeue();
+                names.Add(pending.Dequeue());
+            }
+            return new VariableExpression(names, 0);
+        }
+
+        public IExpression ParseExpression() => ParseOperand();
+
+        public IStatement ParseVariableDeclarationList()
+        {
+            _tokens = _scanner.Scan(false);
+            _i = 0;
+            List<Variable> variables = new List<Variable>();
+            ReadVariables(variables, VarFlag.Local, "END_VAR", Guid.Empty, -1);
+            LanguageModelNode sequence = new LanguageModelNode(n => n.StatementsText);
+            foreach (IGrouping<IType, Variable> declaration in variables.GroupBy(v => v.Type))
+            {
+                sequence.AddStatement(new LanguageModelNode(n => string.Join(", ", declaration.Select(v => v.OrgName)) + " : " + declaration.Key + ";")
+                {
+                    DeclaredType = declaration.Key,
+                    VariableNames = declaration.Select(v => (IExpression)new VariableExpression(new List<LexToken> { new LexToken { Kind = LexTokenKind.Identifier, Text = v.OrgName } }, 0)).ToArray()
+                });
+            }
+            return sequence;
+        }
+
         private LexToken Peek(int n = 0) => _i + n < _tokens.Count ? _tokens[_i + n] : null;
 
         private bool At(string st) => Peek()?.Is(st) == true;

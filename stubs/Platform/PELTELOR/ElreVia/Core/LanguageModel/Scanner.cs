@@ -48,11 +48,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             _pending = new Queue<LexToken>(new Scanner(stText ?? "").Scan(false));
         }
 
+        /// <summary>The tokens that GetNext has not handed out yet (the parser reads operands from them).</summary>
+        internal Queue<LexToken> Pending => _pending ?? (_pending = new Queue<LexToken>(Scan(false)));
+
         public TokenType GetNext(out IToken token)
         {
-            if (_pending == null)
-                _pending = new Queue<LexToken>(Scan(false));
-            if (_pending.Count == 0)
+            if (Pending.Count == 0)
             {
                 token = new ScannerToken(TokenType.EOF, "");
                 return TokenType.EOF;

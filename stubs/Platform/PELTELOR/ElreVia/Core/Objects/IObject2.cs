@@ -5,5 +5,8 @@ namespace PELTELOR.ElreVia.Core.Objects
     {
         /// <summary>Hands out the ids of the object's parts (lines, network elements).</summary>
         IUniqueIdGenerator UniqueIdGenerator { get; }
+
+        /// <summary>The objects embedded in this one (a POU: its declaration and its implementation); may be null.</summary>
+        IEmbeddedObject[] EmbeddedObjects { get; }
     }
 }

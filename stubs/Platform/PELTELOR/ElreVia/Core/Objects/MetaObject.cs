@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public Type ObjectType => Object.GetType();
 
-        public Type[] EmbeddedObjectTypes => Type.EmptyTypes;
+        public Type[] EmbeddedObjectTypes => (Object as IObject2)?.EmbeddedObjects?.Select(o => o.GetType()).ToArray() ?? Type.EmptyTypes;
 
         public bool IsToModify => true;
 

@@ -7,6 +7,12 @@ namespace PELTELOR.ElreVia.Core.Online
 
         VarRefState State { get; }
 
+        /// <summary>The watched expression; null when the watch is of no expression (a device parameter).</summary>
+        LanguageModel.IExpression Expression { get; }
+
+        /// <summary>Whether the controller holds the variable at a forced value.</summary>
+        bool Forced { get; }
+
         /// <summary>The value read last, as a .NET value of the variable's type; null unless State is OK.</summary>
         object Value { get; }
 

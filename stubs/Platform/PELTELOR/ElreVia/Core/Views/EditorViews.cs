@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.Core.Views
             ComponentManager cm = ComponentManager.Singleton;
             IMetaObjectStub stub = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, objectGuid);
             IEditorViewFactory factory = cm.GetTypeGuids(typeof(IEditorViewFactory)).Select(g => cm.CreateInstance<IEditorViewFactory>(g))
-                .FirstOrDefault(f => f.AcceptsObjectType(stub.ObjectType, new System.Type[0]));
+                .FirstOrDefault(f => f.AcceptsObjectType(stub.ObjectType, stub.EmbeddedObjectTypes));
             if (factory == null)
                 return null;
             IEditorView view = factory.Create();

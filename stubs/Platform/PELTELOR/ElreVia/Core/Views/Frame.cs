@@ -223,6 +223,22 @@ namespace PELTELOR.ElreVia.Core.Views
             }
         }
 
+        public System.Drawing.Icon GetIconForObject(IMetaObjectStub stub, bool bExpanded)
+        {
+            System.Drawing.Icon[] icons;
+            Navigator.Render(stub, out icons);
+            return icons.Length > 0 ? icons[icons.Length - 1] : null;
+        }
+
+        public void DisplayContextMenu(Guid contextMenuGuid, ICommand[] additionalCommands, object tag, Control control, System.Drawing.Point point)
+        {
+            ContextMenuStrip menu = new ContextMenuStrip();
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            FillContextMenu(menu, e);
+            if (!e.Cancel)
+                menu.Show(control, point);
+        }
+
         private static void FillContextMenu(ContextMenuStrip menu, System.ComponentModel.CancelEventArgs e)
         {
             menu.Items.Clear();

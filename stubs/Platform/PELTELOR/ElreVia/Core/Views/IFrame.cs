@@ -21,6 +21,12 @@ namespace PELTELOR.ElreVia.Core.Views
 
         IEditorView EditorViewInFront { get; }
 
+        /// <summary>The icon of the object as the project tree shows it; null when it has none.</summary>
+        System.Drawing.Icon GetIconForObject(Objects.IMetaObjectStub stub, bool bExpanded);
+
+        /// <summary>Shows the context menu of the commands at the point of the control.</summary>
+        void DisplayContextMenu(System.Guid contextMenuGuid, Commands.ICommand[] additionalCommands, object tag, Control control, System.Drawing.Point point);
+
         /// <summary>The open editors of the object.</summary>
         IEditorView[] GetEditorViews(int nProjectHandle, System.Guid objectGuid);
 
