@@ -25,7 +25,7 @@ namespace PELTELOR.ElreVia.STEditor
             _implementationEditor = implementationEditor;
         }
 
-        /// <summary>Shows the texts, and puts the implementation editor below the declaration.</summary>
+        /// <summary>Shows the texts, and puts the implementation editor below the declaration, showing the object.</summary>
         public new void SetObject(int nProjectHandle, System.Guid objectGuid)
         {
             base.SetObject(nProjectHandle, objectGuid);
@@ -38,6 +38,7 @@ namespace PELTELOR.ElreVia.STEditor
             split.Panel2.Controls.Add(_implementationEditor.Control);
             Controls.Add(split);
             _implementationEditor.Editor.SetObject(nProjectHandle, objectGuid);
+            _implementationEditor.Editor.Reload();
         }
 
         /// <summary>The declaration and the Structured Text; only the declaration when an implementation editor shows the body.</summary>

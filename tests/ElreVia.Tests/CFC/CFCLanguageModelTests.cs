@@ -14,7 +14,7 @@ namespace ElreVia.Tests.CFC
     /// A CFC POU added with "object add CFC", its chart built as the CFC editor builds it (items made
     /// by their type GUIDs), and what a build sees of it ("object show").
     /// </summary>
-    public class CFCLanguageModelTests
+    public partial class CFCLanguageModelTests
     {
         private static readonly Guid INPUT = new Guid("{D51129F5-DF27-4886-99D1-C564D2E2C1F6}");
         private static readonly Guid OUTPUT = new Guid("{8D9E2B78-3EFE-4fe4-8160-F3A7381DDD8F}");
@@ -24,7 +24,8 @@ namespace ElreVia.Tests.CFC
         private static readonly Guid TEXT = new Guid("{72F2B13F-5349-4a8a-BBE6-2BCCF3F42179}");
         private static readonly Guid CONNECTION = new Guid("{5AE2E111-ECFF-4a21-B647-2D4DA63F8DB7}");
 
-        private long _nextId = 1;
+        // Apart from the ids that the POU's generator hands to the items that the editor adds.
+        private long _nextId = 1000000;
 
         private T Make<T>(Guid guid)
         {
@@ -77,20 +78,32 @@ namespace ElreVia.Tests.CFC
             impl.Items.Add(connection);
         }
 
-        /// <summary>Adds a CFC POU, lets the test build its chart, and returns what "object show" prints of it.</summary>
-        private static string ShowNewCfcPou(Action<ICFCImplementationObject> build)
+        /// <summary>Adds a CFC POU ("object add CFC") and lets the test build its chart; gives its name.</summary>
+        private static string NewCfcPou(Action<ICFCImplementationObject> build)
         {
             int nProject = Host.PrimaryProject().Handle;
             string stName = "Cfc" + Guid.NewGuid().ToString("N").Substring(0, 8);
             Host.Batch("object add CFC " + stName + " FUNCTION_BLOCK");
             IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(nProject, ObjectPaths.Find(stName));
-            ICFCImplementationObject impl = (ICFCImplementationObject)((IPOUObject)mo.Object).Implementation;
-            build(impl);
+            build(Chart(mo));
             SystemInstances.ObjectMgr.SetObject(mo, true, null);
+            return stName;
+        }
+
+        private static ICFCImplementationObject Chart(IMetaObject mo) => (ICFCImplementationObject)((IPOUObject)mo.Object).Implementation;
+
+        private static ICFCImplementationObject Chart(string stName) => Chart(SystemInstances.ObjectMgr.GetObjectToRead(Host.PrimaryProject().Handle, ObjectPaths.Find(stName)));
+
+        /// <summary>What "object show" prints of the object.</summary>
+        private static string Show(string stName)
+        {
             int nBefore = SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance).Length;
             Host.Batch("object show " + stName);
             return string.Join("\n", SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance).Skip(nBefore).Select(m => m.Text));
         }
+
+        /// <summary>Adds a CFC POU, lets the test build its chart, and returns what "object show" prints of it.</summary>
+        private static string ShowNewCfcPou(Action<ICFCImplementationObject> build) => Show(NewCfcPou(build));
 
         [Fact]
         public void ChartBecomesStatementsInExecutionOrder()

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.CFCEditor;
+using PELTELOR.ElreVia.CFCObject;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.POUEditor;
+using PELTELOR.ElreVia.Utilities;
+using ElreVia.Tests.TextEditing;
+using Xunit;
+
+namespace ElreVia.Tests.CFC
+{
+    /// <summary>A CFC POU opened with "editor open" and the "cfc ..." batch commands on the open editor's selection.</summary>
+    [Collection("TextEditing")]
+    public partial class CFCLanguageModelTests
+    {
+        /// <summary>Opens the POU's editor and gives the CFC editor in it.</summary>
+        private static CFCEditor Open(string stName)
+        {
+            Host.Batch("editor open " + stName);
+            Assert.IsAssignableFrom<IPOUEditor>(EditorViews.ActiveView);
+            return Parts(EditorViews.ActiveView.Control).OfType<CFCEditor>().Single();
+        }
+
+        private static IEnumerable<Control> Parts(Control control) => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(Parts));
+
+        private static void Place(ICFCElement element, int x, int y) => element.Bounds = new System.Drawing.Rectangle(new System.Drawing.Point(x, y), element.Bounds.Size);
+
+        private static void Select(CFCEditor editor, params ICFCItem[] items)
+        {
+            editor.Select(items.Select(i => new SourceRange(PositionHelper.CombinePosition(i.Id, 0), 0)));
+        }
+
+        [Fact]
+        public void BatchCommandsWorkOnTheSelectionOfTheOpenEditor()
+        {
+            Ide.Start();
+            ICFCElement a = null, b = null, add = null, sum = null, timer = null;
+            string stName = NewCfcPou(impl =>
+            {
+                a = Simple(impl, INPUT, "nA");
+                b = Simple(impl, INPUT, "nB");
+                add = Box(impl, "ADD", "", new[] { "IN1", "IN2" }, new[] { "OUT" });
+                sum = Simple(impl, OUTPUT, "nSum");
+                Connect(impl, a.Outputs[0], add.Inputs[0]);
+                Connect(impl, add.Outputs[0], sum.Inputs[0]);
+                timer = Box(impl, "TON", "tDelay", new[] { "IN", "PT" }, new[] { "Q", "ET" });
+                timer.KindOfCall = KindOfCall.FunctionBlock;
+                Connect(impl, a.Outputs[0], timer.Inputs[0]);
+                // Where the user put them: inputs left, the blocks in the middle, the output right.
+                Place(a, 2, 2); Place(b, 2, 8); Place(add, 14, 2); Place(sum, 30, 2); Place(timer, 14, 14);
+            });
+            CFCEditor editor = Open(stName);
+            Select(editor, add);
+            Host.Batch("cfc addinputpin");
+            ICFCElement box = (ICFCElement)Chart(stName).Find(add.Id);
+            Assert.Equal(3, box.Inputs.Count);
+            Select(editor, b.Outputs[0], box.Inputs[1]);
+            Host.Batch("cfc connectselectedpins");
+            Assert.Contains("nSum := ADD(nA, nB, );", Show(stName));
+
+            Select(editor, timer);
+            Host.Batch("cfc removeunusedpins");
+            ICFCElement block = (ICFCElement)Chart(stName).Find(timer.Id);
+            Assert.Equal(1, block.Inputs.Count);
+            Assert.Equal(0, block.Outputs.Count);
+            Assert.Contains("tDelay(IN := nA);", Show(stName));
+
+            Select(editor, sum);
+            Assert.Throws<BatchWrongArgumentTypeException>(() => Host.Batch("cfc setexecutionorder first"));
+            Host.Batch("cfc setexecutionorder 0");
+            Assert.Equal(0, Chart(stName).GetExecutionOrder(Chart(stName).Find(sum.Id)));
+
+            Host.Batch("cfc routeallconnections");
+            ICFCConnectionPathTable paths = ((ICFCRoutingImplementationObject)Chart(stName)).RoutingPaths;
+            Assert.Equal(4, paths.GetConnections(null).Length);
+            Assert.All(paths.GetConnections(null), c => Assert.True(paths.GetPoints(c).Length >= 2));
+        }
+    }
+}
