@@ -55,6 +55,17 @@ namespace PELTELOR.ElreVia.Core.Views
             Controls.Add(_menu);
             MainMenuStrip = _menu;
 
+            // The main window is the engine's frame from its start (the commands that the menus ask
+            // look at it) until it is disposed.
+            if (SystemInstances.Engine.Frame == null)
+            {
+                SystemInstances.Engine.Frame = this;
+                Disposed += (s, e) =>
+                {
+                    if (SystemInstances.Engine.Frame == this)
+                        SystemInstances.Engine.Frame = null;
+                };
+            }
             BuildMenus();
             foreach (IObjectFactory factory in ObjectFactories.All)
                 AddObjectList.Items.Add(new FactoryItem(factory));
