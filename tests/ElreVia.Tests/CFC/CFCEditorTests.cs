@@ -9,6 +9,10 @@ using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.POUEditor;
 using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.ToolBox;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core;
+using System.Reflection;
 using ElreVia.Tests.TextEditing;
 using Xunit;
 
@@ -79,6 +83,32 @@ namespace ElreVia.Tests.CFC
             ICFCConnectionPathTable paths = ((ICFCRoutingImplementationObject)Chart(stName)).RoutingPaths;
             Assert.Equal(4, paths.GetConnections(null).Length);
             Assert.All(paths.GetConnections(null), c => Assert.True(paths.GetPoints(c).Length >= 2));
+        }
+
+        [Fact]
+        public void InTheWindowTheToolboxItemAndAClickInTheChartPlaceAnElement()
+        {
+            Ide.Start(true);
+            Frame frame = (Frame)SystemInstances.Engine.Frame;
+            try
+            {
+                string stName = NewCfcPou(impl => Simple(impl, INPUT, "nA"));
+                CFCEditor editor = Open(stName);
+                frame.Show();
+                ToolBoxView toolbox = frame.EditorArea.TabPages.Cast<TabPage>().Select(t => t.Tag).OfType<ToolBoxView>().Single();
+                Assert.Contains("Box", toolbox.Items.Cast<IToolBoxItem>().Select(i => i.Name));
+                toolbox.SelectedItem = toolbox.Items.Cast<IToolBoxItem>().Single(i => i.Name == "Box");
+                GfxEdControl chart = Parts(editor).OfType<GfxEdControl>().First();
+                foreach (string stHandler in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(stHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 200, 150, 0) });
+                Assert.Equal(2, Chart(stName).Items.Count);
+                Assert.IsAssignableFrom<ICFCElement>(Chart(stName).Items[1]);
+            }
+            finally
+            {
+                frame.Dispose();
+                Ide.CloseWindow();
+            }
         }
     }
 }

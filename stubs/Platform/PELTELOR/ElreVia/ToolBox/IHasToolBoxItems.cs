@@ -4,5 +4,6 @@ namespace PELTELOR.ElreVia.ToolBox
 {
     public interface IHasToolBoxItems
     {
+        IToolBoxItem[] ToolBoxItems { get; }
     }
 }
