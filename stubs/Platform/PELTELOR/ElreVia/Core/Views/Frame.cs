@@ -70,6 +70,17 @@ namespace PELTELOR.ElreVia.Core.Views
             Controls.Add(_menu);
             MainMenuStrip = _menu;
 
+            // The main window is the engine's frame from its start (the commands that the menus ask
+            // look at it) until it is disposed.
+            if (SystemInstances.Engine.Frame == null)
+            {
+                SystemInstances.Engine.Frame = this;
+                Disposed += (s, e) =>
+                {
+                    if (SystemInstances.Engine.Frame == this)
+                        SystemInstances.Engine.Frame = null;
+                };
+            }
             BuildMenus();
             foreach (IObjectFactory factory in ObjectFactories.All)
                 AddObjectList.Items.Add(new FactoryItem(factory));
@@ -233,6 +244,22 @@ namespace PELTELOR.ElreVia.Core.Views
                 };
                 _menu.Items.Add(menu);
             }
+        }
+
+        public System.Drawing.Icon GetIconForObject(IMetaObjectStub stub, bool bExpanded)
+        {
+            System.Drawing.Icon[] icons;
+            Navigator.Render(stub, out icons);
+            return icons.Length > 0 ? icons[icons.Length - 1] : null;
+        }
+
+        public void DisplayContextMenu(Guid contextMenuGuid, ICommand[] additionalCommands, object tag, Control control, System.Drawing.Point point)
+        {
+            ContextMenuStrip menu = new ContextMenuStrip();
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            FillContextMenu(menu, e);
+            if (!e.Cancel)
+                menu.Show(control, point);
         }
 
         private static void FillContextMenu(ContextMenuStrip menu, System.ComponentModel.CancelEventArgs e)
