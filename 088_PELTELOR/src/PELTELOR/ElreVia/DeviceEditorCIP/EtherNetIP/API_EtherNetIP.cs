@@ -3,7 +3,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 	#region Using Directives
 
 	using System.Windows.Forms;
-    using PELTELOR.ElreVia.DeviceEditorCIP.Controls;
 
 	#endregion Using Directives
 
