@@ -20,6 +20,8 @@ namespace PELTELOR.ElreVia.Utilities
 
         public static string[] ReadAllLines(string stPath) => File.ReadAllLines(stPath);
 
+        public static void WriteAllLines(string stPath, System.Collections.Generic.IEnumerable<string> lines) => File.WriteAllLines(stPath, lines);
+
         public static AuthFileStream OpenRead(string stPath) => new AuthFileStream(stPath, FileMode.Open, FileAccess.Read, FileShare.Read);
 
         public static AuthFileStream OpenWrite(string stPath) => new AuthFileStream(stPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
