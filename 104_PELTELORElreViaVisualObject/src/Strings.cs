@@ -28,5 +28,15 @@ namespace PELTELOR.ElreVia.VisualObject
         {
             get { return ResourceManager.GetString("StyleValueNotDefined_Warning", Culture); }
         }
+
+        internal static string VisualSourcePosition_Hotkey
+        {
+            get { return ResourceManager.GetString("VisualSourcePosition_Hotkey", Culture); }
+        }
+
+        internal static string VisualSourcePosition_VisuBackground
+        {
+            get { return ResourceManager.GetString("VisualSourcePosition_VisuBackground", Culture); }
+        }
     }
 }

@@ -87,5 +87,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Instance = InstanceCall, New = FunctionCall, Super = SuperCall, Undefined = 500,
         // the comparisons under the names of the alarm observations and the composer's alarm declarations
         Lower = LT, LowerOrEqual = LE, LessEquals = LE, GreaterOrEqual = GE, GreaterEquals = GE, Equals = EQ, NotEquals = NE,
+        // the kinds of variable declarations (the visualisation code generator's VarInfo)
+        VAR = 600, VAR_INPUT, VAR_OUTPUT, VAR_IN_OUT, VAR_STAT, VAR_TEMP,
     }
 }
