@@ -7,6 +7,15 @@ namespace PELTELOR.ElreVia.VisualObject
     /// <summary>The platform services that the visualisation objects and their code generation ask for.</summary>
     internal static class Common
     {
+        /// <summary>The suffix of the name of a visualisation's generated function block.</summary>
+        public const string VISU_FB_EXTENSION = "__vis";
+
+        /// <summary>The name of the function block generated for the visualisation of the name.</summary>
+        public static string GetVisuTypename(string stVisuName)
+        {
+            return stVisuName + VISU_FB_EXTENSION;
+        }
+
         public static ICompilerVersionManager6 CompilerVersionManager
         {
             get { return (ICompilerVersionManager6)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(ICompilerVersionManager).FullName); }

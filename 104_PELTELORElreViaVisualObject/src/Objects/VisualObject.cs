@@ -1,6 +1,7 @@
 using System;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.VisualElem;
 
@@ -12,7 +13,7 @@ namespace PELTELOR.ElreVia.VisualObject
     /// </summary>
     [TypeGuid("{6D6C7B9E-0C1F-4E55-9B8A-3F1E2D4C5A61}")]
     [StorageVersion("3.3.0.0")]
-    public class VisualObject : GenericObject2, IVisualObject5
+    public partial class VisualObject : GenericObject2, IVisualObject5, ILanguageModelProvider
     {
         [DefaultSerialization("LanguageModelEntries")]
         [DefaultDuplication(DuplicationMethod.Deep)]

@@ -3,7 +3,7 @@
 // of its texts, so a changed text gives a changed checksum; an object that gives its code as a
 // language model is built with the stand-in's builder (its messages go to the message storage), and
 // the checksum is that of the model's text. The POUs that plug-ins put into the compile are added,
-// and their {error 'TEXT'} pragmas reported as errors.
+// and their {error 'TEXT'} pragmas, like those in the texts of the objects, reported as errors.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -76,6 +76,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             if (provider != null)
                 foreach (var document in provider.GetSourceDocuments())
                     text.Append(document.Text).Append('\0');
+            foreach (Match error in Regex.Matches(text.ToString(), @"\{error '([^']*)'"))
+                SystemInstances.MessageStorage.AddMessage(Messages.BuildMessageCategory.Instance, new Messages.Message(
+                    SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, objectGuid).Name + ": " + error.Groups[1].Value, Messages.Severity.Error));
             IStructuredLanguageModelProvider structured = obj as IStructuredLanguageModelProvider;
             if (structured != null)
                 text.Append(structured.GetStructuredLanguageModel(new LanguageModelBuilder(nProjectHandle, objectGuid)));
