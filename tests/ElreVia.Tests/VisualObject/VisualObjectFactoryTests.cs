@@ -97,5 +97,31 @@ namespace ElreVia.Tests.VisualObject
             Assert.Equal(2, after.Length);
             Assert.All(Enumerable.Range(0, 2), i => Assert.NotEqual(before[i], after[i]));
         }
+
+        [Fact]
+        public void TheBuildGeneratesTheVisualizationBlockFromItsElementsAndReportsADuplicateName()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization Frame F1 0 0 100 100");
+            Host.Batch("visu element " + stApp + "/Visualization Table T1 110 0 200 100");
+            Host.Batch("build application " + stApp);
+
+            string stCode = string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stApp + "/Visualization")).GetSourceDocuments().Select(d => d.Text));
+            Assert.Contains("FUNCTION_BLOCK Visualization__vis IMPLEMENTS VisuElems.IVisualization", stCode);
+            Assert.Contains(" F1  : Frame;", stCode);
+            Assert.Contains(" T1  : Table;", stCode);
+            Assert.Contains("IElemArray  : ARRAY [0..1] OF VisuElems.IVisualElement;", stCode);
+            Assert.Contains("METHOD Initialize : BOOL", stCode);
+            Assert.Contains("IElemArray[0] := F1;IElemArray[1] := T1;FOR  _visu_localloop_element_index := 0  TO 1  DO", stCode);
+
+            Host.Batch("visu element " + stApp + "/Visualization Rectangle T1 0 120 10 10");
+            int nBefore = SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Length;
+            Host.Batch("build application " + stApp);
+            Assert.Contains(SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Skip(nBefore),
+                m => m.Text == "Visualization: The instance name T1 is used by more than one element");
+        }
     }
 }
