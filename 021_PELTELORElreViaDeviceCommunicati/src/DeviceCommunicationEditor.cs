@@ -6,17 +6,20 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
     /// <summary>
     /// The communication editor of a controller device: its pages stand in the device editor beside
     /// the generic ones. The communication settings page (ClassicComPage) scans the gateway for
-    /// controllers and sets the device's active path; the editor passes on the page's events. The log
-    /// page (LoggerPage) shows the controller's log.
+    /// controllers and sets the device's active path; the editor passes on the page's events. The
+    /// controller's settings page (PLCOptionsPage) is where its licences are edited; the log page
+    /// (LoggerPage) shows the controller's log.
     /// </summary>
     public class DeviceCommunicationEditor : IConnectorEditor, IDeviceCommunicationEditor
     {
         private readonly ClassicComPage _classicComPage;
         private readonly LoggerPage _loggerPage = new LoggerPage();
+        private readonly PLCOptionsPage _plcOptionsPage;
 
         public DeviceCommunicationEditor()
         {
             _classicComPage = new ClassicComPage(this);
+            _plcOptionsPage = new PLCOptionsPage(this);
             _loggerPage.Initialize(this);
         }
 
@@ -40,7 +43,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
 
         public bool HideGenericEditor => false;
 
-        public IEditorPage[] Pages => new IEditorPage[] { _classicComPage, _loggerPage };
+        public IEditorPage[] Pages => new IEditorPage[] { _classicComPage, _plcOptionsPage, _loggerPage };
 
         public HideParameterDelegate GetParameterFilter() => null;
 
@@ -50,6 +53,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
         public void Reload()
         {
             _classicComPage.ShowActivePath();
+            _plcOptionsPage.ShowController();
         }
 
         public void Save(bool bCommit)

@@ -7,19 +7,12 @@ using System.Text;
 using System.Text.RegularExpressions;
 using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.CodeMeter;
-using PELTELOR.ElreVia.Logging;
 using PELTELOR.ElreVia.LicenseManagement;
-using PELTELOR.ElreVia.LicenseManagement.Properties;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Utilities;
-using PELTELOR.ElreVia.Core.Application;
-using Activation = PELTELOR.ElreVia.UserManagement.Activation;
-using PELTELOR.ElreVia.Core.Breakpoints;
-using PELTELOR.ElreVia.PlcLogicObject;
-using PELTELOR.ElreVia.OnlineUI;
 
 namespace PELTELOR.ElreVia.DeviceCommunicationEditor
 {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.CodeMeter;
-using PELTELOR.ElreVia.Core.Nodes;
+using PELTELOR.ElreVia.LicenseManagement;
 using PELTELOR.ElreVia.Utilities;
 
 namespace PELTELOR.ElreVia.DeviceCommunicationEditor
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
 			{
 				// The default server is used only for a null list, and Initialize rejects null
 				// before calling this.
-				urlPerCompany[Strings.CompanyString] = LicenseHelper.LicenseServerDefault;
+				urlPerCompany[Strings.CompanyString] = LicenseHelper.DefaultLicenseServer;
 			}
 
 			foreach (KeyValuePair<string, string> urlPerCompanyPair in urlPerCompany)

@@ -4,11 +4,9 @@ using System.Windows.Forms;
 
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Online;
-using PELTELOR.ElreVia.Core.Projects;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.Dialogs;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;

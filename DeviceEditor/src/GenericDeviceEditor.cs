@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.DeviceEditor
     /// appearance factories of the plug-ins hide and order the pages.
     /// A changed parameter is passed on to the pages (ParameterChanged) and stored (SetObject).
     /// </summary>
-    public class GenericDeviceEditor : UserControl, IEditor, IEditorView, IConnectorEditorFrame
+    public class GenericDeviceEditor : UserControl, IEditor, IEditorView, IConnectorEditorFrame, IEditorFrameBase
     {
         private readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly List<IConnectorEditor> _editors = new List<IConnectorEditor>();
@@ -174,6 +174,10 @@ namespace PELTELOR.ElreVia.DeviceEditor
             IObjectManager om = SystemInstances.ObjectMgr;
             return (IDeviceObject)(bToModify ? om.GetObjectToModify(ProjectHandle, ObjectGuid) : om.GetObjectToRead(ProjectHandle, ObjectGuid)).Object;
         }
+
+        public IEditorPage GetActiveEditorPage() => _tabs.SelectedIndex < 0 ? null : _pages[_tabs.SelectedIndex];
+
+        public IDeviceObject GetDeviceObject(bool bToModify) => GetAssociatedDeviceObject(bToModify);
 
         private void OnDeviceParameterChanged(object sender, ParameterChangedEventArgs e)
         {

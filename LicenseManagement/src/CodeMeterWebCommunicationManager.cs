@@ -27,11 +27,19 @@ namespace PELTELOR.ElreVia.LicenseManagement
                 return (TicketInformation)new XmlSerializer(typeof(TicketInformation)).Deserialize(reader);
         }
 
-        private static string Post(string stPage, string stForm)
+        /// <summary>The licence update file of the ticket's activation on the container (account) once more.</summary>
+        public static void GetContextUpdateFileAgain(string stTicketId, string stAccount, string stUrl, out string stContextUpdateFile)
         {
-            if (s_stUrl == null)
+            stContextUpdateFile = Post("getContextUpdateFileAgain.php", "ticketidentification=" + Uri.EscapeDataString(stTicketId) + "&cmboxserial=" + Uri.EscapeDataString(stAccount));
+        }
+
+        private static string Post(string stPage, string stForm) => Post(s_stUrl, stPage, stForm);
+
+        internal static string Post(string stUrl, string stPage, string stForm)
+        {
+            if (stUrl == null)
                 throw new InvalidOperationException("No licence server is set.");
-            var request = (HttpWebRequest)WebRequest.Create(s_stUrl + stPage);
+            var request = (HttpWebRequest)WebRequest.Create(stUrl + stPage);
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
             byte[] body = Encoding.ASCII.GetBytes(stForm);

@@ -20,6 +20,10 @@
 //   SERVICE <group> <command> <tag>:<hex>...  (the vendor's tagged services, answered
 //   "0 <reply group> <command> <tag>:<hex>...": unit list, run/stop/update mode and update status,
 //   update mode and reboot, update start) | FILEOPEN path | FILEWRITE path offset hex | FILECLOSE path
+// Licence containers ("--dongle MASK-SERIAL" adds one, handles 1, 2, ...; "--license
+//   MASK-SERIAL:FIRMCODE:PRODUCTCODE:STATE:NAME[:COMPANY:URL]" a licence in it): the runtime's licence
+//   services, group 0x1C: containers (1), licences of a container (2), its context (3), install an update
+//   (4): an update is refused, because the stand-in holds no key to check one with.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -44,6 +48,8 @@ namespace ElreViaController
         private readonly List<string> _components = new List<string>();
         private readonly List<string> _logEntries = new List<string>();
         private const string StdLogger = "StdLogger";
+        private readonly List<string> _dongles = new List<string>();
+        private readonly List<string[]> _licenses = new List<string[]>();
 
         private class Unit
         {
@@ -69,6 +75,8 @@ namespace ElreViaController
             List<string> units = new List<string>();
             List<string> nodes = new List<string>();
             List<string> logs = new List<string>();
+            List<string> dongles = new List<string>();
+            List<string[]> licenses = new List<string[]>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port") nPort = int.Parse(args[i + 1]);
@@ -76,6 +84,8 @@ namespace ElreViaController
                 else if (args[i] == "--module") units.Add(args[i + 1]);
                 else if (args[i] == "--node") nodes.Add(args[i + 1]);
                 else if (args[i] == "--log") logs.Add(args[i + 1]);
+                else if (args[i] == "--dongle") dongles.Add(args[i + 1]);
+                else if (args[i] == "--license") licenses.Add(args[i + 1].Split(new[] { ':' }, 7));
             }
             Controller controller = new Controller(apps.Count == 0 ? new[] { "Application" } : apps.ToArray());
             controller._nodes.AddRange(nodes.Count == 0 ? new[] { "PLC1" } : nodes.ToArray());
@@ -84,6 +94,8 @@ namespace ElreViaController
                 string[] parts = stUnit.Split(':');
                 controller._units.Add(new Unit { Code = Convert.ToInt32(parts[0], 16), Version = PackVersion(parts[1]) });
             }
+            controller._dongles.AddRange(dongles);
+            controller._licenses.AddRange(licenses);
             foreach (string stLog in logs)
                 controller.AddLogEntry(stLog.Split(new[] { ':' }, 3));
             TcpListener listener = new TcpListener(IPAddress.Loopback, nPort);
@@ -293,6 +305,8 @@ namespace ElreViaController
                 }
                 return Reply(UnitGroup, nCommand, Tag(1, ResultOk), Tag(3, units));
             }
+            if (lGroup == LicenseGroup)
+                return LicenseService(nCommand, tags);
             if (lGroup != (Vendor << 16) + ModeGroup)
                 return "49 unknown service group " + lGroup;
             switch (nCommand)
@@ -346,6 +360,37 @@ namespace ElreViaController
                     }
                     Console.WriteLine("Update started: " + string.Join(", ", _units.Where(u => u.PendingVersion != 0).Select(u => u.Code.ToString("X8") + " to " + UnpackVersion(u.PendingVersion))));
                     return Reply(ModeGroup, nCommand, Tag(1, ResultOk));
+                default:
+                    return "49 unknown command " + nCommand;
+            }
+        }
+
+        private const long LicenseGroup = 0x1C;
+
+        /// <summary>The runtime's licence services; a container is named by its handle (tag 1), data in tag 2.</summary>
+        private string LicenseService(int nCommand, Dictionary<int, byte[]> tags)
+        {
+            if (nCommand == 1)
+                return Reply(LicenseGroup, nCommand, Tag(1, ResultOk), Tag(2, Encoding.UTF8.GetBytes(string.Join("\n", _dongles.Select((d, i) => (i + 1) + "\t" + d.Replace('-', '\t'))))));
+            byte[] handle;
+            int nIndex = tags.TryGetValue(1, out handle) && handle.Length >= 4 ? BitConverter.ToInt32(handle, 0) - 1 : -1;
+            if (nIndex < 0 || nIndex >= _dongles.Count)
+                return Reply(LicenseGroup, nCommand, Tag(1, ResultParameter), Tag(2, Encoding.UTF8.GetBytes("no such container")));
+            List<string[]> licenses = _licenses.Where(l => l[0] == _dongles[nIndex]).ToList();
+            switch (nCommand)
+            {
+                case 2:
+                    return Reply(LicenseGroup, nCommand, Tag(1, ResultOk), Tag(2, Encoding.UTF8.GetBytes(string.Join("\n", licenses.Select(l => string.Join("\t", l.Skip(1)))))));
+                case 3:
+                    byte[] codes;
+                    tags.TryGetValue(2, out codes);
+                    HashSet<string> firmCodes = new HashSet<string>(Enumerable.Range(0, (codes ?? new byte[0]).Length / 4).Select(i => BitConverter.ToUInt32(codes, 4 * i).ToString()));
+                    string stContext = "CONTEXT " + _dongles[nIndex] + "\n" + string.Concat(licenses.Where(l => firmCodes.Contains(l[1])).Select(l => l[1] + "/" + l[2] + " " + l[3] + "\n"));
+                    Console.WriteLine("Licence context of " + _dongles[nIndex] + " for " + string.Join(",", firmCodes));
+                    return Reply(LicenseGroup, nCommand, Tag(1, ResultOk), Tag(2, Encoding.UTF8.GetBytes(stContext)), Tag(3, 0u));
+                case 4:
+                    Console.WriteLine("Licence update for " + _dongles[nIndex] + " refused");
+                    return Reply(LicenseGroup, nCommand, Tag(1, ResultFailed), Tag(2, Encoding.UTF8.GetBytes("the update is not signed for container " + _dongles[nIndex])));
                 default:
                     return "49 unknown command " + nCommand;
             }

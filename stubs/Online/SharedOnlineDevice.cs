@@ -10,7 +10,7 @@ using PELTELOR.ElreVia.Core.Online;
 
 namespace ElreVia.OnlineStandIn
 {
-    public class SharedOnlineDevice : IOnlineDevice10, IOnlineDevice3, IOnlineDeviceLogger, PELTELOR.ElreVia.Core.VariableAccess.IOnlineDevice2
+    public class SharedOnlineDevice : IOnlineDevice10, IOnlineDevice5, IOnlineDeviceLogger, PELTELOR.ElreVia.Core.VariableAccess.IOnlineDevice2
     {
         private readonly HashSet<object> _users = new HashSet<object>();
         private bool _bOpened;

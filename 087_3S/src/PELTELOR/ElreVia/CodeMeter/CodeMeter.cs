@@ -75,7 +75,12 @@ namespace PELTELOR.ElreVia.CodeMeter
 	{
 		Active,
 		Inactive,
-		Missing
+		Missing,
+		// The states of a licence in a container of a controller, as its runtime reports them.
+		Ok,
+		Error,
+		NotAvailable,
+		Expired
 	}
 
 	/// <summary>

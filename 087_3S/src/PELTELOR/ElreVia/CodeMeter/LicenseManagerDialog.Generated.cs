@@ -287,6 +287,23 @@ namespace PELTELOR.ElreVia.CodeMeter {
       this.DongleInfo = dongleInfo;
     }
 
+    /// <summary>A container of a controller, by the handle that its runtime gave it.</summary>
+    public DongleItem(CodeMeterDongleInfo dongleInfo, long nHandle) : this(dongleInfo) {
+      this.Handle = nHandle;
+    }
+
+    public readonly long Handle;
+
+    public string SerialNumber => this.DongleInfo.SerialNumber;
+
+    public string InfoText => this.DongleInfo.DisplayName;
+
+    /// <summary>A dongle, not a soft container (a soft container's box mask is 128 and above).</summary>
+    public bool IsHardDongle(out bool bError) {
+      bError = false;
+      return this.DongleInfo.BoxMask < 128;
+    }
+
     public override string ToString() {
       return Resources.DongleItem_Prefix + this.DongleInfo.DisplayName;
     }

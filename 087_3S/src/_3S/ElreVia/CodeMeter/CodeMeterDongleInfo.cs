@@ -23,6 +23,8 @@ namespace PELTELOR.ElreVia.CodeMeter
             _nID = nID;
         }
 
+        public ushort BoxMask => _nBoxMask;
+
         /// <summary>
         /// The dongle ID, or null if the dongle has none
         /// </summary>

@@ -11,6 +11,8 @@ namespace PELTELOR.ElreVia.Utilities
 
         public static void WriteAllText(string stPath, string stContents) => File.WriteAllText(stPath, stContents);
 
+        public static string ReadAllText(string stPath, System.Text.Encoding encoding) => File.ReadAllText(stPath, encoding);
+
         public static byte[] ReadAllBytes(string stPath) => File.ReadAllBytes(stPath);
 
         public static void WriteAllBytes(string stPath, byte[] bytes) => File.WriteAllBytes(stPath, bytes);

@@ -56,6 +56,8 @@ namespace PELTELOR.ElreVia.Core.Views
             MainMenuStrip = _menu;
 
             BuildMenus();
+            // A command may offer itself only with a page of an editor: the menus are looked over each time the user goes to them.
+            _menu.MenuActivate += (s, e) => BuildMenus();
             foreach (IObjectFactory factory in ObjectFactories.All)
                 AddObjectList.Items.Add(new FactoryItem(factory));
             AddObjectList.DoubleClick += (s, e) => AddSelectedObject();
@@ -131,6 +133,8 @@ namespace PELTELOR.ElreVia.Core.Views
         /// <summary>The editor of the tab in front; null when another view or none is in front.</summary>
         public IEditorView EditorViewInFront => EditorArea.SelectedTab?.Tag as IEditorView;
 
+        public IEditorView ActiveView => EditorViews.ActiveView;
+
         private readonly SplitContainer outer, main, left;
 
         private void LayOutPanes()
@@ -193,7 +197,7 @@ namespace PELTELOR.ElreVia.Core.Views
         private void BuildMenus()
         {
             ICommandManager manager = SystemInstances.Engine.CommandManager;
-            foreach (IGrouping<Guid, ICommand> group in manager.Commands.Where(c => !_commandsInMenus.Contains(c) && c.IsVisible(false)).GroupBy(c => c.Category))
+            foreach (IGrouping<Guid, ICommand> group in manager.Commands.Where(c => !_commandsInMenus.Contains(c) && IsInMenu(c)).GroupBy(c => c.Category))
             {
                 ToolStripMenuItem menu;
                 bool bNew = !_categoryMenus.TryGetValue(group.Key, out menu);
@@ -220,6 +224,19 @@ namespace PELTELOR.ElreVia.Core.Views
                     }
                 };
                 _menu.Items.Add(menu);
+            }
+        }
+
+        /// <summary>Whether the command offers itself in the menus now; one that needs the window before it stands is not yet.</summary>
+        private static bool IsInMenu(ICommand command)
+        {
+            try
+            {
+                return command.IsVisible(false);
+            }
+            catch (NullReferenceException)
+            {
+                return false;
             }
         }
 

@@ -21,6 +21,9 @@ namespace PELTELOR.ElreVia.Core.Views
 
         IEditorView EditorViewInFront { get; }
 
+        /// <summary>The view that the user works in (the editor of the selected tab); null when none.</summary>
+        IEditorView ActiveView { get; }
+
         /// <summary>The open editors of the object.</summary>
         IEditorView[] GetEditorViews(int nProjectHandle, System.Guid objectGuid);
 
