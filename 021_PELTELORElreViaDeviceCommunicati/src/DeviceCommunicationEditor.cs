@@ -7,7 +7,8 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
     /// The communication editor of a controller device: its pages stand in the device editor beside
     /// the generic ones. The communication settings page (ClassicComPage) scans the gateway for
     /// controllers and sets the device's active path; the editor passes on the page's events. The
-    /// controller's settings page (PLCOptionsPage) is where its licences are edited; the log page
+    /// controller's settings page (PLCOptionsPage) is where its licences are edited, the user management page
+    /// (UserManagementPage) sets the groups' permissions on the controller; the log page
     /// (LoggerPage) shows the controller's log.
     /// </summary>
     public class DeviceCommunicationEditor : IConnectorEditor, IDeviceCommunicationEditor
@@ -15,11 +16,13 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
         private readonly ClassicComPage _classicComPage;
         private readonly LoggerPage _loggerPage = new LoggerPage();
         private readonly PLCOptionsPage _plcOptionsPage;
+        private readonly UserManagementPage _userManagementPage;
 
         public DeviceCommunicationEditor()
         {
             _classicComPage = new ClassicComPage(this);
             _plcOptionsPage = new PLCOptionsPage(this);
+            _userManagementPage = new UserManagementPage(this);
             _loggerPage.Initialize(this);
         }
 
@@ -43,7 +46,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
 
         public bool HideGenericEditor => false;
 
-        public IEditorPage[] Pages => new IEditorPage[] { _classicComPage, _plcOptionsPage, _loggerPage };
+        public IEditorPage[] Pages => new IEditorPage[] { _classicComPage, _plcOptionsPage, _userManagementPage, _loggerPage };
 
         public HideParameterDelegate GetParameterFilter() => null;
 

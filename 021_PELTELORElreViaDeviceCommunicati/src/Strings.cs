@@ -58,6 +58,21 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
         internal static string ToolTipClearLoggerEntries => Get("ToolTipClearLoggerEntries");
         internal static string ToolTipExportButton => Get("ToolTipExportButton");
         internal static string ToolTipImportButton => Get("ToolTipImportButton");
+        internal static string UserManagement_Actions => Get("UserManagement_Actions");
+        internal static string UserManagement_AddRemove => Get("UserManagement_AddRemove");
+        internal static string UserManagement_Clear => Get("UserManagement_Clear");
+        internal static string UserManagement_Deny => Get("UserManagement_Deny");
+        internal static string UserManagement_Execute => Get("UserManagement_Execute");
+        internal static string UserManagement_Failed => Get("UserManagement_Failed");
+        internal static string UserManagement_Grant => Get("UserManagement_Grant");
+        internal static string UserManagement_Group => Get("UserManagement_Group");
+        internal static string UserManagement_Groups => Get("UserManagement_Groups");
+        internal static string UserManagement_Modify => Get("UserManagement_Modify");
+        internal static string UserManagement_PageName => Get("UserManagement_PageName");
+        internal static string UserManagement_SelectFirst => Get("UserManagement_SelectFirst");
+        internal static string UserManagement_Synchronize => Get("UserManagement_Synchronize");
+        internal static string UserManagement_User => Get("UserManagement_User");
+        internal static string UserManagement_View => Get("UserManagement_View");
         internal static string WarningCount => Get("WarningCount");
     }
 }

@@ -24,6 +24,9 @@
 //   MASK-SERIAL:FIRMCODE:PRODUCTCODE:STATE:NAME[:COMPANY:URL]" a licence in it): the runtime's licence
 //   services, group 0x1C: containers (1), licences of a container (2), its context (3), install an update
 //   (4): an update is refused, because the stand-in holds no key to check one with.
+// User management ("--group NAME[:admin]", "--user NAME:GROUP,...", "--object PATH"): service group
+//   0x0C: read all (1), one line a group, user, object or permission entry; set what an object grants
+//   and denies a group (2, "group path granted denied").
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -50,6 +53,8 @@ namespace ElreViaController
         private const string StdLogger = "StdLogger";
         private readonly List<string> _dongles = new List<string>();
         private readonly List<string[]> _licenses = new List<string[]>();
+        private readonly List<string> _userManagement = new List<string>();
+        private readonly Dictionary<string, string> _permissions = new Dictionary<string, string>();
 
         private class Unit
         {
@@ -76,6 +81,7 @@ namespace ElreViaController
             List<string> nodes = new List<string>();
             List<string> logs = new List<string>();
             List<string> dongles = new List<string>();
+            List<string> userManagement = new List<string>();
             List<string[]> licenses = new List<string[]>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
@@ -85,6 +91,9 @@ namespace ElreViaController
                 else if (args[i] == "--node") nodes.Add(args[i + 1]);
                 else if (args[i] == "--log") logs.Add(args[i + 1]);
                 else if (args[i] == "--dongle") dongles.Add(args[i + 1]);
+                else if (args[i] == "--group") userManagement.Add("G\t" + args[i + 1].Split(':')[0] + "\t" + (args[i + 1].EndsWith(":admin") ? 1 : 0));
+                else if (args[i] == "--user") userManagement.Add("U\t" + args[i + 1].Replace(':', '\t'));
+                else if (args[i] == "--object") userManagement.Add("O\t" + args[i + 1]);
                 else if (args[i] == "--license") licenses.Add(args[i + 1].Split(new[] { ':' }, 7));
             }
             Controller controller = new Controller(apps.Count == 0 ? new[] { "Application" } : apps.ToArray());
@@ -95,6 +104,7 @@ namespace ElreViaController
                 controller._units.Add(new Unit { Code = Convert.ToInt32(parts[0], 16), Version = PackVersion(parts[1]) });
             }
             controller._dongles.AddRange(dongles);
+            controller._userManagement.AddRange(userManagement);
             controller._licenses.AddRange(licenses);
             foreach (string stLog in logs)
                 controller.AddLogEntry(stLog.Split(new[] { ':' }, 3));
@@ -307,6 +317,8 @@ namespace ElreViaController
             }
             if (lGroup == LicenseGroup)
                 return LicenseService(nCommand, tags);
+            if (lGroup == UserManagementGroup)
+                return UserManagementService(nCommand, tags);
             if (lGroup != (Vendor << 16) + ModeGroup)
                 return "49 unknown service group " + lGroup;
             switch (nCommand)
@@ -365,7 +377,19 @@ namespace ElreViaController
             }
         }
 
-        private const long LicenseGroup = 0x1C;
+        private const long LicenseGroup = 0x1C, UserManagementGroup = 0x0C;
+
+        private string UserManagementService(int nCommand, Dictionary<int, byte[]> tags)
+        {
+            if (nCommand == 1)
+                return Reply(UserManagementGroup, nCommand, Tag(1, ResultOk), Tag(2, Encoding.UTF8.GetBytes(string.Join("\n", _userManagement.Concat(_permissions.Select(p => "P\t" + p.Key + "\t" + p.Value))))));
+            string[] entry = tags.ContainsKey(2) ? Encoding.UTF8.GetString(tags[2]).Split('\t') : new string[0];
+            if (nCommand != 2 || entry.Length != 4 || !_userManagement.Contains("O\t" + entry[1]) || !_userManagement.Any(l => l.StartsWith("G\t" + entry[0] + "\t")))
+                return Reply(UserManagementGroup, nCommand, Tag(1, ResultParameter), Tag(2, Encoding.UTF8.GetBytes("no such group or object")));
+            _permissions[entry[0] + "\t" + entry[1]] = entry[2] + "\t" + entry[3];
+            Console.WriteLine("Permissions of " + entry[0] + " on " + entry[1] + ": granted " + entry[2] + ", denied " + entry[3]);
+            return Reply(UserManagementGroup, nCommand, Tag(1, ResultOk));
+        }
 
         /// <summary>The runtime's licence services; a container is named by its handle (tag 1), data in tag 2.</summary>
         private string LicenseService(int nCommand, Dictionary<int, byte[]> tags)

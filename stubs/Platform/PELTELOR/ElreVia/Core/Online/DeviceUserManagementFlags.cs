@@ -6,6 +6,8 @@ namespace PELTELOR.ElreVia.Core.Online
     [Flags]
     public enum DeviceUserManagementFlags
     {
-        None = 0
+        None = 0,
+        /// <summary>A group whose members may do everything that no entry of an object says otherwise.</summary>
+        Administrator = 1
     }
 }
