@@ -29,10 +29,10 @@ namespace ElreVia.Tests.Devices
             Devices.Messages messages = Devices.Messages.Install();
             DeviceObject device = Devices.Add("\"Demo Controller\"");
             GenericDeviceEditor editor = Open(device);
-            Assert.Equal(new[] { "Overview", "Device parameters", "Communication Settings", "Log", "Ethernet" }, editor.Pages.Select(p => p.PageName));
+            Assert.Equal(new[] { "Overview", "Device parameters", "Communication Settings", "PLC Settings", "Users and Groups", "Log", "Ethernet" }, editor.Pages.Select(p => p.PageName));
             ListView connectors = editor.Pages[0].Control.Controls.OfType<ListView>().Single();
             Assert.Equal("Common.Ethernet", connectors.Items[0].SubItems[3].Text);
-            Assert.Equal("[192, 168, 0, 10]", Row(editor.Pages[4], "IPAddress").Cells["Value"].Value);
+            Assert.Equal("[192, 168, 0, 10]", Row(editor.Pages[6], "IPAddress").Cells["Value"].Value);
 
             ParameterChangedEventArgs changed = null;
             ObjectModifiedEventArgs modified = null;
