@@ -20,6 +20,13 @@
 //   SERVICE <group> <command> <tag>:<hex>...  (the vendor's tagged services, answered
 //   "0 <reply group> <command> <tag>:<hex>...": unit list, run/stop/update mode and update status,
 //   update mode and reboot, update start) | FILEOPEN path | FILEWRITE path offset hex | FILECLOSE path
+// Licence containers ("--dongle MASK-SERIAL" adds one, handles 1, 2, ...; "--license
+//   MASK-SERIAL:FIRMCODE:PRODUCTCODE:STATE:NAME[:COMPANY:URL]" a licence in it): the runtime's licence
+//   services, group 0x1C: containers (1), licences of a container (2), its context (3), install an update
+//   (4): an update is refused, because the stand-in holds no key to check one with.
+// User management ("--group NAME[:admin]", "--user NAME:GROUP,...", "--object PATH"): service group
+//   0x0C: read all (1), one line a group, user, object or permission entry; set what an object grants
+//   and denies a group (2, "group path granted denied").
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -44,6 +51,10 @@ namespace ElreViaController
         private readonly List<string> _components = new List<string>();
         private readonly List<string> _logEntries = new List<string>();
         private const string StdLogger = "StdLogger";
+        private readonly List<string> _dongles = new List<string>();
+        private readonly List<string[]> _licenses = new List<string[]>();
+        private readonly List<string> _userManagement = new List<string>();
+        private readonly Dictionary<string, string> _permissions = new Dictionary<string, string>();
 
         private class Unit
         {
@@ -69,6 +80,9 @@ namespace ElreViaController
             List<string> units = new List<string>();
             List<string> nodes = new List<string>();
             List<string> logs = new List<string>();
+            List<string> dongles = new List<string>();
+            List<string> userManagement = new List<string>();
+            List<string[]> licenses = new List<string[]>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port") nPort = int.Parse(args[i + 1]);
@@ -76,6 +90,11 @@ namespace ElreViaController
                 else if (args[i] == "--module") units.Add(args[i + 1]);
                 else if (args[i] == "--node") nodes.Add(args[i + 1]);
                 else if (args[i] == "--log") logs.Add(args[i + 1]);
+                else if (args[i] == "--dongle") dongles.Add(args[i + 1]);
+                else if (args[i] == "--group") userManagement.Add("G\t" + args[i + 1].Split(':')[0] + "\t" + (args[i + 1].EndsWith(":admin") ? 1 : 0));
+                else if (args[i] == "--user") userManagement.Add("U\t" + args[i + 1].Replace(':', '\t'));
+                else if (args[i] == "--object") userManagement.Add("O\t" + args[i + 1]);
+                else if (args[i] == "--license") licenses.Add(args[i + 1].Split(new[] { ':' }, 7));
             }
             Controller controller = new Controller(apps.Count == 0 ? new[] { "Application" } : apps.ToArray());
             controller._nodes.AddRange(nodes.Count == 0 ? new[] { "PLC1" } : nodes.ToArray());
@@ -84,6 +103,9 @@ namespace ElreViaController
                 string[] parts = stUnit.Split(':');
                 controller._units.Add(new Unit { Code = Convert.ToInt32(parts[0], 16), Version = PackVersion(parts[1]) });
             }
+            controller._dongles.AddRange(dongles);
+            controller._userManagement.AddRange(userManagement);
+            controller._licenses.AddRange(licenses);
             foreach (string stLog in logs)
                 controller.AddLogEntry(stLog.Split(new[] { ':' }, 3));
             TcpListener listener = new TcpListener(IPAddress.Loopback, nPort);
@@ -293,6 +315,10 @@ namespace ElreViaController
                 }
                 return Reply(UnitGroup, nCommand, Tag(1, ResultOk), Tag(3, units));
             }
+            if (lGroup == LicenseGroup)
+                return LicenseService(nCommand, tags);
+            if (lGroup == UserManagementGroup)
+                return UserManagementService(nCommand, tags);
             if (lGroup != (Vendor << 16) + ModeGroup)
                 return "49 unknown service group " + lGroup;
             switch (nCommand)
@@ -346,6 +372,49 @@ namespace ElreViaController
                     }
                     Console.WriteLine("Update started: " + string.Join(", ", _units.Where(u => u.PendingVersion != 0).Select(u => u.Code.ToString("X8") + " to " + UnpackVersion(u.PendingVersion))));
                     return Reply(ModeGroup, nCommand, Tag(1, ResultOk));
+                default:
+                    return "49 unknown command " + nCommand;
+            }
+        }
+
+        private const long LicenseGroup = 0x1C, UserManagementGroup = 0x0C;
+
+        private string UserManagementService(int nCommand, Dictionary<int, byte[]> tags)
+        {
+            if (nCommand == 1)
+                return Reply(UserManagementGroup, nCommand, Tag(1, ResultOk), Tag(2, Encoding.UTF8.GetBytes(string.Join("\n", _userManagement.Concat(_permissions.Select(p => "P\t" + p.Key + "\t" + p.Value))))));
+            string[] entry = tags.ContainsKey(2) ? Encoding.UTF8.GetString(tags[2]).Split('\t') : new string[0];
+            if (nCommand != 2 || entry.Length != 4 || !_userManagement.Contains("O\t" + entry[1]) || !_userManagement.Any(l => l.StartsWith("G\t" + entry[0] + "\t")))
+                return Reply(UserManagementGroup, nCommand, Tag(1, ResultParameter), Tag(2, Encoding.UTF8.GetBytes("no such group or object")));
+            _permissions[entry[0] + "\t" + entry[1]] = entry[2] + "\t" + entry[3];
+            Console.WriteLine("Permissions of " + entry[0] + " on " + entry[1] + ": granted " + entry[2] + ", denied " + entry[3]);
+            return Reply(UserManagementGroup, nCommand, Tag(1, ResultOk));
+        }
+
+        /// <summary>The runtime's licence services; a container is named by its handle (tag 1), data in tag 2.</summary>
+        private string LicenseService(int nCommand, Dictionary<int, byte[]> tags)
+        {
+            if (nCommand == 1)
+                return Reply(LicenseGroup, nCommand, Tag(1, ResultOk), Tag(2, Encoding.UTF8.GetBytes(string.Join("\n", _dongles.Select((d, i) => (i + 1) + "\t" + d.Replace('-', '\t'))))));
+            byte[] handle;
+            int nIndex = tags.TryGetValue(1, out handle) && handle.Length >= 4 ? BitConverter.ToInt32(handle, 0) - 1 : -1;
+            if (nIndex < 0 || nIndex >= _dongles.Count)
+                return Reply(LicenseGroup, nCommand, Tag(1, ResultParameter), Tag(2, Encoding.UTF8.GetBytes("no such container")));
+            List<string[]> licenses = _licenses.Where(l => l[0] == _dongles[nIndex]).ToList();
+            switch (nCommand)
+            {
+                case 2:
+                    return Reply(LicenseGroup, nCommand, Tag(1, ResultOk), Tag(2, Encoding.UTF8.GetBytes(string.Join("\n", licenses.Select(l => string.Join("\t", l.Skip(1)))))));
+                case 3:
+                    byte[] codes;
+                    tags.TryGetValue(2, out codes);
+                    HashSet<string> firmCodes = new HashSet<string>(Enumerable.Range(0, (codes ?? new byte[0]).Length / 4).Select(i => BitConverter.ToUInt32(codes, 4 * i).ToString()));
+                    string stContext = "CONTEXT " + _dongles[nIndex] + "\n" + string.Concat(licenses.Where(l => firmCodes.Contains(l[1])).Select(l => l[1] + "/" + l[2] + " " + l[3] + "\n"));
+                    Console.WriteLine("Licence context of " + _dongles[nIndex] + " for " + string.Join(",", firmCodes));
+                    return Reply(LicenseGroup, nCommand, Tag(1, ResultOk), Tag(2, Encoding.UTF8.GetBytes(stContext)), Tag(3, 0u));
+                case 4:
+                    Console.WriteLine("Licence update for " + _dongles[nIndex] + " refused");
+                    return Reply(LicenseGroup, nCommand, Tag(1, ResultFailed), Tag(2, Encoding.UTF8.GetBytes("the update is not signed for container " + _dongles[nIndex])));
                 default:
                     return "49 unknown command " + nCommand;
             }

@@ -82,6 +82,8 @@ namespace PELTELOR.ElreVia.Core.Views
                 };
             }
             BuildMenus();
+            // A command may offer itself only with a page of an editor: the menus are looked over each time the user goes to them.
+            _menu.MenuActivate += (s, e) => BuildMenus();
             foreach (IObjectFactory factory in ObjectFactories.All)
                 AddObjectList.Items.Add(new FactoryItem(factory));
             AddObjectList.DoubleClick += (s, e) => AddSelectedObject();
@@ -154,6 +156,8 @@ namespace PELTELOR.ElreVia.Core.Views
         /// <summary>The editor of the tab in front; null when another view or none is in front.</summary>
         public IEditorView EditorViewInFront => EditorArea.SelectedTab?.Tag as IEditorView;
 
+        public IEditorView ActiveView => EditorViews.ActiveView;
+
         private readonly SplitContainer outer, main, left;
 
         private void LayOutPanes()
@@ -216,7 +220,7 @@ namespace PELTELOR.ElreVia.Core.Views
         private void BuildMenus()
         {
             ICommandManager manager = SystemInstances.Engine.CommandManager;
-            foreach (IGrouping<Guid, ICommand> group in manager.Commands.Where(c => !_commandsInMenus.Contains(c) && c.IsVisible(false)).GroupBy(c => c.Category))
+            foreach (IGrouping<Guid, ICommand> group in manager.Commands.Where(c => !_commandsInMenus.Contains(c) && IsInMenu(c)).GroupBy(c => c.Category))
             {
                 ToolStripMenuItem menu;
                 bool bNew = !_categoryMenus.TryGetValue(group.Key, out menu);
@@ -260,6 +264,19 @@ namespace PELTELOR.ElreVia.Core.Views
             FillContextMenu(menu, e);
             if (!e.Cancel)
                 menu.Show(control, point);
+        }
+
+        /// <summary>Whether the command offers itself in the menus now; one that needs the window before it stands is not yet.</summary>
+        private static bool IsInMenu(ICommand command)
+        {
+            try
+            {
+                return command.IsVisible(false);
+            }
+            catch (NullReferenceException)
+            {
+                return false;
+            }
         }
 
         private static void FillContextMenu(ContextMenuStrip menu, System.ComponentModel.CancelEventArgs e)
