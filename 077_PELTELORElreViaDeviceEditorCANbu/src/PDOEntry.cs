@@ -1,4 +1,4 @@
-using System.Collections;
+using System.Collections.Generic;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbus
 {
@@ -17,6 +17,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
         /// <summary>
         /// Created empty so callers can add mapping entries without a null check.
         /// </summary>
-        public ArrayList pdomapping = new ArrayList();
+        public List<PDOMapping> pdomapping = new List<PDOMapping>();
     }
 }
