@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 			{
 				// Each list holds the subindex objects of one index; the break leaves only this
 				// inner list, so the outer loop goes on with the next index.
-				foreach (SDO SDOData in lIndex)
+				foreach (ODObject SDOData in lIndex)
 				{
 					// Objects below index 0x2000 are skipped.
 					if (SDOData.uiIndex < 0x2000)
@@ -65,9 +65,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 		// "plain" and "inverted" are removed as well.
 		// If a match is found and it is from another index we found the object.
 		// If we don't find such an object we return null. 
-		public SDO GetMatchingSRDOMappingObject(SDO Object)
+		public ODObject GetMatchingSRDOMappingObject(ODObject Object)
 		{
-			SDO m_SDOData = null;
+			ODObject m_SDOData = null;
 			if (Object != null)
 			{
 				// Throws if the object's name is null, because NormalizeName lowercases it first.
@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 				{
 					// The first candidate in directory order that passes the test is returned;
 					// later matches are ignored.
-					foreach (SDO val in list)
+					foreach (ODObject val in list)
 					{
 						// For SRDOs we can't map an object just to the same address!
 						if (val.uiIndex != Object.uiIndex || (val.usSubIndex != Object.usSubIndex && Object.eDataType == val.eDataType))

@@ -1297,7 +1297,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
                     foreach (PDOMapping pdomapping in pdo.pdomapping)
                     {
-                        if (OD != null && OD.EDSFile.HasModules)
+                        if (OD != null && OD.EDSFile.bHasModules)
                         {
                             ODObject od = OD.GetObject((int)pdomapping.uiIndex, (byte)pdomapping.usSubIndex);
                             if (od == null || od.IsExtendedObject)
@@ -1856,7 +1856,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
             }
 
             // Module channels are handled only for a modular EDS with at least one module.
-            if ((_helper != null) && (_helper.EDSFile != null) && (_helper.EDSFile.HasModules) && (_helper.EDSFile.Modules.Count > 0))
+            if ((_helper != null) && (_helper.EDSFile != null) && (_helper.EDSFile.bHasModules) && (_helper.EDSFile.Modules.Count > 0))
             {
                 IDeviceObject cDevice = null;
                 IEditor[] allEditors = APEnvironment.Engine.EditorManager.GetEditors();
@@ -2704,7 +2704,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 return null;
             }
 
-            if (edshelper.EDSFile == null || edshelper.EDSFile.HasModules == false)
+            if (edshelper.EDSFile == null || edshelper.EDSFile.bHasModules == false)
             {
                 return null;
             }
@@ -3093,7 +3093,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
             IDeviceObject device = con.GetDeviceObject();
             PDOHelper helper = new PDOHelper(bReceivePDO, device, new EDSFileHelper(device.MetaObject));
 
-            if ((OD.EDSFile != null) && (OD.EDSFile.HasModules) && (OD.EDSFile.Modules.Count > 0))
+            if ((OD.EDSFile != null) && (OD.EDSFile.bHasModules) && (OD.EDSFile.Modules.Count > 0))
             {
                 try
                 {
@@ -3341,7 +3341,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
         private static List<PDO> CreateAutoPDOMapping(IConnector con, ObjectDictionary OD, bool bReceivePDO)
         {
             SortedList<uint, PDO> currentRequiredPDOs = new SortedList<uint, PDO>();
-            if ((OD.EDSFile != null) && (OD.EDSFile.HasModules) && (OD.EDSFile.Modules.Count > 0))
+            if ((OD.EDSFile != null) && (OD.EDSFile.bHasModules) && (OD.EDSFile.Modules.Count > 0))
             {
                 currentRequiredPDOs = GetDefaultPDOMapping(con, OD, bReceivePDO);
                 //if no default mapping is defined, try to create one from a module profile
