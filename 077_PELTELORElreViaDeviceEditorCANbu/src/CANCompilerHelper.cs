@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.CanEdsFile;
 using PELTELOR.ElreVia.Core;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbus

@@ -1,7 +1,6 @@
 using PELTELOR.ElreVia.Core.Device;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.CanOpenManagerConfigVersion;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.LibManObject;

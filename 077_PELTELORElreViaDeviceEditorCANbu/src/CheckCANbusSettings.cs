@@ -8,8 +8,6 @@ using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.DeviceEditorCANbus.Safety;
-using PELTELOR.ElreVia.DeviceEditorCANbus.Extensions;
 
 
 

@@ -11,10 +11,6 @@ using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.EdsFiles;
-using PELTELOR.ElreVia.IEC61131_3;
-using PELTELOR.ElreVia.LanguageModelUtil;
-using PELTELOR.ElreVia.Online;
-using PELTELOR.ElreVia.EngineWin;
 using PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbus

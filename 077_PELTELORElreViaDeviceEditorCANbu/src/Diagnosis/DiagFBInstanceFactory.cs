@@ -4,7 +4,6 @@ using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.LibManObject;
 using System;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.DeviceLogger;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.TargetSettings;

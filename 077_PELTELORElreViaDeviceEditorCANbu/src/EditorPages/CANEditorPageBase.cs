@@ -3,10 +3,8 @@ using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
 using System.Drawing;
 using System.Windows.Forms;
-using PELTELOR.ElreVia.UndoManager;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Controls.Controls;
-using PELTELOR.ElreVia.Core.Logging;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbus.EditorPages
 {
