@@ -32,5 +32,13 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
         internal static string TreetableColumnIndex => ResourceManager.GetString("TreetableColumnIndex");
 
         internal static string TreetableColumnBitLength => ResourceManager.GetString("TreetableColumnBitLength");
+
+        internal static string TreetableColumnNodeID => ResourceManager.GetString("TreetableColumnNodeID");
+
+        internal static string TreetableColumnDevice => ResourceManager.GetString("TreetableColumnDevice");
+
+        internal static string TreetableColumnCOBID => ResourceManager.GetString("TreetableColumnCOBID");
+
+        internal static string TreetableColumnSuggestedCOBID => ResourceManager.GetString("TreetableColumnSuggestedCOBID");
     }
 }
