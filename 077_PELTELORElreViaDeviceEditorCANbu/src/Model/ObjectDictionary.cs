@@ -140,11 +140,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
             return null;
         }
 
-        /// <summary>The first object of the index (its sub-index 0); null if none.</summary>
-        public ODObject GetObject(int iIndex)
+        /// <summary>The objects of the index, by sub-index; null if the index is none.</summary>
+        public ArrayList GetObject(int iIndex)
         {
             ArrayList subs;
-            return _objects.TryGetValue(iIndex, out subs) && subs.Count > 0 ? (ODObject)subs[0] : null;
+            return _objects.TryGetValue(iIndex, out subs) ? subs : null;
         }
 
         /// <summary>The device profiles of object 0x1000 (low word) and of its logical devices (0x67FF + 0x800 n).</summary>
