@@ -7,8 +7,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// uses, such as the name of a group).
     /// </summary>
     [ReleasedInterface]
-    public interface IParameter5 : IParameter
+    public interface IParameter5 : IParameter4
     {
-        void SetDownload(bool bDownload);
     }
 }

@@ -1252,7 +1252,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 {
                     if (deviceconnect.ModuleType == CANConstants.CAN_TYPE)
                     {
-                        if (deviceconnect.ConnectorRole == ConnectorRole.MASTER)
+                        if (deviceconnect.ConnectorRole == ConnectorRole.Parent)
                         {
                             foreach (IAdapter adapter in deviceconnect.Adapters)
                             {
@@ -1290,7 +1290,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 {
                     if (deviceconnect.ModuleType == CANConstants.CAN_TYPE)
                     {
-                        if (deviceconnect.ConnectorRole == ConnectorRole.SLAVE)
+                        if (deviceconnect.ConnectorRole == ConnectorRole.Child)
                         {
                             foreach (IAdapter adapter in deviceconnect.Adapters)
                             {
@@ -1327,7 +1327,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 {
                     if (deviceconnect.ModuleType == CANConstants.REMOTE_DEVICE)
                     {
-                        if (deviceconnect.ConnectorRole == ConnectorRole.SLAVE)
+                        if (deviceconnect.ConnectorRole == ConnectorRole.Child)
                         {
                             foreach (IAdapter adapter in deviceconnect.Adapters)
                             {
@@ -1393,7 +1393,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                     if (deviceconnect.ModuleType == CANConstants.SAFE_REMOTE_DEVICE)
                     {
                         // The safety remote connector is looked up in MASTER role.
-                        if (deviceconnect.ConnectorRole == ConnectorRole.MASTER)
+                        if (deviceconnect.ConnectorRole == ConnectorRole.Parent)
                         {
                             foreach (IAdapter adapter in deviceconnect.Adapters)
                             {
@@ -1430,7 +1430,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 {
                     if (deviceconnect.ModuleType == CANConstants.CAN_MODULE)
                     {
-                        if (deviceconnect.ConnectorRole == ConnectorRole.SLAVE)
+                        if (deviceconnect.ConnectorRole == ConnectorRole.Child)
                         {
                             foreach (IAdapter adapter in deviceconnect.Adapters)
                             {

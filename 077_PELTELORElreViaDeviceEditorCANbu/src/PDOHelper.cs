@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                     pdo.ePDOMappingAccessType = od.eAccessRights;
                                 }
                             }
-                            else if (param.GetAccessRight(false) == AccessRight.ReadOnly)
+                            else if (param.GetAccessRight(false) == AccessRight.Read)
                             {
                                 //no EDS file, so assume that the mapping is always writable
                                 pdo.ePDOMappingAccessType = AccessType.readwrite;
@@ -671,7 +671,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 {
 
                     // add parameter if not existent
-                    IParameter param = con.HostParameterSet.AddParameter(hostIdStart, CANConstants.CAN_PARAMETER_PDO_NUMBER, AccessRight.ReadOnly, AccessRight.ReadWrite, ChannelType.NOT_A_CHANNEL, "std:UINT");
+                    IParameter param = con.HostParameterSet.AddParameter(hostIdStart, CANConstants.CAN_PARAMETER_PDO_NUMBER, AccessRight.Read, AccessRight.ReadWrite, ChannelType.None, "std:UINT");
                     if (param != null)
                     {
                         param.Value = iNewNumber.ToString();
@@ -902,7 +902,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 return;
 
             // Receive PDOs become output channels and transmit PDOs become input channels.
-            ChannelType channelType = _bReceivePDO ? ChannelType.OUTPUT_CHANNEL : ChannelType.INPUT_CHANNEL;
+            ChannelType channelType = _bReceivePDO ? ChannelType.Output : ChannelType.Input;
             long hostIdOffset = _bReceivePDO ? 0 : 0x10000000;
 
             // BeginUpdate batches the many changes. The finally block ends the batch even when an
@@ -969,7 +969,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                 param = conToModify.HostParameterSet.GetParameter(hostIdCurrent);
                                 // The struct parameter is recreated, not edited, when its name
                                 // changed or when GetAccessRight(true) is not ReadOnly.
-                                if ((param.VisibleName != pdomapping.stName) || (param.GetAccessRight(true) != AccessRight.ReadOnly))
+                                if ((param.VisibleName != pdomapping.stName) || (param.GetAccessRight(true) != AccessRight.Read))
                                 {
                                     conToModify.HostParameterSet.RemoveParameter(hostIdCurrent);
                                     param = null;
@@ -978,7 +978,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
                             if (param == null)
                             {
-                                param = conToModify.HostParameterSet.AddParameter(hostIdCurrent, pdomapping.stName, AccessRight.ReadOnly, AccessRight.ReadWrite, ChannelType.NOT_A_CHANNEL, "localTypes:Struct_PDOParameters");
+                                param = conToModify.HostParameterSet.AddParameter(hostIdCurrent, pdomapping.stName, AccessRight.Read, AccessRight.ReadWrite, ChannelType.None, "localTypes:Struct_PDOParameters");
                             }
 
                             if ((param != null) && (param.HasSubElements))
@@ -1014,7 +1014,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                 else if (lModuleMappings[iChannels - 1].uiIndex != pdomapping.uiIndex
                                     || lModuleMappings[iChannels - 1].usSubIndex != pdomapping.usSubIndex
                                     || "std:" + param.BaseType != mapInfo.stDataType
-                                    || param.GetAccessRight(true) != AccessRight.ReadOnly)
+                                    || param.GetAccessRight(true) != AccessRight.Read)
                                 {
                                     // A different object, a different data type (BaseType is
                                     // stored without the std: prefix) or a non-read-only access
@@ -1048,7 +1048,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                             if (param == null)
                             {
                                 param = conToModify.HostParameterSet.AddParameter(hostIdCurrent + 1, pdomapping.stName,
-                                                                               AccessRight.ReadOnly, AccessRight.ReadWrite,
+                                                                               AccessRight.Read, AccessRight.ReadWrite,
                                                                                channelType, mapInfo.stDataType);
                                 pdomapping.IoChannel = new IOChannelDescription();
                                 pdomapping.IoChannel.stDataType = mapInfo.stDataType;
@@ -1096,7 +1096,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                         if (iSubIndex < mapInfo.uiBitLength)
                                         {
                                             (subElement as IDataElement8).SetAccessRight(false, AccessRight.ReadWrite);
-                                            (subElement as IDataElement8).SetAccessRight(true, AccessRight.ReadOnly);
+                                            (subElement as IDataElement8).SetAccessRight(true, AccessRight.Read);
                                         }
                                         else
                                         {
@@ -1261,7 +1261,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
             long lCurrentHostID = _bReceivePDO ? (long)CANConstants.CAN_PDORECEIVE_MAPPING_START_ADDRESS : (long)CANConstants.CAN_PDOTRANSMIT_MAPPING_START_ADDRESS;
             uint uiPDOIndex = 0;
-            ChannelType channelType = _bReceivePDO ? ChannelType.OUTPUT_CHANNEL : ChannelType.INPUT_CHANNEL;
+            ChannelType channelType = _bReceivePDO ? ChannelType.Output : ChannelType.Input;
 
             if (conToModify.HostParameterSet is IParameterSet5)
                 (conToModify.HostParameterSet as IParameterSet5).BeginUpdate();
@@ -1402,7 +1402,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                             try
                             {
                                 if (pdomapping.IoChannel == null)
-                                    param = conToModify.HostParameterSet.AddParameter(lCurrentIndex + 1, pdomapping.stName, AccessRight.ReadOnly, AccessRight.ReadWrite, channelType, MappingInfo.stDataType);
+                                    param = conToModify.HostParameterSet.AddParameter(lCurrentIndex + 1, pdomapping.stName, AccessRight.Read, AccessRight.ReadWrite, channelType, MappingInfo.stDataType);
                                 else
                                 {
                                     IStringTable strings = null;
@@ -1413,7 +1413,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                     catch
                                     {
                                     }
-                                    param = conToModify.HostParameterSet.AddParameter(lCurrentIndex + 1, pdomapping.IoChannel.stName, AccessRight.ReadOnly, AccessRight.ReadWrite, channelType, MappingInfo.stDataType) as IParameter3;
+                                    param = conToModify.HostParameterSet.AddParameter(lCurrentIndex + 1, pdomapping.IoChannel.stName, AccessRight.Read, AccessRight.ReadWrite, channelType, MappingInfo.stDataType) as IParameter3;
                                     UpdateIOChannelInfo(param, strings, pdomapping.IoChannel);
                                 }
                             }
@@ -2261,7 +2261,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                                             : strings.CreateStringRef("", "", "NrOfTXPDO");
 
                             parItem = ps2.AddParameter(lCurrentHostID, visibleNameRef, visibleCommentRef,
-                                                       AccessRight.ReadOnly, AccessRight.ReadOnly, ChannelType.NOT_A_CHANNEL,
+                                                       AccessRight.Read, AccessRight.Read, ChannelType.None,
                                                        "std:UINT", sPDOsCurrent);
 
                             if (parItem != null)
@@ -2318,7 +2318,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                 paramName = strings.CreateStringRef("", "", CANConstants.CAN_NAME_GENERIC_COBID);
 
                                 param = ps2.AddParameter(lCurrentIndex + 1, paramName, visibleCommentRef,
-                                                         AccessRight.ReadOnly, AccessRight.ReadOnly, ChannelType.NOT_A_CHANNEL,
+                                                         AccessRight.Read, AccessRight.Read, ChannelType.None,
                                                          "std:STRING", sPDO);
 
                                 if (param is IParameter4)
@@ -2342,7 +2342,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                 paramName = strings.CreateStringRef("", "", CANConstants.CAN_NAME_SETTINGS);
 
                                 param = ps2.AddParameter(lCurrentIndex, paramName, visibleCommentRef,
-                                                         AccessRight.ReadOnly, AccessRight.ReadWrite, ChannelType.NOT_A_CHANNEL,
+                                                         AccessRight.Read, AccessRight.ReadWrite, ChannelType.None,
                                                          "localTypes:" + CANConstants.CAN_STRUCT_PDO_COMMUNICATION_PARAMETER,
                                                          sPDO);
                             }
@@ -2402,7 +2402,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
                                 //add parameter
                                 param = ps2.AddParameter(lCurrentIndex + 2, paramName, visibleCommentRef,
-                                                         AccessRight.ReadOnly, AccessRight.ReadOnly, ChannelType.NOT_A_CHANNEL,
+                                                         AccessRight.Read, AccessRight.Read, ChannelType.None,
                                                          "std:BOOL", sPDO);
 
                                 if (param is IParameter4)
@@ -2457,7 +2457,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                         param = (ps2 as IParameterSet).GetParameter(lCurrentMappingIndex);
                                         // An entry is recreated, not renamed, when its name
                                         // differs or when GetAccessRight(true) is not ReadOnly.
-                                        if ((param.VisibleName != tmpMapping.stName) || (param.GetAccessRight(true) != AccessRight.ReadOnly))
+                                        if ((param.VisibleName != tmpMapping.stName) || (param.GetAccessRight(true) != AccessRight.Read))
                                         {
                                             (ps2 as IParameterSet).RemoveParameter(lCurrentMappingIndex);
                                             param = null;
@@ -2471,7 +2471,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                         // Set Parameters of complex Fieldbus PDO Mapping Entrys
                                         // to read only, to avoid editing of Mapping in DeviceEditor.
                                         param = ps2.AddParameter(lCurrentMappingIndex, paramName, visibleCommentRef,
-                                                                 AccessRight.ReadOnly, AccessRight.ReadWrite, ChannelType.NOT_A_CHANNEL,
+                                                                 AccessRight.Read, AccessRight.ReadWrite, ChannelType.None,
                                                                  "localTypes:" + CANConstants.CAN_STRUCT_PDO_MAPPING,
                                                                  sPDOMapping);
                                     }

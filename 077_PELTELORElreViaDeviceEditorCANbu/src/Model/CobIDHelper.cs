@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.DeviceEditorCANbus.MathFunctions;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbus
 {

@@ -1,12 +1,14 @@
 namespace PELTELOR.ElreVia.DeviceEditorCANbus
 {
     /// <summary>
-    /// Direction of a PDO, from its communication index: 0x1400.. receive, 0x1800.. transmit.
+    /// Direction of a PDO, from its communication index: 0x1400.. receive, 0x1800.. transmit
+    /// (TPDO, also named PDO_T).
     /// </summary>
     public enum PDOType
     {
         RPDO,
-        PDO_T
+        TPDO,
+        PDO_T = TPDO
     }
 
     /// <summary>
@@ -24,7 +26,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
         public PDOType Type
         {
-            get { return uiPDOIndex >= 0x1800 ? PDOType.PDO_T : PDOType.RPDO; }
+            get { return uiPDOIndex >= 0x1800 ? PDOType.TPDO : PDOType.RPDO; }
         }
 
         /// <summary>Bit 31 of the COB-ID marks the PDO as not valid.</summary>
