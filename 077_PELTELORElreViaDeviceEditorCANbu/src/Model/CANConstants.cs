@@ -42,30 +42,33 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
         public static readonly long CAN_SDOTIMEOUT_DEFAULT = 0x26;
         public static readonly long CAN_SDOCHANNEL_CONFIGLENGTH = 0x27;
         public static readonly long CAN_SDOCHANNEL_CONFIG = 0x28;
+        public static readonly long CAN_TIMEPRODUCERTIME = 0x29;
+        public static readonly long CAN_REDUNDANCY_ENABLE = 0x2A;
+        public static readonly long CAN_REDUNDANCY_NODEID = 0x2B;
 
-        // CANopen remote device
+        // CANopen remote device (ids 7 to 10 are removed from an old configuration by CANHelper)
         public static readonly long CAN_DEVICE_NODEID = 0x1;
-        public static readonly long CAN_DEVICE_CONFIGURED_BAUDRATE = 0x3;
-        public static readonly long CAN_DEVICE_SUPPORTEDFUNCTIONS = 0x4;
-        public static readonly long CAN_DEVICE_DEVICETYPE = 0x5;
-        public static readonly long CAN_DEVICE_GENERALOPTIONS = 0x6;
-        public static readonly long CAN_DEVICE_EXPERTSETTINGS = 0x7;
-        public static readonly long CAN_DEVICE_EXPLICITDEACTIVATEPDO = 0x8;
-        public static readonly long CAN_DEVICE_SDOTIMEOUT = 0x9;
-        public static readonly long CAN_DEVICE_NROFRXPDO = 0xA;
-        public static readonly long CAN_DEVICE_SUPPORTED_RPDOS = 0xB;
-        public static readonly long CAN_DEVICE_SUPPORTED_TPDOS = 0xC;
-        public static readonly long CAN_PDORECEIVE_NUMBER_SUPPORTED = 0xD;
-        public static readonly long CAN_PDOTRANSMIT_NUMBER_SUPPORTED = 0xE;
-        public static readonly long CAN_PDO_AUTOCONFIG = 0xF;
-        public static readonly long DISABLEGENERATEIOMAPPING_ID = 0x10;
-        public static readonly long CAN_DEVICE_NODEGUARDING = 0x20;
-        public static readonly long CAN_DEVICE_HEARTBEATPRODUCERTIME = 0x21;
-        public static readonly long CAN_DEVICE_EMERGENCY = 0x22;
-        public static readonly long CAN_DEVICE_EMCYINHIBITTIME = 0x23;
-        public static readonly long CAN_DEVICE_SYNC = 0x24;
-        public static readonly long CAN_DEVICE_SYNCWINDOWLENGTH = 0x25;
-        public static readonly long CAN_DEVICE_RESETNODE_SUBINDEX = 0x26;
+        public static readonly long CAN_DEVICE_CONFIGURED_BAUDRATE = 0x43;
+        public static readonly long CAN_DEVICE_SUPPORTEDFUNCTIONS = 0x44;
+        public static readonly long CAN_DEVICE_DEVICETYPE = 0x45;
+        public static readonly long CAN_DEVICE_GENERALOPTIONS = 0x46;
+        public static readonly long CAN_DEVICE_EXPERTSETTINGS = 0x47;
+        public static readonly long CAN_DEVICE_EXPLICITDEACTIVATEPDO = 0x48;
+        public static readonly long CAN_DEVICE_SDOTIMEOUT = 0x49;
+        public static readonly long CAN_DEVICE_NROFRXPDO = 0x4A;
+        public static readonly long CAN_DEVICE_SUPPORTED_RPDOS = 0x4B;
+        public static readonly long CAN_DEVICE_SUPPORTED_TPDOS = 0x4C;
+        public static readonly long CAN_PDORECEIVE_NUMBER_SUPPORTED = 0x4D;
+        public static readonly long CAN_PDOTRANSMIT_NUMBER_SUPPORTED = 0x4E;
+        public static readonly long CAN_PDO_AUTOCONFIG = 0x4F;
+        public static readonly long DISABLEGENERATEIOMAPPING_ID = 0x50;
+        public static readonly long CAN_DEVICE_NODEGUARDING = 0x60;
+        public static readonly long CAN_DEVICE_HEARTBEATPRODUCERTIME = 0x61;
+        public static readonly long CAN_DEVICE_EMERGENCY = 0x62;
+        public static readonly long CAN_DEVICE_EMCYINHIBITTIME = 0x63;
+        public static readonly long CAN_DEVICE_SYNC = 0x64;
+        public static readonly long CAN_DEVICE_SYNCWINDOWLENGTH = 0x65;
+        public static readonly long CAN_DEVICE_RESETNODE_SUBINDEX = 0x66;
         /// <summary>The heartbeat consumers follow 16 ids apart.</summary>
         public static readonly long CAN_DEVICE_HEARTBEATCONSUMER1 = 0x100;
 
