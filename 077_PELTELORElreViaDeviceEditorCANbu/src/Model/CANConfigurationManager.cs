@@ -11,6 +11,14 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
         SYNC_PRODUCING
     }
 
+    /// <summary>How the manager watches its devices (the manager's preferred mechanism, 0..2).</summary>
+    public enum SupervisingMechanism : byte
+    {
+        AUTO,
+        HEARTBEAT,
+        NODEGUARDING
+    }
+
     public struct SyncParameter
     {
         public SyncType eSyncType;

@@ -11,10 +11,14 @@ namespace PELTELOR.ElreVia.Core.Views
     {
         public IEditor[] GetEditors(int nProjectHandle, Guid objectGuid)
         {
+            return GetEditors().Where(e => e.ProjectHandle == nProjectHandle && e.ObjectGuid == objectGuid).ToArray();
+        }
+
+        public IEditor[] GetEditors()
+        {
             Frame frame = SystemInstances.Engine.Frame as Frame;
             IEditorView[] views = frame == null ? new IEditorView[0] : frame.EditorArea.TabPages.Cast<TabPage>().Select(p => p.Tag as IEditorView).ToArray();
-            return views.Concat(new[] { EditorViews.ActiveView }).Where(v => v != null).Select(v => v.Editor).Distinct()
-                .Where(e => e.ProjectHandle == nProjectHandle && e.ObjectGuid == objectGuid).ToArray();
+            return views.Concat(new[] { EditorViews.ActiveView }).Where(v => v != null).Select(v => v.Editor).Distinct().ToArray();
         }
 
         public void SaveEditor(IEditor editor, bool bCommit) => editor.Save(bCommit);

@@ -9,6 +9,9 @@ namespace PELTELOR.ElreVia.Core.Views
         /// <summary>The open editors of the object.</summary>
         IEditor[] GetEditors(int nProjectHandle, Guid objectGuid);
 
+        /// <summary>All open editors.</summary>
+        IEditor[] GetEditors();
+
         /// <summary>Stores what the editor shows into its object.</summary>
         void SaveEditor(IEditor editor, bool bCommit);
     }
