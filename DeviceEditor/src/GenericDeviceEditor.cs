@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.DeviceEditor
     /// appearance factories of the plug-ins hide and order the pages.
     /// A changed parameter is passed on to the pages (ParameterChanged) and stored (SetObject).
     /// </summary>
-    public class GenericDeviceEditor : UserControl, IEditor, IEditorView, IConnectorEditorFrame
+    public class GenericDeviceEditor : UserControl, IEditor, IEditorView, IConnectorEditorFrame, IDeviceEditorFrame
     {
         private readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly List<IConnectorEditor> _editors = new List<IConnectorEditor>();
@@ -168,6 +168,8 @@ namespace PELTELOR.ElreVia.DeviceEditor
         {
             return ((IConnectorCollection2)GetAssociatedDeviceObject(bToModify).Connectors).GetById(nConnectorId);
         }
+
+        public IDeviceObject GetDeviceObject(bool bToModify) => GetAssociatedDeviceObject(bToModify);
 
         public IDeviceObject GetAssociatedDeviceObject(bool bToModify)
         {
