@@ -1,7 +1,6 @@
 using PELTELOR.ElreVia.Core.Device;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.CanOpenManagerConfigVersion;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.LibManObject;
@@ -1253,7 +1252,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 {
                     if (deviceconnect.ModuleType == CANConstants.CAN_TYPE)
                     {
-                        if (deviceconnect.ConnectorRole == ConnectorRole.MASTER)
+                        if (deviceconnect.ConnectorRole == ConnectorRole.Parent)
                         {
                             foreach (IAdapter adapter in deviceconnect.Adapters)
                             {
@@ -1291,7 +1290,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 {
                     if (deviceconnect.ModuleType == CANConstants.CAN_TYPE)
                     {
-                        if (deviceconnect.ConnectorRole == ConnectorRole.SLAVE)
+                        if (deviceconnect.ConnectorRole == ConnectorRole.Child)
                         {
                             foreach (IAdapter adapter in deviceconnect.Adapters)
                             {
@@ -1328,7 +1327,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 {
                     if (deviceconnect.ModuleType == CANConstants.REMOTE_DEVICE)
                     {
-                        if (deviceconnect.ConnectorRole == ConnectorRole.SLAVE)
+                        if (deviceconnect.ConnectorRole == ConnectorRole.Child)
                         {
                             foreach (IAdapter adapter in deviceconnect.Adapters)
                             {
@@ -1394,7 +1393,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                     if (deviceconnect.ModuleType == CANConstants.SAFE_REMOTE_DEVICE)
                     {
                         // The safety remote connector is looked up in MASTER role.
-                        if (deviceconnect.ConnectorRole == ConnectorRole.MASTER)
+                        if (deviceconnect.ConnectorRole == ConnectorRole.Parent)
                         {
                             foreach (IAdapter adapter in deviceconnect.Adapters)
                             {
@@ -1431,7 +1430,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 {
                     if (deviceconnect.ModuleType == CANConstants.CAN_MODULE)
                     {
-                        if (deviceconnect.ConnectorRole == ConnectorRole.SLAVE)
+                        if (deviceconnect.ConnectorRole == ConnectorRole.Child)
                         {
                             foreach (IAdapter adapter in deviceconnect.Adapters)
                             {

@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.DeviceEditor
     /// appearance factories of the plug-ins hide and order the pages.
     /// A changed parameter is passed on to the pages (ParameterChanged) and stored (SetObject).
     /// </summary>
-    public class GenericDeviceEditor : UserControl, IEditor, IEditorView, IConnectorEditorFrame, IEditorFrameBase
+    public class GenericDeviceEditor : UserControl, IEditor, IEditorView, IConnectorEditorFrame, IEditorFrameBase, IDeviceEditorFrame
     {
         private readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly List<IConnectorEditor> _editors = new List<IConnectorEditor>();
@@ -169,6 +169,8 @@ namespace PELTELOR.ElreVia.DeviceEditor
             return ((IConnectorCollection2)GetAssociatedDeviceObject(bToModify).Connectors).GetById(nConnectorId);
         }
 
+        public IDeviceObject GetDeviceObject(bool bToModify) => GetAssociatedDeviceObject(bToModify);
+
         public IDeviceObject GetAssociatedDeviceObject(bool bToModify)
         {
             IObjectManager om = SystemInstances.ObjectMgr;
@@ -176,8 +178,6 @@ namespace PELTELOR.ElreVia.DeviceEditor
         }
 
         public IEditorPage GetActiveEditorPage() => _tabs.SelectedIndex < 0 ? null : _pages[_tabs.SelectedIndex];
-
-        public IDeviceObject GetDeviceObject(bool bToModify) => GetAssociatedDeviceObject(bToModify);
 
         private void OnDeviceParameterChanged(object sender, ParameterChangedEventArgs e)
         {
