@@ -109,7 +109,9 @@ namespace PELTELOR.ElreVia.TaskObject
 
         public Type ObjectType => typeof(TaskConfigObject);
 
-        public bool AcceptsParentObject(IObject parentObject) => parentObject is IApplicationObject;
+        public bool AcceptsParentObject(IObject parentObject) => parentObject is IApplicationObject
+            && !parentObject.MetaObject.SubObjectGuids.Any(guid => typeof(ITaskConfigObject).IsAssignableFrom(
+                Core.SystemInstances.ObjectMgr.GetMetaObjectStub(parentObject.MetaObject.ProjectHandle, guid).ObjectType));
 
         public IObject Create() => new TaskConfigObject();
 

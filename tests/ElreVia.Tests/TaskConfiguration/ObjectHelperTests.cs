@@ -31,6 +31,17 @@ namespace ElreVia.Tests.TaskConfiguration
         }
 
         [Fact]
+        public void AnApplicationTakesOneTaskConfiguration()
+        {
+            Ide.Start();
+            IObjectFactory config = ObjectFactories.All.Single(f => f.Name == "Task Configuration");
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            ObjectFactories.Add(config, Ide.Find(stApp), new string[0]);
+            Assert.Throws<InvalidOperationException>(() => ObjectFactories.Add(config, Ide.Find(stApp), new string[0]));
+        }
+
+        [Fact]
         public void PastedEntriesOfTheSameObjectCountOnce()
         {
             Ide.Start();
