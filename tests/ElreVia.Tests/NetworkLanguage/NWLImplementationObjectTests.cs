@@ -158,10 +158,10 @@ namespace ElreVia.Tests.NetworkLanguage
             string stPou = Ide.Unique("Br");
             string stFile = System.IO.Path.GetTempFileName();
             Func<int, string, int, string, string> element = (nId, stKind, nFrom, stInner) => "<" + stKind + " localId='" + nId + "'><connectionPointIn><connection refLocalId='" + nFrom + "'/></connectionPointIn>" + stInner + "</" + stKind + ">";
-            System.IO.File.WriteAllText(stFile, "<project xmlns='http://www.plcopen.org/xml/tc6_0200'><types><pous><pou name='" + stPou + "' pouType='program'><body><LD><leftPowerRail localId='0'/>"
-                + element(1, "contact", 0, "<variable>a</variable>") + element(2, "contact", 1, "<variable>b</variable>") + element(3, "coil", 2, "<variable>y</variable>")
+            System.IO.File.WriteAllText(stFile, "<project xmlns='http://www.plcopen.org/xml/tc6_0200'><types><pous><pou name='" + stPou + "' pouType='program'><body><LD><leftPowerRail localId='11'/>"
+                + element(1, "contact", 11, "<variable>a</variable>") + element(2, "contact", 1, "<variable>b</variable>") + element(3, "coil", 2, "<variable>y</variable>")
                 + element(4, "contact", 2, "<variable>c</variable>").Replace("<contact ", "<contact negated='true' ") + element(5, "coil", 4, "<variable>z</variable>").Replace("<coil ", "<coil storage='set' ")
-                + element(6, "contact", 0, "<variable>e</variable>") + element(7, "contact", 6, "<variable>f</variable>")
+                + element(6, "contact", 11, "<variable>e</variable>") + element(7, "contact", 6, "<variable>f</variable>")
                 + element(8, "coil", 7, "<variable>x</variable><addData><data name='http://www.3s-software.com/plcopenxml/ldintermediate'><intermediate>true</intermediate></data></addData>")
                 + element(9, "contact", 7, "<variable>g</variable>") + element(10, "coil", 9, "<variable>w</variable>")
                 + "</LD></body></pou></pous></types></project>");

@@ -24,6 +24,16 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder
         /// <summary>Reads the elements of a PLCopen "LD" element (of any namespace) into the body of the implementation object.</summary>
         public static LD Read(XmlElement ldElement, IEmbeddedObject implObj)
         {
+            // The import finds the left power rail by its reserved id: a file's rail is read under
+            // that id, and an element that holds it under a free one.
+            HashSet<string> railIds = new HashSet<string>(ldElement.ChildNodes.OfType<XmlElement>().Where(e => e.LocalName == "leftPowerRail").Select(e => e.GetAttribute("localId")));
+            if (railIds.Count > 0)
+            {
+                string stReserved = Common.ReservedIdLeftPowerRail.ToString();
+                string stFree = (ldElement.SelectNodes(".//@localId").Cast<XmlAttribute>().Max(a => ulong.Parse(a.Value)) + 1).ToString();
+                foreach (XmlAttribute a in ldElement.SelectNodes(".//@localId|.//@refLocalId"))
+                    a.Value = railIds.Contains(a.Value) ? stReserved : a.Value == stReserved ? stFree : a.Value;
+            }
             List<GraphicalObjectBase> objects = new List<GraphicalObjectBase>();
             foreach (XmlElement e in ldElement.ChildNodes.OfType<XmlElement>())
             {
@@ -35,7 +45,8 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder
                 switch (e.LocalName)
                 {
                     case "leftPowerRail":
-                        objects.Add(new LeftPowerRail(nId));
+                        if (!objects.Any(gob => gob is LeftPowerRail))
+                            objects.Add(new LeftPowerRail(nId));
                         break;
                     case "rightPowerRail":
                         objects.Add(new RightPowerRail(nId, In(e)));
