@@ -111,6 +111,7 @@ namespace ElreVia.Tests.DeviceEditors
             Control page = DeviceEditorPages.Page(editor, "EtherNet/IP Slave").Control;
             GroupBox status = DeviceEditorPages.Find<GroupBox>(page, "currentSettingsGroupBox");
             Assert.False(status.Visible);
+            Host.Batch("online code App1 7F01");
             Host.Batch("online login App1 ForceDownload");
             try
             {
