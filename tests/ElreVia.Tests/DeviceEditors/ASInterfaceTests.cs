@@ -80,10 +80,9 @@ namespace ElreVia.Tests.DeviceEditors
             TreeTableView rows = DeviceEditorPages.Find<TreeTableView>(dialog, "_slaves");
             Assert.Equal(new[] { "1A 0x7 0xA 0x3 0xE", "2A 0x0 0xA 0xF 0x0", "5B 0x0 0xA 0xF 0xF" },
                 rows.Nodes.Select(n => string.Join(" ", n.CellValues.Take(5))));
-            foreach (TreeTableViewNode row in rows.Nodes)
-                row.Selected = true;
-            Assert.False(DeviceEditorPages.Find<Button>(dialog, "_btCopy").Enabled);
+            // nothing selected: "Copy all devices to project" takes every row
             DeviceEditorPages.Find<Button>(dialog, "_btCopyAll").PerformClick();
+            Assert.False(DeviceEditorPages.Find<Button>(dialog, "_btCopy").Enabled);
             DeviceObject[] slaves = Slaves(master);
             Assert.Equal(new[] { "1", "2", "37" }, slaves.Select(Address).OrderBy(a => a.Length).ThenBy(a => a));
             Assert.Equal("31294", Set(existing).GetParameter(256).SubElements["Profile"].Value);
