@@ -12,8 +12,10 @@ namespace ElreVia.Tests.DeviceEditors
 
     /// <summary>The ASi master page (011) while its application App2 runs on the controller stand-in: the master's status word and master commands.</summary>
     [Collection("Options")]
-    public class ASInterfaceOnlineTests : IClassFixture<ElreVia.Tests.Online.ControllerFixture>
+    public class ASInterfaceOnlineTests : IClassFixture<ElreVia.Tests.Online.ControllerFixture>, System.IDisposable
     {
+        public void Dispose() => DeviceEditorPages.CloseAll();
+
         /// <summary>A master with the application App2 below it, which declares the master's instance (named like the device, unless another name is given) in a global variable list.</summary>
         private static DeviceObject Master(string stInstance = null)
         {

@@ -10,8 +10,10 @@ namespace ElreVia.Tests.DeviceEditors
     using Devices = ElreVia.Tests.Devices.Devices;
 
     /// <summary>The AS-Interface editors (011): slave addresses, master page, bus scan, address errors at a compile.</summary>
-    public class ASInterfaceTests
+    public class ASInterfaceTests : System.IDisposable
     {
+        public void Dispose() => DeviceEditorPages.CloseAll();
+
         private static IParameterSet Set(DeviceObject device) => device.Connectors.OfType<IConnector>().Single().HostParameterSet;
 
         private static string Address(DeviceObject slave) => Set(slave).GetParameter(256).SubElements["Address"].Value;

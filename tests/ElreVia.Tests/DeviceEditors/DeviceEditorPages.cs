@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core.Views;
@@ -9,6 +10,8 @@ namespace ElreVia.Tests.DeviceEditors
     /// <summary>Opens the device editor on a device as the window does, shown in a form so that its bindings work.</summary>
     internal static class DeviceEditorPages
     {
+        private static readonly List<Form> s_forms = new List<Form>();
+
         public static GenericDeviceEditor Open(DeviceObject device)
         {
             GenericDeviceEditor editor = (GenericDeviceEditor)EditorViews.Open(device.MetaObject.ProjectHandle, device.MetaObject.ObjectGuid);
@@ -16,7 +19,15 @@ namespace ElreVia.Tests.DeviceEditors
             editor.Dock = DockStyle.Fill;
             form.Controls.Add(editor);
             form.Show();
+            s_forms.Add(form);
             return editor;
+        }
+
+        /// <summary>Closes the forms that Open showed, so that none is left to become the active form of later tests.</summary>
+        public static void CloseAll()
+        {
+            s_forms.ForEach(f => f.Dispose());
+            s_forms.Clear();
         }
 
         public static T Find<T>(Control parent, string stName) where T : Control

@@ -12,8 +12,10 @@ namespace ElreVia.Tests.DeviceEditors
     using Devices = ElreVia.Tests.Devices.Devices;
 
     /// <summary>The EtherNet/IP slave editor (057) on the demo adapter.</summary>
-    public class EthernetIPSlaveTests
+    public class EthernetIPSlaveTests : System.IDisposable
     {
+        public void Dispose() => DeviceEditorPages.CloseAll();
+
         internal static IParameterSet2 Set(DeviceObject device) => (IParameterSet2)device.Connectors.OfType<IConnector>().Single().HostParameterSet;
 
         private static string[] Section(DeviceObject device, string stSection) =>
@@ -89,8 +91,10 @@ namespace ElreVia.Tests.DeviceEditors
 
     /// <summary>The online status of the EtherNet/IP slave page while its application runs on the controller stand-in.</summary>
     [Collection("Options")]
-    public class EthernetIPSlaveOnlineTests : IClassFixture<ElreVia.Tests.Online.ControllerFixture>
+    public class EthernetIPSlaveOnlineTests : IClassFixture<ElreVia.Tests.Online.ControllerFixture>, System.IDisposable
     {
+        public void Dispose() => DeviceEditorPages.CloseAll();
+
         private static IParameterSet2 Set(DeviceObject device) => EthernetIPSlaveTests.Set(device);
 
         /// <summary>The value that the text box shows: the property of the model it is bound to (Mono's text boxes do not follow a model's PropertyChanged).</summary>

@@ -9,8 +9,10 @@ namespace ElreVia.Tests.DeviceEditors
     using Devices = ElreVia.Tests.Devices.Devices;
 
     /// <summary>The J1939 control (070) on the status page of a J1939 connector.</summary>
-    public class J1939StatusTests
+    public class J1939StatusTests : System.IDisposable
     {
+        public void Dispose() => DeviceEditorPages.CloseAll();
+
         [Fact]
         public void J1939ConnectorGetsAStatusPageWithItsValues()
         {

@@ -9,8 +9,10 @@ namespace ElreVia.Tests.DeviceEditors
     using Devices = ElreVia.Tests.Devices.Devices;
 
     /// <summary>The Modbus serial slave editor (012): its page, its register channels and its device update.</summary>
-    public class ModbusSerialSlaveTests
+    public class ModbusSerialSlaveTests : System.IDisposable
     {
+        public void Dispose() => DeviceEditorPages.CloseAll();
+
         private static IParameterSet Set(DeviceObject device) => device.Connectors.OfType<IConnector>().Single().HostParameterSet;
 
         private static NumericUpDown Field(Control page, string stName) => DeviceEditorPages.Find<NumericUpDown>(page, stName);

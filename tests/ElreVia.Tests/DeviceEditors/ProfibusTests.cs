@@ -12,8 +12,10 @@ namespace ElreVia.Tests.DeviceEditors
     using Devices = ElreVia.Tests.Devices.Devices;
 
     /// <summary>The PROFIBUS DP editor (013): groups dialog, module update, diagnosis on the status page.</summary>
-    public class ProfibusTests
+    public class ProfibusTests : System.IDisposable
     {
+        public void Dispose() => DeviceEditorPages.CloseAll();
+
         [Fact]
         public void SlaveJoinsTheGroupsItsModesAllowAndTheMasterKeepsThem()
         {
@@ -77,8 +79,10 @@ namespace ElreVia.Tests.DeviceEditors
 
     /// <summary>The diagnosis control (013) on a DP slave's status page while its application runs on the controller stand-in.</summary>
     [Collection("Options")]
-    public class ProfibusOnlineTests : IClassFixture<ElreVia.Tests.Online.ControllerFixture>
+    public class ProfibusOnlineTests : IClassFixture<ElreVia.Tests.Online.ControllerFixture>, System.IDisposable
     {
+        public void Dispose() => DeviceEditorPages.CloseAll();
+
         [Fact]
         public void StatusPageShowsTheStationStatusTheSlaveReports()
         {

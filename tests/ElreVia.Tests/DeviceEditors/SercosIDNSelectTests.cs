@@ -11,8 +11,10 @@ namespace ElreVia.Tests.DeviceEditors
     using Devices = ElreVia.Tests.Devices.Devices;
 
     /// <summary>The Sercos IDN selection dialog (060), opened from the Sercos III page of a drive.</summary>
-    public class SercosIDNSelectTests
+    public class SercosIDNSelectTests : System.IDisposable
     {
+        public void Dispose() => DeviceEditorPages.CloseAll();
+
         [Fact]
         public void StartupParameterIsPickedFromTheIDNsWritableInThePhase()
         {

@@ -33,7 +33,12 @@ namespace ElreVia.Tests.SymbolConfiguration
             Host.Batch("object addbelow " + _stApp + " \"Symbol Configuration\"");
         }
 
-        public void Dispose() => Ide.CloseWindow();
+        /// <summary>Closes the window and takes the application out of the shared project (its FB_Pump would stand beside other tests' ones of that name).</summary>
+        public void Dispose()
+        {
+            Ide.CloseWindow();
+            SystemInstances.ObjectMgr.RemoveObject(Ide.Project, Ide.Find(_stApp));
+        }
 
         private void Choose(params string[] paths)
         {
