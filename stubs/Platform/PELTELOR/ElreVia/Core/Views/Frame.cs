@@ -220,7 +220,7 @@ namespace PELTELOR.ElreVia.Core.Views
         private void BuildMenus()
         {
             ICommandManager manager = SystemInstances.Engine.CommandManager;
-            foreach (IGrouping<Guid, ICommand> group in manager.Commands.Where(c => !_commandsInMenus.Contains(c) && IsInMenu(c)).GroupBy(c => c.Category))
+            foreach (IGrouping<Guid, ICommand> group in manager.Commands.Where(c => !_commandsInMenus.Contains(c) && c.IsVisible(false)).GroupBy(c => c.Category))
             {
                 ToolStripMenuItem menu;
                 bool bNew = !_categoryMenus.TryGetValue(group.Key, out menu);
@@ -264,19 +264,6 @@ namespace PELTELOR.ElreVia.Core.Views
             FillContextMenu(menu, e);
             if (!e.Cancel)
                 menu.Show(control, point);
-        }
-
-        /// <summary>Whether the command offers itself in the menus now; one that needs the window before it stands is not yet.</summary>
-        private static bool IsInMenu(ICommand command)
-        {
-            try
-            {
-                return command.IsVisible(false);
-            }
-            catch (NullReferenceException)
-            {
-                return false;
-            }
         }
 
         private static void FillContextMenu(ContextMenuStrip menu, System.ComponentModel.CancelEventArgs e)
