@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
@@ -14,6 +16,17 @@ namespace ElreVia.Tests.OEM
         private static List<string> Texts(TreeTableView view) => view.Nodes.Select(n => n.CellValues[0].ToString()).ToList();
 
         private static TreeTableView Tree(Control panel, string stName) => (TreeTableView)panel.Controls[stName];
+
+        [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+        [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr display);
+
+        private static void FocusXWindow(IntPtr window)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            XSetInputFocus(display, window, 2 /* RevertToParent */, IntPtr.Zero /* CurrentTime */);
+            XCloseDisplay(display);
+        }
 
         [Fact]
         public void CustomizeDialogHidesTheDisallowedCategoriesCommandsAndLargeIcons()
@@ -34,8 +47,9 @@ namespace ElreVia.Tests.OEM
                     Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "CustomizationDialog2");
                     if (dialog == null)
                         return;
-                    // The window manager gives the focus to the window under the pointer: the user's pointer is on the dialog.
-                    Cursor.Position = dialog.PointToScreen(new System.Drawing.Point(dialog.ClientSize.Width / 2, dialog.ClientSize.Height / 2));
+                    // The user clicks into the dialog: the window manager gives it the X input focus, which makes it the active form.
+                    if (Form.ActiveForm != dialog)
+                        FocusXWindow(dialog.Handle);
                     stSmallIconLabel = dialog.Controls.Find("label4", true).Single().Text;
                     // The OEM layer finds the dialog through its own timer; wait for it (at most 10 s).
                     if (stSmallIconLabel == "Small icon" && ++nTicks < 100)
