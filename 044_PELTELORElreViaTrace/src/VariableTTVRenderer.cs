@@ -4,7 +4,7 @@ using PELTELOR.ElreVia.Utilities;
 namespace PELTELOR.ElreVia.Trace
 {
     /// <summary>Shows a signal by its expression, without the instance path when the option says so.</summary>
-    internal class VariableTTVRenderer : ITreeTableViewRenderer
+    internal class VariableTTVRenderer : LabelTreeTableViewRenderer
     {
         private readonly Fun0<bool> _hideInstancePaths;
 
@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.Trace
         }
 
         /// <summary>The text of a cell's value: a signal's expression, its last part when instance paths are hidden.</summary>
-        public string GetText(object value)
+        public override string GetText(object value)
         {
             string st = value?.ToString() ?? string.Empty;
             if (value is TraceSignal && _hideInstancePaths())

@@ -42,6 +42,10 @@ namespace PELTELOR.ElreVia.Controls.Controls
                 return (int)g.MeasureString(GetText(node.CellValues[nColumnIndex]), font).Width;
         }
 
+        public virtual Rectangle GetEditableArea(TreeTableViewNode node, int nColumnIndex, Graphics g) => node.GetBounds(nColumnIndex, CellBoundsPortion.CELL_CONTENT_AND_EDITOR_AND_LABEL);
+
+        public virtual string GetStringRepresentation(TreeTableViewNode node, int nColumnIndex) => GetText(node.CellValues[nColumnIndex]);
+
         internal Color ForeColorOf(TreeTableViewNode node, int nColumnIndex)
         {
             using (Brush brush = GetForeColorBrush(node, nColumnIndex))

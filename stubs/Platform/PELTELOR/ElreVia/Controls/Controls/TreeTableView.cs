@@ -79,8 +79,8 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>After the user changed the width of a column.</summary>
         public new event EventHandler ColumnWidthChanged;
 
-        /// <summary>Per column, the DrawCell of a renderer that draws its cells itself (icons and marks), else null.</summary>
-        private System.Reflection.MethodInfo[] _drawCell;
+        /// <summary>Per column, a renderer that draws its cells itself (icons and marks), else null.</summary>
+        private ITreeTableViewRenderer[] _drawCell;
 
         protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e) => e.DrawDefault = true;
 
@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
                 nOffset = TextRenderer.MeasureText(e.Graphics, stPrefix.Length == 0 ? " " : stPrefix, Font).Width;
             }
             e.Graphics.TranslateTransform(nOffset, 0);
-            _drawCell[e.ColumnIndex].Invoke(_model.Columns[e.ColumnIndex].Renderer, new object[] { row, e.ColumnIndex, e.Graphics });
+            _drawCell[e.ColumnIndex].DrawCell(row, e.ColumnIndex, e.Graphics);
             e.Graphics.ResetTransform();
         }
 
@@ -133,8 +133,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
                         Columns.Add(column.Text, 120, column.Alignment);
                     _model.Changed += OnModelChanged;
                 }
-                _drawCell = _model?.Columns.Select(c => c.Renderer is LabelTreeTableViewRenderer ? null
-                    : c.Renderer?.GetType().GetMethod("DrawCell", new[] { typeof(TreeTableViewNode), typeof(int), typeof(Graphics) })).ToArray();
+                _drawCell = _model?.Columns.Select(c => c.Renderer is LabelTreeTableViewRenderer ? null : c.Renderer as ITreeTableViewRenderer).ToArray();
                 OwnerDraw = _drawCell != null && _drawCell.Any(m => m != null);
                 Refill();
             }
@@ -360,8 +359,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
             object renderer = _model.Columns[nColumn].Renderer;
             if (renderer is LabelTreeTableViewRenderer label)
                 return label.GetText(value);
-            System.Reflection.MethodInfo text = renderer?.GetType().GetMethod("GetStringRepresentation", new[] { typeof(TreeTableViewNode), typeof(int) });
-            return text != null ? (string)text.Invoke(renderer, new object[] { row, nColumn }) ?? string.Empty : value?.ToString() ?? string.Empty;
+            return renderer is ITreeTableViewRenderer own ? own.GetStringRepresentation(row, nColumn) ?? string.Empty : value?.ToString() ?? string.Empty;
         }
 
         private int ImageIndex(Image image)
