@@ -30,36 +30,29 @@ namespace PELTELOR.ElreVia.NWLObject
     /// <summary>What a Ladder Diagram body knows of the networks: which boxes are drawn as wires and which operands are boolean.</summary>
     public static class NWLLDExtensions
     {
-        /// <summary>An AND of the networks is a series connection of its inputs (so is the end of a rung, LRET).</summary>
-        public static bool IsWiredAnd(this LD ld, IBoxTreeBox box)
+        /// <summary>
+        /// An AND of the networks is a series connection of its inputs (so is the end of a rung, LRET).
+        /// The export considers the expressions (an operand that is not boolean is no contact, so
+        /// its box is a block); the import asks for the wired boxes only.
+        /// </summary>
+        public static bool IsWiredAnd(this LD ld, IBoxTreeBox box, TypeHandlingMode mode = TypeHandlingMode.ConsiderExpression)
         {
-            return box.CallType == Operator.LRET || IsWiredOperator(box, Operator.operAND);
+            return box.CallType == Operator.LRET || IsWiredOperator(ld, box, Operator.operAND, mode);
         }
 
         /// <summary>An OR of the networks is a parallel connection of its inputs.</summary>
-        public static bool IsWiredOr(this LD ld, IBoxTreeBox box)
+        public static bool IsWiredOr(this LD ld, IBoxTreeBox box, TypeHandlingMode mode = TypeHandlingMode.ConsiderExpression)
         {
-            return IsWiredOperator(box, Operator.operOR);
+            return IsWiredOperator(ld, box, Operator.operOR, mode);
         }
 
-        public static bool IsWired(this LD ld, IBoxTreeBox box)
+        public static bool IsWired(this LD ld, IBoxTreeBox box, TypeHandlingMode mode = TypeHandlingMode.ConsiderExpression)
         {
-            return ld.IsWiredAnd(box) || ld.IsWiredOr(box);
-        }
-
-        /// <summary>As IsWired: the mode names which boxes count, and the import asks for the wired ones.</summary>
-        public static bool IsWired(this LD ld, IBoxTreeBox box, TypeHandlingMode mode)
-        {
-            return ld.IsWired(box);
-        }
-
-        public static bool IsWiredAnd(this LD ld, IBoxTreeBox box, TypeHandlingMode mode)
-        {
-            return ld.IsWiredAnd(box);
+            return ld.IsWiredAnd(box, mode) || ld.IsWiredOr(box, mode);
         }
 
         /// <summary>An operator box without negations or edges at its pins or its output is drawn as wires.</summary>
-        private static bool IsWiredOperator(IBoxTreeBox box, Operator op)
+        private static bool IsWiredOperator(LD ld, IBoxTreeBox box, Operator op, TypeHandlingMode mode)
         {
             if (!Common.OperatorLikeCall(box) || Common.GetOperator(box) != op)
                 return false;
@@ -67,7 +60,8 @@ namespace PELTELOR.ElreVia.NWLObject
             if (flags != null && (flags.Negation2 || flags.Rtrig || flags.Ftrig))
                 return false;
             IFlags2[] inputFlags = (box as IBoxTreeBox6)?.InputFlags ?? new IFlags2[0];
-            return inputFlags.All(f => !f.Negation2 && !f.Rtrig && !f.Ftrig);
+            return inputFlags.All(f => !f.Negation2 && !f.Rtrig && !f.Ftrig)
+                && (mode == TypeHandlingMode.IncludeOnlyWired || box.InputItemList.OfType<IBoxTreeOperand>().All(o => ld.IsBoolean(o.Operand)));
         }
 
         /// <summary>Whether an operand is a BOOL variable of the owner's declaration or TRUE/FALSE.</summary>

@@ -31,6 +31,9 @@ namespace ElreVia.Tests.NetworkLanguage
             return stPou;
         }
 
+        /// <summary>An element of an LD body that a hand-written file holds, connected from one other.</summary>
+        private static string Element(int nId, string stKind, int nFrom, string stInner) => "<" + stKind + " localId='" + nId + "'><connectionPointIn><connection refLocalId='" + nFrom + "'/></connectionPointIn>" + stInner + "</" + stKind + ">";
+
         private static INWLImplementationObject Networks(string stPou) => (INWLImplementationObject)((IPOUObject)Ide.Object(stPou)).Implementation;
 
         [Fact]
@@ -135,6 +138,27 @@ namespace ElreVia.Tests.NetworkLanguage
         }
     
         [Fact]
+        public void AContactOfAVariableThatIsNotBoolExportsAsABlockWhoseConnectionsAllResolve()
+        {
+            Ide.Start();
+            string stPou = Ide.Unique("Lvl");
+            Host.Batch("object add LD " + stPou + " PROGRAM");
+            Host.Batch("object settext " + stPou + " 0 \"PROGRAM " + stPou + "\\nVAR\\n  start, run : BOOL;\\n  level : INT;\\nEND_VAR\"");
+            Host.Batch("network add " + stPou + " Level");
+            Host.Batch("network rung " + stPou + " 1 run start level AND");
+            string stFile = System.IO.Path.GetTempFileName();
+            Host.Batch("plcopenxml export " + stPou + " \"" + stFile + "\"");
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(stFile);
+            Host.Batch("plcopenxml import \"" + stFile + "\"");
+            System.IO.File.Delete(stFile);
+            // An AND with an INT input is no series of contacts: a block, fed by start's contact and level.
+            string[] ids = doc.SelectNodes("//@localId").Cast<System.Xml.XmlNode>().Select(n => n.Value).ToArray();
+            Assert.All(doc.SelectNodes("//@refLocalId").Cast<System.Xml.XmlNode>(), r => Assert.Contains(r.Value, ids));
+            Assert.Contains("run := AND(IN1 := start, IN2 := level);", Ide.Text(stPou + "_1", 1));
+        }
+
+        [Fact]
         public void AnExportedPouImportsBackWithTheSameNetworks()
         {
             string stPou = Pump();
@@ -157,13 +181,12 @@ namespace ElreVia.Tests.NetworkLanguage
             Ide.Start();
             string stPou = Ide.Unique("Br");
             string stFile = System.IO.Path.GetTempFileName();
-            Func<int, string, int, string, string> element = (nId, stKind, nFrom, stInner) => "<" + stKind + " localId='" + nId + "'><connectionPointIn><connection refLocalId='" + nFrom + "'/></connectionPointIn>" + stInner + "</" + stKind + ">";
             System.IO.File.WriteAllText(stFile, "<project xmlns='http://www.plcopen.org/xml/tc6_0200'><types><pous><pou name='" + stPou + "' pouType='program'><body><LD><leftPowerRail localId='11'/>"
-                + element(1, "contact", 11, "<variable>a</variable>") + element(2, "contact", 1, "<variable>b</variable>") + element(3, "coil", 2, "<variable>y</variable>")
-                + element(4, "contact", 2, "<variable>c</variable>").Replace("<contact ", "<contact negated='true' ") + element(5, "coil", 4, "<variable>z</variable>").Replace("<coil ", "<coil storage='set' ")
-                + element(6, "contact", 11, "<variable>e</variable>") + element(7, "contact", 6, "<variable>f</variable>")
-                + element(8, "coil", 7, "<variable>x</variable><addData><data name='http://www.3s-software.com/plcopenxml/ldintermediate'><intermediate>true</intermediate></data></addData>")
-                + element(9, "contact", 7, "<variable>g</variable>") + element(10, "coil", 9, "<variable>w</variable>")
+                + Element(1, "contact", 11, "<variable>a</variable>") + Element(2, "contact", 1, "<variable>b</variable>") + Element(3, "coil", 2, "<variable>y</variable>")
+                + Element(4, "contact", 2, "<variable>c</variable>").Replace("<contact ", "<contact negated='true' ") + Element(5, "coil", 4, "<variable>z</variable>").Replace("<coil ", "<coil storage='set' ")
+                + Element(6, "contact", 11, "<variable>e</variable>") + Element(7, "contact", 6, "<variable>f</variable>")
+                + Element(8, "coil", 7, "<variable>x</variable><addData><data name='http://www.3s-software.com/plcopenxml/ldintermediate'><intermediate>true</intermediate></data></addData>")
+                + Element(9, "contact", 7, "<variable>g</variable>") + Element(10, "coil", 9, "<variable>w</variable>")
                 + "</LD></body></pou></pous></types></project>");
             Host.Batch("plcopenxml import \"" + stFile + "\"");
             System.IO.File.Delete(stFile);
@@ -171,6 +194,24 @@ namespace ElreVia.Tests.NetworkLanguage
             string stCode = Ide.Text(stPou, 1).Replace("\r", "");
             Assert.Matches(@"(__nwl_branch_\d+) := \(a AND b\);\ny := \1;\nIF \(\1 AND NOT\(c\)\) THEN z := TRUE; END_IF;", stCode);
             Assert.Contains("x := (e AND f);\nw := ((e AND f) AND g);", stCode);
+        }
+
+        [Fact]
+        public void ASetAndAResetOutputStoredAsOutVariablesImportAsSetAndResetCoils()
+        {
+            Ide.Start();
+            string stPou = Ide.Unique("Latch");
+            string stFile = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(stFile, "<project xmlns='http://www.plcopen.org/xml/tc6_0200'><types><pous><pou name='" + stPou + "' pouType='program'><body><LD><leftPowerRail localId='0'/>"
+                + Element(1, "contact", 0, "<variable>start</variable>") + Element(2, "outVariable", 1, "<expression>alarm</expression>").Replace("<outVariable ", "<outVariable storage='set' ")
+                + Element(3, "contact", 0, "<variable>ack</variable>") + Element(4, "coil", 3, "<variable>lamp</variable>")
+                + Element(5, "outVariable", 3, "<expression>alarm</expression>").Replace("<outVariable ", "<outVariable storage='reset' ")
+                + "</LD></body></pou></pous></types></project>");
+            Host.Batch("plcopenxml import \"" + stFile + "\"");
+            System.IO.File.Delete(stFile);
+            string stCode = Ide.Text(stPou, 1).Replace("\r", "");
+            Assert.Contains("IF start THEN alarm := TRUE; END_IF;", stCode);
+            Assert.Matches(@"lamp := (\S+);\nIF \1 THEN alarm := FALSE; END_IF;", stCode);
         }
 
         [Fact]

@@ -657,6 +657,10 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
                         InsertAssign(gob, selectedNetworkId, selectedGobIdList, Pos.End, null);
                     }
                 }
+                else
+                {
+                    InsertAssign(gob, selectedNetworkId, selectedGobIdList, Pos.End, null);
+                }
             }
             else if (gob is RightPowerRail)
             {
@@ -771,7 +775,8 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
             if (gob is OutVariable)
             {
                 arguments = new string[6];
-                arguments[0] = "assign";
+                StorageModifier storage = (gob as OutVariable).Storage;
+                arguments[0] = storage != StorageModifier.None ? storage.ToString().ToLower() : "assign";
                 arguments[1] = (gob as OutVariable).Expression;
                 arguments[2] = pos.ToString();
                 arguments[3] = selectedNetworkId.ToString();
