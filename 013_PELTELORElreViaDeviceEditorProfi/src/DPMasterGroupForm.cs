@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.DeviceEditorProfibus
             }
         }
 
-        private List<ProfibusGroup> GetMasterGroupSettings(IDeviceObject masterdevice)
+        internal static List<ProfibusGroup> GetMasterGroupSettings(IDeviceObject masterdevice)
         {
             List<ProfibusGroup> list = new List<ProfibusGroup>();
 
@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.DeviceEditorProfibus
             }
         }
 
-        private byte GetSlaveGroupSetting(IDeviceObject device)
+        internal static byte GetSlaveGroupSetting(IDeviceObject device)
         {
             byte value = 0;
 
@@ -322,7 +322,7 @@ namespace PELTELOR.ElreVia.DeviceEditorProfibus
             return value;
         }
 
-        private void GetSupportedModes(IDeviceObject device, out bool bFreezeModeSupported, out bool bSyncModeSupported)
+        internal static void GetSupportedModes(IDeviceObject device, out bool bFreezeModeSupported, out bool bSyncModeSupported)
         {
             bFreezeModeSupported = false;
             bSyncModeSupported = false;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
 using Xunit;
@@ -47,6 +48,25 @@ namespace ElreVia.Tests.DeviceEditors
             Assert.Equal("2.0.0.0", module.DeviceIdentification.Version);
             Assert.Equal(new[] { "1=16#11", "10=7", "1000=0", "1001=5", "11=TRUE" }, set.Cast<IParameter>().Select(p => p.Id + "=" + p.Value));
             Assert.Throws<ArgumentException>(() => Host.Batch("device update " + module.MetaObject.Name + " 36 \"0EA1 6003\" 3.0.0.0"));
+        }
+
+        [Fact]
+        public void BuildReportsASlaveInAGroupWhoseModeItsGsdLacks()
+        {
+            DeviceObject master = Devices.Add("\"Demo DP Master\"");
+            Host.Batch("object addbelow " + master.MetaObject.Name + " Application");
+            Host.Batch("object addbelow " + master.MetaObject.Name + " Device \"Demo DP Slave\"");
+            Host.Batch("object addbelow " + master.MetaObject.Name + " Device \"Demo DP Slave\"");
+            IMetaObject[] slaves = master.MetaObject.SubObjectGuids.Select(g => SystemInstances.ObjectMgr.GetObjectToRead(master.MetaObject.ProjectHandle, g))
+                .Where(m => m.Object is DeviceObject).ToArray();
+            // The master's groups keep their modes, sync and freeze; the slave's GSD has no sync mode.
+            ((DeviceObject)slaves[0].Object).Connectors[0].HostParameterSet.GetParameter(100).SubElements["group"].Value = "1";
+            SystemInstances.MessageStorage.ClearMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance);
+            Host.Batch("build application " + master.MetaObject.Name + "/Application");
+            string[] errors = SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Select(m => m.Severity + " " + m.Text).ToArray();
+            // Other tests take the project's first application as theirs.
+            SystemInstances.ObjectMgr.RemoveObject(master.MetaObject.ProjectHandle, master.MetaObject.ObjectGuid);
+            Assert.Equal(new[] { "Error These slaves of the group do not support the sync mode: " + slaves[0].Name }, errors);
         }
 
         private static Control Page(DeviceObject device)

@@ -2,8 +2,11 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceEditorSercos3;
+using PELTELOR.ElreVia.DeviceObject;
 using Xunit;
 
 namespace ElreVia.Tests.DeviceEditors
@@ -58,6 +61,29 @@ namespace ElreVia.Tests.DeviceEditors
             Assert.Equal(new[] { "S-0-0036", "S-0-0047", "S-0-0051" }, listed);
             Assert.Equal(new[] { "S-0-0047 DINT 32", "S-0-0051 DINT 32" },
                 ((Sercos3SlavePage)page).CyclicData.Select(e => $"{e.EIDN} {e.PDIn.stDataType} {e.PDIn.uiChannelWidth}"));
+        }
+
+        [Fact]
+        public void BuildReportsTheDriveIDNsOfATypeTheMasterCannotTransfer()
+        {
+            DeviceObject master = Devices.Add("\"Demo Sercos III Master\"");
+            Host.Batch("object addbelow " + master.MetaObject.Name + " Application");
+            Host.Batch("object addbelow " + master.MetaObject.Name + " Device \"Demo Sercos III Drive\"");
+            IMetaObject drive = master.MetaObject.SubObjectGuids.Select(g => SystemInstances.ObjectMgr.GetObjectToRead(master.MetaObject.ProjectHandle, g)).Single(m => m.Object is DeviceObject);
+            // As a drive's description gives them: a TIME IDN of the cyclic data, and one of the parameters.
+            IParameterSet set = ((DeviceObject)drive.Object).Connectors[0].HostParameterSet;
+            set.AddParameter(37, "Cycle time feedback", AccessRight.Read, AccessRight.Read, ChannelType.Input, "TIME");
+            set.AddParameter(1002, "Communication cycle time", AccessRight.ReadWrite, AccessRight.ReadWrite, ChannelType.None, "TIME");
+            SystemInstances.MessageStorage.ClearMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance);
+            Host.Batch("build application " + master.MetaObject.Name + "/Application");
+            string[] messages = SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Select(m => m.Severity + " " + m.Text).ToArray();
+            // Other tests take the project's first application as theirs.
+            SystemInstances.ObjectMgr.RemoveObject(master.MetaObject.ProjectHandle, master.MetaObject.ObjectGuid);
+            Assert.Equal(new[]
+            {
+                "Error " + drive.Name + ", S-0-0037 Cycle time feedback: The data type of this parameter is not supported.",
+                "Warning " + drive.Name + ", S-0-1002 Communication cycle time: The data type of this parameter is not supported.",
+            }, messages);
         }
 
         private static Control OpenPage()

@@ -2,8 +2,9 @@
 // application (POUs, actions, methods, variable lists) becomes a compiled POU whose checksum is that
 // of its texts, so a changed text gives a changed checksum; an object that gives its code as a
 // language model is built with the stand-in's builder (its messages go to the message storage), and
-// the checksum is that of the model's text. The POUs that plug-ins put into the compile are added,
-// and their {error 'TEXT'} pragmas, like those in the texts of the objects, reported as errors.
+// the checksum is that of the model's text. The POUs that plug-ins put into the compile, or add as
+// language models (XML) late, are added, and their {error 'TEXT'} pragmas, like those in the texts
+// of the objects, reported as errors, their {warning 'TEXT'} pragmas as warnings.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -20,25 +21,36 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public IScope CreateGlobalIScope() => null;
 
-        public CompileContext(int nProjectHandle, Guid applicationGuid, IEnumerable<ILanguageModelProvider> put)
+        public CompileContext(int nProjectHandle, Guid applicationGuid, IEnumerable<ILanguageModelProvider> put, IEnumerable<string> late)
         {
             ApplicationGuid = applicationGuid;
             Add(nProjectHandle, applicationGuid);
             foreach (ILanguageModelProvider provider in put)
-                AddPut(provider);
+            {
+                StringBuilder text = new StringBuilder();
+                foreach (var document in provider.GetSourceDocuments())
+                    text.Append(document.Text).Append('\0');
+                AddPut(text.ToString());
+            }
+            foreach (string stLanguageModel in late)
+            {
+                System.Xml.XmlDocument model = new System.Xml.XmlDocument();
+                model.LoadXml(stLanguageModel);
+                foreach (System.Xml.XmlElement pou in model.SelectNodes("//pou"))
+                    AddPut(pou["interface"]?.InnerText + '\0' + pou["body"]?.InnerText + '\0');
+            }
         }
 
-        /// <summary>A POU that a plug-in put into the compile: its {error 'TEXT'} pragmas are compile errors.</summary>
-        private void AddPut(ILanguageModelProvider provider)
+        /// <summary>A POU that a plug-in put or added into the compile: its {error 'TEXT'} and
+        /// {warning 'TEXT'} pragmas are compile errors and warnings.</summary>
+        private void AddPut(string stText)
         {
-            StringBuilder text = new StringBuilder();
-            foreach (var document in provider.GetSourceDocuments())
-                text.Append(document.Text).Append('\0');
-            Match name = Regex.Match(text.ToString(), @"PROGRAM\s+(\w+)");
+            Match name = Regex.Match(stText, @"PROGRAM\s+(\w+)");
             using (MD5 md5 = MD5.Create())
-                _pous[Guid.NewGuid()] = new CompiledPOU(name.Groups[1].Value) { Checksum = BitConverter.ToUInt32(md5.ComputeHash(Encoding.UTF8.GetBytes(text.ToString())), 0) };
-            foreach (Match error in Regex.Matches(text.ToString(), @"\{error '([^']*)'"))
-                SystemInstances.MessageStorage.AddMessage(Messages.BuildMessageCategory.Instance, new Messages.Message(error.Groups[1].Value, Messages.Severity.Error));
+                _pous[Guid.NewGuid()] = new CompiledPOU(name.Groups[1].Value) { Checksum = BitConverter.ToUInt32(md5.ComputeHash(Encoding.UTF8.GetBytes(stText)), 0) };
+            foreach (Match message in Regex.Matches(stText, @"\{(error|warning) '([^']*)'"))
+                SystemInstances.MessageStorage.AddMessage(Messages.BuildMessageCategory.Instance, new Messages.Message(message.Groups[2].Value,
+                    message.Groups[1].Value == "error" ? Messages.Severity.Error : Messages.Severity.Warning));
         }
 
         public Guid ApplicationGuid { get; }

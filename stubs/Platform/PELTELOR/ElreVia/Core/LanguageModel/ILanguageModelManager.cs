@@ -63,6 +63,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>Raised before a compile; handlers may put language models into it.</summary>
         event CompileEventHandler BeforeCompile;
 
+        /// <summary>Raised while a compile starts, after BeforeCompile; handlers add language models
+        /// (XML, each POU with its interface and body) to its list, and they are compiled with it.</summary>
+        event AddLanguageModelEventHandler AddLateLanguageModel;
+
         /// <summary>Removes the language model that was put for that object.</summary>
         void RemoveLanguageModelOfObject(int nProjectHandle, Guid objectGuid);
 

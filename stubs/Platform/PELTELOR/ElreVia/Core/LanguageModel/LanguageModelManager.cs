@@ -58,8 +58,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>Raised before a compile; the handlers may put language models of their own into it.</summary>
         public event CompileEventHandler BeforeCompile;
 
+        public event AddLanguageModelEventHandler AddLateLanguageModel;
+
         /// <summary>Compiles the POUs of the application (see CompileContext) with the language
-        /// models that the BeforeCompile handlers put, and tells so.</summary>
+        /// models that the BeforeCompile handlers put and the AddLateLanguageModel handlers add, and tells so.</summary>
         public ICompileContext Compile(Guid applicationGuid)
         {
             int nProject = FindProject(applicationGuid);
@@ -67,7 +69,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 throw new ArgumentException("No open project holds the application " + applicationGuid.ToString("B") + ".");
             _put.Clear();
             BeforeCompile?.Invoke(this, new CompileEventArgs(applicationGuid));
-            CompileContext context = new CompileContext(nProject, applicationGuid, _put);
+            AddLanguageModelEventArgs late = new AddLanguageModelEventArgs(applicationGuid);
+            AddLateLanguageModel?.Invoke(this, late);
+            CompileContext context = new CompileContext(nProject, applicationGuid, _put, late.LanguageModelList.LanguageModels);
             _compiled[applicationGuid] = context;
             AfterCompile?.Invoke(this, new CompileEventArgs(applicationGuid));
             return context;
