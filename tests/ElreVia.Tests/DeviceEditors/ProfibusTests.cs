@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
 using Xunit;
@@ -51,22 +50,29 @@ namespace ElreVia.Tests.DeviceEditors
         }
 
         [Fact]
-        public void BuildReportsASlaveInAGroupWhoseModeItsGsdLacks()
+        public void BuildReportsASlaveUpdatedToAGsdWithoutTheModeOfItsGroup()
         {
             DeviceObject master = Devices.Add("\"Demo DP Master\"");
             Host.Batch("object addbelow " + master.MetaObject.Name + " Application");
             Host.Batch("object addbelow " + master.MetaObject.Name + " Device \"Demo DP Slave\"");
-            Host.Batch("object addbelow " + master.MetaObject.Name + " Device \"Demo DP Slave\"");
-            IMetaObject[] slaves = master.MetaObject.SubObjectGuids.Select(g => SystemInstances.ObjectMgr.GetObjectToRead(master.MetaObject.ProjectHandle, g))
-                .Where(m => m.Object is DeviceObject).ToArray();
-            // The master's groups keep their modes, sync and freeze; the slave's GSD has no sync mode.
-            ((DeviceObject)slaves[0].Object).Connectors[0].HostParameterSet.GetParameter(100).SubElements["group"].Value = "1";
-            SystemInstances.MessageStorage.ClearMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance);
-            Host.Batch("build application " + master.MetaObject.Name + "/Application");
-            string[] errors = SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Select(m => m.Severity + " " + m.Text).ToArray();
+            DeviceObject slave = master.MetaObject.SubObjectGuids.Select(g => SystemInstances.ObjectMgr.GetObjectToRead(master.MetaObject.ProjectHandle, g).Object).OfType<DeviceObject>().Single();
+            // Group 1 without sync; the slave (freeze only) joins it.
+            Answer(Page(master), tree => Toggle(tree, 0, 1), true);
+            Answer(Page(slave), tree => Toggle(tree, 0, 1), true);
+            Assert.Empty(Build(master));
+            // Version 2 of the slave supports no freeze mode.
+            Host.Batch("device update " + master.MetaObject.Name + "/" + slave.MetaObject.Name + " 33 \"0EA1 6002\" 2.0.0.0");
+            string[] errors = Build(master);
             // Other tests take the project's first application as theirs.
             SystemInstances.ObjectMgr.RemoveObject(master.MetaObject.ProjectHandle, master.MetaObject.ObjectGuid);
-            Assert.Equal(new[] { "Error These slaves of the group do not support the sync mode: " + slaves[0].Name }, errors);
+            Assert.Equal(new[] { "Error These slaves of the group do not support the freeze mode: " + slave.MetaObject.Name }, errors);
+        }
+
+        private static string[] Build(DeviceObject device)
+        {
+            SystemInstances.MessageStorage.ClearMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance);
+            Host.Batch("build application " + device.MetaObject.Name + "/Application");
+            return SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Select(m => m.Severity + " " + m.Text).ToArray();
         }
 
         private static Control Page(DeviceObject device)
