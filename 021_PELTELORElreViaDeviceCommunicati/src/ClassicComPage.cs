@@ -17,7 +17,8 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
     /// that the online layer's gateway finds, "Set active path" makes the one selected the device's
     /// active path (its communication settings' address), which the online layer then connects to.
     /// BeforeActivePathChanged may cancel the change with an exception (CancelEventArgsEx); the page
-    /// shows its message and keeps the old path.
+    /// shows its message and keeps the old path. "Gateway configuration..." opens the gateway's block
+    /// drivers and routers (RouterForm).
     /// </summary>
     public class ClassicComPage : UserControl, IEditorPage
     {
@@ -37,8 +38,11 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
             scan.Click += (s, e) => ScanNetwork();
             Button setActivePath = new Button { Text = "Set active path", AutoSize = true };
             setActivePath.Click += (s, e) => SetActivePath();
+            Button configureGateway = new Button { Text = "Gateway configuration...", AutoSize = true };
+            configureGateway.Click += (s, e) => ConfigureGateway().ShowDialog(this);
             buttons.Controls.Add(scan);
             buttons.Controls.Add(setActivePath);
+            buttons.Controls.Add(configureGateway);
             Controls.Add(_devices);
             Controls.Add(_statusLabel);
             Controls.Add(buttons);
@@ -68,6 +72,14 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
             _gatewayLabel.Text = "Gateway: " + OnlineSession.Gateway.Name + " (" + parameters[OnlineSession.PARAM_ADDRESS] + ":" + parameters[OnlineSession.PARAM_PORT] + ")";
             IDeviceAddress address = _comEditor.GetDeviceObject(false).CommunicationSettings.Address;
             _activePathLabel.Text = "Active path: " + (address == null ? "(none)" : address.ToString());
+        }
+
+        /// <summary>The configuration editor of the gateway shown above, with the gateway's configuration read.</summary>
+        public Form ConfigureGateway()
+        {
+            IGatewayConfigEditor editor = new GatewayConfig.Editors.RouterForm();
+            editor.Params = OnlineSession.Gateway.DriverParams;
+            return (Form)editor.Control;
         }
 
         /// <summary>Lists the controllers that the gateway finds.</summary>

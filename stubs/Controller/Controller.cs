@@ -27,6 +27,10 @@
 // User management ("--group NAME[:admin]", "--user NAME:GROUP,...", "--object PATH"): service group
 //   0x0C: read all (1), one line a group, user, object or permission entry; set what an object grants
 //   and denies a group (2, "group path granted denied").
+// The gateway's own settings ("--gateway-config FILE": lines "[Component]" and "Key=Value"), read and
+//   changed over a channel to the gateway itself (OPEN 0001): service group 0x06, a component's settings
+//   as "Key=Value" lines (1), set a key (2), delete a key (3); tag 1 the component, tag 2 the key, tag 3
+//   the value. A change is written back to the file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -55,6 +59,9 @@ namespace ElreViaController
         private readonly List<string[]> _licenses = new List<string[]>();
         private readonly List<string> _userManagement = new List<string>();
         private readonly Dictionary<string, string> _permissions = new Dictionary<string, string>();
+        private const string GatewayAddress = "0001";
+        private string _stGatewayConfig;
+        private readonly Dictionary<string, SortedDictionary<string, string>> _gatewaySettings = new Dictionary<string, SortedDictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
 
         private class Unit
         {
@@ -83,6 +90,7 @@ namespace ElreViaController
             List<string> dongles = new List<string>();
             List<string> userManagement = new List<string>();
             List<string[]> licenses = new List<string[]>();
+            string stGatewayConfig = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port") nPort = int.Parse(args[i + 1]);
@@ -95,6 +103,7 @@ namespace ElreViaController
                 else if (args[i] == "--user") userManagement.Add("U\t" + args[i + 1].Replace(':', '\t'));
                 else if (args[i] == "--object") userManagement.Add("O\t" + args[i + 1]);
                 else if (args[i] == "--license") licenses.Add(args[i + 1].Split(new[] { ':' }, 7));
+                else if (args[i] == "--gateway-config") stGatewayConfig = args[i + 1];
             }
             Controller controller = new Controller(apps.Count == 0 ? new[] { "Application" } : apps.ToArray());
             controller._nodes.AddRange(nodes.Count == 0 ? new[] { "PLC1" } : nodes.ToArray());
@@ -106,6 +115,8 @@ namespace ElreViaController
             controller._dongles.AddRange(dongles);
             controller._userManagement.AddRange(userManagement);
             controller._licenses.AddRange(licenses);
+            if (stGatewayConfig != null)
+                controller.ReadGatewayConfig(stGatewayConfig);
             foreach (string stLog in logs)
                 controller.AddLogEntry(stLog.Split(new[] { ':' }, 3));
             TcpListener listener = new TcpListener(IPAddress.Loopback, nPort);
@@ -135,9 +146,64 @@ namespace ElreViaController
             _logEntries.Add(string.Join("\t", (_logEntries.Count + 1).ToString(), parts[0], DateTime.UtcNow.Ticks.ToString(), nCmpId.ToString(), "0", "0", parts[2]));
         }
 
+        /// <summary>The gateway's settings from its file: "[Component]" lines and "Key=Value" lines below them.</summary>
+        public void ReadGatewayConfig(string stFile)
+        {
+            _stGatewayConfig = stFile;
+            SortedDictionary<string, string> component = null;
+            foreach (string stLine in File.Exists(stFile) ? File.ReadAllLines(stFile) : new string[0])
+            {
+                string stTrimmed = stLine.Trim();
+                if (stTrimmed.StartsWith("[") && stTrimmed.EndsWith("]"))
+                    component = GatewayComponent(stTrimmed.Substring(1, stTrimmed.Length - 2));
+                else if (stTrimmed.Contains("=") && component != null)
+                    component[stTrimmed.Substring(0, stTrimmed.IndexOf('=')).Trim()] = stTrimmed.Substring(stTrimmed.IndexOf('=') + 1).Trim();
+            }
+        }
+
+        private SortedDictionary<string, string> GatewayComponent(string stName)
+        {
+            SortedDictionary<string, string> component;
+            if (!_gatewaySettings.TryGetValue(stName, out component))
+                _gatewaySettings[stName] = component = new SortedDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            return component;
+        }
+
+        /// <summary>The gateway's settings service: a component's settings (1), set (2) or delete (3) a key.</summary>
+        private string GatewaySettingsService(string[] w)
+        {
+            Dictionary<int, string> tags = w.Skip(3).ToDictionary(t => int.Parse(t.Substring(0, t.IndexOf(':'))), t => Encoding.UTF8.GetString(FromHex(t.Substring(t.IndexOf(':') + 1))));
+            int nCommand = int.Parse(w[2]);
+            if (w[1] != SettingsGroup.ToString() || !tags.ContainsKey(1) || (nCommand != 1 && !tags.ContainsKey(2)))
+                return "49 unknown gateway service";
+            SortedDictionary<string, string> component = GatewayComponent(tags[1]);
+            switch (nCommand)
+            {
+                case 1:
+                    return Reply(SettingsGroup, nCommand, Tag(1, ResultOk), Tag(2, Encoding.UTF8.GetBytes(string.Join("\n", component.Select(kv => kv.Key + "=" + kv.Value)))));
+                case 2:
+                    component[tags[2]] = tags.ContainsKey(3) ? tags[3] : "";
+                    Console.WriteLine("Gateway setting " + tags[1] + " " + tags[2] + "=" + component[tags[2]]);
+                    break;
+                case 3:
+                    if (component.Remove(tags[2]))
+                        Console.WriteLine("Gateway setting " + tags[1] + " " + tags[2] + " deleted");
+                    break;
+                default:
+                    return "49 unknown command " + nCommand;
+            }
+            if (_stGatewayConfig != null)
+                File.WriteAllLines(_stGatewayConfig, _gatewaySettings.Where(c => c.Value.Count > 0)
+                    .SelectMany(c => new[] { "[" + c.Key + "]" }.Concat(c.Value.Select(kv => kv.Key + "=" + kv.Value))));
+            return Reply(SettingsGroup, nCommand, Tag(1, ResultOk));
+        }
+
+        private const long SettingsGroup = 0x06;
+
         private void Serve(TcpClient client)
         {
             HashSet<int> channels = new HashSet<int>();
+            HashSet<int> gatewayChannels = new HashSet<int>();
             using (client)
             using (StreamReader reader = new StreamReader(client.GetStream(), new UTF8Encoding(false)))
             using (StreamWriter writer = new StreamWriter(client.GetStream(), new UTF8Encoding(false)) { AutoFlush = true, NewLine = "\n" })
@@ -146,7 +212,7 @@ namespace ElreViaController
                 try
                 {
                     while ((stLine = reader.ReadLine()) != null)
-                        writer.WriteLine(Gateway(stLine.Split(' '), channels));
+                        writer.WriteLine(Gateway(stLine.Split(' '), channels, gatewayChannels));
                 }
                 catch (IOException)
                 {
@@ -156,7 +222,7 @@ namespace ElreViaController
             }
         }
 
-        private string Gateway(string[] words, HashSet<int> channels)
+        private string Gateway(string[] words, HashSet<int> channels, HashSet<int> gatewayChannels)
         {
             lock (this)
             {
@@ -167,22 +233,28 @@ namespace ElreViaController
                     case "RESOLVE":
                         return string.Concat(_nodes.Select((stNode, i) => "NODE " + NodeAddress(i) + " " + MaxChannels + " 4102 1 50528256 " + stNode + "|ElreVia SoftPLC|ElreVia\n")) + "END";
                     case "OPEN":
-                        if (words.Length < 2 || !Enumerable.Range(0, _nodes.Count).Any(i => words[1] == NodeAddress(i)))
+                        if (words.Length < 2 || (words[1] != GatewayAddress && !Enumerable.Range(0, _nodes.Count).Any(i => words[1] == NodeAddress(i))))
                             return "ERR " + 0x205; // target unreachable
                         if (_nChannels >= MaxChannels)
                             return "ERR " + 0x206; // no more channels
                         _nChannels++;
                         int nChannel = Enumerable.Range(1, 1000).First(n => !channels.Contains(n));
                         channels.Add(nChannel);
+                        if (words[1] == GatewayAddress)
+                            gatewayChannels.Add(nChannel);
                         return "OK " + nChannel + " 65536";
                     case "REQ":
                         if (words.Length < 3 || !channels.Contains(int.Parse(words[1])))
                             return "ERR " + 0x200; // invalid channel handle
-                        string stAnswer = Service(Encoding.UTF8.GetString(FromHex(words[2])).Split(' '));
+                        string[] request = Encoding.UTF8.GetString(FromHex(words[2])).Split(' ');
+                        string stAnswer = !gatewayChannels.Contains(int.Parse(words[1])) ? Service(request)
+                            : request[0] == "SERVICE" && request.Length > 2 ? GatewaySettingsService(request) : "49 unknown gateway service";
                         return "OK " + ToHex(Encoding.UTF8.GetBytes(stAnswer));
                     case "CLOSE":
                         if (words.Length > 1 && channels.Remove(int.Parse(words[1])))
                             _nChannels--;
+                        if (words.Length > 1)
+                            gatewayChannels.Remove(int.Parse(words[1]));
                         return "OK";
                     default:
                         return "ERR " + 0x306; // protocol

@@ -12,5 +12,7 @@ namespace TD.SandBar
         public Form OwnerForm { get; set; }
 
         public List<MenuBarItem> Items { get; } = new List<MenuBarItem>();
+
+        public WhidbeyRenderer Renderer { get; set; }
     }
 }

@@ -6,6 +6,16 @@ namespace TD.SandBar
 {
     public class MenuButtonItem
     {
+        public MenuButtonItem()
+        {
+        }
+
+        public MenuButtonItem(string stText, EventHandler activate)
+        {
+            Text = stText;
+            Activate += activate;
+        }
+
         public string Text { get; set; } = string.Empty;
 
         public Icon Icon { get; set; }
@@ -13,6 +23,8 @@ namespace TD.SandBar
         public bool BeginGroup { get; set; }
 
         public bool Checked { get; set; }
+
+        public bool Enabled { get; set; } = true;
 
         public event EventHandler Activate;
 

@@ -5,15 +5,7 @@ using System.ComponentModel.Design;
 
 
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Object;
-using PELTELOR.ElreVia.Core.Application;
-using PELTELOR.ElreVia.Core.CallStackServices;
-using PELTELOR.ElreVia.Core.Document;
-using PELTELOR.ElreVia.Core.Gui;
-using PELTELOR.ElreVia.Core.Log;
-using PELTELOR.ElreVia.Core.Object.Definition;
 using PELTELOR.ElreVia.Core.Online;
-using PELTELOR.ElreVia.Core.Project;
 using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.DeviceEditor;

@@ -6,15 +6,7 @@ using System.IO;
 using System.ComponentModel.Design;
 
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Object;
-using PELTELOR.ElreVia.Core.Application;
-using PELTELOR.ElreVia.Core.CallStackServices;
-using PELTELOR.ElreVia.Core.Document;
-using PELTELOR.ElreVia.Core.Gui;
-using PELTELOR.ElreVia.Core.Log;
-using PELTELOR.ElreVia.Core.Object.Definition;
 using PELTELOR.ElreVia.Core.Online;
-using PELTELOR.ElreVia.Core.Project;
 using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.DeviceEditor;
@@ -442,6 +434,9 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor.GatewayConfig.Editors
 
 				// shm drivers
 				SaveShmDrivers();
+
+				// components the drivers need
+				AdjustComponentEntries();
 				
 				// routers
 				SaveRouters();
@@ -591,7 +586,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor.GatewayConfig.Editors
 			// remove router if needed
 			for (i = idx; i < _cmpRouter.NumRouters; i++)
 			{
-				_gatewayData.DeleteRouterInstance(idx);
+				_gatewayData.DeleteRouterInstance(i);
 			}
 
 			// router counter

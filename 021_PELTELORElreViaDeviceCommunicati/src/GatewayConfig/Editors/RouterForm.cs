@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor.GatewayConfig.Editors {
 	[AssociatedOnlineHelpTopic("elrevia.chm::/connect_to_local_gateway.htm")]
 	public class RouterForm : Form, IGatewayConfigEditor {
 		/// <summary>
-		/// This form only stores the parameters; nothing in it reads them.
+		/// The parameters of the gateway whose configuration the router page reads when they are set.
 		/// </summary>
 		IGatewayParams _gatewayParameters;
 		private System.ComponentModel.IContainer components;
@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor.GatewayConfig.Editors {
 
 		public IGatewayParams Params {
 			get { return this._gatewayParameters; }
-			set { this._gatewayParameters= value; }
+			set { this._gatewayParameters= value; routerPage1.Initialize(new GatewayNetworkNode(value)); }
 		}
 
 		#endregion

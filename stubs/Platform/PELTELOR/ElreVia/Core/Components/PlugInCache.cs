@@ -39,6 +39,11 @@ namespace PELTELOR.ElreVia.Core.Components
             return ComponentManager.Singleton.GetTypeGuids(stInterfaceName);
         }
 
+        public Guid[] GetTypes(string stInterfaceName, VersionConstraint versionConstraint)
+        {
+            return System.Linq.Enumerable.ToArray(ComponentManager.Singleton.GetTypeGuids(stInterfaceName));
+        }
+
         public bool Contains(PlugInName name)
         {
             return name != null && _plugIns.ContainsKey(name);
