@@ -92,14 +92,16 @@ namespace ElreVia.Tests.DeviceCommunication
             return menu.Items.Single();
         }
 
-        /// <summary>Types the name into the COM port page of the driver selected.</summary>
-        private static void Rename(RouterPage page, string stName)
+        /// <summary>Types the text into the field of the COM port page of the driver selected.</summary>
+        private static void Type(RouterPage page, string stField, string stText)
         {
             NodeDetailsPage details = Field<NodeDetailsPage>(Field<BlockDriverPage>(page, "_driverPage"), "detailsPage");
             SimpleComPortPage comPortPage = Field<SimpleComPortPage>(details, "_comPortPage");
             Assert.True(comPortPage.Visible);
-            Field<TextBox>(comPortPage, "nameTextBox").Text = stName;
+            Field<TextBox>(comPortPage, stField).Text = stText;
         }
+
+        private static void Rename(RouterPage page, string stName) => Type(page, "nameTextBox", stName);
 
         private string[] Config() => File.ReadAllLines(_stConfig);
 
@@ -177,11 +179,15 @@ namespace ElreVia.Tests.DeviceCommunication
         }
 
         [Fact]
-        public void AClashingOrReservedNameIsNotSavedAndAnUnreachableGatewayIsReported()
+        public void AWrongAddressOrAClashingOrReservedNameIsNotSavedAndAnUnreachableGatewayIsReported()
         {
             RouterPage page = Open();
             MenuItem(page, Categories(page)[0]).PerformActivate();
             Assert.Equal("COM ports: COM1, COM2, COM port 3", Drivers(page)[0]);
+            Type(page, "localAddressTextBox", "12G");
+            page.Save();
+            Assert.Equal("Not saved: COM port 3: The local address is a hexadecimal number of up to 4 digits.", page.Status);
+            Type(page, "localAddressTextBox", "12F");
             Rename(page, "Lab UDP");
             page.Save();
             Assert.Equal("Not saved: Lab UDP: Another driver has this name.", page.Status);
