@@ -32,6 +32,8 @@ namespace ElreVia.Tests.Online
             string stExe = Path.Combine(Launcher.Root, "stubs", "Controller", "bin", "Debug", "ElreViaController.exe");
             _process = Process.Start(new ProcessStartInfo("mono", "\"" + stExe + "\" --port " + Port + " --app App1 --app App2") { UseShellExecute = false, RedirectStandardOutput = true });
             _process.StandardOutput.ReadLine();
+            // A login is made in an open project (the task configuration's login handler reads it).
+            Host.PrimaryProject();
             Host.Batch("online gateway GW-test localhost " + Port);
         }
 
