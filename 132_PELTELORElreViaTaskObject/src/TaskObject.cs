@@ -19,6 +19,11 @@ namespace PELTELOR.ElreVia.TaskObject
     {
         private readonly PouObjectList _pous = new PouObjectList();
 
+        /// <summary>A task that calls no POU yet (as the task configuration utilities make it).</summary>
+        public TaskObject() : this(new string[0])
+        {
+        }
+
         public TaskObject(IEnumerable<string> pouNames)
         {
             foreach (string stName in pouNames)

@@ -18,6 +18,8 @@ namespace PELTELOR.ElreVia.ObjectManagerUtilities
                 .Where(stub => objectType.IsAssignableFrom(stub.ObjectType) && IsBelow(om, nProjectHandle, stub, parentGuid)).ToList();
         }
 
+        public List<IMetaObjectStub> GetAllMetaObjectStubs(int nProjectHandle, Type objectType) => GetAllMetaObjectStubs(nProjectHandle, objectType, Guid.Empty);
+
         private static bool IsBelow(IObjectManager om, int nProjectHandle, IMetaObjectStub stub, Guid parentGuid)
         {
             for (Guid guid = stub.ParentObjectGuid; guid != Guid.Empty; guid = om.GetMetaObjectStub(nProjectHandle, guid).ParentObjectGuid)

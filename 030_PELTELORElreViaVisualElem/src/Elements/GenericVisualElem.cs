@@ -138,6 +138,21 @@ namespace PELTELOR.ElreVia.VisualElem
             }
         }
 
+        /// <summary>A frame is the element that has visualisations to show (ContainedVisu, separated by ';').</summary>
+        public bool IsFrame => !string.IsNullOrEmpty(_stContainedVisu);
+
+        public IVisualFrameInfo FrameInformation => IsFrame ? new VisualFrameInfo(_stContainedVisu.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)) : null;
+
+        private class VisualFrameInfo : IVisualFrameInfo
+        {
+            internal VisualFrameInfo(string[] visualizations)
+            {
+                ContainedVisualizations = visualizations;
+            }
+
+            public string[] ContainedVisualizations { get; }
+        }
+
         public void Update(VisualUpdateFlags flags)
         {
         }

@@ -21,5 +21,11 @@ namespace PELTELOR.ElreVia.VisualElem
         ITypeNodeTree DescriptionTree { get; }
 
         void Update(VisualUpdateFlags flags);
+
+        /// <summary>Whether the element is a frame (it shows other visualisations).</summary>
+        bool IsFrame { get; }
+
+        /// <summary>What a frame shows; null for other elements.</summary>
+        IVisualFrameInfo FrameInformation { get; }
     }
 }

@@ -6,6 +6,8 @@ namespace PELTELOR.ElreVia.VisualElem
     [Flags]
     public enum VisualUpdateFlags
     {
-        UpdateCustomParams = 1
+        UpdateCustomParams = 1,
+        /// <summary>The description tree was taken apart (its nodes are read anew).</summary>
+        StatTreeChanged = 2
     }
 }

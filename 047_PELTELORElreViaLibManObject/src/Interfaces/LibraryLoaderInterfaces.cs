@@ -29,6 +29,9 @@ namespace PELTELOR.ElreVia.LibManObject
     public interface ILibraryLoader4 : ILibraryLoader3
     {
         string LoadPlaceholderLibrary(string stPlaceholderName, string stDefaultResolution, int nProjectHandle, Guid applicationObjectGuid, Guid resolverGuid, bool bSystemLibrary);
+
+        /// <summary>Loads the library of the display name into the application's library manager.</summary>
+        void LoadLibrary(string stDisplayName, int nProjectHandle, Guid applicationObjectGuid, bool bSystemLibrary);
     }
 
     public interface ILibraryLoader5 : ILibraryLoader4

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace PELTELOR.ElreVia.VisualObject
 {
     /// <summary>Finds visualisations of a project.</summary>
-    public interface IVisualObjectSearchAlgorithms2
+    public interface IVisualObjectSearchAlgorithms2 : IVisualObjectSearchAlgorithms
     {
         /// <summary>The visualisations below the application (Guid.Empty: all of the project), by name.</summary>
         IList<Tuple<string, IVisualObject>> GetVisualizations(int nProj, Guid gdApp);
@@ -14,5 +14,8 @@ namespace PELTELOR.ElreVia.VisualObject
 
         /// <summary>The visualisation of the path: its project and Guid; false when there is none.</summary>
         bool FindVisualization(string stPath, int nProj, Guid gdApp, out int nVisuProj, out Guid gdVisu);
+
+        /// <summary>The path of the visualisation as the application of the other project names it.</summary>
+        string GetVisualizationPathWithContext(int nProjectHandle, Guid visuGuid, int nProjectHandleApp, Guid gdApp);
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
@@ -16,6 +17,18 @@ namespace PELTELOR.ElreVia.VisualObject
 
             public string Type { get; set; }
         }
+
+        /// <summary>A visualisation of the application's own project is named alone, one of another project (a library) as PROJECT.NAME.</summary>
+        public string GetVisualizationPathWithContext(int nProjectHandle, Guid visuGuid, int nProjectHandleApp, Guid gdApp)
+        {
+            string stName = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, visuGuid).Name;
+            if (nProjectHandle == nProjectHandleApp)
+                return stName;
+            IProject project = SystemInstances.Engine.Projects.Projects.FirstOrDefault(p => p.Handle == nProjectHandle);
+            return project == null ? stName : System.IO.Path.GetFileNameWithoutExtension(project.Path) + "." + stName;
+        }
+
+        public string GetVisualizationPath(int nProjectHandle, Guid visuGuid) => GetVisualizationPathWithContext(nProjectHandle, visuGuid, nProjectHandle, Guid.Empty);
 
         public IList<Tuple<string, IVisualObject>> GetVisualizations(int nProj, Guid gdApp)
         {

@@ -27,15 +27,16 @@ namespace ElreVia.Tests.DataSources
             Ide.Start();
             string stApp = Ide.Unique("App");
             Host.Batch("object add Application " + stApp);
-            Host.Batch("object addbelow " + stApp + " \"Data Source\" PlcA");
+            Host.Batch("object addbelow " + stApp + " \"Data Sources\"");
+            Host.Batch("object addbelow " + stApp + "/DataSources \"Data Source\" PlcA");
             string stAlarms = Xml("<alarmconfiguration application=\"LineApp\"><alarmclasses><alarmclass name=\"Error\"/><alarmclass/><alarmclass name=\"Warning\"/></alarmclasses>"
                 + "<alarmgroups countlatchvars=\"x\"><alarmgroup name=\"Motors\"><alarm/><alarm/><alarm/></alarmgroup><alarmgroup name=\"Valves\"/></alarmgroups>"
                 + "<referencedimages><imagepool name=\"Icons\"><image id=\"Motor\" fileid=\"motor.png\">AQID</image><image id=\"Broken\">not-base64!</image></imagepool>"
                 + "<imagepool name=\"GlobalImagePool\"/><imagepool/></referencedimages></alarmconfiguration>");
             string stTrends = Xml("<trendrecordings application=\"LineApp\"><trendrecording name=\"Temp\"/><trendrecording/></trendrecordings>");
-            Host.Batch("datasource browse " + stApp + "/PlcA " + stAlarms + " " + stTrends);
+            Host.Batch("datasource browse " + stApp + "/DataSources/PlcA " + stAlarms + " " + stTrends);
 
-            IAdditionalBrowseInfo[] result = Source(stApp + "/PlcA").LastAdditionalBrowseInfoResult.ToArray();
+            IAdditionalBrowseInfo[] result = Source(stApp + "/DataSources/PlcA").LastAdditionalBrowseInfoResult.ToArray();
             IAlarmConfigInfo alarms = (IAlarmConfigInfo)result[0];
             Assert.Equal("LineApp", alarms.Application);
             Assert.Equal(new[] { "Error", "Warning" }, alarms.GetAlarmClasses().Select(c => c.Name));
@@ -49,8 +50,8 @@ namespace ElreVia.Tests.DataSources
             Assert.Equal(new[] { "Temp" }, ((ITrendRecordingManagerInfo)result[1]).GetTrendRecordings().Select(t => t.Name));
 
             string stNoApplication = Xml("<alarmconfiguration><alarmclasses><alarmclass name=\"Error\"/></alarmclasses></alarmconfiguration>");
-            Assert.ThrowsAny<Exception>(() => Host.Batch("datasource browse " + stApp + "/PlcA " + stNoApplication));
-            Assert.Equal(2, Source(stApp + "/PlcA").LastAdditionalBrowseInfoResult.Count());
+            Assert.ThrowsAny<Exception>(() => Host.Batch("datasource browse " + stApp + "/DataSources/PlcA " + stNoApplication));
+            Assert.Equal(2, Source(stApp + "/DataSources/PlcA").LastAdditionalBrowseInfoResult.Count());
         }
     }
 }

@@ -19,11 +19,12 @@ namespace ElreVia.Tests.RemoteAlarms
             Ide.Start(true);
             _stApp = Ide.Unique("App");
             Host.Batch("object add Application " + _stApp);
+            Host.Batch("object addbelow " + _stApp + " \"Data Sources\"");
             foreach (string stSource in new[] { "PlcA", "PlcB", "PlcC" })
-                Host.Batch("object addbelow " + _stApp + " \"Data Source\" " + stSource);
-            Host.Batch("datasource browse " + _stApp + "/PlcA LineApp class Error class Warning group Motors 3 group Valves 2");
-            Host.Batch("datasource browse " + _stApp + "/PlcB PumpApp class Error group Pumps 4");
-            Host.Batch("datasource browse " + _stApp + "/PlcC");
+                Host.Batch("object addbelow " + _stApp + "/DataSources \"Data Source\" " + stSource);
+            Host.Batch("datasource browse " + _stApp + "/DataSources/PlcA LineApp class Error class Warning group Motors 3 group Valves 2");
+            Host.Batch("datasource browse " + _stApp + "/DataSources/PlcB PumpApp class Error group Pumps 4");
+            Host.Batch("datasource browse " + _stApp + "/DataSources/PlcC");
             Host.Batch("object addbelow " + _stApp + " \"Remote Alarms\"");
             Host.Batch("editor open " + _stApp + "/RemoteAlarms");
             Host.Batch("remotealarms update");
@@ -72,8 +73,8 @@ namespace ElreVia.Tests.RemoteAlarms
             Assert.ThrowsAny<Exception>(() => Host.Batch("remotealarms delete PlcX"));
 
             Host.Batch("remotealarms undo");
-            Host.Batch("datasource browse " + _stApp + "/PlcA LineApp class Error group Valves 2");
-            Host.Batch("datasource browse " + _stApp + "/PlcB OtherApp");
+            Host.Batch("datasource browse " + _stApp + "/DataSources/PlcA LineApp class Error group Valves 2");
+            Host.Batch("datasource browse " + _stApp + "/DataSources/PlcB OtherApp");
             Host.Batch("editor open " + _stApp + "/RemoteAlarms");
             Assert.Equal("PlcA|LineApp|Error|Warning unavailable|Motors 3 unavailable|Valves 2|PlcB|PumpApp unavailable|Error unavailable|Pumps 4 unavailable", Tree());
         }

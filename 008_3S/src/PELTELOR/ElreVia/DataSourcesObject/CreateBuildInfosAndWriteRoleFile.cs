@@ -12,8 +12,6 @@ namespace PELTELOR.ElreVia.DataSourcesObject
     using PELTELOR.ElreVia.DeviceObject;
     using PELTELOR.ElreVia.LanguageModelUtilities;
 
-    using Strings = PELTELOR.ElreVia.DataSourcesObject.Strings;
-
     internal class DatasourcesInstanceLanguagemodel : DatasourcesLanguagemodelBase
     {
         internal DatasourcesInstanceLanguagemodel(DataSourcesObject dso, LanguageModelHelper lmh, ILanguageModelBuilderHelper lmbh, IProgramBuilder program, DatasourcesSymbolsLanguagemodel symbolLM) : base(dso, lmh, lmbh, program)

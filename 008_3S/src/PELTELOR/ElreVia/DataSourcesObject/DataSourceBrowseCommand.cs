@@ -1,6 +1,7 @@
 // Stand-in for the browse of a data source's remote device (no remote controller here): batch
-// "datasource browse DATASOURCE APPLICATION [class NAME]... [group NAME COUNT]..." keeps the
-// alarm configuration that the device would send as the data source's last browse result;
+// "datasource browse DATASOURCE APPLICATION [class NAME]... [group NAME COUNT]... [var NAME TYPE]..."
+// keeps the alarm configuration that the device would send as the data source's last browse
+// result, and maps each remote variable (var) to a local one of its name;
 // "datasource browse DATASOURCE" alone: the device sent no alarm configuration;
 // "datasource browse DATASOURCE FILE.xml..." reads what the device sends as XML (its alarm
 // configuration or trend recordings) through the browse-info helper.
@@ -50,7 +51,8 @@ namespace PELTELOR.ElreVia.DataSourcesObject
 			if (arguments == null || arguments.Length < 1)
 				throw new BatchTooFewArgumentsException(BatchCommand, arguments == null ? 0 : arguments.Length, 1);
 			int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
-			DataSourceObject dataSource = SystemInstances.ObjectMgr.GetObjectToModify(nProject, ObjectPaths.Find(arguments[0])).Object as DataSourceObject;
+			IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(nProject, ObjectPaths.Find(arguments[0]));
+			DataSourceObject dataSource = mo.Object as DataSourceObject;
 			if (dataSource == null)
 				throw new ArgumentException("'" + arguments[0] + "' is no data source.");
 			List<IAdditionalBrowseInfo> result = new List<IAdditionalBrowseInfo>();
@@ -71,6 +73,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject
 			{
 				List<IAlarmClassInfo> classes = new List<IAlarmClassInfo>();
 				List<IAlarmGroupInfo> groups = new List<IAlarmGroupInfo>();
+				List<string[]> variables = new List<string[]>();
 				for (int i = 2; i < arguments.Length; i++)
 				{
 					int nCount;
@@ -81,12 +84,33 @@ namespace PELTELOR.ElreVia.DataSourcesObject
 						groups.Add(new AlarmGroupInfo(arguments[i + 1], nCount));
 						i += 2;
 					}
+					else if (arguments[i] == "var" && i + 2 < arguments.Length)
+					{
+						variables.Add(new[] { arguments[i + 1], arguments[i + 2] });
+						i += 2;
+					}
 					else
-						throw new ArgumentException("Give 'class NAME' or 'group NAME COUNT', not '" + arguments[i] + "'.");
+						throw new ArgumentException("Give 'class NAME', 'group NAME COUNT' or 'var NAME TYPE', not '" + arguments[i] + "'.");
 				}
 				result.Add(new AlarmConfigInfo(arguments[1], classes.ToArray(), groups.ToArray()));
+				SetVariables(dataSource.MappingInformation, variables);
 			}
 			dataSource.LastAdditionalBrowseInfoResult = result;
+			dataSource.AfterBrowse = true;
+			SystemInstances.ObjectMgr.SetObject(mo, true);
+		}
+
+		/// <summary>The browsed variables, each mapped to a local variable of its name and of a scalar type of its type.</summary>
+		private static void SetVariables(MappingInformation mapping, List<string[]> variables)
+		{
+			mapping.Toplevel.List.Clear();
+			mapping.Types.Clear();
+			foreach (string[] variable in variables)
+			{
+				if (mapping.GetMappingTypeByName(variable[1]) == null)
+					mapping.Types.Add(new MappingTypeScalar { Id = mapping.Types.Count + 1, Name = variable[1], LocalType = variable[1] });
+				mapping.Toplevel.List.Add(new MappingInstanceToplevel { Id = mapping.Toplevel.List.Count + 1, LocalVariableName = variable[0], RemoteVariableName = variable[0], MappingTypeName = variable[1], MapCreateType = MapCreateType.QualifiedOnly });
+			}
 		}
 	}
 }

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DataSourcesObject.AdditionalBrowseInfo;
 using PELTELOR.ElreVia.DataSourcesObject.Provider;
 
 namespace PELTELOR.ElreVia.DataSourcesObject
@@ -16,5 +18,26 @@ namespace PELTELOR.ElreVia.DataSourcesObject
 		public bool CanRename => true;
 
 		public IEnumerable<IAdditionalBrowseInfo> LastAdditionalBrowseInfoResult { get; set; }
+
+		public MappingInformation MappingInformation { get; } = new MappingInformation();
+
+		public IMappingInformation Mapping => MappingInformation;
+
+		public IProviderSettings ProviderSettings { get; set; }
+
+		public IDictionary<string, bool> UpdateByDefault { get; } = new Dictionary<string, bool>();
+
+		public bool AfterBrowse { get; set; }
+
+		/// <summary>The cycle in which the variables are read from the remote device, in milliseconds.</summary>
+		public uint UpdateRate { get; set; } = 200;
+
+		public IEnumerable<IAlarmConfigTextListInfo> AlarmConfigTextListInfo => LastAdditionalBrowseInfoResult?.OfType<IAlarmConfigTextListInfo>();
+
+		public IEnumerable<IImagePoolInfo> AlarmConfigReferencedImages =>
+			LastAdditionalBrowseInfoResult?.OfType<AlarmConfigInfo>().Where(a => a.ImagePools != null).SelectMany(a => a.ImagePools);
+
+		/// <summary>The code generation of the provider that the settings belong to.</summary>
+		internal IProviderCodegeneration GetProviderCodeGen(IProviderSettings settings) => Common.GetProviderBySettings(settings).CreateCodegeneration();
 	}
 }

@@ -1,13 +1,12 @@
 using System;
-using PELTELOR.ElreVia.ApplicationObject;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.DataSourcesObject
 {
 	/// <summary>
-	/// "Add object" for a data source below an application; batch argument: the name of the remote
-	/// device it links to.
+	/// "Add object" for a data source below the data-sources object of an application; batch
+	/// argument: the name of the remote device it links to.
 	/// </summary>
 	[TypeGuid("{D27A8C51-4E03-4B9F-A6D2-85C1E07F3B96}")]
 	public class DataSourceObjectFactory : IObjectFactory
@@ -22,7 +21,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject
 
 		public Type ObjectType => typeof(DataSourceObject);
 
-		public bool AcceptsParentObject(IObject parentObject) => parentObject is IApplicationObject;
+		public bool AcceptsParentObject(IObject parentObject) => Common.AcceptsParentObjectDataSource(parentObject);
 
 		public IObject Create() => new DataSourceObject();
 

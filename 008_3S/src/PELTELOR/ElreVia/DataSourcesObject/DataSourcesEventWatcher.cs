@@ -237,7 +237,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject
                     }
                 }
             }
-            builder.AppendLine("\t{implicit of}");
+            builder.AppendLine("\t{implicit off}");
             builder.Append("END_VAR");
             builder.AppendLine();
             return builder.ToString();

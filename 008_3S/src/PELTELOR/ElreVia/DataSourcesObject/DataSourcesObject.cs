@@ -11,7 +11,7 @@ using PELTELOR.ElreVia.LanguageModelUtilities;
 namespace PELTELOR.ElreVia.DataSourcesObject
 {
 	[TypeGuid("{8EC530D9-00E9-4A3E-B7BC-BB4A63EFCDC7}"), StorageVersion("3.5.10.0")]
-	public class DataSourcesObject : GenericObject2, IDataSourcesObject, ILanguageModelProvider, IStructuredLanguageModelProvider, IHasLocalizedDisplayName
+	public partial class DataSourcesObject : GenericObject2, IDataSourcesObject, ILanguageModelProvider, IStructuredLanguageModelProvider, IHasLocalizedDisplayName
 	{
 		IMetaObject _metaObject = null; // null == not attached to meta object structure
 

@@ -1,18 +1,18 @@
 using System;
 using System.Collections.Generic;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Utilities;
-using _3S.ElreVia.LibManObject;
-using _3S.ElreVia.DataSourcesObject.Provider;
-using _3S.ElreVia.VisualObject;
-using _3S.ElreVia.VisualElem;
-using _3S.ElreVia.NavigatorControl;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Utilities;
+using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.DataSourcesObject.Provider;
+using PELTELOR.ElreVia.VisualObject;
+using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.NavigatorControl;
 using System.IO;
 using System.Windows.Forms;
-using _3S.ElreVia.ApplicationObject;
+using PELTELOR.ElreVia.ApplicationObject;
 using System.Runtime.InteropServices;
-namespace _3S.ElreVia.DataSourcesObject
+namespace PELTELOR.ElreVia.DataSourcesObject
 {
     static class Common { 
         /// <summary>
@@ -51,11 +51,11 @@ namespace _3S.ElreVia.DataSourcesObject
 
 
 
-        private static bool IsSupportedByTheDevice(_3S.ElreVia.Core.Objects.IObject parentObject)
+        private static bool IsSupportedByTheDevice(PELTELOR.ElreVia.Core.Objects.IObject parentObject)
         {
-            Guid gdDevice = _3S.ElreVia.Utilities.Utilities.GetOwningDevice(parentObject.MetaObject.ProjectHandle, parentObject.MetaObject.ObjectGuid);
+            Guid gdDevice = Utilities.GetOwningDevice(parentObject.MetaObject.ProjectHandle, parentObject.MetaObject.ObjectGuid);
 
-            _3S.ElreVia.DataSourcesObject.Targetsettings targetsettings = new _3S.ElreVia.DataSourcesObject.Targetsettings(gdDevice);
+            PELTELOR.ElreVia.DataSourcesObject.Targetsettings targetsettings = new PELTELOR.ElreVia.DataSourcesObject.Targetsettings(gdDevice);
             return targetsettings.SupportedByDevice;
         }
 
@@ -484,19 +484,19 @@ namespace _3S.ElreVia.DataSourcesObject
             {
                 IMetaObjectStub moStub = APEnvironment.ObjectMgr.GetMetaObjectStub(metaObjectDatasources.ProjectHandle, gdObj);
 
-                if (typeof(_3S.ElreVia.VisualObject.IVisualObject).IsAssignableFrom(moStub.ObjectType))
+                if (typeof(PELTELOR.ElreVia.VisualObject.IVisualObject).IsAssignableFrom(moStub.ObjectType))
                     listVisus.Add(moStub);
 
-                if (typeof(_3S.ElreVia.VisualObject.IVisualManagerObject2).IsAssignableFrom(moStub.ObjectType))
+                if (typeof(PELTELOR.ElreVia.VisualObject.IVisualManagerObject2).IsAssignableFrom(moStub.ObjectType))
                 {
                     IVisualManagerObject2 visManager =
                         APEnvironment.ObjectMgr.GetObjectToRead(metaObjectDatasources.ProjectHandle, moStub.ObjectGuid).Object as IVisualManagerObject2;
                     if (visManager != null)
                     {
                         // no framevisu if scalable
-                        _3S.ElreVia.VisualObject.EDisplayVariant eVariant
+                        PELTELOR.ElreVia.VisualObject.EDisplayVariant eVariant
                             = APEnvironment.CreateVisualizationInformationService().GetCurrentDisplayVariants(visManager.MetaObject.ProjectHandle, gdApp);
-                        if (eVariant.HasFlag(_3S.ElreVia.VisualObject.EDisplayVariant.Scalable))
+                        if (eVariant.HasFlag(PELTELOR.ElreVia.VisualObject.EDisplayVariant.Scalable))
                             return listCallTreeNode.ToArray();
                     }
                 }

@@ -1,9 +1,9 @@
-namespace _3S.ElreVia.DataSourcesObject
+namespace PELTELOR.ElreVia.DataSourcesObject
 {
 	using System.Collections.Generic;
 
-	using _3S.ElreVia.Core;
-	using _3S.ElreVia.Core.LanguageModel;
+	using PELTELOR.ElreVia.Core;
+	using PELTELOR.ElreVia.Core.LanguageModel;
 
 	/// <summary>
 	/// Node of the visualization call tree; a node's Parent must agree with the parent's child list

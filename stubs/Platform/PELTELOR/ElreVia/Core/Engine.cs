@@ -59,6 +59,8 @@ namespace PELTELOR.ElreVia.Core
 
         public IOEMCustomization OEMCustomization { get; } = new OEMCustomization();
 
+        public bool IsUpdateLanguageModelSuppressed => false;
+
         public External.IFileReferenceManager FileReferenceManager { get; } = new External.FileReferenceManager();
 
         /// <summary>The stand-in builds language models when they are asked for, from the objects as they are: there is no model kept to rebuild.</summary>

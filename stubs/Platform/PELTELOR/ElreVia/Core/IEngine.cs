@@ -39,6 +39,9 @@ namespace PELTELOR.ElreVia.Core
 
         IOEMCustomization OEMCustomization { get; }
 
+        /// <summary>Whether changes of objects update the language model now (never suppressed here).</summary>
+        bool IsUpdateLanguageModelSuppressed { get; }
+
         /// <summary>Begins a long job whose progress is shown (and may be aborted where allowed).</summary>
         IProgressCallback StartLengthyOperation();
 

@@ -40,5 +40,8 @@ namespace PELTELOR.ElreVia.DataSourcesObject.AdditionalBrowseInfo
 		public IAlarmClassInfo[] GetAlarmClasses() => _alarmClasses;
 
 		public IAlarmGroupInfo[] GetAlarmGroups() => _alarmGroups;
+
+		/// <summary>The counts of latch variables and messages of the remote alarms, as constants of the data source.</summary>
+		public string GetGVLDeclarationSTSnippet() => string.Format("\t{0}_nCountLatchVars : UDINT := {1};\n\t{0}_nCountMessages : UDINT := {2};", Application, CountLatchVariables, CountMessages);
 	}
 }

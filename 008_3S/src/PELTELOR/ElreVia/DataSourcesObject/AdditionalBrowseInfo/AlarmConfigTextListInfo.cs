@@ -10,5 +10,10 @@ namespace PELTELOR.ElreVia.DataSourcesObject.AdditionalBrowseInfo
 		}
 
 		public string Application { get; }
+
+		/// <summary>The browse that the stand-in reads brings no text lists.</summary>
+		public ITextListInfo[] GetTextLists() => new ITextListInfo[0];
+
+		public string GetGVLDeclarationSTSnippet() => null;
 	}
 }

@@ -10,5 +10,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject.AdditionalBrowseInfo
 		}
 
 		public string[] Applications { get; }
+
+		public string GetGVLDeclarationSTSnippet() => null;
 	}
 }

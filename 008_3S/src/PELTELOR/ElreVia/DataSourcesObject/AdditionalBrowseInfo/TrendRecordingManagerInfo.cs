@@ -15,5 +15,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject.AdditionalBrowseInfo
 		public string Application { get; }
 
 		public ITrendRecordingInfo[] GetTrendRecordings() => _trendRecordings;
+
+		public string GetGVLDeclarationSTSnippet() => null;
 	}
 }

@@ -6,5 +6,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject.Provider
 	/// </summary>
 	public interface IAdditionalBrowseInfo
 	{
+		/// <summary>The declarations that this piece adds to the data source's constant list (ST, one a line); null or empty for none.</summary>
+		string GetGVLDeclarationSTSnippet();
 	}
 }

@@ -4,5 +4,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject.Provider
 	public interface IAlarmConfigTextListInfo : IAdditionalBrowseInfo
 	{
 		string Application { get; }
+
+		ITextListInfo[] GetTextLists();
 	}
 }

@@ -4,6 +4,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public static class CompileAttributes
     {
         public const string ATTRIBUTE_HIDE = "hide";
+        public const string ATTRIBUTE_GLOBAL_INIT_SLOT = "global_init_slot";
         public const string ATTRIBUTE_SIGNATURE_FLAG = "signatureflag";
         public const string ATTRIBUTE_QUALIFIED_ONLY = "qualified_only";
 

@@ -63,6 +63,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>Raised before a compile; handlers may put language models into it.</summary>
         event CompileEventHandler BeforeCompile;
 
+        /// <summary>Raised by a compile after BeforeCompile: the structured models that the handlers add are compiled with the application.</summary>
+        event AddLanguageModelEventHandler AddLateLanguageModel;
+
         /// <summary>Removes the language model that was put for that object.</summary>
         void RemoveLanguageModelOfObject(int nProjectHandle, Guid objectGuid);
 

@@ -14,7 +14,7 @@ using PELTELOR.ElreVia.Utilities;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class LanguageModelBuilder : ILanguageModelBuilder10
+    public class LanguageModelBuilder : ILanguageModelBuilder10, ILanguageModelBuilder6
     {
         private readonly int _nProjectHandle;
         private readonly Guid _objectGuid;
@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             new LanguageModelNode("hasattribute (variable: " + reference + ", '" + stAttribute + "')");
 
         public IExpression CreatePragmaOperatorExpression(IExprementPosition position, Operator op, IExpression left, IExpression right) =>
-            new LanguageModelNode(left + " AND " + right);
+            new LanguageModelNode(op == Operator.NOT ? "NOT (" + left + ")" : op == Operator.OR ? "(" + left + " OR " + right + ")" : left + " AND " + right);
 
         public IExpression CreateOperatorExpression(IExprementPosition position, Operator op, IExpression operand) =>
             new LanguageModelNode(op.ToString().ToUpperInvariant() + "(" + operand + ")");
@@ -163,6 +163,22 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public IStatement CreateNonFormalCallStatement(IExprementPosition position, IExpression callee, IExpression result, IExpression instance,
             IEnumerable<IExpression> arguments, List<IAssignmentExpression> outputs) =>
             new LanguageModelNode((result == null ? string.Empty : result + " := ") + callee + "(" + string.Join(", ", arguments) + ");");
+
+        /// <summary>A type as declared; an ARRAY[..] OF type gives its dimensions.</summary>
+        public IType ParseType(string stType) => ParsedType.Parse(stType);
+
+        public IExpression CreateHasTypeExpression(IExprementPosition position, IVariableReference reference, IType type) =>
+            new LanguageModelNode("hastype (variable: " + reference + ", " + type + ")");
+
+        public IStatement CreateMessageGuidPragmaStatement(Guid messageGuid) => new LanguageModelNode("{messageguid '" + messageGuid.ToString("D") + "'}");
+
+        public IExpressionStatement CreateExpressionStatement(IExpression expression) => new LanguageModelNode(expression + ";");
+
+        public IExpression CreateConversionExpression(IExprementPosition position, TypeClass from, TypeClass to, IExpression expression) =>
+            new LanguageModelNode(from.ToString().ToUpperInvariant() + "_TO_" + to.ToString().ToUpperInvariant() + "(" + expression + ")");
+
+        public IAssignmentExpression CreateAssignmentExpression(IExprementPosition position, IExpression left, IExpression right, Operator op) =>
+            new LanguageModelNode(left + " := " + right);
 
         private static string Indent(ISequenceStatement statements) =>
             string.Join("\n", statements.ToString().Split('\n').Select(l => "    " + l));

@@ -58,6 +58,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>Raised before a compile; the handlers may put language models of their own into it.</summary>
         public event CompileEventHandler BeforeCompile;
 
+        public event AddLanguageModelEventHandler AddLateLanguageModel;
+
         /// <summary>Compiles the POUs of the application (see CompileContext) with the language
         /// models that the BeforeCompile handlers put, and tells so.</summary>
         public ICompileContext Compile(Guid applicationGuid)
@@ -67,7 +69,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 throw new ArgumentException("No open project holds the application " + applicationGuid.ToString("B") + ".");
             _put.Clear();
             BeforeCompile?.Invoke(this, new CompileEventArgs(applicationGuid));
-            CompileContext context = new CompileContext(nProject, applicationGuid, _put);
+            AddLanguageModelEventArgs2 late = new AddLanguageModelEventArgs2(applicationGuid, new LanguageModelBuilder(nProject, applicationGuid));
+            AddLateLanguageModel?.Invoke(this, late);
+            CompileContext context = new CompileContext(nProject, applicationGuid, _put.Concat(late.StructuredLanguageModelList.Select(m => (ILanguageModelProvider)new LateLanguageModel(m))));
             _compiled[applicationGuid] = context;
             AfterCompile?.Invoke(this, new CompileEventArgs(applicationGuid));
             return context;

@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 : (flags & VarFlag.InOut) != 0 ? "VAR_IN_OUT" : "VAR";
             foreach (VarFlag flag in new[] { VarFlag.Constant, VarFlag.Retain, VarFlag.Persistent })
                 if ((flags & flag) != 0)
-                    stKeyword += " " + flag.ToString().ToUpperInvariant();
+                    stKeyword += " " + (flag == VarFlag.Constant ? "CONSTANT" : flag.ToString().ToUpperInvariant());
             return stKeyword + "\n" + string.Join("\n", Statements.Select(s => "    " + s)) + "\nEND_VAR";
         }
 

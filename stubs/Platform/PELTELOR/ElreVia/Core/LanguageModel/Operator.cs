@@ -90,5 +90,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Lower = LT, LowerOrEqual = LE, LessEquals = LE, GreaterOrEqual = GE, GreaterEquals = GE, Equals = EQ, NotEquals = NE,
         // the kinds of variable declarations (the visualisation code generator's VarInfo)
         VAR = 600, VAR_INPUT, VAR_OUTPUT, VAR_IN_OUT, VAR_STAT, VAR_TEMP,
+        // the plain assignment (:=) of an assignment expression
+        Assignment = 700,
     }
 }

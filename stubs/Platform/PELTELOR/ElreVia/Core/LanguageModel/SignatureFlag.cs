@@ -24,6 +24,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Internal = 1024,
         Protected = 2048,
         Private = 4096,
+        /// <summary>A generated list or POU whose signature is a root of the application.</summary>
+        RootSignature = 8192,
         Enum = SIG_FLAGS_ENUM,
     }
 }

@@ -25,5 +25,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Pseudo = 8192,
         /// <summary>A variable whose name the compiler made up.</summary>
         TempName = 16384,
+        /// <summary>A global that keeps its value over an online change or a reset (a generated list).</summary>
+        RetainPersist = 32768,
+        /// <summary>As a signature flag: the POU gets no signature of its own.</summary>
+        NoSignature = 1 << 30,
     }
 }

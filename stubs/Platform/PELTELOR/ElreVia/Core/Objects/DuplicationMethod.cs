@@ -14,6 +14,7 @@ namespace PELTELOR.ElreVia.Core.Objects
         CloneObject,
         AssignReferenceAfterDuplication,
         ByValue,
-        REF
+        REF,
+        Undefined
     }
 }

@@ -3,9 +3,9 @@ using System;
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public interface IMetaObject : IMetaObjectStub
+    public interface IMetaObject : IMetaObjectStub, IObjectHandle
     {
-        IObject Object { get; }
+        new IObject Object { get; }
 
         /// <summary>Whether it was got to be modified (all are, here).</summary>
         bool IsToModify { get; }

@@ -47,6 +47,8 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         event ObjectRemovedEventHandler ObjectRemoved;
 
+        event ObjectRenamedEventHandler ObjectRenamed;
+
         void FinishLoadProject(int nProjectHandle);
 
         /// <summary>Whether all objects of the project are loaded (nHandle: the project still loading, else -1).</summary>

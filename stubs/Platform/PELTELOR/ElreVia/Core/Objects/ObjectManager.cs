@@ -32,6 +32,8 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public event ObjectRemovedEventHandler ObjectRemoved;
 
+        public event ObjectRenamedEventHandler ObjectRenamed;
+
         /// <summary>The object GUID of each project's workspace object (the project's options), in no project tree.</summary>
         public static readonly Guid WorkspaceObjectGuid = new Guid("{0B9E4D27-C6A1-4F38-9E52-7D3A1C8F6B05}");
 
@@ -186,8 +188,11 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public void RenameObject(int nProjectHandle, Guid objectGuid, string stNewName)
         {
-            Get(nProjectHandle, objectGuid).Name = stNewName;
+            MetaObject mo = Get(nProjectHandle, objectGuid);
+            string stOldName = mo.Name;
+            mo.Name = stNewName;
             Changed(nProjectHandle);
+            ObjectRenamed?.Invoke(this, new ObjectRenamedEventArgs(nProjectHandle, objectGuid, stOldName, stNewName));
             ObjectModified?.Invoke(this, new ObjectModifiedEventArgs(nProjectHandle, objectGuid, null));
         }
 
