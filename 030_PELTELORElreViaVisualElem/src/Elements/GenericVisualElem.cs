@@ -138,10 +138,10 @@ namespace PELTELOR.ElreVia.VisualElem
             }
         }
 
-        /// <summary>A frame is the element that has visualisations to show (ContainedVisu, separated by ';').</summary>
-        public bool IsFrame => !string.IsNullOrEmpty(_stContainedVisu);
+        /// <summary>A frame is an element of the type Frame; it shows the visualisations of ContainedVisu (separated by ';').</summary>
+        public bool IsFrame => _stTypeName == "Frame";
 
-        public IVisualFrameInfo FrameInformation => IsFrame ? new VisualFrameInfo(_stContainedVisu.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)) : null;
+        public IVisualFrameInfo FrameInformation => IsFrame ? new VisualFrameInfo((_stContainedVisu ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)) : null;
 
         private class VisualFrameInfo : IVisualFrameInfo
         {

@@ -1,4 +1,5 @@
 using System;
+using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.TaskConfig;
@@ -42,6 +43,30 @@ namespace ElreVia.Tests.DataSources
             Assert.Contains("dsInst.Init(ADR(allDatasources), 0, ADR(__datasourcesSymbols.symbolsRootArr), 3);", stModel);
             Assert.Contains("gc_nVariablesInDatasources : UDINT := 4;", stModel);
             Assert.ThrowsAny<Exception>(() => Host.Batch("object addbelow " + stApp + " \"Data Sources\""));
+        }
+
+        [Fact]
+        public void ACompileAddsTheFramesOfTheApplicationsVisualisationsLate()
+        {
+            string stApp = Ide.Unique("App");
+            string stSources = Sources(stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization Frame F1 0 0 100 100");
+            Host.Batch("visu element " + stApp + "/Visualization Rectangle R1 0 0 10 10");
+            string stLate = null;
+            AddLanguageModelEventHandler handler = (sender, e) => stLate = string.Join("\n", ((AddLanguageModelEventArgs2)e).StructuredLanguageModelList);
+            SystemInstances.LanguageModelMgr.AddLateLanguageModel += handler;
+            try
+            {
+                Host.Batch("build application " + stApp);
+            }
+            finally
+            {
+                SystemInstances.LanguageModelMgr.AddLateLanguageModel -= handler;
+            }
+            Assert.Contains("PROGRAM __datasourcesFrameVisualCallTree", stLate);
+            Assert.Contains("frameData0.sPath := 'Visualization.F1';", stLate);
+            Assert.DoesNotContain("frameData1", stLate);
         }
 
         [Fact]
