@@ -6,7 +6,7 @@ using PELTELOR.ElreVia.DeviceObject;
 namespace PELTELOR.ElreVia.DataSourcesObject
 {
 	/// <summary>
-	/// The data sources' target settings of a device (setting "datasources\supported"); a device
+	/// The data sources' target settings of a device (setting "datasources.supported"); a device
 	/// that does not set it, or an application without a device, supports data sources.
 	/// </summary>
 	internal class Targetsettings
@@ -24,6 +24,6 @@ namespace PELTELOR.ElreVia.DataSourcesObject
 			}
 		}
 
-		internal bool SupportedByDevice => _settings == null || _settings.GetBoolValue("datasources\\supported", true);
+		internal bool SupportedByDevice => _settings == null || _settings.GetBoolValue("datasources.supported", true);
 	}
 }
