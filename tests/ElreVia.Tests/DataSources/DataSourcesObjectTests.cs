@@ -2,6 +2,7 @@ using System;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.TaskConfig;
 using ElreVia.Tests.TextEditing;
 using Xunit;
@@ -43,6 +44,26 @@ namespace ElreVia.Tests.DataSources
             Assert.Contains("dsInst.Init(ADR(allDatasources), 0, ADR(__datasourcesSymbols.symbolsRootArr), 3);", stModel);
             Assert.Contains("gc_nVariablesInDatasources : UDINT := 4;", stModel);
             Assert.ThrowsAny<Exception>(() => Host.Batch("object addbelow " + stApp + " \"Data Sources\""));
+        }
+
+        [Fact]
+        public void AnApplicationOfADeviceThatRefusesDataSourcesTakesNoDataSourcesObject()
+        {
+            Ide.Start();
+            string stDevice = Ide.Unique("Plc");
+            string stFile = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(stFile, "<DeviceDescription><Device type=\"4096\" id=\"" + stDevice + "\" version=\"1.0.0.0\"><TargetSettings>"
+                + "<Setting name=\"datasources.supported\">false</Setting></TargetSettings></Device></DeviceDescription>");
+            try
+            {
+                SystemInstances.ObjectMgr.AddObject(Ide.Project, Guid.Empty, Guid.NewGuid(), DeviceDescription.Load(stFile).CreateDevice(), stDevice, -1);
+            }
+            finally
+            {
+                System.IO.File.Delete(stFile);
+            }
+            Host.Batch("object addbelow " + stDevice + " Application App");
+            Assert.ThrowsAny<Exception>(() => Host.Batch("object addbelow " + stDevice + "/App \"Data Sources\""));
         }
 
         [Fact]
