@@ -138,6 +138,21 @@ namespace PELTELOR.ElreVia.VisualElem
             }
         }
 
+        /// <summary>A frame is an element of the type Frame; it shows the visualisations of ContainedVisu (separated by ';').</summary>
+        public bool IsFrame => _stTypeName == "Frame";
+
+        public IVisualFrameInfo FrameInformation => IsFrame ? new VisualFrameInfo((_stContainedVisu ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)) : null;
+
+        private class VisualFrameInfo : IVisualFrameInfo
+        {
+            internal VisualFrameInfo(string[] visualizations)
+            {
+                ContainedVisualizations = visualizations;
+            }
+
+            public string[] ContainedVisualizations { get; }
+        }
+
         public void Update(VisualUpdateFlags flags)
         {
         }

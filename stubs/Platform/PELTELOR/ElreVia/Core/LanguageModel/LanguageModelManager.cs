@@ -69,9 +69,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 throw new ArgumentException("No open project holds the application " + applicationGuid.ToString("B") + ".");
             _put.Clear();
             BeforeCompile?.Invoke(this, new CompileEventArgs(applicationGuid));
-            AddLanguageModelEventArgs late = new AddLanguageModelEventArgs(applicationGuid);
+            AddLanguageModelEventArgs2 late = new AddLanguageModelEventArgs2(applicationGuid, new LanguageModelBuilder(nProject, applicationGuid));
             AddLateLanguageModel?.Invoke(this, late);
-            CompileContext context = new CompileContext(nProject, applicationGuid, _put, late.LanguageModelList.LanguageModels);
+            CompileContext context = new CompileContext(nProject, applicationGuid, _put.Concat(late.StructuredLanguageModelList.Select(m => (ILanguageModelProvider)new LateLanguageModel(m))), late.LanguageModelList.LanguageModels);
             _compiled[applicationGuid] = context;
             AfterCompile?.Invoke(this, new CompileEventArgs(applicationGuid));
             return context;
