@@ -6,7 +6,7 @@ using PELTELOR.ElreVia.IniFiles;
 
 namespace PELTELOR.ElreVia.EdsFiles
 {
-    public class CanEdsFile
+    public class CanEdsFile : ICanEdsFile
     {
         #region Members
 

@@ -115,14 +115,18 @@ namespace PELTELOR.ElreVia.DeviceObject
                 ReadParameters(c, (ParameterSet)connector.HostParameterSet);
                 device.AddConnector(connector);
             }
-            // <DriverInfo><RequiredLib client="..."><FbInstance variable="..." fbNameDiag="..."/></RequiredLib></DriverInfo>
+            // <DriverInfo><RequiredLib client="..." libname=".." version=".." vendor=".." placeholderlib=".."><FbInstance variable="..." fbNameDiag="..."/></RequiredLib></DriverInfo>
             System.Collections.Generic.List<IRequiredLib> libs = new System.Collections.Generic.List<IRequiredLib>();
             foreach (XmlElement lib in _root.SelectNodes("DriverInfo/RequiredLib"))
             {
                 System.Collections.Generic.List<IFbInstance> instances = new System.Collections.Generic.List<IFbInstance>();
                 foreach (XmlElement fb in lib.SelectNodes("FbInstance"))
                     instances.Add(new FbInstance(fb.GetAttribute("variable"), fb.GetAttribute("fbNameDiag")));
-                libs.Add(new RequiredLib(lib.GetAttribute("client"), instances.ToArray()));
+                libs.Add(new RequiredLib(lib.GetAttribute("client"), instances.ToArray())
+                {
+                    LibName = lib.GetAttribute("libname"), Version = lib.GetAttribute("version"),
+                    Vendor = lib.GetAttribute("vendor"), PlaceHolderLib = lib.GetAttribute("placeholderlib"),
+                });
             }
             ((DriverInfo)device.DriverInfo).RequiredLibs = libs.ToArray();
             foreach (XmlElement s in _root.SelectNodes("Strings/String"))

@@ -26,6 +26,20 @@ namespace PELTELOR.ElreVia.DeviceObject
             return e.Exception;
         }
 
+        public Core.Objects.IMetaObjectStub GetPlcDevice(int nProjectHandle, Guid objectGuid)
+        {
+            Core.Objects.IObjectManager om = Core.SystemInstances.ObjectMgr;
+            Core.Objects.IMetaObjectStub plc = null;
+            for (Guid guid = objectGuid; guid != Guid.Empty;)
+            {
+                Core.Objects.IMetaObjectStub stub = om.GetMetaObjectStub(nProjectHandle, guid);
+                if (typeof(IDeviceObject).IsAssignableFrom(stub.ObjectType))
+                    plc = stub;
+                guid = stub.ParentObjectGuid;
+            }
+            return plc;
+        }
+
         public IDeviceManagerInfo CreateInfo(int nProjectHandle, Guid objectGuid)
         {
             return new DeviceManagerInfo(nProjectHandle, objectGuid);

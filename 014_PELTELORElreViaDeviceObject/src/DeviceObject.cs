@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A change of any of its parameters raises ParameterChanged with the connector's id, or -1 for
     /// the device's own parameter set.
     /// </summary>
-    public class DeviceObject : IDeviceObject6, IIoProvider
+    public class DeviceObject : IDeviceObject6, IDeviceObject11, IIoProvider
     {
         /// <summary>The connector id that ParameterChanged reports for the device's own parameters.</summary>
         public const int DeviceParameterSetConnectorId = -1;
@@ -42,6 +42,23 @@ namespace PELTELOR.ElreVia.DeviceObject
         public IParameterSet DeviceParameterSet { get; }
 
         public IDriverInfo DriverInfo { get; } = new DriverInfo();
+
+        public IDeviceAttributesCollection Attributes { get; } = new DeviceAttributesCollection();
+
+        public bool CreateBitChannels { get; set; }
+
+        public int TypeId => DeviceIdentification.Type;
+
+        /// <summary>The device that the object of this device stands below, if any.</summary>
+        public IIoProvider Parent
+        {
+            get
+            {
+                if (MetaObject == null || MetaObject.ParentObjectGuid == Guid.Empty)
+                    return null;
+                return Core.SystemInstances.ObjectMgr.GetObjectToRead(MetaObject.ProjectHandle, MetaObject.ParentObjectGuid)?.Object as IIoProvider;
+            }
+        }
 
         /// <summary>No device of the project is simulated here: each is reached online.</summary>
         public bool SimulationMode => false;

@@ -3,8 +3,12 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// <summary>
     /// The driver settings that a device object holds.
     /// </summary>
-    public class DriverInfo : IDriverInfo12, IDriverInfo8
+    public class DriverInfo : IDriverInfo12, IDriverInfo8, IDriverInfo3
     {
+        public System.Guid IoApplication { get; set; }
+
+        public bool DeviceScanSupported { get; set; }
+
         public bool PlcAlwaysMapping { get; set; }
 
         public AlwaysMappingMode PlcAlwaysMappingMode { get; set; }

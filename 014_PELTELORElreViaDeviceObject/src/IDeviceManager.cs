@@ -16,6 +16,9 @@ namespace PELTELOR.ElreVia.DeviceObject
         event DeviceEventHandler DeviceUpdated;
 
         /// <summary>The device object of the project with its connectors.</summary>
+        /// <summary>The PLC device of the object: the topmost device above it (or itself); null outside a device.</summary>
+        Core.Objects.IMetaObjectStub GetPlcDevice(int nProjectHandle, Guid objectGuid);
+
         IDeviceManagerInfo CreateInfo(int nProjectHandle, Guid objectGuid);
 
         /// <summary>The devices of the primary project that the predicate takes, found anew on each read.</summary>

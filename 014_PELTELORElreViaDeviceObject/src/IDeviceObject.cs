@@ -30,6 +30,9 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// The interfaces that a device inserted among the children at that position may plug in
         /// with: those of the device's own buses (Parent connectors); empty when it has none.
         /// </summary>
+        /// <summary>The attributes that the device description gives the device (a DTM device's "dtmType", ...).</summary>
+        IDeviceAttributesCollection Attributes { get; }
+
         string[] GetPossibleInterfacesForInsert(int nInsertPosition);
 
         /// <summary>Raised after the value of one of the device's parameters has changed.</summary>

@@ -8,5 +8,11 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// </summary>
     public interface IExplicitConnector : IObject
     {
+        int ModuleType { get; }
+
+        IParameterSet HostParameterSet { get; }
+
+        /// <summary>The device that the connector belongs to.</summary>
+        IDeviceObject GetDeviceObject();
     }
 }

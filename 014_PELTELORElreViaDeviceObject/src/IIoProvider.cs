@@ -9,5 +9,11 @@ namespace PELTELOR.ElreVia.DeviceObject
         IDriverInfo DriverInfo { get; }
 
         IMetaObject GetMetaObject();
+
+        /// <summary>The type of the provider (a device's type, a connector's module type).</summary>
+        int TypeId { get; }
+
+        /// <summary>The provider above (the parent device), null at the top.</summary>
+        IIoProvider Parent { get; }
     }
 }

@@ -8,5 +8,8 @@ namespace PELTELOR.ElreVia.DeviceObject
     [ReleasedInterface]
     public interface IParameterSection2 : IParameterSection
     {
+        IParameterSection2[] SubSections { get; }
+
+        IParameterSection2 AddSubSection(IStringRef name, IStringRef description, int nIndex);
     }
 }

@@ -7,5 +7,11 @@ namespace PELTELOR.ElreVia.DeviceObject
     public interface IRequiredLib
     {
         IFbInstance[] FbInstances { get; }
+
+        string LibName { get; }
+
+        string Version { get; }
+
+        string Vendor { get; }
     }
 }

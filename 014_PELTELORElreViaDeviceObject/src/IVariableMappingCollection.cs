@@ -14,5 +14,7 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         /// <summary>Maps the channel to the variable, to be created for it (true) or an existing one.</summary>
         IVariableMapping AddMapping(string stVariable, bool bCreateVariable);
+
+        void RemoveAt(int nIndex);
     }
 }

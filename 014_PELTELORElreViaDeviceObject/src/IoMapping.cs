@@ -20,6 +20,11 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public IVariableMapping this[int nIndex] => _mappings[nIndex];
 
+        public void RemoveAt(int nIndex)
+        {
+            _mappings.RemoveAt(nIndex);
+        }
+
         public IVariableMapping AddMapping(string stVariable, bool bCreateVariable)
         {
             VariableMapping mapping = new VariableMapping { Variable = stVariable, CreateVariable = bCreateVariable };

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A parameter of a device or connector. Its value is kept as IEC literal text; a new value must
     /// be writable offline, fit the parameter's IEC type and lie in its range where it has one.
     /// </summary>
-    internal class Parameter : IParameter21, IParameter5, IDataElement4
+    internal class Parameter : IParameter21, IParameter5, IParameter12, IDataElement4
     {
         private static readonly Dictionary<string, decimal[]> s_integerRanges = new Dictionary<string, decimal[]>(StringComparer.OrdinalIgnoreCase)
         {
@@ -159,6 +159,13 @@ namespace PELTELOR.ElreVia.DeviceObject
         public void SetName(IStringRef name)
         {
             Identifier = StringRef.TextOf(name);
+        }
+
+        public string ParamType => "std:" + _stType;
+
+        public void SetUnit(IStringRef unit)
+        {
+            Unit = StringRef.TextOf(unit);
         }
 
         public void SetDescription(IStringRef description)

@@ -3,8 +3,20 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// <summary>
     /// A section of a parameter set.
     /// </summary>
-    internal class ParameterSection : IParameterSection
+    internal class ParameterSection : IParameterSection2
     {
+        private readonly System.Collections.Generic.List<ParameterSection> _subSections = new System.Collections.Generic.List<ParameterSection>();
+
+        public IParameterSection2[] SubSections => _subSections.ToArray();
+
+        /// <summary>Adds a section below this one, at the end (nIndex -1) or at the index.</summary>
+        public IParameterSection2 AddSubSection(IStringRef name, IStringRef description, int nIndex)
+        {
+            ParameterSection section = new ParameterSection(StringRef.TextOf(name), StringRef.TextOf(description));
+            _subSections.Insert(nIndex < 0 || nIndex > _subSections.Count ? _subSections.Count : nIndex, section);
+            return section;
+        }
+
         internal ParameterSection(string stName, string stDescription)
         {
             Name = stName;

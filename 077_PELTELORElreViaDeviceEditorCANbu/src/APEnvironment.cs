@@ -34,6 +34,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
         public static ITargetSettingsManager TargetSettingsMgr => TargetSettingsManager.Singleton;
 
+        public static CANNotification CANNotification => CANNotification.SystemInstance;
+
+        public static LibManObject.ILibraryPlaceholderResolution CreatePlaceholderResolution() => new PlaceholderResolution();
+
         public static IManagedLibraryManager ManagedLibraryMgr =>
             (IManagedLibraryManager)ComponentManager.Singleton.GetSystemInstance(typeof(IManagedLibraryManager).FullName);
     }

@@ -1,3 +1,4 @@
+using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Device;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
@@ -556,14 +557,14 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                             {
                                 ulong uiValue = 0;
                                 bool bIsUnsigned = false;
-                                Operator prefix = Operator.None;
+                                Operator prefix = Operator.NOP;
                                 bool bOverflow = false;
                                 scanner.GetInteger(token, ref uiValue, ref bIsUnsigned, ref prefix, ref bOverflow);
                                 if (bOverflow)
                                 {
                                     // Overflow is accepted only for a hex literal without a sign
                                     // prefix. Any other overflowing integer fails the whole list.
-                                    if (prefix == Operator.None && stTestValues.Substring(token.SourceOffset, token.Length).Contains("16#"))//no signed or unsigned data type and input is hex
+                                    if (prefix == Operator.NOP && stTestValues.Substring(token.SourceOffset, token.Length).Contains("16#"))//no signed or unsigned data type and input is hex
                                     {
                                         //check here if data value fits in max. length
                                         IConverterToIEC converterToIEC = APEnvironment.LanguageModelMgr.GetConverterToIEC(true, true, DisplayMode.Classic);
@@ -610,7 +611,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                 else
                                 {
                                     double fValue = 0.0;
-                                    Operator prefix = Operator.None;
+                                    Operator prefix = Operator.NOP;
                                     bool bOverflow = false;
                                     scanner.GetReal(token, ref fValue, ref prefix, ref bOverflow);
                                     if (bOverflow)

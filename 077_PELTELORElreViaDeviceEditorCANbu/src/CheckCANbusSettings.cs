@@ -7,6 +7,8 @@ using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.DeviceObject;
 
 

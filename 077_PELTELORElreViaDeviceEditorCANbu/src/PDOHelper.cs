@@ -988,7 +988,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                 string strDefault = converter.GetInteger(pdomapping.uiIndex, TypeClass.T_UINT);
                                 param.SubElements["Index"].Value = strDefault;
 
-                                strDefault = converter.GetInteger(pdomapping.usSubIndex, TypeClass.T_USINT);
+                                strDefault = converter.GetInteger(pdomapping.usSubIndex, TypeClass.USINT);
                                 param.SubElements["Subindex"].Value = strDefault;
                                 param.SubElements["Startbit"].Value = iBitOffsetStart.ToString();
                                 param.SubElements["Endbit"].Value = iBitOffsetEnd.ToString();
@@ -1138,7 +1138,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
             uint value = (uint)(usStartBitInPDO & 0xff);
             value += (uint)((usStopBitInPdo & 0xff) << 8);
             value += (uint)(uiPDOIndex << 16);
-            return converter.GetInteger(value, TypeClass.T_DWORD);
+            return converter.GetInteger(value, TypeClass.DWORD);
         }
 
 
@@ -2353,7 +2353,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
                             if (param != null)
                             {
-                                name = converter.GetInteger(parItemPdo.pdodata.uiCobID, TypeClass.T_DWORD);
+                                name = converter.GetInteger(parItemPdo.pdodata.uiCobID, TypeClass.DWORD);
 
                                 if (param is IParameter4)
                                 {
@@ -2372,7 +2372,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                 param.SubElements[CANConstants.CAN_PARAMETER_PDO_COBID].Value = name;
 
                                 name =
-                                    converter.GetInteger(parItemPdo.pdodata.usTransmissionType, TypeClass.T_USINT);
+                                    converter.GetInteger(parItemPdo.pdodata.usTransmissionType, TypeClass.USINT);
 
                                 param.SubElements[CANConstants.CAN_PARAMETER_PDO_TRANSMISSIONTYPE].Value = name;
                                 param.SubElements[CANConstants.CAN_PARAMETER_PDO_EVENTTIME].Value =
@@ -2391,7 +2391,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                         parItemPdo.pdodata.bPDOEventTimerAvailable.ToString().ToUpperInvariant();
                                 }
                                 if (param is IParameter13 && ConfigVersion >= new System.Version(3, 5, 1, 0))
-                                    (param as IParameter13).DriverSpecific = converter.GetInteger(parItemPdo.PDOLength, TypeClass.T_DWORD);
+                                    (param as IParameter13).DriverSpecific = converter.GetInteger(parItemPdo.PDOLength, TypeClass.DWORD);
                             }
 
                             // create bProcessByCANopenManager parameter
@@ -2492,7 +2492,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                         name = converter.GetInteger(tmpMapping.uiIndex, TypeClass.T_UINT);
                                         param.SubElements["Index"].Value = name;
 
-                                        name = converter.GetInteger(tmpMapping.usSubIndex, TypeClass.T_USINT);
+                                        name = converter.GetInteger(tmpMapping.usSubIndex, TypeClass.USINT);
                                         param.SubElements["SubIndex"].Value = name;
 
                                         param.SubElements["ObjectLength"].Value = tmpMapping.uiLength.ToString();

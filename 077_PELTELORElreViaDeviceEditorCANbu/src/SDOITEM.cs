@@ -77,17 +77,17 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                     default:
                         // Any name beginning with ARRAY, in any case, counts as a byte array.
                         if (_sDataType.ToUpperInvariant().StartsWith("ARRAY"))
-                            return TypeClass.ARRAY_OF_BYTE;
+                            return TypeClass.Array;
                         break;
                 }
-                return TypeClass.OTHER;
+                return TypeClass.NONE;
             }
             // Sets the type name together with uiSize in bits, e.g. DINT gives 32 and TIME_OF_DAY
             // gives 48.
             set
             {
                 TypeClass type = value;
-                // OTHER and any unlisted value leave both the name and uiSize unchanged.
+                // NONE and any unlisted value leave both the name and uiSize unchanged.
                 switch (type)
                 {
                     case TypeClass.BOOL:
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                         uiSize = 48;
                         break;
                     // uiSize is left as it was, since the type alone carries no length.
-                    case TypeClass.ARRAY_OF_BYTE:
+                    case TypeClass.Array:
                         this._sDataType = "ARRAY";
                         break;
                 }

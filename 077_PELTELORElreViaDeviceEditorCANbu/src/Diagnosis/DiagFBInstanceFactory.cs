@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.TargetSettings;
 using PELTELOR.ElreVia.Core.LanguageModel;
+using ILibraryPlaceholderResolution = PELTELOR.ElreVia.LibManObject.ILibraryPlaceholderResolution;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbus.Diagnosis
 {

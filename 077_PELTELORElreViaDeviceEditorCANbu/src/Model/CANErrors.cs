@@ -42,6 +42,12 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
         public CANErrorType ErrorType { get; private set; }
 
+        /// <summary>The arguments of the text (a caller may extend one, as the list of SYNC producers).</summary>
+        public string[] Params
+        {
+            get { return _args; }
+        }
+
         public Guid ObjectGuid { get; private set; }
 
         public virtual Severity Severity

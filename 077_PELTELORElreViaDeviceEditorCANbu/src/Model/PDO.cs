@@ -90,5 +90,17 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
         public ushort usStartbit;
         public ushort usEndbit;
         public IOChannelDescription IoChannel;
+
+        /// <summary>The mapping entry as a PDO mapping object holds it: index (16 bit), subindex (8 bit), length in bits (8 bit).</summary>
+        public uint ODMappingEntry
+        {
+            get { return (uiIndex << 16) | ((uint)usSubIndex << 8) | (uiLength & 0xFF); }
+            set
+            {
+                uiIndex = value >> 16;
+                usSubIndex = (ushort)((value >> 8) & 0xFF);
+                uiLength = value & 0xFF;
+            }
+        }
     }
 }

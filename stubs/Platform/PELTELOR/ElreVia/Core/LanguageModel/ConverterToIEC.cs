@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    internal class ConverterToIEC : IConverterToIEC
+    internal class ConverterToIEC : IConverterToIEC2
     {
         public string GetSingleByteString(string stValue)
         {

@@ -11,6 +11,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>The value as it is, without a type prefix.</summary>
         RAW,
         /// <summary>As IEC 61131-3 writes it (the raw value).</summary>
-        IEC = RAW
+        IEC = RAW,
+        /// <summary>Numbers as the classic editors show them (the raw value).</summary>
+        Classic = RAW
     }
 }

@@ -6,5 +6,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         TokenType Type { get; }
 
         string Text { get; }
+
+        /// <summary>Where the token starts in the scanned text (characters from its start).</summary>
+        int SourceOffset { get; }
+
+        /// <summary>The number of characters of the token in the text.</summary>
+        int Length { get; }
     }
 }

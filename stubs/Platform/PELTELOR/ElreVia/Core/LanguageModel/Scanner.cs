@@ -75,7 +75,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 case LexTokenKind.Address: type = TokenType.Address; break;
                 default: type = t.Text == ":" ? TokenType.Colon : TokenType.Operator; break;
             }
-            token = new ScannerToken(type, t.Text);
+            int nOffset = Document.GetLineStartOffset(t.Line) + t.Column;
+            token = new ScannerToken(type, t.Text, nOffset);
             return type;
         }
 

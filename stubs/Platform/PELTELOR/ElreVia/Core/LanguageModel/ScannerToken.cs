@@ -3,11 +3,16 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public class ScannerToken : IToken
     {
-        public ScannerToken(TokenType type, string stText)
+        public ScannerToken(TokenType type, string stText, int nSourceOffset = 0)
         {
             Type = type;
             Text = stText;
+            SourceOffset = nSourceOffset;
         }
+
+        public int SourceOffset { get; }
+
+        public int Length => Text.Length;
 
         public TokenType Type { get; }
 

@@ -42,5 +42,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         RealLiteral = REAL,
         BooleanLiteral = BOOLEAN,
         StringLiteral = String,
+        /// <summary>The names of the CAN configuration's value checks (Value: an integer literal; Comma:
+        /// the list separator, an operator).</summary>
+        Integer = Number, Value = Number, Boolean = BOOLEAN, Float = REAL, Text = String, Id = Identifier, Comma = Operator,
     }
 }

@@ -11,5 +11,8 @@ namespace PELTELOR.ElreVia.Core.Objects
         bool IsToModify { get; }
 
         IObjectProperty[] Properties { get; }
+
+        /// <summary>Keeps the property beside the object, in place of one of its type.</summary>
+        void AddProperty(IObjectProperty property);
     }
 }

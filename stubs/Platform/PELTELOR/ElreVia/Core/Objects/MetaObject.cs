@@ -72,5 +72,11 @@ namespace PELTELOR.ElreVia.Core.Objects
         public IObjectProperty[] Properties => PropertyList.ToArray();
 
         public IObjectProperty GetProperty(Guid propertyTypeGuid) => PropertyList.FirstOrDefault(p => TypeGuidAttribute.FromObject(p).Guid == propertyTypeGuid);
+
+        public void AddProperty(IObjectProperty property)
+        {
+            PropertyList.RemoveAll(p => TypeGuidAttribute.FromObject(p).Guid == TypeGuidAttribute.FromObject(property).Guid);
+            PropertyList.Add(property);
+        }
     }
 }

@@ -3,5 +3,7 @@ namespace PELTELOR.ElreVia.Core.Views
 {
     public interface IHiddenObjectAdorner
     {
+        /// <summary>Whether the object is hidden from the views.</summary>
+        bool ShouldBeHidden(Objects.IMetaObjectStub metaObject);
     }
 }

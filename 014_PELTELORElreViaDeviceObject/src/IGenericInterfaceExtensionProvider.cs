@@ -1,0 +1,14 @@
+using System.Xml;
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.DeviceObject
+{
+    /// <summary>An object that offers functions by name, called with and answering an XML document.</summary>
+    [ReleasedInterface]
+    public interface IGenericInterfaceExtensionProvider
+    {
+        bool IsFunctionAvailable(string stFunctionName);
+
+        XmlDocument CallFunction(string stFunctionName, XmlDocument input);
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the IDE platform: GetInteger in the form where the results are passed out.
+namespace PELTELOR.ElreVia.Core.LanguageModel
+{
+    public static class ConverterFromIECExtensions
+    {
+        public static void GetInteger(this IConverterFromIEC converter, string stLiteral, out object value, out TypeClass typeClass)
+        {
+            value = null;
+            typeClass = TypeClass.NONE;
+            converter.GetInteger(stLiteral, ref value, ref typeClass);
+        }
+    }
+}
