@@ -38,8 +38,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public bool IsExplicit => false;
 
-        /// <summary>This device object keeps no adapters of its own.</summary>
-        public IAdapterList Adapters => null;
+        /// <summary>One adapter: the devices plugged into this connector (see ConnectorAdapter).</summary>
+        public IAdapterList Adapters => new ConnectorAdapter(this);
 
         public IParameterSet HostParameterSet { get; }
 
@@ -50,8 +50,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public Guid BusCycleTaskGuid { get; set; }
 
-        /// <summary>The descriptions read here name no driver.</summary>
-        public IDriverInfo DriverInfo => null;
+        /// <summary>The connector's driver: the descriptions read here give it no libraries and no bus scan.</summary>
+        public IDriverInfo DriverInfo { get; } = new DriverInfo();
         public string IoUpdateTask { get; set; }
 
         /// <summary>The device that this connector's device is plugged into: the device object above it in the project.</summary>

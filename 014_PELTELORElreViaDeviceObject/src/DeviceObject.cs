@@ -21,6 +21,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             DeviceIdentification = identification;
             DeviceInfo = info;
             DeviceParameterSet = new ParameterSet(this, DeviceParameterSetConnectorId);
+            ((DriverInfo)DriverInfo).Device = this;
         }
 
         public IMetaObject MetaObject { get; set; }

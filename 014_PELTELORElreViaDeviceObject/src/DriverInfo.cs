@@ -5,7 +5,40 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// </summary>
     public class DriverInfo : IDriverInfo12, IDriverInfo8, IDriverInfo3
     {
-        public System.Guid IoApplication { get; set; }
+        /// <summary>The device whose driver this is.</summary>
+        internal DeviceObject Device { get; set; }
+
+        private System.Guid _ioApplication;
+
+        /// <summary>The application chosen for the device's I/O, else the first application below the device.</summary>
+        public System.Guid IoApplication
+        {
+            get
+            {
+                if (_ioApplication != System.Guid.Empty || Device?.MetaObject == null)
+                    return _ioApplication;
+                Core.Objects.IMetaObject meta = Device.MetaObject;
+                return FirstApplication(meta.ProjectHandle, meta.SubObjectGuids);
+            }
+            set { _ioApplication = value; }
+        }
+
+        private static System.Guid FirstApplication(int nProjectHandle, System.Guid[] guids)
+        {
+            Core.Objects.IObjectManager om = Core.SystemInstances.ObjectMgr;
+            foreach (System.Guid guid in guids)
+            {
+                Core.Objects.IMetaObjectStub stub = om.GetMetaObjectStub(nProjectHandle, guid);
+                if (Core.LanguageModel.LanguageModelManager.IsApplication(stub))
+                    return guid;
+                if (typeof(IDeviceObject).IsAssignableFrom(stub.ObjectType))
+                    continue;
+                System.Guid below = FirstApplication(nProjectHandle, stub.SubObjectGuids);
+                if (below != System.Guid.Empty)
+                    return below;
+            }
+            return System.Guid.Empty;
+        }
 
         public bool DeviceScanSupported { get; set; }
 

@@ -1,5 +1,6 @@
 // Stand-in for the IDE platform: "build application APP" compiles an application of the primary
-// project (see CompileContext) and makes it the active one.
+// project (see CompileContext) and makes it the active one; it tells the application's compiler
+// defines.
 using System;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
@@ -31,8 +32,10 @@ namespace PELTELOR.ElreVia.Core.Commands
                 throw new ArgumentException("'" + arguments[0] + "' is no application.");
             project.ActiveApplication = app;
             CompileContext context = (CompileContext)((LanguageModelManager)SystemInstances.LanguageModelMgr).Compile(app);
+            // the application's compiler defines (its build property), as the compile took them
+            string stDefines = (SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, app).GetProperty(TypeGuidAttribute.FromObject(new BuildProperty()).Guid) as IBuildProperty)?.CompilerDefines;
             SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message(
-                "Compiled " + context.Count + " objects of '" + arguments[0] + "'.", Severity.Text));
+                "Compiled " + context.Count + " objects of '" + arguments[0] + "'" + (string.IsNullOrEmpty(stDefines) ? "" : " (compiler defines: " + stDefines + ")") + ".", Severity.Text));
         }
     }
 }
