@@ -14,6 +14,23 @@ namespace PELTELOR.ElreVia.DeviceObject
     [SystemInterface("PELTELOR.ElreVia.DeviceObject.IDeviceManager")]
     public class DeviceManager : IDeviceManager
     {
+        public DeviceManager()
+        {
+            ComponentManager.Singleton.AllSystemInstancesCreated += (s, e) =>
+            {
+                if (SystemInstances.ObjectMgr != null)
+                    SystemInstances.ObjectMgr.ObjectAdded += OnObjectAdded;
+            };
+        }
+
+        /// <summary>A device's object, added or loaded, carries the identification of its description (IDeviceProperty).</summary>
+        private static void OnObjectAdded(object sender, Core.Objects.ObjectEventArgs e)
+        {
+            Core.Objects.IMetaObject meta = SystemInstances.ObjectMgr.GetObjectToRead(e.ProjectHandle, e.ObjectGuid);
+            if (meta.Object is DeviceObject device && !meta.Properties.OfType<IDeviceProperty>().Any())
+                meta.AddProperty(new DeviceProperty(device));
+        }
+
         public event DeviceEventHandler DeviceUpdated;
 
         public event DeviceCancelEventHandler DeviceUpdating;

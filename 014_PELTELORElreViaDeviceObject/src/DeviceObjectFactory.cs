@@ -98,12 +98,8 @@ namespace PELTELOR.ElreVia.DeviceObject
             return desc.CreateDevice();
         }
 
-        /// <summary>The new device's object carries the identification of its description (IDeviceProperty).</summary>
         public void ObjectCreated(int nProjectHandle, Guid guidObject)
         {
-            IMetaObject meta = Core.SystemInstances.ObjectMgr.GetObjectToModify(nProjectHandle, guidObject);
-            if (meta.Object is DeviceObject device)
-                meta.AddProperty(new DeviceProperty(device.DeviceIdentification));
         }
     }
 }

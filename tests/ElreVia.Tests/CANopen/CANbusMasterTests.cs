@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using PELTELOR.ElreVia.DeviceEditorCANbus;
+using PELTELOR.ElreVia.DeviceEditorCANbus.MathFunctions;
+using Xunit;
+
+namespace ElreVia.Tests.CANopen
+{
+    /// <summary>The CAN master's check (077) as a build starts it, and the rules it rests on.</summary>
+    public class CANbusMasterTests
+    {
+        /// <summary>A controller's CANbus with a CANopen manager, the Demo CANopen IO (node 2) and a second device.</summary>
+        private static string Network(string stSecondDevice) =>
+            "project new Bus\nobject add Device \"Demo CAN Controller\"\nobject addbelow Device \"Plc Logic\"\n" +
+            "object addbelow Device Device CANbus\nobject addbelow Device/Device Device \"CANopen Manager\"\n" +
+            "object addbelow Device/Device/Device Device \"Demo CANopen IO\"\nobject addbelow Device/Device/Device Device \"" + stSecondDevice + "\"\n" +
+            "build application \"Device/Plc Logic/DeviceApplication\"\n";
+
+        [Fact]
+        public void ABuildChecksTheNetworkAndSetsTheCompilerDefines()
+        {
+            var clash = Launcher.Run("--noUI --profile=ElreVia", Network("Demo CANopen IO"));
+            Assert.Equal(0, clash.ExitCode);
+            Assert.Contains("CANbus: Error: Node ID 2 is used more than once: Device, Device_1", clash.Err);
+            Assert.Contains("CANbus: Error: The COB-ID 16#182 is used by several PDOs: Device: 16#1800, Device_1: 16#1800", clash.Err);
+            // the errors are errors of the compile of the I/O application too
+            Assert.Contains("Build: Error: The COB-ID 16#202 is used by several PDOs: Device: 16#1400, Device_1: 16#1400", clash.Err);
+
+            var distinct = Launcher.Run("--noUI --profile=ElreVia", Network("Demo CANopen Drive"));
+            Assert.DoesNotContain("Error", distinct.Err);
+            // no SYNC producer, event-driven PDOs only
+            Assert.Contains("(compiler defines: CANOPEN_NO_DEVICESCAN, CANOPEN_NO_HEARTBEAT, CANOPEN_NO_HEARTBEATPRODUCING, CANOPEN_NO_MODULARDEVICES, " +
+                "CANOPEN_NO_NODEGUARDING, CANOPEN_NO_SYNCPDOS, CANOPEN_NO_SYNC, CANOPEN_NO_TIMEPRODUCING).", distinct.Out);
+        }
+
+        [Fact]
+        public void CobIdFormulasAreEvaluatedForTheNode()
+        {
+            Host.Start();
+            Assert.True(COBIDFormulaParser.CalculateCOBID(5, "$NODEID+16#180", out uint uiCobId));
+            Assert.Equal(0x185u, uiCobId);
+            Assert.True(COBIDFormulaParser.CalculateCOBID(3, "16#100 + $NODEID * 2", out uiCobId));
+            Assert.Equal(0x106u, uiCobId);
+            Assert.False(COBIDFormulaParser.CalculateCOBID(5, "$NODEID+$NODEID", out uiCobId));
+            Assert.Equal(0u, uiCobId);
+        }
+
+        [Fact]
+        public void TheDefinesOfTheFeaturesKeepTheUsersOwn()
+        {
+            var helper = new CANCompilerHelper(null, 0, System.Guid.Empty);
+            CANFeatures current = helper.ParseCompilerDefines("MY_DEFINE, canopen_no_sync ,CANOPEN_NO_TIMEPRODUCING", out List<string> others);
+            Assert.False(current.bSyncProducing);
+            Assert.False(current.bTimeProducing);
+            Assert.True(current.bAsyncPDOs);
+            Assert.Equal(new[] { "MY_DEFINE" }, others);
+
+            current.bSyncProducing = true;
+            Assert.Equal("MY_DEFINE, CANOPEN_NO_TIMEPRODUCING", helper.GenerateCompilerDefines(current, others));
+        }
+    }
+}
