@@ -1,5 +1,9 @@
 using System.Collections.Generic;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceEditorCANbus;
+using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.DeviceEditorCANbus.MathFunctions;
 using Xunit;
 
@@ -30,6 +34,34 @@ namespace ElreVia.Tests.CANopen
             // no SYNC producer, event-driven PDOs only
             Assert.Contains("(compiler defines: CANOPEN_NO_DEVICESCAN, CANOPEN_NO_HEARTBEAT, CANOPEN_NO_HEARTBEATPRODUCING, CANOPEN_NO_MODULARDEVICES, " +
                 "CANOPEN_NO_NODEGUARDING, CANOPEN_NO_SYNCPDOS, CANOPEN_NO_SYNC, CANOPEN_NO_TIMEPRODUCING).", distinct.Out);
+        }
+
+        /// <summary>Adds a device (below the object of the path) to the tests' project; its path.</summary>
+        private static string AddDevice(string stParentPath, string stDevice)
+        {
+            int nProject = Host.PrimaryProject().Handle;
+            var before = new HashSet<System.Guid>(SystemInstances.ObjectMgr.GetAllObjects(nProject));
+            Host.Batch((stParentPath == null ? "object add" : "object addbelow \"" + stParentPath + "\"") + " Device \"" + stDevice + "\"");
+            return ObjectPaths.PathOf(SystemInstances.ObjectMgr.GetAllObjects(nProject).Single(g => !before.Contains(g)));
+        }
+
+        [Fact]
+        public void ABaudRateThatADeviceDoesNotSupportIsAnError()
+        {
+            string stController = AddDevice(null, "Demo CAN Controller");
+            Host.Batch("object addbelow \"" + stController + "\" \"Plc Logic\"");
+            string stBus = AddDevice(stController, "CANbus");
+            string stManager = AddDevice(stBus, "CANopen Manager");
+            AddDevice(stManager, "Demo CANopen IO");
+            AddDevice(stManager, "Demo CANopen Drive");
+            // the user sets the CANbus to 10 kbit/s, which neither device supports
+            int nProject = Host.PrimaryProject().Handle;
+            IDeviceObject bus = (IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, ObjectPaths.Find(stBus)).Object;
+            bus.Connectors.Cast<IConnector>().Single(c => c.ConnectorRole == ConnectorRole.Parent).HostParameterSet.GetParameter(1).Value = "10";
+
+            Host.Batch("build application \"" + stController + "/Plc Logic/DeviceApplication\"");
+            Assert.Equal(new[] { "Device: the baud rate 10 kbit/s is not a CANopen baud rate or is not supported by Device, Device_1" },
+                SystemInstances.MessageStorage.GetMessages(CANbusMessageCategory.Instance).Select(m => m.Text));
         }
 
         [Fact]
