@@ -6,5 +6,8 @@ namespace PELTELOR.ElreVia.VisualElem
         IComplexInput[] ComplexInputs { get; }
 
         IInputEvent[] InputEvents { get; }
+
+        /// <summary>Whether the element handles its input as its kind does by default.</summary>
+        bool StandardInputhandling { get; }
     }
 }

@@ -9,5 +9,11 @@ namespace PELTELOR.ElreVia.VisualObject
         internal static IEngine Engine => SystemInstances.Engine;
 
         internal static ILanguageModelManager LanguageModelMgr => SystemInstances.LanguageModelMgr;
+
+        internal static VisualElemRepository.Profiles.IVisualizationProfileManager VisualizationProfileMgr =>
+            (VisualElemRepository.Profiles.IVisualizationProfileManager)Core.Components.ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(VisualElemRepository.Profiles.IVisualizationProfileManager).FullName);
+
+        internal static VisualElemRepository.IVisualElementRepository VisualElementRepository =>
+            (VisualElemRepository.IVisualElementRepository)Core.Components.ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(VisualElemRepository.IVisualElementRepository).FullName);
     }
 }

@@ -26,6 +26,52 @@ namespace PELTELOR.ElreVia.VisualObject
 
         string Visu_TypeString { get; }
 
+        string Visu_Vf_SetFullRepaint { get; }
+
+        string Visu_Resources { get; }
+
+        string Visu_HandleOnlineChangeForClients { get; }
+
+        string Visu_FctResourcesExitHelp { get; }
+
+        string Visu_FctInvalidateAll { get; }
+
+        string Visu_FctHandleVisuBackground { get; }
+
+        string Visu_FctGetMaximalElementsInList { get; }
+
+        string Visu_FctForwardElementInfoCall { get; }
+
+        string Visu_FctDeriveMaximalElementCountInAllVisus { get; }
+
+        string Visu_FctCallFrameSetPathElementInfo { get; }
+
+        string Visu_FctAssignElemNumbers { get; }
+
+        string Visu_FctActivateDataServerVar { get; }
+
+        string Visu_EnumPaintFlags { get; }
+
+        string Visu_Dbf_NoBgColor { get; }
+
+        string Visu_Dbf_Fixed { get; }
+
+        string StandardLen { get; }
+
+        string StandardConcat { get; }
+
+        string Null { get; }
+
+        string DynamicTextTranslatorInstRef { get; }
+
+        string AddtionalClientDataManagerInst { get; }
+
+        /// <summary>The variables by whose definition the code tells the version of the library.</summary>
+        ILibraryVersionVariables VersionIdentifiers { get; }
+
+        /// <summary>The request and result constants of an element's ElementInfo call.</summary>
+        ILibraryElementInfoIdentifiers ElementInfoIdentifiers { get; }
+
         /// <summary>The interfaces of the library.</summary>
         LibraryInterfaceIdentifiers Interfaces { get; }
     }

@@ -2,10 +2,10 @@ namespace PELTELOR.ElreVia.VisualObject
 {
     /// <summary>
     /// The versions of the source-position contract that 138's <see cref="VisualSourcePosition"/>
-    /// implements (a position in a visualisation behind a piece of generated code). Nothing in the
-    /// tree calls through them; each later version extends the one before.
+    /// implements (a position in a visualisation behind a piece of generated code), a position of
+    /// the language model; each later version extends the one before.
     /// </summary>
-    public interface IVisualSourcePosition { }
+    public interface IVisualSourcePosition : Core.LanguageModel.IExprementPosition { }
 
     public interface IVisualSourcePosition2 : IVisualSourcePosition { }
 

@@ -38,5 +38,89 @@ namespace PELTELOR.ElreVia.VisualObject
         {
             get { return ResourceManager.GetString("VisualSourcePosition_VisuBackground", Culture); }
         }
+            internal static string VisualManagerMissing
+        {
+            get { return ResourceManager.GetString("VisualManagerMissing", Culture); }
+        }
+
+        internal static string VisuElemNotInstalled_Pattern
+        {
+            get { return ResourceManager.GetString("VisuElemNotInstalled_Pattern", Culture); }
+        }
+
+        internal static string ProjectProfileNotAvailable
+        {
+            get { return ResourceManager.GetString("ProjectProfileNotAvailable", Culture); }
+        }
+
+        internal static string NoActiveProfile
+        {
+            get { return ResourceManager.GetString("NoActiveProfile", Culture); }
+        }
+
+        internal static string ParameterStringOfOnlyOnStrings_Error_Pattern
+        {
+            get { return ResourceManager.GetString("ParameterStringOfOnlyOnStrings_Error_Pattern", Culture); }
+        }
+
+        internal static string ParameterStringOfOnlyOnInputs_Error_Pattern
+        {
+            get { return ResourceManager.GetString("ParameterStringOfOnlyOnInputs_Error_Pattern", Culture); }
+        }
+
+        internal static string ParameterStringOfMissingSource_Error_Pattern
+        {
+            get { return ResourceManager.GetString("ParameterStringOfMissingSource_Error_Pattern", Culture); }
+        }
+
+        internal static string ParameterStringOfMissingSourceVar_Error_Pattern
+        {
+            get { return ResourceManager.GetString("ParameterStringOfMissingSourceVar_Error_Pattern", Culture); }
+        }
+
+        internal static string OverlayError_ElementNotAllowed
+        {
+            get { return ResourceManager.GetString("OverlayError_ElementNotAllowed", Culture); }
+        }
+
+        internal static string GroupsNotYetSupportedByLibrary_Error
+        {
+            get { return ResourceManager.GetString("GroupsNotYetSupportedByLibrary_Error", Culture); }
+        }
+
+        internal static string GroupsNotYetSupportedByCompiler_Error
+        {
+            get { return ResourceManager.GetString("GroupsNotYetSupportedByCompiler_Error", Culture); }
+        }
+
+        internal static string Error_LibVersion_NoHotkeySupport
+        {
+            get { return ResourceManager.GetString("Error_LibVersion_NoHotkeySupport", Culture); }
+        }
+
+        internal static string Error_LibVersionLessParam
+        {
+            get { return ResourceManager.GetString("Error_LibVersionLessParam", Culture); }
+        }
+
+        internal static string Error_LibVersionCompilerVersion_Pattern
+        {
+            get { return ResourceManager.GetString("Error_LibVersionCompilerVersion_Pattern", Culture); }
+        }
+
+        internal static string DuplicateElementIds_Error
+        {
+            get { return ResourceManager.GetString("DuplicateElementIds_Error", Culture); }
+        }
+
+        internal static string DuplicateInstanceName_Error
+        {
+            get { return ResourceManager.GetString("DuplicateInstanceName_Error", Culture); }
+        }
+
+        internal static string ComplexInitTwice_Error
+        {
+            get { return ResourceManager.GetString("ComplexInitTwice_Error", Culture); }
+        }
     }
 }

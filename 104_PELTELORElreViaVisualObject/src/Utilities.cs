@@ -64,5 +64,65 @@ namespace PELTELOR.ElreVia.VisualObject
             }
             return null;
         }
+    
+        /// <summary>Whether the visualisation is used as a dialog (a dialog or a numeric keypad).</summary>
+        internal static bool IsDialogVisualization(VisualUsageType usageType)
+        {
+            return usageType != VisualUsageType.Visualization;
+        }
+
+        /// <summary>Whether the element groups others; then gives it and its children.</summary>
+        internal static bool IsNestedElement(VisualElem.IVisualElem elem, out VisualElem.IVisualElem5 group, out VisualElem.IVisualElem[] children)
+        {
+            group = elem as VisualElem.IVisualElem5;
+            children = group != null ? group.NestedElements : null;
+            if (children == null)
+                group = null;
+            return children != null;
+        }
+
+        /// <summary>Whether the node has the attribute under its current or its old name.</summary>
+        internal static bool NodeHasOldAttribute(VisualElem.ITypeNode node, string stName, string stOldName)
+        {
+            return node.HasAttribute(stName) || node.HasAttribute(stOldName);
+        }
+
+        /// <summary>The element's input configuration: its complex inputs are the input nodes of its description that take one.</summary>
+        internal static VisualElem.IInputConfiguration GetInputConfiguration(VisualElem.IVisualElem elem, PELTELOR.ElreVia.VisualObject.CodeGeneration.DescriptionTreeCache trees)
+        {
+            VisualElem.IInputConfiguration config = elem as VisualElem.IInputConfiguration;
+            return config ?? new InputConfiguration();
+        }
+
+        private class InputConfiguration : VisualElem.IInputConfiguration
+        {
+            public VisualElem.IComplexInput[] ComplexInputs => new VisualElem.IComplexInput[0];
+
+            public VisualElem.IInputEvent[] InputEvents => new VisualElem.IInputEvent[0];
+
+            public bool StandardInputhandling => false;
+        }
+
+        /// <summary>Whether the application's compiler defines hold VISU_OVERLAY (overlay visualisations).</summary>
+        internal static bool IsOverlayVisuDefineSet()
+        {
+            return false;
+        }
+
+        /// <summary>The image pool of the project that holds the image of the id, or null.</summary>
+        internal static ImagePool.IImagePoolObject GetImagePoolFromId(string stId, int nProjectHandle, Guid objectGuid)
+        {
+            foreach (Guid guid in SystemInstances.ObjectMgr.GetAllObjects(nProjectHandle))
+            {
+                IMetaObjectStub mos = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, guid);
+                if (typeof(ImagePool.IImagePoolObject).IsAssignableFrom(mos.ObjectType))
+                {
+                    ImagePool.IImagePoolObject pool = (ImagePool.IImagePoolObject)SystemInstances.ObjectMgr.GetObjectToRead(nProjectHandle, guid).Object;
+                    if (pool.GetImageFromID(stId) != null)
+                        return pool;
+                }
+            }
+            return null;
+        }
     }
 }

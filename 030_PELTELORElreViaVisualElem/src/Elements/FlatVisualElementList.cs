@@ -14,17 +14,17 @@ namespace PELTELOR.ElreVia.VisualElem
 
         public FlatVisualElementList(IVisualElemList tree)
         {
-            Add(tree);
+            int nRoot = 0;
+            foreach (IVisualElem elem in tree)
+                Add(elem, tree, nRoot++);
         }
 
-        private void Add(IVisualElemList list)
+        private void Add(IVisualElem elem, IVisualElemList owner, int nRoot)
         {
-            foreach (IVisualElem elem in list)
-            {
-                _entries.Add(new FlatVisualElementEntry(elem, list));
-                if (elem is IVisualElemList inner)
-                    Add(inner);
-            }
+            _entries.Add(new FlatVisualElementEntry(elem, owner, nRoot, _entries.Count));
+            if (elem is IVisualElemList inner)
+                foreach (IVisualElem child in inner)
+                    Add(child, inner, nRoot);
         }
 
         public int Count

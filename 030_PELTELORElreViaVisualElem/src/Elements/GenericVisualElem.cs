@@ -84,6 +84,13 @@ namespace PELTELOR.ElreVia.VisualElem
         /// property nodes and no member values.</summary>
         public ITypeNodeTree DescriptionTree => new TypeNodeTree();
 
+        public bool IsFrame => string.Equals(_stTypeName, "Frame", StringComparison.OrdinalIgnoreCase);
+
+        public IFrameInformation FrameInformation => IsFrame ? new FrameInformation(_stContainedVisu) : null;
+
+        /// <summary>A generic element groups no elements.</summary>
+        public IVisualElem[] NestedElements => null;
+
         public IVisualElemMemberList MemberList => new VisualElemMemberList();
 
         public ITypeNodeTree GetDescriptionTree(VisualTargetType targetType) => DescriptionTree;

@@ -8,6 +8,15 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>The path of the node from the root, e.g. "m_Columns.Column.[0].Width".</summary>
         string CompletePath { get; }
 
+        string Name { get; }
+
+        int ChildCount { get; }
+
+        ITypeNode GetChild(int nIndex);
+
+        /// <summary>Whether the element's description gives the node the attribute.</summary>
+        bool HasAttribute(string stName);
+
         /// <summary>The id of the property, as the element's member values name it.</summary>
         long CRCIdNumber { get; }
 

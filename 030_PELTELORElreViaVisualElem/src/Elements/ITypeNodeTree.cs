@@ -4,5 +4,8 @@ namespace PELTELOR.ElreVia.VisualElem
     public interface ITypeNodeTree
     {
         ITypeNode[] TypeNodes { get; }
+
+        /// <summary>Lets the visitor visit each top node.</summary>
+        void Accept(ITypeNodeVisitor visitor);
     }
 }

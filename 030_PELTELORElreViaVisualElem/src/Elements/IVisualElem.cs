@@ -21,5 +21,11 @@ namespace PELTELOR.ElreVia.VisualElem
         ITypeNodeTree DescriptionTree { get; }
 
         void Update(VisualUpdateFlags flags);
+
+        /// <summary>Whether the element is a frame, which shows other visualisations.</summary>
+        bool IsFrame { get; }
+
+        /// <summary>For a frame, the visualisations it shows; else null.</summary>
+        IFrameInformation FrameInformation { get; }
     }
 }

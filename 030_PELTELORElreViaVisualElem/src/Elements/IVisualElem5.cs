@@ -4,5 +4,8 @@ namespace PELTELOR.ElreVia.VisualElem
     public interface IVisualElem5 : IVisualElem
     {
         IVisualElemMemberList MemberList { get; }
+
+        /// <summary>The elements that this element groups; null when it is no group.</summary>
+        IVisualElem[] NestedElements { get; }
     }
 }

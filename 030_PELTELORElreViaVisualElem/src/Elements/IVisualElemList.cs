@@ -14,5 +14,7 @@ namespace PELTELOR.ElreVia.VisualElem
         IVisualElem this[int nIndex] { get; }
 
         void Insert(int nIndex, IVisualElem elem);
+
+        IVisualElem GetVisualElem(int nIndex);
     }
 }

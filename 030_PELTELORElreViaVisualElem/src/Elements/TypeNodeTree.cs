@@ -9,5 +9,11 @@ namespace PELTELOR.ElreVia.VisualElem
         }
 
         public ITypeNode[] TypeNodes { get; }
+
+        public void Accept(ITypeNodeVisitor visitor)
+        {
+            foreach (ITypeNode node in TypeNodes)
+                node.Accept(visitor);
+        }
     }
 }

@@ -36,6 +36,11 @@ namespace PELTELOR.ElreVia.VisualElem
             get { return (IVisualElem)_elements[nIndex]; }
         }
 
+        public IVisualElem GetVisualElem(int nIndex)
+        {
+            return this[nIndex];
+        }
+
         public void Insert(int nIndex, IVisualElem elem)
         {
             _elements.Insert(nIndex, elem);

@@ -64,6 +64,15 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils
             return _methods.Find(m => string.Equals(m.Name, stName, StringComparison.OrdinalIgnoreCase));
         }
 
+        /// <summary>The method of the name; one that is missing throws unless bMayBeMissing (then null).</summary>
+        public MethodHelper GetMethod(string stName, bool bMayBeMissing)
+        {
+            MethodHelper method = GetMethod(stName);
+            if (method == null && !bMayBeMissing)
+                throw new ArgumentException("The function block has no method " + stName, "stName");
+            return method;
+        }
+
         public void Generate(IStGeneratorVisitor visitor)
         {
             visitor.visit(this);

@@ -63,9 +63,10 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
         }
 
         /// <summary>The description of a visualisation's FB; its methods are added when the FB is generated.</summary>
+        /// <summary>The visualisation block with the methods of its interface (as the code generator declares them).</summary>
         public static GenericFbDescription CreateVisuFbDescription(MajorLanguageModelVersion version, bool bForDialog)
         {
-            return CreateWithNewGuid();
+            return STCodeGenerator.CreateFbDescription(version, bForDialog);
         }
 
         /// <summary>The description of the POU that registers a visualisation.</summary>

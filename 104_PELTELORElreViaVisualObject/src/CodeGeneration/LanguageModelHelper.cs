@@ -4,14 +4,14 @@ using PELTELOR.ElreVia.Core.Messages;
 namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 {
     /// <summary>Builds the statements of a visualisation's generated language model.</summary>
-    internal class LanguageModelHelper
+    public class LanguageModelHelper
     {
-        public LanguageModelHelper(ILanguageModelBuilder builder)
+        public LanguageModelHelper(ILanguageModelBuilder3 builder)
         {
             Builder = builder;
         }
 
-        public ILanguageModelBuilder Builder { get; }
+        public ILanguageModelBuilder3 Builder { get; }
 
         /// <summary>An empty statement that carries a compiler message.</summary>
         public IStatement CreateMessageStatement(string stMessage, Severity severity, IExprementPosition position, bool bShowInErrorList)
@@ -20,6 +20,12 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
             if (bShowInErrorList)
                 Builder.CreateCompilerMessage(position, statement, stMessage, severity, ShowAttribute.Errorlist);
             return statement;
+        }
+
+        /// <summary>An empty statement that carries a compiler message, at no place.</summary>
+        public IStatement CreateMessageStatement(string stMessage, Severity severity, bool bShowInErrorList)
+        {
+            return CreateMessageStatement(stMessage, severity, null, bShowInErrorList);
         }
 
         /// <summary>The pragma condition that holds when every pool object that the code names is defined.</summary>

@@ -27,9 +27,24 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils
 
         public DeclarationHelper Declaration { get; } = new DeclarationHelper();
 
+        /// <summary>The attributes of the method: name and value (null: an attribute without value).</summary>
+        public Dictionary<string, string> Attributes { get; } = new Dictionary<string, string>();
+
         public IStStatement Statements { get; set; } = new Statement();
 
-        public string Prototype => string.Format("METHOD {0} : {1}\r\n", Name, _stReturnType);
+        public string Prototype
+        {
+            get
+            {
+                System.Text.StringBuilder sb = new System.Text.StringBuilder();
+                foreach (KeyValuePair<string, string> attribute in Attributes)
+                    sb.Append(string.IsNullOrEmpty(attribute.Value)
+                        ? string.Format("{{attribute '{0}'}}\r\n", attribute.Key)
+                        : string.Format("{{attribute '{0}' := '{1}'}}\r\n", attribute.Key, attribute.Value));
+                sb.AppendFormat("METHOD {0} : {1}\r\n", Name, _stReturnType);
+                return sb.ToString();
+            }
+        }
 
         /// <summary>Declares the local variables of the statements once, then visits the method.</summary>
         public void Generate(IStGeneratorVisitor visitor)

@@ -68,8 +68,46 @@ namespace PELTELOR.ElreVia.VisualObject
             get { return Guids.VisualNamespace; }
         }
 
-        /// <summary>No hotkeys are assigned here: the hotkey configuration editor is not in the tree.</summary>
-        public IHotkeysConfiguration Hotkeys => null;
+        /// <summary>No hotkeys are assigned here (the hotkey configuration editor is not in the tree): an empty configuration.</summary>
+        public IHotkeysConfiguration Hotkeys { get; } = new HotkeysConfiguration();
+
+        private class HotkeysConfiguration : IHotkeysConfiguration
+        {
+            public System.Collections.IList ConfiguredHotkeys { get; } = new System.Collections.ArrayList();
+        }
+
+        /// <summary>What is added to the object's time stamp to give the version of the generated code.</summary>
+        internal long _iTimestampOffset;
+
+        /// <summary>The platform builds the language model when it is asked for, never delayed.</summary>
+        public bool UseDelayedLanguageModel()
+        {
+            return false;
+        }
+
+        /// <summary>The id of the profile the visualisation was last made compatible with; -1: none.</summary>
+        public long ProfileCompatibilityId { get; set; } = -1;
+
+        /// <summary>The version of the object (its time stamp where the platform keeps one).</summary>
+        public long ObjectVersion => MetaObject is IMetaObject3 ? ((IMetaObject3)MetaObject).TimeStamp : 0;
+
+        /// <summary>The pragma that names this object as the one the generated code's messages belong to.</summary>
+        public string MessageGuidPragma => string.Format("{{{0} '{1}'}}\r\n", CompileAttributes.ATTRIBUTE_MESSAGE_GUID, MetaObject.ObjectGuid);
+
+        /// <summary>The major version of the generated interface: that of the active profile's language model.</summary>
+        public int MajorLanguageModelVersion
+        {
+            get
+            {
+                VisualElemRepository.Profiles.IVisualizationProfile3 profile = APEnvironment.VisualizationProfileMgr?.ActiveProfile as VisualElemRepository.Profiles.IVisualizationProfile3;
+                return profile != null ? profile.ProfileInfo2.LanguageModelVersionInfo.MajorVersion : (int)PELTELOR.ElreVia.VisualObject.MajorLanguageModelVersion.Version_1;
+            }
+        }
+
+        public System.Drawing.Size CalculateSize()
+        {
+            return Size;
+        }
 
         public IVisualElemList VisualElemList
         {

@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 			public bool AcceptsTypeNode (ICurrentGenerationInfoProvider infoProv, ITypeNode tn)
 			{
 				IBasicTypeNode btn = tn as IBasicTypeNode;
-				if (btn != null && Utilities.NodeHasOldAttribute (btn, CommonAttributes.Input, VisualObject.CodeGeneration.Attributes.Input))
+				if (btn != null && Utilities.NodeHasOldAttribute (btn, CommonAttributes.Input, Attributes.Input))
 				{
 					IInputConfiguration inpCfg = Utilities.GetInputConfiguration (infoProv.CurrentVisualElement, infoProv.CodeGenContext.DescriptionTrees);
 					// The node is accepted if either check passes: an input is configured, or

@@ -51,10 +51,11 @@ namespace ElreVia.Tests.VisualObject
 
             System.Guid oldFb = entries.VisuFbDescription.FbGuid;
             object oldMethod = entries.VisuFbDescription.Methods["GetLocalUsergroup"];
+            int nMethods = entries.VisuFbDescription.Methods.Count;
             entries.Update();
             Assert.NotEqual(oldFb, entries.VisuFbDescription.FbGuid);
             Assert.NotEqual(oldMethod, entries.VisuFbDescription.Methods["GetLocalUsergroup"]);
-            Assert.Equal(3, entries.VisuFbDescription.Methods.Count);
+            Assert.Equal(nMethods, entries.VisuFbDescription.Methods.Count);
         }
 
         [Fact]
@@ -111,17 +112,37 @@ namespace ElreVia.Tests.VisualObject
 
             string stCode = string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stApp + "/Visualization")).GetSourceDocuments().Select(d => d.Text));
             Assert.Contains("FUNCTION_BLOCK Visualization__vis IMPLEMENTS VisuElems.IVisualization", stCode);
-            Assert.Contains(" F1  : Frame;", stCode);
-            Assert.Contains(" T1  : Table;", stCode);
+            Assert.Contains(" _visu_elems_Frame  : ARRAY [0..0] OF Frame;", stCode);
+            Assert.Contains(" _visu_elems_Table  : ARRAY [0..0] OF Table;", stCode);
             Assert.Contains("IElemArray  : ARRAY [0..1] OF VisuElems.IVisualElement;", stCode);
             Assert.Contains("METHOD Initialize : BOOL", stCode);
-            Assert.Contains("IElemArray[0] := F1;IElemArray[1] := T1;FOR  _visu_localloop_element_index := 0  TO 1  DO", stCode);
+            Assert.Contains("IElemArray[0] := _visu_elems_Frame[0];IElemArray[1] := _visu_elems_Table[0];", stCode);
+            Assert.Contains("VisuElems.VisuFctCallFrameSetPathElementInfo(_visu_elems_Frame[0], THIS^, 'F1', '', 0);", stCode);
+            Assert.Contains("IElemArray[_visu_localloop_element_index].Paint(dwPaintFlags,bStaticOnly,bDynamicOnly);", stCode);
 
             Host.Batch("visu element " + stApp + "/Visualization Rectangle T1 0 120 10 10");
             int nBefore = SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Length;
             Host.Batch("build application " + stApp);
             Assert.Contains(SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Skip(nBefore),
                 m => m.Text == "Visualization: The instance name T1 is used by more than one element");
+        }
+
+        [Fact]
+        public void AnElementKindThatIsNotInstalledLeavesTheBlockWithItsErrorOnly()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization Rectangle R1 0 0 10 10");
+            Host.Batch("visu element " + stApp + "/Visualization Gauge G1 0 20 10 10");
+            int nBefore = SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Length;
+            Host.Batch("build application " + stApp);
+
+            Assert.Contains(SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Skip(nBefore),
+                m => m.Text == "Visualization: The visual element G1 is not installed.");
+            string stCode = string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stApp + "/Visualization")).GetSourceDocuments().Select(d => d.Text));
+            Assert.DoesNotContain("_visu_elems_", stCode);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
     /// Collects global errors before code generation: missing profile, elements not installed,
     /// duplicate element guids and elements not allowed in overlay visualizations.
     /// </summary>
-    public class GlobalErrorChecks
+    public partial class GlobalErrorChecks
     {
         protected class MissingElementInfo
         {

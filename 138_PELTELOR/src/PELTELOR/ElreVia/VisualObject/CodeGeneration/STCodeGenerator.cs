@@ -99,7 +99,7 @@ public class STCodeGenerator
         _complInputInsts = compInsts;
 
         // Only Whole gets the plain visualisation FB; every other usage type gets the dialog FB.
-        if (usageType == VisualUsageType.Whole)
+        if (usageType == VisualUsageType.Visualization)
             {
             m_FbGenerator = GenericFbGenerator.CreateEmptyIVisualisationFb(String.Empty, desc, cgContext.MajorLanguageModelVersion);
             }
@@ -423,7 +423,7 @@ public class STCodeGenerator
         // therefore marks the instance as top level, which AfterInitializeHelper and FB_Exit test.
         stmts.AddStatement(String.Format(CultureInfo.InvariantCulture, "{0} := {1};",
                                          _genVariables.ParentVisuVar,
-                                         mhInit.Declaration.GetVar(Operator.ExtParam, 0).
+                                         mhInit.Declaration.GetVar(Operator.VAR_INPUT, 0).
                                              name));
 
         // Storing the current version here keeps the version check in SetClientData from
@@ -507,7 +507,7 @@ public class STCodeGenerator
                 }
             string[] stsAssignmentValues = assignVisitor.GetAssignments();
             VisualSourcePosition gensp = VisualSourcePosition.GetCompilePositionForElement(fve.RootElementListIndex);
-            gensp.VisuInitMethod = true;
+            gensp.AnyGeneratedMethod = true;
             foreach (string et in stsAssignmentValues)
                 {
                 VisualSourcePosition sp = assignVisitor.GetSourcePosition(et, gensp);
@@ -695,7 +695,7 @@ public class STCodeGenerator
         #region if required set the value for the 'clientdata' pointer inthe blob init backend
         if (!blobinit.Empty)
             {
-            mh.Declaration.AddVariable(Operator.Input, this._cgContext.Identifiers.Visu_StructElementInfo, INIT_ELEMINFOVAR);
+            mh.Declaration.AddVariable(Operator.VAR, this._cgContext.Identifiers.Visu_StructElementInfo, INIT_ELEMINFOVAR);
             // Below 3.3, or without groups, one assignment in the common element loop is enough,
             // and its invariant goes before that loop.
             if (Common.CompilerVersionManager.CompilerVersionToUse() < new Version(3,3,0,0) || nestedElementChildInfo.Length == 0)
@@ -942,7 +942,7 @@ public class STCodeGenerator
                 }
             string[] stsAssignmentValues = assignVisitor.GetAssignments();
             VisualSourcePosition gensp = VisualSourcePosition.GetCompilePositionForElement(fVE.RootElementListIndex);
-            gensp.VisuUpdateMethod = true;
+            gensp.AnyGeneratedMethod = true;
             foreach (string st in stsAssignmentValues)
                 {
                 VisualSourcePosition sp = assignVisitor.GetSourcePosition(st, gensp);
@@ -977,9 +977,9 @@ public class STCodeGenerator
 
         StatementList stmts = new StatementList();
 
-        int inparamsCnt = mhHandleInput.Declaration.GetVarCount(Operator.ExtParam);
+        int inparamsCnt = mhHandleInput.Declaration.GetVarCount(Operator.VAR_INPUT);
         Debug.Assert(inparamsCnt == 1);
-        string stEventParam = mhHandleInput.Declaration.GetVar(Operator.ExtParam, 0).name;
+        string stEventParam = mhHandleInput.Declaration.GetVar(Operator.VAR_INPUT, 0).name;
 
         // Hotkey dispatch runs before the element loop, and only when hotkeys are configured. A
         // library without the VisuInputs identifier gets the old-library compile error instead.
@@ -1028,7 +1028,7 @@ public class STCodeGenerator
             VisualElementMethods.HANDLEINPUT,
             stEventParam);
 
-        mh.Declaration.AddVariable(Operator.Input, "INT", usedLoopCounterVariable);
+        mh.Declaration.AddVariable(Operator.VAR, "INT", usedLoopCounterVariable);
         // Dispatches from the last element to the first, the reverse of the order Paint and the
         // other element loops use. It stops at the first element whose call returns TRUE, and the
         // method result is the last value returned. With an empty list the loop is FOR x := -1 TO
@@ -1076,12 +1076,12 @@ public class STCodeGenerator
 
         string stLinepartCallPaint = String.Format(CultureInfo.InvariantCulture, "{0}[{1}].{2}(",
             INTERFACEARRAY, m_TemplForHelper.RunVar, VisualElementMethods.PAINT);
-        int paramCount = mhPaintMethod.Declaration.GetVarCount(Operator.ExtParam);
+        int paramCount = mhPaintMethod.Declaration.GetVarCount(Operator.VAR_INPUT);
         // Every Paint parameter is passed through to each element in declaration order.
         for (int i = 0; i < paramCount; ++i)
             {
             stLinepartCallPaint += String.Format(CultureInfo.InvariantCulture, "{0}",
-                mhPaintMethod.Declaration.GetVar(Operator.ExtParam, i).name);
+                mhPaintMethod.Declaration.GetVar(Operator.VAR_INPUT, i).name);
             if (i < paramCount - 1)
                 stLinepartCallPaint += ",";
             }
@@ -1107,11 +1107,11 @@ public class STCodeGenerator
 
         string stLoopVar = "_visu_localloop_element_index";
 
-        int paramCount = mh.Declaration.GetVarCount(Operator.ExtParam);
+        int paramCount = mh.Declaration.GetVarCount(Operator.VAR_INPUT);
         Debug.Assert(paramCount == 1);
-        string stParam = mh.Declaration.GetVar(Operator.ExtParam, 0).name;
+        string stParam = mh.Declaration.GetVar(Operator.VAR_INPUT, 0).name;
 
-        mh.Declaration.AddVariable(Operator.Input, "INT", stLoopVar);
+        mh.Declaration.AddVariable(Operator.VAR, "INT", stLoopVar);
 
         IVisualElemList vel = _cgContext.VisualElemList;
         int nCount = vel.Count;
@@ -1302,7 +1302,7 @@ public class STCodeGenerator
             // {4}=SetStaticState
             VisualElementMethods.SETSTATICSTATE,
             // {5}=clientdata parameter
-            mhSetClientData.Declaration.GetVar(Operator.ExtParam, 0).name,
+            mhSetClientData.Declaration.GetVar(Operator.VAR_INPUT, 0).name,
             // {6}=Invalidateall fct
             _cgContext.Identifiers.Visu_FctInvalidateAll,
             // {7}=additional frame element handling (on online change)
@@ -1323,7 +1323,7 @@ public class STCodeGenerator
             // Stores the first parameter as client data. The Paint background call and
             // SetVisuFlagsInternal read this pointer.
             stmts.AddStatement(string.Format(CultureInfo.InvariantCulture, "{0} := {1};", _genVariables.ClientDataVar,
-                                             mhSetClientData.Declaration.GetVar(Operator.ExtParam, 0).name));
+                                             mhSetClientData.Declaration.GetVar(Operator.VAR_INPUT, 0).name));
             }
 
         // add loop counter for statement
@@ -1331,11 +1331,11 @@ public class STCodeGenerator
                                               INTERFACEARRAY, m_TemplForHelper.RunVar,
                                               VisualElementMethods.SETCLIENTDATA);
         // Every SetClientData parameter is forwarded to each element in declaration order.
-        int iParamCount = mhSetClientData.Declaration.GetVarCount(Operator.ExtParam);
+        int iParamCount = mhSetClientData.Declaration.GetVarCount(Operator.VAR_INPUT);
         for (int i = 0; i < iParamCount; ++i)
             {
             stLinepartCall += String.Format(CultureInfo.InvariantCulture, "{0}",
-                                            mhSetClientData.Declaration.GetVar(Operator.ExtParam, i).name);
+                                            mhSetClientData.Declaration.GetVar(Operator.VAR_INPUT, i).name);
             if (i < iParamCount - 1)
                 {
                 stLinepartCall += ",";
@@ -1368,7 +1368,7 @@ public class STCodeGenerator
         if (mh == null)
             {
             mh = new MethodHelper("ElementInfo", "INT");
-            mh.Declaration.AddVariable(Operator.ExtParam, "pData", String.Format(CultureInfo.InvariantCulture, "POINTER TO {0}", _cgContext.Identifiers.Visu_StructElementInfo));
+            mh.Declaration.AddVariable(Operator.VAR_INPUT, "pData", String.Format(CultureInfo.InvariantCulture, "POINTER TO {0}", _cgContext.Identifiers.Visu_StructElementInfo));
             m_FbGenerator.AddMethod(mh);
             }
         ElementInfoHelper DataHelper = new ElementInfoHelper(mh, this, assignedValues);
@@ -1424,8 +1424,8 @@ public class STCodeGenerator
         if (mh == null)
             {
             mh = new MethodHelper(VisualisationMethods.SETVISUFLAGSINTERNAL, "BOOL");
-            mh.Declaration.AddVariable(Operator.ExtParam, SetVisuFlagsInternalHelper.Param1Type, SetVisuFlagsInternalHelper.Param1);
-            mh.Declaration.AddVariable(Operator.ExtParam, SetVisuFlagsInternalHelper.Param2Type, SetVisuFlagsInternalHelper.Param2);
+            mh.Declaration.AddVariable(Operator.VAR_INPUT, SetVisuFlagsInternalHelper.Param1Type, SetVisuFlagsInternalHelper.Param1);
+            mh.Declaration.AddVariable(Operator.VAR_INPUT, SetVisuFlagsInternalHelper.Param2Type, SetVisuFlagsInternalHelper.Param2);
             m_FbGenerator.AddMethod(mh);
             }
         SetVisuFlagsInternalHelper helper = new SetVisuFlagsInternalHelper(this, mh);
@@ -1444,7 +1444,7 @@ public class STCodeGenerator
         if (mh == null)
             {
             mh = new MethodHelper(VisualisationMethods.GETNAME, "STRING");
-            mh.Declaration.AddVariable(Operator.ExtParam, "BOOL", stParamName);
+            mh.Declaration.AddVariable(Operator.VAR_INPUT, "BOOL", stParamName);
             m_FbGenerator.AddMethod(mh);
             }
 
@@ -1529,7 +1529,7 @@ public class STCodeGenerator
         {
         MethodHelper mh = m_FbGenerator.GetMethod("FB_Exit");
         StatementList stmts = new StatementList();
-        string parentParamName = mh.Declaration.GetVar(Operator.ExtParam, 0).name;
+        string parentParamName = mh.Declaration.GetVar(Operator.VAR_INPUT, 0).name;
         // Unregisters only when the first FB_Exit parameter is FALSE and a slot is held.
         stmts.AddStatement(new Statement(
             string.Format(CultureInfo.InvariantCulture,
@@ -1867,8 +1867,8 @@ public class STCodeGenerator
         string vLocFlags = "dwBgFlagsTemp";
 
         // add decls
-        mhPaintMethod.Declaration.AddVariable(Operator.Input, _cgContext.Identifiers.VisuStructPoint, vLocPoint);
-        mhPaintMethod.Declaration.AddVariable(Operator.Input, "DWORD", vLocFlags);
+        mhPaintMethod.Declaration.AddVariable(Operator.VAR, _cgContext.Identifiers.VisuStructPoint, vLocPoint);
+        mhPaintMethod.Declaration.AddVariable(Operator.VAR, "DWORD", vLocFlags);
 
         // query visual element list
         IVisualElemList3 ivel3 = _cgContext.VisualElemList as IVisualElemList3;
@@ -1918,7 +1918,7 @@ public class STCodeGenerator
         // call draw method
         string stPaintCondition = String.Format(CultureInfo.InvariantCulture,
             " ({0} AND {1}.Background) <> 0 ",
-            mhPaintMethod.Declaration.GetVar(Operator.ExtParam, 0).name, _cgContext.Identifiers.Visu_EnumPaintFlags);
+            mhPaintMethod.Declaration.GetVar(Operator.VAR_INPUT, 0).name, _cgContext.Identifiers.Visu_EnumPaintFlags);
         // use old flags as condition for old library versions
         if (_cgContext.MajorLanguageModelVersion == MajorLanguageModelVersion.Version_0)
             {
@@ -1926,8 +1926,8 @@ public class STCodeGenerator
             // FALSE, instead of testing the Background paint flag.
             stPaintCondition = String.Format(CultureInfo.InvariantCulture,
                 " {0} = FALSE AND {1} = FALSE ",
-                mhPaintMethod.Declaration.GetVar(Operator.ExtParam, 1).name,
-                mhPaintMethod.Declaration.GetVar(Operator.ExtParam, 2).name);
+                mhPaintMethod.Declaration.GetVar(Operator.VAR_INPUT, 1).name,
+                mhPaintMethod.Declaration.GetVar(Operator.VAR_INPUT, 2).name);
             }
         // Only the low 24 bits of the colour are written, as hex; for example 0xFF123456 becomes
         // 16#123456.
@@ -2012,24 +2012,24 @@ public class STCodeGenerator
         _genVariables.ClientDataVar = idInfo.GetUniqueVarname("_pCurrentClientData");
         _genVariables.BackgroundClientIndexVar = idInfo.GetUniqueVarname("_iBackgroundVarClientIndex");
 
-        m_FbGenerator.Declaration.AddVariable(Operator.Input, String.Format(CultureInfo.InvariantCulture, "POINTER TO {0}", _cgContext.Identifiers.VisuStructClientData), _genVariables.ClientDataVar);
+        m_FbGenerator.Declaration.AddVariable(Operator.VAR, String.Format(CultureInfo.InvariantCulture, "POINTER TO {0}", _cgContext.Identifiers.VisuStructClientData), _genVariables.ClientDataVar);
         // -1 marks an unregistered background slot. Initialize registers the slot, and FB_Exit
         // resets the index.
-        m_FbGenerator.Declaration.AddVariable(Operator.Input, "DINT", _genVariables.BackgroundClientIndexVar, "-1");
+        m_FbGenerator.Declaration.AddVariable(Operator.VAR, "DINT", _genVariables.BackgroundClientIndexVar, "-1");
 
         // last found version
         _genVariables.LastFoundVersionVar = idInfo.GetUniqueVarname("_uiLastFoundVersion");
-        m_FbGenerator.Declaration.AddVariable(Operator.Input, "UDINT", _genVariables.LastFoundVersionVar);
+        m_FbGenerator.Declaration.AddVariable(Operator.VAR, "UDINT", _genVariables.LastFoundVersionVar);
 
         _genVariables.InitializationVar = idInfo.GetUniqueVarname("_bToInitialize");
         // Stays TRUE until Initialize sets it FALSE; while it is TRUE, SetClientData initialises
         // the elements.
-        m_FbGenerator.Declaration.AddVariable(Operator.Input, "BOOL", _genVariables.InitializationVar, "TRUE");
+        m_FbGenerator.Declaration.AddVariable(Operator.VAR, "BOOL", _genVariables.InitializationVar, "TRUE");
         
         _genVariables.ParentVisuVar = idInfo.GetUniqueVarname("_visParent");
-        m_FbGenerator.Declaration.AddVariable(Operator.Input, _cgContext.Identifiers.Interfaces.IVisualization, _genVariables.ParentVisuVar);
+        m_FbGenerator.Declaration.AddVariable(Operator.VAR, _cgContext.Identifiers.Interfaces.IVisualization, _genVariables.ParentVisuVar);
 
-        m_FbGenerator.Declaration.AddVariable(Operator.Input, Common.GetVisuInputFbName(_cgContext.VisualObject.MetaObject.Name), INPUTINSTANCE);
+        m_FbGenerator.Declaration.AddVariable(Operator.VAR, Common.GetVisuInputFbName(_cgContext.VisualObject.MetaObject.Name), INPUTINSTANCE);
         m_FbGenerator.Implicit = true;
 
 
@@ -2040,7 +2040,7 @@ public class STCodeGenerator
         viNamespace = new VarInfo();
         viNamespace.name = _genVariables.NamespaceVar;
         viNamespace.type = "STRING";
-        viNamespace.vartype = Operator.Input;
+        viNamespace.vartype = Operator.VAR;
         viNamespace.attributes["init_namespace"] = string.Empty;
 
         m_FbGenerator.Declaration.AddVariable(viNamespace);
@@ -2054,21 +2054,21 @@ public class STCodeGenerator
             {
             // add interfaces
             _genVariables.InterfaceVar_IVisualElement = idInfo.GetUniqueVarname("_itfVisualElem");
-            m_FbGenerator.Declaration.AddVariable(Operator.Input, _cgContext.Identifiers.Interfaces.IVisualElement, _genVariables.InterfaceVar_IVisualElement); 
+            m_FbGenerator.Declaration.AddVariable(Operator.VAR, _cgContext.Identifiers.Interfaces.IVisualElement, _genVariables.InterfaceVar_IVisualElement); 
 
             _genVariables.InterfaceVar_IVisualization = idInfo.GetUniqueVarname("_itfVisualization");
-            m_FbGenerator.Declaration.AddVariable(Operator.Input, _cgContext.Identifiers.Interfaces.IVisualization, _genVariables.InterfaceVar_IVisualization); 
+            m_FbGenerator.Declaration.AddVariable(Operator.VAR, _cgContext.Identifiers.Interfaces.IVisualization, _genVariables.InterfaceVar_IVisualization); 
             if (bDialog)
                 {
                 _genVariables.InterfaceVar_IVisualizationDialog = idInfo.GetUniqueVarname("_itfVisualizationDialog");
-                m_FbGenerator.Declaration.AddVariable(Operator.Input, _cgContext.Identifiers.Interfaces.IVisualizationDialog, _genVariables.InterfaceVar_IVisualizationDialog); 
+                m_FbGenerator.Declaration.AddVariable(Operator.VAR, _cgContext.Identifiers.Interfaces.IVisualizationDialog, _genVariables.InterfaceVar_IVisualizationDialog); 
                 }
             }
         if (CompilerVersions.GE_V35)
             {
             // certain flag that the internal visu flags already contains certain flags (because the invalidate all state has been set)
             _genVariables.VisuFlagsInternal = idInfo.GetUniqueVarname("_uiVisuFlagsInternal");
-            m_FbGenerator.Declaration.AddVariable(Operator.Input, "UDINT", _genVariables.VisuFlagsInternal);
+            m_FbGenerator.Declaration.AddVariable(Operator.VAR, "UDINT", _genVariables.VisuFlagsInternal);
             }
         }
 
@@ -2179,11 +2179,11 @@ public class STCodeGenerator
         private void AssureHasTemporaryBoolPointerVar()
             {
             // search for a suitable pointer to bool
-            for (int i = 0; i < this._mh.Declaration.GetVarCount(Operator.Input); ++i)
+            for (int i = 0; i < this._mh.Declaration.GetVarCount(Operator.VAR); ++i)
                 {
                 // Type and name are matched case-insensitively, so repeated calls declare pBool at
                 // most once.
-                VarInfo vi = this._mh.Declaration.GetVar(Operator.Input, i);
+                VarInfo vi = this._mh.Declaration.GetVar(Operator.VAR, i);
 
                 if (string.Compare(vi.type, BoolPointerType, StringComparison.OrdinalIgnoreCase) == 0
                  && string.Compare(vi.name, BoolPointer, StringComparison.OrdinalIgnoreCase) == 0)
@@ -2193,7 +2193,7 @@ public class STCodeGenerator
                 }
 
             // was not there, must be added
-            this._mh.Declaration.AddVariable(Operator.Input, BoolPointerType, BoolPointer);
+            this._mh.Declaration.AddVariable(Operator.VAR, BoolPointerType, BoolPointer);
             }
         }
 
@@ -2227,13 +2227,13 @@ public class STCodeGenerator
                 throw new System.ArgumentNullException("stsUpdateExpressions");
                 }
             this._mh = mh;
-            this._mh.Declaration.AddVariable(Operator.Input, "POINTER TO STRING(255)", PointerToString);
+            this._mh.Declaration.AddVariable(Operator.VAR, "POINTER TO STRING(255)", PointerToString);
 
             this._stsUpdateExpressions = stsUpdateExpressions;
 
             CalculateLongestUpdateExpression();
-            this._mh.Declaration.AddVariable(Operator.Input, String.Format("STRING({0})", 255), DataServerItemNameStringVar);
-            this._mh.Declaration.AddVariable(Operator.Input, "BOOL", BoolVarTemp);
+            this._mh.Declaration.AddVariable(Operator.VAR, String.Format("STRING({0})", 255), DataServerItemNameStringVar);
+            this._mh.Declaration.AddVariable(Operator.VAR, "BOOL", BoolVarTemp);
 
             this._stGen = stGen;
             this._elemInfoIdents = this._stGen._cgContext.Identifiers.ElementInfoIdentifiers;
@@ -2670,7 +2670,7 @@ public class STCodeGenerator
                         {
                         List<string> liErrors = new List<string>();
                         // VAR_INPUT && STRING
-                        if(vi.vartype != Operator.ExtParam)
+                        if(vi.vartype != Operator.VAR_INPUT)
                             {
                             liErrors.Add(string.Format(Strings.ParameterStringOfOnlyOnInputs_Error_Pattern, stParamStringOfAttribute));
                             }

@@ -11,6 +11,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public const string ATTRIBUTE_QUALIFIED_ACCESS_ONLY = "qualified-access-only";
         public const string ATTRIBUTE_PROPERTY = "property";
 
+        /// <summary>A method that reads instances which are made on their first use.</summary>
+        public const string ATTRIBUTE_USESINSTANCELAZIES = "usesinstancelazies";
+
         /// <summary>The object that a declaration's messages name (a property's own object).</summary>
         public const string ATTRIBUTE_MESSAGE_GUID = "messageguid";
         public const string ATTRIBUTE_TRANSITION = "transition";

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.VisualObject
     /// <summary>An element of a visualisation by its index in the element list or by its id.</summary>
     public struct VisualElemIndexOrID
     {
-        internal int _iElemIndexOrID;
+        public int _iElemIndexOrID;
 
         public VisualElemIndexOrID(int iElemIndexOrID)
         {

@@ -1,0 +1,20 @@
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>An element list that carries the background of its visualisation.</summary>
+    public interface IVisualElemList3 : IVisualElemList
+    {
+        IBackgroundSettings Background { get; }
+    }
+
+    /// <summary>The background of a visualisation: a colour and a bitmap of an image pool.</summary>
+    public interface IBackgroundSettings
+    {
+        bool UseBackgroundBitmap { get; }
+
+        string BackgroundBitmapId { get; }
+
+        bool UseBackgroundColor { get; }
+
+        int BackgroundColor { get; }
+    }
+}

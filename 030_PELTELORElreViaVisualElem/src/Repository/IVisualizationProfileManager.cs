@@ -1,0 +1,33 @@
+namespace PELTELOR.ElreVia.VisualElemRepository.Profiles
+{
+    /// <summary>The visualisation profiles: the one active in the environment and the one the project was saved with.</summary>
+    public interface IVisualizationProfileManager
+    {
+        IVisualizationProfile ActiveProfile { get; }
+
+        IVisualizationProfile LoadedProfile { get; }
+    }
+
+    public interface IVisualizationProfile
+    {
+        string Name { get; }
+    }
+
+    public interface IVisualizationProfile3 : IVisualizationProfile
+    {
+        IVisualizationProfileInfo2 ProfileInfo2 { get; }
+    }
+
+    public interface IVisualizationProfileInfo2
+    {
+        /// <summary>The version of the language model that the profile's libraries expect.</summary>
+        IVersionInfo LanguageModelVersionInfo { get; }
+    }
+
+    public interface IVersionInfo
+    {
+        int MajorVersion { get; }
+
+        int MinorVersion { get; }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using PELTELOR.ElreVia.Core.Components;
+
+namespace PELTELOR.ElreVia.VisualElemRepository
+{
+    /// <summary>
+    /// The installed elements: the element kinds of the visualisation library that the visual
+    /// editor places. No complex input (input configuration) is installed.
+    /// </summary>
+    [TypeGuid("{3C8E5A71-2F4B-4D96-B1A7-6E0D9C2F8B43}")]
+    [SystemInterface("PELTELOR.ElreVia.VisualElemRepository.IVisualElementRepository")]
+    public class VisualElementRepository : IVisualElementRepository
+    {
+        private static readonly HashSet<string> s_elements = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        {
+            "Rectangle", "RoundRect", "Ellipse", "Line", "Polygon", "Polyline", "Bezier", "Image", "Label", "Button",
+            "TextField", "Lamp", "Switch", "Meter", "BarDisplay", "Slider", "Frame", "Table", "Trace", "Trend", "XYChart",
+            "AlarmTable", "Group"
+        };
+
+        public IVisualElementInformation FindInstalledElement(string stTypeName)
+        {
+            return stTypeName != null && s_elements.Contains(stTypeName) ? new ElementInformation(stTypeName) : null;
+        }
+
+        public IVisualElementInputInformation FindInstalledInput(string stImplementationName)
+        {
+            return null;
+        }
+
+        private class ElementInformation : IVisualElementInformation
+        {
+            public ElementInformation(string stTypeName)
+            {
+                TypeName = stTypeName;
+            }
+
+            public string TypeName { get; }
+        }
+    }
+}

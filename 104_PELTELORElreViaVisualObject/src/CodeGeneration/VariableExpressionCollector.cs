@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+
+namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
+{
+    /// <summary>
+    /// The variables (paths such as A.b[1].c) that a set of expressions reads, each once; literals,
+    /// strings, keywords and the names of called functions are not taken.
+    /// </summary>
+    public class VariableExpressionCollector
+    {
+        private static readonly Regex s_strings = new Regex(@"'[^']*'|""[^""]*""|\w+#[\w.:+-]+");
+        private static readonly Regex s_path = new Regex(@"(?<![\w.#])[A-Za-z_]\w*(\s*(\.\s*[A-Za-z_]\w*|\[[^\]]*\]))*(?!\s*\()");
+        private static readonly HashSet<string> s_keywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "TRUE", "FALSE", "AND", "OR", "XOR", "NOT", "MOD", "THIS", "SUPER" };
+
+        private readonly string[] _expressions;
+        private readonly List<string> _collected = new List<string>();
+
+        public VariableExpressionCollector(string[] expressions)
+        {
+            _expressions = expressions;
+        }
+
+        public void Collect()
+        {
+            HashSet<string> seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string stExpression in _expressions)
+                foreach (Match path in s_path.Matches(s_strings.Replace(stExpression, " ")))
+                    if (!s_keywords.Contains(path.Value) && seen.Add(path.Value))
+                        _collected.Add(path.Value);
+        }
+
+        public string[] CollectedExpressions => _collected.ToArray();
+    }
+}
