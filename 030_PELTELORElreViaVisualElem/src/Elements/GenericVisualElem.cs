@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
@@ -82,7 +83,18 @@ namespace PELTELOR.ElreVia.VisualElem
 
         /// <summary>A generic element has no type description of the element repository, so no
         /// property nodes and no member values.</summary>
-        public ITypeNodeTree DescriptionTree => new TypeNodeTree();
+        /// <summary>The element's members (the properties set on it), by their paths, as basic nodes.</summary>
+        public ITypeNodeTree DescriptionTree
+        {
+            get
+            {
+                List<string> paths = new List<string>();
+                foreach (object key in _assignments.Keys)
+                    paths.Add((string)key);
+                paths.Sort(StringComparer.OrdinalIgnoreCase);
+                return new TypeNodeTree(paths.ConvertAll(p => (ITypeNode)new ElementMemberTypeNode(p, _assignments[p])).ToArray());
+            }
+        }
 
         public bool IsFrame => string.Equals(_stTypeName, "Frame", StringComparison.OrdinalIgnoreCase);
 

@@ -1,6 +1,7 @@
 // Stand-in for the visual editor (not in the tree): "visu rename VISU NAME" names a visualisation, "visu interface VISU TEXT" sets a visualisation's
 // interface declaration, "visu element VISU TYPE NAME X Y W H" adds an element, "visu show VISU" prints
-// its elements (type, name, place, points, and a frame's visualisation with its assignments).
+// its elements (type, name, place, points, and a frame's visualisation with its assignments), "visu property
+// VISU ELEMENT PATH VALUE" sets a property of an element (as the editor's property page does).
 using System;
 using System.Collections;
 using System.Linq;
@@ -89,6 +90,29 @@ namespace ElreVia.VisualEditorCommands
             elem.Identification = Guid.NewGuid();
             elem.Id = vo.VisualElemList.OfType<IVisualElem6>().Select(e => e.Id).DefaultIfEmpty(0).Max() + 1;
             vo.VisualElemList.Add(elem);
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
+        }
+    }
+
+    [TypeGuid("{7B3F0A92-D64E-4C18-A5B7-2E9C81F4D036}")]
+    public class VisuPropertyCommand : BatchOnlyCommand
+    {
+        public override string[] BatchCommand => new[] { "visu", "property" };
+
+        public override string Name => "Element property";
+
+        public override string Description => "Sets a property of an element of a visualisation.";
+
+        public override void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 4)
+                throw new ArgumentException("Give the visualisation, the element's name, the property and its value.");
+            IMetaObject mo = Visu.ToModify(arguments[0]);
+            IVisualElem15 elem = ((IVisualObject)mo.Object).VisualElemList.OfType<IVisualElem15>()
+                .FirstOrDefault(e => string.Equals(e.InstanceName, arguments[1], StringComparison.OrdinalIgnoreCase));
+            if (elem == null)
+                throw new ArgumentException("'" + arguments[0] + "' has no element '" + arguments[1] + "'.");
+            elem.GetVisualElemMember(arguments[2], true, arguments[3]).Value = arguments[3];
             SystemInstances.ObjectMgr.SetObject(mo, true, null);
         }
     }

@@ -144,5 +144,28 @@ namespace ElreVia.Tests.VisualObject
             string stCode = string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stApp + "/Visualization")).GetSourceDocuments().Select(d => d.Text));
             Assert.DoesNotContain("_visu_elems_", stCode);
         }
+
+        [Fact]
+        public void AnElementsPropertiesAreAssignedConstantsOnInitializeAndVariablesOnUpdate()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization Rectangle R1 0 0 10 10");
+            Host.Batch("visu property " + stApp + "/Visualization R1 FillColor 16#FF0000");
+            Host.Batch("visu property " + stApp + "/Visualization R1 Text PLC_PRG.sText");
+            Host.Batch("visu property " + stApp + "/Visualization R1 Toggle \"PLC_PRG.bOn AND 'x' = GVL.sMode\"");
+
+            string stCode = string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stApp + "/Visualization")).GetSourceDocuments().Select(d => d.Text));
+            string stInit = stCode.Substring(stCode.IndexOf("METHOD Initialize"));
+            string stUpdate = stCode.Substring(stCode.IndexOf("METHOD Update"));
+            Assert.Contains("_visu_elems_Rectangle[0].FillColor := 16#FF0000;", stInit.Substring(0, stInit.IndexOf("METHOD", 1)));
+            Assert.Contains("_visu_elems_Rectangle[0].Text := PLC_PRG.sText;", stUpdate);
+            Assert.DoesNotContain("FillColor", stUpdate);
+            Assert.Contains("VisuElems.VisuFctActivateDataServerVar(ADR('PLC_PRG.bOn'), bVar);", stCode);
+            Assert.Contains("VisuElems.VisuFctActivateDataServerVar(ADR('GVL.sMode'), bVar);", stCode);
+            Assert.DoesNotContain("ADR('x')", stCode);
+        }
     }
 }

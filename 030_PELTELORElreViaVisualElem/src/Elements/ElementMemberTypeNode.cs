@@ -1,0 +1,48 @@
+using System;
+using System.Collections;
+
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>
+    /// A member of an element (a property set in the visual editor: its path below the element
+    /// and its value) as a basic node of the element's description tree.
+    /// </summary>
+    public class ElementMemberTypeNode : IBasicTypeNode
+    {
+        public ElementMemberTypeNode(string stPath, object value)
+        {
+            CompletePath = stPath;
+            Value = value;
+        }
+
+        public string CompletePath { get; }
+
+        public object Value { get; }
+
+        public string Name => CompletePath.Substring(CompletePath.LastIndexOf('.') + 1);
+
+        public long CRCIdNumber => CompletePath.ToUpperInvariant().GetHashCode();
+
+        public int ChildCount => 0;
+
+        public ITypeNode GetChild(int nIndex)
+        {
+            throw new ArgumentOutOfRangeException("nIndex");
+        }
+
+        public bool HasAttribute(string stName)
+        {
+            return false;
+        }
+
+        public void Accept(ITypeNodeVisitor visitor)
+        {
+            visitor.visit(this);
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return new ITypeNode[0].GetEnumerator();
+        }
+    }
+}
