@@ -29,7 +29,12 @@ namespace PELTELOR.ElreVia.Refactoring
             return new RenameSignatureOperation(Signature(objectGuid), stNewName, stReason);
         }
 
-        public IRefactoringRenameOperation CreateRenameVariableOperation(Guid objectGuid, string stVariableName, string stReason, string stNewName)
+        public IRefactoringRenameOperation CreateRenameSignatureOperation(ISignature signature, string stReason, string stNewName)
+        {
+            return new RenameSignatureOperation(signature, stNewName, stReason);
+        }
+
+        public IRefactoringRenameVariableOperation CreateRenameVariableOperation(Guid objectGuid, string stVariableName, string stReason, string stNewName)
         {
             ISignature sig = Signature(objectGuid);
             return new RenameVariableOperation(sig, Variable(sig, stVariableName), stNewName, stReason);

@@ -122,5 +122,10 @@ namespace PELTELOR.ElreVia.VisualObject
         {
             get { return ResourceManager.GetString("ComplexInitTwice_Error", Culture); }
         }
+    
+        internal static string RenameGeneratedVisuFB_Text
+        {
+            get { return ResourceManager.GetString("RenameGeneratedVisuFB_Text", Culture); }
+        }
     }
 }

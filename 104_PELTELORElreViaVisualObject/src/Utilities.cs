@@ -87,20 +87,10 @@ namespace PELTELOR.ElreVia.VisualObject
             return node.HasAttribute(stName) || node.HasAttribute(stOldName);
         }
 
-        /// <summary>The element's input configuration: its complex inputs are the input nodes of its description that take one.</summary>
+        /// <summary>The element's input configuration.</summary>
         internal static VisualElem.IInputConfiguration GetInputConfiguration(VisualElem.IVisualElem elem, PELTELOR.ElreVia.VisualObject.CodeGeneration.DescriptionTreeCache trees)
         {
-            VisualElem.IInputConfiguration config = elem as VisualElem.IInputConfiguration;
-            return config ?? new InputConfiguration();
-        }
-
-        private class InputConfiguration : VisualElem.IInputConfiguration
-        {
-            public VisualElem.IComplexInput[] ComplexInputs => new VisualElem.IComplexInput[0];
-
-            public VisualElem.IInputEvent[] InputEvents => new VisualElem.IInputEvent[0];
-
-            public bool StandardInputhandling => false;
+            return elem.InputConfiguration;
         }
 
         /// <summary>Whether the application's compiler defines hold VISU_OVERLAY (overlay visualisations).</summary>

@@ -9,11 +9,16 @@ namespace PELTELOR.ElreVia.VisualElem
     /// </summary>
     public class ElementMemberTypeNode : IBasicTypeNode
     {
-        public ElementMemberTypeNode(string stPath, object value)
+        public ElementMemberTypeNode(string stPath, object value, short sIdNumber)
         {
             CompletePath = stPath;
             Value = value;
+            IdNumber = sIdNumber;
         }
+
+        public short IdNumber { get; }
+
+        public ITypeNode Parent => null;
 
         public string CompletePath { get; }
 

@@ -5,22 +5,22 @@ namespace PELTELOR.ElreVia.VisualElem
     /// <summary>An element of a visualisation with the list that holds it.</summary>
     public class FlatVisualElementEntry
     {
-        public FlatVisualElementEntry(IVisualElem element, IVisualElemList owner, int nRootIndex = 0, int nFlatIndex = 0)
+        public FlatVisualElementEntry(IVisualElem element, IVisualElemList owner, int nRootIndexOrId = 0, int nIndexOrId = 0)
         {
             Element = element;
             Owner = owner;
-            RootElementListIndex = new VisualElemIndexOrID(nRootIndex);
-            ElementIndexOrID = new VisualElemIndexOrID(nFlatIndex);
+            RootElementListIndex = new VisualElemIndexOrID(nRootIndexOrId);
+            ElementIndexOrID = new VisualElemIndexOrID(nIndexOrId);
         }
 
         public IVisualElem Element { get; }
 
         public IVisualElemList Owner { get; }
 
-        /// <summary>The element of the visualisation's own list that this one is (or lies in).</summary>
+        /// <summary>The element of the visualisation's own list that this one is (or lies in): its id, or without one its index.</summary>
         public VisualElemIndexOrID RootElementListIndex { get; }
 
-        /// <summary>The place of this element in the flat list.</summary>
+        /// <summary>This element: its id, or without one its place in the flat list.</summary>
         public VisualElemIndexOrID ElementIndexOrID { get; }
     }
 }

@@ -16,15 +16,22 @@ namespace PELTELOR.ElreVia.VisualElem
         {
             int nRoot = 0;
             foreach (IVisualElem elem in tree)
-                Add(elem, tree, nRoot++);
+                Add(elem, tree, IndexOrId(elem, nRoot++));
         }
 
         private void Add(IVisualElem elem, IVisualElemList owner, int nRoot)
         {
-            _entries.Add(new FlatVisualElementEntry(elem, owner, nRoot, _entries.Count));
+            _entries.Add(new FlatVisualElementEntry(elem, owner, nRoot, IndexOrId(elem, _entries.Count)));
             if (elem is IVisualElemList inner)
                 foreach (IVisualElem child in inner)
                     Add(child, inner, nRoot);
+        }
+
+        /// <summary>An element that has an id is named by it, another by its index.</summary>
+        private static int IndexOrId(IVisualElem elem, int nIndex)
+        {
+            IVisualElem6 elem6 = elem as IVisualElem6;
+            return elem6 != null ? elem6.Id : nIndex;
         }
 
         public int Count

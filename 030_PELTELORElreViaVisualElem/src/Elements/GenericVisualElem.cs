@@ -92,13 +92,21 @@ namespace PELTELOR.ElreVia.VisualElem
                 foreach (object key in _assignments.Keys)
                     paths.Add((string)key);
                 paths.Sort(StringComparer.OrdinalIgnoreCase);
-                return new TypeNodeTree(paths.ConvertAll(p => (ITypeNode)new ElementMemberTypeNode(p, _assignments[p])).ToArray());
+                return new TypeNodeTree(paths.ConvertAll(p => (ITypeNode)new ElementMemberTypeNode(p, _assignments[p], (short)paths.IndexOf(p))).ToArray());
             }
         }
 
         public bool IsFrame => string.Equals(_stTypeName, "Frame", StringComparison.OrdinalIgnoreCase);
 
-        public IFrameInformation FrameInformation => IsFrame ? new FrameInformation(_stContainedVisu) : null;
+        public IVisualFrameInfo FrameInformation => IsFrame ? new FrameInformation(this) : null;
+
+        /// <summary>A generic element has no configured inputs.</summary>
+        public IInputConfiguration InputConfiguration => new EmptyInputConfiguration();
+
+        public IVisualElemMember GetVisualElemMember(string stPath)
+        {
+            return GetVisualElemMember(stPath, false, null);
+        }
 
         /// <summary>A generic element groups no elements.</summary>
         public IVisualElem[] NestedElements => null;

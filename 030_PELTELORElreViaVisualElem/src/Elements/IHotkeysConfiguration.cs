@@ -4,6 +4,9 @@ namespace PELTELOR.ElreVia.VisualElem
     public interface IHotkeysConfiguration
     {
         /// <summary>The hotkeys configured for the visualisation.</summary>
-        System.Collections.IList ConfiguredHotkeys { get; }
+        System.Collections.Generic.ICollection<IHotkeyInput> ConfiguredHotkeys { get; }
+
+        /// <summary>The bits of a source position that give a hotkey's id.</summary>
+        long IdRangeMask { get; }
     }
 }

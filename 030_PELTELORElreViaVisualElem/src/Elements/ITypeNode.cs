@@ -14,6 +14,12 @@ namespace PELTELOR.ElreVia.VisualElem
 
         ITypeNode GetChild(int nIndex);
 
+        /// <summary>The node's number in its element's description (unique there).</summary>
+        short IdNumber { get; }
+
+        /// <summary>The node above; null for a top node.</summary>
+        ITypeNode Parent { get; }
+
         /// <summary>Whether the element's description gives the node the attribute.</summary>
         bool HasAttribute(string stName);
 

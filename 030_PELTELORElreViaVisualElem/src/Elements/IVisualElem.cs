@@ -26,6 +26,12 @@ namespace PELTELOR.ElreVia.VisualElem
         bool IsFrame { get; }
 
         /// <summary>For a frame, the visualisations it shows; else null.</summary>
-        IFrameInformation FrameInformation { get; }
+        IVisualFrameInfo FrameInformation { get; }
+
+        /// <summary>The inputs configured on the element.</summary>
+        IInputConfiguration InputConfiguration { get; }
+
+        /// <summary>The member of the path, or null.</summary>
+        IVisualElemMember GetVisualElemMember(string stPath);
     }
 }

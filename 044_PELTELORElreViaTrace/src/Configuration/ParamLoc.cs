@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.Trace.Configuration.Common
     /// A device parameter as a trace names it: DEVICE.ID, the device object's name and the
     /// parameter's id (a number, which no IEC name is).
     /// </summary>
-    internal class ParamLoc
+    public class ParamLoc
     {
         private ParamLoc(string stDevice, uint uiParameterId)
         {

@@ -17,6 +17,8 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
         private static readonly Regex s_literal = new Regex(@"^\s*(TRUE|FALSE|[+-]?\d[\d_]*(\.\d+)?([eE][+-]?\d+)?|\d+#[0-9A-Fa-f_]+|[A-Za-z_]+#[^\s]+|'[^']*'|""[^""]*"")\s*$", RegexOptions.IgnoreCase);
 
         private readonly string _stPrefix;
+        private readonly CodeGenContext _context;
+        private Dictionary<ITypeNode, VisualElemIndexOrID> _elementOfNode;
         private readonly bool _bInit;
         private readonly VisuBlobInitInitialization _blobInit;
         private readonly List<string> _assignments = new List<string>();
@@ -26,6 +28,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
             VisuBlobInitInitialization blobInit, VisualizationInterfaceInfo itfInfo, CodeGenContext context, ITypeNodeTree tree)
         {
             _stPrefix = stPrefix;
+            _context = context;
             _bInit = bInit;
             _blobInit = blobInit;
         }
@@ -77,7 +80,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
                 _blobInit.AddValue(stValue);
                 return;
             }
-            _assignments.Add(string.Format(CultureInfo.InvariantCulture, "{0}.{1} := {2};", _stPrefix, node.CompletePath, stValue));
+            _assignments.Add(string.Format(CultureInfo.InvariantCulture, "{0}.{1} := {2}{3};", _stPrefix, node.CompletePath, ValuePosition(node), stValue));
             if (!bConstant)
                 (_bInit ? AssignmentValuesInit : AssignmentValues).Add(stValue);
         }
@@ -86,6 +89,30 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
         {
             for (int i = 0; i < node.ChildCount; i++)
                 node.GetChild(i).Accept(this);
+        }
+
+        /// <summary>
+        /// The position mark of a value: its element and its node, so that a place found in the
+        /// value (a variable to rename) leads back to the member, at its offset in the value.
+        /// </summary>
+        private string ValuePosition(ITypeNode node)
+        {
+            if (_elementOfNode == null)
+            {
+                _elementOfNode = new Dictionary<ITypeNode, VisualElemIndexOrID>();
+                foreach (FlatVisualElementEntry entry in _context.AllElementsFlat)
+                    foreach (ITypeNode top in _context.DescriptionTrees.GetTypeNodeTree(entry.Element.Identification).TypeNodes)
+                        _elementOfNode[top] = entry.ElementIndexOrID;
+            }
+            ITypeNode topNode = node;
+            while (topNode.Parent != null)
+                topNode = topNode.Parent;
+            VisualElemIndexOrID element;
+            if (!_elementOfNode.TryGetValue(topNode, out element))
+                return string.Empty;
+            VisualSourcePosition position = VisualSourcePosition.GetCompilePositionForElement(element);
+            position.TypeNodeId = node.IdNumber;
+            return position.PositionPragma;
         }
     }
 

@@ -13,6 +13,7 @@ namespace PELTELOR.ElreVia.VisualObject
         System.Drawing.Size Size { get; }
 
         /// <summary>The interface of the visualisation as declaration text (VAR_IN_OUT ... END_VAR).</summary>
-        string Interface { get; set; }
+        /// <summary>The interface declaration (VAR_INPUT ... END_VAR blocks); setting it takes the given text.</summary>
+        PELTELOR.ElreVia.TextDocument.ITextDocument Interface { get; set; }
     }
 }

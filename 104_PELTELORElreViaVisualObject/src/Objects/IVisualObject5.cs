@@ -7,5 +7,7 @@ namespace PELTELOR.ElreVia.VisualObject
     {
         /// <summary>The hotkeys of the visualisation (null while it assigns none).</summary>
         IHotkeysConfiguration Hotkeys { get; }
+
+        IVisualizationLanguageModelGuidInfo2 LanguageModelGuidInfo { get; }
     }
 }

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.VisualObject
         public string GetLanguageModel()
         {
             ILibraryIdentifiers idents = LibraryIdentifiersFactory.CreateLibraryIdentifiers(MetaObject);
-            VisualizationInterfaceInfo itfInfo = Interface.Trim().Length > 0 ? new VisualizationInterfaceInfo(Interface) : null;
+            VisualizationInterfaceInfo itfInfo = _interface.Trim().Length > 0 ? new VisualizationInterfaceInfo(_interface) : null;
             UniqueIdentifierGenerator ids = new UniqueIdentifierGenerator();
             CodeGenContext context = new CodeGenContext(this, itfInfo, ids, idents, null, null);
             if (!FitsVersion(_languageModelEntries.VisuFbDescription, context.MajorLanguageModelVersion))

@@ -3,6 +3,7 @@ using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.TextDocument;
 using PELTELOR.ElreVia.VisualElem;
 
 namespace PELTELOR.ElreVia.VisualObject
@@ -29,10 +30,40 @@ namespace PELTELOR.ElreVia.VisualObject
         [StorageVersion("3.3.0.0")]
         private string _interface = string.Empty;
 
-        public string Interface
+        public ITextDocument Interface
         {
-            get { return _interface; }
-            set { _interface = value ?? string.Empty; }
+            get { return new InterfaceDocument(this); }
+            set { _interface = value?.Text ?? string.Empty; }
+        }
+
+        /// <summary>The interface as a document whose changes are the object's (it keeps the text).</summary>
+        private class InterfaceDocument : TextDocument.TextDocument, ITextDocument
+        {
+            private readonly VisualObject _visu;
+
+            public InterfaceDocument(VisualObject visu)
+                : base(new UniqueIdGenerator(), visu._interface)
+            {
+                _visu = visu;
+            }
+
+            public new string Text
+            {
+                get { return base.Text; }
+                set { base.Text = value; _visu._interface = base.Text; }
+            }
+
+            public new void Insert(int nOffset, string stText)
+            {
+                base.Insert(nOffset, stText);
+                _visu._interface = base.Text;
+            }
+
+            public new void Remove(int nOffset, int nLength)
+            {
+                base.Remove(nOffset, nLength);
+                _visu._interface = base.Text;
+            }
         }
 
         public System.Drawing.Size Size
@@ -73,8 +104,21 @@ namespace PELTELOR.ElreVia.VisualObject
 
         private class HotkeysConfiguration : IHotkeysConfiguration
         {
-            public System.Collections.IList ConfiguredHotkeys { get; } = new System.Collections.ArrayList();
+            public System.Collections.Generic.ICollection<IHotkeyInput> ConfiguredHotkeys { get; } = new System.Collections.Generic.List<IHotkeyInput>();
+
+            public long IdRangeMask
+            {
+                get
+                {
+                    long lStart, lMask;
+                    VisualSourcePosition.GetHotkeysRange(out lStart, out lMask);
+                    return lMask;
+                }
+            }
         }
+
+        /// <summary>The Guids of the language model generated for the visualisation.</summary>
+        public IVisualizationLanguageModelGuidInfo2 LanguageModelGuidInfo => _languageModelEntries;
 
         /// <summary>What is added to the object's time stamp to give the version of the generated code.</summary>
         internal long _iTimestampOffset;

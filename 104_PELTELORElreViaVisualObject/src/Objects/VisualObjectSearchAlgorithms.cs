@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.VisualObject
         public IList<IVisualInterfaceVariable2> GetInterfaceVariables(IVisualObject visu)
         {
             List<IVisualInterfaceVariable2> result = new List<IVisualInterfaceVariable2>();
-            foreach (Match m in Regex.Matches(visu.Interface ?? string.Empty, @"(\w+)\s*:\s*([^;]+);"))
+            foreach (Match m in Regex.Matches(visu.Interface?.Text ?? string.Empty, @"(\w+)\s*:\s*([^;]+);"))
                 result.Add(new InterfaceVariable { Name = m.Groups[1].Value, Type = m.Groups[2].Value.Trim() });
             return result;
         }

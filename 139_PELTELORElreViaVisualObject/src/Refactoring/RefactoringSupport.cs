@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.VisualElem;
 using System.Windows.Forms;
 
 namespace PELTELOR.ElreVia.VisualObject.Refactoring
@@ -26,7 +27,7 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
 				return stUnitConversionFbName;
 		}
 
-		protected bool PerformHotkeyRefactoring(IHotkeysConfiguration hotkeys, PELTELOR.ElreVia.Refactoring.IRefactoringRenameOperation renameOperation, PELTELOR.ElreVia.LanguageModelUtilities.ICrossReferenceNode node)
+		protected bool PerformHotkeyRefactoring(IHotkeysConfiguration hotkeys, PELTELOR.ElreVia.Refactoring.IRefactoringRenameOperation renameOperation, PELTELOR.ElreVia.Core.LanguageModel.ICrossReferenceNode node)
 		{
 			bool bRenameDone = false;
 			// Masking the node position gives the hotkey id. Only the first configured hotkey with
@@ -64,14 +65,14 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
 			return bRenameDone;
 		}
 		
-		protected string Replace(string stExpression, PELTELOR.ElreVia.Refactoring.IRefactoringRenameOperation renameOperation, PELTELOR.ElreVia.LanguageModelUtilities.ICrossReferenceNode node, PELTELOR.ElreVia.LanguageModelUtilities.CrossReferenceMatchType eMatchTypeExisting, bool bUnitConversion)
+		protected string Replace(string stExpression, PELTELOR.ElreVia.Refactoring.IRefactoringRenameOperation renameOperation, PELTELOR.ElreVia.Core.LanguageModel.ICrossReferenceNode node, PELTELOR.ElreVia.Core.LanguageModel.CrossReferenceMatchType eMatchTypeExisting, bool bUnitConversion)
 		{
 			string stOld = string.Empty;
 			string stNew = string.Empty;
 
 			// Direct matches take their old and new text from the node. For a node that is not
 			// ICrossReferenceNode2, both texts stay empty.
-			if (node.MatchType == PELTELOR.ElreVia.LanguageModelUtilities.CrossReferenceMatchType.Direct)
+			if (node.MatchType == PELTELOR.ElreVia.Core.LanguageModel.CrossReferenceMatchType.Direct)
 			{
 				PELTELOR.ElreVia.LanguageModelUtilities.ICrossReferenceNode2 node2 = node as PELTELOR.ElreVia.LanguageModelUtilities.ICrossReferenceNode2;
 				if (node2 != null)
@@ -108,15 +109,21 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
 			return stExpression;
 		}
 		
-		protected string Replace(string stExpression, PELTELOR.ElreVia.Refactoring.IRefactoringRenameOperation renameOperation, PELTELOR.ElreVia.LanguageModelUtilities.ICrossReferenceNode node, PELTELOR.ElreVia.LanguageModelUtilities.CrossReferenceMatchType eMatchTypeExisting)
+		/// <summary>As above; a device parameter (bParameter) is also renamed where it is named as a parameter.</summary>
+		protected string Replace(string stExpression, PELTELOR.ElreVia.Refactoring.IRefactoringRenameOperation renameOperation, PELTELOR.ElreVia.Core.LanguageModel.ICrossReferenceNode node, PELTELOR.ElreVia.Core.LanguageModel.CrossReferenceMatchType eMatchTypeExisting, bool bUnitConversion, bool bParameter)
+		{
+			return Replace(stExpression, renameOperation, node, bParameter ? eMatchTypeExisting | PELTELOR.ElreVia.Core.LanguageModel.CrossReferenceMatchType.Parameter : eMatchTypeExisting, bUnitConversion);
+		}
+
+		protected string Replace(string stExpression, PELTELOR.ElreVia.Refactoring.IRefactoringRenameOperation renameOperation, PELTELOR.ElreVia.Core.LanguageModel.ICrossReferenceNode node, PELTELOR.ElreVia.Core.LanguageModel.CrossReferenceMatchType eMatchTypeExisting)
 		{
 			return Replace(stExpression, renameOperation, node, eMatchTypeExisting, false);
 		}  
 		
-		protected string Replace(string stExpression, PELTELOR.ElreVia.Refactoring.IRefactoringRenameOperation renameOperation, PELTELOR.ElreVia.LanguageModelUtilities.ICrossReferenceNode node)
+		protected string Replace(string stExpression, PELTELOR.ElreVia.Refactoring.IRefactoringRenameOperation renameOperation, PELTELOR.ElreVia.Core.LanguageModel.ICrossReferenceNode node)
 		{
             // The default allows only Exact matches and no unit conversion suffix.
-            return this.Replace(stExpression, renameOperation, node, PELTELOR.ElreVia.LanguageModelUtilities.CrossReferenceMatchType.Exact);
+            return this.Replace(stExpression, renameOperation, node, PELTELOR.ElreVia.Core.LanguageModel.CrossReferenceMatchType.Exact);
 		}
 	}
 

@@ -63,7 +63,7 @@ namespace ElreVia.VisualEditorCommands
             if (arguments.Length != 2)
                 throw new ArgumentException("Give the visualisation and its interface.");
             IMetaObject mo = Visu.ToModify(arguments[0]);
-            ((IVisualObject)mo.Object).Interface = arguments[1].Replace("\\n", "\n");
+            ((IVisualObject)mo.Object).Interface.Text = arguments[1].Replace("\\n", "\n");
             SystemInstances.ObjectMgr.SetObject(mo, true, null);
         }
     }

@@ -32,7 +32,7 @@ namespace ElreVia.Tests.TextEditing
             Type hooks = Type.GetType("PELTELOR.ElreVia.POUEditor.HookCollection`1, PELTELOR.ElreVia.POUEditor").MakeGenericType(typeof(ISupportExternalRefactoring));
             IEnumerable collection = (IEnumerable)Activator.CreateInstance(hooks, true);
             object[] first = collection.Cast<object>().ToArray();
-            Assert.Equal(new[] { "ConversionSupportExternalRefactoring", "SymbolConfigRefactoringSupport", "TraceRefactoring" }, first.Select(o => o.GetType().Name).OrderBy(n => n));
+            Assert.Equal(new[] { "ConversionSupportExternalRefactoring", "SymbolConfigRefactoringSupport", "TraceRefactoring", "VisualObjectRefactoringSupport" }, first.Select(o => o.GetType().Name).OrderBy(n => n));
             Assert.Same(first[0], collection.Cast<object>().First());
         }
 

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace ElreVia.Tests.VisualObject
 {
+    [Collection("TextEditing")]
     public class VisualObjectFactoryTests
     {
         private static IMetaObjectStub[] Below(string stPath)
@@ -157,7 +158,8 @@ namespace ElreVia.Tests.VisualObject
             Host.Batch("visu property " + stApp + "/Visualization R1 Text PLC_PRG.sText");
             Host.Batch("visu property " + stApp + "/Visualization R1 Toggle \"PLC_PRG.bOn AND 'x' = GVL.sMode\"");
 
-            string stCode = string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stApp + "/Visualization")).GetSourceDocuments().Select(d => d.Text));
+            // without the position marks that lead from a value back to its element's property
+            string stCode = System.Text.RegularExpressions.Regex.Replace(string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stApp + "/Visualization")).GetSourceDocuments().Select(d => d.Text)), @"\{p -?\d+\}", string.Empty);
             string stInit = stCode.Substring(stCode.IndexOf("METHOD Initialize"));
             string stUpdate = stCode.Substring(stCode.IndexOf("METHOD Update"));
             Assert.Contains("_visu_elems_Rectangle[0].FillColor := 16#FF0000;", stInit.Substring(0, stInit.IndexOf("METHOD", 1)));
@@ -166,6 +168,42 @@ namespace ElreVia.Tests.VisualObject
             Assert.Contains("VisuElems.VisuFctActivateDataServerVar(ADR('PLC_PRG.bOn'), bVar);", stCode);
             Assert.Contains("VisuElems.VisuFctActivateDataServerVar(ADR('GVL.sMode'), bVar);", stCode);
             Assert.DoesNotContain("ADR('x')", stCode);
+        }
+
+        [Fact]
+        public void RenamingAGlobalVariableRenamesItInTheElementPropertiesThatUseIt()
+        {
+            Ide.Start(true);
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " GVL " + stApp + "_G \"VAR_GLOBAL\\nsText : STRING;\\nbOn : BOOL;\\nEND_VAR\"");
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization Rectangle R1 0 0 10 10");
+            Host.Batch("visu property " + stApp + "/Visualization R1 Text sText");
+            Host.Batch("visu property " + stApp + "/Visualization R1 Toggle \"bOn AND sText = 'sText'\"");
+            Host.Batch("visu property " + stApp + "/Visualization R1 Tooltip \"'sText'\"");
+
+            // Refactor > Rename on the declaration of sText in the open list
+            Host.Batch("editor open " + stApp + "/" + stApp + "_G");
+            Host.Batch("editor caret 0 2 2");
+            var askName = PELTELOR.ElreVia.Refactoring.RefactoringService.AskNewName;
+            var askAutomatic = PELTELOR.ElreVia.Refactoring.RefactoringService.AskAutomaticRename;
+            PELTELOR.ElreVia.Refactoring.RefactoringService.AskNewName = op => "sMessage";
+            PELTELOR.ElreVia.Refactoring.RefactoringService.AskAutomaticRename = st => System.Windows.Forms.DialogResult.Yes;
+            try
+            {
+                Ide.Click("{EEA6D3F9-7B35-4843-8D5B-911B5E6D2DAB}");
+            }
+            finally
+            {
+                PELTELOR.ElreVia.Refactoring.RefactoringService.AskNewName = askName;
+                PELTELOR.ElreVia.Refactoring.RefactoringService.AskAutomaticRename = askAutomatic;
+            }
+
+            var elem = (PELTELOR.ElreVia.VisualElem.IVisualElem15)((PELTELOR.ElreVia.VisualObject.VisualObject)Ide.Object(stApp + "/Visualization")).VisualElemList[0];
+            Assert.Equal("sMessage", elem.GetVisualElemMember("Text", false, null).Value);
+            Assert.Equal("bOn AND sMessage = 'sText'", elem.GetVisualElemMember("Toggle", false, null).Value);
+            Assert.Equal("'sText'", elem.GetVisualElemMember("Tooltip", false, null).Value);
         }
     }
 }

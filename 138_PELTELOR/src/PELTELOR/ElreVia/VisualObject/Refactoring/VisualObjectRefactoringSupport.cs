@@ -16,6 +16,7 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
     using PELTELOR.ElreVia.VisualObject.CodeGenerationTableDefinition;
     using System.Linq;
     using PELTELOR.ElreVia.Core.LanguageModel;
+    using PELTELOR.ElreVia.Trace.Configuration.Common;
 
     /// <summary>
     /// Defines refactoring support for VisualObject extension.
@@ -255,7 +256,7 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
                     IPreCompileContext preCompileContext = null;
                     // The generated block signature is looked up through the guid of the renamed
                     // visualization; if none exists, no dependent rename is added.
-                    var sig = APEnvironment.LanguageModelMgr.FindSignature(renamedObjectGuid, ref preCompileContext);
+                    var sig = APEnvironment.LanguageModelMgr.FindSignature(renamedObjectGuid, out preCompileContext);
                     if (sig != null)
                     {
                         var generatedFbRenameOp = APEnvironment.RefactoringService.Factories.CreateRenameSignatureOperation(
@@ -309,7 +310,7 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
                         // The inputs block is a separate generated signature, so its variable must
                         // be renamed alongside the visualization variable.
                         Guid inputFbGuid = visu.LanguageModelGuidInfo.VisuInputsFBGuid;
-                        var inputFbSig = APEnvironment.LanguageModelMgr.FindSignature(inputFbGuid, ref preCompileContext);
+                        var inputFbSig = APEnvironment.LanguageModelMgr.FindSignature(inputFbGuid, out preCompileContext);
                         if (inputFbSig != null)
                         {
                             // replace visu name of signature also in variable description

@@ -174,9 +174,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         }
 
         /// <summary>
-        /// Walks the texts of the objects of a context; then the language models of its objects that
-        /// give their code as one (IStructuredLanguageModelProvider, for example unit conversions),
-        /// each token placed at the position mark before it.
+        /// Walks the texts of the objects of a context (a generated text with position marks, such as
+        /// a visualisation's, by its marks); then the language models of its objects that give their
+        /// code as one (IStructuredLanguageModelProvider, for example unit conversions), each token
+        /// placed at the position mark before it.
         /// </summary>
         private static class IObjects
         {
@@ -186,7 +187,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 {
                     Guid parent = SystemInstances.ObjectMgr.GetMetaObjectStub(ctx.ProjectHandle, kv.Key).ParentObjectGuid;
                     foreach (ITextDocument document in kv.Value)
-                        action(kv.Key, parent, document, new Scanner(document).Scan(false));
+                    {
+                        if (document.Text.Contains("{p "))
+                            ForEachMarked(document.Text, tokens => action(kv.Key, parent, null, tokens));
+                        else
+                            action(kv.Key, parent, document, new Scanner(document).Scan(false));
+                    }
                 }
                 foreach (Guid guid in SystemInstances.ObjectMgr.GetAllObjects(ctx.ProjectHandle))
                 {
@@ -199,19 +205,24 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                     ILanguageModel model = structured?.GetStructuredLanguageModel(new LanguageModelBuilder(ctx.ProjectHandle, guid, true));
                     if (model == null)
                         continue;
-                    // The text after each position mark, up to the next mark or the end of its line, stands at that position.
-                    foreach (string stLine in model.ToString().Split('\n'))
+                    ForEachMarked(model.ToString(), tokens => action(guid, mo.ParentObjectGuid, null, tokens));
+                }
+            }
+
+            /// <summary>The text after each position mark, up to the next mark or the end of its line, stands at that position.</summary>
+            private static void ForEachMarked(string stText, Action<List<LexToken>> action)
+            {
+                foreach (string stLine in stText.Split('\n'))
+                {
+                    MatchCollection marks = Regex.Matches(stLine, @"\{p (-?\d+)\}");
+                    for (int i = 0; i < marks.Count; i++)
                     {
-                        MatchCollection marks = Regex.Matches(stLine, @"\{p (-?\d+)\}");
-                        for (int i = 0; i < marks.Count; i++)
-                        {
-                            int nStart = marks[i].Index + marks[i].Length;
-                            int nEnd = i + 1 < marks.Count ? marks[i + 1].Index : stLine.Length;
-                            List<LexToken> tokens = new Scanner(stLine.Substring(nStart, nEnd - nStart)).Scan(false);
-                            foreach (LexToken token in tokens)
-                                token.LineId = long.Parse(marks[i].Groups[1].Value);
-                            action(guid, mo.ParentObjectGuid, null, tokens);
-                        }
+                        int nStart = marks[i].Index + marks[i].Length;
+                        int nEnd = i + 1 < marks.Count ? marks[i + 1].Index : stLine.Length;
+                        List<LexToken> tokens = new Scanner(stLine.Substring(nStart, nEnd - nStart)).Scan(false);
+                        foreach (LexToken token in tokens)
+                            token.LineId = long.Parse(marks[i].Groups[1].Value);
+                        action(tokens);
                     }
                 }
             }

@@ -1,0 +1,88 @@
+using System.Collections;
+using System.Collections.Generic;
+using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Refactoring;
+
+namespace PELTELOR.ElreVia.VisualElem
+{
+    /// <summary>An element that holds elements of its own (a group's children, a table's cells).</summary>
+    public interface IVisualElem8 : IVisualElem
+    {
+        IVisualElemList GetSubElements();
+    }
+
+    /// <summary>An element whose members are found by the CRC id of their description node.</summary>
+    public interface IVisualElem18 : IVisualElem
+    {
+        IVisualElemMember GetVisualElemMember(long lCrcId);
+    }
+
+    /// <summary>A visualisation node whose referenced declaration can be changed.</summary>
+    public interface IVisualizationNode5 : IVisualizationNode
+    {
+        void UpdateReferencedDeclaration(long lCrcId, string stNewName, IVisualElem elem);
+    }
+
+    /// <summary>A complex input whose parameters are members found by the CRC id of their node.</summary>
+    public interface IComplexInput3 : IComplexInput
+    {
+        IVisualElemMember GetVisualElemMember(long lCrcId);
+    }
+
+    /// <summary>An input action that renames the variables it names.</summary>
+    public interface IInputActionSupportsRefactoring : IInputAction
+    {
+        bool Rename(IRefactoringRenameOperation renameOperation, ICrossReferenceNode node);
+    }
+
+    /// <summary>An input action that runs another one (a standard action of a hotkey).</summary>
+    public interface IExecuteStandardAction : IInputAction
+    {
+        IInputAction InputAction { get; }
+    }
+
+    /// <summary>A hotkey with the action it starts.</summary>
+    public interface IHotkeyInput
+    {
+        long Id { get; }
+
+        IInputAction InputAction { get; }
+    }
+
+    /// <summary>The elements of a list and of the lists inside it, as one sequence.</summary>
+    public interface IFlatVisualElementList : IEnumerable<IVisualElem>
+    {
+        void Initialize(IVisualElemList list);
+    }
+
+    public class FlatVisualElementWrapper : IFlatVisualElementList
+    {
+        private FlatVisualElementList _list;
+
+        public void Initialize(IVisualElemList list)
+        {
+            _list = new FlatVisualElementList(list);
+        }
+
+        public IEnumerator<IVisualElem> GetEnumerator()
+        {
+            foreach (FlatVisualElementEntry entry in _list)
+                yield return entry.Element;
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+
+    /// <summary>The input configuration of an element on which no input is configured.</summary>
+    public class EmptyInputConfiguration : IInputConfiguration
+    {
+        public IComplexInput[] ComplexInputs => new IComplexInput[0];
+
+        public IInputEvent[] InputEvents => new IInputEvent[0];
+
+        public bool StandardInputhandling => false;
+    }
+}
