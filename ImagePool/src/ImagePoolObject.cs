@@ -39,5 +39,11 @@ namespace PELTELOR.ElreVia.ImagePool
         }
 
         public byte[] GetFileContent(IImagePoolItem item) => _items.FirstOrDefault(i => i == item || string.Equals(i.Id, item.Id, StringComparison.OrdinalIgnoreCase))?.Content;
+
+        public System.Drawing.Image GetImageFromID(string stId)
+        {
+            byte[] content = _items.FirstOrDefault(i => string.Equals(i.Id, stId, StringComparison.OrdinalIgnoreCase))?.Content;
+            return content == null ? null : System.Drawing.Image.FromStream(new MemoryStream(content));
+        }
     }
 }

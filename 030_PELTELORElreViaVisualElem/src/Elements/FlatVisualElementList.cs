@@ -14,17 +14,24 @@ namespace PELTELOR.ElreVia.VisualElem
 
         public FlatVisualElementList(IVisualElemList tree)
         {
-            Add(tree);
+            int nRoot = 0;
+            foreach (IVisualElem elem in tree)
+                Add(elem, tree, IndexOrId(elem, nRoot++));
         }
 
-        private void Add(IVisualElemList list)
+        private void Add(IVisualElem elem, IVisualElemList owner, int nRoot)
         {
-            foreach (IVisualElem elem in list)
-            {
-                _entries.Add(new FlatVisualElementEntry(elem, list));
-                if (elem is IVisualElemList inner)
-                    Add(inner);
-            }
+            _entries.Add(new FlatVisualElementEntry(elem, owner, nRoot, IndexOrId(elem, _entries.Count)));
+            if (elem is IVisualElemList inner)
+                foreach (IVisualElem child in inner)
+                    Add(child, inner, nRoot);
+        }
+
+        /// <summary>An element that has an id is named by it, another by its index.</summary>
+        private static int IndexOrId(IVisualElem elem, int nIndex)
+        {
+            IVisualElem6 elem6 = elem as IVisualElem6;
+            return elem6 != null ? elem6.Id : nIndex;
         }
 
         public int Count

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
@@ -82,7 +83,33 @@ namespace PELTELOR.ElreVia.VisualElem
 
         /// <summary>A generic element has no type description of the element repository, so no
         /// property nodes and no member values.</summary>
-        public ITypeNodeTree DescriptionTree => new TypeNodeTree();
+        /// <summary>The element's members (the properties set on it), by their paths, as basic nodes.</summary>
+        public ITypeNodeTree DescriptionTree
+        {
+            get
+            {
+                List<string> paths = new List<string>();
+                foreach (object key in _assignments.Keys)
+                    paths.Add((string)key);
+                paths.Sort(StringComparer.OrdinalIgnoreCase);
+                return new TypeNodeTree(paths.ConvertAll(p => (ITypeNode)new ElementMemberTypeNode(p, _assignments[p], (short)paths.IndexOf(p))).ToArray());
+            }
+        }
+
+        public bool IsFrame => string.Equals(_stTypeName, "Frame", StringComparison.OrdinalIgnoreCase);
+
+        public IVisualFrameInfo FrameInformation => IsFrame ? new FrameInformation(this) : null;
+
+        /// <summary>A generic element has no configured inputs.</summary>
+        public IInputConfiguration InputConfiguration => new EmptyInputConfiguration();
+
+        public IVisualElemMember GetVisualElemMember(string stPath)
+        {
+            return GetVisualElemMember(stPath, false, null);
+        }
+
+        /// <summary>A generic element groups no elements.</summary>
+        public IVisualElem[] NestedElements => null;
 
         public IVisualElemMemberList MemberList => new VisualElemMemberList();
 
@@ -136,21 +163,6 @@ namespace PELTELOR.ElreVia.VisualElem
                 get { return _elem._assignments[_stPath]; }
                 set { _elem._assignments[_stPath] = value; }
             }
-        }
-
-        /// <summary>A frame is an element of the type Frame; it shows the visualisations of ContainedVisu (separated by ';').</summary>
-        public bool IsFrame => _stTypeName == "Frame";
-
-        public IVisualFrameInfo FrameInformation => IsFrame ? new VisualFrameInfo((_stContainedVisu ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)) : null;
-
-        private class VisualFrameInfo : IVisualFrameInfo
-        {
-            internal VisualFrameInfo(string[] visualizations)
-            {
-                ContainedVisualizations = visualizations;
-            }
-
-            public string[] ContainedVisualizations { get; }
         }
 
         public void Update(VisualUpdateFlags flags)

@@ -8,6 +8,21 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>The path of the node from the root, e.g. "m_Columns.Column.[0].Width".</summary>
         string CompletePath { get; }
 
+        string Name { get; }
+
+        int ChildCount { get; }
+
+        ITypeNode GetChild(int nIndex);
+
+        /// <summary>The node's number in its element's description (unique there).</summary>
+        short IdNumber { get; }
+
+        /// <summary>The node above; null for a top node.</summary>
+        ITypeNode Parent { get; }
+
+        /// <summary>Whether the element's description gives the node the attribute.</summary>
+        bool HasAttribute(string stName);
+
         /// <summary>The id of the property, as the element's member values name it.</summary>
         long CRCIdNumber { get; }
 

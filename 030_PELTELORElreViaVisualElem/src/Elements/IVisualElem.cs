@@ -22,10 +22,16 @@ namespace PELTELOR.ElreVia.VisualElem
 
         void Update(VisualUpdateFlags flags);
 
-        /// <summary>Whether the element is a frame (it shows other visualisations).</summary>
+        /// <summary>Whether the element is a frame, which shows other visualisations.</summary>
         bool IsFrame { get; }
 
-        /// <summary>What a frame shows; null for other elements.</summary>
+        /// <summary>For a frame, the visualisations it shows; else null.</summary>
         IVisualFrameInfo FrameInformation { get; }
+
+        /// <summary>The inputs configured on the element.</summary>
+        IInputConfiguration InputConfiguration { get; }
+
+        /// <summary>The member of the path, or null.</summary>
+        IVisualElemMember GetVisualElemMember(string stPath);
     }
 }

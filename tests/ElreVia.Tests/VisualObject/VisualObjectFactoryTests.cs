@@ -7,6 +7,7 @@ using Xunit;
 
 namespace ElreVia.Tests.VisualObject
 {
+    [Collection("TextEditing")]
     public class VisualObjectFactoryTests
     {
         private static IMetaObjectStub[] Below(string stPath)
@@ -51,10 +52,11 @@ namespace ElreVia.Tests.VisualObject
 
             System.Guid oldFb = entries.VisuFbDescription.FbGuid;
             object oldMethod = entries.VisuFbDescription.Methods["GetLocalUsergroup"];
+            int nMethods = entries.VisuFbDescription.Methods.Count;
             entries.Update();
             Assert.NotEqual(oldFb, entries.VisuFbDescription.FbGuid);
             Assert.NotEqual(oldMethod, entries.VisuFbDescription.Methods["GetLocalUsergroup"]);
-            Assert.Equal(3, entries.VisuFbDescription.Methods.Count);
+            Assert.Equal(nMethods, entries.VisuFbDescription.Methods.Count);
         }
 
         [Fact]
@@ -111,17 +113,97 @@ namespace ElreVia.Tests.VisualObject
 
             string stCode = string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stApp + "/Visualization")).GetSourceDocuments().Select(d => d.Text));
             Assert.Contains("FUNCTION_BLOCK Visualization__vis IMPLEMENTS VisuElems.IVisualization", stCode);
-            Assert.Contains(" F1  : Frame;", stCode);
-            Assert.Contains(" T1  : Table;", stCode);
+            Assert.Contains(" _visu_elems_Frame  : ARRAY [0..0] OF Frame;", stCode);
+            Assert.Contains(" _visu_elems_Table  : ARRAY [0..0] OF Table;", stCode);
             Assert.Contains("IElemArray  : ARRAY [0..1] OF VisuElems.IVisualElement;", stCode);
             Assert.Contains("METHOD Initialize : BOOL", stCode);
-            Assert.Contains("IElemArray[0] := F1;IElemArray[1] := T1;FOR  _visu_localloop_element_index := 0  TO 1  DO", stCode);
+            Assert.Contains("IElemArray[0] := _visu_elems_Frame[0];IElemArray[1] := _visu_elems_Table[0];", stCode);
+            Assert.Contains("VisuElems.VisuFctCallFrameSetPathElementInfo(_visu_elems_Frame[0], THIS^, 'F1', '', 0);", stCode);
+            Assert.Contains("IElemArray[_visu_localloop_element_index].Paint(dwPaintFlags,bStaticOnly,bDynamicOnly);", stCode);
 
             Host.Batch("visu element " + stApp + "/Visualization Rectangle T1 0 120 10 10");
             int nBefore = SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Length;
             Host.Batch("build application " + stApp);
             Assert.Contains(SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Skip(nBefore),
                 m => m.Text == "Visualization: The instance name T1 is used by more than one element");
+        }
+
+        [Fact]
+        public void AnElementKindThatIsNotInstalledLeavesTheBlockWithItsErrorOnly()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization Rectangle R1 0 0 10 10");
+            Host.Batch("visu element " + stApp + "/Visualization Gauge G1 0 20 10 10");
+            int nBefore = SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Length;
+            Host.Batch("build application " + stApp);
+
+            Assert.Contains(SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Skip(nBefore),
+                m => m.Text == "Visualization: The visual element G1 is not installed.");
+            string stCode = string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stApp + "/Visualization")).GetSourceDocuments().Select(d => d.Text));
+            Assert.DoesNotContain("_visu_elems_", stCode);
+        }
+
+        [Fact]
+        public void AnElementsPropertiesAreAssignedConstantsOnInitializeAndVariablesOnUpdate()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization Rectangle R1 0 0 10 10");
+            Host.Batch("visu property " + stApp + "/Visualization R1 FillColor 16#FF0000");
+            Host.Batch("visu property " + stApp + "/Visualization R1 Text PLC_PRG.sText");
+            Host.Batch("visu property " + stApp + "/Visualization R1 Toggle \"PLC_PRG.bOn AND 'x' = GVL.sMode\"");
+
+            // without the position marks that lead from a value back to its element's property
+            string stCode = System.Text.RegularExpressions.Regex.Replace(string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stApp + "/Visualization")).GetSourceDocuments().Select(d => d.Text)), @"\{p -?\d+\}", string.Empty);
+            string stInit = stCode.Substring(stCode.IndexOf("METHOD Initialize"));
+            string stUpdate = stCode.Substring(stCode.IndexOf("METHOD Update"));
+            Assert.Contains("_visu_elems_Rectangle[0].FillColor := 16#FF0000;", stInit.Substring(0, stInit.IndexOf("METHOD", 1)));
+            Assert.Contains("_visu_elems_Rectangle[0].Text := PLC_PRG.sText;", stUpdate);
+            Assert.DoesNotContain("FillColor", stUpdate);
+            Assert.Contains("VisuElems.VisuFctActivateDataServerVar(ADR('PLC_PRG.bOn'), bVar);", stCode);
+            Assert.Contains("VisuElems.VisuFctActivateDataServerVar(ADR('GVL.sMode'), bVar);", stCode);
+            Assert.DoesNotContain("ADR('x')", stCode);
+        }
+
+        [Fact]
+        public void RenamingAGlobalVariableRenamesItInTheElementPropertiesThatUseIt()
+        {
+            Ide.Start(true);
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " GVL " + stApp + "_G \"VAR_GLOBAL\\nsText : STRING;\\nbOn : BOOL;\\nEND_VAR\"");
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization Rectangle R1 0 0 10 10");
+            Host.Batch("visu property " + stApp + "/Visualization R1 Text sText");
+            Host.Batch("visu property " + stApp + "/Visualization R1 Toggle \"bOn AND sText = 'sText'\"");
+            Host.Batch("visu property " + stApp + "/Visualization R1 Tooltip \"'sText'\"");
+
+            // Refactor > Rename on the declaration of sText in the open list
+            Host.Batch("editor open " + stApp + "/" + stApp + "_G");
+            Host.Batch("editor caret 0 2 2");
+            var askName = PELTELOR.ElreVia.Refactoring.RefactoringService.AskNewName;
+            var askAutomatic = PELTELOR.ElreVia.Refactoring.RefactoringService.AskAutomaticRename;
+            PELTELOR.ElreVia.Refactoring.RefactoringService.AskNewName = op => "sMessage";
+            PELTELOR.ElreVia.Refactoring.RefactoringService.AskAutomaticRename = st => System.Windows.Forms.DialogResult.Yes;
+            try
+            {
+                Ide.Click("{EEA6D3F9-7B35-4843-8D5B-911B5E6D2DAB}");
+            }
+            finally
+            {
+                PELTELOR.ElreVia.Refactoring.RefactoringService.AskNewName = askName;
+                PELTELOR.ElreVia.Refactoring.RefactoringService.AskAutomaticRename = askAutomatic;
+            }
+
+            var elem = (PELTELOR.ElreVia.VisualElem.IVisualElem15)((PELTELOR.ElreVia.VisualObject.VisualObject)Ide.Object(stApp + "/Visualization")).VisualElemList[0];
+            Assert.Equal("sMessage", elem.GetVisualElemMember("Text", false, null).Value);
+            Assert.Equal("bOn AND sMessage = 'sText'", elem.GetVisualElemMember("Toggle", false, null).Value);
+            Assert.Equal("'sText'", elem.GetVisualElemMember("Tooltip", false, null).Value);
         }
     }
 }
