@@ -122,14 +122,19 @@ namespace PELTELOR.ElreVia.CFCEditor
 			}
 		}
 
+		/// <summary>The scroll position of the chart; before Initialize (in the designer's layout) there is none.</summary>
 		internal Point ScrollPosition
 		{
 			get
 			{
-				Point p = Adapter.Control.AutoScrollPosition;
+				Point p = Adapter?.Control.AutoScrollPosition ?? Point.Empty;
 				return new Point(-p.X, -p.Y);
 			}
-			set { Adapter.Control.AutoScrollPosition = value; }
+			set
+			{
+				if (Adapter != null)
+					Adapter.Control.AutoScrollPosition = value;
+			}
 		}
 
 		private static Color ShadeOf(DiffState state)

@@ -4,6 +4,8 @@ using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Printing;
+using PELTELOR.ElreVia.OnlineUI;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.POUEditor;
 using PELTELOR.ElreVia.TextDocument;
@@ -16,7 +18,7 @@ namespace PELTELOR.ElreVia.STEditor
     /// Common.GUID_POUEDITOR.
     /// </summary>
     [TypeGuid("{2901B2C5-E7FE-4c1d-942A-14B41ED5B3F3}")]
-    public class POUEditor : TextEditorBase.TextEditor, IPOUEditor, IEditor
+    public class POUEditor : TextEditorBase.TextEditor, IPOUEditor, IEditor, IPrintableEx, IHasOnlineMode
     {
         private IEditorView _implementationEditor;
 
@@ -39,6 +41,25 @@ namespace PELTELOR.ElreVia.STEditor
             Controls.Add(split);
             _implementationEditor.Editor.SetObject(nProjectHandle, objectGuid);
             _implementationEditor.Editor.Reload();
+        }
+
+        /// <summary>Prints the implementation editor where it can be printed (a chart); null: the text that the caret is in is printed.</summary>
+        public IPrintPainterEx CreatePrintPainter(long nPosition, int nLength)
+        {
+            return (_implementationEditor as IPrintableEx)?.CreatePrintPainter(nPosition, nLength);
+        }
+
+        /// <summary>The online state is the implementation editor's where it has an online mode (a chart); else none is selected.</summary>
+        public bool SelectOnlineState(IOnlineUIServices uiServices, out OnlineState onlineState)
+        {
+            onlineState = default(OnlineState);
+            return _implementationEditor is IHasOnlineMode online && online.SelectOnlineState(uiServices, out onlineState);
+        }
+
+        public OnlineState OnlineState
+        {
+            get { return (_implementationEditor as IHasOnlineMode)?.OnlineState ?? default(OnlineState); }
+            set { if (_implementationEditor is IHasOnlineMode online) online.OnlineState = value; }
         }
 
         /// <summary>The declaration and the Structured Text; only the declaration when an implementation editor shows the body.</summary>

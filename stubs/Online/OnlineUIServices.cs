@@ -1,6 +1,7 @@
 // Stand-in for the platform's online UI services: log in to an application (through the login
 // service) with the AfterLogin/AfterLogout events, and the online state (application and instance
-// path) that an editor monitors: the preselected one, else the application logged in last.
+// path) that an editor monitors: the preselected one, else the application logged in last. At a
+// login or logout the open editors that have an online mode get their online state anew.
 using System;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
@@ -20,8 +21,15 @@ namespace ElreVia.OnlineStandIn
 
         public OnlineUIServices()
         {
-            OnlineSession.LoggedIn += (s, app) => AfterLogin?.Invoke(this, new OnlineUIServicesEventArgs(app));
-            OnlineSession.LoggedOut += (s, app) => AfterLogout?.Invoke(this, new OnlineUIServicesEventArgs(app));
+            OnlineSession.LoggedIn += (s, app) => { AdaptOnlineEditors(); AfterLogin?.Invoke(this, new OnlineUIServicesEventArgs(app)); };
+            OnlineSession.LoggedOut += (s, app) => { AdaptOnlineEditors(); AfterLogout?.Invoke(this, new OnlineUIServicesEventArgs(app)); };
+        }
+
+        /// <summary>Each open editor with an online mode monitors the state that it selects; none: it goes offline.</summary>
+        private void AdaptOnlineEditors()
+        {
+            foreach (IHasOnlineMode editor in SystemInstances.Engine.EditorManager.GetEditors().OfType<IHasOnlineMode>())
+                editor.OnlineState = editor.SelectOnlineState(this, out OnlineState state) ? state : default(OnlineState);
         }
 
         public event AfterLoginEventHandler AfterLogin;

@@ -1,7 +1,7 @@
 // Stand-in for the IDE platform: "compare LEFT RIGHT [accept all|N...]" compares two objects of
 // the primary project in the compare view that an embedded diff viewer factory makes for their
 // type, prints the rows and the differences, and with "accept" takes the named differences (or
-// all) from the right object into the left one.
+// all: at once where the view sets accept states) from the right object into the left one.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -54,12 +54,14 @@ namespace PELTELOR.ElreVia.ProjectCompare.Contents.Impl
                 throw new ArgumentException("'" + left.Name + "' and '" + right.Name + "' are objects of different types.");
             IEmbeddedDiffViewerFactory factory = ComponentManager.Singleton.GetTypeGuids(typeof(IEmbeddedDiffViewerFactory))
                 .Select(g => (IEmbeddedDiffViewerFactory)ComponentManager.Singleton.CreateInstance(g))
-                .FirstOrDefault(f => f.AcceptsObjectType(left.Object.GetType(), new Type[0]));
+                .FirstOrDefault(f => f.AcceptsObjectType(left.Object.GetType(), left.EmbeddedObjectTypes));
             if (factory == null)
                 throw new ArgumentException("No compare view compares objects like '" + left.Name + "'.");
             IEmbeddedDiffViewer viewer = factory.Create(nProject, left.ObjectGuid, nProject, right.ObjectGuid, false, false, false, left.Name, right.Name);
             viewer.UpdateContents(false);
-            if (arguments.Length > 2)
+            if (arguments.Length == 4 && arguments[3] == "all" && viewer is IEmbeddedDiffViewer2 viewer2)
+                viewer2.SetAllAcceptStates(AcceptState.Accepted);
+            else if (arguments.Length > 2)
             {
                 HashSet<int> wanted = new HashSet<int>(arguments.Skip(3).Where(a => a != "all").Select(int.Parse));
                 for (int n = 1; viewer.CanNextDiff; n++)

@@ -1,5 +1,5 @@
 // Stand-in for the IDE platform: "File > Print..." prints the editor in front where it can be
-// printed (IPrintable), else the text that the user is in. In the
+// printed (IPrintable, or IPrintableEx page by page), else the text that the user is in. In the
 // window it shows the print preview; in batch ("file print FILE") it writes the pages as PNG
 // images (A4 at 100 dots per inch): FILE, then FILE with _2, _3, ... before the extension.
 using System;
@@ -26,11 +26,19 @@ namespace PELTELOR.ElreVia.Core.Commands
 
         public override string Description => "Prints the editor in front, or the text that the caret is in.";
 
-        public override bool Enabled => Views.EditorViews.ActiveView is IPrintable || SynEdControl.Active?.PrintPainterProvider != null;
+        public override bool Enabled => Views.EditorViews.ActiveView is IPrintable || Views.EditorViews.ActiveView is IPrintableEx || SynEdControl.Active?.PrintPainterProvider != null;
+
+        private delegate bool PagePainter(Graphics g, Rectangle pageRect, out int nConsumedHeight);
 
         public override void ExecuteBatch(string[] arguments)
         {
-            IPrintPainter painter = (Views.EditorViews.ActiveView as IPrintable)?.CreatePrintPainter(-1, 0) ?? SynEdControl.Active?.PrintPainterProvider?.Invoke();
+            IPrintPainterEx painterEx = (Views.EditorViews.ActiveView as IPrintableEx)?.CreatePrintPainter(-1, 0);
+            IPrintPainter plain = painterEx != null ? null : (Views.EditorViews.ActiveView as IPrintable)?.CreatePrintPainter(-1, 0) ?? SynEdControl.Active?.PrintPainterProvider?.Invoke();
+            PagePainter painter = null;
+            if (painterEx != null)
+                painter = (Graphics g, Rectangle r, out int h) => painterEx.PrintPage(new PrintContext(g, r), out h);
+            else if (plain != null)
+                painter = plain.PrintPage;
             if (painter == null)
                 throw new InvalidOperationException("The text that the caret is in cannot be printed.");
             if (arguments.Length == 0)
@@ -41,7 +49,7 @@ namespace PELTELOR.ElreVia.Core.Commands
                     document.PrintPage += (s, e) =>
                     {
                         int nHeight;
-                        e.HasMorePages = painter.PrintPage(e.Graphics, e.MarginBounds, out nHeight);
+                        e.HasMorePages = painter(e.Graphics, e.MarginBounds, out nHeight);
                     };
                     preview.ShowDialog(SystemInstances.Engine.Frame?.Form);
                 }
@@ -60,7 +68,7 @@ namespace PELTELOR.ElreVia.Core.Commands
                     {
                         g.Clear(Color.White);
                         int nHeight;
-                        bMore = painter.PrintPage(g, new Rectangle(50, 50, 727, 1069), out nHeight);
+                        bMore = painter(g, new Rectangle(50, 50, 727, 1069), out nHeight);
                         if (nHeight == 0)
                             bMore = false;
                     }
