@@ -78,12 +78,13 @@ namespace ElreVia.Tests.CFC
             impl.Items.Add(connection);
         }
 
-        /// <summary>Adds a CFC POU ("object add CFC") and lets the test build its chart; gives its name.</summary>
-        private static string NewCfcPou(Action<ICFCImplementationObject> build)
+        /// <summary>Adds a CFC POU ("object add CFC", or a program below the parent) and lets the test build its chart; gives its path.</summary>
+        private static string NewCfcPou(Action<ICFCImplementationObject> build, string stParent = null)
         {
             int nProject = Host.PrimaryProject().Handle;
             string stName = "Cfc" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Host.Batch("object add CFC " + stName + " FUNCTION_BLOCK");
+            Host.Batch(stParent == null ? "object add CFC " + stName + " FUNCTION_BLOCK" : "object addbelow " + stParent + " CFC " + stName + " PROGRAM");
+            stName = stParent == null ? stName : stParent + "/" + stName;
             IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(nProject, ObjectPaths.Find(stName));
             build(Chart(mo));
             SystemInstances.ObjectMgr.SetObject(mo, true, null);

@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
+using PELTELOR.ElreVia.CFCEditor;
+using PELTELOR.ElreVia.Core.Views;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -14,7 +18,10 @@ namespace ElreVia.Tests.CFC
     /// <summary>Printing, compare, options and online monitoring of a CFC POU, as the platform reaches them.</summary>
     public partial class CFCLanguageModelTests
     {
-        private string AddChart(params string[] outputs)
+        private string AddChart(params string[] outputs) => AddChartBelow(null, outputs);
+
+        /// <summary>A chart whose input nA feeds each of the outputs.</summary>
+        private string AddChartBelow(string stParent, params string[] outputs)
         {
             return NewCfcPou(impl =>
             {
@@ -26,7 +33,7 @@ namespace ElreVia.Tests.CFC
                     Place(output, 20, 2 + 6 * i);
                     Connect(impl, a.Outputs[0], output.Inputs[0]);
                 }
-            });
+            }, stParent);
         }
 
         private static string Printed(string stCommand)
@@ -78,6 +85,43 @@ namespace ElreVia.Tests.CFC
             Assert.EndsWith("2 only left, 0 only right, 1 changed.", Printed("compare " + stLeft + " " + stRight));
             Assert.Contains("Merged into", Printed("compare " + stLeft + " " + stRight + " accept all"));
             Assert.Contains("FUNCTION_BLOCK " + stRight, Ide.Text(stLeft, 0));
+        }
+    
+        private static IEnumerable<WatchBox> WatchBoxes(CFCEditor editor)
+        {
+            object monitoring = editor.ViewModel.GetType().GetProperty("InlineMonitoring", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor.ViewModel);
+            return monitoring == null ? new WatchBox[0] : (IEnumerable<WatchBox>)monitoring.GetType().GetMethod("GetWatchBoxes").Invoke(monitoring, null);
+        }
+
+        [Fact]
+        public void LoggedInTheOpenChartShowsTheValuesOfTheController()
+        {
+            Ide.Start(true);
+            Frame frame = (Frame)SystemInstances.Engine.Frame;
+            try
+            {
+                using (new Online.ControllerFixture())
+                {
+                    Host.Batch("object add Application App1");
+                    Host.Batch("object addbelow App1 GVL Values");
+                    Host.Batch("object settext App1/Values 0 \"VAR_GLOBAL\\nnA : INT;\\nnOut : INT;\\nEND_VAR\"");
+                    CFCEditor editor = Open(AddChartBelow("App1", "nOut", "nUndeclared"));
+                    frame.Show();
+                    Host.Batch("online code App1 C1");
+                    Host.Batch("online login App1 ForceDownload");
+                    Host.Batch("online write App1 nA 42");
+                    // A watch box a declared variable: nA with the controller's value, nOut that the
+                    // controller does not hold yet; none for the undeclared name.
+                    Assert.Equal(new[] { "nA=42", "nOut=" }, WatchBoxes(editor).Select(w => ((ICFCText)((ICFCElement)w.Item).Texts[0]).Text + "=" + w.GetValueString()).OrderBy(t => t));
+                    Host.Batch("online logout App1");
+                    Assert.Empty(WatchBoxes(editor));
+                }
+            }
+            finally
+            {
+                frame.Dispose();
+                Ide.CloseWindow();
+            }
         }
     }
 }
