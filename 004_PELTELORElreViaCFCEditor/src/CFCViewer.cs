@@ -81,11 +81,14 @@ namespace PELTELOR.ElreVia.CFCEditor
 			Adapter?.Control.Invalidate();
 		}
 
-		/// <summary>Shows another version of the chart (the working copy after an accepted difference).</summary>
+		/// <summary>Shows another version of the chart (the working copy after an accepted difference); the editor's
+		/// Reload would fetch the first version from its provider again, so only the view is rebuilt.</summary>
 		internal void SetImplementationObject(ICFCImplementationObject impl)
 		{
-			if (_editor != null && _editor.SetImplementationObject(impl))
-				_editor.Reload();
+			if (_editor == null)
+				return;
+			_editor.SetImplementationObject(impl);
+			Adapter.Reload();
 		}
 
 		/// <summary>The item was taken over: it is shaded no longer.</summary>
@@ -104,7 +107,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 		internal void UpdateContent(bool bDirty)
 		{
 			_bDirty = bDirty;
-			_editor?.Reload();
+			Adapter?.Reload();
 		}
 
 		/// <summary>The selected difference (its index in the compare), -1 for none.</summary>

@@ -93,9 +93,10 @@ namespace PELTELOR.ElreVia.CFCObject
             ItemAdded?.Invoke(this, new CFCItemEventArgs(item));
         }
 
+        /// <summary>Removes the item, or the item of its id (a copy of the chart holds other objects of the same ids).</summary>
         public void Remove(ICFCItem item)
         {
-            int index = _items.IndexOf(item);
+            int index = item == null ? -1 : IndexOf(item);
             if (index >= 0)
                 RemoveAt(index);
         }

@@ -18,20 +18,20 @@ namespace ElreVia.Tests.CFC
     /// <summary>Printing, compare, options and online monitoring of a CFC POU, as the platform reaches them.</summary>
     public partial class CFCLanguageModelTests
     {
-        private string AddChart(params string[] outputs) => AddChartBelow(null, outputs);
+        private string AddChart(params string[] connections) => AddChartBelow(null, connections);
 
-        /// <summary>A chart whose input nA feeds each of the outputs.</summary>
-        private string AddChartBelow(string stParent, params string[] outputs)
+        /// <summary>A chart of an input and an output for each "INPUT>OUTPUT", connected, one pair below the other.</summary>
+        private string AddChartBelow(string stParent, params string[] connections)
         {
             return NewCfcPou(impl =>
             {
-                ICFCElement a = Simple(impl, INPUT, "nA");
-                Place(a, 2, 2);
-                for (int i = 0; i < outputs.Length; i++)
+                for (int i = 0; i < connections.Length; i++)
                 {
-                    ICFCElement output = Simple(impl, OUTPUT, outputs[i]);
+                    string[] names = connections[i].Split('>');
+                    ICFCElement input = Simple(impl, INPUT, names[0]), output = Simple(impl, OUTPUT, names[1]);
+                    Place(input, 2, 2 + 6 * i);
                     Place(output, 20, 2 + 6 * i);
-                    Connect(impl, a.Outputs[0], output.Inputs[0]);
+                    Connect(impl, input.Outputs[0], output.Inputs[0]);
                 }
             }, stParent);
         }
@@ -47,7 +47,7 @@ namespace ElreVia.Tests.CFC
         public void PrintingTheOpenChartWritesItsPages()
         {
             Ide.Start();
-            Open(AddChart("nOut", "nCopy"));
+            Open(AddChart("nA>nOut", "nB>nCopy"));
             string stFile = Path.Combine(Path.GetTempPath(), Ide.Unique("cfcprint") + ".png");
             Host.Batch("file print " + stFile);
             Assert.True(File.Exists(stFile));
@@ -80,11 +80,13 @@ namespace ElreVia.Tests.CFC
         public void TheCompareViewCountsAndTakesOverTheDifferencesOfTwoCharts()
         {
             Ide.Start();
-            string stLeft = AddChart("nOut", "nCopy"), stRight = AddChart("nOut");
-            // The declarations differ in the POU's name; the output nCopy and (below it) its input are only on the left.
+            string stLeft = AddChart("nA>nOut", "nB>nCopy"), stRight = AddChart("nA>nOut");
+            // The declarations differ in the POU's name; the output nCopy and its input nB are only on the left.
             Assert.EndsWith("2 only left, 0 only right, 1 changed.", Printed("compare " + stLeft + " " + stRight));
             Assert.Contains("Merged into", Printed("compare " + stLeft + " " + stRight + " accept all"));
             Assert.Contains("FUNCTION_BLOCK " + stRight, Ide.Text(stLeft, 0));
+            Assert.Equal(new[] { "nA", "nOut" }, Chart(stLeft).Items.OfType<ICFCElement>().Select(e => ((ICFCText)e.Texts[0]).Text).OrderBy(t => t));
+            Assert.Single(Chart(stLeft).Items.OfType<ICFCConnection>());
         }
     
         private static IEnumerable<WatchBox> WatchBoxes(CFCEditor editor)
@@ -105,13 +107,13 @@ namespace ElreVia.Tests.CFC
                     Host.Batch("object add Application App1");
                     Host.Batch("object addbelow App1 GVL Values");
                     Host.Batch("object settext App1/Values 0 \"VAR_GLOBAL\\nnA : INT;\\nnOut : INT;\\nEND_VAR\"");
-                    CFCEditor editor = Open(AddChartBelow("App1", "nOut", "nUndeclared"));
+                    CFCEditor editor = Open(AddChartBelow("App1", "nA>nOut", "nUndeclared>nCopy"));
                     frame.Show();
                     Host.Batch("online code App1 C1");
                     Host.Batch("online login App1 ForceDownload");
                     Host.Batch("online write App1 nA 42");
-                    // A watch box a declared variable: nA with the controller's value, nOut that the
-                    // controller does not hold yet; none for the undeclared name.
+                    // A watch box for each declared variable: nA with the controller's value, nOut that
+                    // the controller does not hold yet; none for the names that no list declares.
                     Assert.Equal(new[] { "nA=42", "nOut=" }, WatchBoxes(editor).Select(w => ((ICFCText)((ICFCElement)w.Item).Texts[0]).Text + "=" + w.GetValueString()).OrderBy(t => t));
                     Host.Batch("online logout App1");
                     Assert.Empty(WatchBoxes(editor));
