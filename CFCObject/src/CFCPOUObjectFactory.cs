@@ -14,12 +14,12 @@ namespace PELTELOR.ElreVia.CFCObject
     {
         private readonly POUObjectFactory _pouFactory = new POUObjectFactory();
 
-        public string Name
+        public virtual string Name
         {
             get { return "CFC"; }
         }
 
-        public string Description
+        public virtual string Description
         {
             get { return "A program, function block or function in the Continuous Function Chart language."; }
         }
@@ -49,11 +49,19 @@ namespace PELTELOR.ElreVia.CFCObject
             return WithChart(_pouFactory.Create(stBatchArguments));
         }
 
-        private static IObject WithChart(IObject obj)
+        private IObject WithChart(IObject obj)
         {
             IPOUObject pou = (IPOUObject)obj;
-            pou.Implementation = new CFCImplementationObject { OwnerObject = pou };
+            CFCImplementationObject chart = NewChart();
+            chart.OwnerObject = pou;
+            pou.Implementation = chart;
             return pou;
+        }
+
+        /// <summary>The empty chart of a new POU.</summary>
+        protected virtual CFCImplementationObject NewChart()
+        {
+            return new CFCImplementationObject();
         }
 
         public void ObjectCreated(int nProjectHandle, Guid guidObject)
