@@ -340,6 +340,24 @@ namespace PELTELOR.ElreVia.CFCEditor
 				int middle = (start.X + end.X) / 2;
 				e.Graphics.DrawLines(pen, new[] { start, new Point(middle, start.Y), new Point(middle, end.Y), end });
 			}
+			PaintWatchBoxes(e.Graphics);
+		}
+
+		/// <summary>In online mode each watch box of a visible item shows its value above the item's cell; of two overlapping boxes one goes.</summary>
+		private void PaintWatchBoxes(Graphics g)
+		{
+			if (InlineMonitoring == null)
+				return;
+			foreach (WatchBox box in InlineMonitoring.GetWatchBoxes())
+			{
+				GfxCell cell = GetCellForItem(box.Item.Id);
+				if (cell == null)
+					continue;
+				Rectangle bounds = cell.AbsoluteBounds;
+				box.Location = new Point(bounds.Left, bounds.Top - bounds.Height);
+				if (!InlineMonitoring.CheckWatchboxOverlap(box))
+					box.Paint(g, bounds.Height, OptionsHelper.MonitoringBackgroundColor);
+			}
 		}
 
 		#endregion
