@@ -1,16 +1,16 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
-using PELTELOR.ElreVia.CFCEditor;
-using PELTELOR.ElreVia.Core.Views;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using ElreVia.Tests.TextEditing;
+using PELTELOR.ElreVia.CFCEditor;
+using PELTELOR.ElreVia.CFCObject;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Options;
-using ElreVia.Tests.TextEditing;
-using PELTELOR.ElreVia.CFCObject;
+using PELTELOR.ElreVia.Core.Views;
 using Xunit;
 
 namespace ElreVia.Tests.CFC
@@ -55,7 +55,7 @@ namespace ElreVia.Tests.CFC
                 Assert.Contains(Enumerable.Range(0, page.Width * page.Height / 4).Select(i => page.GetPixel(i * 4 % page.Width, i * 4 / page.Width)), c => c.R < 128);
             File.Delete(stFile);
         }
-    
+
         [Fact]
         public void APageOrientedChartPrintsEachPageOnASheet()
         {
@@ -102,8 +102,9 @@ namespace ElreVia.Tests.CFC
             IOptionKey key = SystemInstances.OptionStorage.GetRootKey(OptionRoot.User).CreateSubKey("{43AE06BC-C226-4d9e-B428-430794D7E20E}");
             Assert.Equal(1, key["PrintFitMethod"]);
             Assert.Equal(1.5f, key["PrintScale"]);
+            Host.Batch("options delete User {43AE06BC-C226-4d9e-B428-430794D7E20E}");
         }
-    
+
         [Fact]
         public void TheCompareViewCountsAndTakesOverTheDifferencesOfTwoCharts()
         {
@@ -116,7 +117,7 @@ namespace ElreVia.Tests.CFC
             Assert.Equal(new[] { "nA", "nOut" }, Chart(stLeft).Items.OfType<ICFCElement>().Select(e => ((ICFCText)e.Texts[0]).Text).OrderBy(t => t));
             Assert.Single(Chart(stLeft).Items.OfType<ICFCConnection>());
         }
-    
+
         private static IEnumerable<WatchBox> WatchBoxes(CFCEditor editor)
         {
             object monitoring = editor.ViewModel.GetType().GetProperty("InlineMonitoring", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor.ViewModel);
