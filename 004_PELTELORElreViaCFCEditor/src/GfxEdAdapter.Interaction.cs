@@ -315,9 +315,16 @@ namespace PELTELOR.ElreVia.CFCEditor
 					e.Graphics.FillRectangle(Brushes.LightGray, x, y, 1, 1);
 		}
 
-		/// <summary>Paints each connection along its routed path, or from pin to pin with one vertical piece.</summary>
+		/// <summary>Paints each connection along its routed path, or from pin to pin with one vertical piece, in the
+		/// colour of its data type; after a change of the options the colours are looked up again first.</summary>
 		private void OnAdditionalPaint(object sender, PaintEventArgs e)
 		{
+			if (_bRefreshColors)
+			{
+				// Cleared first: the refill repaints the control, which comes here again.
+				_bRefreshColors = false;
+				RefillConnectionColorTable(null, true);
+			}
 			ICFCConnectionPathTable3 table = Host.RoutingImplementationObject != null ? Host.RoutingImplementationObject.RoutingPaths as ICFCConnectionPathTable3 : null;
 			foreach (ICFCConnection connection in Host.ImplementationObject.Items.OfType<ICFCConnection>())
 			{

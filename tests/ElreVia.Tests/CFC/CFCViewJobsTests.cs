@@ -106,6 +106,34 @@ namespace ElreVia.Tests.CFC
         }
 
         [Fact]
+        public void TheLineColorOfTheOptionsColorsTheConnectionsOfItsType()
+        {
+            Ide.Start(true);
+            Frame frame = (Frame)SystemInstances.Engine.Frame;
+            IOptionKey key = SystemInstances.OptionStorage.GetRootKey(OptionRoot.User).CreateSubKey("{43AE06BC-C226-4d9e-B428-430794D7E20E}");
+            try
+            {
+                // What the line-colour dialog stores: BOOL in red.
+                Type storage = typeof(CFCEditor).Assembly.GetType("PELTELOR.ElreVia.CFCEditor.LineColorStorage");
+                key["LineColors"] = new System.Collections.ArrayList { Activator.CreateInstance(storage, BindingFlags.Public | BindingFlags.Instance, null, new object[] { PELTELOR.ElreVia.Core.LanguageModel.TypeClass.Bool, Color.Red }, null) };
+                string stChart = AddChart("bIn>bOut", "nX>nY");
+                Host.Batch("object settext " + stChart + " 0 \"PROGRAM " + stChart + "\\nVAR\\nbIn : BOOL;\\nbOut : BOOL;\\nnX : INT;\\nnY : INT;\\nEND_VAR\"");
+                CFCEditor editor = Open(stChart);
+                frame.Show();
+                frame.EditorArea.SelectedIndex = 0;
+                Parts(editor).OfType<PELTELOR.ElreVia.Controls.Controls.GfxEdControl>().First().Refresh();
+                MethodInfo penFor = editor.ViewModel.GetType().GetMethod("GetPenForConnection", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.Equal(new[] { Color.Red, Color.Black }, Chart(stChart).Items.OfType<ICFCConnection>().Select(c => ((Pen)penFor.Invoke(editor.ViewModel, new object[] { new[] { c.Id }, Pens.Black })).Color));
+            }
+            finally
+            {
+                Host.Batch("options delete User {43AE06BC-C226-4d9e-B428-430794D7E20E}");
+                frame.Dispose();
+                Ide.CloseWindow();
+            }
+        }
+
+        [Fact]
         public void TheCompareViewCountsAndTakesOverTheDifferencesOfTwoCharts()
         {
             Ide.Start();
