@@ -64,7 +64,10 @@ namespace PELTELOR.ElreVia.ProjectCompare.Contents.Impl
             else if (arguments.Length > 2)
             {
                 HashSet<int> wanted = new HashSet<int>(arguments.Skip(3).Where(a => a != "all").Select(int.Parse));
-                for (int n = 1; viewer.CanNextDiff; n++)
+                // One step a difference: a view whose selection starts at the top again after an
+                // accept (the CFC chart's) would otherwise step on for ever.
+                int nDiffs = viewer.AdditionsCount + viewer.DeletionsCount + viewer.ChangesCount;
+                for (int n = 1; n <= nDiffs && viewer.CanNextDiff; n++)
                 {
                     viewer.NextDiff();
                     if (arguments.Contains("all") || wanted.Contains(n))
