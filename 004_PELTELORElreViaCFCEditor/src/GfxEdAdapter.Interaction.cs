@@ -315,9 +315,16 @@ namespace PELTELOR.ElreVia.CFCEditor
 					e.Graphics.FillRectangle(Brushes.LightGray, x, y, 1, 1);
 		}
 
-		/// <summary>Paints each connection along its routed path, or from pin to pin with one vertical piece.</summary>
+		/// <summary>Paints each connection along its routed path, or from pin to pin with one vertical piece, in the
+		/// colour of its data type; after a change of the options the colours are looked up again first.</summary>
 		private void OnAdditionalPaint(object sender, PaintEventArgs e)
 		{
+			if (_bRefreshColors)
+			{
+				// Cleared first: the refill repaints the control, which comes here again.
+				_bRefreshColors = false;
+				RefillConnectionColorTable(null, true);
+			}
 			ICFCConnectionPathTable3 table = Host.RoutingImplementationObject != null ? Host.RoutingImplementationObject.RoutingPaths as ICFCConnectionPathTable3 : null;
 			foreach (ICFCConnection connection in Host.ImplementationObject.Items.OfType<ICFCConnection>())
 			{
@@ -339,6 +346,24 @@ namespace PELTELOR.ElreVia.CFCEditor
 				Point end = new Point(d.Left, d.Top + d.Height / 2);
 				int middle = (start.X + end.X) / 2;
 				e.Graphics.DrawLines(pen, new[] { start, new Point(middle, start.Y), new Point(middle, end.Y), end });
+			}
+			PaintWatchBoxes(e.Graphics);
+		}
+
+		/// <summary>In online mode each watch box of a visible item shows its value above the item's cell; of two overlapping boxes one goes.</summary>
+		private void PaintWatchBoxes(Graphics g)
+		{
+			if (InlineMonitoring == null)
+				return;
+			foreach (WatchBox box in InlineMonitoring.GetWatchBoxes())
+			{
+				GfxCell cell = GetCellForItem(box.Item.Id);
+				if (cell == null)
+					continue;
+				Rectangle bounds = cell.AbsoluteBounds;
+				box.Location = new Point(bounds.Left, bounds.Top - bounds.Height);
+				if (!InlineMonitoring.CheckWatchboxOverlap(box))
+					box.Paint(g, bounds.Height, OptionsHelper.MonitoringBackgroundColor);
 			}
 		}
 
