@@ -71,6 +71,16 @@ namespace PELTELOR.ElreVia.VisualObject
             return false;
         }
 
+        public bool FindVisualization(string stPath, out int nVisuProj, out Guid gdVisu)
+        {
+            foreach (IProject project in SystemInstances.Engine.Projects.Projects)
+                if (FindVisualization(stPath, project.Handle, Guid.Empty, out nVisuProj, out gdVisu))
+                    return true;
+            nVisuProj = -1;
+            gdVisu = Guid.Empty;
+            return false;
+        }
+
         public IList<IVisualInterfaceVariable2> GetInterfaceVariables(IVisualObject visu)
         {
             List<IVisualInterfaceVariable2> result = new List<IVisualInterfaceVariable2>();

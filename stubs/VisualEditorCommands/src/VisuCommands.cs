@@ -1,6 +1,7 @@
 // Stand-in for the visual editor (not in the tree): "visu rename VISU NAME" names a visualisation, "visu interface VISU TEXT" sets a visualisation's
 // interface declaration, "visu element VISU TYPE NAME X Y W H" adds an element, "visu show VISU" prints
-// its elements (type, name, place, points, and a frame's visualisation with its assignments).
+// its elements (type, name, place, points, and a frame's visualisation with its assignments), "visu frames VISU FRAME"
+// opens the visual editor's frame selection dialog (136) on a frame element and keeps the visualisations chosen there.
 using System;
 using System.Collections;
 using System.Linq;
@@ -9,6 +10,7 @@ using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.VisualEditor;
 using PELTELOR.ElreVia.VisualElem;
 using PELTELOR.ElreVia.VisualObject;
 
@@ -122,6 +124,34 @@ namespace ElreVia.VisualEditorCommands
                 }
                 Visu.Print(st);
             }
+        }
+    }
+
+    [TypeGuid("{3F9A6C21-8D4E-4B7A-A5C3-E2170B9D6F48}")]
+    public class VisuFramesCommand : BatchOnlyCommand
+    {
+        public override string[] BatchCommand => new[] { "visu", "frames" };
+
+        public override string Name => "Frame selection";
+
+        public override string Description => "Chooses the visualisations that a frame element shows.";
+
+        public override void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 2)
+                throw new ArgumentException("Give the visualisation and the frame element's name.");
+            IMetaObject mo = Visu.ToModify(arguments[0]);
+            GenericVisualElem frame = ((IVisualObject)mo.Object).VisualElemList.OfType<GenericVisualElem>()
+                .FirstOrDefault(e => e.IsFrame && string.Equals(e.InstanceName, arguments[1], StringComparison.OrdinalIgnoreCase));
+            if (frame == null)
+                throw new ArgumentException("'" + arguments[0] + "' has no frame '" + arguments[1] + "'.");
+            using (FrameSelectionEditor dlg = new FrameSelectionEditor(mo.ObjectGuid, frame.FrameInformation.ContainedVisualizations))
+            {
+                if (dlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    return;
+                frame.ContainedVisu = string.Join(";", dlg.SelectedVisualizations);
+            }
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
         }
     }
 }
