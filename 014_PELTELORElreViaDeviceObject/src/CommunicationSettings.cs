@@ -16,5 +16,7 @@ namespace PELTELOR.ElreVia.DeviceObject
         public IDeviceAddress Address { get; set; }
 
         public bool PromptAtLogin { get; set; }
+
+        internal CommunicationSettings Copy() => (CommunicationSettings)MemberwiseClone();
     }
 }

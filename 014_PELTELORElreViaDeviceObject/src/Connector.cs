@@ -41,7 +41,15 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>This device object keeps no adapters of its own.</summary>
         public IAdapterList Adapters => null;
 
-        public IParameterSet HostParameterSet { get; }
+        public IParameterSet HostParameterSet { get; private set; }
+
+        /// <summary>A copy of this connector, its host parameters and settings, for the device.</summary>
+        internal Connector CopyTo(DeviceObject device)
+        {
+            Connector copy = new Connector(device, ConnectorId, ConnectorRole, ModuleType, Interface, VisibleInterfaceName, HostPath) { NeedsBusCycle = NeedsBusCycle, BusCycleTaskGuid = BusCycleTaskGuid, IoUpdateTask = IoUpdateTask };
+            copy.HostParameterSet = ((ParameterSet)HostParameterSet).CopyTo(device);
+            return copy;
+        }
 
         /// <summary>The descriptions read here carry no custom items.</summary>
         public ICustomItemList CustomItems => null;

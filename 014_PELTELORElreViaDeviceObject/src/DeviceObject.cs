@@ -9,12 +9,12 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A change of any of its parameters raises ParameterChanged with the connector's id, or -1 for
     /// the device's own parameter set.
     /// </summary>
-    public class DeviceObject : IDeviceObject6, IIoProvider
+    public class DeviceObject : IDeviceObject6, IIoProvider, ICloneable
     {
         /// <summary>The connector id that ParameterChanged reports for the device's own parameters.</summary>
         public const int DeviceParameterSetConnectorId = -1;
 
-        private readonly ConnectorCollection _connectors = new ConnectorCollection();
+        private ConnectorCollection _connectors = new ConnectorCollection();
 
         internal DeviceObject(IDeviceIdentification identification, IDeviceInfo info)
         {
@@ -39,14 +39,14 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public IStringTable StringTable { get; } = new StringTable();
 
-        public IParameterSet DeviceParameterSet { get; }
+        public IParameterSet DeviceParameterSet { get; private set; }
 
-        public IDriverInfo DriverInfo { get; } = new DriverInfo();
+        public IDriverInfo DriverInfo { get; private set; } = new DriverInfo();
 
         /// <summary>No device of the project is simulated here: each is reached online.</summary>
         public bool SimulationMode => false;
 
-        public ICommunicationSettings CommunicationSettings { get; } = new CommunicationSettings();
+        public ICommunicationSettings CommunicationSettings { get; private set; } = new CommunicationSettings();
 
         public event ParameterChangedEventHandler ParameterChanged;
 
@@ -92,6 +92,21 @@ namespace PELTELOR.ElreVia.DeviceObject
                 if (own != null)
                     ((ParameterSet)own.HostParameterSet).Update((ParameterSet)connector.HostParameterSet, merge, add);
             }
+        }
+
+        /// <summary>A copy of the device (its parameters, connectors and settings) that belongs to no project yet, for a paste.</summary>
+        public object Clone()
+        {
+            DeviceObject copy = (DeviceObject)MemberwiseClone();
+            copy.MetaObject = null;
+            copy.ParameterChanged = null;
+            copy.DeviceParameterSet = ((ParameterSet)DeviceParameterSet).CopyTo(copy);
+            copy._connectors = new ConnectorCollection();
+            foreach (Connector connector in _connectors)
+                copy.AddConnector(connector.CopyTo(copy));
+            copy.DriverInfo = ((DriverInfo)DriverInfo).Copy();
+            copy.CommunicationSettings = ((CommunicationSettings)CommunicationSettings).Copy();
+            return copy;
         }
 
         internal void OnParameterChanged(int nConnectorId, Parameter parameter)

@@ -14,5 +14,7 @@ namespace PELTELOR.ElreVia.DeviceObject
         public bool EnableDiagnosis { get; set; }
 
         public IRequiredLib[] RequiredLibs { get; set; } = new IRequiredLib[0];
+
+        internal DriverInfo Copy() => (DriverInfo)MemberwiseClone();
     }
 }

@@ -42,6 +42,15 @@ namespace PELTELOR.ElreVia.DeviceObject
             return parameter;
         }
 
+        /// <summary>A copy of this set (parameters, sections) for the device.</summary>
+        internal ParameterSet CopyTo(DeviceObject device)
+        {
+            ParameterSet copy = new ParameterSet(device, ConnectorId);
+            copy._parameters.AddRange(_parameters.Select(p => p.CopyTo(copy)));
+            copy._sections.AddRange(_sections);
+            return copy;
+        }
+
         /// <summary>Takes the parameters of the other set as DeviceObject.Update says.</summary>
         internal void Update(ParameterSet other, Func<IParameterSet, IParameter, IParameter, bool> merge, Func<IParameterSet, IParameter, bool> add)
         {

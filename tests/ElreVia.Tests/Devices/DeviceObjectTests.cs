@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.DeviceObject;
 using Xunit;
 
@@ -94,6 +95,24 @@ namespace ElreVia.Tests.Devices
             ParameterChangedEventArgs args = Assert.Single(seen);
             Assert.Equal(1, args.ConnectorId);
             Assert.Same(outputs, args.Parameter);
+        }
+
+        [Fact]
+        public void CopiedAndPastedDeviceKeepsItsValuesAsAnObjectOfItsOwn()
+        {
+            DeviceObject device = Devices.Add("\"Demo IO Module\"");
+            device.Connectors[0].HostParameterSet.GetParameter(2001).Value = "5";
+            Host.Batch("object copy " + device.MetaObject.Name);
+            int nHandle = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            var before = new System.Collections.Generic.HashSet<Guid>(SystemInstances.ObjectMgr.GetAllObjects(nHandle));
+            Host.Batch("object paste");
+            Guid pasted = SystemInstances.ObjectMgr.GetAllObjects(nHandle).Single(g => !before.Contains(g));
+            DeviceObject copy = (DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nHandle, pasted).Object;
+            IParameter outputs = copy.Connectors[0].HostParameterSet.GetParameter(2001);
+            Assert.Equal("5", outputs.Value);
+            Assert.Same(copy, copy.Connectors[0].GetDeviceObject());
+            outputs.Value = "7";
+            Assert.Equal("5", device.Connectors[0].HostParameterSet.GetParameter(2001).Value);
         }
 
         [Fact]

@@ -2,7 +2,8 @@
 // and reader. An archive is <Archive> holding one value: <Null/>, <String>, <Value type=...> (numbers,
 // enums, GUIDs, dates), <List type=...>, <Dictionary type=...> of <Entry> pairs, or <Object type=...
 // guid=...> with a <Field name=...> for each field marked [DefaultSerialization] (of a structure without
-// such marks: each of its fields).
+// such marks: each of its fields). An object without the default constructor that reading needs, which
+// copies itself (ICloneable), is kept in memory as its copy: <Copy index=...>, read back as a new copy.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,6 +13,15 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     internal static class XmlArchive
     {
+        /// <summary>The copies that archives of this process hold by index (Copy elements).</summary>
+        internal static readonly List<ICloneable> Copies = new List<ICloneable>();
+
+        /// <summary>Whether the archive keeps the object as its own copy, having no default constructor to read it back with.</summary>
+        internal static bool KeepsCopy(object value)
+        {
+            return value is ICloneable && value.GetType().GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null;
+        }
+
         internal static IEnumerable<KeyValuePair<string, FieldInfo>> StoredFields(Type type)
         {
             // a structure of the framework (Rectangle, Point, ...) has no marked fields: it is stored by all of its fields

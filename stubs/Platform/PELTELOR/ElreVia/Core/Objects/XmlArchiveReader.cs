@@ -123,6 +123,9 @@ namespace PELTELOR.ElreVia.Core.Objects
                     (obj as GenericObject2)?.AfterDeserialize();
                     return obj;
                 }
+                case "Copy":
+                    lock (XmlArchive.Copies)
+                        return XmlArchive.Copies[int.Parse(e.GetAttribute("index"), CultureInfo.InvariantCulture)].Clone();
                 default:
                     throw new FormatException("Unknown archive element <" + e.Name + ">.");
             }

@@ -84,6 +84,16 @@ namespace PELTELOR.ElreVia.Core.Objects
                     WriteValue(writer, item);
                 writer.WriteEndElement();
             }
+            else if (XmlArchive.KeepsCopy(value))
+            {
+                writer.WriteStartElement("Copy");
+                lock (XmlArchive.Copies)
+                {
+                    writer.WriteAttributeString("index", XmlArchive.Copies.Count.ToString(CultureInfo.InvariantCulture));
+                    XmlArchive.Copies.Add((ICloneable)((ICloneable)value).Clone());
+                }
+                writer.WriteEndElement();
+            }
             else
             {
                 writer.WriteStartElement("Object");
