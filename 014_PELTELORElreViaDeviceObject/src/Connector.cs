@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Device;
 using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.DeviceObject
@@ -8,7 +10,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A connector of a device: a bus interface that the device offers (Parent) or plugs into (Child),
     /// with the parameters of its host.
     /// </summary>
-    public class Connector : IConnector5
+    public class Connector : IConnector10, IIoProvider
     {
         private readonly DeviceObject _device;
 
@@ -58,8 +60,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public Guid BusCycleTaskGuid { get; set; }
 
-        /// <summary>The descriptions read here name no driver.</summary>
-        public IDriverInfo DriverInfo => null;
+        /// <summary>The descriptions read here name no driver of a connector: its driver info is empty.</summary>
+        public IDriverInfo DriverInfo { get; } = new DriverInfo();
         public string IoUpdateTask { get; set; }
 
         /// <summary>The device that this connector's device is plugged into: the device object above it in the project.</summary>
@@ -70,6 +72,37 @@ namespace PELTELOR.ElreVia.DeviceObject
                 return null;
             return SystemInstances.ObjectMgr.GetObjectToRead(meta.ProjectHandle, meta.ParentObjectGuid).Object as IDeviceObject;
         }
+
+        public IMetaObject GetMetaObject() => _device.MetaObject;
+
+        /// <summary>The connectors (role Child, of the same interface) of the devices below this one's device in the project.</summary>
+        public IIoProvider[] Children
+        {
+            get
+            {
+                IMetaObject meta = _device.MetaObject;
+                if (meta == null || ConnectorRole != ConnectorRole.Parent)
+                    return new IIoProvider[0];
+                return meta.SubObjectGuids.Select(g => SystemInstances.ObjectMgr.GetObjectToRead(meta.ProjectHandle, g).Object as DeviceObject).Where(d => d != null)
+                    .SelectMany(d => d.GetConnectors(ConnectorRole.Child)).Where(c => c.Interface == Interface).ToArray();
+            }
+        }
+
+        // What the description may say of the connector beyond its id, role and interface; the descriptions read here leave it at its default.
+        public string[] AllowedPages => new string[0];
+        public bool AlwaysMapping { get; set; }
+        public string Client => string.Empty;
+        public uint MaxInputSize => 0;
+        public uint MaxOutputSize => 0;
+        public uint MaxInOutputSize => 0;
+        public Guid ClientTypeGuid => Guid.Empty;
+        public string ClientConnectorInterface => string.Empty;
+        public int ClientConnectorId => -1;
+        public System.Collections.ArrayList AdditionalInterfaces { get; } = new System.Collections.ArrayList();
+        public bool HideInStatusPage => false;
+        public IDeviceIdentification[] AllowOnlyDevices => new IDeviceIdentification[0];
+        public bool AlwaysMappingDisabled { get; set; }
+        public bool UseBlobInitConst { get; set; }
 
         /// <summary>An iterator over the device tree that starts at this connector.</summary>
         public IIoModuleIterator CreateModuleIterator()

@@ -99,6 +99,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         public DeviceObject CreateDevice()
         {
             DeviceObject device = new DeviceObject(DeviceIdentification, DeviceInfo);
+            foreach (XmlElement type in _root.SelectNodes("Types/Type"))
+                device.TypeDefinitions.Types[type.GetAttribute("name")] = type;
             XmlElement set = _root["DeviceParameterSet"];
             if (set != null)
                 ReadParameters(set, (ParameterSet)device.DeviceParameterSet);
@@ -124,7 +126,7 @@ namespace PELTELOR.ElreVia.DeviceObject
                     instances.Add(new FbInstance(fb.GetAttribute("variable"), fb.GetAttribute("fbNameDiag")));
                 libs.Add(new RequiredLib(lib.GetAttribute("client"), instances.ToArray()));
             }
-            ((DriverInfo)device.DriverInfo).RequiredLibs = libs.ToArray();
+            ((DriverInfo)device.DriverInfo).RequiredLibs = new RequiredLibsList(libs);
             foreach (XmlElement s in _root.SelectNodes("Strings/String"))
                 ((StringTable)device.StringTable).Add(s.GetAttribute("namespace"), s.GetAttribute("id"), s.InnerText);
             return device;
@@ -142,13 +144,26 @@ namespace PELTELOR.ElreVia.DeviceObject
                 Parameter parameter = (Parameter)set.AddParameter(lId, p.GetAttribute("name"), access, access, channel, p.GetAttribute("type"));
                 parameter.Describe(p.GetAttribute("description"), p.GetAttribute("unit"), Attr(p, "min"), Attr(p, "max"), Attr(p, "default"));
                 parameter.DriverSpecific = p.GetAttribute("driverSpecific");
-                foreach (XmlElement c in p.SelectNodes("Component"))
-                    parameter.AddComponent(c.GetAttribute("name"), c.GetAttribute("type")).Describe(c.GetAttribute("description"), c.GetAttribute("unit"), Attr(c, "min"), Attr(c, "max"), Attr(c, "default"));
+                if (p.SelectNodes("Component").Count > 0)
+                    AddComponents(parameter, p, set.Device.TypeDefinitions);
                 long lSource;
                 if (long.TryParse(p.GetAttribute("online"), out lSource))
                     parameter.OnlineSourceId = lSource;
                 else if (p.HasAttribute("online"))
                     parameter.OnlineVariable = p.GetAttribute("online");
+            }
+        }
+
+        /// <summary>Adds the components that the element names to the parameter; a component of a declared type gets that type's members.</summary>
+        internal static void AddComponents(Parameter parameter, XmlElement e, ITypeList types)
+        {
+            foreach (XmlElement c in e.SelectNodes("Component"))
+            {
+                Parameter component = parameter.AddComponent(c.GetAttribute("name"), c.GetAttribute("type"));
+                component.Describe(c.GetAttribute("description"), c.GetAttribute("unit"), Attr(c, "min"), Attr(c, "max"), Attr(c, "default"));
+                XmlElement type;
+                if (types.Types.TryGetValue(c.GetAttribute("type"), out type))
+                    AddComponents(component, type, types);
             }
         }
 

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A change of any of its parameters raises ParameterChanged with the connector's id, or -1 for
     /// the device's own parameter set.
     /// </summary>
-    public class DeviceObject : IDeviceObject6, IIoProvider, ICloneable
+    public class DeviceObject : IDeviceObject14, IIoProvider, ICloneable
     {
         /// <summary>The connector id that ParameterChanged reports for the device's own parameters.</summary>
         public const int DeviceParameterSetConnectorId = -1;
@@ -36,6 +36,11 @@ namespace PELTELOR.ElreVia.DeviceObject
         public IDeviceInfo DeviceInfo { get; private set; }
 
         public IConnectorCollection Connectors => _connectors;
+
+        /// <summary>The connectors of the device's own buses (role Parent).</summary>
+        public IIoProvider[] Children => GetConnectors(ConnectorRole.Parent);
+
+        public ITypeList TypeDefinitions { get; } = new TypeList();
 
         public IStringTable StringTable { get; } = new StringTable();
 

@@ -13,8 +13,13 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public bool EnableDiagnosis { get; set; }
 
-        public IRequiredLib[] RequiredLibs { get; set; } = new IRequiredLib[0];
+        public IRequiredLibsList2 RequiredLibs { get; set; } = new RequiredLibsList(new IRequiredLib[0]);
 
-        internal DriverInfo Copy() => (DriverInfo)MemberwiseClone();
+        internal DriverInfo Copy()
+        {
+            DriverInfo copy = (DriverInfo)MemberwiseClone();
+            copy.RequiredLibs = new RequiredLibsList(RequiredLibs);
+            return copy;
+        }
     }
 }

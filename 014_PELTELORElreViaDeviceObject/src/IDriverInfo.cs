@@ -6,6 +6,6 @@ namespace PELTELOR.ElreVia.DeviceObject
     public interface IDriverInfo
     {
         /// <summary>The libraries that the driver needs.</summary>
-        IRequiredLib[] RequiredLibs { get; }
+        IRequiredLibsList2 RequiredLibs { get; }
     }
 }

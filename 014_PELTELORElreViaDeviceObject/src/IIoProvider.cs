@@ -9,5 +9,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         IDriverInfo DriverInfo { get; }
 
         IMetaObject GetMetaObject();
+
+        /// <summary>The providers below this one in the device tree.</summary>
+        IIoProvider[] Children { get; }
     }
 }

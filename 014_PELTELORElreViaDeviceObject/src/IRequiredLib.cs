@@ -6,6 +6,6 @@ namespace PELTELOR.ElreVia.DeviceObject
     [ReleasedInterface]
     public interface IRequiredLib
     {
-        IFbInstance[] FbInstances { get; }
+        IFbInstanceList2 FbInstances { get; }
     }
 }

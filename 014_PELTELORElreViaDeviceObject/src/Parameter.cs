@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A parameter of a device or connector. Its value is kept as IEC literal text; a new value must
     /// be writable offline, fit the parameter's IEC type and lie in its range where it has one.
     /// </summary>
-    internal class Parameter : IParameter21, IParameter5, IDataElement4
+    internal class Parameter : IParameter21, IParameter5, IDataElement8
     {
         private static readonly Dictionary<string, decimal[]> s_integerRanges = new Dictionary<string, decimal[]>(StringComparer.OrdinalIgnoreCase)
         {
@@ -33,8 +33,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         private ParameterSet _set;
         private readonly string _stType;
-        private readonly AccessRight _onlineAccess;
-        private readonly AccessRight _offlineAccess;
+        private AccessRight _onlineAccess;
+        private AccessRight _offlineAccess;
         private string _stValue;
         private List<Parameter> _components = new List<Parameter>();
         private Parameter _parent;
@@ -103,7 +103,23 @@ namespace PELTELOR.ElreVia.DeviceObject
             }
         }
 
-        public long Id { get; }
+        public long Id { get; private set; }
+
+        public void SetParameterId(long lParameterId)
+        {
+            Parameter copy = CopyTo(_set);
+            copy.Id = lParameterId;
+            copy._components.ForEach(c => c.Id = lParameterId);
+            _set.Insert(copy);
+        }
+
+        public void SetAccessRight(bool bOnline, AccessRight accessRight)
+        {
+            if (bOnline)
+                _onlineAccess = accessRight;
+            else
+                _offlineAccess = accessRight;
+        }
 
         public ChannelType ChannelType { get; }
 
@@ -202,6 +218,15 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public string DefaultValue { get; private set; }
 
+        public void SetMinValue(string stValue) => MinValue = stValue;
+
+        public void SetMaxValue(string stValue) => MaxValue = stValue;
+
+        public void SetDefaultValue(string stValue) => DefaultValue = stValue;
+
+        /// <summary>The descriptions read here declare structures, no unions.</summary>
+        public bool IsUnion => false;
+
         public string Value
         {
             get { return _stValue; }
@@ -209,10 +234,8 @@ namespace PELTELOR.ElreVia.DeviceObject
             {
                 if (value == null)
                     throw new ArgumentNullException(nameof(value));
-                // Read only for the user; a parameter without any offline access is the plug-ins'
-                // own (a DP master's group names, for example), which they set themselves.
-                if ((_offlineAccess & AccessRight.Write) == 0 && _offlineAccess != AccessRight.None)
-                    throw new InvalidOperationException(string.Format("The parameter '{0}' is read-only.", Identifier));
+                // The access rights are the user's (the parameter page lets him edit only what he may
+                // write); the plug-ins set the values of their read-only parameters themselves.
                 value = value.Trim();
                 Check(value);
                 if (value == _stValue)

@@ -1,10 +1,14 @@
+using System.Collections.Generic;
+
 namespace PELTELOR.ElreVia.DeviceObject
 {
     /// <summary>
-    /// A section of a parameter set.
+    /// A section of a parameter set, with the sections in it.
     /// </summary>
-    internal class ParameterSection : IParameterSection
+    internal class ParameterSection : IParameterSection2
     {
+        private readonly List<IParameterSection> _subSections = new List<IParameterSection>();
+
         internal ParameterSection(string stName, string stDescription)
         {
             Name = stName;
@@ -13,5 +17,19 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public string Name { get; }
         public string Description { get; }
+
+        public IParameterSection[] SubSections => _subSections.ToArray();
+
+        public IParameterSection AddSubSection(IStringRef name, IStringRef description, int nIndex)
+        {
+            ParameterSection section = new ParameterSection(StringRef.TextOf(name), StringRef.TextOf(description));
+            _subSections.Insert(nIndex < 0 || nIndex > _subSections.Count ? _subSections.Count : nIndex, section);
+            return section;
+        }
+
+        public void RemoveSubSection(IParameterSection section)
+        {
+            _subSections.Remove(section);
+        }
     }
 }

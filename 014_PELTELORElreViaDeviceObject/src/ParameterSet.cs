@@ -39,6 +39,9 @@ namespace PELTELOR.ElreVia.DeviceObject
                 throw new ArgumentException("The parameter id " + lParameterId + " is in use.");
             Parameter parameter = new Parameter(this, lParameterId, stName, onlineAccess, offlineAccess, channelType, stType);
             _parameters.Add(parameter);
+            System.Xml.XmlElement type;
+            if (Device.TypeDefinitions.Types.TryGetValue(stType, out type))
+                DeviceDescription.AddComponents(parameter, type, Device.TypeDefinitions);
             return parameter;
         }
 
@@ -89,6 +92,13 @@ namespace PELTELOR.ElreVia.DeviceObject
             ParameterSection section = new ParameterSection(StringRef.TextOf(name), StringRef.TextOf(description));
             _sections.Add(section);
             return section;
+        }
+
+        /// <summary>Adds the parameter (a copy under another id) in place of one of its id.</summary>
+        internal void Insert(Parameter parameter)
+        {
+            RemoveParameter(parameter.Id);
+            _parameters.Add(parameter);
         }
 
         public void RemoveParameter(long lParameterId)

@@ -6,11 +6,11 @@ namespace PELTELOR.ElreVia.DeviceObject
         public RequiredLib(string stClient, IFbInstance[] instances)
         {
             Client = stClient;
-            FbInstances = instances;
+            FbInstances = new FbInstanceList(instances);
         }
 
         public string Client { get; }
 
-        public IFbInstance[] FbInstances { get; }
+        public IFbInstanceList2 FbInstances { get; }
     }
 }

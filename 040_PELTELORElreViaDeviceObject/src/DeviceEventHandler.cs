@@ -20,7 +20,9 @@ namespace PELTELOR.ElreVia.DeviceObject
         Write = 2,
         /// <summary>read and write</summary>
         [ReleasedEnumMember]
-        ReadWrite = 3
+        ReadWrite = 3,
+        /// <summary>read access right (the spelling that 088 uses)</summary>
+        read = Read
     }
 
     /// <summary>channel data type</summary>
@@ -38,7 +40,9 @@ namespace PELTELOR.ElreVia.DeviceObject
         Output = 2,
         /// <summary>device reads updated output; but writable for IEC program; ElreVia ignores updated output</summary>
         [ReleasedEnumMember]
-        OutputReadOnly = 3
+        OutputReadOnly = 3,
+        /// <summary>type does not apply (the spelling that 088 uses)</summary>
+        none = None
     }
 
     /// <summary>

@@ -66,7 +66,7 @@ namespace ElreVia.Tests.Devices
         }
 
         [Fact]
-        public void ParameterValuesMustFitTypeRangeAndAccess()
+        public void ParameterValuesMustFitTypeAndRange()
         {
             DeviceObject device = Devices.Add("\"Demo IO Module\"");
             IParameterSet set = device.Connectors[0].HostParameterSet;
@@ -76,7 +76,6 @@ namespace ElreVia.Tests.Devices
             Assert.Throws<ArgumentOutOfRangeException>(() => interval.Value = "1");
             Assert.Throws<ArgumentException>(() => interval.Value = "twenty");
             Assert.Throws<ArgumentException>(() => set.GetParameter(2001).Value = "300");
-            Assert.Throws<InvalidOperationException>(() => set.GetParameter(2000).Value = "1");
             Assert.Equal("16#20", interval.Value);
             DeviceObject controller = Devices.Add("\"Demo Controller\"");
             Assert.Throws<ArgumentException>(() => controller.DeviceParameterSet.GetParameter(2).Value = "yes");

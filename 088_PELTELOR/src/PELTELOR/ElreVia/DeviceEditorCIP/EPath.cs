@@ -157,6 +157,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 								listValues[j] = bDummy.ToString("x");
 							}
 						}
+						// The list holds the bytes: nothing is left to read byte by byte below.
+						stLine = string.Empty;
 					}
 					else
 						return false;

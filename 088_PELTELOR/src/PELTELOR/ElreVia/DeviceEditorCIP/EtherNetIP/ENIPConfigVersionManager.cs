@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
                     TypeClass typclass;
                     IParameter configParam = connector.HostParameterSet.GetParameter(lParamId);
 
-                    cfi.GetInteger(configParam.Value, out objResult, out typclass);
+                    ((IConverterFromIEC2)cfi).GetInteger(configParam.Value, out objResult, out typclass);
 
                     // BitConverter uses machine byte order, little-endian on Windows, so
                     // bytearray[3] holds the high byte. Example: 50660352 gives bytes {0, 4, 5,

@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public string stConnectionName = string.Empty;
 
-        public string stHelp = string.Empty;
+        public string stHelpString = string.Empty;
 
         public string stConnectionTag = string.Empty;
 
@@ -76,7 +76,95 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
         public EPath ConnectionPath { get; set; } = new EPath();
 
         /// <summary>The connection path as the EDS file writes it (placeholders not resolved).</summary>
-        public string DefaultEDSPath { get; set; } = string.Empty;
+        public EPath DefaultEDSPath { get; set; } = new EPath();
+
+        /// <summary>The path as the EDS file writes it (with its placeholders).</summary>
+        private string _stEDSPath = string.Empty;
+
+        // The configuration of the connection as the scanner stores it (EthernetIPDevice: host
+        // parameters of the connection's settings structure).
+        public ushort usConnectionNumber;
+        public byte byTimeoutMultiplier;
+        public ushort usOTConnectionParams;
+        public ushort usTOConnectionParams;
+        public byte byTransportClass_Trigger;
+        public uint uiTransmissionInhibitScanner;
+        public uint uiTransmissionInhibitTarget;
+        public ushort usConnectionFlags;
+
+        /// <summary>The default configuration data of a generic connection.</summary>
+        public byte[] byDefData;
+
+        /// <summary>Makes this a generic connection: one that no EDS file describes, its sizes and settings all set by the user.</summary>
+        public void GenericConnection()
+        {
+            IsGenericConnection = true;
+            stConnectionName = Strings.GenericConnection;
+            bOTSizeValid = true;
+            bTOSizeValid = true;
+        }
+
+        /// <summary>Takes what the EDS file's connection describes (its options, formats, sizes, assemblies and path), not the configuration.</summary>
+        public void CloneOnlyEDSData(EthernetIPConnection edsConnection)
+        {
+            uiTriggerAndTransport = edsConnection.uiTriggerAndTransport;
+            uiConnectionParameters = edsConnection.uiConnectionParameters;
+            bOTRPIValid = edsConnection.bOTRPIValid;
+            bTORPIValid = edsConnection.bTORPIValid;
+            uiOTSize = edsConnection.uiOTSize;
+            uiTOSize = edsConnection.uiTOSize;
+            OTParameter = edsConnection.OTParameter;
+            TOParameter = edsConnection.TOParameter;
+            stOTFormat = edsConnection.stOTFormat;
+            stTOFormat = edsConnection.stTOFormat;
+            proxyConfigParameterSize = edsConnection.proxyConfigParameterSize;
+            targetConfigParameterSize = edsConnection.targetConfigParameterSize;
+            proxyConfigAssembly = edsConnection.proxyConfigAssembly;
+            targetConfigAssembly = edsConnection.targetConfigAssembly;
+            ConsumingAssembly = edsConnection.ConsumingAssembly;
+            ProducingAssembly = edsConnection.ProducingAssembly;
+            stConnectionTag = edsConnection.stConnectionTag;
+            _stEDSPath = edsConnection._stEDSPath;
+            DefaultEDSPath = new EPath();
+            DefaultEDSPath.Clone(edsConnection.DefaultEDSPath);
+            IsGenericConnection = edsConnection.IsGenericConnection;
+        }
+
+        /// <summary>Takes the configuration of the other connection (name, timing, settings words, sizes).</summary>
+        public void Clone(EthernetIPConnection other)
+        {
+            stConnectionName = other.stConnectionName;
+            stHelpString = other.stHelpString;
+            usConnectionNumber = other.usConnectionNumber;
+            uiRPI = other.uiRPI;
+            uiOTRPI = other.uiOTRPI;
+            uiTORPI = other.uiTORPI;
+            byTimeoutMultiplier = other.byTimeoutMultiplier;
+            ApplicationType = other.ApplicationType;
+            usOTConnectionParams = other.usOTConnectionParams;
+            usTOConnectionParams = other.usTOConnectionParams;
+            byTransportClass_Trigger = other.byTransportClass_Trigger;
+            uiTransmissionInhibitScanner = other.uiTransmissionInhibitScanner;
+            uiTransmissionInhibitTarget = other.uiTransmissionInhibitTarget;
+            usConnectionFlags = other.usConnectionFlags;
+            uiProxyConfigSize = other.uiProxyConfigSize;
+            uiTargetConfigSize = other.uiTargetConfigSize;
+            uiOTSize = other.uiOTSize;
+            uiTOSize = other.uiTOSize;
+            DefaultEDSPath = other.DefaultEDSPath;
+        }
+
+        /// <summary>
+        /// Gives the connection assemblies of its own: copies of the EDS file's (which the cache
+        /// shares), or generic ones of the connection's sizes where the file names none.
+        /// </summary>
+        public void CreateAssemblies()
+        {
+            ProducingAssembly = ProducingAssembly != null ? (CIPAssembly)ProducingAssembly.Clone() : CIPAssembly.CreateGenericAssembly(0, (int)uiTOSize, Strings.GenericConnection);
+            ConsumingAssembly = ConsumingAssembly != null ? (CIPAssembly)ConsumingAssembly.Clone() : CIPAssembly.CreateGenericAssembly(0, (int)uiOTSize, Strings.GenericConnection);
+            proxyConfigAssembly = proxyConfigAssembly != null ? (CIPAssembly)proxyConfigAssembly.Clone() : uiProxyConfigSize > 0 ? CIPAssembly.CreateGenericAssembly(0, (int)uiProxyConfigSize, Strings.GenericConnection) : null;
+            targetConfigAssembly = targetConfigAssembly != null ? (CIPAssembly)targetConfigAssembly.Clone() : uiTargetConfigSize > 0 ? CIPAssembly.CreateGenericAssembly(0, (int)uiTargetConfigSize, Strings.GenericConnection) : null;
+        }
 
         public bool IsGenericConnection { get; set; }
 
@@ -175,8 +263,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             ReadNumber(edsFile, items[10], out uiTargetConfigSize, out targetConfigParameterSize);
             targetConfigAssembly = edsFile.GetAssembly(items[11]);
             stConnectionName = DeviceNetIOEntry.Unquote(items[12]);
-            stHelp = DeviceNetIOEntry.Unquote(items[13]);
-            DefaultEDSPath = DeviceNetIOEntry.Unquote(string.Join(",", items, 14, items.Length - 14));
+            stHelpString = DeviceNetIOEntry.Unquote(items[13]);
+            _stEDSPath = DeviceNetIOEntry.Unquote(string.Join(",", items, 14, items.Length - 14));
             // Without a size item the size is the assembly's.
             if (!bOTSizeValid && ConsumingAssembly != null)
                 uiOTSize = (uint)ConsumingAssembly.Size;
@@ -189,9 +277,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             uiRPI = bOTRPIValid && bTORPIValid ? (uiOTRPI + uiTORPI) / 2 : bOTRPIValid ? uiOTRPI : uiTORPI;
 
             ConnectionPath = new EPath();
-            if (!ConnectionPath.SetEPath(DefaultEDSPath, true))
+            if (!ConnectionPath.SetEPath(_stEDSPath, true))
                 return false;
             ConnectionPath.ResolvePlaceholders(edsFile);
+            DefaultEDSPath = new EPath();
+            DefaultEDSPath.Clone(ConnectionPath);
 
             ApplicationType = EDSConnectionApplicationType;
             Direction = EDSConnectionDirection;
@@ -218,7 +308,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bTORPIValid, uiTORPI, _toRPIParameter), Item(bTOSizeValid, uiTOSize, TOParameter), stTOFormat);
             sb.AppendFormat("\t{0},{1},\r\n", Item(proxyConfigParameterSize != null, uiProxyConfigSize, proxyConfigParameterSize), proxyConfigAssembly?.AssemblyKey ?? string.Empty);
             sb.AppendFormat("\t{0},{1},\r\n", Item(targetConfigParameterSize != null, uiTargetConfigSize, targetConfigParameterSize), targetConfigAssembly?.AssemblyKey ?? string.Empty);
-            sb.AppendFormat("\t\"{0}\",\r\n\t\"{1}\",\r\n\t\"{2}\";\r\n", stConnectionName, stHelp, DefaultEDSPath);
+            sb.AppendFormat("\t\"{0}\",\r\n\t\"{1}\",\r\n\t\"{2}\";\r\n", stConnectionName, stHelpString, _stEDSPath);
         }
 
         /// <summary>A number item as the file writes it: the parameter's key, the number, or empty.</summary>
@@ -253,6 +343,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             EthernetIPConnection clone = (EthernetIPConnection)MemberwiseClone();
             clone.ConnectionPath = new EPath();
             clone.ConnectionPath.Clone(ConnectionPath);
+            clone.DefaultEDSPath = new EPath();
+            clone.DefaultEDSPath.Clone(DefaultEDSPath);
             return clone;
         }
 

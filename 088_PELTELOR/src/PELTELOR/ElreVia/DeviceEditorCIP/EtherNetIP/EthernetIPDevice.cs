@@ -11,7 +11,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 	using System.Windows.Forms;
 	using System.Linq;
 
-	using PELTELOR.ElreVia.Core.Engine;
 	using PELTELOR.ElreVia.Core.LanguageModel;
 	using PELTELOR.ElreVia.DeviceObject;
 	using PELTELOR.ElreVia.DeviceEditorCIP.Mapping;

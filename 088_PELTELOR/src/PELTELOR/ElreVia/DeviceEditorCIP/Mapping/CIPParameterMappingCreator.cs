@@ -37,6 +37,35 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Mapping
         private const long PARAMETERID_TEMPSWAP = 0x1000FFFB;
 
         /// <summary>
+        /// Maps each parameter of the connection's producing assembly to an input channel and each
+        /// of its consuming assembly to an output channel, with their ParamN and CIPParam structures
+        /// under the same offset.
+        /// </summary>
+        public override void CreateMapping(IConnector connector, EthernetIPConnection connection, ref long lLastInputChannel, ref long lLastOutputChannel, bool bCreateFillBytes)
+        {
+            if (connection.ProducingAssembly != null)
+            {
+                foreach (AssemblyParameter parameter in connection.ProducingAssembly.AssemblyParameters)
+                    AddChannel(connector, connection, parameter, ChannelType.Input, lLastInputChannel++ - PARAMETERID_BASECHANNELINPUT, bCreateFillBytes);
+            }
+            if (connection.ConsumingAssembly != null)
+            {
+                foreach (AssemblyParameter parameter in connection.ConsumingAssembly.AssemblyParameters)
+                    AddChannel(connector, connection, parameter, ChannelType.Output, lLastOutputChannel++ - PARAMETERID_BASECHANNELOUTPUT, bCreateFillBytes);
+            }
+        }
+
+        private void AddChannel(IConnector connector, EthernetIPConnection connection, AssemblyParameter parameter, ChannelType eType, long lOffset, bool bCreateFillBytes)
+        {
+            string stType, stBaseType;
+            GetIECType(parameter, out stType, out stBaseType);
+            bool bInput = eType == ChannelType.Input;
+            AddChannelMappingParameter(connector, (bInput ? PARAMETERID_BASECHANNELINPUT : PARAMETERID_BASECHANNELOUTPUT) + lOffset, stBaseType, stType, parameter.stParameterName, eType, AccessRight.ReadWrite, connection);
+            AddChannelParamN(connector, (bInput ? PARAMETERID_PARAMETERCHANNELINPUT : PARAMETERID_PARAMETERCHANNELOUTPUT) + lOffset, parameter.stParameterName, ChannelType.None, AccessRight.None, connection, parameter, bCreateFillBytes);
+            AddCIPParamN(connector, (bInput ? PARAMETERID_CIPPARAMINPUT : PARAMETERID_CIPPARAMOUTPUT) + lOffset, parameter.stParameterName, ChannelType.None, AccessRight.None, connection, parameter, bCreateFillBytes);
+        }
+
+        /// <summary>
         /// Insert a new Channel to the Channelmapping if the user add a sensor variable
         /// </summary>
         /// <param name="connector">Current connector</param>

@@ -1,0 +1,73 @@
+using System.Collections;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.TaskConfig;
+using Xunit;
+
+namespace ElreVia.Tests.DeviceEditorCIP
+{
+    /// <summary>
+    /// A remote adapter below an EtherNet/IP scanner in a project: the connections of its EDS file
+    /// stored in its connector's host parameters, with the scanner's bus cycle, and their I/O channels.
+    /// </summary>
+    public class EthernetIPDeviceTests
+    {
+        /// <summary>A scanner with a remote adapter below it in the test's project, its bus driven by a new task of the interval (ms); gives the adapter's connector.</summary>
+        private static IConnector AdapterBelowScannerWithBusTask(string stInterval)
+        {
+            IDeviceObject scanner = ElreVia.Tests.Devices.Devices.Add("\"Demo EtherNet/IP Scanner\"");
+            int nProject = scanner.MetaObject.ProjectHandle;
+            string stScanner = ObjectPaths.PathOf(scanner.MetaObject.ObjectGuid);
+            Host.Batch("object addbelow " + stScanner + " Device \"Demo EtherNet/IP Remote IO\"");
+            string stApp = TextEditing.Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " \"Task Configuration\"");
+            Host.Batch("object addbelow \"" + stApp + "/Task Configuration\" Task BusTask PLC_PRG");
+            System.Guid task = ObjectPaths.Find(stApp + "/Task Configuration/BusTask");
+            ((ITaskObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, task).Object).Interval = stInterval;
+            scanner.Connectors[0].BusCycleTaskGuid = task;
+            System.Guid adapter = SystemInstances.ObjectMgr.GetObjectToRead(nProject, scanner.MetaObject.ObjectGuid).SubObjectGuids[0];
+            return ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, adapter).Object).Connectors[0];
+        }
+
+        [Fact]
+        public void AConnectionOfTheEdsIsStoredWithTheBusCycleAsRpiReadBackAndMapped()
+        {
+            IConnector adapter = AdapterBelowScannerWithBusTask("4");
+            EthernetIPDevice device = new EthernetIPDevice(adapter);
+
+            device.AddConnection("Input Only");
+            device.AddConnection("Exclusive Owner");
+
+            IParameterSet set = adapter.HostParameterSet;
+            Assert.Equal("1", set.GetParameter(268435456).Value);
+            IParameter settings = set.GetParameter(268435457);
+            Assert.Equal("Exclusive Owner", settings.Section.Name);
+            Assert.Equal("4000", settings.SubElements["RPI"].Value);
+            Assert.Equal("[16#20,16#04,16#24,16#66,16#2C,16#64,16#2C,16#65]", set.GetParameter(268443649).Value);
+            Assert.Equal("Input1", set.GetParameter(0x10010000).Identifier);
+            Assert.Equal(ChannelType.Output, set.GetParameter(0x10020000).ChannelType);
+            Assert.False(set.Contains(0x10010001));
+
+            ArrayList connections = device.ReadAllConnectionsFromConfig(adapter);
+            EthernetIPConnection connection = (EthernetIPConnection)Assert.Single(connections);
+            Assert.Equal("Exclusive Owner", connection.stConnectionName);
+            Assert.Equal(4u, connection.uiRPI);
+            Assert.Equal("20 04 24 66 2C 64 2C 65", connection.ConnectionPath.ToString());
+            Assert.Equal(1, connection.ProducingAssembly.Size);
+        }
+
+        [Fact]
+        public void TheAdaptersAddressIsSetAsBytesAndAnAddressThatIsNoneIsRefused()
+        {
+            EthernetIPDevice device = new EthernetIPDevice(AdapterBelowScannerWithBusTask("10"));
+
+            Assert.True(device.SetIP("10.0.7.31"));
+            Assert.False(device.SetIP("10.0.7.300"));
+
+            Assert.Equal("10.0.7.31", device.GetIP());
+        }
+    }
+}
