@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             return new DeviceManagerInfo(nProjectHandle, objectGuid);
         }
 
-        public IDeviceManagerBuffer CreateDeviceBuffer(Func<IDeviceManagerInfo, bool> predicate)
+        public IDeviceManagerBuffer CreateDeviceBuffer(Predicate<IDeviceManagerInfo> predicate)
         {
             return new DeviceBuffer(predicate);
         }
@@ -67,9 +67,9 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// <summary>The devices of the primary project that a predicate takes.</summary>
     internal class DeviceBuffer : IDeviceManagerBuffer
     {
-        private readonly Func<IDeviceManagerInfo, bool> _predicate;
+        private readonly Predicate<IDeviceManagerInfo> _predicate;
 
-        internal DeviceBuffer(Func<IDeviceManagerInfo, bool> predicate)
+        internal DeviceBuffer(Predicate<IDeviceManagerInfo> predicate)
         {
             _predicate = predicate;
         }

@@ -19,6 +19,6 @@ namespace PELTELOR.ElreVia.DeviceObject
         IDeviceManagerInfo CreateInfo(int nProjectHandle, Guid objectGuid);
 
         /// <summary>The devices of the primary project that the predicate takes, found anew on each read.</summary>
-        IDeviceManagerBuffer CreateDeviceBuffer(Func<IDeviceManagerInfo, bool> predicate);
+        IDeviceManagerBuffer CreateDeviceBuffer(Predicate<IDeviceManagerInfo> predicate);
     }
 }

@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.DeviceObject
 {
     /// <summary>A device object with the data types that its description declares.</summary>
     [ReleasedInterface]
-    public interface IDeviceObject14 : IDeviceObject6
+    public interface IDeviceObject14 : IDeviceObject10
     {
         ITypeList TypeDefinitions { get; }
     }

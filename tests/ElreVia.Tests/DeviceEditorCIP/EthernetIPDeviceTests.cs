@@ -69,5 +69,14 @@ namespace ElreVia.Tests.DeviceEditorCIP
 
             Assert.Equal("10.0.7.31", device.GetIP());
         }
+
+        [Fact]
+        public void AnAddedScannerOfAnotherMakerTakesTheConfigVersionThatItNeeds()
+        {
+            DeviceObject scanner = ElreVia.Tests.Devices.Devices.Add("\"Demo EtherNet/IP Scanner\"");
+
+            Assert.Equal("50660864", scanner.Connectors[0].HostParameterSet.GetParameter(1879052288).Value);
+            Assert.Equal(new System.Version(3, 5, 6, 0), ENIPConfigVersionManager.GetConfigVersion(scanner));
+        }
     }
 }

@@ -15,6 +15,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 
         public static IMessageStorage MessageStorage => SystemInstances.MessageStorage;
 
+        public static Core.Objects.IObjectManager ObjectMgr => SystemInstances.ObjectMgr;
+
+        public static IDeviceManager DeviceMgr =>
+            (IDeviceManager)ComponentManager.Singleton.GetSystemInstance("PELTELOR.ElreVia.DeviceObject.IDeviceManager");
+
         public static IDeviceRepository DeviceRepository =>
             (IDeviceRepository)ComponentManager.Singleton.GetSystemInstance("PELTELOR.ElreVia.DeviceObject.IDeviceRepository");
 

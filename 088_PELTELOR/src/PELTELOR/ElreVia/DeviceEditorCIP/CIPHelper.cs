@@ -46,6 +46,12 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
             return items.ToArray();
         }
 
+        /// <summary>The device object that the meta object holds; null for another object.</summary>
+        public static IDeviceObject GetDeviceObject(IMetaObject metaObject)
+        {
+            return metaObject.Object as IDeviceObject;
+        }
+
         /// <summary>Bytes as the IEC array literal of a host parameter: [192, 168, 0, 10].</summary>
         public static string ConvertByteArrayToString(byte[] data)
         {

@@ -1,6 +1,8 @@
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceObject;
 
 namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
@@ -47,9 +49,28 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
         }
 
         /// <summary>The library that runs the scanner (its connector's driver, else its device's); null where it names none.</summary>
-        public static IRequiredLib GetRequiredLib(IConnector10 scanner)
+        public static IRequiredLib GetRequiredLib(IConnector2 scanner)
         {
             return scanner.DriverInfo.RequiredLibs.FirstOrDefault() ?? (scanner.GetDeviceObject() as IDeviceObject2)?.DriverInfo.RequiredLibs.FirstOrDefault();
+        }
+
+        /// <summary>A device with a scanner of this product.</summary>
+        public static bool IsELREVIAScanner(IDeviceObject device)
+        {
+            return IsELREVIAScanner(GetScannerConnector(device));
+        }
+
+        /// <summary>Whether the object is a device with a connector of the module type (100 scanner, 101 remote adapter).</summary>
+        public static bool IsDeviceTypeOf(IMetaObjectStub metaObject, ushort usModuleType)
+        {
+            IDeviceObject device = SystemInstances.ObjectMgr.GetObjectToRead(metaObject.ProjectHandle, metaObject.ObjectGuid).Object as IDeviceObject;
+            return device != null && device.Connectors.Cast<IConnector>().Any(c => c.ModuleType == usModuleType);
+        }
+
+        /// <summary>The device's remote adapter connector (the one it plugs into a scanner with); null where it has none.</summary>
+        public static IConnector10 GetAdapterConnector(IDeviceObject device)
+        {
+            return device.Connectors.Cast<IConnector>().FirstOrDefault(c => c.ModuleType == DeviceCategoryIds.ETHERNETIP_TARGET) as IConnector10;
         }
 
         /// <summary>A scanner of this product: a scanner connector that its driver runs through a library of the IEC code.</summary>

@@ -45,6 +45,9 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         event ObjectModifiedEventHandler ObjectModified;
 
+        /// <summary>Raised before an object is removed, while it can still be read; a handler may refuse the removal.</summary>
+        event ObjectCancelEventHandler ObjectRemoving;
+
         event ObjectRemovedEventHandler ObjectRemoved;
 
         void FinishLoadProject(int nProjectHandle);

@@ -30,6 +30,8 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public event ObjectModifiedEventHandler ObjectModified;
 
+        public event ObjectCancelEventHandler ObjectRemoving;
+
         public event ObjectRemovedEventHandler ObjectRemoved;
 
         /// <summary>The object GUID of each project's workspace object (the project's options), in no project tree.</summary>
@@ -175,6 +177,10 @@ namespace PELTELOR.ElreVia.Core.Objects
         public void RemoveObject(int nProjectHandle, Guid objectGuid)
         {
             MetaObject mo = Get(nProjectHandle, objectGuid);
+            ObjectCancelEventArgs removing = new ObjectCancelEventArgs(nProjectHandle, objectGuid);
+            ObjectRemoving?.Invoke(this, removing);
+            if (removing.CancelReason != null)
+                throw removing.CancelReason;
             foreach (Guid sub in mo.SubObjectGuids)
                 RemoveObject(nProjectHandle, sub);
             Structure(nProjectHandle).Raise(new PSChange(PSChangeAction.RemovingObject, Node(nProjectHandle, objectGuid)));
