@@ -1,4 +1,6 @@
 using System.Collections;
+using System.IO;
+using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP;
@@ -77,6 +79,37 @@ namespace ElreVia.Tests.DeviceEditorCIP
 
             Assert.Equal("50660864", scanner.Connectors[0].HostParameterSet.GetParameter(1879052288).Value);
             Assert.Equal(new System.Version(3, 5, 6, 0), ENIPConfigVersionManager.GetConfigVersion(scanner));
+        }
+
+        /// <summary>A scanner of this product: its driver runs the adapters through a library; host parameter 2007 holds its settings.</summary>
+        private const string ScannerOfThisProduct = @"<DeviceDescription>
+  <Device type=""4096"" id=""0EA1 1101"" version=""1.0.0.0""><Name>Test ENIP Scanner</Name></Device>
+  <Types><Type name=""localTypes:ScannerSettings""><Component name=""IP"" type=""UDINT"" default=""16#0A000007"" /><Component name=""SubnetMask"" type=""UDINT"" /><Component name=""RPI"" type=""UDINT"" default=""10"" /></Type></Types>
+  <DriverInfo><RequiredLib client=""ENIP Scanner Library""><FbInstance variable="""" fbNameDiag=""ENIP_RemoteAdapter"" /></RequiredLib></DriverInfo>
+  <Connector id=""1"" role=""Parent"" interface=""Common.EtherNetIP"" moduleType=""100""><Parameter id=""2007"" name=""Settings"" type=""localTypes:ScannerSettings"" /></Connector>
+</DeviceDescription>";
+
+        [Fact]
+        public void AnAdapterBelowAScannerOfThisProductRunsThroughTheScannersLibraryUntilItIsRemoved()
+        {
+            ElreVia.Tests.Devices.Devices.Add("\"Demo Controller\"");
+            string stFile = Path.GetTempFileName();
+            File.WriteAllText(stFile, ScannerOfThisProduct);
+            DeviceObject scanner = DeviceDescription.Load(stFile).CreateDevice();
+            File.Delete(stFile);
+            SystemInstances.ObjectMgr.AddObject(SystemInstances.Engine.Projects.PrimaryProject.Handle, System.Guid.Empty, System.Guid.NewGuid(), scanner, TextEditing.Ide.Unique("Scanner"), -1);
+            int nProject = scanner.MetaObject.ProjectHandle;
+            Host.Batch("object addbelow " + ObjectPaths.PathOf(scanner.MetaObject.ObjectGuid) + " Device \"Demo EtherNet/IP Remote IO\"");
+            IMetaObject adapter = SystemInstances.ObjectMgr.GetObjectToRead(nProject, SystemInstances.ObjectMgr.GetObjectToRead(nProject, scanner.MetaObject.ObjectGuid).SubObjectGuids[0]);
+            IDriverInfo driver = ((IDeviceObject2)adapter.Object).DriverInfo;
+
+            IRequiredLib library = Assert.Single(driver.RequiredLibs);
+            Assert.Equal("ENIP Scanner Library", ((IRequiredLib2)library).Client);
+            Assert.Equal(adapter.Name, Assert.Single(library.FbInstances).Instance.Variable);
+            Assert.False(ENIPConfigVersionManager.HasConfigVersionParam(scanner));
+
+            SystemInstances.ObjectMgr.RemoveObject(nProject, adapter.ObjectGuid);
+            Assert.Empty(driver.RequiredLibs);
         }
     }
 }
