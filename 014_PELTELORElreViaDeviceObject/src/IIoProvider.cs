@@ -15,5 +15,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         /// <summary>The provider above (the parent device), null at the top.</summary>
         IIoProvider Parent { get; }
+
+        /// <summary>The providers below this one in the device tree.</summary>
+        IIoProvider[] Children { get; }
     }
 }

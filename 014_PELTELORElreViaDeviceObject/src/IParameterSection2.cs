@@ -10,6 +10,9 @@ namespace PELTELOR.ElreVia.DeviceObject
     {
         IParameterSection2[] SubSections { get; }
 
+        /// <summary>Adds a section in this one (nIndex -1: at the end).</summary>
         IParameterSection2 AddSubSection(IStringRef name, IStringRef description, int nIndex);
+
+        void RemoveSubSection(IParameterSection section);
     }
 }

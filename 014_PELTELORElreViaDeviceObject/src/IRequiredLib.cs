@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     [ReleasedInterface]
     public interface IRequiredLib
     {
-        IFbInstance[] FbInstances { get; }
+        IFbInstanceList2 FbInstances { get; }
 
         string LibName { get; }
 

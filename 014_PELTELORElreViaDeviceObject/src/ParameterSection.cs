@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace PELTELOR.ElreVia.DeviceObject
 {
     /// <summary>
-    /// A section of a parameter set.
+    /// A section of a parameter set, with the sections in it.
     /// </summary>
     internal class ParameterSection : IParameterSection2
     {
@@ -17,6 +19,11 @@ namespace PELTELOR.ElreVia.DeviceObject
             return section;
         }
 
+        public void RemoveSubSection(IParameterSection section)
+        {
+            _subSections.Remove(section as ParameterSection);
+        }
+
         internal ParameterSection(string stName, string stDescription)
         {
             Name = stName;
@@ -25,5 +32,19 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public string Name { get; }
         public string Description { get; }
+
+        public IParameterSection[] SubSections => _subSections.ToArray();
+
+        public IParameterSection AddSubSection(IStringRef name, IStringRef description, int nIndex)
+        {
+            ParameterSection section = new ParameterSection(StringRef.TextOf(name), StringRef.TextOf(description));
+            _subSections.Insert(nIndex < 0 || nIndex > _subSections.Count ? _subSections.Count : nIndex, section);
+            return section;
+        }
+
+        public void RemoveSubSection(IParameterSection section)
+        {
+            _subSections.Remove(section);
+        }
     }
 }

@@ -39,7 +39,19 @@ namespace PELTELOR.ElreVia.DeviceObject
                 throw new ArgumentException("The parameter id " + lParameterId + " is in use.");
             Parameter parameter = new Parameter(this, lParameterId, stName, onlineAccess, offlineAccess, channelType, stType);
             _parameters.Add(parameter);
+            System.Xml.XmlElement type;
+            if (Device.TypeDefinitions.Types.TryGetValue(stType, out type))
+                DeviceDescription.AddComponents(parameter, type, Device.TypeDefinitions);
             return parameter;
+        }
+
+        /// <summary>A copy of this set (parameters, sections) for the device.</summary>
+        internal ParameterSet CopyTo(DeviceObject device)
+        {
+            ParameterSet copy = new ParameterSet(device, ConnectorId);
+            copy._parameters.AddRange(_parameters.Select(p => p.CopyTo(copy)));
+            copy._sections.AddRange(_sections);
+            return copy;
         }
 
         /// <summary>Takes the parameters of the other set as DeviceObject.Update says.</summary>
@@ -80,6 +92,13 @@ namespace PELTELOR.ElreVia.DeviceObject
             ParameterSection section = new ParameterSection(StringRef.TextOf(name), StringRef.TextOf(description));
             _sections.Add(section);
             return section;
+        }
+
+        /// <summary>Adds the parameter (a copy under another id) in place of one of its id.</summary>
+        internal void Insert(Parameter parameter)
+        {
+            RemoveParameter(parameter.Id);
+            _parameters.Add(parameter);
         }
 
         public void RemoveParameter(long lParameterId)

@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.DeviceObject
         public RequiredLib(string stClient, IFbInstance[] instances)
         {
             Client = stClient;
-            FbInstances = instances;
+            FbInstances = new FbInstanceList(instances);
         }
 
         public string LibName { get; set; } = string.Empty;
@@ -19,6 +19,6 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public string Client { get; }
 
-        public IFbInstance[] FbInstances { get; }
+        public IFbInstanceList2 FbInstances { get; }
     }
 }
