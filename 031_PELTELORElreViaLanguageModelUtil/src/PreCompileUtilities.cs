@@ -8,7 +8,7 @@ using PELTELOR.ElreVia.Core.LanguageModel;
 namespace PELTELOR.ElreVia.LanguageModelUtilities
 {
     /// <summary>Helpers over the precompiled declarations.</summary>
-    public class PreCompileUtilities : IPreCompileUtilities6, IPreCompileUtilities4, IPreCompileUtilities3
+    public partial class PreCompileUtilities : IPreCompileUtilities6, IPreCompileUtilities4, IPreCompileUtilities3
     {
         public void VisitAllVariables(IVariableVisitor visitor, ISignature4 signature, IPreCompileContext9 context, IExpression expression)
         {

@@ -6,5 +6,11 @@ namespace PELTELOR.ELREVIA.WebBrowserIntegration
     public interface IWBIChromiumWebBrowser : IWBIWebBrowser2
     {
         Control Control { get; }
+
+        bool IsDisposed { get; }
+
+        void Back();
+
+        CefSharp.IBrowser GetBrowser();
     }
 }

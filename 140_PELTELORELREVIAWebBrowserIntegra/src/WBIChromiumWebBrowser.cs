@@ -28,5 +28,11 @@ namespace PELTELOR.ELREVIA.WebBrowserIntegration
         }
 
         public Control Control => (Control)_wrappedObject;
+
+        public bool IsDisposed => Control.IsDisposed;
+
+        public void Back() => ((ChromiumWebBrowser)_wrappedObject).Back();
+
+        public CefSharp.IBrowser GetBrowser() => ((ChromiumWebBrowser)_wrappedObject).GetBrowser();
     }
 }

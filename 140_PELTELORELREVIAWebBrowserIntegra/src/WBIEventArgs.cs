@@ -11,6 +11,9 @@ namespace PELTELOR.ELREVIA.WebBrowserIntegration
         }
 
         public bool IsLoading { get; }
+
+        /// <summary>Whether the browser has a page to go back to.</summary>
+        public bool CanGoBack { get; protected set; }
     }
 
     /// <summary>A page started or finished loading, with where the browser may go next.</summary>
@@ -24,7 +27,6 @@ namespace PELTELOR.ELREVIA.WebBrowserIntegration
             CanReload = canReload;
         }
 
-        public bool CanGoBack { get; }
         public bool CanGoForward { get; }
         public bool CanReload { get; }
     }

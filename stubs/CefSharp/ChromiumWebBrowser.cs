@@ -190,6 +190,8 @@ namespace CefSharp.WinForms
 
         public IFrame GetMainFrame() => _frame;
 
+        public IBrowser GetBrowser() => _frame;
+
         private void Navigate(IRequest request, bool bNewEntry)
         {
             if (RequestHandler != null && RequestHandler.OnBeforeBrowse(this, _frame, _frame, request, false, false))

@@ -10,6 +10,7 @@ using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.Core.Security;
 using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.POUObject;
 using PELTELOR.ElreVia.SecurityManager;
 using Xunit;
 
@@ -222,6 +223,55 @@ namespace ElreVia.Tests.LibraryManager
 			{
 				SystemInstances.ObjectMgr.RemoveObject(project.Handle, from);
 				SystemInstances.ObjectMgr.RemoveObject(project.Handle, to);
+			}
+		}
+
+		[Fact]
+		public void AnObjectOfTheSelectedLibraryShowsItsInputsOutputsGraphicalAndDocumentationViews()
+		{
+			IProject project = Host.PrimaryProject();
+			string dir = StandAlone.Tool.TempFolder();
+			Host.Batch("library install " + TextEditing.InternalTestCommandsTests.Library(dir, "Pumps",
+				"FB_Base", new POUObject("FUNCTION_BLOCK FB_Base\nVAR_INPUT enable : BOOL; END_VAR", ""),
+				"FB_Pump", new POUObject("FUNCTION_BLOCK FB_Pump EXTENDS FB_Base\nVAR_INPUT start : BOOL; speed : INT := 5; END_VAR\nVAR_OUTPUT running : BOOL; END_VAR", "")));
+			Host.Batch("object add Application ViewApp");
+			Guid app = ObjectPaths.Find("ViewApp");
+			IMessageService old = SystemInstances.MessageService;
+			try
+			{
+				Host.Batch("library add \"Pumps, 1.0.0.0 (AC)\" ViewApp");
+				IEditorView view = EditorViews.Open(project.Handle, LibManOf(project.Handle, app));
+				var messages = new OEM.VersionHelpTests.AnsweringMessageService();
+				((Engine)SystemInstances.Engine).SetMessageService(messages);
+				using (Form form = new Form { Size = new Size(800, 600) })
+				{
+					form.Controls.Add(view.Control);
+					form.Show();
+					TreeTableView tree = view.Control.Controls.OfType<TreeTableView>().Single();
+					Select(tree, "Pumps");
+					ListBox objects = view.Control.Controls.Find("Objects of the library", true).OfType<ListBox>().Single();
+					objects.SelectedItem = objects.Items.Cast<IMetaObjectStub>().Single(o => o.Name == "FB_Pump");
+					TabControl views = view.Control.Controls.Find("Objects of the library", true)[0].Parent.Parent.Controls.OfType<SplitterPanel>().SelectMany(p => p.Controls.OfType<TabControl>()).Single();
+					Assert.Equal(new[] { "Inputs/Outputs", "Graphical", "Documentation" }, views.TabPages.Cast<TabPage>().Select(t => t.Text).ToArray());
+					TreeTableView table = views.TabPages[0].Controls[0].Controls.OfType<TreeTableView>().Single();
+					Assert.Equal(new[] { "enable | BOOL", "start | BOOL", "speed | INT", "running | BOOL" }, Rows(table).Select(r => string.Join(" | ", r.Split('|').Take(2).Select(c => c.Trim()))).ToArray());
+					Assert.Contains("5", Rows(table)[2]);
+					Assert.Contains("FB_Base", Rows(table)[0]);
+					// The head of the declaration links its base block: a click shows FB_Base's views.
+					LinkLabelControl caption = views.TabPages[0].Controls[0].Controls.OfType<LinkLabelControl>().Single();
+					Assert.Equal("FUNCTION_BLOCK FB_Pump EXTENDS FB_Base", caption.Text);
+					typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+						.Invoke(caption, new object[] { new LinkLabelLinkClickedEventArgs(caption.Links[0]) });
+					Assert.Equal("FB_Base", ((IMetaObjectStub)objects.SelectedItem).Name);
+					Assert.Equal(new[] { "enable" }, Rows(views.TabPages[0].Controls[0].Controls.OfType<TreeTableView>().Single()).Select(r => r.Split('|')[0].Trim()).ToArray());
+					Assert.Empty(messages.Texts);
+				}
+			}
+			finally
+			{
+				((Engine)SystemInstances.Engine).SetMessageService(old);
+				SystemInstances.ObjectMgr.RemoveObject(project.Handle, app);
+				Host.Batch("library uninstall \"Pumps, 1.0.0.0 (AC)\"");
 			}
 		}
 	}

@@ -43,6 +43,26 @@ namespace PELTELOR.ElreVia.LibManEditor
 
 		public static IArchiveReader CreateBinaryArchiveReader() => new XmlArchiveReader();
 
+		public static ICompilerVersionManager CompilerVersionMgr => (ICompilerVersionManager)GetSystemInstance(typeof(ICompilerVersionManager).FullName);
+
+		public static LanguageModelUtilities.ILanguageModelUtilities LanguageModelUtilities => (LanguageModelUtilities.ILanguageModelUtilities)GetSystemInstance("PELTELOR.ElreVia.LanguageModelUtilities.ILanguageModelUtilities");
+
+		/// <summary>The embedded browser's integration, created by its [TypeGuid]; null where it is not installed.</summary>
+		public static PELTELOR.ELREVIA.WebBrowserIntegration.IWebBrowserIntegration3 WebBrowserIntegrationOrNull =>
+			ComponentManager.Singleton.CreateInstance(new System.Guid("{D2AF7249-BFB7-4A65-BCCD-BD4D79BD80B2}")) as PELTELOR.ELREVIA.WebBrowserIntegration.IWebBrowserIntegration3;
+
+		/// <summary>The platform's base implementation of named functions and events: the stand-in has none.</summary>
+		public static IGenericInterfaceExtensionProvider TryCreateGenericInterfaceExtensionProviderImpl() => null;
+
+		public static CompiledLibraryCreator CompiledLibraryCreator { get; } = new CompiledLibraryCreator();
+
 		public static IObjectManagerUtilities ObjectMgrUtilities => (IObjectManagerUtilities)GetSystemInstance("PELTELOR.ElreVia.ObjectManagerUtilities.IObjectManagerUtilities");
+	}
+
+	/// <summary>Tells the files of compiled libraries (as the library manager saves them) by their extension.</summary>
+	internal class CompiledLibraryCreator
+	{
+		public bool IsCompiledLibraryPath(string stPath) => stPath != null &&
+			(stPath.EndsWith(".compiled-library", System.StringComparison.OrdinalIgnoreCase) || stPath.EndsWith(".compiled-library-v3", System.StringComparison.OrdinalIgnoreCase));
 	}
 }

@@ -590,7 +590,13 @@ namespace PELTELOR.ElreVia.LibManEditor
 			}
 		}
 
-		private static void GetAllVariables(ISignature2 signature, Guid appGuid, IList<VariableInfo> listToFill, string stInheritedFrom)
+		/// <summary>The variables of the signature (as the other overload) seen in its precompile set (null: the application's); all: inputs, outputs, in-outs, locals.</summary>
+		public static void GetAllVariables(ILMPreCompileSet preCompileSet, ISignature signature, Guid appGuid, out IList<VariableInfo> inputList, out IList<VariableInfo> outputList, out IList<VariableInfo> inOutList, out IList<VariableInfo> allList)
+		{
+			GetAllVariables(signature, appGuid, out inputList, out inOutList, out outputList, out allList);
+		}
+
+		private static void GetAllVariables(ISignature2 signature, Guid appGuid, IList<VariableInfo> listToFill, ISignature2 inheritedFrom)
 		{
 			// Base-type variables are added first, tagged with the base's name, so inherited
 			// members come before the signature's own. A deeper base recurses first, which puts
@@ -598,11 +604,11 @@ namespace PELTELOR.ElreVia.LibManEditor
 			ISignature2 baseSignature = APEnvironment.LMServiceProvider.PreCompileService.GetBaseSignature(signature, appGuid);
 			if (baseSignature != null)
 			{
-				GetAllVariables(baseSignature, appGuid, listToFill, baseSignature.OrgName);
+				GetAllVariables(baseSignature, appGuid, listToFill, baseSignature);
 			}
 			foreach (IVariable variable in signature.All)
 			{
-				listToFill.Add(new VariableInfo(variable, stInheritedFrom));
+				listToFill.Add(new VariableInfo(variable, inheritedFrom?.OrgName, inheritedFrom));
 			}
 		}
 

@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 		// ILibManEditorViewFactory4-CreateView
 		public Control CreateView(ILibManItem item, int nProjectHandle, Guid objectGuid, ILibManEditor owner, bool bTopLevelItem, string variableToSelect, out Control variableControlToFocus)
 		{
-			InputsOutputsView control = new InputsOutputsView();
+			InputsOutputsView.InputsOutputsView control = new InputsOutputsView.InputsOutputsView();
 			// The signature or property info is resolved against the object's parent as well.
 			SignatureOrPropertyInfo info = Common.GetSignatureOrPropertyInfo(item, objectGuid, Common.GetParentObjectGuid(nProjectHandle, objectGuid));
 			Guid applicationGuid = Common.GetApplicationOfLibMan(owner);

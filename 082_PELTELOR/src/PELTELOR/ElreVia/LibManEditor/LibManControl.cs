@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.LibManObject;
 
@@ -13,7 +15,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 	/// namespace and effective version, and the commands that add a library or a placeholder, delete
 	/// a reference and set its properties.
 	/// </summary>
-	internal class LibManControl : UserControl
+	internal class LibManControl : UserControl, ILibManEditor, InputsOutputsView.INavigator
 	{
 		private readonly TreeTableView _tree = new TreeTableView { Dock = DockStyle.Fill, ReadOnly = true, MultiSelect = false };
 		private readonly LibraryTreeModel _model = new LibraryTreeModel();
@@ -49,8 +51,85 @@ namespace PELTELOR.ElreVia.LibManEditor
 			_tree.DragEnter += (s, e) => e.Effect = e.Data.GetDataPresent(LibManItemsFormat) ? DragDropEffects.Copy : DragDropEffects.None;
 			_tree.DragDrop += (s, e) => Paste(e.Data);
 			Load += (s, e) => _tree.DistributeColumnWidths(new[] { 50, 25, 25 });
+			// Below the references: the objects of the selected library, and the views of the selected object.
+			_lower.Panel1.Controls.Add(_objects);
+			_lower.Panel2.Controls.Add(_views);
+			_tree.SelectionChanged += (s, e) => ShowObjects();
+			_objects.SelectedIndexChanged += (s, e) => ShowViews();
 			Controls.Add(_tree);
+			Controls.Add(_splitter);
+			Controls.Add(_lower);
 			Controls.Add(_toolStrip);
+		}
+
+		/// <summary>The pane below the references, shown while the selected library has objects.</summary>
+		private readonly SplitContainer _lower = new SplitContainer { Dock = DockStyle.Bottom, Height = 220, Visible = false };
+		private readonly Splitter _splitter = new Splitter { Dock = DockStyle.Bottom, Visible = false };
+		private readonly ListBox _objects = new ListBox { Dock = DockStyle.Fill, DisplayMember = "Name", Name = Strings.LibraryObjects };
+		private readonly TabControl _views = new TabControl { Dock = DockStyle.Fill };
+
+		/// <summary>The reference (of any level) that is selected, or null.</summary>
+		private ILibManItem SelectedAnyItem => _tree.SelectedNodes.Cast<TreeTableViewNode>().Select(n => _tree.GetModelNode(n)).OfType<LibraryTreeNode>().FirstOrDefault()?.Item;
+
+		/// <summary>The objects of the library that the selected reference resolves to, where it is open as a project.</summary>
+		private void ShowObjects()
+		{
+			_objects.Items.Clear();
+			ShowViews();
+			ILibManItem item = SelectedAnyItem;
+			IManagedLibrary library = (item as IManagedLibManItem)?.ManagedLibrary ?? (item as IPlaceholderLibManItem)?.EffectiveResolution;
+			Core.IProject project = library == null ? null : APEnvironment.Engine.Projects.Projects.FirstOrDefault(p => string.Equals(p.Id, library.DisplayName, StringComparison.OrdinalIgnoreCase));
+			if (project != null)
+			{
+				foreach (Guid guid in APEnvironment.ObjectMgr.GetAllObjects(project.Handle))
+					_objects.Items.Add(APEnvironment.ObjectMgr.GetMetaObjectStub(project.Handle, guid));
+			}
+			_lower.Visible = _splitter.Visible = _objects.Items.Count > 0;
+		}
+
+		/// <summary>A link of a view: the object of the declaration is selected among the library's objects.</summary>
+		public void NavigateTo(ISignature signature)
+		{
+			IMetaObjectStub mos = _objects.Items.Cast<IMetaObjectStub>().FirstOrDefault(o => o.ObjectGuid == signature.ObjectGuid);
+			if (mos != null)
+				_objects.SelectedItem = mos;
+		}
+
+		/// <summary>A tab for each view that accepts the selected object of the library.</summary>
+		private void ShowViews()
+		{
+			foreach (TabPage page in _views.TabPages.Cast<TabPage>().ToArray())
+			{
+				// A view may be handed out again by its factory: it is taken out before its page goes.
+				page.Controls.Clear();
+				page.Dispose();
+			}
+			ILibManItem item = SelectedAnyItem;
+			IMetaObjectStub mos = _objects.SelectedItem as IMetaObjectStub;
+			if (item == null || mos == null)
+				return;
+			foreach (Guid typeGuid in ComponentManager.Singleton.GetTypeGuids(typeof(ILibManEditorViewFactory)))
+			{
+				ILibManEditorViewFactory factory = (ILibManEditorViewFactory)ComponentManager.Singleton.CreateInstance(typeGuid);
+				Control view = null;
+				Run(() =>
+				{
+					if (!factory.AcceptsObject(item, mos.ProjectHandle, mos.ObjectGuid))
+						return;
+					bool bTopLevel = item == SelectedItem;
+					view = factory is ILibManEditorViewFactory3 f3 ? f3.CreateView(item, mos.ProjectHandle, mos.ObjectGuid, this, bTopLevel)
+						: factory is ILibManEditorViewFactory2 f2 ? f2.CreateView(item, mos.ProjectHandle, mos.ObjectGuid, this)
+						: factory.CreateView(item, mos.ProjectHandle, mos.ObjectGuid);
+				});
+				if (view == null)
+					continue;
+				if (view is InputsOutputsView.InputsOutputsView inputsOutputs)
+					inputsOutputs.Navigator = this;
+				view.Dock = DockStyle.Fill;
+				TabPage tab = new TabPage(factory.Name) { Name = factory.Name };
+				tab.Controls.Add(view);
+				_views.TabPages.Add(tab);
+			}
 		}
 
 		private void AddButton(string stText, EventHandler handler) => _toolStrip.Items.Add(new ToolStripButton(stText, null, handler) { Name = stText });

@@ -33,5 +33,20 @@ namespace PELTELOR.ElreVia.LibManEditor
 		internal static string QualifiedOnly => Get("QualifiedOnly");
 		internal static string RedirectTo => Get("RedirectTo");
 		internal static string Unresolved => Get("Unresolved");
+		internal static string ColumnType => Get("ColumnType");
+		internal static string ColumnInheritedFrom => Get("ColumnInheritedFrom");
+		internal static string ColumnAddress => Get("ColumnAddress");
+		internal static string ColumnInitial => Get("ColumnInitial");
+		internal static string ColumnComment => Get("ColumnComment");
+		internal static string UnableToFind => Get("UnableToFind");
+		internal static string QualifiedOnlyHintEnum => Get("QualifiedOnlyHintEnum");
+		internal static string QualifiedOnlyHintGVL => Get("QualifiedOnlyHintGVL");
+		internal static string LibraryDocumentationCreating => Get("LibraryDocumentationCreating");
+		internal static string LibraryDocumentationMissing => Get("LibraryDocumentationMissing");
+		internal static string UpdateImpossibleNewerLibrary => Get("UpdateImpossibleNewerLibrary");
+		internal static string LibraryDocumentationCannotShow => Get("LibraryDocumentationCannotShow");
+		internal static string FolderObjectTitle => Get("FolderObjectTitle");
+		internal static string ColumnValue => Get("ColumnValue");
+		internal static string LibraryObjects => Get("LibraryObjects");
 	}
 }

@@ -15,10 +15,12 @@ namespace PELTELOR.ElreVia.LibManEditor
 		internal readonly ISignature InheritedFromSignature;
 		public IExpression ExpInitialValue;
 
-		public VariableInfo(IVariable variable, string stInheritedFrom)
+		public VariableInfo(IVariable variable, string stInheritedFrom, ISignature inheritedFromSignature = null)
 		{
 			Variable = variable;
 			InheritedFrom = stInheritedFrom;
+			InheritedFromSignature = inheritedFromSignature;
+			ExpInitialValue = variable.Initial;
 		}
 	} //class VariableInfo
 }//namespace

@@ -8,11 +8,7 @@ using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Application;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.Core.Object;
-using PELTELOR.ElreVia.Core.Project;
 
-using PELTELOR.ElreVia.LibManEditor.Templates;
-using PELTELOR.ElreVia.LibManEditor.LanguageModelMgt;
 
 namespace PELTELOR.ElreVia.LibManEditor.InputsOutputsView
 {

@@ -20,6 +20,8 @@ namespace PELTELOR.ElreVia.Core.External
 
         public string GetAbsolutePath(bool bRelativeToProject) => _stPath;
 
+        public DateTime LastModification => File.GetLastWriteTime(_stPath);
+
         public event EventHandler<FileReferenceEventArgs> DataChanged;
 
         public void Release(Guid ownerGuid)

@@ -6,6 +6,9 @@ namespace PELTELOR.ElreVia.Core.External
     {
         string GetAbsolutePath(bool bRelativeToProject);
 
+        /// <summary>When the file was last written.</summary>
+        System.DateTime LastModification { get; }
+
         /// <summary>The file was written anew.</summary>
         event EventHandler<FileReferenceEventArgs> DataChanged;
 

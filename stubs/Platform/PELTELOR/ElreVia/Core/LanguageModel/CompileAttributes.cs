@@ -11,6 +11,13 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public const string ATTRIBUTE_QUALIFIED_ACCESS_ONLY = "qualified-access-only";
         public const string ATTRIBUTE_PROPERTY = "property";
 
+        /// <summary>The global variable list of a library's parameters.</summary>
+        public const string ATTRIBUTE_PARAMETERLIST = "parameterlist";
+
+        public const string ATTRIBUTE_GET = "get";
+
+        public const string ATTRIBUTE_SET = "set";
+
         /// <summary>The object that a declaration's messages name (a property's own object).</summary>
         public const string ATTRIBUTE_MESSAGE_GUID = "messageguid";
         public const string ATTRIBUTE_TRANSITION = "transition";

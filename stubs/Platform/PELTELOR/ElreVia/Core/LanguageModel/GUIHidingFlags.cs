@@ -4,10 +4,11 @@ using System;
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     [Flags]
-    public enum GUIHidingFlags
+    public enum GUIHidingFlags : long
     {
         None = 0,
         CrossReferenceView = 1,
         InputAssistant = 2,
+        HideVariablesInLibraryDocumentation = 8,
     }
 }

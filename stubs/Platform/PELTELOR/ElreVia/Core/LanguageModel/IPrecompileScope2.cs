@@ -4,5 +4,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public interface IPrecompileScope2
     {
         ISignature FindSignatureGlobal(string stName);
+
+        ISignature FindSignatureGlobal(IExpression expression);
     }
 }

@@ -26,6 +26,18 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 .FirstOrDefault(s => s.POUType == Operator.FUNCTION_BLOCK && string.Equals(s.OrgName, stExtends.Substring(stExtends.LastIndexOf('.') + 1), StringComparison.OrdinalIgnoreCase));
         }
 
+        public ILMPreCompileSet GetPrecompileSetOfSignature(ISignature signature)
+        {
+            if (signature.LibraryPath != null)
+                return SystemInstances.LanguageModelMgr.LibraryContexts.FirstOrDefault(c => string.Equals(c.LibraryPath, signature.LibraryPath, StringComparison.OrdinalIgnoreCase)) as ILMPreCompileSet;
+            return SystemInstances.LanguageModelMgr.AllPreCompileContexts(true, false).FirstOrDefault(c => c.GetSignature(signature.ObjectGuid) != null) as ILMPreCompileSet;
+        }
+
+        public IPrecompileScope5 CreatePrecompileScope(ILMPreCompileSet set, Guid signatureGuid) => ((IPreCompileContext5)set).CreatePrecompileScope(signatureGuid);
+
+        /// <summary>The stand-in's signatures have no precompile ids (its types name their signatures by name): none is found.</summary>
+        public ISignature GetSignatureForPrecompileID(int nSignatureId) => null;
+
         public ILMConfigurationService ConfigurationService => this;
 
         public ICompileOptions CompileOptions => LanguageModel.CompileOptions.Current;

@@ -66,10 +66,14 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Variable, Call,
         FunctionCall, operFUNCTIONCALL = FunctionCall,
         operOPERATORCALL, InstanceCall, ActionCall, MethodCall,
-        Declaration = TYPE, List = VAR_GLOBAL,
+        Declaration = TYPE, DUT = TYPE, List = VAR_GLOBAL,
         Method, VarDeclaration, VarAccess, Ref, Extends, Attribute,
         SuperCall, LRET,
         GenericPragma,
+        // the direct (safety) types of the scanner
+        STDDirectIndex = 800, STDDirectInt, STDDirectBit, STDDirectByte, STDDirectWord, STDDirectDWord, STDDirectLWord,
+        STDDirectBool, STDDirectSInt, STDDirectUSInt, STDDirectUInt, STDDirectUDInt, STDDirectLInt, STDDirectULInt,
+        Function = FUNCTION,
         // operators and keywords of the x86-64 code generator, numbered apart from the values above
         Mux = 400, Plus32, ShortCircuitAnd, ShortCircuitOr, Adr, AdrInst, Trunc, RetainTime, RetainLTime,
         While, EndWhile, Repeat, EndRepeat, Until, For, EndFor, Case, CaseOf, EndCase, ELSE, IfThen,

@@ -13,6 +13,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public ISignature Signature { get; }
 
+        public ISignature FindSignatureGlobal(IExpression expression) => FindSignatureGlobal(expression.ToString());
+
         public ISignature FindSignatureGlobal(string stName) => System.Array.Find(Context.AllSignatures, s => string.Equals(s.OrgName, stName, System.StringComparison.OrdinalIgnoreCase));
     }
 }

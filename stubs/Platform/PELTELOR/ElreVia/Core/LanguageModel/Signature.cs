@@ -47,6 +47,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public string Extends { get; set; }
 
+        public IExpression BaseExpression => Extends == null ? null : ExpressionParser.Parse(Extends);
+
+        /// <summary>The parser keeps no IMPLEMENTS list.</summary>
+        public IExpression[] InterfaceExpressions => null;
+
         /// <summary>Where the name of the signature stands.</summary>
         public ISourcePosition Position { get; set; }
 

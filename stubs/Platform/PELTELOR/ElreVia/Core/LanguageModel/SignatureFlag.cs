@@ -25,5 +25,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Protected = 2048,
         Private = 4096,
         Enum = SIG_FLAGS_ENUM,
+        Function = 8192,
+        Method = 16384,
     }
 }

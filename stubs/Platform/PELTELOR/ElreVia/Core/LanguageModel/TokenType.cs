@@ -12,6 +12,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Colon,
         Operator,
         Address,
+        /// <summary>A direct (safety) type.</summary>
+        Direct,
         /// <summary>The kinds of the line scanner (and ERROR: the end of the text, for the scanner's GetNext(ref)).</summary>
         ERROR,
         /// <summary>The end of the text in the form where the token is passed by ref (see ScannerExtensions).</summary>

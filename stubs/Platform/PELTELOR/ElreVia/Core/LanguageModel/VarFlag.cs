@@ -25,5 +25,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Pseudo = 8192,
         /// <summary>A variable whose name the compiler made up.</summary>
         TempName = 16384,
+        Inout = InOut,
+        InputOrOutput = InOut,
+        /// <summary>A plain VAR of a block.</summary>
+        Simple = Local,
     }
 }
