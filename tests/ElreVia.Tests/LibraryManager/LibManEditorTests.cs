@@ -274,5 +274,50 @@ namespace ElreVia.Tests.LibraryManager
 				Host.Batch("library uninstall \"Pumps, 1.0.0.0 (AC)\"");
 			}
 		}
+
+		[Fact]
+		public void TheParameterListOfALibraryShowsTheValuesOfTheReferenceAndStoresAnEditedOne()
+		{
+			IProject project = Host.PrimaryProject();
+			Host.Batch("library install " + TextEditing.InternalTestCommandsTests.Library(StandAlone.Tool.TempFolder(), "Valves",
+				"Params", new PELTELOR.ElreVia.GVLObject.GVLObject("{attribute 'parameterlist'}\nVAR_GLOBAL CONSTANT\n MaxValves : INT := 8;\n Timeout : TIME := T#5S;\nEND_VAR")));
+			Host.Batch("object add Application ParamApp");
+			Guid app = ObjectPaths.Find("ParamApp");
+			try
+			{
+				Host.Batch("library add \"Valves, 1.0.0.0 (AC)\" ParamApp");
+				Guid libMan = LibManOf(project.Handle, app);
+				// The view is offered once the reference gives a parameter a value.
+				IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(project.Handle, libMan);
+				((AbstractLibManItem)((ILibManObject)mo.Object).GetAllLibraries(false).Single()).SetParameterValue("MaxValves", "12");
+				SystemInstances.ObjectMgr.SetObject(mo, true, null);
+				IEditorView view = EditorViews.Open(project.Handle, libMan);
+				using (Form form = new Form { Size = new Size(800, 600) })
+				{
+					form.Controls.Add(view.Control);
+					form.Show();
+					Select(view.Control.Controls.OfType<TreeTableView>().Single(), "Valves");
+					ListBox objects = view.Control.Controls.Find("Objects of the library", true).OfType<ListBox>().Single();
+					objects.SelectedItem = objects.Items.Cast<IMetaObjectStub>().Single(o => o.Name == "Params");
+					TabControl views = objects.Parent.Parent.Controls.OfType<SplitterPanel>().SelectMany(p => p.Controls.OfType<TabControl>()).Single();
+					Assert.Equal(new[] { "Library Parameters", "Documentation" }, views.TabPages.Cast<TabPage>().Select(t => t.Text).ToArray());
+					TreeTableView table = views.TabPages[0].Controls[0].Controls.OfType<TreeTableView>().Single();
+					Assert.Equal(new[] { "MaxValves | INT | 8 | 12 | ", "Timeout | TIME | T#5S |  | " }, Rows(table));
+					table.BeginEdit(table.Nodes[1], 3);
+					TextBox edit = table.Controls.OfType<TextBox>().Single();
+					edit.Text = "T#9S";
+					edit.Focus();
+					SendKeys.SendWait("{ENTER}");
+					Application.DoEvents();
+					ILibManObject lmo = (ILibManObject)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, libMan).Object;
+					Assert.Equal(new[] { "MaxValves=12", "Timeout=T#9S" }, ((ILibManItem3)lmo.GetAllLibraries(false).Single()).GetParameterValues().Select(kv => kv.Key + "=" + kv.Value).OrderBy(s => s).ToArray());
+				}
+			}
+			finally
+			{
+				SystemInstances.ObjectMgr.RemoveObject(project.Handle, app);
+				Host.Batch("library uninstall \"Valves, 1.0.0.0 (AC)\"");
+			}
+		}
 	}
 }

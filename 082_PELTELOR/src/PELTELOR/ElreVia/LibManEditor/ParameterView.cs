@@ -23,6 +23,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 		{
 			_table.Model = _model;
 			Controls.Add(_table);
+			Load += (s, e) => _table.DistributeColumnWidths(new[] { 20, 15, 20, 20, 25 });
 		}
 
 		internal void Initialize(ISignature signature, ILibManItem3 item, ILibManEditor owner, bool bTopLevelItem)

@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Variable, Call,
         FunctionCall, operFUNCTIONCALL = FunctionCall,
         operOPERATORCALL, InstanceCall, ActionCall, MethodCall,
-        Declaration = TYPE, DUT = TYPE, List = VAR_GLOBAL,
+        Declaration = TYPE, List = VAR_GLOBAL,
         Method, VarDeclaration, VarAccess, Ref, Extends, Attribute,
         SuperCall, LRET,
         GenericPragma,
@@ -74,6 +74,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         STDDirectIndex = 800, STDDirectInt, STDDirectBit, STDDirectByte, STDDirectWord, STDDirectDWord, STDDirectLWord,
         STDDirectBool, STDDirectSInt, STDDirectUSInt, STDDirectUInt, STDDirectUDInt, STDDirectLInt, STDDirectULInt,
         Function = FUNCTION,
+        // a data unit type of the graphical views (the parser gives TYPE)
+        DUT = 830,
         // operators and keywords of the x86-64 code generator, numbered apart from the values above
         Mux = 400, Plus32, ShortCircuitAnd, ShortCircuitOr, Adr, AdrInst, Trunc, RetainTime, RetainLTime,
         While, EndWhile, Repeat, EndRepeat, Until, For, EndFor, Case, CaseOf, EndCase, ELSE, IfThen,
