@@ -29,9 +29,19 @@ namespace PELTELOR.ElreVia.LanguageModelUtilities
             public bool Available { get; }
         }
 
+        /// <summary>The keywords of the declarations (the operator enumeration has other names for the same values).</summary>
+        private static readonly Dictionary<Operator, string> s_keywords = new Dictionary<Operator, string>
+        {
+            { Operator.PROGRAM, "PROGRAM" }, { Operator.FUNCTION_BLOCK, "FUNCTION_BLOCK" }, { Operator.FUNCTION, "FUNCTION" }, { Operator.METHOD, "METHOD" },
+            { Operator.ACTION, "ACTION" }, { Operator.PROPERTY, "PROPERTY" }, { Operator.TYPE, "TYPE" }, { Operator.VAR_GLOBAL, "VAR_GLOBAL" },
+        };
+
         public IEnumerable<IAttributedString> GetSignatureDeclarationTokens(ISignature signature, Guid appGuid, ILMPreCompileSet preCompileSet, ISignature scopeSignature)
         {
-            List<IAttributedString> tokens = new List<IAttributedString> { new PlainText(signature.POUType.ToString() + " " + signature.OrgName) };
+            string stKeyword;
+            if (!s_keywords.TryGetValue(signature.POUType, out stKeyword))
+                stKeyword = signature.POUType.ToString();
+            List<IAttributedString> tokens = new List<IAttributedString> { new PlainText(stKeyword + " " + signature.OrgName) };
             Signature sig = signature as Signature;
             if (!string.IsNullOrEmpty(sig?.Extends))
             {

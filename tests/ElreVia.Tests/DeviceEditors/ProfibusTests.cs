@@ -49,6 +49,32 @@ namespace ElreVia.Tests.DeviceEditors
             Assert.Throws<ArgumentException>(() => Host.Batch("device update " + module.MetaObject.Name + " 36 \"0EA1 6003\" 3.0.0.0"));
         }
 
+        [Fact]
+        public void BuildReportsASlaveUpdatedToAGsdWithoutTheModeOfItsGroup()
+        {
+            DeviceObject master = Devices.Add("\"Demo DP Master\"");
+            Host.Batch("object addbelow " + master.MetaObject.Name + " Application");
+            Host.Batch("object addbelow " + master.MetaObject.Name + " Device \"Demo DP Slave\"");
+            DeviceObject slave = master.MetaObject.SubObjectGuids.Select(g => SystemInstances.ObjectMgr.GetObjectToRead(master.MetaObject.ProjectHandle, g).Object).OfType<DeviceObject>().Single();
+            // Group 1 without sync; the slave (freeze only) joins it.
+            Answer(Page(master), tree => Toggle(tree, 0, 1), true);
+            Answer(Page(slave), tree => Toggle(tree, 0, 1), true);
+            Assert.Empty(Build(master));
+            // Version 2 of the slave supports no freeze mode.
+            Host.Batch("device update " + master.MetaObject.Name + "/" + slave.MetaObject.Name + " 33 \"0EA1 6002\" 2.0.0.0");
+            string[] errors = Build(master);
+            // Other tests take the project's first application as theirs.
+            SystemInstances.ObjectMgr.RemoveObject(master.MetaObject.ProjectHandle, master.MetaObject.ObjectGuid);
+            Assert.Equal(new[] { "Error These slaves of the group do not support the freeze mode: " + slave.MetaObject.Name }, errors);
+        }
+
+        private static string[] Build(DeviceObject device)
+        {
+            SystemInstances.MessageStorage.ClearMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance);
+            Host.Batch("build application " + device.MetaObject.Name + "/Application");
+            return SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.BuildMessageCategory.Instance).Select(m => m.Severity + " " + m.Text).ToArray();
+        }
+
         private static Control Page(DeviceObject device)
         {
             return DeviceEditorPages.Page(DeviceEditorPages.Open(device), "PROFIBUS DP").Control;

@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 			ComponentManager.Singleton.CreateInstance(new System.Guid("{D2AF7249-BFB7-4A65-BCCD-BD4D79BD80B2}")) as PELTELOR.ELREVIA.WebBrowserIntegration.IWebBrowserIntegration3;
 
 		/// <summary>The platform's base implementation of named functions and events: the stand-in has none.</summary>
-		public static IGenericInterfaceExtensionProvider TryCreateGenericInterfaceExtensionProviderImpl() => null;
+		public static DeviceObject.IGenericInterfaceExtensionProvider TryCreateGenericInterfaceExtensionProviderImpl() => null;
 
 		public static CompiledLibraryCreator CompiledLibraryCreator { get; } = new CompiledLibraryCreator();
 

@@ -10,6 +10,7 @@ using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.DeviceObject;
 
 using System.Xml;
 

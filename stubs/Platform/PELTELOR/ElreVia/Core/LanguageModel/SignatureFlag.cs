@@ -24,8 +24,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Internal = 1024,
         Protected = 2048,
         Private = 4096,
+        /// <summary>A generated list or POU whose signature is a root of the application.</summary>
+        RootSignature = 8192,
         Enum = SIG_FLAGS_ENUM,
-        Function = 8192,
-        Method = 16384,
+        Function = 16384,
+        Method = 32768,
     }
 }

@@ -12,8 +12,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Colon,
         Operator,
         Address,
-        /// <summary>A direct (safety) type.</summary>
-        Direct,
         /// <summary>The kinds of the line scanner (and ERROR: the end of the text, for the scanner's GetNext(ref)).</summary>
         ERROR,
         /// <summary>The end of the text in the form where the token is passed by ref (see ScannerExtensions).</summary>
@@ -44,5 +42,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         RealLiteral = REAL,
         BooleanLiteral = BOOLEAN,
         StringLiteral = String,
+        /// <summary>The names of the CAN configuration's value checks (Value: an integer literal; Comma:
+        /// the list separator, an operator).</summary>
+        Integer = Number, Value = Number, Boolean = BOOLEAN, Float = REAL, Text = String, Id = Identifier, Comma = Operator,
+        /// <summary>A direct (safety) type.</summary>
+        Direct = 100,
     }
 }

@@ -3,13 +3,16 @@ using System;
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public interface IMetaObject : IMetaObjectStub
+    public interface IMetaObject : IMetaObjectStub, IObjectHandle
     {
-        IObject Object { get; }
+        new IObject Object { get; }
 
         /// <summary>Whether it was got to be modified (all are, here).</summary>
         bool IsToModify { get; }
 
         IObjectProperty[] Properties { get; }
+
+        /// <summary>Keeps the property beside the object, in place of one of its type.</summary>
+        void AddProperty(IObjectProperty property);
     }
 }
