@@ -10,5 +10,14 @@ namespace PELTELOR.ElreVia.DeviceObject
         bool IsFunctionAvailable(string stFunctionName);
 
         XmlDocument CallFunction(string stFunctionName, XmlDocument input);
+
+        void AttachToEvent(string stEvent, GenericEventDelegate callback);
+
+        void DetachFromEvent(string stEvent, GenericEventDelegate callback);
+
+        void RaiseEvent(string stEvent, XmlDocument eventData);
     }
+
+    /// <summary>A handler of an event of an IGenericInterfaceExtensionProvider.</summary>
+    public delegate void GenericEventDelegate(XmlDocument eventData);
 }

@@ -70,6 +70,12 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Method, VarDeclaration, VarAccess, Ref, Extends, Attribute,
         SuperCall, LRET,
         GenericPragma,
+        // the direct (safety) types of the scanner
+        STDDirectIndex = 800, STDDirectInt, STDDirectBit, STDDirectByte, STDDirectWord, STDDirectDWord, STDDirectLWord,
+        STDDirectBool, STDDirectSInt, STDDirectUSInt, STDDirectUInt, STDDirectUDInt, STDDirectLInt, STDDirectULInt,
+        Function = FUNCTION,
+        // a data unit type of the graphical views (the parser gives TYPE)
+        DUT = 830,
         // operators and keywords of the x86-64 code generator, numbered apart from the values above
         Mux = 400, Plus32, ShortCircuitAnd, ShortCircuitOr, Adr, AdrInst, Trunc, RetainTime, RetainLTime,
         While, EndWhile, Repeat, EndRepeat, Until, For, EndFor, Case, CaseOf, EndCase, ELSE, IfThen,

@@ -27,5 +27,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>A generated list or POU whose signature is a root of the application.</summary>
         RootSignature = 8192,
         Enum = SIG_FLAGS_ENUM,
+        Function = 16384,
+        Method = 32768,
     }
 }

@@ -29,5 +29,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         RetainPersist = 32768,
         /// <summary>As a signature flag: the POU gets no signature of its own.</summary>
         NoSignature = 1 << 30,
+        Inout = InOut,
+        InputOrOutput = InOut,
+        /// <summary>A plain VAR of a block.</summary>
+        Simple = Local,
     }
 }
