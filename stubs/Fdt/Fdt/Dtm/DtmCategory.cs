@@ -1,0 +1,7 @@
+// Stand-in for the FDT container (outside code, no package serves it): the categories of a DTM.
+namespace Fdt.Dtm
+{
+    public enum DtmCategory 
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the FDT container (outside code, no package serves it): the device states of a DTM.
+namespace OEMFDTContainer.Runtime
+{
+    public enum DTMDeviceState 
+    {
+    }
+}

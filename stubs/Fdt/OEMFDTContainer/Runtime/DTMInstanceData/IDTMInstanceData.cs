@@ -1,0 +1,7 @@
+// Stand-in for the FDT container (outside code, no package serves it): the instance data of a DTM.
+namespace OEMFDTContainer.Runtime.DTMInstanceData
+{
+    public interface IDTMInstanceData 
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the FDT container (outside code, no package serves it): how the container opens its database.
+namespace OEMFDTContainer.Runtime
+{
+    public enum DataAccessModeEnum 
+    {
+    }
+}

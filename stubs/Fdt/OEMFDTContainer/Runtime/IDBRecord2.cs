@@ -1,0 +1,7 @@
+// Stand-in for the FDT container (outside code, no package serves it): a database record.
+namespace OEMFDTContainer.Runtime
+{
+    public interface IDBRecord2 
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the FDT container (outside code, no package serves it): the progress of a lengthy container operation.
+namespace OEMFDTContainer.Runtime
+{
+    public class ProgressEventArgs : System.EventArgs
+    {
+    }
+}

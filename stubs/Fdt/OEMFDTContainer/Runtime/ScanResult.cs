@@ -1,0 +1,7 @@
+// Stand-in for the FDT container (outside code, no package serves it): the result of a bus scan through a DTM.
+namespace OEMFDTContainer.Runtime
+{
+    public class ScanResult 
+    {
+    }
+}
