@@ -111,6 +111,11 @@ namespace PELTELOR.ElreVia.FdtIntegration
 		public readonly static string FILE_DEFAULT_DIR = "DtmExportImport";
 
 		public readonly static string OEM_NAME_SOMACHINE = "SoMachine";
+		// The OEM name that GetOemProductName gives is the one the option pages compare with.
+		public readonly static string OEM_NAME_GARDENOR = OEM_NAME_SOMACHINE;
+
+		// The storage version of the version-2 object properties.
+		public const string Version_3_5_SP7_Patch_0 = "3.5.7.0";
 
 		public readonly static Guid GUID_BINARYARCHIVEWRITER = new Guid("{09F6E846-4A4C-42b7-A18A-FC6B591081D8}");
 		public readonly static Guid GUID_BINARYARCHIVEREADER = new Guid("{FC219EFA-AD09-425e-9F61-DD7D291245D0}");
@@ -123,6 +128,8 @@ namespace PELTELOR.ElreVia.FdtIntegration
 		public readonly static Guid GUID_IMPORTEXPORTPROPERTY = new Guid("{D3D1DA65-0E01-4fd9-AC7A-D97D066E0E23}");
 		public readonly static Guid GUID_TOPOLOGYOBJECTPROPERTY = new Guid("D73E7B0B-6978-4776-AE28-DF225708B721");
 		public readonly static Guid GUID_PROJECT_TOPOLOGY_PROPERTY = new Guid("C2D9095A-7DAA-45c4-A16D-DE27DB9AED5A");
+		public readonly static Guid GUID_DTMOBJECTPROPERTY_2 = new Guid("{5622B487-EBA4-4398-92FE-EED5D1070805}");
+		public readonly static Guid GUID_PROJECT_TOPOLOGY_PROPERTY_2 = new Guid("{394A3E1B-743F-4F4B-9CD2-1C9DA62BE63A}");
 		public readonly static Guid GUID_DTM_DATA_PROPERTY = new Guid("542EAF68-FCC7-4858-9204-08C61052CA44");
 		public readonly static Guid GUID_PROJECT_DATA_PROPERTY = new Guid("F49FFB83-5E01-49be-9687-9671D9C5A293");
 

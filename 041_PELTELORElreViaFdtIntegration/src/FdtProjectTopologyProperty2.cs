@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
     using System.Collections;
     using System.Collections.Generic;
     using PELTELOR.ElreVia.Core.Components;
-    using PELTELOR.ElreVia.Core.StorageSystem;
+    using PELTELOR.ElreVia.Core;
     using PELTELOR.ElreVia.Core.Objects;
      
     /// <summary>

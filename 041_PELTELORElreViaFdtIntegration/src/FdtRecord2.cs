@@ -6,11 +6,11 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
 
     /// <summary>
-    /// Binds the shared record logic in FdtAbstractRecord2 to the version-2 parameter names,
+    /// Binds the shared record logic in AbstractRecord to the version-2 parameter names,
     /// parameter IDs and object property type. Each ...String property pairs with the ...Id
     /// property of the same data kind.
     /// </summary>
-    internal class FdtRecord2 : FdtAbstractRecord2, IDTMRecord2, IDBRecord2
+    internal class FdtRecord2 : AbstractRecord, IDTMRecord2, IDBRecord2
     {
         internal FdtRecord2(string stDtmId, int nProjectHandle, Guid objectGuid) :
             base(stDtmId, nProjectHandle, objectGuid) { }

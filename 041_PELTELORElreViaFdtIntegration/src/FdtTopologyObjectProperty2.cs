@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 {
     using System;
     using PELTELOR.ElreVia.Core.Components;
-    using PELTELOR.ElreVia.Core.StorageSystem;
+    using PELTELOR.ElreVia.Core;
     using PELTELOR.ElreVia.Core.Objects;
 
     /// <summary>

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): the bitmaps of a DTM.
 namespace OEMFDTContainer.Runtime
 {
-    public class BitmapCollection 
+    public class BitmapCollection
     {
     }
 }

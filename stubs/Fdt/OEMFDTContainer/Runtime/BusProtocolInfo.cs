@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a bus protocol that a DTM channel supports.
 namespace OEMFDTContainer.Runtime
 {
-    public class BusProtocolInfo 
+    public class BusProtocolInfo
     {
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a communication error of a DTM.
 namespace OEMFDTContainer.Runtime
 {
-    public class CommunicationError 
+    public class CommunicationError
     {
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): the events of a database record.
 namespace OEMFDTContainer.Runtime
 {
-    public class DBRecordEvents 
+    public class DBRecordEvents
     {
     }
 }

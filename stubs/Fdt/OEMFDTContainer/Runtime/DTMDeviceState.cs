@@ -1,7 +1,8 @@
 // Stand-in for the FDT container (outside code, no package serves it): the device states of a DTM.
 namespace OEMFDTContainer.Runtime
 {
-    public enum DTMDeviceState 
+    public enum DTMDeviceState
     {
+        Configured
     }
 }

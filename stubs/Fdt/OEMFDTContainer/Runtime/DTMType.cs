@@ -1,7 +1,13 @@
 // Stand-in for the FDT container (outside code, no package serves it): the types of a DTM.
 namespace OEMFDTContainer.Runtime
 {
-    public enum DTMType 
+    public enum DTMType
     {
+        Generic,
+        Device,
+        Comm,
+        Gateway,
+        Master,
+        DTMType_Gateway
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a help document of a DTM.
 namespace OEMFDTContainer.Runtime
 {
-    public class HelpInfo 
+    public class HelpInfo
     {
     }
 }

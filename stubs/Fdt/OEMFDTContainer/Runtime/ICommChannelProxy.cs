@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a communication channel of a DTM.
 namespace OEMFDTContainer.Runtime
 {
-    public interface ICommChannelProxy 
+    public interface ICommChannelProxy
     {
     }
 }

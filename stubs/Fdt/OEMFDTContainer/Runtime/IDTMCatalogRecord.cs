@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a catalogue record of the database.
 namespace OEMFDTContainer.Runtime
 {
-    public interface IDTMCatalogRecord 
+    public interface IDTMCatalogRecord
     {
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a DTM instance.
 namespace OEMFDTContainer.Runtime
 {
-    public interface IDTMProxy 
+    public interface IDTMProxy
     {
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): the DTM table of the database.
 namespace OEMFDTContainer.Runtime
 {
-    public interface IDTMTable 
+    public interface IDTMTable
     {
     }
 }

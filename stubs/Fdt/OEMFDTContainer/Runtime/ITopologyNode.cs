@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a node of the topology.
 namespace OEMFDTContainer.Runtime
 {
-    public interface ITopologyNode 
+    public interface ITopologyNode
     {
     }
 }

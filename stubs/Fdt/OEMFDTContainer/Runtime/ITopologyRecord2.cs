@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a topology record of the database (second version).
 namespace OEMFDTContainer.Runtime
 {
-    public interface ITopologyRecord2 
+    public interface ITopologyRecord2
     {
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the FDT container (outside code, no package serves it): the operation phases of a DTM.
 namespace OEMFDTContainer.Runtime
 {
-    public enum OperationPhaseEnum 
+    public enum OperationPhaseEnum
     {
+        Operate
     }
 }

@@ -3,5 +3,9 @@ namespace OEMFDTContainer.Runtime
 {
     public class ProgressEventArgs : System.EventArgs
     {
+        public enum ProgressType
+        {
+            ReadFromPackage
+        }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): the FDT frame application that hosts the DTMs.
 namespace OEMFDTContainer.Runtime
 {
-    public class RuntimeFrame 
+    public class RuntimeFrame
     {
     }
 }

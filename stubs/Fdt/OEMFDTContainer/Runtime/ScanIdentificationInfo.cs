@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): the identification of a device found by a scan.
 namespace OEMFDTContainer.Runtime
 {
-    public class ScanIdentificationInfo 
+    public class ScanIdentificationInfo
     {
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): the database adapter of the environment.
 namespace OEMFDTContainer.Runtime.Callbacks
 {
-    public interface IDBAdapter 
+    public interface IDBAdapter
     {
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): the interceptor of DTM callbacks.
 namespace OEMFDTContainer.Runtime.Callbacks
 {
-    public interface IDTMCallbackInterceptor 
+    public interface IDTMCallbackInterceptor
     {
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): the environment's user interface.
 namespace OEMFDTContainer.Runtime.Callbacks
 {
-    public interface IEnvironmentGui 
+    public interface IEnvironmentGui
     {
     }
 }

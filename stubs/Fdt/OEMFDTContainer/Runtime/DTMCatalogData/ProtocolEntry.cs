@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a protocol entry.
 namespace OEMFDTContainer.Runtime.DTMCatalogData
 {
-    public class ProtocolEntry 
+    public class ProtocolEntry
     {
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a protocol of a catalogue DTM.
 namespace OEMFDTContainer.Runtime.DTMCatalogData
 {
-    public class ProtocolInfo 
+    public class ProtocolInfo
     {
     }
 }

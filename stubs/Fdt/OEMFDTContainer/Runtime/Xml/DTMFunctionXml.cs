@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): the function list of a DTM.
 namespace OEMFDTContainer.Runtime.Xml
 {
-    public class DTMFunctionXml 
+    public class DTMFunctionXml
     {
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a standard function of a DTM.
 namespace OEMFDTContainer.Runtime.Xml
 {
-    public class DTMStandardFunction 
+    public class DTMStandardFunction
     {
     }
 }

@@ -10,6 +10,12 @@ namespace PELTELOR.ElreVia.Compression.Zip
 			Entry = entry;
 		}
 
+		/// <summary>A new entry to write; a name that ends in '/' is a folder.</summary>
+		public ZipEntry(string name)
+		{
+			Entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(name);
+		}
+
 		internal ICSharpCode.SharpZipLib.Zip.ZipEntry Entry { get; }
 
 		/// <summary>The entry's path in the archive, folders separated by '/'.</summary>
@@ -17,6 +23,22 @@ namespace PELTELOR.ElreVia.Compression.Zip
 
 		public bool IsDirectory => Entry.IsDirectory;
 
-		public DateTime DateTime => Entry.DateTime;
+		public DateTime DateTime
+		{
+			get => Entry.DateTime;
+			set => Entry.DateTime = value;
+		}
+
+		public long Size
+		{
+			get => Entry.Size;
+			set => Entry.Size = value;
+		}
+
+		public long Crc
+		{
+			get => Entry.Crc;
+			set => Entry.Crc = value;
+		}
 	}
 }

@@ -21,6 +21,12 @@ namespace PELTELOR.ElreVia.Compression.Checksums
             return table;
         }
 
+        /// <summary>Starts a new checksum.</summary>
+        public void Reset()
+        {
+            _crc = 0xFFFFFFFF;
+        }
+
         public void Update(byte[] buffer)
         {
             Update(buffer, buffer.Length);

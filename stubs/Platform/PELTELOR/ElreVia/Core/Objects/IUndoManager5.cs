@@ -2,7 +2,7 @@
 
 namespace PELTELOR.ElreVia.Core.Objects
 {
-    public interface IUndoManager5 : IUndoManager2
+    public interface IUndoManager5 : IUndoManager4
     {
         event UndoEventHandler BeforeActionUndo;
 

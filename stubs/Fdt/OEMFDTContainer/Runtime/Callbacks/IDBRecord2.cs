@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a database record.
-namespace OEMFDTContainer.Runtime
+namespace OEMFDTContainer.Runtime.Callbacks
 {
-    public interface IDBRecord2 
+    public interface IDBRecord2
     {
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): the instance data of a DTM.
-namespace OEMFDTContainer.Runtime.DTMInstanceData
+namespace OEMFDTContainer.Runtime.Callbacks
 {
-    public interface IDTMInstanceData 
+    public interface IDTMInstanceData
     {
     }
 }

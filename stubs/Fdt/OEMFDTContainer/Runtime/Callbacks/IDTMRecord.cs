@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a DTM record of the database.
-namespace OEMFDTContainer.Runtime
+namespace OEMFDTContainer.Runtime.Callbacks
 {
-    public interface IDTMRecord 
+    public interface IDTMRecord
     {
     }
 }

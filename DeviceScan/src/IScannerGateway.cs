@@ -1,0 +1,9 @@
+namespace PELTELOR.ElreVia.DeviceScan
+{
+    /// <summary>
+    /// A scanner factory that scans a bus itself and identifies or nominates the devices it found.
+    /// </summary>
+    public interface IScannerGateway
+    {
+    }
+}

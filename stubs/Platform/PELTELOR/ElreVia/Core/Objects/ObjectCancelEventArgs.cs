@@ -1,0 +1,16 @@
+// Stand-in for the IDE platform: names an object whose change a listener may refuse.
+using System;
+
+namespace PELTELOR.ElreVia.Core.Objects
+{
+    public class ObjectCancelEventArgs : ObjectEventArgs
+    {
+        public ObjectCancelEventArgs(int nProjectHandle, Guid objectGuid, int nIndex)
+            : base(nProjectHandle, objectGuid)
+        {
+            Index = nIndex;
+        }
+
+        public int Index { get; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the IDE platform: names the user that logged in or out.
+using System;
+
+namespace PELTELOR.ElreVia.UserManagement
+{
+    public class UserEventArgs : EventArgs
+    {
+        public UserEventArgs(string stUserId)
+        {
+            UserId = stUserId;
+        }
+
+        public string UserId { get; }
+    }
+}
