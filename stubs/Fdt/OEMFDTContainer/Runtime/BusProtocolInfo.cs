@@ -3,5 +3,6 @@ namespace OEMFDTContainer.Runtime
 {
     public class BusProtocolInfo
     {
+        public string HumanReadableName { get; set; }
     }
 }

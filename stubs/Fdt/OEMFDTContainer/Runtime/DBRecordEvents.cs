@@ -3,5 +3,11 @@ namespace OEMFDTContainer.Runtime
 {
     public class DBRecordEvents
     {
+        public event System.EventHandler DataChanged;
+
+        public void OnDataChanged(object record, UserInformation user, string changedData, string changeInfo)
+        {
+            DataChanged?.Invoke(record, System.EventArgs.Empty);
+        }
     }
 }

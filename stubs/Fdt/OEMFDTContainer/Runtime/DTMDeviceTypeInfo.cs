@@ -3,5 +3,20 @@ namespace OEMFDTContainer.Runtime
 {
     public class DTMDeviceTypeInfo
     {
+        public DTMDeviceTypeInfo(DTMType dtmType, string dtmProgID, string name, FDTVersion fdtVersion)
+        {
+            DTMType = dtmType;
+            DTMProgID = dtmProgID;
+            Name = name;
+            FdtVersion = fdtVersion;
+        }
+
+        public DTMType DTMType { get; }
+        public string DTMProgID { get; }
+        public string Name { get; }
+        public FDTVersion FdtVersion { get; }
+        public string Vendor { get; set; }
+        public string Version { get; set; }
+        public DataSetFormat CurrentDataSetFormat { get; set; }
     }
 }

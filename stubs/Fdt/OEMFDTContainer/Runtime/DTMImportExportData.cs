@@ -3,5 +3,14 @@ namespace OEMFDTContainer.Runtime
 {
     public class DTMImportExportData
     {
+        public DTMDeviceTypeInfo DTMDeviceTypeInfo { get; set; }
+        public string Data { get; set; }
+
+        public string ExportToXML() => Data;
+
+        public void ImportFromXML(string xml)
+        {
+            Data = xml;
+        }
     }
 }

@@ -3,5 +3,13 @@ namespace OEMFDTContainer.Runtime
 {
     public class HelpInfo
     {
+        public string Label { get; set; }
+        public string Path { get; set; }
+
+        /// <summary>Opens the document with the program that the system has for it.</summary>
+        public void Run()
+        {
+            System.Diagnostics.Process.Start(Path);
+        }
     }
 }

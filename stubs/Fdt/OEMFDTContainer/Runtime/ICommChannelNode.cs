@@ -1,7 +1,8 @@
-// Stand-in for the FDT container (outside code, no package serves it): a communication channel node.
+// Stand-in for the FDT container (outside code, no package serves it): a communication channel node of a topology.
 namespace OEMFDTContainer.Runtime
 {
-    public interface ICommChannelNode
+    public interface ICommChannelNode : ITopologyNode
     {
+        string ChannelID { get; }
     }
 }

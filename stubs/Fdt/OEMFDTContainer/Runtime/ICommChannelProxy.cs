@@ -3,5 +3,8 @@ namespace OEMFDTContainer.Runtime
 {
     public interface ICommChannelProxy
     {
+        string ChannelID { get; }
+        BusProtocolInfo[] SupportedProtocols { get; }
+        void Scan(ScanRequest request, DTMScanResultHandler progress, DTMScanResultHandler finished);
     }
 }

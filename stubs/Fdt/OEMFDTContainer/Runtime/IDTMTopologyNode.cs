@@ -1,7 +1,7 @@
-// Stand-in for the FDT container (outside code, no package serves it): a node of the DTM topology.
+// Stand-in for the FDT container (outside code, no package serves it): a DTM node of a topology.
 namespace OEMFDTContainer.Runtime
 {
-    public interface IDTMTopologyNode
+    public interface IDTMTopologyNode : ITopologyNode
     {
     }
 }

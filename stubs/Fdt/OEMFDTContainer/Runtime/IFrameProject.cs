@@ -3,5 +3,11 @@ namespace OEMFDTContainer.Runtime
 {
     public interface IFrameProject
     {
+        string ProjectID { get; }
+        string ProjectName { get; }
+        IDTMList DTMs { get; }
+        ITopology Topology { get; }
+        void SaveProject(bool bForce);
+        void DisposeRequest(bool bForce);
     }
 }

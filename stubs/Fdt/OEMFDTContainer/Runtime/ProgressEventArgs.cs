@@ -7,5 +7,9 @@ namespace OEMFDTContainer.Runtime
         {
             ReadFromPackage
         }
+
+        public bool Show { get; set; }
+        public int Progress { get; set; }
+        public ProgressType ProgressingType { get; set; }
     }
 }

@@ -3,5 +3,7 @@ namespace OEMFDTContainer.Runtime
 {
     public class ScanIdentificationInfo
     {
+        public string BusAddress { get; set; }
+        public IdValue IdType { get; set; }
     }
 }

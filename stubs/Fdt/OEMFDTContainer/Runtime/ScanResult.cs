@@ -7,5 +7,8 @@ namespace OEMFDTContainer.Runtime
         {
             SCANSTATE_FINISHED
         }
+
+        public resultStateEnum ResultState { get; set; }
+        public ScanIdentificationInfo[] ScanIdentificationInfos { get; set; }
     }
 }

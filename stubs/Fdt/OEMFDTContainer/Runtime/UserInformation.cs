@@ -3,5 +3,9 @@ namespace OEMFDTContainer.Runtime
 {
     public class UserInformation
     {
+        public string UserName { get; set; }
+        public UserRoleEnum UserRole { get; set; }
+        public OperationPhaseEnum OperationPhase { get; set; }
+        public System.Globalization.CultureInfo Culture { get; set; }
     }
 }

@@ -3,5 +3,11 @@ namespace Fdt.Dtm.Functions
 {
     public class ExecutableFunction
     {
+        public int FunctionId { get; set; }
+        public string Label { get; set; }
+        public string Descriptor { get; set; }
+        public bool Hidden { get; set; }
+        public bool Enabled { get; set; }
+        public Fdt.ApplicationId? ApplicationId { get; set; }
     }
 }

@@ -3,5 +3,6 @@ namespace OEMFDTContainer.Runtime.Callbacks
 {
     public interface IDTMRecord
     {
+        string DTMID { get; }
     }
 }

@@ -3,5 +3,6 @@ namespace OEMFDTContainer.Runtime.Callbacks
 {
     public interface IEnvironmentWindowCallback
     {
+        void CloseRequest(bool bForce);
     }
 }

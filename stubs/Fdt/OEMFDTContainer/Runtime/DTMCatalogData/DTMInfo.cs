@@ -3,5 +3,7 @@ namespace OEMFDTContainer.Runtime.DTMCatalogData
 {
     public class DTMInfo
     {
+        public string ProgID { get; set; }
+        public DeviceTypeInfo[] DeviceTypes { get; set; }
     }
 }

@@ -1,7 +1,8 @@
-// Stand-in for the FDT container (outside code, no package serves it): a protocol entry.
+// Stand-in for the FDT container (outside code, no package serves it): a protocol entry of a catalogue device type.
 namespace OEMFDTContainer.Runtime.DTMCatalogData
 {
     public class ProtocolEntry
     {
+        public System.Guid ProtocolId { get; set; }
     }
 }

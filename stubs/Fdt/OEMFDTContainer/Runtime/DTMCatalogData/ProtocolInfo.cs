@@ -3,5 +3,6 @@ namespace OEMFDTContainer.Runtime.DTMCatalogData
 {
     public class ProtocolInfo
     {
+        public string ProtocolID { get; set; }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the FDT container (outside code, no package serves it): a function of a DTM.
 namespace OEMFDTContainer.Runtime.Xml
 {
-    public class DTMFunction
+    public class DTMFunction : DTMFunctionElement
     {
     }
 }

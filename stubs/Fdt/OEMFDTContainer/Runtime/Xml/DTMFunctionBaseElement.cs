@@ -26,5 +26,10 @@ namespace OEMFDTContainer.Runtime.Xml
             xdAppIDDisposal,
             xdGetDevIdent
         }
+
+        public static ApplicationIDEnum StringToApplicationID(string text) => (ApplicationIDEnum)System.Enum.Parse(typeof(ApplicationIDEnum), text, true);
+
+        public string Label { get; set; }
+        public FunctionStatus Status { get; set; }
     }
 }

@@ -3,5 +3,8 @@ namespace OEMFDTContainer.Runtime.Xml
 {
     public class DTMFunctionXml
     {
+        public DTMFunction[] Functions { get; set; }
+        public DTMStandardFunction[] StandardFunctions { get; set; }
+        public DTMFunctionBaseElement[] RootElements { get; set; }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the FDT container (outside code, no package serves it): a standard function of a DTM.
 namespace OEMFDTContainer.Runtime.Xml
 {
-    public class DTMStandardFunction
+    public class DTMStandardFunction : DTMFunctionElement
     {
+        public ApplicationIDEnum ApplicationID { get; set; }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the FDT container (outside code, no package serves it): a topology record of the database.
-namespace OEMFDTContainer.Runtime
+namespace OEMFDTContainer.Runtime.Callbacks
 {
     public interface ITopologyRecord
     {
+        string NodeID { get; }
     }
 }

@@ -1,0 +1,9 @@
+// Stand-in for the FDT container (outside code, no package serves it): the bus address of a DTM.
+namespace OEMFDTContainer.Runtime
+{
+    public class BusAddress
+    {
+        public string BusAddressString { get; set; }
+        public string BusInformationXml { get; set; }
+    }
+}

@@ -1,0 +1,31 @@
+// Stand-in for the FDT container (outside code, no package serves it): a project of the FDT frame, in memory.
+namespace OEMFDTContainer.Runtime
+{
+    internal class FrameProject : IFrameProject
+    {
+        internal FrameProject(string projectID)
+        {
+            ProjectID = projectID;
+            ProjectName = projectID;
+        }
+
+        public string ProjectID { get; }
+
+        public string ProjectName { get; }
+
+        public IDTMList DTMs { get; } = new DTMList();
+
+        public ITopology Topology { get; } = new Topology();
+
+        public int SaveCount { get; private set; }
+
+        public void SaveProject(bool bForce)
+        {
+            SaveCount++;
+        }
+
+        public void DisposeRequest(bool bForce)
+        {
+        }
+    }
+}

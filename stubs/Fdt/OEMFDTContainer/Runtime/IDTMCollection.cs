@@ -1,0 +1,9 @@
+// Stand-in for the FDT container (outside code, no package serves it): the DTMs of a frame project.
+namespace OEMFDTContainer.Runtime
+{
+    public interface IDTMCollection
+    {
+        IDTMListItem this[string dtmID] { get; }
+        IDTMListItem[] Running { get; }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the FDT container (outside code, no package serves it): a process channel of a DTM.
+namespace OEMFDTContainer.Runtime
+{
+    public interface IProcessChannelProxy
+    {
+        string GetFDTXmlParameters(string protocolID);
+    }
+}

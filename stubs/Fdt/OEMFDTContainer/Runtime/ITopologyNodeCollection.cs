@@ -1,0 +1,7 @@
+// Stand-in for the FDT container (outside code, no package serves it): nodes of a topology.
+namespace OEMFDTContainer.Runtime
+{
+    public interface ITopologyNodeCollection : System.Collections.Generic.IEnumerable<ITopologyNode>
+    {
+    }
+}

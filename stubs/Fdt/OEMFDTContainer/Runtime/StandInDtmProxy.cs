@@ -1,0 +1,148 @@
+// Stand-in for the FDT container (outside code, no package serves it): an instance of the stand-in DTM.
+// It keeps its parameters in memory (the device's are kept beside them), goes online and offline, and
+// uploads the device's parameters or downloads its own, telling the DTM list's events.
+namespace OEMFDTContainer.Runtime
+{
+    internal class StandInDtmProxy : IDTMListItem, IDTMProxy
+    {
+        private readonly DTMList _list;
+
+        internal StandInDtmProxy(DTMList list, string dtmID, DTMDeviceTypeInfo info)
+        {
+            _list = list;
+            DTMID = dtmID;
+            DTMDeviceTypeInfo = info;
+        }
+
+        public string DTMID { get; }
+
+        public string TAG { get; set; }
+
+        public DTMDeviceTypeInfo DTMDeviceTypeInfo { get; }
+
+        public DTMStateEnum DTMState { get; private set; } = DTMStateEnum.Offline;
+
+        internal bool IsOpen { get; private set; }
+
+        /// <summary>The DTM's own parameters (instance data).</summary>
+        internal string Parameters { get; set; } = "<Parameters/>";
+
+        /// <summary>The parameters that the device holds.</summary>
+        internal string DeviceParameters { get; set; } = "<Parameters/>";
+
+        public bool IsOnline => DTMState == DTMStateEnum.Online;
+
+        public bool IsBusy => false;
+
+        public bool IsGUIOpened { get; internal set; }
+
+        public bool SupportsOnlineFunctions => true;
+
+        public Fdt.Dtm.SupportedTransfer SupportedOnlineTransfer => Fdt.Dtm.SupportedTransfer.OnlineTransferNotActive;
+
+        public bool HasCommChannels => false;
+
+        public bool HasProcessChannels => false;
+
+        public ICommChannelProxyList CommChannels => null;
+
+        public IProcessChannelProxyList ProcessChannels => null;
+
+        public BusAddress[] BusAddress => new BusAddress[0];
+
+        public Xml.DTMFunctionXml DTMFunctions { get; } = new Xml.DTMFunctionXml
+        {
+            Functions = new Xml.DTMFunction[0],
+            StandardFunctions = new Xml.DTMStandardFunction[0],
+            RootElements = new Xml.DTMFunctionBaseElement[0],
+        };
+
+        public DTMItemInfoListXml DTMInstanceDataList => new DTMItemInfoListXml { FDTXml = Parameters };
+
+        public object FDTDTM => this;
+
+        public IDTMProxy OpenDTM()
+        {
+            IsOpen = true;
+            return this;
+        }
+
+        public void GoOnline()
+        {
+            SetState(DTMStateEnum.Online);
+        }
+
+        public void GoOffline(bool bForce)
+        {
+            SetState(DTMStateEnum.Offline);
+        }
+
+        public void UploadParameters()
+        {
+            bool bSuccess = IsOnline;
+            if (bSuccess)
+                Parameters = DeviceParameters;
+            _list.Events.DTMUploadFinished?.Invoke(this, DTMID, bSuccess);
+        }
+
+        public void DownloadParameters()
+        {
+            bool bSuccess = IsOnline;
+            if (bSuccess)
+                DeviceParameters = Parameters;
+            _list.Events.DTMDownloadFinished?.Invoke(this, DTMID, bSuccess);
+        }
+
+        public void CancelOperation()
+        {
+            SetState(IsOnline ? DTMStateEnum.Online : DTMStateEnum.Offline);
+        }
+
+        public void CloseAllGUIs()
+        {
+            IsGUIOpened = false;
+        }
+
+        public void ExecuteFunction(string functionID)
+        {
+            _list.Events.DTMFunctionFinished?.Invoke(this, DTMID, functionID, true);
+        }
+
+        public string GetDocumentation(string functionID)
+        {
+            return "<html><body>" + DTMDeviceTypeInfo.Name + "</body></html>";
+        }
+
+        public FDTXmlDocument ReadDTMInstanceData(DTMItemSelectionListXml selection)
+        {
+            return new FDTXmlDocument { FDTXml = Parameters };
+        }
+
+        public FDTXmlDocument WriteDTMInstanceData(DTMItemListXml data)
+        {
+            Parameters = data.FDTXml;
+            _list.Events.DTMParameterChanged?.Invoke(this, DTMID);
+            return new FDTXmlDocument { FDTXml = Parameters };
+        }
+
+        public void SetBusAddress(bool bValidate, BusAddress address)
+        {
+        }
+
+        public void Save()
+        {
+        }
+
+        public void Dispose()
+        {
+            IsOpen = false;
+            IsGUIOpened = false;
+        }
+
+        private void SetState(DTMStateEnum state)
+        {
+            DTMState = state;
+            _list.Events.DTMStateChanged?.Invoke(this, DTMID, state, null);
+        }
+    }
+}
