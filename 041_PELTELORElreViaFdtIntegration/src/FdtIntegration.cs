@@ -105,6 +105,22 @@ namespace PELTELOR.ElreVia.FdtIntegration
             ComponentManager.Singleton.AllSystemInstancesCreated += new EventHandler(Singleton_AllSystemInstancesCreated);
         }
 
+        /// <summary>
+        /// The FDT integration system instance.
+        /// </summary>
+        internal static FdtIntegration Singleton
+        {
+            get { return FdtHelper.GetFdtIntegration(); }
+        }
+
+        /// <summary>
+        /// Starts the FDT frame once every system instance exists.
+        /// </summary>
+        void Singleton_AllSystemInstancesCreated(object sender, EventArgs e)
+        {
+            Initialize();
+        }
+
         void OnCommandExecuting(object sender, CommandExecutingEventArgs e)
         {
             _executingCommand = e.CommandGuid;

@@ -10,9 +10,9 @@ namespace OEMFDTContainer.Runtime
 
         public bool DTMInstallationChanged => false;
 
-        public DtmInfoEntry[] DTMInfoQuery(string vendor, string name)
+        public DTMInfo[] DTMInfoQuery(string vendor, string name)
         {
-            return new[] { StandInDtm.InfoEntry };
+            return new[] { StandInDtm.Info };
         }
 
         public DeviceTypeInfo[] DeviceTypeQuery(string vendor, string name)

@@ -5,7 +5,7 @@ namespace OEMFDTContainer.Runtime
     {
         CatalogEvents Events { get; }
         bool DTMInstallationChanged { get; }
-        DTMCatalogData.DtmInfoEntry[] DTMInfoQuery(string vendor, string name);
+        DTMCatalogData.DTMInfo[] DTMInfoQuery(string vendor, string name);
         DTMCatalogData.DeviceTypeInfo[] DeviceTypeQuery(string vendor, string name);
         DTMCatalogData.DataSetFormatInfo[] DataSetFormatQuery(string vendor, string name);
         void Update();

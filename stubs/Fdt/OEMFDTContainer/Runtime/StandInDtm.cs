@@ -10,22 +10,13 @@ namespace OEMFDTContainer.Runtime
 
         internal static readonly DataSetFormat DataSetFormat = new DataSetFormat { ID = "StandInDtm.Parameters" };
 
-        internal static readonly DeviceTypeInfo DeviceType = new DeviceTypeInfo
-        {
-            DTM = new DTMInfo { ProgID = ProgId },
-            Name = "Stand-in device",
-            DTMType = DTMType.Device,
-            RequiredProtocols = new ProtocolInfo[0],
-            SupportedDataSetFormats = new[] { DataSetFormat },
-            CurrentDataSetFormat = DataSetFormat,
-            CurrentDataSetFormatInfo = DataSetFormat,
-        };
+        internal static readonly DTMInfo Info = CreateInfo();
 
-        internal static readonly DtmInfoEntry InfoEntry = CreateInfoEntry();
+        internal static DeviceTypeInfo DeviceType => Info.DeviceTypes[0];
 
-        private static DtmInfoEntry CreateInfoEntry()
+        private static DTMInfo CreateInfo()
         {
-            DtmInfoEntry entry = new DtmInfoEntry
+            DTMInfo info = new DTMInfo
             {
                 Name = "Stand-in DTM",
                 ProgId = ProgId,
@@ -34,23 +25,25 @@ namespace OEMFDTContainer.Runtime
                 FdtVersion = FDTVersion.Parse("1.2.1.0"),
                 FdtXml = "<FDT/>",
             };
-            entry.DeviceTypes = new[]
+            info.DeviceTypes = new[]
             {
-                new DeviceTypeInfoEntry
+                new DeviceTypeInfo
                 {
-                    DTM = entry,
+                    DTM = info,
                     Name = "Stand-in device",
                     Version = "1.0.0.0",
-                    Vendor = entry.Vendor,
-                    DTMType = Fdt.Dtm.DtmCategory.Device,
+                    Vendor = info.Vendor,
+                    DTMType = DTMType.Device,
                     FDTXml = "<FDT/>",
                     DeviceIdentifications = new DeviceIdentification[0],
-                    RequiredProtocols = new ProtocolEntry[0],
+                    RequiredProtocols = new ProtocolInfo[0],
                     SupportedProtocols = new ProtocolEntry[0],
+                    SupportedDataSetFormats = new[] { DataSetFormat },
+                    CurrentDataSetFormat = DataSetFormat,
+                    CurrentDataSetFormatInfo = DataSetFormat,
                 }
             };
-            DeviceType.DTM.DeviceTypes = new[] { DeviceType };
-            return entry;
+            return info;
         }
     }
 }

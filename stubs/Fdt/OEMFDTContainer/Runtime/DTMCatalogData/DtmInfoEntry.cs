@@ -5,7 +5,6 @@ namespace OEMFDTContainer.Runtime.DTMCatalogData
     {
         public string Name { get; set; }
         public string ProgId { get; set; }
-        public string ProgID => ProgId;
         public string Version { get; set; }
         public VendorInfo Vendor { get; set; }
         public FDTVersion FdtVersion { get; set; }
