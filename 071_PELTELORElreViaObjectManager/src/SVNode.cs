@@ -48,6 +48,12 @@ namespace PELTELOR.ElreVia.ObjectManager
 
         public ISVNode[] Children => GetMetaObjectStub().SubObjectGuids.Select(g => (ISVNode)new SVNode(_nProjectHandle, g)).ToArray();
 
+        public int ChildCount => GetMetaObjectStub().SubObjectGuids.Length;
+
+        public ISVNode GetChild(int nIndex) => new SVNode(_nProjectHandle, GetMetaObjectStub().SubObjectGuids[nIndex]);
+
+        public string Name => GetMetaObjectStub().Name;
+
         public int Index
         {
             get

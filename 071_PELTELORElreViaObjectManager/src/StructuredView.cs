@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.ObjectManager
                     if (bTop && nIndex >= 0)
                         nIndex++;
                     newGuids[copied.ObjectGuid] = newGuid;
-                    pasted.Add(new PastedObject(newGuid));
+                    pasted.Add(new PastedObject(newGuid, copied.ObjectGuid, stName, (IObject)entries[i + 1]));
                 }
             }
             finally

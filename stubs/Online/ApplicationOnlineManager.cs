@@ -143,6 +143,8 @@ namespace ElreVia.OnlineStandIn
 
             public OperatingState OperatingState { get; }
 
+            public ApplicationState ApplicationState => OperatingState == OperatingState.RUNNING ? ApplicationState.Running : ApplicationState.Stopped;
+
             public void WriteVariables(IOnlineVarRef[] watches) => ControllerWatch.Write(watches);
         }
     }

@@ -10,5 +10,8 @@ namespace PELTELOR.ElreVia.Core
         void TaskProgress(string stStep);
 
         void Finish();
+
+        /// <summary>Whether the user asked to abort the job.</summary>
+        bool Aborting { get; }
     }
 }

@@ -32,6 +32,14 @@ namespace PELTELOR.ElreVia.Core
         /// <summary>Closes the project: it leaves the open projects, its objects are dropped.</summary>
         void Close();
 
+        /// <summary>Whether the project holds changes that are not saved.</summary>
+        bool Dirty { get; }
+
+        event ProjectChangedEventHandler DirtyChanged;
+
+        /// <summary>Saves the project; it is no longer dirty.</summary>
+        void Save();
+
         /// <summary>The profile that the project was created with, and its name as the compatibility version.</summary>
         bool GetProfile(out Components.Profile profile, out string stCompileVersion);
 

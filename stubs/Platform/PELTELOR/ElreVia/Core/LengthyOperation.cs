@@ -23,6 +23,17 @@ namespace PELTELOR.ElreVia.Core
             Step = stStep;
         }
 
+        public int Progress { get; private set; }
+
+        /// <summary>The window offers no abort here.</summary>
+        public bool Aborting => false;
+
+        public void TaskProgressAbsolute(string stStep, int nProgress)
+        {
+            Step = stStep;
+            Progress = nProgress;
+        }
+
         public void Finish()
         {
             Finished = true;

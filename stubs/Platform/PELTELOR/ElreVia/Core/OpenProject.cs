@@ -66,6 +66,27 @@ namespace PELTELOR.ElreVia.Core
         }
 
         /// <summary>True for the primary project (the one the user works on), false for the others.</summary>
+        private bool _bDirty;
+
+        public bool Dirty
+        {
+            get { return _bDirty; }
+            internal set
+            {
+                if (_bDirty == value)
+                    return;
+                _bDirty = value;
+                DirtyChanged?.Invoke(this);
+            }
+        }
+
+        public event ProjectChangedEventHandler DirtyChanged;
+
+        public void Save()
+        {
+            Dirty = false;
+        }
+
         public bool Primary => SystemInstances.Engine.Projects.PrimaryProject == this;
 
         /// <summary>The stand-in's project tree keeps no selection of its own: none.</summary>

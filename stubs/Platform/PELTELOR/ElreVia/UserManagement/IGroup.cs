@@ -3,5 +3,13 @@ namespace PELTELOR.ElreVia.UserManagement
 {
     public interface IGroup
     {
+        string Name { get; }
+
+        string Description { get; set; }
+
+        /// <summary>Whether it is the group of the project's owners.</summary>
+        bool IsOwnerGroup { get; }
+
+        IUser[] GetAllUserMembers(bool bRecursive);
     }
 }

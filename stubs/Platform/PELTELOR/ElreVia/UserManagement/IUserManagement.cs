@@ -3,5 +3,12 @@ namespace PELTELOR.ElreVia.UserManagement
 {
     public interface IUserManagement
     {
+        ISession GetSession(int nProjectHandle);
+
+        IUsers GetUsers(int nProjectHandle);
+
+        IGroupList GetGroups(int nProjectHandle);
+
+        IGroup[] GetGroupsOfUser(int nProjectHandle, string stUserId);
     }
 }

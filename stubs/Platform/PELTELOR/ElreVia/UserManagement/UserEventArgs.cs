@@ -5,11 +5,11 @@ namespace PELTELOR.ElreVia.UserManagement
 {
     public class UserEventArgs : EventArgs
     {
-        public UserEventArgs(string stUserId)
+        public UserEventArgs(IUser user)
         {
-            UserId = stUserId;
+            User = user;
         }
 
-        public string UserId { get; }
+        public IUser User { get; }
     }
 }

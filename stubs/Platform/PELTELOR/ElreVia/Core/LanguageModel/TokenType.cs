@@ -5,6 +5,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         EOF, Eof = EOF,
         Identifier,
+        Id = Identifier,
         /// <summary>The name of a standard function of IEC 61131-3 (ABS, MAX, SEL, ...).</summary>
         FUNC_FUNCS_AND_ACTIONS,
         Number,

@@ -11,5 +11,10 @@ namespace PELTELOR.ElreVia.Core.Objects
         bool IsToModify { get; }
 
         IObjectProperty[] Properties { get; }
+
+        /// <summary>Adds a property; one of the same type GUID is replaced.</summary>
+        void AddProperty(IObjectProperty property);
+
+        void RemoveProperty(System.Guid propertyTypeGuid);
     }
 }

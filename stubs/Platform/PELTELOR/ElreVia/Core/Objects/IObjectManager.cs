@@ -67,6 +67,12 @@ namespace PELTELOR.ElreVia.Core.Objects
         /// <summary>Copies the auxiliary's content to the stream.</summary>
         void GetAuxiliaryFileEntry(int nProjectHandle, string stName, System.IO.Stream stream);
 
+        /// <summary>The names of the project's auxiliaries.</summary>
+        string[] GetAuxiliaryFileEntries(int nProjectHandle);
+
+        /// <summary>Keeps the stream's content as the auxiliary of that name; a null stream removes it.</summary>
+        void PutAuxiliaryFileEntry(int nProjectHandle, string stName, System.IO.Stream stream);
+
         /// <summary>The shared tables of the project's archives; null (the stand-in's archives share none).</summary>
         ISharedDataStorage GetSharedDataStorage(int nProjectHandle);
 

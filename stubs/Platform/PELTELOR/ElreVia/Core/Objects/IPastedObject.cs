@@ -6,5 +6,13 @@ namespace PELTELOR.ElreVia.Core.Objects
     public interface IPastedObject
     {
         Guid ObjectGuid { get; }
+
+        /// <summary>The object that was copied.</summary>
+        Guid OldObjectGuid { get; }
+
+        string Name { get; }
+
+        /// <summary>The pasted object.</summary>
+        IObject Object { get; }
     }
 }

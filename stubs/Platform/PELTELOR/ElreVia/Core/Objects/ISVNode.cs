@@ -17,6 +17,12 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         ISVNode[] Children { get; }
 
+        int ChildCount { get; }
+
+        ISVNode GetChild(int nIndex);
+
+        string Name { get; }
+
         /// <summary>The position among the siblings.</summary>
         int Index { get; }
 

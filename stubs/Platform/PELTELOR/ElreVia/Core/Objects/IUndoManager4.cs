@@ -3,5 +3,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     public interface IUndoManager4 : IUndoManager2
     {
+        /// <summary>Raised after a compound action has ended, as AfterEndCompoundAction.</summary>
+        event System.EventHandler AfterEndCompoundAction2;
     }
 }

@@ -72,5 +72,16 @@ namespace PELTELOR.ElreVia.Core.Objects
         public IObjectProperty[] Properties => PropertyList.ToArray();
 
         public IObjectProperty GetProperty(Guid propertyTypeGuid) => PropertyList.FirstOrDefault(p => TypeGuidAttribute.FromObject(p).Guid == propertyTypeGuid);
+
+        public void AddProperty(IObjectProperty property)
+        {
+            RemoveProperty(TypeGuidAttribute.FromObject(property).Guid);
+            PropertyList.Add(property);
+        }
+
+        public void RemoveProperty(Guid propertyTypeGuid)
+        {
+            PropertyList.RemoveAll(p => TypeGuidAttribute.FromObject(p).Guid == propertyTypeGuid);
+        }
     }
 }

@@ -12,5 +12,13 @@ namespace PELTELOR.ElreVia.Core.Objects
         }
 
         public int Index { get; }
+
+        /// <summary>The reason a listener refused the change; null while none did.</summary>
+        public Exception Exception { get; private set; }
+
+        public void Cancel(Exception exception)
+        {
+            Exception = exception;
+        }
     }
 }

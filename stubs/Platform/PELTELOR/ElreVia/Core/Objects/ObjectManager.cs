@@ -90,6 +90,26 @@ namespace PELTELOR.ElreVia.Core.Objects
             return _auxiliaries.TryGetValue(nProjectHandle, out entries) && entries.ContainsKey(stName);
         }
 
+        public string[] GetAuxiliaryFileEntries(int nProjectHandle)
+        {
+            Dictionary<string, byte[]> entries;
+            return _auxiliaries.TryGetValue(nProjectHandle, out entries) ? entries.Keys.ToArray() : new string[0];
+        }
+
+        public void PutAuxiliaryFileEntry(int nProjectHandle, string stName, System.IO.Stream stream)
+        {
+            if (stream == null)
+            {
+                Dictionary<string, byte[]> entries;
+                if (_auxiliaries.TryGetValue(nProjectHandle, out entries))
+                    entries.Remove(stName);
+                return;
+            }
+            System.IO.MemoryStream content = new System.IO.MemoryStream();
+            stream.CopyTo(content);
+            SetAuxiliaryFileEntry(nProjectHandle, stName, content.ToArray());
+        }
+
         public void GetAuxiliaryFileEntry(int nProjectHandle, string stName, System.IO.Stream stream)
         {
             if (!ExistsAuxiliaryFileEntry(nProjectHandle, stName))

@@ -21,6 +21,8 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public event System.EventHandler AfterEndCompoundAction;
 
+        public event System.EventHandler AfterEndCompoundAction2;
+
         public event UndoEventHandler ActionUndone;
 
         public event UndoEventHandler ActionRedone;
@@ -94,6 +96,7 @@ namespace PELTELOR.ElreVia.Core.Objects
             if (step.Count > 0)
                 _undo.Push(step);
             AfterEndCompoundAction?.Invoke(this, System.EventArgs.Empty);
+            AfterEndCompoundAction2?.Invoke(this, System.EventArgs.Empty);
         }
     }
 }

@@ -6,5 +6,9 @@ namespace PELTELOR.ElreVia.Core.Online
         None,
         Run,
         Stop,
+        Running = Run,
+        Stopped = Stop,
+        Stopping,
+        Logout,
     }
 }

@@ -6,6 +6,8 @@ namespace PELTELOR.ElreVia.Core.Online
         bool IsLoggedIn { get; }
         OperatingState OperatingState { get; }
 
+        ApplicationState ApplicationState { get; }
+
         /// <summary>Writes the prepared values of the watches to the controller.</summary>
         void WriteVariables(IOnlineVarRef[] watches);
     }

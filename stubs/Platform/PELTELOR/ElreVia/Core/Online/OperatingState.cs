@@ -7,6 +7,7 @@ namespace PELTELOR.ElreVia.Core.Online
     public enum OperatingState
     {
         none = 0,
+        Idle = none,
         RUNNING = 1,
     }
 }

@@ -9,6 +9,7 @@ namespace PELTELOR.ElreVia.Core.Options
         MachineProject,
         User,
         USER = User,
-        UserProject
+        UserProject,
+        Device
     }
 }

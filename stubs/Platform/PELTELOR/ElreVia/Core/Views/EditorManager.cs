@@ -22,5 +22,11 @@ namespace PELTELOR.ElreVia.Core.Views
         }
 
         public void SaveEditor(IEditor editor, bool bCommit) => editor.Save(bCommit);
+
+        public void SaveAllEditors(bool bCommit)
+        {
+            foreach (IEditor editor in GetEditors())
+                SaveEditor(editor, bCommit);
+        }
     }
 }

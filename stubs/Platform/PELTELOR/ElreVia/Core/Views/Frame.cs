@@ -154,7 +154,30 @@ namespace PELTELOR.ElreVia.Core.Views
         public event EventHandler ActiveViewChanged;
 
         /// <summary>The editor of the tab in front; null when another view or none is in front.</summary>
-        public IEditorView EditorViewInFront => EditorArea.SelectedTab?.Tag as IEditorView;
+        public IEditorView EditorViewInFront
+        {
+            get { return EditorArea.SelectedTab?.Tag as IEditorView; }
+            set
+            {
+                TabPage page = EditorArea.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Tag == value);
+                if (page != null)
+                    EditorArea.SelectedTab = page;
+            }
+        }
+
+        public void CloseView(IView view)
+        {
+            TabPage page = EditorArea.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Tag == view);
+            if (page == null)
+                return;
+            EditorArea.TabPages.Remove(page);
+            ViewClosed?.Invoke(this, new ViewEventArgs(view));
+            page.Dispose();
+        }
+
+        public IProgressCallback StartLengthyOperation() => new LengthyOperation();
+
+        public IViewFactoryManager ViewFactoryManager { get; } = new ViewFactoryManager();
 
         public IEditorView ActiveView => EditorViews.ActiveView;
 

@@ -14,5 +14,8 @@ namespace PELTELOR.ElreVia.Core.Views
 
         /// <summary>Stores what the editor shows into its object.</summary>
         void SaveEditor(IEditor editor, bool bCommit);
+
+        /// <summary>Stores what every open editor shows into its object.</summary>
+        void SaveAllEditors(bool bCommit);
     }
 }

@@ -19,7 +19,14 @@ namespace PELTELOR.ElreVia.Core.Views
 
         event ViewEventHandler ViewClosed;
 
-        IEditorView EditorViewInFront { get; }
+        IEditorView EditorViewInFront { get; set; }
+
+        /// <summary>Closes the view (an editor's tab).</summary>
+        void CloseView(IView view);
+
+        IProgressCallback StartLengthyOperation();
+
+        IViewFactoryManager ViewFactoryManager { get; }
 
         /// <summary>The icon of the object as the project tree shows it; null when it has none.</summary>
         System.Drawing.Icon GetIconForObject(Objects.IMetaObjectStub stub, bool bExpanded);

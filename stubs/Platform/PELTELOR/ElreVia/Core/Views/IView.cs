@@ -3,5 +3,7 @@ namespace PELTELOR.ElreVia.Core.Views
 {
     public interface IView
     {
+        /// <summary>The title of the view's window.</summary>
+        string Caption { get; }
     }
 }

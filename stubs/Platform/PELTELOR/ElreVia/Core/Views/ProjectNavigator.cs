@@ -29,6 +29,9 @@ namespace PELTELOR.ElreVia.Core.Views
         /// <summary>The tree of the project's objects that the navigator shows.</summary>
         public abstract ITreeTableModel Model { get; }
 
+        /// <summary>The navigator's window shows the devices of the project.</summary>
+        public string Caption => "Devices";
+
         /// <summary>Raised when the tree of the model has changed (once at the end of a lengthy change).</summary>
         public event EventHandler TreeChanged;
 

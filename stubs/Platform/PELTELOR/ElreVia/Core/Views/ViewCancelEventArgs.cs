@@ -5,5 +5,11 @@ namespace PELTELOR.ElreVia.Core.Views
 {
     public class ViewCancelEventArgs : CancelEventArgs
     {
+        public ViewCancelEventArgs(IView view)
+        {
+            View = view;
+        }
+
+        public IView View { get; }
     }
 }

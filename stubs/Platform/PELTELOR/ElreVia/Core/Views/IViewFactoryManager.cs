@@ -1,0 +1,11 @@
+// Stand-in for the IDE platform: the factories of the views, by the objects they show.
+using System;
+
+namespace PELTELOR.ElreVia.Core.Views
+{
+    public interface IViewFactoryManager
+    {
+        /// <summary>The editor view factory that opens objects of the type (with the embedded object types).</summary>
+        Guid GetDefaultEditorViewFactory(Type objectType, Type[] embeddedObjectTypes);
+    }
+}
