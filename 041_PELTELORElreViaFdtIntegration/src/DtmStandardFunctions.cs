@@ -13,6 +13,7 @@ using Fdt.Dtm.Functions;
 using Fdt.DeviceTypes;
 using PELTELOR.ElreVia;
 using Math = System.Math;
+using ApplicationId = Fdt.ApplicationId;
 
 namespace PELTELOR.ElreVia.FdtIntegration
 {

@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
         /// As above, the flag picks exactly one property kind. Guid.Empty is returned when the stub
         /// or that property is missing.
         /// </summary>
-        static internal Guid GetCommChannelGuidFromMetaObject(int nProjectHandle, Guid objectGuid, bool bUseNewSchoolObjectProperty)
+        static internal Guid GetCommChannelGuidFromMetaObject(int nProjectHandle, Guid objectGuid, bool bUseNewSchoolObjectProperty = false)
         {
             IMetaObjectStub stub = APEnvironment.ObjectMgr.GetMetaObjectStub(nProjectHandle, objectGuid);
             if (stub != null)
@@ -376,7 +376,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
         /// the top-level object's Guid as text, which is Guid.Empty as a string when that walk
         /// fails.
         /// </summary>
-        static internal string GetProjectIDFromMetaObject(int nProjectHandle, Guid objectGuid, bool bUseNewSchoolObjectProperty)
+        static internal string GetProjectIDFromMetaObject(int nProjectHandle, Guid objectGuid, bool bUseNewSchoolObjectProperty = false)
         {
 
             if (objectGuid != Guid.Empty)

@@ -3,5 +3,6 @@ namespace Jigfdt.Fdt100
 {
     public interface IDtmChannel
     {
+        IFdtChannelCollection GetChannels();
     }
 }

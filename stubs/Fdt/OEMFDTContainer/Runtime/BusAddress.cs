@@ -3,6 +3,11 @@ namespace OEMFDTContainer.Runtime
 {
     public class BusAddress
     {
+        public BusAddress(string busInformationXml)
+        {
+            BusInformationXml = busInformationXml;
+        }
+
         public string BusAddressString { get; set; }
         public string BusInformationXml { get; set; }
     }

@@ -20,10 +20,19 @@ namespace OEMFDTContainer.Runtime
 
         public IDTMListItem AddDTM(DeviceTypeInfo info)
         {
-            StandInDtmProxy dtm = new StandInDtmProxy(this, "DTM" + _nNextId++, new DTMDeviceTypeInfo(info.DTMType, info.DTM.ProgID, info.Name, FDTVersion.Parse("1.2.1.0")));
+            return AddDTM(new DTMDeviceTypeInfo(info.DTMType, info.DTM.ProgID, info.Name, info.DTM.FdtVersion));
+        }
+
+        public IDTMListItem AddDTM(DTMDeviceTypeInfo info)
+        {
+            StandInDtmProxy dtm = new StandInDtmProxy(this, "DTM" + _nNextId++, info);
             _dtms.Add(dtm.DTMID, dtm);
             return dtm;
         }
+
+        public IEnumerator<IDTMListItem> GetEnumerator() => _dtms.Values.Cast<IDTMListItem>().GetEnumerator();
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
         public void RemoveDTM(string dtmID, bool bDeleteData)
         {

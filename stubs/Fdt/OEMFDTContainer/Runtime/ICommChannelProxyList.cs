@@ -4,6 +4,5 @@ namespace OEMFDTContainer.Runtime
     public interface ICommChannelProxyList : System.Collections.Generic.IEnumerable<ICommChannelProxy>
     {
         ICommChannelProxy this[int index] { get; }
-        int Count { get; }
     }
 }

@@ -5,8 +5,9 @@ namespace OEMFDTContainer.Runtime
     {
         DTMListEvents Events { get; }
         IDTMListItem AddDTM(DTMCatalogData.DeviceTypeInfo info);
+
+        IDTMListItem AddDTM(DTMDeviceTypeInfo info);
         void RemoveDTM(string dtmID, bool bDeleteData);
-        void DisposeDTM(string dtmID, bool bSave, bool bRelease);
         DTMImportExportData ExportDTM(string dtmID);
         IDTMListItem ImportDTM(DTMImportExportData data);
         IDTMListItem ImportDTM(DTMImportExportData data, bool bNewId);

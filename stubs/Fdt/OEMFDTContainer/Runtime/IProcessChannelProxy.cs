@@ -3,6 +3,10 @@ namespace OEMFDTContainer.Runtime
 {
     public interface IProcessChannelProxy
     {
+        string ChannelID { get; }
+
         string GetFDTXmlParameters(string protocolID);
+
+        void SetFDTXMLParameters(string protocolID, string xml);
     }
 }

@@ -3,5 +3,9 @@ namespace OEMFDTContainer.Runtime
 {
     public interface ITopologyNodeCollection : System.Collections.Generic.IEnumerable<ITopologyNode>
     {
+        int Count();
+
+        /// <summary>The node of that ID; null where there is none.</summary>
+        ITopologyNode this[string nodeID] { get; }
     }
 }

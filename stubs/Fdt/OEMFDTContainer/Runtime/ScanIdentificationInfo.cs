@@ -5,5 +5,7 @@ namespace OEMFDTContainer.Runtime
     {
         public string BusAddress { get; set; }
         public IdValue IdType { get; set; }
+
+        public IdValue ProtocolID { get; set; }
     }
 }

@@ -3,7 +3,7 @@
 // uploads the device's parameters or downloads its own, telling the DTM list's events.
 namespace OEMFDTContainer.Runtime
 {
-    internal class StandInDtmProxy : IDTMListItem, IDTMProxy
+    internal class StandInDtmProxy : IDTMListItem, IDTMProxy, Jigfdt.Fdt100.IDtmChannel
     {
         private readonly DTMList _list;
 
@@ -60,6 +60,16 @@ namespace OEMFDTContainer.Runtime
         public DTMItemInfoListXml DTMInstanceDataList => new DTMItemInfoListXml { FDTXml = Parameters };
 
         public object FDTDTM => this;
+
+        /// <summary>The stand-in DTM has no channels.</summary>
+        public Jigfdt.Fdt100.IFdtChannelCollection GetChannels() => new NoChannels();
+
+        private class NoChannels : Jigfdt.Fdt100.IFdtChannelCollection
+        {
+            public int Count => 0;
+
+            public System.Collections.IEnumerator GetEnumerator() => new object[0].GetEnumerator();
+        }
 
         public IDTMProxy OpenDTM()
         {

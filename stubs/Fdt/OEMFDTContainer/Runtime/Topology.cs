@@ -79,6 +79,10 @@ namespace OEMFDTContainer.Runtime
                 _nodes = nodes != null ? nodes.ToList() : new List<TopologyNode>();
             }
 
+            public int Count() => _nodes.Count;
+
+            public ITopologyNode this[string nodeID] => _nodes.FirstOrDefault(n => n.NodeID == nodeID);
+
             internal void Add(TopologyNode node) => _nodes.Add(node);
 
             internal void Remove(TopologyNode node) => _nodes.Remove(node);

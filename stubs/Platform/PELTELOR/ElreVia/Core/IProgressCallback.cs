@@ -9,6 +9,9 @@ namespace PELTELOR.ElreVia.Core
 
         void TaskProgress(string stStep);
 
+        /// <summary>The step and the number of steps it stands for.</summary>
+        void TaskProgress(string stStep, int nSteps);
+
         void Finish();
 
         /// <summary>Whether the user asked to abort the job.</summary>

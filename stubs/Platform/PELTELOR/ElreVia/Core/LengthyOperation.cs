@@ -34,6 +34,11 @@ namespace PELTELOR.ElreVia.Core
             Progress = nProgress;
         }
 
+        public void TaskProgress(string stStep, int nSteps)
+        {
+            Step = stStep;
+        }
+
         public void Finish()
         {
             Finished = true;

@@ -11,5 +11,7 @@ namespace PELTELOR.ElreVia.UserManagement
         }
 
         public IUser User { get; }
+
+        public string UserId => User?.Id;
     }
 }

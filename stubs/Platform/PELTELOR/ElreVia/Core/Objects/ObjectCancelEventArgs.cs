@@ -6,12 +6,9 @@ namespace PELTELOR.ElreVia.Core.Objects
     public class ObjectCancelEventArgs : ObjectEventArgs
     {
         public ObjectCancelEventArgs(int nProjectHandle, Guid objectGuid, int nIndex)
-            : base(nProjectHandle, objectGuid)
+            : base(nProjectHandle, objectGuid, nIndex)
         {
-            Index = nIndex;
         }
-
-        public int Index { get; }
 
         /// <summary>The reason a listener refused the change; null while none did.</summary>
         public Exception Exception { get; private set; }

@@ -11,6 +11,15 @@ namespace PELTELOR.ElreVia.Core.Objects
             ObjectGuid = objectGuid;
         }
 
+        /// <summary>With the object's index among its siblings (-1: not known).</summary>
+        public ObjectEventArgs(int nProjectHandle, Guid objectGuid, int nIndex)
+            : this(nProjectHandle, objectGuid)
+        {
+            Index = nIndex;
+        }
+
+        public int Index { get; } = -1;
+
         public int ProjectHandle { get; }
 
         public Guid ObjectGuid { get; }

@@ -4,7 +4,7 @@ using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.Core.Views
 {
-    public interface IEditorView
+    public interface IEditorView : IView
     {
         IEditor Editor { get; }
 
