@@ -285,6 +285,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 				bool bApplyDevDesc = false;
 
 				// trigger info, that parameter has been changed
+				DtmParamChangedEventHandler f = DtmParamChanged;
 				if (f != null)
 				{
 					f(this, new FdtEventArgs(_nFdtProjectHandle, objectGuid));

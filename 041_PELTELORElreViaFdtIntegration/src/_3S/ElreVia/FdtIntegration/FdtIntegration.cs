@@ -515,6 +515,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 		
 		internal void ExecuteDtmFunction(DTMFunctionElement dtmFunction, bool bHasGUI, int nProjectHandle, Guid objectGuid)
 		{
+			AddingDtmFunctionEventHandler h = AddingNewDtmFunction;
 			if (bHasGUI && SystemInstances.Engine.Frame != null)
 			{
 				// dtm uses GUI
