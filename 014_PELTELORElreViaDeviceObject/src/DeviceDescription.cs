@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// and its connectors with their host parameters. A new device object is made from it.
     /// <code>
     /// &lt;DeviceDescription&gt;
-    ///   &lt;Device type="4096" id="..." version="..."&gt;&lt;Name/&gt;&lt;Vendor/&gt;&lt;OrderNumber/&gt;&lt;Description/&gt;&lt;File key="..." path="(beside the description)"/&gt;&lt;/Device&gt;
+    ///   &lt;Device type="4096" id="..." version="..."&gt;&lt;Name/&gt;&lt;Vendor/&gt;&lt;OrderNumber/&gt;&lt;Description/&gt;&lt;File key="..." path="(beside the description)"/&gt;&lt;Attribute name="..."&gt;value&lt;/Attribute&gt;&lt;/Device&gt;
     ///   &lt;DeviceParameterSet&gt;&lt;Parameter id="1" name="..." type="UINT" default="..." min="..." max="..." unit="..." access="ReadWrite" channel="None" online="..."/&gt;&lt;/DeviceParameterSet&gt;
     ///   &lt;Connector id="1" role="Parent" interface="..." moduleType="..." name="..." hostpath="-1"&gt;&lt;Parameter .../&gt;&lt;/Connector&gt;
     /// &lt;/DeviceDescription&gt;
@@ -22,6 +22,8 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// </summary>
     public class DeviceDescription : IDeviceDescription
     {
+        public System.Collections.Specialized.StringDictionary Attributes { get; } = new System.Collections.Specialized.StringDictionary();
+
         private readonly XmlElement _root;
 
         private DeviceDescription(XmlElement root, string stFile, string stFolder = null)
@@ -39,6 +41,8 @@ namespace PELTELOR.ElreVia.DeviceObject
             foreach (XmlElement file in device.GetElementsByTagName("File"))
                 info.AdditionalFiles.Add(new RepositoryFileReference(file.GetAttribute("key"), Path.Combine(stFolder ?? string.Empty, file.GetAttribute("path"))));
             DeviceInfo = info;
+            foreach (XmlElement attribute in device.SelectNodes("Attribute"))
+                Attributes[attribute.GetAttribute("name")] = attribute.InnerText.Trim();
             // <TargetSettings><Setting name="SECTION.SUBSECTION.NAME">value</Setting>...: the device's target settings.
             XmlElement targetSettings = device["TargetSettings"];
             if (targetSettings != null)
@@ -99,6 +103,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         public DeviceObject CreateDevice()
         {
             DeviceObject device = new DeviceObject(DeviceIdentification, DeviceInfo);
+            foreach (string stKey in Attributes.Keys)
+                device.Attributes[stKey] = Attributes[stKey];
             XmlElement set = _root["DeviceParameterSet"];
             if (set != null)
                 ReadParameters(set, (ParameterSet)device.DeviceParameterSet);

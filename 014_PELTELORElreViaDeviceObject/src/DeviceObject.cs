@@ -35,6 +35,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public IDeviceInfo DeviceInfo { get; private set; }
 
+        public System.Collections.Specialized.StringDictionary Attributes { get; private set; } = new System.Collections.Specialized.StringDictionary();
+
         public IConnectorCollection Connectors => _connectors;
 
         public IStringTable StringTable { get; } = new StringTable();
@@ -85,6 +87,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             DeviceObject updated = description.CreateDevice();
             DeviceIdentification = updated.DeviceIdentification;
             DeviceInfo = updated.DeviceInfo;
+            Attributes = updated.Attributes;
             ((ParameterSet)DeviceParameterSet).Update((ParameterSet)updated.DeviceParameterSet, merge, add);
             foreach (Connector connector in updated.Connectors)
             {

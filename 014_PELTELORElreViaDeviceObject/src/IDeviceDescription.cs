@@ -15,5 +15,9 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         /// <summary>The connectors that a device of this description gets.</summary>
         IConnectorCollection Connectors { get; }
+
+        /// <summary>The functional attributes of the device (&lt;Attribute name="..."&gt;value&lt;/Attribute&gt; in &lt;Device&gt;);
+        /// an attribute it does not name reads null.</summary>
+        System.Collections.Specialized.StringDictionary Attributes { get; }
     }
 }

@@ -17,6 +17,9 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>Name, vendor and order number as the description gives them.</summary>
         IDeviceInfo DeviceInfo { get; }
 
+        /// <summary>The functional attributes that the description gives the device; one it does not name reads null.</summary>
+        System.Collections.Specialized.StringDictionary Attributes { get; }
+
         /// <summary>The connectors in the order of the description.</summary>
         IConnectorCollection Connectors { get; }
 
