@@ -9,5 +9,8 @@ namespace OEMFDTContainer.Runtime
         }
 
         public string FDTXml { get; }
+
+        /// <summary>The DTM's bitmap for the device state; null: the DTM has none (the stand-in DTM has no bitmaps).</summary>
+        public System.Drawing.Bitmap GetBitmap(DTMDeviceState state) => null;
     }
 }

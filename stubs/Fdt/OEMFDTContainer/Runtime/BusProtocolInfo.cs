@@ -4,5 +4,7 @@ namespace OEMFDTContainer.Runtime
     public class BusProtocolInfo
     {
         public string HumanReadableName { get; set; }
+
+        public string FdtUUID { get; set; }
     }
 }

@@ -18,5 +18,7 @@ namespace OEMFDTContainer.Runtime
         public string Vendor { get; set; }
         public string Version { get; set; }
         public DataSetFormat CurrentDataSetFormat { get; set; }
+
+        public HelpInfo[] HelpInfos { get; set; } = new HelpInfo[0];
     }
 }

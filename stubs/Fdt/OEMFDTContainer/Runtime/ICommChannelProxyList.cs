@@ -4,5 +4,9 @@ namespace OEMFDTContainer.Runtime
     public interface ICommChannelProxyList : System.Collections.Generic.IEnumerable<ICommChannelProxy>
     {
         ICommChannelProxy this[int index] { get; }
+
+        ICommChannelProxy this[string channelID] { get; }
+
+        int Count();
     }
 }

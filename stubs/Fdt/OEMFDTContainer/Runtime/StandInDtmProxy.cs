@@ -3,7 +3,7 @@
 // uploads the device's parameters or downloads its own, telling the DTM list's events.
 namespace OEMFDTContainer.Runtime
 {
-    internal class StandInDtmProxy : IDTMListItem, IDTMProxy, Jigfdt.Fdt100.IDtmChannel
+    internal class StandInDtmProxy : IDTMListItem, IDTMProxy, Jigfdt.Fdt100.IDtmChannel, Jigfdt.Fdt100.IDtmParameter
     {
         private readonly DTMList _list;
 
@@ -69,6 +69,15 @@ namespace OEMFDTContainer.Runtime
             public int Count => 0;
 
             public System.Collections.IEnumerator GetEnumerator() => new object[0].GetEnumerator();
+        }
+
+        public string GetParameters(string parameterPath) => Parameters;
+
+        public bool SetParameters(string parameterPath, string xmlDocument)
+        {
+            Parameters = xmlDocument;
+            _list.Events.DTMParameterChanged?.Invoke(this, DTMID);
+            return true;
         }
 
         public IDTMProxy OpenDTM()

@@ -3,6 +3,8 @@ namespace OEMFDTContainer.Runtime.Xml
 {
     public class DTMFunctionXml
     {
+        public string FDTXml { get; set; }
+
         public DTMFunction[] Functions { get; set; }
         public DTMStandardFunction[] StandardFunctions { get; set; }
         public DTMFunctionBaseElement[] RootElements { get; set; }
