@@ -75,6 +75,11 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public IMetaObject GetMetaObject() => _device.MetaObject;
 
+        public int TypeId => ModuleType;
+
+        /// <summary>The device that holds the connector.</summary>
+        public IIoProvider Parent => _device;
+
         /// <summary>The connectors (role Child, of the same interface) of the devices below this one's device in the project.</summary>
         public IIoProvider[] Children
         {

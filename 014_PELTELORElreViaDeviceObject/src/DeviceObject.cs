@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public IDriverInfo DriverInfo { get; private set; } = new DriverInfo();
 
-        public IDeviceAttributesCollection Attributes { get; } = new DeviceAttributesCollection();
+        public IDeviceAttributesCollection Attributes { get; private set; } = new DeviceAttributesCollection();
 
         public bool CreateBitChannels { get; set; }
 
@@ -108,6 +108,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             DeviceObject updated = description.CreateDevice();
             DeviceIdentification = updated.DeviceIdentification;
             DeviceInfo = updated.DeviceInfo;
+            Attributes = updated.Attributes;
             ((ParameterSet)DeviceParameterSet).Update((ParameterSet)updated.DeviceParameterSet, merge, add);
             foreach (Connector connector in updated.Connectors)
             {

@@ -32,19 +32,5 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public string Name { get; }
         public string Description { get; }
-
-        public IParameterSection[] SubSections => _subSections.ToArray();
-
-        public IParameterSection AddSubSection(IStringRef name, IStringRef description, int nIndex)
-        {
-            ParameterSection section = new ParameterSection(StringRef.TextOf(name), StringRef.TextOf(description));
-            _subSections.Insert(nIndex < 0 || nIndex > _subSections.Count ? _subSections.Count : nIndex, section);
-            return section;
-        }
-
-        public void RemoveSubSection(IParameterSection section)
-        {
-            _subSections.Remove(section);
-        }
     }
 }

@@ -23,6 +23,22 @@ namespace PELTELOR.ElreVia.Core
             Step = stStep;
         }
 
+        public int Progress { get; private set; }
+
+        /// <summary>The window offers no abort here.</summary>
+        public bool Aborting => false;
+
+        public void TaskProgressAbsolute(string stStep, int nProgress)
+        {
+            Step = stStep;
+            Progress = nProgress;
+        }
+
+        public void TaskProgress(string stStep, int nSteps)
+        {
+            Step = stStep;
+        }
+
         public void Finish()
         {
             Finished = true;

@@ -12,7 +12,9 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         IObjectProperty[] Properties { get; }
 
-        /// <summary>Keeps the property beside the object, in place of one of its type.</summary>
+        /// <summary>Adds a property; one of the same type GUID is replaced.</summary>
         void AddProperty(IObjectProperty property);
+
+        void RemoveProperty(System.Guid propertyTypeGuid);
     }
 }

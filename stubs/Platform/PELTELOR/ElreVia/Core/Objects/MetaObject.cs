@@ -75,8 +75,13 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public void AddProperty(IObjectProperty property)
         {
-            PropertyList.RemoveAll(p => TypeGuidAttribute.FromObject(p).Guid == TypeGuidAttribute.FromObject(property).Guid);
+            RemoveProperty(TypeGuidAttribute.FromObject(property).Guid);
             PropertyList.Add(property);
+        }
+
+        public void RemoveProperty(Guid propertyTypeGuid)
+        {
+            PropertyList.RemoveAll(p => TypeGuidAttribute.FromObject(p).Guid == propertyTypeGuid);
         }
     }
 }

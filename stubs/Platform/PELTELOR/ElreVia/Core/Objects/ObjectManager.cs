@@ -94,6 +94,26 @@ namespace PELTELOR.ElreVia.Core.Objects
             return _auxiliaries.TryGetValue(nProjectHandle, out entries) && entries.ContainsKey(stName);
         }
 
+        public string[] GetAuxiliaryFileEntries(int nProjectHandle)
+        {
+            Dictionary<string, byte[]> entries;
+            return _auxiliaries.TryGetValue(nProjectHandle, out entries) ? entries.Keys.ToArray() : new string[0];
+        }
+
+        public void PutAuxiliaryFileEntry(int nProjectHandle, string stName, System.IO.Stream stream)
+        {
+            if (stream == null)
+            {
+                Dictionary<string, byte[]> entries;
+                if (_auxiliaries.TryGetValue(nProjectHandle, out entries))
+                    entries.Remove(stName);
+                return;
+            }
+            System.IO.MemoryStream content = new System.IO.MemoryStream();
+            stream.CopyTo(content);
+            SetAuxiliaryFileEntry(nProjectHandle, stName, content.ToArray());
+        }
+
         public void GetAuxiliaryFileEntry(int nProjectHandle, string stName, System.IO.Stream stream)
         {
             if (!ExistsAuxiliaryFileEntry(nProjectHandle, stName))
@@ -181,8 +201,8 @@ namespace PELTELOR.ElreVia.Core.Objects
             MetaObject mo = Get(nProjectHandle, objectGuid);
             ObjectCancelEventArgs removing = new ObjectCancelEventArgs(nProjectHandle, objectGuid);
             ObjectRemoving?.Invoke(this, removing);
-            if (removing.CancelReason != null)
-                throw removing.CancelReason;
+            if (removing.Exception != null)
+                throw removing.Exception;
             foreach (Guid sub in mo.SubObjectGuids)
                 RemoveObject(nProjectHandle, sub);
             Structure(nProjectHandle).Raise(new PSChange(PSChangeAction.RemovingObject, Node(nProjectHandle, objectGuid)));

@@ -11,6 +11,11 @@ namespace PELTELOR.ElreVia.Core.Objects
             NewName = stNewName;
         }
 
+        public ObjectRenamedEventArgs(int nProjectHandle, Guid objectGuid)
+            : base(nProjectHandle, objectGuid)
+        {
+        }
+
         public string OldName { get; }
 
         public string NewName { get; }

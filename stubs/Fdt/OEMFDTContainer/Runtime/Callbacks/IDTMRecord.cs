@@ -1,0 +1,8 @@
+// Stand-in for the FDT container (outside code, no package serves it): a DTM record of the database.
+namespace OEMFDTContainer.Runtime.Callbacks
+{
+    public interface IDTMRecord
+    {
+        string DTMID { get; }
+    }
+}
