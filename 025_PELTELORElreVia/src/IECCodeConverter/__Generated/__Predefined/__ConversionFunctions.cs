@@ -3,7 +3,11 @@ using System.Text;
 using System.Globalization;
 using PELTELOR.ElreVia;
 
+#if INTEGRATED_VISU
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
+#else
 namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined
+#endif
 {
 /// <summary>
 /// Static conversions between controller data types. Each type is held in a .NET type that is at
@@ -13,6 +17,9 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined
 /// </summary>
 public sealed class __ConversionFunctions
 {
+	/// <summary>The IEC literals FALSE and TRUE, as the generated code names them.</summary>
+	public const bool FALSE = false;
+	public const bool TRUE = true;
   
 	//-------------------------------------------------------------------------
 	// Conversion Functions

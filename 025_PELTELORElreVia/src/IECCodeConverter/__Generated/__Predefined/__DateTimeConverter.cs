@@ -1,7 +1,11 @@
 using System;
 using System.Text;
 
+#if INTEGRATED_VISU
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
+#else
 namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined
+#endif
 {
     internal sealed class __DateTimeConverter
     {

@@ -4,7 +4,11 @@ using System.Text;
 using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.ConvertedIECCode;
 
+#if INTEGRATED_VISU
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
+#else
 namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined
+#endif
 {
     /// <summary>
     /// Fixed-capacity PLC string. value holds length+1 chars, and the content ends at the first
@@ -341,6 +345,41 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined
         public static __IecString __MID(string csharpstr, int len, int pos)
         {
             return __MID(new __IecString(csharpstr), len, pos);
+        }
+
+        #endregion
+
+        #region __RIGHT
+
+        /// <summary>
+        /// Takes the last size chars; a size beyond the length gives the whole string.
+        /// </summary>
+        public static __IecString __RIGHT(__IecString str, int size)
+        {
+            int len = __LEN(str);
+            if (size > len)
+                size = len;
+            if (size <= 0)
+                return new __IecString();
+            return __MID(str, size, len - size + 1);
+        }
+
+        #endregion
+
+        #region __DELETE
+
+        /// <summary>
+        /// Removes len chars from one-based position pos. A pos outside the string leaves it as it is.
+        /// </summary>
+        public static __IecString __DELETE(__IecString str, int len, int pos)
+        {
+            int length = __LEN(str);
+            if (pos <= 0 || pos > length || len <= 0)
+                return __MID(str, length, 1);
+            __IecString retVal = __LEFT(str, pos - 1);
+            if (pos - 1 + len < length)
+                retVal = __CONCAT(retVal, __MID(str, length - (pos - 1 + len), pos + len));
+            return retVal;
         }
 
         #endregion
