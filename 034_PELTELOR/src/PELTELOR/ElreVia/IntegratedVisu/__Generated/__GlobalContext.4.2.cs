@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
 				int length = 0;
 				if ((!(text==__globalcontext.Visuelembase.Constants2.NullObject))) {
-					length = __globalcontext.Stringutils.fnj(text, GlobalContext);
+					length = __globalcontext.Stringutils.esg(text, GlobalContext);
 				}
 				else {
 					length = -1;

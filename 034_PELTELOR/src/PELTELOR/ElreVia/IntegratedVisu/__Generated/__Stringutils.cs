@@ -18,6 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// each character; their counterparts keep only the low 8 bits.
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.ObjectContainer ObjectContainer;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatCodeRange FormatCodeRange;
             /// <summary>
             /// Returns the 1-based position of the first match of pattern at or after startPos,
             /// comparing characters after passing each through ffu. The result is 0 when nothing
@@ -852,7 +853,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             
             public bool FormatText(char[] destination, int destinationSize, long stringType, char[] format, object arguments, long argumentCount, IGlobalContext GlobalContext)
             {
-                return ((__GlobalContext)(GlobalContext)).__theglobalvisualizationinstance__.qor(destination, destinationSize, stringType, format, arguments, argumentCount);
+                return ((__GlobalContext)(GlobalContext)).__theglobalvisualizationinstance__.FormatPrintf(destination, destinationSize, stringType, format, arguments, argumentCount);
             }
             
             public void Printf(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString destination, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString format, object arguments, long argumentCount, IGlobalContext GlobalContext)
@@ -962,6 +963,118 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 result = (bool)(true);
                 return result;
+            }
+
+            /// <summary>
+            /// The WSTRING append: source goes to the end of destination only if the result and
+            /// its terminator fit in destinationSize characters; otherwise false and no change.
+            /// </summary>
+            public bool umo(char[] source, char[] destination, short destinationSize, IGlobalContext GlobalContext)
+            {
+                __GlobalContext context = (__GlobalContext)GlobalContext;
+                if (source == context.Stringutils.ObjectContainer.Payload || destination == context.Stringutils.ObjectContainer.Payload)
+                {
+                    return false;
+                }
+                int sourceLength = esg(source, GlobalContext);
+                int destinationLength = esg(destination, GlobalContext);
+                if (destinationLength + sourceLength + 1 > destinationSize || destinationLength + sourceLength >= destination.Length)
+                {
+                    return false;
+                }
+                System.Array.Copy(source, 0, destination, destinationLength, sourceLength);
+                destination[destinationLength + sourceLength] = '\0';
+                return true;
+            }
+
+            /// <summary>
+            /// Compares first with second as CompareStrings does, over at most length characters
+            /// (0: the whole strings): -1, 0 or 1.
+            /// </summary>
+            public short sfo(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString first, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString second, int length, IGlobalContext GlobalContext)
+            {
+                char[] a = first.GetChars(GlobalContext);
+                char[] b = second.GetChars(GlobalContext);
+                if (length <= 0)
+                {
+                    return first.__getStringType(GlobalContext) == 17 ? CompareStrings(a, b, GlobalContext) : CompareChars(a, b, GlobalContext);
+                }
+                int lengthA = eba(a, GlobalContext);
+                int lengthB = eba(b, GlobalContext);
+                for (int index = 0; index < length; index++)
+                {
+                    char x = index < lengthA ? a[index] : '\0';
+                    char y = index < lengthB ? b[index] : '\0';
+                    if (x != y)
+                    {
+                        return (short)(x < y ? -1 : 1);
+                    }
+                    if (x == '\0')
+                    {
+                        break;
+                    }
+                }
+                return 0;
+            }
+
+            /// <summary>
+            /// Splits a date/time pattern into its placeholders: at each position the longest
+            /// text of nodes[0..nodeCount-1] found there becomes an item (its code, 1-based start
+            /// and length); other characters are literal text between items. Returns 16 (Done),
+            /// or 1 (TooManyPlaceholders) when more than maxItems placeholders stand in it; count
+            /// gets the items found.
+            /// </summary>
+            public short vrk(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString pattern, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode[] nodes, short nodeCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken[] items, sbyte maxItems, PELTELOR.ElreVia.ConvertedIECCode.SbyteWrapper count, IGlobalContext GlobalContext)
+            {
+                char[] text = pattern.GetChars(GlobalContext);
+                int textLength = System.Math.Min(eba(text, GlobalContext), pattern.GetCapacity(GlobalContext));
+                count.value = 0;
+                int position = 0;
+                while (position < textLength)
+                {
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode match = null;
+                    int matchLength = 0;
+                    for (int index = 0; index < nodeCount && index < nodes.Length; index++)
+                    {
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode node = nodes[index];
+                        if (node == null || node.text == null)
+                        {
+                            continue;
+                        }
+                        char[] nodeText = node.text.GetChars(GlobalContext);
+                        int nodeLength = eba(nodeText, GlobalContext);
+                        if (nodeLength <= matchLength || position + nodeLength > textLength)
+                        {
+                            continue;
+                        }
+                        int offset = 0;
+                        while (offset < nodeLength && text[position + offset] == nodeText[offset])
+                        {
+                            offset++;
+                        }
+                        if (offset == nodeLength)
+                        {
+                            match = node;
+                            matchLength = nodeLength;
+                        }
+                    }
+                    if (match == null)
+                    {
+                        position++;
+                        continue;
+                    }
+                    if (count.value >= maxItems || count.value >= items.Length)
+                    {
+                        return 1;
+                    }
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken item = items[count.value];
+                    item.code = match.code;
+                    item.startIndex = (short)(position + 1);
+                    item.length = (short)matchLength;
+                    count.value++;
+                    position += matchLength;
+                }
+                return 16;
             }
         }
     }

@@ -212,7 +212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
         
         public virtual void CopyPart(ICharBufferString target, System.Int32 start, System.Int32 length, System.Int32 targetStart, IGlobalContext GlobalContext) {
             __GlobalContext __gctx = ((__GlobalContext)(GlobalContext));
-            __gctx.Stringutils.sfh(this, ((CharBufferString)(target)), start, length, targetStart, GlobalContext);
+            __gctx.Stringutils.CopyChunk(((CharBufferString)(target)), this, start, targetStart, length, GlobalContext);
         }
         
         public virtual System.Int16 CompareFrom(CharBufferString other, System.Int32 length, IGlobalContext GlobalContext) {
@@ -236,14 +236,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
             // string.
             text = ((__IecString)(text.__getDeepCopy()));
             bool ReturnValue = default(bool);
-            ReturnValue = __gctx.Stringutils.sfr(this, index, text, GlobalContext);
+            ReturnValue = __gctx.Stringutils.MatchCharAt(this, index, text, GlobalContext);
             return ReturnValue;
         }
         
         public virtual System.Int32 DeleteRange(System.Int16 start, System.Int16 length, IGlobalContext GlobalContext) {
             __GlobalContext __gctx = ((__GlobalContext)(GlobalContext));
             System.Int32 ReturnValue = default(System.Int32);
-            __gctx.Stringutils.sft(this, start, length, GlobalContext);
+            __gctx.Stringutils.DeleteString(this, length, start, GlobalContext);
             return ReturnValue;
         }
         
@@ -701,7 +701,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
             nodes[12].text = this.yearOneDigit;
             // The loop runs over FormatCodeRange's firstCode to lastCode (40..52); each code must
             // stay within 40..52 to index the 13-node array.
-            for (code = __gctx.Stringutils.Wnr.firstCode; (code <= __gctx.Stringutils.Wnr.lastCode); code = ((short)((code + 1)))) {
+            for (code = __gctx.Stringutils.FormatCodeRange.firstCode; (code <= __gctx.Stringutils.FormatCodeRange.lastCode); code = ((short)((code + 1)))) {
                 nodes[(code - 40)].code = code;
             }
             nodes[12].previous = nodes[11];
@@ -717,7 +717,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
             buffer.SetBuffer(characters, __ConversionFunctions.INT_TO_UINT(bufferSize), 16, GlobalContext);
             buffer.FromString(pattern.GetString(), GlobalContext);
             count = new SbyteWrapper(((sbyte)(0)));
-            result = __gctx.Stringutils.vrk(buffer, nodes, ((short)((1 + (__gctx.Stringutils.Wnr.lastCode - __gctx.Stringutils.Wnr.firstCode)))), items, __ConversionFunctions.INT_TO_SINT(minWidth), count, GlobalContext);
+            result = __gctx.Stringutils.vrk(buffer, nodes, ((short)((1 + (__gctx.Stringutils.FormatCodeRange.lastCode - __gctx.Stringutils.FormatCodeRange.firstCode)))), items, __ConversionFunctions.INT_TO_SINT(minWidth), count, GlobalContext);
             // itemCount and status come from the parser; at most 10 items fit in the items array.
             itemCount = count.value;
             status = result;

@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 			// result is then the error text instead of a formatted date.
 			if ((this.status & 1) != 0)
 			{
-				result.__MOVE(__GlobalContext.TooManyPlaceholdersError);
+				result.__MOVE(__GlobalContext.TooManyPlaceholdersMessage);
 				return result;
 			}
 			else
@@ -361,7 +361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 			System.Int16 charColon = (System.Int16) 58;
 			if ((this.status & 1) != 0)
 			{
-				result.__MOVE(__GlobalContext.TooManyPlaceholdersError);
+				result.__MOVE(__GlobalContext.TooManyPlaceholdersMessage);
 				return result;
 			}
 			else
@@ -997,7 +997,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 				} // if
 				result_Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(val);
 				command_Relative_Value.__MOVE(result_Text);
-				length.value = current_Context.Stringutils.fnj(command_Relative_Value.value, GlobalContext);
+				length.value = current_Context.Stringutils.esg(command_Relative_Value.value, GlobalContext);
 			} // if
 			return command_Relative_Value;
 		} // FetchSourceText
@@ -1053,13 +1053,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 			nodes[(System.Int64) 31].text = this.AmPmMarkerLong;
 			nodes[(System.Int64) 32].text = this.AmPmMarkerShort;
 			nodes[(System.Int64) 33].text = this.TimeZoneOffsetToken;
-			code = (System.Int16) current_Context.Stringutils.Wnr.wns;
-			for (; code <= current_Context.Stringutils.Wnr.wnt; code++)
+			code = (System.Int16) current_Context.Stringutils.FormatCodeRange.firstCode;
+			for (; code <= current_Context.Stringutils.FormatCodeRange.lastCode; code++)
 			{
 				nodes[(System.Int64) (code - 40)].code = (System.Int16) code;
 			} // for each
-			code = (System.Int16) current_Context.Stringutils.Wnr.wnu;
-			for (; code <= current_Context.Stringutils.Wnr.wnv; code++)
+			code = (System.Int16) current_Context.Stringutils.FormatCodeRange.symbolStart;
+			for (; code <= current_Context.Stringutils.FormatCodeRange.symbolEnd; code++)
 			{
 				nodes[(System.Int64) (code - 40)].code = (System.Int16) code;
 			} // for each
@@ -1084,7 +1084,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 			buffer.SetBuffer(chars, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(this.bufferSize), (System.Int64) 16, GlobalContext);
 			buffer.FromString(((System.String) format.GetString()), GlobalContext);
 			countWrapper = new PELTELOR.ElreVia.ConvertedIECCode.SbyteWrapper((System.SByte) 0);
-			result = current_Context.Stringutils.zga(buffer, nodes, (System.Int16) (1 + current_Context.Stringutils.Wnr.wnv - current_Context.Stringutils.Wnr.wns), this.Segments, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_SINT(this.maxWidth), countWrapper, GlobalContext);
+			result = current_Context.Stringutils.vrk(buffer, nodes, (System.Int16) (1 + current_Context.Stringutils.FormatCodeRange.symbolEnd - current_Context.Stringutils.FormatCodeRange.firstCode), this.Segments, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_SINT(this.maxWidth), countWrapper, GlobalContext);
 			this.itemCount = countWrapper.value;
 			// The splitter's result goes into status; bit 0 makes both format methods return the
 			// error text.
@@ -1124,7 +1124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 				} // if
 				result_Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(val);
 				command_Relative_Text.__MOVE(result_Text);
-				length.value = current_Context.Stringutils.fnj(command_Relative_Text.value, GlobalContext);
+				length.value = current_Context.Stringutils.esg(command_Relative_Text.value, GlobalContext);
 			} // if
 			return command_Relative_Text;
 		} // FetchSourceString

@@ -11,5 +11,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 		char[] GetMidChars(int day, IGlobalContext GlobalContext);
 		char[] GetLeftChars(int day, IGlobalContext GlobalContext);
 		char[] GetRightChars(int month, IGlobalContext GlobalContext);
+		char[] GetCharsFromIndex(int month, IGlobalContext GlobalContext);
 	}
 }

@@ -482,10 +482,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
             nodes[5].text = Microseconds;
             nodes[11].text = AmPmMarker;
             nodes[13].text = ZoneMarker;
-            code = context.Stringutils.Wnr.wnu;
+            code = context.Stringutils.FormatCodeRange.symbolStart;
             // Indexes by code - 60, so wnu must be at least 60 and wnv at most 73 to stay within
             // the 14 nodes.
-            for(; !(code>context.Stringutils.Wnr.wnv); code = (short) (code+1))
+            for(; !(code>context.Stringutils.FormatCodeRange.symbolEnd); code = (short) (code+1))
             {
                 nodes[code - 60].code = code;
             }
@@ -506,7 +506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
             tokenCount = new SbyteWrapper(0);
             // The count passed here is the number of codes assigned above. Its result is kept in
             // status.
-            parseStatus = context.Stringutils.vrk(formatBuffer, nodes, (short) (1 + context.Stringutils.Wnr.wnv - context.Stringutils.Wnr.wnu), items, __ConversionFunctions.INT_TO_SINT(minWidth), tokenCount, GlobalContext);
+            parseStatus = context.Stringutils.vrk(formatBuffer, nodes, (short) (1 + context.Stringutils.FormatCodeRange.symbolEnd - context.Stringutils.FormatCodeRange.symbolStart), items, __ConversionFunctions.INT_TO_SINT(minWidth), tokenCount, GlobalContext);
             itemCount = tokenCount.value;
             status = parseStatus;
             // The raw pattern is kept because gaps and trailing text are copied from it, and the

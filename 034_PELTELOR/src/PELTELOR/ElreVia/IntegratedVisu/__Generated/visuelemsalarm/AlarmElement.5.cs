@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// Alarm class 17 measures and draws the text through the other string
 							// routine, and the same test is passed to the draw call.
 							if (AlarmClassId == 17) {
-								textLength = context.Stringutils.fnj(text, GlobalContext);
+								textLength = context.Stringutils.esg(text, GlobalContext);
 							}
 							else {
 								textLength = context.Stringutils.etw(text, GlobalContext);

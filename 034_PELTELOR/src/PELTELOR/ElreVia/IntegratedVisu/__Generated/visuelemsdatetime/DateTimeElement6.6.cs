@@ -681,7 +681,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // The length is measured on the buffer just filled. Because the buffer is
                     // cleared after each day, this is the length of one name and not a running
                     // total.
-                    length = (int)context.Stringutils.fnj(buffer, GlobalContext);
+                    length = (int)context.Stringutils.esg(buffer, GlobalContext);
                     if ((length > maxLength))
                     {
                         maxLength = length;
@@ -753,7 +753,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             }
                         }
                     }
-                    length = (int)context.Stringutils.fnj(buffer, GlobalContext);
+                    length = (int)context.Stringutils.esg(buffer, GlobalContext);
                     if ((length > maxLength))
                     {
                         maxLength = length;

@@ -509,7 +509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     // The name is measured right after it is appended and before the buffer is
                     // cleared.
-                    length = globalContext.Stringutils.fnj(buffer, GlobalContext);
+                    length = globalContext.Stringutils.esg(buffer, GlobalContext);
                     if (length > maxLength)
                     {
                         maxLength = length;
@@ -604,7 +604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         else
                         {
                         }
-                        length = globalContext.Stringutils.fnj(buffer, GlobalContext);
+                        length = globalContext.Stringutils.esg(buffer, GlobalContext);
                         if (length > maxLength)
                         {
                             maxLength = length;

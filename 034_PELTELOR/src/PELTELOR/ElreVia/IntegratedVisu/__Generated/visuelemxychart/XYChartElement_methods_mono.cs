@@ -659,7 +659,7 @@ using System.Drawing;
             status = (-1);
             if ((label != __applContext.Visuelembase.Constants2.NullObject))
             {
-                textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__applContext.Stringutils.fnj(label.Text, GlobalContext));
+                textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__applContext.Stringutils.esg(label.Text, GlobalContext));
                 if ((textLength <= 0))
                 {
                     plotLabel.Index = 0;

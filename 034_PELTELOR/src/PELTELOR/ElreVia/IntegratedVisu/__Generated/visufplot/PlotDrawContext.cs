@@ -257,7 +257,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             long rotationFlag = 0;
             fontHeight = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(font.GetSize(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))))));
             if (isWide) {
-                textLength = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_GlobalContext.Stringutils.fnj(text, GlobalContext));
+                textLength = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_GlobalContext.Stringutils.esg(text, GlobalContext));
             }
             else {
                 textLength = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_GlobalContext.Stringutils.etw(text, GlobalContext));

@@ -2369,11 +2369,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             if (__Predefined.__IecString.__LEN(Title) > 0)
             {
                 text = f.Cmpdynamictext.DynamicTextGetTextW(Title, new __Predefined.__IecString(formatted), GlobalContext).value;
-                if (f.Stringutils.fnj(text, GlobalContext) <= 0)
+                if (f.Stringutils.esg(text, GlobalContext) <= 0)
                 {
                     text = f.Cmpdynamictext.DynamicTextGetDefaultTextW(Title, new __Predefined.__IecString(formatted), GlobalContext).value;
                 }
-                if (f.Stringutils.fnj(text, GlobalContext) > 0)
+                if (f.Stringutils.esg(text, GlobalContext) > 0)
                 {
                     isWide.value = (bool)true;
                 }
