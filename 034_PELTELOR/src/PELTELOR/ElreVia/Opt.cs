@@ -525,11 +525,11 @@ namespace PELTELOR.ElreVia
                                 // back into i.
                                 i.X = (short)0;
                                 cmpvisuhandler.VisuPoint pcg = i;
-                                ami.agg.ahg.azu(pcg, GlobalContext);
+                                ami.GlobalData.ahg.azu(pcg, GlobalContext);
                                 j = i.X;
                                 i.X = jbx(h, GlobalContext);
                                 cmpvisuhandler.VisuPoint pch = i;
-                                ami.agg.ahg.azu(pch, GlobalContext);
+                                ami.GlobalData.ahg.azu(pch, GlobalContext);
                                 fzt.ovm[(int)(m)] = (short)(i.X - j);
                             }
                         }
@@ -563,8 +563,8 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vg + ott(GlobalContext));
                             h.Items[(int)(f.Visuelembase.E.aps)].vg = h.Items[(int)(f.Visuelembase.E.apr)].vg;
                         }
-                        i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
-                        ami.agg.bx.tf(i, GlobalContext);
+                        i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        ami.GlobalData.bx.tf(i, GlobalContext);
                         pie(GlobalContext);
                     }
                     
@@ -635,11 +635,11 @@ namespace PELTELOR.ElreVia
                         {
                             pcf = (short)(pmd + otd.owz(GlobalContext));
                             pby = pkx(pme, pcf, GlobalContext);
-                            h = f.Visuelembase.Cg(ami.agg.ahg.re(pby, GlobalContext), GlobalContext);
+                            h = f.Visuelembase.Cg(ami.GlobalData.ahg.re(pby, GlobalContext), GlobalContext);
                             // Widens the invalidated rectangle by 4 so the focus frame drawn
                             // around the cell is repainted as well.
                             f.Visuelembase.Bu(h, 4, GlobalContext);
-                            ami.agg.bx.tf(h, GlobalContext);
+                            ami.GlobalData.bx.tf(h, GlobalContext);
                         }
                     }
                     
@@ -661,13 +661,13 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         cmpvisuhandler.VisuRectangle h = new cmpvisuhandler.VisuRectangle(GlobalContext);
-                        h = f.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext);
+                        h = f.Visuelembase.Cg(ami.GlobalData.ahg.re(amh, GlobalContext), GlobalContext);
                         f.Visuelembase.Bu(h, 1, GlobalContext);
                         if (amu)
                         {
                             h = f.Visuelembase.Cd(h, jhd, GlobalContext);
                         }
-                        ami.agg.bx.tf(h, GlobalContext);
+                        ami.GlobalData.bx.tf(h, GlobalContext);
                     }
                     
                     public virtual long pct(IGlobalContext GlobalContext)
@@ -685,9 +685,9 @@ namespace PELTELOR.ElreVia
                     {
                         bool __vo = false;
                         short j = (short)0;
-                        ami = (visuelembase.Dz)((visuelembase.Dz)qo);
-                        otd.SetClientData((visuelembase.Dz)((visuelembase.Dz)qo), GlobalContext);
-                        irl.SetClientData((visuelembase.Dz)((visuelembase.Dz)qo), GlobalContext);
+                        ami = (visuelembase.ClientData2)((visuelembase.ClientData2)qo);
+                        otd.SetClientData((visuelembase.ClientData2)((visuelembase.ClientData2)qo), GlobalContext);
+                        irl.SetClientData((visuelembase.ClientData2)((visuelembase.ClientData2)qo), GlobalContext);
                         if (gbj != -1)
                         {
                             otd.kxq(fzt, GlobalContext);
@@ -705,7 +705,7 @@ namespace PELTELOR.ElreVia
                         j = (short)0;
                         for (; j <= iuh - 1; j++)
                         {
-                            jau(j, (visuelembase.Dz)((visuelembase.Dz)qo), GlobalContext);
+                            jau(j, (visuelembase.ClientData2)((visuelembase.ClientData2)qo), GlobalContext);
                         }
                         return __vo;
                     }
@@ -764,7 +764,7 @@ namespace PELTELOR.ElreVia
                     /// is brought into view by scrolling rows and columns, and its rectangle is
                     /// reported as the focus area. Returns aaz when the request does not apply.
                     /// </summary>
-                    public virtual long adq(visuelembase.Dz qo, visuelembase.Du ux, visuelembase.Du uy, short[] ach, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    public virtual long adq(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, short[] ach, short ada, short adb, short adc, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long __vo = (long)0;
@@ -1215,9 +1215,9 @@ namespace PELTELOR.ElreVia
                                                     s.agp = (long)((uint)(pkn(j, s.agp, GlobalContext)));
                                                     q.ahd = (long)((uint)(pge(j, q.ahd, GlobalContext)));
                                                 }
-                                                if (ami.agg.ahg.rb(m, ami, GlobalContext))
+                                                if (ami.GlobalData.ahg.rb(m, ami, GlobalContext))
                                                 {
-                                                    ami.agg.ahg.rv(m, (short)0, gcj.owg(GlobalContext), s, ami, ami.cb, GlobalContext);
+                                                    ami.GlobalData.ahg.rv(m, (short)0, gcj.owg(GlobalContext), s, ami, ami.PaintBuffer, GlobalContext);
                                                     // Draws the selected row's cell a second time inset
                                                     // by one pixel on each side, giving a frame inside
                                                     // the cell.
@@ -1228,12 +1228,12 @@ namespace PELTELOR.ElreVia
                                                         n.Items[(int)(f.Visuelembase.E.aps)].vg = (short)(n.Items[(int)(f.Visuelembase.E.aps)].vg + 1);
                                                         n.Items[(int)(f.Visuelembase.E.apu)].vg = (short)(n.Items[(int)(f.Visuelembase.E.apu)].vg - 1);
                                                         n.Items[(int)(f.Visuelembase.E.apt)].vg = (short)(n.Items[(int)(f.Visuelembase.E.apt)].vg - 1);
-                                                        ami.agg.ahg.rv(n, (short)0, gcj.owg(GlobalContext), s, ami, ami.cb, GlobalContext);
+                                                        ami.GlobalData.ahg.rv(n, (short)0, gcj.owg(GlobalContext), s, ami, ami.PaintBuffer, GlobalContext);
                                                     }
                                                     i = pjr(k, j, o, q, GlobalContext);
                                                     if (!(i == f.Visuelembase.Constants2.NullObject))
                                                     {
-                                                        ami.agg.ahg.DrawText(m, q, i, (oxm == 17), (4 | jfo(j, GlobalContext)), ami, ami.cb, GlobalContext);
+                                                        ami.GlobalData.ahg.DrawText(m, q, i, (oxm == 17), (4 | jfo(j, GlobalContext)), ami, ami.PaintBuffer, GlobalContext);
                                                     }
                                                     pkz(j, m, GlobalContext);
                                                 }
@@ -1378,7 +1378,7 @@ namespace PELTELOR.ElreVia
                         if ((k >= 0) & (l >= 0))
                         {
                             m = pkx(k, (short)(otd.owz(GlobalContext) + l), GlobalContext);
-                            ami.agg.ahg.qj(m, (short)0, ade, add, true, ami, ami.cb, GlobalContext);
+                            ami.GlobalData.ahg.qj(m, (short)0, ade, add, true, ami, ami.PaintBuffer, GlobalContext);
                         }
                         return __vo;
                     }
@@ -1527,7 +1527,7 @@ namespace PELTELOR.ElreVia
                     /// every other code is taken as key navigation (ads). Unless adq or ads run,
                     /// the result is aaz.
                     /// </summary>
-                    public virtual long acz(visuelembase.Dz qo, visuelembase.Du ux, visuelembase.Du uy, long acf, long acg, short[] ach, VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    public virtual long acz(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, long acf, long acg, short[] ach, VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long __vo = (long)0;
@@ -1557,7 +1557,7 @@ namespace PELTELOR.ElreVia
                         return __vo;
                     }
                     
-                    public virtual void jau(short ixb, visuelembase.Dz qo, IGlobalContext GlobalContext)
+                    public virtual void jau(short ixb, visuelembase.ClientData2 qo, IGlobalContext GlobalContext)
                     {
                     }
                     
@@ -1926,7 +1926,7 @@ namespace PELTELOR.ElreVia
                                             pgj.rg.ahd = (long)((uint)(pge(h, pgj.rg.ahd, GlobalContext)));
                                         }
                                     }
-                                    ami.agg.ahg.DrawText(i, pgj.rg, sm, (oxm == 17), (j | 4), ami, ami.cb, GlobalContext);
+                                    ami.GlobalData.ahg.DrawText(i, pgj.rg, sm, (oxm == 17), (j | 4), ami, ami.PaintBuffer, GlobalContext);
                                     if (pjs(GlobalContext) & pku(h, GlobalContext) == fzt.oty)
                                     {
                                         pjf(i, j, GlobalContext);
@@ -1992,8 +1992,8 @@ namespace PELTELOR.ElreVia
                                                 if ((jm | p) | (qj == 6))
                                                 {
                                                     i = pkx(l, m, GlobalContext);
-                                                    j = f.Visuelembase.Cg(ami.agg.ahg.re(i, GlobalContext), GlobalContext);
-                                                    ami.agg.bx.tf(j, GlobalContext);
+                                                    j = f.Visuelembase.Cg(ami.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
+                                                    ami.GlobalData.bx.tf(j, GlobalContext);
                                                 }
                                             }
                                         }
@@ -2185,8 +2185,8 @@ namespace PELTELOR.ElreVia
                                             i.Items[(int)(f.Visuelembase.E.aps)].vf = (short)(i.Items[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
                                             i.Items[(int)(f.Visuelembase.E.apt)].vf = i.Items[(int)(f.Visuelembase.E.aps)].vf;
                                         }
-                                        k = f.Visuelembase.Cg(ami.agg.ahg.re(i, GlobalContext), GlobalContext);
-                                        ami.agg.bx.tf(k, GlobalContext);
+                                        k = f.Visuelembase.Cg(ami.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
+                                        ami.GlobalData.bx.tf(k, GlobalContext);
                                     }
                                     l++;
                                 }
@@ -2247,7 +2247,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.bnn qd = new visuelembase.bnn(GlobalContext);
                         visuelembase.Ed line = new visuelembase.Ed(GlobalContext);
                         long wa = (long)0;
-                        bg = ami.agg.ahg;
+                        bg = ami.GlobalData.ahg;
                         if (fda)
                         {
                             if (((isr == 8) | (isr == 9)) | (isr == 10))
@@ -2263,7 +2263,7 @@ namespace PELTELOR.ElreVia
                         }
                         else
                         {
-                            bg.qj(amh, (short)0, line, gcj.knu(GlobalContext), true, ami, ami.cb, GlobalContext);
+                            bg.qj(amh, (short)0, line, gcj.knu(GlobalContext), true, ami, ami.PaintBuffer, GlobalContext);
                             if (((isr == 8) | (isr == 9)) | (isr == 10))
                             {
                                 return ;
@@ -2336,7 +2336,7 @@ namespace PELTELOR.ElreVia
                     /// scrolling happened. After a move the old and new focus areas are reported
                     /// and the position is stored in ouk/oul.
                     /// </summary>
-                    public virtual long ads(visuelembase.Dz qo, visuelembase.Du ux, visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    public virtual long ads(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long __vo = (long)0;
@@ -2601,9 +2601,9 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots i = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle j = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         i = (visuelembase.ChildSlots)otd.owt(GlobalContext).amh.__getDeepCopy(GlobalContext);
-                        j = f.Visuelembase.Cg(ami.agg.ahg.re(i, GlobalContext), GlobalContext);
+                        j = f.Visuelembase.Cg(ami.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
                         f.Visuelembase.Bu(j, 1, GlobalContext);
-                        ami.agg.bx.tf(j, GlobalContext);
+                        ami.GlobalData.bx.tf(j, GlobalContext);
                     }
                     
                     public override char[] GetTooltip(IGlobalContext GlobalContext)
@@ -2695,7 +2695,7 @@ namespace PELTELOR.ElreVia
                         {
                             return __vo;
                         }
-                        if (ami.agg.ahg.rt(r, GlobalContext))
+                        if (ami.GlobalData.ahg.rt(r, GlobalContext))
                         {
                             azh = true;
                         }
@@ -3013,17 +3013,17 @@ namespace PELTELOR.ElreVia
                         visuelembase.Bf ml = null;
                         __IecString wo = new __IecString("Some kind of disk I/O error occurred. Check disk space.");
                         bool o = false;
-                        ml = ami.cb;
+                        ml = ami.PaintBuffer;
                         if (iri)
                         {
-                            wn = ami.agg.ahg.re(iog, GlobalContext);
-                            ami.agg.ahg.qj(wn, (short)0, gcj.owj(GlobalContext), gcj.own(GlobalContext), true, ami, ml, GlobalContext);
+                            wn = ami.GlobalData.ahg.re(iog, GlobalContext);
+                            ami.GlobalData.ahg.qj(wn, (short)0, gcj.owj(GlobalContext), gcj.own(GlobalContext), true, ami, ml, GlobalContext);
                             return __vo;
                         }
                         idz(false, GlobalContext);
                         if (f.Visuelembase.Ct.zl)
                         {
-                            wn = ami.agg.ahg.re(iog, GlobalContext);
+                            wn = ami.GlobalData.ahg.re(iog, GlobalContext);
                             r.BottomRight = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
                             r.TopLeft = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
                             // These two assignments leave r unchanged.
@@ -3035,10 +3035,10 @@ namespace PELTELOR.ElreVia
                         {
                             // The previous setting of bil is saved and restored after drawing,
                             // because peg may switch it for the table content.
-                            o = (bool)ami.agg.ahg.bil(GlobalContext);
+                            o = (bool)ami.GlobalData.ahg.bil(GlobalContext);
                             if (peg(GlobalContext))
                             {
-                                ami.agg.ahg.bim(true, GlobalContext);
+                                ami.GlobalData.ahg.bim(true, GlobalContext);
                             }
                             pgo(GlobalContext);
                             plh(GlobalContext);
@@ -3053,7 +3053,7 @@ namespace PELTELOR.ElreVia
                             {
                                 ndi(wo, GlobalContext);
                             }
-                            ami.agg.ahg.bim(o, GlobalContext);
+                            ami.GlobalData.ahg.bim(o, GlobalContext);
                         }
                         if (f.Visuelembase.Ct.zl)
                         {
@@ -3190,7 +3190,7 @@ namespace PELTELOR.ElreVia
                         xw[0].Y = (short)(xw[0].Y + pgk.Items[(int)(f.Visuelembase.E.apr)].vg);
                         xw[1].Y = (short)(xw[1].Y + pgk.Items[(int)(f.Visuelembase.E.apr)].vg);
                         xw[2].Y = (short)(xw[2].Y + pgk.Items[(int)(f.Visuelembase.E.apr)].vg);
-                        ami.agg.ahg.DrawPolygon(ba, (short)0, gcj.owm(GlobalContext), gcj.owh(GlobalContext), ami, ami.cb, GlobalContext);
+                        ami.GlobalData.ahg.DrawPolygon(ba, (short)0, gcj.owm(GlobalContext), gcj.owh(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
                     }
                     
                     /// <summary>
@@ -3244,7 +3244,7 @@ namespace PELTELOR.ElreVia
                             ky = (short)(wn.Items[(int)(f.Visuelembase.E.apu)].vg - wn.Items[(int)(f.Visuelembase.E.apr)].vg);
                             wn.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(wn.Items[(int)(f.Visuelembase.E.apr)].vg + ky / 2);
                             wn.Items[(int)(f.Visuelembase.E.aps)].vg = wn.Items[(int)(f.Visuelembase.E.apr)].vg;
-                            ami.agg.ahg.DrawText(wn, nej, ((__IecString)nei).value, false, 1, ami, ami.cb, GlobalContext);
+                            ami.GlobalData.ahg.DrawText(wn, nej, ((__IecString)nei).value, false, 1, ami, ami.PaintBuffer, GlobalContext);
                         }
                     }
                     
@@ -3863,8 +3863,8 @@ namespace PELTELOR.ElreVia
                         }
                         h.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vg + ott(GlobalContext));
                         h.Items[(int)(f.Visuelembase.E.aps)].vg = h.Items[(int)(f.Visuelembase.E.apr)].vg;
-                        i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
-                        ami.agg.bx.tf(i, GlobalContext);
+                        i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        ami.GlobalData.bx.tf(i, GlobalContext);
                         j = otd.owz(GlobalContext);
                         for (; j <= iuh - 1; j++)
                         {
@@ -3873,8 +3873,8 @@ namespace PELTELOR.ElreVia
                                 if ((pku(j, GlobalContext) == fzt.oty) | (pku(j, GlobalContext) == fzt.ktw.oty))
                                 {
                                     h = pip(j, GlobalContext);
-                                    i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
-                                    ami.agg.bx.tf(i, GlobalContext);
+                                    i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                                    ami.GlobalData.bx.tf(i, GlobalContext);
                                 }
                             }
                         }
@@ -3883,8 +3883,8 @@ namespace PELTELOR.ElreVia
                             h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
                             h.Items[(int)(f.Visuelembase.E.aps)].vf = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
                             h.Items[(int)(f.Visuelembase.E.apt)].vf = h.Items[(int)(f.Visuelembase.E.aps)].vf;
-                            i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
-                            ami.agg.bx.tf(i, GlobalContext);
+                            i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                            ami.GlobalData.bx.tf(i, GlobalContext);
                         }
                     }
                     
@@ -3957,8 +3957,8 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         h = (visuelembase.ChildSlots)otd.owu(GlobalContext).amh.__getDeepCopy(GlobalContext);
-                        i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
-                        ami.agg.bx.tf(i, GlobalContext);
+                        i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        ami.GlobalData.bx.tf(i, GlobalContext);
                     }
                     
                     /// <summary>
@@ -3989,11 +3989,11 @@ namespace PELTELOR.ElreVia
                         {
                             if ((!(otd.HandleInput((cmpvisuhandler.Fc)vk, ami, h, j, GlobalContext))))
                             {
-                                k = ami.agg.ahg.sy(j, GlobalContext);
-                                h = ami.agg.ahg.re(amh, GlobalContext);
+                                k = ami.GlobalData.ahg.sy(j, GlobalContext);
+                                h = ami.GlobalData.ahg.re(amh, GlobalContext);
                                 if ((f.Visuelembase.Cl(j, h, GlobalContext) & jfx(GlobalContext)))
                                 {
-                                    k = ami.agg.ahg.sy(j, GlobalContext);
+                                    k = ami.GlobalData.ahg.sy(j, GlobalContext);
                                     if (izr(((cmpvisuhandler.Fc)vk).ajk, k, GlobalContext))
                                     {
                                         __vo = true;
@@ -4066,7 +4066,7 @@ namespace PELTELOR.ElreVia
                                     {
                                         di = (long)((uint)(di | f.Visuelembase.E.yc)) & (long)0xffffffff;
                                     }
-                                    ami.agg.ahg.rx(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.opz.oqf), gcq, di, pdp, (long)0, bff.opz.oqh, ami, ami.cb, GlobalContext);
+                                    ami.GlobalData.ahg.rx(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.opz.oqf), gcq, di, pdp, (long)0, bff.opz.oqh, ami, ami.PaintBuffer, GlobalContext);
                                 }
                             }
                         }
@@ -4094,8 +4094,8 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.E.apr)].vf = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
                             h.Items[(int)(f.Visuelembase.E.apu)].vf = h.Items[(int)(f.Visuelembase.E.apr)].vf;
                         }
-                        i = f.Visuelembase.Cg(ami.agg.ahg.re(h, GlobalContext), GlobalContext);
-                        ami.agg.bx.tf(i, GlobalContext);
+                        i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        ami.GlobalData.bx.tf(i, GlobalContext);
                         pky(GlobalContext);
                     }
                     
@@ -4162,7 +4162,7 @@ namespace PELTELOR.ElreVia
                                         if (((isr == 9) | (isr == 10)))
                                         {
                                             pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.Constants2.NullObject)), GlobalContext);
-                                            ami.agg.ahg.rv(j, (short)0, pfj, pdb, ami, ami.cb, GlobalContext);
+                                            ami.GlobalData.ahg.rv(j, (short)0, pfj, pdb, ami, ami.PaintBuffer, GlobalContext);
                                         }
                                         else
                                         {
@@ -4170,7 +4170,7 @@ namespace PELTELOR.ElreVia
                                         }
                                         ph.__MOVE(__ConversionFunctions.INT_TO_STRING(l));
                                         pgr.FromString(ph.GetString(), GlobalContext);
-                                        ami.agg.ahg.DrawText(j, fqd.rg, pgr.kok, (oxm == 17), 5, ami, ami.cb, GlobalContext);
+                                        ami.GlobalData.ahg.DrawText(j, fqd.rg, pgr.kok, (oxm == 17), 5, ami, ami.PaintBuffer, GlobalContext);
                                         k++;
                                     }
                                 }

@@ -96,16 +96,16 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
         else if (isSet)
         {
             globals.Visuelemsdatetime.__Uqs__uul = nfo/* This */;
-            ami.agk  /* Options */.afe  /* Concrete */.afw = isSet;
-            ami.agk  /* Options */.afe  /* Concrete */.afq = this;
+            ami.InputData  /* Options */.afe  /* Concrete */.afw = isSet;
+            ami.InputData  /* Options */.afe  /* Concrete */.afq = this;
         }
         else
         {
             if (uwr(GlobalContext))
             {
                 globals.Visuelemsdatetime.__Uqs__uul = null;
-                ami.agk  /* Options */.afe  /* Concrete */.afq = null;
-                ami.agk  /* Options */.afe  /* Concrete */.afw = isSet;
+                ami.InputData  /* Options */.afe  /* Concrete */.afq = null;
+                ami.InputData  /* Options */.afe  /* Concrete */.afw = isSet;
             }
         }
     } // uwq
@@ -157,11 +157,11 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
             {
                 // previousState is only read when EnterInput reports true; otherwise the restore
                 // writes back the freshly constructed default state.
-                if (ami.agg  /* Access */.ahg  /* Imp */.qe  /* EnterInput */.dpj(GlobalContext))
+                if (ami.GlobalData  /* Access */.ahg  /* Imp */.qe  /* EnterInput */.dpj(GlobalContext))
                 {
-                    previousState = ami.agg  /* Access */.ahg  /* Imp */.rw(GlobalContext);
+                    previousState = ami.GlobalData  /* Access */.ahg  /* Imp */.rw(GlobalContext);
                 }
-                ami.agg  /* Access */.ahg  /* Imp */.ss(ugv.mcq  /* Trigger */, GlobalContext);
+                ami.GlobalData  /* Access */.ahg  /* Imp */.ss(ugv.mcq  /* Trigger */, GlobalContext);
             }
             // Capture events are claimed as handled without any hit test or state change.
             if (input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.awh  /* E_VisuInput_Capture */)
@@ -169,7 +169,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
                 handled = true;
                 if (stateApplied)
                 {
-                    ami.agg  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
+                    ami.GlobalData  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
                     stateApplied = false;
                 }
                 return handled;
@@ -180,7 +180,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
                 // hit testing, so uqd compares it in the same coordinate space as the VisuParent
                 // area.
                 position = globals.Visuelembase.Bv(input, GlobalContext);
-                position = ami.agg  /* Access */.ahg  /* Imp */.sy(position, GlobalContext);
+                position = ami.GlobalData  /* Access */.ahg  /* Imp */.sy(position, GlobalContext);
                 if (input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                 {
                     // The calendar's parent area is only rebuilt on pointer down when uuj is 0;
@@ -281,7 +281,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
             }
             if (stateApplied)
             {
-                ami.agg  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
+                ami.GlobalData  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
                 stateApplied = false;
             }
         }

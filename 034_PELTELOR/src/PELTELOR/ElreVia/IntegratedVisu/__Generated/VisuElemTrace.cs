@@ -13,8 +13,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea frr; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fru; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea ffg; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz frw; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 frw; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf frx; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey ffk; 
@@ -68,8 +68,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frv = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gn(GlobalContext);
 				ffk = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
 				ffg = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-				frw = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz(GlobalContext);
-				// qo and frw refer to the same Dz object here, so a write through either one is
+				frw = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2(GlobalContext);
+				// qo and frw refer to the same ClientData2 object here, so a write through either one is
 				// seen by both. After __MOVE they no longer do: frw gets a deep copy, while qo
 				// keeps pointing at the source's object.
 				qo = frw;
@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frv = (Gn)__copysrc.frv.__getDeepCopy(GlobalContext);
 				ffk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)__copysrc.ffk.__getDeepCopy(GlobalContext);
 				ffg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)__copysrc.ffg.__getDeepCopy(GlobalContext);
-				frw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)__copysrc.frw.__getDeepCopy(GlobalContext);
+				frw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)__copysrc.frw.__getDeepCopy(GlobalContext);
 				qo = __copysrc.qo;
 				frx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf)__copysrc.frx.__getDeepCopy(GlobalContext);
 				qp = __copysrc.qp;

@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
             /// <summary>
-            /// Passes the element at clientData.agk.afe.afo[0] to its layout handler through acc.
+            /// Passes the element at clientData.InputData.afe.afo[0] to its layout handler through acc.
             /// Always returns 0.
             /// </summary>
             public   long RefreshElementAt(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
@@ -176,7 +176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         count = countWrapper.value;
                         elements=elementArray;
                     }
-                    index = clientData.agk.afe;
+                    index = clientData.InputData.afe;
                     // Indexes outside 0..count-1 are skipped instead of being read from the array.
                     if (((index.afo[0] >= 0) 
                                 & (index.afo[0] < count))) {
@@ -309,25 +309,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         }
                     }
                     if (!(infoValue < 1)) {
-                        clientData.agg.ahg.cli((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                        clientData.GlobalData.ahg.cli((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                     else {
-                        clientData.agg.ahg.rk((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                        clientData.GlobalData.ahg.rk((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                 }
                 // An untransformed view box ends the method here.
-                if (!context.Visuelembase.IsTransformed(clientData.agg.bkc.egs, GlobalContext)) {
+                if (!context.Visuelembase.IsTransformed(clientData.GlobalData.bkc.egs, GlobalContext)) {
                     return result;
                 }
-                layoutState.ght = clientData.agg.bkc.egs;
+                layoutState.ght = clientData.GlobalData.bkc.egs;
                 layoutState.ghu = rect;
                 layoutState.alb(GlobalContext);
                 // egs and rect are read back only after alb has run on layoutState.
-                clientData.agg.bkc.egs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect)layoutState.ght.__getDeepCopy(GlobalContext));
+                clientData.GlobalData.bkc.egs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect)layoutState.ght.__getDeepCopy(GlobalContext));
                 rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)layoutState.ghu.__getDeepCopy(GlobalContext));
                 // This call always uses rk with the boy argument true, whichever of cli or rk ran
                 // above.
-                clientData.agg.ahg.rk(layoutState.size, layoutState.rd, true, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                clientData.GlobalData.ahg.rk(layoutState.size, layoutState.rd, true, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                 return result;
             }
             /// <summary>
@@ -375,21 +375,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         }
                     }
                     if (!(infoValue < 1)) {
-                        clientData.agg.ahg.clh((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                        clientData.GlobalData.ahg.clh((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                     else {
-                        clientData.agg.ahg.sn((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                        clientData.GlobalData.ahg.sn((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                 }
-                if (!context.Visuelembase.IsTransformed(clientData.agg.bkc.egs, GlobalContext)) {
+                if (!context.Visuelembase.IsTransformed(clientData.GlobalData.bkc.egs, GlobalContext)) {
                     return result;
                 }
-                layoutState.ght = clientData.agg.bkc.egs;
+                layoutState.ght = clientData.GlobalData.bkc.egs;
                 layoutState.ghu = rect;
                 layoutState.alb(GlobalContext);
-                clientData.agg.bkc.egs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect)layoutState.ght.__getDeepCopy(GlobalContext));
+                clientData.GlobalData.bkc.egs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect)layoutState.ght.__getDeepCopy(GlobalContext));
                 rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)layoutState.ghu.__getDeepCopy(GlobalContext));
-                clientData.agg.ahg.sn(layoutState.size, layoutState.rd, true, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                clientData.GlobalData.ahg.sn(layoutState.size, layoutState.rd, true, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                 return result;
             }
             /// <summary>
@@ -486,7 +486,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 bool result=default(bool);
                 if (changeArgs.ehq) {
                     context.Visuelembase.DebugFlags.giv.git(clientData, GlobalContext);
-                    clientData.cb.bhy(GlobalContext);
+                    clientData.PaintBuffer.bhy(GlobalContext);
                     context.Visuelembase.DebugFlags.giv.giy(clientData, GlobalContext);
                 }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent routedEvent=elementEvent;
@@ -541,8 +541,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 // Returns false when afe.afq differs from Constants.yd and afe.afw is set; no keys
                 // are processed then.
-                if ((((object)clientData.agk.afe.afq != context.Visuelembase.Constants.yd) 
-                            & clientData.agk.afe.afw)) {
+                if ((((object)clientData.InputData.afe.afq != context.Visuelembase.Constants.yd) 
+                            & clientData.InputData.afe.afw)) {
                     return result;
                 }
                 
@@ -566,11 +566,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 // the akm branch below does not act on code 9 itself.
                 if (((keyEvent.ajk == context.Cmpvisuhandler.EventKind.akm)
                             && ((keyEvent.afg == 0)) && ((keyEvent.aff == 9))))  {
-                    clientData.agk.cub = true;
+                    clientData.InputData.cub = true;
                 }
                 // Read after the set above, and cub is kept in clientData across calls, so an akn
                 // code-9 event reaches ads only if an akm code-9 event came before it.
-                tabPressed = clientData.agk.cub;
+                tabPressed = clientData.InputData.cub;
                 if ((keyEvent.ajk == context.Cmpvisuhandler.EventKind.akn)) {
                     if ((keyEvent.afg == 0)) {
                         handled = true;
@@ -580,7 +580,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                             }
                             // cub is cleared on every akn code-9 event with afg 0, whether or not
                             // ads ran, so each akn needs its own preceding akm.
-                            clientData.agk.cub = false;
+                            clientData.InputData.cub = false;
                         }
                         else if ((keyEvent.aff == 37)) {
                             context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aaq, context.Visuelembase.Codes.aaw, GlobalContext);
@@ -602,7 +602,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         }
                         else if ((keyEvent.aff == 13)) {
                             context.Visuelembase.Actions.aac.adp(clientData, keyEvent, GlobalContext);
-                            if (clientData.agk.afc.exj(GlobalContext)) {
+                            if (clientData.InputData.afc.exj(GlobalContext)) {
                                 context.Visuelembase.gas(clientData, GlobalContext);
                             }
                         }
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     if (((keyEvent.aff == 13)
                                 && ((keyEvent.afg) == 0))) {
                         context.Visuelembase.Actions.aac.adp(clientData, keyEvent, GlobalContext);
-                        if (clientData.agk.afc.exj(GlobalContext)) {
+                        if (clientData.InputData.afc.exj(GlobalContext)) {
                             context.Visuelembase.gas(clientData, GlobalContext);
                         }
                         handled = true;

@@ -78,43 +78,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				// edit box returns here
-				if (clientData.agk.afc.eol(GlobalContext))
+				if (clientData.InputData.afc.eol(GlobalContext))
 				{
 					// The handle is read before the aff branches, so the final tf call receives it
 					// even for an unknown aff value.
-					iResultHandle = clientData.agk.afc.cdw(GlobalContext);
+					iResultHandle = clientData.InputData.afc.cdw(GlobalContext);
 					if (elementEvent.aff == 1)
 					{
-						VisuErrorReturn = clientData.agk.afc.WriteInputString(ctxt.Visuelembase.GetEditboxInputString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
+						VisuErrorReturn = clientData.InputData.afc.WriteInputString(ctxt.Visuelembase.GetEditboxInputString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
 						// nr receives the error code on success as well as on failure.
-						clientData.cb.nr(VisuErrorReturn, GlobalContext);
+						clientData.PaintBuffer.nr(VisuErrorReturn, GlobalContext);
 						// On success the client data is stored before the input is reset. On any
 						// other code the code goes to eyf and the input stays open.
 						if (VisuErrorReturn == ctxt.Visuelembase.Constants.yo)
 						{
-							clientData.agk.afc.SetClientData(clientData, GlobalContext);
-							clientData.agk.afc.ResetInput(GlobalContext);
+							clientData.InputData.afc.SetClientData(clientData, GlobalContext);
+							clientData.InputData.afc.ResetInput(GlobalContext);
 						}
 						else
 						{
-							clientData.agk.afc.eyf(VisuErrorReturn, GlobalContext);
+							clientData.InputData.afc.eyf(VisuErrorReturn, GlobalContext);
 						}
 					}
 					else if (elementEvent.aff == 2)
 					{
-						clientData.agk.afc.ResetInput(GlobalContext);
+						clientData.InputData.afc.ResetInput(GlobalContext);
 					}
 					else if (elementEvent.aff == 3)
 					{
-						VisuErrorReturn = clientData.agk.afc.eza(ctxt.Visuelembase.GetEditboxInputWString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
-						clientData.cb.nr(VisuErrorReturn, GlobalContext);
+						VisuErrorReturn = clientData.InputData.afc.eza(ctxt.Visuelembase.GetEditboxInputWString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
+						clientData.PaintBuffer.nr(VisuErrorReturn, GlobalContext);
 						if (VisuErrorReturn == ctxt.Visuelembase.Constants.yo)
 						{
-							clientData.agk.afc.ResetInput(GlobalContext);
+							clientData.InputData.afc.ResetInput(GlobalContext);
 						}
 						else
 						{
-							clientData.agk.afc.eyf(VisuErrorReturn, GlobalContext);
+							clientData.InputData.afc.eyf(VisuErrorReturn, GlobalContext);
 						}
 					}
 					else
@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						ctxt.Visuelembase.Gb(new __IecString(143, "Visu_HandleEditboxResult: Event Editboxresult sent with an unknown input result, known are commit (return), commitw (return WSTRING) and escape"), ctxt.Cmplog.Ecw.ecz, GlobalContext);
 					}
 					// see sended events
-					clientData.agg.bx.tf(iResultHandle, GlobalContext);
+					clientData.GlobalData.bx.tf(iResultHandle, GlobalContext);
 				}
 				else
 				{
@@ -148,10 +148,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					return Visu_HandleEditboxResult;
 				}
 				
-				if (clientData.agk.afd.fdl(GlobalContext))
+				if (clientData.InputData.afd.fdl(GlobalContext))
 				{
 					// the destination of the dialog can evaluate the whole event structure
-					clientData.agk.afd.fdk(elementEvent, GlobalContext);
+					clientData.InputData.afd.fdk(elementEvent, GlobalContext);
 				}
 				else
 				{
@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// ahn == 4 selects screen counter 0 and the dictionary-based path below. Any other
 				// value selects counter 1 and the flags carried in aff.
-				if (clientData.agg.ahn == 4)
+				if (clientData.GlobalData.ahn == 4)
 				{
 					activeScreenCounter = (short) (0);
 				}
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					return Visu_HandleEditboxResult;
 				}
 				
-				if (clientData.agg.ahn == 4)
+				if (clientData.GlobalData.ahn == 4)
 				{
 					clientData.agn = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhg.GetString(), false, GlobalContext);
 					clientData.cjk = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhh.GetString(), false, GlobalContext);
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				ctxt.Visuelembase.Visu_FctSetByteFlag(VisuErrorReturn, 2, GlobalContext);
 				clientData.agl = VisuErrorReturn.value;
 				
-				clientData.agg.bx.tf(clientData.ago, GlobalContext);
+				clientData.GlobalData.bx.tf(clientData.ago, GlobalContext);
 				
 				//inform Measured size for window clients changed
 				IClientManager5 rmUpWin = ctxt.Visuelembase.Actions.aae;
@@ -305,7 +305,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				bool Visu_NormalizeEvent = false;
 				__Generated.cmpvisuhandler.ElementEvent returnEvent = elementEvent;
-				clientData.agk.bni.fea(returnEvent, GlobalContext);
+				clientData.InputData.bni.fea(returnEvent, GlobalContext);
 				
 				
 				return Visu_NormalizeEvent;
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__Generated.cmpvisuhandler.ElementEvent eventRef = elementEvent;
 				__GenericWrapper rSrcClient = new __GenericWrapper();
 				__GenericWrapper rTrgMemberClient = new __GenericWrapper();
-				bool tmpVisu_FindClientTypeMemberLink = clientData.agk.bnh.bmc(eventRef, rSrcClient, rTrgMemberClient, GlobalContext);
+				bool tmpVisu_FindClientTypeMemberLink = clientData.InputData.bnh.bmc(eventRef, rSrcClient, rTrgMemberClient, GlobalContext);
 				// Both casts run before the success check, so they also run on whatever bmc left
 				// in the wrappers when it returned false.
 				meClient = (IVisualElementIEC) rSrcClient.value;
@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if ((ctxt.Visuelembase.ffb(elementEvent, GlobalContext)) & tmpVisu_FindClientTypeMemberLink)
 				{
 					//clone the actual data into the client specific data information
-					savedData = clientData.agg.ahg.ss(mhClient.fep(GlobalContext), GlobalContext);
+					savedData = clientData.GlobalData.ahg.ss(mhClient.fep(GlobalContext), GlobalContext);
 					
 					//set the ButtonFlag for ActionPerformed
 					elementEvent.afg = ((elementEvent.afg | ctxt.Visuelembase.Constants.ctp) & (long) (UInt32.MaxValue));
@@ -351,15 +351,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					handled.value = meClient.HandleInput(elementEvent, GlobalContext);
 					
 					dTemp = (__Generated.visuelembase.Ebk) tTemp.__getDeepCopy(GlobalContext);
-					clientData.agk.bxw = dTemp;
+					clientData.InputData.bxw = dTemp;
 					
 					//copy the content back to the instance data (with new actual values)
-					clientData.agg.ahg.ss(savedData, GlobalContext);
+					clientData.GlobalData.ahg.ss(savedData, GlobalContext);
 					
 					if (ctxt.Visuelembase.ffc(elementEvent, GlobalContext))
 					{
 						__Generated.cmpvisuhandler.ElementEvent returnEvent = elementEvent;
-						clientData.agk.bnh.blr(returnEvent, GlobalContext);
+						clientData.InputData.bnh.blr(returnEvent, GlobalContext);
 					}
 					performCopy = true;
 				}
@@ -410,8 +410,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// The array and its reported length are stored together. ebm is taken from the
 				// wrapper, not from aIdsTrgarr.Length.
-				clientData.agk.bxw.ebl = aIdsTrgarr;
-				clientData.agk.bxw.ebm = i;
+				clientData.InputData.bxw.ebl = aIdsTrgarr;
+				clientData.InputData.bxw.ebm = i;
 				return tmpRetVal;
 			}
 			
@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				long VisuRetCode = (long) (0);
 				bool resSelectStackFlag = false;
 				
-				cstThisVisuHeader = clientData.cb;
+				cstThisVisuHeader = clientData.PaintBuffer;
 				
 				// qp points at cb while the event is processed and is set back to null at the end
 				// of the normal path.
@@ -526,18 +526,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					ctxt.Visuelembase.HandleKeyEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akh & clientData.agk.cuf)
+				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akh & clientData.InputData.cuf)
 				{
 					// the createmode-flag was set for this instance of the visu element;
 					// after the first HandleInput, the missing initialization reset is done
-					clientData.agk.cuf = false;
+					clientData.InputData.cuf = false;
 				}
 				else
 				{
 					// a standard event like kbd, mause or window event was sent from a client
 					if (ctxt.Visuelembase.DebugFlags.fmu)
 					{
-						clientData.agk.aey.eou(elementEvent, GlobalContext);
+						clientData.InputData.aey.eou(elementEvent, GlobalContext);
 					}
 					
 					// eeo gates both NotifyInputEvent here and the fec call on bni below, so an
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						if (!resultModified & !isHandleInput)
 						{
 							// the event is still unhandled: update the element ids and let the element handle it
-							ctxt.Visuelembase.ClearEventCache(clientData.agk.bxw, GlobalContext);
+							ctxt.Visuelembase.ClearEventCache(clientData.InputData.bxw, GlobalContext);
 							miImg = element as IVisualisationIEC;
 							if (miImg != null)
 							{
@@ -590,14 +590,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						if (!resultModified & ctxt.Visuelembase.eeo(elementEvent, GlobalContext))
 						{
 							__Generated.cmpvisuhandler.ElementEvent returnEvent = elementEvent;
-							clientData.agk.bni.fec(returnEvent, GlobalContext);
+							clientData.InputData.bni.fec(returnEvent, GlobalContext);
 						}
 					}
 					// This runs for every event in the standard branch, whether or not it was
 					// dispatched.
 					element.SetClientData(clientData, GlobalContext);
 					
-					if (clientData.agk.afc.exj(GlobalContext))
+					if (clientData.InputData.afc.exj(GlobalContext))
 					{
 						// gas runs only when exj reports true and the diz bit is clear in flags.
 						if ((flags & ctxt.Visuelembase.DictionaryAccess.diz) == 0)
@@ -612,8 +612,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// sending when edi is false.
 				if (!ctxt.Visuelembase.edi(elementEvent.ajm, GlobalContext))
 				{
-					clientData.agg.enl.enr = true;
-					clientData.agg.bx.tf(elementEvent.ajm, GlobalContext);
+					clientData.GlobalData.enl.enr = true;
+					clientData.GlobalData.bx.tf(elementEvent.ajm, GlobalContext);
 				}
 				
 				clientData.qp = null;

@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent simpleEvt = evt;
 				bool isSimple = GK.Visuelembase.IsSimpleKind(simpleEvt, GlobalContext);
 				// Non-short-circuit &: eol, exj and isSimple are all evaluated before the test.
-				if (clientData.agk.afc.eol(GlobalContext) & !clientData.agk.afc.exj(GlobalContext) & isSimple)
+				if (clientData.InputData.afc.eol(GlobalContext) & !clientData.InputData.afc.exj(GlobalContext) & isSimple)
 				{
 					handled = true;
 					return handled;
@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				long emptyValue = GK.Visuelembase.GetEmptyValue(emptyEvt, GlobalContext);
 				if (hasAllFlags && emptyValue == 0)
 				{
-					changeArgs.ahn = clientData.agg.ahn;
+					changeArgs.ahn = clientData.GlobalData.ahn;
 					changeArgs.ehs = evt;
 					changeArgs.alb(GlobalContext);
 					// evt is rebound to a copy of the event as alb left it. All later steps use
@@ -51,11 +51,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs routeArgs = changeArgs;
 					GK.Visuelembase.RefreshAndRoute(routeData, routeEvt, routeArgs, GlobalContext);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent matchEvt = evt;
-					bool matches = GK.Visuelembase.MatchesDintValue(clientData.agg.elh, matchEvt, GlobalContext);
+					bool matches = GK.Visuelembase.MatchesDintValue(clientData.GlobalData.elh, matchEvt, GlobalContext);
 					if (matches)
 					{
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs notifyArgs = changeArgs;
-						clientData.agg.bkc.egv(notifyArgs, GlobalContext);
+						clientData.GlobalData.bkc.egv(notifyArgs, GlobalContext);
 					}
 					
 				}
@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				processed = GK.Visuelembase.HandleKeyInput(clientData, evt, GlobalContext);
-				if (!processed && clientData.agk.afe.afq != GK.Visuelembase.Constants.yd && clientData.agk.afe.afw)
+				if (!processed && clientData.InputData.afe.afq != GK.Visuelembase.Constants.yd && clientData.InputData.afe.afw)
 				{
 					bool isKeyEvent = false;
 					if (evt.ajk == GK.Cmpvisuhandler.EventKind.akm | evt.ajk == GK.Cmpvisuhandler.EventKind.akn)
@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					
 					if (isKeyEvent)
 					{
-						if (clientData.agk.afe.afq.HandleInput(evt, GlobalContext))
+						if (clientData.InputData.afe.afq.HandleInput(evt, GlobalContext))
 						{
 							return handled;
 						}
@@ -104,8 +104,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					GK.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, true, savedHandle, GlobalContext);
 				}
 				
-				clientData.agk.bni.fed(GlobalContext);
-				clientData.agk.bbv = !(evt.ajk == GK.Cmpvisuhandler.EventKind.akj);
+				clientData.InputData.bni.fed(GlobalContext);
+				clientData.InputData.bbv = !(evt.ajk == GK.Cmpvisuhandler.EventKind.akj);
 				GK.Visuelembase.ApplyLayoutCore(visualisation, clientData, clientData.cjk, savedHandle, GlobalContext);
 				// filter.acd runs even when processed is already true.
 				if (!processed & !filter.acd(evt, GlobalContext))
@@ -134,10 +134,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				// Reached only when bbv is still false after processing an akj event.
-				if (evt.ajk == GK.Cmpvisuhandler.EventKind.akj && !clientData.agk.bbv)
+				if (evt.ajk == GK.Cmpvisuhandler.EventKind.akj && !clientData.InputData.bbv)
 				{
-					clientData.agk.aez = 1;
-					clientData.agk.crn = null;
+					clientData.InputData.aez = 1;
+					clientData.InputData.crn = null;
 				}
 				
 				return handled;
@@ -156,14 +156,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if (evt.ajk == GK.Cmpvisuhandler.EventKind.akg | evt.ajk == GK.Cmpvisuhandler.EventKind.akh)
 				{
 					handled = false;
-					if (clientData.agk.bni.fdq != GK.Visuelembase.Constants.yd)
+					if (clientData.InputData.bni.fdq != GK.Visuelembase.Constants.yd)
 					{
-						if ((layoutHandler = clientData.agk.bni.fdq as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler) != null)
+						if ((layoutHandler = clientData.InputData.bni.fdq as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler) != null)
 						{
 							if (layoutHandler.acy(GlobalContext))
 							{
 								handled = true;
-								GK.Visuelembase.Actions.aac.acz(clientData, clientData.agk.bni.fdq, GlobalContext);
+								GK.Visuelembase.Actions.aac.acz(clientData, clientData.InputData.bni.fdq, GlobalContext);
 							}
 							
 						}
@@ -279,8 +279,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public bool ResetDirtyFlags(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
 			{
 				bool result = default(bool);
-				clientData.agk.afe.afu = true;
-				clientData.agk.afe.cxr = 0;
+				clientData.InputData.afe.afu = true;
+				clientData.InputData.afe.cxr = 0;
 				return result;
 			}
 			

@@ -609,7 +609,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // every early return has to come before rk.
             pStructSize.X = ((short)((tmpRect.Items[((short)(1))].vf - tmpRect.Items[((short)(0))].vf)));
             pStructSize.Y = ((short)((tmpRect.Items[((short)(1))].vg - tmpRect.Items[((short)(0))].vg)));
-            this.ami.agg.ahg.rk(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.cb, GlobalContext);
+            this.ami.GlobalData.ahg.rk(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.PaintBuffer, GlobalContext);
             // uc <= ud means the element is at least as tall as it is wide, so it runs vertically.
             // The short side is then the thumb size, and the long side minus the thumb is the
             // travel. Example: uc = 20, ud = 200, crv = 50 gives cmh(180, 0, 100, 50) = 90, plus
@@ -662,7 +662,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     txtColor = ((long)((txtColor | __dummyGlobalContext.Visuelembase.E.yc)));
                 }
                 this.byk(this.amg, tmpRect, GlobalContext);
-                this.ami.agg.ahg.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), this.csd, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.cb, GlobalContext);
+                this.ami.GlobalData.ahg.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), this.csd, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
             }
             else {
                 // The track is half the short side wide and centred across it. Its length is
@@ -775,7 +775,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         this.csa.vg = ((short)((this.csa.vg + this.bwu.bww.vg)));
                     }
                     this.byk(this.csa, tmpRect, GlobalContext);
-                    this.ami.agg.ahg.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), smallArrowString, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.cb, GlobalContext);
+                    this.ami.GlobalData.ahg.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), smallArrowString, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                 }
             }
             else {
@@ -810,13 +810,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         thumbProps.bei = ((long)(brushColor));
                         recTest.agp = ((long)(brushColor));
                     }
-                    this.ami.agg.ahg.atz(tmpRect, 2, tmpBrush, recTest, thumbProps.bej, thumbProps.ahw, tPoint, thumbProps.bem, true, true, thumbProps.ben, thumbProps.beo, thumbProps.bep, this.ami, this.ami.cb, GlobalContext);
+                    this.ami.GlobalData.ahg.atz(tmpRect, 2, tmpBrush, recTest, thumbProps.bej, thumbProps.ahw, tPoint, thumbProps.bem, true, true, thumbProps.ben, thumbProps.beo, thumbProps.bep, this.ami, this.ami.PaintBuffer, GlobalContext);
                 }
                 else {
-                    this.ami.agg.ahg.qj(tmpRect, 2, tmpBrush, recTest, true, this.ami, this.ami.cb, GlobalContext);
+                    this.ami.GlobalData.ahg.qj(tmpRect, 2, tmpBrush, recTest, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                 }
             }
-            this.ami.agg.ahg.sn(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.cb, GlobalContext);
+            this.ami.GlobalData.ahg.sn(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.PaintBuffer, GlobalContext);
             return amv;
         }
 
@@ -841,7 +841,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// Draws four shaded edge lines, each shortened by ctq at both ends. ctr chooses vertical
         /// or horizontal pairs. qk is copied first, so the caller's rectangle keeps its corners.
         /// </summary>
-        public virtual bool ctb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots qk, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool ctb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots qk, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             bool ctb = false;
@@ -857,7 +857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf - 0)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg - 0)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg - 0)));
-            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.agg.ahg.re(qk, GlobalContext)));
+            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ahg.re(qk, GlobalContext)));
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apy));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + ctq)));
@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + 1)));
-            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.agg.ahg.re(qk, GlobalContext)));
+            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ahg.re(qk, GlobalContext)));
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apx));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + ctq)));
@@ -943,8 +943,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // coordinates that the tf call on bx expects.
                 uRect.BottomRight.Y = ((short)((this.amg.vg + this.amg.ud)));
                 uRect.BottomRight.X = ((short)((this.amg.vf + this.amg.uc)));
-                uRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.ami.agg.ahg.sw(uRect, GlobalContext)));
-                this.ami.agg.bx.tf(uRect, GlobalContext);
+                uRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.ami.GlobalData.ahg.sw(uRect, GlobalContext)));
+                this.ami.GlobalData.bx.tf(uRect, GlobalContext);
                 // The checksum is stored only after the area is queued, so a changed state is
                 // reported once per change.
                 tmpCache.agu = ((long)(newChecksum));
@@ -955,7 +955,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // and new areas. This covers the case where the element moved away from where
                     // it was last drawn.
                     if (!__dummyGlobalContext.Visuelembase.Ca(tR, tempCacheRect, GlobalContext)) {
-                        this.ami.agg.bx.tf(tmpCache.ce, GlobalContext);
+                        this.ami.GlobalData.bx.tf(tmpCache.ce, GlobalContext);
                     }
                     tmpCache.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(uRect.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 }
@@ -987,7 +987,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // lets input through.
             if (this.bxm.ue == false || this.bxm.agy == false) {
                 tPoint = __dummyGlobalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
-                MousePoint = this.ami.agg.ahg.sy(tPoint, GlobalContext);
+                MousePoint = this.ami.GlobalData.ahg.sy(tPoint, GlobalContext);
                 // The mouse position is made relative to the element's top-left corner. Everything
                 // below compares it with the element size, not with screen coordinates.
                 tPoint.X = ((short)(MousePoint.X - this.amg.vf));
@@ -1121,7 +1121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// unchanged. Corners are moved by one pixel so adjacent lines do not overlap, and ctr
         /// chooses the vertical line form (csv) or the horizontal one (csw).
         /// </summary>
-        public virtual bool cte(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots qk, long tw, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool cte(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots qk, long tw, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             bool cte = false;

@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             clipSize.Y = (short)(drawRect.Items[1].vg-drawRect.Items[0].vg);
             // The clip region must be cleared with the same parameters by sn at the end of the
             // method. Every drawing call in between is confined to the element area.
-            ami.agg.ahg.rk(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,ami.cb,GlobalContext);
+            ami.GlobalData.ahg.rk(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,ami.PaintBuffer,GlobalContext);
             
             // Integer division, so ctz must not be zero. Example: height 100 and ctz 5 give
             // 20-pixel rows, and any leftover pixels are dropped.
@@ -814,7 +814,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     ctc(rowRect, 1, 12, -1, -1, GlobalContext);
                     byk(rowRect, drawRect, GlobalContext);
                     imageFlags = __GlobalContext.Visuelembase.E.xy&4294967295L;
-                    ami.agg.ahg.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)),text,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),ami, ami.cb, GlobalContext);
+                    ami.GlobalData.ahg.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)),text,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),ami, ami.PaintBuffer, GlobalContext);
                 } else {
                     byk(rowRect, drawRect, GlobalContext);
                     useWideText = false;
@@ -825,9 +825,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     }
                     // Ct.zm forces wide-text drawing for all rows.
                     if (__GlobalContext.Visuelembase.Ct.zm || useWideText) {
-                        ami.agg.ahg.rz(drawRect,cuj,wideText.value,true,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),ami, ami.cb, GlobalContext);
+                        ami.GlobalData.ahg.rz(drawRect,cuj,wideText.value,true,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),ami, ami.PaintBuffer, GlobalContext);
                     } else {
-                        ami.agg.ahg.rz(drawRect,cuj,text.value,false,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),ami, ami.cb, GlobalContext);
+                        ami.GlobalData.ahg.rz(drawRect,cuj,text.value,false,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),ami, ami.PaintBuffer, GlobalContext);
                     }
                 }
             }
@@ -836,9 +836,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // overlays them. Drawing it first would let the rows cover it.
             byk(amg, drawRect, GlobalContext);
             imageFlags = __GlobalContext.Visuelembase.E.xy&4294967295L;
-            ami.agg.ahg.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)),backgroundImage,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),ami, ami.cb, GlobalContext);
+            ami.GlobalData.ahg.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)),backgroundImage,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),ami, ami.PaintBuffer, GlobalContext);
             //Clear clipping region
-            ami.agg.ahg.sn(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,ami.cb,GlobalContext);
+            ami.GlobalData.ahg.sn(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,ami.PaintBuffer,GlobalContext);
             return ReturnValue;
         }
 
@@ -875,15 +875,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 updateRect.BottomRight.X = (short)(amg.vf+amg.uc);
                 // The area is converted by sw before being invalidated, in the same way input
                 // points are converted by sy.
-                updateRect = ami.agg.ahg.sw(updateRect,GlobalContext);
-                ami.agg.bx.tf(updateRect,GlobalContext);
+                updateRect = ami.GlobalData.ahg.sw(updateRect,GlobalContext);
+                ami.GlobalData.bx.tf(updateRect,GlobalContext);
                 updateEntry.agu = checksum&4294967295L;
                 if (updateEntry.ce != __GlobalContext.Visuelembase.Constants2.NullObject) {
                     previousRect = updateEntry.ce;
                     newRect = updateRect;
                     isCovered = __GlobalContext.Visuelembase.Ca(previousRect, newRect, GlobalContext);
                     if (!isCovered) {
-                        ami.agg.bx.tf(updateEntry.ce,GlobalContext);
+                        ami.GlobalData.bx.tf(updateEntry.ce,GlobalContext);
                     }
                     // The stored area is replaced only when one was already present.
                     updateEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
@@ -917,7 +917,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 return ReturnValue;
             }
             relativePoint = __GlobalContext.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk, GlobalContext);
-            transformedPoint = ami.agg.ahg.sy(relativePoint,GlobalContext);
+            transformedPoint = ami.GlobalData.ahg.sy(relativePoint,GlobalContext);
             // Points are made relative to the element origin for the hit test. The stored drag
             // points stay in transformed coordinates.
             relativePoint.X = (short)(transformedPoint.X-amg.vf);

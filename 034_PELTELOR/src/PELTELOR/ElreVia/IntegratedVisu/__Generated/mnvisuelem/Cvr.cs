@@ -618,7 +618,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                         // This overwrites stFillColorInfo with the square's corners. The later byk
                         // call on amg restores the element bounds for the text.
                         this.byk(stTempRect, stFillColorInfo, GlobalContext);
-                        this.ami.agg.ahg.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.ami, this.ami.cb, GlobalContext);
+                        this.ami.GlobalData.ahg.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
                         stTempRect.ahw = 0;
                         // The second circle uses the square of side 2*wRad around the same centre,
                         // for example 50 for wRad=25. It is drawn after the outer one, so it
@@ -628,7 +628,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                         stTempRect.vf = (System.Int16)(amg.vf + amg.uc / 2 - wRad);
                         stTempRect.vg = (System.Int16)(amg.vg + amg.ud / 2 - wRad);
                         this.byk(stTempRect, stFillColorInfo, GlobalContext);
-                        this.ami.agg.ahg.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.ami, this.ami.cb, GlobalContext);
+                        this.ami.GlobalData.ahg.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
                     }
                 }
             }
@@ -667,7 +667,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex;
             }
             // Flags 1 and 4 are combined into one DWORD for the text call.
-            this.ami.agg.ahg.rz(stFillColorInfo, cuj, bwj.np, ____global__context.Visuelembase.Ct.zm, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.ami, this.ami.cb, GlobalContext);
+            this.ami.GlobalData.ahg.rz(stFillColorInfo, cuj, bwj.np, ____global__context.Visuelembase.Ct.zm, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
         }
         AnimBlink = false;
         return AnimBlink;
@@ -717,8 +717,8 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             // past the last pixel that byk would use.
             stUpdateRect.BottomRight.Y = (System.Int16)(amg.vg + amg.ud);
             stUpdateRect.BottomRight.X = (System.Int16)(amg.vf + amg.uc);
-            stUpdateRect = this.ami.agg.ahg.sw(stUpdateRect, GlobalContext);
-            this.ami.agg.bx.tf(stUpdateRect, GlobalContext);
+            stUpdateRect = this.ami.GlobalData.ahg.sw(stUpdateRect, GlobalContext);
+            this.ami.GlobalData.bx.tf(stUpdateRect, GlobalContext);
             abUpdateRects.agu = nb & (4294967295);
             // The last reported rectangle is only replaced when one is already stored. If Ca
             // reports that the old rectangle differs from the new one, the old area is invalidated
@@ -730,7 +730,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 TempOREqualVar18 = ____global__context.Visuelembase.Ca(TempOREqualVar16, TempOREqualVar17, GlobalContext);
                 if (!(TempOREqualVar18 == true))
                 {
-                    this.ami.agg.bx.tf(abUpdateRects.ce, GlobalContext);
+                    this.ami.GlobalData.bx.tf(abUpdateRects.ce, GlobalContext);
                 }
                 // A deep copy is stored, so later changes to stUpdateRect do not alter what is
                 // kept for the next comparison.

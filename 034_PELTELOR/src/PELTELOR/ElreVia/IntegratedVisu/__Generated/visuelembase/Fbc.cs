@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 public class Fbc
 {
 	public IVisualisationIEC fbd;
-	public Dz evh;
+	public ClientData2 evh;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc fbe;
 	public bool fbf;
 	public bool fbg;
@@ -74,7 +74,7 @@ public class Fbc
 	/// <summary>
 	/// Stores the references as given, without copying; fbh is left unchanged.
 	/// </summary>
-	public virtual void dxu(IVisualisationIEC visu, Dz clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventCrit, Boolean repaintMode, Boolean writeTraceMarks, IGlobalContext GlobalContext)
+	public virtual void dxu(IVisualisationIEC visu, ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventCrit, Boolean repaintMode, Boolean writeTraceMarks, IGlobalContext GlobalContext)
 	{
 		this.fbd = visu;
 		this.evh = clientData;
@@ -91,9 +91,9 @@ public class Fbc
 		// A dum other than yd is called with the current awf and ahn, then receives the result
 		// through dus, before the path gets the client data.
 		if (!((Object)__oevctx.Visuinterfaces.Duh.dum == __oevctx.Visuelembase.Constants2.NullObject)) {
-			i = this.evh.agg.ahn;
-			this.evh.agg.awf = __oevctx.Visuinterfaces.Duh.dum.duo(this.evh.agg.awf, i, GlobalContext);
-			__oevctx.Visuinterfaces.Duh.dum.dus(this.evh.agg.awf, GlobalContext);
+			i = this.evh.GlobalData.ahn;
+			this.evh.GlobalData.awf = __oevctx.Visuinterfaces.Duh.dum.duo(this.evh.GlobalData.awf, i, GlobalContext);
+			__oevctx.Visuinterfaces.Duh.dum.dus(this.evh.GlobalData.awf, GlobalContext);
 		}
 		path.SetClientData(this.evh, GlobalContext);
 		return VisuElement_SetClientData;
@@ -114,26 +114,26 @@ public class Fbc
 		// Bitwise & evaluates dmf even when the setting ctl is 0; both must hold. A path that
 		// implements Iv and answers true to bmx handles bmw itself, so the client-level bmw is
 		// skipped.
-		if (!(__oevctx.Visuelembase.Ct.bz.GetDintValue(__oevctx.Visuelembase.Cog.ctl.GetString(), 0, GlobalContext) == 0) & evh.agg.dli.dmf(GlobalContext)) {
+		if (!(__oevctx.Visuelembase.Ct.bz.GetDintValue(__oevctx.Visuelembase.Cog.ctl.GetString(), 0, GlobalContext) == 0) & evh.GlobalData.dli.dmf(GlobalContext)) {
 			if ((r = (Object)path as Iv) != null) {
 				if (r.bmx(GlobalContext)) {
 					r.bmw(GlobalContext);
 					return;
 				}
 			}
-			this.evh.agg.dli.bmw(this.evh, fbd, GlobalContext);
+			this.evh.GlobalData.dli.bmw(this.evh, fbd, GlobalContext);
 		}
 	}
 	public virtual Boolean p(IGlobalContext GlobalContext)
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		Boolean VisuElement_CheckVisibility = new Boolean();
-		if (!evh.cb.p(GlobalContext)) {
+		if (!evh.PaintBuffer.p(GlobalContext)) {
 			return VisuElement_CheckVisibility;
 		}
 		// For ahn == 4 with no event criterion, dks must also report visible.
-		if ((Object)fbe == __oevctx.Visuelembase.Constants2.NullObject & this.evh.agg.ahn == 4) {
-			if (!evh.agg.dks.p(GlobalContext)) {
+		if ((Object)fbe == __oevctx.Visuelembase.Constants2.NullObject & this.evh.GlobalData.ahn == 4) {
+			if (!evh.GlobalData.dks.p(GlobalContext)) {
 				return VisuElement_CheckVisibility;
 			}
 		}
@@ -161,13 +161,13 @@ public class Fbc
 				paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czy) & 0xffffffff;
 			}
 			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czz | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__daa) & 0xffffffff;
-			evh.cb.bhz(paintFlags, GlobalContext);
+			evh.PaintBuffer.bhz(paintFlags, GlobalContext);
 			// Values cho and chp are scaled by 100 before REAL_TO_DWORD. Example: 1.25 is sent as
 			// 125.
-			evh.cb.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dai, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Ct.cho * 100d)), GlobalContext);
-			evh.cb.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__daj, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Ct.chp * 100d)), GlobalContext);
-			evh.cb.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dak, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Ct.chq), GlobalContext);
-			evh.agg.dli.bkg(GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dai, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Ct.cho * 100d)), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__daj, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Ct.chp * 100d)), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dak, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Ct.chq), GlobalContext);
+			evh.GlobalData.dli.bkg(GlobalContext);
 		}
 	}
 	public virtual void fbr(Cx path, Int64 param, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventCrit, IGlobalContext GlobalContext)
@@ -177,7 +177,7 @@ public class Fbc
 		Int16 nIdxEvent = new Int16();
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc mouseCrit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
 		Boolean allPressed = true;
-		touchInfo.ahn = this.evh.agg.ahn;
+		touchInfo.ahn = this.evh.GlobalData.ahn;
 		touchInfo.cvz = eventCrit;
 		// alb may replace the criterion, so eventCrit is read back from touchInfo afterwards.
 		touchInfo.alb(GlobalContext);
@@ -194,7 +194,7 @@ public class Fbc
 			}
 			// bmg is called only when every touch event has state 1.
 			if (allPressed) {
-				this.evh.agk.bni.bmg(GlobalContext);
+				this.evh.InputData.bni.bmg(GlobalContext);
 			}
 			nIdxEvent = 0;
 			for (; !(nIdxEvent > touchInfo.dhk.dhw.bmz - 1); nIdxEvent++) {
@@ -246,14 +246,14 @@ public class Fbc
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		Boolean VisuElement_FindEventCrit1 = new Boolean();
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1out = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
-		Dz piUpperElem = null;
+		ClientData2 piUpperElem = null;
 		fbv(fbe, path, param, GlobalContext);
 		// For akg or akh, and again for akm, dwg fills a fresh criterion, which is handled here
 		// only when it has the expected follow-up type and this element's client data.
 		if (fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.akg | fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.akh) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = oEvCrit1out;
 			ShortWrapper nUpperElemIndex = new ShortWrapper((Int16)(0));
-			Dz upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
+			ClientData2 upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
 			piUpperElem = upperElem;
 			if (oEvCrit1out.ajk == __oevctx.Cmpvisuhandler.EventKind.akj & (Object)piUpperElem == (Object)this.evh) {
 				fbv(oEvCrit1out, path, param, GlobalContext);
@@ -262,7 +262,7 @@ public class Fbc
 		if (__oevctx.Cmpvisuhandler.EventKind.akm == fbe.ajk) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = oEvCrit1out;
 			ShortWrapper nUpperElemIndex = new ShortWrapper((Int16)(0));
-			Dz upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
+			ClientData2 upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
 			piUpperElem = upperElem;
 			if (__oevctx.Cmpvisuhandler.EventKind.awh == oEvCrit1out.ajk & (Object)piUpperElem == (Object)this.evh) {
 				fbv(oEvCrit1out, path, param, GlobalContext);
@@ -283,7 +283,7 @@ public class Fbc
 		// -32768 is the Int16 minimum, set in both coordinates of cState before fdx reads it.
 		cState.X = -32768;
 		cState.Y = -32768;
-		evh.agg.dqh.dqk = false;
+		evh.GlobalData.dqh.dqk = false;
 		__oevctx.Visuelembase.fdk(fbd, evh, eventCrit, path, param, GlobalContext);
 		// fdv runs only when adm reports abg or abi.
 		if (__oevctx.Visuelembase.Ct.aac.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abg | __oevctx.Visuelembase.Ct.aac.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abi) {
@@ -297,7 +297,7 @@ public class Fbc
 			FEvCritDblClk.ajk = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
 			__oevctx.Visuelembase.fdk(fbd, evh, FEvCritDblClk, path, param, GlobalContext);
 		}
-		evh.agg.dke.dkn(eventCrit, GlobalContext);
+		evh.GlobalData.dke.dkn(eventCrit, GlobalContext);
 	}
 	public virtual void sm(IGlobalContext GlobalContext)
 	{
@@ -357,51 +357,51 @@ public class Fbc
 		ChildSlots UpperRectArr = new ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle visuRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		Int64 currentTick = new Int64();
-		this.evh.agg.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
+		this.evh.GlobalData.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
 		PiPth = ((Dk)__oevctx.Visuelembase.Ct.aab).aeg(GlobalContext);
 		// Flag bit 4 in agl blocks painting entirely; p must also report the element visible.
 		if (!__oevctx.Visuelembase.fau(this.evh.agl, 4, GlobalContext)) {
 			if (p(GlobalContext)) {
-				evh.agg.bx.SetClientData(evh, GlobalContext);
+				evh.GlobalData.bx.SetClientData(evh, GlobalContext);
 				// When fenvavel reports true, the call ends after cdr and t (and dkz for ahn == 4), and
 				// returns false without updating or painting.
-				if (evh.cb.fenvavel(GlobalContext)) {
-					evh.cb.cdr(GlobalContext);
-					evh.cb.t(GlobalContext);
-					if (evh.agg.ahn == 4) {
-						evh.agg.dks.dkz(GlobalContext);
+				if (evh.PaintBuffer.fenvavel(GlobalContext)) {
+					evh.PaintBuffer.cdr(GlobalContext);
+					evh.PaintBuffer.t(GlobalContext);
+					if (evh.GlobalData.ahn == 4) {
+						evh.GlobalData.dks.dkz(GlobalContext);
 					}
 					return VisuElement_Paint;
 				}
 				fby(evh.cjk, GlobalContext);
 				fbj(PiPth, GlobalContext);
 				fcd(evh.cjk, GlobalContext);
-				evh.cb.Reset(GlobalContext);
+				evh.PaintBuffer.Reset(GlobalContext);
 				// Per-visu setup (bbn, fea, bkc reset, the name passed to azs, bkg) runs only when
 				// fbd differs from the visu stored in ahp; ahp is updated right after, so it runs
 				// once per change.
-				if (!((Object)fbd == (Object)evh.agg.ahp)) {
+				if (!((Object)fbd == (Object)evh.GlobalData.ahp)) {
 					__oevctx.Visuelembase.Ct.aqh.bbn(evh, GlobalContext);
 					__oevctx.Visuelembase.fea(evh, fbd, GlobalContext);
-					evh.agg.bkc.Reset(GlobalContext);
-					evh.agg.ahg.azs(new __Predefined.__IecString(fbd.GetName(true, GlobalContext)), evh.cb, GlobalContext);
-					evh.agg.dli.bkg(GlobalContext);
+					evh.GlobalData.bkc.Reset(GlobalContext);
+					evh.GlobalData.ahg.azs(new __Predefined.__IecString(fbd.GetName(true, GlobalContext)), evh.PaintBuffer, GlobalContext);
+					evh.GlobalData.dli.bkg(GlobalContext);
 				}
-				evh.agg.ahp = fbd;
+				evh.GlobalData.ahp = fbd;
 				// aoj mirrors fbf. Each change of repaint mode calls Addinfinite on bx once before
 				// the new mode is stored.
 				if (!(fbf == evh.aoj)) {
-					evh.agg.bx.Addinfinite(GlobalContext);
+					evh.GlobalData.bx.Addinfinite(GlobalContext);
 					evh.aoj = fbf;
 				}
 				if (!((Object)fbe == __oevctx.Visuelembase.Constants2.NullObject)) {
 					fbx(PiPth, 0, GlobalContext);
 				}
-				if (evh.agk.afc.eqg(GlobalContext)) {
-					__oevctx.Visuelembase.fas(evh, evh.agg.dkr, GlobalContext);
+				if (evh.InputData.afc.eqg(GlobalContext)) {
+					__oevctx.Visuelembase.fas(evh, evh.GlobalData.dkr, GlobalContext);
 				}
 				__oevctx.Visuelembase.feb(evh, GlobalContext);
-				bStatusLineChange = evh.agg.bkc.dmo(GlobalContext);
+				bStatusLineChange = evh.GlobalData.bkc.dmo(GlobalContext);
 				// Either flag bit 2 or a status-line change leads to the byte-flag call and eyx;
 				// bkg is called only for a real status-line change.
 				if (__oevctx.Visuelembase.fau(evh.agl, 2, GlobalContext) | bStatusLineChange) {
@@ -411,7 +411,7 @@ public class Fbc
 					evh.agl = __vl_flags.value;
 					__oevctx.Visuelembase.eyx(evh, GlobalContext);
 					if (bStatusLineChange) {
-						evh.agg.dli.bkg(GlobalContext);
+						evh.GlobalData.dli.bkg(GlobalContext);
 					}
 				}
 				fbo(GlobalContext);
@@ -423,7 +423,7 @@ public class Fbc
 				// fbt clears fbh just before, so the element's own Update runs inside fbi on this
 				// call. fbi is passed false because so was already called by the caller.
 				fbi(PiPth, false, GlobalContext);
-				evh.agg.dqh.dql = false;
+				evh.GlobalData.dqh.dql = false;
 				if (!fbh) {
 					((IVisualElementIEC)fbd).GetUpdateRects(0, GlobalContext);
 				}
@@ -434,12 +434,12 @@ public class Fbc
 				fby(evh.cjk, GlobalContext);
 				PiPth.GetUpdateRects(__Predefined.__ConversionFunctions.DINT_TO_INT(__oevctx.Visuelembase.Ct.zu), GlobalContext);
 				fcd(evh.cjk, GlobalContext);
-				evh.agg.dqh.dql = false;
+				evh.GlobalData.dqh.dql = false;
 				if (fbg) {
-					evh.agg.ahg.sc(__oevctx.Visuelembase.Cog.crd, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.cb, GlobalContext);
+					evh.GlobalData.ahg.sc(__oevctx.Visuelembase.Cog.crd, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
 				}
 				so(GlobalContext);
-				if (evh.agk.afe.afu) {
+				if (evh.InputData.afe.afu) {
 					upperRect = (Ed)__oevctx.Visuelembase.Ct.aac.adk(GlobalContext).__getDeepCopy(GlobalContext);
 					// The inset is the frame value vi plus one, grown by the magnitude of a
 					// negative adi. Example: vi = 2 and adi = -3 give i = 6, and both rectangles
@@ -448,32 +448,32 @@ public class Fbc
 					if (__oevctx.Visuelembase.Ct.aac.adi(GlobalContext) < 0) {
 						i -= __oevctx.Visuelembase.Ct.aac.adi(GlobalContext);
 					}
-					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.agk.afe.afs.__getDeepCopy(GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.afe.afs.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
-					evh.agg.bx.tf(eStruct, GlobalContext);
-					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.agk.afe.aft.__getDeepCopy(GlobalContext);
+					evh.GlobalData.bx.tf(eStruct, GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.afe.aft.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
-					evh.agg.bx.tf(eStruct, GlobalContext);
+					evh.GlobalData.bx.tf(eStruct, GlobalContext);
 					// afu is cleared only after both rectangles have been passed to tf, so each
 					// request is handled once.
-					evh.agk.afe.afu = false;
+					evh.InputData.afe.afu = false;
 				}
 				bSkipBackGround = false;
 				// When awg is set, the background paint is skipped unless an event criterion is
 				// present whose ajk equals awi; that case clears awg and calls Addinfinite on bx.
-				if (evh.agg.awg) {
+				if (evh.GlobalData.awg) {
 					if ((Object)fbe == __oevctx.Visuelembase.Constants2.NullObject) {
 						bSkipBackGround = true;
 					} else {
 						if (!(fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.awi)) {
 							bSkipBackGround = true;
 						} else {
-							evh.agg.awg = false;
-							evh.agg.bx.Addinfinite(GlobalContext);
+							evh.GlobalData.awg = false;
+							evh.GlobalData.bx.Addinfinite(GlobalContext);
 						}
 					}
 				}
-				evh.agg.ahg.aut(0, GlobalContext);
+				evh.GlobalData.ahg.aut(0, GlobalContext);
 				if (!fbh) {
 					((IVisualElementIEC)fbd).Paint(4, GlobalContext);
 				}
@@ -482,21 +482,21 @@ public class Fbc
 				PiPth.Paint(4, GlobalContext);
 				// A positive aus result sets awg, which skips the background steps in this call
 				// and keeps them skipped on later calls until the awi event above arrives.
-				if (evh.agg.ahg.aus(evh.cb, GlobalContext) > 0) {
-					evh.agg.awg = true;
+				if (evh.GlobalData.ahg.aus(evh.PaintBuffer, GlobalContext) > 0) {
+					evh.GlobalData.awg = true;
 					bSkipBackGround = true;
 				}
 				if (!bSkipBackGround) {
 					// cpa is masked to 32 bits so the comparison below matches the 32-bit value
 					// stored in the Int64.
-					lastChecksum = evh.cb.r(GlobalContext).cpa & 0xffffffff;
+					lastChecksum = evh.PaintBuffer.r(GlobalContext).cpa & 0xffffffff;
 					if (!fbh) {
 						((IVisualElementIEC)fbd).Paint(65536, GlobalContext);
 					}
 					// The background fill runs only when boy is set and the Paint(65536) call
 					// changed the cpa value sampled just before it; if that paint left cpa
 					// unchanged, no fill is drawn.
-					if (evh.boy & !(evh.cb.r(GlobalContext).cpa == lastChecksum)) {
+					if (evh.boy & !(evh.PaintBuffer.r(GlobalContext).cpa == lastChecksum)) {
 						BckCol.qv = __oevctx.Visuelembase.Ct.aqf.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						BckCol.agp = __oevctx.Visuelembase.Ct.aqf.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						frameStyle.vi = 0;
@@ -522,20 +522,20 @@ public class Fbc
 						__oevctx.Visuelembase.Bi(UpperRectArr, 0, 0, -10, -10, GlobalContext);
 						// sr(1) before the fill and sr(0) after it bracket the background draw;
 						// both calls must stay paired around bop.
-						evh.agg.ahg.sr(1, evh, GlobalContext);
-						evh.agg.ahg.bop(UpperRectArr, 0, frameStyle, BckCol, true, evh, evh.cb, false, GlobalContext);
-						evh.agg.ahg.sr(0, evh, GlobalContext);
+						evh.GlobalData.ahg.sr(1, evh, GlobalContext);
+						evh.GlobalData.ahg.bop(UpperRectArr, 0, frameStyle, BckCol, true, evh, evh.PaintBuffer, false, GlobalContext);
+						evh.GlobalData.ahg.sr(0, evh, GlobalContext);
 					}
 					__oevctx.Visuelembase.Ct.btr.ezv(evh, GlobalContext);
-					if (!(evh.agk.aez == evh.agk.afa)) {
+					if (!(evh.InputData.aez == evh.InputData.afa)) {
 						IntWrapper zoomValue = new IntWrapper();
-						zoomValue.value = evh.agk.aez;
-						evh.cb.nt(zoomValue, GlobalContext);
-						evh.agk.aez = (Int16)zoomValue.value;
-						evh.agk.afa = evh.agk.aez;
+						zoomValue.value = evh.InputData.aez;
+						evh.PaintBuffer.nt(zoomValue, GlobalContext);
+						evh.InputData.aez = (Int16)zoomValue.value;
+						evh.InputData.afa = evh.InputData.aez;
 					}
-					evh.cb.pi(evh.agg.bx, GlobalContext);
-					evh.agg.dqh.dql = false;
+					evh.PaintBuffer.pi(evh.GlobalData.bx, GlobalContext);
+					evh.GlobalData.dqh.dql = false;
 					if (!fbh) {
 						((IVisualElementIEC)fbd).Paint(3, GlobalContext);
 					}
@@ -543,19 +543,19 @@ public class Fbc
 					if (__oevctx.Visuelembase.Ct.aqh.bbq(evh, GlobalContext)) {
 						mustRepaintStatusLine = true;
 					}
-					if (!((Object)evh.agk.afe.afr == __oevctx.Visuelembase.Constants2.NullObject) & (Object)evh.agk.afe.afr == (Object)fbd) {
+					if (!((Object)evh.InputData.afe.afr == __oevctx.Visuelembase.Constants2.NullObject) & (Object)evh.InputData.afe.afr == (Object)fbd) {
 						__oevctx.Visuelembase.ewt(fbd, evh, GlobalContext);
 					}
 				}
 				sm(GlobalContext);
 				if (!bSkipBackGround) {
 					fby(evh.cjk, GlobalContext);
-					evh.agg.dqh.dql = false;
+					evh.GlobalData.dqh.dql = false;
 					// The child path is painted in two passes (458760, then 11) with dql cleared
 					// before each; ru runs between them.
 					PiPth.Paint(458760, GlobalContext);
-					evh.agg.ahg.ru(GlobalContext);
-					evh.agg.dqh.dql = false;
+					evh.GlobalData.ahg.ru(GlobalContext);
+					evh.GlobalData.dqh.dql = false;
 					PiPth.Paint(11, GlobalContext);
 					PiPth.acc(GlobalContext);
 					fcd(evh.cjk, GlobalContext);
@@ -563,37 +563,37 @@ public class Fbc
 					__oevctx.Visuelembase.Ct.aqh.bbo(3, evh, GlobalContext);
 					__oevctx.Visuelembase.fdz(fbd, evh, mustRepaintStatusLine, GlobalContext);
 					if (fbg) {
-						evh.agg.ahg.sc(__oevctx.Visuelembase.Cog.cre, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.cb, GlobalContext);
+						evh.GlobalData.ahg.sc(__oevctx.Visuelembase.Cog.cre, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
 					}
-					evh.agk.aey.els(evh.agk, evh.agg.bx, evh.cb, GlobalContext);
+					evh.InputData.aey.els(evh.InputData, evh.GlobalData.bx, evh.PaintBuffer, GlobalContext);
 				}
 				// Three-state sequence on cdd: 1 calls bzc and moves to 2 with a timestamp; 2
 				// waits until more than 10000 ms have passed, then clears cdd, dkc and dkd and
 				// calls bze(0). Any other value leaves the sequence idle.
-				if (evh.agg.cdd == 1) {
-					evh.agg.ahg.bzc(evh.cb, GlobalContext);
-					evh.agg.cdd = 2;
-					evh.agg.dkd = System.Environment.TickCount;
+				if (evh.GlobalData.cdd == 1) {
+					evh.GlobalData.ahg.bzc(evh.PaintBuffer, GlobalContext);
+					evh.GlobalData.cdd = 2;
+					evh.GlobalData.dkd = System.Environment.TickCount;
 				} else {
-					if (evh.agg.cdd == 2) {
+					if (evh.GlobalData.cdd == 2) {
 						currentTick = System.Environment.TickCount;
 						// Environment.TickCount is a 32-bit millisecond counter that wraps; Abs on
 						// the Int64 difference keeps a wrap from stalling the state, at the cost
 						// of one early reset when the wrap itself exceeds 10000 ms.
-						if (System.Math.Abs(currentTick - evh.agg.dkd) > 10000) {
-							evh.agg.cdd = 0;
-							evh.agg.dkc = 0;
-							evh.agg.dkd = 0;
-							evh.agg.ahg.bze(0, GlobalContext);
+						if (System.Math.Abs(currentTick - evh.GlobalData.dkd) > 10000) {
+							evh.GlobalData.cdd = 0;
+							evh.GlobalData.dkc = 0;
+							evh.GlobalData.dkd = 0;
+							evh.GlobalData.ahg.bze(0, GlobalContext);
 						}
 					}
 				}
-				evh.cb.t(GlobalContext);
-				if (evh.agg.ahn == 4) {
-					evh.agg.dks.dkz(GlobalContext);
+				evh.PaintBuffer.t(GlobalContext);
+				if (evh.GlobalData.ahn == 4) {
+					evh.GlobalData.dks.dkz(GlobalContext);
 				}
-				evh.agg.ahh = System.Environment.TickCount;
-				evh.agg.bx.Reset(GlobalContext);
+				evh.GlobalData.ahh = System.Environment.TickCount;
+				evh.GlobalData.bx.Reset(GlobalContext);
 				if (!bSkipBackGround) {
 					vElem = ((Dk)__oevctx.Visuelembase.Ct.aab).GetCurrentVisu(evh, GlobalContext);
 					if ((Object)fbd == (Object)vElem) {

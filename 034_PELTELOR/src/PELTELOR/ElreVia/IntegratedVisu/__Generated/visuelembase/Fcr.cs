@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 		public Clg fde;
 		
-		public Dz dio;
+		public ClientData2 dio;
 		
 		public Dpj fdf;
 		
@@ -169,7 +169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.ffp(targetRect, og, dialogSize, GlobalContext);
 				}
 			}
-			this.dio.agg.ahg.rk(dialogSize, targetRect, true, keepRatio, paintFlag, 0, qp, GlobalContext);
+			this.dio.GlobalData.ahg.rk(dialogSize, targetRect, true, keepRatio, paintFlag, 0, qp, GlobalContext);
 			return result;
 		}
 		
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Like bjk, but it also stores the callback cie, the calling element, bum and chz in the
 		/// request slot. Returns false when no slot is free.
 		/// </summary>
-		public virtual bool cid(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bov, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, Bue bum, Cif cie, object chz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool cid(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, ClientData2 abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bov, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, Bue bum, Cif cie, object chz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			short slot = 0;
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
 			short slot = 0;
-			slot = this.ffi(bcx, ((Dz)((object)abs)), bou, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)og)), ((Dqe)((object)abx)), bov, GlobalContext);
+			slot = this.ffi(bcx, ((ClientData2)((object)abs)), bou, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)og)), ((Dqe)((object)abx)), bov, GlobalContext);
 			if ((0 <= slot)) {
 				result = true;
 				this.fdl[slot].bow = bow;
@@ -243,7 +243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 		
-		public virtual bool bul(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bov, Bue bum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool bul(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, ClientData2 abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bov, Bue bum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -262,11 +262,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool OpenDialog2(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, bool abw, PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle og, PELTELOR.ElreVia.VisuGenerated.IVisuStructDialogOutputInfoList abx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			result = this.bjk(abv, ((Dz)((object)abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)og)), ((Dqe)((object)abx)), 0L, GlobalContext);
+			result = this.bjk(abv, ((ClientData2)((object)abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)og)), ((Dqe)((object)abx)), 0L, GlobalContext);
 			return result;
 		}
 		
-		public virtual bool bjk(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, Dz abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool bjk(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, ClientData2 abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// positive, otherwise ago. Pending requests are then applied, and every open dialog is
 		/// bound to the client.
 		/// </summary>
-		public virtual bool SetClientData(Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool SetClientData(ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -301,14 +301,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Cla modalEntry = null;
 			Clf modelessEntry = null;
 			this.dio = qo;
-			this.fdf = this.dio.agg.dpi;
+			this.fdf = this.dio.GlobalData.dpi;
 			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
 				this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.bec.__getDeepCopy(GlobalContext)));
 			}
 			else {
 				this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.ago.__getDeepCopy(GlobalContext)));
 			}
-			this.fdh = qo.agg.ahp;
+			this.fdh = qo.GlobalData.ahp;
 			fgv(GlobalContext);
 			ffm(true, GlobalContext);
 			for (index = 0; (index <= (this.fdf.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
@@ -327,11 +327,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 		
-		public virtual bool cib(Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool cib(ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			this.dio.agg.dqq.dqt = false;
-			qo.agg.dqq.dqw = false;
+			this.dio.GlobalData.dqq.dqt = false;
+			qo.GlobalData.dqq.dqw = false;
 			return result;
 		}
 		
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// is tested, and a miss returns abc. Otherwise modeless dialogs are tested from the top
 		/// down, stopping at the first hit, and no hit returns aaz.
 		/// </summary>
-		public virtual long ace(Dz qo, Du ux, Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual long ace(ClientData2 qo, Du ux, Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			long result = 0L;
@@ -408,7 +408,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				modalEntry = this.fdf.dpo.clc((this.fdf.dpo.cmi(GlobalContext) - 1), GlobalContext);
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(qo)), GlobalContext);
 				this.fdw(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
-				ux = qo.agk.afe;
+				ux = qo.InputData.afe;
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __CALLARG_2 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 				PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __result_3 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetElementArray(__CALLARG_2, GlobalContext);
 				count = __CALLARG_2.value;
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						if ((__GC.Visuelembase.Constants2.NullObject != (object)dialog)) {
 							((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(qo)), GlobalContext);
 							this.fdw(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
-							ux = qo.agk.afe;
+							ux = qo.InputData.afe;
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __CALLARG_4 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 							PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __result_5 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(dialog)).GetElementArray(__CALLARG_4, GlobalContext);
 							count = __CALLARG_4.value;
@@ -507,8 +507,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			short count = 0;
 			int index = 0;
 			bool previousFlag = false;
-			previousFlag = this.dio.agg.dqq.dqu;
-			this.dio.agg.dqq.dqu = true;
+			previousFlag = this.dio.GlobalData.dqq.dqu;
+			this.dio.GlobalData.dqq.dqu = true;
 			for (index = 0; (index <= __GC.Visuelembase.Fhc.fhf); index = (index + 1)) {
 				if (this.fdj[index].bin) {
 					// Each queued region is grown by 10 pixels on every side before it is flushed.
@@ -517,11 +517,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.fdj[index].rd.vn.vg = ((short)((this.fdj[index].rd.vn.vg - 10)));
 					this.fdj[index].rd.vo.vf = ((short)((this.fdj[index].rd.vo.vf + 10)));
 					this.fdj[index].rd.vo.vg = ((short)((this.fdj[index].rd.vo.vg + 10)));
-					this.dio.agg.bx.tf(this.fdj[index].rd, GlobalContext);
+					this.dio.GlobalData.bx.tf(this.fdj[index].rd, GlobalContext);
 					this.fdj[index].bin = false;
 				}
 			}
-			this.dio.agg.dqq.dqu = previousFlag;
+			this.dio.GlobalData.dqq.dqu = previousFlag;
 			for (index = 0; (index <= (this.fdf.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
 				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.fdw(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 					// dqu is set only around the topmost modal dialog.
 					if ((index == (this.fdf.dpo.cmi(GlobalContext) - 1))) {
-						this.dio.agg.dqq.dqu = true;
+						this.dio.GlobalData.dqq.dqu = true;
 					}
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).GetUpdateRects(acb, GlobalContext);
 					this.ffq(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
@@ -583,11 +583,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
 				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					dialog = modelessEntry.dld.abv;
-					if ((((object)this.dio.agk.afe.afr != __GC.Visuelembase.Constants2.NullObject) 
-								&& ((object)this.dio.agk.afe.afr == (object)dialog))) {
-						this.fdw(this.dio.cb, modelessEntry.dld.abv, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
+					if ((((object)this.dio.InputData.afe.afr != __GC.Visuelembase.Constants2.NullObject) 
+								&& ((object)this.dio.InputData.afe.afr == (object)dialog))) {
+						this.fdw(this.dio.PaintBuffer, modelessEntry.dld.abv, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 						__GC.Visuelembase.fiu(modelessEntry.dld.abv, this.dio, GlobalContext);
-						this.ffq(this.dio.cb, modelessEntry.dld.abv, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
+						this.ffq(this.dio.PaintBuffer, modelessEntry.dld.abv, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 					}
 				}
 			}
@@ -596,11 +596,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			for (index = 0; (index <= (this.fdf.dpo.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modalEntry = this.fdf.dpo.clc(index, GlobalContext);
 				dialog = modalEntry.dld.abv;
-				if ((((object)this.dio.agk.afe.afr != __GC.Visuelembase.Constants2.NullObject) 
-							&& ((object)this.dio.agk.afe.afr == (object)dialog))) {
-					this.fdw(this.dio.cb, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
+				if ((((object)this.dio.InputData.afe.afr != __GC.Visuelembase.Constants2.NullObject) 
+							&& ((object)this.dio.InputData.afe.afr == (object)dialog))) {
+					this.fdw(this.dio.PaintBuffer, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 					__GC.Visuelembase.fiu(this.fdf.dpo.clc(index, GlobalContext).dld.abv, this.dio, GlobalContext);
-					this.ffq(this.dio.cb, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
+					this.ffq(this.dio.PaintBuffer, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 				}
 			}
 			result = true;
@@ -640,7 +640,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool CloseDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			result = this.bmv(abv, ((Dz)((object)abs)), 0L, GlobalContext);
+			result = this.bmv(abv, ((ClientData2)((object)abs)), 0L, GlobalContext);
 			return result;
 		}
 		
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				if ((null != (object)fgx)) {
 					keepRatio.value = fgx.value;
 				}
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle centered = __GC.Visuelembase.fix(this.dio.agk.afc.edo(GlobalContext), this.fdg, bzg, keepRatio, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle centered = __GC.Visuelembase.fix(this.dio.InputData.afc.edo(GlobalContext), this.fdg, bzg, keepRatio, GlobalContext);
 				if ((null != (object)fgx)) {
 					fgx.value = keepRatio.value;
 				}
@@ -791,7 +791,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 			}
 			if (agn) {
-				this.dio.agg.ahg.sx(dialogRect, GlobalContext);
+				this.dio.GlobalData.ahg.sx(dialogRect, GlobalContext);
 			}
 			result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(dialogRect.__getDeepCopy(GlobalContext)));
 			return result;
@@ -801,18 +801,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
-			Dz client = null;
+			ClientData2 client = null;
 			long lowestCounter = 0L;
 			((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__GC.Visuelembase.Ct.aae)).BeginIteration(GlobalContext);
-			client = ((Dz)((object)((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__GC.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
+			client = ((ClientData2)((object)((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__GC.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
 			while (((object)client != __GC.Visuelembase.Constants2.NullObject)) {
 				if ((lowestCounter == 0L)) {
-					lowestCounter = (client.agg.dpi.dpn & 4294967295L);
+					lowestCounter = (client.GlobalData.dpi.dpn & 4294967295L);
 				}
 				else {
-					lowestCounter = (System.Math.Min(lowestCounter, client.agg.dpi.dpn) & 4294967295L);
+					lowestCounter = (System.Math.Min(lowestCounter, client.GlobalData.dpi.dpn) & 4294967295L);
 				}
-				client = ((Dz)((object)((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__GC.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
+				client = ((ClientData2)((object)((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__GC.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
 			}
 			return result;
 		}
@@ -834,7 +834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// request (fdq true). Returns the slot index, or -1 when every slot is taken. Flag 64 is
 		/// stripped from the flags here.
 		/// </summary>
-		public virtual short ffi(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bov, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual short ffi(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, ClientData2 abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bov, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			short result = 0;
@@ -889,9 +889,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle surroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			int slot = 0;
 			surroundingRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).GetSurroundingRect(GlobalContext)));
-			this.fdw(this.dio.cb, abv, rj, nb, 0L, GlobalContext);
-			this.dio.agg.ahg.sx(surroundingRect, GlobalContext);
-			this.ffq(this.dio.cb, abv, rj, nb, 0L, GlobalContext);
+			this.fdw(this.dio.PaintBuffer, abv, rj, nb, 0L, GlobalContext);
+			this.dio.GlobalData.ahg.sx(surroundingRect, GlobalContext);
+			this.ffq(this.dio.PaintBuffer, abv, rj, nb, 0L, GlobalContext);
 			surroundingRect.BottomRight.X = ((short)((surroundingRect.BottomRight.X - 1)));
 			surroundingRect.BottomRight.Y = ((short)((surroundingRect.BottomRight.Y - 1)));
 			if ((false == __GC.Visuelembase.Ia(surroundingRect, dri, GlobalContext))) {
@@ -1029,7 +1029,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// set true for an open modal dialog, and to the request's abw for a pending one. For an
 		/// open modeless dialog bou is left unchanged. A null client gives false.
 		/// </summary>
-		public virtual bool cef(Dz qo, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper bou, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool cef(ClientData2 qo, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper bou, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -1041,7 +1041,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				result = false;
 				return result;
 			}
-			dialogLists = qo.agg.dpi;
+			dialogLists = qo.GlobalData.dpi;
 			result = false;
 			for (index = 0; (index <= (dialogLists.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = dialogLists.dpp.clc(index, GlobalContext);
@@ -1078,7 +1078,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Decides whether close request fja targets dialog bcx on client qo. Flag 64 matches bcx
 		/// on any client. Open requests (fdq true) never match.
 		/// </summary>
-		public virtual bool ffo(Dz qo, Fdp fja, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool ffo(ClientData2 qo, Fdp fja, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			if ((fja.fdq == true)) {
@@ -1130,7 +1130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Closes every open dialog of qo, but only when qo is this manager's client. Each close is
 		/// queued as a request, and the lists change only when fgv runs.
 		/// </summary>
-		public virtual bool bct(Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool bct(ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -1201,7 +1201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.ffp(targetRect, og, dialogSize, GlobalContext);
 				}
 			}
-			this.dio.agg.ahg.sn(dialogSize, targetRect, true, keepRatio, paintFlag, 0, qp, GlobalContext);
+			this.dio.GlobalData.ahg.sn(dialogSize, targetRect, true, keepRatio, paintFlag, 0, qp, GlobalContext);
 			return result;
 		}
 		
@@ -1213,7 +1213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface result = null;
 			if (((abv.GetDialogInterfaceSize(GlobalContext) == 0) 
-						| ((object)((Dz)((object)abs)) == __GC.Visuelembase.Constants2.NullObject))) {
+						| ((object)((ClientData2)((object)abs)) == __GC.Visuelembase.Constants2.NullObject))) {
 				result = null;
 				return result;
 			}
@@ -1240,7 +1240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			bool visible = false;
 			visible = true;
-			paintTarget = this.dio.cb;
+			paintTarget = this.dio.PaintBuffer;
 			for (index = 0; (index <= (this.fdf.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
 				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
@@ -1253,7 +1253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						lowerRight.X = ((short)((modelessEntry.dld.rd.vn.vf + lowerRight.X)));
 						lowerRight.Y = ((short)((modelessEntry.dld.rd.vn.vg + lowerRight.Y)));
 						__GC.Visuelembase.Cq(modelessEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
-						if (this.dio.agg.ahg.rb(dialogArea, this.dio, GlobalContext)) {
+						if (this.dio.GlobalData.ahg.rb(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
 						}
 					}
@@ -1273,13 +1273,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						lowerRight.X = ((short)((modalEntry.dld.rd.vn.vf + lowerRight.X)));
 						lowerRight.Y = ((short)((modalEntry.dld.rd.vn.vg + lowerRight.Y)));
 						__GC.Visuelembase.Cq(modalEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
-						if (this.dio.agg.ahg.rb(dialogArea, this.dio, GlobalContext)) {
+						if (this.dio.GlobalData.ahg.rb(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
 						}
 					}
 					if (visible) {
 						if ((index == (this.fdf.dpo.cmi(GlobalContext) - 1))) {
-							this.dio.agg.dqq.dqu = true;
+							this.dio.GlobalData.dqq.dqu = true;
 						}
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).Paint(nb, GlobalContext);
 					}
@@ -1296,23 +1296,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __result_15 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetElementArray(__CALLARG_14, GlobalContext);
 								count = __CALLARG_14.value;
 								elements = __result_15;
-								savedClip = this.dio.agg.ahg.rw(GlobalContext);
+								savedClip = this.dio.GlobalData.ahg.rw(GlobalContext);
 								if ((savedClip.dgd(GlobalContext) 
 											&& (false == (this.dio.agn & this.dio.cjk)))) {
-									this.dio.agg.ahg.ss(emptyClip, GlobalContext);
+									this.dio.GlobalData.ahg.ss(emptyClip, GlobalContext);
 								}
 								this.fdw(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
-								this.dio.agk.afc.dzx(elements[info.aff], this.dio, modalEntry.dld.abv, GlobalContext);
+								this.dio.InputData.afc.dzx(elements[info.aff], this.dio, modalEntry.dld.abv, GlobalContext);
 								this.ffq(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
 								if ((savedClip.dgd(GlobalContext) 
 											&& (false == (this.dio.agn & this.dio.cjk)))) {
-									this.dio.agg.ahg.ss(savedClip, GlobalContext);
+									this.dio.GlobalData.ahg.ss(savedClip, GlobalContext);
 								}
 							}
 						}
 					}
 					if (((modalEntry.dld.agl & PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4)) != 0L)) {
-						this.dio.agk.afc.edp(GlobalContext);
+						this.dio.InputData.afc.edp(GlobalContext);
 					}
 				}
 			}
@@ -1330,7 +1330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Queues a close request (fdq false). Only bit 64 of the flags is kept. Returns false when
 		/// no free slot exists among the first fhf.
 		/// </summary>
-		public virtual bool bmv(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, Dz abs, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool bmv(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, ClientData2 abs, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -1371,7 +1371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// any client. Otherwise it must be for qo, and it applies if it is modal. A modeless
 		/// request whose dialog is already open in dpp is dropped by freeing its slot.
 		/// </summary>
-		public virtual bool fga(Dz qo, Fdp fja, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool fga(ClientData2 qo, Fdp fja, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			int index = 0;
@@ -1441,7 +1441,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				modalEntry = this.fdf.dpo.clc(index, GlobalContext);
 				this.fdw(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 				if ((index == (this.fdf.dpo.cmi(GlobalContext) - 1))) {
-					this.dio.agg.djx.bmw(this.dio, modalEntry.dld.abv, GlobalContext);
+					this.dio.GlobalData.djx.bmw(this.dio, modalEntry.dld.abv, GlobalContext);
 				}
 				this.ffq(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 			}
@@ -1576,21 +1576,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					return result;
 				}
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);
-				savedClip = this.dio.agg.ahg.rw(GlobalContext);
+				savedClip = this.dio.GlobalData.ahg.rw(GlobalContext);
 				hasClip = savedClip.dgd(GlobalContext);
 				if ((hasClip 
 							&& (false == this.dio.cjk))) {
-					this.dio.agg.ahg.ss(emptyClip, GlobalContext);
+					this.dio.GlobalData.ahg.ss(emptyClip, GlobalContext);
 				}
 				this.fdw(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
-				__GC.Visuelembase.fji(this.dio.agk.bxw, GlobalContext);
+				__GC.Visuelembase.fji(this.dio.InputData.bxw, GlobalContext);
 				this.fdy(true, inputState, modalEntry.dld.abv, modalEntry.dld.dpn, GlobalContext);
 				result = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 				this.fdy(false, inputState, modalEntry.dld.abv, modalEntry.dld.dpn, GlobalContext);
 				this.ffq(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 				if ((hasClip 
 							&& (false == this.dio.cjk))) {
-					this.dio.agg.ahg.ss(savedClip, GlobalContext);
+					this.dio.GlobalData.ahg.ss(savedClip, GlobalContext);
 				}
 				result = true;
 				// An awi event is reported as not consumed, even though the modal dialog has
@@ -1606,21 +1606,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						dialog = modelessEntry.dld.abv;
 						if ((__GC.Visuelembase.Constants2.NullObject != (object)dialog)) {
 							((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);
-							savedClip = this.dio.agg.ahg.rw(GlobalContext);
+							savedClip = this.dio.GlobalData.ahg.rw(GlobalContext);
 							hasClip = savedClip.dgd(GlobalContext);
 							if ((hasClip 
 										&& (false == this.dio.cjk))) {
-								this.dio.agg.ahg.ss(emptyClip, GlobalContext);
+								this.dio.GlobalData.ahg.ss(emptyClip, GlobalContext);
 							}
 							this.fdw(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
-							__GC.Visuelembase.fji(this.dio.agk.bxw, GlobalContext);
+							__GC.Visuelembase.fji(this.dio.InputData.bxw, GlobalContext);
 							this.fdy(true, inputState, dialog, modelessEntry.dld.dpn, GlobalContext);
 							result = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 							this.fdy(false, inputState, dialog, modelessEntry.dld.dpn, GlobalContext);
 							this.ffq(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 							if ((hasClip 
 										&& (false == this.dio.cjk))) {
-								this.dio.agg.ahg.ss(savedClip, GlobalContext);
+								this.dio.GlobalData.ahg.ss(savedClip, GlobalContext);
 							}
 							if (result) {
 								break;
@@ -1705,11 +1705,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if ((this.fdl[slot].bin == true)) {
 						// Requests are taken in slot order, so with several pending requests the
 						// lower slot is applied first.
-						this.dio.agk.aez = 1;
+						this.dio.InputData.aez = 1;
 						if (this.fga(this.dio, this.fdl[slot], GlobalContext)) {
-							this.dio.agk.bni.Reset(GlobalContext);
-							this.dio.agk.aey.Reset(this.dio.agk, GlobalContext);
-							this.dio.agg.djx.bkg(GlobalContext);
+							this.dio.InputData.bni.Reset(GlobalContext);
+							this.dio.InputData.aey.Reset(this.dio.InputData, GlobalContext);
+							this.dio.GlobalData.djx.bkg(GlobalContext);
 							// Without flag 64 the slot is freed at once. With it, the slot stays
 							// taken and is skipped for as long as this client's counter dpn has
 							// already reached the request's counter.
@@ -1717,14 +1717,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								this.fdl[slot].bin = false;
 							}
 							else {
-								if ((this.dio.agg.dpi.dpn >= this.fdl[slot].dpn)) {
+								if ((this.dio.GlobalData.dpi.dpn >= this.fdl[slot].dpn)) {
 									continue;
 								}
 							}
-							this.dio.agg.dqq.dqw = true;
+							this.dio.GlobalData.dqq.dqw = true;
 							// Copying the request's counter into the client is what stops a
 							// flag-64 request from being applied twice to the same client.
-							this.dio.agg.dpi.dpn = (this.fdl[slot].dpn & 4294967295L);
+							this.dio.GlobalData.dpi.dpn = (this.fdl[slot].dpn & 4294967295L);
 							if (((object)this.fdl[slot].fds != __GC.Visuelembase.Constants2.NullObject)) {
 								// If an fds object was given at open time, it is told the client
 								// and the dialog name.
@@ -1780,19 +1780,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							for (index = (this.fdf.dpo.cmi(GlobalContext) - 1); (index >= 0); index = (index - 1)) {
 								openModal = this.fdf.dpo.clc(index, GlobalContext);
 								if (this.ffo(this.dio, this.fdl[slot], openModal.dld.abv, GlobalContext)) {
-									this.dio.agk.bni.Reset(GlobalContext);
-									this.dio.agk.aey.Reset(this.dio.agk, GlobalContext);
-									this.dio.agg.djx.bkg(GlobalContext);
+									this.dio.InputData.bni.Reset(GlobalContext);
+									this.dio.InputData.aey.Reset(this.dio.InputData, GlobalContext);
+									this.dio.GlobalData.djx.bkg(GlobalContext);
 									if (((this.fdl[slot].agl & 64L) == 0L)) {
 										this.fdl[slot].bin = false;
 									}
 									else {
-										if ((this.dio.agg.dpi.dpn >= this.fdl[slot].dpn)) {
+										if ((this.dio.GlobalData.dpi.dpn >= this.fdl[slot].dpn)) {
 											continue;
 										}
 									}
-									this.dio.agg.dqq.dqw = true;
-									this.dio.agg.dpi.dpn = (this.fdl[slot].dpn & 4294967295L);
+									this.dio.GlobalData.dqq.dqw = true;
+									this.dio.GlobalData.dpi.dpn = (this.fdl[slot].dpn & 4294967295L);
 									if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fdl[slot].abv)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
 										this.fdi = false;
 										__GC.Visuelembase.Cwv.cwy.ExecuteByTag(__GC.Visuelembase.Eqf.erg, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(commandParameters)), GlobalContext);
@@ -1837,20 +1837,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							for (index = (this.fdf.dpp.cmi(GlobalContext) - 1); (index >= 0); index = (index - 1)) {
 								openModeless = this.fdf.dpp.clc(index, GlobalContext);
 								if (this.ffo(this.dio, this.fdl[slot], openModeless.dld.abv, GlobalContext)) {
-									this.dio.agk.bni.Reset(GlobalContext);
-									this.dio.agk.aey.Reset(this.dio.agk, GlobalContext);
+									this.dio.InputData.bni.Reset(GlobalContext);
+									this.dio.InputData.aey.Reset(this.dio.InputData, GlobalContext);
 									// Closing a modeless dialog skips the djx.bkg call that the
 									// modal path makes.
 									if (((this.fdl[slot].agl & 64L) == 0L)) {
 										this.fdl[slot].bin = false;
 									}
 									else {
-										if ((this.dio.agg.dpi.dpn >= this.fdl[slot].dpn)) {
+										if ((this.dio.GlobalData.dpi.dpn >= this.fdl[slot].dpn)) {
 											continue;
 										}
 									}
-									this.dio.agg.dqq.dqw = true;
-									this.dio.agg.dpi.dpn = (this.fdl[slot].dpn & 4294967295L);
+									this.dio.GlobalData.dqq.dqw = true;
+									this.dio.GlobalData.dpi.dpn = (this.fdl[slot].dpn & 4294967295L);
 									dialog = openModeless.dld.abv;
 									storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(openModeless.dld.rd.__getDeepCopy(GlobalContext)));
 									dialogInterface = this.GetClientInterface(dialog, this.dio, GlobalContext);
@@ -1890,7 +1890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
-			result = this.OpenDialog2(abv, ((Dz)((object)abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)og)), null, GlobalContext);
+			result = this.OpenDialog2(abv, ((ClientData2)((object)abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)og)), null, GlobalContext);
 			return result;
 		}
 	}

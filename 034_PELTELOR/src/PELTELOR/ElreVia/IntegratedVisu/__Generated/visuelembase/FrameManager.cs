@@ -151,7 +151,7 @@ return RESULT;
       client = (ClientData2)((IClientManager)p.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
       while (!(client == p.Visuelembase.Constants2.NullObject))
       {
-        if ((__ConversionFunctions.INT_TO_DWORD(clientMask) & __ConversionFunctions.INT_TO_DWORD(client.agg.ahn)) != 0)
+        if ((__ConversionFunctions.INT_TO_DWORD(clientMask) & __ConversionFunctions.INT_TO_DWORD(client.GlobalData.ahn)) != 0)
         {
           ApplyVisuIndex(client, frameIndex, visuIndex, GlobalContext);
         }

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	{
 		public  PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC gkp; // Visualisation
 
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz euo; // VisualisationInfo
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 euo; // VisualisationInfo
 
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gkq; // MouseInputEvent*
 
@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			bool result = false;
 			
-			euo.agg.bx.ckx( false, GlobalContext);
+			euo.GlobalData.bx.ckx( false, GlobalContext);
 			return result;
 		}
 		
@@ -122,9 +122,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// without one awf stays unchanged.
 			if (!(global.Visuinterfaces.Ffc.ffh == global.Visuelembase.Constants2.NullObject))
 			{
-				clientKind = euo.agg.ahn;
-				euo.agg.awf = global.Visuinterfaces.Ffc.ffh.ffj( euo.agg.awf, clientKind, GlobalContext);
-				global.Visuinterfaces.Ffc.ffh.ffn( euo.agg.awf, GlobalContext);
+				clientKind = euo.GlobalData.ahn;
+				euo.GlobalData.awf = global.Visuinterfaces.Ffc.ffh.ffj( euo.GlobalData.awf, clientKind, GlobalContext);
+				global.Visuinterfaces.Ffc.ffh.ffn( euo.GlobalData.awf, GlobalContext);
 			}
 			
 			epk.SetClientData( euo, GlobalContext);
@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result = false;
 			
-			if (!euo.cb.p(GlobalContext))
+			if (!euo.PaintBuffer.p(GlobalContext))
 			{
 				return result;
 			}
@@ -148,9 +148,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// Client kind 4 with no pending mouse event needs the extra dvk readiness check as
 				// well; any other kind is ready once cb.p succeeds.
-				if (gkq == global.Visuelembase.Constants2.NullObject & euo.agg.ahn == 4)
+				if (gkq == global.Visuelembase.Constants2.NullObject & euo.GlobalData.ahn == 4)
 				{
-					if (!euo.agg.dvk.p(GlobalContext))
+					if (!euo.GlobalData.dvk.p(GlobalContext))
 					{
 						return result;
 					}
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// Runs only when the configured option read through Ct.bz is non-zero and dwf reports
 			// work pending; otherwise nothing is forwarded.
-			if (!(global.Visuelembase.Ct.bz.GetDintValue( global.Visuelembase.Cyv.deb.GetString(), 0, GlobalContext) == 0) & euo.agg.dwf.dxc(GlobalContext))
+			if (!(global.Visuelembase.Ct.bz.GetDintValue( global.Visuelembase.Cyv.deb.GetString(), 0, GlobalContext) == 0) & euo.GlobalData.dwf.dxc(GlobalContext))
 			{
 				if ((target = gmk as Cpq) != null)
 				{
@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 				}
 				
-				euo.agg.dwf.bmw( euo, gkp, GlobalContext);
+				euo.GlobalData.dwf.bmw( euo, gkp, GlobalContext);
 			}
 		}
 		
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool flagSetBefore = false;
 			long extraFlags = 0;
 			short offset = 0;
-			euo.agg.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Gko__fkm, GlobalContext);
+			euo.GlobalData.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Gko__fkm, GlobalContext);
 			element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Ct.aab).aeg( GlobalContext);
 			
 			// Flag bit 4 in agl suppresses the whole cycle and the result stays false.
@@ -228,31 +228,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				{
 					// A non-zero retry count means earlier cycles failed p(); it is logged once
 					// and reset to 0 so the next recovery is counted afresh.
-					if (euo.agg.dvk.dvz(GlobalContext) != 0)
+					if (euo.GlobalData.dvk.dvz(GlobalContext) != 0)
 					{
-						global.Visuelembase.Gd( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 35, "VisuFctExecuteVisu: Recovery after "), __ConversionFunctions.UINT_TO_STRING(euo.agg.dvk.dvz(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 20, " additional retries."), global.Cmplog.Dto.dtq, GlobalContext);
-						euo.agg.dvk.dvy( 0, GlobalContext);
+						global.Visuelembase.Gd( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 35, "VisuFctExecuteVisu: Recovery after "), __ConversionFunctions.UINT_TO_STRING(euo.GlobalData.dvk.dvz(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 20, " additional retries."), global.Cmplog.Dto.dtq, GlobalContext);
+						euo.GlobalData.dvk.dvy( 0, GlobalContext);
 					}
 					
-					euo.agg.bx.SetClientData( euo, GlobalContext);
+					euo.GlobalData.bx.SetClientData( euo, GlobalContext);
 					
 					// When cb reports fenvavel, the cycle ends early after cdr and t; kind 4 clients
 					// still get dvs so their retry state advances.
-					if (euo.cb.fenvavel(GlobalContext))
+					if (euo.PaintBuffer.fenvavel(GlobalContext))
 					{
-						euo.cb.cdr(GlobalContext);
-						euo.cb.t(GlobalContext);
+						euo.PaintBuffer.cdr(GlobalContext);
+						euo.PaintBuffer.t(GlobalContext);
 						
-						if (euo.agg.ahn == 4)
+						if (euo.GlobalData.ahn == 4)
 						{
-							euo.agg.dvk.dvs(GlobalContext);
+							euo.GlobalData.dvk.dvs(GlobalContext);
 						}
 						
 						return result;
 					}
 					
-					euo.agk.cro = null;
-					euo.cb.Reset(GlobalContext);
+					euo.InputData.cro = null;
+					euo.PaintBuffer.Reset(GlobalContext);
 					glw( euo.cjk, GlobalContext);
 					gkw( element, GlobalContext);
 					gmd( euo.cjk, GlobalContext);
@@ -261,25 +261,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// Reference comparison: the per-visualisation setup (aqh.bbn, gmm, bkc reset,
 					// name sent to ahg) runs only when the shown visualisation changed since the
 					// last cycle; ahp is updated right after.
-					if (!((object)gkp == (object)euo.agg.ahp))
+					if (!((object)gkp == (object)euo.GlobalData.ahp))
 					{
 						global.Visuelembase.Ct.aqh.bbn( euo, GlobalContext);
 						
 						global.Visuelembase.gmm( euo, gkp, GlobalContext);
 						
-						euo.agg.bkc.Reset(GlobalContext);
+						euo.GlobalData.bkc.Reset(GlobalContext);
 						
-						euo.agg.ahg.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gkp.GetName( true, GlobalContext)), euo.cb, GlobalContext);
-						euo.agg.dwf.bkg(GlobalContext);
+						euo.GlobalData.ahg.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gkp.GetName( true, GlobalContext)), euo.PaintBuffer, GlobalContext);
+						euo.GlobalData.dwf.bkg(GlobalContext);
 					}
 					
-					euo.agg.ahp = gkp;
+					euo.GlobalData.ahp = gkp;
 					
 					// A change of gkr against the stored aoj forces Addinfinite once and then
 					// records the new value, so the call is not repeated each cycle.
 					if (!(gkr == euo.aoj))
 					{
-						euo.agg.bx.Addinfinite(GlobalContext);
+						euo.GlobalData.bx.Addinfinite(GlobalContext);
 						euo.aoj = gkr;
 					}
 					
@@ -294,7 +294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// cycle can be detected later.
 					bool flagState = glz(GlobalContext);
 					flagSetBefore = flagState;
-					euo.agg.ahg.qe.Clear(GlobalContext);
+					euo.GlobalData.ahg.qe.Clear(GlobalContext);
 					so(GlobalContext);
 					
 					if ((infoReceiver = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cia) != null)
@@ -304,9 +304,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					
 					gku( false, GlobalContext);
 					gme( element, false, GlobalContext);
-					euo.agg.edx.eeb = false;
+					euo.GlobalData.edx.eeb = false;
 					
-					if (!euo.agg.bx.ckw(GlobalContext))
+					if (!euo.GlobalData.bx.ckw(GlobalContext))
 					{
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gkp).GetUpdateRects( (short)0, GlobalContext);
 					}
@@ -318,17 +318,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					gmd( euo.cjk, GlobalContext);
 					// Only a flag-2 transition from clear to set during this cycle, while bx.ckw
 					// holds, triggers the extra gku(true) and full glm update.
-					if (!flagSetBefore & glz(GlobalContext) & euo.agg.bx.ckw(GlobalContext))
+					if (!flagSetBefore & glz(GlobalContext) & euo.GlobalData.bx.ckw(GlobalContext))
 					{
 						gku( true, GlobalContext);
 						glm(GlobalContext);
 					}
 					
-					euo.agg.edx.eeb = false;
+					euo.GlobalData.edx.eeb = false;
 					
 					if (gks)
 					{
-						euo.agg.ahg.sc( global.Visuelembase.Cyv.dbt, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), euo.cb, GlobalContext);
+						euo.GlobalData.ahg.sc( global.Visuelembase.Cyv.dbt, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), euo.PaintBuffer, GlobalContext);
 					}
 					
 					so(GlobalContext);
@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// The two frame rectangles are grown by the frame width plus one, and by the
 					// extra amount when adi is negative; e.g. vi 2 and adi -3 give an offset of 6
 					// on every side.
-					if (euo.agk.afe.afu)
+					if (euo.InputData.afe.afu)
 					{
 						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)global.Visuelembase.Ct.aac.adk( GlobalContext).__getDeepCopy(GlobalContext);
 						frameOffset = (short)(frameStyle.vi + 1);
@@ -346,22 +346,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							frameOffset -= global.Visuelembase.Ct.aac.adi( GlobalContext);
 						}
 						
-						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.agk.afe.afs.__getDeepCopy(GlobalContext);
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.afe.afs.__getDeepCopy(GlobalContext);
 						// Negative inset values enlarge the rectangle before it is added to bx;
 						// afu is cleared so this is done once per request.
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
-						euo.agg.bx.tf( frameRect, GlobalContext);
-						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.agk.afe.aft.__getDeepCopy(GlobalContext);
+						euo.GlobalData.bx.tf( frameRect, GlobalContext);
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.afe.aft.__getDeepCopy(GlobalContext);
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
-						euo.agg.bx.tf( frameRect, GlobalContext);
-						euo.agk.afe.afu = false;
+						euo.GlobalData.bx.tf( frameRect, GlobalContext);
+						euo.InputData.afe.afu = false;
 					}
 					
 					paintSkipped = false;
 					
 					// While awg is set, painting waits until a pending mouse event of kind awi
 					// arrives; that event clears awg and painting resumes.
-					if (euo.agg.awg)
+					if (euo.GlobalData.awg)
 					{
 						if (gkq == global.Visuelembase.Constants2.NullObject)
 						{
@@ -375,21 +375,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							}
 							else
 							{
-								euo.agg.awg = false;
+								euo.GlobalData.awg = false;
 							}
 						}
 					}
 					else
 					{
-						euo.agg.ahg.aut( 0, GlobalContext);
+						euo.GlobalData.ahg.aut( 0, GlobalContext);
 						gkv( gkp, null, 4, 0, GlobalContext);
 						gkv( null, element, 4, global.Visuelembase.Ct.zu, GlobalContext);
 						
 						// A positive aus result after the trial paints means painting must be
 						// deferred; awg is set so later cycles wait as above.
-						if (euo.agg.ahg.aus( euo.cb, GlobalContext) > 0)
+						if (euo.GlobalData.ahg.aus( euo.PaintBuffer, GlobalContext) > 0)
 						{
-							euo.agg.awg = true;
+							euo.GlobalData.awg = true;
 							paintSkipped = true;
 						}
 					}
@@ -398,11 +398,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					{
 						// The counter is masked to 32 bits so it compares with the DWORD
 						// conversion used below.
-						previousCounter = __ConversionFunctions.DINT_TO_DWORD(euo.cb.pt(GlobalContext)) & 4294967295;
+						previousCounter = __ConversionFunctions.DINT_TO_DWORD(euo.PaintBuffer.pt(GlobalContext)) & 4294967295;
 						
-						if (!euo.agg.bx.ckw(GlobalContext))
+						if (!euo.GlobalData.bx.ckw(GlobalContext))
 						{
-							refreshFlag = euo.agg.bkc.dxm(GlobalContext);
+							refreshFlag = euo.GlobalData.bkc.dxm(GlobalContext);
 							
 							// Flag 2 is set here, before gmv and glt, so glz reports it for the
 							// rest of this cycle.
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								
 								if (refreshFlag)
 								{
-									euo.agg.dwf.bkg(GlobalContext);
+									euo.GlobalData.dwf.bkg(GlobalContext);
 								}
 							}
 							
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						// The background is cleared only if the counter moved during painting and
 						// bx holds update rectangles.
-						if (euo.boy & !(__ConversionFunctions.DINT_TO_DWORD(euo.cb.pt(GlobalContext)) == previousCounter) & euo.agg.bx.GetCount(GlobalContext) > 0)
+						if (euo.boy & !(__ConversionFunctions.DINT_TO_DWORD(euo.PaintBuffer.pt(GlobalContext)) == previousCounter) & euo.GlobalData.bx.GetCount(GlobalContext) > 0)
 						{
 							fillColors.qv = global.Visuelembase.Ct.aqf.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
 							fillColors.agp = global.Visuelembase.Ct.aqf.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
@@ -458,29 +458,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							global.Visuelembase.Bi( clearArea, 0, 0, -10, -10, GlobalContext);
 							// sr(1) and sr(0) bracket the fill so the clear is drawn in that mode
 							// only.
-							euo.agg.ahg.sr( 1, euo, GlobalContext);
-							euo.agg.ahg.bop( clearArea, 0, borderStyle, fillColors, true, euo, euo.cb, false, GlobalContext);
-							euo.agg.ahg.sr( 0, euo, GlobalContext);
+							euo.GlobalData.ahg.sr( 1, euo, GlobalContext);
+							euo.GlobalData.ahg.bop( clearArea, 0, borderStyle, fillColors, true, euo, euo.PaintBuffer, false, GlobalContext);
+							euo.GlobalData.ahg.sr( 0, euo, GlobalContext);
 						}
 						
 						global.Visuelembase.Ct.btr.gni( euo, GlobalContext);
 						
 						// The index is passed to nt only when it changed since the last cycle, and
 						// afa records the value sent.
-						if (!(euo.agk.aez == euo.agk.afa))
+						if (!(euo.InputData.aez == euo.InputData.afa))
 						{
 						IntWrapper indexWrapper = new IntWrapper();
-						indexWrapper.value = euo.agk.aez;
-							euo.cb.nt( indexWrapper, GlobalContext);
-						euo.agk.aez = (short)indexWrapper.value;
+						indexWrapper.value = euo.InputData.aez;
+							euo.PaintBuffer.nt( indexWrapper, GlobalContext);
+						euo.InputData.aez = (short)indexWrapper.value;
 
-							euo.agk.afa = euo.agk.aez;
+							euo.InputData.afa = euo.InputData.aez;
 						}
 						
-						euo.cb.pi(euo.agg.bx, GlobalContext);
-						euo.agg.edx.eeb = false;
+						euo.PaintBuffer.pi(euo.GlobalData.bx, GlobalContext);
+						euo.GlobalData.edx.eeb = false;
 						
-						if (!euo.agg.bx.ckw(GlobalContext))
+						if (!euo.GlobalData.bx.ckw(GlobalContext))
 						{
 							gkv( gkp, null, 3 | extraFlags, 0, GlobalContext);
 						}
@@ -492,7 +492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							refreshFlag = true;
 						}
 						
-						if (!((object)euo.agk.afe.afr == global.Visuelembase.Constants2.NullObject) & (object)euo.agk.afe.afr == (object)gkp)
+						if (!((object)euo.InputData.afe.afr == global.Visuelembase.Constants2.NullObject) & (object)euo.InputData.afe.afr == (object)gkp)
 						{
 							global.Visuelembase.gns( gkp, euo, GlobalContext);
 						}
@@ -503,15 +503,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (!paintSkipped)
 					{
 						glw( euo.cjk, GlobalContext);
-						euo.agg.edx.eeb = false;
+						euo.GlobalData.edx.eeb = false;
 						// Element painting is done in two passes with different flag sets; ru runs
 						// between them and eeb is cleared before each.
 						paintFlags = 458760;
 						paintFlags = (paintFlags | extraFlags) & 4294967295;
 						
 						gkv( null, element, paintFlags, global.Visuelembase.Ct.zu, GlobalContext);
-						euo.agg.ahg.ru(GlobalContext);
-						euo.agg.edx.eeb = false;
+						euo.GlobalData.ahg.ru(GlobalContext);
+						euo.GlobalData.edx.eeb = false;
 						
 						paintFlags = (11 | extraFlags) & 4294967295;
 						
@@ -524,59 +524,59 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						if (gks)
 						{
-							euo.agg.ahg.sc( global.Visuelembase.Cyv.dbu, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), euo.cb, GlobalContext);
+							euo.GlobalData.ahg.sc( global.Visuelembase.Cyv.dbu, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), euo.PaintBuffer, GlobalContext);
 						}
 						
 						if (global.Visuelembase.Dgi.fcb)
 						{
-							euo.agk.aey.efe(GlobalContext);
+							euo.InputData.aey.efe(GlobalContext);
 						}
 					}
 					
 					// cdd moves from 1 to 2 with a start tick; after more than 10000 ms in state 2
 					// it is reset to 0 and bze(0) is sent. Math.Abs tolerates TickCount wrapping
 					// to negative.
-					if (euo.agg.cdd == 1)
+					if (euo.GlobalData.cdd == 1)
 					{
-						euo.agg.ahg.bzc( euo.cb, GlobalContext);
-						euo.agg.cdd = 2;
-						euo.agg.dut = System.Environment.TickCount;
+						euo.GlobalData.ahg.bzc( euo.PaintBuffer, GlobalContext);
+						euo.GlobalData.cdd = 2;
+						euo.GlobalData.dut = System.Environment.TickCount;
 					}
 					else
 					{
-						if (euo.agg.cdd == 2)
+						if (euo.GlobalData.cdd == 2)
 						{
 							now = System.Environment.TickCount;
 							
-							if (System.Math.Abs(now - euo.agg.dut) > 10000)
+							if (System.Math.Abs(now - euo.GlobalData.dut) > 10000)
 							{
-								euo.agg.cdd = 0;
-								euo.agg.dus = 0;
-								euo.agg.dut = 0;
-								euo.agg.ahg.bze( 0, GlobalContext);
+								euo.GlobalData.cdd = 0;
+								euo.GlobalData.dus = 0;
+								euo.GlobalData.dut = 0;
+								euo.GlobalData.ahg.bze( 0, GlobalContext);
 							}
 						}
 					}
 					
-					euo.cb.t(GlobalContext);
+					euo.PaintBuffer.t(GlobalContext);
 					
-					if (euo.agg.ahn == 4)
+					if (euo.GlobalData.ahn == 4)
 					{
-						euo.agg.dvk.dvs(GlobalContext);
+						euo.GlobalData.dvk.dvs(GlobalContext);
 					}
 					
-					euo.agg.ahh = System.Environment.TickCount;
+					euo.GlobalData.ahh = System.Environment.TickCount;
 					
 					// bx is reset only after a real paint; when painting was skipped the collected
 					// rectangles are kept for the next cycle.
 					if (!paintSkipped)
 					{
-						euo.agg.bx.Reset(GlobalContext);
+						euo.GlobalData.bx.Reset(GlobalContext);
 					}
 					
 					if (!paintSkipped)
 					{
-						euo.agg.by.dup(GlobalContext);
+						euo.GlobalData.by.dup(GlobalContext);
 						currentVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Ct.aab).GetCurrentVisu( euo, GlobalContext);
 						
 						// Flags 1 and 2 are cleared only when gkp is still the current
@@ -601,9 +601,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				else
 				{
 					// A failed readiness check lets a kind 4 client note the retry through dvv.
-					if (euo.agg.ahn == 4)
+					if (euo.GlobalData.ahn == 4)
 					{
-						euo.agg.dvk.dvv(GlobalContext);
+						euo.GlobalData.dvk.dvv(GlobalContext);
 					}
 				}
 			}
@@ -616,7 +616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Binds the instance to its visualisation, info, pending mouse event and two options; fk
 		/// expects this to have been called, since it dereferences euo and gkp.
 		/// </summary>
-		public virtual void fkv(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC gcb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, bool gkk, bool gki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void fkv(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC gcb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, bool gkk, bool gki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			gkp = gcb;
 			euo = abs;
@@ -643,7 +643,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			short index = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc mouseEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
 			bool allDown = true;
-			touchExtractor.ahn = euo.agg.ahn;
+			touchExtractor.ahn = euo.GlobalData.ahn;
 			touchExtractor.dyl = bls;
 			touchExtractor.alb(GlobalContext);
 			bls = touchExtractor.dyl;
@@ -668,7 +668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				
 				if (allDown)
 				{
-					euo.agk.bni.bmg(GlobalContext);
+					euo.InputData.bni.bmg(GlobalContext);
 				}
 				
 				index = 0;
@@ -717,7 +717,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				
 				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 2) != 0)
 				{
-					euo.cb.cfr( global.Visuelembase.__Bf__dlc, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
+					euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlc, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
 				}
 			}
 		}
@@ -729,7 +729,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint invalidPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			invalidPoint.X = -32768;
 			invalidPoint.Y = -32768;
-			euo.agg.edx.eea = false;
+			euo.GlobalData.edx.eea = false;
 			global.Visuelembase.gol( gkp, euo, bls, epk, gmn, GlobalContext);
 			
 			if (global.Visuelembase.Ct.aac.adm( GlobalContext) == global.Visuelembase.Cv.abg | global.Visuelembase.Ct.aac.adm( GlobalContext) == global.Visuelembase.Cv.abi)
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				global.Visuelembase.gol( gkp, euo, followUpEvent, epk, gmn, GlobalContext);
 			}
 			
-			euo.agg.duu.dvf( bls, GlobalContext);
+			euo.GlobalData.duu.dvf( bls, GlobalContext);
 		}
 
 		public virtual void glw(bool gml, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -879,12 +879,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 				
 				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkq | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkr) & 4294967295;
-				euo.cb.bhz( capabilities, GlobalContext);
+				euo.PaintBuffer.bhz( capabilities, GlobalContext);
 				// The two values are sent scaled by 100 as DWORD; e.g. 1.5 is sent as 150.
-				euo.cb.cfr( global.Visuelembase.__Bf__dkz, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Ct.cho * 100d)), GlobalContext);
-				euo.cb.cfr( global.Visuelembase.__Bf__dla, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Ct.chp * 100d)), GlobalContext);
-				euo.cb.cfr( global.Visuelembase.__Bf__dlb, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Ct.chq), GlobalContext);
-				euo.agg.dwf.bkg(GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dkz, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Ct.cho * 100d)), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dla, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Ct.chp * 100d)), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlb, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Ct.chq), GlobalContext);
+				euo.GlobalData.dwf.bkg(GlobalContext);
 			}
 		}
 
@@ -909,7 +909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			euo.agi.agf = 0;
 			
-			if (!euo.agg.bx.ckw(GlobalContext))
+			if (!euo.GlobalData.bx.ckw(GlobalContext))
 			{
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gkp).Update( GlobalContext);
 			}

@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			aql = aql.__getDeepCopy();
 			short __FC_RESULT = 0;
 			short hvr = 0;
-			Dz aap = null;
+			ClientData2 aap = null;
 			short hvs = 0;
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper hmm = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 			// hlz both checks the name and the frame index and writes the frame's position into
@@ -122,22 +122,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// it. A caller already walking the client list therefore resumes where it stopped.
 			hvr = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
 			((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
-			aap = (Dz)((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+			aap = (ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
 			while ( aap != ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				// A client takes part only when it shares at least one flag bit with aef. For
 				// example, aef 5 matches a client whose flags are 4, but not one whose flags are
 				// 2.
-				if ( ( ( PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(aef) & PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(aap.agg.ahn) ) != 0 ) ) {
+				if ( ( ( PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(aef) & PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(aap.GlobalData.ahn) ) != 0 ) ) {
 					this.hmj(aap, hvs, mm, false, false, GlobalContext);
 				}
 				// The next client is fetched after the check, whether or not the client matched,
 				// so the loop always ends once the manager returns the end marker.
-				aap = (Dz)((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+				aap = (ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
 			}
 			((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).RestoreIteration(hvr, GlobalContext);
 			return __FC_RESULT;
 		}
-		public virtual short dbh(short byd, Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual short dbh(short byd, ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
 			Dic fr = null;
@@ -176,11 +176,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short hmi = 0;
 			// A missing client and a client the manager does not know both give hmw, and no frame
 			// is looked up in either case.
-			if ( (Dz)qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
+			if ( (ClientData2)qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
-			if ( ConvertedGlobalContext.Visuelembase.Ct.aad.getClientId((Dz)qo, GlobalContext) == -1 ) {
+			if ( ConvertedGlobalContext.Visuelembase.Ct.aad.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
@@ -193,7 +193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			if ( !( __FC_RESULT == ConvertedGlobalContext.Visuelembase.Hmo.hmr ) ) {
 				return __FC_RESULT;
 			}
-			this.hmj((Dz)qo, hmi, mm, false, false, GlobalContext);
+			this.hmj((ClientData2)qo, hmi, mm, false, false, GlobalContext);
 			return __FC_RESULT;
 		}
 		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aqm(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aql, short mm, bool adz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -220,7 +220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__FC_RESULT.__MOVE(hvt.GetName(adz, GlobalContext));
 			return __FC_RESULT;
 		}
-		public virtual short hmj(Dz abs, short hmm, short hmy, bool dbj, bool dbk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual short hmj(ClientData2 abs, short hmm, short hmy, bool dbj, bool dbk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
 			Dic fr = null;
@@ -307,18 +307,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			return __FC_RESULT;
 		}
-		public virtual short dbl(short dbm, Dz qo, short mm, bool dbj, bool dbk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual short dbl(short dbm, ClientData2 qo, short mm, bool dbj, bool dbk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
-			if ( (Dz)qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
+			if ( (ClientData2)qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
-			if ( ConvertedGlobalContext.Visuelembase.Ct.aad.getClientId((Dz)qo, GlobalContext) == -1 ) {
+			if ( ConvertedGlobalContext.Visuelembase.Ct.aad.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
-			this.hmj((Dz)qo, dbm, mm, dbj, dbk, GlobalContext);
+			this.hmj((ClientData2)qo, dbm, mm, dbj, dbk, GlobalContext);
 			// The result is the frame position that was passed in, not the status from hmj, so a
 			// failed switch is not reported here.
 			__FC_RESULT = dbm;
@@ -366,15 +366,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			return __FC_RESULT;
 		}
-		public virtual short dbi(string aql, Dz qo, short mm, bool dbj, bool dbk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual short dbi(string aql, ClientData2 qo, short mm, bool dbj, bool dbk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
 			short hmi = 0;
-			if ( (Dz)qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
+			if ( (ClientData2)qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
-			if ( ConvertedGlobalContext.Visuelembase.Ct.aad.getClientId((Dz)qo, GlobalContext) == -1 ) {
+			if ( ConvertedGlobalContext.Visuelembase.Ct.aad.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
@@ -385,10 +385,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			if ( !( __FC_RESULT == ConvertedGlobalContext.Visuelembase.Hmo.hmr ) ) {
 				return __FC_RESULT;
 			}
-			this.hmj((Dz)qo, hmi, mm, dbj, dbk, GlobalContext);
+			this.hmj((ClientData2)qo, hmi, mm, dbj, dbk, GlobalContext);
 			return __FC_RESULT;
 		}
-		public virtual short aqp(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aql, Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual short aqp(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aql, ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			aql = aql.__getDeepCopy();
 			short __FC_RESULT = 0;
@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.eyr += 1;
 			return __FC_RESULT;
 		}
-		public virtual bool eyx(Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool eyx(ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool __FC_RESULT = false;
 			short cdm = 0;
 			cdm = this.eyr;
@@ -520,7 +520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// skipped.
 			for(; cdm >= 0; cdm += -1){
 				if ( !( this.eyq[cdm] == -1 ) ) {
-					qo.cb.coa(this.eyq[cdm], GlobalContext);
+					qo.PaintBuffer.coa(this.eyq[cdm], GlobalContext);
 				}
 			}
 			return __FC_RESULT;
@@ -542,7 +542,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		}
 		public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		}
-		public virtual bool eyu(Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool eyu(ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			bool __FC_RESULT = false;
 			short cdm = 0;
@@ -551,7 +551,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// pushed so far are visited.
 			for(; cdm <= ConvertedGlobalContext.Visuelembase.Cv.abk * 2 - 1; cdm++){
 				if ( !( this.eyq[cdm] == -1 ) ) {
-					qo.cb.cmz(this.eyq[cdm], GlobalContext);
+					qo.PaintBuffer.cmz(this.eyq[cdm], GlobalContext);
 				}
 				else {
 					return __FC_RESULT;

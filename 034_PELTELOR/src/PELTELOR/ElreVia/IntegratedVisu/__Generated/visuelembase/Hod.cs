@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <summary>METHOD::FB::Hod::SetRangeVertical</summary>
 		void hol(int MinValue, int MaxValue, IGlobalContext GlobalContext);
 		/// <summary>METHOD::FB::Hod::SetClientData</summary>
-		void SetClientData(Dz qo, IGlobalContext GlobalContext);
+		void SetClientData(ClientData2 qo, IGlobalContext GlobalContext);
 		/// <summary>METHOD::FB::Hod::GetItemWidth</summary>
 		int hom(IGlobalContext GlobalContext);
 		/// <summary>METHOD::FB::Hod::GetItemHeight</summary>

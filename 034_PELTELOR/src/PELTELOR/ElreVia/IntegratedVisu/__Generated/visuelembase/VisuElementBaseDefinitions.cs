@@ -718,7 +718,7 @@ public class TooltipController
 		__tooltip = animationState.bni.fdq.GetTooltip(GlobalContext);
 		// | does not short-circuit, so tk is still called on every draw. Since __force is true,
 		// its result never decides whether the text is written.
-		if (__force | ClientData.agg.bx.tk(CurrentHandler, GlobalContext))
+		if (__force | ClientData.GlobalData.bx.tk(CurrentHandler, GlobalContext))
 		{
 			buffer.nn(TextValue,
 			          __tooltip,
@@ -775,7 +775,7 @@ public class TooltipController
 	{
 		short result = 0;
 		// ahn equal to 4 gives state code 0; any other value gives 1.
-		if (ClientData.agg.ahn == 4)
+		if (ClientData.GlobalData.ahn == 4)
 		{
 			result = 0;
 		}
@@ -821,7 +821,7 @@ public class TooltipController
 		      || IsPending
 		     )
 		{
-			ClientData.agg.bx.tf(CurrentHandler, GlobalContext);
+			ClientData.GlobalData.bx.tf(CurrentHandler, GlobalContext);
 		}
 		if   (
 		      IsPending
@@ -901,27 +901,27 @@ public class TooltipController
 		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
 		bool result = false;
 		if   (
-		      IsOtherElement(ClientData.agk.bni.fdq,
+		      IsOtherElement(ClientData.InputData.bni.fdq,
 		                     GlobalContext)
-		      && IsTimedOut(ClientData.agk.bni.fdx,
+		      && IsTimedOut(ClientData.InputData.bni.fdx,
 		                    GlobalContext)
 		     )
 		{
-			if (__globalcontext.Visuelembase.Bs(ClientData.agk.bni.fdq.GetTooltip(GlobalContext),
+			if (__globalcontext.Visuelembase.Bs(ClientData.InputData.bni.fdq.GetTooltip(GlobalContext),
 			                                    GlobalContext) > 0)
 			{
 				if (EditActive)
 				{
-					AnimationState __temp2 = ClientData.agk;
-					CommandBuffer __temp3 = ClientData.cb;
+					AnimationState __temp2 = ClientData.InputData;
+					CommandBuffer __temp3 = ClientData.PaintBuffer;
 					DrawTooltip(__temp2,
 					            __temp3,
 					            GlobalContext);
 				}
 				else
 				{
-					AnimationState __temp4 = ClientData.agk;
-					CommandBuffer __temp5 = ClientData.cb;
+					AnimationState __temp4 = ClientData.InputData;
+					CommandBuffer __temp5 = ClientData.PaintBuffer;
 					BeginTooltip(__temp4,
 					             __temp5,
 					             GlobalContext);
@@ -932,7 +932,7 @@ public class TooltipController
 		{
 			if (EditActive)
 			{
-				CommandBuffer __temp6 = ClientData.cb;
+				CommandBuffer __temp6 = ClientData.PaintBuffer;
 				Cancel(__temp6,
 				       GlobalContext);
 			}

@@ -119,14 +119,14 @@ return RESULT;
     public virtual short NextMainVisu(IVisuStructClientData clientData, IGlobalContext GlobalContext) 
 { 
       __GlobalContext p = (__GlobalContext)GlobalContext;
-      short RESULT = 0;      ((ClientData2)clientData).agg.by.iy(GlobalContext);
+      short RESULT = 0;      ((ClientData2)clientData).GlobalData.by.iy(GlobalContext);
       UpdateClientVisu((ClientData2)clientData, GlobalContext);
 return RESULT;
 }
 
     /// <summary>
     /// This always returns 0, even when SetMainVisu fails for an unknown name. A client is selected
-    /// when clientMask and client.agg.ahn share a bit, so mask 5 selects ahn values 1 and 4.
+    /// when clientMask and client.GlobalData.ahn share a bit, so mask 5 selects ahn values 1 and 4.
     /// </summary>
     public virtual short SetMainVisuForClients(short clientMask, __IecString visuName, IGlobalContext GlobalContext) 
 { 
@@ -143,7 +143,7 @@ return RESULT;
       client = (ClientData2)((IClientManager)p.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
       while (!(client == p.Visuelembase.Constants2.NullObject))
       {
-        if ((__ConversionFunctions.INT_TO_DWORD(clientMask) & __ConversionFunctions.INT_TO_DWORD(client.agg.ahn)) != 0)
+        if ((__ConversionFunctions.INT_TO_DWORD(clientMask) & __ConversionFunctions.INT_TO_DWORD(client.GlobalData.ahn)) != 0)
         {
           SetMainVisu(client, visuName.GetString(), GlobalContext);
         }
@@ -163,7 +163,7 @@ return RESULT;
   IVisualisationIEC RESULT = null;
       short visuIndex = 0;
 
-      visuIndex = clientData.agg.by.edr(GlobalContext);
+      visuIndex = clientData.GlobalData.by.edr(GlobalContext);
       RESULT = GetVisuByIndex(clientData, visuIndex, GlobalContext);
 return RESULT;
 }
@@ -251,10 +251,10 @@ return RESULT;
       IVisualisationIEC currentVisu = null;
   IVisualisationIEC mainVisu = null;
 
-      mainVisu = GetVisuByIndex(clientData, clientData.agg.by.cpe(GlobalContext), GlobalContext);
+      mainVisu = GetVisuByIndex(clientData, clientData.GlobalData.by.cpe(GlobalContext), GlobalContext);
       if (mainVisu != p.Visuelembase.Constants2.NullObject)
       {
-        clientData.agg.ahg.ru(GlobalContext);
+        clientData.GlobalData.ahg.ru(GlobalContext);
 
         MainVisuName.__MOVE(mainVisu.GetName(true, GlobalContext));
         // Set only here and by SetMainChanged. IsMainChanged never clears it.
@@ -417,11 +417,11 @@ return RESULT;
       short visuIndex = 0;
 
       // The index comes from edu. An out-of-range value still yields entry 0.
-      visuIndex = clientData.agg.by.edu(GlobalContext);
+      visuIndex = clientData.GlobalData.by.edu(GlobalContext);
       //Visu wird beim ersten Mal festgelegt
-      if (clientData.agg.beg == -1 && clientData.agg.ahn == 4)
+      if (clientData.GlobalData.beg == -1 && clientData.GlobalData.ahn == 4)
       {
-        clientData.agg.beg = visuIndex;
+        clientData.GlobalData.beg = visuIndex;
       }
       RESULT = GetVisuByIndex(clientData, visuIndex, GlobalContext);
 return RESULT;
@@ -439,18 +439,18 @@ return RESULT;
       visuIndex = FindVisuIndex(new __IecString(visuName), GlobalContext);
       if (visuIndex != -1)
       {
-        if (visuIndex != ((ClientData2)clientData).agg.by.cpe(GlobalContext))
+        if (visuIndex != ((ClientData2)clientData).GlobalData.by.cpe(GlobalContext))
         {
-          ((ClientData2)clientData).agg.by.dcs(visuIndex, GlobalContext);
+          ((ClientData2)clientData).GlobalData.by.dcs(visuIndex, GlobalContext);
           // UpdateClientVisu reads the index back through cpe, so it runs after dcs. Choosing the
           // screen that is already selected skips dcs, the name refresh and edy.
           UpdateClientVisu((ClientData2)clientData, GlobalContext);
-          ((ClientData2)clientData).agg.by.edy(GlobalContext);
+          ((ClientData2)clientData).GlobalData.by.edy(GlobalContext);
         }
         //Initalisierung beim ersten Mal
-        if (((ClientData2)clientData).agg.beg == -1)
+        if (((ClientData2)clientData).GlobalData.beg == -1)
         {
-          ((ClientData2)clientData).agg.beg = visuIndex;
+          ((ClientData2)clientData).GlobalData.beg = visuIndex;
         }
       }
       else {
@@ -519,7 +519,7 @@ return RESULT;
     public virtual short LastMainVisu(IVisuStructClientData clientData, IGlobalContext GlobalContext) 
 { 
       __GlobalContext p = (__GlobalContext)GlobalContext;
-  short RESULT = 0;      ((ClientData2)clientData).agg.by.edv(GlobalContext);
+  short RESULT = 0;      ((ClientData2)clientData).GlobalData.by.edv(GlobalContext);
       UpdateClientVisu((ClientData2)clientData, GlobalContext);
 return RESULT;
 }

@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] mpu;
          public short[] mpv;
          public Cqm mpw;
-         public Dz mpx;
+         public ClientData2 mpx;
          public Mpz mpy;
          public int mqe;
          public bool mqj;
@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.mpv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_2(new int[]{((int) (short) 1)}, GlobalContext);
             this.mpv[((int) (short) 0)] = ((short) 0);
             this.mpw = ((Cqm) null);
-            this.mpx = ((Dz) null);
+            this.mpx = ((ClientData2) null);
             this.mpy = new Mpz(GlobalContext);
             this.mqe = ((int) (-1));
             this.mqj = ((bool) false);
@@ -70,16 +70,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          {
             bool __result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
-            _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = this.mpx.agg.ahg.ss(this.mpy.moq, GlobalContext);
+            _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = this.mpx.GlobalData.ahg.ss(this.mpy.moq, GlobalContext);
             this.mpw.cqp(acb, GlobalContext);
-            this.mpx.agg.ahg.ss(_prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0, GlobalContext);
+            this.mpx.GlobalData.ahg.ss(_prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0, GlobalContext);
             return __result;
          }
          /// <summary>
          /// Forwards to the mask when it is a Ctz, and returns Cv.aaz otherwise. Either way the
          /// result is masked to 32 bits, so it stays within 0..4294967295.
          /// </summary>
-         public virtual long ctu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual long ctu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             long __result = ((long) 0);
@@ -199,7 +199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// during it. The dialog view is moved to the position in mqa only after cpt has filled
          /// mqa in.
          /// </summary>
-         public virtual bool mqu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ana, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrh, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz mqy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fud fxk, bool mri, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrj, bool mrk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual bool mqu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrh, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz mqy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fud fxk, bool mri, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrj, bool mrk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             // mqy is deep-copied on entry and again when stored in moq, so later changes to the
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             this.mpy.moq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) mqy.__getDeepCopy(GlobalContext));
             // This saves the client view as it is at opening time. mqq hands out copies of it.
-            this.mqk = this.mpx.agg.ahg.rw(GlobalContext);
+            this.mqk = this.mpx.GlobalData.ahg.rw(GlobalContext);
             // A non-null mrj replaces the mask as the element reported by GetElementArray. mpw
             // still holds the mask for painting and input.
             if (((object) mrj != (object) __globalContext.Visuelembase.Constants2.NullObject))
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// the paint view with cpr(null), then clears the open and painted flags through mrg so
          /// that Paint stops drawing.
          /// </summary>
-         public virtual bool mqv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ana, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual bool mqv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             bool __result = false;
@@ -261,23 +261,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return __result;
          }
          /// <summary>
-         /// Stores the client by reference. It is cast directly to Dz, so any other
+         /// Stores the client by reference. It is cast directly to ClientData2, so any other
          /// IVisuStructClientData fails here.
          /// </summary>
          public virtual bool SetClientData(PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             bool __result = false;
-            this.mpx = ((Dz) (object) qo);
+            this.mpx = ((ClientData2) (object) qo);
             return __result;
          }
          /// <summary>
          /// Applies moq to the view of client abs and returns the view it replaced. The caller is
          /// responsible for restoring it.
          /// </summary>
-         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz ctv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz ctv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
-            __result = abs.agg.ahg.ss(this.mpy.moq, GlobalContext);
+            __result = abs.GlobalData.ahg.ss(this.mpy.moq, GlobalContext);
             return __result;
          }
          public virtual object GetInstance(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -308,33 +308,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                return __result;
             }
-            _prj_visuelembase_Mpq_2_Paint_Doz_0 = this.mpx.agg.ahg.ss(this.mpy.moq, GlobalContext);
+            _prj_visuelembase_Mpq_2_Paint_Doz_0 = this.mpx.GlobalData.ahg.ss(this.mpy.moq, GlobalContext);
             if (!this.mpy.mqb)
             {
                // mqb is set before the work, so a later Paint skips this block until mrg clears
                // mqb when the dialog closes.
                this.mpy.mqb = ((bool) true);
-               PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf _prj_visuelembase_Mpq_2_Paint_paintdc_0 = this.mpx.cb;
-               this.mpx.agk.aey.efd(_prj_visuelembase_Mpq_2_Paint_paintdc_0, GlobalContext);
-               this.mpx.agk.bni.Reset(GlobalContext);
-               _prj_visuelembase_Mpq_2_Paint_oldview_0 = this.mpx.agg.ahg.rw(GlobalContext);
+               PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf _prj_visuelembase_Mpq_2_Paint_paintdc_0 = this.mpx.PaintBuffer;
+               this.mpx.InputData.aey.efd(_prj_visuelembase_Mpq_2_Paint_paintdc_0, GlobalContext);
+               this.mpx.InputData.bni.Reset(GlobalContext);
+               _prj_visuelembase_Mpq_2_Paint_oldview_0 = this.mpx.GlobalData.ahg.rw(GlobalContext);
                // The origin is zeroed so the clearing below covers the whole client area rather
                // than a shifted part of it. The shift is restored from oldview once the clearing
                // is done.
-               this.mpx.agg.ahg.qe.dqh(((float) 0), ((float) 0), GlobalContext);
+               this.mpx.GlobalData.ahg.qe.dqh(((float) 0), ((float) 0), GlobalContext);
                if (((bool) this.mpy.mqd))
                {
                   if ((_prj_visuelembase_Mpq_2_Paint_mask_2 = this.mpw as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctz) == null)
                   {
                      // This clear runs only when the mask is not a Ctz.
-                     __globalContext.Visuelembase.gbd(this.mpx.agk.afe, 0, GlobalContext);
+                     __globalContext.Visuelembase.gbd(this.mpx.InputData.afe, 0, GlobalContext);
                   }
                   __globalContext.Visuelembase.Ct.aac.ads(this.mpx, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
                   // Clearing mqd makes the background repaint happen once per request. It runs
                   // again only after mqu sets mqd, and mqu only does that when mrk is true.
                   this.mpy.mqd = ((bool) false);
                }
-               this.mpx.agg.ahg.qe.dqh(((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.dpb), ((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.dpc), GlobalContext);
+               this.mpx.GlobalData.ahg.qe.dqh(((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.dpb), ((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.dpc), GlobalContext);
             }
             if (((bool) this.mqj))
             {
@@ -343,7 +343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                __result = this.mpw.cqn(nb, GlobalContext);
             }
-            this.mpx.agg.ahg.ss(_prj_visuelembase_Mpq_2_Paint_Doz_0, GlobalContext);
+            this.mpx.GlobalData.ahg.ss(_prj_visuelembase_Mpq_2_Paint_Doz_0, GlobalContext);
             return __result;
          }
          /// <summary>
@@ -435,16 +435,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             float _prj_visuelembase_Mpq_2_GetSize_maskTop_0 = ((float) 0);
             float _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0 = ((float) 0);
             float _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0 = ((float) 0);
-            _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0 = ((float) (this.mpy.moq.dpd / this.mpx.agg.ahg.qe.dpd));
-            _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0 = ((float) (this.mpy.moq.dpe / this.mpx.agg.ahg.qe.dpe));
-            _prj_visuelembase_Mpq_2_GetSize_maskLeft_0 = ((float)(this.mpy.moq.dpb - (this.mpx.agg.ahg.qe.dpb / _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0)));
-            _prj_visuelembase_Mpq_2_GetSize_maskTop_0 = ((float)(this.mpy.moq.dpc - (this.mpx.agg.ahg.qe.dpc / _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0)));
+            _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0 = ((float) (this.mpy.moq.dpd / this.mpx.GlobalData.ahg.qe.dpd));
+            _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0 = ((float) (this.mpy.moq.dpe / this.mpx.GlobalData.ahg.qe.dpe));
+            _prj_visuelembase_Mpq_2_GetSize_maskLeft_0 = ((float)(this.mpy.moq.dpb - (this.mpx.GlobalData.ahg.qe.dpb / _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0)));
+            _prj_visuelembase_Mpq_2_GetSize_maskTop_0 = ((float)(this.mpy.moq.dpc - (this.mpx.GlobalData.ahg.qe.dpc / _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0)));
             _prj_visuelembase_Mpq_2_GetSize_tmpView_0.dqi(((float) _prj_visuelembase_Mpq_2_GetSize_maskLeft_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskTop_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0), ((float) 1), ((float) 1), GlobalContext);
             // ss installs the given view and returns the one it replaced. Keeping that return
             // value is what allows the restore two lines down.
-            _prj_visuelembase_Mpq_2_GetSize_oldview_0 = this.mpx.agg.ahg.ss(_prj_visuelembase_Mpq_2_GetSize_tmpView_0, GlobalContext);
-            __result = this.mpx.agg.ahg.bzf(this.mpw.cqr(GlobalContext), GlobalContext);
-            this.mpx.agg.ahg.ss(_prj_visuelembase_Mpq_2_GetSize_oldview_0, GlobalContext);
+            _prj_visuelembase_Mpq_2_GetSize_oldview_0 = this.mpx.GlobalData.ahg.ss(_prj_visuelembase_Mpq_2_GetSize_tmpView_0, GlobalContext);
+            __result = this.mpx.GlobalData.ahg.bzf(this.mpw.cqr(GlobalContext), GlobalContext);
+            this.mpx.GlobalData.ahg.ss(_prj_visuelembase_Mpq_2_GetSize_oldview_0, GlobalContext);
             return __result;
          }
          public virtual bool SetDialogInterface(PELTELOR.ElreVia.VisuGenerated.IDialogInterface aea, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -514,9 +514,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_bmw_oldView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
             if ((object) this.mpw is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqt)
             {
-               _prj_visuelembase_Mpq_2_bmw_oldView_0 = this.mpx.agg.ahg.ss(this.mpy.moq, GlobalContext);
-               ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqt) this.mpw).cqu(this.mpx.agg.dwi, GlobalContext);
-               this.mpx.agg.ahg.ss(_prj_visuelembase_Mpq_2_bmw_oldView_0, GlobalContext);
+               _prj_visuelembase_Mpq_2_bmw_oldView_0 = this.mpx.GlobalData.ahg.ss(this.mpy.moq, GlobalContext);
+               ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqt) this.mpw).cqu(this.mpx.GlobalData.dwi, GlobalContext);
+               this.mpx.GlobalData.ahg.ss(_prj_visuelembase_Mpq_2_bmw_oldView_0, GlobalContext);
             }
          }
          public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -530,7 +530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          {
             bool __result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_HandleInput_Doz_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
-            _prj_visuelembase_Mpq_2_HandleInput_Doz_0 = this.mpx.agg.ahg.ss(this.mpy.moq, GlobalContext);
+            _prj_visuelembase_Mpq_2_HandleInput_Doz_0 = this.mpx.GlobalData.ahg.ss(this.mpy.moq, GlobalContext);
             if (((bool) this.mqj))
             {
             }
@@ -538,7 +538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                __result = this.mpw.cqo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk), GlobalContext);
             }
-            this.mpx.agg.ahg.ss(_prj_visuelembase_Mpq_2_HandleInput_Doz_0, GlobalContext);
+            this.mpx.GlobalData.ahg.ss(_prj_visuelembase_Mpq_2_HandleInput_Doz_0, GlobalContext);
             return __result;
          }
          /// <summary>

@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cuq fut;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz csd;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 csd;
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ecb fuu;
 		
@@ -116,13 +116,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short xc = ((short)(0));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			wz = this.csd.cb;
+			wz = this.csd.PaintBuffer;
 			mk = 0;
 			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
 				xa = this.fuu.ecg.cuk(mk, GlobalContext);
 				if ((xa.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-						this.csd.agg.edx.eeb = true;
+						this.csd.GlobalData.edx.eeb = true;
 					}
 					this.fxo(nb, xa, GlobalContext);
 					if (__global.Visuelembase.Dn(nb, GlobalContext)) {
@@ -141,21 +141,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp2 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(xa.dxl.abv)).GetElementArray(tmp1, GlobalContext);
 								xc = tmp1.value;
 								xb = tmp2;
-								fvm = this.csd.agg.ahg.rw(GlobalContext);
+								fvm = this.csd.GlobalData.ahg.rw(GlobalContext);
 								if ((fvm.dry(GlobalContext) && ((this.csd.agn && this.csd.cjk) == false))) {
-									this.csd.agg.ahg.ss(fvi, GlobalContext);
+									this.csd.GlobalData.ahg.ss(fvi, GlobalContext);
 								}
 								this.fvu(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
-								this.csd.agk.afc.enw(xb[lt.aff], this.csd, xa.dxl.abv, GlobalContext);
+								this.csd.InputData.afc.enw(xb[lt.aff], this.csd, xa.dxl.abv, GlobalContext);
 								this.fzd(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
 								if ((fvm.dry(GlobalContext) && ((this.csd.agn && this.csd.cjk) == false))) {
-									this.csd.agg.ahg.ss(fvm, GlobalContext);
+									this.csd.GlobalData.ahg.ss(fvm, GlobalContext);
 								}
 							}
 						}
 					}
 					if (((xa.dxl.agl & ((long)(4))) != ((long)(0)))) {
-						this.csd.agk.afc.erm(GlobalContext);
+						this.csd.InputData.afc.erm(GlobalContext);
 					}
 				}
 				mk = ((int)((mk + 1)));
@@ -237,10 +237,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			oo.afl = __global.Visuelembase.Cs.clz;
 			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
 						&& (oo.aff >= ((long)(1))))) {
-				this.csd.agg.ahg.cli(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
+				this.csd.GlobalData.ahg.cli(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
 			}
 			else {
-				this.csd.agg.ahg.rk(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
+				this.csd.GlobalData.ahg.rk(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
 			}
 			return ux;
 		}
@@ -261,7 +261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual bool cid(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue bum, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cif cie, object chz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool cid(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue bum, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cif cie, object chz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			short ls = ((short)(0));
 			ls = this.fyi(bcx, abs, bou, og, abx, bov, GlobalContext);
@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			short ls = ((short)(0));
-			ls = this.fyi(bcx, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), bou, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), bov, GlobalContext);
+			ls = this.fyi(bcx, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(abs)), bou, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), bov, GlobalContext);
 			if ((0 <= ls)) {
 				ux = true;
 				this.fva[ls].bow = bow;
@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual bool bul(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue bum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool bul(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue bum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			short ls = ((short)(0));
@@ -307,11 +307,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public virtual bool OpenDialog2(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, bool abw, PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle og, PELTELOR.ElreVia.VisuGenerated.IVisuStructDialogOutputInfoList abx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			ux = this.bjk(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), 0, GlobalContext);
+			ux = this.bjk(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), 0, GlobalContext);
 			return ux;
 		}
 		
-		public virtual bool bjk(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool bjk(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			short ls = ((short)(0));
@@ -343,20 +343,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// area when it has a positive width, otherwise ago is used. Queued requests are then
 		/// applied and every open dialog is rebound to the client.
 		/// </summary>
-		public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fwl = null;
 			this.csd = qo;
-			this.fuu = this.csd.agg.eca;
+			this.fuu = this.csd.GlobalData.eca;
 			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
 				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.bec.__getDeepCopy(GlobalContext)));
 			}
 			else {
 				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.ago.__getDeepCopy(GlobalContext)));
 			}
-			this.fuw = qo.agg.ahp;
+			this.fuw = qo.GlobalData.ahp;
 			this.fzb(GlobalContext);
 			mk = 0;
 			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
@@ -370,15 +370,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual bool cib(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool cib(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint mm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fwg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			long ssx = 0;
-			this.csd.agg.edx.eea = false;
-			qo.agg.edx.eed = false;
+			this.csd.GlobalData.edx.eea = false;
+			qo.GlobalData.edx.eed = false;
 			return ux;
 		}
 		
@@ -446,7 +446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// first. A modal dialog ends the search and reports Cv.abc when it misses, so dialogs
 		/// below it are never reached. With no hit anywhere the result is Cv.aaz.
 		/// </summary>
-		public virtual long ace(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual long ace(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			long result = 0;
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] fwh = null;
@@ -465,7 +465,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				seo = this.fuu.ecg.cuk(mk, GlobalContext);
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(qo)), GlobalContext);
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
-				ux = qo.agk.afe;
+				ux = qo.InputData.afe;
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp4 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
 				PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp5 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetElementArray(tmp4, GlobalContext);
 				fwj = tmp4.value;
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if (((xob = (seo.dxl.abv as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null)) {
 					xof = xob.ctv(qo, GlobalContext);
 					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Cv.abj, __global.Visuelembase.Cv.abj, ((int)((0))), GlobalContext) & 4294967295);
-					qo.agg.ahg.ss(xof, GlobalContext);
+					qo.GlobalData.ahg.ss(xof, GlobalContext);
 					xom = true;
 				}
 				else {
@@ -503,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				else {
 					xof.Clear(GlobalContext);
-					qo.agg.ahg.ss(xof, GlobalContext);
+					qo.GlobalData.ahg.ss(xof, GlobalContext);
 				}
 				if (seo.dxl.abw) {
 					if ((nnm == false)) {
@@ -578,8 +578,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short tfo = ((short)(0));
 			int mk = 0;
 			bool tef = false;
-			tef = this.csd.agg.edx.eeb;
-			this.csd.agg.edx.eeb = true;
+			tef = this.csd.GlobalData.edx.eeb;
+			this.csd.GlobalData.edx.eeb = true;
 			mk = 0;
 			while ((mk <= __global.Visuelembase.Gbr.gbq)) {
 				if (this.fuy[mk].bin) {
@@ -587,19 +587,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fuy[mk].rd.vn.vg = ((short)((this.fuy[mk].rd.vn.vg - ((short)(10)))));
 					this.fuy[mk].rd.vo.vf = ((short)((this.fuy[mk].rd.vo.vf + ((short)(10)))));
 					this.fuy[mk].rd.vo.vg = ((short)((this.fuy[mk].rd.vo.vg + ((short)(10)))));
-					this.csd.agg.bx.tf(this.fuy[mk].rd, GlobalContext);
+					this.csd.GlobalData.bx.tf(this.fuy[mk].rd, GlobalContext);
 					this.fuy[mk].bin = false;
 				}
 				mk = ((int)((mk + 1)));
 			}
-			this.csd.agg.edx.eeb = tef;
+			this.csd.GlobalData.edx.eeb = tef;
 			mk = 0;
 			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
 				fbf = this.fuu.ecg.cuk(mk, GlobalContext);
 				if ((fbf.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					this.fvu(null, fbf.dxl.abv, fbf.dxl.rd, fbf.dxl.agl, ((long)(0)), GlobalContext);
 					if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-						this.csd.agg.edx.eeb = true;
+						this.csd.GlobalData.edx.eeb = true;
 					}
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp0 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
 					PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp1 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.dxl.abv)).GetElementArray(tmp0, GlobalContext);
@@ -641,10 +641,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				seo = this.fuu.ecg.cuk(mk, GlobalContext);
 				rd = seo.dxl.abv;
 				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
-					if ((this.csd.agk.afe.afr == rd)) {
-						this.fvu(this.csd.cb, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+					if ((this.csd.InputData.afe.afr == rd)) {
+						this.fvu(this.csd.PaintBuffer, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 						__global.Visuelembase.gca(seo.dxl.abv, this.csd, GlobalContext);
-						this.fzd(this.csd.cb, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+						this.fzd(this.csd.PaintBuffer, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 					}
 				}
 				mk = ((int)((mk + 1)));
@@ -717,7 +717,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((((this.fva[ls].bin == true) 
 							&& (this.fva[ls].abs == this.csd)) 
 							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
-					this.csd.agk.aez = ((short)(1));
+					this.csd.InputData.aez = ((short)(1));
 					if ((this.fva[ls].fvi == false)) {
 						mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
 						while ((mk >= 0)) {
@@ -726,11 +726,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 							// when the slot is for the same client, or when bit 64 is set, for any
 							// client.
 							if (this.fys(this.csd, this.fva[ls], fbf.dxl.abv, GlobalContext)) {
-								this.csd.agk.bni.Reset(GlobalContext);
-								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dp btz = this.csd.agk;
-								this.csd.agk.aey.Reset(btz, GlobalContext);
+								this.csd.InputData.bni.Reset(GlobalContext);
+								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dp btz = this.csd.InputData;
+								this.csd.InputData.aey.Reset(btz, GlobalContext);
 								if ((fbf.dxl.abw || ((qca = (fbf.dxl.abv as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null))) {
-									this.csd.agg.dwf.bkg(GlobalContext);
+									this.csd.GlobalData.dwf.bkg(GlobalContext);
 								}
 								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp4 = this.fva[ls];
 								bool tmp5 = this.fvx(tmp4, GlobalContext);
@@ -738,7 +738,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									// A broadcast close (bit 64) is skipped for a client whose ecf
 									// has already reached the slot's stamp. Any other close frees
 									// its slot as soon as it is matched.
-									if ((this.csd.agg.eca.ecf >= this.fva[ls].ecf)) {
+									if ((this.csd.GlobalData.eca.ecf >= this.fva[ls].ecf)) {
 										mk = ((int)((mk - 1)));
 										continue;
 									}
@@ -746,8 +746,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								else {
 									this.fva[ls].bin = false;
 								}
-								this.csd.agg.edx.eed = true;
-								this.csd.agg.eca.ecf = ((this.fva[ls].ecf & 4294967295));
+								this.csd.GlobalData.edx.eed = true;
+								this.csd.GlobalData.eca.ecf = ((this.fva[ls].ecf & 4294967295));
 								// Closing the modal dialog named "FileOpenSave" clears fux and
 								// runs the fgq command. fzb runs the same command while fux stays
 								// set.
@@ -755,8 +755,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									this.fux = false;
 									wwy = (__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
 								}
-								this.csd.agk.afe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du)(fbf.dxl.eck.__getDeepCopy(GlobalContext)));
-								this.csd.agk.afe.afu = true;
+								this.csd.InputData.afe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du)(fbf.dxl.eck.__getDeepCopy(GlobalContext)));
+								this.csd.InputData.afe.afu = true;
 								seo = fbf.dxl.abv;
 								ssx = ((fbf.dxl.agl & 4294967295));
 								vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fbf.dxl.rd.__getDeepCopy(GlobalContext)));
@@ -853,7 +853,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((null != fzw)) {
 					tmp8.value = fzw.value;
 				}
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp9 = __global.Visuelembase.gcm(this.csd.agk.afc.erl(GlobalContext), this.fuv, bzg, tmp8, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp9 = __global.Visuelembase.gcm(this.csd.InputData.afc.erl(GlobalContext), this.fuv, bzg, tmp8, GlobalContext);
 				if ((null != fzw)) {
 					fzw.value = tmp8.value;
 				}
@@ -924,24 +924,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool fxr = true;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots fxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			this.fvu(this.csd.cb, fvl.dxl.abv, fvl.dxl.rd, fvl.dxl.agl, nb, GlobalContext);
+			this.fvu(this.csd.PaintBuffer, fvl.dxl.abv, fvl.dxl.rd, fvl.dxl.agl, nb, GlobalContext);
 			if (((nb & ((long)(65536))) == ((long)(65536)))) {
 				fxr = false;
 				fxt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
 				fxt.X = ((short)((fvl.dxl.rd.vn.vf + fxt.X)));
 				fxt.Y = ((short)((fvl.dxl.rd.vn.vg + fxt.Y)));
 				__global.Visuelembase.Cq(fvl.dxl.rd.vn, fxt, fxs, GlobalContext);
-				if (this.csd.agg.ahg.rb(fxs, this.csd, GlobalContext)) {
+				if (this.csd.GlobalData.ahg.rb(fxs, this.csd, GlobalContext)) {
 					fxr = true;
 				}
 			}
 			if ((fxr == true)) {
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.dxl.abv)).Paint(nb, GlobalContext);
 			}
-			this.fzd(this.csd.cb, fvl.dxl.abv, fvl.dxl.rd, fvl.dxl.agl, nb, GlobalContext);
+			this.fzd(this.csd.PaintBuffer, fvl.dxl.abv, fvl.dxl.rd, fvl.dxl.agl, nb, GlobalContext);
 		}
 		
-		public virtual bool fxp(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fxp(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			short ls = ((short)(0));
@@ -1008,7 +1008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			if (agn) {
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp4 = ux;
-				this.csd.agg.ahg.sx(tmp4, GlobalContext);
+				this.csd.GlobalData.ahg.sx(tmp4, GlobalContext);
 			}
 			fxu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(ux.__getDeepCopy(GlobalContext)));
 			return fxu;
@@ -1025,22 +1025,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool bmu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs = null;
 			long ssx = ((long)(0));
 			short ls = ((short)(0));
 			short btl = ((short)(0));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString vqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fir = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).BeginIteration(GlobalContext);
-			abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
+			abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
 			while ((abs != __global.Visuelembase.Constants2.NullObject)) {
 				if ((ssx == ((long)(0)))) {
-					ssx = ((abs.agg.eca.ecf & 4294967295));
+					ssx = ((abs.GlobalData.eca.ecf & 4294967295));
 				}
 				else {
-					ssx = ((global::System.Math.Min(ssx, abs.agg.eca.ecf) & 4294967295));
+					ssx = ((global::System.Math.Min(ssx, abs.GlobalData.eca.ecf) & 4294967295));
 				}
-				abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
+				abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
 			}
 			return ux;
 		}
@@ -1067,19 +1067,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					return ux;
 				}
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
-				fyc = this.csd.agg.ahg.rw(GlobalContext);
+				fyc = this.csd.GlobalData.ahg.rw(GlobalContext);
 				tef = fyc.dry(GlobalContext);
 				if ((tef && (this.csd.cjk == false))) {
-					this.csd.agg.ahg.ss(beq, GlobalContext);
+					this.csd.GlobalData.ahg.ss(beq, GlobalContext);
 				}
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
-				__global.Visuelembase.gcp(this.csd.agk.bxw, GlobalContext);
+				__global.Visuelembase.gcp(this.csd.InputData.bxw, GlobalContext);
 				this.fvw(true, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
 				ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 				this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
 				this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 				if ((tef && (this.csd.cjk == false))) {
-					this.csd.agg.ahg.ss(fyc, GlobalContext);
+					this.csd.GlobalData.ahg.ss(fyc, GlobalContext);
 				}
 				if (seo.dxl.abw) {
 					ux = true;
@@ -1116,7 +1116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// and stamped with the current fvc value and the client's cza value, so a later pass can
 		/// drop it if the client has changed.
 		/// </summary>
-		public virtual short fyi(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual short fyi(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bov, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			short ux = 0;
 			short ls = 0;
@@ -1129,7 +1129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((this.fva[ls].bin == false)) {
 					this.fva[ls].abv = bcx;
 					this.fva[ls].abs = abs;
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz fut = abs;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
 					long wyq = __global.Visuelembase.Ct.aad.cza(fut, GlobalContext);
 					fql = ((wyq & 4294967295));
 					this.fva[ls].fvh = ((fql & 4294967295));
@@ -1167,7 +1167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public virtual void fyj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fyn, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			fyn.dqf(((float)(0)), ((float)(0)), GlobalContext);
-			fvn.__MOVE(this.csd.agg.ahg.rw(GlobalContext), GlobalContext);
+			fvn.__MOVE(this.csd.GlobalData.ahg.rw(GlobalContext), GlobalContext);
 			if (this.csd.cjk) {
 				fyn.dqd(((float)(fvn.dpa)), ((float)(fvn.dpb)), GlobalContext);
 			}
@@ -1189,10 +1189,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle at = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			int mk = 0;
 			at = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).GetSurroundingRect(GlobalContext)));
-			this.fvu(this.csd.cb, abv, rj, nb, ((long)(0)), GlobalContext);
+			this.fvu(this.csd.PaintBuffer, abv, rj, nb, ((long)(0)), GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp12 = at;
-			this.csd.agg.ahg.sx(tmp12, GlobalContext);
-			this.fzd(this.csd.cb, abv, rj, nb, ((long)(0)), GlobalContext);
+			this.csd.GlobalData.ahg.sx(tmp12, GlobalContext);
+			this.fzd(this.csd.PaintBuffer, abv, rj, nb, ((long)(0)), GlobalContext);
 			at.BottomRight.X = ((short)((at.BottomRight.X - ((short)(1)))));
 			at.BottomRight.Y = ((short)((at.BottomRight.Y - ((short)(1)))));
 			if ((__global.Visuelembase.Ia(at, csz, GlobalContext) == false)) {
@@ -1244,15 +1244,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						return ux;
 					}
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
-					__global.Visuelembase.gcp(this.csd.agk.bxw, GlobalContext);
+					__global.Visuelembase.gcp(this.csd.InputData.bxw, GlobalContext);
 					this.fvw(true, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
-					fom = this.csd.agg.ahg.rw(GlobalContext);
+					fom = this.csd.GlobalData.ahg.rw(GlobalContext);
 					fsn.dqe(((float)(0)), ((float)(0)), ((float)(fom.dpa)), ((float)(fom.dpb)), ((float)(1)), ((float)(1)), GlobalContext);
-					this.csd.agg.ahg.ss(fsn, GlobalContext);
-					this.csd.cb.cnm(seo.dxl.ecj, GlobalContext);
+					this.csd.GlobalData.ahg.ss(fsn, GlobalContext);
+					this.csd.PaintBuffer.cnm(seo.dxl.ecj, GlobalContext);
 					ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
-					this.csd.cb.cny(seo.dxl.ecj, GlobalContext);
-					this.csd.agg.ahg.ss(fom, GlobalContext);
+					this.csd.PaintBuffer.cny(seo.dxl.ecj, GlobalContext);
+					this.csd.GlobalData.ahg.ss(fom, GlobalContext);
 					this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
 					if (seo.dxl.abw) {
 						ux = true;
@@ -1294,7 +1294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public virtual bool CloseDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			ux = this.bmv(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), 0, GlobalContext);
+			ux = this.bmv(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(abs)), 0, GlobalContext);
 			return ux;
 		}
 		
@@ -1379,7 +1379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// Returns true when the dialog is open for the client or queued to open for it, and writes
 		/// its modal flag to bou. An open entry is found before a pending request.
 		/// </summary>
-		public virtual bool cef(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper bou, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool cef(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper bou, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ecb gbt = null;
@@ -1389,7 +1389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				ux = false;
 				return ux;
 			}
-			gbt = qo.agg.eca;
+			gbt = qo.GlobalData.eca;
 			mk = 0;
 			while ((mk <= (gbt.ecg.cvs(GlobalContext) - 1))) {
 				seo = gbt.ecg.cuk(mk, GlobalContext);
@@ -1422,7 +1422,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// Matches a close slot against an open dialog. Open requests never match. A bit-64 slot
 		/// matches the same dialog for any client.
 		/// </summary>
-		public virtual bool fys(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gch, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fys(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gch, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			if (gch.fvi) {
 				return ux;
@@ -1446,7 +1446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// fallback to above (fua 2). fwm then sets the horizontal alignment. The result is written
 		/// to cpu, and its top-left corner to cpw.
 		/// </summary>
-		public virtual bool cpt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cpu, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpv, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow cts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool cpt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cpu, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpv, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow cts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -1567,7 +1567,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual bool bct(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool bct(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			int mk = 0;
@@ -1638,10 +1638,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			oo.afl = __global.Visuelembase.Cs.clz;
 			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
 						&& (oo.aff >= ((long)(1))))) {
-				this.csd.agg.ahg.clh(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
+				this.csd.GlobalData.ahg.clh(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
 			}
 			else {
-				this.csd.agg.ahg.sn(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
+				this.csd.GlobalData.ahg.sn(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
 			}
 			return ux;
 		}
@@ -1654,7 +1654,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fma = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fnk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			if (((abv.GetDialogInterfaceSize(GlobalContext) == 0) 
-						|| ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs) == __global.Visuelembase.Constants2.NullObject))) {
+						|| ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(abs) == __global.Visuelembase.Constants2.NullObject))) {
 				ux = null;
 				return ux;
 			}
@@ -1688,7 +1688,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// open for this client. It returns false if the dialog is unknown, if an identical close
 		/// is already pending, or if no slot is free.
 		/// </summary>
-		public virtual bool bmv(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool bmv(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			short ls = ((short)(0));
@@ -1709,7 +1709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((this.fva[ls].bin == false)) {
 					this.fva[ls].abv = abv;
 					this.fva[ls].abs = abs;
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz fut = abs;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
 					long wyq = __global.Visuelembase.Ct.aad.cza(fut, GlobalContext);
 					ssx = ((wyq & 4294967295));
 					this.fva[ls].fvh = ((ssx & 4294967295));
@@ -1775,7 +1775,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				seo = this.fuu.ecg.cuk(mk, GlobalContext);
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 				if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-					this.csd.agg.dwf.bmw(this.csd, seo.dxl.abv, GlobalContext);
+					this.csd.GlobalData.dwf.bmw(this.csd, seo.dxl.abv, GlobalContext);
 				}
 				this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 				mk = ((int)((mk + 1)));
@@ -1804,8 +1804,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow tuo = fsn;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow afr = fya;
 			this.fyj(tuo, afr, GlobalContext);
-			this.csd.agg.ahg.ss(fsn, GlobalContext);
-			this.csd.cb.cnm(fvl.dxl.ecj, GlobalContext);
+			this.csd.GlobalData.ahg.ss(fsn, GlobalContext);
+			this.csd.PaintBuffer.cnm(fvl.dxl.ecj, GlobalContext);
 			if (((nb & ((long)(4))) == ((long)(0))) & !fvl.dxl.crg) {
 				if (((nb & ((long)(65536))) != ((long)(0)))) {
 					nb = (((nb | ((long)(131072)))) & 4294967295);
@@ -1816,8 +1816,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					if (tef) {
 						oqx = ((__global.Visuelembase.Ct.aqf.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
 					}
-					fzh = this.csd.agg.ahg.bzf(fzs, GlobalContext);
-					this.csd.cb.cnn(fzr.TopLeft.X, fzr.TopLeft.Y, fzh.X, fzh.Y, ls, oqx, GlobalContext);
+					fzh = this.csd.GlobalData.ahg.bzf(fzs, GlobalContext);
+					this.csd.PaintBuffer.cnn(fzr.TopLeft.X, fzr.TopLeft.Y, fzh.X, fzh.Y, ls, oqx, GlobalContext);
 				}
 				if (((nb & ((long)(2))) != ((long)(0)))) {
 					nb = (((nb | ((long)(16)))) & 4294967295);
@@ -1825,8 +1825,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.dxl.abv)).Paint(nb, GlobalContext);
-			this.csd.cb.cny(fvl.dxl.ecj, GlobalContext);
-			this.csd.agg.ahg.ss(fya, GlobalContext);
+			this.csd.PaintBuffer.cny(fvl.dxl.ecj, GlobalContext);
+			this.csd.GlobalData.ahg.ss(fya, GlobalContext);
 		}
 		
 		/// <summary>
@@ -1839,7 +1839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short ls = ((short)(0));
 			short kdt = ((short)(0));
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gch = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg yyk = null;
 			ls = ((short)(0));
@@ -2024,7 +2024,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool OpenDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, bool abw, PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle og, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
-			ux = this.OpenDialog2(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), null, GlobalContext);
+			ux = this.OpenDialog2(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), null, GlobalContext);
 			return ux;
 		}
 		
@@ -2058,19 +2058,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((((this.fva[ls].bin == true) 
 							&& (this.fva[ls].abs == this.csd)) 
 							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
-					this.csd.agk.aez = ((short)(1));
+					this.csd.InputData.aez = ((short)(1));
 					if ((this.fva[ls].fvi == true)) {
-						this.csd.agk.bni.Reset(GlobalContext);
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dp btz = this.csd.agk;
-						this.csd.agk.aey.Reset(btz, GlobalContext);
-						this.csd.agg.dwf.bkg(GlobalContext);
+						this.csd.InputData.bni.Reset(GlobalContext);
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dp btz = this.csd.InputData;
+						this.csd.InputData.aey.Reset(btz, GlobalContext);
+						this.csd.GlobalData.dwf.bkg(GlobalContext);
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp3 = this.fva[ls];
 						bool tmp4 = this.fvx(tmp3, GlobalContext);
 						// A bit-64 slot stays queued for other clients. It is skipped here if this
 						// client's ecf has already reached the slot's stamp, which keeps one
 						// request from being applied twice to the same client.
 						if (tmp4) {
-							if ((this.csd.agg.eca.ecf >= this.fva[ls].ecf)) {
+							if ((this.csd.GlobalData.eca.ecf >= this.fva[ls].ecf)) {
 								ls = ((short)((ls + 1)));
 								continue;
 							}
@@ -2078,8 +2078,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						else {
 							this.fva[ls].bin = false;
 						}
-						this.csd.agg.edx.eed = true;
-						this.csd.agg.eca.ecf = ((this.fva[ls].ecf & 4294967295));
+						this.csd.GlobalData.edx.eed = true;
+						this.csd.GlobalData.eca.ecf = ((this.fva[ls].ecf & 4294967295));
 						if ((this.fva[ls].fvk != __global.Visuelembase.Constants2.NullObject)) {
 							this.fva[ls].fvk.cht(1, this.fva[ls].abs, GlobalContext);
 							this.fva[ls].fvk.cig(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext)), GlobalContext);
@@ -2095,7 +2095,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						seo.dxl.ecf = ((this.fva[ls].ecf & 4294967295));
 						seo.dxl.abw = this.fva[ls].abw;
 						seo.dxl.ecj = ((this.fva[ls].ecj & 65535));
-						seo.dxl.eck = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du)(this.csd.agk.afe.__getDeepCopy(GlobalContext)));
+						seo.dxl.eck = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du)(this.csd.InputData.afe.__getDeepCopy(GlobalContext)));
 						if (this.fva[ls].abw) {
 							ssx = ((this.fva[ls].agl & 4294967295));
 							seo.dxl.agl = ((this.fva[ls].agl & 4294967295));

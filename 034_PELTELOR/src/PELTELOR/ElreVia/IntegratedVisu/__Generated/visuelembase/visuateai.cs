@@ -149,7 +149,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public class Clr
     {
         public long amc;
-        public Dz abs;
+        public ClientData2 abs;
         public IVisualElementIEC fll;
         public Clr(IGlobalContext GlobalContext)
         {

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	/// </summary>
 	public class Idz : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hod
 	{
-		public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz htd;
+		public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 htd;
 		public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iec ieb;
 		public System.Int32 ief;
 		public System.Int64 ieg;
@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			
-			this.htd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)));
+			this.htd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)));
 			this.ieb = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iec(GlobalContext);
 			this.ief = ((System.Int32) (-1));
 			this.ieg = ((System.Int64) 0);
@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Idz _ResultObject = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Idz) obj;
 			
-			this.htd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) _ResultObject.htd;
+			this.htd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) _ResultObject.htd;
 			this.ieb = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iec) _ResultObject.ieb;
 			this.ief = ((System.Int32) (_ResultObject.ief));
 			this.ieg = ((System.Int64) (_ResultObject.ieg));
@@ -92,10 +92,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			
 			
-			// The checksum combines the scroll state in ieb with the checksum of htd.agg.ahg.qe,
+			// The checksum combines the scroll state in ieb with the checksum of htd.GlobalData.ahg.qe,
 			// so a change in either one counts as a change. The result is masked to 32 bits so it
 			// compares equal to the stored value in ieg, which is masked the same way.
-			_ResultObject = ((System.Int64)(InternalContext.Visuelembase.VisuFctAddChecksum(this.ieb.cs(GlobalContext), this.htd.agg.ahg.qe.cs(GlobalContext), GlobalContext) & 0xFFFFFFFFL));
+			_ResultObject = ((System.Int64)(InternalContext.Visuelembase.VisuFctAddChecksum(this.ieb.cs(GlobalContext), this.htd.GlobalData.ahg.qe.cs(GlobalContext), GlobalContext) & 0xFFFFFFFFL));
 			
 			return _ResultObject;
 		}
@@ -191,8 +191,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// falls outside the Int16 range.
 			if ( ( inputEvent.ajk == InternalContext.Cmpvisuhandler.EventKind.bvf ) )
 			{
-				this.ieb.ied = Convert.ToInt16( this.htd.agg.ahg.bzj( position.X, GlobalContext ) );
-				this.ieb.iee = Convert.ToInt16( this.htd.agg.ahg.cgf( position.Y, GlobalContext ) );
+				this.ieb.ied = Convert.ToInt16( this.htd.GlobalData.ahg.bzj( position.X, GlobalContext ) );
+				this.ieb.iee = Convert.ToInt16( this.htd.GlobalData.ahg.cgf( position.Y, GlobalContext ) );
 				
 				return _ResultObject;
 			}
@@ -206,8 +206,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// The new raw position is the old clamped position plus the drag distance, where the
 			// distance is stored start minus current pointer. With oldX 100, ied 50 and a pointer
 			// now at 30, cmw becomes 120. Moving the pointer left or up therefore scrolls forward.
-			this.hog( oldX + ( this.ieb.ied - this.htd.agg.ahg.bzj( position.X, GlobalContext ) ), GlobalContext );
-			this.hoh( oldY + ( this.ieb.iee - this.htd.agg.ahg.cgf( position.Y, GlobalContext ) ), GlobalContext );
+			this.hog( oldX + ( this.ieb.ied - this.htd.GlobalData.ahg.bzj( position.X, GlobalContext ) ), GlobalContext );
+			this.hoh( oldY + ( this.ieb.iee - this.htd.GlobalData.ahg.cgf( position.Y, GlobalContext ) ), GlobalContext );
 			
 			// ieg is brought forward only if the view was in sync before this event. A redraw that
 			// was already pending stays pending, because ieq keeps seeing a difference.
@@ -334,7 +334,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 		
 		
-		public virtual void SetClientData(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz clientData, IGlobalContext GlobalContext)
+		public virtual void SetClientData(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
 		{
 			this.htd = clientData;
 			
@@ -371,9 +371,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// Min, max and current values are converted with auv for the horizontal axis and
 				// auu for the vertical axis before they are passed to cmr. The current values are
 				// the clamped positions, not the raw cmw and cmx.
-				this.htd.cb.cmr( this.htd.agg.ahg.auv( __ConversionFunctions.DINT_TO_INT(this.ieb.cms), GlobalContext ), this.htd.agg.ahg.auu( __ConversionFunctions.DINT_TO_INT(this.ieb.cmt), GlobalContext ),
-				this.htd.agg.ahg.auv( __ConversionFunctions.DINT_TO_INT(this.ieb.cmu), GlobalContext ), this.htd.agg.ahg.auu( __ConversionFunctions.DINT_TO_INT(this.ieb.cmv), GlobalContext ),
-				this.htd.agg.ahg.auv( __ConversionFunctions.DINT_TO_INT(this.hom(GlobalContext)), GlobalContext ), this.htd.agg.ahg.auu( __ConversionFunctions.DINT_TO_INT(this.hon(GlobalContext)), GlobalContext ), GlobalContext );
+				this.htd.PaintBuffer.cmr( this.htd.GlobalData.ahg.auv( __ConversionFunctions.DINT_TO_INT(this.ieb.cms), GlobalContext ), this.htd.GlobalData.ahg.auu( __ConversionFunctions.DINT_TO_INT(this.ieb.cmt), GlobalContext ),
+				this.htd.GlobalData.ahg.auv( __ConversionFunctions.DINT_TO_INT(this.ieb.cmu), GlobalContext ), this.htd.GlobalData.ahg.auu( __ConversionFunctions.DINT_TO_INT(this.ieb.cmv), GlobalContext ),
+				this.htd.GlobalData.ahg.auv( __ConversionFunctions.DINT_TO_INT(this.hom(GlobalContext)), GlobalContext ), this.htd.GlobalData.ahg.auu( __ConversionFunctions.DINT_TO_INT(this.hon(GlobalContext)), GlobalContext ), GlobalContext );
 			}
 		}
 
@@ -598,11 +598,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// This does nothing when handle is -1. The reset of handle at the end changes only the
 		/// local copy, not the caller's value.
 		/// </summary>
-		public virtual void ifa(System.Int16 handle, System.Int32 x, System.Int32 y, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ClientData, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result, IGlobalContext GlobalContext)
+		public virtual void ifa(System.Int16 handle, System.Int32 x, System.Int32 y, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ClientData, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result, IGlobalContext GlobalContext)
 		{
 			if ( handle != -1 )
 			{
-				ClientData.cb.byf(handle, GlobalContext);
+				ClientData.PaintBuffer.byf(handle, GlobalContext);
 				ClientData.cdc.dta(handle, GlobalContext);
 				
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle firstBounds = bounds;
@@ -661,16 +661,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 		
 
-		public virtual global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ife(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ClientData, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds, IGlobalContext GlobalContext)
+		public virtual global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ife(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ClientData, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds, IGlobalContext GlobalContext)
 		{
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint _ResultObject = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle scaledBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			
-			scaledBounds = ClientData.agg.ahg.sw(bounds, GlobalContext);
+			scaledBounds = ClientData.GlobalData.ahg.sw(bounds, GlobalContext);
 			
-			if ( ClientData.agg.ahg.qf.dxa(clipBounds, GlobalContext) )
+			if ( ClientData.GlobalData.ahg.qf.dxa(clipBounds, GlobalContext) )
 			{
 				// The offset of the clip start inside the scaled bounds, with 0 as the lower
 				// limit. It is left at 0 when dxa returns false.
@@ -685,7 +685,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 		
 
-		public virtual System.Int16 ifl(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ClientData, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint offset, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Htj horizontalValue, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Htj verticalValue, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint scrollPosition, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result, IGlobalContext GlobalContext)
+		public virtual System.Int16 ifl(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ClientData, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint offset, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Htj horizontalValue, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Htj verticalValue, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint scrollPosition, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result, IGlobalContext GlobalContext)
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			
@@ -710,7 +710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// from 0 to 799 is 800 wide.
 				areaSize.X = (short)( ClientData.ago.vo.vf - ClientData.ago.vn.vf + 1 );
 				areaSize.Y = (short)( ClientData.ago.vo.vg - ClientData.ago.vn.vg + 1 );
-				scaledBounds = ClientData.agg.ahg.sw(bounds, GlobalContext);
+				scaledBounds = ClientData.GlobalData.ahg.sw(bounds, GlobalContext);
 				boundsSize.X = (short)( scaledBounds.BottomRight.X - scaledBounds.TopLeft.X + 1 );
 				boundsSize.Y = (short)( scaledBounds.BottomRight.Y - scaledBounds.TopLeft.Y + 1 );
 				// The margin is Ct.cho times the bounds size. For example, 0.5 times 200 gives
@@ -729,7 +729,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					referenceBounds = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)scaledBounds.__getDeepCopy(GlobalContext);
 				}
 
-				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz clientDataArg = ClientData;
+				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientDataArg = ClientData;
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle boundsArg = bounds;
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint clipResult = this.ife(clientDataArg, boundsArg, GlobalContext);
 				clipOffset = clipResult;
@@ -738,8 +738,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// The start of the visible region is the scroll value minus the reference end,
 					// adjusted by offset and margin, with 0 as the lower limit. Example: value
 					// 900, reference end 800, offset 0, margin 100 gives 0.
-					result.TopLeft.X = Math.Max( (short) 0, (short)( ClientData.agg.ahg.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.hub(GlobalContext)), GlobalContext ) - ( referenceBounds.BottomRight.X - offset.X + margin.X ) ) );
-					scrollPosition.X = (short)( ClientData.agg.ahg.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.hub(GlobalContext)), GlobalContext ) - result.TopLeft.X + clipOffset.X - this.cfb );
+					result.TopLeft.X = Math.Max( (short) 0, (short)( ClientData.GlobalData.ahg.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.hub(GlobalContext)), GlobalContext ) - ( referenceBounds.BottomRight.X - offset.X + margin.X ) ) );
+					scrollPosition.X = (short)( ClientData.GlobalData.ahg.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.hub(GlobalContext)), GlobalContext ) - result.TopLeft.X + clipOffset.X - this.cfb );
 				}
 				else
 				{
@@ -752,7 +752,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// The derived width is the smaller of the bounds plus range size and the space
 					// left past the offset plus margin. This width is added to the scroll
 					// position.
-					size.X = (short)( scrollPosition.X + Math.Min( (short)( boundsSize.X + ClientData.agg.ahg.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.htz(GlobalContext)), GlobalContext ) ), (short)( offset.X - referenceBounds.TopLeft.X + boundsSize.X + margin.X ) ) );
+					size.X = (short)( scrollPosition.X + Math.Min( (short)( boundsSize.X + ClientData.GlobalData.ahg.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.htz(GlobalContext)), GlobalContext ) ), (short)( offset.X - referenceBounds.TopLeft.X + boundsSize.X + margin.X ) ) );
 				}
 				else
 				{
@@ -761,8 +761,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				
 				if ( ! this.byn )
 				{
-					result.TopLeft.Y = Math.Max( (short) 0, (short)( ClientData.agg.ahg.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.hub(GlobalContext)), GlobalContext ) - ( referenceBounds.BottomRight.Y - offset.Y + margin.Y ) ) );
-					scrollPosition.Y = (short)( ClientData.agg.ahg.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.hub(GlobalContext)), GlobalContext ) - result.TopLeft.Y + clipOffset.Y - this.cfc );
+					result.TopLeft.Y = Math.Max( (short) 0, (short)( ClientData.GlobalData.ahg.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.hub(GlobalContext)), GlobalContext ) - ( referenceBounds.BottomRight.Y - offset.Y + margin.Y ) ) );
+					scrollPosition.Y = (short)( ClientData.GlobalData.ahg.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.hub(GlobalContext)), GlobalContext ) - result.TopLeft.Y + clipOffset.Y - this.cfc );
 				}
 				else
 				{
@@ -772,7 +772,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 				if ( this.ahb == -1 )
 				{
-					size.Y = (short)( scrollPosition.Y + Math.Min( (short)( boundsSize.Y + ClientData.agg.ahg.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.htz(GlobalContext)), GlobalContext ) ), (short)( offset.Y - referenceBounds.TopLeft.Y + boundsSize.Y + margin.Y ) ) );
+					size.Y = (short)( scrollPosition.Y + Math.Min( (short)( boundsSize.Y + ClientData.GlobalData.ahg.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.htz(GlobalContext)), GlobalContext ) ), (short)( offset.Y - referenceBounds.TopLeft.Y + boundsSize.Y + margin.Y ) ) );
 				}
 				else
 				{
@@ -783,9 +783,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// with cgg, and byc receives the size before conversion.
 				result.BottomRight.X = (short)( result.TopLeft.X + size.X );
 				result.BottomRight.Y = (short)( result.TopLeft.Y + size.Y );
-				result.TopLeft = ClientData.agg.ahg.cgg(result.TopLeft, GlobalContext);
-				result.BottomRight = ClientData.agg.ahg.cgg(result.BottomRight, GlobalContext);
-				ClientData.cb.byc(handle, size.X, size.Y, 1, GlobalContext);
+				result.TopLeft = ClientData.GlobalData.ahg.cgg(result.TopLeft, GlobalContext);
+				result.BottomRight = ClientData.GlobalData.ahg.cgg(result.BottomRight, GlobalContext);
+				ClientData.PaintBuffer.byc(handle, size.X, size.Y, 1, GlobalContext);
 			}
 			
 			_ResultObject = handle;

@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.arm(false, false, GlobalContext);
 		}
 
-		public virtual bool rz(visuelembase.ChildSlots qk, visuelembase.Eh rg, char[] np, bool rh, long nb, bool qn, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool rz(visuelembase.ChildSlots qk, visuelembase.Eh rg, char[] np, bool rh, long nb, bool qn, visuelembase.ClientData2 qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
 		{
 			// Parameters are deep-copied on entry, so the caller's objects are never changed. Only
 			// the four corner points of qk add to the bounds.
@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return EvalDynProperties;
 		}
 
-		public virtual bool qj(visuelembase.ChildSlots qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, bool qn, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool qj(visuelembase.ChildSlots qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, bool qn, visuelembase.ClientData2 qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
 		{
 			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 		}
 
-		public virtual bool ri(bool oj, bool ok, short ol, visuelembase.ChildSlots rj, bool qn, visuelembase.Dz qo, visuelembase.Bf qp, visuelembase.Ds on, IGlobalContext GlobalContext)
+		public virtual bool ri(bool oj, bool ok, short ol, visuelembase.ChildSlots rj, bool qn, visuelembase.ClientData2 qo, visuelembase.Bf qp, visuelembase.Ds on, IGlobalContext GlobalContext)
 		{
 			rj = (visuelembase.ChildSlots)rj.__getDeepCopy(GlobalContext);
 			bool VisuElemInit = false;
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return VisuElemInit;
 		}
 
-		public virtual bool sr(short pr, visuelembase.Dz qo, IGlobalContext GlobalContext)
+		public virtual bool sr(short pr, visuelembase.ClientData2 qo, IGlobalContext GlobalContext)
 		{
 			bool Additional = false;
 			return Additional;
@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return CheckMessageBoxUsage;
 		}
 
-		public virtual bool qx(visuelembase.En qs, short ot, visuelembase.Ed qm, visuelembase.Ea on, bool qn, bool qy, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool qx(visuelembase.En qs, short ot, visuelembase.Ed qm, visuelembase.Ea on, bool qn, bool qy, visuelembase.ClientData2 qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
 		{
 			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
 			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return DrawCurve;
 		}
 
-		public virtual bool DrawPolygon(visuelembase.En qs, short ot, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool DrawPolygon(visuelembase.En qs, short ot, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.ClientData2 qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
 		{
 			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
 			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return SetPolygonPointsCount;
 		}
 
-		public virtual bool DrawText(visuelembase.ChildSlots qk, visuelembase.Eh rg, char[] np, bool rh, long nb, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool DrawText(visuelembase.ChildSlots qk, visuelembase.Eh rg, char[] np, bool rh, long nb, visuelembase.ClientData2 qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
 		{
 			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			rg = (visuelembase.Eh)rg.__getDeepCopy(GlobalContext);
@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return DrawText;
 		}
 
-		public virtual bool rb(visuelembase.ChildSlots qk, visuelembase.Dz qo, IGlobalContext GlobalContext)
+		public virtual bool rb(visuelembase.ChildSlots qk, visuelembase.ClientData2 qo, IGlobalContext GlobalContext)
 		{
 			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			bool DynPropertiesUsed = false;
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return ReqXYToAngle;
 		}
 
-		public virtual bool rv(visuelembase.ChildSlots qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.Dz qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool rv(visuelembase.ChildSlots qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.ClientData2 qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
 		{
 			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		}
 
 
-		public virtual bool sh(visuelembase.En qs, visuelembase.Dz qo, short si, IGlobalContext GlobalContext)
+		public virtual bool sh(visuelembase.En qs, visuelembase.ClientData2 qo, short si, IGlobalContext GlobalContext)
 		{
 			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
 			bool DynPathUsed = false;

@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Boolean retVal = false; // 返回值初始化
             Boolean isScrollable = false;
 
-            isScrollable = ((this.afi == (short) 3) && (this.ami.agg.dfp == false));
+            isScrollable = ((this.afi == (short) 3) && (this.ami.GlobalData.dfp == false));
             retVal = isScrollable;
             return retVal;
 
@@ -293,9 +293,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
-                this.ami.agg.ahg.ru(GlobalContext);
+                this.ami.GlobalData.ahg.ru(GlobalContext);
                 qp.byg(this.fyq.fyy, GlobalContext);
-                this.ami.agg.bx.bzv(GlobalContext);
+                this.ami.GlobalData.bx.bzv(GlobalContext);
             }
             return retVal;
 
@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Boolean retVal = false; // 返回值初始化
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei visuFbFrameClientData = this.fyj; /* VisuElemDataFbFrame  */
 
-            base.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)qo, GlobalContext);
+            base.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)qo, GlobalContext);
             // The shown index comes from the client data. fyp and fza mean scrollbar data is in
             // use and is synced. Both the shown screen and, if different and in range, the
             // selected screen get the client data, so that a pending switch is ready.
@@ -366,10 +366,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             if (this.fzb != __globalContext.Visuelembase.Constants2.NullObject)
             {
-                this.fzb.fzd.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)qo, GlobalContext);
-                this.fzb.gfw.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)qo, GlobalContext);
-                this.fzb.gfx.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)qo, GlobalContext);
-                this.fzb.gfy.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)qo, GlobalContext);
+                this.fzb.fzd.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)qo, GlobalContext);
+                this.fzb.gfw.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)qo, GlobalContext);
+                this.fzb.gfx.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)qo, GlobalContext);
+                this.fzb.gfy.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)qo, GlobalContext);
             }
             if (this.fza != (int) -1)
             {
@@ -397,12 +397,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The drag size is the current offset in device units minus the drag origin. When rt
             // has reduced the clip, the difference at the top left is added so that the size is
             // measured from the visible corner.
-            size.X = (short)(this.ami.agg.ahg.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vf);
-            size.Y = (short)(this.ami.agg.ahg.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vg);
-            this.ami.agg.ahg.rt(rect, GlobalContext);
+            size.X = (short)(this.ami.GlobalData.ahg.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vf);
+            size.Y = (short)(this.ami.GlobalData.ahg.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vg);
+            this.ami.GlobalData.ahg.rt(rect, GlobalContext);
             rect1 = this.gid(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Rect = rect1;
-            this.ami.agg.ahg.sx(Rect, GlobalContext);
+            this.ami.GlobalData.ahg.sx(Rect, GlobalContext);
             if (rect1.TopLeft.X < rect.TopLeft.X)
             {
                 size.X = (short)(size.X + (rect.TopLeft.X - rect1.TopLeft.X));
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if ((this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fzb.ggd)
             {
-                this.ami.agg.bx.bzv(GlobalContext);
+                this.ami.GlobalData.bx.bzv(GlobalContext);
             }
             return retVal;
 
@@ -653,7 +653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         /// frame handles the input itself, and bCall means it passes the input on to the elements
         /// of the shown screen at depth adc + 1.
         /// </summary>
-        public override long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, Int16[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, Int16 ada, Int16 adb, Int16 adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, Int16[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, Int16 ada, Int16 adb, Int16 adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int64 retVal = 0; // 返回值初始化
@@ -868,13 +868,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // manager, and the area is invalidated so that the end position is drawn.
             if (this.fyq.fyx)
             {
-                gd = this.ami.cb;
+                gd = this.ami.PaintBuffer;
                 gd.byf(this.fyq.fyy, GlobalContext);
                 this.ami.cdc.ddx(this.fyq.fyy, GlobalContext);
                 rect = this.gjs(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Scrollablerectangle = rect;
-                this.ami.agg.ahg.sx(Scrollablerectangle, GlobalContext);
-                this.ami.agg.bx.tf(rect, GlobalContext);
+                this.ami.GlobalData.ahg.sx(Scrollablerectangle, GlobalContext);
+                this.ami.GlobalData.bx.tf(rect, GlobalContext);
                 this.fyq.fyx = false;
             }
             return retVal;
@@ -906,10 +906,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.fyq.fyy = this.ami.cdc.ddw(GlobalContext);
                 this.gjq(null, GlobalContext);
-                frameSize = this.ami.agg.ahg.sy(gnf, GlobalContext);
-                frameSize = this.ami.agg.ahg.bzf(frameSize, GlobalContext);
+                frameSize = this.ami.GlobalData.ahg.sy(gnf, GlobalContext);
+                frameSize = this.ami.GlobalData.ahg.bzf(frameSize, GlobalContext);
                 scrollableSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
-                scrollableSize = this.ami.agg.ahg.bzf(scrollableSize, GlobalContext);
+                scrollableSize = this.ami.GlobalData.ahg.bzf(scrollableSize, GlobalContext);
                 // The + 1 turns the inclusive corner coordinates of ago into a size. Corners 10
                 // and 19 give 10.
                 pDragOverhang.X = (short)(this.ami.ago.vo.vf - this.ami.ago.vn.vf + 1);
@@ -918,7 +918,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.fyq.fyz.vg = System.Math.Max((short) 0, (short)(frameSize.Y - pDragOverhang.Y));
                 this.fyq.fyz.uc = (short)(System.Math.Min(scrollableSize.X, (short)(frameSize.X + pDragOverhang.X)) - this.fyq.fyz.vf);
                 this.fyq.fyz.ud = (short)(System.Math.Min(scrollableSize.Y, (short)(frameSize.Y + pDragOverhang.Y)) - this.fyq.fyz.vg);
-                this.ami.cb.byc(this.fyq.fyy, this.fyq.fyz.uc, this.fyq.fyz.ud, 1, GlobalContext);
+                this.ami.PaintBuffer.byc(this.fyq.fyy, this.fyq.fyz.uc, this.fyq.fyz.ud, 1, GlobalContext);
                 this.gmi(null, GlobalContext);
                 // ggd set here tells gmk and gih that a drag has been prepared and the host still
                 // has to be told about it.
@@ -970,7 +970,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.ggi = false;
             }
 
-            if (this.ghe & this.ami.agg.ahg.rb(this.amh, this.ami, GlobalContext))
+            if (this.ghe & this.ami.GlobalData.ahg.rb(this.amh, this.ami, GlobalContext))
             {
                 this.ggi = true;
             }
@@ -987,28 +987,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             // The active index of ahg is saved here and restored at the end, so the sr calls below
             // do not leak into the caller's drawing state.
-            activeIndex = this.ami.agg.ahg.bst(GlobalContext);
+            activeIndex = this.ami.GlobalData.ahg.bst(GlobalContext);
             if (forceRefresh && (this.ggi == false))
             {
-                this.ami.agg.ahg.sr(1, this.ami, GlobalContext);
+                this.ami.GlobalData.ahg.sr(1, this.ami, GlobalContext);
             }
             else
             {
-                this.ami.agg.ahg.sr(0, this.ami, GlobalContext);
+                this.ami.GlobalData.ahg.sr(0, this.ami, GlobalContext);
             }
 
             this.gla(qp, GlobalContext);
             if (forceRefresh && (this.ggi == false))
             {
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(65536L, GlobalContext);
-                this.ami.agg.ahg.ru(GlobalContext);
+                this.ami.GlobalData.ahg.ru(GlobalContext);
             }
             // With a pending redraw, the screen is painted once with the fixed mask 458760 before
             // the regular pass. The regular pass then gets bit 8 added to nb.
             if ((refresh && this.ggi))
             {
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(458760L, GlobalContext);
-                this.ami.agg.ahg.ru(GlobalContext);
+                this.ami.GlobalData.ahg.ru(GlobalContext);
             }
             if (refresh)
             {
@@ -1025,7 +1025,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(vf, GlobalContext);
             }
             this.gmj(qp, GlobalContext);
-            this.ami.agg.ahg.sr(activeIndex, this.ami, GlobalContext);
+            this.ami.GlobalData.ahg.sr(activeIndex, this.ami, GlobalContext);
             return retVal;
         }
 
@@ -1128,7 +1128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei visuFbFrameClientData = this.fyj; /* VisuElemDataFbFrame  */
 
             // wenn der Zielindex ausserhalb der Elemente liegt und fehlerhaft ist, SetVisuIndex nicht ausführen 
-            if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) qo) == __globalContext.Visuelembase.Constants2.NullObject) | (mm < 0)) | (mm >= this.ghf.wn))
+            if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo) == __globalContext.Visuelembase.Constants2.NullObject) | (mm < 0)) | (mm >= this.ghf.wn))
             {
                 retVal = false;
                 return retVal;
@@ -1183,16 +1183,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // must always come in pairs around drawing or calling into children.
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.afi == (int) 3))
             {
-                if (this.ami.agg.dkr)
+                if (this.ami.GlobalData.dkr)
                 {
                     surroundingrect = this.gln(true, GlobalContext);
                 }
                 else
                 {
-                    surroundingrect = this.ami.agg.ahg.sw(rect, GlobalContext);
+                    surroundingrect = this.ami.GlobalData.ahg.sw(rect, GlobalContext);
                 }
                 qp.of(surroundingrect, GlobalContext);
-                this.ami.agg.ahg.bzi(surroundingrect, GlobalContext);
+                this.ami.GlobalData.ahg.bzi(surroundingrect, GlobalContext);
             }
 
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lparect = rect;
@@ -1205,7 +1205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             fixedframe = __fixedFrame_tmp.value;
             if (isScrollable)
             {
-                this.ami.agg.ahg.rk(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
+                this.ami.GlobalData.ahg.rk(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
             }
             return retVal;
         }
@@ -1269,7 +1269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Int16 drc( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 drc( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
@@ -1675,12 +1675,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (qp != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     qp.of(rect, GlobalContext);
-                    this.ami.agg.ahg.bzi(rect, GlobalContext);
+                    this.ami.GlobalData.ahg.bzi(rect, GlobalContext);
                 }
-                this.fzb.gge = this.ami.agg.ahg.rw(GlobalContext);
+                this.fzb.gge = this.ami.GlobalData.ahg.rw(GlobalContext);
 
                 translation.czh(0 - this.fyq.fyz.vf, 0 - this.fyq.fyz.vg, (float) this.fzb.gge.cyk, (float) this.fzb.gge.cyl, (float) this.fzb.gge.cym, (float) this.fzb.gge.cyn, GlobalContext);
-                this.ami.agg.ahg.ss(translation, GlobalContext);
+                this.ami.GlobalData.ahg.ss(translation, GlobalContext);
             }
             else
             {
@@ -2014,17 +2014,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // glm checks whether the path found for this frame matches the path saved before. The
             // saved path is always put back afterwards. Only on an exact match up to afv, with no
             // -1 entry, is ado called for ami.
-            auxLm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du) this.ami.agk.afe.__getDeepCopy ( GlobalContext );
+            auxLm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du) this.ami.InputData.afe.__getDeepCopy ( GlobalContext );
             // ggh must be true during the acz call so that the frame answers with its own
             // rectangle. See acz.
             this.ggh = true;
             __globalContext.Visuelembase.Ct.aac.acz(this.ami, this, GlobalContext);
             visualelement = this;
-            if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ami.agk.afe.afq == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
+            if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ami.InputData.afe.afq == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
             {
                 for (
                     elemCnt = (short) 0;
-                    (elemCnt <= this.ami.agk.afe.afv);
+                    (elemCnt <= this.ami.InputData.afe.afv);
                     elemCnt += 1
                 )
                 {
@@ -2033,7 +2033,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         identical = false;
                         break;
                     }
-                    identical = auxLm.afp[elemCnt] == this.ami.agk.afe.afp[elemCnt] ? true : false;
+                    identical = auxLm.afp[elemCnt] == this.ami.InputData.afe.afp[elemCnt] ? true : false;
                     if (identical == false)
                     {
                         break;
@@ -2041,7 +2041,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
             }
             this.ggh = false;
-            this.ami.agk.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du) auxLm.__getDeepCopy ( GlobalContext );
+            this.ami.InputData.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du) auxLm.__getDeepCopy ( GlobalContext );
             if (identical == true)
             {
                 __globalContext.Visuelembase.Ct.aac.ado(this.ami, GlobalContext);
@@ -2058,7 +2058,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             retVal = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
             if (boq)
             {
-                retVal = this.ami.agg.ahg.sw(retVal, GlobalContext);
+                retVal = this.ami.GlobalData.ahg.sw(retVal, GlobalContext);
             }
 
             // Border adjustment by ggw: with 1 the rectangle is reduced by half the line width,
@@ -2097,12 +2097,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // drag is still pending.
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
-                this.ami.agg.bx.bzw(GlobalContext);
+                this.ami.GlobalData.bx.bzw(GlobalContext);
                 qp.byh(this.fyq.fyy, GlobalContext);
-                this.ami.agg.ahg.ru(GlobalContext);
+                this.ami.GlobalData.ahg.ru(GlobalContext);
                 if (this.fzb.ggd)
                 {
-                    this.ami.agg.bx.bzw(GlobalContext);
+                    this.ami.GlobalData.bx.bzw(GlobalContext);
                 }
             }
             return retVal;
@@ -2141,13 +2141,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Single implicitScaleFactorX = (float) 0.0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxn rotHandlerPtr = null;
             
-            dragRecognize.ahn = this.ami.agg.ahn;
+            dragRecognize.ahn = this.ami.GlobalData.ahn;
             dragRecognize.cqh = bls;
             dragRecognize.alb(GlobalContext);
             bls = dragRecognize.cqh;
             if (dragRecognize.dck)
             {
-                rotHandlerPtr = this.ami.agg.ahg.bio(GlobalContext);
+                rotHandlerPtr = this.ami.GlobalData.ahg.bio(GlobalContext);
                 // Drag deltas come in device units. Scaling 1000 through the current transform
                 // gives the implicit factor per axis. For example, auv(1000) = 2000 gives a factor
                 // of 2, and a raw delta of 40 becomes 20.
@@ -2166,7 +2166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
 
                     this.gjq(null, GlobalContext);
-                    dragRecognize.ddl(this.ami.agg.ahg.bio(GlobalContext), GlobalContext);
+                    dragRecognize.ddl(this.ami.GlobalData.ahg.bio(GlobalContext), GlobalContext);
                     this.gmi(null, GlobalContext);
                     size.X = (short)(dragRecognize.dbx.dcb.ws.vf - dragRecognize.dbx.dcb.bju.vf);
                     size.Y = (short)(dragRecognize.dbx.dcb.ws.vg - dragRecognize.dbx.dcb.bju.vg);
@@ -2188,7 +2188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // gjy pushes the new offset into the scrollbars. giu then ends the drag and
                 // invalidates the area.
                 this.gjy(GlobalContext);
-                this.ami.agg.dft.bkg(GlobalContext);
+                this.ami.GlobalData.dft.bkg(GlobalContext);
                 this.giu(GlobalContext);
             }
         }
@@ -2354,9 +2354,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             rect = this.gjs(GlobalContext);
             if (((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.afi == (int) 3)))
             {
-                surroundingrect = this.ami.agg.ahg.sw(rect, GlobalContext);
+                surroundingrect = this.ami.GlobalData.ahg.sw(rect, GlobalContext);
                 qp.ps(surroundingrect, GlobalContext);
-                this.ami.agg.ahg.bzh(GlobalContext);
+                this.ami.GlobalData.ahg.bzh(GlobalContext);
             }
 
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lparect = rect;
@@ -2369,7 +2369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             fixedframe = __fixedFrame_tmp.value;
             if (isScrollable)
             {
-                this.ami.agg.ahg.sn(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
+                this.ami.GlobalData.ahg.sn(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
             }
             return retVal;
         }
@@ -2391,9 +2391,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (qp != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     qp.ps(rect, GlobalContext);
-                    this.ami.agg.ahg.bzh(GlobalContext);
+                    this.ami.GlobalData.ahg.bzh(GlobalContext);
                 }
-                this.ami.agg.ahg.ss(this.fzb.gge, GlobalContext);
+                this.ami.GlobalData.ahg.ss(this.fzb.gge, GlobalContext);
            }
             else
             {
@@ -2421,16 +2421,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
                 transAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) localAux.__getDeepCopy ( GlobalContext );
-                gd = this.ami.cb;
+                gd = this.ami.PaintBuffer;
                 // At the frame's own depth, the rectangle is drawn only when it lies inside the
                 // current clip (rb).
                 if (ux.afv == adc)
                 {
                       __globalContext.Visuelembase.Bt(localAux, ade.vi, GlobalContext);
                       __globalContext.Visuelembase.Bi(transAux, adf, adf, adf, adf, GlobalContext);
-                      if (this.ami.agg.ahg.rb(localAux, this.ami, GlobalContext))
+                      if (this.ami.GlobalData.ahg.rb(localAux, this.ami, GlobalContext))
                       {
-                        this.ami.agg.ahg.qj(transAux, 0, ade, add, true, this.ami, gd, GlobalContext);
+                        this.ami.GlobalData.ahg.qj(transAux, 0, ade, add, true, this.ami, gd, GlobalContext);
                       }
                     }
                 else
@@ -2506,7 +2506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     rect = this.gjs(GlobalContext);
                     p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).aff, GlobalContext);
-                    p2 = this.ami.agg.ahg.sy(p1, GlobalContext);
+                    p2 = this.ami.GlobalData.ahg.sy(p1, GlobalContext);
                     if (!__globalContext.Visuelembase.Cj(p2, rect, GlobalContext))
                     {
                         return retVal;
@@ -2580,7 +2580,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     rect = this.gjs(GlobalContext);
                     p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).aff, GlobalContext);
-                    p2 = this.ami.agg.ahg.sy(p1, GlobalContext);
+                    p2 = this.ami.GlobalData.ahg.sy(p1, GlobalContext);
                     // A drag starts only on pointer-down inside the frame rectangle. A pointer-up
                     // ends an active drag.
                     if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && __globalContext.Visuelembase.Cj(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvf)))
@@ -2668,7 +2668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (csum != gurect.agu)
             {
                 __globalContext.Visuelembase.gnr(GlobalContext);
-                if (this.ami.agg.ahg.rt(rect1, GlobalContext))
+                if (this.ami.GlobalData.ahg.rt(rect1, GlobalContext))
                 {
                     reduce = true;
                 }
@@ -2696,17 +2696,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         {
                             localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
                             __globalContext.Visuelembase.Bi(localAux, 0, 0, (short)(0 - translation.Y), (short)(0 - translation.X), GlobalContext);
-                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.agg.ahg.re(localAux, GlobalContext), GlobalContext);
+                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ahg.re(localAux, GlobalContext), GlobalContext);
                         }
                         else
                         {
-                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.agg.ahg.re(this.amh, GlobalContext), GlobalContext);
+                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext);
                         }
                     }
                 }
                 else
                 {
-                    derivedRect = __globalContext.Visuelembase.Cg(this.ami.agg.ahg.re(this.amh, GlobalContext), GlobalContext);
+                    derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext);
                 }
                 // The rectangle is first normalised with 0, optionally clipped to the active clip
                 // rect1, and only then widened by the line width aml.
@@ -2716,7 +2716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     derivedRect = __globalContext.Visuelembase.Cd(derivedRect, rect1, GlobalContext);
                 }
                 __globalContext.Visuelembase.Bu(derivedRect, this.aml, GlobalContext);
-                this.ami.agg.bx.tf(derivedRect, GlobalContext);
+                this.ami.GlobalData.bx.tf(derivedRect, GlobalContext);
                 // The checksum is stored only after invalidating, so a frame that does not change
                 // causes no further redraws.
                 gurect.agu = csum & 4294967295;
@@ -2727,7 +2727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     Boolean __Intersect = __globalContext.Visuelembase.Ca(__Intersect_in1, __Intersect_in2, GlobalContext);
                     if (!__Intersect)
                     {
-                        this.ami.agg.bx.tf(gurect.ce, GlobalContext);
+                        this.ami.GlobalData.bx.tf(gurect.ce, GlobalContext);
                     }
                     gurect.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) derivedRect.__getDeepCopy ( GlobalContext );
                 }
@@ -2740,14 +2740,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     byteFlag.value = this.ami.agl;
                     __globalContext.Visuelembase.Visu_FctSetByteFlag(byteFlag, (short) 2, GlobalContext);
                     this.ami.agl = byteFlag.value;
-                    this.ami.agg.dft.bkg(GlobalContext);
+                    this.ami.GlobalData.dft.bkg(GlobalContext);
                     __globalContext.Visuelembase.esn(this.ami, false, GlobalContext);
 
                     // Screen switch: ghu is first called with baq false, so the newly selected
                     // screen gets the value 2 in aff. The second ghu call further down passes
                     // true, which gives the value 1.
                     this.ghu(this.ghz(GlobalContext), false, false, GlobalContext);
-                    rect1 = __globalContext.Visuelembase.Cg(this.ami.agg.ahg.re(this.amh, GlobalContext), GlobalContext);
+                    rect1 = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext);
                     
                     rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).GetSurroundingRect(GlobalContext);
                     // The rectangle is widened by 2 on every side, presumably so that a border
@@ -2761,7 +2761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fyk = this.ghz(GlobalContext);
                     this.gjq(null, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in1 = rect;
-                    this.ami.agg.ahg.sx(__Insure_in1, GlobalContext);
+                    this.ami.GlobalData.ahg.sx(__Insure_in1, GlobalContext);
                     this.gmi(null, GlobalContext);
                     this.fyk = activeIdx;
                     
@@ -2770,7 +2770,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // when it sticks out.
                     if (!this.glf(rect1, rect, GlobalContext))
                     {
-                        this.ami.agg.bx.tf(rect, GlobalContext);
+                        this.ami.GlobalData.bx.tf(rect, GlobalContext);
                     }
 
                     derivedRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).GetSurroundingRect(GlobalContext);
@@ -2778,11 +2778,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     __globalContext.Visuelembase.exk(derivedRect, -2, -2, -2, -2, GlobalContext);
                     this.gjq(null, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in2 = derivedRect;
-                    this.ami.agg.ahg.sx(__Insure_in2, GlobalContext);
+                    this.ami.GlobalData.ahg.sx(__Insure_in2, GlobalContext);
                     this.gmi(null, GlobalContext);
                     if (!this.glf(rect1, derivedRect, GlobalContext))
                     {
-                        this.ami.agg.bx.tf(derivedRect, GlobalContext);
+                        this.ami.GlobalData.bx.tf(derivedRect, GlobalContext);
                     }
 
                     // Stores the shown index as the selected one, so that ghz equals fyk again and
@@ -2792,7 +2792,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
                     this.ghu(this.ghz(GlobalContext), true, false, GlobalContext);
                     this.gjq(null, GlobalContext);
-                    this.ami.agg.bx.tf(rect1, GlobalContext);
+                    this.ami.GlobalData.bx.tf(rect1, GlobalContext);
                     this.gmi(null, GlobalContext);
                     this.gia(GlobalContext);
                 }

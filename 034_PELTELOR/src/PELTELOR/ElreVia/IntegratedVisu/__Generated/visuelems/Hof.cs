@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 public class Hof:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.VisuGenerated.IVisualElementStaticIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef ghm;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ami;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
 public bool ghl;
 public bool amj;
 public PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC amm;
@@ -660,18 +660,18 @@ clientEntry = this.ami.ca.cc[(int) clientId];
 // this client last saw it.
 if (!((bool) (checksum == clientEntry.agu)))
 {
-if (this.ami.agg.ahg.rt(clipRect, GlobalContext)) {
+if (this.ami.GlobalData.ahg.rt(clipRect, GlobalContext)) {
 hasClip = true; 
 }
 computeRect = true;
 if (computeRect)
 {
-updateRect = context.Visuelembase.Cg(this.ami.agg.ahg.re(this.amh, GlobalContext), GlobalContext);
+updateRect = context.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext);
 }
 lineWidth = (short) ((int) this.hoq);
 // When djw is set, two pixels are added to the inflation on top of the line width, for example hoq
 // = 3 gives an inflation of 5.
-if (this.ami.agg.djw)
+if (this.ami.GlobalData.djw)
 {
 lineWidth = (short) ((int) (short) (((int) lineWidth) + ((int) ((short) 2))));
 }
@@ -680,7 +680,7 @@ if (hasClip)
 {
 updateRect = context.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
 }
-this.ami.agg.bx.tf(updateRect, GlobalContext);
+this.ami.GlobalData.bx.tf(updateRect, GlobalContext);
 clientEntry.agu = checksum & 0xFFFFFFFF;
 // When the earlier rectangle is not fully inside the new one, it is invalidated as well, so that
 // pixels left over after a move or shrink get repainted. The stored rectangle is a copy, so later
@@ -692,7 +692,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect
 bool contained = context.Visuelembase.Ca(oldRect, newRect, GlobalContext);
 if (!contained)
 {
-this.ami.agg.bx.tf((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce, GlobalContext);
+this.ami.GlobalData.bx.tf((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce, GlobalContext);
 }
 clientEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect.__getDeepCopy(GlobalContext);
 }
@@ -831,7 +831,7 @@ polygon.ahv[(int)(short)3].vg = (short) ((int) (short) (((int) endPoint.Y)-((int
 }
 // The polygon goes through su before the point test, so that the test runs in the same coordinate
 // space that is used for drawing.
-this.ami.agg.ahg.su(polygon, GlobalContext);
+this.ami.GlobalData.ahg.su(polygon, GlobalContext);
 result = (bool) context.Visuelembase.Cm((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, polygon, GlobalContext);
 return result;
 }
@@ -1056,7 +1056,7 @@ if (!((bool) this.gjr.ue))
 {
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 context.Visuelembase.Bt(rect, lineStyle.vi, GlobalContext);
-if (((bool) this.ami.agg.ahg.rb(rect, this.ami, GlobalContext)))
+if (((bool) this.ami.GlobalData.ahg.rb(rect, this.ami, GlobalContext)))
 {
 if ((bool) this.hpa(GlobalContext))
 {
@@ -1076,7 +1076,7 @@ else
 {
 drawMode = (short) ((int) (short) 3);
 }
-this.ami.agg.ahg.qj(this.amh, drawMode, lineStyle,  colors, (bool) true, this.ami, this.ami.cb, GlobalContext);
+this.ami.GlobalData.ahg.qj(this.amh, drawMode, lineStyle,  colors, (bool) true, this.ami, this.ami.PaintBuffer, GlobalContext);
 }
 }
 }
@@ -1092,10 +1092,10 @@ return result;
 public  virtual bool SetClientData (PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 bool result = (bool) false;
-this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) clientData;
+this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData;
 return result;
 }
-public  virtual long acz (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du firstInfo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du secondInfo, long firstValue, long secondValue, short[] values, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, short arg1, short arg2, short arg3, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public  virtual long acz (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du firstInfo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du secondInfo, long firstValue, long secondValue, short[] values, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, short arg1, short arg2, short arg3, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 long result = (long) 0;
@@ -1116,13 +1116,13 @@ polygon.ahv = points;
 polygon.fl = (short) 2;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polygonRef = polygon;
 this.hox(polygonRef, GlobalContext);
-this.ami.agg.ahg.qx(polygon, (short) 1, lineStyle, colors, (bool) true, (bool) false, this.ami, this.ami.cb, GlobalContext);
+this.ami.GlobalData.ahg.qx(polygon, (short) 1, lineStyle, colors, (bool) true, (bool) false, this.ami, this.ami.PaintBuffer, GlobalContext);
 }
 }
 public  virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData GetClientData (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData result = null;
-result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) this.ami;
+result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) this.ami;
 return result;
 }
 public  virtual bool Paint (long paintFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1142,10 +1142,10 @@ if (!((bool) this.gjr.ue))
 {
 if (((bool) context.Visuelembase.Cf(paintFlags, this.amj, GlobalContext)))
 {
-renderer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf) this.ami.cb;
+renderer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf) this.ami.PaintBuffer;
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 context.Visuelembase.Bt(rect, (short) ((int) this.hoq), GlobalContext);
-if (((bool) this.ami.agg.ahg.rb(rect, this.ami, GlobalContext)))
+if (((bool) this.ami.GlobalData.ahg.rb(rect, this.ami, GlobalContext)))
 {
 // A line width of zero or less is drawn as 1, but hoq itself keeps its value for checksums and hit
 // tests.
@@ -1177,7 +1177,7 @@ rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) thi
 // hpd normalises the copy into top-left and bottom-right order, so that a rectangle dragged in the
 // negative direction still draws.
 this.hpd(rect, GlobalContext);
-this.ami.agg.ahg.qj(rect, drawMode, lineStyle, colors, (bool) true, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ahg.qj(rect, drawMode, lineStyle, colors, (bool) true, this.ami, renderer, GlobalContext);
 }
 }
 // Text is drawn only when its length is greater than zero. bbh chooses whether the text goes
@@ -1187,14 +1187,14 @@ if ((long) context.Visuelembase.Bs(this.bwu.np, GlobalContext) > (long) 0)
 textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 if ((bool) context.Visuelembase.Ct.bbh)
 {
-this.ami.agg.ahg.bcm(textRect, this.gjq.rg, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.np, context.Visuelembase.Ct.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ahg.bcm(textRect, this.gjq.rg, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.np, context.Visuelembase.Ct.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, this.ami, renderer, GlobalContext);
 }
 else
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg texts = this.bwu;
 char[] convertedText = context.Visuelembase.Caa(this.gii, this.amm, texts, GlobalContext);
 text = convertedText;
-this.ami.agg.ahg.rz(textRect, this.gjq.rg, text, context.Visuelembase.Ct.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, (bool) true, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ahg.rz(textRect, this.gjq.rg, text, context.Visuelembase.Ct.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, (bool) true, this.ami, renderer, GlobalContext);
 }
 }
 }

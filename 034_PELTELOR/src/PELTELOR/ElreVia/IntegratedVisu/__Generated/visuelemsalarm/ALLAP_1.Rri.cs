@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // Em is a reference type, so clipRect names the same object. Whatever rc does to
                 // it shows in the size computed below.
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots clipRect = rectangle;
-                ami.agg.ahg.rc(clipRect, GlobalContext);
+                ami.GlobalData.ahg.rc(clipRect, GlobalContext);
             }
             // An inclusive count: corners at 10 and 49 give 40.
             size.X = ((short)(((rectangle.Items[2].vf - rectangle.Items[0].vf) + 1)));
@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // For kvr 10 the height drops by auu(3) - 2. For example, 40 with auu(3) = 6 gives 36.
             if ((kvr == 10))
             {
-                size.Y = ((short)((size.Y - (ami.agg.ahg.auu(3, GlobalContext) - 2))));
+                size.Y = ((short)((size.Y - (ami.GlobalData.ahg.auu(3, GlobalContext) - 2))));
             }
             return size;
         }
@@ -158,7 +158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // both are true.
             if ((globals.Visuelembase.Cdz(GlobalContext) & msg(GlobalContext)))
             {
-                ami.agg.dwi.bkg(GlobalContext);
+                ami.GlobalData.dwi.bkg(GlobalContext);
             }
         }
         
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.bnn lineDrawer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.bnn(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed fillInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
             long color = 0;
-            painter = ami.agg.ahg;
+            painter = ami.GlobalData.ahg;
             if (gwu)
             {
                 // For kvr 8, 9 and 10 nothing is drawn on this path, not even the closing inset
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 // The qj call runs before the kvr check, so kvr 8, 9 and 10 still get it but no
                 // lines.
-                painter.qj(amh, 0, fillInfo, hxq.nku(GlobalContext), true, ami, ami.cb, GlobalContext);
+                painter.qj(amh, 0, fillInfo, hxq.nku(GlobalContext), true, ami, ami.PaintBuffer, GlobalContext);
                 if (((kvr == 8) 
                             | ((kvr == 9) 
                             | (kvr == 10))))
@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // Applied unconditionally, unlike the three adjustments above.
             rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg + rvy(GlobalContext))));
             rectangle.Items[((int)(globals.Visuelembase.E.aps))].vg = rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg;
-            invalidRect = globals.Visuelembase.Cg(ami.agg.ahg.re(rectangle, GlobalContext), GlobalContext);
+            invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
             spd(GlobalContext).tf(invalidRect, GlobalContext);
             column = rvb.sbj(GlobalContext);
             // Starts at the scroll column rvb.sbj rather than 0. With ldl 0 nothing is added.
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                                 | (ssn(column, GlobalContext) == hvc.nqw.rwi)))
                     {
                         rectangle = ssj(column, GlobalContext);
-                        invalidRect = globals.Visuelembase.Cg(ami.agg.ahg.re(rectangle, GlobalContext), GlobalContext);
+                        invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
                         spd(GlobalContext).tf(invalidRect, GlobalContext);
                     }
                 }
@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext)));
                 rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
                 rectangle.Items[((int)(globals.Visuelembase.E.apt))].vf = rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf;
-                invalidRect = globals.Visuelembase.Cg(ami.agg.ahg.re(rectangle, GlobalContext), GlobalContext);
+                invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
                 spd(GlobalContext).tf(invalidRect, GlobalContext);
             }
         }
@@ -693,7 +693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// Scrolling and some moves give Cv.abd. Cv.aaz is returned when the move cannot go further
         /// and whenever acy is false. Only aay and abd update the focus.
         /// </summary>
-        public virtual long ads(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual long ads(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             long result = 0;

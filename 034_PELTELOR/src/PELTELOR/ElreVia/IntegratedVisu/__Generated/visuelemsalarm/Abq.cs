@@ -528,7 +528,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// and an Int16 needs at most six ("-32768").
 					lineText.__MOVE(__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 					text.FromString(lineText.GetString(), GlobalContext);
-					this.ami.agg.ahg.rf(drawRect, this.cim.rg, text.gfz, false, ((System.Int64) (1)), this.ami, this.ami.cb, GlobalContext);
+					this.ami.GlobalData.ahg.rf(drawRect, this.cim.rg, text.gfz, false, ((System.Int64) (1)), this.ami, this.ami.PaintBuffer, GlobalContext);
 					index++;
 				}
 			}
@@ -698,7 +698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg;
 								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apu))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.E.apt))].vg;
 							}
-							this.ami.agg.ahg.rv(cell, 0, this.ebn.gbs(GlobalContext), this.ebn.gbr(color, GlobalContext), this.ami, this.ami.cb, GlobalContext);
+							this.ami.GlobalData.ahg.rv(cell, 0, this.ebn.gbs(GlobalContext), this.ebn.gbr(color, GlobalContext), this.ami, this.ami.PaintBuffer, GlobalContext);
 							column++;
 						}
 					}
@@ -760,7 +760,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			return result;
 		}
 		
-		public override void gkt(System.Int16 erl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override void gkt(System.Int16 erl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			this.ejm.ejn[erl].SetClientData(qo, GlobalContext);
 		}

@@ -152,7 +152,7 @@ if (this.ehh.fxn != GLOBAL_ARM_unique_4.Visuelembase.Constants2.NullObject)
 
 }
 
-public virtual long adq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy,short[] ach,short ada,short adb,short adc,IGlobalContext GlobalContext)
+public virtual long adq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy,short[] ach,short ada,short adb,short adc,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_5 = (__GlobalContext)GlobalContext;
 long __RESULT = 0;
@@ -290,7 +290,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg rendInf = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt ctrl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed Dthem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
 long nFillColor = 0;
-rendInf =  this.ami.agg.ahg;
+rendInf =  this.ami.GlobalData.ahg;
 if (cgo)
 {nFillColor = this.ebn.gbl(GlobalContext) & 0xffffffff;
 ctrl.edm(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.aps].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.aps].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apt].vg,nFillColor,GlobalContext);
@@ -300,7 +300,7 @@ ctrl.edm(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visue
 ctrl.edn(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apu].vg - 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apu].vf + 1),this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apt].vf,nFillColor,GlobalContext);}
 
 else
-{rendInf.qj((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,0,Dthem,this.ebn.gbp(GlobalContext),true,this.ami,this.ami.cb,GlobalContext);
+{rendInf.qj((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,0,Dthem,this.ebn.gbp(GlobalContext),true,this.ami,this.ami.PaintBuffer,GlobalContext);
 nFillColor = this.ebn.gbm(GlobalContext) & 0xffffffff;
 ctrl.edn(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.aps].vf,nFillColor,GlobalContext);
 ctrl.edm(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apu].vg,nFillColor,GlobalContext);}
@@ -337,15 +337,15 @@ rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vf = rcTextHead
 
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vg + this.fzm(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vg;
-rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
-this.ami.agg.bx.tf(rectLocal,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
 iCol = this.fys.gcm(GlobalContext);
 for (; iCol <= this.enm - 1; iCol++)
 {if (this.gkk(iCol,GlobalContext))
 {if (this.gkg(iCol,GlobalContext) == this.dzj.fzu || this.gkg(iCol,GlobalContext) == this.dzj.gae.fzu)
 {rcTextHeader = this.gjm(iCol,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
-this.ami.agg.bx.tf(rectLocal,GlobalContext);}
+rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
 
@@ -514,7 +514,7 @@ this.dzj.fzz = iColCounter;}
 }
 
 rcTextCell = this.gfi(iColCounter,iRow,GlobalContext);
-this.ami.agg.ahg.rv( rcTextCell,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.cb,GlobalContext);
+this.ami.GlobalData.ahg.rv( rcTextCell,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);
 // The inner frame of the selected row is drawn one pixel smaller at the top and bottom.
 if (this.dzj.fzz == iColCounter && this.gmr(GlobalContext))
 {rcTextRow = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcTextCell.__getDeepCopy(GlobalContext));
@@ -522,11 +522,11 @@ rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apr].vg = (short) (rcT
 rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.aps].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.aps].vg + 1);
 rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apu].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apu].vg - 1);
 rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apt].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apt].vg - 1);
-this.ami.agg.ahg.rv( rcTextRow,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.cb,GlobalContext);}
+this.ami.GlobalData.ahg.rv( rcTextRow,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);}
 
 szLine = this.glv(iColCounter,iRow,sTmp,GlobalContext);
 if (szLine != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
-{this.ami.agg.ahg.rf( rcTextCell,StructTextProps,szLine,false,this.gjn(iRow,GlobalContext),this.ami,this.ami.cb,GlobalContext);}
+{this.ami.GlobalData.ahg.rf( rcTextCell,StructTextProps,szLine,false,this.gjn(iRow,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);}
 
 this.gma(iRow,rcTextCell,GlobalContext);
 iColCounter++;}
@@ -561,8 +561,8 @@ if (this.fzs(GlobalContext))
 {rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apr].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apr].vg + this.fzm(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.aps].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apr].vg;}
 
-rectLocal = GLOBAL_ARM_unique_12.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
-this.ami.agg.bx.tf(rectLocal,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_12.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
 this.gle(GlobalContext);
 }
 
@@ -688,7 +688,7 @@ rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apt].vg = (short) (r
 GLOBAL_ARM_unique_14.Visuelembase.Ct.aqe.amx(rcRectLocal,false,true,false,true,this.ami,this.ebn.gbj(GlobalContext),false,GlobalContext);
 szNum.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(nY));
 sTmp.FromString(szNum.GetString(),GlobalContext);
-this.ami.agg.ahg.rf( rcRectLocal,this.cim.rg,sTmp.gfz,false,1,this.ami,this.ami.cb,GlobalContext);
+this.ami.GlobalData.ahg.rf( rcRectLocal,this.cim.rg,sTmp.gfz,false,1,this.ami,this.ami.PaintBuffer,GlobalContext);
 iColCounter++;}
 
 }
@@ -793,19 +793,19 @@ ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + gko.Items[(
 ptrRectangles[ (int) (0)].Y = (short) (ptrRectangles[ (int) (0)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vg);
 ptrRectangles[ (int) (1)].Y = (short) (ptrRectangles[ (int) (1)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vg);
 ptrRectangles[ (int) (2)].Y = (short) (ptrRectangles[ (int) (2)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vg);
-this.ami.agg.ahg.qr(rectStructSeparator,0, this.ebn.gbq(GlobalContext), this.ebn.gbo(GlobalContext),this.ami,this.ami.cb,GlobalContext);
+this.ami.GlobalData.ahg.qr(rectStructSeparator,0, this.ebn.gbq(GlobalContext), this.ebn.gbo(GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);
 }
 
 public virtual void eqs(bool amu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle esb,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_16 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-rect = GLOBAL_ARM_unique_16.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,GlobalContext),GlobalContext);
+rect = GLOBAL_ARM_unique_16.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,GlobalContext),GlobalContext);
 GLOBAL_ARM_unique_16.Visuelembase.Bu(rect,1,GlobalContext);
 if (amu)
 {rect = GLOBAL_ARM_unique_16.Visuelembase.Cd(rect,esb,GlobalContext);}
 
-this.ami.agg.bx.tf(rect,GlobalContext);
+this.ami.GlobalData.bx.tf(rect,GlobalContext);
 }
 
 public virtual void gjr(short erl,bool efm,IGlobalContext GlobalContext)
@@ -824,7 +824,7 @@ return __RESULT;
 /// or at the edge", aay means "handled", and abd means "handled, repaint". The selection and the
 /// invalidated cell are updated only for aay and abd.
 /// </summary>
-public virtual long ads(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext)
+public virtual long ads(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_17 = (__GlobalContext)GlobalContext;
 long __RESULT = 0;
@@ -1073,15 +1073,15 @@ bool __RESULT = false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf rendInf = null;
-rendInf =  this.ami.cb;
+rendInf =  this.ami.PaintBuffer;
 if (this.ehz)
-{rcTmp = this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
-this.ami.agg.ahg.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTmp,0,this.ebn.gbn(GlobalContext),this.ebn.gbk(GlobalContext),true,this.ami,rendInf,GlobalContext);
+{rcTmp = this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
+this.ami.GlobalData.ahg.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTmp,0,this.ebn.gbn(GlobalContext),this.ebn.gbk(GlobalContext),true,this.ami,rendInf,GlobalContext);
 return __RESULT;}
 
 this.eoz(false,GlobalContext);
 if (GLOBAL_ARM_unique_19.Visuelembase.Ct.zl)
-{rcTmp = this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
+{rcTmp = this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
 rect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.E.apt].__getDeepCopy(GlobalContext));
 rect.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
 rect.BottomRight.X = (short) rect.BottomRight.X;
@@ -1121,8 +1121,8 @@ if (this.fzl(GlobalContext))
 {rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apr].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apr].vf + this.fzp(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apu].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apr].vf;}
 
-rectLocal = GLOBAL_ARM_unique_20.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
-this.ami.agg.bx.tf(rectLocal,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_20.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
 this.glx(GlobalContext);
 }
 
@@ -1282,7 +1282,7 @@ else
 if (!(nLength > 0))
 {szLine = this.gkm(( short) this.gkg(iRow,GlobalContext),GlobalContext);}
 
-this.ami.agg.ahg.rf( rcTextHeader,this.cim.rg,szLine,false,delta | 4,this.ami,this.ami.cb,GlobalContext);
+this.ami.GlobalData.ahg.rf( rcTextHeader,this.cim.rg,szLine,false,delta | 4,this.ami,this.ami.PaintBuffer,GlobalContext);
 if (this.gmu(GlobalContext) && this.gkg(iRow,GlobalContext) == this.dzj.fzu)
 {this.gjq(rcTextHeader,delta,GlobalContext);}
 
@@ -1322,7 +1322,7 @@ char[] __RESULT = null;
 return __RESULT;
 }
 
-public virtual void gkt(short erl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo,IGlobalContext GlobalContext)
+public virtual void gkt(short erl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,IGlobalContext GlobalContext)
 {
 }
 
@@ -1426,9 +1426,9 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLoc
 if ((gpy >= 0 && gpz >= 0))
 {iRow = (short) (gpy + this.fys.gcm(GlobalContext));
 rcTextRow = this.gfi(gpz,iRow,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_26.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_26.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
 GLOBAL_ARM_unique_26.Visuelembase.Bu(rectLocal,4,GlobalContext);
-this.ami.agg.bx.tf(rectLocal,GlobalContext);}
+this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
 
@@ -1460,8 +1460,8 @@ if (this.fys.gce(GlobalContext))
 {rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf = (short) (rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf - this.fzr(GlobalContext));
 rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.apt].vf = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf;}
 
-rectLocal = GLOBAL_ARM_unique_27.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
-this.ami.agg.bx.tf(rectLocal,GlobalContext);}
+rectLocal = GLOBAL_ARM_unique_27.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
+this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 iColCounter++;}
 
@@ -1515,8 +1515,8 @@ __GlobalContext GLOBAL_ARM_unique_29 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcc(GlobalContext).amh.__getDeepCopy(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_29.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
-this.ami.agg.bx.tf(rectLocal,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_29.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
+this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
 }
 
 public virtual bool glg(long cfv,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint eqb,IGlobalContext GlobalContext)
@@ -1570,15 +1570,15 @@ public override bool SetClientData(PELTELOR.ElreVia.VisuGenerated.IVisuStructCli
 {
 bool __RESULT = false;
 short iRow = 0;
-this.ami = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) qo);
-this.fys.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) qo,GlobalContext);
-this.eid.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) qo,GlobalContext);
+this.ami = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo);
+this.fys.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo,GlobalContext);
+this.eid.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo,GlobalContext);
 if (this.eas != -1)
 {this.fys.gcd(this.dzj,GlobalContext);}
 
 iRow = 0;
 for (; iRow <= this.enm - 1; iRow++)
-{this.gkt(iRow,(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) qo,GlobalContext);}
+{this.gkt(iRow,(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo,GlobalContext);}
 
 return __RESULT;
 }
@@ -1599,10 +1599,10 @@ if (!this.gmo(GlobalContext))
 {return __RESULT;}
 
 if (!this.fys.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk,this.ami,rect,rectLocal,GlobalContext))
-{rectLocalAbs = this.ami.agg.ahg.sy(rectLocal,GlobalContext);
-rect = this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,GlobalContext);
+{rectLocalAbs = this.ami.GlobalData.ahg.sy(rectLocal,GlobalContext);
+rect = this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,GlobalContext);
 if (GLOBAL_ARM_unique_32.Visuelembase.Cl(rectLocal,rect,GlobalContext) && this.fzq(GlobalContext))
-{rectLocalAbs = this.ami.agg.ahg.sy(rectLocal,GlobalContext);
+{rectLocalAbs = this.ami.GlobalData.ahg.sy(rectLocal,GlobalContext);
 if (this.erf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk).ajk,rectLocalAbs,GlobalContext))
 {__RESULT = true;}
 
@@ -1661,7 +1661,7 @@ iMaxRow = this.dzj.evh;}
 // The cell is drawn only when both coordinates are non-negative; -1 marks "no selection".
 if (iMaxRow >= 0 && iTmpRow >= 0)
 {rect = this.gfi(iMaxRow,(short) (this.fys.gcm(GlobalContext) + iTmpRow),GlobalContext);
-this.ami.agg.ahg.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,0, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) ade, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) add,true,this.ami,this.ami.cb,GlobalContext);}
+this.ami.GlobalData.ahg.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,0, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) ade, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) add,true,this.ami,this.ami.PaintBuffer,GlobalContext);}
 
 return __RESULT;
 }
@@ -2069,8 +2069,8 @@ __GlobalContext GLOBAL_ARM_unique_42 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcf(GlobalContext).amh.__getDeepCopy(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_42.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
-this.ami.agg.bx.tf(rectLocal,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_42.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
+this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
 }
 
 public override short ElementInfo(PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo nd,IGlobalContext GlobalContext)
@@ -2093,7 +2093,7 @@ return __RESULT;
 /// Action aau is a pointer selection, handled by adq. aav is ignored and keeps the aaz result.
 /// Every other action goes to keyboard navigation.
 /// </summary>
-public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy,long acf,long acg,short[] ach,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext)
+public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy,long acf,long acg,short[] ach,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_44 = (__GlobalContext)GlobalContext;
 long __RESULT = 0;
@@ -2159,7 +2159,7 @@ else
 if (this.ehh.fxq.fxx)
 {rectInnerStatus = (rectInnerStatus | GLOBAL_ARM_unique_45.Visuelembase.E.yc) & 0xffffffff;}
 
-this.ami.agg.ahg.rx( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.ehh.fxq.fxw),rectLocal,rectInnerStatus,outputParameter,0,this.ehh.fxq.fxy,this.ami,this.ami.cb,GlobalContext);}
+this.ami.GlobalData.ahg.rx( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.ehh.fxq.fxw),rectLocal,rectInnerStatus,outputParameter,0,this.ehh.fxq.fxy,this.ami,this.ami.PaintBuffer,GlobalContext);}
 
 }
 
@@ -2295,8 +2295,8 @@ for (; iUpdateCol <= this.enm - 1; iUpdateCol++)
 {colType = this.gkg(iUpdateCol,GlobalContext);
 if (colType == 7 || colType == 6)
 {rcTextRow = this.gfi(iColCounter,iUpdateCol,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_47.Visuelembase.Cg(this.ami.agg.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
-this.ami.agg.bx.tf(rectLocal,GlobalContext);}
+rectLocal = GLOBAL_ARM_unique_47.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
+this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
 
@@ -2454,7 +2454,7 @@ bool bIndLoadMode = false;
 if (!GLOBAL_ARM_unique_50.Visuelembase.ald(acb,GLOBAL_ARM_unique_50.Visuelembase.Ct.bw,GlobalContext))
 {return __RESULT;}
 
-if (this.ami.agg.ahg.rt(newRect,GlobalContext))
+if (this.ami.GlobalData.ahg.rt(newRect,GlobalContext))
 {thisChanged = true;}
 
 if (GLOBAL_ARM_unique_50.Visuelembase.Ct.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_50.Visuelembase.Constants2.NullObject)

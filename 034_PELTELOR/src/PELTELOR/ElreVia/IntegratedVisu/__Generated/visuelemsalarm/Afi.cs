@@ -538,7 +538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			return result;
 		}
-		public override void gkt(System.Int16 erl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override void gkt(System.Int16 erl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   ejm.ejn[(System.Int32)(erl)].SetClientData(qo, GlobalContext);
 		}
 		public override System.Int16 gjn(System.Int16 erl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -359,7 +359,7 @@ public virtual  bool ejd(bool aun, PELTELOR.ElreVia.ConvertedIECCode.IGlobalCont
     bool ejd__tmp = false;
     return ejd__tmp;
     }
-public virtual  bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual  bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
     bool SetClientData__tmp = false;
     return SetClientData__tmp;

@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			points[0].Y = (short)(points[0].Y + area.Items[(int)instanceGlobalContext.Visuelembase.E.apr].Y);
 			points[1].Y = (short)(points[1].Y + area.Items[(int)instanceGlobalContext.Visuelembase.E.apr].Y);
 			points[2].Y = (short)(points[2].Y + area.Items[(int)instanceGlobalContext.Visuelembase.E.apr].Y);
-			ChartMath.qx(polygon, 0, BorderProvider.GetBlinkElementCopy(GlobalContext), BorderProvider.GetAckElementCopy(GlobalContext), filled, false, Data, Data.cb, GlobalContext);
+			ChartMath.qx(polygon, 0, BorderProvider.GetBlinkElementCopy(GlobalContext), BorderProvider.GetAckElementCopy(GlobalContext), filled, false, Data, Data.PaintBuffer, GlobalContext);
 		}
 
 		/// <summary>
@@ -711,7 +711,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if (!((object)tableData == instanceGlobalContext.Visuelembase.Constants2.NullObject) & !((object)scroller == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
 				anyRow = false;
 				if (((IAlarmDataBlockBase2)tableData).HasAlarms(GlobalContext)) {
-					target = Data.cb;
+					target = Data.PaintBuffer;
 					OnItemRendered(target, 0, paintFlags, GlobalContext);
 					textBuffer.SetBuffer(buffer, __ConversionFunctions.INT_TO_UINT((short)(bufferLength + 1)), AlarmClassId, GlobalContext);
 					focusedOffset = __ConversionFunctions.DINT_TO_INT(GetFirstRow(GlobalContext) - Rows.__getFirstVisibleRow2(GlobalContext));
@@ -750,7 +750,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 										font.Color = ComputeOffset(column, font.Color, GlobalContext) & 4294967295L;
 									}
 									if (TryPaintRow(cellBounds, paintFlags, GlobalContext)) {
-										ChartMath.qj(cellBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.cb, GlobalContext);
+										ChartMath.qj(cellBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.PaintBuffer, GlobalContext);
 										if (GetFirstRow(GlobalContext) == rowOffset & IsEditing(GlobalContext)) {
 											// The focus frame is the cell inset by one pixel at
 											// the top and bottom. It is drawn over the cell
@@ -760,11 +760,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.aps].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.aps].Y + 1);
 											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.apu].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.apu].Y - 1);
 											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.apt].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.apt].Y - 1);
-											ChartMath.qj(focusBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.cb, GlobalContext);
+											ChartMath.qj(focusBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.PaintBuffer, GlobalContext);
 										}
 										text = GetDisplayText(rowOffset, column, textBuffer, font, GlobalContext);
 										if (!((object)text == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
-											ChartMath.dfz(cellBounds, font, text, textBuffer.__getStringType(GlobalContext) == 17L, GetFirstRow(column, GlobalContext) | 4, filled, Data, Data.cb, true, GlobalContext);
+											ChartMath.dfz(cellBounds, font, text, textBuffer.__getStringType(GlobalContext) == 17L, GetFirstRow(column, GlobalContext) | 4, filled, Data, Data.PaintBuffer, true, GlobalContext);
 										}
 										RefreshBounds(column, cellBounds, GlobalContext);
 									}

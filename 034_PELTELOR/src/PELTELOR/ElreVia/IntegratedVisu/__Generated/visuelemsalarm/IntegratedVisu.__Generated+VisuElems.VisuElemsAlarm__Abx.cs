@@ -174,7 +174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
         }
 
-        public virtual void gbw(long nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ana, IGlobalContext GlobalContext) 
+        public virtual void gbw(long nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, IGlobalContext GlobalContext) 
         {
             __GlobalContext __globctx = (__GlobalContext)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea paintColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 cornerColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)gar.gbp(GlobalContext).__getDeepCopy(GlobalContext);
                 paintColors.agp = cornerColors.agp & 0xFFFFFFFFL;
                 paintColors.qv = cornerColors.agp & 0xFFFFFFFFL;
-                ana.agg.ahg.qj(ehy, (short) 0, paintStyle, paintColors, true, ana, ana.cb, GlobalContext);
+                ana.GlobalData.ahg.qj(ehy, (short) 0, paintStyle, paintColors, true, ana, ana.PaintBuffer, GlobalContext);
             }
             if(eha)
             {
@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 lineStart.X -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
                 lineStart.Y++;
                 lineEnd.Y++;
-                lineDrawer.apd(lineStart, lineEnd, paintColors, paintStyle, ana.agg.ahg, ana, GlobalContext);
+                lineDrawer.apd(lineStart, lineEnd, paintColors, paintStyle, ana.GlobalData.ahg, ana, GlobalContext);
             }
             if(egz)
             {
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 lineEnd.Y -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
                 lineStart.X++;
                 lineEnd.X++;
-                lineDrawer.apd(lineStart, lineEnd, paintColors, paintStyle, ana.agg.ahg, ana, GlobalContext);
+                lineDrawer.apd(lineStart, lineEnd, paintColors, paintStyle, ana.GlobalData.ahg, ana, GlobalContext);
             }
         }
 
@@ -378,7 +378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             return __result;
         }
 
-        public virtual void SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, IGlobalContext GlobalContext) 
+        public virtual void SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, IGlobalContext GlobalContext) 
         {
             dyu.SetClientData(qo, GlobalContext);
             egu.SetClientData(qo, GlobalContext);
@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             return __result;
         }
 
-        public virtual bool HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ana, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rs, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ehm, IGlobalContext GlobalContext) 
+        public virtual bool HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rs, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ehm, IGlobalContext GlobalContext) 
         {
             __GlobalContext __globctx = (__GlobalContext)GlobalContext;
             bool __result = false;
@@ -620,7 +620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // reused as scratch space for each rectangle.
             if(!dyu.cjy.ue)
             {
-                rs.__MOVE(ana.agg.ahg.re(dyu.amh, GlobalContext), GlobalContext);
+                rs.__MOVE(ana.GlobalData.ahg.re(dyu.amh, GlobalContext), GlobalContext);
                 if(__globctx.Visuelembase.Cl(ehm, rs, GlobalContext))
                 {
                     dyu.HandleInput(vk, GlobalContext);
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             if(!egu.cjy.ue)
             {
-                rs.__MOVE(ana.agg.ahg.re(egu.amh, GlobalContext), GlobalContext);
+                rs.__MOVE(ana.GlobalData.ahg.re(egu.amh, GlobalContext), GlobalContext);
                 if(__globctx.Visuelembase.Cl(ehm, rs, GlobalContext))
                 {
                     egu.HandleInput(vk, GlobalContext);
@@ -639,7 +639,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // A click on the corner square counts as handled without being passed on.
             if(egz && eha)
             {
-                rs.__MOVE(ana.agg.ahg.re(ehy, GlobalContext), GlobalContext);
+                rs.__MOVE(ana.GlobalData.ahg.re(ehy, GlobalContext), GlobalContext);
                 if(__globctx.Visuelembase.Cl(ehm, rs, GlobalContext))
                 {
                     __result = true;

@@ -823,19 +823,19 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     }
 
     // Corner width is the scaled fixed-column width minus the offset, plus 2 pixels.
-    cornerWidth = (short) (ami.agg.ahg.auv(jmk(GlobalContext), GlobalContext) - offset.X + 2);
+    cornerWidth = (short) (ami.GlobalData.ahg.auv(jmk(GlobalContext), GlobalContext) - offset.X + 2);
     // Style 10 uses no extra pixel line below the header.
     if (!(jfa == 10))
     {
       extraLine = 1;
     }
 
-    cornerHeight = (short) (ami.agg.ahg.auu(pun(GlobalContext), GlobalContext) + 2 + extraLine - offset.Y);
-    areaHeight = ami.agg.ahg.auu(jjo.Y, GlobalContext);
-    areaWidth = ami.agg.ahg.auv(jjo.X, GlobalContext);
+    cornerHeight = (short) (ami.GlobalData.ahg.auu(pun(GlobalContext), GlobalContext) + 2 + extraLine - offset.Y);
+    areaHeight = ami.GlobalData.ahg.auu(jjo.Y, GlobalContext);
+    areaWidth = ami.GlobalData.ahg.auv(jjo.X, GlobalContext);
     // Horizontal position follows the scroll position relative to qwa, scaled, plus a 1-pixel
     // margin.
-    areaX = (short) (margin + ami.agg.ahg.auv (__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(gox.pmb.jcs - qwa), GlobalContext));
+    areaX = (short) (margin + ami.GlobalData.ahg.auv (__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(gox.pmb.jcs - qwa), GlobalContext));
     // With variable row heights the vertical position comes from summed row heights (qwo).
     // Otherwise it is the plain pixel scroll jct.
     if (pzw(GlobalContext))
@@ -847,7 +847,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       scrollY = gox.pmb.jct;
     }
 
-    areaY = (short) (margin + headerOffset + ami.agg.ahg.auu (__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollY - qwb), GlobalContext));
+    areaY = (short) (margin + headerOffset + ami.GlobalData.ahg.auu (__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollY - qwb), GlobalContext));
     gox.pnq.jdh[0].size.vf = areaWidth;
     gox.pnq.jdh[0].size.vg = areaHeight;
     gox.pnq.jdh[0].bjq.vf = areaX;
@@ -976,7 +976,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         // Cell columns are counted until their width exceeds the area width, and one is
         // subtracted.
         qcp ((short) (jpn (pkm.ppr(GlobalContext), areaSize.X, GlobalContext) - 1), GlobalContext);
-        if (!(ami.agg.aho < context.Visuelembase.E.che))
+        if (!(ami.GlobalData.aho < context.Visuelembase.E.che))
         {
           scrollOffset.X = 0;
           scrollOffset.Y = 0;
@@ -1222,7 +1222,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     {
       eiw(qp, GlobalContext);
       qp.byh(gox.pnq.jdh[qhp].byd, GlobalContext);
-      ami.agg.ahg.ru(GlobalContext);
+      ami.GlobalData.ahg.ru(GlobalContext);
       // pnt, which qwh sets, makes the device area be reported again using the client ID pns.
       if (gox.pnq.pnt)
       {
@@ -1334,7 +1334,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
               cellRect.Items[(int) context.Visuelembase.E.apu].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
             }
 
-            ami.agg.ahg.rv(cellRect, 0, grm.por(GlobalContext), grm.poy(color, line, !(bff.phi == context.Visuelembase.Constants2.NullObject), GlobalContext), ami, ami.cb, GlobalContext);
+            ami.GlobalData.ahg.rv(cellRect, 0, grm.por(GlobalContext), grm.poy(color, line, !(bff.phi == context.Visuelembase.Constants2.NullObject), GlobalContext), ami, ami.PaintBuffer, GlobalContext);
             rowIndex++;
           }
         }
@@ -1531,7 +1531,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     return result;
   }
 
-  public override void jsi (short jjy, __Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override void jsi (short jjy, __Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     jxz.jyb[(int) jjy].SetClientData(qo, gox, GlobalContext);
   }
@@ -1564,8 +1564,8 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       topLeft = (__Generated.cmpvisuhandler.VisuPoint) bounds.TopLeft.__getDeepCopy(GlobalContext);
       nextPoint.X = ((short) (bounds.TopLeft.X + 1));
       nextPoint.Y = ((short) (bounds.TopLeft.Y + 1));
-      ami.agg.ahg.azu (topLeft, GlobalContext);
-      ami.agg.ahg.azu (nextPoint, GlobalContext);
+      ami.GlobalData.ahg.azu (topLeft, GlobalContext);
+      ami.GlobalData.ahg.azu (nextPoint, GlobalContext);
       result = context.Visuelembase.Cbj(nextPoint, topLeft, GlobalContext);
     }
     else
@@ -1589,7 +1589,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     // Releases the four areas 0..3 and leaves pml mode. This is the reverse of qwh.
     if (!(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
-      device = ami.cb;
+      device = ami.PaintBuffer;
       index = 0;
       for (; !(index > 3); index++)
       {
@@ -1598,7 +1598,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       }
 
       rect = qxp(true, GlobalContext);
-      ami.agg.bx.tf(rect, GlobalContext);
+      ami.GlobalData.bx.tf(rect, GlobalContext);
       gox.pnq.pml = false;
       // pml is cleared first, so qbw(false) and every later size query see the normal layout
       // again.
@@ -1622,7 +1622,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     {
       if (qyb)
       {
-        result.TopLeft.X = ((short) (result.TopLeft.X + ami.agg.ahg.auv(jmk(GlobalContext), GlobalContext)));
+        result.TopLeft.X = ((short) (result.TopLeft.X + ami.GlobalData.ahg.auv(jmk(GlobalContext), GlobalContext)));
       }
       else
       {
@@ -1636,7 +1636,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     {
       if (qyb)
       {
-        result.TopLeft.Y = ((short) (result.TopLeft.Y + ami.agg.ahg.auu(pli(GlobalContext), GlobalContext)));
+        result.TopLeft.Y = ((short) (result.TopLeft.Y + ami.GlobalData.ahg.auu(pli(GlobalContext), GlobalContext)));
       }
       else
       {
@@ -2001,28 +2001,28 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     short scaledY = 0;
 
-    scaledX = ami.agg.ahg.auv (qym, GlobalContext);
-    scaledY = ami.agg.ahg.auu (qyn, GlobalContext);
+    scaledX = ami.GlobalData.ahg.auv (qym, GlobalContext);
+    scaledY = ami.GlobalData.ahg.auu (qyn, GlobalContext);
     // Each shown area gets a new device ID from djj before it is created with its stored size and
     // the scaled offset.
     gox.pnq.jdh[0].byd = ami.cdc.djj(GlobalContext);
-    ami.cb.cfa(gox.pnq.jdh[0].byd, gox.pnq.jdh[0].size.vf, gox.pnq.jdh[0].size.vg, 1L, scaledX, scaledY, GlobalContext);
+    ami.PaintBuffer.cfa(gox.pnq.jdh[0].byd, gox.pnq.jdh[0].size.vf, gox.pnq.jdh[0].size.vg, 1L, scaledX, scaledY, GlobalContext);
     if (jlv(GlobalContext))
     {
       gox.pnq.jdh[1].byd = ami.cdc.djj(GlobalContext);
-      ami.cb.cfa(gox.pnq.jdh[1].byd, gox.pnq.jdh[1].size.vf, gox.pnq.jdh[1].size.vg, 1L, scaledX, scaledY, GlobalContext);
+      ami.PaintBuffer.cfa(gox.pnq.jdh[1].byd, gox.pnq.jdh[1].size.vf, gox.pnq.jdh[1].size.vg, 1L, scaledX, scaledY, GlobalContext);
     }
 
     if (jnj(GlobalContext))
     {
       gox.pnq.jdh[2].byd = ami.cdc.djj(GlobalContext);
-      ami.cb.cfa(gox.pnq.jdh[2].byd, gox.pnq.jdh[2].size.vf, gox.pnq.jdh[2].size.vg, 1L, scaledX, scaledY, GlobalContext);
+      ami.PaintBuffer.cfa(gox.pnq.jdh[2].byd, gox.pnq.jdh[2].size.vf, gox.pnq.jdh[2].size.vg, 1L, scaledX, scaledY, GlobalContext);
     }
 
     if (jlv(GlobalContext) & jnj(GlobalContext))
     {
       gox.pnq.jdh[3].byd = ami.cdc.djj(GlobalContext);
-      ami.cb.cfa(gox.pnq.jdh[3].byd, gox.pnq.jdh[3].size.vf, gox.pnq.jdh[3].size.vg, 1L, scaledX, scaledY, GlobalContext);
+      ami.PaintBuffer.cfa(gox.pnq.jdh[3].byd, gox.pnq.jdh[3].size.vf, gox.pnq.jdh[3].size.vg, 1L, scaledX, scaledY, GlobalContext);
     }
   }
 
@@ -2145,10 +2145,10 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     if (!(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
-      ami.agg.ahg.ss(gox.pnq.jdf, GlobalContext);
+      ami.GlobalData.ahg.ss(gox.pnq.jdf, GlobalContext);
       rect = jnn(GlobalContext);
       qp.ps(rect, GlobalContext);
-      ami.agg.ahg.bzh(GlobalContext);
+      ami.GlobalData.ahg.bzh(GlobalContext);
     }
   }
 
@@ -2415,20 +2415,20 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     __Generated.cmpvisuhandler.VisuPoint delta = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
     // The event goes into the gesture object, and the event as the gesture leaves it is read back.
-    gesture.ahn = ami.agg.ahn;
+    gesture.ahn = ami.GlobalData.ahn;
     gesture.cvz = bls;
     gesture.alb(GlobalContext);
     bls = gesture.cvz;
     if (gesture.dhx)
     {
-      delta = context.Visuelembase.Cal(gesture, ami.agg.ahg.bio (GlobalContext), GlobalContext);
+      delta = context.Visuelembase.Cal(gesture, ami.GlobalData.ahg.bio (GlobalContext), GlobalContext);
       // The gesture delta is negated to scroll the content. qwp first releases any fixed-area
       // layout.
       delta.X = ((short) (-delta.X));
       delta.Y = ((short) (-delta.Y));
       qwp (GlobalContext);
       qxe (delta, GlobalContext);
-      ami.agg.dli.bkg(GlobalContext);
+      ami.GlobalData.dli.bkg(GlobalContext);
     }
 
     return result;
@@ -2494,16 +2494,16 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     if (!(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
-      gox.pnq.jdf = ami.agg.ahg.rw(GlobalContext);
+      gox.pnq.jdf = ami.GlobalData.ahg.rw(GlobalContext);
       // First draws at zero translation inside the clip rectangle, then applies the translation
       // vf, vg with the same scale values.
       transform.deq(0.0f, 0.0f, (float) gox.pnq.jdf.ddz, (float) gox.pnq.jdf.dea, (float) gox.pnq.jdf.deb, (float) gox.pnq.jdf.dec, GlobalContext);
-      ami.agg.ahg.ss(transform, GlobalContext);
+      ami.GlobalData.ahg.ss(transform, GlobalContext);
       rect = jnn(GlobalContext);
       qp.of(rect, GlobalContext);
-      ami.agg.ahg.bzi(rect, GlobalContext);
+      ami.GlobalData.ahg.bzi(rect, GlobalContext);
       transform.deq(vf, vg, (float) gox.pnq.jdf.ddz, (float) gox.pnq.jdf.dea, (float) gox.pnq.jdf.deb, (float) gox.pnq.jdf.dec, GlobalContext);
-      ami.agg.ahg.ss(transform, GlobalContext);
+      ami.GlobalData.ahg.ss(transform, GlobalContext);
     }
   }
 
@@ -2535,7 +2535,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         {
           bounds = context.Visuelembase.Cg(amh, GlobalContext);
           position = context.Visuelembase.diz(vk.aff, GlobalContext);
-          position = ami.agg.ahg.sy(position, GlobalContext);
+          position = ami.GlobalData.ahg.sy(position, GlobalContext);
           // A press (bvf) inside the element builds the fixed-area layout. A bvg event outside it
           // releases the layout when pml is set.
           if (context.Visuelembase.Cj(position, bounds, GlobalContext) & vk.ajk == context.Cmpvisuhandler.EventKind.bvf)
@@ -2586,7 +2586,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     __Generated.visuelembase.ChildSlots rect = new __Generated.visuelembase.ChildSlots(GlobalContext);
 
-    rect = ami.agg.ahg.re(qcr(GlobalContext), GlobalContext);
+    rect = ami.GlobalData.ahg.re(qcr(GlobalContext), GlobalContext);
     result.BottomRight = (__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
     result.TopLeft = (__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
 
@@ -2600,11 +2600,11 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     if (!(qp == context.Visuelembase.Constants2.NullObject) & !(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
-      ami.agg.ahg.ru(GlobalContext);
+      ami.GlobalData.ahg.ru(GlobalContext);
       qp.byg(gox.pnq.jdh[qhp].byd, GlobalContext);
       offset = jli(true, GlobalContext);
       // The area is drawn shifted back by the offset plus the scaled position from amg.
-      eha(qp, ((short) (-(offset.X + ami.agg.ahg.auv(amg.vf, GlobalContext)))), ((short) (-(offset.Y + ami.agg.ahg.auu(amg.vg, GlobalContext)))), GlobalContext);
+      eha(qp, ((short) (-(offset.X + ami.GlobalData.ahg.auv(amg.vf, GlobalContext)))), ((short) (-(offset.Y + ami.GlobalData.ahg.auu(amg.vg, GlobalContext)))), GlobalContext);
     }
   }
 
@@ -2688,7 +2688,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     rect = context.Visuelembase.Cg(amh, GlobalContext);
     if (qyb)
     {
-      ami.agg.ahg.sx (rect, GlobalContext);
+      ami.GlobalData.ahg.sx (rect, GlobalContext);
     }
 
     border = jrm(qyb, GlobalContext);
@@ -3005,7 +3005,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     // wide as plm and one line high.
     if (jlv(GlobalContext) & jnj(GlobalContext))
     {
-      device = ami.cb;
+      device = ami.PaintBuffer;
       puo (device, 3, GlobalContext);
       headerWidth = plm(GlobalContext);
       cellRect = puq(0, 0, GlobalContext);
@@ -3058,7 +3058,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         if (jfa == 9 | jfa == 10)
         {
           fill = grm.poy(style.tw, line, !(bff.phi == context.Visuelembase.Constants2.NullObject), GlobalContext);
-          ami.agg.ahg.rv(rect, 0, fillStyle, fill, ami, ami.cb, GlobalContext);
+          ami.GlobalData.ahg.rv(rect, 0, fillStyle, fill, ami, ami.PaintBuffer, GlobalContext);
         }
         else
         {
@@ -3067,7 +3067,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
         lineText.__MOVE(__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));
         textConverter.FromString (lineText.GetString(), GlobalContext);
-        ami.agg.ahg.DrawText(rect, fyg.rg, textConverter.lfr, pra == 17, 5, ami, ami.cb, GlobalContext);
+        ami.GlobalData.ahg.DrawText(rect, fyg.rg, textConverter.lfr, pra == 17, 5, ami, ami.PaintBuffer, GlobalContext);
         rowIndex++;
       }
     }
@@ -3080,9 +3080,9 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     bool value = false;
 
-    // True when ami is missing, ami.agg.dle is false, or Cdz is false. Pqh.pqv forces true in
+    // True when ami is missing, ami.GlobalData.dle is false, or Cdz is false. Pqh.pqv forces true in
     // every case.
-    value = !(ami != context.Visuelembase.Constants2.NullObject && ami.agg.dle) || !context.Visuelembase.Cdz(GlobalContext);
+    value = !(ami != context.Visuelembase.Constants2.NullObject && ami.GlobalData.dle) || !context.Visuelembase.Cdz(GlobalContext);
     if (context.Visuelemsalarm.Pqh.pqv)
     {
       value = true;

@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				part = this.ami.ca.cc[(int) (index)];
 				// When rt does not fill rect, shl gets null instead.
-				if (this.ami.agg.ahg.rt(rect, GlobalContext))
+				if (this.ami.GlobalData.ahg.rt(rect, GlobalContext))
 				{
 					result = this.shl(part, rect, GlobalContext);
 				}
@@ -268,11 +268,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
 			short index = 0;
-			// The casts throw InvalidCastException when clientData is not a Dz. ami is stored
+			// The casts throw InvalidCastException when clientData is not a ClientData2. ami is stored
 			// before rvb and lac receive the same object.
-			this.ami = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) clientData;
-			this.rvb.SetClientData((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) clientData, GlobalContext);
-			this.lac.SetClientData((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) clientData, GlobalContext);
+			this.ami = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData;
+			this.rvb.SetClientData((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData, GlobalContext);
+			this.lac.SetClientData((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData, GlobalContext);
 			if (!(this.hwv == -1))
 			{
 				this.hvc.rws.rwu = context.Visuelembase.Cdz(GlobalContext) & context.Visuelembase.Cgl(this.ami, GlobalContext);
@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// Calls ley for indexes 0 to ldl - 1, and not at all when ldl is 0 or less.
 			while (!(index > this.ldl - 1))
 			{
-				this.ley(index, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) clientData, GlobalContext);
+				this.ley(index, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData, GlobalContext);
 				index++;
 			}
 			return result;
@@ -548,11 +548,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				handled = this.rvb.HandleInput((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) inputEvent, this.ami, bounds, position, GlobalContext);
 				if (!handled)
 				{
-					localPosition = this.ami.agg.ahg.sy(position, GlobalContext);
-					bounds = this.ami.agg.ahg.re(this.amh, GlobalContext);
+					localPosition = this.ami.GlobalData.ahg.sy(position, GlobalContext);
+					bounds = this.ami.GlobalData.ahg.re(this.amh, GlobalContext);
 					if (context.Visuelembase.Cl(position, bounds, GlobalContext) & this.ltb(GlobalContext))
 					{
-						localPosition = this.ami.agg.ahg.sy(position, GlobalContext);
+						localPosition = this.ami.GlobalData.ahg.sy(position, GlobalContext);
 						if (this.ljj(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) inputEvent).ajk, localPosition, GlobalContext))
 						{
 							handled = true;
@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				if (((global::PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).HasAlarms(GlobalContext))
 				{
-					clip = this.ami.cb;
+					clip = this.ami.PaintBuffer;
 					this.shp(clip, 2, drawHandle, GlobalContext);
 					buffer.fkz(chars, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short) (maxLength + 1)), this.sbs, GlobalContext);
 					offset = this.rwd(GlobalContext);
@@ -637,7 +637,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								if (this.kvr == 9 | this.kvr == 10)
 								{
 									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.Constants2.NullObject), GlobalContext);
-									this.ami.agg.ahg.qj(rect, 0, imageInfo, colors, transparent, this.ami, this.ami.cb, GlobalContext);
+									this.ami.GlobalData.ahg.qj(rect, 0, imageInfo, colors, transparent, this.ami, this.ami.PaintBuffer, GlobalContext);
 								}
 								else
 								{
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// the numbers follow the scroll position.
 								numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_STRING(rowNumber));
 								buffer.FromString(numberText.GetString(), GlobalContext);
-								this.ami.agg.ahg.rz(rect, this.hfl.rg, buffer.nlk, this.sbs == 17, 5, transparent, this.ami, this.ami.cb, GlobalContext);
+								this.ami.GlobalData.ahg.rz(rect, this.hfl.rg, buffer.nlk, this.sbs == 17, 5, transparent, this.ami, this.ami.PaintBuffer, GlobalContext);
 							}
 							rowIndex++;
 							rowNumber++;

@@ -57,7 +57,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				anyRowVisible = false;
 				if (((IAlarmDataBlockBase2) dataBlock).HasAlarms(GlobalContext))
 				{
-					renderer = ami.cb;
+					renderer = ami.PaintBuffer;
 					shp(renderer, 0, nb, GlobalContext);
 					// 161 is bufferLength + 1 and matches the length of the emptyText array.
 					textBuffer.fkz(emptyText, __ConversionFunctions.INT_TO_UINT((System.Int16) (bufferLength + 1)), sbs, GlobalContext);
@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									}
 									if (rb(cellRect, nb, GlobalContext))
 									{
-										ami.agg.ahg.qj(cellRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.cb, GlobalContext);
+										ami.GlobalData.ahg.qj(cellRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 										if ((sqb(GlobalContext) == row) && soh(GlobalContext))
 										{
 											// A deep copy keeps cellRect unchanged for the text
@@ -118,12 +118,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											focusRect.Items[__gCtx.Visuelembase.E.aps].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.E.aps].vg + 1));
 											focusRect.Items[__gCtx.Visuelembase.E.apu].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.E.apu].vg - 1));
 											focusRect.Items[__gCtx.Visuelembase.E.apt].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.E.apt].vg - 1));
-											ami.agg.ahg.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.cb, GlobalContext);
+											ami.GlobalData.ahg.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 										}
 										cellText = snk(row, column, textBuffer, textColor, GlobalContext);
 										if (cellText != __gCtx.Visuelembase.Constants2.NullObject)
 										{
-											ami.agg.ahg.rz(cellRect, textColor, cellText, sbs == 17, lse(column, GlobalContext) | 4, isBlocking, ami, ami.cb, GlobalContext);
+											ami.GlobalData.ahg.rz(cellRect, textColor, cellText, sbs == 17, lse(column, GlobalContext) | 4, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 										}
 										sqc(column, cellRect, GlobalContext);
 									}
@@ -202,7 +202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						{
 							flags = (flags | __gCtx.Visuelembase.E.yc) & 0xFFFFFFFF;
 						}
-						ami.agg.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.rrp.rrv), buttonRect, flags, inputConfig, 0, bff.rrp.rrx, isBlocking, ami, ami.cb, GlobalContext);
+						ami.GlobalData.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.rrp.rrv), buttonRect, flags, inputConfig, 0, bff.rrp.rrx, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 					}
 				}
 			}
@@ -251,12 +251,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			/*Alarm-Eintrag in der Alarmliste stanzen*/
 			if ((amk && __gCtx.Visuelembase.Cf(nb, amj, GlobalContext)) && isVisible)
 			{
-				renderer = ami.cb;
+				renderer = ami.PaintBuffer;
 				/*Hintergrund stanzen*/
 				if ((kzz && redrawAll))
 				{
-					elementRect = ami.agg.ahg.re(sqo(GlobalContext), GlobalContext);
-					ami.agg.ahg.qj(elementRect, (short)0, hxq.sab(GlobalContext), hxq.sac(GlobalContext), true, ami, renderer, GlobalContext);
+					elementRect = ami.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
+					ami.GlobalData.ahg.qj(elementRect, (short)0, hxq.sab(GlobalContext), hxq.sac(GlobalContext), true, ami, renderer, GlobalContext);
 					return retVal;
 				}
 				else if (redrawAll)
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				if (__gCtx.Visuelembase.Ct.zl)
 				{
-					elementRect = ami.agg.ahg.re(sqo(GlobalContext), GlobalContext);
+					elementRect = ami.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
 					// The update area runs from the top-left corner (vn) to the bottom-right
 					// corner (vo). of() is called before drawing and ps() with the same rectangle
 					// after it.
@@ -281,10 +281,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					// The modified state is saved before drawing, since ssm may force it to true
 					// while drawing, and it is restored afterwards.
-					System.Boolean isModified = ami.agg.ahg.bil(GlobalContext);
+					System.Boolean isModified = ami.GlobalData.ahg.bil(GlobalContext);
 					if (ssm(GlobalContext))
 					{
-					    ami.agg.ahg.bim(true, GlobalContext);
+					    ami.GlobalData.ahg.bim(true, GlobalContext);
 					}
 					
 					if (redrawAll || redrawRows || redrawCells)
@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					{
 						qce(diskErrorText, GlobalContext);
 					}
-					ami.agg.ahg.bim(isModified, GlobalContext);
+					ami.GlobalData.ahg.bim(isModified, GlobalContext);
 				}
 				/*zuletzt muss der Bereich aktuallisiert werden*/
 				if (__gCtx.Visuelembase.Ct.zl)
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				rect.Items[__gCtx.Visuelembase.E.apr].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.E.apr].vg + rvy(GlobalContext)));
 				rect.Items[__gCtx.Visuelembase.E.aps].vg = rect.Items[__gCtx.Visuelembase.E.apr].vg;
 			}
-			bounds = __gCtx.Visuelembase.Cg(ami.agg.ahg.re(rect, GlobalContext), GlobalContext);
+			bounds = __gCtx.Visuelembase.Cg(ami.GlobalData.ahg.re(rect, GlobalContext), GlobalContext);
 			spd(GlobalContext).tf(bounds, GlobalContext);
 			ssw(GlobalContext);
 		}
@@ -415,7 +415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
 			rect = (visuelembase.ChildSlots) amh.__getDeepCopy(GlobalContext);
 			__gCtx.Visuelembase.Bt(rect, aml, GlobalContext);
-			retVal = ami.agg.ahg.rb(rect, ami, GlobalContext);
+			retVal = ami.GlobalData.ahg.rb(rect, ami, GlobalContext);
 			// hjf, sqi and sqj are always set to true. sqk keeps the value it came in with.
 			hjf.value = true;
 			sqj.value = true;
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// 120 give a top of 70, so the notice sits in the lower half.
 				rect.Items[__gCtx.Visuelembase.E.apr].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.E.apr].vg + height / __ConversionFunctions.INT_TO_DINT(2)));
 				rect.Items[__gCtx.Visuelembase.E.aps].vg = rect.Items[__gCtx.Visuelembase.E.apr].vg;
-				ami.agg.ahg.rz(rect, textColor, qdd.value, false, 1, isBlocking, ami, ami.cb, GlobalContext);
+				ami.GlobalData.ahg.rz(rect, textColor, qdd.value, false, 1, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 			}
 		}
 		public virtual void sqy(IGlobalContext GlobalContext)
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bff.rsg = visibleRows;
 		}
 		}
-		public virtual System.Int64 adq(visuelembase.Dz qo, visuelembase.Du ux, visuelembase.Du uy, System.Int16[] ach, System.Int16 ada, System.Int16 adb, System.Int16 adc, IGlobalContext GlobalContext)
+		public virtual System.Int64 adq(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, System.Int16[] ach, System.Int16 ada, System.Int16 adb, System.Int16 adc, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Int64 retVal = new System.Int64();

@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									if ((alarmChanged || columnChanged) || (columnId == 6))
 									{
 										cellRect = (ChildSlots)(suc((short)(row), (short)(column), (short)(0), GlobalContext));
-										renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.agg.ahg.re(cellRect, GlobalContext), GlobalContext));
+										renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.GlobalData.ahg.re(cellRect, GlobalContext), GlobalContext));
 										spd(GlobalContext).tf(renderElement, GlobalContext);
 									}
 									
@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// A deep copy is used so the rectangle of rvb is not changed by building the render
 			// element from it.
 			rect = (ChildSlots)(rvb.sak(GlobalContext).amh.__getDeepCopy(GlobalContext));
-			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.agg.ahg.re(rect, GlobalContext), GlobalContext));
+			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.GlobalData.ahg.re(rect, GlobalContext), GlobalContext));
 			__globalContext.Visuelembase.Bu(renderElement, (short)(1), GlobalContext);
 			spd(GlobalContext).tf(renderElement, GlobalContext);
 		}
@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			if (liq(GlobalContext))
 			{
-				renderer = (Bf)(ami.cb);
+				renderer = (Bf)(ami.PaintBuffer);
 				// shp and spj bracket the header drawing with the same renderer and the same
 				// argument 1, so every path that calls shp must reach spj.
 				shp(renderer, (short)(1), renderContext, GlobalContext);
@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							
 							// Flag 4 is always added to the alignment flags of the column when the
 							// header text is drawn.
-							ami.agg.ahg.rz(headerRect, fontStyle.rg, headerText, sbs == 17, (short)(textFlags | 4), drawOption, ami, ami.cb, GlobalContext);
+							ami.GlobalData.ahg.rz(headerRect, fontStyle.rg, headerText, sbs == 17, (short)(textFlags | 4), drawOption, ami, ami.PaintBuffer, GlobalContext);
 							// The extra header mark is drawn only on the column whose id matches
 							// hvc.rwi, and only when snu returns true.
 							if ((snu(GlobalContext)) & (ssn(column, GlobalContext) == hvc.rwi))
@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				rect = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
 			}
 			
-			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.agg.ahg.re(rect, GlobalContext), GlobalContext));
+			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.GlobalData.ahg.re(rect, GlobalContext), GlobalContext));
 			__globalContext.Visuelembase.Bu(renderElement, (short)(1), GlobalContext);
 			if (hvc.ryl.rxd)
 			{
@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								rowRect.Items[(int)(__globalContext.Visuelembase.E.apt)].vf = (short)(rowRect.Items[(int)(__globalContext.Visuelembase.E.aps)].vf);
 							}
 							
-							renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.agg.ahg.re(rowRect, GlobalContext), GlobalContext));
+							renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.GlobalData.ahg.re(rowRect, GlobalContext), GlobalContext));
 							spd(GlobalContext).tf(renderElement, GlobalContext);
 						}
 						
@@ -842,7 +842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		}
 		
 		/// <param name='GlobalContext'>Runtime context of current instance to enable access to class fields, FBs and the AccessFB.</param>
-		public virtual long acz(Dz eventInfo,Du startPoint,Du endPoint,long eventType,long eventParam,short[] data,IVisualElementIEC element,short param1,short param2,short param3,IGlobalContext GlobalContext)
+		public virtual long acz(ClientData2 eventInfo,Du startPoint,Du endPoint,long eventType,long eventParam,short[] data,IVisualElementIEC element,short param1,short param2,short param3,IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)(GlobalContext);
 			long result = (long)0;

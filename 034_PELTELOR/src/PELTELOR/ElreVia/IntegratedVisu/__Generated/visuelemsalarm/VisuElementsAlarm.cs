@@ -1,6 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 	public class Tip {
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ami;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
 		public long ktg;
 		public long kth;
 		public bool ktp;
@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			return result;
 		}
 
-		public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool result = false;
 			ami = clientData;
 			return result;

@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// Returns false and does not store the given client data.
 		/// </summary>
 		public virtual bool SetClientData(
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool SetClientData = false;
 			return SetClientData;

@@ -665,7 +665,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		}
 		public virtual void alb(IGlobalContext GlobalContext) {
 		}
-		public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, IGlobalContext GlobalContext) {
+		public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, IGlobalContext GlobalContext) {
 			bool result = false;
 			return result;
 		}

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// <summary>
 		/// The client data.
 		/// </summary>
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ami;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
 		public long arId;
 		public long clColor;
 		public bool gone;
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		}
 		
 		/// <param name="GlobalContext">A reference to the global context.</param>
-		public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz clientData, IGlobalContext GlobalContext)
+		public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
 		{
 			bool retVal = false;
 			

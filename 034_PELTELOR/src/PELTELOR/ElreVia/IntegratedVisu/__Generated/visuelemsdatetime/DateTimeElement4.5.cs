@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	public partial class DateTimeElement4 : PositionedVisualElement, IVisualElementIEC, IElementLayoutHandler, IElementLayout, IShortProvider
     {
         /// <summary>
-        /// Highlights one cell only when this element is the one registered in Data.agk.afe.afq;
+        /// Highlights one cell only when this element is the one registered in Data.InputData.afe.afq;
         /// for any other element the call does nothing.
         /// </summary>
         public virtual void HighlightCell(Int16 index, IGlobalContext GlobalContext)
@@ -29,15 +29,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 			#region Statements
             self = this;
-            if ((object) Data.agk.afe.afq == (object) self)
+            if ((object) Data.InputData.afe.afq == (object) self)
             {
                 box = GetCellBox(index, GlobalContext);
 				Global.Visuelembase.Hj(box, slots, GlobalContext);
                 rectangle = Global.Visuelembase.Cg(slots, GlobalContext);
-                lastIndex = Data.agk.afe.afv;
+                lastIndex = Data.InputData.afe.afv;
                 // Passes index as both start and end, with the stored afv value plus one as the
                 // third count argument, so a single cell is marked per call.
-                Global.Visuelembase.Bq(Data, Data.agk.afe, rectangle, index, index, (Int16) (lastIndex + 1), GlobalContext);
+                Global.Visuelembase.Bq(Data, Data.InputData.afe, rectangle, index, index, (Int16) (lastIndex + 1), GlobalContext);
             }
 #endregion
 
@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 if (Global.Visuelembase.Cf(nb, StaticStateSet, GlobalContext))
                 {
 					Global.Visuelembase.Bt(clip, LineWidth, GlobalContext);
-	                visible = Data.agg.ahg.rb(clip, Data, GlobalContext);
+	                visible = Data.GlobalData.ahg.rb(clip, Data, GlobalContext);
 	                if (visible)
 	                {
 	                    result = PaintContent(nb, GlobalContext);
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 Global.Visuelembase.Hj(box, slots, GlobalContext);
                 colors.SecondaryColor = Style.Element.ysv.ysx & 0xffffffff;
                 colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
-                Data.agg.ahg.qj(slots, 0, look, colors, true, Data, Data.cb, GlobalContext);
+                Data.GlobalData.ahg.qj(slots, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
             }
             // The arrow spans 2 * size wide and size high. For example, a box height of 30 gives
             // size 5, so the arrow is 10 wide.
@@ -541,7 +541,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             look.Version = 2;
             colors.SecondaryColor = Style.Element.ysv.mqb & 0xffffffff;
 			colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
-			Data.agg.ahg.qx(arrow, 1, look, colors, true, false, Data, Data.cb, GlobalContext);
+			Data.GlobalData.ahg.qx(arrow, 1, look, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
             box = GetSlotBounds(false, index, GlobalContext);
             if (Calendar.RightArrowPressed && (index == Calendar.Focus || Calendar.Row != 0))
             {
@@ -550,7 +550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 Global.Visuelembase.Hj(box, slots, GlobalContext);
                 colors.SecondaryColor = Style.Element.ysv.ysx & 0xffffffff;
                 colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
-				Data.agg.ahg.qj(slots, 0, look, colors, true, Data, Data.cb, GlobalContext);
+				Data.GlobalData.ahg.qj(slots, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
 			}
 			// The right arrow reuses the same size and points array. It needs only new bounds and
 			// a new start.
@@ -571,7 +571,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             colors.SecondaryColor = Style.Element.ysv.mqb & 0xffffffff;
 			colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
-			Data.agg.ahg.qx(arrow, 1, look, colors, true, false, Data, Data.cb, GlobalContext);
+			Data.GlobalData.ahg.qx(arrow, 1, look, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
 			#endregion
 
 			return result;
@@ -956,7 +956,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // HeaderOffset.
             text.__MOVE(__ConversionFunctions.UINT_TO_STRING(timeValues.Year));
             Global.Visuelembase.Hj(box, slots, GlobalContext);
-            Data.agg.ahg.rz(slots, Style.Element.rg, text.value, false, 5L, wrap, Data, Data.cb, GlobalContext);
+            Data.GlobalData.ahg.rz(slots, Style.Element.rg, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
             #endregion
 
 			return result;
@@ -988,7 +988,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             part.__MOVE(__ConversionFunctions.INT_TO_STRING((Int16) (firstYear + 9)));
             Global.Stringutils.gnd(part.value, text.value, 20, GlobalContext);
             Global.Visuelembase.Hj(box, slots, GlobalContext);
-            Data.agg.ahg.rz(slots, Style.Element.rg, text.value, false, 5L, wrap, Data, Data.cb, GlobalContext);
+            Data.GlobalData.ahg.rz(slots, Style.Element.rg, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
             #endregion
 
 			return result;

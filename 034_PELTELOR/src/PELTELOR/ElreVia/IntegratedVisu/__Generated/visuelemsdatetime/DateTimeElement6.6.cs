@@ -48,8 +48,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // area. This growth is made on the object that both following calls receive.
                 rect.BottomRight.Y = (short)(rect.BottomRight.Y + 1);
                 var updateRect = rect;
-                Data.agg.ChartMath.sx(( VisuRectangle) updateRect, GlobalContext);
-                Data.agg.bx.tf(( VisuRectangle) rect, GlobalContext);
+                Data.GlobalData.ChartMath.sx(( VisuRectangle) updateRect, GlobalContext);
+                Data.GlobalData.bx.tf(( VisuRectangle) rect, GlobalContext);
                 Host.Footer.GetUpdateRects(((short)(updateFlags)), GlobalContext);
             }
             return result;
@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             arrow.Count = 3;
             arrow.Points = points;
-            Data.agg.ChartMath.su(arrow, GlobalContext);
+            Data.GlobalData.ChartMath.su(arrow, GlobalContext);
             // When the dropdown is open, the inner area is filled first so the arrow is drawn on
             // top of it. The fill colour depends on pin.
             if (IsDropdownOpen(GlobalContext))
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 innerBounds.X = (short)(innerBounds.X + 1);
                 innerBounds.Y = (short)(innerBounds.Y + 1);
                 context.Visuelembase.Hj( innerBounds,  clipSlots, GlobalContext);
-                Data.agg.ChartMath.qj( clipSlots, 0,  look,  colors,  filled, Data, Data.cb, GlobalContext);
+                Data.GlobalData.ChartMath.qj( clipSlots, 0,  look,  colors,  filled, Data, Data.PaintBuffer, GlobalContext);
             }
             // The arrow colour swaps to the colour used as the fill when pin is off, keeping it
             // distinct from the pinned fill.
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 colors.PrimaryColor = (long)(Style.mqf.mqb) & 0xFFFFFFFF;
             }
             look.Version = (short)2;
-            Data.agg.ChartMath.qx( arrow, ((short)1),  look,  colors, ((bool)(true)), ((bool)(true)), Data, Data.cb, GlobalContext);
+            Data.GlobalData.ChartMath.qx( arrow, ((short)1),  look,  colors, ((bool)(true)), ((bool)(true)), Data, Data.PaintBuffer, GlobalContext);
         }
         /// <summary>
         /// Matches dayText against the seven weekday names, with Monday as 1 and Sunday as 7.
@@ -782,14 +782,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             VisuRectangle rect = new VisuRectangle(GlobalContext);
             IsReadOnly = false;
             element = Host.Footer;
-            if ((Data.agk.afe.afq == element))
+            if ((Data.InputData.afe.afq == element))
             {
                 // The slot is cleared before the redraw request, so the request sees the reset
                 // state.
-                Data.agk.afe.afo[((int)(Data.agk.afe.afv))] = 0;
+                Data.InputData.afe.afo[((int)(Data.InputData.afe.afv))] = 0;
                 rect = context.Visuelembase.Cg( Geometry, GlobalContext);
-                index = (short)(Data.agk.afe.afv);
-                context.Visuelembase.Dak(Data,  Data.agk.afe, rect, ((short)0), ((short)0),  ((short)(index + 1)), this, GlobalContext);
+                index = (short)(Data.InputData.afe.afv);
+                context.Visuelembase.Dak(Data,  Data.InputData.afe, rect, ((short)0), ((short)0),  ((short)(index + 1)), this, GlobalContext);
             }
         }
         public override void Deactivate(IGlobalContext GlobalContext)

@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         /// -1 when nothing in the element has focus. aaz is returned when focus leaves the element
         /// or the event is not taken. aay and abd end with the focus frame drawn.
         /// </summary>
-        public virtual  long ads( Dz qo,Du ux,Du uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext)
+        public virtual  long ads( ClientData2 qo,Du ux,Du uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext)
         {
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             long result = 0;
@@ -453,7 +453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             return result;
         }
         /// <summary>
-        /// Handles a pointer at vk after mapping it through ami.agg.ahg.sy. Returns true only when
+        /// Handles a pointer at vk after mapping it through ami.GlobalData.ahg.sy. Returns true only when
         /// an active cell was hit; a hit on the arrow or outside the element returns false.
         /// </summary>
         public virtual  bool ron(Fc vk,bool rqt,IGlobalContext GlobalContext)
@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn now = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn(GlobalContext);
             result = false;
             point = __glob.Visuelembase.Bv(vk, GlobalContext);
-            point = ami.agg.ahg.sy(point, GlobalContext);
+            point = ami.GlobalData.ahg.sy(point, GlobalContext);
             if (__glob.Visuelemsdatetime.rjq(point,this.amg, GlobalContext))
             {
                 if (this.rki.hwe.baq)
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString sampleText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("0");
             char[] sampleChars = sampleText.value;
-            this.rkw = this.ami.agg.ahg.aui(this.rki.rkk.rg,sampleChars, __glob.Visuelembase.Ct.zm,this.ami.cb, GlobalContext);
+            this.rkw = this.ami.GlobalData.ahg.aui(this.rki.rkk.rg,sampleChars, __glob.Visuelembase.Ct.zm,this.ami.PaintBuffer, GlobalContext);
         }
         /// <summary>
         /// Draws the arrow triangle inside rlw. While Rrf.rrg is set, rlw is first filled with the
@@ -645,18 +645,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             triangle.fl = 3;
             triangle.ahv = points;
-            this.ami.agg.ahg.su(triangle, GlobalContext);
+            this.ami.GlobalData.ahg.su(triangle, GlobalContext);
             if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
             {
                 colors.agp = this.rki.hwe.qzc & 4294967295L;
                 colors.qv = this.rki.hwe.qzc & 4294967295L;
-                this.ami.agg.ahg.rv(this.rlw,0,lineStyle,colors,this.ami,this.ami.cb, GlobalContext);
+                this.ami.GlobalData.ahg.rv(this.rlw,0,lineStyle,colors,this.ami,this.ami.PaintBuffer, GlobalContext);
             }
             colors.agp= this.rki.hwe.hwg & 4294967295L;
             colors.qv= this.rki.hwe.hwg & 4294967295L;
             // The triangle is drawn with colour hwg, and lineStyle.vi is set to 2.
             lineStyle.vi = 2;
-            this.ami.agg.ahg.qx(triangle,1,lineStyle,colors,true,true,this.ami,this.ami.cb, GlobalContext);
+            this.ami.GlobalData.ahg.qx(triangle,1,lineStyle,colors,true,true,this.ami,this.ami.PaintBuffer, GlobalContext);
         }
         /// <summary>
         /// Takes colours and fonts from the style when rnm is 0, otherwise from rnn. styleResult is
@@ -779,9 +779,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             bool result = false;
-            this.ami = (Dz)qo;
-            base.SetClientData((Dz)qo, GlobalContext);
-            this.rlk.rlv.SetClientData((Dz)qo, GlobalContext);
+            this.ami = (ClientData2)qo;
+            base.SetClientData((ClientData2)qo, GlobalContext);
+            this.rlk.rlv.SetClientData((ClientData2)qo, GlobalContext);
             // With rbd not -1, Rrf.rrh is set once and focus is cleared. Later calls find the bit
             // already set and keep rag.rlg.
             if (this.rbd != -1)

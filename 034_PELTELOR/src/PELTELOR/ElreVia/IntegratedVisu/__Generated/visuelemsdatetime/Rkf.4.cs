@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     lsTmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.amh.__getDeepCopy(GlobalContext)));
                     lc_GlobalContext.Visuelembase.Bt(lsTmp, this.aml, GlobalContext);
                     
-                    if (this.ami.agg.ahg.rb(lsTmp, this.ami, GlobalContext)) {
+                    if (this.ami.GlobalData.ahg.rb(lsTmp, this.ami, GlobalContext)) {
                         lOutput = this.amv(nb, GlobalContext);
                     }
                 }
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// A dialog result of 1 sets rme. Any other result leaves rme unchanged, so a value that is
         /// already set stays set.
         /// </summary>
-        public virtual void buf(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void buf(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             short dialogResult = default(short);
             dialogResult = bcx.GetResult(GlobalContext);
             if ((1 == dialogResult)) {
@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// </summary>
         public virtual void rpt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             if (this.rpw(GlobalContext)) {
-                this.ami.agk.afe.afw = false;
+                this.ami.InputData.afe.afw = false;
             }
         }
         
@@ -636,18 +636,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             else {
                 if (lis) {
                     ((__GlobalContext)(GlobalContext)).Visuelemsdatetime.__Rkf__rnq = this.ksh;
-                    this.ami.agk.afe.afw = lis;
+                    this.ami.InputData.afe.afw = lis;
                     // The focus entries in the shared context and in ami are set together, so rpw
                     // and afq stay in step.
-                    this.ami.agk.afe.afq = this;
+                    this.ami.InputData.afe.afq = this;
                 }
                 else {
                     if (this.rpw(GlobalContext)) {
                         ((__GlobalContext)(GlobalContext)).Visuelemsdatetime.__Rkf__rnq = null;
                         // afq and afw are cleared in the same step as __Rkf__rnq, so afq never
                         // points at an element that has given up the focus.
-                        this.ami.agk.afe.afq = null;
-                        this.ami.agk.afe.afw = lis;
+                        this.ami.InputData.afe.afq = null;
+                        this.ami.InputData.afe.afw = lis;
                     }
                 }
             }

@@ -300,7 +300,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 	/// Key and focus handling. It returns aay, aaz or abd and moves utd between -1, the visible
 	/// slots and, with baq set, slot uss-1.
 	/// </summary>
-	public virtual long ads( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
+	public virtual long ads( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
 	{
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		long i = 0;
@@ -559,7 +559,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( "0" );
 		char[] k = j.value;
 		// Uses the cell font urb.rg and the text "0" as the sample for ust.
-		ust = ami.agg.ahg.aui( uqz.urb.rg, k, GF.Visuelembase.Ct.zm, ami.cb, GlobalContext );
+		ust = ami.GlobalData.ahg.aui( uqz.urb.rg, k, GF.Visuelembase.Ct.zm, ami.PaintBuffer, GlobalContext );
 	}
 	
 	
@@ -570,7 +570,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		long k = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S l = null;
 		j = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ) amh.__getDeepCopy( GlobalContext );
-		i = ami.agg.ahg.rb( j, ami, GlobalContext );
+		i = ami.GlobalData.ahg.rb( j, ami, GlobalContext );
 		return i;
 	}
 	
@@ -695,9 +695,9 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		bool i = false;
 		// ami is stored before the base class and utq receive the client data.
-		ami = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ) qo;
-		base.SetClientData( ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ) qo, GlobalContext );
-		utf.utq.SetClientData( ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ) qo, GlobalContext );
+		ami = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) qo;
+		base.SetClientData( ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) qo, GlobalContext );
+		utf.utq.SetClientData( ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) qo, GlobalContext );
 		// XOR sets uye here only because the bit is checked to be clear first. The same guard in
 		// ads makes XOR clear uyd. The & 255 keeps usz within one byte.
 		if (  ! ( uhu == -1 ) )
@@ -790,13 +790,13 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		i = utf.utq;
 		// Only when utq holds focus: its entry at the current depth afv is cleared, focus returns
 		// to this element, and utr is registered one level deeper.
-		if ( ami.agk.afe.afq == (object) i )
+		if ( ami.InputData.afe.afq == (object) i )
 		{
-			ami.agk.afe.afo[ami.agk.afe.afv] = 0;
-			ami.agk.afe.afq = this;
+			ami.InputData.afe.afo[ami.InputData.afe.afv] = 0;
+			ami.InputData.afe.afq = this;
 			k = GF.Visuelembase.Cg( utr, GlobalContext );
-			j = ami.agk.afe.afv;
-			GF.Visuelembase.Bq( ami, ami.agk.afe, k, 0, 0, ( short ) ( j + 1 ), GlobalContext );
+			j = ami.InputData.afe.afv;
+			GF.Visuelembase.Bq( ami, ami.InputData.afe, k, 0, 0, ( short ) ( j + 1 ), GlobalContext );
 		}
 	}
 }

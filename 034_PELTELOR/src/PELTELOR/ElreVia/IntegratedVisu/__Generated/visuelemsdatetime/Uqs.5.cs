@@ -20,9 +20,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public virtual Boolean uxf(IGlobalContext GlobalContext)
         {
             Boolean isFocused = false;
-            if (!ami.agk.afe.afw)
+            if (!ami.InputData.afe.afw)
             {
-                isFocused = ami.agk.afe.afq == nfo;
+                isFocused = ami.InputData.afe.afq == nfo;
             }
             else
             {
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) != 0)
                         {
                             ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.Uyc.uyd) & 255);
-                            if (ami.agg.bcb == self)
+                            if (ami.GlobalData.bcb == self)
                             {
                                 context.Visuelembase.Ct.aqh.bbn(ami, GlobalContext);
                             }
@@ -247,21 +247,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 // clipped to this element.
                                 if (hasClipRegion)
                                 {
-                                    if (ami.agg.ahg.qe.dpj(GlobalContext))
+                                    if (ami.GlobalData.ahg.qe.dpj(GlobalContext))
                                     {
-                                        savedClipRegion = ami.agg.ahg.rw(GlobalContext);
+                                        savedClipRegion = ami.GlobalData.ahg.rw(GlobalContext);
                                     }
-                                    ami.agg.ahg.ss(ugv.mcq, GlobalContext);
+                                    ami.GlobalData.ahg.ss(ugv.mcq, GlobalContext);
                                 }
                                 VisuRectangle rectToTransform = surroundingRect;
-                                ami.agg.ahg.sx(rectToTransform, GlobalContext);
+                                ami.GlobalData.ahg.sx(rectToTransform, GlobalContext);
                                 // The rectangle is widened by one unit before it is invalidated,
                                 // so its edge is repainted too.
                                 surroundingRect.BottomRight.Y = (Int16)(surroundingRect.BottomRight.Y + 1);
-                                ami.agg.bx.tf(surroundingRect, GlobalContext);
+                                ami.GlobalData.bx.tf(surroundingRect, GlobalContext);
                                 if (hasClipRegion)
                                 {
-                                    ami.agg.ahg.ss(savedClipRegion, GlobalContext);
+                                    ami.GlobalData.ahg.ss(savedClipRegion, GlobalContext);
                                 }
                             }
                         }
@@ -332,10 +332,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // again.
                     ust = -1;
                     usv = false;
-                    origin = ami.agg.ahg.sy(origin, GlobalContext);
+                    origin = ami.GlobalData.ahg.sy(origin, GlobalContext);
                     position.X = resizePoint.uc;
                     position.Y = resizePoint.ud;
-                    position = ami.agg.ahg.sy(position, GlobalContext);
+                    position = ami.GlobalData.ahg.sy(position, GlobalContext);
                     usu = (Int16)(position.X - origin.X);
                     uxu(GlobalContext);
                 }
@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Input is ignored while ue or agy is set.
             if (!(gxr.ue | gxr.agy))
             {
-                isActive = ami.agg.dsz;
+                isActive = ami.GlobalData.dsz;
                 if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.akm)
                 {
                     // Up and Down keys change the value only while a part is selected, that is,
@@ -414,7 +414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) == 0)
                                 {
-                                    if (ami.agg.bcb == self)
+                                    if (ami.GlobalData.bcb == self)
                                     {
                                         context.Visuelembase.Ct.aqh.bbn(ami, GlobalContext);
                                     }

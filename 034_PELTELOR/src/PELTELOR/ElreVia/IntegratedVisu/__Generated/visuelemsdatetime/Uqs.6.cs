@@ -148,14 +148,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             if (uuj == 0) {
                                 selectorActive = ugv.mcq.dpj(GlobalContext);
                                 if (selectorActive) {
-                                    if (ami.agg.ahg.qe.dpj(GlobalContext)) {
-                                        savedSelector = ami.agg.ahg.rw(GlobalContext);
+                                    if (ami.GlobalData.ahg.qe.dpj(GlobalContext)) {
+                                        savedSelector = ami.GlobalData.ahg.rw(GlobalContext);
                                     }
-                                    ami.agg.ahg.ss(ugv.mcq, GlobalContext);
+                                    ami.GlobalData.ahg.ss(ugv.mcq, GlobalContext);
                                 }
                                 utf.utq.amg = uwh(GlobalContext);
                                 if (selectorActive) {
-                                    ami.agg.ahg.ss(savedSelector, GlobalContext);
+                                    ami.GlobalData.ahg.ss(savedSelector, GlobalContext);
                                 }
                                 utf.utq.ulw(GlobalContext);
                             }

@@ -47,18 +47,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			rly = false;
 			focusedElement = rlk.rlv;
-			if (object.ReferenceEquals(ami.agk.afe.afq, focusedElement))
+			if (object.ReferenceEquals(ami.InputData.afe.afq, focusedElement))
 			{
-				ami.agk.afe.afo[(int)ami.agk.afe.afv] = 0;
-				ami.agk.afe.afq = this;
+				ami.InputData.afe.afo[(int)ami.InputData.afe.afv] = 0;
+				ami.InputData.afe.afq = this;
 				frame = __globalcontext.Visuelembase.Cg(rlw,  GlobalContext);
-				focusIndex = ami.agk.afe.afv;
-				__globalcontext.Visuelembase.Bq(ami,ami.agk.afe,frame,0,0,(short)(focusIndex + 1),GlobalContext);
+				focusIndex = ami.InputData.afe.afv;
+				__globalcontext.Visuelembase.Bq(ami,ami.InputData.afe,frame,0,0,(short)(focusIndex + 1),GlobalContext);
 			}//END_IF
 		}
 
 		public virtual long acz(
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz	 		qo,
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2	 		qo,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du				ux,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du				uy,
 					long							 		acf,
@@ -135,11 +135,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
 			// Work happens only when the element's bounds pass the rb check. If jvx has no value
 			// yet, the value from rw is taken first, so that aqv can restore it later.
-			if (ami.agg.ahg.rb(bounds,ami,GlobalContext))
+			if (ami.GlobalData.ahg.rb(bounds,ami,GlobalContext))
 			{
 				if (rag.jvx.cyh(GlobalContext) == false)
 				{
-					rag.jvx =  ami.agg.ahg.rw(GlobalContext);
+					rag.jvx =  ami.GlobalData.ahg.rw(GlobalContext);
 				}//END_IF
 				rqh(GlobalContext);
 				if (rki.hwe.baq)
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			short lastIndex = default(short);
 			bool showMessage = false;
 			clip = __globalcontext.Visuelembase.Cg(amh,  GlobalContext);
-			ami.agg.ahg.auk(clip,ami.cb,GlobalContext);
+			ami.GlobalData.ahg.auk(clip,ami.PaintBuffer,GlobalContext);
 			showMessage  = false;
 			// With baq set, the last entry of the table is reserved, so one fewer cell counts.
 			if (rki.hwe.baq)
@@ -262,8 +262,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					lineStyle.vi = style.vi;
 					fillStyle.agp = style.kjg & 4294967295L;
 					fillStyle.qv = style.qv & 4294967295L;
-					ami.agg.ahg.rv(messageRect,style.qzp,lineStyle,fillStyle,ami,ami.cb,GlobalContext);
-					ami.agg.ahg.DrawText(messageRect,style.rg,rkh.value,false,5L,ami,ami.cb,GlobalContext);
+					ami.GlobalData.ahg.rv(messageRect,style.qzp,lineStyle,fillStyle,ami,ami.PaintBuffer,GlobalContext);
+					ami.GlobalData.ahg.DrawText(messageRect,style.rg,rkh.value,false,5L,ami,ami.PaintBuffer,GlobalContext);
 			}//END_IF
 			else 
 			{
@@ -338,20 +338,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					lineStyle.vi = style.vi;
 					fillStyle.agp = style.kjg & 4294967295L;
 					fillStyle.qv = style.qv & 4294967295L;
-					ami.agg.ahg.rv(cellRect,style.qzp,lineStyle,fillStyle,ami,ami.cb,GlobalContext);
+					ami.GlobalData.ahg.rv(cellRect,style.qzp,lineStyle,fillStyle,ami,ami.PaintBuffer,GlobalContext);
 					if (!(__globalcontext.Visuelembase.Ct.zl))
 					{
-						ami.agg.ahg.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,ami,ami.cb,GlobalContext);
+						ami.GlobalData.ahg.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,ami,ami.PaintBuffer,GlobalContext);
 					}//END_IF
 					else 
 					{
-						ami.agg.ahg.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,ami,ami.cb,GlobalContext);
+						ami.GlobalData.ahg.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,ami,ami.PaintBuffer,GlobalContext);
 					}//END_IF
 				}//END_FOR
 			}//END_IF
 			// This ends the clip region opened by auk at the start of the method and must pair
 			// with it.
-			ami.agg.ahg.auw(clip,ami.cb,GlobalContext);
+			ami.GlobalData.ahg.auw(clip,ami.PaintBuffer,GlobalContext);
 		}
 
 		public virtual bool acc(
@@ -375,8 +375,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			area.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
 			area.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
-			area.Items[0] = ami.agg.ahg.sy(area.Items[0], GlobalContext);
-			area.Items[2] = ami.agg.ahg.sy(area.Items[2], GlobalContext);
+			area.Items[0] = ami.GlobalData.ahg.sy(area.Items[0], GlobalContext);
+			area.Items[2] = ami.GlobalData.ahg.sy(area.Items[2], GlobalContext);
 			origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)area.Items[0].__getDeepCopy(GlobalContext);
 			// Rebuilds all four corners from the two opposite points. Corners are ordered 0
 			// top-left, 1 top-right, 2 bottom-right, 3 bottom-left.
@@ -408,9 +408,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						rag.rlg = 0;
 					}//END_IF
 				}//END_IF
-				if (ami.agg.ahg.rb(area,ami,GlobalContext))
+				if (ami.GlobalData.ahg.rb(area,ami,GlobalContext))
 				{
-					ami.agg.ahg.qj(frameArea,0,ade,add,true,ami,ami.cb,GlobalContext);
+					ami.GlobalData.ahg.qj(frameArea,0,ade,add,true,ami,ami.PaintBuffer,GlobalContext);
 				}//END_IF
 			}//END_IF
 			return handled;
@@ -450,27 +450,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					clipChanged = rag.jvx.cyh(GlobalContext);
 					if (clipChanged)
 					{
-						if (ami.agg.ahg.qe.cyh(GlobalContext))
+						if (ami.GlobalData.ahg.qe.cyh(GlobalContext))
 						{
-							previousClip = ami.agg.ahg.rw(GlobalContext);
+							previousClip = ami.GlobalData.ahg.rw(GlobalContext);
 						}//END_IF
-						ami.agg.ahg.ss(rag.jvx,GlobalContext);
+						ami.GlobalData.ahg.ss(rag.jvx,GlobalContext);
 					}//END_IF
 					rlk.rlv.Paint(nb,GlobalContext);
 					// This draws the frame stored by acc, clipped to the popup element's frame.
 					if (rly == true)
 					{
-						if (ami.agg.ahg.rb(rlz,ami,GlobalContext))
+						if (ami.GlobalData.ahg.rb(rlz,ami,GlobalContext))
 						{
 							frame = __globalcontext.Visuelembase.Cg(rlk.rlv.amh,  GlobalContext);
-							ami.agg.ahg.auk(frame,ami.cb,GlobalContext);
-							ami.agg.ahg.qj(rlz,0,rmb,rma,true,ami,ami.cb,GlobalContext);
-							ami.agg.ahg.auw(frame,ami.cb,GlobalContext);
+							ami.GlobalData.ahg.auk(frame,ami.PaintBuffer,GlobalContext);
+							ami.GlobalData.ahg.qj(rlz,0,rmb,rma,true,ami,ami.PaintBuffer,GlobalContext);
+							ami.GlobalData.ahg.auw(frame,ami.PaintBuffer,GlobalContext);
 						}//END_IF
 					}//END_IF
 					if (clipChanged)
 					{
-						ami.agg.ahg.ss(previousClip,GlobalContext);
+						ami.GlobalData.ahg.ss(previousClip,GlobalContext);
 					}//END_IF
 			}//END_IF
 		}
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				screenEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ami.ago.vo.__getDeepCopy(GlobalContext);
 				__globalcontext.Visuelembase.Cbg(amg,bounds,GlobalContext);
-				ami.agg.ahg.sx(bounds,GlobalContext);
+				ami.GlobalData.ahg.sx(bounds,GlobalContext);
 				boundsWidth = (short)(bounds.BottomRight.X - bounds.TopLeft.X);
 				boundsHeight = (short)(bounds.BottomRight.Y - bounds.TopLeft.Y);
 				size = Math.Max((short)200, __Predefined.__ConversionFunctions.REAL_TO_INT((float)(boundsWidth * 0.75f)));
@@ -559,8 +559,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				screenEnd.X = (short)(tableFrame.vf + tableFrame.uc);
 				screenEnd.Y = (short)(tableFrame.vg + tableFrame.ud);
 				// Both corners are converted by sy before the final size is taken from them.
-				topLeft = ami.agg.ahg.sy(topLeft,GlobalContext);
-				screenEnd = ami.agg.ahg.sy(screenEnd,GlobalContext);
+				topLeft = ami.GlobalData.ahg.sy(topLeft,GlobalContext);
+				screenEnd = ami.GlobalData.ahg.sy(screenEnd,GlobalContext);
 				tableFrame.vf = topLeft.X;
 				tableFrame.vg = topLeft.Y;
 				tableFrame.uc = (short)(screenEnd.X - topLeft.X);

@@ -599,16 +599,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						hasStyle = wlq.ntm.ecc(GlobalContext);
 						if (hasStyle)
 						{
-							if (ami.agg.ahg.qe.ecc(GlobalContext))
+							if (ami.GlobalData.ahg.qe.ecc(GlobalContext))
 							{
-								savedStyle = ami.agg.ahg.rw(GlobalContext);
+								savedStyle = ami.GlobalData.ahg.rw(GlobalContext);
 							}
-							ami.agg.ahg.ss(wlq.ntm, GlobalContext);
+							ami.GlobalData.ahg.ss(wlq.ntm, GlobalContext);
 						}
 						xcl(GlobalContext);
 						if (hasStyle)
 						{
-							ami.agg.ahg.ss(savedStyle, GlobalContext);
+							ami.GlobalData.ahg.ss(savedStyle, GlobalContext);
 						}
 						wyk.wyq.wqm(GlobalContext);
 					}

@@ -108,10 +108,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (_Global.Visuelembase.Gh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)), this.rkw, position, GlobalContext)) {
                     this.rkw = -1;
                     this.rky = false;
-                    origin = this.ami.agg.ahg.sy(origin, GlobalContext);
+                    origin = this.ami.GlobalData.ahg.sy(origin, GlobalContext);
                     point.X = position.uc;
                     point.Y = position.ud;
-                    point = this.ami.agg.ahg.sy(point, GlobalContext);
+                    point = this.ami.GlobalData.ahg.sy(point, GlobalContext);
                     // rkx is the distance along vf from the transformed origin to the transformed
                     // position. rqy uses it as the height per unit of weight under zl.
                     this.rkx = ((short)((point.X - origin.X)));
@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             // All other events are ignored while fpn.ue or fpn.agy is set.
             if ((!this.fpn.ue && !this.fpn.agy)) {
-                clientFlag = this.ami.agg.deg;
+                clientFlag = this.ami.GlobalData.deg;
                 if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.EventKind.akm)) {
                     // Codes 38 and 40 reach rqf and rpq only while a part is selected, meaning rlg
                     // is not -1. Codes 37, 39 and 9 reach rob only while the rre bit is set.
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rrg) == 0)) {
                                     // bbn runs only when rrg is clear and this element is the one
                                     // held in agg.bcb.
-                                    if (((object)this.ami.agg.bcb == (object)self)) {
+                                    if (((object)this.ami.GlobalData.bcb == (object)self)) {
                                         _Global.Visuelembase.Ct.aqh.bbn(this.ami, GlobalContext);
                                     }
                                 }
@@ -639,14 +639,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         // region put back is a freshly constructed Cwp.
                         hasRegion = this.rag.jvx.cyh(GlobalContext);
                         if (hasRegion) {
-                            if (this.ami.agg.ahg.qe.cyh(GlobalContext)) {
-                                savedRegion = this.ami.agg.ahg.rw(GlobalContext);
+                            if (this.ami.GlobalData.ahg.qe.cyh(GlobalContext)) {
+                                savedRegion = this.ami.GlobalData.ahg.rw(GlobalContext);
                             }
-                            this.ami.agg.ahg.ss(this.rag.jvx, GlobalContext);
+                            this.ami.GlobalData.ahg.ss(this.rag.jvx, GlobalContext);
                         }
                         this.rlk.rlv.amg = this.rpj(GlobalContext);
                         if (hasRegion) {
-                            this.ami.agg.ahg.ss(savedRegion, GlobalContext);
+                            this.ami.GlobalData.ahg.ss(savedRegion, GlobalContext);
                         }
                         this.rlk.rlv.rev(GlobalContext);
                     }

@@ -62,8 +62,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// The redraw area is moved down by one on vg before it is passed on.
 				rect.BottomRight.Y = (short)(rect.BottomRight.Y + (short)1);
 				VisuRectangle __0tmpVar0 = rect;
-				this.ami.agg.ahg.sx(__0tmpVar0,GlobalContext);
-				this.ami.agg.bx.tf(rect,GlobalContext);
+				this.ami.GlobalData.ahg.sx(__0tmpVar0,GlobalContext);
+				this.ami.GlobalData.bx.tf(rect,GlobalContext);
 				// Update rects are requested only when the value has changed.
 				this.wkz.wlf.GetUpdateRects(
 					acb,GlobalContext);
@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The count must match the three points filled above.
 			subArr.fl = 3;
 			subArr.ahv = subPoints;
-			this.ami.agg.ahg.su(subArr,GlobalContext);
+			this.ami.GlobalData.ahg.su(subArr,GlobalContext);
 			if (this.wnd(GlobalContext))
 			{
 				colors.agp = (this.win.kzl.vxi & 4294967295);
@@ -155,14 +155,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				focusRect.vf = (short)(focusRect.vf + (short)1);
 				focusRect.vg = (short)(focusRect.vg + (short)1);
 				__globalContext.Visuelembase.Hj(focusRect,focusPolygon,GlobalContext);
-				this.ami.agg.ahg.rv(focusPolygon,0,lineAttributes,colors,this.ami,this.ami.cb,GlobalContext);
+				this.ami.GlobalData.ahg.rv(focusPolygon,0,lineAttributes,colors,this.ami,this.ami.PaintBuffer,GlobalContext);
 			}
 			// The arrow colours are set after the focus frame so the focus colour from win.kzl.vxi
 			// does not carry over to the arrow.
 			colors.agp = (this.win.kzl.kzn & 4294967295);
 			colors.qv = (this.win.kzl.kzn & 4294967295);
 			lineAttributes.vi = (short)2;
-			this.ami.agg.ahg.qx(subArr,(short)1,lineAttributes,colors,true,true,this.ami,this.ami.cb,GlobalContext);
+			this.ami.GlobalData.ahg.qx(subArr,(short)1,lineAttributes,colors,true,true,this.ami,this.ami.PaintBuffer,GlobalContext);
 		}
 
 		
@@ -570,18 +570,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			VisuRectangle bounds = new VisuRectangle(GlobalContext);
 			this.wli = false;
 			linkedElement = this.wkz.wlf;
-			if ((this.ami.agk.afe.afq == linkedElement))
+			if ((this.ami.InputData.afe.afq == linkedElement))
 			{
 				// Causes the activation of the corresponding field! 
-				this.ami.agk.afe.afo[(int)this.ami.agk.afe.afv] = (short)0;
+				this.ami.InputData.afe.afo[(int)this.ami.InputData.afe.afv] = (short)0;
 				// The slot at afv is cleared before ownership changes. Bq then receives afv + 1,
 				// so the index moves on by one.
-				this.ami.agk.afe.afq = this;
+				this.ami.InputData.afe.afq = this;
 				bounds = __globalContext.Visuelembase.Cg(this.wlg,GlobalContext);
-				focusIndex = this.ami.agk.afe.afv;
+				focusIndex = this.ami.InputData.afe.afv;
 				__globalContext.Visuelembase.Bq(
 					this.ami,	
-					this.ami.agk.afe,
+					this.ami.InputData.afe,
 					bounds,
 					(short) 0,
 					(short) 0,

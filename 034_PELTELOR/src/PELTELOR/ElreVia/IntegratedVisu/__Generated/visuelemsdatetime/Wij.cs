@@ -19,10 +19,10 @@ if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akg
    | vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akh
    | vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akj){
 position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
-position=ami.agg.ahg.sy(position, GlobalContext);
+position=ami.GlobalData.ahg.sy(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, wkz.wlf.amg, GlobalContext)){
 handled=wkz.wlf.HandleInput(vk, GlobalContext);
-ami.agk.cuf=true;
+ami.InputData.cuf=true;
 if (wiw==18 | wiw==20){
 selectedDate=wkz.wlf.wby(GlobalContext);
 // A picked date is taken only when its year is non-zero and it differs from the current year,
@@ -67,7 +67,7 @@ return handled;}
 /// Draws through ads only when acf is neither aau nor aav. In all other cases the aaz code is
 /// returned, masked to 32 bits.
 /// </summary>
-public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
+public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 long result=0L;
 result=__globalContext__.Visuelembase.Cv.aaz & 0xFFFFFFFF;
 if (!(acf==__globalContext__.Visuelembase.Cv.aau) & !(acf==__globalContext__.Visuelembase.Cv.aav)){
@@ -140,27 +140,27 @@ if (!__globalContext__.Visuelembase.ald(acb, __globalContext__.Visuelembase.Ct.b
 return result;}
 changeCounter=cs(GlobalContext) & 0xFFFFFFFF;
 if (!(changeCounter==vym.njn)){
-if (ami.agg.ahg.rt(clipRect, GlobalContext)){hasClip=true;}
+if (ami.GlobalData.ahg.rt(clipRect, GlobalContext)){hasClip=true;}
 __globalContext__.Visuelembase.Hj(amg, bounds, GlobalContext);
 updateRect=__globalContext__.Visuelembase.Cg(bounds, GlobalContext);
 __globalContext__.Visuelembase.fjy(updateRect, 0, 0, -2, -2, GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedRect = updateRect;
-ami.agg.ahg.sx(transformedRect, GlobalContext);
+ami.GlobalData.ahg.sx(transformedRect, GlobalContext);
 if (hasClip){
 updateRect=__globalContext__.Visuelembase.Cd(updateRect, clipRect, GlobalContext);}
-ami.agg.bx.tf(updateRect, GlobalContext);
+ami.GlobalData.bx.tf(updateRect, GlobalContext);
 if (win.kzl.baq){
 calendarRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)wkz.wlf.GetSurroundingRect(GlobalContext);
 hasCalendarClip=vym.nje.dvt(GlobalContext);
 // The current clip is saved only if one is active, and it is restored after the calendar rectangle
 // is queued. This keeps the calendar clip from leaking into later drawing.
-if (hasCalendarClip){if (ami.agg.ahg.qe.dvt(GlobalContext)){savedClip=ami.agg.ahg.rw(GlobalContext);}
-ami.agg.ahg.ss(vym.nje, GlobalContext);}
+if (hasCalendarClip){if (ami.GlobalData.ahg.qe.dvt(GlobalContext)){savedClip=ami.GlobalData.ahg.rw(GlobalContext);}
+ami.GlobalData.ahg.ss(vym.nje, GlobalContext);}
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedCalendarRect = calendarRect;
-ami.agg.ahg.sx(transformedCalendarRect, GlobalContext);
-ami.agg.bx.tf(calendarRect, GlobalContext);
+ami.GlobalData.ahg.sx(transformedCalendarRect, GlobalContext);
+ami.GlobalData.bx.tf(calendarRect, GlobalContext);
 if (hasCalendarClip){
-ami.agg.ahg.ss(savedClip, GlobalContext);}}
+ami.GlobalData.ahg.ss(savedClip, GlobalContext);}}
 // The counter is stored only after every rectangle is queued. This is what stops the same change
 // from being invalidated twice.
 vym.njn=(((changeCounter)&0xFFFFFFFFL))&0xFFFFFFFFL;
@@ -170,7 +170,7 @@ bool sameRect = __globalContext__.Visuelembase.Ca(previousRect, currentRect, Glo
 // When the element moved, its previous rectangle is invalidated too so the old area gets
 // repainted. A deep copy is kept so later edits to updateRect do not change njp.
 if (!sameRect){
-ami.agg.bx.tf(vym.njp, GlobalContext);}
+ami.GlobalData.bx.tf(vym.njp, GlobalContext);}
 vym.njp=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);}
 ((__GlobalContext)GlobalContext).Visuelemsdatetime.__Wij__wmd=((__GlobalContext)(object)GlobalContext).Visuelemsdatetime.__Wij__wmc;
 return result;} 
@@ -189,8 +189,8 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle calenda
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 frame.Items[0]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
 frame.Items[2]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
-frame.Items[0]=ami.agg.ahg.sy(frame.Items[0], GlobalContext);
-frame.Items[2]=ami.agg.ahg.sy(frame.Items[2], GlobalContext);
+frame.Items[0]=ami.GlobalData.ahg.sy(frame.Items[0], GlobalContext);
+frame.Items[2]=ami.GlobalData.ahg.sy(frame.Items[2], GlobalContext);
 topLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)frame.Items[0].__getDeepCopy(GlobalContext);
 frame.Items[1].vf=frame.Items[2].vf;
 frame.Items[1].vg=frame.Items[0].vg;
@@ -216,7 +216,7 @@ if (!(topLeft.X==calendarRect.TopLeft.X)
 vym.wkx=(short)0;}
 }
 if (__globalContext__.Visuelembase.iwz(ami, frame, GlobalContext)
-   ){ami.agg.ahg.qj(frameCopy, 0, ade, @add, true, ami, ami.cb, GlobalContext);}
+   ){ami.GlobalData.ahg.qj(frameCopy, 0, ade, @add, true, ami, ami.PaintBuffer, GlobalContext);}
 return result;} 
 /// <summary>
 /// Steps the selected field up by one. Day and month wrap within their range, and hour, minute and
@@ -376,7 +376,7 @@ short fieldNumber=(short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle popupRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 result=false;
 position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
-position=ami.agg.ahg.sy(position, GlobalContext);
+position=ami.GlobalData.ahg.sy(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, amg, GlobalContext)){
 if (win.kzl.baq){
 // With the calendar button present, the last slot belongs to the button and is left out of the
@@ -465,9 +465,9 @@ wkz.wlf.Paint(nb, GlobalContext);
 if (wli) {
 if (__globalContext__.Visuelembase.iwz(ami, wlj, GlobalContext)){
 calendarRect=__globalContext__.Visuelembase.Cg(wkz.wlf.amh, GlobalContext);
-ami.agg.ahg.auk(calendarRect, ami.cb, GlobalContext);
-ami.agg.ahg.qj(wlj, 0, wll, wlk, true, ami, ami.cb, GlobalContext);
-ami.agg.ahg.auw(calendarRect, ami.cb, GlobalContext);
+ami.GlobalData.ahg.auk(calendarRect, ami.PaintBuffer, GlobalContext);
+ami.GlobalData.ahg.qj(wlj, 0, wll, wlk, true, ami, ami.PaintBuffer, GlobalContext);
+ami.GlobalData.ahg.auw(calendarRect, ami.PaintBuffer, GlobalContext);
 }}
 }
 return result;} 

@@ -381,7 +381,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         }
         
         /// <summary>
-        /// Stores the client data in ami before passing it to the base class. A qo that is not a Dz
+        /// Stores the client data in ami before passing it to the base class. A qo that is not a ClientData2
         /// throws InvalidCastException. The result is always false.
         /// </summary>
         public override bool SetClientData(PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -389,8 +389,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             bool result ;
             result = false ;
             
-            ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) qo;
-            base.SetClientData( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) qo, GlobalContext );
+            ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo;
+            base.SetClientData( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo, GlobalContext );
             return result;
         }
         

@@ -42,10 +42,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (ctx.Visuelembase.Gh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.FormatResult, offsets, GlobalContext)) {
                     this.FormatResult = -1;
                     this.IsEnabled4 = false;
-                    origin = this.Data.agg.ahg.CloneVisual(origin, GlobalContext);
+                    origin = this.Data.GlobalData.ahg.CloneVisual(origin, GlobalContext);
                     corner.X = offsets.X;
                     corner.Y = offsets.Y;
-                    corner = this.Data.agg.ahg.CloneVisual(corner, GlobalContext);
+                    corner = this.Data.GlobalData.ahg.CloneVisual(corner, GlobalContext);
                     // Depth becomes the transformed width of the offsets. RefreshText then uses it
                     // as the unit cell width when Ct.zl is set. It is cut to short, so a width
                     // above 32767 wraps.
@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 // keeps only the low 16 bits of the unsigned value.
                 CurrentValue = ((int)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(this.GetCurrentValue(GlobalContext)) 
                                 & 65535)));
-                modifier = this.Data.agg.eyl;
+                modifier = this.Data.GlobalData.eyl;
                 if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Cmpvisuhandler.EventKind.akm)) {
                     if ((this.State.SelectedItem != -1)) {
                         // Flags holds a Windows virtual-key code here: 38 is up arrow and 40 is
@@ -693,14 +693,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     if ((this.InitPhase == 0)) {
                         hasTransform = this.State.Element.HasTransform(GlobalContext);
                         if (hasTransform) {
-                            if (this.Data.agg.ahg.qe.HasTransform(GlobalContext)) {
-                                savedTransform = this.Data.agg.ahg.rw(GlobalContext);
+                            if (this.Data.GlobalData.ahg.qe.HasTransform(GlobalContext)) {
+                                savedTransform = this.Data.GlobalData.ahg.rw(GlobalContext);
                             }
-                            this.Data.agg.ahg.ss(this.State.Element, GlobalContext);
+                            this.Data.GlobalData.ahg.ss(this.State.Element, GlobalContext);
                         }
                         this.ResetCursor(GlobalContext);
                         if (hasTransform) {
-                            this.Data.agg.ahg.ss(savedTransform, GlobalContext);
+                            this.Data.GlobalData.ahg.ss(savedTransform, GlobalContext);
                         }
                         this.Host.Footer.yyu(GlobalContext);
                     }

@@ -72,10 +72,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             visuelembase.Ej textFormat = new visuelembase.Ej(GlobalContext);
             long textFlags = (long)0;
             __Predefined.__IecString textNamespace = default(__Predefined.__IecString);
-            client = ami.cb;
+            client = ami.PaintBuffer;
             // Converts amg into inclusive corner points before drawing.
             jfb(amg, bounds, GlobalContext);
-            renderer = ami.agg.ahg;
+            renderer = ami.GlobalData.ahg;
             textFormat.vi = (short)1;
             textFormat.agx = (long)0;
             // kco returns default here, so the caption is set only where an override supplies kco.
@@ -163,8 +163,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
         public override bool SetClientData(PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData qo, IGlobalContext GlobalContext) {
             bool __functionValue;
             __functionValue = false;
-            // qo must be a Dz, or the cast throws.
-            ami = (visuelembase.Dz)qo;
+            // qo must be a ClientData2, or the cast throws.
+            ami = (visuelembase.ClientData2)qo;
             return __functionValue;
         }
         public override void alb(IGlobalContext GlobalContext) {

@@ -361,7 +361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			long __lokkind = 0L;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lokname;
 			long __lokret = 0L;
-			__lokppVisuElem = this.Data.cb;
+			__lokppVisuElem = this.Data.PaintBuffer;
 			// With a nonzero offset the stored bounds are reused as a copy, so drawing never
 			// changes this.Bounds.
 			if (! (this.OffsetX == 0) || ! (this.OffsetY == 0))
@@ -372,7 +372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			{
 				this.ComputeBounds(this.Position,__lokReplaceFault,GlobalContext);
 			}
-			__lokVisualization = this.Data.agg.ahg;
+			__lokVisualization = this.Data.GlobalData.ahg;
 			__lokVisuElemCreate.Layer = 1;
 			__lokVisuElemCreate.Offset = 0L;
 			// The toggle state is refreshed from the child only while StaticStateSet is false. At

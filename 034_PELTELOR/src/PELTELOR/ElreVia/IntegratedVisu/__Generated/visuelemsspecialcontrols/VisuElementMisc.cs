@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // Below the threshold ala the bottom-right corner is inclusive (X + Extra1 - 1); from
             // ala up, the offsets are added instead. For example, X = 10 and Extra1 = 20 give 29
             // in the first case and 30 + OffsetX in the second.
-            if ((this.Data.agg.aho < __globalContext.Cmpvisuhandler.EventKind.ala))
+            if ((this.Data.GlobalData.aho < __globalContext.Cmpvisuhandler.EventKind.ala))
             {
                 // The casts to Int16 truncate, so a position plus extent above Int16 range wraps
                 // around.
@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.ComputeBounds(this.Position, slots, GlobalContext);
             // The bounds are mapped through the same transform re that GetUpdateRects uses, so hit
             // testing matches the drawn area.
-            transformed = this.Data.agg.ahg.re(slots, GlobalContext);
+            transformed = this.Data.GlobalData.ahg.re(slots, GlobalContext);
             fcall_retVal = __globalContext.Visuelembase.Cl((VisuPoint)point, transformed, GlobalContext);
             return fcall_retVal;
         }
@@ -333,14 +333,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // is queued.
             if ((counter != element.agu))
             {
-                if ((this.Data.agg.ahg.rt(clipRect, GlobalContext)))
+                if ((this.Data.GlobalData.ahg.rt(clipRect, GlobalContext)))
                 {
                     hasClip = true;
                 }
                 this.ComputeBounds(this.Position, slots, GlobalContext);
                 updateRect =
                     __globalContext.Visuelembase.Cg(
-                        this.Data.agg.ahg.re(slots, GlobalContext),
+                        this.Data.GlobalData.ahg.re(slots, GlobalContext),
                         GlobalContext);
                 // Bu is given the frame version before the rectangle is queued, and clipping
                 // happens only after this call.
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                     updateRect = __globalContext.Visuelembase.Cd(updateRect, clipRect,
                                 GlobalContext);
                 }
-                this.Data.agg.bx.tf(updateRect, GlobalContext);
+                this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
                 element.agu = (counter & 4294967295L);
                 // When a previous rectangle exists and differs from the new one, the old area is
                 // queued as well, so a moved or resized switch clears the area it left. The stored
@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                             GlobalContext);
                     if ((isSame == false))
                     {
-                        this.Data.agg.bx.tf(element.ce, GlobalContext);
+                        this.Data.GlobalData.bx.tf(element.ce, GlobalContext);
                     }
                     element.ce = (VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
                 }

@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		
 		public  Eg 				dtw;
 		public  Ef 				dub;
-		public  Dz 				ami;
+		public  ClientData2 				ami;
 		public  Ea 				gbb;
 		public  Gt 				gbc;
 		public  Gt 				gbd;
@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			{
 				dtw=new Eg(GlobalContext);
 				dub=new Ef(GlobalContext);
-				ami=((Dz)null);
+				ami=((ClientData2)null);
 				gbb=new Ea(GlobalContext);
 				gbc=new Gt(GlobalContext);
 				gbd=new Gt(GlobalContext);
@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			Abs h1=(Abs)obj;{
 				dtw=(Eg)h1.dtw.__getDeepCopy(GlobalContext);
 				dub=(Ef)h1.dub.__getDeepCopy(GlobalContext);
-				ami=((Dz)h1.ami);
+				ami=((ClientData2)h1.ami);
 				gbb=(Ea)h1.gbb.__getDeepCopy(GlobalContext);
 				gbc=(Gt)h1.gbc.__getDeepCopy(GlobalContext);
 				gbd=(Gt)h1.gbd.__getDeepCopy(GlobalContext);
@@ -414,14 +414,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						
 						if((flp=flo as Df)!=null){
 							
-							flq=ami.agg.ahg.re(gbo,GlobalContext);
+							flq=ami.GlobalData.ahg.re(gbo,GlobalContext);
 							fls.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
 							fls.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
 							fls.BottomRight.X=((short)(fls.BottomRight.X+1));
 							fls.BottomRight.Y=((short)(fls.BottomRight.Y+1));
-							ami.cb.of(fls,GlobalContext);
+							ami.PaintBuffer.of(fls,GlobalContext);
 							flp.acc(ux,add,ade,adf,((short)(adc+1)),wa,GlobalContext);
-							ami.cb.ps(fls,GlobalContext);
+							ami.PaintBuffer.ps(fls,GlobalContext);
 						}
 					}
 				}
@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							if((fma==0)&&!(fml)){
 								fmc.TopLeft.Y=((short)(fmc.TopLeft.Y+1));
 							}
-							fmc=ami.agg.ahg.sw(fmc,GlobalContext);
+							fmc=ami.GlobalData.ahg.sw(fmc,GlobalContext);
 							if(fmg<0){
 								fme=(VisuRectangle)fmc.__getDeepCopy(GlobalContext);
 								fmg=((short)(fma));
@@ -603,7 +603,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			bool 			Result=((bool)(false));
 			return 			Result;
 		}
-		public virtual void gha(short ggd,Dz qo,IGlobalContext GlobalContext){
+		public virtual void gha(short ggd,ClientData2 qo,IGlobalContext GlobalContext){
 		}
 		public virtual bool ghb(IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
@@ -751,7 +751,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// reset to the origin, then advanced until the target row and column are visible. Example:
 		/// target row 9, gft=5 gives gdu=5 and a relative row of 4.
 		/// </summary>
-		public virtual long adq(Dz qo,Du ux,Du uy,short[] ach,short ada,short adb,short adc,IGlobalContext GlobalContext){
+		public virtual long adq(ClientData2 qo,Du ux,Du uy,short[] ach,short ada,short adb,short adc,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;long 			Result=((long)(0));
 			short 			fpu=((short)(0));
 			short 			fqa=((short)(0));
@@ -1222,7 +1222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(!h.Visuelembase.ald(acb,h.Visuelembase.Ct.bw,GlobalContext)){
 					return Result;
 				}
-				if(ami.agg.ahg.rt(fvp,GlobalContext)){
+				if(ami.GlobalData.ahg.rt(fvp,GlobalContext)){
 					fvq=((bool)(true));
 				}
 				if(((gfn))!=h.Visuelembase.Constants2.NullObject && ((ggy(GlobalContext)>0)) &&h.Visuelembase.Ct.zl){
@@ -1283,20 +1283,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public virtual bool SetClientData(IVisuStructClientData qo,IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
 			short 			fwg=((short)(0));
-			ami=((Dz)qo);
-			gbc.SetClientData(((Dz)qo),GlobalContext);
-			gbd.SetClientData(((Dz)qo),GlobalContext);
+			ami=((ClientData2)qo);
+			gbc.SetClientData(((ClientData2)qo),GlobalContext);
+			gbd.SetClientData(((ClientData2)qo),GlobalContext);
 			if(gfy(GlobalContext)){
-				gjd(((Dz)qo),GlobalContext);
+				gjd(((ClientData2)qo),GlobalContext);
 			}
 			if(goj(GlobalContext)){
 				fwg=((short)(0));
 				while(!((fwg>gbf-1))){
-					gha(fwg,((Dz)qo),GlobalContext);
+					gha(fwg,((ClientData2)qo),GlobalContext);
 					fwg=((short)(fwg+1));
 				}
 			}
-			gdk.SetClientData(((Dz)qo),GlobalContext);
+			gdk.SetClientData(((ClientData2)qo),GlobalContext);
 			return Result;
 		}
 		/// <summary>
@@ -1444,36 +1444,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akl){
 				gbu.X=gdk.gdv;
 				gbu.Y=gdk.gdw;
-				gke.__MOVE(ami.agg.ahg.sy(gbu,GlobalContext),GlobalContext);
+				gke.__MOVE(ami.GlobalData.ahg.sy(gbu,GlobalContext),GlobalContext);
 				vk.ajk=((h.Cmpvisuhandler.EventKind.akh)&4294967295);
 			}
 			if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akj){
 				gdk.gdx=gbu.X;
 				gdk.gdy=gbu.Y;
 			}
-			fzc=(ChildSlots)ami.agg.ahg.re(amh,GlobalContext);
+			fzc=(ChildSlots)ami.GlobalData.ahg.re(amh,GlobalContext);
 			fzd=gbc;
 			fze=gbd;
-			if(ami.agk.bnh.blx(fzd,GlobalContext) || ami.agk.bnh.blx(fze,GlobalContext)){
+			if(ami.InputData.bnh.blx(fzd,GlobalContext) || ami.InputData.bnh.blx(fze,GlobalContext)){
 				return Result;
 			}
 			else{
 				if(h.Visuelembase.Cl(gbu,fzc,GlobalContext)&&((vk.ajk)!=h.Cmpvisuhandler.EventKind.akg)){
 					Fc 			fzh=vk;
-					ami.agk.bnh.blv(this,fzh,GlobalContext);
+					ami.InputData.bnh.blv(this,fzh,GlobalContext);
 					Fc 			fzi=vk;
-					ami.agk.bni.bme(this,fzi,GlobalContext);
+					ami.InputData.bni.bme(this,fzi,GlobalContext);
 					gdc=((bool)(true));
-					ami.agk.aey.Reset(ami.agk,GlobalContext);
+					ami.InputData.aey.Reset(ami.InputData,GlobalContext);
 				}
 				else{
 					if(gdc&&(gbu.X!=0||gbu.Y!=0)){
 						
 						Fc 			fzj=vk;
-						ami.agk.bnh.blr(fzj,GlobalContext);
+						ami.InputData.bnh.blr(fzj,GlobalContext);
 						Fc 			fzk=vk;
-						ami.agk.bni.blr(fzk,GlobalContext);
-						ami.agk.aey.Reset(ami.agk,GlobalContext);
+						ami.InputData.bni.blr(fzk,GlobalContext);
+						ami.InputData.aey.Reset(ami.InputData,GlobalContext);
 					}
 					gdc=((bool)(false));
 				}
@@ -1497,7 +1497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			bool 			Result=((bool)(false));
 			return Result;
 		}
-		public virtual bool gjd(Dz qo,IGlobalContext GlobalContext){
+		public virtual bool gjd(ClientData2 qo,IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
 			return Result;
 		}
@@ -1724,9 +1724,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			Lp 			fli=new Lp(GlobalContext);
 			flc.X=gdk.gdx;
 			flc.Y=gdk.gdy;
-			fli=ami.agg.ahg.rw(GlobalContext);
-			ami.agg.ahg.ss(gdd,GlobalContext);
-			fld=ami.agg.ahg.sy(flc,GlobalContext);
+			fli=ami.GlobalData.ahg.rw(GlobalContext);
+			ami.GlobalData.ahg.ss(gdd,GlobalContext);
+			fld=ami.GlobalData.ahg.sy(flc,GlobalContext);
 			ShortWrapper flj=new ShortWrapper((short)0);
 			ShortWrapper flk=new ShortWrapper((short)0);
 			__Predefined.__GenericWrapper fll=new __Predefined.__GenericWrapper();
@@ -1735,7 +1735,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			flf=flk.value;
 			flg=((IVisualElementIEC)(fll.value));
 			flh=flm;
-			ami.agg.ahg.ss(fli,GlobalContext);
+			ami.GlobalData.ahg.ss(fli,GlobalContext);
 			if(flh){
 				Result=gja(fle,flf,GlobalContext);
 				flh=!(((Result)==h.Visuelembase.Constants2.NullObject));
@@ -1787,21 +1787,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(!dvv.ue){
 				if(h.Visuelembase.Cf(nb,amj,GlobalContext)){
 					
-					flx=((Bf)ami.cb);
-					if(ami.agg.ahg.rb(gbp,ami,GlobalContext)){
+					flx=((Bf)ami.PaintBuffer);
+					if(ami.GlobalData.ahg.rb(gbp,ami,GlobalContext)){
 						
 						if(gdg){
 							
-							flu=(ChildSlots)ami.agg.ahg.re(gbo,GlobalContext);
+							flu=(ChildSlots)ami.GlobalData.ahg.re(gbo,GlobalContext);
 							flv.agp=h.Visuelembase.E.apx&4294967295;
 							flv.qv=h.Visuelembase.E.apw&4294967295;
-							ami.agg.ahg.qj(flu,((short)(0)),flw,flv,((bool)(true)),ami,((Bf)flx),GlobalContext);
+							ami.GlobalData.ahg.qj(flu,((short)(0)),flw,flv,((bool)(true)),ami,((Bf)flx),GlobalContext);
 							return Result;
 						}
 						gmo(((bool)(false)),GlobalContext);
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 							
-							flu=(ChildSlots)ami.agg.ahg.re(gbo,GlobalContext);
+							flu=(ChildSlots)ami.GlobalData.ahg.re(gbo,GlobalContext);
 							flq.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
 							flq.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
 							flq.BottomRight.X=((short)(flq.BottomRight.X+1));
@@ -1850,7 +1850,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								fls=dur.ew;
 								flt=dur.ex;
 							}
-							ami.agg.ahg.rz(amh,gnh(GlobalContext).rg,dtw.np,h.Visuelembase.Ct.zm,((gnh(GlobalContext).ahz|((long)(gnh(GlobalContext).aia)))),((bool)(true)),ami,((Bf)flx),GlobalContext);
+							ami.GlobalData.ahg.rz(amh,gnh(GlobalContext).rg,dtw.np,h.Visuelembase.Ct.zm,((gnh(GlobalContext).ahz|((long)(gnh(GlobalContext).aia)))),((bool)(true)),ami,((Bf)flx),GlobalContext);
 						}
 						gmp(nb,GlobalContext);
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
@@ -1908,11 +1908,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gdk.gde!=gde || gdk.gdf!=gdf){
 				flq=gju(((short)((gdk.gde+gdk.ged))),gdk.gdf,GlobalContext);
 				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
-				flq=ami.agg.ahg.sw(flq,GlobalContext);
+				flq=ami.GlobalData.ahg.sw(flq,GlobalContext);
 				glq(flq,((short)((gdk.gde+gbe))),gdk.gdf,GlobalContext);
 				flq=gju(((short)((gde+gbe))),gdf,GlobalContext);
 				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
-				flq=ami.agg.ahg.sw(flq,GlobalContext);
+				flq=ami.GlobalData.ahg.sw(flq,GlobalContext);
 				glq(flq,((short)((gde+gbe))),gdf,GlobalContext);
 			}
 		}
@@ -1964,7 +1964,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				
 				h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
-			flw=ami.agg.ahg.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
 			glq(flw,gbs,gbt,GlobalContext);
 		}
 		public virtual bool gky(bool gfb,IGlobalContext GlobalContext){
@@ -2009,7 +2009,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			sz=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz).__getDeepCopy(GlobalContext);
 			bool 			Result=((bool)(false));
 			ChildSlots 			fmi=new ChildSlots(GlobalContext);
-			fmi=ami.agg.ahg.re(amh,GlobalContext);
+			fmi=ami.GlobalData.ahg.re(amh,GlobalContext);
 			Result=h.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz),fmi,GlobalContext);
 			return Result;
 		}
@@ -2018,7 +2018,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			return Result;
 		}
 		public virtual void glg(VisuRectangle og,short gqj,IGlobalContext GlobalContext){
-			ami.agg.bx.tf(og,GlobalContext);
+			ami.GlobalData.bx.tf(og,GlobalContext);
 		}
 		public virtual short glh(IGlobalContext GlobalContext){
 			short 			Result=((short)(0));
@@ -2054,7 +2054,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			IVisualElementIEC 			fmu=((IVisualElementIEC)null);
 			bool 			fmv=((bool)(false));
 			short 			fmw=((short)(1));
-			Dz 			fmx=((Dz)null);
+			ClientData2 			fmx=((ClientData2)null);
 			if(!dvv.ue){
 				fmo=((bool)(false));
 				// Both flags are reset for each event, so gjt blocks auto-scroll only during the
@@ -2063,7 +2063,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				get=((bool)(false));
 				fml=h.Visuelembase.Bv(vk,GlobalContext);
 				if(!((gbc.dvv.ue))){
-					fmn=ami.agg.ahg.re(gbc.amh,GlobalContext);
+					fmn=ami.GlobalData.ahg.re(gbc.amh,GlobalContext);
 					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
 						gbc.HandleInput(vk,GlobalContext);
 						fmo=((bool)(true));
@@ -2072,7 +2072,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					}
 				}
 				if(!((gbd.dvv.ue))){
-					fmn=ami.agg.ahg.re(gbd.amh,GlobalContext);
+					fmn=ami.GlobalData.ahg.re(gbd.amh,GlobalContext);
 					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
 						gbd.HandleInput(vk,GlobalContext);
 						fmo=((bool)(true));
@@ -2081,26 +2081,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					}
 				}
 				if(gbh&&gbi ){
-					fmn=ami.agg.ahg.re(ehc,GlobalContext);
+					fmn=ami.GlobalData.ahg.re(ehc,GlobalContext);
 					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
 						return Result;
 					}
 				}
-				fmm=ami.agg.ahg.sy(fml,GlobalContext);
-				gdd=ami.agg.ahg.rw(GlobalContext);
+				fmm=ami.GlobalData.ahg.sy(fml,GlobalContext);
+				gdd=ami.GlobalData.ahg.rw(GlobalContext);
 				if(!(gpq)){
 					
 					giz(vk,fml,fmm,GlobalContext);
 				}
-				fmn=ami.agg.ahg.re(amh,GlobalContext);
+				fmn=ami.GlobalData.ahg.re(amh,GlobalContext);
 				if(h.Visuelembase.Cl(fml,fmn,GlobalContext) &&goj(GlobalContext)&& !(fmo)){
-					fmm=ami.agg.ahg.sy(fml,GlobalContext);
+					fmm=ami.GlobalData.ahg.sy(fml,GlobalContext);
 					get=((bool)(true));
 					if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akg){
 						
 						IntWrapper fmy=new IntWrapper();
 						fmy.value=fmw;
-						ami.cb.nt(fmy,GlobalContext);
+						ami.PaintBuffer.nt(fmy,GlobalContext);
 						fmw=((short)(fmy.value));
 					}
 					bff.gbu=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fmm.__getDeepCopy(GlobalContext);
@@ -2124,13 +2124,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						}
 						if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akj){
 							
-							fmx=(Dz)fmu.GetClientData(GlobalContext);
+							fmx=(ClientData2)fmu.GetClientData(GlobalContext);
 							if(((fmx))!=h.Visuelembase.Constants2.NullObject){
 								
 								IntWrapper fnd=new IntWrapper();
-								fnd.value=fmx.agk.afa;
-								ami.cb.nt(fnd,GlobalContext);
-								fmx.agk.afa=((short)(fnd.value));
+								fnd.value=fmx.InputData.afa;
+								ami.PaintBuffer.nt(fnd,GlobalContext);
+								fmx.InputData.afa=((short)(fnd.value));
 							}
 						}
 						// A different cell: the old cell is told it lost focus (gcm) and the new
@@ -2150,13 +2150,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							if((gdk.gdt)==h.Visuelemswincontrols.Abv.gck &&(vk.ajk)==h.Cmpvisuhandler.EventKind.akh){
 								
 								if(!(fmo)&&!((gbc.dvv.ue))){
-									fmn=ami.agg.ahg.re(gbc.amh,GlobalContext);
+									fmn=ami.GlobalData.ahg.re(gbc.amh,GlobalContext);
 									if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
 										fmo=((bool)(true));
 									}
 								}
 								if(!(fmo)&&!((gbd.dvv.ue))){
-									fmn=ami.agg.ahg.re(gbd.amh,GlobalContext);
+									fmn=ami.GlobalData.ahg.re(gbd.amh,GlobalContext);
 									if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
 										fmo=((bool)(true));
 									}
@@ -2203,7 +2203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							
 							IntWrapper fne=new IntWrapper();
 							fne.value=fmw;
-							ami.cb.nt(fne,GlobalContext);
+							ami.PaintBuffer.nt(fne,GlobalContext);
 							fmw=((short)(fne.value));
 						}
 					}
@@ -2214,7 +2214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						
 						if(!(fmo)&&((((vk.ajk))==h.Cmpvisuhandler.EventKind.akg))){
 							
-							fmn=ami.agg.ahg.re(amh,GlobalContext);
+							fmn=ami.GlobalData.ahg.re(amh,GlobalContext);
 							if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
 								
 								gmb(((bool)(false)),h.Visuelemswincontrols.Abv.gcq,GlobalContext);
@@ -2262,7 +2262,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			return Result;
 		}
 		public virtual void glq(VisuRectangle og,short ggl, short ggm,IGlobalContext GlobalContext){
-			ami.agg.bx.tf(og,GlobalContext);
+			ami.GlobalData.bx.tf(og,GlobalContext);
 		}
 		public virtual Ui glr(short ggd,IGlobalContext GlobalContext){
 			Ui 			Result=new Ui(GlobalContext);
@@ -2275,7 +2275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// to the end of the previous row through gia. Up and down scroll the rows when the focus
 		/// is at the view's edge.
 		/// </summary>
-		public virtual long ads(Dz qo,Du ux,Du uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext){
+		public virtual long ads(ClientData2 qo,Du ux,Du uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			
 			long 			Result=((long)(0));
@@ -2703,7 +2703,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			return Result;
 		}
 		public virtual void gmh(VisuRectangle og,short ggm, IGlobalContext GlobalContext){
-			ami.agg.bx.tf(og,GlobalContext);
+			ami.GlobalData.bx.tf(og,GlobalContext);
 		}
 		public virtual void gmi(bool gqn,IGlobalContext GlobalContext){
 			giy(GlobalContext);
@@ -2820,21 +2820,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			bool 			Result=((bool)(false));
 			Bg 			ftc=((Bg)null);
 			bnn 			fte=new bnn(GlobalContext);
-			ftc=((Bg)ami.agg.ahg);
+			ftc=((Bg)ami.GlobalData.ahg);
 			if(dri){
 				
-				fte.eeq(((Bg)ftc),((Dz)ami),amh.Items[h.Visuelembase.E.aps].vf,amh.Items[h.Visuelembase.E.aps].vg,amh.Items[h.Visuelembase.E.apt].vg,exv,GlobalContext);
-				fte.eer(((Bg)ftc),((Dz)ami),amh.Items[h.Visuelembase.E.apu].vg,amh.Items[h.Visuelembase.E.apu].vf,amh.Items[h.Visuelembase.E.apt].vf,exv,GlobalContext);
-				fte.eeq(((Bg)ftc),((Dz)ami),((short)(((amh.Items[h.Visuelembase.E.aps].vf-1)))),((short)(((amh.Items[h.Visuelembase.E.aps].vg+1)))),((short)(((amh.Items[h.Visuelembase.E.apt].vg-1)))),geo,GlobalContext);
-				fte.eer(((Bg)ftc),((Dz)ami),((short)(((amh.Items[h.Visuelembase.E.apu].vg-1)))),((short)(((amh.Items[h.Visuelembase.E.apu].vf+1)))),amh.Items[h.Visuelembase.E.apt].vf,geo,GlobalContext);
+				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.E.aps].vf,amh.Items[h.Visuelembase.E.aps].vg,amh.Items[h.Visuelembase.E.apt].vg,exv,GlobalContext);
+				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.E.apu].vg,amh.Items[h.Visuelembase.E.apu].vf,amh.Items[h.Visuelembase.E.apt].vf,exv,GlobalContext);
+				fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.E.aps].vf-1)))),((short)(((amh.Items[h.Visuelembase.E.aps].vg+1)))),((short)(((amh.Items[h.Visuelembase.E.apt].vg-1)))),geo,GlobalContext);
+				fte.eer(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.E.apu].vg-1)))),((short)(((amh.Items[h.Visuelembase.E.apu].vf+1)))),amh.Items[h.Visuelembase.E.apt].vf,geo,GlobalContext);
 			}
 			else{
-				ftc.qj(amh,((short)(0)),dtg,dth,((bool)(true)),ami,((Bf)ami.cb),GlobalContext);
-				fte.eer(((Bg)ftc),((Dz)ami),amh.Items[h.Visuelembase.E.apr].vg,amh.Items[h.Visuelembase.E.apr].vf,amh.Items[h.Visuelembase.E.aps].vf,gep,GlobalContext);
-				fte.eeq(((Bg)ftc),((Dz)ami),amh.Items[h.Visuelembase.E.apr].vf,amh.Items[h.Visuelembase.E.apr].vg,amh.Items[h.Visuelembase.E.apu].vg,gep,GlobalContext);
+				ftc.qj(amh,((short)(0)),dtg,dth,((bool)(true)),ami,((Bf)ami.PaintBuffer),GlobalContext);
+				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.E.apr].vg,amh.Items[h.Visuelembase.E.apr].vf,amh.Items[h.Visuelembase.E.aps].vf,gep,GlobalContext);
+				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.E.apr].vf,amh.Items[h.Visuelembase.E.apr].vg,amh.Items[h.Visuelembase.E.apu].vg,gep,GlobalContext);
 			}
-			fte.eer(((Bg)ftc),((Dz)ami),((short)(amh.Items[h.Visuelembase.E.apr].vg+1)),((short)(amh.Items[h.Visuelembase.E.apr].vf+1)),((short)(amh.Items[h.Visuelembase.E.aps].vf-1)),geq,GlobalContext);
-			fte.eeq(((Bg)ftc),((Dz)ami),((short)(amh.Items[h.Visuelembase.E.apr].vf+1)),((short)(amh.Items[h.Visuelembase.E.apr].vg+1)),((short)(amh.Items[h.Visuelembase.E.apu].vg-1)),geq,GlobalContext);
+			fte.eer(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.E.apr].vg+1)),((short)(amh.Items[h.Visuelembase.E.apr].vf+1)),((short)(amh.Items[h.Visuelembase.E.aps].vf-1)),geq,GlobalContext);
+			fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.E.apr].vf+1)),((short)(amh.Items[h.Visuelembase.E.apr].vg+1)),((short)(amh.Items[h.Visuelembase.E.apu].vg-1)),geq,GlobalContext);
 			return Result;
 		}
 		public virtual bool gmp(long nb,IGlobalContext GlobalContext){
@@ -2850,13 +2850,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gbh&&gbi ){
 				fte.agp=gen&4294967295;
 				fte.qv=gen&4294967295;
-				ami.agg.ahg.qj(ehc,((short)(0)),ftf,fte,((bool)(true)),ami,((Bf)ami.cb),GlobalContext);
+				ami.GlobalData.ahg.qj(ehc,((short)(0)),ftf,fte,((bool)(true)),ami,((Bf)ami.PaintBuffer),GlobalContext);
 			}
 			// Saves the drawing flag from bil, turns it off while the scrollbars and separators
 			// are drawn, and turns it back on only if it was set before.
-			ftj=((bool)(ami.agg.ahg.bil(GlobalContext)));
+			ftj=((bool)(ami.GlobalData.ahg.bil(GlobalContext)));
 			if(ftj){
-				ami.agg.ahg.bim(((bool)(false)),GlobalContext);
+				ami.GlobalData.ahg.bim(((bool)(false)),GlobalContext);
 			}
 			if(gbi ){
 				gbc.Paint(nb,GlobalContext);
@@ -2866,7 +2866,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				fth.X=((short)(fth.X-gfr));
 				fth.Y=((short)(fth.Y+1));
 				fti.Y=((short)(fti.Y+1));
-				ftg.DrawLine(fth,fti,fte,ftf,ami.agg.ahg,ami,GlobalContext);
+				ftg.DrawLine(fth,fti,fte,ftf,ami.GlobalData.ahg,ami,GlobalContext);
 			}
 			if(gbh ){
 				gbd.Paint(nb,GlobalContext);
@@ -2876,10 +2876,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				fti.Y=((short)(fti.Y-gfr));
 				fth.X=((short)(fth.X+1));
 				fti.X=((short)(fti.X+1));
-				ftg.DrawLine(fth,fti,fte,ftf,ami.agg.ahg,ami,GlobalContext);
+				ftg.DrawLine(fth,fti,fte,ftf,ami.GlobalData.ahg,ami,GlobalContext);
 			}
 			if(ftj){
-				ami.agg.ahg.bim(((bool)(true)),GlobalContext);
+				ami.GlobalData.ahg.bim(((bool)(true)),GlobalContext);
 			}
 			return Result;
 		}
@@ -3010,7 +3010,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				
 				h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
-			flw=ami.agg.ahg.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
 			gmh(flw,gbt,GlobalContext);
 		}
 		public virtual bool gmy(short uc,IGlobalContext GlobalContext){
@@ -3110,13 +3110,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fvl=ami.ca.cc[acb];
 			if((fvk)!=fvl.agu){
 				
-				fvm=h.Visuelembase.Cg(ami.agg.ahg.re(amh,GlobalContext),GlobalContext);
+				fvm=h.Visuelembase.Cg(ami.GlobalData.ahg.re(amh,GlobalContext),GlobalContext);
 				h.Visuelembase.Bu(fvm,dtg.vi,GlobalContext);
 				// With a clip region (amu), the invalidated rectangle is combined with gqc.
 				if(amu){
 					fvm=h.Visuelembase.Cd(fvm,gqc,GlobalContext);
 				}
-				ami.agg.bx.tf(fvm,GlobalContext);
+				ami.GlobalData.bx.tf(fvm,GlobalContext);
 				fvl.agu=fvk&4294967295;
 				fvn=((short)(0));
 				while(!((fvn>gdi))){
@@ -3227,7 +3227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 		}
 		public virtual void gnu(VisuRectangle og,short ggl,IGlobalContext GlobalContext){
-			ami.agg.bx.tf(og,GlobalContext);
+			ami.GlobalData.bx.tf(og,GlobalContext);
 		}
 		public virtual bool gnv(short ggd, short gbt,IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
@@ -3374,7 +3374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			VisuRectangle 			Result=new VisuRectangle(GlobalContext);
 			return Result;
 		}
-		public virtual long acz(Dz qo,Du ux,Du uy,long acf,long acg, short[] ach,IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext){
+		public virtual long acz(ClientData2 qo,Du ux,Du uy,long acf,long acg, short[] ach,IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			
 			long 			Result=((long)(0));
@@ -3436,14 +3436,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			flw=gju(((short)((gde+gbe))),((short)((gdf-gdk.gee))),GlobalContext);
 			h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
-			flw=ami.agg.ahg.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdk.gee))),GlobalContext);
 			flw=gju(((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
 			h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
-			flw=ami.agg.ahg.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
 			flw=((VisuRectangle)gbc.GetSurroundingRect(GlobalContext));
-			flw=ami.agg.ahg.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
 			glg(flw,h.Visuelemswincontrols.Abv.gct,GlobalContext);
 			if(gfy(GlobalContext)){
 				flw=goc(GlobalContext);
@@ -3461,7 +3461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					flw.TopLeft.Y=flw.BottomRight.Y;
 					flw.BottomRight.X=amh.Items[h.Visuelembase.E.apt].vf;
 					flw.BottomRight.Y=amh.Items[h.Visuelembase.E.apt].vg;
-					flw=ami.agg.ahg.sw(flw,GlobalContext);
+					flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
 					glg(flw,h.Visuelemswincontrols.Abv.gcv,GlobalContext);
 				}
 			}

@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return jey.jfa[iuo].ContainsPoint(imk, sz, GlobalContext);
         }
 
-        public override bool iwm(Dz qo, IGlobalContext GlobalContext)
+        public override bool iwm(ClientData2 qo, IGlobalContext GlobalContext)
         {
             return jkc.SetClientData(qo, GlobalContext);
         }
@@ -580,19 +580,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             if ((object)fxr != context.Visuelembase.Constants2.NullObject && fxr.fwv)
             {
-                Bf buffers = ami.cb;
-                // Frees all four buffers set up by ixz, in the same order both in ami.cb and in
+                Bf buffers = ami.PaintBuffer;
+                // Frees all four buffers set up by ixz, in the same order both in ami.PaintBuffer and in
                 // ami.cdc.
                 for (short index = 0; index <= 3; index++)
                 {
                     buffers.byf(fxr.ior[index].byd, GlobalContext);
                     ami.cdc.dcq(fxr.ior[index].byd, GlobalContext);
                 }
-                // The element's area is invalidated through both ami.agg.ahg and ami.agg.bx so the
+                // The element's area is invalidated through both ami.GlobalData.ahg and ami.GlobalData.bx so the
                 // next paint draws without the buffers.
                 __Generated.cmpvisuhandler.VisuRectangle area = ixg(GlobalContext);
-                ami.agg.ahg.sx(area, GlobalContext);
-                ami.agg.bx.tf(area, GlobalContext);
+                ami.GlobalData.ahg.sx(area, GlobalContext);
+                ami.GlobalData.bx.tf(area, GlobalContext);
                 jlc(GlobalContext);
                 // Clearing fwv sends izb and jci back to ipb and lets ixz build the buffers again.
                 fxr.fwv = false;
@@ -802,7 +802,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return true;
         }
 
-        public override void itj(short iuo, Dz qo, IGlobalContext GlobalContext)
+        public override void itj(short iuo, ClientData2 qo, IGlobalContext GlobalContext)
         {
             jey.jfa[iuo].SetClientData(qo, GlobalContext);
         }
@@ -1018,8 +1018,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 available.X = (short)(ami.ago.vo.vf - ami.ago.vn.vf + 1);
                 available.Y = (short)(ami.ago.vo.vg - ami.ago.vn.vg + 1);
                 __Generated.cmpvisuhandler.VisuPoint extent = itn(GlobalContext);
-                ChildSlots frame = ami.agg.ahg.re(amh, GlobalContext);
-                __Generated.cmpvisuhandler.VisuPoint origin = ami.agg.ahg.sy(context.Visuelembase.Cbj(glc, frame.Items[0], GlobalContext), GlobalContext);
+                ChildSlots frame = ami.GlobalData.ahg.re(amh, GlobalContext);
+                __Generated.cmpvisuhandler.VisuPoint origin = ami.GlobalData.ahg.sy(context.Visuelembase.Cbj(glc, frame.Items[0], GlobalContext), GlobalContext);
                 short scrollX = __ConversionFunctions.DINT_TO_INT(fxr.ioi);
                 short scrollY = __ConversionFunctions.DINT_TO_INT(fxr.ioj);
                 short totalWidth = __ConversionFunctions.REAL_TO_INT((float)ilt.bab);
@@ -1098,12 +1098,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 fxr.ior[3].bjq.vg = 0;
                 fxr.ior[3].bym = true;
                 fxr.ior[3].byn = true;
-                // Each buffer gets a new handle from ami.cdc before ami.cb sizes it; isn releases
+                // Each buffer gets a new handle from ami.cdc before ami.PaintBuffer sizes it; isn releases
                 // these same four handles, so the count of 4 has to match in both places.
                 for (short index = 0; index <= 3; index++)
                 {
                     fxr.ior[index].byd = ami.cdc.dcp(GlobalContext);
-                    ami.cb.byc(fxr.ior[index].byd, fxr.ior[index].size.vf, fxr.ior[index].size.vg, 1L, GlobalContext);
+                    ami.PaintBuffer.byc(fxr.ior[index].byd, fxr.ior[index].size.vf, fxr.ior[index].size.vg, 1L, GlobalContext);
                 }
                 // Columns are told how many rows fit in the buffer height, e.g. 240 / 20 = 12.
                 jky((short)(size.Y / irz), GlobalContext);

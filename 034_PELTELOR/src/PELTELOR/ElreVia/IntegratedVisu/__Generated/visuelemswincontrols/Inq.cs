@@ -1190,23 +1190,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    jqg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(jqg.__getDeepCopy(GlobalContext)));
    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ___jps_UnosizedVerticalScrollBarWidth = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    ___jps_UnosizedVerticalScrollBarWidth = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(iyh(true, GlobalContext)));
-   fzt.ira[0].size.vf = (ami.agg.ahg.auv(jqg.X, GlobalContext));
-   fzt.ira[0].size.vg = (ami.agg.ahg.auu(jqg.Y, GlobalContext));
+   fzt.ira[0].size.vf = (ami.GlobalData.ahg.auv(jqg.X, GlobalContext));
+   fzt.ira[0].size.vg = (ami.GlobalData.ahg.auu(jqg.Y, GlobalContext));
    // Region 0 is the main content area. Its offset is the scroll margin minus the reduction,
    // converted through the unit conversions auv and auu.
-   fzt.ira[0].bjq.vf = (ami.agg.ahg.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
-   fzt.ira[0].bjq.vg = (ami.agg.ahg.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
+   fzt.ira[0].bjq.vf = (ami.GlobalData.ahg.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
+   fzt.ira[0].bjq.vg = (ami.GlobalData.ahg.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
    fzt.ira[0].bym = false;
    fzt.ira[0].byn = false;
    if ((iza(GlobalContext) == true))
    {
-    fzt.ira[1].size.vf = (ami.agg.ahg.auv(jqg.X, GlobalContext));
+    fzt.ira[1].size.vf = (ami.GlobalData.ahg.auv(jqg.X, GlobalContext));
     // Region 1 is only present when iza is true. Its height is the scaled row height minus the
     // scroll bar thickness, plus 2. For example, a scaled row height of 20 and a scroll bar
     // thickness of 16 give a height of 6.
-    fzt.ira[1].size.vg = ((short)((ami.agg.ahg.auu(iui, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
+    fzt.ira[1].size.vg = ((short)((ami.GlobalData.ahg.auu(iui, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
                 + 2));
-    fzt.ira[1].bjq.vf = (ami.agg.ahg.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
+    fzt.ira[1].bjq.vf = (ami.GlobalData.ahg.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
     fzt.ira[1].bjq.vg = 0;
     fzt.ira[1].bym = false;
     fzt.ira[1].byn = true;
@@ -1215,11 +1215,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    {
     // Region 2 is only present when jal is true. Its width is the scaled jaa width minus the
     // scroll bar thickness, plus 2.
-    fzt.ira[2].size.vf = ((short)((ami.agg.ahg.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
+    fzt.ira[2].size.vf = ((short)((ami.GlobalData.ahg.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
                 + 2));
-    fzt.ira[2].size.vg = (ami.agg.ahg.auu(jqg.Y, GlobalContext));
+    fzt.ira[2].size.vg = (ami.GlobalData.ahg.auu(jqg.Y, GlobalContext));
     fzt.ira[2].bjq.vf = 0;
-    fzt.ira[2].bjq.vg = (ami.agg.ahg.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
+    fzt.ira[2].bjq.vg = (ami.GlobalData.ahg.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
     fzt.ira[2].bym = true;
     fzt.ira[2].byn = false;
    }
@@ -1228,9 +1228,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if (((iza(GlobalContext) == true) 
                && (jal(GlobalContext) == true)))
    {
-    fzt.ira[3].size.vf = ((short)((ami.agg.ahg.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
+    fzt.ira[3].size.vf = ((short)((ami.GlobalData.ahg.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
                 + 2));
-    fzt.ira[3].size.vg = ((short)((ami.agg.ahg.auu(iui, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
+    fzt.ira[3].size.vg = ((short)((ami.GlobalData.ahg.auu(iui, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
                 + 2));
     fzt.ira[3].bjq.vf = 0;
     fzt.ira[3].bjq.vg = 0;
@@ -1294,7 +1294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override bool izc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool izc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
    bool result = false;
    result = (jou.SetClientData(qo, GlobalContext));
@@ -1380,7 +1380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if (((fzt != __global.Visuelembase.Constants2.NullObject) 
                && (fzt.fyx == true)))
    {
-    ___iut_pP = ami.cb;
+    ___iut_pP = ami.PaintBuffer;
     ___iut_i = 0;
     // All four region handles are released, including regions that jpx never allocated because iza
     // or jal was false.
@@ -1390,7 +1390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      ami.cdc.ddx(fzt.ira[___iut_i].byd, GlobalContext);
     }
     ___iut_Dummy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(izy(true, GlobalContext)));
-    ami.agg.bx.tf(___iut_Dummy, GlobalContext);
+    ami.GlobalData.bx.tf(___iut_Dummy, GlobalContext);
     jpy(GlobalContext);
     jqi(GlobalContext);
     // Clearing the flag makes jft and jbv fall back to irk, and it allows jar to lay out the
@@ -1708,7 +1708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override void jau(short ixb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override void jau(short ixb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
    jig.jii[ixb].SetClientData(qo, GlobalContext);
   }
@@ -1856,22 +1856,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public virtual void jpx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
    fzt.ira[0].byd = ami.cdc.ddw(GlobalContext);
-   ami.cb.byc(fzt.ira[0].byd, fzt.ira[0].size.vf, fzt.ira[0].size.vg, 1L, GlobalContext);
+   ami.PaintBuffer.byc(fzt.ira[0].byd, fzt.ira[0].size.vf, fzt.ira[0].size.vg, 1L, GlobalContext);
    if ((iza(GlobalContext) == true))
    {
     fzt.ira[1].byd = ami.cdc.ddw(GlobalContext);
-    ami.cb.byc(fzt.ira[1].byd, fzt.ira[1].size.vf, fzt.ira[1].size.vg, 1L, GlobalContext);
+    ami.PaintBuffer.byc(fzt.ira[1].byd, fzt.ira[1].size.vf, fzt.ira[1].size.vg, 1L, GlobalContext);
    }
    if ((jal(GlobalContext) == true))
    {
     fzt.ira[2].byd = ami.cdc.ddw(GlobalContext);
-    ami.cb.byc(fzt.ira[2].byd, fzt.ira[2].size.vf, fzt.ira[2].size.vg, 1L, GlobalContext);
+    ami.PaintBuffer.byc(fzt.ira[2].byd, fzt.ira[2].size.vf, fzt.ira[2].size.vg, 1L, GlobalContext);
    }
    if (((iza(GlobalContext) == true) 
                && (jal(GlobalContext) == true)))
    {
     fzt.ira[3].byd = ami.cdc.ddw(GlobalContext);
-    ami.cb.byc(fzt.ira[3].byd, fzt.ira[3].size.vf, fzt.ira[3].size.vg, 1L, GlobalContext);
+    ami.PaintBuffer.byc(fzt.ira[3].byd, fzt.ira[3].size.vf, fzt.ira[3].size.vg, 1L, GlobalContext);
    }
   }
   
@@ -2030,8 +2030,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      ___jar_ReqSize.X = ((short)(((ami.ago.vo.vf - ami.ago.vn.vf) + 1)));
      ___jar_ReqSize.Y = ((short)(((ami.ago.vo.vg - ami.ago.vn.vg) + 1)));
      ___jar_UnsizedScrollbarSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ivz(GlobalContext)));
-     ___jar_BorderWidths = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(ami.agg.ahg.re(amh, GlobalContext)));
-     ___jar_ActSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ami.agg.ahg.sy(__global.Visuelembase.Cbj(gnf, ___jar_BorderWidths.Items[0], GlobalContext), GlobalContext)));
+     ___jar_BorderWidths = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(ami.GlobalData.ahg.re(amh, GlobalContext)));
+     ___jar_ActSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ami.GlobalData.ahg.sy(__global.Visuelembase.Cbj(gnf, ___jar_BorderWidths.Items[0], GlobalContext), GlobalContext)));
      ___jar_ActSize.X = ((short)((___jar_ActSize.X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp))));
      ___jar_ActSize.Y = ((short)((___jar_ActSize.Y + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq))));
      // How far the virtual view must shrink horizontally, never below zero. For example, fzt.iqp =

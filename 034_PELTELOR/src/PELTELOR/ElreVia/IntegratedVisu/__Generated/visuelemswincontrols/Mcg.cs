@@ -788,11 +788,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
-			ami.agg.ahg.ss(mhj, GlobalContext);
+			ami.GlobalData.ahg.ss(mhj, GlobalContext);
 			qp.byh(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
-				ami.agg.bx.bzw(GlobalContext);
+				ami.GlobalData.bx.bzw(GlobalContext);
 				hll.mcr.mcu = (BOOL)false;
 			}
 		}
@@ -829,7 +829,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		// built only when the scroll bar is shown.
 		hll.mcn = (IECBOOL)true;
 		hll.kby = (IECBOOL)true;
-		hll.mcq = ami.agg.ahg.rw(GlobalContext);
+		hll.mcq = ami.GlobalData.ahg.rw(GlobalContext);
 		mdp.mef(og, ami, this, hll.mcq, GlobalContext);
 		mfw(GlobalContext);
 		if (mfv(GlobalContext))
@@ -1057,12 +1057,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECLONGINT l_BackupBackgndColor = 0;
 		VisuHandler.VisuPoint fOffsetLocal = new VisuHandler.VisuPoint(GlobalContext);
 		IECBOOL vb = (IECBOOL)true;
-		i_hmDrawDC = ami.cb;
+		i_hmDrawDC = ami.PaintBuffer;
 		i_rClipRegion = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-		local_fmm_elmid = ami.agg.ahg.rw(GlobalContext);
+		local_fmm_elmid = ami.GlobalData.ahg.rw(GlobalContext);
 		fOffsetLocal.X = (IECINT)mci.uc;
 		fOffsetLocal.Y = (IECINT)mci.ud;
-		ami.agg.ahg.azu(fOffsetLocal, GlobalContext);
+		ami.GlobalData.ahg.azu(fOffsetLocal, GlobalContext);
 		if (hll.mcp)
 		{
 			// The popup state is reset only when the element origin has moved by more than one
@@ -1166,13 +1166,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 			}
 			g.Visuelembase.Hj(i_rCaptBorder, i_rClipRegion, GlobalContext);
-			ami.agg.ahg.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Ct.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+			ami.GlobalData.ahg.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Ct.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
 			if (bPainted && mgb)
 			{
 				if (__IecString.__LEN(izm) > 0)
 				{
 					g.Visuelembase.Hj(i_rCaptRect, i_rClipRegion, GlobalContext);
-					ami.agg.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), izm, i_rClipRegion, tRet, i_localBrushBackground, 0, 0, (BOOL)true, ami, i_hmDrawDC, GlobalContext);
+					ami.GlobalData.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), izm, i_rClipRegion, tRet, i_localBrushBackground, 0, 0, (BOOL)true, ami, i_hmDrawDC, GlobalContext);
 				}
 			}
 		}
@@ -1184,7 +1184,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECLONGINT tRet = 0;
 		ChildSlots local_fmm_elmid = new ChildSlots(GlobalContext);
 		local_fmm_elmid = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-		rslt = (IECBOOL)ami.agg.ahg.rb(local_fmm_elmid, ami, GlobalContext);
+		rslt = (IECBOOL)ami.GlobalData.ahg.rb(local_fmm_elmid, ami, GlobalContext);
 		return rslt;
 	}
 	public virtual IECLONGINT miy(ShortWrapper hpt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frc, BoolWrapper mja, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1411,7 +1411,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 		}
 	}
-	public override IECLONGINT ads(Dz qo, Du ux, Du uy, IECLONGINT w_Event, IECLONGINT w_Index, IECINT w_InputEvent, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override IECLONGINT ads(ClientData2 qo, Du ux, Du uy, IECLONGINT w_Event, IECLONGINT w_Index, IECINT w_InputEvent, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
@@ -1605,7 +1605,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECLONGINT l_BackupBackgndColor = 0;
 		IECBOOL bOddRow = (IECBOOL)false;
 		IECBOOL bSelected = (IECBOOL)false;
-		qp = (Bf)ami.cb;
+		qp = (Bf)ami.PaintBuffer;
 		l_Save = (IECDWORD)((IECLONGINT)(l_Save | g.Visuelembase.E.xy) & 4294967295L);
 		i_recordStringFont = (Eh)gxq.rg.__getDeepCopy(GlobalContext);
 		l_BackupBackgndColor = (IECDWORD)(i_recordStringFont.ahd & 4294967295L);
@@ -1648,7 +1648,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					and.qv = (IECDWORD)(mhd & 4294967295L);
 				}
 				g.Visuelembase.Hj(mko, amq, GlobalContext);
-				ami.agg.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
+				ami.GlobalData.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
 			}
 			if (!(jag == g.Visuelembase.Constants2.NullObject))
 			{
@@ -1682,7 +1682,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						and.qv = (IECDWORD)(mhe & 4294967295L);
 						bDraw = (IECBOOL)true;
 						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
-						ami.agg.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
+						ami.GlobalData.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
 					}
 					else
 					{
@@ -1701,7 +1701,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						and.agp = (IECDWORD)(mhe & 4294967295L);
 						and.qv = (IECDWORD)(mhe & 4294967295L);
 						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
-						ami.agg.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
+						ami.GlobalData.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
 					}
 				}
 			}
@@ -1753,7 +1753,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						tl.__MOVE(__IecString.__CONCAT(tl, __ConversionFunctions.INT_TO_STRING(((IECINT)i))));
 					}
 					g.Visuelembase.Hj(joq, amq, GlobalContext);
-					ami.agg.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), tl, amq, l_Save, localbrush, 0, 0, (IECBOOL)true, ami, qp, GlobalContext);
+					ami.GlobalData.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), tl, amq, l_Save, localbrush, 0, 0, (IECBOOL)true, ami, qp, GlobalContext);
 				}
 				g.Visuelembase.Hj(lyn, amq, GlobalContext);
 				if (bDraw)
@@ -1762,7 +1762,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					// back afterwards so later rows keep theirs.
 					i_recordStringFont.ahd = (IECDWORD)(mhe & 4294967295L);
 				}
-				ami.agg.ahg.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Ct.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, qp, GlobalContext);
+				ami.GlobalData.ahg.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Ct.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, qp, GlobalContext);
 				if (bDraw)
 				{
 					i_recordStringFont.ahd = (IECDWORD)(l_BackupBackgndColor & 4294967295L);
@@ -1894,12 +1894,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			iLastVisibleRow = (IECINT)mks(GlobalContext);
 			targetCount = (IECINT)(ami.ago.vo.vg - ami.ago.vn.vg);
-			iRows = (IECINT)ami.agg.ahg.auu(lmb, GlobalContext);
+			iRows = (IECINT)ami.GlobalData.ahg.auu(lmb, GlobalContext);
 			iMinValue = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.baa);
 			if (g.Visuelembase.Ct.chq)
 			{
-				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Ct.cho) * mke(GlobalContext) * iRows + targetCount - ami.agg.ahg.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
-				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Ct.cho) * mke(GlobalContext) * iRows + ami.agg.ahg.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
+				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Ct.cho) * mke(GlobalContext) * iRows + targetCount - ami.GlobalData.ahg.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
+				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Ct.cho) * mke(GlobalContext) * iRows + ami.GlobalData.ahg.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
 			}
 			else
 			{
@@ -1908,10 +1908,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			// This is the pixel distance that can still be scrolled above the first row: (mgn -
 			// iMinValue) rows of lmb pixels plus the partial offset mcw.
-			iScrollAbove = (IECINT)ami.agg.ahg.auu((IECINT)((mgl.mgn - iMinValue) * lmb + hll.mcr.mcw), GlobalContext);
+			iScrollAbove = (IECINT)ami.GlobalData.ahg.auu((IECINT)((mgl.mgn - iMinValue) * lmb + hll.mcr.mcw), GlobalContext);
 			// This is the pixel distance that can still be scrolled below the last visible row. It
 			// falls by the partial-row offset mcw.
-			iScrollBelow = (IECINT)ami.agg.ahg.auu((IECINT)((mke(GlobalContext) - (iLastVisibleRow - iMinValue + 1)) * lmb - hll.mcr.mcw), GlobalContext);
+			iScrollBelow = (IECINT)ami.GlobalData.ahg.auu((IECINT)((mke(GlobalContext) - (iLastVisibleRow - iMinValue + 1)) * lmb - hll.mcr.mcw), GlobalContext);
 			if (iScrollAbove < iMaxAbove)
 			{
 				iOffsetTop = (IECINT)iScrollAbove;
@@ -1923,7 +1923,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				// Once the scroll offset is capped at iMaxAbove, mcx holds the pixel remainder
 				// that keeps rows aligned. With lmb 21, a converted offset of 50 and mcw 0, it is
 				// (21 - 50 % 21) % 21 = 13.
-				hll.mcr.mcx = (IECINT)((lmb - (ami.agg.ahg.cgf(iOffsetTop, GlobalContext) - hll.mcr.mcw) % lmb) % lmb);
+				hll.mcr.mcx = (IECINT)((lmb - (ami.GlobalData.ahg.cgf(iOffsetTop, GlobalContext) - hll.mcr.mcw) % lmb) % lmb);
 			}
 			iOffsetBottom = Math.Min(iScrollBelow, iMaxBelow);
 			hll.mcr.mcv.vf = 0;
@@ -1931,12 +1931,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			// The first visible row is clamped so it never falls below the range start: with mgn
 			// 10, iOffsetTop 60, mcw 0 and iRows 20, it is max(iMinValue, 10 - (60 + 20) / 20) =
 			// 6.
-			hll.mcr.lhy = Math.Max(iMinValue, (IECINT)(mgl.mgn - (iOffsetTop - ami.agg.ahg.auu(hll.mcr.mcw, GlobalContext) + iRows) / iRows));
+			hll.mcr.lhy = Math.Max(iMinValue, (IECINT)(mgl.mgn - (iOffsetTop - ami.GlobalData.ahg.auu(hll.mcr.mcw, GlobalContext) + iRows) / iRows));
 			// The last visible row never passes the last row of the range, iMinValue + mke - 1.
 			hll.mcr.mcy = Math.Min((IECINT)(iMinValue + mke(GlobalContext) - 1), (IECINT)(iLastVisibleRow + (iOffsetBottom + iRows) / iRows));
-			hll.mcr.mcv.uc = (IECINT)ami.agg.ahg.auv(mci.uc, GlobalContext);
+			hll.mcr.mcv.uc = (IECINT)ami.GlobalData.ahg.auv(mci.uc, GlobalContext);
 			hll.mcr.mcv.ud = (IECINT)(iOffsetBottom + iOffsetTop + (iLastVisibleRow - mgl.mgn + 1) * iRows);
-			ami.cb.byc(hll.mcr.huv, hll.mcr.mcv.uc, hll.mcr.mcv.ud, 1, GlobalContext);
+			ami.PaintBuffer.byc(hll.mcr.huv, hll.mcr.mcv.uc, hll.mcr.mcv.ud, 1, GlobalContext);
 			// The list counts as open only when the layer call has left a valid handle.
 			if (!(hll.mcr.huv == -1))
 			{
@@ -1971,7 +1971,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL res = false;
-		base.SetClientData((Dz)qo, GlobalContext);
+		base.SetClientData((ClientData2)qo, GlobalContext);
 		// Client data binds hll to mgl. mgp keeps the first-time reset flag hdo from being raised
 		// more than once.
 		if (!(mgr == -1) | !g.Visuelembase.Ct.zl)
@@ -1989,7 +1989,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				mgj.SetVariable("m_iindexcurrentfirstrow", mgl, GlobalContext);
 			}
-			mgf.SetClientData((Dz)qo, GlobalContext);
+			mgf.SetClientData((ClientData2)qo, GlobalContext);
 		}
 		return res;
 	}
@@ -2009,7 +2009,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		if (!(hll == g.Visuelembase.Constants2.NullObject))
 		{
 			hll.mcr.mct = (IECBOOL)false;
-			ami.cb.byf(hll.mcr.huv, GlobalContext);
+			ami.PaintBuffer.byf(hll.mcr.huv, GlobalContext);
 			// hvb runs twice. The first call rebuilds the layer, because mct was just cleared. The
 			// second call finds mct already set and returns false, so mcu always ends up false
 			// here.
@@ -2033,24 +2033,24 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			mhi = (IECBOOL)false;
 			hll.mda = (IECDWORD)(checksum & 4294967295L);
-			if (ami.agg.ahg.rt(i_rcActual, GlobalContext))
+			if (ami.GlobalData.ahg.rt(i_rcActual, GlobalContext))
 			{
 				callUpdateScreen = (IECBOOL)true;
 			}
 			i_rcFromWindowRoot = cqq(GlobalContext);
-			ami.agg.ahg.sx(i_rcFromWindowRoot, GlobalContext);
+			ami.GlobalData.ahg.sx(i_rcFromWindowRoot, GlobalContext);
 			if (callUpdateScreen & !hll.mcn)
 			{
 				i_rcFromWindowRoot = g.Visuelembase.Cd(i_rcFromWindowRoot, i_rcActual, GlobalContext);
 			}
-			ami.agg.bx.tf(i_rcFromWindowRoot, GlobalContext);
+			ami.GlobalData.bx.tf(i_rcFromWindowRoot, GlobalContext);
 			if (!(hll == g.Visuelembase.Constants2.NullObject))
 			{
 				// If the new frame does not cover the old one, the old frame is invalidated as
 				// well, so no stale popup pixels stay on screen.
 				if (!g.Visuelembase.Ca(hll.mdb, i_rcFromWindowRoot, GlobalContext))
 				{
-					ami.agg.bx.tf(hll.mdb, GlobalContext);
+					ami.GlobalData.bx.tf(hll.mdb, GlobalContext);
 				}
 				hll.mdb = (VisuHandler.VisuRectangle)(i_rcFromWindowRoot.__getDeepCopy(GlobalContext));
 			}
@@ -2088,7 +2088,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		amq = (ChildSlots)amq.__getDeepCopy(GlobalContext);
 		BOOL res = false;
 		IECLONGINT tRet = 0;
-		res = (IECBOOL)ami.agg.ahg.rb(amq, ami, GlobalContext);
+		res = (IECBOOL)ami.GlobalData.ahg.rb(amq, ami, GlobalContext);
 		// Clipping is skipped while a layer rebuild is pending (mcu), so that the full list gets
 		// painted.
 		res |= hll.mcr.mcu;
@@ -2148,7 +2148,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		VisuHandler.VisuRectangle rslt = new VisuHandler.VisuRectangle(GlobalContext);
-		rslt = ami.agg.ahg.sw(mkw(GlobalContext), GlobalContext);
+		rslt = ami.GlobalData.ahg.sw(mkw(GlobalContext), GlobalContext);
 		if (!(kkh == 8))
 		{
 			g.Visuelembase.evb(rslt, 1, 1, 0, 1, GlobalContext);
@@ -2174,7 +2174,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		BOOL bRet = (IECBOOL)false;
 		if ((hll != g.Visuelembase.Constants2.NullObject) && hll.mcr.mct && hll.mcr.huv != -1)
 		{
-			ami.cb.byf(hll.mcr.huv, GlobalContext);
+			ami.PaintBuffer.byf(hll.mcr.huv, GlobalContext);
 			ami.cdc.dqj(hll.mcr.huv, GlobalContext);
 			// The handle is reset to -1 after it is released, so hvb will request a new one on the
 			// next open.
@@ -2189,13 +2189,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		BOOL bRet = (IECBOOL)false;
 		Dus i_param = new Dus(GlobalContext);
 		VisuHandler.VisuPoint i_extendedOffset = new VisuHandler.VisuPoint(GlobalContext);
-		i_param.ahn = ami.agg.ahn;
+		i_param.ahn = ami.GlobalData.ahn;
 		i_param.dvk = bls;
 		i_param.alb(GlobalContext);
 		bls = (VisuHandler.Fc)i_param.dvk;
 		if (i_param.dvd)
 		{
-			i_extendedOffset = g.Visuelembase.Cal(i_param, ami.agg.ahg.bio(GlobalContext), GlobalContext);
+			i_extendedOffset = g.Visuelembase.Cal(i_param, ami.GlobalData.ahg.bio(GlobalContext), GlobalContext);
 			// The vertical offset is negated before it is applied, so the list content moves
 			// against the direction of the gesture.
 			i_extendedOffset.Y = (IECINT)(-i_extendedOffset.Y);
@@ -2203,7 +2203,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			// and mcw to size it.
 			mkb(i_extendedOffset.Y, GlobalContext);
 			mkd(GlobalContext);
-			ami.agg.dte.bkg(GlobalContext);
+			ami.GlobalData.dte.bkg(GlobalContext);
 			bRet = (IECBOOL)true;
 		}
 		return bRet;
@@ -2277,11 +2277,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		if (!gxr.ue & !gxr.agy & hll.mcn)
 		{
 			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv(vk, GlobalContext);
-			i_offsetTopLeftRelativeVisuRoot = ami.agg.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+			i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 			if (mkf(GlobalContext))
 			{
 				q_visuelem = mgf;
-				if (ami.agk.bnh.blx(q_visuelem, GlobalContext))
+				if (ami.InputData.bnh.blx(q_visuelem, GlobalContext))
 				{
 					bRet = (IECBOOL)mgf.HandleInput(vk, GlobalContext);
 					return bRet;
@@ -2357,8 +2357,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								mae = (IECINT)0;
 								mhg = (IECINT)(-1);
 								g.Visuelembase.Hj(mci, rcTemp, GlobalContext);
-								ami.agg.ahg.rc(rcTemp, GlobalContext);
-								ami.agk.afe.aft = g.Visuelembase.Cg(rcTemp, GlobalContext);
+								ami.GlobalData.ahg.rc(rcTemp, GlobalContext);
+								ami.InputData.afe.aft = g.Visuelembase.Cg(rcTemp, GlobalContext);
 								break;
 							}
 							else
@@ -2420,7 +2420,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		return bRet;
 	}
-	public override IECLONGINT adq(Dz qo, Du ux, Du uy, IECINT[] w_pDData, IECINT w_Event, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override IECLONGINT adq(ClientData2 qo, Du ux, Du uy, IECINT[] w_pDData, IECINT w_Event, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
@@ -2571,12 +2571,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
 			fmm_elmid.dnt((float)0, (float)0, (float)hll.mcq.dne, (float)hll.mcq.dnf, (float)hll.mcq.dng, (float)hll.mcq.dnh, GlobalContext);
-			mhj = ami.agg.ahg.ss(fmm_elmid, GlobalContext);
+			mhj = ami.GlobalData.ahg.ss(fmm_elmid, GlobalContext);
 			qp.byi(hll.mcr.byj, 0, hll.mcr.huv, (IECBOOL)true, (IECBOOL)false, hll.mcr.mcv.vf, hll.mcr.mcv.vg, GlobalContext);
 			qp.byg(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
-				ami.agg.bx.bzv(GlobalContext);
+				ami.GlobalData.bx.bzv(GlobalContext);
 			}
 		}
 	}
@@ -2593,7 +2593,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		mhi = (IECBOOL)true;
 		if (mfv(GlobalContext))
 		{
-			ami.agg.dte.bkg(GlobalContext);
+			ami.GlobalData.dte.bkg(GlobalContext);
 			huq(GlobalContext);
 		}
 		return res;
@@ -2661,7 +2661,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv((VisuHandler.Fc)vk, GlobalContext);
 			if (((VisuHandler.Fc)vk).ajk == g.Cmpvisuhandler.EventKind.akg)
 			{
-				i_offsetTopLeftRelativeVisuRoot = ami.agg.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
 				g.Visuelembase.Hj(mcj, i_sizeSurrounding, GlobalContext);
 				rFrame = cqq(GlobalContext);
@@ -2696,7 +2696,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (!bRet)
 			{
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
-				i_offsetTopLeftRelativeVisuRoot = ami.agg.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
 				{
 					if (!(gwf == g.Visuelembase.Constants2.NullObject))
@@ -2852,7 +2852,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			mcj.vg = mfu(mcj.ud, mci.ud, GlobalContext);
 		}
-		if (ami.agg.aho < g.Cmpvisuhandler.EventKind.ala)
+		if (ami.GlobalData.aho < g.Cmpvisuhandler.EventKind.ala)
 		{
 			mcj.uc = (IECINT)((IECINT)mcj.uc - (IECINT)1);
 			mcj.ud = (IECINT)((IECINT)mcj.ud - 1);
@@ -2990,12 +2990,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (hll.mcn & amk & mkg(nb, i_rDisabledClipRegion, GlobalContext))
 			{
 				i_recArea = g.Visuelembase.Cpi(i_rClipRegion, GlobalContext);
-				i_hmDrawDC = ami.cb;
+				i_hmDrawDC = ami.PaintBuffer;
 				i_rCaptRect = (Eo)(mci.__getDeepCopy(GlobalContext));
 				fmm_arcid.agx = 5;
 				if (!(kkh == 8))
 				{
-					ami.agg.ahg.qj(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, ami, i_hmDrawDC, GlobalContext);
+					ami.GlobalData.ahg.qj(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, ami, i_hmDrawDC, GlobalContext);
 				}
 				fmm_arcid.agx = 0;
 				i_rCaptRect.vg = (IECINT)1;
@@ -3060,14 +3060,14 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)4287662983L);
 						localParameterArea.fl = 2;
 						localParameterArea.ahv = argt_rect;
-						ami.agg.ahg.su(localParameterArea, GlobalContext);
-						ami.agg.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+						ami.GlobalData.ahg.su(localParameterArea, GlobalContext);
+						ami.GlobalData.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
 						argt_rect[0].X = (IECINT)(i_recArea.vf + 8);
 						argt_rect[0].Y = (IECINT)(i_recArea.vg + i_recArea.ud);
 						argt_rect[1].X = (IECINT)(i_recArea.vf + i_recArea.uc - 1);
 						argt_rect[1].Y = (IECINT)(i_recArea.vg + i_recArea.ud);
-						ami.agg.ahg.su(localParameterArea, GlobalContext);
-						ami.agg.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+						ami.GlobalData.ahg.su(localParameterArea, GlobalContext);
+						ami.GlobalData.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
 					}
 					fmm_arcid.agw = 0;
 				}
@@ -3082,7 +3082,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				g.Visuelembase.Bi(i_rClipRegion, -1, 0, 0, 0, GlobalContext);
 				if (!(kkh == 8))
 				{
-					ami.agg.ahg.coj(i_rClipRegion, 0, fmm_arcid, argt_andid, (IECBOOL)true, ami, i_hmDrawDC, (IECBOOL)true, 0, 0, GlobalContext);
+					ami.GlobalData.ahg.coj(i_rClipRegion, 0, fmm_arcid, argt_andid, (IECBOOL)true, ami, i_hmDrawDC, (IECBOOL)true, 0, 0, GlobalContext);
 				}
 				if (mkf(GlobalContext))
 				{
@@ -3105,9 +3105,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					// The focus frame is inset by mdd on all sides before it is drawn, and it is
 					// drawn only once per request, because mdc is cleared.
 					g.Visuelembase.Bi(argt_rc, mdd, mdd, mdd, mdd, GlobalContext);
-					if (ami.agg.ahg.rb(i_rClipRegion, ami, GlobalContext))
+					if (ami.GlobalData.ahg.rb(i_rClipRegion, ami, GlobalContext))
 					{
-						ami.agg.ahg.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, ami, ami.cb, GlobalContext);
+						ami.GlobalData.ahg.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, ami, ami.PaintBuffer, GlobalContext);
 					}
 					mdc = (IECBOOL)false;
 				}
@@ -3134,9 +3134,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			if (fbInputDrawhandle != null)
 			{
-				fmm_elmid = ami.agg.ahg.ss(hll.mcq, GlobalContext);
-				i_rcFr = ami.agg.ahg.sw(mkw(GlobalContext), GlobalContext);
-				ami.agg.ahg.ss(fmm_elmid, GlobalContext);
+				fmm_elmid = ami.GlobalData.ahg.ss(hll.mcq, GlobalContext);
+				i_rcFr = ami.GlobalData.ahg.sw(mkw(GlobalContext), GlobalContext);
+				ami.GlobalData.ahg.ss(fmm_elmid, GlobalContext);
 				if (!(kkh == 8))
 				{
 					g.Visuelembase.evb(i_rcFr, 1, 1, 0, 1, GlobalContext);
@@ -3148,10 +3148,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				fbInputDrawhandle.ceh(i_rcFr, (IECBOOL)false, GlobalContext);
 				// The layer content is shifted up by the scroll offset, converted to device units.
-				i_prop.bjq.vg = (IECINT)(-ami.agg.ahg.cgf(hll.mcr.mcv.vg, GlobalContext));
+				i_prop.bjq.vg = (IECINT)(-ami.GlobalData.ahg.cgf(hll.mcr.mcv.vg, GlobalContext));
 				i_prop.bjv = 1f;
-				i_offset.X = (IECINT)ami.agg.ahg.bzj(hll.mcr.mcv.uc, GlobalContext);
-				i_offset.Y = (IECINT)ami.agg.ahg.cgf(hll.mcr.mcv.ud, GlobalContext);
+				i_offset.X = (IECINT)ami.GlobalData.ahg.bzj(hll.mcr.mcv.uc, GlobalContext);
+				i_offset.Y = (IECINT)ami.GlobalData.ahg.cgf(hll.mcr.mcv.ud, GlobalContext);
 				bki.bjz(mkw(GlobalContext), i_offset, i_prop, GlobalContext);
 				if (hll.mcr.mct)
 				{

@@ -694,7 +694,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   }
   /// <summary>
   /// ContainsPoint tests the whole rectangle amh while the list is open, and only the collapsed
-  /// field mng otherwise. Both are transformed by ami.agg.ahg.re before the test.
+  /// field mng otherwise. Both are transformed by ami.GlobalData.ahg.re before the test.
   /// </summary>
   public override bool ContainsPoint (IVisuStructPoint sz, IGlobalContext GlobalContext)
   {
@@ -705,11 +705,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ChildSlots visibleRect = new ChildSlots(GlobalContext);
    ChildSlots bounds = new ChildSlots(GlobalContext);
    if(nhn.mnl) {
-    visibleRect = ami.agg.ahg.re(amh,GlobalContext);
+    visibleRect = ami.GlobalData.ahg.re(amh,GlobalContext);
    }
    else  {
     __GlobVarAccess.Visuelembase.Hj(mng,bounds,GlobalContext);
-    visibleRect = ami.agg.ahg.re(bounds,GlobalContext);
+    visibleRect = ami.GlobalData.ahg.re(bounds,GlobalContext);
    }
    ContainsPoint = __GlobVarAccess.Visuelembase.Cl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz,visibleRect,GlobalContext);
    return ContainsPoint;
@@ -1007,9 +1007,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool drawSelection = false;
    Eb dynamicTexts = new Eb(GlobalContext);
    IVisuTextTranslator translator = null;
-   clip = ami.cb;
+   clip = ami.PaintBuffer;
    rect = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-   nhn.mnq = ami.agg.ahg.rw(GlobalContext);
+   nhn.mnq = ami.GlobalData.ahg.rw(GlobalContext);
    // Whether the popup opens upward is decided only once, through nhn.mno, on the first paint that
    // has an ami.
    if(!nhn.mno) {
@@ -1040,7 +1040,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hasSelection = false;
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
      elementTexts.np=noSelectionText.value;
-     ami.agg.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+     ami.GlobalData.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
     }
     if(hasSelection) {
      // drawSelection is reset straight away; the checks below alone decide whether the value is
@@ -1108,7 +1108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
              translator.GetLanguageText(elementTexts,dynamicTexts,amm.GetNamespace(GlobalContext),null,null,GlobalContext);
              text = elementTexts.np;
             }
-            ami.agg.ahg.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+            ami.GlobalData.ahg.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
            }
           }
           if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
@@ -1146,7 +1146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
            imageColor = ngl.lwe.lwg[column].lyw[0].het.ex;
            text = imageTexts.np;
            text = ngl.lpo(selectedIndex,column,text,GlobalContext);
-           ami.agg.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)),new __IecString(text),imageRect,imageFlags,imageTextProps,0,ngl.lwe.lwg[column].lyq.bbx,true,ami,ami.cb,GlobalContext);
+           ami.GlobalData.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)),new __IecString(text),imageRect,imageFlags,imageTextProps,0,ngl.lwe.lwg[column].lyq.bbx,true,ami,ami.PaintBuffer,GlobalContext);
           }
          }
         }
@@ -1176,7 +1176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         }
         __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
         elementTexts.np = columnCaption.value;
-        ami.agg.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+        ami.GlobalData.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
        }
       }
      }
@@ -1258,7 +1258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   /// through mye, and aar goes up or down depending on whether the popup opens upward (nhn.mnm).
   /// Results other than aay and abd make the element give up focus and close the popup.
   /// </summary>
-  public override long ads (Dz qo, Du ux, Du uy, long acf, long acg, short ada, short adb, short adc, IGlobalContext GlobalContext)
+  public override long ads (ClientData2 qo, Du ux, Du uy, long acf, long acg, short ada, short adb, short adc, IGlobalContext GlobalContext)
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    long ads = 0;
@@ -1487,8 +1487,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       focusRect = (ChildSlots)rect.__getDeepCopy(GlobalContext);
       __GlobVarAccess.Visuelembase.Bt(rect,moe.vi,GlobalContext);
       __GlobVarAccess.Visuelembase.Bi(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
-      if(ami.agg.ahg.rb(rect,ami,GlobalContext)) {
-       ami.agg.ahg.qj(focusRect,0,moe,mof,true,ami,ami.cb,GlobalContext);
+      if(ami.GlobalData.ahg.rb(rect,ami,GlobalContext)) {
+       ami.GlobalData.ahg.qj(focusRect,0,moe,mof,true,ami,ami.PaintBuffer,GlobalContext);
       }
      }
      moc = false;
@@ -1516,7 +1516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    long flags = 0;
    ChildSlots rect = new ChildSlots(GlobalContext);
    rect = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-   cmc = ami.agg.ahg.rb(rect,ami,GlobalContext);
+   cmc = ami.GlobalData.ahg.rb(rect,ami,GlobalContext);
    return cmc;
   }
   /// <summary>
@@ -1533,8 +1533,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     hug.moa = checksum&  0xFFFFFFFF;
     rect = cqq(GlobalContext);
     VisuRectangle VAR_tmp_77 = rect;
-    ami.agg.ahg.sx(VAR_tmp_77,GlobalContext);
-    ami.agg.bx.tf(rect,GlobalContext);
+    ami.GlobalData.ahg.sx(VAR_tmp_77,GlobalContext);
+    ami.GlobalData.bx.tf(rect,GlobalContext);
    }
    if(nhn.mnl) {
     ngl.GetUpdateRects(acb,GlobalContext);
@@ -1655,20 +1655,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     point=__GlobVarAccess.Visuelembase.Bv(vk,GlobalContext);
     firstChild = ngl.kup;
     secondChild = ngl.kut;
-    if(ami.agk.bnh.blx(firstChild,GlobalContext)) {
+    if(ami.InputData.bnh.blx(firstChild,GlobalContext)) {
      mry = ngl.kup.HandleInput(vk,GlobalContext);
      return mry;
     }
-    if(ami.agk.bnh.blx(secondChild,GlobalContext)) {
+    if(ami.InputData.bnh.blx(secondChild,GlobalContext)) {
      mry = ngl.kut.HandleInput(vk,GlobalContext);
      return mry;
     }
     if(!mry) {
      if(vk.ajk == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
-      point = ami.agg.ahg.sy(point,GlobalContext);
+      point = ami.GlobalData.ahg.sy(point,GlobalContext);
       if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        ngl.HandleInput(vk,GlobalContext);
-       if(ami.agk.bnh.blx(firstChild,GlobalContext) |ami.agk.bnh.blx(secondChild,GlobalContext)) {
+       if(ami.InputData.bnh.blx(firstChild,GlobalContext) |ami.InputData.bnh.blx(secondChild,GlobalContext)) {
         childActive = true;
        }
        nhg = ngl.lmn(GlobalContext);
@@ -1683,8 +1683,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          nhn.kmj = true;
          __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
-         ami.agg.ahg.rc(VAR_tmp_78,GlobalContext);
-         ami.agk.afe.aft = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+         ami.GlobalData.ahg.rc(VAR_tmp_78,GlobalContext);
+         ami.InputData.afe.aft = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
         }
        }
        if(!ngl.lmn(GlobalContext)) {
@@ -1744,7 +1744,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   /// adq restores the focus recorded in ach: focusState 0 focuses the field, and 1 or 2 focus the
   /// selected list row. It gives up when the stored element index does not match adb.
   /// </summary>
-  public override long adq (Dz qo, Du ux, Du uy, short[] ach, short ada, short adb, short adc, IGlobalContext GlobalContext)
+  public override long adq (ClientData2 qo, Du ux, Du uy, short[] ach, short ada, short adb, short adc, IGlobalContext GlobalContext)
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    long adq = 0;
@@ -1859,7 +1859,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    hug.kmj = true;
    nhn.nhp = false;
    if(msb(GlobalContext)) {
-    ami.agg.dwc.bkg(GlobalContext);
+    ami.GlobalData.dwc.bkg(GlobalContext);
    }
    return cqs;
   }
@@ -1888,7 +1888,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    HandleInput = false;
    if(!hgm.ue &  !hgm.agy) {
     point=__GlobVarAccess.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk),GlobalContext);
-    point = ami.agg.ahg.sy(point,GlobalContext);
+    point = ami.GlobalData.ahg.sy(point,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,outerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,innerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
@@ -1931,7 +1931,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     if(!HandleInput) {
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-     point = ami.agg.ahg.sy(point,GlobalContext);
+     point = ami.GlobalData.ahg.sy(point,GlobalContext);
      if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext)) {
       if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        if(!(amn < 0)) {
@@ -1991,7 +1991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    // Older client types use an inclusive bottom-right corner, 1 pixel inside, while newer ones use
    // the exclusive edge.
-   if(ami.agg.aho<__GlobVarAccess.Cmpvisuhandler.EventKind.ala) {
+   if(ami.GlobalData.aho<__GlobVarAccess.Cmpvisuhandler.EventKind.ala) {
     bottomRight.X = (short)(amg.vf + amg.uc - 1);
     bottomRight.Y = (short)(amg.vg + amg.ud - 1);
    }
@@ -2010,7 +2010,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     amk = !hgm.ue;
    }
-   if(!object.ReferenceEquals(ami,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  ami.agg.ahn==8) {
+   if(!object.ReferenceEquals(ami,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  ami.GlobalData.ahn==8) {
     nhn.mnm = mrm(ami,ngl.amg.ud,nhn.mnq,GlobalContext);
     if(!nik(GlobalContext)) {
      if(nhn.mnm) {
@@ -2068,7 +2068,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool SetClientData = false;
    Eo popupPos = new Eo(GlobalContext);
-   base.SetClientData((Dz)qo,GlobalContext);
+   base.SetClientData((ClientData2)qo,GlobalContext);
    // hug refers to nhn once client data is registered, or outside Ct.zl mode. Until then, open and
    // checksum state are read from the separate object.
    if(!(nhq == -1) | !__GlobVarAccess.Visuelembase.Ct.zl) {
@@ -2088,7 +2088,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ngl.llv(mrg(GlobalContext),GlobalContext);
    
    {
-      visuelembase.Dz VAR_tmp_107 = (visuelembase.Dz)qo;
+      visuelembase.ClientData2 VAR_tmp_107 = (visuelembase.ClientData2)qo;
 		ngl.SetClientData(VAR_tmp_107,GlobalContext);
       
   }

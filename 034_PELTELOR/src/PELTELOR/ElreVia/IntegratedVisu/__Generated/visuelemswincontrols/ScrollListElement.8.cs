@@ -310,21 +310,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StepCommand j=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StepCommand(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint k=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			
-			j.Index=Data.agg.ahn;
+			j.Index=Data.GlobalData.ahn;
 			j.Info=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)bls;
 			j.Execute(GlobalContext);
 			bls=j.Info;
 			
 			if (j.HasMove)
 			{
-				k=f.Visuelembase.Cal(j,Data.agg.ahg.bio(GlobalContext),GlobalContext);
+				k=f.Visuelembase.Cal(j,Data.GlobalData.ahg.bio(GlobalContext),GlobalContext);
 				// The drag vector is negated, so content moves opposite to the gesture before the
 				// delta is applied.
 				k.X=(System.Int16)(-k.X);
 				k.Y=(System.Int16)(-k.Y);
 				CommitPendingItems(GlobalContext);
 				ApplyDragDelta(k,GlobalContext);
-				Data.agg.eys.bkg(GlobalContext);
+				Data.GlobalData.eys.bkg(GlobalContext);
 			}
 			
 			return i;
@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		}
 		public virtual void DrawItem(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7 og, System.Int16 nyn, System.Int16 nyo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			Data.agg.bx.cdu(og.Rectangle,og.Flags,GlobalContext);
+			Data.GlobalData.bx.cdu(og.Rectangle,og.Flags,GlobalContext);
 		}
 		public virtual bool CanExpand(System.Int16 nun, System.Int16 ntb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -499,9 +499,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// start by recalculating the positions for this element
 			j.X=LastState.nnm;
 			j.Y=LastState.nnn;
-			p=Data.agg.ahg.rw(GlobalContext);
-			Data.agg.ahg.ss(CurrentRegion,GlobalContext);
-			k=Data.agg.ahg.sy(j,GlobalContext);
+			p=Data.GlobalData.ahg.rw(GlobalContext);
+			Data.GlobalData.ahg.ss(CurrentRegion,GlobalContext);
+			k=Data.GlobalData.ahg.sy(j,GlobalContext);
 			
 			// work out which sub-element (if any) the mouse is currently over
 			ShortWrapper q=new ShortWrapper((System.Int16)0);
@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			m=r.value;
 			n=(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)s.value;
 			o=u;
-			Data.agg.ahg.ss(p,GlobalContext);
+			Data.GlobalData.ahg.ss(p,GlobalContext);
 			
 			// did we get a valid element?
 			if (o)
@@ -549,7 +549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (f.Visuelembase.Cf(nb,HasUnboundBindings,GlobalContext))
 			{
-				s=Data.agg.ahg.rb(ContentEnd,Data,GlobalContext)||HasDirtyItems(GlobalContext);
+				s=Data.GlobalData.ahg.rb(ContentEnd,Data,GlobalContext)||HasDirtyItems(GlobalContext);
 				t=true;
 				
 				if (s)
@@ -560,20 +560,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.nls)
 					{
-						Data.agg.bx.bzv(GlobalContext);
+						Data.GlobalData.bx.bzv(GlobalContext);
 						// Flag bit 16 is set while the cursor requests it, and cleared again at
 						// 604 once painting is done.
 						nb=(nb|16L)&4294967295;
 					}
-					r=Data.cb;
+					r=Data.PaintBuffer;
 					if (s)
 					{
 						if (IsSorted)
 						{
-							o=Data.agg.ahg.re(CloneDefaultBounds(GlobalContext),GlobalContext);
+							o=Data.GlobalData.ahg.re(CloneDefaultBounds(GlobalContext),GlobalContext);
 							p.SecondaryColor=f.Visuelembase.E.apx & 4294967295L;
 							p.PrimaryColor=f.Visuelembase.E.apw & 4294967295L;
-							Data.agg.ahg.qj(o,0,q,p,true,Data,r,GlobalContext);
+							Data.GlobalData.ahg.qj(o,0,q,p,true,Data,r,GlobalContext);
 							// A sorted element paints only a filled default frame and skips the
 							// whole normal paint pass.
 							return i;
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								m=ClickBinding.Characters;
 								n=ClickBinding.Length;
 							}
-							Data.agg.ahg.rz(Bounds,GetOwnerLink(GlobalContext).Font,Binding.Caption,f.Visuelembase.Ct.zm,GetOwnerLink(GlobalContext).Style|GetOwnerLink(GlobalContext).Size,true,Data,r,GlobalContext);
+							Data.GlobalData.ahg.rz(Bounds,GetOwnerLink(GlobalContext).Font,Binding.Caption,f.Visuelembase.Ct.zm,GetOwnerLink(GlobalContext).Style|GetOwnerLink(GlobalContext).Size,true,Data,r,GlobalContext);
 						}
 						
 						if (IsEvenRow(GlobalContext)&&t)
@@ -667,7 +667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.nls)
 					{
 						nb=nb&(16L^4294967295);
-						Data.agg.bx.bzw(GlobalContext);
+						Data.GlobalData.bx.bzw(GlobalContext);
 						Cursor.nls=false;
 					}
 				}

@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 	public partial class Mui: PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC3,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jhg,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jme,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ncq,PELTELOR.ElreVia.ConvertedIECCode.IVariableOwner {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef jrd;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ami;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu muj;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea muk;
 		public  Mum mul;

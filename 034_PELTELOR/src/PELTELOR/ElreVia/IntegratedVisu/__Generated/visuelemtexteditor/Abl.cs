@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       }
     }
 
-    public virtual char[] ggs(IVisualElementIEC avy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo,
+    public virtual char[] ggs(IVisualElementIEC avy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,
         short ffd, IGlobalContext GlobalContext)
     {
       char[] returnValue = null;

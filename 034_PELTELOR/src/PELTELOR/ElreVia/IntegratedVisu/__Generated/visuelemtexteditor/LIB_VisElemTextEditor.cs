@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// </summary>
     public class Kzp
         {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ami;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu kzq;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj kzu;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj kzv;
@@ -141,7 +141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
-            this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)null;
+            this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)null;
             this.kzq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu)null;
             this.kzu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)null;
             this.kzv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)null;
@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// <summary>
         /// Only stores qo as ami for later writes such as lac; always returns false.
         /// </summary>
-        public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             bool l = false;
             this.ami = qo;
@@ -361,7 +361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// </summary>
     public class Lan
         {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ami;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lao;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lap;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af laq;
@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
-            this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)null;
+            this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)null;
             this.lao = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
             this.lap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
             this.laq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 this.laq.bvl((float)kpo, this.ami, (short)5, GlobalContext);
                 }
             }
-        public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             bool l = false;
             this.ami = qo;
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// </summary>
     public class Lax
         {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ami;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lay;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af laz;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lba;
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
-            this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)null;
+            this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)null;
             this.lay = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
             this.laz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
             this.lba = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void lbm(long ksx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             }
-        public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             bool l = false;
             this.ami = qo;
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// kmt is written as float with the given qo and code 5, not with any stored client data;
         /// nothing is written when lbr equals E.yd.
         /// </summary>
-        public virtual void kms(short kmt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual void kms(short kmt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
             // IF

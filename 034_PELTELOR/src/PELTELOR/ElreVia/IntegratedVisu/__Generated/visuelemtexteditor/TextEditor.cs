@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 	public class Onr {
 		public short ons;
 		public __IecString[] ont;
-		public Dz[] onu;
+		public ClientData2[] onu;
 		public short onv;
 		public Onr (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		    __GlobalContext context = (__GlobalContext) GlobalContext;
@@ -585,10 +585,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 		/// Clears the slot named ook only if it is still held by ana. A different client registered
 		/// under the same name is left in place.
 		/// </summary>
-		public virtual void onx (Dz ana, __IecString ook, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void onx (ClientData2 ana, __IecString ook, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		    __GlobalContext context = (__GlobalContext) GlobalContext;
 			short index = 0;
-			Dz client = null;
+			ClientData2 client = null;
 			index =  ooe(ook,GlobalContext);
 			if(0 <= index ){
 				client =  oof(index,GlobalContext);
@@ -609,7 +609,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 		/// already hold arrays of at least onv entries. After __init both arrays are null, so any
 		/// call before they are set throws.
 		/// </summary>
-		public virtual void ony (short mm, __IecString ool, Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void ony (short mm, __IecString ool, ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		    __GlobalContext context = (__GlobalContext) GlobalContext;
 			short index = 0;
 			ont[ (int) mm] = ool;
@@ -645,7 +645,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 		/// Linear search by client reference. Returns the first matching slot, or -1 when qo is in
 		/// no slot. Duplicates past the first are never found here.
 		/// </summary>
-		public virtual short ood (Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual short ood (ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			short result = 0;
 			short index = 0;
 			index =  (short)0;
@@ -687,9 +687,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 		/// Bounds-checked lookup. An index outside 0..onv-1, including the -1 returned by the
 		/// searches, yields null instead of throwing.
 		/// </summary>
-		public virtual Dz oof (short mm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual ClientData2 oof (short mm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		    __GlobalContext context = (__GlobalContext) GlobalContext;
-			Dz result = null;
+			ClientData2 result = null;
 			if(mm < 0 |mm >= onv ){
 				result = null;
 			} else {
@@ -721,11 +721,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 		/// True only when the name is registered to some client other than ana. An unknown name, an
 		/// empty slot or ana's own registration all give false.
 		/// </summary>
-		public virtual bool ooh (Dz ana, __IecString ook, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool ooh (ClientData2 ana, __IecString ook, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		    __GlobalContext context = (__GlobalContext) GlobalContext;
 			bool result = false;
 			short index = 0;
-			Dz client = null;
+			ClientData2 client = null;
 			index =  ooe(ook,GlobalContext);
 			if( 0 > index ){
 				result = false;
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 		/// Frees whatever slot holds qo. A client that was never registered is ignored, and only
 		/// its first slot is freed.
 		/// </summary>
-		public virtual void ClientDestroyed (Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void ClientDestroyed (ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		    __GlobalContext context = (__GlobalContext) GlobalContext;
 			short index = 0;
 			index =  ood(qo,GlobalContext);
@@ -764,7 +764,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 		/// Reuses the slot already named ook, replacing its client. Otherwise it takes the free
 		/// hint. When oog reports -1 the registration is silently dropped.
 		/// </summary>
-		public virtual void ooi (Dz ana, __IecString ook, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void ooi (ClientData2 ana, __IecString ook, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			short index = 0;
 			index =  ooe(ook,GlobalContext);
 			if(0 > index ){

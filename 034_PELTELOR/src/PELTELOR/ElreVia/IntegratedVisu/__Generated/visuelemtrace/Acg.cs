@@ -362,7 +362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				
 				// Resetting this tooltip state makes the new text show at once instead of waiting
 				// on the previous tooltip.
-				this.ami.agk.aey.Reset(this.ami.agk, GlobalContext); 
+				this.ami.InputData.aey.Reset(this.ami.InputData, GlobalContext); 
 				this.ctx.agz = this.hns(this.hnc, this.hnl, this.hno, GlobalContext); 
 			}
 			
@@ -445,14 +445,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		Bf __VISU_pLib = null; 
 			if(!(this.cwg.ue))
 			{
-				__VISU_pLib = this.ami.cb; 
+				__VISU_pLib = this.ami.PaintBuffer; 
 				__VISU_updateRect = ((ChildSlots)(this.amh.__getDeepCopy(GlobalContext)));
 				// The update rectangle is grown by dgt before the visibility test, so a border
 				// reaching past the frame still gets its repaint.
 				__ctxt.Visuelembase.Bt(__VISU_updateRect, this.dgt, GlobalContext); 
-				if(this.ami.agg.ahg.rb(__VISU_updateRect, this.ami, GlobalContext))
+				if(this.ami.GlobalData.ahg.rb(__VISU_updateRect, this.ami, GlobalContext))
 				{
-					__VISU_viewTransformedTarget = __ctxt.Visuelembase.Cg(this.ami.agg.ahg.re(this.amh, GlobalContext), GlobalContext); 
+					__VISU_viewTransformedTarget = __ctxt.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext); 
 					// When a complex element call is set, the plot drawing between of and ps is
 					// bracketed by these two calls on the transformed client rectangle; the two
 					// tests must stay matched.
@@ -549,12 +549,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// with the same value from adding the rectangle twice.
 			if(!(__VISU_dwChecksum == __VISU_pState.agu))
 			{
-				if(this.ami.agg.ahg.rt(__VISU_updateRect, GlobalContext))
+				if(this.ami.GlobalData.ahg.rt(__VISU_updateRect, GlobalContext))
 				{
 					__VISU_bAdd = true; 
 				}
 				
-				__VISU_clientUpdateRect = __ctxt.Visuelembase.Cg(this.ami.agg.ahg.re(this.amh, GlobalContext), GlobalContext); 
+				__VISU_clientUpdateRect = __ctxt.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext); 
 				if(__VISU_bAdd)
 				{
 					// When rt fills __VISU_updateRect, the redraw area is widened with it through
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					__VISU_clientUpdateRect = __ctxt.Visuelembase.Cd(__VISU_clientUpdateRect, __VISU_updateRect, GlobalContext); 
 				}
 				
-				this.ami.agg.bx.tf(__VISU_clientUpdateRect, GlobalContext); 
+				this.ami.GlobalData.bx.tf(__VISU_clientUpdateRect, GlobalContext); 
 				__VISU_pState.agu = __VISU_dwChecksum & (unchecked((UInt32)(0xFFFFFFFF))); 
 			}
 		
@@ -711,7 +711,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		System.Boolean ret = false;
 		
 		
-		this.ami = ((Dz)(qo));
+		this.ami = ((ClientData2)(qo));
 		return ret;
 	}
 	
@@ -781,7 +781,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		System.Boolean ret = false;
 		
 		ChildSlots clientRect = new ChildSlots(GlobalContext); 
-			clientRect = this.ami.agg.ahg.re(this.amh, GlobalContext); 
+			clientRect = this.ami.GlobalData.ahg.re(this.amh, GlobalContext); 
 			ret = __ctxt.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (sz)), clientRect, GlobalContext);
 		
 		return ret;
@@ -810,7 +810,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public Ace hll;
 		public Aej[] hmb;
 		public Ef cuj;
-		public Dz ami;
+		public ClientData2 ami;
 		public Eg ctx;
 		public VisuGenerated.IVisualisationIEC amm;
 		public En deu;

@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         public bool gvk;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString gvl;
         public bool gvm;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed gvn;
         public bool flg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo amg;
@@ -380,7 +380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return h;
         }
         
-        public virtual bool hkg(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool hkg(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext h;
             h = ((__GlobalContext)(GlobalContext));
             bool i;
@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             o.Items[3].vg = ((short)((this.gvb.ud + this.gvb.vg)));
             // The four corners run clockwise from top-left: (x,y), (x+w,y), (x+w,y+h), (x,y+h).
             // For gvb at (40,90) sized 179x124 they are (40,90), (219,90), (219,214), (40,214).
-            qo.agg.ahg.rv(o, 0, this.gvn, this.gvc, qo, qp, GlobalContext);
+            qo.GlobalData.ahg.rv(o, 0, this.gvn, this.gvc, qo, qp, GlobalContext);
             if ((this.gvx.bcf(GlobalContext) > 0)) {
                 p = this.gvx.bcc(0, GlobalContext);
                 p.Paint(qo, qp, this, GlobalContext);
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if ((p != h.Visuelembase.Constants2.NullObject)) {
                     r = p.hcx(GlobalContext);
                 }
-                qo.agg.ahg.auk(r, qp, GlobalContext);
+                qo.GlobalData.ahg.auk(r, qp, GlobalContext);
             }
             if ((this.gve.bcf(GlobalContext) > 0)) {
                 n = 0;
@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 }
             }
             if (this.flg) {
-                qo.agg.ahg.auw(r, qp, GlobalContext);
+                qo.GlobalData.ahg.auw(r, qp, GlobalContext);
             }
             return i;
         }

@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public Aeu hsr;    
     public int hss;    
     public Ef cwe;    
-    public Dz ami;    
+    public ClientData2 ami;    
     public Eg cvs;    
     public IVisualisationIEC amm;    
     public En dgq;    
@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         //  Cursor Value change
         if (hta.X != htb.X)
         {
-          ami.agk.aey.Reset(ami.agk, GlobalContext);
+          ami.InputData.aey.Reset(ami.InputData, GlobalContext);
           cvs.agz = hvc(hsu, htc, hth, GlobalContext);
         }
         //  New timestamp
@@ -710,7 +710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public virtual bool SetClientData(IVisuStructClientData clientData, IGlobalContext GlobalContext)
     {
       bool ret = false;
-      ami = (Dz)clientData;
+      ami = (ClientData2)clientData;
       return ret;
     }
 
@@ -795,7 +795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       bool ret = false;
       ChildSlots locGeom = new ChildSlots(GlobalContext);
     
-      locGeom = (ChildSlots)(ami.agg.ahg.re(amh, GlobalContext));
+      locGeom = (ChildSlots)(ami.GlobalData.ahg.re(amh, GlobalContext));
 
       ret = _.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, locGeom, GlobalContext);
       return ret;
@@ -834,7 +834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         // The rectangle is collapsed to a single y, so the text is placed by its line position and
         // not by the element's height.
         locTextGeom.Items[(int)_.Visuelembase.E.aps].vg = locTextGeom.Items[(int)_.Visuelembase.E.apr].vg;
-        ami.agg.ahg.DrawText(locTextGeom, locFText, errorText.value, false, 1, ami, ami.cb, GlobalContext);
+        ami.GlobalData.ahg.DrawText(locTextGeom, locFText, errorText.value, false, 1, ami, ami.PaintBuffer, GlobalContext);
       }
       return locRetVal;
     }
@@ -976,12 +976,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // below still runs in either case.
       if ((cyb.ue == false) && _.Visuelembase.Cf(paintParam, false, GlobalContext))
       {
-        gs = ami.cb;
+        gs = ami.PaintBuffer;
         geometry = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
         _.Visuelembase.Bt(geometry, dis, GlobalContext);
-        if (ami.agg.ahg.rb(geometry, ami, GlobalContext))
+        if (ami.GlobalData.ahg.rb(geometry, ami, GlobalContext))
         {
-          rect = (VisuRectangle)(_.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext));
+          rect = (VisuRectangle)(_.Visuelembase.Cg(ami.GlobalData.ahg.re(amh, GlobalContext), GlobalContext));
           if (htg != _.Visuelembase.Constants2.NullObject)
           {
             // The plot drawing is wrapped in gs.of/gs.ps over the element rectangle, but only when
@@ -990,7 +990,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           }
           if (htd == true)
           {
-            hsr.hpb(ami.agg.ahg, ami, ami.cb, GlobalContext);
+            hsr.hpb(ami.GlobalData.ahg, ami, ami.PaintBuffer, GlobalContext);
             hsr.Paint(GlobalContext);
           }
           if (htg != _.Visuelembase.Constants2.NullObject)
@@ -1078,16 +1078,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // element. When a clip region exists, the invalidated area is limited to that region.
       if (locChecksum != locRec.agu)
       {
-        if (ami.agg.ahg.rt(locUpdateRegion, GlobalContext))
+        if (ami.GlobalData.ahg.rt(locUpdateRegion, GlobalContext))
         {
           bClipType = true;
         }
-        locRect = (VisuRectangle)(_.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext));
+        locRect = (VisuRectangle)(_.Visuelembase.Cg(ami.GlobalData.ahg.re(amh, GlobalContext), GlobalContext));
         if (bClipType)
         {
           locRect = (VisuRectangle)(_.Visuelembase.Cd(locRect, locUpdateRegion, GlobalContext));
         }
-        ami.agg.bx.tf(locRect, GlobalContext);
+        ami.GlobalData.bx.tf(locRect, GlobalContext);
         locRec.agu = (locChecksum) & 4294967295;
       }
       return ret;

@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public short tah;
 		public short tai;
 		public short taj;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz tak;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 tak;
 		public short tal;
 		public short tam;
 		public short tan;
@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			return __result;
 		}
 
-		public virtual void tar(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void tar(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			tak=(qo);
 		}
@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		/// Called while dragging. Returns 0 while nothing is decided, 1 when an edge pair moves
 		/// apart in opposite directions by more than tap, otherwise 2.
 		/// </summary>
-		public virtual System.Int16 tbi(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual System.Int16 tbi(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		    __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
 			System.Int16 __result = 0;
@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		/// Releases only if qo is the owner or nobody owns it; on another owner it returns false
 		/// and changes nothing.
 		/// </summary>
-		public virtual bool tbk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool tbk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		    __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
 			bool __result = false;
@@ -378,7 +378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			return __result;
 		}
 
-		public virtual bool tbl(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Szx tbs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool tbl(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Szx tbs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		    __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
 			// The incoming corners are copied before use so later changes by the caller do not
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		/// Starts a drag: marks all four edge values as unset and uses the given corners as both
 		/// the start and the previous position.
 		/// </summary>
-		public virtual bool tbm(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Szx tbs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool tbm(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Szx tbs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		    __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
 			tbs=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Szx)tbs.__getDeepCopy(GlobalContext));

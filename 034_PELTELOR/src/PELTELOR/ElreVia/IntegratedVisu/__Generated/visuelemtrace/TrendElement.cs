@@ -414,20 +414,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			lorg = ComputeChecksum( GlobalContext) & (0xFFFFFFFF);
 			ce = ami.ca.cc[acb];if ((this.HasStateChanged(lorg, ce.agu, GlobalContext)))
 			{
-				if (ami.agg.ahg.rt(nd2, GlobalContext))
+				if (ami.GlobalData.ahg.rt(nd2, GlobalContext))
 				{
 					xRectChanged = true;
 				}
 				// The far corner vo is pushed out by one in x and y. If rt reported a rectangle
 				// change, nd2 is merged in through Cd.
-				nd1 = f.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext);
+				nd1 = f.Visuelembase.Cg(ami.GlobalData.ahg.re(amh, GlobalContext), GlobalContext);
 				nd1.BottomRight.X = (short)(nd1.BottomRight.X + 1);
 				nd1.BottomRight.Y = (short)(nd1.BottomRight.Y + 1);
 				if (xRectChanged)
 				{
 					nd1 = f.Visuelembase.Cd(nd1, nd2, GlobalContext);
 				}
-				ami.agg.bx.tf(nd1, GlobalContext);
+				ami.GlobalData.bx.tf(nd1, GlobalContext);
 			}
 			RenderState.mzm = (ViewRange)(RenderState.mzd.__getDeepCopy(GlobalContext));
 			// The previous cursor and window are recorded only in rup states 8, 4, 2, 6 and 9. In
@@ -1310,8 +1310,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{
 				if (f.Visuelembase.Constants2.NullObject != ami)
 				{
-					AnimationState jg = ami.agk;
-					ami.agk.aey.Reset( jg, GlobalContext);
+					AnimationState jg = ami.InputData;
+					ami.InputData.aey.Reset( jg, GlobalContext);
 				}
 				bwu.agz = BuildCursorChars(ViewRange.rvx, qwa, GlobalContext);
 			}
@@ -1405,11 +1405,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     verts[5].X = posRect.BottomRight.X;
                     verts[5].Y = verts[0].Y;
                 }
-                ami.agg.ahg.DrawPolygon(mce, 1, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.cb, GlobalContext);
+                ami.GlobalData.ahg.DrawPolygon(mce, 1, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
             }
             else
             {
-                ami.agg.ahg.rv(amh, 0, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.cb, GlobalContext);
+                ami.GlobalData.ahg.rv(amh, 0, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
             }
         }
         public override __IecString GetTraceText(long qxu, IGlobalContext GlobalContext)

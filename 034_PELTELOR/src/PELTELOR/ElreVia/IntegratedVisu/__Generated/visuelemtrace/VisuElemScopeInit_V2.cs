@@ -43,7 +43,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 // Orginal line VAR
 		public short tud;
 // Orginal line VAR
-		public Dz tue;
+		public ClientData2 tue;
 // Orginal line VAR
 		public short tuf;
 // Orginal line VAR
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			tue=null;
 			tuf= 0;
 		}
-		public virtual void tul(Dz qo, IGlobalContext GlobalContext) {
+		public virtual void tul(ClientData2 qo, IGlobalContext GlobalContext) {
 			tue=qo;
 		}
 		public virtual void tum(ShortWrapper Tvi, ShortWrapper tvj, ShortWrapper tvk, ShortWrapper tvl, IGlobalContext GlobalContext) {
@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			__CurrentMethod_tuo= counter;
 			return __CurrentMethod_tuo;
 		}
-		public virtual short tvc(Dz qo, IGlobalContext GlobalContext) {
+		public virtual short tvc(ClientData2 qo, IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
 // Orginal line VAR
 			short drawMode=0;
@@ -367,7 +367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			__CurrentMethod_tvd= (object)tue==__IECGlobalContext.Visuelembase.Constants2.NullObject && tuf== 0;
 			return __CurrentMethod_tvd;
 		}
-		public virtual bool tve(Dz qo, IGlobalContext GlobalContext) {
+		public virtual bool tve(ClientData2 qo, IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
 			bool __CurrentMethod_tve = false;
 			// Releasing the selection is refused when another element holds it; on success the
@@ -381,7 +381,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			}
 			return __CurrentMethod_tve;
 		}
-		public virtual bool tvf(Dz qo, Ttr tvm, IGlobalContext GlobalContext) {
+		public virtual bool tvf(ClientData2 qo, Ttr tvm, IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
 			// The copy keeps later changes by the caller from reaching ttu.
 			tvm = (Ttr)tvm.__getDeepCopy(GlobalContext);
@@ -408,7 +408,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 		/// against the start position. The four outputs are set to the sentinel tuh to re-arm
 		/// priming.
 		/// </summary>
-		public virtual bool tvg(Dz qo, Ttr tvm, IGlobalContext GlobalContext) {
+		public virtual bool tvg(ClientData2 qo, Ttr tvm, IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
 			tvm = (Ttr)tvm.__getDeepCopy(GlobalContext);
 			bool __CurrentMethod_tvg = false;

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 /// to Initialize.
 /// </summary>
 public class Aef {
-	public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz cjv;
+	public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 cjv;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf hiw;
 	public Aef(IGlobalContext GlobalContext) {
 		__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
@@ -84,14 +84,14 @@ public class Aef {
 		}
 		// This needs Initialize to have run first, because cjv is null until then and the call
 		// would throw.
-		cjv.agg.ahg.qj(_lLine,_lLineType,gwx.qm,gwx.on,true,cjv,hiw,GlobalContext);
+		cjv.GlobalData.ahg.qj(_lLine,_lLineType,gwx.qm,gwx.on,true,cjv,hiw,GlobalContext);
 	}
 	
 	//<summary>Initialize porcedure sets the members.</summary>
 	//<param name="qo">the instance level variable of the client (QueryObject ID_QueryElement) representing the visuelement.</param>
 	//<param name="qp">the reference to the references of the visuelement.</param>
 	//<param name="GlobalContext">.</param>
-	public virtual void Initialize( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, IGlobalContext GlobalContext) {
+	public virtual void Initialize( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, IGlobalContext GlobalContext) {
 		cjv =  qo;
 		hiw = qp;
 	}

@@ -424,7 +424,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 	/// Decides whether this element takes an input event. Returns aaz unless the event is taken,
 	/// and then the value from Bq.
 	/// </summary>
-	public virtual Int64 acz ( Dz qo , Du ux , Du uy , Int64 acf , Int64 acg , Int16[] ach , IVisualElementIEC aci , Int16 ada , Int16 adb , Int16 adc , IGlobalContext GlobalContext )
+	public virtual Int64 acz ( ClientData2 qo , Du ux , Du uy , Int64 acf , Int64 acg , Int16[] ach , IVisualElementIEC aci , Int16 ada , Int16 adb , Int16 adc , IGlobalContext GlobalContext )
 	{
 		
 		__GlobalContext globals = (__GlobalContext) GlobalContext;

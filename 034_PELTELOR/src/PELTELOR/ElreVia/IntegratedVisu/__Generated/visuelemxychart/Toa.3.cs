@@ -976,7 +976,7 @@ Int16 i= 0;
 i= 0;
 while (!(i > this.uen - 1))
 {
-    if ( this.ubh[i].abs== (Dz)qo)
+    if ( this.ubh[i].abs== (ClientData2)qo)
     {
         this.ubh[i].abs= null;
         this.ubh[i].ueu= 0;
@@ -991,7 +991,7 @@ while (!(i > this.uen - 1))
     if (this.ubh[i].ueu== 0)
     {
         this.ubh[i].ueu= 1;
-        this.ubh[i].abs= (Dz)qo;
+        this.ubh[i].abs= (ClientData2)qo;
         break;
     }
     

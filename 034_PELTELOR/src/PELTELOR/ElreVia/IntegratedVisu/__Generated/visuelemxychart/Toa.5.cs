@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb currentAxis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle prevDisplayAreaRectangles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf clippingRegion = null;
-            this.ttf.obw(this.ami.agg.ahg, this.ami, this.ami.cb, GlobalContext);
+            this.ttf.obw(this.ami.GlobalData.ahg, this.ami, this.ami.PaintBuffer, GlobalContext);
             isChartOnly = ((bool)(false));
             // When Ct.zl is false, the layout is recomputed with ure, ulo, upb and urq before
             // painting, and the elements below are told to draw the chart only.
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // change between these two points must keep both ends, or the clip area will leak into
             // the next element.
             if ((clippingRegion != _globalContext.Visuelembase.Constants2.NullObject)) {
-                prevDisplayAreaRectangles = this.ami.agg.ahg.sw(displayAreaRectangles, GlobalContext);
+                prevDisplayAreaRectangles = this.ami.GlobalData.ahg.sw(displayAreaRectangles, GlobalContext);
                 clippingRegion.of(prevDisplayAreaRectangles, GlobalContext);
             }
             itemIndex = ((short)(0));
@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     if ((gxj.odh != true)) {
                         // When cdd is 0 while kpl is set, the pending kpl state is cleared and
                         // gxj.tod is dropped before anything is buffered.
-                        if (((ami.agg.cdd == 0) 
+                        if (((ami.GlobalData.cdd == 0) 
                                     && (bool)(gxj.kpl))) {
                             gxj.kpl = ((bool)(false));
                             gxj.tod = null;
@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             return Result;
         }
         
-        public virtual void utd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Tob lyw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void utd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Tob lyw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             int i = default(int);
             
         }
@@ -674,8 +674,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 _globalContext.Visuelembase.Bt(elmInfo, ade.vi, GlobalContext);
                 _globalContext.Visuelembase.Bi(this.gxj.tom, adf, adf, adf, adf, GlobalContext);
                 // qj only draws when rb accepts the shifted area for this element.
-                if (this.ami.agg.ahg.rb(elmInfo, this.ami, GlobalContext)) {
-                    this.ami.agg.ahg.qj(this.gxj.tom, ((short)(0)), ade, add, true, this.ami, this.ami.cb, GlobalContext);
+                if (this.ami.GlobalData.ahg.rb(elmInfo, this.ami, GlobalContext)) {
+                    this.ami.GlobalData.ahg.qj(this.gxj.tom, ((short)(0)), ade, add, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                 }
             }
             return Result;
@@ -764,8 +764,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         }
                         // Both values are passed through bzj and cgf before use, even when they
                         // were reset to 0 after a failed Cao.
-                        entry.toh = ((short)(ami.agg.ahg.bzj(entry.toh, GlobalContext)));
-                        entry.ifj = ((short)(ami.agg.ahg.cgf(entry.ifj, GlobalContext)));
+                        entry.toh = ((short)(ami.GlobalData.ahg.bzj(entry.toh, GlobalContext)));
+                        entry.ifj = ((short)(ami.GlobalData.ahg.cgf(entry.ifj, GlobalContext)));
                         gxj.tox = ((bool)(true));
                     }
                 }
@@ -779,7 +779,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                         placed = ((bool)(false));
                         cpb = _globalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
-                        cpb = ami.agg.ahg.sy(cpb, GlobalContext);
+                        cpb = ami.GlobalData.ahg.sy(cpb, GlobalContext);
                         _globalContext.Visuelembase.Cq(gxj.tou.vn, gxj.tou.vo, el, GlobalContext);
                         // Only a press, release or move inside the chart area gtu is handled as a
                         // cursor or zoom action. Presses outside this area go to axis and curve
@@ -893,18 +893,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         if (((placed != true) 
                                     && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg))) {
                             if ((ubs == _globalContext.Visuelembase.Constants2.NullObject)) {
-                                ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(ami));
+                                ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(ami));
                             }
                             else {
                                 if ((ubs != ami)) {
-                                    ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(ami));
+                                    ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(ami));
                                     gxj.tox = ((bool)(true));
                                 }
                             }
                         }
                         if (((placed == true) 
                                     && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg))) {
-                            ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(ami));
+                            ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(ami));
                         }
                     }
                 }

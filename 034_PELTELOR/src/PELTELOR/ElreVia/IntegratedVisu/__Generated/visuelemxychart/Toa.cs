@@ -33,11 +33,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// has already happened by then.
 			if (tra == globals.Visuelembase.Constants2.NullObject) return;
 			sourceChanged = (bool)false;
-			// When ami.agg.ahj differs from the stored copy, sourceChanged forces every axis and
+			// When ami.GlobalData.ahj differs from the stored copy, sourceChanged forces every axis and
 			// marker label source below to be parsed again, even if its own text is unchanged.
-			if(globals.Stringutils.ezg(this.gxj.tph.value, __IecString.__toCharArray(ami.agg.ahj), GlobalContext) != 0)
+			if(globals.Stringutils.ezg(this.gxj.tph.value, __IecString.__toCharArray(ami.GlobalData.ahj), GlobalContext) != 0)
 			{
-			this.gxj.tph.__MOVE(ami.agg.ahj);
+			this.gxj.tph.__MOVE(ami.GlobalData.ahj);
 			sourceChanged = true;
 			}
 			// This keeps the low 24 bits of the configured value and ORs in urm's result, and the
@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if ((globals.Visuelemxychart.uvz(gxj.toz[(int)i].tqb.tof, new __IecString(80, axis.ufc.tof), GlobalContext) != 0) || sourceChanged)
 			{
 			// The stored text is updated before parsing, so a source that fails to parse is
-			// reported once and is parsed again only when its text or ami.agg.ahj changes.
+			// reported once and is parsed again only when its text or ami.GlobalData.ahj changes.
 			gxj.toz[(int)i].tqb.tof.__MOVE(axis.ufc.tof);
 			parseResult = globals.Visuelemxychart.uwn(gxj.toz[(int)i].tqb.tof, firstPart, secondPart, GlobalContext);
 			if (parseResult == 0)
@@ -461,7 +461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			ial.tyg = (bool)true;
 			if (udx != globals.Visuelembase.Constants2.NullObject)
 			{
-			ial.tyh = (int)udx.agg.ahn;
+			ial.tyh = (int)udx.GlobalData.ahn;
 			}
 			}
 			else

@@ -240,10 +240,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								// swapped below.
 								if (((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 90) | ((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 270)) {
 									rotated = true;
-									lineHeight = (short)ami.agg.ChartMath.auv(lineHeight,GlobalContext);
-									charWidth = (short)ami.agg.ChartMath.auu(charWidth,GlobalContext);
-									lineHeight = (short)ami.agg.ChartMath.cgf(lineHeight,GlobalContext);
-									charWidth = (short)ami.agg.ChartMath.bzj(charWidth,GlobalContext);
+									lineHeight = (short)ami.GlobalData.ChartMath.auv(lineHeight,GlobalContext);
+									charWidth = (short)ami.GlobalData.ChartMath.auu(charWidth,GlobalContext);
+									lineHeight = (short)ami.GlobalData.ChartMath.cgf(lineHeight,GlobalContext);
+									charWidth = (short)ami.GlobalData.ChartMath.bzj(charWidth,GlobalContext);
 								}
 							}
 							// Label length is charWidth * (1 + zpn). Example: charWidth 7 and zpn

@@ -699,7 +699,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     public class Xjh
     {
         public System.Int16 xbk;
-        public Dz abs;
+        public ClientData2 abs;
         public Xjh(IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
@@ -722,7 +722,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
             return __result;
         }
         /// <summary>
-        /// abs is copied by reference, so the copy and the source share the same Dz object.
+        /// abs is copied by reference, so the copy and the source share the same ClientData2 object.
         /// </summary>
         public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
         {

@@ -276,7 +276,7 @@ public virtual void ClientCreated(IVisuStructClientData qo, IGlobalContext Globa
     // The first pass clears every slot that matches, not only the first one, so duplicate entries
     // are removed as well.
     while (!(index > zcm - 1)) {
-        if (yyy[((int)(index))].abs == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(qo))) {
+        if (yyy[((int)(index))].abs == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(qo))) {
             yyy[((int)(index))].abs = null;
             yyy[((int)(index))].yrz = 0;
         }
@@ -288,7 +288,7 @@ public virtual void ClientCreated(IVisuStructClientData qo, IGlobalContext Globa
     while (!(index > zcm - 1)) {
         if (yyy[((int)(index))].yrz == 0) {
             yyy[((int)(index))].yrz = 1;
-            yyy[((int)(index))].abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(qo));
+            yyy[((int)(index))].abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(qo));
             break;
         }
         index += 1;
@@ -459,7 +459,7 @@ public virtual bool acc(Du ux, Ea add, Ed ade, short adf, short adc, long wa, IG
         ctx.Visuelembase.Bi(jlf.yjz, adf, adf, adf, adf, GlobalContext);
         if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
             if (ctx.Visuelembase.jrr(ami, rect, GlobalContext)) {
-                ami.agg.ahg.qj(jlf.yjz, 0, ade, add, true, ami, ami.cb, GlobalContext);
+                ami.GlobalData.ahg.qj(jlf.yjz, 0, ade, add, true, ami, ami.PaintBuffer, GlobalContext);
             }
         }
     }
@@ -592,7 +592,7 @@ public virtual Yjo zrf(IGlobalContext GlobalContext) {
     var ctx = ((__GlobalContext)GlobalContext);
     Yjo result = null;
     short savedIteration = 0;
-    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz client = null;
+    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client = null;
     Yjo candidate = null;
 
     result = null;
@@ -600,7 +600,7 @@ public virtual Yjo zrf(IGlobalContext GlobalContext) {
     // iteration already running elsewhere is not disturbed.
     savedIteration = ((IClientManager)ctx.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
     ((IClientManager)ctx.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
-    client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(((IClientManager)ctx.Visuelembase.Ct.aae).GetNextClient(GlobalContext)));
+    client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((IClientManager)ctx.Visuelembase.Ct.aae).GetNextClient(GlobalContext)));
     while (!(client == ctx.Visuelembase.Constants2.NullObject)) {
         if (!(jmy == -1)) {
             if (!(candidate == ctx.Visuelembase.Constants2.NullObject)) {
@@ -610,7 +610,7 @@ public virtual Yjo zrf(IGlobalContext GlobalContext) {
                 }
             }
         }
-        client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(((IClientManager)ctx.Visuelembase.Ct.aae).GetNextClient(GlobalContext)));
+        client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((IClientManager)ctx.Visuelembase.Ct.aae).GetNextClient(GlobalContext)));
     }
     ((IClientManager)ctx.Visuelembase.Ct.aae).RestoreIteration(savedIteration, GlobalContext);
     return result;

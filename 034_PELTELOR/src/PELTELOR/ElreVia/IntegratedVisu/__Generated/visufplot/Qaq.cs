@@ -25,7 +25,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] qaw;
 		public __I pov;
 		public Bg qax;
-		public Dz qay;
+		public ClientData2 qay;
 		public Bf qaz;
 		public __DI qba;
 		public __DI qbb;

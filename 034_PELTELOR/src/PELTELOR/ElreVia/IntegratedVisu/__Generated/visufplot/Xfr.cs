@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     public interface Xfr
     {
         PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer2 xfs(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz xft(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 xft(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         short[] xfu(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetNamespace(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf xfv(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);

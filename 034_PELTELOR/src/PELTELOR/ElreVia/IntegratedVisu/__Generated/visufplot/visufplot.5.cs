@@ -248,7 +248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	{
 		public Rbb drawContext;
 		public __Generated.visuelembase.Bg graphics;
-		public __Generated.visuelembase.Dz painter;
+		public __Generated.visuelembase.ClientData2 painter;
 		public __Generated.visuelembase.Bf clientData;
 
 		public DisplayDriver(IGlobalContext GlobalContext)

@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		/// <summary>
 		/// The same three style objects are handed to both rsn and ton, so both see one shared set.
 		/// </summary>
-		public virtual void smp(Bg gvq, Dz qo, Bf qp, IGlobalContext GlobalContext) {
+		public virtual void smp(Bg gvq, ClientData2 qo, Bf qp, IGlobalContext GlobalContext) {
 			this.rsn.rsy = gvq;
 			this.rsn.rsz = qo;
 			this.rsn.rta = qp;
@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		public short[] see;
 		public IDrawContext tox;
 		public Bg rsy;
-		public Dz rsz;
+		public ClientData2 rsz;
 		public Bf rta;
 		public __IecString toy;
 
@@ -187,8 +187,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
 		public virtual void alb(IGlobalContext GlobalContext) { }
 
-		public virtual Dz toq(IGlobalContext GlobalContext) {
-			Dz result = null;
+		public virtual ClientData2 toq(IGlobalContext GlobalContext) {
+			ClientData2 result = null;
 			result = this.rsz;
 			return result;
 		}

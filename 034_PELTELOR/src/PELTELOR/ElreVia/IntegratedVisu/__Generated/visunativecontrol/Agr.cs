@@ -306,14 +306,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				{
 					refRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
 					glctx.Visuelembase.Bt(refRect,aml,GlobalContext);
-					if (ami.agg.ahg.rb(refRect, ami, GlobalContext))
+					if (ami.GlobalData.ahg.rb(refRect, ami, GlobalContext))
 					{
 						_Paintret = amv( nb,GlobalContext);
 					}
 				}
 			}
-			device = ami.cb;
-			painter = ami.agg.ahg;
+			device = ami.PaintBuffer;
+			painter = ami.GlobalData.ahg;
 			if (glctx.Visuelembase.Ct.zl == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
@@ -349,10 +349,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			bool clipRectIsValid = false;
 			long color = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fp textFormat  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fp(GlobalContext);
-			device = ami.cb;
-			painter = ami.agg.ahg;
+			device = ami.PaintBuffer;
+			painter = ami.GlobalData.ahg;
 			clientRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext);
-			clientRect = ami.agg.ahg.sw(clientRect,GlobalContext);
+			clientRect = ami.GlobalData.ahg.sw(clientRect,GlobalContext);
 			if (glctx.Visuelembase.Ct.zl == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
@@ -535,7 +535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				if (stateChecksum != clientSlot.agu)
 				{
 					updateRect = hxy(acb,GlobalContext);
-					ami.agg.bx.tf(updateRect,GlobalContext);
+					ami.GlobalData.bx.tf(updateRect,GlobalContext);
 					clientSlot.agu = stateChecksum & 4294967295L;
 					if (clientSlot.ce != glctx.Visuelembase.Constants2.NullObject)
 					{
@@ -544,7 +544,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 						bool rectsEqual = glctx.Visuelembase.Ca(oldRect,newRect,GlobalContext);
 						if (rectsEqual == false)
 						{
-							ami.agg.bx.tf(clientSlot.ce,GlobalContext);
+							ami.GlobalData.bx.tf(clientSlot.ce,GlobalContext);
 						}
 						clientSlot.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
 					}
@@ -565,11 +565,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			clientSlot = ami.ca.cc[(int)((acb))];
-			if (ami.agg.ahg.rt(readRect,GlobalContext))
+			if (ami.GlobalData.ahg.rt(readRect,GlobalContext))
 			{
 				rectReadLoaded = true;
 			}
-			rect =  glctx.Visuelembase.Cg(ami.agg.ahg.re(amh,GlobalContext),GlobalContext);
+			rect =  glctx.Visuelembase.Cg(ami.GlobalData.ahg.re(amh,GlobalContext),GlobalContext);
 			// When a read rect is available it is combined with the computed rect.
 			if (rectReadLoaded)
 			{
@@ -736,7 +736,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 		public override  bool SetClientData(PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool _SetClientDataret = false;
-			base.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)qo,GlobalContext);
+			base.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)qo,GlobalContext);
 			if (hwx != - 1)
 			{
 			}

@@ -605,7 +605,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		
 		public override bool SetClientData(PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool result = false;
-			result = base.SetClientData(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(clientData)), GlobalContext);
+			result = base.SetClientData(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(clientData)), GlobalContext);
 			return result;
 		}
 		

@@ -635,7 +635,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         public override System.Boolean SetClientData(PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             System.Boolean RETVAL = false;
-            RETVAL = base.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)qo, GlobalContext);
+            RETVAL = base.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)qo, GlobalContext);
             if (this.suo != -1)
             {
             }
