@@ -3010,7 +3010,7 @@ namespace PELTELOR.ElreVia
                         bool __vo = false;
                         cmpvisuhandler.VisuRectangle r = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         visuelembase.ChildSlots wn = new visuelembase.ChildSlots(GlobalContext);
-                        visuelembase.Bf ml = null;
+                        visuelembase.RenderTarget ml = null;
                         __IecString wo = new __IecString("Some kind of disk I/O error occurred. Check disk space.");
                         bool o = false;
                         ml = ami.PaintBuffer;
@@ -3977,30 +3977,30 @@ namespace PELTELOR.ElreVia
                         {
                             if (!(pad))
                             {
-                                pad = bff.mem.FinishMeasureRepresentativeCharacters(ndj(GlobalContext), (VisuGenerated.IVisuStructEvent)((cmpvisuhandler.Fc)vk), GlobalContext);
+                                pad = bff.mem.FinishMeasureRepresentativeCharacters(ndj(GlobalContext), (VisuGenerated.IVisuStructEvent)((cmpvisuhandler.VisuEvent)vk), GlobalContext);
                             }
                             if (pad)
                             {
                                 pcm(GlobalContext);
                             }
                         }
-                        j = f.Visuelembase.Bv((cmpvisuhandler.Fc)vk, GlobalContext);
+                        j = f.Visuelembase.Bv((cmpvisuhandler.VisuEvent)vk, GlobalContext);
                         if (((pkt(GlobalContext)) && (!(peg(GlobalContext)))))
                         {
-                            if ((!(otd.HandleInput((cmpvisuhandler.Fc)vk, ami, h, j, GlobalContext))))
+                            if ((!(otd.HandleInput((cmpvisuhandler.VisuEvent)vk, ami, h, j, GlobalContext))))
                             {
                                 k = ami.GlobalData.ahg.sy(j, GlobalContext);
                                 h = ami.GlobalData.ahg.re(amh, GlobalContext);
                                 if ((f.Visuelembase.Cl(j, h, GlobalContext) & jfx(GlobalContext)))
                                 {
                                     k = ami.GlobalData.ahg.sy(j, GlobalContext);
-                                    if (izr(((cmpvisuhandler.Fc)vk).ajk, k, GlobalContext))
+                                    if (izr(((cmpvisuhandler.VisuEvent)vk).Source, k, GlobalContext))
                                     {
                                         __vo = true;
                                     }
                                     else
                                     {
-                                        __vo = pkj(((cmpvisuhandler.Fc)vk).ajk, k, GlobalContext);
+                                        __vo = pkj(((cmpvisuhandler.VisuEvent)vk).Source, k, GlobalContext);
                                     }
                                 }
                             }

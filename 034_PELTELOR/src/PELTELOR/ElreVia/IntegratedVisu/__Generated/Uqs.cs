@@ -139,7 +139,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
     } // frb
 
     /* virtual METHOD Symbolic.DateTimePicker.Instance.HandleInput */
-    public virtual bool bbl( cmpvisuhandler.Fc input, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public virtual bool bbl( cmpvisuhandler.VisuEvent input, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
         var globals = (__GlobalContext)GlobalContext;
         var handled = false;
@@ -164,7 +164,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
                 ami.GlobalData  /* Access */.ahg  /* Imp */.ss(ugv.mcq  /* Trigger */, GlobalContext);
             }
             // Capture events are claimed as handled without any hit test or state change.
-            if (input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.awh  /* E_VisuInput_Capture */)
+            if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.awh  /* E_VisuInput_Capture */)
             {
                 handled = true;
                 if (stateApplied)
@@ -174,14 +174,14 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
                 }
                 return handled;
             }
-            else if (input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */ | input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akh  /* E_VisuInput_Up */ | input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akj  /* E_VisuInput_Move */)
+            else if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */ | input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akh  /* E_VisuInput_Up */ | input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akj  /* E_VisuInput_Move */)
             {
                 // The input point is converted and then passed through the Imp transform before
                 // hit testing, so uqd compares it in the same coordinate space as the VisuParent
                 // area.
                 position = globals.Visuelembase.Bv(input, GlobalContext);
                 position = ami.GlobalData  /* Access */.ahg  /* Imp */.sy(position, GlobalContext);
-                if (input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
+                if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                 {
                     // The calendar's parent area is only rebuilt on pointer down when uuj is 0;
                     // for other uuj values the previous VisuParent is used for the hit test.
@@ -242,7 +242,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
                     }
                     else
                     {
-                        if (input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
+                        if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                         {
                             if (utf.utq /* wdm */.ujx(GlobalContext))
                             {
@@ -264,7 +264,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
                     // A pointer down outside the calendar area closes the picker and is reported
                     // handled, so the press is not passed on; up and move events outside are left
                     // unhandled.
-                    if (input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
+                    if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                     {
                         if ((ugv.usz & globals.Visuelemsdatetime.Uyc.uyd/* Visible */) != 0)
                         {

@@ -15,8 +15,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea ffg; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 frw; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf frx; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget frx; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey ffk; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fmi; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed frt; 
@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// seen by both. After __MOVE they no longer do: frw gets a deep copy, while qo
 				// keeps pointing at the source's object.
 				qo = frw;
-				frx = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf(GlobalContext);
+				frx = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget(GlobalContext);
 				// Same aliasing as qo and frw: qp shares frx's object after __init, but __MOVE
 				// copies frx deeply and qp only by reference.
 				qp = frx;
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				ffg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)__copysrc.ffg.__getDeepCopy(GlobalContext);
 				frw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)__copysrc.frw.__getDeepCopy(GlobalContext);
 				qo = __copysrc.qo;
-				frx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf)__copysrc.frx.__getDeepCopy(GlobalContext);
+				frx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget)__copysrc.frx.__getDeepCopy(GlobalContext);
 				qp = __copysrc.qp;
 				fry = (float)__copysrc.fry;
 				frz = (float)__copysrc.frz;

@@ -341,7 +341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public cmpvisuhandler.VisuRectangle handlerElementHandle;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pointValue;
-        public ElementEvent elementEvent;
+        public VisuEvent elementEvent;
         public short shortValue2;
         public BaseElement12 baseElement12;
         public BaseElement13 baseElement13;
@@ -878,7 +878,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             flag = false;
             handlerElementHandle = new cmpvisuhandler.VisuRectangle(GlobalContext);
             pointValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            elementEvent = new ElementEvent(GlobalContext);
+            elementEvent = new VisuEvent(GlobalContext);
             shortValue2 = 0;
             baseElement12 = new BaseElement12(GlobalContext);
             baseElement13 = new BaseElement13(GlobalContext);

@@ -441,22 +441,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// akj, akh and akg are always simple; akm and akn are simple only with afg 0 and aff
             /// outside 112..141; every other kind is not.
             /// </summary>
-            public   bool IsSimpleKind(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+            public   bool IsSimpleKind(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
                 
-                if (((elementEvent.ajk == context.Cmpvisuhandler.EventKind.akj) 
-                            | ((elementEvent.ajk == context.Cmpvisuhandler.EventKind.akh) 
-                            | (elementEvent.ajk == context.Cmpvisuhandler.EventKind.akg)))) {
+                if (((elementEvent.Source == context.Cmpvisuhandler.EventKind.akj) 
+                            | ((elementEvent.Source == context.Cmpvisuhandler.EventKind.akh) 
+                            | (elementEvent.Source == context.Cmpvisuhandler.EventKind.akg)))) {
                     result = true;
                     return result;
                 }
                 
-                if (((elementEvent.ajk == context.Cmpvisuhandler.EventKind.akn) 
-                            | (elementEvent.ajk == context.Cmpvisuhandler.EventKind.akm))) {
+                if (((elementEvent.Source == context.Cmpvisuhandler.EventKind.akn) 
+                            | (elementEvent.Source == context.Cmpvisuhandler.EventKind.akm))) {
                     result = ((elementEvent.afg == 0)
-                                & !((elementEvent.aff >= 112)
-                                & (elementEvent.aff <= 141)));
+                                & !((elementEvent.Flags >= 112)
+                                & (elementEvent.Flags <= 141)));
                     return result;
                 }
                 return result;
@@ -464,16 +464,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <summary>
             /// True only when every bit of Fd.bkr is set in ajk.
             /// </summary>
-            public   bool HasAllFlags(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+            public   bool HasAllFlags(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
-                result = ((elementEvent.ajk & context.Cmpvisuhandler.EventKind.bkr) == context.Cmpvisuhandler.EventKind.bkr);
+                result = ((elementEvent.Source & context.Cmpvisuhandler.EventKind.bkr) == context.Cmpvisuhandler.EventKind.bkr);
                 return result;
             }
             /// <summary>
             /// Always returns 0.
             /// </summary>
-            public   long GetEmptyValue(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+            public   long GetEmptyValue(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
                 long result=default(long);
                 return result;
             }
@@ -481,7 +481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// When changeArgs.ehq is set, bhy runs between giv.git and giv.giy, in that order.
             /// Returns what fmq reports.
             /// </summary>
-            public   bool RefreshAndRoute(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs changeArgs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+            public   bool RefreshAndRoute(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs changeArgs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
                 if (changeArgs.ehq) {
@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     clientData.PaintBuffer.bhy(GlobalContext);
                     context.Visuelembase.DebugFlags.giv.giy(clientData, GlobalContext);
                 }
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent routedEvent=elementEvent;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent routedEvent=elementEvent;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 routedData=clientData;
                 bool handled=context.Visuelembase.DebugFlags.flx.fmq(routedEvent, routedData, GlobalContext);
                 if (handled) {
@@ -501,13 +501,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <summary>
             /// False whenever HasAllFlags fails; otherwise compares value with aff read as DINT.
             /// </summary>
-            public   bool MatchesDintValue(System.Int32 value, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+            public   bool MatchesDintValue(System.Int32 value, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent checkedEvent=elementEvent;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent checkedEvent=elementEvent;
                 bool flagsSet=context.Visuelembase.HasAllFlags(checkedEvent, GlobalContext);
                 if (flagsSet) {
-                    result = (value == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(elementEvent.aff));
+                    result = (value == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(elementEvent.Flags));
                 }
                 return result;
             }
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// Maps key events to navigation calls on aac. Returns true only when a branch below
             /// handled the event or acu consumed it.
             /// </summary>
-            public   bool HandleKeyInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent keyEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+            public   bool HandleKeyInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent keyEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
                 bool handled=default(bool);
@@ -525,13 +525,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 
                 // Only akm and akn events are considered; anything else returns false with nothing
                 // changed.
-                if (((keyEvent.ajk != context.Cmpvisuhandler.EventKind.akm) 
-                            & (keyEvent.ajk != context.Cmpvisuhandler.EventKind.akn))) {
+                if (((keyEvent.Source != context.Cmpvisuhandler.EventKind.akm) 
+                            & (keyEvent.Source != context.Cmpvisuhandler.EventKind.akn))) {
                     return result;
                 }
                 // acu gets the event first; when it returns true the method stops before gje is
                 // told and before cub or the modifier bits are touched.
-                if (context.Visuelembase.DebugFlags.flx.acu((keyEvent.ajk == context.Cmpvisuhandler.EventKind.akn), keyEvent.aff, keyEvent.afg, clientData, GlobalContext)) {
+                if (context.Visuelembase.DebugFlags.flx.acu((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn), keyEvent.Flags, keyEvent.afg, clientData, GlobalContext)) {
                     result = true;
                     return result;
                 }
@@ -558,23 +558,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 // cwf instead of aaw. No path below returns before the bits are put back at the
                 // end.
                 if ((((keyEvent.afg & context.Visuelembase.Constants.yh) != 0) 
-                            & (keyEvent.aff == 9))) {
+                            & (keyEvent.Flags == 9))) {
                     modifierRemoved = true;
                     keyEvent.afg = (keyEvent.afg & ~context.Visuelembase.Constants.yh);
                 }
                 // Only an akm event with code 9 and afg 0 (after yh was stripped) sets agk.cub;
                 // the akm branch below does not act on code 9 itself.
-                if (((keyEvent.ajk == context.Cmpvisuhandler.EventKind.akm)
-                            && ((keyEvent.afg == 0)) && ((keyEvent.aff == 9))))  {
+                if (((keyEvent.Source == context.Cmpvisuhandler.EventKind.akm)
+                            && ((keyEvent.afg == 0)) && ((keyEvent.Flags == 9))))  {
                     clientData.InputData.cub = true;
                 }
                 // Read after the set above, and cub is kept in clientData across calls, so an akn
                 // code-9 event reaches ads only if an akm code-9 event came before it.
                 tabPressed = clientData.InputData.cub;
-                if ((keyEvent.ajk == context.Cmpvisuhandler.EventKind.akn)) {
+                if ((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn)) {
                     if ((keyEvent.afg == 0)) {
                         handled = true;
-                        if ((keyEvent.aff == 9)) {
+                        if ((keyEvent.Flags == 9)) {
                             if (tabPressed) {
                                 context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aam, (modifierRemoved ? context.Visuelembase.Codes.cwf : context.Visuelembase.Codes.aaw), GlobalContext);
                             }
@@ -582,25 +582,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                             // ads ran, so each akn needs its own preceding akm.
                             clientData.InputData.cub = false;
                         }
-                        else if ((keyEvent.aff == 37)) {
+                        else if ((keyEvent.Flags == 37)) {
                             context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aaq, context.Visuelembase.Codes.aaw, GlobalContext);
                         }
-                        else if ((keyEvent.aff == 38)) {
+                        else if ((keyEvent.Flags == 38)) {
                             context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aar, context.Visuelembase.Codes.aaw, GlobalContext);
                         }
-                        else if ((keyEvent.aff == 39)) {
+                        else if ((keyEvent.Flags == 39)) {
                             context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aas, context.Visuelembase.Codes.aaw, GlobalContext);
                         }
-                        else if ((keyEvent.aff == 40)) {
+                        else if ((keyEvent.Flags == 40)) {
                             context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aat, context.Visuelembase.Codes.aaw, GlobalContext);
                         }
-                        else if ((keyEvent.aff == 36)) {
+                        else if ((keyEvent.Flags == 36)) {
                             context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aao, context.Visuelembase.Codes.aaw, GlobalContext);
                         }
-                        else if ((keyEvent.aff == 35)) {
+                        else if ((keyEvent.Flags == 35)) {
                             context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aap, context.Visuelembase.Codes.aaw, GlobalContext);
                         }
-                        else if ((keyEvent.aff == 13)) {
+                        else if ((keyEvent.Flags == 13)) {
                             context.Visuelembase.Actions.aac.adp(clientData, keyEvent, GlobalContext);
                             if (clientData.InputData.afc.exj(GlobalContext)) {
                                 context.Visuelembase.gas(clientData, GlobalContext);
@@ -617,7 +617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         // matches but yf with any other bit does not. This path neither checks nor
                         // clears cub.
                         if ((keyEvent.afg == context.Visuelembase.Constants.yf)
-                                    && ((keyEvent.aff == 9)))  {
+                                    && ((keyEvent.Flags == 9)))  {
                             context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aan, (modifierRemoved ? context.Visuelembase.Codes.cwf : context.Visuelembase.Codes.aaw), GlobalContext);
                             handled = true;
                         }
@@ -626,7 +626,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 else {
                     // Code 13 with afg 0 is handled on akm as well as akn, so for one akm and one
                     // akn event adp and the exj check run twice.
-                    if (((keyEvent.aff == 13)
+                    if (((keyEvent.Flags == 13)
                                 && ((keyEvent.afg) == 0))) {
                         context.Visuelembase.Actions.aac.adp(clientData, keyEvent, GlobalContext);
                         if (clientData.InputData.afc.exj(GlobalContext)) {

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 
-			public __IecString GetEditboxInputString(__Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public __IecString GetEditboxInputString(__Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					return Visu_ElementEditResult;
 				}
-				__Generated.cmpvisuhandler.ElementEvent eventRef = elementEvent;
+				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
 				long __PointerTemp0 = ctxt.Visuelembase.eiv(eventRef, GlobalContext);
 				// The third argument is 1 here and 0 in GetEditboxInputWString; apart from dev
 				// versus czh, this is the only difference between the two methods.
@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public __IecString GetEditboxInputWString(__Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public __IecString GetEditboxInputWString(__Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					return Visu_ElementEditResult;
 				}
-				__Generated.cmpvisuhandler.ElementEvent eventRef = elementEvent;
+				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
 				long __PointerTemp1 = ctxt.Visuelembase.eiv(eventRef, GlobalContext);
 				tWSTRING_InputResult.Initialize(elementEvent.agc, (long) __PointerTemp1, (short) 0, GlobalContext);
 				BoolWrapper bHandleInputReturn = new BoolWrapper(false);
@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Acts only on ako events and writes the edit box result into the element according to
 			/// aff. The return value is always false.
 			/// </summary>
-			public bool HandleEditboxResult(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public bool HandleEditboxResult(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				short VisuErrorReturn = (short) (0);
 				__Generated.cmpvisuhandler.VisuRectangle iResultHandle = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 				
-				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.ako))
+				if (!(elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.ako))
 				{
 					return Visu_HandleEditboxResult;
 				}
@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					// The handle is read before the aff branches, so the final tf call receives it
 					// even for an unknown aff value.
 					iResultHandle = clientData.InputData.afc.cdw(GlobalContext);
-					if (elementEvent.aff == 1)
+					if (elementEvent.Flags == 1)
 					{
 						VisuErrorReturn = clientData.InputData.afc.WriteInputString(ctxt.Visuelembase.GetEditboxInputString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
 						// nr receives the error code on success as well as on failure.
@@ -100,11 +100,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 							clientData.InputData.afc.eyf(VisuErrorReturn, GlobalContext);
 						}
 					}
-					else if (elementEvent.aff == 2)
+					else if (elementEvent.Flags == 2)
 					{
 						clientData.InputData.afc.ResetInput(GlobalContext);
 					}
-					else if (elementEvent.aff == 3)
+					else if (elementEvent.Flags == 3)
 					{
 						VisuErrorReturn = clientData.InputData.afc.eza(ctxt.Visuelembase.GetEditboxInputWString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
 						clientData.PaintBuffer.nr(VisuErrorReturn, GlobalContext);
@@ -136,14 +136,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Acts only on akq events. The open dialog in afd receives the whole event; if none is
 			/// open, the event is only logged.
 			/// </summary>
-			public bool HandleFileDialogResult(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public bool HandleFileDialogResult(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
 #pragma warning restore 219
 				bool Visu_HandleEditboxResult = false;
 				
-				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akq))
+				if (!(elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akq))
 				{
 					return Visu_HandleEditboxResult;
 				}
@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// them through fdr, marks the client with byte flag 2 and reports the size change. The
 			/// return value is always false.
 			/// </summary>
-			public bool HandleClientSizeEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public bool HandleClientSizeEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				short activeScreenCounter = (short) (0);
 				IClientManager4 meUpWin = null;
 				
-				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akr))
+				if (!(elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akr))
 				{
 					return Visu_HandleEditboxResult;
 				}
@@ -232,9 +232,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					callbackComplete = true;
 					// agn is true for any nonzero aff. For example, aff = 6 gives agn, boy and cjk
 					// all true, while aff = 1 gives agn true and boy and cjk false.
-					clientData.agn = __ConversionFunctions.DWORD_TO_BOOL(elementEvent.aff);
-					clientData.boy = (elementEvent.aff & 2) > 0;
-					clientData.cjk = (elementEvent.aff & 4) > 0;
+					clientData.agn = __ConversionFunctions.DWORD_TO_BOOL(elementEvent.Flags);
+					clientData.boy = (elementEvent.Flags & 2) > 0;
+					clientData.cjk = (elementEvent.Flags & 4) > 0;
 				}
 				
 				// deliver the new position+size back to the instance of visu element window base
@@ -264,7 +264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool HandleSetFocusEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public bool HandleSetFocusEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 				bool Visu_HandleEditboxResult = false;
 				
@@ -272,7 +272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool HandleKillFocusEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public bool HandleKillFocusEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 				bool Visu_HandleEditboxResult = false;
 				
@@ -280,31 +280,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public void HandleMouseEnterEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public void HandleMouseEnterEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 			}
 			
 
-			public void HandleMouseLeaveEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public void HandleMouseLeaveEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 			}
 			
 
-			public void HandleMouseMoveEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public void HandleMouseMoveEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 			}
 			
 
-			public void HandleKeyEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public void HandleKeyEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 			}
 			
 
-			public bool NotifyInputEvent(__Generated.cmpvisuhandler.ElementEvent elementEvent, __Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
+			public bool NotifyInputEvent(__Generated.cmpvisuhandler.VisuEvent elementEvent, __Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
 			{
 				
 				bool Visu_NormalizeEvent = false;
-				__Generated.cmpvisuhandler.ElementEvent returnEvent = elementEvent;
+				__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
 				clientData.InputData.bni.fea(returnEvent, GlobalContext);
 				
 				
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Lets the element found by the member link handle the event, saving the instance data
 			/// beforehand and restoring it afterwards.
 			/// </summary>
-			public bool DispatchEventToElement(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, BoolWrapper handled, IGlobalContext GlobalContext)
+			public bool DispatchEventToElement(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, BoolWrapper handled, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -328,7 +328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__Generated.visuelembase.IResourceProvider mhClient = null;
 				__Generated.visuelembase.Ebk dTemp = new __Generated.visuelembase.Ebk(GlobalContext);
 				__Generated.visuelembase.Ebk tTemp = new __Generated.visuelembase.Ebk(GlobalContext);
-				__Generated.cmpvisuhandler.ElementEvent eventRef = elementEvent;
+				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
 				__GenericWrapper rSrcClient = new __GenericWrapper();
 				__GenericWrapper rTrgMemberClient = new __GenericWrapper();
 				bool tmpVisu_FindClientTypeMemberLink = clientData.InputData.bnh.bmc(eventRef, rSrcClient, rTrgMemberClient, GlobalContext);
@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					
 					if (ctxt.Visuelembase.ffc(elementEvent, GlobalContext))
 					{
-						__Generated.cmpvisuhandler.ElementEvent returnEvent = elementEvent;
+						__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
 						clientData.InputData.bnh.blr(returnEvent, GlobalContext);
 					}
 					performCopy = true;
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool TryHandleAsEditor(__Generated.visuelembase.ElementFilter parent, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public bool TryHandleAsEditor(__Generated.visuelembase.ElementFilter parent, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Routes a client event either to a dedicated handler or, for standard input, through
 			/// element dispatch, the dialogs and finally the element itself.
 			/// </summary>
-			public bool ProcessEvent(IVisualElementIEC element, __Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, long flags, bool isHandleInput, IGlobalContext GlobalContext)
+			public bool ProcessEvent(IVisualElementIEC element, __Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, long flags, bool isHandleInput, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -473,60 +473,60 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// aof goes to btr.gce only outside HandleInput. With isHandleInput set, an aof
 				// event falls through to the standard branch.
-				if ((elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.aof) & !isHandleInput)
+				if ((elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.aof) & !isHandleInput)
 				{
 					ctxt.Visuelembase.Actions.btr.gce(clientData, elementEvent, GlobalContext);
 					return Visu_HandleInput;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.ako)
+				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.ako)
 				{
 					// edit box was left, the user input is now part of the structure
 					ctxt.Visuelembase.HandleEditboxResult(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akq)
+				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akq)
 				{
 					// a file selection dialog was used and an open or save result is in the event structure
 					ctxt.Visuelembase.HandleFileDialogResult(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akr)
+				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akr)
 				{
 					// the client reports a changed window position or size
 					ctxt.Visuelembase.HandleClientSizeEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chf)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chf)
 				{
 					ctxt.Visuelembase.HandleSetFocusEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chg)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chg)
 				{
 					ctxt.Visuelembase.HandleKillFocusEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chh)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chh)
 				{
 					ctxt.Visuelembase.HandleMouseEnterEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chi)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chi)
 				{
 					ctxt.Visuelembase.HandleMouseLeaveEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chj)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chj)
 				{
 					ctxt.Visuelembase.HandleMouseMoveEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.clx)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants.clx)
 				{
 					ctxt.Visuelembase.HandleKeyEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akh & clientData.InputData.cuf)
+				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akh & clientData.InputData.cuf)
 				{
 					// the createmode-flag was set for this instance of the visu element;
 					// after the first HandleInput, the missing initialization reset is done
@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					if (notDispatched)
 					{
 						meVisuparent = ((__Generated.visuelembase.IVisualisationSelector) ctxt.Visuelembase.Actions.aab).GetDialogs(GlobalContext);
-						if (!resultModified & (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akg))
+						if (!resultModified & (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akg))
 						{
 							// first try: send event for actual edited value with callback
 							resultModified = ctxt.Visuelembase.TryHandleAsEditor(meVisuparent, elementEvent, GlobalContext);
@@ -589,7 +589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						
 						if (!resultModified & ctxt.Visuelembase.eeo(elementEvent, GlobalContext))
 						{
-							__Generated.cmpvisuhandler.ElementEvent returnEvent = elementEvent;
+							__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
 							clientData.InputData.bni.fec(returnEvent, GlobalContext);
 						}
 					}
@@ -627,7 +627,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				// When the event was dispatched, meVisuparent is still null here and is passed as
 				// such.
-				if (!resultModified & (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akg))
+				if (!resultModified & (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akg))
 				{
 					// second try: when event was not resolved, send callback event for edited value again
 					resultModified = ctxt.Visuelembase.CheckEditableInput(meVisuparent, GlobalContext);

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	{
 		public partial class __Visuelembase
 		{
-			public bool ProcessInput(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent evt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFilter filter, long eventParam, IGlobalContext GlobalContext)
+			public bool ProcessInput(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent evt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFilter filter, long eventParam, IGlobalContext GlobalContext)
 			{
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				bool handled = default(bool);
@@ -20,12 +20,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle savedHandle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs changeArgs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs(GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-				if (evt.ajk == GK.Cmpvisuhandler.EventKind.akg | evt.ajk == GK.Cmpvisuhandler.EventKind.akh)
+				if (evt.Source == GK.Cmpvisuhandler.EventKind.akg | evt.Source == GK.Cmpvisuhandler.EventKind.akh)
 				{
 					point = GK.Visuelembase.Bv(evt, GlobalContext);
 				}
 				
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent simpleEvt = evt;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent simpleEvt = evt;
 				bool isSimple = GK.Visuelembase.IsSimpleKind(simpleEvt, GlobalContext);
 				// Non-short-circuit &: eol, exj and isSimple are all evaluated before the test.
 				if (clientData.InputData.afc.eol(GlobalContext) & !clientData.InputData.afc.exj(GlobalContext) & isSimple)
@@ -34,9 +34,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					return handled;
 				}
 				
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent flagsEvt = evt;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent flagsEvt = evt;
 				bool hasAllFlags = GK.Visuelembase.HasAllFlags(flagsEvt, GlobalContext);
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent emptyEvt = evt;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent emptyEvt = evt;
 				long emptyValue = GK.Visuelembase.GetEmptyValue(emptyEvt, GlobalContext);
 				if (hasAllFlags && emptyValue == 0)
 				{
@@ -45,12 +45,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					changeArgs.alb(GlobalContext);
 					// evt is rebound to a copy of the event as alb left it. All later steps use
 					// this version, detached from changeArgs.
-					evt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent) changeArgs.ehs.__getDeepCopy(GlobalContext);
+					evt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) changeArgs.ehs.__getDeepCopy(GlobalContext);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 routeData = clientData;
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent routeEvt = evt;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent routeEvt = evt;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs routeArgs = changeArgs;
 					GK.Visuelembase.RefreshAndRoute(routeData, routeEvt, routeArgs, GlobalContext);
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent matchEvt = evt;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent matchEvt = evt;
 					bool matches = GK.Visuelembase.MatchesDintValue(clientData.GlobalData.elh, matchEvt, GlobalContext);
 					if (matches)
 					{
@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				// Evaluated again because evt may have been replaced above.
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent flagsEvt2 = evt;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent flagsEvt2 = evt;
 				bool hasFlags = GK.Visuelembase.HasAllFlags(flagsEvt2, GlobalContext);
 				if (GK.Visuelembase.Actions.aqh.bbl(evt, clientData, GlobalContext) && !hasFlags)
 				{
@@ -72,11 +72,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if (!processed && clientData.InputData.afe.afq != GK.Visuelembase.Constants.yd && clientData.InputData.afe.afw)
 				{
 					bool isKeyEvent = false;
-					if (evt.ajk == GK.Cmpvisuhandler.EventKind.akm | evt.ajk == GK.Cmpvisuhandler.EventKind.akn)
+					if (evt.Source == GK.Cmpvisuhandler.EventKind.akm | evt.Source == GK.Cmpvisuhandler.EventKind.akn)
 					{
 						isKeyEvent = true;
 					}
-					else if (evt.ajk == GK.Cmpvisuhandler.EventKind.awh)
+					else if (evt.Source == GK.Cmpvisuhandler.EventKind.awh)
 					{
 						isKeyEvent = true;
 					}
@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				clientData.InputData.bni.fed(GlobalContext);
-				clientData.InputData.bbv = !(evt.ajk == GK.Cmpvisuhandler.EventKind.akj);
+				clientData.InputData.bbv = !(evt.Source == GK.Cmpvisuhandler.EventKind.akj);
 				GK.Visuelembase.ApplyLayoutCore(visualisation, clientData, clientData.cjk, savedHandle, GlobalContext);
 				// filter.acd runs even when processed is already true.
 				if (!processed & !filter.acd(evt, GlobalContext))
@@ -117,10 +117,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if (!processed)
 				{
 					// akp events always take the fallback path instead of element dispatch.
-					if (evt.ajk != GK.Cmpvisuhandler.EventKind.akp && GK.Visuelembase.IsHandledByIv(filter, GlobalContext))
+					if (evt.Source != GK.Cmpvisuhandler.EventKind.akp && GK.Visuelembase.IsHandledByIv(filter, GlobalContext))
 					{
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 dispatchData = clientData;
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent dispatchEvt = evt;
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent dispatchEvt = evt;
 						BoolWrapper dispatchHandled = new BoolWrapper(processed);GK.Visuelembase.DispatchEventToElement(dispatchData, dispatchEvt, dispatchHandled, GlobalContext);
 						processed = dispatchHandled.value;
 					}
@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				// Reached only when bbv is still false after processing an akj event.
-				if (evt.ajk == GK.Cmpvisuhandler.EventKind.akj && !clientData.InputData.bbv)
+				if (evt.Source == GK.Cmpvisuhandler.EventKind.akj && !clientData.InputData.bbv)
 				{
 					clientData.InputData.aez = 1;
 					clientData.InputData.crn = null;
@@ -147,13 +147,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Acts only on akg and akh events. It routes to fdq when that is an ILayoutHandler
 			/// accepting acy, and falls back to ado otherwise. Always returns false.
 			/// </summary>
-			public bool ResolveMouseTarget(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent evt, IGlobalContext GlobalContext)
+			public bool ResolveMouseTarget(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent evt, IGlobalContext GlobalContext)
 			{
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				bool result = default(bool);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler layoutHandler = null;
 				bool handled = default(bool);
-				if (evt.ajk == GK.Cmpvisuhandler.EventKind.akg | evt.ajk == GK.Cmpvisuhandler.EventKind.akh)
+				if (evt.Source == GK.Cmpvisuhandler.EventKind.akg | evt.Source == GK.Cmpvisuhandler.EventKind.akh)
 				{
 					handled = false;
 					if (clientData.InputData.bni.fdq != GK.Visuelembase.Constants.yd)
@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				return result;
 			}
 			
-			public bool ResetState(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent evt, IGlobalContext GlobalContext)
+			public bool ResetState(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent evt, IGlobalContext GlobalContext)
 			{
 				bool result = default(bool);
 				
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// request is copied so the traversal cannot change the caller's value.
 			/// </summary>
-			public bool RunTraversal(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent evt, bool firstFlag, bool secondFlag, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutRequest request, IGlobalContext GlobalContext)
+			public bool RunTraversal(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent evt, bool firstFlag, bool secondFlag, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutRequest request, IGlobalContext GlobalContext)
 			{ request = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutRequest) request.__getDeepCopy(GlobalContext);
 				bool result = default(bool);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutTraversal traversal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutTraversal(GlobalContext);
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				return result;
 			}
 			
-			public bool RunTraversalFor(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent evt, bool firstFlag, bool secondFlag, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutRequest request, IGlobalContext GlobalContext)
+			public bool RunTraversalFor(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent evt, bool firstFlag, bool secondFlag, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutRequest request, IGlobalContext GlobalContext)
 			{
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				request = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutRequest) request.__getDeepCopy(GlobalContext);
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				return result;
 			}
 			
-			public short GetDefaultIndex(short index, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent evt, IGlobalContext GlobalContext)
+			public short GetDefaultIndex(short index, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent evt, IGlobalContext GlobalContext)
 			{
 				short result = default(short);
 				

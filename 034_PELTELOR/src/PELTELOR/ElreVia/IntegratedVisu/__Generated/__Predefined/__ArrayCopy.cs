@@ -215,20 +215,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
 				target[index] = (long)source[index];
 			}
 		}
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent[] __CREATE_12(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent[] __CREATE_12(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent[] __tmparray = null;
-			__tmparray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent[dim[0]];
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent[] __tmparray = null;
+			__tmparray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent[dim[0]];
 			return __tmparray;
 		}
 		/// <summary>
-		/// Deep copy of ElementEvent elements; each source element must be non-null.
+		/// Deep copy of VisuEvent elements; each source element must be non-null.
 		/// </summary>
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent[] source,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent[] source,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			for(int arrayCount_0 = source.Length, index = 0; index < arrayCount_0; index++)
 			{
-				target[index] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent)source[index].__getDeepCopy(GlobalContext);
+				target[index] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)source[index].__getDeepCopy(GlobalContext);
 			}
 		}
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.Fsc[] __CREATE_13(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

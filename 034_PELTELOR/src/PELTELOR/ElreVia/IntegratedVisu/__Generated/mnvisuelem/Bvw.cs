@@ -924,11 +924,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         || (this.bxm.agy == false))) {
                 if ((this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                     if ((this.amn >= 0)) {
-                        result = handlerInstance.alg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), this.ami, this, this.amn, GlobalContext);
+                        result = handlerInstance.alg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), this.ami, this, this.amn, GlobalContext);
                     }
                 }
             }
-            this.bwd = __Cntxt0_1.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
+            this.bwd = __Cntxt0_1.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
             Ptin = this.ami.GlobalData.ahg.sy(this.bwd, GlobalContext);
             // Convert absolute position into relative position within the 
             // element 
@@ -940,11 +940,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         && ((this.bwd.vf <= this.amg.uc) 
                         && ((this.bwd.vg >= 0) 
                         && (this.bwd.vg <= this.amg.ud))))) {
-                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __Cntxt0_1.Cmpvisuhandler.EventKind.akg)) {
+                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __Cntxt0_1.Cmpvisuhandler.EventKind.akg)) {
                     this.bwc = true;
                 }
                 else {
-                    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __Cntxt0_1.Cmpvisuhandler.EventKind.akh)) {
+                    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __Cntxt0_1.Cmpvisuhandler.EventKind.akh)) {
                         this.bwc = false;
                     }
                 }
@@ -952,7 +952,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             else {
                 // A release outside the element still clears the pressed state, so the button does
                 // not stay pressed after dragging out.
-                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __Cntxt0_1.Cmpvisuhandler.EventKind.akh)) {
+                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __Cntxt0_1.Cmpvisuhandler.EventKind.akh)) {
                     this.bwc = false;
                 }
             }
@@ -1140,7 +1140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg Idi = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CalcURect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots NotVisibleArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf VpiCurrent = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget VpiCurrent = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej SurrVisElOf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(GlobalContext);
             long PaintMode = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ShowText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();

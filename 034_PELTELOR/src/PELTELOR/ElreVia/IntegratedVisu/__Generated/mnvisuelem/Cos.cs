@@ -480,7 +480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			if ((this.bxm.ue || this.bxm.agy)) return HandleInput_ret;
 			// A release event clears the pressed flag and resets the bound pressed variable to 0
 			// before any area check, so releasing outside the element still ends the press.
-			if ((((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.EventKind.akh))
+			if ((((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.akh))
 			{
 				bwc = (bool)false;
 				if (!((object) this.cqz == (object) __globalcontext.Visuelembase.Constants2.NullObject))
@@ -488,7 +488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					((__Generated.visuelembase.Ae)this.cqz).SetValue(((float)0), GlobalContext);
 				}
 			}
-			eventPoint = __globalcontext.Visuelembase.Bv(((__Generated.cmpvisuhandler.Fc)vk), GlobalContext);
+			eventPoint = __globalcontext.Visuelembase.Bv(((__Generated.cmpvisuhandler.VisuEvent)vk), GlobalContext);
 			// From here the event counts as handled even when the point lies outside the area,
 			// unless the input handler returns otherwise.
 			HandleInput_ret = (bool)true;
@@ -506,12 +506,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					// value skips the handler but still lets the pressed and position logic run.
 					if ((this.amn >= 0))
 					{
-						HandleInput_ret = (bool)inputHandler.alg(((__Generated.cmpvisuhandler.Fc)vk), this.ami, this, ((long)this.amn), GlobalContext);
+						HandleInput_ret = (bool)inputHandler.alg(((__Generated.cmpvisuhandler.VisuEvent)vk), this.ami, this, ((long)this.amn), GlobalContext);
 					}
 				}
 				// Pressing sets the pressed flag only when the point lies inside the area, so a
 				// press started outside never activates the element.
-				if ((((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.EventKind.akg))
+				if ((((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.akg))
 				{
 					bwc = (bool)true;
 					if (!((object) this.cqz == (object) __globalcontext.Visuelembase.Constants2.NullObject))
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				// Position is reported while pressed, including on the event that sets the pressed
 				// flag; the release event never updates it, so the last values before release stay
 				// visible.
-				if (!(((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.EventKind.akh) & bwc)
+				if (!(((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.akh) & bwc)
 				{
 					if (!((object) this.cra[0].cro == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 					{

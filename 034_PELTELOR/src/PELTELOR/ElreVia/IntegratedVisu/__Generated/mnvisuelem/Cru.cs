@@ -980,13 +980,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             // The drag flag is cleared before any position work, so the event that ends the drag
             // never writes a value.
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __dummyGlobalContext.Cmpvisuhandler.EventKind.akh) {
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.akh) {
                 this.bwc = false;
             }
             // Input is skipped only when both ue and agy of bxm are set. Either flag alone still
             // lets input through.
             if (this.bxm.ue == false || this.bxm.agy == false) {
-                tPoint = __dummyGlobalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
+                tPoint = __dummyGlobalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
                 MousePoint = this.ami.GlobalData.ahg.sy(tPoint, GlobalContext);
                 // The mouse position is made relative to the element's top-left corner. Everything
                 // below compares it with the element size, not with screen coordinates.
@@ -998,7 +998,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if ((((tPoint.X >= 0) 
                                 && (tPoint.X <= this.amg.uc)) 
                                 || (this.bwc == true))) {
-                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __dummyGlobalContext.Cmpvisuhandler.EventKind.akg) {
+                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.akg) {
                             if (this.csb) {
                                 // This hit test uses csa, which the last amv call filled in with
                                 // the thumb's or arrow's on-screen box. Input that arrives before
@@ -1056,7 +1056,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if ((((tPoint.Y >= 0) 
                                 && (tPoint.Y <= this.amg.ud)) 
                                 || (this.bwc == true))) {
-                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __dummyGlobalContext.Cmpvisuhandler.EventKind.akg) {
+                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.akg) {
                             if (this.csb) {
                                 if (((MousePoint.X >= this.csa.vf) 
                                             && (MousePoint.X <= (this.csa.vf + this.csa.uc)) 

@@ -916,7 +916,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             if ((bxm.ue || bxm.agy)) {
                 return ReturnValue;
             }
-            relativePoint = __GlobalContext.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk, GlobalContext);
+            relativePoint = __GlobalContext.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
             transformedPoint = ami.GlobalData.ahg.sy(relativePoint,GlobalContext);
             // Points are made relative to the element origin for the hit test. The stored drag
             // points stay in transformed coordinates.
@@ -924,18 +924,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             relativePoint.Y = (short)(transformedPoint.Y-amg.vg);
             // The release event ends the drag before the hit test. A release outside the element
             // therefore still stops dragging and lets the next draw snap.
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobalContext.Cmpvisuhandler.EventKind.akh) {
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.akh) {
                 bwc = false;
             }
             if (!bxm.ue || !bxm.agy) {
                 if (relativePoint.X >= 0 & relativePoint.X <= amg.uc & relativePoint.Y >= 0 & relativePoint.Y <= amg.ud) {
-                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobalContext.Cmpvisuhandler.EventKind.akg) {
+                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.akg) {
                         // Both drag points start at the press position, so the first move measures
                         // its delta from there.
                         cug = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)transformedPoint.__getDeepCopy(GlobalContext);
                         cuh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)transformedPoint.__getDeepCopy(GlobalContext);
                         bwc = true;
-                    } else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobalContext.Cmpvisuhandler.EventKind.akj) {
+                    } else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.akj) {
                         if (bwc) {
                             // cuh is advanced after each move, so each event adds only the
                             // distance moved since the last event. Example: moves from y 100 to

@@ -481,7 +481,7 @@ public void SetErrorText(string stError)
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg handler = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots elementGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots drawGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf paintContext = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintContext = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej textInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Int64 vidFlags = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
@@ -787,7 +787,7 @@ public void SetErrorText(string stError)
             if(!check) {
                 return HandleInput;
             }
-            this.bwd = cGlobalContext.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
+            this.bwd = cGlobalContext.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
             position = this.ami.GlobalData.ahg.sy(this.bwd, GlobalContext);
             // The pointer is converted into coordinates relative to the top-left corner of the
             // element before any of the tests below.
@@ -795,7 +795,7 @@ public void SetErrorText(string stError)
             this.bwd.vg = ((short)((position.Y - this.amg.vg)));
             // Release (akh) always springs back: the drag ends and x, y and distance are reported
             // as 0. The angle is written from cwi, which has just been reset to 0.
-            check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.EventKind.akh);
+            check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.akh);
             if(check) {
                 this.bwc = false;
                 this.cwd.vf = 0;
@@ -822,7 +822,7 @@ public void SetErrorText(string stError)
                 }
             }
             else {
-                check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.EventKind.akg);
+                check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.akg);
                 if(check) {
                     // A press only starts a drag when it lands inside the handle rectangle byi
                     // from the last paint. Presses elsewhere are ignored. cwc stores the grab
@@ -835,7 +835,7 @@ public void SetErrorText(string stError)
                 }
                 else {
                     // Moves only count while a drag started by a hit on the handle is active.
-                    check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.EventKind.akj && this.bwc);
+                    check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.akj && this.bwc);
                     if(check) {
                         // The travel square cwu is shifted by the grab offset relative to the
                         // element centre. The pointer is then tested against that square, which is

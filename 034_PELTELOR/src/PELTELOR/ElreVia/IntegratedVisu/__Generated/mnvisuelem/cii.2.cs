@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override bool amv(long timestamp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             bool result = false;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf canvas = null;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget canvas = null;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectangle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short index = 0;
             short offset = 0;
@@ -113,7 +113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             return result;
         }
-        public virtual bool cmo(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf canvas, short centerY, float tickSpacing, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool cmo(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget canvas, short centerY, float tickSpacing, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool result = false;
             short tickLength = 0;
             short tick = 0;
@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             return result;
         }
-        public virtual bool cnk(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf canvas, short margin, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool cnk(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget canvas, short margin, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             bool result = false;
             float spacing = 0f;
@@ -383,7 +383,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             return result;
         }
-        public virtual bool cno(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf canvas, short centerY, char[] text, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool cno(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget canvas, short centerY, char[] text, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             bool result = false;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);

@@ -671,23 +671,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
         /// <summary>
         /// Compares the current lookup result from cqd against the state stored at the press event.
-        /// When bls.ajk equals Fd.akg and kdl is set, it records the flag and index and marks kdg.
+        /// When bls.Source equals Fd.akg and kdl is set, it records the flag and index and marks kdg.
         /// For any other event, it succeeds only when the flag matches the stored one and, if that
         /// flag is set, the index matches too.
         /// </summary>
-        public virtual bool kdj(bool kdl, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc bls, IGlobalContext GlobalContext)
+        public virtual bool kdj(bool kdl, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent bls, IGlobalContext GlobalContext)
         {
             __GlobalContext __context = ((__GlobalContext)GlobalContext);
             bool __result = false;
             bool xValue = false;
             int diValue = (int)0;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vars = bls;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vars = bls;
             IntWrapper diIndex = new IntWrapper((int)0);
             BoolWrapper boundsViolation = new BoolWrapper(false);
             bool __cnt = __context.Visuelembase.cqd(vars, diIndex, boundsViolation, GlobalContext);
             diValue = (int)diIndex.value;
             xValue = __cnt;
-            if (((int)bls.ajk) == __context.Cmpvisuhandler.EventKind.akg)
+            if (((int)bls.Source) == __context.Cmpvisuhandler.EventKind.akg)
             {
                 if (((bool)kdl))
                 {
@@ -721,17 +721,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Runs kdj and, on success, clears kdg when either kdl is false while kdf is set, or the
         /// event equals Fd.akh.
         /// </summary>
-        public virtual bool kdk(bool kdl, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc bls, IGlobalContext GlobalContext)
+        public virtual bool kdk(bool kdl, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent bls, IGlobalContext GlobalContext)
         {
             __GlobalContext __context = ((__GlobalContext)GlobalContext);
             bool __result = false;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vars = bls;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vars = bls;
             bool xOK = this.kdj(kdl, vars, GlobalContext);
             if (((bool)xOK))
             {
                 // The non-short-circuit & and | evaluate every operand. The result is the same as
                 // the logical form because the operands have no side effects.
-                if ((bool)((bool)((bool)!((bool)kdl)) & (bool)((bool)this.kdf)) | (bool)((((int)bls.ajk) == __context.Cmpvisuhandler.EventKind.akh)))
+                if ((bool)((bool)((bool)!((bool)kdl)) & (bool)((bool)this.kdf)) | (bool)((((int)bls.Source) == __context.Cmpvisuhandler.EventKind.akh)))
                 {
                     this.kdg = false;
                 }

@@ -12,7 +12,7 @@ public class Fbc
 {
 	public IVisualisationIEC fbd;
 	public ClientData2 evh;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc fbe;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent fbe;
 	public bool fbf;
 	public bool fbg;
 	public bool fbh;
@@ -74,7 +74,7 @@ public class Fbc
 	/// <summary>
 	/// Stores the references as given, without copying; fbh is left unchanged.
 	/// </summary>
-	public virtual void dxu(IVisualisationIEC visu, ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventCrit, Boolean repaintMode, Boolean writeTraceMarks, IGlobalContext GlobalContext)
+	public virtual void dxu(IVisualisationIEC visu, ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventCrit, Boolean repaintMode, Boolean writeTraceMarks, IGlobalContext GlobalContext)
 	{
 		this.fbd = visu;
 		this.evh = clientData;
@@ -170,12 +170,12 @@ public class Fbc
 			evh.GlobalData.dli.bkg(GlobalContext);
 		}
 	}
-	public virtual void fbr(Cx path, Int64 param, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventCrit, IGlobalContext GlobalContext)
+	public virtual void fbr(Cx path, Int64 param, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventCrit, IGlobalContext GlobalContext)
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		Dhj touchInfo = new Dhj(GlobalContext);
 		Int16 nIdxEvent = new Int16();
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc mouseCrit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent mouseCrit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 		Boolean allPressed = true;
 		touchInfo.ahn = this.evh.GlobalData.ahn;
 		touchInfo.cvz = eventCrit;
@@ -199,9 +199,9 @@ public class Fbc
 			nIdxEvent = 0;
 			for (; !(nIdxEvent > touchInfo.dhk.dhw.bmz - 1); nIdxEvent++) {
 				Iz touchEvent = touchInfo.dhk.dhw.dhv[(int)(nIdxEvent)];
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc convertedCrit = fcc(touchEvent, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent convertedCrit = fcc(touchEvent, GlobalContext);
 				mouseCrit = convertedCrit;
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc currentCrit = mouseCrit;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent currentCrit = mouseCrit;
 				fcb(path, param, currentCrit, GlobalContext);
 			}
 		} else {
@@ -221,7 +221,7 @@ public class Fbc
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		__oevctx.Visuelembase.fcr(fbd, evh, GlobalContext);
 	}
-	public virtual Boolean fbv(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventCrit, Cx path, Int64 param, IGlobalContext GlobalContext)
+	public virtual Boolean fbv(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventCrit, Cx path, Int64 param, IGlobalContext GlobalContext)
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		Boolean result = new Boolean();
@@ -229,13 +229,13 @@ public class Fbc
 		__oevctx.Visuelembase.fdg(eventCrit, GlobalContext);
 		// bnq and bnr criteria are split into per-touch mouse events by fbr; every other criterion
 		// goes straight to fcb. dwj runs in both cases.
-		if (eventCrit.ajk == __oevctx.Cmpvisuhandler.EventKind.bnq | eventCrit.ajk == __oevctx.Cmpvisuhandler.EventKind.bnr) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = eventCrit;
+		if (eventCrit.Source == __oevctx.Cmpvisuhandler.EventKind.bnq | eventCrit.Source == __oevctx.Cmpvisuhandler.EventKind.bnr) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent oEvCrit1 = eventCrit;
 			fbr(path, param, oEvCrit1, GlobalContext);
 			bGoodEvent = true;
 		}
 		if (!bGoodEvent) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = eventCrit;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent oEvCrit1 = eventCrit;
 			fcb(path, param, oEvCrit1, GlobalContext);
 		}
 		__oevctx.Visuelembase.Dfi.dwi.dwj(GlobalContext);
@@ -245,26 +245,26 @@ public class Fbc
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		Boolean VisuElement_FindEventCrit1 = new Boolean();
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1out = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent oEvCrit1out = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 		ClientData2 piUpperElem = null;
 		fbv(fbe, path, param, GlobalContext);
 		// For akg or akh, and again for akm, dwg fills a fresh criterion, which is handled here
 		// only when it has the expected follow-up type and this element's client data.
-		if (fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.akg | fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.akh) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = oEvCrit1out;
+		if (fbe.Source == __oevctx.Cmpvisuhandler.EventKind.akg | fbe.Source == __oevctx.Cmpvisuhandler.EventKind.akh) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent oEvCrit1 = oEvCrit1out;
 			ShortWrapper nUpperElemIndex = new ShortWrapper((Int16)(0));
 			ClientData2 upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
 			piUpperElem = upperElem;
-			if (oEvCrit1out.ajk == __oevctx.Cmpvisuhandler.EventKind.akj & (Object)piUpperElem == (Object)this.evh) {
+			if (oEvCrit1out.Source == __oevctx.Cmpvisuhandler.EventKind.akj & (Object)piUpperElem == (Object)this.evh) {
 				fbv(oEvCrit1out, path, param, GlobalContext);
 			}
 		}
-		if (__oevctx.Cmpvisuhandler.EventKind.akm == fbe.ajk) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc oEvCrit1 = oEvCrit1out;
+		if (__oevctx.Cmpvisuhandler.EventKind.akm == fbe.Source) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent oEvCrit1 = oEvCrit1out;
 			ShortWrapper nUpperElemIndex = new ShortWrapper((Int16)(0));
 			ClientData2 upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
 			piUpperElem = upperElem;
-			if (__oevctx.Cmpvisuhandler.EventKind.awh == oEvCrit1out.ajk & (Object)piUpperElem == (Object)this.evh) {
+			if (__oevctx.Cmpvisuhandler.EventKind.awh == oEvCrit1out.Source & (Object)piUpperElem == (Object)this.evh) {
 				fbv(oEvCrit1out, path, param, GlobalContext);
 			}
 		}
@@ -275,10 +275,10 @@ public class Fbc
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		__oevctx.Visuelembase.fcs(fbd, evh, option, GlobalContext);
 	}
-	public virtual void fcb(Cx path, Int64 param, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventCrit, IGlobalContext GlobalContext)
+	public virtual void fcb(Cx path, Int64 param, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventCrit, IGlobalContext GlobalContext)
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc FEvCritDblClk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent FEvCritDblClk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		// -32768 is the Int16 minimum, set in both coordinates of cState before fdx reads it.
 		cState.X = -32768;
@@ -291,10 +291,10 @@ public class Fbc
 		}
 		// A bpm event gets a second dispatch: a deep copy with position fdx(cState) and type akh,
 		// so the original criterion keeps its fields for dkn.
-		if (eventCrit.ajk == __oevctx.Cmpvisuhandler.EventKind.bpm) {
-			FEvCritDblClk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)eventCrit.__getDeepCopy(GlobalContext);
-			FEvCritDblClk.aff = __oevctx.Visuelembase.fdx(cState, GlobalContext) & 0xffffffff;
-			FEvCritDblClk.ajk = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
+		if (eventCrit.Source == __oevctx.Cmpvisuhandler.EventKind.bpm) {
+			FEvCritDblClk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)eventCrit.__getDeepCopy(GlobalContext);
+			FEvCritDblClk.Flags = __oevctx.Visuelembase.fdx(cState, GlobalContext) & 0xffffffff;
+			FEvCritDblClk.Source = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
 			__oevctx.Visuelembase.fdk(fbd, evh, FEvCritDblClk, path, param, GlobalContext);
 		}
 		evh.GlobalData.dke.dkn(eventCrit, GlobalContext);
@@ -304,25 +304,25 @@ public class Fbc
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		__oevctx.Visuelembase.fdy(fbd, evh, GlobalContext);
 	}
-	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc fcc(Iz touchEvent, IGlobalContext GlobalContext)
+	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent fcc(Iz touchEvent, IGlobalContext GlobalContext)
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc EvCrit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent EvCrit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 		// States 1, 2 and 3 map to akg, akj and akh. Any other state leaves ajk at the value from
 		// the constructor while the other fields are still filled.
 		if (touchEvent.ei == 1) {
-			EvCrit.ajk = __oevctx.Cmpvisuhandler.EventKind.akg & 0xffffffff;
+			EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.akg & 0xffffffff;
 		} else {
 			if (touchEvent.ei == 2) {
-				EvCrit.ajk = __oevctx.Cmpvisuhandler.EventKind.akj & 0xffffffff;
+				EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.akj & 0xffffffff;
 			} else {
 				if (touchEvent.ei == 3) {
-					EvCrit.ajk = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
+					EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
 				}
 			}
 		}
 		EvCrit.ajl = true;
-		EvCrit.aff = __oevctx.Visuelembase.fdx(touchEvent.bnm, GlobalContext) & 0xffffffff;
+		EvCrit.Flags = __oevctx.Visuelembase.fdx(touchEvent.bnm, GlobalContext) & 0xffffffff;
 		EvCrit.afg = touchEvent.bid & 0xffffffff;
 		// The touch id goes into the upper 16 bits with bmq in the lower ones, and bmr is added
 		// when bnl is set; the result is masked to 32 bits.
@@ -465,7 +465,7 @@ public class Fbc
 					if ((Object)fbe == __oevctx.Visuelembase.Constants2.NullObject) {
 						bSkipBackGround = true;
 					} else {
-						if (!(fbe.ajk == __oevctx.Cmpvisuhandler.EventKind.awi)) {
+						if (!(fbe.Source == __oevctx.Cmpvisuhandler.EventKind.awi)) {
 							bSkipBackGround = true;
 						} else {
 							evh.GlobalData.awg = false;

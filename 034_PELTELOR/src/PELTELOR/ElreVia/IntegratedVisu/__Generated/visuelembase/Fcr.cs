@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// ahg.rk. Every caller pairs it with ffq using the same arguments, to restore the state
 		/// afterwards.
 		/// </summary>
-		public virtual bool fdw(Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool fdw(RenderTarget qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -176,11 +176,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <summary>
 		/// Marks the close event with the request slot, and with aks as its kind.
 		/// </summary>
-		public virtual void fdx(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc dmd, Fdp fha, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void fdx(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent dmd, Fdp fha, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
-			dmd.__aff = fha;
-			dmd.ajk = (__GC.Cmpvisuhandler.EventKind.aks & 4294967295L);
+			dmd.__Flags = fha;
+			dmd.Source = (__GC.Cmpvisuhandler.EventKind.aks & 4294967295L);
 		}
 		
 		/// <summary>
@@ -615,7 +615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Sends the event to the visualisation first. Then it goes to the modal dialogs from the
 		/// top down, and then to the modeless ones from the top down.
 		/// </summary>
-		public virtual void fet(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc fiw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void fet(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent fiw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			int index = 0;
 			Cla modalEntry = null;
@@ -988,7 +988,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Returns false only when a modal dialog is open, the event is of the kind dih accepts,
 		/// and its point lies inside the topmost modal dialog. Everything else returns true.
 		/// </summary>
-		public virtual bool acd(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool acd(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -1159,7 +1159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Counterpart of fdw. It recomputes the same target rectangle and calls ahg.sn. Its
 		/// arguments must match those of the preceding fdw.
 		/// </summary>
-		public virtual bool ffq(Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool ffq(RenderTarget qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -1228,7 +1228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
 			int index = 0;
-			Bf paintTarget = null;
+			RenderTarget paintTarget = null;
 			Cla modalEntry = null;
 			Clf modelessEntry = null;
 			Dt info = new Dt(GlobalContext);
@@ -1556,7 +1556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// gets it from the top down, until one returns true. An empty clip is set while the dialog
 		/// handles the event and is restored afterwards.
 		/// </summary>
-		public virtual bool HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -1595,7 +1595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				result = true;
 				// An awi event is reported as not consumed, even though the modal dialog has
 				// handled it.
-				if ((vk.ajk == __GC.Cmpvisuhandler.EventKind.awi)) {
+				if ((vk.Source == __GC.Cmpvisuhandler.EventKind.awi)) {
 					result = false;
 				}
 			}
@@ -1684,7 +1684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dialogSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dialog = null;
 			long flags = 0L;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc closeEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent closeEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface dialogInterface = null;
 			Dq commandParameters = new Dq(GlobalContext);
 			Cla newModal = new Cla(GlobalContext);

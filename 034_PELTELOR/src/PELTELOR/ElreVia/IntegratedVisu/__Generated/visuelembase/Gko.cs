@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 euo; // VisualisationInfo
 
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gkq; // MouseInputEvent*
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent gkq; // MouseInputEvent*
 
 		public  bool gkr; // BOOL*
 
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 						else
 						{
-							if (!(gkq.ajk == global.Cmpvisuhandler.EventKind.awi))
+							if (!(gkq.Source == global.Cmpvisuhandler.EventKind.awi))
 							{
 								paintSkipped = true;
 							}
@@ -616,7 +616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Binds the instance to its visualisation, info, pending mouse event and two options; fk
 		/// expects this to have been called, since it dereferences euo and gkp.
 		/// </summary>
-		public virtual void fkv(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC gcb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, bool gkk, bool gki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void fkv(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC gcb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, bool gkk, bool gki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			gkp = gcb;
 			euo = abs;
@@ -636,12 +636,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			sm(GlobalContext);
 		}
 
-		public virtual void glr(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void glr(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dxt touchExtractor = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dxt(GlobalContext);
 			short index = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc mouseEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent mouseEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 			bool allDown = true;
 			touchExtractor.ahn = euo.GlobalData.ahn;
 			touchExtractor.dyl = bls;
@@ -678,11 +678,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				{
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz touchPoint = touchExtractor.dxl.dyd.dyc[index];
 				LongWrapper extraData = new LongWrapper(0L);
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc convertedEvent = gly( touchPoint, extraData, GlobalContext);
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent convertedEvent = gly( touchPoint, extraData, GlobalContext);
 
 					mouseEvent = convertedEvent;
 					
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc eventToHandle = mouseEvent;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventToHandle = mouseEvent;
 					glv( epk, gmn, eventToHandle, GlobalContext);
 					index++;
 				}
@@ -722,10 +722,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 		}
 
-		public virtual void glv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void glv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc followUpEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent followUpEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint invalidPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			invalidPoint.X = -32768;
 			invalidPoint.Y = -32768;
@@ -739,11 +739,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// An event of kind bpm is followed by a copy of kind akh at the point (-32768,
 			// -32768), so the press is closed at a point outside any element.
-			if (bls.ajk == global.Cmpvisuhandler.EventKind.bpm)
+			if (bls.Source == global.Cmpvisuhandler.EventKind.bpm)
 			{
-				followUpEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)bls.__getDeepCopy(GlobalContext);
-				followUpEvent.aff = global.Visuelembase.gqj( invalidPoint, GlobalContext) & 4294967295;
-				followUpEvent.ajk = global.Cmpvisuhandler.EventKind.akh & 4294967295;
+				followUpEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)bls.__getDeepCopy(GlobalContext);
+				followUpEvent.Flags = global.Visuelembase.gqj( invalidPoint, GlobalContext) & 4294967295;
+				followUpEvent.Source = global.Cmpvisuhandler.EventKind.akh & 4294967295;
 				global.Visuelembase.gol( gkp, euo, followUpEvent, epk, gmn, GlobalContext);
 			}
 			
@@ -771,22 +771,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// After an akg or akh event, a queued akj event for this same info object is handled
 			// right away; after akm, a queued awh event.
-			if (gkq.ajk == global.Cmpvisuhandler.EventKind.akg | gkq.ajk == global.Cmpvisuhandler.EventKind.akh)
+			if (gkq.Source == global.Cmpvisuhandler.EventKind.akg | gkq.Source == global.Cmpvisuhandler.EventKind.akh)
 			{
 				if (queuedEvent.fgz(GlobalContext))
 				{
-					if (queuedEvent.vk.ajk == global.Cmpvisuhandler.EventKind.akj & (object)queuedEvent.qo == (object)euo)
+					if (queuedEvent.vk.Source == global.Cmpvisuhandler.EventKind.akj & (object)queuedEvent.qo == (object)euo)
 					{
 						gmg( queuedEvent.vk, epk, gmn, GlobalContext);
 					}
 				}
 			}
 			
-			if (global.Cmpvisuhandler.EventKind.akm == gkq.ajk)
+			if (global.Cmpvisuhandler.EventKind.akm == gkq.Source)
 			{
 				if (queuedEvent.fgz(GlobalContext))
 				{
-					if (global.Cmpvisuhandler.EventKind.awh == queuedEvent.vk.ajk & (object)queuedEvent.qo == (object)euo)
+					if (global.Cmpvisuhandler.EventKind.awh == queuedEvent.vk.Source & (object)queuedEvent.qo == (object)euo)
 					{
 						gmg( queuedEvent.vk, epk, gmn, GlobalContext);
 					}
@@ -796,34 +796,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gly(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz gof, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper cud, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent gly(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz gof, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper cud, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 			
 			// States 1, 2 and 3 map to akg, akj and akh; any other state leaves the event kind at
 			// its default.
 			if (gof.ei == 1)
 			{
-				result.ajk = global.Cmpvisuhandler.EventKind.akg & 4294967295;
+				result.Source = global.Cmpvisuhandler.EventKind.akg & 4294967295;
 			}
 			else
 			{
 				if (gof.ei == 2)
 				{
-					result.ajk = global.Cmpvisuhandler.EventKind.akj & 4294967295;
+					result.Source = global.Cmpvisuhandler.EventKind.akj & 4294967295;
 				}
 				else
 				{
 					if (gof.ei == 3)
 					{
-						result.ajk = global.Cmpvisuhandler.EventKind.akh & 4294967295;
+						result.Source = global.Cmpvisuhandler.EventKind.akh & 4294967295;
 					}
 				}
 			}
 			
 			result.ajl = true;
-			result.aff = global.Visuelembase.gqj( gof.bnm, GlobalContext) & 4294967295;
+			result.Flags = global.Visuelembase.gqj( gof.bnm, GlobalContext) & 4294967295;
 			result.afg = gof.bid & 4294967295;
 			// The id is moved to the upper 16 bits with bmq in the lower part; e.g. id 3 gives
 			// 0x30000 | bmq, masked to 32 bits.
@@ -925,7 +925,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 		}
 
-		public virtual bool gmg(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool gmg(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result = false;
@@ -935,16 +935,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// Touch events of kind bnq or bnr are split into mouse events; every other event is
 			// handled directly.
-			if (vk.ajk == global.Cmpvisuhandler.EventKind.bnq | vk.ajk == global.Cmpvisuhandler.EventKind.bnr)
+			if (vk.Source == global.Cmpvisuhandler.EventKind.bnq | vk.Source == global.Cmpvisuhandler.EventKind.bnr)
 			{
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc touchEvent = vk;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent touchEvent = vk;
 				glr( epk, gmn, touchEvent, GlobalContext);
 				handled = true;
 			}
 			
 			if (!handled)
 			{
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc mouseEvent = vk;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent mouseEvent = vk;
 				glv( epk, gmn, mouseEvent, GlobalContext);
 			}
 			global.Visuelembase.Dgi.fhc.fhg(GlobalContext);

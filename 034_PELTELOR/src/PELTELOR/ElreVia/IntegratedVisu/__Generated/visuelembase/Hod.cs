@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <summary>METHOD::FB::Hod::Initialize</summary>
 		void Initialize(Hoi blu, IGlobalContext GlobalContext);
 		/// <summary>METHOD::FB::Hod::HandleInput</summary>
-		bool HandleInput(cmpvisuhandler.Fc vk, IGlobalContext GlobalContext);
+		bool HandleInput(cmpvisuhandler.VisuEvent vk, IGlobalContext GlobalContext);
 		/// <summary>METHOD::FB::Hod::Paint</summary>
 		void Paint(long nb, IGlobalContext GlobalContext);
 		/// <summary>METHOD::FB::Hod::SetRangeHorizontal</summary>

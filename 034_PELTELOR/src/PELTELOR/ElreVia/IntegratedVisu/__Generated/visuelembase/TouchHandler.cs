@@ -357,7 +357,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.ApplyTranslation(segmentIndex, clientRect.TopLeft, false, GlobalContext);
 		}
 		
-		public virtual bool ijm(short segmentIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, bool handled, IGlobalContext GlobalContext)
+		public virtual bool ijm(short segmentIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, bool handled, IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			this.RestoreTransform(false, GlobalContext);
@@ -872,7 +872,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 		}
 		
-		public virtual bool iiz(short segmentIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+		public virtual bool iiz(short segmentIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __global = (__GlobalContext)GlobalContext;
 			
@@ -890,7 +890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (__global.Visuelembase.eeo(elementEvent, GlobalContext) && this.scrollState.iog.ior(GlobalContext) && this.scrollState.ipa.ior(GlobalContext))
 					{
 						cornerArea = this.clientData.GlobalData.ahg.sw(this.cornerRect, GlobalContext);
-						result = __global.Visuelembase.Cj(__global.Visuelembase.eep(elementEvent.aff, GlobalContext), cornerArea, GlobalContext);
+						result = __global.Visuelembase.Cj(__global.Visuelembase.eep(elementEvent.Flags, GlobalContext), cornerArea, GlobalContext);
 					}
 					if (!result)
 					{

@@ -728,7 +728,7 @@ public class TooltipController
 		return result;
 	}
 	
-	public virtual bool UpdateSnapshot(__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual bool UpdateSnapshot(__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		bool result = false;
 		__Generated.cmpvisuhandler.VisuRectangle __tmpmessage = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -863,7 +863,7 @@ public class TooltipController
 		return result;
 	}
 	
-	public virtual bool HandleInput(__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual bool HandleInput(__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
 		bool result = false;
@@ -871,7 +871,7 @@ public class TooltipController
 		// when ajk equals akp and agc is not E.yd.
 		if   (
 		      false
-		      || elementEvent.ajk == __globalcontext.Cmpvisuhandler.EventKind.akp
+		      || elementEvent.Source == __globalcontext.Cmpvisuhandler.EventKind.akp
 		      && !(elementEvent.agc == __globalcontext.Visuelembase.Constants2.NullObject)
 		     )
 		{

@@ -214,7 +214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return rtrn;
         }
 
-        public virtual bool DispatchEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
+        public virtual bool DispatchEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool rtrn = false;
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 // The event kind is matched by equality against three values from
                 // Cmpvisuhandler.EventKind. Any other kind falls through and returns false without
                 // resolving a position.
-                if (elementEvent.ajk == __globalContext.Cmpvisuhandler.EventKind.akj)
+                if (elementEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akj)
                 {
                     // The position is resolved inside each branch, so ResolveValue runs only for a
                     // recognised kind and clientData is read only then.
@@ -236,13 +236,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     // This branch and the next both call aoa and differ only in the first
                     // argument, false here and true there, so swapping the branches flips that
                     // flag.
-                    if (elementEvent.ajk == __globalContext.Cmpvisuhandler.EventKind.akg)
+                    if (elementEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akg)
                     {
                         rtrn = this.ParentLink.aoa(false, 0, this.ResolveValue(elementEvent, clientData, GlobalContext), clientData, GlobalContext);
                     }
                     else
                     {
-                        if (elementEvent.ajk == __globalContext.Cmpvisuhandler.EventKind.akh)
+                        if (elementEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akh)
                         {
                             rtrn = this.ParentLink.aoa(true, 0, this.ResolveValue(elementEvent, clientData, GlobalContext), clientData, GlobalContext);
                         }
@@ -330,7 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return rtrn;
         }
 
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ResolveValue(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ResolveValue(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rtrn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -376,7 +376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return rtrn;
         }
 
-        public virtual bool CheckEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
+        public virtual bool CheckEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
         {
             bool rtrn = false;
             ChangeArgs changeArgs = new ChangeArgs(GlobalContext);
@@ -463,7 +463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return rtrn;
         }
 
-        public virtual void NotifyChild(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
+        public virtual void NotifyChild(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, ClientData2 clientData, IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             if (object.ReferenceEquals(this.ChildLink, __globalContext.Visuelembase.Constants2.NullObject) == false)

@@ -167,11 +167,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool __result = false;
             return __result;
          }
-         public virtual short mqr(short gab, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gac, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual short mqr(short gab, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent gac, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             short __result = ((short) 0);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc _prj_visuelembase_Mpq_2_mqr_tmpVar__1 = gac;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent _prj_visuelembase_Mpq_2_mqr_tmpVar__1 = gac;
             short _prj_visuelembase_Mpq_2_mqr_tempres_0 = __globalContext.Visuelembase.gad(gab, _prj_visuelembase_Mpq_2_mqr_tmpVar__1, GlobalContext);
             __result = ((short) _prj_visuelembase_Mpq_2_mqr_tempres_0);
             return __result;
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                // mqb is set before the work, so a later Paint skips this block until mrg clears
                // mqb when the dialog closes.
                this.mpy.mqb = ((bool) true);
-               PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf _prj_visuelembase_Mpq_2_Paint_paintdc_0 = this.mpx.PaintBuffer;
+               PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget _prj_visuelembase_Mpq_2_Paint_paintdc_0 = this.mpx.PaintBuffer;
                this.mpx.InputData.aey.efd(_prj_visuelembase_Mpq_2_Paint_paintdc_0, GlobalContext);
                this.mpx.InputData.bni.Reset(GlobalContext);
                _prj_visuelembase_Mpq_2_Paint_oldview_0 = this.mpx.GlobalData.ahg.rw(GlobalContext);
@@ -496,11 +496,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool __result = false;
             return __result;
          }
-         public virtual bool mrb(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gac, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual bool mrb(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent gac, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             bool __result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc _prj_visuelembase_Mpq_2_mrb_tmpVar__1 = gac;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent _prj_visuelembase_Mpq_2_mrb_tmpVar__1 = gac;
             bool _prj_visuelembase_Mpq_2_mrb_tempres_0 = __globalContext.Visuelembase.jgd(_prj_visuelembase_Mpq_2_mrb_tmpVar__1, GlobalContext);
             __result = _prj_visuelembase_Mpq_2_mrb_tempres_0;
             return __result;
@@ -524,7 +524,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          }
          /// <summary>
          /// Passes the event to the mask under the dialog view unless mqj is set, and restores the
-         /// client view afterward. The event is cast to Fc, so it must be one.
+         /// client view afterward. The event is cast to VisuEvent, so it must be one.
          /// </summary>
          public virtual bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else
             {
-               __result = this.mpw.cqo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk), GlobalContext);
+               __result = this.mpw.cqo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk), GlobalContext);
             }
             this.mpx.GlobalData.ahg.ss(_prj_visuelembase_Mpq_2_HandleInput_Doz_0, GlobalContext);
             return __result;

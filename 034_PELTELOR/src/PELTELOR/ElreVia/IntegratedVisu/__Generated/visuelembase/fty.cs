@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf wz = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget wz = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui xa = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] xb = null;
@@ -191,7 +191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// must follow each call to undo it. Bit 65536 of wa is passed through as the last flag. A
 		/// dialog whose Cs.clz info reports at least 1 uses cli instead of rk.
 		/// </summary>
-		public virtual bool fvu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fvu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle mv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -252,10 +252,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual int fvv(int fzz, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gaa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual int fvv(int fzz, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent gaa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			int ux = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc qo = gaa;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent qo = gaa;
 			short wn = __global.Visuelembase.gab(__ConversionFunctions.WORD_TO_INT(fzz), qo, GlobalContext);
 			ux = ((int)((__ConversionFunctions.INT_TO_WORD(wn) & 65535)));
 			return ux;
@@ -656,7 +656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual void bcw(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		}
 		
-		public virtual void fwr(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc gcc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void fwr(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent gcc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.fuw)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(gcc)), GlobalContext);
@@ -673,10 +673,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual void fwt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc dyl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gcd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void fwt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent dyl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gcd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
-			dyl.__aff = gcd;
-			dyl.ajk = ((__global.Cmpvisuhandler.EventKind.aks & 4294967295));
+			dyl.__Flags = gcd;
+			dyl.Source = ((__global.Cmpvisuhandler.EventKind.aks & 4294967295));
 		}
 		
 		/// <summary>
@@ -694,7 +694,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ich = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC seo = null;
 			long ssx = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
 			long wwy = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fmi xqk = null;
@@ -770,7 +770,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								// dialog. Otherwise the callback is invoked, using chy when it is
 								// a Chx and chz is set.
 								if ((this.fva[ls].bum == __global.Visuelembase.Constants2.NullObject)) {
-									PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc tmp6 = stx;
+									PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent tmp6 = stx;
 									PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp7 = this.fva[ls];
 									this.fwt(tmp6, tmp7, GlobalContext);
 									this.fwr(stx, GlobalContext);
@@ -1050,7 +1050,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// absorbs it immediately. A modal dialog stops propagation, but reports it as unhandled
 		/// for the Fd.awi and Fd.akp event types.
 		/// </summary>
-		public virtual bool fyd(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fyd(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			int mk = 0;
@@ -1083,10 +1083,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				if (seo.dxl.abw) {
 					ux = true;
-					if ((vk.ajk == __global.Cmpvisuhandler.EventKind.awi)) {
+					if ((vk.Source == __global.Cmpvisuhandler.EventKind.awi)) {
 						ux = false;
 					}
-					if ((vk.ajk == __global.Cmpvisuhandler.EventKind.akp)) {
+					if ((vk.Source == __global.Cmpvisuhandler.EventKind.akp)) {
 						ux = false;
 					}
 					return ux;
@@ -1222,7 +1222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// Delivers an event only to the dialog whose ecj id equals the value from fvv. The display
 		/// transform is reset to a 1:1 scale around HandleInput and restored afterwards.
 		/// </summary>
-		public virtual bool fyp(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fyp(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			int mk = 0;
@@ -1232,7 +1232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc qxm = vk;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent qxm = vk;
 			int tmp0 = this.fvv(this.fuu.edq(GlobalContext), qxm, GlobalContext);
 			rph = ((tmp0 & 65535));
 			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
@@ -1256,7 +1256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
 					if (seo.dxl.abw) {
 						ux = true;
-						if ((vk.ajk == __global.Cmpvisuhandler.EventKind.awi)) {
+						if ((vk.Source == __global.Cmpvisuhandler.EventKind.awi)) {
 							ux = false;
 						}
 						return ux;
@@ -1265,7 +1265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				qca = this.cpy(GlobalContext);
 				if (((qca != __global.Visuelembase.Constants2.NullObject) 
-							&& (vk.ajk == __global.Cmpvisuhandler.EventKind.akg))) {
+							&& (vk.Source == __global.Cmpvisuhandler.EventKind.akg))) {
 					this.cpz(qca, GlobalContext);
 					ux = true;
 					return ux;
@@ -1339,7 +1339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// Reports whether a point lies outside the topmost modal dialog, in which case the result
 		/// is false. With no modal dialog it always returns true.
 		/// </summary>
-		public virtual bool acd(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool acd(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -1524,7 +1524,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC hak = null;
 			long ssx = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
 			long wwy = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fmi xqk = null;
@@ -1591,7 +1591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// Mirror of fvu. The rectangle is computed the same way, so that clh or sn undo exactly
 		/// what cli or rk set up.
 		/// </summary>
-		public virtual bool fzd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fzd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -1661,14 +1661,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual bool bbl(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool bbl(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC seo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
 			int mk = 0;
 			int bh = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 			if ((this.fvd != __global.Visuelembase.Constants2.NullObject)) {
 				seo = this.fvd as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC;
 				if ((seo != __global.Visuelembase.Constants2.NullObject)) {
@@ -1966,7 +1966,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual bool HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			ux = this.fyd(vk, GlobalContext);
 			return ux;

@@ -159,7 +159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 		
 		
-		public virtual System.Boolean HandleInput(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc inputEvent, IGlobalContext GlobalContext)
+		public virtual System.Boolean HandleInput(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent inputEvent, IGlobalContext GlobalContext)
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			
@@ -183,13 +183,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// matches bit for bit.
 			checksum = ((System.Int64) (((System.Int64) checksum) & 0xFFFFFFFFL));
 			
-			position = InternalContext.Visuelembase.dvl(inputEvent.aff, GlobalContext);
+			position = InternalContext.Visuelembase.dvl(inputEvent.Flags, GlobalContext);
 			
 			// For this event kind only the start point is recorded, converted by bzj and cgf, and
 			// the position stays as it is. Later events measure the drag from this point. The
 			// values are stored as Int16, so Convert.ToInt16 throws if a converted coordinate
 			// falls outside the Int16 range.
-			if ( ( inputEvent.ajk == InternalContext.Cmpvisuhandler.EventKind.bvf ) )
+			if ( ( inputEvent.Source == InternalContext.Cmpvisuhandler.EventKind.bvf ) )
 			{
 				this.ieb.ied = Convert.ToInt16( this.htd.GlobalData.ahg.bzj( position.X, GlobalContext ) );
 				this.ieb.iee = Convert.ToInt16( this.htd.GlobalData.ahg.cgf( position.Y, GlobalContext ) );

@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return result;
 		}
 		//METH .Mouse
-		public virtual bool dsu(Fc vk, short ahn, Bh eha, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool dsu(VisuEvent vk, short ahn, Bh eha, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			bool result = false;
 			var area = new VisuRectangle(GlobalContext);
@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			// For this event kind, the previous area is invalidated first and then the new area is
 			// stored. dsr remembers that dsn holds an area still to be redrawn.
-			if (vk.ajk == __local__.Cmpvisuhandler.EventKind.akp & vk.agc != __local__.Visuelembase.Constants2.NullObject) {
+			if (vk.Source == __local__.Cmpvisuhandler.EventKind.akp & vk.agc != __local__.Visuelembase.Constants2.NullObject) {
 				__local__.Visuelembase.ehc(vk, (short)mode, area, GlobalContext);
 				if (this.dsr) {
 					eha.tf(this.dsn, GlobalContext);
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return result;
 		}
 		//METH .Tooltip
-		public virtual bool dsv(Dp agk, Bh ehe, Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool dsv(Dp agk, Bh ehe, RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			bool            result = false;
 			char[] tooltip;

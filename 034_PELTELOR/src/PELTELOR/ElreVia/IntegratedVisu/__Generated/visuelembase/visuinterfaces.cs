@@ -220,7 +220,7 @@ public interface IElementManager
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams
 	GetDrawStyle(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	long
-	HandleEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	HandleEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	short
 	GetMode(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams
@@ -561,7 +561,7 @@ public interface IInitializable
 public interface ITickReceiver : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ITickListener
 {
 	bool
-	HandleEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	HandleEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 public interface IVisualProvider
 {
@@ -579,7 +579,7 @@ public interface IScheduler : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuel
 	void
 	RemoveClient(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	HandleEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
+	HandleEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Per-client overload of the inherited AddListener.
@@ -634,7 +634,7 @@ public interface IClientUpdater
 	/// Takes only the event. The scheduler form of HandleEvent also takes a ClientData2.
 	/// </summary>
 	bool
-	ApplyEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	ApplyEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 public interface IReadyCheck
 {
@@ -729,7 +729,7 @@ public interface IElementFilter
 public interface IElementRefresher
 {
 	void
-	Refresh(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	Refresh(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 public interface IExtendedVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisualElement
 {
@@ -781,7 +781,7 @@ public interface IVisualElement
 	bool
 	TryGetFlags(short id, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	HandleEvent(short id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	HandleEvent(short id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	void
 	SetRenderQueue(global::IRenderQueue queue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	void
@@ -806,7 +806,7 @@ public interface IVisualElement
 	/// Same as HandleEvent plus a force flag.
 	/// </summary>
 	bool
-	ProcessEvent(short id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ElementEvent elementEvent, bool force,
+	ProcessEvent(short id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, bool force,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	int
 	GetChildCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);

@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.arm(false, false, GlobalContext);
 		}
 
-		public virtual bool rz(visuelembase.ChildSlots qk, visuelembase.Eh rg, char[] np, bool rh, long nb, bool qn, visuelembase.ClientData2 qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool rz(visuelembase.ChildSlots qk, visuelembase.Eh rg, char[] np, bool rh, long nb, bool qn, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			// Parameters are deep-copied on entry, so the caller's objects are never changed. Only
 			// the four corner points of qk add to the bounds.
@@ -82,13 +82,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return ReqXYToPercent;
 		}
 
-		public virtual bool sq(visuelembase.Eh nk, visuelembase.Bf ew, IGlobalContext GlobalContext)
+		public virtual bool sq(visuelembase.Eh nk, visuelembase.RenderTarget ew, IGlobalContext GlobalContext)
 		{
 			bool EvalDynProperties = false;
 			return EvalDynProperties;
 		}
 
-		public virtual bool qj(visuelembase.ChildSlots qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, bool qn, visuelembase.ClientData2 qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool qj(visuelembase.ChildSlots qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, bool qn, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 		}
 
-		public virtual bool ri(bool oj, bool ok, short ol, visuelembase.ChildSlots rj, bool qn, visuelembase.ClientData2 qo, visuelembase.Bf qp, visuelembase.Ds on, IGlobalContext GlobalContext)
+		public virtual bool ri(bool oj, bool ok, short ol, visuelembase.ChildSlots rj, bool qn, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, visuelembase.Ds on, IGlobalContext GlobalContext)
 		{
 			rj = (visuelembase.ChildSlots)rj.__getDeepCopy(GlobalContext);
 			bool VisuElemInit = false;
@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return Additional;
 		}
 
-		public virtual bool sj(__Predefined.__IecString mw, __Predefined.__IecString mx, short my, __Predefined.__IecString[] mz, bool na, long nb, long nc, ShortWrapper nd, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool sj(__Predefined.__IecString mw, __Predefined.__IecString mx, short my, __Predefined.__IecString[] mz, bool na, long nb, long nc, ShortWrapper nd, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			mw = mw.__getDeepCopy();
 			mx = mx.__getDeepCopy();
@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return CheckMessageBoxUsage;
 		}
 
-		public virtual bool qx(visuelembase.En qs, short ot, visuelembase.Ed qm, visuelembase.Ea on, bool qn, bool qy, visuelembase.ClientData2 qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool qx(visuelembase.En qs, short ot, visuelembase.Ed qm, visuelembase.Ea on, bool qn, bool qy, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
 			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
@@ -156,13 +156,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return GetPlaceholder;
 		}
 
-		public virtual bool cp(visuelembase.Ed pm, visuelembase.Ea pn, visuelembase.Bf ew, IGlobalContext GlobalContext)
+		public virtual bool cp(visuelembase.Ed pm, visuelembase.Ea pn, visuelembase.RenderTarget ew, IGlobalContext GlobalContext)
 		{
 			bool DrawCurve = false;
 			return DrawCurve;
 		}
 
-		public virtual bool DrawPolygon(visuelembase.En qs, short ot, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.ClientData2 qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool DrawPolygon(visuelembase.En qs, short ot, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
 			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return DrawPolygon;
 		}
 
-		public virtual bool se(__Predefined.__IecString pa, __Predefined.__IecString pb, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool se(__Predefined.__IecString pa, __Predefined.__IecString pb, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			bool DrawLocale = false;
 			return DrawLocale;
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return SetPolygonPointsCount;
 		}
 
-		public virtual bool DrawText(visuelembase.ChildSlots qk, visuelembase.Eh rg, char[] np, bool rh, long nb, visuelembase.ClientData2 qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool DrawText(visuelembase.ChildSlots qk, visuelembase.Eh rg, char[] np, bool rh, long nb, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			rg = (visuelembase.Eh)rg.__getDeepCopy(GlobalContext);
@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return DynPropertiesUsed;
 		}
 
-		public virtual bool so(cmpvisuhandler.VisuPoint rl, cmpvisuhandler.VisuRectangle rm, bool rn, bool ro, bool rp, visuelembase.Bf rr, IGlobalContext GlobalContext)
+		public virtual bool so(cmpvisuhandler.VisuPoint rl, cmpvisuhandler.VisuRectangle rm, bool rn, bool ro, bool rp, visuelembase.RenderTarget rr, IGlobalContext GlobalContext)
 		{
 			rl = (cmpvisuhandler.VisuPoint)rl.__getDeepCopy(GlobalContext);
 			rm = (cmpvisuhandler.VisuRectangle)rm.__getDeepCopy(GlobalContext);
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return ReqXYToAngle;
 		}
 
-		public virtual bool rv(visuelembase.ChildSlots qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.ClientData2 qo, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool rv(visuelembase.ChildSlots qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
 			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return ShowPointBounds;
 		}
 
-		public virtual bool sp(visuelembase.Ed pm, visuelembase.Ea pn, visuelembase.Bf ew, IGlobalContext GlobalContext)
+		public virtual bool sp(visuelembase.Ed pm, visuelembase.Ea pn, visuelembase.RenderTarget ew, IGlobalContext GlobalContext)
 		{
 			bool EvalCurveProperties = false;
 			return EvalCurveProperties;
@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		{
 		}
 
-		public virtual bool sm(cmpvisuhandler.VisuPoint rl, cmpvisuhandler.VisuRectangle rm, bool rn, bool ro, bool rp, visuelembase.Bf rr, IGlobalContext GlobalContext)
+		public virtual bool sm(cmpvisuhandler.VisuPoint rl, cmpvisuhandler.VisuRectangle rm, bool rn, bool ro, bool rp, visuelembase.RenderTarget rr, IGlobalContext GlobalContext)
 		{
 			rl = (cmpvisuhandler.VisuPoint)rl.__getDeepCopy(GlobalContext);
 			rm = (cmpvisuhandler.VisuRectangle)rm.__getDeepCopy(GlobalContext);
@@ -334,7 +334,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return result;
 		}
 
-		public virtual bool sk(__Predefined.__IecString mw, __Predefined.__IecString mx, short my, __Predefined.__IecString[] mz, bool na, long nb, visuelembase.No sl, long nc, ShortWrapper nd, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual bool sk(__Predefined.__IecString mw, __Predefined.__IecString mx, short my, __Predefined.__IecString[] mz, bool na, long nb, visuelembase.No sl, long nc, ShortWrapper nd, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			mw = mw.__getDeepCopy();
 			mx = mx.__getDeepCopy();

@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
         }
 
-        public virtual Boolean ghy(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean ghy(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
@@ -565,18 +565,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Boolean gik(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean gik(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
 
             if (this.fyq != __globalContext.Visuelembase.Constants2.NullObject)
             {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc checkedEvent = vk;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent checkedEvent = vk;
                 Boolean isScrollEvent = __globalContext.Visuelembase.ews(this.fyq.fyw, checkedEvent, GlobalContext);
                 if (isScrollEvent)
                 {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc @event = vk;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent @event = vk;
                     this.gly(@event, GlobalContext);
                     retVal = true;
                 }
@@ -751,7 +751,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
 		}
 
-        public virtual Boolean gis(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle gjo, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper ro, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper rp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bzg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean gis(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle gjo, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper ro, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper rp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bzg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
@@ -861,7 +861,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public virtual Boolean giu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf gd = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget gd = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
             // Ends an active drag. The drag id is released on both the device context and the drag
@@ -931,7 +931,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Boolean gji(Int64 nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean gji(Int64 nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
@@ -1165,7 +1165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             sz.Y = (short)(sz.Y * -1);
         }
 
-        public virtual Boolean gjq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean gjq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
@@ -1657,7 +1657,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Boolean gla(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean gla(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
@@ -2088,7 +2088,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
         }
 
-        public virtual Boolean glo(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean glo(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
@@ -2128,7 +2128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual void gly(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual void gly(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dbw dragRecognize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dbw(GlobalContext); // 局部变量初始化
@@ -2341,7 +2341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
 		}
 
-        public virtual Boolean gmi(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean gmi(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
@@ -2374,7 +2374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Boolean gmj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean gmj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
@@ -2414,7 +2414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualization = null;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elemArray = null;
             Int16 elemCnt = (short) 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf gd = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget gd = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df subVisu = null;
 
             if (this.frp.ue == false)
@@ -2461,7 +2461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Boolean gmk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean gmk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
@@ -2499,13 +2499,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (((this.frp.ue == false) && (this.frp.agy == false)))
             {
                 /* ReduceRect */
-                reduceRect = this.ggv & (__globalContext.Visuelembase.dfb((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk, GlobalContext) | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvf);
+                reduceRect = this.ggv & (__globalContext.Visuelembase.dfb((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext) | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvf);
                 // With a reduced hit area (ggv), pointer events outside the frame rectangle are
                 // dropped before anything else sees them.
                 if (reduceRect)
                 {
                     rect = this.gjs(GlobalContext);
-                    p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).aff, GlobalContext);
+                    p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Flags, GlobalContext);
                     p2 = this.ami.GlobalData.ahg.sy(p1, GlobalContext);
                     if (!__globalContext.Visuelembase.Cj(p2, rect, GlobalContext))
                     {
@@ -2516,7 +2516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // Order: drag or zoom gestures first, then the frame's own input service, then the
                 // scrollbars in mode 3, then the shown screen inside clipping. Only pointer-down
                 // or pointer-up events that nobody handled start or end drag scrolling.
-                if (this.gik((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk, GlobalContext))
+                if (this.gik((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext))
                 {
                     retVal = true;
                     return retVal;
@@ -2526,7 +2526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     if (!(this.amn < 0))
                     {
-                        retVal = input.alg((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk, this.ami, this, this.amn, GlobalContext);
+                        retVal = input.alg((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, this.ami, this, this.amn, GlobalContext);
                     }
                 }
                 if (this.ghx(GlobalContext))
@@ -2537,12 +2537,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         if (retVal == false)
                         {
-                            retVal = this.fzb.fzd.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk, GlobalContext);
+                            retVal = this.fzb.fzd.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
                         }
 
                         if (retVal == false)
                         {
-                            retVal = this.fzb.gfw.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk, GlobalContext);
+                            retVal = this.fzb.gfw.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
                         }
                     }
                     else
@@ -2551,7 +2551,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         {
                             if (retVal == false)
                             {
-                                retVal = this.fzb.gfx.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk, GlobalContext);
+                                retVal = this.fzb.gfx.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
                             }
                         }
                         else
@@ -2560,7 +2560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             {
                                 if (retVal == false)
                                 {
-                                    retVal = this.fzb.gfy.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk, GlobalContext);
+                                    retVal = this.fzb.gfy.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
                                 }
                             }
                         }
@@ -2571,25 +2571,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
                     this.gjq(null, GlobalContext);
                     this.edc(true, auxLm, GlobalContext);
-                    retVal = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk)), GlobalContext);
+                    retVal = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk)), GlobalContext);
                     this.edc(false, auxLm, GlobalContext);
                     this.gmi(null, GlobalContext);
 
                 }
-                if (((retVal == false) && ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvf) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvg))))
+                if (((retVal == false) && ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvf) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvg))))
                 {
                     rect = this.gjs(GlobalContext);
-                    p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).aff, GlobalContext);
+                    p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Flags, GlobalContext);
                     p2 = this.ami.GlobalData.ahg.sy(p1, GlobalContext);
                     // A drag starts only on pointer-down inside the frame rectangle. A pointer-up
                     // ends an active drag.
-                    if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && __globalContext.Visuelembase.Cj(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvf)))
+                    if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && __globalContext.Visuelembase.Cj(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvf)))
                     {
                         retVal = this.gje(p1, GlobalContext);
                     }
                     else
                     {
-                        if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __globalContext.Cmpvisuhandler.EventKind.bvg)))
+                        if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvg)))
                         {
                             this.giu(GlobalContext);
                         }

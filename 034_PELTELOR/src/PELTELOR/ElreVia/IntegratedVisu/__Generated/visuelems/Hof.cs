@@ -1134,7 +1134,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new PELT
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
 char[] text = new char[1];
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf renderer = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget renderer = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi floatRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi(GlobalContext);
 bool draw = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots textRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
@@ -1142,7 +1142,7 @@ if (!((bool) this.gjr.ue))
 {
 if (((bool) context.Visuelembase.Cf(paintFlags, this.amj, GlobalContext)))
 {
-renderer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf) this.ami.PaintBuffer;
+renderer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget) this.ami.PaintBuffer;
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 context.Visuelembase.Bt(rect, (short) ((int) this.hoq), GlobalContext);
 if (((bool) this.ami.GlobalData.ahg.rb(rect, this.ami, GlobalContext)))
@@ -1362,7 +1362,7 @@ if ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullOb
 // the return value.
 if (((bool) ((int) this.amn >= (int) (short) 0)))
 {
-result = (bool) inputHandler.alg((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) evt, this.ami, this, this.amn, GlobalContext);
+result = (bool) inputHandler.alg((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) evt, this.ami, this, this.amn, GlobalContext);
 }
 }
 }

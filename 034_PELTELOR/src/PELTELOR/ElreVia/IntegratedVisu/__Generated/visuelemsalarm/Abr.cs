@@ -1072,7 +1072,7 @@ __GlobalContext GLOBAL_ARM_unique_19 = (__GlobalContext)GlobalContext;
 bool __RESULT = false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf rendInf = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget rendInf = null;
 rendInf =  this.ami.PaintBuffer;
 if (this.ehz)
 {rcTmp = this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
@@ -1594,20 +1594,20 @@ bool __RESULT = false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectLocalAbs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_32.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_32.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk,GlobalContext);
 if (!this.gmo(GlobalContext))
 {return __RESULT;}
 
-if (!this.fys.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk,this.ami,rect,rectLocal,GlobalContext))
+if (!this.fys.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk,this.ami,rect,rectLocal,GlobalContext))
 {rectLocalAbs = this.ami.GlobalData.ahg.sy(rectLocal,GlobalContext);
 rect = this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,GlobalContext);
 if (GLOBAL_ARM_unique_32.Visuelembase.Cl(rectLocal,rect,GlobalContext) && this.fzq(GlobalContext))
 {rectLocalAbs = this.ami.GlobalData.ahg.sy(rectLocal,GlobalContext);
-if (this.erf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk).ajk,rectLocalAbs,GlobalContext))
+if (this.erf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk).Source,rectLocalAbs,GlobalContext))
 {__RESULT = true;}
 
 else
-{__RESULT = this.glg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) vk).ajk,rectLocalAbs,GlobalContext);}
+{__RESULT = this.glg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk).Source,rectLocalAbs,GlobalContext);}
 
 }
 

@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             return __result;
         }
 
-        public virtual bool HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rs, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ehm, IGlobalContext GlobalContext) 
+        public virtual bool HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rs, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ehm, IGlobalContext GlobalContext) 
         {
             __GlobalContext __globctx = (__GlobalContext)GlobalContext;
             bool __result = false;

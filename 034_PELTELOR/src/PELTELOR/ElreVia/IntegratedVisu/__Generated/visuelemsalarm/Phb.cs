@@ -1212,7 +1212,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     jxz.jyb[(int) gco] = (Qsd) jxz.jyb[(int) gcm].__getDeepCopy(GlobalContext);
   }
 
-  public override void qcq (__Generated.visuelembase.Bf qp, short qhp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override void qcq (__Generated.visuelembase.RenderTarget qp, short qhp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
 
@@ -1582,7 +1582,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     short index = 0;
 
-    __Generated.visuelembase.Bf device = null;
+    __Generated.visuelembase.RenderTarget device = null;
 
     __Generated.cmpvisuhandler.VisuRectangle rect = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
@@ -2138,7 +2138,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     return result;
   }
 
-  public virtual void eiw (__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual void eiw (__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     __Generated.cmpvisuhandler.VisuRectangle rect = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -2405,7 +2405,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     return result;
   }
 
-  public virtual bool qxm (__Generated.cmpvisuhandler.Fc bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual bool qxm (__Generated.cmpvisuhandler.VisuEvent bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     bool result = false;
@@ -2485,7 +2485,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     return result;
   }
 
-  public virtual void eha (__Generated.visuelembase.Bf qp, short vf, short vg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual void eha (__Generated.visuelembase.RenderTarget qp, short vf, short vg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     __Generated.visuelembase.Ddv transform = new __Generated.visuelembase.Ddv(GlobalContext);
@@ -2507,7 +2507,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     }
   }
 
-  public override bool pyg (__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool pyg (__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     bool handled = false;
@@ -2520,31 +2520,31 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     {
       if (context.Visuelembase.Cdz(GlobalContext) & context.Visuelembase.Cgl(ami, GlobalContext))
       {
-        __Generated.cmpvisuhandler.Fc checkedEvent = vk;
+        __Generated.cmpvisuhandler.VisuEvent checkedEvent = vk;
         // An active gesture takes the event before any click handling.
         bool gestureActive = context.Visuelembase.fdp(gox.pnq.pns, checkedEvent, GlobalContext);
         if (gestureActive)
         {
-          __Generated.cmpvisuhandler.Fc gestureEvent = vk;
+          __Generated.cmpvisuhandler.VisuEvent gestureEvent = vk;
           qxm(gestureEvent, GlobalContext);
           handled = true;
           return handled;
         }
 
-        if (!handled & (vk.ajk == context.Cmpvisuhandler.EventKind.bvf | vk.ajk == context.Cmpvisuhandler.EventKind.bvg))
+        if (!handled & (vk.Source == context.Cmpvisuhandler.EventKind.bvf | vk.Source == context.Cmpvisuhandler.EventKind.bvg))
         {
           bounds = context.Visuelembase.Cg(amh, GlobalContext);
-          position = context.Visuelembase.diz(vk.aff, GlobalContext);
+          position = context.Visuelembase.diz(vk.Flags, GlobalContext);
           position = ami.GlobalData.ahg.sy(position, GlobalContext);
           // A press (bvf) inside the element builds the fixed-area layout. A bvg event outside it
           // releases the layout when pml is set.
-          if (context.Visuelembase.Cj(position, bounds, GlobalContext) & vk.ajk == context.Cmpvisuhandler.EventKind.bvf)
+          if (context.Visuelembase.Cj(position, bounds, GlobalContext) & vk.Source == context.Cmpvisuhandler.EventKind.bvf)
           {
             handled = qwh(position, GlobalContext);
           }
           else
           {
-            if (gox.pnq.pml & vk.ajk == context.Cmpvisuhandler.EventKind.bvg)
+            if (gox.pnq.pml & vk.Source == context.Cmpvisuhandler.EventKind.bvg)
             {
               qwp (GlobalContext);
             }
@@ -2593,7 +2593,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     return result;
   }
 
-  public override void puo (__Generated.visuelembase.Bf qp, short qhp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override void puo (__Generated.visuelembase.RenderTarget qp, short qhp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     __Generated.cmpvisuhandler.VisuPoint offset = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -2994,7 +2994,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     __Generated.visuelembase.Ed fillStyle = new __Generated.visuelembase.Ed(GlobalContext);
 
-    __Generated.visuelembase.Bf device = null;
+    __Generated.visuelembase.RenderTarget device = null;
 
     short headerWidth = 0;
 

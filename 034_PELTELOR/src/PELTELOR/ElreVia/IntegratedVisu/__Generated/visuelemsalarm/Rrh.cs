@@ -968,7 +968,7 @@ return retValue;
 public virtual void tlh(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 short index = (short)0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf buffer = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget buffer = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
 buffer = ami.PaintBuffer;
@@ -1146,7 +1146,7 @@ return retValue;
 /// Finishes drawing section swh. It restores the transform, ends the buffer, and, when ryo is set,
 /// hands the buffer with its position and fixed flags to the scroll handle ryn.
 /// </summary>
-public override void spj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, short swh, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public override void spj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, short swh, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 if((((!((qp) == (f.Visuelembase.Constants2.NullObject))) && (!((hvc) == (f.Visuelembase.Constants2.NullObject)))) && (hvc.ryl.rxd))) {
 fzb(qp, GlobalContext);
@@ -1305,7 +1305,7 @@ mdf.ktz(valid, GlobalContext);
 /// rectangle as its origin on both axes. Slots 1 and 2 take one axis from kwe, so that header stays
 /// fixed on that axis. Slot 3 uses kwe on both axes. Any other tnr leaves the origin at 0,0.
 /// </summary>
-public virtual void fzj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, short vf, short vg, short tnr, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public virtual void fzj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, short vf, short vg, short tnr, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz transform = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
@@ -1652,7 +1652,7 @@ return retValue;
 /// Restores the saved transform kze after a section has been drawn. This undoes the transform fzj
 /// installed.
 /// </summary>
-public virtual void fzb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public virtual void fzb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
 ami.GlobalData.ahg.ss(hvc.ryl.kze, GlobalContext);
@@ -1896,7 +1896,7 @@ return retValue;
 /// movement, so content follows the pointer. It first leaves buffered scroll mode through tlh. The
 /// method always returns false.
 /// </summary>
-public virtual bool tmn(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc bls, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public virtual bool tmn(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent bls, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dxw dragInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dxw(GlobalContext);
@@ -2108,29 +2108,29 @@ sortResult = (short)(sortValue);
 /// Of the two input kinds checked here, the first starts scroll mode only inside the element frame.
 /// The second ends scroll mode while it is active.
 /// </summary>
-public override bool sme(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public override bool sme(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(ami, GlobalContext))) {
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc input = vk;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent input = vk;
 bool isScrollInput = (bool)(f.Visuelembase.gov(hvc.ryl.ryn, input, GlobalContext));
 if(isScrollInput) {
 this.tmn(vk, GlobalContext);
 retValue = (bool)(true);
 return retValue;
 }
-if((!retValue) & ((vk.ajk == f.Cmpvisuhandler.EventKind.bvf) | (vk.ajk == f.Cmpvisuhandler.EventKind.bvg))) {
+if((!retValue) & ((vk.Source == f.Cmpvisuhandler.EventKind.bvf) | (vk.Source == f.Cmpvisuhandler.EventKind.bvg))) {
 frame = f.Visuelembase.Cg(amh, GlobalContext);
-point = f.Visuelembase.dvl(vk.aff, GlobalContext);
+point = f.Visuelembase.dvl(vk.Flags, GlobalContext);
 // The point is converted into element coordinates before the hit test against the unscaled frame.
 point = ami.GlobalData.ahg.sy(point, GlobalContext);
-if((f.Visuelembase.Cj(point, frame, GlobalContext)) & (vk.ajk == f.Cmpvisuhandler.EventKind.bvf))
+if((f.Visuelembase.Cj(point, frame, GlobalContext)) & (vk.Source == f.Cmpvisuhandler.EventKind.bvf))
 {
 retValue = (bool)(this.tmm(point, GlobalContext));
 } else {
-if((hvc.ryl.rxd) & (vk.ajk == f.Cmpvisuhandler.EventKind.bvg)) {
+if((hvc.ryl.rxd) & (vk.Source == f.Cmpvisuhandler.EventKind.bvg)) {
 tlh(GlobalContext);
 }
 }
@@ -2179,7 +2179,7 @@ return retValue;
 /// Starts drawing section swh into its buffer. It only acts while scrolling and when both qp and
 /// hvc are present.
 /// </summary>
-public override void shp(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, short swh, long nb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public override void shp(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, short swh, long nb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 if((((!((qp) == (f.Visuelembase.Constants2.NullObject))) && (!((hvc) == (f.Visuelembase.Constants2.NullObject)))) && (hvc.ryl.rxd)))
@@ -2387,7 +2387,7 @@ short lineCount = (short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds textStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed style = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf drawBuffer = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget drawBuffer = null;
 short headerWidth = (short)0;
 bool noClip = (bool)false;
 short bufferSize = (short)(160);

@@ -231,7 +231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			long result = 0L;
 			return result;
 		}
-		public virtual bool sme(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc inputEvent, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool sme(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent inputEvent, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			return result;
@@ -539,13 +539,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					this.spc(GlobalContext);
 				}
 			}
-			position = context.Visuelembase.Bv((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) inputEvent, GlobalContext);
+			position = context.Visuelembase.Bv((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, GlobalContext);
 			// Input is taken only when sru is true and ssm is false. rvb gets the first chance,
 			// then ljj and soe for positions inside amh's bounds, then sme, which returns false in
 			// this class.
 			if (this.sru(GlobalContext) && !this.ssm(GlobalContext))
 			{
-				handled = this.rvb.HandleInput((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) inputEvent, this.ami, bounds, position, GlobalContext);
+				handled = this.rvb.HandleInput((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, this.ami, bounds, position, GlobalContext);
 				if (!handled)
 				{
 					localPosition = this.ami.GlobalData.ahg.sy(position, GlobalContext);
@@ -553,19 +553,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					if (context.Visuelembase.Cl(position, bounds, GlobalContext) & this.ltb(GlobalContext))
 					{
 						localPosition = this.ami.GlobalData.ahg.sy(position, GlobalContext);
-						if (this.ljj(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) inputEvent).ajk, localPosition, GlobalContext))
+						if (this.ljj(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source, localPosition, GlobalContext))
 						{
 							handled = true;
 						}
 						else
 						{
-							handled = this.soe(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) inputEvent).ajk, localPosition, GlobalContext);
+							handled = this.soe(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source, localPosition, GlobalContext);
 						}
 					}
 				}
 				if (!handled)
 				{
-					handled = this.sme((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) inputEvent, GlobalContext);
+					handled = this.sme((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, GlobalContext);
 				}
 			}
 			return handled;
@@ -590,7 +590,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds style = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed imageInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf clip = null;
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget clip = null;
 			short offset = 0;
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sgs dataBlock = null;
 			bool transparent = false;

@@ -711,7 +711,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 f.sie ( GlobalContext );
             }
         }
-        public virtual void spj ( visuelembase.Bf qp , short swh , IGlobalContext GlobalContext )
+        public virtual void spj ( visuelembase.RenderTarget qp , short swh , IGlobalContext GlobalContext )
         {}
         public virtual bool spk ( bool sfd , IGlobalContext GlobalContext )
         {

@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean useColumnColors = false;
 			System.Int64 rowFillColor = 0;
 			System.Int64 rowTextColor = 0;
-			visuelembase.Bf renderer = null;
+			visuelembase.RenderTarget renderer = null;
 			Sgs dataBlock = null;
 			System.Boolean isBlocking = false;
 			System.Int16 bufferLength = 160;
@@ -231,7 +231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean retVal = new System.Boolean();
 			cmpvisuhandler.VisuRectangle updateRect = new cmpvisuhandler.VisuRectangle(GlobalContext);
 			visuelembase.ChildSlots elementRect = new visuelembase.ChildSlots(GlobalContext);
-			visuelembase.Bf renderer = null;
+			visuelembase.RenderTarget renderer = null;
 			__IecString diskErrorText = new __IecString("Some kind of disk I/O error occurred. Check disk space.");
 			System.Boolean redrawAll = new System.Boolean();
 			System.Boolean redrawRows = new System.Boolean();

@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int textLength = (int)(0);
 			Ey fontStyle = new Ey(GlobalContext);
 			Ds frameStyle = new Ds(GlobalContext);
-			Bf renderer = null;
+			RenderTarget renderer = null;
 			bool drawOption = (bool)(false);
 			
 			// Headers are skipped when the element is narrower than 50 after the reserved width is
@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			if (liq(GlobalContext))
 			{
-				renderer = (Bf)(ami.PaintBuffer);
+				renderer = (RenderTarget)(ami.PaintBuffer);
 				// shp and spj bracket the header drawing with the same renderer and the same
 				// argument 1, so every path that calls shp must reach spj.
 				shp(renderer, (short)(1), renderContext, GlobalContext);

@@ -456,7 +456,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         /// Handles a pointer at vk after mapping it through ami.GlobalData.ahg.sy. Returns true only when
         /// an active cell was hit; a hit on the arrow or outside the element returns false.
         /// </summary>
-        public virtual  bool ron(Fc vk,bool rqt,IGlobalContext GlobalContext)
+        public virtual  bool ron(VisuEvent vk,bool rqt,IGlobalContext GlobalContext)
         {
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             bool result = false;

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// Handles one input event for the element while the rrg flag is set. Any clip pushed at
 		/// the start is restored on both return paths, so every added exit must restore it as well.
 		/// </summary>
-		public virtual  bool bbl (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, IGlobalContext GlobalContext)
+		public virtual  bool bbl (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, IGlobalContext GlobalContext)
 		{
 			__GlobalContext PELTELOR_OPER = (__GlobalContext) GlobalContext;
 			bool handled = false;
@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						ami.GlobalData.ahg.ss(rag.jvx, GlobalContext);
 					}
 				}
-				if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.awh)
+				if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.awh)
 				{
 					{
 						handled = true;
@@ -47,12 +47,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						return handled;
 					}
 				}
-				if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg | vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akh | vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akj)
+				if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg | vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akh | vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akj)
 				{
 					{
 						point = PELTELOR_OPER.Visuelembase.Bv(vk, GlobalContext);
 						point = ami.GlobalData.ahg.sy(point, GlobalContext);
-						if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
+						if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 						{
 							{
 								// On the first press, while rno is 0, the popup rectangle is
@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								else
 								{
 									{
-										if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
+										if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 										{
 											{
 												if (rlk.rlv.rcu(GlobalContext)) 
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							{
 								// A press outside the popup closes it and resets the field
 								// selection, and counts as handled.
-								if (vk.ajk ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
+								if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 								{
 									{
 										if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) != 0)

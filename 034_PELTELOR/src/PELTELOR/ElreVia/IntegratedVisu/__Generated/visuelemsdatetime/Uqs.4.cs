@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         ///         <b>Updates the visualization element's fields and checks if an input element has been activated.</b>
         ///     </para>
         /// </summary>
-        public virtual bool uwb(Fc vk, bool uxp, IGlobalContext GlobalContext)
+        public virtual bool uwb(VisuEvent vk, bool uxp, IGlobalContext GlobalContext)
         {
             __GlobalContext g = (__GlobalContext)GlobalContext;
             bool ret = default(bool);

@@ -323,9 +323,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Boolean isActive = false;
             Fx self = this;
             handled = false;
-            if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.awi)
+            if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.awi)
             {
-                if (context.Visuelembase.Gh((Fc)inputEvent, ust, resizePoint, GlobalContext))
+                if (context.Visuelembase.Gh((VisuEvent)inputEvent, ust, resizePoint, GlobalContext))
                 {
                     // Once the resize point is taken, ust is reset to -1 and usu is set from the
                     // new unit width, measured in transformed coordinates, before layout runs
@@ -341,7 +341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 if (uqz.juf.baq)
                 {
-                    utf.utq.HandleInput((Fc)inputEvent, GlobalContext);
+                    utf.utq.HandleInput((VisuEvent)inputEvent, GlobalContext);
                 }
                 return handled;
             }
@@ -349,29 +349,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             if (!(gxr.ue | gxr.agy))
             {
                 isActive = ami.GlobalData.dsz;
-                if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.akm)
+                if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akm)
                 {
                     // Up and Down keys change the value only while a part is selected, that is,
                     // while utd is not -1.
                     if (!(ugv.utd == -1))
                     {
-                        if (((Fc)inputEvent).aff == (Int64)Keys.Up)
+                        if (((VisuEvent)inputEvent).Flags == (Int64)Keys.Up)
                         {
                             handled = uvz(GlobalContext);
                         }
                         else
                         {
-                            if (((Fc)inputEvent).aff == (Int64)Keys.Down)
+                            if (((VisuEvent)inputEvent).Flags == (Int64)Keys.Down)
                             {
                                 handled = uwl(GlobalContext);
                             }
                             else
                             {
-                                if ((uwr(GlobalContext) | uxf(GlobalContext)) & (((Fc)inputEvent).aff == (Int64)Keys.Left | ((Fc)inputEvent).aff == (Int64)Keys.Right | ((Fc)inputEvent).aff == (Int64)Keys.Tab))
+                                if ((uwr(GlobalContext) | uxf(GlobalContext)) & (((VisuEvent)inputEvent).Flags == (Int64)Keys.Left | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Right | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Tab))
                                 {
                                     if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyb) != 0)
                                     {
-                                        handled = uuv(((Fc)inputEvent).aff, ((Fc)inputEvent).afg, GlobalContext);
+                                        handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).afg, GlobalContext);
                                     }
                                 }
                             }
@@ -380,37 +380,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 else
                 {
-                    if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.awh)
+                    if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.awh)
                     {
                         if (uwr(GlobalContext) | uxf(GlobalContext))
                         {
                             // Without uyb, Enter and navigation keys are not taken; uwo is called
                             // and the event is passed on unhandled.
-                            if (((Fc)inputEvent).aff == (Int64)Keys.Enter & (ugv.usz & context.Visuelemsdatetime.Uyc.uyb) == 0)
+                            if (((VisuEvent)inputEvent).Flags == (Int64)Keys.Enter & (ugv.usz & context.Visuelemsdatetime.Uyc.uyb) == 0)
                             {
                                 handled = false;
                                 uwo(GlobalContext);
                                 return handled;
                             }
-                            if ((((Fc)inputEvent).aff == (Int64)Keys.Left | ((Fc)inputEvent).aff == (Int64)Keys.Right | ((Fc)inputEvent).aff == (Int64)Keys.Tab) & (ugv.usz & context.Visuelemsdatetime.Uyc.uyb) == 0)
+                            if ((((VisuEvent)inputEvent).Flags == (Int64)Keys.Left | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Right | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Tab) & (ugv.usz & context.Visuelemsdatetime.Uyc.uyb) == 0)
                             {
                                 handled = false;
                                 uwo(GlobalContext);
                                 return handled;
                             }
                             uwq(true, GlobalContext);
-                            handled = uuv(((Fc)inputEvent).aff, ((Fc)inputEvent).afg, GlobalContext);
+                            handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).afg, GlobalContext);
                         }
                     }
                     else
                     {
-                        if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.akg)
+                        if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akg)
                         {
-                            handled = uwb((Fc)inputEvent, isActive, GlobalContext);
+                            handled = uwb((VisuEvent)inputEvent, isActive, GlobalContext);
                         }
                         else
                         {
-                            if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.akh)
+                            if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akh)
                             {
                                 if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) == 0)
                                 {

@@ -104,8 +104,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             RETVAL0 = false;
             // Events of type awi always return false. After a hit found by Gh they set the unit
             // rkx and relayout. The button part also receives them when hwe.baq is set.
-            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.EventKind.awi)) {
-                if (_Global.Visuelembase.Gh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)), this.rkw, position, GlobalContext)) {
+            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Source == _Global.Cmpvisuhandler.EventKind.awi)) {
+                if (_Global.Visuelembase.Gh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)), this.rkw, position, GlobalContext)) {
                     this.rkw = -1;
                     this.rky = false;
                     origin = this.ami.GlobalData.ahg.sy(origin, GlobalContext);
@@ -118,33 +118,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     this.rqy(GlobalContext);
                 }
                 if (this.rki.hwe.baq) {
-                    this.rlk.rlv.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)), GlobalContext);
+                    this.rlk.rlv.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)), GlobalContext);
                 }
                 return RETVAL0;
             }
             // All other events are ignored while fpn.ue or fpn.agy is set.
             if ((!this.fpn.ue && !this.fpn.agy)) {
                 clientFlag = this.ami.GlobalData.deg;
-                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.EventKind.akm)) {
+                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Source == _Global.Cmpvisuhandler.EventKind.akm)) {
                     // Codes 38 and 40 reach rqf and rpq only while a part is selected, meaning rlg
                     // is not -1. Codes 37, 39 and 9 reach rob only while the rre bit is set.
                     if ((this.rag.rlg != -1)) {
-                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).aff == 38)) {
+                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 38)) {
                             RETVAL0 = this.rqf(GlobalContext);
                         }
                         else {
-                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).aff == 40)) {
+                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 40)) {
                                 RETVAL0 = this.rpq(GlobalContext);
                             }
                             else {
                                 // The single | calls both rpw and rqk on every pass. Changing it
                                 // to || would skip rqk whenever rpw returns true.
                                 if (((this.rpw(GlobalContext) | this.rqk(GlobalContext)) 
-                                            && ((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).aff == 37) 
-                                                    || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).aff == 39)) 
-                                                    || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).aff == 9))))) {
+                                            && ((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 37) 
+                                                    || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 39)) 
+                                                    || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 9))))) {
                                     if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rre) != 0)) {
-                                        RETVAL0 = this.rob(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).aff, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).afg, GlobalContext);
+                                        RETVAL0 = this.rob(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).afg, GlobalContext);
                                     }
                                 }
                             }
@@ -152,31 +152,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                 }
                 else {
-                    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.EventKind.awh)) {
+                    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Source == _Global.Cmpvisuhandler.EventKind.awh)) {
                         // Here too the single | always calls both rpw and rqk.
                         if ((this.rpw(GlobalContext) | this.rqk(GlobalContext))) {
                             // With rre clear, codes 13, 37, 39 and 9 end in rpt and report not
                             // handled. Any other code calls rpv(true) first, then rob.
-                            if (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).aff == 13) 
+                            if (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 13) 
                                         && ((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rre) == 0)) 
-                                        || (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).aff == 37) 
-                                                || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).aff == 39)) 
-                                                || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).aff == 9)) 
+                                        || (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 37) 
+                                                || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 39)) 
+                                                || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 9)) 
                                                 && ((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rre) == 0)))))) {
                                 RETVAL0 = false;
                                 this.rpt(GlobalContext);
                                 return RETVAL0;
                             }
                             this.rpv(true, GlobalContext);
-                            RETVAL0 = this.rob(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).aff, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).afg, GlobalContext);
+                            RETVAL0 = this.rob(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).afg, GlobalContext);
                         }
                     }
                     else {
-                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.EventKind.akg)) {
-                            RETVAL0 = this.ron(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)), clientFlag, GlobalContext);
+                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Source == _Global.Cmpvisuhandler.EventKind.akg)) {
+                            RETVAL0 = this.ron(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)), clientFlag, GlobalContext);
                         }
                         else {
-                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(inputEvent)).ajk == _Global.Cmpvisuhandler.EventKind.akh)) {
+                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Source == _Global.Cmpvisuhandler.EventKind.akh)) {
                                 if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rrg) == 0)) {
                                     // bbn runs only when rrg is clear and this element is the one
                                     // held in agg.bcb.

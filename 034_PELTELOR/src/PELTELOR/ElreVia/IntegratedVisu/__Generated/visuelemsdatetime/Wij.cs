@@ -7,17 +7,17 @@ public partial class Wij:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembas
 /// into vym.wku. An akg event outside the calendar closes it and moves the field cursor to the last
 /// field.
 /// </summary>
-public virtual bool cqo(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
+public virtual bool cqo(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 bool handled=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw selectedDate=new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw(GlobalContext);
 if (wnd(GlobalContext)){
-if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.awh){
+if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.awh){
 handled=true;
 return handled;}
-if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akg
-   | vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akh
-   | vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akj){
+if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg
+   | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akh
+   | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akj){
 position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
 position=ami.GlobalData.ahg.sy(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, wkz.wlf.amg, GlobalContext)){
@@ -46,20 +46,20 @@ wmx(vym.wku, vym.wkv, vym.wkw, GlobalContext);
 wnx(vym.wku, vym.wkv, vym.wkw, GlobalContext);
 if (wli){
 woh(GlobalContext);}}}}
-else{if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akg){if (wkz.wlf.wbj(GlobalContext)){
+else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg){if (wkz.wlf.wbj(GlobalContext)){
 cqs(GlobalContext);
 if (wli){
 woh(GlobalContext);}
 vym.wkx=(short)(wkm-1);
 }}}}
-else{if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akg){
+else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg){
 cqs(GlobalContext);
 __globalContext__.Visuelembase.ixd(true, vk, ami, this, GlobalContext);
 if (wli){
 woh(GlobalContext);}
 vym.wkx=(short)(wkm-1);
 handled=true;}
-else{if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akh){if (vym.lhd){
+else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akh){if (vym.lhd){
 handled=true;
 vym.lhd=false;}}}}}}
 return handled;} 
@@ -366,7 +366,7 @@ return result;}
 /// only the fields with wjb==1, so it indexes wjh.wji. A click on the calendar button wlg toggles
 /// the pop-up. A click outside the element ends editing and clears the cursor to -1.
 /// </summary>
-public virtual bool wnj(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, bool wpg, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
+public virtual bool wnj(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, bool wpg, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 bool result=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 short index=(short)0;

@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             __functionValue = false;
             visuelembase.Bg renderer = default(visuelembase.Bg);
             visuelembase.ChildSlots bounds = new visuelembase.ChildSlots(GlobalContext);
-            visuelembase.Bf client = default(visuelembase.Bf);
+            visuelembase.RenderTarget client = default(visuelembase.RenderTarget);
             visuelembase.Ej textFormat = new visuelembase.Ej(GlobalContext);
             long textFlags = (long)0;
             __Predefined.__IecString textNamespace = default(__Predefined.__IecString);

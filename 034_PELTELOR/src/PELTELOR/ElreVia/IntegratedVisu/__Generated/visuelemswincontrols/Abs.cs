@@ -472,7 +472,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			geq=h.Visuelembase.E.apw&4294967295;
 			ger=h.Visuelembase.Ct.aqf.GetColor(h.Visuelemswincontrols.Aby.gol.GetString(),h.Visuelembase.E.apw,null,GlobalContext)&4294967295;
 		}
-		public virtual bool beb(Fc vk, IGlobalContext GlobalContext){
+		public virtual bool beb(VisuEvent vk, IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
 			Result=glm(vk,((bool)(true)),GlobalContext);
 			return 			Result;
@@ -1333,7 +1333,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		public virtual bool HandleInput(IVisuStructEvent vk,IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
-			Result=glm(((Fc)vk),((bool)(false)),GlobalContext);
+			Result=glm(((VisuEvent)vk),((bool)(false)),GlobalContext);
 			return 			Result;
 		}
 		/// <summary>
@@ -1421,19 +1421,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// input managers, and gdc remembers this so a later event away from the origin can release
 		/// them.
 		/// </summary>
-		public virtual bool giz(Fc vk,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gbu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gke,IGlobalContext GlobalContext){
+		public virtual bool giz(VisuEvent vk,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gbu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gke,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			
 			bool 			Result=((bool)(false));
 			ChildSlots 			fzc=new ChildSlots(GlobalContext);
 			IVisualElementIEC 			fzd=((IVisualElementIEC)null);
 			IVisualElementIEC 			fze=((IVisualElementIEC)null);
-			if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akg){
+			if(((vk.Source))==h.Cmpvisuhandler.EventKind.akg){
 				gdk.gdv=gbu.X;
 				gdk.gdw=gbu.Y;
 			}
 			else{
-				if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akj){
+				if(((vk.Source))==h.Cmpvisuhandler.EventKind.akj){
 					if(gdk.gdt!=h.Visuelemswincontrols.Abv.gck || ((gdk.gdv!=gbu.X) || ((gdk.gdw!=gbu.Y)))){
 						
 						gdk.gdv=0;
@@ -1441,13 +1441,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					}
 				}
 			}
-			if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akl){
+			if(((vk.Source))==h.Cmpvisuhandler.EventKind.akl){
 				gbu.X=gdk.gdv;
 				gbu.Y=gdk.gdw;
 				gke.__MOVE(ami.GlobalData.ahg.sy(gbu,GlobalContext),GlobalContext);
-				vk.ajk=((h.Cmpvisuhandler.EventKind.akh)&4294967295);
+				vk.Source=((h.Cmpvisuhandler.EventKind.akh)&4294967295);
 			}
-			if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akj){
+			if(((vk.Source))==h.Cmpvisuhandler.EventKind.akj){
 				gdk.gdx=gbu.X;
 				gdk.gdy=gbu.Y;
 			}
@@ -1458,10 +1458,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				return Result;
 			}
 			else{
-				if(h.Visuelembase.Cl(gbu,fzc,GlobalContext)&&((vk.ajk)!=h.Cmpvisuhandler.EventKind.akg)){
-					Fc 			fzh=vk;
+				if(h.Visuelembase.Cl(gbu,fzc,GlobalContext)&&((vk.Source)!=h.Cmpvisuhandler.EventKind.akg)){
+					VisuEvent 			fzh=vk;
 					ami.InputData.bnh.blv(this,fzh,GlobalContext);
-					Fc 			fzi=vk;
+					VisuEvent 			fzi=vk;
 					ami.InputData.bni.bme(this,fzi,GlobalContext);
 					gdc=((bool)(true));
 					ami.InputData.aey.Reset(ami.InputData,GlobalContext);
@@ -1469,9 +1469,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				else{
 					if(gdc&&(gbu.X!=0||gbu.Y!=0)){
 						
-						Fc 			fzj=vk;
+						VisuEvent 			fzj=vk;
 						ami.InputData.bnh.blr(fzj,GlobalContext);
-						Fc 			fzk=vk;
+						VisuEvent 			fzk=vk;
 						ami.InputData.bni.blr(fzk,GlobalContext);
 						ami.InputData.aey.Reset(ami.InputData,GlobalContext);
 					}
@@ -1783,11 +1783,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			ChildSlots 			flu=new ChildSlots(GlobalContext);
 			Ea 			flv=new Ea(GlobalContext);
 			Ed 			flw=new Ed(GlobalContext);
-			Bf 			flx=((Bf)null);
+			RenderTarget 			flx=((RenderTarget)null);
 			if(!dvv.ue){
 				if(h.Visuelembase.Cf(nb,amj,GlobalContext)){
 					
-					flx=((Bf)ami.PaintBuffer);
+					flx=((RenderTarget)ami.PaintBuffer);
 					if(ami.GlobalData.ahg.rb(gbp,ami,GlobalContext)){
 						
 						if(gdg){
@@ -1795,7 +1795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							flu=(ChildSlots)ami.GlobalData.ahg.re(gbo,GlobalContext);
 							flv.agp=h.Visuelembase.E.apx&4294967295;
 							flv.qv=h.Visuelembase.E.apw&4294967295;
-							ami.GlobalData.ahg.qj(flu,((short)(0)),flw,flv,((bool)(true)),ami,((Bf)flx),GlobalContext);
+							ami.GlobalData.ahg.qj(flu,((short)(0)),flw,flv,((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 							return Result;
 						}
 						gmo(((bool)(false)),GlobalContext);
@@ -1850,7 +1850,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								fls=dur.ew;
 								flt=dur.ex;
 							}
-							ami.GlobalData.ahg.rz(amh,gnh(GlobalContext).rg,dtw.np,h.Visuelembase.Ct.zm,((gnh(GlobalContext).ahz|((long)(gnh(GlobalContext).aia)))),((bool)(true)),ami,((Bf)flx),GlobalContext);
+							ami.GlobalData.ahg.rz(amh,gnh(GlobalContext).rg,dtw.np,h.Visuelembase.Ct.zm,((gnh(GlobalContext).ahz|((long)(gnh(GlobalContext).aia)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 						}
 						gmp(nb,GlobalContext);
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
@@ -2038,7 +2038,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// sent. When gpq is set, from beb, the hit test runs but no callbacks are sent and press
 		/// positions are not recorded.
 		/// </summary>
-		public virtual bool glm(Fc vk,bool gpq,IGlobalContext GlobalContext){
+		public virtual bool glm(VisuEvent vk,bool gpq,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			
 			bool 			Result=((bool)(false));
@@ -2096,7 +2096,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(h.Visuelembase.Cl(fml,fmn,GlobalContext) &&goj(GlobalContext)&& !(fmo)){
 					fmm=ami.GlobalData.ahg.sy(fml,GlobalContext);
 					get=((bool)(true));
-					if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akg){
+					if(((vk.Source))==h.Cmpvisuhandler.EventKind.akg){
 						
 						IntWrapper fmy=new IntWrapper();
 						fmy.value=fmw;
@@ -2115,14 +2115,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					bff.gbu=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fml.__getDeepCopy(GlobalContext);
 					if(fmp){
 						
-						fms=ggi(vk.ajk,GlobalContext);
+						fms=ggi(vk.Source,GlobalContext);
 						// A release on the same cell that was pressed is ignored. The press
 						// already produced the callbacks.
-						if(((gdk.gdt)==h.Visuelemswincontrols.Abv.gck) && ((vk.ajk)==h.Cmpvisuhandler.EventKind.akj) &&fmq==gdk.gdr &&fmr==gdk.gds){
+						if(((gdk.gdt)==h.Visuelemswincontrols.Abv.gck) && ((vk.Source)==h.Cmpvisuhandler.EventKind.akj) &&fmq==gdk.gdr &&fmr==gdk.gds){
 							
 							return Result;
 						}
-						if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akj){
+						if(((vk.Source))==h.Cmpvisuhandler.EventKind.akj){
 							
 							fmx=(ClientData2)fmu.GetClientData(GlobalContext);
 							if(((fmx))!=h.Visuelembase.Constants2.NullObject){
@@ -2147,7 +2147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						else{
 							// A press followed by a release on the same cell, and not on a
 							// scrollbar, sends both the release and the click code.
-							if((gdk.gdt)==h.Visuelemswincontrols.Abv.gck &&(vk.ajk)==h.Cmpvisuhandler.EventKind.akh){
+							if((gdk.gdt)==h.Visuelemswincontrols.Abv.gck &&(vk.Source)==h.Cmpvisuhandler.EventKind.akh){
 								
 								if(!(fmo)&&!((gbc.dvv.ue))){
 									fmn=ami.GlobalData.ahg.re(gbc.amh,GlobalContext);
@@ -2176,7 +2176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								}
 							}
 						}
-						if(!(fmo)&&((((vk.ajk))==h.Cmpvisuhandler.EventKind.akg))){
+						if(!(fmo)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.akg))){
 							
 							gmb(((bool)(true)),fmq,GlobalContext);
 							gma(((bool)(true)),fmr,GlobalContext);
@@ -2188,18 +2188,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					else{
 						if(!(fmo)){
 							
-							fmp=gjr(vk.ajk,fmm,GlobalContext);
+							fmp=gjr(vk.Source,fmm,GlobalContext);
 							if(!(fmp)){
 								
-								fmp=ghi(vk.ajk,fml,fmm,GlobalContext);
+								fmp=ghi(vk.Source,fml,fmm,GlobalContext);
 							}
-							if(!(fmp)&&((((vk.ajk))==h.Cmpvisuhandler.EventKind.akg))){
+							if(!(fmp)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.akg))){
 								
 								gmb(((bool)(true)),fmq,GlobalContext);
 								gma(((bool)(true)),fmr,GlobalContext);
 							}
 						}
-						if(((vk.ajk))==h.Cmpvisuhandler.EventKind.akj){
+						if(((vk.Source))==h.Cmpvisuhandler.EventKind.akj){
 							
 							IntWrapper fne=new IntWrapper();
 							fne.value=fmw;
@@ -2212,7 +2212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					// clears the selection.
 					if(!(fmp)){
 						
-						if(!(fmo)&&((((vk.ajk))==h.Cmpvisuhandler.EventKind.akg))){
+						if(!(fmo)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.akg))){
 							
 							fmn=ami.GlobalData.ahg.re(amh,GlobalContext);
 							if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
@@ -2829,7 +2829,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				fte.eer(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.E.apu].vg-1)))),((short)(((amh.Items[h.Visuelembase.E.apu].vf+1)))),amh.Items[h.Visuelembase.E.apt].vf,geo,GlobalContext);
 			}
 			else{
-				ftc.qj(amh,((short)(0)),dtg,dth,((bool)(true)),ami,((Bf)ami.PaintBuffer),GlobalContext);
+				ftc.qj(amh,((short)(0)),dtg,dth,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
 				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.E.apr].vg,amh.Items[h.Visuelembase.E.apr].vf,amh.Items[h.Visuelembase.E.aps].vf,gep,GlobalContext);
 				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.E.apr].vf,amh.Items[h.Visuelembase.E.apr].vg,amh.Items[h.Visuelembase.E.apu].vg,gep,GlobalContext);
 			}
@@ -2850,7 +2850,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gbh&&gbi ){
 				fte.agp=gen&4294967295;
 				fte.qv=gen&4294967295;
-				ami.GlobalData.ahg.qj(ehc,((short)(0)),ftf,fte,((bool)(true)),ami,((Bf)ami.PaintBuffer),GlobalContext);
+				ami.GlobalData.ahg.qj(ehc,((short)(0)),ftf,fte,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
 			}
 			// Saves the drawing flag from bil, turns it off while the scrollbars and separators
 			// are drawn, and turns it back on only if it was set before.

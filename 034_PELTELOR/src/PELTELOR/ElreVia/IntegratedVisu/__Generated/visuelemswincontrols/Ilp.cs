@@ -580,7 +580,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             if ((object)fxr != context.Visuelembase.Constants2.NullObject && fxr.fwv)
             {
-                Bf buffers = ami.PaintBuffer;
+                RenderTarget buffers = ami.PaintBuffer;
                 // Frees all four buffers set up by ixz, in the same order both in ami.PaintBuffer and in
                 // ami.cdc.
                 for (short index = 0; index <= 3; index++)
@@ -1375,11 +1375,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool HandleInput(IVisuStructEvent vk, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
-            __Generated.cmpvisuhandler.Fc inputEvent = (__Generated.cmpvisuhandler.Fc)(object)vk;
+            __Generated.cmpvisuhandler.VisuEvent inputEvent = (__Generated.cmpvisuhandler.VisuEvent)(object)vk;
             bool handled = base.HandleInput(inputEvent, GlobalContext);
-            if (!handled && inputEvent.ajk == context.Cmpvisuhandler.EventKind.aks)
+            if (!handled && inputEvent.Source == context.Cmpvisuhandler.EventKind.aks)
             {
-                Dzh eventData = (Dzh)inputEvent.__aff;
+                Dzh eventData = (Dzh)inputEvent.__Flags;
                 if ((object)eventData != context.Visuelembase.Constants2.NullObject)
                 {
                     IVisualElementIEC target = eventData.bow;

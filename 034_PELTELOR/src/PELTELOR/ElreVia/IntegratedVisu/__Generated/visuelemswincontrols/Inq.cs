@@ -1375,7 +1375,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __global = ((__GlobalContext)(GlobalContext));
    bool result = false;
    short ___iut_i = 0;
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf ___iut_pP = null;
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget ___iut_pP = null;
    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ___iut_Dummy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
    if (((fzt != __global.Visuelembase.Constants2.NullObject) 
                && (fzt.fyx == true)))
@@ -2455,12 +2455,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool ___HandleInput_bFound = false;
    // The base class handles the event first. The cell search runs only when the base class did not
    // handle it and the event is of type Fd.aks.
-   result = base.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
+   result = base.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
    if ((result == false))
    {
-    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == __global.Cmpvisuhandler.EventKind.aks))
+    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __global.Cmpvisuhandler.EventKind.aks))
     {
-     pes = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eas)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).__aff));
+     pes = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eas)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).__Flags));
      if ((pes != __global.Visuelembase.Constants2.NullObject))
      {
       ap = pes.bow;

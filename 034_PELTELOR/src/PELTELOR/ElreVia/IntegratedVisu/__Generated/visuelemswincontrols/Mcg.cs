@@ -783,7 +783,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		res = (IECLONGINT)g.Visuelembase.VisuFctAddChecksum(res, gxs, GlobalContext);
 		return res;
 	}
-	public virtual void mik(Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual void mik(RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
@@ -1040,7 +1040,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		BOOL bDraw = (IECBOOL)false;
 		IECLONGINT l_Save = 0;
 		ChildSlots i_rClipRegion = new ChildSlots(GlobalContext);
-		Bf i_hmDrawDC = null;
+		RenderTarget i_hmDrawDC = null;
 		Eo i_recArea = new Eo(GlobalContext);
 		IECINT i_xCurrent = (IECINT)0;
 		Eo i_rCaptRect = new Eo(GlobalContext);
@@ -1580,7 +1580,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 		}
 	}
-	public virtual void mjj(Bf qp, ChildSlots amq, Eo mko, Eo lyn, Eo joq, Ed anc, Ea and, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual void mjj(RenderTarget qp, ChildSlots amq, Eo mko, Eo lyn, Eo joq, Ed anc, Ea and, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		amq = (ChildSlots)amq.__getDeepCopy(GlobalContext);
@@ -1605,7 +1605,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECLONGINT l_BackupBackgndColor = 0;
 		IECBOOL bOddRow = (IECBOOL)false;
 		IECBOOL bSelected = (IECBOOL)false;
-		qp = (Bf)ami.PaintBuffer;
+		qp = (RenderTarget)ami.PaintBuffer;
 		l_Save = (IECDWORD)((IECLONGINT)(l_Save | g.Visuelembase.E.xy) & 4294967295L);
 		i_recordStringFont = (Eh)gxq.rg.__getDeepCopy(GlobalContext);
 		l_BackupBackgndColor = (IECDWORD)(i_recordStringFont.ahd & 4294967295L);
@@ -2183,7 +2183,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		return bRet;
 	}
-	public virtual BOOL kuc(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual BOOL kuc(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL bRet = (IECBOOL)false;
@@ -2192,7 +2192,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		i_param.ahn = ami.GlobalData.ahn;
 		i_param.dvk = bls;
 		i_param.alb(GlobalContext);
-		bls = (VisuHandler.Fc)i_param.dvk;
+		bls = (VisuHandler.VisuEvent)i_param.dvk;
 		if (i_param.dvd)
 		{
 			i_extendedOffset = g.Visuelembase.Cal(i_param, ami.GlobalData.ahg.bio(GlobalContext), GlobalContext);
@@ -2261,7 +2261,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		rslt = b1;
 		return rslt;
 	}
-	public override BOOL mfs(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override BOOL mfs(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL bRet = false;
@@ -2287,11 +2287,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					return bRet;
 				}
 			}
-			VisuHandler.Fc dummy0;
+			VisuHandler.VisuEvent dummy0;
 			dummy0 = vk;
 			if (g.Visuelembase.gfm(hll.mcr.byj, dummy0, GlobalContext))
 			{
-				VisuHandler.Fc dummy1;
+				VisuHandler.VisuEvent dummy1;
 				dummy1 = vk;
 				if (kuc(dummy1, GlobalContext))
 				{
@@ -2299,13 +2299,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					return bRet;
 				}
 			}
-			if (vk.ajk == g.Cmpvisuhandler.EventKind.bvf | vk.ajk == g.Cmpvisuhandler.EventKind.bvg)
+			if (vk.Source == g.Cmpvisuhandler.EventKind.bvf | vk.Source == g.Cmpvisuhandler.EventKind.bvg)
 			{
 				bRet = (IECBOOL)true;
 			}
 			if (!bRet)
 			{
-				if (vk.ajk == g.Cmpvisuhandler.EventKind.akg)
+				if (vk.Source == g.Cmpvisuhandler.EventKind.akg)
 				{
 					// A click on the scroll bar is excluded from row selection.
 					if (!(jag == g.Visuelembase.Constants2.NullObject) & !(mkf(GlobalContext) & g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, mgf.amh, GlobalContext)))
@@ -2374,7 +2374,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				else
 				{
-					if (vk.ajk == g.Cmpvisuhandler.EventKind.akh)
+					if (vk.Source == g.Cmpvisuhandler.EventKind.akh)
 					{
 						// kby swallows the matching mouse-up after an open or close, so it does
 						// not reach other handlers.
@@ -2564,7 +2564,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		rslt = (VisuHandler.VisuRectangle)(tRcSelectionList.__getDeepCopy(GlobalContext));
 		return rslt;
 	}
-	public virtual void mkx(Bf qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual void mkx(RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		Dna fmm_elmid = new Dna(GlobalContext);
@@ -2602,7 +2602,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		Eo rslt = new Eo(GlobalContext);
 		Eo targetRect = new Eo(GlobalContext);
-		Bf i_hmDrawDC = null;
+		RenderTarget i_hmDrawDC = null;
 		Eo i_recArea = new Eo(GlobalContext);
 		ChildSlots i_rClipRegion = new ChildSlots(GlobalContext);
 		Eo rcTemp = new Eo(GlobalContext);
@@ -2658,8 +2658,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		bRet = (IECBOOL)false;
 		if (!gxr.ue & !gxr.agy)
 		{
-			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv((VisuHandler.Fc)vk, GlobalContext);
-			if (((VisuHandler.Fc)vk).ajk == g.Cmpvisuhandler.EventKind.akg)
+			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv((VisuHandler.VisuEvent)vk, GlobalContext);
+			if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.akg)
 			{
 				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
@@ -2684,7 +2684,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			else
 			{
-				if (((VisuHandler.Fc)vk).ajk == g.Cmpvisuhandler.EventKind.akh)
+				if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.akh)
 				{
 					if (hll.kby)
 					{
@@ -2703,7 +2703,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					{
 						if (!(amn < 0))
 						{
-							p_visuelem.alg((VisuHandler.Fc)vk, ami, this, amn, GlobalContext);
+							p_visuelem.alg((VisuHandler.VisuEvent)vk, ami, this, amn, GlobalContext);
 						}
 					}
 				}
@@ -2950,7 +2950,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL res = false;
-		Bf i_hmDrawDC = null;
+		RenderTarget i_hmDrawDC = null;
 		Eo i_recArea = new Eo(GlobalContext);
 		ChildSlots i_rClipRegion = new ChildSlots(GlobalContext);
 		ChildSlots i_rDisabledClipRegion = new ChildSlots(GlobalContext);

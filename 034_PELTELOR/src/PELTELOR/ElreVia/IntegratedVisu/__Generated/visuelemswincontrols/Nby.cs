@@ -298,7 +298,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool udResult = false;
             return udResult;
         }
-        public virtual bool obv(cmpvisuhandler.Fc bls, ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool obv(cmpvisuhandler.VisuEvent bls, ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool udResult = false;
             udResult = false;
@@ -383,9 +383,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool udResult = false;
-            // The event is cast straight to Fc. Any other event type passed in throws
+            // The event is cast straight to VisuEvent. Any other event type passed in throws
             // InvalidCastException.
-            udResult = nmj((cmpvisuhandler.Fc)(object)vk, false, GlobalContext);
+            udResult = nmj((cmpvisuhandler.VisuEvent)(object)vk, false, GlobalContext);
             return udResult;
         }
         public virtual bool oca(short nlq, short ncw, ConvertedIECCode.IGlobalContext GlobalContext)

@@ -976,7 +976,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    char[] rawText;
    long imageColor = 0;
    ChildSlots rect = new ChildSlots(GlobalContext);
-   Bf clip = null;
+   RenderTarget clip = null;
    Eo buttonRect = new Eo(GlobalContext);
    short spareIndex = 0;
    Ej textProps = new Ej(GlobalContext);
@@ -1404,7 +1404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool cqn = false;
-   Bf clip = null;
+   RenderTarget clip = null;
    Eo bounds = new Eo(GlobalContext);
    ChildSlots rect = new ChildSlots(GlobalContext);
    Ed fill = new Ed(GlobalContext);
@@ -1637,7 +1637,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   /// event first. A mouse-down that picks a row writes it to jko and closes the popup; a mouse-down
   /// on no row keeps it open.
   /// </summary>
-  public override bool mry (Fc vk, IGlobalContext GlobalContext)
+  public override bool mry (VisuEvent vk, IGlobalContext GlobalContext)
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool mry = false;
@@ -1664,7 +1664,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      return mry;
     }
     if(!mry) {
-     if(vk.ajk == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
+     if(vk.Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
       point = ami.GlobalData.ahg.sy(point,GlobalContext);
       if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        ngl.HandleInput(vk,GlobalContext);
@@ -1703,7 +1703,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        mry = true;
       }
      }
-     else  if(vk.ajk == __GlobVarAccess.Cmpvisuhandler.EventKind.akh) {
+     else  if(vk.Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akh) {
       ngl.HandleInput(vk,GlobalContext);
       if(nhn.kmj) {
        mry = true;
@@ -1718,7 +1718,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     // Operator precedence makes this (open && bvf) | bvg, so a bvg event is claimed even while the
     // list is closed.
-    if(nhn.mnl &&  vk.ajk==__GlobVarAccess.Cmpvisuhandler.EventKind.bvf|vk.ajk==__GlobVarAccess.Cmpvisuhandler.EventKind.bvg) {
+    if(nhn.mnl &&  vk.Source==__GlobVarAccess.Cmpvisuhandler.EventKind.bvf|vk.Source==__GlobVarAccess.Cmpvisuhandler.EventKind.bvg) {
      mry = true;
     }
    }
@@ -1887,12 +1887,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool topLevel = false;
    HandleInput = false;
    if(!hgm.ue &  !hgm.agy) {
-    point=__GlobVarAccess.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk),GlobalContext);
+    point=__GlobVarAccess.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),GlobalContext);
     point = ami.GlobalData.ahg.sy(point,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,outerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,innerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-    if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
+    if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
      if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext) &  !nhn.mnl) {
       nhn.mnl = true;
       mrw(GlobalContext);
@@ -1902,7 +1902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if(msb(GlobalContext)) {
        topLevel = true;
       }
-      mop.mpt(popupRect,ami,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).afg&__GlobVarAccess.Visuelembase.E.ctq)==0),GlobalContext);
+      mop.mpt(popupRect,ami,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).afg&__GlobVarAccess.Visuelembase.E.ctq)==0),GlobalContext);
       HandleInput = true;
       nhn.kmj = true;
       ngk = true;
@@ -1920,7 +1920,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       HandleInput = true;
      }
     }
-    else  if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk).ajk == __GlobVarAccess.Cmpvisuhandler.EventKind.akh) {
+    else  if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akh) {
      if(nhn.kmj) {
       HandleInput = true;
       nhn.kmj = false;
@@ -1935,7 +1935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext)) {
       if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        if(!(amn < 0)) {
-        inputHandler.alg(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)vk),ami,this,amn,GlobalContext);
+        inputHandler.alg(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),ami,this,amn,GlobalContext);
        }
       }
      }

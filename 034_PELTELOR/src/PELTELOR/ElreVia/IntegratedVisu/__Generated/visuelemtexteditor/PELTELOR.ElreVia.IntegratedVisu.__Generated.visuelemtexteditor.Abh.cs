@@ -2823,7 +2823,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Draws a line from vn to vm as a degenerate four-corner shape. The corner order depends
         /// on whether the line is vertical.
         /// </summary>
-        public virtual void gtq(Bf qp, Ed pm, Ea gwt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint vn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint vo, IGlobalContext GlobalContext)
+        public virtual void gtq(RenderTarget qp, Ed pm, Ea gwt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint vn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint vo, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             vn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
@@ -2976,7 +2976,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void gud(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            Bf clip;
+            RenderTarget clip;
             Ed line;
             Ea fill;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint from;

@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		/* Initialization: */ 
 		ChildSlots __VISU_updateRect = new ChildSlots(GlobalContext); 
 		VisuRectangle __VISU_viewTransformedTarget = new VisuRectangle(GlobalContext); 
-		Bf __VISU_pLib = null; 
+		RenderTarget __VISU_pLib = null; 
 			if(!(this.cwg.ue))
 			{
 				__VISU_pLib = this.ami.PaintBuffer; 
@@ -508,15 +508,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					// so generic input handling is skipped.
 					if(!(this.amn < 0))
 					{
-						ret = __VISU_pLib.alg((Fc)((Fc)(vk)), this.ami, this, this.amn, GlobalContext); 
+						ret = __VISU_pLib.alg((VisuEvent)((VisuEvent)(vk)), this.ami, this, this.amn, GlobalContext); 
 					}
 					
 					// The previous position is saved before the new one is taken, so Update sees a
 					// move; points outside the client rectangle leave the cursor where it was.
-					if(((Fc)((Fc)(vk))).ajk == __ctxt.Cmpvisuhandler.EventKind.akj)
+					if(((VisuEvent)((VisuEvent)(vk))).Source == __ctxt.Cmpvisuhandler.EventKind.akj)
 					{
 						this.hnk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hnj.__getDeepCopy(GlobalContext)));
-						__VISU_updateRect = __ctxt.Visuelembase.Bv((Fc)((Fc)(vk)), GlobalContext); 
+						__VISU_updateRect = __ctxt.Visuelembase.Bv((VisuEvent)((VisuEvent)(vk)), GlobalContext); 
 						__VISU_updateRect1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(__VISU_updateRect.__getDeepCopy(GlobalContext)));
 						if(ContainsPoint(__VISU_updateRect1, GlobalContext))
 						{

@@ -970,7 +970,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       bool bVal = false;
       ChildSlots geometry = new ChildSlots(GlobalContext);
       VisuRectangle rect = new VisuRectangle(GlobalContext);
-      Bf gs = null;
+      RenderTarget gs = null;
     
       // Nothing is drawn while cyb.ue is set or when Cf rejects paintParam. The error text check
       // below still runs in either case.
@@ -1023,16 +1023,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           // A negative amn, which __init sets to -1, means no input index has been assigned yet,
           // so the inputs element is not called.
           if (amn>=0) {
-            ret = locInputsElm.alg((Fc)inputEvent, ami, this, amn, GlobalContext);
+            ret = locInputsElm.alg((VisuEvent)inputEvent, ami, this, amn, GlobalContext);
           }
           
           //  Offset
-          if (((Fc)inputEvent).ajk == _.Cmpvisuhandler.EventKind.akj)
+          if (((VisuEvent)inputEvent).Source == _.Cmpvisuhandler.EventKind.akj)
           {
             // htb is saved before hta changes, so Update sees that the cursor moved. Clicks
             // outside the element leave hta unchanged.
             htb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)hta.__getDeepCopy(GlobalContext);
-            locRefDiff = _.Visuelembase.Bv((Fc)inputEvent, GlobalContext);
+            locRefDiff = _.Visuelembase.Bv((VisuEvent)inputEvent, GlobalContext);
             locDiff = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)locRefDiff.__getDeepCopy(GlobalContext);
             if (ContainsPoint(locDiff, GlobalContext))
             {

@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.isActive = true;
 			this.needsRedraw = true;
 		}
-		public virtual bool Paint(ClientData2 visuContext,Bf paintInfo,Zb plotLib,IGlobalContext GlobalContext){
+		public virtual bool Paint(ClientData2 visuContext,RenderTarget paintInfo,Zb plotLib,IGlobalContext GlobalContext){
 			bool retVal = false;
 			// Painting only happens when the element is active, marked dirty and has a nonzero
 			// draw mode. configuration must be set first or this check dereferences null. A
@@ -347,7 +347,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 	public class TrendPainter
 	{
 		public ClientData2 visuContext;
-		public Bf paintInfo;
+		public RenderTarget paintInfo;
 		public TrendPainter(IGlobalContext GlobalContext)
 		{
 			__GlobalContext ec = (__GlobalContext)GlobalContext;
@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.visuContext.GlobalData.ahg.qj(polygon,pointCount,style.qm,style.on,true,this.visuContext,this.paintInfo,GlobalContext);
 		}
 		
-		public virtual void Initialize(ClientData2 newVisuContext,Bf newPaintInfo,IGlobalContext GlobalContext){
+		public virtual void Initialize(ClientData2 newVisuContext,RenderTarget newPaintInfo,IGlobalContext GlobalContext){
 			this.visuContext = newVisuContext;
 			this.paintInfo = newPaintInfo;
 		}

@@ -82,7 +82,7 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 	//<param name="qo">drawing engine of this element</param>
 	//<param name="qp">instance of referenced samples</param>
 	//<param name="her">the time span of trace data that will be shown</param>
-	public virtual bool Paint( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ach her,IGlobalContext GlobalContext) {
+	public virtual bool Paint( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ach her,IGlobalContext GlobalContext) {
 		bool Paint = false;
 		// The result of this test is overwritten below, so Paint clears the repaint flag and
 		// returns true whatever the state.

@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 /// </summary>
 public class Aef {
 	public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 cjv;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf hiw;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget hiw;
 	public Aef(IGlobalContext GlobalContext) {
 		__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 		arm(false,false,GlobalContext);
@@ -91,7 +91,7 @@ public class Aef {
 	//<param name="qo">the instance level variable of the client (QueryObject ID_QueryElement) representing the visuelement.</param>
 	//<param name="qp">the reference to the references of the visuelement.</param>
 	//<param name="GlobalContext">.</param>
-	public virtual void Initialize( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, IGlobalContext GlobalContext) {
+	public virtual void Initialize( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, IGlobalContext GlobalContext) {
 		cjv =  qo;
 		hiw = qp;
 	}

@@ -973,7 +973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // Variables initialization
             global::System.Int16 curveIndex = 0;
             global::System.Int16 lineIndex = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf painter = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget painter = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz curve = null;
             painter = tzr.ttl(GlobalContext);

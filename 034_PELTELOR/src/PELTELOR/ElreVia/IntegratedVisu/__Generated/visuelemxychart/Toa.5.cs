@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             bool isChartOnly = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb currentAxis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle prevDisplayAreaRectangles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf clippingRegion = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget clippingRegion = null;
             this.ttf.obw(this.ami.GlobalData.ahg, this.ami, this.ami.PaintBuffer, GlobalContext);
             isChartOnly = ((bool)(false));
             // When Ct.zl is false, the layout is recomputed with ure, ulo, upb and urq before
@@ -708,15 +708,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             short mode_orau = 1;
             // The base class sees every event first. The chart logic below then decides whether
             // the event is consumed.
-            base.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
+            base.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
             Result = ((bool)(false));
             zm = z3;
             if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                 // A bve event while kpl is pending finishes the pending Cao exchange. kpm goes
                 // back to -1 and kpl is cleared whether or not Cao succeeded.
-                if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.bve) 
+                if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.bve) 
                             && (bool)(gxj.kpl))) {
-                    b = ((bool)(_globalContext.Visuelembase.Cao(ami, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), gxj.kpm, gxj.toi, gxj.kpp, GlobalContext)));
+                    b = ((bool)(_globalContext.Visuelembase.Cao(ami, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), gxj.kpm, gxj.toi, gxj.kpp, GlobalContext)));
                     gxj.kpm = ((short)(-1));
                     gxj.kpl = ((bool)(false));
                     if ((gxj.tod != _globalContext.Visuelembase.Constants2.NullObject)) {
@@ -772,13 +772,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             if (((gjr.ue != true) 
                         && (gjr.agy != true))) {
-                if (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg) 
-                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akh)) 
-                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akj)) 
+                if (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akg) 
+                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akh)) 
+                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akj)) 
                             == true)) {
                     if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                         placed = ((bool)(false));
-                        cpb = _globalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
+                        cpb = _globalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
                         cpb = ami.GlobalData.ahg.sy(cpb, GlobalContext);
                         _globalContext.Visuelembase.Cq(gxj.tou.vn, gxj.tou.vo, el, GlobalContext);
                         // Only a press, release or move inside the chart area gtu is handled as a
@@ -793,12 +793,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                 ubj = ((short)(cpb.Y));
                                 ubm = ((short)(ubi));
                                 ubn = ((short)(ubj));
-                                this.upk(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk, GlobalContext);
+                                this.upk(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source, GlobalContext);
                                 Result = ((bool)(true));
                                 placed = ((bool)(true));
                             }
                             else {
-                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg)) {
+                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akg)) {
                                     ksq(true, GlobalContext);
                                     gxj.kph = ((bool)(true));
                                     Result = ((bool)(true));
@@ -821,7 +821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                         }
                                     }
                                 }
-                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akj)) {
+                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akj)) {
                                     if ((bool)(gxj.kph)) {
                                         Result = ((bool)(true));
                                         if ((gxj.tok == true)) {
@@ -843,7 +843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             }
                         }
                         else {
-                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg)) {
+                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akg)) {
                                 b = ((bool)(false));
                                 // A press outside the plot area selects the first visible curve
                                 // bound to an axis whose tpj box contains the point. The curve
@@ -881,7 +881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                 }
                             }
                         }
-                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akh)) {
+                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akh)) {
                             if ((bool)(gxj.kph)) {
                                 gxj.kph = ((bool)(false));
                                 Result = ((bool)(true));
@@ -891,7 +891,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // layout dirty when it has changed. A handled press makes it the ubs
                         // element without that mark.
                         if (((placed != true) 
-                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg))) {
+                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akg))) {
                             if ((ubs == _globalContext.Visuelembase.Constants2.NullObject)) {
                                 ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(ami));
                             }
@@ -903,7 +903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             }
                         }
                         if (((placed == true) 
-                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg))) {
+                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akg))) {
                             ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(ami));
                         }
                     }
@@ -927,11 +927,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if ((gio != _globalContext.Visuelembase.Constants2.NullObject)) {
                         if ((amn >= 0)) {
-                            Result = ((bool)(refBarGraph.alg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), ami, ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), amn, GlobalContext)));
+                            Result = ((bool)(refBarGraph.alg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), ami, ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), amn, GlobalContext)));
                         }
                     }
                     else {
-                        Result = ((bool)(_globalContext.Visuelembase.Gv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), ami, amo, GlobalContext)));
+                        Result = ((bool)(_globalContext.Visuelembase.Gv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), ami, amo, GlobalContext)));
                     }
                 }
             }

@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public __I pov;
 		public Bg qax;
 		public ClientData2 qay;
-		public Bf qaz;
+		public RenderTarget qaz;
 		public __DI qba;
 		public __DI qbb;
 		public __DI qbc;

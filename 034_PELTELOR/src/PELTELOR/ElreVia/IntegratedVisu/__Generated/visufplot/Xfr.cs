@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 xft(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         short[] xfu(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetNamespace(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf xfv(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget xfv(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         /// <summary>
         /// Returns the same draw context type that Pxl.Draw takes.
         /// </summary>

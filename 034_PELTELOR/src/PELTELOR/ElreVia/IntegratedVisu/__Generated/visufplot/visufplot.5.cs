@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public Rbb drawContext;
 		public __Generated.visuelembase.Bg graphics;
 		public __Generated.visuelembase.ClientData2 painter;
-		public __Generated.visuelembase.Bf clientData;
+		public __Generated.visuelembase.RenderTarget clientData;
 
 		public DisplayDriver(IGlobalContext GlobalContext)
 		{

@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		/// <summary>
 		/// The same three style objects are handed to both rsn and ton, so both see one shared set.
 		/// </summary>
-		public virtual void smp(Bg gvq, ClientData2 qo, Bf qp, IGlobalContext GlobalContext) {
+		public virtual void smp(Bg gvq, ClientData2 qo, RenderTarget qp, IGlobalContext GlobalContext) {
 			this.rsn.rsy = gvq;
 			this.rsn.rsz = qo;
 			this.rsn.rta = qp;
@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		public IDrawContext tox;
 		public Bg rsy;
 		public ClientData2 rsz;
-		public Bf rta;
+		public RenderTarget rta;
 		public __IecString toy;
 
 		public Too(IGlobalContext GlobalContext) {
@@ -193,8 +193,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			return result;
 		}
 
-		public virtual Bf tor(IGlobalContext GlobalContext) {
-			Bf result = null;
+		public virtual RenderTarget tor(IGlobalContext GlobalContext) {
+			RenderTarget result = null;
 			result = this.rta;
 			return result;
 		}

@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             }
             else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.aks)
             {
-                dialogState = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState)visuEvent.__aff;
+                dialogState = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState)visuEvent.__Flags;
                 if (!((object)dialogState == (object)globals.Visuelembase.Constants2.NullObject))
                 {
                     if ((object)dialogState.Element == (object)globals.Visuelembase.Constants2.NullObject)

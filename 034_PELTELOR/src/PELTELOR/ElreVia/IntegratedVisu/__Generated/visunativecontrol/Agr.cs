@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _Paintret = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots refRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf device = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			// amk holds visibility as set by amw, and amj the static flag; a dirty static element
@@ -338,7 +338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _amvret = false;
 			short I = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf device = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			return _amvret;
 		} // amv
 		
-		public virtual  bool hxv(__Generated.visunativecontrol.Ags hyc, __Generated.visuelembase.Bf qp, __Generated.visuelembase.Ft hxr, long hxs, bool hyd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual  bool hxv(__Generated.visunativecontrol.Ags hyc, __Generated.visuelembase.RenderTarget qp, __Generated.visuelembase.Ft hxr, long hxs, bool hyd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _hxvret = false;
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle readRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool rectReadLoaded = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf device = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			clientSlot = ami.ca.cc[(int)((acb))];
 			if (ami.GlobalData.ahg.rt(readRect,GlobalContext))
@@ -757,7 +757,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			short ElementInforet2 = 0;
 			int iIndex = 0;
 			bool notifyNative = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf device = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			long clientVariableIndex = 0;

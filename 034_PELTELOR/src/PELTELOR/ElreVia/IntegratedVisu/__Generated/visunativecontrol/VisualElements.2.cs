@@ -613,7 +613,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         /// <summary>
         /// Draws the label from sue with format size 12.
         /// </summary>
-        public override void stv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg oks, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf qp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ayv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void stv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg oks, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ayv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey lvarTfFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString lvarText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
