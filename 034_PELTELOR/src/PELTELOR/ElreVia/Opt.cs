@@ -1144,7 +1144,7 @@ namespace PELTELOR.ElreVia
                         char[] p;
                         visuelembase.Eh q;
                         long r;
-                        visuelembase.Ea s;
+                        visuelembase.FilledColorScheme s;
                         bool t;
                         short u;
                         bool v;
@@ -1158,7 +1158,7 @@ namespace PELTELOR.ElreVia
                         p = __ArrayCopy.__CREATE_24(ab, GlobalContext);
                         q = new visuelembase.Eh(GlobalContext);
                         r = (long)0;
-                        s = new visuelembase.Ea(GlobalContext);
+                        s = new visuelembase.FilledColorScheme(GlobalContext);
                         t = false;
                         u = (short)0;
                         v = false;
@@ -1344,10 +1344,10 @@ namespace PELTELOR.ElreVia
                     /// the last visible one is clamped to that last row; with no rows at all the
                     /// remembered focus is cleared and nothing is drawn.
                     /// </summary>
-                    public virtual bool acc(visuelembase.Du ux, visuelembase.Ea add, visuelembase.Ed ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+                    public virtual bool acc(visuelembase.Du ux, visuelembase.FilledColorScheme add, visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
                     {
-                        add = (visuelembase.Ea)add.__getDeepCopy(GlobalContext);
-                        ade = (visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
+                        add = (visuelembase.FilledColorScheme)add.__getDeepCopy(GlobalContext);
+                        ade = (visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
                         bool __vo = false;
                         short j = (short)0;
                         short k = (short)0;
@@ -2245,7 +2245,7 @@ namespace PELTELOR.ElreVia
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         visuelembase.Bg bg = null;
                         visuelembase.bnn qd = new visuelembase.bnn(GlobalContext);
-                        visuelembase.Ed line = new visuelembase.Ed(GlobalContext);
+                        visuelembase.ElementLook line = new visuelembase.ElementLook(GlobalContext);
                         long wa = (long)0;
                         bg = ami.GlobalData.ahg;
                         if (fda)
@@ -4124,15 +4124,15 @@ namespace PELTELOR.ElreVia
                         stringutils.Mmr pgr = new stringutils.Mmr(0, oxm, GlobalContext);
                         char[] pgs;
                         visuelembase.Ds pgt;
-                        visuelembase.Ea pdb;
-                        visuelembase.Ed pfj;
+                        visuelembase.FilledColorScheme pdb;
+                        visuelembase.ElementLook pfj;
                         short pca;
                         int[] ejk;
                         ejk = new int[] {161};
                         pgs = __ArrayCopy.__CREATE_24(ejk, GlobalContext);
                         pgt = new visuelembase.Ds(GlobalContext);
-                        pdb = new visuelembase.Ea(GlobalContext);
-                        pfj = new visuelembase.Ed(GlobalContext);
+                        pdb = new visuelembase.FilledColorScheme(GlobalContext);
+                        pfj = new visuelembase.ElementLook(GlobalContext);
                         pca = (short)160;
                         if (((object)bff.opw != f.Visuelembase.Constants2.NullObject))
                         {

@@ -9,17 +9,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		/// </summary>
 		public class Abd
 		{
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea frq; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea frr; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fru; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea ffg; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme frq; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme frr; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fru; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme ffg; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 frw; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget frx; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey ffk; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fmi; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed frt; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook frt; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo frs; 
 			public float fry; 
 			public float frz; 
@@ -59,15 +59,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frn = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gd(GlobalContext);
 				fro = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gd(GlobalContext);
 				frp = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gd(GlobalContext);
-				frq = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-				frr = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+				frq = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+				frr = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 				fmi = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 				frs = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
-				frt = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-				fru = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+				frt = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+				fru = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 				frv = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gn(GlobalContext);
 				ffk = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
-				ffg = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+				ffg = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 				frw = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2(GlobalContext);
 				// qo and frw refer to the same ClientData2 object here, so a write through either one is
 				// seen by both. After __MOVE they no longer do: frw gets a deep copy, while qo
@@ -120,15 +120,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frn = (Gd)__copysrc.frn.__getDeepCopy(GlobalContext);
 				fro = (Gd)__copysrc.fro.__getDeepCopy(GlobalContext);
 				frp = (Gd)__copysrc.frp.__getDeepCopy(GlobalContext);
-				frq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)__copysrc.frq.__getDeepCopy(GlobalContext);
-				frr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)__copysrc.frr.__getDeepCopy(GlobalContext);
+				frq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)__copysrc.frq.__getDeepCopy(GlobalContext);
+				frr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)__copysrc.frr.__getDeepCopy(GlobalContext);
 				fmi = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__copysrc.fmi.__getDeepCopy(GlobalContext);
 				frs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)__copysrc.frs.__getDeepCopy(GlobalContext);
-				frt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)__copysrc.frt.__getDeepCopy(GlobalContext);
-				fru = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)__copysrc.fru.__getDeepCopy(GlobalContext);
+				frt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__copysrc.frt.__getDeepCopy(GlobalContext);
+				fru = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)__copysrc.fru.__getDeepCopy(GlobalContext);
 				frv = (Gn)__copysrc.frv.__getDeepCopy(GlobalContext);
 				ffk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)__copysrc.ffk.__getDeepCopy(GlobalContext);
-				ffg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)__copysrc.ffg.__getDeepCopy(GlobalContext);
+				ffg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)__copysrc.ffg.__getDeepCopy(GlobalContext);
 				frw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)__copysrc.frw.__getDeepCopy(GlobalContext);
 				qo = __copysrc.qo;
 				frx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget)__copysrc.frx.__getDeepCopy(GlobalContext);
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frm.fcc.vg = -1;
 				// Each subdivision gets its own deep copy of frt, so changing the line settings of
 				// one level does not alter the others or frt itself.
-				frm.fcg.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)frt.__getDeepCopy(GlobalContext);
+				frm.fcg.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)frt.__getDeepCopy(GlobalContext);
 				frm.ffi =  false ;
 				frm.ffh.ahz = (int)1;
 				frm.ffh.aia = (int)8;
@@ -239,7 +239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frn.ffe = (int)1;
 				frn.fcc.vf = 1;
 				frn.fcc.vg = -1;
-				frn.fcg.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)frt.__getDeepCopy(GlobalContext);
+				frn.fcg.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)frt.__getDeepCopy(GlobalContext);
 				frn.ffi =  true ;
 				frn.ffh.ahz = (int)1;
 				frn.ffh.aia = (int)8;
@@ -259,7 +259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				fro.ffe = (int)0;
 				fro.fcc.vf = 1;
 				fro.fcc.vg = -1;
-				fro.fcg.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)frt.__getDeepCopy(GlobalContext);
+				fro.fcg.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)frt.__getDeepCopy(GlobalContext);
 				fro.ffi =  false ;
 				fro.ffh.ahz = (int)2;
 				fro.ffh.aia = (int)4;
@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frp.ffe = (int)1;
 				frp.fcc.vf = 1;
 				frp.fcc.vg = -1;
-				frp.fcg.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)frt.__getDeepCopy(GlobalContext);
+				frp.fcg.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)frt.__getDeepCopy(GlobalContext);
 				frp.ffi =  true ;
 				frp.ffh.ahz = (int)2;
 				frp.ffh.aia = (int)4;
@@ -298,8 +298,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				fsg.fcg.on.agp = 16711680L;
 				// fjx and fjy each receive a deep copy of fsg's own line settings, so the three
 				// can later be changed independently.
-				fsg.fjx.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)fsg.fcg.qm.__getDeepCopy(GlobalContext);
-				fsg.fjy.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)fsg.fcg.qm.__getDeepCopy(GlobalContext);
+				fsg.fjx.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)fsg.fcg.qm.__getDeepCopy(GlobalContext);
+				fsg.fjy.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)fsg.fcg.qm.__getDeepCopy(GlobalContext);
 				fsg.fjs = (int)0;
 				fsg.fjt =  false ;
 				fsg.fju =  false ;

@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             base.__init(GlobalContext);
             // the initial values of the element structure. 
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.bwa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            this.bwa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             this.bwb = 0;
             this.bwc = false;
             this.bwd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.amo = typed.amo;
             this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(typed.amg.__getDeepCopy(GlobalContext)));
             this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(typed.amh.__getDeepCopy(GlobalContext)));
-            this.bwa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(typed.bwa.__getDeepCopy(GlobalContext)));
+            this.bwa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(typed.bwa.__getDeepCopy(GlobalContext)));
             this.bwb = typed.bwb;
             this.bwc = typed.bwc;
             this.bwd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(typed.bwd.__getDeepCopy(GlobalContext)));
@@ -870,11 +870,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// The add and ade arguments are deep-copied on entry, so changes inside do not reach the
         /// caller.
         /// </summary>
-        public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            add = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(add.__getDeepCopy(GlobalContext)));
+            add = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(add.__getDeepCopy(GlobalContext)));
             // structure passed by value, inout assignment 
-            ade = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(ade.__getDeepCopy(GlobalContext)));
+            ade = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(ade.__getDeepCopy(GlobalContext)));
             // structure passed by value, inout assignment 
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots NotVisibleArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);

@@ -292,14 +292,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Bounds2 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Bounds3 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots Bounds1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea Borders = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme Borders = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             System.Single rArcLength = 0f;
             System.Int16 iSpan = default(System.Int16);
             System.Single rDeltaArcAngle = 0f;
             System.Single rArcAngleBalance = 0f;
             System.Int16 i = default(System.Int16);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En RenderArray = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed RenderOptions = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook RenderOptions = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm PivotProperties = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint PivotOffset = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             long ArcWidth = default(long);

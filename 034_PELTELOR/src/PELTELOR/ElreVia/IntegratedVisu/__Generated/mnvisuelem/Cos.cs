@@ -578,8 +578,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			
 			Boolean amv_ret = (bool)false;
-			__Generated.visuelembase.Ea colors = new __Generated.visuelembase.Ea(GlobalContext);
-			__Generated.visuelembase.Ed lineStyle = new __Generated.visuelembase.Ed(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme colors = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			__Generated.visuelembase.ElementLook lineStyle = new __Generated.visuelembase.ElementLook(GlobalContext);
 			__Generated.visuelembase.ChildSlots area = new __Generated.visuelembase.ChildSlots(GlobalContext);
 			__Generated.cmpvisuhandler.VisuPoint[] points = __Generated.__Predefined.__ArrayCopyMnVisuElements.__CREATE_0(new int[1]{41}, GlobalContext);
 			for (int pointIndex = 0; pointIndex < 41; pointIndex++)

@@ -566,8 +566,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool amv = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             long brushColor = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
@@ -845,9 +845,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             bool ctb = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr rectCross = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf + 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1)));
@@ -1127,7 +1127,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             bool cte = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr rectCross = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             tmpBrush.lg = ((long)(tw));
             tmpBrush.alb(GlobalContext);
             if (this.cry) {

@@ -487,8 +487,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             
             bool ReturnValue = false;
             
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colorInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colorInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots drawRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             // points, shapeInfo, tempValue, tempText and fontInfo are not read later in this
             // method.

@@ -554,8 +554,8 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
         bool AnimBlink;
         bool bStateForeColor;
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea stFadingColor =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed stGradientInfo =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme stFadingColor =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook stGradientInfo =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots stFillColorInfo =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint stRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
         short wRad;

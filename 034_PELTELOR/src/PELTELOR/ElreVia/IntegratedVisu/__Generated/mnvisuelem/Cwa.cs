@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         {
             base.__init(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.bwa = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.bwa = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             this.bwb = 0;
             this.bwc = false;
             this.bwd = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             this.amo = from.amo;
             this.amg = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.amg.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.amh = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(from.amh.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.bwa = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(from.bwa.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.bwa = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(from.bwa.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.bwb = from.bwb;
             this.bwc = from.bwc;
             this.bwd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(from.bwd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
@@ -489,8 +489,8 @@ public void SetErrorText(string stError)
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Int16 i = 0;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots textGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo handleRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Int16 x = 0;

@@ -118,8 +118,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short tickLength = 0;
             short tick = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polyline = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             colors.agp = ckb.ane & 4294967295L;
             colors.qv = ckb.ane & 4294967295L;
             lineStyle.agw = 1L;
@@ -164,8 +164,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short tickIndex = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polyline = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
             float value = 0f;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             short lastTick = 0;
             short tickLength = 0;
             short usableWidth = 0;

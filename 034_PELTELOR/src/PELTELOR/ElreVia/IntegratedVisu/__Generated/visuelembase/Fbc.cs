@@ -347,13 +347,13 @@ public class Fbc
 		Cia piHdlTchPth = null;
 		Int16 i = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle eStruct = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-		Ed upperRect = new Ed(GlobalContext);
+		ElementLook upperRect = new ElementLook(GlobalContext);
 		Boolean isPercent = false;
 		Boolean bStatusLineChange = false;
 		Int64 lastChecksum = new Int64();
 		Boolean mustRepaintStatusLine = false;
-		Ea BckCol = new Ea(GlobalContext);
-		Ed frameStyle = new Ed(GlobalContext);
+		FilledColorScheme BckCol = new FilledColorScheme(GlobalContext);
+		ElementLook frameStyle = new ElementLook(GlobalContext);
 		ChildSlots UpperRectArr = new ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle visuRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		Int64 currentTick = new Int64();
@@ -440,7 +440,7 @@ public class Fbc
 				}
 				so(GlobalContext);
 				if (evh.InputData.afe.afu) {
-					upperRect = (Ed)__oevctx.Visuelembase.Ct.aac.adk(GlobalContext).__getDeepCopy(GlobalContext);
+					upperRect = (ElementLook)__oevctx.Visuelembase.Ct.aac.adk(GlobalContext).__getDeepCopy(GlobalContext);
 					// The inset is the frame value vi plus one, grown by the magnitude of a
 					// negative adi. Example: vi = 2 and adi = -3 give i = 6, and both rectangles
 					// are shrunk by -6 on every side.

@@ -204,13 +204,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cia infoReceiver = null;
 			short frameOffset = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frameRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed frameStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook frameStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 			bool paintSkipped = false;
 			bool refreshFlag = false;
 			long previousCounter = 0;
 			bool horizontal = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fillColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed borderStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook borderStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots clearArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clearRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			long now = 0;
@@ -338,7 +338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// on every side.
 					if (euo.InputData.afe.afu)
 					{
-						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)global.Visuelembase.Ct.aac.adk( GlobalContext).__getDeepCopy(GlobalContext);
+						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)global.Visuelembase.Ct.aac.adk( GlobalContext).__getDeepCopy(GlobalContext);
 						frameOffset = (short)(frameStyle.vi + 1);
 						
 						if (global.Visuelembase.Ct.aac.adi( GlobalContext) < 0)

@@ -79,11 +79,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.jaw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) reference.jaw.__getDeepCopy(GlobalContext);
 			this.axi = reference.axi;
 			this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) reference.amh.__getDeepCopy(GlobalContext);
-			this.luy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) reference.luy.__getDeepCopy(GlobalContext);
-			this.luz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) reference.luz.__getDeepCopy(GlobalContext);
-			this.lva = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) reference.lva.__getDeepCopy(GlobalContext);
-			this.lvb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) reference.lvb.__getDeepCopy(GlobalContext);
-			this.lvc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) reference.lvc.__getDeepCopy(GlobalContext);
+			this.luy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) reference.luy.__getDeepCopy(GlobalContext);
+			this.luz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) reference.luz.__getDeepCopy(GlobalContext);
+			this.lva = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) reference.lva.__getDeepCopy(GlobalContext);
+			this.lvb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) reference.lvb.__getDeepCopy(GlobalContext);
+			this.lvc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) reference.lvc.__getDeepCopy(GlobalContext);
 			this.lis.__MOVE(reference.lis);
 			this.lit.__MOVE(reference.lit);
 			this.liu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg) reference.liu.__getDeepCopy(GlobalContext);

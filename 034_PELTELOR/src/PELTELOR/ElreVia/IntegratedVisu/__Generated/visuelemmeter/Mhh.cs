@@ -55,11 +55,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.jaw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(other.jaw.__getDeepCopy(GlobalContext)));
             this.axi = ((bool)(other.axi));
             this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(other.amh.__getDeepCopy(GlobalContext)));
-            this.luy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(other.luy.__getDeepCopy(GlobalContext)));
-            this.luz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(other.luz.__getDeepCopy(GlobalContext)));
-            this.lva = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(other.lva.__getDeepCopy(GlobalContext)));
-            this.lvb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(other.lvb.__getDeepCopy(GlobalContext)));
-            this.lvc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(other.lvc.__getDeepCopy(GlobalContext)));
+            this.luy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(other.luy.__getDeepCopy(GlobalContext)));
+            this.luz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(other.luz.__getDeepCopy(GlobalContext)));
+            this.lva = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(other.lva.__getDeepCopy(GlobalContext)));
+            this.lvb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(other.lvb.__getDeepCopy(GlobalContext)));
+            this.lvc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(other.lvc.__getDeepCopy(GlobalContext)));
             this.lis.__MOVE(other.lis);
             this.lit.__MOVE(other.lit);
             this.liu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(other.liu.__getDeepCopy(GlobalContext)));

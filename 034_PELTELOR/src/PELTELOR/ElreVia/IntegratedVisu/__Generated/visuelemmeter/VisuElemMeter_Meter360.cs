@@ -138,11 +138,11 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		Lat source = (Lat)obj;
 		axi = source.axi;
 		amh = (_visuelembase.Eo)source.amh.__getDeepCopy(GlobalContext);
-		kpe = (_visuelembase.Ea)source.kpe.__getDeepCopy(GlobalContext);
-		kpf = (_visuelembase.Ed)source.kpf.__getDeepCopy(GlobalContext);
-		kpg = (_visuelembase.Ed)source.kpg.__getDeepCopy(GlobalContext);
-		kph = (_visuelembase.Ed)source.kph.__getDeepCopy(GlobalContext);
-		kpi = (_visuelembase.Ea)source.kpi.__getDeepCopy(GlobalContext);
+		kpe = (_visuelembase.FilledColorScheme)source.kpe.__getDeepCopy(GlobalContext);
+		kpf = (_visuelembase.ElementLook)source.kpf.__getDeepCopy(GlobalContext);
+		kpg = (_visuelembase.ElementLook)source.kpg.__getDeepCopy(GlobalContext);
+		kph = (_visuelembase.ElementLook)source.kph.__getDeepCopy(GlobalContext);
+		kpi = (_visuelembase.FilledColorScheme)source.kpi.__getDeepCopy(GlobalContext);
 		kcx.__MOVE(source.kcx);
 		kcy.__MOVE(source.kcy);
 		kcz = (_visuelembase.Eg)source.kcz.__getDeepCopy(GlobalContext);

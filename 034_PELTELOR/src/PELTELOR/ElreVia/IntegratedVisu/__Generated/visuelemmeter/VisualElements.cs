@@ -61,11 +61,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		this.jaw= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) __instanceToBeCopied.jaw.__getDeepCopy(GlobalContext);
 		this.axi= __instanceToBeCopied.axi;
 		this.amh= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) __instanceToBeCopied.amh.__getDeepCopy(GlobalContext);
-		this.luy= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) __instanceToBeCopied.luy.__getDeepCopy(GlobalContext);
-		this.luz= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) __instanceToBeCopied.luz.__getDeepCopy(GlobalContext);
-		this.lva= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) __instanceToBeCopied.lva.__getDeepCopy(GlobalContext);
-		this.lvb= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) __instanceToBeCopied.lvb.__getDeepCopy(GlobalContext);
-		this.lvc= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) __instanceToBeCopied.lvc.__getDeepCopy(GlobalContext);
+		this.luy= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) __instanceToBeCopied.luy.__getDeepCopy(GlobalContext);
+		this.luz= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) __instanceToBeCopied.luz.__getDeepCopy(GlobalContext);
+		this.lva= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) __instanceToBeCopied.lva.__getDeepCopy(GlobalContext);
+		this.lvb= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) __instanceToBeCopied.lvb.__getDeepCopy(GlobalContext);
+		this.lvc= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) __instanceToBeCopied.lvc.__getDeepCopy(GlobalContext);
 		// Copied in place with __MOVE rather than replaced, so this.lis must already exist on the
 		// target.
 		this.lis.__MOVE(__instanceToBeCopied.lis);

@@ -88,11 +88,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return EvalDynProperties;
 		}
 
-		public virtual bool qj(visuelembase.ChildSlots qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, bool qn, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
+		public virtual bool qj(visuelembase.ChildSlots qk, short ql, visuelembase.ElementLook qm, visuelembase.FilledColorScheme on, bool qn, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
-			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
-			on = (visuelembase.Ea)on.__getDeepCopy(GlobalContext);
+			qm = (visuelembase.ElementLook)qm.__getDeepCopy(GlobalContext);
+			on = (visuelembase.FilledColorScheme)on.__getDeepCopy(GlobalContext);
 			bool DrawCurve = false;
 			this.khh(qk, GlobalContext);
 			return DrawCurve;
@@ -133,11 +133,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return CheckMessageBoxUsage;
 		}
 
-		public virtual bool qx(visuelembase.En qs, short ot, visuelembase.Ed qm, visuelembase.Ea on, bool qn, bool qy, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
+		public virtual bool qx(visuelembase.En qs, short ot, visuelembase.ElementLook qm, visuelembase.FilledColorScheme on, bool qn, bool qy, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
-			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
-			on = (visuelembase.Ea)on.__getDeepCopy(GlobalContext);
+			qm = (visuelembase.ElementLook)qm.__getDeepCopy(GlobalContext);
+			on = (visuelembase.FilledColorScheme)on.__getDeepCopy(GlobalContext);
 			bool DrawPolygon = false;
 			this.khf(qs, GlobalContext);
 			return DrawPolygon;
@@ -156,17 +156,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return GetPlaceholder;
 		}
 
-		public virtual bool cp(visuelembase.Ed pm, visuelembase.Ea pn, visuelembase.RenderTarget ew, IGlobalContext GlobalContext)
+		public virtual bool cp(visuelembase.ElementLook pm, visuelembase.FilledColorScheme pn, visuelembase.RenderTarget ew, IGlobalContext GlobalContext)
 		{
 			bool DrawCurve = false;
 			return DrawCurve;
 		}
 
-		public virtual bool DrawPolygon(visuelembase.En qs, short ot, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
+		public virtual bool DrawPolygon(visuelembase.En qs, short ot, visuelembase.ElementLook qm, visuelembase.FilledColorScheme on, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
-			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
-			on = (visuelembase.Ea)on.__getDeepCopy(GlobalContext);
+			qm = (visuelembase.ElementLook)qm.__getDeepCopy(GlobalContext);
+			on = (visuelembase.FilledColorScheme)on.__getDeepCopy(GlobalContext);
 			bool DrawPolygon = false;
 			this.khf(qs, GlobalContext);
 			return DrawPolygon;
@@ -232,11 +232,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return ReqXYToAngle;
 		}
 
-		public virtual bool rv(visuelembase.ChildSlots qk, short ql, visuelembase.Ed qm, visuelembase.Ea on, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
+		public virtual bool rv(visuelembase.ChildSlots qk, short ql, visuelembase.ElementLook qm, visuelembase.FilledColorScheme on, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
-			qm = (visuelembase.Ed)qm.__getDeepCopy(GlobalContext);
-			on = (visuelembase.Ea)on.__getDeepCopy(GlobalContext);
+			qm = (visuelembase.ElementLook)qm.__getDeepCopy(GlobalContext);
+			on = (visuelembase.FilledColorScheme)on.__getDeepCopy(GlobalContext);
 			bool ShowArc = false;
 			this.khh(qk, GlobalContext);
 			return ShowArc;
@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return ShowPointBounds;
 		}
 
-		public virtual bool sp(visuelembase.Ed pm, visuelembase.Ea pn, visuelembase.RenderTarget ew, IGlobalContext GlobalContext)
+		public virtual bool sp(visuelembase.ElementLook pm, visuelembase.FilledColorScheme pn, visuelembase.RenderTarget ew, IGlobalContext GlobalContext)
 		{
 			bool EvalCurveProperties = false;
 			return EvalCurveProperties;

@@ -2403,11 +2403,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         }
 
 
-        public override bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) add.__getDeepCopy ( GlobalContext );
-            ade = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) ade.__getDeepCopy ( GlobalContext );
+            add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add.__getDeepCopy ( GlobalContext );
+            ade = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) ade.__getDeepCopy ( GlobalContext );
             Boolean retVal = false; // 返回值初始化
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots localAux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots transAux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);

@@ -1042,11 +1042,11 @@ points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisu
 }
 }
 }
-public  virtual bool acc (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du renderInfo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea  colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed  lineStyle, short arg1, short arg2, long arg3, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public  virtual bool acc (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du renderInfo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme  colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook  lineStyle, short arg1, short arg2, long arg3, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
- colors = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea ) ( colors ).__getDeepCopy( GlobalContext );
- lineStyle = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed ) ( lineStyle ).__getDeepCopy( GlobalContext );
+ colors = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme ) ( colors ).__getDeepCopy( GlobalContext );
+ lineStyle = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ) ( lineStyle ).__getDeepCopy( GlobalContext );
 bool result = (bool) false;
 short drawMode = (short) 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
@@ -1060,8 +1060,8 @@ if (((bool) this.ami.GlobalData.ahg.rb(rect, this.ami, GlobalContext)))
 {
 if ((bool) this.hpa(GlobalContext))
 {
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineRef = lineStyle;
- PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea  colorRef =  colors;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineRef = lineStyle;
+ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme  colorRef =  colors;
 this.hoz(lineRef,  colorRef, GlobalContext);
 }
 else
@@ -1102,7 +1102,7 @@ long result = (long) 0;
 result = (long) context.Visuelems.glk(clientData, firstInfo, secondInfo, firstValue, values, element, arg1, arg2, arg3, this, GlobalContext) & 0xFFFFFFFF;
 return result;
 }
-public  virtual void hoz (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea  colors, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public  virtual void hoz (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme  colors, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint [2]{new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext)} ;
@@ -1130,8 +1130,8 @@ public  virtual bool Paint (long paintFlags, PELTELOR.ElreVia.ConvertedIECCode.I
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
 short drawMode = (short) 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 char[] text = new char[1];
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget renderer = null;
@@ -1156,8 +1156,8 @@ colors.agp = (long) ((int) this.hop) & 0xFFFFFFFF;
 colors.qv = (long) ((int) this.hop) & 0xFFFFFFFF;
 if ((bool) this.hpa(GlobalContext))
 {
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineRef = lineStyle;
- PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea  colorRef =  colors;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineRef = lineStyle;
+ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme  colorRef =  colors;
 this.hoz(lineRef,  colorRef, GlobalContext);
 }
 else

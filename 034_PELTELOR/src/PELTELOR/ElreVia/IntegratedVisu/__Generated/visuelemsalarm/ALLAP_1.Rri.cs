@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.bnn lineDrawer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.bnn(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed fillInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook fillInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             long color = 0;
             painter = ami.GlobalData.ahg;
             if (gwu)

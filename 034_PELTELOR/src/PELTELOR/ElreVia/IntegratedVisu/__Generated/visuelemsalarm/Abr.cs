@@ -288,7 +288,7 @@ public virtual void eoz(bool cgo,IGlobalContext GlobalContext)
 __GlobalContext GLOBAL_ARM_unique_8 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg rendInf = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt ctrl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed Dthem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook Dthem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 long nFillColor = 0;
 rendInf =  this.ami.GlobalData.ahg;
 if (cgo)
@@ -1622,11 +1622,11 @@ bool __RESULT = false;
 return __RESULT;
 }
 
-public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea add,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed ade,short adf,short adc,long wa,IGlobalContext GlobalContext)
+public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade,short adf,short adc,long wa,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_33 = (__GlobalContext)GlobalContext;
-add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) add.__getDeepCopy(GlobalContext);
-ade = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) ade.__getDeepCopy(GlobalContext);
+add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add.__getDeepCopy(GlobalContext);
+ade = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) ade.__getDeepCopy(GlobalContext);
 bool __RESULT = false;
 short nTopBorderForUpdate = 0;
 short iMaxRow = 0;
@@ -1661,7 +1661,7 @@ iMaxRow = this.dzj.evh;}
 // The cell is drawn only when both coordinates are non-negative; -1 marks "no selection".
 if (iMaxRow >= 0 && iTmpRow >= 0)
 {rect = this.gfi(iMaxRow,(short) (this.fys.gcm(GlobalContext) + iTmpRow),GlobalContext);
-this.ami.GlobalData.ahg.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,0, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) ade, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) add,true,this.ami,this.ami.PaintBuffer,GlobalContext);}
+this.ami.GlobalData.ahg.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,0, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) ade, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add,true,this.ami,this.ami.PaintBuffer,GlobalContext);}
 
 return __RESULT;
 }

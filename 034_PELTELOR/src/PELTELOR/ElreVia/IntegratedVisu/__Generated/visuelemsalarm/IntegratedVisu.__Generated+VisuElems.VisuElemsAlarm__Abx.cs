@@ -177,17 +177,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual void gbw(long nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, IGlobalContext GlobalContext) 
         {
             __GlobalContext __globctx = (__GlobalContext)GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea paintColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed paintStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme paintColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook paintStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt lineDrawer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lineStart = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lineEnd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea cornerColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme cornerColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             // The corner is filled only while both bars are shown, with one colour from gar used
             // for both fill and frame.
             if(egz && eha)
             {
-                cornerColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)gar.gbp(GlobalContext).__getDeepCopy(GlobalContext);
+                cornerColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)gar.gbp(GlobalContext).__getDeepCopy(GlobalContext);
                 paintColors.agp = cornerColors.agp & 0xFFFFFFFFL;
                 paintColors.qv = cornerColors.agp & 0xFFFFFFFFL;
                 ana.GlobalData.ahg.qj(ehy, (short) 0, paintStyle, paintColors, true, ana, ana.PaintBuffer, GlobalContext);

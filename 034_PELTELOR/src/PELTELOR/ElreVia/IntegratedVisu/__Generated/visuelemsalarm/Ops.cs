@@ -1910,8 +1910,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         161}, GlobalContext)));
             short vVAR75_812_29 = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds vVAR76_812_33 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea vVAR77_812_37 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed vVAR78_812_41 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme vVAR77_812_37 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook vVAR78_812_41 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             short vVAR79_812_45 = 160;
             base.plh(GlobalContext);
             // Non-short-circuit &, so iza and jal are both evaluated.

@@ -2990,9 +2990,9 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     short lastLine = 0;
     __Generated.visuelembase.Ds style = new __Generated.visuelembase.Ds(GlobalContext);
 
-    __Generated.visuelembase.Ea fill = new __Generated.visuelembase.Ea(GlobalContext);
+    __Generated.visuelembase.FilledColorScheme fill = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
 
-    __Generated.visuelembase.Ed fillStyle = new __Generated.visuelembase.Ed(GlobalContext);
+    __Generated.visuelembase.ElementLook fillStyle = new __Generated.visuelembase.ElementLook(GlobalContext);
 
     __Generated.visuelembase.RenderTarget device = null;
 

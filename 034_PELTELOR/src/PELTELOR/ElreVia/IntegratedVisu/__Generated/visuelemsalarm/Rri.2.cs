@@ -588,8 +588,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// below.
 			char[] chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_23(new int[] { 161 }, GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds style = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed imageInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook imageInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget clip = null;
 			short offset = 0;
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sgs dataBlock = null;

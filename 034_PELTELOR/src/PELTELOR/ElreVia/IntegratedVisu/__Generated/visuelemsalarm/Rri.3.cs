@@ -350,10 +350,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// row past mwh is clamped to mwh. If sih is 0 instead, rwy and rwz become -1 and nothing
         /// is drawn. Always returns false.
         /// </summary>
-        public virtual bool acc ( visuelembase.Du ux , visuelembase.Ea @add , visuelembase.Ed ade , short adf , short adc , long wa , IGlobalContext GlobalContext )
+        public virtual bool acc ( visuelembase.Du ux , visuelembase.FilledColorScheme @add , visuelembase.ElementLook ade , short adf , short adc , long wa , IGlobalContext GlobalContext )
         {
-            @add = (visuelembase.Ea) @add.__getDeepCopy ( GlobalContext );
-            ade = (visuelembase.Ed) ade.__getDeepCopy ( GlobalContext );
+            @add = (visuelembase.FilledColorScheme) @add.__getDeepCopy ( GlobalContext );
+            ade = (visuelembase.ElementLook) ade.__getDeepCopy ( GlobalContext );
             bool f = false;
             short i = 0;
             short j = 0;

@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Char[] emptyText = __ArrayCopy.__CREATE_23(new int[] { 161 }, GlobalContext);
 			visuelembase.Eh textColor = new visuelembase.Eh(GlobalContext);
 			System.Int64 alarmState = 0;
-			visuelembase.Ea fillColor = new visuelembase.Ea(GlobalContext);
+			visuelembase.FilledColorScheme fillColor = new visuelembase.FilledColorScheme(GlobalContext);
 			System.Boolean anyRowVisible = false;
 			System.Int16 selectedRow = 0;
 			System.Boolean useColumnColors = false;

@@ -23,14 +23,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	}
 	public class Acu
 	{
-		public Ea gas;
+		public FilledColorScheme gas;
 		public Ds exo;
-		public Ea gat;
-		public Ed gau;
-		public Ed gav;
-		public Ea gaw;
-		public Ed gax;
-		public Ea gay;
+		public FilledColorScheme gat;
+		public ElementLook gau;
+		public ElementLook gav;
+		public FilledColorScheme gaw;
+		public ElementLook gax;
+		public FilledColorScheme gay;
 		public long ejg;
 		public long cxd;
 		public long ejh;
@@ -46,14 +46,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		}
 			public virtual void __init(IGlobalContext GlobalContext) {
 				__GlobalContext context = (__GlobalContext)GlobalContext;
-				gas = new Ea(GlobalContext);
+				gas = new FilledColorScheme(GlobalContext);
 				exo = new Ds(GlobalContext);
-				gat = new Ea(GlobalContext);
-				gau = new Ed(GlobalContext);
-				gav = new Ed(GlobalContext);
-				gaw = new Ea(GlobalContext);
-				gax = new Ed(GlobalContext);
-				gay = new Ea(GlobalContext);
+				gat = new FilledColorScheme(GlobalContext);
+				gau = new ElementLook(GlobalContext);
+				gav = new ElementLook(GlobalContext);
+				gaw = new FilledColorScheme(GlobalContext);
+				gax = new ElementLook(GlobalContext);
+				gay = new FilledColorScheme(GlobalContext);
 				ejg = (long)0;
 				cxd = (long)0;
 				ejh = (long)0;
@@ -75,14 +75,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			/// </summary>
 			public virtual void __MOVE(Object obj, IGlobalContext GlobalContext) {
 				Acu source = (Acu)obj;
-				gas = (Ea)source.gas.__getDeepCopy(GlobalContext);
+				gas = (FilledColorScheme)source.gas.__getDeepCopy(GlobalContext);
 				exo = (Ds)source.exo.__getDeepCopy(GlobalContext);
-				gat = (Ea)source.gat.__getDeepCopy(GlobalContext);
-				gau = (Ed)source.gau.__getDeepCopy(GlobalContext);
-				gav = (Ed)source.gav.__getDeepCopy(GlobalContext);
-				gaw = (Ea)source.gaw.__getDeepCopy(GlobalContext);
-				gax = (Ed)source.gax.__getDeepCopy(GlobalContext);
-				gay = (Ea)source.gay.__getDeepCopy(GlobalContext);
+				gat = (FilledColorScheme)source.gat.__getDeepCopy(GlobalContext);
+				gau = (ElementLook)source.gau.__getDeepCopy(GlobalContext);
+				gav = (ElementLook)source.gav.__getDeepCopy(GlobalContext);
+				gaw = (FilledColorScheme)source.gaw.__getDeepCopy(GlobalContext);
+				gax = (ElementLook)source.gax.__getDeepCopy(GlobalContext);
+				gay = (FilledColorScheme)source.gay.__getDeepCopy(GlobalContext);
 				ejg = source.ejg;
 				cxd = source.cxd;
 				ejh = source.ejh;
@@ -115,11 +115,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				result = (Ds)value.__getDeepCopy(GlobalContext);
 				return result;
 			}
-			public virtual Ea gbk(IGlobalContext GlobalContext) {
-				Ea result = new Ea(GlobalContext);
-				Ea value = new Ea(GlobalContext);
-				value = (Ea)gay.__getDeepCopy(GlobalContext);
-				result = (Ea)value.__getDeepCopy(GlobalContext);
+			public virtual FilledColorScheme gbk(IGlobalContext GlobalContext) {
+				FilledColorScheme result = new FilledColorScheme(GlobalContext);
+				FilledColorScheme value = new FilledColorScheme(GlobalContext);
+				value = (FilledColorScheme)gay.__getDeepCopy(GlobalContext);
+				result = (FilledColorScheme)value.__getDeepCopy(GlobalContext);
 				return result;
 			}
 			public virtual long gbl(IGlobalContext GlobalContext) {
@@ -136,51 +136,51 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				result = value &(long)4294967295;
 				return result;
 			}
-			public virtual Ed gbn(IGlobalContext GlobalContext) {
-				Ed result = new Ed(GlobalContext);
-				Ed value = new Ed(GlobalContext);
-				value = (Ed)gax.__getDeepCopy(GlobalContext);
-				result = (Ed)value.__getDeepCopy(GlobalContext);
+			public virtual ElementLook gbn(IGlobalContext GlobalContext) {
+				ElementLook result = new ElementLook(GlobalContext);
+				ElementLook value = new ElementLook(GlobalContext);
+				value = (ElementLook)gax.__getDeepCopy(GlobalContext);
+				result = (ElementLook)value.__getDeepCopy(GlobalContext);
 				return result;
 			}
 			public virtual void alb(IGlobalContext GlobalContext) {
 			}
-			public virtual Ea gbo(IGlobalContext GlobalContext) {
-				Ea result = new Ea(GlobalContext);
-				Ea value = new Ea(GlobalContext);
-				value = (Ea)gaw.__getDeepCopy(GlobalContext);
-				result = (Ea)value.__getDeepCopy(GlobalContext);
+			public virtual FilledColorScheme gbo(IGlobalContext GlobalContext) {
+				FilledColorScheme result = new FilledColorScheme(GlobalContext);
+				FilledColorScheme value = new FilledColorScheme(GlobalContext);
+				value = (FilledColorScheme)gaw.__getDeepCopy(GlobalContext);
+				result = (FilledColorScheme)value.__getDeepCopy(GlobalContext);
 				return result;
 			}
-			public virtual Ea gbp(IGlobalContext GlobalContext) {
-				Ea result = new Ea(GlobalContext);
-				Ea value = new Ea(GlobalContext);
-				value = (Ea)gas.__getDeepCopy(GlobalContext);
-				result = (Ea)value.__getDeepCopy(GlobalContext);
+			public virtual FilledColorScheme gbp(IGlobalContext GlobalContext) {
+				FilledColorScheme result = new FilledColorScheme(GlobalContext);
+				FilledColorScheme value = new FilledColorScheme(GlobalContext);
+				value = (FilledColorScheme)gas.__getDeepCopy(GlobalContext);
+				result = (FilledColorScheme)value.__getDeepCopy(GlobalContext);
 				return result;
 			}
-			public virtual Ed gbq(IGlobalContext GlobalContext) {
-				Ed result = new Ed(GlobalContext);
-				Ed value = new Ed(GlobalContext);
-				value = (Ed)gav.__getDeepCopy(GlobalContext);
-				result = (Ed)value.__getDeepCopy(GlobalContext);
+			public virtual ElementLook gbq(IGlobalContext GlobalContext) {
+				ElementLook result = new ElementLook(GlobalContext);
+				ElementLook value = new ElementLook(GlobalContext);
+				value = (ElementLook)gav.__getDeepCopy(GlobalContext);
+				result = (ElementLook)value.__getDeepCopy(GlobalContext);
 				return result;
 			}
 			/// <summary>
 			/// The result is a copy of gat with only agp replaced by the argument, cut to 32 bits.
 			/// gat itself is never modified.
 			/// </summary>
-			public virtual Ea gbr(long agp, IGlobalContext GlobalContext) {
-				Ea result = new Ea(GlobalContext);
-				result = (Ea)gat.__getDeepCopy(GlobalContext);
+			public virtual FilledColorScheme gbr(long agp, IGlobalContext GlobalContext) {
+				FilledColorScheme result = new FilledColorScheme(GlobalContext);
+				result = (FilledColorScheme)gat.__getDeepCopy(GlobalContext);
 				result.agp = agp &(long)4294967295;
 				return result;
 			}
-			public virtual Ed gbs(IGlobalContext GlobalContext) {
-				Ed result = new Ed(GlobalContext);
-				Ed value = new Ed(GlobalContext);
-				value = (Ed)gau.__getDeepCopy(GlobalContext);
-				result = (Ed)value.__getDeepCopy(GlobalContext);
+			public virtual ElementLook gbs(IGlobalContext GlobalContext) {
+				ElementLook result = new ElementLook(GlobalContext);
+				ElementLook value = new ElementLook(GlobalContext);
+				value = (ElementLook)gau.__getDeepCopy(GlobalContext);
+				result = (ElementLook)value.__getDeepCopy(GlobalContext);
 				return result;
 			}
 			public virtual long gbt(IGlobalContext GlobalContext) {

@@ -36,8 +36,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots qqo;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Mat qqp;
         public short qqq;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea nuw;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed nux;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme nuw;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook nux;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ij qqr;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Lli qqs;
         /// <summary>
@@ -80,8 +80,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             qqo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             qqp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Mat(GlobalContext);
             qqq = 0;
-            nuw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            nux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            nuw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            nux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             qqr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ij(GlobalContext);
             qqs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Lli(GlobalContext);
         }
@@ -132,8 +132,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             qqo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)source.qqo.__getDeepCopy(GlobalContext);
             qqp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Mat)source.qqp.__getDeepCopy(GlobalContext);
             qqq = source.qqq;
-            nuw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)source.nuw.__getDeepCopy(GlobalContext);
-            nux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)source.nux.__getDeepCopy(GlobalContext);
+            nuw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)source.nuw.__getDeepCopy(GlobalContext);
+            nux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)source.nux.__getDeepCopy(GlobalContext);
             qqr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ij)source.qqr.__getDeepCopy(GlobalContext);
             qqs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Lli)source.qqs.__getDeepCopy(GlobalContext);
         }

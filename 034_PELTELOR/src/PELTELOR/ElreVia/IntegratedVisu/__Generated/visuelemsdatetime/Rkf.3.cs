@@ -600,16 +600,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             En triangle = new En(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points;
             short size,left;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors;
             points = __Predefined.__ArrayCopy.__CREATE_1(new[] {3}, GlobalContext);
             points[0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             points[1] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             points[2] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             size = 0;
             left = 0;
-            lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-            colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+            colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             bounds.vf = this.rlw.Items[0].vf;
             bounds.vg = this.rlw.Items[0].vg;
             // Height comes from corners 1 and 2, width from corners 0 and 1, so rlw.ahu must hold

@@ -58,9 +58,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rlz;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea rma;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme rma;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed rmb;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook rmb;
         
         public int rmc;
         
@@ -171,8 +171,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.kai = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
             this.rly = false;
             this.rlz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            this.rma = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            this.rmb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            this.rma = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            this.rmb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             this.rmc = 0;
             this.rmd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             this.rme = false;
@@ -262,8 +262,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.kai = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)(__ref.kai.__getDeepCopy(GlobalContext)));
             this.rly = ((bool)(__ref.rly));
             this.rlz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__ref.rlz.__getDeepCopy(GlobalContext)));
-            this.rma = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(__ref.rma.__getDeepCopy(GlobalContext)));
-            this.rmb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(__ref.rmb.__getDeepCopy(GlobalContext)));
+            this.rma = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__ref.rma.__getDeepCopy(GlobalContext)));
+            this.rmb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(__ref.rmb.__getDeepCopy(GlobalContext)));
             this.rmc = ((int)(__ref.rmc));
             this.rmd.__MOVE(__ref.rmd);
             this.rme = ((bool)(__ref.rme));

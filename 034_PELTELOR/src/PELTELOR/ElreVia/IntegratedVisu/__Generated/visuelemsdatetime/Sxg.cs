@@ -8,8 +8,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 public class Sxg //yearwidth
   {
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg; //  VAR recentInfoStruct: Eh;  END_VAR 
-  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed qm; //  VAR recentLocalStruct: Ed;  END_VAR 
-  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea ahd; //  VAR cmpaabtn: Ea;  END_VAR 
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook qm; //  VAR recentLocalStruct: ElementLook;  END_VAR 
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme ahd; //  VAR cmpaabtn: FilledColorScheme;  END_VAR 
   public short sxh; //  VAR number: INT := 0;  END_VAR 
   public Sxg(IGlobalContext GlobalContext)
   { __GlobalContext f = (__GlobalContext) GlobalContext; arm(false, false, GlobalContext); }
@@ -17,8 +17,8 @@ public class Sxg //yearwidth
       {
     __GlobalContext f = (__GlobalContext)GlobalContext;
     rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
-    qm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-    ahd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+    qm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+    ahd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
     sxh = 0;
     }
   public virtual object __getDeepCopy(IGlobalContext GlobalContext)
@@ -33,8 +33,8 @@ public class Sxg //yearwidth
     {
     Sxg source = (Sxg) obj;
     rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)source.rg.__getDeepCopy(GlobalContext);
-    qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)source.qm.__getDeepCopy(GlobalContext);
-    ahd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)source.ahd.__getDeepCopy(GlobalContext);
+    qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)source.qm.__getDeepCopy(GlobalContext);
+    ahd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)source.ahd.__getDeepCopy(GlobalContext);
     sxh = source.sxh;
     }
   public virtual bool arm(bool crs,bool baj, IGlobalContext GlobalContext)

@@ -4,45 +4,45 @@ using PELTELOR.ElreVia.ConvertedIECCode;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
 	/// <summary>
-	/// Settings block for a date and time element. It is Ea and Ed colour and layout objects plus
+	/// Settings block for a date and time element. It is FilledColorScheme and ElementLook colour and layout objects plus
 	/// 32-bit colour words stored in long fields. Initialize fills it for a visual style, and the
 	/// accessors hand it out.
 	/// </summary>
 	public class Ttc
 	{
 		public short axi;
-		public __Generated.visuelembase.Ea qlk;
-		public __Generated.visuelembase.Ea ttd;
-		public __Generated.visuelembase.Ea tte;
-		public __Generated.visuelembase.Ea hnu;
-		public __Generated.visuelembase.Ea ttf;
-		public __Generated.visuelembase.Ea ttg;
-		public __Generated.visuelembase.Ea tth;
+		public __Generated.visuelembase.FilledColorScheme qlk;
+		public __Generated.visuelembase.FilledColorScheme ttd;
+		public __Generated.visuelembase.FilledColorScheme tte;
+		public __Generated.visuelembase.FilledColorScheme hnu;
+		public __Generated.visuelembase.FilledColorScheme ttf;
+		public __Generated.visuelembase.FilledColorScheme ttg;
+		public __Generated.visuelembase.FilledColorScheme tth;
 		public long tti;
-		public __Generated.visuelembase.Ea ttj;
+		public __Generated.visuelembase.FilledColorScheme ttj;
 		public long ttk;
-		public __Generated.visuelembase.Ea ttl;
+		public __Generated.visuelembase.FilledColorScheme ttl;
 		public long ttm;
-		public __Generated.visuelembase.Ea ttn;
-		public __Generated.visuelembase.Ea tto;
-		public __Generated.visuelembase.Ea ttp;
-		public __Generated.visuelembase.Ea ttq;
-		public __Generated.visuelembase.Ea ttr;
-		public __Generated.visuelembase.Ea tts;
-		public __Generated.visuelembase.Ed ttt;
-		public __Generated.visuelembase.Ed ttu;
-		public __Generated.visuelembase.Ed qll;
-		public __Generated.visuelembase.Ed ttv;
-		public __Generated.visuelembase.Ed ttw;
-		public __Generated.visuelembase.Ed ttx;
-		public __Generated.visuelembase.Ed tty;
-		public __Generated.visuelembase.Ed ttz;
-		public __Generated.visuelembase.Ed tua;
+		public __Generated.visuelembase.FilledColorScheme ttn;
+		public __Generated.visuelembase.FilledColorScheme tto;
+		public __Generated.visuelembase.FilledColorScheme ttp;
+		public __Generated.visuelembase.FilledColorScheme ttq;
+		public __Generated.visuelembase.FilledColorScheme ttr;
+		public __Generated.visuelembase.FilledColorScheme tts;
+		public __Generated.visuelembase.ElementLook ttt;
+		public __Generated.visuelembase.ElementLook ttu;
+		public __Generated.visuelembase.ElementLook qll;
+		public __Generated.visuelembase.ElementLook ttv;
+		public __Generated.visuelembase.ElementLook ttw;
+		public __Generated.visuelembase.ElementLook ttx;
+		public __Generated.visuelembase.ElementLook tty;
+		public __Generated.visuelembase.ElementLook ttz;
+		public __Generated.visuelembase.ElementLook tua;
 		public long tub;
 		public long hnq;
 		public long mme;
 		/// <summary>
-		/// The constructor runs arm, which runs __init, so every Ea and Ed field is non-null right
+		/// The constructor runs arm, which runs __init, so every FilledColorScheme and ElementLook field is non-null right
 		/// after construction.
 		/// </summary>
 		public Ttc(IGlobalContext GlobalContext)
@@ -52,40 +52,40 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		}
 		
 		/// <summary>
-		/// Resets every field to zero and creates fresh Ea and Ed objects. After this call, no
+		/// Resets every field to zero and creates fresh FilledColorScheme and ElementLook objects. After this call, no
 		/// object is shared with any earlier state of this instance.
 		/// </summary>
 		public virtual void __init(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __getter = (__GlobalContext) GlobalContext;
 			this.axi = (System.Int16) (0);
-			this.qlk = new __Generated.visuelembase.Ea(GlobalContext);
-			this.ttd = new __Generated.visuelembase.Ea(GlobalContext);
-			this.tte = new __Generated.visuelembase.Ea(GlobalContext);
-			this.hnu = new __Generated.visuelembase.Ea(GlobalContext);
-			this.ttf = new __Generated.visuelembase.Ea(GlobalContext);
-			this.ttg = new __Generated.visuelembase.Ea(GlobalContext);
-			this.tth = new __Generated.visuelembase.Ea(GlobalContext);
+			this.qlk = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.ttd = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.tte = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.hnu = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.ttf = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.ttg = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.tth = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
 			this.tti = (System.Int64) (0L);
-			this.ttj = new __Generated.visuelembase.Ea(GlobalContext);
+			this.ttj = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
 			this.ttk = (System.Int64) (0L);
-			this.ttl = new __Generated.visuelembase.Ea(GlobalContext);
+			this.ttl = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
 			this.ttm = (System.Int64) (0L);
-			this.ttn = new __Generated.visuelembase.Ea(GlobalContext);
-			this.tto = new __Generated.visuelembase.Ea(GlobalContext);
-			this.ttp = new __Generated.visuelembase.Ea(GlobalContext);
-			this.ttq = new __Generated.visuelembase.Ea(GlobalContext);
-			this.ttr = new __Generated.visuelembase.Ea(GlobalContext);
-			this.tts = new __Generated.visuelembase.Ea(GlobalContext);
-			this.ttt = new __Generated.visuelembase.Ed(GlobalContext);
-			this.ttu = new __Generated.visuelembase.Ed(GlobalContext);
-			this.qll = new __Generated.visuelembase.Ed(GlobalContext);
-			this.ttv = new __Generated.visuelembase.Ed(GlobalContext);
-			this.ttw = new __Generated.visuelembase.Ed(GlobalContext);
-			this.ttx = new __Generated.visuelembase.Ed(GlobalContext);
-			this.tty = new __Generated.visuelembase.Ed(GlobalContext);
-			this.ttz = new __Generated.visuelembase.Ed(GlobalContext);
-			this.tua = new __Generated.visuelembase.Ed(GlobalContext);
+			this.ttn = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.tto = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.ttp = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.ttq = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.ttr = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.tts = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.ttt = new __Generated.visuelembase.ElementLook(GlobalContext);
+			this.ttu = new __Generated.visuelembase.ElementLook(GlobalContext);
+			this.qll = new __Generated.visuelembase.ElementLook(GlobalContext);
+			this.ttv = new __Generated.visuelembase.ElementLook(GlobalContext);
+			this.ttw = new __Generated.visuelembase.ElementLook(GlobalContext);
+			this.ttx = new __Generated.visuelembase.ElementLook(GlobalContext);
+			this.tty = new __Generated.visuelembase.ElementLook(GlobalContext);
+			this.ttz = new __Generated.visuelembase.ElementLook(GlobalContext);
+			this.tua = new __Generated.visuelembase.ElementLook(GlobalContext);
 			this.tub = (System.Int64) (0L);
 			this.hnq = (System.Int64) (0L);
 			this.mme = (System.Int64) (0L);
@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		
 		/// <summary>
 		/// The copy is built through the constructor, so it is fully initialised before __MOVE
-		/// overwrites it. The copy shares no Ea or Ed objects with this instance.
+		/// overwrites it. The copy shares no FilledColorScheme or ElementLook objects with this instance.
 		/// </summary>
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
 		{
@@ -104,41 +104,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		}
 		
 		/// <summary>
-		/// Copies numeric fields by value and deep-copies each Ea and Ed, so later changes to the
-		/// source never reach this instance. obj must be a Ttc or the cast throws. A null Ea or Ed
+		/// Copies numeric fields by value and deep-copies each FilledColorScheme and ElementLook, so later changes to the
+		/// source never reach this instance. obj must be a Ttc or the cast throws. A null FilledColorScheme or ElementLook
 		/// in the source makes the call throw.
 		/// </summary>
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
 		{
 			__Generated.visuelemsdatetime.Ttc __mv_var = (__Generated.visuelemsdatetime.Ttc) obj;
 			this.axi = (System.Int16) (__mv_var.axi);
-			this.qlk = (__Generated.visuelembase.Ea) (__mv_var.qlk.__getDeepCopy(GlobalContext));
-			this.ttd = (__Generated.visuelembase.Ea) (__mv_var.ttd.__getDeepCopy(GlobalContext));
-			this.tte = (__Generated.visuelembase.Ea) (__mv_var.tte.__getDeepCopy(GlobalContext));
-			this.hnu = (__Generated.visuelembase.Ea) (__mv_var.hnu.__getDeepCopy(GlobalContext));
-			this.ttf = (__Generated.visuelembase.Ea) (__mv_var.ttf.__getDeepCopy(GlobalContext));
-			this.ttg = (__Generated.visuelembase.Ea) (__mv_var.ttg.__getDeepCopy(GlobalContext));
-			this.tth = (__Generated.visuelembase.Ea) (__mv_var.tth.__getDeepCopy(GlobalContext));
+			this.qlk = (__Generated.visuelembase.FilledColorScheme) (__mv_var.qlk.__getDeepCopy(GlobalContext));
+			this.ttd = (__Generated.visuelembase.FilledColorScheme) (__mv_var.ttd.__getDeepCopy(GlobalContext));
+			this.tte = (__Generated.visuelembase.FilledColorScheme) (__mv_var.tte.__getDeepCopy(GlobalContext));
+			this.hnu = (__Generated.visuelembase.FilledColorScheme) (__mv_var.hnu.__getDeepCopy(GlobalContext));
+			this.ttf = (__Generated.visuelembase.FilledColorScheme) (__mv_var.ttf.__getDeepCopy(GlobalContext));
+			this.ttg = (__Generated.visuelembase.FilledColorScheme) (__mv_var.ttg.__getDeepCopy(GlobalContext));
+			this.tth = (__Generated.visuelembase.FilledColorScheme) (__mv_var.tth.__getDeepCopy(GlobalContext));
 			this.tti = (System.Int64) (__mv_var.tti);
-			this.ttj = (__Generated.visuelembase.Ea) (__mv_var.ttj.__getDeepCopy(GlobalContext));
+			this.ttj = (__Generated.visuelembase.FilledColorScheme) (__mv_var.ttj.__getDeepCopy(GlobalContext));
 			this.ttk = (System.Int64) (__mv_var.ttk);
-			this.ttl = (__Generated.visuelembase.Ea) (__mv_var.ttl.__getDeepCopy(GlobalContext));
+			this.ttl = (__Generated.visuelembase.FilledColorScheme) (__mv_var.ttl.__getDeepCopy(GlobalContext));
 			this.ttm = (System.Int64) (__mv_var.ttm);
-			this.ttn = (__Generated.visuelembase.Ea) (__mv_var.ttn.__getDeepCopy(GlobalContext));
-			this.tto = (__Generated.visuelembase.Ea) (__mv_var.tto.__getDeepCopy(GlobalContext));
-			this.ttp = (__Generated.visuelembase.Ea) (__mv_var.ttp.__getDeepCopy(GlobalContext));
-			this.ttq = (__Generated.visuelembase.Ea) (__mv_var.ttq.__getDeepCopy(GlobalContext));
-			this.ttr = (__Generated.visuelembase.Ea) (__mv_var.ttr.__getDeepCopy(GlobalContext));
-			this.tts = (__Generated.visuelembase.Ea) (__mv_var.tts.__getDeepCopy(GlobalContext));
-			this.ttt = (__Generated.visuelembase.Ed) (__mv_var.ttt.__getDeepCopy(GlobalContext));
-			this.ttu = (__Generated.visuelembase.Ed) (__mv_var.ttu.__getDeepCopy(GlobalContext));
-			this.qll = (__Generated.visuelembase.Ed) (__mv_var.qll.__getDeepCopy(GlobalContext));
-			this.ttv = (__Generated.visuelembase.Ed) (__mv_var.ttv.__getDeepCopy(GlobalContext));
-			this.ttw = (__Generated.visuelembase.Ed) (__mv_var.ttw.__getDeepCopy(GlobalContext));
-			this.ttx = (__Generated.visuelembase.Ed) (__mv_var.ttx.__getDeepCopy(GlobalContext));
-			this.tty = (__Generated.visuelembase.Ed) (__mv_var.tty.__getDeepCopy(GlobalContext));
-			this.ttz = (__Generated.visuelembase.Ed) (__mv_var.ttz.__getDeepCopy(GlobalContext));
-			this.tua = (__Generated.visuelembase.Ed) (__mv_var.tua.__getDeepCopy(GlobalContext));
+			this.ttn = (__Generated.visuelembase.FilledColorScheme) (__mv_var.ttn.__getDeepCopy(GlobalContext));
+			this.tto = (__Generated.visuelembase.FilledColorScheme) (__mv_var.tto.__getDeepCopy(GlobalContext));
+			this.ttp = (__Generated.visuelembase.FilledColorScheme) (__mv_var.ttp.__getDeepCopy(GlobalContext));
+			this.ttq = (__Generated.visuelembase.FilledColorScheme) (__mv_var.ttq.__getDeepCopy(GlobalContext));
+			this.ttr = (__Generated.visuelembase.FilledColorScheme) (__mv_var.ttr.__getDeepCopy(GlobalContext));
+			this.tts = (__Generated.visuelembase.FilledColorScheme) (__mv_var.tts.__getDeepCopy(GlobalContext));
+			this.ttt = (__Generated.visuelembase.ElementLook) (__mv_var.ttt.__getDeepCopy(GlobalContext));
+			this.ttu = (__Generated.visuelembase.ElementLook) (__mv_var.ttu.__getDeepCopy(GlobalContext));
+			this.qll = (__Generated.visuelembase.ElementLook) (__mv_var.qll.__getDeepCopy(GlobalContext));
+			this.ttv = (__Generated.visuelembase.ElementLook) (__mv_var.ttv.__getDeepCopy(GlobalContext));
+			this.ttw = (__Generated.visuelembase.ElementLook) (__mv_var.ttw.__getDeepCopy(GlobalContext));
+			this.ttx = (__Generated.visuelembase.ElementLook) (__mv_var.ttx.__getDeepCopy(GlobalContext));
+			this.tty = (__Generated.visuelembase.ElementLook) (__mv_var.tty.__getDeepCopy(GlobalContext));
+			this.ttz = (__Generated.visuelembase.ElementLook) (__mv_var.ttz.__getDeepCopy(GlobalContext));
+			this.tua = (__Generated.visuelembase.ElementLook) (__mv_var.tua.__getDeepCopy(GlobalContext));
 			this.tub = (System.Int64) (__mv_var.tub);
 			this.hnq = (System.Int64) (__mv_var.hnq);
 			this.mme = (System.Int64) (__mv_var.mme);
@@ -159,10 +159,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// Returns the live ttj object, not a copy. Changes the caller makes show up in this
 		/// instance.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ea tvd(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme tvd(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = null;
-			__Generated.visuelembase.Ea value = null;
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = null;
+			__Generated.visuelembase.FilledColorScheme value = null;
 			value = this.ttj;
 			__tmp_ret = value;
 			return __tmp_ret;
@@ -172,31 +172,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// Returns an independent copy of ttu. The value is copied twice, so the caller can change
 		/// it freely.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ed tve(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.ElementLook tve(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ed __tmp_ret = new __Generated.visuelembase.Ed(GlobalContext);
-			__Generated.visuelembase.Ed value = new __Generated.visuelembase.Ed(GlobalContext);
-			value = (__Generated.visuelembase.Ed) (this.ttu.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ed) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.ElementLook __tmp_ret = new __Generated.visuelembase.ElementLook(GlobalContext);
+			__Generated.visuelembase.ElementLook value = new __Generated.visuelembase.ElementLook(GlobalContext);
+			value = (__Generated.visuelembase.ElementLook) (this.ttu.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.ElementLook) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ea tvf(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme tvf(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = new __Generated.visuelembase.Ea(GlobalContext);
-			__Generated.visuelembase.Ea value = new __Generated.visuelembase.Ea(GlobalContext);
-			value = (__Generated.visuelembase.Ea) (this.ttf.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ea) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme value = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			value = (__Generated.visuelembase.FilledColorScheme) (this.ttf.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.FilledColorScheme) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
 		/// <summary>
 		/// Returns the live tua object. The caller shares it with this instance.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ed tvg(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.ElementLook tvg(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ed __tmp_ret = null;
-			__Generated.visuelembase.Ed value = null;
+			__Generated.visuelembase.ElementLook __tmp_ret = null;
+			__Generated.visuelembase.ElementLook value = null;
 			value = this.tua;
 			__tmp_ret = value;
 			return __tmp_ret;
@@ -205,48 +205,48 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// <summary>
 		/// Returns the live ttp object, so changes made by the caller affect this element.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ea tvh(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme tvh(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = null;
-			__Generated.visuelembase.Ea value = null;
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = null;
+			__Generated.visuelembase.FilledColorScheme value = null;
 			value = this.ttp;
 			__tmp_ret = value;
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ea tvi(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme tvi(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = new __Generated.visuelembase.Ea(GlobalContext);
-			__Generated.visuelembase.Ea value = new __Generated.visuelembase.Ea(GlobalContext);
-			value = (__Generated.visuelembase.Ea) (this.ttr.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ea) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme value = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			value = (__Generated.visuelembase.FilledColorScheme) (this.ttr.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.FilledColorScheme) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ed tvj(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.ElementLook tvj(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ed __tmp_ret = new __Generated.visuelembase.Ed(GlobalContext);
-			__Generated.visuelembase.Ed value = new __Generated.visuelembase.Ed(GlobalContext);
-			value = (__Generated.visuelembase.Ed) (this.ttw.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ed) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.ElementLook __tmp_ret = new __Generated.visuelembase.ElementLook(GlobalContext);
+			__Generated.visuelembase.ElementLook value = new __Generated.visuelembase.ElementLook(GlobalContext);
+			value = (__Generated.visuelembase.ElementLook) (this.ttw.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.ElementLook) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ea tvk(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme tvk(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = new __Generated.visuelembase.Ea(GlobalContext);
-			__Generated.visuelembase.Ea value = new __Generated.visuelembase.Ea(GlobalContext);
-			value = (__Generated.visuelembase.Ea) (this.ttd.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ea) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme value = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			value = (__Generated.visuelembase.FilledColorScheme) (this.ttd.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.FilledColorScheme) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ea tvl(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme tvl(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = new __Generated.visuelembase.Ea(GlobalContext);
-			__Generated.visuelembase.Ea value = new __Generated.visuelembase.Ea(GlobalContext);
-			value = (__Generated.visuelembase.Ea) (this.tts.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ea) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme value = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			value = (__Generated.visuelembase.FilledColorScheme) (this.tts.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.FilledColorScheme) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
@@ -270,21 +270,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// <summary>
 		/// Returns the live tto object rather than a copy.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ea tvn(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme tvn(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = null;
-			__Generated.visuelembase.Ea value = null;
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = null;
+			__Generated.visuelembase.FilledColorScheme value = null;
 			value = this.tto;
 			__tmp_ret = value;
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ea tvo(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme tvo(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = new __Generated.visuelembase.Ea(GlobalContext);
-			__Generated.visuelembase.Ea value = new __Generated.visuelembase.Ea(GlobalContext);
-			value = (__Generated.visuelembase.Ea) (this.hnu.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ea) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme value = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			value = (__Generated.visuelembase.FilledColorScheme) (this.hnu.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.FilledColorScheme) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
@@ -322,33 +322,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ea qlo(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme qlo(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = new __Generated.visuelembase.Ea(GlobalContext);
-			__Generated.visuelembase.Ea value = new __Generated.visuelembase.Ea(GlobalContext);
-			value = (__Generated.visuelembase.Ea) (this.qlk.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ea) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme value = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			value = (__Generated.visuelembase.FilledColorScheme) (this.qlk.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.FilledColorScheme) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ed tvr(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.ElementLook tvr(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ed __tmp_ret = null;
-			__Generated.visuelembase.Ed value = null;
+			__Generated.visuelembase.ElementLook __tmp_ret = null;
+			__Generated.visuelembase.ElementLook value = null;
 			value = this.tty;
 			__tmp_ret = value;
 			return __tmp_ret;
 		}
 		
 		/// <summary>
-		/// Returns a new default Ed. It is built from a fresh object and never from a field of this
+		/// Returns a new default ElementLook. It is built from a fresh object and never from a field of this
 		/// instance.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ed tvs(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.ElementLook tvs(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ed __tmp_ret = new __Generated.visuelembase.Ed(GlobalContext);
-			__Generated.visuelembase.Ed value = new __Generated.visuelembase.Ed(GlobalContext);
-			__tmp_ret = (__Generated.visuelembase.Ed) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.ElementLook __tmp_ret = new __Generated.visuelembase.ElementLook(GlobalContext);
+			__Generated.visuelembase.ElementLook value = new __Generated.visuelembase.ElementLook(GlobalContext);
+			__tmp_ret = (__Generated.visuelembase.ElementLook) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
@@ -543,14 +543,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.tth.qv = (System.Int64) ((__getter.Visuelembase.E.apx) & (System.Int64) (4294967295L));
 			this.tth.agp = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
 			// tti, ttk and ttm are plain 32-bit colour values. ttj and ttl take the same values as
-			// tti and ttk, so the paired Ea fields stay in step.
+			// tti and ttk, so the paired FilledColorScheme fields stay in step.
 			this.tti = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
 			this.ttj.qv = (System.Int64) ((this.tti) & (System.Int64) (4294967295L));
 			this.ttk = (System.Int64) ((__getter.Visuelembase.E.apx) & (System.Int64) (4294967295L));
 			this.ttl.qv = (System.Int64) ((this.ttk) & (System.Int64) (4294967295L));
 			this.ttm = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
 			this.tts.qv = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
-			// The Ed settings below are fixed values for each slot. Only ttt has agx set to 2. ttv
+			// The ElementLook settings below are fixed values for each slot. Only ttt has agx set to 2. ttv
 			// is not assigned here and keeps its values from __init.
 			this.ttt.vi = (System.Int32) (1);
 			this.ttt.agw = (System.Int64) (1L);
@@ -583,10 +583,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// <summary>
 		/// Returns the live ttx object rather than a copy.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ed tvt(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.ElementLook tvt(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ed __tmp_ret = null;
-			__Generated.visuelembase.Ed value = null;
+			__Generated.visuelembase.ElementLook __tmp_ret = null;
+			__Generated.visuelembase.ElementLook value = null;
 			value = this.ttx;
 			__tmp_ret = value;
 			return __tmp_ret;
@@ -595,31 +595,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// <summary>
 		/// Returns the live ttz object rather than a copy.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ed tvu(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.ElementLook tvu(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ed __tmp_ret = null;
-			__Generated.visuelembase.Ed value = null;
+			__Generated.visuelembase.ElementLook __tmp_ret = null;
+			__Generated.visuelembase.ElementLook value = null;
 			value = this.ttz;
 			__tmp_ret = value;
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ea tvv(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme tvv(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = new __Generated.visuelembase.Ea(GlobalContext);
-			__Generated.visuelembase.Ea value = new __Generated.visuelembase.Ea(GlobalContext);
-			value = (__Generated.visuelembase.Ea) (this.tth.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ea) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme value = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			value = (__Generated.visuelembase.FilledColorScheme) (this.tth.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.FilledColorScheme) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
 		/// <summary>
 		/// Returns the live ttl object rather than a copy.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ea tvw(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme tvw(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = null;
-			__Generated.visuelembase.Ea value = null;
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = null;
+			__Generated.visuelembase.FilledColorScheme value = null;
 			value = this.ttl;
 			__tmp_ret = value;
 			return __tmp_ret;
@@ -634,61 +634,61 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ed tvy(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.ElementLook tvy(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ed __tmp_ret = new __Generated.visuelembase.Ed(GlobalContext);
-			__Generated.visuelembase.Ed value = new __Generated.visuelembase.Ed(GlobalContext);
-			value = (__Generated.visuelembase.Ed) (this.ttv.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ed) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.ElementLook __tmp_ret = new __Generated.visuelembase.ElementLook(GlobalContext);
+			__Generated.visuelembase.ElementLook value = new __Generated.visuelembase.ElementLook(GlobalContext);
+			value = (__Generated.visuelembase.ElementLook) (this.ttv.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.ElementLook) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ed qlp(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.ElementLook qlp(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ed __tmp_ret = new __Generated.visuelembase.Ed(GlobalContext);
-			__Generated.visuelembase.Ed value = new __Generated.visuelembase.Ed(GlobalContext);
-			value = (__Generated.visuelembase.Ed) (this.qll.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ed) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.ElementLook __tmp_ret = new __Generated.visuelembase.ElementLook(GlobalContext);
+			__Generated.visuelembase.ElementLook value = new __Generated.visuelembase.ElementLook(GlobalContext);
+			value = (__Generated.visuelembase.ElementLook) (this.qll.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.ElementLook) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ea tvz(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme tvz(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = new __Generated.visuelembase.Ea(GlobalContext);
-			__Generated.visuelembase.Ea value = new __Generated.visuelembase.Ea(GlobalContext);
-			value = (__Generated.visuelembase.Ea) (this.tte.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ea) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme value = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			value = (__Generated.visuelembase.FilledColorScheme) (this.tte.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.FilledColorScheme) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
 		/// <summary>
 		/// Returns the live ttn object rather than a copy.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ea twa(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme twa(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = null;
-			__Generated.visuelembase.Ea value = null;
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = null;
+			__Generated.visuelembase.FilledColorScheme value = null;
 			value = this.ttn;
 			__tmp_ret = value;
 			return __tmp_ret;
 		}
 		
-		public virtual __Generated.visuelembase.Ed twb(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.ElementLook twb(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ed __tmp_ret = new __Generated.visuelembase.Ed(GlobalContext);
-			__Generated.visuelembase.Ed value = new __Generated.visuelembase.Ed(GlobalContext);
-			value = (__Generated.visuelembase.Ed) (this.ttt.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ed) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.ElementLook __tmp_ret = new __Generated.visuelembase.ElementLook(GlobalContext);
+			__Generated.visuelembase.ElementLook value = new __Generated.visuelembase.ElementLook(GlobalContext);
+			value = (__Generated.visuelembase.ElementLook) (this.ttt.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.ElementLook) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 		
 		/// <summary>
 		/// Returns the live ttq object rather than a copy.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ea twc(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme twc(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = null;
-			__Generated.visuelembase.Ea value = null;
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = null;
+			__Generated.visuelembase.FilledColorScheme value = null;
 			value = this.ttq;
 			__tmp_ret = value;
 			return __tmp_ret;
@@ -698,12 +698,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// Returns an independent copy of ttg, so the caller cannot change this element's colours
 		/// through it.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ea twd(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme twd(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea __tmp_ret = new __Generated.visuelembase.Ea(GlobalContext);
-			__Generated.visuelembase.Ea value = new __Generated.visuelembase.Ea(GlobalContext);
-			value = (__Generated.visuelembase.Ea) (this.ttg.__getDeepCopy(GlobalContext));
-			__tmp_ret = (__Generated.visuelembase.Ea) (value.__getDeepCopy(GlobalContext));
+			__Generated.visuelembase.FilledColorScheme __tmp_ret = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme value = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			value = (__Generated.visuelembase.FilledColorScheme) (this.ttg.__getDeepCopy(GlobalContext));
+			__tmp_ret = (__Generated.visuelembase.FilledColorScheme) (value.__getDeepCopy(GlobalContext));
 			return __tmp_ret;
 		}
 	}

@@ -114,8 +114,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext g = (__GlobalContext)GlobalContext;
             short field = 0;
-            Ed textFormat = new Ed(GlobalContext);
-            Ea textColors = new Ea(GlobalContext);
+            ElementLook textFormat = new ElementLook(GlobalContext);
+            FilledColorScheme textColors = new FilledColorScheme(GlobalContext);
             Urc style = new Urc(GlobalContext);
             VisuRectangle clip = new VisuRectangle(GlobalContext);
             ChildSlots messageRect = new ChildSlots(GlobalContext);
@@ -271,14 +271,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         ///         <b>Paint a single time element.</b>
         ///     </para>
         /// </summary>
-        public virtual bool acc(Du ux, Ea @add, Ed ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+        public virtual bool acc(Du ux, FilledColorScheme @add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
         {
             __GlobalContext g = (__GlobalContext)GlobalContext;
 
             // Deep copies leave the caller's color and format objects unchanged, including when
             // they are stored for deferred drawing.
-            @add = (Ea)(@add).__getDeepCopy(GlobalContext);
-            ade = (Ed)(ade).__getDeepCopy(GlobalContext);
+            @add = (FilledColorScheme)(@add).__getDeepCopy(GlobalContext);
+            ade = (ElementLook)(ade).__getDeepCopy(GlobalContext);
             bool ret = default(bool);
             ChildSlots hitRect = new ChildSlots(GlobalContext);
             ChildSlots drawRect = new ChildSlots(GlobalContext);
@@ -309,8 +309,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     this.utt = true;
                     this.utu = (ChildSlots)(drawRect).__getDeepCopy(GlobalContext);
-                    this.utv = (Ea)(@add).__getDeepCopy(GlobalContext);
-                    this.utw = (Ed)(ade).__getDeepCopy(GlobalContext);
+                    this.utv = (FilledColorScheme)(@add).__getDeepCopy(GlobalContext);
+                    this.utw = (ElementLook)(ade).__getDeepCopy(GlobalContext);
                     return ret;
                 }
 

@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public virtual void jtg(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            Ea colors = new Ea(GlobalContext);
+            FilledColorScheme colors = new FilledColorScheme(GlobalContext);
             Int16 drawState = (Int16)0;
             // Without zl the normal colours are always used; with zl, the colours follow bit uyd
             // of usz.
@@ -561,10 +561,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 index = (Int16)(index + 1);
             }
         } // uxu
-        public virtual Ea uxv(Boolean highlighted, IGlobalContext GlobalContext)
+        public virtual FilledColorScheme uxv(Boolean highlighted, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            Ea colors = new Ea(GlobalContext);
+            FilledColorScheme colors = new FilledColorScheme(GlobalContext);
             Int64 color = (Int64)0;
             if (highlighted)
             {

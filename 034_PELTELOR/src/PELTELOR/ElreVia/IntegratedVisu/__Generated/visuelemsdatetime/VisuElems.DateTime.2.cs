@@ -162,8 +162,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext __globalcontext	 =(__GlobalContext)GlobalContext;
 			short index = default(short);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fillStyle= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillStyle= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			Rkl style= new Rkl(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clip = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots messageRect= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
@@ -356,8 +356,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 		public virtual bool acc(
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du				ux,
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea						 	add,
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed						 	ade,
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme						 	add,
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook						 	ade,
 					short							 	adf,
 					short							 	adc,
 					long							 	wa,
@@ -366,8 +366,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext __globalcontext	 =(__GlobalContext)GlobalContext;
 			// Both style arguments are deep-copied, so the caller's objects are never changed.
 			// Later copies into rma and rmb are taken from these.
-			add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)add.__getDeepCopy(GlobalContext);
-			ade = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
+			add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)add.__getDeepCopy(GlobalContext);
+			ade = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
 			bool	 handled = default(bool);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots frameArea= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
@@ -393,8 +393,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				rly = true;
 				rlz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frameArea.__getDeepCopy(GlobalContext);
-				rma = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)add.__getDeepCopy(GlobalContext);
-				rmb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
+				rma = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)add.__getDeepCopy(GlobalContext);
+				rmb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
 			}//END_IF
 			else 
 			{

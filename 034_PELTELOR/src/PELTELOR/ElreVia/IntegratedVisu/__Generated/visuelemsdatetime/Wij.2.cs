@@ -83,8 +83,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] subPoints;
 			short arrowSize;
 			short arrowLeft;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineAttributes;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineAttributes;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots focusPolygon;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo focusRect;
 			sub = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
@@ -95,8 +95,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			subPoints[2] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			arrowSize = (short)0;
 			arrowLeft = (short)0;
-			lineAttributes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+			lineAttributes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			focusPolygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			focusRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
 			sub.vf = this.wlg.ahu[(int)0].vf;

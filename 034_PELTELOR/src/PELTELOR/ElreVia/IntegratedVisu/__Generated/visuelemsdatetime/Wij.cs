@@ -179,9 +179,9 @@ return result;}
 /// (x1,y2). The frame is then drawn, or deferred when the calendar is open and no field is
 /// selected.
 /// </summary>
-public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea @add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed ade, short adf, short adc, long wa, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
-@add=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)@add.__getDeepCopy(GlobalContext);
-ade=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
+public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme @add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
+@add=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)@add.__getDeepCopy(GlobalContext);
+ade=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
 bool result=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots frame=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots frameCopy=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
@@ -204,8 +204,8 @@ __globalContext__.Visuelembase.Bi(frameCopy, adf, adf, adf, adf, GlobalContext);
 if (win.kzl.baq & wnd(GlobalContext) & vym.wkx==-1){
 wli=true;
 wlj=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frameCopy.__getDeepCopy(GlobalContext);
-wlk=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)@add.__getDeepCopy(GlobalContext);
-wll=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
+wlk=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)@add.__getDeepCopy(GlobalContext);
+wll=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
 return result;}
 if (ux.afp[(int)ux.afv]==0){
 calendarRect=__globalContext__.Visuelembase.Cg(wlg, GlobalContext);

@@ -80,8 +80,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
     public class FramedArea
     {
         public Eh Area;
-        public Ed Style;
-        public Ea Font;
+        public ElementLook Style;
+        public FilledColorScheme Font;
         public short Index;
 
         public FramedArea(IGlobalContext GlobalContext)
@@ -96,8 +96,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __globalPackage;
             __globalPackage = (__GlobalContext) GlobalContext;
             Area = new Eh(GlobalContext);
-            Style = new Ed(GlobalContext);
-            Font = new Ea(GlobalContext);
+            Style = new ElementLook(GlobalContext);
+            Font = new FilledColorScheme(GlobalContext);
             Index = 0;
         }
 
@@ -120,8 +120,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             FramedArea source;
             source = (FramedArea) obj;
             Area = (Eh) source.Area.__getDeepCopy(GlobalContext);
-            Style = (Ed) source.Style.__getDeepCopy(GlobalContext);
-            Font = (Ea) source.Font.__getDeepCopy(GlobalContext);
+            Style = (ElementLook) source.Style.__getDeepCopy(GlobalContext);
+            Font = (FilledColorScheme) source.Font.__getDeepCopy(GlobalContext);
             Index = source.Index;
         }
 

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public  Eg 				dtw;
 		public  Ef 				dub;
 		public  ClientData2 				ami;
-		public  Ea 				gbb;
+		public  FilledColorScheme 				gbb;
 		public  Gt 				gbc;
 		public  Gt 				gbd;
 		public  short 				gbe;
@@ -81,8 +81,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public  short 				gft;
 		public  ChildSlots 				amh;
 		public  Ey 				dvu;
-		public  Ea 				dth;
-		public  Ed 				dtg;
+		public  FilledColorScheme 				dth;
+		public  ElementLook 				dtg;
 		public  Ef 				dvv;
 		public  bool				gfu;
 		public virtual void __init(IGlobalContext GlobalContext){
@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				dtw=new Eg(GlobalContext);
 				dub=new Ef(GlobalContext);
 				ami=((ClientData2)null);
-				gbb=new Ea(GlobalContext);
+				gbb=new FilledColorScheme(GlobalContext);
 				gbc=new Gt(GlobalContext);
 				gbd=new Gt(GlobalContext);
 				gbe=((short)(0));
@@ -158,8 +158,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gft=((short)(0));
 				amh=new ChildSlots(GlobalContext);
 				dvu=new Ey(GlobalContext);
-				dth=new Ea(GlobalContext);
-				dtg=new Ed(GlobalContext);
+				dth=new FilledColorScheme(GlobalContext);
+				dtg=new ElementLook(GlobalContext);
 				dvv=new Ef(GlobalContext);
 				gfu=((bool)(false));
 			}
@@ -182,7 +182,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				dtw=(Eg)h1.dtw.__getDeepCopy(GlobalContext);
 				dub=(Ef)h1.dub.__getDeepCopy(GlobalContext);
 				ami=((ClientData2)h1.ami);
-				gbb=(Ea)h1.gbb.__getDeepCopy(GlobalContext);
+				gbb=(FilledColorScheme)h1.gbb.__getDeepCopy(GlobalContext);
 				gbc=(Gt)h1.gbc.__getDeepCopy(GlobalContext);
 				gbd=(Gt)h1.gbd.__getDeepCopy(GlobalContext);
 				gbe=((short)(h1.gbe));
@@ -247,8 +247,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gft=((short)(h1.gft));
 				amh=(ChildSlots)h1.amh.__getDeepCopy(GlobalContext);
 				dvu=(Ey)h1.dvu.__getDeepCopy(GlobalContext);
-				dth=(Ea)h1.dth.__getDeepCopy(GlobalContext);
-				dtg=(Ed)h1.dtg.__getDeepCopy(GlobalContext);
+				dth=(FilledColorScheme)h1.dth.__getDeepCopy(GlobalContext);
+				dtg=(ElementLook)h1.dtg.__getDeepCopy(GlobalContext);
 				dvv=(Ef)h1.dvv.__getDeepCopy(GlobalContext);
 				gfu=((bool)(h1.gfu));
 			}
@@ -387,10 +387,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// area. The clip rectangle is widened by 1 pixel at the bottom right so the cell's last
 		/// line is kept. The clip is always popped again after the child call.
 		/// </summary>
-		public virtual bool acc(Du ux,Ea add,Ed ade,short adf,short adc,long wa,IGlobalContext GlobalContext){
+		public virtual bool acc(Du ux,FilledColorScheme add,ElementLook ade,short adf,short adc,long wa,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
-			add=(Ea)add.__getDeepCopy(GlobalContext);
-			ade=(Ed)ade.__getDeepCopy(GlobalContext);
+			add=(FilledColorScheme)add.__getDeepCopy(GlobalContext);
+			ade=(ElementLook)ade.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			short 			fli=((short)(0));
@@ -903,13 +903,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					if(((duv))!=h.Visuelembase.Constants2.NullObject){
 						duv.dd=dtg;
 						duv.alb(GlobalContext);
-						dtg=(Ed)duv.dd.__getDeepCopy(GlobalContext);
+						dtg=(ElementLook)duv.dd.__getDeepCopy(GlobalContext);
 					}
 					if(((duu))!=h.Visuelembase.Constants2.NullObject){
-						duu.cv=(Ea)bae.cv.__getDeepCopy(GlobalContext);
+						duu.cv=(FilledColorScheme)bae.cv.__getDeepCopy(GlobalContext);
 						duu.cx=dth;
 						duu.alb(GlobalContext);
-						dth=(Ea)duu.cx.__getDeepCopy(GlobalContext);
+						dth=(FilledColorScheme)duu.cx.__getDeepCopy(GlobalContext);
 					}
 					if(gbi){
 						gbc.Update(GlobalContext);
@@ -1491,8 +1491,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			Result=feo;
 			return Result;
 		}
-		public virtual bool gjc(Ea on,IGlobalContext GlobalContext){
-			on=(Ea)on.__getDeepCopy(GlobalContext);
+		public virtual bool gjc(FilledColorScheme on,IGlobalContext GlobalContext){
+			on=(FilledColorScheme)on.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			return Result;
@@ -1781,8 +1781,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			char[] 			fls;
 			long 			flt=((long)(0));
 			ChildSlots 			flu=new ChildSlots(GlobalContext);
-			Ea 			flv=new Ea(GlobalContext);
-			Ed 			flw=new Ed(GlobalContext);
+			FilledColorScheme 			flv=new FilledColorScheme(GlobalContext);
+			ElementLook 			flw=new ElementLook(GlobalContext);
 			RenderTarget 			flx=((RenderTarget)null);
 			if(!dvv.ue){
 				if(h.Visuelembase.Cf(nb,amj,GlobalContext)){
@@ -1947,8 +1947,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		public virtual void gku(short ggd,bool baq,IGlobalContext GlobalContext){
 		}
-		public virtual bool gkv(short ggd,Ea on,IGlobalContext GlobalContext){
-			on=(Ea)on.__getDeepCopy(GlobalContext);
+		public virtual bool gkv(short ggd,FilledColorScheme on,IGlobalContext GlobalContext){
+			on=(FilledColorScheme)on.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			return Result;
@@ -2593,8 +2593,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			Result=((short)(0));
 			return Result;
 		}
-		public virtual bool glz(short ggd, Ed gqm,IGlobalContext GlobalContext){
-			gqm=(Ed)gqm.__getDeepCopy(GlobalContext);
+		public virtual bool glz(short ggd, ElementLook gqm,IGlobalContext GlobalContext){
+			gqm=(ElementLook)gqm.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			return Result;
@@ -2631,7 +2631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fxf=((short)(0));
 			bool 			fxg=((bool)(false));
 			short 			fxh=((short)(0));
-			Ea 			fxi=new Ea(GlobalContext);
+			FilledColorScheme 			fxi=new FilledColorScheme(GlobalContext);
 			fxd=(ChildSlots)gbo.__getDeepCopy(GlobalContext);
 			fxa=fxd.Items[h.Visuelembase.E.apr].vf;
 			fxb=gbo.Items[h.Visuelembase.E.apt].vf;
@@ -2658,7 +2658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					gof(GlobalContext);
 				}
 			}
-			fxi=(Ea)dth.__getDeepCopy(GlobalContext);
+			fxi=(FilledColorScheme)dth.__getDeepCopy(GlobalContext);
 			fxi.agp=ger&4294967295;
 			fxh=gkt(GlobalContext);
 			fxe=gbe;
@@ -2841,8 +2841,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			
 			bool 			Result=((bool)(false));
-			Ea 			fte=new Ea(GlobalContext);
-			Ed 			ftf=new Ed(GlobalContext);
+			FilledColorScheme 			fte=new FilledColorScheme(GlobalContext);
+			ElementLook 			ftf=new ElementLook(GlobalContext);
 			bnn 			ftg=new bnn(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fth=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fti=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -2947,8 +2947,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		public virtual void gmu(short ggd,IVisualisationIEC adv, long gqr,IGlobalContext GlobalContext){
 		}
-		public virtual bool gmv(Ed gqm,IGlobalContext GlobalContext){
-			gqm=(Ed)gqm.__getDeepCopy(GlobalContext);
+		public virtual bool gmv(ElementLook gqm,IGlobalContext GlobalContext){
+			gqm=(ElementLook)gqm.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			return Result;

@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bwu = (Eg)source.bwu.__getDeepCopy(GlobalContext);
             fnj = (Ef)source.fnj.__getDeepCopy(GlobalContext);
             ami = source.ami;
-            ilr = (Ea)source.ilr.__getDeepCopy(GlobalContext);
+            ilr = (FilledColorScheme)source.ilr.__getDeepCopy(GlobalContext);
             ils = (Gt)source.ils.__getDeepCopy(GlobalContext);
             ilt = (Gt)source.ilt.__getDeepCopy(GlobalContext);
             ilu = source.ilu;
@@ -133,8 +133,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             isc = source.isc;
             amh = (ChildSlots)source.amh.__getDeepCopy(GlobalContext);
             fpm = (Ey)source.fpm.__getDeepCopy(GlobalContext);
-            flo = (Ea)source.flo.__getDeepCopy(GlobalContext);
-            fln = (Ed)source.fln.__getDeepCopy(GlobalContext);
+            flo = (FilledColorScheme)source.flo.__getDeepCopy(GlobalContext);
+            fln = (ElementLook)source.fln.__getDeepCopy(GlobalContext);
             fpn = (Ef)source.fpn.__getDeepCopy(GlobalContext);
             isd = source.isd;
             __ArrayCopy.__MOVE(source.jev, jev, GlobalContext);
@@ -501,9 +501,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return !(jey.jfa[iuo].jiv == context.Visuelembase.Constants2.NullObject);
         }
 
-        public override bool iwl(Ea on, IGlobalContext GlobalContext)
+        public override bool iwl(FilledColorScheme on, IGlobalContext GlobalContext)
         {
-            on = (Ea)on.__getDeepCopy(GlobalContext);
+            on = (FilledColorScheme)on.__getDeepCopy(GlobalContext);
             jkc.jfy(on, GlobalContext);
             return true;
         }
@@ -913,9 +913,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return true;
         }
 
-        public override bool iyk(short iuo, Ea on, IGlobalContext GlobalContext)
+        public override bool iyk(short iuo, FilledColorScheme on, IGlobalContext GlobalContext)
         {
-            on = (Ea)on.__getDeepCopy(GlobalContext);
+            on = (FilledColorScheme)on.__getDeepCopy(GlobalContext);
             jey.jfa[iuo].jfy(on, GlobalContext);
             return true;
         }
@@ -1323,9 +1323,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return true;
         }
 
-        public override bool jav(Ed jdo, IGlobalContext GlobalContext)
+        public override bool jav(ElementLook jdo, IGlobalContext GlobalContext)
         {
-            jdo = (Ed)jdo.__getDeepCopy(GlobalContext);
+            jdo = (ElementLook)jdo.__getDeepCopy(GlobalContext);
             jkc.jgg(jdo, GlobalContext);
             return true;
         }
@@ -1336,9 +1336,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return true;
         }
 
-        public override bool izx(short iuo, Ed jdo, IGlobalContext GlobalContext)
+        public override bool izx(short iuo, ElementLook jdo, IGlobalContext GlobalContext)
         {
-            jdo = (Ed)jdo.__getDeepCopy(GlobalContext);
+            jdo = (ElementLook)jdo.__getDeepCopy(GlobalContext);
             jey.jfa[iuo].jgg(jdo, GlobalContext);
             return true;
         }

@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.bwu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(__typed.bwu.__getDeepCopy(GlobalContext)));
    this.fpm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(__typed.fpm.__getDeepCopy(GlobalContext)));
    this.ami = __typed.ami;
-   this.ins = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(__typed.ins.__getDeepCopy(GlobalContext)));
+   this.ins = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__typed.ins.__getDeepCopy(GlobalContext)));
    this.inu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt)(__typed.inu.__getDeepCopy(GlobalContext)));
    this.inv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt)(__typed.inv.__getDeepCopy(GlobalContext)));
    this.inw = __typed.inw;
@@ -175,8 +175,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.iul = __typed.iul;
    this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__typed.amh.__getDeepCopy(GlobalContext)));
    this.fro = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(__typed.fro.__getDeepCopy(GlobalContext)));
-   this.fnq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(__typed.fnq.__getDeepCopy(GlobalContext)));
-   this.fnp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(__typed.fnp.__getDeepCopy(GlobalContext)));
+   this.fnq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__typed.fnq.__getDeepCopy(GlobalContext)));
+   this.fnp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(__typed.fnp.__getDeepCopy(GlobalContext)));
    this.frp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(__typed.frp.__getDeepCopy(GlobalContext)));
    this.ium = __typed.ium;
    PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(__typed.jid, this.jid, GlobalContext);
@@ -1265,9 +1265,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override bool izb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea on, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool izb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme on, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   on = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(on.__getDeepCopy(GlobalContext)));
+   on = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(on.__getDeepCopy(GlobalContext)));
    bool result = false;
    jou.jji(on, GlobalContext);
    result = true;
@@ -1875,9 +1875,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
   }
   
-  public override bool jbd(short ixb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea on, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool jbd(short ixb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme on, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   on = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(on.__getDeepCopy(GlobalContext)));
+   on = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(on.__getDeepCopy(GlobalContext)));
    bool result = false;
    jig.jii[ixb].jji(on, GlobalContext);
    result = true;
@@ -2368,9 +2368,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override bool jdz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed jhh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool jdz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook jhh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   jhh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(jhh.__getDeepCopy(GlobalContext)));
+   jhh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(jhh.__getDeepCopy(GlobalContext)));
    bool result = false;
    jou.jjq(jhh, GlobalContext);
    result = true;
@@ -2402,9 +2402,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
   }
   
-  public override bool jct(short ixb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed jhh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool jct(short ixb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook jhh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   jhh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(jhh.__getDeepCopy(GlobalContext)));
+   jhh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(jhh.__getDeepCopy(GlobalContext)));
    bool result = false;
    jig.jii[ixb].jjq(jhh, GlobalContext);
    result = true;

@@ -143,7 +143,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		lyf = (Eh)vn.lyf.__getDeepCopy(GlobalContext);
 		ipx.__MOVE(vn.ipx);
 		kkh = vn.kkh;
-		mcl = (Ea)vn.mcl.__getDeepCopy(GlobalContext);
+		mcl = (FilledColorScheme)vn.mcl.__getDeepCopy(GlobalContext);
 		kca = vn.kca;
 		hll = vn.hll;
 		kcb = (Hbc)vn.kcb.__getDeepCopy(GlobalContext);
@@ -151,8 +151,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		mae = vn.mae;
 		mdc = vn.mdc;
 		mdd = vn.mdd;
-		mde = (Ed)vn.mde.__getDeepCopy(GlobalContext);
-		mdf = (Ea)vn.mdf.__getDeepCopy(GlobalContext);
+		mde = (ElementLook)vn.mde.__getDeepCopy(GlobalContext);
+		mdf = (FilledColorScheme)vn.mdf.__getDeepCopy(GlobalContext);
 		mdg = vn.mdg;
 		mdh = vn.mdh;
 		mdi = (Ey)vn.mdi.__getDeepCopy(GlobalContext);
@@ -1580,14 +1580,14 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 		}
 	}
-	public virtual void mjj(RenderTarget qp, ChildSlots amq, Eo mko, Eo lyn, Eo joq, Ed anc, Ea and, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual void mjj(RenderTarget qp, ChildSlots amq, Eo mko, Eo lyn, Eo joq, ElementLook anc, FilledColorScheme and, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		amq = (ChildSlots)amq.__getDeepCopy(GlobalContext);
 		mko = (Eo)mko.__getDeepCopy(GlobalContext);
 		lyn = (Eo)lyn.__getDeepCopy(GlobalContext);
 		joq = (Eo)joq.__getDeepCopy(GlobalContext);
-		anc = (Ed)anc.__getDeepCopy(GlobalContext);
+		anc = (ElementLook)anc.__getDeepCopy(GlobalContext);
 		IECINT i = (IECINT)0;
 		IECLONGINT toffset = 0;
 		float i_iActVal = 0f;
@@ -2954,8 +2954,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		Eo i_recArea = new Eo(GlobalContext);
 		ChildSlots i_rClipRegion = new ChildSlots(GlobalContext);
 		ChildSlots i_rDisabledClipRegion = new ChildSlots(GlobalContext);
-		Ed fmm_arcid = new Ed(GlobalContext);
-		Ea fmm_andelmapid = new Ea(GlobalContext);
+		ElementLook fmm_arcid = new ElementLook(GlobalContext);
+		FilledColorScheme fmm_andelmapid = new FilledColorScheme(GlobalContext);
 		Eo i_rCaptRect = new Eo(GlobalContext);
 		Eo i_rRowRect = new Eo(GlobalContext);
 		__IecString sSelectionText = null;
@@ -2964,23 +2964,23 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		En localParameterArea = new En(GlobalContext);
 		VisuHandler.VisuPoint[] argt_rect;
 		ChildSlots argt_rc;
-		Ed argt_arcid;
+		ElementLook argt_arcid;
 		IECINT argt_dwindex;
 		Eo argt_recArea;
 		IECBOOL argt_bFill;
 		IECINT argt_w_HiIndex;
-		Ea argt_andid;
-		Ea argt_and;
+		FilledColorScheme argt_andid;
+		FilledColorScheme argt_and;
 		argt_rect = new VisuHandler.VisuPoint[2];
 		argt_rect[0] = new VisuHandler.VisuPoint(GlobalContext);
 		argt_rect[1] = new VisuHandler.VisuPoint(GlobalContext);
 		argt_rc = new ChildSlots(GlobalContext);
-		argt_arcid = new Ed(GlobalContext);
+		argt_arcid = new ElementLook(GlobalContext);
 		argt_dwindex = 0;
 		argt_recArea = new Eo(GlobalContext);
 		argt_bFill = (IECBOOL)false;
 		argt_w_HiIndex = 0;
-		argt_andid = new Ea(GlobalContext);
+		argt_andid = new FilledColorScheme(GlobalContext);
 		i_rClipRegion = g.Visuelembase.Cgp(cqq(GlobalContext), GlobalContext);
 		i_rDisabledClipRegion = (ChildSlots)(i_rClipRegion.__getDeepCopy(GlobalContext));
 		g.Visuelembase.Bi(i_rClipRegion, 0, 0, 1, 1, GlobalContext);
@@ -3050,7 +3050,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)4291019979L);
 						}
 					}
-					argt_andid = (Ea)fmm_andelmapid.__getDeepCopy(GlobalContext);
+					argt_andid = (FilledColorScheme)fmm_andelmapid.__getDeepCopy(GlobalContext);
 					if (!(kkh == 10) & !(kkh == 9))
 					{
 						argt_rect[0].X = (IECINT)(i_recArea.vf + i_recArea.uc);

@@ -213,14 +213,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         jbp.dd = grg;
                         jbp.alb(GlobalContext);
-                        grg = (visuelembase.Ed)jbp.dd.__getDeepCopy(GlobalContext);
+                        grg = (visuelembase.ElementLook)jbp.dd.__getDeepCopy(GlobalContext);
                     }
                     if (!ReferenceEquals(jbf, context.Visuelembase.Constants2.NullObject))
                     {
-                        jbf.cv = (visuelembase.Ea)bae.cv.__getDeepCopy(GlobalContext);
+                        jbf.cv = (visuelembase.FilledColorScheme)bae.cv.__getDeepCopy(GlobalContext);
                         jbf.cx = grh;
                         jbf.alb(GlobalContext);
-                        grh = (visuelembase.Ea)jbf.cx.__getDeepCopy(GlobalContext);
+                        grh = (visuelembase.FilledColorScheme)jbf.cx.__getDeepCopy(GlobalContext);
                     }
                     if (nck)
                     {

@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    mjd = (Eh)__s.mjd.__getDeepCopy(GlobalContext);
    jah.__MOVE(__s.jah);
    kur = __s.kur;
-   mnj = (Ea)__s.mnj.__getDeepCopy(GlobalContext);
+   mnj = (FilledColorScheme)__s.mnj.__getDeepCopy(GlobalContext);
    kml = __s.kml;
    hug = __s.hug;
    kmm = (Hjw)__s.kmm.__getDeepCopy(GlobalContext);
@@ -128,8 +128,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    mlc = __s.mlc;
    moc = __s.moc;
    mod = __s.mod;
-   moe = (Ed)__s.moe.__getDeepCopy(GlobalContext);
-   mof = (Ea)__s.mof.__getDeepCopy(GlobalContext);
+   moe = (ElementLook)__s.moe.__getDeepCopy(GlobalContext);
+   mof = (FilledColorScheme)__s.mof.__getDeepCopy(GlobalContext);
    mog = __s.mog;
    moh = __s.moh;
    moi = (Ey)__s.moi.__getDeepCopy(GlobalContext);
@@ -1407,8 +1407,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    RenderTarget clip = null;
    Eo bounds = new Eo(GlobalContext);
    ChildSlots rect = new ChildSlots(GlobalContext);
-   Ed fill = new Ed(GlobalContext);
-   Ea colors = new Ea(GlobalContext);
+   ElementLook fill = new ElementLook(GlobalContext);
+   FilledColorScheme colors = new FilledColorScheme(GlobalContext);
    __IecString text1 = null;
    __IecString text2 = null;
    Eo innerRect = new Eo(GlobalContext);
@@ -1424,7 +1424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    IVisuTextTranslator translator;
    __IecString text4;
    ChildSlots focusRect = new ChildSlots(GlobalContext);
-   Ed focusFill = new Ed(GlobalContext);
+   ElementLook focusFill = new ElementLook(GlobalContext);
    short focusState = 0;
    Eo focusBounds = new Eo(GlobalContext);
    short row;
@@ -1446,7 +1446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    translator = null;
    text4 = new __IecString();
    focusRect = new ChildSlots(GlobalContext);
-   focusFill = new Ed(GlobalContext);
+   focusFill = new ElementLook(GlobalContext);
    focusState = 0;
    focusBounds = new Eo(GlobalContext);
    row = 0;

@@ -98,15 +98,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             nkf = CSI_Source.nkf;
             nkg = CSI_Source.nkg;
             lil = CSI_Source.lil;
-            mgf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)CSI_Source.mgf.__getDeepCopy(GlobalContext);
+            mgf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)CSI_Source.mgf.__getDeepCopy(GlobalContext);
             nkh = (Kif)CSI_Source.nkh.__getDeepCopy(GlobalContext);
             nki = (Am)CSI_Source.nki.__getDeepCopy(GlobalContext);
             amm = CSI_Source.amm;
             ami = CSI_Source.ami;
             amk = CSI_Source.amk;
-            nkj = (Ed)CSI_Source.nkj.__getDeepCopy(GlobalContext);
+            nkj = (ElementLook)CSI_Source.nkj.__getDeepCopy(GlobalContext);
             nkk = (Ey)CSI_Source.nkk.__getDeepCopy(GlobalContext);
-            kil = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)CSI_Source.kil.__getDeepCopy(GlobalContext);
+            kil = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)CSI_Source.kil.__getDeepCopy(GlobalContext);
             mjg = CSI_Source.mjg;
             moo = CSI_Source.moo;
             nkl = CSI_Source.nkl;
@@ -484,8 +484,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext CSI_GlobalContext = (__GlobalContext)GlobalContext;
             bool output = false;
             short row;
-            Ed lineAttributes = new Ed(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fillAttributes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            ElementLook lineAttributes = new ElementLook(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillAttributes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             ChildSlots rowArea = new ChildSlots(GlobalContext);
             if (nkm)
             {
@@ -797,8 +797,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext CSI_GlobalContext = (__GlobalContext)GlobalContext;
             bool CSI_ReturnValue = false;
             short row;
-            Ed lineAttributes = new Ed(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fillAttributes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            ElementLook lineAttributes = new ElementLook(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillAttributes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             ChildSlots localArea = new ChildSlots(GlobalContext);
             if (nkm)
             {

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef jrd;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu muj;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea muk;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme muk;
 		public  Mum mul;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt mup;
 		public  short muq;
@@ -97,8 +97,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  short ncz;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots amh;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey izu;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea gqg;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed gqf;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gqg;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook gqf;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef izh;
 		public  bool nda;
 		/// <summary>
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(jrd)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext));
 			(ami)=(null);
 			(muj)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu(GlobalContext));
-			(muk)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext));
+			(muk)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext));
 			(mul)=(new Mum(GlobalContext));
 			(mup)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt(GlobalContext));
 			(muq)=((short)0);
@@ -219,8 +219,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(ncz)=((short)0);
 			(amh)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext));
 			(izu)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext));
-			(gqg)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext));
-			(gqf)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext));
+			(gqg)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext));
+			(gqf)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext));
 			(izh)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext));
 			(nda)=(false);
 		}
@@ -245,7 +245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.jrd)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)((source.jrd.__getDeepCopy(GlobalContext))));
 			(this.ami)=(source.ami);
 			(this.muj)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu)((source.muj.__getDeepCopy(GlobalContext))));
-			(this.muk)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)((source.muk.__getDeepCopy(GlobalContext))));
+			(this.muk)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)((source.muk.__getDeepCopy(GlobalContext))));
 			(this.mul)=((Mum)((source.mul.__getDeepCopy(GlobalContext))));
 			(this.mup)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt)((source.mup.__getDeepCopy(GlobalContext))));
 			(this.muq)=(source.muq);
@@ -338,8 +338,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.ncz)=(source.ncz);
 			(this.amh)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)((source.amh.__getDeepCopy(GlobalContext))));
 			(this.izu)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)((source.izu.__getDeepCopy(GlobalContext))));
-			(this.gqg)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)((source.gqg.__getDeepCopy(GlobalContext))));
-			(this.gqf)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)((source.gqf.__getDeepCopy(GlobalContext))));
+			(this.gqg)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)((source.gqg.__getDeepCopy(GlobalContext))));
+			(this.gqf)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)((source.gqf.__getDeepCopy(GlobalContext))));
 			(this.izh)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)((source.izh.__getDeepCopy(GlobalContext))));
 			(this.nda)=(source.nda);
 		}

@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     {
       __GlobalContext __UseContext = (__GlobalContext) GlobalContext;
       this.gdq = (long) 0;
-      this.gdr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+      this.gdr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
       this.gds = (long) 0;
       this.gdt = (long) 0;
       this.gdu = (long) 0;
@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     {
       Abi source = (Abi) obj;
       this.gdq = source.gdq;
-      this.gdr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) source.gdr.__getDeepCopy(GlobalContext);
+      this.gdr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) source.gdr.__getDeepCopy(GlobalContext);
       this.gds = source.gds;
       this.gdt = source.gdt;
       this.gdu = source.gdu;
@@ -83,16 +83,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       return returnValue;
     }
 
-    public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea gek(IGlobalContext GlobalContext)
+    public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gek(IGlobalContext GlobalContext)
     {
       // Two successive deep copies are made, so the caller's result never aliases the stored base
       // element and changes to it do not reach this object.
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea returnValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme returnValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(
         GlobalContext);
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea tempxEA = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme tempxEA = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme
         (GlobalContext);
-      tempxEA = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) this.gdr.__getDeepCopy(GlobalContext);
-      returnValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) tempxEA.__getDeepCopy(GlobalContext);
+      tempxEA = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) this.gdr.__getDeepCopy(GlobalContext);
+      returnValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) tempxEA.__getDeepCopy(GlobalContext);
       return returnValue;
     }
 
@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     }
 
     public long gdq;
-    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea gdr;
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gdr;
     public long gds;
     public long gdt;
     public long gdu;

@@ -1133,7 +1133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// the cursor is shown after column 0, the text is drawn in two parts so the cursor bar can
         /// be drawn between them.
         /// </summary>
-        public virtual void gmn(short fdg, char[] gpg, ChildSlots gph, Ea on, long gpl, Ed qm, bool rh, short gpn, IGlobalContext GlobalContext)
+        public virtual void gmn(short fdg, char[] gpg, ChildSlots gph, FilledColorScheme on, long gpl, ElementLook qm, bool rh, short gpn, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             bool splitAtCursor;
@@ -1766,11 +1766,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Draws a frame of width adf around the element, only if the element's area lies in the
         /// clip region. The style objects are copied so the caller's objects stay unchanged.
         /// </summary>
-        public virtual bool acc(Du ux, Ea add, Ed ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+        public virtual bool acc(Du ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            add = (Ea)add.__getDeepCopy(GlobalContext);
-            ade = (Ed)ade.__getDeepCopy(GlobalContext);
+            add = (FilledColorScheme)add.__getDeepCopy(GlobalContext);
+            ade = (ElementLook)ade.__getDeepCopy(GlobalContext);
             bool result = false;
             ChildSlots frame;
             ChildSlots clipArea;
@@ -1798,11 +1798,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public override bool amv(long nb, IGlobalContext GlobalContext)
         {
             bool result = false;
-            Ea fill;
-            Ed line;
-            Ea background;
-            fill = new Ea(GlobalContext);
-            line = new Ed(GlobalContext);
+            FilledColorScheme fill;
+            ElementLook line;
+            FilledColorScheme background;
+            fill = new FilledColorScheme(GlobalContext);
+            line = new ElementLook(GlobalContext);
             this.gud(GlobalContext);
             if (this.gmf(GlobalContext))
             {
@@ -1818,7 +1818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 this.eth.gjj.gjb = this.eth.gjb;
             }
 
-            background = (Ea)this.evm.gek(GlobalContext).__getDeepCopy(GlobalContext);
+            background = (FilledColorScheme)this.evm.gek(GlobalContext).__getDeepCopy(GlobalContext);
             fill.agp = background.agp & 4294967295L;
             fill.qv = background.agp & 4294967295L;
             this.ami.GlobalData.ahg.rv(this.fac, 0, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
@@ -1936,10 +1936,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void gpr(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            Ed line;
-            Ea fill;
-            line = new Ed(GlobalContext);
-            fill = new Ea(GlobalContext);
+            ElementLook line;
+            FilledColorScheme fill;
+            line = new ElementLook(GlobalContext);
+            fill = new FilledColorScheme(GlobalContext);
             fill.agp = context.Visuelembase.E.apv & 4294967295L;
             fill.qv = context.Visuelembase.E.apv & 4294967295L;
             this.ami.GlobalData.ahg.aud(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
@@ -2195,7 +2195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// parts: before, selected and after. The end is terminated temporarily each time and
         /// restored before the next draw, because the buffer is shared.
         /// </summary>
-        public virtual bool gqt(short fdg, char[] gpg, ChildSlots gph, Ea on, long gpl, Ed qm, bool rh, short gpo, short gpp, IGlobalContext GlobalContext)
+        public virtual bool gqt(short fdg, char[] gpg, ChildSlots gph, FilledColorScheme on, long gpl, ElementLook qm, bool rh, short gpo, short gpp, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             bool result = false;
@@ -2325,10 +2325,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             gph = (ChildSlots)gph.__getDeepCopy(GlobalContext);
-            Ea fill;
-            Ed line;
-            fill = new Ea(GlobalContext);
-            line = new Ed(GlobalContext);
+            FilledColorScheme fill;
+            ElementLook line;
+            fill = new FilledColorScheme(GlobalContext);
+            line = new ElementLook(GlobalContext);
             if (gmm)
             {
                 fill.agp = this.evm.gep(GlobalContext) & 4294967295L;
@@ -2823,7 +2823,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Draws a line from vn to vm as a degenerate four-corner shape. The corner order depends
         /// on whether the line is vertical.
         /// </summary>
-        public virtual void gtq(RenderTarget qp, Ed pm, Ea gwt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint vn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint vo, IGlobalContext GlobalContext)
+        public virtual void gtq(RenderTarget qp, ElementLook pm, FilledColorScheme gwt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint vn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint vo, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             vn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
@@ -2902,7 +2902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Draws a row selected from its start up to column gpp, then the rest unselected. The
         /// cursor bar goes at the boundary when this is the cursor row.
         /// </summary>
-        public virtual bool gty(short fdg, char[] gpg, ChildSlots gph, Ea on, long gpl, Ed qm, bool rh, short gpp, IGlobalContext GlobalContext)
+        public virtual bool gty(short fdg, char[] gpg, ChildSlots gph, FilledColorScheme on, long gpl, ElementLook qm, bool rh, short gpp, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             bool result = false;
@@ -2977,12 +2977,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             RenderTarget clip;
-            Ed line;
-            Ea fill;
+            ElementLook line;
+            FilledColorScheme fill;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint from;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint to;
-            line = new Ed(GlobalContext);
-            fill = new Ea(GlobalContext);
+            line = new ElementLook(GlobalContext);
+            fill = new FilledColorScheme(GlobalContext);
             clip = this.ami.PaintBuffer;
             line.agw = 0L;
             line.agx = 1L;
@@ -3193,7 +3193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Draws a row selected from column gpo to its end: the unselected part first, then the
         /// highlighted rest.
         /// </summary>
-        public virtual void guo(short fdg, char[] gpg, ChildSlots gph, Ea on, long gpl, Ed qm, bool rh, short gpo, IGlobalContext GlobalContext)
+        public virtual void guo(short fdg, char[] gpg, ChildSlots gph, FilledColorScheme on, long gpl, ElementLook qm, bool rh, short gpo, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             int savedChar;

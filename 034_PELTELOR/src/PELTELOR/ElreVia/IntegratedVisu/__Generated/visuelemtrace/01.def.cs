@@ -301,8 +301,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void __init(IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			this.ral = new __Generated.visuelembase.Ea(GlobalContext);
-			this.ram = new __Generated.visuelembase.Ed(GlobalContext);
+			this.ral = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			this.ram = new __Generated.visuelembase.ElementLook(GlobalContext);
 		}
 
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
@@ -316,8 +316,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
 		{
 			Rak s = (Rak)obj;
-			this.ral = (__Generated.visuelembase.Ea)s.ral.__getDeepCopy(GlobalContext);
-			this.ram = (__Generated.visuelembase.Ed)s.ram.__getDeepCopy(GlobalContext);
+			this.ral = (__Generated.visuelembase.FilledColorScheme)s.ral.__getDeepCopy(GlobalContext);
+			this.ram = (__Generated.visuelembase.ElementLook)s.ram.__getDeepCopy(GlobalContext);
 		}
 
 		public virtual bool arm(bool initRetains, bool inCopyCode, IGlobalContext GlobalContext)
@@ -346,32 +346,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		/// Returns a copy of ral, so callers cannot change the stored value. It is copied twice;
 		/// one copy would give the same result.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ea rap(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme rap(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ea Result = new __Generated.visuelembase.Ea(GlobalContext);
-			__Generated.visuelembase.Ea __retVar = new __Generated.visuelembase.Ea(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme Result = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme __retVar = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
 			
-			__retVar = (__Generated.visuelembase.Ea)this.ral.__getDeepCopy(GlobalContext);
-			Result = (visuelembase.Ea)__retVar.__getDeepCopy(GlobalContext);
+			__retVar = (__Generated.visuelembase.FilledColorScheme)this.ral.__getDeepCopy(GlobalContext);
+			Result = (visuelembase.FilledColorScheme)__retVar.__getDeepCopy(GlobalContext);
 			return Result;
 		}
 
 		/// <summary>
 		/// Returns a copy of ram, made the same way as in rap.
 		/// </summary>
-		public virtual __Generated.visuelembase.Ed raq(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.ElementLook raq(IGlobalContext GlobalContext)
 		{
-			__Generated.visuelembase.Ed Result = new __Generated.visuelembase.Ed(GlobalContext);
-			__Generated.visuelembase.Ed __retVar = new __Generated.visuelembase.Ed(GlobalContext);
+			__Generated.visuelembase.ElementLook Result = new __Generated.visuelembase.ElementLook(GlobalContext);
+			__Generated.visuelembase.ElementLook __retVar = new __Generated.visuelembase.ElementLook(GlobalContext);
 			
-			__retVar = (__Generated.visuelembase.Ed)this.ram.__getDeepCopy(GlobalContext);
-			Result = (visuelembase.Ed)__retVar.__getDeepCopy(GlobalContext);
+			__retVar = (__Generated.visuelembase.ElementLook)this.ram.__getDeepCopy(GlobalContext);
+			Result = (visuelembase.ElementLook)__retVar.__getDeepCopy(GlobalContext);
 			return Result;
 		}
 
 
-		public visuelembase.Ea ral;
-		public visuelembase.Ed ram;
+		public visuelembase.FilledColorScheme ral;
+		public visuelembase.ElementLook ram;
 
 
 

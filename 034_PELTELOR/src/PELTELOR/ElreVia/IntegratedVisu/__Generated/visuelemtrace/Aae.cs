@@ -7,9 +7,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 	/// </summary>
 	public class Aae : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuStructElementPen
 	{   public System.Int16 vi;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea on;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme on;
 		public System.Int16 ffa;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed qm;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook qm;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg;
 		public Aae(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   __GlobalContext _GlobalContext = (__GlobalContext)(GlobalContext);
@@ -18,9 +18,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   __GlobalContext _GlobalContext = (__GlobalContext)(GlobalContext);
 			vi = 1;
-			on = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+			on = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			ffa = 0;
-			qm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+			qm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 			rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
 		}
 		/// <summary>
@@ -35,9 +35,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae _o = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae)obj;
 			vi = _o.vi;
-			on = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)_o.on.__getDeepCopy(GlobalContext);
+			on = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)_o.on.__getDeepCopy(GlobalContext);
 			ffa = _o.ffa;
-			qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)_o.qm.__getDeepCopy(GlobalContext);
+			qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)_o.qm.__getDeepCopy(GlobalContext);
 			rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)_o.rg.__getDeepCopy(GlobalContext);
 		}
 		/// <summary>

@@ -597,7 +597,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		Acg __VISU_pSelf = null; 
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_structPOSITION = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 		Eo __VISU_structSIZE = new Eo(GlobalContext); 
-		Ea __VISU_defTextProps = new Ea(GlobalContext); 
+		FilledColorScheme __VISU_defTextProps = new FilledColorScheme(GlobalContext); 
 			__VISU_defTextProps.qv = 12632256; 
 			__VISU_defTextProps.agp = 12632256; 
 			this.amm = adv; 

@@ -2,20 +2,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
     public class Ach : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbPlotLib2, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbPlotLib {
         public Hs gva;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo gvb;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea gvc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gvc;
         public bool gvd;
         public Hp gve;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dwg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo gvf;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea gvg;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea gvh;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea gvi;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gvg;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gvh;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gvi;
         public bool gvj;
         public bool gvk;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString gvl;
         public bool gvm;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed gvn;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook gvn;
         public bool flg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo amg;
         public bool gdg;
@@ -34,22 +34,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             h = ((__GlobalContext)(GlobalContext));
             this.gva = new Hs(GlobalContext);
             this.gvb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
-            this.gvc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            this.gvc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             this.gvd = false;
             this.gve = new Hp(GlobalContext);
             this.dwg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             this.dwg.X = 0;
             this.dwg.Y = 0;
             this.gvf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
-            this.gvg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            this.gvh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            this.gvi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            this.gvg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            this.gvh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            this.gvi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             this.gvj = true;
             this.gvk = true;
             this.gvl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("Standard");
             this.gvm = false;
             this.qo = null;
-            this.gvn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            this.gvn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             this.flg = false;
             this.amg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
             this.gdg = false;
@@ -74,21 +74,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             h = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ach)(obj));
             this.gva = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hs)(h.gva.__getDeepCopy(GlobalContext)));
             this.gvb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(h.gvb.__getDeepCopy(GlobalContext)));
-            this.gvc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(h.gvc.__getDeepCopy(GlobalContext)));
+            this.gvc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(h.gvc.__getDeepCopy(GlobalContext)));
             this.gvd = h.gvd;
             this.gve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hp)(h.gve.__getDeepCopy(GlobalContext)));
             this.dwg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(h.dwg.__getDeepCopy(GlobalContext)));
             this.gvf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(h.gvf.__getDeepCopy(GlobalContext)));
-            this.gvg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(h.gvg.__getDeepCopy(GlobalContext)));
-            this.gvh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(h.gvh.__getDeepCopy(GlobalContext)));
-            this.gvi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(h.gvi.__getDeepCopy(GlobalContext)));
+            this.gvg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(h.gvg.__getDeepCopy(GlobalContext)));
+            this.gvh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(h.gvh.__getDeepCopy(GlobalContext)));
+            this.gvi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(h.gvi.__getDeepCopy(GlobalContext)));
             this.gvj = h.gvj;
             this.gvk = h.gvk;
             this.gvl.__MOVE(h.gvl);
             this.gvm = h.gvm;
             // qo is copied as a reference; both elements point to the same object.
             this.qo = h.qo;
-            this.gvn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(h.gvn.__getDeepCopy(GlobalContext)));
+            this.gvn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(h.gvn.__getDeepCopy(GlobalContext)));
             this.flg = h.flg;
             this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(h.amg.__getDeepCopy(GlobalContext)));
             this.gdg = h.gdg;
@@ -414,7 +414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     q = this.gve.bcz(n, GlobalContext);
                 }
             }
-            this.gvc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(this.hkl(GlobalContext).__getDeepCopy(GlobalContext)));
+            this.gvc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(this.hkl(GlobalContext).__getDeepCopy(GlobalContext)));
             // The frame sits 60 left of and 10 above the position in dwg, and is 79 wider and 24
             // taller than the size in gvf. For dwg at (100,100) and gvf sized 100x100 this gives a
             // frame at (40,90) sized 179x124. The sums are cast to short, so values near the short
@@ -593,9 +593,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         /// </summary>
         public virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructColors hkl(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.VisuGenerated.IVisuStructColors h;
-            h = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            h = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             PELTELOR.ElreVia.VisuGenerated.IVisuStructColors i;
-            i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             i = ((PELTELOR.ElreVia.VisuGenerated.IVisuStructColors)(this.gvi.__getDeepCopy(GlobalContext)));
             h = ((PELTELOR.ElreVia.VisuGenerated.IVisuStructColors)(i.__getDeepCopy(GlobalContext)));
             return h;
@@ -647,10 +647,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         }
         
         public virtual bool __setBackColorOnSelection(PELTELOR.ElreVia.VisuGenerated.IVisuStructColors gvq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            gvq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(gvq.__getDeepCopy(GlobalContext)));
+            gvq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(gvq.__getDeepCopy(GlobalContext)));
             bool h;
             h = false;
-            this.gvg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(gvq.__getDeepCopy(GlobalContext)));
+            this.gvg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(gvq.__getDeepCopy(GlobalContext)));
             return h;
         }
         
@@ -774,10 +774,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         }
         
         public virtual bool __setBackColor(PELTELOR.ElreVia.VisuGenerated.IVisuStructColors gvp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            gvp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(gvp.__getDeepCopy(GlobalContext)));
+            gvp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(gvp.__getDeepCopy(GlobalContext)));
             bool h;
             h = false;
-            this.gvi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(gvp.__getDeepCopy(GlobalContext)));
+            this.gvi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(gvp.__getDeepCopy(GlobalContext)));
             return h;
         }
         
@@ -792,9 +792,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         /// </summary>
         public virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructColors hku(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.VisuGenerated.IVisuStructColors h;
-            h = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            h = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             PELTELOR.ElreVia.VisuGenerated.IVisuStructColors i;
-            i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+            i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             i = ((PELTELOR.ElreVia.VisuGenerated.IVisuStructColors)(this.gvg.__getDeepCopy(GlobalContext)));
             h = ((PELTELOR.ElreVia.VisuGenerated.IVisuStructColors)(i.__getDeepCopy(GlobalContext)));
             return h;

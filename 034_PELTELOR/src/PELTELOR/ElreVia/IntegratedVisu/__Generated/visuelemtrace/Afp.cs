@@ -847,7 +847,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       bool ret = false;
-      Ea locBackground = new Ea(GlobalContext);
+      FilledColorScheme locBackground = new FilledColorScheme(GlobalContext);
       locBackground.qv = 12632256;
       locBackground.agp = 12632256;
       short locDatalistIndex = _.Visuelemtrace.Agq.hwk;

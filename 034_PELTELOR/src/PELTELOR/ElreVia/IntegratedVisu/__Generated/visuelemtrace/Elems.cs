@@ -264,7 +264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public float upperLimit;
 		public Aae lowerLimitStyle;
 		public Aae upperLimitStyle;
-		public Ea color;
+		public FilledColorScheme color;
 		public TrendConfiguration(IGlobalContext GlobalContext)
 		{
 			__GlobalContext ec = (__GlobalContext)GlobalContext;
@@ -282,7 +282,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.upperLimit=0;
 			this.lowerLimitStyle = new Aae(GlobalContext);
 			this.upperLimitStyle = new Aae(GlobalContext);
-			this.color = new Ea(GlobalContext);
+			this.color = new FilledColorScheme(GlobalContext);
 		}
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext){
 			__GlobalContext ec = (__GlobalContext)GlobalContext;
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.upperLimit = src.upperLimit;
 			this.lowerLimitStyle = (Aae)src.lowerLimitStyle.__getDeepCopy(GlobalContext);
 			this.upperLimitStyle = (Aae)src.upperLimitStyle.__getDeepCopy(GlobalContext);
-			this.color = (Ea)src.color.__getDeepCopy(GlobalContext);
+			this.color = (FilledColorScheme)src.color.__getDeepCopy(GlobalContext);
 		}
 		public virtual bool FB_Init(bool initRetains,bool inCopyCode,IGlobalContext GlobalContext){
 			this.__init(GlobalContext);
@@ -317,10 +317,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.graphTypeName = "LineType";
 			this.lineStyle.vi = 1;
 			this.lineStyle.on.agp = 16711680;
-			this.lowerLimitStyle.on = (Ea)this.lineStyle.on.__getDeepCopy(GlobalContext);
-			this.upperLimitStyle.on = (Ea)this.lineStyle.on.__getDeepCopy(GlobalContext);
-			this.lowerLimitStyle.qm = (Ed)this.lineStyle.qm.__getDeepCopy(GlobalContext);
-			this.upperLimitStyle.qm = (Ed)this.lineStyle.qm.__getDeepCopy(GlobalContext);
+			this.lowerLimitStyle.on = (FilledColorScheme)this.lineStyle.on.__getDeepCopy(GlobalContext);
+			this.upperLimitStyle.on = (FilledColorScheme)this.lineStyle.on.__getDeepCopy(GlobalContext);
+			this.lowerLimitStyle.qm = (ElementLook)this.lineStyle.qm.__getDeepCopy(GlobalContext);
+			this.upperLimitStyle.qm = (ElementLook)this.lineStyle.qm.__getDeepCopy(GlobalContext);
 			// A draw mode of 0 makes Paint skip drawing until the configuration is edited.
 			this.drawMode = 0;
 			this.lowerLimitEnabled = false;

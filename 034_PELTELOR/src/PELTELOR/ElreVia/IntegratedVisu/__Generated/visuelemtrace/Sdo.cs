@@ -8,13 +8,13 @@ using __GlobalContext = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrac
 using __IGlobalContext = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.visuelemtrace_IGlobalContext;
 
 /// <summary>
-/// Holds one Ea and two Ed objects. Each instance owns its own children, and the copy methods below
+/// Holds one FilledColorScheme and two ElementLook objects. Each instance owns its own children, and the copy methods below
 /// never hand out or take in a shared reference.
 /// </summary>
 public class Sdo {
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea rvb;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed rvc;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed kom;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme rvb;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook rvc;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook kom;
 	public Sdo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		__GlobalContext __INSTANCE = (__GlobalContext) GlobalContext;
 		// arm runs __init, so all three fields are non-null once construction returns. Initialize
@@ -23,9 +23,9 @@ public class Sdo {
 	}
 	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		__GlobalContext __INSTANCE = (__GlobalContext) GlobalContext;
-		rvb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-		rvc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-		kom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+		rvb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+		rvc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+		kom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 	}
 	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		__GlobalContext __INSTANCE = (__GlobalContext) GlobalContext;
@@ -39,11 +39,11 @@ public class Sdo {
 		// obj must be an Sdo with all three fields set; otherwise the cast or a field access
 		// throws.
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Sdo oberObjekt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Sdo) obj;
-		rvb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) oberObjekt.rvb.__getDeepCopy(GlobalContext)
+		rvb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) oberObjekt.rvb.__getDeepCopy(GlobalContext)
 ;
-		rvc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) oberObjekt.rvc.__getDeepCopy(GlobalContext)
+		rvc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) oberObjekt.rvc.__getDeepCopy(GlobalContext)
 ;
-		kom = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) oberObjekt.kom.__getDeepCopy(GlobalContext)
+		kom = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) oberObjekt.kom.__getDeepCopy(GlobalContext)
 ;
 	}
 	public virtual bool arm(bool dff,bool baj,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -74,28 +74,28 @@ public class Sdo {
 	/// Returns a copy of kom, so changes made by the caller never reach the stored object. rvf and
 	/// rvg do the same for rvb and rvc.
 	/// </summary>
-	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed sdp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed __RESVAR0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed __RESVAR1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-		__RESVAR1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) kom.__getDeepCopy(GlobalContext)
+	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook sdp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook __RESVAR0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook __RESVAR1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+		__RESVAR1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) kom.__getDeepCopy(GlobalContext)
 ;
-		__RESVAR0 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) __RESVAR1.__getDeepCopy(GlobalContext);
+		__RESVAR0 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) __RESVAR1.__getDeepCopy(GlobalContext);
 		return __RESVAR0;
 	}
-	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea rvf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea __RESVAR0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea __RESVAR1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-		__RESVAR1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) rvb.__getDeepCopy(GlobalContext)
+	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme rvf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme __RESVAR0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme __RESVAR1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+		__RESVAR1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) rvb.__getDeepCopy(GlobalContext)
 ;
-		__RESVAR0 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) __RESVAR1.__getDeepCopy(GlobalContext);
+		__RESVAR0 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) __RESVAR1.__getDeepCopy(GlobalContext);
 		return __RESVAR0;
 	}
-	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed rvg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed __RESVAR0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed __RESVAR1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-		__RESVAR1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) rvc.__getDeepCopy(GlobalContext)
+	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook rvg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook __RESVAR0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook __RESVAR1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+		__RESVAR1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) rvc.__getDeepCopy(GlobalContext)
 ;
-		__RESVAR0 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) __RESVAR1.__getDeepCopy(GlobalContext);
+		__RESVAR0 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) __RESVAR1.__getDeepCopy(GlobalContext);
 		return __RESVAR0;
 	}
 }

@@ -15,9 +15,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     /// </summary>
     public class Ptf
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea pkv;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed pkw;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed iov;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme pkv;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook pkw;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook iov;
         public Ptf(IGlobalContext GlobalContext)
         {
             var g = ((__GlobalContext)GlobalContext);
@@ -26,9 +26,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             arm(false, false, GlobalContext);
         }	public virtual void __init(IGlobalContext GlobalContext) {
                var g = ((__GlobalContext)GlobalContext);
-pkv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-pkw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-iov = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+pkv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+pkw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+iov = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
     }
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
 			       var g = ((__GlobalContext)GlobalContext);
@@ -41,11 +41,11 @@ newObj.__MOVE(this, GlobalContext);
 
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
 			Ptf __obj = (Ptf)obj;
-// Each member is deep-copied, so the copy and the source never share an Ea or Ed instance. A null
+// Each member is deep-copied, so the copy and the source never share an FilledColorScheme or ElementLook instance. A null
 // member in the source makes this throw.
-pkv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) __obj.pkv.__getDeepCopy(GlobalContext);
-pkw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) __obj.pkw.__getDeepCopy(GlobalContext);
-iov = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) __obj.iov.__getDeepCopy(GlobalContext);
+pkv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) __obj.pkv.__getDeepCopy(GlobalContext);
+pkw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) __obj.pkw.__getDeepCopy(GlobalContext);
+iov = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) __obj.iov.__getDeepCopy(GlobalContext);
 		}
 
 		public virtual bool arm(bool csv, bool baj, IGlobalContext GlobalContext) {
@@ -85,36 +85,36 @@ iov = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) __obj.iov.__
 		/// Returns a deep copy of iov, so the caller can change the result without touching this
 		/// element. The object built at the start is replaced before it is returned.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed ptg(IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed factRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed returnVal=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			returnVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) iov.__getDeepCopy(GlobalContext);
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ptg(IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook factRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook returnVal=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			returnVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) iov.__getDeepCopy(GlobalContext);
 
-			factRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) returnVal.__getDeepCopy(GlobalContext);
+			factRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) returnVal.__getDeepCopy(GlobalContext);
 
 			return factRect;
 		}
 		/// <summary>
 		/// Same pattern as ptg, but for the drawing area pkv.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea pkz(IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea factRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea returnVal=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-			returnVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) pkv.__getDeepCopy(GlobalContext);
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme pkz(IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme factRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme returnVal=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+			returnVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) pkv.__getDeepCopy(GlobalContext);
 
-			factRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) returnVal.__getDeepCopy(GlobalContext);
+			factRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) returnVal.__getDeepCopy(GlobalContext);
 
 			return factRect;
 		}
 		/// <summary>
 		/// Same pattern as ptg, but for the rectangle pkw.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed pla(IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed factRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed returnVal=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			returnVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) pkw.__getDeepCopy(GlobalContext);
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook pla(IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook factRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook returnVal=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			returnVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) pkw.__getDeepCopy(GlobalContext);
 
-			factRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) returnVal.__getDeepCopy(GlobalContext);
+			factRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) returnVal.__getDeepCopy(GlobalContext);
 
 			return factRect;
 		}

@@ -20,7 +20,7 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hf gwu;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hf gwv;
 	public System.Int16 gww;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed gwx;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook gwx;
 	public System.Int16 gwy;
 	public System.Int16 fud;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hu gwz;
@@ -44,7 +44,7 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 		gwu = null;
 		gwv = null;
 		gww = 0;
-		gwx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+		gwx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 		gwy = 1;
 		fud = 0;
 		gwz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hu(GlobalContext);
@@ -73,7 +73,7 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 		gwu = __in.gwu;
 		gwv = __in.gwv;
 		gww = __in.gww;
-		gwx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)__in.gwx.__getDeepCopy(GlobalContext);
+		gwx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__in.gwx.__getDeepCopy(GlobalContext);
 		gwy = __in.gwy;
 		fud = __in.fud;
 		gwz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hu)__in.gwz.__getDeepCopy(GlobalContext);

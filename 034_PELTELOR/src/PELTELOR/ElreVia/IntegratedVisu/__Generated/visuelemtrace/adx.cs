@@ -21,7 +21,7 @@ public class Adx  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbGraph
 	public System.Single hfa;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn hfb;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn hfc;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea ahd;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme ahd;
 	public Adx(IGlobalContext GlobalContext) {
 		__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 		arm(false,false,GlobalContext);
@@ -40,7 +40,7 @@ public class Adx  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbGraph
 		hfa = 0f;
 		hfb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn(GlobalContext);
 		hfc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn(GlobalContext);
-		ahd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+		ahd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 	}
 	
 	public virtual object __getDeepCopy(IGlobalContext GlobalContext){
@@ -62,7 +62,7 @@ public class Adx  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbGraph
 		hfa = (Single)(__in.hfa);
 		hfb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn)__in.hfb.__getDeepCopy(GlobalContext);
 		hfc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn)__in.hfc.__getDeepCopy(GlobalContext);
-		ahd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)__in.ahd.__getDeepCopy(GlobalContext);
+		ahd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)__in.ahd.__getDeepCopy(GlobalContext);
 	}
 	
 	public virtual bool arm(bool bez, bool baj, IGlobalContext GlobalContext) {
@@ -85,10 +85,10 @@ public class Adx  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbGraph
 		// hfb and hfc receive copies of gwx's parts after this assignment, so they start with the
 		// same value and later changes to gwx do not reach them.
 		gwx.on.agp = 16711680L;
-		hfb.on = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)gwx.on.__getDeepCopy(GlobalContext);
-		hfc.on = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)gwx.on.__getDeepCopy(GlobalContext);
-		hfb.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)gwx.qm.__getDeepCopy(GlobalContext);
-		hfc.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)gwx.qm.__getDeepCopy(GlobalContext);
+		hfb.on = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)gwx.on.__getDeepCopy(GlobalContext);
+		hfc.on = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)gwx.on.__getDeepCopy(GlobalContext);
+		hfb.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)gwx.qm.__getDeepCopy(GlobalContext);
+		hfc.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)gwx.qm.__getDeepCopy(GlobalContext);
 		// hew defaults to Adp.Adq.
 		hew = (Int16)((Int16)(Adp.Adq));
 		hex = false;

@@ -17,8 +17,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public class TraceColorSettings
     {
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle;
         
         public TraceColorSettings(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -26,14 +26,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             FbInit(false, false, GlobalContext);
         }
         /// <summary>
-        /// Creates fresh colors and lineStyle objects. Their field values are whatever the Ea and
-        /// Ed constructors set; Initialize must be called to apply the trace defaults.
+        /// Creates fresh colors and lineStyle objects. Their field values are whatever the FilledColorScheme and
+        /// ElementLook constructors set; Initialize must be called to apply the trace defaults.
         /// </summary>
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __global = ((__GlobalContext)(GlobalContext));
-            this.colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            this.lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            this.colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            this.lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
         }
         
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -47,8 +47,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
             TraceColorSettings toMove = ((TraceColorSettings)(obj));
             // Throws NullReferenceException if either member of the source is null.
-            this.colors = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(toMove.colors.__getDeepCopy(GlobalContext)));
-            this.lineStyle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(toMove.lineStyle.__getDeepCopy(GlobalContext)));
+            this.colors = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(toMove.colors.__getDeepCopy(GlobalContext)));
+            this.lineStyle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(toMove.lineStyle.__getDeepCopy(GlobalContext)));
         }
         
         public virtual bool FbInit(bool bInitRetains, bool bInCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -79,24 +79,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         /// Returns a deep copy of colors, so changes to the result do not reach this object. The
         /// method makes two copies where one would give the same result.
         /// </summary>
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea GetColors(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme GetColors(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colorsVar = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            colorsVar = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(this.colors.__getDeepCopy(GlobalContext)));
-            result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)(colorsVar.__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colorsVar = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            colorsVar = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(this.colors.__getDeepCopy(GlobalContext)));
+            result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(colorsVar.__getDeepCopy(GlobalContext)));
             return result;
         }
         
         /// <summary>
         /// Returns a deep copy of lineStyle, so changes to the result do not reach this object.
         /// </summary>
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed GetLineStyle(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook GetLineStyle(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyleVar = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-            lineStyleVar = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(this.lineStyle.__getDeepCopy(GlobalContext)));
-            result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(lineStyleVar.__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyleVar = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+            lineStyleVar = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(this.lineStyle.__getDeepCopy(GlobalContext)));
+            result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(lineStyleVar.__getDeepCopy(GlobalContext)));
             return result;
         }
     }

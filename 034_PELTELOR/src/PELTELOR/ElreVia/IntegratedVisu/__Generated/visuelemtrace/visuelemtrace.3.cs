@@ -6,14 +6,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
     /// <summary>
-    /// Holds one Ea and two Ed members; qtl, qlb and qlc return copies of them, never the stored
+    /// Holds one FilledColorScheme and two ElementLook members; qtl, qlb and qlc return copies of them, never the stored
     /// instances.
     /// </summary>
     public class Qtk
     {
-        public Ea qkx;
-        public Ed qky;
-        public Ed jjt;
+        public FilledColorScheme qkx;
+        public ElementLook qky;
+        public ElementLook jjt;
 
         public Qtk(IGlobalContext GlobalContext)
         {
@@ -25,9 +25,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         public virtual void __init(IGlobalContext GlobalContext)
         {
             __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
-            qkx = new Ea(GlobalContext);
-            qky = new Ed(GlobalContext);
-            jjt = new Ed(GlobalContext);
+            qkx = new FilledColorScheme(GlobalContext);
+            qky = new ElementLook(GlobalContext);
+            jjt = new ElementLook(GlobalContext);
         }
 
         public virtual object __getDeepCopy(IGlobalContext GlobalContext)
@@ -45,9 +45,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             Qtk __GCRef = (Qtk)obj;
             // Each member is replaced with its own deep copy, so later changes to the source Qtk
             // do not reach this instance.
-            qkx = (Ea)__GCRef.qkx.__getDeepCopy(GlobalContext);
-            qky = (Ed)__GCRef.qky.__getDeepCopy(GlobalContext);
-            jjt = (Ed)__GCRef.jjt.__getDeepCopy(GlobalContext);
+            qkx = (FilledColorScheme)__GCRef.qkx.__getDeepCopy(GlobalContext);
+            qky = (ElementLook)__GCRef.qky.__getDeepCopy(GlobalContext);
+            jjt = (ElementLook)__GCRef.jjt.__getDeepCopy(GlobalContext);
         }
 
         /// <summary>
@@ -79,23 +79,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             jjt.agx = 0;
         }
 
-        public virtual Ed qtl(IGlobalContext GlobalContext)
+        public virtual ElementLook qtl(IGlobalContext GlobalContext)
         {
-            Ed RETURN_Qtl = new Ed(GlobalContext);
-            Ed __temp1 = new Ed(GlobalContext);
-            // The copy is taken twice, so the caller gets an Ed that does not share state with
+            ElementLook RETURN_Qtl = new ElementLook(GlobalContext);
+            ElementLook __temp1 = new ElementLook(GlobalContext);
+            // The copy is taken twice, so the caller gets an ElementLook that does not share state with
             // jjt.
-            __temp1 = (Ed)jjt.__getDeepCopy(GlobalContext);
-            RETURN_Qtl = (Ed)__temp1.__getDeepCopy(GlobalContext);
+            __temp1 = (ElementLook)jjt.__getDeepCopy(GlobalContext);
+            RETURN_Qtl = (ElementLook)__temp1.__getDeepCopy(GlobalContext);
             return RETURN_Qtl;
         }
 
-        public virtual Ea qlb(IGlobalContext GlobalContext)
+        public virtual FilledColorScheme qlb(IGlobalContext GlobalContext)
         {
-            Ea RETURN_Qlb = new Ea(GlobalContext);
-            Ea __temp1 = new Ea(GlobalContext);
-            __temp1 = (Ea)qkx.__getDeepCopy(GlobalContext);
-            RETURN_Qlb = (Ea)__temp1.__getDeepCopy(GlobalContext);
+            FilledColorScheme RETURN_Qlb = new FilledColorScheme(GlobalContext);
+            FilledColorScheme __temp1 = new FilledColorScheme(GlobalContext);
+            __temp1 = (FilledColorScheme)qkx.__getDeepCopy(GlobalContext);
+            RETURN_Qlb = (FilledColorScheme)__temp1.__getDeepCopy(GlobalContext);
             return RETURN_Qlb;
         }
 
@@ -103,12 +103,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
         }
 
-        public virtual Ed qlc(IGlobalContext GlobalContext)
+        public virtual ElementLook qlc(IGlobalContext GlobalContext)
         {
-            Ed RETURN_Qlc = new Ed(GlobalContext);
-            Ed __temp1 = new Ed(GlobalContext);
-            __temp1 = (Ed)qky.__getDeepCopy(GlobalContext);
-            RETURN_Qlc = (Ed)__temp1.__getDeepCopy(GlobalContext);
+            ElementLook RETURN_Qlc = new ElementLook(GlobalContext);
+            ElementLook __temp1 = new ElementLook(GlobalContext);
+            __temp1 = (ElementLook)qky.__getDeepCopy(GlobalContext);
+            RETURN_Qlc = (ElementLook)__temp1.__getDeepCopy(GlobalContext);
             return RETURN_Qlc;
         }
     }

@@ -4,12 +4,12 @@ using PELTELOR.ElreVia.IntegratedVisu;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 	/// <summary>
-	/// Pairs an Ea and an Ed from visuelembase. Both are created in __init, so they are never null
+	/// Pairs an FilledColorScheme and an ElementLook from visuelembase. Both are created in __init, so they are never null
 	/// after construction.
 	/// </summary>
 	public class Pku {
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea pkv;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed pkw;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme pkv;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook pkw;
 		public Pku(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 
 			__GlobalContext __globalVar = (__GlobalContext)GlobalContext;
@@ -17,8 +17,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 		}
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __globalVar = (__GlobalContext)GlobalContext;
-			pkv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-			pkw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+			pkv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+			pkw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 		}
 		
 		
@@ -30,10 +30,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 		}
 		public virtual void __MOVE (object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			Pku __tmp = (Pku)obj;
-			// Both members are deep-copied, so a copied Pku never shares its Ea or Ed with the
+			// Both members are deep-copied, so a copied Pku never shares its FilledColorScheme or ElementLook with the
 			// source.
-			pkv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)  __tmp.pkv.__getDeepCopy(GlobalContext);
-			pkw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)  __tmp.pkw.__getDeepCopy(GlobalContext);
+			pkv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)  __tmp.pkv.__getDeepCopy(GlobalContext);
+			pkw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)  __tmp.pkw.__getDeepCopy(GlobalContext);
 		}
 
 		
@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			// becomes 5.
 			pkv.qv = __globalVar.Visuelembase.E.apv & 4294967295L;
 			
-			// Initialize must run after construction because __init only creates empty Ea and Ed
+			// Initialize must run after construction because __init only creates empty FilledColorScheme and ElementLook
 			// objects.
 			pkw.vi = 1 ;
 			pkw.agw = 1L ;
@@ -65,21 +65,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 		/// Returns an independent copy of pkv, so callers cannot change the stored value. It
 		/// deep-copies twice, and the first copy is only used as the source of the second.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea pkz( PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext ) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-			copy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) pkv.__getDeepCopy(GlobalContext);
-			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea) copy.__getDeepCopy(GlobalContext);
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme pkz( PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext ) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+			copy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) pkv.__getDeepCopy(GlobalContext);
+			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) copy.__getDeepCopy(GlobalContext);
 			return result ;
 		}
 		/// <summary>
 		/// Same as pkz, for pkw.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed pla( PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext ) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			copy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) pkw.__getDeepCopy(GlobalContext);
-			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed) copy.__getDeepCopy(GlobalContext);
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook pla( PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext ) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			copy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) pkw.__getDeepCopy(GlobalContext);
+			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) copy.__getDeepCopy(GlobalContext);
 			return result ;
 		}
 	}

@@ -433,11 +433,11 @@ public virtual void zqz(int igk, short ynq, short zyg, IGlobalContext GlobalCont
     }
 }
 
-public virtual bool acc(Du ux, Ea add, Ed ade, short adf, short adc, long wa, IGlobalContext GlobalContext) {
+public virtual bool acc(Du ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext) {
     var ctx = ((__GlobalContext)GlobalContext);
     // The copies are made so that changes made below do not reach the caller's objects.
-    add = ((Ea)(add.__getDeepCopy(GlobalContext)));
-    ade = ((Ed)(ade.__getDeepCopy(GlobalContext)));
+    add = ((FilledColorScheme)(add.__getDeepCopy(GlobalContext)));
+    ade = ((ElementLook)(ade.__getDeepCopy(GlobalContext)));
     var result = false;
 
     Eo bounds = new Eo(GlobalContext);

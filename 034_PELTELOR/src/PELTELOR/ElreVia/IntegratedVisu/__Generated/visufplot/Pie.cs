@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     }
 
     public class Pkx : PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructGradientColor {
-        public visuelembase.Ea asp;
+        public visuelembase.FilledColorScheme asp;
         public long ean;
         public short wr;
         public cmpvisuhandler.VisuPoint ws;
@@ -482,7 +482,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
         public virtual void __init(IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.asp = new visuelembase.Ea(GlobalContext);
+            this.asp = new visuelembase.FilledColorScheme(GlobalContext);
             this.ean = (0L);
             this.wr = ((short)(0));
             this.ws = new cmpvisuhandler.VisuPoint(GlobalContext);
@@ -501,7 +501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
         public virtual void __MOVE(System.Object obj, IGlobalContext GlobalContext) {
             visufplot.Pkx cast = ((visufplot.Pkx)(obj));
-            this.asp = ((visuelembase.Ea)(cast.asp.__getDeepCopy(GlobalContext)));
+            this.asp = ((visuelembase.FilledColorScheme)(cast.asp.__getDeepCopy(GlobalContext)));
             this.ean = ((long)(cast.ean));
             this.wr = ((short)(cast.wr));
             this.ws = ((cmpvisuhandler.VisuPoint)(cast.ws.__getDeepCopy(GlobalContext)));

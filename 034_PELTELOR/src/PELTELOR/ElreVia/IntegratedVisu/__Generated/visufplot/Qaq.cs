@@ -102,8 +102,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			rect = (Pyp) ((Pyp) rect).__getDeepCopy( GlobalContext);
 			ChildSlots corners = new ChildSlots( GlobalContext);
-			Ea fillAttributes = new Ea( GlobalContext);
-			Ed lineAttributes = new Ed( GlobalContext);
+			FilledColorScheme fillAttributes = new FilledColorScheme( GlobalContext);
+			ElementLook lineAttributes = new ElementLook( GlobalContext);
 			// The corners are filled from the rectangle origin (pyq) and origin plus extent (pyr);
 			// the other two corners are taken from these.
 			corners.Items[globals.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pif);
@@ -131,8 +131,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			__I index = 0;
 			En polygon = new En( GlobalContext);
-			Ed lineAttributes = new Ed( GlobalContext);
-			Ea fillAttributes = new Ea( GlobalContext);
+			ElementLook lineAttributes = new ElementLook( GlobalContext);
+			FilledColorScheme fillAttributes = new FilledColorScheme( GlobalContext);
 			VisuRectangle clipRect = new VisuRectangle( GlobalContext);
 			__I minY = 0;
 			__I maxY = 0;
@@ -361,8 +361,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public virtual void DrawCircle(__I centerX,__I centerY,__I radius,__U color,__I lineWidth,__I lineStyle,IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
-			Ed lineAttributes = new Ed( GlobalContext);
-			Ea fillAttributes = new Ea( GlobalContext);
+			ElementLook lineAttributes = new ElementLook( GlobalContext);
+			FilledColorScheme fillAttributes = new FilledColorScheme( GlobalContext);
 			ChildSlots bounds = new ChildSlots( GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint( GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint radiusVector = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint( GlobalContext);

@@ -423,8 +423,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     /// </summary>
     public virtual void yef(Xsy xvc, short ygf, IGlobalContext GlobalContext)  {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
-      Ea fill = new Ea(GlobalContext);
-      Ed line = new Ed(GlobalContext);
+      FilledColorScheme fill = new FilledColorScheme(GlobalContext);
+      ElementLook line = new ElementLook(GlobalContext);
       ChildSlots polygon = new ChildSlots(GlobalContext);
       Bg renderer = null;
       line.agw = ((long)(0));

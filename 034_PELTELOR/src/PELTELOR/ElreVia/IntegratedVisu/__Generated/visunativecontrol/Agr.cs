@@ -341,8 +341,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fillAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey fontInfo  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots refRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
