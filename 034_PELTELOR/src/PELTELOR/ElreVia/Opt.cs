@@ -918,7 +918,7 @@ namespace PELTELOR.ElreVia
                         short ixb = (short)0;
                         char[] mem;
                         short pf = (short)0;
-                        visuelembase.Eh rg = new visuelembase.Eh(GlobalContext);
+                        visuelembase.FontSettings rg = new visuelembase.FontSettings(GlobalContext);
                         long pdb = (long)0;
                         short pdc = (short)0;
                         short pg = (short)0;
@@ -959,7 +959,7 @@ namespace PELTELOR.ElreVia
                                         // so pf stays 0 and the column counts as one line.
                                         if (fzt.ovm[(int)(pdg)] > 0)
                                         {
-                                            visuelembase.Eh pdk = new visuelembase.Eh(GlobalContext);
+                                            visuelembase.FontSettings pdk = new visuelembase.FontSettings(GlobalContext);
                                             pdk = rg;
                                             LongWrapper px = new LongWrapper((long)0);
                                             pfv(pfw, pdk, px, GlobalContext);
@@ -1142,7 +1142,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots n = new visuelembase.ChildSlots(GlobalContext);
                         stringutils.Mmr o = new stringutils.Mmr(0, oxm, GlobalContext);
                         char[] p;
-                        visuelembase.Eh q;
+                        visuelembase.FontSettings q;
                         long r;
                         visuelembase.FilledColorScheme s;
                         bool t;
@@ -1150,13 +1150,13 @@ namespace PELTELOR.ElreVia
                         bool v;
                         long w, tj;
                         short y;
-                        visuelembase.Eh z;
+                        visuelembase.FontSettings z;
                         LongWrapper aa;
                         int[] ab;
                         ab = new int[] {161};
                         // 161-char scratch buffer, matching the capacity 160 + 1 passed to dry.
                         p = __ArrayCopy.__CREATE_24(ab, GlobalContext);
-                        q = new visuelembase.Eh(GlobalContext);
+                        q = new visuelembase.FontSettings(GlobalContext);
                         r = (long)0;
                         s = new visuelembase.FilledColorScheme(GlobalContext);
                         t = false;
@@ -1183,7 +1183,7 @@ namespace PELTELOR.ElreVia
                                     t = true;
                                     if (bff.opw.IsValidIndex(k, otd.__getFirstVisibleRow(GlobalContext), GlobalContext))
                                     {
-                                        z = new visuelembase.Eh(GlobalContext);
+                                        z = new visuelembase.FontSettings(GlobalContext);
                                         // z refers to the same object as q, so pfv writes the
                                         // row's font straight into q.
                                         z = q;
@@ -1643,7 +1643,7 @@ namespace PELTELOR.ElreVia
                     /// its colour in pdc. Without a style the default font from fqd is used and the
                     /// colour is 0xffffffff.
                     /// </summary>
-                    public virtual void pfv(Alarmtable.IAlarmMetaObjectStub3 pfw, visuelembase.Eh pdb, LongWrapper pdc, IGlobalContext GlobalContext)
+                    public virtual void pfv(Alarmtable.IAlarmMetaObjectStub3 pfw, visuelembase.FontSettings pdb, LongWrapper pdc, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         bff.opy = pfw;
@@ -3234,7 +3234,7 @@ namespace PELTELOR.ElreVia
                     public virtual void ndi(__IecString nei, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        visuelembase.Eh nej = new visuelembase.Eh(GlobalContext);
+                        visuelembase.FontSettings nej = new visuelembase.FontSettings(GlobalContext);
                         visuelembase.ChildSlots wn = new visuelembase.ChildSlots(GlobalContext);
                         short ky = (short)0;
                         if (!"".Equals(nei))
@@ -3275,10 +3275,10 @@ namespace PELTELOR.ElreVia
                     /// fetched through the handler and, if measured, wrapped to the column width.
                     /// Column 0 returns null.
                     /// </summary>
-                    public virtual char[] pjr(short iom, short ixb, stringutils.Mmr mvr, visuelembase.Eh pdb, IGlobalContext GlobalContext)
+                    public virtual char[] pjr(short iom, short ixb, stringutils.Mmr mvr, visuelembase.FontSettings pdb, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        pdb = (visuelembase.Eh)pdb.__getDeepCopy(GlobalContext);
+                        pdb = (visuelembase.FontSettings)pdb.__getDeepCopy(GlobalContext);
                         char[] __vo = null;
                         long py = (long)0;
                         Alarmtable.ITypedValue pz = null;
@@ -3899,7 +3899,7 @@ namespace PELTELOR.ElreVia
                     public override bool GetTextProperties(VisuGenerated.IVisuStructFont rg, LongWrapper adw, LongWrapper nb, IGlobalContext GlobalContext)
                     {
                         bool __vo = false;
-                        ((visuelembase.Eh)((VisuGenerated.IVisuStructFont)rg)).__MOVE((visuelembase.Eh)fqd.rg, GlobalContext);
+                        ((visuelembase.FontSettings)((VisuGenerated.IVisuStructFont)rg)).__MOVE((visuelembase.FontSettings)fqd.rg, GlobalContext);
                         adw.value = (long)((uint)((long)((uint)(fqd.ahz)) | (long)((uint)(fqd.aia)))) & (long)0xffffffff;
                         return __vo;
                     }

@@ -1079,7 +1079,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator _MnElement = null;
             // Font, flags and texts are copied from the configured sources on every call, before
             // the dynamic instances may override them.
-            this.bwk.rg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)(this.bxe.rg.__getDeepCopy(GlobalContext)));
+            this.bwk.rg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(this.bxe.rg.__getDeepCopy(GlobalContext)));
             this.bwk.ahz = this.bxe.ahz;
             this.bwk.aia = this.bxe.aia;
             this.bwj.np = this.bxd.np;
@@ -1327,7 +1327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override bool GetTextProperties(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont rg, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper adw, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool result = false;
             // use __MOVE for arrays and other to keep Counter 
-            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)(rg)).__MOVE(this.bwk.rg, GlobalContext);
+            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(rg)).__MOVE(this.bwk.rg, GlobalContext);
             adw.value = ((this.bwk.ahz | this.bwk.aia) & 4294967295);
             return result;
         }

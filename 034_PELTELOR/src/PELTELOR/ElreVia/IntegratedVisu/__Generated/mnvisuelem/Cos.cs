@@ -589,7 +589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			__Generated.visuelembase.En polygon = new __Generated.visuelembase.En(GlobalContext);
 			System.Int64 counter = (long)0;
 			__Generated.__Predefined.__IecString text = new __Generated.__Predefined.__IecString();
-			__Generated.visuelembase.Eh style = new __Generated.visuelembase.Eh(GlobalContext);
+			__Generated.visuelembase.FontSettings style = new __Generated.visuelembase.FontSettings(GlobalContext);
 			lineStyle.agw = (long)1;
 			lineStyle.agx = (long)1;
 			lineStyle.vi = (int)1;

@@ -571,7 +571,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             long brushColor = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh paint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings paint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo recThumb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm thumbProps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));

@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             bxl = null;
             
         
-            cuj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+            cuj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
             bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
         }
 
@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             cjq = source.cjq;
             bxl = source.bxl;
             
-            cuj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)source.cuj.__getDeepCopy(GlobalContext);
+            cuj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)source.cuj.__getDeepCopy(GlobalContext);
             bxm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)source.bxm.__getDeepCopy(GlobalContext);
         }
 
@@ -499,7 +499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En shapeInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
             long tempValue = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tempText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh fontInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings fontInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString backgroundImage = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("WheelBackground");
             long imageFlags = 0;
             long imageParameter = 0;

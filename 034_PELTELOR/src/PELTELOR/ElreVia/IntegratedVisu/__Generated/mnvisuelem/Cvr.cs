@@ -46,7 +46,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         cep.bej = ____global__context.Visuelembase.E.apw & (4294967295);
         bxd =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
         bxg = null;
-        cuj =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+        cuj =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
         bxl = null;
     }
 
@@ -95,7 +95,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         this.bxc = other__instance.bxc;
         this.bxd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex)other__instance.bxd.__getDeepCopy(GlobalContext);
         this.bxg = other__instance.bxg;
-        this.cuj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)other__instance.cuj.__getDeepCopy(GlobalContext);
+        this.cuj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)other__instance.cuj.__getDeepCopy(GlobalContext);
         this.bxl = other__instance.bxl;
     }
 

@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.ahz = ((short)(1));
             this.aia = ((short)(4));
             // Replaces any existing nested object with a new default one on every reset.
-            this.rg = new Eh(GlobalContext);
+            this.rg = new visuelembase.FontSettings(GlobalContext);
         }
         
         public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.ahz = @__source.ahz;
             this.aia = @__source.aia;
             // Deep copy, so the copy and the source never share the nested object.
-            this.rg = ((Eh)(@__source.rg.__getDeepCopy(GlobalContext)));
+            this.rg = ((visuelembase.FontSettings)(@__source.rg.__getDeepCopy(GlobalContext)));
         }
         
         public virtual bool arm(bool bwz, bool baj, IGlobalContext GlobalContext) {
@@ -178,7 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.cdh = ((short)(0));
             this.cdm = new __IecString("");
             this.cdn = new Cdo(GlobalContext);
-            this.rg = new Eh(GlobalContext);
+            this.rg = new visuelembase.FontSettings(GlobalContext);
             this.cdr = new Fenvavel(GlobalContext);
             // The defaults 34 and 22 are plain numbers. They are not taken from the global table.
             this.cdu = ((short)(34));
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.cdh = @__source.cdh;
             this.cdm.__MOVE(@__source.cdm);
             this.cdn = ((Cdo)(@__source.cdn.__getDeepCopy(GlobalContext)));
-            this.rg = ((Eh)(@__source.rg.__getDeepCopy(GlobalContext)));
+            this.rg = ((visuelembase.FontSettings)(@__source.rg.__getDeepCopy(GlobalContext)));
             this.cdr = ((Fenvavel)(@__source.cdr.__getDeepCopy(GlobalContext)));
             this.cdu = @__source.cdu;
             this.cdv = @__source.cdv;
@@ -693,7 +693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.ane = @__GlobalContext.Visuelembase.E.apx;
             this.cjk = ((short)(0));
             this.vi = ((short)(1));
-            this.rg = new Eh(GlobalContext);
+            this.rg = new visuelembase.FontSettings(GlobalContext);
             this.cka = ((short)(0));
         }
         
@@ -715,7 +715,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.ane = @__source.ane;
             this.cjk = @__source.cjk;
             this.vi = @__source.vi;
-            this.rg = ((Eh)(@__source.rg.__getDeepCopy(GlobalContext)));
+            this.rg = ((visuelembase.FontSettings)(@__source.rg.__getDeepCopy(GlobalContext)));
             this.cka = @__source.cka;
         }
         
@@ -788,7 +788,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.cjk = ((short)(0));
             this.vi = ((short)(1));
             this.cdr = new Fenvavel(GlobalContext);
-            this.rg = new Eh(GlobalContext);
+            this.rg = new visuelembase.FontSettings(GlobalContext);
         }
         
         public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
@@ -811,7 +811,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.vi = @__source.vi;
             // Both nested objects are deep-copied, but the char array inside Fenvavel is still shared.
             this.cdr = ((Fenvavel)(@__source.cdr.__getDeepCopy(GlobalContext)));
-            this.rg = ((Eh)(@__source.rg.__getDeepCopy(GlobalContext)));
+            this.rg = ((visuelembase.FontSettings)(@__source.rg.__getDeepCopy(GlobalContext)));
         }
         
         public virtual bool arm(bool bwz, bool baj, IGlobalContext GlobalContext) {

@@ -62,12 +62,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.arm(false, false, GlobalContext);
 		}
 
-		public virtual bool rz(visuelembase.ChildSlots qk, visuelembase.Eh rg, char[] np, bool rh, long nb, bool qn, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
+		public virtual bool rz(visuelembase.ChildSlots qk, visuelembase.FontSettings rg, char[] np, bool rh, long nb, bool qn, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			// Parameters are deep-copied on entry, so the caller's objects are never changed. Only
 			// the four corner points of qk add to the bounds.
 			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
-			rg = (visuelembase.Eh)rg.__getDeepCopy(GlobalContext);
+			rg = (visuelembase.FontSettings)rg.__getDeepCopy(GlobalContext);
 			bool DrawText = false;
 			this.khh(qk, GlobalContext);
 			return DrawText;
@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return ReqXYToPercent;
 		}
 
-		public virtual bool sq(visuelembase.Eh nk, visuelembase.RenderTarget ew, IGlobalContext GlobalContext)
+		public virtual bool sq(visuelembase.FontSettings nk, visuelembase.RenderTarget ew, IGlobalContext GlobalContext)
 		{
 			bool EvalDynProperties = false;
 			return EvalDynProperties;
@@ -185,10 +185,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return SetPolygonPointsCount;
 		}
 
-		public virtual bool DrawText(visuelembase.ChildSlots qk, visuelembase.Eh rg, char[] np, bool rh, long nb, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
+		public virtual bool DrawText(visuelembase.ChildSlots qk, visuelembase.FontSettings rg, char[] np, bool rh, long nb, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			qk = (visuelembase.ChildSlots)qk.__getDeepCopy(GlobalContext);
-			rg = (visuelembase.Eh)rg.__getDeepCopy(GlobalContext);
+			rg = (visuelembase.FontSettings)rg.__getDeepCopy(GlobalContext);
 			bool DrawText = false;
 			this.khh(qk, GlobalContext);
 			return DrawText;

@@ -1250,7 +1250,7 @@ return text;
 public  virtual bool GetTextProperties (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont font, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flags, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper extraFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 bool result = (bool) false;
-((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) font).__MOVE(this.gjq.rg, GlobalContext);
+((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) font).__MOVE(this.gjq.rg, GlobalContext);
 flags.value = (long) ((int) this.gjq.ahz | ((int) this.gjq.aia)) & 0xFFFFFFFF;
 return result;
 }

@@ -479,7 +479,7 @@ short iColCounter = 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextRow = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextCell = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl(80,this.gco,GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh StructTextProps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings StructTextProps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
 long nBkCol = 0;
 if (this.ehh.fxn != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
 {if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
@@ -494,7 +494,7 @@ for (; iCol <= this.dzj.evh; iCol++)
 this.ehh.ehi = GLOBAL_ARM_unique_11.Visuelemsalarm.Abw.fyh;
 this.ehh.fxo = GLOBAL_ARM_unique_11.Visuelemsalarm.Abw.fyn;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.amm,(object) this.ehh,GlobalContext);
-StructTextProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) this.cim.rg.__getDeepCopy(GlobalContext));
+StructTextProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) this.cim.rg.__getDeepCopy(GlobalContext));
 // The default background is 0xffffff unless the element call supplies colours.
 nBkCol = 0xffffff;
 if (this.ehh.fxq != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
@@ -710,7 +710,7 @@ return __RESULT;
 public override bool GetTextProperties(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont rg,PELTELOR.ElreVia.ConvertedIECCode.LongWrapper adw,PELTELOR.ElreVia.ConvertedIECCode.LongWrapper nb,IGlobalContext GlobalContext)
 {
 bool __RESULT = false;
-(( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) (object) rg).__MOVE(this.cim.rg,GlobalContext);
+(( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) (object) rg).__MOVE(this.cim.rg,GlobalContext);
 adw.value = (this.cim.ahz | this.cim.aia) & 0xffff;
 return __RESULT;
 }

@@ -345,10 +345,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// stub, when the column kind is 0, or when no branch produces text. Several branches
 		/// return buffer's nlk array itself, not a copy.
 		/// </summary>
-		public virtual char[] snk(short rowIndex, short column, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Plf buffer, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh font, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual char[] snk(short rowIndex, short column, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Plf buffer, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings font, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			font = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) font.__getDeepCopy(GlobalContext);
+			font = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) font.__getDeepCopy(GlobalContext);
 			char[] text = null;
 			long timestamp = 0L;
 			global::PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.ITypedValue typedValue = null;

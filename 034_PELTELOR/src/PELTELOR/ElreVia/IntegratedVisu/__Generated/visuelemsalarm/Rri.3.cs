@@ -273,7 +273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public override bool GetTextProperties ( IVisuStructFont rg , LongWrapper adw , LongWrapper nb , IGlobalContext GlobalContext )
         {
             bool f = false;
-            ( (visuelembase.Eh) rg ).__MOVE ( hfl.rg , GlobalContext );
+            ( (visuelembase.FontSettings) rg ).__MOVE ( hfl.rg , GlobalContext );
             adw.value = (long) ( ( hfl.ahz | hfl.aia ) & 4294967295 );
             return f;
         }

@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			visuelembase.ChildSlots focusRect = new visuelembase.ChildSlots(GlobalContext);
 			Plf textBuffer = new Plf(0, sbs, GlobalContext);
 			System.Char[] emptyText = __ArrayCopy.__CREATE_23(new int[] { 161 }, GlobalContext);
-			visuelembase.Eh textColor = new visuelembase.Eh(GlobalContext);
+			visuelembase.FontSettings textColor = new visuelembase.FontSettings(GlobalContext);
 			System.Int64 alarmState = 0;
 			visuelembase.FilledColorScheme fillColor = new visuelembase.FilledColorScheme(GlobalContext);
 			System.Boolean anyRowVisible = false;
@@ -425,7 +425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public virtual void qce(__IecString qdd, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
-			visuelembase.Eh textColor = new visuelembase.Eh(GlobalContext);
+			visuelembase.FontSettings textColor = new visuelembase.FontSettings(GlobalContext);
 			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
 			System.Int16 height = 0;
 			System.Boolean isBlocking = false;

@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	public class Rpi
 	{
 		public short rpj;
-		public Eh rpl;
+		public visuelembase.FontSettings rpl;
 		public Rpi(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __Global = (__GlobalContext) GlobalContext;
@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext __Global = (__GlobalContext) GlobalContext;
 			// The default of 0 equals Rpk.gt, if rpj takes its values from Rpk.
 			this.rpj = (short) (0);
-			this.rpl = new Eh(GlobalContext);
+			this.rpl = new visuelembase.FontSettings(GlobalContext);
 		}
 		
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -416,9 +416,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			Rpi __CPYSRC = (Rpi) obj;
 			this.rpj = __CPYSRC.rpj;
-			// Eh is copied through its own __getDeepCopy, so the copy does not share it with the
+			// visuelembase.FontSettings is copied through its own __getDeepCopy, so the copy does not share it with the
 			// source.
-			this.rpl = (Eh) __CPYSRC.rpl.__getDeepCopy(GlobalContext);
+			this.rpl = (visuelembase.FontSettings) __CPYSRC.rpl.__getDeepCopy(GlobalContext);
 		}
 		
 		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

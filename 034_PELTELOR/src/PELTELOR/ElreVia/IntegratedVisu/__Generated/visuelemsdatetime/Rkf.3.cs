@@ -666,7 +666,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             long styleResult = 0;
-            Eh defaultFont = new Eh(GlobalContext);
+            visuelembase.FontSettings defaultFont = new visuelembase.FontSettings(GlobalContext);
             Bd shades = new Bd(GlobalContext);
             if (this.rnm == 0)
             {
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 selectedFontRef.value = styleResult;
                 IVisuStructFont selectedFont = __glob.Visuelembase.Ct.aqf.GetFontWithColor(__glob.Visuelembase.Feq.fer.GetString(),(IVisuStructFont)defaultFont,"Element-DateTimePicker-SelectedCell-FontColor",4278190080L, selectedFontRef, GlobalContext);
                 styleResult = selectedFontRef.value;
-                this.rki.rkm.rg = (Eh)selectedFont;
+                this.rki.rkm.rg = (visuelembase.FontSettings)selectedFont;
                 LongWrapper cellBackRef = new LongWrapper();
                 cellBackRef.value = styleResult;
                 long cellBackColor = __glob.Visuelembase.Ct.aqf.GetColor("Element-DateTimePicker-Cell-BackColor",4294967295L, cellBackRef, GlobalContext);
@@ -704,7 +704,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 cellFontRef.value = styleResult;
                 IVisuStructFont cellFont = __glob.Visuelembase.Ct.aqf.GetFontWithColor(__glob.Visuelembase.Feq.fer.GetString(),(IVisuStructFont)defaultFont,"Element-DateTimePicker-Cell-FontColor",4278190080L, cellFontRef, GlobalContext);
                 styleResult = cellFontRef.value;
-                this.rki.rkk.rg = (Eh)cellFont;
+                this.rki.rkk.rg = (visuelembase.FontSettings)cellFont;
                 LongWrapper arrowRef = new LongWrapper();
                 arrowRef.value = styleResult;
                 long arrowColor = __glob.Visuelembase.Ct.aqf.GetColor("Element-DateTimePicker-Arrow-ArrowColor",4278190080L, arrowRef, GlobalContext);
@@ -722,10 +722,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 this.rki.rkn.kjg = this.rnn.rkn.kjg & 4294967295;
                 this.rki.rkm.kjg =  this.rnn.rkm.kjg & 4294967295;
                 this.rki.rkm.qv =  this.rnn.rkm.qv & 4294967295;
-                this.rki.rkm.rg = (Eh)this.rnn.rkm.rg.__getDeepCopy(GlobalContext);
+                this.rki.rkm.rg = (visuelembase.FontSettings)this.rnn.rkm.rg.__getDeepCopy(GlobalContext);
                 this.rki.rkk.kjg = this.rnn.rkk.kjg & 4294967295;
                 this.rki.rkk.qv = this.rnn.rkk.qv & 4294967295;
-                this.rki.rkk.rg = (Eh)this.rnn.rkk.rg.__getDeepCopy(GlobalContext);
+                this.rki.rkk.rg = (visuelembase.FontSettings)this.rnn.rkk.rg.__getDeepCopy(GlobalContext);
                 this.rki.hwe.hwg = this.rnn.hwe.hwg & 4294967295;
                 this.rki.hwe.qzc = this.rnn.hwe.qzc & 4294967295;
             }

@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
     }
     
     /// <summary>
-    /// Ssd is a flat settings holder with one nested Eh. All numbers start at 0 and all flags at
+    /// Ssd is a flat settings holder with one nested visuelembase.FontSettings. All numbers start at 0 and all flags at
     /// false, except vi, which starts at 1.
     /// </summary>
     public class Ssd
@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         
         public short ssf;
         
-        public Eh rg;
+        public visuelembase.FontSettings rg;
         
         public bool srm;
         
@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             ctx = ((__GlobalContext)(GlobalContext));
             this.sse = false;
             this.ssf = ((short)(0));
-            this.rg = new Eh(GlobalContext);
+            this.rg = new visuelembase.FontSettings(GlobalContext);
             this.srm = false;
             this.srn = ((short)(0));
             this.lob = ((long)(0));
@@ -134,8 +134,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             source = ((Ssd)(obj));
             this.sse = source.sse;
             this.ssf = source.ssf;
-            // rg is deep-copied, so the copy and the source never share the same Eh.
-            this.rg = ((Eh)(source.rg.__getDeepCopy(GlobalContext)));
+            // rg is deep-copied, so the copy and the source never share the same visuelembase.FontSettings.
+            this.rg = ((visuelembase.FontSettings)(source.rg.__getDeepCopy(GlobalContext)));
             this.srm = source.srm;
             this.srn = source.srn;
             this.lob = source.lob;

@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 /// </summary>
 public class Ssp 
   {
-  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg; //  VAR recentInfoStruct: Eh;  END_VAR 
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg; //  VAR recentInfoStruct: visuelembase.FontSettings;  END_VAR 
   public bool ssi; //  VAR dir: BOOL;  END_VAR 
   public short ssj; //  VAR id: INT;  END_VAR 
   /// <summary>
@@ -27,7 +27,7 @@ public class Ssp
   public virtual void __init(IGlobalContext GlobalContext)
       {
     __GlobalContext f = (__GlobalContext)GlobalContext;
-    rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+    rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
     ssi = false;
     ssj = 0;
     low = 0;
@@ -50,7 +50,7 @@ public class Ssp
   public virtual void __MOVE(object obj,IGlobalContext GlobalContext)
     {
     Ssp source = (Ssp) obj;
-    rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)source.rg.__getDeepCopy(GlobalContext);
+    rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)source.rg.__getDeepCopy(GlobalContext);
     ssi = source.ssi;
     ssj = source.ssj;
     low = source.low;

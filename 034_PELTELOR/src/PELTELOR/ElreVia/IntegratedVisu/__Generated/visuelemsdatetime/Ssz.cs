@@ -9,7 +9,7 @@ public class Ssz //monthitem
   {
   public bool sta; //  VAR selected: BOOL;  END_VAR 
   public short stb; //  VAR selectedindex: INT;  END_VAR 
-  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg; //  VAR recentInfoStruct: Eh;  END_VAR 
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg; //  VAR recentInfoStruct: visuelembase.FontSettings;  END_VAR 
   public bool ssi; //  VAR dir: BOOL;  END_VAR 
   public short ssj; //  VAR id: INT;  END_VAR 
   /// <summary>
@@ -32,7 +32,7 @@ public class Ssz //monthitem
     __GlobalContext f = (__GlobalContext)GlobalContext;
     sta = false;
     stb = 0;
-    rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+    rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
     ssi = false;
     ssj = 0;
     low = 0;
@@ -57,7 +57,7 @@ public class Ssz //monthitem
     Ssz source = (Ssz) obj;
     sta = source.sta;
     stb = source.stb;
-    rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)source.rg.__getDeepCopy(GlobalContext);
+    rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)source.rg.__getDeepCopy(GlobalContext);
     ssi = source.ssi;
     ssj = source.ssj;
     low = source.low;

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 /// </summary>
 public class Std //weekitem
   {
-  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg; //  VAR recentInfoStruct: Eh;  END_VAR 
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg; //  VAR recentInfoStruct: visuelembase.FontSettings;  END_VAR 
   public bool ssi; //  VAR dir: BOOL;  END_VAR 
   public short ssj; //  VAR id: INT;  END_VAR 
   public long low; //  VAR tree: ULINT := 0;  END_VAR VAR_OUTPUT value: UINT; END_VAR 
@@ -35,7 +35,7 @@ public class Std //weekitem
   public virtual void __init(IGlobalContext GlobalContext)
       {
     __GlobalContext f = (__GlobalContext)GlobalContext;
-    rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+    rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
     ssi = false;
     ssj = 0;
     low = 0;
@@ -61,7 +61,7 @@ public class Std //weekitem
   public virtual void __MOVE(object obj,IGlobalContext GlobalContext)
     {
     Std source = (Std) obj;
-    rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)source.rg.__getDeepCopy(GlobalContext);
+    rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)source.rg.__getDeepCopy(GlobalContext);
     ssi = source.ssi;
     ssj = source.ssj;
     low = source.low;

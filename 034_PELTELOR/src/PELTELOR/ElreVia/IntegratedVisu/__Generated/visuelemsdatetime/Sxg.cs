@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 /// </summary>
 public class Sxg //yearwidth
   {
-  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg; //  VAR recentInfoStruct: Eh;  END_VAR 
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg; //  VAR recentInfoStruct: visuelembase.FontSettings;  END_VAR 
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook qm; //  VAR recentLocalStruct: ElementLook;  END_VAR 
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme ahd; //  VAR cmpaabtn: FilledColorScheme;  END_VAR 
   public short sxh; //  VAR number: INT := 0;  END_VAR 
@@ -16,7 +16,7 @@ public class Sxg //yearwidth
   public virtual void __init(IGlobalContext GlobalContext)
       {
     __GlobalContext f = (__GlobalContext)GlobalContext;
-    rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+    rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
     qm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
     ahd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
     sxh = 0;
@@ -32,7 +32,7 @@ public class Sxg //yearwidth
   public virtual void __MOVE(object obj,IGlobalContext GlobalContext)
     {
     Sxg source = (Sxg) obj;
-    rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)source.rg.__getDeepCopy(GlobalContext);
+    rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)source.rg.__getDeepCopy(GlobalContext);
     qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)source.qm.__getDeepCopy(GlobalContext);
     ahd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)source.ahd.__getDeepCopy(GlobalContext);
     sxh = source.sxh;

@@ -579,7 +579,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 	{
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		long i = 0;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh( GlobalContext );
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings( GlobalContext );
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd k = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd( GlobalContext );
 		// With uuh == 0, colours and fonts come from the theme, with built-in defaults. Otherwise
 		// they are copied from uui. Each LongWrapper passes i from one lookup into the next.
@@ -604,7 +604,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			R4.value = i;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructFont S4 = GF.Visuelembase.Ct.aqf.GetFontWithColor( GF.Visuelembase.Fvn.fvo.GetString(), ( PELTELOR.ElreVia.VisuGenerated.IVisuStructFont ) j, "Element-DateTimePicker-SelectedCell-FontColor", 4278190080L, R4, GlobalContext );
 			i = R4.value;
-			uqz.urd.rg = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh ) S4;
+			uqz.urd.rg = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings ) S4;
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R5 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			R5.value = i;
 			long S5 = GF.Visuelembase.Ct.aqf.GetColor( "Element-DateTimePicker-Cell-BackColor", 4294967295L, R5, GlobalContext );
@@ -619,7 +619,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			R7.value = i;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructFont S7 = GF.Visuelembase.Ct.aqf.GetFontWithColor( GF.Visuelembase.Fvn.fvo.GetString(), ( PELTELOR.ElreVia.VisuGenerated.IVisuStructFont ) j, "Element-DateTimePicker-Cell-FontColor", 4278190080L, R7, GlobalContext );
 			i = R7.value;
-			uqz.urb.rg = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh ) S7;
+			uqz.urb.rg = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings ) S7;
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R8 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			R8.value = i;
 			long S8 = GF.Visuelembase.Ct.aqf.GetColor( "Element-DateTimePicker-Arrow-ArrowColor", 4278190080L, R8, GlobalContext );
@@ -636,10 +636,10 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			uqz.ure.mwi = uui.ure.mwi & 4294967295L;
 			uqz.urd.mwi = uui.urd.mwi & 4294967295L;
 			uqz.urd.qv = uui.urd.qv & 4294967295L;
-			uqz.urd.rg = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh ) uui.urd.rg.__getDeepCopy( GlobalContext );
+			uqz.urd.rg = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings ) uui.urd.rg.__getDeepCopy( GlobalContext );
 			uqz.urb.mwi = uui.urb.mwi & 4294967295L;
 			uqz.urb.qv = uui.urb.qv & 4294967295L;
-			uqz.urb.rg = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh ) uui.urb.rg.__getDeepCopy( GlobalContext );
+			uqz.urb.rg = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings ) uui.urb.rg.__getDeepCopy( GlobalContext );
 			uqz.juf.juh = uui.juf.juh & 4294967295L;
 			uqz.juf.ufr = uui.juf.ufr & 4294967295L;
 		}

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
     /// A settings record. __init sets vi to 1 and every other value field to zero or false.
     /// </summary>
     public class Urc {
-        public visuelembase.Eh rg;
+        public visuelembase.FontSettings rg;
         public bool ufu;
         public short ufv;
         public long mwi;
@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             arm(false, false, GlobalContext);
         }
         public virtual void __init(IGlobalContext GlobalContext) {
-            rg = new visuelembase.Eh(GlobalContext);
+            rg = new visuelembase.FontSettings(GlobalContext);
             ufu = (bool)false;
             ufv = (short)0;
             mwi = (long)0;
@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// </summary>
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
             Urc orig = (Urc)obj;
-            rg = (visuelembase.Eh)(orig.rg.__getDeepCopy(GlobalContext));
+            rg = (visuelembase.FontSettings)(orig.rg.__getDeepCopy(GlobalContext));
             ufu = orig.ufu;
             ufv = orig.ufv;
             mwi = orig.mwi;

@@ -815,7 +815,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 	public class Wwc
 	{
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
 		public bool wkp;
 		public short wkq;
 		public long oqb;
@@ -836,7 +836,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext f_IecContext = (__GlobalContext)GlobalContext;
 
-			rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+			rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
 			wkp = false;
 			wkq = (short) 0;
 			oqb = (long) 0L;
@@ -859,7 +859,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public  virtual  void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Wwc source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Wwc) obj;
-			rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) source.rg.__getDeepCopy(GlobalContext);
+			rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) source.rg.__getDeepCopy(GlobalContext);
 			wkp = (bool)source.wkp;
 			wkq = (short)source.wkq;
 			oqb = (long)source.oqb;

@@ -2,13 +2,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
     
     
     /// <summary>
-    /// Holds a short that resets to 0 and an Eh object, which is deep-copied on __MOVE.
+    /// Holds a short that resets to 0 and an visuelembase.FontSettings object, which is deep-copied on __MOVE.
     /// </summary>
     public class Rpc {
         
         public short rpd;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rpf;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rpf;
         
         public Rpc(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
@@ -18,9 +18,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             this.rpd = ((short)(0));
-            // A new Eh is created on every reset, and __MOVE reads f.rpf without a null check, so
+            // A new visuelembase.FontSettings is created on every reset, and __MOVE reads f.rpf without a null check, so
             // this reset must run before any copy.
-            this.rpf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+            this.rpf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
         }
         
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -33,9 +33,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Rpc f = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Rpc)(obj));
             this.rpd = f.rpd;
-            // The Eh copy comes from its own __getDeepCopy, so how deep it goes depends on that
+            // The visuelembase.FontSettings copy comes from its own __getDeepCopy, so how deep it goes depends on that
             // class.
-            this.rpf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)(f.rpf.__getDeepCopy(GlobalContext)));
+            this.rpf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(f.rpf.__getDeepCopy(GlobalContext)));
         }
         
         public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

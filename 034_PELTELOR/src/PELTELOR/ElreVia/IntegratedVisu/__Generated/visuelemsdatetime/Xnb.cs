@@ -25,8 +25,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // status from one style lookup feeds the next one. The lookups therefore run in
             // sequence, and their order matters.
             result = ((long)(0)) ;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh defaultFont ;
-            defaultFont = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext) ;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings defaultFont ;
+            defaultFont = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext) ;
             if (xqy == 0)
             {
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper headerFontResult ;
@@ -40,9 +40,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 
                 result = headerFontResult.value ;
                 
-                // The font returned as an interface is cast to Eh, so the style provider has to
-                // return Eh instances.
-                xnc .xne.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) headerFont ;
+                // The font returned as an interface is cast to visuelembase.FontSettings, so the style provider has to
+                // return visuelembase.FontSettings instances.
+                xnc .xne.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) headerFont ;
                 
                 
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper arrowColorResult ;
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 
                 result = currentDayFontResult.value ;
                 
-                xnc .xnp.xnr.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) currentDayFont ;
+                xnc .xnp.xnr.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) currentDayFont ;
                 
                 
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper currentDayFrameColorResult ;
@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 
                 result = selectedDayFontResult.value ;
                 
-                xnc .xnp.xnz.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) selectedDayFont ;
+                xnc .xnp.xnz.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) selectedDayFont ;
                 
                 
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper selectedDayFrameColorResult ;
@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 
                 result = currMonthFontResult.value ;
                 
-                xnc .xnp.xoa.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) currMonthFont ;
+                xnc .xnp.xoa.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) currMonthFont ;
                 
                 
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper currMonthFrameColorResult ;
@@ -200,7 +200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 
                 result = otherMonthFontResult.value ;
                 
-                xnc .xnp.xob.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) otherMonthFont ;
+                xnc .xnp.xob.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) otherMonthFont ;
                 
                 
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper otherMonthFrameColorResult ;
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 
                 result = headerDayFontResult.value ;
                 
-                xnc .xnp.xof.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) headerDayFont ;
+                xnc .xnp.xof.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) headerDayFont ;
                 
                 
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper headerDayFrameColorResult ;
@@ -305,23 +305,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // Fonts are deep-copied, so that xnc never shares a font object with xra. Colours
                 // are copied by value and masked to 32 bits, the same way as in the style branch.
-                xnc .xne.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) xra.xne.rg.__getDeepCopy(GlobalContext) ;
+                xnc .xne.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) xra.xne.rg.__getDeepCopy(GlobalContext) ;
                 xnc .xne.xng.lvn = xra.xne.xng.lvn&0xffffffff ;
                 xnc .xne.xng.xni = xra.xne.xng.xni&0xffffffff ;
                 xnc .xne.xnj.agp = xra.xne.xnj.agp&0xffffffff ;
-                xnc .xnp.xnr.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) xra.xnp.xnr.rg.__getDeepCopy(GlobalContext) ;
+                xnc .xnp.xnr.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) xra.xnp.xnr.rg.__getDeepCopy(GlobalContext) ;
                 xnc .xnp.xnr.qv = xra.xnp.xnr.qv&0xffffffff ;
                 xnc .xnp.xnr.pgd = xra.xnp.xnr.pgd&0xffffffff ;
-                xnc .xnp.xnz.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) xra.xnp.xnz.rg.__getDeepCopy(GlobalContext) ;
+                xnc .xnp.xnz.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) xra.xnp.xnz.rg.__getDeepCopy(GlobalContext) ;
                 xnc .xnp.xnz.qv = xra.xnp.xnz.qv&0xffffffff ;
                 xnc .xnp.xnz.pgd = xra.xnp.xnz.pgd&0xffffffff ;
-                xnc .xnp.xoa.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) xra.xnp.xoa.rg.__getDeepCopy(GlobalContext) ;
+                xnc .xnp.xoa.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) xra.xnp.xoa.rg.__getDeepCopy(GlobalContext) ;
                 xnc .xnp.xoa.qv = xra.xnp.xoa.qv&0xffffffff ;
                 xnc .xnp.xoa.pgd = xra.xnp.xoa.pgd&0xffffffff ;
-                xnc .xnp.xob.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) xra.xnp.xob.rg.__getDeepCopy(GlobalContext) ;
+                xnc .xnp.xob.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) xra.xnp.xob.rg.__getDeepCopy(GlobalContext) ;
                 xnc .xnp.xob.qv = xra.xnp.xob.qv&0xffffffff ;
                 xnc .xnp.xob.pgd = xra.xnp.xob.pgd&0xffffffff ;
-                xnc .xnp.xof.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) xra.xnp.xof.rg.__getDeepCopy(GlobalContext) ;
+                xnc .xnp.xof.rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) xra.xnp.xof.rg.__getDeepCopy(GlobalContext) ;
                 xnc .xnp.xof.qv = xra.xnp.xof.qv&0xffffffff ;
                 xnc .xnp.xof.pgd = xra.xnp.xof.pgd&0xffffffff ;
                 xnc .xnp.xof.xoj = xra.xnp.xof.xoj&0xffffffff ;

@@ -9,11 +9,11 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 	/// <summary>
-	/// Holder of a short that defaults to zero and a nested Eh object.
+	/// Holder of a short that defaults to zero and a nested visuelembase.FontSettings object.
 	/// </summary>
 	public class Xpj {
 		public short xpk;
-		public Eh xpm;
+		public visuelembase.FontSettings xpm;
 		public Xpj(IGlobalContext GlobalContext) {
 			__GlobalContext __GlobalContextObject = (__GlobalContext)GlobalContext;
 			arm(false, false, GlobalContext);
@@ -21,8 +21,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		public virtual void __init(IGlobalContext GlobalContext) {
 			__GlobalContext __GlobalContextObject = (__GlobalContext)GlobalContext;
 			this.xpk = 0;
-			// Each reset creates a new Eh, which drops any shared reference to the previous one.
-			this.xpm = new Eh(GlobalContext);
+			// Each reset creates a new visuelembase.FontSettings, which drops any shared reference to the previous one.
+			this.xpm = new visuelembase.FontSettings(GlobalContext);
 		}
 		public virtual Object __getDeepCopy(IGlobalContext GlobalContext) {
 			__GlobalContext __GlobalContextObject = (__GlobalContext)GlobalContext;
@@ -33,9 +33,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		public virtual void __MOVE(Object obj, IGlobalContext GlobalContext) {
 			Xpj castobj = (Xpj)obj;
 			this.xpk = castobj.xpk;
-			// Eh is deep copied, so changes made to the copy never reach the source. A null Eh in
+			// visuelembase.FontSettings is deep copied, so changes made to the copy never reach the source. A null visuelembase.FontSettings in
 			// the source throws here.
-			this.xpm = (Eh)castobj.xpm.__getDeepCopy(GlobalContext);
+			this.xpm = (visuelembase.FontSettings)castobj.xpm.__getDeepCopy(GlobalContext);
 		}
 		/// <summary>
 		/// Both arguments are ignored; the call resets the fields and always returns false.

@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
     /// </summary>
     public class ButtonState
     {
-        public Eh Area;
+        public visuelembase.FontSettings Area;
         public bool Active;
         public short Phase;
         public long StartTime;
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext __globalPackage;
             __globalPackage = (__GlobalContext) GlobalContext;
-            Area = new Eh(GlobalContext);
+            Area = new visuelembase.FontSettings(GlobalContext);
             Active = false;
             Phase = 0;
             StartTime = 0L;
@@ -149,7 +149,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             ButtonState source;
             source = (ButtonState) obj;
-            Area = (Eh) source.Area.__getDeepCopy(GlobalContext);
+            Area = (visuelembase.FontSettings) source.Area.__getDeepCopy(GlobalContext);
             Active = source.Active;
             Phase = source.Phase;
             StartTime = source.StartTime;
@@ -192,7 +192,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
     {
         public bool Toggled;
         public short ToggleState;
-        public Eh Area;
+        public visuelembase.FontSettings Area;
         public bool Active;
         public short Phase;
         public long StartTime;
@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __globalPackage = (__GlobalContext) GlobalContext;
             Toggled = false;
             ToggleState = 0;
-            Area = new Eh(GlobalContext);
+            Area = new visuelembase.FontSettings(GlobalContext);
             Active = false;
             Phase = 0;
             StartTime = 0L;
@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             source = (ToggleButtonState) obj;
             Toggled = source.Toggled;
             ToggleState = source.ToggleState;
-            Area = (Eh) source.Area.__getDeepCopy(GlobalContext);
+            Area = (visuelembase.FontSettings) source.Area.__getDeepCopy(GlobalContext);
             Active = source.Active;
             Phase = source.Phase;
             StartTime = source.StartTime;

@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
     /// </summary>
     public class FramedArea
     {
-        public Eh Area;
+        public visuelembase.FontSettings Area;
         public ElementLook Style;
         public FilledColorScheme Font;
         public short Index;
@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext __globalPackage;
             __globalPackage = (__GlobalContext) GlobalContext;
-            Area = new Eh(GlobalContext);
+            Area = new visuelembase.FontSettings(GlobalContext);
             Style = new ElementLook(GlobalContext);
             Font = new FilledColorScheme(GlobalContext);
             Index = 0;
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             FramedArea source;
             source = (FramedArea) obj;
-            Area = (Eh) source.Area.__getDeepCopy(GlobalContext);
+            Area = (visuelembase.FontSettings) source.Area.__getDeepCopy(GlobalContext);
             Style = (ElementLook) source.Style.__getDeepCopy(GlobalContext);
             Font = (FilledColorScheme) source.Font.__getDeepCopy(GlobalContext);
             Index = source.Index;
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
     /// </summary>
     public class SpinButtonState
     {
-        public Eh Area;
+        public visuelembase.FontSettings Area;
         public bool Active;
         public short Phase;
         public long StartTime;
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext __globalPackage;
             __globalPackage = (__GlobalContext) GlobalContext;
-            Area = new Eh(GlobalContext);
+            Area = new visuelembase.FontSettings(GlobalContext);
             Active = false;
             Phase = 0;
             StartTime = 0L;
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             SpinButtonState source;
             source = (SpinButtonState) obj;
-            Area = (Eh) source.Area.__getDeepCopy(GlobalContext);
+            Area = (visuelembase.FontSettings) source.Area.__getDeepCopy(GlobalContext);
             Active = source.Active;
             Phase = source.Phase;
             StartTime = source.StartTime;

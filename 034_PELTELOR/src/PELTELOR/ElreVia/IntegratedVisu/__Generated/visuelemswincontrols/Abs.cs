@@ -1635,7 +1635,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		public virtual bool GetTextProperties(IVisuStructFont rg,LongWrapper adw,LongWrapper nb,IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
-			((Eh)rg).__MOVE(dvu.rg,GlobalContext);
+			((visuelembase.FontSettings)rg).__MOVE(dvu.rg,GlobalContext);
 			adw.value=((dvu.ahz|((long)(dvu.aia))))&4294967295;
 			return Result;
 		}

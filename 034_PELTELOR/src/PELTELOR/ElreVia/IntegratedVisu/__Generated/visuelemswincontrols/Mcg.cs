@@ -140,7 +140,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		izm.__MOVE(vn.izm);
 		hox = (Ds)vn.hox.__getDeepCopy(GlobalContext);
 		hkw = (Ef)vn.hkw.__getDeepCopy(GlobalContext);
-		lyf = (Eh)vn.lyf.__getDeepCopy(GlobalContext);
+		lyf = (visuelembase.FontSettings)vn.lyf.__getDeepCopy(GlobalContext);
 		ipx.__MOVE(vn.ipx);
 		kkh = vn.kkh;
 		mcl = (FilledColorScheme)vn.mcl.__getDeepCopy(GlobalContext);
@@ -1601,13 +1601,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__IecString tl = new __IecString();
 		IECLONGINT l_Save = 0;
 		Ej localbrush = new Ej(GlobalContext);
-		Eh i_recordStringFont = new Eh(GlobalContext);
+		visuelembase.FontSettings i_recordStringFont = new visuelembase.FontSettings(GlobalContext);
 		IECLONGINT l_BackupBackgndColor = 0;
 		IECBOOL bOddRow = (IECBOOL)false;
 		IECBOOL bSelected = (IECBOOL)false;
 		qp = (RenderTarget)ami.PaintBuffer;
 		l_Save = (IECDWORD)((IECLONGINT)(l_Save | g.Visuelembase.E.xy) & 4294967295L);
-		i_recordStringFont = (Eh)gxq.rg.__getDeepCopy(GlobalContext);
+		i_recordStringFont = (visuelembase.FontSettings)gxq.rg.__getDeepCopy(GlobalContext);
 		l_BackupBackgndColor = (IECDWORD)(i_recordStringFont.ahd & 4294967295L);
 		mkx(qp, GlobalContext);
 		if (!(hll == g.Visuelembase.Constants2.NullObject))
@@ -3168,7 +3168,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECLONGINT l_DispRetVal = 4292137160;
 		__IecString sSelectionText = null;
 		__IecString sWert = null;
-		Eh i_recordStringFont = new Eh(GlobalContext);
+		visuelembase.FontSettings i_recordStringFont = new visuelembase.FontSettings(GlobalContext);
 		IECBOOL bUseStyleFont = (IECBOOL)false;
 		IECINT i_iIndex = (IECINT)0;
 		rslt = false;
@@ -3188,7 +3188,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			if (bUseStyleFont)
 			{
-				gxq.rg = (Eh)g.Visuelembase.Ct.aqf.GetFont(g.Visuelembase.Fvn.fvo.GetString(), lyf, null, GlobalContext);
+				gxq.rg = (visuelembase.FontSettings)g.Visuelembase.Ct.aqf.GetFont(g.Visuelembase.Fvn.fvo.GetString(), lyf, null, GlobalContext);
 				sSelectionText = ipx;
 				ipx.__MOVE(__GlobalContext.__lit53);
 				sWert = new __IecString(g.Visuelembase.Ct.aqf.GetString(g.Visuelembase.Fvn.fys.GetString(), sSelectionText.GetString(), null, GlobalContext));

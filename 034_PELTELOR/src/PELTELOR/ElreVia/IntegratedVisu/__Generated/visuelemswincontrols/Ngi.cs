@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    jju.__MOVE(__s.jju);
    hxq = (Ds)__s.hxq.__getDeepCopy(GlobalContext);
    htr = (Ef)__s.htr.__getDeepCopy(GlobalContext);
-   mjd = (Eh)__s.mjd.__getDeepCopy(GlobalContext);
+   mjd = (visuelembase.FontSettings)__s.mjd.__getDeepCopy(GlobalContext);
    jah.__MOVE(__s.jah);
    kur = __s.kur;
    mnj = (FilledColorScheme)__s.mnj.__getDeepCopy(GlobalContext);
@@ -749,7 +749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __IecString localizedName = null;
    short column = 0;
    short visibleColumns = 0;
-   Eh font = new Eh(GlobalContext);
+   visuelembase.FontSettings font = new visuelembase.FontSettings(GlobalContext);
    int defaultRows = 0;
    // The single & operators evaluate every operand, so amg is read even when adv is null.
    if(kml&  !object.ReferenceEquals(adv,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  amg.ud!=0 &  amg.uc!=0) {
@@ -760,7 +760,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hgl = (Ey)lxg.mji.__getDeepCopy(GlobalContext);
     }
     else  {
-     hgl.rg = (Eh)__GlobVarAccess.Visuelembase.Ct.aqf.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
+     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Ct.aqf.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
     }
     moi = (Ey)hgl.__getDeepCopy(GlobalContext);
     // kur selects a theme style. Values 8, 9 and 10 each load their own named colour set, and any
@@ -1979,7 +1979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hgl = (Ey)lxg.mji.__getDeepCopy(GlobalContext);
     }
     else  {
-     hgl.rg = (Eh)__GlobVarAccess.Visuelembase.Ct.aqf.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
+     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Ct.aqf.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
     }
     if(mur == -1) {
      defaultRows = 5;

@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         public Abm ggy ;
 
-        public Eh giw ;
+        public visuelembase.FontSettings giw ;
 
         public Ag eye ;
 
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.gfh = new Abk(GlobalContext);
             this.ggk = new Abl(GlobalContext);
             this.ggy = new Abm(GlobalContext);
-            this.giw = new Eh(GlobalContext);
+            this.giw = new visuelembase.FontSettings(GlobalContext);
             this.eye = new Ag(GlobalContext);
             this.eyf = new Ag(GlobalContext);
             this.eyg = new Ag(GlobalContext);
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.gfh = (Abk)abh.gfh.__getDeepCopy(GlobalContext);
             this.ggk = (Abl)abh.ggk.__getDeepCopy(GlobalContext);
             this.ggy = (Abm)abh.ggy.__getDeepCopy(GlobalContext);
-            this.giw = (Eh)abh.giw.__getDeepCopy(GlobalContext);
+            this.giw = (visuelembase.FontSettings)abh.giw.__getDeepCopy(GlobalContext);
             this.eye = (Ag)abh.eye.__getDeepCopy(GlobalContext);
             this.eyf = (Ag)abh.eyf.__getDeepCopy(GlobalContext);
             this.eyg = (Ag)abh.eyg.__getDeepCopy(GlobalContext);

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme on;
 		public System.Int16 ffa;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook qm;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
 		public Aae(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   __GlobalContext _GlobalContext = (__GlobalContext)(GlobalContext);
 			arm(false, false, GlobalContext);
@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			on = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			ffa = 0;
 			qm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-			rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+			rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
 		}
 		/// <summary>
 		/// A new pen is built with its defaults and then overwritten from this one by __MOVE.
@@ -38,7 +38,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			on = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)_o.on.__getDeepCopy(GlobalContext);
 			ffa = _o.ffa;
 			qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)_o.qm.__getDeepCopy(GlobalContext);
-			rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)_o.rg.__getDeepCopy(GlobalContext);
+			rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)_o.rg.__getDeepCopy(GlobalContext);
 		}
 		/// <summary>
 		/// Both flags are ignored. Calling this resets every field to its __init default and

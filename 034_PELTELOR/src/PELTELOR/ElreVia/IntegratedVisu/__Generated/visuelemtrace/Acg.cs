@@ -727,7 +727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 	{
 		System.Boolean ret = false;
 		
-			((Eh) rg).__MOVE(this.cwd.rg, GlobalContext); 
+			((visuelembase.FontSettings) rg).__MOVE(this.cwd.rg, GlobalContext); 
 			// The two flags are combined and cut to 16 bits for the text-properties value.
 			adw.value = (this.cwd.ahz | this.cwd.aia) & (unchecked((UInt32)(0xFFFF))); 
 		

@@ -818,7 +818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       bool locRetVal = false;
-      Eh locFText = new Eh(GlobalContext);
+      visuelembase.FontSettings locFText = new visuelembase.FontSettings(GlobalContext);
       ChildSlots locTextGeom = new ChildSlots(GlobalContext);
       short locGeomH = System.Convert.ToInt16(20);
       short locOffsetH = System.Convert.ToInt16(0);
@@ -879,7 +879,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public virtual bool GetTextProperties(IVisuStructFont font, LongWrapper flags, LongWrapper textParam, IGlobalContext GlobalContext)
     {
       bool ret = false;
-      ((Eh)font).__MOVE(cxy.rg, GlobalContext);
+      ((visuelembase.FontSettings)font).__MOVE(cxy.rg, GlobalContext);
       // The two flag sets are combined and masked to 16 bits.
       flags.value = (((cxy.ahz) | (cxy.aia)) & 65535);
       return ret;

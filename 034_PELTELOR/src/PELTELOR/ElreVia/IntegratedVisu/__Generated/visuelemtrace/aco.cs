@@ -27,8 +27,8 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hu gxa;
 	public System.Int16 gxb;
 	public System.Int16 gxc;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh gxd;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh gxe;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings gxd;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings gxe;
 	public Aco(IGlobalContext GlobalContext) {
 		__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 		arm(false,false,GlobalContext);
@@ -51,8 +51,8 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 		gxa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hu(GlobalContext);
 		gxb = 0;
 		gxc = 0;
-		gxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
-		gxe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+		gxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
+		gxe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
 	}
 	
 	public virtual object __getDeepCopy(IGlobalContext GlobalContext){
@@ -80,8 +80,8 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 		gxa = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hu)__in.gxa.__getDeepCopy(GlobalContext);
 		gxb = __in.gxb;
 		gxc = __in.gxc;
-		gxd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)__in.gxd.__getDeepCopy(GlobalContext);
-		gxe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)__in.gxe.__getDeepCopy(GlobalContext);
+		gxd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)__in.gxd.__getDeepCopy(GlobalContext);
+		gxe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)__in.gxe.__getDeepCopy(GlobalContext);
 	}
 	
 	public virtual bool arm(bool bez, bool baj, IGlobalContext GlobalContext) {

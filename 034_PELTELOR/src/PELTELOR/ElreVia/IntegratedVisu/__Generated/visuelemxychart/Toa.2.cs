@@ -35,7 +35,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 		Ukz labelElement =null;
 		Ucl scale =null;
 		ChildSlots labelPolygon =new ChildSlots (GlobalContext);
-		Eh labelFont =new Eh (GlobalContext);
+		visuelembase.FontSettings labelFont =new visuelembase.FontSettings (GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint swapPoint =new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint (GlobalContext);
 		bool hasLabel =false;
 		Ufb axisData =null;
@@ -261,20 +261,20 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 					}
 					if ( hasLabel ) 
 					{
-						labelFont = (Eh)gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . rg . __getDeepCopy ( GlobalContext );
+						labelFont = (visuelembase.FontSettings)gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . rg . __getDeepCopy ( GlobalContext );
 						// If the label font has an empty aha, a copy of tud[uek] is used instead.
 						// The deep copies give the label element its own font object, separate
 						// from gxj and tud.
 						if ( labelFont . aha . Equals ( "" ) ) 
 						{
-							labelFont = (Eh)tud[ uek ] . __getDeepCopy ( GlobalContext );
+							labelFont = (visuelembase.FontSettings)tud[ uek ] . __getDeepCopy ( GlobalContext );
 						}
 						// Flags 1 | 4, which is 5.
 						drawFlags = (Int64)( (UInt32)( (UInt32)( __ConversionFunctions . INT_TO_DWORD ( 1 ) ) | (UInt32)( __ConversionFunctions . INT_TO_DWORD ( 4 ) ) ) );
 						// kqv goes to the label element and is read back after alb, so whatever
 						// alb leaves in uli is kept in gxj.
 						axisData . ull[ ( labelIndex ) - 1 ] . ukx . uli = (Int32)gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . kqv;
-						axisData . ull[ ( labelIndex ) - 1 ] . ukx . mad = (Eh)labelFont . __getDeepCopy ( GlobalContext );
+						axisData . ull[ ( labelIndex ) - 1 ] . ukx . mad = (visuelembase.FontSettings)labelFont . __getDeepCopy ( GlobalContext );
 						axisData . ull[ ( labelIndex ) - 1 ] . ukx . uhw = drawFlags;
 						axisData . ull[ ( labelIndex ) - 1 ] . ukx . alb ( GlobalContext );
 						gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . kqv = (Int16)axisData . ull[ ( labelIndex ) - 1 ] . ukx . uli;

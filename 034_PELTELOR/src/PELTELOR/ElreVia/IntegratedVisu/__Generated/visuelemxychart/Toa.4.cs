@@ -57,7 +57,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl axis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Tpm axisInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Tpm(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ukz structAxis = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh font = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings font = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axisData = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz curve = null;
             global::System.Int16 gridMode = 0;
@@ -93,12 +93,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             if ((gxj.toz[((int)(vf))].tqb.rg.aha.Equals("") == false))
             {
                 // Use given font
-                font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)(gxj.toz[((int)(vf))].tqb.rg.__getDeepCopy(GlobalContext)));
+                font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(gxj.toz[((int)(vf))].tqb.rg.__getDeepCopy(GlobalContext)));
             }
             else
             {
                 // Use standard font
-                font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)(tud[((global::System.Int32)(uek))].__getDeepCopy(GlobalContext)));
+                font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(tud[((global::System.Int32)(uek))].__getDeepCopy(GlobalContext)));
             }
             // end if
             textHeight = axis.uco(font.ahb, GlobalContext);
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 }
                 // end if
                 axisData.ukx.uli = gxj.toz[((int)(vf))].tqb.kqv;
-                axisData.ukx.mad = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)(font.__getDeepCopy(GlobalContext)));
+                axisData.ukx.mad = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(font.__getDeepCopy(GlobalContext)));
                 axisData.ukx.uhw = flags;
                 axisData.ukx.alb(GlobalContext);
                 // The value alb may have changed is written back to the configuration, so it

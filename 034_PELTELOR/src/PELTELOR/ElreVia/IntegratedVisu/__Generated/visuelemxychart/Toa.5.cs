@@ -372,7 +372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             short indxCurve = 0;
             short rt = 0;
             bool nocTrailbuffered = default(bool);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh visuel = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings visuel = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uef curveItem = null;
             // Buffering and painting are skipped entirely when gjr.ue is set. The redraw check

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			short i = (short)0; short j = (short)0; long color = 0L;
-			Ufb axis = (Ufb)null; Ulz curve = (Ulz)null; Eh current = (Eh)null; Eh configured = (Eh)null;
+			Ufb axis = (Ufb)null; Ulz curve = (Ulz)null; visuelembase.FontSettings current = (visuelembase.FontSettings)null; visuelembase.FontSettings configured = (visuelembase.FontSettings)null;
 			short parseResult = (short)0; __IecString firstPart = new __IecString(); __IecString secondPart = new __IecString(); __IecString resolvedText = new __IecString();
 			bool sourceChanged = (bool)false;
 			if (uql)
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			// The settings are deep-copied, so the cached ones stay fixed until the configured
 			// ones differ again.
-			gxj.toz[(int)i].tqb.rg = (Eh)axis.ufc.rg.__getDeepCopy(GlobalContext);
+			gxj.toz[(int)i].tqb.rg = (visuelembase.FontSettings)axis.ufc.rg.__getDeepCopy(GlobalContext);
 			}
 			// A non-zero font colour takes priority, and zero falls back to the axis colour.
 			if (gxj.toz[(int)i].tqb.rg.ahd != 0)
@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 			gxj.toz[(int)i].tqc[j-1].toh = (short)-1;
 			}
-			gxj.toz[(int)i].tqc[j-1].rg = (Eh)axis.ufc.ufn[j-1].rg.__getDeepCopy(GlobalContext);
+			gxj.toz[(int)i].tqc[j-1].rg = (visuelembase.FontSettings)axis.ufc.ufn[j-1].rg.__getDeepCopy(GlobalContext);
 			}
 			if (gxj.toz[(int)i].tqc[j-1].rg.ahd != 0)
 			{

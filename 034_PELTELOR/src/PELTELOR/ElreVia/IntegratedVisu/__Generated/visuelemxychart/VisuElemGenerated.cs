@@ -673,7 +673,7 @@ public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString yjs;
 
 public char[] obm;
 
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
 
 public short yjt;
 
@@ -692,7 +692,7 @@ public Yjr(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 	__Generated.__GlobalContext ctx = (__Generated.__GlobalContext)GlobalContext;
 		this.yjs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-		this.rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+		this.rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
 		this.yjt = 0;
 		this.obu = 0;
 		this.yju = 0;
@@ -710,7 +710,7 @@ public Yjr(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 	Yjr val = (Yjr)obj;
 		this.yjs.__MOVE(val.yjs);
 		this.obm = val.obm;
-		this.rg = (__Generated.visuelembase.Eh)val.rg.__getDeepCopy(GlobalContext);
+		this.rg = (__Generated.visuelembase.FontSettings)val.rg.__getDeepCopy(GlobalContext);
 		this.yjt = val.yjt;
 		this.obu = val.obu;
 		this.yju = val.yju;

@@ -812,7 +812,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     
     public class Xnu
     {
-        public Eh rg;
+        public visuelembase.FontSettings rg;
         public Xnu(IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
@@ -821,7 +821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         public virtual void __init(IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
-            rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+            rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
         }
         public virtual Object __getDeepCopy(IGlobalContext GlobalContext)
         {
@@ -831,12 +831,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
             return __result;
         }
         /// <summary>
-        /// rg is deep-copied, so the copy has its own Eh object.
+        /// rg is deep-copied, so the copy has its own visuelembase.FontSettings object.
         /// </summary>
         public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
         {
             Xnu copyVar = (Xnu) obj;
-            rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) copyVar.rg.__getDeepCopy(GlobalContext);
+            rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) copyVar.rg.__getDeepCopy(GlobalContext);
         }
         public virtual bool arm(bool dfq, bool baj, IGlobalContext GlobalContext)
         {

@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			position = (Pie) ((Pie) position).__getDeepCopy( GlobalContext);
 			ChildSlots textRect = new ChildSlots( GlobalContext);
-			Eh fontInfo = new Eh( GlobalContext);
+			visuelembase.FontSettings fontInfo = new visuelembase.FontSettings( GlobalContext);
 			__I fontSize = 0;
 			__I textLength = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint( GlobalContext);

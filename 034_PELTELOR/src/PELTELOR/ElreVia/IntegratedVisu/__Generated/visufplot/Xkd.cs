@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         void xkj(short bid, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void cqw(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle xkn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void xko(short xkp, short xkq, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void sq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void sq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void xkr(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void xks(bool xkt, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         float xku(float dx, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);

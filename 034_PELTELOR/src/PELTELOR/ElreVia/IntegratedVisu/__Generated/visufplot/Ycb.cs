@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     public VisuRectangle ydx;
     public VisuRectangle ydy;
     public long ydz;
-    public Eh pbj;
+    public visuelembase.FontSettings pbj;
     
     public Ycb(IGlobalContext GlobalContext)  {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       this.ydx = new VisuRectangle(GlobalContext);
       this.ydy = new VisuRectangle(GlobalContext);
       this.ydz = ((long)(0));
-      this.pbj = new Eh(GlobalContext);
+      this.pbj = new visuelembase.FontSettings(GlobalContext);
     }
     
     public virtual object __getDeepCopy(IGlobalContext GlobalContext)  {
@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       this.ydx = ((VisuRectangle)(source.ydx.__getDeepCopy(GlobalContext)));
       this.ydy = ((VisuRectangle)(source.ydy.__getDeepCopy(GlobalContext)));
       this.ydz = source.ydz;
-      this.pbj = ((Eh)(source.pbj.__getDeepCopy(GlobalContext)));
+      this.pbj = ((visuelembase.FontSettings)(source.pbj.__getDeepCopy(GlobalContext)));
     }
     
     public virtual bool arm(bool dkb, bool baj, IGlobalContext GlobalContext)  {
@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       Qis backgroundRect = new Qis(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-      Eh font = new Eh(GlobalContext);
+      visuelembase.FontSettings font = new visuelembase.FontSettings(GlobalContext);
       Bg renderer = null;
       IDrawContext drawContext = null;
       Pwe brush = new Pwe(GlobalContext);
@@ -248,7 +248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         bottomRight.Y = ((short)(((topLeft.Y + textHeight) 
                         + 1)));
         globals.Visuelembase.Cq(topLeft, bottomRight, textRect, GlobalContext);
-        font = ((Eh)(this.pbj.__getDeepCopy(GlobalContext)));
+        font = ((visuelembase.FontSettings)(this.pbj.__getDeepCopy(GlobalContext)));
         if (xyf) {
           brush.SetColor(yfp.GetColor(GlobalContext), GlobalContext);
           backgroundRect.qit.psk = ((float)(yfo.psk));
@@ -1373,9 +1373,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       return result;
     }
     
-    public virtual void sq(Eh rg, IGlobalContext GlobalContext) {
-      rg = ((Eh)(rg.__getDeepCopy(GlobalContext)));
-      this.pbj = ((Eh)(rg.__getDeepCopy(GlobalContext)));
+    public virtual void sq(visuelembase.FontSettings rg, IGlobalContext GlobalContext) {
+      rg = ((visuelembase.FontSettings)(rg.__getDeepCopy(GlobalContext)));
+      this.pbj = ((visuelembase.FontSettings)(rg.__getDeepCopy(GlobalContext)));
     }
     
     /// <summary>
