@@ -440,7 +440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public BaseElement50 baseElement50;
         public BaseElement51 baseElement51;
         public BaseElement52 baseElement52;
-        public CommandBuffer commandBuffer;
+        public RenderTarget commandBuffer;
         /// <summary>
         /// This is qualified to the visuelembase type. It is a field of its own and not the element
         /// base that Update refreshes; that one is reached through the context.
@@ -977,7 +977,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             baseElement50 = new BaseElement50(GlobalContext);
             baseElement51 = new BaseElement51(GlobalContext);
             baseElement52 = new BaseElement52(GlobalContext);
-            commandBuffer = new CommandBuffer(GlobalContext);
+            commandBuffer = new RenderTarget(GlobalContext);
             elementBase = new visuelembase.ElementBase(GlobalContext);
             baseElement53 = new BaseElement53(GlobalContext);
             baseElement54 = new BaseElement54(GlobalContext);

@@ -449,7 +449,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
 #pragma warning restore 219
 				bool Visu_HandleInput = false;
-				__Generated.visuelembase.CommandBuffer cstThisVisuHeader = null;
+				__Generated.visuelembase.RenderTarget cstThisVisuHeader = null;
 				bool resultModified = false;
 				bool continueChildSend = false;
 				__Generated.visuelembase.ElementBaseDrzHandler fVisuDebugGuardTemp = new __Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);

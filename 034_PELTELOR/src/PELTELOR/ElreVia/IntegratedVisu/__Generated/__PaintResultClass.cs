@@ -11,14 +11,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public class __PaintResultClass : PELTELOR.ElreVia.VisuGenerated.IGeneratedPaintResult2, PELTELOR.ElreVia.VisuGenerated.IGeneratedPaintResult
         {
-            private PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer _baseBuffer;
+            private PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget _baseBuffer;
             private __GlobalContext _globalContext;
 
             /// <summary>
             /// Both arguments are required. A null throws before any field is set, so the members
             /// below never need null checks.
             /// </summary>
-            public __PaintResultClass(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer buffer, __GlobalContext GlobalContext)
+            public __PaintResultClass(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget buffer, __GlobalContext GlobalContext)
             {
                 if (buffer == null) throw new System.ArgumentNullException("buffer", "Command buffer necessary for the creation of an object to the type __PaintResultClass");
                 if (GlobalContext == null) throw new System.ArgumentNullException("globalContext", "globalContext necessary for the creation of an object to the type __PaintResultClass");

@@ -708,7 +708,7 @@ public class TooltipController
 		return result;
 	}
 	
-	public virtual bool DrawTooltip(AnimationState animationState, CommandBuffer buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual bool DrawTooltip(AnimationState animationState, RenderTarget buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		bool result = false;
 		char[] __tooltip;
@@ -800,7 +800,7 @@ public class TooltipController
 	/// CurrentHandler even without force, and it ends edit mode so the next timeout starts a new
 	/// tooltip instead of redrawing.
 	/// </summary>
-	public virtual bool Cancel(CommandBuffer buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual bool Cancel(RenderTarget buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		bool result = false;
 		IsPending = true;
@@ -842,7 +842,7 @@ public class TooltipController
 		return result;
 	}
 	
-	public virtual bool BeginTooltip(AnimationState animationState, CommandBuffer buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual bool BeginTooltip(AnimationState animationState, RenderTarget buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		bool result = false;
 		char[] __tooltip;
@@ -913,7 +913,7 @@ public class TooltipController
 				if (EditActive)
 				{
 					AnimationState __temp2 = ClientData.InputData;
-					CommandBuffer __temp3 = ClientData.PaintBuffer;
+					RenderTarget __temp3 = ClientData.PaintBuffer;
 					DrawTooltip(__temp2,
 					            __temp3,
 					            GlobalContext);
@@ -921,7 +921,7 @@ public class TooltipController
 				else
 				{
 					AnimationState __temp4 = ClientData.InputData;
-					CommandBuffer __temp5 = ClientData.PaintBuffer;
+					RenderTarget __temp5 = ClientData.PaintBuffer;
 					BeginTooltip(__temp4,
 					             __temp5,
 					             GlobalContext);
@@ -932,7 +932,7 @@ public class TooltipController
 		{
 			if (EditActive)
 			{
-				CommandBuffer __temp6 = ClientData.PaintBuffer;
+				RenderTarget __temp6 = ClientData.PaintBuffer;
 				Cancel(__temp6,
 				       GlobalContext);
 			}

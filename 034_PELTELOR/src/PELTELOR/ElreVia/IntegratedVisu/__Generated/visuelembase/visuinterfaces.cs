@@ -6,16 +6,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 /// <summary>
 /// Contract for drawing display elements. Every member takes the IGlobalContext last. Members that
-/// draw write into a CommandBuffer, and those that also take a ClientData2 act for one client.
+/// draw write into a RenderTarget, and those that also take a ClientData2 act for one client.
 /// SetTextPair, ApplyStyle, SetDrawStyle and CopyDrawStyle take a buffer but no client.
 /// </summary>
 public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.Dko
 {
 	bool
 	DrawShape(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, short shapeType, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors,
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
-	/// Takes no CommandBuffer, unlike the drawing calls, so it cannot write draw commands through
+	/// Takes no RenderTarget, unlike the drawing calls, so it cannot write draw commands through
 	/// this parameter list.
 	/// </summary>
 	bool
@@ -25,57 +25,57 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	bool
 	SetMode(short mode, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	SetTextPair(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString firstText, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString secondText, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	SetTextPair(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString firstText, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString secondText, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	ApplyStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementStyle style, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	ApplyStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementStyle style, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// pointCount is passed apart from the ValueRow and is a short, so one call can name at most
 	/// 32767 points. Unlike DrawPolyline, there is no forceRedraw or closed flag.
 	/// </summary>
 	bool
 	DrawPolygon(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, short pointCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors,
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Same inputs as DrawPolygon plus forceRedraw and closed.
 	/// </summary>
 	bool
 	DrawPolyline(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, short pointCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, bool forceRedraw,
-	bool closed, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	bool closed, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// DrawElement and DrawElementOverlay take identical parameters. In this contract they differ
 	/// only by name.
 	/// </summary>
 	bool
 	DrawElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, bool firstOption, bool secondOption, bool thirdOption,
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
 	SetPoints(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
 	DrawElementOverlay(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, bool firstOption, bool secondOption, bool thirdOption,
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Text arrives as a char array, while SetTextPair and the format calls use __IecString.
 	/// textFlags is a long.
 	/// </summary>
 	bool
 	DrawText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementStyle style, char[] text, bool wordWrap, long textFlags, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Identical to FormatText except for the added Ekn source parameter.
 	/// </summary>
 	bool
 	FormatTextWithSource(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString format, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, short argumentCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] arguments,
-	bool useList, long flags, Ekn source, long maxLength, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper result, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer,
+	bool useList, long flags, Ekn source, long maxLength, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper result, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	SetDrawStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer,
+	SetDrawStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Same as DrawText plus forceRedraw.
 	/// </summary>
 	bool
 	DrawTextExtended(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementStyle style, char[] text, bool wordWrap, long textFlags, bool forceRedraw,
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Same parameter and return types as IVisuStateHandler.MapArea, but a different name. A class
 	/// implementing both must provide both.
@@ -95,15 +95,15 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	/// </summary>
 	bool
 	FormatText(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString format, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, short argumentCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] arguments,
-	bool useList, long flags, long maxLength, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper result, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	bool useList, long flags, long maxLength, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper result, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Same as DrawShape plus forceRedraw. Callers that need the flag must use this form.
 	/// </summary>
 	bool
 	DrawShapeExtended(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, short shapeType, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, bool forceRedraw,
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	CopyDrawStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer,
+	CopyDrawStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
 	AttachElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
@@ -114,7 +114,7 @@ public interface IAdvancedElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Gen
 {
 	bool
 	DrawFrame(bool firstFlag, bool secondFlag, short frameType, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, bool forceRedraw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, Ds settings,
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, Ds settings,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Same signature as IVisuStateHandler.TransformPoint. A class implementing both gets one
@@ -474,22 +474,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 public interface IDrawingSession : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementPainter, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.Dko
 {
 	bool
-	DrawById(long id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	DrawById(long id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// The format parameter is of type Fn and the value a ValueElement2. Both sit between the text
-	/// and the CommandBuffer.
+	/// and the RenderTarget.
 	/// </summary>
 	bool
 	DrawValue(long id, long subId, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, Fn format, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueElement2 value,
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Unlike IElementManager.SetFlags, this addresses a target by id and writes into a
-	/// CommandBuffer.
+	/// RenderTarget.
 	/// </summary>
 	bool
-	SetFlags(long id, long flags, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	SetFlags(long id, long flags, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	DrawNamed(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString name, long id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandBuffer commandBuffer,
+	DrawNamed(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString name, long id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 /// interface for visu frame manager (visualization content), provides services for contacts and visualizations
