@@ -96,16 +96,16 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
         else if (isSet)
         {
             globals.Visuelemsdatetime.__Uqs__uul = nfo/* This */;
-            ami.agk  /* Options */.afe  /* Concrete */.afw = isSet;
-            ami.agk  /* Options */.afe  /* Concrete */.afq = this;
+            ami.InputData  /* Options */.afe  /* Concrete */.afw = isSet;
+            ami.InputData  /* Options */.afe  /* Concrete */.afq = this;
         }
         else
         {
             if (uwr(GlobalContext))
             {
                 globals.Visuelemsdatetime.__Uqs__uul = null;
-                ami.agk  /* Options */.afe  /* Concrete */.afq = null;
-                ami.agk  /* Options */.afe  /* Concrete */.afw = isSet;
+                ami.InputData  /* Options */.afe  /* Concrete */.afq = null;
+                ami.InputData  /* Options */.afe  /* Concrete */.afw = isSet;
             }
         }
     } // uwq
@@ -139,7 +139,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
     } // frb
 
     /* virtual METHOD Symbolic.DateTimePicker.Instance.HandleInput */
-    public virtual bool bbl( cmpvisuhandler.Fc input, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public virtual bool bbl( cmpvisuhandler.VisuEvent input, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
         var globals = (__GlobalContext)GlobalContext;
         var handled = false;
@@ -157,31 +157,31 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
             {
                 // previousState is only read when EnterInput reports true; otherwise the restore
                 // writes back the freshly constructed default state.
-                if (ami.agg  /* Access */.ahg  /* Imp */.qe  /* EnterInput */.dpj(GlobalContext))
+                if (ami.GlobalData  /* Access */.ahg  /* Imp */.qe  /* EnterInput */.dpj(GlobalContext))
                 {
-                    previousState = ami.agg  /* Access */.ahg  /* Imp */.rw(GlobalContext);
+                    previousState = ami.GlobalData  /* Access */.ahg  /* Imp */.rw(GlobalContext);
                 }
-                ami.agg  /* Access */.ahg  /* Imp */.ss(ugv.mcq  /* Trigger */, GlobalContext);
+                ami.GlobalData  /* Access */.ahg  /* Imp */.ss(ugv.mcq  /* Trigger */, GlobalContext);
             }
             // Capture events are claimed as handled without any hit test or state change.
-            if (input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.awh  /* E_VisuInput_Capture */)
+            if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.awh  /* E_VisuInput_Capture */)
             {
                 handled = true;
                 if (stateApplied)
                 {
-                    ami.agg  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
+                    ami.GlobalData  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
                     stateApplied = false;
                 }
                 return handled;
             }
-            else if (input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */ | input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akh  /* E_VisuInput_Up */ | input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akj  /* E_VisuInput_Move */)
+            else if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */ | input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akh  /* E_VisuInput_Up */ | input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akj  /* E_VisuInput_Move */)
             {
                 // The input point is converted and then passed through the Imp transform before
                 // hit testing, so uqd compares it in the same coordinate space as the VisuParent
                 // area.
                 position = globals.Visuelembase.Bv(input, GlobalContext);
-                position = ami.agg  /* Access */.ahg  /* Imp */.sy(position, GlobalContext);
-                if (input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
+                position = ami.GlobalData  /* Access */.ahg  /* Imp */.sy(position, GlobalContext);
+                if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                 {
                     // The calendar's parent area is only rebuilt on pointer down when uuj is 0;
                     // for other uuj values the previous VisuParent is used for the hit test.
@@ -242,7 +242,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
                     }
                     else
                     {
-                        if (input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
+                        if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                         {
                             if (utf.utq /* wdm */.ujx(GlobalContext))
                             {
@@ -264,7 +264,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
                     // A pointer down outside the calendar area closes the picker and is reported
                     // handled, so the press is not passed on; up and move events outside are left
                     // unhandled.
-                    if (input.ajk/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
+                    if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                     {
                         if ((ugv.usz & globals.Visuelemsdatetime.Uyc.uyd/* Visible */) != 0)
                         {
@@ -281,7 +281,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
             }
             if (stateApplied)
             {
-                ami.agg  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
+                ami.GlobalData  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
                 stateApplied = false;
             }
         }

@@ -341,7 +341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public cmpvisuhandler.VisuRectangle handlerElementHandle;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pointValue;
-        public ElementEvent elementEvent;
+        public VisuEvent elementEvent;
         public short shortValue2;
         public BaseElement12 baseElement12;
         public BaseElement13 baseElement13;
@@ -440,7 +440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public BaseElement50 baseElement50;
         public BaseElement51 baseElement51;
         public BaseElement52 baseElement52;
-        public CommandBuffer commandBuffer;
+        public RenderTarget commandBuffer;
         /// <summary>
         /// This is qualified to the visuelembase type. It is a field of its own and not the element
         /// base that Update refreshes; that one is reached through the context.
@@ -878,7 +878,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             flag = false;
             handlerElementHandle = new cmpvisuhandler.VisuRectangle(GlobalContext);
             pointValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            elementEvent = new ElementEvent(GlobalContext);
+            elementEvent = new VisuEvent(GlobalContext);
             shortValue2 = 0;
             baseElement12 = new BaseElement12(GlobalContext);
             baseElement13 = new BaseElement13(GlobalContext);
@@ -977,7 +977,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             baseElement50 = new BaseElement50(GlobalContext);
             baseElement51 = new BaseElement51(GlobalContext);
             baseElement52 = new BaseElement52(GlobalContext);
-            commandBuffer = new CommandBuffer(GlobalContext);
+            commandBuffer = new RenderTarget(GlobalContext);
             elementBase = new visuelembase.ElementBase(GlobalContext);
             baseElement53 = new BaseElement53(GlobalContext);
             baseElement54 = new BaseElement54(GlobalContext);

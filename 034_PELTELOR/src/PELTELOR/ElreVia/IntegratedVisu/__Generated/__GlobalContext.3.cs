@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 
-			public __IecString GetEditboxInputString(__Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public __IecString GetEditboxInputString(__Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					return Visu_ElementEditResult;
 				}
-				__Generated.cmpvisuhandler.ElementEvent eventRef = elementEvent;
+				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
 				long __PointerTemp0 = ctxt.Visuelembase.eiv(eventRef, GlobalContext);
 				// The third argument is 1 here and 0 in GetEditboxInputWString; apart from dev
 				// versus czh, this is the only difference between the two methods.
@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public __IecString GetEditboxInputWString(__Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public __IecString GetEditboxInputWString(__Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					return Visu_ElementEditResult;
 				}
-				__Generated.cmpvisuhandler.ElementEvent eventRef = elementEvent;
+				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
 				long __PointerTemp1 = ctxt.Visuelembase.eiv(eventRef, GlobalContext);
 				tWSTRING_InputResult.Initialize(elementEvent.agc, (long) __PointerTemp1, (short) 0, GlobalContext);
 				BoolWrapper bHandleInputReturn = new BoolWrapper(false);
@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Acts only on ako events and writes the edit box result into the element according to
 			/// aff. The return value is always false.
 			/// </summary>
-			public bool HandleEditboxResult(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public bool HandleEditboxResult(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -72,49 +72,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				short VisuErrorReturn = (short) (0);
 				__Generated.cmpvisuhandler.VisuRectangle iResultHandle = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 				
-				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.ako))
+				if (!(elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.ako))
 				{
 					return Visu_HandleEditboxResult;
 				}
 				
 				// edit box returns here
-				if (clientData.agk.afc.eol(GlobalContext))
+				if (clientData.InputData.afc.eol(GlobalContext))
 				{
 					// The handle is read before the aff branches, so the final tf call receives it
 					// even for an unknown aff value.
-					iResultHandle = clientData.agk.afc.cdw(GlobalContext);
-					if (elementEvent.aff == 1)
+					iResultHandle = clientData.InputData.afc.cdw(GlobalContext);
+					if (elementEvent.Flags == 1)
 					{
-						VisuErrorReturn = clientData.agk.afc.WriteInputString(ctxt.Visuelembase.GetEditboxInputString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
+						VisuErrorReturn = clientData.InputData.afc.WriteInputString(ctxt.Visuelembase.GetEditboxInputString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
 						// nr receives the error code on success as well as on failure.
-						clientData.cb.nr(VisuErrorReturn, GlobalContext);
+						clientData.PaintBuffer.nr(VisuErrorReturn, GlobalContext);
 						// On success the client data is stored before the input is reset. On any
 						// other code the code goes to eyf and the input stays open.
 						if (VisuErrorReturn == ctxt.Visuelembase.Constants.yo)
 						{
-							clientData.agk.afc.SetClientData(clientData, GlobalContext);
-							clientData.agk.afc.ResetInput(GlobalContext);
+							clientData.InputData.afc.SetClientData(clientData, GlobalContext);
+							clientData.InputData.afc.ResetInput(GlobalContext);
 						}
 						else
 						{
-							clientData.agk.afc.eyf(VisuErrorReturn, GlobalContext);
+							clientData.InputData.afc.eyf(VisuErrorReturn, GlobalContext);
 						}
 					}
-					else if (elementEvent.aff == 2)
+					else if (elementEvent.Flags == 2)
 					{
-						clientData.agk.afc.ResetInput(GlobalContext);
+						clientData.InputData.afc.ResetInput(GlobalContext);
 					}
-					else if (elementEvent.aff == 3)
+					else if (elementEvent.Flags == 3)
 					{
-						VisuErrorReturn = clientData.agk.afc.eza(ctxt.Visuelembase.GetEditboxInputWString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
-						clientData.cb.nr(VisuErrorReturn, GlobalContext);
+						VisuErrorReturn = clientData.InputData.afc.eza(ctxt.Visuelembase.GetEditboxInputWString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
+						clientData.PaintBuffer.nr(VisuErrorReturn, GlobalContext);
 						if (VisuErrorReturn == ctxt.Visuelembase.Constants.yo)
 						{
-							clientData.agk.afc.ResetInput(GlobalContext);
+							clientData.InputData.afc.ResetInput(GlobalContext);
 						}
 						else
 						{
-							clientData.agk.afc.eyf(VisuErrorReturn, GlobalContext);
+							clientData.InputData.afc.eyf(VisuErrorReturn, GlobalContext);
 						}
 					}
 					else
@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						ctxt.Visuelembase.Gb(new __IecString(143, "Visu_HandleEditboxResult: Event Editboxresult sent with an unknown input result, known are commit (return), commitw (return WSTRING) and escape"), ctxt.Cmplog.Ecw.ecz, GlobalContext);
 					}
 					// see sended events
-					clientData.agg.bx.tf(iResultHandle, GlobalContext);
+					clientData.GlobalData.bx.tf(iResultHandle, GlobalContext);
 				}
 				else
 				{
@@ -136,22 +136,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Acts only on akq events. The open dialog in afd receives the whole event; if none is
 			/// open, the event is only logged.
 			/// </summary>
-			public bool HandleFileDialogResult(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public bool HandleFileDialogResult(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
 #pragma warning restore 219
 				bool Visu_HandleEditboxResult = false;
 				
-				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akq))
+				if (!(elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akq))
 				{
 					return Visu_HandleEditboxResult;
 				}
 				
-				if (clientData.agk.afd.fdl(GlobalContext))
+				if (clientData.InputData.afd.fdl(GlobalContext))
 				{
 					// the destination of the dialog can evaluate the whole event structure
-					clientData.agk.afd.fdk(elementEvent, GlobalContext);
+					clientData.InputData.afd.fdk(elementEvent, GlobalContext);
 				}
 				else
 				{
@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// them through fdr, marks the client with byte flag 2 and reports the size change. The
 			/// return value is always false.
 			/// </summary>
-			public bool HandleClientSizeEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public bool HandleClientSizeEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -177,14 +177,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				short activeScreenCounter = (short) (0);
 				IClientManager4 meUpWin = null;
 				
-				if (!(elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akr))
+				if (!(elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akr))
 				{
 					return Visu_HandleEditboxResult;
 				}
 				
 				// ahn == 4 selects screen counter 0 and the dictionary-based path below. Any other
 				// value selects counter 1 and the flags carried in aff.
-				if (clientData.agg.ahn == 4)
+				if (clientData.GlobalData.ahn == 4)
 				{
 					activeScreenCounter = (short) (0);
 				}
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					return Visu_HandleEditboxResult;
 				}
 				
-				if (clientData.agg.ahn == 4)
+				if (clientData.GlobalData.ahn == 4)
 				{
 					clientData.agn = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhg.GetString(), false, GlobalContext);
 					clientData.cjk = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhh.GetString(), false, GlobalContext);
@@ -232,9 +232,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					callbackComplete = true;
 					// agn is true for any nonzero aff. For example, aff = 6 gives agn, boy and cjk
 					// all true, while aff = 1 gives agn true and boy and cjk false.
-					clientData.agn = __ConversionFunctions.DWORD_TO_BOOL(elementEvent.aff);
-					clientData.boy = (elementEvent.aff & 2) > 0;
-					clientData.cjk = (elementEvent.aff & 4) > 0;
+					clientData.agn = __ConversionFunctions.DWORD_TO_BOOL(elementEvent.Flags);
+					clientData.boy = (elementEvent.Flags & 2) > 0;
+					clientData.cjk = (elementEvent.Flags & 4) > 0;
 				}
 				
 				// deliver the new position+size back to the instance of visu element window base
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				ctxt.Visuelembase.Visu_FctSetByteFlag(VisuErrorReturn, 2, GlobalContext);
 				clientData.agl = VisuErrorReturn.value;
 				
-				clientData.agg.bx.tf(clientData.ago, GlobalContext);
+				clientData.GlobalData.bx.tf(clientData.ago, GlobalContext);
 				
 				//inform Measured size for window clients changed
 				IClientManager5 rmUpWin = ctxt.Visuelembase.Actions.aae;
@@ -264,7 +264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool HandleSetFocusEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public bool HandleSetFocusEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 				bool Visu_HandleEditboxResult = false;
 				
@@ -272,7 +272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool HandleKillFocusEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public bool HandleKillFocusEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 				bool Visu_HandleEditboxResult = false;
 				
@@ -280,32 +280,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public void HandleMouseEnterEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public void HandleMouseEnterEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 			}
 			
 
-			public void HandleMouseLeaveEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public void HandleMouseLeaveEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 			}
 			
 
-			public void HandleMouseMoveEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public void HandleMouseMoveEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 			}
 			
 
-			public void HandleKeyEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public void HandleKeyEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 			}
 			
 
-			public bool NotifyInputEvent(__Generated.cmpvisuhandler.ElementEvent elementEvent, __Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
+			public bool NotifyInputEvent(__Generated.cmpvisuhandler.VisuEvent elementEvent, __Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
 			{
 				
 				bool Visu_NormalizeEvent = false;
-				__Generated.cmpvisuhandler.ElementEvent returnEvent = elementEvent;
-				clientData.agk.bni.fea(returnEvent, GlobalContext);
+				__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
+				clientData.InputData.bni.fea(returnEvent, GlobalContext);
 				
 				
 				return Visu_NormalizeEvent;
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Lets the element found by the member link handle the event, saving the instance data
 			/// beforehand and restoring it afterwards.
 			/// </summary>
-			public bool DispatchEventToElement(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, BoolWrapper handled, IGlobalContext GlobalContext)
+			public bool DispatchEventToElement(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, BoolWrapper handled, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -328,10 +328,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__Generated.visuelembase.IResourceProvider mhClient = null;
 				__Generated.visuelembase.Ebk dTemp = new __Generated.visuelembase.Ebk(GlobalContext);
 				__Generated.visuelembase.Ebk tTemp = new __Generated.visuelembase.Ebk(GlobalContext);
-				__Generated.cmpvisuhandler.ElementEvent eventRef = elementEvent;
+				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
 				__GenericWrapper rSrcClient = new __GenericWrapper();
 				__GenericWrapper rTrgMemberClient = new __GenericWrapper();
-				bool tmpVisu_FindClientTypeMemberLink = clientData.agk.bnh.bmc(eventRef, rSrcClient, rTrgMemberClient, GlobalContext);
+				bool tmpVisu_FindClientTypeMemberLink = clientData.InputData.bnh.bmc(eventRef, rSrcClient, rTrgMemberClient, GlobalContext);
 				// Both casts run before the success check, so they also run on whatever bmc left
 				// in the wrappers when it returned false.
 				meClient = (IVisualElementIEC) rSrcClient.value;
@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if ((ctxt.Visuelembase.ffb(elementEvent, GlobalContext)) & tmpVisu_FindClientTypeMemberLink)
 				{
 					//clone the actual data into the client specific data information
-					savedData = clientData.agg.ahg.ss(mhClient.fep(GlobalContext), GlobalContext);
+					savedData = clientData.GlobalData.ahg.ss(mhClient.fep(GlobalContext), GlobalContext);
 					
 					//set the ButtonFlag for ActionPerformed
 					elementEvent.afg = ((elementEvent.afg | ctxt.Visuelembase.Constants.ctp) & (long) (UInt32.MaxValue));
@@ -351,15 +351,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					handled.value = meClient.HandleInput(elementEvent, GlobalContext);
 					
 					dTemp = (__Generated.visuelembase.Ebk) tTemp.__getDeepCopy(GlobalContext);
-					clientData.agk.bxw = dTemp;
+					clientData.InputData.bxw = dTemp;
 					
 					//copy the content back to the instance data (with new actual values)
-					clientData.agg.ahg.ss(savedData, GlobalContext);
+					clientData.GlobalData.ahg.ss(savedData, GlobalContext);
 					
 					if (ctxt.Visuelembase.ffc(elementEvent, GlobalContext))
 					{
-						__Generated.cmpvisuhandler.ElementEvent returnEvent = elementEvent;
-						clientData.agk.bnh.blr(returnEvent, GlobalContext);
+						__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
+						clientData.InputData.bnh.blr(returnEvent, GlobalContext);
 					}
 					performCopy = true;
 				}
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool TryHandleAsEditor(__Generated.visuelembase.ElementFilter parent, __Generated.cmpvisuhandler.ElementEvent elementEvent, IGlobalContext GlobalContext)
+			public bool TryHandleAsEditor(__Generated.visuelembase.ElementFilter parent, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -410,8 +410,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// The array and its reported length are stored together. ebm is taken from the
 				// wrapper, not from aIdsTrgarr.Length.
-				clientData.agk.bxw.ebl = aIdsTrgarr;
-				clientData.agk.bxw.ebm = i;
+				clientData.InputData.bxw.ebl = aIdsTrgarr;
+				clientData.InputData.bxw.ebm = i;
 				return tmpRetVal;
 			}
 			
@@ -443,13 +443,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Routes a client event either to a dedicated handler or, for standard input, through
 			/// element dispatch, the dialogs and finally the element itself.
 			/// </summary>
-			public bool ProcessEvent(IVisualElementIEC element, __Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.ElementEvent elementEvent, long flags, bool isHandleInput, IGlobalContext GlobalContext)
+			public bool ProcessEvent(IVisualElementIEC element, __Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, long flags, bool isHandleInput, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
 #pragma warning restore 219
 				bool Visu_HandleInput = false;
-				__Generated.visuelembase.CommandBuffer cstThisVisuHeader = null;
+				__Generated.visuelembase.RenderTarget cstThisVisuHeader = null;
 				bool resultModified = false;
 				bool continueChildSend = false;
 				__Generated.visuelembase.ElementBaseDrzHandler fVisuDebugGuardTemp = new __Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				long VisuRetCode = (long) (0);
 				bool resSelectStackFlag = false;
 				
-				cstThisVisuHeader = clientData.cb;
+				cstThisVisuHeader = clientData.PaintBuffer;
 				
 				// qp points at cb while the event is processed and is set back to null at the end
 				// of the normal path.
@@ -473,71 +473,71 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// aof goes to btr.gce only outside HandleInput. With isHandleInput set, an aof
 				// event falls through to the standard branch.
-				if ((elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.aof) & !isHandleInput)
+				if ((elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.aof) & !isHandleInput)
 				{
 					ctxt.Visuelembase.Actions.btr.gce(clientData, elementEvent, GlobalContext);
 					return Visu_HandleInput;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.ako)
+				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.ako)
 				{
 					// edit box was left, the user input is now part of the structure
 					ctxt.Visuelembase.HandleEditboxResult(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akq)
+				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akq)
 				{
 					// a file selection dialog was used and an open or save result is in the event structure
 					ctxt.Visuelembase.HandleFileDialogResult(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akr)
+				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akr)
 				{
 					// the client reports a changed window position or size
 					ctxt.Visuelembase.HandleClientSizeEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chf)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chf)
 				{
 					ctxt.Visuelembase.HandleSetFocusEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chg)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chg)
 				{
 					ctxt.Visuelembase.HandleKillFocusEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chh)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chh)
 				{
 					ctxt.Visuelembase.HandleMouseEnterEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chi)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chi)
 				{
 					ctxt.Visuelembase.HandleMouseLeaveEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.chj)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chj)
 				{
 					ctxt.Visuelembase.HandleMouseMoveEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Visuelembase.Constants.clx)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants.clx)
 				{
 					ctxt.Visuelembase.HandleKeyEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akh & clientData.agk.cuf)
+				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akh & clientData.InputData.cuf)
 				{
 					// the createmode-flag was set for this instance of the visu element;
 					// after the first HandleInput, the missing initialization reset is done
-					clientData.agk.cuf = false;
+					clientData.InputData.cuf = false;
 				}
 				else
 				{
 					// a standard event like kbd, mause or window event was sent from a client
 					if (ctxt.Visuelembase.DebugFlags.fmu)
 					{
-						clientData.agk.aey.eou(elementEvent, GlobalContext);
+						clientData.InputData.aey.eou(elementEvent, GlobalContext);
 					}
 					
 					// eeo gates both NotifyInputEvent here and the fec call on bni below, so an
@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					if (notDispatched)
 					{
 						meVisuparent = ((__Generated.visuelembase.IVisualisationSelector) ctxt.Visuelembase.Actions.aab).GetDialogs(GlobalContext);
-						if (!resultModified & (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akg))
+						if (!resultModified & (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akg))
 						{
 							// first try: send event for actual edited value with callback
 							resultModified = ctxt.Visuelembase.TryHandleAsEditor(meVisuparent, elementEvent, GlobalContext);
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						if (!resultModified & !isHandleInput)
 						{
 							// the event is still unhandled: update the element ids and let the element handle it
-							ctxt.Visuelembase.ClearEventCache(clientData.agk.bxw, GlobalContext);
+							ctxt.Visuelembase.ClearEventCache(clientData.InputData.bxw, GlobalContext);
 							miImg = element as IVisualisationIEC;
 							if (miImg != null)
 							{
@@ -589,15 +589,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						
 						if (!resultModified & ctxt.Visuelembase.eeo(elementEvent, GlobalContext))
 						{
-							__Generated.cmpvisuhandler.ElementEvent returnEvent = elementEvent;
-							clientData.agk.bni.fec(returnEvent, GlobalContext);
+							__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
+							clientData.InputData.bni.fec(returnEvent, GlobalContext);
 						}
 					}
 					// This runs for every event in the standard branch, whether or not it was
 					// dispatched.
 					element.SetClientData(clientData, GlobalContext);
 					
-					if (clientData.agk.afc.exj(GlobalContext))
+					if (clientData.InputData.afc.exj(GlobalContext))
 					{
 						// gas runs only when exj reports true and the diz bit is clear in flags.
 						if ((flags & ctxt.Visuelembase.DictionaryAccess.diz) == 0)
@@ -612,8 +612,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// sending when edi is false.
 				if (!ctxt.Visuelembase.edi(elementEvent.ajm, GlobalContext))
 				{
-					clientData.agg.enl.enr = true;
-					clientData.agg.bx.tf(elementEvent.ajm, GlobalContext);
+					clientData.GlobalData.enl.enr = true;
+					clientData.GlobalData.bx.tf(elementEvent.ajm, GlobalContext);
 				}
 				
 				clientData.qp = null;
@@ -627,7 +627,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				// When the event was dispatched, meVisuparent is still null here and is passed as
 				// such.
-				if (!resultModified & (elementEvent.ajk == ctxt.Cmpvisuhandler.EventKind.akg))
+				if (!resultModified & (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akg))
 				{
 					// second try: when event was not resolved, send callback event for edited value again
 					resultModified = ctxt.Visuelembase.CheckEditableInput(meVisuparent, GlobalContext);

@@ -480,7 +480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			if ((this.bxm.ue || this.bxm.agy)) return HandleInput_ret;
 			// A release event clears the pressed flag and resets the bound pressed variable to 0
 			// before any area check, so releasing outside the element still ends the press.
-			if ((((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.EventKind.akh))
+			if ((((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.akh))
 			{
 				bwc = (bool)false;
 				if (!((object) this.cqz == (object) __globalcontext.Visuelembase.Constants2.NullObject))
@@ -488,11 +488,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					((__Generated.visuelembase.Ae)this.cqz).SetValue(((float)0), GlobalContext);
 				}
 			}
-			eventPoint = __globalcontext.Visuelembase.Bv(((__Generated.cmpvisuhandler.Fc)vk), GlobalContext);
+			eventPoint = __globalcontext.Visuelembase.Bv(((__Generated.cmpvisuhandler.VisuEvent)vk), GlobalContext);
 			// From here the event counts as handled even when the point lies outside the area,
 			// unless the input handler returns otherwise.
 			HandleInput_ret = (bool)true;
-			screenPoint = this.ami.agg.ahg.sy(eventPoint, GlobalContext);
+			screenPoint = this.ami.GlobalData.ahg.sy(eventPoint, GlobalContext);
 			eventPoint.X = ((System.Int16)(screenPoint.X - ((System.Int16)amg.vf)));
 			eventPoint.Y = ((System.Int16)(screenPoint.Y - ((System.Int16)amg.vg)));
 			// The area check runs on coordinates relative to the element's top-left corner,
@@ -506,12 +506,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					// value skips the handler but still lets the pressed and position logic run.
 					if ((this.amn >= 0))
 					{
-						HandleInput_ret = (bool)inputHandler.alg(((__Generated.cmpvisuhandler.Fc)vk), this.ami, this, ((long)this.amn), GlobalContext);
+						HandleInput_ret = (bool)inputHandler.alg(((__Generated.cmpvisuhandler.VisuEvent)vk), this.ami, this, ((long)this.amn), GlobalContext);
 					}
 				}
 				// Pressing sets the pressed flag only when the point lies inside the area, so a
 				// press started outside never activates the element.
-				if ((((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.EventKind.akg))
+				if ((((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.akg))
 				{
 					bwc = (bool)true;
 					if (!((object) this.cqz == (object) __globalcontext.Visuelembase.Constants2.NullObject))
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				// Position is reported while pressed, including on the event that sets the pressed
 				// flag; the release event never updates it, so the last values before release stay
 				// visible.
-				if (!(((__Generated.cmpvisuhandler.Fc)vk).ajk == __globalcontext.Cmpvisuhandler.EventKind.akh) & bwc)
+				if (!(((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.akh) & bwc)
 				{
 					if (!((object) this.cra[0].cro == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 					{
@@ -578,8 +578,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			
 			Boolean amv_ret = (bool)false;
-			__Generated.visuelembase.Ea colors = new __Generated.visuelembase.Ea(GlobalContext);
-			__Generated.visuelembase.Ed lineStyle = new __Generated.visuelembase.Ed(GlobalContext);
+			__Generated.visuelembase.FilledColorScheme colors = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
+			__Generated.visuelembase.ElementLook lineStyle = new __Generated.visuelembase.ElementLook(GlobalContext);
 			__Generated.visuelembase.ChildSlots area = new __Generated.visuelembase.ChildSlots(GlobalContext);
 			__Generated.cmpvisuhandler.VisuPoint[] points = __Generated.__Predefined.__ArrayCopyMnVisuElements.__CREATE_0(new int[1]{41}, GlobalContext);
 			for (int pointIndex = 0; pointIndex < 41; pointIndex++)
@@ -589,7 +589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			__Generated.visuelembase.En polygon = new __Generated.visuelembase.En(GlobalContext);
 			System.Int64 counter = (long)0;
 			__Generated.__Predefined.__IecString text = new __Generated.__Predefined.__IecString();
-			__Generated.visuelembase.Eh style = new __Generated.visuelembase.Eh(GlobalContext);
+			__Generated.visuelembase.FontSettings style = new __Generated.visuelembase.FontSettings(GlobalContext);
 			lineStyle.agw = (long)1;
 			lineStyle.agx = (long)1;
 			lineStyle.vi = (int)1;
@@ -601,7 +601,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// computed so byk always runs.
 			if (!(__globalcontext.Visuelembase.Ct.zl))
 			{
-				 ami.agg.ahg.qj(area, (short)0, lineStyle, colors, (bool)true, ami, ami.cb, GlobalContext);
+				 ami.GlobalData.ahg.qj(area, (short)0, lineStyle, colors, (bool)true, ami, ami.PaintBuffer, GlobalContext);
 			}
 			return amv_ret;
 		}

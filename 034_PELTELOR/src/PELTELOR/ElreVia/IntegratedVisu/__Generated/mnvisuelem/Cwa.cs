@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         {
             base.__init(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.bwa = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.bwa = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             this.bwb = 0;
             this.bwc = false;
             this.bwd = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             this.amo = from.amo;
             this.amg = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.amg.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.amh = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(from.amh.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.bwa = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)(from.bwa.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.bwa = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(from.bwa.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.bwb = from.bwb;
             this.bwc = from.bwc;
             this.bwd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(from.bwd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
@@ -481,7 +481,7 @@ public void SetErrorText(string stError)
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg handler = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots elementGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots drawGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf paintContext = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintContext = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej textInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Int64 vidFlags = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
@@ -489,8 +489,8 @@ public void SetErrorText(string stError)
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Int16 i = 0;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots textGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo handleRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Int16 x = 0;
@@ -498,11 +498,11 @@ public void SetErrorText(string stError)
             System.Int32 count = 0;
             bool cond = this.bxm.ue;
             if(!cond) {
-                paintContext = this.ami.cb;
+                paintContext = this.ami.PaintBuffer;
                 this.byk(this.amg, elementGeometry, GlobalContext);
                 cond = !(cGlobalContext.Visuelembase.Cf(nb, this.amj, (GlobalContext)));
                 if(!cond) {
-                    cond = (this.ami.agg.ahg.rb(elementGeometry, this.ami, (GlobalContext)));
+                    cond = (this.ami.GlobalData.ahg.rb(elementGeometry, this.ami, (GlobalContext)));
                     if(!cond) {
                         return amv;
                     }
@@ -559,7 +559,7 @@ public void SetErrorText(string stError)
                         vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.E.yc))) & 0xFFFFFFFF;
                     }
                     vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.E.bbd | cGlobalContext.Visuelembase.E.bba)))) & 0xFFFFFFFF;
-                    handler = this.ami.agg.ahg;
+                    handler = this.ami.GlobalData.ahg;
                     cond = (handler.rb(elementGeometry, this.ami, (GlobalContext)));
                     if(cond) {
                         // The caption falls back to a literal when csd is empty. A zero-length csd
@@ -571,7 +571,7 @@ public void SetErrorText(string stError)
                         else {
                             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit25);
                         }
-                        this.ami.agg.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, drawGeometry, vidFlags, textInfo, 0, this.bbx, true, this.ami, paintContext, GlobalContext);
+                        this.ami.GlobalData.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, drawGeometry, vidFlags, textInfo, 0, this.bbx, true, this.ami, paintContext, GlobalContext);
                         text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
                         // Handle text is chosen in order of priority: the normal text, then the
                         // pressed text when dragging (bwc), then the text from bxm.agy. A later
@@ -649,7 +649,7 @@ public void SetErrorText(string stError)
                             this.cwr = this.byi.uc;
                             this.cwq = this.byi.ud;
                             this.byk(this.byi, textGeometry, GlobalContext);
-                            this.ami.agg.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, textGeometry, vidFlags, textInfo, 0, this.bwu.bbx, true, this.ami, paintContext, GlobalContext);
+                            this.ami.GlobalData.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, textGeometry, vidFlags, textInfo, 0, this.bwu.bbx, true, this.ami, paintContext, GlobalContext);
                         }
                         else {
                             cond = cGlobalContext.Visuelembase.Ct.zl;
@@ -660,7 +660,7 @@ public void SetErrorText(string stError)
                                 colors.agp = cGlobalContext.Visuelembase.E.apw & 0xFFFFFFFF;
                                 colors.qv = cGlobalContext.Visuelembase.E.apy & 0xFFFFFFFF;
                                 this.byk(this.byi, textGeometry, GlobalContext);
-                                this.ami.agg.ahg.qj(textGeometry, ((short)(0)), lineStyle, colors, true, this.ami, paintContext, GlobalContext);
+                                this.ami.GlobalData.ahg.qj(textGeometry, ((short)(0)), lineStyle, colors, true, this.ami, paintContext, GlobalContext);
                             }
                         }
                     }
@@ -683,7 +683,7 @@ public void SetErrorText(string stError)
                         colors.qv = cGlobalContext.Visuelembase.E.aqa & 0xFFFFFFFF;
                         // Shape argument 2 draws the travel limit, while the handle frame above
                         // uses shape 0. Both draws use the same one-pixel line style.
-                        this.ami.agg.ahg.qj(elementGeometry, ((short)(2)), lineStyle, colors, true, this.ami, paintContext, GlobalContext);
+                        this.ami.GlobalData.ahg.qj(elementGeometry, ((short)(2)), lineStyle, colors, true, this.ami, paintContext, GlobalContext);
                     }
                 }
             }
@@ -730,8 +730,8 @@ public void SetErrorText(string stError)
                     // for the slot is a different one, it is invalidated as well, so that no stale
                     // pixels remain after a move. The stored rectangle is then replaced by a deep
                     // copy, which keeps later changes to ccr from altering it.
-                    this.ccr = this.ami.agg.ahg.sw(this.ccr, GlobalContext);
-                    this.ami.agg.bx.tf(this.ccr, GlobalContext);
+                    this.ccr = this.ami.GlobalData.ahg.sw(this.ccr, GlobalContext);
+                    this.ami.GlobalData.bx.tf(this.ccr, GlobalContext);
                     state.agu = flags & 0xFFFFFFFF;
                     cond = ((object)state.ce == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                     if(!cond) {
@@ -741,7 +741,7 @@ public void SetErrorText(string stError)
                         cond = same;
                         // Unequal rectangles: the old area must also be repainted.
                         if(!cond) {
-                            this.ami.agg.bx.tf(state.ce, GlobalContext);
+                            this.ami.GlobalData.bx.tf(state.ce, GlobalContext);
                         }
                         state.ce = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.ccr.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     }
@@ -787,15 +787,15 @@ public void SetErrorText(string stError)
             if(!check) {
                 return HandleInput;
             }
-            this.bwd = cGlobalContext.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
-            position = this.ami.agg.ahg.sy(this.bwd, GlobalContext);
+            this.bwd = cGlobalContext.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
+            position = this.ami.GlobalData.ahg.sy(this.bwd, GlobalContext);
             // The pointer is converted into coordinates relative to the top-left corner of the
             // element before any of the tests below.
             this.bwd.vf = ((short)((position.X - this.amg.vf)));
             this.bwd.vg = ((short)((position.Y - this.amg.vg)));
             // Release (akh) always springs back: the drag ends and x, y and distance are reported
             // as 0. The angle is written from cwi, which has just been reset to 0.
-            check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.EventKind.akh);
+            check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.akh);
             if(check) {
                 this.bwc = false;
                 this.cwd.vf = 0;
@@ -822,7 +822,7 @@ public void SetErrorText(string stError)
                 }
             }
             else {
-                check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.EventKind.akg);
+                check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.akg);
                 if(check) {
                     // A press only starts a drag when it lands inside the handle rectangle byi
                     // from the last paint. Presses elsewhere are ignored. cwc stores the grab
@@ -835,7 +835,7 @@ public void SetErrorText(string stError)
                 }
                 else {
                     // Moves only count while a drag started by a hit on the handle is active.
-                    check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == cGlobalContext.Cmpvisuhandler.EventKind.akj && this.bwc);
+                    check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.akj && this.bwc);
                     if(check) {
                         // The travel square cwu is shifted by the grab offset relative to the
                         // element centre. The pointer is then tested against that square, which is

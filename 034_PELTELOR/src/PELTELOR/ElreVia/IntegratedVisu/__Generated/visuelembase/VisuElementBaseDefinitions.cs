@@ -708,7 +708,7 @@ public class TooltipController
 		return result;
 	}
 	
-	public virtual bool DrawTooltip(AnimationState animationState, CommandBuffer buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual bool DrawTooltip(AnimationState animationState, RenderTarget buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		bool result = false;
 		char[] __tooltip;
@@ -718,7 +718,7 @@ public class TooltipController
 		__tooltip = animationState.bni.fdq.GetTooltip(GlobalContext);
 		// | does not short-circuit, so tk is still called on every draw. Since __force is true,
 		// its result never decides whether the text is written.
-		if (__force | ClientData.agg.bx.tk(CurrentHandler, GlobalContext))
+		if (__force | ClientData.GlobalData.bx.tk(CurrentHandler, GlobalContext))
 		{
 			buffer.nn(TextValue,
 			          __tooltip,
@@ -728,7 +728,7 @@ public class TooltipController
 		return result;
 	}
 	
-	public virtual bool UpdateSnapshot(__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual bool UpdateSnapshot(__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		bool result = false;
 		__Generated.cmpvisuhandler.VisuRectangle __tmpmessage = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -775,7 +775,7 @@ public class TooltipController
 	{
 		short result = 0;
 		// ahn equal to 4 gives state code 0; any other value gives 1.
-		if (ClientData.agg.ahn == 4)
+		if (ClientData.GlobalData.ahn == 4)
 		{
 			result = 0;
 		}
@@ -800,7 +800,7 @@ public class TooltipController
 	/// CurrentHandler even without force, and it ends edit mode so the next timeout starts a new
 	/// tooltip instead of redrawing.
 	/// </summary>
-	public virtual bool Cancel(CommandBuffer buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual bool Cancel(RenderTarget buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		bool result = false;
 		IsPending = true;
@@ -821,7 +821,7 @@ public class TooltipController
 		      || IsPending
 		     )
 		{
-			ClientData.agg.bx.tf(CurrentHandler, GlobalContext);
+			ClientData.GlobalData.bx.tf(CurrentHandler, GlobalContext);
 		}
 		if   (
 		      IsPending
@@ -842,7 +842,7 @@ public class TooltipController
 		return result;
 	}
 	
-	public virtual bool BeginTooltip(AnimationState animationState, CommandBuffer buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual bool BeginTooltip(AnimationState animationState, RenderTarget buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		bool result = false;
 		char[] __tooltip;
@@ -863,7 +863,7 @@ public class TooltipController
 		return result;
 	}
 	
-	public virtual bool HandleInput(__Generated.cmpvisuhandler.ElementEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual bool HandleInput(__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
 		bool result = false;
@@ -871,7 +871,7 @@ public class TooltipController
 		// when ajk equals akp and agc is not E.yd.
 		if   (
 		      false
-		      || elementEvent.ajk == __globalcontext.Cmpvisuhandler.EventKind.akp
+		      || elementEvent.Source == __globalcontext.Cmpvisuhandler.EventKind.akp
 		      && !(elementEvent.agc == __globalcontext.Visuelembase.Constants2.NullObject)
 		     )
 		{
@@ -901,27 +901,27 @@ public class TooltipController
 		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
 		bool result = false;
 		if   (
-		      IsOtherElement(ClientData.agk.bni.fdq,
+		      IsOtherElement(ClientData.InputData.bni.fdq,
 		                     GlobalContext)
-		      && IsTimedOut(ClientData.agk.bni.fdx,
+		      && IsTimedOut(ClientData.InputData.bni.fdx,
 		                    GlobalContext)
 		     )
 		{
-			if (__globalcontext.Visuelembase.Bs(ClientData.agk.bni.fdq.GetTooltip(GlobalContext),
+			if (__globalcontext.Visuelembase.Bs(ClientData.InputData.bni.fdq.GetTooltip(GlobalContext),
 			                                    GlobalContext) > 0)
 			{
 				if (EditActive)
 				{
-					AnimationState __temp2 = ClientData.agk;
-					CommandBuffer __temp3 = ClientData.cb;
+					AnimationState __temp2 = ClientData.InputData;
+					RenderTarget __temp3 = ClientData.PaintBuffer;
 					DrawTooltip(__temp2,
 					            __temp3,
 					            GlobalContext);
 				}
 				else
 				{
-					AnimationState __temp4 = ClientData.agk;
-					CommandBuffer __temp5 = ClientData.cb;
+					AnimationState __temp4 = ClientData.InputData;
+					RenderTarget __temp5 = ClientData.PaintBuffer;
 					BeginTooltip(__temp4,
 					             __temp5,
 					             GlobalContext);
@@ -932,7 +932,7 @@ public class TooltipController
 		{
 			if (EditActive)
 			{
-				CommandBuffer __temp6 = ClientData.cb;
+				RenderTarget __temp6 = ClientData.PaintBuffer;
 				Cancel(__temp6,
 				       GlobalContext);
 			}

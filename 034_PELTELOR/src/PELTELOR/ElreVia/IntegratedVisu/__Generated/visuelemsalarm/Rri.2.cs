@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				part = this.ami.ca.cc[(int) (index)];
 				// When rt does not fill rect, shl gets null instead.
-				if (this.ami.agg.ahg.rt(rect, GlobalContext))
+				if (this.ami.GlobalData.ahg.rt(rect, GlobalContext))
 				{
 					result = this.shl(part, rect, GlobalContext);
 				}
@@ -231,7 +231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			long result = 0L;
 			return result;
 		}
-		public virtual bool sme(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc inputEvent, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool sme(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent inputEvent, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			return result;
@@ -268,11 +268,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
 			short index = 0;
-			// The casts throw InvalidCastException when clientData is not a Dz. ami is stored
+			// The casts throw InvalidCastException when clientData is not a ClientData2. ami is stored
 			// before rvb and lac receive the same object.
-			this.ami = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) clientData;
-			this.rvb.SetClientData((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) clientData, GlobalContext);
-			this.lac.SetClientData((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) clientData, GlobalContext);
+			this.ami = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData;
+			this.rvb.SetClientData((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData, GlobalContext);
+			this.lac.SetClientData((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData, GlobalContext);
 			if (!(this.hwv == -1))
 			{
 				this.hvc.rws.rwu = context.Visuelembase.Cdz(GlobalContext) & context.Visuelembase.Cgl(this.ami, GlobalContext);
@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// Calls ley for indexes 0 to ldl - 1, and not at all when ldl is 0 or less.
 			while (!(index > this.ldl - 1))
 			{
-				this.ley(index, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz) clientData, GlobalContext);
+				this.ley(index, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData, GlobalContext);
 				index++;
 			}
 			return result;
@@ -345,10 +345,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// stub, when the column kind is 0, or when no branch produces text. Several branches
 		/// return buffer's nlk array itself, not a copy.
 		/// </summary>
-		public virtual char[] snk(short rowIndex, short column, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Plf buffer, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh font, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual char[] snk(short rowIndex, short column, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Plf buffer, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings font, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			font = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) font.__getDeepCopy(GlobalContext);
+			font = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) font.__getDeepCopy(GlobalContext);
 			char[] text = null;
 			long timestamp = 0L;
 			global::PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.ITypedValue typedValue = null;
@@ -539,33 +539,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					this.spc(GlobalContext);
 				}
 			}
-			position = context.Visuelembase.Bv((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) inputEvent, GlobalContext);
+			position = context.Visuelembase.Bv((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, GlobalContext);
 			// Input is taken only when sru is true and ssm is false. rvb gets the first chance,
 			// then ljj and soe for positions inside amh's bounds, then sme, which returns false in
 			// this class.
 			if (this.sru(GlobalContext) && !this.ssm(GlobalContext))
 			{
-				handled = this.rvb.HandleInput((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) inputEvent, this.ami, bounds, position, GlobalContext);
+				handled = this.rvb.HandleInput((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, this.ami, bounds, position, GlobalContext);
 				if (!handled)
 				{
-					localPosition = this.ami.agg.ahg.sy(position, GlobalContext);
-					bounds = this.ami.agg.ahg.re(this.amh, GlobalContext);
+					localPosition = this.ami.GlobalData.ahg.sy(position, GlobalContext);
+					bounds = this.ami.GlobalData.ahg.re(this.amh, GlobalContext);
 					if (context.Visuelembase.Cl(position, bounds, GlobalContext) & this.ltb(GlobalContext))
 					{
-						localPosition = this.ami.agg.ahg.sy(position, GlobalContext);
-						if (this.ljj(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) inputEvent).ajk, localPosition, GlobalContext))
+						localPosition = this.ami.GlobalData.ahg.sy(position, GlobalContext);
+						if (this.ljj(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source, localPosition, GlobalContext))
 						{
 							handled = true;
 						}
 						else
 						{
-							handled = this.soe(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) inputEvent).ajk, localPosition, GlobalContext);
+							handled = this.soe(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source, localPosition, GlobalContext);
 						}
 					}
 				}
 				if (!handled)
 				{
-					handled = this.sme((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc) inputEvent, GlobalContext);
+					handled = this.sme((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, GlobalContext);
 				}
 			}
 			return handled;
@@ -588,9 +588,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// below.
 			char[] chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_23(new int[] { 161 }, GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds style = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed imageInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf clip = null;
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook imageInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget clip = null;
 			short offset = 0;
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sgs dataBlock = null;
 			bool transparent = false;
@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				if (((global::PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).HasAlarms(GlobalContext))
 				{
-					clip = this.ami.cb;
+					clip = this.ami.PaintBuffer;
 					this.shp(clip, 2, drawHandle, GlobalContext);
 					buffer.fkz(chars, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short) (maxLength + 1)), this.sbs, GlobalContext);
 					offset = this.rwd(GlobalContext);
@@ -637,7 +637,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								if (this.kvr == 9 | this.kvr == 10)
 								{
 									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.Constants2.NullObject), GlobalContext);
-									this.ami.agg.ahg.qj(rect, 0, imageInfo, colors, transparent, this.ami, this.ami.cb, GlobalContext);
+									this.ami.GlobalData.ahg.qj(rect, 0, imageInfo, colors, transparent, this.ami, this.ami.PaintBuffer, GlobalContext);
 								}
 								else
 								{
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// the numbers follow the scroll position.
 								numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_STRING(rowNumber));
 								buffer.FromString(numberText.GetString(), GlobalContext);
-								this.ami.agg.ahg.rz(rect, this.hfl.rg, buffer.nlk, this.sbs == 17, 5, transparent, this.ami, this.ami.cb, GlobalContext);
+								this.ami.GlobalData.ahg.rz(rect, this.hfl.rg, buffer.nlk, this.sbs == 17, 5, transparent, this.ami, this.ami.PaintBuffer, GlobalContext);
 							}
 							rowIndex++;
 							rowNumber++;

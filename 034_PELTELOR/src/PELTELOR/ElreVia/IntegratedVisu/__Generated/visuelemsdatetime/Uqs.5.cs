@@ -20,9 +20,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public virtual Boolean uxf(IGlobalContext GlobalContext)
         {
             Boolean isFocused = false;
-            if (!ami.agk.afe.afw)
+            if (!ami.InputData.afe.afw)
             {
-                isFocused = ami.agk.afe.afq == nfo;
+                isFocused = ami.InputData.afe.afq == nfo;
             }
             else
             {
@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public virtual void jtg(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            Ea colors = new Ea(GlobalContext);
+            FilledColorScheme colors = new FilledColorScheme(GlobalContext);
             Int16 drawState = (Int16)0;
             // Without zl the normal colours are always used; with zl, the colours follow bit uyd
             // of usz.
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) != 0)
                         {
                             ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.Uyc.uyd) & 255);
-                            if (ami.agg.bcb == self)
+                            if (ami.GlobalData.bcb == self)
                             {
                                 context.Visuelembase.Ct.aqh.bbn(ami, GlobalContext);
                             }
@@ -247,21 +247,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 // clipped to this element.
                                 if (hasClipRegion)
                                 {
-                                    if (ami.agg.ahg.qe.dpj(GlobalContext))
+                                    if (ami.GlobalData.ahg.qe.dpj(GlobalContext))
                                     {
-                                        savedClipRegion = ami.agg.ahg.rw(GlobalContext);
+                                        savedClipRegion = ami.GlobalData.ahg.rw(GlobalContext);
                                     }
-                                    ami.agg.ahg.ss(ugv.mcq, GlobalContext);
+                                    ami.GlobalData.ahg.ss(ugv.mcq, GlobalContext);
                                 }
                                 VisuRectangle rectToTransform = surroundingRect;
-                                ami.agg.ahg.sx(rectToTransform, GlobalContext);
+                                ami.GlobalData.ahg.sx(rectToTransform, GlobalContext);
                                 // The rectangle is widened by one unit before it is invalidated,
                                 // so its edge is repainted too.
                                 surroundingRect.BottomRight.Y = (Int16)(surroundingRect.BottomRight.Y + 1);
-                                ami.agg.bx.tf(surroundingRect, GlobalContext);
+                                ami.GlobalData.bx.tf(surroundingRect, GlobalContext);
                                 if (hasClipRegion)
                                 {
-                                    ami.agg.ahg.ss(savedClipRegion, GlobalContext);
+                                    ami.GlobalData.ahg.ss(savedClipRegion, GlobalContext);
                                 }
                             }
                         }
@@ -323,55 +323,55 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Boolean isActive = false;
             Fx self = this;
             handled = false;
-            if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.awi)
+            if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.awi)
             {
-                if (context.Visuelembase.Gh((Fc)inputEvent, ust, resizePoint, GlobalContext))
+                if (context.Visuelembase.Gh((VisuEvent)inputEvent, ust, resizePoint, GlobalContext))
                 {
                     // Once the resize point is taken, ust is reset to -1 and usu is set from the
                     // new unit width, measured in transformed coordinates, before layout runs
                     // again.
                     ust = -1;
                     usv = false;
-                    origin = ami.agg.ahg.sy(origin, GlobalContext);
+                    origin = ami.GlobalData.ahg.sy(origin, GlobalContext);
                     position.X = resizePoint.uc;
                     position.Y = resizePoint.ud;
-                    position = ami.agg.ahg.sy(position, GlobalContext);
+                    position = ami.GlobalData.ahg.sy(position, GlobalContext);
                     usu = (Int16)(position.X - origin.X);
                     uxu(GlobalContext);
                 }
                 if (uqz.juf.baq)
                 {
-                    utf.utq.HandleInput((Fc)inputEvent, GlobalContext);
+                    utf.utq.HandleInput((VisuEvent)inputEvent, GlobalContext);
                 }
                 return handled;
             }
             // Input is ignored while ue or agy is set.
             if (!(gxr.ue | gxr.agy))
             {
-                isActive = ami.agg.dsz;
-                if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.akm)
+                isActive = ami.GlobalData.dsz;
+                if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akm)
                 {
                     // Up and Down keys change the value only while a part is selected, that is,
                     // while utd is not -1.
                     if (!(ugv.utd == -1))
                     {
-                        if (((Fc)inputEvent).aff == (Int64)Keys.Up)
+                        if (((VisuEvent)inputEvent).Flags == (Int64)Keys.Up)
                         {
                             handled = uvz(GlobalContext);
                         }
                         else
                         {
-                            if (((Fc)inputEvent).aff == (Int64)Keys.Down)
+                            if (((VisuEvent)inputEvent).Flags == (Int64)Keys.Down)
                             {
                                 handled = uwl(GlobalContext);
                             }
                             else
                             {
-                                if ((uwr(GlobalContext) | uxf(GlobalContext)) & (((Fc)inputEvent).aff == (Int64)Keys.Left | ((Fc)inputEvent).aff == (Int64)Keys.Right | ((Fc)inputEvent).aff == (Int64)Keys.Tab))
+                                if ((uwr(GlobalContext) | uxf(GlobalContext)) & (((VisuEvent)inputEvent).Flags == (Int64)Keys.Left | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Right | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Tab))
                                 {
                                     if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyb) != 0)
                                     {
-                                        handled = uuv(((Fc)inputEvent).aff, ((Fc)inputEvent).afg, GlobalContext);
+                                        handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).afg, GlobalContext);
                                     }
                                 }
                             }
@@ -380,41 +380,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 else
                 {
-                    if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.awh)
+                    if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.awh)
                     {
                         if (uwr(GlobalContext) | uxf(GlobalContext))
                         {
                             // Without uyb, Enter and navigation keys are not taken; uwo is called
                             // and the event is passed on unhandled.
-                            if (((Fc)inputEvent).aff == (Int64)Keys.Enter & (ugv.usz & context.Visuelemsdatetime.Uyc.uyb) == 0)
+                            if (((VisuEvent)inputEvent).Flags == (Int64)Keys.Enter & (ugv.usz & context.Visuelemsdatetime.Uyc.uyb) == 0)
                             {
                                 handled = false;
                                 uwo(GlobalContext);
                                 return handled;
                             }
-                            if ((((Fc)inputEvent).aff == (Int64)Keys.Left | ((Fc)inputEvent).aff == (Int64)Keys.Right | ((Fc)inputEvent).aff == (Int64)Keys.Tab) & (ugv.usz & context.Visuelemsdatetime.Uyc.uyb) == 0)
+                            if ((((VisuEvent)inputEvent).Flags == (Int64)Keys.Left | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Right | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Tab) & (ugv.usz & context.Visuelemsdatetime.Uyc.uyb) == 0)
                             {
                                 handled = false;
                                 uwo(GlobalContext);
                                 return handled;
                             }
                             uwq(true, GlobalContext);
-                            handled = uuv(((Fc)inputEvent).aff, ((Fc)inputEvent).afg, GlobalContext);
+                            handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).afg, GlobalContext);
                         }
                     }
                     else
                     {
-                        if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.akg)
+                        if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akg)
                         {
-                            handled = uwb((Fc)inputEvent, isActive, GlobalContext);
+                            handled = uwb((VisuEvent)inputEvent, isActive, GlobalContext);
                         }
                         else
                         {
-                            if (((Fc)inputEvent).ajk == context.Cmpvisuhandler.EventKind.akh)
+                            if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akh)
                             {
                                 if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) == 0)
                                 {
-                                    if (ami.agg.bcb == self)
+                                    if (ami.GlobalData.bcb == self)
                                     {
                                         context.Visuelembase.Ct.aqh.bbn(ami, GlobalContext);
                                     }
@@ -561,10 +561,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 index = (Int16)(index + 1);
             }
         } // uxu
-        public virtual Ea uxv(Boolean highlighted, IGlobalContext GlobalContext)
+        public virtual FilledColorScheme uxv(Boolean highlighted, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            Ea colors = new Ea(GlobalContext);
+            FilledColorScheme colors = new FilledColorScheme(GlobalContext);
             Int64 color = (Int64)0;
             if (highlighted)
             {

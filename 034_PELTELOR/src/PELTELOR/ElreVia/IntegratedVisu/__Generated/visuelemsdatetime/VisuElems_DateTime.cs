@@ -599,16 +599,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						hasStyle = wlq.ntm.ecc(GlobalContext);
 						if (hasStyle)
 						{
-							if (ami.agg.ahg.qe.ecc(GlobalContext))
+							if (ami.GlobalData.ahg.qe.ecc(GlobalContext))
 							{
-								savedStyle = ami.agg.ahg.rw(GlobalContext);
+								savedStyle = ami.GlobalData.ahg.rw(GlobalContext);
 							}
-							ami.agg.ahg.ss(wlq.ntm, GlobalContext);
+							ami.GlobalData.ahg.ss(wlq.ntm, GlobalContext);
 						}
 						xcl(GlobalContext);
 						if (hasStyle)
 						{
-							ami.agg.ahg.ss(savedStyle, GlobalContext);
+							ami.GlobalData.ahg.ss(savedStyle, GlobalContext);
 						}
 						wyk.wyq.wqm(GlobalContext);
 					}
@@ -815,7 +815,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 	public class Wwc
 	{
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
 		public bool wkp;
 		public short wkq;
 		public long oqb;
@@ -836,7 +836,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext f_IecContext = (__GlobalContext)GlobalContext;
 
-			rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+			rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
 			wkp = false;
 			wkq = (short) 0;
 			oqb = (long) 0L;
@@ -859,7 +859,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public  virtual  void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Wwc source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Wwc) obj;
-			rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) source.rg.__getDeepCopy(GlobalContext);
+			rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) source.rg.__getDeepCopy(GlobalContext);
 			wkp = (bool)source.wkp;
 			wkq = (short)source.wkq;
 			oqb = (long)source.oqb;

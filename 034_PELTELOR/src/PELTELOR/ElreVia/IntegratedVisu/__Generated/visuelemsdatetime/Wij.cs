@@ -7,22 +7,22 @@ public partial class Wij:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembas
 /// into vym.wku. An akg event outside the calendar closes it and moves the field cursor to the last
 /// field.
 /// </summary>
-public virtual bool cqo(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
+public virtual bool cqo(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 bool handled=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw selectedDate=new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw(GlobalContext);
 if (wnd(GlobalContext)){
-if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.awh){
+if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.awh){
 handled=true;
 return handled;}
-if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akg
-   | vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akh
-   | vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akj){
+if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg
+   | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akh
+   | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akj){
 position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
-position=ami.agg.ahg.sy(position, GlobalContext);
+position=ami.GlobalData.ahg.sy(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, wkz.wlf.amg, GlobalContext)){
 handled=wkz.wlf.HandleInput(vk, GlobalContext);
-ami.agk.cuf=true;
+ami.InputData.cuf=true;
 if (wiw==18 | wiw==20){
 selectedDate=wkz.wlf.wby(GlobalContext);
 // A picked date is taken only when its year is non-zero and it differs from the current year,
@@ -46,20 +46,20 @@ wmx(vym.wku, vym.wkv, vym.wkw, GlobalContext);
 wnx(vym.wku, vym.wkv, vym.wkw, GlobalContext);
 if (wli){
 woh(GlobalContext);}}}}
-else{if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akg){if (wkz.wlf.wbj(GlobalContext)){
+else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg){if (wkz.wlf.wbj(GlobalContext)){
 cqs(GlobalContext);
 if (wli){
 woh(GlobalContext);}
 vym.wkx=(short)(wkm-1);
 }}}}
-else{if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akg){
+else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg){
 cqs(GlobalContext);
 __globalContext__.Visuelembase.ixd(true, vk, ami, this, GlobalContext);
 if (wli){
 woh(GlobalContext);}
 vym.wkx=(short)(wkm-1);
 handled=true;}
-else{if (vk.ajk==__globalContext__.Cmpvisuhandler.EventKind.akh){if (vym.lhd){
+else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akh){if (vym.lhd){
 handled=true;
 vym.lhd=false;}}}}}}
 return handled;} 
@@ -67,7 +67,7 @@ return handled;}
 /// Draws through ads only when acf is neither aau nor aav. In all other cases the aaz code is
 /// returned, masked to 32 bits.
 /// </summary>
-public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
+public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 long result=0L;
 result=__globalContext__.Visuelembase.Cv.aaz & 0xFFFFFFFF;
 if (!(acf==__globalContext__.Visuelembase.Cv.aau) & !(acf==__globalContext__.Visuelembase.Cv.aav)){
@@ -140,27 +140,27 @@ if (!__globalContext__.Visuelembase.ald(acb, __globalContext__.Visuelembase.Ct.b
 return result;}
 changeCounter=cs(GlobalContext) & 0xFFFFFFFF;
 if (!(changeCounter==vym.njn)){
-if (ami.agg.ahg.rt(clipRect, GlobalContext)){hasClip=true;}
+if (ami.GlobalData.ahg.rt(clipRect, GlobalContext)){hasClip=true;}
 __globalContext__.Visuelembase.Hj(amg, bounds, GlobalContext);
 updateRect=__globalContext__.Visuelembase.Cg(bounds, GlobalContext);
 __globalContext__.Visuelembase.fjy(updateRect, 0, 0, -2, -2, GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedRect = updateRect;
-ami.agg.ahg.sx(transformedRect, GlobalContext);
+ami.GlobalData.ahg.sx(transformedRect, GlobalContext);
 if (hasClip){
 updateRect=__globalContext__.Visuelembase.Cd(updateRect, clipRect, GlobalContext);}
-ami.agg.bx.tf(updateRect, GlobalContext);
+ami.GlobalData.bx.tf(updateRect, GlobalContext);
 if (win.kzl.baq){
 calendarRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)wkz.wlf.GetSurroundingRect(GlobalContext);
 hasCalendarClip=vym.nje.dvt(GlobalContext);
 // The current clip is saved only if one is active, and it is restored after the calendar rectangle
 // is queued. This keeps the calendar clip from leaking into later drawing.
-if (hasCalendarClip){if (ami.agg.ahg.qe.dvt(GlobalContext)){savedClip=ami.agg.ahg.rw(GlobalContext);}
-ami.agg.ahg.ss(vym.nje, GlobalContext);}
+if (hasCalendarClip){if (ami.GlobalData.ahg.qe.dvt(GlobalContext)){savedClip=ami.GlobalData.ahg.rw(GlobalContext);}
+ami.GlobalData.ahg.ss(vym.nje, GlobalContext);}
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedCalendarRect = calendarRect;
-ami.agg.ahg.sx(transformedCalendarRect, GlobalContext);
-ami.agg.bx.tf(calendarRect, GlobalContext);
+ami.GlobalData.ahg.sx(transformedCalendarRect, GlobalContext);
+ami.GlobalData.bx.tf(calendarRect, GlobalContext);
 if (hasCalendarClip){
-ami.agg.ahg.ss(savedClip, GlobalContext);}}
+ami.GlobalData.ahg.ss(savedClip, GlobalContext);}}
 // The counter is stored only after every rectangle is queued. This is what stops the same change
 // from being invalidated twice.
 vym.njn=(((changeCounter)&0xFFFFFFFFL))&0xFFFFFFFFL;
@@ -170,7 +170,7 @@ bool sameRect = __globalContext__.Visuelembase.Ca(previousRect, currentRect, Glo
 // When the element moved, its previous rectangle is invalidated too so the old area gets
 // repainted. A deep copy is kept so later edits to updateRect do not change njp.
 if (!sameRect){
-ami.agg.bx.tf(vym.njp, GlobalContext);}
+ami.GlobalData.bx.tf(vym.njp, GlobalContext);}
 vym.njp=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);}
 ((__GlobalContext)GlobalContext).Visuelemsdatetime.__Wij__wmd=((__GlobalContext)(object)GlobalContext).Visuelemsdatetime.__Wij__wmc;
 return result;} 
@@ -179,9 +179,9 @@ return result;}
 /// (x1,y2). The frame is then drawn, or deferred when the calendar is open and no field is
 /// selected.
 /// </summary>
-public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea @add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed ade, short adf, short adc, long wa, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
-@add=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)@add.__getDeepCopy(GlobalContext);
-ade=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
+public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme @add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
+@add=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)@add.__getDeepCopy(GlobalContext);
+ade=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
 bool result=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots frame=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots frameCopy=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
@@ -189,8 +189,8 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle calenda
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 frame.Items[0]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
 frame.Items[2]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
-frame.Items[0]=ami.agg.ahg.sy(frame.Items[0], GlobalContext);
-frame.Items[2]=ami.agg.ahg.sy(frame.Items[2], GlobalContext);
+frame.Items[0]=ami.GlobalData.ahg.sy(frame.Items[0], GlobalContext);
+frame.Items[2]=ami.GlobalData.ahg.sy(frame.Items[2], GlobalContext);
 topLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)frame.Items[0].__getDeepCopy(GlobalContext);
 frame.Items[1].vf=frame.Items[2].vf;
 frame.Items[1].vg=frame.Items[0].vg;
@@ -204,8 +204,8 @@ __globalContext__.Visuelembase.Bi(frameCopy, adf, adf, adf, adf, GlobalContext);
 if (win.kzl.baq & wnd(GlobalContext) & vym.wkx==-1){
 wli=true;
 wlj=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frameCopy.__getDeepCopy(GlobalContext);
-wlk=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)@add.__getDeepCopy(GlobalContext);
-wll=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
+wlk=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)@add.__getDeepCopy(GlobalContext);
+wll=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
 return result;}
 if (ux.afp[(int)ux.afv]==0){
 calendarRect=__globalContext__.Visuelembase.Cg(wlg, GlobalContext);
@@ -216,7 +216,7 @@ if (!(topLeft.X==calendarRect.TopLeft.X)
 vym.wkx=(short)0;}
 }
 if (__globalContext__.Visuelembase.iwz(ami, frame, GlobalContext)
-   ){ami.agg.ahg.qj(frameCopy, 0, ade, @add, true, ami, ami.cb, GlobalContext);}
+   ){ami.GlobalData.ahg.qj(frameCopy, 0, ade, @add, true, ami, ami.PaintBuffer, GlobalContext);}
 return result;} 
 /// <summary>
 /// Steps the selected field up by one. Day and month wrap within their range, and hour, minute and
@@ -366,7 +366,7 @@ return result;}
 /// only the fields with wjb==1, so it indexes wjh.wji. A click on the calendar button wlg toggles
 /// the pop-up. A click outside the element ends editing and clears the cursor to -1.
 /// </summary>
-public virtual bool wnj(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc vk, bool wpg, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
+public virtual bool wnj(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, bool wpg, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 bool result=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 short index=(short)0;
@@ -376,7 +376,7 @@ short fieldNumber=(short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle popupRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 result=false;
 position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
-position=ami.agg.ahg.sy(position, GlobalContext);
+position=ami.GlobalData.ahg.sy(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, amg, GlobalContext)){
 if (win.kzl.baq){
 // With the calendar button present, the last slot belongs to the button and is left out of the
@@ -465,9 +465,9 @@ wkz.wlf.Paint(nb, GlobalContext);
 if (wli) {
 if (__globalContext__.Visuelembase.iwz(ami, wlj, GlobalContext)){
 calendarRect=__globalContext__.Visuelembase.Cg(wkz.wlf.amh, GlobalContext);
-ami.agg.ahg.auk(calendarRect, ami.cb, GlobalContext);
-ami.agg.ahg.qj(wlj, 0, wll, wlk, true, ami, ami.cb, GlobalContext);
-ami.agg.ahg.auw(calendarRect, ami.cb, GlobalContext);
+ami.GlobalData.ahg.auk(calendarRect, ami.PaintBuffer, GlobalContext);
+ami.GlobalData.ahg.qj(wlj, 0, wll, wlk, true, ami, ami.PaintBuffer, GlobalContext);
+ami.GlobalData.ahg.auw(calendarRect, ami.PaintBuffer, GlobalContext);
 }}
 }
 return result;} 

@@ -7,10 +7,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 	/// </summary>
 	public class Aae : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuStructElementPen
 	{   public System.Int16 vi;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea on;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme on;
 		public System.Int16 ffa;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed qm;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh rg;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook qm;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
 		public Aae(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   __GlobalContext _GlobalContext = (__GlobalContext)(GlobalContext);
 			arm(false, false, GlobalContext);
@@ -18,10 +18,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   __GlobalContext _GlobalContext = (__GlobalContext)(GlobalContext);
 			vi = 1;
-			on = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+			on = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			ffa = 0;
-			qm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+			qm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
 		}
 		/// <summary>
 		/// A new pen is built with its defaults and then overwritten from this one by __MOVE.
@@ -35,10 +35,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae _o = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae)obj;
 			vi = _o.vi;
-			on = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)_o.on.__getDeepCopy(GlobalContext);
+			on = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)_o.on.__getDeepCopy(GlobalContext);
 			ffa = _o.ffa;
-			qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)_o.qm.__getDeepCopy(GlobalContext);
-			rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)_o.rg.__getDeepCopy(GlobalContext);
+			qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)_o.qm.__getDeepCopy(GlobalContext);
+			rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)_o.rg.__getDeepCopy(GlobalContext);
 		}
 		/// <summary>
 		/// Both flags are ignored. Calling this resets every field to its __init default and

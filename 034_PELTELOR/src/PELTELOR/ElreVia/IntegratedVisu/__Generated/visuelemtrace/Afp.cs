@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public Aeu hsr;    
     public int hss;    
     public Ef cwe;    
-    public Dz ami;    
+    public ClientData2 ami;    
     public Eg cvs;    
     public IVisualisationIEC amm;    
     public En dgq;    
@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         //  Cursor Value change
         if (hta.X != htb.X)
         {
-          ami.agk.aey.Reset(ami.agk, GlobalContext);
+          ami.InputData.aey.Reset(ami.InputData, GlobalContext);
           cvs.agz = hvc(hsu, htc, hth, GlobalContext);
         }
         //  New timestamp
@@ -710,7 +710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public virtual bool SetClientData(IVisuStructClientData clientData, IGlobalContext GlobalContext)
     {
       bool ret = false;
-      ami = (Dz)clientData;
+      ami = (ClientData2)clientData;
       return ret;
     }
 
@@ -795,7 +795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       bool ret = false;
       ChildSlots locGeom = new ChildSlots(GlobalContext);
     
-      locGeom = (ChildSlots)(ami.agg.ahg.re(amh, GlobalContext));
+      locGeom = (ChildSlots)(ami.GlobalData.ahg.re(amh, GlobalContext));
 
       ret = _.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, locGeom, GlobalContext);
       return ret;
@@ -818,7 +818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       bool locRetVal = false;
-      Eh locFText = new Eh(GlobalContext);
+      visuelembase.FontSettings locFText = new visuelembase.FontSettings(GlobalContext);
       ChildSlots locTextGeom = new ChildSlots(GlobalContext);
       short locGeomH = System.Convert.ToInt16(20);
       short locOffsetH = System.Convert.ToInt16(0);
@@ -834,7 +834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         // The rectangle is collapsed to a single y, so the text is placed by its line position and
         // not by the element's height.
         locTextGeom.Items[(int)_.Visuelembase.E.aps].vg = locTextGeom.Items[(int)_.Visuelembase.E.apr].vg;
-        ami.agg.ahg.DrawText(locTextGeom, locFText, errorText.value, false, 1, ami, ami.cb, GlobalContext);
+        ami.GlobalData.ahg.DrawText(locTextGeom, locFText, errorText.value, false, 1, ami, ami.PaintBuffer, GlobalContext);
       }
       return locRetVal;
     }
@@ -847,7 +847,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       bool ret = false;
-      Ea locBackground = new Ea(GlobalContext);
+      FilledColorScheme locBackground = new FilledColorScheme(GlobalContext);
       locBackground.qv = 12632256;
       locBackground.agp = 12632256;
       short locDatalistIndex = _.Visuelemtrace.Agq.hwk;
@@ -879,7 +879,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public virtual bool GetTextProperties(IVisuStructFont font, LongWrapper flags, LongWrapper textParam, IGlobalContext GlobalContext)
     {
       bool ret = false;
-      ((Eh)font).__MOVE(cxy.rg, GlobalContext);
+      ((visuelembase.FontSettings)font).__MOVE(cxy.rg, GlobalContext);
       // The two flag sets are combined and masked to 16 bits.
       flags.value = (((cxy.ahz) | (cxy.aia)) & 65535);
       return ret;
@@ -970,18 +970,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       bool bVal = false;
       ChildSlots geometry = new ChildSlots(GlobalContext);
       VisuRectangle rect = new VisuRectangle(GlobalContext);
-      Bf gs = null;
+      RenderTarget gs = null;
     
       // Nothing is drawn while cyb.ue is set or when Cf rejects paintParam. The error text check
       // below still runs in either case.
       if ((cyb.ue == false) && _.Visuelembase.Cf(paintParam, false, GlobalContext))
       {
-        gs = ami.cb;
+        gs = ami.PaintBuffer;
         geometry = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
         _.Visuelembase.Bt(geometry, dis, GlobalContext);
-        if (ami.agg.ahg.rb(geometry, ami, GlobalContext))
+        if (ami.GlobalData.ahg.rb(geometry, ami, GlobalContext))
         {
-          rect = (VisuRectangle)(_.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext));
+          rect = (VisuRectangle)(_.Visuelembase.Cg(ami.GlobalData.ahg.re(amh, GlobalContext), GlobalContext));
           if (htg != _.Visuelembase.Constants2.NullObject)
           {
             // The plot drawing is wrapped in gs.of/gs.ps over the element rectangle, but only when
@@ -990,7 +990,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           }
           if (htd == true)
           {
-            hsr.hpb(ami.agg.ahg, ami, ami.cb, GlobalContext);
+            hsr.hpb(ami.GlobalData.ahg, ami, ami.PaintBuffer, GlobalContext);
             hsr.Paint(GlobalContext);
           }
           if (htg != _.Visuelembase.Constants2.NullObject)
@@ -1023,16 +1023,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           // A negative amn, which __init sets to -1, means no input index has been assigned yet,
           // so the inputs element is not called.
           if (amn>=0) {
-            ret = locInputsElm.alg((Fc)inputEvent, ami, this, amn, GlobalContext);
+            ret = locInputsElm.alg((VisuEvent)inputEvent, ami, this, amn, GlobalContext);
           }
           
           //  Offset
-          if (((Fc)inputEvent).ajk == _.Cmpvisuhandler.EventKind.akj)
+          if (((VisuEvent)inputEvent).Source == _.Cmpvisuhandler.EventKind.akj)
           {
             // htb is saved before hta changes, so Update sees that the cursor moved. Clicks
             // outside the element leave hta unchanged.
             htb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)hta.__getDeepCopy(GlobalContext);
-            locRefDiff = _.Visuelembase.Bv((Fc)inputEvent, GlobalContext);
+            locRefDiff = _.Visuelembase.Bv((VisuEvent)inputEvent, GlobalContext);
             locDiff = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)locRefDiff.__getDeepCopy(GlobalContext);
             if (ContainsPoint(locDiff, GlobalContext))
             {
@@ -1078,16 +1078,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // element. When a clip region exists, the invalidated area is limited to that region.
       if (locChecksum != locRec.agu)
       {
-        if (ami.agg.ahg.rt(locUpdateRegion, GlobalContext))
+        if (ami.GlobalData.ahg.rt(locUpdateRegion, GlobalContext))
         {
           bClipType = true;
         }
-        locRect = (VisuRectangle)(_.Visuelembase.Cg(ami.agg.ahg.re(amh, GlobalContext), GlobalContext));
+        locRect = (VisuRectangle)(_.Visuelembase.Cg(ami.GlobalData.ahg.re(amh, GlobalContext), GlobalContext));
         if (bClipType)
         {
           locRect = (VisuRectangle)(_.Visuelembase.Cd(locRect, locUpdateRegion, GlobalContext));
         }
-        ami.agg.bx.tf(locRect, GlobalContext);
+        ami.GlobalData.bx.tf(locRect, GlobalContext);
         locRec.agu = (locChecksum) & 4294967295;
       }
       return ret;

@@ -20,15 +20,15 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hf gwu;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hf gwv;
 	public System.Int16 gww;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed gwx;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook gwx;
 	public System.Int16 gwy;
 	public System.Int16 fud;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hu gwz;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hu gxa;
 	public System.Int16 gxb;
 	public System.Int16 gxc;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh gxd;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh gxe;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings gxd;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings gxe;
 	public Aco(IGlobalContext GlobalContext) {
 		__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 		arm(false,false,GlobalContext);
@@ -44,15 +44,15 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 		gwu = null;
 		gwv = null;
 		gww = 0;
-		gwx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+		gwx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 		gwy = 1;
 		fud = 0;
 		gwz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hu(GlobalContext);
 		gxa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hu(GlobalContext);
 		gxb = 0;
 		gxc = 0;
-		gxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
-		gxe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+		gxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
+		gxe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
 	}
 	
 	public virtual object __getDeepCopy(IGlobalContext GlobalContext){
@@ -73,15 +73,15 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 		gwu = __in.gwu;
 		gwv = __in.gwv;
 		gww = __in.gww;
-		gwx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)__in.gwx.__getDeepCopy(GlobalContext);
+		gwx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__in.gwx.__getDeepCopy(GlobalContext);
 		gwy = __in.gwy;
 		fud = __in.fud;
 		gwz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hu)__in.gwz.__getDeepCopy(GlobalContext);
 		gxa = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hu)__in.gxa.__getDeepCopy(GlobalContext);
 		gxb = __in.gxb;
 		gxc = __in.gxc;
-		gxd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)__in.gxd.__getDeepCopy(GlobalContext);
-		gxe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)__in.gxe.__getDeepCopy(GlobalContext);
+		gxd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)__in.gxd.__getDeepCopy(GlobalContext);
+		gxe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)__in.gxe.__getDeepCopy(GlobalContext);
 	}
 	
 	public virtual bool arm(bool bez, bool baj, IGlobalContext GlobalContext) {

@@ -57,7 +57,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl axis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Tpm axisInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Tpm(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ukz structAxis = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh font = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings font = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axisData = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz curve = null;
             global::System.Int16 gridMode = 0;
@@ -93,12 +93,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             if ((gxj.toz[((int)(vf))].tqb.rg.aha.Equals("") == false))
             {
                 // Use given font
-                font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)(gxj.toz[((int)(vf))].tqb.rg.__getDeepCopy(GlobalContext)));
+                font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(gxj.toz[((int)(vf))].tqb.rg.__getDeepCopy(GlobalContext)));
             }
             else
             {
                 // Use standard font
-                font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)(tud[((global::System.Int32)(uek))].__getDeepCopy(GlobalContext)));
+                font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(tud[((global::System.Int32)(uek))].__getDeepCopy(GlobalContext)));
             }
             // end if
             textHeight = axis.uco(font.ahb, GlobalContext);
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 }
                 // end if
                 axisData.ukx.uli = gxj.toz[((int)(vf))].tqb.kqv;
-                axisData.ukx.mad = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)(font.__getDeepCopy(GlobalContext)));
+                axisData.ukx.mad = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(font.__getDeepCopy(GlobalContext)));
                 axisData.ukx.uhw = flags;
                 axisData.ukx.alb(GlobalContext);
                 // The value alb may have changed is written back to the configuration, so it
@@ -327,10 +327,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     structHeight = gxj.toz[((int)(vf))].tqb.ifj;
                     if ((rotated == true))
                     {
-                        structWidth = ami.agg.ahg.auv(structWidth, GlobalContext);
-                        structHeight = ami.agg.ahg.auu(structHeight, GlobalContext);
-                        structWidth = ami.agg.ahg.cgf(structWidth, GlobalContext);
-                        structHeight = ami.agg.ahg.bzj(structHeight, GlobalContext);
+                        structWidth = ami.GlobalData.ahg.auv(structWidth, GlobalContext);
+                        structHeight = ami.GlobalData.ahg.auu(structHeight, GlobalContext);
+                        structWidth = ami.GlobalData.ahg.cgf(structWidth, GlobalContext);
+                        structHeight = ami.GlobalData.ahg.bzj(structHeight, GlobalContext);
                         // This is padding for the structure height: a quarter of the height,
                         // clamped to 2..4 when rotated and to 1..2 otherwise. A height of 12 gives
                         // 3 rotated and 2 upright.
@@ -973,11 +973,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // Variables initialization
             global::System.Int16 curveIndex = 0;
             global::System.Int16 lineIndex = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf painter = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget painter = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz curve = null;
             painter = tzr.ttl(GlobalContext);
-            clipRect = ami.agg.ahg.sw(gxj.tou, GlobalContext);
+            clipRect = ami.GlobalData.ahg.sw(gxj.tou, GlobalContext);
             if ((ueh == true))
             {
                 clipRect.BottomRight.Y = ((global::System.Int16)((clipRect.BottomRight.Y + 1)));

@@ -139,8 +139,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
         public override bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             bool Result = default(bool);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea sizeInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed el_col_back = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme sizeInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook el_col_back = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots innerInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ttj transformation = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint entryOffset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -152,8 +152,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             bool isChartOnly = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb currentAxis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle prevDisplayAreaRectangles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf clippingRegion = null;
-            this.ttf.obw(this.ami.agg.ahg, this.ami, this.ami.cb, GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget clippingRegion = null;
+            this.ttf.obw(this.ami.GlobalData.ahg, this.ami, this.ami.PaintBuffer, GlobalContext);
             isChartOnly = ((bool)(false));
             // When Ct.zl is false, the layout is recomputed with ure, ulo, upb and urq before
             // painting, and the elements below are told to draw the chart only.
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // change between these two points must keep both ends, or the clip area will leak into
             // the next element.
             if ((clippingRegion != _globalContext.Visuelembase.Constants2.NullObject)) {
-                prevDisplayAreaRectangles = this.ami.agg.ahg.sw(displayAreaRectangles, GlobalContext);
+                prevDisplayAreaRectangles = this.ami.GlobalData.ahg.sw(displayAreaRectangles, GlobalContext);
                 clippingRegion.of(prevDisplayAreaRectangles, GlobalContext);
             }
             itemIndex = ((short)(0));
@@ -372,7 +372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             short indxCurve = 0;
             short rt = 0;
             bool nocTrailbuffered = default(bool);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh visuel = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings visuel = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uef curveItem = null;
             // Buffering and painting are skipped entirely when gjr.ue is set. The redraw check
@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     if ((gxj.odh != true)) {
                         // When cdd is 0 while kpl is set, the pending kpl state is cleared and
                         // gxj.tod is dropped before anything is buffered.
-                        if (((ami.agg.cdd == 0) 
+                        if (((ami.GlobalData.cdd == 0) 
                                     && (bool)(gxj.kpl))) {
                             gxj.kpl = ((bool)(false));
                             gxj.tod = null;
@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             return Result;
         }
         
-        public virtual void utd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz abs, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Tob lyw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void utd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Tob lyw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             int i = default(int);
             
         }
@@ -649,12 +649,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             return Result;
         }
 
-        public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             // The caller's add and ade are replaced by deep copies, so nothing below can change
             // the caller's objects.
-            add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea)add.__getDeepCopy(GlobalContext);
-            ade = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed)ade.__getDeepCopy(GlobalContext);
+            add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)add.__getDeepCopy(GlobalContext);
+            ade = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
             bool Result = default(bool);
             char[] trcs = null;
             long state = 0L;
@@ -674,8 +674,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 _globalContext.Visuelembase.Bt(elmInfo, ade.vi, GlobalContext);
                 _globalContext.Visuelembase.Bi(this.gxj.tom, adf, adf, adf, adf, GlobalContext);
                 // qj only draws when rb accepts the shifted area for this element.
-                if (this.ami.agg.ahg.rb(elmInfo, this.ami, GlobalContext)) {
-                    this.ami.agg.ahg.qj(this.gxj.tom, ((short)(0)), ade, add, true, this.ami, this.ami.cb, GlobalContext);
+                if (this.ami.GlobalData.ahg.rb(elmInfo, this.ami, GlobalContext)) {
+                    this.ami.GlobalData.ahg.qj(this.gxj.tom, ((short)(0)), ade, add, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                 }
             }
             return Result;
@@ -708,15 +708,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             short mode_orau = 1;
             // The base class sees every event first. The chart logic below then decides whether
             // the event is consumed.
-            base.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
+            base.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
             Result = ((bool)(false));
             zm = z3;
             if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                 // A bve event while kpl is pending finishes the pending Cao exchange. kpm goes
                 // back to -1 and kpl is cleared whether or not Cao succeeded.
-                if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.bve) 
+                if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.bve) 
                             && (bool)(gxj.kpl))) {
-                    b = ((bool)(_globalContext.Visuelembase.Cao(ami, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), gxj.kpm, gxj.toi, gxj.kpp, GlobalContext)));
+                    b = ((bool)(_globalContext.Visuelembase.Cao(ami, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), gxj.kpm, gxj.toi, gxj.kpp, GlobalContext)));
                     gxj.kpm = ((short)(-1));
                     gxj.kpl = ((bool)(false));
                     if ((gxj.tod != _globalContext.Visuelembase.Constants2.NullObject)) {
@@ -764,22 +764,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         }
                         // Both values are passed through bzj and cgf before use, even when they
                         // were reset to 0 after a failed Cao.
-                        entry.toh = ((short)(ami.agg.ahg.bzj(entry.toh, GlobalContext)));
-                        entry.ifj = ((short)(ami.agg.ahg.cgf(entry.ifj, GlobalContext)));
+                        entry.toh = ((short)(ami.GlobalData.ahg.bzj(entry.toh, GlobalContext)));
+                        entry.ifj = ((short)(ami.GlobalData.ahg.cgf(entry.ifj, GlobalContext)));
                         gxj.tox = ((bool)(true));
                     }
                 }
             }
             if (((gjr.ue != true) 
                         && (gjr.agy != true))) {
-                if (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg) 
-                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akh)) 
-                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akj)) 
+                if (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akg) 
+                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akh)) 
+                                | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akj)) 
                             == true)) {
                     if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                         placed = ((bool)(false));
-                        cpb = _globalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), GlobalContext);
-                        cpb = ami.agg.ahg.sy(cpb, GlobalContext);
+                        cpb = _globalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
+                        cpb = ami.GlobalData.ahg.sy(cpb, GlobalContext);
                         _globalContext.Visuelembase.Cq(gxj.tou.vn, gxj.tou.vo, el, GlobalContext);
                         // Only a press, release or move inside the chart area gtu is handled as a
                         // cursor or zoom action. Presses outside this area go to axis and curve
@@ -793,12 +793,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                 ubj = ((short)(cpb.Y));
                                 ubm = ((short)(ubi));
                                 ubn = ((short)(ubj));
-                                this.upk(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk, GlobalContext);
+                                this.upk(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source, GlobalContext);
                                 Result = ((bool)(true));
                                 placed = ((bool)(true));
                             }
                             else {
-                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg)) {
+                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akg)) {
                                     ksq(true, GlobalContext);
                                     gxj.kph = ((bool)(true));
                                     Result = ((bool)(true));
@@ -821,7 +821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                         }
                                     }
                                 }
-                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akj)) {
+                                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akj)) {
                                     if ((bool)(gxj.kph)) {
                                         Result = ((bool)(true));
                                         if ((gxj.tok == true)) {
@@ -843,7 +843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             }
                         }
                         else {
-                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg)) {
+                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akg)) {
                                 b = ((bool)(false));
                                 // A press outside the plot area selects the first visible curve
                                 // bound to an axis whose tpj box contains the point. The curve
@@ -881,7 +881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                 }
                             }
                         }
-                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akh)) {
+                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akh)) {
                             if ((bool)(gxj.kph)) {
                                 gxj.kph = ((bool)(false));
                                 Result = ((bool)(true));
@@ -891,20 +891,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // layout dirty when it has changed. A handled press makes it the ubs
                         // element without that mark.
                         if (((placed != true) 
-                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg))) {
+                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akg))) {
                             if ((ubs == _globalContext.Visuelembase.Constants2.NullObject)) {
-                                ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(ami));
+                                ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(ami));
                             }
                             else {
                                 if ((ubs != ami)) {
-                                    ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(ami));
+                                    ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(ami));
                                     gxj.tox = ((bool)(true));
                                 }
                             }
                         }
                         if (((placed == true) 
-                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)).ajk == _globalContext.Cmpvisuhandler.EventKind.akg))) {
-                            ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)(ami));
+                                    && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akg))) {
+                            ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(ami));
                         }
                     }
                 }
@@ -927,11 +927,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if ((gio != _globalContext.Visuelembase.Constants2.NullObject)) {
                         if ((amn >= 0)) {
-                            Result = ((bool)(refBarGraph.alg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), ami, ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), amn, GlobalContext)));
+                            Result = ((bool)(refBarGraph.alg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), ami, ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), amn, GlobalContext)));
                         }
                     }
                     else {
-                        Result = ((bool)(_globalContext.Visuelembase.Gv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fc)(vk)), ami, amo, GlobalContext)));
+                        Result = ((bool)(_globalContext.Visuelembase.Gv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), ami, amo, GlobalContext)));
                     }
                 }
             }

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			short i = (short)0; short j = (short)0; long color = 0L;
-			Ufb axis = (Ufb)null; Ulz curve = (Ulz)null; Eh current = (Eh)null; Eh configured = (Eh)null;
+			Ufb axis = (Ufb)null; Ulz curve = (Ulz)null; visuelembase.FontSettings current = (visuelembase.FontSettings)null; visuelembase.FontSettings configured = (visuelembase.FontSettings)null;
 			short parseResult = (short)0; __IecString firstPart = new __IecString(); __IecString secondPart = new __IecString(); __IecString resolvedText = new __IecString();
 			bool sourceChanged = (bool)false;
 			if (uql)
@@ -33,11 +33,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// has already happened by then.
 			if (tra == globals.Visuelembase.Constants2.NullObject) return;
 			sourceChanged = (bool)false;
-			// When ami.agg.ahj differs from the stored copy, sourceChanged forces every axis and
+			// When ami.GlobalData.ahj differs from the stored copy, sourceChanged forces every axis and
 			// marker label source below to be parsed again, even if its own text is unchanged.
-			if(globals.Stringutils.ezg(this.gxj.tph.value, __IecString.__toCharArray(ami.agg.ahj), GlobalContext) != 0)
+			if(globals.Stringutils.ezg(this.gxj.tph.value, __IecString.__toCharArray(ami.GlobalData.ahj), GlobalContext) != 0)
 			{
-			this.gxj.tph.__MOVE(ami.agg.ahj);
+			this.gxj.tph.__MOVE(ami.GlobalData.ahj);
 			sourceChanged = true;
 			}
 			// This keeps the low 24 bits of the configured value and ORs in urm's result, and the
@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if ((globals.Visuelemxychart.uvz(gxj.toz[(int)i].tqb.tof, new __IecString(80, axis.ufc.tof), GlobalContext) != 0) || sourceChanged)
 			{
 			// The stored text is updated before parsing, so a source that fails to parse is
-			// reported once and is parsed again only when its text or ami.agg.ahj changes.
+			// reported once and is parsed again only when its text or ami.GlobalData.ahj changes.
 			gxj.toz[(int)i].tqb.tof.__MOVE(axis.ufc.tof);
 			parseResult = globals.Visuelemxychart.uwn(gxj.toz[(int)i].tqb.tof, firstPart, secondPart, GlobalContext);
 			if (parseResult == 0)
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			// The settings are deep-copied, so the cached ones stay fixed until the configured
 			// ones differ again.
-			gxj.toz[(int)i].tqb.rg = (Eh)axis.ufc.rg.__getDeepCopy(GlobalContext);
+			gxj.toz[(int)i].tqb.rg = (visuelembase.FontSettings)axis.ufc.rg.__getDeepCopy(GlobalContext);
 			}
 			// A non-zero font colour takes priority, and zero falls back to the axis colour.
 			if (gxj.toz[(int)i].tqb.rg.ahd != 0)
@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 			gxj.toz[(int)i].tqc[j-1].toh = (short)-1;
 			}
-			gxj.toz[(int)i].tqc[j-1].rg = (Eh)axis.ufc.ufn[j-1].rg.__getDeepCopy(GlobalContext);
+			gxj.toz[(int)i].tqc[j-1].rg = (visuelembase.FontSettings)axis.ufc.ufn[j-1].rg.__getDeepCopy(GlobalContext);
 			}
 			if (gxj.toz[(int)i].tqc[j-1].rg.ahd != 0)
 			{
@@ -461,7 +461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			ial.tyg = (bool)true;
 			if (udx != globals.Visuelembase.Constants2.NullObject)
 			{
-			ial.tyh = (int)udx.agg.ahn;
+			ial.tyh = (int)udx.GlobalData.ahn;
 			}
 			}
 			else

@@ -699,7 +699,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     public class Xjh
     {
         public System.Int16 xbk;
-        public Dz abs;
+        public ClientData2 abs;
         public Xjh(IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
@@ -722,7 +722,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
             return __result;
         }
         /// <summary>
-        /// abs is copied by reference, so the copy and the source share the same Dz object.
+        /// abs is copied by reference, so the copy and the source share the same ClientData2 object.
         /// </summary>
         public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
         {
@@ -812,7 +812,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     
     public class Xnu
     {
-        public Eh rg;
+        public visuelembase.FontSettings rg;
         public Xnu(IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
@@ -821,7 +821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         public virtual void __init(IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
-            rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext);
+            rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
         }
         public virtual Object __getDeepCopy(IGlobalContext GlobalContext)
         {
@@ -831,12 +831,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
             return __result;
         }
         /// <summary>
-        /// rg is deep-copied, so the copy has its own Eh object.
+        /// rg is deep-copied, so the copy has its own visuelembase.FontSettings object.
         /// </summary>
         public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
         {
             Xnu copyVar = (Xnu) obj;
-            rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh) copyVar.rg.__getDeepCopy(GlobalContext);
+            rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) copyVar.rg.__getDeepCopy(GlobalContext);
         }
         public virtual bool arm(bool dfq, bool baj, IGlobalContext GlobalContext)
         {

@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		/// <summary>
 		/// The same three style objects are handed to both rsn and ton, so both see one shared set.
 		/// </summary>
-		public virtual void smp(Bg gvq, Dz qo, Bf qp, IGlobalContext GlobalContext) {
+		public virtual void smp(Bg gvq, ClientData2 qo, RenderTarget qp, IGlobalContext GlobalContext) {
 			this.rsn.rsy = gvq;
 			this.rsn.rsz = qo;
 			this.rsn.rta = qp;
@@ -133,8 +133,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		public short[] see;
 		public IDrawContext tox;
 		public Bg rsy;
-		public Dz rsz;
-		public Bf rta;
+		public ClientData2 rsz;
+		public RenderTarget rta;
 		public __IecString toy;
 
 		public Too(IGlobalContext GlobalContext) {
@@ -187,14 +187,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
 		public virtual void alb(IGlobalContext GlobalContext) { }
 
-		public virtual Dz toq(IGlobalContext GlobalContext) {
-			Dz result = null;
+		public virtual ClientData2 toq(IGlobalContext GlobalContext) {
+			ClientData2 result = null;
 			result = this.rsz;
 			return result;
 		}
 
-		public virtual Bf tor(IGlobalContext GlobalContext) {
-			Bf result = null;
+		public virtual RenderTarget tor(IGlobalContext GlobalContext) {
+			RenderTarget result = null;
 			result = this.rta;
 			return result;
 		}

@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _Paintret = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots refRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf device = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			// amk holds visibility as set by amw, and amj the static flag; a dirty static element
@@ -306,14 +306,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				{
 					refRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
 					glctx.Visuelembase.Bt(refRect,aml,GlobalContext);
-					if (ami.agg.ahg.rb(refRect, ami, GlobalContext))
+					if (ami.GlobalData.ahg.rb(refRect, ami, GlobalContext))
 					{
 						_Paintret = amv( nb,GlobalContext);
 					}
 				}
 			}
-			device = ami.cb;
-			painter = ami.agg.ahg;
+			device = ami.PaintBuffer;
+			painter = ami.GlobalData.ahg;
 			if (glctx.Visuelembase.Ct.zl == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
@@ -338,21 +338,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _amvret = false;
 			short I = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf device = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed lineAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ed(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea fillAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ea(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey fontInfo  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots refRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			bool clipRectIsValid = false;
 			long color = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fp textFormat  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fp(GlobalContext);
-			device = ami.cb;
-			painter = ami.agg.ahg;
+			device = ami.PaintBuffer;
+			painter = ami.GlobalData.ahg;
 			clientRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext);
-			clientRect = ami.agg.ahg.sw(clientRect,GlobalContext);
+			clientRect = ami.GlobalData.ahg.sw(clientRect,GlobalContext);
 			if (glctx.Visuelembase.Ct.zl == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			return _amvret;
 		} // amv
 		
-		public virtual  bool hxv(__Generated.visunativecontrol.Ags hyc, __Generated.visuelembase.Bf qp, __Generated.visuelembase.Ft hxr, long hxs, bool hyd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual  bool hxv(__Generated.visunativecontrol.Ags hyc, __Generated.visuelembase.RenderTarget qp, __Generated.visuelembase.Ft hxr, long hxs, bool hyd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _hxvret = false;
@@ -535,7 +535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				if (stateChecksum != clientSlot.agu)
 				{
 					updateRect = hxy(acb,GlobalContext);
-					ami.agg.bx.tf(updateRect,GlobalContext);
+					ami.GlobalData.bx.tf(updateRect,GlobalContext);
 					clientSlot.agu = stateChecksum & 4294967295L;
 					if (clientSlot.ce != glctx.Visuelembase.Constants2.NullObject)
 					{
@@ -544,7 +544,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 						bool rectsEqual = glctx.Visuelembase.Ca(oldRect,newRect,GlobalContext);
 						if (rectsEqual == false)
 						{
-							ami.agg.bx.tf(clientSlot.ce,GlobalContext);
+							ami.GlobalData.bx.tf(clientSlot.ce,GlobalContext);
 						}
 						clientSlot.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
 					}
@@ -562,14 +562,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle readRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool rectReadLoaded = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf device = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			clientSlot = ami.ca.cc[(int)((acb))];
-			if (ami.agg.ahg.rt(readRect,GlobalContext))
+			if (ami.GlobalData.ahg.rt(readRect,GlobalContext))
 			{
 				rectReadLoaded = true;
 			}
-			rect =  glctx.Visuelembase.Cg(ami.agg.ahg.re(amh,GlobalContext),GlobalContext);
+			rect =  glctx.Visuelembase.Cg(ami.GlobalData.ahg.re(amh,GlobalContext),GlobalContext);
 			// When a read rect is available it is combined with the computed rect.
 			if (rectReadLoaded)
 			{
@@ -736,7 +736,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 		public override  bool SetClientData(PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool _SetClientDataret = false;
-			base.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)qo,GlobalContext);
+			base.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)qo,GlobalContext);
 			if (hwx != - 1)
 			{
 			}
@@ -757,7 +757,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			short ElementInforet2 = 0;
 			int iIndex = 0;
 			bool notifyNative = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bf device = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			long clientVariableIndex = 0;
