@@ -38,10 +38,31 @@ namespace PELTELOR.ElreVia.DeviceObject
             }
         }
 
-        /// <summary>Lets the user pick an installed description; null when cancelled.</summary>
+        /// <summary>
+        /// The installed descriptions that the device catalogue shows. Each catalogue factory
+        /// (IDeviceCatalogueFactory) is asked in turn; the first that matches a description decides
+        /// whether it is hidden, and one that no factory matches is shown.
+        /// </summary>
+        public static IDeviceDescription[] CatalogueDevices()
+        {
+            ComponentManager cm = ComponentManager.Singleton;
+            IDeviceCatalogueFactory[] factories = cm.GetTypeGuids(typeof(IDeviceCatalogueFactory)).Select(g => cm.CreateInstance<IDeviceCatalogueFactory>(g)).ToArray();
+            return Repository.GetAllDevices().Where(d =>
+            {
+                foreach (IDeviceCatalogueFactory factory in factories)
+                {
+                    bool bDoNotShowDevice;
+                    if (factory.Match(null, d, null, out bDoNotShowDevice))
+                        return !bDoNotShowDevice;
+                }
+                return true;
+            }).ToArray();
+        }
+
+        /// <summary>Lets the user pick a description of the catalogue; null when cancelled.</summary>
         public IObject Create()
         {
-            IDeviceDescription[] devices = Repository.GetAllDevices();
+            IDeviceDescription[] devices = CatalogueDevices();
             using (Form form = new Form { Text = "Add device", Width = 420, Height = 320, StartPosition = FormStartPosition.CenterParent })
             {
                 ListBox list = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
@@ -65,14 +86,14 @@ namespace PELTELOR.ElreVia.DeviceObject
             return Create(FindDescription(stBatchArguments));
         }
 
-        /// <summary>The installed description that the arguments name: its device name, or its type, id and version.</summary>
+        /// <summary>The installed description that the arguments name: the catalogue's description of that device name, or its type, id and version.</summary>
         public static IDeviceDescription FindDescription(string[] stBatchArguments)
         {
             IDeviceRepository repository = Repository;
             IDeviceDescription description;
             if (stBatchArguments.Length == 1)
             {
-                description = repository.GetAllDevices().FirstOrDefault(d => string.Equals(d.DeviceInfo.Name, stBatchArguments[0], StringComparison.OrdinalIgnoreCase));
+                description = CatalogueDevices().FirstOrDefault(d => string.Equals(d.DeviceInfo.Name, stBatchArguments[0], StringComparison.OrdinalIgnoreCase));
             }
             else if (stBatchArguments.Length == 3)
             {
