@@ -35,6 +35,14 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IInputDelegate { }
     public interface IInternCommandManagerBase { }
     public interface IRequiredExternalMethods { }
+    public interface IRequiredExternalMethods2 { }
+    public interface IRequiredExternalMethods3 { }
+    public interface IRequiredExternalMethods4 { }
+    public interface IRequiredExternalMethods5 { }
+    public interface IRequiredExternalMethods6 { }
+    public interface IRequiredExternalMethods7 { }
+    public interface IRequiredExternalMethods8 { }
+    public interface IRequiredExternalMethods9 { }
     public interface IStringApproxMeasurer { }
     public interface IStringApproxMeasurer2 { }
     public interface ISysTimeDate4 { }
