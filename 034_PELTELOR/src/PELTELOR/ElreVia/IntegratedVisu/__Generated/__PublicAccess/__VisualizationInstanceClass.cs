@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess {
     }
 
     public IEventQueue EventQueue {
-      get { return _globalContext.Visuelembase.EventQueueOwner.Queue; }
+      get { return _globalContext.Visuelembase.EventHub.Queue; }
     }
 
     public IGlobalContext GlobalContext {
@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess {
     }
 
     public IVisuManagerBase VisuManager {
-      get { return this._globalContext.Visuelembase.VisuGlobals.VisuManager; }
+      get { return this._globalContext.Visuelembase.Commands.Component; }
     }
 
     public IGeneratedPaintResult PaintResult {
@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess {
 
     public void CyclicCall() {
       // Each cyclic call is forwarded to the cyclic task with the shared global context.
-      this._globalContext.Visuelembase.CyclicTask.Deactivate(_globalContext);
+      this._globalContext.Visuelembase.VisuController.Execute(_globalContext);
     }
 
     public UInt32 ClientId {
@@ -70,11 +70,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess {
     /// rather than advancing.
     /// </summary>
     public IVisuStructClientData CreateOrGetClient() {
-      ((IClientManager)this._globalContext.Visuelembase.VisuGlobals.ClientManager).BeginIteration(
+      ((IClientManager)this._globalContext.Visuelembase.Commands.ClientManager).BeginIteration(
         (IGlobalContext)this._globalContext);
       // The first client of the iteration started just above is returned; the cast fails at
       // runtime if the manager returns a different client type.
-      return (visuelembase.ClientData2)((IClientManager)this._globalContext.Visuelembase.VisuGlobals.ClientManager).GetNextClient(
+      return (visuelembase.ClientData2)((IClientManager)this._globalContext.Visuelembase.Commands.ClientManager).GetNextClient(
         (IGlobalContext)this._globalContext);
     }
 
