@@ -4,12 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Database;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.VisualElemRepository;
-using PELTELOR.ElreVia.ObjectManagerUtilities;
-using PELTELOR.ElreVia.PropertyView;
 using PELTELOR.ElreVia.ProjectCompare;
 
 namespace PELTELOR.ElreVia.VisualElem

@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using PELTELOR.ElreVia.Core.Translation;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Controls.TypeEditControls;
 
 namespace PELTELOR.ElreVia.VisualElem
 {

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.LanguageModel;
@@ -49,13 +50,34 @@ namespace PELTELOR.ElreVia.VisualElem
         IInputAction InputAction { get; }
     }
 
-    /// <summary>The input configuration of an element on which no input is configured.</summary>
-    public class EmptyInputConfiguration : IInputConfiguration
+    /// <summary>The input configuration of an element: its events, each with its actions in order.</summary>
+    public class InputConfiguration : IInputConfiguration
     {
+        private readonly System.Collections.Hashtable _events;
+
+        public InputConfiguration(System.Collections.Hashtable events)
+        {
+            _events = events;
+        }
+
         public IComplexInput[] ComplexInputs => new IComplexInput[0];
 
-        public IInputEvent[] InputEvents => new IInputEvent[0];
+        public IInputEvent[] InputEvents => _events.Keys.Cast<string>().OrderBy(k => k).Select(k => (IInputEvent)new InputEvent(k, ((System.Collections.ArrayList)_events[k]).Cast<IInputAction>().ToArray())).ToArray();
 
         public bool StandardInputhandling => false;
+    }
+
+    /// <summary>An input event of an element with its actions.</summary>
+    public class InputEvent : IInputEvent
+    {
+        public InputEvent(string stName, IInputAction[] actions)
+        {
+            Name = stName;
+            Actions = actions;
+        }
+
+        public string Name { get; }
+
+        public IInputAction[] Actions { get; }
     }
 }

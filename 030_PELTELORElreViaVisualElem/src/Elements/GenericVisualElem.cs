@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
@@ -40,6 +41,11 @@ namespace PELTELOR.ElreVia.VisualElem
         [DefaultDuplication(DuplicationMethod.Deep)]
         [StorageVersion("3.3.0.0")]
         private Hashtable _assignments = new Hashtable();
+
+        [DefaultSerialization("InputEvents")]
+        [DefaultDuplication(DuplicationMethod.Deep)]
+        [StorageVersion("3.3.0.0")]
+        private Hashtable _inputEvents = new Hashtable();
 
         public GenericVisualElem()
         {
@@ -100,8 +106,16 @@ namespace PELTELOR.ElreVia.VisualElem
 
         public IVisualFrameInfo FrameInformation => IsFrame ? new FrameInformation(this) : null;
 
-        /// <summary>A generic element has no configured inputs.</summary>
-        public IInputConfiguration InputConfiguration => new EmptyInputConfiguration();
+        /// <summary>The element's input events (as the visual editor's input configuration names them) with their actions.</summary>
+        public IInputConfiguration InputConfiguration => new InputConfiguration(_inputEvents);
+
+        /// <summary>Adds an action to the actions of an input event (OnMouseClick, ...).</summary>
+        public void AddInputAction(string stEvent, IInputAction action)
+        {
+            if (!_inputEvents.ContainsKey(stEvent))
+                _inputEvents[stEvent] = new ArrayList();
+            ((ArrayList)_inputEvents[stEvent]).Add(action);
+        }
 
         public IVisualElemMember GetVisualElemMember(string stPath)
         {
@@ -174,6 +188,9 @@ namespace PELTELOR.ElreVia.VisualElem
             GenericVisualElem copy = (GenericVisualElem)base.Clone();
             copy._points = (Point[])_points.Clone();
             copy._assignments = new Hashtable(_assignments);
+            copy._inputEvents = new Hashtable();
+            foreach (DictionaryEntry e in _inputEvents)
+                copy._inputEvents[e.Key] = new ArrayList(((ArrayList)e.Value).Cast<ICloneable>().Select(a => a.Clone()).ToList());
             return copy;
         }
     }

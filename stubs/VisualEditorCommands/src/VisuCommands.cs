@@ -2,7 +2,9 @@
 // interface declaration, "visu element VISU TYPE NAME X Y W H" adds an element, "visu show VISU" prints
 // its elements (type, name, place, points, and a frame's visualisation with its assignments), "visu property
 // VISU ELEMENT PATH VALUE" sets a property of an element (as the editor's property page does), "visu frames VISU FRAME"
-// opens the visual editor's frame selection dialog (136) on a frame element and keeps the visualisations chosen there.
+// opens the visual editor's frame selection dialog (136) on a frame element and keeps the visualisations chosen there,
+// "visu input VISU ELEMENT EVENT CONDITION ACTION CONFIG..." adds an input action (a factory of the profile, by its name) to an
+// element's event; for "Change shown frame" CONFIG is "local FRAME INDEX", "global direct VARIABLE" or "global expression EXPR INDEX".
 using System;
 using System.Collections;
 using System.Linq;
@@ -25,6 +27,26 @@ namespace ElreVia.VisualEditorCommands
             if (!(mo.Object is IVisualObject))
                 throw new ArgumentException("'" + stPath + "' is no visualisation.");
             return mo;
+        }
+
+        /// <summary>An input action as the project compare shows it: the categories of values that its factory provides.</summary>
+        public static string Describe(IInputAction action)
+        {
+            IInputActionFactoryProvidingDiffGeneric factory = ComponentManager.Singleton.GetTypeGuids(typeof(IInputActionFactoryProvidingDiffGeneric))
+                .Select(g => ComponentManager.Singleton.CreateInstance(g)).OfType<IInputActionFactory2>()
+                .FirstOrDefault(f => f.GetActionType() == action.GetType()) as IInputActionFactoryProvidingDiffGeneric;
+            if (factory == null)
+                return action.GetType().Name;
+            return string.Join("; ", factory.ProvideDiffNodes(new ShownProvider(), null, action)
+                .Select(n => n.GetString() + ": " + string.Join(", ", n.ChildNodes.Select(c => c.GetString()))));
+        }
+
+        /// <summary>The nodes are only printed: nothing is accepted from another side.</summary>
+        private class ShownProvider : InputActionsDiffSnippetProviderBase
+        {
+            public override bool CanAcceptSingle(PELTELOR.ElreVia.ProjectCompare.IDiffGenericNodePair selection) => false;
+
+            public override bool AcceptSingle(PELTELOR.ElreVia.ProjectCompare.IDiffGenericNodePair selection) => false;
         }
 
         public static void Print(string stText)
@@ -147,6 +169,9 @@ namespace ElreVia.VisualEditorCommands
                         st += " -> " + g.ContainedVisu + string.Concat(g.InterfaceAssignments.Cast<DictionaryEntry>().Select(e => " " + e.Key + ":=" + e.Value));
                 }
                 Visu.Print(st);
+                foreach (IInputEvent ev in elem.InputConfiguration.InputEvents)
+                    foreach (IInputAction action in ev.Actions)
+                        Visu.Print("  " + ((InputEvent)ev).Name + ": " + Visu.Describe(action));
             }
         }
     }
@@ -176,6 +201,69 @@ namespace ElreVia.VisualEditorCommands
                 frame.ContainedVisu = string.Join(";", dlg.SelectedVisualizations);
             }
             SystemInstances.ObjectMgr.SetObject(mo, true, null);
+        }
+    }
+
+    [TypeGuid("{8E2D4A61-3B7C-4F95-A0D8-5C1E9B73F240}")]
+    public class VisuInputCommand : BatchOnlyCommand
+    {
+        public override string[] BatchCommand => new[] { "visu", "input" };
+
+        public override string Name => "Input configuration";
+
+        public override string Description => "Adds an input action to an event of an element.";
+
+        public override void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length < 5)
+                throw new ArgumentException("Give the visualisation, the element's name, the event, the condition, the action and its configuration.");
+            IMetaObject mo = Visu.ToModify(arguments[0]);
+            IVisualElemList elems = ((IVisualObject)mo.Object).VisualElemList;
+            GenericVisualElem elem = elems.OfType<GenericVisualElem>().FirstOrDefault(e => string.Equals(e.InstanceName, arguments[1], StringComparison.OrdinalIgnoreCase));
+            if (elem == null)
+                throw new ArgumentException("'" + arguments[0] + "' has no element '" + arguments[1] + "'.");
+            InputActionCondition condition = (InputActionCondition)Enum.Parse(typeof(InputActionCondition), arguments[3], true);
+            IInputActionFactory2 factory = ComponentManager.Singleton.GetTypeGuids(typeof(IInputActionFactory2))
+                .Select(g => (IInputActionFactory2)ComponentManager.Singleton.CreateInstance(g))
+                .FirstOrDefault(f => string.Equals(f.Name, arguments[4], StringComparison.OrdinalIgnoreCase));
+            if (factory == null)
+                throw new ArgumentException("No input action is named '" + arguments[4] + "'.");
+            if (!factory.IsAvailable(elem, condition, arguments[2]))
+                throw new ArgumentException("'" + factory.Name + "' is not available " + condition + ".");
+            IFrameSelectionChangeInputActionCreator2 creator = factory as IFrameSelectionChangeInputActionCreator2;
+            if (creator != null)
+                Configure(creator, mo, elems, arguments.Skip(5).ToArray());
+            elem.AddInputAction(arguments[2], factory.CreateInputAction());
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
+        }
+
+        private static void Configure(IFrameSelectionChangeInputActionCreator2 creator, IMetaObject mo, IVisualElemList elems, string[] config)
+        {
+            if (config.Length == 3 && config[0] == "local")
+            {
+                if (!InputUtilities.IsVisuContainingAFrame(mo.ProjectHandle, mo.ObjectGuid))
+                    throw new ArgumentException("'" + mo.Name + "' has no frame to change locally.");
+                GenericVisualElem frame = elems.OfType<GenericVisualElem>().FirstOrDefault(e => e.IsFrame && string.Equals(e.InstanceName, config[1], StringComparison.OrdinalIgnoreCase));
+                if (frame == null)
+                    throw new ArgumentException("'" + mo.Name + "' has no frame '" + config[1] + "'.");
+                creator.Type = FrameSelectionType.Locally;
+                creator.LocalConfiguration = new SelectedFrameInfo { FrameElement = frame.Identification, SelectedIndex = int.Parse(config[2]) };
+            }
+            else if ((config.Length == 3 && config[0] == "global" && config[1] == "direct") || (config.Length == 4 && config[0] == "global" && config[1] == "expression"))
+            {
+                GlobalFrameSelection global = new GlobalFrameSelection { Type = config[1] == "direct" ? GlobalAssignType.Directly : GlobalAssignType.Expression };
+                if (global.Type == GlobalAssignType.Directly)
+                    global.AssignDirectly = config[2];
+                else
+                {
+                    global.AssignExpression = config[2];
+                    global.IndexExpression = config[3];
+                }
+                creator.Type = FrameSelectionType.Globally;
+                creator.GlobalConfiguration = global;
+            }
+            else
+                throw new ArgumentException("Give 'local FRAME INDEX', 'global direct VARIABLE' or 'global expression EXPRESSION INDEX'.");
         }
     }
 }

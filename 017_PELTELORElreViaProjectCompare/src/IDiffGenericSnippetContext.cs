@@ -1,0 +1,7 @@
+namespace PELTELOR.ElreVia.ProjectCompare
+{
+    /// <summary>The snippet (side and element) that a provider makes difference nodes for.</summary>
+    public interface IDiffGenericSnippetContext
+    {
+    }
+}
