@@ -198,6 +198,7 @@ namespace ElreVia.Tests.VisualObject
             {
                 PELTELOR.ElreVia.Refactoring.RefactoringService.AskNewName = askName;
                 PELTELOR.ElreVia.Refactoring.RefactoringService.AskAutomaticRename = askAutomatic;
+                Ide.CloseWindow();
             }
 
             var elem = (PELTELOR.ElreVia.VisualElem.IVisualElem15)((PELTELOR.ElreVia.VisualObject.VisualObject)Ide.Object(stApp + "/Visualization")).VisualElemList[0];
