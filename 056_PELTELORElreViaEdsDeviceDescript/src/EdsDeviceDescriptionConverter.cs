@@ -12,7 +12,9 @@ namespace PELTELOR.ElreVia.EdsDeviceDescriptionConverter
 {
     /// <summary>
     /// Converts a CANopen EDS or DCF file into a device description: a CANopen remote device whose
-    /// connector holds one parameter per object and sub-object (id = index * 0x10000 + sub-index).
+    /// connector holds one parameter per object and sub-object (id = index * 0x10000 + sub-index)
+    /// and the settings that the CAN master reads (node id, supported functions, PDOs, at the ids
+    /// of 077's CANConstants); the description names the file as its EDS file.
     /// What it finds wrong it reports in the message view, category "EDS Converter".
     /// </summary>
     public class EdsDeviceDescriptionConverter : IDeviceDescriptionConverter
@@ -57,6 +59,12 @@ namespace PELTELOR.ElreVia.EdsDeviceDescriptionConverter
             Add(device, "Vendor").InnerText = eds.GetVendorName();
             Add(device, "OrderNumber").InnerText = eds.GetOrderCode();
             Add(device, "Description").InnerText = DescribeCapabilities(eds);
+            if (Path.IsPathRooted(stStreamName))
+            {
+                XmlElement file = Add(device, "File");
+                file.SetAttribute("key", "Common.File.EDS.NativeDescription");
+                file.SetAttribute("path", stStreamName);
+            }
 
             XmlElement connector = Add(root, "Connector");
             connector.SetAttribute("id", "1");
@@ -64,6 +72,7 @@ namespace PELTELOR.ElreVia.EdsDeviceDescriptionConverter
             connector.SetAttribute("interface", "Common.CANopen");
             connector.SetAttribute("moduleType", nType.ToString());
             connector.SetAttribute("name", "CANopen");
+            AddMasterSettings(connector, eds);
             int nSkipped = 0;
             foreach (int nIndex in ObjectIndices(eds))
             {
@@ -139,6 +148,63 @@ namespace PELTELOR.ElreVia.EdsDeviceDescriptionConverter
             if (eds.IsCANopenSafety)
                 parts.Add("CANopen-Safety");
             return string.Join(", ", parts);
+        }
+
+        /// <summary>
+        /// The node id (a DCF's, else 1), the supported functions and, for each PDO communication
+        /// object, its settings at index * 0x1000 (the COB-ID for the node) and its COB-ID formula at +1.
+        /// </summary>
+        private static void AddMasterSettings(XmlElement connector, CanEdsFile eds)
+        {
+            byte byNodeID = eds.IsCANopenDCF && eds.DCFGetNodeId() >= 1 && eds.DCFGetNodeId() <= 127 ? eds.DCFGetNodeId() : (byte)1;
+            XmlElement nodeId = AddMasterParameter(connector, 0x1, "NodeId", "USINT", byNodeID.ToString());
+            nodeId.SetAttribute("min", "1");
+            nodeId.SetAttribute("max", "127");
+            XmlElement functions = AddMasterParameter(connector, 0x44, "SupportedFunctions", "STRUCT", null);
+            List<int> baudrates = eds.GetSupportedBaudrates().Cast<int>().ToList();
+            foreach (int nKBit in new[] { 10, 20, 50, 100, 125, 250, 500, 800, 1000 })
+                AddComponent(functions, "Baudrate" + nKBit, "BOOL", baudrates.Contains(nKBit * 1000));
+            AddComponent(functions, "HeartbeatProducing", "BOOL", eds.SupportsHeartbeatProducing());
+            AddComponent(functions, "HeartbeatConsuming", "BOOL", eds.SupportsHeartbeatConsuming());
+            AddComponent(functions, "Nodeguarding", "BOOL", eds.SupportsNodeguarding());
+            AddComponent(functions, "Emergency", "BOOL", eds.SupportsEmergency());
+            AddComponent(functions, "TimeStamp", "BOOL", eds.SupportsTimeStamp());
+            AddComponent(functions, "Sync", "BOOL", eds.SupportsSync());
+            foreach (int nFirst in new[] { 0x1400, 0x1800 })
+            {
+                for (int nIndex = nFirst; nIndex < nFirst + 0x200; nIndex++)
+                {
+                    if (!eds.HasObject(nIndex, -1))
+                        continue;
+                    string stFormula = (eds.GetValue(nIndex, 1) ?? string.Empty).Trim();
+                    XmlElement pdo = AddMasterParameter(connector, (long)nIndex * 0x1000, (nFirst == 0x1400 ? "RxPDO" : "TxPDO") + (nIndex - nFirst + 1), "STRUCT", null);
+                    AddComponent(pdo, "COBID", "UDINT", "16#" + eds.CalcCobID(stFormula, byNodeID).ToString("X"));
+                    AddComponent(pdo, "TransmissionType", "USINT", eds.ReadIntValue(nIndex, 2, "255").ToString());
+                    AddComponent(pdo, "InhibitTime", "UINT", eds.ReadIntValue(nIndex, 3, "0").ToString());
+                    AddComponent(pdo, "EventTime", "UINT", eds.ReadIntValue(nIndex, 5, "0").ToString());
+                    AddComponent(pdo, "ParameterAvailable", "BOOL", false);
+                    AddMasterParameter(connector, (long)nIndex * 0x1000 + 1, pdo.GetAttribute("name") + " COB-ID", "STRING", "'" + stFormula + "'");
+                }
+            }
+        }
+
+        private static XmlElement AddMasterParameter(XmlElement connector, long lId, string stName, string stType, string stDefault)
+        {
+            XmlElement parameter = Add(connector, "Parameter");
+            parameter.SetAttribute("id", lId.ToString());
+            parameter.SetAttribute("name", stName);
+            parameter.SetAttribute("type", stType);
+            if (stDefault != null)
+                parameter.SetAttribute("default", stDefault);
+            return parameter;
+        }
+
+        private static void AddComponent(XmlElement parameter, string stName, string stType, object value)
+        {
+            XmlElement component = Add(parameter, "Component");
+            component.SetAttribute("name", stName);
+            component.SetAttribute("type", stType);
+            component.SetAttribute("default", value is bool ? ((bool)value ? "TRUE" : "FALSE") : value.ToString());
         }
 
         /// <summary>False when the object's data type is none that a parameter takes.</summary>

@@ -17,14 +17,21 @@ namespace ElreVia.Tests.CANopen
         {
             string stDrive = EdsFiles.Save("console.eds", EdsFiles.Drive.Replace("Test Drive", "Console Drive"));
             string stBroken = EdsFiles.Save("nodevice.eds", "[FileInfo]\nFileName=nodevice.eds\n");
+            // two of the installed drives on a CANopen manager: both at node 1, as the EDS gives no node id
             var run = Launcher.Run("--noUI --profile=ElreVia",
-                "device install " + stDrive + "\ndevice install " + stBroken + "\nproject new Bus\nobject add Device \"Console Drive\"\nobject list\n");
+                "device install " + stDrive + "\ndevice install " + stBroken + "\nproject new Bus\nobject add Device \"Demo CAN Controller\"\n" +
+                "object addbelow Device \"Plc Logic\"\nobject addbelow Device Device CANbus\nobject addbelow Device/Device Device \"CANopen Manager\"\n" +
+                "object addbelow Device/Device/Device Device \"Console Drive\"\nobject addbelow Device/Device/Device Device \"Console Drive\"\n" +
+                "build application \"Device/Plc Logic/DeviceApplication\"\n");
             Assert.Equal(0, run.ExitCode);
             Assert.Contains("Installed 'Console Drive' (18 1AB_1234 Revision=16#00010002, FileVersion=3.2).", run.Out);
-            Assert.Contains("EDS Converter: Information: console.eds: 'Console Drive' converted, 17 parameters.", run.Err);
+            Assert.Contains("EDS Converter: Information: console.eds: 'Console Drive' converted, 25 parameters.", run.Err);
             Assert.Contains("EDS Converter: Error: nodevice.eds: The file is no CANopen device description", run.Err);
             Assert.Contains("Batch: Error: No device description converter reads", run.Err);
-            Assert.Contains("Device (DeviceObject)", run.Out);
+            Assert.Contains("CANbus: Error: Node ID 1 is used more than once: Device, Device_1", run.Err);
+            Assert.Contains("CANbus: Error: The COB-ID 16#181 is used by several PDOs: Device: 16#1800, Device_1: 16#1800", run.Err);
+            // RPDO2 is disabled (bit 31 of its COB-ID): no clash
+            Assert.DoesNotContain("16#300", run.Err);
         }
 
         [Fact]
@@ -55,7 +62,15 @@ namespace ElreVia.Tests.CANopen
             // The COB-ID of TPDO1 depends on the node: a formula, no default.
             Assert.Contains("$NODEID+0x180", can.HostParameterSet.GetParameter(0x18000001).Description);
             Assert.Equal(0x20000010L.ToString(), can.HostParameterSet.GetParameter(0x1A000001).Value);
-            Assert.Contains(SystemInstances.MessageStorage.GetMessages(EdsDeviceDescriptionConverterMessageCategory.Singleton), m => m.Text == "drive.eds: 'Test Drive' converted, 17 parameters.");
+            // what the CAN master reads: node id, supported functions, the PDOs' settings and formulas, the EDS file
+            Assert.Equal("1", can.HostParameterSet.GetParameter(0x1).Value);
+            IParameter functions = can.HostParameterSet.GetParameter(0x44);
+            Assert.Equal(new[] { "FALSE", "TRUE", "TRUE" }, new[] { "Baudrate1000", "Baudrate250", "Sync" }.Select(n => functions.SubElements[n].Value));
+            Assert.Equal("16#181", can.HostParameterSet.GetParameter(0x1800L * 0x1000).SubElements["COBID"].Value);
+            Assert.Equal("'0x80000300'", can.HostParameterSet.GetParameter(0x1401L * 0x1000 + 1).Value);
+            using (Stream eds = device.DeviceInfo.AdditionalFiles["Common.File.EDS.NativeDescription"].OpenFileStream())
+                Assert.Equal(new FileInfo(stFile).Length, eds.Length);
+            Assert.Contains(SystemInstances.MessageStorage.GetMessages(EdsDeviceDescriptionConverterMessageCategory.Singleton), m => m.Text == "drive.eds: 'Test Drive' converted, 25 parameters.");
         }
     }
 }
