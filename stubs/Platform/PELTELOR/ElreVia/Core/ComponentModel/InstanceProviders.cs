@@ -11,12 +11,24 @@ namespace PELTELOR.ElreVia.Core.ComponentModel
         /// <summary>The loaded [TypeGuid] classes that are T.</summary>
         private static IEnumerable<Guid> Guids => ComponentManager.Singleton.GetTypeGuids(typeof(T));
 
-        public Guid TypeGuid => Guids.FirstOrDefault();
+        private readonly Guid _specificTypeGuid;
+
+        public InstanceProviders()
+        {
+        }
+
+        /// <summary>The provider of the class of this type GUID alone.</summary>
+        public InstanceProviders(Guid specificTypeGuid)
+        {
+            _specificTypeGuid = specificTypeGuid;
+        }
+
+        public Guid TypeGuid => _specificTypeGuid != Guid.Empty ? _specificTypeGuid : Guids.FirstOrDefault();
 
         public T Create()
         {
             Guid guid = TypeGuid;
-            return guid == Guid.Empty ? default(T) : (T)ComponentManager.Singleton.CreateInstance(guid);
+            return guid == Guid.Empty || !Guids.Contains(guid) ? default(T) : (T)ComponentManager.Singleton.CreateInstance(guid);
         }
 
         IEnumerable<T> IMultipleInstancesProvider<T>.Create() => Guids.Select(g => (T)ComponentManager.Singleton.CreateInstance(g)).ToList();

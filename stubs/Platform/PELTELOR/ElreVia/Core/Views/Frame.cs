@@ -13,7 +13,7 @@ using PELTELOR.ElreVia.Core.Objects;
 namespace PELTELOR.ElreVia.Core.Views
 {
     [TypeGuid("{F9E83065-701C-4cb4-90D4-DDC4C1FB8EB6}")]
-    public class Frame : Form, IFrame18
+    public class Frame : Form, IFrame18, IWinFormWrapper
     {
         private readonly MenuStrip _menu = new MenuStrip();
         private readonly HashSet<ICommand> _commandsInMenus = new HashSet<ICommand>();
