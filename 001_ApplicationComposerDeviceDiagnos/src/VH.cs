@@ -18,7 +18,7 @@ namespace ApplicationComposerDeviceDiagnosis
         /// <summary>The interface variable of a template that gets the device's diagnosis info.</summary>
         public const string VISUINTERFACE_DDI = "ddi";
 
-        public static readonly Guid GUID_ELEMFACTORY = new Guid("{7E2B4D19-A53C-4F86-9D01-C6E8B2F47A35}");
+        public static readonly Guid GUID_ELEMFACTORY = new Guid("{C089B9CC-F170-4570-8EC0-F6ACF1116D4C}");
         public static readonly Guid GUID_VISU_SEARCH_ALOGRITHMS = new Guid("{A27D413D-C3A5-4A98-8CD6-CAD2D059DA44}");
 
         public static IEnumerable<Tuple<string, IVisualObject>> GetAvailableVisualizations(DDGArgs args, int nProj, Guid gdApp)

@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.VisualEditor
 		{
 			get
 			{
-				IVisualObjectSearchAlgorithms2 search = (IVisualObjectSearchAlgorithms2)ComponentManager.Singleton.CreateInstance(Guids.VisualObjectSearchAlgorithms);
+				IVisualObjectSearchAlgorithms2 search = (IVisualObjectSearchAlgorithms2)ComponentManager.Singleton.CreateInstance(VisualEditor.Guids.VisualObjectSearchAlgorithms);
 				return search.GetVisualizations(_nProjectHandle, _gdApp)
 					.Select(visu => visu.Item2.MetaObject)
 					.Where(mo => mo.ObjectGuid != _gdBaseVisu)

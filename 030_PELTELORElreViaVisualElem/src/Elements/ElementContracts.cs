@@ -9,6 +9,9 @@ namespace PELTELOR.ElreVia.VisualElem
     public interface IVisualElem8 : IVisualElem
     {
         IVisualElemList GetSubElements();
+
+        /// <summary>The member of the element's type at the path (a.b.c); made with the value when bCreate and it is not there yet (null otherwise).</summary>
+        IVisualElemMember GetVisualElemMember(string stPath, bool bCreate, string stValue);
     }
 
     /// <summary>An element whose members are found by the CRC id of their description node.</summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
@@ -40,6 +41,11 @@ namespace PELTELOR.ElreVia.VisualElem
         [DefaultDuplication(DuplicationMethod.Deep)]
         [StorageVersion("3.3.0.0")]
         private Hashtable _assignments = new Hashtable();
+
+        [DefaultSerialization("ToggleInputs")]
+        [DefaultDuplication(DuplicationMethod.Deep)]
+        [StorageVersion("3.3.0.0")]
+        private Hashtable _toggleInputs = new Hashtable();
 
         public GenericVisualElem()
         {
@@ -81,6 +87,9 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>A frame's interface variables and the expressions bound to them.</summary>
         public Hashtable InterfaceAssignments => _assignments;
 
+        /// <summary>The element's toggle inputs: the input's implementation name and the variable that it toggles.</summary>
+        public Hashtable ToggleInputs => _toggleInputs;
+
         /// <summary>A generic element has no type description of the element repository, so no
         /// property nodes and no member values.</summary>
         /// <summary>The element's members (the properties set on it), by their paths, as basic nodes.</summary>
@@ -100,8 +109,42 @@ namespace PELTELOR.ElreVia.VisualElem
 
         public IVisualFrameInfo FrameInformation => IsFrame ? new FrameInformation(this) : null;
 
-        /// <summary>A generic element has no configured inputs.</summary>
-        public IInputConfiguration InputConfiguration => new EmptyInputConfiguration();
+        /// <summary>The toggle inputs configured on the element.</summary>
+        public IInputConfiguration InputConfiguration => new ToggleInputConfiguration(_toggleInputs);
+
+        private class ToggleInputConfiguration : IInputConfiguration
+        {
+            private readonly IComplexInput[] _inputs;
+
+            public ToggleInputConfiguration(Hashtable toggleInputs)
+            {
+                _inputs = toggleInputs.Keys.Cast<string>().Select(st => (IComplexInput)new ToggleInput(st, toggleInputs[st])).ToArray();
+            }
+
+            public IComplexInput[] ComplexInputs => _inputs;
+
+            public IInputEvent[] InputEvents => new IInputEvent[0];
+
+            public bool StandardInputhandling => false;
+        }
+
+        private class ToggleInput : IComplexInput
+        {
+            private readonly object _variable;
+
+            public ToggleInput(string stImplementationName, object variable)
+            {
+                ImplementationName = stImplementationName;
+                _variable = variable;
+            }
+
+            public string ImplementationName { get; }
+
+            public ITypeNodeTree DescriptionTree => new TypeNodeTree(new ElementMemberTypeNode("Variable", _variable, 0));
+        }
+
+        /// <summary>A generic element holds no elements of its own.</summary>
+        public IVisualElemList GetSubElements() => new VisualElemList();
 
         public IVisualElemMember GetVisualElemMember(string stPath)
         {
@@ -136,6 +179,8 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>The members are the element's interface assignments (path to value).</summary>
         public IVisualElemMember GetVisualElemMember(string stPath, bool bCreate, string stValue)
         {
+            if (!_assignments.ContainsKey(stPath) && STATIC_POSITION.ContainsKey(stPath ?? ""))
+                return new PositionMember(this, STATIC_POSITION[stPath]);
             if (!_assignments.ContainsKey(stPath))
             {
                 if (!bCreate)
@@ -143,6 +188,37 @@ namespace PELTELOR.ElreVia.VisualElem
                 _assignments[stPath] = stValue;
             }
             return new Member(this, stPath);
+        }
+
+        /// <summary>The members of the element's static position, which its place holds.</summary>
+        private static readonly Dictionary<string, int> STATIC_POSITION = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "m_StaticPosition.iX", 0 }, { "m_StaticPosition.iY", 1 }, { "m_StaticPosition.iWidth", 2 }, { "m_StaticPosition.iHeight", 3 }
+        };
+
+        private class PositionMember : IVisualElemMember
+        {
+            private readonly GenericVisualElem _elem;
+            private readonly int _nIndex;
+
+            public PositionMember(GenericVisualElem elem, int nIndex)
+            {
+                _elem = elem;
+                _nIndex = nIndex;
+            }
+
+            public long Id => _nIndex;
+
+            public object Value
+            {
+                get { return new[] { _elem._rect.X, _elem._rect.Y, _elem._rect.Width, _elem._rect.Height }[_nIndex]; }
+                set
+                {
+                    int[] rect = { _elem._rect.X, _elem._rect.Y, _elem._rect.Width, _elem._rect.Height };
+                    rect[_nIndex] = Convert.ToInt32(value);
+                    _elem.SetRect(rect[0], rect[1], rect[2], rect[3]);
+                }
+            }
         }
 
         private class Member : IVisualElemMember
@@ -174,6 +250,7 @@ namespace PELTELOR.ElreVia.VisualElem
             GenericVisualElem copy = (GenericVisualElem)base.Clone();
             copy._points = (Point[])_points.Clone();
             copy._assignments = new Hashtable(_assignments);
+            copy._toggleInputs = new Hashtable(_toggleInputs);
             return copy;
         }
     }

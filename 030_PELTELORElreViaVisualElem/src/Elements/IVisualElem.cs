@@ -8,6 +8,9 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>Stays the same for the life of the element.</summary>
         Guid Identification { get; }
 
+        /// <summary>The visualisation object that holds the element.</summary>
+        Guid OwningObjectGuid { get; set; }
+
         /// <summary>The element's name in the element repository (Rectangle, Frame, Table, Trace, ...).</summary>
         string ElementName { get; }
 

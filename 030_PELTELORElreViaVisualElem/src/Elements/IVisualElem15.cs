@@ -3,12 +3,9 @@ using System.Drawing;
 
 namespace PELTELOR.ElreVia.VisualElem
 {
-    public interface IVisualElem15 : IVisualElem9, IVisualElem6
+    public interface IVisualElem15 : IVisualElem9, IVisualElem6, IVisualElem8
     {
         new Guid Identification { get; set; }
-
-        /// <summary>The visualisation object that holds the element.</summary>
-        Guid OwningObjectGuid { get; set; }
 
         Rectangle Rect { get; }
 
@@ -21,8 +18,5 @@ namespace PELTELOR.ElreVia.VisualElem
         void Init(IVisualElemInitData4 initData);
 
         void GetRect(ref Rectangle rect, bool bAbsolute, bool bWithBorder);
-
-        /// <summary>The member of the element's type at the path (a.b.c); made with the value when bCreate and it is not there yet (null otherwise).</summary>
-        IVisualElemMember GetVisualElemMember(string stPath, bool bCreate, string stValue);
     }
 }

@@ -5,6 +5,8 @@ namespace PELTELOR.ElreVia.VisualElem
     {
         IVisualElemCreator CreateInstance(IVisualElem template);
 
+        IVisualElemCreator CreateInstance(string stTypeName);
+
         IFrameCreator2 CreateFrameCreator(System.Drawing.Rectangle rect);
     }
 }

@@ -1,15 +1,63 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.VisualElem
 {
-    /// <summary>Makes element creators: copies of a template element, or frames at a place.</summary>
-    [TypeGuid("{7E2B4D19-A53C-4F86-9D01-C6E8B2F47A35}")]
+    /// <summary>Makes element creators: copies of a template element, elements of a type, or frames at a place.</summary>
+    [TypeGuid("{C089B9CC-F170-4570-8EC0-F6ACF1116D4C}")]
     public class VisualElemCreatorFactory : IVisualElemCreatorFactory
     {
-        private class TemplateCreator : IVisualElemCreator2
+        /// <summary>Gives each element that it makes the complex inputs added to it.</summary>
+        private abstract class Creator : IVisualElemCreator2
+        {
+            private readonly List<IComplexInputCreator> _inputs = new List<IComplexInputCreator>();
+
+            public void AddComplexInput(IComplexInputCreator complexInputCreator)
+            {
+                _inputs.Add(complexInputCreator);
+            }
+
+            public IVisualElem CreateVisualElement(string stInstanceName)
+            {
+                GenericVisualElem elem = Create(stInstanceName);
+                foreach (IToggleCreator toggle in _inputs.OfType<IToggleCreator>())
+                    elem.ToggleInputs[toggle.ImplementationName] = toggle.Variable;
+                return elem;
+            }
+
+            protected abstract GenericVisualElem Create(string stInstanceName);
+        }
+
+        private class TypeCreator : Creator, IRectangularElementCreator, ITextElementCreator
+        {
+            private readonly string _stTypeName;
+
+            public TypeCreator(string stTypeName)
+            {
+                _stTypeName = stTypeName;
+            }
+
+            public Rectangle Position { get; set; }
+
+            /// <summary>A generic element turns about the middle of its place; it keeps no other centre.</summary>
+            public Point Center { get; set; }
+
+            public string Text { get; set; }
+
+            protected override GenericVisualElem Create(string stInstanceName)
+            {
+                GenericVisualElem elem = new GenericVisualElem(_stTypeName, stInstanceName);
+                elem.SetRect(Position.X, Position.Y, Position.Width, Position.Height);
+                if (Text != null)
+                    elem.GetVisualElemMember("Text", true, Text);
+                return elem;
+            }
+        }
+
+        private class TemplateCreator : Creator
         {
             private readonly GenericVisualElem _template;
 
@@ -18,7 +66,7 @@ namespace PELTELOR.ElreVia.VisualElem
                 _template = template;
             }
 
-            public IVisualElem CreateVisualElement(string stInstanceName)
+            protected override GenericVisualElem Create(string stInstanceName)
             {
                 GenericVisualElem elem = new GenericVisualElem(_template.TypeName, stInstanceName);
                 elem.SetRect(_template.Rect.X, _template.Rect.Y, _template.Rect.Width, _template.Rect.Height);
@@ -27,7 +75,7 @@ namespace PELTELOR.ElreVia.VisualElem
             }
         }
 
-        private class FrameCreator : IFrameCreator2
+        private class FrameCreator : Creator, IFrameCreator2
         {
             private readonly Rectangle _rect;
 
@@ -40,7 +88,7 @@ namespace PELTELOR.ElreVia.VisualElem
 
             public IDictionary<string, string> InterfaceAssignments { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
-            public IVisualElem CreateVisualElement(string stInstanceName)
+            protected override GenericVisualElem Create(string stInstanceName)
             {
                 GenericVisualElem elem = new GenericVisualElem("Frame", stInstanceName);
                 elem.SetRect(_rect.X, _rect.Y, _rect.Width, _rect.Height);
@@ -56,6 +104,12 @@ namespace PELTELOR.ElreVia.VisualElem
         {
             GenericVisualElem generic = template as GenericVisualElem;
             return generic == null ? null : new TemplateCreator(generic);
+        }
+
+        /// <summary>A creator of elements of the function block type (VisuFbElemButton, ...).</summary>
+        public IVisualElemCreator CreateInstance(string stTypeName)
+        {
+            return new TypeCreator(stTypeName);
         }
 
         public IFrameCreator2 CreateFrameCreator(Rectangle rect)

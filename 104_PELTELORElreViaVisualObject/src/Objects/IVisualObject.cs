@@ -15,5 +15,8 @@ namespace PELTELOR.ElreVia.VisualObject
         /// <summary>The interface of the visualisation as declaration text (VAR_IN_OUT ... END_VAR).</summary>
         /// <summary>The interface declaration (VAR_INPUT ... END_VAR blocks); setting it takes the given text.</summary>
         PELTELOR.ElreVia.TextDocument.ITextDocument Interface { get; set; }
+
+        /// <summary>A name for a new element that no element of the visualisation has.</summary>
+        string UniqueIdentifier { get; }
     }
 }

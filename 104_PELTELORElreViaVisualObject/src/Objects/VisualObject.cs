@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
@@ -156,6 +158,19 @@ namespace PELTELOR.ElreVia.VisualObject
         public IVisualElemList VisualElemList
         {
             get { return _elements; }
+        }
+
+        /// <summary>The first name GenElemInst_N that no element of the visualisation has.</summary>
+        public string UniqueIdentifier
+        {
+            get
+            {
+                HashSet<string> used = new HashSet<string>(_elements.Select(e => e.InstanceName), StringComparer.OrdinalIgnoreCase);
+                int n = 1;
+                while (used.Contains("GenElemInst_" + n))
+                    n++;
+                return "GenElemInst_" + n;
+            }
         }
 
         public GeneratedLanguageModelEntriesData LanguageModelEntries

@@ -1,8 +1,10 @@
 // Stand-in for the visual editor (not in the tree): "visu rename VISU NAME" names a visualisation, "visu interface VISU TEXT" sets a visualisation's
 // interface declaration, "visu element VISU TYPE NAME X Y W H" adds an element, "visu show VISU" prints
-// its elements (type, name, place, points, and a frame's visualisation with its assignments), "visu property
+// its elements (type, name, place, points, a frame's visualisation, the members set, the toggle inputs), "visu property
 // VISU ELEMENT PATH VALUE" sets a property of an element (as the editor's property page does), "visu frames VISU FRAME"
-// opens the visual editor's frame selection dialog (136) on a frame element and keeps the visualisations chosen there.
+// opens the visual editor's frame selection dialog (136) on a frame element and keeps the visualisations chosen there,
+// "visu select VISU ELEMENT" opens the visual editor on a visualisation with the element selected (so 136's alarm-table
+// wizard, "visual alarmtablewizard", works on the selected alarm table).
 using System;
 using System.Collections;
 using System.Linq;
@@ -144,7 +146,9 @@ namespace ElreVia.VisualEditorCommands
                     if (g.Points.Length > 0)
                         st += " " + string.Join(" ", g.Points.Select(p => "(" + p.X + "," + p.Y + ")"));
                     if (g.ContainedVisu != null)
-                        st += " -> " + g.ContainedVisu + string.Concat(g.InterfaceAssignments.Cast<DictionaryEntry>().Select(e => " " + e.Key + ":=" + e.Value));
+                        st += " -> " + g.ContainedVisu;
+                    st += string.Concat(g.InterfaceAssignments.Cast<DictionaryEntry>().OrderBy(e => e.Key).Select(e => " " + e.Key + ":=" + e.Value))
+                        + string.Concat(g.ToggleInputs.Cast<DictionaryEntry>().Select(e => " " + e.Key + "(" + e.Value + ")"));
                 }
                 Visu.Print(st);
             }
@@ -176,6 +180,29 @@ namespace ElreVia.VisualEditorCommands
                 frame.ContainedVisu = string.Join(";", dlg.SelectedVisualizations);
             }
             SystemInstances.ObjectMgr.SetObject(mo, true, null);
+        }
+    }
+
+    [TypeGuid("{9C4E2A17-5B83-4D60-A1F9-3E7B0D26C5A8}")]
+    public class VisuSelectCommand : BatchOnlyCommand
+    {
+        private static VisualEditor s_editor;
+
+        public override string[] BatchCommand => new[] { "visu", "select" };
+
+        public override string Name => "Select element";
+
+        public override string Description => "Opens the visual editor on a visualisation with an element selected.";
+
+        public override void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 2)
+                throw new ArgumentException("Give the visualisation and the element's name.");
+            IMetaObject mo = Visu.ToModify(arguments[0]);
+            if (!((IVisualObject)mo.Object).VisualElemList.Any(e => string.Equals(e.InstanceName, arguments[1], StringComparison.OrdinalIgnoreCase)))
+                throw new ArgumentException("'" + arguments[0] + "' has no element '" + arguments[1] + "'.");
+            s_editor?.Dispose();
+            s_editor = new VisualEditor(mo.ProjectHandle, mo.ObjectGuid) { SelectedElementName = arguments[1] };
         }
     }
 }

@@ -7,5 +7,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>The names that the declaration declares, as variable expressions.</summary>
         IExpression[] VariableNames { get; }
+
+        /// <summary>The initial value (null when the declaration has none).</summary>
+        IExpression InitializationExpression { get; }
     }
 }

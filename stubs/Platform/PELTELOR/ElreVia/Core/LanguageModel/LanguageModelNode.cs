@@ -47,6 +47,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public IExpression[] VariableNames { get; set; }
 
+        /// <summary>The initial value of a variable declaration (null when it has none).</summary>
+        public IExpression InitializationExpression { get; set; }
+
         public void AddStatement(IStatement statement)
         {
             Statements.Add(statement);
@@ -76,6 +79,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         ILiteralValue IExpression.Literal(IScope scope) => null;
         IDataLocation IExpression.DataLocation(IScope scope) => null;
         IStatement[] ISequenceStatement.Statements => Statements.ToArray();
+        VarFlag IVariableDeclarationListStatement.Flags => Flags ?? VarFlag.None;
+        IStatement[] IVariableDeclarationListStatement.Declarations => Statements.ToArray();
         IExpression IExpressionStatement.Expr => null;
         IExpression IAssignmentExpression.LValue => null;
         IExpression IAssignmentExpression.RValue => null;

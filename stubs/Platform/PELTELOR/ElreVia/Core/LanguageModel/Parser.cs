@@ -52,22 +52,55 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public IExpression ParseExpression() => ParseOperand();
 
+        /// <summary>
+        /// The declarations of the text: a sequence of variable declarations, or, where the text has
+        /// sections (VAR_INPUT ... END_VAR), a sequence of variable lists with their declarations.
+        /// </summary>
         public IStatement ParseVariableDeclarationList()
         {
             _tokens = _scanner.Scan(false);
             _i = 0;
+            LanguageModelNode sequence = new LanguageModelNode(n => n.StatementsText);
+            if (!AtSection())
+            {
+                AddDeclarations(sequence);
+                return sequence;
+            }
+            while (Peek() != null)
+            {
+                if (!AtSection())
+                {
+                    _i++;
+                    continue;
+                }
+                LanguageModelNode list = new LanguageModelNode(n => n.VarListText(false)) { Flags = SectionFlags(Peek().Text.ToUpperInvariant()) };
+                _i++;
+                AddDeclarations(list);
+                if (At("END_VAR"))
+                    _i++;
+                sequence.AddStatement(list);
+            }
+            return sequence;
+        }
+
+        private bool AtSection() => Peek()?.Kind == LexTokenKind.Identifier && s_sections.Any(st => At(st));
+
+        private static readonly string[] s_sections = { "VAR", "VAR_INPUT", "VAR_OUTPUT", "VAR_IN_OUT", "VAR_TEMP", "VAR_GLOBAL" };
+
+        /// <summary>The declarations up to END_VAR, one statement each, into the node.</summary>
+        private void AddDeclarations(LanguageModelNode node)
+        {
             List<Variable> variables = new List<Variable>();
             ReadVariables(variables, VarFlag.Local, "END_VAR", Guid.Empty, -1);
-            LanguageModelNode sequence = new LanguageModelNode(n => n.StatementsText);
-            foreach (IGrouping<IType, Variable> declaration in variables.GroupBy(v => v.Type))
+            foreach (IGrouping<Tuple<IType, IExpression>, Variable> declaration in variables.GroupBy(v => Tuple.Create(v.Type, v.Initial)))
             {
-                sequence.AddStatement(new LanguageModelNode(n => string.Join(", ", declaration.Select(v => v.OrgName)) + " : " + declaration.Key + ";")
+                node.AddStatement(new LanguageModelNode(n => string.Join(", ", declaration.Select(v => v.OrgName)) + " : " + declaration.Key.Item1 + ";")
                 {
-                    DeclaredType = declaration.Key,
+                    DeclaredType = declaration.Key.Item1,
+                    InitializationExpression = declaration.Key.Item2,
                     VariableNames = declaration.Select(v => (IExpression)new VariableExpression(new List<LexToken> { new LexToken { Kind = LexTokenKind.Identifier, Text = v.OrgName } }, 0)).ToArray()
                 });
             }
-            return sequence;
         }
 
         private LexToken Peek(int n = 0) => _i + n < _tokens.Count ? _tokens[_i + n] : null;
