@@ -10,6 +10,9 @@ namespace PELTELOR.ElreVia.VisualElem
     public interface IVisualElem8 : IVisualElem
     {
         IVisualElemList GetSubElements();
+
+        /// <summary>The member of the element's type at the path (a.b.c); made with the value when bCreate and it is not there yet (null otherwise).</summary>
+        IVisualElemMember GetVisualElemMember(string stPath, bool bCreate, string stValue);
     }
 
     /// <summary>An element whose members are found by the CRC id of their description node.</summary>
@@ -55,12 +58,13 @@ namespace PELTELOR.ElreVia.VisualElem
     {
         private readonly System.Collections.Hashtable _events;
 
-        public InputConfiguration(System.Collections.Hashtable events)
+        public InputConfiguration(System.Collections.Hashtable events, IComplexInput[] complexInputs)
         {
             _events = events;
+            ComplexInputs = complexInputs;
         }
 
-        public IComplexInput[] ComplexInputs => new IComplexInput[0];
+        public IComplexInput[] ComplexInputs { get; }
 
         public IInputEvent[] InputEvents => _events.Keys.Cast<string>().OrderBy(k => k).Select(k => (IInputEvent)new InputEvent(k, ((System.Collections.ArrayList)_events[k]).Cast<IInputAction>().ToArray())).ToArray();
 

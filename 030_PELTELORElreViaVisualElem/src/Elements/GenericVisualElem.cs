@@ -47,6 +47,11 @@ namespace PELTELOR.ElreVia.VisualElem
         [StorageVersion("3.3.0.0")]
         private Hashtable _inputEvents = new Hashtable();
 
+        [DefaultSerialization("ToggleInputs")]
+        [DefaultDuplication(DuplicationMethod.Deep)]
+        [StorageVersion("3.3.0.0")]
+        private Hashtable _toggleInputs = new Hashtable();
+
         public GenericVisualElem()
         {
         }
@@ -87,6 +92,9 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>A frame's interface variables and the expressions bound to them.</summary>
         public Hashtable InterfaceAssignments => _assignments;
 
+        /// <summary>The element's toggle inputs: the input's implementation name and the variable that it toggles.</summary>
+        public Hashtable ToggleInputs => _toggleInputs;
+
         /// <summary>A generic element has no type description of the element repository, so no
         /// property nodes and no member values.</summary>
         /// <summary>The element's members (the properties set on it), by their paths, as basic nodes.</summary>
@@ -106,8 +114,8 @@ namespace PELTELOR.ElreVia.VisualElem
 
         public IVisualFrameInfo FrameInformation => IsFrame ? new FrameInformation(this) : null;
 
-        /// <summary>The element's input events (as the visual editor's input configuration names them) with their actions.</summary>
-        public IInputConfiguration InputConfiguration => new InputConfiguration(_inputEvents);
+        /// <summary>The element's input events (as the visual editor's input configuration names them) with their actions, and its toggle inputs.</summary>
+        public IInputConfiguration InputConfiguration => new InputConfiguration(_inputEvents, _toggleInputs.Keys.Cast<string>().Select(st => (IComplexInput)new ToggleInput(st, _toggleInputs[st])).ToArray());
 
         /// <summary>Adds an action to the actions of an input event (OnMouseClick, ...).</summary>
         public void AddInputAction(string stEvent, IInputAction action)
@@ -116,6 +124,24 @@ namespace PELTELOR.ElreVia.VisualElem
                 _inputEvents[stEvent] = new ArrayList();
             ((ArrayList)_inputEvents[stEvent]).Add(action);
         }
+
+        private class ToggleInput : IComplexInput
+        {
+            private readonly object _variable;
+
+            public ToggleInput(string stImplementationName, object variable)
+            {
+                ImplementationName = stImplementationName;
+                _variable = variable;
+            }
+
+            public string ImplementationName { get; }
+
+            public ITypeNodeTree DescriptionTree => new TypeNodeTree(new ElementMemberTypeNode("Variable", _variable, 0));
+        }
+
+        /// <summary>A generic element holds no elements of its own.</summary>
+        public IVisualElemList GetSubElements() => new VisualElemList();
 
         public IVisualElemMember GetVisualElemMember(string stPath)
         {
@@ -150,6 +176,8 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>The members are the element's interface assignments (path to value).</summary>
         public IVisualElemMember GetVisualElemMember(string stPath, bool bCreate, string stValue)
         {
+            if (!_assignments.ContainsKey(stPath) && STATIC_POSITION.ContainsKey(stPath ?? ""))
+                return new PositionMember(this, STATIC_POSITION[stPath]);
             if (!_assignments.ContainsKey(stPath))
             {
                 if (!bCreate)
@@ -157,6 +185,37 @@ namespace PELTELOR.ElreVia.VisualElem
                 _assignments[stPath] = stValue;
             }
             return new Member(this, stPath);
+        }
+
+        /// <summary>The members of the element's static position, which its place holds.</summary>
+        private static readonly Dictionary<string, int> STATIC_POSITION = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "m_StaticPosition.iX", 0 }, { "m_StaticPosition.iY", 1 }, { "m_StaticPosition.iWidth", 2 }, { "m_StaticPosition.iHeight", 3 }
+        };
+
+        private class PositionMember : IVisualElemMember
+        {
+            private readonly GenericVisualElem _elem;
+            private readonly int _nIndex;
+
+            public PositionMember(GenericVisualElem elem, int nIndex)
+            {
+                _elem = elem;
+                _nIndex = nIndex;
+            }
+
+            public long Id => _nIndex;
+
+            public object Value
+            {
+                get { return new[] { _elem._rect.X, _elem._rect.Y, _elem._rect.Width, _elem._rect.Height }[_nIndex]; }
+                set
+                {
+                    int[] rect = { _elem._rect.X, _elem._rect.Y, _elem._rect.Width, _elem._rect.Height };
+                    rect[_nIndex] = Convert.ToInt32(value);
+                    _elem.SetRect(rect[0], rect[1], rect[2], rect[3]);
+                }
+            }
         }
 
         private class Member : IVisualElemMember
@@ -191,6 +250,7 @@ namespace PELTELOR.ElreVia.VisualElem
             copy._inputEvents = new Hashtable();
             foreach (DictionaryEntry e in _inputEvents)
                 copy._inputEvents[e.Key] = new ArrayList(((ArrayList)e.Value).Cast<ICloneable>().Select(a => a.Clone()).ToList());
+            copy._toggleInputs = new Hashtable(_toggleInputs);
             return copy;
         }
     }
