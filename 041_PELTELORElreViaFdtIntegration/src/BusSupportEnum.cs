@@ -1,10 +1,6 @@
-using PELTELOR.Dev.Dtm;
 using PELTELOR.ElreVia.DeviceObject;
 using System.Windows.Forms;
-using PELTELOR.ElreVia.OnlineUI.OnlineFunctions;
 using PELTELOR.ElreVia.DeviceScan;
-using PELTELOR.Dev.Fdt;
-using PELTELOR.Runtime;
 using PELTELOR.ElreVia.FdtCommunicationManager;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Controls;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.OemFrameManager;
 using OEMFDTContainer.Runtime;
 using OEMFDTContainer.Runtime.Xml;
 

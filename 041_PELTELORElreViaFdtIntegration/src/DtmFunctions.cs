@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.Engine;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.FdtIntegration;
 using System.Diagnostics.CodeAnalysis;

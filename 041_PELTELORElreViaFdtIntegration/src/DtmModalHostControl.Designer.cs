@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
-using COMPublic;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceObject;
 using System.Diagnostics.CodeAnalysis;

@@ -6,7 +6,6 @@ using System.Xml;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.FdtIntegration;
 using PELTELOR.ElreVia.Core.Device;
-using PELTELOR.ElreVia.Core.Project;
 
 namespace PELTELOR.ElreVia.FdtIntegration
 {

@@ -12,7 +12,6 @@ using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.FdtCommunicationManager;
 using PELTELOR.ElreVia.Core.Device;
 using PELTELOR.ElreVia.Utilities;
-using PELTELOR.ElreVia.Core.Project;
 
 
 namespace PELTELOR.ElreVia.FdtIntegration

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.IO;
 
-using Fdt.Interfaces;
+using OEMFDTContainer.Runtime;
 
 using PELTELOR.ElreVia.Core; //needed for IEngine
 using PELTELOR.ElreVia.Core.Options; //needed for IOptionKey

@@ -11,7 +11,6 @@ using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.DeviceObject.Update;
 using PELTELOR.ElreVia.ProjectArchive;
 
 namespace PELTELOR.ElreVia.FdtIntegration

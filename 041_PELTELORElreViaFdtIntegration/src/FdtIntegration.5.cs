@@ -12,29 +12,21 @@ namespace PELTELOR.ElreVia.FdtIntegration
   using PELTELOR.ElreVia.Core.Components;
   using PELTELOR.ElreVia.Core.Objects;
   using PELTELOR.ElreVia.Core.Resources;
-  using PELTELOR.ElreVia.Core.Storage;
-  using PELTELOR.ElreVia.Core.Controls;
-  using PELTELOR.ElreVia.Core.Projects;
 
   using PELTELOR.ElreVia.Controls;
   using PELTELOR.ElreVia.Core;
   using PELTELOR.ElreVia.Core.Components;
-  using PELTELOR.ElreVia.Core.Devices;
   using PELTELOR.ElreVia.Core.Objects;
-  using PELTELOR.ElreVia.Core.Projects;
   using PELTELOR.ElreVia.Core.Resources;
   using PELTELOR.ElreVia.Core.Views;
-  using PELTELOR.ElreVia.Core.XmlObjects;
   using PELTELOR.ElreVia.DeviceEditor;
 
   using PELTELOR.ElreVia.FdtCommunicationManager;
   using PELTELOR.ElreVia.FdtOemFrameManager;
   using PELTELOR.ElreVia.DeviceObject;
-  using PELTELOR.ElreVia.FdtIntegration.ErrorTolerantInterfaces;
 
 
   using OEMFDTContainer.Runtime;
-  using OEMFDTContainer.Runtime.CommChannelSupervisorCallbackInterception;
   using OEMFDTContainer.Runtime.Xml;
   using OEMFDTContainer.Runtime.Callbacks;
   using DTMDialog = OEMFDTContainer.Runtime.Callbacks.DTMDialog;

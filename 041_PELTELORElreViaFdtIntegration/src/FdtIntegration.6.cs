@@ -8,14 +8,12 @@ using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Device;
-using PELTELOR.ElreVia.Core.Settings;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.DeviceObject;
 
 using OEMFDTContainer.Runtime;
 using OEMFDTContainer.Runtime.Callbacks;
 using OEMFDTContainer.Runtime.DTMCatalogData;
-using OEMFDTContainer.Runtime.DTMInstanceData;
 using OEMFDTContainer.Runtime.Xml;
 
 namespace PELTELOR.ElreVia.FdtIntegration

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Xml;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.Compression;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.Core.Options;
@@ -19,6 +18,7 @@ using PELTELOR.ElreVia.NavigatorControl;
 using PELTELOR.ElreVia.Controls;
 using OEMFDTContainer;
 using OEMFDTContainer.Runtime;
+using DTMCatalogData = OEMFDTContainer.Runtime.DTMCatalogData;
 using OEMFDTContainer.Runtime.Callbacks;
 
 #pragma warning disable 168

@@ -4,7 +4,6 @@ using OEMFDTContainer.Runtime;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.Object;
 using PELTELOR.ElreVia.NavigatorControl;
 using PELTELOR.ElreVia;
 

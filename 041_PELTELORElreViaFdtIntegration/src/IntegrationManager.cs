@@ -1,10 +1,7 @@
 using System.Windows.Forms;
-using PELTELOR.Dev.Dtm;
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.OnlineUI.OnlineFunctions;
 using PELTELOR.ElreVia.FdtCommunicationManager;
 using PELTELOR.ElreVia.DeviceEditor;
-using PELTELOR.Dev.Fdt;
 using PELTELOR.ElreVia.Controls;
 
 

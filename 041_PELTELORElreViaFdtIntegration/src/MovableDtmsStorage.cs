@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using OEMFDTContainer.Runtime;
 using OEMFDTContainer.Runtime.Xml;
 using System.Windows.Forms;
-using PELTELOR.ElreVia.Core.Zip;
-using PELTELOR.ElreVia.Core.ProjectArchive;
 using PELTELOR.ElreVia.Core;
 
 namespace PELTELOR.ElreVia.FdtIntegration

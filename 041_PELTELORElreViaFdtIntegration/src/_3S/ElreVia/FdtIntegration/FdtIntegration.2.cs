@@ -14,16 +14,15 @@ using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Views;
-using PELTELOR.ElreVia.Core.Extensibility;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.DeviceObjectAPI;
 using PELTELOR.ElreVia.FdtIntegration;
 using PELTELOR.ElreVia.FdtCommunicationManager;
 using PELTELOR.ElreVia.OnlineUI;
 
 using OEMFDTContainer.Runtime;
+using DTMCatalogData = OEMFDTContainer.Runtime.DTMCatalogData;
 using OEMFDTContainer.Runtime.Xml;
 using OEMFDTContainer.Runtime.Callbacks;
 
