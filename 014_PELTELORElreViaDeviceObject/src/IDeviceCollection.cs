@@ -10,5 +10,8 @@ namespace PELTELOR.ElreVia.DeviceObject
     public interface IDeviceCollection : IEnumerable
     {
         int Count { get; }
+
+        /// <summary>The descriptions of the collection whose device info names this vendor.</summary>
+        IDeviceCollection GetDevicesOfVendor(string stVendor);
     }
 }

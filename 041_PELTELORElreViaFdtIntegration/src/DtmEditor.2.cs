@@ -46,13 +46,13 @@ namespace PELTELOR.ElreVia.FdtIntegration
                     case "gateway":
                         if(deviceObject.DeviceIdentification.Type == GatewayDeviceType)
                         {
-                            if(connector.ConnectorRole == ConnectorRole.Slave)
+                            if(connector.ConnectorRole == ConnectorRole.Child)
                             {
                                 _nBusType = connector.ModuleType;
                                 return 100;
                             }
                         }
-                        else if(connector.ConnectorRole == ConnectorRole.Master)
+                        else if(connector.ConnectorRole == ConnectorRole.Parent)
                         {
                             _nBusType = connector.ModuleType;
                             return 100;
@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
                     case "communication":
                         // Communication devices match only on an implicit master connector.
-                        if((!connector.IsExplicit) && (connector.ConnectorRole == ConnectorRole.Master))
+                        if((!connector.IsExplicit) && (connector.ConnectorRole == ConnectorRole.Parent))
                         {
                             _nBusType = connector.ModuleType;
                             return 100;
@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                     case "module":
                     case "device":
                     case "block":
-                        if(connector.ConnectorRole == ConnectorRole.Slave)
+                        if(connector.ConnectorRole == ConnectorRole.Child)
                         {
                             _nBusType = connector.ModuleType;
                             return 100;

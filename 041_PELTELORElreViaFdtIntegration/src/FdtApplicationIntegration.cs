@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                         IParameter5 param = devObj.DeviceParameterSet.AddParameter(FdtConstants.PARAM_ID_PROJECTATTRIBUTES,
                             FdtConstants.PARAM_NAME_PROJECTATTRIBUTES,
                             PELTELOR.ElreVia.DeviceObject.AccessRight.ReadWrite,
-                            PELTELOR.ElreVia.DeviceObject.AccessRight.NoAccess, PELTELOR.ElreVia.DeviceObject.ChannelType.Default, "std:STRING")
+                            PELTELOR.ElreVia.DeviceObject.AccessRight.None, PELTELOR.ElreVia.DeviceObject.ChannelType.None, "std:STRING")
                             as IParameter5;
                         // The parameter is excluded from download when the returned parameter
                         // supports IParameter5.

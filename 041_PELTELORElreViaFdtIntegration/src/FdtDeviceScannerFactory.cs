@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Devices;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.DeviceObject;
@@ -249,7 +250,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             IDeviceRepository _boxList = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
             if (_boxList == null)
                 return;
-            IDeviceCollection alldevices = _boxList.GetAllDevices();
+            IDeviceCollection alldevices = _boxList.GetAllDevices(null);
             int index = 0;
             IDeviceDescription de;
             Version devVersion, deviceVersion;
@@ -308,7 +309,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             IDeviceRepository _boxList = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
             if (_boxList == null)
                 return;
-            IDeviceCollection alldevices = _boxList.GetAllDevices();
+            IDeviceCollection alldevices = _boxList.GetAllDevices(null);
             IDeviceDescription de;
             Version devVersion, deviceVersion;
             ScannerDeviceItem item;

@@ -1119,7 +1119,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             }
             catch { }
 
-            stTempDir = FdtSystemInstance.FdtDirectory + "\\Temp";
+            stTempDir = GetFdtDirectory() + "\\Temp";
             if (!Directory.Exists(stTempDir))
             {
                 try

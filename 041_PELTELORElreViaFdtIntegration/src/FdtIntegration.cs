@@ -387,9 +387,9 @@ namespace PELTELOR.ElreVia.FdtIntegration
             //Collects all plugins that implement the IFdtCreateDevDesc interface.
             //Important note, this method only finds plugins but does not yet create an instance of the plugin. So no plugin codes is run yet.
             Guid[] guids = ComponentManager.Singleton.PlugInCache.GetTypesFast(typeof(IFdtCreateDevDescFactory3).FullName, null);
-            // The key is the bus category, and Hashtable.Add throws on a duplicate key; the catch
+            // The key is the bus category, and Add throws on a duplicate key; the catch
             // below then logs and skips that second factory.
-            Hashtable factories = new Hashtable();
+            Dictionary<Guid, IFdtCreateDevDescFactory3> factories = new Dictionary<Guid, IFdtCreateDevDescFactory3>();
             foreach (Guid guid in guids)
             {
                 try

@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                 {
                     _repo = ComponentManager.Singleton.InstanceFactory.GetSystemInstance(
                             typeof(IDeviceRepository).FullName) as IDeviceRepository;
-                    _allDevices = _repo.GetAllDevices();
+                    _allDevices = _repo.GetAllDevices(null);
                 }
             }
 

@@ -9,5 +9,10 @@ namespace PELTELOR.ElreVia.DeviceRepository
         internal DeviceCollection(IEnumerable<IDeviceDescription> devices) : base(devices)
         {
         }
+
+        public IDeviceCollection GetDevicesOfVendor(string stVendor)
+        {
+            return new DeviceCollection(FindAll(d => d.DeviceInfo != null && d.DeviceInfo.Vendor == stVendor));
+        }
     }
 }

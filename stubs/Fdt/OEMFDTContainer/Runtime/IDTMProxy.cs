@@ -24,7 +24,7 @@ namespace OEMFDTContainer.Runtime
         void GoOffline(bool bForce);
         void UploadParameters();
         void DownloadParameters();
-        void CancelOperation();
+        bool CancelOperation();
         void CloseAllGUIs();
         void ExecuteFunction(string functionID);
         string GetDocumentation(string functionID);

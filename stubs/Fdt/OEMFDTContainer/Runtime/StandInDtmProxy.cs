@@ -112,9 +112,11 @@ namespace OEMFDTContainer.Runtime
             _list.Events.DTMDownloadFinished?.Invoke(this, DTMID, bSuccess);
         }
 
-        public void CancelOperation()
+        /// <summary>Ends a running transfer: the DTM is back in its online or offline state.</summary>
+        public bool CancelOperation()
         {
             SetState(IsOnline ? DTMStateEnum.Online : DTMStateEnum.Offline);
+            return true;
         }
 
         public void CloseAllGUIs()

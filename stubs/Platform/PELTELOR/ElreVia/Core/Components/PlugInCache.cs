@@ -1,6 +1,7 @@
 // Stand-in for the IDE platform: the plug-ins found beside the launcher, by name.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace PELTELOR.ElreVia.Core.Components
 {
@@ -23,12 +24,12 @@ namespace PELTELOR.ElreVia.Core.Components
 
         /// <summary>The type GUIDs of the loaded classes that implement the interface (or derive from the
         /// class) of the full name.</summary>
-        public System.Collections.Generic.IEnumerable<Guid> GetTypesFast(string stInterfaceName, VersionConstraint versionConstraint)
+        public Guid[] GetTypesFast(string stInterfaceName, VersionConstraint versionConstraint)
         {
-            return ComponentManager.Singleton.GetTypeGuids(stInterfaceName);
+            return ComponentManager.Singleton.GetTypeGuids(stInterfaceName).ToArray();
         }
 
-        public System.Collections.Generic.IEnumerable<Guid> GetTypesFast(string stInterfaceName)
+        public Guid[] GetTypesFast(string stInterfaceName)
         {
             return GetTypesFast(stInterfaceName, null);
         }
