@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
     /// members wrap the generic dictionary.
     /// </summary>
     [TypeGuid("{394A3E1B-743F-4F4B-9CD2-1C9DA62BE63A}"), StorageVersion(FdtConstants.Version_3_5_SP7_Patch_0)]
-    public class FdtProjectTopologyProperty2: GenericObject2, IDictionary
+    public class FdtProjectTopologyProperty2: GenericObject2, IDictionary, IObjectProperty
     {
         [DefaultSerialization("ProjectTopologyDictionary"), DefaultDuplication(DuplicationMethod.Copy), 
         StorageVersion(FdtConstants.Version_3_5_SP7_Patch_0)]

@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
    /// </summary>
    [TypeGuid("{C2D9095A-7DAA-45c4-A16D-DE27DB9AED5A}")]
    [StorageVersion("3.4.1.0")]
-   public class ProjectTopologyProperty : GenericObject2, IDictionary
+   public class ProjectTopologyProperty : GenericObject2, IDictionary, IObjectProperty
    {
       [DefaultSerialization("ProjectTopologyDictionary")]
       [StorageVersion("3.4.1.0")]

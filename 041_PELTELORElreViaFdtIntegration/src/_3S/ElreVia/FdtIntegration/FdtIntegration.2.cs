@@ -526,7 +526,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 							writer.Close();
 					}
 					// Runs on success and failure, so no proxy outlives the print request.
-					this.DtmInstanceController.DisposeDtmProxyAndInstance(proxy, objectGuid);
+					DtmInstanceController.DisposeDtmProxyAndInstance(proxy, objectGuid);
 				}
 			}
 		}

@@ -3,5 +3,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     public interface IArchiveVersionInfo
     {
+        /// <summary>The storage version that the archive holds for the object (a System.Version).</summary>
+        object GetTargetVersion(object archivable);
     }
 }
