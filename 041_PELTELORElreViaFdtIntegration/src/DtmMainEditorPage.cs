@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
+using OEMFDTContainer.Runtime;
 
 namespace PELTELOR.ElreVia.FdtIntegration
 {
@@ -39,6 +40,33 @@ namespace PELTELOR.ElreVia.FdtIntegration
             foreach (string stName in DTM_ATTRIBUTES)
                 _listView.Items.Add(new ListViewItem(new[] { stName, device.Attributes[stName] ?? string.Empty }));
         }
+
+        /// <summary>
+        /// Shows the device anew when its DTM reports a changed device type or parameters; called once
+        /// the project is loaded, when the frame project of the DTM exists.
+        /// </summary>
+        internal void SubscribeToDtmListEvents()
+        {
+            if (ConnectorEditorFrame == null || FdtIntegration.Singleton == null)
+                return;
+            string stDtmID = FdtIntegration.Singleton.GetDtmIDFromMetaObject(ConnectorEditorFrame.Editor.ProjectHandle, ConnectorEditorFrame.Editor.ObjectGuid);
+            IFrameProject frameProject = stDtmID != null ? FdtHelper.GetFrameProject(stDtmID) : null;
+            if (frameProject == null)
+                return;
+            _stDtmID = stDtmID;
+            frameProject.DTMs.Events.DTMDeviceTypeInfoChanged -= OnDtmChanged;
+            frameProject.DTMs.Events.DTMDeviceTypeInfoChanged += OnDtmChanged;
+            frameProject.DTMs.Events.DTMParameterChanged -= OnDtmChanged;
+            frameProject.DTMs.Events.DTMParameterChanged += OnDtmChanged;
+        }
+
+        void OnDtmChanged(object sender, string dtmID)
+        {
+            if (dtmID == _stDtmID)
+                Reload();
+        }
+
+        string _stDtmID;
 
         /// <summary>The page changes nothing of the device: the DTM keeps its own data.</summary>
         internal void Save(bool bCommit)
