@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             IDeviceRepository _boxList = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
             if (_boxList == null)
                 return;
-            IDeviceCollection alldevices = _boxList.GetAllDevices();
+            IDeviceCollection alldevices = _boxList.GetAllDevices(null);
             int index = 0;
             IDeviceDescription de;
             Version devVersion, deviceVersion;
@@ -309,7 +309,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             IDeviceRepository _boxList = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
             if (_boxList == null)
                 return;
-            IDeviceCollection alldevices = _boxList.GetAllDevices();
+            IDeviceCollection alldevices = _boxList.GetAllDevices(null);
             IDeviceDescription de;
             Version devVersion, deviceVersion;
             ScannerDeviceItem item;
