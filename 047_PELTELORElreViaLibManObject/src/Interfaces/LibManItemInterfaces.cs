@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.LibManObject
 		long Id { get; }
 
 		/// <summary>The namespace under which the library's declarations are reached.</summary>
-		string Namespace { get; }
+		string Namespace { get; set; }
 
 		/// <summary>Loads the referenced library into the project (throws where it cannot).</summary>
 		void Load();

@@ -48,5 +48,13 @@ namespace PELTELOR.ElreVia.LibManEditor
 		internal static string FolderObjectTitle => Get("FolderObjectTitle");
 		internal static string ColumnValue => Get("ColumnValue");
 		internal static string LibraryObjects => Get("LibraryObjects");
+		internal static string VersionSelectionControlDescription => Get("VersionSelectionControlDescription");
+		internal static string UpdateAction => Get("UpdateAction");
+		internal static string VersionSelection_NoLibrariesFound => Get("VersionSelection_NoLibrariesFound");
+		internal static string VersionSelectionProviderName => Get("VersionSelectionProviderName");
+		internal static string VersionSelection_ColumnLibrary => Get("VersionSelection_ColumnLibrary");
+		internal static string VersionSelection_ColumnCurrent => Get("VersionSelection_ColumnCurrent");
+		internal static string VersionSelection_ColumnNewest => Get("VersionSelection_ColumnNewest");
+		internal static string VersionSelection_ColumnSelected => Get("VersionSelection_ColumnSelected");
 	}
 }

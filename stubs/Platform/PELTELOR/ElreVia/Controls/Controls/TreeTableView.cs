@@ -500,6 +500,16 @@ namespace PELTELOR.ElreVia.Controls.Controls
             control.Focus();
         }
 
+        internal void EndEdit(TreeTableViewNode row, int nColumn, bool bCancel)
+        {
+            if (_editControl == null || _editNode != row || _nEditColumn != nColumn)
+                return;
+            if (bCancel)
+                CancelEdit();
+            else
+                AcceptEdit();
+        }
+
         private void AcceptEdit()
         {
             Control control = _editControl;

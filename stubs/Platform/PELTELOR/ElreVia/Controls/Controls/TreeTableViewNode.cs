@@ -92,5 +92,11 @@ namespace PELTELOR.ElreVia.Controls.Controls
         {
             View.BeginEdit(this, nColumnIndex);
         }
+
+        /// <summary>Closes the editor of the cell in the column, if it is open: accepts its value, or drops it when bCancel.</summary>
+        public void EndEdit(int nColumnIndex, bool bCancel)
+        {
+            View.EndEdit(this, nColumnIndex, bCancel);
+        }
     }
 }

@@ -17,5 +17,28 @@ namespace PELTELOR.ElreVia.Core.Objects
         public virtual void AfterClone()
         {
         }
+
+        public object GetSerializableValue(string stValueName) => FindSerializedField(stValueName)?.GetValue(this);
+
+        public void SetSerializableValue(string stValueName, object value) => FindSerializedField(stValueName)?.SetValue(this, value);
+
+        /// <summary>The field of this object or its bases that the archives store under the name, else null.</summary>
+        private System.Reflection.FieldInfo FindSerializedField(string stValueName)
+        {
+            for (System.Type type = GetType(); type != null; type = type.BaseType)
+            {
+                foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                {
+                    foreach (DefaultSerializationAttribute attribute in field.GetCustomAttributes(typeof(DefaultSerializationAttribute), false))
+                    {
+                        if (attribute.Name == stValueName)
+                        {
+                            return field;
+                        }
+                    }
+                }
+            }
+            return null;
+        }
     }
 }
