@@ -749,9 +749,8 @@ namespace PELTELOR.ElreVia.CFCEditor
         /// <param name="id">Id of the item to be added.</param>
         internal void AddLeftDiffId(long id)
         {
-            // Max throws InvalidOperationException while the map is empty. The map is filled only
-            // by GetVirtualLeftCFCImplementationObject.
-            int nIndex = _dictIdToIndexLeft.Values.Max();
+            // The map is filled by GetVirtualLeftCFCImplementationObject; empty for an empty chart.
+            int nIndex = _dictIdToIndexLeft.Values.DefaultIfEmpty(-1).Max();
             _dictIdToIndexLeft.Add(id, nIndex + 1);
         }
 

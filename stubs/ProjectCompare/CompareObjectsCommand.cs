@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using Form = System.Windows.Forms.Form;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
@@ -58,36 +59,57 @@ namespace PELTELOR.ElreVia.ProjectCompare.Contents.Impl
             if (factory == null)
                 throw new ArgumentException("No compare view compares objects like '" + left.Name + "'.");
             IEmbeddedDiffViewer viewer = factory.Create(nProject, left.ObjectGuid, nProject, right.ObjectGuid, false, false, false, left.Name, right.Name);
-            viewer.UpdateContents(false);
-            if (arguments.Length == 4 && arguments[3] == "all" && viewer is IEmbeddedDiffViewer2 viewer2)
-                viewer2.SetAllAcceptStates(AcceptState.Accepted);
-            else if (arguments.Length > 2)
+            // The view in a window, a pane of it focused, as the user clicks into it: a view (the
+            // CFC chart's) steps through the differences of the pane that has the focus.
+            using (Form form = new Form { ShowInTaskbar = false })
             {
-                HashSet<int> wanted = new HashSet<int>(arguments.Skip(3).Where(a => a != "all").Select(int.Parse));
-                // One step a difference: a view whose selection starts at the top again after an
-                // accept (the CFC chart's) would otherwise step on for ever.
-                int nDiffs = viewer.AdditionsCount + viewer.DeletionsCount + viewer.ChangesCount;
-                for (int n = 1; n <= nDiffs && viewer.CanNextDiff; n++)
+                form.Controls.Add(viewer.EmbeddedControl);
+                form.Show();
+                viewer.Panes.Last().Focus();
+                viewer.UpdateContents(false);
+                if (arguments.Length == 4 && arguments[3] == "all" && viewer is IEmbeddedDiffViewer2 viewer2)
+                    viewer2.SetAllAcceptStates(AcceptState.Accepted);
+                else if (arguments.Length > 2)
+                    Accept(viewer, arguments.Contains("all") ? null : new SortedSet<int>(arguments.Skip(3).Select(int.Parse)));
+                Print(viewer.LeftLabel + " | " + viewer.RightLabel);
+                if (viewer is GenericDiffViewer generic)
+                    foreach (string stLine in generic.Lines)
+                        Print(stLine);
+                Print(string.Format("{0} only left, {1} only right, {2} changed.", viewer.AdditionsCount, viewer.DeletionsCount, viewer.ChangesCount));
+                bool bDirty = viewer.IsDirty();
+                viewer.Finish(bDirty);
+                if (bDirty)
+                    Print("Merged into '" + left.Name + "'.");
+            }
+        }
+
+        /// <summary>
+        /// Steps to each wanted difference (all with null) with the view's "next difference" and
+        /// takes it over. A view that lost its selection with the accept (the CFC chart's starts
+        /// at the top again) is stepped back to its first difference and on from there.
+        /// </summary>
+        private static void Accept(IEmbeddedDiffViewer viewer, SortedSet<int> wanted)
+        {
+            int nAt = 0;
+            while ((wanted == null || wanted.Any(n => n > nAt)) && viewer.CanNextDiff)
+            {
+                viewer.NextDiff();
+                nAt++;
+                if (wanted != null && !wanted.Contains(nAt))
+                    continue;
+                if (viewer.CanAcceptBlock)
+                    viewer.AcceptBlock();
+                else if (viewer.CanAcceptSingle)
+                    viewer.AcceptSingle();
+                if (viewer is IEmbeddedDiffViewer2 viewer2 && viewer2.CurrentDiffState.GetValueOrDefault() == DiffState.Same)
                 {
-                    viewer.NextDiff();
-                    if (arguments.Contains("all") || wanted.Contains(n))
-                    {
-                        if (viewer.CanAcceptBlock)
-                            viewer.AcceptBlock();
-                        else if (viewer.CanAcceptSingle)
-                            viewer.AcceptSingle();
-                    }
+                    while (viewer.CanPreviousDiff)
+                        viewer.PreviousDiff();
+                    int nFirst = viewer2.CurrentDiffState.GetValueOrDefault() == DiffState.Same ? 0 : 1;
+                    for (; nFirst < nAt && viewer.CanNextDiff; nFirst++)
+                        viewer.NextDiff();
                 }
             }
-            Print(viewer.LeftLabel + " | " + viewer.RightLabel);
-            if (viewer is GenericDiffViewer generic)
-                foreach (string stLine in generic.Lines)
-                    Print(stLine);
-            Print(string.Format("{0} only left, {1} only right, {2} changed.", viewer.AdditionsCount, viewer.DeletionsCount, viewer.ChangesCount));
-            bool bDirty = viewer.IsDirty();
-            viewer.Finish(bDirty);
-            if (bDirty)
-                Print("Merged into '" + left.Name + "'.");
         }
 
         private static void Print(string stText)

@@ -136,14 +136,42 @@ namespace ElreVia.Tests.CFC
         [Fact]
         public void TheCompareViewCountsAndTakesOverTheDifferencesOfTwoCharts()
         {
-            Ide.Start();
-            string stLeft = AddChart("nA>nOut", "nB>nCopy"), stRight = AddChart("nA>nOut");
-            // The declarations differ in the POU's name; the output nCopy and its input nB are only on the left.
-            Assert.EndsWith("2 only left, 0 only right, 1 changed.", Printed("compare " + stLeft + " " + stRight));
-            Assert.Contains("Merged into", Printed("compare " + stLeft + " " + stRight + " accept all"));
-            Assert.Contains("FUNCTION_BLOCK " + stRight, Ide.Text(stLeft, 0));
-            Assert.Equal(new[] { "nA", "nOut" }, Chart(stLeft).Items.OfType<ICFCElement>().Select(e => ((ICFCText)e.Texts[0]).Text).OrderBy(t => t));
-            Assert.Single(Chart(stLeft).Items.OfType<ICFCConnection>());
+            // The compare view is shown in a window of the frame's program, as the platform shows it.
+            Ide.Start(true);
+            try
+            {
+                string stLeft = AddChart("nA>nOut", "nB>nCopy"), stRight = AddChart("nA>nOut");
+                // The declarations differ in the POU's name; the output nCopy and its input nB are only on the left.
+                Assert.EndsWith("2 only left, 0 only right, 1 changed.", Printed("compare " + stLeft + " " + stRight));
+                Assert.Contains("Merged into", Printed("compare " + stLeft + " " + stRight + " accept all"));
+                Assert.Contains("FUNCTION_BLOCK " + stRight, Ide.Text(stLeft, 0));
+                Assert.Equal(new[] { "nA", "nOut" }, Chart(stLeft).Items.OfType<ICFCElement>().Select(e => ((ICFCText)e.Texts[0]).Text).OrderBy(t => t));
+                Assert.Single(Chart(stLeft).Items.OfType<ICFCConnection>());
+            }
+            finally
+            {
+                Ide.CloseWindow();
+            }
+        }
+
+        [Fact]
+        public void AcceptingOneDifferenceTakesOverThatChartItemAlone()
+        {
+            Ide.Start(true);
+            try
+            {
+                string stLeft = NewCfcPou(impl => { }), stRight = NewCfcPou(impl => { Simple(impl, INPUT, "nB"); Simple(impl, OUTPUT, "nCopy"); });
+                // The declarations (the POU's name) are difference 1, the chart's items 2 and 3.
+                Assert.EndsWith("0 only left, 2 only right, 1 changed.", Printed("compare " + stLeft + " " + stRight));
+                Assert.Contains("Merged into", Printed("compare " + stLeft + " " + stRight + " accept 2"));
+                Assert.EndsWith("0 only left, 1 only right, 1 changed.", Printed("compare " + stLeft + " " + stRight));
+                Assert.Single(Chart(stLeft).Items.OfType<ICFCElement>());
+                Assert.DoesNotContain(stRight, Ide.Text(stLeft, 0));
+            }
+            finally
+            {
+                Ide.CloseWindow();
+            }
         }
 
         private static IEnumerable<WatchBox> WatchBoxes(CFCEditor editor)
