@@ -12,6 +12,7 @@ using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Views;
 
 namespace PELTELOR.ElreVia.ProjectCompare.Contents.Impl
 {
@@ -60,7 +61,9 @@ namespace PELTELOR.ElreVia.ProjectCompare.Contents.Impl
                 throw new ArgumentException("No compare view compares objects like '" + left.Name + "'.");
             IEmbeddedDiffViewer viewer = factory.Create(nProject, left.ObjectGuid, nProject, right.ObjectGuid, false, false, false, left.Name, right.Name);
             // The view in a window, a pane of it focused, as the user clicks into it: a view (the
-            // CFC chart's) steps through the differences of the pane that has the focus.
+            // CFC chart's) steps through the differences of the pane that has the focus. Its
+            // editors look at the main window, which console mode lacks: one stands hidden meanwhile.
+            using (Frame frame = SystemInstances.Engine.Frame == null ? new Frame() : null)
             using (Form form = new Form { ShowInTaskbar = false })
             {
                 form.Controls.Add(viewer.EmbeddedControl);
