@@ -22,10 +22,12 @@ namespace PELTELOR.ElreVia.ObjectManagerUtilities
 
         private static bool IsBelow(IObjectManager om, int nProjectHandle, IMetaObjectStub stub, Guid parentGuid)
         {
+            if (parentGuid == Guid.Empty)
+                return true;
             for (Guid guid = stub.ParentObjectGuid; guid != Guid.Empty; guid = om.GetMetaObjectStub(nProjectHandle, guid).ParentObjectGuid)
                 if (guid == parentGuid)
                     return true;
-            return parentGuid == Guid.Empty;
+            return false;
         }
 
         public IMetaObjectStub FindOwningObject(int nProjectHandle, Guid objectGuid, Type ownerType)

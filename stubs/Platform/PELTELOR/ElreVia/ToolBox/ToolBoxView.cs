@@ -15,10 +15,22 @@ namespace PELTELOR.ElreVia.ToolBox
             Text = "ToolBox";
             DisplayMember = "Name";
             Fill();
-            IFrame18 frame = Core.SystemInstances.Engine.Frame as IFrame18;
-            if (frame != null)
-                frame.ActiveViewChanged += (s, e) => Fill();
+            _frame = Core.SystemInstances.Engine.Frame as IFrame18;
+            if (_frame != null)
+                _frame.ActiveViewChanged += OnActiveViewChanged;
             VisibleChanged += (s, e) => Fill();
+        }
+
+        private readonly IFrame18 _frame;
+
+        private void OnActiveViewChanged(object sender, System.EventArgs e) => Fill();
+
+        /// <summary>The frame outlives the toolbox: it stops telling it of the active view.</summary>
+        protected override void Dispose(bool bDisposing)
+        {
+            if (bDisposing && _frame != null)
+                _frame.ActiveViewChanged -= OnActiveViewChanged;
+            base.Dispose(bDisposing);
         }
 
         public IToolBoxItem SelectedItem

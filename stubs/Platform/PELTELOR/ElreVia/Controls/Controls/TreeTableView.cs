@@ -79,8 +79,9 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>After the user changed the width of a column.</summary>
         public new event EventHandler ColumnWidthChanged;
 
-        /// <summary>Per column, a renderer that draws its cells itself (icons and marks), else null.</summary>
-        private ITreeTableViewRenderer[] _drawCell;
+        /// <summary>The column's renderer if it draws its cells itself (icons and marks), else null.</summary>
+        private ITreeTableViewRenderer DrawingRenderer(int nColumn) =>
+            _model == null || nColumn >= _model.Columns.Count || _model.Columns[nColumn].Renderer is LabelTreeTableViewRenderer ? null : _model.Columns[nColumn].Renderer as ITreeTableViewRenderer;
 
         protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e) => e.DrawDefault = true;
 
@@ -91,7 +92,8 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>A cell of a renderer that draws itself: the row's indent and "+"/"-" first, then the renderer in the rest of the cell.</summary>
         protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
         {
-            if (e.ItemIndex < 0 || e.ItemIndex >= _rows.Count || e.ColumnIndex >= _drawCell.Length || _drawCell[e.ColumnIndex] == null)
+            ITreeTableViewRenderer renderer = DrawingRenderer(e.ColumnIndex);
+            if (e.ItemIndex < 0 || e.ItemIndex >= _rows.Count || renderer == null)
             {
                 e.DrawDefault = true;
                 return;
@@ -106,7 +108,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
                 nOffset = TextRenderer.MeasureText(e.Graphics, stPrefix.Length == 0 ? " " : stPrefix, Font).Width;
             }
             e.Graphics.TranslateTransform(nOffset, 0);
-            _drawCell[e.ColumnIndex].DrawCell(row, e.ColumnIndex, e.Graphics);
+            renderer.DrawCell(row, e.ColumnIndex, e.Graphics);
             e.Graphics.ResetTransform();
         }
 
@@ -133,8 +135,6 @@ namespace PELTELOR.ElreVia.Controls.Controls
                         Columns.Add(column.Text, 120, column.Alignment);
                     _model.Changed += OnModelChanged;
                 }
-                _drawCell = _model?.Columns.Select(c => c.Renderer is LabelTreeTableViewRenderer ? null : c.Renderer as ITreeTableViewRenderer).ToArray();
-                OwnerDraw = _drawCell != null && _drawCell.Any(m => m != null);
                 Refill();
             }
         }
@@ -280,6 +280,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
             if (IsDisposed || Disposing)
                 return;
             CancelEdit();
+            OwnerDraw = _model != null && Enumerable.Range(0, _model.Columns.Count).Any(i => DrawingRenderer(i) != null);
             _bChangedWhileUpdating = false;
             HashSet<ITreeTableNode> selected = new HashSet<ITreeTableNode>(SelectedNodes.Select(n => n.ModelNode));
             base.BeginUpdate();
@@ -356,10 +357,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>The cell's text as the column's renderer gives it (a renderer that draws its cells itself: its GetStringRepresentation).</summary>
         private string CellText(TreeTableViewNode row, object value, int nColumn)
         {
-            object renderer = _model.Columns[nColumn].Renderer;
-            if (renderer is LabelTreeTableViewRenderer label)
-                return label.GetText(value);
-            return renderer is ITreeTableViewRenderer own ? own.GetStringRepresentation(row, nColumn) ?? string.Empty : value?.ToString() ?? string.Empty;
+            return _model.Columns[nColumn].Renderer is ITreeTableViewRenderer renderer ? renderer.GetStringRepresentation(row, nColumn) ?? string.Empty : value?.ToString() ?? string.Empty;
         }
 
         private int ImageIndex(Image image)

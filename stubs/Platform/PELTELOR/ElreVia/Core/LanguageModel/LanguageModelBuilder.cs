@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public IExpressionStatement CreateExpressionStatement(IExpression expression) => new LanguageModelNode(expression + ";");
 
         public IExpression CreateConversionExpression(IExprementPosition position, TypeClass from, TypeClass to, IExpression expression) =>
-            new LanguageModelNode(from.ToString().ToUpperInvariant() + "_TO_" + to.ToString().ToUpperInvariant() + "(" + expression + ")");
+            new LanguageModelNode(from.IecName() + "_TO_" + to.IecName() + "(" + expression + ")");
 
         public IAssignmentExpression CreateAssignmentExpression(IExprementPosition position, IExpression left, IExpression right, Operator op) =>
             new LanguageModelNode(left + " := " + right);
