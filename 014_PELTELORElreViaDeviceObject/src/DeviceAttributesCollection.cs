@@ -4,10 +4,11 @@ using System.Collections.Generic;
 
 namespace PELTELOR.ElreVia.DeviceObject
 {
-    /// <summary>The attributes of a device by name; an attribute that it lacks reads null.</summary>
+    /// <summary>The attributes of a device by name, in any case (the description's dictionary keeps its
+    /// names in lower case); an attribute that it lacks reads null.</summary>
     internal class DeviceAttributesCollection : IDeviceAttributesCollection
     {
-        private readonly Dictionary<string, string> _attributes = new Dictionary<string, string>();
+        private readonly Dictionary<string, string> _attributes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         public string this[string stAttributeName]
         {

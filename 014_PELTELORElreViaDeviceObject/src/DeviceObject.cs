@@ -129,6 +129,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             foreach (Connector connector in _connectors)
                 copy.AddConnector(connector.CopyTo(copy));
             copy.DriverInfo = ((DriverInfo)DriverInfo).Copy();
+            ((DriverInfo)copy.DriverInfo).Device = copy;
             copy.CommunicationSettings = ((CommunicationSettings)CommunicationSettings).Copy();
             return copy;
         }
