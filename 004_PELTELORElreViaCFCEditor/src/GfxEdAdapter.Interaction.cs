@@ -321,8 +321,10 @@ namespace PELTELOR.ElreVia.CFCEditor
 		{
 			if (_bRefreshColors)
 			{
-				// Cleared first: the refill repaints the control, which comes here again.
+				// Cleared first: the refill repaints the control, which comes here again. The scroll
+				// that asked for it is served, so the timer asks no more until the next one.
 				_bRefreshColors = false;
+				_scrollTime = null;
 				RefillConnectionColorTable(null, true);
 			}
 			ICFCConnectionPathTable3 table = Host.RoutingImplementationObject != null ? Host.RoutingImplementationObject.RoutingPaths as ICFCConnectionPathTable3 : null;
