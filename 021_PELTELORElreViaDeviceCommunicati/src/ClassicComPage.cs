@@ -39,7 +39,11 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
             Button setActivePath = new Button { Text = "Set active path", AutoSize = true };
             setActivePath.Click += (s, e) => SetActivePath();
             Button configureGateway = new Button { Text = "Gateway configuration...", AutoSize = true };
-            configureGateway.Click += (s, e) => ConfigureGateway().ShowDialog(this);
+            configureGateway.Click += (s, e) =>
+            {
+                using (Form form = ConfigureGateway())
+                    form.ShowDialog(this);
+            };
             buttons.Controls.Add(scan);
             buttons.Controls.Add(setActivePath);
             buttons.Controls.Add(configureGateway);

@@ -31,8 +31,6 @@ namespace PELTELOR.ELREVIA.WebBrowserIntegration
 
         public bool IsDisposed => Control.IsDisposed;
 
-        public void Back() => ((ChromiumWebBrowser)_wrappedObject).Back();
-
         public CefSharp.IBrowser GetBrowser() => ((ChromiumWebBrowser)_wrappedObject).GetBrowser();
     }
 }
