@@ -53,7 +53,7 @@ namespace ElreVia.Tests.DeviceCommunication
             _controller.Kill();
         }
 
-        private static T Field<T>(object o, string stName) => (T)o.GetType().GetField(stName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        private static T Field<T>(object o, string stName) => Licensing.LicensingTests.Field<T>(o, stName);
 
         /// <summary>Opens the device's editor in the window, on the page of that type.</summary>
         private static GenericDeviceEditor ShowPage<TPage>(string stDevice)

@@ -58,7 +58,7 @@ namespace ElreVia.Tests.DeviceCommunication
             File.Delete(_stConfig);
         }
 
-        private static T Field<T>(object owner, string stName) => (T)owner.GetType().GetField(stName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        private static T Field<T>(object owner, string stName) => Licensing.LicensingTests.Field<T>(owner, stName);
 
         /// <summary>Opens the gateway configuration as the page's button does, shown (not modal).</summary>
         private RouterPage Open()

@@ -25,8 +25,6 @@ namespace ElreVia.Tests.LibraryManager
 			return ((ILibManObject)SystemInstances.ObjectMgr.GetObjectToRead(nHandle, libMan).Object).GetAllLibraries(false).Select(l => l.Name).OrderBy(n => n).ToArray();
 		}
 
-		private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
 		private static void Run(string stApp, DialogResult result, Action<VersionSelectionDialog> check)
 		{
 			Host.PrimaryProject();
@@ -47,7 +45,7 @@ namespace ElreVia.Tests.LibraryManager
 		{
 			Run("VersionApp", DialogResult.OK, dialog =>
 			{
-				TreeTableView tree = All(dialog).OfType<TreeTableView>().Single();
+				TreeTableView tree = DeviceEditors.DeviceEditorPages.All<TreeTableView>(dialog).Single();
 				string[] rows = tree.Items.Cast<ListViewItem>().Select(i => string.Join(" | ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text.Trim())).Trim()).ToArray();
 				Assert.Contains("Standard, 3.5.1.0 (System) | 3.5.1.0 | 3.5.2.0 |", rows);
 				Assert.DoesNotContain(rows, r => r.StartsWith("Util"));
