@@ -14,6 +14,8 @@ namespace PELTELOR.ElreVia.LibManObject
 		internal static string CopyingObjectStubsUnit => Get("CopyingObjectStubsUnit");
 		internal static string CouldNotOpenLibrary => Get("CouldNotOpenLibrary");
 		internal static string CreatingDocumentation => Get("CreatingDocumentation");
+		internal static string ReadingLibraries => Get("ReadingLibraries");
+		internal static string LibrariesFound => Get("LibrariesFound");
 		internal static string DocumentationNoTitle => Get("DocumentationNoTitle");
 		internal static string Error_NoValidX509User => Get("Error_NoValidX509User");
 		internal static string LibManObjectMessageCategory => Get("LibManObjectMessageCategory");

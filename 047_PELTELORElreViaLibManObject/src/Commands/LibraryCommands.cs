@@ -386,4 +386,30 @@ namespace PELTELOR.ElreVia.LibManObject
 			}
 		}
 	}
+
+	/// <summary>"library find TEXT [matchcase] [comments]": the objects and variables of the installed libraries whose name (with "comments" also whose comment) holds the text, as the find-library dialog of the editor (082) lists them.</summary>
+	[TypeGuid("{D8FB223B-6989-418B-84A8-9EC8CA59E6AD}")]
+	public class LibraryFindCommand : LibraryCommandBase
+	{
+		public override string[] BatchCommand => new[] { "library", "find" };
+
+		public override string Name => "Find library";
+
+		public override string Description => "Finds the libraries that hold an element of that name.";
+
+		public override void ExecuteBatch(string[] arguments)
+		{
+			CheckArguments(arguments, 1, 3, BatchCommand);
+			ILibraryBrowserNode[] nodes = APEnvironment.ManagedLibraryMgr.GetLibraryBrowser(null)
+				.Find(arguments[0], arguments.Contains("matchcase"), arguments.Contains("comments"), null);
+			IGrouping<string, ILibraryBrowserNode>[] libraries = nodes.GroupBy(n => n.Library).ToArray();
+			foreach (IGrouping<string, ILibraryBrowserNode> library in libraries)
+			{
+				Print(library.Key);
+				foreach (ILibraryBrowserNode node in library)
+					Print("  " + (node.Parent != null ? node.Parent.Name + "." : string.Empty) + node.Name + (node.Comment.Length > 0 ? " // " + node.Comment : string.Empty));
+			}
+			Print(string.Format(Strings.LibrariesFound, libraries.Length, nodes.Length));
+		}
+	}
 }

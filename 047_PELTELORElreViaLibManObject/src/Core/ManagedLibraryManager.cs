@@ -52,6 +52,8 @@ namespace PELTELOR.ElreVia.LibManObject
 
 		public ILibraryDocumentationProvider DocumentationProvider => Underlying.DocumentationProvider;
 
+		public ILibraryBrowser GetLibraryBrowser(PELTELOR.ElreVia.Core.IProgressCallback callback) => Underlying.GetLibraryBrowser(callback);
+
 		public IRepositoryList AllRepositoriesIncludingDisabled => Underlying.AllRepositoriesIncludingDisabled;
 
 		public event EventHandler<GlobalManagedLibraryEventArgs> Installed

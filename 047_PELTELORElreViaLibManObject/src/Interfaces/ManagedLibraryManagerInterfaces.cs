@@ -63,6 +63,8 @@ namespace PELTELOR.ElreVia.LibManObject
 
 	public interface IManagedLibraryManager6 : IManagedLibraryManager5
 	{
+		/// <summary>The installed libraries with their objects, for the full-text search; the callback (may be null) sees them read.</summary>
+		ILibraryBrowser GetLibraryBrowser(PELTELOR.ElreVia.Core.IProgressCallback callback);
 	}
 
 	public interface IManagedLibraryManager7 : IManagedLibraryManager6

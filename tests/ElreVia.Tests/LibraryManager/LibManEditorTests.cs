@@ -319,5 +319,53 @@ namespace ElreVia.Tests.LibraryManager
 				Host.Batch("library uninstall \"Valves, 1.0.0.0 (AC)\"");
 			}
 		}
+
+		[Fact]
+		public void FindLibraryListsTheLibrariesThatHoldTheNameOrCommentAndAddsTheOneChosen()
+		{
+			IProject project = Host.PrimaryProject();
+			string dir = StandAlone.Tool.TempFolder();
+			Host.Batch("library install " + TextEditing.InternalTestCommandsTests.Library(dir, "Drives",
+				"FB_Drive", new POUObject("FUNCTION_BLOCK FB_Drive\nVAR_INPUT speed : INT; // rpm of the motor\nEND_VAR", "")));
+			Host.Batch("library install " + TextEditing.InternalTestCommandsTests.Library(dir, "Motors",
+				"FB_Motor", new POUObject("FUNCTION_BLOCK FB_Motor\nVAR_INPUT Rpm : INT; END_VAR", "")));
+			Host.Batch("object add Application FindApp");
+			Guid app = ObjectPaths.Find("FindApp");
+			try
+			{
+				Host.Batch("library add \"Standard, 3.5.1.0 (System)\" FindApp");
+				IEditorView view = EditorViews.Open(project.Handle, LibManOf(project.Handle, app));
+				using (Form form = new Form())
+				{
+					form.Controls.Add(view.Control);
+					form.Show();
+					string[] found = null, foundWithComments = null;
+					Click(view.Control, "Find library...", dialog =>
+					{
+						Control Named(string stName) => dialog.Controls.Find(stName, true).Single();
+						TreeTableView results = (TreeTableView)Named("_resultView");
+						Named("_findWhatComboBox").Text = "rpm";
+						((CheckBox)Named("_matchCaseCheckBox")).Checked = false;
+						((CheckBox)Named("_includeCommentsCheckBox")).Checked = true;
+						((Button)Named("_findButton")).PerformClick();
+						foundWithComments = Rows(results).Append(Named("_resultLabel").Text).ToArray();
+						((CheckBox)Named("_includeCommentsCheckBox")).Checked = false;
+						((Button)Named("_findButton")).PerformClick();
+						found = Rows(results).Append(Named("_resultLabel").Text).ToArray();
+					});
+					Assert.Equal(new[] { "- Drives, 1.0.0.0 (AC)", "speed [FB_Drive]", "- Motors, 1.0.0.0 (AC)", "Rpm [FB_Motor]", "2 libraries, 2 elements found." }, foundWithComments);
+					Assert.Equal(new[] { "- Motors, 1.0.0.0 (AC)", "Rpm [FB_Motor]", "1 libraries, 1 elements found." }, found);
+					// OK adds the library of the selected result.
+					ILibManObject lmo = (ILibManObject)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, LibManOf(project.Handle, app)).Object;
+					Assert.Equal(new[] { "Motors, 1.0.0.0 (AC)", "Standard, 3.5.1.0 (System)" }, lmo.GetAllLibraries(false).Select(i => i.Name).OrderBy(n => n).ToArray());
+				}
+			}
+			finally
+			{
+				SystemInstances.ObjectMgr.RemoveObject(project.Handle, app);
+				Host.Batch("library uninstall \"Drives, 1.0.0.0 (AC)\"");
+				Host.Batch("library uninstall \"Motors, 1.0.0.0 (AC)\"");
+			}
+		}
 	}
 }

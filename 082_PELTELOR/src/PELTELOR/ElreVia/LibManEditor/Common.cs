@@ -148,6 +148,8 @@ namespace PELTELOR.ElreVia.LibManEditor
 			}
 		}
 
+		public static IManagedLibraryManager15 ManagedLibraryMgr => APEnvironment.ManagedLibraryMgr;
+
 		private static readonly Guid GUID_DOCUMENTATIONPROPERTY = new Guid("{613C3058-08E8-47fc-A572-4B88D0C9FFC8}");
 
 		public static IDocumentationProperty GetDocumentationProperty(int nProjectHandle, Guid objectGuid, out string stObjectName, out bool bIsFolder)

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Properties;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.LibManObject;

@@ -24,6 +24,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 		public LibManControl()
 		{
 			AddButton(Strings.AddLibrary, (s, e) => AddLibrary());
+			AddButton(Strings.FindLibrary, (s, e) => FindLibrary());
 			AddButton(Strings.AddPlaceholder, (s, e) => AddPlaceholder());
 			AddButton(Strings.DeleteLibrary, (s, e) => DeleteSelected());
 			AddButton(Strings.Properties, (s, e) => EditProperties());
@@ -197,6 +198,16 @@ namespace PELTELOR.ElreVia.LibManEditor
 			{
 				if (dialog.ShowDialog(this) == DialogResult.OK && dialog.Choice != null)
 					Run(() => APEnvironment.LibraryLoader.LoadLibrary(dialog.Choice, ProjectHandle, ApplicationGuid, false));
+			}
+		}
+
+		/// <summary>"Find library": the library chosen among those that hold an element of the name searched for.</summary>
+		private void FindLibrary()
+		{
+			using (FindLibraryDialog dialog = new FindLibraryDialog())
+			{
+				if (dialog.ShowDialog(this) == DialogResult.OK && dialog.SelectedLibrary != null)
+					Run(() => APEnvironment.LibraryLoader.LoadLibrary(dialog.SelectedLibrary, ProjectHandle, ApplicationGuid, false));
 			}
 		}
 

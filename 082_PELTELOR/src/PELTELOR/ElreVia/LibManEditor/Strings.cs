@@ -56,5 +56,9 @@ namespace PELTELOR.ElreVia.LibManEditor
 		internal static string VersionSelection_ColumnCurrent => Get("VersionSelection_ColumnCurrent");
 		internal static string VersionSelection_ColumnNewest => Get("VersionSelection_ColumnNewest");
 		internal static string VersionSelection_ColumnSelected => Get("VersionSelection_ColumnSelected");
+		internal static string FindLibrary => Get("FindLibrary");
+		internal static string FindLibraryResult => Get("FindLibraryResult");
+		internal static string LibraryDetailsRepository => Get("LibraryDetailsRepository");
+		internal static string LibraryDetailsDependency => Get("LibraryDetailsDependency");
 	}
 }

@@ -8,5 +8,6 @@ namespace PELTELOR.ElreVia.Controls.Controls
         All,
         EntireCell,
         Largest,
+        Cell,
     }
 }

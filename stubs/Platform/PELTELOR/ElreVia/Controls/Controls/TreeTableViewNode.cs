@@ -39,6 +39,9 @@ namespace PELTELOR.ElreVia.Controls.Controls
             set { View.SetExpanded(this, value); }
         }
 
+        /// <summary>The row of the parent node; null at the top.</summary>
+        public TreeTableViewNode Parent => ModelNode.Parent == null ? null : View.GetViewNode(ModelNode.Parent);
+
         public TreeTableViewNode NextNode => View.GetNeighbour(this, 1);
 
         public TreeTableViewNode PrevNode => View.GetNeighbour(this, -1);

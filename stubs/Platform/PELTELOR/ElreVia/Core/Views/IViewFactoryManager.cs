@@ -7,5 +7,10 @@ namespace PELTELOR.ElreVia.Core.Views
     {
         /// <summary>The editor view factory that opens objects of the type (with the embedded object types).</summary>
         Guid GetDefaultEditorViewFactory(Type objectType, Type[] embeddedObjectTypes);
+
+        /// <summary>The editor view factories (their type Guids) that accept the object type.</summary>
+        Guid[] GetEditorViewFactories(Type objectType, Type[] embeddedObjectTypes);
+
+        IEditorViewFactory GetEditorViewFactory(Guid factoryGuid);
     }
 }
