@@ -9,7 +9,9 @@ using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.Core.Security;
+using PELTELOR.ElreVia.LibManEditor;
 using PELTELOR.ElreVia.LibManObject;
+using PELTELOR.ElreVia.ProjectCompare;
 using PELTELOR.ElreVia.POUObject;
 using PELTELOR.ElreVia.SecurityManager;
 using Xunit;
@@ -365,6 +367,60 @@ namespace ElreVia.Tests.LibraryManager
 				SystemInstances.ObjectMgr.RemoveObject(project.Handle, app);
 				Host.Batch("library uninstall \"Drives, 1.0.0.0 (AC)\"");
 				Host.Batch("library uninstall \"Motors, 1.0.0.0 (AC)\"");
+			}
+		}
+
+		[Fact]
+		public void TheCompareOfTwoLibraryManagersCountsTheDifferencesAndShowsThePropertiesOfAChangedReference()
+		{
+			IProject project = Host.PrimaryProject();
+			Host.Batch("object add Application DiffLeft");
+			Host.Batch("object add Application DiffRight");
+			Guid left = ObjectPaths.Find("DiffLeft"), right = ObjectPaths.Find("DiffRight");
+			try
+			{
+				Host.Batch("library add \"Standard, 3.5.1.0 (System)\" DiffLeft");
+				Host.Batch("library add \"Util, 1.0.0.0 (System)\" DiffLeft");
+				Host.Batch("library add \"Standard, 3.5.1.0 (System)\" DiffRight");
+				IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(project.Handle, LibManOf(project.Handle, right));
+				AbstractLibManItem standard = (AbstractLibManItem)((ILibManObject)mo.Object).GetAllLibraries(false).Single();
+				standard.Namespace = "Std";
+				((IExtendedLibManItemAttributes5)standard).Optional = true;
+				standard.SetParameterValue("MaxValves", "12");
+				SystemInstances.ObjectMgr.SetObject(mo, true, null);
+				int nBefore = SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.ScriptMessageCategory.Instance).Length;
+				Host.Batch("compare \"DiffLeft/Library Manager\" \"DiffRight/Library Manager\"");
+				Assert.Equal("1 only left, 0 only right, 1 changed.", SystemInstances.MessageStorage.GetMessages(PELTELOR.ElreVia.Core.Messages.ScriptMessageCategory.Instance).Last().Text);
+
+				// In the compare view, the changed reference's properties side by side.
+				IEmbeddedDiffViewer viewer = new LibManDiffViewerFactory().Create(project.Handle, LibManOf(project.Handle, left), project.Handle, LibManOf(project.Handle, right), false, false, false, "DiffLeft", "DiffRight");
+				using (Form form = new Form())
+				using (Timer timer = new Timer { Interval = 50 })
+				{
+					form.Controls.Add(viewer.EmbeddedControl);
+					form.Show();
+					viewer.NextDiff();
+					string[] shown = null;
+					timer.Tick += (s, e) =>
+					{
+						Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+						if (dialog == null)
+							return;
+						timer.Stop();
+						string Shown(string stName) => dialog.Controls[stName] is CheckBox box ? box.Checked.ToString() : dialog.Controls[stName].Text.Trim();
+						shown = new[] { "_leftLabelTextBox", "_rightLabelTextBox", "_leftNamespaceTextBox", "_rightNamespaceTextBox", "_leftOptionalCheckBox", "_rightOptionalCheckBox",
+							"_leftParameterValuesTextBox", "_rightParameterValuesTextBox" }.Select(Shown).ToArray();
+						dialog.Close();
+					};
+					timer.Start();
+					typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(viewer.EmbeddedControl, new object[] { EventArgs.Empty });
+					Assert.Equal(new[] { "DiffLeft", "DiffRight", "Standard", "Std", "False", "True", "", "MaxValves := 12" }, shown);
+				}
+			}
+			finally
+			{
+				SystemInstances.ObjectMgr.RemoveObject(project.Handle, left);
+				SystemInstances.ObjectMgr.RemoveObject(project.Handle, right);
 			}
 		}
 	}

@@ -25,6 +25,8 @@ namespace PELTELOR.ElreVia.Utilities
             return this;
         }
 
+        public LStringBuilder AppendLine() => AppendLine(string.Empty);
+
         public LStringBuilder AppendLine(string st)
         {
             _sb.AppendLine(st);
