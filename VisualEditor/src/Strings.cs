@@ -19,6 +19,21 @@ namespace PELTELOR.ElreVia.VisualEditor
 
         internal static System.Globalization.CultureInfo Culture { get; set; }
 
+        internal static string UpdatingElementError_Pattern
+        {
+            get { return ResourceManager.GetString("UpdatingElementError_Pattern", Culture); }
+        }
+
+        internal static string UpdatingElementError_Recursion
+        {
+            get { return ResourceManager.GetString("UpdatingElementError_Recursion", Culture); }
+        }
+
+        internal static string ElementNotInstalled_Pattern
+        {
+            get { return ResourceManager.GetString("ElementNotInstalled_Pattern", Culture); }
+        }
+
         internal static string AlarmTableWizard_Name
         {
             get { return ResourceManager.GetString("AlarmTableWizard_Name", Culture); }

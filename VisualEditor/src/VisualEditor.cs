@@ -1,6 +1,6 @@
 // Stand-in for the visual editor (a host piece that the tree does not hold): the editor of one
-// visualisation with one selected element, as the commands of 136 use it. It draws nothing; the
-// batch command "visu select VISU ELEMENT" (stubs/VisualEditorCommands) opens it.
+// visualisation with one selected element, as the commands of 136 use it. It shows the visualisation
+// as 136's offline renderer paints it; the batch command "visu select VISU ELEMENT" (stubs/VisualEditorCommands) opens it.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -17,6 +17,7 @@ namespace PELTELOR.ElreVia.VisualEditor
 
         private readonly int _nProjectHandle;
         private readonly Guid _objectGuid;
+        private readonly OfflineRenderer _renderer;
 
         /// <summary>Opens the editor on the visualisation; it is the one in front until it is disposed.</summary>
         public VisualEditor(int nProjectHandle, Guid objectGuid)
@@ -24,6 +25,14 @@ namespace PELTELOR.ElreVia.VisualEditor
             _nProjectHandle = nProjectHandle;
             _objectGuid = objectGuid;
             VisualCommandHelper.CurrentOpenVisualEditorWithinCompoundElementList = this;
+            _renderer = new OfflineRenderer(this);
+            _renderer.Initialize(GetObjectToRead());
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            _renderer.SetElementToPaint(Visualization.VisualElemList, Visualization);
+            _renderer.Paint(e.Graphics);
         }
 
         /// <summary>The instance name of the selected element.</summary>

@@ -36,5 +36,8 @@ namespace PELTELOR.ElreVia.VisualElem
 
         /// <summary>The member of the path, or null.</summary>
         IVisualElemMember GetVisualElemMember(string stPath);
+
+        /// <summary>The element's place and size on its visualisation.</summary>
+        void GetRect(ref System.Drawing.Rectangle rect, bool bAbsolute, bool bWithBorder);
     }
 }

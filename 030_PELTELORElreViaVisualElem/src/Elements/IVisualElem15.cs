@@ -16,7 +16,5 @@ namespace PELTELOR.ElreVia.VisualElem
 
         /// <summary>Makes the element what the data says: its type, name, id and visualisation.</summary>
         void Init(IVisualElemInitData4 initData);
-
-        void GetRect(ref Rectangle rect, bool bAbsolute, bool bWithBorder);
     }
 }

@@ -17,4 +17,11 @@ namespace PELTELOR.ElreVia.VisualElem
 
         int BackgroundColor { get; }
     }
+
+    /// <summary>A background whose colour may be named by a style entry.</summary>
+    public interface IBackgroundSettings2 : IBackgroundSettings
+    {
+        /// <summary>The style entry that names the colour (see NamedColorHelper), or null.</summary>
+        object[] NamedBackgroundColor { get; }
+    }
 }

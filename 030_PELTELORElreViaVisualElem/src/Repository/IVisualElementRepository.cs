@@ -8,12 +8,26 @@ namespace PELTELOR.ElreVia.VisualElemRepository
 
         /// <summary>The installed input of the implementation name, or null.</summary>
         IVisualElementInputInformation FindInstalledInput(string stImplementationName);
+
+        /// <summary>Every installed element.</summary>
+        IVisualElementIdentification[] AllInstalledElements { get; }
     }
 
     /// <summary>An installed element.</summary>
     public interface IVisualElementInformation
     {
         string TypeName { get; }
+    }
+
+    /// <summary>An installed element by its name in the repository and its type name.</summary>
+    public interface IVisualElementIdentification : IVisualElementInformation
+    {
+        string Name { get; }
+    }
+
+    /// <summary>An installed element that an HTML5 control presents.</summary>
+    public interface IHtml5VisualElementIdentification : IVisualElementIdentification
+    {
     }
 
     /// <summary>An installed input (complex input configuration).</summary>

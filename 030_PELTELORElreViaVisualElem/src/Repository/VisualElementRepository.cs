@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.VisualElemRepository
@@ -29,7 +30,9 @@ namespace PELTELOR.ElreVia.VisualElemRepository
             return null;
         }
 
-        private class ElementInformation : IVisualElementInformation
+        public IVisualElementIdentification[] AllInstalledElements => s_elements.Select(st => (IVisualElementIdentification)new ElementInformation(st)).ToArray();
+
+        private class ElementInformation : IVisualElementIdentification
         {
             public ElementInformation(string stTypeName)
             {
@@ -37,6 +40,9 @@ namespace PELTELOR.ElreVia.VisualElemRepository
             }
 
             public string TypeName { get; }
+
+            /// <summary>The repository knows its elements by their type names only.</summary>
+            public string Name => TypeName;
         }
     }
 }

@@ -6,7 +6,8 @@
 // "visu input VISU ELEMENT EVENT CONDITION ACTION CONFIG..." adds an input action (a factory of the profile, by its name) to an
 // element's event; for "Change shown frame" CONFIG is "local FRAME INDEX", "global direct VARIABLE" or "global expression EXPR INDEX",
 // "visu select VISU ELEMENT" opens the visual editor on a visualisation with the element selected (so 136's alarm-table
-// wizard, "visual alarmtablewizard", works on the selected alarm table).
+// wizard, "visual alarmtablewizard", works on the selected alarm table), "visu preview VISU FILE.png" saves the picture of a
+// visualisation that the visual editor's offline renderer (136) paints, as the element repository's previews do.
 using System;
 using System.Collections;
 using System.Linq;
@@ -291,6 +292,33 @@ namespace ElreVia.VisualEditorCommands
                 throw new ArgumentException("'" + arguments[0] + "' has no element '" + arguments[1] + "'.");
             s_editor?.Dispose();
             s_editor = new VisualEditor(mo.ProjectHandle, mo.ObjectGuid) { SelectedElementName = arguments[1] };
+        }
+    }
+
+    [TypeGuid("{6D1B7E42-9A3C-4F85-B2E6-0C4A8D9F1E73}")]
+    public class VisuPreviewCommand : BatchOnlyCommand
+    {
+        public override string[] BatchCommand => new[] { "visu", "preview" };
+
+        public override string Name => "Preview visualisation";
+
+        public override string Description => "Saves the picture of a visualisation as a PNG file.";
+
+        public override void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 2)
+                throw new ArgumentException("Give the visualisation and the file.");
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToRead(SystemInstances.Engine.Projects.PrimaryProject.Handle, ObjectPaths.Find(arguments[0]));
+            IVisualizationRenderer renderer = (IVisualizationRenderer)ComponentManager.Singleton.CreateInstance(ComponentManager.Singleton.GetTypeGuids(typeof(IVisualizationRenderer)).First());
+            renderer.Initialize(mo);
+            System.Drawing.Size size = ((IVisualObject)mo.Object).Size;
+            using (System.Drawing.Bitmap img = new System.Drawing.Bitmap(Math.Max(size.Width, 1), Math.Max(size.Height, 1)))
+            {
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(img))
+                    renderer.Paint(g);
+                img.Save(arguments[1], System.Drawing.Imaging.ImageFormat.Png);
+            }
+            Visu.Print("saved " + size.Width + "x" + size.Height);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace ElreVia.Tests.VisualEditor
     [Collection("TextEditing")]
     public class FrameSelectionTests
     {
-        private static void AddVisu(string stApp, string stName)
+        internal static void AddVisu(string stApp, string stName)
         {
             Host.Batch("object addbelow " + stApp + " Visualization");
             string stVisu = SystemInstances.ObjectMgr.GetMetaObjectStub(Ide.Project, Ide.Find(stApp)).SubObjectGuids

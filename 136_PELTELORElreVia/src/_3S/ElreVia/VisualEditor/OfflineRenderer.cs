@@ -1,16 +1,14 @@
-using _3S.ElreVia.Core;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Messages;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.Controls.Controls;
-using _3S.ElreVia.Controls.Extensions;
-using _3S.ElreVia.Controls.Operations;
-using _3S.ElreVia.DeviceObject;
-using _3S.ElreVia.VisualElem;
-using _3S.ElreVia.VisualObject;
-using _3S.ElreVia.VisualPaintCommands;
-using _3S.ElreVia.VisualEditor.OfflinePainting;
-using _3S.ElreVia.VisualStyles;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.VisualObject;
+using PELTELOR.ElreVia.VisualPaintCommands;
+using PELTELOR.ElreVia.VisualEditor.OfflinePainting;
+using PELTELOR.ElreVia.VisualStyles;
 using System;
 using System.Collections.Generic;
 using System.Collections;
@@ -19,10 +17,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using _3S.ElreVia.VisualEditor.AccessibilityAccess;
-using _3S.ElreVia.ImagePool;
+using PELTELOR.ElreVia.ImagePool;
 
-namespace _3S.ElreVia.VisualEditor
+namespace PELTELOR.ElreVia.VisualEditor
 {
     [TypeGuid("{B383568C-993A-4E2E-9E63-DE47EB704BE9}")]
     [StorageVersion("3.3.0.0")]
@@ -220,7 +217,7 @@ namespace _3S.ElreVia.VisualEditor
             {
                 vizStyle.TryGetEntry("Visualization-Background-Color", out vizEntry);
             }
-            if (vizEntry != null && vizEntry.Type == VisualizationStyleEntryType.VisualizationStyleColor)
+            if (vizEntry != null && vizEntry.Type == VisualizationStyleEntryType.Color)
             {
                 return (Color)vizEntry.Value;
             }
@@ -351,7 +348,7 @@ namespace _3S.ElreVia.VisualEditor
                         IVisualizationStyleEntry vizEntry;
                         if(vizStyle != null &&
                             vizStyle.TryGetEntry(NamedColorHelper.GetCanonicalName((object[])o), out vizEntry) &&
-                            vizEntry.Type == VisualizationStyleEntryType.VisualizationStyleColor)
+                            vizEntry.Type == VisualizationStyleEntryType.Color)
                         {
                             colBackCol = (Color)vizEntry.Value;
                         }

@@ -1,0 +1,58 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.VisualObject;
+using PELTELOR.ElreVia.VisualPaintCommands;
+using ElreVia.Tests.StandAlone;
+using ElreVia.Tests.TextEditing;
+using Xunit;
+
+namespace ElreVia.Tests.VisualEditor
+{
+    /// <summary>The visual editor's offline renderer (136), as "visu preview" paints a visualisation.</summary>
+    [Collection("TextEditing")]
+    public class OfflineRendererTests
+    {
+        private static void ShowInFrame(string stVisu, string stFrame, string stShown)
+        {
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(Ide.Project, Ide.Find(stVisu));
+            ((IVisualObject)mo.Object).VisualElemList.Single(e => e.InstanceName == stFrame).FrameInformation.ContainedVisualizations = new[] { stShown };
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
+        }
+
+        [Fact]
+        public void ElementsArePaintedAndAFrameShowsItsVisualisationScaledAndNotItself()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            FrameSelectionTests.AddVisu(stApp, "Main");
+            FrameSelectionTests.AddVisu(stApp, "Sub");
+            Host.Batch("visu element " + stApp + "/Sub Rectangle Lamp 0 0 100 50");
+            Host.Batch("visu element " + stApp + "/Sub Rectangle Pad 100 50 100 50");
+            Host.Batch("visu element " + stApp + "/Main Rectangle Box 10 10 120 60");
+            Host.Batch("visu element " + stApp + "/Main Frame F1 150 10 100 50");
+            ShowInFrame(stApp + "/Main", "F1", "Sub");
+            string stFile = Path.Combine(Tool.TempFolder(), "main.png");
+
+            Host.Batch("visu preview " + stApp + "/Main " + stFile);
+            using (Bitmap img = new Bitmap(stFile))
+            {
+                Assert.Equal(new Size(250, 70), img.Size);
+                Assert.Equal(Color.Black.ToArgb(), img.GetPixel(10, 40).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), img.GetPixel(140, 40).ToArgb());
+                // Sub (200x100) fills the frame at half its size: Pad's corner lies at (150 + 50, 10 + 25).
+                Assert.Equal(Color.Black.ToArgb(), img.GetPixel(200, 45).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), img.GetPixel(175, 34).ToArgb());
+            }
+
+            Host.Batch("visu element " + stApp + "/Sub Frame Self 0 60 40 40");
+            ShowInFrame(stApp + "/Sub", "Self", "Sub");
+            Host.Batch("visu preview " + stApp + "/Sub " + stFile);
+            Assert.Contains(SystemInstances.MessageStorage.GetMessages(new VisualMessageCategory()), m => m.Text.Contains("Sub shows itself"));
+        }
+    }
+}
