@@ -6,6 +6,8 @@ using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.VisualElem;
 using PELTELOR.ElreVia.VisualObject;
 using PELTELOR.ElreVia.VisualPaintCommands;
+using PELTELOR.ElreVia.VisualStyles;
+using PELTELOR.ElreVia.Core.Components;
 using ElreVia.Tests.StandAlone;
 using ElreVia.Tests.TextEditing;
 using Xunit;
@@ -53,6 +55,37 @@ namespace ElreVia.Tests.VisualEditor
             ShowInFrame(stApp + "/Sub", "Self", "Sub");
             Host.Batch("visu preview " + stApp + "/Sub " + stFile);
             Assert.Contains(SystemInstances.MessageStorage.GetMessages(new VisualMessageCategory()), m => m.Text.Contains("Sub shows itself"));
+        }
+
+        private static Color Preview(string stVisu, Point pt)
+        {
+            string stFile = Path.Combine(Tool.TempFolder(), "visu.png");
+            Host.Batch("visu preview " + stVisu + " " + stFile);
+            using (Bitmap img = new Bitmap(stFile))
+                return img.GetPixel(pt.X, pt.Y);
+        }
+
+        [Fact]
+        public void TheBackgroundTakesTheColourOfTheStyleThatTheManagerNamesWhileItIsInstalled()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stStyle = Ide.Unique("Style");
+            Host.Batch("object add Application " + stApp);
+            FrameSelectionTests.AddVisu(stApp, "Main");
+            Host.Batch("visu element " + stApp + "/Main Rectangle Box 0 0 40 40");
+            string stFolder = Tool.TempFolder(), stFile = Path.Combine(stFolder, "style.xml");
+            File.WriteAllText(stFile, "<VisualStyle company=\"Lorvolin\" name=\"" + stStyle + "\" version=\"1.0.0.0\">" +
+                "<Entry key=\"Visualization-Background-Color\" type=\"Color\" value=\"#336699\"/></VisualStyle>");
+            IVisualizationStylesRepository repository = (IVisualizationStylesRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IVisualizationStylesRepository).FullName);
+            IRepositorySource source = repository.Sources.AddRepositorySource(stStyle, Path.Combine(stFolder, "styles"), false);
+            repository.InstallVisualizationStyle(source, stFile);
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(Ide.Project, Ide.Find(stApp + "/Visualization Manager"));
+            ((IVisualManagerViewSettings5)((IVisualManagerObject)mo.Object).ViewSettings).VisualizationStyle = stStyle + ", 1.0.0.0 (Lorvolin)";
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
+
+            Assert.Equal(Color.FromArgb(0x33, 0x66, 0x99).ToArgb(), Preview(stApp + "/Main", new Point(4, 34)).ToArgb());
+            repository.Sources.RemoveRepositorySource(source, true);
+            Assert.Equal(Color.White.ToArgb(), Preview(stApp + "/Main", new Point(4, 34)).ToArgb());
         }
     }
 }
