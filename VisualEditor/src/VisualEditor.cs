@@ -1,36 +1,66 @@
 // Stand-in for the visual editor (a host piece that the tree does not hold): the editor of one
 // visualisation with one selected element, as the commands of 136 use it. It shows the visualisation
-// as 136's offline renderer paints it; the batch command "visu select VISU ELEMENT" (stubs/VisualEditorCommands) opens it.
+// as 136's offline renderer paints it; its factory opens it on a visualisation (a double click in the project tree,
+// "editor open VISU"), the batch command "visu select VISU ELEMENT" (stubs/VisualEditorCommands) with an element selected.
 using System;
 using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.VisualElem;
 using PELTELOR.ElreVia.VisualObject;
 
 namespace PELTELOR.ElreVia.VisualEditor
 {
-    public partial class VisualEditor : UserControl
+    public partial class VisualEditor : UserControl, IEditorView, IEditor
     {
         private const string ALARMTABLE_TYPE = "VisuFbElemAlarmTable";
 
-        private readonly int _nProjectHandle;
-        private readonly Guid _objectGuid;
-        private readonly OfflineRenderer _renderer;
+        private int _nProjectHandle;
+        private Guid _objectGuid;
+        private OfflineRenderer _renderer;
+
+        /// <summary>The editor that the editor factory makes; SetObject opens it on a visualisation.</summary>
+        public VisualEditor()
+        {
+        }
 
         /// <summary>Opens the editor on the visualisation; it is the one in front until it is disposed.</summary>
         public VisualEditor(int nProjectHandle, Guid objectGuid)
+        {
+            SetObject(nProjectHandle, objectGuid);
+        }
+
+        public void SetObject(int nProjectHandle, Guid objectGuid)
         {
             _nProjectHandle = nProjectHandle;
             _objectGuid = objectGuid;
             VisualCommandHelper.CurrentOpenVisualEditorWithinCompoundElementList = this;
             _renderer = new OfflineRenderer(this);
             _renderer.Initialize(GetObjectToRead());
+            Invalidate();
+        }
+
+        public int ProjectHandle => _nProjectHandle;
+
+        public Guid ObjectGuid => _objectGuid;
+
+        public IEditor Editor => this;
+
+        public Control Control => this;
+
+        public string Caption => GetObjectToRead().Name;
+
+        public void Reload()
+        {
+            Invalidate();
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            if (_renderer == null)
+                return;
             _renderer.SetElementToPaint(Visualization.VisualElemList, Visualization);
             _renderer.Paint(e.Graphics);
         }
@@ -69,5 +99,18 @@ namespace PELTELOR.ElreVia.VisualEditor
                 VisualCommandHelper.CurrentOpenVisualEditorWithinCompoundElementList = null;
             base.Dispose(disposing);
         }
+    }
+
+    /// <summary>Opens the visual editor on visualisations.</summary>
+    [PELTELOR.ElreVia.Core.Components.TypeGuid("{8B3E1D57-4C29-4A6F-9E08-D72A5C6B1F94}")]
+    public class VisualEditorFactory : IEditorViewFactory
+    {
+        public string Name => "Visual editor";
+
+        public string Description => "Shows a visualisation as it is painted.";
+
+        public bool AcceptsObjectType(Type objectType, Type[] embeddedObjectTypes) => typeof(IVisualObject).IsAssignableFrom(objectType);
+
+        public IEditorView Create() => new VisualEditor();
     }
 }

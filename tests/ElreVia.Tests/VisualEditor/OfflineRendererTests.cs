@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Windows.Forms;
 using System.IO;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
@@ -86,6 +87,31 @@ namespace ElreVia.Tests.VisualEditor
             Assert.Equal(Color.FromArgb(0x33, 0x66, 0x99).ToArgb(), Preview(stApp + "/Main", new Point(4, 34)).ToArgb());
             repository.Sources.RemoveRepositorySource(source, true);
             Assert.Equal(Color.White.ToArgb(), Preview(stApp + "/Main", new Point(4, 34)).ToArgb());
+        }
+
+        [Fact]
+        public void TheVisualEditorOpenedOnAVisualisationShowsItPainted()
+        {
+            Ide.Start(true);
+            try
+            {
+                string stApp = Ide.Unique("App");
+                Host.Batch("object add Application " + stApp);
+                FrameSelectionTests.AddVisu(stApp, "Main");
+                Host.Batch("visu element " + stApp + "/Main Rectangle Box 10 10 120 60");
+                Host.Batch("editor open " + stApp + "/Main");
+                Control editor = ((PELTELOR.ElreVia.Core.Views.IEditorView)Assert.IsType<PELTELOR.ElreVia.VisualEditor.VisualEditor>(PELTELOR.ElreVia.Core.Views.EditorViews.ActiveView)).Control;
+                using (Bitmap img = new Bitmap(200, 100))
+                {
+                    editor.DrawToBitmap(img, new Rectangle(0, 0, 200, 100));
+                    Assert.Equal(Color.Black.ToArgb(), img.GetPixel(10, 40).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), img.GetPixel(150, 40).ToArgb());
+                }
+            }
+            finally
+            {
+                Ide.CloseWindow();
+            }
         }
     }
 }
