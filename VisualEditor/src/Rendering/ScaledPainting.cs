@@ -74,12 +74,13 @@ namespace PELTELOR.ElreVia.VisualEditor
                 _transformation.VerticalScaleFactor = (float)rectFrame.Height / size.Height;
                 _transformation.Offset = rectFrame.Location;
                 _renderer.OverrideVisualObjectToPaint = visu;
-                g.SetClip(rectFrame);
+                g.SetClip(rectFrame, System.Drawing.Drawing2D.CombineMode.Intersect);
                 _renderer.Paint2(g, true);
             }
             finally
             {
                 g.Clip = clip;
+                clip.Dispose();
                 _renderer.OverrideVisualObjectToPaint = overrideBefore;
                 _transformation.HorizontalScaleFactor = fX;
                 _transformation.VerticalScaleFactor = fY;
