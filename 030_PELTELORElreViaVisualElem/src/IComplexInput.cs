@@ -6,6 +6,8 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>The name of the input's implementation (its function block).</summary>
         string ImplementationName { get; }
 
+        string Name { get; }
+
         /// <summary>The description of the input's parameters.</summary>
         ITypeNodeTree DescriptionTree { get; }
     }

@@ -4,5 +4,8 @@ namespace PELTELOR.ElreVia.VisualElem
     public interface IInputEvent
     {
         IInputAction[] Actions { get; }
+
+        /// <summary>The method of the inputs block that the event calls.</summary>
+        string MethodName { get; }
     }
 }

@@ -48,6 +48,9 @@ namespace PELTELOR.ElreVia.VisualObject
 
         string Visu_FctAssignElemNumbers { get; }
 
+        /// <summary>Builds a mouse event on an element (a hotkey's mouse action).</summary>
+        string Visu_FctBuildMouseEventOnElem { get; }
+
         string Visu_FctActivateDataServerVar { get; }
 
         string Visu_EnumPaintFlags { get; }

@@ -127,5 +127,40 @@ namespace PELTELOR.ElreVia.VisualObject
         {
             get { return ResourceManager.GetString("RenameGeneratedVisuFB_Text", Culture); }
         }
+
+        internal static string Error_InputActionNoLongerSupportedDueToInterfaces
+        {
+            get { return ResourceManager.GetString("Error_InputActionNoLongerSupportedDueToInterfaces", Culture); }
+        }
+
+        internal static string Error_ComplexInputNotInstalled_Pattern
+        {
+            get { return ResourceManager.GetString("Error_ComplexInputNotInstalled_Pattern", Culture); }
+        }
+
+        internal static string Hotkey_KeyNotDefined_Message
+        {
+            get { return ResourceManager.GetString("Hotkey_KeyNotDefined_Message", Culture); }
+        }
+
+        internal static string Hotkey_NoInputActionConfigured
+        {
+            get { return ResourceManager.GetString("Hotkey_NoInputActionConfigured", Culture); }
+        }
+
+        internal static string MouseAction_Name
+        {
+            get { return ResourceManager.GetString("MouseAction_Name", Culture); }
+        }
+
+        internal static string Hotkey_NoElementSelected_Error
+        {
+            get { return ResourceManager.GetString("Hotkey_NoElementSelected_Error", Culture); }
+        }
+
+        internal static string Hotkey_ElementNotAvailable_Error
+        {
+            get { return ResourceManager.GetString("Hotkey_ElementNotAvailable_Error", Culture); }
+        }
     }
 }

@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.VisualObject
         }
 
         /// <summary>The element's input configuration.</summary>
-        internal static VisualElem.IInputConfiguration GetInputConfiguration(VisualElem.IVisualElem elem, PELTELOR.ElreVia.VisualObject.CodeGeneration.DescriptionTreeCache trees)
+        internal static VisualElem.IInputConfiguration GetInputConfiguration(VisualElem.IVisualElem elem, PELTELOR.ElreVia.VisualObject.CodeGeneration.DescriptionTreeCache trees = null)
         {
             return elem.InputConfiguration;
         }

@@ -31,6 +31,8 @@ namespace PELTELOR.ElreVia.VisualElem
     public interface IComplexInput3 : IComplexInput
     {
         IVisualElemMember GetVisualElemMember(long lCrcId);
+
+        string LocalizedName { get; }
     }
 
     /// <summary>An input action that renames the variables it names.</summary>
@@ -51,6 +53,38 @@ namespace PELTELOR.ElreVia.VisualElem
         long Id { get; }
 
         IInputAction InputAction { get; }
+
+        IHotkey Hotkey { get; }
+
+        /// <summary>The id of the element that the action runs on (negative: none is selected).</summary>
+        int ElementId { get; }
+    }
+
+    /// <summary>A key with its modifiers.</summary>
+    public interface IHotkey
+    {
+        string CanonicalKeyName { get; }
+
+        HotkeyModifiers Modifiers { get; }
+
+        /// <summary>Whether the hotkey acts when the key goes down (else when it goes up).</summary>
+        bool ReactToKeyDown { get; }
+    }
+
+    /// <summary>The modifier keys of a hotkey, as bits of the key event's modifiers.</summary>
+    [System.Flags]
+    public enum HotkeyModifiers
+    {
+        VK_NONE = 0,
+        VK_SHIFT = 1,
+        VK_CONTROL = 2,
+        VK_ALT = 4,
+        VK_ALL = VK_SHIFT | VK_CONTROL | VK_ALT
+    }
+
+    /// <summary>A hotkey action that sends a mouse event to an element.</summary>
+    public interface IExecuteMouseAction : IInputAction
+    {
     }
 
     /// <summary>The input configuration of an element: its events, each with its actions in order.</summary>
@@ -83,5 +117,8 @@ namespace PELTELOR.ElreVia.VisualElem
         public string Name { get; }
 
         public IInputAction[] Actions { get; }
+
+        /// <summary>The inputs block's method of an event OnX is ExecuteX (OnMouseClick: ExecuteMouseClick).</summary>
+        public string MethodName => Name.StartsWith("On", System.StringComparison.Ordinal) ? "Execute" + Name.Substring(2) : Name;
     }
 }

@@ -44,6 +44,9 @@ namespace PELTELOR.ElreVia.VisualElem
             get { return _entries[nIndex]; }
         }
 
+        /// <summary>The elements in the list's order.</summary>
+        public IEnumerable<IVisualElem> FlatElements => _entries.ConvertAll(e => e.Element);
+
         public IEnumerator<FlatVisualElementEntry> GetEnumerator()
         {
             return _entries.GetEnumerator();

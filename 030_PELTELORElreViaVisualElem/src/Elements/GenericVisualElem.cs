@@ -70,7 +70,11 @@ namespace PELTELOR.ElreVia.VisualElem
 
         public string ElementName => _stInstanceName;
 
-        public string InstanceName => _stInstanceName;
+        public string InstanceName
+        {
+            get { return _stInstanceName; }
+            set { _stInstanceName = value; }
+        }
 
         public string TypeName => _stTypeName;
 
@@ -136,6 +140,8 @@ namespace PELTELOR.ElreVia.VisualElem
             }
 
             public string ImplementationName { get; }
+
+            public string Name => ImplementationName;
 
             public ITypeNodeTree DescriptionTree => new TypeNodeTree(new ElementMemberTypeNode("Variable", _variable, 0));
         }

@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.VisualElem
         string ElementName { get; }
 
         /// <summary>The name of the element's instance in its visualisation.</summary>
-        string InstanceName { get; }
+        string InstanceName { get; set; }
 
         /// <summary>The name of the element's function block type.</summary>
         string TypeName { get; }

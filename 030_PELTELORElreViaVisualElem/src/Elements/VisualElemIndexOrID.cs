@@ -5,6 +5,8 @@ namespace PELTELOR.ElreVia.VisualObject
     {
         public int _iElemIndexOrID;
 
+        public static implicit operator VisualElemIndexOrID(int iElemIndexOrID) => new VisualElemIndexOrID(iElemIndexOrID);
+
         public VisualElemIndexOrID(int iElemIndexOrID)
         {
             _iElemIndexOrID = iElemIndexOrID;

@@ -27,3 +27,33 @@ namespace PELTELOR.ElreVia.VisualElemRepository
         bool HasAttribute(string stName);
     }
 }
+
+namespace PELTELOR.ElreVia.VisualElemRepository
+{
+    /// <summary>An installed input with the methods of its function block.</summary>
+    public interface IVisualElementInputInformation2 : IVisualElementInputInformation
+    {
+        IVisualElementInputMethod[] Methods { get; }
+    }
+
+    /// <summary>A method of an installed input's function block.</summary>
+    public interface IVisualElementInputMethod
+    {
+        string MethodName { get; }
+
+        /// <summary>The method of the visualisation's inputs block that calls this one (null: none calls it).</summary>
+        string EventMethod { get; }
+
+        IVisualElementInputVariable[] Variables { get; }
+    }
+
+    /// <summary>A variable of an input's method.</summary>
+    public interface IVisualElementInputVariable
+    {
+        string Name { get; }
+
+        PELTELOR.ElreVia.Core.LanguageModel.Operator VariableType { get; }
+
+        bool HasAttribute(string stName);
+    }
+}

@@ -75,10 +75,13 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
             return CreateWithNewGuid();
         }
 
-        /// <summary>The description of a visualisation's inputs FB.</summary>
+        /// <summary>The description of a visualisation's inputs FB (NAME__inp) with all the methods that its events may need.</summary>
         public static GenericFbDescription CreateVisuInputsDescription(bool bForDialog, object filter)
         {
-            return CreateWithNewGuid();
+            GenericFbDescription desc = CreateWithNewGuid();
+            foreach (string stMethod in InputsFbUtil.GetAllMethodNames())
+                desc.AddMethod(stMethod, Guid.NewGuid());
+            return desc;
         }
 
         private static GenericFbDescription CreateWithNewGuid()

@@ -99,5 +99,11 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
             }
             return fb;
         }
+    
+        /// <summary>The text with the library's identifiers in place of their placeholders ($VISUSTRUCTCLIENTDATA$, ...).</summary>
+        public static string ReplaceIdentifierPlaceholders(ILibraryIdentifiers idents, string stText)
+        {
+            return LanguageModelUtils.ReplaceXMLTemplateIdentifierPlaceholders(idents, stText, false, null);
+        }
     }
 }

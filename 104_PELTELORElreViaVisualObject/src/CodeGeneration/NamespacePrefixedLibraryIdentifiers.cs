@@ -120,6 +120,11 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
             get { return _stPrefix + "VisuFctAssignElemNumbers"; }
         }
 
+        public string Visu_FctBuildMouseEventOnElem
+        {
+            get { return _stPrefix + "VisuFctBuildMouseEventOnElem"; }
+        }
+
         public string Visu_FctActivateDataServerVar
         {
             get { return _stPrefix + "VisuFctActivateDataServerVar"; }

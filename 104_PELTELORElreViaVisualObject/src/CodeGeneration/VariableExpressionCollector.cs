@@ -18,9 +18,17 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
         private readonly string[] _expressions;
         private readonly List<string> _collected = new List<string>();
 
+        private readonly bool _bTakeUnqualified = true;
+
         public VariableExpressionCollector(string[] expressions)
         {
             _expressions = expressions;
+        }
+
+        /// <summary>The variables of a piece of code; with bTakeUnqualified false only qualified paths (A.b), not the code's own local names.</summary>
+        public VariableExpressionCollector(string stCode, bool bTakeUnqualified) : this(new[] { stCode })
+        {
+            _bTakeUnqualified = bTakeUnqualified;
         }
 
         public void Collect()
@@ -28,7 +36,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
             HashSet<string> seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (string stExpression in _expressions)
                 foreach (Match path in s_path.Matches(s_strings.Replace(stExpression, " ")))
-                    if (!s_keywords.Contains(path.Value) && seen.Add(path.Value))
+                    if (!s_keywords.Contains(path.Value) && (_bTakeUnqualified || path.Value.Contains(".")) && seen.Add(path.Value))
                         _collected.Add(path.Value);
         }
 

@@ -65,6 +65,20 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
             }
         }
 
+        /// <summary>The references that the visualisation binds in its inputs block (GenInp.x REF= x).</summary>
+        public string InterfaceForInterfaceRedirection
+        {
+            get
+            {
+                StringBuilder sb = new StringBuilder("VAR\r\n");
+                foreach (VarInfo var in Variables)
+                    if (IsRedirectedVariable(var))
+                        sb.AppendFormat("\t{0} : REFERENCE TO {1};\r\n", var.name, var.type);
+                sb.Append("END_VAR\r\n");
+                return sb.ToString();
+            }
+        }
+
         /// <summary>A CRC-32 of the declarations (names and types, case not counted).</summary>
         public uint Checksum
         {

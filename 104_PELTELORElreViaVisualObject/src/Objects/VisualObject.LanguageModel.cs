@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.VisualObject
 {
     /// <summary>
     /// The code generated for a visualisation: 138's STCodeGenerator writes its function block
-    /// (NAME__vis) from the placed elements, with the Guids that the object keeps for it.
+    /// (NAME__vis) from the placed elements, and its inputs block (NAME__inp) from their input configurations, with the Guids that the object keeps for it.
     /// </summary>
     public partial class VisualObject
     {
@@ -21,9 +21,13 @@ namespace PELTELOR.ElreVia.VisualObject
             CodeGenContext context = new CodeGenContext(this, itfInfo, ids, idents, null, null);
             if (!FitsVersion(_languageModelEntries.VisuFbDescription, context.MajorLanguageModelVersion))
                 _languageModelEntries.RecreateVisuFbDescription(context.MajorLanguageModelVersion, false);
-            STCodeGenerator generator = new STCodeGenerator(_languageModelEntries.VisuFbDescription, new ComplexInputInstanceList(ids), context, VisualUsageType.Visualization);
-            string stCode = generator.Generate(new GlobalErrorChecks(context), new string[0], VisualUsageType.Visualization, null);
-            return string.Format("<language-model object-id=\"{0}\">{1}</language-model>", MetaObject.ObjectGuid, stCode);
+            // The inputs block (NAME__inp, the block's GenInp) first: it names the complex inputs' instances and the variables that the actions write.
+            STInputsGenerator inputs = new STInputsGenerator(context);
+            List<string> usedInputVariables = new List<string>();
+            string stInputs = inputs.GenerateLanguageModel(usedInputVariables);
+            STCodeGenerator generator = new STCodeGenerator(_languageModelEntries.VisuFbDescription, inputs.CreatedComplexInputInstances, context, VisualUsageType.Visualization);
+            string stCode = generator.Generate(new GlobalErrorChecks(context), usedInputVariables.ToArray(), VisualUsageType.Visualization, null);
+            return string.Format("<language-model object-id=\"{0}\">{1}{2}</language-model>", MetaObject.ObjectGuid, stCode, stInputs);
         }
 
         /// <summary>Whether the kept description has the methods of the version (others, such as the user management's, may be added) (made for another version, it is made again).</summary>

@@ -4,7 +4,8 @@
 // VISU ELEMENT PATH VALUE" sets a property of an element (as the editor's property page does), "visu frames VISU FRAME"
 // opens the visual editor's frame selection dialog (136) on a frame element and keeps the visualisations chosen there,
 // "visu input VISU ELEMENT EVENT CONDITION ACTION CONFIG..." adds an input action (a factory of the profile, by its name) to an
-// element's event; for "Change shown frame" CONFIG is "local FRAME INDEX", "global direct VARIABLE" or "global expression EXPR INDEX",
+// element's event; for "Change shown frame" CONFIG is "local FRAME INDEX", "global direct VARIABLE INDEX" or "global expression EXPR INDEX"
+// (the event one of those the input configuration offers),
 // "visu select VISU ELEMENT" opens the visual editor on a visualisation with the element selected (so 136's alarm-table
 // wizard, "visual alarmtablewizard", works on the selected alarm table).
 using System;
@@ -217,6 +218,9 @@ namespace ElreVia.VisualEditorCommands
 
         public override string Description => "Adds an input action to an event of an element.";
 
+        /// <summary>The input events that the input configuration offers on an element.</summary>
+        private static readonly string[] s_events = { "OnMouseClick", "OnMouseDown", "OnMouseUp", "OnMouseMove", "OnMouseDblClick", "OnMouseEnter", "OnMouseLeave", "OnDialogClosed" };
+
         public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length < 5)
@@ -226,6 +230,8 @@ namespace ElreVia.VisualEditorCommands
             GenericVisualElem elem = elems.OfType<GenericVisualElem>().FirstOrDefault(e => string.Equals(e.InstanceName, arguments[1], StringComparison.OrdinalIgnoreCase));
             if (elem == null)
                 throw new ArgumentException("'" + arguments[0] + "' has no element '" + arguments[1] + "'.");
+            if (!s_events.Contains(arguments[2]))
+                throw new ArgumentException("An element has no event '" + arguments[2] + "' (" + string.Join(", ", s_events) + ").");
             InputActionCondition condition = (InputActionCondition)Enum.Parse(typeof(InputActionCondition), arguments[3], true);
             IInputActionFactory2 factory = ComponentManager.Singleton.GetTypeGuids(typeof(IInputActionFactory2))
                 .Select(g => (IInputActionFactory2)ComponentManager.Singleton.CreateInstance(g))
@@ -253,21 +259,18 @@ namespace ElreVia.VisualEditorCommands
                 creator.Type = FrameSelectionType.Locally;
                 creator.LocalConfiguration = new SelectedFrameInfo { FrameElement = frame.Identification, SelectedIndex = int.Parse(config[2]) };
             }
-            else if ((config.Length == 3 && config[0] == "global" && config[1] == "direct") || (config.Length == 4 && config[0] == "global" && config[1] == "expression"))
+            else if (config.Length == 4 && config[0] == "global" && (config[1] == "direct" || config[1] == "expression"))
             {
-                GlobalFrameSelection global = new GlobalFrameSelection { Type = config[1] == "direct" ? GlobalAssignType.Directly : GlobalAssignType.Expression };
+                GlobalFrameSelection global = new GlobalFrameSelection { Type = config[1] == "direct" ? GlobalAssignType.Directly : GlobalAssignType.Expression, IndexExpression = config[3] };
                 if (global.Type == GlobalAssignType.Directly)
                     global.AssignDirectly = config[2];
                 else
-                {
                     global.AssignExpression = config[2];
-                    global.IndexExpression = config[3];
-                }
                 creator.Type = FrameSelectionType.Globally;
                 creator.GlobalConfiguration = global;
             }
             else
-                throw new ArgumentException("Give 'local FRAME INDEX', 'global direct VARIABLE' or 'global expression EXPRESSION INDEX'.");
+                throw new ArgumentException("Give 'local FRAME INDEX', 'global direct VARIABLE INDEX' or 'global expression EXPRESSION INDEX'.");
         }
     }
 

@@ -60,7 +60,7 @@ namespace ElreVia.Tests.VisualElem
             Host.Batch("visu element " + stVisu + " Frame frame1 0 20 100 100");
             Host.Batch("visu input " + stVisu + " button1 OnMouseClick Always \"Change shown frame\" local frame1 2");
             Host.Batch("visu input " + stVisu + " button1 OnMouseUp OnTrue \"Change shown frame\" global expression PLC_PRG.iFrame \"PLC_PRG.i + 1\"");
-            Assert.ThrowsAny<Exception>(() => Host.Batch("visu input " + stVisu + " button1 OnMouseUp OnRisingEdge \"Change shown frame\" global direct PLC_PRG.iFrame"));
+            Assert.ThrowsAny<Exception>(() => Host.Batch("visu input " + stVisu + " button1 OnMouseUp OnRisingEdge \"Change shown frame\" global direct PLC_PRG.iFrame 1"));
 
             IVisualElem[] elems = ((IVisualObject)Ide.Object(stVisu)).VisualElemList.ToArray();
             IInputEvent[] events = elems[0].InputConfiguration.InputEvents;

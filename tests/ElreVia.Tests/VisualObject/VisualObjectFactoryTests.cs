@@ -129,6 +129,32 @@ namespace ElreVia.Tests.VisualObject
         }
 
         [Fact]
+        public void TheBuildCarriesTheElementsInputActionsIntoTheInputsBlock()
+        {
+            Ide.Start();
+            string stVisu = Ide.Unique("App") + "/Visualization";
+            Host.Batch("object add Application " + stVisu.Split('/')[0]);
+            Host.Batch("object addbelow " + stVisu.Split('/')[0] + " Visualization");
+            Host.Batch("visu element " + stVisu + " Frame F1 0 0 100 100");
+            Host.Batch("visu element " + stVisu + " Rectangle B1 0 110 10 10");
+            Host.Batch("visu element " + stVisu + " Rectangle B2 20 110 10 10");
+            Host.Batch("visu input " + stVisu + " B1 OnMouseClick Always \"Change shown frame\" local F1 2");
+            Host.Batch("visu input " + stVisu + " B2 OnMouseClick Always \"Change shown frame\" local F1 0");
+            Host.Batch("visu input " + stVisu + " B2 OnMouseUp Always \"Change shown frame\" global expression PLC_PRG.iFrame \"PLC_PRG.iFrame + 1\"");
+
+            string stCode = System.Text.RegularExpressions.Regex.Replace(string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stVisu)).GetSourceDocuments().Select(d => d.Text)), @"\{p -?\d+\}|\r", string.Empty);
+            Assert.Contains("GenInp  : Visualization__inp;", stCode);
+            string stInputs = stCode.Substring(stCode.IndexOf("FUNCTION_BLOCK Visualization__inp EXTENDS VisuFbInputBase2"));
+            Assert.Contains("SUPER^.Initialize(parentVisu);", stInputs);
+            string stClick = stInputs.Substring(stInputs.IndexOf("METHOD ExecuteMouseClick"));
+            Assert.Contains("arrgenv : ARRAY[0..0] OF POINTER TO Visualization__vis;", stClick);
+            Assert.Contains("CASE elementId OF\n\t1:\narrgenv[0] := _pParentVisu;\narrgenv[0]^._visu_elems_Frame[0].SetVisuIndex(clientData, 2);\n\t2:", stClick);
+            Assert.Contains("arrgenv[0]^._visu_elems_Frame[0].SetVisuIndex(clientData, 0);", stClick.Substring(0, stClick.IndexOf("METHOD", 1)));
+            Assert.Contains("CASE elementId OF\n\t2:\nPLC_PRG.iFrame := PLC_PRG.iFrame + 1;", stInputs.Substring(stInputs.IndexOf("METHOD ExecuteMouseUp")));
+            Assert.Contains("VisuElems.VisuFctActivateDataServerVar(ADR('PLC_PRG.iFrame'), bVar);", stCode);
+        }
+
+        [Fact]
         public void AnElementKindThatIsNotInstalledLeavesTheBlockWithItsErrorOnly()
         {
             Ide.Start();

@@ -16,6 +16,8 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 	/// </summary>
 	internal class InputsFbUtil
 	{
+		public const string InitializeMethodName = "Initialize";
+
 		/// <summary>
 		/// Method names and event names are looked up ignoring case, so differently cased spellings
 		/// of one name reach the same entry.
@@ -398,7 +400,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 
 			string stFbDecl = GetFbDeclaration(stPouBaseName, stOptAdditionalInterface);
 
-			LanguageModelUtilities.GeneratePouLanguagemodel(xmlwriter,
+			LanguageModelUtils.GeneratePouLanguagemodel(xmlwriter,
 				Common.GetVisuInputFbName(stPouBaseName), fbDesc.FbGuid, stFbDecl, null, stMessageGuidPragma);
 
 			// Find out which methods should be removed from prev language model
@@ -412,7 +414,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 				System.Diagnostics.Debug.Assert(fbDesc.Methods.ContainsKey(mc.Method));
 				Guid someguid = (Guid)fbDesc.Methods[mc.Method];
 
-				LanguageModelUtilities.GenerateMethodLanguageModel(xmlwriter,
+				LanguageModelUtils.GenerateMethodLanguageModel(xmlwriter,
 					mc.Method, fbDesc.FbGuid, someguid, mc.GetDeclaration(vars),
 					mc.GetImplementation(), stMessageGuidPragma, false);
 
@@ -422,7 +424,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 			// used by us.
 			foreach (DictionaryEntry de in htMeth)
 			{
-				LanguageModelUtilities.RemoveLanguageModelOfObject(
+				LanguageModelUtils.RemoveLanguageModelOfObject(
 					nProjectHandle,
 					(Guid)de.Key);
 			}
@@ -430,7 +432,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 
 		internal void CreateLanguageModel(
 			System.Xml.XmlWriter xmlwriter,
-			CodeGeneration.VisualObject vo,
+			VisualObject vo,
 			VariableDeclarationTable vars)
 		{
 			// Passing null as the interface makes GetFbDeclaration emit no IMPLEMENTS clause.

@@ -59,6 +59,29 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
             APEnvironment.LanguageModelMgr.RemoveLanguageModelOfObject(nProjectHandle, lmGuid, false);
         }
 
+        /// <summary>Writes a POU (its declaration, the body or an empty one) as the generated language model holds it.</summary>
+        public static void GeneratePouLanguagemodel(XmlWriter xmlwriter, String stName, Guid pouGuid, String stDeclaration, String stBody, String stMessageGuidPragma)
+        {
+            xmlwriter.WriteStartElement("pou");
+            xmlwriter.WriteAttributeString("id", pouGuid.ToString());
+            xmlwriter.WriteAttributeString("name", stName);
+            xmlwriter.WriteElementString("interface", stMessageGuidPragma + stDeclaration);
+            xmlwriter.WriteElementString("body", stMessageGuidPragma + (stBody ?? ";"));
+            xmlwriter.WriteEndElement();
+        }
+
+        /// <summary>Writes a method of a POU; bImplicit marks its declaration as generated ({implicit}).</summary>
+        public static void GenerateMethodLanguageModel(XmlWriter xmlwriter, String stName, Guid pouGuid, Guid methodGuid, String stDeclaration, String stImplementation, String stMessageGuidPragma, Boolean bImplicit)
+        {
+            xmlwriter.WriteStartElement("method");
+            xmlwriter.WriteAttributeString("id", methodGuid.ToString());
+            xmlwriter.WriteAttributeString("pou-id", pouGuid.ToString());
+            xmlwriter.WriteAttributeString("name", stName);
+            xmlwriter.WriteElementString("interface", stMessageGuidPragma + (bImplicit ? "{implicit}\r\n" : String.Empty) + stDeclaration);
+            xmlwriter.WriteElementString("body", stMessageGuidPragma + stImplementation);
+            xmlwriter.WriteEndElement();
+        }
+
         public static String ReplaceXMLTemplateIdentifierPlaceholders(ILibraryIdentifiers idents, String stCode, Boolean bGenerateAccessRightsCode, String methName)
         {
             // Null or empty code is returned unchanged, so idents may be null in that case.

@@ -8,8 +8,6 @@ using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.VisualElem;
 using PELTELOR.ElreVia.VisualObject.ExternalLibInterface;
 using PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils;
-using VariableInfo = PELTELOR.ElreVia.VisualElem.VariableInfo;
-using CompilerVersionManager = PELTELOR.ElreVia.Common.CompilerVersionManager;
 
 namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 {
@@ -150,7 +148,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
       /// append complex input instance declaration to common inputsTable Declaratioms */
       inputsTable.AdditionalDeclarations += _complexInputInstances.Declarations;
 
-      if (CompilerVersionManager.CompilerVersionToUse() >= new Version(3, 3, 2, 0))
+      if (Common.CompilerVersionManager.CompilerVersionToUse() >= new Version(3, 3, 2, 0))
       {
         inputsTable.AdditionalDeclarations += varDecls.AdditionalDeclarations;
       }
@@ -184,7 +182,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
       {
         var desc = entryOfElem.InputDescription;
         System.Diagnostics.Debug.Assert(desc != null);
-        LanguageModelUtilities.RemoveLanguageModelOfFbDesc(desc, nProjectHandle);
+        LanguageModelUtils.RemoveLanguageModelOfFbDesc(desc, nProjectHandle);
       }
     }
 

@@ -343,9 +343,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         }
 
         /// <summary>Drops the object's compiled code: its application compiles anew.</summary>
+        /// <summary>The object's application is to be compiled again; a generated entry's Guid (a method of a generated block) is no object and changes nothing.</summary>
         public void RemoveLanguageModelOfObject(int nProjectHandle, Guid objectGuid, bool bNotify)
         {
-            _compiled.Remove(GetApplicationGuid(nProjectHandle, objectGuid));
+            if (SystemInstances.ObjectMgr.ExistsObject(nProjectHandle, objectGuid))
+                _compiled.Remove(GetApplicationGuid(nProjectHandle, objectGuid));
         }
     }
 }

@@ -96,6 +96,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Lower = LT, LowerOrEqual = LE, LessEquals = LE, GreaterOrEqual = GE, GreaterEquals = GE, Equals = EQ, NotEquals = NE,
         // the kinds of variable declarations (the visualisation code generator's VarInfo)
         VAR = 600, VAR_INPUT, VAR_OUTPUT, VAR_IN_OUT, VAR_STAT, VAR_TEMP,
+        DeclarationKeyword = VAR, DeclarationInputKeyword = VAR_INPUT, DeclarationOutputKeyword = VAR_OUTPUT, DeclarationInOutKeyword = VAR_IN_OUT,
+        // the parameters of a complex input's methods that the visualisation's inputs block passes on
+        WriteMethodParameterRead = 610, WriteMethodParameterWrite,
         // the plain assignment (:=) of an assignment expression
         Assignment = 700,
     }
