@@ -155,6 +155,25 @@ namespace ElreVia.Tests.VisualObject
         }
 
         [Fact]
+        public void ToggleInputsThatTheRepositoryDoesNotInstallGetInstancesAndTheirErrorInTheInputsBlock()
+        {
+            Ide.Start();
+            string stVisu = Ide.Unique("App") + "/Visualization";
+            Host.Batch("object add Application " + stVisu.Split('/')[0]);
+            Host.Batch("object addbelow " + stVisu.Split('/')[0] + " Visualization");
+            Host.Batch("visu element " + stVisu + " Rectangle B1 0 0 10 10");
+            Host.Batch("visu element " + stVisu + " Rectangle B2 20 0 10 10");
+            foreach (PELTELOR.ElreVia.VisualElem.GenericVisualElem elem in ((IVisualObject)Ide.Object(stVisu)).VisualElemList.OfType<PELTELOR.ElreVia.VisualElem.GenericVisualElem>())
+                elem.ToggleInputs["Visu_ToggleInput"] = "PLC_PRG.b" + elem.InstanceName;
+
+            string stCode = System.Text.RegularExpressions.Regex.Replace(string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stVisu)).GetSourceDocuments().Select(d => d.Text)), @"\{p -?\d+\}|\r", string.Empty);
+            string stInputs = stCode.Substring(stCode.IndexOf("FUNCTION_BLOCK Visualization__inp"));
+            Assert.Contains("GEN_CIs : ARRAY[0..1] OF Visu_ToggleInput;", stInputs);
+            string stInit = stInputs.Substring(stInputs.IndexOf("METHOD Initialize"));
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(stInit, "\\{error 'The input configuration Visu_ToggleInput is not installed.' show_compile\\}").Count);
+        }
+
+        [Fact]
         public void AnElementKindThatIsNotInstalledLeavesTheBlockWithItsErrorOnly()
         {
             Ide.Start();
