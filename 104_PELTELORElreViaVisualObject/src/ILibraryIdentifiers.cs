@@ -51,6 +51,9 @@ namespace PELTELOR.ElreVia.VisualObject
         /// <summary>Builds a mouse event on an element (a hotkey's mouse action).</summary>
         string Visu_FctBuildMouseEventOnElem { get; }
 
+        /// <summary>Registers an instance of a visualisation with the visualisation manager.</summary>
+        string Visu_FctRegisterVisualization { get; }
+
         string Visu_FctActivateDataServerVar { get; }
 
         string Visu_EnumPaintFlags { get; }

@@ -162,5 +162,10 @@ namespace PELTELOR.ElreVia.VisualObject
         {
             get { return ResourceManager.GetString("Hotkey_ElementNotAvailable_Error", Culture); }
         }
+
+        internal static string VisualizationNotExisting_Error
+        {
+            get { return ResourceManager.GetString("VisualizationNotExisting_Error", Culture); }
+        }
     }
 }

@@ -87,6 +87,12 @@ namespace PELTELOR.ElreVia.VisualObject
             return node.HasAttribute(stName) || node.HasAttribute(stOldName);
         }
 
+        /// <summary>The visualisation profile that the project uses.</summary>
+        internal static VisualElemRepository.Profiles.IVisualizationProfile GetActiveVisualizationProfile()
+        {
+            return APEnvironment.VisualizationProfileMgr.ActiveProfile;
+        }
+
         /// <summary>The element's input configuration.</summary>
         internal static VisualElem.IInputConfiguration GetInputConfiguration(VisualElem.IVisualElem elem, PELTELOR.ElreVia.VisualObject.CodeGeneration.DescriptionTreeCache trees = null)
         {

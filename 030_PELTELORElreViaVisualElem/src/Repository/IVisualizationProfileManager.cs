@@ -11,6 +11,9 @@ namespace PELTELOR.ElreVia.VisualElemRepository.Profiles
     public interface IVisualizationProfile
     {
         string Name { get; }
+
+        /// <summary>An id that changes with the profile and the language model version its libraries expect.</summary>
+        long CalculateCompatibilityId();
     }
 
     public interface IVisualizationProfile3 : IVisualizationProfile

@@ -24,6 +24,8 @@ namespace PELTELOR.ElreVia.VisualElemRepository.Profiles
             public int MajorVersion => 1;
 
             public int MinorVersion => 0;
+
+            public long CalculateCompatibilityId() => System.Linq.Enumerable.Aggregate(Name, 0L, (h, c) => (h * 31 + c) & 0xFFFFFFFF) << 16 | (long)(MajorVersion << 8 | MinorVersion);
         }
     }
 }

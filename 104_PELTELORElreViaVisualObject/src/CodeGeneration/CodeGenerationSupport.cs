@@ -88,7 +88,13 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
         /// <summary>The visualisation's name after the folders it lies in below its application, joined by '.'.</summary>
         internal static string GetFullVisuname(VisualObject vo, Guid stopAt, bool bWithoutSpaces)
         {
-            IMetaObject mo = vo.MetaObject;
+            string st = GetFullVisuname(vo.MetaObject, stopAt);
+            return bWithoutSpaces ? st.Replace(" ", string.Empty) : st;
+        }
+
+        /// <summary>The same for a visualisation's object; one of a library is named after the library first (LIBRARY.NAME).</summary>
+        internal static string GetFullVisuname(IMetaObjectStub mo, Guid stopAt)
+        {
             List<string> names = new List<string> { mo.Name };
             for (Guid guid = mo.ParentObjectGuid; guid != Guid.Empty && guid != stopAt; )
             {
@@ -98,8 +104,10 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
                 names.Insert(0, mos.Name);
                 guid = mos.ParentObjectGuid;
             }
-            string st = string.Join(".", names);
-            return bWithoutSpaces ? st.Replace(" ", string.Empty) : st;
+            IProject project = SystemInstances.Engine.Projects.GetProjectByHandle(mo.ProjectHandle);
+            if (project != null && project.Library)
+                names.Insert(0, project.Id);
+            return string.Join(".", names);
         }
     }
 

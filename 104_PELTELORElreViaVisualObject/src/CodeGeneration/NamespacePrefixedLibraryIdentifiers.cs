@@ -125,6 +125,11 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
             get { return _stPrefix + "VisuFctBuildMouseEventOnElem"; }
         }
 
+        public string Visu_FctRegisterVisualization
+        {
+            get { return _stPrefix + "VisuFctRegisterVisualization"; }
+        }
+
         public string Visu_FctActivateDataServerVar
         {
             get { return _stPrefix + "VisuFctActivateDataServerVar"; }

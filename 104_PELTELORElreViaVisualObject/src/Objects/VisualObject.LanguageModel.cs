@@ -45,10 +45,14 @@ namespace PELTELOR.ElreVia.VisualObject
         /// <summary>The interfaces and bodies of the generated language model, as the platform's compiler reads texts.</summary>
         public ITextDocument[] GetSourceDocuments()
         {
-            if (MetaObject == null)
-                return new ITextDocument[0];
+            return MetaObject == null ? new ITextDocument[0] : SourceDocuments(GetLanguageModel());
+        }
+
+        /// <summary>The interfaces and bodies of a language model's POUs and methods, in their order.</summary>
+        internal static ITextDocument[] SourceDocuments(string stLanguageModel)
+        {
             XmlDocument lm = new XmlDocument();
-            lm.LoadXml(GetLanguageModel());
+            lm.LoadXml(stLanguageModel);
             List<ITextDocument> documents = new List<ITextDocument>();
             foreach (XmlElement element in lm.SelectNodes("//interface|//body"))
                 documents.Add(new PELTELOR.ElreVia.TextDocument.TextDocument(new UniqueIdGenerator(), element.InnerText.Trim('\r', '\n', ' ')));

@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.VisualObject.Instantiation
     /// </summary>
 	[TypeGuid("{B3A21D77-F4F3-44AB-9176-F486953F5497}")]
     [StorageVersion("3.3.0.0")]
-    public class VisualInstanceObject : GenericObject2, IVisualInstanceObject
+    public partial class VisualInstanceObject : GenericObject2, IVisualInstanceObject
 	{
 		#region Fields
 
@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.VisualObject.Instantiation
                     VisuRegistrationObject vro =
                         VisuRegistrationObject.CreateWithOptionalMos(
                             this._stQualifiedName + PELTELOR.ElreVia.VisualObject.Common.VISU_FB_EXTENSION,
-                            VisualUsageType.WebVisualization,
+                            VisualUsageType.Visualization,
                             mos);
 
                     VisuRegistrationCodeGeneration cg = new VisuRegistrationCodeGeneration(

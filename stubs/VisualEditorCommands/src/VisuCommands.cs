@@ -6,9 +6,11 @@
 // "visu input VISU ELEMENT EVENT CONDITION ACTION CONFIG..." adds an input action (a factory of the profile, by its name) to an
 // element's event; for "Change shown frame" CONFIG is "local FRAME INDEX", "global direct VARIABLE INDEX" or "global expression EXPR INDEX"
 // (the event one of those the input configuration offers),
+// "visu instance INSTANCE VISU" sets the visualisation that a visualisation instance object instantiates,
 // "visu select VISU ELEMENT" opens the visual editor on a visualisation with the element selected (so 136's alarm-table
 // wizard, "visual alarmtablewizard", works on the selected alarm table).
 using System;
+using PELTELOR.ElreVia.VisualObject.Instantiation;
 using System.Collections;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
@@ -271,6 +273,30 @@ namespace ElreVia.VisualEditorCommands
             }
             else
                 throw new ArgumentException("Give 'local FRAME INDEX', 'global direct VARIABLE INDEX' or 'global expression EXPRESSION INDEX'.");
+        }
+    }
+
+    [TypeGuid("{6D1B8F34-2A95-4C07-B3E8-7F4A0C9D2E51}")]
+    public class VisuInstanceCommand : BatchOnlyCommand
+    {
+        public override string[] BatchCommand => new[] { "visu", "instance" };
+
+        public override string Name => "Instantiated visualization";
+
+        public override string Description => "Sets the visualization that a visualization instance instantiates.";
+
+        public override void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 2)
+                throw new ArgumentException("Give the visualization instance and the visualization.");
+            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(nProject, ObjectPaths.Find(arguments[0]));
+            IVisualInstanceObject instance = mo.Object as IVisualInstanceObject;
+            if (instance == null)
+                throw new ArgumentException("'" + arguments[0] + "' is no visualization instance.");
+            IMetaObjectStub visu = Visu.ToModify(arguments[1]);
+            instance.VisualizationIdentification = new VisualObjectIdentification(visu, false);
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
         }
     }
 
