@@ -4,11 +4,14 @@
 // VISU ELEMENT PATH VALUE" sets a property of an element (as the editor's property page does), "visu frames VISU FRAME"
 // opens the visual editor's frame selection dialog (136) on a frame element and keeps the visualisations chosen there,
 // "visu input VISU ELEMENT EVENT CONDITION ACTION CONFIG..." adds an input action (a factory of the profile, by its name) to an
-// element's event; for "Change shown frame" CONFIG is "local FRAME INDEX", "global direct VARIABLE" or "global expression EXPR INDEX",
+// element's event; for "Change shown frame" CONFIG is "local FRAME INDEX", "global direct VARIABLE INDEX" or "global expression EXPR INDEX"
+// (the event one of those the input configuration offers),
+// "visu instance INSTANCE VISU" sets the visualisation that a visualisation instance object instantiates,
 // "visu select VISU ELEMENT" opens the visual editor on a visualisation with the element selected (so 136's alarm-table
 // wizard, "visual alarmtablewizard", works on the selected alarm table), "visu preview VISU FILE.png" saves the picture of a
 // visualisation that the visual editor's offline renderer (136) paints, as the element repository's previews do.
 using System;
+using PELTELOR.ElreVia.VisualObject.Instantiation;
 using System.Collections;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
@@ -218,6 +221,9 @@ namespace ElreVia.VisualEditorCommands
 
         public override string Description => "Adds an input action to an event of an element.";
 
+        /// <summary>The input events that the input configuration offers on an element.</summary>
+        private static readonly string[] s_events = { "OnMouseClick", "OnMouseDown", "OnMouseUp", "OnMouseMove", "OnMouseDblClick", "OnMouseEnter", "OnMouseLeave", "OnDialogClosed" };
+
         public override void ExecuteBatch(string[] arguments)
         {
             if (arguments.Length < 5)
@@ -227,6 +233,8 @@ namespace ElreVia.VisualEditorCommands
             GenericVisualElem elem = elems.OfType<GenericVisualElem>().FirstOrDefault(e => string.Equals(e.InstanceName, arguments[1], StringComparison.OrdinalIgnoreCase));
             if (elem == null)
                 throw new ArgumentException("'" + arguments[0] + "' has no element '" + arguments[1] + "'.");
+            if (!s_events.Contains(arguments[2]))
+                throw new ArgumentException("An element has no event '" + arguments[2] + "' (" + string.Join(", ", s_events) + ").");
             InputActionCondition condition = (InputActionCondition)Enum.Parse(typeof(InputActionCondition), arguments[3], true);
             IInputActionFactory2 factory = ComponentManager.Singleton.GetTypeGuids(typeof(IInputActionFactory2))
                 .Select(g => (IInputActionFactory2)ComponentManager.Singleton.CreateInstance(g))
@@ -254,21 +262,42 @@ namespace ElreVia.VisualEditorCommands
                 creator.Type = FrameSelectionType.Locally;
                 creator.LocalConfiguration = new SelectedFrameInfo { FrameElement = frame.Identification, SelectedIndex = int.Parse(config[2]) };
             }
-            else if ((config.Length == 3 && config[0] == "global" && config[1] == "direct") || (config.Length == 4 && config[0] == "global" && config[1] == "expression"))
+            else if (config.Length == 4 && config[0] == "global" && (config[1] == "direct" || config[1] == "expression"))
             {
-                GlobalFrameSelection global = new GlobalFrameSelection { Type = config[1] == "direct" ? GlobalAssignType.Directly : GlobalAssignType.Expression };
+                GlobalFrameSelection global = new GlobalFrameSelection { Type = config[1] == "direct" ? GlobalAssignType.Directly : GlobalAssignType.Expression, IndexExpression = config[3] };
                 if (global.Type == GlobalAssignType.Directly)
                     global.AssignDirectly = config[2];
                 else
-                {
                     global.AssignExpression = config[2];
-                    global.IndexExpression = config[3];
-                }
                 creator.Type = FrameSelectionType.Globally;
                 creator.GlobalConfiguration = global;
             }
             else
-                throw new ArgumentException("Give 'local FRAME INDEX', 'global direct VARIABLE' or 'global expression EXPRESSION INDEX'.");
+                throw new ArgumentException("Give 'local FRAME INDEX', 'global direct VARIABLE INDEX' or 'global expression EXPRESSION INDEX'.");
+        }
+    }
+
+    [TypeGuid("{6D1B8F34-2A95-4C07-B3E8-7F4A0C9D2E51}")]
+    public class VisuInstanceCommand : BatchOnlyCommand
+    {
+        public override string[] BatchCommand => new[] { "visu", "instance" };
+
+        public override string Name => "Instantiated visualization";
+
+        public override string Description => "Sets the visualization that a visualization instance instantiates.";
+
+        public override void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 2)
+                throw new ArgumentException("Give the visualization instance and the visualization.");
+            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(nProject, ObjectPaths.Find(arguments[0]));
+            IVisualInstanceObject instance = mo.Object as IVisualInstanceObject;
+            if (instance == null)
+                throw new ArgumentException("'" + arguments[0] + "' is no visualization instance.");
+            IMetaObjectStub visu = Visu.ToModify(arguments[1]);
+            instance.VisualizationIdentification = new VisualObjectIdentification(visu, false);
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
         }
     }
 
