@@ -1,11 +1,13 @@
 // Stand-in for the IDE platform: the device repository's "Install" (batch "device install FILE",
-// menu Tools): the converters of the plug-ins (IDeviceDescriptionConverterFactory) are asked in turn
-// to read the file, and the descriptions of the first that reads it are installed. It is the
+// menu Tools): the converters of the plug-ins (the [TypeGuid] IDeviceDescriptionConverter classes,
+// then those that an IDeviceDescriptionConverterFactory makes) are asked in turn to read the file, and the
+// descriptions of the first that reads any from it are installed. It is the
 // repository's dialog: the menu shows it where the feature settings enable that dialog
 // (device-management/enable-repository-dialog; on without a feature settings manager).
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
@@ -52,7 +54,7 @@ namespace PELTELOR.ElreVia.DeviceRepository
 
         public string[] CreateBatchArguments()
         {
-            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "Device files (*.eds;*.dcf)|*.eds;*.dcf|All files (*.*)|*.*" })
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "Device files (*.eds;*.dcf;*.xml)|*.eds;*.dcf;*.xml|All files (*.*)|*.*" })
             {
                 return dialog.ShowDialog() == DialogResult.OK ? new[] { dialog.FileName } : new string[0];
             }
@@ -68,12 +70,13 @@ namespace PELTELOR.ElreVia.DeviceRepository
             if (!File.Exists(stFile))
                 throw new ArgumentException("There is no file '" + arguments[0] + "'.");
             IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.GetSystemInstance(typeof(IDeviceRepository).FullName);
-            foreach (Guid factoryGuid in ComponentManager.Singleton.GetTypeGuids(typeof(IDeviceDescriptionConverterFactory)))
+            ComponentManager cm = ComponentManager.Singleton;
+            foreach (IDeviceDescriptionConverter converter in cm.GetTypeGuids(typeof(IDeviceDescriptionConverter)).Select(g => cm.CreateInstance<IDeviceDescriptionConverter>(g))
+                .Concat(cm.GetTypeGuids(typeof(IDeviceDescriptionConverterFactory)).Select(g => cm.CreateInstance<IDeviceDescriptionConverterFactory>(g).Create())))
             {
-                IDeviceDescriptionConverter converter = ComponentManager.Singleton.CreateInstance<IDeviceDescriptionConverterFactory>(factoryGuid).Create();
                 using (FileStream stream = File.OpenRead(stFile))
                 {
-                    if (!converter.Import(stream, stFile))
+                    if (!converter.Import(stream, stFile) || converter.DeviceDescriptionCount == 0)
                         continue;
                 }
                 for (int i = 0; i < converter.DeviceDescriptionCount; i++)

@@ -1,5 +1,7 @@
+using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.Core.Messages;
 
 namespace PELTELOR.ElreVia.Ethercat
 {
@@ -10,5 +12,9 @@ namespace PELTELOR.ElreVia.Ethercat
     {
         public static ILanguageModelManager LanguageModelMgr =>
             (ILanguageModelManager)ComponentManager.Singleton.GetSystemInstance("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager");
+
+        public static IMessageService MessageService => SystemInstances.MessageService;
+
+        public static IMessageStorage MessageStorage => SystemInstances.MessageStorage;
     }
 }

@@ -24,6 +24,8 @@ namespace PELTELOR.ElreVia.Utilities
 
         public static void WriteAllLines(string stPath, System.Collections.Generic.IEnumerable<string> lines) => File.WriteAllLines(stPath, lines);
 
+        public static AuthFileStream Open(string stPath, FileMode mode, FileAccess access, FileShare share) => new AuthFileStream(stPath, mode, access, share);
+
         public static AuthFileStream OpenRead(string stPath) => new AuthFileStream(stPath, FileMode.Open, FileAccess.Read, FileShare.Read);
 
         public static AuthFileStream OpenWrite(string stPath) => new AuthFileStream(stPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);

@@ -17,6 +17,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>The end of the text in the form where the token is passed by ref (see ScannerExtensions).</summary>
         EndOfFile = ERROR,
         IDENTIFIER = Identifier,
+        Ident = Identifier,
         OPERATOR = Operator,
         INTEGER = Number,
         SINGLE_BYTE_STRING = String,
