@@ -37,8 +37,9 @@ namespace ElreVia.Tests.Ethercat
             string stFile = Save("console.xml", Slaves.Replace("EX5010 Coupler", "Console Coupler").Replace("EXM 4DI", "Console 4DI"));
             string stBroken = Save("broken.xml", "<EtherCATInfo><Vendor><Id>2</Id></Vendor><Descriptions><Devices><Device><Type ProductCode=\"#xZZ\">X</Type></Device></Devices></Descriptions></EtherCATInfo>");
             var run = Launcher.Run("--noUI --profile=ElreVia",
-                "device install " + stFile + "\ndevice install " + stBroken + "\nproject new Bus\nobject add Device \"Console Coupler\"\n" +
-                "object addbelow Device Device \"Console 4DI\"\nobject add Device \"EX2008 Out\"\nobject addbelow Device_1 Device \"Console 4DI\"\nobject list\n");
+                "device install " + stFile + "\ndevice install " + stBroken + "\nproject new Bus\nobject add Device \"Demo Controller\"\nobject addbelow Device Device \"Demo EtherCAT Master\"\n" +
+                "object addbelow Device/Device Device \"Console Coupler\"\nobject addbelow Device/Device/Device Device \"Console 4DI\"\nobject addbelow Device/Device Device \"EX2008 Out\"\n" +
+                "object addbelow Device/Device/Device_1 Device \"Console 4DI\"\nobject list\n");
             Assert.Equal(0, run.ExitCode);
             Assert.Contains("Installed 'EX2008 Out' (65 0EA2 00081234 Revision=16#00020000).", run.Out);
             Assert.Contains("Installed 'EX5030 Coupler twice' (65 0EA2 00005030_1 Revision=16#00000001).", run.Out);
@@ -48,7 +49,7 @@ namespace ElreVia.Tests.Ethercat
             Assert.DoesNotContain("EDS Converter: Error: console.xml", run.Err);
             // the module fits the coupler, not the slave without slots
             Assert.Contains("Batch: Error: A Device cannot be placed there.", run.Err);
-            Assert.Contains("Device (DeviceObject)\n  Device (DeviceObject)\nDevice_1 (DeviceObject)\n", run.Out.Replace("\r", ""));
+            Assert.Contains("Device (DeviceObject)\n  Device (DeviceObject)\n    Device (DeviceObject)\n      Device (DeviceObject)\n    Device_1 (DeviceObject)\n", run.Out.Replace("\r", ""));
         }
 
         [Fact]

@@ -95,12 +95,12 @@ namespace ElreVia.Tests.OEM
                         timer.Stop();
                         ListBox list = (ListBox)form.Controls["_deviceList"];
                         offered = list.Items.Cast<object>().Select(o => o.ToString()).ToArray();
-                        list.SelectedIndex = 0;
+                        list.SelectedIndex = 1;
                         ((Button)form.AcceptButton).PerformClick();
                     };
                     timer.Start();
                     Host.Batch("gm appenddevice");
-                    Assert.Equal(new[] { "Demo EtherNet/IP Adapter (ElreVia Demo)", "Demo IO Module (ElreVia Demo)" }, offered);
+                    Assert.Equal(new[] { "Demo EtherCAT Master (ElreVia Demo)", "Demo EtherNet/IP Adapter (ElreVia Demo)", "Demo IO Module (ElreVia Demo)" }, offered);
                     Assert.Equal("Demo EtherNet/IP Adapter", SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, listed.MetaObject.SubObjectGuids.Single()).Name);
                 }
                 finally
