@@ -93,6 +93,17 @@ namespace PELTELOR.ElreVia.DeviceObject
             }
         }
 
+        /// <summary>
+        /// The connector's address at the controller: its module type and its instance, the count of the
+        /// connectors of that module type before it in the device tree of its top device (depth first).
+        /// </summary>
+        public void GetModuleAddress(out uint uiModuleType, out uint uiInstance)
+        {
+            uiModuleType = (uint)ModuleType;
+            uiInstance = (uint)DeviceObject.DevicesBefore(_device).Concat(new[] { _device })
+                .SelectMany(d => d.Connectors.Cast<Connector>().TakeWhile(c => d != _device || c != this)).Count(c => c.ModuleType == ModuleType);
+        }
+
         // What the description may say of the connector beyond its id, role and interface; the descriptions read here leave it at its default.
         public string[] AllowedPages => new string[0];
         public bool AlwaysMapping { get; set; }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using PELTELOR.ElreVia.Core.Device;
 using PELTELOR.ElreVia.Core.Objects;
 
@@ -63,6 +64,36 @@ namespace PELTELOR.ElreVia.DeviceObject
                 if (MetaObject == null || MetaObject.ParentObjectGuid == Guid.Empty)
                     return null;
                 return Core.SystemInstances.ObjectMgr.GetObjectToRead(MetaObject.ProjectHandle, MetaObject.ParentObjectGuid)?.Object as IIoProvider;
+            }
+        }
+
+        /// <summary>The device's type and its instance, the count of the devices of that type before it in the device tree of its top device.</summary>
+        public void GetModuleAddress(out uint uiModuleType, out uint uiInstance)
+        {
+            uiModuleType = (uint)TypeId;
+            uiInstance = (uint)DevicesBefore(this).Count(d => d.TypeId == TypeId);
+        }
+
+        /// <summary>The devices before this one in the device tree of its top device, depth first; none where it is in no project.</summary>
+        internal static System.Collections.Generic.IEnumerable<DeviceObject> DevicesBefore(DeviceObject device)
+        {
+            if (device.MetaObject == null)
+                yield break;
+            int nProject = device.MetaObject.ProjectHandle;
+            IObjectManager om = Core.SystemInstances.ObjectMgr;
+            IMetaObjectStub top = om.GetMetaObjectStub(nProject, device.MetaObject.ObjectGuid);
+            while (top.ParentObjectGuid != Guid.Empty)
+                top = om.GetMetaObjectStub(nProject, top.ParentObjectGuid);
+            System.Collections.Generic.Stack<Guid> pending = new System.Collections.Generic.Stack<Guid>(new[] { top.ObjectGuid });
+            while (pending.Count > 0)
+            {
+                IMetaObject mo = om.GetObjectToRead(nProject, pending.Pop());
+                if (mo.ObjectGuid == device.MetaObject.ObjectGuid)
+                    yield break;
+                if (mo.Object is DeviceObject other)
+                    yield return other;
+                for (int i = mo.SubObjectGuids.Length - 1; i >= 0; i--)
+                    pending.Push(mo.SubObjectGuids[i]);
             }
         }
 

@@ -18,5 +18,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         /// <summary>The providers below this one in the device tree.</summary>
         IIoProvider[] Children { get; }
+
+        /// <summary>The module type and instance by which the controller's log and diagnosis name the provider.</summary>
+        void GetModuleAddress(out uint uiModuleType, out uint uiInstance);
     }
 }

@@ -9,7 +9,8 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
     /// controllers and sets the device's active path; the editor passes on the page's events. The
     /// controller's settings page (PLCOptionsPage) is where its licences are edited, the user management page
     /// (UserManagementPage) sets the groups' permissions on the controller; the log page
-    /// (LoggerPage) shows the controller's log.
+    /// (LoggerPage) shows the controller's log; on a field bus connector only the log page stands,
+    /// filtered to the entries of that connector.
     /// </summary>
     public class DeviceCommunicationEditor : IConnectorEditor, IDeviceCommunicationEditor
     {
@@ -24,6 +25,12 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
             _plcOptionsPage = new PLCOptionsPage(this);
             _userManagementPage = new UserManagementPage(this);
             _loggerPage.Initialize(this);
+        }
+
+        /// <summary>The editor of a connector that shows only the log page, with the entries that the filter lets through.</summary>
+        public DeviceCommunicationEditor(ILoggerPageFilter loggerFilter) : this()
+        {
+            _loggerPage.LoggerFilter = loggerFilter;
         }
 
         public event BeforeActivePathChangedEventHandler BeforeActivePathChanged
@@ -46,7 +53,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
 
         public bool HideGenericEditor => false;
 
-        public IEditorPage[] Pages => new IEditorPage[] { _classicComPage, _plcOptionsPage, _userManagementPage, _loggerPage };
+        public IEditorPage[] Pages => _loggerPage.LoggerFilter != null ? new IEditorPage[] { _loggerPage } : new IEditorPage[] { _classicComPage, _plcOptionsPage, _userManagementPage, _loggerPage };
 
         public HideParameterDelegate GetParameterFilter() => null;
 

@@ -7,7 +7,9 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
 {
     /// <summary>
     /// Gives controller devices (the PLC categories) their communication editor, on their first
-    /// connector, so that its pages stand once in the device editor.
+    /// connector, so that its pages stand once in the device editor; and a connector for which a
+    /// plug-in's ILoggerPageFilterFactory gives a filter (a field bus master and its devices) a log
+    /// page that shows the controller's entries that the filter lets through.
     /// </summary>
     [TypeGuid("{3C7A1E54-9B2D-4F80-A6C3-D1E8F25B7094}")]
     public class DeviceCommunicationEditorFactory : IConnectorEditorFactory
@@ -16,12 +18,20 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
         {
             if (deviceObject.DeviceIdentification.Type >= DeviceCategoryIds.PLC && connector == deviceObject.Connectors.Cast<IConnector>().First())
                 return 100;
-            return -1;
+            return LoggerFilter(connector) != null ? 100 : -1;
         }
 
         public IConnectorEditor Create(IDeviceObject deviceObject, IConnector connector, HideParameterDelegate paramFilter)
         {
-            return new DeviceCommunicationEditor();
+            if (deviceObject.DeviceIdentification.Type >= DeviceCategoryIds.PLC && connector == deviceObject.Connectors.Cast<IConnector>().First())
+                return new DeviceCommunicationEditor();
+            return new DeviceCommunicationEditor(LoggerFilter(connector));
+        }
+
+        private static ILoggerPageFilter LoggerFilter(IConnector connector)
+        {
+            ComponentManager cm = ComponentManager.Singleton;
+            return cm.GetTypeGuids(typeof(ILoggerPageFilterFactory)).Select(g => cm.CreateInstance<ILoggerPageFilterFactory>(g).CreateLoggerPageFilter(connector)).FirstOrDefault(f => f != null);
         }
     }
 }

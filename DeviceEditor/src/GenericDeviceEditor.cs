@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.DeviceObject;
 
@@ -16,7 +17,9 @@ namespace PELTELOR.ElreVia.DeviceEditor
     /// and, unless that editor hides it, the generic page of the connector's parameters. Connectors
     /// with additional status controls (IStatusPageAdditionalControlFactory) get a status page. The
     /// appearance factories of the plug-ins hide and order the pages.
-    /// A changed parameter is passed on to the pages (ParameterChanged) and stored (SetObject).
+    /// A changed parameter is passed on to the pages (ParameterChanged) and stored (SetObject). The
+    /// pages with an online mode (IEditorPageAppearance3) are told while an application of the
+    /// device's controller is logged in.
     /// </summary>
     public class GenericDeviceEditor : UserControl, IEditor, IEditorView, IConnectorEditorFrame, IEditorFrameBase, IDeviceEditorFrame
     {
@@ -28,6 +31,21 @@ namespace PELTELOR.ElreVia.DeviceEditor
         public GenericDeviceEditor()
         {
             Controls.Add(_tabs);
+            if (SystemInstances.OnlineMgr is IOnlineManager5 onlineMgr)
+            {
+                onlineMgr.AfterApplicationLogin += OnApplicationLogin;
+                onlineMgr.AfterApplicationLogout += OnApplicationLogout;
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && SystemInstances.OnlineMgr is IOnlineManager5 onlineMgr)
+            {
+                onlineMgr.AfterApplicationLogin -= OnApplicationLogin;
+                onlineMgr.AfterApplicationLogout -= OnApplicationLogout;
+            }
+            base.Dispose(disposing);
         }
 
         public event ParameterChangedEventHandler ParameterChanged;
@@ -101,6 +119,49 @@ namespace PELTELOR.ElreVia.DeviceEditor
                 tab.Controls.Add(page.Control);
                 _tabs.TabPages.Add(tab);
             }
+            SetPagesOnline(ControllerLoggedIn());
+            // a page that builds its contents when it is first shown is told then
+            foreach (IEditorPageAppearance3 page in _pages.OfType<IEditorPageAppearance3>().Where(p => !((IEditorPage)p).Control.IsHandleCreated))
+            {
+                Control control = ((IEditorPage)page).Control;
+                control.HandleCreated += (s, e) => control.BeginInvoke((Action)(() => page.IsOnline = ControllerLoggedIn()));
+            }
+        }
+
+        private bool ControllerLoggedIn() => ObjectsOfController(ObjectGuid).Any(g => SystemInstances.OnlineMgr?.GetApplication(g) != null);
+
+        /// <summary>The objects below the top device above the object (the controller), the top device with them.</summary>
+        private IEnumerable<Guid> ObjectsOfController(Guid objectGuid)
+        {
+            IObjectManager om = SystemInstances.ObjectMgr;
+            IMetaObjectStub top = om.GetMetaObjectStub(ProjectHandle, objectGuid);
+            while (top.ParentObjectGuid != Guid.Empty)
+                top = om.GetMetaObjectStub(ProjectHandle, top.ParentObjectGuid);
+            Stack<Guid> pending = new Stack<Guid>(new[] { top.ObjectGuid });
+            while (pending.Count > 0)
+            {
+                Guid guid = pending.Pop();
+                yield return guid;
+                foreach (Guid sub in om.GetMetaObjectStub(ProjectHandle, guid).SubObjectGuids)
+                    pending.Push(sub);
+            }
+        }
+
+        /// <summary>Pages with an online mode are online while an application of the device's controller is logged in.</summary>
+        private void SetPagesOnline(bool bOnline)
+        {
+            foreach (IEditorPageAppearance3 page in _pages.OfType<IEditorPageAppearance3>())
+                page.IsOnline = bOnline;
+        }
+
+        private void OnApplicationLogin(object sender, OnlineEventArgs e) => OnLoginChanged(e.GuidObject, true);
+
+        private void OnApplicationLogout(object sender, OnlineEventArgs e) => OnLoginChanged(e.GuidObject, false);
+
+        private void OnLoginChanged(Guid applicationGuid, bool bOnline)
+        {
+            if (_device != null && SystemInstances.ObjectMgr.ExistsObject(ProjectHandle, applicationGuid) && ObjectsOfController(ObjectGuid).Contains(applicationGuid))
+                SetPagesOnline(bOnline);
         }
 
         /// <summary>

@@ -8,5 +8,7 @@ namespace PELTELOR.ElreVia.DeviceEditor
     [ReleasedInterface]
     public interface IEditorPageAppearance3 : IEditorPageAppearance
     {
+        /// <summary>Set by the device editor while an application of the device's controller is logged in.</summary>
+        bool IsOnline { set; }
     }
 }

@@ -53,6 +53,7 @@ namespace ElreViaController
         private readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
         private bool _bUpdateMode;
         private readonly List<string> _components = new List<string>();
+        private readonly Dictionary<uint, string> _namedComponents = new Dictionary<uint, string>();
         private readonly List<string> _logEntries = new List<string>();
         private const string StdLogger = "StdLogger";
         private readonly List<string> _dongles = new List<string>();
@@ -135,15 +136,36 @@ namespace ElreViaController
                 _apps[stApp] = new App();
         }
 
-        /// <summary>An entry of the standard logger from "SEVERITY:COMPONENT:TEXT"; components get ids from 0x1000 on.</summary>
+        /// <summary>
+        /// An entry of the standard logger from "SEVERITY:COMPONENT:TEXT"; components get ids from 0x1000
+        /// on, or the id given as "NAME=ID"; "COMPONENT/ERRORID" gives the entry's error id (else 0).
+        /// Ids are decimal or hex (0x...).
+        /// </summary>
         public void AddLogEntry(string[] parts)
         {
             if (parts.Length < 3)
                 throw new ArgumentException("A log entry is SEVERITY:COMPONENT:TEXT.");
-            if (!_components.Contains(parts[1]))
-                _components.Add(parts[1]);
-            uint nCmpId = 0x1000u + (uint)_components.IndexOf(parts[1]);
-            _logEntries.Add(string.Join("\t", (_logEntries.Count + 1).ToString(), parts[0], DateTime.UtcNow.Ticks.ToString(), nCmpId.ToString(), "0", "0", parts[2]));
+            string[] component = parts[1].Split('/');
+            uint nErrorId = component.Length > 1 ? Number(component[1]) : 0;
+            string[] named = component[0].Split('=');
+            uint nCmpId;
+            if (named.Length > 1)
+            {
+                nCmpId = Number(named[1]);
+                _namedComponents[nCmpId] = named[0];
+            }
+            else
+            {
+                if (!_components.Contains(named[0]))
+                    _components.Add(named[0]);
+                nCmpId = 0x1000u + (uint)_components.IndexOf(named[0]);
+            }
+            _logEntries.Add(string.Join("\t", (_logEntries.Count + 1).ToString(), parts[0], DateTime.UtcNow.Ticks.ToString(), nCmpId.ToString(), nErrorId.ToString(), "0", parts[2]));
+        }
+
+        private static uint Number(string stNumber)
+        {
+            return stNumber.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? Convert.ToUInt32(stNumber.Substring(2), 16) : uint.Parse(stNumber);
         }
 
         /// <summary>The gateway's settings from its file: "[Component]" lines and "Key=Value" lines below them.</summary>
@@ -288,6 +310,8 @@ namespace ElreViaController
                     return "0 " + string.Join("\n", _logEntries.Where(stEntry => uint.Parse(stEntry.Split('\t')[0]) > nAfter));
                 case "CMPNAME":
                     int nIndex = w.Length < 2 ? -1 : (int)(uint.Parse(w[1]) - 0x1000u);
+                    if (w.Length >= 2 && _namedComponents.ContainsKey(uint.Parse(w[1])))
+                        return "0 " + _namedComponents[uint.Parse(w[1])];
                     return nIndex >= 0 && nIndex < _components.Count ? "0 " + _components[nIndex] : "5 no component";
                 case "FILEOPEN":
                     _openFiles[w[1]] = new List<byte>();

@@ -11,6 +11,13 @@ namespace PELTELOR.ElreVia.Ethercat
         /// <summary>Device type of a module that plugs into a modular slave, and the module type of its connector.</summary>
         public const int MODULE_TYPE = 1066;
 
+        /// <summary>Module types of the master's bus connector and of a slave's connector, as the controller's log names them.</summary>
+        public const int ETCMASTER_MODULETYPE = 0x40;
+        public const int ETCNODE_MODULETYPE = 0x41;
+
+        /// <summary>Parameter of the master's bus connector: TRUE shows a log page on the master and its slaves.</summary>
+        public const int ETC_MASTER_SHOWLOGGERPAGE = 1300;
+
         /// <summary>A slave's version is this text followed by its revision number in hex.</summary>
         public const string REVISIONSTART = "Revision=16#";
     }
