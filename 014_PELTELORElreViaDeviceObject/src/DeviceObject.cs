@@ -71,6 +71,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public ICommunicationSettings CommunicationSettings { get; private set; } = new CommunicationSettings();
 
+        public bool AllowsDirectCommunication => DeviceIdentification.Type >= DeviceCategoryIds.PLC && DeviceIdentification.Type < DeviceCategoryIds.PROFIBUS_DP_F_SLAVE;
+
         public event ParameterChangedEventHandler ParameterChanged;
 
         internal void AddConnector(Connector connector)

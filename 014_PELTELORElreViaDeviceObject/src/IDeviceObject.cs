@@ -29,6 +29,9 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>The attributes that the device description gives the device (a DTM device's "dtmType", ...).</summary>
         IDeviceAttributesCollection Attributes { get; }
 
+        /// <summary>Whether the IDE talks to the device itself (a controller of the PLC categories).</summary>
+        bool AllowsDirectCommunication { get; }
+
         /// <summary>
         /// The interfaces that a device inserted among the children at that position may plug in
         /// with: those of the device's own buses (Parent connectors); empty when it has none.

@@ -15,8 +15,6 @@ namespace PELTELOR.ElreVia.FdtIntegration
     /// </summary>
     internal static class APEnvironment
     {
-        private static readonly Guid GUID_DEVICEDESCRIPTIONBUILDER = new Guid("{7BAC9D1C-3D8C-4ce4-B614-108CF39EEEF3}");
-
         public static IEngine Engine => SystemInstances.Engine;
 
         public static Form FrameForm => SystemInstances.FrameForm;
@@ -35,10 +33,5 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
         /// <summary>The OEM's FDT frame manager; null where none is installed.</summary>
         public static object FdtOemFrameMgrOrNull => FdtHelper.GetFdtOemFrameManager();
-
-        public static DeviceDescriptionBuilder.IBuilder2 CreateDeviceDescriptionBuilder()
-        {
-            return (DeviceDescriptionBuilder.IBuilder2)ComponentManager.Singleton.CreateInstance(GUID_DEVICEDESCRIPTIONBUILDER);
-        }
     }
 }

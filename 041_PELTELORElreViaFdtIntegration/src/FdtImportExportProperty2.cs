@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
     /// Stores a DTM's import/export content and its DTM type string. Both default to "" and are
     /// stored under their serialization names, not their field names.
     /// </summary>
-    [TypeGuid("{AD98A6E1-DRAVEVIO0-4179-94AB-876253F660FF}"), StorageVersion(FdtConstants.Version_3_5_SP7_Patch_0)]
+    [TypeGuid("{AD98A6E1-D000-4179-94AB-876253F660FF}"), StorageVersion(FdtConstants.Version_3_5_SP7_Patch_0)]
     public class FdtImportExportProperty2 : GenericObject2, IDtmImportExportProperty
     {
         #region Members

@@ -548,6 +548,9 @@ namespace PELTELOR.ElreVia.FdtIntegration
         /// <param name="nProjectHandle">handle of current project</param>
         /// <param name="objectGuid">guid of the object whose top level device owns the project</param>
         /// <returns>created or existing framework for specified device object</returns>
+        /// <summary>The top-level device whose existing frame project is being opened; empty otherwise.</summary>
+        internal Guid PendingFrameProjectConversionGuid { get; private set; } = Guid.Empty;
+
         internal IFrameProject GetCreateFrameProject(int nProjectHandle, Guid objectGuid)
         {
             return GetCreateFrameProject(nProjectHandle, objectGuid, false);
@@ -599,7 +602,9 @@ namespace PELTELOR.ElreVia.FdtIntegration
                             {
                                 try
                                 {
-                                    //open existing project
+                                    //open existing project; the frame's topology records that it saves while opening find
+                                    //their frame project by this device's old topology property
+                                    PendingFrameProjectConversionGuid = deviceObjectGuid;
                                     frameProject = _runtimeFrame.OpenProject(deviceObjectGuid.ToString(), this, DataAccessModeEnum.ReadWrite, out UserInformation[] _, this);
                                 }
                                 catch
@@ -626,6 +631,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                         catch
                         {
                         }
+                        PendingFrameProjectConversionGuid = Guid.Empty;
 
 
                         // Event subscriptions are made only once per project, on first creation.
