@@ -106,6 +106,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             // A new delegate for the same instance method and target compares equal, so this
             // removes the handler added in the constructor.
             _fdt.AddingNewDtmFunction -= new AddingDtmFunctionEventHandler(OnAddingDtmFunction);
+            _dtmMainEditorPage?.UnsubscribeFromDtmListEvents();
         }
         #endregion
 
@@ -169,6 +170,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             // before the function pages are listed.
             _bReadOnly = !DtmInstanceController.LockDtmInstance(_connectorEditorFrame.Editor.ObjectGuid, false, true, false, false, false);
 
+            _dtmMainEditorPage?.UnsubscribeFromDtmListEvents();
             _dtmMainEditorPage = new DtmMainEditorPage(_bReadOnly);
             _dtmMainEditorPage.ConnectorEditorFrame = this.ConnectorEditorFrame;
             _dtmMainEditorPage.ConnectorId = this.ConnectorId;

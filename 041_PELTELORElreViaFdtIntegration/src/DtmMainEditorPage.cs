@@ -39,6 +39,8 @@ namespace PELTELOR.ElreVia.FdtIntegration
                 return;
             foreach (string stName in DTM_ATTRIBUTES)
                 _listView.Items.Add(new ListViewItem(new[] { stName, device.Attributes[stName] ?? string.Empty }));
+            if (_frameProject == null)
+                SubscribeToDtmListEvents();
         }
 
         /// <summary>
@@ -53,12 +55,24 @@ namespace PELTELOR.ElreVia.FdtIntegration
             IFrameProject frameProject = stDtmID != null ? FdtHelper.GetFrameProject(stDtmID) : null;
             if (frameProject == null)
                 return;
+            UnsubscribeFromDtmListEvents();
             _stDtmID = stDtmID;
-            frameProject.DTMs.Events.DTMDeviceTypeInfoChanged -= OnDtmChanged;
+            _frameProject = frameProject;
             frameProject.DTMs.Events.DTMDeviceTypeInfoChanged += OnDtmChanged;
-            frameProject.DTMs.Events.DTMParameterChanged -= OnDtmChanged;
             frameProject.DTMs.Events.DTMParameterChanged += OnDtmChanged;
         }
+
+        /// <summary>Stops following the DTM: the page is replaced or its editor closes.</summary>
+        internal void UnsubscribeFromDtmListEvents()
+        {
+            if (_frameProject == null)
+                return;
+            _frameProject.DTMs.Events.DTMDeviceTypeInfoChanged -= OnDtmChanged;
+            _frameProject.DTMs.Events.DTMParameterChanged -= OnDtmChanged;
+            _frameProject = null;
+        }
+
+        IFrameProject _frameProject;
 
         void OnDtmChanged(object sender, string dtmID)
         {

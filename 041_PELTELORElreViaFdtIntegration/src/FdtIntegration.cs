@@ -119,6 +119,27 @@ namespace PELTELOR.ElreVia.FdtIntegration
         void Singleton_AllSystemInstancesCreated(object sender, EventArgs e)
         {
             Initialize();
+            IObjectManager objectMgr = SystemInstances.ObjectMgr;
+            objectMgr.ObjectAdding += OnObjectAdding;
+            objectMgr.ObjectAdded += OnObjectAdded;
+            objectMgr.ObjectLoaded += OnObjectLoaded;
+            objectMgr.ObjectModified += OnObjectModified;
+            objectMgr.ObjectRemoving += OnObjectRemoving;
+            objectMgr.ObjectRenamed += OnObjectRenamed;
+            if (objectMgr is IObjectManager6 objectMgr6)
+                objectMgr6.ProjectLoadFinished += OnProjectLoadFinished;
+            SystemInstances.Engine.Projects.PrimaryProjectSwitched += OnPrimaryProjectSwitched;
+            SystemInstances.OptionStorage.OptionChanged += OnOptionChanged;
+            if (SystemInstances.Engine.CommandManager is ICommandManager3 commandMgr)
+            {
+                commandMgr.CommandExecuting += OnCommandExecuting;
+                commandMgr.CommandExecuted += OnCommandExecuted;
+            }
+            if (SystemInstances.OnlineMgr is IOnlineManager5 onlineMgr)
+            {
+                onlineMgr.AfterApplicationLogout += OnAfterApplicationLogout;
+                onlineMgr.AfterDeviceLogout += OnAfterDeviceLogout;
+            }
         }
 
         void OnCommandExecuting(object sender, CommandExecutingEventArgs e)

@@ -4,6 +4,7 @@ namespace Fdt.Dtm
     public enum SupportedTransfer
     {
         NotSupported,
-        OnlineTransferNotActive
+        OnlineTransferNotActive,
+        UploadOnly
     }
 }

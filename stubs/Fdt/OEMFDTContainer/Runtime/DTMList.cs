@@ -10,6 +10,23 @@ namespace OEMFDTContainer.Runtime
     {
         private readonly Dictionary<string, StandInDtmProxy> _dtms = new Dictionary<string, StandInDtmProxy>();
         private int _nNextId = 1;
+        private readonly FrameProject _project;
+
+        internal DTMList(FrameProject project)
+        {
+            _project = project;
+        }
+
+        /// <summary>Writes the DTM's parameters as its engineering data into the environment's database.</summary>
+        internal void SaveToDatabase(StandInDtmProxy dtm)
+        {
+            Callbacks.IProjectRecord project = _project.DBAdapter?.GetProjectRecord(_project.ProjectID, null, DataAccessModeEnum.ReadWrite, out UserInformation[] _);
+            Callbacks.IDTMRecord record = project == null ? null : project.DTMTable[dtm.DTMID] ?? project.DTMTable.Add(dtm.DTMID);
+            if (record == null || !record.Lock(null, out UserInformation _))
+                return;
+            record.SaveEngineeringData(dtm.DTMID, System.Text.Encoding.UTF8.GetBytes(dtm.Parameters));
+            record.Unlock();
+        }
 
         public DTMListEvents Events { get; } = new DTMListEvents();
 
@@ -25,8 +42,11 @@ namespace OEMFDTContainer.Runtime
 
         public IDTMListItem AddDTM(DTMDeviceTypeInfo info)
         {
+            if (info.DTMProgID != StandInDtm.ProgId)
+                throw new Exceptions.DTMNotInstalledException();
             StandInDtmProxy dtm = new StandInDtmProxy(this, "DTM" + _nNextId++, info);
             _dtms.Add(dtm.DTMID, dtm);
+            SaveToDatabase(dtm);
             return dtm;
         }
 
@@ -42,7 +62,7 @@ namespace OEMFDTContainer.Runtime
         public void DisposeDTM(string dtmID, bool bSave, bool bRelease)
         {
             if (_dtms.TryGetValue(dtmID, out StandInDtmProxy dtm))
-                dtm.Dispose();
+                dtm.Close();
         }
 
         public DTMImportExportData ExportDTM(string dtmID)
@@ -60,6 +80,7 @@ namespace OEMFDTContainer.Runtime
         {
             StandInDtmProxy dtm = new StandInDtmProxy(this, "DTM" + _nNextId++, data.DTMDeviceTypeInfo) { Parameters = data.Data };
             _dtms.Add(dtm.DTMID, dtm);
+            SaveToDatabase(dtm);
             return dtm;
         }
     }

@@ -8,6 +8,10 @@ namespace OEMFDTContainer.Runtime
         Comm,
         Gateway,
         Master,
-        DTMType_Gateway
+        DTMType_Gateway,
+        // the names that a DTM device's "dtmType" attribute gives
+        device = Device,
+        communication = Comm,
+        gateway = Gateway
     }
 }

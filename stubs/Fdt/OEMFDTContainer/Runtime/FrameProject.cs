@@ -3,17 +3,22 @@ namespace OEMFDTContainer.Runtime
 {
     internal class FrameProject : IFrameProject
     {
-        internal FrameProject(string projectID)
+        internal FrameProject(string projectID, Callbacks.IDBAdapter dbAdapter)
         {
             ProjectID = projectID;
             ProjectName = projectID;
+            DTMs = new DTMList(this);
+            DBAdapter = dbAdapter;
         }
+
+        /// <summary>Where the frame keeps its projects' data: the environment's database.</summary>
+        internal Callbacks.IDBAdapter DBAdapter { get; }
 
         public string ProjectID { get; }
 
         public string ProjectName { get; }
 
-        public IDTMList DTMs { get; } = new DTMList();
+        public IDTMList DTMs { get; }
 
         public ITopology Topology { get; } = new Topology();
 

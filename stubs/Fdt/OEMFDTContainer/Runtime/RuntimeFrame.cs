@@ -39,7 +39,7 @@ namespace OEMFDTContainer.Runtime
 
         public IFrameProject CreateProject(string projectID, IEnvironment environment, IDBAdapter dbAdapter)
         {
-            FrameProject project = new FrameProject(projectID);
+            FrameProject project = new FrameProject(projectID, dbAdapter);
             _projects[projectID] = project;
             return project;
         }

@@ -38,7 +38,7 @@ namespace OEMFDTContainer.Runtime
 
         public bool SupportsOnlineFunctions => true;
 
-        public Fdt.Dtm.SupportedTransfer SupportedOnlineTransfer => Fdt.Dtm.SupportedTransfer.OnlineTransferNotActive;
+        public Fdt.Dtm.SupportedTransfer SupportedOnlineTransfer => Fdt.Dtm.SupportedTransfer.UploadOnly;
 
         public bool HasCommChannels => false;
 
@@ -152,9 +152,16 @@ namespace OEMFDTContainer.Runtime
 
         public void Save()
         {
+            _list.SaveToDatabase(this);
         }
 
+        /// <summary>Releases the proxy; the instance keeps running until the DTM list disposes it.</summary>
         public void Dispose()
+        {
+        }
+
+        /// <summary>Ends the instance.</summary>
+        internal void Close()
         {
             IsOpen = false;
             IsGUIOpened = false;

@@ -592,8 +592,9 @@ namespace PELTELOR.ElreVia.FdtIntegration
 						Guid editorViewFactory = SystemInstances.Engine.Frame.ViewFactoryManager.GetDefaultEditorViewFactory(metaObjectType, embeddedTypes);
 						IEditorView editorView = SystemInstances.Engine.Frame.OpenEditorView(mos, editorViewFactory, null);
 
-						// Raise event with GUID, FunctionName and Editor
-						h(this, new DtmFunctionEventArgs(dtmFunction.FunctionID, dtmFunction.Name, editorView.Editor));
+						// Raise event with GUID, FunctionName and Editor; read now, as the new editor has subscribed
+						h = AddingNewDtmFunction;
+						h?.Invoke(this, new DtmFunctionEventArgs(dtmFunction.FunctionID, dtmFunction.Name, editorView.Editor));
 					}
 					else
 					{

@@ -3,5 +3,6 @@ namespace OEMFDTContainer.Runtime.Callbacks
 {
     public interface IDBAdapter
     {
+        IProjectRecord GetProjectRecord(string projectName, UserInformation userInformation, DataAccessModeEnum dataAccessMode, out UserInformation[] competitiveUser);
     }
 }

@@ -4,5 +4,8 @@ namespace OEMFDTContainer.Runtime.Callbacks
     public interface IDTMRecord
     {
         string DTMID { get; }
+        bool Lock(UserInformation userInformation, out UserInformation lockedByUser);
+        void SaveEngineeringData(string dtmID, byte[] engineeringData);
+        void Unlock();
     }
 }

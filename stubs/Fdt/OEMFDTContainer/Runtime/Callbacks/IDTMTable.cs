@@ -3,5 +3,7 @@ namespace OEMFDTContainer.Runtime.Callbacks
 {
     public interface IDTMTable
     {
+        IDTMRecord Add(string id);
+        IDTMRecord this[string id] { get; }
     }
 }

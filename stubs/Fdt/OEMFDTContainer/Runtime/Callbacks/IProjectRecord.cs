@@ -5,5 +5,6 @@ namespace OEMFDTContainer.Runtime.Callbacks
     {
         string LoadCustomAttributes(string projectID);
         byte[] LoadEngineeringData(string projectID);
+        IDTMTable DTMTable { get; }
     }
 }

@@ -89,7 +89,17 @@ namespace PELTELOR.ElreVia.Core
 
         public bool Primary => SystemInstances.Engine.Projects.PrimaryProject == this;
 
-        /// <summary>The stand-in's project tree keeps no selection of its own: none.</summary>
-        public Objects.ISVNode[] SelectedSVNodes => new Objects.ISVNode[0];
+        /// <summary>The objects selected in the project tree (or by "object select").</summary>
+        internal System.Collections.Generic.List<System.Guid> Selection { get; } = new System.Collections.Generic.List<System.Guid>();
+
+        /// <summary>The selected objects as nodes of the project's structured view.</summary>
+        public Objects.ISVNode[] SelectedSVNodes
+        {
+            get
+            {
+                Objects.IStructuredView view = SystemInstances.ObjectMgr.GetStructuredView(Handle, System.Guid.Empty);
+                return view == null ? new Objects.ISVNode[0] : System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(Selection, view.GetNode), n => n != null));
+            }
+        }
     }
 }

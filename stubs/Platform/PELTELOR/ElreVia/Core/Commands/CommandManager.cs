@@ -106,6 +106,9 @@ namespace PELTELOR.ElreVia.Core.Commands
             }
             if (best == null)
                 throw new ArgumentException("Unknown batch command: " + stLine);
+            // As a menu item, a command runs only while it is enabled (a command reads its context there).
+            if (!best.Enabled)
+                throw new InvalidOperationException("The command '" + string.Join(" ", best.BatchCommand) + "' is not available now.");
             Execute(GuidOf(best), best, words.Skip(best.BatchCommand.Length).ToArray());
         }
 

@@ -88,6 +88,7 @@ namespace PELTELOR.ElreVia.Core.Views
                 AddObjectList.Items.Add(new FactoryItem(factory));
             AddObjectList.DoubleClick += (s, e) => AddSelectedObject();
             ProjectTree.DoubleClick += (s, e) => OpenEditor(ProjectTree.SelectedNode);
+            ProjectTree.AfterSelect += (s, e) => Commands.SelectObjectsCommand.Select(e.Node?.Tag is Guid ? new[] { (Guid)e.Node.Tag } : new Guid[0]);
             // The navigator's context menu: the commands that offer themselves there for the node clicked.
             ProjectTree.MouseDown += (s, e) =>
             {
