@@ -9,7 +9,8 @@ namespace OEMFDTContainer.Runtime
     internal class DTMList : IDTMList
     {
         private readonly Dictionary<string, StandInDtmProxy> _dtms = new Dictionary<string, StandInDtmProxy>();
-        private int _nNextId = 1;
+        // DTM IDs are unique in the frame, over all of its projects
+        private static int s_nNextId = 1;
         private readonly FrameProject _project;
 
         internal DTMList(FrameProject project)
@@ -44,7 +45,7 @@ namespace OEMFDTContainer.Runtime
         {
             if (info.DTMProgID != StandInDtm.ProgId)
                 throw new Exceptions.DTMNotInstalledException();
-            StandInDtmProxy dtm = new StandInDtmProxy(this, "DTM" + _nNextId++, info);
+            StandInDtmProxy dtm = new StandInDtmProxy(this, "DTM" + s_nNextId++, info);
             _dtms.Add(dtm.DTMID, dtm);
             SaveToDatabase(dtm);
             return dtm;
@@ -78,7 +79,7 @@ namespace OEMFDTContainer.Runtime
 
         public IDTMListItem ImportDTM(DTMImportExportData data, bool bNewId)
         {
-            StandInDtmProxy dtm = new StandInDtmProxy(this, "DTM" + _nNextId++, data.DTMDeviceTypeInfo) { Parameters = data.Data };
+            StandInDtmProxy dtm = new StandInDtmProxy(this, "DTM" + s_nNextId++, data.DTMDeviceTypeInfo) { Parameters = data.Data };
             _dtms.Add(dtm.DTMID, dtm);
             SaveToDatabase(dtm);
             return dtm;

@@ -106,9 +106,8 @@ namespace PELTELOR.ElreVia.Core.Commands
             }
             if (best == null)
                 throw new ArgumentException("Unknown batch command: " + stLine);
-            // As a menu item, a command runs only while it is enabled (a command reads its context there).
-            if (!best.Enabled)
-                throw new InvalidOperationException("The command '" + string.Join(" ", best.BatchCommand) + "' is not available now.");
+            // Asked as a menu asks before a click: a command reads its context (the selected object, ...) there.
+            _ = best.Enabled;
             Execute(GuidOf(best), best, words.Skip(best.BatchCommand.Length).ToArray());
         }
 

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 {
     [TypeGuid("{3C1E0F0A-6B2D-4A47-9E51-2F8D7C4B5A10}")]
     [SystemInterface("PELTELOR.ElreVia.Core.Objects.IObjectManager")]
-    public class ObjectManager : IObjectManager, IObjectManager6, IObjectManager8, IObjectManager13
+    public class ObjectManager : IObjectManager, IObjectManager2, IObjectManager6, IObjectManager8, IObjectManager13
     {
         private readonly Dictionary<int, Dictionary<Guid, MetaObject>> _projects = new Dictionary<int, Dictionary<Guid, MetaObject>>();
         private readonly Dictionary<int, List<Guid>> _topObjects = new Dictionary<int, List<Guid>>();
@@ -307,6 +307,32 @@ namespace PELTELOR.ElreVia.Core.Objects
         public IObjectFactoryManager ObjectFactoryManager { get; } = new ObjectFactoryManager();
 
         public bool IsObjectToModify(IMetaObject metaObject) => metaObject.IsToModify;
+
+        /// <summary>Writes the object (meta stream: its GUID, name and properties; object stream: the object) as XML archives, whichever writer is asked for.</summary>
+        public void ExportObject(int nProjectHandle, Guid objectGuid, System.IO.Stream metaStream, System.IO.Stream objectStream, Guid archiveWriterGuid)
+        {
+            MetaObject meta = Get(nProjectHandle, objectGuid);
+            XmlArchiveWriter writer = new XmlArchiveWriter();
+            writer.Initialize(metaStream, System.Text.Encoding.UTF8);
+            writer.Save(new System.Collections.ArrayList { meta.ObjectGuid, meta.Name, new System.Collections.ArrayList(meta.PropertyList) });
+            writer.Initialize(objectStream, System.Text.Encoding.UTF8);
+            writer.Save(meta.Object);
+        }
+
+        /// <summary>Reads an object that ExportObject wrote; it gets a new GUID and belongs to no project yet.</summary>
+        public void ImportObject(System.IO.Stream metaStream, System.IO.Stream objectStream, Guid archiveReaderGuid, out Guid objectGuid, out Guid newObjectGuid,
+            out IObject objectToImport, out string stObjectName, out IObjectProperty[] properties)
+        {
+            XmlArchiveReader reader = new XmlArchiveReader();
+            reader.Initialize(metaStream);
+            System.Collections.IList meta = (System.Collections.IList)reader.Load();
+            objectGuid = (Guid)meta[0];
+            stObjectName = (string)meta[1];
+            properties = ((System.Collections.IList)meta[2]).Cast<IObjectProperty>().ToArray();
+            reader.Initialize(objectStream);
+            objectToImport = (IObject)reader.Load();
+            newObjectGuid = Guid.NewGuid();
+        }
 
         private readonly Dictionary<int, IStructuredView> _views = new Dictionary<int, IStructuredView>();
 

@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.FdtIntegration;
+using Xunit;
+
+namespace ElreVia.Tests.Fdt
+{
+    /// <summary>The FDT integration (041) as the IDE starts it, on the FDT container stand-in and its DTM.</summary>
+    [Collection("Options")]
+    public class FdtIntegrationTests
+    {
+        private static FdtIntegration Fdt()
+        {
+            Host.Start();
+            return (FdtIntegration)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IFdtIntegration).FullName);
+        }
+
+        /// <summary>Adds a device of the stand-in DTM and selects it, as the project tree does.</summary>
+        private static Guid AddDtmDevice(string stName)
+        {
+            int nProject = Host.PrimaryProject().Handle;
+            Guid[] before = SystemInstances.ObjectMgr.GetAllObjects(nProject);
+            Host.Batch("object add Device \"Stand-in DTM device\"");
+            Guid guid = SystemInstances.ObjectMgr.GetAllObjects(nProject).Except(before).Single();
+            SystemInstances.ObjectMgr.RenameObject(nProject, guid, stName);
+            Host.Batch("object select " + stName);
+            return guid;
+        }
+
+        [Fact]
+        public void TheCatalogueIsLoadedAtStartAndAnAddedDeviceGetsItsDtm()
+        {
+            FdtIntegration fdt = Fdt();
+            Assert.Contains("ElreVia.StandInDtm", fdt.InstalledDtms);
+
+            Guid first = AddDtmDevice("DtmA");
+            Guid second = AddDtmDevice("DtmB");
+            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            DTMObjectProperty a = (DTMObjectProperty)SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, first).Properties.Single(p => p is DTMObjectProperty);
+            DTMObjectProperty b = (DTMObjectProperty)SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, second).Properties.Single(p => p is DTMObjectProperty);
+            Assert.Equal("ElreVia.StandInDtm", a.ProgID);
+            Assert.NotEqual(a.DtmID, b.DtmID);
+            Assert.True(fdt.IsObjectDtmEnabled(nProject, first));
+
+            Guid[] before = SystemInstances.ObjectMgr.GetAllObjects(nProject);
+            Host.Batch("object add Device \"Demo Controller\"");
+            Assert.False(fdt.IsObjectDtmEnabled(nProject, SystemInstances.ObjectMgr.GetAllObjects(nProject).Except(before).Single()));
+        }
+
+        [Fact]
+        public void TheSelectedDtmGoesOnlineTransfersItsParametersAndGoesOffline()
+        {
+            FdtIntegration fdt = Fdt();
+            AddDtmDevice("DtmOnline");
+            bool? bTransferred = null;
+            DtmParameterTransferEventHandler handler = (s, e) => bTransferred = e.Success;
+            fdt.DtmParameterTransferFinished += handler;
+            try
+            {
+                Assert.True(new GoOnlineCommand().Enabled);
+                Assert.False(new GoOfflineCommand().Enabled);
+                Host.Batch("fdt goonline");
+                Assert.False(new GoOnlineCommand().Enabled);
+                Assert.True(new GoOfflineCommand().Enabled);
+
+                Host.Batch("fdt parameterupload");
+                Assert.True(bTransferred);
+                bTransferred = null;
+                Host.Batch("fdt parameterdownload");
+                Assert.True(bTransferred);
+
+                Host.Batch("fdt gooffline");
+                Assert.True(new GoOnlineCommand().Enabled);
+
+                // with nothing selected the command is not offered and takes no DTM online
+                Host.Batch("object select");
+                Assert.False(new GoOnlineCommand().Enabled);
+                Host.Batch("fdt goonline");
+                Host.Batch("object select DtmOnline");
+                Assert.True(new GoOnlineCommand().Enabled);
+
+                // an upload takes the DTM online first
+                Host.Batch("fdt parameterupload");
+                Assert.True(new GoOfflineCommand().Enabled);
+                Host.Batch("fdt gooffline");
+            }
+            finally
+            {
+                fdt.DtmParameterTransferFinished -= handler;
+            }
+        }
+
+        [Fact]
+        public void AnExportedDtmIsAZipThatImportsAsANewDeviceAndADamagedZipIsRefused()
+        {
+            FdtIntegration fdt = Fdt();
+            Guid guid = AddDtmDevice("DtmExport");
+            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            string stDir = Path.Combine(Path.GetTempPath(), "fdt-export-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Assert.True(fdt.DtmExport(nProject, guid, true, stDir, "DtmExport.zip", out string stError), stError);
+                string stZip = Path.Combine(stDir, "DtmExport.zip");
+                using (ZipArchive zip = ZipFile.OpenRead(stZip))
+                    Assert.Equal(2, zip.Entries.Count);
+
+                Assert.True(fdt.DtmImport(nProject, Guid.Empty, true, stZip, out Guid imported, out stError), stError);
+                IMetaObjectStub stub = SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, imported);
+                Assert.NotEqual(guid, imported);
+                Assert.StartsWith("DtmExport", stub.Name);
+                Assert.Contains(stub.Properties, p => p is DTMObjectProperty);
+
+                string stDamaged = Path.Combine(stDir, "Damaged.zip");
+                File.WriteAllBytes(stDamaged, File.ReadAllBytes(stZip).Take(40).ToArray());
+                Assert.False(fdt.DtmImport(nProject, Guid.Empty, true, stDamaged, out imported, out stError));
+                Assert.NotEmpty(stError);
+            }
+            finally
+            {
+                Directory.Delete(stDir, true);
+            }
+        }
+    }
+}
