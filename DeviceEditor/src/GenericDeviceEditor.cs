@@ -45,6 +45,18 @@ namespace PELTELOR.ElreVia.DeviceEditor
         /// <summary>The pages in the order of their tabs.</summary>
         public IEditorPage[] Pages => _pages.ToArray();
 
+        /// <summary>The connector editors that hold on to something (a DTM's events, ...) let go with the editor.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                foreach (IDisposable editor in _editors.OfType<IDisposable>())
+                    editor.Dispose();
+                _editors.Clear();
+            }
+            base.Dispose(disposing);
+        }
+
         public void SetObject(int nProjectHandle, Guid objectGuid)
         {
             ProjectHandle = nProjectHandle;
@@ -60,7 +72,10 @@ namespace PELTELOR.ElreVia.DeviceEditor
             if (_device != null)
                 _device.ParameterChanged -= OnDeviceParameterChanged;
             foreach (IConnectorEditor old in _editors)
+            {
                 old.ConnectorEditorFrame = null;
+                (old as IDisposable)?.Dispose();
+            }
             _device = device;
             _device.ParameterChanged += OnDeviceParameterChanged;
             _editors.Clear();

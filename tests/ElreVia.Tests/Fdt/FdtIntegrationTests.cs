@@ -1,11 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
+using System.Reflection;
+using System.Windows.Forms;
+using OEMFDTContainer.Runtime;
+using PELTELOR.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.FdtIntegration;
+using ElreVia.Tests.DeviceEditors;
 using Xunit;
 
 namespace ElreVia.Tests.Fdt
@@ -93,6 +100,30 @@ namespace ElreVia.Tests.Fdt
             {
                 fdt.DtmParameterTransferFinished -= handler;
             }
+        }
+
+        [Fact]
+        public void TheDtmEditorPageShowsTheDeviceAndLetsGoOfItsDtmWhenClosed()
+        {
+            FdtIntegration fdt = Fdt();
+            Guid guid = AddDtmDevice("DtmEdit");
+            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            var frameProjects = (Dictionary<Guid, IFrameProject>)typeof(FdtIntegration).GetField("_frameProjects", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fdt);
+            DTMListEvents events = frameProjects[guid].DTMs.Events;
+            Func<int> listeners = () => events.DTMParameterChanged?.GetInvocationList().Length ?? 0;
+            int nBefore = listeners();
+            try
+            {
+                GenericDeviceEditor editor = DeviceEditorPages.Open((DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object);
+                ListView attributes = (ListView)DeviceEditorPages.Page(editor, "DTM").Control;
+                Assert.Contains(attributes.Items.Cast<ListViewItem>(), i => i.Text == "dtmProgID" && i.SubItems[1].Text == "ElreVia.StandInDtm");
+                Assert.Equal(nBefore + 1, listeners());
+            }
+            finally
+            {
+                DeviceEditorPages.CloseAll();
+            }
+            Assert.Equal(nBefore, listeners());
         }
 
         [Fact]
