@@ -17,7 +17,7 @@ namespace ElreVia.Tests.Devices
         {
             Host.Start();
             IDeviceRepository repository = PELTELOR.ElreVia.Simulation.Common.DeviceRepository;
-            Assert.Equal(new[] { "CANbus", "CANopen Manager", "Demo ASi Master", "Demo ASi Slave", "Demo CAN Controller", "Demo CANopen Drive", "Demo CANopen IO", "Demo Controller", "Demo DP Master", "Demo DP Module 4DI", "Demo DP Module 4DI", "Demo DP Slave", "Demo DP Slave", "Demo EtherCAT Slave", "Demo EtherCAT Slave", "Demo EtherNet/IP Adapter", "Demo EtherNet/IP Remote IO", "Demo EtherNet/IP Scanner", "Demo IO Module", "Demo J1939 ECU", "Demo Modbus Serial Slave", "Demo Modbus Serial Slave", "Demo Motion Controller", "Demo Sercos III Drive", "Demo Sercos III Master" }, repository.GetAllDevices().Select(d => d.DeviceInfo.Name));
+            Assert.Equal(new[] { "CANbus", "CANopen Manager", "Demo ASi Master", "Demo ASi Slave", "Demo CAN Controller", "Demo CANopen Drive", "Demo CANopen IO", "Demo Controller", "Demo DP Master", "Demo DP Module 4DI", "Demo DP Module 4DI", "Demo DP Slave", "Demo DP Slave", "Demo EtherCAT Slave", "Demo EtherCAT Slave", "Demo EtherNet/IP Adapter", "Demo EtherNet/IP Remote IO", "Demo EtherNet/IP Scanner", "Demo IO Module", "Demo J1939 ECU", "Demo Modbus Serial Slave", "Demo Modbus Serial Slave", "Demo Motion Controller", "Demo Sercos III Drive", "Demo Sercos III Master", "Stand-in DTM device" }, repository.GetAllDevices().Select(d => d.DeviceInfo.Name));
             Assert.Equal("IO-8DI8DO", repository.GetDevice(repository.CreateDeviceIdentification(101, "0EA1 2001", "2.1.0.0")).DeviceInfo.OrderNumber);
             Assert.Null(repository.GetDevice(repository.CreateDeviceIdentification(101, "0EA1 2001", "2.0.0.0")));
         }

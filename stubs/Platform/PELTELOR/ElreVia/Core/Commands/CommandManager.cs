@@ -106,8 +106,15 @@ namespace PELTELOR.ElreVia.Core.Commands
             }
             if (best == null)
                 throw new ArgumentException("Unknown batch command: " + stLine);
-            // Asked as a menu asks before a click: a command reads its context (the selected object, ...) there.
-            _ = best.Enabled;
+            // Asked as a menu asks before a click: a command reads its context (the selected object, ...) there;
+            // one that cannot answer without the window runs as it did.
+            try
+            {
+                _ = best.Enabled;
+            }
+            catch (Exception)
+            {
+            }
             Execute(GuidOf(best), best, words.Skip(best.BatchCommand.Length).ToArray());
         }
 
