@@ -1,10 +1,10 @@
-using _3S.ElreVia.VisuGenerated;
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
     /// <summary>
     /// Flag, short and two long values; all start at false or zero.
