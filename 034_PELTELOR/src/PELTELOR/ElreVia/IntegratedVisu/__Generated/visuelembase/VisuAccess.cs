@@ -383,19 +383,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   // ================================================ 
 
 
-  public interface IStringLookup
-  {
-    /// <summary>
-    /// ShortWrapper acts as an in/out index holder here. TryFindFree and TryGetSlot can only pass
-    /// their index result back through it.
-    /// </summary>
-    bool TrySetName(ShortWrapper index, __IecString name, IGlobalContext GlobalContext);
-    bool TryFindFree(ShortWrapper index, IGlobalContext GlobalContext);
-    bool TryGetSlot(ShortWrapper index, IGlobalContext GlobalContext);
-  }
-  // ================================================ 
-
-
   public interface IProviderHost
   {
     ZoomableElement GetValue(IGlobalContext GlobalContext);
@@ -568,14 +555,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// The dialog is paired with a short handler number.
     /// </summary>
     short RegisterDialogWithHandler(IVisualisationDialogIEC dialog, short handler, IGlobalContext GlobalContext);
-  }
-  // ================================================ 
-
-
-  public interface IShortHandler
-  {
-    bool SetLimit(short limit, IGlobalContext GlobalContext);
-    short GetLimit(IGlobalContext GlobalContext);
   }
   // ================================================ 
 

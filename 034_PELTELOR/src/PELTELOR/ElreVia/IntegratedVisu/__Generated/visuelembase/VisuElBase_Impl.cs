@@ -591,53 +591,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return Reset;
 		}
 	}
-	public class ElementState4
-	{
-		public int Id;
-		public short Index;
-		public bool IsActive;
-		public VisuPoint Origin;
-		public long Timestamp;
-		public VisuPoint Offset;
-		public ElementState4(IGlobalContext GlobalContext)
-		{
-			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			Reset(false, false, GlobalContext);
-		}
-		public virtual void __init(IGlobalContext GlobalContext)
-		{
-			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			this.Id = 0;
-			this.Index = 0;
-			this.IsActive = false;
-			this.Origin = new VisuPoint(GlobalContext);
-			this.Timestamp = 0;
-			this.Offset = new VisuPoint(GlobalContext);
-		}
-		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
-		{
-			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			ElementState4 __result__ = new ElementState4(GlobalContext);
-			__result__.__MOVE(this, GlobalContext);
-			return __result__;
-		}
-		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
-		{
-			ElementState4 _obj = (ElementState4)obj;
-			this.Id = _obj.Id;
-			this.Index = _obj.Index;
-			this.IsActive = _obj.IsActive;
-			this.Origin = (VisuPoint)_obj.Origin.__getDeepCopy(GlobalContext);
-			this.Timestamp = _obj.Timestamp;
-			this.Offset = (VisuPoint)_obj.Offset.__getDeepCopy(GlobalContext);
-		}
-		public virtual bool Reset(bool isRetain, bool isCopy, IGlobalContext GlobalContext)
-		{
-			__init(GlobalContext);
-			bool Reset = false;
-			return Reset;
-		}
-	}
 	/// <summary>
 	/// Fixed style key names and part indices for scrollbars. The part indices 0 to 2 match
 	/// KnobPartCount, which is 3.

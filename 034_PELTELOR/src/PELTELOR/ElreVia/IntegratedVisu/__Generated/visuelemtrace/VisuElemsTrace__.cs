@@ -24,16 +24,6 @@ public interface IAxisView : IAxisSettings3, IAxisSettings {
 public interface ITraceView : ITraceBase, IVisuDataProvider {
 	void SetTraceSource(short index, ClientData2 clientData, IGlobalContext GlobalContext);
 }
-public interface ITraceData : IVisuDataProvider {
-	/// <summary>
-	/// The append flag chooses between adding the count samples to those held and replacing them.
-	/// </summary>
-	void SetSamples(float[] samples, short count, bool append, IGlobalContext GlobalContext);
-	/// <summary>
-	/// The selected array runs parallel to variables, and count applies to both arrays.
-	/// </summary>
-	void SetVariables(ITraceMgrVariable[] variables, bool[] selected, short count, IGlobalContext GlobalContext);
-}
 public interface ITraceSettings {
 	void Reset(IGlobalContext GlobalContext);
 	bool TrySetVisible(bool visible, IGlobalContext GlobalContext);
