@@ -34,46 +34,4 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		/// </summary>
 		short GetMaximum(IGlobalContext GlobalContext);
     }
-
-
-	/// <summary>
-	/// Type: Interface
-	/// </summary>
-    public interface IVisuPaintContext
-    {
-		/// <summary>
-		/// Method
-		/// </summary>
-		ClientData2 GetSurface(IGlobalContext GlobalContext);
-
-		/// <summary>
-		/// Method
-		/// </summary>
-		RenderTarget GetBrush(IGlobalContext GlobalContext);
-
-		/// <summary>
-		/// Method
-		/// </summary>
-		short[] GetIndexes(IGlobalContext GlobalContext);
-
-		/// <summary>
-		/// Method
-		/// </summary>
-		__Generated.__Predefined.__IecString GetNamespace(IGlobalContext GlobalContext);
-
-		/// <summary>
-		/// Method
-		/// </summary>
-		IStringApproxMeasurer2 GetTextMeasurer(IGlobalContext GlobalContext);
-
-		/// <summary>
-		/// Method
-		/// </summary>
-		IDrawContext GetDrawContext(IGlobalContext GlobalContext);
-
-		/// <summary>
-		/// Method
-		/// </summary>
-		VisualElement GetPen(IGlobalContext GlobalContext);
-    }
 }
