@@ -41,21 +41,6 @@ public interface IAlarmTableData : IAlarmDataBlock2, IAlarmDataBlockBase2 {
 public interface IAlarmComparer {
 	short Compare(IAlarmMetaObjectStub3 first, IAlarmMetaObjectStub3 second, IGlobalContext GlobalContext);
 }
-public interface IAlarmScroller : IAlarmBase {
-	bool TryScrollTo(int first, int last, IGlobalContext GlobalContext);
-	/// <summary>
-	/// The count is passed beside the alarms array, so only the first count entries are meant to be
-	/// used.
-	/// </summary>
-	void SetAlarms(IAlarmMetaObjectStub3[] alarms, int count, IGlobalContext GlobalContext);
-	int GetRowCount(IGlobalContext GlobalContext);
-	/// <summary>
-	/// Swapping items by index is a step a sort over the scroller's rows can use, moving entries in
-	/// place.
-	/// </summary>
-	void SwapItems(int firstIndex, int secondIndex, IGlobalContext GlobalContext);
-	void SetRowCount(int count, IGlobalContext GlobalContext);
-}
 public interface IAlarmTableView {
 	int GetRowIndex(short row, IGlobalContext GlobalContext);
 	void Refresh(IGlobalContext GlobalContext);
@@ -68,21 +53,6 @@ public interface IAlarmTableView {
 	/// </summary>
 	void SetLayout(bool horizontal, bool vertical, int width, int height, short count, IGlobalContext GlobalContext);
 	bool __setFirstVisibleRow2(int row, IGlobalContext GlobalContext);
-}
-public interface IAlarmTableModel {
-	/// <summary>
-	/// first and count select a window of the alarms; the selected array comes with its own
-	/// selectedCount, kept apart from count.
-	/// </summary>
-	void SetData(short first, short count, IAlarmMetaObjectStub3[] alarms, AlarmTableElementCallParam callParam, IAlarmMetaObjectStub3[] selected, short selectedCount, IGlobalContext GlobalContext);
-	int GetRowTotal(IGlobalContext GlobalContext);
-	/// <summary>
-	/// Each key array has its own count and direction, so the primary and secondary sort can run in
-	/// different orders.
-	/// </summary>
-	void SetSortKeys(long[] primaryKeys, short primaryCount, bool primaryAscending, long[] secondaryKeys, short secondaryCount, bool secondaryAscending, short column, short order, IGlobalContext GlobalContext);
-	IAlarmDataBlock2 GetDataBlock(IGlobalContext GlobalContext);
-	void SetFilter(AlarmTableElementCallParam callParam, IGlobalContext GlobalContext);
 }
 public interface IToggleControl {
 	bool TrySetState(short state, IGlobalContext GlobalContext);

@@ -63,53 +63,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	}
 	
 	/// <summary>
-	/// The deep copy of this type is deep only for rol. rom is carried over by reference.
-	/// </summary>
-	public class Rok
-	{
-		public bool rol;
-		public Bpw rom;
-		public Rok(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{
-			__GlobalContext __Global = (__GlobalContext) GlobalContext;
-			this.arm(false, false, GlobalContext);
-		}
-		
-		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{
-			__GlobalContext __Global = (__GlobalContext) GlobalContext;
-			this.rol = true;
-			this.rom = null;
-		}
-		
-		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{
-			__GlobalContext __Global = (__GlobalContext) GlobalContext;
-			// Building through the constructor first runs __init and sets rol to true and rom to
-			// null. __MOVE then overwrites both fields.
-			Rok __tmp = new Rok(GlobalContext);
-			__tmp.__MOVE(this, GlobalContext);
-			return __tmp;
-		}
-		
-		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{
-			Rok __CPYSRC = (Rok) obj;
-			this.rol = __CPYSRC.rol;
-			// Only the reference is copied, so the copy and the source share the same Bpw
-			// instance, or both hold null.
-			this.rom = __CPYSRC.rom;
-		}
-		
-		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{
-			this.__init(GlobalContext);
-			bool ret = false;
-			return ret;
-		}
-	}
-	
-	/// <summary>
 	/// Option codes 0 and 1.
 	/// </summary>
 	public class Roo
@@ -118,67 +71,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public const short Roq = 1;
 		public Roo()
 		{
-		}
-	}
-	     
-	/// <summary>
-	/// Top-level settings object for the element. It owns one instance each of Rot, Roy, Rpd, Rpi,
-	/// Rpn and Ily.
-	/// </summary>
-	public class Ros
-	{
-		public Rot hzb;
-		public Roy rox;
-		public Rpd rpc;
-		public Rpi rph;
-		public Rpn rpm;
-		public Ily ikr;
-		public Ros(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{
-			__GlobalContext __Global = (__GlobalContext) GlobalContext;
-			this.arm(false, false, GlobalContext);
-		}
-		
-		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{
-			__GlobalContext __Global = (__GlobalContext) GlobalContext;
-			this.hzb = new Rot(GlobalContext);
-			this.rox = new Roy(GlobalContext);
-			this.rpc = new Rpd(GlobalContext);
-			this.rph = new Rpi(GlobalContext);
-			this.rpm = new Rpn(GlobalContext);
-			this.ikr = new Ily(GlobalContext);
-		}
-		
-		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{
-			__GlobalContext __Global = (__GlobalContext) GlobalContext;
-			Ros __tmp = new Ros(GlobalContext);
-			__tmp.__MOVE(this, GlobalContext);
-			return __tmp;
-		}
-		
-		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{
-			Ros __CPYSRC = (Ros) obj;
-			// Each child is rebuilt through its own __getDeepCopy, so the copy never shares a Rot,
-			// Roy, Rpd, Rpi, Rpn or Ily with the source. A null child in the source throws here,
-			// so copy only objects that were built through the constructor.
-			this.hzb = (Rot) __CPYSRC.hzb.__getDeepCopy(GlobalContext);
-			this.rox = (Roy) __CPYSRC.rox.__getDeepCopy(GlobalContext);
-			this.rpc = (Rpd) __CPYSRC.rpc.__getDeepCopy(GlobalContext);
-			this.rph = (Rpi) __CPYSRC.rph.__getDeepCopy(GlobalContext);
-			this.rpm = (Rpn) __CPYSRC.rpm.__getDeepCopy(GlobalContext);
-			this.ikr = (Ily) __CPYSRC.ikr.__getDeepCopy(GlobalContext);
-		}
-		
-		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{
-			// A second call to arm resets this element. It replaces all six child objects with
-			// fresh defaults, so any code still holding the old children keeps stale objects.
-			this.__init(GlobalContext);
-			bool ret = false;
-			return ret;
 		}
 	}
 	

@@ -1,21 +1,11 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces {
 
 using PELTELOR.ElreVia.ConvertedIECCode;
-	/// <summary>
-	/// Every method takes the running program's shared context, so implementations act within that
-	/// controller program.
-	/// </summary>
-	public interface ILongCombiner : Crj {
-		long Combine(long first, long second, IGlobalContext GlobalContext);
-}
 	public interface IShortOperations {
 		short Combine(short first, short second, IGlobalContext GlobalContext);
 		/// <summary>
 		/// Returns a yes/no result for a single short value.
 		/// </summary>
 		bool Test(short value, IGlobalContext GlobalContext);
-}
-	public interface IElementProvider {
-		Nyh GetElement(IGlobalContext GlobalContext);
 }
 }

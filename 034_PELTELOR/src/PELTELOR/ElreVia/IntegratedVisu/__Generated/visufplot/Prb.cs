@@ -1,0 +1,116 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
+	
+	public class Prb : Pnm, Pld
+	{
+		
+		public Pie[] poq;
+		
+		public short pov;
+		
+		public Prb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+			: base(GlobalContext)
+		{
+			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
+			arm(false, false, GlobalContext);
+			
+		}
+		
+		public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			base.__init(GlobalContext);
+			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
+			poq = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_39(new int[] { 3}, GlobalContext);
+			poq[0] = new Pie(GlobalContext);
+			poq[1] = new Pie(GlobalContext);
+			poq[2] = new Pie(GlobalContext);
+			pov = 3;
+		}
+		
+		public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
+			Prb vLocalNew = new Prb(GlobalContext);
+			vLocalNew.__MOVE(this , GlobalContext);
+			return vLocalNew;
+		}
+		
+		public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			Prb vFrom = ((Prb)(obj));
+			pll = vFrom.pll;
+			pmp = (Pmq)(vFrom.pmp.__getDeepCopy(GlobalContext));
+			pmu = vFrom.pmu;
+			pnn = vFrom.pnn;
+			pno = vFrom.pno;
+			pnp = vFrom.pnp;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(vFrom.poq , poq , GlobalContext);
+			pov = vFrom.pov;
+		}
+		
+		public override bool arm(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__init(GlobalContext);
+			bool vLocalRes = false;
+			return vLocalRes;
+		}
+		
+		public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		}
+		
+		public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D ple, Pjv plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pjm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
+			plf = ((Pjv)(plf.__getDeepCopy(GlobalContext)));
+			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2 vLocalCST2Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2);
+			int pointCount = 0;
+			int pointIndex = 0;
+			long pointColor = 0;
+			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotData plotData = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotData);
+			Pie screenPoint = new Pie(GlobalContext);
+			Pie prevScreenPoint = new Pie(GlobalContext);
+			Pie cornerPoint = new Pie(GlobalContext);
+			Pnu rawPoint = new Pnu(GlobalContext);
+			Pnu prevRawPoint = new Pnu(GlobalContext);
+			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4 vLocalDraw4Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4);
+			bool hasDraw4 = false;
+			short drawMode = 0;
+			plotData = plf.pjw;
+			if (( (vLocalCST2Ref = (ple as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2)) != null )) {
+				pnq(plf.pjw, GlobalContext);
+				hasDraw4 = ( (vLocalDraw4Ref = (piv as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4)) != null );
+				drawMode = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT(plf.pkf);
+				pointCount = ((int)(plf.pjw.GetCount(GlobalContext)));
+				if (( (0 != pointCount) )) {
+					pmu.ApplyConfig(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(plf.pjx)) , GlobalContext);
+					pointColor = plf.pjx.pjz & 4294967295L;
+					prevRawPoint = pns(0 , GlobalContext);
+					prevScreenPoint = ((Pie)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(prevRawPoint)) , GlobalContext)));
+					pll.pli(piv , prevScreenPoint , pointColor , GlobalContext);
+					pointIndex = 1;
+					for (; (pointIndex <= ( pointCount - 1 )); pointIndex++) {
+						rawPoint = pns(pointIndex , GlobalContext);
+						screenPoint = ((Pie)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(rawPoint)) , GlobalContext)));
+						if (( ( __GlobalContextRef.Visufplot.pob(__GlobalContextRef.Visufplot.pmv(screenPoint , prevScreenPoint , GlobalContext) , GlobalContext) >= __GlobalContextRef.Visufplot.Poe.pof ) || (( pointIndex + 1 ) >= pointCount) )) {
+							cornerPoint.pif = ((float)(screenPoint.pif));
+							cornerPoint.pig = ((float)(prevScreenPoint.pig));
+							if (( !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(rawPoint.pig)) , GlobalContext) & !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(prevRawPoint.pig)) , GlobalContext) )) {
+								poq[0] = ((Pie)(prevScreenPoint.__getDeepCopy(GlobalContext)));
+								poq[1] = ((Pie)(cornerPoint.__getDeepCopy(GlobalContext)));
+								poq[2] = ((Pie)(screenPoint.__getDeepCopy(GlobalContext)));
+								if (hasDraw4)
+									vLocalDraw4Ref.DrawPolygon2(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(poq)) , pov , drawMode , GlobalContext);
+								else
+									piv.DrawPolygon(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(poq)) , pov , GlobalContext);
+								pll.pli(piv , screenPoint , pointColor , GlobalContext);
+							}
+							prevScreenPoint = ((Pie)(screenPoint.__getDeepCopy(GlobalContext)));
+							prevRawPoint = ((Pnu)(rawPoint.__getDeepCopy(GlobalContext)));
+						}
+					}
+				}
+			}
+		}
+		
+	}
+}
