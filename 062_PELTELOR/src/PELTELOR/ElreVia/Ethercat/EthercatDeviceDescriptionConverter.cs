@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using System.Xml.Serialization;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.DeviceObject;
 
@@ -71,8 +70,7 @@ namespace PELTELOR.ElreVia.Ethercat
                 }
                 else if (stRoot == "EtherCATInfo")
                 {
-                    ReadEthercatFile(new MemoryStream(data), fsName);
-                    ReadInfoModules(data, fsName);
+                    ReadInfoModules(ReadEthercatFile(new MemoryStream(data), fsName), fsName);
                 }
             }
             catch (Exception e)
@@ -87,10 +85,8 @@ namespace PELTELOR.ElreVia.Ethercat
         /// (the first of them is installed, the others join the slaves that share it), or one
         /// that belongs to no slave.
         /// </summary>
-        private void ReadInfoModules(byte[] data, string fsName)
+        private void ReadInfoModules(EtherCATInfoClass.EtherCATInfo info, string fsName)
         {
-            XmlReader reader = new XmlTextReader(new MemoryStream(data)) { XmlResolver = null };
-            EtherCATInfoClass.EtherCATInfo info = (EtherCATInfoClass.EtherCATInfo)new XmlSerializer(typeof(EtherCATInfoClass.EtherCATInfo)).Deserialize(reader);
             if (info.Descriptions?.Modules == null)
                 return;
             string stFile = Path.GetFullPath(fsName);

@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.Ethercat
 		/// </summary>
 		/// <param name="fsSource"></param>
 		/// <param name="fsName"></param>
-		private void ReadEthercatFile(Stream fsSource, String fsName)
+		private EtherCATInfoClass.EtherCATInfo ReadEthercatFile(Stream fsSource, String fsName)
 		{
 			EtherCATInfoClass.EtherCATInfo myInfo = null;
 			XmlTextReader xtrReader = new XmlTextReader(fsSource);
@@ -581,6 +581,7 @@ namespace PELTELOR.ElreVia.Ethercat
 				}
 				xtrReader.Close();
 			}
+			return myInfo;
 		}
 
 		/// <summary>
