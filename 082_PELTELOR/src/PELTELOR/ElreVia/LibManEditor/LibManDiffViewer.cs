@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 	{
 		private readonly ILibManObject _left, _right;
 		private readonly ListView _list = new ListView { View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false, Dock = DockStyle.Fill };
-		private readonly List<KeyValuePair<ILibManItem, ILibManItem>> _rows = new List<KeyValuePair<ILibManItem, ILibManItem>>();
+		private readonly List<(ILibManItem Key, ILibManItem Value, bool Differs)> _rows = new List<(ILibManItem Key, ILibManItem Value, bool Differs)>();
 
 		public LibManDiffViewer(ILibManObject left, string stLeftLabel, ILibManObject right, string stRightLabel)
 		{
@@ -47,10 +47,11 @@ namespace PELTELOR.ElreVia.LibManEditor
 		{
 			ExtendedLibManItemAttributes attributes = ExtendedLibManItemAttributes.CreateFromItem(item);
 			return string.Join("|", item.Namespace, (item as IPlaceholderLibManItem)?.DefaultResolution, attributes.PublishSymbolsInContainer, attributes.QualifiedOnly, attributes.Optional,
-				attributes.HideWhenReferencedAsDependency, attributes.SystemLibrary, string.Join(";", (item as ILibManItem3)?.GetParameterValues()?.Select(kv => kv.Key + "=" + kv.Value) ?? new string[0]));
+				attributes.HideWhenReferencedAsDependency, attributes.SystemLibrary, LibManPropertiesDiffViewer.GetParameterValuesString(item));
 		}
 
-		private static bool Differs(KeyValuePair<ILibManItem, ILibManItem> row) => row.Key == null || row.Value == null || Properties(row.Key) != Properties(row.Value);
+		/// <summary>A row of the references of both sides, with whether they differ.</summary>
+		private static (ILibManItem Key, ILibManItem Value, bool Differs) Row(ILibManItem left, ILibManItem right) => (left, right, left == null || right == null || Properties(left) != Properties(right));
 
 		/// <summary>The properties diff of the selected row (a reference on both sides).</summary>
 		internal void ShowProperties()
@@ -76,11 +77,11 @@ namespace PELTELOR.ElreVia.LibManEditor
 		{
 			ILibManItem[] left = _left.GetAllLibraries(false), right = _right.GetAllLibraries(false);
 			_rows.Clear();
-			_rows.AddRange(left.Select(l => new KeyValuePair<ILibManItem, ILibManItem>(l, right.FirstOrDefault(r => r.Name == l.Name))));
-			_rows.AddRange(right.Where(r => left.All(l => l.Name != r.Name)).Select(r => new KeyValuePair<ILibManItem, ILibManItem>(null, r)));
+			_rows.AddRange(left.Select(l => Row(l, right.FirstOrDefault(r => r.Name == l.Name))));
+			_rows.AddRange(right.Where(r => left.All(l => l.Name != r.Name)).Select(r => Row(null, r)));
 			_list.Items.Clear();
-			foreach (KeyValuePair<ILibManItem, ILibManItem> row in _rows)
-				_list.Items.Add(new ListViewItem(new[] { row.Key?.Name ?? string.Empty, row.Value?.Name ?? string.Empty }) { ForeColor = Differs(row) ? System.Drawing.Color.Red : _list.ForeColor });
+			foreach ((ILibManItem Key, ILibManItem Value, bool Differs) row in _rows)
+				_list.Items.Add(new ListViewItem(new[] { row.Key?.Name ?? string.Empty, row.Value?.Name ?? string.Empty }) { ForeColor = row.Differs ? System.Drawing.Color.Red : _list.ForeColor });
 		}
 
 		public void Finish(bool bCommit)
@@ -94,7 +95,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 		private int NextDifferent(int nFrom, int nStep)
 		{
 			for (int i = nFrom + nStep; i >= 0 && i < _rows.Count; i += nStep)
-				if (Differs(_rows[i]))
+				if (_rows[i].Differs)
 					return i;
 			return -1;
 		}
@@ -138,6 +139,6 @@ namespace PELTELOR.ElreVia.LibManEditor
 
 		public int DeletionsCount => _rows.Count(r => r.Key == null);
 
-		public int ChangesCount => _rows.Count(r => r.Key != null && r.Value != null && Differs(r));
+		public int ChangesCount => _rows.Count(r => r.Key != null && r.Value != null && r.Differs);
 	}
 }

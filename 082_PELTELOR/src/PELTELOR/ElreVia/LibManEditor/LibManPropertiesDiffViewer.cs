@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.LibManEditor
         /// <summary>
         /// Builds the text for a parameter values box; it is empty when there is nothing to list.
         /// </summary>
-        private static string GetParameterValuesString(ILibManItem lmi)
+        internal static string GetParameterValuesString(ILibManItem lmi)
         {
             // Items that do not implement ILibManItem3 show an empty box, just as items whose
             // parameter values are null do, so the two cases look the same in the diff.
