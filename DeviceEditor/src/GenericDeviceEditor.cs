@@ -120,11 +120,12 @@ namespace PELTELOR.ElreVia.DeviceEditor
                 _tabs.TabPages.Add(tab);
             }
             SetPagesOnline(ControllerLoggedIn());
-            // a page that builds its contents when it is first shown is told then
+            // a page that builds its contents when it is first shown is told then, once
             foreach (IEditorPageAppearance3 page in _pages.OfType<IEditorPageAppearance3>().Where(p => !((IEditorPage)p).Control.IsHandleCreated))
             {
                 Control control = ((IEditorPage)page).Control;
-                control.HandleCreated += (s, e) => control.BeginInvoke((Action)(() => page.IsOnline = ControllerLoggedIn()));
+                EventHandler onHandleCreated = null;
+                control.HandleCreated += onHandleCreated = (s, e) => { control.HandleCreated -= onHandleCreated; control.BeginInvoke((Action)(() => page.IsOnline = ControllerLoggedIn())); };
             }
         }
 
