@@ -79,12 +79,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 			ShowViews();
 			ILibManItem item = SelectedAnyItem;
 			IManagedLibrary library = (item as IManagedLibManItem)?.ManagedLibrary ?? (item as IPlaceholderLibManItem)?.EffectiveResolution;
-			Core.IProject project = library == null ? null : APEnvironment.Engine.Projects.Projects.FirstOrDefault(p => string.Equals(p.Id, library.DisplayName, StringComparison.OrdinalIgnoreCase));
-			if (project != null)
-			{
-				foreach (Guid guid in APEnvironment.ObjectMgr.GetAllObjects(project.Handle))
-					_objects.Items.Add(APEnvironment.ObjectMgr.GetMetaObjectStub(project.Handle, guid));
-			}
+			_objects.Items.AddRange(ManagedLibraryDetailsDialog.LibraryObjects(library).ToArray());
 			_lower.Visible = _splitter.Visible = _objects.Items.Count > 0;
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core.Objects;
@@ -35,16 +36,19 @@ namespace PELTELOR.ElreVia.LibManEditor
 				_details.Items.Add(stKey + ": " + library.ProjectInfo.GetValue(stKey));
 			foreach (string stDependency in library.Dependencies ?? new string[0])
 				_details.Items.Add(string.Format(Strings.LibraryDetailsDependency, stDependency));
-			Core.IProject project = APEnvironment.Engine.Projects.Projects.FirstOrDefault(p => string.Equals(p.Id, library.DisplayName, StringComparison.OrdinalIgnoreCase));
-			if (project == null)
-				return;
-			foreach (Guid guid in APEnvironment.ObjectMgr.GetAllObjects(project.Handle))
+			foreach (IMetaObjectStub mos in LibraryObjects(library))
 			{
-				IMetaObjectStub mos = APEnvironment.ObjectMgr.GetMetaObjectStub(project.Handle, guid);
 				_objects.Items.Add(mos);
-				if (guid == objectGuidToSelect)
+				if (mos.ObjectGuid == objectGuidToSelect)
 					_objects.SelectedItem = mos;
 			}
+		}
+
+		/// <summary>The objects of the library where it is open as a project (found by its display name), else none.</summary>
+		internal static IEnumerable<IMetaObjectStub> LibraryObjects(IManagedLibrary library)
+		{
+			Core.IProject project = library == null ? null : APEnvironment.Engine.Projects.Projects.FirstOrDefault(p => string.Equals(p.Id, library.DisplayName, StringComparison.OrdinalIgnoreCase));
+			return project == null ? Enumerable.Empty<IMetaObjectStub>() : APEnvironment.ObjectMgr.GetAllObjects(project.Handle).Select(guid => APEnvironment.ObjectMgr.GetMetaObjectStub(project.Handle, guid));
 		}
 	}
 }
