@@ -87,13 +87,13 @@ namespace PELTELOR.ElreVia.DeviceObject
             System.Collections.Generic.Stack<Guid> pending = new System.Collections.Generic.Stack<Guid>(new[] { top.ObjectGuid });
             while (pending.Count > 0)
             {
-                IMetaObject mo = om.GetObjectToRead(nProject, pending.Pop());
-                if (mo.ObjectGuid == device.MetaObject.ObjectGuid)
+                IMetaObjectStub mos = om.GetMetaObjectStub(nProject, pending.Pop());
+                if (mos.ObjectGuid == device.MetaObject.ObjectGuid)
                     yield break;
-                if (mo.Object is DeviceObject other)
+                if (typeof(DeviceObject).IsAssignableFrom(mos.ObjectType) && om.GetObjectToRead(nProject, mos.ObjectGuid).Object is DeviceObject other)
                     yield return other;
-                for (int i = mo.SubObjectGuids.Length - 1; i >= 0; i--)
-                    pending.Push(mo.SubObjectGuids[i]);
+                for (int i = mos.SubObjectGuids.Length - 1; i >= 0; i--)
+                    pending.Push(mos.SubObjectGuids[i]);
             }
         }
 
