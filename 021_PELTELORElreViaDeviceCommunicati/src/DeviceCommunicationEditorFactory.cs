@@ -28,10 +28,17 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor
             return new DeviceCommunicationEditor(LoggerFilter(connector));
         }
 
-        private static ILoggerPageFilter LoggerFilter(IConnector connector)
+        private IConnector _filteredConnector;
+        private ILoggerPageFilter _filter;
+
+        /// <summary>The filter of the connector, asked of the filter factories once for the connector asked last (GetMatch, then Create).</summary>
+        private ILoggerPageFilter LoggerFilter(IConnector connector)
         {
+            if (connector == _filteredConnector)
+                return _filter;
             ComponentManager cm = ComponentManager.Singleton;
-            return cm.GetTypeGuids(typeof(ILoggerPageFilterFactory)).Select(g => cm.CreateInstance<ILoggerPageFilterFactory>(g).CreateLoggerPageFilter(connector)).FirstOrDefault(f => f != null);
+            _filteredConnector = connector;
+            return _filter = cm.GetTypeGuids(typeof(ILoggerPageFilterFactory)).Select(g => cm.CreateInstance<ILoggerPageFilterFactory>(g).CreateLoggerPageFilter(connector)).FirstOrDefault(f => f != null);
         }
     }
 }
