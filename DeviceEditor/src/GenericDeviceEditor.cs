@@ -135,10 +135,7 @@ namespace PELTELOR.ElreVia.DeviceEditor
         private IEnumerable<Guid> ObjectsOfController(Guid objectGuid)
         {
             IObjectManager om = SystemInstances.ObjectMgr;
-            IMetaObjectStub top = om.GetMetaObjectStub(ProjectHandle, objectGuid);
-            while (top.ParentObjectGuid != Guid.Empty)
-                top = om.GetMetaObjectStub(ProjectHandle, top.ParentObjectGuid);
-            Stack<Guid> pending = new Stack<Guid>(new[] { top.ObjectGuid });
+            Stack<Guid> pending = new Stack<Guid>(new[] { TopOf(objectGuid) });
             while (pending.Count > 0)
             {
                 Guid guid = pending.Pop();
@@ -146,6 +143,15 @@ namespace PELTELOR.ElreVia.DeviceEditor
                 foreach (Guid sub in om.GetMetaObjectStub(ProjectHandle, guid).SubObjectGuids)
                     pending.Push(sub);
             }
+        }
+
+        /// <summary>The top object above the object (the controller), the object where it is at the top.</summary>
+        private Guid TopOf(Guid objectGuid)
+        {
+            IMetaObjectStub top = SystemInstances.ObjectMgr.GetMetaObjectStub(ProjectHandle, objectGuid);
+            while (top.ParentObjectGuid != Guid.Empty)
+                top = SystemInstances.ObjectMgr.GetMetaObjectStub(ProjectHandle, top.ParentObjectGuid);
+            return top.ObjectGuid;
         }
 
         /// <summary>Pages with an online mode are online while an application of the device's controller is logged in.</summary>
@@ -161,7 +167,7 @@ namespace PELTELOR.ElreVia.DeviceEditor
 
         private void OnLoginChanged(Guid applicationGuid, bool bOnline)
         {
-            if (_device != null && SystemInstances.ObjectMgr.ExistsObject(ProjectHandle, applicationGuid) && ObjectsOfController(ObjectGuid).Contains(applicationGuid))
+            if (_device != null && SystemInstances.ObjectMgr.ExistsObject(ProjectHandle, applicationGuid) && TopOf(applicationGuid) == TopOf(ObjectGuid))
                 SetPagesOnline(bOnline);
         }
 
