@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.LibManObject
 		{
 			IEnumerable<IManagedLibrary> libraries = manager.GetAllLibraries(false);
 			if (bNewestVersionsOnly)
-				libraries = libraries.GroupBy(l => l.Title + "\n" + l.Company).Select(g => g.OrderByDescending(l => l.Version).First());
+				libraries = libraries.GroupBy(l => l.Title + "\n" + l.Company).Select(g => g.OrderByDescending(l => l.Version).First()).ToArray();
 			Libraries = libraries.Select(l => l.DisplayName).ToArray();
 			callback?.NextTask(Strings.ReadingLibraries, Libraries.Length, string.Empty);
 			foreach (IManagedLibrary library in libraries)
