@@ -22,9 +22,9 @@ namespace PELTELOR.ElreVia.VisualPaintCommands
         public IImagePoolObject SearchForImagePool(string stId)
         {
             IObjectManager om = SystemInstances.ObjectMgr;
-            for (Guid guid = _objectGuid; guid != Guid.Empty; guid = om.GetMetaObjectStub(_nProjectHandle, guid).ParentObjectGuid)
+            for (Guid guid = _objectGuid, parent; guid != Guid.Empty; guid = parent)
             {
-                Guid parent = om.GetMetaObjectStub(_nProjectHandle, guid).ParentObjectGuid;
+                parent = om.GetMetaObjectStub(_nProjectHandle, guid).ParentObjectGuid;
                 Guid[] siblings = parent == Guid.Empty ? new Guid[0] : om.GetMetaObjectStub(_nProjectHandle, parent).SubObjectGuids;
                 IImagePoolObject pool = Find(siblings, stId);
                 if (pool != null)
