@@ -19,10 +19,12 @@ namespace PELTELOR.ElreVia.VisualObject
         {
             stStyleNotInstalled = null;
             IObjectManager om = SystemInstances.ObjectMgr;
-            for (Guid guid = gdObjectContext; guid != Guid.Empty; guid = om.GetMetaObjectStub(nProjectHandleContext, guid).ParentObjectGuid)
+            for (Guid guid = gdObjectContext, parent; guid != Guid.Empty; guid = parent)
             {
+                IMetaObjectStub stub = om.GetMetaObjectStub(nProjectHandleContext, guid);
+                parent = stub.ParentObjectGuid;
                 string stStyle = NamedStyle(om.GetObjectToRead(nProjectHandleContext, guid).Object)
-                    ?? om.GetMetaObjectStub(nProjectHandleContext, guid).SubObjectGuids.Select(g => om.GetMetaObjectStub(nProjectHandleContext, g))
+                    ?? stub.SubObjectGuids.Select(g => om.GetMetaObjectStub(nProjectHandleContext, g))
                         .Where(mos => typeof(IVisualManagerObject).IsAssignableFrom(mos.ObjectType))
                         .Select(mos => NamedStyle(om.GetObjectToRead(nProjectHandleContext, mos.ObjectGuid).Object)).FirstOrDefault(st => st != null);
                 if (stStyle == null)
