@@ -25,7 +25,6 @@ namespace PELTELOR.ElreVia.VisualEditor
     {
         private int _nProjectHandle;
         private Guid _objectGuid;
-        private IVisualizationStyle _style;
 
         internal void SetStyleContext(int nProjectHandle, Guid objectGuid)
         {
@@ -34,11 +33,11 @@ namespace PELTELOR.ElreVia.VisualEditor
             InvalidateStyle();
         }
 
-        internal IVisualizationStyle Style => _style ?? (_style = Utilities.DeriveStyleCached(_nProjectHandle, _objectGuid));
+        internal IVisualizationStyle Style => Utilities.DeriveStyleCached(_nProjectHandle, _objectGuid);
 
         internal void InvalidateStyle()
         {
-            _style = null;
+            Utilities.InvalidateDerivedStyles();
         }
     }
 

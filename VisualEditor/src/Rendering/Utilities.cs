@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.VisualElem;
@@ -9,13 +10,21 @@ namespace PELTELOR.ElreVia.VisualEditor
 {
     internal static class Utilities
     {
-        /// <summary>The style that the visualisation is painted with, as the style utilities derive it; null when none is derived.</summary>
+        private static readonly Dictionary<KeyValuePair<int, Guid>, IVisualizationStyle> s_derivedStyles = new Dictionary<KeyValuePair<int, Guid>, IVisualizationStyle>();
+
+        /// <summary>
+        /// The style that the visualisation is painted with, as the style utilities derive it, derived once
+        /// until the renderer's styles are invalidated (ScaledElementPropertiesCache); null when none is derived.
+        /// </summary>
         internal static IVisualizationStyle DeriveStyleCached(int nProjectHandle, Guid objectGuid)
         {
-            IStyleUtilities styleUtilities = APEnvironment.StyleUtilities;
-            string stStyleNotInstalled;
-            return styleUtilities?.DeriveStyle(nProjectHandle, objectGuid, out stStyleNotInstalled);
+            KeyValuePair<int, Guid> key = new KeyValuePair<int, Guid>(nProjectHandle, objectGuid);
+            if (!s_derivedStyles.TryGetValue(key, out IVisualizationStyle style))
+                s_derivedStyles[key] = style = APEnvironment.StyleUtilities?.DeriveStyle(nProjectHandle, objectGuid, out string _);
+            return style;
         }
+
+        internal static void InvalidateDerivedStyles() => s_derivedStyles.Clear();
 
         internal static bool IsElementInstalled(string stTypeName)
         {
