@@ -25,6 +25,7 @@ namespace PELTELOR.ElreVia.VisualEditor
     {
         private int _nProjectHandle;
         private Guid _objectGuid;
+        private IVisualizationStyle _style;
 
         internal void SetStyleContext(int nProjectHandle, Guid objectGuid)
         {
@@ -33,11 +34,11 @@ namespace PELTELOR.ElreVia.VisualEditor
             InvalidateStyle();
         }
 
-        internal IVisualizationStyle Style => Utilities.DeriveStyleCached(_nProjectHandle, _objectGuid);
+        internal IVisualizationStyle Style => _style ?? (_style = Utilities.DeriveStyleCached(_nProjectHandle, _objectGuid));
 
         internal void InvalidateStyle()
         {
-            Utilities.InvalidateDerivedStyles();
+            _style = null;
         }
     }
 

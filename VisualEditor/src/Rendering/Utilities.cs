@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.VisualElem;
@@ -10,21 +9,13 @@ namespace PELTELOR.ElreVia.VisualEditor
 {
     internal static class Utilities
     {
-        private static readonly Dictionary<KeyValuePair<int, Guid>, IVisualizationStyle> s_derivedStyles = new Dictionary<KeyValuePair<int, Guid>, IVisualizationStyle>();
-
-        /// <summary>
-        /// The style that the visualisation is painted with, as the style utilities derive it, derived once
-        /// until the renderer's styles are invalidated (ScaledElementPropertiesCache); null when none is derived.
-        /// </summary>
+        /// <summary>The style that the visualisation is painted with, as the style utilities derive it; null when none is derived.</summary>
         internal static IVisualizationStyle DeriveStyleCached(int nProjectHandle, Guid objectGuid)
         {
-            KeyValuePair<int, Guid> key = new KeyValuePair<int, Guid>(nProjectHandle, objectGuid);
-            if (!s_derivedStyles.TryGetValue(key, out IVisualizationStyle style))
-                s_derivedStyles[key] = style = APEnvironment.StyleUtilities?.DeriveStyle(nProjectHandle, objectGuid, out string _);
-            return style;
+            IStyleUtilities styleUtilities = APEnvironment.StyleUtilities;
+            string stStyleNotInstalled;
+            return styleUtilities?.DeriveStyle(nProjectHandle, objectGuid, out stStyleNotInstalled);
         }
-
-        internal static void InvalidateDerivedStyles() => s_derivedStyles.Clear();
 
         internal static bool IsElementInstalled(string stTypeName)
         {
