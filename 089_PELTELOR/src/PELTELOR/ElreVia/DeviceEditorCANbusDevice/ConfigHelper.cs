@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 		    typeClass = DataTypes.INTEGER16;
 
 		    // An unknown type keeps INTEGER16 with both limits 0.
-		    TypeClass dt = GetClassDataType(stDatatype);
+		    TypeClass dt = Safety.CompilerHelper.GetClassDataType(stDatatype);
 		    ulMinimum = ulMaximum = 0;
 
 			switch (dt)

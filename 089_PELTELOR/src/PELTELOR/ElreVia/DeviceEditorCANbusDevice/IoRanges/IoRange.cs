@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges
                         curPdo = null;
                     }
 
-                    uint uiSize = ConfigHelper.GetSizeOfDataType(range.stDatatype);
+                    uint uiSize = CompilerHelper.GetSizeOfDataType(range.stDatatype);
 
                     // Each element gets its own mapping entry. Sub-index i+1 matches the
                     // sub-object that SaveObjects creates for that element.

@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
                 // object alternate, so each value takes two sub-indices (plain 1, inverse 2, plain
                 // 3, inverse 4...).
                 var bInverseMapping = item.uiIndex == item.uiInverseIndex;
-                var uiDataLength = ConfigHelper.GetSizeOfDataType(item.stDatatype);
+                var uiDataLength = CompilerHelper.GetSizeOfDataType(item.stDatatype);
 
                 // Sub-index counters restart at 1 for each range and run across all its telegrams.
                 byte mappingEntryIndex = 1;
