@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
         /// Maps SRDO index (0x1301–0x1340) to direction. It is rebuilt on safety load and updated
         /// through SetSRDODirection.
         /// </summary>
-        public  Dictionary<UInt32, PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary.InformationDirection> dtSRDODirection = new Dictionary<uint, Safety.ObjectDictionary.InformationDirection>();
+        public  Dictionary<UInt32, PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.InformationDirection> dtSRDODirection = new Dictionary<uint, InformationDirection>();
 
         #endregion
 

@@ -212,7 +212,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 
                     // SRDOs without a valid direction are neither kept nor marked, so they fall
                     // into the removal pass.
-                    if (srdoObj.InformationDirection == SRDOInformationDirection.INVALID_INFORMATION_DIRECTION) continue;
+                    if (srdoObj.InformationDirection == InformationDirection.NONE) continue;
                     OD.SetSRDODirection(srdoObj.uiIndex, srdoObj.InformationDirection);
 
                     foreach(Safety.ObjectDictionary.SRDOMapping srdoMapping in srdoObj.lMappings)

@@ -4,7 +4,7 @@ using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.EditorPages;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.Forms;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary;
-using ObjectOwner = PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.ObjectOwner;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.Controls
 {

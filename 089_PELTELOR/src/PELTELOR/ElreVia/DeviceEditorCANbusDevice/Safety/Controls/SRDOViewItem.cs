@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.Controls
@@ -47,7 +48,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.Controls
 			}
 
 			// active
-			Checked = _srdo.InformationDirection != InformationDirection.Disabled;
+			Checked = _srdo.InformationDirection != InformationDirection.NONE;
 
 			// Mapping appended
 			_MappingItems = new List<SRDOMappingViewItem>();

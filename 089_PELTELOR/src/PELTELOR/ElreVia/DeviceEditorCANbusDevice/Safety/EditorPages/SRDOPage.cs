@@ -332,7 +332,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.EditorPages
             resources.ApplyResources(this._RSRDOEditor, "_RSRDOEditor");
             this._RSRDOEditor.Name = "_RSRDOEditor";
             this._RSRDOEditor.ReadOnly = false;
-            this._RSRDOEditor.SRDOType = PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary.InformationDirection.RX;
+            this._RSRDOEditor.SRDOType = PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.InformationDirection.RX;
             // 
             // groupBox2
             // 
@@ -346,7 +346,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.EditorPages
             resources.ApplyResources(this._TSRDOEditor, "_TSRDOEditor");
             this._TSRDOEditor.Name = "_TSRDOEditor";
             this._TSRDOEditor.ReadOnly = false;
-            this._TSRDOEditor.SRDOType = PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary.InformationDirection.TX;
+            this._TSRDOEditor.SRDOType = PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.InformationDirection.TX;
             // 
             // RemoteDeviceSRDOPage
             // 
