@@ -57,6 +57,31 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
         /// </summary>
         public static readonly UInt32 MAXPDOCOUNT                               = 512;       
         public static readonly UInt32 MAXSRDOCOUNT                              = 64;
+
+        /// <summary>
+        /// The PDO parameters of a remote device as the CAN master reads them: ids (index * 0x1000,
+        /// a mapping's entries 2 ids apart), the numbers of PDOs supported, the names of the
+        /// structures' members.
+        /// </summary>
+        public static readonly long CAN_PDORECEIVE_NUMBER_SUPPORTED = 0x4D;
+        public static readonly long CAN_PDOTRANSMIT_NUMBER_SUPPORTED = 0x4E;
+        public static readonly long CAN_PDORECEIVE_START_ADDRESS = 0x1400L * 0x1000;
+        public static readonly long CAN_PDORECEIVE_MAPPING_START_ADDRESS = 0x1600L * 0x1000;
+        public static readonly long CAN_PDOTRANSMIT_START_ADDRESS = 0x1800L * 0x1000;
+        public static readonly long CAN_PDOTRANSMIT_MAPPING_START_ADDRESS = 0x1A00L * 0x1000;
+        public static readonly long CAN_PDORECEIVE_MAPPING_INCREMENT_PER_PDO = 0x1000;
+        public static readonly long CAN_PDORECEIVE_MAPPING_INCREMENT_PER_PARAM = 2;
+        public static readonly string CAN_PARAMETER_PDO_COBID = "COBID";
+        public static readonly string CAN_PARAMETER_PDO_TRANSMISSIONTYPE = "TransmissionType";
+        public static readonly string CAN_PARAMETER_PDO_INHIBITTIME = "InhibitTime";
+        public static readonly string CAN_PARAMETER_PDO_EVENTTIME = "EventTime";
+        public static readonly string CAN_PARAMETER_PDO_MAPPING_INDEX = "Index";
+        public static readonly string CAN_PARAMETER_PDO_MAPPING_SUBINDEX = "SubIndex";
+        public static readonly string CAN_PARAMETER_PDO_MAPPING_OBJECTLENGTH = "ObjectLength";
+        public static readonly string CAN_NAME_SETTINGS = "Settings";
+        public static readonly string CAN_NAME_GENERIC_COBID = "Generic COB-ID";
+        public static readonly string CAN_STRUCT_PDO_COMMUNICATION_PARAMETER = "Struct_PDOCommunicationParameter";
+        public static readonly string CAN_STRUCT_PDO_MAPPING = "Struct_PDOParameters";
 	}
 
 	public abstract class MessageKeys

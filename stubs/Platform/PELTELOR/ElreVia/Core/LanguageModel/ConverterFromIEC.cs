@@ -99,6 +99,43 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             value = d;
         }
 
+        /// <summary>'$$' and "$'" stand for '$' and the quote, $L/$N a line feed, $R, $T, $P, and '$' with two hex digits that character.</summary>
+        public string GetSingleByteString(string stLiteral)
+        {
+            string stText = (stLiteral ?? throw new FormatException("No literal.")).Trim();
+            if (stText.Length < 2 || stText[0] != '\'' || stText[stText.Length - 1] != '\'')
+                throw new FormatException("Not an IEC STRING literal: " + stLiteral);
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            for (int i = 1; i < stText.Length - 1; i++)
+            {
+                if (stText[i] != '$')
+                {
+                    sb.Append(stText[i]);
+                    continue;
+                }
+                if (++i >= stText.Length - 1)
+                    throw new FormatException("Not an IEC STRING literal: " + stLiteral);
+                switch (char.ToUpperInvariant(stText[i]))
+                {
+                    case 'L':
+                    case 'N': sb.Append('\n'); break;
+                    case 'R': sb.Append('\r'); break;
+                    case 'T': sb.Append('\t'); break;
+                    case 'P': sb.Append('\f'); break;
+                    case '$':
+                    case '\'': sb.Append(stText[i]); break;
+                    default:
+                        int nCode;
+                        if (i + 1 >= stText.Length - 1 || !int.TryParse(stText.Substring(i, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out nCode))
+                            throw new FormatException("Not an IEC STRING literal: " + stLiteral);
+                        sb.Append((char)nCode);
+                        i++;
+                        break;
+                }
+            }
+            return sb.ToString();
+        }
+
         void IConverterFromIEC2.GetInteger(string stLiteral, out object value, out TypeClass typeClass)
         {
             value = null;

@@ -4,11 +4,17 @@ using System.Globalization;
 
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    internal class ConverterToIEC : IConverterToIEC2
+    internal class ConverterToIEC : IConverterToIEC2, IConverterToIEC4
     {
         public string GetSingleByteString(string stValue)
         {
-            return "'" + stValue.Replace("$", "$$").Replace("'", "$'") + "'";
+            return GetSingleByteString(stValue, true);
+        }
+
+        public string GetSingleByteString(string stValue, bool bQuoted)
+        {
+            string stEscaped = stValue.Replace("$", "$$").Replace("'", "$'");
+            return bQuoted ? "'" + stEscaped + "'" : stEscaped;
         }
 
         public string GetBoolean(bool bValue)

@@ -14,5 +14,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         /// <summary>Reads a real literal (e.g. "1.5", "LREAL#2.0", "3E2"); throws a FormatException on other text.</summary>
         void GetReal(string stLiteral, out object value, out TypeClass typeClass);
+
+        /// <summary>The text of a STRING literal in single quotes, its '$' escapes undone; throws a FormatException on other text.</summary>
+        string GetSingleByteString(string stLiteral);
     }
 }

@@ -3,5 +3,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface IConverterToIEC3 : IConverterToIEC
     {
+        /// <summary>The text as an IEC STRING literal, its '$' and quotes escaped; in single quotes when bQuoted.</summary>
+        string GetSingleByteString(string stValue, bool bQuoted);
     }
 }
