@@ -407,7 +407,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
                                         {
                                             iRemoteUpdateParam = con.HostParameterSet.AddParameter(CANConstants.CAN_DEVICE_UPDATEIOWHILEINSTOP,
                                                         "UpdateIoWhileInStop", AccessRight.ReadWrite, AccessRight.ReadWrite,
-                                                        ChannelType.NONE, "std:BOOL") as IParameter4;
+                                                        ChannelType.None, "std:BOOL") as IParameter4;
                                             iRemoteUpdateParam.SetDownload(true);
                                             bModified = true;
                                         }

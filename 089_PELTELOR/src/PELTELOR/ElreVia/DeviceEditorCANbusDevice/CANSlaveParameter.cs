@@ -190,21 +190,21 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 
             // Number rights default to read-write and are narrowed only by the configurator
             // options.
-            VendorNumberAccess = AccessRight.READ_WRITE;
-            ProductNumberAccess = AccessRight.READ_WRITE;
-            RevisionNumberAccess = AccessRight.READ_WRITE;
+            VendorNumberAccess = AccessRight.ReadWrite;
+            ProductNumberAccess = AccessRight.ReadWrite;
+            RevisionNumberAccess = AccessRight.ReadWrite;
 
             if (ConfigInfo.VendorNumberReadOnly)
             {
-                VendorNumberAccess = AccessRight.READ;
+                VendorNumberAccess = AccessRight.Read;
             }
             if (ConfigInfo.ProductNumberReadOnly)
             {
-                ProductNumberAccess = AccessRight.READ;
+                ProductNumberAccess = AccessRight.Read;
             }
             if (ConfigInfo.RevisionNumberReadOnly)
             {
-                RevisionNumberAccess = AccessRight.READ;
+                RevisionNumberAccess = AccessRight.Read;
             }
 
             DatatypeNamespace = ConfigInfo.ConfigTypesNamespace;

@@ -158,7 +158,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
           IStringRef commentRef = _add_table.CreateStringRef("", "", pdoMapping.stDescription);
           IStringRef nameRef = _add_table.CreateStringRef("", "", pdoMapping.stName);
 
-          param = _param2.AddParameter(lMappingAddress + 1, nameRef, commentRef, AccessRight.Read, AccessRight.Full, channeltype, strDT, topsection);
+          param = _param2.AddParameter(lMappingAddress + 1, nameRef, commentRef, AccessRight.Read, AccessRight.ReadWrite, channeltype, strDT, topsection);
 
           if (param != null)
           {
@@ -468,7 +468,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
             if (!pset.Contains(lPDOItemAddr))
             {
               IStringRef nameRef = pstable.CreateStringRef("", "", CANConstants.CAN_NAME_SETTINGS);
-              param = pset.AddParameter(lPDOItemAddr, nameRef, commentRef, AccessRight.Read, AccessRight.Full, ChannelType.None, "localTypes:" + CANConstants.CAN_STRUCT_PDO_COMMUNICATION_PARAMETER, sectionSettings);
+              param = pset.AddParameter(lPDOItemAddr, nameRef, commentRef, AccessRight.Read, AccessRight.ReadWrite, ChannelType.None, "localTypes:" + CANConstants.CAN_STRUCT_PDO_COMMUNICATION_PARAMETER, sectionSettings);
             }
             else
             {
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
                 if (mappingParam == null)
                 {
                   IStringRef nameRef = pstable.CreateStringRef("", "", pdoMapping.stName);
-                  mappingParam = pset.AddParameter(lPDOMappingAddr, nameRef, commentRef, AccessRight.Read, AccessRight.Full, ChannelType.None, "localTypes:" + CANConstants.CAN_STRUCT_PDO_MAPPING, sectionPDOMapping);
+                  mappingParam = pset.AddParameter(lPDOMappingAddr, nameRef, commentRef, AccessRight.Read, AccessRight.ReadWrite, ChannelType.None, "localTypes:" + CANConstants.CAN_STRUCT_PDO_MAPPING, sectionPDOMapping);
                 }
 
                 if (mappingParam != null)

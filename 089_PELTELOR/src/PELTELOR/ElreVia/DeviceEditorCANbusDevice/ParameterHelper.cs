@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 
                 // Submappings are collected only for real IO channels; a subelement with no
                 // mapping adds a null entry, so positions still match the subelements.
-                if (channelparam.HasSubElements && ChannelDescription.IOChannelType != ChannelType.NONE)
+                if (channelparam.HasSubElements && ChannelDescription.IOChannelType != ChannelType.None)
                 {
                     ChannelDescription.SubVariableMapping = new List<VariableMapping>();
                     foreach (IDataElement subelem in channelparam.SubElements)
@@ -273,7 +273,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
             }
 
             // The value is written only for plain parameters; IO channel values are left alone.
-            if (channelType == ChannelType.NONE && param.Value != stValue)
+            if (channelType == ChannelType.None && param.Value != stValue)
             {
                 param.Value = stValue;
             }

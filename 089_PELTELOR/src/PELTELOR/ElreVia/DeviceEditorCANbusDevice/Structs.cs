@@ -46,6 +46,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
         /// These are bit flags and can be combined, so a value of 3 refuses both reading and
         /// writing.
         /// </summary>
+        VAR = 0,
         REFUSE_WRITE = 1 << 0,
         REFUSE_READ = 1 << 1
     }

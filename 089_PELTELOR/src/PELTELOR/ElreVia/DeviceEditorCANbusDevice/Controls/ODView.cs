@@ -481,7 +481,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 						if (_database != null)
 						{
 							CODBEntry pEntry = _database.GetDatabaseEntry(selectedNode.ItemData.Index, selectedNode.ItemData.SubIndex);
-							if (pEntry != null && pEntry.eObjectKind == enumObjectKind.Mandatory)
+							if (pEntry != null && pEntry.eObjectKind == ObjectKind.MANDATORY)
 							{
 								// A mandatory sub-entry is only flagged when its parent is not
 								// also selected, since deleting the parent covers it.

@@ -194,13 +194,13 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages
                     {
                         _numNodeId.Value = _editor.SlaveParameter.uiNodeID;
                     }
-                    _numNodeId.Enabled = (_editor.SlaveParameter.nodeIdAccess == AccessRight.READWRITE);
+                    _numNodeId.Enabled = (_editor.SlaveParameter.nodeIdAccess == AccessRight.ReadWrite);
                     // product name
                     _tbProductName.Text = _editor.SlaveParameter.stProductName;
-                    _tbProductName.Enabled = _editor.SlaveParameter.ProductNameAccess == AccessRight.READWRITE;
+                    _tbProductName.Enabled = _editor.SlaveParameter.ProductNameAccess == AccessRight.ReadWrite;
                     // vendor name
                     _tbVendorName.Text = _editor.SlaveParameter.stVendorName;
-                    _tbVendorName.Enabled = _editor.SlaveParameter.vendorNameAccess == AccessRight.READWRITE;
+                    _tbVendorName.Enabled = _editor.SlaveParameter.vendorNameAccess == AccessRight.ReadWrite;
 
                     IdentityObject identity = new IdentityObject(_editor.SlaveParameter.OD);
                     // vendor number
@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages
                     // SetProjectChange has nowhere to store an edit.
                     if(identity.VendorObj != null)
                     {
-                        _numVendorNumber.Enabled = _editor.SlaveParameter.VendorNumberAccess == AccessRight.READWRITE;
+                        _numVendorNumber.Enabled = _editor.SlaveParameter.VendorNumberAccess == AccessRight.ReadWrite;
                     }
                     else
                     {
@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages
 
                     if (identity.ProductObj != null)
                     {
-                        _numProductNumber.Enabled = _editor.SlaveParameter.ProductNumberAccess == AccessRight.READWRITE;
+                        _numProductNumber.Enabled = _editor.SlaveParameter.ProductNumberAccess == AccessRight.ReadWrite;
                     }
                     else
                     {
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages
                     
                     if (identity.RevisionObj != null)
                     {
-                        _numRevisionNumber.Enabled = _editor.SlaveParameter.RevisionNumberAccess == AccessRight.READWRITE;
+                        _numRevisionNumber.Enabled = _editor.SlaveParameter.RevisionNumberAccess == AccessRight.ReadWrite;
                     }
                     else
                     {

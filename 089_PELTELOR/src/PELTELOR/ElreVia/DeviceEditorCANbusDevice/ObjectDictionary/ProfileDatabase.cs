@@ -72,14 +72,14 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
                 }
 
                 // == CAN-OpenProfiles.Mandatory ==
-                if (entry.eObjectKind == ObjectKind.Mandatory) {
+                if (entry.eObjectKind == ObjectKind.MANDATORY) {
                     // Mandatory entries are recorded even when the object is dropped for an
                     // unsupported type, so IsMandatoryObject can still be true for objects that
                     // are not in the dictionary.
                     _hsMandadoryObjects.Add( new Tuple<uint, int>(entry.uiIndex, entry.iSubIndex) );
                 }
                 entry.lChilds.ToList().ForEach(subentry => {
-                    if (subentry.Value.eObjectKind == ObjectKind.Mandatory) {
+                    if (subentry.Value.eObjectKind == ObjectKind.MANDATORY) {
                         _hsMandadoryObjects.Add( new Tuple<uint, int>(subentry.Value.uiIndex, subentry.Value.iSubIndex) );
                     }
                 });

@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
             catch { }
             String stSection = String.Empty;
             // Any access type other than Read is treated as a write.
-            if (sdoParam.accessType == SDOAccessType.Read)
+            if (sdoParam.accessType == SDOAccessType.Readable)
             {
                 stSection = "SDORead ";
             }
@@ -532,7 +532,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
             ChannelType ct;
             // The channel direction is the reverse of the SDO access: a read produces an output
             // channel, and a write produces an input channel.
-            if (sdoParam.accessType == SDOAccessType.Read)
+            if (sdoParam.accessType == SDOAccessType.Readable)
             {
                 ct = ChannelType.Output;
             }

@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
             uint uiTxIndex = 0x5800;
             foreach (SDOParameter parameter in SlaveParameter.SdoRangeMgr.SDORanges)
             {
-                if (parameter.accessType == SDOAccessType.ReadOnly)
+                if (parameter.accessType == SDOAccessType.Readable)
                     parameter.uiIndex = uiTxIndex++;
                 else
                     parameter.uiIndex = uiRxIndex++;
@@ -116,17 +116,17 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
                 for (int i = 0; i < parameter.nCount; i++)
                 {
                     SimpleObject = SO.SubObjectList.AddSubObject((uint)(i + 1), parameter.stRangeName + "_" + (i + 1).ToString(),
-                        ObjectTypes.VAR, TypeClass, parameter.accessType == SDOAccessType.ReadOnly ? AccessTypes.ACCESS_RO : AccessTypes.ACCESS_RW);
+                        ObjectTypes.VAR, TypeClass, parameter.accessType == SDOAccessType.Readable ? AccessTypes.ACCESS_RO : AccessTypes.ACCESS_RW);
                     // Read-only SDO entries become Output channels and writeable ones become Input
                     // channels, the same pairing as transmit and receive PDOs.
-                    SimpleObject.IoChannelDescription.IOChannelType = parameter.accessType == SDOAccessType.ReadOnly ? DeviceObject.ChannelType.Output : DeviceObject.ChannelType.Input;
+                    SimpleObject.IoChannelDescription.IOChannelType = parameter.accessType == SDOAccessType.Readable ? DeviceObject.ChannelType.Output : DeviceObject.ChannelType.Input;
                     SimpleObject.IoChannelDescription.stName = SimpleObject.ParameterName;
                     // The description has the form "16#<hex index>sub<subindex padded to 3
                     // digits>". For example, index 0x5000 and subindex 2 give "16#5000sub002".
                     SimpleObject.IoChannelDescription.stDescription = "16#" + SimpleObject.Index.ToString("X") + "sub" + SimpleObject.SubIndex.ToString().PadLeft(3, '0');
                     SimpleObject.IoChannelDescription.stDataType = "std:" + parameter.stDatatype;
                     IoChannelSection Section = new IoChannelSection();
-                    if (parameter.accessType == SDOAccessType.ReadOnly)
+                    if (parameter.accessType == SDOAccessType.Readable)
                         Section.Name = "SDORead 16#";
                     else
                         Section.Name = "SDOWrite 16#";
@@ -235,10 +235,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
                     if (writeSubSO == null)//CreateNew
                     {
                         writeSubSO = OD.AddStructuredObject(mapping.stName, mapping.uiIndex, ObjectTypes.RECORD, ObjectOwner.IORange);
-                        writeSubSO.ObjFlags = ObjectFlags.REFUSE_WRITE | ObjectFlags.REFUSE_READ;
+                        writeSubSO.ObjFlags = ObjectDictionary.ObjectFlags.REFUSE_WRITE | ObjectDictionary.ObjectFlags.REFUSE_READ;
                         ISimpleObject NumberEntries = writeSubSO.SubObjectList.AddSubObject(0, "Number of Entries", ObjectTypes.VAR, DataTypes.UNSIGNED8, AccessTypes.ACCESS_CONST);
                         NumberEntries.DefaultValue = EDSHelper.ConvertStringAsHex(0ul, 2);
-                        NumberEntries.ObjFlags = ObjectFlags.REFUSE_WRITE | ObjectFlags.REFUSE_READ;
+                        NumberEntries.ObjFlags = ObjectDictionary.ObjectFlags.REFUSE_WRITE | ObjectDictionary.ObjectFlags.REFUSE_READ;
                     }
  
                    DataTypes TypeClass;
@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
                     Section.Name += pdoEntry.uiPDOIndex.ToString("X");
 
                     writeObject.IoChannelDescription.Section = Section;
-                    writeObject.ObjFlags = ObjectFlags.REFUSE_WRITE | ObjectFlags.REFUSE_READ;
+                    writeObject.ObjFlags = ObjectDictionary.ObjectFlags.REFUSE_WRITE | ObjectDictionary.ObjectFlags.REFUSE_READ;
                    
                     writeObject.PDOMapping = true;
                     // Subindex 0 of the shared record counts the mapped subobjects. It starts at
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
             uint uiNumber = 0;
             foreach (SDOParameter par in liSDORange)
             {
-                if (par.accessType == SDOAccessType.ReadOnly)
+                if (par.accessType == SDOAccessType.Readable)
                     uiNumber++;
             }
             return uiNumber;

@@ -32,6 +32,21 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
         /// SafeIORange is 4 by declaration order. The PDO view items grey out only IORange-owned
         /// PDOs, not this owner.
         /// </summary>
-        SafeIORange
+        SafeIORange,
+
+        /// <summary>
+        /// Owner not known (an object read without its owner)
+        /// </summary>
+        UNKNOWN,
+
+        /// <summary>
+        /// Owner is the device profile: the object is mandatory
+        /// </summary>
+        Mandatory,
+
+        /// <summary>
+        /// Owner is the current object dictionary (editable as the user's)
+        /// </summary>
+        CurrentOD
     }
 }

@@ -166,11 +166,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.SdoRanges
                     subObject.PDOMapping = false;
                     if (sdoParam.accessType == SDOAccessType.Readable)
                     {
-                        subObject.IoChannelDescription.IOChannelType = ChannelType.InputChannel;
+                        subObject.IoChannelDescription.IOChannelType = ChannelType.Input;
                     }
                     else
                     {
-                        subObject.IoChannelDescription.IOChannelType = ChannelType.OutputChannel;
+                        subObject.IoChannelDescription.IOChannelType = ChannelType.Output;
                     }
                     subObject.IoChannelDescription.stDataType = "std:" + sdoParam.stDatatype;
                     subObject.IoChannelDescription.Section = section;

@@ -13,6 +13,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>As IEC 61131-3 writes it (the raw value).</summary>
         IEC = RAW,
         /// <summary>Numbers as the classic editors show them (the raw value).</summary>
-        Classic = RAW
+        Classic = RAW,
+        Default,
+        Hex,
+        HexWithPrefix,
+        LanguageModelLongDisplay
     }
 }

@@ -202,7 +202,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation.EditorPage
                         _numNodeId.Value = _editor.SlaveParameter.uiNodeID;
                     }
 
-                    if (_editor.SlaveParameter.nodeIdAccess == AccessRight.rw)
+                    if (_editor.SlaveParameter.nodeIdAccess == AccessRight.ReadWrite)
                     {
                         _numNodeId.Enabled = true;
                     }
@@ -212,7 +212,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation.EditorPage
                     }
 
                     _tbProductName.Text = _editor.SlaveParameter.stProductName;
-                    if (_editor.SlaveParameter.ProductNameAccess == AccessRight.rw)
+                    if (_editor.SlaveParameter.ProductNameAccess == AccessRight.ReadWrite)
                     {
                         _tbProductName.Enabled = true;
                     }
@@ -222,7 +222,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation.EditorPage
                     }
 
                     _tbVendorName.Text = _editor.SlaveParameter.stVendorName;
-                    if (_editor.SlaveParameter.vendorNameAccess == AccessRight.rw)
+                    if (_editor.SlaveParameter.vendorNameAccess == AccessRight.ReadWrite)
                     {
                         _tbVendorName.Enabled = true;
                     }
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation.EditorPage
                     _numVendorNumber.Value = idObj.uiVendorID;
                     if (idObj.VendorObj != null)
                     {
-                        _numVendorNumber.Enabled = (_editor.SlaveParameter.VendorNumberAccess == AccessRight.rw);
+                        _numVendorNumber.Enabled = (_editor.SlaveParameter.VendorNumberAccess == AccessRight.ReadWrite);
                     }
                     else
                     {
@@ -252,7 +252,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation.EditorPage
                     _numProductNumber.Value = idObj.uiProductCode;
                     if (idObj.ProductObj != null)
                     {
-                        _numProductNumber.Enabled = (_editor.SlaveParameter.ProductNumberAccess == AccessRight.rw);
+                        _numProductNumber.Enabled = (_editor.SlaveParameter.ProductNumberAccess == AccessRight.ReadWrite);
                     }
                     else
                     {
@@ -262,7 +262,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation.EditorPage
                     _numRevisionNumber.Value = idObj.uiRevision;
                     if (idObj.RevisionObj != null)
                     {
-                        _numRevisionNumber.Enabled = (_editor.SlaveParameter.RevisionNumberAccess == AccessRight.rw);
+                        _numRevisionNumber.Enabled = (_editor.SlaveParameter.RevisionNumberAccess == AccessRight.ReadWrite);
                     }
                     else
                     {
