@@ -39,6 +39,21 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 
         public bool bChanged = false;
 
+        /// <summary>
+        /// Whether the device repository holds the description of the edited device; without it
+        /// the pages only show the configuration.
+        /// </summary>
+        public bool IsDevdescAvailable
+        {
+            get
+            {
+                if (!APEnvironment.ObjectMgr.ExistsObject(_nProjectHandle, _deviceguid))
+                    return false;
+                IDeviceObject dev = DeviceHelper.GetDeviceObject(APEnvironment.ObjectMgr.GetObjectToRead(_nProjectHandle, _deviceguid));
+                return dev != null && APEnvironment.DeviceRepository.GetDevice(dev.DeviceIdentification) != null;
+            }
+        }
+
         private string _stDatatypeNamespace = "_3SCSS";
         /// <summary>
         /// The editor may be null, as when errors are checked without an open editor; the project

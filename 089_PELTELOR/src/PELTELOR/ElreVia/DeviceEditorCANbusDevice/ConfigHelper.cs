@@ -141,6 +141,17 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 		  /// <param name="typeClass">CAN datatype</param>
 		  /// <param name="ulMinimum">minimum value</param>
 		  /// <param name="ulMaximum">maximum value</param>
+		/// <summary>
+		/// The PDO mappings of the old simple slave's I/O ranges, built as the first configuration
+		/// builds them with all its PDOs enabled.
+		/// </summary>
+		internal static bool CreatePDOMapping(CANSlaveParams slaveparams, out System.Collections.ArrayList arTxPdo, out System.Collections.ArrayList arRxPdo)
+		{
+			CANSlaveParameter parameter = new CANSlaveParameter(null);
+			parameter.IoRangeMgr.IoRanges = slaveparams.liIoRange;
+			return OldImplementation.ConfigHelperSimpleSlave.CreatePDOMapping(true, parameter, out arTxPdo, out arRxPdo);
+		}
+
 		  internal static void GetDataType(string stDatatype, out DataTypes typeClass, out ulong ulMinimum, out ulong ulMaximum)
 		  {
 		    // Default- Wert damit der Compiler zufrieden ist

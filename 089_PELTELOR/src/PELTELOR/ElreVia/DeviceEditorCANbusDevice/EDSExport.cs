@@ -20,6 +20,54 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 	/// </summary>
 	class EDSExport
 	{
+	    private readonly CANSlaveParameter _slaveParameter;
+
+	    public EDSExport()
+	    {
+	    }
+
+	    /// <summary>Exports the slave's object dictionary as it is configured (CANObjectDictionary.Export).</summary>
+	    public EDSExport(CANSlaveParameter slaveParameter)
+	    {
+	        _slaveParameter = slaveParameter;
+	    }
+
+	    /// <summary>
+	    /// Asks for the file, writes the slave's EDS file there and installs it in the device
+	    /// repository; does nothing if the user cancels the dialog.
+	    /// </summary>
+	    public void ExportEDSFile(string stDeviceName)
+	    {
+	        using (SaveFileDialog dlgFileDialog = new SaveFileDialog())
+	        {
+	            dlgFileDialog.DefaultExt = ".eds";
+	            dlgFileDialog.Filter = "CANopen eds files (*.eds)|*.eds";
+	            dlgFileDialog.FileName = stDeviceName;
+	            if (dlgFileDialog.ShowDialog() == DialogResult.OK && ExportTo(dlgFileDialog.FileName))
+	                InstallDevice(dlgFileDialog.FileName);
+	        }
+	    }
+
+	    /// <summary>Installs the slave's EDS file in the device repository, written to a temporary file first.</summary>
+	    public bool InstallDevice()
+	    {
+	        string stDirectory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+	        Directory.CreateDirectory(stDirectory);
+	        try
+	        {
+	            string stFileName = Path.Combine(stDirectory, (string.IsNullOrEmpty(_slaveParameter.stProductName) ? "CANopenDevice" : _slaveParameter.stProductName) + ".eds");
+	            return ExportTo(stFileName) && InstallDevice(stFileName);
+	        }
+	        finally
+	        {
+	            Directory.Delete(stDirectory, true);
+	        }
+	    }
+
+	    private bool ExportTo(string stFileName)
+	    {
+	        return _slaveParameter.OD.Export(stFileName, _slaveParameter.stVendorName, _slaveParameter.stProductName, _slaveParameter.IsSafety);
+	    }
 
 	    /// <summary>
 	    /// Does nothing if the user cancels the dialog; the result of the save and import is not
@@ -181,7 +229,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 
 			foreach (SDOParameter sdoParameter in slaveparams.liSdoRange)
 			{
-				if (sdoParameter.accessType == SDOParameter.SDO_ACCESS.READ)
+				if (sdoParameter.accessType == SDOAccessType.Readable)
 				{
 					sdoParameter.uiIndex = uiIndexForPdo++;
 				}
@@ -211,7 +259,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 						(uint)(i + 1),
 						7,
 						type,
-                        sdoParameter.accessType == SDOParameter.SDO_ACCESS.READ ? AccessType.ACCESS_RO :
+                        sdoParameter.accessType == SDOAccessType.Readable ? AccessType.ACCESS_RO :
                          AccessType.ACCESS_WO,
 						string.Empty, false);
 				}

@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
                     IConverterToIEC conv = SystemInstances.LanguageModelMgr.GetConverterToIEC(true, true, DisplayMode.Hexadecimal);
                     return conv.GetInteger(_node.uiIndex, TypeClass.UInt);
                 case COLUMN_NEWPDO:
-                    return _node.bForceNewPdo;
+                    return _node.bForceNewTelegram;
             }
             // Reached only when the column index lies outside 0..4.
             throw new ArgumentOutOfRangeException("nColumnIndex");

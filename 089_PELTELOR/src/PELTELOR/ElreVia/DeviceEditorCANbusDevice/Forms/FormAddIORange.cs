@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 		public void GetForm(out IoRanges.IoRange ioRange)
 		{
 			ioRange = new IoRanges.IoRange();
-			ioRange.bForceNewPdo = _ckbForceNewPDO.Checked;
+			ioRange.bForceNewTelegram = _ckbForceNewPDO.Checked;
 			ioRange.IOType = (_rbInput.Checked ? IORangeEnum.Input : IORangeEnum.Output);
 			ioRange.nCount = (int)_numCount.Value;
 			ioRange.stDatatype = _cbDatatype.Text;
@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 			// Uses the current datatype and name from the form, with only the PDO flag and count
 			// varied.
 			GetForm(out ioRange);
-			ioRange.bForceNewPdo = bForceNewPdo;
+			ioRange.bForceNewTelegram = bForceNewPdo;
 			int i = 1;
 			for (; i <= 254; i++)
 			{

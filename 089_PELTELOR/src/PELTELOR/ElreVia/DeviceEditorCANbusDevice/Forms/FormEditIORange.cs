@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
             foreach (IoRanges.IoRange ioRange in _liIoRange)
             {
                 // assign index
-                if (ioRange.IOType == IoRangeType.OUTPUT)
+                if (ioRange.IOType == IORangeEnum.Output)
                 {
                     // Outputs are numbered from 0x3800 upward in list order. Deleting or
                     // reordering a range renumbers every later range of the same direction.
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
                         return converterToDisplay.GetInteger(_node.uiIndex, Core.LanguageModel.TypeClass.UInt);
                     }                   
                 case COLUMN_NEWPDO:
-                    return _node.bForceNewPdo;
+                    return _node.bForceNewTelegram;
                 default:
                     // Only columns 0 to 4 exist, matching the five columns the model adds.
                     throw new ArgumentOutOfRangeException("nColumnIndex");

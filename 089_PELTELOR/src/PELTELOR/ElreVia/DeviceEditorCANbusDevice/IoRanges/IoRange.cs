@@ -96,30 +96,30 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges
 
                     // A missing sub-element leaves the constructor default: empty name or
                     // datatype, count 0, force-new-telegram true, index 0.
-                    if (par.SubElements.Contains(CANSlaveParameter.IORANGE_RANGENAME))
+                    if (par.SubElements.Contains(CANConfigTypes.STRUCT_IORANGE_RANGENAME))
                     {
-                        range.stRangeName = CANSlaveParameter.conFromIEC.GetSingleByteString(par.SubElements[CANSlaveParameter.IORANGE_RANGENAME].Value);
+                        range.stRangeName = CANSlaveParameter.conFromIEC.GetSingleByteString(par.SubElements[CANConfigTypes.STRUCT_IORANGE_RANGENAME].Value);
                     }
 
-                    if (par.SubElements.Contains(CANSlaveParameter.IORANGE_DATATYPE))
+                    if (par.SubElements.Contains(CANConfigTypes.STRUCT_IORANGE_DATATYPE))
                     {
-                        range.stDatatype = CANSlaveParameter.conFromIEC.GetSingleByteString(par.SubElements[CANSlaveParameter.IORANGE_DATATYPE].Value);
+                        range.stDatatype = CANSlaveParameter.conFromIEC.GetSingleByteString(par.SubElements[CANConfigTypes.STRUCT_IORANGE_DATATYPE].Value);
                     }
 
-                    if (par.SubElements.Contains(CANSlaveParameter.IORANGE_COUNT))
+                    if (par.SubElements.Contains(CANConfigTypes.STRUCT_IORANGE_COUNT))
                     {
-                        CANSlaveParameter.conFromIEC.GetInteger(par.SubElements[CANSlaveParameter.IORANGE_COUNT].Value, out object value, out TypeClass typeclass);
+                        CANSlaveParameter.conFromIEC.GetInteger(par.SubElements[CANConfigTypes.STRUCT_IORANGE_COUNT].Value, out object value, out TypeClass typeclass);
                         range.nCount = Convert.ToInt32(value);
                     }
 
-                    if (par.SubElements.Contains(CANSlaveParameter.IORANGE_FORCENEWPDO))
+                    if (par.SubElements.Contains(CANConfigTypes.STRUCT_IORANGE_FORCENEWPDO))
                     {
-                        range.bForceNewTelegram = CANSlaveParameter.conFromIEC.GetBoolean(par.SubElements[CANSlaveParameter.IORANGE_FORCENEWPDO].Value);
+                        range.bForceNewTelegram = CANSlaveParameter.conFromIEC.GetBoolean(par.SubElements[CANConfigTypes.STRUCT_IORANGE_FORCENEWPDO].Value);
                     }
 
-                    if (par.SubElements.Contains(CANSlaveParameter.IORANGE_ODINDEX))
+                    if (par.SubElements.Contains(CANConfigTypes.STRUCT_IORANGE_ODINDEX))
                     {
-                        CANSlaveParameter.conFromIEC.GetInteger(par.SubElements[CANSlaveParameter.IORANGE_ODINDEX].Value, out object value, out TypeClass typeclass);
+                        CANSlaveParameter.conFromIEC.GetInteger(par.SubElements[CANConfigTypes.STRUCT_IORANGE_ODINDEX].Value, out object value, out TypeClass typeclass);
                         range.uiIndex = Convert.ToUInt32(value);
                     }
 

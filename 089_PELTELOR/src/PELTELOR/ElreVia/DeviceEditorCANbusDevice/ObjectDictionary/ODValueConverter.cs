@@ -48,6 +48,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
             }
         }
 
+        public static uint GetUIntValue(ISimpleObject obj)
+        {
+            return GetUIntValue(obj, 0);
+        }
+
         public static uint GetUIntValue(ISimpleObject obj, uint uiDefaultValue)
         {
             bool bIsFormula = false;

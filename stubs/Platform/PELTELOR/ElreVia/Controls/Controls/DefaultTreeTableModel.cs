@@ -16,9 +16,11 @@ namespace PELTELOR.ElreVia.Controls.Controls
 
         public event EventHandler<TreeTableModelEventArgs> Changed;
 
-        public void AddColumn(string stText, HorizontalAlignment alignment, object renderer, ITreeTableViewEditor editor, bool bTree)
+        /// <summary>Adds the column behind the others and returns its index.</summary>
+        public int AddColumn(string stText, HorizontalAlignment alignment, object renderer, ITreeTableViewEditor editor, bool bTree)
         {
             _columns.Add(new TreeTableColumn(stText, alignment, renderer, editor, bTree));
+            return _columns.Count - 1;
         }
 
         public int ColumnCount => _columns.Count;

@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             }
         }
 
-        public void GetReal(string stLiteral, out object value, out TypeClass typeClass)
+        public bool GetReal(string stLiteral, out object value, out TypeClass typeClass)
         {
             string stText = (stLiteral ?? throw new FormatException("No literal.")).Trim();
             typeClass = stText.StartsWith("REAL#", StringComparison.OrdinalIgnoreCase) ? TypeClass.REAL : TypeClass.LREAL;
@@ -97,6 +97,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             if (!double.TryParse(stText.Replace("_", string.Empty), NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                 throw new FormatException("Not an IEC real literal: " + stLiteral);
             value = d;
+            return true;
         }
 
         /// <summary>'$$' and "$'" stand for '$' and the quote, $L/$N a line feed, $R, $T, $P, and '$' with two hex digits that character.</summary>

@@ -12,8 +12,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>The value of a literal (integer, TRUE/FALSE, real, quoted string) and its type class; throws a FormatException when it is none.</summary>
         void GetLiteralValue(string stLiteral, out object value, out TypeClass typeClass);
 
-        /// <summary>Reads a real literal (e.g. "1.5", "LREAL#2.0", "3E2"); throws a FormatException on other text.</summary>
-        void GetReal(string stLiteral, out object value, out TypeClass typeClass);
+        /// <summary>Reads a real literal (e.g. "1.5", "LREAL#2.0", "3E2") and returns true; throws a FormatException on other text.</summary>
+        bool GetReal(string stLiteral, out object value, out TypeClass typeClass);
 
         /// <summary>The text of a STRING literal in single quotes, its '$' escapes undone; throws a FormatException on other text.</summary>
         string GetSingleByteString(string stLiteral);

@@ -1,7 +1,7 @@
-// Stand-in for the IDE platform: the integer and signed type classes of IEC 61131-3.
+// Stand-in for the IDE platform: the integer, signed, real and boolean type classes of IEC 61131-3.
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public class TypeInfo : ITypeInfo
+    public class TypeInfo : ITypeInfo3
     {
         public bool IsInteger(TypeClass typeClass)
         {
@@ -19,6 +19,21 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public bool IsSigned(TypeClass typeClass)
         {
             return typeClass == TypeClass.SINT || typeClass == TypeClass.INT || typeClass == TypeClass.DINT || typeClass == TypeClass.LINT;
+        }
+
+        public bool IsReal(TypeClass typeClass)
+        {
+            return typeClass == TypeClass.REAL || typeClass == TypeClass.LREAL;
+        }
+
+        public bool IsNumber(TypeClass typeClass)
+        {
+            return IsInteger(typeClass) || IsReal(typeClass);
+        }
+
+        public bool IsBoolean(TypeClass typeClass)
+        {
+            return typeClass == TypeClass.BOOL;
         }
     }
 }
