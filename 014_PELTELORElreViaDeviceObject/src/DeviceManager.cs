@@ -33,6 +33,9 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public event DeviceEventHandler DeviceUpdated;
 
+        /// <summary>The devices here have no slots to plug into: not raised.</summary>
+        public event DeviceEventHandler DevicePlugged { add { } remove { } }
+
         public event DeviceCancelEventHandler DeviceUpdating;
 
         /// <summary>Tells that the device is about to be updated; the reason where a handler cancels, else null.</summary>
@@ -105,7 +108,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             _predicate = predicate;
         }
 
-        public IEnumerable<Guid> DeviceGuids
+        public ICollection<Guid> DeviceGuids
         {
             get
             {

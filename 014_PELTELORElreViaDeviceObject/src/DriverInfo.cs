@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// <summary>
     /// The driver settings that a device object holds.
     /// </summary>
-    public class DriverInfo : IDriverInfo12, IDriverInfo8, IDriverInfo3
+    public class DriverInfo : IDriverInfo12, IDriverInfo8, IDriverInfo4
     {
         /// <summary>The device whose driver this is.</summary>
         internal DeviceObject Device { get; set; }
@@ -41,6 +41,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         }
 
         public bool DeviceScanSupported { get; set; }
+
+        public bool UpdateIOsInStop { get; set; }
 
         public bool PlcAlwaysMapping { get; set; }
 

@@ -15,6 +15,9 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>Raised after a device of a project was updated to another description and stored.</summary>
         event DeviceEventHandler DeviceUpdated;
 
+        /// <summary>A device plugged into a slot of another.</summary>
+        event DeviceEventHandler DevicePlugged;
+
         /// <summary>The device object of the project with its connectors.</summary>
         /// <summary>The PLC device of the object: the topmost device above it (or itself); null outside a device.</summary>
         Core.Objects.IMetaObjectStub GetPlcDevice(int nProjectHandle, Guid objectGuid);

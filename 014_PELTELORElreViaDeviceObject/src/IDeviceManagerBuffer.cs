@@ -10,6 +10,6 @@ namespace PELTELOR.ElreVia.DeviceObject
     [ReleasedInterface]
     public interface IDeviceManagerBuffer
     {
-        IEnumerable<Guid> DeviceGuids { get; }
+        ICollection<Guid> DeviceGuids { get; }
     }
 }

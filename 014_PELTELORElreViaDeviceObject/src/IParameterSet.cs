@@ -11,6 +11,9 @@ namespace PELTELOR.ElreVia.DeviceObject
     public interface IParameterSet : ICollection
     {
         /// <summary>Returns the parameter with the id, or null if there is none.</summary>
+        /// <summary>The parameter at the position in the set (0 to Count - 1).</summary>
+        IDataElement this[int nIndex] { get; }
+
         IParameter GetParameter(long lParameterId);
 
         bool Contains(long lParameterId);

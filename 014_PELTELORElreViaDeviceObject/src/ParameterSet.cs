@@ -108,6 +108,8 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public int Count => _parameters.Count;
 
+        public IDataElement this[int nIndex] => _parameters[nIndex];
+
         public bool IsSynchronized => false;
 
         public object SyncRoot => _parameters;

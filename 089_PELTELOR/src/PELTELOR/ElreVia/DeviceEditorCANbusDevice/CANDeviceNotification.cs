@@ -6,6 +6,7 @@ using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Errors;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 {
@@ -292,12 +293,12 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 
         public bool IsCANRemoteDevice(IDeviceManagerInfo deviceInfo)
         {
-            return deviceInfo.FindConnectors(CANConstants.CAN_REMOTE_DEVICE, ConnectorRole.HostDefine).Count > 0;
+            return deviceInfo.FindConnectors(CANConstants.CAN_REMOTE_DEVICE, ConnectorRole.Child).Count > 0;
         }
 
         private bool IsCANDevice(IDeviceManagerInfo deviceInfo)
         {
-            return deviceInfo.FindConnectors(CANConstants.CAN_LOCALDEVICE_MODULETYPE, ConnectorRole.HostDefine).Count > 0;
+            return deviceInfo.FindConnectors(CANConstants.CAN_LOCALDEVICE_MODULETYPE, ConnectorRole.Child).Count > 0;
         }
 
         /// <summary>

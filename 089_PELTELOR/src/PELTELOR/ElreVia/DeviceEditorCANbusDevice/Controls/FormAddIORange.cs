@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 
             foreach (var pdoObject in pdoInfo.lTxPDOList.Values)
             {
-                if (pdoObject.eOwner == PDOOwner.SimpleIO)
+                if (pdoObject.eOwner == ObjectOwner.IORange)
                 {
                     uiTxPdos++;
                 }
@@ -343,7 +343,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 
             foreach (var pdoObject in pdoInfo.lRxPDOList.Values)
             {
-                if (pdoObject.eOwner == PDOOwner.SimpleIO)
+                if (pdoObject.eOwner == ObjectOwner.IORange)
                 {
                     uiRxPdos++;
                 }

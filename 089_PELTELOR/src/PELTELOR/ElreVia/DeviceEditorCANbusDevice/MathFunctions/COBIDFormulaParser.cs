@@ -1,5 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
+using PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.MathFunctions
 {
@@ -46,7 +47,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.MathFunctions
                 iScanner.GetNext(out iToken);
                 bool bSigned = false;
                 ulong ulValue = 0;
-                Core.LanguageModel.Operator eUnaryOp = Core.LanguageModel.Operator.NULL;
+                Core.LanguageModel.Operator eUnaryOp = Core.LanguageModel.Operator.NOP;
                 bool bHasOperand = false;
                 //Check token must be integer constant
                 if (iToken.Type == Core.LanguageModel.TokenType.INTCONST)

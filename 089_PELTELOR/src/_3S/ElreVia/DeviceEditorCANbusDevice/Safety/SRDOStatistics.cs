@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary;
 using PELTELOR.ElreVia.DeviceObject;
 using Math = System.Math;
 

@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             if (nProject < 0)
                 throw new ArgumentException("No open project holds the application " + applicationGuid.ToString("B") + ".");
             _put.Clear();
-            BeforeCompile?.Invoke(this, new CompileEventArgs(applicationGuid));
+            BeforeCompile?.Invoke(this, new BeforeCompileEventArgs(applicationGuid));
             AddLanguageModelEventArgs2 late = new AddLanguageModelEventArgs2(applicationGuid, new LanguageModelBuilder(nProject, applicationGuid));
             AddLateLanguageModel?.Invoke(this, late);
             CompileContext context = new CompileContext(nProject, applicationGuid, _put.Concat(late.StructuredLanguageModelList.Select(m => (ILanguageModelProvider)new LateLanguageModel(m))), late.LanguageModelList.LanguageModels);

@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         StringLiteral = String,
         /// <summary>The names of the CAN configuration's value checks (Value: an integer literal; Comma:
         /// the list separator, an operator).</summary>
-        Integer = Number, Value = Number, Boolean = BOOLEAN, Float = REAL, Text = String, Id = Identifier, Comma = Operator,
+        Integer = Number, INTCONST = Number, Value = Number, Boolean = BOOLEAN, Float = REAL, Text = String, Id = Identifier, Comma = Operator,
         /// <summary>A direct (safety) type.</summary>
         Direct = 100,
     }

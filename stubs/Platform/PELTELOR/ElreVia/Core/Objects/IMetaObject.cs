@@ -7,6 +7,9 @@ namespace PELTELOR.ElreVia.Core.Objects
     {
         new IObject Object { get; }
 
+        /// <summary>A copy of the meta object (the stand-in's copy shares the object).</summary>
+        object Clone();
+
         /// <summary>Whether it was got to be modified (all are, here).</summary>
         bool IsToModify { get; }
 

@@ -191,7 +191,7 @@ namespace PELTELOR.ElreVia.Core.Objects
             siblings.Insert(nIndex < 0 || nIndex > siblings.Count ? siblings.Count : nIndex, objectGuid);
             obj.MetaObject = mo;
             Changed(nProjectHandle);
-            ObjectAdded?.Invoke(this, new ObjectEventArgs(nProjectHandle, objectGuid));
+            ObjectAdded?.Invoke(this, new ObjectAddedEventArgs(nProjectHandle, objectGuid, -1));
             Structure(nProjectHandle).Raise(new PSChange(PSChangeAction.AddingObject, Node(nProjectHandle, objectGuid)));
             return objectGuid;
         }
