@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
             Editor = editor;
             if (editor != null && editor.ConnectorEditorFrame != null)
             {
-                IDeviceObject dev = editor.ConnectorEditorFrame.GetAssociatedDeviceObject(autoUpdate: false);
+                IDeviceObject dev = editor.ConnectorEditorFrame.GetAssociatedDeviceObject(false);
                 if (dev != null)
                     (this._nProjectHandle, this._deviceguid) = (dev.MetaObject.ProjectHandle, dev.MetaObject.ObjectGuid);
             }
@@ -258,7 +258,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
                     stProductName = stObject.DefaultValue;
                 }
             }
-            Editor?.ConnectorEditorFrame.GetAssociatedDeviceObject(autoUpdate: true);
+            Editor?.ConnectorEditorFrame.GetAssociatedDeviceObject(true);
             // Marks the settings as changed for any dictionary change, including ones that did not
             // touch the profiles.
             bChanged = true;

@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
         {
             var lErrors = new LList<ICANError>();
             try {
-                IObject o = APEnvironment.ObjectMgr.GetObjectToRead(nProjectHandle, slaveGuid);
+                IMetaObject o = APEnvironment.ObjectMgr.GetObjectToRead(nProjectHandle, slaveGuid);
                 IDeviceObject? dev = DeviceHelper.GetDeviceObject(o);
                 if (dev != null)
                 {

@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 		private ODObjectEventArgs _eLastEventArgs;
 		#region Construction
 		
-		public ODModel(DeviceObject.IConnector con, TreeTableView view, CANObjectDictionary OD, Predicate<IODObject> filtermatch, bool bEditable, bool bShowDetails, bool bVariableMapping, Controls.ITreeTableViewRenderer CustomIconLabelRenderer, Controls.ITreeTableViewRenderer CustomLabelRenderer)
+		public ODModel(DeviceObject.IConnector con, TreeTableView view, CANObjectDictionary OD, Predicate<IODObject> filtermatch, bool bEditable, bool bShowDetails, bool bVariableMapping, Controls.ITreeTableViewRenderer CustomIconLabelRenderer = null, Controls.ITreeTableViewRenderer CustomLabelRenderer = null)
 		{
 			Controls.ITreeTableViewRenderer LabelTreeTableViewRenderer = Controls.LabelTreeTableViewRenderer.NormalString;
 			Controls.ITreeTableViewRenderer IconLabelTreeTableViewRenderer = Controls.IconLabelTreeTableViewRenderer.NormalString;

@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 
 				case 4:
 					if (_object is ISimpleObject)
-						return EDSHelper.ConvertAccessType((_object as ISimpleObject).AccessType);
+						return ObjectDictionary.EDSHelper.ConvertAccessType((_object as ISimpleObject).AccessType);
 					else
 						return string.Empty;
 

@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 					{
 						// The model is built from _SlaveParameter, so the dictionary can only be
 						// set through SlaveParameter, which assigns that field first.
-						_model = new ODModel(_SlaveParameter.Editor.ConnectorEditorFrame.GetConnector(_SlaveParameter.Editor.ConnectorId),_parametersTree,
+						_model = new ODModel(_SlaveParameter.Editor.ConnectorEditorFrame.GetConnector(_SlaveParameter.Editor.ConnectorId, false),_parametersTree,
 							value, null, true, true, _SlaveParameter.Editor.ConfigOptions.SupportVariableMapping);
 						_model.ShowChildren = true;
 

@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 				}
 				else if (value.GetType() == typeof(string))
 				{
-					return COBIDFormulaParser.NormalizeFormula(value as string, isDecimal: false);
+					return COBIDFormulaParser.NormalizeFormula(value as string, false);
 				}
 			}
 			catch

@@ -3,5 +3,15 @@ namespace PELTELOR.ElreVia.Controls.Controls
 {
     public class ExpandableGroupBox : System.Windows.Forms.GroupBox
     {
+        /// <summary>Whether the user may fold it (the stand-in keeps it unfolded).</summary>
+        public bool Collapsible { get; set; }
+
+        /// <summary>The height when unfolded.</summary>
+        public int ExpandedHeight { get; set; }
+
+        /// <summary>The font of the header (the group box's text).</summary>
+        public System.Drawing.Font HeaderFont { get; set; }
+
+        public string HeaderTooltip { get; set; }
     }
 }

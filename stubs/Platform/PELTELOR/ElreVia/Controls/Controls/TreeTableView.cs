@@ -45,6 +45,64 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>Raised before a cell is edited; a handler may cancel the edit.</summary>
         public event TreeTableViewEditEventHandler BeforeEdit;
 
+        /// <summary>Raised after an edited cell's value was taken into the model.</summary>
+        public event TreeTableViewEditEventHandler AfterEditAccepted;
+
+        /// <summary>Raised before a row is collapsed; a handler that cancels keeps it expanded.</summary>
+        public event TreeTableViewCancelEventHandler BeforeCollapse;
+
+        private List<ITreeTableNode> _storedExpanded;
+        private List<ITreeTableNode> _storedSelected;
+
+        /// <summary>Remembers the expanded rows, which RestoreExpandedNodes expands again (while the model is rebuilt, for example).</summary>
+        public void StoreExpandedNodes()
+        {
+            _storedExpanded = _expanded.ToList();
+        }
+
+        public void RestoreExpandedNodes()
+        {
+            if (_storedExpanded == null)
+                return;
+            foreach (ITreeTableNode node in _storedExpanded)
+                _expanded.Add(node);
+            _storedExpanded = null;
+            Refill();
+        }
+
+        /// <summary>Remembers the selected rows by their model nodes, which RestoreSelectedNodes selects again.</summary>
+        public void StoreSelectedNodes()
+        {
+            _storedSelected = SelectedNodes.Cast<TreeTableViewNode>().Select(n => n.ModelNode).ToList();
+        }
+
+        public void RestoreSelectedNodes()
+        {
+            if (_storedSelected == null)
+                return;
+            foreach (ITreeTableNode node in _storedSelected)
+            {
+                TreeTableViewNode row = GetViewNode(node);
+                if (row != null)
+                    row.Selected = true;
+            }
+            _storedSelected = null;
+        }
+
+        /// <summary>The rows of the node's children: the rows one level deeper that follow it up to its next sibling.</summary>
+        internal IEnumerable<TreeTableViewNode> ChildRows(TreeTableViewNode node)
+        {
+            RefillIfChanged();
+            int nIndex = _rows.IndexOf(node);
+            for (int i = nIndex + 1; nIndex >= 0 && i < _rows.Count && _rows[i].Level > node.Level; i++)
+            {
+                if (_rows[i].Level == node.Level + 1)
+                    yield return _rows[i];
+            }
+        }
+
+        internal bool IsEditing(TreeTableViewNode row, int nColumn) => _editControl != null && _editNode == row && _nEditColumn == nColumn;
+
         public bool DoNotShrinkColumnsAutomatically { get; set; }
 
         public bool ForceFocusOnClick { get; set; }
@@ -242,7 +300,13 @@ namespace PELTELOR.ElreVia.Controls.Controls
                 _expanded.Add(node.ModelNode);
             }
             else
+            {
+                TreeTableViewCancelEventArgs collapsing = new TreeTableViewCancelEventArgs();
+                BeforeCollapse?.Invoke(this, collapsing);
+                if (collapsing.Cancel)
+                    return;
                 _expanded.Remove(node.ModelNode);
+            }
             Refill();
         }
 
@@ -517,8 +581,10 @@ namespace PELTELOR.ElreVia.Controls.Controls
             object value = _model.Columns[_nEditColumn].Editor.AcceptEdit(_editNode, control);
             Controls.Remove(control);
             control.Dispose();
-            _editNode.ModelNode.SetValue(_nEditColumn, value);
+            TreeTableViewNode node = _editNode;
+            node.ModelNode.SetValue(_nEditColumn, value);
             Refill();
+            AfterEditAccepted?.Invoke(this, new TreeTableViewEditEventArgs(GetViewNode(node.ModelNode), _nEditColumn));
         }
 
         private void CancelEdit()

@@ -81,6 +81,20 @@ namespace PELTELOR.ElreVia.Controls.Controls
             Item?.EnsureVisible();
         }
 
+        public void EnsureVisible()
+        {
+            Item?.EnsureVisible();
+        }
+
+        /// <summary>The row of the parent node, null for a root node.</summary>
+        public TreeTableViewNode Parent => ModelNode.Parent == null ? null : View.GetViewNode(ModelNode.Parent);
+
+        /// <summary>The rows of the node's children (while it is expanded).</summary>
+        public Collections.TreeTableViewNodeCollection Nodes => new Collections.TreeTableViewNodeCollection(View.ChildRows(this));
+
+        /// <summary>Whether the editor of the cell in the column is open.</summary>
+        public bool IsEditing(int nColumnIndex) => View.IsEditing(this, nColumnIndex);
+
         /// <summary>Takes the row out of its view.</summary>
         public void Remove()
         {

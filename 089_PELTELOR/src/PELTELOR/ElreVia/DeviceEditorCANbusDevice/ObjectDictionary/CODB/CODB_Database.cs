@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.CODB
         /// <param name="iSubIndex">SubIndex of the object</param>
         /// <param name="owner">Ownership of new object</param>
         /// <returns>CODB Object not in object list, object has to be added on usage</returns>
-        public IODObject CreateCODBObject(uint uiIndex, int iSubIndex, ObjectOwner owner, bool bOnlyMandatorySubObjects)
+        public IODObject CreateCODBObject(uint uiIndex, int iSubIndex, ObjectOwner owner, bool bOnlyMandatorySubObjects = false)
         {
             //Get the object from the internal database
             IODObject retObj = ProfileDatabase.GetObject(uiIndex, iSubIndex);
