@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
             if (!String.IsNullOrWhiteSpace(obj.IECVariable))
             {
                 IIdentifierInfo[] infos = _precomscope.GetIdentifierInfo(obj.IECVariable);
-                if (infos.Length == 0 || infos.Length > 1 || infos[0].Variable == null || infos[0].Variable.Type == null || infos[0].Variable.Type.Class == TypeClass.Unknown)
+                if (infos.Length == 0 || infos.Length > 1 || infos[0].Variable == null || infos[0].Variable.Type == null || infos[0].Variable.Type.Class == TypeClass.ANY)
                 {
                     lErrors.Add(new InvalidVariableMappingError(nProjectHandle, slaveGuid, obj, null));
                 }

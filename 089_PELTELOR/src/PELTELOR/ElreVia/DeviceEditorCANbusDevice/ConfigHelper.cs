@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 		  {
 		    // The connector role matters: the local device connector is a plug, the safety one a
 		    // jack.
-		    return (con.ModuleType == CANConstants.CAN_LOCALDEVICE_MODULETYPE && con.ConnectorRole == ConnectorRole.Plug);
+		    return (con.ModuleType == CANConstants.CAN_LOCALDEVICE_MODULETYPE && con.ConnectorRole == ConnectorRole.Child);
 		  }
           
         /// <summary>
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
           /// <returns>true if connectors module type is CANOPENSAFETYDEVICE_MODULETYPE</returns>
         public static bool IsCANDeviceSafetyConnector(IConnector con)
         {
-		        return (con.ModuleType == Safety.CANopenSafetyConstants.CANOPENSAFETYDEVICE_MODULETYPE && con.ConnectorRole == ConnectorRole.Jack);
+		        return (con.ModuleType == Safety.CANopenSafetyConstants.CANOPENSAFETYDEVICE_MODULETYPE && con.ConnectorRole == ConnectorRole.Parent);
         }
 
 		  /// <summary>

@@ -57,7 +57,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
             if (variable.HasAttribute(CompileAttributes.ATTRIBUTE_PROPERTY))
                 return false;
 
-            if (variable.Type.Class == TypeClass.Pointer)
+            if (variable.Type.Class == TypeClass.POINTER)
                 return false;
 
             return true;

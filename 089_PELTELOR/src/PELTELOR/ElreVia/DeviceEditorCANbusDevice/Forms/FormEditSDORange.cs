@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
       uint uiIndex = 0x5800;
       foreach (SDOParameter sdoRange in _liSdoRange)
       {
-        if (sdoRange.accessType == AccessType.ACCESS_RO)
+        if (sdoRange.accessType == SDOAccessType.Readable)
           sdoRange.uiIndex = uiIndex++;
         else
           sdoRange.uiIndex = uiKommunikationIndex++;

@@ -8,6 +8,7 @@ using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms;
 
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation.EditorPages

@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.IoRange
                     {
                         // Keeps the base label but swaps in a safe output or safe input icon
                         // depending on the range's direction.
-                        res = new IconLabelTreeTableViewCellData((this.ItemData.IOType == DeviceEditorCANbusDevice.IoRanges.IoDirection.OUTPUT) ? IconHelper.s_imgSafeOutputChannel : IconHelper.s_imgSafeInputChannel, iconlabel.Label);
+                        res = new IconLabelTreeTableViewCellData((this.ItemData.IOType == DeviceEditorCANbusDevice.IORangeEnum.Output) ? IconHelper.s_imgSafeOutputChannel : IconHelper.s_imgSafeInputChannel, iconlabel.Label);
                     }
                 }
                 return res;
