@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
                 bool found = false;
                 for (int i = number + 1; i < number + numberObjects; i++)
 				{
-                    ISimpleObject existing = _OD.GetObject(_parent.Index, i);
+                    ISimpleObject existing = _OD.GetObject(_parent.Index, i) as ISimpleObject;
                     if (existing != null)
                     {
                         found = true;

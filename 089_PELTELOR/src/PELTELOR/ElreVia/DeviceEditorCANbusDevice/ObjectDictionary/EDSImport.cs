@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
             try
             {
                 string stName = this._EdsFile.GetObjectName(iIndex, iSubIndex);
-                AccessTypes currentAccess = this._EdsFile.GetAccessType(iIndex, iSubIndex);
+                AccessTypes currentAccess = (AccessTypes)this._EdsFile.GetAccessType(iIndex, iSubIndex);
                 DataTypes currentDataTypeIndex = (DataTypes)this._EdsFile.GetDataTypeIndex(iIndex, iSubIndex);
                 int iObjectType = this._EdsFile.GetObjectType(iIndex, iSubIndex);
 

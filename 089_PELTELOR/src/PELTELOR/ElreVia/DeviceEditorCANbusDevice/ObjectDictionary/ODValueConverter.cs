@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
         /// <summary>
         /// A single converter shared by all calls, created when the class is first used.
         /// </summary>
-        static PELTELOR.ElreVia.Core.LanguageModel.IConverterFromIEC conv = (PELTELOR.ElreVia.Core.APEnvironment.LanguageModelMgr as PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager21).GetConverterFromIEC();
+        static PELTELOR.ElreVia.Core.LanguageModel.IConverterFromIEC conv = (APEnvironment.LanguageModelMgr as PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager21).GetConverterFromIEC();
 
         private static uint ConvertUintValue(string stValue, uint uiDefaultValue)
         {

@@ -96,8 +96,24 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
             }
         }
 
-        /// <summary>The simple objects selected, in the order of the list.</summary>
-        public List<ISimpleObject> GetFormData()
+        /// <summary>A mapping entry (the user's) for each object selected, in the order of the list.</summary>
+        public List<PDOMappingEntry> GetFormData()
+        {
+            List<PDOMappingEntry> lEntries = new List<PDOMappingEntry>();
+            foreach (ISimpleObject obj in GetSelectedObjects())
+            {
+                PDOMappingEntry entry = new PDOMappingEntry();
+                entry.eOwner = ObjectOwner.User;
+                entry.uiMappedIndex = obj.Index;
+                entry.byMappedSubIdx = (byte)obj.SubIndex;
+                entry.byBitSize = (byte)(obj.DataType.GetDataTypeSize() * 8);
+                entry.MappedObj = obj;
+                lEntries.Add(entry);
+            }
+            return lEntries;
+        }
+
+        private List<ISimpleObject> GetSelectedObjects()
         {
             List<ISimpleObject> lSelected = new List<ISimpleObject>();
             foreach (TreeTableViewNode node in _ODView.SelectedNodes)
@@ -135,7 +151,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
             // Free bytes: the 8-byte payload plus the edited entry's bytes minus the PDO's size.
             int iSizeLeft = 8 + (int)_uiEditMappingByteSize - (int)(_PDO != null ? _PDO.uiByteSize : 0);
             bool bOkEnabled = false;
-            foreach (ISimpleObject simpleObject in GetFormData())
+            foreach (ISimpleObject simpleObject in GetSelectedObjects())
             {
                 iSizeLeft -= (int)simpleObject.DataType.GetDataTypeSize();
                 bOkEnabled = iSizeLeft >= 0;

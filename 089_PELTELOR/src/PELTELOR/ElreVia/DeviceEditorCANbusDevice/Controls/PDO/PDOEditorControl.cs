@@ -208,21 +208,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
                     return;
                 // A new entry goes behind the selected one, or behind all entries of a PDO row.
                 int iInsert = SelectedMappingNumber >= 0 ? SelectedMappingNumber + 1 : pdo.lMappings.Count;
-                foreach (ISimpleObject obj in form.GetFormData())
-                    pdo.lMappings.Insert(iInsert++, CreateMapping(obj));
+                foreach (PDOMappingEntry entry in form.GetFormData())
+                    pdo.lMappings.Insert(iInsert++, entry);
                 SavePDO(pdo);
             }
-        }
-
-        private static PDOMappingEntry CreateMapping(ISimpleObject obj)
-        {
-            PDOMappingEntry entry = new PDOMappingEntry();
-            entry.eOwner = ObjectOwner.User;
-            entry.uiMappedIndex = obj.Index;
-            entry.byMappedSubIdx = (byte)obj.SubIndex;
-            entry.byBitSize = (byte)(obj.DataType.GetDataTypeSize() * 8);
-            entry.MappedObj = obj;
-            return entry;
         }
 
         private void EditSelected()
@@ -246,7 +235,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
                     form.SetFormData(pdo, pdo.lMappings[iMapping], PDOInfo.OD);
                     if (form.ShowDialog(this) != DialogResult.OK || form.GetFormData().Count == 0)
                         return;
-                    pdo.lMappings[iMapping] = CreateMapping(form.GetFormData()[0]);
+                    pdo.lMappings[iMapping] = form.GetFormData()[0];
                 }
             }
             SavePDO(pdo);

@@ -127,7 +127,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.EditorPages
 
         public override byte EditorPageSelectionIdentifier
         {
-            get { return (byte)EditorPageIndices.SRDOPageNdx; }
+            get { return (byte)EditorPageIdentifier.SRDO_PAGE; }
         }
 
 
