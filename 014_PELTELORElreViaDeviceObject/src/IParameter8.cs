@@ -8,5 +8,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     [ReleasedInterface]
     public interface IParameter8 : IParameter
     {
+        /// <summary>The connector whose parameter set holds the parameter.</summary>
+        IConnector GetAssociatedConnector { get; }
     }
 }

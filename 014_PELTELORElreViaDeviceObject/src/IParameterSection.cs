@@ -10,5 +10,8 @@ namespace PELTELOR.ElreVia.DeviceObject
     {
         string Name { get; }
         string Description { get; }
+
+        /// <summary>The section that holds this one; null for a top-level section.</summary>
+        IParameterSection Section { get; }
     }
 }

@@ -9,5 +9,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     public interface IParameterSection3 : IParameterSection
     {
         string Name { get; }
+
+        void SetDescription(IStringRef description);
     }
 }

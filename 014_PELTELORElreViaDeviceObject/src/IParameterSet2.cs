@@ -12,8 +12,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>Adds a parameter in the section (null: in none); the id must be new in this set.</summary>
         IParameter AddParameter(long lParameterId, IStringRef name, IStringRef description, AccessRight onlineAccess, AccessRight offlineAccess, ChannelType channelType, string stType, IParameterSection section);
         /// <summary>The sections that lie in no other section, in the order they were added.</summary>
-        IParameterSection[] GetTopLevelSections();
+        IParameterSection2[] GetTopLevelSections();
         /// <summary>Adds a section at the top (nParentSectionIndex -1).</summary>
-        IParameterSection AddParameterSection(IStringRef name, IStringRef description, int nParentSectionIndex);
+        IParameterSection2 AddParameterSection(IStringRef name, IStringRef description, int nParentSectionIndex);
     }
 }

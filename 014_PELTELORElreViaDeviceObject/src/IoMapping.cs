@@ -32,11 +32,13 @@ namespace PELTELOR.ElreVia.DeviceObject
             return mapping;
         }
 
-        private class VariableMapping : IVariableMapping
+        private class VariableMapping : IVariableMapping2
         {
             public string Variable { get; set; }
 
             public bool CreateVariable { get; set; }
+
+            public string DefaultVariable { get; set; }
         }
     }
 }

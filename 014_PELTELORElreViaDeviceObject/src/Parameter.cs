@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A parameter of a device or connector. Its value is kept as IEC literal text; a new value must
     /// be writable offline, fit the parameter's IEC type and lie in its range where it has one.
     /// </summary>
-    internal class Parameter : IParameter21, IParameter5, IParameter12, IDataElement8
+    internal class Parameter : IParameter21, IParameter5, IParameter12, IParameter8, IDataElement8
     {
         private static readonly Dictionary<string, decimal[]> s_integerRanges = new Dictionary<string, decimal[]>(StringComparer.OrdinalIgnoreCase)
         {
@@ -130,6 +130,13 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public string Identifier { get; private set; }
         public IParameterSection Section { get; internal set; }
+
+        public void MoveToSection(IParameterSection section)
+        {
+            Section = section;
+        }
+
+        public IConnector GetAssociatedConnector => _set.Device?.Connectors is ConnectorCollection connectors ? connectors.GetById(_set.ConnectorId) : null;
         /// <summary>The id of the parameter whose value the device reports as this one's online value; null: its own.</summary>
         internal long? OnlineSourceId { get; set; }
         /// <summary>The variable of the device's instance that is the online value, on the controller; null: none.</summary>

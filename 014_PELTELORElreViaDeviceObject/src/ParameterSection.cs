@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// <summary>
     /// A section of a parameter set, with the sections in it.
     /// </summary>
-    internal class ParameterSection : IParameterSection2
+    internal class ParameterSection : IParameterSection2, IParameterSection3
     {
         private readonly System.Collections.Generic.List<ParameterSection> _subSections = new System.Collections.Generic.List<ParameterSection>();
 
@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>Adds a section below this one, at the end (nIndex -1) or at the index.</summary>
         public IParameterSection2 AddSubSection(IStringRef name, IStringRef description, int nIndex)
         {
-            ParameterSection section = new ParameterSection(StringRef.TextOf(name), StringRef.TextOf(description));
+            ParameterSection section = new ParameterSection(StringRef.TextOf(name), StringRef.TextOf(description)) { Section = this };
             _subSections.Insert(nIndex < 0 || nIndex > _subSections.Count ? _subSections.Count : nIndex, section);
             return section;
         }
@@ -31,6 +31,13 @@ namespace PELTELOR.ElreVia.DeviceObject
         }
 
         public string Name { get; }
-        public string Description { get; }
+        public string Description { get; private set; }
+
+        public IParameterSection Section { get; private set; }
+
+        public void SetDescription(IStringRef description)
+        {
+            Description = StringRef.TextOf(description);
+        }
     }
 }

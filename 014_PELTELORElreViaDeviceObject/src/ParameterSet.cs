@@ -82,12 +82,12 @@ namespace PELTELOR.ElreVia.DeviceObject
             return parameter;
         }
 
-        public IParameterSection[] GetTopLevelSections()
+        public IParameterSection2[] GetTopLevelSections()
         {
             return _sections.ToArray();
         }
 
-        public IParameterSection AddParameterSection(IStringRef name, IStringRef description, int nParentSectionIndex)
+        public IParameterSection2 AddParameterSection(IStringRef name, IStringRef description, int nParentSectionIndex)
         {
             ParameterSection section = new ParameterSection(StringRef.TextOf(name), StringRef.TextOf(description));
             _sections.Add(section);

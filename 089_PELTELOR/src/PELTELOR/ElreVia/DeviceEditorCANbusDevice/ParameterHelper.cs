@@ -201,6 +201,16 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
         }
 
         /// <summary>
+        /// Sets the value of the structure member of the parameter; a member that the parameter's
+        /// type does not hold is left out.
+        /// </summary>
+        public static void SetMember(IDataElement param, string stMember, string stValue)
+        {
+            if (param != null && param.HasSubElements && param.SubElements.Contains(stMember))
+                param.SubElements[stMember].Value = stValue;
+        }
+
+        /// <summary>
         /// Makes the parameter with this id match the given settings, creating it if missing. A
         /// parameter whose data type (case-insensitive) or channel type differs is removed and
         /// added again, because those cannot be changed in place. Each other property is written

@@ -393,6 +393,33 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges
 
         }
 
+        /// <summary>
+        /// Writes the ranges into the connector's host parameters as ReadConfig reads them: the
+        /// input ranges one a parameter from the input start id, the output ranges from the output
+        /// start id; the parameters of ranges no longer there are removed.
+        /// </summary>
+        private void SaveToConnector(IConnector conToModify)
+        {
+            for (int nType = 0; nType < 2; nType++)
+            {
+                long lId = nType == 0 ? CANConstants.CAN_DEVICE_INPUTIORANGESTARTID : CANConstants.CAN_DEVICE_OUTPUTIORANGESTARTID;
+                IORangeEnum eType = nType == 0 ? IORangeEnum.Input : IORangeEnum.Output;
+                for (long i = lId; i < lId + 32768L && conToModify.HostParameterSet.Contains(i); i++)
+                    conToModify.HostParameterSet.RemoveParameter(i);
+                foreach (IoRange range in IoRanges)
+                {
+                    if (range.IOType != eType)
+                        continue;
+                    IParameter par = conToModify.HostParameterSet.AddParameter(lId++, range.stRangeName, AccessRight.Read, AccessRight.ReadWrite, ChannelType.None, CANConfigTypes.IORANGE_TYPE);
+                    ParameterHelper.SetMember(par, CANConfigTypes.STRUCT_IORANGE_RANGENAME, CANSlaveParameter.convToIEC.GetSingleByteString(range.stRangeName ?? string.Empty));
+                    ParameterHelper.SetMember(par, CANConfigTypes.STRUCT_IORANGE_DATATYPE, CANSlaveParameter.convToIEC.GetSingleByteString(range.stDatatype ?? string.Empty));
+                    ParameterHelper.SetMember(par, CANConfigTypes.STRUCT_IORANGE_COUNT, CANSlaveParameter.convToIEC.GetInteger(range.nCount, TypeClass.INT));
+                    ParameterHelper.SetMember(par, CANConfigTypes.STRUCT_IORANGE_FORCENEWPDO, CANSlaveParameter.convToIEC.GetBoolean(range.bForceNewTelegram));
+                    ParameterHelper.SetMember(par, CANConfigTypes.STRUCT_IORANGE_ODINDEX, CANSlaveParameter.convToIEC.GetInteger(range.uiIndex, TypeClass.UINT));
+                }
+            }
+        }
+
         private void SaveToOD()
         {
             CANObjectDictionary OD = _slaveParams.OD;

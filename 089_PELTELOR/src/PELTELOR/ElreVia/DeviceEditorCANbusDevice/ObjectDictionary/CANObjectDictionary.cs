@@ -756,7 +756,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 
                 PELTELOR.ElreVia.DeviceObject.IParameter eParameter = null;
 
-                PELTELOR.ElreVia.DeviceObject.IParameterStringTable stringTable = ((PELTELOR.ElreVia.DeviceObject.IParameterSet2)UnsafeConToModify.HostParameterSet).StringTable;
+                PELTELOR.ElreVia.DeviceObject.IStringTable stringTable = ((PELTELOR.ElreVia.DeviceObject.IParameterSet2)UnsafeConToModify.HostParameterSet).StringTable;
                 Core.LanguageModel.IConverterToIEC CT = APEnvironment.LanguageModelMgr.GetConverterToIEC(true, true, Core.LanguageModel.DisplayMode.HexWithPrefix);
                 OD_IEC_Converter MyODConverter = new OD_IEC_Converter(slaveParams, this);
                 OD_IEC_Definition MyODDefinition = MyODConverter.GetIECDefinition();

@@ -111,6 +111,32 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.SdoRanges
         /// Replaces every SDO-range object at index 0x2000 or above with one ARRAY object per
         /// range. Sub-index 0 holds the count, and sub-indexes 1..Count are I/O channels.
         /// </summary>
+        /// <summary>
+        /// Writes the ranges into the connector's host parameters as ReadConfig reads them: the
+        /// readable ranges one a parameter from the read start id, the writeable ones from the
+        /// write start id; the parameters of ranges no longer there are removed.
+        /// </summary>
+        private void SaveToConnector(IConnector conToModify)
+        {
+            for (int nType = 0; nType < 2; nType++)
+            {
+                long lId = nType == 0 ? CANConstants.CAN_DEVICE_READPARAMRANGESTARTID : CANConstants.CAN_DEVICE_WRITEPARAMRANGESTARTID;
+                SDOAccessType eAccess = nType == 0 ? SDOAccessType.Readable : SDOAccessType.Writeable;
+                for (long i = lId; i < lId + 32768L && conToModify.HostParameterSet.Contains(i); i++)
+                    conToModify.HostParameterSet.RemoveParameter(i);
+                foreach (SDOParameter sdoParam in SDORanges)
+                {
+                    if (sdoParam.accessType != eAccess)
+                        continue;
+                    IParameter param = conToModify.HostParameterSet.AddParameter(lId++, sdoParam.stRangeName, AccessRight.Read, AccessRight.ReadWrite, ChannelType.None, CANConfigTypes.PARAMRANGE_TYPE);
+                    ParameterHelper.SetMember(param, CANConfigTypes.STRUCT_PARAMETERRANGE_RANGENAME, CANSlaveParameter.convToIEC.GetSingleByteString(sdoParam.stRangeName ?? string.Empty));
+                    ParameterHelper.SetMember(param, CANConfigTypes.STRUCT_PARAMETERRANGE_DATATYPE, CANSlaveParameter.convToIEC.GetSingleByteString(sdoParam.stDatatype ?? string.Empty));
+                    ParameterHelper.SetMember(param, CANConfigTypes.STRUCT_PARAMETERRANGE_COUNT, CANSlaveParameter.convToIEC.GetInteger(sdoParam.nCount, TypeClass.INT));
+                    ParameterHelper.SetMember(param, CANConfigTypes.STRUCT_PARAMETERRANGE_ODINDEX, CANSlaveParameter.convToIEC.GetInteger(sdoParam.uiIndex, TypeClass.UINT));
+                }
+            }
+        }
+
         private void SaveToOD()
         {
             CANObjectDictionary od = _slaveParams.OD;

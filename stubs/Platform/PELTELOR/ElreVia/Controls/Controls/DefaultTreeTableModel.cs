@@ -53,6 +53,8 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>Tells the views that a node was inserted below its parent.</summary>
         public void RaiseInserted(TreeTableModelEventArgs e) => Raise(e);
 
+        public void RaiseStructureChanged(TreeTableModelEventArgs e) => Raise(e);
+
         /// <summary>Tells the views that a node was removed from below its parent.</summary>
         public void RaiseRemoved(TreeTableModelEventArgs e) => Raise(e);
 

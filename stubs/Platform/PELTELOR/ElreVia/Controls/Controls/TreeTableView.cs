@@ -45,6 +45,17 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>Raised before a cell is edited; a handler may cancel the edit.</summary>
         public event TreeTableViewEditEventHandler BeforeEdit;
 
+        /// <summary>Raised once, when the view is first created.</summary>
+        public event EventHandler Load;
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            EventHandler load = Load;
+            Load = null;
+            load?.Invoke(this, EventArgs.Empty);
+        }
+
         /// <summary>Raised after an edited cell's value was taken into the model.</summary>
         public event TreeTableViewEditEventHandler AfterEditAccepted;
 

@@ -1,7 +1,7 @@
 // Stand-in for the IDE platform: writes .NET values as IEC literals.
 namespace PELTELOR.ElreVia.Core.LanguageModel
 {
-    public interface IConverterToIEC
+    public interface IConverterToIEC : ILanguageModelConverter
     {
         /// <summary>The text as an IEC STRING literal in single quotes.</summary>
         string GetSingleByteString(string stValue);
