@@ -7,6 +7,7 @@ using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.OnlineHelp;
 using PELTELOR.ElreVia.Core.Objects;
+using FormAddSDORange = PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms.FormAddSDORange;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 {

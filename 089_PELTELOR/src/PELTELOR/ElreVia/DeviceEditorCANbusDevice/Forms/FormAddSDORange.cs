@@ -13,6 +13,30 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 			InitializeComponent();
 		}
 
+		private CANSlaveParameter _slaveParameter;
+		private HashSet<uint> _hDeletedObjects = new HashSet<uint>();
+
+		/// <summary>
+		/// For the slave's configuration: the new range takes the first object index, from 0x5800 for
+		/// a readable range and 0x5000 for a writeable one, that neither the dictionary nor another
+		/// range holds (an index deleted in the calling dialog is free again).
+		/// </summary>
+		public FormAddSDORange(CANSlaveParameter slaveParameter, List<SDOParameter> liSdoRange, HashSet<uint> hDeletedObjects) : this()
+		{
+			_slaveParameter = slaveParameter;
+			_liSdoRange = liSdoRange;
+			_hDeletedObjects = hDeletedObjects;
+		}
+
+		private uint GetFreeIndex(SDOAccessType eAccess)
+		{
+			uint uiIndex = eAccess == SDOAccessType.Readable ? 0x5800u : 0x5000u;
+			while (uiIndex < 0xFFFF && !_hDeletedObjects.Contains(uiIndex)
+				&& (_liSdoRange.Exists(range => range.uiIndex == uiIndex) || _slaveParameter.CheckObjectExisting(uiIndex)))
+				uiIndex++;
+			return uiIndex;
+		}
+
 		void _btOK_Click(object sender, EventArgs e)
 		{
 			DialogResult = DialogResult.OK;
@@ -53,6 +77,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 			sdoRange.nCount = (int)_numCount.Value;
 			sdoRange.stDatatype = _cbDatatype.Text;
 			sdoRange.stRangeName = _tbRangeName.Text;
+			if (_slaveParameter != null)
+				sdoRange.uiIndex = GetFreeIndex(sdoRange.accessType);
 		}
 
 		/// <summary>
