@@ -630,7 +630,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 				CODBEntry pEntry = _database.GetDatabaseEntry(obj.Index, 0);
 				// A database entry whose default value attribute is None keeps sub-index 0 as it
 				// is.
-				if (pEntry != null && pEntry.eDefaultValueAttribute == enumDefaultValueAttribute.None)
+				if (pEntry != null && pEntry.eDefaultValueAttribute == ValueAttribute.EMPTY)
 					bSetDefaultSub0 = false;
 			}
 			if (bSetDefaultSub0)

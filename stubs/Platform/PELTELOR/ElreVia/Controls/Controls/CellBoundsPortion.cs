@@ -8,5 +8,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         All,
         EntireCell,
         Largest,
+        /// <summary>The part of the cell where its editor shows the value.</summary>
+        EditorValueBounds,
     }
 }

@@ -46,6 +46,18 @@ namespace PELTELOR.ElreVia.Controls.Controls
 
         public virtual string GetStringRepresentation(TreeTableViewNode node, int nColumnIndex) => GetText(node.CellValues[nColumnIndex]);
 
+        /// <summary>The text of a cell's value, as the renderer shows it.</summary>
+        protected string ConvertToString(object value) => GetText(value);
+
+        /// <summary>The format of a cell's text: one line, aligned as its column is.</summary>
+        protected StringFormat GetStringFormat(TreeTableView view, int nColumnIndex)
+        {
+            StringFormat format = new StringFormat(StringFormatFlags.NoWrap) { LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter };
+            System.Windows.Forms.HorizontalAlignment alignment = view.Model != null && nColumnIndex < view.Model.Columns.Count ? view.Model.Columns[nColumnIndex].Alignment : System.Windows.Forms.HorizontalAlignment.Left;
+            format.Alignment = alignment == System.Windows.Forms.HorizontalAlignment.Center ? StringAlignment.Center : alignment == System.Windows.Forms.HorizontalAlignment.Right ? StringAlignment.Far : StringAlignment.Near;
+            return format;
+        }
+
         internal Color ForeColorOf(TreeTableViewNode node, int nColumnIndex)
         {
             using (Brush brush = GetForeColorBrush(node, nColumnIndex))

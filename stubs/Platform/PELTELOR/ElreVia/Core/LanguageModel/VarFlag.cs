@@ -27,6 +27,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         TempName = 16384,
         /// <summary>A global that keeps its value over an online change or a reset (a generated list).</summary>
         RetainPersist = 32768,
+        /// <summary>A variable marked obsolete (an attribute of its declaration).</summary>
+        Obsolete = 65536,
+        /// <summary>A variable hidden from the user (an attribute of its declaration).</summary>
+        Hidden = 131072,
         /// <summary>As a signature flag: the POU gets no signature of its own.</summary>
         NoSignature = 1 << 30,
         Inout = InOut,

@@ -11,6 +11,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.CODB
         MANDATORY = 0,
         OPTIONAL = 1,
         LIMITED = 2,
-        EMPTY = 3
+        EMPTY = 3,
+
+        /// <summary>
+        /// No attribute given (the database reader gives OPTIONAL for an empty one)
+        /// </summary>
+        NOTDEFINED = 4
     }
 }
