@@ -13,7 +13,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus.MathFunctions
     /// </summary>
     public class MathParser
     {
-        public Dictionary<Parameters, decimal> Parameters { get; } = new Dictionary<Parameters, decimal>();
+        /// <summary>The parameters' values, by a value of an enum of letters (this one, or the slave editor's) named as the formula names the parameter.</summary>
+        public Dictionary<Enum, decimal> Parameters { get; } = new Dictionary<Enum, decimal>();
 
         private string _text;
         private int _pos;
@@ -66,10 +67,12 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus.MathFunctions
             if (char.IsLetter(c) && (_pos + 1 >= _text.Length || !char.IsLetterOrDigit(_text[_pos + 1])))
             {
                 _pos++;
-                decimal value;
-                if (!Parameters.TryGetValue((Parameters)Enum.Parse(typeof(Parameters), char.ToUpperInvariant(c).ToString()), out value))
-                    throw new FormatException("The parameter " + c + " has no value.");
-                return value;
+                foreach (KeyValuePair<Enum, decimal> parameter in Parameters)
+                {
+                    if (parameter.Key.ToString() == char.ToUpperInvariant(c).ToString())
+                        return parameter.Value;
+                }
+                throw new FormatException("The parameter " + c + " has no value.");
             }
             int start = _pos;
             if (c == '0' && _pos + 1 < _text.Length && (_text[_pos + 1] == 'x' || _text[_pos + 1] == 'X'))

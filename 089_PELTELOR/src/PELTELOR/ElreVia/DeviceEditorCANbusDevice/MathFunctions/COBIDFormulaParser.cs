@@ -1,6 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.DeviceEditorCANbus.MathFunctions;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.MathFunctions
 {
