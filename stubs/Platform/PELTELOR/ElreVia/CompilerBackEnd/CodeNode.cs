@@ -144,6 +144,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
 
         public bool Bool => string.Equals(Text, "TRUE", System.StringComparison.OrdinalIgnoreCase);
         public long SignedLong => long.Parse(Text, CultureInfo.InvariantCulture);
+        public long LongValue => SignedLong;
         public ulong UnsignedLong => ulong.Parse(Text, CultureInfo.InvariantCulture);
         public string String => Text;
         public double Float => double.Parse(Text, CultureInfo.InvariantCulture);

@@ -197,6 +197,67 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.OldImplementation
             ReadVariableMapping(con, ref SlaveParameter);
         }
 
+        /// <summary>
+        /// Writes the first configuration back as ReadConfig reads it: the node number and names,
+        /// the I/O and SDO ranges one a parameter from their start ids with their numbers; then the
+        /// PDOs of the I/O ranges with their channel parameters and the SDO ranges' channel
+        /// parameters.
+        /// </summary>
+        public static void SaveConfig(IConnector con, CANSlaveParameter SlaveParameter)
+        {
+            IConverterToIEC converter = APEnvironment.LanguageModelMgr.GetConverterToIEC(false, false, DisplayMode.Decimal);
+            SetValue(con, CANConstantsOld.CAN_DEVICE_NODEID, SlaveParameter.uiNodeID.ToString());
+            SetValue(con, CANConstantsOld.CAN_DEVICE_VENDORDNAME, converter.GetSingleByteString(SlaveParameter.stVendorName ?? string.Empty));
+            SetValue(con, CANConstantsOld.CAN_DEVICE_PRODUCTNAME, converter.GetSingleByteString(SlaveParameter.stProductName ?? string.Empty));
+
+            List<IoRange> liIoRange = SlaveParameter.IoRangeMgr.IoRanges;
+            ReplaceRanges(con, CANConstantsOld.CAN_DEVICE_NUMBER_IO_RANGES, CANConstantsOld.CAN_DEVICE_IORANGESTARTID, liIoRange.Count, CANConfigTypes.IORANGE_TYPE, (i, param) =>
+            {
+                ParameterHelper.SetMember(param, CANConstantsOld.STRUCT_IORANGE_RANGENAME, converter.GetSingleByteString(liIoRange[i].stRangeName ?? string.Empty));
+                ParameterHelper.SetMember(param, CANConstantsOld.STRUCT_IORANGE_DATATYPE, converter.GetSingleByteString(liIoRange[i].stDatatype ?? string.Empty));
+                ParameterHelper.SetMember(param, CANConstantsOld.STRUCT_IORANGE_COUNT, liIoRange[i].nCount.ToString());
+                ParameterHelper.SetMember(param, CANConstantsOld.STRUCT_IORANGE_IOTYPE, ((int)liIoRange[i].IOType).ToString());
+                ParameterHelper.SetMember(param, CANConstantsOld.STRUCT_IORANGE_FORCENEWPDO, liIoRange[i].bForceNewTelegram.ToString());
+            });
+            List<SDOParameter> liSdoRange = SlaveParameter.SdoRangeMgr.SDORanges;
+            ReplaceRanges(con, CANConstantsOld.CAN_DEVICE_NUMBER_PARAMRANGES, CANConstantsOld.CAN_DEVICE_PARAMRANGESTARTID, liSdoRange.Count, CANConfigTypes.PARAMRANGE_TYPE, (i, param) =>
+            {
+                ParameterHelper.SetMember(param, CANConstantsOld.STRUCT_PARAMETERRANGE_RANGENAME, converter.GetSingleByteString(liSdoRange[i].stRangeName ?? string.Empty));
+                ParameterHelper.SetMember(param, CANConstantsOld.STRUCT_PARAMETERRANGE_DATATYPE, converter.GetSingleByteString(liSdoRange[i].stDatatype ?? string.Empty));
+                ParameterHelper.SetMember(param, CANConstantsOld.STRUCT_PARAMETERRANGE_COUNT, liSdoRange[i].nCount.ToString());
+                ParameterHelper.SetMember(param, CANConstantsOld.STRUCT_PARAMETERRANGE_ACCESSTYPE, ((int)liSdoRange[i].accessType).ToString());
+            });
+
+            IParameter allPDOs = con.HostParameterSet.GetParameter(CANConstantsOld.CAN_DEVICE_ALLPDOSENABLED);
+            bool bAllPDOsEnabled = allPDOs == null || string.IsNullOrWhiteSpace(allPDOs.Value) || APEnvironment.LanguageModelMgr.GetConverterFromIEC().GetBoolean(allPDOs.Value);
+            ArrayList arPDOInputs, arPDOOutputs;
+            CreatePDOMapping(bAllPDOsEnabled, SlaveParameter, out arPDOInputs, out arPDOOutputs);
+            foreach (IoRangeParamHelper pdos in new[] { new IoRangeParamHelper(true, arPDOInputs), new IoRangeParamHelper(false, arPDOOutputs) })
+            {
+                pdos.SaveToConfig(con);
+                pdos.CreateIOMapping(con);
+            }
+            foreach (SDOParameter sdoParam in liSdoRange)
+                CreateSdoMappingParameter(con, sdoParam);
+        }
+
+        private static void SetValue(IConnector con, long lId, string stValue)
+        {
+            IParameter parameter = con.HostParameterSet.GetParameter(lId);
+            if (parameter != null)
+                parameter.Value = stValue;
+        }
+
+        /// <summary>The ranges' parameters from lStartId anew, nCount of them, each filled by fill; their number at lCountId.</summary>
+        private static void ReplaceRanges(IConnector con, long lCountId, long lStartId, int nCount, string stType, Action<int, IDataElement> fill)
+        {
+            for (long lId = lStartId; con.HostParameterSet.Contains(lId); lId++)
+                con.HostParameterSet.RemoveParameter(lId);
+            for (int i = 0; i < nCount; i++)
+                fill(i, con.HostParameterSet.AddParameter(lStartId + i, stType, AccessRight.Read, AccessRight.ReadWrite, ChannelType.None, stType));
+            SetValue(con, lCountId, nCount.ToString());
+        }
+
         public static void ReadVariableMapping(IConnector con, ref CANSlaveParameter SlaveParameter)
         {
             PDOInfo pdoInfo = new PDOInfo(SlaveParameter.OD);

@@ -3,6 +3,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
     using System;
     using PELTELOR.ElreVia.Core.LanguageModel;
     using PELTELOR.ElreVia.Core.Objects;
+    using PELTELOR.ElreVia.LibManObject;
 
     public class LibraryHelper
     {

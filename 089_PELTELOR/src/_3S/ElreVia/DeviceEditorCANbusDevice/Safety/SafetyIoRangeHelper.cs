@@ -124,6 +124,35 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety
         }
         #endregion
 
+        /// <summary>
+        /// Writes the ranges into the connector's host parameter of the safe I/O ranges as
+        /// ReadConfig reads them: an array of the range structure, one element a range; without
+        /// ranges the parameter is removed.
+        /// </summary>
+        private void SaveToConnector(IConnector conToModify)
+        {
+            long lId = CANopenSafetyConstants.SAFEIORANGES_ID;
+            if (conToModify.HostParameterSet.Contains(lId))
+                conToModify.HostParameterSet.RemoveParameter(lId);
+            if (IoRanges.Count == 0)
+                return;
+            string stType = "std:ARRAY [0.." + (IoRanges.Count - 1) + "] OF " + CANopenSafetyConstants.DATATYPE_NAMESPACE + ":" + CANopenSafetyConstants.SAFEIORANGE_TYPE;
+            IParameter param = conToModify.HostParameterSet.AddParameter(lId, "SafeIoRanges", AccessRight.Read, AccessRight.ReadWrite, ChannelType.None, stType);
+            if (!param.HasSubElements)
+                return;
+            int i = 0;
+            foreach (IDataElement element in param.SubElements)
+            {
+                SafetyIoRange range = IoRanges[i++];
+                ParameterHelper.SetMember(element, CANopenSafetyConstants.STRUCT_SAFEIORANGE_RANGENAME, CANSlaveParameter.convToIEC.GetSingleByteString(range.stRangeName ?? string.Empty));
+                ParameterHelper.SetMember(element, CANopenSafetyConstants.STRUCT_SAFEIORANGE_DATATYPE, CANSlaveParameter.convToIEC.GetSingleByteString(range.stDatatype ?? string.Empty));
+                ParameterHelper.SetMember(element, CANopenSafetyConstants.STRUCT_SAFEIORANGE_COUNT, CANSlaveParameter.convToIEC.GetInteger(range.nCount, TypeClass.INT));
+                ParameterHelper.SetMember(element, CANopenSafetyConstants.STRUCT_SAFEIORANGE_FORCENEWSRDO, CANSlaveParameter.convToIEC.GetBoolean(range.bForceNewTelegram));
+                ParameterHelper.SetMember(element, CANopenSafetyConstants.STRUCT_SAFEIORANGE_PLAINOBJECTINDEX, CANSlaveParameter.convToIEC.GetInteger(range.uiIndex, TypeClass.UINT));
+                ParameterHelper.SetMember(element, CANopenSafetyConstants.STRUCT_SAFEIORANGE_INVERSEOBJECTINDEX, CANSlaveParameter.convToIEC.GetInteger(range.uiInverseIndex, TypeClass.UINT));
+            }
+        }
+
         #region Helper Save Unsafe Config
 
         private void CreateSRDOMappings()

@@ -39,6 +39,16 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         {
             public override bool IsLiteral => true;
             public ILiteralValue LiteralValue => null;
+            public long LongValue
+            {
+                get
+                {
+                    object value = null;
+                    TypeClass typeClass = TypeClass.NONE;
+                    new ConverterFromIEC().GetInteger(Text, ref value, ref typeClass);
+                    return System.Convert.ToInt64(value);
+                }
+            }
         }
 
         private class Op : Node, IOperatorExpression

@@ -4,5 +4,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public interface IArrayType : IType
     {
         IArrayDimension[] Dimensions { get; }
+
+        /// <summary>The type of the elements.</summary>
+        IType Base { get; }
     }
 }

@@ -52,6 +52,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         IExpression CreateLiteralExpression(IExprementPosition position, object value);
 
+        /// <summary>The literal of the value as a literal of the type class (with its type prefix, BYTE#5).</summary>
+        IExpression CreateLiteralExpression(IExprementPosition position, object value, TypeClass typeClass);
+
         IExpression ParseExpression(string stExpression);
 
         ISequenceStatement ParseSTSnippet(string stCode);

@@ -3,5 +3,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface ILanguageModelManager21 : ILanguageModelManager
     {
+        /// <summary>A builder of expressions and statements that belong to no object.</summary>
+        ILanguageModelBuilder CreateLanguageModelBuilder();
     }
 }

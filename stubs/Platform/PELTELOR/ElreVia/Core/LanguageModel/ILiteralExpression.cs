@@ -4,5 +4,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public interface ILiteralExpression : IExpression
     {
         ILiteralValue LiteralValue { get; }
+
+        /// <summary>The value of an integer literal; throws a FormatException for other literals.</summary>
+        long LongValue { get; }
     }
 }

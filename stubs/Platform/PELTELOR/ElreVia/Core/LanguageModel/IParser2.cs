@@ -3,9 +3,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface IParser2 : IParser
     {
-        /// <summary>The type that the scanned text declares; throws a FormatException when it declares none known.</summary>
-        ICompiledType ParseTypeDeclaration();
-
         /// <summary>The expression at the scanner's place: a variable access, else the operand as it is.</summary>
         IExpression ParseExpression();
     }

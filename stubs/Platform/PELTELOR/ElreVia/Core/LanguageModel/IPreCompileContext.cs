@@ -28,5 +28,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         IIdentifierInfo[] FindSubelements(Guid signatureGuid, string stType, FindSubelementsFlags flags, out bool bFailed);
 
         string LibraryPath { get; }
+
+        /// <summary>The namespace of the context's declarations; empty for an application's.</summary>
+        string Namespace { get; }
     }
 }

@@ -3,5 +3,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface IPrecompileScope6 : IPrecompileScope5
     {
+        /// <summary>What a name ("x", or "List.x" of a global variable list) names in the scope; empty when nothing.</summary>
+        IIdentifierInfo[] GetIdentifierInfo(string stExpression);
     }
 }

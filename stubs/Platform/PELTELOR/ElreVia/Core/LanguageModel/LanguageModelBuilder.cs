@@ -121,6 +121,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             return new LanguageModelNode(stText);
         }
 
+        public IExpression CreateLiteralExpression(IExprementPosition position, object value, TypeClass typeClass) =>
+            new LanguageModelNode(typeClass == TypeClass.NONE ? CreateLiteralExpression(position, value).ToString() : typeClass.ToString().ToUpperInvariant() + "#" + CreateLiteralExpression(position, value));
+
         public IExpression ParseExpression(string stExpression) => new LanguageModelNode(Text(stExpression));
 
         public ISequenceStatement ParseSTSnippet(string stCode)

@@ -207,6 +207,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public IConverterFromIEC GetConverterFromIEC() => new ConverterFromIEC();
 
+        public ILanguageModelBuilder CreateLanguageModelBuilder() => new LanguageModelBuilder(-1, Guid.Empty);
+
         public IConverterToIEC GetConverterToIEC(bool bWithTypePrefix, bool bShortForm, DisplayMode displayMode) => new ConverterToIEC();
 
         public byte[] ConvertToRaw(object value, ICompiledType type, Guid applicationGuid, ByteOrder byteOrder)

@@ -3,10 +3,13 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public class ParsedArrayType : ParsedType, IArrayType
     {
-        internal ParsedArrayType(string stText, IArrayDimension[] dimensions) : base(stText)
+        internal ParsedArrayType(string stText, IArrayDimension[] dimensions, IType baseType) : base(stText)
         {
             Dimensions = dimensions;
+            Base = baseType;
         }
+
+        public IType Base { get; }
 
         public override TypeClass Class => TypeClass.Array;
 

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             Match array = Regex.Match(stType, @"^\s*ARRAY\s*\[(.*)\]\s*OF\s+(.+)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (!array.Success)
                 return new ParsedType(stType.Trim());
-            return new ParsedArrayType(stType.Trim(), array.Groups[1].Value.Split(',').Select(d => new ParsedArrayType.Dimension(d)).ToArray());
+            return new ParsedArrayType(stType.Trim(), array.Groups[1].Value.Split(',').Select(d => new ParsedArrayType.Dimension(d)).ToArray(), Parse(array.Groups[2].Value));
         }
 
         public virtual TypeClass Class => TypeClass.Userdef;

@@ -280,7 +280,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 if (At(":="))
                 {
                     _i++;
-                    init = new TextExpression(ReadUntil(false, ";", stEnd));
+                    List<LexToken> initTokens = ReadUntil(false, ";", stEnd);
+                    init = initTokens.Count > 1 && initTokens[0].Is("[") && initTokens[initTokens.Count - 1].Is("]") ? new ArrayInitialization(initTokens) : new TextExpression(initTokens);
                 }
                 LexToken semicolon = At(";") ? Peek() : null;
                 if (semicolon != null)

@@ -280,6 +280,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>The library that the context belongs to; empty for the project's own application.</summary>
         public string LibraryPath { get; set; } = string.Empty;
 
+        /// <summary>The stand-in's contexts are those of applications: in no namespace.</summary>
+        public string Namespace => string.Empty;
+
         ISignature IScope.this[int nSignatureId] => null;
     }
 }
