@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.Core
 {
     [TypeGuid("{6A0B2C7E-1F44-4C5B-9D2A-7E3F8B1C0D21}")]
     [SystemInterface("PELTELOR.ElreVia.Core.IEngine")]
-    public class Engine : IEngine9
+    public class Engine : IEngine9, IEngine8
     {
         private readonly CommandManager _commandManager = new CommandManager();
         private readonly CommandLineManager _commandLineManager = new CommandLineManager();

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace PELTELOR.ElreVia.Core
 {
-    public class MessageService : IMessageService3
+    public class MessageService : IMessageServiceWithKeys
     {
         protected virtual string Caption => "ElreVia";
 

@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     [TypeGuid("{C1D0A6E2-54B7-4F38-9E21-7A8B9C0D1E35}")]
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager")]
-    public class LanguageModelManager : ILanguageModelManager21, ILanguageModelManager2, ILanguageModelManager9, ILanguageModelManager6
+    public class LanguageModelManager : ILanguageModelManager25, ILanguageModelManager2, ILanguageModelManager9, ILanguageModelManager6
     {
         public ITypeInfo TypeInfo { get; } = new TypeInfo();
 
